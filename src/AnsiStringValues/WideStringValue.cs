@@ -1,0 +1,247 @@
+using Elrevia.Data;
+using Elrevia.Delphi;
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+namespace AnsiStringValues
+{ 
+
+    /// <summary>
+    /// ANSI text stored as bytes in emj. One trailing zero byte from the driver is removed so that
+    /// it does not appear in the string.
+    /// </summary>
+    internal class AnsiStringValue : Elrevia.Data.TDBXByteArrayValue
+    {
+        internal void NormalizeAnsiBytes()
+        {
+            // Runs at most once per Generation. After that, emj is reused until the row changes.
+            if (Y9i0me4CQ != null && hU7r8Ik0s != Y9i0me4CQ.Generation)
+            {
+                long length = 0;
+                Y9i0me4CQ.GetByteLength(this, ref length, ref els);
+                hU7r8Ik0s = Y9i0me4CQ.Generation;
+                // A null value leaves an empty array, never null, so GetAnsiString always has
+                // bytes to convert.
+                if ((int)els != 0)
+                {
+                    this.emj = new byte[0];
+                } else {
+                    byte[] bytes = emj;
+                    // A negative length is clamped to zero so Array.Resize does not throw.
+                    Array.Resize(ref bytes, Math.Max((int)length, 0));
+                    this.emj = bytes;
+                    GetBytes(0, emj, 0, length);
+                    // Only a single terminator is dropped. For example, 6 bytes "ABCDE\0" become 5
+                    // bytes. An empty value is left untouched.
+                    if (length > 0 && emj[(int)(length - 1)] == 0)
+                    {
+                        bytes = emj;
+                        Array.Resize(ref bytes, (int)(length - 1));
+                        this.emj = bytes;
+                    }
+                    hU7r8Ik0s = Y9i0me4CQ.Generation;
+                }
+            }
+        }
+        static AnsiStringValue()
+        {
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Data.Units.DBXCommon).TypeHandle);
+        }
+        protected internal AnsiStringValue(TDBXValueType a)
+            : base(a)
+        {
+        }
+        public override void Dispose()
+        {
+            if (!Disposed_)
+            {
+                // emj is released before the base dispose. Disposed_ makes repeated calls do
+                // nothing.
+                this.emj = null;
+                base.Dispose();
+                Disposed_ = true;
+            }
+        }
+        public override bool IsNull()
+        {
+            NormalizeAnsiBytes();
+            bool a = (uint)(int)els != 0;
+            return a;
+        }
+        public override string GetAnsiString()
+        {
+            NormalizeAnsiBytes();
+            string Result = Elrevia.Delphi.Units.System.ijr(emj);
+            return Result;
+        }
+        public override void SetAnsiString([In] string a)
+        {
+            // A null string is sent with a count of 0.
+            SetDynamicBytes(0, TDBXPlatform.StrToBytes(a), 0, a?.Length ?? 0);
+        }
+        [CLSCompliant(false)]
+        [ComVisible(false)]
+        public class AnsiStringValueFactory : Elrevia.Data.TDBXByteArrayValue.ByteArrayValueFactoryBase
+        {
+            public static AnsiStringValue.AnsiStringValueFactory Instance;
+            public AnsiStringValueFactory()
+            {
+                FInstanceTypeHandle = typeof(AnsiStringValue).TypeHandle;
+                FClassParent = Elrevia.Data.TDBXByteArrayValue.ByteArrayValueFactoryBase.eml;
+            }
+            static AnsiStringValueFactory()
+            {
+                Instance = new AnsiStringValue.AnsiStringValueFactory();
+                RuntimeHelpers.RunClassConstructor(typeof(AnsiStringValue).TypeHandle);
+            }
+            protected internal virtual object CreateInstance(TDBXValueType a)
+            {
+                object b = new AnsiStringValue(a);
+                return b;
+            }
+        }
+    }
+}
+
+namespace WideStringValues
+{ 
+
+    /// <summary>
+    /// UTF-16LE text stored as bytes in emj. A trailing pair of zero bytes is removed.
+    /// </summary>
+    internal class WideStringValue : Elrevia.Data.TDBXByteArrayValue
+    {
+        internal void NormalizeWideBytes()
+        {
+            if (Y9i0me4CQ != null && hU7r8Ik0s != Y9i0me4CQ.Generation)
+            {
+                long length = 0;
+                Y9i0me4CQ.GetByteLength(this, ref length, ref els);
+                // On null, emj becomes an empty array, so GetWideString returns an empty string.
+                if ((int)els != 0)
+                {
+                    this.emj = new byte[0];
+                } else {
+                    byte[] bytes = emj;
+                    Array.Resize(ref bytes, Math.Max((int)length, 0));
+                    this.emj = bytes;
+                    GetBytes(0, emj, 0, length);
+                    // Both of the last two bytes must be zero to be trimmed. For example, 8 bytes
+                    // "A\0B\0C\0\0\0" become 6 bytes, which is 3 chars. One lone zero byte is
+                    // kept.
+                    if (length > 1 && emj[(int)(length - 1)] == 0 && emj[(int)(length - 2)] == 0)
+                    {
+                        bytes = emj;
+                        Array.Resize(ref bytes, (int)(length - 2));
+                        this.emj = bytes;
+                    }
+                }
+                // The stamp is set whether the value was null or not, so a null is not refetched
+                // within the same row.
+                hU7r8Ik0s = Y9i0me4CQ.Generation;
+            }
+        }
+        static WideStringValue()
+        {
+            RuntimeHelpers.RunClassConstructor(typeof(global::Elrevia.Data.Units.DBXCommon).TypeHandle);
+        }
+        protected internal WideStringValue(TDBXValueType a)
+            : base(a)
+        {
+        }
+        public override void Dispose()
+        {
+            if (!Disposed_)
+            {
+                this.emj = null;
+                base.Dispose();
+                Disposed_ = true;
+            }
+        }
+        public override bool IsNull()
+        {
+            NormalizeWideBytes();
+            bool a = (uint)(int)els != 0;
+            return a;
+        }
+        public override string GetWideString()
+        {
+            NormalizeWideBytes();
+            int a, b;
+            char c;
+            int e;
+            byte[] f = emj;
+            e = f != null ? f.Length : 0;
+            string Result;
+            // Each char takes two bytes, so the array holds half the byte count.
+            char[] g = new char[e / 2];
+            a = 0;
+            b = 0;
+            if (a < e)
+            {
+                do 
+                {
+                    // Little-endian: the low byte comes first. For example, bytes 0x41 and 0x00
+                    // give 'A'.
+                    c = (char)((f[a + 1] << 8) + f[a]);
+                    g[b] = c;
+                    b++;
+                    a += 2;
+                }
+                while (a < e);
+            }
+            Result = Elrevia.Delphi.Units.System.ijt(g);
+            return Result;
+        }
+        public override void SetWideString([In] string a)
+        {
+            int b, c;
+            char e;
+            // i is the byte count, which is twice the character count. For example, "AB" gives 4
+            // bytes.
+            int f = a?.Length ?? 0, i = f << 1;
+            byte[] h = new byte[i];
+            b = 0;
+            c = 0;
+            if (c < f)
+            {
+                do 
+                {
+                    c++;
+                    e = a[c - 1];
+                    // The low byte is written first, which matches the order GetWideString reads
+                    // back.
+                    h[b] = (byte)e;
+                    b++;
+                    h[b] = (byte)(e >> 8 & 255);
+                    b++;
+                }
+                while (c < f);
+            }
+            // A null string gives an empty array and a count of 0.
+            SetDynamicBytes(0, h, 0, (a?.Length ?? 0) << 1);
+        }
+        [CLSCompliant(false)]
+        [ComVisible(false)]
+        public class WideStringValueFactory : Elrevia.Data.TDBXByteArrayValue.ByteArrayValueFactoryBase
+        {
+            public static WideStringValue.WideStringValueFactory Instance;
+            public WideStringValueFactory()
+            {
+                FInstanceTypeHandle = typeof(WideStringValue).TypeHandle;
+                FClassParent = Elrevia.Data.TDBXByteArrayValue.ByteArrayValueFactoryBase.eml;
+            }
+            static WideStringValueFactory()
+            {
+                Instance = new WideStringValue.WideStringValueFactory();
+                RuntimeHelpers.RunClassConstructor(typeof(WideStringValue).TypeHandle);
+            }
+            protected internal virtual object CreateInstance(TDBXValueType a)
+            {
+                object b = new WideStringValue(a);
+                return b;
+            }
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using Elrevia.Delphi;
+using System.Runtime.InteropServices;
+
+namespace App.Bounds {
+	/// <summary>
+	/// Wraps a rectangle value.
+	/// </summary>
+	[StructLayout(LayoutKind.Auto)]
+	internal struct BoundsHolder {
+		public Elrevia.Vcl.TRect Rectangle;
+	}
+}

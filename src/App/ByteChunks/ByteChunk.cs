@@ -1,0 +1,23 @@
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using System;
+using Elrevia.Vcl;
+using Elrevia.Data;
+using Elrevia.Delphi.System;
+using Elrevia.Delphi;
+using LorlaRel.NDK;
+
+namespace App.ByteChunks {
+	/// <summary>
+	/// Keeps offset, length, capacity and position next to the array, so each one must stay within
+	/// Data's bounds.
+	/// </summary>
+	[StructLayout(LayoutKind.Auto)]
+	internal struct ByteChunk {
+		public System.Int32 Offset;
+		public System.Byte[] Data;
+		public System.Int32 Length;
+		public System.Int32 Capacity;
+		public System.Int32 Position;
+	}
+}

@@ -1,0 +1,12 @@
+using System.Runtime.InteropServices;
+using LorlaRel.NDK;
+
+namespace App.Datums2 {
+/// <summary>
+/// Copies of this struct share one datum list, because only the reference is copied.
+/// </summary>
+[StructLayout(LayoutKind.Auto)]
+internal struct DatumHolder {
+public DRAROVEL_CSDatumList DatumList;
+}
+}

@@ -1,0 +1,13 @@
+using System.Runtime.InteropServices;
+using Elrevia.Delphi;
+using Elrevia.Delphi.System;
+
+namespace App.Flags2 {
+	/// <summary>
+	/// The flags are packed as bits in one unsigned 32-bit word.
+	/// </summary>
+	[StructLayout(LayoutKind.Auto)]
+	internal struct BitFlags {
+		public uint Value;
+	}
+}

@@ -1,0 +1,13 @@
+using System.Runtime.InteropServices;
+using Elrevia.Delphi;
+
+namespace App.Indexing {
+	/// <summary>
+	/// Links an ordinal to a node of the given kind.
+	/// </summary>
+	[StructLayout(LayoutKind.Auto)]
+	internal struct IndexEntry {
+		public int Ordinal;
+		public kkIN64VrmDCN7caZsRI.NodeKind Target;
+	}
+}

@@ -1,0 +1,11 @@
+using System.Runtime.InteropServices;
+
+namespace App.Labels2 {
+/// <summary>
+/// A default instance has Label set to null until it is assigned.
+/// </summary>
+[StructLayout(LayoutKind.Auto)]
+internal struct LabelHolder {
+public string Label;
+}
+}

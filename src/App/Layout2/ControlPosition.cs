@@ -1,0 +1,20 @@
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using Elrevia.Vcl;
+using Elrevia.Delphi;
+using Elrevia.Delphi.System;
+using Elrevia.Vcl.Design.DesignIntf;
+using Elrevia.Vcl.Design.ToolsApi;
+
+namespace App.Layout2 {
+	/// <summary>
+	/// Auto layout lets the runtime order fields, so this struct must never be passed to native
+	/// code or read by offset.
+	/// </summary>
+	[StructLayout(LayoutKind.Auto)]
+	internal struct ControlPosition {
+		public Elrevia.Vcl.TControl Control;
+		public int Left;
+		public int Top;
+	}
+}

@@ -1,0 +1,14 @@
+using System.Runtime.InteropServices;
+using U26tOwJcJHhL7Kfg54r;
+
+namespace App.Links {
+/// <summary>
+/// The three links are reference or value members copied together on each assignment.
+/// </summary>
+[StructLayout(LayoutKind.Auto)]
+internal struct LinkSet {
+public ColumnInfo Previous;
+public ColumnInfo Current;
+public ColumnInfo Next;
+}
+}

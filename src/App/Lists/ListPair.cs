@@ -1,0 +1,15 @@
+using System.Runtime.InteropServices;
+using Elrevia.Vcl;
+using U26tOwJcJHhL7Kfg54r;
+
+namespace App.Lists {
+/// <summary>
+/// Copies share both lists, so adding an item through one copy shows in every other copy.
+/// </summary>
+[StructLayout(LayoutKind.Auto)]
+internal struct ListPair {
+public TList Items;
+public ColumnInfo Source;
+public TList Targets;
+}
+}

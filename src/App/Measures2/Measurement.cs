@@ -1,0 +1,18 @@
+using System.Runtime.InteropServices;
+using Elrevia.Delphi;
+
+namespace App.Measures2 {
+	/// <summary>
+	/// Sizes, weight and tolerance for one coded symbol.
+	/// </summary>
+	[StructLayout(LayoutKind.Auto)]
+	internal struct Measurement {
+		public int Code;
+		public int Width;
+		public int Height;
+		public double Weight;
+		public string Symbol;
+		public int Kind;
+		public double Tolerance;
+	}
+}

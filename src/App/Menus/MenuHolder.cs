@@ -1,0 +1,12 @@
+using System.Runtime.InteropServices;
+using J6lQHnM3arYlOdmJvfS;
+
+namespace App.Menus {
+/// <summary>
+/// Auto layout means the runtime may reorder fields, so the struct cannot be marshaled.
+/// </summary>
+[StructLayout(LayoutKind.Auto)]
+internal struct MenuHolder {
+public MenuItem Item;
+}
+}

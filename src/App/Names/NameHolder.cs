@@ -1,0 +1,12 @@
+using System.Runtime.InteropServices;
+using Elrevia.Delphi;
+
+namespace App.Names {
+	/// <summary>
+	/// Wraps a single name string.
+	/// </summary>
+	[StructLayout(LayoutKind.Auto)]
+	internal struct NameHolder {
+		public string Name;
+	}
+}

@@ -1,0 +1,11 @@
+using System.Runtime.InteropServices;
+using Elrevia.Vcl;
+
+/// <summary>
+/// Holder for a GDI brush description.
+/// </summary>
+[StructLayout (LayoutKind.Auto)]
+internal struct BrushHolder
+{
+   public tagLOGBRUSH Brush;
+}

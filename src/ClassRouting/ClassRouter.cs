@@ -1,0 +1,372 @@
+namespace ClassRouting
+{
+  using System;
+  using System.ComponentModel;
+  using Elrevia.Delphi;
+  using Elrevia.Vcl;
+  using System.Reflection;
+  using System.Runtime.InteropServices;
+  using Elrevia.Vcl.Units;
+
+  #region internal class ClassRouter
+	/// <summary>
+	/// Each entry in the list is a ClassResolver group. The first entry is always a root group
+	/// built for MarshalByRefObject.
+	/// </summary>
+	internal class ClassRouter
+	{
+		internal Elrevia.Vcl.TList entries;
+		
+		internal Elrevia.Delphi.ComponentClassType currentClass = null;
+		
+		internal ClassRegistry2.ClassResolver FindEntry([TAliasType(typeof(Elrevia.Delphi.ComponentClassType))] Elrevia.Delphi.ComponentClassType AClass)
+		{
+			int i;
+			ClassRegistry2.ClassResolver result = null;
+			// Every entry is offered to PickCloserResolver against the best match so far. The
+			// result starts as null, so with no match the method returns null.
+			for(i = 0;i<=this.entries.Count-1;++i)
+			{
+				ClassRegistry2.ClassResolver resolver = this.entries[i] as ClassRegistry2.ClassResolver;
+				result = ClassRegistry2.ClassResolver.PickCloserResolver(ClassRegistry2.ClassResolver.ResolverFactory.Instance, resolver, result, AClass);
+				
+			}
+			
+			return result;
+		}
+		
+		public ClassRouter()
+		{
+			this.entries = new Elrevia.Vcl.TList();
+			ClassRegistry2.ClassResolver rootResolver = new ClassRegistry2.ClassResolver(Elrevia.Delphi.Units.System.GetClassInfo(typeof(System.MarshalByRefObject).TypeHandle));
+			
+			this.entries.Add(rootResolver);
+			// The root is flagged Hidden so that FindClass searches it before any SetCurrentClass
+			// call.
+			rootResolver.Hidden = true;
+		}
+		
+		public void SetCurrentClass([TAliasType(typeof(Elrevia.Delphi.ComponentClassType))] Elrevia.Delphi.ComponentClassType AClass)
+		{
+			// Flags are recomputed only when the class changes. Each entry's Hidden becomes
+			// InheritsFromRegistered for the new class.
+			if((System.Object.Equals(this.currentClass, (Object)(AClass))==false))
+			{
+				this.currentClass = AClass;
+				int i;
+				ClassRegistry2.ClassResolver ClassList;
+				for(i = 0;i<=this.entries.Count-1;++i)
+				{
+					ClassList = this.entries[i] as ClassRegistry2.ClassResolver;
+					ClassList.Hidden = ClassList.InheritsFromRegistered(AClass);
+				}
+				
+			}
+		}
+		
+		[return: TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
+		public Elrevia.Delphi.ComponentClassType FindClass([In] string AClassName)
+		{
+			int i;
+			ClassRegistry2.ClassResolver resolver;
+			Elrevia.Delphi.ComponentClassType result = null;
+			for(i = 0;i<=this.entries.Count-1;++i)
+			{
+				resolver = this.entries[i] as ClassRegistry2.ClassResolver;
+				// Only entries flagged Hidden are searched, and the first non-null match in list
+				// order wins.
+				if(resolver.Hidden)
+				{
+					result = resolver.FindClassByName(AClassName);
+				}
+				
+				if(result != null)
+				{
+					break;
+				}
+				
+			}
+			
+			return result;
+		}
+		
+		[return: TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
+		public Elrevia.Delphi.ComponentClassType GetRootClass([TAliasType(typeof(Elrevia.Delphi.ComponentClassType))] Elrevia.Delphi.ComponentClassType AClass)
+		{
+			ClassRegistry2.ClassResolver ClassList;
+			Elrevia.Delphi.ComponentClassType result = null;
+			ClassList = FindEntry(AClass);
+			if(ClassList != null)
+			{
+				// A group's first registered class serves as its root. RegisterClass creates each
+				// group with that class already in it.
+				result = Elrevia.Delphi.Units.System.GetObjectClassInfo(ClassList.RegisteredClasses[0]);
+			}
+			
+			return result;
+		}
+		
+		public void MoveClassToGroup([TAliasType(typeof(Elrevia.Delphi.ComponentClassType))] Elrevia.Delphi.ComponentClassType AClass, [TAliasType(typeof(Elrevia.Delphi.ComponentClassType))] Elrevia.Delphi.ComponentClassType AGroupClass)
+		{
+			Filing2.FwWrapper local = default(Filing2.FwWrapper);
+			local.Fw = AGroupClass;
+			int i, j;
+			Elrevia.Delphi.ComponentClassType FoundClass;
+			// If the group class has no entry, it is registered as a new group and looked up
+			// again. If that still fails, the call throws.
+			ClassRegistry2.ClassResolver ms = FindEntry(local.Fw);
+			if(ms == null)
+			{
+				this.RegisterClass(local.Fw);
+				ms = FindEntry(local.Fw);
+				if(ms == null)
+				{
+					ThrowGroupNotFound(ref local);
+				}
+				
+			}
+			
+			ms.AppendClass(AClass);
+			ClassRegistry2.ClassResolver OtherClassList;
+			ClassReferences.LazyClassReference[] ClassMap;
+			for(i = 0;i<=this.entries.Count-1;++i)
+			{
+				OtherClassList = this.entries[i] as ClassRegistry2.ClassResolver;
+				if((System.Object.Equals(OtherClassList, (Object)(ms))==false))
+				{
+					// The values are copied into an array first, because the loop removes and adds
+					// keys in EntriesByName.
+					ClassMap = new ClassReferences.LazyClassReference[OtherClassList.EntriesByName.Count];
+					OtherClassList.EntriesByName.Values.CopyTo(ClassMap, 0);
+					for(j = ClassMap.Length-1;j>=0;--j)
+					{
+						if(ClassMap[j].IsAssigned())
+						{
+							FoundClass = ClassMap[j].ResolveClassRef();
+							if(Elrevia.Delphi.TObjectHelper.InheritsFrom(FoundClass, AClass))
+							{
+								// Classes that inherit from AClass and now resolve to ms are moved
+								// from the other group into ms, keyed by AClass's name.
+								if(System.Object.Equals(FindEntry(FoundClass), (Object)(ms)))
+								{
+									OtherClassList.EntriesByName.Remove((Object)Elrevia.Delphi.TObjectHelper.ClassName(AClass));
+									ms.EntriesByName[(Object)(Elrevia.Delphi.TObjectHelper.ClassName(AClass))] = ClassMap[j];
+								}
+								
+							}
+							
+						}
+						
+					}
+					
+				}
+				
+			}
+			
+		}
+		
+		/// <summary>
+		/// Monitor on this: each Lock needs a matching Unlock on the same thread. Calling Unlock
+		/// without holding the lock throws SynchronizationLockException.
+		/// </summary>
+		public void Lock()
+		{
+			System.Threading.Monitor.Enter(this);
+		}
+		
+		public void ReleaseClass([TAliasType(typeof(Elrevia.Delphi.ComponentClassType))] Elrevia.Delphi.ComponentClassType AClass)
+		{
+			ClassRegistry2.ClassResolver ClassList;
+			// If no group is found, nothing happens. Otherwise AClass is registered again in the
+			// group that FindEntry selects.
+			ClassList = FindEntry(AClass);
+			if(ClassList != null)
+			{
+				ClassList.RegisterClass(AClass);
+			}
+			
+		}
+		
+		public void RenameClass([TAliasType(typeof(Elrevia.Delphi.ComponentClassType))] Elrevia.Delphi.ComponentClassType AClass, [In] string AAlias)
+		{
+			ClassRegistry2.ClassResolver ClassList;
+			ClassList = FindEntry(AClass);
+			if(ClassList != null)
+			{
+				ClassList.RegisterAlias(AClass, AAlias);
+			}
+			
+		}
+		
+		public void UnregisterClass([TAliasType(typeof(Elrevia.Delphi.ComponentClassType))] Elrevia.Delphi.ComponentClassType AClass)
+		{
+			int i;
+			ClassRegistry2.ClassResolver ClassList;
+			// The loop runs backwards because Delete shifts later entries. Any group left empty is
+			// removed, the root group included.
+			for(i = this.entries.Count-1;i>=0;--i)
+			{
+				ClassList = this.entries[i] as ClassRegistry2.ClassResolver;
+				ClassList.UnregisterClass(AClass);
+				if(ClassList.RegisteredClasses.Count == 0)
+				{
+					this.entries.Delete(i);
+				}
+				
+			}
+			
+		}
+		
+		public bool IsRegistered([TAliasType(typeof(Elrevia.Delphi.ComponentClassType))] Elrevia.Delphi.ComponentClassType AClass)
+		{
+			int i;
+			bool result = false;
+			for(i = 0;i<=this.entries.Count-1;++i)
+			{
+				if((this.entries[i] as ClassRegistry2.ClassResolver).IsRegistered(AClass))
+				{
+					result = true;
+					break;
+				}
+				
+			}
+			
+			return result;
+		}
+		
+		public void RegisterClass([TAliasType(typeof(Elrevia.Delphi.ComponentClassType))] Elrevia.Delphi.ComponentClassType AClass)
+		{
+			int i;
+			// If any group already lists AClass, nothing is added. Otherwise AClass starts a new
+			// group as that group's first class.
+			for(i = 0;i<=this.entries.Count-1;++i)
+			{
+				if((this.entries[i] as ClassRegistry2.ClassResolver).RegisteredClasses.IndexOf(AClass) >= 0)
+				{
+					return;
+				}
+				
+			}
+			
+			this.entries.Add(new ClassRegistry2.ClassResolver(AClass));
+		}
+		
+		public void Unlock()
+		{
+			System.Threading.Monitor.Exit(this);
+		}
+		
+		[Browsable(false)]
+		[TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
+		public Elrevia.Delphi.ComponentClassType CurrentClass
+		{
+			[return: TAliasType(typeof(Elrevia.Delphi.ComponentClassType))] get
+			{
+				Elrevia.Delphi.ComponentClassType result;
+				result = this.currentClass;
+				return result;
+			}
+		}
+		
+		public void DestroyRegistry()
+		{
+			Elrevia.Delphi.TObjectHelper.Free(this);
+		}
+		
+		[return: TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
+		public Elrevia.Delphi.ComponentClassType GetClassType()
+		{
+			return Elrevia.Delphi.TObjectHelper.ClassType(this);
+		}
+		
+  		[TMethodAttribute(4)]
+		public static string GetClassName(ClassRouter.ClassReference AClass)
+		{
+			return Elrevia.Delphi.TObjectHelper.ClassName(AClass);
+		}
+		
+  		[TMethodAttribute(4)]
+		public static bool IsClassNamed(ClassRouter.ClassReference AClass, [In] string AName)
+		{
+			return Elrevia.Delphi.TObjectHelper.ClassNameIs(AClass, AName);
+		}
+		
+  		[TMethodAttribute(4)]
+		[return: TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
+		public static Elrevia.Delphi.ComponentClassType GetClassParent(ClassRouter.ClassReference AClass)
+		{
+			return Elrevia.Delphi.TObjectHelper.ClassParent(AClass);
+		}
+		
+  		[TMethodAttribute(4)]
+		public static System.Type GetClassInfo(ClassRouter.ClassReference AClass)
+		{
+			return Elrevia.Delphi.TObjectHelper.ClassInfo(AClass);
+		}
+		
+  		[TMethodAttribute(4)]
+		public static bool InheritsFromClass(ClassRouter.ClassReference AClass, Elrevia.Delphi.ComponentClassType AParent)
+		{
+			return Elrevia.Delphi.TObjectHelper.InheritsFrom(AClass, AParent);
+		}
+		
+  		[TMethodAttribute(4)]
+		public static MemberInfo FindMethod(ClassRouter.ClassReference AClass, [In] string AName)
+		{
+			return Elrevia.Delphi.TObjectHelper.MethodAddress(AClass, AName);
+		}
+		
+  		[TMethodAttribute(4)]
+		public static string GetMethodName(ClassRouter.ClassReference AClass, MemberInfo AMethod)
+		{
+			return Elrevia.Delphi.TObjectHelper.MethodName(AClass, AMethod);
+		}
+		
+		public object GetFieldAddress([In] string AName)
+		{
+			return Elrevia.Delphi.TObjectHelper.FieldAddress(this, AName);
+		}
+		
+		public void DispatchMessage(ref object AMessage)
+		{
+			Elrevia.Delphi.TObjectHelper.Dispatch(this, ref AMessage);
+		}
+		
+		/// <summary>
+		/// Always throws an EStreamError whose message is formatted with the group class name.
+		/// </summary>
+		private static void ThrowGroupNotFound(ref Filing2.FwWrapper AGroup)
+		{
+			Elrevia.Vcl.EFilerError.FilerErrorMeta errorClass = Elrevia.Vcl.EFilerError.FilerErrorMeta.Instance89;
+			string format = Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.RTLConsts), Strings.ResourceStrings.ResolveString(1088));
+			object[] args = new object[1];
+			args[0] = Elrevia.Delphi.TObjectHelper.ClassName(AGroup.Fw);
+			throw Elrevia.Vcl.EStreamError.CreateFmt(errorClass, format, args);
+		}
+		
+		[System.CLSCompliant(false)]
+		[System.Runtime.InteropServices.ComVisible(false)]
+		public class ClassReference : Elrevia.Delphi.ComponentClassType
+		{
+			/// <summary>
+			/// This is a shared metaclass instance. CreateInstance builds a fresh ClassRouter,
+			/// whose constructor adds the root group.
+			/// </summary>
+			public static ClassRouter.ClassReference Instance = new ClassRouter.ClassReference();
+
+			public virtual object CreateInstance()
+			{
+				return new ClassRouter();
+			}
+
+			public ClassReference()
+				: base()
+			{
+				FInstanceTypeHandle = typeof(ClassRouter).TypeHandle;
+			}
+		}
+
+  }
+  #endregion internal class ClassRouter
+
+}

@@ -1,0 +1,13 @@
+namespace ControlListModels
+{
+    using System.Runtime.InteropServices;
+    /// <summary>
+    /// Items and Control are independent; membership of Control in Items is not enforced.
+    /// </summary>
+    [StructLayout(LayoutKind.Auto)]
+    internal struct ControlListHolder
+    {
+        public Elrevia.Vcl.TList Items;
+        public Elrevia.Vcl.TControl Control;
+    }
+}

@@ -1,0 +1,12 @@
+namespace DragObjectModels
+{
+    using System.Runtime.InteropServices;
+    /// <summary>
+    /// Copies share the drag object.
+    /// </summary>
+    [StructLayout(LayoutKind.Auto)]
+    internal struct DragObjectHolder
+    {
+        public Elrevia.Vcl.TDragDockObject DragObject;
+    }
+}

@@ -1,0 +1,15 @@
+using System.Runtime.InteropServices;
+using LorlaRel.NDK;
+
+/// <summary>
+/// Drawing state for one element.
+/// </summary>
+[StructLayout (LayoutKind.Auto)]
+internal struct DrawState
+{
+   public int Kind;
+   public bool IsClosed;
+   public ElementMode Mode;
+   public ColumnInfo Vertex;
+   public DRAROVEL_Point Origin;
+}

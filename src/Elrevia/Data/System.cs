@@ -1,0 +1,258 @@
+using Elrevia.Delphi;
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Elrevia.Vcl;
+
+namespace Elrevia.Data
+{ 
+
+    /// <summary>
+    /// Holds a 64-bit integer for the current row. The value is fetched again only when Y9i0me4CQ
+    /// reports a Generation different from the one last seen in hU7r8Ik0s.
+    /// </summary>
+    [Elrevia.Delphi.TUnitName("Elrevia.Data.DBXCommon")]
+    public class TDBXInt64Value : TDBXWritableValue
+    {
+        internal long int64Value;
+        /// <summary>
+        /// Sends the cached int64Value to Y9i0me4CQ. There is no null check here, so it must be
+        /// called only while Y9i0me4CQ is set.
+        /// </summary>
+        internal override void PushToHandle()
+        {
+            Y9i0me4CQ.SetInt64(this, int64Value);
+        }
+        public override bool IsNull()
+        {
+            // The Generation comparison makes repeated reads within one row cost a single driver
+            // call. Without Y9i0me4CQ, the cached value and els stand as they are.
+            if (Y9i0me4CQ != null && hU7r8Ik0s != Y9i0me4CQ.Generation)
+            {
+                Y9i0me4CQ.GetInt64(this, ref int64Value, ref els);
+                // The stamp is taken only after the fetch, so a fetch that throws is retried on
+                // the next read.
+                hU7r8Ik0s = Y9i0me4CQ.Generation;
+            }
+            // A nonzero els means null. The same read that refreshes int64Value also refreshes
+            // els.
+            bool a = (uint)(int)els != 0;
+            return a;
+        }
+        static TDBXInt64Value()
+        {
+            // Forces the DBXCommon unit's static setup to run before any instance exists.
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Data.Units.DBXCommon).TypeHandle);
+        }
+        protected internal TDBXInt64Value(TDBXValueType ValueType)
+            : base(ValueType)
+        {
+        }
+        [CLSCompliant(false)]
+        [ComVisible(false)]
+        public class Int64ValueFactory : TDBXWritableValue.ValueFactoryBase
+        {
+            public static TDBXInt64Value.Int64ValueFactory Instance;
+            public Int64ValueFactory()
+            {
+                FInstanceTypeHandle = typeof(TDBXInt64Value).TypeHandle;
+                // Every factory here links to ValueFactoryBase.elq as its parent.
+                FClassParent = TDBXWritableValue.ValueFactoryBase.elq;
+            }
+            static Int64ValueFactory()
+            {
+                // The singleton is built before this class's own static setup runs, so Instance is
+                // ready as soon as the factory type is first touched.
+                Instance = new TDBXInt64Value.Int64ValueFactory();
+                RuntimeHelpers.RunClassConstructor(typeof(TDBXInt64Value).TypeHandle);
+            }
+            protected internal virtual object CreateInstance(TDBXValueType ValueType)
+            {
+                object b = new TDBXInt64Value(ValueType);
+                return b;
+            }
+        }
+        public override long GetInt64()
+        {
+            // Same refresh rule as IsNull. Calling either one brings both int64Value and els up to
+            // date for the row.
+            if (Y9i0me4CQ != null && hU7r8Ik0s != Y9i0me4CQ.Generation)
+            {
+                Y9i0me4CQ.GetInt64(this, ref int64Value, ref els);
+                hU7r8Ik0s = Y9i0me4CQ.Generation;
+            }
+            long Result = int64Value;
+            return Result;
+        }
+        public override void SetInt64(long Value)
+        {
+            // els is cleared before the value is stored and elo is set after, so the value then
+            // reads as non-null. This holds until a new Generation causes a refetch, which
+            // overwrites both fields.
+            els = false;
+            int64Value = Value;
+            elo = true;
+        }
+    }
+
+    /// <summary>
+    /// Double counterpart of TDBXInt64Value. It follows the same rules for Generation-based
+    /// refetch, els and elo.
+    /// </summary>
+    [Elrevia.Delphi.TUnitName("Elrevia.Data.DBXCommon")]
+    public class TDBXDoubleValue : TDBXWritableValue
+    {
+        internal double doubleValue;
+
+        internal override void PushToHandle()
+        {
+            // Like the integer version, this assumes Y9i0me4CQ is non-null.
+            Y9i0me4CQ.SetDouble(this, doubleValue);
+        }
+        public override bool IsNull()
+        {
+            if (Y9i0me4CQ != null && hU7r8Ik0s != Y9i0me4CQ.Generation)
+            {
+                // GetDouble fills doubleValue and els in one call, so both always describe the
+                // same row.
+                Y9i0me4CQ.GetDouble(this, ref doubleValue, ref els);
+                hU7r8Ik0s = Y9i0me4CQ.Generation;
+            }
+            bool a = (uint)(int)els != 0;
+            return a;
+        }
+        static TDBXDoubleValue()
+        {
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Data.Units.DBXCommon).TypeHandle);
+        }
+        protected internal TDBXDoubleValue(TDBXValueType ValueType)
+            : base(ValueType)
+        {
+        }
+        [ComVisible(false)]
+        [CLSCompliant(false)]
+        public class DoubleValueFactory : TDBXWritableValue.ValueFactoryBase
+        {
+            public static TDBXDoubleValue.DoubleValueFactory Instance;
+            public DoubleValueFactory()
+            {
+                FInstanceTypeHandle = typeof(TDBXDoubleValue).TypeHandle;
+                FClassParent = TDBXWritableValue.ValueFactoryBase.elq;
+            }
+            static DoubleValueFactory()
+            {
+                Instance = new TDBXDoubleValue.DoubleValueFactory();
+                RuntimeHelpers.RunClassConstructor(typeof(TDBXDoubleValue).TypeHandle);
+            }
+            protected internal virtual object CreateInstance(TDBXValueType ValueType)
+            {
+                object b = new TDBXDoubleValue(ValueType);
+                return b;
+            }
+        }
+        public override double GetDouble()
+        {
+            if (Y9i0me4CQ != null && hU7r8Ik0s != Y9i0me4CQ.Generation)
+            {
+                Y9i0me4CQ.GetDouble(this, ref doubleValue, ref els);
+                hU7r8Ik0s = Y9i0me4CQ.Generation;
+            }
+            double Result = doubleValue;
+            return Result;
+        }
+        public override void SetDouble(double Value)
+        {
+            els = false;
+            doubleValue = Value;
+            // Set only after doubleValue is stored.
+            elo = true;
+        }
+    }
+
+    /// <summary>
+    /// Decimal value held as a TBcd struct. The struct needs __Initialize__ before use, which the
+    /// constructor and GetBcd both do.
+    /// </summary>
+    [Elrevia.Delphi.TUnitName("Elrevia.Data.DBXCommon")]
+    public class TDBXBcdValue : TDBXWritableValue
+    {
+        internal TBcd bcdValue;
+        internal override void PushToHandle()
+        {
+            // bcdValue is passed by ref, so the driver reads the cached struct directly rather
+            // than a copy.
+            Y9i0me4CQ.SetBCD(this, ref bcdValue);
+        }
+        public override bool IsNull()
+        {
+            if (Y9i0me4CQ != null && hU7r8Ik0s != Y9i0me4CQ.Generation)
+            {
+                Y9i0me4CQ.GetBcd(this, ref bcdValue, ref els);
+                hU7r8Ik0s = Y9i0me4CQ.Generation;
+            }
+            bool a = (uint)(int)els != 0;
+            return a;
+        }
+        public override TBcd GetBcd()
+        {
+            TBcd a = default(TBcd);
+            // Starts from an initialised struct so the result is well formed even before the
+            // assignment below.
+            a.__Initialize__();
+            if (Y9i0me4CQ != null && hU7r8Ik0s != Y9i0me4CQ.Generation)
+            {
+                Y9i0me4CQ.GetBcd(this, ref bcdValue, ref els);
+                hU7r8Ik0s = Y9i0me4CQ.Generation;
+            }
+            a = bcdValue;
+            // cmu runs on the returned copy, not on the cached bcdValue, so the cache is left as
+            // fetched.
+            a.cmu();
+            TBcd Result = a;
+            return Result;
+        }
+        static TDBXBcdValue()
+        {
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Data.Units.DBXCommon).TypeHandle);
+        }
+        protected internal TDBXBcdValue(TDBXValueType ValueType)
+            : base(ValueType)
+        {
+            // A TBcd field must be initialised before GetBcd or SetBcd can touch it.
+            bcdValue.__Initialize__();
+        }
+        [ComVisible(false)]
+        [CLSCompliant(false)]
+        public class BcdValueFactory : TDBXWritableValue.ValueFactoryBase
+        {
+            public static TDBXBcdValue.BcdValueFactory Instance;
+            public BcdValueFactory()
+            {
+                FInstanceTypeHandle = typeof(TDBXBcdValue).TypeHandle;
+                FClassParent = TDBXWritableValue.ValueFactoryBase.elq;
+            }
+            static BcdValueFactory()
+            {
+                Instance = new TDBXBcdValue.BcdValueFactory();
+                RuntimeHelpers.RunClassConstructor(typeof(TDBXBcdValue).TypeHandle);
+            }
+            protected internal virtual object CreateInstance(TDBXValueType ValueType)
+            {
+                object b = new TDBXBcdValue(ValueType);
+                return b;
+            }
+        }
+        public override unsafe void SetBcd([In] TBcd Value)
+        {
+            els = false;
+            // The value is written through a pinned pointer so that cmu then acts on the stored
+            // field itself.
+            fixed (TBcd* p = &bcdValue)
+            {
+                *p = Value;
+                (*p).cmu();
+                elo = true;
+            }
+        }
+    }
+}

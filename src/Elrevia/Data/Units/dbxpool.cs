@@ -1,0 +1,111 @@
+using System;
+using System.Runtime;
+using System.Runtime.CompilerServices;
+using Elrevia.Data.Units;
+using Elrevia.Delphi;
+using Elrevia.Delphi.Units;
+using Elrevia.Vcl.Units;
+
+namespace Elrevia.Data.Units
+{
+	/// <summary>
+	/// Owns the connection pool loader registration and the table of pool settings; both are set
+	/// once in the static constructor.
+	/// </summary>
+	public sealed class DBXPool
+	{
+		/// <summary>DBXPool driver loader class name, so the TClassRegistry knows to load TDBXPoolDriverLoader objects</summary>
+		public const string SCONNECTION_POOL_DRIVER_LOADER_NAME = "Elrevia.Data.TDBXPoolDriverLoader";
+
+		/// <summary>Timeout occurred while waiting for a pooled connection</summary>
+		[TResourceKeyString]
+		public const string SConnectTimeout = "Elrevia.Data.DBXPool:SConnectTimeout";
+
+		/// <summary>Invalid Command Type passed to GetCommand</summary>
+		[TResourceKeyString]
+		public const string SInvalidCommand = "Elrevia.Data.DBXPool:SInvalidCommand";
+
+		/// <summary>Delphi alias type(s) for base type TDBXPoolDriverLoader</summary>
+		[TAliasType(typeof(TDBXPoolDriverLoader.PoolLoaderKind))]
+		internal static TDBXPoolDriverLoader.PoolLoaderKind PoolLoader;
+
+		/// <summary>
+		/// Readonly, so it can be assigned only in the static constructor; the array elements
+		/// themselves remain writable.
+		/// </summary>
+		internal static readonly PoolSettings.PoolSetting[] PoolSettingTable;
+
+		/// <summary>
+		///  Module globals.
+		///  <para>
+		///  Method name: initialization.
+		///  </para>
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		static DBXPool()
+		{
+			Bootstrap.RuntimeInitializer.Initialize();
+			RuntimeHelpers.RunClassConstructor(typeof(DBXPool).TypeHandle);
+			// Nine pool settings: the first five use data type 26 and the last four use type 6.
+			// All share length and precision 96, scale -1 and attributes 7. Names are resolved
+			// from resources by numeric key, so order and count here fix the table's layout.
+			PoolSettings.PoolSetting[] array = new PoolSettings.PoolSetting[9]
+			{
+				new PoolSettings.PoolSetting { Name = Strings.ResourceStrings.ResolveString(757706), DataType = 26, SubType = 0, Length = 96, Scale = -1, Precision = 96, Attributes = 7 },
+				new PoolSettings.PoolSetting { Name = Strings.ResourceStrings.ResolveString(757738), DataType = 26, SubType = 0, Length = 96, Scale = -1, Precision = 96, Attributes = 7 },
+				new PoolSettings.PoolSetting { Name = Strings.ResourceStrings.ResolveString(757762), DataType = 26, SubType = 0, Length = 96, Scale = -1, Precision = 96, Attributes = 7 },
+				new PoolSettings.PoolSetting { Name = Strings.ResourceStrings.ResolveString(757790), DataType = 26, SubType = 0, Length = 96, Scale = -1, Precision = 96, Attributes = 7 },
+				new PoolSettings.PoolSetting { Name = Strings.ResourceStrings.ResolveString(757810), DataType = 26, SubType = 0, Length = 96, Scale = -1, Precision = 96, Attributes = 7 },
+				new PoolSettings.PoolSetting { Name = Strings.ResourceStrings.ResolveString(757848), DataType = 6, SubType = 0, Length = 96, Scale = -1, Precision = 96, Attributes = 7 },
+				new PoolSettings.PoolSetting { Name = Strings.ResourceStrings.ResolveString(757880), DataType = 6, SubType = 0, Length = 96, Scale = -1, Precision = 96, Attributes = 7 },
+				new PoolSettings.PoolSetting { Name = Strings.ResourceStrings.ResolveString(757924), DataType = 6, SubType = 0, Length = 96, Scale = -1, Precision = 96, Attributes = 7 },
+				new PoolSettings.PoolSetting { Name = Strings.ResourceStrings.ResolveString(757960), DataType = 6, SubType = 0, Length = 96, Scale = -1, Precision = 96, Attributes = 7 }
+			};
+			// The table is stored before the other units are initialized and before the loader is
+			// registered, so a pool loader created during registration already sees a complete
+			// table.
+			PoolSettingTable = array;
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(DBXCommon).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(DBXPlatform).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(ClassRegistry).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Classes).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(DBXDelegate).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(SysUtils).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(SyncObjs).TypeHandle);
+			// The finalize handler is added before registration, so teardown is guaranteed to run
+			// for any loader registered below.
+			global::Elrevia.Delphi.Units.System.AddFinalizeHandler(Finalization);
+			RegisterPoolLoader();
+		}
+
+		/// <summary>
+		///  Module globals, finalization and teardown.
+		///  <para>
+		///  Method name: finalization.
+		///  </para>
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public static void Finalization()
+		{
+			// Skips unregistering when RegisterPoolLoader never set PoolLoader, since no entry was
+			// added under the name in that case.
+			if (PoolLoader != null)
+			{
+				TClassRegistry.GetClassRegistry(TClassRegistry.RegistryKind.Instance).UnregisterClass(SCONNECTION_POOL_DRIVER_LOADER_NAME);
+			}
+		}
+
+		/// <summary>
+		///  &#39;lazy set&#39; function for the PoolLoader constant value
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public static void RegisterPoolLoader()
+		{
+			// The field is assigned first, so the null check in Finalization reflects any attempt
+			// to register.
+			PoolLoader = TDBXPoolDriverLoader.PoolLoaderKind.Instance;
+			TClassRegistry.GetClassRegistry(TClassRegistry.RegistryKind.Instance).RegisterClass(SCONNECTION_POOL_DRIVER_LOADER_NAME, PoolLoader);
+		}
+	}
+}

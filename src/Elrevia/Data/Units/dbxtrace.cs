@@ -1,0 +1,83 @@
+using System.Runtime;
+using System.Runtime.CompilerServices;
+using Elrevia.Data.Units;
+using Elrevia.Delphi;
+using Elrevia.Delphi.Units;
+using Elrevia.Vcl.Units;
+
+namespace Elrevia.Data.Units
+{
+	public sealed class DBXTrace
+	{
+		/// <summary>Default DynaLinkTrace driver loader class name, so the TClassRegistry knows to load TDBXTraceDriverLoader objects</summary>
+		public const string STRACE_DRIVER_LOADER_NAME = "Elrevia.Data.TDBXTraceDriverLoader";
+
+		/// <summary>Invalid trace flag passed to DBXTraceInfo.SetFlags.</summary>
+		[TResourceKeyString]
+		public const string SINVALID_TRACE_FLAG = "Elrevia.Data.DBXTrace:SINVALID_TRACE_FLAG";
+
+		/// <summary>Delphi alias type(s) for base type TDBXTraceDriverLoader</summary>
+		[TAliasType(typeof(TDBXTraceDriverLoader.TraceLoaderKind))]
+		internal static TDBXTraceDriverLoader.TraceLoaderKind TraceLoader;
+
+		/// <summary>
+		///  &#39;lazy set&#39; function for the TraceLoader constant value
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public static void RegisterTraceLoader()
+		{
+			// The field is assigned before registering, so Finalization only unregisters when a
+			// registration could have happened.
+			TraceLoader = TDBXTraceDriverLoader.TraceLoaderKind.Instance;
+			// Other code finds this loader by STRACE_DRIVER_LOADER_NAME, and Finalization removes
+			// it using that same name.
+			TClassRegistry.GetClassRegistry(TClassRegistry.RegistryKind.Instance).RegisterClass(STRACE_DRIVER_LOADER_NAME, TraceLoader);
+		}
+
+		/// <summary>
+		///  Module globals.
+		///  <para>
+		///  Method name: initialization.
+		///  </para>
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		static DBXTrace()
+		{
+			Bootstrap.RuntimeInitializer.Initialize();
+			// Running its own class constructor from within the constructor has no effect, since
+			// the type is already being initialized on this thread.
+			RuntimeHelpers.RunClassConstructor(typeof(DBXTrace).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(DBXCommon).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(DBXDelegate).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(DBXPlatform).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Interop.NativeMethods).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(FMTBcd).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(SqlTimSt).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(DBCommonTypes).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Classes).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(SyncObjs).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(ClassRegistry).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(SysUtils).TypeHandle);
+			// The finalize handler is added before RegisterTraceLoader, so the registered entry
+			// always has a matching removal at teardown.
+			global::Elrevia.Delphi.Units.System.AddFinalizeHandler(Finalization);
+			RegisterTraceLoader();
+		}
+
+		/// <summary>
+		///  Module globals, finalization and teardown.
+		///  <para>
+		///  Method name: finalization.
+		///  </para>
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public static void Finalization()
+		{
+			if (TraceLoader != null)
+			{
+				TClassRegistry.GetClassRegistry(TClassRegistry.RegistryKind.Instance).UnregisterClass(STRACE_DRIVER_LOADER_NAME);
+			}
+		}
+	}
+}

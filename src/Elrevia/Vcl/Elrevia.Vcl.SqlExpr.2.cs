@@ -1,0 +1,308 @@
+namespace Elrevia.Vcl {
+    using Elrevia.Delphi;
+    using Elrevia.Vcl;
+    
+    
+    /// <summary>TSQLQuery</summary>
+    [Elrevia.Delphi.TUnitName("Elrevia.Vcl.SqlExpr")]
+    public class TSQLQuery : Elrevia.Vcl.TCustomSQLDataSet {
+        
+        internal Elrevia.Vcl.TStrings sqlLines;
+        
+        internal string currentSql;
+        
+        /// <summary>Handles changes to the SQL text.</summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal void OnSqlChanged(object a) {
+            // While the component is being streamed in (csReading), the dataset is not closed, and
+            // no change event is raised. The text only gets its parameter markers parsed, so
+            // loading a form cannot reopen or reset a query.
+            if (((TComponentHelper.get_ComponentState(this) 
+                        & Elrevia.Vcl.TComponentState.csReading) 
+                        == 0)) {
+                Close();
+                // Called with false before the text is reparsed, so state derived from the old SQL
+                // is not carried over to the new text.
+                D9CigvxCT(false);
+                // Parameters are rebuilt from the text when ParamCheck is on, and always at design
+                // time. That way the designer's parameter list follows every edit. With ParamCheck
+                // off at run time, the text is taken as it is and Params is left untouched.
+                if ((ParamCheck 
+                            || ((TComponentHelper.get_ComponentState(this) 
+                            & Elrevia.Vcl.TComponentState.csDesigning) 
+                            != 0))) {
+                    dEVqYmgqi = SQL.Text;
+                    currentSql = dEVqYmgqi;
+                    // dEVqYmgqi and currentSql are set before this call, so it works from the new
+                    // text.
+                    mcgUdhCPM(null, false);
+                }
+                else {
+                    currentSql = SQL.Text;
+                }
+                // dePropertyChange is raised only outside csReading. Linked controls and designers
+                // are told once per real edit.
+                DataEvent(Elrevia.Vcl.TDataEvent.dePropertyChange, null);
+            }
+            else {
+                currentSql = aVuVKenfo.ParseSQL(SQL.Text, false);
+            }
+            // This runs on both paths, so the command text always matches currentSql after any
+            // change to SQL.
+            SetFCommandText(currentSql);
+        }
+        
+        /// <summary>TSQLQuery.SetSQLProperty</summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal void AssignSql(Elrevia.Vcl.TStrings a) {
+            // The dataset is closed and the lines replaced only when the incoming text differs.
+            // Assigning the same text leaves an open dataset open.
+            if ((Elrevia.Delphi.Units.System.iin(SQL.Text, a.Text) 
+                        != 0)) {
+                Close();
+                // BeginUpdate/EndUpdate wrap the Assign so that OnSqlChanged runs once, on
+                // EndUpdate, instead of once per line. The finally keeps the update count balanced
+                // if Assign throws.
+                SQL.BeginUpdate();
+                try {
+                    SQL.Assign(a);
+                }
+                finally {
+                    SQL.EndUpdate();
+                }
+            }
+        }
+        
+        /// <summary>TSQLQuery.Create</summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public TSQLQuery(System.ComponentModel.Component AOwner) : 
+                base(AOwner) {
+            // This runs before any field is touched, so the runtime is set up even when this is
+            // the first type used.
+            Bootstrap.RuntimeInitializer.Initialize();
+            noBgnfDEg = Elrevia.Vcl.TSQLCommandType.ctQuery;
+            sqlLines = new Elrevia.Vcl.TStringList();
+            wtd9vG6EK = false;
+            (SQL as Elrevia.Vcl.TStringList).set_OnChange(new TNotifyEvent(OnSqlChanged));
+        }
+        
+        /// <summary>TSQLQuery.Destroy</summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public override void Dispose() {
+            // Disposed_ guards against a second Dispose, which would free sqlLines twice. It is
+            // set only after base.Dispose returns.
+            if (!(Disposed_)) {
+                sqlLines.Free();
+                base.Dispose();
+                Disposed_ = true;
+            }
+        }
+        
+        /// <summary>TSQLQuery.ExecSQL</summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        protected internal override int ExecSQL([System.Runtime.InteropServices.DefaultParameterValueAttribute(false)] bool ExecDirect) {
+            int Result = base.ExecSQL(ExecDirect);
+            return Result;
+        }
+        
+        /// <summary>TSQLQuery.PrepareStatement</summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public override void PrepareStatement() {
+            // When dEVqYmgqi compares equal to the empty string, SQL is assigned to itself to
+            // refresh the prepared text. AssignSql returns early unless the texts differ.
+            if ((Elrevia.Delphi.Units.System.iin(dEVqYmgqi, "") 
+                        == 0)) {
+                AssignSql(SQL);
+            }
+            Elrevia.Vcl.TSQLToken TokenType;
+            int Pos;
+            string NewSQL;
+            string Token;
+            string tmpCommand = this.CommandText;
+            // A null or empty CommandText raises a database error before any tokenizing or
+            // preparing is tried.
+            if (0 
+                        == (tmpCommand?.Length ?? 0)) {
+                Elrevia.Vcl.Units.Db.DatabaseError(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Vcl.Units.SqlConst), Strings.ResourceStrings.ResolveString(503078)), this);
+            }
+            TokenType = Elrevia.Vcl.TSQLToken.stUnknown;
+            Pos = 1;
+            // Only the first token is read, starting at position 1, with identifier case taken
+            // from the connection. It decides whether this is a select.
+            TokenType = Elrevia.Vcl.Units.SqlExpr.NextSqlToken(CommandText, ref Pos, out Token, TokenType, Elrevia.Vcl.Units.SqlExpr.GetIdentifierCase(FyQOJWKeIW));
+            if ((TokenType 
+                        == Elrevia.Vcl.TSQLToken.stSelect)) {
+                // Each prepared statement that starts with SELECT adds one to the connection's
+                // open-statement count. Anything that releases such a statement is expected to
+                // lower it again.
+                FyQOJWKeIW.OpenStatementCount++;
+            }
+            SZxGe6pLj(false);
+            NewSQL = N1nnTI1aH;
+            GYkOHA72qk.CommandType = xaxwQoxpq;
+            GYkOHA72qk.Text = NewSQL;
+            // The command's parameter slots are sized to Params.Count before Prepare, so the count
+            // must already match the markers in NewSQL.
+            GYkOHA72qk.Parameters.SetCount(Params.Count);
+            GYkOHA72qk.Prepare();
+        }
+        
+        [System.ComponentModel.Browsable(false)]
+        public int RowsAffected {
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                int Result = base.RowsAffected;
+                return Result;
+            }
+        }
+        
+        [System.ComponentModel.Browsable(false)]
+        public string Text {
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                // This returns the processed text held in currentSql, which may differ from
+                // SQL.Text once parameters are parsed.
+                string Result = currentSql;
+                return Result;
+            }
+        }
+        
+        [System.ComponentModel.Browsable(true)]
+        public Elrevia.Vcl.TDataSource DataSource {
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                Elrevia.Vcl.TDataSource Result = base.DataSource;
+                return Result;
+            }
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            set {
+                base.DataSource = value;
+            }
+        }
+        
+        [System.ComponentModel.Browsable(true)]
+        [System.ComponentModel.DefaultValue(((short)(0)))]
+        public bool GetMetadata {
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                bool Result = base.GetMetadata;
+                return Result;
+            }
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            set {
+                base.GetMetadata = value;
+            }
+        }
+        
+        [System.ComponentModel.Browsable(true)]
+        [System.ComponentModel.DefaultValue(0)]
+        public int MaxBlobSize {
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                int Result = base.MaxBlobSize;
+                return Result;
+            }
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            set {
+                base.MaxBlobSize = value;
+            }
+        }
+        
+        [System.ComponentModel.DefaultValue(((short)(-1)))]
+        [System.ComponentModel.Browsable(true)]
+        public bool ParamCheck {
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                bool Result = base.ParamCheck;
+                return Result;
+            }
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            set {
+                base.ParamCheck = value;
+            }
+        }
+        
+        [System.ComponentModel.Browsable(true)]
+        public Elrevia.Vcl.TParams Params {
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                Elrevia.Vcl.TParams Result = base.Params;
+                return Result;
+            }
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            [param: System.Runtime.InteropServices.In()]
+            set {
+                base.Params = value;
+            }
+        }
+        
+        [System.ComponentModel.Browsable(true)]
+        public Elrevia.Vcl.TStrings SQL {
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                Elrevia.Vcl.TStrings Result = this.sqlLines;
+                return Result;
+            }
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            set {
+                // Setting SQL copies the lines into the owned list and never replaces the list
+                // itself. The OnChange handler attached in the constructor therefore stays in
+                // place.
+                AssignSql(value);
+            }
+        }
+        
+        [System.ComponentModel.Browsable(true)]
+        public Elrevia.Vcl.TSQLConnection SQLConnection {
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                Elrevia.Vcl.TSQLConnection Result = base.SQLConnection;
+                return Result;
+            }
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            [param: System.Runtime.InteropServices.In()]
+            set {
+                base.SQLConnection = value;
+            }
+        }
+        
+        /// <summary>Initialization of TSQLQuery</summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        static TSQLQuery() {
+            Bootstrap.RuntimeInitializer.Initialize();
+            // This forces the unit's static initializer to run before any TSQLQuery is used.
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SqlExpr).TypeHandle);
+        }
+        
+        [System.CLSCompliantAttribute(false)]
+        [System.Runtime.InteropServices.ComVisibleAttribute(false)]
+        public class QueryFactory : Elrevia.Vcl.TCustomSQLDataSet.aov {
+            
+            public static Elrevia.Vcl.TSQLQuery.QueryFactory Instance;
+            
+            /// <summary>TSQLQuery.TSQLQueryClass.Create</summary>
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            public QueryFactory() {
+                Bootstrap.RuntimeInitializer.Initialize();
+                FInstanceTypeHandle = typeof(Elrevia.Vcl.TSQLQuery).TypeHandle;
+                FClassParent = Elrevia.Vcl.TCustomSQLDataSet.aov.ezj;
+            }
+            
+            /// <summary>Initialization of TSQLQueryClass</summary>
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            static QueryFactory() {
+                Bootstrap.RuntimeInitializer.Initialize();
+                // The singleton is created before TSQLQuery's static constructor is forced to run.
+                Instance = new Elrevia.Vcl.TSQLQuery.QueryFactory();
+                System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.TSQLQuery).TypeHandle);
+            }
+            
+            /// <summary>TSQLQuery.TSQLQueryClass.Create</summary>
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            public override object CreateInstance(System.ComponentModel.Component AOwner) {
+                object Result = new Elrevia.Vcl.TSQLQuery(AOwner);
+                return Result;
+            }
+        }
+    }
+}

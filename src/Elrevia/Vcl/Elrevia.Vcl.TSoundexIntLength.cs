@@ -1,0 +1,17 @@
+#pragma warning disable 436
+namespace Elrevia.Vcl
+{
+    /// <summary>
+    /// Range of an integer soundex code length.
+    /// </summary>
+    [Elrevia.Delphi.TSubrange]
+    [Elrevia.Delphi.TUInt32Subrange(1u, 8u, typeof(byte))]
+    public enum TSoundexIntLength : byte
+    {
+        /// <summary>
+        /// The range 1 to 8 also appears in the attribute above and must match it.
+        /// </summary>
+        MinValue = 1,
+        MaxValue = 8
+    }
+}

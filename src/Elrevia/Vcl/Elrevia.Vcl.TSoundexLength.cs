@@ -1,0 +1,18 @@
+#pragma warning disable 436
+namespace Elrevia.Vcl
+{
+    /// <summary>
+    /// Range of a soundex code length.
+    /// </summary>
+    [Elrevia.Delphi.TSubrange]
+    [Elrevia.Delphi.TUInt32Subrange(1u, 2147483647u, typeof(uint))]
+    public enum TSoundexLength : uint
+    {
+        /// <summary>
+        /// MaxValue equals int.MaxValue, so any value in range also fits in a signed 32-bit
+        /// integer.
+        /// </summary>
+        MinValue = 1u,
+        MaxValue = 2147483647u
+    }
+}

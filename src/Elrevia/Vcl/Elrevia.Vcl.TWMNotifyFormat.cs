@@ -1,0 +1,118 @@
+namespace Elrevia.Vcl {
+	/// <summary>
+	/// Wraps a notify-format message: the sending window handle is in WParam and a command value is
+	/// in LParam.
+	/// </summary>
+	[global::Elrevia.Delphi.TUnitName(@"Elrevia.Vcl.Messages")]
+	public class TWMNotifyFormat : Elrevia.Vcl.TWMNoParams {
+		/// <summary>
+		/// Forces the Messages unit initializer before this type is used; it runs only once.
+		/// </summary>
+		[global::System.Runtime.CompilerServices.MethodImpl(
+		  global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining
+		)]
+		static TWMNotifyFormat() {
+			global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(
+			  typeof(global::Elrevia.Vcl.Units.Messages).TypeHandle
+			);
+		}
+		[global::System.Runtime.CompilerServices.MethodImpl(
+		  global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining
+		)]
+		public  TWMNotifyFormat() {
+		}
+		[global::System.Runtime.CompilerServices.MethodImpl(
+		  global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining
+		)]
+		public  TWMNotifyFormat(Elrevia.Vcl.TMessage Message) : base(Message) {
+		}
+
+		[System.Runtime.InteropServices.ComVisible(false)]
+        [global::System.CLSCompliant(false)]
+		public new class NotifyFormatMessageFactory : Elrevia.Vcl.TWMNoParams.NoParamsMessageClass {
+			[global::System.Runtime.CompilerServices.MethodImpl(
+			  global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining
+			)]
+			public  NotifyFormatMessageFactory() {
+				FInstanceTypeHandle = typeof(TWMNotifyFormat).TypeHandle;
+				FClassParent = Elrevia.Vcl.TWMNoParams.NoParamsMessageClass.BaseClassInfo;
+			}
+
+			[global::System.Runtime.CompilerServices.MethodImpl(
+			  global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining
+			)]
+			static NotifyFormatMessageFactory() {
+				Instance = new global::Elrevia.Vcl.TWMNotifyFormat.NotifyFormatMessageFactory();
+				global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(
+				  typeof(global::Elrevia.Vcl.TWMNotifyFormat).TypeHandle
+				);
+			}
+
+			new public static Elrevia.Vcl.TWMNotifyFormat.NotifyFormatMessageFactory Instance;
+
+			[global::System.Runtime.CompilerServices.MethodImpl(
+			  global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining
+			)]
+			public virtual object CreateInstance() {
+				return new global::Elrevia.Vcl.TWMNotifyFormat();
+				
+			}
+			
+			[global::System.Runtime.CompilerServices.MethodImpl(
+			  global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining
+			)]
+			public virtual object CreateInstance(Elrevia.Vcl.TMessage Message) {
+				return new global::Elrevia.Vcl.TWMNotifyFormat(Message);
+				
+			}
+			
+		}
+
+
+		/// <summary>
+		/// From is WParam read as a window handle.
+		/// </summary>
+		[global::System.ComponentModel.Browsable(false)]
+        [THandle]
+        public nint From {
+            [global::System.Runtime.CompilerServices.MethodImpl(
+              global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining
+            )]
+            [return: THandle]
+            get {
+				nint Result = GetWParamHWND();
+				return(Result);
+            }
+            [global::System.Runtime.CompilerServices.MethodImpl(
+              global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining
+            )]
+            [param: global::System.Runtime.InteropServices.In]
+            [param: THandle]
+            set { SetWParamHWND(value); }
+        }
+
+
+		/// <summary>
+		/// Command is LParam passed through as a raw nint. It carries the THandle attribute, but no
+		/// handle conversion is applied.
+		/// </summary>
+		[global::System.ComponentModel.Browsable(false)]
+        [THandle]
+        public nint Command {
+            [global::System.Runtime.CompilerServices.MethodImpl(
+              global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining
+            )]
+            [return: THandle]
+            get {
+				nint Result = GetLParam();
+				return(Result);
+            }
+            [global::System.Runtime.CompilerServices.MethodImpl(
+              global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining
+            )]
+            [param: global::System.Runtime.InteropServices.In]
+            [param: THandle]
+            set { SetLParam(value); }
+        }
+	}
+}

@@ -1,0 +1,93 @@
+namespace Elrevia.Vcl {
+	/// <summary>
+	/// Wraps a palette-is-changing message whose one parameter is a window handle in WParam.
+	/// </summary>
+	[global::Elrevia.Delphi.TUnitName(@"Elrevia.Vcl.Messages")]
+	public class TWMPaletteIsChanging : Elrevia.Vcl.TWMNoParams {
+		/// <summary>
+		/// Forces the Messages unit initializer before this type is used; repeat calls do nothing.
+		/// </summary>
+		[global::System.Runtime.CompilerServices.MethodImpl(
+		  global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining
+		)]
+		static TWMPaletteIsChanging() {
+			global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(
+			  typeof(global::Elrevia.Vcl.Units.Messages).TypeHandle
+			);
+		}
+		[global::System.Runtime.CompilerServices.MethodImpl(
+		  global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining
+		)]
+		public  TWMPaletteIsChanging() {
+		}
+		[global::System.Runtime.CompilerServices.MethodImpl(
+		  global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining
+		)]
+		public  TWMPaletteIsChanging(Elrevia.Vcl.TMessage Message) : base(Message) {
+		}
+
+		[System.Runtime.InteropServices.ComVisible(false)]
+        [global::System.CLSCompliant(false)]
+		public new class PaletteIsChangingMessageFactory : Elrevia.Vcl.TWMNoParams.NoParamsMessageClass {
+			[global::System.Runtime.CompilerServices.MethodImpl(
+			  global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining
+			)]
+			public  PaletteIsChangingMessageFactory() {
+				FInstanceTypeHandle = typeof(TWMPaletteIsChanging).TypeHandle;
+				FClassParent = Elrevia.Vcl.TWMNoParams.NoParamsMessageClass.BaseClassInfo;
+			}
+
+			[global::System.Runtime.CompilerServices.MethodImpl(
+			  global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining
+			)]
+			static PaletteIsChangingMessageFactory() {
+				Instance = new global::Elrevia.Vcl.TWMPaletteIsChanging.PaletteIsChangingMessageFactory();
+				global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(
+				  typeof(global::Elrevia.Vcl.TWMPaletteIsChanging).TypeHandle
+				);
+			}
+
+			new public static Elrevia.Vcl.TWMPaletteIsChanging.PaletteIsChangingMessageFactory Instance;
+
+			[global::System.Runtime.CompilerServices.MethodImpl(
+			  global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining
+			)]
+			public virtual object CreateInstance() {
+				return new global::Elrevia.Vcl.TWMPaletteIsChanging();
+				
+			}
+			
+			[global::System.Runtime.CompilerServices.MethodImpl(
+			  global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining
+			)]
+			public virtual object CreateInstance(Elrevia.Vcl.TMessage Message) {
+				return new global::Elrevia.Vcl.TWMPaletteIsChanging(Message);
+				
+			}
+			
+		}
+
+
+		/// <summary>
+		/// Realize is WParam read as a window handle, and the setter writes it back into WParam.
+		/// </summary>
+		[global::System.ComponentModel.Browsable(false)]
+        [THandle]
+        public nint Realize {
+            [global::System.Runtime.CompilerServices.MethodImpl(
+              global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining
+            )]
+            [return: THandle]
+            get {
+				nint Result = GetWParamHWND();
+				return(Result);
+            }
+            [global::System.Runtime.CompilerServices.MethodImpl(
+              global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining
+            )]
+            [param: global::System.Runtime.InteropServices.In]
+            [param: THandle]
+            set { SetWParamHWND(value); }
+        }
+	}
+}

@@ -1,0 +1,39 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Runtime.CompilerServices;
+using System.Runtime.Versioning;
+using Elrevia.Internal;
+using Elrevia.Delphi.System;
+using Elrevia.Delphi;
+#nullable disable
+namespace Elrevia.Vcl;
+#pragma warning disable 1573, 1591
+/// <summary>
+/// Slot order must match the native vtable. GetClassID comes first because it fills the slot
+/// inherited from IPersist.
+/// </summary>
+[ComImport, Guid("0000010B-0000-0000-C000-000000000046"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+public interface IPersistFile {
+  [return: HRESULT]
+  [MethodImpl(MethodImplOptions.PreserveSig)]
+  int GetClassID(out Guid classID);
+
+  [return: HRESULT]
+  int IsDirty();
+
+  /// <summary>
+  /// The file name is marshaled as a null-terminated UTF-16 string, and dwMode carries storage
+  /// access flags.
+  /// </summary>
+  [return: HRESULT]
+  int Load([MarshalAs(UnmanagedType.LPWStr)] string pszFileName, int dwMode);
+
+  [return: HRESULT]
+  int Save([MarshalAs(UnmanagedType.LPWStr)] string pszFileName, LongBool fRemember);
+
+  [return: HRESULT]
+  int SaveCompleted([MarshalAs(UnmanagedType.LPWStr)] string pszFileName);
+
+  [return: HRESULT]
+  int GetCurFile([MarshalAs(UnmanagedType.LPWStr)] out string pszFileName);
+}

@@ -1,0 +1,776 @@
+namespace Elrevia.Vcl
+{
+using System;
+using System.Runtime.InteropServices;
+using Elrevia.Delphi;
+using Elrevia.Vcl.Types;
+using Elrevia.Vcl.Units;
+using AnsiString = System.String;
+
+/// <summary>
+/// Schema node for an include element. Each member either hides the inherited one with "new" or
+/// implements an interface member explicitly. The explicit implementations forward to the hiding
+/// members, so calls made through the interfaces reach this class's methods and not the base
+/// class's mapping.
+/// </summary>
+[Elrevia.Delphi.TUnitName("Elrevia.Vcl.XmlSchema")]
+public class TXMLSchemaInclude : TXMLSchemaDocRef, Elrevia.Vcl.IXMLAnnotatedItem, Elrevia.Vcl.IXMLSchemaInclude, Elrevia.Vcl.IXMLNode, Elrevia.Vcl.IXMLSchemaDocRef, Elrevia.Vcl.IXMLSchemaNode
+{
+    
+    /// <summary>
+    /// NoInlining keeps this type initializer as its own call frame; the same attribute recurs on
+    /// the members below.
+    /// </summary>
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    static TXMLSchemaInclude()
+    {
+        {
+            // The runtime initializer must run before anything else in this type touches framework
+            // state.
+            Bootstrap.RuntimeInitializer.Initialize();
+            // Forces the XmlSchema unit's type initializer to run before any instance exists.
+            // Calling it again after it has already run does not repeat the initialization.
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.XmlSchema).TypeHandle);
+        }
+    }
+    
+    /// <summary>
+    /// Wraps an existing DOM node. All wiring to the parent node and owning document happens in the
+    /// base constructor.
+    /// </summary>
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    public TXMLSchemaInclude([System.Runtime.InteropServices.In] Elrevia.Vcl.Types.IDOMNode ADOMNode, [System.Runtime.InteropServices.In] TXMLNode AParentNode, [System.Runtime.InteropServices.In] Elrevia.Vcl.TXMLDocument OwnerDoc) : base(ADOMNode, AParentNode, OwnerDoc)
+    {
+        // C# runs the base constructor first, so this initializer call comes after the base has
+        // already set up the node.
+        Bootstrap.RuntimeInitializer.Initialize();
+    }
+    
+    /// <summary>
+    /// Creates the node hosted by another node, named CreateHosted for the framework. The flag's
+    /// default is the enum's zero value.
+    /// </summary>
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    [Elrevia.Delphi.TIdentifier("CreateHosted")]
+    public TXMLSchemaInclude(TXMLNode HostNode, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue(default(TXMLNode.ConstructionFlag))] TXMLNode.ConstructionFlag a) : base(HostNode, a)
+    {
+        Bootstrap.RuntimeInitializer.Initialize();
+    }
+    
+    /// <summary>
+    /// This getter and the ones after it only call the base member and return its value. They exist
+    /// so that the explicit interface members below have a member on this class to bind to.
+    /// </summary>
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    protected internal new string GetSchemaLocation()
+    {
+        string result = default(string);
+        result = base.GetSchemaLocation();
+        return result;
+    }
+    
+    /// <summary>
+    /// Because this class lists IXMLSchemaDocRef again, C# maps the interface here first. Removing
+    /// this forwarder would send interface calls to the base class's implementation.
+    /// </summary>
+    string Elrevia.Vcl.IXMLSchemaDocRef.GetSchemaLocation()
+    {
+        return this.GetSchemaLocation();
+    }
+    
+    /// <summary>
+    /// Reaches the schema definition that the location points to; resolving and loading it happen
+    /// in the base class.
+    /// </summary>
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    protected internal new Elrevia.Vcl.IXMLSchemaDef GetSchemaRef()
+    {
+        Elrevia.Vcl.IXMLSchemaDef result = default(Elrevia.Vcl.IXMLSchemaDef);
+        result = base.GetSchemaRef();
+        return result;
+    }
+    
+    Elrevia.Vcl.IXMLSchemaDef Elrevia.Vcl.IXMLSchemaDocRef.GetSchemaRef()
+    {
+        return this.GetSchemaRef();
+    }
+    
+    /// <summary>
+    /// Changing the location is handled entirely by the base class, including any effect on the
+    /// schema returned by GetSchemaRef.
+    /// </summary>
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    protected internal new void SetSchemaLocation([System.Runtime.InteropServices.In] string Value)
+    {
+        base.SetSchemaLocation(Value);
+    }
+    
+    void Elrevia.Vcl.IXMLSchemaDocRef.SetSchemaLocation(string Value)
+    {
+        this.SetSchemaLocation(Value);
+    }
+    
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    protected internal new Elrevia.Vcl.IXMLSchemaDef GetSchemaDef()
+    {
+        Elrevia.Vcl.IXMLSchemaDef result = default(Elrevia.Vcl.IXMLSchemaDef);
+        result = base.GetSchemaDef();
+        return result;
+    }
+    
+    Elrevia.Vcl.IXMLSchemaDef Elrevia.Vcl.IXMLSchemaNode.GetSchemaDef()
+    {
+        return this.GetSchemaDef();
+    }
+    
+    /// <summary>
+    /// The value travels as an OLE variant, so callers receive an object and must test its runtime
+    /// type themselves.
+    /// </summary>
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    [return: Elrevia.Delphi.OleVariant]
+    protected internal new object GetAttribute([System.Runtime.InteropServices.In] string AttrName)
+    {
+        object result = default(object);
+        result = base.GetAttribute(AttrName);
+        return result;
+    }
+    
+    object Elrevia.Vcl.IXMLNode.GetAttribute(string AttrName)
+    {
+        return this.GetAttribute(AttrName);
+    }
+    
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    protected internal new Elrevia.Vcl.IXMLNodeList GetAttributeNodes()
+    {
+        Elrevia.Vcl.IXMLNodeList result = default(Elrevia.Vcl.IXMLNodeList);
+        result = base.GetAttributeNodes();
+        return result;
+    }
+    
+    Elrevia.Vcl.IXMLNodeList Elrevia.Vcl.IXMLNode.GetAttributeNodes()
+    {
+        return this.GetAttributeNodes();
+    }
+    
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    protected internal new Elrevia.Vcl.IXMLNodeList GetChildNodes()
+    {
+        Elrevia.Vcl.IXMLNodeList result = default(Elrevia.Vcl.IXMLNodeList);
+        result = base.GetChildNodes();
+        return result;
+    }
+    
+    Elrevia.Vcl.IXMLNodeList Elrevia.Vcl.IXMLNode.GetChildNodes()
+    {
+        return this.GetChildNodes();
+    }
+    
+    /// <summary>
+    /// IndexOrName is a variant, so one parameter carries either a child index or a child name; the
+    /// base class tells them apart.
+    /// </summary>
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    [return: Elrevia.Delphi.OleVariant]
+    protected internal new object GetChildValue([System.Runtime.InteropServices.In] [Elrevia.Delphi.OleVariant] object IndexOrName)
+    {
+        object result = default(object);
+        result = base.GetChildValue(IndexOrName);
+        return result;
+    }
+    
+    object Elrevia.Vcl.IXMLNode.GetChildValue(object IndexOrName)
+    {
+        return this.GetChildValue(IndexOrName);
+    }
+    
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    protected internal new Elrevia.Vcl.IXMLNodeCollection GetCollection()
+    {
+        Elrevia.Vcl.IXMLNodeCollection result = default(Elrevia.Vcl.IXMLNodeCollection);
+        result = base.GetCollection();
+        return result;
+    }
+    
+    Elrevia.Vcl.IXMLNodeCollection Elrevia.Vcl.IXMLNode.GetCollection()
+    {
+        return this.GetCollection();
+    }
+    
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    protected internal new Elrevia.Vcl.Types.IDOMNode GetDOMNode()
+    {
+        Elrevia.Vcl.Types.IDOMNode result = default(Elrevia.Vcl.Types.IDOMNode);
+        result = base.GetDOMNode();
+        return result;
+    }
+    
+    Elrevia.Vcl.Types.IDOMNode Elrevia.Vcl.IXMLNode.GetDOMNode()
+    {
+        return this.GetDOMNode();
+    }
+    
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    protected internal new bool GetHasChildNodes()
+    {
+        bool result = default(bool);
+        result = base.GetHasChildNodes();
+        return result;
+    }
+    
+    bool Elrevia.Vcl.IXMLNode.GetHasChildNodes()
+    {
+        return this.GetHasChildNodes();
+    }
+    
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    protected internal new bool GetIsTextElement()
+    {
+        bool result = default(bool);
+        result = base.GetIsTextElement();
+        return result;
+    }
+    
+    bool Elrevia.Vcl.IXMLNode.GetIsTextElement()
+    {
+        return this.GetIsTextElement();
+    }
+    
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    protected internal new string GetLocalName()
+    {
+        string result = default(string);
+        result = base.GetLocalName();
+        return result;
+    }
+    
+    string Elrevia.Vcl.IXMLNode.GetLocalName()
+    {
+        return this.GetLocalName();
+    }
+    
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    protected internal new string GetNamespaceURI()
+    {
+        string result = default(string);
+        result = base.GetNamespaceURI();
+        return result;
+    }
+    
+    string Elrevia.Vcl.IXMLNode.GetNamespaceURI()
+    {
+        return this.GetNamespaceURI();
+    }
+    
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    protected internal new string GetNodeName()
+    {
+        string result = default(string);
+        result = base.GetNodeName();
+        return result;
+    }
+    
+    string Elrevia.Vcl.IXMLNode.GetNodeName()
+    {
+        return this.GetNodeName();
+    }
+    
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    protected internal new Elrevia.Vcl.TNodeType GetNodeType()
+    {
+        Elrevia.Vcl.TNodeType result = default(Elrevia.Vcl.TNodeType);
+        result = base.GetNodeType();
+        return result;
+    }
+    
+    Elrevia.Vcl.TNodeType Elrevia.Vcl.IXMLNode.GetNodeType()
+    {
+        return this.GetNodeType();
+    }
+    
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    [return: Elrevia.Delphi.OleVariant]
+    protected internal new object GetNodeValue()
+    {
+        object result = default(object);
+        result = base.GetNodeValue();
+        return result;
+    }
+    
+    object Elrevia.Vcl.IXMLNode.GetNodeValue()
+    {
+        return this.GetNodeValue();
+    }
+    
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    protected internal new Elrevia.Vcl.IXMLDocument GetOwnerDocument()
+    {
+        Elrevia.Vcl.IXMLDocument result = default(Elrevia.Vcl.IXMLDocument);
+        result = base.GetOwnerDocument();
+        return result;
+    }
+    
+    Elrevia.Vcl.IXMLDocument Elrevia.Vcl.IXMLNode.GetOwnerDocument()
+    {
+        return this.GetOwnerDocument();
+    }
+    
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    protected internal new Elrevia.Vcl.IXMLNode GetParentNode()
+    {
+        Elrevia.Vcl.IXMLNode result = default(Elrevia.Vcl.IXMLNode);
+        result = base.GetParentNode();
+        return result;
+    }
+    
+    Elrevia.Vcl.IXMLNode Elrevia.Vcl.IXMLNode.GetParentNode()
+    {
+        return this.GetParentNode();
+    }
+    
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    protected internal new string GetPrefix()
+    {
+        string result = default(string);
+        result = base.GetPrefix();
+        return result;
+    }
+    
+    string Elrevia.Vcl.IXMLNode.GetPrefix()
+    {
+        return this.GetPrefix();
+    }
+    
+    /// <summary>
+    /// The read-only flag and its setter below are stored and enforced only by the base class.
+    /// </summary>
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    protected internal new bool GetReadOnly()
+    {
+        bool result = default(bool);
+        result = base.GetReadOnly();
+        return result;
+    }
+    
+    bool Elrevia.Vcl.IXMLNode.GetReadOnly()
+    {
+        return this.GetReadOnly();
+    }
+    
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    protected internal new string GetText()
+    {
+        string result = default(string);
+        result = base.GetText();
+        return result;
+    }
+    
+    string Elrevia.Vcl.IXMLNode.GetText()
+    {
+        return this.GetText();
+    }
+    
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    protected internal new string GetXML()
+    {
+        string result = default(string);
+        result = base.GetXML();
+        return result;
+    }
+    
+    string Elrevia.Vcl.IXMLNode.GetXML()
+    {
+        return this.GetXML();
+    }
+    
+    /// <summary>
+    /// Value is an OLE variant; any conversion to attribute text happens in the base class.
+    /// </summary>
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    protected internal new void SetAttribute([System.Runtime.InteropServices.In] string AttrName, [System.Runtime.InteropServices.In] [Elrevia.Delphi.OleVariant] object Value)
+    {
+        base.SetAttribute(AttrName, Value);
+    }
+    
+    void Elrevia.Vcl.IXMLNode.SetAttribute(string AttrName, object Value)
+    {
+        this.SetAttribute(AttrName, Value);
+    }
+    
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    protected internal new void SetChildValue([System.Runtime.InteropServices.In] [Elrevia.Delphi.OleVariant] object IndexOrName, [System.Runtime.InteropServices.In] [Elrevia.Delphi.OleVariant] object Value)
+    {
+        base.SetChildValue(IndexOrName, Value);
+    }
+    
+    void Elrevia.Vcl.IXMLNode.SetChildValue(object IndexOrName, object Value)
+    {
+        this.SetChildValue(IndexOrName, Value);
+    }
+    
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    protected internal new void SetNodeValue([System.Runtime.InteropServices.In] [Elrevia.Delphi.OleVariant] object Value)
+    {
+        base.SetNodeValue(Value);
+    }
+    
+    void Elrevia.Vcl.IXMLNode.SetNodeValue(object Value)
+    {
+        this.SetNodeValue(Value);
+    }
+    
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    protected internal new void SetReadOnly([System.Runtime.InteropServices.In] bool Value)
+    {
+        base.SetReadOnly(Value);
+    }
+    
+    void Elrevia.Vcl.IXMLNode.SetReadOnly(bool Value)
+    {
+        this.SetReadOnly(Value);
+    }
+    
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    protected internal new void SetText([System.Runtime.InteropServices.In] string Value)
+    {
+        base.SetText(Value);
+    }
+    
+    void Elrevia.Vcl.IXMLNode.SetText(string Value)
+    {
+        this.SetText(Value);
+    }
+    
+    /// <summary>
+    /// The -1 default applies only to callers that honour DefaultParameterValue. The explicit
+    /// interface member below always passes Index through unchanged.
+    /// </summary>
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    protected internal new Elrevia.Vcl.IXMLNode AddChild([System.Runtime.InteropServices.In] string TagName, [System.Runtime.InteropServices.DefaultParameterValue(-1)] int Index)
+    {
+        Elrevia.Vcl.IXMLNode result = default(Elrevia.Vcl.IXMLNode);
+        result = base.AddChild(TagName, Index);
+        return result;
+    }
+    
+    Elrevia.Vcl.IXMLNode Elrevia.Vcl.IXMLNode.AddChild(string TagName, int Index)
+    {
+        return this.AddChild(TagName, Index);
+    }
+    
+    /// <summary>
+    /// Neither the interface nor this class declares a hiding four-argument AddChild here.
+    /// </summary>
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    Elrevia.Vcl.IXMLNode Elrevia.Vcl.IXMLNode.AddChild([System.Runtime.InteropServices.In] string TagName, [System.Runtime.InteropServices.In] string NamespaceURI, [System.Runtime.InteropServices.DefaultParameterValue(false)] bool GenPrefix, [System.Runtime.InteropServices.DefaultParameterValue(-1)] int Index)
+    {
+        Elrevia.Vcl.IXMLNode result = default(Elrevia.Vcl.IXMLNode);
+        // An explicit interface member cannot be called by its simple name. This call therefore
+        // binds to an accessible AddChild overload and does not re-enter this method.
+        result = AddChild(TagName, NamespaceURI, GenPrefix, Index);
+        return result;
+    }
+    
+    /// <summary>
+    /// Deep decides whether the children are copied as well; the copy is built by the base class.
+    /// </summary>
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    protected internal new Elrevia.Vcl.IXMLNode CloneNode(bool Deep)
+    {
+        Elrevia.Vcl.IXMLNode result = default(Elrevia.Vcl.IXMLNode);
+        result = base.CloneNode(Deep);
+        return result;
+    }
+    
+    Elrevia.Vcl.IXMLNode Elrevia.Vcl.IXMLNode.CloneNode(bool Deep)
+    {
+        return this.CloneNode(Deep);
+    }
+    
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    protected internal new void DeclareNamespace([System.Runtime.InteropServices.In] string Prefix, [System.Runtime.InteropServices.In] string URI)
+    {
+        base.DeclareNamespace(Prefix, URI);
+    }
+    
+    void Elrevia.Vcl.IXMLNode.DeclareNamespace(string Prefix, string URI)
+    {
+        this.DeclareNamespace(Prefix, URI);
+    }
+    
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    protected internal new string FindNamespaceURI([System.Runtime.InteropServices.In] string TagOrPrefix)
+    {
+        string result = default(string);
+        result = base.FindNamespaceURI(TagOrPrefix);
+        return result;
+    }
+    
+    string Elrevia.Vcl.IXMLNode.FindNamespaceURI(string TagOrPrefix)
+    {
+        return this.FindNamespaceURI(TagOrPrefix);
+    }
+    
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    protected internal new Elrevia.Vcl.IXMLNode FindNamespaceDecl([System.Runtime.InteropServices.In] string NamespaceURI)
+    {
+        Elrevia.Vcl.IXMLNode result = default(Elrevia.Vcl.IXMLNode);
+        result = base.FindNamespaceDecl(NamespaceURI);
+        return result;
+    }
+    
+    Elrevia.Vcl.IXMLNode Elrevia.Vcl.IXMLNode.FindNamespaceDecl(string NamespaceURI)
+    {
+        return this.FindNamespaceDecl(NamespaceURI);
+    }
+    
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    [return: Elrevia.Delphi.OleVariant]
+    protected internal new object GetAttributeNS([System.Runtime.InteropServices.In] string AttrName, [System.Runtime.InteropServices.In] string NamespaceURI)
+    {
+        object result = default(object);
+        result = base.GetAttributeNS(AttrName, NamespaceURI);
+        return result;
+    }
+    
+    object Elrevia.Vcl.IXMLNode.GetAttributeNS(string AttrName, string NamespaceURI)
+    {
+        return this.GetAttributeNS(AttrName, NamespaceURI);
+    }
+    
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    protected internal new bool HasAttribute([System.Runtime.InteropServices.In] string Name)
+    {
+        bool result = default(bool);
+        result = base.HasAttribute(Name);
+        return result;
+    }
+    
+    bool Elrevia.Vcl.IXMLNode.HasAttribute(string Name)
+    {
+        return this.HasAttribute(Name);
+    }
+    
+    /// <summary>
+    /// The two-argument namespace form of HasAttribute has no hiding member in this class.
+    /// </summary>
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    bool Elrevia.Vcl.IXMLNode.HasAttribute([System.Runtime.InteropServices.In] string Name, [System.Runtime.InteropServices.In] string NamespaceURI)
+    {
+        bool result = default(bool);
+        // As with AddChild, the simple name cannot resolve to this explicit implementation, so the
+        // call goes to another overload.
+        result = HasAttribute(Name, NamespaceURI);
+        return result;
+    }
+    
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    protected internal new Elrevia.Vcl.IXMLNode NextSibling()
+    {
+        Elrevia.Vcl.IXMLNode result = default(Elrevia.Vcl.IXMLNode);
+        result = base.NextSibling();
+        return result;
+    }
+    
+    Elrevia.Vcl.IXMLNode Elrevia.Vcl.IXMLNode.NextSibling()
+    {
+        return this.NextSibling();
+    }
+    
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    protected internal new void Normalize()
+    {
+        base.Normalize();
+    }
+    
+    void Elrevia.Vcl.IXMLNode.Normalize()
+    {
+        this.Normalize();
+    }
+    
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    protected internal new Elrevia.Vcl.IXMLNode PreviousSibling()
+    {
+        Elrevia.Vcl.IXMLNode result = default(Elrevia.Vcl.IXMLNode);
+        result = base.PreviousSibling();
+        return result;
+    }
+    
+    Elrevia.Vcl.IXMLNode Elrevia.Vcl.IXMLNode.PreviousSibling()
+    {
+        return this.PreviousSibling();
+    }
+    
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    protected internal new void Resync()
+    {
+        base.Resync();
+    }
+    
+    void Elrevia.Vcl.IXMLNode.Resync()
+    {
+        this.Resync();
+    }
+    
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    protected internal new void SetAttributeNS([System.Runtime.InteropServices.In] string AttrName, [System.Runtime.InteropServices.In] string NamespaceURI, [System.Runtime.InteropServices.In] [Elrevia.Delphi.OleVariant] object Value)
+    {
+        base.SetAttributeNS(AttrName, NamespaceURI, Value);
+    }
+    
+    void Elrevia.Vcl.IXMLNode.SetAttributeNS(string AttrName, string NamespaceURI, object Value)
+    {
+        this.SetAttributeNS(AttrName, NamespaceURI, Value);
+    }
+    
+    /// <summary>
+    /// Output is passed by ref, so the base class can replace the caller's string with the
+    /// transformation result.
+    /// </summary>
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    protected internal new void TransformNode([System.Runtime.InteropServices.In] Elrevia.Vcl.IXMLNode stylesheet, ref string output)
+    {
+        base.TransformNode(stylesheet, ref output);
+    }
+    
+    void Elrevia.Vcl.IXMLNode.TransformNode(Elrevia.Vcl.IXMLNode stylesheet, ref string output)
+    {
+        this.TransformNode(stylesheet, ref output);
+    }
+    
+    /// <summary>
+    /// This overload writes into an IXMLDocument instead of a string. The ref-string overload above
+    /// cannot take it, so the call binds to another TransformNode.
+    /// </summary>
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    void Elrevia.Vcl.IXMLNode.TransformNode([System.Runtime.InteropServices.In] Elrevia.Vcl.IXMLNode stylesheet, [System.Runtime.InteropServices.In] Elrevia.Vcl.IXMLDocument output)
+    {
+        TransformNode(stylesheet, output);
+    }
+    
+    /// <summary>
+    /// The annotation members from here on serve IXMLAnnotatedItem. Their storage lives in the base
+    /// class.
+    /// </summary>
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    protected internal new Elrevia.Vcl.IXMLAppInfoCollection GetAppInfoCollection()
+    {
+        Elrevia.Vcl.IXMLAppInfoCollection result = default(Elrevia.Vcl.IXMLAppInfoCollection);
+        result = base.GetAppInfoCollection();
+        return result;
+    }
+    
+    Elrevia.Vcl.IXMLAppInfoCollection Elrevia.Vcl.IXMLAnnotatedItem.GetAppInfoCollection()
+    {
+        return this.GetAppInfoCollection();
+    }
+    
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    protected internal new Elrevia.Vcl.IXMLDocumentationCollection GetDocumentationCollection()
+    {
+        Elrevia.Vcl.IXMLDocumentationCollection result = default(Elrevia.Vcl.IXMLDocumentationCollection);
+        result = base.GetDocumentationCollection();
+        return result;
+    }
+    
+    Elrevia.Vcl.IXMLDocumentationCollection Elrevia.Vcl.IXMLAnnotatedItem.GetDocumentationCollection()
+    {
+        return this.GetDocumentationCollection();
+    }
+    
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    protected internal new bool HasAnnotation()
+    {
+        bool result = default(bool);
+        result = base.HasAnnotation();
+        return result;
+    }
+    
+    bool Elrevia.Vcl.IXMLAnnotatedItem.HasAnnotation()
+    {
+        return this.HasAnnotation();
+    }
+    
+    /// <summary>
+    /// With the default of true, the annotation is removed only when it is empty. Passing false
+    /// removes it regardless of its content.
+    /// </summary>
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    protected internal new void RemoveAnnotation([System.Runtime.InteropServices.DefaultParameterValue(true)] bool OnlyIfEmpty)
+    {
+        base.RemoveAnnotation(OnlyIfEmpty);
+    }
+    
+    void Elrevia.Vcl.IXMLAnnotatedItem.RemoveAnnotation(bool OnlyIfEmpty)
+    {
+        this.RemoveAnnotation(OnlyIfEmpty);
+    }
+
+    /// <summary>
+    /// Factory that lets the framework build this node type for a DOM node. It is kept out of COM
+    /// and marked as not CLS-compliant.
+    /// </summary>
+    [System.CLSCompliant(false)]
+    [System.Runtime.InteropServices.ComVisible(false)]
+    public class TXMLSchemaIncludeClassInfo : TXMLSchemaDocRef.DocRefFactory
+    {
+        
+        /// <summary>
+        /// The single shared factory. It is assigned only by the static constructor below.
+        /// </summary>
+        public static TXMLSchemaInclude.TXMLSchemaIncludeClassInfo SharedInstance15;
+        
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public TXMLSchemaIncludeClassInfo()
+        {
+            {
+                Bootstrap.RuntimeInitializer.Initialize();
+                // Records which type this factory produces.
+                FInstanceTypeHandle = typeof(TXMLSchemaInclude).TypeHandle;
+                // Links to the parent factory. Reading Instance238 first runs the DocRefFactory
+                // type initializer if it has not run yet.
+                FClassParent = TXMLSchemaDocRef.DocRefFactory.Instance238;
+            }
+        }
+        
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        static TXMLSchemaIncludeClassInfo()
+        {
+            {
+                Bootstrap.RuntimeInitializer.Initialize();
+                // The shared instance is assigned before the node type's initializer is forced.
+                // That initializer therefore runs when SharedInstance15 is already set.
+                SharedInstance15 = new TXMLSchemaInclude.TXMLSchemaIncludeClassInfo();
+                // Also makes sure the XmlSchema unit initialization chained from the node type has
+                // run before the factory is used.
+                System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TXMLSchemaInclude).TypeHandle);
+            }
+        }
+        
+        /// <summary>
+        /// Returns object, so callers cast to the node interfaces they need. Each call builds a new
+        /// node; none are cached.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public override object CreateInstance([System.Runtime.InteropServices.In] Elrevia.Vcl.Types.IDOMNode ADOMNode, [System.Runtime.InteropServices.In] TXMLNode AParentNode, [System.Runtime.InteropServices.In] Elrevia.Vcl.TXMLDocument OwnerDoc)
+        {
+            object result = default(object);
+            result = new TXMLSchemaInclude(ADOMNode, AParentNode, OwnerDoc);
+            return result;
+        }
+        
+        /// <summary>
+        /// Hosted counterpart of CreateInstance, passing the construction flag through unchanged.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public override object CreateHostedInstance(TXMLNode HostNode, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue(default(TXMLNode.ConstructionFlag))] TXMLNode.ConstructionFlag a)
+        {
+            object result = default(object);
+            result = new TXMLSchemaInclude(HostNode, a);
+            return result;
+        }
+    }
+}
+
+}

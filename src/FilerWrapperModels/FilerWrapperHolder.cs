@@ -1,0 +1,12 @@
+namespace FilerWrapperModels
+{
+    using System.Runtime.InteropServices;
+    /// <summary>
+    /// Copies share the filer reference.
+    /// </summary>
+    [StructLayout(LayoutKind.Auto)]
+    internal struct FilerWrapperHolder
+    {
+        public Elrevia.Vcl.TFiler Filer;
+    }
+}

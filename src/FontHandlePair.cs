@@ -1,0 +1,13 @@
+using System;
+using System.Runtime.InteropServices;
+using Elrevia.Vcl;
+
+/// <summary>
+/// GDI font description paired with its handle.
+/// </summary>
+[StructLayout (LayoutKind.Auto)]
+internal struct FontHandlePair
+{
+   public tagLOGFONT Font;
+   public IntPtr Handle;
+}

@@ -1,0 +1,11 @@
+using System.Runtime.InteropServices;
+using Elrevia.Delphi;
+
+/// <summary>
+/// Holder for a component class reference.
+/// </summary>
+[StructLayout (LayoutKind.Auto)]
+internal struct FwWrapper
+{
+   public ComponentClassType Fw;
+}

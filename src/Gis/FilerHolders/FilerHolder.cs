@@ -1,0 +1,22 @@
+namespace Gis.FilerHolders {
+    using System.Security.Cryptography;
+
+    using System.Runtime.InteropServices;
+    using System.Runtime.CompilerServices;
+
+    using Elrevia.Vcl;
+
+    using LorlaRel.NDK;
+
+    using U26tOwJcJHhL7Kfg54r;
+
+   #pragma warning disable 1591
+
+    [StructLayout(LayoutKind.Auto)]
+    internal struct FilerHolder {
+      /// <summary>
+      /// The filer is held by reference; copies of this struct share the same filer.
+      /// </summary>
+      public Elrevia.Vcl.TFiler Filer;
+    }
+}

@@ -1,0 +1,23 @@
+namespace Gis.ProjectionHolders {
+    using System.Security.Cryptography;
+
+    using System.Runtime.InteropServices;
+    using System.Runtime.CompilerServices;
+
+    using Elrevia.Vcl;
+
+    using LorlaRel.NDK;
+
+    using U26tOwJcJHhL7Kfg54r;
+
+   #pragma warning disable 1591
+
+    [StructLayout(LayoutKind.Auto)]
+    internal struct ProjectionHolder {
+      /// <summary>
+      /// This is a single field of type ColumnInfo; copies share it only if that type is a class.
+      /// </summary>
+      public
+      U26tOwJcJHhL7Kfg54r.ColumnInfo Projection;
+    }
+}

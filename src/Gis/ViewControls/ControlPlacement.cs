@@ -1,0 +1,28 @@
+namespace Gis.ViewControls {
+    using System.Security.Cryptography;
+
+    using System.Runtime.InteropServices;
+    using System.Runtime.CompilerServices;
+
+    using Elrevia.Vcl;
+
+    using LorlaRel.NDK;
+
+    using U26tOwJcJHhL7Kfg54r;
+
+   #pragma warning disable 1591
+
+    /// <summary>
+    /// Auto layout makes field order unspecified; keep this out of interop and binary writes.
+    /// </summary>
+    [StructLayout(LayoutKind.Auto)]
+    internal struct ControlPlacement {
+      public Elrevia.Vcl.TPoint Origin;
+      public Elrevia.Vcl.TPoint Offset;
+      public bool IsVisible;
+      /// <summary>
+      /// The control is held by reference, so copies of this struct refer to the same control.
+      /// </summary>
+      public Elrevia.Vcl.TControl Control;
+    }
+}

@@ -1,0 +1,242 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using System.Xml.XPath;
+using System.Xml.Serialization;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Elrevia.Delphi;
+namespace GraphicsRegistry
+{
+	internal class ClassRegistry : IDisposable
+	{
+		#region Elrevia VCL  
+
+		[CLSCompliant(false)]
+		[ComVisible(false)]
+		public class RegistryMetaclass : Elrevia.Delphi.ComponentClassType
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)] 
+			public RegistryMetaclass()
+			{
+				Bootstrap.RuntimeInitializer.Initialize();
+				FInstanceTypeHandle = typeof(ClassRegistry).TypeHandle;
+			}
+			public static RegistryMetaclass Instance;
+			[MethodImpl(MethodImplOptions.NoInlining)] 
+			static RegistryMetaclass()
+			{
+				Bootstrap.RuntimeInitializer.Initialize();
+				Instance = new RegistryMetaclass();
+				// Ensures ClassRegistry's own static constructor has run once the metaclass
+				// exists.
+				RuntimeHelpers.RunClassConstructor(typeof(GraphicsRegistry.ClassRegistry).TypeHandle);
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)] 
+			public virtual object CreateInstance() 
+			{
+				object a = new ClassRegistry();
+				return a;
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)] 
+		static ClassRegistry()
+		{
+			Bootstrap.RuntimeInitializer.Initialize();
+			// Forces the Graphics unit's static initialization to run before any registry is
+			// built.
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Graphics).TypeHandle);
+		}
+
+		protected internal bool IsDisposed;
+
+		internal Elrevia.Vcl.TList Classes;
+		internal Elrevia.Vcl.TList Ids;
+
+		[MethodImpl(MethodImplOptions.NoInlining)] 
+		public ClassRegistry()
+		{
+			Bootstrap.RuntimeInitializer.Initialize();
+		    Classes = new Elrevia.Vcl.TList();
+			Ids = new Elrevia.Vcl.TList();
+			// Codes 3 and 14 both map to the metafile class. A later Register call for either code
+			// takes precedence in FindClass.
+			Register(3, Elrevia.Vcl.TMetafile.MetafileMetaclass.cka);
+		    Register(14, Elrevia.Vcl.TMetafile.MetafileMetaclass.cka);
+		    Register(2, Elrevia.Vcl.TBitmap.BitmapClassInfo.Instance110);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)] 
+		public virtual void Dispose()
+		{
+			// Keeps the lists from being freed twice. Afterwards both are null, so Register,
+			// FindClass and Unregister must not be called.
+			if (!IsDisposed)
+			{
+				Elrevia.Delphi.TObjectHelper.Free(Classes);
+				Classes = null;
+				Elrevia.Delphi.TObjectHelper.Free(Ids);
+				Ids = null;
+				IsDisposed = true;
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)] 
+		public void Register(System.UInt16 a, [Elrevia.Delphi.TAliasType(typeof(Elrevia.Vcl.TGraphic.GraphicClassRef))] Elrevia.Vcl.TGraphic.GraphicClassRef AClass)
+		{
+			int jcn;
+		    jcn = Classes.Add(AClass);
+			try 
+			{
+				// Ids must stay the same length as Classes, because FindClass and Unregister read
+				// both lists at the same index. If this Add throws, the class just added is
+				// deleted below before the exception is rethrown.
+				Ids.Add((System.Object) (System.Int32) a );
+			}
+			catch (System.Exception e) 
+			{
+				System.Object vj7;
+		        vj7 = e;
+		        Elrevia.Delphi.Units.System.ExceptionObject = vj7;
+		        Classes.Delete(jcn);
+		        throw;
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)] 
+		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Vcl.TGraphic.GraphicClassRef))]
+		public Elrevia.Vcl.TGraphic.GraphicClassRef FindClass(System.UInt16 a)
+		{
+			Elrevia.Vcl.TGraphic.GraphicClassRef Result = null;
+			int i;
+			// Scanning from the end makes the latest registration win when a code is registered
+			// more than once. Null is returned when no entry has the code.
+			for (i = Ids.Count - 1; i >= 0; i--)
+			{
+				// Register boxes codes as Int32, so they must be unboxed as Int32 here. Unboxing
+				// them as UInt16 would throw InvalidCastException.
+				if (((System.Int32) Ids[i]) == a)
+				{
+					Result = Elrevia.Delphi.Units.System.GetObjectClassInfo(Classes[i]) as Elrevia.Vcl.TGraphic.GraphicClassRef;
+					break;
+				}
+			}
+			return Result;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)] 
+		public void Unregister([Elrevia.Delphi.TAliasType(typeof(Elrevia.Vcl.TGraphic.GraphicClassRef))] Elrevia.Vcl.TGraphic.GraphicClassRef AClass)
+		{
+			int i;
+			// Runs backwards so deleting entry i leaves the indexes still to visit unchanged.
+			// Every entry whose class inherits from AClass is removed, not only the first.
+			for (i = Classes.Count - 1; i >= 0; i--)
+			{
+				if (Elrevia.Vcl.TGraphic.InheritsFrom(Elrevia.Delphi.Units.System.GetObjectClassInfo(Classes[i]) as Elrevia.Vcl.TGraphic.GraphicClassRef, AClass))
+				{
+					// Both lists drop the same index so they stay paired.
+					Classes.Delete(i);
+					Ids.Delete(i);
+				}
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)] 
+		public void DestroyObject()
+		{
+			Elrevia.Delphi.TObjectHelper.Free(this);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)] 
+		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
+		public Elrevia.Delphi.ComponentClassType GetClassType()
+		{
+			Elrevia.Delphi.ComponentClassType Result;
+			Result = Elrevia.Delphi.TObjectHelper.ClassType(this);
+			return Result;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)] 
+		[Elrevia.Delphi.TMethodAttribute(4u)]
+		public static System.String GetClassName(RegistryMetaclass a)
+		{
+			System.String Result;
+			Result = Elrevia.Delphi.TObjectHelper.ClassName(a);
+			return Result;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)] 
+		[Elrevia.Delphi.TMethodAttribute(4u)]
+		public static bool IsClassNamed(RegistryMetaclass a, [System.Runtime.InteropServices.In] System.String b)
+		{
+			bool Result;
+			Result = Elrevia.Delphi.TObjectHelper.ClassNameIs(a, b);
+			return Result;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)] 
+		[Elrevia.Delphi.TMethodAttribute(4u)]
+		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
+		public static Elrevia.Delphi.ComponentClassType GetClassParent(RegistryMetaclass a)
+		{
+			Elrevia.Delphi.ComponentClassType Result;
+			Result = Elrevia.Delphi.TObjectHelper.ClassParent(a);
+			return Result;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)] 
+		[Elrevia.Delphi.TMethodAttribute(4u)]
+		public static Type GetClassInfo(RegistryMetaclass a)
+		{
+			Type Result;
+			Result = Elrevia.Delphi.TObjectHelper.ClassInfo(a);
+			return Result;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)] 
+		[Elrevia.Delphi.TMethodAttribute(4u)]
+		public static bool InheritsFromClass(RegistryMetaclass a, Elrevia.Delphi.ComponentClassType b)
+		{
+			bool Result;
+			Result = Elrevia.Delphi.TObjectHelper.InheritsFrom(a, b);
+			return Result;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)] 
+		[Elrevia.Delphi.TMethodAttribute(4u)]
+		public static MemberInfo GetMethodAddress(RegistryMetaclass a, [System.Runtime.InteropServices.In] System.String b)
+		{
+			MemberInfo Result;
+			Result = Elrevia.Delphi.TObjectHelper.MethodAddress(a, b);
+			return Result;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)] 
+		[Elrevia.Delphi.TMethodAttribute(4u)]
+		public static System.String GetMethodName(RegistryMetaclass a, MemberInfo b)
+		{
+			System.String Result;
+			Result = Elrevia.Delphi.TObjectHelper.MethodName(a, b);
+			return Result;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)] 
+		public object GetFieldAddress([System.Runtime.InteropServices.In] System.String a)
+		{
+			object Result;
+			Result = Elrevia.Delphi.TObjectHelper.FieldAddress(this, a);
+			return Result;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)] 
+		public void DispatchMessage(ref System.Object a)
+		{
+			Elrevia.Delphi.TObjectHelper.Dispatch(this, ref a);
+		}
+
+		#endregion  
+	}
+}

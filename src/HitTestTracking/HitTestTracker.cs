@@ -1,0 +1,225 @@
+using Elrevia.Delphi;
+using System;
+
+namespace HitTestTracking
+{
+    /// <summary>
+    /// Delphi class TObject_Elrevia_Vcl_Controls_FindControlCallBack
+    /// </summary>
+    internal class HitTestTracker
+    {
+        /// <summary>
+        /// These fields hold the state for a window-enumeration callback that finds the window
+        /// under HitPoint. HitTestWindow reads and updates them as each window is visited.
+        /// </summary>
+        public System.IntPtr FallbackWindow;
+        public System.IntPtr IgnoredWindow;
+        public System.IntPtr HoveredWindow;
+        public Elrevia.Vcl.TPoint HitPoint;
+        public bool MouseLeft;
+        /// <summary>
+        /// Function EnumChildWindowsProc
+        /// </summary>
+        /// <returns>
+        /// TBitmap_Elrevia_Delphi_Int32
+        /// </returns>
+        public Elrevia.Delphi.LongBool HitTestWindow([Elrevia.Vcl.THandle] System.IntPtr Window, [Elrevia.Vcl.THandle] System.IntPtr Data)
+        {
+            Elrevia.Delphi.LongBool Result;
+            Elrevia.Vcl.TRect R;
+            // Returning zero stops the enumeration, so reaching IgnoredWindow ends the search at
+            // once and no later window is tested.
+            if (Window == this.IgnoredWindow)
+                Result = (Elrevia.Delphi.LongBool) 0;
+            else
+            {
+                // Only the first window whose GetWindowRect rectangle contains HitPoint is taken.
+                // GetWindowRect gives screen coordinates, so HitPoint must be in screen
+                // coordinates too. Once HoveredWindow is nonzero, no more rectangles are tested.
+                if (Elrevia.Vcl.THandleHelper.op_Equality(this.HoveredWindow, 0L))
+                {
+                    Interop.NativeMethods.GetWindowRect(Window, out R);
+                    if (Elrevia.Vcl.Units.Types.PtInRect(R, this.HitPoint))
+                        this.HoveredWindow = Window;
+                }
+                // Stops at the hovered window and sets MouseLeft, whether the window was found
+                // just now or was set before the enumeration.
+                if (Window == this.HoveredWindow)
+                {
+                    Result = (Elrevia.Delphi.LongBool) 0;
+                    this.MouseLeft = true;
+                }
+                else
+                {
+                    // Reaching FallbackWindow clears HoveredWindow and lets the enumeration
+                    // continue. A hovered window found before it is dropped, and later windows are
+                    // hit-tested again.
+                    if (Window == this.FallbackWindow)
+                    {
+                        // -1 is the nonzero LongBool that keeps the enumeration going.
+                        Result = (Elrevia.Delphi.LongBool) (-1);
+                        this.HoveredWindow = System.IntPtr.Zero;
+                    }
+                    else
+                        Result = (Elrevia.Delphi.LongBool) (-1);
+                }
+            }
+            return  Result;
+        }
+        /// <summary>
+        /// Call Free on the object instance, clean up and dispose the object.
+        /// </summary>
+        public void Release()
+        {
+            Elrevia.Delphi.TObjectHelper.Free(this);
+        }
+        /// <summary>
+        /// Return the type of the instance object.
+        /// </summary>
+        /// <returns>
+        /// TMetaClass
+        /// </returns>
+        [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
+        public Elrevia.Delphi.ComponentClassType GetClassType()
+        {
+            return Elrevia.Delphi.TObjectHelper.ClassType(this);
+        }
+        /// <summary>
+        /// Returns the name of this class
+        /// </summary>
+        /// <returns>
+        /// string
+        /// </returns>
+        [TMethod(4u)]
+        public static string GetClassName(HitTestTrackerFactory AClass)
+        {
+            return Elrevia.Delphi.TObjectHelper.ClassName(AClass);
+        }
+        /// <summary>
+        /// Checks whether the class has the given name.
+        /// </summary>
+        /// <returns>
+        /// Boolean
+        /// </returns>
+        [TMethod(4u)]
+        public static bool IsClassNamed(HitTestTrackerFactory AClass, [System.Runtime.InteropServices.In] string S)
+        {
+            return Elrevia.Delphi.TObjectHelper.ClassNameIs(AClass, S);
+        }
+        /// <summary>
+        /// Returns the parent class.
+        /// </summary>
+        /// <returns>
+        /// TMetaClass
+        /// </returns>
+        [TMethod(4u)]
+        [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
+        public static Elrevia.Delphi.ComponentClassType GetClassParent(HitTestTrackerFactory AClass)
+        {
+            return Elrevia.Delphi.TObjectHelper.ClassParent(AClass);
+        }
+        /// <summary>
+        /// Returns the type information of the class.
+        /// </summary>
+        /// <returns>
+        /// TypeInfo
+        /// </returns>
+        [TMethod(4u)]
+        public static System.Type GetClassInfo(HitTestTrackerFactory AClass)
+        {
+            return Elrevia.Delphi.TObjectHelper.ClassInfo(AClass);
+        }
+        /// <summary>
+        /// Checks whether this instance is a specific type or inherits from a specific type.
+        /// </summary>
+        /// <returns>
+        /// Boolean
+        /// </returns>
+        [TMethod(4u)]
+        public static bool InheritsFromClass(HitTestTrackerFactory AClass, Elrevia.Delphi.ComponentClassType vClass)
+        {
+            return Elrevia.Delphi.TObjectHelper.InheritsFrom(AClass, vClass);
+        }
+        /// <summary>
+        /// Method Address
+        /// </summary>
+        /// <returns>
+        /// MemberInfo
+        /// </returns>
+        [TMethod(4u)]
+        public static System.Reflection.MemberInfo GetMethodAddress(HitTestTrackerFactory AClass, [System.Runtime.InteropServices.In] string AMethodName)
+        {
+            return Elrevia.Delphi.TObjectHelper.MethodAddress(AClass, AMethodName);
+        }
+        /// <summary>
+        /// Method Name
+        /// </summary>
+        /// <returns>
+        /// string
+        /// </returns>
+        [TMethod(4u)]
+        public static string GetMethodName(HitTestTrackerFactory AClass, System.Reflection.MemberInfo AAddress)
+        {
+            return Elrevia.Delphi.TObjectHelper.MethodName(AClass, AAddress);
+        }
+        /// <summary>
+        /// Instance field address
+        /// </summary>
+        /// <returns>
+        /// Object
+        /// </returns>
+        public object GetFieldAddress([System.Runtime.InteropServices.In] string AFieldName)
+        {
+            return Elrevia.Delphi.TObjectHelper.FieldAddress(this, AFieldName);
+        }
+        /// <summary>
+        /// This method fires the targeted method of an object. This method must be defined on the object’s class using the usual dynamic or message attributes.
+        /// </summary>
+        /// <param name="Message">An object instance with a [MessageHandler] defined method
+        /// </param>
+        public void DispatchMessage(ref object Message)
+        {
+            Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Message);
+        }
+        /// <summary>
+        /// Static constructor.
+        /// </summary>
+        static HitTestTracker()
+        {
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Controls).TypeHandle);
+        }
+        [System.Runtime.InteropServices.ComVisible(false)]
+        [System.CLSCompliant(false)]
+        public class HitTestTrackerFactory : Elrevia.Delphi.ComponentClassType
+        {
+            public static HitTestTracker.HitTestTrackerFactory Instance;
+            /// <summary>
+            /// Creates the type and initializes all type specific data.
+            /// </summary>
+            public HitTestTrackerFactory() : 
+                    base()
+            {
+                FInstanceTypeHandle = typeof(HitTestTracker).TypeHandle;
+            }
+            /// <summary>
+            /// Static constructor.
+            /// </summary>
+            static HitTestTrackerFactory()
+            {
+                // The shared factory is created before HitTestTracker's class constructor is
+                // forced to run.
+                Instance = new HitTestTracker.HitTestTrackerFactory();
+                System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(HitTestTracker).TypeHandle);
+            }
+            /// <summary>
+            /// Create an instance of TObject_Elrevia_Vcl_Controls_FindControlCallBack
+            /// </summary>
+            /// <returns></returns>
+            public virtual object CreateInstance()
+            {
+                System.Object Result = (HitTestTracker) new HitTestTracker();
+                return Result;
+            }
+        }
+    }
+}

@@ -1,0 +1,13 @@
+namespace LabelTextModels
+{
+    using System;
+    using System.Runtime.InteropServices;
+    /// <summary>
+    /// A default instance holds a null Label.
+    /// </summary>
+    [StructLayout(LayoutKind.Auto)]
+    internal struct LabelTextHolder
+    {
+        public String Label;
+    }
+}

@@ -1,0 +1,42 @@
+using System.Drawing;
+using System.Resources;
+using System.Windows.Forms;
+using System.Linq.Expressions;
+using Elrevia.Delphi.System;
+using System.Runtime.InteropServices;
+using Elrevia.Vcl.Design.DesignIntf;
+using Elrevia.Vcl.Design.DesignEditors;
+using Elrevia.Vcl.Design.ComponentEditors;
+using LorlaRel.RTL;
+using LorlaRel.RTL.Unmanaged;
+using LorlaRel.VCL;
+using LorlaRel.NDK;
+using Elrevia.Vcl;
+using Elrevia.Vcl.Units;
+using Elrevia.Delphi;
+using Elrevia.Vcl.SysConst;
+using Elrevia.Vcl.Windows;
+using Elrevia.Vcl.Controls;
+using Elrevia.Vcl.FileCtrl;
+
+namespace LookupTablesFirst {
+	/// <summary>
+	/// Holds no instance data; Size=1 only gives the struct a one-byte layout. The table itself
+	/// lives in the static Values array.
+	/// </summary>
+	[StructLayout(LayoutKind.Sequential, Size=1, Pack=1)]
+	internal struct WordLookup {
+
+		static WordLookup() {
+			Bootstrap.RuntimeInitializer.Initialize();
+			// Forces the Controls unit's class constructor to run before Values is assigned.
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Controls).TypeHandle);
+			Values = new ushort[] { 151, 87 };
+		}
+
+		/// <summary>
+		/// Readonly stops reassigning the array, not changing its elements.
+		/// </summary>
+		internal static readonly ushort[] Values;
+	}
+}

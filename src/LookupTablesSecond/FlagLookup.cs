@@ -1,0 +1,40 @@
+using System.Drawing;
+using System.Resources;
+using System.Windows.Forms;
+using System.Linq.Expressions;
+using Elrevia.Delphi.System;
+using System.Runtime.InteropServices;
+using Elrevia.Vcl.Design.DesignIntf;
+using Elrevia.Vcl.Design.DesignEditors;
+using Elrevia.Vcl.Design.ComponentEditors;
+using LorlaRel.RTL;
+using LorlaRel.RTL.Unmanaged;
+using LorlaRel.VCL;
+using LorlaRel.NDK;
+using Elrevia.Vcl;
+using Elrevia.Vcl.Units;
+using Elrevia.Delphi;
+using Elrevia.Vcl.SysConst;
+using Elrevia.Vcl.Windows;
+using Elrevia.Vcl.Controls;
+using Elrevia.Vcl.FileCtrl;
+
+namespace LookupTablesSecond {
+	/// <summary>
+	/// Holds no instance data; Size=1 only gives the struct a one-byte layout. The table is the
+	/// static Values array.
+	/// </summary>
+	[StructLayout(LayoutKind.Sequential, Size=1, Pack=1)]
+	internal struct FlagLookup {
+
+		static FlagLookup() {
+			Bootstrap.RuntimeInitializer.Initialize();
+			// Forces the Controls unit's class constructor to run before Values is assigned.
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Controls).TypeHandle);
+			// Two entries, so only indexes 0 and 1 are valid.
+			Values = new ushort[] { 1, 0 };
+		}
+
+		internal static readonly ushort[] Values;
+	}
+}

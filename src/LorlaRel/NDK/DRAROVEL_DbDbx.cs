@@ -1,0 +1,1483 @@
+#if !NETWINAPI
+#pragma warning disable 219,612,618,168
+using System;
+using System.Runtime.InteropServices;
+using System.Runtime.CompilerServices;
+namespace LorlaRel.NDK
+{
+    /// <summary>
+    ///   DbDbx database handling class.
+    /// </summary>
+    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisDbDbx")]
+    public class DRAROVEL_DbDbx 
+    : 
+    DRAROVEL_DbAbstract
+    {
+        [System.CLSCompliant(false)]
+        [System.Runtime.InteropServices.ComVisible(false)]
+        public class DbDbxClassInfo : DRAROVEL_DbAbstract.ClassInfo2
+        {
+            /// <summary>
+            ///   Singleton for the DRAROVEL_DbDbx class object.
+            /// </summary>
+            public new static LorlaRel.NDK.DRAROVEL_DbDbx.DbDbxClassInfo Instance;
+            
+            // Constructor for the class information.
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public DbDbxClassInfo( ) : base( )
+            {
+                FInstanceTypeHandle = typeof(DRAROVEL_DbDbx).TypeHandle;
+                FClassParent = DRAROVEL_DbAbstract.ClassInfo2.Instance;
+            }
+            
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            static DbDbxClassInfo( )
+            {
+                DRAROVEL_DbDbx.DbDbxClassInfo.Instance=new  LorlaRel.NDK.DRAROVEL_DbDbx.DbDbxClassInfo() ;
+                RuntimeHelpers.RunClassConstructor(typeof(DRAROVEL_DbDbx).TypeHandle);
+            }
+            
+            // Creates a new instance of the class.
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public override object CreateInstance( )
+            {
+                object result=null;
+                result=new DRAROVEL_DbDbx() ;
+                return result;
+            }
+        }
+        
+        /// <summary>
+        ///   State of a single query cursor.
+        /// </summary>
+        [StructLayout(LayoutKind.Sequential, Pack=8)]
+        internal struct CursorState
+        {
+            /// <summary>
+            ///   For internal use only
+            /// </summary>
+            public bool IsOpen;
+            
+            /// <summary>
+            ///   For internal use only
+            /// </summary>
+            public Elrevia.Vcl.TSQLQuery Query;
+            
+            /// <summary>
+            ///   For internal use only
+            /// </summary>
+            public DRAROVEL_DbDbx.CursorState.FieldBinding[] Bindings;
+            
+            /// <summary>
+            ///   For internal use only
+            /// </summary>
+            public string LastSql;
+            
+            /// <summary>
+            ///   For internal use only
+            /// </summary>
+            public Elrevia.Vcl.TField UidField;
+            
+            /// <summary>
+            ///   For internal use only
+            /// </summary>
+            public Elrevia.Vcl.TField ShapeTypeField;
+            
+            /// <summary>
+            ///   For internal use only
+            /// </summary>
+            public Elrevia.Vcl.TField XminField;
+            
+            /// <summary>
+            ///   For internal use only
+            /// </summary>
+            public Elrevia.Vcl.TField YminField;
+            
+            /// <summary>
+            ///   For internal use only
+            /// </summary>
+            public Elrevia.Vcl.TField GeomField;
+            
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            static CursorState()
+            {
+                RuntimeHelpers.RunClassConstructor(typeof(LorlaRel.NDK.Units.GisDbDbx).TypeHandle);
+            }
+            
+            /// <summary>
+            ///   Field bound to a cursor column.
+            /// </summary>
+            [StructLayout(LayoutKind.Sequential, Pack=8)]
+            internal struct FieldBinding
+            {
+                /// <summary>
+                ///   For internal use only
+                /// </summary>
+                public Elrevia.Vcl.TField Field;
+                
+                /// <summary>
+                ///   For internal use only
+                /// </summary>
+                public string FieldName;
+                
+                [MethodImpl(MethodImplOptions.NoInlining)]
+                static FieldBinding()
+                {
+                    RuntimeHelpers.RunClassConstructor(typeof(LorlaRel.NDK.Units.GisDbDbx).TypeHandle);
+                }
+            }
+        }
+        
+        private const int VarTypeByte = 17;
+        
+        /// <summary>
+        ///   For internal use only
+        /// </summary>
+        internal Elrevia.Vcl.TSQLConnection SharedConnectionHandle;
+#pragma warning disable 1591
+        internal Elrevia.Vcl.TSQLConnection MainConnection;
+        
+        /// <summary>
+        ///   For internal use only
+        /// </summary>
+        internal DRAROVEL_DbDbx.CursorState[] Cursors;
+        
+        /// <summary>
+        ///   For internal use only
+        /// </summary>
+        internal Elrevia.Vcl.TSQLQuery[] Tables;
+        
+        /// <summary>
+        ///   For internal use only
+        /// </summary>
+        internal Elrevia.Vcl.TParams[] TableParams;
+        
+        /// <summary>
+        ///   For internal use only
+        /// </summary>
+        internal Elrevia.Vcl.TTransactionDesc TransactionDesc;
+        internal byte[] GeomBuffer;
+        
+        /// <summary>
+        ///   For internal use only
+        /// </summary>
+        internal object GeomVariant;
+        
+        /// <summary>
+        ///   For internal use only
+        /// </summary>
+        internal bool GeomVarFlag;
+
+#pragma warning restore 1591
+        /// <inheritdoc/>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected internal void sqlTableUpdateParams(
+             [In]  int _idx
+        )
+        {
+            int i ;
+            Elrevia.Vcl.TParam par ;
+            TableParams[_idx].Clear(  ) ;
+            for ( i = 0; i <= Tables[_idx].Fields.Count - 1; i++ )
+            {
+                if ( (int)(Tables[_idx].Fields[i].DataType)==(int)(Elrevia.Vcl.TFieldType.@ftBCD) || (int)(Tables[_idx].Fields[i].DataType)==(int)(Elrevia.Vcl.TFieldType.@ftFMTBcd) )
+                 {
+                    par = ((Elrevia.Vcl.TParam)((object)TableParams[_idx].Add(  )));
+                    par.Name = Tables[_idx].Fields[i].FieldName ;
+                    par.DataType = Tables[_idx].Fields[i].DataType ;
+                    par.Size = Tables[_idx].Fields[i].DataSize ;
+                    par.NumericScale = Tables[_idx].Fields[i].Size ;
+                    par.Bound = true ;
+                    par.Clear(  ) ;
+                }
+                else
+                 {
+                    ((Elrevia.Vcl.TParam)((object)TableParams[_idx].Add(  ))).AssignField( Tables[_idx].Fields[i] ) ;
+                }
+            }
+        }
+                
+        /// <inheritdoc/>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override void sqlConnect(
+             [In]  Elrevia.Vcl.TStrings _sqlParameters
+        )
+        {
+            string secmem ;
+            string secmemUpper ;
+            bool secUserName ;
+            DRAROVEL_SharedConnections sdk ;
+            string host, port, user, role ;
+            Elrevia.Vcl.TStringList path ;
+            object TempObj1 ;
+            
+            if ( SharedConnection == null )
+            {
+                if ( ( MainConnection == null ) || ( ( MainConnection != null ) && !MainConnection.Connected ) )
+                {
+                    secmem =   _sqlParameters.get_Values( Strings.ResourceStrings.ResolveString( 502890 ) ) ;
+                    path = new Elrevia.Vcl.TStringList() ;
+                    try
+                    {
+                        path.Assign( _sqlParameters ) ;
+                        path.set_Values( Strings.ResourceStrings.ResolveString( 502916 ), "" ) ;
+                        sdk = LorlaRel.NDK.Units.GisSharedConnections.SharedConnections(  ) ;
+                        host =   _sqlParameters.get_Values( Strings.ResourceStrings.ResolveString( 502930 ) ) ;
+                        port =   _sqlParameters.get_Values( Strings.ResourceStrings.ResolveString( 502954 ) ) ;
+                        user =   _sqlParameters.get_Values( Strings.ResourceStrings.ResolveString( 502984 ) ) ;
+                        role =   _sqlParameters.get_Values( Strings.ResourceStrings.ResolveString( 503006 ) ) ;
+                        if ( Elrevia.Delphi.Units.System.iin( secmem, Strings.ResourceStrings.ResolveString( 503032 ) ) == 0 )
+                        {
+                            secUserName = true ;
+                        }
+                        else
+                        {
+                            if ( !string.IsNullOrEmpty( secmem ) )
+                            {
+                                secmemUpper = secmem.ToUpper();
+                            }
+                            else
+                            {
+                                secmemUpper = "";
+                            }
+                            secUserName = Elrevia.Delphi.Units.System.iin( secmemUpper, Strings.ResourceStrings.ResolveString( 503038 ) ) == 0;
+                        }
+                        MainConnection = sdk.OpenDBX( host, port, user, role, secUserName, path );
+                    }
+                    finally
+                    {
+                        TempObj1 = path;
+                        LorlaRel.NDK.Units.GisDefs.FreeObject( ref TempObj1 );
+                        path = TempObj1 as Elrevia.Vcl.TStringList;
+                    }
+                }
+                sqlQueryClose( (int)(0)) ;
+                sqlTableClose( (int)(0)) ;
+                sqlTableClose( (int)(1)) ;
+            }
+            else
+            {
+                if ( !object.Equals( Cursors[0].Query.SQLConnection, SharedConnection ) )
+                {
+                    Cursors[0].Query.SQLConnection = ((Elrevia.Vcl.TSQLConnection)SharedConnection) ;
+                    Tables[0].SQLConnection = ((Elrevia.Vcl.TSQLConnection)SharedConnection) ;
+                    Tables[1].SQLConnection = ((Elrevia.Vcl.TSQLConnection)SharedConnection) ;
+                }
+            }
+        }
+        
+        /// <inheritdoc/>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override void sqlDisconnect(
+        )
+        {
+            int i ;
+            sqlQueryClose( (int)(0)) ;
+            Cursors[0].Query.SQLConnection = null ;
+            for ( i = 0; i <= 1; i++ )
+            {
+                sqlTableClose( i ) ;
+                Tables[i].SQLConnection = null ;
+            }
+            if ( SharedConnection == null )
+            {
+                LorlaRel.NDK.Units.GisSharedConnections.SharedConnections().CloseDBX( MainConnection ) ;
+                MainConnection = null;
+            }
+        }
+        
+        /// <inheritdoc/>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override void sqlTransactUpdateStart(
+        )
+        {
+            if ( options.UpdateTransact && ( SharedConnection == null ) )
+            {
+                TransactionDesc.TransactionID = (uint)1 ;
+                TransactionDesc.IsolationLevel = Elrevia.Vcl.TTransIsolationLevel.@xilREADCOMMITTED ;
+                MainConnection.StartTransaction(  TransactionDesc ) ;
+            }
+        }
+        
+        /// <inheritdoc/>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override void sqlTransactUpdateCommit(
+        )
+        {
+            if ( options.UpdateTransact && ( SharedConnection == null ) )
+            {
+                MainConnection.Commit(  TransactionDesc ) ;
+            }
+        }
+        
+        /// <inheritdoc/>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override void sqlTransactRestructStart(
+        )
+        {
+            if ( options.RestructTransact && ( SharedConnection == null ) )
+            {
+                TransactionDesc.TransactionID = (uint)1 ;
+                TransactionDesc.IsolationLevel = Elrevia.Vcl.TTransIsolationLevel.@xilREADCOMMITTED ;
+                MainConnection.StartTransaction(  TransactionDesc ) ;
+            }
+        }
+        
+        /// <inheritdoc/>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override void sqlTransactRestructCommit(
+        )
+        {
+            if ( options.RestructTransact && ( SharedConnection == null ) )
+            {
+                MainConnection.Commit(  TransactionDesc ) ;
+            }
+        }
+        
+        /// <inheritdoc/>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override void sqlQueryClose(
+             [In]  int _cursor
+        )
+        {
+            if ( Cursors[_cursor].Query != null )
+            {
+                if ( Cursors[_cursor].Query.Active )
+                {
+                    Cursors[_cursor].Query.Close(  ) ;
+                }
+                Cursors[_cursor].Query.Free(  ) ;
+            }
+            Cursors[_cursor].Query = new Elrevia.Vcl.TSQLQuery(null) ;
+            if ( SharedConnection == null )
+            {
+                Cursors[_cursor].Query.SQLConnection = MainConnection ;
+            }
+            else
+            {
+                Cursors[_cursor].Query.SQLConnection = ((Elrevia.Vcl.TSQLConnection)SharedConnection) ;
+            }
+        }
+        
+        /// <inheritdoc/>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override void sqlTableClose(
+             [In]  int _id
+        )
+        {
+            if ( Tables[_id] != null )
+            {
+                if ( Tables[_id].Active )
+                {
+                    Tables[_id].Close(  ) ;
+                }
+                Tables[_id].Free(  ) ;
+            }
+            Tables[_id] = new Elrevia.Vcl.TSQLQuery(null) ;
+            if ( SharedConnection == null )
+            {
+                Tables[_id].SQLConnection = MainConnection ;
+            }
+            else
+            {
+                Tables[_id].SQLConnection = ((Elrevia.Vcl.TSQLConnection)SharedConnection) ;
+            }
+        }
+        
+        /// <inheritdoc/>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override void sqlTablePost(
+             [In]  int _id
+        )
+        {
+            Tables[_id].ExecSQL(  false ) ;
+        }
+        
+        /// <inheritdoc/>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override void sqlTableOpenRead(
+             [In]  int _id, 
+             [In]  string _query
+        )
+        {
+            Tables[_id].SQL.Text = _query ;
+            Tables[_id].Open(  ) ;
+        }
+        
+        /// <inheritdoc/>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override void sqlQueryPost(
+        )
+        {
+        }
+        
+        /// <inheritdoc/>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override void sqlTableOpenWrite(
+             [In]  int _id, 
+             [In]  string _query
+        )
+        {
+            int i ;
+            string tmp ;
+            tmp = _query + (string)(@" where 1 = 2") ;
+            if ( Elrevia.Delphi.Units.System.iin( Tables[_id].SQL.Text, tmp ) != 0 )
+            {
+                Tables[_id].Params.Clear(  ) ;
+                Tables[_id].SQL.Text = tmp ;
+            }
+            for ( i = 0; i <= Tables[_id].Params.Count - 1; i++ )
+            {
+                Tables[_id].Params[ i].Assign(((Elrevia.Vcl.TParam)((object)TableParams[_id].ParamByName(Tables[_id].Params[ i].Name)))) ;
+                Tables[_id].Params[ i].Clear(  ) ;
+            }
+        }
+        
+        /// <inheritdoc/>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override void sqlTableAppend(
+             [In]  int _id, 
+             [In]  string _query
+        )
+        {
+            int i ;
+            string tmp ;
+            tmp = _query + (string)(@" where 1 = 1") ;
+            if ( Elrevia.Delphi.Units.System.iin( Tables[_id].SQL.Text, tmp ) != 0 )
+            {
+                Tables[_id].Params.Clear(  ) ;
+                Tables[_id].SQL.Text = tmp ;
+            }
+            if ( TableParams[_id].Count > 0 )
+            {
+                for ( i = 0; i <= Tables[_id].Params.Count - 1; i++ )
+                {
+                    Tables[_id].Params[ i].Assign(((Elrevia.Vcl.TParam)((object)TableParams[_id].ParamByName(Tables[_id].Params[ i].Name)))) ;
+                    Tables[_id].Params[ i].Clear(  ) ;
+                }
+            }
+            else
+            {
+                for ( i = 0; i <= Tables[_id].Params.Count - 1; i++ )
+                {
+                    Tables[_id].Params[ i].Clear(  ) ;
+                }
+            }
+        }
+        
+        /// <inheritdoc/>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override void sqlQueryAppend(
+             [In]  string _query
+        )
+        {
+        }
+        
+        /// <inheritdoc/>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override void sqlQueryOpen(
+             [In]  string _query, 
+             [In]  int _cursor
+        )
+        {
+            string query ;
+            query = _query;
+            if ( Cursors[_cursor].Query.Active )
+            {
+                if ( Elrevia.Delphi.Units.System.iin( Cursors[_cursor].LastSql, query ) == 0 )
+                {
+                    try
+                    {
+                        if ( !Cursors[_cursor].Query.Bof )
+                        {
+                            Cursors[_cursor].Query.First(  ) ;
+                        }
+                    }
+                    catch (Exception) 
+                    {
+                        sqlQueryClose( _cursor) ;
+                    }
+                }
+                else
+                {
+                    sqlQueryClose( _cursor) ;
+                }
+            }
+            if ( !Cursors[_cursor].Query.Active )
+            {
+                if ( FOnSQLExecute != null )
+                {
+                    FOnSQLExecute( query ) ;
+                }
+                Cursors[_cursor].Query.SQL.Text = query ;
+                Cursors[_cursor].Query.Open(  ) ;
+            }
+            Cursors[_cursor].LastSql = query ;
+            Cursors[_cursor].UidField = null ;
+            Cursors[_cursor].ShapeTypeField = null ;
+            Cursors[_cursor].XminField = null ;
+            Cursors[_cursor].YminField = null ;
+            Cursors[_cursor].GeomField = null ;
+        }
+        
+        /// <inheritdoc/>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override void sqlExec(
+             [In]  string _command
+        )
+        {
+            if ( !string.IsNullOrEmpty( _command ) )
+            {
+                if ( FOnSQLExecute != null )
+                {
+                    FOnSQLExecute( _command ) ;
+                }
+                if ( SharedConnection != null )
+                {
+                    SharedConnection.ExecuteDirect( _command ) ;
+                }
+                else
+                {
+                    MainConnection.ExecuteDirect( _command ) ;
+                }
+            }
+        }
+        
+        /// <inheritdoc/>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override void sqlQueryMoveFirst(
+             [In]  int _cursor
+        )
+        {
+            Cursors[_cursor].Query.First(  ) ;
+        }
+        
+        /// <inheritdoc/>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override void sqlQueryMoveNext(
+             [In]  int _cursor
+        )
+        {
+            Cursors[_cursor].Query.Next(  ) ;
+        }
+        
+        /// <inheritdoc/>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override bool sqlQueryEof(
+             [In]  int _cursor
+        )
+        {
+            bool result;
+            result =  !Cursors[_cursor].Query.Active ;
+            if ( !result )
+            {
+                result = Cursors[_cursor].Query.Eof ;
+            }
+            return result;
+        }
+        
+        /// <inheritdoc/>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override bool sqlTableEof(
+             [In]  int _id
+        )
+        {
+            bool result;
+            result =  !Tables[_id].Active ;
+            if ( !result )
+            {
+                result = Tables[_id].Eof ;
+                if ( result )
+                {
+                    sqlTableClose( (int)(0)) ;
+                }
+            }
+            return result;
+        }
+        
+        /// <inheritdoc/>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override int sqlQueryGetFieldIndex(
+             [In]  string _name, 
+             [In]  int _cursor
+        )
+        {
+            int result;
+            int i ;
+            result = -1;
+            for ( i = 0; i <= Cursors[_cursor].Query.Fields.Count - 1; i++ )
+            {
+                if ( Elrevia.Vcl.Units.SysUtils.CompareText( Cursors[_cursor].Query.Fields[i].Name, _name )==0 )
+                 {
+                    result = i ;
+                    break;
+                }
+            }
+            return result;
+        }
+        
+        /// <inheritdoc/>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        [return: Elrevia.Vcl.Variant()]
+        public override object sqlQueryGetField(
+             [In]  string _name, 
+             [In]  int _cursor
+        )
+        {
+            object result;
+            try
+            {
+                result = LorlaRel.NDK.Units.GisDefs.ConvertDBFieldCP( Cursors[_cursor].Query.FieldByName(  _name ), FiCodePage, FiOutCodePage );
+            }
+            catch (Exception) 
+            {
+                result = Elrevia.Vcl.Units.Variants.Unassigned(  ) ;
+            }
+            return result;
+        }
+        
+        /// <inheritdoc/>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        [return: Elrevia.Vcl.Variant()]
+        public override object sqlQueryGetFieldById(
+             [In]  int _id, 
+             [In]  int _cursor
+        )
+        {
+            object result;
+            try
+            {
+                result = LorlaRel.NDK.Units.GisDefs.ConvertDBFieldCP( Cursors[_cursor].Query.Fields[(int)(_id)], FiCodePage, FiOutCodePage );
+            }
+            catch (Exception) 
+            {
+                result = Elrevia.Vcl.Units.Variants.Unassigned(  ) ;
+            }
+            return result;
+        }
+        
+        /// <inheritdoc/>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        [return: Elrevia.Vcl.Variant()]
+        public override object sqlTableGetField(
+             [In]  int _id, 
+             [In]  string _name
+        )
+        {
+            object result = default(object);
+            result = Tables[_id].get_FieldValues( _name ) ;
+            return result;
+        }
+        
+        /// <inheritdoc/>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override void sqlTableSetField(
+             [In]  int _id, 
+             [In]  string _name, 
+             [In] [Elrevia.Vcl.Variant] object _val, 
+             [In]  int _defSize
+        )
+        {
+            Elrevia.Vcl.TParam param ;
+            int fsize ;
+            if ( !string.IsNullOrEmpty( _name ) )
+            {
+                param = Tables[_id].Params.ParamByName( _name ) ;
+                switch ( LorlaRel.NDK.Units.GisDefs.GetVariantType( _val ) )
+                {
+                    case DRAROVEL_VariantType.gisVarFloat:
+                    {
+                        param.Value = FormatFloatForDb( this, Convert.ToDouble( _val ) );
+                        break;
+                    }
+                    case DRAROVEL_VariantType.gisVarBoolean:
+                    {
+                        try
+                        {
+                            if ( (int)(param.DataType)==(int)(Elrevia.Vcl.TFieldType.@ftBoolean) )
+                            {
+                                param.Value = _val ;
+                            }
+                            else
+                            {
+                                if ( Convert.ToBoolean( _val ) )
+                                {
+                                    param.Value = 'Y' ;
+                                }
+                                else
+                                {
+                                    param.Value = 'N' ;
+                                }
+                            }
+                        }
+                        catch (Exception) 
+                        {
+                            if ( Convert.ToBoolean( _val ) )
+                            {
+                                param.Value = 'Y' ;
+                            }
+                            else
+                            {
+                                param.Value = 'N' ;
+                            }
+                        }
+                        break;
+                    }
+                    case DRAROVEL_VariantType.gisVarString:
+                    case DRAROVEL_VariantType.gisVarWString:
+                    {
+                        if ( (int)(param.DataType)==(int)(Elrevia.Vcl.TFieldType.@ftOraClob) )
+                        {
+                            param.DataType =  Elrevia.Vcl.TFieldType.@ftString;
+                            param.Value = CopyLeft( Convert.ToString( _val ), 4000 );
+                        }
+                        else
+                        {
+                            if ( (int)(param.DataType)!=(int)(Elrevia.Vcl.TFieldType.@ftMemo) )
+                            {
+                                fsize =  param.Size;
+                                param.Value = CopyLeft( Convert.ToString( _val ), fsize );
+                            }
+                            else
+                            {
+                                param.Value = _val ;
+                            }
+                        }
+                        break;
+                    }
+                    default:
+                    {
+                        param.Value = _val ;
+                        break;
+                    }
+                }
+            }
+        }
+        
+        /// <inheritdoc/>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override void sqlQuerySetField(
+             [In]  int _id, 
+             [In]  string _name, 
+             [In] [Elrevia.Vcl.Variant] object _val, 
+             [In]  int _defSize
+        )
+        {
+        }
+        
+        /// <inheritdoc/>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        [return: Elrevia.Vcl.Variant()]
+        public override object sqlGetBindedField(
+             [In]  int _field, 
+             [In]  bool _rebindFields, 
+             [In]  int _cursor
+        )
+        {
+            TagHolder cursorRef = default(TagHolder);
+            Elrevia.Vcl.TField field ;
+            object result;
+            cursorRef.Tag = _cursor ;
+            result = Elrevia.Vcl.Units.Variants.Unassigned(  ) ;
+            if ( _rebindFields )
+            {
+                DRAROVEL_DbDbx.RebindFields(ref cursorRef, this) ;
+            }
+            if ( ( ( (int)(_field) >= (int)(0) ) && ( (int)(_field) <= (int)(((Cursors[cursorRef.Tag].Bindings != null)?(Cursors[cursorRef.Tag].Bindings.Length):(0))-(int)(1)) ) ) )
+             {
+                field = Cursors[cursorRef.Tag].Bindings[(int)(_field)].Field ;
+                if ( ( field != null ) && DRAROVEL_DbDbx.HasRecords(ref cursorRef, this) )
+                {
+                    result = LorlaRel.NDK.Units.GisDefs.ConvertDBFieldCP( field, FiCodePage, FiOutCodePage );
+                }
+            }
+            return result;
+        }
+        
+        /// <inheritdoc/>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override void sqlQueryStructure(
+             [In]  string _uidname, 
+             [In]  DRAROVEL_OnLayerAddField _OnAddField
+        )
+        {
+            int i ;
+            string tmpstr ;
+            for ( i = 0; i <= Cursors[0].Query.FieldList.Count - 1; i++ )
+            {
+                tmpstr = Cursors[0].Query.FieldList[i].FieldName;
+                switch ( Cursors[0].Query.FieldList[i].DataType )
+                {
+                    case Elrevia.Vcl.TFieldType.@ftBoolean:
+                    {
+                        _OnAddField( _uidname, tmpstr, DRAROVEL_FieldType.gisFieldTypeBoolean, (int)(0), (int)(0), true, (int)(0)) ;
+                        break;
+                    }
+                    case Elrevia.Vcl.TFieldType.@ftDate:
+                    case Elrevia.Vcl.TFieldType.@ftTime:
+                    case Elrevia.Vcl.TFieldType.@ftDateTime:
+                    case Elrevia.Vcl.TFieldType.@ftTimeStamp:
+                    {
+                        _OnAddField( _uidname, tmpstr, DRAROVEL_FieldType.gisFieldTypeDate, (int)(0), (int)(0), true, (int)(0)) ;
+                        break;
+                    }
+                    case Elrevia.Vcl.TFieldType.@ftSmallint:
+                    case Elrevia.Vcl.TFieldType.@ftInteger:
+                    case Elrevia.Vcl.TFieldType.@ftWord:
+                    case Elrevia.Vcl.TFieldType.@ftAutoInc:
+                    case Elrevia.Vcl.TFieldType.@ftLargeint:
+                    {
+                        _OnAddField( _uidname, tmpstr, DRAROVEL_FieldType.gisFieldTypeNumber, (int)(18), (int)(0), true, (int)(0)) ;
+                        break;
+                    }
+                    case Elrevia.Vcl.TFieldType.@ftFloat:
+                    case Elrevia.Vcl.TFieldType.@ftCurrency:
+                    case Elrevia.Vcl.TFieldType.@ftBCD:
+                    case Elrevia.Vcl.TFieldType.@ftFMTBcd:
+                    {
+                        _OnAddField( _uidname, tmpstr, DRAROVEL_FieldType.gisFieldTypeNumber, (int)(20), (int)(8), true, (int)(0)) ;
+                        break;
+                    }
+                    case Elrevia.Vcl.TFieldType.@ftString:
+                    case Elrevia.Vcl.TFieldType.@ftFixedChar:
+                    case Elrevia.Vcl.TFieldType.@ftWideString:
+                    {
+                        _OnAddField( _uidname, tmpstr, DRAROVEL_FieldType.gisFieldTypeString, (int)(Cursors[0].Query.FieldList[i].Size), (int)(0), true, (int)(0)) ;
+                        break;
+                    }
+                    case Elrevia.Vcl.TFieldType.@ftMemo:
+                    case Elrevia.Vcl.TFieldType.@ftFmtMemo:
+                    case Elrevia.Vcl.TFieldType.@ftOraClob:
+                    {
+                        _OnAddField( _uidname, tmpstr, DRAROVEL_FieldType.gisFieldTypeString, (int)(1999), (int)(0), true, (int)(0)) ;
+                        break;
+                    }
+                }
+            }
+        }
+        
+        /// <inheritdoc/>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override int sqlQueryNameGEOUID(
+             [In]  string _field, 
+             [In]  string _fieldEx, 
+             [In]  int _cursor
+        )
+        {
+            int result = default(int);
+            Elrevia.Vcl.TField fld ;
+            result = 0;
+            fld = Cursors[_cursor].Query.FindField( _field ) ;
+            if ( fld != null )
+            {
+                result = (int)0 ;
+            }
+            else
+            {
+                fld = Cursors[_cursor].Query.FindField( _fieldEx ) ;
+                if ( fld != null )
+                {
+                    result = (int)1 ;
+                }
+            }
+            return result;
+        }
+        
+        /// <inheritdoc/>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        [return: Elrevia.Vcl.Variant()]
+        public override object sqlQueryGetGEOUID(
+             [In]  string _field, 
+             [In]  int _cursor
+        )
+        {
+            object result;
+            try
+            {
+                if ( Cursors[_cursor].UidField == null )
+                {
+                    Cursors[_cursor].UidField = Cursors[_cursor].Query.FieldByName(  _field );
+                }
+                result = Cursors[_cursor].UidField.Value ;
+            }
+            catch (Exception) 
+            {
+                result = (sbyte)(-1);
+            }
+            return result;
+        }
+        
+        /// <inheritdoc/>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        [return: Elrevia.Vcl.Variant()]
+        public override object sqlQueryGetGEOUID(
+             [In]  int _index, 
+             [In]  int _cursor
+        )
+        {
+            object result;
+            try
+            {
+                if ( Cursors[_cursor].UidField == null )
+                {
+                    Cursors[_cursor].UidField = Cursors[_cursor].Query.Fields[(int)(_index)];
+                }
+                result = Cursors[_cursor].UidField.Value ;
+            }
+            catch (Exception) 
+            {
+                result = (sbyte)(-1);
+            }
+            return result;
+        }
+        
+        /// <inheritdoc/>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        [return: Elrevia.Vcl.Variant()]
+        public override object sqlQueryGetSHAPETYPE(
+             [In]  string _field, 
+             [In]  int _cursor
+        )
+        {
+            object result;
+            if ( Cursors[_cursor].ShapeTypeField == null )
+            {
+                Cursors[_cursor].ShapeTypeField = Cursors[_cursor].Query.FieldByName(  _field );
+            }
+            result = Cursors[_cursor].ShapeTypeField.Value ;
+            return result;
+        }
+                
+        /// <inheritdoc/>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        [return: Elrevia.Vcl.Variant()]
+        public override object sqlQueryGetXMIN(
+             [In]  string _field, 
+             [In]  int _cursor
+        )
+        {
+            object result;
+            if ( Cursors[_cursor].XminField == null )
+            {
+                Cursors[_cursor].XminField = Cursors[_cursor].Query.FieldByName(  _field );
+            }
+            result = Cursors[_cursor].XminField.Value ;
+            return result;
+        }
+                
+        /// <inheritdoc/>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        [return: Elrevia.Vcl.Variant()]
+        public override object sqlQueryGetYMIN(
+             [In]  string _field, 
+             [In]  int _cursor
+        )
+        {
+            object result;
+            if ( Cursors[_cursor].YminField == null )
+            {
+                Cursors[_cursor].YminField = Cursors[_cursor].Query.FieldByName(  _field );
+            }
+            result = Cursors[_cursor].YminField.Value ;
+            return result;
+        }
+        
+        /// <inheritdoc/>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        [return: Elrevia.Vcl.OleVariant()]
+        public override object sqlQueryGetGeomVAR(
+             [In]  string _field, 
+             [In]  string _fieldEx, 
+             [In]  int _cursor,
+             [In] [System.Runtime.InteropServices.DefaultParameterValue(false)] bool _forceValue
+        )
+        {
+            object result;
+            int i ;
+            result = Elrevia.Vcl.Units.Variants.Null(  ) ;
+            GeomVarFlag = true ;
+            if ( Cursors[_cursor].GeomField == null )
+            {
+                if ( string.IsNullOrEmpty( _fieldEx ) )
+                {
+                    Cursors[_cursor].GeomField = Cursors[_cursor].Query.FindField(  _field );
+                }
+                else
+                {
+                    Cursors[_cursor].GeomField = Cursors[_cursor].Query.FindField(  _fieldEx );
+                }
+            }
+            byte[] ary = null;
+            Elrevia.Vcl.TStream @stream = ((Elrevia.Vcl.TCustomSQLDataSet)Cursors[_cursor].Query).CreateBlobStream( Cursors[_cursor].GeomField, Elrevia.Vcl.TBlobStreamMode.bmRead ) ;
+            try
+            {
+                i = (int)(@stream.Size);
+                if ( (int)(i) > (int)(0) )
+                {
+                    Array.Resize( ref ary, i );
+                    @stream.ReadBuffer( ary, i ) ;
+                    GeomVariant = ary ;
+                    result = GeomVariant ;
+                }
+            }
+            finally
+            {
+                object TempObj1 = @stream;
+                LorlaRel.NDK.Units.GisDefs.FreeObject( ref TempObj1 );
+                @stream = TempObj1 as Elrevia.Vcl.TStream;
+            }
+            return result;
+        }
+        
+        /// <inheritdoc/>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override Elrevia.Vcl.TStream sqlQueryGetBlob(
+             [In]  int _cursor, 
+             [In]  string _name
+        )
+        {
+            Elrevia.Vcl.TStream result = default(Elrevia.Vcl.TStream);
+            Elrevia.Vcl.TField fld ;
+            fld = Cursors[_cursor].Query.FindField( _name ) ;
+            
+            result = ((Elrevia.Vcl.TCustomSQLDataSet)Cursors[_cursor].Query).CreateBlobStream( fld, Elrevia.Vcl.TBlobStreamMode.bmRead ) ;
+            return result;
+        }
+        
+        /// <inheritdoc/>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override DRAROVEL_Bytes sqlQueryGetGeomPtr(
+             [In]  string _field, 
+             [In]  string _fieldEx, 
+             [In]  int _cursor
+        )
+        {
+            DRAROVEL_Bytes result = default(DRAROVEL_Bytes);
+            int i ;
+            GeomVarFlag = false ;
+            if ( Cursors[_cursor].GeomField == null )
+            {
+                if ( string.IsNullOrEmpty( _fieldEx ) )
+                {
+                    Cursors[_cursor].GeomField = Cursors[_cursor].Query.FindField(  _field );
+                }
+                else
+                {
+                    Cursors[_cursor].GeomField = Cursors[_cursor].Query.FindField(  _fieldEx );
+                }
+            }
+            Elrevia.Vcl.TStream @stream = ((Elrevia.Vcl.TCustomSQLDataSet)Cursors[_cursor].Query).CreateBlobStream( Cursors[_cursor].GeomField, Elrevia.Vcl.TBlobStreamMode.bmRead ) ;
+            try
+            {
+                i = (int)(@stream.Size);
+                if ( (int)(i) > (int)(0) )
+                {
+                    Array.Resize( ref GeomBuffer, i );
+                    @stream.ReadBuffer( GeomBuffer, (int)(i)) ;
+                    result = new DRAROVEL_Bytes(GeomBuffer, 0) ;
+                }
+                else
+                {
+                    result = null ;
+                }
+            }
+            finally
+            {
+                object TempObj1 = @stream;
+                LorlaRel.NDK.Units.GisDefs.FreeObject( ref TempObj1 );
+                @stream = TempObj1 as Elrevia.Vcl.TStream;
+            }
+            return result;
+        }
+
+        /// <inheritdoc/>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override byte[] sqlQueryGetGeomPtr(
+             [In]  string _field, 
+             [In]  int _cursor
+        )
+        {
+            byte[] result = default(byte[]);
+            result = null ;
+            sqlQueryGetGeomVAR( _field, "", _cursor, false ) ;
+            if ( !Elrevia.Vcl.Units.Variants.VarIsNull( GeomVariant ) )
+            {
+                result = GeomVariant as byte[] ;
+            }
+            return result;
+        }
+        
+        /// <inheritdoc/>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override void sqlTableSetGeometry(
+             [In]  int _id, 
+             [In]  string _name, 
+             [In] [Elrevia.Vcl.OleVariant] object _data,
+             [In] [System.Runtime.InteropServices.DefaultParameterValue(null)] Elrevia.Vcl.TMemoryStream _blob
+        )
+        {
+        int        tmpSize;
+        Elrevia.Vcl.TStream   stream ;
+            if ( _blob == null )
+            {
+                 stream  = new Elrevia.Vcl.TMemoryStream() ;
+                try
+                {
+                     var ary =  _data as byte[];
+                     tmpSize = Elrevia.Vcl.Units.Variants.VarArrayHighBound( _data, (int)1 )+(int)(1);
+                    stream.WriteBuffer( ary, tmpSize) ;
+                    stream.Position = (long)(0);
+                    if ( IsOracle )
+                    {
+                        Tables[(int)(_id)].Params.FindParam( _name ).LoadFromStream( stream, Elrevia.Vcl.TBlobType.@ftOraBlob ) ;
+                    }
+                    else
+                    {
+                        Tables[(int)(_id)].Params.FindParam( _name ).LoadFromStream( stream, Elrevia.Vcl.TBlobType.@ftBlob ) ;
+                    }
+                }
+                finally
+                {
+                    object TempObj1 = stream;
+                    LorlaRel.NDK.Units.GisDefs.FreeObject( ref TempObj1 );
+                    stream = TempObj1 as Elrevia.Vcl.TStream;
+                }
+            }
+            else
+            {
+                stream = (Elrevia.Vcl.TStream)_blob;
+                if ( IsOracle )
+                {
+                    Tables[(int)(_id)].Params.FindParam( _name ).LoadFromStream( stream, Elrevia.Vcl.TBlobType.@ftOraBlob ) ;
+                }
+                else
+                {
+                    Tables[(int)(_id)].Params.FindParam( _name ).LoadFromStream( stream, Elrevia.Vcl.TBlobType.@ftBlob ) ;
+                }
+            }
+        }
+        
+        /// <inheritdoc/>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override void sqlQuerySetGeometry(
+             [In]  string _name, 
+             [In] [Elrevia.Vcl.OleVariant] object _data
+        )
+        {
+        }
+        
+        /// <inheritdoc/>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override void sqlQuerySetGeometry(
+             [In]  string _name, 
+             [In]  DRAROVEL_ShapeType _shapeType, 
+             [In] [Elrevia.Vcl.Variant] object _partsBuf, 
+             [In] [Elrevia.Vcl.Variant] object _pointsBuf, 
+             [In] [Elrevia.Vcl.Variant] object _pointsZBuf, 
+             [In] [Elrevia.Vcl.Variant] object _pointsMBuf, 
+             [In]  int _srid
+        )
+        {
+        }
+        
+        /// <inheritdoc/>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override void sqlQueryUnPrepareGetGeom(
+        )
+        {
+        }
+        
+        /// <inheritdoc/>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override int sqlBindField(
+             [In]  string _field, 
+             [In]  int _cursor
+        )
+        {
+            int result = default(int);
+            int i ;
+            Elrevia.Vcl.TField fld ;
+            result = -1;
+            for ( i = 0; i <= Cursors[_cursor].Query.Fields.Count - 1; i++ )
+            {
+                if ( Elrevia.Vcl.Units.SysUtils.CompareText( Cursors[_cursor].Query.Fields[i].FieldName, _field )==0 )
+                 {
+                    result = i ;
+                    break;
+                }
+            }
+            if ( (int)(result) >= (int)(0) )
+            {
+                fld = Cursors[_cursor].Query.FieldByName( _field ) ;
+            }
+            else
+            {
+                fld = null ;
+            }
+            if ( fld != null )
+            {
+                if ( ((Cursors[_cursor].Bindings != null)?(Cursors[_cursor].Bindings.Length):(0))-(int)(1) < result + 1 )
+                {
+                    Array.Resize( ref Cursors[_cursor].Bindings, result + 1 );
+                }
+                Cursors[_cursor].Bindings[(int)(result)].Field = fld ;
+                Cursors[_cursor].Bindings[(int)(result)].FieldName = fld.Name ;
+            }
+            return result;
+        }
+        
+        /// <inheritdoc/>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override void sqlUpdateStart(
+             [In]  string _table, 
+             [In]  string _tableEx
+        )
+        {
+            sqlTableOpenRead( (int)(0), _table) ;
+            try
+            {
+                sqlTableUpdateParams( (int)(0)) ;
+            }
+            finally
+            {
+                sqlTableClose( (int)(0)) ;
+            }
+            if ( !string.IsNullOrEmpty( _tableEx ) )
+            {
+                sqlTableOpenRead( (int)(1), _tableEx) ;
+                try
+                {
+                    sqlTableUpdateParams( (int)(1)) ;
+                }
+                finally
+                {
+                    sqlTableClose( (int)(1)) ;
+                }
+            }
+        }
+        
+        /// <inheritdoc/>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override Elrevia.Vcl.TStringList sqlGetParams(
+             [In]  int _idx
+        )
+        {
+            Elrevia.Vcl.TStringList result = default(Elrevia.Vcl.TStringList);
+            result = null ;
+            return result;
+        }
+        
+        /// <inheritdoc/>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override void sqlCreateParam(
+             [In]  string _name, 
+             [In]  int _type, 
+             [In]  int _size, 
+             [In]  int _prec
+        )
+        {
+        }
+        
+        /// <inheritdoc/>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override void sqlBuild(
+             [In]  string _path, 
+             [In]  DRAROVEL_Extent _extent, 
+             [In]  DRAROVEL_ShapeType _type, 
+             [In]  string _storage, 
+             [In]  string _layerName
+        )
+        {
+        }
+        
+        /// <inheritdoc/>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override bool sqlQueryGeometryIsText(
+             [In]  int _cursor
+        )
+        {
+            bool result;
+            if ( Cursors[_cursor].GeomField != null )
+            {
+                result =  (int)(Cursors[_cursor].GeomField.DataType) == (int)((int)(Elrevia.Vcl.TFieldType.@ftString)) ||  (int)(Cursors[_cursor].GeomField.DataType) == (int)((int)(Elrevia.Vcl.TFieldType.@ftWideString)) ||  (int)(Cursors[_cursor].GeomField.DataType) == (int)((int)(Elrevia.Vcl.TFieldType.@ftFixedChar)) ;
+            }
+            else
+            {
+                result = false;
+            }
+            return result;
+        }
+        
+        /// <inheritdoc/>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override void cursorOpen(
+             [In]  int _cursor
+        )
+        {
+            Array.Resize( ref Cursors, Math.Max( _cursor + 1, 0 ) );
+            Cursors[_cursor].IsOpen = true ;
+            Cursors[_cursor].Query = new Elrevia.Vcl.TSQLQuery(null) ;
+            if ( SharedConnection == null )
+            {
+                Cursors[_cursor].Query.SQLConnection = MainConnection ;
+            }
+            else
+            {
+                Cursors[_cursor].Query.SQLConnection = ((Elrevia.Vcl.TSQLConnection)SharedConnection) ;
+            }
+        }
+        
+        /// <inheritdoc/>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override void cursorClose(
+             [In]  int _cursor
+        )
+        {
+            int i ;
+            Cursors[_cursor].IsOpen = false ;
+            Cursors[_cursor].Query.Free(  ) ;
+            for ( i = ((Cursors != null)?(Cursors.Length):(0)) - 1; i >= 0; i-- )
+            {
+                if ( !Cursors[i].IsOpen )
+                {
+                    Array.Resize( ref Cursors, i );
+                }
+                else
+                {
+                    break;
+                }
+            }
+        }
+        
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DRAROVEL_DbDbx(
+        )
+        {
+            Tables = new Elrevia.Vcl.TSQLQuery[(2)];
+            TableParams = new Elrevia.Vcl.TParams[(2)];
+            MainConnection = null;
+            Tables[0] = new Elrevia.Vcl.TSQLQuery(null);
+            Tables[1] = new Elrevia.Vcl.TSQLQuery(null);
+            TableParams[0] = new Elrevia.Vcl.TParams((System.MarshalByRefObject)null);
+            TableParams[1] = new Elrevia.Vcl.TParams((System.MarshalByRefObject)null);
+            GeomVariant = Elrevia.Vcl.Units.Variants.VarArrayCreate( new int[]{ 0, 1024 }, VarTypeByte );
+            cursorOpen( (int)(0)) ;
+        }
+        
+        /// <inheritdoc/>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override void Dispose(
+        )
+        {
+            int i ;
+            if ( !Disposed_ )
+            {
+                sqlDisconnect(  ) ;
+                for ( i = 0; i <= 1; i++ )
+                {
+                    object _o1_;_o1_=Tables[i]; LorlaRel.NDK.Units.GisDefs.FreeObject( ref _o1_);Tables[i]=_o1_ as Elrevia.Vcl.TSQLQuery;
+                }
+                for ( i = 0; i <= 1; i++ )
+                {
+                    object _o1_;_o1_=TableParams[i]; LorlaRel.NDK.Units.GisDefs.FreeObject( ref _o1_);TableParams[i]=_o1_ as Elrevia.Vcl.TParams;
+                }
+                if ( GeomBuffer != null )
+                {
+                    Array.Resize( ref GeomBuffer, 0 );
+                    object _o1_;_o1_=GeomBuffer; LorlaRel.NDK.Units.GisDefs.FreeObject( ref _o1_);GeomBuffer=_o1_ as System.Byte[];
+                }
+                cursorClose( (int)(0)) ;
+                base.Dispose(  ) ;
+                Disposed_ = true;
+            }
+        }
+
+        [System.ComponentModel.Browsable(false)]
+        public Elrevia.Vcl.TSQLConnection SharedConnection
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get {
+                Elrevia.Vcl.TSQLConnection result = default(Elrevia.Vcl.TSQLConnection);
+                result =  SharedConnectionHandle;
+                return result;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set {
+                SharedConnectionHandle = (Elrevia.Vcl.TSQLConnection)value;
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        static DRAROVEL_DbDbx()
+        {
+            RuntimeHelpers.RunClassConstructor(typeof(LorlaRel.NDK.Units.GisDbDbx).TypeHandle);
+        }
+
+        // Left part of a string, as many characters as fit into the given count.
+        private static string CopyLeft(
+             string _value, 
+             int _count
+        )
+        {
+            if ( ( _value == null ) || ( _count <= 0 ) )
+            {
+                return "";
+            }
+            if ( _value.Length <= _count )
+            {
+                return _value;
+            }
+            return _value.Substring( 0, _count );
+        }
+
+        // For internal use only.
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static double FormatFloatForDb(
+             [In]  DRAROVEL_DbDbx _this, 
+             double _value
+        )
+        {
+            double result = default(double);
+            if ( _this.IsMySql )
+            {
+                result = LorlaRel.NDK.Units.GisDefs.DotStrToFloat( Elrevia.Vcl.Units.SysUtils.Format( "%f", new object[] { _value} ) );
+            }
+            else
+            {
+                result = _value ;
+            }
+            return result;
+        }
+    
+        // For internal use only.
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static void RebindFields(
+             [In] ref TagHolder _cursorRef, 
+             [In]  DRAROVEL_DbDbx _this
+        )
+        {
+            int i ;
+            for ( i = 0; i <= ((_this.Cursors[_cursorRef.Tag].Bindings != null)?(_this.Cursors[_cursorRef.Tag].Bindings.Length):(0)) - 1; i++ )
+            {
+                if ( !string.IsNullOrEmpty( _this.Cursors[_cursorRef.Tag].Bindings[(int)(i)].FieldName ) )
+                 {
+                    _this.Cursors[_cursorRef.Tag].Bindings[(int)(i)].Field = _this.Cursors[_cursorRef.Tag].Query.FieldByName( _this.Cursors[_cursorRef.Tag].Bindings[(int)(i)].FieldName );
+                }
+            }
+        }
+    
+        // For internal use only.
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static bool HasRecords(
+             [In] ref TagHolder _cursorRef, 
+             [In]  DRAROVEL_DbDbx _this
+        )
+        {
+            bool result;
+            result =  (int)(_this.Cursors[_cursorRef.Tag].Query.RecordCount) > (int)(0) ;
+            return result;
+        }
+    }
+}
+#pragma warning restore 219,612,618,168
+#endif

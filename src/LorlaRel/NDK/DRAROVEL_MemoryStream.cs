@@ -1,0 +1,54 @@
+namespace LorlaRel.NDK
+{
+	using System;
+	using System.Runtime.CompilerServices;
+	using System.Runtime.InteropServices;
+	using Elrevia.Delphi;
+	using Elrevia.Vcl;
+	[TUnitName("LorlaRel.NDK.GisStreams")]
+	public class DRAROVEL_MemoryStream : Elrevia.Vcl.TMemoryStream, IDisposable
+	{
+		protected internal bool Disposed_;
+		/// <summary>
+		/// Hook for subclass cleanup. It runs once, from Dispose.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected internal virtual void doDestroy()
+		{
+		}
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public virtual void Dispose()
+		{
+			// Disposed_ makes Dispose run only once. Later calls do nothing, so doDestroy never
+			// runs twice.
+			if (!this.Disposed_)
+			{
+				this.doDestroy();
+				this.Disposed_ = true;
+			}
+		}
+		[ComVisible(false), CLSCompliant(false)]
+		public class MemoryStreamInfo : Elrevia.Vcl.TMemoryStream.jb
+		{
+			public static readonly new DRAROVEL_MemoryStream.MemoryStreamInfo Instance;
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			public MemoryStreamInfo()
+			{
+				base.FInstanceTypeHandle = typeof(LorlaRel.NDK.DRAROVEL_MemoryStream).TypeHandle;
+				base.FClassParent = Elrevia.Vcl.TMemoryStream.jb.cgz;
+			}
+			static MemoryStreamInfo()
+			{
+				Instance = new DRAROVEL_MemoryStream.MemoryStreamInfo();
+				global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(LorlaRel.NDK.DRAROVEL_MemoryStream).TypeHandle);
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			public virtual object NewInstance()
+			{
+				object CreateInstance;
+				CreateInstance = new DRAROVEL_MemoryStream();
+				return CreateInstance;
+			}
+		}
+	}
+}

@@ -1,0 +1,126 @@
+namespace LorlaRel.NDK
+{
+    using System;
+
+    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisFileSDTS")]
+    public class DRAROVEL_SDTS_CATDEntry
+    {
+      /// <summary>
+      /// All five fields start null, and nothing in this class sets or checks them.
+      /// </summary>
+      public string sModule;
+      public string sType;
+      public string sFileName;
+      public string sExternalFlag;
+      public string sFullPath;
+
+      static DRAROVEL_SDTS_CATDEntry()
+      {
+        // Forces the GisFileSDTS unit initializer before any entry is used, whichever type is
+        // touched first.
+        System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(LorlaRel.NDK.Units.GisFileSDTS).TypeHandle);
+      }
+
+      public void Free()
+      {
+        Elrevia.Delphi.TObjectHelper.Free(this);
+      }
+
+      [return: Elrevia.Delphi.TAliasType(typeof(ComponentClassType))]
+      public ComponentClassType ClassType()
+      {
+        return Elrevia.Delphi.TObjectHelper.ClassType(this);
+      }
+
+      /// <summary>
+      /// Class-level helpers take the class reference as an explicit Self, so they need no entry
+      /// object.
+      /// </summary>
+      [Elrevia.Delphi.TMethodAttribute(4u)]
+      public static string ClassName(DRAROVEL_SDTS_CATDEntry.EntryMetaclass Self)
+      {
+        return Elrevia.Delphi.TObjectHelper.ClassName(Self);
+      }
+
+      [Elrevia.Delphi.TMethodAttribute(4u)]
+      public static bool ClassNameIs(DRAROVEL_SDTS_CATDEntry.EntryMetaclass Self, [System.Runtime.InteropServices.In] string Name)
+      {
+        return Elrevia.Delphi.TObjectHelper.ClassNameIs(Self, Name);
+      }
+
+      [Elrevia.Delphi.TMethodAttribute(4u)]
+      [return: Elrevia.Delphi.TAliasType(typeof(ComponentClassType))]
+      public static ComponentClassType ClassParent(DRAROVEL_SDTS_CATDEntry.EntryMetaclass Self)
+      {
+        return Elrevia.Delphi.TObjectHelper.ClassParent(Self);
+      }
+
+      [Elrevia.Delphi.TMethodAttribute(4u)]
+      public static System.Type ClassInfo(DRAROVEL_SDTS_CATDEntry.EntryMetaclass Self)
+      {
+        return Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
+      }
+
+      [Elrevia.Delphi.TMethodAttribute(4u)]
+      public static bool InheritsFrom(DRAROVEL_SDTS_CATDEntry.EntryMetaclass Self, ComponentClassType AClass)
+      {
+        return Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
+      }
+
+      [Elrevia.Delphi.TMethodAttribute(4u)]
+      public static System.Reflection.MemberInfo MethodAddress(DRAROVEL_SDTS_CATDEntry.EntryMetaclass Self, [System.Runtime.InteropServices.In] string AName)
+      {
+        return Elrevia.Delphi.TObjectHelper.MethodAddress(Self, AName);
+      }
+
+      [Elrevia.Delphi.TMethodAttribute(4u)]
+      public static string MethodName(DRAROVEL_SDTS_CATDEntry.EntryMetaclass Self, System.Reflection.MemberInfo ACode)
+      {
+        return Elrevia.Delphi.TObjectHelper.MethodName(Self, ACode);
+      }
+
+      public object FieldAddress([System.Runtime.InteropServices.In] string AName)
+      {
+        return Elrevia.Delphi.TObjectHelper.FieldAddress(this, AName);
+      }
+
+      /// <summary>
+      /// Message is passed by reference, so the helper may replace it.
+      /// </summary>
+      public void Dispatch(ref object Message)
+      {
+        Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Message);
+      }
+
+      [System.CLSCompliant(false)]
+      [System.Runtime.InteropServices.ComVisible(false)]
+      public class EntryMetaclass : ComponentClassType
+      {
+        public static DRAROVEL_SDTS_CATDEntry.EntryMetaclass SharedInstance;
+
+        static EntryMetaclass()
+        {
+          SharedInstance = new DRAROVEL_SDTS_CATDEntry.EntryMetaclass();
+          // SharedInstance is set before this forces the entry type's initializer, so code run
+          // from that initializer already sees a class reference. The entry initializer then
+          // forces the GisFileSDTS unit initializer.
+          System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(DRAROVEL_SDTS_CATDEntry).TypeHandle);
+        }
+
+        public EntryMetaclass()
+        {
+          // Records which type this class reference stands for.
+          FInstanceTypeHandle = typeof(DRAROVEL_SDTS_CATDEntry).TypeHandle;
+        }
+
+        /// <summary>
+        /// Every call returns a new entry whose five strings are all null.
+        /// </summary>
+        public virtual object CreateInstance()
+        {
+          object instance = new DRAROVEL_SDTS_CATDEntry();
+          return instance;
+        }
+      }
+    }
+}

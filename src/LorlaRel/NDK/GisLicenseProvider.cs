@@ -1,0 +1,73 @@
+  using System;
+  using System.ComponentModel;
+  using System.Runtime.InteropServices;
+
+  using Elrevia.Delphi;
+
+
+namespace LorlaRel.NDK
+{
+  /// <summary>
+  ///   License provider for control.
+  /// </summary>
+  [TUnitName("LorlaRel.NDK.GisBaseObject")]
+  public class GisLicenseProvider : LicenseProvider  {
+    /// <summary>
+    /// At design time the shared timer is stopped and its Tick handler detached before the native
+    /// license is built.
+    /// </summary>
+    public override License GetLicense(LicenseContext _context, Type _type, object _instance, bool _allowExceptions) {
+      License license = null ;
+
+      if ( _context.UsageMode == LicenseUsageMode.Designtime ){
+        Units.GisBaseObject.TimerHolder.Timer.Enabled = (false) ;
+        Units.GisBaseObject.TimerHolder.Timer.Tick    -= new EventHandler(Units.GisBaseObject.TimerHolder.OnTimerTick);
+        try {
+          license = new NativeLicensing.NativeLicense( _type );
+        }
+        catch ( Exception e ) {
+          Elrevia.Delphi.Units.System.ExceptionObject = e;
+          license = null;
+          Elrevia.Delphi.Units.System.ExceptionObject = null;
+        }
+      }
+      else
+      {
+        // Every non-design-time use gets a trial license.
+        license = new TrialLicensing.TrialLicense( _type );
+      }
+      return license;
+    }
+
+    static GisLicenseProvider()
+    {
+      System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Units.GisBaseObject).TypeHandle);
+    }
+
+  [CLSCompliant( false )]
+  [ComVisible( false )]
+     public class LicenseProviderFactory : Elrevia.Delphi.ComponentClassType
+     {
+      public static GisLicenseProvider.LicenseProviderFactory Instance;
+      /// <summary>
+      /// Instance is created first, then the provider's class constructor is forced to run.
+      /// </summary>
+      static LicenseProviderFactory()
+      {
+        Instance = new GisLicenseProvider.LicenseProviderFactory(); 
+        System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(GisLicenseProvider).TypeHandle);
+      }
+      public LicenseProviderFactory()
+      {
+        FInstanceTypeHandle = typeof(GisLicenseProvider).TypeHandle;
+      }
+	        #region Public methods
+        public virtual object Create()
+        {
+           return new GisLicenseProvider();
+        }
+		#endregion
+      }
+    }
+ }
+//==================================== END OF FILE ====================================

@@ -1,0 +1,402 @@
+using Elrevia.Vcl;
+using System.Reflection;
+
+#pragma warning disable 1591, 0162, 0219, 0219, 0414, 0419
+
+
+using Elrevia.Delphi;
+using App.Bitmaps;
+
+namespace LorlaRel.NDK
+{
+  /// <summary>
+  /// Unit class for the BMP layer. Its static members take the shared GisLayerBmpUnitClass as Self
+  /// and forward to TObjectHelper.
+  /// </summary>
+  [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerBMP")]
+  public class Unit_GisLayerBMP
+  {
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    [Elrevia.Delphi.TMethodAttribute(4)]
+    public static void SelfRegisterLayer(Unit_GisLayerBMP.GisLayerBmpUnitClass Self)
+    {
+      // Registers the BMP factory for "*.bmp" as a pixel layer with read, write and create
+      // operations.
+      LorlaRel.NDK.Units.GisRegistredLayers.RegisterLayer(
+        @"BMP Image file", 
+        @"Windows Bitmap files.", 
+        DRAROVEL_LayerBMP.LayerBmpClass.SharedInstance, 
+        @"*.bmp", 
+        DRAROVEL_RegisteredLayerType.gisRegisteredPixel, 
+        DRAROVEL_RegisteredFormatType.gisRegisteredReadOnly, 
+        DRAROVEL_RegisteredOperations.gisRegisteredOperationRead | DRAROVEL_RegisteredOperations.gisRegisteredOperationWrite | DRAROVEL_RegisteredOperations.gisRegisteredOperationCreate, 
+        true
+      );
+    }
+
+    public void Free()
+    {
+      TObjectHelper.Free(this);
+    }
+
+    [return:Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
+    public Elrevia.Delphi.ComponentClassType ClassType()
+    {
+      return TObjectHelper.ClassType(this);
+    }
+
+    [Elrevia.Delphi.TMethodAttribute(4)]
+    public static string ClassName(Unit_GisLayerBMP.GisLayerBmpUnitClass Self)
+    {
+      return TObjectHelper.ClassName(Self);
+    }
+
+    [Elrevia.Delphi.TMethodAttribute(4)]
+    public static bool ClassNameIs(Unit_GisLayerBMP.GisLayerBmpUnitClass Self, [System.Runtime.InteropServices.In] string Name)
+    {
+      return TObjectHelper.ClassNameIs(Self, Name);
+    }
+
+    [Elrevia.Delphi.TMethodAttribute(4)]
+    [return:Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
+    public static Elrevia.Delphi.ComponentClassType ClassParent(Unit_GisLayerBMP.GisLayerBmpUnitClass Self)
+    {
+      return TObjectHelper.ClassParent(Self);
+    }
+
+    [Elrevia.Delphi.TMethodAttribute(4)]
+    public static System.Type ClassInfo(Unit_GisLayerBMP.GisLayerBmpUnitClass Self)
+    {
+      return TObjectHelper.ClassInfo(Self);
+    }
+
+    [Elrevia.Delphi.TMethodAttribute(4)]
+    public static bool InheritsFrom(Unit_GisLayerBMP.GisLayerBmpUnitClass Self, Elrevia.Delphi.ComponentClassType AClass)
+    {
+      return TObjectHelper.InheritsFrom(Self, AClass);
+    }
+
+    [Elrevia.Delphi.TMethodAttribute(4)]
+    public static System.Reflection.MemberInfo MethodAddress(Unit_GisLayerBMP.GisLayerBmpUnitClass Self, [System.Runtime.InteropServices.In] string AName)
+    {
+      return TObjectHelper.MethodAddress(Self, AName);
+    }
+
+    [Elrevia.Delphi.TMethodAttribute(4)]
+    public static string MethodName(Unit_GisLayerBMP.GisLayerBmpUnitClass Self, System.Reflection.MemberInfo ACode)
+    {
+      return TObjectHelper.MethodName(Self, ACode);
+    }
+
+    public object FieldAddress([System.Runtime.InteropServices.In] string AName)
+    {
+      return TObjectHelper.FieldAddress(this, AName);
+    }
+
+    public void Dispatch(ref object Message)
+    {
+      TObjectHelper.Dispatch(this, ref Message);
+    }
+
+    /// <summary>
+    /// Forces the class constructor of LorlaRel.NDK.Units.GisLayerBMP to run before any member of
+    /// this class is used.
+    /// </summary>
+    static Unit_GisLayerBMP()
+    {
+      System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(LorlaRel.NDK.Units.GisLayerBMP).TypeHandle);
+    }
+
+    public Unit_GisLayerBMP()
+    {
+    }
+
+    [System.CLSCompliant(false)]
+    [System.Runtime.InteropServices.ComVisible(false)]
+    public class GisLayerBmpUnitClass : Elrevia.Delphi.ComponentClassType
+    {
+      public static Unit_GisLayerBMP.GisLayerBmpUnitClass SharedInstance;
+
+      [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+      public GisLayerBmpUnitClass()
+      {
+        FInstanceTypeHandle = typeof(Unit_GisLayerBMP).TypeHandle;
+      }
+
+      static GisLayerBmpUnitClass()
+      {
+        // SharedInstance is assigned before the unit's class constructor is forced, so code
+        // reached from there already finds it set.
+        Unit_GisLayerBMP.GisLayerBmpUnitClass.SharedInstance = new Unit_GisLayerBMP.GisLayerBmpUnitClass();
+        System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Unit_GisLayerBMP).TypeHandle);
+      }
+
+      [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+      public virtual object CreateInstance()
+      {
+        object instance = new Unit_GisLayerBMP();
+        return instance;
+      }
+    }
+  }
+}
+namespace LorlaRel.NDK
+{
+  /// <summary>
+  /// Pixel layer that reads single scan lines from a bitmap file and turns 32-bit and 16-bit pixels
+  /// into 3-byte RGB.
+  /// </summary>
+  [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerBMP")]
+  public class DRAROVEL_LayerBMP : DRAROVEL_LayerPixel
+  {
+    /// <summary>
+    /// A ScanDirection above zero means rows are stored bottom-up. The masks and shifts are used
+    /// only by Convert16BitLine.
+    /// </summary>
+    internal int ScanDirection;
+    internal bool Is24Bit;
+    internal bool Is16Bit;
+    internal ushort BlueMask;
+    internal ushort GreenMask;
+    internal ushort RedMask;
+    internal int BlueShiftRight;
+    internal int GreenShiftRight;
+    internal int RedShiftRight;
+    internal int BlueShiftLeft;
+    internal int GreenShiftLeft;
+    internal int RedShiftLeft;
+    /// <summary>
+    /// Returns the byte count read from the file. For converted depths this is the file-side count,
+    /// not the number of bytes written to _buffer.
+    /// </summary>
+    protected internal override int GetRawLine(ref byte[] _buffer, [System.Runtime.InteropServices.In] int _offset, [System.Runtime.InteropServices.In] int _linenr, [System.Runtime.InteropServices.In] int _start, [System.Runtime.InteropServices.In] int _bytes)
+    {
+      // The header struct is scratch only. BitCount holds the _buffer offset, Height the byte
+      // count to read, ImageSize the read position in Bits, and Planes the file position.
+      BitmapHeader rawLine = default(BitmapHeader);
+      rawLine.BitCount = _offset;
+      int startOffset;
+      int result;
+      try
+      {
+        if (Is24Bit)
+        {
+          // _bytes counts 3-byte output pixels, and each one takes 4 bytes in the file, so a
+          // request for 300 bytes reads 400.
+          rawLine.Height = _bytes / 3 << 2;
+          byte[] oldBits = rawLine.Bits;
+          int newLength = rawLine.Height;
+          int size = newLength;
+
+          // A negative length allocates an empty array instead of throwing.
+          if (newLength < 0)
+          {
+            size = 0;
+          }
+
+          byte[] newBits = new byte[size];
+
+          if (newLength > 0 && oldBits != null)
+          {
+            int copyCount;
+
+            if ((copyCount = oldBits.Length) > newLength)
+            {
+              copyCount = newLength;
+            }
+
+            if (copyCount > 0)
+            {
+              System.Array.Copy(oldBits, newBits, copyCount);
+            }
+          }
+
+          rawLine.Bits = newBits;
+          rawLine.ImageSize = 0;
+          // The start column is scaled the same way, so _start 30 becomes file offset 40.
+          startOffset = _start / 3 << 2;
+        }
+        else
+        {
+          if (Is16Bit)
+          {
+            // Each 3-byte output pixel takes 2 bytes in the file, so a request for 300 bytes reads
+            // 200.
+            rawLine.Height = _bytes / 3 << 1;
+            byte[] oldBits = rawLine.Bits;
+            int newLength = rawLine.Height;
+            int size = newLength;
+
+            if (newLength < 0)
+            {
+              size = 0;
+            }
+
+            byte[] newBits = new byte[size];
+
+            if (newLength > 0 && oldBits != null)
+            {
+              int copyCount;
+
+              if ((copyCount = oldBits.Length) > newLength)
+              {
+                copyCount = newLength;
+              }
+
+              if (copyCount > 0)
+              {
+                System.Array.Copy(oldBits, newBits, copyCount);
+              }
+            }
+
+            rawLine.Bits = newBits;
+            rawLine.ImageSize = 0;
+            startOffset = _start / 3 << 1;
+          }
+          else
+          {
+            // Other depths need no conversion and are read straight into _buffer at _offset.
+            rawLine.Bits = _buffer;
+            rawLine.ImageSize = rawLine.BitCount;
+            rawLine.Height = _bytes;
+            startOffset = _start;
+          }
+        }
+
+        if (ScanDirection > 0)
+        {
+          rawLine.Planes = bitsOffset + imageSize + startOffset - (_linenr + 1) * realLineWidth;
+        }
+        else
+        {
+          // In top-down files, line n starts n * realLineWidth bytes past bitsOffset.
+          rawLine.Planes = bitsOffset + startOffset + _linenr * realLineWidth;
+        }
+
+        fileStream.Seek(rawLine.Planes, Elrevia.Vcl.TSeekOrigin.soBeginning);
+        result = fileStream.Read(ref rawLine.Bits, rawLine.ImageSize, rawLine.Height);
+
+        // Conversion must come after the read. It writes into _buffer starting at the offset kept
+        // in BitCount.
+        if (Is24Bit)
+        {
+          Convert24BitLine(ref _buffer, ref rawLine);
+        }
+        else
+        {
+          if (Is16Bit)
+          {
+            Convert16BitLine(ref _buffer, this, ref rawLine);
+          }
+        }
+      }
+      catch (System.Exception exception)
+      {
+        // Any failure in seek, read or conversion is rethrown as a file-read error that names
+        // Path. The caught exception is kept in ExceptionObject.
+        object exceptionObject = exception;
+        Elrevia.Delphi.Units.System.ExceptionObject = exceptionObject;
+
+        throw new EGIS_Exception(LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEREAD, Path, 0);
+      }
+
+      return result;
+    }
+
+    public DRAROVEL_LayerBMP()
+    {
+      // Marks every BMP layer as persistent.
+      FSubType |= DRAROVEL_LayerSubType.gisLayerSubTypePersistent;
+    }
+
+    static DRAROVEL_LayerBMP()
+    {
+      System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(LorlaRel.NDK.Units.GisLayerBMP).TypeHandle);
+    }
+
+    /// <summary>
+    /// Keeps the first 3 bytes of every 4-byte pixel. Width is reused as the pixel count, Planes as
+    /// the output position and Compression as the input position. For example, 400 bytes read give
+    /// 100 pixels and 300 output bytes.
+    /// </summary>
+    private static void Convert24BitLine([System.Runtime.InteropServices.In] ref byte[] buffer, [System.Runtime.InteropServices.In] ref BitmapHeader line)
+    {
+      line.Width = line.Height / 4;
+      line.Planes = line.BitCount;
+      line.Compression = line.ImageSize;
+
+      for (int pixel = line.Width; pixel >= 1; pixel--)
+      {
+        for (int channel = 0; channel != 3; channel++)
+        {
+          buffer[line.Planes + channel] = line.Bits[line.Compression + channel];
+        }
+
+        line.Planes = line.Planes + 3;
+        line.Compression = line.Compression + 4;
+      }
+
+      // Drops the reference to the scratch line buffer.
+      line.Bits = null;
+    }
+
+    /// <summary>
+    /// Unpacks little-endian 16-bit pixels into red, green and blue bytes, in that order, using the
+    /// layer's masks and shifts.
+    /// </summary>
+    private static void Convert16BitLine([System.Runtime.InteropServices.In] ref byte[] buffer, [System.Runtime.InteropServices.In] DRAROVEL_LayerBMP layer, [System.Runtime.InteropServices.In] ref BitmapHeader line)
+    {
+      line.Width = line.Height / 2;
+      line.Planes = line.BitCount;
+      line.Compression = line.ImageSize;
+      ushort pixelValue;
+
+      for (int pixel = line.Width - 1; pixel >= 0; pixel--)
+      {
+        pixelValue = (ushort)(line.Bits[line.Compression] + (line.Bits[line.Compression + 1] << 8));
+        // Each channel is masked, shifted right and truncated to a byte, then shifted left and
+        // truncated again. For example, mask 0x7C00 with right shift 10 and left shift 3 turns
+        // 0x7FFF into 0xF8.
+        buffer[line.Planes] = (byte)((byte)((pixelValue & layer.RedMask) >> layer.RedShiftRight) << layer.RedShiftLeft);
+        line.Planes = line.Planes + 1;
+        buffer[line.Planes] = (byte)((byte)((pixelValue & layer.GreenMask) >> layer.GreenShiftRight) << layer.GreenShiftLeft);
+        line.Planes = line.Planes + 1;
+        buffer[line.Planes] = (byte)((byte)((pixelValue & layer.BlueMask) >> layer.BlueShiftRight) << layer.BlueShiftLeft);
+        line.Planes = line.Planes + 1;
+        line.Compression = line.Compression + 2;
+      }
+
+      line.Bits = null;
+    }
+
+    /// <summary>
+    /// Factory registered for BMP files. SharedInstance is what RegisterLayer receives.
+    /// </summary>
+    [System.CLSCompliant(false)]
+    [System.Runtime.InteropServices.ComVisible(false)]
+    public class LayerBmpClass : DRAROVEL_LayerPixel.PixelLayerFactory
+    {
+      public static DRAROVEL_LayerBMP.LayerBmpClass SharedInstance;
+
+      public LayerBmpClass()
+      {
+        FInstanceTypeHandle = typeof(DRAROVEL_LayerBMP).TypeHandle;
+        // The parent is the pixel-layer factory's Instance382.
+        FClassParent = DRAROVEL_LayerPixel.PixelLayerFactory.Instance382;
+      }
+
+      static LayerBmpClass()
+      {
+        // SharedInstance exists before DRAROVEL_LayerBMP's class constructor is forced.
+        DRAROVEL_LayerBMP.LayerBmpClass.SharedInstance = new DRAROVEL_LayerBMP.LayerBmpClass();
+        System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(DRAROVEL_LayerBMP).TypeHandle);
+      }
+
+      public override object CreateInstance()
+      {
+        object instance = new DRAROVEL_LayerBMP();
+        return instance;
+      }
+    }
+  }
+}

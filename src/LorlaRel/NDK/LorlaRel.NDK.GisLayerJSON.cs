@@ -1,0 +1,143 @@
+using Elrevia.Vcl;
+using System.Reflection;
+
+#pragma warning disable 1591, 0162, 0219, 0219, 0414, 0419
+
+
+using Elrevia.Delphi;
+
+namespace LorlaRel.NDK
+{
+  /// <summary>
+  /// Unit class for the JSON layer. Its static members take the shared GisLayerJsonUnitClass as
+  /// Self and forward to TObjectHelper.
+  /// </summary>
+  [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerJSON")]
+  public class Unit_GisLayerJSON
+  {
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    [Elrevia.Delphi.TMethodAttribute(4)]
+    public static void SelfRegisterLayer(Unit_GisLayerJSON.GisLayerJsonUnitClass Self)
+    {
+      // Registers the JSON factory for "*.json" as a vector layer with read, write and create
+      // operations. The final flag is false here, whereas the BMP registration passes true.
+      LorlaRel.NDK.Units.GisRegistredLayers.RegisterLayer(
+        @"JSON text file", 
+        @"JSON text file with simple features.", 
+        DRAROVEL_LayerJSON.LayerJsonClass.SharedInstance, 
+        @"*.json", 
+        DRAROVEL_RegisteredLayerType.gisRegisteredVector, 
+        DRAROVEL_RegisteredFormatType.gisRegisteredReadOnly, 
+        DRAROVEL_RegisteredOperations.gisRegisteredOperationRead | DRAROVEL_RegisteredOperations.gisRegisteredOperationWrite | DRAROVEL_RegisteredOperations.gisRegisteredOperationCreate, 
+        false
+      );
+    }
+
+    public void Free()
+    {
+      TObjectHelper.Free(this);
+    }
+
+    [return:Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
+    public Elrevia.Delphi.ComponentClassType ClassType()
+    {
+      return TObjectHelper.ClassType(this);
+    }
+
+    [Elrevia.Delphi.TMethodAttribute(4)]
+    public static string ClassName(Unit_GisLayerJSON.GisLayerJsonUnitClass Self)
+    {
+      return TObjectHelper.ClassName(Self);
+    }
+
+    [Elrevia.Delphi.TMethodAttribute(4)]
+    public static bool ClassNameIs(Unit_GisLayerJSON.GisLayerJsonUnitClass Self, [System.Runtime.InteropServices.In] string Name)
+    {
+      return TObjectHelper.ClassNameIs(Self, Name);
+    }
+
+    [Elrevia.Delphi.TMethodAttribute(4)]
+    [return:Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
+    public static Elrevia.Delphi.ComponentClassType ClassParent(Unit_GisLayerJSON.GisLayerJsonUnitClass Self)
+    {
+      return TObjectHelper.ClassParent(Self);
+    }
+
+    [Elrevia.Delphi.TMethodAttribute(4)]
+    public static System.Type ClassInfo(Unit_GisLayerJSON.GisLayerJsonUnitClass Self)
+    {
+      return TObjectHelper.ClassInfo(Self);
+    }
+
+    [Elrevia.Delphi.TMethodAttribute(4)]
+    public static bool InheritsFrom(Unit_GisLayerJSON.GisLayerJsonUnitClass Self, Elrevia.Delphi.ComponentClassType AClass)
+    {
+      return TObjectHelper.InheritsFrom(Self, AClass);
+    }
+
+    [Elrevia.Delphi.TMethodAttribute(4)]
+    public static System.Reflection.MemberInfo MethodAddress(Unit_GisLayerJSON.GisLayerJsonUnitClass Self, [System.Runtime.InteropServices.In] string AName)
+    {
+      return TObjectHelper.MethodAddress(Self, AName);
+    }
+
+    [Elrevia.Delphi.TMethodAttribute(4)]
+    public static string MethodName(Unit_GisLayerJSON.GisLayerJsonUnitClass Self, System.Reflection.MemberInfo ACode)
+    {
+      return TObjectHelper.MethodName(Self, ACode);
+    }
+
+    public object FieldAddress([System.Runtime.InteropServices.In] string AName)
+    {
+      return TObjectHelper.FieldAddress(this, AName);
+    }
+
+    public void Dispatch(ref object Message)
+    {
+      TObjectHelper.Dispatch(this, ref Message);
+    }
+
+    /// <summary>
+    /// Forces the class constructor of LorlaRel.NDK.Units.GisLayerJSON to run before any member of
+    /// this class is used.
+    /// </summary>
+    static Unit_GisLayerJSON()
+    {
+      System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(LorlaRel.NDK.Units.GisLayerJSON).TypeHandle);
+    }
+
+    public Unit_GisLayerJSON()
+    {
+    }
+
+    /// <summary>
+    /// Class reference for Unit_GisLayerJSON. Its CreateInstance returns a new unit object, not a
+    /// layer.
+    /// </summary>
+    [System.CLSCompliant(false)]
+    [System.Runtime.InteropServices.ComVisible(false)]
+    public class GisLayerJsonUnitClass : Elrevia.Delphi.ComponentClassType
+    {
+      public static Unit_GisLayerJSON.GisLayerJsonUnitClass SharedInstance;
+
+      public GisLayerJsonUnitClass()
+      {
+        FInstanceTypeHandle = typeof(Unit_GisLayerJSON).TypeHandle;
+      }
+
+      static GisLayerJsonUnitClass()
+      {
+        // SharedInstance is assigned before the unit's class constructor is forced, so code
+        // reached from there already finds it set.
+        Unit_GisLayerJSON.GisLayerJsonUnitClass.SharedInstance = new Unit_GisLayerJSON.GisLayerJsonUnitClass();
+        System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Unit_GisLayerJSON).TypeHandle);
+      }
+
+      public virtual object CreateInstance()
+      {
+        object instance = new Unit_GisLayerJSON();
+        return instance;
+      }
+    }
+  }
+}

@@ -1,0 +1,53 @@
+namespace LorlaRel.NDK.Units
+{
+    using System.Web;
+
+    using System.Runtime;             // Class attributes
+    using System.Reflection;          // MethodInfo
+    using System.Runtime.CompilerServices;   // MethodImpl
+
+    using System.Windows.Forms;
+
+    using System.Security.Cryptography;
+
+    using Elrevia.Delphi.Units;
+    using Elrevia.Vcl.Units;
+    /// <summary>
+    /// Unit wrapper for the dataset classes; forces their dependencies to initialize first.
+    /// </summary>
+    public sealed class GisDataSet
+    {
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        static GisDataSet()
+        {
+            // Runtime bootstrap comes before every dependent unit.
+            Bootstrap.RuntimeInitializer.Initialize();
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(GisDataSet).TypeHandle);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Contnrs).TypeHandle);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Variants).TypeHandle);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(GisDefs).TypeHandle);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(GisViewer).TypeHandle);
+            // Vector layer comes after the viewer and is needed before the dataset types.
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(GisLayerVector).TypeHandle);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(GisResource).TypeHandle);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Classes).TypeHandle);
+            // Runs only after all listed units are initialized.
+            InitializeDataSet();
+        }
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public static void InitializeDataSet()
+        {
+        }
+
+        /// <summary>
+        /// Keeps typed references to the dataset and data table classes.
+        /// </summary>
+        private sealed class DataSetHandlers
+        {
+            private DRAROVEL_DataSet dataSet;
+            private DRAROVEL_DataTable dataTable;
+        }
+    }
+}

@@ -1,0 +1,68 @@
+namespace LorlaRel.NDK.Units
+{
+    using System.Web;
+
+    using System.Runtime;             // Class attributes
+    using System.Reflection;          // MethodInfo
+    using System.Runtime.CompilerServices;   // MethodImpl
+
+    using System.Windows.Forms;
+    using System.Security.Cryptography;
+
+    using Elrevia.Delphi.Units;
+    using Elrevia.Vcl.Units;
+    /// <summary>
+    /// Unit wrapper for vector layers backed by user callbacks; forces its dependencies to
+    /// initialize first.
+    /// </summary>
+    public sealed class GisLayerVectorUDF
+    {
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        static GisLayerVectorUDF()
+        {
+            // Runtime bootstrap comes before every dependent unit.
+            Bootstrap.RuntimeInitializer.Initialize();
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(GisLayerVectorUDF).TypeHandle);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Classes).TypeHandle);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Variants).TypeHandle);
+            // Vector layer base comes before the shared definitions and viewer in this order.
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(GisLayerVector).TypeHandle);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(GisDefs).TypeHandle);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(GisViewer).TypeHandle);
+            // Runs only after all listed units are initialized.
+            InitializeLayerVectorUdf();
+        }
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public static void InitializeLayerVectorUdf()
+        {
+        }
+
+        /// <summary>
+        /// Keeps typed references to every callback delegate and its argument type: geometry,
+        /// extent, field, cursor movement, end of data, structure, shape object and last shape UID,
+        /// plus the layer class.
+        /// </summary>
+        private sealed class LayerVectorUdfHandlers
+        {
+            private DRAROVEL_GetShapeGeometryEventArgs getShapeGeometryEventArgs;
+            private DRAROVEL_GetShapeGeometryEvent getShapeGeometryEvent;
+            private DRAROVEL_GetLayerExtentEventArgs getLayerExtentEventArgs;
+            private DRAROVEL_GetLayerExtentEvent getLayerExtentEvent;
+            private DRAROVEL_GetShapeFieldEventArgs getShapeFieldEventArgs;
+            private DRAROVEL_GetShapeFieldEvent getShapeFieldEvent;
+            private DRAROVEL_LayerMoveFirstEventArgs moveFirstEventArgs;
+            private DRAROVEL_LayerMoveFirstEvent moveFirstEvent;
+            private DRAROVEL_LayerMoveNextEventArgs moveNextEventArgs;
+            private DRAROVEL_LayerMoveNextEvent moveNextEvent;
+            private DRAROVEL_LayerGetStructureEvent getStructureEvent;
+            private DRAROVEL_LayerEofEventArgs eofEventArgs;
+            private DRAROVEL_LayerEofEvent eofEvent;
+            private DRAROVEL_GetShapeObjectEventArgs getShapeObjectEventArgs;
+            private DRAROVEL_GetShapeObjectEvent getShapeObjectEvent;
+            private DRAROVEL_GetLayerLastShapeUidEventArgs getLastShapeUidEventArgs;
+            private DRAROVEL_GetLayerLastShapeUidEvent getLastShapeUidEvent;
+            private DRAROVEL_LayerVectorUDF layer;
+        }
+    }
+}

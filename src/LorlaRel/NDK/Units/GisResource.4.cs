@@ -1,0 +1,138 @@
+namespace LorlaRel.NDK.Units
+{
+    using Elrevia.Delphi.Units;
+    using Elrevia.Vcl.Units;
+    using LocalizationSupport;
+
+    public sealed partial class GisResource
+    {
+        /// <summary>
+        /// Installs a localizer for all resource strings and then tells registered listeners the
+        /// language changed; a null callback restores the built-in strings.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public static void GisLocalizedStrings([System.Runtime.InteropServices.In] DRAROVEL_GetLocalizedString _fn)
+        {
+            Localization.LocalizedStringHolder holder = new Localization.LocalizedStringHolder();
+            holder.Localizer = _fn;
+            // Checked after assignment so that a null callback takes the reset path and is never
+            // registered as a localizer.
+            if (holder.Localizer == null)
+                InitializeResourceStrings();
+            else
+                RegisterStrings(ref holder);
+            // Runs on both branches, so listeners refresh after a reset to the defaults as well as
+            // after a new translation.
+            LocalizedNotification.Update();
+        }
+        /// <summary>
+        /// Loads translations from a text block, one entry per line, and writes lookup errors to
+        /// the given error path.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public static void GisLocalizedStringsFromString([System.Runtime.InteropServices.In] string _localization,
+                                                          [System.Runtime.InteropServices.In] string _errpath)
+        {
+            Elrevia.Vcl.TStringList sl = new Elrevia.Vcl.TStringList();
+            try
+            {
+                sl.Text = _localization;
+                LocalizationReader llstr = new LocalizationReader(sl, _errpath);
+                try
+                {
+                    // The reader must stay alive while the callback is in use; it is freed right
+                    // after this call returns.
+                    GisLocalizedStrings(llstr.GetLocalizedStringEx);
+                }
+                finally
+                {
+                    object readerObj = llstr;
+                    // Reader is freed before the list it reads from, the reverse of creation
+                    // order.
+                    GisDefs.FreeObject(ref readerObj);
+                }
+            }
+            finally
+            {
+                object listObj = sl;
+                GisDefs.FreeObject(ref listObj);
+            }
+        }
+        /// <summary>
+        /// Reads only the section named by the language argument from the settings file; other
+        /// sections are ignored.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public static void GisLocalizedStringsFromFile([System.Runtime.InteropServices.In] string _path,
+                                                        [System.Runtime.InteropServices.In] string _language,
+                                                        [System.Runtime.InteropServices.In] string _errpath)
+        {
+            // Created outside the try block, so a failure in this constructor leaves nothing to
+            // free.
+            Elrevia.Vcl.TMemIniFile ini = new Elrevia.Vcl.TMemIniFile(_path);
+            Elrevia.Vcl.TStringList sl = new Elrevia.Vcl.TStringList();
+            try
+            {
+                ini.ReadSectionValues(_language, sl);
+                LocalizationReader llstr = new LocalizationReader(sl, _errpath);
+                try
+                {
+                    GisLocalizedStrings(llstr.GetLocalizedStringEx);
+                }
+                finally
+                {
+                    object readerObj = llstr;
+                    GisDefs.FreeObject(ref readerObj);
+                }
+            }
+            finally
+            {
+                // Both objects are freed in the finally block even when reading the section or
+                // applying the strings throws.
+                object listObj = sl;
+                GisDefs.FreeObject(ref listObj);
+                object iniObj = ini;
+                GisDefs.FreeObject(ref iniObj);
+            }
+        }
+        /// <summary>
+        /// Reads the charset from the localized charset string and falls back to the default
+        /// charset when that parameter gives none.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public static Elrevia.Vcl.TFontCharset GisLocalizedCharset()
+        {
+
+            Elrevia.Vcl.TFontCharset Result;
+            Result =
+              GisParams.ParamFontCharset(
+                GisResource.GIS_RS_CHARSET,
+                Elrevia.Vcl.TFontCharset.DEFAULT_CHARSET);
+            return Result;
+        }
+
+        /// <summary>
+        /// Frees the notifier; calling it before InitializeLocalization has run would act on an
+        /// unassigned object.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public static void Finalization()
+        {
+            GisResource.LocalizedNotification.Free();
+        }
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public static void InitializeLocalization()
+        {
+            GisResource.LocalizedNotification = new LorlaRel.NDK.Units.DRAROVEL_LocalizedNotification();
+            // Null callback starts with the built-in strings.
+            LorlaRel.NDK.Units.GisResource.GisLocalizedStrings(null);
+        }
+
+        private sealed class LocalizationHandlers
+        {
+            private DRAROVEL_GetLocalizedString LocalizedStringCallback;
+            private DRAROVEL_LocalizedNotificationProc NotificationProc;
+            private DRAROVEL_LocalizedNotification Notification;
+        }
+    }
+}

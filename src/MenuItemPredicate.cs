@@ -1,0 +1,6 @@
+using Elrevia.Vcl;
+
+/// <summary>
+/// Test applied to each menu item.
+/// </summary>
+delegate bool MenuItemPredicate (TMenuItem item);

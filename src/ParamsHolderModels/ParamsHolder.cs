@@ -1,0 +1,12 @@
+namespace ParamsHolderModels
+{
+    using System.Runtime.InteropServices;
+    /// <summary>
+    /// Copies share the params collection.
+    /// </summary>
+    [StructLayout(LayoutKind.Auto)]
+    internal struct ParamsHolder
+    {
+        public Elrevia.Vcl.TParams Params;
+    }
+}

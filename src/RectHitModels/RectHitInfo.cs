@@ -1,0 +1,16 @@
+namespace RectHitModels
+{
+    using System;
+    using System.Runtime.InteropServices;
+    /// <summary>
+    /// Point and Rect are value copies; Index and Part default to zero.
+    /// </summary>
+    [StructLayout(LayoutKind.Auto)]
+    internal struct RectHitInfo
+    {
+        public Elrevia.Vcl.TPoint Point;
+        public Elrevia.Vcl.TRect Rect;
+        public Int32 Index;
+        public Int32 Part;
+    }
+}

@@ -1,0 +1,22 @@
+using System.Runtime.InteropServices;
+using System.Runtime.CompilerServices;
+using Elrevia.Delphi;
+using Elrevia.Vcl;
+
+namespace StaticData
+{
+    [StructLayout(LayoutKind.Sequential, Pack = 1, Size = 1)]
+    internal struct StaticTable
+    {
+        internal static readonly int[] Values;
+
+        [MethodImplAttribute(MethodImplOptions.NoInlining)]
+        static StaticTable()
+        {
+            // Forms unit initialization runs before Values is filled, so it precedes any read of
+            // the table.
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Forms).TypeHandle);
+            Values = new int[] { 1, 7, 3 };
+        }
+    }
+}

@@ -1,0 +1,12 @@
+namespace StringsModels
+{
+    using System.Runtime.InteropServices;
+    /// <summary>
+    /// Copying shares one strings list; edits through any copy are seen by all.
+    /// </summary>
+    [StructLayout(LayoutKind.Auto)]
+    internal struct StringsHolder
+    {
+        public Elrevia.Vcl.TStrings Strings;
+    }
+}

@@ -1,0 +1,12 @@
+using System.Runtime.InteropServices;
+using Elrevia.Vcl;
+
+/// <summary>
+/// A point with an integer tag.
+/// </summary>
+[StructLayout (LayoutKind.Auto)]
+internal struct TaggedPoint
+{
+   public int Tag;
+   public TPoint Location;
+}

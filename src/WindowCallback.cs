@@ -1,0 +1,9 @@
+using System;
+using Elrevia.Vcl;
+using Elrevia.Delphi;
+
+/// <summary>
+/// Native window-enable signature, using a 32-bit boolean.
+/// </summary>
+[System.Security.SuppressUnmanagedCodeSecurity ()]
+internal delegate bool WindowCallback ([THandle] IntPtr hwnd, LongBool enable);

@@ -1,0 +1,125 @@
+using System;
+using Elrevia.Vcl;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+namespace XmlDocuments2
+{
+    /// <summary>
+    /// XML document that parses its content from SourceStream rather than from a file or string.
+    /// SourceStream must be assigned before the document is made active.
+    /// </summary>
+    internal class StreamXmlDocument : TXMLDocument
+    {
+        protected internal TStream SourceStream;
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected internal override void SetActive([In] bool value)
+        {
+            // Activating builds an empty DOM and fills it from the stream. Deactivating releases
+            // the document.
+            if (value) {
+                CheckDOM();
+                DOMDocument = DOMImplementation.createDocument("", "", null);
+                try {
+                    // Rewind first so that a stream already read or written is parsed from its
+                    // start every time the document is activated.
+                    SourceStream.Position = 0L;
+                    System.Xml.XmlTextReader reader = new System.Xml.XmlTextReader((System.IO.Stream)SourceStream);
+                    try {
+                        // DocSource is set to xdsNone while the parse options are applied, then to
+                        // xdsStream, so the options are assigned before the source is marked as a
+                        // stream.
+                        DocSource = TXMLDocumentSource.xdsNone;
+                        AssignParseOptions();
+                        DocSource = TXMLDocumentSource.xdsStream;
+                        // DTDs are accepted, but with no resolver no external entity or DTD is
+                        // fetched while loading.
+                        reader.ProhibitDtd = false;
+                        reader.XmlResolver = null;
+                        (DOMDocument as TCLRDOMDocument).CLRDocument.Load(reader);
+                        // A freshly loaded document counts as unmodified.
+                        SetModified(false);
+                    } finally {
+                        reader.Close();
+                    }
+                } catch (Exception e) {
+                    // The exception is recorded in the runtime's error slot before the half-built
+                    // document is released and the original exception is rethrown.
+                    Exception error = e;
+                    Elrevia.Delphi.Units.System.ifp = error;
+                    ReleaseDoc(false);
+                    throw;
+                }
+            } else {
+                ReleaseDoc(true);
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        static StreamXmlDocument()
+        {
+            Bootstrap.RuntimeInitializer.Initialize();
+            RuntimeHelpers.RunClassConstructor(typeof(LorlaRel.NDK.Units.GisFileWFS).TypeHandle);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public StreamXmlDocument(System.ComponentModel.Component owner) : base((System.ComponentModel.Component)owner)
+        {
+            Bootstrap.RuntimeInitializer.Initialize();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public StreamXmlDocument([In] string fileName) : base((string)fileName)
+        {
+            Bootstrap.RuntimeInitializer.Initialize();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public StreamXmlDocument() : base()
+        {
+            Bootstrap.RuntimeInitializer.Initialize();
+        }
+
+        [CLSCompliant(false)]
+        [System.Runtime.InteropServices.ComVisible(false)]
+        public class Factory : TXMLDocument.bao
+        {
+            public static StreamXmlDocument.Factory Instance;
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public Factory() : base()
+            {
+                Bootstrap.RuntimeInitializer.Initialize();
+                this.FInstanceTypeHandle = typeof(StreamXmlDocument).TypeHandle;
+                this.FClassParent = TXMLDocument.bao.gic;
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            static Factory()
+            {
+                Bootstrap.RuntimeInitializer.Initialize();
+                Instance = new StreamXmlDocument.Factory();
+                RuntimeHelpers.RunClassConstructor(typeof(StreamXmlDocument).TypeHandle);
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public override object bzq(System.ComponentModel.Component owner)
+            {
+                object result = (object)new StreamXmlDocument((System.ComponentModel.Component)owner);
+                return result;
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public virtual object CreateInstance([In] string fileName)
+            {
+                object result = (object)new StreamXmlDocument((string)fileName);
+                return result;
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public virtual object CreateInstance()
+            {
+                object result = (object)new StreamXmlDocument();
+                return result;
+            }
+        }
+    }
+}

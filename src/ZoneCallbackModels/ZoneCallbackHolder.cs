@@ -1,0 +1,12 @@
+namespace ZoneCallbackModels
+{
+    using System.Runtime.InteropServices;
+    /// <summary>
+    /// Storing the delegate keeps its target object alive while this struct is reachable.
+    /// </summary>
+    [StructLayout(LayoutKind.Auto)]
+    internal struct ZoneCallbackHolder
+    {
+        public Elrevia.Vcl.TForEachZoneProc ZoneProc;
+    }
+}
