@@ -85,7 +85,7 @@ namespace Elrevia.Delphi
         
         [System.Runtime.InteropServices.ComVisible(false)]
         [System.CLSCompliant(false)]
-        public class TypeMismatchErrorFactory : EMethodError.EMethodErrorFactory
+        public class TypeMismatchErrorFactory : EMethodError.EMethodErrorClass
         {
             public static TypeMismatchErrorFactory Instance = new TypeMismatchErrorFactory();
             public TypeMismatchErrorFactory()
@@ -93,7 +93,7 @@ namespace Elrevia.Delphi
                 this.FInstanceTypeHandle = typeof(EMethodTypeMismatchError).TypeHandle;
                 // The parent factory is recorded alongside the instance type, so the class chain
                 // matches the EMethodError hierarchy.
-                this.FClassParent = EMethodError.EMethodErrorFactory.caw;
+                this.FClassParent = EMethodError.EMethodErrorClass.ErrorInstance;
             }
             /// <summary>
             /// The exception's static constructor runs first, which in turn runs the System unit's

@@ -32,7 +32,7 @@ namespace Elrevia.Delphi
 		
         [ComVisible(false)]
         [CLSCompliant(false)]
-        public class RuntimeRequiredAttributeFactory : ClassFactory
+        public class RuntimeRequiredAttributeFactory : ComponentClassType
         {
             public static RuntimeRequiredAttributeFactory Instance;
 			
