@@ -8,39 +8,39 @@ namespace AnsiStringValues
 { 
 
     /// <summary>
-    /// ANSI text stored as bytes in emj. One trailing zero byte from the driver is removed so that
+    /// ANSI text stored as bytes in Bytes. One trailing zero byte from the driver is removed so that
     /// it does not appear in the string.
     /// </summary>
     internal class AnsiStringValue : Elrevia.Data.TDBXByteArrayValue
     {
         internal void NormalizeAnsiBytes()
         {
-            // Runs at most once per Generation. After that, emj is reused until the row changes.
-            if (Y9i0me4CQ != null && hU7r8Ik0s != Y9i0me4CQ.Generation)
+            // Runs at most once per Generation. After that, Bytes is reused until the row changes.
+            if (Row != null && Ordinal != Row.Generation)
             {
                 long length = 0;
-                Y9i0me4CQ.GetByteLength(this, ref length, ref els);
-                hU7r8Ik0s = Y9i0me4CQ.Generation;
+                Row.GetByteLength(this, ref length, ref NullState);
+                Ordinal = Row.Generation;
                 // A null value leaves an empty array, never null, so GetAnsiString always has
                 // bytes to convert.
-                if ((int)els != 0)
+                if ((int)NullState != 0)
                 {
-                    this.emj = new byte[0];
+                    this.Bytes = new byte[0];
                 } else {
-                    byte[] bytes = emj;
+                    byte[] bytes = Bytes;
                     // A negative length is clamped to zero so Array.Resize does not throw.
                     Array.Resize(ref bytes, Math.Max((int)length, 0));
-                    this.emj = bytes;
-                    GetBytes(0, emj, 0, length);
+                    this.Bytes = bytes;
+                    GetBytes(0, Bytes, 0, length);
                     // Only a single terminator is dropped. For example, 6 bytes "ABCDE\0" become 5
                     // bytes. An empty value is left untouched.
-                    if (length > 0 && emj[(int)(length - 1)] == 0)
+                    if (length > 0 && Bytes[(int)(length - 1)] == 0)
                     {
-                        bytes = emj;
+                        bytes = Bytes;
                         Array.Resize(ref bytes, (int)(length - 1));
-                        this.emj = bytes;
+                        this.Bytes = bytes;
                     }
-                    hU7r8Ik0s = Y9i0me4CQ.Generation;
+                    Ordinal = Row.Generation;
                 }
             }
         }
@@ -56,9 +56,9 @@ namespace AnsiStringValues
         {
             if (!Disposed_)
             {
-                // emj is released before the base dispose. Disposed_ makes repeated calls do
+                // Bytes is released before the base dispose. Disposed_ makes repeated calls do
                 // nothing.
-                this.emj = null;
+                this.Bytes = null;
                 base.Dispose();
                 Disposed_ = true;
             }
@@ -66,13 +66,13 @@ namespace AnsiStringValues
         public override bool IsNull()
         {
             NormalizeAnsiBytes();
-            bool a = (uint)(int)els != 0;
+            bool a = (uint)(int)NullState != 0;
             return a;
         }
         public override string GetAnsiString()
         {
             NormalizeAnsiBytes();
-            string Result = Elrevia.Delphi.Units.System.ijr(emj);
+            string Result = Elrevia.Delphi.Units.System.BytesToString(Bytes);
             return Result;
         }
         public override void SetAnsiString([In] string a)
@@ -88,7 +88,7 @@ namespace AnsiStringValues
             public AnsiStringValueFactory()
             {
                 FInstanceTypeHandle = typeof(AnsiStringValue).TypeHandle;
-                FClassParent = Elrevia.Data.TDBXByteArrayValue.ByteArrayValueFactoryBase.eml;
+                FClassParent = Elrevia.Data.TDBXByteArrayValue.ByteArrayValueFactoryBase.ByteArrayValueClassRef;
             }
             static AnsiStringValueFactory()
             {
@@ -108,38 +108,38 @@ namespace WideStringValues
 { 
 
     /// <summary>
-    /// UTF-16LE text stored as bytes in emj. A trailing pair of zero bytes is removed.
+    /// UTF-16LE text stored as bytes in Bytes. A trailing pair of zero bytes is removed.
     /// </summary>
     internal class WideStringValue : Elrevia.Data.TDBXByteArrayValue
     {
         internal void NormalizeWideBytes()
         {
-            if (Y9i0me4CQ != null && hU7r8Ik0s != Y9i0me4CQ.Generation)
+            if (Row != null && Ordinal != Row.Generation)
             {
                 long length = 0;
-                Y9i0me4CQ.GetByteLength(this, ref length, ref els);
-                // On null, emj becomes an empty array, so GetWideString returns an empty string.
-                if ((int)els != 0)
+                Row.GetByteLength(this, ref length, ref NullState);
+                // On null, Bytes becomes an empty array, so GetWideString returns an empty string.
+                if ((int)NullState != 0)
                 {
-                    this.emj = new byte[0];
+                    this.Bytes = new byte[0];
                 } else {
-                    byte[] bytes = emj;
+                    byte[] bytes = Bytes;
                     Array.Resize(ref bytes, Math.Max((int)length, 0));
-                    this.emj = bytes;
-                    GetBytes(0, emj, 0, length);
+                    this.Bytes = bytes;
+                    GetBytes(0, Bytes, 0, length);
                     // Both of the last two bytes must be zero to be trimmed. For example, 8 bytes
                     // "A\0B\0C\0\0\0" become 6 bytes, which is 3 chars. One lone zero byte is
                     // kept.
-                    if (length > 1 && emj[(int)(length - 1)] == 0 && emj[(int)(length - 2)] == 0)
+                    if (length > 1 && Bytes[(int)(length - 1)] == 0 && Bytes[(int)(length - 2)] == 0)
                     {
-                        bytes = emj;
+                        bytes = Bytes;
                         Array.Resize(ref bytes, (int)(length - 2));
-                        this.emj = bytes;
+                        this.Bytes = bytes;
                     }
                 }
                 // The stamp is set whether the value was null or not, so a null is not refetched
                 // within the same row.
-                hU7r8Ik0s = Y9i0me4CQ.Generation;
+                Ordinal = Row.Generation;
             }
         }
         static WideStringValue()
@@ -154,7 +154,7 @@ namespace WideStringValues
         {
             if (!Disposed_)
             {
-                this.emj = null;
+                this.Bytes = null;
                 base.Dispose();
                 Disposed_ = true;
             }
@@ -162,7 +162,7 @@ namespace WideStringValues
         public override bool IsNull()
         {
             NormalizeWideBytes();
-            bool a = (uint)(int)els != 0;
+            bool a = (uint)(int)NullState != 0;
             return a;
         }
         public override string GetWideString()
@@ -171,7 +171,7 @@ namespace WideStringValues
             int a, b;
             char c;
             int e;
-            byte[] f = emj;
+            byte[] f = Bytes;
             e = f != null ? f.Length : 0;
             string Result;
             // Each char takes two bytes, so the array holds half the byte count.
@@ -191,7 +191,7 @@ namespace WideStringValues
                 }
                 while (a < e);
             }
-            Result = Elrevia.Delphi.Units.System.ijt(g);
+            Result = Elrevia.Delphi.Units.System.CharsToString(g);
             return Result;
         }
         public override void SetWideString([In] string a)
@@ -230,7 +230,7 @@ namespace WideStringValues
             public WideStringValueFactory()
             {
                 FInstanceTypeHandle = typeof(WideStringValue).TypeHandle;
-                FClassParent = Elrevia.Data.TDBXByteArrayValue.ByteArrayValueFactoryBase.eml;
+                FClassParent = Elrevia.Data.TDBXByteArrayValue.ByteArrayValueFactoryBase.ByteArrayValueClassRef;
             }
             static WideStringValueFactory()
             {

@@ -19,52 +19,52 @@ namespace AnsiStringValues2
 	{
       // Capacity is Size + 1, one slot beyond the declared size. For example, a Size of 20 gives
       // 21, and it must be redone when the value type changes.
-      Elrevia.Data.TDBXPlatform.ResizeStringBuilder(ref elm, (int)(ValueType.Size + 1));
+      Elrevia.Data.TDBXPlatform.ResizeStringBuilder(ref Builder, (int)(ValueType.Size + 1));
 	}
 	public override bool IsNull() 
 	{
-      if (((Elrevia.Data.TDBXValue)this).Y9i0me4CQ != null)
+      if (((Elrevia.Data.TDBXValue)this).Row != null)
       {
         // Reread only when Generation differs from the one stored at the last read. Repeated calls
         // on the same row then reuse the cached string and do not fetch again.
-        if (hU7r8Ik0s != ((Elrevia.Data.TDBXValue)this).Y9i0me4CQ.Generation)
+        if (Ordinal != ((Elrevia.Data.TDBXValue)this).Row.Generation)
         {
-          ((Elrevia.Data.TDBXValue)this).Y9i0me4CQ.GetAnsiString(this, ref elm, ref els);
+          ((Elrevia.Data.TDBXValue)this).Row.GetAnsiString(this, ref Builder, ref NullState);
           // The builder is reused on every read, so its text is copied out before the next row
           // overwrites it.
-          System.Text.StringBuilder sb = elm;
+          System.Text.StringBuilder sb = Builder;
           // The cast reaches the base member that has Generation, while this plain name assigns
           // this class's own string member, so the text read into the builder is kept as a string.
-          Y9i0me4CQ = sb.ToString();
+          AnsiText = sb.ToString();
           // The generation is stored only after the read returns. If the read throws, the next
           // call tries again instead of serving a stale value.
-          hU7r8Ik0s = ((Elrevia.Data.TDBXValue)this).Y9i0me4CQ.Generation;
+          Ordinal = ((Elrevia.Data.TDBXValue)this).Row.Generation;
         }
       }      
-      // A nonzero els means null. Reading a row can set it, and the setters clear it.
-      return (uint)els != 0 ;
+      // A nonzero NullState means null. Reading a row can set it, and the setters clear it.
+      return (uint)NullState != 0 ;
 	}
 	public override  System.String GetAnsiString() 
 	{
-      if (((Elrevia.Data.TDBXValue)this).Y9i0me4CQ != null)
+      if (((Elrevia.Data.TDBXValue)this).Row != null)
       {
-        if (hU7r8Ik0s != ((Elrevia.Data.TDBXValue)this).Y9i0me4CQ.Generation)
+        if (Ordinal != ((Elrevia.Data.TDBXValue)this).Row.Generation)
         {
-          ((Elrevia.Data.TDBXValue)this).Y9i0me4CQ.GetAnsiString(this, ref elm, ref els);
-          System.Text.StringBuilder sb = elm;
-          Y9i0me4CQ = sb.ToString();
-          hU7r8Ik0s = ((Elrevia.Data.TDBXValue)this).Y9i0me4CQ.Generation;
+          ((Elrevia.Data.TDBXValue)this).Row.GetAnsiString(this, ref Builder, ref NullState);
+          System.Text.StringBuilder sb = Builder;
+          AnsiText = sb.ToString();
+          Ordinal = ((Elrevia.Data.TDBXValue)this).Row.Generation;
         }
       }      
-      return Y9i0me4CQ;
+      return AnsiText;
 	}
 	public override  void SetAnsiString( System.String Value) 
 	{
-      // Setting a value clears the null state and marks the value as assigned through elo. A null
+      // Setting a value clears the null state and marks the value as assigned through HasPendingValue. A null
       // string still counts as a non-null assignment here.
-      els = (Elrevia.Delphi.LongBool)false;
-      Y9i0me4CQ = Value;
-      elo = true;
+      NullState = (Elrevia.Delphi.LongBool)false;
+      AnsiText = Value;
+      HasPendingValue = true;
 	}
     public override  void Dispose() 
 	{
@@ -72,14 +72,14 @@ namespace AnsiStringValues2
       // builder is released before base.Dispose runs.
       if (!Disposed_)
       {
-        Elrevia.Data.TDBXPlatform.FreeAndNilStringBuilder(ref elm);
+        Elrevia.Data.TDBXPlatform.FreeAndNilStringBuilder(ref Builder);
         base.Dispose();
         Disposed_ = true;
       }
 	}
-    internal override  void PushValue() 
+    internal override  void ApplyValue() 
 	{
-      ((Elrevia.Data.TDBXValue)this).Y9i0me4CQ.SetString(this, Y9i0me4CQ);
+      ((Elrevia.Data.TDBXValue)this).Row.SetString(this, AnsiText);
 	}
 	/// <summary>
 	/// Only the subclass constructor allocates the builder. The base constructor runs first and
@@ -88,11 +88,11 @@ namespace AnsiStringValues2
 	protected internal AnsiStringValue ( Elrevia.Data.TDBXValueType AValueType) : base(AValueType)
 	{
       // The builder is sized Size + 1 up front so the first read does not need to grow it.
-      elm = Elrevia.Data.TDBXPlatform.CreateStringBuilder((int)(AValueType.Size + 1));
+      Builder = Elrevia.Data.TDBXPlatform.CreateStringBuilder((int)(AValueType.Size + 1));
 	}
     [ComVisible(false)]
     [System.CLSCompliant(false)]		
-    public class AnsiStringValueClass: Elrevia.Data.TDBXAnsiStringValue.aij
+    public class AnsiStringValueClass: Elrevia.Data.TDBXAnsiStringValue.AnsiStringValueClass
       {
        /// <summary>
        /// <para>the class instance</para>
@@ -109,7 +109,7 @@ namespace AnsiStringValues2
           // constructs.
           FInstanceTypeHandle = typeof(AnsiStringValue).TypeHandle;
           // This links the factory to its parent factory class.
-          FClassParent = Elrevia.Data.TDBXAnsiStringValue.aij.eln;
+          FClassParent = Elrevia.Data.TDBXAnsiStringValue.AnsiStringValueClass.AnsiStringInstance;
         }
 
        /// <summary>
@@ -154,62 +154,62 @@ namespace WideStringValues2
        // Here the capacity is only grown, never reset; EnsureCapacity leaves a larger builder as
        // it is.
        int n = (int) (ValueType.Size + 1);
-       eme.EnsureCapacity(n);
+       WideBuilder.EnsureCapacity(n);
 	}
 	public override bool IsNull()
 	{
-      if (((Elrevia.Data.TDBXValue)this).Y9i0me4CQ != null)
+      if (((Elrevia.Data.TDBXValue)this).Row != null)
       {
-        if (hU7r8Ik0s != ((Elrevia.Data.TDBXValue)this).Y9i0me4CQ.Generation)
+        if (Ordinal != ((Elrevia.Data.TDBXValue)this).Row.Generation)
         {
-          ((Elrevia.Data.TDBXValue)this).Y9i0me4CQ.GetWideString(this, ref eme, ref els);
-          System.Text.StringBuilder sb = eme;
+          ((Elrevia.Data.TDBXValue)this).Row.GetWideString(this, ref WideBuilder, ref NullState);
+          System.Text.StringBuilder sb = WideBuilder;
           // The cast selects the base member, and the plain name stores the text in this class's
           // own string member.
-          Y9i0me4CQ = sb.ToString();
-          hU7r8Ik0s = ((Elrevia.Data.TDBXValue)this).Y9i0me4CQ.Generation;
+          WideText = sb.ToString();
+          Ordinal = ((Elrevia.Data.TDBXValue)this).Row.Generation;
         }
       }      
-      // A nonzero els means null, the same rule as the other holders.
-      return (uint)els != 0 ;
+      // A nonzero NullState means null, the same rule as the other holders.
+      return (uint)NullState != 0 ;
 	}
 	public override  System.String GetWideString() 
 	{
-      if (((Elrevia.Data.TDBXValue)this).Y9i0me4CQ != null)
+      if (((Elrevia.Data.TDBXValue)this).Row != null)
       {
-        if (hU7r8Ik0s != ((Elrevia.Data.TDBXValue)this).Y9i0me4CQ.Generation)
+        if (Ordinal != ((Elrevia.Data.TDBXValue)this).Row.Generation)
         {
-          ((Elrevia.Data.TDBXValue)this).Y9i0me4CQ.GetWideString(this, ref eme, ref els);
-          System.Text.StringBuilder sb = eme;
-          Y9i0me4CQ = sb.ToString();
-          hU7r8Ik0s = ((Elrevia.Data.TDBXValue)this).Y9i0me4CQ.Generation;
+          ((Elrevia.Data.TDBXValue)this).Row.GetWideString(this, ref WideBuilder, ref NullState);
+          System.Text.StringBuilder sb = WideBuilder;
+          WideText = sb.ToString();
+          Ordinal = ((Elrevia.Data.TDBXValue)this).Row.Generation;
         }
       }      
-      return Y9i0me4CQ;
+      return WideText;
 	}
 	public override  void SetWideString( System.String Value) 
 	{
-      els = (Elrevia.Delphi.LongBool)false;
-      Y9i0me4CQ = Value;
-      elo = true;
+      NullState = (Elrevia.Delphi.LongBool)false;
+      WideText = Value;
+      HasPendingValue = true;
 	}
 	public override  void Dispose() 
 	{
       if (!Disposed_)
       {
         // The wide builder is freed once, before base disposal, under the Disposed_ guard.
-        Elrevia.Data.TDBXPlatform.FreeAndNilWideStringBuilder(ref eme);
+        Elrevia.Data.TDBXPlatform.FreeAndNilWideStringBuilder(ref WideBuilder);
         base.Dispose();
         Disposed_ = true;
       }
 	}
-	internal override  void PushValue() 
+	internal override  void ApplyValue() 
 	{
-      ((Elrevia.Data.TDBXValue)this).Y9i0me4CQ.SetWideString(this, Y9i0me4CQ);
+      ((Elrevia.Data.TDBXValue)this).Row.SetWideString(this, WideText);
 	}
 	protected internal WideStringValue ( Elrevia.Data.TDBXValueType AValueType) : base(AValueType)
 	{
-      // The builder is created only when bit 64 of the flags is clear. When the bit is set, eme is
+      // The builder is created only when bit 64 of the flags is clear. When the bit is set, WideBuilder is
       // not assigned here, so reads and UpdateType depend on it being set elsewhere.
       if ((AValueType.GetFlags() & FixedLenFlag) == 0)
       {
@@ -217,12 +217,12 @@ namespace WideStringValues2
         // 11.
         int n = (int) (AValueType.Size + 1);
         System.Text.StringBuilder sb = new System.Text.StringBuilder(n);
-        eme = sb;
+        WideBuilder = sb;
       }
 	}
     [ComVisible(false)]
     [System.CLSCompliant(false)]		
-    public class WideStringValueClass: Elrevia.Data.TDBXWideStringValue.aiq
+    public class WideStringValueClass: Elrevia.Data.TDBXWideStringValue.WideStringValueClass
       {
        /// <summary>
        /// <para>the class instance</para>
@@ -237,7 +237,7 @@ namespace WideStringValues2
         {
           // The type handle must name WideStringValue, to match what CreateValue returns.
           FInstanceTypeHandle = typeof(WideStringValue).TypeHandle;
-          FClassParent = Elrevia.Data.TDBXWideStringValue.aiq.emf;
+          FClassParent = Elrevia.Data.TDBXWideStringValue.WideStringValueClass.Instance;
         }
 
        /// <summary>
@@ -274,45 +274,45 @@ namespace Elrevia.Data
 
 	public override bool IsNull() 
 	{
-      if (Y9i0me4CQ != null)
+      if (Row != null)
       {
         // The row is reread only when its generation has changed, so unchanged rows keep the
         // cached date and its null state.
-        if (hU7r8Ik0s != Y9i0me4CQ.Generation)
+        if (Ordinal != Row.Generation)
         {
           // The date is kept as a plain int in whatever encoding GetDate supplies. It is only
           // cached and written back, never interpreted here.
-          Y9i0me4CQ.GetDate(this, ref DateValue, ref els);
-          hU7r8Ik0s = Y9i0me4CQ.Generation;
+          Row.GetDate(this, ref DateValue, ref NullState);
+          Ordinal = Row.Generation;
         }
       }      
-      return (uint)els != 0 ;
+      return (uint)NullState != 0 ;
 	}
 	public override  int GetDate() 
 	{
-      if (Y9i0me4CQ != null)
+      if (Row != null)
       {
-        if (hU7r8Ik0s != Y9i0me4CQ.Generation)
+        if (Ordinal != Row.Generation)
         {
-          Y9i0me4CQ.GetDate(this, ref DateValue, ref els);
-          hU7r8Ik0s = Y9i0me4CQ.Generation;
+          Row.GetDate(this, ref DateValue, ref NullState);
+          Ordinal = Row.Generation;
         }
       }      
       return DateValue;
 	}
 	public override  void SetDate( int Value) 
 	{
-      // Assigning clears the null state before the value is stored, and elo records that a value
+      // Assigning clears the null state before the value is stored, and HasPendingValue records that a value
       // was assigned.
-      els = (Elrevia.Delphi.LongBool)false;
+      NullState = (Elrevia.Delphi.LongBool)false;
       DateValue = Value;
-      elo = true;
+      HasPendingValue = true;
 	}
-	internal override  void PushValue() 
+	internal override  void ApplyValue() 
 	{
-      // PushValue sends the held value even when the holder is null, since this path does not
-      // check els.
-      Y9i0me4CQ.SetDate(this, DateValue);
+      // ApplyValue sends the held value even when the holder is null, since this path does not
+      // check NullState.
+      Row.SetDate(this, DateValue);
 	}
 	protected internal TDBXDateValue ( Elrevia.Data.TDBXValueType ValueType) : base(ValueType)
 	{
@@ -334,7 +334,7 @@ namespace Elrevia.Data
         {
           // The type handle names TDBXDateValue, the type that CreateValue builds.
           FInstanceTypeHandle = typeof(TDBXDateValue).TypeHandle;
-          FClassParent = TDBXWritableValue.ValueFactoryBase.elq;
+          FClassParent = TDBXWritableValue.ValueFactoryBase.WritableValueInstance;
         }
 
        /// <summary>
@@ -371,24 +371,24 @@ namespace Elrevia.Data
 
 	public override bool IsNull() 
 	{
-      if (Y9i0me4CQ != null)
+      if (Row != null)
       {
-        if (hU7r8Ik0s != Y9i0me4CQ.Generation)
+        if (Ordinal != Row.Generation)
         {
-          Y9i0me4CQ.GetBoolean(this, ref BooleanValue, ref els);
-          hU7r8Ik0s = Y9i0me4CQ.Generation;
+          Row.GetBoolean(this, ref BooleanValue, ref NullState);
+          Ordinal = Row.Generation;
         }
       }      
-      return (uint)els != 0 ;
+      return (uint)NullState != 0 ;
 	}
 	public override  bool GetBoolean() 
 	{
-      if (Y9i0me4CQ != null)
+      if (Row != null)
       {
-        if (hU7r8Ik0s != Y9i0me4CQ.Generation)
+        if (Ordinal != Row.Generation)
         {
-          Y9i0me4CQ.GetBoolean(this, ref BooleanValue, ref els);
-          hU7r8Ik0s = Y9i0me4CQ.Generation;
+          Row.GetBoolean(this, ref BooleanValue, ref NullState);
+          Ordinal = Row.Generation;
         }
       }      
       // Any nonzero stored value counts as true, not only -1.
@@ -396,17 +396,17 @@ namespace Elrevia.Data
 	}
 	public override  void SetBoolean( bool Value) 
 	{
-      els = (Elrevia.Delphi.LongBool)false;
+      NullState = (Elrevia.Delphi.LongBool)false;
       // True is stored as -1, with all bits set, and false as 0. Both readers test only for
       // nonzero, so any nonzero value reads back as true.
       BooleanValue = (Elrevia.Delphi.LongBool)(- ((Value != false) ? 1 : 0));
-      elo = true;
+      HasPendingValue = true;
 	}
-	internal override  void PushValue() 
+	internal override  void ApplyValue() 
 	{
       // The value written back is converted to a plain bool, so only zero versus nonzero passes
       // through.
-      Y9i0me4CQ.SetBoolean(this, (uint)BooleanValue != 0);
+      Row.SetBoolean(this, (uint)BooleanValue != 0);
 	}
 	protected internal TDBXBooleanValue ( Elrevia.Data.TDBXValueType ValueType) : base(ValueType)
 	{
@@ -428,7 +428,7 @@ namespace Elrevia.Data
         {
           // The type handle names TDBXBooleanValue, which matches CreateValue.
           FInstanceTypeHandle = typeof(TDBXBooleanValue).TypeHandle;
-          FClassParent = TDBXWritableValue.ValueFactoryBase.elq;
+          FClassParent = TDBXWritableValue.ValueFactoryBase.WritableValueInstance;
         }
 
        /// <summary>
@@ -465,39 +465,39 @@ namespace Elrevia.Data
 
 	public override bool IsNull() 
 	{
-      if (Y9i0me4CQ != null)
+      if (Row != null)
       {
-        if (hU7r8Ik0s != Y9i0me4CQ.Generation)
+        if (Ordinal != Row.Generation)
         {
           // The 16-bit value and the null state are filled in together by one read.
-          Y9i0me4CQ.GetInt16(this, ref Int16Value, ref els);
-          hU7r8Ik0s = Y9i0me4CQ.Generation;
+          Row.GetInt16(this, ref Int16Value, ref NullState);
+          Ordinal = Row.Generation;
         }
       }      
-      return (uint)els != 0 ;
+      return (uint)NullState != 0 ;
 	}
 	public override  short GetInt16() 
 	{
-      if (Y9i0me4CQ != null)
+      if (Row != null)
       {
-        if (hU7r8Ik0s != Y9i0me4CQ.Generation)
+        if (Ordinal != Row.Generation)
         {
-          Y9i0me4CQ.GetInt16(this, ref Int16Value, ref els);
-          hU7r8Ik0s = Y9i0me4CQ.Generation;
+          Row.GetInt16(this, ref Int16Value, ref NullState);
+          Ordinal = Row.Generation;
         }
       }      
       return Int16Value;
 	}
 	public override  void SetInt16( short Value) 
 	{
-      els = (Elrevia.Delphi.LongBool)false;
+      NullState = (Elrevia.Delphi.LongBool)false;
       Int16Value = Value;
-      elo = true;
+      HasPendingValue = true;
 	}
-	internal override  void PushValue() 
+	internal override  void ApplyValue() 
 	{
       // The short is written back as held, with no range check, since it is already 16 bits.
-      Y9i0me4CQ.SetInt16(this, Int16Value);
+      Row.SetInt16(this, Int16Value);
 	}
 	protected internal TDBXInt16Value ( Elrevia.Data.TDBXValueType ValueType) : base(ValueType)
 	{
@@ -519,7 +519,7 @@ namespace Elrevia.Data
         {
           // The type handle names TDBXInt16Value, which matches CreateValue.
           FInstanceTypeHandle = typeof(TDBXInt16Value).TypeHandle;
-          FClassParent = TDBXWritableValue.ValueFactoryBase.elq;
+          FClassParent = TDBXWritableValue.ValueFactoryBase.WritableValueInstance;
         }
 
        /// <summary>
@@ -556,39 +556,39 @@ namespace Elrevia.Data
 
 	public override bool IsNull() 
 	{
-      if (Y9i0me4CQ != null)
+      if (Row != null)
       {
-        if (hU7r8Ik0s != Y9i0me4CQ.Generation)
+        if (Ordinal != Row.Generation)
         {
           // The row is read only when its generation differs from the cached one. The int and the
           // null state update together.
-          Y9i0me4CQ.GetInt32(this, ref Int32Value, ref els);
-          hU7r8Ik0s = Y9i0me4CQ.Generation;
+          Row.GetInt32(this, ref Int32Value, ref NullState);
+          Ordinal = Row.Generation;
         }
       }      
-      return (uint)els != 0 ;
+      return (uint)NullState != 0 ;
 	}
 	public override  int GetInt32() 
 	{
-      if (Y9i0me4CQ != null)
+      if (Row != null)
       {
-        if (hU7r8Ik0s != Y9i0me4CQ.Generation)
+        if (Ordinal != Row.Generation)
         {
-          Y9i0me4CQ.GetInt32(this, ref Int32Value, ref els);
-          hU7r8Ik0s = Y9i0me4CQ.Generation;
+          Row.GetInt32(this, ref Int32Value, ref NullState);
+          Ordinal = Row.Generation;
         }
       }      
       return Int32Value;
 	}
 	public override  void SetInt32( int Value) 
 	{
-      els = (Elrevia.Delphi.LongBool)false;
+      NullState = (Elrevia.Delphi.LongBool)false;
       Int32Value = Value;
-      elo = true;
+      HasPendingValue = true;
 	}
-	internal override  void PushValue() 
+	internal override  void ApplyValue() 
 	{
-      Y9i0me4CQ.SetInt32(this, Int32Value);
+      Row.SetInt32(this, Int32Value);
 	}
 	protected internal TDBXInt32Value ( Elrevia.Data.TDBXValueType ValueType) : base(ValueType)
 	{
@@ -610,7 +610,7 @@ namespace Elrevia.Data
         {
           // The type handle names TDBXInt32Value, which matches CreateValue.
           FInstanceTypeHandle = typeof(TDBXInt32Value).TypeHandle;
-          FClassParent = TDBXWritableValue.ValueFactoryBase.elq;
+          FClassParent = TDBXWritableValue.ValueFactoryBase.WritableValueInstance;
         }
 
        /// <summary>
@@ -647,38 +647,38 @@ namespace Elrevia.Data
 
 	public override bool IsNull() 
 	{
-      if (Y9i0me4CQ != null)
+      if (Row != null)
       {
-        if (hU7r8Ik0s != Y9i0me4CQ.Generation)
+        if (Ordinal != Row.Generation)
         {
-          Y9i0me4CQ.GetTime(this, ref TimeValue, ref els);
-          hU7r8Ik0s = Y9i0me4CQ.Generation;
+          Row.GetTime(this, ref TimeValue, ref NullState);
+          Ordinal = Row.Generation;
         }
       }      
-      return (uint)els != 0 ;
+      return (uint)NullState != 0 ;
 	}
 	public override  int GetTime() 
 	{
-      if (Y9i0me4CQ != null)
+      if (Row != null)
       {
-        if (hU7r8Ik0s != Y9i0me4CQ.Generation)
+        if (Ordinal != Row.Generation)
         {
           // The time is an int passed through unchanged, just as the date is.
-          Y9i0me4CQ.GetTime(this, ref TimeValue, ref els);
-          hU7r8Ik0s = Y9i0me4CQ.Generation;
+          Row.GetTime(this, ref TimeValue, ref NullState);
+          Ordinal = Row.Generation;
         }
       }      
       return TimeValue;
 	}
 	public override  void SetTime( int Value) 
 	{
-      els = (Elrevia.Delphi.LongBool)false;
+      NullState = (Elrevia.Delphi.LongBool)false;
       TimeValue = Value;
-      elo = true;
+      HasPendingValue = true;
 	}
-	internal override  void PushValue() 
+	internal override  void ApplyValue() 
 	{
-      Y9i0me4CQ.SetTime(this, TimeValue);
+      Row.SetTime(this, TimeValue);
 	}
 	protected internal TDBXTimeValue ( Elrevia.Data.TDBXValueType ValueType) : base(ValueType)
 	{
@@ -700,7 +700,7 @@ namespace Elrevia.Data
         {
           // The type handle names TDBXTimeValue, which matches CreateValue.
           FInstanceTypeHandle = typeof(TDBXTimeValue).TypeHandle;
-          FClassParent = TDBXWritableValue.ValueFactoryBase.elq;
+          FClassParent = TDBXWritableValue.ValueFactoryBase.WritableValueInstance;
         }
 
        /// <summary>

@@ -16,7 +16,7 @@ namespace ArcCollectionModels
 	{
 		[CLSCompliant(false)]
 		[ComVisible(false)]
-		public class PointListClass : TObjectList.kq
+		public class PointListClass : TObjectList.ObjectListMetaclass
 		{
 			public static PointList.PointListClass Instance;
 
@@ -27,7 +27,7 @@ namespace ArcCollectionModels
 				this.FInstanceTypeHandle = typeof(PointList).TypeHandle;
 				// Records the base list's class reference as the parent, so parent lookups go from
 				// this class to the base list.
-				this.FClassParent = TObjectList.kq.col;
+				this.FClassParent = TObjectList.ObjectListMetaclass.Instance;
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]

@@ -16,9 +16,6 @@ using System.Drawing.Drawing2D;
 using System.Web.UI.WebControls;
 using System.Xml.Serialization;
 using Elrevia.Delphi;
-using Elrevia.Delphi.System;
-using Elrevia.Delphi.Classes;
-using Elrevia.Delphi.Windows;
 using LorlaRel.NDK;
 using LorlaRel.NDK.Units;
 namespace Binary

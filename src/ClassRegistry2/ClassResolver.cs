@@ -8,10 +8,6 @@ namespace ClassRegistry2
 	using System.Runtime.CompilerServices;
 	using Elrevia.Delphi;
 	using Elrevia.Vcl;
-	using Elrevia.Vcl.Forms;
-	using Elrevia.Vcl.Controls;
-	using Elrevia.Vcl.Menus;
-	using Elrevia.Vcl.Comctrls;
 	using ClassReferences;
 	
 	internal class ClassResolver
@@ -45,9 +41,9 @@ namespace ClassRegistry2
 		internal Elrevia.Vcl.TList RegisteredClasses;
 		internal bool HiddenFlag;
 		
-		[ MethodImpl( MethodImplOptions.NoInlining ),
-		  Elrevia.Delphi.TAliasType( typeof( Elrevia.Delphi.ComponentClassType ) )
+		[ MethodImpl( MethodImplOptions.NoInlining )
 		]
+		[ return: Elrevia.Delphi.TAliasType( typeof( Elrevia.Delphi.ComponentClassType ) ) ]
 		internal Elrevia.Delphi.ComponentClassType FindClosestAncestor( [ System.Runtime.InteropServices.In,
 			                                      TAliasType( typeof( ComponentClassType ) )] Elrevia.Delphi.ComponentClassType AClass )
 		{
@@ -164,9 +160,9 @@ namespace ClassRegistry2
 		{
 			RegisteredClasses.Add( AClass );
 		}
-		[ MethodImpl( MethodImplOptions.NoInlining ),
-		  Elrevia.Delphi.TAliasType( typeof( Elrevia.Delphi.ComponentClassType ) )
+		[ MethodImpl( MethodImplOptions.NoInlining )
 		]
+		[ return: Elrevia.Delphi.TAliasType( typeof( Elrevia.Delphi.ComponentClassType ) ) ]
 		public Elrevia.Delphi.ComponentClassType FindClassByName( 
 			[ System.Runtime.InteropServices.In] 
 			String a
@@ -361,9 +357,9 @@ namespace ClassRegistry2
 		{
 			TObjectHelper.Free( this );
 		}
-		[ MethodImpl( MethodImplOptions.NoInlining ),
-		  Elrevia.Delphi.TAliasType( typeof( Elrevia.Delphi.ComponentClassType ) )
+		[ MethodImpl( MethodImplOptions.NoInlining )
 		]
+		[ return: Elrevia.Delphi.TAliasType( typeof( Elrevia.Delphi.ComponentClassType ) ) ]
 		public Elrevia.Delphi.ComponentClassType GetClassType()
 		{
 			return TObjectHelper.ClassType( this );
@@ -394,9 +390,9 @@ namespace ClassRegistry2
 			return TObjectHelper.ClassNameIs( a , b );
 		}
 		[ MethodImpl( MethodImplOptions.NoInlining ),
-		  TMethodAttribute( 4 ),
-		  Elrevia.Delphi.TAliasType( typeof( Elrevia.Delphi.ComponentClassType ) )
+		  TMethodAttribute( 4 )
 		]
+		[ return: Elrevia.Delphi.TAliasType( typeof( Elrevia.Delphi.ComponentClassType ) ) ]
 		static public Elrevia.Delphi.ComponentClassType GetClassParent( 
 			[ System.Runtime.InteropServices.In,
 				TAliasType( typeof( ResolverFactory ) )]	

@@ -7,12 +7,10 @@ namespace CommonDialogs;
 
 using Elrevia.Delphi;
 using Elrevia.Delphi.Units;
-using Elrevia.Delphi.Classes;
 using Elrevia.Vcl;
 using Elrevia.Vcl.Classes;
 using Elrevia.Vcl.Merge;
 using Elrevia.Vcl.Units;
-using Elrevia.Vcl.Design.DesignIntf;
 #nullable disable
 
 #pragma warning disable

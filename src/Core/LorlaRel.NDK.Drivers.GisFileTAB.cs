@@ -10,7 +10,7 @@ namespace Core
 	internal class ShapeRecord
 	{
 		[CLSCompliant(false), ComVisible(false)]
-		public class ShapeRecordClass : fw
+		public class ShapeRecordClass : ComponentClassType
 		{
 			/// <summary>
 			/// Maps a type code to a record kind; b becomes the record offset. Codes not listed
@@ -176,8 +176,8 @@ namespace Core
 			TObjectHelper.Free(this);
 		}
 
-		[return: TAliasType(typeof(fw))]
-		public fw GetClassType()
+		[return: TAliasType(typeof(ComponentClassType))]
+		public ComponentClassType GetClassType()
 		{
 			return TObjectHelper.ClassType(this);
 		}
@@ -195,8 +195,8 @@ namespace Core
 		}
 
 		[TMethod(4)]
-		[return: TAliasType(typeof(fw))]
-		public static fw GetClassParent(ShapeRecord.ShapeRecordClass a)
+		[return: TAliasType(typeof(ComponentClassType))]
+		public static ComponentClassType GetClassParent(ShapeRecord.ShapeRecordClass a)
 		{
 			return TObjectHelper.ClassParent(a);
 		}
@@ -208,7 +208,7 @@ namespace Core
 		}
 
 		[TMethod(4)]
-		public static bool DerivesFrom(ShapeRecord.ShapeRecordClass a, fw b)
+		public static bool DerivesFrom(ShapeRecord.ShapeRecordClass a, ComponentClassType b)
 		{
 			return TObjectHelper.InheritsFrom(a, b);
 		}

@@ -1,7 +1,6 @@
 using System;
 using Elrevia.Vcl;
 using Elrevia.Delphi;
-using Elrevia.Delphi.System;
 using DBPlatform;
 using DBPlatform.Units;
 

@@ -1,9 +1,6 @@
 using System;
 using System.Reflection;
 using Elrevia.Delphi;
-using Elrevia.Delphi.System;
-using Elrevia.Delphi.SysUtils;
-using Elrevia.Delphi.Classes;
 
 #pragma warning disable 1591
 

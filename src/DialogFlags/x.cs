@@ -149,9 +149,9 @@ namespace OpenDialogs
 			uint b = default;
 			// Options change only when the compared class name matches the resolved string exactly
 			// (comparison result 0); any other dialog opens with its options untouched.
-			if (Elrevia.Delphi.Units.System.iin(
+			if (Elrevia.Delphi.Units.System.CompareStrings(
 				Elrevia.Vcl.TCommonDialog.ClassName(Elrevia.Delphi.Units.System.
-				ihe(L281RyGwA) as Elrevia.Vcl.TOpenDialog.blk),
+				GetObjectClassInfo(L281RyGwA) as Elrevia.Vcl.TOpenDialog.blk),
 				Strings.ResourceStrings.ResolveString(628898)) == 0)
 			{
 				// Get options

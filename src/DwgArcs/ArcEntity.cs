@@ -2,7 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using LorlaRel.NDK;
 using LorlaRel.NDK.Units;
-using Thread = Elrevia.Delphi.Support.Thread;
 using System.Windows.Forms;
 
 namespace DwgArcs

@@ -72,7 +72,7 @@ namespace FileTextReaders
         {
             // Copy with length 1 returns an empty string past the end of the line, and indexing
             // that empty result throws.
-            char result = Elrevia.Delphi.Units.System.Copy(this.line, this.position, 1)[GisDefs.StringFirst() - 1];
+            char result = Elrevia.Delphi.Units.System.CopyStringPart(this.line, this.position, 1)[GisDefs.StringFirst() - 1];
             this.position = this.position + 1;
             return result;
         }
@@ -82,7 +82,7 @@ namespace FileTextReaders
         {
             // The position moves ahead by the full width even when the line is shorter, which
             // keeps the field offsets that follow aligned.
-            string text = Elrevia.Delphi.Units.System.Copy(this.line, this.position, a);
+            string text = Elrevia.Delphi.Units.System.CopyStringPart(this.line, this.position, a);
             this.position += a;
             text = SysUtils.Trim(text);
             // An all-blank field is replaced by a resource string before parsing, so empty numeric
@@ -99,7 +99,7 @@ namespace FileTextReaders
         {
             // Width a counts raw columns; the returned text is trimmed, so it may be shorter than
             // a and may be empty.
-            string result = SysUtils.Trim(Elrevia.Delphi.Units.System.Copy(this.line, this.position, a));
+            string result = SysUtils.Trim(Elrevia.Delphi.Units.System.CopyStringPart(this.line, this.position, a));
             this.position += a;
             return result;
         }
@@ -107,7 +107,7 @@ namespace FileTextReaders
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal bool ReadBool()
         {
-            string text = Elrevia.Delphi.Units.System.Copy(this.line, this.position, 1);
+            string text = Elrevia.Delphi.Units.System.CopyStringPart(this.line, this.position, 1);
             this.position = this.position + 1;
             // A single character that matches one resource string is swapped for another before
             // parsing. Any other character has to be an integer digit, where any value except zero
@@ -125,7 +125,7 @@ namespace FileTextReaders
             // Ten columns hold a signed count of millionths of a degree, so "-073985000" gives
             // -73.985. The text is not trimmed, so the parser has to take any padding as it
             // stands.
-            string s = Elrevia.Delphi.Units.System.Copy(this.line, this.position, 10);
+            string s = Elrevia.Delphi.Units.System.CopyStringPart(this.line, this.position, 10);
             this.position += 10;
             return GisDefs.DotStrToFloat(s) * 1.0E-06;
         }
@@ -134,7 +134,7 @@ namespace FileTextReaders
         protected internal double ReadMicroValue9()
         {
             // The nine-column form of the same scale: " 40748000" gives 40.748.
-            string s = Elrevia.Delphi.Units.System.Copy(this.line, this.position, 9);
+            string s = Elrevia.Delphi.Units.System.CopyStringPart(this.line, this.position, 9);
             this.position += 9;
             return GisDefs.DotStrToFloat(s) * 1.0E-06;
         }

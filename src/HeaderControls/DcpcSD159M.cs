@@ -12,13 +12,13 @@ namespace HeaderControls
    {
       [CLSCompliant(false)]
       [ComVisible(false)]
-      public class HeaderStringsFactory: TStrings.ks
+      public class HeaderStringsFactory: TStrings.StringsClassInfo
       {
          public HeaderStringsFactory() : base()
          {
             Bootstrap.RuntimeInitializer.Initialize();
             FInstanceTypeHandle=typeof(HeaderStrings).TypeHandle;
-            FClassParent=TStrings.ks.cos;
+            FClassParent=TStrings.StringsClassInfo.StringsClassInstance;
          }
          static HeaderStringsFactory()
          {

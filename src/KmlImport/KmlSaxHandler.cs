@@ -71,17 +71,17 @@ namespace KmlImport
 
 				// Entering a Document enables the block below and drops any attribute pairs left
 				// over from an earlier document.
-				if (Elrevia.Delphi.Units.System.iin(localName, "Document") == 0)
+				if (Elrevia.Delphi.Units.System.CompareStrings(localName, "Document") == 0)
 				{
 					Layer.L1qbOlGr1 = true;
 					Layer.N1iKqLldj = null;
 				}
-				else if (Elrevia.Delphi.Units.System.iin(localName, "Placemark") == 0)
+				else if (Elrevia.Delphi.Units.System.CompareStrings(localName, "Placemark") == 0)
 				{
 					string s = null;
 					// Only a first attribute named id is used; it is stored with a leading "#" so
 					// it matches the form found in styleUrl text.
-					if ((attributes.length > 0) && (Elrevia.Delphi.Units.System.iin(attributes.getLocalName(0), "id") == 0))
+					if ((attributes.length > 0) && (Elrevia.Delphi.Units.System.CompareStrings(attributes.getLocalName(0), "id") == 0))
 					{
 						s = "#" + attributes.getValue(0);
 					}
@@ -91,19 +91,19 @@ namespace KmlImport
 					Layer.TW94YqLy9 = new ColoredEntry(); 
 					(Layer.TW94YqLy9 as ColoredEntry).Label = s;
 				}
-				else if (Elrevia.Delphi.Units.System.iin(localName, "Style") == 0)
+				else if (Elrevia.Delphi.Units.System.CompareStrings(localName, "Style") == 0)
 				{
 					Layer.tnHl7qsOG = true;
 				}
-				else if (Elrevia.Delphi.Units.System.iin(localName, "LineStyle") == 0)
+				else if (Elrevia.Delphi.Units.System.CompareStrings(localName, "LineStyle") == 0)
 				{
 					Layer.BirnX11Kd = true;
 				}
-				else if (Elrevia.Delphi.Units.System.iin(localName, "PolyStyle") == 0)
+				else if (Elrevia.Delphi.Units.System.CompareStrings(localName, "PolyStyle") == 0)
 				{
 					Layer.UEJ1LoQjF = true;
 				}
-				else if (Elrevia.Delphi.Units.System.iin(localName, "IconStyle") == 0)
+				else if (Elrevia.Delphi.Units.System.CompareStrings(localName, "IconStyle") == 0)
 				{
 					Layer.UcEB8aDlr = true;
 				}
@@ -111,53 +111,53 @@ namespace KmlImport
 				// These checks run only inside a Document, and several can match one element name.
 				if (Layer.L1qbOlGr1)
 				{
-					if (Elrevia.Delphi.Units.System.iin(localName, "Folder") == 0)
+					if (Elrevia.Delphi.Units.System.CompareStrings(localName, "Folder") == 0)
 					{
 						Layer.bYLZ3iVvE = true;
 						Layer.bPMyqid9A = new ArrayList();
 					}
-					if (Elrevia.Delphi.Units.System.iin(localName, "name") == 0)
+					if (Elrevia.Delphi.Units.System.CompareStrings(localName, "name") == 0)
 					{
 						Layer.PgIFlWdsO();
 					}
-					if (Elrevia.Delphi.Units.System.iin(localName, "description") == 0)
+					if (Elrevia.Delphi.Units.System.CompareStrings(localName, "description") == 0)
 					{
 						Layer.UHr3KlCeW();
 					}
-					if (Elrevia.Delphi.Units.System.iin(localName, "Polygon") == 0)
+					if (Elrevia.Delphi.Units.System.CompareStrings(localName, "Polygon") == 0)
 					{
 						Layer.fiq();
 						Layer.Ui4k6hrln = true; 
 					}
 					// Coordinates inside a Polygon are skipped here; they are handled after the
 					// Polygon start call.
-					if (!Layer.Ui4k6hrln && Elrevia.Delphi.Units.System.iin(localName, "coordinates") == 0)
+					if (!Layer.Ui4k6hrln && Elrevia.Delphi.Units.System.CompareStrings(localName, "coordinates") == 0)
 					{
 						Layer.UHr3KlCeW();
 					}
-					if ((Elrevia.Delphi.Units.System.iin(localName, "Point") == 0) || (Elrevia.Delphi.Units.System.iin(localName, "Path") == 0))
+					if ((Elrevia.Delphi.Units.System.CompareStrings(localName, "Point") == 0) || (Elrevia.Delphi.Units.System.CompareStrings(localName, "Path") == 0))
 					{
 						Layer.fin();
 					}
-					if (Elrevia.Delphi.Units.System.iin(localName, "Line") == 0)
+					if (Elrevia.Delphi.Units.System.CompareStrings(localName, "Line") == 0)
 					{
 						Layer.daii5MU29 = true;
 					}
-					if (Elrevia.Delphi.Units.System.iin(localName, "scale") == 0)
+					if (Elrevia.Delphi.Units.System.CompareStrings(localName, "scale") == 0)
 					{
 						Layer.pgleCn2Ct = true;
 					}
-					if (Elrevia.Delphi.Units.System.iin(localName, "Icon") == 0)
+					if (Elrevia.Delphi.Units.System.CompareStrings(localName, "Icon") == 0)
 					{
 						Layer.SR98WIX3D = true;
 					}
-					if (Elrevia.Delphi.Units.System.iin(localName, "href") == 0)
+					if (Elrevia.Delphi.Units.System.CompareStrings(localName, "href") == 0)
 					{
 						// An href reuses the icon-style flag, so its text goes to the same handler
 						// as IconStyle text.
 						Layer.UcEB8aDlr = true;
 					}
-					if (Elrevia.Delphi.Units.System.iin(localName, "styleUrl") == 0)
+					if (Elrevia.Delphi.Units.System.CompareStrings(localName, "styleUrl") == 0)
 					{
 						Layer.FqIcFoVUx = true;
 					}
@@ -207,7 +207,7 @@ namespace KmlImport
 					Layer.Viewer.BusyShake(this, (int)Layer.Us1jPT3uI, (int)Layer.QnJSlLKJv, ref Layer.fF5vuJRdy);
 				}
 
-				if (Elrevia.Delphi.Units.System.iin(localName, "Placemark") == 0)
+				if (Elrevia.Delphi.Units.System.CompareStrings(localName, "Placemark") == 0)
 				{
 					Layer.L532Jk6Sp = false;
 					if (Layer.TW94YqLy9 != null)
@@ -217,39 +217,39 @@ namespace KmlImport
 						Layer.tXdaSe9Jt.AddObject((Layer.TW94YqLy9 as ColoredEntry).Label, Layer.TW94YqLy9);
 					}
 				}
-				if (Elrevia.Delphi.Units.System.iin(localName, "Style") == 0)
+				if (Elrevia.Delphi.Units.System.CompareStrings(localName, "Style") == 0)
 				{
 					Layer.tnHl7qsOG = false;
 				}
-				if (Elrevia.Delphi.Units.System.iin(localName, "LineStyle") == 0)
+				if (Elrevia.Delphi.Units.System.CompareStrings(localName, "LineStyle") == 0)
 				{
 					Layer.BirnX11Kd = false;
 				}
-				if (Elrevia.Delphi.Units.System.iin(localName, "PolyStyle") == 0)
+				if (Elrevia.Delphi.Units.System.CompareStrings(localName, "PolyStyle") == 0)
 				{
 					Layer.UEJ1LoQjF = false;
 				}
-				if (Elrevia.Delphi.Units.System.iin(localName, "IconStyle") == 0)
+				if (Elrevia.Delphi.Units.System.CompareStrings(localName, "IconStyle") == 0)
 				{
 					Layer.UcEB8aDlr = false;
 				}
-				if (Elrevia.Delphi.Units.System.iin(localName, "Line") == 0)
+				if (Elrevia.Delphi.Units.System.CompareStrings(localName, "Line") == 0)
 				{
 					Layer.daii5MU29 = false;
 				}
-				if (Elrevia.Delphi.Units.System.iin(localName, "Folder") == 0)
+				if (Elrevia.Delphi.Units.System.CompareStrings(localName, "Folder") == 0)
 				{
 					Layer.bYLZ3iVvE = false;
 				}
-				if (Elrevia.Delphi.Units.System.iin(localName, "Polygon") == 0)
+				if (Elrevia.Delphi.Units.System.CompareStrings(localName, "Polygon") == 0)
 				{
 					Layer.Ui4k6hrln = false;
 				}
-				if (Elrevia.Delphi.Units.System.iin(localName, "styleUrl") == 0)
+				if (Elrevia.Delphi.Units.System.CompareStrings(localName, "styleUrl") == 0)
 				{
 					Layer.FqIcFoVUx = false;
 				}
-				if (Elrevia.Delphi.Units.System.iin(localName, "Document") == 0)
+				if (Elrevia.Delphi.Units.System.CompareStrings(localName, "Document") == 0)
 				{
 					Layer.L1qbOlGr1 = false;
 					Layer.daii5MU29 = false;
@@ -348,11 +348,11 @@ namespace KmlImport
 						}
 					}
 				}
-				else if (Elrevia.Delphi.Units.System.iin(localName, "scale") == 0)
+				else if (Elrevia.Delphi.Units.System.CompareStrings(localName, "scale") == 0)
 				{
 					Layer.pgleCn2Ct = false;
 				}
-				else if (Elrevia.Delphi.Units.System.iin(localName, "Icon") == 0)
+				else if (Elrevia.Delphi.Units.System.CompareStrings(localName, "Icon") == 0)
 				{
 					Layer.SR98WIX3D = false;
 				}
@@ -360,9 +360,9 @@ namespace KmlImport
 				{
 					// Inside a Folder, each finished geometry is unlocked and collected for the
 					// merge at the Document end.
-					if ((Elrevia.Delphi.Units.System.iin(localName, "Point") == 0)
-						|| (Elrevia.Delphi.Units.System.iin(localName, "Path") == 0)
-						|| (Elrevia.Delphi.Units.System.iin(localName, "LinearRing") == 0))
+					if ((Elrevia.Delphi.Units.System.CompareStrings(localName, "Point") == 0)
+						|| (Elrevia.Delphi.Units.System.CompareStrings(localName, "Path") == 0)
+						|| (Elrevia.Delphi.Units.System.CompareStrings(localName, "LinearRing") == 0))
 					{
 						Layer.fAaHuejpd.Unlock();
 						Layer.bPMyqid9A.Add(Layer.fAaHuejpd as DRAROVEL_Shape);
@@ -388,7 +388,7 @@ namespace KmlImport
 
 				// Only non-blank text is routed. The order of the checks decides which flag wins
 				// when several are set.
-				if (Elrevia.Delphi.Units.System.iin(Elrevia.Vcl.Units.SysUtils.Trim(s), "") != 0)
+				if (Elrevia.Delphi.Units.System.CompareStrings(Elrevia.Vcl.Units.SysUtils.Trim(s), "") != 0)
 				{
 					if (Layer.daii5MU29)
 					{

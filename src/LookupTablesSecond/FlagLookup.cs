@@ -2,11 +2,7 @@ using System.Drawing;
 using System.Resources;
 using System.Windows.Forms;
 using System.Linq.Expressions;
-using Elrevia.Delphi.System;
 using System.Runtime.InteropServices;
-using Elrevia.Vcl.Design.DesignIntf;
-using Elrevia.Vcl.Design.DesignEditors;
-using Elrevia.Vcl.Design.ComponentEditors;
 using LorlaRel.RTL;
 using LorlaRel.RTL.Unmanaged;
 using LorlaRel.VCL;
@@ -15,9 +11,6 @@ using Elrevia.Vcl;
 using Elrevia.Vcl.Units;
 using Elrevia.Delphi;
 using Elrevia.Vcl.SysConst;
-using Elrevia.Vcl.Windows;
-using Elrevia.Vcl.Controls;
-using Elrevia.Vcl.FileCtrl;
 
 namespace LookupTablesSecond {
 	/// <summary>

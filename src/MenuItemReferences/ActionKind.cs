@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using System.Reflection;
 using Elrevia.Delphi;
-using Elrevia.Vcl.W32Types;
 using Elrevia.Vcl;
 using Elrevia.Vcl.Units;
 

@@ -9,6 +9,16 @@ namespace MetaDataReaders { using System.Runtime.CompilerServices;
 
 	    internal int RowPosition;
 
+		/// <summary>
+		/// The single row of driver properties that reader reports; it belongs to none of the
+		/// numbered metadata collections, so it has collection index 0 and no source cursor.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+	    public DriverMetaDataCursor(Elrevia.Data.TDBXColumnDescriptor[] columns, Elrevia.Data.TDBXMetaDataReader reader, Elrevia.Data.TDBXPlatformTypeNames typeNames)
+	        : base(typeNames, 0, null, columns, null) {
+	        MetaReader = reader;
+	    }
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 	    public override bool Next() {
 	            if (RowPosition < 2) {
@@ -26,12 +36,12 @@ namespace MetaDataReaders { using System.Runtime.CompilerServices;
 	    protected internal override void CheckColumn([System.Runtime.InteropServices.In] int ordinal, [System.Runtime.InteropServices.In] int columnType) {
 	            switch (RowPosition) {
 	                case 0: {
-	                    throw new Exception(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Data.Units.DBXMetaDataCommand), Strings.ResourceStrings.ResolveString(87282)));
+	                    throw new Exception(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXMetaDataCommand), Strings.ResourceStrings.ResolveString(87282)));
 	                    }
 	                case 1: {
 	                    } break;
 	                default: {
-	                    throw new Exception(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Data.Units.DBXMetaDataCommand), Strings.ResourceStrings.ResolveString(87370)));
+	                    throw new Exception(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXMetaDataCommand), Strings.ResourceStrings.ResolveString(87370)));
 	                    }
 	            }
 	        base.CheckColumn(ordinal, columnType);

@@ -58,7 +58,7 @@ namespace Metadata
             if (last >= i) {
                 last = last + 1;
                 do {
-                    if (Elrevia.Delphi.Units.System.iin(node.ChildNodes[OleVariantHelper.op_Implicit(i)].NodeName, Strings.ResourceStrings.ResolveString(586228)) == 0) {
+                    if (Elrevia.Delphi.Units.System.CompareStrings(node.ChildNodes[OleVariantHelper.op_Implicit(i)].NodeName, Strings.ResourceStrings.ResolveString(586228)) == 0) {
                         envelope = node.ChildNodes[OleVariantHelper.op_Implicit(i)];
                         break;
                     }
@@ -74,7 +74,7 @@ namespace Metadata
                     if (childLast >= i) {
                         childLast = childLast + 1;
                         do {
-                            if (Elrevia.Delphi.Units.System.iin(envelope.ChildNodes[OleVariantHelper.op_Implicit(i)].NodeName, Strings.ResourceStrings.ResolveString(586272)) == 0) {
+                            if (Elrevia.Delphi.Units.System.CompareStrings(envelope.ChildNodes[OleVariantHelper.op_Implicit(i)].NodeName, Strings.ResourceStrings.ResolveString(586272)) == 0) {
                                 // Corner text is split on single spaces. With fewer than two
                                 // tokens the corner is skipped, so Extent keeps its earlier values
                                 // for that corner.
@@ -86,7 +86,7 @@ namespace Metadata
                                     this.Extent.YMin = LorlaRel.NDK.Units.GisDefs.DotStrToFloat(tokenizer.Result.get_Strings(1));
                                 }
                             } else {
-                                if (Elrevia.Delphi.Units.System.iin(envelope.ChildNodes[OleVariantHelper.op_Implicit(i)].NodeName, Strings.ResourceStrings.ResolveString(586306)) == 0) {
+                                if (Elrevia.Delphi.Units.System.CompareStrings(envelope.ChildNodes[OleVariantHelper.op_Implicit(i)].NodeName, Strings.ResourceStrings.ResolveString(586306)) == 0) {
                                     tokenizer.ExecuteEx(envelope.ChildNodes[OleVariantHelper.op_Implicit(i)].Text, ' ');
                                     if (tokenizer.Result.Count > 1) {
                                         this.Extent.XMax = LorlaRel.NDK.Units.GisDefs.DotStrToFloat(tokenizer.Result.get_Strings(0));
@@ -136,7 +136,7 @@ namespace Metadata
                 do {
                     // LocalName is compared here, not NodeName, so a namespace prefix on the child
                     // does not stop it from matching.
-                    if (Elrevia.Delphi.Units.System.iin(node.ChildNodes[OleVariantHelper.op_Implicit(i)].LocalName, Strings.ResourceStrings.ResolveString(586428)) == 0) {
+                    if (Elrevia.Delphi.Units.System.CompareStrings(node.ChildNodes[OleVariantHelper.op_Implicit(i)].LocalName, Strings.ResourceStrings.ResolveString(586428)) == 0) {
                         this.Values.Add(node.ChildNodes[OleVariantHelper.op_Implicit(i)].Text);
                     }
                     i = i + 1;

@@ -33,10 +33,10 @@ namespace MonitorEnumeration
 		public bool OnMonitorEnum([THandle] nint hm, [THandle] nint dc, [In] ref TRect a, [THandle] nint Data)
 		{
 			TMonitor tMonitor = new TMonitor();
-			tMonitor.cym = hm;
+			tMonitor.FHandle = hm;
 			// This is read before Add, so it equals the new entry's position in Monitors: 0 for
 			// the first monitor, 1 for the second.
-			tMonitor.yZN30CPw6 = this.Monitors.Count;
+			tMonitor.FMonitorNum = this.Monitors.Count;
 			this.Monitors.Add(tMonitor);
 			// Returning true asks the enumeration to continue with the next monitor.
 			bool result = true;

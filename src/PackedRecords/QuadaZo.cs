@@ -188,13 +188,13 @@ namespace LorlaRel.NDK {
         }
         [System.Runtime.InteropServices.ComVisible(false)]
         [System.CLSCompliant(false)]
-        public class PointListClass : Elrevia.Vcl.TObjectList.kq {
+        public class PointListClass : Elrevia.Vcl.TObjectList.ObjectListMetaclass {
             public static DRAROVEL_PointList.PointListClass Instance;
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             public PointListClass() {
                 // Ties this metaclass to DRAROVEL_PointList and records its parent class reference.
                 FInstanceTypeHandle = typeof(DRAROVEL_PointList).TypeHandle;
-                FClassParent = Elrevia.Vcl.TObjectList.kq.col;
+                FClassParent = Elrevia.Vcl.TObjectList.ObjectListMetaclass.Instance;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             static PointListClass() {

@@ -171,7 +171,7 @@ namespace MemoSupport {
 		
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		public class MemoStringsClassInfo : TStrings.ks {
+		public class MemoStringsClassInfo : TStrings.StringsClassInfo {
 			
 			public static MemoStrings.MemoStringsClassInfo Instance;
 			
@@ -188,7 +188,7 @@ namespace MemoSupport {
 			
 			public MemoStringsClassInfo() : base() {
 				FInstanceTypeHandle = typeof(MemoStrings).TypeHandle;
-				FClassParent = TStrings.ks.cos;
+				FClassParent = TStrings.StringsClassInfo.StringsClassInstance;
 			}
 			
 			#endregion

@@ -1111,7 +1111,7 @@ namespace Triangulation
             }
 
             [MethodImplAttribute( MethodImplOptions.NoInlining )]
-            [TMethodAttribute( TMethodAttribute.TMethodKind.ClassMethod )]
+            [TMethodAttribute( Elrevia.Delphi.TMethodKind.ClassMethod )]
             public static string GetClassName(
                 FortuneTriangulatorClass cls
             ) {
@@ -1119,7 +1119,7 @@ namespace Triangulation
             }
 
             [MethodImplAttribute( MethodImplOptions.NoInlining )]
-            [TMethodAttribute( TMethodAttribute.TMethodKind.ClassMethod )]
+            [TMethodAttribute( Elrevia.Delphi.TMethodKind.ClassMethod )]
             public static bool IsClassNamed(
                 FortuneTriangulatorClass cls       ,
                 [In] string   ClassName
@@ -1128,7 +1128,7 @@ namespace Triangulation
             }
 
             [MethodImplAttribute( MethodImplOptions.NoInlining )]
-            [TMethodAttribute( TMethodAttribute.TMethodKind.ClassMethod )]
+            [TMethodAttribute( Elrevia.Delphi.TMethodKind.ClassMethod )]
             [return: TAliasTypeAttribute( typeof( ComponentClassType ) )]
             public static ComponentClassType GetClassParent(
                 FortuneTriangulatorClass cls
@@ -1137,7 +1137,7 @@ namespace Triangulation
             }
 
             [MethodImplAttribute( MethodImplOptions.NoInlining )]
-            [TMethodAttribute( TMethodAttribute.TMethodKind.ClassMethod )]
+            [TMethodAttribute( Elrevia.Delphi.TMethodKind.ClassMethod )]
             public static global::System.Type GetClassInfo(
                 FortuneTriangulatorClass cls
             ) {
@@ -1145,7 +1145,7 @@ namespace Triangulation
             }
 
             [MethodImplAttribute( MethodImplOptions.NoInlining )]
-            [TMethodAttribute( TMethodAttribute.TMethodKind.ClassMethod )]
+            [TMethodAttribute( Elrevia.Delphi.TMethodKind.ClassMethod )]
             public static bool InheritsFrom(
                 FortuneTriangulatorClass cls   ,
                 ComponentClassType cls2
@@ -1154,7 +1154,7 @@ namespace Triangulation
             }
 
             [MethodImplAttribute( MethodImplOptions.NoInlining )]
-            [TMethodAttribute( TMethodAttribute.TMethodKind.ClassMethod )]
+            [TMethodAttribute( Elrevia.Delphi.TMethodKind.ClassMethod )]
             public static global::System.Reflection.MemberInfo FindMethodAddress(
                 FortuneTriangulatorClass cls   ,
                 [In] string   MethodName
@@ -1163,7 +1163,7 @@ namespace Triangulation
             }
 
             [MethodImplAttribute( MethodImplOptions.NoInlining )]
-            [TMethodAttribute( TMethodAttribute.TMethodKind.ClassMethod )]
+            [TMethodAttribute( Elrevia.Delphi.TMethodKind.ClassMethod )]
             public static string GetMethodName(
                 FortuneTriangulatorClass cls   ,
                 global::System.Reflection.MemberInfo Method

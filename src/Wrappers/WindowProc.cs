@@ -1,7 +1,5 @@
 namespace Wrappers {
 	using Elrevia.Delphi;
-	using Elrevia.Delphi.Classes;
-	using Elrevia.Delphi.Retrograde;
 	using Elrevia.Vcl;
 	using Elrevia.Vcl.Units;
 	using System;

@@ -87,7 +87,7 @@ namespace XmlDocuments
 				catch ( Exception error )
 				{
 					object exceptionObject = error;
-					Elrevia.Delphi.Units.System.ifp = exceptionObject;
+					Elrevia.Delphi.Units.System.ExceptionObject = exceptionObject;
 					// A failed load releases the half-built document before the exception is
 					// rethrown, leaving the document inactive.
 					ReleaseDoc( false );

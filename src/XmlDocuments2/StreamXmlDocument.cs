@@ -45,7 +45,7 @@ namespace XmlDocuments2
                     // The exception is recorded in the runtime's error slot before the half-built
                     // document is released and the original exception is rethrown.
                     Exception error = e;
-                    Elrevia.Delphi.Units.System.ifp = error;
+                    Elrevia.Delphi.Units.System.ExceptionObject = error;
                     ReleaseDoc(false);
                     throw;
                 }

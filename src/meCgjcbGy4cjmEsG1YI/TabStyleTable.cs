@@ -297,14 +297,14 @@ namespace meCgjcbGy4cjmEsG1YI
 		[Elrevia.Delphi.TMethod(Elrevia.Delphi.TMethodKind.ClassMethod)]
 		public static string ClassName(TabStyleTable.TabStyleTableTypeRef typeRef)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassName((object) typeRef);
+			return Elrevia.Delphi.TObjectHelper.ClassName(typeRef);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[Elrevia.Delphi.TMethod(Elrevia.Delphi.TMethodKind.ClassMethod)]
 		public static bool ClassNameIs(TabStyleTable.TabStyleTableTypeRef typeRef, [System.Runtime.InteropServices.In]string name)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassNameIs((object) typeRef, name);
+			return Elrevia.Delphi.TObjectHelper.ClassNameIs(typeRef, name);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -312,35 +312,35 @@ namespace meCgjcbGy4cjmEsG1YI
 		[return: Elrevia.Delphi.TAliasType(typeof (Elrevia.Delphi.ComponentClassType))]
 		public static Elrevia.Delphi.ComponentClassType ClassParent(TabStyleTable.TabStyleTableTypeRef typeRef)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassParent((object) typeRef);
+			return Elrevia.Delphi.TObjectHelper.ClassParent(typeRef);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[Elrevia.Delphi.TMethod(Elrevia.Delphi.TMethodKind.ClassMethod)]
 		public static System.Type ClassInfo(TabStyleTable.TabStyleTableTypeRef typeRef)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassInfo((object) typeRef);
+			return Elrevia.Delphi.TObjectHelper.ClassInfo(typeRef);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[Elrevia.Delphi.TMethod(Elrevia.Delphi.TMethodKind.ClassMethod)]
 		public static bool InheritsFrom(TabStyleTable.TabStyleTableTypeRef typeRef, Elrevia.Delphi.ComponentClassType parent)
 		{
-			return Elrevia.Delphi.TObjectHelper.InheritsFrom((object) typeRef, parent);
+			return Elrevia.Delphi.TObjectHelper.InheritsFrom(typeRef, parent);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[Elrevia.Delphi.TMethod(Elrevia.Delphi.TMethodKind.ClassMethod)]
 		public static System.Reflection.MemberInfo MethodAddress(TabStyleTable.TabStyleTableTypeRef typeRef, [System.Runtime.InteropServices.In]string name)
 		{
-			return Elrevia.Delphi.TObjectHelper.MethodAddress((object) typeRef, name);
+			return Elrevia.Delphi.TObjectHelper.MethodAddress(typeRef, name);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[Elrevia.Delphi.TMethod(Elrevia.Delphi.TMethodKind.ClassMethod)]
 		public static string MethodName(TabStyleTable.TabStyleTableTypeRef typeRef, System.Reflection.MemberInfo member)
 		{
-			return Elrevia.Delphi.TObjectHelper.MethodName((object) typeRef, member);
+			return Elrevia.Delphi.TObjectHelper.MethodName(typeRef, member);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

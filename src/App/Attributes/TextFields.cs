@@ -2,7 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using Elrevia.Data;
 using Elrevia.Delphi;
-using Elrevia.Delphi.System;
 using LorlaRel.NDK;
 
 namespace App.Attributes {

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System;
 using Elrevia.Vcl;
 using Elrevia.Data;
-using Elrevia.Delphi.System;
 using Elrevia.Delphi;
 using LorlaRel.NDK;
 

@@ -1,6 +1,5 @@
 using System.Runtime.InteropServices;
 using Elrevia.Delphi;
-using Elrevia.Delphi.System;
 
 namespace App.Flags2 {
 	/// <summary>

@@ -1,7 +1,6 @@
 using System.Runtime.InteropServices;
 using Elrevia.Data;
 using Elrevia.Delphi;
-using Elrevia.Delphi.System;
 using LorlaRel.NDK;
 
 namespace App.Geometry3D {

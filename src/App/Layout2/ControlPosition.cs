@@ -2,9 +2,6 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Elrevia.Vcl;
 using Elrevia.Delphi;
-using Elrevia.Delphi.System;
-using Elrevia.Vcl.Design.DesignIntf;
-using Elrevia.Vcl.Design.ToolsApi;
 
 namespace App.Layout2 {
 	/// <summary>

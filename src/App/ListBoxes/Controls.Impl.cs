@@ -13,13 +13,13 @@ namespace App.ListBoxes
 	{
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		public class ListBoxItemsMetadata : TStrings.ks
+		public class ListBoxItemsMetadata : TStrings.StringsClassInfo
 		{
 			public static ListBoxItems.ListBoxItemsMetadata SharedInstance;
 			public ListBoxItemsMetadata()
 			{
 				FInstanceTypeHandle = typeof(ListBoxItems).TypeHandle;
-				FClassParent = TStrings.ks.cos;
+				FClassParent = TStrings.StringsClassInfo.StringsClassInstance;
 			}
 			
 			static ListBoxItemsMetadata()

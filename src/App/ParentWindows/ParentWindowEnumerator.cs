@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using Elrevia.Delphi;
 using Elrevia.Vcl.Units;
 using Elrevia.Vcl;
-using Elrevia.Vcl.Design;
-using Elrevia.Vcl.Design.DesignIntf;
 
 namespace App.ParentWindows
 {

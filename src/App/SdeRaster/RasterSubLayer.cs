@@ -1637,7 +1637,7 @@ namespace App.SdeRaster
         /// <param name="original_values">True if no shadow values allowed.</param>
         /// <returns>True if position was found on the layer.</returns>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public override bool Locate([System.Runtime.InteropServices.In()] LorlaRel.NDK.DRAROVEL_Point ptg, ref LorlaRel.NDK.DRAROVEL_RGBTriple clr, ref double[] val, ref bool original_values)
+        public override bool Locate([System.Runtime.InteropServices.In()] LorlaRel.NDK.DRAROVEL_Point ptg, ref Elrevia.Vcl.tagRGBTRIPLE clr, ref double[] val, ref bool original_values)
         {
             bool result = false;
             LorlaRel.NDK.DRAROVEL_Extent ext;

@@ -164,7 +164,7 @@ namespace App.Searching {
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [TMethod(TMethodKind.mkClassProcedure)]
+        [TMethod(Elrevia.Delphi.TMethodKind.mkClassProcedure)]
         public static string GetClassName(ShiftOrSearcher.SearcherClassRef a) {
             string r;
         
@@ -173,7 +173,7 @@ namespace App.Searching {
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [TMethod(TMethodKind.mkClassProcedure)]
+        [TMethod(Elrevia.Delphi.TMethodKind.mkClassProcedure)]
         public static bool IsClassNamed(ShiftOrSearcher.SearcherClassRef a, [In] string b) {
             bool r;
         
@@ -182,7 +182,7 @@ namespace App.Searching {
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [TMethod(TMethodKind.mkClassProcedure)]
+        [TMethod(Elrevia.Delphi.TMethodKind.mkClassProcedure)]
         [return: TAliasType(typeof(ComponentClassType))]
         public static ComponentClassType GetClassParent(ShiftOrSearcher.SearcherClassRef a) {
             ComponentClassType r;
@@ -192,7 +192,7 @@ namespace App.Searching {
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [TMethod(TMethodKind.mkClassProcedure)]
+        [TMethod(Elrevia.Delphi.TMethodKind.mkClassProcedure)]
         public static Type GetClassInfo(ShiftOrSearcher.SearcherClassRef a) {
             Type r;
         
@@ -201,7 +201,7 @@ namespace App.Searching {
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [TMethod(TMethodKind.mkClassProcedure)]
+        [TMethod(Elrevia.Delphi.TMethodKind.mkClassProcedure)]
         public static bool InheritsFrom(ShiftOrSearcher.SearcherClassRef a, ComponentClassType b) {
             bool r;
         
@@ -210,7 +210,7 @@ namespace App.Searching {
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [TMethod(TMethodKind.mkClassProcedure)]
+        [TMethod(Elrevia.Delphi.TMethodKind.mkClassProcedure)]
         public static MemberInfo GetMethodAddress(ShiftOrSearcher.SearcherClassRef a, [In] string b) {
             MemberInfo r;
         
@@ -219,7 +219,7 @@ namespace App.Searching {
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [TMethod(TMethodKind.mkClassProcedure)]
+        [TMethod(Elrevia.Delphi.TMethodKind.mkClassProcedure)]
         public static string GetMethodName(ShiftOrSearcher.SearcherClassRef a, MemberInfo b) {
             string r;
         

@@ -1,7 +1,6 @@
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Elrevia.Vcl;
-using Elrevia.Delphi.System;
 using Elrevia.Delphi;
 using LorlaRel.NDK;
 

@@ -561,7 +561,7 @@ namespace App.Paths
         /// Class reference for PointPath. Its two CreateInstance overloads mirror the two
         /// constructors.
         /// </summary>
-        [System.CLSCompliant(false)][System.Runtime.InteropServices.ComVisible(false)]public class PointPathFactory : Elrevia.Vcl.TObjectList.kq
+        [System.CLSCompliant(false)][System.Runtime.InteropServices.ComVisible(false)]public class PointPathFactory : Elrevia.Vcl.TObjectList.ObjectListMetaclass
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             public PointPathFactory() : base()
@@ -569,7 +569,7 @@ namespace App.Paths
                 FInstanceTypeHandle = typeof(PointPath).TypeHandle;
                 // PointPath derives from TObjectList rather than directly from the base object, so
                 // unlike the other factories this one sets its parent class reference explicitly.
-                FClassParent = Elrevia.Vcl.TObjectList.kq.col;
+                FClassParent = Elrevia.Vcl.TObjectList.ObjectListMetaclass.Instance;
             }
     
             public static PointPath.PointPathFactory Instance;

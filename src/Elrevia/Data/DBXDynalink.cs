@@ -8,7 +8,6 @@ using Elrevia.Delphi;
 using Elrevia.Data;
 using Elrevia.Vcl.Units;
 using System.Runtime.Versioning; 
-using Elrevia.Data.Common;
 
 
 namespace Elrevia.Data

@@ -56,7 +56,7 @@ namespace Elrevia.Data
           int ErrorCode = 22;
           
           // The resource string is a format pattern and the method name is its only argument.
-          string Message = Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Data.Units.DBXCommon), Strings.ResourceStrings.ResolveString(79362)); object[] __o3 = new object[] { MethodName };
+          string Message = Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXCommon), Strings.ResourceStrings.ResolveString(79362)); object[] __o3 = new object[] { MethodName };
           
           throw new TDBXError(ErrorCode, Elrevia.Vcl.Units.SysUtils.WideFormat(Message, __o3));
         }
@@ -156,7 +156,7 @@ namespace Elrevia.Data
       /// </summary>
       [System.Runtime.InteropServices.ComVisible(false)]
       [System.CLSCompliant(false)]
-      public class ManagedMethodTableFactory : TDBXMethodTable.ala
+      public class ManagedMethodTableFactory : TDBXMethodTable.MethodTableFactory
       {
         public static TManagedMethodTable.ManagedMethodTableFactory Instance;
         
@@ -169,7 +169,7 @@ namespace Elrevia.Data
           this.FInstanceTypeHandle = typeof(TManagedMethodTable).TypeHandle;
           // Links this factory to the parent factory so class lookups follow the same chain as the
           // type hierarchy.
-          this.FClassParent = TDBXMethodTable.ala.erg;
+          this.FClassParent = TDBXMethodTable.MethodTableFactory.SharedInstance;
         }
         
         /// <summary>
@@ -247,7 +247,7 @@ namespace Elrevia.Data
       /// </summary>
       [System.CLSCompliant(false)]
       [System.Runtime.InteropServices.ComVisible(false)]
-      public class DynalinkDriverManagedFactory : TDBXDynalinkDriver.alb
+      public class DynalinkDriverManagedFactory : TDBXDynalinkDriver.DynalinkDriverFactory
       {
         public static TDBXDynalinkDriverManaged.DynalinkDriverManagedFactory Instance;
         
@@ -258,7 +258,7 @@ namespace Elrevia.Data
           Bootstrap.RuntimeInitializer.Initialize();
           
           this.FInstanceTypeHandle = typeof(TDBXDynalinkDriverManaged).TypeHandle;
-          this.FClassParent = TDBXDynalinkDriver.alb.erh;
+          this.FClassParent = TDBXDynalinkDriver.DynalinkDriverFactory.SharedInstance5;
         }
         
         /// <summary>

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using System.Reflection;
 using VariantParam = System.Object;
-using VarStringParam = Elrevia.Delphi.VarStringArray;
 using ShortStringParam = Elrevia.Delphi.ShortString;
 
 // ---------------------------------------------------------------------------
@@ -38,7 +37,7 @@ public const string ForeignKeyName = "ForeignKeyName"
   /// Ends the object's life through the shared helper. The class has no instance fields, so the
   /// constants stay usable without ever creating an instance.
   /// </summary>
-  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+  [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   public void Free()
   {
       Delphi.TObjectHelper.Free(this);
@@ -47,7 +46,7 @@ public const string ForeignKeyName = "ForeignKeyName"
   /// <summary>
   /// Returns the class reference for this instance's runtime type, as the helper derives it.
   /// </summary>
-  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+  [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
   public Elrevia.Delphi.ComponentClassType ClassType()
   {
@@ -58,21 +57,21 @@ public const string ForeignKeyName = "ForeignKeyName"
   /// Class methods become static methods with an explicit Self class reference standing in for the
   /// class. ForeignKeysColumnsSingleton is the value of that type declared below.
   /// </summary>
-  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+  [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   [TMethodAttribute(TMethodKind.Class)]
   public static string ClassName(ForeignKeysColumnsClass Self)
   {
       return Delphi.TObjectHelper.ClassName(Self);
   }
   
-  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+  [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   [TMethodAttribute(TMethodKind.Class)]
   public static bool ClassNameIs(ForeignKeysColumnsClass Self, [In] string Name)
   {
       return Delphi.TObjectHelper.ClassNameIs(Self, Name);
   }
   
-  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+  [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
   [TMethodAttribute(TMethodKind.Class)]
   public static ComponentClassType ClassParent(ForeignKeysColumnsClass Self)
@@ -80,28 +79,28 @@ public const string ForeignKeyName = "ForeignKeyName"
       return Delphi.TObjectHelper.ClassParent(Self);
   }
   
-  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+  [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   [TMethodAttribute(TMethodKind.Class)]
-  public static System.Type ClassInfo(ForeignKeysColumnsClass Self)
+  public static global::System.Type ClassInfo(ForeignKeysColumnsClass Self)
   {
       return Delphi.TObjectHelper.ClassInfo(Self);
   }
   
-  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+  [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   [TMethodAttribute(TMethodKind.Class)]
   public static bool InheritsFrom(ForeignKeysColumnsClass Self, ComponentClassType AClass)
   {
       return Delphi.TObjectHelper.InheritsFrom(Self, AClass);
   }
   
-  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+  [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   [TMethodAttribute(TMethodKind.Class)]
   public static MemberInfo MethodAddress(ForeignKeysColumnsClass Self, [In] string AName)
   {
       return Delphi.TObjectHelper.MethodAddress(Self, AName);
   }
   
-  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+  [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   [TMethodAttribute(TMethodKind.Class)]
   public static string MethodName(ForeignKeysColumnsClass Self, MemberInfo ACode)
   {
@@ -112,7 +111,7 @@ public const string ForeignKeyName = "ForeignKeyName"
   /// The helper resolves the field by its name as a string. Renaming a field changes which names
   /// resolve.
   /// </summary>
-  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+  [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   public object FieldAddress([In] string AName)
   {
       return Delphi.TObjectHelper.FieldAddress(this, AName);
@@ -122,7 +121,7 @@ public const string ForeignKeyName = "ForeignKeyName"
   /// The message is passed by ref, so whatever the helper or a handler assigns to it is visible to
   /// the caller afterwards.
   /// </summary>
-  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+  [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   public void Dispatch(ref object Message)
   {
       Delphi.TObjectHelper.Dispatch(this, ref Message);
@@ -132,7 +131,7 @@ public const string ForeignKeyName = "ForeignKeyName"
   /// Class reference for TDBXForeignKeysColumns. It is a value that stands for the class itself and
   /// can create instances of it.
   /// </summary>
-  [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
+  [global::System.CLSCompliant(false), global::System.Runtime.InteropServices.ComVisible(false)]
   public class ForeignKeysColumnsClass : Elrevia.Delphi.ComponentClassType // ClassRef 
   {  // Class 
     /// <summary>
@@ -140,7 +139,7 @@ public const string ForeignKeyName = "ForeignKeyName"
     /// exists before initialization of TDBXForeignKeysColumns is forced.
     /// </summary>
     public static ForeignKeysColumnsClass ForeignKeysColumnsSingleton = new ForeignKeysColumnsClass();
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public ForeignKeysColumnsClass() : base()
     {
       // Ties this reference to TDBXForeignKeysColumns. Taking a type handle does not run that
@@ -148,20 +147,20 @@ public const string ForeignKeyName = "ForeignKeyName"
       FInstanceTypeHandle = typeof(TDBXForeignKeysColumns).TypeHandle;
     }
   
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     static ForeignKeysColumnsClass()
     {
       // Forces the static constructor of TDBXForeignKeysColumns, which in turn runs the unit's.
       // Any use of the class reference therefore leaves both initialized. RunClassConstructor does
       // nothing if the constructor has already run.
-      System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TDBXForeignKeysColumns).TypeHandle);
+      global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TDBXForeignKeysColumns).TypeHandle);
     }
   
     /// <summary>
     /// Each call returns a new instance typed as object, and callers cast it back to
     /// TDBXForeignKeysColumns.
     /// </summary>
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public virtual object CreateObject()
     {
         object utmp;
@@ -178,7 +177,7 @@ public const string ForeignKeyName = "ForeignKeyName"
   /// because the compiler inlines them.
   /// </summary>
   static TDBXForeignKeysColumns()
-      { System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Data.Units.DBXMetaDataNames).TypeHandle); }
+      { global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Data.Units.DBXMetaDataNames).TypeHandle); }
   #endregion
 
 } // TDBXForeignKeysColumns
@@ -204,34 +203,34 @@ public class TDBXForeignKeysIndex // Class
   /// TDBXForeignKeysColumns. Last is the highest valid ordinal, not a count, so one row of values
   /// needs Last + 1 = 4 slots. The byte type limits any ordinal to 0..255.
   /// </summary>
-  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+  [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   public void Free()
   {
       Delphi.TObjectHelper.Free(this);
   }
   
-  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+  [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
   public Elrevia.Delphi.ComponentClassType ClassType()
   {
       return Delphi.TObjectHelper.ClassType(this);
   }
   
-  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+  [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   [TMethodAttribute(TMethodKind.Class)]
   public static string ClassName(ForeignKeysIndexClass Self)
   {
       return Delphi.TObjectHelper.ClassName(Self);
   }
   
-  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+  [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   [TMethodAttribute(TMethodKind.Class)]
   public static bool ClassNameIs(ForeignKeysIndexClass Self, [In] string Name)
   {
       return Delphi.TObjectHelper.ClassNameIs(Self, Name);
   }
   
-  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+  [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
   [TMethodAttribute(TMethodKind.Class)]
   public static ComponentClassType ClassParent(ForeignKeysIndexClass Self)
@@ -239,47 +238,47 @@ public class TDBXForeignKeysIndex // Class
       return Delphi.TObjectHelper.ClassParent(Self);
   }
   
-  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+  [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   [TMethodAttribute(TMethodKind.Class)]
-  public static System.Type ClassInfo(ForeignKeysIndexClass Self)
+  public static global::System.Type ClassInfo(ForeignKeysIndexClass Self)
   {
       return Delphi.TObjectHelper.ClassInfo(Self);
   }
   
-  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+  [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   [TMethodAttribute(TMethodKind.Class)]
   public static bool InheritsFrom(ForeignKeysIndexClass Self, ComponentClassType AClass)
   {
       return Delphi.TObjectHelper.InheritsFrom(Self, AClass);
   }
   
-  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+  [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   [TMethodAttribute(TMethodKind.Class)]
   public static MemberInfo MethodAddress(ForeignKeysIndexClass Self, [In] string AName)
   {
       return Delphi.TObjectHelper.MethodAddress(Self, AName);
   }
   
-  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+  [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   [TMethodAttribute(TMethodKind.Class)]
   public static string MethodName(ForeignKeysIndexClass Self, MemberInfo ACode)
   {
       return Delphi.TObjectHelper.MethodName(Self, ACode);
   }
   
-  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+  [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   public object FieldAddress([In] string AName)
   {
       return Delphi.TObjectHelper.FieldAddress(this, AName);
   }
   
-  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+  [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   public void Dispatch(ref object Message)
   {
       Delphi.TObjectHelper.Dispatch(this, ref Message);
   }
   
-  [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
+  [global::System.CLSCompliant(false), global::System.Runtime.InteropServices.ComVisible(false)]
   public class ForeignKeysIndexClass : Elrevia.Delphi.ComponentClassType // ClassRef 
   {  // Class 
     /// <summary>
@@ -287,21 +286,21 @@ public class TDBXForeignKeysIndex // Class
     /// ForeignKeysColumnsSingleton.
     /// </summary>
     public static ForeignKeysIndexClass ForeignKeysIndexSingleton = new ForeignKeysIndexClass();
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public ForeignKeysIndexClass() : base()
     {
       FInstanceTypeHandle = typeof(TDBXForeignKeysIndex).TypeHandle;
     }
   
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     static ForeignKeysIndexClass()
     {
       // Forces initialization of TDBXForeignKeysIndex, and through it the unit's, before the
       // reference is used.
-      System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TDBXForeignKeysIndex).TypeHandle);
+      global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TDBXForeignKeysIndex).TypeHandle);
     }
   
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public virtual object CreateObject()
     {
         object utmp;
@@ -319,7 +318,7 @@ public class TDBXForeignKeysIndex // Class
   /// because they are compiled in as literals.
   /// </summary>
   static TDBXForeignKeysIndex()
-      { System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Data.Units.DBXMetaDataNames).TypeHandle); }
+      { global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Data.Units.DBXMetaDataNames).TypeHandle); }
   #endregion
 
 } // TDBXForeignKeysIndex
@@ -356,34 +355,34 @@ public const string Ordinal = "Ordinal"
 /// </summary>
 public const string IsAscending = "IsAscending"
  /* string */;
-  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+  [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   public void Free()
   {
       Delphi.TObjectHelper.Free(this);
   }
   
-  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+  [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
   public Elrevia.Delphi.ComponentClassType ClassType()
   {
       return Delphi.TObjectHelper.ClassType(this);
   }
   
-  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+  [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   [TMethodAttribute(TMethodKind.Class)]
   public static string ClassName(IndexColumnsColumnsClass Self)
   {
       return Delphi.TObjectHelper.ClassName(Self);
   }
   
-  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+  [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   [TMethodAttribute(TMethodKind.Class)]
   public static bool ClassNameIs(IndexColumnsColumnsClass Self, [In] string Name)
   {
       return Delphi.TObjectHelper.ClassNameIs(Self, Name);
   }
   
-  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+  [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
   [TMethodAttribute(TMethodKind.Class)]
   public static ComponentClassType ClassParent(IndexColumnsColumnsClass Self)
@@ -391,47 +390,47 @@ public const string IsAscending = "IsAscending"
       return Delphi.TObjectHelper.ClassParent(Self);
   }
   
-  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+  [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   [TMethodAttribute(TMethodKind.Class)]
-  public static System.Type ClassInfo(IndexColumnsColumnsClass Self)
+  public static global::System.Type ClassInfo(IndexColumnsColumnsClass Self)
   {
       return Delphi.TObjectHelper.ClassInfo(Self);
   }
   
-  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+  [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   [TMethodAttribute(TMethodKind.Class)]
   public static bool InheritsFrom(IndexColumnsColumnsClass Self, ComponentClassType AClass)
   {
       return Delphi.TObjectHelper.InheritsFrom(Self, AClass);
   }
   
-  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+  [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   [TMethodAttribute(TMethodKind.Class)]
   public static MemberInfo MethodAddress(IndexColumnsColumnsClass Self, [In] string AName)
   {
       return Delphi.TObjectHelper.MethodAddress(Self, AName);
   }
   
-  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+  [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   [TMethodAttribute(TMethodKind.Class)]
   public static string MethodName(IndexColumnsColumnsClass Self, MemberInfo ACode)
   {
       return Delphi.TObjectHelper.MethodName(Self, ACode);
   }
   
-  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+  [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   public object FieldAddress([In] string AName)
   {
       return Delphi.TObjectHelper.FieldAddress(this, AName);
   }
   
-  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+  [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   public void Dispatch(ref object Message)
   {
       Delphi.TObjectHelper.Dispatch(this, ref Message);
   }
   
-  [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
+  [global::System.CLSCompliant(false), global::System.Runtime.InteropServices.ComVisible(false)]
   public class IndexColumnsColumnsClass : Elrevia.Delphi.ComponentClassType // ClassRef 
   {  // Class 
     /// <summary>
@@ -439,21 +438,21 @@ public const string IsAscending = "IsAscending"
     /// TDBXIndexColumnsColumns.
     /// </summary>
     public static IndexColumnsColumnsClass IndexColumnsColumnsSingleton = new IndexColumnsColumnsClass();
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public IndexColumnsColumnsClass() : base()
     {
       FInstanceTypeHandle = typeof(TDBXIndexColumnsColumns).TypeHandle;
     }
   
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     static IndexColumnsColumnsClass()
     {
       // Chains initialization: class reference, then TDBXIndexColumnsColumns, then the
       // DBXMetaDataNames unit.
-      System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TDBXIndexColumnsColumns).TypeHandle);
+      global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TDBXIndexColumnsColumns).TypeHandle);
     }
   
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public virtual object CreateObject()
     {
         object utmp;
@@ -469,7 +468,7 @@ public const string IsAscending = "IsAscending"
   /// Makes unit initialization precede first use of this type. Const reads do not count as use.
   /// </summary>
   static TDBXIndexColumnsColumns()
-      { System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Data.Units.DBXMetaDataNames).TypeHandle); }
+      { global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Data.Units.DBXMetaDataNames).TypeHandle); }
   #endregion
 
 } // TDBXIndexColumnsColumns
@@ -500,34 +499,34 @@ public class TDBXIndexColumnsIndex // Class
   /// Last is 6, so one row of index-column values holds 6 + 1 = 7 entries, from CatalogName at 0 to
   /// IsAscending at 6. Last equals IsAscending, so adding a column means raising Last too.
   /// </summary>
-  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+  [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   public void Free()
   {
       Delphi.TObjectHelper.Free(this);
   }
   
-  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+  [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
   public Elrevia.Delphi.ComponentClassType ClassType()
   {
       return Delphi.TObjectHelper.ClassType(this);
   }
   
-  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+  [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   [TMethodAttribute(TMethodKind.Class)]
   public static string ClassName(IndexColumnsIndexClass Self)
   {
       return Delphi.TObjectHelper.ClassName(Self);
   }
   
-  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+  [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   [TMethodAttribute(TMethodKind.Class)]
   public static bool ClassNameIs(IndexColumnsIndexClass Self, [In] string Name)
   {
       return Delphi.TObjectHelper.ClassNameIs(Self, Name);
   }
   
-  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+  [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
   [TMethodAttribute(TMethodKind.Class)]
   public static ComponentClassType ClassParent(IndexColumnsIndexClass Self)
@@ -535,67 +534,67 @@ public class TDBXIndexColumnsIndex // Class
       return Delphi.TObjectHelper.ClassParent(Self);
   }
   
-  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+  [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   [TMethodAttribute(TMethodKind.Class)]
-  public static System.Type ClassInfo(IndexColumnsIndexClass Self)
+  public static global::System.Type ClassInfo(IndexColumnsIndexClass Self)
   {
       return Delphi.TObjectHelper.ClassInfo(Self);
   }
   
-  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+  [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   [TMethodAttribute(TMethodKind.Class)]
   public static bool InheritsFrom(IndexColumnsIndexClass Self, ComponentClassType AClass)
   {
       return Delphi.TObjectHelper.InheritsFrom(Self, AClass);
   }
   
-  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+  [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   [TMethodAttribute(TMethodKind.Class)]
   public static MemberInfo MethodAddress(IndexColumnsIndexClass Self, [In] string AName)
   {
       return Delphi.TObjectHelper.MethodAddress(Self, AName);
   }
   
-  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+  [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   [TMethodAttribute(TMethodKind.Class)]
   public static string MethodName(IndexColumnsIndexClass Self, MemberInfo ACode)
   {
       return Delphi.TObjectHelper.MethodName(Self, ACode);
   }
   
-  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+  [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   public object FieldAddress([In] string AName)
   {
       return Delphi.TObjectHelper.FieldAddress(this, AName);
   }
   
-  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+  [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   public void Dispatch(ref object Message)
   {
       Delphi.TObjectHelper.Dispatch(this, ref Message);
   }
   
-  [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
+  [global::System.CLSCompliant(false), global::System.Runtime.InteropServices.ComVisible(false)]
   public class IndexColumnsIndexClass : Elrevia.Delphi.ComponentClassType // ClassRef 
   {  // Class 
     /// <summary>
     /// Created by a field initializer ahead of the static constructor below.
     /// </summary>
     public static IndexColumnsIndexClass IndexColumnsIndexSingleton = new IndexColumnsIndexClass();
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public IndexColumnsIndexClass() : base()
     {
       FInstanceTypeHandle = typeof(TDBXIndexColumnsIndex).TypeHandle;
     }
   
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     static IndexColumnsIndexClass()
     {
       // Forces initialization of TDBXIndexColumnsIndex, and through it the unit's.
-      System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TDBXIndexColumnsIndex).TypeHandle);
+      global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TDBXIndexColumnsIndex).TypeHandle);
     }
   
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public virtual object CreateObject()
     {
         object utmp;
@@ -610,7 +609,7 @@ public class TDBXIndexColumnsIndex // Class
   /// Runs the unit's static constructor before first use of this type.
   /// </summary>
   static TDBXIndexColumnsIndex()
-      { System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Data.Units.DBXMetaDataNames).TypeHandle); }
+      { global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Data.Units.DBXMetaDataNames).TypeHandle); }
   #endregion
 
 } // TDBXIndexColumnsIndex
@@ -645,34 +644,34 @@ public const string IsUnique = "IsUnique"
  /* string */;
 public const string IsAscending = "IsAscending"
  /* string */;
-  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+  [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   public void Free()
   {
       Delphi.TObjectHelper.Free(this);
   }
   
-  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+  [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
   public Elrevia.Delphi.ComponentClassType ClassType()
   {
       return Delphi.TObjectHelper.ClassType(this);
   }
   
-  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+  [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   [TMethodAttribute(TMethodKind.Class)]
   public static string ClassName(IndexesColumnsClass Self)
   {
       return Delphi.TObjectHelper.ClassName(Self);
   }
   
-  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+  [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   [TMethodAttribute(TMethodKind.Class)]
   public static bool ClassNameIs(IndexesColumnsClass Self, [In] string Name)
   {
       return Delphi.TObjectHelper.ClassNameIs(Self, Name);
   }
   
-  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+  [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
   [TMethodAttribute(TMethodKind.Class)]
   public static ComponentClassType ClassParent(IndexesColumnsClass Self)
@@ -680,47 +679,47 @@ public const string IsAscending = "IsAscending"
       return Delphi.TObjectHelper.ClassParent(Self);
   }
   
-  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+  [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   [TMethodAttribute(TMethodKind.Class)]
-  public static System.Type ClassInfo(IndexesColumnsClass Self)
+  public static global::System.Type ClassInfo(IndexesColumnsClass Self)
   {
       return Delphi.TObjectHelper.ClassInfo(Self);
   }
   
-  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+  [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   [TMethodAttribute(TMethodKind.Class)]
   public static bool InheritsFrom(IndexesColumnsClass Self, ComponentClassType AClass)
   {
       return Delphi.TObjectHelper.InheritsFrom(Self, AClass);
   }
   
-  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+  [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   [TMethodAttribute(TMethodKind.Class)]
   public static MemberInfo MethodAddress(IndexesColumnsClass Self, [In] string AName)
   {
       return Delphi.TObjectHelper.MethodAddress(Self, AName);
   }
   
-  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+  [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   [TMethodAttribute(TMethodKind.Class)]
   public static string MethodName(IndexesColumnsClass Self, MemberInfo ACode)
   {
       return Delphi.TObjectHelper.MethodName(Self, ACode);
   }
   
-  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+  [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   public object FieldAddress([In] string AName)
   {
       return Delphi.TObjectHelper.FieldAddress(this, AName);
   }
   
-  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+  [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   public void Dispatch(ref object Message)
   {
       Delphi.TObjectHelper.Dispatch(this, ref Message);
   }
   
-  [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
+  [global::System.CLSCompliant(false), global::System.Runtime.InteropServices.ComVisible(false)]
   public class IndexesColumnsClass : Elrevia.Delphi.ComponentClassType // ClassRef 
   {  // Class 
     /// <summary>
@@ -728,21 +727,21 @@ public const string IsAscending = "IsAscending"
     /// handle of TDBXIndexesColumns.
     /// </summary>
     public static IndexesColumnsClass IndexesColumnsSingleton = new IndexesColumnsClass();
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public IndexesColumnsClass() : base()
     {
       FInstanceTypeHandle = typeof(TDBXIndexesColumns).TypeHandle;
     }
   
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     static IndexesColumnsClass()
     {
       // Chains initialization: class reference, then TDBXIndexesColumns, then the DBXMetaDataNames
       // unit.
-      System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TDBXIndexesColumns).TypeHandle);
+      global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TDBXIndexesColumns).TypeHandle);
     }
   
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public virtual object CreateObject()
     {
         object utmp;
@@ -758,7 +757,7 @@ public const string IsAscending = "IsAscending"
   /// Ensures the unit's static constructor has run before this type is first used.
   /// </summary>
   static TDBXIndexesColumns()
-      { System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Data.Units.DBXMetaDataNames).TypeHandle); }
+      { global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Data.Units.DBXMetaDataNames).TypeHandle); }
   #endregion
 
 } // TDBXIndexesColumns

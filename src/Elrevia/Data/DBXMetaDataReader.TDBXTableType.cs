@@ -1,23 +1,14 @@
 namespace Elrevia.Data
 {
-using Elrevia.Data.Tds;
-using Elrevia.Data.Common;
 using Elrevia.Delphi;
 using System.Runtime.InteropServices;
 using Elrevia.Delphi.Units;
-using Elrevia.Delphi.Classes;
-using Elrevia.Delphi.System;
 using System.Reflection;
-using Elrevia.Data.Schema;
 using Elrevia.Data.Units;
-using Elrevia.Data.DataProvider.Log;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using System.Runtime.Serialization.Formatters.Binary;
-using Elrevia.Data.DataProvider;
-using Elrevia.Data.DataProvider.Runtime;
 using System.Security.Permissions;
-using Elrevia.Data.Query;
 
 /// <summary>
 /// Table type names used when reading database metadata. The fields are compile-time constants, so
@@ -36,7 +27,7 @@ using Elrevia.Data.Query;
     /// Class object for TDBXTableType. One shared instance lives in TableTypeInstance, filled by
     /// the static constructor before any code can read it.
     /// </summary>
-    [System.CLSCompliant(false), ComVisible(false)]
+    [global::System.CLSCompliant(false), ComVisible(false)]
     public class TableTypeMetaclass : ComponentClassType
     {
       public static TDBXTableType.TableTypeMetaclass TableTypeInstance;
@@ -67,7 +58,7 @@ using Elrevia.Data.Query;
         // Forces TDBXTableType's static constructor, which in turn runs DBXMetaDataReader's.
         // Creating the class object therefore initializes the whole unit. RunClassConstructor does
         // nothing if that constructor has already run.
-        System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TDBXTableType).TypeHandle);
+        global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TDBXTableType).TypeHandle);
       }
     }
     
@@ -108,7 +99,7 @@ using Elrevia.Data.Query;
     
     [TMethodAttribute(4u)]
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public static System.Type ClassInfo(TDBXTableType.TableTypeMetaclass Self)
+    public static global::System.Type ClassInfo(TDBXTableType.TableTypeMetaclass Self)
     {
       return TObjectHelper.ClassInfo(Self);
     }
@@ -151,7 +142,7 @@ using Elrevia.Data.Query;
     {
       Bootstrap.RuntimeInitializer.Initialize();
       // Touching this type in any way first initializes the DBXMetaDataReader unit.
-      System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(DBXMetaDataReader).TypeHandle);
+      global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(DBXMetaDataReader).TypeHandle);
     }
     
     [MethodImpl(MethodImplOptions.NoInlining)]

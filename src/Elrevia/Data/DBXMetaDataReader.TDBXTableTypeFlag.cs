@@ -1,23 +1,14 @@
 namespace Elrevia.Data
 {
-using Elrevia.Data.Tds;
-using Elrevia.Data.Common;
 using Elrevia.Delphi;
 using System.Runtime.InteropServices;
 using Elrevia.Delphi.Units;
-using Elrevia.Delphi.Classes;
-using Elrevia.Delphi.System;
 using System.Reflection;
-using Elrevia.Data.Schema;
 using Elrevia.Data.Units;
-using Elrevia.Data.DataProvider.Log;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using System.Runtime.Serialization.Formatters.Binary;
-using Elrevia.Data.DataProvider;
-using Elrevia.Data.DataProvider.Runtime;
 using System.Security.Permissions;
-using Elrevia.Data.Query;
 
 /// <summary>
 /// Bit flags for choosing table types. Each value is a distinct power of two, so flags can be OR-ed
@@ -45,7 +36,7 @@ using Elrevia.Data.Query;
     /// <summary>
     /// Class object for TDBXTableTypeFlag. Its single shared instance is TableTypeFlagInstance.
     /// </summary>
-    [System.CLSCompliant(false), ComVisible(false)]
+    [global::System.CLSCompliant(false), ComVisible(false)]
     public class TableTypeFlagMetaclass : ComponentClassType
     {
       public static TDBXTableTypeFlag.TableTypeFlagMetaclass TableTypeFlagInstance;
@@ -72,7 +63,7 @@ using Elrevia.Data.Query;
         TableTypeFlagInstance = new TDBXTableTypeFlag.TableTypeFlagMetaclass();
         // Runs TDBXTableTypeFlag's static constructor, which chains to DBXMetaDataReader's. This
         // happens once, however many times it is reached.
-        System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TDBXTableTypeFlag).TypeHandle);
+        global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TDBXTableTypeFlag).TypeHandle);
       }
     }
     
@@ -113,7 +104,7 @@ using Elrevia.Data.Query;
     
     [TMethodAttribute(4u)]
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public static System.Type ClassInfo(TDBXTableTypeFlag.TableTypeFlagMetaclass Self)
+    public static global::System.Type ClassInfo(TDBXTableTypeFlag.TableTypeFlagMetaclass Self)
     {
       return TObjectHelper.ClassInfo(Self);
     }
@@ -156,7 +147,7 @@ using Elrevia.Data.Query;
     {
       Bootstrap.RuntimeInitializer.Initialize();
       // Any first use of this type initializes the DBXMetaDataReader unit.
-      System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(DBXMetaDataReader).TypeHandle);
+      global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(DBXMetaDataReader).TypeHandle);
     }
     
     [MethodImpl(MethodImplOptions.NoInlining)]

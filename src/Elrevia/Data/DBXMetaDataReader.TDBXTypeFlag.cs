@@ -1,23 +1,14 @@
 namespace Elrevia.Data
 {
-using Elrevia.Data.Tds;
-using Elrevia.Data.Common;
 using Elrevia.Delphi;
 using System.Runtime.InteropServices;
 using Elrevia.Delphi.Units;
-using Elrevia.Delphi.Classes;
-using Elrevia.Delphi.System;
 using System.Reflection;
-using Elrevia.Data.Schema;
 using Elrevia.Data.Units;
-using Elrevia.Data.DataProvider.Log;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using System.Runtime.Serialization.Formatters.Binary;
-using Elrevia.Data.DataProvider;
-using Elrevia.Data.DataProvider.Runtime;
 using System.Security.Permissions;
-using Elrevia.Data.Query;
 
 /// <summary>
 /// Column type flags, one bit each, from 1 (bit 0) up to 65536 (bit 16).
@@ -59,7 +50,7 @@ using Elrevia.Data.Query;
     /// <summary>
     /// Class object for TDBXTypeFlag, shared through TypeFlagInstance.
     /// </summary>
-    [System.CLSCompliant(false), ComVisible(false)]
+    [global::System.CLSCompliant(false), ComVisible(false)]
     public class TypeFlagMetaclass : ComponentClassType
     {
       public static TDBXTypeFlag.TypeFlagMetaclass TypeFlagInstance;
@@ -86,7 +77,7 @@ using Elrevia.Data.Query;
         Bootstrap.RuntimeInitializer.Initialize();
         TypeFlagInstance = new TDBXTypeFlag.TypeFlagMetaclass();
         // Forces TDBXTypeFlag's static constructor, which chains to DBXMetaDataReader's.
-        System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TDBXTypeFlag).TypeHandle);
+        global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TDBXTypeFlag).TypeHandle);
       }
     }
     
@@ -127,7 +118,7 @@ using Elrevia.Data.Query;
     
     [TMethodAttribute(4u)]
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public static System.Type ClassInfo(TDBXTypeFlag.TypeFlagMetaclass Self)
+    public static global::System.Type ClassInfo(TDBXTypeFlag.TypeFlagMetaclass Self)
     {
       return TObjectHelper.ClassInfo(Self);
     }
@@ -170,7 +161,7 @@ using Elrevia.Data.Query;
     {
       Bootstrap.RuntimeInitializer.Initialize();
       // First use of this type initializes the DBXMetaDataReader unit.
-      System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(DBXMetaDataReader).TypeHandle);
+      global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(DBXMetaDataReader).TypeHandle);
     }
     
     [MethodImpl(MethodImplOptions.NoInlining)]

@@ -1,23 +1,14 @@
 namespace Elrevia.Data
 {
-using Elrevia.Data.Tds;
-using Elrevia.Data.Common;
 using Elrevia.Delphi;
 using System.Runtime.InteropServices;
 using Elrevia.Delphi.Units;
-using Elrevia.Delphi.Classes;
-using Elrevia.Delphi.System;
 using System.Reflection;
-using Elrevia.Data.Schema;
 using Elrevia.Data.Units;
-using Elrevia.Data.DataProvider.Log;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using System.Runtime.Serialization.Formatters.Binary;
-using Elrevia.Data.DataProvider;
-using Elrevia.Data.DataProvider.Runtime;
 using System.Security.Permissions;
-using Elrevia.Data.Query;
 
 /// <summary>
 /// Server version strings in a fixed "NN.NN.NNNN" layout.
@@ -42,7 +33,7 @@ using Elrevia.Data.Query;
     /// <summary>
     /// Class object for TDBXVersion, shared through VersionInstance.
     /// </summary>
-    [System.CLSCompliant(false), ComVisible(false)]
+    [global::System.CLSCompliant(false), ComVisible(false)]
     public class VersionMetaclass : ComponentClassType
     {
       public static TDBXVersion.VersionMetaclass VersionInstance;
@@ -70,7 +61,7 @@ using Elrevia.Data.Query;
         VersionInstance = new TDBXVersion.VersionMetaclass();
         // Runs TDBXVersion's static constructor, which chains to DBXMetaDataReader's.
         // RunClassConstructor runs it at most once.
-        System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TDBXVersion).TypeHandle);
+        global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TDBXVersion).TypeHandle);
       }
     }
     
@@ -111,7 +102,7 @@ using Elrevia.Data.Query;
     
     [TMethodAttribute(4u)]
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public static System.Type ClassInfo(TDBXVersion.VersionMetaclass Self)
+    public static global::System.Type ClassInfo(TDBXVersion.VersionMetaclass Self)
     {
       return TObjectHelper.ClassInfo(Self);
     }
@@ -154,7 +145,7 @@ using Elrevia.Data.Query;
     {
       Bootstrap.RuntimeInitializer.Initialize();
       // Any first use of this type initializes the DBXMetaDataReader unit.
-      System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(DBXMetaDataReader).TypeHandle);
+      global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(DBXMetaDataReader).TypeHandle);
     }
     
     [MethodImpl(MethodImplOptions.NoInlining)]

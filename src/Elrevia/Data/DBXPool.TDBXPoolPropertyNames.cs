@@ -3,8 +3,6 @@ namespace Elrevia.Data
 using Elrevia.Delphi;
 using System.Runtime.InteropServices;
 using Elrevia.Delphi.Units;
-using Elrevia.Delphi.Classes;
-using Elrevia.Delphi.System;
 using System.Reflection;
 using Elrevia.Data.Units;
 using System.Runtime.CompilerServices;
@@ -25,7 +23,7 @@ using System.Windows.Forms;
     /// <summary>
     /// Class object for TDBXPoolPropertyNames, shared through PropertyNamesInstance.
     /// </summary>
-    [ComVisible(false), System.CLSCompliant(false)]
+    [ComVisible(false), global::System.CLSCompliant(false)]
     public class PropertyNamesMetaclass : ComponentClassType
     {
       public static TDBXPoolPropertyNames.PropertyNamesMetaclass PropertyNamesInstance;
@@ -55,7 +53,7 @@ using System.Windows.Forms;
         PropertyNamesInstance = new TDBXPoolPropertyNames.PropertyNamesMetaclass();
         // Forces TDBXPoolPropertyNames' static constructor, which chains to DBXPool's. It runs at
         // most once.
-        System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TDBXPoolPropertyNames).TypeHandle);
+        global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TDBXPoolPropertyNames).TypeHandle);
       }
     }
     
@@ -96,7 +94,7 @@ using System.Windows.Forms;
     
     [TMethodAttribute(4u)]
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public static System.Type ClassInfo(TDBXPoolPropertyNames.PropertyNamesMetaclass Self)
+    public static global::System.Type ClassInfo(TDBXPoolPropertyNames.PropertyNamesMetaclass Self)
     {
       return TObjectHelper.ClassInfo(Self);
     }
@@ -140,7 +138,7 @@ using System.Windows.Forms;
       Bootstrap.RuntimeInitializer.Initialize();
       // This holder belongs to the DBXPool unit, so it initializes DBXPool rather than
       // DBXMetaDataReader as the metadata holders do.
-      System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(DBXPool).TypeHandle);
+      global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(DBXPool).TypeHandle);
     }
     
     [MethodImpl(MethodImplOptions.NoInlining)]

@@ -52,32 +52,32 @@ namespace Elrevia.Data {
 		public ComponentClassType ClassType() {
 			return TObjectHelper.ClassType(this);
 		}
-		[TMethodAttribute(TMethodKind.mkClassProcedure)]
+		[TMethodAttribute(Elrevia.Delphi.TMethodKind.mkClassProcedure)]
 		public static string ClassName(TDBXByteReader.DbxByteReaderMeta Self) {
 			return TObjectHelper.ClassName(Self);
 		}
-		[TMethodAttribute(TMethodKind.mkClassProcedure)]
+		[TMethodAttribute(Elrevia.Delphi.TMethodKind.mkClassProcedure)]
 		public static bool ClassNameIs(TDBXByteReader.DbxByteReaderMeta Self, [In] string Name) {
 			return TObjectHelper.ClassNameIs(Self, Name);
 		}
-		[TMethodAttribute(TMethodKind.mkClassProcedure)]
+		[TMethodAttribute(Elrevia.Delphi.TMethodKind.mkClassProcedure)]
 		[return: TAliasType(typeof(ComponentClassType))]
 		public static ComponentClassType ClassParent(TDBXByteReader.DbxByteReaderMeta Self) {
 			return TObjectHelper.ClassParent(Self);
 		}
-		[TMethodAttribute(TMethodKind.mkClassProcedure)]
+		[TMethodAttribute(Elrevia.Delphi.TMethodKind.mkClassProcedure)]
 		public static Type ClassInfo(TDBXByteReader.DbxByteReaderMeta Self) {
 			return TObjectHelper.ClassInfo(Self);
 		}
-		[TMethodAttribute(TMethodKind.mkClassProcedure)]
+		[TMethodAttribute(Elrevia.Delphi.TMethodKind.mkClassProcedure)]
 		public static bool InheritsFrom(TDBXByteReader.DbxByteReaderMeta Self, ComponentClassType AClass) {
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}
-		[TMethodAttribute(TMethodKind.mkClassProcedure)]
+		[TMethodAttribute(Elrevia.Delphi.TMethodKind.mkClassProcedure)]
 		public static MemberInfo MethodAddress(TDBXByteReader.DbxByteReaderMeta Self, [In] string AName) {
 			return TObjectHelper.MethodAddress(Self, AName);
 		}
-		[TMethodAttribute(TMethodKind.mkClassProcedure)]
+		[TMethodAttribute(Elrevia.Delphi.TMethodKind.mkClassProcedure)]
 		public static string MethodName(TDBXByteReader.DbxByteReaderMeta Self, MemberInfo ACode) {
 			return TObjectHelper.MethodName(Self, ACode);
 		}
@@ -466,38 +466,38 @@ namespace Elrevia.Data {
 		{
 			return TObjectHelper.ClassType(this);
 		}
-		[TMethodAttribute(TMethodKind.mkClassProcedure)]
+		[TMethodAttribute(Elrevia.Delphi.TMethodKind.mkClassProcedure)]
 		public static string ClassName(TDBXContext.DbxContextMeta Self)
 		{
 			return TObjectHelper.ClassName(Self);
 		}
-		[TMethodAttribute(TMethodKind.mkClassProcedure)]
+		[TMethodAttribute(Elrevia.Delphi.TMethodKind.mkClassProcedure)]
 		public static bool ClassNameIs(TDBXContext.DbxContextMeta Self, [In] string Name)
 		{
 			return TObjectHelper.ClassNameIs(Self, Name);
 		}
-		[TMethodAttribute(TMethodKind.mkClassProcedure)]
+		[TMethodAttribute(Elrevia.Delphi.TMethodKind.mkClassProcedure)]
 		[return: TAliasType(typeof(ComponentClassType))]
 		public static ComponentClassType ClassParent(TDBXContext.DbxContextMeta Self)
 		{
 			return TObjectHelper.ClassParent(Self);
 		}
-		[TMethodAttribute(TMethodKind.mkClassProcedure)]
+		[TMethodAttribute(Elrevia.Delphi.TMethodKind.mkClassProcedure)]
 		public static Type ClassInfo(TDBXContext.DbxContextMeta Self)
 		{
 			return TObjectHelper.ClassInfo(Self);
 		}
-		[TMethodAttribute(TMethodKind.mkClassProcedure)]
+		[TMethodAttribute(Elrevia.Delphi.TMethodKind.mkClassProcedure)]
 		public static bool InheritsFrom(TDBXContext.DbxContextMeta Self, ComponentClassType AClass)
 		{
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}
-		[TMethodAttribute(TMethodKind.mkClassProcedure)]
+		[TMethodAttribute(Elrevia.Delphi.TMethodKind.mkClassProcedure)]
 		public static MemberInfo MethodAddress(TDBXContext.DbxContextMeta Self, [In] string AName)
 		{
 			return TObjectHelper.MethodAddress(Self, AName);
 		}
-		[TMethodAttribute(TMethodKind.mkClassProcedure)]
+		[TMethodAttribute(Elrevia.Delphi.TMethodKind.mkClassProcedure)]
 		public static string MethodName(TDBXContext.DbxContextMeta Self, MemberInfo ACode)
 		{
 			return TObjectHelper.MethodName(Self, ACode);

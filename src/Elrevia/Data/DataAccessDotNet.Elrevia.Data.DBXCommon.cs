@@ -5,9 +5,6 @@ namespace Elrevia.Data
 	using System.Runtime.InteropServices;
 	using System.Reflection;
 	using Elrevia.Delphi;
-	using Elrevia.Delphi.System;
-	using Elrevia.Delphi.Classes;
-	using Elrevia.Delphi.SysUtils;
 	
 	
 	#region TDBXDataTypes

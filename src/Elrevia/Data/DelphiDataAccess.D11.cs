@@ -4,7 +4,6 @@ namespace Elrevia.Data
   using System.Data;
   using Elrevia.Vcl;
   using Elrevia.Vcl.Units;
-  using Elrevia.Data.Common;
 
   using mc_m = System.Reflection.MethodBase;
   using rtl = System;
@@ -240,12 +239,12 @@ namespace Elrevia.Data
   [Elrevia.Delphi.TUnitName("Elrevia.Data.DBXCommon")]
 
   // TDBXCommandEx
-  public abstract class TDBXCommandEx : Elrevia.Data.Common.TDBXCommand
+  public abstract class TDBXCommandEx : Elrevia.Data.TDBXCommand
   {
 
       [System.Runtime.InteropServices.ComVisible(false)]
       [System.CLSCompliant(false)]
-      public class CommandExFactory : Elrevia.Data.Common.TDBXCommand.CommandClassBase
+      public class CommandExFactory : Elrevia.Data.TDBXCommand.CommandClass
       {
           static public TDBXCommandEx.CommandExFactory Instance;
           [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -254,7 +253,7 @@ namespace Elrevia.Data
               FInstanceTypeHandle = typeof(TDBXCommandEx).TypeHandle;
               // The parent is the base command class, which closes the factory chain for
               // TDBXCommandEx.
-              FClassParent = TDBXCommand.CommandClassBase.elg;
+              FClassParent = TDBXCommand.CommandClass.Instance;
           }
 
           [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -477,7 +476,7 @@ namespace Elrevia.Data
 
       [System.CLSCompliant(false)]
       [System.Runtime.InteropServices.ComVisible(false)]
-      public class DelegateParameterFactory : TDBXParameterEx.ParameterClassBase
+      public class DelegateParameterFactory : TDBXParameterEx.ParameterExMetaclass
       {
         static public TDBXDelegateParameter.DelegateParameterFactory Instance;
           [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -486,7 +485,7 @@ namespace Elrevia.Data
               FInstanceTypeHandle = typeof(TDBXDelegateParameter).TypeHandle;
               // The parent is the base parameter-ex class. The trace parameter factory then chains
               // to this factory's Instance.
-              FClassParent = TDBXParameterEx.ParameterClassBase.enq;
+              FClassParent = TDBXParameterEx.ParameterExMetaclass.Prototype;
           }
 
           [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -70,44 +70,44 @@ namespace Elrevia.Data {
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [TMethod((TMethodKind.mkClassProcedure))]
+        [TMethod((Elrevia.Delphi.TMethodKind.mkClassProcedure))]
         public static String ClassName(TDBXTransaction.TransactionMeta Self) {
             return TObjectHelper.ClassName(Self);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [TMethod((TMethodKind.mkClassProcedure))]
+        [TMethod((Elrevia.Delphi.TMethodKind.mkClassProcedure))]
         public static bool ClassNameIs(TDBXTransaction.TransactionMeta Self, [In()] String Name) {
             return TObjectHelper.ClassNameIs(Self, Name);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [TMethod((TMethodKind.mkClassProcedure))]
+        [TMethod((Elrevia.Delphi.TMethodKind.mkClassProcedure))]
         [return: TAliasType(typeof(ComponentClassType))]
         public static ComponentClassType ClassParent(TDBXTransaction.TransactionMeta Self) {
             return TObjectHelper.ClassParent(Self);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [TMethod((TMethodKind.mkClassProcedure))]
+        [TMethod((Elrevia.Delphi.TMethodKind.mkClassProcedure))]
         public static Type ClassInfo(TDBXTransaction.TransactionMeta Self) {
             return TObjectHelper.ClassInfo(Self);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [TMethod((TMethodKind.mkClassProcedure))]
+        [TMethod((Elrevia.Delphi.TMethodKind.mkClassProcedure))]
         public static bool InheritsFrom(TDBXTransaction.TransactionMeta Self, ComponentClassType AClass) {
             return TObjectHelper.InheritsFrom(Self, AClass);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [TMethod((TMethodKind.mkClassProcedure))]
+        [TMethod((Elrevia.Delphi.TMethodKind.mkClassProcedure))]
         public static System.Reflection.MemberInfo MethodAddress(TDBXTransaction.TransactionMeta Self, [In()] String AName) {
             return TObjectHelper.MethodAddress(Self, AName);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [TMethod((TMethodKind.mkClassProcedure))]
+        [TMethod((Elrevia.Delphi.TMethodKind.mkClassProcedure))]
         public static String MethodName(TDBXTransaction.TransactionMeta Self, System.Reflection.MemberInfo ACode) {
             return TObjectHelper.MethodName(Self, ACode);
         }

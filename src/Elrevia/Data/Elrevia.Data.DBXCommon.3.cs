@@ -5,7 +5,6 @@ namespace Elrevia.Data
 	using System.Runtime.InteropServices;
 	using System.Windows.Forms;
 	using Elrevia.Delphi;
-	using Elrevia.Delphi.System;
 	
 	
 	[TUnitName("Elrevia.Data.DBXCommon")]

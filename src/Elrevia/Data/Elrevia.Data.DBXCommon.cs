@@ -243,21 +243,21 @@ namespace Elrevia.Data
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[TMethod(TMethodKind.mkClassFunction)]
+		[TMethod(Elrevia.Delphi.TMethodKind.mkClassFunction)]
 		public static string ClassName(PropertiesClass Self)
 		{
 			return TObjectHelper.ClassName(Self);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[TMethod(TMethodKind.mkClassFunction)]
+		[TMethod(Elrevia.Delphi.TMethodKind.mkClassFunction)]
 		public static bool ClassNameIs(PropertiesClass Self, [In]string Name)
 		{
 			return TObjectHelper.ClassNameIs(Self, Name);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[TMethod(TMethodKind.mkClassFunction)]
+		[TMethod(Elrevia.Delphi.TMethodKind.mkClassFunction)]
 		[return: TAliasType(typeof(ComponentClassType))]
 		public static ComponentClassType ClassParent(PropertiesClass Self)
 		{
@@ -265,28 +265,28 @@ namespace Elrevia.Data
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[TMethod(TMethodKind.mkClassFunction)]
+		[TMethod(Elrevia.Delphi.TMethodKind.mkClassFunction)]
 		public static Type ClassInfo(PropertiesClass Self)
 		{
 			return TObjectHelper.ClassInfo(Self);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[TMethod(TMethodKind.mkClassFunction)]
+		[TMethod(Elrevia.Delphi.TMethodKind.mkClassFunction)]
 		public static bool InheritsFrom(PropertiesClass Self, ComponentClassType AClass)
 		{
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[TMethod(TMethodKind.mkClassFunction)]
+		[TMethod(Elrevia.Delphi.TMethodKind.mkClassFunction)]
 		public static MemberInfo MethodAddress(PropertiesClass Self, [In]string AName)
 		{
 			return TObjectHelper.MethodAddress(Self, AName);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[TMethod(TMethodKind.mkClassFunction)]
+		[TMethod(Elrevia.Delphi.TMethodKind.mkClassFunction)]
 		public static string MethodName(PropertiesClass Self, MemberInfo ACode)
 		{
 			return TObjectHelper.MethodName(Self, ACode);

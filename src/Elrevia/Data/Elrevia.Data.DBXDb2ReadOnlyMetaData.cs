@@ -3,10 +3,8 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Runtime.Versioning;
 using Elrevia.Data;
-using Elrevia.Data.Common;
 using Elrevia.Data.Units;
 using Elrevia.Delphi;
-using Elrevia.Delphi.System;
 
 namespace Elrevia.Data
 {

@@ -9,6 +9,24 @@ namespace Elrevia.Data
   public abstract class TDBXPlatformTypeNames
   {
     public abstract string GetPlatformTypeName(int DataType, bool IsUnsigned);
+
+    /// <summary>Class reference of TDBXPlatformTypeNames; the class is abstract.</summary>
+    [CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
+    public class TypeNamesClass : Elrevia.Delphi.ComponentClassType
+    {
+      public static TDBXPlatformTypeNames.TypeNamesClass Instance;
+
+      public TypeNamesClass()
+      {
+        FInstanceTypeHandle = typeof(TDBXPlatformTypeNames).TypeHandle;
+      }
+
+      static TypeNamesClass()
+      {
+        Instance = new TDBXPlatformTypeNames.TypeNamesClass();
+        System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TDBXPlatformTypeNames).TypeHandle);
+      }
+    }
   }
 
   public class TDBXDataExpressProviderContext : TDBXProviderContext, IDisposable

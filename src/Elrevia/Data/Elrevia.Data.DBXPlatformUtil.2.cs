@@ -1,7 +1,6 @@
 using System;
 using Elrevia.Vcl;
 using Elrevia.Delphi;
-using Elrevia.Delphi.System;
 using Elrevia.Data;
 using Elrevia.Data.Units;
 

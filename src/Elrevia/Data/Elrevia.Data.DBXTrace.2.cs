@@ -350,7 +350,7 @@ namespace Elrevia.Data
 				base.Dispose();
 				if (FDBXContext != null)
 				{
-					Elrevia.Delphi.Units.System.ifu(Strings.ResourceStrings.ResolveString(75208), Strings.ResourceStrings.ResolveString(75246), (Int32)(386));
+					Elrevia.Delphi.Units.System.RaiseAssertionFailed(Strings.ResourceStrings.ResolveString(75208), Strings.ResourceStrings.ResolveString(75246), (Int32)(386));
 				}
 				Disposed_ = true;
 			}
@@ -377,7 +377,7 @@ namespace Elrevia.Data
 		}
 		[global::System.CLSCompliant(false)]
 		[global::System.Runtime.InteropServices.ComVisible(false)]
-		public class DelegateConnectionFactory : TDBXConnectionEx.ConnectionFactoryBase
+		public class DelegateConnectionFactory : TDBXConnectionEx.ConnectionExClass
 		{
 			public static DelegateConnectionFactory Instance = null;
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -387,7 +387,7 @@ namespace Elrevia.Data
 				FInstanceTypeHandle = typeof(TDBXDelegateConnection).TypeHandle;
 				// The parent factory is the base connection factory, which mirrors the class
 				// hierarchy.
-				FClassParent = TDBXConnectionEx.ConnectionFactoryBase.eoo;
+				FClassParent = TDBXConnectionEx.ConnectionExClass.SharedInstance3;
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			static DelegateConnectionFactory()

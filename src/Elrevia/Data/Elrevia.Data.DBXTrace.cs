@@ -1,7 +1,6 @@
 namespace Elrevia.Data
 {
     using Elrevia.Delphi;
-    using Elrevia.Delphi.Windows;
     using Elrevia.Vcl;
     using System;
     using System.Reflection;

@@ -175,11 +175,11 @@ public class TDBXMsSqlMetaDataReader : TDBXMsSqlCustomMetaDataReader
     protected internal override string GetSqlForSchemas()
      {
          string result;
-         // Picks between two query texts by a membership test: when iin finds Version among the
-         // values in the resolved resource string (result 0 or greater), the first query is used;
-         // when the result is negative, the second query is used. Version must be set before this
+         // Picks between two query texts by comparing Version with the resolved resource string
+         // (ordinal string comparison): when Version is equal or greater, the first query is used;
+         // when it is smaller, the second query is used. Version must be set before this
          // runs, because the choice of query depends on it.
-         if (Elrevia.Delphi.Units.System.iin(Version,Strings.ResourceStrings.ResolveString(181802)) >= 0)
+         if (Elrevia.Delphi.Units.System.CompareStrings(Version,Strings.ResourceStrings.ResolveString(181802)) >= 0)
              result = Strings.ResourceStrings.ResolveString(181826);
           else
              result = Strings.ResourceStrings.ResolveString(182098);
@@ -191,7 +191,7 @@ public class TDBXMsSqlMetaDataReader : TDBXMsSqlCustomMetaDataReader
          string result;
          // Uses the same version check as the schemas query, but reads its own resource string.
          // Changing the list of versions for tables does not change it for any other query.
-         if (Elrevia.Delphi.Units.System.iin(Version,Strings.ResourceStrings.ResolveString(182360)) >= 0)
+         if (Elrevia.Delphi.Units.System.CompareStrings(Version,Strings.ResourceStrings.ResolveString(182360)) >= 0)
              result = Strings.ResourceStrings.ResolveString(182384);
           else
              result = Strings.ResourceStrings.ResolveString(183646);
@@ -213,7 +213,7 @@ public class TDBXMsSqlMetaDataReader : TDBXMsSqlCustomMetaDataReader
          string result;
          // The column query has its own version check. A server version can match one query's
          // check and miss another's, so each Get method has to be tested on its own.
-         if (Elrevia.Delphi.Units.System.iin(Version,Strings.ResourceStrings.ResolveString(185120)) >= 0)
+         if (Elrevia.Delphi.Units.System.CompareStrings(Version,Strings.ResourceStrings.ResolveString(185120)) >= 0)
              result = Strings.ResourceStrings.ResolveString(185144);
           else
              result = Strings.ResourceStrings.ResolveString(186818);
@@ -225,7 +225,7 @@ public class TDBXMsSqlMetaDataReader : TDBXMsSqlCustomMetaDataReader
          string result;
          // Both branches return finished SQL text and nothing is added to it here. Any filtering
          // by catalog, schema or table has to be written inside the resource strings themselves.
-         if (Elrevia.Delphi.Units.System.iin(Version,Strings.ResourceStrings.ResolveString(188480)) >= 0)
+         if (Elrevia.Delphi.Units.System.CompareStrings(Version,Strings.ResourceStrings.ResolveString(188480)) >= 0)
              result = Strings.ResourceStrings.ResolveString(188504);
           else
              result = Strings.ResourceStrings.ResolveString(189252);
@@ -238,7 +238,7 @@ public class TDBXMsSqlMetaDataReader : TDBXMsSqlCustomMetaDataReader
          // Index and index-column queries are chosen separately. If one of their version lists is
          // changed, the other must be changed to match, or the two result sets can describe the
          // same indexes in different ways.
-         if (Elrevia.Delphi.Units.System.iin(Version,Strings.ResourceStrings.ResolveString(189992)) >= 0)
+         if (Elrevia.Delphi.Units.System.CompareStrings(Version,Strings.ResourceStrings.ResolveString(189992)) >= 0)
              result = Strings.ResourceStrings.ResolveString(190016);
           else
              result = Strings.ResourceStrings.ResolveString(191334);
@@ -248,9 +248,9 @@ public class TDBXMsSqlMetaDataReader : TDBXMsSqlCustomMetaDataReader
     protected internal override string GetSqlForIndexColumns()
      {
          string result;
-         // Same pattern as the index query. A negative iin result selects the second resource
+         // Same pattern as the index query. A smaller Version selects the second resource
          // string.
-         if (Elrevia.Delphi.Units.System.iin(Version,Strings.ResourceStrings.ResolveString(192702)) >= 0)
+         if (Elrevia.Delphi.Units.System.CompareStrings(Version,Strings.ResourceStrings.ResolveString(192702)) >= 0)
              result = Strings.ResourceStrings.ResolveString(192726);
           else
              result = Strings.ResourceStrings.ResolveString(193986);
@@ -262,7 +262,7 @@ public class TDBXMsSqlMetaDataReader : TDBXMsSqlCustomMetaDataReader
          string result;
          // Foreign keys and foreign key columns each test the version separately. Keep their
          // version lists matched so the key rows and column rows stay consistent with each other.
-         if (Elrevia.Delphi.Units.System.iin(Version,Strings.ResourceStrings.ResolveString(195238)) >= 0)
+         if (Elrevia.Delphi.Units.System.CompareStrings(Version,Strings.ResourceStrings.ResolveString(195238)) >= 0)
              result = Strings.ResourceStrings.ResolveString(195262);
           else
              result = Strings.ResourceStrings.ResolveString(195962);
@@ -272,9 +272,9 @@ public class TDBXMsSqlMetaDataReader : TDBXMsSqlCustomMetaDataReader
     protected internal override string GetSqlForForeignKeyColumns()
      {
          string result;
-         // A negative iin result falls through to the second query, so any server version that is
-         // not in the list gets the second text.
-         if (Elrevia.Delphi.Units.System.iin(Version,Strings.ResourceStrings.ResolveString(196652)) >= 0)
+         // A Version that compares smaller falls through to the second query, which gets the
+         // second text.
+         if (Elrevia.Delphi.Units.System.CompareStrings(Version,Strings.ResourceStrings.ResolveString(196652)) >= 0)
              result = Strings.ResourceStrings.ResolveString(196676);
           else
              result = Strings.ResourceStrings.ResolveString(199206);
@@ -286,7 +286,7 @@ public class TDBXMsSqlMetaDataReader : TDBXMsSqlCustomMetaDataReader
          string result;
          // Synonym SQL also depends on the version. A version that is not in the list gets the
          // second query, so that text has to run on every such server.
-         if (Elrevia.Delphi.Units.System.iin(Version,Strings.ResourceStrings.ResolveString(201246)) >= 0)
+         if (Elrevia.Delphi.Units.System.CompareStrings(Version,Strings.ResourceStrings.ResolveString(201246)) >= 0)
              result = Strings.ResourceStrings.ResolveString(201270);
           else
              result = Strings.ResourceStrings.ResolveString(201834);
@@ -308,7 +308,7 @@ public class TDBXMsSqlMetaDataReader : TDBXMsSqlCustomMetaDataReader
          string result;
          // Procedure source is the only procedure query that depends on the version. Procedures
          // and procedure parameters always use one query each.
-         if (Elrevia.Delphi.Units.System.iin(Version,Strings.ResourceStrings.ResolveString(202962)) >= 0)
+         if (Elrevia.Delphi.Units.System.CompareStrings(Version,Strings.ResourceStrings.ResolveString(202962)) >= 0)
              result = Strings.ResourceStrings.ResolveString(202986);
           else
              result = Strings.ResourceStrings.ResolveString(203954);

@@ -668,9 +668,9 @@ namespace Elrevia.Data
 		protected internal override void SetContext(global::Elrevia.Data.TDBXProviderContext Context)
 		{
 			base.SetContext(Context);
-			// iin returns 0 on a case-insensitive match, so unicodeDefault is true only when the
+			// CompareStrings returns 0 on an exact (ordinal) match, so unicodeDefault is true only when the
 			// vendor property equals the resource string.
-			unicodeDefault = Elrevia.Delphi.Units.System.iin(Context.GetVendorProperty(Strings.ResourceStrings.ResolveString(229756)),
+			unicodeDefault = Elrevia.Delphi.Units.System.CompareStrings(Context.GetVendorProperty(Strings.ResourceStrings.ResolveString(229756)),
 			Strings.ResourceStrings.ResolveString(229790)) == 0;
 		} // SetContext
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -832,7 +832,7 @@ namespace Elrevia.Data
 			TDBXMySqlCustomMetaDataReader.TDBXMySqlParameter f = null;
 			// For a function, a synthetic return-value entry is added at ordinal 0 before the
 			// declared parameters, which start at 1.
-			if (Elrevia.Delphi.Units.System.iin(PtrFuncBody, Strings.ResourceStrings.ResolveString(230068)) == 0)
+			if (Elrevia.Delphi.Units.System.CompareStrings(PtrFuncBody, Strings.ResourceStrings.ResolveString(230068)) == 0)
 			{
 				f = new TDBXMySqlCustomMetaDataReader.TDBXMySqlParameter();
 				f.FName = Strings.ResourceStrings.ResolveString(230088);
@@ -898,11 +898,11 @@ namespace Elrevia.Data
 			Column.FNotnull = false;
 			// The two renames map alternative type spellings to one name, so FindDataType looks up
 			// a single key.
-			if (Elrevia.Delphi.Units.System.iin(Column.FDataType, Strings.ResourceStrings.ResolveString(230140)) == 0)
+			if (Elrevia.Delphi.Units.System.CompareStrings(Column.FDataType, Strings.ResourceStrings.ResolveString(230140)) == 0)
 			{
 				Column.FDataType = Strings.ResourceStrings.ResolveString(230158);
 			}
-			if (Elrevia.Delphi.Units.System.iin(Column.FDataType, Strings.ResourceStrings.ResolveString(230168)) == 0)
+			if (Elrevia.Delphi.Units.System.CompareStrings(Column.FDataType, Strings.ResourceStrings.ResolveString(230168)) == 0)
 			{
 				Column.FDataType = Strings.ResourceStrings.ResolveString(230178);
 			}
@@ -959,11 +959,11 @@ namespace Elrevia.Data
 					// Id 16 turns the char-like types into their binary forms when the binary
 					// keyword follows.
 					case 16:
-						if (Elrevia.Delphi.Units.System.iin(Column.FDataType, Strings.ResourceStrings.ResolveString(230196)) == 0)
+						if (Elrevia.Delphi.Units.System.CompareStrings(Column.FDataType, Strings.ResourceStrings.ResolveString(230196)) == 0)
 						{
 							Column.FDataType = Elrevia.Vcl.Units.SysUtils.WideLowerCase(Strings.ResourceStrings.ResolveString(230214));
 						}
-						else if (Elrevia.Delphi.Units.System.iin(Column.FDataType, Strings.ResourceStrings.ResolveString(230236)) == 0)
+						else if (Elrevia.Delphi.Units.System.CompareStrings(Column.FDataType, Strings.ResourceStrings.ResolveString(230236)) == 0)
 						{
 							Column.FDataType = Elrevia.Vcl.Units.SysUtils.WideLowerCase(Strings.ResourceStrings.ResolveString(230248));
 						}
@@ -1006,9 +1006,9 @@ namespace Elrevia.Data
 				{
 					g = TDBXMetaDataUtil.QuoteIdentifier(g, SqlIdentifierQuoteChar, SqlIdentifierQuotePrefix, SqlIdentifierQuoteSuffix);
 				}
-				// iiz takes a 1-based start. With d = 5 and F of length 4, j = 9: characters 1..5
+				// CopyStringPart takes a 1-based start. With d = 5 and F of length 4, j = 9: characters 1..5
 				// are kept, then the new text, then everything from position 10 onward.
-				g = Elrevia.Delphi.Units.System.iiz(Query, 1, d - 0) + g + Elrevia.Delphi.Units.System.iiz(Query, j + 1, (Query?.Length ?? 0) - j);
+				g = Elrevia.Delphi.Units.System.CopyStringPart(Query, 1, d - 0) + g + Elrevia.Delphi.Units.System.CopyStringPart(Query, j + 1, (Query?.Length ?? 0) - j);
 			}
 			a = g;
 			return a;
@@ -1023,9 +1023,9 @@ namespace Elrevia.Data
 			}
 			catch (System.Exception b)
 			{
-				Elrevia.Delphi.Units.System.ifp = b;
+				Elrevia.Delphi.Units.System.ExceptionObject = b;
 				a = -1;
-				Elrevia.Delphi.Units.System.ifp = null;
+				Elrevia.Delphi.Units.System.ExceptionObject = null;
 			}
 			return a;
 		} // ParseIntOrMinusOne
@@ -1383,7 +1383,7 @@ namespace Elrevia.Data
 						{
 							// On newer servers the flag is read from original column 12 by string
 							// comparison; a null value is read as the empty string.
-							a = (Elrevia.Delphi.Units.System.iin(originalCursor.GetString(12, ""),
+							a = (Elrevia.Delphi.Units.System.CompareStrings(originalCursor.GetString(12, ""),
 							Strings.ResourceStrings.ResolveString(650484)) == 0);
 						}
 						else
@@ -1673,9 +1673,9 @@ namespace Elrevia.Data
 				}
 				catch (System.Exception c)
 				{
-					Elrevia.Delphi.Units.System.ifp = c;
+					Elrevia.Delphi.Units.System.ExceptionObject = c;
 					FCursor = null;
-					Elrevia.Delphi.Units.System.ifp = null;
+					Elrevia.Delphi.Units.System.ExceptionObject = null;
 				}
 				position = 0;
 				return FCursor != null;
@@ -1692,7 +1692,7 @@ namespace Elrevia.Data
 				}
 				// A default equal to the resource string is left bare; other defaults may be
 				// wrapped in quotes when the type is string-like.
-				if (!Elrevia.Data.Units.DBXPlatformUtil.StringIsNil(b) && Elrevia.Delphi.Units.System.iin(b,
+				if (!Elrevia.Data.Units.DBXPlatformUtil.StringIsNil(b) && Elrevia.Delphi.Units.System.CompareStrings(b,
 				Strings.ResourceStrings.ResolveString(650538)) != 0)
 				{
 					if ((b?.Length ?? 0) == 0)
@@ -1715,7 +1715,7 @@ namespace Elrevia.Data
 							// Type 6 is wrapped only for the one type named by the resource
 							// string.
 							case 6:
-								if (Elrevia.Delphi.Units.System.iin(columnType.FDataType,
+								if (Elrevia.Delphi.Units.System.CompareStrings(columnType.FDataType,
 								Strings.ResourceStrings.ResolveString(650576)) == 0)
 								{
 									b = Strings.ResourceStrings.ResolveString(650588) + b + Strings.ResourceStrings.ResolveString(650594);
@@ -1756,7 +1756,7 @@ namespace Elrevia.Data
 				bool a;
 				// Nullable only when the vendor column is non-null and matches the resource string
 				// case-insensitively.
-				if (FCursor.IsNull((int)(2)) || Elrevia.Delphi.Units.System.iin(
+				if (FCursor.IsNull((int)(2)) || Elrevia.Delphi.Units.System.CompareStrings(
 				Strings.ResourceStrings.ResolveString(650644), FCursor.GetAsString((int)(2))) != 0)
 				{
 					a = false;
@@ -1864,7 +1864,7 @@ namespace Elrevia.Data
 						isNonUnique = ((((Elrevia.Data.TDBXDefaultRowStorage)(FCursor)).IsNull((int)(1)) || ((Elrevia.Data.TDBXDefaultRowStorage)(FCursor)).GetAsBoolean((int)(1))) ? false : true);
 						currentIndex = ((Elrevia.Data.TDBXDefaultRowStorage)(FCursor)).GetAsString((int)(2));
 					}
-					while (Elrevia.Delphi.Units.System.iin(currentTable, previousTable) == 0 && Elrevia.Delphi.Units.System.iin(currentIndex, previousIndex) == 0);
+					while (Elrevia.Delphi.Units.System.CompareStrings(currentTable, previousTable) == 0 && Elrevia.Delphi.Units.System.CompareStrings(currentIndex, previousIndex) == 0);
 					a = true;
 				}
 				return a;
@@ -1938,7 +1938,7 @@ namespace Elrevia.Data
 						int b;
 						// b is 1 only when the index is not non-unique and its name equals the
 						// resource string, and that case is reported at ordinal 5.
-						if (!isNonUnique || Elrevia.Delphi.Units.System.iin(
+						if (!isNonUnique || Elrevia.Delphi.Units.System.CompareStrings(
 						Strings.ResourceStrings.ResolveString(650650), currentIndex) != 0)
 						{
 							b = 0;
@@ -2002,9 +2002,9 @@ namespace Elrevia.Data
 				}
 				catch (System.Exception c)
 				{
-					Elrevia.Delphi.Units.System.ifp = c;
+					Elrevia.Delphi.Units.System.ExceptionObject = c;
 					FCursor = null;
-					Elrevia.Delphi.Units.System.ifp = null;
+					Elrevia.Delphi.Units.System.ExceptionObject = null;
 				}
 				return FCursor != null;
 			} // AdvanceTable
@@ -2117,7 +2117,7 @@ namespace Elrevia.Data
 						}
 						currentIndex = ((Elrevia.Data.TDBXDefaultRowStorage)(FCursor)).GetAsString((int)(2));
 					}
-					while (!Elrevia.Data.Units.DBXPlatformUtil.StringIsNil(indexFilter) && Elrevia.Delphi.Units.System.iin(indexFilter, currentIndex) != 0);
+					while (!Elrevia.Data.Units.DBXPlatformUtil.StringIsNil(indexFilter) && Elrevia.Delphi.Units.System.CompareStrings(indexFilter, currentIndex) != 0);
 					a = true;
 				}
 				return a;
@@ -2249,9 +2249,9 @@ namespace Elrevia.Data
 				}
 				catch (System.Exception c)
 				{
-					Elrevia.Delphi.Units.System.ifp = c;
+					Elrevia.Delphi.Units.System.ExceptionObject = c;
 					FCursor = null;
-					Elrevia.Delphi.Units.System.ifp = null;
+					Elrevia.Delphi.Units.System.ExceptionObject = null;
 				}
 				return FCursor != null;
 			} // AdvanceTable
@@ -2443,9 +2443,9 @@ namespace Elrevia.Data
 				}
 				catch (System.Exception c)
 				{
-					Elrevia.Delphi.Units.System.ifp = c;
+					Elrevia.Delphi.Units.System.ExceptionObject = c;
 					FCursor = null;
-					Elrevia.Delphi.Units.System.ifp = null;
+					Elrevia.Delphi.Units.System.ExceptionObject = null;
 				}
 				// -1 makes the first Next after a table change read a row before any search.
 				searchOffset = -1;
@@ -2562,14 +2562,14 @@ namespace Elrevia.Data
 						{
 							if (!Elrevia.Data.Units.DBXPlatformUtil.StringIsNil(constraintFilter))
 							{
-								if (Elrevia.Delphi.Units.System.iin(constraintFilter, FKey.FConstraintName) != 0)
+								if (Elrevia.Delphi.Units.System.CompareStrings(constraintFilter, FKey.FConstraintName) != 0)
 								{
 									// continue resumes the search after the rejected constraint,
 									// since foreignKeyIndex already points past it.
 									continue;
 								}
 							}
-							if (Elrevia.Data.Units.DBXPlatformUtil.StringIsNil(referencedTableFilter) || Elrevia.Delphi.Units.System.iin(referencedTableFilter, FKey.FReferencedTableName) == 0)
+							if (Elrevia.Data.Units.DBXPlatformUtil.StringIsNil(referencedTableFilter) || Elrevia.Delphi.Units.System.CompareStrings(referencedTableFilter, FKey.FReferencedTableName) == 0)
 							{
 								break;
 							}
@@ -2698,9 +2698,9 @@ namespace Elrevia.Data
 				}
 				catch (System.Exception c)
 				{
-					Elrevia.Delphi.Units.System.ifp = c;
+					Elrevia.Delphi.Units.System.ExceptionObject = c;
 					FCursor = null;
-					Elrevia.Delphi.Units.System.ifp = null;
+					Elrevia.Delphi.Units.System.ExceptionObject = null;
 				}
 				// -1 makes the next Next read a fresh row before searching, as in the foreign key
 				// cursor.
@@ -2909,7 +2909,7 @@ namespace Elrevia.Data
 				a = b.IndexOf(c);
 				if (a >= 0)
 				{
-					b = Strings.ResourceStrings.ResolveString(650996) + Elrevia.Delphi.Units.System.iiz(b, a + 1, (b?.Length ?? 0) - a);
+					b = Strings.ResourceStrings.ResolveString(650996) + Elrevia.Delphi.Units.System.CopyStringPart(b, a + 1, (b?.Length ?? 0) - a);
 				}
 				f = b;
 				return f;
@@ -2925,7 +2925,7 @@ namespace Elrevia.Data
 				Strings.ResourceStrings.ResolveString(651014));
 				if (a >= 0)
 				{
-					// Skips the 8-character "DEFINER=" plus the opening quote; iiz is 1-based, so
+					// Skips the 8-character "DEFINER=" plus the opening quote; CopyStringPart is 1-based, so
 					// a + 1 is the first character of the name.
 					a = a + 8 + 1;
 					string e = owner.SqlIdentifierQuoteSuffix;
@@ -2934,7 +2934,7 @@ namespace Elrevia.Data
 					// null.
 					if (d > 0)
 					{
-						b = Elrevia.Delphi.Units.System.iiz(c, a + 1, d - a);
+						b = Elrevia.Delphi.Units.System.CopyStringPart(c, a + 1, d - a);
 					}
 				}
 				h = b;
@@ -3037,7 +3037,7 @@ namespace Elrevia.Data
 					{
 						currentParameter = (parameters[parameterIndex] as TDBXMySqlCustomMetaDataReader.TDBXMySqlParameter);
 						// Filter param
-						if (Elrevia.Data.Units.DBXPlatformUtil.StringIsNil(parameterFilter) || Elrevia.Delphi.Units.System.iin(parameterFilter, currentParameter.FName) == 0)
+						if (Elrevia.Data.Units.DBXPlatformUtil.StringIsNil(parameterFilter) || Elrevia.Delphi.Units.System.CompareStrings(parameterFilter, currentParameter.FName) == 0)
 						{
 							return true;
 						}

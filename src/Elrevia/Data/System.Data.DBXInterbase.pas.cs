@@ -421,7 +421,7 @@ namespace Elrevia.Data
                         // The copy is 1-based, starting at position 9 with a length of Length - 8.
                         // That drops exactly eight characters, the length of DefaultValuePrefix.
                         // For example, "DEFAULT 0" becomes "0".
-                        b = Elrevia.Delphi.Units.System.iiz(b, 9, (b != null ? b.Length : 0) - 8);
+                        b = Elrevia.Delphi.Units.System.CopyStringPart(b, 9, (b != null ? b.Length : 0) - 8);
                     }
                 }
                 a = b;
@@ -659,8 +659,8 @@ namespace Elrevia.Data
         protected internal override void SetContext([In] TDBXProviderContext Context)
         {
             base.SetContext(Context);
-            UnicodeCharSetEnabled = Elrevia.Delphi.Units.System.iin(Context.GetVendorProperty(Strings.ResourceStrings.ResolveString(163060)), Strings.ResourceStrings.ResolveString(163094)) == 0;
-            IdentifierQuoteChar = Elrevia.Data.Units.DBXPlatformUtil.C_Conditional(Elrevia.Delphi.Units.System.iin(Context.GetVendorProperty(Strings.ResourceStrings.ResolveString(163106)), Strings.ResourceStrings.ResolveString(163142)) == 0, Strings.ResourceStrings.ResolveString(163154), "");
+            UnicodeCharSetEnabled = Elrevia.Delphi.Units.System.CompareStrings(Context.GetVendorProperty(Strings.ResourceStrings.ResolveString(163060)), Strings.ResourceStrings.ResolveString(163094)) == 0;
+            IdentifierQuoteChar = Elrevia.Data.Units.DBXPlatformUtil.C_Conditional(Elrevia.Delphi.Units.System.CompareStrings(Context.GetVendorProperty(Strings.ResourceStrings.ResolveString(163106)), Strings.ResourceStrings.ResolveString(163142)) == 0, Strings.ResourceStrings.ResolveString(163154), "");
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -8,35 +8,35 @@ namespace Elrevia.Data
 { 
 
     /// <summary>
-    /// Holds a 64-bit integer for the current row. The value is fetched again only when Y9i0me4CQ
-    /// reports a Generation different from the one last seen in hU7r8Ik0s.
+    /// Holds a 64-bit integer for the current row. The value is fetched again only when Row
+    /// reports a Generation different from the one last seen in Ordinal.
     /// </summary>
     [Elrevia.Delphi.TUnitName("Elrevia.Data.DBXCommon")]
     public class TDBXInt64Value : TDBXWritableValue
     {
         internal long int64Value;
         /// <summary>
-        /// Sends the cached int64Value to Y9i0me4CQ. There is no null check here, so it must be
-        /// called only while Y9i0me4CQ is set.
+        /// Sends the cached int64Value to Row. There is no null check here, so it must be
+        /// called only while Row is set.
         /// </summary>
-        internal override void PushToHandle()
+        internal override void ApplyValue()
         {
-            Y9i0me4CQ.SetInt64(this, int64Value);
+            Row.SetInt64(this, int64Value);
         }
         public override bool IsNull()
         {
             // The Generation comparison makes repeated reads within one row cost a single driver
-            // call. Without Y9i0me4CQ, the cached value and els stand as they are.
-            if (Y9i0me4CQ != null && hU7r8Ik0s != Y9i0me4CQ.Generation)
+            // call. Without Row, the cached value and NullState stand as they are.
+            if (Row != null && Ordinal != Row.Generation)
             {
-                Y9i0me4CQ.GetInt64(this, ref int64Value, ref els);
+                Row.GetInt64(this, ref int64Value, ref NullState);
                 // The stamp is taken only after the fetch, so a fetch that throws is retried on
                 // the next read.
-                hU7r8Ik0s = Y9i0me4CQ.Generation;
+                Ordinal = Row.Generation;
             }
-            // A nonzero els means null. The same read that refreshes int64Value also refreshes
-            // els.
-            bool a = (uint)(int)els != 0;
+            // A nonzero NullState means null. The same read that refreshes int64Value also refreshes
+            // NullState.
+            bool a = (uint)(int)NullState != 0;
             return a;
         }
         static TDBXInt64Value()
@@ -56,8 +56,8 @@ namespace Elrevia.Data
             public Int64ValueFactory()
             {
                 FInstanceTypeHandle = typeof(TDBXInt64Value).TypeHandle;
-                // Every factory here links to ValueFactoryBase.elq as its parent.
-                FClassParent = TDBXWritableValue.ValueFactoryBase.elq;
+                // Every factory here links to ValueFactoryBase.WritableValueInstance as its parent.
+                FClassParent = TDBXWritableValue.ValueFactoryBase.WritableValueInstance;
             }
             static Int64ValueFactory()
             {
@@ -74,51 +74,51 @@ namespace Elrevia.Data
         }
         public override long GetInt64()
         {
-            // Same refresh rule as IsNull. Calling either one brings both int64Value and els up to
+            // Same refresh rule as IsNull. Calling either one brings both int64Value and NullState up to
             // date for the row.
-            if (Y9i0me4CQ != null && hU7r8Ik0s != Y9i0me4CQ.Generation)
+            if (Row != null && Ordinal != Row.Generation)
             {
-                Y9i0me4CQ.GetInt64(this, ref int64Value, ref els);
-                hU7r8Ik0s = Y9i0me4CQ.Generation;
+                Row.GetInt64(this, ref int64Value, ref NullState);
+                Ordinal = Row.Generation;
             }
             long Result = int64Value;
             return Result;
         }
         public override void SetInt64(long Value)
         {
-            // els is cleared before the value is stored and elo is set after, so the value then
+            // NullState is cleared before the value is stored and HasPendingValue is set after, so the value then
             // reads as non-null. This holds until a new Generation causes a refetch, which
             // overwrites both fields.
-            els = false;
+            NullState = false;
             int64Value = Value;
-            elo = true;
+            HasPendingValue = true;
         }
     }
 
     /// <summary>
     /// Double counterpart of TDBXInt64Value. It follows the same rules for Generation-based
-    /// refetch, els and elo.
+    /// refetch, NullState and HasPendingValue.
     /// </summary>
     [Elrevia.Delphi.TUnitName("Elrevia.Data.DBXCommon")]
     public class TDBXDoubleValue : TDBXWritableValue
     {
         internal double doubleValue;
 
-        internal override void PushToHandle()
+        internal override void ApplyValue()
         {
-            // Like the integer version, this assumes Y9i0me4CQ is non-null.
-            Y9i0me4CQ.SetDouble(this, doubleValue);
+            // Like the integer version, this assumes Row is non-null.
+            Row.SetDouble(this, doubleValue);
         }
         public override bool IsNull()
         {
-            if (Y9i0me4CQ != null && hU7r8Ik0s != Y9i0me4CQ.Generation)
+            if (Row != null && Ordinal != Row.Generation)
             {
-                // GetDouble fills doubleValue and els in one call, so both always describe the
+                // GetDouble fills doubleValue and NullState in one call, so both always describe the
                 // same row.
-                Y9i0me4CQ.GetDouble(this, ref doubleValue, ref els);
-                hU7r8Ik0s = Y9i0me4CQ.Generation;
+                Row.GetDouble(this, ref doubleValue, ref NullState);
+                Ordinal = Row.Generation;
             }
-            bool a = (uint)(int)els != 0;
+            bool a = (uint)(int)NullState != 0;
             return a;
         }
         static TDBXDoubleValue()
@@ -137,7 +137,7 @@ namespace Elrevia.Data
             public DoubleValueFactory()
             {
                 FInstanceTypeHandle = typeof(TDBXDoubleValue).TypeHandle;
-                FClassParent = TDBXWritableValue.ValueFactoryBase.elq;
+                FClassParent = TDBXWritableValue.ValueFactoryBase.WritableValueInstance;
             }
             static DoubleValueFactory()
             {
@@ -152,20 +152,20 @@ namespace Elrevia.Data
         }
         public override double GetDouble()
         {
-            if (Y9i0me4CQ != null && hU7r8Ik0s != Y9i0me4CQ.Generation)
+            if (Row != null && Ordinal != Row.Generation)
             {
-                Y9i0me4CQ.GetDouble(this, ref doubleValue, ref els);
-                hU7r8Ik0s = Y9i0me4CQ.Generation;
+                Row.GetDouble(this, ref doubleValue, ref NullState);
+                Ordinal = Row.Generation;
             }
             double Result = doubleValue;
             return Result;
         }
         public override void SetDouble(double Value)
         {
-            els = false;
+            NullState = false;
             doubleValue = Value;
             // Set only after doubleValue is stored.
-            elo = true;
+            HasPendingValue = true;
         }
     }
 
@@ -177,20 +177,20 @@ namespace Elrevia.Data
     public class TDBXBcdValue : TDBXWritableValue
     {
         internal TBcd bcdValue;
-        internal override void PushToHandle()
+        internal override void ApplyValue()
         {
             // bcdValue is passed by ref, so the driver reads the cached struct directly rather
             // than a copy.
-            Y9i0me4CQ.SetBCD(this, ref bcdValue);
+            Row.SetBCD(this, ref bcdValue);
         }
         public override bool IsNull()
         {
-            if (Y9i0me4CQ != null && hU7r8Ik0s != Y9i0me4CQ.Generation)
+            if (Row != null && Ordinal != Row.Generation)
             {
-                Y9i0me4CQ.GetBcd(this, ref bcdValue, ref els);
-                hU7r8Ik0s = Y9i0me4CQ.Generation;
+                Row.GetBcd(this, ref bcdValue, ref NullState);
+                Ordinal = Row.Generation;
             }
-            bool a = (uint)(int)els != 0;
+            bool a = (uint)(int)NullState != 0;
             return a;
         }
         public override TBcd GetBcd()
@@ -199,10 +199,10 @@ namespace Elrevia.Data
             // Starts from an initialised struct so the result is well formed even before the
             // assignment below.
             a.__Initialize__();
-            if (Y9i0me4CQ != null && hU7r8Ik0s != Y9i0me4CQ.Generation)
+            if (Row != null && Ordinal != Row.Generation)
             {
-                Y9i0me4CQ.GetBcd(this, ref bcdValue, ref els);
-                hU7r8Ik0s = Y9i0me4CQ.Generation;
+                Row.GetBcd(this, ref bcdValue, ref NullState);
+                Ordinal = Row.Generation;
             }
             a = bcdValue;
             // cmu runs on the returned copy, not on the cached bcdValue, so the cache is left as
@@ -229,7 +229,7 @@ namespace Elrevia.Data
             public BcdValueFactory()
             {
                 FInstanceTypeHandle = typeof(TDBXBcdValue).TypeHandle;
-                FClassParent = TDBXWritableValue.ValueFactoryBase.elq;
+                FClassParent = TDBXWritableValue.ValueFactoryBase.WritableValueInstance;
             }
             static BcdValueFactory()
             {
@@ -244,14 +244,14 @@ namespace Elrevia.Data
         }
         public override unsafe void SetBcd([In] TBcd Value)
         {
-            els = false;
+            NullState = false;
             // The value is written through a pinned pointer so that cmu then acts on the stored
             // field itself.
             fixed (TBcd* p = &bcdValue)
             {
                 *p = Value;
                 (*p).cmu();
-                elo = true;
+                HasPendingValue = true;
             }
         }
     }

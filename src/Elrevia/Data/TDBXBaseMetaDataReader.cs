@@ -606,7 +606,7 @@ namespace Elrevia.Data
 		{
 			// The base reader has no product name. Subclasses must override this, or the call
 			// throws.
-			throw new TDBXMetaDataError(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Data.Units.DBXMetaDataReader), "qqkNUtfU4U4tsLTvy2tEvGKg1ORlAIv6Y4GmyoLcOINcvMUbbNK7mh8s8WoLaaJkFbFTIvt8DjoTOIgzXEZ8qu" + "wwYwDZQ4SmVHXtFCWQnarrym59P1Op8b9WwulSKuO" + ""));
+			throw new TDBXMetaDataError(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXMetaDataReader), "qqkNUtfU4U4tsLTvy2tEvGKg1ORlAIv6Y4GmyoLcOINcvMUbbNK7mh8s8WoLaaJkFbFTIvt8DjoTOIgzXEZ8qu" + "wwYwDZQ4SmVHXtFCWQnarrym59P1Op8b9WwulSKuO" + ""));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -895,37 +895,37 @@ namespace Elrevia.Data
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal virtual string GetSqlForDataTypes()
 		{
-			throw new TDBXMetaDataError(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Data.Units.DBXMetaDataReader), "6JETw7sqgMsDLzQwUCXfL0uzsn6qOdK5OimiLcNr3Oc0qu" + "vd8qBIEND9lGpGiblWJp0Oxgoe3d9hCFvYuFx3xmqQ9fuZaHfb7WvVZiQaaLMHfNvsTFQwMDIdjAO" + "ZiKjj8wadwoYK5kaZIyERM0ME"));
+			throw new TDBXMetaDataError(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXMetaDataReader), "6JETw7sqgMsDLzQwUCXfL0uzsn6qOdK5OimiLcNr3Oc0qu" + "vd8qBIEND9lGpGiblWJp0Oxgoe3d9hCFvYuFx3xmqQ9fuZaHfb7WvVZiQaaLMHfNvsTFQwMDIdjAO" + "ZiKjj8wadwoYK5kaZIyERM0ME"));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal virtual string GetSqlForCatalogs()
 		{
-			throw new TDBXMetaDataError(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Data.Units.DBXMetaDataReader), "1aaaOoUo5BR3cPxQYxgZPY3ySCd8pAjTs5YOb8" + "FlyL93EApYK5op5T9pZkptocGu7yNcWqgu4B8Go9dhIJ7FVWoqQYWJkbY2gPWbppo8Nl2LezOQMB" + "BtnZhUrcNDRSFRM1ynIzWWmiYaDZ2S4sFvMro63VhWEDhWKhZG3KI7OSkmK"));
+			throw new TDBXMetaDataError(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXMetaDataReader), "1aaaOoUo5BR3cPxQYxgZPY3ySCd8pAjTs5YOb8" + "FlyL93EApYK5op5T9pZkptocGu7yNcWqgu4B8Go9dhIJ7FVWoqQYWJkbY2gPWbppo8Nl2LezOQMB" + "BtnZhUrcNDRSFRM1ynIzWWmiYaDZ2S4sFvMro63VhWEDhWKhZG3KI7OSkmK"));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal virtual string GetSqlForSchemas()
 		{
-			throw new TDBXMetaDataError(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Data.Units.DBXMetaDataReader), "ByawDlLHw7ajbqvdZdOZvqSHEvIhmlpdF08WtsL" + "Y8orEuj6LDflMs0O7KiP1S2fagB6aktIWfjWvqgxKkpq6RnSiJJ6aqPlPLI9ZmjKH58RLHa2V6LA" + "1KEX5483sJS1acDyq6MMXPFMa42CAhsnn2AoM"));
+			throw new TDBXMetaDataError(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXMetaDataReader), "ByawDlLHw7ajbqvdZdOZvqSHEvIhmlpdF08WtsL" + "Y8orEuj6LDflMs0O7KiP1S2fagB6aktIWfjWvqgxKkpq6RnSiJJ6aqPlPLI9ZmjKH58RLHa2V6LA" + "1KEX5483sJS1acDyq6MMXPFMa42CAhsnn2AoM"));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal virtual string GetSqlForTables()
 		{
-			throw new TDBXMetaDataError(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Data.Units.DBXMetaDataReader), "6q5BKyyjG4XNeFCUF2w42dkqnb68NmEHf|xq88cmN" + "YjV|M7YVOS3awmzINv55VcsA7xs5vPXqjqOe8hMLWmaw1Bnfny94KV8C9QLN0KpSdJYxDeY3Fe20CG" + "dNpdIuQYclb3ts2QHj"));
+			throw new TDBXMetaDataError(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXMetaDataReader), "6q5BKyyjG4XNeFCUF2w42dkqnb68NmEHf|xq88cmN" + "YjV|M7YVOS3awmzINv55VcsA7xs5vPXqjqOe8hMLWmaw1Bnfny94KV8C9QLN0KpSdJYxDeY3Fe20CG" + "dNpdIuQYclb3ts2QHj"));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal virtual string GetSqlForViews()
 		{
-			throw new TDBXMetaDataError(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Data.Units.DBXMetaDataReader), "KAAAdmGvQZK1pk3mcUzMfKkCZryY9FkyhxMLim" + "qW|RW1XRV8j9iGoD|T7aalBROKd12Ev1isqERPeT1mlV30Q3KWP|TElsXM1BFla0umQ8p8UWuDSmMD" + "weESo|DgT9hVXxl0OsMvmlvlbkbx2QRNwB4ZQBLF48dEAKC3QYyD|RRotuVUewLeoil3uVQ6CuHFLpkm" + "9X|Rctga3bIb9"));
+			throw new TDBXMetaDataError(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXMetaDataReader), "KAAAdmGvQZK1pk3mcUzMfKkCZryY9FkyhxMLim" + "qW|RW1XRV8j9iGoD|T7aalBROKd12Ev1isqERPeT1mlV30Q3KWP|TElsXM1BFla0umQ8p8UWuDSmMD" + "weESo|DgT9hVXxl0OsMvmlvlbkbx2QRNwB4ZQBLF48dEAKC3QYyD|RRotuVUewLeoil3uVQ6CuHFLpkm" + "9X|Rctga3bIb9"));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal virtual string GetSqlForColumns()
 		{
-			throw new TDBXMetaDataError(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Data.Units.DBXMetaDataReader), "5kPJhoniTjU4O4kf1r6QzIA7kXKjK5kbceLKcPlO" + "Q7rPjwvruBzEvHaAoaQb1CzaRVATPJsTt80kb9PEbu8YcsakGB3yeXYq7kHwMtcB4Ti2OXpsCuycYU" + "mOcapMCPDQzZ2PEdHwrbcisPl8lDkjiEQsq7l3cjPoSMdojTswAiIxeLOxnMVmlW8d9pESQYHLJbf37X" + "EIfetpw"));
+			throw new TDBXMetaDataError(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXMetaDataReader), "5kPJhoniTjU4O4kf1r6QzIA7kXKjK5kbceLKcPlO" + "Q7rPjwvruBzEvHaAoaQb1CzaRVATPJsTt80kb9PEbu8YcsakGB3yeXYq7kHwMtcB4Ti2OXpsCuycYU" + "mOcapMCPDQzZ2PEdHwrbcisPl8lDkjiEQsq7l3cjPoSMdojTswAiIxeLOxnMVmlW8d9pESQYHLJbf37X" + "EIfetpw"));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -940,91 +940,91 @@ namespace Elrevia.Data
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal virtual string GetSqlForIndexes()
 		{
-			throw new TDBXMetaDataError(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Data.Units.DBXMetaDataReader), "AjX3BvThm5bqu5QM5WgUEvvi5Mz2TJz5GS02bf" + "GqeHea62f80DwYYSwGbujJnRUhCB2qF25qoOCLVKwUxjtBvFbaERiHRfNuWAodPnxeK0666w1atIcN" + "BGwJlNCbVWpunI7s8HX26p9orxgTF3gWMou8EkmaOl"));
+			throw new TDBXMetaDataError(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXMetaDataReader), "AjX3BvThm5bqu5QM5WgUEvvi5Mz2TJz5GS02bf" + "GqeHea62f80DwYYSwGbujJnRUhCB2qF25qoOCLVKwUxjtBvFbaERiHRfNuWAodPnxeK0666w1atIcN" + "BGwJlNCbVWpunI7s8HX26p9orxgTF3gWMou8EkmaOl"));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal virtual string GetSqlForIndexColumns()
 		{
-			throw new TDBXMetaDataError(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Data.Units.DBXMetaDataReader), "UG12PsD20PviWG6Pgne2O2CxDAJlBbaXxg9HGrfn" + "5CZUaorgrlwupLxgXmuTwhLMMEaBNHr2EXdt2xOJ66|e2gGpstJra8uy7tSpNvTL1zLCwPFbHNGCeO" + "R1KohZFKZFLvvKanlQJPn87kZJXcBzEWHseUC5"));
+			throw new TDBXMetaDataError(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXMetaDataReader), "UG12PsD20PviWG6Pgne2O2CxDAJlBbaXxg9HGrfn" + "5CZUaorgrlwupLxgXmuTwhLMMEaBNHr2EXdt2xOJ66|e2gGpstJra8uy7tSpNvTL1zLCwPFbHNGCeO" + "R1KohZFKZFLvvKanlQJPn87kZJXcBzEWHseUC5"));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal virtual string GetSqlForForeignKeys()
 		{
-			throw new TDBXMetaDataError(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Data.Units.DBXMetaDataReader), "KCtkdc5BH79fBZHqD0tFBUWAhaSRoZvhM0I6YO" + "IOqtCWmMm8G1NXOsj6X4cGrtRYAEKFCIXUjqRXyVU9uAL1dhOQVgvakje7kOHdKUyi94A63Nq8hCAf" + "sXxaICpmrvrMXWOHhbtGJzzs6ZgrGkSQusd8Ovl32|yUpnejvZZ|7G9"));
+			throw new TDBXMetaDataError(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXMetaDataReader), "KCtkdc5BH79fBZHqD0tFBUWAhaSRoZvhM0I6YO" + "IOqtCWmMm8G1NXOsj6X4cGrtRYAEKFCIXUjqRXyVU9uAL1dhOQVgvakje7kOHdKUyi94A63Nq8hCAf" + "sXxaICpmrvrMXWOHhbtGJzzs6ZgrGkSQusd8Ovl32|yUpnejvZZ|7G9"));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal virtual string GetSqlForForeignKeyColumns()
 		{
-			throw new TDBXMetaDataError(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Data.Units.DBXMetaDataReader), "5SOJy3J7Wmb4NgiuryxUN36F|HCIjTVl0zYNDO" + "72Q0J6GAzb2vn4e1tIFmvM4VMC3R|Tagvwd|bpny4RorRM2dZf7tme5YKTc4oEFpAwL53mrKMa0ZLB" + "kEaGVv3NX37fe2D0zgOpelJw7zR9kvyXPCHykoeaLzqNItu2v64jK"));
+			throw new TDBXMetaDataError(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXMetaDataReader), "5SOJy3J7Wmb4NgiuryxUN36F|HCIjTVl0zYNDO" + "72Q0J6GAzb2vn4e1tIFmvM4VMC3R|Tagvwd|bpny4RorRM2dZf7tme5YKTc4oEFpAwL53mrKMa0ZLB" + "kEaGVv3NX37fe2D0zgOpelJw7zR9kvyXPCHykoeaLzqNItu2v64jK"));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal virtual string GetSqlForSynonyms()
 		{
-			throw new TDBXMetaDataError(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Data.Units.DBXMetaDataReader), "Qmc|L6n3QPbRqd5OlDhmArTZe3Di0Nguas3GaY" + "OGsLTegOwylPrmPJFMGkH6ZHBLndjld0wRqofplHyBieV2ZuqzAjJYhUfwBh|peMg9FTkO6mhm5iQn" + "xDVC82GVzsmf6fHIK81|ak9QmPwEnMTskfjgv9fdUUTLYCtPMNzNcm9"));
+			throw new TDBXMetaDataError(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXMetaDataReader), "Qmc|L6n3QPbRqd5OlDhmArTZe3Di0Nguas3GaY" + "OGsLTegOwylPrmPJFMGkH6ZHBLndjld0wRqofplHyBieV2ZuqzAjJYhUfwBh|peMg9FTkO6mhm5iQn" + "xDVC82GVzsmf6fHIK81|ak9QmPwEnMTskfjgv9fdUUTLYCtPMNzNcm9"));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal virtual string GetSqlForProcedures()
 		{
-			throw new TDBXMetaDataError(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Data.Units.DBXMetaDataReader), "TE5230SO7iAibsGSggMI54D3jJNxtIiegl4lu4" + "dyHB0oKNbBw9xsjDnTW5iTBOtFp0VOGGsMrjBKuRkd5F2gKYIJtyL7ng6Idra6nxaFuPz6l3Qbukcp" + "mH3uTIBgZaNqWrajzQLXLMLkU8naY2QTVwlKfg|VdbQJFsSwyAyB5"));
+			throw new TDBXMetaDataError(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXMetaDataReader), "TE5230SO7iAibsGSggMI54D3jJNxtIiegl4lu4" + "dyHB0oKNbBw9xsjDnTW5iTBOtFp0VOGGsMrjBKuRkd5F2gKYIJtyL7ng6Idra6nxaFuPz6l3Qbukcp" + "mH3uTIBgZaNqWrajzQLXLMLkU8naY2QTVwlKfg|VdbQJFsSwyAyB5"));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal virtual string GetSqlForProcedureSources()
 		{
-			throw new TDBXMetaDataError(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Data.Units.DBXMetaDataReader), "Hyanef7IpWnCU6mz1gGQEmm7CMixyGc7URY1Z2" + "Ns4lQQpKlold6EpDDcy5Ef2RW1|R9XkQwkQiWCTOPSzC9tBSxf3P3kePnuvxcKcrYTSH1V1BUazVNSo" + "FqneZ6PsZO7I4NHzSkNFZ5i|n9XKVkUxCPcVm4"));
+			throw new TDBXMetaDataError(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXMetaDataReader), "Hyanef7IpWnCU6mz1gGQEmm7CMixyGc7URY1Z2" + "Ns4lQQpKlold6EpDDcy5Ef2RW1|R9XkQwkQiWCTOPSzC9tBSxf3P3kePnuvxcKcrYTSH1V1BUazVNSo" + "FqneZ6PsZO7I4NHzSkNFZ5i|n9XKVkUxCPcVm4"));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal virtual string GetSqlForProcedureParameters()
 		{
-			throw new TDBXMetaDataError(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Data.Units.DBXMetaDataReader), "UL2KAaPKTZLOCQPU4UHzv2Z5zKwTURe1RKHisV8" + "blm7Bj2vDyWaw20L2KnDPzd5tdJVTFg1RGUExk7KkxlnwmTwyAiC1cPEhdAQiOycJix8YRtnh76q91" + "rrHq542A5fazyOaVXVkbl6o1MSRfbEEtV8x|p52VqS"));
+			throw new TDBXMetaDataError(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXMetaDataReader), "UL2KAaPKTZLOCQPU4UHzv2Z5zKwTURe1RKHisV8" + "blm7Bj2vDyWaw20L2KnDPzd5tdJVTFg1RGUExk7KkxlnwmTwyAiC1cPEhdAQiOycJix8YRtnh76q91" + "rrHq542A5fazyOaVXVkbl6o1MSRfbEEtV8x|p52VqS"));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal virtual string GetSqlForPackages()
 		{
-			throw new TDBXMetaDataError(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Data.Units.DBXMetaDataReader), "lgncyeLo|nyrgNLvEkZEmPwg1qQanM6L0614EK" + "OU4rEGBByI1F7A9fsRhqULQ3nkmptuPrmcmK|YJVH4yUyMhgxkP5Y9feWHbb|PWZ7pVs9x3b5g|NQO" + "T0fGU1YPlAPvmdEnY9tRAk37XcsLzIKMiC3AlZXLe49ucL2dvrBxvYu6"));
+			throw new TDBXMetaDataError(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXMetaDataReader), "lgncyeLo|nyrgNLvEkZEmPwg1qQanM6L0614EK" + "OU4rEGBByI1F7A9fsRhqULQ3nkmptuPrmcmK|YJVH4yUyMhgxkP5Y9feWHbb|PWZ7pVs9x3b5g|NQO" + "T0fGU1YPlAPvmdEnY9tRAk37XcsLzIKMiC3AlZXLe49ucL2dvrBxvYu6"));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal virtual string GetSqlForPackageProcedures()
 		{
-			throw new TDBXMetaDataError(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Data.Units.DBXMetaDataReader), "Vk31j5VD2KiejKe|nApikt|XSiOwe7RD89gAd|HkRIXREnXzdhB7UUctG2BA28KCvYAXDPCLTEavLEpLD0fs6rq4lf|ed0|uB6HJ|ZfgAAlDEASepOODl6agd5eK1D3eY0rz5X1Ji5KKwpx7FxLbMpEfOdIYG7ebiuB|MSSM8gKmOET5"));
+			throw new TDBXMetaDataError(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXMetaDataReader), "Vk31j5VD2KiejKe|nApikt|XSiOwe7RD89gAd|HkRIXREnXzdhB7UUctG2BA28KCvYAXDPCLTEavLEpLD0fs6rq4lf|ed0|uB6HJ|ZfgAAlDEASepOODl6agd5eK1D3eY0rz5X1Ji5KKwpx7FxLbMpEfOdIYG7ebiuB|MSSM8gKmOET5"));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal virtual string GetSqlForPackageProcedureParameters()
 		{
-			throw new TDBXMetaDataError(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Data.Units.DBXMetaDataReader), "na2rMOqLNTAiPeKVbtpXLOONBPO8Rj4Hmi6qUl" + "DS1u3jGf6AahIhW7JDsuHB5jbD2r2XJ3HcWsIffmjVewSCIWhkGEajETMAHVvChXWaqn9|s5hCz3Eo" + "ruyaDZVvDBNZbGnYdc0tzQeT6NIGXy106etcbTg4J4izGobreaEzxZSGClskCXoQpj9X8tHg8|9hZgQn" + "0iNdElr"));
+			throw new TDBXMetaDataError(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXMetaDataReader), "na2rMOqLNTAiPeKVbtpXLOONBPO8Rj4Hmi6qUl" + "DS1u3jGf6AahIhW7JDsuHB5jbD2r2XJ3HcWsIffmjVewSCIWhkGEajETMAHVvChXWaqn9|s5hCz3Eo" + "ruyaDZVvDBNZbGnYdc0tzQeT6NIGXy106etcbTg4J4izGobreaEzxZSGClskCXoQpj9X8tHg8|9hZgQn" + "0iNdElr"));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal virtual string GetSqlForPackageSources()
 		{
-			throw new TDBXMetaDataError(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Data.Units.DBXMetaDataReader), "cdrf7ltqPHOxYsKIbyZSNqQ0nIenLPeMfEgbQk" + "JyDCc2WtvRBjgQegzCOq3LaOp8Lwl2CXyHfTbxEVTlp67vDswpP4fzD29QzObWeBfpgLMd7hcdDsNc" + "QcPhDasAvb6YE4RDN8ihEuC1Bx650WIgiUtg6IqiBRr84F5jw06Z1KwEwQK"));
+			throw new TDBXMetaDataError(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXMetaDataReader), "cdrf7ltqPHOxYsKIbyZSNqQ0nIenLPeMfEgbQk" + "JyDCc2WtvRBjgQegzCOq3LaOp8Lwl2CXyHfTbxEVTlp67vDswpP4fzD29QzObWeBfpgLMd7hcdDsNc" + "QcPhDasAvb6YE4RDN8ihEuC1Bx650WIgiUtg6IqiBRr84F5jw06Z1KwEwQK"));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal virtual string GetSqlForUsers()
 		{
-			throw new TDBXMetaDataError(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Data.Units.DBXMetaDataReader), "w5RRdY3FegHq6NTyLfrw4OB0kSyOkJ5nEUQ137" + "ihBLjdpUqeesHFXcBa40bp1g08fFm0HYhugd|Orkf1mgFEVlyXG1ldfrnLDqaLT99Rcr|bvZXKd8d5" + "WLN0crvJyDbpP0Q1yKf|CygtNFMOZ4|ZPKFniOuxqRtnvgXqFb|dRu"));
+			throw new TDBXMetaDataError(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXMetaDataReader), "w5RRdY3FegHq6NTyLfrw4OB0kSyOkJ5nEUQ137" + "ihBLjdpUqeesHFXcBa40bp1g08fFm0HYhugd|Orkf1mgFEVlyXG1ldfrnLDqaLT99Rcr|bvZXKd8d5" + "WLN0crvJyDbpP0Q1yKf|CygtNFMOZ4|ZPKFniOuxqRtnvgXqFb|dRu"));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal virtual string GetSqlForRoles()
 		{
-			throw new TDBXMetaDataError(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Data.Units.DBXMetaDataReader), "EkfJqtBuqTuGdyIblwqurvXyXZcHLKV24TTrUu" + "tNRfg2EI6kU7wqvwTNoY4s2Vxui|NyXz8vFO3tEcB5bfYXzpBvasrYTpStp9jSHqLc3ii|Th|lb7ij" + "wXprV093aSFOj3lXSK2CxZ8FTXOosXAPJcXxvuFweTvQqFjBgorfkWy"));
+			throw new TDBXMetaDataError(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXMetaDataReader), "EkfJqtBuqTuGdyIblwqurvXyXZcHLKV24TTrUu" + "tNRfg2EI6kU7wqvwTNoY4s2Vxui|NyXz8vFO3tEcB5bfYXzpBvasrYTpStp9jSHqLc3ii|Th|lb7ij" + "wXprV093aSFOj3lXSK2CxZ8FTXOosXAPJcXxvuFweTvQqFjBgorfkWy"));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal virtual string GetSqlForReservedWords()
 		{
-			throw new TDBXMetaDataError(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Data.Units.DBXMetaDataReader), "XlnmZCF8pd|qr5V32fDZCOX9s9M1Yo7Lsxghud" + "D0afONM3|1SVaRQ1qdEj2j0WZRm97aVfaQ0UIS5XKM6I3Uh2kZ83PJd0umFomUXmj|0OCJ0xLRj6ZCz" + "xQpdnfScCmAjr6x0SLuplXvnew24GlYLgZKIkWO39IVgnqoVRMVxnrmKc"));
+			throw new TDBXMetaDataError(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXMetaDataReader), "XlnmZCF8pd|qr5V32fDZCOX9s9M1Yo7Lsxghud" + "D0afONM3|1SVaRQ1qdEj2j0WZRm97aVfaQ0UIS5XKM6I3Uh2kZ83PJd0umFomUXmj|0OCJ0xLRj6ZCz" + "xQpdnfScCmAjr6x0SLuplXvnew24GlYLgZKIkWO39IVgnqoVRMVxnrmKc"));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -1147,7 +1147,7 @@ namespace Elrevia.Data
 					A = A + 1;
 					do
 					{
-						if (Elrevia.Delphi.Units.System.iin(Elrevia.Vcl.Units.SysUtils.WideUpperCase(LColumns[C].ColumnName), "AGVv28DnM3dOwLgH5ZzoXVzRSJblMFZkZZj1MZct") == 0)
+						if (Elrevia.Delphi.Units.System.CompareStrings(Elrevia.Vcl.Units.SysUtils.WideUpperCase(LColumns[C].ColumnName), "AGVv28DnM3dOwLgH5ZzoXVzRSJblMFZkZZj1MZct") == 0)
 						{
 							return C;
 						}
@@ -1167,15 +1167,15 @@ namespace Elrevia.Data
 				string LIdQuoteChar = this.SqlIdentifierQuoteChar;
 				string LIdQuotePrefix = this.SqlIdentifierQuotePrefix;
 				string LIdQuoteSuffix = this.SqlIdentifierQuoteSuffix;
-				if (Elrevia.Delphi.Units.System.iin(LIdQuoteChar, "") == 0)
+				if (Elrevia.Delphi.Units.System.CompareStrings(LIdQuoteChar, "") == 0)
 				{
 					LIdQuoteChar = "msT7GHQAbqt7LTt4eBKc3x4a8ubepEbJFs6KPS6KvKkzcyRiWe22fPYfgc7PL7rXcFAQkLb1Zj";
 				}
-				if (Elrevia.Delphi.Units.System.iin(LIdQuotePrefix, "") == 0)
+				if (Elrevia.Delphi.Units.System.CompareStrings(LIdQuotePrefix, "") == 0)
 				{
 					LIdQuotePrefix = "msT7GHQAbqr0YyDcypT2B0";
 				}
-				if (Elrevia.Delphi.Units.System.iin(LIdQuoteSuffix, "") == 0)
+				if (Elrevia.Delphi.Units.System.CompareStrings(LIdQuoteSuffix, "") == 0)
 				{
 					LIdQuoteSuffix = "msT7GHQAbqvEKXxpuoKfzM";
 				}
@@ -1296,7 +1296,7 @@ namespace Elrevia.Data
 					break;
 				default:
 					 {
-						throw new TDBXMetaDataError(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Data.Units.DBXMetaDataReader), "63AxtiQth3MjCR62NoJlz8IEHpbaQBCp6jkRGMmYhxihq5CPOm1jjrvurPdTK206v1MoQ1ltAg1T"));
+						throw new TDBXMetaDataError(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXMetaDataReader), "63AxtiQth3MjCR62NoJlz8IEHpbaQBCp6jkRGMmYhxihq5CPOm1jjrvurPdTK206v1MoQ1ltAg1T"));
 					}
 			}
 			return Result;
@@ -1576,7 +1576,7 @@ namespace Elrevia.Data
 			{
 				if (LToken == -10)
 				{
-					throw new TDBXMetaDataError(Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Data.Units.DBXMetaDataReader), "BR6Ila15LLLn5eiNZ1XUb9PllwLVikQXFnifnoay55MPw53fENwlxL5P7EM8cTJXNbPxlnu4x8jnnAUPAaWS4K" + "0Hj|Rz8Kz0ZLaJmgK5fJLIlaw6es"), new object[]{SqlScanner.SqlQuery}));
+					throw new TDBXMetaDataError(Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXMetaDataReader), "BR6Ila15LLLn5eiNZ1XUb9PllwLVikQXFnifnoay55MPw53fENwlxL5P7EM8cTJXNbPxlnu4x8jnnAUPAaWS4K" + "0Hj|Rz8Kz0ZLaJmgK5fJLIlaw6es"), new object[]{SqlScanner.SqlQuery}));
 				}
 				else
 				{
@@ -1585,13 +1585,13 @@ namespace Elrevia.Data
 					// their text.
 					if (LToken < -1 && LToken != -2 && LToken != -8)
 					{
-						LId = Elrevia.Delphi.Units.System.ijl(SqlScanner.Symbol);
+						LId = Elrevia.Delphi.Units.System.CharToString(SqlScanner.Symbol);
 					}
 					else
 					{
 						LId = SqlScanner.Id;
 					}
-					throw new TDBXMetaDataError(Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Data.Units.DBXMetaDataReader), "cBQSvkrkuIxosE13jt72eU9BAji|c6dF7|Ot04gIcxDfymR2RTLex2rAB|NTeNJDI4hH0DHo9VwGCsg" + "nrM9UfgMRTNNjAK|FA66cRNuevpRQklxpMIKDd8ZZKtoOCk1fbSms|eSY"), new object[]{LId, Command, SqlScanner.SqlQuery}));
+					throw new TDBXMetaDataError(Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXMetaDataReader), "cBQSvkrkuIxosE13jt72eU9BAji|c6dF7|Ot04gIcxDfymR2RTLex2rAB|NTeNJDI4hH0DHo9VwGCsg" + "nrM9UfgMRTNNjAK|FA66cRNuevpRQklxpMIKDd8ZZKtoOCk1fbSms|eSY"), new object[]{LId, Command, SqlScanner.SqlQuery}));
 				}
 			}
 			Result = new TDBXMetaDataCommandParseResult(StartToken, Parameters);
@@ -1931,7 +1931,7 @@ namespace Elrevia.Data
 		/// </summary>
 		[System.Runtime.InteropServices.ComVisible(false)]
 		[System.CLSCompliant(false)]
-		public class ReaderFactory : TDBXMetaDataReader.alm
+		public class ReaderFactory : TDBXMetaDataReader.MetaDataReaderClass
 		{
 			public static TDBXBaseMetaDataReader.ReaderFactory Instance = new TDBXBaseMetaDataReader.ReaderFactory();
 
@@ -1939,7 +1939,7 @@ namespace Elrevia.Data
 			public ReaderFactory()
 			{
 				FInstanceTypeHandle = typeof(TDBXBaseMetaDataReader).TypeHandle;
-				FClassParent = TDBXMetaDataReader.alm.ert;
+				FClassParent = TDBXMetaDataReader.MetaDataReaderClass.ReaderClassInstance;
 			}
 
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -2015,7 +2015,7 @@ namespace Elrevia.Data
 
 			[System.Runtime.InteropServices.ComVisible(false)]
 			[System.CLSCompliant(false)]
-			public class EmptyTableCursorFactory : TDBXDefaultTableStorage.alz
+			public class EmptyTableCursorFactory : TDBXDefaultTableStorage.DefaultTableStorageFactory
 			{
 				public static TDBXBaseMetaDataReader.TDBXEmptyTableCursor.EmptyTableCursorFactory Instance = new TDBXBaseMetaDataReader.TDBXEmptyTableCursor.EmptyTableCursorFactory();
 
@@ -2023,7 +2023,7 @@ namespace Elrevia.Data
 				public EmptyTableCursorFactory()
 				{
 					FInstanceTypeHandle = typeof(TDBXBaseMetaDataReader.TDBXEmptyTableCursor).TypeHandle;
-					FClassParent = TDBXDefaultTableStorage.alz.esn;
+					FClassParent = TDBXDefaultTableStorage.DefaultTableStorageFactory.Instance65;
 				}
 
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -2189,11 +2189,11 @@ namespace Elrevia.Data
 				TDBXColumnDescriptor[] LColumns = this.Columns;
 				if (Ordinal < 0 || Ordinal > (LColumns == null ? 0 : (System.Int32) LColumns.Length))
 				{
-					throw new TDBXMetaDataError(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Data.Units.DBXMetaDataReader), "e3oZCWfRrsbiXlqdlbDw8lzeWW3tiXr4sBIJccFksb"));
+					throw new TDBXMetaDataError(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXMetaDataReader), "e3oZCWfRrsbiXlqdlbDw8lzeWW3tiXr4sBIJccFksb"));
 				}
 				if (ColumnType != 0 && ColumnType != LColumns[Ordinal].ColumnType)
 				{
-					throw new TDBXMetaDataError(Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Data.Units.DBXMetaDataReader), "gcubbh1aWw7h2qec7nBawDKxbAqkQahqdiimIk0BATN|e42wNHJ6azfcSQoIgFicFmLmV8yW"), new object[]{FReader.FContext.GetPlatformTypeName(LColumns[Ordinal].ColumnType, false)}));
+					throw new TDBXMetaDataError(Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXMetaDataReader), "gcubbh1aWw7h2qec7nBawDKxbAqkQahqdiimIk0BATN|e42wNHJ6azfcSQoIgFicFmLmV8yW"), new object[]{FReader.FContext.GetPlatformTypeName(LColumns[Ordinal].ColumnType, false)}));
 				}
 			}
 
@@ -2210,7 +2210,7 @@ namespace Elrevia.Data
 
 			[System.CLSCompliant(false)]
 			[System.Runtime.InteropServices.ComVisible(false)]
-			public class ColumnsTableCursorFactory : TDBXDelegateTableStorage.amj
+			public class ColumnsTableCursorFactory : TDBXDelegateTableStorage.DelegateTableStorageFactory
 			{
 				public static TDBXBaseMetaDataReader.TDBXColumnsTableCursor.ColumnsTableCursorFactory Instance = new TDBXBaseMetaDataReader.TDBXColumnsTableCursor.ColumnsTableCursorFactory();
 
@@ -2218,7 +2218,7 @@ namespace Elrevia.Data
 				public ColumnsTableCursorFactory()
 				{
 					FInstanceTypeHandle = typeof(TDBXBaseMetaDataReader.TDBXColumnsTableCursor).TypeHandle;
-					FClassParent = TDBXDelegateTableStorage.amj.etf;
+					FClassParent = TDBXDelegateTableStorage.DelegateTableStorageFactory.Instance;
 				}
 
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -2470,17 +2470,17 @@ namespace Elrevia.Data
 				TDBXColumnDescriptor[] LColumns = FColumns;
 				if (Ordinal < 0 || Ordinal > (LColumns == null ? 0 : (System.Int32) LColumns.Length))
 				{
-					throw new TDBXMetaDataError(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Data.Units.DBXMetaDataReader), "cXtrlHfTujpKB2Af4Iu52WfElsWfMf7im81uVSgLIt|TtubhSubIQK0u7oBzbmXtRSt"));
+					throw new TDBXMetaDataError(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXMetaDataReader), "cXtrlHfTujpKB2Af4Iu52WfElsWfMf7im81uVSgLIt|TtubhSubIQK0u7oBzbmXtRSt"));
 				}
 				if (ColumnType != 0 && ColumnType != LColumns[Ordinal].ColumnType)
 				{
-					throw new TDBXMetaDataError(Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Data.Units.DBXMetaDataReader), "KC7iXyC16mlI6hLLdNQ3|XZMxTaKVRA36w2l936aF9imqNFRzXBw63Tzf2WD7iBLWHA1RtrCd7wK"), new object[]{FTypeNames.GetPlatformTypeName(LColumns[Ordinal].ColumnType, false)}));
+					throw new TDBXMetaDataError(Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXMetaDataReader), "KC7iXyC16mlI6hLLdNQ3|XZMxTaKVRA36w2l936aF9imqNFRzXBw63Tzf2WD7iBLWHA1RtrCd7wK"), new object[]{FTypeNames.GetPlatformTypeName(LColumns[Ordinal].ColumnType, false)}));
 				}
 			}
 
 			[System.CLSCompliant(false)]
 			[System.Runtime.InteropServices.ComVisible(false)]
-			public class SanitizedTableCursorFactory : TDBXDefaultTableStorage.alz
+			public class SanitizedTableCursorFactory : TDBXDefaultTableStorage.DefaultTableStorageFactory
 			{
 				public static TDBXBaseMetaDataReader.TDBXSanitizedTableCursor.SanitizedTableCursorFactory Instance = new TDBXBaseMetaDataReader.TDBXSanitizedTableCursor.SanitizedTableCursorFactory();
 
@@ -2488,7 +2488,7 @@ namespace Elrevia.Data
 				public SanitizedTableCursorFactory()
 				{
 					FInstanceTypeHandle = typeof(TDBXBaseMetaDataReader.TDBXSanitizedTableCursor).TypeHandle;
-					FClassParent = TDBXDefaultTableStorage.alz.esn;
+					FClassParent = TDBXDefaultTableStorage.DefaultTableStorageFactory.Instance65;
 				}
 
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -2751,7 +2751,7 @@ namespace Elrevia.Data
 					case 17:
 						return FCurrent.MinimumScale;
 					default:
-						throw new System.Exception(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Data.Units.DBXPlatformUtil), "5x3YPQMuQEACkCn1I43YOBS6FQap2JqQKwmXqYEFAS5F1ZaMnnaNYNaqynp9msV8snknkOedKgcsP78HXaDcOL" + "rKYm58m8WlBhYxo51brNc94D7Y6gYAZdc1SV2K2SMvD4GH8nTLxBEnZrZNKS6IavCIIwOV"));
+						throw new System.Exception(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXPlatformUtil), "5x3YPQMuQEACkCn1I43YOBS6FQap2JqQKwmXqYEFAS5F1ZaMnnaNYNaqynp9msV8snknkOedKgcsP78HXaDcOL" + "rKYm58m8WlBhYxo51brNc94D7Y6gYAZdc1SV2K2SMvD4GH8nTLxBEnZrZNKS6IavCIIwOV"));
 				}
 			}
 
@@ -2767,7 +2767,7 @@ namespace Elrevia.Data
 				}
 				else
 				{
-					throw new System.Exception(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Data.Units.DBXPlatformUtil), "e64Fag3XgODWlu5eDuIbpZNIWsy8j36xh8u2UlRqOYb80GkjFCggc3Ls0hycCwInLR5iQptIPke6bQA9SR0dLGO" + "Hnx027qh|qgnbQTeYt|iABQlYE6dcslhwhWnBqLXojYaF"));
+					throw new System.Exception(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXPlatformUtil), "e64Fag3XgODWlu5eDuIbpZNIWsy8j36xh8u2UlRqOYb80GkjFCggc3Ls0hycCwInLR5iQptIPke6bQA9SR0dLGO" + "Hnx027qh|qgnbQTeYt|iABQlYE6dcslhwhWnBqLXojYaF"));
 				}
 				return Result;
 			}
@@ -2783,7 +2783,7 @@ namespace Elrevia.Data
 				}
 				else
 				{
-					throw new System.Exception(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Data.Units.DBXPlatformUtil), "4Fi2HbBxnk6dZBzch0LKu9YCKehBeMgQJXxweT9jNZ702EnfM0FvqHZHsA8ljIfXGnqwpGBC7FkG3fApyGypAh4G" + "LVTeoE|VWFV2v6v1FHF1a3MpM1vfEIq521TFh6e6bQn27L4QzFrA6Y8NJzeVetm4UH3MwNYMsx"));
+					throw new System.Exception(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXPlatformUtil), "4Fi2HbBxnk6dZBzch0LKu9YCKehBeMgQJXxweT9jNZ702EnfM0FvqHZHsA8ljIfXGnqwpGBC7FkG3fApyGypAh4G" + "LVTeoE|VWFV2v6v1FHF1a3MpM1vfEIq521TFh6e6bQn27L4QzFrA6Y8NJzeVetm4UH3MwNYMsx"));
 				}
 				return Result;
 			}
@@ -2822,7 +2822,7 @@ namespace Elrevia.Data
 					case 24:
 						return FCurrent.Unicode;
 					default:
-						throw new System.Exception(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Data.Units.DBXPlatformUtil), "nAPUTj28GVsDJav0sl6d2xTflEGgsi42Kv90Gt7KOJrmxLfv1FIzluY3B0fbhBdtvFDBVv2hvutgq2BqfhH8k|6zpySnbW" + "zwglmHgdmPHYXmN3DOG2Ba99CegvklYDyxqKUdDtSuO7t9VlJmwNR"));
+						throw new System.Exception(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXPlatformUtil), "nAPUTj28GVsDJav0sl6d2xTflEGgsi42Kv90Gt7KOJrmxLfv1FIzluY3B0fbhBdtvFDBVv2hvutgq2BqfhH8k|6zpySnbW" + "zwglmHgdmPHYXmN3DOG2Ba99CegvklYDyxqKUdDtSuO7t9VlJmwNR"));
 				}
 			}
 
@@ -2859,7 +2859,7 @@ namespace Elrevia.Data
 						Result = FCurrent.LiteralSuffix;
 						break;
 					default:
-						throw new System.Exception(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Data.Units.DBXPlatformUtil), "tCBqrf3oRphznWUb4av8FS7SkrGtZvi|q3RCiVeDP49ywdiJ33bOzXlTsa0R4IuX5jId1582qgXItKI|Tbp|YIoZBo5|n" + "xyol|UZCstK2C2qLioZ1in|mqozC7s|4IzIQN2K76hIQbygTAeGAFED0R8"));
+						throw new System.Exception(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXPlatformUtil), "tCBqrf3oRphznWUb4av8FS7SkrGtZvi|q3RCiVeDP49ywdiJ33bOzXlTsa0R4IuX5jId1582qgXItKI|Tbp|YIoZBo5|n" + "xyol|UZCstK2C2qLioZ1in|mqozC7s|4IzIQN2K76hIQbygTAeGAFED0R8"));
 				}
 				return Result;
 			}
@@ -2891,25 +2891,25 @@ namespace Elrevia.Data
 			{
 				if (FRowIndex < 0)
 				{
-					throw new TDBXMetaDataError(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Data.Units.DBXMetaDataReader), "3Jrd59mH5NvRq9CIOHtpf4oFdTSzaF1DhnZAaHd9HZBpgfqoYjWVmFz665dD0QQkP2I5mKFENxDKPQEK5djA1xQ1ovvgE6QtQUETi6nleiW2X9eEA3iAGxNdQGWb3sflpzSTGGRM53gv5Iwp|5EHvZXHj|1hQURi"));
+					throw new TDBXMetaDataError(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXMetaDataReader), "3Jrd59mH5NvRq9CIOHtpf4oFdTSzaF1DhnZAaHd9HZBpgfqoYjWVmFz665dD0QQkP2I5mKFENxDKPQEK5djA1xQ1ovvgE6QtQUETi6nleiW2X9eEA3iAGxNdQGWb3sflpzSTGGRM53gv5Iwp|5EHvZXHj|1hQURi"));
 				}
 				if (FRowIndex >= FTypes.Count)
 				{
-					throw new TDBXMetaDataError(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Data.Units.DBXMetaDataReader), "Af3Vo|d16PSIaMWGNkCAIHPZ0qY4UqkPTlpwTlhq6Lpy6o6YAUOcFZJ|2tiY60ZI6S2Ne49u1zg1QKC1tOezhkAGUs4fGdt" + "NROnSm2xi3Q3T71oaKsTosTFLlR2hNOOQybdxZVtVamP|5QzaUZGSqZYTS9S|lErRFzCzyNLxuz3d"));
+					throw new TDBXMetaDataError(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXMetaDataReader), "Af3Vo|d16PSIaMWGNkCAIHPZ0qY4UqkPTlpwTlhq6Lpy6o6YAUOcFZJ|2tiY60ZI6S2Ne49u1zg1QKC1tOezhkAGUs4fGdt" + "NROnSm2xi3Q3T71oaKsTosTFLlR2hNOOQybdxZVtVamP|5QzaUZGSqZYTS9S|lErRFzCzyNLxuz3d"));
 				}
 				if (Ordinal < 0 || Ordinal > (FColumns == null ? 0 : (System.Int32) FColumns.Length))
 				{
-					throw new TDBXMetaDataError(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Data.Units.DBXMetaDataReader), "PB10t39oGeswIKHegpC1medr2vokfvX7gPAAPSCSAAHbMiFRkTfSOwAVGQoIlqPletVDFmxXGAePtvDSyjUtK1PJme6Sl8JJsg|x3V9k0Oxj1Shb7in" + "lFI3pSXwsSuccmJx|C8qf3iJZmGenUdSmnXR|Zl8qpEeZkNx2dlUAltO9We1IT"));
+					throw new TDBXMetaDataError(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXMetaDataReader), "PB10t39oGeswIKHegpC1medr2vokfvX7gPAAPSCSAAHbMiFRkTfSOwAVGQoIlqPletVDFmxXGAePtvDSyjUtK1PJme6Sl8JJsg|x3V9k0Oxj1Shb7in" + "lFI3pSXwsSuccmJx|C8qf3iJZmGenUdSmnXR|Zl8qpEeZkNx2dlUAltO9We1IT"));
 				}
 				if (ColumnType != 0 && ColumnType != FColumns[Ordinal].ColumnType)
 				{
-					throw new TDBXMetaDataError(Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Data.Units.DBXMetaDataReader), "6ouqCEGi8TmBDXCYVvuCPU7uKKoyjkH421IvtlfO5Pe4wzs21q1BWc26W9EIyKxo6hZmrh68k5VYDBkcsf8Dux0m21XGNoE" + "84e6Hlf7ouXdqRvlb7J5F31NTqaV0kuFBZ77na3l0HEKugaHXOJmtoJUcRK"), new object[]{FReader.FContext.GetPlatformTypeName(FColumns[Ordinal].ColumnType, false)}));
+					throw new TDBXMetaDataError(Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXMetaDataReader), "6ouqCEGi8TmBDXCYVvuCPU7uKKoyjkH421IvtlfO5Pe4wzs21q1BWc26W9EIyKxo6hZmrh68k5VYDBkcsf8Dux0m21XGNoE" + "84e6Hlf7ouXdqRvlb7J5F31NTqaV0kuFBZ77na3l0HEKugaHXOJmtoJUcRK"), new object[]{FReader.FContext.GetPlatformTypeName(FColumns[Ordinal].ColumnType, false)}));
 				}
 			}
 
 			[System.CLSCompliant(false)]
 			[System.Runtime.InteropServices.ComVisible(false)]
-			public class DataTypeCursorFactory : TDBXDefaultTableStorage.alz
+			public class DataTypeCursorFactory : TDBXDefaultTableStorage.DefaultTableStorageFactory
 			{
 				public static TDBXBaseMetaDataReader.TDBXDataTypeCursor.DataTypeCursorFactory Instance = new TDBXBaseMetaDataReader.TDBXDataTypeCursor.DataTypeCursorFactory();
 
@@ -2917,7 +2917,7 @@ namespace Elrevia.Data
 				public DataTypeCursorFactory()
 				{
 					FInstanceTypeHandle = typeof(TDBXBaseMetaDataReader.TDBXDataTypeCursor).TypeHandle;
-					FClassParent = TDBXDefaultTableStorage.alz.esn;
+					FClassParent = TDBXDefaultTableStorage.DefaultTableStorageFactory.Instance65;
 				}
 
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -3004,7 +3004,7 @@ namespace Elrevia.Data
 				}
 				else
 				{
-					throw new System.Exception(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Data.Units.DBXPlatformUtil), "m4tMKsJMSbY00mll2j0cMi61|h3huErGYIDCRX8Ih8aq|52|BFrrRAeIvbj16da4g3|WBoEKwgVi97aEnZimeSf8" + "1FrCF7VKvMwc|LwalYIWH9Gde5FKidQcfeKh7fIwTRlsWbhjvzMbMkWZUTR"));
+					throw new System.Exception(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXPlatformUtil), "m4tMKsJMSbY00mll2j0cMi61|h3huErGYIDCRX8Ih8aq|52|BFrrRAeIvbj16da4g3|WBoEKwgVi97aEnZimeSf8" + "1FrCF7VKvMwc|LwalYIWH9Gde5FKidQcfeKh7fIwTRlsWbhjvzMbMkWZUTR"));
 				}
 				return Result;
 			}
@@ -3035,27 +3035,27 @@ namespace Elrevia.Data
 			{
 				if (FRowIndex < 0)
 				{
-					throw new TDBXMetaDataError(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Data.Units.DBXMetaDataReader), "G2XdH8qssp5UlUkbITKa0B|u7TGMY5o2BkRZJuhahgl1ZIG|pt31QRUuPOEjWH0EANUaZYj1kbg68M5giyXu7OnH" + "vJ2PQ7lUSV9E1429F3bIKVNYBpHnPnzHrYbyoAKxxzhFxH7JmSADG0IRzgIHUj7kelcGb"));
+					throw new TDBXMetaDataError(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXMetaDataReader), "G2XdH8qssp5UlUkbITKa0B|u7TGMY5o2BkRZJuhahgl1ZIG|pt31QRUuPOEjWH0EANUaZYj1kbg68M5giyXu7OnH" + "vJ2PQ7lUSV9E1429F3bIKVNYBpHnPnzHrYbyoAKxxzhFxH7JmSADG0IRzgIHUj7kelcGb"));
 				}
 				int C = FRowIndex;
 				string[] B = FKeywords;
 				if (C >= (B == null ? 0 : (System.Int32) B.Length))
 				{
-					throw new TDBXMetaDataError(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Data.Units.DBXMetaDataReader), "Ag5ZtJWaj37ZyJJYzte2lcVdwXO51YgLOb1PHyTLZZwYWO2ZJh5nPolBIajsdTtYHMdP|C4SPuEaf1jAMbvezylLiPffQFt" + "tJa6DpoXXyv1Zy2z19FZYldnQGG4IVojPxoRqNppYJ0act03LXPmHitO|G"));
+					throw new TDBXMetaDataError(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXMetaDataReader), "Ag5ZtJWaj37ZyJJYzte2lcVdwXO51YgLOb1PHyTLZZwYWO2ZJh5nPolBIajsdTtYHMdP|C4SPuEaf1jAMbvezylLiPffQFt" + "tJa6DpoXXyv1Zy2z19FZYldnQGG4IVojPxoRqNppYJ0act03LXPmHitO|G"));
 				}
 				if (Ordinal < 0 || Ordinal > (FColumns == null ? 0 : (System.Int32) FColumns.Length))
 				{
-					throw new TDBXMetaDataError(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Data.Units.DBXMetaDataReader), "quicBdUq6d0YBT7AZwT6j|loV9i1wIwj5S6Qqxz|kIhLjUmKqntLFWMcaOEUiHXtAqScakTfXdEEbt4dXW8Xd|0WV9SiYy48WkJ3d" + "Qg67m3VEbzigPtT"));
+					throw new TDBXMetaDataError(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXMetaDataReader), "quicBdUq6d0YBT7AZwT6j|loV9i1wIwj5S6Qqxz|kIhLjUmKqntLFWMcaOEUiHXtAqScakTfXdEEbt4dXW8Xd|0WV9SiYy48WkJ3d" + "Qg67m3VEbzigPtT"));
 				}
 				if (ColumnType != 0 && ColumnType != FColumns[Ordinal].ColumnType)
 				{
-					throw new TDBXMetaDataError(Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Data.Units.DBXMetaDataReader), "Scp2ZyLcNwHLCDb1cmSAQ62X1Vl7A2KyxIkv2nf8oACcOuMc|q1cxhccTXqadQr4WsZUtk88ioNX6W34qoboeGc8z" + "VAkE1AWPQxXsn4O"), new object[]{FTypeNames.GetPlatformTypeName(FColumns[Ordinal].ColumnType, false)}));
+					throw new TDBXMetaDataError(Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXMetaDataReader), "Scp2ZyLcNwHLCDb1cmSAQ62X1Vl7A2KyxIkv2nf8oACcOuMc|q1cxhccTXqadQr4WsZUtk88ioNX6W34qoboeGc8z" + "VAkE1AWPQxXsn4O"), new object[]{FTypeNames.GetPlatformTypeName(FColumns[Ordinal].ColumnType, false)}));
 				}
 			}
 
 			[System.Runtime.InteropServices.ComVisible(false)]
 			[System.CLSCompliant(false)]
-			public class ReservedWordsCursorFactory : TDBXDefaultTableStorage.alz
+			public class ReservedWordsCursorFactory : TDBXDefaultTableStorage.DefaultTableStorageFactory
 			{
 				public static TDBXBaseMetaDataReader.TDBXReservedWordsCursor.ReservedWordsCursorFactory Instance = new TDBXBaseMetaDataReader.TDBXReservedWordsCursor.ReservedWordsCursorFactory();
 
@@ -3063,7 +3063,7 @@ namespace Elrevia.Data
 				public ReservedWordsCursorFactory()
 				{
 					FInstanceTypeHandle = typeof(TDBXBaseMetaDataReader.TDBXReservedWordsCursor).TypeHandle;
-					FClassParent = TDBXDefaultTableStorage.alz.esn;
+					FClassParent = TDBXDefaultTableStorage.DefaultTableStorageFactory.Instance65;
 				}
 
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

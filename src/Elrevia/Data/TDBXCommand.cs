@@ -10,7 +10,6 @@ namespace Elrevia.Data
 
 	using System.Runtime.InteropServices;
 
-	using Elrevia.Delphi.DataTypes;
 
 	using Elrevia.Delphi;
 
@@ -18,7 +17,6 @@ namespace Elrevia.Data
 
 	using Elrevia.Delphi.Units;
 
-	using Elrevia.Delphi.Units.Elrevia.Data;
 
 	using Elrevia.Vcl.Units;
 

@@ -5,12 +5,7 @@ namespace Elrevia.Data
 	using System.Reflection;
 	using System.Runtime.InteropServices;
 	using Elrevia.Delphi;
-	using Elrevia.Delphi.Classes;
-	using Elrevia.Delphi.Data;
-	using Elrevia.Delphi.Runtime;
 	using Elrevia.Data;
-	using Elrevia.Vcl.Classes;
-	using Elrevia.Vcl.Runtime;
 	using Elrevia.Vcl.Units;
 	using Elrevia.Vcl;
 	

@@ -17,13 +17,13 @@ namespace Elrevia.Data
         /// Adds nothing to the base push. Overriding keeps the call path uniform with the other
         /// value types.
         /// </summary>
-        internal override void PushToHandle()
+        internal override void ApplyValue()
         {
-            base.PushToHandle();
+            base.ApplyValue();
         }
         public override bool IsNull()
         {
-            // Always reports null. It never consults els or Y9i0me4CQ, so no Generation refresh
+            // Always reports null. It never consults NullState or Row, so no Generation refresh
             // happens here, and setting a value cannot change the answer.
             bool Result = true;
             return Result;
@@ -48,7 +48,7 @@ namespace Elrevia.Data
             public CursorValueFactory()
             {
                 FInstanceTypeHandle = typeof(TDBXCursorValue).TypeHandle;
-                FClassParent = TDBXWritableValue.ValueFactoryBase.elq;
+                FClassParent = TDBXWritableValue.ValueFactoryBase.WritableValueInstance;
             }
             static CursorValueFactory()
             {
@@ -73,40 +73,40 @@ namespace Elrevia.Data
     public class TDBXTimeStampValue : TDBXWritableValue
     {
         internal TSQLTimeStamp timeStampValue;
-        internal override void PushToHandle()
+        internal override void ApplyValue()
         {
-            // The struct goes by ref to the driver and assumes Y9i0me4CQ is non-null.
-            Y9i0me4CQ.SetTimestamp(this, ref timeStampValue);
+            // The struct goes by ref to the driver and assumes Row is non-null.
+            Row.SetTimestamp(this, ref timeStampValue);
         }
         public override bool IsNull()
         {
-            if (Y9i0me4CQ != null && hU7r8Ik0s != Y9i0me4CQ.Generation)
+            if (Row != null && Ordinal != Row.Generation)
             {
-                Y9i0me4CQ.GetTimeStamp(this, ref timeStampValue, ref els);
-                hU7r8Ik0s = Y9i0me4CQ.Generation;
+                Row.GetTimeStamp(this, ref timeStampValue, ref NullState);
+                Ordinal = Row.Generation;
             }
-            bool a = (uint)(int)els != 0;
+            bool a = (uint)(int)NullState != 0;
             return a;
         }
         public override TSQLTimeStamp GetTimeStamp()
         {
-            if (Y9i0me4CQ != null && hU7r8Ik0s != Y9i0me4CQ.Generation)
+            if (Row != null && Ordinal != Row.Generation)
             {
-                Y9i0me4CQ.GetTimeStamp(this, ref timeStampValue, ref els);
+                Row.GetTimeStamp(this, ref timeStampValue, ref NullState);
                 // The stamp is recorded only after GetTimeStamp returns, so a failed fetch is
                 // retried on the next read.
-                hU7r8Ik0s = Y9i0me4CQ.Generation;
+                Ordinal = Row.Generation;
             }
             TSQLTimeStamp Result = timeStampValue;
             return Result;
         }
         public override void SetTimeStamp([In] TSQLTimeStamp Value)
         {
-            // Marks the value non-null before storing it. elo is raised last, after the struct is
+            // Marks the value non-null before storing it. HasPendingValue is raised last, after the struct is
             // in place.
-            els = false;
+            NullState = false;
             timeStampValue = Value;
-            elo = true;
+            HasPendingValue = true;
         }
         static TDBXTimeStampValue()
         {
@@ -124,7 +124,7 @@ namespace Elrevia.Data
             public TimeStampValueFactory()
             {
                 FInstanceTypeHandle = typeof(TDBXTimeStampValue).TypeHandle;
-                FClassParent = TDBXWritableValue.ValueFactoryBase.elq;
+                FClassParent = TDBXWritableValue.ValueFactoryBase.WritableValueInstance;
             }
             static TimeStampValueFactory()
             {

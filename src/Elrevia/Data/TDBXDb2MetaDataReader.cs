@@ -1,9 +1,5 @@
 using System;
 using Elrevia.Data;
-using Elrevia.Data.Schema;
-using Elrevia.Data.ProviderBase;
-using Elrevia.Data.Metadata;
-using Elrevia.Data.Provider;
 using Elrevia.Delphi;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;

@@ -75,7 +75,7 @@ namespace Elrevia.Data
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
 		public override int FindOrdinal( [System.Runtime.InteropServices.In] string ColumnName )
 		{
-			throw new System.Exception(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Data.Units.DBXPlatformUtil), Strings.ResourceStrings.ResolveString(79618)));
+			throw new System.Exception(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXPlatformUtil), Strings.ResourceStrings.ResolveString(79618)));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
@@ -109,7 +109,7 @@ namespace Elrevia.Data
 						Target.SetString(TargetOrdinal, GetAsString(Ordinal));
 						break;
 					default:
-						throw new System.Exception(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Data.Units.DBXPlatformUtil), Strings.ResourceStrings.ResolveString(79722)));
+						throw new System.Exception(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXPlatformUtil), Strings.ResourceStrings.ResolveString(79722)));
 				}
 			}
 		}
@@ -133,7 +133,7 @@ namespace Elrevia.Data
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
 		public override byte GetByte( int Ordinal )
 		{
-			throw new System.Exception(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Data.Units.DBXPlatformUtil), Strings.ResourceStrings.ResolveString(79826)));
+			throw new System.Exception(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXPlatformUtil), Strings.ResourceStrings.ResolveString(79826)));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
@@ -162,13 +162,13 @@ namespace Elrevia.Data
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
 		public override void SetByte( int Ordinal, byte Value )
 		{
-			throw new System.Exception(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Data.Units.DBXPlatformUtil), Strings.ResourceStrings.ResolveString(79930)));
+			throw new System.Exception(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXPlatformUtil), Strings.ResourceStrings.ResolveString(79930)));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
 		public override short GetUnsignedByte( int Ordinal )
 		{
-			throw new System.Exception(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Data.Units.DBXPlatformUtil), Strings.ResourceStrings.ResolveString(80034)));
+			throw new System.Exception(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXPlatformUtil), Strings.ResourceStrings.ResolveString(80034)));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
@@ -197,13 +197,13 @@ namespace Elrevia.Data
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
 		public override void SetUnsignedByte( int Ordinal, short Value )
 		{
-			throw new System.Exception(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Data.Units.DBXPlatformUtil), Strings.ResourceStrings.ResolveString(80138)));
+			throw new System.Exception(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXPlatformUtil), Strings.ResourceStrings.ResolveString(80138)));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
 		public override short GetInt16( int Ordinal )
 		{
-			throw new System.Exception(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Data.Units.DBXPlatformUtil), Strings.ResourceStrings.ResolveString(80242)));
+			throw new System.Exception(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXPlatformUtil), Strings.ResourceStrings.ResolveString(80242)));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
@@ -232,13 +232,13 @@ namespace Elrevia.Data
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
 		public override void SetInt16( int Ordinal, short Value )
 		{
-			throw new System.Exception(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Data.Units.DBXPlatformUtil), Strings.ResourceStrings.ResolveString(80346)));
+			throw new System.Exception(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXPlatformUtil), Strings.ResourceStrings.ResolveString(80346)));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
 		public override int GetInt32( int Ordinal )
 		{
-			throw new System.Exception(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Data.Units.DBXPlatformUtil), Strings.ResourceStrings.ResolveString(80450)));
+			throw new System.Exception(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXPlatformUtil), Strings.ResourceStrings.ResolveString(80450)));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
@@ -267,13 +267,13 @@ namespace Elrevia.Data
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
 		public override void SetInt32( int Ordinal, int Value )
 		{
-			throw new System.Exception(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Data.Units.DBXPlatformUtil), Strings.ResourceStrings.ResolveString(80554)));
+			throw new System.Exception(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXPlatformUtil), Strings.ResourceStrings.ResolveString(80554)));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
 		public override long GetInt64( int Ordinal )
 		{
-			throw new System.Exception(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Data.Units.DBXPlatformUtil), Strings.ResourceStrings.ResolveString(80658)));
+			throw new System.Exception(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXPlatformUtil), Strings.ResourceStrings.ResolveString(80658)));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
@@ -302,13 +302,13 @@ namespace Elrevia.Data
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
 		public override void SetInt64( int Ordinal, long Value )
 		{
-			throw new System.Exception(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Data.Units.DBXPlatformUtil), Strings.ResourceStrings.ResolveString(80762)));
+			throw new System.Exception(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXPlatformUtil), Strings.ResourceStrings.ResolveString(80762)));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
 		public override bool GetBoolean( int Ordinal )
 		{
-			throw new System.Exception(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Data.Units.DBXPlatformUtil), Strings.ResourceStrings.ResolveString(80866)));
+			throw new System.Exception(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXPlatformUtil), Strings.ResourceStrings.ResolveString(80866)));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
@@ -337,13 +337,13 @@ namespace Elrevia.Data
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
 		public override void SetBoolean( int Ordinal, bool Value )
 		{
-			throw new System.Exception(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Data.Units.DBXPlatformUtil), Strings.ResourceStrings.ResolveString(80970)));
+			throw new System.Exception(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXPlatformUtil), Strings.ResourceStrings.ResolveString(80970)));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
 		public override float GetFloat( int Ordinal )
 		{
-			throw new System.Exception(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Data.Units.DBXPlatformUtil), Strings.ResourceStrings.ResolveString(81074)));
+			throw new System.Exception(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXPlatformUtil), Strings.ResourceStrings.ResolveString(81074)));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
@@ -372,13 +372,13 @@ namespace Elrevia.Data
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
 		public override void SetFloat( int Ordinal, float Value )
 		{
-			throw new System.Exception(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Data.Units.DBXPlatformUtil), Strings.ResourceStrings.ResolveString(81178)));
+			throw new System.Exception(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXPlatformUtil), Strings.ResourceStrings.ResolveString(81178)));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
 		public override double GetDouble( int Ordinal )
 		{
-			throw new System.Exception(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Data.Units.DBXPlatformUtil), Strings.ResourceStrings.ResolveString(81282)));
+			throw new System.Exception(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXPlatformUtil), Strings.ResourceStrings.ResolveString(81282)));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
@@ -407,13 +407,13 @@ namespace Elrevia.Data
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
 		public override void SetDouble( int Ordinal, double Value )
 		{
-			throw new System.Exception(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Data.Units.DBXPlatformUtil), Strings.ResourceStrings.ResolveString(81386)));
+			throw new System.Exception(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXPlatformUtil), Strings.ResourceStrings.ResolveString(81386)));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
 		public override string GetString( int Ordinal )
 		{
-			throw new System.Exception(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Data.Units.DBXPlatformUtil), Strings.ResourceStrings.ResolveString(81490)));
+			throw new System.Exception(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXPlatformUtil), Strings.ResourceStrings.ResolveString(81490)));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
@@ -442,13 +442,13 @@ namespace Elrevia.Data
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
 		public override void SetString( int Ordinal, [System.Runtime.InteropServices.In] string Value )
 		{
-			throw new System.Exception(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Data.Units.DBXPlatformUtil), Strings.ResourceStrings.ResolveString(81594)));
+			throw new System.Exception(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXPlatformUtil), Strings.ResourceStrings.ResolveString(81594)));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
 		public override object GetDecimal( int Ordinal )
 		{
-			throw new System.Exception(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Data.Units.DBXPlatformUtil), Strings.ResourceStrings.ResolveString(81698)));
+			throw new System.Exception(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXPlatformUtil), Strings.ResourceStrings.ResolveString(81698)));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
@@ -477,13 +477,13 @@ namespace Elrevia.Data
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
 		public override void SetDecimal( int Ordinal, object Value )
 		{
-			throw new System.Exception(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Data.Units.DBXPlatformUtil), Strings.ResourceStrings.ResolveString(81802)));
+			throw new System.Exception(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXPlatformUtil), Strings.ResourceStrings.ResolveString(81802)));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
 		public override object GetTimestamp( int Ordinal )
 		{
-			throw new System.Exception(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Data.Units.DBXPlatformUtil), Strings.ResourceStrings.ResolveString(81906)));
+			throw new System.Exception(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXPlatformUtil), Strings.ResourceStrings.ResolveString(81906)));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
@@ -496,13 +496,13 @@ namespace Elrevia.Data
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
 		public override void SetTimestamp( int Ordinal, object Value )
 		{
-			throw new System.Exception(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Data.Units.DBXPlatformUtil), Strings.ResourceStrings.ResolveString(82010)));
+			throw new System.Exception(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXPlatformUtil), Strings.ResourceStrings.ResolveString(82010)));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
 		public override object GetStream( int Ordinal )
 		{
-			throw new System.Exception(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Data.Units.DBXPlatformUtil), Strings.ResourceStrings.ResolveString(82114)));
+			throw new System.Exception(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXPlatformUtil), Strings.ResourceStrings.ResolveString(82114)));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
@@ -515,13 +515,13 @@ namespace Elrevia.Data
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
 		public override void SetStream( int Ordinal, object Value )
 		{
-			throw new System.Exception(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Data.Units.DBXPlatformUtil), Strings.ResourceStrings.ResolveString(82218)));
+			throw new System.Exception(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXPlatformUtil), Strings.ResourceStrings.ResolveString(82218)));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
 		public override byte[] GetByteArray( int Ordinal )
 		{
-			throw new System.Exception(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Data.Units.DBXPlatformUtil), Strings.ResourceStrings.ResolveString(82322)));
+			throw new System.Exception(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXPlatformUtil), Strings.ResourceStrings.ResolveString(82322)));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
@@ -534,13 +534,13 @@ namespace Elrevia.Data
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
 		public override void SetByteArray( int Ordinal, byte[] Value )
 		{
-			throw new System.Exception(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Data.Units.DBXPlatformUtil), Strings.ResourceStrings.ResolveString(82426)));
+			throw new System.Exception(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXPlatformUtil), Strings.ResourceStrings.ResolveString(82426)));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
 		public override object GetObject( int Ordinal )
 		{
-			throw new System.Exception(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Data.Units.DBXPlatformUtil), Strings.ResourceStrings.ResolveString(82530)));
+			throw new System.Exception(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXPlatformUtil), Strings.ResourceStrings.ResolveString(82530)));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
@@ -562,73 +562,73 @@ namespace Elrevia.Data
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
 		public override void SetObject( int Ordinal, object Value )
 		{
-			throw new System.Exception(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Data.Units.DBXPlatformUtil), Strings.ResourceStrings.ResolveString(82634)));
+			throw new System.Exception(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXPlatformUtil), Strings.ResourceStrings.ResolveString(82634)));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
 		public override bool IsNull( int Ordinal )
 		{
-			throw new System.Exception(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Data.Units.DBXPlatformUtil), Strings.ResourceStrings.ResolveString(82738)));
+			throw new System.Exception(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXPlatformUtil), Strings.ResourceStrings.ResolveString(82738)));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
 		public override void SetNull( int Ordinal )
 		{
-			throw new System.Exception(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Data.Units.DBXPlatformUtil), Strings.ResourceStrings.ResolveString(82842)));
+			throw new System.Exception(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXPlatformUtil), Strings.ResourceStrings.ResolveString(82842)));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
 		public override bool IsAssignedNull( int Ordinal )
 		{
-			throw new System.Exception(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Data.Units.DBXPlatformUtil), Strings.ResourceStrings.ResolveString(82946)));
+			throw new System.Exception(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXPlatformUtil), Strings.ResourceStrings.ResolveString(82946)));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
 		public override bool IsUnassignedNull( int Ordinal )
 		{
-			throw new System.Exception(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Data.Units.DBXPlatformUtil), Strings.ResourceStrings.ResolveString(83050)));
+			throw new System.Exception(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXPlatformUtil), Strings.ResourceStrings.ResolveString(83050)));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
 		protected internal override TDBXColumnDescriptor[] GetColumns()
 		{
-			throw new System.Exception(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Data.Units.DBXPlatformUtil), Strings.ResourceStrings.ResolveString(83154)));
+			throw new System.Exception(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXPlatformUtil), Strings.ResourceStrings.ResolveString(83154)));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
 		protected internal override void SetColumns( [System.Runtime.InteropServices.In] TDBXColumnDescriptor[] Columns )
 		{
-			throw new System.Exception(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Data.Units.DBXPlatformUtil), Strings.ResourceStrings.ResolveString(83258)));
+			throw new System.Exception(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXPlatformUtil), Strings.ResourceStrings.ResolveString(83258)));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
 		protected internal override string GetMetaDataCollectionName()
 		{
-			throw new System.Exception(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Data.Units.DBXPlatformUtil), Strings.ResourceStrings.ResolveString(83362)));
+			throw new System.Exception(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXPlatformUtil), Strings.ResourceStrings.ResolveString(83362)));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
 		protected internal override int GetMetaDataCollectionIndex()
 		{
-			throw new System.Exception(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Data.Units.DBXPlatformUtil), Strings.ResourceStrings.ResolveString(83466)));
+			throw new System.Exception(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXPlatformUtil), Strings.ResourceStrings.ResolveString(83466)));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
 		protected internal override TDBXRowStorage GetOriginalRow()
 		{
-			throw new System.Exception(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Data.Units.DBXPlatformUtil), Strings.ResourceStrings.ResolveString(83570)));
+			throw new System.Exception(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXPlatformUtil), Strings.ResourceStrings.ResolveString(83570)));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
 		protected internal override void SetAssignedNull( int Ordinal )
 		{
-			throw new System.Exception(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Data.Units.DBXPlatformUtil), Strings.ResourceStrings.ResolveString(83674)));
+			throw new System.Exception(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXPlatformUtil), Strings.ResourceStrings.ResolveString(83674)));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
 		protected internal override void SetUnassignedNull( int Ordinal )
 		{
-			throw new System.Exception(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Data.Units.DBXPlatformUtil), Strings.ResourceStrings.ResolveString(83778)));
+			throw new System.Exception(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXPlatformUtil), Strings.ResourceStrings.ResolveString(83778)));
 		}
 	}
 }

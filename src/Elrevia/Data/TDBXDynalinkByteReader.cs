@@ -123,7 +123,7 @@ namespace Elrevia.Data
 
     [CLSCompliant(false)]
     [ComVisible(false)]
-    public class ByteReaderFactory : TDBXByteReader.__Class
+    public class ByteReaderFactory : TDBXByteReader.DbxByteReaderMeta
     {
       /// <summary>
       /// Single shared instance used to create byte readers of this class.
@@ -134,7 +134,7 @@ namespace Elrevia.Data
       public ByteReaderFactory()
       {
         FInstanceTypeHandle = typeof(TDBXDynalinkByteReader).TypeHandle;
-        FClassParent = TDBXByteReader.__Class.Create;
+        FClassParent = TDBXByteReader.DbxByteReaderMeta.Prototype;
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]

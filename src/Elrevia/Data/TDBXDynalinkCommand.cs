@@ -12,12 +12,12 @@ namespace Elrevia.Data {
     public class TDBXDynalinkCommand : TDBXCommand {
         [ComVisible(false)]
         [CLSCompliant(false)]
-        public class CommandFactory : TDBXCommand.CommandClassBase {
+        public class CommandFactory : TDBXCommand.CommandClass {
             public static CommandFactory Instance;
             [MethodImpl(MethodImplOptions.NoInlining)]
             public CommandFactory() {
                 FInstanceTypeHandle = typeof(TDBXDynalinkCommand).TypeHandle;
-                FClassParent = TDBXCommand.CommandClassBase.elg;
+                FClassParent = TDBXCommand.CommandClass.Instance;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]

@@ -16,12 +16,12 @@ namespace Elrevia.Data {
     public class TDBXDynalinkConnection : TDBXConnectionEx {
         [ComVisible(false)]
         [CLSCompliant(false)]
-        public class ConnectionFactory : TDBXConnectionEx.ConnectionFactoryBase {
+        public class ConnectionFactory : TDBXConnectionEx.ConnectionExClass {
             public static ConnectionFactory Instance;
             [MethodImpl(MethodImplOptions.NoInlining)]
             public ConnectionFactory() {
                 FInstanceTypeHandle = typeof(TDBXDynalinkConnection).TypeHandle;
-                FClassParent = TDBXConnectionEx.ConnectionFactoryBase.eoo;
+                FClassParent = TDBXConnectionEx.ConnectionExClass.SharedInstance3;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -175,9 +175,9 @@ namespace Elrevia.Data {
                     }
                 }
                 catch (Exception E) {
-                    Elrevia.Delphi.Units.System.ifp = E;
+                    Elrevia.Delphi.Units.System.ExceptionObject = E;
                     Result = "";
-                    Elrevia.Delphi.Units.System.ifp = null;
+                    Elrevia.Delphi.Units.System.ExceptionObject = null;
                 }
                 // Runs on success, on a failed status and after a caught exception, because the
                 // catch swallows every exception.

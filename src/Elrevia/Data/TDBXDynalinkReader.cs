@@ -71,7 +71,7 @@ namespace Elrevia.Data
 
     [CLSCompliant(false)]
     [ComVisible(false)]
-    public class ReaderFactory : TDBXReader.__Class
+    public class ReaderFactory : TDBXReader.ReaderMetaclass
     {
       public static ReaderFactory SharedFactory = new ReaderFactory();
 
@@ -79,7 +79,7 @@ namespace Elrevia.Data
       public ReaderFactory()
       {
         FInstanceTypeHandle = typeof(TDBXDynalinkReader).TypeHandle;
-        FClassParent = TDBXReader.__Class.Create;
+        FClassParent = TDBXReader.ReaderMetaclass.Instance;
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]

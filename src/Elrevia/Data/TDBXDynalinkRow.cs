@@ -346,7 +346,7 @@ namespace Elrevia.Data
 
     [ComVisible(false)]
     [CLSCompliant(false)]
-    public class RowFactory : TDBXRowEx.__Class
+    public class RowFactory : TDBXRowEx.RowExClass
     {
       /// <summary>
       /// Single shared instance used to create rows of this class.
@@ -357,7 +357,7 @@ namespace Elrevia.Data
       public RowFactory()
       {
         FInstanceTypeHandle = typeof(TDBXDynalinkRow).TypeHandle;
-        FClassParent = TDBXRowEx.__Class.Create;
+        FClassParent = TDBXRowEx.RowExClass.Instance80;
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]

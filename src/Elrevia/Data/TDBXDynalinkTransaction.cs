@@ -12,12 +12,12 @@ namespace Elrevia.Data {
     public class TDBXDynalinkTransaction : TDBXTransaction {
         [ComVisible(false)]
         [CLSCompliant(false)]
-        public class TransactionFactory : TDBXTransaction.ajp {
+        public class TransactionFactory : TDBXTransaction.TransactionMeta {
             public static TransactionFactory Instance;
             [MethodImpl(MethodImplOptions.NoInlining)]
             public TransactionFactory() {
                 FInstanceTypeHandle = typeof(TDBXDynalinkTransaction).TypeHandle;
-                FClassParent = TDBXTransaction.ajp.eoh;
+                FClassParent = TDBXTransaction.TransactionMeta.Prototype;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]

@@ -5,10 +5,8 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Text;
 using Elrevia.Delphi;
-using Elrevia.Delphi.Classes;
 using Elrevia.Delphi.Units;
 using Elrevia.Data;
-using Elrevia.Data.Common;
 using Elrevia.Data.Units;
 using Elrevia.Vcl.Units;
 

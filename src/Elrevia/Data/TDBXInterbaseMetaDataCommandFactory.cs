@@ -1,7 +1,4 @@
 using Elrevia.Data;
-using Elrevia.Data.Helpers;
-using Elrevia.Data.Providers;
-using Elrevia.Data.Schema;
 using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;

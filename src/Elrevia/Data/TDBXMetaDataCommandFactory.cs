@@ -20,7 +20,7 @@ namespace Elrevia.Data
         // name share one key.
         string Factory = Strings.ResourceStrings.ResolveString(79532) + Elrevia.Delphi.TObjectHelper.ClassName(ObjectClass);
         
-        ClassRegistry = TClassRegistry.GetClassRegistry(TClassRegistry.RegistryKind.eke);
+        ClassRegistry = TClassRegistry.GetClassRegistry(TClassRegistry.ClassRegistryMetaclass.SharedMetaclass);
         ClassRegistry.RegisterClass(Factory, ObjectClass);
       }
       
@@ -46,9 +46,9 @@ namespace Elrevia.Data
           Context.Connection = Connection;
           
           // ANSI strings are used only when the product name matches the first resource string.
-          Context.UseAnsiStrings = Elrevia.Delphi.Units.System.iin(MetaDataReader.ProductName, Strings.ResourceStrings.ResolveString(79562)) != 0;
+          Context.UseAnsiStrings = Elrevia.Delphi.Units.System.CompareStrings(MetaDataReader.ProductName, Strings.ResourceStrings.ResolveString(79562)) != 0;
           
-          if (Elrevia.Delphi.Units.System.iin(MetaDataReader.ProductName, Strings.ResourceStrings.ResolveString(79590)) != 0)
+          if (Elrevia.Delphi.Units.System.CompareStrings(MetaDataReader.ProductName, Strings.ResourceStrings.ResolveString(79590)) != 0)
           {
             
             // RemoveIsNull is set only for products matching the second resource string and stays
@@ -92,7 +92,7 @@ namespace Elrevia.Data
       /// </summary>
       [System.CLSCompliant(false)]
       [System.Runtime.InteropServices.ComVisible(false)]
-      public class MetaDataCommandFactoryClass : TDBXCommandFactory.aif
+      public class MetaDataCommandFactoryClass : TDBXCommandFactory.CommandFactoryClass
       {
         public static TDBXMetaDataCommandFactory.MetaDataCommandFactoryClass Instance;
         
@@ -103,7 +103,7 @@ namespace Elrevia.Data
           Bootstrap.RuntimeInitializer.Initialize();
           
           this.FInstanceTypeHandle = typeof(TDBXMetaDataCommandFactory).TypeHandle;
-          this.FClassParent = TDBXCommandFactory.aif.elc;
+          this.FClassParent = TDBXCommandFactory.CommandFactoryClass.Instance;
         }
         
         /// <summary>

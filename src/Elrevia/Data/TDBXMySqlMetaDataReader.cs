@@ -151,10 +151,10 @@ namespace Elrevia.Data
         {
             string Result;
             string VVersion = this.Version;
-            // The version branch turns on iin over the server version string and "3"; a result of
+            // The version branch compares the server version string with "3"; a result of
             // zero or more picks the query that reads the real catalog and schema columns, and any
             // negative result picks the query that fills them with null and an empty string.
-            if (Elrevia.Delphi.Units.System.iin(VVersion, "3")>=0) 
+            if (Elrevia.Delphi.Units.System.CompareStrings(VVersion, "3")>=0) 
             {
                 // The column aliases, TABLE_ANAME included, are the names the data-access layer
                 // reads from this result, so renaming an alias here changes what callers find.
@@ -175,7 +175,7 @@ namespace Elrevia.Data
             string VVersion = this.Version;
             // This uses the same version test as the table query, so tables and views always come
             // from the same branch.
-            if (Elrevia.Delphi.Units.System.iin(VVersion, "3")>=0) 
+            if (Elrevia.Delphi.Units.System.CompareStrings(VVersion, "3")>=0) 
             {
                 // This differs from the table query only in the TABLE_TYPE filter and the
                 // VIEW_ANAME alias.
@@ -194,7 +194,7 @@ namespace Elrevia.Data
             string VVersion = this.Version;
             // The two column queries differ in their source columns as well as in catalog and
             // schema, so a change to one branch does not carry over to the other.
-            if (Elrevia.Delphi.Units.System.iin(VVersion, "3")>=0) 
+            if (Elrevia.Delphi.Units.System.CompareStrings(VVersion, "3")>=0) 
             {
                 // This branch reads information_schema.columns with no join and no table-type
                 // filter, and it returns the constant 0 as COLUMN_DEFAULT.
@@ -242,7 +242,7 @@ namespace Elrevia.Data
             string VVersion = this.Version;
             // DISTINCT matters because information_schema.statistics holds one row per index
             // column; without it an index over three columns would be listed three times.
-            if (Elrevia.Delphi.Units.System.iin(VVersion, "3")>=0) 
+            if (Elrevia.Delphi.Units.System.CompareStrings(VVersion, "3")>=0) 
             {
                 Result = "select distinct TABLE_CATALOG as CATALOG_NAME, TABLE_NAME as TABLE_ANAME, TABLE_SCHEMA as SCHEMA_NAME, INDEX_NAME as INDEX_NAME from information_schema.statistics";
             }
@@ -257,7 +257,7 @@ namespace Elrevia.Data
         {
             string Result;
             string VVersion = this.Version;
-            if (Elrevia.Delphi.Units.System.iin(VVersion, "3")>=0) 
+            if (Elrevia.Delphi.Units.System.CompareStrings(VVersion, "3")>=0) 
             {
                 // INDEX_NAME is returned twice, once as INDEX_NAME and once as INDEX_ANAME, so
                 // that both names the layer reads are filled.
@@ -292,7 +292,7 @@ namespace Elrevia.Data
         {
             string Result;
             string VVersion = this.Version;
-            if (Elrevia.Delphi.Units.System.iin(VVersion, "3")>=0) 
+            if (Elrevia.Delphi.Units.System.CompareStrings(VVersion, "3")>=0) 
             {
                 // $UPDATE_RULE$ and $DELETE_RULE$ stand in the select list as written. They are
                 // not valid SQL on their own, so this text has to be rewritten before it is run.
@@ -309,7 +309,7 @@ namespace Elrevia.Data
         {
             string Result;
             string VVersion = this.Version;
-            if (Elrevia.Delphi.Units.System.iin(VVersion, "3")>=0) 
+            if (Elrevia.Delphi.Units.System.CompareStrings(VVersion, "3")>=0) 
             {
                 Result = @"select CONSTRAINT_CATALOG as CATALOG_NAME,
   TABLE_NAME as TABLE_ANAME,
@@ -342,7 +342,7 @@ namespace Elrevia.Data
             string VVersion = this.Version;
             // Only routines whose ROUTINE_TYPE is 'PROCEDURE' are listed, so stored functions are
             // not included.
-            if (Elrevia.Delphi.Units.System.iin(VVersion, "3")>=0) 
+            if (Elrevia.Delphi.Units.System.CompareStrings(VVersion, "3")>=0) 
             {
                 Result = @"select 
   SPECIFIC_CATALOG as CATALOG_NAME,
@@ -389,7 +389,7 @@ where ROUTINE_TYPE = 'PROCEDURE'";
             string VVersion = this.Version;
             // The user query has its own threshold: it compares the version with "4" instead of
             // "3", so a server can take the newer branch for tables but not for users.
-            if (Elrevia.Delphi.Units.System.iin(VVersion, "4")>=0) 
+            if (Elrevia.Delphi.Units.System.CompareStrings(VVersion, "4")>=0) 
             {
                 // This branch reads id and primary_group from mysql.user and returns @@datadir as
                 // each user's home.
@@ -463,13 +463,13 @@ where ROUTINE_TYPE = 'PROCEDURE'";
             VOldResult[6] = new TDBXDataTypeDescription
                 ("FLOAT", 7, 53L, "", null, -1, -1, null, null, null, null, 198);
             VOldResult[7] = new TDBXDataTypeDescription
-                ("CHAR", 8, 64L, Elrevia.Delphi.Units.System.Char(39), Elrevia.Delphi.Units.System.Char(39), 64, 0, null, null, null, null, 198);
+                ("CHAR", 8, 64L, Elrevia.Delphi.Units.System.CharToString((char)39), Elrevia.Delphi.Units.System.CharToString((char)39), 64, 0, null, null, null, null, 198);
             VOldResult[8] = new TDBXDataTypeDescription
-                ("CHAR", 8, 64L, Elrevia.Delphi.Units.System.Char(39), Elrevia.Delphi.Units.System.Char(39), 64, 0, null, null, null, null, 196);
+                ("CHAR", 8, 64L, Elrevia.Delphi.Units.System.CharToString((char)39), Elrevia.Delphi.Units.System.CharToString((char)39), 64, 0, null, null, null, null, 196);
             VOldResult[9] = new TDBXDataTypeDescription
-                ("DATE", 24, 4L, Elrevia.Delphi.Units.System.Char(39), null, -1, -1, "DATE", "DATE", null, null, 1156);
+                ("DATE", 24, 4L, Elrevia.Delphi.Units.System.CharToString((char)39), null, -1, -1, "DATE", "DATE", null, null, 1156);
             VOldResult[10] = new TDBXDataTypeDescription
-                ("DATETIME", 24, 8L, Elrevia.Delphi.Units.System.Char(39), null, -1, -1, "DATETIME", "DATETIME", null, null, 454);
+                ("DATETIME", 24, 8L, Elrevia.Delphi.Units.System.CharToString((char)39), null, -1, -1, "DATETIME", "DATETIME", null, null, 454);
             VOldResult[11] = new TDBXDataTypeDescription
                 ("YEAR", 2, 3L, "", null, -1, -1, "YEAR", "YEAR", null, null, 454);
             VOldResult[12] = new TDBXDataTypeDescription
@@ -480,18 +480,18 @@ where ROUTINE_TYPE = 'PROCEDURE'";
             // column is declared. "PRECISION|SCALE" is a list of options separated by the pipe
             // character.
             VOldResult[14] = new TDBXDataTypeDescription
-                ("BLOB", 9, 255L, Elrevia.Delphi.Units.System.Char(39)
-                , Elrevia.Delphi.Units.System.Char(39), -1, -1, "BLOB[({length})]", null, null, "PRECISION|SCALE", 198);
+                ("BLOB", 9, 255L, Elrevia.Delphi.Units.System.CharToString((char)39)
+                , Elrevia.Delphi.Units.System.CharToString((char)39), -1, -1, "BLOB[({length})]", null, null, "PRECISION|SCALE", 198);
             VOldResult[15] = new TDBXDataTypeDescription
-                ("LONGBLOB", 15, 254L, Elrevia.Delphi.Units.System.Char(39), Elrevia.Delphi.Units.System.Char(39), -1, -1, "LONGBLOB", null, "size", null, 194);
+                ("LONGBLOB", 15, 254L, Elrevia.Delphi.Units.System.CharToString((char)39), Elrevia.Delphi.Units.System.CharToString((char)39), -1, -1, "LONGBLOB", null, "size", null, 194);
             VOldResult[16] = new TDBXDataTypeDescription
-                ("LONGBLOB", 15, 65533L, Elrevia.Delphi.Units.System.Char(39), Elrevia.Delphi.Units.System.Char(39), -1, -1, "LONGBLOB", null, null, "PRECISION|SCALE", 194);
+                ("LONGBLOB", 15, 65533L, Elrevia.Delphi.Units.System.CharToString((char)39), Elrevia.Delphi.Units.System.CharToString((char)39), -1, -1, "LONGBLOB", null, null, "PRECISION|SCALE", 194);
             VOldResult[17] = new TDBXDataTypeDescription
-                ("TEXT", 1, 255L, Elrevia.Delphi.Units.System.Char(39), Elrevia.Delphi.Units.System.Char(39), -1, -1, "", "", null, "PRECISION|SCALE", 454);
+                ("TEXT", 1, 255L, Elrevia.Delphi.Units.System.CharToString((char)39), Elrevia.Delphi.Units.System.CharToString((char)39), -1, -1, "", "", null, "PRECISION|SCALE", 454);
             VOldResult[18] = new TDBXDataTypeDescription
-                ("TEXT", 1, 254L, Elrevia.Delphi.Units.System.Char(39), Elrevia.Delphi.Units.System.Char(39), -1, -1, "", "", "size", null, 450);
+                ("TEXT", 1, 254L, Elrevia.Delphi.Units.System.CharToString((char)39), Elrevia.Delphi.Units.System.CharToString((char)39), -1, -1, "", "", "size", null, 450);
             VOldResult[19] = new TDBXDataTypeDescription
-                ("TEXT", 1, 65533L, Elrevia.Delphi.Units.System.Char(39), Elrevia.Delphi.Units.System.Char(39), -1, -1, "", "", null, "PRECISION|SCALE", 450);
+                ("TEXT", 1, 65533L, Elrevia.Delphi.Units.System.CharToString((char)39), Elrevia.Delphi.Units.System.CharToString((char)39), -1, -1, "", "", null, "PRECISION|SCALE", 450);
             VOldResult[20] = new TDBXDataTypeDescription
                 ("ENUM", 1, 254L, "", null, -1, -1, "", "", null, null, 354);
             VOldResult[21] = new TDBXDataTypeDescription

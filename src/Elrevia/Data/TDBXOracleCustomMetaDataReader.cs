@@ -209,7 +209,7 @@ namespace Elrevia.Data
                   if (parseNameFromExpression[parseNameFromExpression.Length - 1] == '\"')
                   {
                     if (parseNameFromExpression.IndexOf(' ') < 0)
-                      parseNameFromExpression = Elrevia.Delphi.Units.System.iiz(parseNameFromExpression, 2, parseNameFromExpression.Length - 1 - 1);
+                      parseNameFromExpression = Elrevia.Delphi.Units.System.CopyStringPart(parseNameFromExpression, 2, parseNameFromExpression.Length - 1 - 1);
                   }
                 }
               }

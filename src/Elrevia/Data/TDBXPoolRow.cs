@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Elrevia.Vcl;
 
 using Elrevia.Data;
-using Elrevia.Data.Common;
 
 
 namespace Elrevia.Data

@@ -292,7 +292,7 @@ namespace Elrevia.Data
 			// The first query is used only when this comparison yields zero or more, and the
 			// second in every other case. Both queries fill the same index collection, so keep
 			// their result columns matching.
-			if((Elrevia.Delphi.Units.System.iin( Version, Strings.ResourceStrings.ResolveString(252030))) >= 0) {
+			if((Elrevia.Delphi.Units.System.CompareStrings( Version, Strings.ResourceStrings.ResolveString(252030))) >= 0) {
 			result = Strings.ResourceStrings.ResolveString(252054); } else {
 			result = Strings.ResourceStrings.ResolveString(253274); }
 			return result;
@@ -305,7 +305,7 @@ namespace Elrevia.Data
 			// Index columns are chosen by their own version string rather than the one used for
 			// indexes. Keep the two thresholds in step so that index and index-column rows come
 			// from matching queries.
-			if((Elrevia.Delphi.Units.System.iin( Version, Strings.ResourceStrings.ResolveString(255056))) >= 0) {
+			if((Elrevia.Delphi.Units.System.CompareStrings( Version, Strings.ResourceStrings.ResolveString(255056))) >= 0) {
 			result = Strings.ResourceStrings.ResolveString(255080); } else {
 			result = Strings.ResourceStrings.ResolveString(256362); }
 			return result;
@@ -317,7 +317,7 @@ namespace Elrevia.Data
 			System.String result = default(System.String);
 			// Foreign keys pick between two queries on the same pattern: the first when the
 			// comparison yields zero or more, the second otherwise.
-			if((Elrevia.Delphi.Units.System.iin( Version, Strings.ResourceStrings.ResolveString(258628))) >= 0) {
+			if((Elrevia.Delphi.Units.System.CompareStrings( Version, Strings.ResourceStrings.ResolveString(258628))) >= 0) {
 			result = Strings.ResourceStrings.ResolveString(258652); } else {
 			result = Strings.ResourceStrings.ResolveString(259816); }
 			return result;
@@ -330,7 +330,7 @@ namespace Elrevia.Data
 			// The foreign-key column query is picked separately from the foreign-key query.
 			// Changing one threshold without the other can return key columns that do not line up
 			// with the listed keys.
-			if((Elrevia.Delphi.Units.System.iin( Version, Strings.ResourceStrings.ResolveString(260518))) >= 0) {
+			if((Elrevia.Delphi.Units.System.CompareStrings( Version, Strings.ResourceStrings.ResolveString(260518))) >= 0) {
 			result = Strings.ResourceStrings.ResolveString(260542); } else {
 			result = Strings.ResourceStrings.ResolveString(264104); }
 			return result;

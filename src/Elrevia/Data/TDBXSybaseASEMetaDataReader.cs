@@ -1,8 +1,6 @@
 namespace Elrevia.Data
 {
 	using Elrevia.Delphi;
-	using Elrevia.Delphi.System;
-	using Elrevia.Delphi.Classes;
 	using System.Reflection.Emit;
 	using System.Runtime.CompilerServices;
 	using System.Runtime.InteropServices;

@@ -38,7 +38,7 @@ public class TDBXTraceDriverLoader : Elrevia.Data.TDBXDriverLoader {
       FInstanceTypeHandle = typeof( Elrevia.Data.TDBXTraceDriverLoader ).TypeHandle ;
       // Links the parent metaclass so that ClassParent and InheritsFrom reach the base loader
       // type.
-      FClassParent = Elrevia.Data.TDBXDriverLoader.DriverLoaderClassType.ekr ;
+      FClassParent = Elrevia.Data.TDBXDriverLoader.DriverLoaderClassType.Instance ;
     }
     [System.Runtime.CompilerServices.MethodImpl ( System.Runtime.CompilerServices.MethodImplOptions.NoInlining ) ]
     static TraceDriverLoaderClass(

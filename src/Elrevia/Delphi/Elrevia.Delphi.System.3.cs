@@ -255,6 +255,24 @@ public sealed class System
 		// InitializeSystem records that thread as the main thread.
 		InitializeSystem();
 	}
+	/// <summary>
+	/// <para>
+	/// The string of the key in the "System" resources; the key itself where the assembly holds
+	/// no such resources or no such key.
+	/// </para>
+	/// </summary>
+	internal static string GetResourceOrKey(ResourceManager resMan, string ID)
+	{
+		string result = null;
+		try
+		{
+		  result = resMan.GetString(ID);
+		}
+		catch (MissingManifestResourceException)
+		{
+		}
+		return result ?? ID;
+	}
 	public static string LoadResString(string ID)
 	{
 		ResourceManager resMan;
@@ -284,7 +302,7 @@ public sealed class System
 		    newTable.Add(callAsm, resMan);
 		  ResourceManagers = newTable;
 		}
-		return resMan.GetString(ID);
+		return GetResourceOrKey(resMan, ID);
 	}
 	public static string LoadResStringForType(Type AType, string ID)
 	{
@@ -318,7 +336,7 @@ public sealed class System
 		    newTable.Add(callAsm, resMan);
 		  ResourceManagers = newTable;
 		}
-		return resMan.GetString(ID);
+		return GetResourceOrKey(resMan, ID);
 	}
 	/// <summary>
 	/// <para>
@@ -432,6 +450,17 @@ public sealed class System
 		// Int has already removed the fraction, so Convert does no rounding here. Values outside
 		// the long range, or NaN, make it throw OverflowException.
 		long result = Convert.ToInt64(Int(AValue));
+		return result;
+	}
+	/// <summary>
+	/// <para>
+	/// Rounds floating-point value to the nearest integer value; a value halfway between two
+	/// integers goes to the even one.
+	/// </para>
+	/// </summary>
+	public static long Round([In] double AValue)
+	{
+		long result = Convert.ToInt64(Math.Round(AValue));
 		return result;
 	}
 	/// <summary>
@@ -1928,8 +1957,9 @@ public sealed class System
 		EnsureClassDelegators();
 		ComponentClassType result = ClassDelegators[ATypeHandle] as ComponentClassType;
 		// When the type is not cached, the lookup order is: a type that is itself a
-		// ComponentClassType subclass, then a nested type named "__" plus the type name, then a
-		// metaclass derived from the base type's, and finally a plain ComponentClassType. Each
+		// ComponentClassType subclass, then a nested type named "__" plus the type name, then the
+		// class reference nested in the type (FindNestedMetaclass), then a metaclass derived from
+		// the base type's, and finally a plain ComponentClassType. Each
 		// result is cached.
 		if (result == null)
 		{
@@ -1961,6 +1991,7 @@ public sealed class System
 		    result = T.GetField("this").GetValue(null) as ComponentClassType;
 		  }
 		  else
+		  if ((result = FindNestedMetaclass(type)) == null)
 		  {
 		    T = type.BaseType;
 		    if ((object)T != null)
@@ -1976,6 +2007,7 @@ public sealed class System
 		        {
 		          result = ctor.Invoke((object[])null) as ComponentClassType;
 		          result.SetInstanceType(ATypeHandle);
+		          result.FClassParent = parent;
 		        }
 		      }
 		    }
@@ -1985,6 +2017,39 @@ public sealed class System
 		  AddClassDelegatorEntry(ATypeHandle, result);
 		}
 		return result;
+	}
+	/// <summary>
+	/// <para>
+	/// Returns the class reference that the type declares itself: a nested class derived from
+	/// ComponentClassType whose shared instance (a static field) stands for the type, or else
+	/// one made with its parameterless constructor that stands for the type; null if none.
+	/// </para>
+	/// </summary>
+	internal static ComponentClassType FindNestedMetaclass(Type AType)
+	{
+		const BindingFlags nested = BindingFlags.Public | BindingFlags.NonPublic;
+		const BindingFlags statics = BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+		foreach (Type N in AType.GetNestedTypes(nested))
+		{
+		  if (!N.IsSubclassOf(typeof(ComponentClassType)) || N.IsAbstract || N.ContainsGenericParameters)
+		    continue;
+		  foreach (FieldInfo F in N.GetFields(statics))
+		  {
+		    if (!typeof(ComponentClassType).IsAssignableFrom(F.FieldType))
+		      continue;
+		    ComponentClassType meta = F.GetValue(null) as ComponentClassType;
+		    if (meta != null && meta.FInstanceTypeHandle.Equals(AType.TypeHandle))
+		      return meta;
+		  }
+		  ConstructorInfo ctor = N.GetConstructor(Type.EmptyTypes);
+		  if ((object)ctor != null)
+		  {
+		    ComponentClassType made = ctor.Invoke((object[])null) as ComponentClassType;
+		    if (made.FInstanceTypeHandle.Equals(AType.TypeHandle))
+		      return made;
+		  }
+		}
+		return null;
 	}
 	/// <summary>
 	/// <para>
@@ -2066,6 +2131,23 @@ public sealed class System
 		  }
 		  (ClassDelegators[AType.TypeHandle] as ComponentClassType).SetDelegator(null);
 		}
+	}
+	/// <summary>
+	/// <para>
+	/// Returns the id of a message: its Msg field or property (TMessage and the message
+	/// records), or the value itself for a message given as a number.
+	/// </para>
+	/// </summary>
+	public static int GetMessageId(object Message)
+	{
+		Type T = Message.GetType();
+		FieldInfo fi = T.GetField("Msg");
+		if ((object)fi != null)
+		  return Convert.ToInt32(fi.GetValue(Message), CultureInfo.InvariantCulture);
+		PropertyInfo pi = T.GetProperty("Msg");
+		if ((object)pi != null)
+		  return Convert.ToInt32(pi.GetValue(Message, null), CultureInfo.InvariantCulture);
+		return Convert.ToInt32(Message, CultureInfo.InvariantCulture);
 	}
 	internal static int EnumValue(object a)
 	{
@@ -3455,6 +3537,19 @@ public sealed class System
 	public static string SubBytesToStringNull(byte[] A, int S, int N)
 	{
 		string result = SubBytesToString(A, S, NullTerminatedLength(A, S, N));
+		return result;
+	}
+	/// <summary>
+	/// <para>
+	/// Converts a null-terminated array of AnsiChar into a string.
+	/// </para>
+	/// </summary>
+	public static string SubBytesToStringNull(AnsiChar[] A, int S, int N)
+	{
+		byte[] bytes = null;
+		if (A != null)
+		  bytes = Array.ConvertAll(A, c => (byte)c);
+		string result = SubBytesToStringNull(bytes, S, N);
 		return result;
 	}
 	/// <summary>

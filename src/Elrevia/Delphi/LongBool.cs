@@ -24,6 +24,11 @@ namespace Elrevia.Delphi
 			return AValue.FValue;
 		}
 
+		public static explicit operator uint(LongBool AValue)
+		{
+			return unchecked((uint)AValue.FValue);
+		}
+
 		public static implicit operator LongBool(bool AValue)
 		{
 			return (LongBool)(AValue ? -1 : 0);
@@ -42,6 +47,17 @@ namespace Elrevia.Delphi
 		public static bool operator !=(LongBool A, LongBool B)
 		{
 			return A.FValue != B.FValue;
+		}
+
+		/// <summary>Compares the value itself, as Win32 results are tested against 0.</summary>
+		public static bool operator ==(LongBool A, int B)
+		{
+			return A.FValue == B;
+		}
+
+		public static bool operator !=(LongBool A, int B)
+		{
+			return A.FValue != B;
 		}
 
 		public bool Equals(LongBool AOther)

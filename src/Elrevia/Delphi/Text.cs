@@ -19,6 +19,9 @@ namespace Elrevia.Delphi
 		public System.IO.TextWriter Writer;     // The writer part of the device
 		public string Filename;     // filename for the device
 		public static TTextLineBreakStyle DefaultTextLineBreakStyle;
+		// What WriteBoolean writes for each value.
+		public const string TrueString = "TRUE";
+		public const string FalseString = "FALSE";
 
 		// Static constructor
 		static Text()
@@ -202,8 +205,8 @@ namespace Elrevia.Delphi
 				}
 
 				int errCode = 0;
-				int resValue = Units.System.ValInt32(val.ToString(), ref errCode);
-				// 106 is the error code for an invalid numeric format. The value ValInt32 returned
+				int resValue = Units.System.ParseInt32(val.ToString(), ref errCode);
+				// 106 is the error code for an invalid numeric format. The value ParseInt32 returned
 				// is still passed back to the caller.
 				if (errCode != 0)
 					Units.System.SetInOutRes(106);
@@ -239,7 +242,7 @@ namespace Elrevia.Delphi
 				}
 
 				int errCode = 0;
-				Int64 resValue = Units.System.ValInt64(val.ToString(), ref errCode);
+				Int64 resValue = Units.System.ParseInt64(val.ToString(), ref errCode);
 				if (errCode != 0)
 					Units.System.SetInOutRes(106);
 				return resValue;
@@ -274,7 +277,7 @@ namespace Elrevia.Delphi
 				}
 
 				int errCode = 0;
-				UInt64 resValue = Units.System.ValUInt64(val.ToString(), ref errCode);
+				UInt64 resValue = Units.System.ParseUInt64(val.ToString(), ref errCode);
 				if (errCode != 0)
 					Units.System.SetInOutRes(106);
 				return resValue;
@@ -290,7 +293,7 @@ namespace Elrevia.Delphi
 		public AnsiString ReadAnsiString()
 		{
 			AnsiString retValue = new AnsiString();
-			retValue.Data = Units.System.WideStringToAnsiBytes(ReadWideString());
+			retValue.Data = Units.System.StringToBytes(ReadWideString());
 			return retValue;
 		}
 
@@ -336,8 +339,8 @@ namespace Elrevia.Delphi
 			byte[] newStr = new byte[256];
 			// The text is first cut to maxLen bytes and then capped at 255, so maxLen values above
 			// 255 have no further effect.
-			Units.System.StrLCopy(ref newStr, 255, Units.System.CopyBytes(this.ReadAnsiString().Data, 1, maxLen));
-			Units.System.MoveBytes(ref retValue.Data, newStr);
+			Units.System.AssignByteArrayToShortString(ref newStr, 255, Units.System.CopyBytesPart(this.ReadAnsiString().Data, 1, maxLen));
+			Units.System.AssignShortStringMax(ref retValue.Data, newStr);
 			return retValue;
 		}
 
@@ -453,7 +456,7 @@ namespace Elrevia.Delphi
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public Text WriteAnsiString([In] AnsiString S, int Width)
 		{
-			return WriteWideString(Units.System.AnsiBytesToWideString(S.Data), Width);
+			return WriteWideString(Units.System.BytesToString(S.Data), Width);
 
 		}
 
@@ -462,7 +465,7 @@ namespace Elrevia.Delphi
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public Text WriteShortString([In] ShortString s, int Width)
 		{
-			return WriteWideString(Units.System.ShortStringToWideString(s.Data), Width);
+			return WriteWideString(Units.System.ShortStringToString(s.Data), Width);
 		}
 
 		// Writes a floating point value for real type expressions to current output file. 

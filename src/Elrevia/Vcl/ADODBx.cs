@@ -635,7 +635,7 @@ namespace Elrevia.Vcl
       {
         Bootstrap.RuntimeInitializer.Initialize();
         FInstanceTypeHandle = typeof(TADOBlobStream).TypeHandle;
-        FClassParent = Elrevia.Vcl.TMemoryStream.MemoryStreamFactory.cgz;
+        FClassParent = Elrevia.Vcl.TMemoryStream.MemoryStreamFactory.Instance;
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)] static BlobStreamFactory()

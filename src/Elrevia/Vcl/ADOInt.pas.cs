@@ -14,7 +14,7 @@ namespace Elrevia.Vcl
 	public class CoConnection
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[global::Elrevia.Delphi.TMethodAttribute(TMethodKind.mkClassProcedure)]
+		[global::Elrevia.Delphi.TMethodAttribute(Elrevia.Delphi.TMethodKind.mkClassProcedure)]
 		public static _Connection _Create(CoConnection.ClassRefType
 		 /* static invocation class for CoConnection */ Self)
 		{
@@ -25,7 +25,7 @@ namespace Elrevia.Vcl
 			return _result;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[global::Elrevia.Delphi.TMethodAttribute(TMethodKind.mkClassProcedure)]
+		[global::Elrevia.Delphi.TMethodAttribute(Elrevia.Delphi.TMethodKind.mkClassProcedure)]
 		public static _Connection CreateRemote(CoConnection.ClassRefType
 		 /* static invocation class for CoConnection */ Self, [In]string MachineName)
 		{
@@ -47,7 +47,7 @@ namespace Elrevia.Vcl
 			return global::Elrevia.Delphi.TObjectHelper.ClassType(this);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[global::Elrevia.Delphi.TMethodAttribute(TMethodKind.mkClassProcedure)]
+		[global::Elrevia.Delphi.TMethodAttribute(Elrevia.Delphi.TMethodKind.mkClassProcedure)]
 		public static string ClassName(CoConnection.ClassRefType
 		 /* static invocation class for CoConnection */ Self)
 		{
@@ -56,14 +56,14 @@ namespace Elrevia.Vcl
 			return global::Elrevia.Delphi.TObjectHelper.ClassName(Self);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[global::Elrevia.Delphi.TMethodAttribute(TMethodKind.mkClassProcedure)]
+		[global::Elrevia.Delphi.TMethodAttribute(Elrevia.Delphi.TMethodKind.mkClassProcedure)]
 		public static bool ClassNameIs(CoConnection.ClassRefType
 		 /* static invocation class for CoConnection */ Self, [In]string Name)
 		{
 			return global::Elrevia.Delphi.TObjectHelper.ClassNameIs(Self, Name);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[global::Elrevia.Delphi.TMethodAttribute(TMethodKind.mkClassProcedure)]
+		[global::Elrevia.Delphi.TMethodAttribute(Elrevia.Delphi.TMethodKind.mkClassProcedure)]
 		[return: TAliasType(typeof(global::Elrevia.Delphi.ComponentClassType))]
 		public static global::Elrevia.Delphi.ComponentClassType ClassParent(CoConnection.ClassRefType
 		 /* static invocation class for CoConnection */ Self)
@@ -71,28 +71,28 @@ namespace Elrevia.Vcl
 			return global::Elrevia.Delphi.TObjectHelper.ClassParent(Self);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[global::Elrevia.Delphi.TMethodAttribute(TMethodKind.mkClassProcedure)]
+		[global::Elrevia.Delphi.TMethodAttribute(Elrevia.Delphi.TMethodKind.mkClassProcedure)]
 		public static System.Type ClassInfo(CoConnection.ClassRefType
 		 /* static invocation class for CoConnection */ Self)
 		{
 			return global::Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[global::Elrevia.Delphi.TMethodAttribute(TMethodKind.mkClassProcedure)]
+		[global::Elrevia.Delphi.TMethodAttribute(Elrevia.Delphi.TMethodKind.mkClassProcedure)]
 		public static bool InheritsFrom(CoConnection.ClassRefType
 		 /* static invocation class for CoConnection */ Self, global::Elrevia.Delphi.ComponentClassType AClass)
 		{
 			return global::Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[global::Elrevia.Delphi.TMethodAttribute(TMethodKind.mkClassProcedure)]
+		[global::Elrevia.Delphi.TMethodAttribute(Elrevia.Delphi.TMethodKind.mkClassProcedure)]
 		public static global::System.Reflection.MemberInfo MethodAddress(CoConnection.ClassRefType
 		 /* static invocation class for CoConnection */ Self, [In]string AName)
 		{
 			return global::Elrevia.Delphi.TObjectHelper.MethodAddress(Self, AName);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[global::Elrevia.Delphi.TMethodAttribute(TMethodKind.mkClassProcedure)]
+		[global::Elrevia.Delphi.TMethodAttribute(Elrevia.Delphi.TMethodKind.mkClassProcedure)]
 		public static string MethodName(CoConnection.ClassRefType
 		 /* static invocation class for CoConnection */ Self, global::System.Reflection.MemberInfo ACode)
 		{

@@ -26,23 +26,23 @@ namespace Elrevia.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         [Elrevia.Delphi.TMethodAttribute(4)]
         public static System.Exception CreateFmt(DOMException.DOMExceptionMetaclass Self, [In]System.String Msg, [In] params System.Object[] Args)
-        { return Elrevia.Delphi.ExceptionHelper.CreateFmt(Self, Msg, Args); }
+        { return Elrevia.Vcl.ExceptionHelper.CreateFmt(Self, Msg, Args); }
         [MethodImpl(MethodImplOptions.NoInlining)]
         [Elrevia.Delphi.TMethodAttribute(4)]
         public static System.Exception CreateHelp(DOMException.DOMExceptionMetaclass Self, [In]System.String Msg, System.Int32 AHelpContext)
-        { return Elrevia.Delphi.ExceptionHelper.CreateHelp(Self, Msg, AHelpContext); }
+        { return Elrevia.Vcl.ExceptionHelper.CreateHelp(Self, Msg, AHelpContext); }
         [MethodImpl(MethodImplOptions.NoInlining)]
         [Elrevia.Delphi.TMethodAttribute(4)]
         public static System.Exception CreateFmtHelp(DOMException.DOMExceptionMetaclass Self, [In]System.String Msg, [In]System.Object[] Args, System.Int32 AHelpContext)
-        { return Elrevia.Delphi.ExceptionHelper.CreateFmtHelp(Self, Msg, Args, AHelpContext); }
+        { return Elrevia.Vcl.ExceptionHelper.CreateFmtHelp(Self, Msg, Args, AHelpContext); }
         [MethodImpl(MethodImplOptions.NoInlining)]
         [Elrevia.Delphi.TMethodAttribute(4)]
         public static System.Exception CreateRes(DOMException.DOMExceptionMetaclass Self, [In]System.String Msg)
-        { return Elrevia.Delphi.ExceptionHelper.CreateRes(Self, Msg); }
+        { return Elrevia.Vcl.ExceptionHelper.CreateRes(Self, Msg); }
         [MethodImpl(MethodImplOptions.NoInlining)]
         [Elrevia.Delphi.TMethodAttribute(4)]
         public static System.Exception CreateResFmt(DOMException.DOMExceptionMetaclass Self, [In]System.String Msg, [In] params System.Object[] Args)
-        { return Elrevia.Delphi.ExceptionHelper.CreateResFmt(Self, Msg, Args); }
+        { return Elrevia.Vcl.ExceptionHelper.CreateResFmt(Self, Msg, Args); }
         #endregion
 
         #region TObjectHelper Methods

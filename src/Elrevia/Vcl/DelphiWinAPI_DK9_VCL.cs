@@ -2,8 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using Elrevia.Vcl;
 using Elrevia.Delphi;
-using Elrevia.Delphi.Windows;
-using Elrevia.Delphi.WinForms;
 using System.Windows.Forms;
 
 namespace Elrevia.Vcl {

@@ -5,7 +5,6 @@ namespace Elrevia.Vcl
 	using System.Runtime.InteropServices;
 
 	using Elrevia.Delphi;
-	using Elrevia.Delphi.System;
 	using Elrevia.Vcl.Units;
 
 	/// <summary>

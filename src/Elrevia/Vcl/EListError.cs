@@ -80,7 +80,7 @@ namespace Elrevia.Vcl
         }
 
         [MethodImpl (MethodImplOptions.NoInlining)]
-        [TMethod(TMethodImplementationFlags.IsStatic)]
+        [TMethod(Elrevia.Delphi.TMethodKind.ClassMethod)]
         public static Exception CreateFmt(EListError.EListErrorMetaclass Self, [In] string Msg, [In] params object[] Args)
         {
             // Builds the exception but does not throw it; the caller throws it, as TList.Error
@@ -89,7 +89,7 @@ namespace Elrevia.Vcl
             return ExceptionHelper.CreateFmt(Self, Msg, Args);
         }
         [MethodImpl (MethodImplOptions.NoInlining)]
-        [TMethod(TMethodImplementationFlags.IsStatic)]
+        [TMethod(Elrevia.Delphi.TMethodKind.ClassMethod)]
         public static Exception CreateHelp(EListError.EListErrorMetaclass Self, [In] string Msg, int AHelpContext)
         {
             // The help-context and resource variants likewise return the exception for the caller
@@ -97,19 +97,19 @@ namespace Elrevia.Vcl
             return ExceptionHelper.CreateHelp(Self, Msg, AHelpContext);
         }
         [MethodImpl (MethodImplOptions.NoInlining)]
-        [TMethod(TMethodImplementationFlags.IsStatic)]
+        [TMethod(Elrevia.Delphi.TMethodKind.ClassMethod)]
         public static Exception CreateFmtHelp(EListError.EListErrorMetaclass Self, [In] string Msg, [In] object[] Args, int AHelpContext)
         {
             return ExceptionHelper.CreateFmtHelp(Self, Msg, Args, AHelpContext);
         }
         [MethodImpl (MethodImplOptions.NoInlining)]
-        [TMethod(TMethodImplementationFlags.IsStatic)]
+        [TMethod(Elrevia.Delphi.TMethodKind.ClassMethod)]
         public static Exception CreateRes(EListError.EListErrorMetaclass Self, [In] string Msg)
         {
             return ExceptionHelper.CreateRes(Self, Msg);
         }
         [MethodImpl (MethodImplOptions.NoInlining)]
-        [TMethod(TMethodImplementationFlags.IsStatic)]
+        [TMethod(Elrevia.Delphi.TMethodKind.ClassMethod)]
         public static Exception CreateResFmt(EListError.EListErrorMetaclass Self, [In] string Msg, [In] params object[] Args)
         {
             return ExceptionHelper.CreateResFmt(Self, Msg, Args);
@@ -128,44 +128,44 @@ namespace Elrevia.Vcl
             return TObjectHelper.ClassType(this);
         }
         [MethodImpl (MethodImplOptions.NoInlining)]
-        [TMethod(TMethodImplementationFlags.IsStatic)]
+        [TMethod(Elrevia.Delphi.TMethodKind.ClassMethod)]
         public static string ClassName(EListError.EListErrorMetaclass Self)
         {
             return TObjectHelper.ClassName(Self);
         }
         [MethodImpl (MethodImplOptions.NoInlining)]
-        [TMethod(TMethodImplementationFlags.IsStatic)]
+        [TMethod(Elrevia.Delphi.TMethodKind.ClassMethod)]
         public static bool ClassNameIs(EListError.EListErrorMetaclass Self, [In] string Name)
         {
             return TObjectHelper.ClassNameIs(Self, Name);
         }
         [MethodImpl (MethodImplOptions.NoInlining)]
-        [TMethod(TMethodImplementationFlags.IsStatic)]
+        [TMethod(Elrevia.Delphi.TMethodKind.ClassMethod)]
         [return: TAliasType(typeof(global::Elrevia.Delphi.ComponentClassType))]
         public static global::Elrevia.Delphi.ComponentClassType ClassParent(EListError.EListErrorMetaclass Self)
         {
             return TObjectHelper.ClassParent(Self);
         }
         [MethodImpl (MethodImplOptions.NoInlining)]
-        [TMethod(TMethodImplementationFlags.IsStatic)]
+        [TMethod(Elrevia.Delphi.TMethodKind.ClassMethod)]
         public static global::System.Type ClassInfo(EListError.EListErrorMetaclass Self)
         {
             return TObjectHelper.ClassInfo(Self);
         }
         [MethodImpl (MethodImplOptions.NoInlining)]
-        [TMethod(TMethodImplementationFlags.IsStatic)]
+        [TMethod(Elrevia.Delphi.TMethodKind.ClassMethod)]
         public static bool InheritsFrom(EListError.EListErrorMetaclass Self, global::Elrevia.Delphi.ComponentClassType AClass)
         {
             return TObjectHelper.InheritsFrom(Self, AClass);
         }
         [MethodImpl (MethodImplOptions.NoInlining)]
-        [TMethod(TMethodImplementationFlags.IsStatic)]
+        [TMethod(Elrevia.Delphi.TMethodKind.ClassMethod)]
         public static global::System.Reflection.MemberInfo MethodAddress(EListError.EListErrorMetaclass Self, [In] string AName)
         {
             return TObjectHelper.MethodAddress(Self, AName);
         }
         [MethodImpl (MethodImplOptions.NoInlining)]
-        [TMethod(TMethodImplementationFlags.IsStatic)]
+        [TMethod(Elrevia.Delphi.TMethodKind.ClassMethod)]
         public static string MethodName(EListError.EListErrorMetaclass Self, global::System.Reflection.MemberInfo ACode)
         {
             return TObjectHelper.MethodName(Self, ACode);

@@ -56,7 +56,7 @@ namespace Elrevia.Vcl
 						{
 								Bootstrap.RuntimeInitializer.Initialize();
 								this.FInstanceTypeHandle = typeof(Elrevia.Vcl.TPaletteColoredData).TypeHandle;
-								this.FClassParent = (Elrevia.Delphi.TClassType)Elrevia.Vcl.TResData.TResDataMetaclass.Instance;
+								this.FClassParent = (Elrevia.Delphi.ComponentClassType)Elrevia.Vcl.TResData.TResDataMetaclass.Instance;
 						}
 
 						[MethodImpl(MethodImplOptions.NoInlining)]

@@ -356,7 +356,7 @@ namespace Elrevia.Vcl
 						{
 								Bootstrap.RuntimeInitializer.Initialize();
 								this.FInstanceTypeHandle = typeof(Elrevia.Vcl.TPen).TypeHandle;
-								this.FClassParent = (Elrevia.Delphi.TClassType)Elrevia.Vcl.TGraphicsObject.GraphicsObjectClassRef.SharedInstance;
+								this.FClassParent = (Elrevia.Delphi.ComponentClassType)Elrevia.Vcl.TGraphicsObject.GraphicsObjectClassRef.SharedInstance;
 						}
 
 						[MethodImpl(MethodImplOptions.NoInlining)]

@@ -105,7 +105,7 @@ namespace Elrevia.Vcl
 						{
 								Bootstrap.RuntimeInitializer.Initialize();
 								this.FInstanceTypeHandle = typeof(Elrevia.Vcl.TPenData).TypeHandle;
-								this.FClassParent = (Elrevia.Delphi.TClassType)Elrevia.Vcl.TPaletteColoredData.PaletteColoredDataFactory.Instance113;
+								this.FClassParent = (Elrevia.Delphi.ComponentClassType)Elrevia.Vcl.TPaletteColoredData.PaletteColoredDataFactory.Instance113;
 						}
 
 						[MethodImpl(MethodImplOptions.NoInlining)]

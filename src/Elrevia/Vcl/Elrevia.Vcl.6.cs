@@ -3,9 +3,6 @@ namespace Elrevia.Vcl
   using System;
   using System.Runtime.InteropServices;
   using Elrevia.Delphi;
-  using Elrevia.Delphi.System;
-  using Elrevia.Delphi.CLR;
-  using DelphiAttributeAttribute = Elrevia.Delphi.DelphiAttributeAttribute;
 
   /// <summary>
   /// Method order must match the native vtable exactly. An IUnknown-based interop interface takes

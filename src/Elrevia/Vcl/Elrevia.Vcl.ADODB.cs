@@ -8,7 +8,6 @@ namespace Elrevia.Vcl {
     using System.Windows.Forms;
     using System.Text;
     using Elrevia.Delphi;
-    using Elrevia.Delphi.System;
 
     /// <summary>
     /// Collection item wrapping one ADO _Parameter. Every property reads and writes that object

@@ -18,14 +18,14 @@ namespace Elrevia.Vcl
       [Elrevia.Delphi.TMethod(Elrevia.Delphi.VmtMethodKind.vmtClassMethod)]
       public static System.Exception CreateFmt(EThread.ExceptionClassRef Self, string Msg, params object[] Args)
       {
-        return Elrevia.Delphi.ExceptionHelper.CreateFmt(Self, Msg, Args);
+        return Elrevia.Vcl.ExceptionHelper.CreateFmt(Self, Msg, Args);
       }
 
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       [Elrevia.Delphi.TMethod(Elrevia.Delphi.VmtMethodKind.vmtClassMethod)]
       public static System.Exception CreateHelp(EThread.ExceptionClassRef Self, string Msg, int AHelpContext)
       {
-        return Elrevia.Delphi.ExceptionHelper.CreateHelp(Self, Msg, AHelpContext);
+        return Elrevia.Vcl.ExceptionHelper.CreateHelp(Self, Msg, AHelpContext);
       }
 
       /// <summary>
@@ -36,21 +36,21 @@ namespace Elrevia.Vcl
       [Elrevia.Delphi.TMethod(Elrevia.Delphi.VmtMethodKind.vmtClassMethod)]
       public static System.Exception CreateFmtHelp(EThread.ExceptionClassRef Self, string Msg, object[] Args, int AHelpContext)
       {
-        return Elrevia.Delphi.ExceptionHelper.CreateFmtHelp(Self, Msg, Args, AHelpContext);
+        return Elrevia.Vcl.ExceptionHelper.CreateFmtHelp(Self, Msg, Args, AHelpContext);
       }
 
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       [Elrevia.Delphi.TMethod(Elrevia.Delphi.VmtMethodKind.vmtClassMethod)]
       public static System.Exception CreateRes(EThread.ExceptionClassRef Self, string Msg)
       {
-        return Elrevia.Delphi.ExceptionHelper.CreateRes(Self, Msg);
+        return Elrevia.Vcl.ExceptionHelper.CreateRes(Self, Msg);
       }
 
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       [Elrevia.Delphi.TMethod(Elrevia.Delphi.VmtMethodKind.vmtClassMethod)]
       public static System.Exception CreateResFmt(EThread.ExceptionClassRef Self, string Msg, params object[] Args)
       {
-        return Elrevia.Delphi.ExceptionHelper.CreateResFmt(Self, Msg, Args);
+        return Elrevia.Vcl.ExceptionHelper.CreateResFmt(Self, Msg, Args);
       }
 
       /// <summary>

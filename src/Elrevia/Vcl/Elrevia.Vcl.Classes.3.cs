@@ -204,17 +204,17 @@ namespace Elrevia.Vcl
 			App.Titles2.TitleHolder resourceTitle = new App.Titles2.TitleHolder();
 			resourceTitle.Title = resourceName;
 			ResourceInfo = ResInfo;
-			if (Elrevia.Delphi.THandleHelper.op_Equality(ResourceInfo,0L))
+			if (Elrevia.Vcl.THandleHelper.op_Equality(ResourceInfo,0L))
 				RaiseResourceNotFound(ref resourceTitle);
 			ResourceHandle = Interop.NativeMethods.LoadResource(Instance, ResourceInfo);
-			if (Elrevia.Delphi.THandleHelper.op_Equality(ResourceHandle,0L))
+			if (Elrevia.Vcl.THandleHelper.op_Equality(ResourceHandle,0L))
 				RaiseResourceNotFound(ref resourceTitle);
 			try
 			{
 				// SetSize allocates FMemory at exactly the resource's byte count, so the copy
 				// below fills the whole buffer and FSize always equals the resource length.
 				this.SetSize((long)(ulong)Interop.NativeMethods.SizeofResource(Instance,ResourceInfo));
-				global::System.Runtime.InteropServices.Marshal.Copy(Elrevia.Delphi.THandleHelper.op_Implicit(ResourceHandle),this.FMemory,0,((int)this.FSize));
+				global::System.Runtime.InteropServices.Marshal.Copy(Elrevia.Vcl.THandleHelper.op_Implicit(ResourceHandle),this.FMemory,0,((int)this.FSize));
 			}
 			 finally
 			{

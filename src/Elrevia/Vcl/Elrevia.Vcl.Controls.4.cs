@@ -4,15 +4,10 @@ namespace Elrevia.Vcl {
 using System;
 using System.ComponentModel;
 using System.ComponentModel.Design.Serialization;
-using Elrevia.Delphi.CLRExtensions;
 using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
 using Elrevia.Delphi;
 using System.Security.Permissions;
-using Elrevia.Vcl.Types;
-using Elrevia.Vcl.SysUtils;
-using Elrevia.Vcl.Consts;
-using Elrevia.Vcl.StdCtrls;
 using DragObjectModels;
 
 public partial class TControl : System.ComponentModel.Component, IDisposable, IControl, IPersistentComponent, IVclComponent

@@ -806,6 +806,25 @@ namespace Elrevia.Vcl
             msg = obj2 as TMessage;
         }
 
+        /// <summary>
+        /// WM_PAINT. A control that paints itself (csCustomPaint) or holds child controls paints
+        /// through PaintHandler; any other window is left to the default window procedure.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        [Elrevia.Delphi.MessageMethod(15)]
+        public virtual void WMPaint(ref TWMPaint Message)
+        {
+            if (((this.ControlState & TControlState.csCustomPaint) != 0) || (this.ControlCount > 0))
+            {
+                this.PaintHandler(ref Message);
+            }
+            else
+            {
+                object msg = Message;
+                this.DefaultHandler(ref msg);
+            }
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal void PaintHandler(ref TWMPaint Message)
         {

@@ -1,5 +1,4 @@
 using Elrevia.Delphi;
-using Elrevia.Vcl.Design;
 using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;

@@ -7,7 +7,6 @@ namespace Elrevia.Vcl {
   using System.Windows.Forms;
 
   using Elrevia.Delphi;
-  using Elrevia.Vcl.Common;
   using Elrevia.Vcl.Units;
   using Printing.RangeTables;
 
@@ -400,7 +399,6 @@ namespace Printing.RangeTables {
 
   using Elrevia.Delphi;
   using Elrevia.Vcl;
-  using Elrevia.Vcl.Common;
   using Elrevia.Vcl.Units;
 
   /// <summary>

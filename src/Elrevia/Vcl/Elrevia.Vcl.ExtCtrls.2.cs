@@ -28,11 +28,11 @@ namespace Elrevia.Vcl
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public TTrayIcon(System.ComponentModel.Component Owner) : base(Owner)
+        public TTrayIcon(global::System.ComponentModel.Component Owner) : base(Owner)
         {
         }
 
-        [System.ComponentModel.DefaultValue((short) 0), System.ComponentModel.Browsable(true)]
+        [global::System.ComponentModel.DefaultValue((short) 0), global::System.ComponentModel.Browsable(true)]
         public bool Animate
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -48,7 +48,7 @@ namespace Elrevia.Vcl
         /// stored form data and to restore on Reset. 0x3e8 is 1000, so the base class must also
         /// start at 1000, or the property is stored or dropped wrongly.
         /// </summary>
-        [System.ComponentModel.DefaultValue(0x3e8), System.ComponentModel.Browsable(true)]
+        [global::System.ComponentModel.DefaultValue(0x3e8), global::System.ComponentModel.Browsable(true)]
         public uint AnimateInterval
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -59,7 +59,7 @@ namespace Elrevia.Vcl
                 base.AnimateInterval = value;
         }
 
-        [System.ComponentModel.Browsable(true)]
+        [global::System.ComponentModel.Browsable(true)]
         public string BalloonHint
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -71,7 +71,7 @@ namespace Elrevia.Vcl
                 base.BalloonHint = value;
         }
 
-        [System.ComponentModel.DefaultValue((short) 0), System.ComponentModel.Browsable(true)]
+        [global::System.ComponentModel.DefaultValue((short) 0), global::System.ComponentModel.Browsable(true)]
         public TBalloonFlags BalloonFlags
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -82,7 +82,7 @@ namespace Elrevia.Vcl
                 base.BalloonFlags = value;
         }
 
-        [System.ComponentModel.Browsable(true)]
+        [global::System.ComponentModel.Browsable(true)]
         public string BalloonTitle
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -98,7 +98,7 @@ namespace Elrevia.Vcl
         /// 0xbb8 is 3000. As with AnimateInterval, this has to match the value TCustomTrayIcon
         /// starts with for designer persistence to stay correct.
         /// </summary>
-        [System.ComponentModel.DefaultValue(0xbb8), System.ComponentModel.Browsable(true)]
+        [global::System.ComponentModel.DefaultValue(0xbb8), global::System.ComponentModel.Browsable(true)]
         public int BalloonTimeout
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -109,7 +109,7 @@ namespace Elrevia.Vcl
                 base.BalloonTimeout = value;
         }
 
-        [System.ComponentModel.Browsable(true)]
+        [global::System.ComponentModel.Browsable(true)]
         public string Hint
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -121,7 +121,7 @@ namespace Elrevia.Vcl
                 base.Hint = value;
         }
 
-        [System.ComponentModel.Browsable(true)]
+        [global::System.ComponentModel.Browsable(true)]
         public TIcon Icon
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -132,7 +132,7 @@ namespace Elrevia.Vcl
                 base.Icon = value;
         }
 
-        [System.ComponentModel.DefaultValue(0), System.ComponentModel.Browsable(true)]
+        [global::System.ComponentModel.DefaultValue(0), global::System.ComponentModel.Browsable(true)]
         public int IconIndex
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -143,7 +143,7 @@ namespace Elrevia.Vcl
                 base.IconIndex = value;
         }
 
-        [System.ComponentModel.Browsable(true)]
+        [global::System.ComponentModel.Browsable(true)]
         public TImageList Icons
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -154,7 +154,7 @@ namespace Elrevia.Vcl
                 base.Icons = value;
         }
 
-        [System.ComponentModel.Browsable(true)]
+        [global::System.ComponentModel.Browsable(true)]
         public TPopupMenu PopupMenu
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -165,7 +165,7 @@ namespace Elrevia.Vcl
                 base.PopupMenu = value;
         }
 
-        [System.ComponentModel.DefaultValue((short) 0), System.ComponentModel.Browsable(true)]
+        [global::System.ComponentModel.DefaultValue((short) 0), global::System.ComponentModel.Browsable(true)]
         public bool Visible
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -354,7 +354,7 @@ namespace Elrevia.Vcl
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            public override object CreateInstance(System.ComponentModel.Component Owner) => 
+            public override object CreateInstance(global::System.ComponentModel.Component Owner) => 
                 new TTrayIcon(Owner);
 
             public static TTrayIcon.TrayIconFactory Instance;

@@ -94,7 +94,7 @@ namespace Elrevia.Vcl
 	                    e ++;
 	                    do
 	                    {
-	                        if (TObject.Equals(Items.get_Objects(c), a))
+	                        if (object.Equals(Items.get_Objects(c), a))
 	                        {
 	                            b = c;
 	                            break;

@@ -6,10 +6,8 @@ using System.Web.UI;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using Elrevia.Delphi;
-using Elrevia.Delphi.System;
 using Elrevia.Vcl;
 using System.Drawing;
-using Elrevia.Vcl.Types;
 
 namespace Elrevia.Vcl
 {

@@ -5,7 +5,6 @@ using System.IO;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using Elrevia.Delphi;
-using Elrevia.Delphi.Helpers;
 
 namespace Elrevia.Vcl
 {
@@ -61,9 +60,9 @@ namespace Elrevia.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		internal void UpdateRange()
 		{
-			// SetRangeValue clears NNl13POS5, so after Range is set explicitly this method leaves
+			// SetRangeValue clears FAutoScroll, so after Range is set explicitly this method leaves
 			// that range alone.
-			if (control.NNl13POS5)
+			if (control.FAutoScroll)
 			{
 				if (control.AutoScrollEnabled())
 				{
@@ -140,7 +139,7 @@ namespace Elrevia.Vcl
 			{
 				scrollRange = 0;
 			}
-			control.NOTMEDgRU();
+			control.UpdateScrollBars();
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -324,13 +323,13 @@ namespace Elrevia.Vcl
 				if (requested == 0)
 				{
 					// 0 selects the system metric for this kind. The metric is stored only while
-					// NOTMEDgRU runs, and afterwards buttonSize goes back to 0 so the property
+					// UpdateScrollBars runs, and afterwards buttonSize goes back to 0 so the property
 					// still reads 0. The reset must stay after the call.
 					Value = Display.Monitoring.MonitorApi.GetMetricSafe(App.LayoutA.LayoutTableA.Codes[(int)((byte)(Kind))]);
 				}
 				buttonSize = Value;
 				needsUpdate = true;
-				control.NOTMEDgRU();
+				control.UpdateScrollBars();
 				if (requested == 0)
 				{
 					buttonSize = 0;
@@ -347,7 +346,7 @@ namespace Elrevia.Vcl
 				// An explicit color detaches the bar from the parent color.
 				parentColor = false;
 				needsUpdate = true;
-				control.NOTMEDgRU();
+				control.UpdateScrollBars();
 			}
 		}
 
@@ -430,8 +429,8 @@ namespace Elrevia.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		internal void SetRangeValue(int Value)
 		{
-			// Clearing NNl13POS5 stops UpdateRange from replacing this value.
-			control.NNl13POS5 = false;
+			// Clearing FAutoScroll stops UpdateRange from replacing this value.
+			control.FAutoScroll = false;
 			updatingRange = true;
 			ApplyRange(Value);
 		}
@@ -444,13 +443,13 @@ namespace Elrevia.Vcl
 				int requested = Value;
 				if (requested == 0)
 				{
-					// As in SetButtonSize: 0 stores the metric only during NOTMEDgRU, then size
+					// As in SetButtonSize: 0 stores the metric only during UpdateScrollBars, then size
 					// returns to 0.
 					Value = Display.Monitoring.MonitorApi.GetMetricSafe(App.LayoutB.LayoutTableB.Codes[(int)((byte)(Kind))]);
 				}
 				size = Value;
 				needsUpdate = true;
-				control.NOTMEDgRU();
+				control.UpdateScrollBars();
 				if (requested == 0)
 				{
 					size = 0;
@@ -465,7 +464,7 @@ namespace Elrevia.Vcl
 			{
 				style = Value;
 				needsUpdate = true;
-				control.NOTMEDgRU();
+				control.UpdateScrollBars();
 			}
 		}
 
@@ -476,16 +475,16 @@ namespace Elrevia.Vcl
 			{
 				thumbSize = Value;
 				needsUpdate = true;
-				control.NOTMEDgRU();
+				control.UpdateScrollBars();
 			}
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		internal void SetVisible(bool Value)
 		{
-			// There is no equality check, so every assignment calls NOTMEDgRU.
+			// There is no equality check, so every assignment calls UpdateScrollBars.
 			isVisible = Value;
-			control.NOTMEDgRU();
+			control.UpdateScrollBars();
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -551,7 +550,7 @@ namespace Elrevia.Vcl
 		public virtual void Assign(System.MarshalByRefObject Source)
 		{
 			// Range is copied before Position. Position is clamped to this bar's current
-			// effectiveRange, and setting Range clears NNl13POS5 on this bar's control.
+			// effectiveRange, and setting Range clears FAutoScroll on this bar's control.
 			if (Source is TControlScrollBar)
 			{
 				(this).Visible = (Source as TControlScrollBar).Visible;

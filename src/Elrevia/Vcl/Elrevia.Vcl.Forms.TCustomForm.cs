@@ -1,11 +1,8 @@
 namespace Elrevia.Vcl
 {
-    using LorlaRel.RTL;
-    using Elrevia.Delphi.System;
     using Elrevia.Vcl;
     using Elrevia.Vcl.Units;
     using Elrevia.Delphi;
-    using Elrevia.Delphi.Serialization;
     using System;
     using System.Windows.Forms;
     using System.Drawing;

@@ -10,20 +10,7 @@ using System.Runtime.InteropServices;
 using System.Resources;
 using System.Security.Permissions;
 using Elrevia.Delphi.Units;
-using Elrevia.Delphi.Units.Classes;
-using Elrevia.Delphi.Units.Messages;
-using Elrevia.Delphi.Units.Graphics;
-using Elrevia.Delphi.Units.Controls;
 using Elrevia.Vcl.Units;
-using Elrevia.Vcl.Design.DesignIntf;
-using Elrevia.Vcl.Design.DesignEditors;
-using Elrevia.Vcl.Design.DesignMenus;
-using Elrevia.Vcl.Design.Designer;
-using Elrevia.Vcl.Design.DesignWindows;
-using Elrevia.Vcl.Design.GraphEdit;
-using Elrevia.Vcl.Design.ConsIntf;
-using Elrevia.Vcl.Design.ImgList;
-using Elrevia.Vcl.Design.Printers;
 
 namespace Elrevia.Vcl
 {

@@ -1,4 +1,3 @@
-using Elrevia.Delphi.Classes;
 using Elrevia.Delphi;
 using Elrevia.Vcl.Units;
 using Elrevia.Vcl;
@@ -47,7 +46,7 @@ namespace Elrevia.Vcl {
 
         [ComVisible( false ),
         CLSCompliant( false )]
-        public class MouseWheelMetaClass :TWMPosition.PositionMetaClass
+        public class MouseWheelMetaClass :TWMPosition.PositionMessageClass
         {
             public new static TMSHMouseWheel.MouseWheelMetaClass Instance;
             public MouseWheelMetaClass()
@@ -55,7 +54,7 @@ namespace Elrevia.Vcl {
                 FInstanceTypeHandle = typeof( TMSHMouseWheel ).TypeHandle;
                 // Links the parent class reference so a parent query on this class yields
                 // TWMPosition's class reference.
-                FClassParent = TWMPosition.PositionMetaClass.Instance;
+                FClassParent = TWMPosition.PositionMessageClass.Instance;
             }
             static MouseWheelMetaClass()
             {

@@ -55,7 +55,7 @@ namespace Elrevia.Vcl
     }
     [System.Runtime.InteropServices.ComVisible(false)]
     [System.CLSCompliant(false)]
-    public class PowerFactory : TWMNoParams.InstanceFactory
+    public class PowerFactory : TWMNoParams.NoParamsMessageClass
     {
 
       /// <summary>
@@ -71,7 +71,7 @@ namespace Elrevia.Vcl
         // Records which wrapper type this factory produces, so the dispatch code can match the
         // factory to the message class.
         this.FInstanceTypeHandle = typeof (TWMPower).TypeHandle;
-        FClassParent = TWMNoParams.InstanceFactory.BaseClassInfo;
+        FClassParent = TWMNoParams.NoParamsMessageClass.BaseClassInfo;
       }
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 

@@ -53,7 +53,7 @@ namespace Elrevia.Vcl
     }
     [System.CLSCompliant(false)]
     [System.Runtime.InteropServices.ComVisible(false)]
-    public class QuitFactory : TWMNoParams.InstanceFactory
+    public class QuitFactory : TWMNoParams.NoParamsMessageClass
     {
 
       /// <summary>
@@ -67,7 +67,7 @@ namespace Elrevia.Vcl
       {
         // Ties this factory to the wrapper type it builds.
         this.FInstanceTypeHandle = typeof (TWMQuit).TypeHandle;
-        FClassParent = TWMNoParams.InstanceFactory.BaseClassInfo;
+        FClassParent = TWMNoParams.NoParamsMessageClass.BaseClassInfo;
       }
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 

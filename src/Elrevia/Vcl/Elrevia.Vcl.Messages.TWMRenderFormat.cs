@@ -57,7 +57,7 @@ namespace Elrevia.Vcl
     }
     [System.Runtime.InteropServices.ComVisible(false)]
     [System.CLSCompliant(false)]
-    public class RenderFormatFactory : TWMNoParams.InstanceFactory
+    public class RenderFormatFactory : TWMNoParams.NoParamsMessageClass
     {
 
       /// <summary>
@@ -71,7 +71,7 @@ namespace Elrevia.Vcl
       {
         // Identifies the produced wrapper type for dispatch lookup.
         this.FInstanceTypeHandle = typeof (TWMRenderFormat).TypeHandle;
-        FClassParent = TWMNoParams.InstanceFactory.BaseClassInfo;
+        FClassParent = TWMNoParams.NoParamsMessageClass.BaseClassInfo;
       }
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 

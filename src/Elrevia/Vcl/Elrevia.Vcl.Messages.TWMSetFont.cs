@@ -76,7 +76,7 @@ namespace Elrevia.Vcl
     }
     [System.Runtime.InteropServices.ComVisible(false)]
     [System.CLSCompliant(false)]
-    public class SetFontFactory : TWMNoParams.InstanceFactory
+    public class SetFontFactory : TWMNoParams.NoParamsMessageClass
     {
 
       /// <summary>
@@ -90,7 +90,7 @@ namespace Elrevia.Vcl
       {
         // Binds this factory to TWMSetFont for message dispatch.
         this.FInstanceTypeHandle = typeof (TWMSetFont).TypeHandle;
-        FClassParent = TWMNoParams.InstanceFactory.BaseClassInfo;
+        FClassParent = TWMNoParams.NoParamsMessageClass.BaseClassInfo;
       }
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 

@@ -54,7 +54,7 @@ namespace Elrevia.Vcl
     }
     [System.Runtime.InteropServices.ComVisible(false)]
     [System.CLSCompliant(false)]
-    public class SetHotKeyFactory : TWMNoParams.InstanceFactory
+    public class SetHotKeyFactory : TWMNoParams.NoParamsMessageClass
     {
 
       /// <summary>
@@ -68,7 +68,7 @@ namespace Elrevia.Vcl
       {
         // Records TWMSetHotKey as the type this factory produces.
         this.FInstanceTypeHandle = typeof (TWMSetHotKey).TypeHandle;
-        FClassParent = TWMNoParams.InstanceFactory.BaseClassInfo;
+        FClassParent = TWMNoParams.NoParamsMessageClass.BaseClassInfo;
       }
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 

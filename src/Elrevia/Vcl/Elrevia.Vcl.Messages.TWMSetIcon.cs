@@ -76,7 +76,7 @@ namespace Elrevia.Vcl
     }
     [System.CLSCompliant(false)]
     [System.Runtime.InteropServices.ComVisible(false)]
-    public class SetIconFactory : TWMNoParams.InstanceFactory
+    public class SetIconFactory : TWMNoParams.NoParamsMessageClass
     {
 
       /// <summary>
@@ -90,7 +90,7 @@ namespace Elrevia.Vcl
       {
         // Binds this factory to TWMSetIcon for dispatch.
         this.FInstanceTypeHandle = typeof (TWMSetIcon).TypeHandle;
-        FClassParent = TWMNoParams.InstanceFactory.BaseClassInfo;
+        FClassParent = TWMNoParams.NoParamsMessageClass.BaseClassInfo;
       }
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 

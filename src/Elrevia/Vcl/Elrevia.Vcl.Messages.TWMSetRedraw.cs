@@ -55,7 +55,7 @@ namespace Elrevia.Vcl
     }
     [System.CLSCompliant(false)]
     [System.Runtime.InteropServices.ComVisible(false)]
-    public class SetRedrawFactory : TWMNoParams.InstanceFactory
+    public class SetRedrawFactory : TWMNoParams.NoParamsMessageClass
     {
 
       /// <summary>
@@ -69,7 +69,7 @@ namespace Elrevia.Vcl
       {
         // Identifies TWMSetRedraw as the type this factory produces.
         this.FInstanceTypeHandle = typeof (TWMSetRedraw).TypeHandle;
-        FClassParent = TWMNoParams.InstanceFactory.BaseClassInfo;
+        FClassParent = TWMNoParams.NoParamsMessageClass.BaseClassInfo;
       }
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 

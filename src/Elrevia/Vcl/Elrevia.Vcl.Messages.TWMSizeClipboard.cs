@@ -78,7 +78,7 @@ namespace Elrevia.Vcl
     }
     [System.Runtime.InteropServices.ComVisible(false)]
     [System.CLSCompliant(false)]
-    public class SizeClipboardFactory : TWMNoParams.InstanceFactory
+    public class SizeClipboardFactory : TWMNoParams.NoParamsMessageClass
     {
 
       /// <summary>
@@ -92,7 +92,7 @@ namespace Elrevia.Vcl
       {
         // Binds this factory to TWMSizeClipboard.
         this.FInstanceTypeHandle = typeof (TWMSizeClipboard).TypeHandle;
-        FClassParent = TWMNoParams.InstanceFactory.BaseClassInfo;
+        FClassParent = TWMNoParams.NoParamsMessageClass.BaseClassInfo;
       }
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 

@@ -76,7 +76,7 @@ namespace Elrevia.Vcl
     }
     [System.CLSCompliant(false)]
     [System.Runtime.InteropServices.ComVisible(false)]
-    public class SpoolerStatusFactory : TWMNoParams.InstanceFactory
+    public class SpoolerStatusFactory : TWMNoParams.NoParamsMessageClass
     {
 
       /// <summary>
@@ -90,7 +90,7 @@ namespace Elrevia.Vcl
       {
         // Records TWMSpoolerStatus as the produced type.
         this.FInstanceTypeHandle = typeof (TWMSpoolerStatus).TypeHandle;
-        FClassParent = TWMNoParams.InstanceFactory.BaseClassInfo;
+        FClassParent = TWMNoParams.NoParamsMessageClass.BaseClassInfo;
       }
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 

@@ -1,23 +1,12 @@
 namespace Elrevia.Vcl {
 using Elrevia.Delphi;
-using Elrevia.Delphi.System;
 using Elrevia.Vcl;
-using Elrevia.Delphi.Exceptions;
-using Elrevia.Vcl.Design;
-using Elrevia.Delphi.Helpers;
-using Elrevia.Vcl.Types;
 
 	using System;
 	using System.Runtime.CompilerServices;
 	using System.Runtime.InteropServices;
 	using System.Reflection.Emit;
 	using System.ComponentModel;
-	using Elrevia.Vcl.BaseUnits;
-	using Elrevia.Vcl.Accessibility;
-	using Elrevia.Vcl.Types.MuteWin;
-	using Elrevia.Vcl.Windows;
-	using Elrevia.Vcl.Types.MuteX11;
-	using Elrevia.Vcl.Types.AllPlatforms;
 	
 	
 	#pragma warning disable 1591

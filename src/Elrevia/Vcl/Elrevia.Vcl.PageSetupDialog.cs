@@ -2,7 +2,6 @@ namespace Elrevia.Vcl
 {
 	using System;
 	using Elrevia.Delphi;
-	using Elrevia.Delphi.System;
 	using System.Drawing;
 	using Elrevia.Vcl.Units;
 	using System.Windows.Forms;
@@ -21,31 +20,31 @@ namespace Elrevia.Vcl
 		
 		#region Nested Types
 		
-		[System.CLSCompliant(false)]
-		[System.Runtime.InteropServices.ComVisible(false)]
+		[global::System.CLSCompliant(false)]
+		[global::System.Runtime.InteropServices.ComVisible(false)]
 		public class PageSetupDialogFactory : TCommonDialog.CommonDialogClass
 		{
 			
 			public static TPageSetupDialog.PageSetupDialogFactory Instance;
-			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)	]
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)	]
 			public PageSetupDialogFactory() : base()
 			{
 				this.FInstanceTypeHandle = typeof(TPageSetupDialog).TypeHandle;
 				// The parent link ties this factory to the shared common-dialog factory.
 				this.FClassParent = TCommonDialog.CommonDialogClass.SharedInstance;
 			}
-			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			static PageSetupDialogFactory()
 			{
 				// The single shared factory is created once, on first use of the type.
 				Instance = new TPageSetupDialog.PageSetupDialogFactory();
 				// Running the dialog class's static constructor here makes sure the Dialogs unit
 				// is initialized before any instance is created.
-				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TPageSetupDialog).TypeHandle);
+				global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TPageSetupDialog).TypeHandle);
 			}
 			
-			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			public override object CreateInstance(System.ComponentModel.Component AOwner)
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			public override object CreateInstance(global::System.ComponentModel.Component AOwner)
 			{
 				object CreateInstanceResult = default(object);
 				
@@ -85,7 +84,7 @@ namespace Elrevia.Vcl
 		
 		#region Methods
 		
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal override Elrevia.Delphi.LongBool LaunchDialog(global::System.IntPtr DialogData)
 		{
 			Elrevia.Delphi.LongBool LaunchDialogResult = default(Elrevia.Delphi.LongBool);
@@ -97,7 +96,7 @@ namespace Elrevia.Vcl
 		
 		#region Message-Handling Methods
 		
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[return: THandle()]
 		protected internal global::System.IntPtr PagePaint([THandle()]global::System.IntPtr Wnd, uint Message, [THandle()]global::System.IntPtr wParam, [THandle()]global::System.IntPtr lParam)
 		{
@@ -174,8 +173,8 @@ namespace Elrevia.Vcl
 		}
 		#endregion
 		
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private static void PaintPageRect([System.Runtime.InteropServices.InAttribute()]global::Elrevia.Vcl.TPageSetupDialog sender, [System.Runtime.InteropServices.InAttribute()]ref HandlePair pageBuffer, global::Elrevia.Vcl.TPaintPageEvent paintEvent)
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		private static void PaintPageRect([global::System.Runtime.InteropServices.InAttribute()]global::Elrevia.Vcl.TPageSetupDialog sender, [global::System.Runtime.InteropServices.InAttribute()]ref HandlePair pageBuffer, global::Elrevia.Vcl.TPaintPageEvent paintEvent)
 		{
 			
 			// The canvas is a short-lived wrapper around the device context passed in wParam. It
@@ -196,7 +195,7 @@ namespace Elrevia.Vcl
 				LocalCanvas.Free();
 			}
 		}
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public TPageSetupDialog(global::System.ComponentModel.Component AOwner) : 
 			base(AOwner)
 		{
@@ -206,8 +205,8 @@ namespace Elrevia.Vcl
 			// not convert them.
 			GetDefaults();
 		}
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[System.Security.Permissions.UIPermissionAttribute(System.Security.Permissions.SecurityAction.LinkDemand, Window=System.Security.Permissions.UIPermissionWindow.SafeSubWindows)]
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		[global::System.Security.Permissions.UIPermissionAttribute(global::System.Security.Permissions.SecurityAction.LinkDemand, Window=global::System.Security.Permissions.UIPermissionWindow.SafeSubWindows)]
 		public override unsafe bool Execute([THandle()]global::System.IntPtr ParentWnd)
 		{
 			bool ExecuteResult = default(bool);
@@ -344,7 +343,7 @@ namespace Elrevia.Vcl
 				return ExecuteResult;
 			}
 		}
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public bool GetDefaults()
 		{
 			bool GetDefaultsResult = default(bool);
@@ -421,10 +420,10 @@ namespace Elrevia.Vcl
 		/// tagPSD is a struct, so this returns a copy. Changing the result does not affect the
 		/// dialog.
 		/// </summary>
-		[System.ComponentModel.BrowsableAttribute(false)]
+		[global::System.ComponentModel.BrowsableAttribute(false)]
 		public global::Elrevia.Vcl.tagPSD PageSetupDlgRec
 		{
-			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
 			   global::Elrevia.Vcl.tagPSD PageSetupDlgRecResult = default(global::Elrevia.Vcl.tagPSD);
@@ -435,10 +434,10 @@ namespace Elrevia.Vcl
 			}
 		}
 		
-		[System.ComponentModel.BrowsableAttribute(true)]
+		[global::System.ComponentModel.BrowsableAttribute(true)]
 		public int MinMarginLeft
 		{
-			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
 			   int MinMarginLeftResult = default(int);
@@ -447,17 +446,17 @@ namespace Elrevia.Vcl
 				
 				return MinMarginLeftResult;
 			}
-			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
 				this.minMarginLeft = value;
 			}
 		}
 		
-		[System.ComponentModel.BrowsableAttribute(true)]
+		[global::System.ComponentModel.BrowsableAttribute(true)]
 		public int MinMarginTop
 		{
-			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
 			   int MinMarginTopResult = default(int);
@@ -466,17 +465,17 @@ namespace Elrevia.Vcl
 				
 				return MinMarginTopResult;
 			}
-			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
 				this.minMarginTop = value;
 			}
 		}
 		
-		[System.ComponentModel.BrowsableAttribute(true)]
+		[global::System.ComponentModel.BrowsableAttribute(true)]
 		public int MinMarginRight
 		{
-			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
 			   int MinMarginRightResult = default(int);
@@ -485,17 +484,17 @@ namespace Elrevia.Vcl
 				
 				return MinMarginRightResult;
 			}
-			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
 				this.minMarginRight = value;
 			}
 		}
 		
-		[System.ComponentModel.BrowsableAttribute(true)]
+		[global::System.ComponentModel.BrowsableAttribute(true)]
 		public int MinMarginBottom
 		{
-			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
 			   int MinMarginBottomResult = default(int);
@@ -504,17 +503,17 @@ namespace Elrevia.Vcl
 				
 				return MinMarginBottomResult;
 			}
-			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
 				this.minMarginBottom = value;
 			}
 		}
 		
-		[System.ComponentModel.BrowsableAttribute(true)]
+		[global::System.ComponentModel.BrowsableAttribute(true)]
 		public int MarginLeft
 		{
-			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
 			   int MarginLeftResult = default(int);
@@ -523,17 +522,17 @@ namespace Elrevia.Vcl
 				
 				return MarginLeftResult;
 			}
-			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
 				this.marginLeft = value;
 			}
 		}
 		
-		[System.ComponentModel.BrowsableAttribute(true)]
+		[global::System.ComponentModel.BrowsableAttribute(true)]
 		public int MarginTop
 		{
-			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
 			   int MarginTopResult = default(int);
@@ -542,17 +541,17 @@ namespace Elrevia.Vcl
 				
 				return MarginTopResult;
 			}
-			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
 				this.marginTop = value;
 			}
 		}
 		
-		[System.ComponentModel.BrowsableAttribute(true)]
+		[global::System.ComponentModel.BrowsableAttribute(true)]
 		public int MarginRight
 		{
-			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
 			   int MarginRightResult = default(int);
@@ -561,17 +560,17 @@ namespace Elrevia.Vcl
 				
 				return MarginRightResult;
 			}
-			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
 				this.marginRight = value;
 			}
 		}
 		
-		[System.ComponentModel.BrowsableAttribute(true)]
+		[global::System.ComponentModel.BrowsableAttribute(true)]
 		public int MarginBottom
 		{
-			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
 			   int MarginBottomResult = default(int);
@@ -580,18 +579,18 @@ namespace Elrevia.Vcl
 				
 				return MarginBottomResult;
 			}
-			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
 				this.marginBottom = value;
 			}
 		}
 		
-		[System.ComponentModel.DefaultValueAttribute((short)1)]
-		[System.ComponentModel.BrowsableAttribute(true)]
+		[global::System.ComponentModel.DefaultValueAttribute((short)1)]
+		[global::System.ComponentModel.BrowsableAttribute(true)]
 		public global::Elrevia.Vcl.TPageSetupDialogOptions Options
 		{
-			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
 			   global::Elrevia.Vcl.TPageSetupDialogOptions OptionsResult = default(global::Elrevia.Vcl.TPageSetupDialogOptions);
@@ -600,17 +599,17 @@ namespace Elrevia.Vcl
 				
 				return OptionsResult;
 			}
-			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
 				this.dialogOptions = value;
 			}
 		}
 		
-		[System.ComponentModel.BrowsableAttribute(true)]
+		[global::System.ComponentModel.BrowsableAttribute(true)]
 		public int PageWidth
 		{
-			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
 			   int PageWidthResult = default(int);
@@ -619,17 +618,17 @@ namespace Elrevia.Vcl
 				
 				return PageWidthResult;
 			}
-			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
 				this.pageWidth = value;
 			}
 		}
 		
-		[System.ComponentModel.BrowsableAttribute(true)]
+		[global::System.ComponentModel.BrowsableAttribute(true)]
 		public int PageHeight
 		{
-			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
 			   int PageHeightResult = default(int);
@@ -638,18 +637,18 @@ namespace Elrevia.Vcl
 				
 				return PageHeightResult;
 			}
-			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
 				this.pageHeight = value;
 			}
 		}
 		
-		[System.ComponentModel.DefaultValueAttribute((short)0)]
-		[System.ComponentModel.BrowsableAttribute(true)]
+		[global::System.ComponentModel.DefaultValueAttribute((short)0)]
+		[global::System.ComponentModel.BrowsableAttribute(true)]
 		public global::Elrevia.Vcl.TPageMeasureUnits Units
 		{
-			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
 			   global::Elrevia.Vcl.TPageMeasureUnits UnitsResult = default(global::Elrevia.Vcl.TPageMeasureUnits);
@@ -658,7 +657,7 @@ namespace Elrevia.Vcl
 				
 				return UnitsResult;
 			}
-			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
 				this.measureUnits = value;
@@ -669,7 +668,7 @@ namespace Elrevia.Vcl
 
       #region Standard Delphi/VCL Events
       
-      [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+      [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining | global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
       public global::Elrevia.Vcl.TPageSetupBeforePaintEvent get_BeforePaint()
       {
          global::Elrevia.Vcl.TPageSetupBeforePaintEvent get_BeforePaintResult = default(global::Elrevia.Vcl.TPageSetupBeforePaintEvent);
@@ -678,7 +677,7 @@ namespace Elrevia.Vcl
          
          return get_BeforePaintResult;
       }
-      [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+      [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining | global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
       public void set_BeforePaint(global::Elrevia.Vcl.TPageSetupBeforePaintEvent Value)
       {
          this.beforePaintHandler = Value;
@@ -688,13 +687,13 @@ namespace Elrevia.Vcl
       /// added is called. The same applies to every paint event below.
       /// </summary>
       public event global::Elrevia.Vcl.TPageSetupBeforePaintEvent BeforePaint {
-      	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+      	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining | global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
       	add {
       		set_BeforePaint(value);
       	}
       }
       
-      [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+      [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining | global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
       public global::Elrevia.Vcl.TPaintPageEvent get_OnDrawFullPage()
       {
          global::Elrevia.Vcl.TPaintPageEvent get_OnDrawFullPageResult = default(global::Elrevia.Vcl.TPaintPageEvent);
@@ -703,19 +702,19 @@ namespace Elrevia.Vcl
          
          return get_OnDrawFullPageResult;
       }
-      [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+      [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining | global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
       public void set_OnDrawFullPage(global::Elrevia.Vcl.TPaintPageEvent Value)
       {
          this.onDrawFullPageHandler = Value;
       }
       public event global::Elrevia.Vcl.TPaintPageEvent OnDrawFullPage {
-      	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+      	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining | global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
       	add {
       		set_OnDrawFullPage(value);
       	}
       }
       
-      [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+      [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining | global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
       public global::Elrevia.Vcl.TPaintPageEvent get_OnDrawMinMargin()
       {
          global::Elrevia.Vcl.TPaintPageEvent get_OnDrawMinMarginResult = default(global::Elrevia.Vcl.TPaintPageEvent);
@@ -724,19 +723,19 @@ namespace Elrevia.Vcl
          
          return get_OnDrawMinMarginResult;
       }
-      [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+      [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining | global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
       public void set_OnDrawMinMargin(global::Elrevia.Vcl.TPaintPageEvent Value)
       {
          this.onDrawMinMarginHandler = Value;
       }
       public event global::Elrevia.Vcl.TPaintPageEvent OnDrawMinMargin {
-      	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+      	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining | global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
       	add {
       		set_OnDrawMinMargin(value);
       	}
       }
       
-      [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+      [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining | global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
       public global::Elrevia.Vcl.TPaintPageEvent get_OnDrawMargin()
       {
          global::Elrevia.Vcl.TPaintPageEvent get_OnDrawMarginResult = default(global::Elrevia.Vcl.TPaintPageEvent);
@@ -745,19 +744,19 @@ namespace Elrevia.Vcl
          
          return get_OnDrawMarginResult;
       }
-      [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+      [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining | global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
       public void set_OnDrawMargin(global::Elrevia.Vcl.TPaintPageEvent Value)
       {
          this.onDrawMarginHandler = Value;
       }
       public event global::Elrevia.Vcl.TPaintPageEvent OnDrawMargin {
-      	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+      	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining | global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
       	add {
       		set_OnDrawMargin(value);
       	}
       }
       
-      [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+      [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining | global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
       public global::Elrevia.Vcl.TPaintPageEvent get_OnDrawGreekText()
       {
          global::Elrevia.Vcl.TPaintPageEvent get_OnDrawGreekTextResult = default(global::Elrevia.Vcl.TPaintPageEvent);
@@ -766,19 +765,19 @@ namespace Elrevia.Vcl
          
          return get_OnDrawGreekTextResult;
       }
-      [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+      [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining | global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
       public void set_OnDrawGreekText(global::Elrevia.Vcl.TPaintPageEvent Value)
       {
          this.onDrawGreekTextHandler = Value;
       }
       public event global::Elrevia.Vcl.TPaintPageEvent OnDrawGreekText {
-      	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+      	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining | global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
       	add {
       		set_OnDrawGreekText(value);
       	}
       }
       
-      [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+      [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining | global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
       public global::Elrevia.Vcl.TPaintPageEvent get_OnDrawEnvStamp()
       {
          global::Elrevia.Vcl.TPaintPageEvent get_OnDrawEnvStampResult = default(global::Elrevia.Vcl.TPaintPageEvent);
@@ -787,19 +786,19 @@ namespace Elrevia.Vcl
          
          return get_OnDrawEnvStampResult;
       }
-      [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+      [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining | global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
       public void set_OnDrawEnvStamp(global::Elrevia.Vcl.TPaintPageEvent Value)
       {
          this.onDrawEnvStampHandler = Value;
       }
       public event global::Elrevia.Vcl.TPaintPageEvent OnDrawEnvStamp {
-      	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+      	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining | global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
       	add {
       		set_OnDrawEnvStamp(value);
       	}
       }
       
-      [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+      [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining | global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
       public global::Elrevia.Vcl.TPaintPageEvent get_OnDrawRetAddress()
       {
          global::Elrevia.Vcl.TPaintPageEvent get_OnDrawRetAddressResult = default(global::Elrevia.Vcl.TPaintPageEvent);
@@ -808,24 +807,24 @@ namespace Elrevia.Vcl
          
          return get_OnDrawRetAddressResult;
       }
-      [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+      [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining | global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
       public void set_OnDrawRetAddress(global::Elrevia.Vcl.TPaintPageEvent Value)
       {
          this.onDrawRetAddressHandler = Value;
       }
       public event global::Elrevia.Vcl.TPaintPageEvent OnDrawRetAddress {
-      	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+      	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining | global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
       	add {
       		set_OnDrawRetAddress(value);
       	}
       }
       #endregion
 
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		static TPageSetupDialog()
 		{
 			// The Dialogs unit's class constructor is forced to run before this class is used.
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Elrevia.Vcl.Units.Dialogs).TypeHandle);
+			global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Elrevia.Vcl.Units.Dialogs).TypeHandle);
 		}
 		#endregion
 	}
@@ -834,7 +833,6 @@ namespace PageSetupDefaults
 {
 	using System;
 	using Elrevia.Delphi;
-	using Elrevia.Delphi.System;
 	using System.Drawing;
 	using System.Windows.Forms;
 	using Elrevia.Vcl.Units;

@@ -83,32 +83,32 @@ namespace Elrevia.Vcl {
         /// an object.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [TMethod((TMethodKind.mkClassProcedure))]
+        [TMethod((Elrevia.Delphi.TMethodKind.mkClassProcedure))]
         public static String ClassName(TRegKeyHandle.RegKeyHandleMeta Self) {
             return TObjectHelper.ClassName(Self);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [TMethod((TMethodKind.mkClassProcedure))]
+        [TMethod((Elrevia.Delphi.TMethodKind.mkClassProcedure))]
         public static bool ClassNameIs(TRegKeyHandle.RegKeyHandleMeta Self, [In()] String Name) {
             return TObjectHelper.ClassNameIs(Self, Name);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [TMethod((TMethodKind.mkClassProcedure))]
+        [TMethod((Elrevia.Delphi.TMethodKind.mkClassProcedure))]
         [return: TAliasType(typeof(ComponentClassType))]
         public static ComponentClassType ClassParent(TRegKeyHandle.RegKeyHandleMeta Self) {
             return TObjectHelper.ClassParent(Self);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [TMethod((TMethodKind.mkClassProcedure))]
+        [TMethod((Elrevia.Delphi.TMethodKind.mkClassProcedure))]
         public static Type ClassInfo(TRegKeyHandle.RegKeyHandleMeta Self) {
             return TObjectHelper.ClassInfo(Self);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [TMethod((TMethodKind.mkClassProcedure))]
+        [TMethod((Elrevia.Delphi.TMethodKind.mkClassProcedure))]
         public static bool InheritsFrom(TRegKeyHandle.RegKeyHandleMeta Self, ComponentClassType AClass) {
             return TObjectHelper.InheritsFrom(Self, AClass);
         }
@@ -117,13 +117,13 @@ namespace Elrevia.Vcl {
         /// Returns reflection MemberInfo rather than a raw code address.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [TMethod((TMethodKind.mkClassProcedure))]
+        [TMethod((Elrevia.Delphi.TMethodKind.mkClassProcedure))]
         public static System.Reflection.MemberInfo MethodAddress(TRegKeyHandle.RegKeyHandleMeta Self, [In()] String AName) {
             return TObjectHelper.MethodAddress(Self, AName);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [TMethod((TMethodKind.mkClassProcedure))]
+        [TMethod((Elrevia.Delphi.TMethodKind.mkClassProcedure))]
         public static String MethodName(TRegKeyHandle.RegKeyHandleMeta Self, System.Reflection.MemberInfo ACode) {
             return TObjectHelper.MethodName(Self, ACode);
         }
@@ -214,13 +214,13 @@ namespace Elrevia.Vcl {
         /// ERegistryException members.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [TMethod((TMethodKind.mkClassProcedure))]
+        [TMethod((Elrevia.Delphi.TMethodKind.mkClassProcedure))]
         public static Exception CreateFmt(ERegistryException.RegistryExceptionMeta Self, [In()] String Msg, [In()] params Object[] Args) {
             return ExceptionHelper.CreateFmt(Self, Msg, Args);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [TMethod((TMethodKind.mkClassProcedure))]
+        [TMethod((Elrevia.Delphi.TMethodKind.mkClassProcedure))]
         public static Exception CreateHelp(ERegistryException.RegistryExceptionMeta Self, [In()] String Msg, int AHelpContext) {
             return ExceptionHelper.CreateHelp(Self, Msg, AHelpContext);
         }
@@ -230,19 +230,19 @@ namespace Elrevia.Vcl {
         /// array explicitly.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [TMethod((TMethodKind.mkClassProcedure))]
+        [TMethod((Elrevia.Delphi.TMethodKind.mkClassProcedure))]
         public static Exception CreateFmtHelp(ERegistryException.RegistryExceptionMeta Self, [In()] String Msg, [In()] Object[] Args, int AHelpContext) {
             return ExceptionHelper.CreateFmtHelp(Self, Msg, Args, AHelpContext);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [TMethod((TMethodKind.mkClassProcedure))]
+        [TMethod((Elrevia.Delphi.TMethodKind.mkClassProcedure))]
         public static Exception CreateRes(ERegistryException.RegistryExceptionMeta Self, [In()] String Msg) {
             return ExceptionHelper.CreateRes(Self, Msg);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [TMethod((TMethodKind.mkClassProcedure))]
+        [TMethod((Elrevia.Delphi.TMethodKind.mkClassProcedure))]
         public static Exception CreateResFmt(ERegistryException.RegistryExceptionMeta Self, [In()] String Msg, [In()] params Object[] Args) {
             return ExceptionHelper.CreateResFmt(Self, Msg, Args);
         }
@@ -259,44 +259,44 @@ namespace Elrevia.Vcl {
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [TMethod((TMethodKind.mkClassProcedure))]
+        [TMethod((Elrevia.Delphi.TMethodKind.mkClassProcedure))]
         public static String ClassName(ERegistryException.RegistryExceptionMeta Self) {
             return TObjectHelper.ClassName(Self);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [TMethod((TMethodKind.mkClassProcedure))]
+        [TMethod((Elrevia.Delphi.TMethodKind.mkClassProcedure))]
         public static bool ClassNameIs(ERegistryException.RegistryExceptionMeta Self, [In()] String Name) {
             return TObjectHelper.ClassNameIs(Self, Name);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [TMethod((TMethodKind.mkClassProcedure))]
+        [TMethod((Elrevia.Delphi.TMethodKind.mkClassProcedure))]
         [return: TAliasType(typeof(ComponentClassType))]
         public static ComponentClassType ClassParent(ERegistryException.RegistryExceptionMeta Self) {
             return TObjectHelper.ClassParent(Self);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [TMethod((TMethodKind.mkClassProcedure))]
+        [TMethod((Elrevia.Delphi.TMethodKind.mkClassProcedure))]
         public static Type ClassInfo(ERegistryException.RegistryExceptionMeta Self) {
             return TObjectHelper.ClassInfo(Self);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [TMethod((TMethodKind.mkClassProcedure))]
+        [TMethod((Elrevia.Delphi.TMethodKind.mkClassProcedure))]
         public static bool InheritsFrom(ERegistryException.RegistryExceptionMeta Self, ComponentClassType AClass) {
             return TObjectHelper.InheritsFrom(Self, AClass);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [TMethod((TMethodKind.mkClassProcedure))]
+        [TMethod((Elrevia.Delphi.TMethodKind.mkClassProcedure))]
         public static System.Reflection.MemberInfo MethodAddress(ERegistryException.RegistryExceptionMeta Self, [In()] String AName) {
             return TObjectHelper.MethodAddress(Self, AName);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [TMethod((TMethodKind.mkClassProcedure))]
+        [TMethod((Elrevia.Delphi.TMethodKind.mkClassProcedure))]
         public static String MethodName(ERegistryException.RegistryExceptionMeta Self, System.Reflection.MemberInfo ACode) {
             return TObjectHelper.MethodName(Self, ACode);
         }

@@ -57,7 +57,7 @@ namespace Elrevia.Vcl {
         internal void AssignSql(Elrevia.Vcl.TStrings a) {
             // The dataset is closed and the lines replaced only when the incoming text differs.
             // Assigning the same text leaves an open dataset open.
-            if ((Elrevia.Delphi.Units.System.iin(SQL.Text, a.Text) 
+            if ((Elrevia.Delphi.Units.System.CompareStrings(SQL.Text, a.Text) 
                         != 0)) {
                 Close();
                 // BeginUpdate/EndUpdate wrap the Assign so that OnSqlChanged runs once, on
@@ -110,7 +110,7 @@ namespace Elrevia.Vcl {
         public override void PrepareStatement() {
             // When dEVqYmgqi compares equal to the empty string, SQL is assigned to itself to
             // refresh the prepared text. AssignSql returns early unless the texts differ.
-            if ((Elrevia.Delphi.Units.System.iin(dEVqYmgqi, "") 
+            if ((Elrevia.Delphi.Units.System.CompareStrings(dEVqYmgqi, "") 
                         == 0)) {
                 AssignSql(SQL);
             }
@@ -123,7 +123,7 @@ namespace Elrevia.Vcl {
             // preparing is tried.
             if (0 
                         == (tmpCommand?.Length ?? 0)) {
-                Elrevia.Vcl.Units.Db.DatabaseError(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Vcl.Units.SqlConst), Strings.ResourceStrings.ResolveString(503078)), this);
+                Elrevia.Vcl.Units.Db.DatabaseError(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.SqlConst), Strings.ResourceStrings.ResolveString(503078)), this);
             }
             TokenType = Elrevia.Vcl.TSQLToken.stUnknown;
             Pos = 1;

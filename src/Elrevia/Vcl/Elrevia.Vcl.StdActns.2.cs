@@ -4,25 +4,9 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.ComponentModel;
 using Elrevia.Delphi;
-using Elrevia.Vcl.Drawing;
-using Elrevia.Vcl.Printer;
 using System.Xml.Serialization;
-using Elrevia.Vcl.Designtime;
-using Elrevia.Vcl.Controls;
 using System.Windows.Forms;
 using System.Runtime.ConstrainedExecution;
-using Elrevia.Vcl.Dbgrids;
-using Elrevia.Vcl.Jpeg;
-using Elrevia.Vcl.Samples.Spin;
-using Elrevia.Vcl.Stddlgs;
-using Elrevia.Vcl.Menus;
-using Elrevia.Vcl.Buttons;
-using Elrevia.Vcl.Samples.Gauges;
-using Elrevia.Vcl.Samples.DualList;
-using Elrevia.Vcl.Db;
-using Elrevia.Vcl.Imglist;
-using Elrevia.Vcl.Forms;
-using Elrevia.Vcl.Comctrls;
 
 namespace Elrevia.Vcl
 {

@@ -146,18 +146,18 @@ namespace Elrevia.Vcl {
       }
       [DefaultValue(-1)]
       [Browsable(true)]
-      [Elrevia.Delphi.TImageIndex()]
+      [Elrevia.Vcl.TImageIndex()]
       public new System.Int32 ImageIndex
       {
           [MethodImpl(MethodImplOptions.NoInlining)]
-          [return: Elrevia.Delphi.TImageIndex()]
+          [return: Elrevia.Vcl.TImageIndex()]
           get
           {
               System.Int32 result = base.ImageIndex;
               return result;
           }
           [MethodImpl(MethodImplOptions.NoInlining)]
-          [param: Elrevia.Delphi.TImageIndex()]
+          [param: Elrevia.Vcl.TImageIndex()]
           set
           {
               base.ImageIndex = value;

@@ -26,7 +26,7 @@ namespace Elrevia.Vcl
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public TEditAction(System.ComponentModel.Component AOwner) : base(AOwner)
+        public TEditAction(global::System.ComponentModel.Component AOwner) : base(AOwner)
         {
         }
 
@@ -53,7 +53,7 @@ namespace Elrevia.Vcl
             (TCustomEdit) Target;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected internal override void Notification(System.ComponentModel.Component AComponent, TOperation Operation)
+        protected internal override void Notification(global::System.ComponentModel.Component AComponent, TOperation Operation)
         {
             base.Notification(AComponent, Operation);
             // Clearing Control on removal stops the action from keeping a destroyed edit box as
@@ -136,7 +136,7 @@ namespace Elrevia.Vcl
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            public override object CreateInstance(System.ComponentModel.Component AOwner) => 
+            public override object CreateInstance(global::System.ComponentModel.Component AOwner) => 
                 new TEditAction(AOwner);
 
             public static TEditAction.EditActionFactory Instance;

@@ -40,14 +40,14 @@ namespace Elrevia.Vcl
 		/// forwards to the shared helper, so behaviour matches across exception types.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[TMethod(TMethodKind.TClassMethod)]
+		[TMethod(Elrevia.Delphi.TMethodKind.TClassMethod)]
 		public static Exception CreateFmt(EOSErrorClass Self, [In]string Msg, [In]params object[] Args)
 		{
 			return ExceptionHelper.CreateFmt(Self, Msg, Args);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[TMethod(TMethodKind.TClassMethod)]
+		[TMethod(Elrevia.Delphi.TMethodKind.TClassMethod)]
 		public static Exception CreateHelp(EOSErrorClass Self, [In]string Msg, int AHelpContext)
 		{
 			return ExceptionHelper.CreateHelp(Self, Msg, AHelpContext);
@@ -58,21 +58,21 @@ namespace Elrevia.Vcl
 		/// callers must build the array themselves.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[TMethod(TMethodKind.TClassMethod)]
+		[TMethod(Elrevia.Delphi.TMethodKind.TClassMethod)]
 		public static Exception CreateFmtHelp(EOSErrorClass Self, [In]string Msg, [In]object[] Args, int AHelpContext)
 		{
 			return ExceptionHelper.CreateFmtHelp(Self, Msg, Args, AHelpContext);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[TMethod(TMethodKind.TClassMethod)]
+		[TMethod(Elrevia.Delphi.TMethodKind.TClassMethod)]
 		public static Exception CreateRes(EOSErrorClass Self, [In]string Msg)
 		{
 			return ExceptionHelper.CreateRes(Self, Msg);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[TMethod(TMethodKind.TClassMethod)]
+		[TMethod(Elrevia.Delphi.TMethodKind.TClassMethod)]
 		public static Exception CreateResFmt(EOSErrorClass Self, [In]string Msg, [In]params object[] Args)
 		{
 			return ExceptionHelper.CreateResFmt(Self, Msg, Args);
@@ -96,21 +96,21 @@ namespace Elrevia.Vcl
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[TMethod(TMethodKind.TClassMethod)]
+		[TMethod(Elrevia.Delphi.TMethodKind.TClassMethod)]
 		public static string ClassName(EOSErrorClass Self)
 		{
 			return TObjectHelper.ClassName(Self);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[TMethod(TMethodKind.TClassMethod)]
+		[TMethod(Elrevia.Delphi.TMethodKind.TClassMethod)]
 		public static bool ClassNameIs(EOSErrorClass Self, [In]string Name)
 		{
 			return TObjectHelper.ClassNameIs(Self, Name);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[TMethod(TMethodKind.TClassMethod)]
+		[TMethod(Elrevia.Delphi.TMethodKind.TClassMethod)]
 		[return: TAliasType(typeof(ComponentClassType))]
 		public static ComponentClassType ClassParent(EOSErrorClass Self)
 		{
@@ -118,28 +118,28 @@ namespace Elrevia.Vcl
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[TMethod(TMethodKind.TClassMethod)]
+		[TMethod(Elrevia.Delphi.TMethodKind.TClassMethod)]
 		public static Type ClassInfo(EOSErrorClass Self)
 		{
 			return TObjectHelper.ClassInfo(Self);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[TMethod(TMethodKind.TClassMethod)]
+		[TMethod(Elrevia.Delphi.TMethodKind.TClassMethod)]
 		public static bool InheritsFrom(EOSErrorClass Self, ComponentClassType AClass)
 		{
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[TMethod(TMethodKind.TClassMethod)]
+		[TMethod(Elrevia.Delphi.TMethodKind.TClassMethod)]
 		public static MemberInfo MethodAddress(EOSErrorClass Self, [In]string AName)
 		{
 			return TObjectHelper.MethodAddress(Self, AName);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[TMethod(TMethodKind.TClassMethod)]
+		[TMethod(Elrevia.Delphi.TMethodKind.TClassMethod)]
 		public static string MethodName(EOSErrorClass Self, MemberInfo ACode)
 		{
 			return TObjectHelper.MethodName(Self, ACode);

@@ -10,12 +10,6 @@ namespace Elrevia.Vcl
   using System.Web;
   using System.Windows.Forms;
   using Elrevia.Delphi;
-  using Elrevia.Delphi.Classes;
-  using Elrevia.Delphi.Design;
-  using Elrevia.Vcl.Design;
-  using Elrevia.Vcl.Design.ComponentEditors;
-  using Elrevia.Vcl.Design.DesignEditors;
-  using Elrevia.Delphi.System;
   using Elrevia.Vcl.Units;
 
   /// <summary>

@@ -89,11 +89,11 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
 					// CurrentException is set only for the duration of the fallback, so code
 					// reached from the fallback can see the exception being handled; it is cleared
 					// afterwards so it does not leak into later operations.
-					Elrevia.Delphi.Units.System.CurrentException = E;
+					Elrevia.Delphi.Units.System.ExceptionObject = E;
 					{
 						Result = AddDouble(ALeft, ARight);
 					}
-					Elrevia.Delphi.Units.System.CurrentException = null;
+					Elrevia.Delphi.Units.System.ExceptionObject = null;
 				}
 			}
 			break;
@@ -228,11 +228,11 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
 					}
 					catch (Exception E)
 					{
-						Elrevia.Delphi.Units.System.CurrentException = E;
+						Elrevia.Delphi.Units.System.ExceptionObject = E;
 						{
 							Result = SubtractDouble(ALeft, ARight);
 						}
-						Elrevia.Delphi.Units.System.CurrentException = null;
+						Elrevia.Delphi.Units.System.ExceptionObject = null;
 					}
 				}
 			}
@@ -1175,11 +1175,11 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
 				}
 				catch (Exception E)
 				{
-					Elrevia.Delphi.Units.System.CurrentException = E;
+					Elrevia.Delphi.Units.System.ExceptionObject = E;
 					{
 						Result = EqualsInt32(ALeft, ARight);
 					}
-					Elrevia.Delphi.Units.System.CurrentException = null;
+					Elrevia.Delphi.Units.System.ExceptionObject = null;
 				}
 			}
 			break;
@@ -1218,11 +1218,11 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
 				}
 				catch (Exception E)
 				{
-					Elrevia.Delphi.Units.System.CurrentException = E;
+					Elrevia.Delphi.Units.System.ExceptionObject = E;
 					{
 						Result = EqualsDouble(ALeft, ARight);
 					}
-					Elrevia.Delphi.Units.System.CurrentException = null;
+					Elrevia.Delphi.Units.System.ExceptionObject = null;
 				}
 			}
 			break;
@@ -1251,14 +1251,14 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
 						}
 						catch (Exception E)
 						{
-							Elrevia.Delphi.Units.System.CurrentException = E;
+							Elrevia.Delphi.Units.System.ExceptionObject = E;
 							{
 								// If object.Equals throws, the exception is reported together with
 								// both operands, and the result stays false if reporting returns.
 								UnhandledOperationException(E, Strings.ResourceStrings.ResolveString(10448), ALeft, ARight);
 								Result = false;
 							}
-							Elrevia.Delphi.Units.System.CurrentException = null;
+							Elrevia.Delphi.Units.System.ExceptionObject = null;
 						}
 					}
 				}

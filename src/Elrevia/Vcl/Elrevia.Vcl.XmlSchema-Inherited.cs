@@ -304,7 +304,7 @@ namespace Elrevia.Vcl
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[return: VariantAttribute()]
+		[return: Variant()]
 		protected internal object GetBounded()
 		{
 			object Result = default(object);
@@ -317,7 +317,7 @@ namespace Elrevia.Vcl
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[return: VariantAttribute()]
+		[return: Variant()]
 		protected internal object GetCardinality()
 		{
 			object Result = default(object);
@@ -342,7 +342,7 @@ namespace Elrevia.Vcl
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[return: VariantAttribute()]
+		[return: Variant()]
 		protected internal object GetFractionalDigits()
 		{
 			object Result = default(object);
@@ -355,7 +355,7 @@ namespace Elrevia.Vcl
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[return: VariantAttribute()]
+		[return: Variant()]
 		protected internal object GetLength()
 		{
 			object Result = default(object);
@@ -368,7 +368,7 @@ namespace Elrevia.Vcl
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[return: VariantAttribute()]
+		[return: Variant()]
 		protected internal object GetMaxExclusive()
 		{
 			object Result = default(object);
@@ -381,7 +381,7 @@ namespace Elrevia.Vcl
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[return: VariantAttribute()]
+		[return: Variant()]
 		protected internal object GetMaxInclusive()
 		{
 			object Result = default(object);
@@ -394,7 +394,7 @@ namespace Elrevia.Vcl
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[return: VariantAttribute()]
+		[return: Variant()]
 		protected internal object GetMaxLength()
 		{
 			object Result = default(object);
@@ -407,7 +407,7 @@ namespace Elrevia.Vcl
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[return: VariantAttribute()]
+		[return: Variant()]
 		protected internal object GetMinExclusive()
 		{
 			object Result = default(object);
@@ -420,7 +420,7 @@ namespace Elrevia.Vcl
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[return: VariantAttribute()]
+		[return: Variant()]
 		protected internal object GetMinInclusive()
 		{
 			object Result = default(object);
@@ -433,7 +433,7 @@ namespace Elrevia.Vcl
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[return: VariantAttribute()]
+		[return: Variant()]
 		protected internal object GetMinLength()
 		{
 			object Result = default(object);
@@ -446,7 +446,7 @@ namespace Elrevia.Vcl
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[return: VariantAttribute()]
+		[return: Variant()]
 		protected internal object GetNumeric()
 		{
 			object Result = default(object);
@@ -459,7 +459,7 @@ namespace Elrevia.Vcl
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[return: VariantAttribute()]
+		[return: Variant()]
 		protected internal object GetOrdered()
 		{
 			object Result = default(object);
@@ -472,7 +472,7 @@ namespace Elrevia.Vcl
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[return: VariantAttribute()]
+		[return: Variant()]
 		protected internal object GetPattern()
 		{
 			object Result = default(object);
@@ -485,7 +485,7 @@ namespace Elrevia.Vcl
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[return: VariantAttribute()]
+		[return: Variant()]
 		protected internal object GetTotalDigits()
 		{
 			object Result = default(object);
@@ -498,7 +498,7 @@ namespace Elrevia.Vcl
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[return: VariantAttribute()]
+		[return: Variant()]
 		protected internal object GetWhitespace()
 		{
 			object Result = default(object);
@@ -511,7 +511,7 @@ namespace Elrevia.Vcl
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		protected internal void SetBounded([global::System.Runtime.InteropServices.InAttribute(), VariantAttribute()]object Value)
+		protected internal void SetBounded([global::System.Runtime.InteropServices.InAttribute(), Variant()]object Value)
 		{
 			base.SetBounded(Value);
 		}
@@ -521,7 +521,7 @@ namespace Elrevia.Vcl
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		protected internal void SetCardinality([global::System.Runtime.InteropServices.InAttribute(), VariantAttribute()]object Value)
+		protected internal void SetCardinality([global::System.Runtime.InteropServices.InAttribute(), Variant()]object Value)
 		{
 			base.SetCardinality(Value);
 		}
@@ -531,7 +531,7 @@ namespace Elrevia.Vcl
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		protected internal void SetFractionalDigits([global::System.Runtime.InteropServices.InAttribute(), VariantAttribute()]object Value)
+		protected internal void SetFractionalDigits([global::System.Runtime.InteropServices.InAttribute(), Variant()]object Value)
 		{
 			base.SetFractionalDigits(Value);
 		}
@@ -541,7 +541,7 @@ namespace Elrevia.Vcl
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		protected internal void SetLength([global::System.Runtime.InteropServices.InAttribute(), VariantAttribute()]object Value)
+		protected internal void SetLength([global::System.Runtime.InteropServices.InAttribute(), Variant()]object Value)
 		{
 			base.SetLength(Value);
 		}
@@ -551,7 +551,7 @@ namespace Elrevia.Vcl
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		protected internal void SetMaxExclusive([global::System.Runtime.InteropServices.InAttribute(), VariantAttribute()]object Value)
+		protected internal void SetMaxExclusive([global::System.Runtime.InteropServices.InAttribute(), Variant()]object Value)
 		{
 			base.SetMaxExclusive(Value);
 		}
@@ -561,7 +561,7 @@ namespace Elrevia.Vcl
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		protected internal void SetMaxInclusive([global::System.Runtime.InteropServices.InAttribute(), VariantAttribute()]object Value)
+		protected internal void SetMaxInclusive([global::System.Runtime.InteropServices.InAttribute(), Variant()]object Value)
 		{
 			base.SetMaxInclusive(Value);
 		}
@@ -571,7 +571,7 @@ namespace Elrevia.Vcl
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		protected internal void SetMaxLength([global::System.Runtime.InteropServices.InAttribute(), VariantAttribute()]object Value)
+		protected internal void SetMaxLength([global::System.Runtime.InteropServices.InAttribute(), Variant()]object Value)
 		{
 			base.SetMaxLength(Value);
 		}
@@ -581,7 +581,7 @@ namespace Elrevia.Vcl
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		protected internal void SetMinExclusive([global::System.Runtime.InteropServices.InAttribute(), VariantAttribute()]object Value)
+		protected internal void SetMinExclusive([global::System.Runtime.InteropServices.InAttribute(), Variant()]object Value)
 		{
 			base.SetMinExclusive(Value);
 		}
@@ -591,7 +591,7 @@ namespace Elrevia.Vcl
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		protected internal void SetMinInclusive([global::System.Runtime.InteropServices.InAttribute(), VariantAttribute()]object Value)
+		protected internal void SetMinInclusive([global::System.Runtime.InteropServices.InAttribute(), Variant()]object Value)
 		{
 			base.SetMinInclusive(Value);
 		}
@@ -601,7 +601,7 @@ namespace Elrevia.Vcl
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		protected internal void SetMinLength([global::System.Runtime.InteropServices.InAttribute(), VariantAttribute()]object Value)
+		protected internal void SetMinLength([global::System.Runtime.InteropServices.InAttribute(), Variant()]object Value)
 		{
 			base.SetMinLength(Value);
 		}
@@ -611,7 +611,7 @@ namespace Elrevia.Vcl
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		protected internal void SetNumeric([global::System.Runtime.InteropServices.InAttribute(), VariantAttribute()]object Value)
+		protected internal void SetNumeric([global::System.Runtime.InteropServices.InAttribute(), Variant()]object Value)
 		{
 			base.SetNumeric(Value);
 		}
@@ -621,7 +621,7 @@ namespace Elrevia.Vcl
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		protected internal void SetOrdered([global::System.Runtime.InteropServices.InAttribute(), VariantAttribute()]object Value)
+		protected internal void SetOrdered([global::System.Runtime.InteropServices.InAttribute(), Variant()]object Value)
 		{
 			base.SetOrdered(Value);
 		}
@@ -631,7 +631,7 @@ namespace Elrevia.Vcl
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		protected internal void SetPattern([global::System.Runtime.InteropServices.InAttribute(), VariantAttribute()]object Value)
+		protected internal void SetPattern([global::System.Runtime.InteropServices.InAttribute(), Variant()]object Value)
 		{
 			base.SetPattern(Value);
 		}
@@ -641,7 +641,7 @@ namespace Elrevia.Vcl
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		protected internal void SetTotalDigits([global::System.Runtime.InteropServices.InAttribute(), VariantAttribute()]object Value)
+		protected internal void SetTotalDigits([global::System.Runtime.InteropServices.InAttribute(), Variant()]object Value)
 		{
 			base.SetTotalDigits(Value);
 		}
@@ -651,7 +651,7 @@ namespace Elrevia.Vcl
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		protected internal void SetWhitespace([global::System.Runtime.InteropServices.InAttribute(), VariantAttribute()]object Value)
+		protected internal void SetWhitespace([global::System.Runtime.InteropServices.InAttribute(), Variant()]object Value)
 		{
 			base.SetWhitespace(Value);
 		}
@@ -714,7 +714,7 @@ namespace Elrevia.Vcl
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[return: OleVariantAttribute()]
+		[return: OleVariant()]
 		protected internal object GetAttribute([global::System.Runtime.InteropServices.InAttribute()]string AttrName)
 		{
 			object Result = default(object);
@@ -751,8 +751,8 @@ namespace Elrevia.Vcl
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[return: OleVariantAttribute()]
-		protected internal object GetChildValue([global::System.Runtime.InteropServices.InAttribute(), OleVariantAttribute()]object IndexOrName)
+		[return: OleVariant()]
+		protected internal object GetChildValue([global::System.Runtime.InteropServices.InAttribute(), OleVariant()]object IndexOrName)
 		{
 			object Result = default(object);
 			Result = base.GetChildValue(IndexOrName);
@@ -860,7 +860,7 @@ namespace Elrevia.Vcl
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[return: OleVariantAttribute()]
+		[return: OleVariant()]
 		protected internal object GetNodeValue()
 		{
 			object Result = default(object);
@@ -945,7 +945,7 @@ namespace Elrevia.Vcl
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		protected internal void SetAttribute([global::System.Runtime.InteropServices.InAttribute()]string AttrName, [global::System.Runtime.InteropServices.InAttribute(), OleVariantAttribute()]object Value)
+		protected internal void SetAttribute([global::System.Runtime.InteropServices.InAttribute()]string AttrName, [global::System.Runtime.InteropServices.InAttribute(), OleVariant()]object Value)
 		{
 			base.SetAttribute(AttrName, Value);
 		}
@@ -955,7 +955,7 @@ namespace Elrevia.Vcl
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		protected internal void SetChildValue([global::System.Runtime.InteropServices.InAttribute(), OleVariantAttribute()]object IndexOrName, [global::System.Runtime.InteropServices.InAttribute(), OleVariantAttribute()]object Value)
+		protected internal void SetChildValue([global::System.Runtime.InteropServices.InAttribute(), OleVariant()]object IndexOrName, [global::System.Runtime.InteropServices.InAttribute(), OleVariant()]object Value)
 		{
 			base.SetChildValue(IndexOrName, Value);
 		}
@@ -965,7 +965,7 @@ namespace Elrevia.Vcl
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		protected internal void SetNodeValue([global::System.Runtime.InteropServices.InAttribute(), OleVariantAttribute()]object Value)
+		protected internal void SetNodeValue([global::System.Runtime.InteropServices.InAttribute(), OleVariant()]object Value)
 		{
 			base.SetNodeValue(Value);
 		}
@@ -1060,7 +1060,7 @@ namespace Elrevia.Vcl
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[return: OleVariantAttribute()]
+		[return: OleVariant()]
 		protected internal object GetAttributeNS([global::System.Runtime.InteropServices.InAttribute()]string AttrName, [global::System.Runtime.InteropServices.InAttribute()]string NamespaceURI)
 		{
 			object Result = default(object);
@@ -1134,7 +1134,7 @@ namespace Elrevia.Vcl
 			Resync();
 		}
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		protected internal void SetAttributeNS([global::System.Runtime.InteropServices.InAttribute()]string AttrName, [global::System.Runtime.InteropServices.InAttribute()]string NamespaceURI, [global::System.Runtime.InteropServices.InAttribute(), OleVariantAttribute()]object Value)
+		protected internal void SetAttributeNS([global::System.Runtime.InteropServices.InAttribute()]string AttrName, [global::System.Runtime.InteropServices.InAttribute()]string NamespaceURI, [global::System.Runtime.InteropServices.InAttribute(), OleVariant()]object Value)
 		{
 			base.SetAttributeNS(AttrName, NamespaceURI, Value);
 		}

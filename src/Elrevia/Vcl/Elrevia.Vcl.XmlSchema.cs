@@ -1,6 +1,4 @@
 using Elrevia.Delphi;
-using Elrevia.Delphi.Dispatch;
-using Elrevia.Delphi.Internals.Interop;
 using Elrevia.Vcl;
 using os;
 using System;

@@ -19,10 +19,7 @@ namespace Elrevia.Vcl
     using System.Web.UI.WebControls;
 
     using Elrevia.Delphi;
-    using Elrevia.Delphi.System;
     using Elrevia.Vcl;
-    using Elrevia.Vcl.S2;
-    using _RTLTYPE;
     #endregion
 
     #region Forward declarations

@@ -21,7 +21,7 @@ namespace Elrevia.Vcl {
         /// </summary>
         [MethodImplAttribute(MethodImplOptions.PreserveSig)]
         [return: HRESULT()]
-        int GetWindow([Out] [THandleAttribute()] out System.IntPtr wnd);
+        int GetWindow([Out] [THandle()] out System.IntPtr wnd);
         
         [MethodImplAttribute(MethodImplOptions.PreserveSig)]
         [return: HRESULT()]
@@ -32,13 +32,13 @@ namespace Elrevia.Vcl {
         /// marshaler turns a failing HRESULT into a COMException instead of returning it.
         /// </summary>
         [return: HRESULT()]
-        int InsertMenusSB([In] [THandleAttribute()] System.IntPtr hMenuShared, [Out()] out Elrevia.Vcl.tagOleMenuGroupWidths MenuWidths);
+        int InsertMenusSB([In] [THandle()] System.IntPtr hMenuShared, [Out()] out Elrevia.Vcl.tagOleMenuGroupWidths MenuWidths);
         
         [return: HRESULT()]
-        int SetMenuSB([In] [THandleAttribute()] System.IntPtr hMenuShared, [In] [THandleAttribute()] System.IntPtr hOleMenuReserved, [In] [THandleAttribute()] System.IntPtr hwndActiveObject);
+        int SetMenuSB([In] [THandle()] System.IntPtr hMenuShared, [In] [THandle()] System.IntPtr hOleMenuReserved, [In] [THandle()] System.IntPtr hwndActiveObject);
         
         [return: HRESULT()]
-        int RemoveMenusSB([In] [THandleAttribute()] System.IntPtr hMenuShared);
+        int RemoveMenusSB([In] [THandle()] System.IntPtr hMenuShared);
         
         [return: HRESULT()]
         int SetStatusTextSB(System.IntPtr StatusText);
@@ -59,10 +59,10 @@ namespace Elrevia.Vcl {
         int GetViewStateStream(uint Mode, [Out()] out Elrevia.Vcl.IStream Stream);
         
         [return: HRESULT()]
-        int GetControlWindow(uint ID, [Out] [THandleAttribute()] out System.IntPtr Wnd);
+        int GetControlWindow(uint ID, [Out] [THandle()] out System.IntPtr Wnd);
         
         [return: HRESULT()]
-        int SendControlMsg(uint ID, uint Msg, [In] [THandleAttribute()] System.IntPtr wParm, [In] [THandleAttribute()] System.IntPtr lParm, [THandleAttribute()] ref System.IntPtr Rslt);
+        int SendControlMsg(uint ID, uint Msg, [In] [THandle()] System.IntPtr wParm, [In] [THandle()] System.IntPtr lParm, [THandle()] ref System.IntPtr Rslt);
         
         [return: HRESULT()]
         int QueryActiveShellView(ref Elrevia.Vcl.IShellView ShellView);
@@ -144,7 +144,7 @@ namespace Elrevia.Vcl {
         /// </summary>
         [MethodImplAttribute(MethodImplOptions.PreserveSig)]
         [return: HRESULT()]
-        int Initialize(System.IntPtr pidlFolder, [MarshalAs(UnmanagedType.Interface)] Elrevia.Vcl.IDataObject lpdobj, [In] [THandleAttribute()] System.IntPtr hKeyProgID);
+        int Initialize(System.IntPtr pidlFolder, [MarshalAs(UnmanagedType.Interface)] Elrevia.Vcl.IDataObject lpdobj, [In] [THandle()] System.IntPtr hKeyProgID);
     }
     
     [ComImportAttribute()]
@@ -160,7 +160,7 @@ namespace Elrevia.Vcl {
         /// </summary>
         [MethodImplAttribute(MethodImplOptions.PreserveSig)]
         [return: HRESULT()]
-        int ParseDisplayName([In] [THandleAttribute()] System.IntPtr hwndOwner, System.IntPtr pbcReserved, string lpszDisplayName, [Out()] out uint pchEaten, [Out()] out System.IntPtr ppidl, ref uint dwAttributes);
+        int ParseDisplayName([In] [THandle()] System.IntPtr hwndOwner, System.IntPtr pbcReserved, string lpszDisplayName, [Out()] out uint pchEaten, [Out()] out System.IntPtr ppidl, ref uint dwAttributes);
         
         /// <summary>
         /// The enumerator may come back null with S_FALSE when there is nothing to enumerate, so
@@ -168,7 +168,7 @@ namespace Elrevia.Vcl {
         /// </summary>
         [MethodImplAttribute(MethodImplOptions.PreserveSig)]
         [return: HRESULT()]
-        int EnumObjects([In] [THandleAttribute()] System.IntPtr hwndOwner, uint grfFlags, [Out()] out Elrevia.Vcl.IEnumIDList EnumIDList);
+        int EnumObjects([In] [THandle()] System.IntPtr hwndOwner, uint grfFlags, [Out()] out Elrevia.Vcl.IEnumIDList EnumIDList);
         
         [MethodImplAttribute(MethodImplOptions.PreserveSig)]
         [return: HRESULT()]
@@ -185,11 +185,11 @@ namespace Elrevia.Vcl {
         /// </summary>
         [MethodImplAttribute(MethodImplOptions.PreserveSig)]
         [return: HRESULT()]
-        int CompareIDs([In] [THandleAttribute()] System.IntPtr lParam, System.IntPtr pidl1, System.IntPtr pidl2);
+        int CompareIDs([In] [THandle()] System.IntPtr lParam, System.IntPtr pidl1, System.IntPtr pidl2);
         
         [MethodImplAttribute(MethodImplOptions.PreserveSig)]
         [return: HRESULT()]
-        int CreateViewObject([In] [THandleAttribute()] System.IntPtr hwndOwner, [In] [MarshalAs(UnmanagedType.LPStruct)] System.Guid riid, [Out()] [MarshalAs(UnmanagedType.Interface)] out object ppvOut);
+        int CreateViewObject([In] [THandle()] System.IntPtr hwndOwner, [In] [MarshalAs(UnmanagedType.LPStruct)] System.Guid riid, [Out()] [MarshalAs(UnmanagedType.Interface)] out object ppvOut);
         
         /// <summary>
         /// apidl is passed by reference to the first element of a contiguous array of cidl pidls.
@@ -206,7 +206,7 @@ namespace Elrevia.Vcl {
         /// </summary>
         [MethodImplAttribute(MethodImplOptions.PreserveSig)]
         [return: HRESULT()]
-        int GetUIObjectOf([In] [THandleAttribute()] System.IntPtr hwndOwner, uint cidl, ref System.IntPtr apidl, [In] [MarshalAs(UnmanagedType.LPStruct)] System.Guid riid, System.IntPtr prgfInOut, [Out()] [MarshalAs(UnmanagedType.Interface)] out object ppvOut);
+        int GetUIObjectOf([In] [THandle()] System.IntPtr hwndOwner, uint cidl, ref System.IntPtr apidl, [In] [MarshalAs(UnmanagedType.LPStruct)] System.Guid riid, System.IntPtr prgfInOut, [Out()] [MarshalAs(UnmanagedType.Interface)] out object ppvOut);
         
         /// <summary>
         /// The STRRET may hold an allocated wide string, an offset into the pidl or inline text.
@@ -222,7 +222,7 @@ namespace Elrevia.Vcl {
         /// </summary>
         [MethodImplAttribute(MethodImplOptions.PreserveSig)]
         [return: HRESULT()]
-        int SetNameOf([In] [THandleAttribute()] System.IntPtr hwndOwner, System.IntPtr pidl, string lpszName, uint uFlags, ref System.IntPtr ppidlOut);
+        int SetNameOf([In] [THandle()] System.IntPtr hwndOwner, System.IntPtr pidl, string lpszName, uint uFlags, ref System.IntPtr ppidlOut);
     }
     
     /// <summary>
@@ -237,11 +237,11 @@ namespace Elrevia.Vcl {
         
         [MethodImplAttribute(MethodImplOptions.PreserveSig)]
         [return: HRESULT()]
-        int ParseDisplayName([In] [THandleAttribute()] System.IntPtr hwndOwner, System.IntPtr pbcReserved, string lpszDisplayName, out uint pchEaten, out System.IntPtr ppidl, ref uint dwAttributes);
+        int ParseDisplayName([In] [THandle()] System.IntPtr hwndOwner, System.IntPtr pbcReserved, string lpszDisplayName, out uint pchEaten, out System.IntPtr ppidl, ref uint dwAttributes);
         
         [MethodImplAttribute(MethodImplOptions.PreserveSig)]
         [return: HRESULT()]
-        int EnumObjects([In] [THandleAttribute()] System.IntPtr hwndOwner, uint grfFlags, [Out()] out Elrevia.Vcl.IEnumIDList EnumIDList);
+        int EnumObjects([In] [THandle()] System.IntPtr hwndOwner, uint grfFlags, [Out()] out Elrevia.Vcl.IEnumIDList EnumIDList);
         
         [MethodImplAttribute(MethodImplOptions.PreserveSig)]
         [return: HRESULT()]
@@ -253,11 +253,11 @@ namespace Elrevia.Vcl {
         
         [MethodImplAttribute(MethodImplOptions.PreserveSig)]
         [return: HRESULT()]
-        int CompareIDs([In] [THandleAttribute()] System.IntPtr lParam, System.IntPtr pidl1, System.IntPtr pidl2);
+        int CompareIDs([In] [THandle()] System.IntPtr lParam, System.IntPtr pidl1, System.IntPtr pidl2);
         
         [MethodImplAttribute(MethodImplOptions.PreserveSig)]
         [return: HRESULT()]
-        int CreateViewObject([In] [THandleAttribute()] System.IntPtr hwndOwner, [In] [MarshalAs(UnmanagedType.LPStruct)] System.Guid riid, [Out()] [MarshalAs(UnmanagedType.Interface)] out object ppvOut);
+        int CreateViewObject([In] [THandle()] System.IntPtr hwndOwner, [In] [MarshalAs(UnmanagedType.LPStruct)] System.Guid riid, [Out()] [MarshalAs(UnmanagedType.Interface)] out object ppvOut);
         
         [MethodImplAttribute(MethodImplOptions.PreserveSig)]
         [return: HRESULT()]
@@ -265,7 +265,7 @@ namespace Elrevia.Vcl {
         
         [MethodImplAttribute(MethodImplOptions.PreserveSig)]
         [return: HRESULT()]
-        int GetUIObjectOf([In] [THandleAttribute()] System.IntPtr hwndOwner, uint cidl, ref System.IntPtr apidl, [In] [MarshalAs(UnmanagedType.LPStruct)] System.Guid riid, System.IntPtr prgfInOut, [Out()] [MarshalAs(UnmanagedType.Interface)] out object ppvOut);
+        int GetUIObjectOf([In] [THandle()] System.IntPtr hwndOwner, uint cidl, ref System.IntPtr apidl, [In] [MarshalAs(UnmanagedType.LPStruct)] System.Guid riid, System.IntPtr prgfInOut, [Out()] [MarshalAs(UnmanagedType.Interface)] out object ppvOut);
         
         [MethodImplAttribute(MethodImplOptions.PreserveSig)]
         [return: HRESULT()]
@@ -273,7 +273,7 @@ namespace Elrevia.Vcl {
         
         [MethodImplAttribute(MethodImplOptions.PreserveSig)]
         [return: HRESULT()]
-        int SetNameOf([In] [THandleAttribute()] System.IntPtr hwndOwner, System.IntPtr pidl, string lpszName, uint uFlags, ref System.IntPtr ppidlOut);
+        int SetNameOf([In] [THandle()] System.IntPtr hwndOwner, System.IntPtr pidl, string lpszName, uint uFlags, ref System.IntPtr ppidlOut);
         
         [MethodImplAttribute(MethodImplOptions.PreserveSig)]
         [return: HRESULT()]
@@ -574,7 +574,7 @@ namespace Elrevia.Vcl {
         /// </summary>
         [MethodImplAttribute(MethodImplOptions.PreserveSig)]
         [return: HRESULT()]
-        int Resolve([In] [THandleAttribute()] System.IntPtr Wnd, uint fFlags);
+        int Resolve([In] [THandle()] System.IntPtr Wnd, uint fFlags);
         
         [MethodImplAttribute(MethodImplOptions.PreserveSig)]
         [return: HRESULT()]

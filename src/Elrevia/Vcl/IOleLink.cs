@@ -2,8 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
 using System.Runtime.Versioning;
-using Elrevia.Internal;
-using Elrevia.Delphi.System;
 using Elrevia.Delphi;
 #nullable disable
 namespace Elrevia.Vcl;

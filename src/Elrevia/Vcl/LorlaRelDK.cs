@@ -218,7 +218,7 @@ namespace Elrevia.Vcl
         {
             Bootstrap.RuntimeInitializer.Initialize();
         }
-        [System.CLSCompliant(false)][System.Runtime.InteropServices.ComVisible(false)] public class ScrollMessageFactory : TWMNoParams.InstanceFactory
+        [System.CLSCompliant(false)][System.Runtime.InteropServices.ComVisible(false)] public class ScrollMessageFactory : TWMNoParams.NoParamsMessageClass
 		{
 			[System.Runtime.CompilerServices.MethodImpl(
 			  System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -227,7 +227,7 @@ namespace Elrevia.Vcl
 			  Bootstrap.RuntimeInitializer.Initialize();
 			  FInstanceTypeHandle = typeof(TWMScroll).TypeHandle;
 			  // Chains this factory's class information to the base factory's.
-			  FClassParent = TWMNoParams.InstanceFactory.BaseClassInfo;
+			  FClassParent = TWMNoParams.NoParamsMessageClass.BaseClassInfo;
 			}
 			public static TWMScroll.ScrollMessageFactory Instance;
 			[System.Runtime.CompilerServices.MethodImpl(

@@ -46,7 +46,7 @@ namespace Elrevia.Vcl {
     protected internal override bool IsHintLinked()
     {
       // Hint is linked only while the item's hint matches the action's hint exactly.
-      return base.IsHintLinked() && ((Elrevia.Delphi.Units.System.iin(FClient.Hint, ((TCustomAction) Action).Hint) == 0));
+      return base.IsHintLinked() && ((Elrevia.Delphi.Units.System.CompareStrings(FClient.Hint, ((TCustomAction) Action).Hint) == 0));
     }
 
     protected internal override bool IsGroupIndexLinked()

@@ -7,8 +7,6 @@ namespace Elrevia.Vcl
 	using System.Runtime.InteropServices;
 	using System.Security.Permissions;
 	using Elrevia.Delphi;
-	using Elrevia.Delphi.Runtime;
-	using Elrevia.Delphi.System;
 	using Elrevia.Vcl.Units;
 	
 	[Elrevia.Delphi.TUnitName("Elrevia.Vcl.Messages")]
@@ -401,8 +399,6 @@ namespace Elrevia.Vcl
 	using System.Runtime.InteropServices;
 	using System.Security.Permissions;
 	using Elrevia.Delphi;
-	using Elrevia.Delphi.Runtime;
-	using Elrevia.Delphi.System;
 	using Elrevia.Vcl.Units;
 	
 	[Elrevia.Delphi.TUnitName("Elrevia.Vcl.StdActns")]

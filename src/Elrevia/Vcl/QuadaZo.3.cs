@@ -638,7 +638,7 @@ namespace Elrevia.Vcl
 
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		public class DevModeChangeClassInfo : TWMNoParams.InstanceFactory
+		public class DevModeChangeClassInfo : TWMNoParams.NoParamsMessageClass
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public DevModeChangeClassInfo
@@ -647,7 +647,7 @@ namespace Elrevia.Vcl
 				FInstanceTypeHandle = typeof (TWMDevModeChange).TypeHandle;
 				// The parent class-info here is the TWMNoParams one, not the DDE one, because this
 				// type derives from TWMNoParams.
-				FClassParent = TWMNoParams.InstanceFactory.BaseClassInfo;
+				FClassParent = TWMNoParams.NoParamsMessageClass.BaseClassInfo;
 			}
 
 			/// <summary>
@@ -731,14 +731,14 @@ namespace Elrevia.Vcl
 
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		public class DropFilesClassInfo : TWMNoParams.InstanceFactory
+		public class DropFilesClassInfo : TWMNoParams.NoParamsMessageClass
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public DropFilesClassInfo
 			() : base()
 			{
 				FInstanceTypeHandle = typeof (TWMDropFiles).TypeHandle;
-				FClassParent = TWMNoParams.InstanceFactory.BaseClassInfo;
+				FClassParent = TWMNoParams.NoParamsMessageClass.BaseClassInfo;
 			}
 
 			/// <summary>
@@ -850,14 +850,14 @@ namespace Elrevia.Vcl
 
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		public class EnterIdleClassInfo : TWMNoParams.InstanceFactory
+		public class EnterIdleClassInfo : TWMNoParams.NoParamsMessageClass
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public EnterIdleClassInfo
 			() : base()
 			{
 				FInstanceTypeHandle = typeof (TWMEnterIdle).TypeHandle;
-				FClassParent = TWMNoParams.InstanceFactory.BaseClassInfo;
+				FClassParent = TWMNoParams.NoParamsMessageClass.BaseClassInfo;
 			}
 
 			/// <summary>
@@ -938,14 +938,14 @@ namespace Elrevia.Vcl
 
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		public class MenuLoopClassInfo : TWMNoParams.InstanceFactory
+		public class MenuLoopClassInfo : TWMNoParams.NoParamsMessageClass
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public MenuLoopClassInfo
 			() : base()
 			{
 				FInstanceTypeHandle = typeof (TWMMenuLoop).TypeHandle;
-				FClassParent = TWMNoParams.InstanceFactory.BaseClassInfo;
+				FClassParent = TWMNoParams.NoParamsMessageClass.BaseClassInfo;
 			}
 
 			/// <summary>

@@ -33,7 +33,7 @@ namespace Elrevia.Vcl
 		
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		[System.CLSCompliant(false)]
-		public class GetIconFactory : TWMNoParams.InstanceFactory
+		public class GetIconFactory : TWMNoParams.NoParamsMessageClass
 		{
 			
 			public static TWMGetIcon.GetIconFactory Default;
@@ -58,7 +58,7 @@ namespace Elrevia.Vcl
 				FInstanceTypeHandle = typeof(TWMGetIcon).TypeHandle;
 				// Links this factory to the base class's info, since the message class derives
 				// from TWMNoParams.
-				FClassParent = TWMNoParams.InstanceFactory.BaseClassInfo;
+				FClassParent = TWMNoParams.NoParamsMessageClass.BaseClassInfo;
 			}
 			
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -126,7 +126,7 @@ namespace Elrevia.Vcl
 		
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		[System.CLSCompliant(false)]
-		public class HotKeyFactory : TWMNoParams.InstanceFactory
+		public class HotKeyFactory : TWMNoParams.NoParamsMessageClass
 		{
 			
 			public static TWMHotKey.HotKeyFactory Default;
@@ -142,7 +142,7 @@ namespace Elrevia.Vcl
 			public HotKeyFactory()
 			{
 				FInstanceTypeHandle = typeof(TWMHotKey).TypeHandle;
-				FClassParent = TWMNoParams.InstanceFactory.BaseClassInfo;
+				FClassParent = TWMNoParams.NoParamsMessageClass.BaseClassInfo;
 			}
 			
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -240,7 +240,7 @@ namespace Elrevia.Vcl
 		
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		[System.CLSCompliant(false)]
-		public class HScrollClipboardFactory : TWMNoParams.InstanceFactory
+		public class HScrollClipboardFactory : TWMNoParams.NoParamsMessageClass
 		{
 			
 			public static TWMHScrollClipboard.HScrollClipboardFactory Default;
@@ -256,7 +256,7 @@ namespace Elrevia.Vcl
 			public HScrollClipboardFactory()
 			{
 				FInstanceTypeHandle = typeof(TWMHScrollClipboard).TypeHandle;
-				FClassParent = TWMNoParams.InstanceFactory.BaseClassInfo;
+				FClassParent = TWMNoParams.NoParamsMessageClass.BaseClassInfo;
 			}
 			
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -340,7 +340,7 @@ namespace Elrevia.Vcl
 		
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		[System.CLSCompliant(false)]
-		public class InitDialogFactory : TWMNoParams.InstanceFactory
+		public class InitDialogFactory : TWMNoParams.NoParamsMessageClass
 		{
 			
 			public static TWMInitDialog.InitDialogFactory Default;
@@ -356,7 +356,7 @@ namespace Elrevia.Vcl
 			public InitDialogFactory()
 			{
 				FInstanceTypeHandle = typeof(TWMInitDialog).TypeHandle;
-				FClassParent = TWMNoParams.InstanceFactory.BaseClassInfo;
+				FClassParent = TWMNoParams.NoParamsMessageClass.BaseClassInfo;
 			}
 			
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -421,7 +421,7 @@ namespace Elrevia.Vcl
 		
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		[System.CLSCompliant(false)]
-		public class MDICascadeFactory : TWMNoParams.InstanceFactory
+		public class MDICascadeFactory : TWMNoParams.NoParamsMessageClass
 		{
 			
 			public static TWMMDICascade.MDICascadeFactory Default;
@@ -437,7 +437,7 @@ namespace Elrevia.Vcl
 			public MDICascadeFactory()
 			{
 				FInstanceTypeHandle = typeof(TWMMDICascade).TypeHandle;
-				FClassParent = TWMNoParams.InstanceFactory.BaseClassInfo;
+				FClassParent = TWMNoParams.NoParamsMessageClass.BaseClassInfo;
 			}
 			
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -517,7 +517,7 @@ namespace Elrevia.Vcl
 		
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		[System.CLSCompliant(false)]
-		public class MDICreateFactory : TWMNoParams.InstanceFactory
+		public class MDICreateFactory : TWMNoParams.NoParamsMessageClass
 		{
 			
 			public static TWMMDICreate.MDICreateFactory Default;
@@ -533,7 +533,7 @@ namespace Elrevia.Vcl
 			public MDICreateFactory()
 			{
 				FInstanceTypeHandle = typeof(TWMMDICreate).TypeHandle;
-				FClassParent = TWMNoParams.InstanceFactory.BaseClassInfo;
+				FClassParent = TWMNoParams.NoParamsMessageClass.BaseClassInfo;
 			}
 			
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -597,7 +597,7 @@ namespace Elrevia.Vcl
 		
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		[System.CLSCompliant(false)]
-		public class MDIDestroyFactory : TWMNoParams.InstanceFactory
+		public class MDIDestroyFactory : TWMNoParams.NoParamsMessageClass
 		{
 			
 			public static TWMMDIDestroy.MDIDestroyFactory Default;
@@ -613,7 +613,7 @@ namespace Elrevia.Vcl
 			public MDIDestroyFactory()
 			{
 				FInstanceTypeHandle = typeof(TWMMDIDestroy).TypeHandle;
-				FClassParent = TWMNoParams.InstanceFactory.BaseClassInfo;
+				FClassParent = TWMNoParams.NoParamsMessageClass.BaseClassInfo;
 			}
 			
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -677,7 +677,7 @@ namespace Elrevia.Vcl
 		
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		[System.CLSCompliant(false)]
-		public class MDIMaximizeFactory : TWMNoParams.InstanceFactory
+		public class MDIMaximizeFactory : TWMNoParams.NoParamsMessageClass
 		{
 			
 			public static TWMMDIMaximize.MDIMaximizeFactory Default;
@@ -693,7 +693,7 @@ namespace Elrevia.Vcl
 			public MDIMaximizeFactory()
 			{
 				FInstanceTypeHandle = typeof(TWMMDIMaximize).TypeHandle;
-				FClassParent = TWMNoParams.InstanceFactory.BaseClassInfo;
+				FClassParent = TWMNoParams.NoParamsMessageClass.BaseClassInfo;
 			}
 			
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -757,7 +757,7 @@ namespace Elrevia.Vcl
 		
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		[System.CLSCompliant(false)]
-		public class MDINextFactory : TWMNoParams.InstanceFactory
+		public class MDINextFactory : TWMNoParams.NoParamsMessageClass
 		{
 			
 			public static TWMMDINext.MDINextFactory Default;
@@ -773,7 +773,7 @@ namespace Elrevia.Vcl
 			public MDINextFactory()
 			{
 				FInstanceTypeHandle = typeof(TWMMDINext).TypeHandle;
-				FClassParent = TWMNoParams.InstanceFactory.BaseClassInfo;
+				FClassParent = TWMNoParams.NoParamsMessageClass.BaseClassInfo;
 			}
 			
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -4,7 +4,6 @@ namespace Elrevia.Vcl
 	using System.Windows.Forms;
 	using System.Xml;
 	using System.Runtime.InteropServices;
-	using Elrevia.Delphi.System;
 	using Elrevia.Delphi;
 
 	/// <summary>

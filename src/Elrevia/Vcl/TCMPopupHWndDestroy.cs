@@ -3,8 +3,6 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Elrevia.Delphi;
 using Elrevia.Vcl.Units;
-using Elrevia.Vcl.Design;
-using Elrevia.Vcl.Design.DesignIntf;
 using WParameter = Elrevia.Vcl.TParam;
 using LParameter = Elrevia.Vcl.TParam;
 using Elrevia.Vcl;

@@ -14,7 +14,6 @@ using Elrevia.Vcl;
 using Elrevia.Delphi.Units;
 using Elrevia.Vcl.Units;
 using Tables2;
-using YewHsEX6eQGS36OBtrb;
 using DialogHost2;
 using CommonDialogs;
 #endregion

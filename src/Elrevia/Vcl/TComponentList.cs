@@ -176,7 +176,7 @@ namespace Elrevia.Vcl
             public ListFactory()
             {
                 FInstanceTypeHandle = typeof(TComponentList).TypeHandle;
-                FClassParent = TObjectList.ObjectListMetaclass.col;
+                FClassParent = TObjectList.ObjectListMetaclass.Instance;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]

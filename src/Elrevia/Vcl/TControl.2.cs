@@ -196,7 +196,7 @@ namespace Elrevia.Vcl {
       }
       // Moving to a different site goes through UpdateBoundsRect; on the same parent the bounds
       // are set directly.
-      if (!(TObject.Equals(Parent, NewDockSite))) {
+      if (!(object.Equals(Parent, NewDockSite))) {
         UpdateBoundsRect(ARect);
       }
       else {
@@ -204,7 +204,7 @@ namespace Elrevia.Vcl {
       }
       // The parent is cleared only after the bounds are updated; a null site and NullDockSite both
       // leave the control without a parent.
-      if ((NewDockSite == null) || (TObject.Equals(NewDockSite, Units.Controls.NullDockSite))) {
+      if ((NewDockSite == null) || (object.Equals(NewDockSite, Units.Controls.NullDockSite))) {
         Parent = null;
       }
     }
@@ -477,13 +477,13 @@ namespace Elrevia.Vcl {
       // The base notification runs first. Then references to the removed component are cleared so
       // none outlives it.
       if (Operation == Elrevia.Vcl.TOperation.opRemove) {
-        if (TObject.Equals(AComponent, PopupMenu)) {
+        if (object.Equals(AComponent, PopupMenu)) {
           PopupMenu = null;
         }
-        else if (TObject.Equals(AComponent, Action)) {
+        else if (object.Equals(AComponent, Action)) {
           Action = null;
         }
-        else if (TObject.Equals(AComponent, hostDockSiteValue)) {
+        else if (object.Equals(AComponent, hostDockSiteValue)) {
           hostDockSiteValue = null;
         }
       }
@@ -649,9 +649,9 @@ namespace Elrevia.Vcl {
     [UIPermission(SecurityAction.LinkDemand, Window = UIPermissionWindow.AllWindows)]
     protected internal virtual void SetParent(Elrevia.Vcl.TWinControl AParent) {
       // Setting the same parent again does nothing.
-      if (!(TObject.Equals(ParentControl, AParent))) {
+      if (!(object.Equals(ParentControl, AParent))) {
         // A control cannot be its own parent.
-        if (TObject.Equals(AParent, this)) {
+        if (object.Equals(AParent, this)) {
           throw EInvalidOperation.CreateRes(EInvalidOperation.ErrorCode2.Instance, Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.Consts), ResourceStrings.ResolveString(24706U)));
         }
         if (ParentControl != null) {

@@ -7,7 +7,6 @@ using System.Drawing.Design;
 using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
 using Elrevia.Delphi;
-using Elrevia.Delphi.System;
 
   ///<summary>
   /// TControl is the base class for all the controls having a visual interface - it is never directly

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using Elrevia.Delphi;
-using Elrevia.Delphi.Runtime;
 using Elrevia.Vcl.Units;
 using Strings;
 namespace Elrevia.Vcl
@@ -229,9 +228,9 @@ namespace Elrevia.Vcl
                 // Only a type-3 variant whose value is between 0 and 5 is mapped back to a group
                 // by its position in ParamDirectionValues. Any other filter value reads as
                 // fgUnassigned.
-                if (Elrevia.Vcl.Units.Variants.VarType(Elrevia.Delphi.Runtime.OleVariantHelper.op_Implicit(b)) == 3 && Elrevia.Delphi.Runtime.OleVariantHelper.op_GreaterThanOrEqual(b, Elrevia.Delphi.Runtime.OleVariantHelper.op_Implicit(0)) && Elrevia.Delphi.Runtime.OleVariantHelper.op_LessThanOrEqual(b, Elrevia.Delphi.Runtime.OleVariantHelper.op_Implicit(5)))
+                if (Elrevia.Vcl.Units.Variants.VarType(Elrevia.Vcl.OleVariantHelper.op_Implicit(b)) == 3 && Elrevia.Vcl.OleVariantHelper.op_GreaterThanOrEqual(b, Elrevia.Vcl.OleVariantHelper.op_Implicit(0)) && Elrevia.Vcl.OleVariantHelper.op_LessThanOrEqual(b, Elrevia.Vcl.OleVariantHelper.op_Implicit(5)))
                 {
-                    this.FilterGroup2 = (Elrevia.Vcl.TFilterGroup)(byte)Elrevia.Vcl.Units.ADODB.IndexOfUint(Elrevia.Vcl.Units.ADODB.ParamDirectionValues, Elrevia.Delphi.Runtime.OleVariantHelper.op_Implicit(b));
+                    this.FilterGroup2 = (Elrevia.Vcl.TFilterGroup)(byte)Elrevia.Vcl.Units.ADODB.IndexOfUint(Elrevia.Vcl.Units.ADODB.ParamDirectionValues, Elrevia.Vcl.OleVariantHelper.op_Implicit(b));
                 }
                 else
                 {
@@ -609,7 +608,7 @@ namespace Elrevia.Vcl
             // now be filtered out.
             if ((byte)this.FilterGroup2 != 0 && this.Filtered)
             {
-                this.Recordset.Filter = Elrevia.Delphi.Runtime.OleVariantHelper.op_Implicit((int)Elrevia.Vcl.Units.ADODB.ParamDirectionValues[(int)(byte)this.FilterGroup2]);
+                this.Recordset.Filter = Elrevia.Vcl.OleVariantHelper.op_Implicit((int)Elrevia.Vcl.Units.ADODB.ParamDirectionValues[(int)(byte)this.FilterGroup2]);
                 this.First();
             }
         }
@@ -1093,7 +1092,7 @@ namespace Elrevia.Vcl
 
             // OLE errors are wrapped with their own error code, the previous error's code (0 for
             // the first error), and the original exception.
-            if ((object)E is Elrevia.Delphi.Runtime.EOleException)
+            if ((object)E is Elrevia.Vcl.EOleException)
             {
                 if (Prev != null)
                 {
@@ -1103,7 +1102,7 @@ namespace Elrevia.Vcl
                 {
                     a = 0;
                 }
-                Elrevia.Delphi.Runtime.EOleException c = (object)E as Elrevia.Delphi.Runtime.EOleException;
+                Elrevia.Vcl.EOleException c = (object)E as Elrevia.Vcl.EOleException;
                 b = new Elrevia.Vcl.EUpdateError(E.Message, "", c.ErrorCode, a, E);
             }
             else

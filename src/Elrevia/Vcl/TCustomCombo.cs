@@ -14,6 +14,7 @@ using Interop;
 
 namespace Elrevia.Vcl
 {
+	using Messages = Elrevia.Vcl.Units.Messages;
   [TUnitName("Elrevia.Vcl.StdCtrls")]
   public abstract class TCustomCombo : TCustomListControl
   {
@@ -82,7 +83,7 @@ namespace Elrevia.Vcl
       }
     }
 
-    [MessageMethod(Messages.CM_CTL3DCHANGED)]
+    [MessageMethod(Controls.CM_CTL3DCHANGED)]
     public virtual void CMCtl3DChanged(ref TMessage Message)
     {
       // The window is recreated so the native control picks up the new 3D style.
@@ -93,7 +94,7 @@ namespace Elrevia.Vcl
       base.CMCtl3DChanged(ref Message);
     }
 
-    [MessageMethod(Messages.CN_COMMAND)]
+    [MessageMethod(Controls.CN_COMMAND)]
     public virtual void CNCommand(ref TWMCommand Message)
     {
       switch (Message.NotifyCode)
@@ -401,10 +402,10 @@ namespace Elrevia.Vcl
 
           // Notification messages reflected to the child go to the control's own WndProc, never to
           // the native procedure.
-          case Messages.CN_KEYDOWN :
-          case Messages.CN_CHAR :
-          case Messages.CN_SYSKEYDOWN :
-          case Messages.CN_SYSCHAR :
+          case Controls.CN_KEYDOWN :
+          case Controls.CN_CHAR :
+          case Controls.CN_SYSKEYDOWN :
+          case Controls.CN_SYSCHAR :
           {
             WndProc(ref Message);
             Elrevia.Delphi.Units.System.ExceptionObject = null;

@@ -2,7 +2,6 @@ using Interop;
 using Elrevia.Vcl.Units;
 using Elrevia.Delphi;
 using Compositing.Dwm;
-using LookupTablesFive;
 using App.HwndGuards;
 using System;
 using System.Runtime.CompilerServices;

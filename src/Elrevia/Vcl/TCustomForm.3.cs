@@ -1,7 +1,6 @@
 using System;
 
 using Elrevia.Delphi;
-using Elrevia.Delphi.Helpers;
 
 namespace Elrevia.Vcl
 {

@@ -93,7 +93,7 @@ namespace Elrevia.Vcl
                 // right-to-left. An empty caption gives a zero box.
                 if (Elrevia.Delphi.Units.System.CompareStrings(this.Text, "") != 0)
                 {
-                    System.IntPtr extentHandle = canvas.Handle;
+                    global::System.IntPtr extentHandle = canvas.Handle;
                     string extentText = this.Text;
                     string extentLengthText = this.Text;
                     Interop.NativeMethods.GetTextExtentPoint32(extentHandle, extentText, (extentLengthText == null) ? 0 : extentLengthText.Length, out textSize);
@@ -128,7 +128,7 @@ namespace Elrevia.Vcl
                 }
                 TThemedElementDetails Details = global:: Elrevia.Vcl.Units.Themes.ThemeServices().GetElementDetails(buttonState);
                 global:: Elrevia.Vcl.Units.Themes.ThemeServices().DrawElement(canvas.Handle, Details, boxRect);
-                Interop.NativeMethods.SelectClipRgn(canvas.Handle, System.IntPtr.Zero);
+                Interop.NativeMethods.SelectClipRgn(canvas.Handle, global::System.IntPtr.Zero);
                 if (Elrevia.Delphi.Units.System.CompareStrings(this.Text, "") != 0)
                 {
                     global:: Elrevia.Vcl.Units.Themes.ThemeServices().DrawText(canvas.Handle, Details, this.Text, Rect, 0, 0);
@@ -168,7 +168,7 @@ namespace Elrevia.Vcl
                         frame = global:: Elrevia.Vcl.Units.Types.Rect((frame.Right - canvas.TextWidth(this.Text)) - 8, 0, 0, textHeight);
                     }
                     flags = this.DrawTextBiDiModeFlags(0x20);
-                    System.IntPtr calcHandle = canvas.Handle;
+                    global::System.IntPtr calcHandle = canvas.Handle;
                     string calcText = this.Text;
                     string calcLengthText = this.Text;
                     // frame is passed by reference to both calls. The first call, with an extra
@@ -176,7 +176,7 @@ namespace Elrevia.Vcl
                     // the box with right 0 relies on this.
                     Interop.NativeMethods.DrawText(calcHandle, calcText, (calcLengthText == null) ? 0 : calcLengthText.Length, ref frame, ((uint)flags) | 0x400);
                     canvas.Brush.Color = this.Color;
-                    System.IntPtr drawHandle = canvas.Handle;
+                    global::System.IntPtr drawHandle = canvas.Handle;
                     string drawText = this.Text;
                     string drawLengthText = this.Text;
                     Interop.NativeMethods.DrawText(drawHandle, drawText, (drawLengthText == null) ? 0 : drawLengthText.Length, ref frame, (uint)flags);
@@ -185,7 +185,7 @@ namespace Elrevia.Vcl
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public TCustomGroupBox(System.ComponentModel.Component AOwner) : base(AOwner)
+        public TCustomGroupBox(global::System.ComponentModel.Component AOwner) : base(AOwner)
         {
             Bootstrap.RuntimeInitializer.Initialize();
             this.ControlStyle = TControlStyle.csAcceptsControls | TControlStyle.csCaptureMouse | TControlStyle.csClickEvents | TControlStyle.csSetCaption | TControlStyle.csDoubleClicks | TControlStyle.csReplicatable | TControlStyle.csParentBackground;
@@ -223,7 +223,7 @@ namespace Elrevia.Vcl
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            public override object CreateInstance(System.ComponentModel.Component AOwner)
+            public override object CreateInstance(global::System.ComponentModel.Component AOwner)
             {
                 object instance = new TCustomGroupBox(AOwner);
                 return instance;

@@ -16,6 +16,7 @@ using MemoSupport;
 
 namespace Elrevia.Vcl
 {
+	using Messages = Elrevia.Vcl.Units.Messages;
 	/// <summary>
 	/// Multi-line edit wrapper; Alignment, ScrollBars and WordWrap become window styles, so
 	/// changing them recreates the window.

@@ -47,12 +47,12 @@ namespace Elrevia.Vcl
                 int topMargin;
                 // The caption line's height is read from the control font selected into a screen
                 // DC. The previous font is selected back before the DC is given up.
-                System.IntPtr dc = Interop.NativeMethods.GetDC(System.IntPtr.Zero);
-                System.IntPtr oldFont = Interop.NativeMethods.SelectObject(dc, this.Font.Handle);
+                global::System.IntPtr dc = Interop.NativeMethods.GetDC(global::System.IntPtr.Zero);
+                global::System.IntPtr oldFont = Interop.NativeMethods.SelectObject(dc, this.Font.Handle);
                 tagTEXTMETRIC metrics;
                 Interop.NativeMethods.GetTextMetrics(dc, out metrics);
                 Interop.NativeMethods.SelectObject(dc, oldFont);
-                Interop.NativeMethods.dX4xOWGOCO(System.IntPtr.Zero, dc);
+                Interop.NativeMethods.dX4xOWGOCO(global::System.IntPtr.Zero, dc);
                 // Rows are the ceiling of Count / columnCount, e.g. 5 buttons in 2 columns: (5 + 2
                 // - 1) / 2 = 3 rows. columnCount is at least 1 (constructor, SetColumns).
                 left = (this.buttons.Count + this.columnCount) - 1;
@@ -65,7 +65,7 @@ namespace Elrevia.Vcl
                 buttonHeight = index / rowCount;
                 topMargin = (metrics.tmHeight + 1) + (index % rowCount) / 2;
                 // All moves are queued and applied together when the batch ends.
-                System.IntPtr winPosInfo = Interop.NativeMethods.BeginDeferWindowPos(this.buttons.Count);
+                global::System.IntPtr winPosInfo = Interop.NativeMethods.BeginDeferWindowPos(this.buttons.Count);
                 try
                 {
                     int first = 0;
@@ -88,7 +88,7 @@ namespace Elrevia.Vcl
                             }
                             // DeferWindowPos returns the handle to use for the next call, so it
                             // must be stored back.
-                            winPosInfo = Interop.NativeMethods.DeferWindowPos(winPosInfo, button.Handle, System.IntPtr.Zero, left, ((index % rowCount) * buttonHeight) + topMargin, buttonWidth, buttonHeight, 20u);
+                            winPosInfo = Interop.NativeMethods.DeferWindowPos(winPosInfo, button.Handle, global::System.IntPtr.Zero, left, ((index % rowCount) * buttonHeight) + topMargin, buttonWidth, buttonHeight, 20u);
                             button.Visible = true;
                             index++;
                         }
@@ -343,7 +343,7 @@ namespace Elrevia.Vcl
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public TCustomRadioGroup(System.ComponentModel.Component AOwner) : base(AOwner)
+        public TCustomRadioGroup(global::System.ComponentModel.Component AOwner) : base(AOwner)
         {
             Bootstrap.RuntimeInitializer.Initialize();
             this.ControlStyle = TControlStyle.csSetCaption | TControlStyle.csDoubleClicks | TControlStyle.csParentBackground;
@@ -377,7 +377,7 @@ namespace Elrevia.Vcl
         }
 
         [MethodImpl(MethodImplOptions.NoInlining), UIPermission(SecurityAction.LinkDemand, Window = UIPermissionWindow.AllWindows)]
-        protected internal override void GetChildren(TGetChildProc Proc, System.ComponentModel.Component Root)
+        protected internal override void GetChildren(TGetChildProc Proc, global::System.ComponentModel.Component Root)
         {
         }
 
@@ -425,7 +425,7 @@ namespace Elrevia.Vcl
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            public override object CreateInstance(System.ComponentModel.Component AOwner)
+            public override object CreateInstance(global::System.ComponentModel.Component AOwner)
             {
                 object instance = new TCustomRadioGroup(AOwner);
                 return instance;

@@ -7,10 +7,8 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Security.Permissions;
 
-using Elrevia.Delphi.Classes;
 using Elrevia.Delphi;
 using Elrevia.Delphi.Units;
-using Elrevia.Vcl.Design.DesignWindows;
 using Elrevia.Vcl.Units;
 using Interop;
 using ShellInterop;

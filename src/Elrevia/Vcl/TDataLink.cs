@@ -682,44 +682,44 @@ namespace Elrevia.Vcl
             return TObjectHelper.ClassType(this);
         }
 
-        [TMethod(TMethodImplFlags.Override), MethodImpl(MethodImplOptions.NoInlining)]
+        [TMethod(Elrevia.Delphi.TMethodKind.ClassMethod), MethodImpl(MethodImplOptions.NoInlining)]
         public static string ClassName(DataLinkFactory Self)
         {
             return TObjectHelper.ClassName(Self);
         }
 
-        [TMethod(TMethodImplFlags.Override), MethodImpl(MethodImplOptions.NoInlining)]
+        [TMethod(Elrevia.Delphi.TMethodKind.ClassMethod), MethodImpl(MethodImplOptions.NoInlining)]
         public static bool ClassNameIs(DataLinkFactory Self, [In] string Name)
         {
             return TObjectHelper.ClassNameIs(Self, Name);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining), TMethod(TMethodImplFlags.Override)]
+        [MethodImpl(MethodImplOptions.NoInlining), TMethod(Elrevia.Delphi.TMethodKind.ClassMethod)]
         [return: TAliasType(typeof(ComponentClassType))]
         public static ComponentClassType ClassParent(DataLinkFactory Self)
         {
             return TObjectHelper.ClassParent(Self);
         }
 
-        [TMethod(TMethodImplFlags.Override), MethodImpl(MethodImplOptions.NoInlining)]
+        [TMethod(Elrevia.Delphi.TMethodKind.ClassMethod), MethodImpl(MethodImplOptions.NoInlining)]
         public static Type ClassInfo(DataLinkFactory Self)
         {
             return TObjectHelper.ClassInfo(Self);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining), TMethod(TMethodImplFlags.Override)]
+        [MethodImpl(MethodImplOptions.NoInlining), TMethod(Elrevia.Delphi.TMethodKind.ClassMethod)]
         public static bool InheritsFrom(DataLinkFactory Self, ComponentClassType AClass)
         {
             return TObjectHelper.InheritsFrom(Self, AClass);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining), TMethod(TMethodImplFlags.Override)]
+        [MethodImpl(MethodImplOptions.NoInlining), TMethod(Elrevia.Delphi.TMethodKind.ClassMethod)]
         public static MemberInfo MethodAddress(DataLinkFactory Self, [In] string AName)
         {
             return TObjectHelper.MethodAddress(Self, AName);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining), TMethod(TMethodImplFlags.Override)]
+        [MethodImpl(MethodImplOptions.NoInlining), TMethod(Elrevia.Delphi.TMethodKind.ClassMethod)]
         public static string MethodName(DataLinkFactory Self, MemberInfo ACode)
         {
             return TObjectHelper.MethodName(Self, ACode);

@@ -9,8 +9,6 @@ using System.Runtime.CompilerServices;
 #pragma warning disable 649
 using System.Runtime.InteropServices;
 using Elrevia.Delphi;
-using Elrevia.Delphi.System;
-using Elrevia.Delphi.Classes;
 
 
     /// <summary>

@@ -5,18 +5,7 @@ using System.ComponentModel;
 using System.Drawing;
 
 using Elrevia.Delphi;
-using Elrevia.Delphi.System;
 using Elrevia.Vcl;
-using Elrevia.Vcl.SysUtils;
-using Elrevia.Vcl.Controls;
-using Elrevia.Vcl.Forms;
-using Elrevia.Vcl.Classes;
-using Elrevia.Vcl.Windows;
-using Elrevia.Vcl.Comctrls;
-using Elrevia.Vcl.Graphics;
-using Elrevia.Vcl.Menus;
-using Elrevia.Vcl.Types;
-using Elrevia.Vcl.ExtCtrls;
 
 namespace Elrevia.Vcl
 {

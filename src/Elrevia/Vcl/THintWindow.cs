@@ -81,7 +81,7 @@ namespace Elrevia.Vcl
 		/// </summary>
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal virtual void NCPaint(
-			[global::Elrevia.Delphi.THandle]
+			[global::Elrevia.Vcl.THandle]
 global::System.IntPtr DC
 		)
 		{
@@ -318,11 +318,11 @@ string AHint, object AData)
 		}
 		
 		[global::System.ComponentModel.Browsable(false)]
-		[global::Elrevia.Delphi.TCaption]
+		[global::Elrevia.Vcl.TCaption]
 		public string Caption
 		{
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			[return: global::Elrevia.Delphi.TCaption]
+			[return: global::Elrevia.Vcl.TCaption]
 			get
 			{
 				string Result;
@@ -331,7 +331,7 @@ string AHint, object AData)
 			}
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			[param: global::System.Runtime.InteropServices.InAttribute]
-			[param: global::Elrevia.Delphi.TCaption]
+			[param: global::Elrevia.Vcl.TCaption]
 			set
 			{
 				base.Caption = value;

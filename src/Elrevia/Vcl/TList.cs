@@ -282,7 +282,7 @@ namespace Elrevia.Vcl
         /// Declaration: class procedure Error(Msg: PResStringRec; Data: Integer);
         /// </summary>
         [MethodImpl (MethodImplOptions.NoInlining)]
-        [TMethod(TMethodImplementationFlags.IsStatic)]
+        [TMethod(Elrevia.Delphi.TMethodKind.ClassMethod)]
         public static void Error(TList.TListMetaclass Self, [In] string Msg, int Data)
         {
             // Always throws and never returns, so a guard that calls it stops its caller. Data is
@@ -665,44 +665,44 @@ namespace Elrevia.Vcl
             return TObjectHelper.ClassType(this);
         }
         [MethodImpl (MethodImplOptions.NoInlining)]
-        [TMethod(TMethodImplementationFlags.IsStatic)]
+        [TMethod(Elrevia.Delphi.TMethodKind.ClassMethod)]
         public static string ClassName(TList.TListMetaclass Self)
         {
             return TObjectHelper.ClassName(Self);
         }
         [MethodImpl (MethodImplOptions.NoInlining)]
-        [TMethod(TMethodImplementationFlags.IsStatic)]
+        [TMethod(Elrevia.Delphi.TMethodKind.ClassMethod)]
         public static bool ClassNameIs(TList.TListMetaclass Self, [In] string Name)
         {
             return TObjectHelper.ClassNameIs(Self, Name);
         }
         [MethodImpl (MethodImplOptions.NoInlining)]
-        [TMethod(TMethodImplementationFlags.IsStatic)]
+        [TMethod(Elrevia.Delphi.TMethodKind.ClassMethod)]
         [return: TAliasType(typeof(global::Elrevia.Delphi.ComponentClassType))]
         public static global::Elrevia.Delphi.ComponentClassType ClassParent(TList.TListMetaclass Self)
         {
             return TObjectHelper.ClassParent(Self);
         }
         [MethodImpl (MethodImplOptions.NoInlining)]
-        [TMethod(TMethodImplementationFlags.IsStatic)]
+        [TMethod(Elrevia.Delphi.TMethodKind.ClassMethod)]
         public static global::System.Type ClassInfo(TList.TListMetaclass Self)
         {
             return TObjectHelper.ClassInfo(Self);
         }
         [MethodImpl (MethodImplOptions.NoInlining)]
-        [TMethod(TMethodImplementationFlags.IsStatic)]
+        [TMethod(Elrevia.Delphi.TMethodKind.ClassMethod)]
         public static bool InheritsFrom(TList.TListMetaclass Self, global::Elrevia.Delphi.ComponentClassType AClass)
         {
             return TObjectHelper.InheritsFrom(Self, AClass);
         }
         [MethodImpl (MethodImplOptions.NoInlining)]
-        [TMethod(TMethodImplementationFlags.IsStatic)]
+        [TMethod(Elrevia.Delphi.TMethodKind.ClassMethod)]
         public static global::System.Reflection.MemberInfo MethodAddress(TList.TListMetaclass Self, [In] string AName)
         {
             return TObjectHelper.MethodAddress(Self, AName);
         }
         [MethodImpl (MethodImplOptions.NoInlining)]
-        [TMethod(TMethodImplementationFlags.IsStatic)]
+        [TMethod(Elrevia.Delphi.TMethodKind.ClassMethod)]
         public static string MethodName(TList.TListMetaclass Self, global::System.Reflection.MemberInfo ACode)
         {
             return TObjectHelper.MethodName(Self, ACode);

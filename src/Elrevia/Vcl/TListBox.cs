@@ -215,7 +215,7 @@ public class TListBox : TCustomListBox
 	}
 
 	/// <inheritdoc cref="TControl.DragCursor" />
-	[System.ComponentModel.DefaultValue( TCursor.literal_n12 )]
+	[System.ComponentModel.DefaultValue( TCursor.crDrag )]
 	[System.ComponentModel.Browsable( true )]
 	public new TCursor DragCursor
 	{

@@ -10,6 +10,7 @@ using Interop;
 
 namespace Elrevia.Vcl
 {
+	using Messages = Elrevia.Vcl.Units.Messages;
     using Elrevia.Delphi;
     using Elrevia.Vcl;
 

@@ -4,8 +4,6 @@ using System.Runtime.InteropServices;
 using System.Security.Permissions;
 
 using Elrevia.Delphi;
-using Elrevia.Delphi.Classes;
-using Elrevia.Delphi.System;
 using Elrevia.Vcl.Units;
 
 namespace Elrevia.Vcl

@@ -162,13 +162,13 @@ namespace Elrevia.Vcl
                     }
                     else
                     {
-                        Elrevia.Vcl.Units.Db.DatabaseError(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Vcl.Units.SqlConst), "SSessionActive"), this);
+                        Elrevia.Vcl.Units.Db.DatabaseError(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.SqlConst), "SSessionActive"), this);
                     }
                 }
             }
             else
             {
-                Elrevia.Vcl.Units.Db.DatabaseError(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Vcl.Units.SqlConst), "SDatabaseClosed"), this);
+                Elrevia.Vcl.Units.Db.DatabaseError(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.SqlConst), "SDatabaseClosed"), this);
             }
             Elrevia.Data.TDBXTransaction result = default(Elrevia.Data.TDBXTransaction);
             return result;
@@ -180,7 +180,7 @@ namespace Elrevia.Vcl
             if (this.NativeConnection == null)
             {
                 {
-                    Elrevia.Vcl.Units.Db.DatabaseError(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Vcl.Units.SqlConst), "SDataEngineNotActive"), this);
+                    Elrevia.Vcl.Units.Db.DatabaseError(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.SqlConst), "SDataEngineNotActive"), this);
                 }
             }
         }
@@ -200,7 +200,7 @@ namespace Elrevia.Vcl
                 }
                 else
                 {
-                    Elrevia.Vcl.Units.Db.DatabaseError(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Vcl.Units.SqlConst), "SCantChangeWhenActive"), this);
+                    Elrevia.Vcl.Units.Db.DatabaseError(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.SqlConst), "SCantChangeWhenActive"), this);
                 }
             }
         }
@@ -217,9 +217,9 @@ namespace Elrevia.Vcl
                     this.DriverIdentifier = Elrevia.Vcl.Units.SqlExpr.ReadIniValue(this.ConnectionNameText, "DriverName", this.ConnectionRegistryFile);
                 }
             }
-            if (Elrevia.Delphi.Units.System.iin(this.DriverIdentifier, "") == 0)
+            if (Elrevia.Delphi.Units.System.CompareStrings(this.DriverIdentifier, "") == 0)
             {
-                Elrevia.Vcl.Units.Db.DatabaseError(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Vcl.Units.SqlConst), "SDriverNotSpecified"), null);
+                Elrevia.Vcl.Units.Db.DatabaseError(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.SqlConst), "SDriverNotSpecified"), null);
             }
             if (this.LoadParamsOnConnect)
             {
@@ -235,16 +235,16 @@ namespace Elrevia.Vcl
             }
             // An empty MaxBlobSize param means no params were loaded. The message depends on
             // whether a connection name is set.
-            if (Elrevia.Delphi.Units.System.iin(this.Params.get_Values("MaxBlobSize"), "") == 0)
+            if (Elrevia.Delphi.Units.System.CompareStrings(this.Params.get_Values("MaxBlobSize"), "") == 0)
             {
-                if (Elrevia.Delphi.Units.System.iin(this.ConnectionNameText, "") == 0)
+                if (Elrevia.Delphi.Units.System.CompareStrings(this.ConnectionNameText, "") == 0)
                 {
-                    Elrevia.Vcl.Units.Db.DatabaseError(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Vcl.Units.SqlConst), "SParamsUndefined"), null);
+                    Elrevia.Vcl.Units.Db.DatabaseError(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.SqlConst), "SParamsUndefined"), null);
                 }
                 else
                 {
                     {
-                        Elrevia.Vcl.Units.Db.DatabaseError(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Vcl.Units.SqlConst), "SParamsEmpty"), null);
+                        Elrevia.Vcl.Units.Db.DatabaseError(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.SqlConst), "SParamsEmpty"), null);
                     }
                 }
             }
@@ -353,7 +353,7 @@ namespace Elrevia.Vcl
             string result = default(string);
             {
                 // Resolved once and kept. The design-time flag at first use picks the file.
-                if (Elrevia.Delphi.Units.System.iin(this.DriverRegistryPath, "") == 0)
+                if (Elrevia.Delphi.Units.System.CompareStrings(this.DriverRegistryPath, "") == 0)
                 {
                     this.DriverRegistryPath = Elrevia.Vcl.Units.SqlExpr.GetDriverRegistryFile(((TComponentHelper.get_ComponentState(this) & Elrevia.Vcl.TComponentState.csDesigning) != 0));
                 }
@@ -367,7 +367,7 @@ namespace Elrevia.Vcl
         {
             int result = default(int);
             {
-                if (Elrevia.Delphi.Units.System.iin(this.ParamList.get_Values("LocaleCode"), "") != 0)
+                if (Elrevia.Delphi.Units.System.CompareStrings(this.ParamList.get_Values("LocaleCode"), "") != 0)
                 {
                     // The stored value is hex; the prefix makes StrToInt read it as hex. For
                     // example, "0409" gives 1033. A missing entry gives 0.
@@ -395,7 +395,7 @@ namespace Elrevia.Vcl
             string result = default(string);
             {
                 result = this.LibraryNameCache;
-                if (Elrevia.Delphi.Units.System.iin(result, "") == 0)
+                if (Elrevia.Delphi.Units.System.CompareStrings(result, "") == 0)
                 {
                     // An empty cached value is read from the drivers file only while loading or
                     // with LoadParamsOnConnect. Otherwise the empty value is returned.
@@ -477,7 +477,7 @@ namespace Elrevia.Vcl
             string result = default(string);
             {
                 result = this.VendorLibPath;
-                if (Elrevia.Delphi.Units.System.iin(result, "") == 0)
+                if (Elrevia.Delphi.Units.System.CompareStrings(result, "") == 0)
                 {
                     // Same rule as LibraryName: only while loading or with LoadParamsOnConnect.
                     if ((this.ParamsOnConnect || ((TComponentHelper.get_ComponentState(this) & Elrevia.Vcl.TComponentState.csLoading) != 0)))
@@ -510,7 +510,7 @@ namespace Elrevia.Vcl
                             // below are not written.
                             if (!Elrevia.Vcl.Units.Db.LoginDialogExProc(this.ConnectionName, ref userName, ref password, false))
                             {
-                                Elrevia.Vcl.Units.Db.DatabaseErrorFmt(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Vcl.Units.SqlConst), "SLoginError"), (new object[] { this.ConnectionName }), null);
+                                Elrevia.Vcl.Units.Db.DatabaseErrorFmt(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.SqlConst), "SLoginError"), (new object[] { this.ConnectionName }), null);
                             }
                             // Puts the busy cursor back after the dialog; -11 is the value used
                             // for busy throughout this class.
@@ -591,7 +591,7 @@ namespace Elrevia.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal void SetConnectionName(string value)
         {
-            if (Elrevia.Delphi.Units.System.iin(this.ConnectionNameText, value) != 0)
+            if (Elrevia.Delphi.Units.System.CompareStrings(this.ConnectionNameText, value) != 0)
             {
                 if (((TComponentHelper.get_ComponentState(this) & Elrevia.Vcl.TComponentState.csLoading) == 0) && this.Connected)
                 {
@@ -601,7 +601,7 @@ namespace Elrevia.Vcl
                 }
                 // Driver fields and params are wiped only when both the driver and the new name
                 // are empty.
-                if ((Elrevia.Delphi.Units.System.iin(this.DriverIdentifier, "") == 0) && (Elrevia.Delphi.Units.System.iin(value, "") == 0))
+                if ((Elrevia.Delphi.Units.System.CompareStrings(this.DriverIdentifier, "") == 0) && (Elrevia.Delphi.Units.System.CompareStrings(value, "") == 0))
                 {
                     this.VendorLibPath = "";
                     this.LibraryNameCache = "";
@@ -620,16 +620,16 @@ namespace Elrevia.Vcl
                 // connections file. An empty name with LoadParamsOnConnect clears the params.
                 if (((TComponentHelper.get_ComponentState(this) & Elrevia.Vcl.TComponentState.csDesigning) != 0) && ((TComponentHelper.get_ComponentState(this) & Elrevia.Vcl.TComponentState.csLoading) == 0))
                 {
-                    if ((Elrevia.Delphi.Units.System.iin(value, "") == 0) && this.LoadParamsOnConnect)
+                    if ((Elrevia.Delphi.Units.System.CompareStrings(value, "") == 0) && this.LoadParamsOnConnect)
                     {
                         this.ParamList.Clear();
                     }
-                    if (Elrevia.Delphi.Units.System.iin(value, "") != 0)
+                    if (Elrevia.Delphi.Units.System.CompareStrings(value, "") != 0)
                     {
                         string driverName = Elrevia.Vcl.Units.SqlExpr.ReadIniValue(this.ConnectionNameText, "DriverName", this.ConnectionRegistryFile);
                         // Sets DriverName only when it differs, which avoids a needless close and
                         // reload in SetDriverName.
-                        if (Elrevia.Delphi.Units.System.iin(driverName, this.DriverName) != 0)
+                        if (Elrevia.Delphi.Units.System.CompareStrings(driverName, this.DriverName) != 0)
                         {
                             this.DriverName = driverName;
                         }
@@ -642,14 +642,14 @@ namespace Elrevia.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal void SetDriverName(string value)
         {
-            if (Elrevia.Delphi.Units.System.iin(this.DriverIdentifier, value) != 0)
+            if (Elrevia.Delphi.Units.System.CompareStrings(this.DriverIdentifier, value) != 0)
             {
                 {
                     this.CloseForDesigning();
                 }
                 // Without a connection name, the driver fields come only from the driver, so they
                 // are reset before the new driver is read.
-                if (Elrevia.Delphi.Units.System.iin(this.ConnectionNameText, "") == 0)
+                if (Elrevia.Delphi.Units.System.CompareStrings(this.ConnectionNameText, "") == 0)
                 {
                     this.VendorLibPath = "";
                     this.LibraryNameCache = "";
@@ -663,7 +663,7 @@ namespace Elrevia.Vcl
                 {
                     this.ParamList.Clear();
                     this.ParamsFromFileLoaded = false;
-                    if (Elrevia.Delphi.Units.System.iin(this.DriverIdentifier, "") != 0)
+                    if (Elrevia.Delphi.Units.System.CompareStrings(this.DriverIdentifier, "") != 0)
                     {
                         try
                         {
@@ -671,7 +671,7 @@ namespace Elrevia.Vcl
                                 this.VendorLibPath = Elrevia.Vcl.Units.SysUtils.Trim(Elrevia.Vcl.Units.SqlExpr.ReadIniValue(this.DriverIdentifier, "VendorLib", this.DriverRegistryFile));
                                 this.LibraryNameCache = Elrevia.Vcl.Units.SysUtils.Trim(Elrevia.Vcl.Units.SqlExpr.ReadIniValue(this.DriverIdentifier, "LibraryName", this.DriverRegistryFile));
                                 this.DriverFunctionName = Elrevia.Vcl.Units.SysUtils.Trim(Elrevia.Vcl.Units.SqlExpr.ReadIniValue(this.DriverIdentifier, "GetDriverFunc", this.DriverRegistryFile));
-                                if (Elrevia.Delphi.Units.System.iin(this.ConnectionNameText, "") == 0)
+                                if (Elrevia.Delphi.Units.System.CompareStrings(this.ConnectionNameText, "") == 0)
                                 {
                                     TSQLConnection.LoadDriverDefaults(this);
                                 }
@@ -681,11 +681,11 @@ namespace Elrevia.Vcl
                         {
                             {
                                 object currentError = error;
-                                Elrevia.Delphi.Units.System.ifp = currentError;
+                                Elrevia.Delphi.Units.System.ExceptionObject = currentError;
                                 // Any failure while reading the driver file is reported as a
                                 // driver load error naming the driver and the file.
-                                Elrevia.Vcl.Units.Db.DatabaseErrorFmt(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Vcl.Units.SqlConst), "STraceDriverLoadError"), (new object[] { value, this.DriverRegistryFile }), null);
-                                Elrevia.Delphi.Units.System.ifp = null;
+                                Elrevia.Vcl.Units.Db.DatabaseErrorFmt(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.SqlConst), "STraceDriverLoadError"), (new object[] { value, this.DriverRegistryFile }), null);
+                                Elrevia.Delphi.Units.System.ExceptionObject = null;
                             }
                         }
                     }
@@ -784,7 +784,7 @@ namespace Elrevia.Vcl
             }
             else
             {
-                Elrevia.Vcl.Units.Db.DatabaseError(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Data.Units.DBXCommon), "SNoActiveTransaction"), null);
+                Elrevia.Vcl.Units.Db.DatabaseError(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXCommon), "SNoActiveTransaction"), null);
             }
         }
 
@@ -852,13 +852,13 @@ namespace Elrevia.Vcl
                     }
                     else
                     {
-                        Elrevia.Vcl.Units.Db.DatabaseError(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Vcl.Units.SqlConst), "SDataEngineNotActive"), this);
+                        Elrevia.Vcl.Units.Db.DatabaseError(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.SqlConst), "SDataEngineNotActive"), this);
                     }
                 }
                 else
                 {
                     {
-                        Elrevia.Vcl.Units.Db.DatabaseError(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Vcl.Units.SqlConst), "SNoActiveTransaction"), this);
+                        Elrevia.Vcl.Units.Db.DatabaseError(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.SqlConst), "SNoActiveTransaction"), this);
                     }
                 }
                 // Reached only when no DatabaseError was raised above. With KeepConnection off and
@@ -959,14 +959,14 @@ namespace Elrevia.Vcl
                             {
                                 {
                                     object currentError = error;
-                                    Elrevia.Delphi.Units.System.ifp = currentError;
+                                    Elrevia.Delphi.Units.System.ExceptionObject = currentError;
                                     // With no connection factory available, an in-memory factory
                                     // is used for this connect only. It is freed in the finally
                                     // block.
                                     memoryFactory = new Elrevia.Data.TDBXMemoryConnectionFactory();
                                     factory = memoryFactory;
                                     factory.Open();
-                                    Elrevia.Delphi.Units.System.ifp = null;
+                                    Elrevia.Delphi.Units.System.ExceptionObject = null;
                                 }
                             }
                         }
@@ -982,7 +982,7 @@ namespace Elrevia.Vcl
                     this.BuildLoginParams(loginParams);
                     // A dbxDriverName entry in the login list overrides the DriverName from the
                     // properties.
-                    if (Elrevia.Delphi.Units.System.iin(loginParams.get_Values("dbxDriverName"), properties["DriverName"]) != 0)
+                    if (Elrevia.Delphi.Units.System.CompareStrings(loginParams.get_Values("dbxDriverName"), properties["DriverName"]) != 0)
                     {
                         properties["DriverName"] = loginParams.get_Values("dbxDriverName");
                     }
@@ -993,12 +993,12 @@ namespace Elrevia.Vcl
                     // below. Empty user name and password are not written, so any values already
                     // in the properties stay.
                     this.LoginUsername = loginParams.get_Values("USER_NAME");
-                    if (Elrevia.Delphi.Units.System.iin(this.LoginUsername, "") != 0)
+                    if (Elrevia.Delphi.Units.System.CompareStrings(this.LoginUsername, "") != 0)
                     {
                         properties["UserName"] = this.LoginUsername;
                     }
                     string password = loginParams.get_Values("password");
-                    if (Elrevia.Delphi.Units.System.iin(password, "") != 0)
+                    if (Elrevia.Delphi.Units.System.CompareStrings(password, "") != 0)
                     {
                         properties["Password"] = password;
                     }
@@ -1020,7 +1020,7 @@ namespace Elrevia.Vcl
                     this.ServerProductName = "";
                     if ((this.NativeConnection is Elrevia.Data.TDBXConnectionEx))
                     {
-                        if (Elrevia.Delphi.Units.System.iin(((this.NativeConnection as Elrevia.Data.TDBXConnectionEx).ProductName), "Embarcadero Advantage") == 0)
+                        if (Elrevia.Delphi.Units.System.CompareStrings(((this.NativeConnection as Elrevia.Data.TDBXConnectionEx).ProductName), "Embarcadero Advantage") == 0)
                         {
                             this.ServerProductName = "Advantage";
                         }
@@ -1028,11 +1028,11 @@ namespace Elrevia.Vcl
                     // With LoadParamsOnConnect and no DriverName, the driver name is looked up
                     // through the connection name.
                     string driverName = properties["DriverName"];
-                    if ((Elrevia.Delphi.Units.System.iin(driverName, "") == 0 && this.LoadParamsOnConnect))
+                    if ((Elrevia.Delphi.Units.System.CompareStrings(driverName, "") == 0 && this.LoadParamsOnConnect))
                     {
                         driverName = factory.GetDriverProperties(properties["ConnectionName"])["DriverName"];
                     }
-                    if (Elrevia.Delphi.Units.System.iin(driverName, "") != 0)
+                    if (Elrevia.Delphi.Units.System.CompareStrings(driverName, "") != 0)
                     {
                         Elrevia.Vcl.TStringList parts = new Elrevia.Vcl.TStringList();
                         try
@@ -1045,7 +1045,7 @@ namespace Elrevia.Vcl
                                 parts.DelimitedText = driverName;
                                 if (parts.Count == 2)
                                 {
-                                    if (Elrevia.Delphi.Units.System.iin(parts.get_Strings(0), "Advantage") == 0 || Elrevia.Delphi.Units.System.iin(parts.get_Strings(0), this.LoginUsername) == 0)
+                                    if (Elrevia.Delphi.Units.System.CompareStrings(parts.get_Strings(0), "Advantage") == 0 || Elrevia.Delphi.Units.System.CompareStrings(parts.get_Strings(0), this.LoginUsername) == 0)
                                     {
                                         this.ServerProductName = parts.get_Strings(1);
                                     }
@@ -1178,7 +1178,7 @@ namespace Elrevia.Vcl
             }
             if (this.NativeConnection == null)
             {
-                Elrevia.Vcl.Units.Db.DatabaseError(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Vcl.Units.SqlConst), "SDataEngineNotActive"), null);
+                Elrevia.Vcl.Units.Db.DatabaseError(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.SqlConst), "SDataEngineNotActive"), null);
             }
             Elrevia.Vcl.TCustomSQLDataSet dataSet = null;
             Elrevia.Vcl.TStringList names = null;
@@ -1211,7 +1211,7 @@ namespace Elrevia.Vcl
                             {
                                 if (dataSet == null)
                                 {
-                                    Elrevia.Vcl.Units.Db.DatabaseErrorFmt(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Vcl.Units.SqlConst), "SNoProcedureDef"), (new object[] { this.DriverIdentifier }), null);
+                                    Elrevia.Vcl.Units.Db.DatabaseErrorFmt(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.SqlConst), "SNoProcedureDef"), (new object[] { this.DriverIdentifier }), null);
                                 }
                                 nameField = dataSet.FieldByName(Elrevia.Vcl.Units.SqlExpr.GetCatalogSeparator(this));
                             }
@@ -1221,7 +1221,7 @@ namespace Elrevia.Vcl
                             {
                                 if (dataSet == null)
                                 {
-                                    Elrevia.Vcl.Units.Db.DatabaseErrorFmt(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Vcl.Units.SqlConst), "SNoPackageDef"), (new object[] { this.DriverIdentifier }), null);
+                                    Elrevia.Vcl.Units.Db.DatabaseErrorFmt(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.SqlConst), "SNoPackageDef"), (new object[] { this.DriverIdentifier }), null);
                                 }
                                 nameField = dataSet.FieldByName(Elrevia.Vcl.Units.SqlExpr.GetColumnTermName(this));
                             }
@@ -1333,15 +1333,15 @@ namespace Elrevia.Vcl
                     {
                         if (errorCode == 100)
                         {
-                            codeText = Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Vcl.Units.SqlConst), "SDBXError"), (new object[] { Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Vcl.Units.SqlConst), "SDBXNoMethod") }));
+                            codeText = Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.SqlConst), "SDBXError"), (new object[] { Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.SqlConst), "SDBXNoMethod") }));
                         }
                         else if (errorCode == 101)
                         {
-                            codeText = Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Vcl.Units.SqlConst), "SDBXError"), (new object[] { Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Vcl.Units.SqlConst), "SDBXMemory") }));
+                            codeText = Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.SqlConst), "SDBXError"), (new object[] { Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.SqlConst), "SDBXMemory") }));
                         }
                         else
                         {
-                            codeText = Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Vcl.Units.SqlConst), "SDBXError"), (new object[] { Elrevia.Vcl.Units.SqlExpr.ErrorMessages[errorCode] }));
+                            codeText = Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.SqlConst), "SDBXError"), (new object[] { Elrevia.Vcl.Units.SqlExpr.ErrorMessages[errorCode] }));
                         }
                     }
                 }
@@ -1349,7 +1349,7 @@ namespace Elrevia.Vcl
                 if ((((message == null)?0:message.Length) > 0))
                 {
                     {
-                        messageText = Elrevia.Vcl.Units.SysUtils.WideFormat(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Vcl.Units.SqlConst), "SDBXError2"), (new object[] { message }));
+                        messageText = Elrevia.Vcl.Units.SysUtils.WideFormat(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.SqlConst), "SDBXError2"), (new object[] { message }));
                     }
                 }
                 if ((((codeText == null)?0:codeText.Length) > 0))
@@ -1370,7 +1370,7 @@ namespace Elrevia.Vcl
                 if ((((fullText == null)?0:fullText.Length) == 0))
                 {
                     // With neither code text nor message, the text falls back to the raw number.
-                    fullText = Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Vcl.Units.SqlConst), "SDBXUnknownError"), (new object[] { Elrevia.Vcl.Units.SysUtils.IntToStr(errorCode) }));
+                    fullText = Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.SqlConst), "SDBXUnknownError"), (new object[] { Elrevia.Vcl.Units.SysUtils.IntToStr(errorCode) }));
                 }
                 object errorObject = Error;
                 // The error object is freed before raising. Callers must not use it after this
@@ -1477,9 +1477,9 @@ namespace Elrevia.Vcl
                 {
                     {
                         object currentError = error;
-                        Elrevia.Delphi.Units.System.ifp = currentError;
+                        Elrevia.Delphi.Units.System.ExceptionObject = currentError;
                         this.ConnectionRegistryPath = "";
-                        Elrevia.Delphi.Units.System.ifp = null;
+                        Elrevia.Delphi.Units.System.ExceptionObject = null;
                     }
                 }
                 this.KeepConnectionOpen = true;
@@ -1651,7 +1651,7 @@ namespace Elrevia.Vcl
                     }
                     else
                     {
-                        SQL = Elrevia.Delphi.Units.System.iiz(SQL, 1, (SQL?.Length ?? 0));
+                        SQL = Elrevia.Delphi.Units.System.CopyStringPart(SQL, 1, (SQL?.Length ?? 0));
                     }
                     dataSet.dEVqYmgqi = SQL;
                     if (ResultSet == null)
@@ -1749,7 +1749,7 @@ namespace Elrevia.Vcl
             reader = null;
             try
             {
-                if (Elrevia.Delphi.Units.System.iin(this.Params.get_Values("BlobSize"), "") != 0)
+                if (Elrevia.Delphi.Units.System.CompareStrings(this.Params.get_Values("BlobSize"), "") != 0)
                 {
                     try
                     {
@@ -1762,9 +1762,9 @@ namespace Elrevia.Vcl
                     {
                         {
                             object currentError = error;
-                            Elrevia.Delphi.Units.System.ifp = currentError;
+                            Elrevia.Delphi.Units.System.ExceptionObject = currentError;
                             rowSetSize = 20;
-                            Elrevia.Delphi.Units.System.ifp = null;
+                            Elrevia.Delphi.Units.System.ExceptionObject = null;
                         }
                     }
                 }
@@ -2022,15 +2022,15 @@ namespace Elrevia.Vcl
             // name change or a disconnect.
             if (!this.ParamsFromFileLoaded)
             {
-                if (Elrevia.Delphi.Units.System.iin(this.ConnectionNameText, "") == 0)
+                if (Elrevia.Delphi.Units.System.CompareStrings(this.ConnectionNameText, "") == 0)
                 {
-                    Elrevia.Vcl.Units.Db.DatabaseError(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Vcl.Units.SqlConst), "SConnectionNameMissing"), null);
+                    Elrevia.Vcl.Units.Db.DatabaseError(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.SqlConst), "SConnectionNameMissing"), null);
                 }
                 Elrevia.Vcl.TStrings sectionValues = new Elrevia.Vcl.TStringList();
                 try
                 {
                     string fileName = default(string);
-                    if (Elrevia.Delphi.Units.System.iin(FFileName, "") == 0)
+                    if (Elrevia.Delphi.Units.System.CompareStrings(FFileName, "") == 0)
                     {
                         fileName = this.ConnectionRegistryFile;
                     }
@@ -2059,7 +2059,7 @@ namespace Elrevia.Vcl
                         }
                         else
                         {
-                            Elrevia.Vcl.Units.Db.DatabaseErrorFmt(Elrevia.Delphi.Units.System.ift(typeof(Elrevia.Vcl.Units.SqlConst), "SINIFileError"), (new object[] { fileName }), null);
+                            Elrevia.Vcl.Units.Db.DatabaseErrorFmt(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.SqlConst), "SINIFileError"), (new object[] { fileName }), null);
                         }
                     }
                     finally

@@ -178,7 +178,7 @@ namespace Elrevia.Vcl {
     }
 
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    internal global::Elrevia.Vcl.TMonitor FindMonitorByHandle([Elrevia.Delphi.THandle] IntPtr Handle) {
+    internal global::Elrevia.Vcl.TMonitor FindMonitorByHandle([Elrevia.Vcl.THandle] IntPtr Handle) {
       int a, b;
       global::Elrevia.Vcl.TMonitor c = null;
       int e = 0;
@@ -219,7 +219,7 @@ namespace Elrevia.Vcl {
     }
 
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    [return: Elrevia.Delphi.THandle]
+    [return: Elrevia.Vcl.THandle]
     internal IntPtr GetCursorHandle(int a) {
       global::Elrevia.Vcl.TCursorRec b;
       IntPtr c = IntPtr.Zero;
@@ -482,7 +482,7 @@ namespace Elrevia.Vcl {
     }
 
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    internal void AddCursorRecord(int a, [Elrevia.Delphi.THandle] IntPtr Handle) {
+    internal void AddCursorRecord(int a, [Elrevia.Vcl.THandle] IntPtr Handle) {
       if (CursorState == null) {
         CursorState = new global::Elrevia.Vcl.TCursorInfo();
       }
@@ -509,7 +509,7 @@ namespace Elrevia.Vcl {
     }
 
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    internal void SetCursorHandle(int a, [Elrevia.Delphi.THandle] IntPtr Handle) {
+    internal void SetCursorHandle(int a, [Elrevia.Vcl.THandle] IntPtr Handle) {
       if (CursorState == null) {
         CursorState = new global::Elrevia.Vcl.TCursorInfo();
       }
@@ -735,7 +735,7 @@ namespace Elrevia.Vcl {
     }
 
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    public TMonitor MonitorFromWindow([In][Out][Elrevia.Delphi.THandle] IntPtr Handle, [global::System.Runtime.InteropServices.DefaultParameterValue(TMonitorDefaultTo.mdNearest), In] TMonitorDefaultTo MonitorDefault) {
+    public TMonitor MonitorFromWindow([In][Out][Elrevia.Vcl.THandle] IntPtr Handle, [global::System.Runtime.InteropServices.DefaultParameterValue(TMonitorDefaultTo.mdNearest), In] TMonitorDefaultTo MonitorDefault) {
       TMonitor a = FindMonitorByHandle(global::Display.Monitoring.MonitorApi.MonitorFromWindowSafe(Handle, global::Elrevia.Vcl.Units.Forms.PriorityOrder[(int)(byte)MonitorDefault]));
       return a;
     }
@@ -877,7 +877,7 @@ namespace Elrevia.Vcl {
     ///   </para>
     /// </summary>
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    [return: Elrevia.Delphi.THandle]
+    [return: Elrevia.Vcl.THandle]
     [global::System.Runtime.CompilerServices.SpecialName]
     public IntPtr get_Cursors([In] int Index) {
       IntPtr a = GetCursorHandle(Index);
@@ -891,7 +891,7 @@ namespace Elrevia.Vcl {
     /// </summary>
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     [global::System.Runtime.CompilerServices.SpecialName]
-    public void set_Cursors([In] int Index, [In][Elrevia.Delphi.THandle] IntPtr Handle) {
+    public void set_Cursors([In] int Index, [In][Elrevia.Vcl.THandle] IntPtr Handle) {
       SetCursorHandle(Index, Handle);
     }
 
@@ -1283,10 +1283,10 @@ namespace Elrevia.Vcl {
 #if !(SILVERLIGHT || (COMPACT_FRAMEWORK && !WindowsCE))
     [Browsable(false)]
 #endif
-    [Elrevia.Delphi.THandle]
+    [Elrevia.Vcl.THandle]
     public IntPtr DefaultKbLayout {
       [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-      [return: Elrevia.Delphi.THandle]
+      [return: Elrevia.Vcl.THandle]
       get {
         System.IntPtr a = DefaultKbLayoutHandle;
         return a;

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Elrevia.Delphi;
-using Elrevia.Delphi.System;
 
 namespace Elrevia.Vcl
 {
@@ -1449,7 +1448,7 @@ namespace Elrevia.Vcl
 		/// </summary>
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		public class ClassInfo2 : TScrollingWinControl.nv
+		public class ClassInfo2 : TScrollingWinControl.ScrollingWinControlClass
 		{
 			public new static ClassInfo2 Instance;
 
@@ -1461,7 +1460,7 @@ namespace Elrevia.Vcl
 			public ClassInfo2()
 			{
 				FInstanceTypeHandle = typeof(TScrollBox).TypeHandle;
-				FClassParent = TScrollingWinControl.nv.cwc;
+				FClassParent = TScrollingWinControl.ScrollingWinControlClass.Instance;
 			}
 
 			/// <summary>

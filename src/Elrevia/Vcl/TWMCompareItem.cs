@@ -24,12 +24,12 @@ namespace Elrevia.Vcl
 		}
 		#endregion
 		#region 'Свойства'
-		[Elrevia.Delphi.THandle]
+		[Elrevia.Vcl.THandle]
 		[System.ComponentModel.Browsable(false)]
 		public  System.IntPtr Ctl
 		{
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			[return: Elrevia.Delphi.THandle]
+			[return: Elrevia.Vcl.THandle]
 			get
 			{
 				// The sending control's handle travels in WParam.
@@ -39,7 +39,7 @@ namespace Elrevia.Vcl
 			
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			[param: System.Runtime.InteropServices.In]
-			[param: Elrevia.Delphi.THandle]
+			[param: Elrevia.Vcl.THandle]
 			set
 			{
 				SetWParamHWND(value);

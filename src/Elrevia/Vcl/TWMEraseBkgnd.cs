@@ -1,7 +1,5 @@
 namespace Elrevia.Vcl {
 	using Elrevia.Delphi;
-	using Elrevia.Delphi.Classes;
-	using Elrevia.Delphi.Retrograde;
 	using Elrevia.Vcl.Units;
 	using System;
 	using System.ComponentModel;

@@ -3,21 +3,11 @@ using System.Resources;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Linq.Expressions;
-using Elrevia.Delphi.System;
 using System.Runtime.InteropServices;
-using Elrevia.Vcl.Design.DesignIntf;
-using Elrevia.Vcl.Design.DesignEditors;
-using Elrevia.Vcl.Design.ComponentEditors;
-using LorlaRel.RTL;
-using LorlaRel.RTL.Unmanaged;
-using LorlaRel.VCL;
 using LorlaRel.NDK;
 using Elrevia.Vcl;
 using Elrevia.Vcl.Units;
 using Elrevia.Delphi;
-using Elrevia.Vcl.SysConst;
-using Elrevia.Vcl.Windows;
-using Elrevia.Vcl.Messages;
 
 namespace Elrevia.Vcl {
 	/// <summary>
@@ -29,7 +19,7 @@ namespace Elrevia.Vcl {
 
 		[CLSCompliant(false)]
 		[ComVisible(false)]
-		public class ClassInfo2 : TWMPosition.ClassInfo2 {
+		public class ClassInfo2 : TWMPosition.PositionMessageClass {
 			public static TWMPrint.ClassInfo2 Instance;
 
 			public ClassInfo2() {
@@ -37,7 +27,7 @@ namespace Elrevia.Vcl {
 				FInstanceTypeHandle = typeof(TWMPrint).TypeHandle;
 				// Reading the parent's Instance runs the parent ClassInfo2 static constructor
 				// first, so the parent link is set.
-				FClassParent = TWMPosition.ClassInfo2.Instance;
+				FClassParent = TWMPosition.PositionMessageClass.Instance;
 			}
 
 			/// <summary>

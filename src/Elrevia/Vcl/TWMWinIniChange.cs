@@ -3,21 +3,11 @@ using System.Resources;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Linq.Expressions;
-using Elrevia.Delphi.System;
 using System.Runtime.InteropServices;
-using Elrevia.Vcl.Design.DesignIntf;
-using Elrevia.Vcl.Design.DesignEditors;
-using Elrevia.Vcl.Design.ComponentEditors;
-using LorlaRel.RTL;
-using LorlaRel.RTL.Unmanaged;
-using LorlaRel.VCL;
 using LorlaRel.NDK;
 using Elrevia.Vcl;
 using Elrevia.Vcl.Units;
 using Elrevia.Delphi;
-using Elrevia.Vcl.SysConst;
-using Elrevia.Vcl.Windows;
-using Elrevia.Vcl.Messages;
 
 namespace Elrevia.Vcl {
 	/// <summary>

@@ -6,7 +6,6 @@ using System.Runtime.InteropServices;
 using Elrevia.Vcl;
 using Elrevia.Vcl.Units;
 using Elrevia.Delphi;
-using Elrevia.Delphi.System;
 using Elrevia.Delphi.Units;
 using System.ComponentModel.Design;
 using System.Resources;

@@ -2,22 +2,11 @@ using System;
 using System.Resources;
 using System.Windows.Forms;
 using System.Linq.Expressions;
-using Elrevia.Delphi.System;
 using System.Runtime.InteropServices;
-using Elrevia.Vcl.Design.DesignIntf;
-using Elrevia.Vcl.Design.DesignEditors;
-using Elrevia.Vcl.Design.ComponentEditors;
-using LorlaRel.RTL;
-using LorlaRel.RTL.Unmanaged;
-using LorlaRel.VCL;
 using LorlaRel.NDK;
 using Elrevia.Vcl;
 using Elrevia.Vcl.Units;
 using Elrevia.Delphi;
-using Elrevia.Vcl.SysConst;
-using Elrevia.Vcl.Windows;
-using Elrevia.Vcl.Controls;
-using Elrevia.Vcl.ActnList;
 
 namespace Elrevia.Vcl {
 	/// <summary>

@@ -1,12 +1,10 @@
 namespace Elrevia.Vcl
 {
 using System;
-using Elrevia.Vcl.Design;
 using Elrevia.Vcl;
 using Elrevia.Delphi;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
-using Elrevia.Delphi.Classes;
 using Elrevia.Vcl.Units;
 
 /// <summary>

@@ -128,7 +128,7 @@ public class TXMLSchemaInclude : TXMLSchemaDocRef, Elrevia.Vcl.IXMLAnnotatedItem
     /// type themselves.
     /// </summary>
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    [return: Elrevia.Delphi.OleVariant]
+    [return: Elrevia.Vcl.OleVariant]
     protected internal new object GetAttribute([System.Runtime.InteropServices.In] string AttrName)
     {
         object result = default(object);
@@ -172,8 +172,8 @@ public class TXMLSchemaInclude : TXMLSchemaDocRef, Elrevia.Vcl.IXMLAnnotatedItem
     /// base class tells them apart.
     /// </summary>
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    [return: Elrevia.Delphi.OleVariant]
-    protected internal new object GetChildValue([System.Runtime.InteropServices.In] [Elrevia.Delphi.OleVariant] object IndexOrName)
+    [return: Elrevia.Vcl.OleVariant]
+    protected internal new object GetChildValue([System.Runtime.InteropServices.In] [Elrevia.Vcl.OleVariant] object IndexOrName)
     {
         object result = default(object);
         result = base.GetChildValue(IndexOrName);
@@ -290,7 +290,7 @@ public class TXMLSchemaInclude : TXMLSchemaDocRef, Elrevia.Vcl.IXMLAnnotatedItem
     }
     
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    [return: Elrevia.Delphi.OleVariant]
+    [return: Elrevia.Vcl.OleVariant]
     protected internal new object GetNodeValue()
     {
         object result = default(object);
@@ -388,7 +388,7 @@ public class TXMLSchemaInclude : TXMLSchemaDocRef, Elrevia.Vcl.IXMLAnnotatedItem
     /// Value is an OLE variant; any conversion to attribute text happens in the base class.
     /// </summary>
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    protected internal new void SetAttribute([System.Runtime.InteropServices.In] string AttrName, [System.Runtime.InteropServices.In] [Elrevia.Delphi.OleVariant] object Value)
+    protected internal new void SetAttribute([System.Runtime.InteropServices.In] string AttrName, [System.Runtime.InteropServices.In] [Elrevia.Vcl.OleVariant] object Value)
     {
         base.SetAttribute(AttrName, Value);
     }
@@ -399,7 +399,7 @@ public class TXMLSchemaInclude : TXMLSchemaDocRef, Elrevia.Vcl.IXMLAnnotatedItem
     }
     
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    protected internal new void SetChildValue([System.Runtime.InteropServices.In] [Elrevia.Delphi.OleVariant] object IndexOrName, [System.Runtime.InteropServices.In] [Elrevia.Delphi.OleVariant] object Value)
+    protected internal new void SetChildValue([System.Runtime.InteropServices.In] [Elrevia.Vcl.OleVariant] object IndexOrName, [System.Runtime.InteropServices.In] [Elrevia.Vcl.OleVariant] object Value)
     {
         base.SetChildValue(IndexOrName, Value);
     }
@@ -410,7 +410,7 @@ public class TXMLSchemaInclude : TXMLSchemaDocRef, Elrevia.Vcl.IXMLAnnotatedItem
     }
     
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    protected internal new void SetNodeValue([System.Runtime.InteropServices.In] [Elrevia.Delphi.OleVariant] object Value)
+    protected internal new void SetNodeValue([System.Runtime.InteropServices.In] [Elrevia.Vcl.OleVariant] object Value)
     {
         base.SetNodeValue(Value);
     }
@@ -526,7 +526,7 @@ public class TXMLSchemaInclude : TXMLSchemaDocRef, Elrevia.Vcl.IXMLAnnotatedItem
     }
     
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    [return: Elrevia.Delphi.OleVariant]
+    [return: Elrevia.Vcl.OleVariant]
     protected internal new object GetAttributeNS([System.Runtime.InteropServices.In] string AttrName, [System.Runtime.InteropServices.In] string NamespaceURI)
     {
         object result = default(object);
@@ -614,7 +614,7 @@ public class TXMLSchemaInclude : TXMLSchemaDocRef, Elrevia.Vcl.IXMLAnnotatedItem
     }
     
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    protected internal new void SetAttributeNS([System.Runtime.InteropServices.In] string AttrName, [System.Runtime.InteropServices.In] string NamespaceURI, [System.Runtime.InteropServices.In] [Elrevia.Delphi.OleVariant] object Value)
+    protected internal new void SetAttributeNS([System.Runtime.InteropServices.In] string AttrName, [System.Runtime.InteropServices.In] string NamespaceURI, [System.Runtime.InteropServices.In] [Elrevia.Vcl.OleVariant] object Value)
     {
         base.SetAttributeNS(AttrName, NamespaceURI, Value);
     }

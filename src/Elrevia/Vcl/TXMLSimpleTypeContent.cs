@@ -5,7 +5,6 @@ namespace Elrevia.Vcl
     using System;
 
     using Elrevia.Delphi;
-    using Elrevia.Delphi.System;
     using Elrevia.Vcl.Units;
 
     using _di_IXMLNode	= Elrevia.Vcl.IXMLNode;

@@ -77,7 +77,7 @@ namespace Elrevia.Vcl
       // Running the XmlSchema unit's class constructor first means unit-level setup is complete
       // before any member of this class is used; RunClassConstructor does nothing if it has
       // already run.
-      System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.XmlSchema).TypeHandle);
+      global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.XmlSchema).TypeHandle);
     }
 
     /// <summary>
@@ -592,7 +592,7 @@ namespace Elrevia.Vcl
         Instance242 = new TXMLSimpleTypeUnion.UnionFactory();
         // Instance242 is assigned first, so the node class's static constructor, which forces the
         // XmlSchema unit to initialise, already finds the factory in place.
-        System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TXMLSimpleTypeUnion).TypeHandle);
+        global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TXMLSimpleTypeUnion).TypeHandle);
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]

@@ -6,7 +6,6 @@ namespace Elrevia.Vcl
     using System.Runtime.InteropServices;
     using Elrevia.Delphi;
     using Elrevia.Vcl;
-    using Elrevia.Delphi.System;
     using Elrevia.Vcl.SysInit;
 
     /// <summary>

@@ -147,21 +147,21 @@ namespace Elrevia.Vcl {
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[TMethod(TMethodAttribute.Attributes.fcStatic)]
+		[TMethod(Elrevia.Delphi.TMethodKind.ClassMethod)]
 		public static string ClassName(VendorListMetaclass Self) {
 			var result = TObjectHelper.ClassName(Self);
 			return result;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[TMethod(TMethodAttribute.Attributes.fcStatic)]
+		[TMethod(Elrevia.Delphi.TMethodKind.ClassMethod)]
 		public static bool ClassNameIs(VendorListMetaclass Self, [System.Runtime.InteropServices.In] string Name) {
 			var result = TObjectHelper.ClassNameIs(Self, Name);
 			return result;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[TMethod(TMethodAttribute.Attributes.fcStatic)]
+		[TMethod(Elrevia.Delphi.TMethodKind.ClassMethod)]
 		[return: TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
 		public static ComponentClassType ClassParent(VendorListMetaclass Self) {
 			var result = TObjectHelper.ClassParent(Self);
@@ -169,7 +169,7 @@ namespace Elrevia.Vcl {
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[TMethod(TMethodAttribute.Attributes.fcStatic)]
+		[TMethod(Elrevia.Delphi.TMethodKind.ClassMethod)]
 		public static Type ClassInfo(VendorListMetaclass Self) {
 			Type result;
 			result = TObjectHelper.ClassInfo(Self);
@@ -177,21 +177,21 @@ namespace Elrevia.Vcl {
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[TMethod(TMethodAttribute.Attributes.fcStatic)]
+		[TMethod(Elrevia.Delphi.TMethodKind.ClassMethod)]
 		public static bool InheritsFrom(VendorListMetaclass Self, ComponentClassType AClass) {
 			var result = TObjectHelper.InheritsFrom(Self, AClass);
 			return result;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[TMethod(TMethodAttribute.Attributes.fcStatic)]
+		[TMethod(Elrevia.Delphi.TMethodKind.ClassMethod)]
 		public static MemberInfo MethodAddress(VendorListMetaclass Self, [System.Runtime.InteropServices.In] string AName) {
 			var result = TObjectHelper.MethodAddress(Self, AName);
 			return result;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[TMethod(TMethodAttribute.Attributes.fcStatic)]
+		[TMethod(Elrevia.Delphi.TMethodKind.ClassMethod)]
 		public static string MethodName(VendorListMetaclass Self, MemberInfo ACode) {
 			var result = TObjectHelper.MethodName(Self, ACode);
 			return result;
@@ -256,21 +256,21 @@ namespace Elrevia.Vcl {
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[TMethod(TMethodAttribute.Attributes.fcStatic)]
+		[TMethod(Elrevia.Delphi.TMethodKind.ClassMethod)]
 		public static string ClassName(VendorMetaclass Self) {
 			var result = TObjectHelper.ClassName(Self);
 			return result;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[TMethod(TMethodAttribute.Attributes.fcStatic)]
+		[TMethod(Elrevia.Delphi.TMethodKind.ClassMethod)]
 		public static bool ClassNameIs(VendorMetaclass Self, [System.Runtime.InteropServices.In] string Name) {
 			var result = TObjectHelper.ClassNameIs(Self, Name);
 			return result;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[TMethod(TMethodAttribute.Attributes.fcStatic)]
+		[TMethod(Elrevia.Delphi.TMethodKind.ClassMethod)]
 		[return: TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
 		public static ComponentClassType ClassParent(VendorMetaclass Self) {
 			var result = TObjectHelper.ClassParent(Self);
@@ -278,7 +278,7 @@ namespace Elrevia.Vcl {
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[TMethod(TMethodAttribute.Attributes.fcStatic)]
+		[TMethod(Elrevia.Delphi.TMethodKind.ClassMethod)]
 		public static Type ClassInfo(VendorMetaclass Self) {
 			Type result;
 			result = TObjectHelper.ClassInfo(Self);
@@ -286,21 +286,21 @@ namespace Elrevia.Vcl {
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[TMethod(TMethodAttribute.Attributes.fcStatic)]
+		[TMethod(Elrevia.Delphi.TMethodKind.ClassMethod)]
 		public static bool InheritsFrom(VendorMetaclass Self, ComponentClassType AClass) {
 			var result = TObjectHelper.InheritsFrom(Self, AClass);
 			return result;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[TMethod(TMethodAttribute.Attributes.fcStatic)]
+		[TMethod(Elrevia.Delphi.TMethodKind.ClassMethod)]
 		public static MemberInfo MethodAddress(VendorMetaclass Self, [System.Runtime.InteropServices.In] string AName) {
 			var result = TObjectHelper.MethodAddress(Self, AName);
 			return result;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[TMethod(TMethodAttribute.Attributes.fcStatic)]
+		[TMethod(Elrevia.Delphi.TMethodKind.ClassMethod)]
 		public static string MethodName(VendorMetaclass Self, MemberInfo ACode) {
 			var result = TObjectHelper.MethodName(Self, ACode);
 			return result;

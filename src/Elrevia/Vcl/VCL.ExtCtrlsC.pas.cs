@@ -19,35 +19,35 @@ namespace Elrevia.Vcl
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static Exception CreateFmt(EGridPanelException.EGridPanelExceptionClass Self, [System.Runtime.InteropServices.In] string Msg, [System.Runtime.InteropServices.In] params object [] Args)
     {
-      return Elrevia.Delphi.ExceptionHelper.CreateFmt(Self, Msg, Args);
+      return Elrevia.Vcl.ExceptionHelper.CreateFmt(Self, Msg, Args);
     }
 
     [Elrevia.Delphi.TMethodAttribute(0x4)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static Exception CreateHelp(EGridPanelException.EGridPanelExceptionClass Self, [System.Runtime.InteropServices.In] string Msg, int AHelpContext)
     {
-      return Elrevia.Delphi.ExceptionHelper.CreateHelp(Self, Msg, AHelpContext);
+      return Elrevia.Vcl.ExceptionHelper.CreateHelp(Self, Msg, AHelpContext);
     }
 
     [Elrevia.Delphi.TMethodAttribute(0x4)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static Exception CreateFmtHelp(EGridPanelException.EGridPanelExceptionClass Self, [System.Runtime.InteropServices.In] string Msg, [System.Runtime.InteropServices.In] object [] Args, int AHelpContext)
     {
-      return Elrevia.Delphi.ExceptionHelper.CreateFmtHelp(Self, Msg, Args, AHelpContext);
+      return Elrevia.Vcl.ExceptionHelper.CreateFmtHelp(Self, Msg, Args, AHelpContext);
     }
 
     [Elrevia.Delphi.TMethodAttribute(0x4)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static Exception CreateRes(EGridPanelException.EGridPanelExceptionClass Self, [System.Runtime.InteropServices.In] string Msg)
     {
-      return Elrevia.Delphi.ExceptionHelper.CreateRes(Self, Msg);
+      return Elrevia.Vcl.ExceptionHelper.CreateRes(Self, Msg);
     }
 
     [Elrevia.Delphi.TMethodAttribute(0x4)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static Exception CreateResFmt(EGridPanelException.EGridPanelExceptionClass Self, [System.Runtime.InteropServices.In] string Msg, [System.Runtime.InteropServices.In] params object [] Args)
     {
-      return Elrevia.Delphi.ExceptionHelper.CreateResFmt(Self, Msg, Args);
+      return Elrevia.Vcl.ExceptionHelper.CreateResFmt(Self, Msg, Args);
     }
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Elrevia.Delphi;
-using Elrevia.Delphi.System;
 using System.Security.Permissions;
 using Elrevia.Vcl;
 
@@ -39,7 +38,7 @@ namespace Elrevia.Vcl
 
         [ComVisible(false)]
         [CLSCompliant(false)]
-        public class ChangedClassFactory : TWMNoParams.InstanceFactory
+        public class ChangedClassFactory : TWMNoParams.NoParamsMessageClass
         {
             /// <summary>
             /// Assigned once by the static constructor; null until that constructor has run.
@@ -61,7 +60,7 @@ namespace Elrevia.Vcl
                                 FInstanceTypeHandle = typeof(TCMChanged).TypeHandle;
                 // Links this factory's class info to the TWMNoParams factory, making TCMChanged's
                 // parent TWMNoParams.
-                FClassParent = TWMNoParams.InstanceFactory.BaseClassInfo;
+                FClassParent = TWMNoParams.NoParamsMessageClass.BaseClassInfo;
             }
             
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -141,7 +140,7 @@ namespace Elrevia.Vcl
 
         [ComVisible(false)]
         [CLSCompliant(false)]
-        public class ChildKeyClassFactory : TWMNoParams.InstanceFactory
+        public class ChildKeyClassFactory : TWMNoParams.NoParamsMessageClass
         {
             public static TCMChildKey.ChildKeyClassFactory Instance;
             
@@ -158,7 +157,7 @@ namespace Elrevia.Vcl
             public ChildKeyClassFactory()
             {
                                 FInstanceTypeHandle = typeof(TCMChildKey).TypeHandle;
-                FClassParent = TWMNoParams.InstanceFactory.BaseClassInfo;
+                FClassParent = TWMNoParams.NoParamsMessageClass.BaseClassInfo;
             }
             
             [MethodImpl(MethodImplOptions.NoInlining)]

@@ -5,9 +5,7 @@ namespace Elrevia.Vcl
 	using System.Windows.Forms;
 	using System.Runtime.CompilerServices;
 	using System.Security.Permissions;
-	using Elrevia.Delphi.System;
 	using Elrevia.Delphi;
-	using Elrevia.Delphi.Windows;
 
 	[Elrevia.Delphi.TUnitName("Elrevia.Vcl.Messages")]
 	public class TWMAskCBFormatName : TWMNoParams
@@ -78,7 +76,7 @@ namespace Elrevia.Vcl
 		#region Class TWMAskCBFormatName.AskCBFormatNameClass
 		[System.Runtime.InteropServices.ComVisible(false)]
 		[System.CLSCompliant(false)]
-		public class AskCBFormatNameClass : TWMNoParams.InstanceFactory
+		public class AskCBFormatNameClass : TWMNoParams.NoParamsMessageClass
 		{
 			public static TWMAskCBFormatName.AskCBFormatNameClass Instance;
 
@@ -88,7 +86,7 @@ namespace Elrevia.Vcl
 				// Records which message type this factory builds, and links the factory to the
 				// TWMNoParams factory as its parent class info.
 				this.FInstanceTypeHandle = typeof(TWMAskCBFormatName).TypeHandle;
-				this.FClassParent = TWMNoParams.InstanceFactory.BaseClassInfo;
+				this.FClassParent = TWMNoParams.NoParamsMessageClass.BaseClassInfo;
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -191,7 +189,7 @@ namespace Elrevia.Vcl
 		#region Class TWMChangeCBChain.ChangeCBChainClass
 		[System.Runtime.InteropServices.ComVisible(false)]
 		[System.CLSCompliant(false)]
-		public class ChangeCBChainClass : TWMNoParams.InstanceFactory
+		public class ChangeCBChainClass : TWMNoParams.NoParamsMessageClass
 		{
 			public static TWMChangeCBChain.ChangeCBChainClass Instance;
 
@@ -199,7 +197,7 @@ namespace Elrevia.Vcl
 			public ChangeCBChainClass() : base()
 			{
 				this.FInstanceTypeHandle = typeof(TWMChangeCBChain).TypeHandle;
-				this.FClassParent = TWMNoParams.InstanceFactory.BaseClassInfo;
+				this.FClassParent = TWMNoParams.NoParamsMessageClass.BaseClassInfo;
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -284,7 +282,7 @@ namespace Elrevia.Vcl
 		#region Class TWMChooseFont_GetLogFont.ChooseFontGetLogFontClass
 		[System.Runtime.InteropServices.ComVisible(false)]
 		[System.CLSCompliant(false)]
-		public class ChooseFontGetLogFontClass : TWMNoParams.InstanceFactory
+		public class ChooseFontGetLogFontClass : TWMNoParams.NoParamsMessageClass
 		{
 			public static TWMChooseFont_GetLogFont.ChooseFontGetLogFontClass Instance;
 
@@ -292,7 +290,7 @@ namespace Elrevia.Vcl
 			public ChooseFontGetLogFontClass() : base()
 			{
 				this.FInstanceTypeHandle = typeof(TWMChooseFont_GetLogFont).TypeHandle;
-				this.FClassParent = TWMNoParams.InstanceFactory.BaseClassInfo;
+				this.FClassParent = TWMNoParams.NoParamsMessageClass.BaseClassInfo;
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -365,7 +363,7 @@ namespace Elrevia.Vcl
 		#region Class TWMCompacting.CompactingClass
 		[System.Runtime.InteropServices.ComVisible(false)]
 		[System.CLSCompliant(false)]
-		public class CompactingClass : TWMNoParams.InstanceFactory
+		public class CompactingClass : TWMNoParams.NoParamsMessageClass
 		{
 			public static TWMCompacting.CompactingClass Instance;
 
@@ -373,7 +371,7 @@ namespace Elrevia.Vcl
 			public CompactingClass() : base()
 			{
 				this.FInstanceTypeHandle = typeof(TWMCompacting).TypeHandle;
-				this.FClassParent = TWMNoParams.InstanceFactory.BaseClassInfo;
+				this.FClassParent = TWMNoParams.NoParamsMessageClass.BaseClassInfo;
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -482,7 +480,7 @@ namespace Elrevia.Vcl
 		#region Class TWMCopyData.CopyDataClass
 		[System.Runtime.InteropServices.ComVisible(false)]
 		[System.CLSCompliant(false)]
-		public class CopyDataClass : TWMNoParams.InstanceFactory
+		public class CopyDataClass : TWMNoParams.NoParamsMessageClass
 		{
 			public static TWMCopyData.CopyDataClass Instance;
 
@@ -490,7 +488,7 @@ namespace Elrevia.Vcl
 			public CopyDataClass() : base()
 			{
 				this.FInstanceTypeHandle = typeof(TWMCopyData).TypeHandle;
-				this.FClassParent = TWMNoParams.InstanceFactory.BaseClassInfo;
+				this.FClassParent = TWMNoParams.NoParamsMessageClass.BaseClassInfo;
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -575,7 +573,7 @@ namespace Elrevia.Vcl
 		#region Class TWMCreate.CreateClass
 		[System.Runtime.InteropServices.ComVisible(false)]
 		[System.CLSCompliant(false)]
-		public class CreateClass : TWMNoParams.InstanceFactory
+		public class CreateClass : TWMNoParams.NoParamsMessageClass
 		{
 			public static TWMCreate.CreateClass Instance;
 
@@ -583,7 +581,7 @@ namespace Elrevia.Vcl
 			public CreateClass() : base()
 			{
 				this.FInstanceTypeHandle = typeof(TWMCreate).TypeHandle;
-				this.FClassParent = TWMNoParams.InstanceFactory.BaseClassInfo;
+				this.FClassParent = TWMNoParams.NoParamsMessageClass.BaseClassInfo;
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -677,7 +675,7 @@ namespace Elrevia.Vcl
 		#region Class TWMCtlColor.CtlColorClass
 		[System.Runtime.InteropServices.ComVisible(false)]
 		[System.CLSCompliant(false)]
-		public class CtlColorClass : TWMNoParams.InstanceFactory
+		public class CtlColorClass : TWMNoParams.NoParamsMessageClass
 		{
 			public static TWMCtlColor.CtlColorClass Instance;
 
@@ -685,7 +683,7 @@ namespace Elrevia.Vcl
 			public CtlColorClass() : base()
 			{
 				this.FInstanceTypeHandle = typeof(TWMCtlColor).TypeHandle;
-				this.FClassParent = TWMNoParams.InstanceFactory.BaseClassInfo;
+				this.FClassParent = TWMNoParams.NoParamsMessageClass.BaseClassInfo;
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -758,7 +756,7 @@ namespace Elrevia.Vcl
 		#region Class TWMDDEMessage.DDEMessageClass
 		[System.Runtime.InteropServices.ComVisible(false)]
 		[System.CLSCompliant(false)]
-		public class DDEMessageClass : TWMNoParams.InstanceFactory
+		public class DDEMessageClass : TWMNoParams.NoParamsMessageClass
 		{
 			public static TWMDDEMessage.DDEMessageClass Instance;
 
@@ -766,7 +764,7 @@ namespace Elrevia.Vcl
 			public DDEMessageClass() : base()
 			{
 				this.FInstanceTypeHandle = typeof(TWMDDEMessage).TypeHandle;
-				this.FClassParent = TWMNoParams.InstanceFactory.BaseClassInfo;
+				this.FClassParent = TWMNoParams.NoParamsMessageClass.BaseClassInfo;
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]

@@ -1,6 +1,5 @@
 namespace Elrevia.Vcl
 {
-  using Elrevia.Delphi.System;
   
   /// <summary>
   /// Provides information about errors while using database.

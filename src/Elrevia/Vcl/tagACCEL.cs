@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using Elrevia.Delphi;
-using Elrevia.Vcl.W32Types;
 
 namespace Elrevia.Vcl
 {

@@ -17,7 +17,7 @@ namespace LorlaRel.NDK
   {
     [CLSCompliant(false)]
     [ComVisible(false)]
-    public class SharedConnectionsMetaclass : Elrevia.Vcl.TList.gp
+    public class SharedConnectionsMetaclass : Elrevia.Vcl.TList.TListMetaclass
     {
       /// <summary>
       /// The metaclass instance exists before DRAROVEL_SharedConnections' class constructor runs.
@@ -26,7 +26,7 @@ namespace LorlaRel.NDK
       static SharedConnectionsMetaclass() { Bootstrap.RuntimeInitializer.Initialize();Instance = new SharedConnectionsMetaclass();System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(DRAROVEL_SharedConnections).TypeHandle); }
 
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-      public SharedConnectionsMetaclass() { Bootstrap.RuntimeInitializer.Initialize();FInstanceTypeHandle = typeof(DRAROVEL_SharedConnections).TypeHandle;FClassParent = Elrevia.Vcl.TList.gp.cbn;}
+      public SharedConnectionsMetaclass() { Bootstrap.RuntimeInitializer.Initialize();FInstanceTypeHandle = typeof(DRAROVEL_SharedConnections).TypeHandle;FClassParent = Elrevia.Vcl.TList.TListMetaclass.Instance;}
       
       public static LorlaRel.NDK.DRAROVEL_SharedConnections.SharedConnectionsMetaclass Instance;
 
@@ -91,7 +91,7 @@ namespace LorlaRel.NDK
         string trimmed = Elrevia.Vcl.Units.SysUtils.Trim(connect_string);
         // Keys are upper-cased, so connection strings that differ only in letter case share one
         // link.
-        if (Elrevia.Delphi.Units.System.iin(trimmed, null) != 0)
+        if (Elrevia.Delphi.Units.System.CompareStrings(trimmed, null) != 0)
           key = trimmed.ToUpper();
         else
           key = "";
@@ -99,7 +99,7 @@ namespace LorlaRel.NDK
         for (System.Int32 index = 0; index < this.Count; index++)
         {
           shared = this[index] as PooledConnection;
-          if (Elrevia.Delphi.Units.System.iin(shared.ConnectionKey, key) == 0)
+          if (Elrevia.Delphi.Units.System.CompareStrings(shared.ConnectionKey, key) == 0)
           {
             // A match returns the existing connection and adds one holder. The user name and
             // password of this call are then not used.
@@ -127,7 +127,7 @@ namespace LorlaRel.NDK
           }
           catch (System.Exception ex)
           {
-            Elrevia.Delphi.Units.System.ifp = ex;
+            Elrevia.Delphi.Units.System.ExceptionObject = ex;
             result = null;
             object sharedObject = shared;
             LorlaRel.NDK.Units.GisDefs.FreeObject(ref sharedObject);
@@ -155,7 +155,7 @@ namespace LorlaRel.NDK
         {
           if (_conn == null)
           {
-            Elrevia.Delphi.Units.System.ifp = null;
+            Elrevia.Delphi.Units.System.ExceptionObject = null;
             return;
           }
           for (System.Int32 index = 0; index < this.Count; index++)
@@ -225,7 +225,7 @@ namespace LorlaRel.NDK
                          + Elrevia.Vcl.Units.SysUtils.BoolToStr(_login_prompt, false)
                          + Strings.ResourceStrings.ResolveString(304384)
                          + Elrevia.Vcl.Units.SysUtils.Trim(_params.Text);
-        if (Elrevia.Delphi.Units.System.iin(keySource, null) != 0)
+        if (Elrevia.Delphi.Units.System.CompareStrings(keySource, null) != 0)
           key = keySource.ToUpper();
         else
           key = "";
@@ -233,7 +233,7 @@ namespace LorlaRel.NDK
         for (System.Int32 index = 0; index < this.Count; index++)
         {
           shared = this[index] as PooledConnection;
-          if (Elrevia.Delphi.Units.System.iin(shared.ConnectionKey, key) == 0)
+          if (Elrevia.Delphi.Units.System.CompareStrings(shared.ConnectionKey, key) == 0)
           {
             shared.ReferenceCount++;
             found = true;
@@ -270,7 +270,7 @@ namespace LorlaRel.NDK
           }
           catch (System.Exception ex)
           {
-            Elrevia.Delphi.Units.System.ifp = ex;
+            Elrevia.Delphi.Units.System.ExceptionObject = ex;
             result = null;
             object sharedObject = shared;
             LorlaRel.NDK.Units.GisDefs.FreeObject(ref sharedObject);
@@ -297,7 +297,7 @@ namespace LorlaRel.NDK
         {
           if (_conn == null)
           {
-            Elrevia.Delphi.Units.System.ifp = null;
+            Elrevia.Delphi.Units.System.ExceptionObject = null;
             return;
           }
           for (System.Int32 index = 0; index < this.Count; index++)

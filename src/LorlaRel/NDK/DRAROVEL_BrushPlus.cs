@@ -33,7 +33,7 @@ public class DRAROVEL_BrushPlus : DRAROVEL_Brush
     /// </returns>
     [ComVisible(false)]
     [System.CLSCompliant(false)]
-    public new class BrushPlusClassFactory : DRAROVEL_Brush.BrushMetaclass
+    public new class BrushPlusClassFactory : DRAROVEL_Brush.BrushFactory
     {
         /// <summary>
         /// The singleton instance of the class.
@@ -51,7 +51,7 @@ public class DRAROVEL_BrushPlus : DRAROVEL_Brush
         public BrushPlusClassFactory()
         {
             FInstanceTypeHandle = typeof(DRAROVEL_BrushPlus).TypeHandle;
-            FClassParent = DRAROVEL_Brush.BrushMetaclass.MetaclassInstance;
+            FClassParent = DRAROVEL_Brush.BrushFactory.Instance;
         }
 
         /// <summary>
@@ -136,9 +136,9 @@ public class DRAROVEL_BrushPlus : DRAROVEL_Brush
 		{
            HatchStyle hstype;
 
-		   // logBrush counts from bsHorizontal: 0 gives bsHorizontal, and each step moves to the
+		   // Hatch counts from bsHorizontal: 0 gives bsHorizontal, and each step moves to the
 		   // next TBrushStyle value. The sum is cut to a byte before the cast.
-		   switch ( (Elrevia.Vcl.TBrushStyle)((byte)((int)_self.logBrush + (int)Elrevia.Vcl.TBrushStyle.bsHorizontal)) )
+		   switch ( (Elrevia.Vcl.TBrushStyle)((byte)((int)_self.Hatch + (int)Elrevia.Vcl.TBrushStyle.bsHorizontal)) )
 		   {
 				case Elrevia.Vcl.TBrushStyle.bsHorizontal : hstype = GisGDIPlusTypes.ConvertGdipHatchStyle(DRAROVEL_GdipHatchStyle.gisGdipHatchStyleHorizontal);	break ;
 				case Elrevia.Vcl.TBrushStyle.bsVertical	  : hstype = GisGDIPlusTypes.ConvertGdipHatchStyle(DRAROVEL_GdipHatchStyle.gisGdipHatchStyleVertical);	break ;

@@ -5,7 +5,6 @@ using System.Runtime;
 using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
 using Elrevia.Delphi;
-using Elrevia.Delphi.System;
 using LorlaRel.NDK.Units;
 
 

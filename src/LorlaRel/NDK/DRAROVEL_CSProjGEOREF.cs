@@ -76,16 +76,16 @@ namespace LorlaRel.NDK {
                 }
                 // Each 15-degree zone is one letter. For example lon 200.5 gives zone 13 and
                 // degree 5 inside that zone.
-                lonZone = (int)Elrevia.Delphi.Units.System.ifv(lon / 15d);
-                lonDegree = (int)Elrevia.Delphi.Units.System.ifv(lon - lonZone * 15);
+                lonZone = (int)Elrevia.Delphi.Units.System.TruncToInt64(lon / 15d);
+                lonDegree = (int)Elrevia.Delphi.Units.System.TruncToInt64(lon - lonZone * 15);
                 string lonFormat = Strings.ResourceStrings.ResolveString(55324);
                 object[] lonArgs = new object[1];
                 // The fractional degree is written as thousandths of a minute; for 200.5 this is
                 // 0.5 * 60 * 1000 = 30000.
                 lonArgs[0] = (object)(long)System.Math.Round(Elrevia.Delphi.Units.System.Frac(lon) * 60d * 1000d);
                 lonMinutes = Elrevia.Vcl.Units.SysUtils.Format(lonFormat, lonArgs);
-                latZone = (int)Elrevia.Delphi.Units.System.ifv(lat / 15d);
-                latDegree = (int)Elrevia.Delphi.Units.System.ifv(lat - latZone * 15);
+                latZone = (int)Elrevia.Delphi.Units.System.TruncToInt64(lat / 15d);
+                latDegree = (int)Elrevia.Delphi.Units.System.TruncToInt64(lat - latZone * 15);
                 string latFormat = Strings.ResourceStrings.ResolveString(55336);
                 object[] latArgs = new object[1];
                 latArgs[0] = (object)(long)System.Math.Round(Elrevia.Delphi.Units.System.Frac(lat) * 60d * 1000d);
@@ -93,15 +93,15 @@ namespace LorlaRel.NDK {
                 // Code order: longitude zone, latitude zone, longitude degree, latitude degree,
                 // then the first prec minute characters of longitude followed by those of
                 // latitude.
-                result = string.Concat(new string[]{ZoneLetter(lonZone), ZoneLetter(latZone), ZoneLetter(lonDegree), ZoneLetter(latDegree), Elrevia.Delphi.Units.System.iiz(lonMinutes, LorlaRel.NDK.Units.GisDefs.StringFirst(), prec), Elrevia.Delphi.Units.System.iiz(latMinutes, LorlaRel.NDK.Units.GisDefs.StringFirst(), prec)});
+                result = string.Concat(new string[]{ZoneLetter(lonZone), ZoneLetter(latZone), ZoneLetter(lonDegree), ZoneLetter(latDegree), Elrevia.Delphi.Units.System.CopyStringPart(lonMinutes, LorlaRel.NDK.Units.GisDefs.StringFirst(), prec), Elrevia.Delphi.Units.System.CopyStringPart(latMinutes, LorlaRel.NDK.Units.GisDefs.StringFirst(), prec)});
             } catch (System.Exception ex) {
                 object exceptObject = ex;
-                Elrevia.Delphi.Units.System.ifp = exceptObject;
+                Elrevia.Delphi.Units.System.ExceptionObject = exceptObject;
                 // Any failure, including an aborted range check or an invalid letter index,
                 // returns a fixed marker string and sets FError to 100 rather than throwing.
                 result = Strings.ResourceStrings.ResolveString(55348);
                 FError = 100;
-                Elrevia.Delphi.Units.System.ifp = null;
+                Elrevia.Delphi.Units.System.ExceptionObject = null;
             }
             return result;
         }

@@ -114,7 +114,7 @@ namespace LorlaRel.NDK
 				result = result + LetterDesignator(easting_temp_int, ((System.Math.Abs(zonenumber) - 1) % 3) * 8 - 1, 0);
 				// Northing is reduced modulo 2,000,000 m because row letters repeat every 2000 km.
 				// For example, 5,765,432 becomes 1,765,432.
-				sNorthing = Elrevia.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(55088), new object[]{(long)Math.Round(p.Y) - Elrevia.Delphi.System._Global.Trunc(p.Y / 2000000.0) * 2000000L
+				sNorthing = Elrevia.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(55088), new object[]{(long)Math.Round(p.Y) - Elrevia.Delphi.Units.System.TruncToInt64(p.Y / 2000000.0) * 2000000L
     });
 				easting_temp_int = Elrevia.Vcl.Units.SysUtils.StrToInt(sNorthing.Substring(GisDefs.StringFirst() - 1, 2));
 				// Row letters cycle through 20 letters, and even-numbered zones are shifted by 5.
@@ -175,8 +175,8 @@ namespace LorlaRel.NDK
 					else result = Strings.ResourceStrings.ResolveString(55130);
 				}
 				// zoneletternumber is the 100 km row, counted from northing_100k.
-				zoneletternumber = (int)Elrevia.Delphi.System._Global.Trunc(((long)Math.Round(p.Y) - northing_100k) / 100000.0);
-				row = (int)(easting_temp_int + Elrevia.Delphi.System._Global.Trunc(((long)Math.Round(p.X) - easting_100k) / 100000.0));
+				zoneletternumber = (int)Elrevia.Delphi.Units.System.TruncToInt64(((long)Math.Round(p.Y) - northing_100k) / 100000.0);
+				row = (int)(easting_temp_int + Elrevia.Delphi.Units.System.TruncToInt64(((long)Math.Round(p.X) - easting_100k) / 100000.0));
 				// These skips step the column index over letters that are not used in the polar
 				// column sets. The thresholds differ on each side of the 2,000,000 m easting.
 				if (p.X < 2000000.0) {
@@ -189,7 +189,7 @@ namespace LorlaRel.NDK
 				}
 				result = result + LetterDesignator(row, 0, 0) + LetterDesignator(zoneletternumber, 0, 0);
 				sDigit = Elrevia.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(55136), new object[]{(long)Math.Round(p.X)});
-				sNorthing = Elrevia.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(55148), new object[]{(long)Math.Round(p.Y) - Elrevia.Delphi.System._Global.Trunc(p.Y / 2000000.0) * 2000000L
+				sNorthing = Elrevia.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(55148), new object[]{(long)Math.Round(p.Y) - Elrevia.Delphi.Units.System.TruncToInt64(p.Y / 2000000.0) * 2000000L
     });
 				result = result + sDigit.Substring(GisDefs.StringFirst() 
      + 2 - 1, prec) + sNorthing.Substring(GisDefs.StringFirst() 

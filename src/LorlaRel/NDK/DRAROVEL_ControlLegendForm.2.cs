@@ -3,9 +3,7 @@ namespace LorlaRel.NDK {
     using System.Drawing;
     using System;
     using Elrevia.Delphi;
-    using Elrevia.Delphi.System;
     using LorlaRel.NDK;
-    using Elrevia.Delphi.Tools;
     using LorlaRel.NDK.Natives;
     using LorlaRel.NDK.Units;
 

@@ -11,7 +11,6 @@ namespace LorlaRel.NDK
     /// <summary>
     /// Specialized form for Legend Component.
     /// </summary>
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisControlLegendWinForm")]
     public partial class DRAROVEL_ControlLegendForm : System.Windows.Forms.Form
     {
         /// <summary>

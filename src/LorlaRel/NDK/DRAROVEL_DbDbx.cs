@@ -226,7 +226,7 @@ namespace LorlaRel.NDK
                         port =   _sqlParameters.get_Values( Strings.ResourceStrings.ResolveString( 502954 ) ) ;
                         user =   _sqlParameters.get_Values( Strings.ResourceStrings.ResolveString( 502984 ) ) ;
                         role =   _sqlParameters.get_Values( Strings.ResourceStrings.ResolveString( 503006 ) ) ;
-                        if ( Elrevia.Delphi.Units.System.iin( secmem, Strings.ResourceStrings.ResolveString( 503032 ) ) == 0 )
+                        if ( Elrevia.Delphi.Units.System.CompareStrings( secmem, Strings.ResourceStrings.ResolveString( 503032 ) ) == 0 )
                         {
                             secUserName = true ;
                         }
@@ -240,7 +240,7 @@ namespace LorlaRel.NDK
                             {
                                 secmemUpper = "";
                             }
-                            secUserName = Elrevia.Delphi.Units.System.iin( secmemUpper, Strings.ResourceStrings.ResolveString( 503038 ) ) == 0;
+                            secUserName = Elrevia.Delphi.Units.System.CompareStrings( secmemUpper, Strings.ResourceStrings.ResolveString( 503038 ) ) == 0;
                         }
                         MainConnection = sdk.OpenDBX( host, port, user, role, secUserName, path );
                     }
@@ -421,7 +421,7 @@ namespace LorlaRel.NDK
             int i ;
             string tmp ;
             tmp = _query + (string)(@" where 1 = 2") ;
-            if ( Elrevia.Delphi.Units.System.iin( Tables[_id].SQL.Text, tmp ) != 0 )
+            if ( Elrevia.Delphi.Units.System.CompareStrings( Tables[_id].SQL.Text, tmp ) != 0 )
             {
                 Tables[_id].Params.Clear(  ) ;
                 Tables[_id].SQL.Text = tmp ;
@@ -443,7 +443,7 @@ namespace LorlaRel.NDK
             int i ;
             string tmp ;
             tmp = _query + (string)(@" where 1 = 1") ;
-            if ( Elrevia.Delphi.Units.System.iin( Tables[_id].SQL.Text, tmp ) != 0 )
+            if ( Elrevia.Delphi.Units.System.CompareStrings( Tables[_id].SQL.Text, tmp ) != 0 )
             {
                 Tables[_id].Params.Clear(  ) ;
                 Tables[_id].SQL.Text = tmp ;
@@ -484,7 +484,7 @@ namespace LorlaRel.NDK
             query = _query;
             if ( Cursors[_cursor].Query.Active )
             {
-                if ( Elrevia.Delphi.Units.System.iin( Cursors[_cursor].LastSql, query ) == 0 )
+                if ( Elrevia.Delphi.Units.System.CompareStrings( Cursors[_cursor].LastSql, query ) == 0 )
                 {
                     try
                     {

@@ -9,7 +9,6 @@ namespace LorlaRel.NDK
     using System.Runtime.CompilerServices ;
     using System.Runtime.InteropServices ;
     using Elrevia.Delphi ;
-    using Elrevia.Delphi.System ;
     using LorlaRel.NDK ;
 
     #region DRAROVEL_FieldInfo

@@ -32,7 +32,7 @@ namespace LorlaRel.NDK
                 result = fileStream.Write(_buffer, _bytes);
             } catch (System.Exception e) {
                 System.Exception error = e;
-                Elrevia.Delphi.Units.System.ifp = (object)error;
+                Elrevia.Delphi.Units.System.ExceptionObject = (object)error;
                 throw new EGIS_Exception(LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_BADPIXELFORMAT, "", 0);
             }
             return result;

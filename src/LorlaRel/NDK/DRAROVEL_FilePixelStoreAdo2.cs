@@ -1,13 +1,10 @@
 using System;
 using System.Runtime.InteropServices;
 using Container = Elrevia.Vcl.Units.Container;
-using _UnixType = Elrevia.Delphi.Units._UnixType;
 using Classes = Elrevia.Vcl.Units.Classes;
 using Types = Elrevia.Vcl.Units.Types;
 using Elrevia.Vcl;
-using Elrevia.Vcl.Design;
 using Elrevia.Delphi;
-using Elrevia.Delphi.System;
 
 namespace LorlaRel.NDK
 {

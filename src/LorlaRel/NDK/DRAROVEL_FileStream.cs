@@ -46,14 +46,14 @@ namespace LorlaRel.NDK
 		/// The three NewInstance overloads map one-to-one onto the three constructors.
 		/// </summary>
 		[ComVisible(false), CLSCompliant(false)]
-		public class FileStreamInfo : Elrevia.Vcl.TFileStream.jd
+		public class FileStreamInfo : Elrevia.Vcl.TFileStream.FileStreamFactory
 		{
 			public static readonly new DRAROVEL_FileStream.FileStreamInfo Instance;
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public FileStreamInfo()
 			{
 				base.FInstanceTypeHandle = typeof(LorlaRel.NDK.DRAROVEL_FileStream).TypeHandle;
-				base.FClassParent = TFileStream.jd.chb;
+				base.FClassParent = TFileStream.FileStreamFactory.Instance;
 			}
 			static FileStreamInfo()
 			{

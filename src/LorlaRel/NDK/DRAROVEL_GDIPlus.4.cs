@@ -12,7 +12,6 @@ using sd = LorlaRel.NDK.Units.GisDefs;
 using sg = LorlaRel.NDK.Units.GisGDI;
 
 using LorlaRel.NDK.Units;
-using Elrevia.Delphi.System;
 using Elrevia.Vcl.Units;
 using Elrevia.Vcl;
 using Elrevia.Delphi;

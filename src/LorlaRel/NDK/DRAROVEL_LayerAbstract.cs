@@ -75,6 +75,33 @@ namespace LorlaRel.NDK
         protected internal bool inDraw;
         protected internal TList paramsCache;
 
+        /// <summary>
+        /// Class reference of DRAROVEL_LayerAbstract; the layer classes' own class references derive
+        /// from it. The class is abstract, so it makes no instance itself.
+        /// </summary>
+        [CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
+        public class LayerAbstractClassInfo : DRAROVEL_BaseObjectDisposable.DisposableClassInfo
+        {
+            public static LayerAbstractClassInfo Instance;
+
+            public LayerAbstractClassInfo()
+            {
+                FInstanceTypeHandle = typeof(DRAROVEL_LayerAbstract).TypeHandle;
+                FClassParent = DRAROVEL_BaseObjectDisposable.DisposableClassInfo.DisposableClassInstance;
+            }
+
+            static LayerAbstractClassInfo()
+            {
+                Instance = new LayerAbstractClassInfo();
+                RuntimeHelpers.RunClassConstructor(typeof(DRAROVEL_LayerAbstract).TypeHandle);
+            }
+
+            public override object CreateInstance()
+            {
+                return null;
+            }
+        }
+
         public abstract void Paint();
         public abstract bool Draw();
         public abstract void DrawEditingPoints();

@@ -176,7 +176,7 @@ public class
     }
   }
 
-  public override bool Locate( DRAROVEL_Point _ptg, ref DRAROVEL_RGBTriple _rgbMapped,
+  public override bool Locate( DRAROVEL_Point _ptg, ref Elrevia.Vcl.tagRGBTRIPLE _rgbMapped,
                                ref double[] _nativesVals, ref bool _transparency )
   {
     bool result = false ;

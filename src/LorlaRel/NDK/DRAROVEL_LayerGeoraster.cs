@@ -402,7 +402,7 @@ namespace LorlaRel.NDK {
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     override public bool Locate(
         [System.Runtime.InteropServices.In]       DRAROVEL_Point _ptg,
-     [System.Runtime.InteropServices.In][System.Runtime.InteropServices.Out]  ref DRAROVEL_RGBTriple _rgbMapped,
+     [System.Runtime.InteropServices.In][System.Runtime.InteropServices.Out]  ref Elrevia.Vcl.tagRGBTRIPLE _rgbMapped,
      [System.Runtime.InteropServices.In][System.Runtime.InteropServices.Out]  ref double[] _nativesVals,
      [System.Runtime.InteropServices.In][System.Runtime.InteropServices.Out]  ref bool _transparency
     )

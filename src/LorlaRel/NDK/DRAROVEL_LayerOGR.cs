@@ -67,11 +67,11 @@ namespace LorlaRel.NDK
             }
             catch(Exception EEE)
             {
-              Object E = EEE; Elrevia.Delphi.Units.System.ifp = E;
+              Object E = EEE; Elrevia.Delphi.Units.System.ExceptionObject = E;
               {
                 CursorBuffers[cursor].Shape = null ;
               }
-              Elrevia.Delphi.Units.System.ifp = null;
+              Elrevia.Delphi.Units.System.ExceptionObject = null;
             }
           }
           finally {}
@@ -205,7 +205,7 @@ namespace LorlaRel.NDK
           // Drivers must be registered before OGROpen can recognise any format.
           Units.GisLayerOGR.OGRRegisterAll(  ) ;
           // A set FSQLPath is opened in place of Path; 0 opens the data source read-only.
-          if ( Elrevia.Delphi.Units.System.iin( FSQLPath , "" ) != 0 ) {
+          if ( Elrevia.Delphi.Units.System.CompareStrings( FSQLPath , "" ) != 0 ) {
             DataSourceHandle = Units.GisLayerOGR.OGROpen( FSQLPath , 0 , ref pahDriver ) ;
           }
           else {
@@ -221,7 +221,7 @@ namespace LorlaRel.NDK
         {
           // Any failure while opening is rethrown as a file-mapping error that names the library
           // path.
-          Object E = EEE; Elrevia.Delphi.Units.System.ifp = E;
+          Object E = EEE; Elrevia.Delphi.Units.System.ExceptionObject = E;
           {
             throw new EGIS_Exception( Elrevia.Vcl.Units.SysUtils.Format( Units.GisResource.GIS_RS_ERR_FILEMAPPING, new Object[] { FDLLPath , ( (byte)(0) ) } ) , Path , 0 ) ;
           }

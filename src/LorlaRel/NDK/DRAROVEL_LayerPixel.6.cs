@@ -620,7 +620,7 @@ namespace LorlaRel.NDK {
         /// _ptg. Returns false when the point lies outside the extent or the cell range.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public virtual bool Locate([System.Runtime.InteropServices.In] DRAROVEL_Point _ptg, ref DRAROVEL_RGBTriple _rgbMapped, ref double[] _nativesVals, ref bool _transparency) {
+        public virtual bool Locate([System.Runtime.InteropServices.In] DRAROVEL_Point _ptg, ref Elrevia.Vcl.tagRGBTRIPLE _rgbMapped, ref double[] _nativesVals, ref bool _transparency) {
             byte[] f = null;
             bool h = false, i = false;
             int a;

@@ -509,7 +509,7 @@ namespace LorlaRel.NDK
 
 		/// <inheritdoc/>
 		override public Boolean Locate(DRAROVEL_Point              _ptg        ,
-									   ref DRAROVEL_RGBTriple       _rgbMapped  ,
+									   ref Elrevia.Vcl.tagRGBTRIPLE       _rgbMapped  ,
 									   ref double[]             _nativesVals,
 									   ref bool                 _transparency
 									  )

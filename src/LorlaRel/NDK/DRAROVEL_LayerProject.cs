@@ -1,6 +1,5 @@
 using LorlaRel.NDK.Units;
 using Elrevia.Delphi;
-using Elrevia.Delphi.Types;
 using Exception = System.Exception;
 
 using Elrevia.Vcl;

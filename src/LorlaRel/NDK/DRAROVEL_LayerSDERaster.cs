@@ -61,7 +61,7 @@ namespace LorlaRel.NDK
 					}
 					catch (Exception __Exception)
 					{
-						Elrevia.Delphi.Units.System.ifp = __Exception;
+						Elrevia.Delphi.Units.System.ExceptionObject = __Exception;
 						{
 							object layObj = lay;
 							LorlaRel.NDK.Units.GisDefs.FreeObject(ref layObj);
@@ -76,9 +76,9 @@ namespace LorlaRel.NDK
 			}
 			catch (Exception __Exception)
 			{
-				Elrevia.Delphi.Units.System.ifp = __Exception;
+				Elrevia.Delphi.Units.System.ExceptionObject = __Exception;
 				Exception E = __Exception;
-				if ( Elrevia.Delphi.Units.System.iin( Path, "") == 0 )
+				if ( Elrevia.Delphi.Units.System.CompareStrings( Path, "") == 0 )
 				{
 					throw new EGIS_Exception( LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_LAYERSQLERROR, Elrevia.Vcl.Units.SysUtils.Format( "Open error: %s", new object[] { "", E.Message}), 0);
 				}
@@ -103,7 +103,7 @@ namespace LorlaRel.NDK
 			string name;
 			string dialect;
 			string parameter_tmp;
-			if ( Elrevia.Delphi.Units.System.iin( Path, "") != 0 )
+			if ( Elrevia.Delphi.Units.System.CompareStrings( Path, "") != 0 )
 			{
 				lstParams = new Elrevia.Vcl.TStringList();
 				try 
@@ -112,7 +112,7 @@ namespace LorlaRel.NDK
 					for (i = 0; i <= lstParams.Count - 1; i++)
 					{
 						name = lstParams.getStrings( i);
-						if ( Elrevia.Delphi.Units.System.iin( FSQLParameters.getValues( name), "") == 0 )
+						if ( Elrevia.Delphi.Units.System.CompareStrings( FSQLParameters.getValues( name), "") == 0 )
 						{
 							FSQLParameters.setValues( name, lstParams.getValues( name));
 						}
@@ -131,7 +131,7 @@ namespace LorlaRel.NDK
 			}
 
 			parameter_tmp = FSQLParameters.getValues( "DIALECT");
-			if ( Elrevia.Delphi.Units.System.iin( parameter_tmp, null) != 0 )
+			if ( Elrevia.Delphi.Units.System.CompareStrings( parameter_tmp, null) != 0 )
 			{
 				dialect = parameter_tmp.ToUpper();
 			}
@@ -149,7 +149,7 @@ namespace LorlaRel.NDK
 			}
 
 			string alpha_currdir = "";
-			if ( Elrevia.Delphi.Units.System.iin( Path, "") != 0 )
+			if ( Elrevia.Delphi.Units.System.CompareStrings( Path, "") != 0 )
 			{
 				parameter_tmp = LorlaRel.NDK.Units.GisDefs.GetFilePath(LorlaRel.NDK.Units.GisDefs.GetPathAbsolute("", Path));
 			}
@@ -158,9 +158,9 @@ namespace LorlaRel.NDK
 				parameter_tmp = "";
 			}
 
-			if ( Elrevia.Delphi.Units.System.iin( parameter_tmp, "") != 0 && System.IO.Directory.Exists(parameter_tmp) )
+			if ( Elrevia.Delphi.Units.System.CompareStrings( parameter_tmp, "") != 0 && System.IO.Directory.Exists(parameter_tmp) )
 			{
-				Elrevia.Delphi.Units.System.iha( 0, ref alpha_currdir);
+				Elrevia.Delphi.Units.System.GetCurrentDirString( 0, ref alpha_currdir);
 				Elrevia.Delphi.Units.System.ChDir(parameter_tmp);
 			}
 
@@ -168,7 +168,7 @@ namespace LorlaRel.NDK
 			{
 				SdeDatabase.sqlConnect( FSQLParameters);
 				parameter_tmp = FSQLParameters.getValues( "USERNAME");
-				if ( Elrevia.Delphi.Units.System.iin( parameter_tmp, null) != 0 )
+				if ( Elrevia.Delphi.Units.System.CompareStrings( parameter_tmp, null) != 0 )
 				{
 					name = parameter_tmp.ToUpper();
 				}
@@ -177,7 +177,7 @@ namespace LorlaRel.NDK
 					name = "";
 				}
 
-				if ( Elrevia.Delphi.Units.System.iin( name, "") == 0 )
+				if ( Elrevia.Delphi.Units.System.CompareStrings( name, "") == 0 )
 				{
 					if ( SdeDatabase.IsMSSQL )
 					{
@@ -205,7 +205,7 @@ namespace LorlaRel.NDK
 				ParseRasterSpec();
 				try 
 				{
-					if ( Elrevia.Delphi.Units.System.iin( RasterFilter, "") == 0 )
+					if ( Elrevia.Delphi.Units.System.CompareStrings( RasterFilter, "") == 0 )
 					{
 						SdeDatabase.sqlQueryOpen(Elrevia.Vcl.Units.SysUtils.Format(getCmd( 2), new object[] { RasterFilter, quoteLiteral( RasterOwner), quoteLiteral( RasterDataset)}), 0);
 					}
@@ -235,9 +235,9 @@ namespace LorlaRel.NDK
 				}
 				catch (Exception __Exception)
 				{
-					Elrevia.Delphi.Units.System.ifp = __Exception;
+					Elrevia.Delphi.Units.System.ExceptionObject = __Exception;
 					Exception E = __Exception;
-					if ( Elrevia.Delphi.Units.System.iin( Path, "") == 0 )
+					if ( Elrevia.Delphi.Units.System.CompareStrings( Path, "") == 0 )
 					{
 						throw new EGIS_Exception( LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_LAYERSQLERROR, Elrevia.Vcl.Units.SysUtils.Format( "Query: %s (%s)", new object[] { RasterSpec, E.Message}), 0);
 					}
@@ -249,7 +249,7 @@ namespace LorlaRel.NDK
 			}
 			finally
 			{
-				if ( Elrevia.Delphi.Units.System.iin( alpha_currdir, "") != 0 )
+				if ( Elrevia.Delphi.Units.System.CompareStrings( alpha_currdir, "") != 0 )
 				{
 					Elrevia.Delphi.Units.System.ChDir(alpha_currdir);
 				}
@@ -316,7 +316,7 @@ namespace LorlaRel.NDK
 		{
 			string value;
 			value = LorlaRel.NDK.Units.GisDefs.GisPasswordList().Get(Name, _token);
-			if ( Elrevia.Delphi.Units.System.iin( value, "") == 0 )
+			if ( Elrevia.Delphi.Units.System.CompareStrings( value, "") == 0 )
 			{
 				if ( FOnPassword != null )
 				{
@@ -400,7 +400,7 @@ namespace LorlaRel.NDK
 			i = FSQLDialectList.IndexOfName( _name);
 			if ( i != -1 )
 			{
-				if ( Elrevia.Delphi.Units.System.iin( _name, _value) != 0 )
+				if ( Elrevia.Delphi.Units.System.CompareStrings( _name, _value) != 0 )
 				{
 					FSQLDialectList.setStrings( i, _name + "=" + _value);
 				}
@@ -409,7 +409,7 @@ namespace LorlaRel.NDK
 					FSQLDialectList.Delete(i);
 				}
 			}
-			else if ( Elrevia.Delphi.Units.System.iin( _name, _value) != 0 )
+			else if ( Elrevia.Delphi.Units.System.CompareStrings( _name, _value) != 0 )
 			{
 				FSQLDialectList.Add(_name + "=" + _value);
 			}
@@ -422,7 +422,7 @@ namespace LorlaRel.NDK
 			DRAROVEL_Tokenizer tok;
 			int i;
 			users = null;
-			if ( Elrevia.Delphi.Units.System.iin( _keys, "") != 0 )
+			if ( Elrevia.Delphi.Units.System.CompareStrings( _keys, "") != 0 )
 			{
 				users = new Elrevia.Vcl.TStringList();
 				users.Text = _keys;
@@ -433,7 +433,7 @@ namespace LorlaRel.NDK
 			{
 				tok.Result.Text = _options;
 				tok.ExecuteEx(_options, ';', ' ');
-				if ( Elrevia.Delphi.Units.System.iin( _keys, "") != 0 )
+				if ( Elrevia.Delphi.Units.System.CompareStrings( _keys, "") != 0 )
 				{
 					for (i = tok.Result.Count - 1; i >= 0; i--)
 					{
@@ -472,7 +472,7 @@ namespace LorlaRel.NDK
 			try 
 			{
 				lst.ExecuteEx(RasterSpec, ';', ' ');
-				if ( (lst.Result.Count == 0) || ( Elrevia.Delphi.Units.System.iin( lst.Result.getStrings( 0), "") == 0) )
+				if ( (lst.Result.Count == 0) || ( Elrevia.Delphi.Units.System.CompareStrings( lst.Result.getStrings( 0), "") == 0) )
 				{
 					throw new EGIS_Exception( LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_BADPARAM, "DB Table", 0);
 				}
@@ -591,7 +591,7 @@ namespace LorlaRel.NDK
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override bool Locate(DRAROVEL_Point _ptg, ref DRAROVEL_RGBTriple _rgbMapped, ref double[] _nativesVals, ref bool _transparency)
+		public override bool Locate(DRAROVEL_Point _ptg, ref Elrevia.Vcl.tagRGBTRIPLE _rgbMapped, ref double[] _nativesVals, ref bool _transparency)
 		{
 			bool result;
 			RasterSubLayer layerraster;
@@ -661,8 +661,8 @@ namespace LorlaRel.NDK
 			}
 			catch (Exception __Exception)
 			{
-				Elrevia.Delphi.Units.System.ifp = __Exception;
-				Elrevia.Delphi.Units.System.ifp = null;
+				Elrevia.Delphi.Units.System.ExceptionObject = __Exception;
+				Elrevia.Delphi.Units.System.ExceptionObject = null;
 			}
 
 			return result;

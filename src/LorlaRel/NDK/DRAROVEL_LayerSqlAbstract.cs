@@ -5,7 +5,6 @@ using System.ComponentModel;
 using Elrevia.Delphi;
 using Elrevia.Delphi.Units;
 using Elrevia.Vcl;
-using Elrevia.Delphi.System;
 using Elrevia.Vcl.Units;
 using LorlaRel.NDK.Units;
 
@@ -156,7 +155,7 @@ namespace LorlaRel.NDK {
       ///   </returns>
 		protected internal override string getViewFeatures() {
 			string result;
-			if (Elrevia.Delphi.Units.System.iin(FViewFeatures, "") != 0) {
+			if (Elrevia.Delphi.Units.System.CompareStrings(FViewFeatures, "") != 0) {
 				result = FViewFeatures;
 			}
 			else {
@@ -524,7 +523,7 @@ namespace LorlaRel.NDK {
 			_params.Clear();
 			// Geometry table parameters come from a fixed command; attribute table parameters are
 			// the uid plus each stored field.
-			if (Elrevia.Delphi.Units.System.iin(_table, TableGeometry) == 0) {
+			if (Elrevia.Delphi.Units.System.CompareStrings(_table, TableGeometry) == 0) {
 				_params.Text = getCmd(61);
 			}
 			else {
@@ -562,7 +561,7 @@ namespace LorlaRel.NDK {
 			string sEmpty = default (string);
 			// The geometry table uses fixed field and value lists; Oracle also gets an extra
 			// trailing clause in the statement.
-			if (Elrevia.Delphi.Units.System.iin(_table, TableGeometry) == 0) {
+			if (Elrevia.Delphi.Units.System.CompareStrings(_table, TableGeometry) == 0) {
 				sField = getCmd(32);
 				sValue = getCmd(33);
 				if (oGisDB.IsOracle) {
@@ -577,11 +576,11 @@ namespace LorlaRel.NDK {
 				stop = Fields.Count - 1;
 				if (i <= stop) do {
 					if (!FieldInfo(i).Deleted && !FieldInfo(i).FileFormat && !FieldInfo(i).Temporary) {
-						if (Elrevia.Delphi.Units.System.iin(sField, "") != 0) {
+						if (Elrevia.Delphi.Units.System.CompareStrings(sField, "") != 0) {
 							sField += Strings.ResourceStrings.ResolveString(410906);
 						}
 						sField += FieldInfo(i).ExportName;
-						if (Elrevia.Delphi.Units.System.iin(sValue, "") != 0) {
+						if (Elrevia.Delphi.Units.System.CompareStrings(sValue, "") != 0) {
 							sValue += Strings.ResourceStrings.ResolveString(410912);
 						}
 						sValue += Strings.ResourceStrings.ResolveString(410918) + FieldInfo(i).ExportName;
@@ -618,11 +617,11 @@ namespace LorlaRel.NDK {
 			i = 0;
 			stop = _params.Count - 1;
 			if (i <= stop) do {
-				if (Elrevia.Delphi.Units.System.iin(sField, "") != 0) {
+				if (Elrevia.Delphi.Units.System.CompareStrings(sField, "") != 0) {
 					sField += Strings.ResourceStrings.ResolveString(410924);
 				}
 				sField += _params[i];
-				if (Elrevia.Delphi.Units.System.iin(sValue, "") != 0) {
+				if (Elrevia.Delphi.Units.System.CompareStrings(sValue, "") != 0) {
 					sValue += Strings.ResourceStrings.ResolveString(410930);
 				}
 				sValue += _params.get_ValueFromIndex(i);
@@ -652,7 +651,7 @@ namespace LorlaRel.NDK {
 			string sCmd;
 			string sField = "";
 			string sEmpty;
-			if (Elrevia.Delphi.Units.System.iin(_table, TableGeometry) == 0) {
+			if (Elrevia.Delphi.Units.System.CompareStrings(_table, TableGeometry) == 0) {
 				sField = getCmd(27);
 				if (oGisDB.IsOracle) {
 					sEmpty = getCmd(36);
@@ -666,7 +665,7 @@ namespace LorlaRel.NDK {
 				stop = Fields.Count - 1;
 				if (i <= stop) do {
 					if (!FieldInfo(i).Deleted && !FieldInfo(i).FileFormat && !FieldInfo(i).Temporary) {
-						if (Elrevia.Delphi.Units.System.iin(sField, "") != 0) {
+						if (Elrevia.Delphi.Units.System.CompareStrings(sField, "") != 0) {
 							sField += Strings.ResourceStrings.ResolveString(410936);
 						}
 						sField += FieldInfo(i).ExportName + Strings.ResourceStrings.ResolveString(410942) + FieldInfo(i).ExportName;
@@ -706,7 +705,7 @@ namespace LorlaRel.NDK {
 				// File-format fields, such as the uid, are not written in the SET list; unknown
 				// names are kept, since FieldInfo gives null for them.
 				if (!(fld == null ? false : fld.FileFormat == true)) {
-					if (Elrevia.Delphi.Units.System.iin(sField, "") != 0) {
+					if (Elrevia.Delphi.Units.System.CompareStrings(sField, "") != 0) {
 						sField += Strings.ResourceStrings.ResolveString(410950);
 					}
 					sField += _params[i] + Strings.ResourceStrings.ResolveString(410956) + _params.get_ValueFromIndex(i);
@@ -735,7 +734,7 @@ namespace LorlaRel.NDK {
 		protected internal string prepareSelectCommand( [In] string _table,  [In] string _filter) {
 			string result;
 			string sCmd;
-			if (Elrevia.Delphi.Units.System.iin(_filter, "") != 0) {
+			if (Elrevia.Delphi.Units.System.CompareStrings(_filter, "") != 0) {
 				sCmd = SysUtils.Format(getCmd(17), new object[] {_table + "", _filter + ""});
 			}
 			else {
@@ -824,7 +823,7 @@ namespace LorlaRel.NDK {
 			catch (System.Exception e) {
 				// With no path, the error names the table; otherwise it names a cleaned form of
 				// the path.
-				if (Elrevia.Delphi.Units.System.iin(Path, "") == 0) {
+				if (Elrevia.Delphi.Units.System.CompareStrings(Path, "") == 0) {
 					throw new EGIS_Exception(LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_LAYERSQLERROR, SysUtils.Format(Strings.ResourceStrings.ResolveString(410962), new object[] {Table, e.Message}), 0);
 				}
 				else {
@@ -1063,7 +1062,7 @@ namespace LorlaRel.NDK {
 									catch (System.Exception) {
 										// On failure the column is retried under the cut name plus
 										// a counter 0..255; after attempt 255 the error is raised.
-										tmp = SysUtils.Format(Strings.ResourceStrings.ResolveString(410994), new object[] {Elrevia.Delphi.Units.System.iiz(tmp, 1, p - 2), j});
+										tmp = SysUtils.Format(Strings.ResourceStrings.ResolveString(410994), new object[] {Elrevia.Delphi.Units.System.CopyStringPart(tmp, 1, p - 2), j});
 										if (j == 255) {
 											throw;
 										}
@@ -1079,7 +1078,7 @@ namespace LorlaRel.NDK {
 								fld.Decimal = fld.NewDecimal;
 							}
 							else {
-								if (Elrevia.Delphi.Units.System.iin(fld.NewName, fld.Name) != 0) {
+								if (Elrevia.Delphi.Units.System.CompareStrings(fld.NewName, fld.Name) != 0) {
 									fld.NewName = fld.Name;
 									fld.ExportName = fld.Name;
 								}
@@ -1299,7 +1298,7 @@ namespace LorlaRel.NDK {
 				}
 				// Attributes are written only when the layer reads from its own attribute table;
 				// with a separate view set, no attribute row is touched.
-				if (Elrevia.Delphi.Units.System.iin(ViewFeatures, TableFeatures) == 0) {
+				if (Elrevia.Delphi.Units.System.CompareStrings(ViewFeatures, TableFeatures) == 0) {
 					// Imported and new shapes get a fresh attribute row; existing shapes are
 					// opened by uid for update.
 					if (_import || _shp.IsNewShape) {
@@ -1533,7 +1532,7 @@ namespace LorlaRel.NDK {
 				try {
 					// The uid column name is ambiguous in the joined query, so it is read by its
 					// table-qualified name.
-					if (Elrevia.Delphi.Units.System.iin(_field, getCmdGEOUID(0)) == 0) {
+					if (Elrevia.Delphi.Units.System.CompareStrings(_field, getCmdGEOUID(0)) == 0) {
 						result = oGisDB.sqlQueryGetField(getCmdGEOUID(1), _cursor);
 					}
 					else {
@@ -1718,7 +1717,7 @@ namespace LorlaRel.NDK {
 				cursorSql[_cursor].HasSqlTokens = LorlaRel.NDK.Units.GisDefs.TestSQLTokens(sql_query, Strings.ResourceStrings.ResolveString(411126));
 				// When there is no join key, or it names the uid column, results are ordered by
 				// the qualified uid; otherwise by the join key.
-				if (cursorSql[_cursor].IsUidSearch || Elrevia.Delphi.Units.System.iin(JoinPrimary, "") == 0 || SysUtils.CompareText(JoinPrimary, Strings.ResourceStrings.ResolveString(411216)) == 0 || SysUtils.CompareText(JoinPrimary, getCmdGEOUID(0)) == 0 || SysUtils.CompareText(JoinPrimary, getCmdGEOUID(1)) == 0) {
+				if (cursorSql[_cursor].IsUidSearch || Elrevia.Delphi.Units.System.CompareStrings(JoinPrimary, "") == 0 || SysUtils.CompareText(JoinPrimary, Strings.ResourceStrings.ResolveString(411216)) == 0 || SysUtils.CompareText(JoinPrimary, getCmdGEOUID(0)) == 0 || SysUtils.CompareText(JoinPrimary, getCmdGEOUID(1)) == 0) {
 					bakJoinExtra = Strings.ResourceStrings.ResolveString(411234) + getCmdGEOUID(1);
 				}
 				else {
@@ -1738,7 +1737,7 @@ namespace LorlaRel.NDK {
 				}
 				if (LorlaRel.NDK.Units.GisDefs.GisIsWholeWorld(cursorState[_cursor].dhj) || !short_query) {
 					// whole world or a large part of it
-					if (Elrevia.Delphi.Units.System.iin(sql_query, "") == 0 || cursorSql[_cursor].HasSqlTokens) {
+					if (Elrevia.Delphi.Units.System.CompareStrings(sql_query, "") == 0 || cursorSql[_cursor].HasSqlTokens) {
 						oGisDB.sqlQueryOpen(SysUtils.Format(getCmd(21) + bakJoinExtra, new object[] {ViewFeatures, TableGeometry}), _cursor);
 					}
 					else {
@@ -1750,7 +1749,7 @@ namespace LorlaRel.NDK {
 					// finite.
 					saveExtent = LorlaRel.NDK.Units.GisDefs.GisCommonExtent(cursorState[_cursor].GPgClyag8, LorlaRel.NDK.Units.GisDefs.GisExtent(-1.0e+37, -1.0e+37, 1.0e+37, 1.0e+37));
 					// extent limited query
-					if (Elrevia.Delphi.Units.System.iin(sql_query, "") == 0 || cursorSql[_cursor].HasSqlTokens) {
+					if (Elrevia.Delphi.Units.System.CompareStrings(sql_query, "") == 0 || cursorSql[_cursor].HasSqlTokens) {
 						oGisDB.sqlQueryOpen(SysUtils.Format(getCmd(19) + bakJoinExtra, new object[] {ViewFeatures, TableGeometry, LorlaRel.NDK.Units.GisDefs.DotFloatToStr(saveExtent.XMin), LorlaRel.NDK.Units.GisDefs.DotFloatToStr(saveExtent.XMax), LorlaRel.NDK.Units.GisDefs.DotFloatToStr(saveExtent.YMin), LorlaRel.NDK.Units.GisDefs.DotFloatToStr(saveExtent.YMax)
 							}), _cursor);
 					}
@@ -1893,7 +1892,7 @@ namespace LorlaRel.NDK {
 			DRAROVEL_LayerSqlAbstract tmp;
 			base.Build(_path, _extent, _type, _dim);
 			if (!IsReadOnly) {
-				if (Elrevia.Delphi.Units.System.iin(_path, "") != 0) {
+				if (Elrevia.Delphi.Units.System.CompareStrings(_path, "") != 0) {
 					// A fresh instance of the same class connects to the given path so this
 					// layer's own connection and state are left alone.
 					tmp = System.Activator.CreateInstance( GetType()) as DRAROVEL_LayerSqlAbstract;

@@ -4,14 +4,11 @@ using System.Drawing.Design;
 using System.Collections;
 using System.Runtime.InteropServices;
 using Container = Elrevia.Vcl.Units.Container;
-using _UnixType = Elrevia.Delphi.Units._UnixType;
 using IEnumerable = Elrevia.Vcl.Units.IEnumerable;
 using Classes = Elrevia.Vcl.Units.Classes;
 using Types = Elrevia.Vcl.Units.Types;
 using Elrevia.Vcl;
-using Elrevia.Vcl.Design;
 using Elrevia.Delphi;
-using Elrevia.Delphi.System;
 
 namespace LorlaRel.NDK
 {

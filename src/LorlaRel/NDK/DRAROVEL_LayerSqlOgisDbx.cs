@@ -4,7 +4,6 @@ using Elrevia.Vcl.Units;
 using Elrevia.Delphi;
 using Elrevia.Delphi.Units;
 using LorlaRel.NDK.Units;
-using Elrevia.Vcl.Forms;
 
 namespace LorlaRel.NDK
 {

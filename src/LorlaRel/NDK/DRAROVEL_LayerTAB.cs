@@ -20,7 +20,7 @@ namespace LorlaRel.NDK
 {
 	#region Dependencies
 
-	using _TUnitName_ = Elrevia.Delphi.TUnitName;
+	using _TUnitName_ = Elrevia.Delphi.TUnitNameAttribute;
 	#endregion
 
 	/// <summary>

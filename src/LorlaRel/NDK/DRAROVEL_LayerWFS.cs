@@ -25,7 +25,7 @@ namespace LorlaRel.NDK
 			}
 			catch(System.Exception excpt)
 			{
-				Elrevia.Delphi.Units.System.ifp=excpt;
+				Elrevia.Delphi.Units.System.ExceptionObject=excpt;
 				throw new EGIS_Exception(LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_SERVER_WRONGURL,Path,0);
 			}
 			if(wfsFile.PredefinedLayers.Count>0)
@@ -34,7 +34,7 @@ namespace LorlaRel.NDK
 			}
 			// Checked after the predefined selection is copied, so a reported service error still
 			// aborts the open even when a selection was applied.
-			if(Elrevia.Delphi.Units.System.iin(wfsFile.Error,"")!=0)
+			if(Elrevia.Delphi.Units.System.CompareStrings(wfsFile.Error,"")!=0)
 			{
 				throw new EGIS_Exception(LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_SERVER_ERROR,wfsFile.Error,0);
 			}
@@ -44,7 +44,7 @@ namespace LorlaRel.NDK
 			}
 			catch(System.Exception excpt)
 			{
-				Elrevia.Delphi.Units.System.ifp=excpt;
+				Elrevia.Delphi.Units.System.ExceptionObject=excpt;
 				throw new EGIS_Exception(LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_SERVER_ERROR,excpt.Message,0);
 			}
 			IncrementalPaint=false;
@@ -178,7 +178,7 @@ namespace LorlaRel.NDK
 				System.String kfi;
 				// A missing parameter is treated as empty, so the comparison below fails instead
 				// of throwing.
-				if(Elrevia.Delphi.Units.System.iin(gsh,null)!=0)
+				if(Elrevia.Delphi.Units.System.CompareStrings(gsh,null)!=0)
 				{
 					kfi = gsh.ToUpper();
 				}
@@ -187,7 +187,7 @@ namespace LorlaRel.NDK
 				}
 				// Recognition needs the base check and the URL parameter to match
 				// case-insensitively, since the value is upper-cased first.
-				result=Elrevia.Delphi.Units.System.iin(kfi,Strings.ResourceStrings.ResolveString(585228))==0;
+				result=Elrevia.Delphi.Units.System.CompareStrings(kfi,Strings.ResourceStrings.ResolveString(585228))==0;
 			}
 			else{
 				result=false;

@@ -98,7 +98,7 @@ public class DRAROVEL_PenPlus : DRAROVEL_Pen
     /// </returns>
     [System.CLSCompliant(false)]
     [ComVisible(false)]
-    public new class PenPlusClassFactory : DRAROVEL_Pen.PenMetaclass
+    public new class PenPlusClassFactory : DRAROVEL_Pen.PenFactory
     {
         /// <summary>
         /// The singleton instance of the class.
@@ -115,7 +115,7 @@ public class DRAROVEL_PenPlus : DRAROVEL_Pen
         public PenPlusClassFactory()
         {
             FInstanceTypeHandle = typeof(DRAROVEL_PenPlus).TypeHandle;
-            FClassParent = DRAROVEL_Pen.PenMetaclass.MetaclassInstance;
+            FClassParent = DRAROVEL_Pen.PenFactory.Instance;
         }
         /// <summary>
         /// Standard new instance method.

@@ -5,7 +5,6 @@ using System.Runtime.InteropServices;
 using Elrevia.Vcl;
 using Elrevia.Delphi;
 using Elrevia.Delphi.Units;
-using Elrevia.Delphi.System;
 using LorlaRel.NDK.Units;
 
 namespace LorlaRel.NDK

@@ -1,6 +1,7 @@
 namespace LorlaRel.NDK
 {
     using System;
+    using Elrevia.Delphi;
 
     [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisFileSDTS")]
     public class DRAROVEL_SDTS_CATDEntry

@@ -509,7 +509,7 @@ namespace LorlaRel.NDK
 
 			// An empty format or an areal unit uses the bare symbol; otherwise the symbol is put
 			// into _format, for example a superscript-2 wrapper for areas.
-			if (Elrevia.Delphi.Units.System.iin(_format, "" ) == 0  || u.UnitsType == DRAROVEL_CSUnitsType.gisCSUnitsTypeAreal) {
+			if (Elrevia.Delphi.Units.System.CompareStrings(_format, "" ) == 0  || u.UnitsType == DRAROVEL_CSUnitsType.gisCSUnitsTypeAreal) {
 				__symbol = u.Symbol;
 			}
 			else {

@@ -1,6 +1,5 @@
 using System;
 using Elrevia.Delphi;
-using Elrevia.Delphi.System;
 using LorlaRel.NDK.Design;
 namespace LorlaRel.NDK
 {

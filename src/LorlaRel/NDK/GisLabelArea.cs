@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Reflection;
 using System.Runtime.InteropServices;
+using Elrevia.Delphi;
 using Elrevia.Vcl;
 using LorlaRel.NDK.Units;
 

@@ -7,7 +7,6 @@ namespace LorlaRel.NDK
 
 	using Elrevia.Vcl;
 	using Elrevia.Delphi;
-	using Elrevia.Delphi.System;
 	using LorlaRel.NDK;
 	using LorlaRel.NDK.Units;
 

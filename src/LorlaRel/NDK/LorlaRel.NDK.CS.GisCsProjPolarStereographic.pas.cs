@@ -5,7 +5,6 @@ namespace LorlaRel.NDK
 	using System.Runtime.InteropServices;
 	
 	using Elrevia.Delphi;
-	using Elrevia.Delphi.Exceptions;
 	
 	using Elrevia.Vcl;
 	

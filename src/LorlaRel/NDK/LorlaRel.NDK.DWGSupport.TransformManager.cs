@@ -176,8 +176,8 @@ namespace LorlaRel.NDK
 
         // The integer degrees set the loop range. The exact fractional start and end points are
         // added separately, so the shape starts and ends precisely on them.
-        sa = (int) Elrevia.Delphi.Units.System.ifv(_sa);
-        ea = (int) Elrevia.Delphi.Units.System.ifv(_ea);
+        sa = (int) Elrevia.Delphi.Units.System.TruncToInt64(_sa);
+        ea = (int) Elrevia.Delphi.Units.System.TruncToInt64(_ea);
         // When the start exceeds the end, the arc wraps through 0/360 and is drawn in two runs.
         // For example, 350 to 10 gives 351..359, then 1..10.
         if  (_sa <= _ea) {
@@ -304,8 +304,8 @@ namespace LorlaRel.NDK
         // give b = 1 and t = √0.75 ≈ 0.866. A ratio above 1 makes the square root NaN.
         b = a * _axisRatio;
         t = Elrevia.Delphi.Units.System.Sqrt(1 - (Math.Pow(b, 2) / Math.Pow(a, 2)));
-        sa = (int) Elrevia.Delphi.Units.System.ifv(_initAngle);
-        ea = (int) Elrevia.Delphi.Units.System.ifv(_endAngle);
+        sa = (int) Elrevia.Delphi.Units.System.TruncToInt64(_initAngle);
+        ea = (int) Elrevia.Delphi.Units.System.TruncToInt64(_endAngle);
         if  (_initAngle <= _endAngle) {
           ia = _initAngle;
           X = Elrevia.Delphi.Units.System.Cos(ia * Math.PI / 180);

@@ -2,7 +2,6 @@ namespace LorlaRel.NDK
 {
 	using System ;
 	using Elrevia.Delphi ;
-	using Elrevia.Delphi.System ;
 	using System.Runtime.CompilerServices ;
 	using System.Runtime.InteropServices ;
 	using SearchContext;

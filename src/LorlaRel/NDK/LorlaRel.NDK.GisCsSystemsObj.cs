@@ -117,7 +117,7 @@ namespace LorlaRel.NDK
                 {
                     string l_upper ;
 
-                    if ( Elrevia.Delphi.Units.System.iin( T.Label, null ) != 0 )
+                    if ( Elrevia.Delphi.Units.System.CompareStrings( T.Label, null ) != 0 )
                         l_upper = T.Label.ToUpper() ;
                     else
                         l_upper = "" ;
@@ -125,7 +125,7 @@ namespace LorlaRel.NDK
                     // Third try: when the upper-cased text starts with a resource marker, the text
                     // from the fifth character on (at most 8192 characters) is looked up again.
                     if ( Elrevia.Delphi.Units.System.Pos( Strings.ResourceStrings.ResolveString( 48034 ), l_upper ) == NDK.Units.GisDefs.StringFirst() )
-                        result = ByWKT( Elrevia.Delphi.Units.System.iiz( T.Label, NDK.Units.GisDefs.StringFirst()+4, 8192 ) ) as DRAROVEL_CSGeographicCoordinateSystem ;
+                        result = ByWKT( Elrevia.Delphi.Units.System.CopyStringPart( T.Label, NDK.Units.GisDefs.StringFirst()+4, 8192 ) ) as DRAROVEL_CSGeographicCoordinateSystem ;
                 }
 
                 // A hit only ends the search when its datum, prime meridian and units codes all

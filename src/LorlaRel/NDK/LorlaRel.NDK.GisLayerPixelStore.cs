@@ -415,7 +415,7 @@ namespace LorlaRel.NDK
 
     public override bool Locate (
       [In] DRAROVEL_Point  _ptg     ,
-      ref DRAROVEL_RGBTriple _rgbMapped ,
+      ref Elrevia.Vcl.tagRGBTRIPLE _rgbMapped ,
       ref double[] _nativesVals     ,
       ref bool _transparency
     )

@@ -44,9 +44,8 @@ namespace LorlaRel.NDK {
       else {
         page = @_value;
       }
-      // ParentObject must be a DRAROVEL_ParamsSection whenever it is non-null. The "as" cast yields
-      // null for any other type, and the Touch call then throws.
-      if (ParentObject != null) ((object)(ParentObject) as DRAROVEL_ParamsSection).Touch();
+      // The parent section is touched too, so its Serial shows the change.
+      if (Parent != null) Parent.Touch();
       Touch();
     }
     
@@ -60,7 +59,7 @@ namespace LorlaRel.NDK {
       else {
         redBand = @_value;
       }
-      if (ParentObject != null) ((object)(ParentObject) as DRAROVEL_ParamsSection).Touch();
+      if (Parent != null) Parent.Touch();
       Touch();
     }
     
@@ -72,7 +71,7 @@ namespace LorlaRel.NDK {
       else {
         greenBand = @_value;
       }
-      if (ParentObject != null) ((object)(ParentObject) as DRAROVEL_ParamsSection).Touch();
+      if (Parent != null) Parent.Touch();
       Touch();
     }
     
@@ -84,7 +83,7 @@ namespace LorlaRel.NDK {
       else {
         blueBand = @_value;
       }
-      if (ParentObject != null) ((object)(ParentObject) as DRAROVEL_ParamsSection).Touch();
+      if (Parent != null) Parent.Touch();
       Touch();
     }
     
@@ -96,7 +95,7 @@ namespace LorlaRel.NDK {
       else {
         gridBand = @_value;
       }
-      if (ParentObject != null) ((object)(ParentObject) as DRAROVEL_ParamsSection).Touch();
+      if (Parent != null) Parent.Touch();
       Touch();
     }
     
@@ -107,14 +106,14 @@ namespace LorlaRel.NDK {
     protected internal void setGridNoValue(double _value) {
       if (gridNoValue == @_value) return;
       gridNoValue = @_value;
-      if (ParentObject != null) ((object)(ParentObject) as DRAROVEL_ParamsSection).Touch();
+      if (Parent != null) Parent.Touch();
       Touch();
     }
     
     protected internal void setGridShadow(bool _value) {
       if (gridShadow == @_value) return;
       gridShadow = @_value;
-      if (ParentObject != null) ((object)(ParentObject) as DRAROVEL_ParamsSection).Touch();
+      if (Parent != null) Parent.Touch();
       Touch();
     }
     
@@ -133,7 +132,7 @@ namespace LorlaRel.NDK {
       else {
         red = @_value;
       }
-      if (ParentObject != null) ((object)(ParentObject) as DRAROVEL_ParamsSection).Touch();
+      if (Parent != null) Parent.Touch();
       Touch();
     }
     
@@ -148,7 +147,7 @@ namespace LorlaRel.NDK {
       else {
         green = @_value;
       }
-      if (ParentObject != null) ((object)(ParentObject) as DRAROVEL_ParamsSection).Touch();
+      if (Parent != null) Parent.Touch();
       Touch();
     }
     
@@ -163,7 +162,7 @@ namespace LorlaRel.NDK {
       else {
         blue = @_value;
       }
-      if (ParentObject != null) ((object)(ParentObject) as DRAROVEL_ParamsSection).Touch();
+      if (Parent != null) Parent.Touch();
       Touch();
     }
     
@@ -178,7 +177,7 @@ namespace LorlaRel.NDK {
       else {
         brightness = @_value;
       }
-      if (ParentObject != null) ((object)(ParentObject) as DRAROVEL_ParamsSection).Touch();
+      if (Parent != null) Parent.Touch();
       Touch();
     }
     
@@ -193,28 +192,28 @@ namespace LorlaRel.NDK {
       else {
         contrast = @_value;
       }
-      if (ParentObject != null) ((object)(ParentObject) as DRAROVEL_ParamsSection).Touch();
+      if (Parent != null) Parent.Touch();
       Touch();
     }
     
     protected internal void setInversion(bool _value) {
       if (inversion == @_value) return;
       inversion = @_value;
-      if (ParentObject != null) ((object)(ParentObject) as DRAROVEL_ParamsSection).Touch();
+      if (Parent != null) Parent.Touch();
       Touch();
     }
     
     protected internal void setGrayScale(bool _value) {
       if (grayScale == @_value) return;
       grayScale = @_value;
-      if (ParentObject != null) ((object)(ParentObject) as DRAROVEL_ParamsSection).Touch();
+      if (Parent != null) Parent.Touch();
       Touch();
     }
     
     protected internal void setHistogram(bool _value) {
       if (histogram == @_value) return;
       histogram = @_value;
-      if (ParentObject != null) ((object)(ParentObject) as DRAROVEL_ParamsSection).Touch();
+      if (Parent != null) Parent.Touch();
       Touch();
     }
     
@@ -241,32 +240,32 @@ namespace LorlaRel.NDK {
     /// parent section is touched before this object.
     /// </summary>
     protected internal void doGrayMapZonesChange(object _sender) {
-      if (ParentObject != null) ((object)(ParentObject) as DRAROVEL_ParamsSection).Touch();
+      if (Parent != null) Parent.Touch();
       Touch();
     }
     
     protected internal void doRedMapZonesChange(object _sender) {
-      if (ParentObject != null) ((object)(ParentObject) as DRAROVEL_ParamsSection).Touch();
+      if (Parent != null) Parent.Touch();
       Touch();
     }
     
     protected internal void doGreeenMapZonesChange(object _sender) {
-      if (ParentObject != null) ((object)(ParentObject) as DRAROVEL_ParamsSection).Touch();
+      if (Parent != null) Parent.Touch();
       Touch();
     }
     
     protected internal void doBlueMapZonesChange(object _sender) {
-      if (ParentObject != null) ((object)(ParentObject) as DRAROVEL_ParamsSection).Touch();
+      if (Parent != null) Parent.Touch();
       Touch();
     }
     
     protected internal void doFullRGBMapZonesChange(object _sender) {
-      if (ParentObject != null) ((object)(ParentObject) as DRAROVEL_ParamsSection).Touch();
+      if (Parent != null) Parent.Touch();
       Touch();
     }
     
     protected internal void doAltitudMapZonesChange(object _sender) {
-      if (ParentObject != null) ((object)(ParentObject) as DRAROVEL_ParamsSection).Touch();
+      if (Parent != null) Parent.Touch();
       Touch();
     }
 

@@ -8,8 +8,6 @@ namespace LorlaRel.NDK
     using System.ComponentModel;
     using LorlaRel.NDK.Units;
     using Elrevia.Delphi;
-    using Elrevia.Delphi.System;
-    using Elrevia.Delphi.SysUtils;
     using Elrevia.Vcl;
     
     /// <summary>

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using Elrevia.Delphi;
 using Elrevia.Vcl;
-using Elrevia.Vcl.Design;
 namespace LorlaRel.NDK
 {
   /// <summary>

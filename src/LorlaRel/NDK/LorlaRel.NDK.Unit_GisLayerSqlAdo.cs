@@ -4,7 +4,6 @@ using System.Runtime.CompilerServices;
 using System.Reflection;
 using LorlaRel.NDK;
 using Elrevia.Delphi;
-using Elrevia.Delphi.System;
 using LorlaRel.NDK.Units;
 
 namespace LorlaRel.NDK

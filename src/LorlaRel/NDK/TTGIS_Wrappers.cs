@@ -43,9 +43,9 @@ namespace LorlaRel.NDK
 
             lb.lbColor = (uint)Elrevia.Vcl.Units.Graphics.ColorToRGB(
                 LorlaRel.NDK.Units.GisDefs.GisSafeColor(
-                    LorlaRel.NDK.Units.GisDefs.ConvertColor(_pen.Brush.color)));
-            lb.lbStyle = _pen.Brush.style;
-            lb.lbHatch = (IntPtr)(int)_pen.Brush.hatch;
+                    LorlaRel.NDK.Units.GisDefs.ConvertColor(_pen.LogBrush.color)));
+            lb.lbStyle = _pen.LogBrush.style;
+            lb.lbHatch = (IntPtr)(int)_pen.LogBrush.hatch;
 
             // Brush style 1 or width 0 both give the same fixed pen (style 5, width 1, colour 0),
             // ignoring the brush colour.
@@ -99,7 +99,7 @@ namespace LorlaRel.NDK
             if (PenHandle == IntPtr.Zero)
                 updatePen(this);
             else
-                if ((Transparent) || (Solid))
+                if ((paletteUpdated) || (onExportActive))
                 {
                     // style could change any time so for a safety update a handle
                     rtbrush = PenHandle;
@@ -115,8 +115,8 @@ namespace LorlaRel.NDK
             NativeMethods.SetROP2((IntPtr)(int)_dc, LorlaRel.NDK.Units.GisGDI.PermutationTable[(byte)Mode]);
             IntPtr Result = PenHandle;
             // return Win32 Pen handle
-            Transparent = false;
-            Solid = false;
+            paletteUpdated = false;
+            onExportActive = false;
 
             return Result;
         }
@@ -133,17 +133,17 @@ namespace LorlaRel.NDK
 
             // Style 2 at widths above 1 is swapped for style bits 7 (65536 | 7 = 65543).
             // updatePenEx then passes its own 3/5 dash array instead of relying on Style.
-            if ((this.Style == 2) && (this.Width > 1))
-                penStyle.ShapeId = 65543 | this.Cap | this.Join;
+            if (((int)this.Style == 2) && (this.Width > 1))
+                penStyle.ShapeId = 65543 | this.EndCap;
             else
-                penStyle.ShapeId = 65536 | this.Style | this.Cap | this.Join;
+                penStyle.ShapeId = 65536 | (int)this.Style | this.EndCap;
 
             IntPtr rtbrush = IntPtr.Zero;
 
             if (PenHandle == IntPtr.Zero)
                 updatePenEx(this, ref penStyle);
             else
-                if ((Transparent) || (!Solid))
+                if ((paletteUpdated) || (!onExportActive))
             {
                 // style could change any time so for a safety update a handle
                 rtbrush = PenHandle;
@@ -156,8 +156,8 @@ namespace LorlaRel.NDK
 
             IntPtr Result = PenHandle;
             // return Win32 Pen handle
-            Transparent = false;
-            Solid = true;
+            paletteUpdated = false;
+            onExportActive = true;
 
             return Result;
         }
@@ -207,7 +207,7 @@ namespace LorlaRel.NDK
             // Cleared first so a non-pattern brush never keeps the previous bitmap handle; the
             // caller has already saved that handle so it can be deleted.
             _brush.BitmapHandle = IntPtr.Zero;
-            if (_brush.Style == 3)
+            if ((int)_brush.Style == 3)
             {
                 // GetHbitmap makes a new GDI bitmap on every call. It is owned here and deleted on
                 // the next rebuild or in Dispose.
@@ -264,12 +264,12 @@ namespace LorlaRel.NDK
             IntPtr rtbrush = IntPtr.Zero;
             IntPtr rpbrush = IntPtr.Zero;
 
-            // An existing brush is reused unless Transparent is set; other property changes alone
-            // do not rebuild it.
+            // An existing brush is reused until a property change raises paletteUpdated; only then
+            // is it rebuilt.
             if (BrushHandle == IntPtr.Zero)
                 updateBrush(this);
             else
-                if (Transparent)
+                if (paletteUpdated)
             {
                 // style could change any time so for a safety update a handle
                 rtbrush = BrushHandle;
@@ -287,7 +287,7 @@ namespace LorlaRel.NDK
 
             IntPtr Result = BrushHandle;
             // return Win32 Brush handle
-            Transparent = false;
+            paletteUpdated = false;
             return Result;
         }
         #endregion

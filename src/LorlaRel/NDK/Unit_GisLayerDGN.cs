@@ -4,7 +4,6 @@ using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
 using Microsoft.Win32;
 using Elrevia.Delphi;
-using Elrevia.Delphi.System;
 using LorlaRel.NDK;
 namespace LorlaRel.NDK
 {

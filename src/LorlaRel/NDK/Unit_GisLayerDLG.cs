@@ -1,7 +1,6 @@
 namespace LorlaRel.NDK
 {
  using System;
- using Elrevia.Delphi.System;
  using Elrevia.Delphi;
  using System.Reflection;
  using System.Runtime.InteropServices;
@@ -47,7 +46,7 @@ namespace LorlaRel.NDK
   }
 
   [MethodImpl(MethodImplOptions.NoInlining)]
-  [TMethod(TMethodAttribute.Attributes.msStatic)]
+  [TMethod(Elrevia.Delphi.TMethodKind.ClassMethod)]
   public static void SelfRegisterLayer(Unit_GisLayerDLG.LayerClassRef Self)
   {
    // Registers DRAROVEL_LayerDLG through its shared ClassInfo2 instance, with all operations allowed
@@ -73,21 +72,21 @@ namespace LorlaRel.NDK
   }
 
   [MethodImpl(MethodImplOptions.NoInlining)]
-  [TMethod(TMethodAttribute.Attributes.msStatic)]
+  [TMethod(Elrevia.Delphi.TMethodKind.ClassMethod)]
   public static string ClassName(Unit_GisLayerDLG.LayerClassRef Self)
   {
    return TObjectHelper.ClassName(Self);
   }
 
   [MethodImpl(MethodImplOptions.NoInlining)]
-  [TMethod(TMethodAttribute.Attributes.msStatic)]
+  [TMethod(Elrevia.Delphi.TMethodKind.ClassMethod)]
   public static bool ClassNameIs(Unit_GisLayerDLG.LayerClassRef Self, [In]string Name)
   {
    return TObjectHelper.ClassNameIs(Self, Name);
   }
 
   [MethodImpl(MethodImplOptions.NoInlining)]
-  [TMethod(TMethodAttribute.Attributes.msStatic)]
+  [TMethod(Elrevia.Delphi.TMethodKind.ClassMethod)]
   [return:TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
   public static ComponentClassType ClassParent(Unit_GisLayerDLG.LayerClassRef Self)
   {
@@ -95,28 +94,28 @@ namespace LorlaRel.NDK
   }
 
   [MethodImpl(MethodImplOptions.NoInlining)]
-  [TMethod(TMethodAttribute.Attributes.msStatic)]
+  [TMethod(Elrevia.Delphi.TMethodKind.ClassMethod)]
   public static Type ClassInfo(Unit_GisLayerDLG.LayerClassRef Self)
   {
    return TObjectHelper.ClassInfo(Self);
   }
 
   [MethodImpl(MethodImplOptions.NoInlining)]
-  [TMethod(TMethodAttribute.Attributes.msStatic)]
+  [TMethod(Elrevia.Delphi.TMethodKind.ClassMethod)]
   public static bool InheritsFrom(Unit_GisLayerDLG.LayerClassRef Self, [TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]ComponentClassType AClass)
   {
    return TObjectHelper.InheritsFrom(Self, AClass);
   }
 
   [MethodImpl(MethodImplOptions.NoInlining)]
-  [TMethod(TMethodAttribute.Attributes.msStatic)]
+  [TMethod(Elrevia.Delphi.TMethodKind.ClassMethod)]
   public static MemberInfo MethodAddress(Unit_GisLayerDLG.LayerClassRef Self, [In]string AName)
   {
    return TObjectHelper.MethodAddress(Self, AName);
   }
 
   [MethodImpl(MethodImplOptions.NoInlining)]
-  [TMethod(TMethodAttribute.Attributes.msStatic)]
+  [TMethod(Elrevia.Delphi.TMethodKind.ClassMethod)]
   public static string MethodName(Unit_GisLayerDLG.LayerClassRef Self, MemberInfo ACode)
   {
    return TObjectHelper.MethodName(Self, ACode);

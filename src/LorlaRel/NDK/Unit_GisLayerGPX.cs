@@ -4,7 +4,6 @@ using System.Runtime.InteropServices;
 using System.Reflection;
 using System.IO;
 using Elrevia.Delphi;
-using Elrevia.Delphi.System;
 using LorlaRel.NDK;
 
 namespace LorlaRel.NDK {

@@ -56,7 +56,7 @@ namespace Elrevia.Data.Units
 			global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Elrevia.Vcl.Units.SysUtils).TypeHandle);
 			// Added after Classes and SysUtils are initialized, since Finalization depends on
 			// SysUtils.FreeAndNil.
-			global::Elrevia.Delphi.Units.System.AddFinalizer(new global::Elrevia.Delphi._FinalizeHandler(Finalization));
+			global::Elrevia.Delphi.Units.System.AddFinalizeHandler(new global::Elrevia.Delphi._FinalizeHandler(Finalization));
 			InitializeRegistry();
 		}
 	

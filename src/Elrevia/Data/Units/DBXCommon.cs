@@ -180,7 +180,7 @@ namespace Elrevia.Data.Units
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Registry).TypeHandle);
 			// Registers Finalization to run at shutdown, before the registry is created, so the
 			// registry and factory are freed on exit.
-			Elrevia.Delphi.Units.System.ikm(new Elrevia.Delphi._FinalizeHandler(Finalization));
+			Elrevia.Delphi.Units.System.AddFinalizeHandler(new Elrevia.Delphi._FinalizeHandler(Finalization));
 			// Creates the shared driver registry once, when the type loads.
 			EnsureDriverRegistry();
 		}
@@ -200,8 +200,8 @@ namespace Elrevia.Data.Units
 			{
 				if (name[position - 1] == ',')
 				{
-					package = Elrevia.Delphi.Units.System.iiz(name, position + 1, length - position);
-					name = Elrevia.Delphi.Units.System.iiz(name, 1, position - 1);
+					package = Elrevia.Delphi.Units.System.CopyStringPart(name, position + 1, length - position);
+					name = Elrevia.Delphi.Units.System.CopyStringPart(name, 1, position - 1);
 					break;
 				}
 			}
@@ -219,19 +219,19 @@ namespace Elrevia.Data.Units
 			string packageName = driverDef.FDriverProperties.xk1OlvvgG(packageProperty);
 			// A comma in the class value wins over the separate package property.
 			SplitAtComma(ref className, ref packageName);
-			if (Elrevia.Delphi.Units.System.iin(className, "") == 0)
+			if (Elrevia.Delphi.Units.System.CompareStrings(className, "") == 0)
 			{
 				className = defaultClass;
 			}
-			if (Elrevia.Delphi.Units.System.iin(packageName, "") == 0)
+			if (Elrevia.Delphi.Units.System.CompareStrings(packageName, "") == 0)
 			{
 				packageName = defaultPackage;
 			}
 			// No class name even after the default means nothing is registered; an empty class
 			// name is returned.
-			if (Elrevia.Delphi.Units.System.iin(className, "") != 0)
+			if (Elrevia.Delphi.Units.System.CompareStrings(className, "") != 0)
 			{
-				TClassRegistry registry = TClassRegistry.GetClassRegistry(TClassRegistry.RegistryKind.eke);
+				TClassRegistry registry = TClassRegistry.GetClassRegistry(TClassRegistry.ClassRegistryMetaclass.SharedMetaclass);
 				// Registering only unknown classes keeps repeated resolution of the same driver
 				// from adding duplicates.
 				if (!registry.HasClass(className))

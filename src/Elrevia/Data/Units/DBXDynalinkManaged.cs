@@ -318,9 +318,9 @@ namespace Elrevia.Data.Units
 		/// </summary>
 		private static class DriverBindings
 		{
-			private static global::Elrevia.Data.Units.TManagedMethodTable methodTable;
-			private static global::Elrevia.Data.Units.TDBXDynalinkDriverLoader driverLoader;
-			private static global::Elrevia.Data.Units.TDBXDynalinkDriverManaged driver;
+			private static global::Elrevia.Data.TManagedMethodTable methodTable;
+			private static global::Elrevia.Data.TDBXDynalinkDriverLoader driverLoader;
+			private static global::Elrevia.Data.TDBXDynalinkDriverManaged driver;
 		}
 		#endregion /* DriverBindings */
 

@@ -18,8 +18,8 @@ namespace Elrevia.Data.Units
 		/// <summary>
 		///  Delphi alias type(s) for base type TClassRegistry.TClassRegistryObject
 		/// </summary>
-		[TAliasType(typeof(TClassRegistryObject.RegistryLoaderKind))]
-		internal static TClassRegistryObject.RegistryLoaderKind DynalinkLoader;
+		[TAliasType(typeof(TDBXDynalinkDriverLoader.DynalinkDriverLoaderFactory))]
+		internal static TDBXDynalinkDriverLoader.DynalinkDriverLoaderFactory DynalinkLoader;
 
 		/// <summary>Maximum length of a driver version string</summary>
 		public const byte MAX_VERSION_STRING_LENGTH = 128;
@@ -272,7 +272,7 @@ namespace Elrevia.Data.Units
 				// The entry is removed by name, the same SDYNALINK_LOADER_NAME used in
 				// RegisterLoader. The two constants must stay identical, or the entry outlives
 				// this unit.
-				TClassRegistry.GetClassRegistry(TClassRegistry.RegistryKind.Instance).UnregisterClass(SDYNALINK_LOADER_NAME);
+				TClassRegistry.GetClassRegistry(TClassRegistry.ClassRegistryMetaclass.SharedMetaclass).UnregisterClass(SDYNALINK_LOADER_NAME);
 			}
 		}
 
@@ -284,11 +284,11 @@ namespace Elrevia.Data.Units
 		{
 			// The field is set before the registry call, so Finalization sees a non-null loader
 			// whenever a registration may have been made.
-			DynalinkLoader = TDBXDynalinkDriverLoader.DynalinkLoaderKind.Instance;
+			DynalinkLoader = TDBXDynalinkDriverLoader.DynalinkDriverLoaderFactory.SharedInstance6;
 			// This loader goes in through RegisterRegistryClass, whereas the pool and trace
 			// loaders use RegisterClass; the registry is passed the loader kind object, not a
 			// created loader.
-			TClassRegistry.GetClassRegistry(TClassRegistry.RegistryKind.Instance).RegisterRegistryClass(SDYNALINK_LOADER_NAME, DynalinkLoader);
+			TClassRegistry.GetClassRegistry(TClassRegistry.ClassRegistryMetaclass.SharedMetaclass).RegisterRegistryClass(SDYNALINK_LOADER_NAME, DynalinkLoader);
 		}
 	}
 }

@@ -26,8 +26,8 @@ namespace Elrevia.Data.Units
 		public const string SInvalidCommand = "Elrevia.Data.DBXPool:SInvalidCommand";
 
 		/// <summary>Delphi alias type(s) for base type TDBXPoolDriverLoader</summary>
-		[TAliasType(typeof(TDBXPoolDriverLoader.PoolLoaderKind))]
-		internal static TDBXPoolDriverLoader.PoolLoaderKind PoolLoader;
+		[TAliasType(typeof(TDBXPoolDriverLoader.PoolDriverLoaderFactory))]
+		internal static TDBXPoolDriverLoader.PoolDriverLoaderFactory PoolLoader;
 
 		/// <summary>
 		/// Readonly, so it can be assigned only in the static constructor; the array elements
@@ -92,7 +92,7 @@ namespace Elrevia.Data.Units
 			// added under the name in that case.
 			if (PoolLoader != null)
 			{
-				TClassRegistry.GetClassRegistry(TClassRegistry.RegistryKind.Instance).UnregisterClass(SCONNECTION_POOL_DRIVER_LOADER_NAME);
+				TClassRegistry.GetClassRegistry(TClassRegistry.ClassRegistryMetaclass.SharedMetaclass).UnregisterClass(SCONNECTION_POOL_DRIVER_LOADER_NAME);
 			}
 		}
 
@@ -104,8 +104,8 @@ namespace Elrevia.Data.Units
 		{
 			// The field is assigned first, so the null check in Finalization reflects any attempt
 			// to register.
-			PoolLoader = TDBXPoolDriverLoader.PoolLoaderKind.Instance;
-			TClassRegistry.GetClassRegistry(TClassRegistry.RegistryKind.Instance).RegisterClass(SCONNECTION_POOL_DRIVER_LOADER_NAME, PoolLoader);
+			PoolLoader = TDBXPoolDriverLoader.PoolDriverLoaderFactory.Instance;
+			TClassRegistry.GetClassRegistry(TClassRegistry.ClassRegistryMetaclass.SharedMetaclass).RegisterClass(SCONNECTION_POOL_DRIVER_LOADER_NAME, PoolLoader);
 		}
 	}
 }

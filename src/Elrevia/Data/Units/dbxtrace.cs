@@ -17,8 +17,8 @@ namespace Elrevia.Data.Units
 		public const string SINVALID_TRACE_FLAG = "Elrevia.Data.DBXTrace:SINVALID_TRACE_FLAG";
 
 		/// <summary>Delphi alias type(s) for base type TDBXTraceDriverLoader</summary>
-		[TAliasType(typeof(TDBXTraceDriverLoader.TraceLoaderKind))]
-		internal static TDBXTraceDriverLoader.TraceLoaderKind TraceLoader;
+		[TAliasType(typeof(TDBXTraceDriverLoader.TraceDriverLoaderClass))]
+		internal static TDBXTraceDriverLoader.TraceDriverLoaderClass TraceLoader;
 
 		/// <summary>
 		///  &#39;lazy set&#39; function for the TraceLoader constant value
@@ -28,10 +28,10 @@ namespace Elrevia.Data.Units
 		{
 			// The field is assigned before registering, so Finalization only unregisters when a
 			// registration could have happened.
-			TraceLoader = TDBXTraceDriverLoader.TraceLoaderKind.Instance;
+			TraceLoader = TDBXTraceDriverLoader.TraceDriverLoaderClass.SharedInstance;
 			// Other code finds this loader by STRACE_DRIVER_LOADER_NAME, and Finalization removes
 			// it using that same name.
-			TClassRegistry.GetClassRegistry(TClassRegistry.RegistryKind.Instance).RegisterClass(STRACE_DRIVER_LOADER_NAME, TraceLoader);
+			TClassRegistry.GetClassRegistry(TClassRegistry.ClassRegistryMetaclass.SharedMetaclass).RegisterClass(STRACE_DRIVER_LOADER_NAME, TraceLoader);
 		}
 
 		/// <summary>
@@ -76,7 +76,7 @@ namespace Elrevia.Data.Units
 		{
 			if (TraceLoader != null)
 			{
-				TClassRegistry.GetClassRegistry(TClassRegistry.RegistryKind.Instance).UnregisterClass(STRACE_DRIVER_LOADER_NAME);
+				TClassRegistry.GetClassRegistry(TClassRegistry.ClassRegistryMetaclass.SharedMetaclass).UnregisterClass(STRACE_DRIVER_LOADER_NAME);
 			}
 		}
 	}

@@ -1,10 +1,6 @@
 using System;
 using System.ComponentModel;
 using Elrevia.Delphi;
-using Elrevia.Delphi.Classes;
-using Elrevia.Delphi.Variants;
-using Elrevia.Delphi.System;
-using Elrevia.Delphi.SysUtils;
 using Elrevia.Vcl;
 namespace Elrevia.Vcl.Units
 {

@@ -43,7 +43,7 @@ namespace Elrevia.Vcl.Units
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(XmlConst).TypeHandle);
 			// The exit procedure unregisters and frees this vendor at shutdown. Registration
 			// happens last, once the node tables are filled in.
-			sysu.AddExitProc(new _FinalizeHandler(Finalization));
+			sysu.AddFinalizeHandler(new _FinalizeHandler(Finalization));
 			InitializeClrVendor();
 		}
 		

@@ -4,12 +4,8 @@ namespace Elrevia.Vcl.Units;
 
 using Elrevia.Delphi;
 using Elrevia.Delphi.Units;
-using Elrevia.Delphi.Classes;
 using Elrevia.Vcl;
-using Elrevia.Vcl.Classes;
-using Elrevia.Vcl.Merge;
 using Elrevia.Vcl.Units;
-using Elrevia.Vcl.Design.DesignIntf;
 
 #nullable disable
 

@@ -2,8 +2,6 @@ using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
 using Elrevia.Vcl;
 using Elrevia.Delphi;
-using Elrevia.Delphi.System;
-using Elrevia.Delphi.Windows;
 using Elrevia.Delphi.Units;
 using System;
 
@@ -40,7 +38,7 @@ namespace Elrevia.Vcl.Units
         /// </summary>
         public static TSQLTimeStamp VarToSQLTimeStamp([In] [Variant] object aValue)
         {
-            return aValue;
+            return TSQLTimeStamp.op_Implicit(aValue);
         }
 
         /// <summary>

@@ -1,8 +1,4 @@
 using Elrevia.Delphi;
-using Elrevia.Delphi.Classes;
-using Elrevia.Delphi.Variants;
-using Elrevia.Delphi.System;
-using Elrevia.Delphi.SysUtils;
 using Elrevia.Vcl;
 namespace Elrevia.Vcl.Units
 {

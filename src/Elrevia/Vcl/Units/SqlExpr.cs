@@ -178,35 +178,35 @@ namespace Elrevia.Vcl.Units {
 			TFieldType.ftBlob
 		};
 		internal static string[] ErrorMessages = {
-			Elrevia.Delphi.Units.System.GetResourceString(typeof(SqlConst), ResourceStrings.ResolveString(758012)),
-			Elrevia.Delphi.Units.System.GetResourceString(typeof(SqlConst), ResourceStrings.ResolveString(758074)),
-			Elrevia.Delphi.Units.System.GetResourceString(typeof(SqlConst), ResourceStrings.ResolveString(758136)),
-			Elrevia.Delphi.Units.System.GetResourceString(typeof(SqlConst), ResourceStrings.ResolveString(758200)),
-			Elrevia.Delphi.Units.System.GetResourceString(typeof(SqlConst), ResourceStrings.ResolveString(758276)),
-			Elrevia.Delphi.Units.System.GetResourceString(typeof(SqlConst), ResourceStrings.ResolveString(758346)),
-			Elrevia.Delphi.Units.System.GetResourceString(typeof(SqlConst), ResourceStrings.ResolveString(758418)),
-			Elrevia.Delphi.Units.System.GetResourceString(typeof(SqlConst), ResourceStrings.ResolveString(758488)),
-			Elrevia.Delphi.Units.System.GetResourceString(typeof(SqlConst), ResourceStrings.ResolveString(758564)),
-			Elrevia.Delphi.Units.System.GetResourceString(typeof(SqlConst), ResourceStrings.ResolveString(758632)),
-			Elrevia.Delphi.Units.System.GetResourceString(typeof(SqlConst), ResourceStrings.ResolveString(758704)),
-			Elrevia.Delphi.Units.System.GetResourceString(typeof(SqlConst), ResourceStrings.ResolveString(758758)),
-			Elrevia.Delphi.Units.System.GetResourceString(typeof(SqlConst), ResourceStrings.ResolveString(758834)),
-			Elrevia.Delphi.Units.System.GetResourceString(typeof(SqlConst), ResourceStrings.ResolveString(758910)),
-			Elrevia.Delphi.Units.System.GetResourceString(typeof(SqlConst), ResourceStrings.ResolveString(758990)),
-			Elrevia.Delphi.Units.System.GetResourceString(typeof(SqlConst), ResourceStrings.ResolveString(759058)),
-			Elrevia.Delphi.Units.System.GetResourceString(typeof(SqlConst), ResourceStrings.ResolveString(759138)),
-			Elrevia.Delphi.Units.System.GetResourceString(typeof(SqlConst), ResourceStrings.ResolveString(759210)),
-			Elrevia.Delphi.Units.System.GetResourceString(typeof(SqlConst), ResourceStrings.ResolveString(759286)),
-			Elrevia.Delphi.Units.System.GetResourceString(typeof(SqlConst), ResourceStrings.ResolveString(759366)),
-			Elrevia.Delphi.Units.System.GetResourceString(typeof(SqlConst), ResourceStrings.ResolveString(759446)),
-			Elrevia.Delphi.Units.System.GetResourceString(typeof(SqlConst), ResourceStrings.ResolveString(759540)),
-			Elrevia.Delphi.Units.System.GetResourceString(typeof(SqlConst), ResourceStrings.ResolveString(759620)),
-			Elrevia.Delphi.Units.System.GetResourceString(typeof(SqlConst), ResourceStrings.ResolveString(759700)),
-			Elrevia.Delphi.Units.System.GetResourceString(typeof(SqlConst), ResourceStrings.ResolveString(759774)),
-			Elrevia.Delphi.Units.System.GetResourceString(typeof(SqlConst), ResourceStrings.ResolveString(759842)),
-			Elrevia.Delphi.Units.System.GetResourceString(typeof(SqlConst), ResourceStrings.ResolveString(759904)),
-			Elrevia.Delphi.Units.System.GetResourceString(typeof(SqlConst), ResourceStrings.ResolveString(759986)),
-			Elrevia.Delphi.Units.System.GetResourceString(typeof(SqlConst), ResourceStrings.ResolveString(760062))
+			Elrevia.Delphi.Units.System.LoadResStringForType(typeof(SqlConst), ResourceStrings.ResolveString(758012)),
+			Elrevia.Delphi.Units.System.LoadResStringForType(typeof(SqlConst), ResourceStrings.ResolveString(758074)),
+			Elrevia.Delphi.Units.System.LoadResStringForType(typeof(SqlConst), ResourceStrings.ResolveString(758136)),
+			Elrevia.Delphi.Units.System.LoadResStringForType(typeof(SqlConst), ResourceStrings.ResolveString(758200)),
+			Elrevia.Delphi.Units.System.LoadResStringForType(typeof(SqlConst), ResourceStrings.ResolveString(758276)),
+			Elrevia.Delphi.Units.System.LoadResStringForType(typeof(SqlConst), ResourceStrings.ResolveString(758346)),
+			Elrevia.Delphi.Units.System.LoadResStringForType(typeof(SqlConst), ResourceStrings.ResolveString(758418)),
+			Elrevia.Delphi.Units.System.LoadResStringForType(typeof(SqlConst), ResourceStrings.ResolveString(758488)),
+			Elrevia.Delphi.Units.System.LoadResStringForType(typeof(SqlConst), ResourceStrings.ResolveString(758564)),
+			Elrevia.Delphi.Units.System.LoadResStringForType(typeof(SqlConst), ResourceStrings.ResolveString(758632)),
+			Elrevia.Delphi.Units.System.LoadResStringForType(typeof(SqlConst), ResourceStrings.ResolveString(758704)),
+			Elrevia.Delphi.Units.System.LoadResStringForType(typeof(SqlConst), ResourceStrings.ResolveString(758758)),
+			Elrevia.Delphi.Units.System.LoadResStringForType(typeof(SqlConst), ResourceStrings.ResolveString(758834)),
+			Elrevia.Delphi.Units.System.LoadResStringForType(typeof(SqlConst), ResourceStrings.ResolveString(758910)),
+			Elrevia.Delphi.Units.System.LoadResStringForType(typeof(SqlConst), ResourceStrings.ResolveString(758990)),
+			Elrevia.Delphi.Units.System.LoadResStringForType(typeof(SqlConst), ResourceStrings.ResolveString(759058)),
+			Elrevia.Delphi.Units.System.LoadResStringForType(typeof(SqlConst), ResourceStrings.ResolveString(759138)),
+			Elrevia.Delphi.Units.System.LoadResStringForType(typeof(SqlConst), ResourceStrings.ResolveString(759210)),
+			Elrevia.Delphi.Units.System.LoadResStringForType(typeof(SqlConst), ResourceStrings.ResolveString(759286)),
+			Elrevia.Delphi.Units.System.LoadResStringForType(typeof(SqlConst), ResourceStrings.ResolveString(759366)),
+			Elrevia.Delphi.Units.System.LoadResStringForType(typeof(SqlConst), ResourceStrings.ResolveString(759446)),
+			Elrevia.Delphi.Units.System.LoadResStringForType(typeof(SqlConst), ResourceStrings.ResolveString(759540)),
+			Elrevia.Delphi.Units.System.LoadResStringForType(typeof(SqlConst), ResourceStrings.ResolveString(759620)),
+			Elrevia.Delphi.Units.System.LoadResStringForType(typeof(SqlConst), ResourceStrings.ResolveString(759700)),
+			Elrevia.Delphi.Units.System.LoadResStringForType(typeof(SqlConst), ResourceStrings.ResolveString(759774)),
+			Elrevia.Delphi.Units.System.LoadResStringForType(typeof(SqlConst), ResourceStrings.ResolveString(759842)),
+			Elrevia.Delphi.Units.System.LoadResStringForType(typeof(SqlConst), ResourceStrings.ResolveString(759904)),
+			Elrevia.Delphi.Units.System.LoadResStringForType(typeof(SqlConst), ResourceStrings.ResolveString(759986)),
+			Elrevia.Delphi.Units.System.LoadResStringForType(typeof(SqlConst), ResourceStrings.ResolveString(760062))
 		};
 		/// <summary>
 		/// The static constructor runs InitializeStatics before the class is first used.
@@ -312,12 +312,12 @@ namespace Elrevia.Vcl.Units {
 			start = FindQuote(rest, inQuote, quote, false);
 			if (start > 0) {
 				do {
-					rest = Elrevia.Delphi.Units.System.Copy(rest, start + 1, (rest == null ? 0 : rest.Length) - start);
+					rest = Elrevia.Delphi.Units.System.CopyStringPart(rest, start + 1, (rest == null ? 0 : rest.Length) - start);
 					end = FindQuote(rest, inQuote, quote, true);
 					if (end == 0) {
-						token = Elrevia.Delphi.Units.System.Copy(rest, 1, rest == null ? 0 : rest.Length);
+						token = Elrevia.Delphi.Units.System.CopyStringPart(rest, 1, rest == null ? 0 : rest.Length);
 					} else {
-						token = Elrevia.Delphi.Units.System.Copy(rest, 1, end - 1);
+						token = Elrevia.Delphi.Units.System.CopyStringPart(rest, 1, end - 1);
 					}
 					sql = SysUtils.StringReplace(sql, token, "", 0);
 					start = FindQuote(rest, inQuote, quote, false);
@@ -469,7 +469,7 @@ namespace Elrevia.Vcl.Units {
 							subType = FldSubTypeMap[(byte)param.DataType];
 						} else if (dbxType == 0) {
 							Db.DatabaseErrorFmt(
-								Elrevia.Delphi.Units.System.GetResourceString(typeof(SqlConst), "SUnKnownParamFieldType"),
+								Elrevia.Delphi.Units.System.LoadResStringForType(typeof(SqlConst), "SUnKnownParamFieldType"),
 								new object[] { param.Name }, null);
 						}
 						if (procParams != null) {
@@ -571,7 +571,7 @@ namespace Elrevia.Vcl.Units {
 							// an error instead.
 							if (dbxType >= 20u && dbxType < 22u) {
 								Db.DatabaseError(
-									Elrevia.Delphi.Units.System.GetResourceString(typeof(SqlConst), "SUnassignedParam"), null);
+									Elrevia.Delphi.Units.System.LoadResStringForType(typeof(SqlConst), "SUnassignedParam"), null);
 							}
 							isNull = true;
 						}
@@ -661,7 +661,7 @@ namespace Elrevia.Vcl.Units {
 										break;
 									default:
 										Db.DatabaseError(SysUtils.WideFormat(
-											Elrevia.Delphi.Units.System.GetResourceString(typeof(SqlConst), "SUnknownParamType"),
+											Elrevia.Delphi.Units.System.LoadResStringForType(typeof(SqlConst), "SUnknownParamType"),
 											new object[] {
 												Elrevia.Data.TDBXValueTypeEx.DataTypeName(dbxParam.DataType),
 												desc.szName }), null);
@@ -1100,7 +1100,7 @@ namespace Elrevia.Vcl.Units {
 				dataSet.Free();
 				if (result == -1) {
 					Db.DatabaseError(
-						Elrevia.Delphi.Units.System.GetResourceString(typeof(SqlConst), "SNoTableFound"), null);
+						Elrevia.Delphi.Units.System.LoadResStringForType(typeof(SqlConst), "SNoTableFound"), null);
 				}
 			}
 			return result;

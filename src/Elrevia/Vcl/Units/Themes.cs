@@ -1,8 +1,5 @@
 using System;
 using Elrevia.Delphi;
-using Elrevia.Delphi.Classes;
-using Elrevia.Delphi.System;
-using Elrevia.Delphi.SysUtils;
 using Elrevia.Vcl;
 namespace Elrevia.Vcl.Units
 {

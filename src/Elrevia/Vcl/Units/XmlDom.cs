@@ -70,7 +70,7 @@ namespace Elrevia.Vcl.Units
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Classes).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(XmlConst).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ClrXmlDom).TypeHandle);
-			sysu.AddExitProc(new _FinalizeHandler(Finalization));
+			sysu.AddFinalizeHandler(new _FinalizeHandler(Finalization));
 			InitializeDom();
 		}
 		
@@ -92,7 +92,7 @@ namespace Elrevia.Vcl.Units
 				// Copies everything after the first separator. With P = 4, the copy starts at
 				// character 5 and runs to the end; int.MaxValue just means "to the end of the
 				// string".
-				result = sysu.Copy(AName, P + 1, int.MaxValue);
+				result = sysu.CopyStringPart(AName, P + 1, int.MaxValue);
 			}
 			else
 			{
@@ -109,7 +109,7 @@ namespace Elrevia.Vcl.Units
 			{
 				// Takes the P - 1 characters before the first separator. A name without a
 				// separator has an empty prefix.
-				result = sysu.Copy(AName, 1, P - 1);
+				result = sysu.CopyStringPart(AName, 1, P - 1);
 			}
 			else
 			{
@@ -209,7 +209,7 @@ namespace Elrevia.Vcl.Units
 			}
 			// Throws instead of returning null when no vendor matches, or when none is registered
 			// at all.
-			if (vendor == null) throw ExceptionHelper.CreateFmt(sysu.ExceptionClass(typeof(System.Exception).TypeHandle), sysu.LoadResString(typeof(XmlConst), Strings.ResourceStrings.ResolveString(792846)), new object[] { VendorDesc });
+			if (vendor == null) throw ExceptionHelper.CreateFmt(sysu.GetClassInfo(typeof(System.Exception).TypeHandle), sysu.LoadResString(typeof(XmlConst), Strings.ResourceStrings.ResolveString(792846)), new object[] { VendorDesc });
 			return vendor;
 		}
 		

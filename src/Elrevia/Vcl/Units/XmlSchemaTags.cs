@@ -4,9 +4,6 @@ using System.Runtime.CompilerServices;
 using Elrevia.Delphi;
 using Elrevia.Delphi.Units;
 using Elrevia.Vcl;
-using Elrevia.Vcl.Design;
-using Elrevia.Vcl.Design.DesignIntf;
-using Elrevia.Vcl.Design.ToolsApi;
 using Elrevia.Vcl.Units;
 
 namespace Elrevia.Vcl.Units

@@ -384,8 +384,8 @@ namespace LorlaRel.NDK.Units {
                     }
                 }
                 catch (System.Exception ex){
-                    Elrevia.Delphi.Units.System.ifp = ex;
-                    Elrevia.Delphi.Units.System.ifp = null;
+                    Elrevia.Delphi.Units.System.ExceptionObject = ex;
+                    Elrevia.Delphi.Units.System.ExceptionObject = null;
                 }
                 // When the system cannot be expressed, the fixed fallback clause from the
                 // resources is returned instead of an empty string.
@@ -423,7 +423,7 @@ namespace LorlaRel.NDK.Units {
             // A token matches only when it exists and is not the resource keyword; the parameter
             // loops use this to stop at the end of the token list or at the keyword that closes
             // the numeric run.
-            if ((_index >= _tokens.Tokenizer.Result.Count) || (Elrevia.Delphi.Units.System.iin(_tokens.Tokenizer.Result.get_Strings(_index), Strings.ResourceStrings.ResolveString(752868)) == 0)) {
+            if ((_index >= _tokens.Tokenizer.Result.Count) || (Elrevia.Delphi.Units.System.CompareStrings(_tokens.Tokenizer.Result.get_Strings(_index), Strings.ResourceStrings.ResolveString(752868)) == 0)) {
                 c = 0;
             }
             else {
@@ -457,27 +457,27 @@ namespace LorlaRel.NDK.Units {
                         // A null or empty input is tokenized as an empty string, giving zero
                         // tokens and leaving the result as the unknown system. Input is
                         // upper-cased first so the keyword comparisons below are case-insensitive.
-                        a.Tokenizer.Execute(Elrevia.Delphi.Units.System.iin(_projection, null) != 0 ? _projection.ToUpper() : "", new char[]{' ', '\u0009', '(', ')', ','}, true);
+                        a.Tokenizer.Execute(Elrevia.Delphi.Units.System.CompareStrings(_projection, null) != 0 ? _projection.ToUpper() : "", new char[]{' ', '\u0009', '(', ')', ','}, true);
                         if (a.Tokenizer.Result.Count == 0) {
-                            Elrevia.Delphi.Units.System.ifp = null;
+                            Elrevia.Delphi.Units.System.ExceptionObject = null;
                         }
                         else {
                             unt = Strings.ResourceStrings.ResolveString(752884);
                             cnt = 6;
-                            if (Elrevia.Delphi.Units.System.iin(a.Tokenizer.Result.get_Strings(0), Strings.ResourceStrings.ResolveString(752892)) == 0){
+                            if (Elrevia.Delphi.Units.System.CompareStrings(a.Tokenizer.Result.get_Strings(0), Strings.ResourceStrings.ResolveString(752892)) == 0){
                                 // Tokens 1 and 2 are indexed without checking Count, so a
                                 // single-token clause whose first token matches will fail here.
-                                if ((Elrevia.Delphi.Units.System.iin(a.Tokenizer.Result.get_Strings(1), Strings.ResourceStrings.ResolveString(752912)) == 0) && (Elrevia.Delphi.Units.System.iin(a.Tokenizer.Result.get_Strings(2), Strings.ResourceStrings.ResolveString(752926)) == 0)){
+                                if ((Elrevia.Delphi.Units.System.CompareStrings(a.Tokenizer.Result.get_Strings(1), Strings.ResourceStrings.ResolveString(752912)) == 0) && (Elrevia.Delphi.Units.System.CompareStrings(a.Tokenizer.Result.get_Strings(2), Strings.ResourceStrings.ResolveString(752926)) == 0)){
                                     prjid = a.Tokenizer.Result.get_Strings(3);
                                     dtmid = a.Tokenizer.Result.get_Strings(4);
                                     ell = "";
-                                    if ((Elrevia.Delphi.Units.System.iin(prjid, Strings.ResourceStrings.ResolveString(752950)) != 0) && (Elrevia.Delphi.Units.System.iin(dtmid, Strings.ResourceStrings.ResolveString(752956)) != 0) && (Elrevia.Delphi.Units.System.iin(dtmid, Strings.ResourceStrings.ResolveString(752966)) != 0)){
+                                    if ((Elrevia.Delphi.Units.System.CompareStrings(prjid, Strings.ResourceStrings.ResolveString(752950)) != 0) && (Elrevia.Delphi.Units.System.CompareStrings(dtmid, Strings.ResourceStrings.ResolveString(752956)) != 0) && (Elrevia.Delphi.Units.System.CompareStrings(dtmid, Strings.ResourceStrings.ResolveString(752966)) != 0)){
                                         if (a.Tokenizer.Result.Count > 5) {
                                             ell = a.Tokenizer.Result.get_Strings(5);
                                         }
                                     }
                                     else{
-                                        if (Elrevia.Delphi.Units.System.iin(dtmid, Strings.ResourceStrings.ResolveString(752978)) == 0){
+                                        if (Elrevia.Delphi.Units.System.CompareStrings(dtmid, Strings.ResourceStrings.ResolveString(752978)) == 0){
                                             // The ellipsoid token sits after the eight shift
                                             // values, at index 14, and is read only when the
                                             // clause is long enough to hold it.
@@ -501,7 +501,7 @@ namespace LorlaRel.NDK.Units {
                                             }
                                         }
                                         else {
-                                            if (Elrevia.Delphi.Units.System.iin(dtmid, Strings.ResourceStrings.ResolveString(752990)) == 0){
+                                            if (Elrevia.Delphi.Units.System.CompareStrings(dtmid, Strings.ResourceStrings.ResolveString(752990)) == 0){
                                                 // In this shorter datum form the ellipsoid token is
                                                 // read from index 19, only when that many tokens
                                                 // exist.
@@ -527,10 +527,10 @@ namespace LorlaRel.NDK.Units {
                                     }
                                 }
                                 else {
-                                    if (Elrevia.Delphi.Units.System.iin(a.Tokenizer.Result.get_Strings(1), Strings.ResourceStrings.ResolveString(753000)) == 0){
+                                    if (Elrevia.Delphi.Units.System.CompareStrings(a.Tokenizer.Result.get_Strings(1), Strings.ResourceStrings.ResolveString(753000)) == 0){
                                         prjid = Strings.ResourceStrings.ResolveString(753020);
                                         dtmid = Strings.ResourceStrings.ResolveString(753026);
-                                        if (Elrevia.Delphi.Units.System.iin(a.Tokenizer.Result.get_Strings(2), Strings.ResourceStrings.ResolveString(753032)) == 0) {
+                                        if (Elrevia.Delphi.Units.System.CompareStrings(a.Tokenizer.Result.get_Strings(2), Strings.ResourceStrings.ResolveString(753032)) == 0) {
                                             ell = a.Tokenizer.Result.get_Strings(3);
                                         }
                                         cnt = 4;
@@ -540,7 +540,7 @@ namespace LorlaRel.NDK.Units {
                             else {
                                 if (a.Tokenizer.Result.Count > 0){
                                     // Token 1 is read without checking that Count is above 1.
-                                    if ((Elrevia.Delphi.Units.System.iin(a.Tokenizer.Result.get_Strings(1), Strings.ResourceStrings.ResolveString(753046)) == 0) || (Elrevia.Delphi.Units.System.iin(a.Tokenizer.Result.get_Strings(1), Strings.ResourceStrings.ResolveString(753058)) == 0)){
+                                    if ((Elrevia.Delphi.Units.System.CompareStrings(a.Tokenizer.Result.get_Strings(1), Strings.ResourceStrings.ResolveString(753046)) == 0) || (Elrevia.Delphi.Units.System.CompareStrings(a.Tokenizer.Result.get_Strings(1), Strings.ResourceStrings.ResolveString(753058)) == 0)){
                                         prjid = a.Tokenizer.Result.get_Strings(0);
                                         dtmid = a.Tokenizer.Result.get_Strings(1);
                                         unt = a.Tokenizer.Result.get_Strings(2);
@@ -590,8 +590,8 @@ namespace LorlaRel.NDK.Units {
                                 }
                             }
                             catch (System.Exception ex){
-                                Elrevia.Delphi.Units.System.ifp = ex;
-                                Elrevia.Delphi.Units.System.ifp = null;
+                                Elrevia.Delphi.Units.System.ExceptionObject = ex;
+                                Elrevia.Delphi.Units.System.ExceptionObject = null;
                             }
                             // The six positional arguments are ordered projection, datum,
                             // ellipsoid, units; the overload declares ellipsoid third and units

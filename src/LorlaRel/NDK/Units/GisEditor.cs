@@ -5,13 +5,9 @@ using System.Windows.Forms;
 using Elrevia.Vcl;
 
 using Elrevia.Delphi;
-using Elrevia.Delphi.System;
-using Elrevia.Vcl.Design;
 using Elrevia.Vcl.SysUtils;
 using Elrevia.Vcl.Classes;
 using Interop;
-using Elrevia.Vcl.Graphics;
-using Elrevia.Vcl.WinUtils;
 using Elrevia.Vcl.Math;
 using Elrevia.Vcl.Types;
 

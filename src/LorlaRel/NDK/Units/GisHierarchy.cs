@@ -3,12 +3,9 @@ using System.Windows.Forms;
 using Elrevia.Vcl;
 
 using Elrevia.Delphi;
-using Elrevia.Delphi.System;
-using Elrevia.Vcl.Design;
 using Elrevia.Vcl.SysUtils;
 using Elrevia.Vcl.Classes;
 using Elrevia.Vcl.Contnrs;
-using Elrevia.Vcl.FileCtrl;
 using Elrevia.Vcl.Types;
 
 namespace LorlaRel.NDK.Units

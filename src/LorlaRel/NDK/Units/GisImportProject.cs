@@ -4,17 +4,10 @@ using System.Windows.Forms;
 using Elrevia.Vcl;
 
 using Elrevia.Delphi;
-using Elrevia.Delphi.System;
-using Elrevia.Vcl.Design;
 using Elrevia.Vcl.SysUtils;
 using Elrevia.Vcl.Classes;
-using Elrevia.Vcl.FileCtrl;
 using Interop;
 using Elrevia.Vcl.IniFiles;
-using Elrevia.Vcl.Messages;
-using Elrevia.Vcl.WinUtils;
-using Elrevia.Vcl.Graphics;
-using Elrevia.Vcl.ShlObj;
 using Elrevia.Vcl.Types;
 
 namespace LorlaRel.NDK.Units

@@ -29,7 +29,7 @@ namespace LorlaRel.NDK.Units {
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(GisRegistredLayers).TypeHandle);
             // Registered before RegisterDlgLayer, so cleanup is hooked even if registration fails
             // partway.
-            Elrevia.Delphi.Units.System.ikm(
+            Elrevia.Delphi.Units.System.AddFinalizeHandler(
               new _FinalizeHandler(Finalization));
             RegisterDlgLayer();
         }

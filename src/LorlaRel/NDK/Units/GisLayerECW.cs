@@ -7,16 +7,8 @@ namespace LorlaRel.NDK.Units {
     using Elrevia.Vcl.SysUtils ;
     using Elrevia.Vcl.Types ;
     using Elrevia.Vcl.Math ;
-    using Elrevia.Vcl.WinUtils ;
     using Elrevia.Vcl ;
-    using Elrevia.Vcl.Forms ;
-    using Elrevia.Vcl.Controls ;
-    using Elrevia.Vcl.Drawing ;
-    using Elrevia.Vcl.Design ;
     using Elrevia.Delphi ;
-    using Elrevia.Delphi.Types ;
-    using Elrevia.Delphi.Classes ;
-    using Elrevia.Delphi.SysUtils ;
 
     public sealed partial class GisLayerECW {
 		internal static nint HandleAlpha;
@@ -112,7 +104,7 @@ namespace LorlaRel.NDK.Units {
 			RuntimeHelpers.RunClassConstructor( typeof( LorlaRel.NDK.Units.GisBaseObject ).TypeHandle );
 			// Registers Finalization to be called at shutdown before UnitInitialization runs, so
 			// teardown is registered even if initialization throws partway.
-			Elrevia.Delphi.Units.System.ikm( new _FinalizeHandler( Finalization ) );
+			Elrevia.Delphi.Units.System.AddFinalizeHandler( new _FinalizeHandler( Finalization ) );
 			UnitInitialization();
 		}
 	}

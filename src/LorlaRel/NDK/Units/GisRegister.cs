@@ -17,25 +17,25 @@ namespace LorlaRel.NDK.Units
     /// </summary>
     public sealed class GisRegister
     {
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         static GisRegister()
         {
             // Runtime bootstrap comes before every control unit.
             Bootstrap.RuntimeInitializer.Initialize();
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(GisRegister).TypeHandle);
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Classes).TypeHandle);
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(GisControlVarious).TypeHandle);
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(GisControlLegend).TypeHandle);
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(GisRegister).TypeHandle);
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Classes).TypeHandle);
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(GisControlVarious).TypeHandle);
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(GisControlLegend).TypeHandle);
             // The scale unit's constructor also creates its shared thread object and registers its
             // finalizer.
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(GisControlScale).TypeHandle);
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(GisControlPrintPreview).TypeHandle);
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(GisControlAttributes).TypeHandle);
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(GisControlCsHelper).TypeHandle);
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(GisDataSet).TypeHandle);
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(GisControlScale).TypeHandle);
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(GisControlPrintPreview).TypeHandle);
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(GisControlAttributes).TypeHandle);
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(GisControlCsHelper).TypeHandle);
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(GisDataSet).TypeHandle);
             // Viewer window comes last, after all the other controls.
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(GisViewerWnd).TypeHandle);
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(GisViewerWnd).TypeHandle);
             InitializeRegister();
         }
         /// <summary>
@@ -50,7 +50,7 @@ namespace LorlaRel.NDK.Units
             string text = Strings.ResourceStrings.ResolveString(1098692);
             Elrevia.Delphi.ComponentClassType[] newComps = new Elrevia.Delphi.ComponentClassType[]
             {
-          LorlaRel.NDK.Units.DRAROVEL_SpinEdit.MetaClass.Instance,
+          LorlaRel.NDK.DRAROVEL_SpinEdit.MetaClass.Instance,
             };
             // One call per control, so each control can go on its own page; two equal names put
             // both controls on the same page.
@@ -58,43 +58,43 @@ namespace LorlaRel.NDK.Units
             string text2 = Strings.ResourceStrings.ResolveString(1098712);
             Elrevia.Delphi.ComponentClassType[] newComps2 = new Elrevia.Delphi.ComponentClassType[]
             {
-          LorlaRel.NDK.Units.DRAROVEL_FieldButton.MetaClass.Instance,
+          LorlaRel.NDK.DRAROVEL_FieldButton.MetaClass.Instance,
             };
             Elrevia.Vcl.Units.Classes.RegisterComponents(text2, newComps2);
             string text3 = Strings.ResourceStrings.ResolveString(1098732);
             Elrevia.Delphi.ComponentClassType[] newComps3 = new Elrevia.Delphi.ComponentClassType[]
             {
-          LorlaRel.NDK.Units.DRAROVEL_ViewerWnd.MetaClass.Instance,
+          LorlaRel.NDK.DRAROVEL_ViewerWnd.MetaClass.Instance,
             };
             Elrevia.Vcl.Units.Classes.RegisterComponents(text3, newComps3);
             string text4 = Strings.ResourceStrings.ResolveString(1098752);
             Elrevia.Delphi.ComponentClassType[] newComps4 = new Elrevia.Delphi.ComponentClassType[]
             {
-          LorlaRel.NDK.Units.DRAROVEL_ControlLegend.MetaClass.Instance,
+          LorlaRel.NDK.DRAROVEL_ControlLegend.MetaClass.Instance,
             };
             Elrevia.Vcl.Units.Classes.RegisterComponents(text4, newComps4);
             string text5 = Strings.ResourceStrings.ResolveString(1098772);
             Elrevia.Delphi.ComponentClassType[] newComps5 = new Elrevia.Delphi.ComponentClassType[]
             {
-          LorlaRel.NDK.Units.DRAROVEL_ControlScale.MetaClass.Instance,
+          LorlaRel.NDK.DRAROVEL_ControlScale.MetaClass.Instance,
             };
             Elrevia.Vcl.Units.Classes.RegisterComponents(text5, newComps5);
             string text6 = Strings.ResourceStrings.ResolveString(1098792);
             Elrevia.Delphi.ComponentClassType[] newComps6 = new Elrevia.Delphi.ComponentClassType[]
             {
-          LorlaRel.NDK.Units.DRAROVEL_ControlPrintPreview.MetaClass.Instance,
+          LorlaRel.NDK.DRAROVEL_ControlPrintPreview.MetaClass.Instance,
             };
             Elrevia.Vcl.Units.Classes.RegisterComponents(text6, newComps6);
             string text7 = Strings.ResourceStrings.ResolveString(1098812);
             Elrevia.Delphi.ComponentClassType[] newComps7 = new Elrevia.Delphi.ComponentClassType[]
             {
-          LorlaRel.NDK.Units.DRAROVEL_ControlPrintPreviewSimple.MetaClass.Instance,
+          LorlaRel.NDK.DRAROVEL_ControlPrintPreviewSimple.MetaClass.Instance,
             };
             Elrevia.Vcl.Units.Classes.RegisterComponents(text7, newComps7);
             string text8 = Strings.ResourceStrings.ResolveString(1098832);
             Elrevia.Delphi.ComponentClassType[] newComps8 = new Elrevia.Delphi.ComponentClassType[]
             {
-          LorlaRel.NDK.Units.DRAROVEL_ControlAttributes.MetaClass.Instance,
+          LorlaRel.NDK.DRAROVEL_ControlAttributes.MetaClass.Instance,
             };
             // Attributes control is registered last; the order of these calls is the order of
             // registration.
@@ -103,7 +103,7 @@ namespace LorlaRel.NDK.Units
         /// <summary>
         /// Left empty; all the work happens in the static constructor before this is called.
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void InitializeRegister()
         {
         }

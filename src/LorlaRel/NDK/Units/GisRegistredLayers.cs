@@ -110,7 +110,7 @@ namespace LorlaRel.NDK.Units
 			RuntimeHelpers.RunClassConstructor(typeof(GisLayerGSHHS).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(GisLayerGDAL).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(GisLayerOGR).TypeHandle);
-			Elrevia.Delphi.Units.System.ikm( new Elrevia.Delphi._FinalizeHandler( Finalization ) );
+			Elrevia.Delphi.Units.System.AddFinalizeHandler( new Elrevia.Delphi._FinalizeHandler( Finalization ) );
 			RunInitialization();
 		}
 		
@@ -170,9 +170,9 @@ namespace LorlaRel.NDK.Units
 		internal static void AppendPath ( [In] ref String _list, [In] String _item ) {
 		// Empty items and one reserved item are skipped, so they never produce an empty or
 		// unwanted entry in a list.
-		if ( ( Elrevia.Delphi.Units.System.iin( _item, GisDefs.STRING_EMPTY ) != 0 ) && ( Elrevia.Delphi.Units.System.iin( _item, Strings.ResourceStrings.ResolveString(802674) ) != 0 ) ) {
+		if ( ( Elrevia.Delphi.Units.System.CompareStrings( _item, GisDefs.STRING_EMPTY ) != 0 ) && ( Elrevia.Delphi.Units.System.CompareStrings( _item, Strings.ResourceStrings.ResolveString(802674) ) != 0 ) ) {
 			// The separator goes only between items, so the first item goes in on its own.
-			if ( Elrevia.Delphi.Units.System.iin(_list, GisDefs.STRING_EMPTY) == 0 ) {
+			if ( Elrevia.Delphi.Units.System.CompareStrings(_list, GisDefs.STRING_EMPTY) == 0 ) {
 				_list = _item;
 			}
 			else {
@@ -193,13 +193,13 @@ namespace LorlaRel.NDK.Units
 		DRAROVEL_Tokenizer tokenizer;
 		String lower, upper;
 		Elrevia.Vcl.TStringList filters;
-		if ( Elrevia.Delphi.Units.System.iin(_extensions, null) != 0 ) {
+		if ( Elrevia.Delphi.Units.System.CompareStrings(_extensions, null) != 0 ) {
 			lower = _extensions.ToLower();
 		}
 		else {
 			lower = "";
 		}
-		if ( Elrevia.Delphi.Units.System.iin(_extensions, null) != 0 ) {
+		if ( Elrevia.Delphi.Units.System.CompareStrings(_extensions, null) != 0 ) {
 			upper = _extensions.ToUpper();
 		}
 		else {
@@ -213,7 +213,7 @@ namespace LorlaRel.NDK.Units
 			string text;
 			Elrevia.Vcl.TStringList formats;
 			string fmt;
-			if ( Elrevia.Delphi.Units.System.iin(_extensions, null) != 0 ) {
+			if ( Elrevia.Delphi.Units.System.CompareStrings(_extensions, null) != 0 ) {
 				upperText = _extensions.ToUpper();
 			}
 			else {
@@ -228,7 +228,7 @@ namespace LorlaRel.NDK.Units
 				do {
 					// Each format line uses the upper-case token without its first character,
 					// limited to 255 characters, followed by the driver description.
-					formats = _buf.FormatList; fmt = Strings.ResourceStrings.ResolveString(802716); formats.Add( Elrevia.Vcl.Units.SysUtils.Format( fmt, new object[] { Elrevia.Delphi.Units.System.iiz( tokenizer.Result.get_Strings(idx), GisDefs.StringFirst() + 1, 255 ), _info } ) );
+					formats = _buf.FormatList; fmt = Strings.ResourceStrings.ResolveString(802716); formats.Add( Elrevia.Vcl.Units.SysUtils.Format( fmt, new object[] { Elrevia.Delphi.Units.System.CopyStringPart( tokenizer.Result.get_Strings(idx), GisDefs.StringFirst() + 1, 255 ), _info } ) );
 					idx++;
 				} while (idx != last);
 			}
@@ -389,13 +389,13 @@ namespace LorlaRel.NDK.Units
 
 					{
 						String lower, upper; Elrevia.Vcl.TStringList list; int pos;
-						if ( Elrevia.Delphi.Units.System.iin(buf.CommonExtensions, null) != 0 ) {
+						if ( Elrevia.Delphi.Units.System.CompareStrings(buf.CommonExtensions, null) != 0 ) {
 							lower = buf.CommonExtensions.ToLower();
 						}
 						else {
 							lower = "";
 						}
-						if ( Elrevia.Delphi.Units.System.iin(buf.CommonExtensions, null) != 0 ) {
+						if ( Elrevia.Delphi.Units.System.CompareStrings(buf.CommonExtensions, null) != 0 ) {
 							upper = buf.CommonExtensions.ToUpper();
 						}
 						else {
@@ -449,7 +449,7 @@ namespace LorlaRel.NDK.Units
 							if ( ch == '\n' || ch == '\r') {
 							}
 							else {
-								outText += Elrevia.Delphi.Units.System.ijl(text[idx - 1]);
+								outText += Elrevia.Delphi.Units.System.CharToString(text[idx - 1]);
 							}
 							idx++;
 						} while (idx != last);
@@ -457,7 +457,7 @@ namespace LorlaRel.NDK.Units
 				}
 				// Removes the last character of the joined text, which is the trailing separator
 				// after the final entry. An empty result is left unchanged.
-				if ( Elrevia.Delphi.Units.System.iin(outText, GisDefs.STRING_EMPTY) != 0 ) {
+				if ( Elrevia.Delphi.Units.System.CompareStrings(outText, GisDefs.STRING_EMPTY) != 0 ) {
 					outText = outText.Remove( outText.Length - 1, 1);
 				}
 				filtersObj = buf.Filters; GisDefs.FreeObject( ref filtersObj ); buf.Filters = filtersObj as Elrevia.Vcl.TStringList;
@@ -562,7 +562,7 @@ namespace LorlaRel.NDK.Units
 						layer = lstRegisteredLayers[idx] as DRAROVEL_RegistredLayer;
 						// Every registration with this driver name is changed, not just the first
 						// one.
-						if ( layer != null && Elrevia.Delphi.Units.System.iin(layer.DriverName, _driverName ) == 0 ) {
+						if ( layer != null && Elrevia.Delphi.Units.System.CompareStrings(layer.DriverName, _driverName ) == 0 ) {
 							layer.Priority = _priority;
 						}
 						idx++;

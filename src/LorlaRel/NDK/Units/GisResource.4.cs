@@ -2,7 +2,7 @@ namespace LorlaRel.NDK.Units
 {
     using Elrevia.Delphi.Units;
     using Elrevia.Vcl.Units;
-    using LocalizationSupport;
+    using Localization.Storage;
 
     public sealed partial class GisResource
     {
@@ -10,8 +10,8 @@ namespace LorlaRel.NDK.Units
         /// Installs a localizer for all resource strings and then tells registered listeners the
         /// language changed; a null callback restores the built-in strings.
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static void GisLocalizedStrings([System.Runtime.InteropServices.In] DRAROVEL_GetLocalizedString _fn)
+        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public static void GisLocalizedStrings([global::System.Runtime.InteropServices.In] DRAROVEL_GetLocalizedString _fn)
         {
             Localization.LocalizedStringHolder holder = new Localization.LocalizedStringHolder();
             holder.Localizer = _fn;
@@ -29,9 +29,9 @@ namespace LorlaRel.NDK.Units
         /// Loads translations from a text block, one entry per line, and writes lookup errors to
         /// the given error path.
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static void GisLocalizedStringsFromString([System.Runtime.InteropServices.In] string _localization,
-                                                          [System.Runtime.InteropServices.In] string _errpath)
+        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public static void GisLocalizedStringsFromString([global::System.Runtime.InteropServices.In] string _localization,
+                                                          [global::System.Runtime.InteropServices.In] string _errpath)
         {
             Elrevia.Vcl.TStringList sl = new Elrevia.Vcl.TStringList();
             try
@@ -62,10 +62,10 @@ namespace LorlaRel.NDK.Units
         /// Reads only the section named by the language argument from the settings file; other
         /// sections are ignored.
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static void GisLocalizedStringsFromFile([System.Runtime.InteropServices.In] string _path,
-                                                        [System.Runtime.InteropServices.In] string _language,
-                                                        [System.Runtime.InteropServices.In] string _errpath)
+        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public static void GisLocalizedStringsFromFile([global::System.Runtime.InteropServices.In] string _path,
+                                                        [global::System.Runtime.InteropServices.In] string _language,
+                                                        [global::System.Runtime.InteropServices.In] string _errpath)
         {
             // Created outside the try block, so a failure in this constructor leaves nothing to
             // free.
@@ -99,7 +99,7 @@ namespace LorlaRel.NDK.Units
         /// Reads the charset from the localized charset string and falls back to the default
         /// charset when that parameter gives none.
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static Elrevia.Vcl.TFontCharset GisLocalizedCharset()
         {
 
@@ -115,15 +115,15 @@ namespace LorlaRel.NDK.Units
         /// Frees the notifier; calling it before InitializeLocalization has run would act on an
         /// unassigned object.
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void Finalization()
         {
             GisResource.LocalizedNotification.Free();
         }
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void InitializeLocalization()
         {
-            GisResource.LocalizedNotification = new LorlaRel.NDK.Units.DRAROVEL_LocalizedNotification();
+            GisResource.LocalizedNotification = new DRAROVEL_LocalizedNotification();
             // Null callback starts with the built-in strings.
             LorlaRel.NDK.Units.GisResource.GisLocalizedStrings(null);
         }

@@ -38,7 +38,7 @@ namespace LorlaRel.NDK.Units {
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(GisResource).TypeHandle);
             // Registers Finalization with the runtime so the registry and lock are freed at
             // shutdown.
-            Elrevia.Delphi.Units.System.ikm(
+            Elrevia.Delphi.Units.System.AddFinalizeHandler(
               new _FinalizeHandler(Finalization));
             // Starts with both fields null so the first accessor call creates them.
             ClearSharedState();

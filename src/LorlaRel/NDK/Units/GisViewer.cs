@@ -5,16 +5,11 @@ using System.Windows.Forms;
 using Elrevia.Vcl;
 
 using Elrevia.Delphi;
-using Elrevia.Delphi.System;
-using Elrevia.Vcl.Design;
 using Elrevia.Vcl.SysUtils;
 using Elrevia.Vcl.Classes;
 using Elrevia.Vcl.Contnrs;
 using Elrevia.Vcl.Math;
 using Interop;
-using Elrevia.Vcl.Graphics;
-using Elrevia.Vcl.Messages;
-using Elrevia.Vcl.WinUtils;
 using Elrevia.Vcl.Types;
 using Elrevia.Vcl.Variants;
 
@@ -84,7 +79,7 @@ public sealed class GisViewer
 		RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.IniFiles).TypeHandle);
 		// Finalization is registered before RegisterLayers creates the thread, so the thread is
 		// released at shutdown even if registration later fails.
-		Elrevia.Delphi.Units.System.RegisterFinalization(new Elrevia.Delphi._FinalizeHandler(GisViewer.Finalization));
+		Elrevia.Delphi.Units.System.AddFinalizeHandler(new Elrevia.Delphi._FinalizeHandler(GisViewer.Finalization));
 		RegisterLayers();
 	}
 

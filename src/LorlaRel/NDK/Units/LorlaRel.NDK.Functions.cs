@@ -10,15 +10,8 @@ using System.Drawing.Text;
 
 using Elrevia.Vcl;
 using Elrevia.Delphi;
-using Elrevia.Delphi.System;
-using Elrevia.Delphi.SysUtils;
-using Elrevia.Delphi.Classes;
 using Elrevia.Vcl.SysUtils;
-using Elrevia.Vcl.Design.DesignIntf;
 using Elrevia.Vcl.Classes;
-using Elrevia.Vcl.Controls;
-using Elrevia.Vcl.Forms;
-using Elrevia.Vcl.Dialogs;
 using LorlaRel.NDK;
 
 namespace LorlaRel.NDK.Units

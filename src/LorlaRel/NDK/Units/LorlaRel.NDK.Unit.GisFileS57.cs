@@ -56,7 +56,7 @@ namespace LorlaRel.NDK.Units
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Math).TypeHandle);
 			 // The finalization handler is registered before the state is created, so the shared
 			 // state is freed at shutdown.
-			 Elrevia.Delphi.Units.System.RegisterFinalization(new Elrevia.Delphi._FinalizeHandler(Finalization) );
+			 Elrevia.Delphi.Units.System.AddFinalizeHandler(new Elrevia.Delphi._FinalizeHandler(Finalization) );
 			CreateState();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]

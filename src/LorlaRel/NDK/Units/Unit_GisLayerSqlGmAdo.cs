@@ -4,11 +4,6 @@ namespace LorlaRel.NDK.Units {
 using System ;
 using System.Runtime.CompilerServices ;
 using Elrevia.Vcl ;
-using Elrevia.Vcl.Design.DesignIntf ;
-using Elrevia.Vcl.Design.DesignEditors ;
-using Elrevia.Vcl.Design.DesignConst ;
-using Elrevia.Vcl.Design.FldLinks ;
-using Elrevia.Vcl.Design.ColnEdit ;
 using LorlaRel.NDK.Builder ;
 using System.Windows.Forms ;
 using LorlaRel.NDK ;

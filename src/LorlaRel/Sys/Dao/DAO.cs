@@ -2,9 +2,7 @@ namespace LorlaRel.Sys.Dao {
 	using System ;
 	using System.Runtime.InteropServices ;
 	using Elrevia.Delphi ;
-	using Elrevia.Delphi.System ;
 	using Elrevia.Vcl ;
-	using Elrevia.Delphi.Classes ;
 	[Elrevia.Delphi.TUnitName("LorlaRel.Sys.Dao.Int")]
 	public  class CoDBEngine
 	{
@@ -139,9 +137,7 @@ namespace LorlaRel.NDK {
 	using System ;
 	using System.Runtime.InteropServices ;
 	using Elrevia.Delphi ;
-	using Elrevia.Delphi.System ;
 	using Elrevia.Vcl ;
-	using Elrevia.Delphi.Classes ;
 	using LorlaRel.NDK ;
 	using LorlaRel.Sys.Dao ;
 	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerSqlPgdbAdo")]

@@ -1,0 +1,27 @@
+namespace Elrevia.Vcl
+{
+	using System;
+	using System.ComponentModel;
+	using Elrevia.Delphi;
+
+	/// <summary>
+	/// What a component tells the form designer that owns it: that it changed, and that a
+	/// component was inserted or removed. Null at run time, when no designer is attached.
+	/// </summary>
+	[TUnitName("Elrevia.Vcl.Classes")]
+	public interface IDesignerNotify
+	{
+		void Modified();
+		void Notification(object AnObject, TOperation Operation);
+	}
+
+	/// <summary>The designer attached to a form at design time.</summary>
+	[TUnitName("Elrevia.Vcl.Forms")]
+	public interface IDesignerHook : IDesignerNotify
+	{
+		void PaintGrid();
+		void PaintMenu();
+		void ValidateRename(Component AComponent, string CurName, string NewName);
+		object GetService(Type AType);
+	}
+}
