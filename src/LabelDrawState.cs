@@ -17,6 +17,7 @@ internal struct LabelDrawState
    public TRect Bounds;
    public int Flags;
    public DRAROVEL_Viewer Viewer;
+   public double Zoom;
    public double Scale;
    public double Padding;
    public int Priority;

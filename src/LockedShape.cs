@@ -1,4 +1,5 @@
 using System.Runtime.InteropServices;
+using Points;
 using LorlaRel.NDK;
 
 /// <summary>

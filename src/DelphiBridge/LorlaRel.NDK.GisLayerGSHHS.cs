@@ -516,9 +516,9 @@ namespace LorlaRel.NDK
 		///   Protected procedure called prior to layer countructor.
 		/// </summary>
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		internal protected override void eNtomsc7UI()
+		internal protected override void setUp()
 		{
-			base.eNtomsc7UI();
+			base.setUp();
 
             App.FileReading.FileReaderState    readerState = default(App.FileReading.FileReaderState);
 			// An empty Path skips reading entirely and leaves the layer without the level field.
@@ -969,7 +969,7 @@ namespace LorlaRel.NDK
 				FInstanceTypeHandle = typeof(DRAROVEL_LayerGSHHS).TypeHandle;
 				// The parent class reference points at the vector layer class, so ancestry queries
 				// resolve through it.
-				FClassParent = DRAROVEL_LayerVector.LayerVectorClass.dhk;
+				FClassParent = DRAROVEL_LayerVector.LayerVectorClass.Instance;
 			}
 
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -390,6 +390,33 @@ namespace Elrevia
 			
 			#endregion
 			
+
+			IXMLElementCompositors IXMLElementCompositor.Compositors
+			{
+				get { return ((IXMLElementCompositor)this).GetCompositors(); }
+			}
+			IXMLElementDefs IXMLElementCompositor.ElementDefs
+			{
+				get { return ((IXMLElementCompositor)this).GetElementDefs(); }
+			}
+			IXMLElementGroups IXMLElementCompositor.ElementGroups
+			{
+				get { return ((IXMLElementCompositor)this).GetElementGroups(); }
+			}
+			object IXMLElementCompositor.MaxOccurs
+			{
+				get { return ((IXMLElementCompositor)this).GetMaxOccurs(); }
+				set { ((IXMLElementCompositor)this).SetMaxOccurs(value); }
+			}
+			object IXMLElementCompositor.MinOccurs
+			{
+				get { return ((IXMLElementCompositor)this).GetMinOccurs(); }
+				set { ((IXMLElementCompositor)this).SetMinOccurs(value); }
+			}
+			TCompositorType IXMLElementCompositor.CompositorType
+			{
+				get { return ((IXMLElementCompositor)this).GetCompositorType(); }
+			}
 		}
 	}
 }

@@ -67,7 +67,7 @@ namespace GeoRasterLayers
 		[
 		MethodImpl( MethodImplOptions.NoInlining )
 		]
-		protected internal override void eNtomsc7UI()
+		protected internal override void setUp()
         {
 			System.Exception error;
 			try
@@ -167,7 +167,7 @@ namespace GeoRasterLayers
 
 				// The base setup runs only after the bit counts, header and info are in place,
 				// because it works from them.
-				base.eNtomsc7UI();
+				base.setUp();
 
 				scaleX                          = RasterFile.PixelSizeX;
 				scaleY                          = RasterFile.PixelSizeY;

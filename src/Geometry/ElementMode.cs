@@ -56,7 +56,7 @@ namespace Geometry
         /// directions of other's neighbours with node's incoming and outgoing edges. Any code not
         /// listed below returns the default relation.
         /// </summary>
-        protected internal Relations.EdgeRelation ClassifyRelation([In] Points.ColumnInfo node, [In] Points.ColumnInfo other)
+        protected internal Relations.EdgeRelation ClassifyRelation([In] global::Points.ColumnInfo node, [In] global::Points.ColumnInfo other)
         {
             Relations.EdgeRelation relation;
             PointHolders.PointHolder origin;
@@ -193,13 +193,13 @@ namespace Geometry
 					 if (i>=0)
 					 do
 					 {
-						 Points.ColumnInfo node = this.Nodes[i] as Points.ColumnInfo;
+						 global::Points.ColumnInfo node = this.Nodes[i] as global::Points.ColumnInfo;
             				// A ref argument must match the parameter type exactly, so the node
             				// goes through an object local, and whatever the call leaves there is
             				// copied back.
             				object tmp=node;
 							 LorlaRel.NDK.Units.GisDefs. FreeObject(ref tmp) ;
-							node = tmp as Points.ColumnInfo;
+							node = tmp as global::Points.ColumnInfo;
 						 i=i-1;
 					 } while(i!=-1);
             	object list=this.Nodes;
@@ -218,7 +218,7 @@ namespace Geometry
 				if (i >= 0)
 				do
 				{
-					 LorlaRel.NDK.Units.GisDefs.FreeObjectNotNil((Nodes[i]as Points.ColumnInfo));
+					 LorlaRel.NDK.Units.GisDefs.FreeObjectNotNil((Nodes[i]as global::Points.ColumnInfo));
 				 	i=i-1;
 				} while(i!=-1);
             // Clearing drops the freed references. A null NodeBounds makes the next InflateBuild
@@ -234,7 +234,7 @@ namespace Geometry
 			if (i <= _to)
 			do
 			{
-				(Nodes[i] as Points.ColumnInfo).Canvas = shape;
+				(Nodes[i] as global::Points.ColumnInfo).Canvas = shape;
 			i=i+1;
 			} while(i!=_to+1);
         } /* SetSide */
@@ -251,14 +251,14 @@ namespace Geometry
 
         public void InflateBuild([In] double margin, [In] int startIndex, [In] bool shiftUp)
         {
-            Points.ColumnInfo node, first;
+            global::Points.ColumnInfo node, first;
             App.Status.StatusFlags flags;
             DRAROVEL_Extent extent;
             int count;
             flags.IsReady = shiftUp;
             // Nodes must hold at least one node.
-            first = (Points.ColumnInfo)Nodes[0];
-            node = (Points.ColumnInfo)Nodes[Nodes.Count - 1];
+            first = (global::Points.ColumnInfo)Nodes[0];
+            node = (global::Points.ColumnInfo)Nodes[Nodes.Count - 1];
             count = Nodes.Count;
             extent.XMin = node.StartPoint.X;
             extent.XMax = node.StartPoint.X;
@@ -357,9 +357,9 @@ namespace Geometry
 
         public void ComputeArea()
         {
-            Points.ColumnInfo current, next;
+            global::Points.ColumnInfo current, next;
             SignedArea = 0;
-            current = (Points.ColumnInfo)Nodes[0];
+            current = (global::Points.ColumnInfo)Nodes[0];
             next = current.Next;
 			int i=(int)(Nodes.Count);
 			if (i>0)

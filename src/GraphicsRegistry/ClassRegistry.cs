@@ -64,8 +64,8 @@ namespace GraphicsRegistry
 			Ids = new Elrevia.Vcl.TList();
 			// Codes 3 and 14 both map to the metafile class. A later Register call for either code
 			// takes precedence in FindClass.
-			Register(3, Elrevia.Vcl.TMetafile.MetafileMetaclass.cka);
-		    Register(14, Elrevia.Vcl.TMetafile.MetafileMetaclass.cka);
+			Register(3, Elrevia.Vcl.TMetafile.MetafileMetaclass.Instance);
+		    Register(14, Elrevia.Vcl.TMetafile.MetafileMetaclass.Instance);
 		    Register(2, Elrevia.Vcl.TBitmap.BitmapClassInfo.Instance110);
 		}
 

@@ -1,4 +1,5 @@
 using System.Runtime.InteropServices;
+using Points;
 using Elrevia.Vcl;
 using U26tOwJcJHhL7Kfg54r;
 

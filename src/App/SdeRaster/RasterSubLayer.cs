@@ -1100,7 +1100,7 @@ namespace App.SdeRaster
         /// carrying the inner message and either the table name or the path.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        protected internal override void eNtomsc7UI()
+        protected internal override void setUp()
         {
             try
             {

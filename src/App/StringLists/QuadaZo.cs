@@ -53,10 +53,10 @@ namespace App.Projection2
         public LorlaRel.NDK.DRAROVEL_Point Center;
         public double Rotation;
         public LorlaRel.NDK.DRAROVEL_Point Offset;
-        public Points.ColumnInfo Unit;
+        public global::Points.ColumnInfo Unit;
         public LorlaRel.NDK.DRAROVEL_Point3D Origin3D;
         public LorlaRel.NDK.DRAROVEL_Point3D Target3D;
-        public Points.ColumnInfo SecondaryUnit;
+        public global::Points.ColumnInfo SecondaryUnit;
     }
 }
 namespace App.CoordinateSystems

@@ -175,7 +175,7 @@ namespace Elrevia.Data
         // The name is resolved through the package item. A null result throws before anything is
         // added, so a package item created above is freed in the finally block and never enters
         // PackageItems.
-        a.ResolvedType = b.KZNsSQe2C.GetType(ClassName);
+        a.ResolvedType = b.PackageAssembly.GetType(ClassName);
         if (a.ResolvedType == null)
         {
           throw new EClassRegistryError(SysUtils.WideFormat(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.ClassRegistry), Strings.ResourceStrings.ResolveString(65386)), new object[] { ClassName, PackageName }));
@@ -188,7 +188,7 @@ namespace Elrevia.Data
         }
         // Counts successful registrations against this package. It is reached only after the type
         // resolved, so failed calls never raise it.
-        b.xk1OlvvgG++;
+        b.UseCount++;
         if (c)
         {
           ClassItems.AddObject(ClassName, a);
@@ -311,6 +311,14 @@ namespace Elrevia.Data
       this.SyncList.LockList();
       try
       {
+        // An unknown name is left alone. The item is freed with its entry; a package item stays
+        // in PackageItems.
+        int a = default(int);
+        if (this.ClassItems.Find(ClassName, ref a))
+        {
+          Elrevia.Delphi.TObjectHelper.Free(this.ClassItems.Objects[a]);
+          this.ClassItems.Delete(a);
+        }
       }
       finally 
       {
@@ -354,7 +362,7 @@ namespace Elrevia.Data
       }
       // Runs on the copy taken under the lock, so later changes to the registry do not affect this
       // call.
-      b = c.xk1OlvvgG();
+      b = c.CreateInstance();
       return b;
     }
 
@@ -503,10 +511,10 @@ namespace Elrevia.Data
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     internal void FillCreator(ref TInstanceCreator a)
     {
-      a.AGJ0qEmId = RegisteredName;
-      a.KZNsSQe2C = ClassReference;
-      a.ahMeOr7GH = RegistryClassReference;
-      a.ZyD5ssKer = ResolvedType;
+      a.RegisteredName = RegisteredName;
+      a.ClassReference = ClassReference;
+      a.RegistryClassReference = RegistryClassReference;
+      a.ResolvedType = ResolvedType;
     }
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -66,7 +66,7 @@ namespace Elrevia.Data
 			{
 				// Read right after LoadLibrary, before any later native call can overwrite the
 				// last error.
-				a = (int)Interop.NativeMethods.GetLastError();
+				a = global::System.Runtime.InteropServices.Marshal.GetLastWin32Error();
 				TDBXContext i = DBXContext;
 				int l = 22;
 				string n = Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXCommon), Strings.ResourceStrings.ResolveString(78732));
@@ -85,7 +85,7 @@ namespace Elrevia.Data
 					TDBXContext o = DBXContext;
 					int p = 22;
 					string r = Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXCommon), Strings.ResourceStrings.ResolveString(78886));
-					object[] f = {Strings.ResourceStrings.ResolveString(78962), Interop.NativeMethods.GetLastError()};
+					object[] f = {Strings.ResourceStrings.ResolveString(78962), global::System.Runtime.InteropServices.Marshal.GetLastWin32Error()};
 					o.Error(p, Elrevia.Vcl.Units.SysUtils.WideFormat(r, f));
 				}
 				b = Interop.NativeMethods.GetProcAddress(FLibraryHandle, Strings.ResourceStrings.ResolveString(78998));
@@ -137,7 +137,7 @@ namespace Elrevia.Data
 						// rethrown unchanged. The finally block below then frees the table.
 						Elrevia.Delphi.Units.System.ExceptionObject = o;
 						e = o;
-						DriverDef.FDBXContext.OnError(e);
+						DriverDef.FDBXContext.get_OnError()?.Invoke(e);
 						throw;
 					}
 					// The native call takes the property count plus parallel name and value

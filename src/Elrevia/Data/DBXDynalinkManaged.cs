@@ -115,9 +115,7 @@ namespace Elrevia.Data
         FDBXConnection_Connect = new TDBXConnection_Connect(Elrevia.Data.Units.DBXDynalinkManaged.DBXConnection_Connect);
         FDBXConnection_Disconnect = new TDBXConnection_Disconnect(Elrevia.Data.Units.DBXDynalinkManaged.DBXConnection_Disconnect);
         FDBXConnection_SetCallbackEvent = new TDBXConnection_SetCallbackEvent(Elrevia.Data.Units.DBXDynalinkManaged.DBXConnection_SetCallbackEvent);
-        // CreateCommand is bound to x4TAdrsBt instead of a DBXConnection_ function; keep this
-        // target if the list is regenerated.
-        FDBXConnection_CreateCommand = new TDBXConnection_CreateCommand(Elrevia.Data.Units.DBXDynalinkManaged.x4TAdrsBt);
+        FDBXConnection_CreateCommand = new TDBXConnection_CreateCommand(Elrevia.Data.Units.DBXDynalinkManaged.DBXConnection_CreateCommand);
         FDBXConnection_BeginTransaction = new TDBXConnection_BeginTransaction(Elrevia.Data.Units.DBXDynalinkManaged.DBXConnection_BeginTransaction);
         FDBXConnection_Commit = new TDBXConnection_Commit(Elrevia.Data.Units.DBXDynalinkManaged.DBXConnection_Commit);
         FDBXConnection_Rollback = new TDBXConnection_Rollback(Elrevia.Data.Units.DBXDynalinkManaged.DBXConnection_Rollback);

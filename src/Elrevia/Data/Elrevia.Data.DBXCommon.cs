@@ -40,6 +40,7 @@ namespace Elrevia.Data
 		protected internal TDBXProperties(TDBXContext DBXContext)
 		{ unchecked {
 			DbxContext = DBXContext;
+			entries = new TStringList();
 		}}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -188,7 +189,7 @@ namespace Elrevia.Data
 			Array.Resize(ref Values, LCount);
 			for (int LIndex = 0; LIndex <= LCount - 1; LIndex += 1)
 			{
-				Names[LIndex] = entries[LIndex];
+				Names[LIndex] = entries.get_Names(LIndex);
 				Values[LIndex] = entries.get_ValueFromIndex(LIndex);
 			}
 		}}

@@ -231,8 +231,8 @@ namespace Elrevia.Data
       string Result;
       switch (DataType)
       {
-        case TDBXDataTypes.Int8Type:
-        case TDBXDataTypes.UInt8Type:
+        case TDBXDataTypesEx.Int8Type:
+        case TDBXDataTypesEx.Uint8Type:
           Result = "DB2_SMALLINT";
           break;
         case TDBXDataTypes.Int16Type:
@@ -240,11 +240,11 @@ namespace Elrevia.Data
           Result = "DB2_INTEGER";
           break;
         case TDBXDataTypes.Int32Type:
-        case TDBXDataTypes.UInt32Type:
+        case TDBXDataTypes.Uint32Type:
           Result = "DB2_DECIMAL";
           break;
         case TDBXDataTypes.Int64Type:
-        case TDBXDataTypes.UInt64Type:
+        case TDBXDataTypes.Uint64Type:
           Result = "DB2_DECIMAL";
           break;
         case TDBXDataTypes.BooleanType:
@@ -259,7 +259,7 @@ namespace Elrevia.Data
         case TDBXDataTypes.TimeStampType:
           Result = "DB2_TIMESTAMP";
           break;
-        case TDBXDataTypes.IntervalType:
+        case TDBXDataTypesEx.IntervalType:
           Result = "DB2_INTERVAL";
           break;
         case TDBXDataTypes.WideStringType:
@@ -271,7 +271,7 @@ namespace Elrevia.Data
         case TDBXDataTypes.BcdType:
           Result = "DB2_DECIMAL";
           break;
-        case TDBXDataTypes.SingleType:
+        case TDBXDataTypesEx.SingleType:
           Result = "DB2_SINGLE";
           break;
         case TDBXDataTypes.DoubleType:
@@ -281,7 +281,7 @@ namespace Elrevia.Data
         case TDBXDataTypes.VarBytesType:
           Result = "DB2_CHAR () FOR BIT DATA";
           break;
-        case TDBXDataTypes.ObjectType:
+        case TDBXDataTypesEx.ObjectType:
           Result = "DB2_OBJECT";
           break;
         default:

@@ -33,7 +33,7 @@ namespace Elrevia.Data
 			Result = base.GetConnectionProperties();
 			if (FDBXContext.IsTracing((Int32)(TDBXTraceFlags.Connect)))
 			{
-				WriteTrace((Int32)(TDBXTraceFlags.Connect), Formatter.jObRZilmeQ(GetName(), Strings.ResourceStrings.ResolveString(74984)));
+				WriteTrace((Int32)(TDBXTraceFlags.Connect), Formatter.FunctionCall(GetName(), Strings.ResourceStrings.ResolveString(74984)));
 			}
 			return Result;
 		}
@@ -45,7 +45,7 @@ namespace Elrevia.Data
 			base.SetConnectionProperties(Value);
 			if (FDBXContext.IsTracing((Int32)(TDBXTraceFlags.Connect)))
 			{
-				WriteTrace((Int32)(TDBXTraceFlags.Connect), Formatter.jObRZilmeQ(GetName(), Strings.ResourceStrings.ResolveString(75034)));
+				WriteTrace((Int32)(TDBXTraceFlags.Connect), Formatter.FunctionCall(GetName(), Strings.ResourceStrings.ResolveString(75034)));
 			}
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -64,7 +64,7 @@ namespace Elrevia.Data
 			// handler before the context does.
 			if (FDBXContext != null)
 			{
-				FDBXContext.OnTrace = TraceInfoEvent;
+				FDBXContext.set_OnTrace(TraceInfoEvent);
 			}
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -101,13 +101,13 @@ namespace Elrevia.Data
 				{
 					// This is written before base.Dispose, because the base frees the driver
 					// connection.
-					WriteTrace((Int32)(TDBXTraceFlags.Connect), Formatter.NCrRHJ5Jdd("", Strings.ResourceStrings.ResolveString(75142)) + GetName() + Formatter.AEio6oyrcH());
+					WriteTrace((Int32)(TDBXTraceFlags.Connect), Formatter.MethodCall("", Strings.ResourceStrings.ResolveString(75142)) + GetName() + Formatter.NullValue());
 				}
 				// Driver may be null. In that case no driver call is made, and disposal of the
 				// base still goes ahead.
 				if (Driver != null)
 				{
-					Driver.uvCrGa5Ub(TraceOutput);
+					Driver.RemoveOutput(TraceOutput);
 				}
 				// Disposed_ is set only after the base has finished. A second Dispose call then
 				// does nothing.
@@ -123,7 +123,7 @@ namespace Elrevia.Data
 			base.Open();
 			if (FDBXContext.IsTracing((Int32)(TDBXTraceFlags.Connect)))
 			{
-				WriteTrace((Int32)(TDBXTraceFlags.Connect), Formatter.jObRZilmeQ(GetName(), Strings.ResourceStrings.ResolveString(75166)));
+				WriteTrace((Int32)(TDBXTraceFlags.Connect), Formatter.FunctionCall(GetName(), Strings.ResourceStrings.ResolveString(75166)));
 			}
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -141,7 +141,7 @@ namespace Elrevia.Data
 			Command = new TDBXTraceCommand(base.CreateCommand(), FDBXContext, Formatter, ConnectionId, CommandCounter);
 			if (FDBXContext.IsTracing((Int32)(TDBXTraceFlags.Command)))
 			{
-				WriteTrace((Int32)(TDBXTraceFlags.Command), Formatter.QmkRCgKqMg(Command.GetName(), GetName(), Strings.ResourceStrings.ResolveString(75178)));
+				WriteTrace((Int32)(TDBXTraceFlags.Command), Formatter.AssignFunctionCall(Command.GetName(), GetName(), Strings.ResourceStrings.ResolveString(75178)));
 			}
 			Result = Command;
 			return Result;
@@ -215,7 +215,7 @@ namespace Elrevia.Data
 		protected internal override TDBXTraceEvent GetTraceInfoEvent()
 		{
 			TDBXTraceEvent Result = default(TDBXTraceEvent);
-			Result = FConnection.OnTrace;
+			Result = FConnection.get_OnTrace();
 			return Result;
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -225,7 +225,7 @@ namespace Elrevia.Data
 			// before, so this setter cannot clear it.
 			if (TraceInfoEvent != null)
 			{
-				FConnection.OnTrace = TraceInfoEvent;
+				FConnection.set_OnTrace(TraceInfoEvent);
 			}
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -453,7 +453,7 @@ namespace Elrevia.Data
 			// value is therefore logged even if the driver then rejects it.
 			if (FDBXContext.IsTracing((Int32)(TDBXTraceFlags.Command)))
 			{
-				WriteTrace((Int32)(TDBXTraceFlags.Command), Formatter.eoy(GetName(), Strings.ResourceStrings.ResolveString(75454), Formatter.J6RR3MjtYq(MaxBlobSize, "")));
+				WriteTrace((Int32)(TDBXTraceFlags.Command), Formatter.SetProperty(GetName(), Strings.ResourceStrings.ResolveString(75454), Formatter.Int64Param(MaxBlobSize, "")));
 			}
 			base.SetMaxBlobSize(MaxBlobSize);
 		}
@@ -462,7 +462,7 @@ namespace Elrevia.Data
 		{
 			if (FDBXContext.IsTracing((Int32)(TDBXTraceFlags.Command)))
 			{
-				WriteTrace((Int32)(TDBXTraceFlags.Command), Formatter.eoy(GetName(), Strings.ResourceStrings.ResolveString(75480), Formatter.J6RR3MjtYq(Value, "")));
+				WriteTrace((Int32)(TDBXTraceFlags.Command), Formatter.SetProperty(GetName(), Strings.ResourceStrings.ResolveString(75480), Formatter.Int64Param(Value, "")));
 			}
 			base.SetRowSetSize(Value);
 		}
@@ -471,7 +471,7 @@ namespace Elrevia.Data
 		{
 			if (FDBXContext.IsTracing((Int32)(TDBXTraceFlags.Command)))
 			{
-				WriteTrace((Int32)(TDBXTraceFlags.Command), Formatter.eoy(GetName(), Strings.ResourceStrings.ResolveString(75504), Formatter.epc(Value)));
+				WriteTrace((Int32)(TDBXTraceFlags.Command), Formatter.SetProperty(GetName(), Strings.ResourceStrings.ResolveString(75504), Formatter.FormatStringLiteral(Value)));
 			}
 			base.SetCommandType(Value);
 		}
@@ -480,7 +480,7 @@ namespace Elrevia.Data
 		{
 			if (FDBXContext.IsTracing((Int32)(TDBXTraceFlags.Command)))
 			{
-				WriteTrace((Int32)(TDBXTraceFlags.Command), Formatter.eoy(GetName(), Strings.ResourceStrings.ResolveString(75530), Formatter.epc(Value)));
+				WriteTrace((Int32)(TDBXTraceFlags.Command), Formatter.SetProperty(GetName(), Strings.ResourceStrings.ResolveString(75530), Formatter.FormatStringLiteral(Value)));
 			}
 			base.SetText(Value);
 		}
@@ -514,7 +514,7 @@ namespace Elrevia.Data
 				// This is logged before base.Dispose releases the driver command.
 				if (FDBXContext.IsTracing((Int32)(TDBXTraceFlags.Command)))
 				{
-					WriteTrace((Int32)(TDBXTraceFlags.Command), Formatter.NCrRHJ5Jdd("", Strings.ResourceStrings.ResolveString(75594)) + GetName() + Formatter.AEio6oyrcH());
+					WriteTrace((Int32)(TDBXTraceFlags.Command), Formatter.MethodCall("", Strings.ResourceStrings.ResolveString(75594)) + GetName() + Formatter.NullValue());
 				}
 				base.Dispose();
 				Disposed_ = true;
@@ -546,7 +546,7 @@ namespace Elrevia.Data
 			// The trace comes before the driver call, so a failed prepare still shows the attempt.
 			if (FDBXContext.IsTracing((Int32)(TDBXTraceFlags.Prepare)))
 			{
-				WriteTrace((Int32)(TDBXTraceFlags.Prepare), Formatter.jObRZilmeQ(GetName(), Strings.ResourceStrings.ResolveString(75618)));
+				WriteTrace((Int32)(TDBXTraceFlags.Prepare), Formatter.FunctionCall(GetName(), Strings.ResourceStrings.ResolveString(75618)));
 			}
 			base.Prepare();
 		}
@@ -562,7 +562,7 @@ namespace Elrevia.Data
 			{
 				String RecInfo = default(String);
 				RecInfo = Strings.ResourceStrings.ResolveString(75636) + Elrevia.Vcl.Units.SysUtils.IntToStr(ConnectionId) + Strings.ResourceStrings.ResolveString(75654) + Elrevia.Vcl.Units.SysUtils.IntToStr(CommandId) + Strings.ResourceStrings.ResolveString(75660) + Elrevia.Vcl.Units.SysUtils.IntToStr(QueryCount);
-				WriteTrace((Int32)(TDBXTraceFlags.Command), Formatter.QmkRCgKqMg(RecInfo, GetName(), Strings.ResourceStrings.ResolveString(75666)));
+				WriteTrace((Int32)(TDBXTraceFlags.Command), Formatter.AssignFunctionCall(RecInfo, GetName(), Strings.ResourceStrings.ResolveString(75666)));
 			}
 			Result = base.ExecuteQuery();
 			// The reader is wrapped only when a reader came back and Reader tracing is on at this
@@ -581,7 +581,7 @@ namespace Elrevia.Data
 			// trace.
 			if (FDBXContext.IsTracing((Int32)(TDBXTraceFlags.Execute)))
 			{
-				WriteTrace((Int32)(TDBXTraceFlags.Execute), Formatter.jObRZilmeQ(GetName(), Strings.ResourceStrings.ResolveString(75694)));
+				WriteTrace((Int32)(TDBXTraceFlags.Execute), Formatter.FunctionCall(GetName(), Strings.ResourceStrings.ResolveString(75694)));
 			}
 			base.ExecuteUpdate();
 		}

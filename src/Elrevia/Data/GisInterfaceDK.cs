@@ -200,7 +200,7 @@ namespace Elrevia.Data {
 		/// </summary>
 		internal TDBXReader CreateMetadataReader() {
 			const int columnCount = 9;
-			TDBXPoolRow row = new TDBXPoolRow(Pool.driver.PoolList, FDBXContext);
+			TDBXPoolRow row = new TDBXPoolRow(Pool.driver.pools, FDBXContext);
 			TDBXReader result;
 			TDBXPoolReader reader = new TDBXPoolReader(FDBXContext, row, null);
 			try {

@@ -511,7 +511,7 @@ namespace Elrevia.Data
             }
 
             Parameter.SetDbxRow(ParameterRow);
-            ValueList.PEDHL9qpU(Ordinal, Parameter);
+            ValueList.SetValue(Ordinal, Parameter);
         }
 
         /// <summary>

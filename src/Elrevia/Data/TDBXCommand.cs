@@ -188,7 +188,7 @@ namespace Elrevia.Data
 
 		protected void NotImplemented()
 		{
-			FDBXContext.Error(27, SysConstDbx.SCommandNotImplemented);
+			FDBXContext.Error(27, Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXCommon), Elrevia.Data.Units.DBXCommon.SNotImplemented));
 		}
 
 		// / <summary>
@@ -256,7 +256,7 @@ namespace Elrevia.Data
 
 		protected internal virtual TDBXErrorEvent GetErrorEvent()
 		{
-			TDBXErrorEvent result = FDBXContext.OnError;
+			TDBXErrorEvent result = FDBXContext.get_OnError();
 
 			return result;
 		}
@@ -366,7 +366,7 @@ namespace Elrevia.Data
 			Open();
 			if (PreparedFlag)
 			{
-				FDBXContext.Error(30, SysConstDbx.SCommandAlreadyPrepared);
+				FDBXContext.Error(30, Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXCommon), Elrevia.Data.Units.DBXCommon.SAlreadyPrepared));
 			}
 			DerivedPrepare();
 			PreparedFlag = true;
@@ -383,7 +383,7 @@ namespace Elrevia.Data
 		{
 			if (System.CompareStrings(CommandText, "") == 0)
 			{
-				FDBXContext.Error(30, SysConstDbx.SCommandTextIsEmpty);
+				FDBXContext.Error(30, Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXCommon), Elrevia.Data.Units.DBXCommon.SNoStatementToExecute));
 			}
 			// The empty-text check comes first. Any earlier reader is then closed before the new
 			// one is produced.
@@ -412,7 +412,7 @@ namespace Elrevia.Data
 		{
 			if (System.CompareStrings(CommandText, "") == 0)
 			{
-				FDBXContext.Error(30, SysConstDbx.SCommandTextIsEmpty);
+				FDBXContext.Error(30, Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXCommon), Elrevia.Data.Units.DBXCommon.SNoStatementToExecute));
 			}
 			BeginExecution();
 			DerivedExecuteUpdate();

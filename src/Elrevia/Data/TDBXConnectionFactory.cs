@@ -419,7 +419,7 @@ namespace Elrevia.Data {
             builder = new TDBXConnectionBuilder();
             connection = null;
             try {
-                builder.OwnsDelegatePath = ownsDelegatePath;
+                builder.OwnsDelegates = ownsDelegatePath;
                 builder.DelegateHead = delegatePath;
                 builder.ConnectionFactory = this;
                 // Each connection gets its own context created from the factory's context.
@@ -452,7 +452,7 @@ namespace Elrevia.Data {
             connection = null;
             try {
                 // An ad-hoc path is always built fresh here, so the builder owns and releases it.
-                builder.OwnsDelegatePath = true;
+                builder.OwnsDelegates = true;
                 builder.DelegateHead = delegatePath;
                 builder.ConnectionFactory = this;
                 builder.Context = new TDBXContext(this.FDBXContext);

@@ -35,7 +35,7 @@ namespace Elrevia.Data
       {
         // Any nonzero code raises through the method table with an empty message, so the driver
         // supplies the error text.
-        MethodTable.DoCheck(FDBXContext, pReturnValue, FByteReaderHandle, "");
+        MethodTable.ReportDbxError(FDBXContext, pReturnValue, FByteReaderHandle, "");
       }
     }
 

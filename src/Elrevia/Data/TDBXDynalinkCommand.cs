@@ -38,7 +38,7 @@ namespace Elrevia.Data {
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal void CheckCommandResult(int DBXResult) {
             if (DBXResult != 0) {
-                MethodTable.w6CO2iydU(FDBXContext, DBXResult, CommandHandle, "");
+                MethodTable.ReportDbxError(FDBXContext, DBXResult, CommandHandle, "");
             }
         }
 
@@ -139,7 +139,7 @@ namespace Elrevia.Data {
             // when creating it fails.
             ResultCode = MethodTable.FDBXConnection_CreateCommand.Invoke(ConnectionHandle, CommandType, out CommandHandle);
             if (ResultCode != 0) {
-                MethodTable.w6CO2iydU(FDBXContext, ResultCode, ConnectionHandle, "");
+                MethodTable.ReportDbxError(FDBXContext, ResultCode, ConnectionHandle, "");
             }
         }
 

@@ -50,7 +50,7 @@ namespace Elrevia.Data {
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal void CheckResult(int DBXResult) {
             if (DBXResult != 0) {
-                 FMethodTable.w6CO2iydU(FDBXContext, DBXResult, FConnectionHandle, "");
+                 FMethodTable.ReportDbxError(FDBXContext, DBXResult, FConnectionHandle, "");
             }
         }
 

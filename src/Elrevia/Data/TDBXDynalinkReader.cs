@@ -18,7 +18,7 @@ namespace Elrevia.Data
     {
       if (pReturnValue != 0)
       {
-        FMethodTable.DoCheck(FDBXContext, pReturnValue, FReaderHandle, "");
+        FMethodTable.ReportDbxError(FDBXContext, pReturnValue, FReaderHandle, "");
       }
     }
 

@@ -31,7 +31,7 @@ namespace Elrevia.Data
       {
         // A nonzero return code is treated as failure and handed to the method table, which turns
         // it into an error. The message is left empty, so the driver's own text is used.
-        MethodTable.DoCheck(FDBXContext, pReturnValue, RowHandle, "");
+        MethodTable.ReportDbxError(FDBXContext, pReturnValue, RowHandle, "");
       }
     }
 
@@ -59,14 +59,14 @@ namespace Elrevia.Data
         TDBXContext LDBXContext = FDBXContext;
         int LReturnValue = pReturnValue;
         IntPtr LRowHandle = RowHandle;
-        string LMessage = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Data.Units.DBXDynalink), Strings.ResourceStrings.ResolveString(79276));
+        string LMessage = Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXDynalink), Strings.ResourceStrings.ResolveString(79276));
         object[] args1 = new object[1];
         args1[0] = TDBXValueTypeEx.DataTypeName(DbxValue.ValueType.DataType);
-        LMethodTable.DoCheck(LDBXContext, LReturnValue, LRowHandle, Elrevia.Vcl.Units.SysUtils.WideFormat(LMessage, args1));
+        LMethodTable.ReportDbxError(LDBXContext, LReturnValue, LRowHandle, Elrevia.Vcl.Units.SysUtils.WideFormat(LMessage, args1));
       }
       else
       {
-        MethodTable.DoCheck(FDBXContext, pReturnValue, RowHandle, "");
+        MethodTable.ReportDbxError(FDBXContext, pReturnValue, RowHandle, "");
       }
     }
 
@@ -87,7 +87,7 @@ namespace Elrevia.Data
       int LResult = MethodTable.FDBXRow_GetString(RowHandle, DbxValue.ValueType.Ordinal, AnsiStringVar, out IsNull);
       if (LResult != 0)
       {
-        MethodTable.DoCheckValueException(FDBXContext, LResult, RowHandle);
+        MethodTable.ReportDbxErrorWithoutName(FDBXContext, LResult, RowHandle);
       }
     }
 
@@ -97,7 +97,7 @@ namespace Elrevia.Data
       int LResult = MethodTable.FDBXRow_GetWideString(RowHandle, DbxValue.ValueType.Ordinal, WideStringBuilder, out IsNull);
       if (LResult != 0)
       {
-        MethodTable.DoCheckValueException(FDBXContext, LResult, RowHandle);
+        MethodTable.ReportDbxErrorWithoutName(FDBXContext, LResult, RowHandle);
       }
     }
 
@@ -107,7 +107,7 @@ namespace Elrevia.Data
       int LResult = MethodTable.FDBXRow_GetBoolean(RowHandle, DbxValue.ValueType.Ordinal, out Value, out IsNull);
       if (LResult != 0)
       {
-        MethodTable.DoCheckValueException(FDBXContext, LResult, RowHandle);
+        MethodTable.ReportDbxErrorWithoutName(FDBXContext, LResult, RowHandle);
       }
     }
 
@@ -117,7 +117,7 @@ namespace Elrevia.Data
       int LResult = MethodTable.FDBXRow_GetInt16(RowHandle, DbxValue.ValueType.Ordinal, out Value, out IsNull);
       if (LResult != 0)
       {
-        MethodTable.DoCheckValueException(FDBXContext, LResult, RowHandle);
+        MethodTable.ReportDbxErrorWithoutName(FDBXContext, LResult, RowHandle);
       }
     }
 
@@ -127,7 +127,7 @@ namespace Elrevia.Data
       int LResult = MethodTable.FDBXRow_GetInt32(RowHandle, DbxValue.ValueType.Ordinal, out Value, out IsNull);
       if (LResult != 0)
       {
-        MethodTable.DoCheckValueException(FDBXContext, LResult, RowHandle);
+        MethodTable.ReportDbxErrorWithoutName(FDBXContext, LResult, RowHandle);
       }
     }
 
@@ -137,7 +137,7 @@ namespace Elrevia.Data
       int LResult = MethodTable.FDBXRow_GetInt64(RowHandle, DbxValue.ValueType.Ordinal, out Value, out IsNull);
       if (LResult != 0)
       {
-        MethodTable.DoCheckValueException(FDBXContext, LResult, RowHandle);
+        MethodTable.ReportDbxErrorWithoutName(FDBXContext, LResult, RowHandle);
       }
     }
 
@@ -147,7 +147,7 @@ namespace Elrevia.Data
       int LResult = MethodTable.FDBXRow_GetDouble(RowHandle, DbxValue.ValueType.Ordinal, out Value, out IsNull);
       if (LResult != 0)
       {
-        MethodTable.DoCheckValueException(FDBXContext, LResult, RowHandle);
+        MethodTable.ReportDbxErrorWithoutName(FDBXContext, LResult, RowHandle);
       }
     }
 
@@ -157,7 +157,7 @@ namespace Elrevia.Data
       int LResult = MethodTable.FDBXRow_GetBcd(RowHandle, DbxValue.ValueType.Ordinal, out Value, out IsNull);
       if (LResult != 0)
       {
-        MethodTable.DoCheckValueException(FDBXContext, LResult, RowHandle);
+        MethodTable.ReportDbxErrorWithoutName(FDBXContext, LResult, RowHandle);
       }
     }
 
@@ -167,7 +167,7 @@ namespace Elrevia.Data
       int LResult = MethodTable.FDBXRow_GetDate(RowHandle, DbxValue.ValueType.Ordinal, out Value, out IsNull);
       if (LResult != 0)
       {
-        MethodTable.DoCheckValueException(FDBXContext, LResult, RowHandle);
+        MethodTable.ReportDbxErrorWithoutName(FDBXContext, LResult, RowHandle);
       }
     }
 
@@ -177,7 +177,7 @@ namespace Elrevia.Data
       int LResult = MethodTable.FDBXRow_GetTime(RowHandle, DbxValue.ValueType.Ordinal, out Value, out IsNull);
       if (LResult != 0)
       {
-        MethodTable.DoCheckValueException(FDBXContext, LResult, RowHandle);
+        MethodTable.ReportDbxErrorWithoutName(FDBXContext, LResult, RowHandle);
       }
     }
 
@@ -187,7 +187,7 @@ namespace Elrevia.Data
       int LResult = MethodTable.FDBXRow_GetTimeStamp(RowHandle, DbxValue.ValueType.Ordinal, out Value, out IsNull);
       if (LResult != 0)
       {
-        MethodTable.DoCheckValueException(FDBXContext, LResult, RowHandle);
+        MethodTable.ReportDbxErrorWithoutName(FDBXContext, LResult, RowHandle);
       }
     }
 
@@ -205,7 +205,7 @@ namespace Elrevia.Data
       int LResult = MethodTable.FDBXRow_GetByteLength(RowHandle, DbxValue.ValueType.Ordinal, out ByteLength, out IsNull);
       if (LResult != 0)
       {
-        MethodTable.DoCheckValueException(FDBXContext, LResult, RowHandle);
+        MethodTable.ReportDbxErrorWithoutName(FDBXContext, LResult, RowHandle);
       }
     }
 
@@ -310,7 +310,7 @@ namespace Elrevia.Data
         LResult = MethodTable.FDBXRow_GetObjectTypeName(RowHandle, Ordinal, LStringBuilder, LMaxStrLen);
         if (LResult != 0)
         {
-          MethodTable.DoCheckValueException(FDBXContext, LResult, RowHandle);
+          MethodTable.ReportDbxErrorWithoutName(FDBXContext, LResult, RowHandle);
         }
         // This line is reached only if the check above did not raise, so Result stays empty unless
         // the driver call succeeded.
@@ -338,7 +338,7 @@ namespace Elrevia.Data
       int LResult = MethodTable.FDBXRow_GetByteLength(RowHandle, DbxValue.ValueType.Ordinal, out ByteLength, out IsNull);
       if (LResult != 0)
       {
-        MethodTable.DoCheckValueException(FDBXContext, LResult, RowHandle);
+        MethodTable.ReportDbxErrorWithoutName(FDBXContext, LResult, RowHandle);
       }
     }
 

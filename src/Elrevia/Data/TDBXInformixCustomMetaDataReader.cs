@@ -1398,7 +1398,7 @@ namespace Elrevia.Data
 				Types[2] = new TDBXDataTypeDescription(IntegerTypeName, (int)TDBXDataTypes.Int32Type, 10, "", null, -1, -1, null, null, null, null, 214);
 				Types[17] = new TDBXDataTypeDescription(Int8TypeName, (int)TDBXDataTypes.Int64Type, 19, "", null, -1, -1, null, null, null, null, 214);
 				Types[3] = new TDBXDataTypeDescription(FloatTypeName, (int)TDBXDataTypes.DoubleType, 14, "", null, -1, -1, null, null, null, null, 196);
-				Types[4] = new TDBXDataTypeDescription(SmallFloatTypeName, (int)TDBXDataTypes.SingleType, 7, "", null, -1, -1, null, null, null, null, 196);
+				Types[4] = new TDBXDataTypeDescription(SmallFloatTypeName, (int)TDBXDataTypesEx.SingleType, 7, "", null, -1, -1, null, null, null, null, 196);
 				Types[5] = new TDBXDataTypeDescription(DecimalTypeName, (int)TDBXDataTypes.BcdType, 32, "(", "{PRECISION[,DIGITS]})", 32, 0, null, null, null, null, 214);
 				Types[6] = new TDBXDataTypeDescription(SerialTypeName, (int)TDBXDataTypes.Int32Type, 10, "", null, -1, -1, null, null, null, null, 148);
 				Types[18] = new TDBXDataTypeDescription(Serial8TypeName, (int)TDBXDataTypes.Int64Type, 19, "", null, -1, -1, null, null, null, null, 148);

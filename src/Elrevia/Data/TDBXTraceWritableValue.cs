@@ -302,7 +302,7 @@ namespace Elrevia.Data
             if (DbxContext.IsTracing(512))
             {
                 // Nothing is being assigned, so only the value name and the call text are traced.
-                DbxContext.Trace(512, formatter.jObRZilmeQ(BuildValueName(), Strings.ResourceStrings.ResolveString(76908)));
+                DbxContext.Trace(512, formatter.FunctionCall(BuildValueName(), Strings.ResourceStrings.ResolveString(76908)));
             }
             base.SetNull();
         }

@@ -3,8 +3,6 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Elrevia.Delphi;
-using Elrevia.Vcl;
-using Elrevia.Vcl.Units;
 namespace Elrevia.Delphi
 {
 	/// <summary>

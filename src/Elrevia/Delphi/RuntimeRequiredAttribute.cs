@@ -1,10 +1,8 @@
 using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using Elrevia.Vcl;
 using Elrevia.Delphi;
 using Elrevia.Delphi.Units;
-using Elrevia.Vcl.Units;
 
 namespace Elrevia.Delphi
 {

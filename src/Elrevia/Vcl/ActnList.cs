@@ -29,7 +29,7 @@ namespace Elrevia.Vcl
 				
 				// FClassParent links this factory to the parent class's factory object. czr is
 				// used as it stands.
-				this.FClassParent = TCustomAction.ActionFactoryBase.czr;
+				this.FClassParent = TCustomAction.ActionFactoryBase.Instance;
 			}
 			
 			[MethodImpl(MethodImplOptions.NoInlining)]

@@ -704,11 +704,11 @@ namespace Elrevia.Vcl
 
     /// <summary>
     /// Hosted form, where the node is reached through a host node. Unless told otherwise the
-    /// construction flag is ctGetChild.
+    /// construction flag is None.
     /// </summary>
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     [Elrevia.Delphi.TIdentifier("CreateHosted")]
-    public TXMLSchemaDef(TXMLNode HostNode, [System.Runtime.InteropServices.In][System.Runtime.InteropServices.DefaultParameterValue(TXMLNode.ConstructionFlag.ctGetChild)]TXMLNode.ConstructionFlag fixedDummy) : base(HostNode, fixedDummy)
+    public TXMLSchemaDef(TXMLNode HostNode, [System.Runtime.InteropServices.In][System.Runtime.InteropServices.DefaultParameterValue(TXMLNode.ConstructionFlag.None)]TXMLNode.ConstructionFlag fixedDummy) : base(HostNode, fixedDummy)
     {
       Bootstrap.RuntimeInitializer.Initialize();
     }
@@ -1236,7 +1236,7 @@ namespace Elrevia.Vcl
       /// ones.
       /// </summary>
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-      public override object CreateHostedInstance(TXMLNode HostNode, [System.Runtime.InteropServices.In][System.Runtime.InteropServices.DefaultParameterValue(TXMLNode.ConstructionFlag.ctGetChild)]TXMLNode.ConstructionFlag fixedDummy)
+      public override object CreateHostedInstance(TXMLNode HostNode, [System.Runtime.InteropServices.In][System.Runtime.InteropServices.DefaultParameterValue(TXMLNode.ConstructionFlag.None)]TXMLNode.ConstructionFlag fixedDummy)
       {
         object RESULT = new TXMLSchemaDef(HostNode, fixedDummy);
         return RESULT;
@@ -1244,5 +1244,59 @@ namespace Elrevia.Vcl
       
     }
 
+
+    bool IXMLSchemaDef.StrictFormat
+    {
+        get { return ((IXMLSchemaDef)this).GetStrictFormat(); }
+        set { ((IXMLSchemaDef)this).SetStrictFormat(value); }
+    }
+    IXMLAnnotationItems IXMLSchemaDef.Annotations
+    {
+        get { return ((IXMLSchemaDef)this).GetAnnotations(); }
+    }
+    IXMLAttributeDefs IXMLSchemaDef.AttributeDefs
+    {
+        get { return ((IXMLSchemaDef)this).GetAttributeDefs(); }
+    }
+    IXMLAttributeGroups IXMLSchemaDef.AttributeGroups
+    {
+        get { return ((IXMLSchemaDef)this).GetAttributeGroups(); }
+    }
+    IXMLComplexTypeDefs IXMLSchemaDef.ComplexTypes
+    {
+        get { return ((IXMLSchemaDef)this).GetComplexTypes(); }
+    }
+    IXMLElementDefs IXMLSchemaDef.ElementDefs
+    {
+        get { return ((IXMLSchemaDef)this).GetElementDefs(); }
+    }
+    IXMLElementGroups IXMLSchemaDef.ElementGroups
+    {
+        get { return ((IXMLSchemaDef)this).GetElementGroups(); }
+    }
+    IXMLNotationDefs IXMLSchemaDef.NotationDefs
+    {
+        get { return ((IXMLSchemaDef)this).GetNotationDefs(); }
+    }
+    IXMLSchemaDoc IXMLSchemaDef.SchemaDoc
+    {
+        get { return ((IXMLSchemaDef)this).GetSchemaDoc(); }
+    }
+    IXMLSchemaImports IXMLSchemaDef.SchemaImports
+    {
+        get { return ((IXMLSchemaDef)this).GetSchemaImports(); }
+    }
+    IXMLSchemaIncludes IXMLSchemaDef.SchemaIncludes
+    {
+        get { return ((IXMLSchemaDef)this).GetSchemaIncludes(); }
+    }
+    IXMLSimpleTypeDefs IXMLSchemaDef.BuiltInTypes
+    {
+        get { return ((IXMLSchemaDef)this).GetBuiltInTypes(); }
+    }
+    IXMLSimpleTypeDefs IXMLSchemaDef.SimpleTypes
+    {
+        get { return ((IXMLSchemaDef)this).GetSimpleTypes(); }
+    }
   }
 }

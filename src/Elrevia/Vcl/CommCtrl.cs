@@ -16,7 +16,7 @@ namespace Elrevia.Vcl
       /// <summary>Class instance of the TWMNotifyMC class.</summary>
       [CLSCompliant(false)]
       [ComVisible(false)]
-      public class NotifyMCFactory : tx
+      public class NotifyMCFactory : TWMNotify.WMNotifyTypeInfo
       {
 
          /// <summary>
@@ -35,7 +35,7 @@ namespace Elrevia.Vcl
             // The factory records which type it produces. The handle has to match the type that
             // both CreateInstance overloads construct, which here is TWMNotifyMC.
             FInstanceTypeHandle = typeof( TWMNotifyMC ).TypeHandle;
-            FClassParent = tx.dfq;
+            FClassParent = TWMNotify.WMNotifyTypeInfo.Instance;
          }
 
          /// <summary>Static constructor for the TWMNotifyMC class instance.</summary>
@@ -175,7 +175,7 @@ namespace Elrevia.Vcl
       /// <summary>Class instance of the TWMNotifyHC class.</summary>
       [CLSCompliant(false)]
       [ComVisible(false)]
-      public class NotifyHCFactory : tx
+      public class NotifyHCFactory : TWMNotify.WMNotifyTypeInfo
       {
 
          public static new NotifyHCFactory SharedInstance;
@@ -185,7 +185,7 @@ namespace Elrevia.Vcl
          {
             Bootstrap.RuntimeInitializer.Initialize();
             FInstanceTypeHandle = typeof( TWMNotifyHC ).TypeHandle;
-            FClassParent = tx.dfq;
+            FClassParent = TWMNotify.WMNotifyTypeInfo.Instance;
          }
 
          /// <summary>Static constructor for the TWMNotifyHC class instance.</summary>
@@ -280,7 +280,7 @@ namespace Elrevia.Vcl
       /// <summary>Class instance of the TWMNotifyPS class.</summary>
       [CLSCompliant(false)]
       [ComVisible(false)]
-      public class NotifyPSFactory : tx
+      public class NotifyPSFactory : TWMNotify.WMNotifyTypeInfo
       {
 
          public static new NotifyPSFactory SharedInstance;
@@ -290,7 +290,7 @@ namespace Elrevia.Vcl
          {
             Bootstrap.RuntimeInitializer.Initialize();
             FInstanceTypeHandle = typeof( TWMNotifyPS ).TypeHandle;
-            FClassParent = tx.dfq;
+            FClassParent = TWMNotify.WMNotifyTypeInfo.Instance;
          }
 
          /// <summary>Static constructor for the TWMNotifyPS class instance.</summary>
@@ -412,7 +412,7 @@ namespace Elrevia.Vcl
       /// <summary>Class instance of the TTCMAdjustRect class.</summary>
       [CLSCompliant(false)]
       [ComVisible(false)]
-      public class AdjustRectFactory : InstanceFactory
+      public class AdjustRectFactory : NoParamsMessageClass
       {
 
          public static new AdjustRectFactory SharedInstance;
@@ -422,10 +422,10 @@ namespace Elrevia.Vcl
          {
             Bootstrap.RuntimeInitializer.Initialize();
             FInstanceTypeHandle = typeof( TTCMAdjustRect ).TypeHandle;
-            // Unlike the notify wrappers, this factory derives from InstanceFactory and takes
-            // InstanceFactory.BaseClassInfo as its parent. That follows the wrapper's base type
+            // Unlike the notify wrappers, this factory derives from NoParamsMessageClass and takes
+            // NoParamsMessageClass.BaseClassInfo as its parent. That follows the wrapper's base type
             // TWMNoParams.
-            FClassParent = InstanceFactory.BaseClassInfo;
+            FClassParent = NoParamsMessageClass.BaseClassInfo;
          }
 
          /// <summary>Static constructor for the TTCMAdjustRect class instance.</summary>
@@ -534,7 +534,7 @@ namespace Elrevia.Vcl
       /// <summary>Class instance of the TWMNotifyUD class.</summary>
       [CLSCompliant(false)]
       [ComVisible(false)]
-      public class NotifyUDFactory : tx
+      public class NotifyUDFactory : TWMNotify.WMNotifyTypeInfo
       {
 
          public static new NotifyUDFactory SharedInstance;
@@ -544,7 +544,7 @@ namespace Elrevia.Vcl
          {
             Bootstrap.RuntimeInitializer.Initialize();
             FInstanceTypeHandle = typeof( TWMNotifyUD ).TypeHandle;
-            FClassParent = tx.dfq;
+            FClassParent = TWMNotify.WMNotifyTypeInfo.Instance;
          }
 
          /// <summary>Static constructor for the TWMNotifyUD class instance.</summary>
@@ -634,7 +634,7 @@ namespace Elrevia.Vcl
       /// <summary>Class instance of the TWMNotifyDT class.</summary>
       [CLSCompliant(false)]
       [ComVisible(false)]
-      public class NotifyDTFactory : tx
+      public class NotifyDTFactory : TWMNotify.WMNotifyTypeInfo
       {
 
          public static new NotifyDTFactory SharedInstance;
@@ -644,7 +644,7 @@ namespace Elrevia.Vcl
          {
             Bootstrap.RuntimeInitializer.Initialize();
             FInstanceTypeHandle = typeof( TWMNotifyDT ).TypeHandle;
-            FClassParent = tx.dfq;
+            FClassParent = TWMNotify.WMNotifyTypeInfo.Instance;
          }
 
          /// <summary>Static constructor for the TWMNotifyDT class instance.</summary>

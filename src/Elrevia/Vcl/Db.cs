@@ -873,7 +873,7 @@ namespace Elrevia.Vcl
 			// when the dataset uses sparse arrays.
 			if (DataSet.SparseArrays)
 			{
-				activeFields.q6R9lf52W = SizeValue;
+				activeFields.SparseFields = SizeValue;
 			}
 		}
 		

@@ -331,6 +331,13 @@ namespace Elrevia.Vcl
 				// the last one added is kept.
 				set_OnWillChangeField(value);
 			}
+			[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
+			remove
+			{
+				// Removing the handler that is set clears it; any other handler stays.
+				if (get_OnWillChangeField() == value)
+					set_OnWillChangeField(null);
+			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -356,6 +363,13 @@ namespace Elrevia.Vcl
 				// As with the other ADO events, adding replaces rather than combines the handler.
 				set_OnFieldChangeComplete(value);
 			}
+			[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
+			remove
+			{
+				// Removing the handler that is set clears it; any other handler stays.
+				if (get_OnFieldChangeComplete() == value)
+					set_OnFieldChangeComplete(null);
+			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -377,6 +391,13 @@ namespace Elrevia.Vcl
 			add
 			{
 				set_OnWillChangeRecord(value);
+			}
+			[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
+			remove
+			{
+				// Removing the handler that is set clears it; any other handler stays.
+				if (get_OnWillChangeRecord() == value)
+					set_OnWillChangeRecord(null);
 			}
 		}
 
@@ -400,6 +421,13 @@ namespace Elrevia.Vcl
 			{
 				set_OnRecordChangeComplete(value);
 			}
+			[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
+			remove
+			{
+				// Removing the handler that is set clears it; any other handler stays.
+				if (get_OnRecordChangeComplete() == value)
+					set_OnRecordChangeComplete(null);
+			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -421,6 +449,13 @@ namespace Elrevia.Vcl
 			add
 			{
 				set_OnWillChangeRecordset(value);
+			}
+			[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
+			remove
+			{
+				// Removing the handler that is set clears it; any other handler stays.
+				if (get_OnWillChangeRecordset() == value)
+					set_OnWillChangeRecordset(null);
 			}
 		}
 
@@ -444,6 +479,13 @@ namespace Elrevia.Vcl
 			{
 				set_OnRecordsetChangeComplete(value);
 			}
+			[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
+			remove
+			{
+				// Removing the handler that is set clears it; any other handler stays.
+				if (get_OnRecordsetChangeComplete() == value)
+					set_OnRecordsetChangeComplete(null);
+			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -465,6 +507,13 @@ namespace Elrevia.Vcl
 			add
 			{
 				set_OnWillMove(value);
+			}
+			[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
+			remove
+			{
+				// Removing the handler that is set clears it; any other handler stays.
+				if (get_OnWillMove() == value)
+					set_OnWillMove(null);
 			}
 		}
 
@@ -488,6 +537,13 @@ namespace Elrevia.Vcl
 			{
 				set_OnMoveComplete(value);
 			}
+			[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
+			remove
+			{
+				// Removing the handler that is set clears it; any other handler stays.
+				if (get_OnMoveComplete() == value)
+					set_OnMoveComplete(null);
+			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -509,6 +565,13 @@ namespace Elrevia.Vcl
 			add
 			{
 				set_OnEndOfRecordset(value);
+			}
+			[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
+			remove
+			{
+				// Removing the handler that is set clears it; any other handler stays.
+				if (get_OnEndOfRecordset() == value)
+					set_OnEndOfRecordset(null);
 			}
 		}
 
@@ -532,6 +595,13 @@ namespace Elrevia.Vcl
 			{
 				set_OnFetchComplete(value);
 			}
+			[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
+			remove
+			{
+				// Removing the handler that is set clears it; any other handler stays.
+				if (get_OnFetchComplete() == value)
+					set_OnFetchComplete(null);
+			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -554,6 +624,13 @@ namespace Elrevia.Vcl
 			{
 				set_OnFetchProgress(value);
 			}
+			[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
+			remove
+			{
+				// Removing the handler that is set clears it; any other handler stays.
+				if (get_OnFetchProgress() == value)
+					set_OnFetchProgress(null);
+			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -575,6 +652,13 @@ namespace Elrevia.Vcl
 			add
 			{
 				set_OnRecordsetCreate(value);
+			}
+			[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
+			remove
+			{
+				// Removing the handler that is set clears it; any other handler stays.
+				if (get_OnRecordsetCreate() == value)
+					set_OnRecordsetCreate(null);
 			}
 		}
 

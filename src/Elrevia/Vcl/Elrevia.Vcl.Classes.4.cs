@@ -353,7 +353,7 @@ namespace Elrevia.Vcl
       {
         FInstanceTypeHandle = typeof(THandleObject).TypeHandle;
         // The parent factory is the TSynchroObject factory, matching this class's base type.
-        FClassParent = TSynchroObject.SynchroObjectInfo.dja;
+        FClassParent = TSynchroObject.SynchroObjectInfo.Instance;
       }
 
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -56,6 +56,8 @@ namespace Elrevia.Vcl
         IXMLSchemaDef SchemaDef { get;}
         [Browsable(false)]
         bool WasImported { get;}
+    	bool GetWasImported();
+    	IXMLSchemaDef GetSchemaDef();
     }
 
     /// <summary>
@@ -118,6 +120,30 @@ namespace Elrevia.Vcl
         string PrefixedTypeName([In] string TypeName);
         void RegisterAppInfo([In] string NamespaceURI, [In] string Prefix, [TAliasType(typeof(TXMLNode.XmlNodeClass))] TXMLNode.XmlNodeClass NodeClass);
         void SetTargetNamespace([In] string NamespaceURI, [In] string NSPrefix);
+    	bool GetStrictFormat();
+    	IXMLAnnotationItems GetAnnotations();
+    	IXMLAttributeDefs GetAttributeDefs();
+    	IXMLAttributeGroups GetAttributeGroups();
+    	IXMLComplexTypeDefs GetComplexTypes();
+    	IXMLElementDef GetDocElementDef();
+    	IXMLElementDefs GetElementDefs();
+    	IXMLElementGroups GetElementGroups();
+    	IXMLNotationDefs GetNotationDefs();
+    	IXMLSchemaDoc GetSchemaDoc();
+    	IXMLSchemaImports GetSchemaImports();
+    	IXMLSchemaIncludes GetSchemaIncludes();
+    	IXMLSimpleTypeDefs GetBuiltInTypes();
+    	IXMLSimpleTypeDefs GetSimpleTypes();
+    	TFormChoice GetAttributeFormDefault();
+    	TFormChoice GetElementFormDefault();
+    	object GetTargetNamespace();
+    	string GetTargetNSPrefix();
+    	string GetVersion();
+    	void SetAttributeformDefault(TFormChoice Value);
+    	void SetDocElementDef(IXMLElementDef Value);
+    	void SetElementformDefault(TFormChoice Value);
+    	void SetStrictFormat(bool Value);
+    	void SetVersion(string Value);
     }
 
     [GuidAttribute("2DF0AEF7-6A69-45DB-8F4D-C00D6BE3F0AA")]
@@ -125,6 +151,7 @@ namespace Elrevia.Vcl
     {
         [Browsable(false)]
         IXMLSchemaDef SchemaDef { get;}
+    	IXMLSchemaDef GetSchemaDef();
     }
 
     [GuidAttribute("7EDFC120-4C43-11D4-83DA-00C04F60B2DD")]
@@ -134,6 +161,8 @@ namespace Elrevia.Vcl
         string Name { [param: In] set; get;}
         bool IsGlobal();
         string ItemLocalName();
+    	string GetName();
+    	void SetName(string Value);
     }
 
     /// <summary>
@@ -166,6 +195,9 @@ namespace Elrevia.Vcl
         string SchemaLocation { get; [param: In] set; }
         [Browsable(false)]
         IXMLSchemaDef SchemaRef { get; }
+    	IXMLSchemaDef GetSchemaRef();
+    	string GetSchemaLocation();
+    	void SetSchemaLocation(string Value);
     }
 
     [Guid("3C32E7BD-5CEE-4757-9C1D-266BB11983FE")]
@@ -196,6 +228,9 @@ namespace Elrevia.Vcl
         string ItemType { get; [param: In] set; }
         [Browsable(false)]
         IXMLSimpleTypeDef SimpleTypeNode {get;}
+    	IXMLSimpleTypeDef GetSimpleTypeNode();
+    	string GetItemType();
+    	void SetItemType(string Value);
     }
 
     [GuidAttribute("EA433957-14EE-4ACA-8B95-65060923EB56")]
@@ -205,6 +240,9 @@ namespace Elrevia.Vcl
         string MemberTypes { get; [param: In] set; }
         [Browsable(false)]
         IXMLSimpleTypeDefs SimpleTypes { get; }
+    	IXMLSimpleTypeDefs GetSimpleTypes();
+    	string GetMemberTypes();
+    	void SetMemberTypes(string Value);
     }
 
     [GuidAttribute("7EDFC127-4C43-11D4-83DA-00C04F60B2DD")]
@@ -233,6 +271,11 @@ namespace Elrevia.Vcl
         [Browsable(false)]
         IXMLSimpleTypeRestriction RestrictionNode { get; }
         bool IsBuiltInType();
+    	IXMLSimpleTypeRestriction GetRestrictionNode();
+    	TSimpleDerivationMethod GetDerivationMethod();
+    	IXMLSimpleContent GetContentNode();
+    	string GetFinal();
+    	void SetFinal(string Value);
     }
 
     /// <summary>
@@ -295,6 +338,38 @@ namespace Elrevia.Vcl
         IXMLEnumerationCollection Enumerations { get;}
         bool IsAnonymous();
         bool IsComplex();
+    	IXMLEnumerationCollection GetEnumerations();
+    	object GetBounded();
+    	object GetCardinality();
+    	object GetFractionalDigits();
+    	object GetLength();
+    	object GetMaxExclusive();
+    	object GetMaxInclusive();
+    	object GetMaxLength();
+    	object GetMinExclusive();
+    	object GetMinInclusive();
+    	object GetMinLength();
+    	object GetNumeric();
+    	object GetOrdered();
+    	object GetPattern();
+    	object GetTotalDigits();
+    	object GetWhitespace();
+    	string GetBaseTypeName();
+    	void SetBounded(object Value);
+    	void SetCardinality(object Value);
+    	void SetFractionalDigits(object Value);
+    	void SetLength(object Value);
+    	void SetMaxExclusive(object Value);
+    	void SetMaxInclusive(object Value);
+    	void SetMaxLength(object Value);
+    	void SetMinExclusive(object Value);
+    	void SetMinInclusive(object Value);
+    	void SetMinLength(object Value);
+    	void SetNumeric(object Value);
+    	void SetOrdered(object Value);
+    	void SetPattern(object Value);
+    	void SetTotalDigits(object Value);
+    	void SetWhitespace(object Value);
     }
 
     [GuidAttribute("41465201-D39A-4C39-ACBE-C3AF64F0720D")]
@@ -306,6 +381,8 @@ namespace Elrevia.Vcl
         /// Returns the global collection that RefName is resolved against.
         /// </summary>
         IXMLSchemaItems GlobalCollection();
+    	string GetRefName();
+    	void SetRefName(string Value);
     }
 
     [GuidAttribute("75D91C7E-6DFF-44CA-91E0-34E4314AE9D4")]
@@ -315,6 +392,10 @@ namespace Elrevia.Vcl
         IXMLTypeDef DataType { [param: In] set; get;}
         [Browsable(false)]
         string DataTypeName { [param: In] set; get;}
+    	IXMLTypeDef GetDataType();
+    	string GetDataTypeName();
+    	void SetDataType(IXMLTypeDef Value);
+    	void SetDataTypeName(string Value);
     }
 
     [Guid("7BE665E6-9D59-4E27-AF37-587A8CCA6306")]
@@ -322,6 +403,8 @@ namespace Elrevia.Vcl
     {
         [Browsable(false)]
         string BaseName { get; [param: In] set;}
+    	string GetBaseName();
+    	void SetBaseName(string Value);
     }
 
     [GuidAttribute("6BC9D168-3AA1-4F00-A025-DAD2CD02E5B3")]
@@ -333,6 +416,10 @@ namespace Elrevia.Vcl
         [Browsable(false)]
         [Variant]
         object SystemID { [param: In, Variant] set; [return: Variant]get;}
+    	object GetPublicID();
+    	object GetSystemID();
+    	void SetPublicID(object Value);
+    	void SetSystemID(object Value);
     }
 
     [GuidAttribute("6388BD4A-9E83-4249-A7F0-C8438F47D0AD")]

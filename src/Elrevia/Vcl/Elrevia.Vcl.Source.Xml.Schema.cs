@@ -629,6 +629,16 @@ namespace Elrevia.Vcl
 		{
 			return GetSchemaDef();
 		}
+
+		IXMLSchemaDef IXMLSchemaDocRef.SchemaRef
+		{
+			get { return ((IXMLSchemaDocRef)this).GetSchemaRef(); }
+		}
+		string IXMLSchemaDocRef.SchemaLocation
+		{
+			get { return ((IXMLSchemaDocRef)this).GetSchemaLocation(); }
+			set { ((IXMLSchemaDocRef)this).SetSchemaLocation(value); }
+		}
 	}
 }
 #pragma warning restore 109, 114, 219, 429, 168, 162

@@ -368,7 +368,7 @@ namespace Elrevia.Vcl {
               FInstanceTypeHandle = typeof(TPrintDlg).TypeHandle;
               // Linking to the base action's factory makes this factory's parent chain mirror
               // TPrintDlg deriving from TCommonDialogAction.
-              FClassParent = TCommonDialogAction.CommonDialogActionFactoryBase.SharedInstance;
+              FClassParent = TCommonDialogAction.CommonDialogActionFactoryBase.Instance;
           }
           [MethodImpl(MethodImplOptions.NoInlining)]
           static PrintDialogActionFactory ()

@@ -179,9 +179,9 @@ namespace Elrevia.Vcl {
             _browseinfo h = default;
             // This is reset before BeforeExecute fires, so it stays false on every path that shows
             // no dialog.
-            ExecuteResult2 = false;
-            if (BeforeExecute2 != null) {
-                BeforeExecute2(this);
+            FExecuteResult = false;
+            if (FBeforeExecute != null) {
+                FBeforeExecute(this);
             }
 
             IMalloc l = default(IMalloc);
@@ -276,8 +276,8 @@ namespace Elrevia.Vcl {
 
                         // A zero item list means no folder was picked. Only then is DoCancel
                         // raised, and Folder keeps its previous value.
-                        ExecuteResult2 = f != IntPtr.Zero;
-                        if (ExecuteResult2) {
+                        FExecuteResult = f != IntPtr.Zero;
+                        if (FExecuteResult) {
                             // The path must be read from the item list before l.Free releases it.
                             // The buffer o, also used as pszDisplayName, is overwritten here and
                             // copied into Folder2 before DoAccept, so accept handlers see the new

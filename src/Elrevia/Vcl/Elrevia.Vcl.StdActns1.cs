@@ -359,7 +359,7 @@ namespace Elrevia.Vcl
 				FInstanceTypeHandle = typeof(TFontEdit).TypeHandle;
 				// Unlike the find-next factory, the parent recorded here is the common dialog
 				// action class.
-				FClassParent = CommonDialogActionFactoryBase.CommonDialogActionClass;
+				FClassParent = CommonDialogActionFactoryBase.Instance;
 			}
 			
 			[MethodImpl(MethodImplOptions.NoInlining)]

@@ -850,5 +850,27 @@ namespace Elrevia.Vcl
 
     #endregion
 
+
+    IXMLElementCompositor IXMLElementGroup.CompositorNode
+    {
+        get { return ((IXMLElementGroup)this).GetCompositorNode(); }
+    }
+    IXMLElementCompositors IXMLElementGroup.ElementCompositors
+    {
+        get { return ((IXMLElementGroup)this).GetElementCompositors(); }
+    }
+    IXMLElementDefs IXMLElementGroup.ElementDefs
+    {
+        get { return ((IXMLElementGroup)this).GetElementDefs(); }
+    }
+    IXMLElementGroup IXMLElementGroup.Ref
+    {
+        get { return ((IXMLElementGroup)this).GetRef(); }
+        set { ((IXMLElementGroup)this).SetRef(value); }
+    }
+    IXMLElementGroups IXMLElementGroup.ElementGroups
+    {
+        get { return ((IXMLElementGroup)this).GetElementGroups(); }
+    }
   }
 }

@@ -1265,5 +1265,23 @@ namespace Elrevia.Vcl
 				return Result;
 			}
 		}
+
+		IXMLSimpleContent IXMLSimpleTypeDef.ContentNode
+		{
+			get { return ((IXMLSimpleTypeDef)this).GetContentNode(); }
+		}
+		IXMLSimpleTypeRestriction IXMLSimpleTypeDef.RestrictionNode
+		{
+			get { return ((IXMLSimpleTypeDef)this).GetRestrictionNode(); }
+		}
+		string IXMLSimpleTypeDef.Final
+		{
+			get { return ((IXMLSimpleTypeDef)this).GetFinal(); }
+			set { ((IXMLSimpleTypeDef)this).SetFinal(value); }
+		}
+		TSimpleDerivationMethod IXMLSimpleTypeDef.DerivationMethod
+		{
+			get { return ((IXMLSimpleTypeDef)this).GetDerivationMethod(); }
+		}
 	}
 }

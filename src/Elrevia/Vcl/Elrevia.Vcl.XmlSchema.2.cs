@@ -830,5 +830,19 @@ namespace Elrevia.Vcl
 				return result;
 			}
 		}
+
+		IXMLAttributeDefs IXMLAttributeGroup.AttributeDefs
+		{
+			get { return ((IXMLAttributeGroup)this).GetAttributeDefs(); }
+		}
+		IXMLAttributeGroup IXMLAttributeGroup.Ref
+		{
+			get { return ((IXMLAttributeGroup)this).GetRef(); }
+			set { ((IXMLAttributeGroup)this).SetRef(value); }
+		}
+		IXMLAttributeGroups IXMLAttributeGroup.AttributeGroups
+		{
+			get { return ((IXMLAttributeGroup)this).GetAttributeGroups(); }
+		}
 	}
 }

@@ -101,10 +101,10 @@ namespace Elrevia.Vcl
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            public override object CreateHostedInstance(TXMLNode HostNode, [In, DefaultParameterValue(TXMLNode.ConstructionFlag.ntDocument)] TXMLNode.ConstructionFlag NodeType)
+            public override object CreateHostedInstance(TXMLNode HostNode, [In, DefaultParameterValue(TXMLNode.ConstructionFlag.None)] TXMLNode.ConstructionFlag NodeType)
             {
                 // Builds a node hosted on an existing TXMLNode instead of on a DOM node. NodeType
-                // defaults to ntDocument when the caller leaves it out.
+                // defaults to None when the caller leaves it out.
                 object Result = new TXMLEnumeration(HostNode, NodeType);
                 return Result;
             }
@@ -138,11 +138,11 @@ namespace Elrevia.Vcl
 
         /// <summary>
         /// This constructor is exposed under the identifier CreateHosted. It pairs with
-        /// CreateHostedInstance in the factory, and both default NodeType to ntDocument.
+        /// CreateHostedInstance in the factory, and both default NodeType to None.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         [TIdentifier("CreateHosted")]
-        public TXMLEnumeration(TXMLNode HostNode, [In, DefaultParameterValue(TXMLNode.ConstructionFlag.ntDocument)] TXMLNode.ConstructionFlag NodeType)
+        public TXMLEnumeration(TXMLNode HostNode, [In, DefaultParameterValue(TXMLNode.ConstructionFlag.None)] TXMLNode.ConstructionFlag NodeType)
             : base(HostNode, NodeType)
         {
         }
@@ -629,5 +629,11 @@ namespace Elrevia.Vcl
             TransformNode(stylesheet, output);
         }
 
+
+        object IXMLEnumeration.Value
+        {
+            get { return ((IXMLEnumeration)this).GetValue(); }
+            set { ((IXMLEnumeration)this).SetValue(value); }
+        }
     }
 }

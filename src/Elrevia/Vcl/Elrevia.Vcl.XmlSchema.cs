@@ -661,5 +661,16 @@ namespace Elrevia.Vcl
 		{
 			TransformNode(stylesheet, output);
 		}
+
+		object IXMLAppInfo.Source
+		{
+			get { return ((IXMLAppInfo)this).GetSource(); }
+			set { ((IXMLAppInfo)this).SetSource(value); }
+		}
+		object IXMLDocumentation.Source
+		{
+			get { return ((IXMLDocumentation)this).GetSource(); }
+			set { ((IXMLDocumentation)this).SetSource(value); }
+		}
 	}
 }

@@ -69,7 +69,7 @@ namespace Elrevia.Vcl
       public MetafileImageMetaclass() 
       {
         FInstanceTypeHandle = typeof(TMetafileImage).TypeHandle;
-        FClassParent = TSharedImage.SharedImageMetaclass.clk;
+        FClassParent = TSharedImage.SharedImageMetaclass.Instance;
       }
 
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

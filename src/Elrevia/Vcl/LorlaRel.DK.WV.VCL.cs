@@ -366,7 +366,7 @@ namespace Elrevia.Vcl
             public FilePageSetupActionClass()
             {
                 FInstanceTypeHandle = typeof(TFilePageSetup).TypeHandle;
-                FClassParent = TCommonDialogAction.CommonDialogActionFactoryBase.SharedInstance;
+                FClassParent = TCommonDialogAction.CommonDialogActionFactoryBase.Instance;
             }
 
             /// <summary>
@@ -378,7 +378,7 @@ namespace Elrevia.Vcl
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TFilePageSetup).TypeHandle);
             }
 
-            public override object CreateComponent(System.ComponentModel.Component AOwner)
+            public override object CreateInstance(System.ComponentModel.Component AOwner)
             {
                 return new TFilePageSetup(AOwner);
             }

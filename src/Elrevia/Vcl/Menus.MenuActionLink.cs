@@ -156,7 +156,7 @@ namespace Elrevia.Vcl {
       { 
         FInstanceTypeHandle = typeof(TMenuActionLink).TypeHandle; 
         // Registers the base action-link class info as the parent of this factory.
-        FClassParent = TActionLink.ActionLinkClassInfo.dch;
+        FClassParent = TActionLink.ActionLinkClassInfo.Instance;
       }
 
       public override object CreateInstance(object AClient)

@@ -459,7 +459,7 @@ namespace Elrevia.Vcl
 			{
 				this.FInstanceTypeHandle = typeof(THintAction).TypeHandle;
 				// The parent factory is the base action factory's czr instance.
-				this.FClassParent = TCustomAction.ActionFactoryBase.czr;
+				this.FClassParent = TCustomAction.ActionFactoryBase.Instance;
 			}
 			
 			static HintActionClassInfo()

@@ -1,5 +1,6 @@
 namespace Elrevia.Vcl
 {
+	using System;
 	using Elrevia.Delphi;
 	
 	

@@ -40,7 +40,7 @@ namespace Elrevia.Vcl
 				: 		base()
 			{
 				FInstanceTypeHandle = typeof(TColorSelect).TypeHandle;
-				FClassParent = TCommonDialogAction.CommonDialogActionFactoryBase.SharedInstance;
+				FClassParent = TCommonDialogAction.CommonDialogActionFactoryBase.Instance;
 			}
 			
 			/// <summary>

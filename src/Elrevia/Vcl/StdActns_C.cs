@@ -44,7 +44,7 @@ public TFileOpen(System.ComponentModel.Component AOwner) : base(AOwner)
 		{
 			// FDialog is touched only after base(AOwner) has finished, because that is the
 			// earliest point the field can be set here.
-			FDialog.Name = "OpenDialog1";
+			FDialog.set_Name("OpenDialog1");
 		}
 		/// <remarks>
 		/// <para>
@@ -56,9 +56,9 @@ public TFileOpen(System.ComponentModel.Component AOwner) : base(AOwner)
 public override void ExecuteTarget(object Target)
 		{
 			base.ExecuteTarget(Target);
-			// executeResult is read only after the base call has set it, so that call must stay
-			// first. The file is launched only when both executeResult and UseDefaultApp are true.
-			if (executeResult && useDefaultAppFlag)
+			// FExecuteResult is read only after the base call has set it, so that call must stay
+			// first. The file is launched only when both FExecuteResult and UseDefaultApp are true.
+			if (FExecuteResult && useDefaultAppFlag)
 			{
 				// A zero operation pointer lets the shell pick the file's default verb. 5 is the
 				// show-window command passed through to the shell.
@@ -615,7 +615,7 @@ public override void ExecuteTarget(object Target)
 			if (needsDialog)
 			{
 				base.ExecuteTarget(Target);
-				// The dialog's FileName is copied whatever executeResult turned out to be. The
+				// The dialog's FileName is copied whatever FExecuteResult turned out to be. The
 				// next execution re-checks that value before deciding whether to show the dialog
 				// again.
 				fileName = Dialog.FileName;
@@ -623,11 +623,11 @@ public override void ExecuteTarget(object Target)
 			else
 			{
 				// On this path the base ExecuteTarget never runs, so no dialog is shown and
-				// nothing that call raises happens. executeResult is forced to true so the shell
+				// nothing that call raises happens. FExecuteResult is forced to true so the shell
 				// step below still runs.
-				executeResult = true;
+				FExecuteResult = true;
 			}
-			if (executeResult)
+			if (FExecuteResult)
 			{
 				// This runs the "Open" verb on a program named by a resource string. The file is
 				// passed as its argument through Format, where fileName is the only value

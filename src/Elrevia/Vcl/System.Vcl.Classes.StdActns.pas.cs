@@ -57,7 +57,7 @@ namespace Elrevia.Vcl {
                 // Ties this factory to TFileExit, so instances it reports and creates are of that
                 // type.
                 FInstanceTypeHandle = typeof(TFileExit).TypeHandle;
-                FClassParent = global::Elrevia.Vcl.TCustomAction.ActionFactoryBase.czr;
+                FClassParent = global::Elrevia.Vcl.TCustomAction.ActionFactoryBase.Instance;
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             static FileExitFactory() {
@@ -370,7 +370,7 @@ namespace Elrevia.Vcl {
                 : base() {
                 // Ties this factory to TSearchAction.
                 FInstanceTypeHandle = typeof(TSearchAction).TypeHandle;
-                FClassParent = global::Elrevia.Vcl.TCommonDialogAction.CommonDialogActionFactoryBase.hmf;
+                FClassParent = global::Elrevia.Vcl.TCommonDialogAction.CommonDialogActionFactoryBase.Instance;
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             static SearchActionFactory() {

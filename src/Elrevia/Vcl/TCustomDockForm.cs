@@ -39,7 +39,7 @@ namespace Elrevia.Vcl
 			}
 			
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			public override object CreateInstanceWithOptions(System.ComponentModel.Component AOwner, int Dummy = 0, TCustomForm.CreateMode a = 0)
+			public override object CreateInstance(System.ComponentModel.Component AOwner, int Dummy = 0, TCustomForm.CreateMode a = 0)
 			{
 				object req = new TCustomDockForm(AOwner, Dummy, a);
 				return req;

@@ -178,10 +178,10 @@ namespace Elrevia.Vcl
             // a popup. A null array counts as length 0.
             if ((Elrevia.Vcl.Units.Controls.FindControl(Info.PopupWnd) == null) || !(Message.PopupFormInfo.IsPopup))
             {
-                I = ((Ae7OSlabWn != null) ? (Ae7OSlabWn.Length) : 0);
-                Array.Resize(ref Ae7OSlabWn, I + 1);
-                Ae7OSlabWn[I].ID = Message.PopupFormInfo.PopupID;
-                Ae7OSlabWn[I].ControlWnd = Message.PopupControlWnd;
+                I = ((popupWindows != null) ? (popupWindows.Length) : 0);
+                Array.Resize(ref popupWindows, I + 1);
+                popupWindows[I].ID = Message.PopupFormInfo.PopupID;
+                popupWindows[I].ControlWnd = Message.PopupControlWnd;
             }
 		}
 
@@ -958,13 +958,13 @@ namespace Elrevia.Vcl
 			// Popups that recorded themselves while this form had no window are told the new
 			// handle, each under its own ID. The list is then emptied so a later re-creation does
 			// not send these again.
-			for (i = 0, last = ((Ae7OSlabWn != null) ? (Ae7OSlabWn.Length) : 0) - 1; i <= last; i++)
+			for (i = 0, last = ((popupWindows != null) ? (popupWindows.Length) : 0) - 1; i <= last; i++)
 			{
-				NativeMethods.SendMessage(Ae7OSlabWn[i].ControlWnd, 45129, ((IntPtr) Ae7OSlabWn[i].ID), WindowHandle);
+				NativeMethods.SendMessage(popupWindows[i].ControlWnd, 45129, ((IntPtr) popupWindows[i].ID), WindowHandle);
 			}
 
 
-			Ae7OSlabWn = new TPopupWnd[0];
+			popupWindows = new TPopupWnd[0];
 			if ((ComponentState & TComponentState.csLoading) == 0)
 			{
 				if (glassFrame.FrameExtended())

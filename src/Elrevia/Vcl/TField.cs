@@ -1977,6 +1977,16 @@ namespace Elrevia.Vcl
 				SetTextValue(value);
 			}
 		}
+		/// <summary>
+		/// True when InputChar is in ValidChars, the 256-bit set of characters a user may type;
+		/// characters above 255 are never in it.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public virtual bool IsValidChar(char InputChar)
+		{
+			bool result = InputChar <= 255 && ValidCharSet != null && (ValidCharSet[InputChar >> 3] & (1 << (InputChar & 7))) != 0;
+			return result;
+		}
 		[Browsable(false)]
 		public byte[] ValidChars
 		{
@@ -2844,6 +2854,20 @@ namespace Elrevia.Vcl
 		public void Dispatch(ref object Message)
 		{
 			TObjectHelper.Dispatch(this, ref Message);
+		}
+		/// <summary>
+		/// A visible field that accepts every character and takes part in the WHERE and UPDATE
+		/// parts of provider statements.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public TField(Component AOwner)
+		{
+			TComponentHelper.Create(this, AOwner);
+			VisibleFlag = true;
+			ValidCharSet = new byte[32];
+			for (int i = 0; i < ValidCharSet.Length; i++)
+				ValidCharSet[i] = 0xFF;
+			ProviderFlagsValue = TProviderFlags.pfInUpdate | TProviderFlags.pfInWhere;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		static TField()

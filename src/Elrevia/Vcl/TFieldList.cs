@@ -69,7 +69,7 @@ namespace Elrevia.Vcl
         private static void AddFields([In] TFieldList list, [In] TFields fields)
         {
             TField field;
-            for (int i = 0; i < fields.B4Y0wZwPd.Count; i++)
+            for (int i = 0; i < fields.FList.Count; i++)
             {
                 field = fields[i];
                 // Entries are keyed by FullName, and FieldByName and Find search on that key.

@@ -3041,13 +3041,13 @@ namespace Elrevia.Vcl
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			public FormFactory()
 			{
-				// Records TForm as the type this factory produces. Create and CreateWithParams
+				// Records TForm as the type this factory produces. Both CreateInstance overloads
 				// build TForm directly, so this handle and those two methods have to name the same
 				// class.
 				FInstanceTypeHandle = typeof(TForm).TypeHandle;
-				// Links this factory to the parent entry TCustomForm.FactoryBase.cvy. Every
+				// Links this factory to the parent entry TCustomForm.FactoryBase.Instance. Every
 				// FormFactory instance is given the same parent.
-				FClassParent = TCustomForm.FactoryBase.cvy;
+				FClassParent = TCustomForm.FactoryBase.Instance;
 			}
 
             /// <summary>
@@ -3073,7 +3073,7 @@ namespace Elrevia.Vcl
 
             /// <inheritdoc/>
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			public override object Create(System.ComponentModel.Component AOwner)
+			public override object CreateInstance(System.ComponentModel.Component AOwner)
 			{
 				object result;
 				// Builds the form through the one-argument constructor. The result is returned
@@ -3084,7 +3084,7 @@ namespace Elrevia.Vcl
 
             /// <inheritdoc/>
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			public override object CreateWithParams(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.DefaultParameterValue(TCustomForm.CreateMode.None)] TCustomForm.CreateMode Unnamed1)
+			public override object CreateInstance(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.DefaultParameterValue(TCustomForm.CreateMode.None)] TCustomForm.CreateMode Unnamed1)
 			{
 				object result;
 				// Forwards all three arguments unchanged. Because the defaults declared here are

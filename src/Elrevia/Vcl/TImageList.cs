@@ -262,7 +262,7 @@ namespace Elrevia.Vcl
             public ImageListFactory()
             {
                 FInstanceTypeHandle = typeof(TImageList).TypeHandle;
-                FClassParent = TDragImageList.DragImageListFactoryBase.dcr;
+                FClassParent = TDragImageList.DragImageListFactoryBase.Instance;
             }
 			
             /// <summary>

@@ -31,7 +31,7 @@ public class TListBox : TCustomListBox
 	}
 
 	/// <inheritdoc cref="TControl.Anchors" />
-	[System.ComponentModel.DefaultValue( TAnchors.literal_3 )]
+	[System.ComponentModel.DefaultValue( TAnchors.akLeft | TAnchors.akTop )]
 	[System.ComponentModel.Browsable( true )]
 	public new TAnchors Anchors
 	{
@@ -53,7 +53,7 @@ public class TListBox : TCustomListBox
 	}
 
 	/// <inheritdoc cref="TControl.BevelEdges" />
-	[System.ComponentModel.DefaultValue( TBevelEdges.literal_15 )]
+	[System.ComponentModel.DefaultValue( TBevelEdges.beLeft | TBevelEdges.beTop | TBevelEdges.beRight | TBevelEdges.beBottom )]
 	[System.ComponentModel.Browsable( true )]
 	public new TBevelEdges BevelEdges
 	{
@@ -107,7 +107,7 @@ public class TListBox : TCustomListBox
 	}
 
 	/// <inheritdoc cref="TControl.BevelWidth" />
-	[System.ComponentModel.DefaultValue( TBevelWidth._1 )]
+	[System.ComponentModel.DefaultValue( TBevelWidth.MinValue )]
 	[System.ComponentModel.Browsable( true )]
 	public new TBevelWidth BevelWidth
 	{
@@ -491,7 +491,7 @@ public class TListBox : TCustomListBox
 	}
 
 	/// <inheritdoc cref="TWinControl.TabOrder" />
-	[System.ComponentModel.DefaultValue( TTabOrder.literal_n1 )]
+	[System.ComponentModel.DefaultValue( TTabOrder.MinValue )]
 	[System.ComponentModel.Browsable( true )]
 	public new TTabOrder TabOrder
 	{

@@ -120,25 +120,25 @@ namespace Elrevia.Vcl
           [MethodImpl(MethodImplOptions.NoInlining)]
           public void Merge(Elrevia.Vcl.TMainMenu Menu)
           {
-               // A null Menu passes null to rootItem.czh, the same call Unmerge makes.
+               // A null Menu passes null to rootItem.MergeWith, the same call Unmerge makes.
                if (Menu != null)
                {
-                    rootItem.czh(Menu.rootItem);
+                    rootItem.MergeWith(Menu.rootItem);
                }
                else
                {
-                    rootItem.czh(null);
+                    rootItem.MergeWith(null);
                }
           }
 
           [MethodImpl(MethodImplOptions.NoInlining)]
           public void Unmerge(Elrevia.Vcl.TMainMenu Menu)
           {
-               // Acts only when rootItem.ZYrhqMnWX equals Menu.rootItem. A null Menu or any other
+               // Acts only when rootItem.mergedItem equals Menu.rootItem. A null Menu or any other
                // menu leaves things as they are.
-               if (Menu != null && object.Equals(rootItem.ZYrhqMnWX, Menu.rootItem))
+               if (Menu != null && object.Equals(rootItem.mergedItem, Menu.rootItem))
                {
-                    rootItem.czh(null);
+                    rootItem.MergeWith(null);
                }
           }
 
@@ -181,7 +181,7 @@ namespace Elrevia.Vcl
                builder.Widths = Widths;
                // Read once here, so every item handled in this call uses the same direction.
                builder.RightToLeft = IsRightToLeft();
-               Elrevia.Vcl.Units.Menus.MergeMenuGroups(new YoqIwb0pgrrguIYZLXZ.MenuItemPredicate(builder.CountGroupItems), Items.ZYrhqMnWX, Items);
+               Elrevia.Vcl.Units.Menus.MergeMenuGroups(new YoqIwb0pgrrguIYZLXZ.MenuItemPredicate(builder.CountGroupItems), Items.mergedItem, Items);
                // Hands builder.Widths, holding the per-group counts, back through the ref
                // parameter.
                Widths = builder.Widths;
@@ -422,9 +422,9 @@ namespace MenuItemSearch
                bool RetVal;
                RetVal = false;
                // A match needs both the kind and the value. fkCommand compares Command. fkHandle
-               // compares t7YO1YHTVO converted to int and is skipped while that is null.
+               // compares menuHandle converted to int and is skipped while that is null.
                // fkShortCut compares ShortCut cast to ushort.
-               if (((SearchKind == Elrevia.Vcl.TFindItemKind.fkCommand) && (SearchValue == item.Command)) || ((SearchKind == Elrevia.Vcl.TFindItemKind.fkHandle) && ((item.t7YO1YHTVO != null) && (SearchValue == ((int)((IntPtr)item.t7YO1YHTVO.Value))))) || ((SearchKind == Elrevia.Vcl.TFindItemKind.fkShortCut) && (SearchValue == ((ushort)(item.ShortCut)))))
+               if (((SearchKind == Elrevia.Vcl.TFindItemKind.fkCommand) && (SearchValue == item.Command)) || ((SearchKind == Elrevia.Vcl.TFindItemKind.fkHandle) && ((item.menuHandle != null) && (SearchValue == ((int)((IntPtr)item.menuHandle.Value))))) || ((SearchKind == Elrevia.Vcl.TFindItemKind.fkShortCut) && (SearchValue == ((ushort)(item.ShortCut)))))
                {
                     // FoundItem is written only on a match, so a failed search leaves whatever an
                     // earlier search stored.
@@ -593,9 +593,9 @@ namespace MenuGroups
                               // Precondition: Widths must have an entry at every GroupIndex listed
                               // in Groups, because it is indexed by the item's GroupIndex and not
                               // by j. A GroupIndex listed twice in Groups is counted twice and
-                              // passed to item.xvVO4gkr8 twice.
+                              // passed to item.AppendTo twice.
                               Widths[(int)(item.GroupIndex)] = Widths[(int)(item.GroupIndex)] + 1;
-                              item.xvVO4gkr8(SharedMenuHandle, RightToLeft);
+                              item.AppendTo(SharedMenuHandle, RightToLeft);
                          }
                          j = j + 1;
                     }

@@ -18,7 +18,7 @@ namespace Elrevia.Vcl
         {
             // The child list and every child share this field's data set. Object view is switched
             // on for a data set that has it off.
-            allFields.dataSet = DataSet;
+            allFields.FDataSet = DataSet;
             for (int I = 0, last = allFields.Count - 1; I <= last; I++)
             {
                 allFields[I].DataSet = DataSet;

@@ -10,7 +10,6 @@ using Interop;
 
 namespace Elrevia.Vcl
 {
-	using Messages = Elrevia.Vcl.Units.Messages;
     using Elrevia.Delphi;
     using Elrevia.Vcl;
 

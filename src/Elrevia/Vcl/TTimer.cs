@@ -272,6 +272,10 @@ namespace Elrevia.Vcl
 		{
 			this.SetName(NewName);
 		}
+		void IVclComponent.set_Name(string NewName)
+		{
+			this.SetName(NewName);
+		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[return: Variant]
 		protected internal object GetTag()

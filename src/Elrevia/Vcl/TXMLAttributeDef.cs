@@ -763,5 +763,26 @@ namespace Elrevia.Vcl
 			
 		}
 		#endregion Nested Types
+
+		IXMLAttributeDef IXMLAttributeDef.Ref
+		{
+			get { return ((IXMLAttributeDef)this).GetRef(); }
+			set { ((IXMLAttributeDef)this).SetRef(value); }
+		}
+		object IXMLAttributeDef.Default
+		{
+			get { return ((IXMLAttributeDef)this).GetDefault(); }
+			set { ((IXMLAttributeDef)this).SetDefault(value); }
+		}
+		object IXMLAttributeDef.Fixed
+		{
+			get { return ((IXMLAttributeDef)this).GetFixed(); }
+			set { ((IXMLAttributeDef)this).SetFixed(value); }
+		}
+		object IXMLAttributeDef.Use
+		{
+			get { return ((IXMLAttributeDef)this).GetUse(); }
+			set { ((IXMLAttributeDef)this).SetUse(value); }
+		}
 	}
 }

@@ -599,5 +599,11 @@ namespace Elrevia.Vcl
         return Result;
       }
     }
+
+    object IXMLBaseTypeIndicator.Mixed
+    {
+        get { return ((IXMLBaseTypeIndicator)this).GetMixed(); }
+        set { ((IXMLBaseTypeIndicator)this).SetMixed(value); }
+    }
   }
 }

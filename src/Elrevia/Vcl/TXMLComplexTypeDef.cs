@@ -612,5 +612,52 @@ namespace Elrevia.Vcl
                 RuntimeHelpers.RunClassConstructor(typeof(TXMLComplexTypeDef).TypeHandle);
             }
         }
+
+        IXMLAttributeDefList IXMLComplexTypeDef.AttributeDefList
+        {
+            get { return ((IXMLComplexTypeDef)this).GetAttributeDefList(); }
+        }
+        IXMLAttributeDefs IXMLComplexTypeDef.AttributeDefs
+        {
+            get { return ((IXMLComplexTypeDef)this).GetAttributeDefs(); }
+        }
+        IXMLAttributeGroups IXMLComplexTypeDef.AttributeGroups
+        {
+            get { return ((IXMLComplexTypeDef)this).GetAttributeGroups(); }
+        }
+        IXMLBaseTypeIndicator IXMLComplexTypeDef.BaseTypeIndicator
+        {
+            get { return ((IXMLComplexTypeDef)this).GetBaseTypeIndicator(); }
+        }
+        IXMLElementCompositor IXMLComplexTypeDef.CompositorNode
+        {
+            get { return ((IXMLComplexTypeDef)this).GetCompositorNode(); }
+        }
+        IXMLElementDefList IXMLComplexTypeDef.ElementDefList
+        {
+            get { return ((IXMLComplexTypeDef)this).GetElementDefList(); }
+        }
+        IXMLElementDefs IXMLComplexTypeDef.ElementDefs
+        {
+            get { return ((IXMLComplexTypeDef)this).GetElementDefs(); }
+        }
+        IXMLElementGroup IXMLComplexTypeDef.GroupRef
+        {
+            get { return ((IXMLComplexTypeDef)this).GetGroupRef(); }
+        }
+        IXMLElementGroups IXMLComplexTypeDef.ElementGroups
+        {
+            get { return ((IXMLComplexTypeDef)this).GetElementGroups(); }
+        }
+        TContentModel IXMLComplexTypeDef.ContentModel
+        {
+            get { return ((IXMLComplexTypeDef)this).GetContentModel(); }
+            set { ((IXMLComplexTypeDef)this).SetContentModel(value); }
+        }
+        TDerivationMethod IXMLComplexTypeDef.DerivationMethod
+        {
+            get { return ((IXMLComplexTypeDef)this).GetDerivationMethod(); }
+            set { ((IXMLComplexTypeDef)this).SetDerivationMethod(value); }
+        }
     }
 }

@@ -976,5 +976,21 @@ namespace Elrevia.Vcl
                 return Result;
             }
         }
+
+        IXMLElementDef IXMLElementDef.Ref
+        {
+            get { return ((IXMLElementDef)this).GetRef(); }
+            set { ((IXMLElementDef)this).SetRef(value); }
+        }
+        object IXMLElementDef.MaxOccurs
+        {
+            get { return ((IXMLElementDef)this).GetMaxOccurs(); }
+            set { ((IXMLElementDef)this).SetMaxOccurs(value); }
+        }
+        object IXMLElementDef.MinOccurs
+        {
+            get { return ((IXMLElementDef)this).GetMinOccurs(); }
+            set { ((IXMLElementDef)this).SetMinOccurs(value); }
+        }
     }
 }

@@ -912,6 +912,11 @@ namespace Elrevia.Vcl
     this.TransformNode(stylesheet, output);
   }
 
+  void IXMLNode.TransformNode(IXMLNode stylesheet, ref string output)
+  {
+    this.TransformNode(stylesheet, ref output);
+  }
+
   [MethodImpl(MethodImplOptions.NoInlining)]
   protected internal IXMLNode AddChild([In] string TagName, [In] string NamespaceURI, [In][TAliasType(typeof(TXMLNode.XmlNodeClass))] TXMLNode.XmlNodeClass NodeClass, [In][DefaultParameterValue(-0x01)] int Index)
   {
@@ -1020,7 +1025,40 @@ namespace Elrevia.Vcl
   }
 
   [MethodImpl(MethodImplOptions.NoInlining)]
-  protected internal TXMLNodeCollection CreateCollection([In][TAliasType(typeof(TXMLNodeCollection.CollectionClass2))] TXMLNodeCollection.CollectionClass2 CollectionClass, [In] System.Type ItemInterface, [In] string ItemTag, [In][DefaultParameterValue("")] string ItemNS)
+  protected internal virtual IXMLNode CreateChildNode([In] IDOMNode ADOMNode)
+  {
+    // The first registered child class whose tag and namespace match the DOM node builds the
+    // wrapper; an unregistered node gets a plain TXMLNode. The new node's parent is this node.
+    TXMLNode.XmlNodeClass nodeClass = null;
+    TNodeClassInfo[] nodeClasses = GetChildNodeClasses();
+    int count = nodeClasses != null ? nodeClasses.Length : 0;
+    for (int index = 0; index < count; index++)
+    {
+      if (Elrevia.Vcl.Units.XmlDom.NodeMatches(ADOMNode, nodeClasses[index].NodeName, nodeClasses[index].NamespaceURI))
+      {
+        nodeClass = nodeClasses[index].NodeClass;
+        break;
+      }
+    }
+    IXMLNode result;
+    if (nodeClass == null)
+    {
+      result = new TXMLNode(ADOMNode, this, OwnerDocument);
+    }
+    else
+    {
+      result = nodeClass.CreateInstance(ADOMNode, this, OwnerDocument) as IXMLNode;
+    }
+    return result;
+  }
+
+  IXMLNode IXMLNodeAccess.CreateChildNode(IDOMNode ADOMNode)
+  {
+    return this.CreateChildNode(ADOMNode);
+  }
+
+  [MethodImpl(MethodImplOptions.NoInlining)]
+  protected internal TXMLNodeCollection CreateCollection([In][TAliasType(typeof(TXMLNodeCollection.XmlNodeCollectionClass))] TXMLNodeCollection.XmlNodeCollectionClass CollectionClass, [In] System.Type ItemInterface, [In] string ItemTag, [In][DefaultParameterValue("")] string ItemNS)
   {
     // The collection is hosted by this node, so it reads this node's child list and class table.
     TXMLNodeCollection result = CollectionClass.CreateHostedInstance(this, ConstructionFlag.None) as TXMLNodeCollection;
@@ -1040,7 +1078,7 @@ namespace Elrevia.Vcl
     return result;
   }
 
-  TXMLNodeCollection IXMLNodeAccess.CreateCollection(TXMLNodeCollection.CollectionClass2 CollectionClass, System.Type ItemInterface, string ItemTag, string ItemNS)
+  TXMLNodeCollection IXMLNodeAccess.CreateCollection(TXMLNodeCollection.XmlNodeCollectionClass CollectionClass, System.Type ItemInterface, string ItemTag, string ItemNS)
   {
     return this.CreateCollection(CollectionClass, ItemInterface, ItemTag, ItemNS);
   }
@@ -2045,6 +2083,91 @@ namespace Elrevia.Vcl
     // This forces the XmlDoc unit's static setup, including the AttributeChanges table used by
     // SetAttribute, to run first.
     System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.XmlDoc).TypeHandle);
+  }
+
+  bool IXMLNode.HasChildNodes
+  {
+    get { return ((IXMLNode)this).GetHasChildNodes(); }
+  }
+  bool IXMLNode.IsTextElement
+  {
+    get { return ((IXMLNode)this).GetIsTextElement(); }
+  }
+  bool IXMLNode.ReadOnly
+  {
+    get { return ((IXMLNode)this).GetReadOnly(); }
+    set { ((IXMLNode)this).SetReadOnly(value); }
+  }
+  IDOMNode IXMLNode.DOMNode
+  {
+    get { return ((IXMLNode)this).GetDOMNode(); }
+  }
+  IXMLDocument IXMLNode.OwnerDocument
+  {
+    get { return ((IXMLNode)this).GetOwnerDocument(); }
+  }
+  IXMLNode IXMLNode.ParentNode
+  {
+    get { return ((IXMLNode)this).GetParentNode(); }
+  }
+  IXMLNodeCollection IXMLNode.Collection
+  {
+    get { return ((IXMLNode)this).GetCollection(); }
+  }
+  IXMLNodeList IXMLNode.AttributeNodes
+  {
+    get { return ((IXMLNode)this).GetAttributeNodes(); }
+  }
+  IXMLNodeList IXMLNode.ChildNodes
+  {
+    get { return ((IXMLNode)this).GetChildNodes(); }
+  }
+  object IXMLNode.NodeValue
+  {
+    get { return ((IXMLNode)this).GetNodeValue(); }
+    set { ((IXMLNode)this).SetNodeValue(value); }
+  }
+  object IXMLNode.this[string AttrName]
+  {
+    get { return ((IXMLNode)this).GetAttribute(AttrName); }
+    set { ((IXMLNode)this).SetAttribute(AttrName, value); }
+  }
+  string IXMLNode.LocalName
+  {
+    get { return ((IXMLNode)this).GetLocalName(); }
+  }
+  string IXMLNode.NamespaceURI
+  {
+    get { return ((IXMLNode)this).GetNamespaceURI(); }
+  }
+  string IXMLNode.NodeName
+  {
+    get { return ((IXMLNode)this).GetNodeName(); }
+  }
+  string IXMLNode.Prefix
+  {
+    get { return ((IXMLNode)this).GetPrefix(); }
+  }
+  string IXMLNode.Text
+  {
+    get { return ((IXMLNode)this).GetText(); }
+    set { ((IXMLNode)this).SetText(value); }
+  }
+  string IXMLNode.XML
+  {
+    get { return ((IXMLNode)this).GetXML(); }
+  }
+  TNodeClassInfo[] IXMLNodeAccess.ChildNodeClasses
+  {
+    get { return ((IXMLNodeAccess)this).GetChildNodeClasses(); }
+  }
+  TNodeType IXMLNode.NodeType
+  {
+    get { return ((IXMLNode)this).GetNodeType(); }
+  }
+  TXMLNode IXMLNodeAccess.HostNode
+  {
+    get { return ((IXMLNodeAccess)this).GetHostNode(); }
   }
 }
 }

@@ -768,6 +768,17 @@ namespace Elrevia.Vcl
 			this.RemoveAnnotation(OnlyIfEmpty);
 		}
 
+
+		object IXMLNotation.PublicID
+		{
+			get { return ((IXMLNotation)this).GetPublicID(); }
+			set { ((IXMLNotation)this).SetPublicID(value); }
+		}
+		object IXMLNotation.SystemID
+		{
+			get { return ((IXMLNotation)this).GetSystemID(); }
+			set { ((IXMLNotation)this).SetSystemID(value); }
+		}
 	} // end of class TXMLNotationDef
 
 } // end of namespace Elrevia.Vcl

@@ -39,7 +39,7 @@ public class TXMLSchemaInclude : TXMLSchemaDocRef, Elrevia.Vcl.IXMLAnnotatedItem
     /// base constructor.
     /// </summary>
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    public TXMLSchemaInclude([System.Runtime.InteropServices.In] Elrevia.Vcl.Types.IDOMNode ADOMNode, [System.Runtime.InteropServices.In] TXMLNode AParentNode, [System.Runtime.InteropServices.In] Elrevia.Vcl.TXMLDocument OwnerDoc) : base(ADOMNode, AParentNode, OwnerDoc)
+    public TXMLSchemaInclude([System.Runtime.InteropServices.In] Elrevia.Vcl.IDOMNode ADOMNode, [System.Runtime.InteropServices.In] TXMLNode AParentNode, [System.Runtime.InteropServices.In] Elrevia.Vcl.TXMLDocument OwnerDoc) : base(ADOMNode, AParentNode, OwnerDoc)
     {
         // C# runs the base constructor first, so this initializer call comes after the base has
         // already set up the node.
@@ -199,14 +199,14 @@ public class TXMLSchemaInclude : TXMLSchemaDocRef, Elrevia.Vcl.IXMLAnnotatedItem
     }
     
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    protected internal new Elrevia.Vcl.Types.IDOMNode GetDOMNode()
+    protected internal new Elrevia.Vcl.IDOMNode GetDOMNode()
     {
-        Elrevia.Vcl.Types.IDOMNode result = default(Elrevia.Vcl.Types.IDOMNode);
+        Elrevia.Vcl.IDOMNode result = default(Elrevia.Vcl.IDOMNode);
         result = base.GetDOMNode();
         return result;
     }
     
-    Elrevia.Vcl.Types.IDOMNode Elrevia.Vcl.IXMLNode.GetDOMNode()
+    Elrevia.Vcl.IDOMNode Elrevia.Vcl.IXMLNode.GetDOMNode()
     {
         return this.GetDOMNode();
     }
@@ -753,7 +753,7 @@ public class TXMLSchemaInclude : TXMLSchemaDocRef, Elrevia.Vcl.IXMLAnnotatedItem
         /// node; none are cached.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public override object CreateInstance([System.Runtime.InteropServices.In] Elrevia.Vcl.Types.IDOMNode ADOMNode, [System.Runtime.InteropServices.In] TXMLNode AParentNode, [System.Runtime.InteropServices.In] Elrevia.Vcl.TXMLDocument OwnerDoc)
+        public override object CreateInstance([System.Runtime.InteropServices.In] Elrevia.Vcl.IDOMNode ADOMNode, [System.Runtime.InteropServices.In] TXMLNode AParentNode, [System.Runtime.InteropServices.In] Elrevia.Vcl.TXMLDocument OwnerDoc)
         {
             object result = default(object);
             result = new TXMLSchemaInclude(ADOMNode, AParentNode, OwnerDoc);

@@ -836,5 +836,16 @@ public class TXMLSchemaItem : Elrevia.Vcl.TXMLSchemaNode, IXMLSchemaItem, IXMLAn
   {
     TransformNode(stylesheet, output);
   }
+
+  string IXMLSchemaItem.Name
+  {
+    get { return ((IXMLSchemaItem)this).GetName(); }
+    set { ((IXMLSchemaItem)this).SetName(value); }
+  }
+  string IXMLSchemaRefItem.RefName
+  {
+    get { return ((IXMLSchemaRefItem)this).GetRefName(); }
+    set { ((IXMLSchemaRefItem)this).SetRefName(value); }
+  }
 }
 }

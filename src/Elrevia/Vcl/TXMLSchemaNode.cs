@@ -618,5 +618,10 @@ namespace Elrevia.Vcl
                 RuntimeHelpers.RunClassConstructor(typeof(TXMLSchemaNode).TypeHandle);
             }
         }
+
+        IXMLSchemaDef IXMLSchemaNode.SchemaDef
+        {
+            get { return ((IXMLSchemaNode)this).GetSchemaDef(); }
+        }
     }
 }

@@ -564,6 +564,16 @@ namespace Elrevia.Vcl {
          
       }
       
+
+      IXMLSimpleTypeDef IXMLSimpleTypeList.SimpleTypeNode
+      {
+        get { return ((IXMLSimpleTypeList)this).GetSimpleTypeNode(); }
+      }
+      string IXMLSimpleTypeList.ItemType
+      {
+        get { return ((IXMLSimpleTypeList)this).GetItemType(); }
+        set { ((IXMLSimpleTypeList)this).SetItemType(value); }
+      }
    }
    
 }

@@ -609,5 +609,11 @@ namespace Elrevia.Vcl
 				return result;
 			}
 		}
+
+		string IXMLSimpleTypeRestriction.BaseName
+		{
+			get { return ((IXMLSimpleTypeRestriction)this).GetBaseName(); }
+			set { ((IXMLSimpleTypeRestriction)this).SetBaseName(value); }
+		}
 	}
 }

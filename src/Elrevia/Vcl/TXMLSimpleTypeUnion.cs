@@ -621,5 +621,15 @@ namespace Elrevia.Vcl
         return Result;
       }
     }
+
+    IXMLSimpleTypeDefs IXMLSimpleTypeUnion.SimpleTypes
+    {
+        get { return ((IXMLSimpleTypeUnion)this).GetSimpleTypes(); }
+    }
+    string IXMLSimpleTypeUnion.MemberTypes
+    {
+        get { return ((IXMLSimpleTypeUnion)this).GetMemberTypes(); }
+        set { ((IXMLSimpleTypeUnion)this).SetMemberTypes(value); }
+    }
   }
 }

@@ -88,6 +88,26 @@ namespace Elrevia.Vcl
             ((Elrevia.Vcl.TXMLNode)this).SetAttribute(Strings.ResourceStrings.ResolveString(634306), Value);
         }
 
+        // TXMLTypeDef.GetBaseType
+        /// <summary>
+        /// A type defined here has no base type; simple and complex types override this to find
+        /// theirs.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        protected internal virtual Elrevia.Vcl.IXMLTypeDef GetBaseType()
+        {
+            return null;
+        }
+
+        // TXMLTypeDef.SetBaseTypeName
+        /// <summary>
+        /// Ignored here; a simple type overrides it to record its base type.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        protected internal virtual void SetBaseTypeName([System.Runtime.InteropServices.In] string Value)
+        {
+        }
+
         // TXMLTypeDef.GetBaseTypeName
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected internal string GetBaseTypeName()
@@ -1221,6 +1241,86 @@ namespace Elrevia.Vcl
                 object Result = null;
                 return Result;
             }
+        }
+
+        IXMLEnumerationCollection IXMLTypeDef.Enumerations
+        {
+            get { return ((IXMLTypeDef)this).GetEnumerations(); }
+        }
+        object IXMLTypeDef.Bounded
+        {
+            get { return ((IXMLTypeDef)this).GetBounded(); }
+            set { ((IXMLTypeDef)this).SetBounded(value); }
+        }
+        object IXMLTypeDef.Cardinality
+        {
+            get { return ((IXMLTypeDef)this).GetCardinality(); }
+            set { ((IXMLTypeDef)this).SetCardinality(value); }
+        }
+        object IXMLTypeDef.FractionalDigits
+        {
+            get { return ((IXMLTypeDef)this).GetFractionalDigits(); }
+            set { ((IXMLTypeDef)this).SetFractionalDigits(value); }
+        }
+        object IXMLTypeDef.Length
+        {
+            get { return ((IXMLTypeDef)this).GetLength(); }
+            set { ((IXMLTypeDef)this).SetLength(value); }
+        }
+        object IXMLTypeDef.MaxExclusive
+        {
+            get { return ((IXMLTypeDef)this).GetMaxExclusive(); }
+            set { ((IXMLTypeDef)this).SetMaxExclusive(value); }
+        }
+        object IXMLTypeDef.MaxInclusive
+        {
+            get { return ((IXMLTypeDef)this).GetMaxInclusive(); }
+            set { ((IXMLTypeDef)this).SetMaxInclusive(value); }
+        }
+        object IXMLTypeDef.MaxLength
+        {
+            get { return ((IXMLTypeDef)this).GetMaxLength(); }
+            set { ((IXMLTypeDef)this).SetMaxLength(value); }
+        }
+        object IXMLTypeDef.MinExclusive
+        {
+            get { return ((IXMLTypeDef)this).GetMinExclusive(); }
+            set { ((IXMLTypeDef)this).SetMinExclusive(value); }
+        }
+        object IXMLTypeDef.MinInclusive
+        {
+            get { return ((IXMLTypeDef)this).GetMinInclusive(); }
+            set { ((IXMLTypeDef)this).SetMinInclusive(value); }
+        }
+        object IXMLTypeDef.MinLength
+        {
+            get { return ((IXMLTypeDef)this).GetMinLength(); }
+            set { ((IXMLTypeDef)this).SetMinLength(value); }
+        }
+        object IXMLTypeDef.Numeric
+        {
+            get { return ((IXMLTypeDef)this).GetNumeric(); }
+            set { ((IXMLTypeDef)this).SetNumeric(value); }
+        }
+        object IXMLTypeDef.Ordered
+        {
+            get { return ((IXMLTypeDef)this).GetOrdered(); }
+            set { ((IXMLTypeDef)this).SetOrdered(value); }
+        }
+        object IXMLTypeDef.Pattern
+        {
+            get { return ((IXMLTypeDef)this).GetPattern(); }
+            set { ((IXMLTypeDef)this).SetPattern(value); }
+        }
+        object IXMLTypeDef.TotalDigits
+        {
+            get { return ((IXMLTypeDef)this).GetTotalDigits(); }
+            set { ((IXMLTypeDef)this).SetTotalDigits(value); }
+        }
+        object IXMLTypeDef.Whitespace
+        {
+            get { return ((IXMLTypeDef)this).GetWhitespace(); }
+            set { ((IXMLTypeDef)this).SetWhitespace(value); }
         }
     }
 }

@@ -27,7 +27,7 @@ namespace Elrevia.Vcl
 
         [TIdentifier("CreateHosted")]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public TXMLTypedSchemaItem(TXMLNode HostNode, [In, DefaultParameterValue(TXMLNode.ConstructionFlag.Undefined)] TXMLNode.ConstructionFlag HostedBy) : base(HostNode, HostedBy)
+        public TXMLTypedSchemaItem(TXMLNode HostNode, [In, DefaultParameterValue(TXMLNode.ConstructionFlag.None)] TXMLNode.ConstructionFlag HostedBy) : base(HostNode, HostedBy)
         {
             Bootstrap.RuntimeInitializer.Initialize();
         }
@@ -213,7 +213,7 @@ namespace Elrevia.Vcl
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            public override object CreateHostedInstance(TXMLNode HostNode, [In, DefaultParameterValue(TXMLNode.ConstructionFlag.Undefined)] TXMLNode.ConstructionFlag HostedBy)
+            public override object CreateHostedInstance(TXMLNode HostNode, [In, DefaultParameterValue(TXMLNode.ConstructionFlag.None)] TXMLNode.ConstructionFlag HostedBy)
             {
                 object obj2 = new TXMLTypedSchemaItem(HostNode, HostedBy);
                 return obj2;
@@ -227,6 +227,17 @@ namespace Elrevia.Vcl
                 Instance226 = new ItemFactory();
                 RuntimeHelpers.RunClassConstructor(typeof(TXMLTypedSchemaItem).TypeHandle);
             }
+        }
+
+        IXMLTypeDef IXMLTypedSchemaItem.DataType
+        {
+            get { return ((IXMLTypedSchemaItem)this).GetDataType(); }
+            set { ((IXMLTypedSchemaItem)this).SetDataType(value); }
+        }
+        string IXMLTypedSchemaItem.DataTypeName
+        {
+            get { return ((IXMLTypedSchemaItem)this).GetDataTypeName(); }
+            set { ((IXMLTypedSchemaItem)this).SetDataTypeName(value); }
         }
     }
 }

@@ -182,7 +182,7 @@ namespace Elrevia.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		internal void ReportBcdRangeError( TBcd Value , string Min , string Max )
 		{
-			Value.ZERO();
+			Value.cmu();
 			var s = Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.DBConsts), "SRangeError");
 			Elrevia.Vcl.Units.Db.DatabaseErrorFmt(s,
 						 new object[]{Value.ToString(), FieldName, Min, Max}, null);
@@ -268,7 +268,7 @@ namespace Elrevia.Vcl
 			{
 				// A null field yields an empty BCD rather than failing.
 				LBuffer = TBcd.Empty();
-				LBuffer.ZERO();
+				LBuffer.cmu();
 			}
 			return LBuffer;
 		}
@@ -410,7 +410,7 @@ namespace Elrevia.Vcl
 			// Currency values become a BCD with precision 18 and scale 4. Float and integer
 			// setters also land here, so every numeric write keeps at most four decimal places.
 			LBuffer = new TBcd(Value, 18, 4);
-			LBuffer.ZERO();
+			LBuffer.cmu();
 			SetAsBCD(LBuffer);
 		}
 		
@@ -511,7 +511,7 @@ namespace Elrevia.Vcl
 				TBcd Result;
 				Result = new TBcd();
 				Result = GetAsBCD();
-				Result.ZERO();
+				Result.cmu();
 				return Result;
 			}
 			

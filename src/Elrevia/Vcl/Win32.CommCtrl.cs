@@ -88,3 +88,36 @@ namespace Elrevia.Vcl
 		public TRect rcImage;
 	}
 }
+namespace Elrevia.Vcl
+{
+	/// <summary>NMPGCALCSIZE: the pager asks for the size of its contained window.</summary>
+	[StructLayout(LayoutKind.Sequential)]
+	public struct NMPGCALCSIZE
+	{
+		public tagNMHDR hdr;
+		public uint dwFlag;
+		public int iWidth;
+		public int iHeight;
+	}
+
+	/// <summary>NMPGSCROLL: the pager is about to scroll its contained window (packed to 1).</summary>
+	[StructLayout(LayoutKind.Sequential, Pack = 1)]
+	public struct NMPGSCROLL
+	{
+		public tagNMHDR hdr;
+		public ushort fwKeys;
+		public TRect rcParent;
+		public int iDir;
+		public int iXpos;
+		public int iYpos;
+		public int iScroll;
+	}
+
+	/// <summary>TASKDIALOG_BUTTON: a custom button of a task dialog (packed to 1).</summary>
+	[StructLayout(LayoutKind.Sequential, Pack = 1)]
+	public struct TASKDIALOG_BUTTON
+	{
+		public int nButtonID;
+		public nint pszButtonText;
+	}
+}

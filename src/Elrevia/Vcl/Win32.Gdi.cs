@@ -515,3 +515,23 @@ namespace Elrevia.Vcl
 		public uint dmPanningHeight;
 	}
 }
+namespace Elrevia.Vcl
+{
+	/// <summary>
+	/// LOGPALETTE with room for all 256 entries; each entry is a PALETTEENTRY packed in a uint
+	/// (red in the low byte).
+	/// </summary>
+	[StructLayout(LayoutKind.Sequential)]
+	public struct TMaxLogPalette
+	{
+		public ushort palVersion;
+		public ushort palNumEntries;
+		[MarshalAs(UnmanagedType.ByValArray, SizeConst = 256)]
+		public uint[] palPalEntry;
+
+		public void __Initialize__()
+		{
+			palPalEntry = new uint[256];
+		}
+	}
+}

@@ -270,4 +270,32 @@ namespace Elrevia.Vcl
 		public uint dwTemplateCurrentLevel;
 		public uint dwFlags;
 	}
+
+	/// <summary>XACTOPT (transact.h): the timeout and the ANSI description of a transaction.</summary>
+	[StructLayout(LayoutKind.Sequential)]
+	public struct XACTOPT
+	{
+		public uint ulTimeout;
+		[MarshalAs(UnmanagedType.ByValArray, SizeConst = 40)]
+		public byte[] szDescription;
+	}
+
+	/// <summary>SHCOLUMNID (shobjidl.h): a property set and the property in it.</summary>
+	[StructLayout(LayoutKind.Sequential)]
+	public struct SHCOLUMNID
+	{
+		public Guid fmtid;
+		public uint pid;
+	}
+
+	[StructLayout(LayoutKind.Explicit)]
+	public struct ULARGE_INTEGER
+	{
+		[FieldOffset(0)]
+		public uint LowPart;
+		[FieldOffset(4)]
+		public uint HighPart;
+		[FieldOffset(0)]
+		public ulong QuadPart;
+	}
 }

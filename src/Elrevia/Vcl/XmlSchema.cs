@@ -238,6 +238,15 @@ public class TXMLSchemaDoc : TXMLDocument, IXMLSchemaDoc
 		}
 		public static SchemaDocFactory Instance;
 	}
+
+	bool IXMLSchemaDoc.WasImported
+	{
+		get { return ((IXMLSchemaDoc)this).GetWasImported(); }
+	}
+	IXMLSchemaDef IXMLSchemaDoc.SchemaDef
+	{
+		get { return ((IXMLSchemaDoc)this).GetSchemaDef(); }
+	}
 }
 
 } // end namespace Elrevia.Vcl

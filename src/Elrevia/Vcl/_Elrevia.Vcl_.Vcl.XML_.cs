@@ -95,6 +95,8 @@ namespace Elrevia.Vcl
 		/// honors it. C# callers without an Optional marker still have to pass it.
 		/// </summary>
 		void RemoveAnnotation([DefaultParameterValue(true)] bool OnlyIfEmpty);
+		IXMLAppInfoCollection GetAppInfoCollection();
+		IXMLDocumentationCollection GetDocumentationCollection();
 	}
 
 	[Guid("F3A9316D-4AF3-4CD7-8C5B-DBFEF236A8DA")]
@@ -108,6 +110,8 @@ namespace Elrevia.Vcl
 
 		bool HasAppInfo();
 		bool HasDocumentation();
+		IXMLAppInfoCollection GetAppInfoCollection();
+		IXMLDocumentationCollection GetDocumentationCollection();
 	}
 
 	[Guid("C6414FE7-A7AD-495B-9302-2E65537FE0A1")]
@@ -123,6 +127,8 @@ namespace Elrevia.Vcl
 	{
 		[Variant, Browsable(false)]
 		object  Source { [return: Variant] get; [param: In, Variant] set; }
+		object GetSource();
+		void SetSource(object Value);
 	}
 
 	[Guid("6C5C9808-FE59-4A7E-A38A-A17F710C0BE7")]
@@ -164,6 +170,14 @@ namespace Elrevia.Vcl
 
 		[Variant, Browsable(false)]
 		object  Fixed { [return: Variant] get; [param: In, Variant] set; }
+		IXMLAttributeDef GetRef();
+		object GetDefault();
+		object GetFixed();
+		object GetUse();
+		void SetDefault(object Value);
+		void SetFixed(object Value);
+		void SetRef(IXMLAttributeDef Value);
+		void SetUse(object Value);
 	}
 
 	[Guid("7EDFC131-4C43-11D4-83DA-00C04F60B2DD")]
@@ -196,6 +210,10 @@ namespace Elrevia.Vcl
 
 		[Browsable(false)]
 		IXMLAttributeGroup  Ref { get; [param: In] set; }
+		IXMLAttributeDefs GetAttributeDefs();
+		IXMLAttributeGroup GetRef();
+		IXMLAttributeGroups GetAttributeGroups();
+		void SetRef(IXMLAttributeGroup Value);
 	}
 
 	[Guid("8E5DB501-63C5-11D4-83DA-00C04F60B2DD")]
@@ -214,6 +232,8 @@ namespace Elrevia.Vcl
 	{
 		[Variant, Browsable(false)]
 		object  Mixed { [return: Variant] get; [param: In, Variant] set; }
+		object GetMixed();
+		void SetMixed(object Value);
 	}
 
 	[Guid("33A54303-05F7-4BF3-B2BB-61F9CD3C1CBB")]
@@ -271,6 +291,22 @@ namespace Elrevia.Vcl
 
 		[Browsable(false)]
 		IXMLElementGroup  GroupRef { get; }
+		bool GetAbstract();
+		IXMLAttributeDefs GetAttributeDefs();
+		IXMLAttributeGroups GetAttributeGroups();
+		IXMLBaseTypeIndicator GetBaseTypeIndicator();
+		IXMLElementCompositor GetCompositorNode();
+		IXMLElementCompositors GetCompositors();
+		IXMLElementDefs GetElementDefs();
+		IXMLElementGroup GetGroupRef();
+		IXMLElementGroups GetElementGroups();
+		TContentModel GetContentModel();
+		TDerivationMethod GetDerivationMethod();
+		IXMLAttributeDefList GetAttributeDefList();
+		IXMLElementDefList GetElementDefList();
+		void SetAbstract(bool Value);
+		void SetContentModel(TContentModel Value);
+		void SetDerivationMethod(TDerivationMethod Value);
 	}
 
 	[Guid("7EDFC128-4C43-11D4-83DA-00C04F60B2DD")]
@@ -397,6 +433,8 @@ namespace Elrevia.Vcl
 	{
 		[Variant, Browsable(false)]
 		object  Source { [return: Variant] get; [param: In, Variant] set; }
+		object GetSource();
+		void SetSource(object Value);
 	}
 
 	[Guid("F7820DA4-7C00-40D0-9F2C-AF726D8D4353")]
@@ -434,6 +472,14 @@ namespace Elrevia.Vcl
 
 		[Variant, Browsable(false)]
 		object  MinOccurs { [return: Variant] get; [param: In, Variant] set; }
+		IXMLElementCompositors GetCompositors();
+		IXMLElementDefs GetElementDefs();
+		IXMLElementGroups GetElementGroups();
+		TCompositorType GetCompositorType();
+		object GetMaxOccurs();
+		object GetMinOccurs();
+		void SetMaxOccurs(object Value);
+		void SetMinOccurs(object Value);
 	}
 
 	[Guid("0B007C81-648B-11D4-83DA-00C04F60B2DD")]
@@ -466,6 +512,14 @@ namespace Elrevia.Vcl
 		IXMLElementDef  Ref { get; [param: In] set; }
 
 		bool  IsRepeating();
+		IXMLElementDef GetRef();
+		IXMLAttributeDefList GetAttributeDefList();
+		IXMLElementDefList GetChildElementList();
+		object GetMaxOccurs();
+		object GetMinOccurs();
+		void SetMaxOccurs(object Value);
+		void SetMinOccurs(object Value);
+		void SetRef(IXMLElementDef Value);
 	}
 
 	[Guid("7EDFC130-4C43-11D4-83DA-00C04F60B2DD")]
@@ -499,6 +553,12 @@ namespace Elrevia.Vcl
 
 		[Browsable(false)]
 		IXMLElementGroup  Ref { get; [param: In] set; }
+		IXMLElementCompositor GetCompositorNode();
+		IXMLElementCompositors GetElementCompositors();
+		IXMLElementDefs GetElementDefs();
+		IXMLElementGroup GetRef();
+		IXMLElementGroups GetElementGroups();
+		void SetRef(IXMLElementGroup Value);
 	}
 
 	[Guid("7EDFC129-4C43-11D4-83DA-00C04F60B2DD")]
@@ -518,6 +578,8 @@ namespace Elrevia.Vcl
 	{
 		[Variant, Browsable(false)]
 		object  Value { [return: Variant] get; [param: In, Variant] set; }
+		object GetValue();
+		void SetValue(object Value);
 	}
 
 	[Guid("3EB8EB97-1343-40E1-9E85-5E29C4EDD8C4")]
@@ -623,6 +685,29 @@ namespace Elrevia.Vcl
 		void  Resync();
 		void  SetAttributeNS([In] String AttrName, [In] String NamespaceURI, [In, OleVariant] Object Value);
 		void  TransformNode([In] IXMLNode stylesheet, [In] IXMLDocument output);
+		bool GetHasChildNodes();
+		bool GetIsTextElement();
+		bool GetReadOnly();
+		IDOMNode GetDOMNode();
+		IXMLDocument GetOwnerDocument();
+		IXMLNode GetParentNode();
+		IXMLNodeCollection GetCollection();
+		IXMLNodeList GetAttributeNodes();
+		IXMLNodeList GetChildNodes();
+		TNodeType GetNodeType();
+		object GetAttribute(string AttrName);
+		object GetNodeValue();
+		string GetLocalName();
+		string GetNamespaceURI();
+		string GetNodeName();
+		string GetPrefix();
+		string GetText();
+		string GetXML();
+		void SetAttribute(string AttrName, object Value);
+		void SetNodeValue(object Value);
+		void SetReadOnly(bool Value);
+		void SetText(string Value);
+		void TransformNode(IXMLNode stylesheet, ref string output);
 	}
 
 	[Guid("6C819037-AB66-4AA8-B2A5-958EDA8627B7")]
@@ -661,6 +746,8 @@ namespace Elrevia.Vcl
 		void  RegisterChildNodes([In] String[] TagNames, [In] params TXMLNode.XmlNodeClass[] NodeClasses);
 		void  SetCollection([In] TXMLNodeCollection Value);
 		void  SetParentNode([In] TXMLNode Value);
+		TNodeClassInfo[] GetChildNodeClasses();
+		TXMLNode GetHostNode();
 	}
 
 	[Guid("395950C2-7E5D-11D4-83DA-00C04F60B2DD")]

@@ -75,7 +75,7 @@ namespace Elrevia.Vcl
 
         [CLSCompliant(false)]
         [System.Runtime.InteropServices.ComVisible(false)]
-        public class ImageListClassInfo : TResHandleWrapper.jy
+        public class ImageListClassInfo : TResHandleWrapper.ResHandleWrapperClass
         {
             public static TImageListHandle.ImageListClassInfo SharedInstance;
 
@@ -83,7 +83,7 @@ namespace Elrevia.Vcl
             public ImageListClassInfo()
             {
                 FInstanceTypeHandle = typeof(TImageListHandle).TypeHandle;
-                FClassParent = TResHandleWrapper.jy.clo;
+                FClassParent = TResHandleWrapper.ResHandleWrapperClass.Instance;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]

@@ -819,9 +819,9 @@ namespace LorlaRel.NDK
 			return assigned;
 		}
 
-		protected internal override void eNtomsc7UI()
+		protected internal override void setUp()
 		{
-			base.eNtomsc7UI();
+			base.setUp();
 			isShapeTypeResolved = false;
 			App.Attributes.TextFields tokens = new App.Attributes.TextFields();
 			// With no known shape type, a probing pass only records which section kinds exist. The
@@ -885,7 +885,7 @@ namespace LorlaRel.NDK
 		{
 			FSubType |= DRAROVEL_LayerSubType.gisLayerSubTypePersistent | DRAROVEL_LayerSubType.gisLayerSubTypeInMemory;
 			arcShapes = null;
-			// Unknown makes eNtomsc7UI probe the file unless PreRecognize sets a type first.
+			// Unknown makes setUp probe the file unless PreRecognize sets a type first.
 			ShapeType = DRAROVEL_ShapeType.gisShapeTypeUnknown;
 		}
 
@@ -1099,7 +1099,7 @@ namespace LorlaRel.NDK
 				public LayerE00Factory() 
 				{
 					FInstanceTypeHandle = typeof(DRAROVEL_LayerE00).TypeHandle;
-					FClassParent = (DRAROVEL_LayerVector.LayerVectorClass.dhk);
+					FClassParent = (DRAROVEL_LayerVector.LayerVectorClass.Instance);
 				}
 
 				public override

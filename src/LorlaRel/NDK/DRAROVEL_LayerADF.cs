@@ -685,7 +685,7 @@ public class DRAROVEL_LayerADF : LorlaRel.NDK.DRAROVEL_LayerPixel
     }
   }
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-  protected internal override unsafe void eNtomsc7UI()
+  protected internal override unsafe void setUp()
   {
     LorlaRel.NDK.DRAROVEL_Extent emptyExtent = LorlaRel.NDK.Units.GisDefs.GisExtent(0, 0, 0, 0);
     LorlaRel.NDK.DRAROVEL_Extent extent = new LorlaRel.NDK.DRAROVEL_Extent();
@@ -874,7 +874,7 @@ public class DRAROVEL_LayerADF : LorlaRel.NDK.DRAROVEL_LayerPixel
         FMinZ = 3.4E+38f;
         prepareMinMaxZ(-1);
       }
-      base.eNtomsc7UI();
+      base.setUp();
       if (LorlaRel.NDK.Units.GisDefs.SafeFileExists(Path))
         FAge = (System.DateTime)LorlaRel.NDK.Units.GisDefs.GisFileAge(Path);
       System.Object[] infoArgs = new System.Object[2];

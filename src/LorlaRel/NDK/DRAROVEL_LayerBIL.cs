@@ -254,7 +254,7 @@ namespace LorlaRel.NDK
         }
 
         /// <inheritdoc/>
-        protected internal override unsafe void eNtomsc7UI()
+        protected internal override unsafe void setUp()
         {
             int      i ;
             string   sExt ;
@@ -386,7 +386,7 @@ namespace LorlaRel.NDK
                     blueTransp[0]  = true ;
                     prepareMinMaxZ( -1 ) ;
                 }
-                base.eNtomsc7UI() ;
+                base.setUp() ;
                  
                 if( FBandsCount >= 3 )
                 {

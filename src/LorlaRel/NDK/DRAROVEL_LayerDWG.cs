@@ -77,9 +77,9 @@ namespace LorlaRel.NDK
     /// <summary>
     /// Opens the layer. It reads the file and builds its shapes while a busy notice is shown.
     /// </summary>
-    protected internal override void eNtomsc7UI(  )
+    protected internal override void setUp(  )
     {
-      base.eNtomsc7UI(  );
+      base.setUp(  );
       if ( (this.Viewer != null) )
       {
         this.Viewer.BusyPrepare(this, Elrevia.Vcl.Units.SysUtils.Format(LorlaRel.NDK.Units.GisResource.GIS_RS_BUSY_READ, new object[] {Name}));
@@ -205,7 +205,7 @@ namespace LorlaRel.NDK
       {
         this.FInstanceTypeHandle = typeof(LorlaRel.NDK.DRAROVEL_LayerDWG).TypeHandle;
         // Links this metaclass to the vector layer's metaclass as its parent.
-        this.FClassParent = LorlaRel.NDK.DRAROVEL_LayerVector.LayerVectorClass.dhk;
+        this.FClassParent = LorlaRel.NDK.DRAROVEL_LayerVector.LayerVectorClass.Instance;
       }
 
       /// <summary>

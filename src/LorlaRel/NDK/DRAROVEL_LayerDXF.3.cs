@@ -52,12 +52,12 @@ namespace LorlaRel.NDK
         }
 
         /// <inheritdoc/>
-        protected internal override void eNtomsc7UI()
+        protected internal override void setUp()
         {
             int idx, subLast, itemLast;
             bool entitiesFound;
             object streamObj, stylesObj, colorsObj, lineStylesObj, brushesObj, blocksObj;
-            base.eNtomsc7UI();
+            base.setUp();
             // With an empty Path nothing is read, but the file label below is still set. FAge is
             // set only when the file exists.
             if (Elrevia.Delphi.Units.System.CompareStrings( Path, string.Empty ) != 0)

@@ -417,7 +417,7 @@ DRAROVEL_DimensionType.gisDimensionTypeZ ) || ( ((FortuneTriangulator)(this.Tria
 
         public DelaunayLayerClass() {
           FInstanceTypeHandle = typeof(DRAROVEL_LayerDelaunay).TypeHandle;
-          FClassParent = DRAROVEL_LayerVector.LayerVectorClass.dhk;
+          FClassParent = DRAROVEL_LayerVector.LayerVectorClass.Instance;
         }
 
         static DelaunayLayerClass() {

@@ -120,7 +120,7 @@ namespace LorlaRel.NDK
 			}
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		internal protected override unsafe void eNtomsc7UI()
+		internal protected override unsafe void setUp()
 		{
 			// When bit 16 of the kernel type is set, opening fails with code 2 before any native
 			// call.
@@ -368,7 +368,7 @@ namespace LorlaRel.NDK
 				{
 					isProgressiveView = true;
 				}
-				// A world file is chosen before base.eNtomsc7UI runs, and only for the listed
+				// A world file is chosen before base.setUp runs, and only for the listed
 				// extensions.
 				if (Elrevia.Delphi.Units.System.CompareStrings(ext, Strings.ResourceStrings.ResolveString(394194)) == 0)
 				{
@@ -402,7 +402,7 @@ namespace LorlaRel.NDK
 				{
 					SetupWorldFile(this, Strings.ResourceStrings.ResolveString(394472), Strings.ResourceStrings.ResolveString(394484));
 				}
-				base.eNtomsc7UI();
+				base.setUp();
 				// The file age is read only when the path exists as a file.
 				if (LorlaRel.NDK.Units.GisDefs.SafeFileExists(Path))
 				{

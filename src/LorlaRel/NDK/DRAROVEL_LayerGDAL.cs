@@ -77,7 +77,7 @@ namespace LorlaRel.NDK
       return result;
     }
 
-    protected internal override void eNtomsc7UI()
+    protected internal override void setUp()
     {
       if (LorlaRel.NDK.Units.GisDefs.IsStringEmpty(GdalDllPath)) {
         GdalDllPath = Strings.ResourceStrings.ResolveString(577314);
@@ -268,7 +268,7 @@ namespace LorlaRel.NDK
             (byte)(loader.SourceHandle.m1frstOUX(i, 1) & 0xFF));
         }
 
-        base.eNtomsc7UI();
+        base.setUp();
 
         if (LorlaRel.NDK.Units.GisDefs.SafeFileExists(Path)) {
           FAge = (DateTime)LorlaRel.NDK.Units.GisDefs.GisFileAge(Path);

@@ -25,7 +25,7 @@ namespace LorlaRel.NDK {
         public LayerGdfClassInfo() {
           Bootstrap.RuntimeInitializer.Initialize();
           FInstanceTypeHandle = typeof(DRAROVEL_LayerGDF).TypeHandle;
-          FClassParent = DRAROVEL_LayerVector.LayerVectorClass.dhk;
+          FClassParent = DRAROVEL_LayerVector.LayerVectorClass.Instance;
         }
         static LayerGdfClassInfo() {
           Bootstrap.RuntimeInitializer.Initialize();
@@ -990,8 +990,8 @@ namespace LorlaRel.NDK {
 
     #region protected methods
 
-        protected internal override void eNtomsc7UI() {
-          base.eNtomsc7UI();
+        protected internal override void setUp() {
+          base.setUp();
           FileStream=(new DRAROVEL_BufferedFileStream(Path,DRAROVEL_StreamMode.gisStreamModeRead));
           if (Viewer != null)
           {

@@ -828,13 +828,13 @@ namespace LorlaRel.NDK
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		protected internal override void eNtomsc7UI(
+		protected internal override void setUp(
 		)
 		{
 			System.Exception error;
 			App.ShapeValues.ShapeReference streamData;
 
-			base.eNtomsc7UI();
+			base.setUp();
 			SupportedShapes = DRAROVEL_ShapeSet.gisShapeTypePoint
 				| DRAROVEL_ShapeSet.gisShapeTypeMultiPoint
 				| DRAROVEL_ShapeSet.gisShapeTypeArc;
@@ -1509,7 +1509,7 @@ namespace LorlaRel.NDK
 			) : base()
 			{
 				FInstanceTypeHandle = typeof(LorlaRel.NDK.DRAROVEL_LayerGPX).TypeHandle;
-				FClassParent = LorlaRel.NDK.DRAROVEL_LayerVector.LayerVectorClass.dhk;
+				FClassParent = LorlaRel.NDK.DRAROVEL_LayerVector.LayerVectorClass.Instance;
 			}
 
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -1120,9 +1120,9 @@ namespace LorlaRel.NDK {
                return result;
           }
           /// <inheritdoc/>
-          protected internal override void eNtomsc7UI()
+          protected internal override void setUp()
           {
-               base.eNtomsc7UI();
+               base.setUp();
                parsingFromViewer = false;
                inFolder = false;
                inDocument = false;
@@ -1672,7 +1672,7 @@ namespace LorlaRel.NDK {
                public KmlLayerFactory()
                {
                     FInstanceTypeHandle = typeof(DRAROVEL_LayerKML).TypeHandle;
-                    FClassParent = DRAROVEL_LayerVector.LayerVectorClass.dhk;
+                    FClassParent = DRAROVEL_LayerVector.LayerVectorClass.Instance;
                }
 
                /// <summary>

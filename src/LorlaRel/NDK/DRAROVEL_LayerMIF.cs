@@ -1467,7 +1467,7 @@ namespace LorlaRel.NDK
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		protected internal override void eNtomsc7UI(
+		protected internal override void setUp(
 		)
 		{
 			TokenSource source = default( TokenSource );
@@ -1477,7 +1477,7 @@ namespace LorlaRel.NDK
 			String arg4;
 			object obj;
 
-			base.eNtomsc7UI();
+			base.setUp();
 
 			if( Elrevia.Delphi.Units.System.CompareStrings( this.PathMIF, "" ) != 0 ) 
 			{
@@ -2299,7 +2299,7 @@ namespace LorlaRel.NDK
 			)
 			{
 				FInstanceTypeHandle = typeof(DRAROVEL_LayerMIF).TypeHandle;
-				FClassParent = DRAROVEL_LayerVector.LayerVectorClass.dhk;
+				FClassParent = DRAROVEL_LayerVector.LayerVectorClass.Instance;
 			}
 
 			/// <summary>

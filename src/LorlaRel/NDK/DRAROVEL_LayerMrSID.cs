@@ -286,7 +286,7 @@ namespace LorlaRel.NDK
 			System.Int32 cr;
 			try
 			{
-				// PixelBufferSize is 0 on the first open, so buffer sizing is left to eNtomsc7UI.
+				// PixelBufferSize is 0 on the first open, so buffer sizing is left to setUp.
 				// On a reopen after Dormant, which drops PixelBuffer, the buffer is reallocated
 				// and registered again. It never shrinks.
 				if ( PixelBufferSize > 0 )
@@ -752,12 +752,12 @@ namespace LorlaRel.NDK
 		}
 
 		/// <summary>
-		/// Opens the image and sets up the pixel layout before base.eNtomsc7UI: size, georeference,
+		/// Opens the image and sets up the pixel layout before base.setUp: size, georeference,
 		/// band count, data type, strip buffer and bitmap header. The coordinate system and file
 		/// info follow. Any failure after OpenImage surfaces as a read error for Path.
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
-		protected internal override void eNtomsc7UI(
+		protected internal override void setUp(
 		)
 		{
 			ExtentBounds.ExtentBoundsRecord prec = default( ExtentBounds.ExtentBoundsRecord );
@@ -845,7 +845,7 @@ namespace LorlaRel.NDK
 					case 8: LineBytes = 8 * wi;
 					break;
 					// An unknown data type leaves here before the buffer and header are set up and
-					// before base.eNtomsc7UI runs.
+					// before base.setUp runs.
 					default:
 						return;
 				}
@@ -897,7 +897,7 @@ namespace LorlaRel.NDK
 				// Empties the strip cache so the first line request decodes a strip.
 				StripRowCount = 0 ;
 
-				base.eNtomsc7UI(  ) ;
+				base.setUp(  ) ;
 				specialImport = true;
 
 				if ( LorlaRel.NDK.Units.GisDefs.SafeFileExists( Path ) )
@@ -1093,7 +1093,7 @@ namespace LorlaRel.NDK
 
 				rowBytes = StripColumns * 3 ;
 				// Cache hit: the requested line and column span lie inside the strip loaded last
-				// time at the same zoom. StripRowCount 0, set by Dormant and eNtomsc7UI, forces a
+				// time at the same zoom. StripRowCount 0, set by Dormant and setUp, forces a
 				// reload. A zoom change is caught by comparing ZoomFactor with StripZoom.
 				if ( ( StripRowCount > 0 ) && ( ZoomFactor == StripZoom ) &&
 						( _linenr >= StripStartLine ) && ( _linenr < (StripStartLine+StripRowCount)) &&
@@ -1526,7 +1526,7 @@ namespace LorlaRel.NDK
 			[System.Runtime.InteropServices.In] System.Byte[] _buffer
 		)
 		{
-			eNtomsc7UI();
+			setUp();
 			try
 			{
 				LorlaRel.NDK.Units.GisLayerMrSID.fnLoadStrip(ImageHandle, 0, FBitHeight, 0, FBitWidth);

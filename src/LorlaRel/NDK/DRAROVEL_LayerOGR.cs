@@ -184,13 +184,13 @@ namespace LorlaRel.NDK
       }
 
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-      protected internal unsafe override void  eNtomsc7UI(  )
+      protected internal unsafe override void  setUp(  )
       {
         byte[] extentBytes = default( byte[] ) ;
         IntPtr wktPtr = default( IntPtr ) ;
         Extents.ExtentBuffer extent;
 
-        base.eNtomsc7UI(  );
+        base.setUp(  );
         // An empty DLL path falls back to the built-in library path.
         if ( Units.GisDefs.IsStringEmpty( FDLLPath ) ) {
           FDLLPath = Strings.ResourceStrings.ResolveString( 579116 );
@@ -362,7 +362,7 @@ namespace LorlaRel.NDK
         base.cursorFirstInternal( _cursor , _viewerCS , _extent , _query , _shape , _de9i , _skipDeleted ) ;
         // The requested extent is clipped to ±1E37, so OGR always receives finite filter
         // coordinates, even for a whole-world request.
-        filterExtent = Units.GisDefs.GisCommonExtent( cursorState[_cursor].GPgClyag8 , Units.GisDefs.GisExtent( -1E37 , -1E37 , 1E37 , 1E37 ) ) ;
+        filterExtent = Units.GisDefs.GisCommonExtent( cursorState[_cursor].Extent , Units.GisDefs.GisExtent( -1E37 , -1E37 , 1E37 , 1E37 ) ) ;
         Units.GisLayerOGR.OGR_L_SetSpatialFilterRect( poLayer , filterExtent.XMin , filterExtent.YMin , filterExtent.XMax , filterExtent.YMax ) ;
         // Reading restarts after the filter is set. There is one OGR read position per layer, so
         // all cursors share it.
@@ -417,7 +417,7 @@ namespace LorlaRel.NDK
           }
           // Deleted shapes are skipped only when the cursor was opened with skipping enabled; the
           // scope test applies in both cases.
-          if ( ( (  !cursorState[_cursor].Dphstr1AE ) || (  !CursorBuffers[_cursor].Shape.IsDeleted ) ) ) {
+          if ( ( (  !cursorState[_cursor].SkipDeleted ) || (  !CursorBuffers[_cursor].Shape.IsDeleted ) ) ) {
             if ( isInScope( CursorBuffers[_cursor].Shape , _cursor ) ) {
               break;
             }
@@ -504,7 +504,7 @@ namespace LorlaRel.NDK
           Bootstrap.RuntimeInitializer.Initialize();
 
           FInstanceTypeHandle = typeof( DRAROVEL_LayerOGR ).TypeHandle ;
-          FClassParent = DRAROVEL_LayerVector.LayerVectorClass.dhk ;
+          FClassParent = DRAROVEL_LayerVector.LayerVectorClass.Instance ;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -98,9 +98,9 @@ namespace LorlaRel.NDK
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		protected internal override unsafe void eNtomsc7UI()
+		protected internal override unsafe void setUp()
 		{
-			base.eNtomsc7UI();
+			base.setUp();
 
 			// The node coordinate store exists only while the file is read and is freed in the
 			// finally block below.
@@ -264,7 +264,7 @@ namespace LorlaRel.NDK
                 Bootstrap.RuntimeInitializer.Initialize();
 
 				FInstanceTypeHandle = typeof(DRAROVEL_LayerOSM).TypeHandle;
-				FClassParent = DRAROVEL_LayerVector.LayerVectorClass.dhk;
+				FClassParent = DRAROVEL_LayerVector.LayerVectorClass.Instance;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			static OsmLayerClass()

@@ -21,7 +21,7 @@ namespace LorlaRel.NDK
 		internal Elrevia.Vcl.TTransparentMode TransparentMode;
 		internal Elrevia.Vcl.TBitmap InfoBitmap;
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		protected internal override void eNtomsc7UI()
+		protected internal override void setUp()
 		{
 			// The branch below runs only when the loaded bitmap reports a transparency other than
 			// this value.
@@ -119,7 +119,7 @@ namespace LorlaRel.NDK
 				{
 					setWorldFile(global::Strings.ResourceStrings.ResolveString(393540));
 				}
-				base.eNtomsc7UI();
+				base.setUp();
 				// Stream-backed layers have no file, so their age is left unset.
 				if (Units.GisDefs.SafeFileExists(Path))
 				{

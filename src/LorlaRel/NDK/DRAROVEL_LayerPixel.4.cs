@@ -432,8 +432,8 @@ namespace LorlaRel.NDK
 			// Inclusive bounds covering the whole image.
 			workSrcRect = Elrevia.Vcl.Units.Types.Rect(0, 0, FCellWidth - 1, FCellHeight - 1);
 		}
-		[MethodImpl(MethodImplOptions.NoInlining)] protected internal override void eNtomsc7UI(){
-			base.eNtomsc7UI();
+		[MethodImpl(MethodImplOptions.NoInlining)] protected internal override void setUp(){
+			base.setUp();
 			// Cell size falls back to the bitmap size.
 			if (FCellWidth == 0) {
 				FCellWidth = FBitWidth;

@@ -395,20 +395,20 @@ namespace LorlaRel.NDK {
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public override void Paint() {
-            DRAROVEL_PaintLayerEventArgs a;
+            DRAROVEL_LayerEventArgs a;
             // Nothing is painted at zoom 0.
             if (Viewer.Zoom != 0) {
                 // An assigned paint handler replaces Draw entirely. The event args are freed even
                 // if the handler throws.
                 if (FOnPaintLayer != null) {
-                    a = new DRAROVEL_PaintLayerEventArgs(this);
+                    a = new DRAROVEL_LayerEventArgs(this);
                     try {
                         FOnPaintLayer(Viewer, a);
                     } finally {
                         object b;
                         b = a;
                         GisDefs.FreeObject(ref b);
-                        a = b as DRAROVEL_PaintLayerEventArgs;
+                        a = b as DRAROVEL_LayerEventArgs;
                     }
                 } else {
                     Draw();

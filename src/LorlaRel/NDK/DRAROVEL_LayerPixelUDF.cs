@@ -142,7 +142,7 @@ using LorlaRel.NDK.Units ;
 		/// Sets the layer up from the OnSetUp handler, or from fixed defaults when none is
 		/// attached. Any failure is rethrown as EGIS_Exception with the file-read message and Path.
 		/// </summary>
-		protected internal override void eNtomsc7UI (
+		protected internal override void setUp (
 		)
 		{
 			try
@@ -198,7 +198,7 @@ using LorlaRel.NDK.Units ;
 				// the sizes and bit counts set above.
 				Extent = extent ;
 				   
-				base.eNtomsc7UI() ;
+				base.setUp() ;
 			}
 			catch( Exception e )
 			{

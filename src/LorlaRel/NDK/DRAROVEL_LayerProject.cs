@@ -247,12 +247,12 @@ namespace LorlaRel.NDK
 		
 		/// <inheritdoc/>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		protected internal override void eNtomsc7UI(
+		protected internal override void setUp(
 		)
 		{
 			// Base setup runs before the sub-layers are loaded. openInternal may throw after some
 			// layers have already been added.
-			base.eNtomsc7UI();
+			base.setUp();
 			
 			FFileInfo = Strings.ResourceStrings.ResolveString( 587302 );
 			
@@ -412,14 +412,14 @@ namespace LorlaRel.NDK
 				// An attached paint handler replaces Draw entirely. The event args are freed even
 				// if the handler throws.
 				if ( FOnPaintLayer != null ) {
-					DRAROVEL_PaintLayerEventArgs e = new DRAROVEL_PaintLayerEventArgs( this );
+					DRAROVEL_LayerEventArgs e = new DRAROVEL_LayerEventArgs( this );
 					try {
 						 FOnPaintLayer(Viewer, e);
 					}
 					finally {
 						object obj = e;
 						GisDefs.FreeObject( ref obj );
-						e = obj as DRAROVEL_PaintLayerEventArgs;
+						e = obj as DRAROVEL_LayerEventArgs;
 					}
 				}
 				else {

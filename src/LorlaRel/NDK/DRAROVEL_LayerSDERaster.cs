@@ -25,7 +25,7 @@ namespace LorlaRel.NDK
 	public class DRAROVEL_LayerSDERaster : DRAROVEL_LayerPixelSqlAbstract
 	{
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		protected internal override void eNtomsc7UI()
+		protected internal override void setUp()
 		{
 			int i;
 			RasterSubLayer lay;
@@ -54,7 +54,7 @@ namespace LorlaRel.NDK
 						lay.oDbSDE = SdeDatabase;
 						lay.FSQLParameters.Assign( FSQLParameters);
 						lay.Params.Assign(Params);
-						lay.eNtomsc7UI();
+						lay.setUp();
 						SubLayers.Add( lay);
 						Extent = LorlaRel.NDK.Units.GisDefs.GisMaxExtent( lay.Extent, Extent);
 						CS = lay.CS;
@@ -71,7 +71,7 @@ namespace LorlaRel.NDK
 					}
 				}
 
-				base.eNtomsc7UI();
+				base.setUp();
 				FFileInfo = "Subtype: Raster; MRF";
 			}
 			catch (Exception __Exception)
@@ -92,7 +92,7 @@ namespace LorlaRel.NDK
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal void setUpInternal2()
 		{
-			base.eNtomsc7UI();
+			base.setUp();
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -1552,12 +1552,12 @@ namespace LorlaRel.NDK {
       /// <summary>
       ///   Open a database.
       ///   </summary>
-		protected internal override void eNtomsc7UI() {
+		protected internal override void setUp() {
 			DRAROVEL_DimensionType _dim = default (DRAROVEL_DimensionType);
 			FUseRTree = false;
 			// The R-tree is turned off before opening; the database does spatial filtering in
 			// cursorFirst.
-			base.eNtomsc7UI();
+			base.setUp();
 			macroConnect();
 			MultiUserMode = oGisDB.MultiUserMode;
 			oGisDB.sqlQueryOpen(SysUtils.Format(getCmd(14), new object[] {Table + ""}), 0);
@@ -1710,7 +1710,7 @@ namespace LorlaRel.NDK {
 				string sql_query;
 				string bakJoinExtra;
 				// make macro expansion before other context-dependent macros
-				sql_query = LorlaRel.NDK.Units.GisDefs.ExpandSQLMacros(cursorState[_cursor].BkAA6KiL9, FSQLDialectList);
+				sql_query = LorlaRel.NDK.Units.GisDefs.ExpandSQLMacros(cursorState[_cursor].Query, FSQLDialectList);
 				sql_query = LorlaRel.NDK.Units.GisDefs.ReplaceSQLToken(sql_query, Strings.ResourceStrings.ResolveString(411108), getCmdGEOUID(1) + "");
 				// Queries with tokens the database cannot evaluate are opened without the filter;
 				// cursorNext then checks scope on each shape instead.
@@ -1726,16 +1726,16 @@ namespace LorlaRel.NDK {
 				DRAROVEL_Extent saveExtent;
 				bool short_query;
 				// Whole-world and empty extents always use the unrestricted query.
-				if (LorlaRel.NDK.Units.GisDefs.GisIsWholeWorld(cursorState[_cursor].dhj) || LorlaRel.NDK.Units.GisDefs.GisIsNoWorld(cursorState[_cursor].dhj)) {
+				if (LorlaRel.NDK.Units.GisDefs.GisIsWholeWorld(cursorState[_cursor].RawExtent) || LorlaRel.NDK.Units.GisDefs.GisIsNoWorld(cursorState[_cursor].RawExtent)) {
 					short_query = false;
 				}
 				else {
 					// The extent filter is used only when the requested area is below a quarter of
 					// the layer's area. Example: layer 100 x 100 = 10000, request 40 x 40 = 1600 <
 					// 2500, so it is filtered; 60 x 60 = 3600 is not.
-					short_query = LorlaRel.NDK.Units.GisDefs.GisExtentArea(cursorState[_cursor].GPgClyag8) < LorlaRel.NDK.Units.GisDefs.GisExtentArea(this.Extent) / 4;
+					short_query = LorlaRel.NDK.Units.GisDefs.GisExtentArea(cursorState[_cursor].Extent) < LorlaRel.NDK.Units.GisDefs.GisExtentArea(this.Extent) / 4;
 				}
-				if (LorlaRel.NDK.Units.GisDefs.GisIsWholeWorld(cursorState[_cursor].dhj) || !short_query) {
+				if (LorlaRel.NDK.Units.GisDefs.GisIsWholeWorld(cursorState[_cursor].RawExtent) || !short_query) {
 					// whole world or a large part of it
 					if (Elrevia.Delphi.Units.System.CompareStrings(sql_query, "") == 0 || cursorSql[_cursor].HasSqlTokens) {
 						oGisDB.sqlQueryOpen(SysUtils.Format(getCmd(21) + bakJoinExtra, new object[] {ViewFeatures, TableGeometry}), _cursor);
@@ -1747,7 +1747,7 @@ namespace LorlaRel.NDK {
 				else {
 					// Clips the extent to plus or minus 1e37 so the values written into SQL stay
 					// finite.
-					saveExtent = LorlaRel.NDK.Units.GisDefs.GisCommonExtent(cursorState[_cursor].GPgClyag8, LorlaRel.NDK.Units.GisDefs.GisExtent(-1.0e+37, -1.0e+37, 1.0e+37, 1.0e+37));
+					saveExtent = LorlaRel.NDK.Units.GisDefs.GisCommonExtent(cursorState[_cursor].Extent, LorlaRel.NDK.Units.GisDefs.GisExtent(-1.0e+37, -1.0e+37, 1.0e+37, 1.0e+37));
 					// extent limited query
 					if (Elrevia.Delphi.Units.System.CompareStrings(sql_query, "") == 0 || cursorSql[_cursor].HasSqlTokens) {
 						oGisDB.sqlQueryOpen(SysUtils.Format(getCmd(19) + bakJoinExtra, new object[] {ViewFeatures, TableGeometry, LorlaRel.NDK.Units.GisDefs.DotFloatToStr(saveExtent.XMin), LorlaRel.NDK.Units.GisDefs.DotFloatToStr(saveExtent.XMax), LorlaRel.NDK.Units.GisDefs.DotFloatToStr(saveExtent.YMin), LorlaRel.NDK.Units.GisDefs.DotFloatToStr(saveExtent.YMax)
@@ -1805,11 +1805,11 @@ namespace LorlaRel.NDK {
 					// Removing the candidate keeps an edited shape that was also returned from the
 					// query from being listed twice.
 					removeCandidate(_cursor, cursorSql[_cursor].CurrentShape);
-					if (!cursorState[_cursor].Dphstr1AE || !cursorSql[_cursor].CurrentShape.IsDeleted) {
+					if (!cursorState[_cursor].SkipDeleted || !cursorSql[_cursor].CurrentShape.IsDeleted) {
 						// Cheap accept: a plain shape with no tokens, no shape filter and no
 						// small-size paint test is taken as is; otherwise the full scope test
 						// decides.
-						if (!cursorSql[_cursor].CurrentShape.IsEditable && !cursorSql[_cursor].HasSqlTokens && cursorState[_cursor].r4pNyfjE8 == null && (Viewer == null || !Viewer.InPaint || cursorSql[_cursor].CurrentShape.SmartSize == 0) || isInScope(cursorSql[_cursor].CurrentShape, _cursor)) {
+						if (!cursorSql[_cursor].CurrentShape.IsEditable && !cursorSql[_cursor].HasSqlTokens && cursorState[_cursor].Shape == null && (Viewer == null || !Viewer.InPaint || cursorSql[_cursor].CurrentShape.SmartSize == 0) || isInScope(cursorSql[_cursor].CurrentShape, _cursor)) {
 							break;
 						}
 					}

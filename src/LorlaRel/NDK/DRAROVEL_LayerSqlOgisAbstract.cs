@@ -1253,7 +1253,7 @@ namespace LorlaRel.NDK {
 					try
 					{
 						// Shape type codes written to the master row are point 1, multipoint 7,
-						// arc 9, polygon 11 and anything else 0. eNtomsc7UI and GetAvailableLayers
+						// arc 9, polygon 11 and anything else 0. setUp and GetAvailableLayers
 						// map them back.
 						switch ( _type )
 						{
@@ -2428,14 +2428,14 @@ namespace LorlaRel.NDK {
 		/// (GIS_RS_ERR_LAYERNOEXIST), and its getCmd(89) column must equal 2.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		protected internal override void eNtomsc7UI(
+		protected internal override void setUp(
 		)
 		{
 			{
 			this.FUseRTree = false;
 			}
 
-			base.eNtomsc7UI(
+			base.setUp(
 			);
 			this.macroConnect(
 				 );
@@ -2749,7 +2749,7 @@ namespace LorlaRel.NDK {
 				// HasMacroTokens records whether other tokens remain. Such a filter is not sent to
 				// the database: the unfiltered template is used instead, and cursorNext checks
 				// each shape with isInScope.
-				cmd = LorlaRel.NDK.Units.GisDefs.ExpandSQLMacros( cursorState[_cursor].BkAA6KiL9, FSQLDialectList );
+				cmd = LorlaRel.NDK.Units.GisDefs.ExpandSQLMacros( cursorState[_cursor].Query, FSQLDialectList );
 				cmd = LorlaRel.NDK.Units.GisDefs.ReplaceSQLToken( cmd, Strings.ResourceStrings.ResolveString(427150), getCmdGEOUID( 1 ) );
 				cursorSql[_cursor].HasMacroTokens = LorlaRel.NDK.Units.GisDefs.TestSQLTokens( cmd, Strings.ResourceStrings.ResolveString(427168) );
 				// The final template argument is the qualified uid expression. The exception is a
@@ -2767,7 +2767,7 @@ namespace LorlaRel.NDK {
 
 				// A whole-world extent needs no spatial condition. The remaining storage uses
 				// commands 34 and 35 in both branches, so its query never carries the extent.
-				if (LorlaRel.NDK.Units.GisDefs.GisIsWholeWorld( cursorState[_cursor].dhj ))
+				if (LorlaRel.NDK.Units.GisDefs.GisIsWholeWorld( cursorState[_cursor].RawExtent ))
 				{
 					if (( Elrevia.Delphi.Units.System.CompareStrings( cmd, "" ) == 0 ) || ( cursorSql[_cursor].HasMacroTokens ))
 					{
@@ -2803,7 +2803,7 @@ namespace LorlaRel.NDK {
 				{
 					// The search extent is clipped to ±1e37 before it is formatted; an XMax of
 					// 1e40, for example, is sent as 1e37.
-					srcExt = LorlaRel.NDK.Units.GisDefs.GisCommonExtent( cursorState[_cursor].GPgClyag8, LorlaRel.NDK.Units.GisDefs.GisExtent( -1e+37, -1e+37, 1e+37, 1e+37 ) );
+					srcExt = LorlaRel.NDK.Units.GisDefs.GisCommonExtent( cursorState[_cursor].Extent, LorlaRel.NDK.Units.GisDefs.GisExtent( -1e+37, -1e+37, 1e+37, 1e+37 ) );
 					if (( Elrevia.Delphi.Units.System.CompareStrings( cmd, "" ) == 0 ) || ( cursorSql[_cursor].HasMacroTokens ))
 					{
 						if (( isBlob ) || ( isWkt ))
@@ -2911,15 +2911,15 @@ namespace LorlaRel.NDK {
 					removeCandidate(
 						_cursor,
 						cursorSql[_cursor].CurrentShape );
-					// Deleted shapes are skipped only when the cursor state's Dphstr1AE flag is
+					// Deleted shapes are skipped only when the cursor state's SkipDeleted flag is
 					// set.
-					if (( ( !( cursorState[_cursor].Dphstr1AE ) ) || ( !( cursorSql[_cursor].CurrentShape.IsDeleted ) ) ))
+					if (( ( !( cursorState[_cursor].SkipDeleted ) ) || ( !( cursorSql[_cursor].CurrentShape.IsDeleted ) ) ))
 					{
 						// A shape is accepted without isInScope only when all of these hold: it is
-						// not editable, the SQL filter was complete, the cursor state's r4pNyfjE8
+						// not editable, the SQL filter was complete, the cursor state's Shape
 						// is null, and either there is no viewer painting or the shape's SmartSize
 						// is 0.
-						if (( ( !cursorSql[_cursor].CurrentShape.IsEditable ) && ( !cursorSql[_cursor].HasMacroTokens ) && ( cursorState[_cursor].r4pNyfjE8 == null ) && ( ( Viewer == null ) || ( !( Viewer.InPaint ) ) || ( cursorSql[_cursor].CurrentShape.SmartSize == 0 ) ) ) || ( isInScope( cursorSql[_cursor].CurrentShape, _cursor ) ))
+						if (( ( !cursorSql[_cursor].CurrentShape.IsEditable ) && ( !cursorSql[_cursor].HasMacroTokens ) && ( cursorState[_cursor].Shape == null ) && ( ( Viewer == null ) || ( !( Viewer.InPaint ) ) || ( cursorSql[_cursor].CurrentShape.SmartSize == 0 ) ) ) || ( isInScope( cursorSql[_cursor].CurrentShape, _cursor ) ))
 						{
 							return;
 						}
@@ -3623,7 +3623,7 @@ namespace LorlaRel.NDK {
 
 		/// <summary>
 		/// Lists master entries by name with a type code: point 1, multipoint 2, arc 3, polygon 4.
-		/// Stored codes are first mapped as in eNtomsc7UI, so unknown codes are listed as point. An
+		/// Stored codes are first mapped as in setUp, so unknown codes are listed as point. An
 		/// error keeps the entries read so far.
 		/// </summary>
 		public override Elrevia.Vcl.TStrings GetAvailableLayers(

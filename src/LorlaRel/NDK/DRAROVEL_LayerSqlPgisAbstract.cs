@@ -2229,10 +2229,10 @@ namespace LorlaRel.NDK
 		/// </para>
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		internal protected override void  eNtomsc7UI()
+		internal protected override void  setUp()
 		{
 			FUseRTree = false;
-			base.eNtomsc7UI();
+			base.setUp();
 			macroConnect();
 
 			oGisDB.sqlQueryOpen(Elrevia.Vcl.Units.SysUtils.Format(getCmd(7), new object[] {strCatalog, strSchema, strName}), 0);
@@ -2367,7 +2367,7 @@ namespace LorlaRel.NDK
 
 			fixGEOUID = -1;
 			FFileInfo = Strings.ResourceStrings.ResolveString(522910);
-		} // eNtomsc7UI
+		} // setUp
 
 		/// <summary>
 		/// <para>
@@ -2508,7 +2508,7 @@ namespace LorlaRel.NDK
 				prepareCandidates( _cursor ) ;
 				prepareColumnsNames();
 
-				string flt = LorlaRel.NDK.Units.GisDefs.ExpandSQLMacros( cursorState[_cursor].BkAA6KiL9, FSQLDialectList ) ;
+				string flt = LorlaRel.NDK.Units.GisDefs.ExpandSQLMacros( cursorState[_cursor].Query, FSQLDialectList ) ;
 				flt = LorlaRel.NDK.Units.GisDefs.ReplaceSQLToken( flt, Strings.ResourceStrings.ResolveString(522984 ), getCmdGEOUID(0));
 				cursorSql[_cursor].HasSqlTokens = LorlaRel.NDK.Units.GisDefs.TestSQLTokens( flt, Strings.ResourceStrings.ResolveString(523002 )) ;
 				cursorSql[_cursor].Candidate = null;
@@ -2542,7 +2542,7 @@ namespace LorlaRel.NDK
 				}
 
 				
-				if (LorlaRel.NDK.Units.GisDefs.GisIsWholeWorld(cursorState[_cursor].dhj))
+				if (LorlaRel.NDK.Units.GisDefs.GisIsWholeWorld(cursorState[_cursor].RawExtent))
 				{
 					if ( Elrevia.Delphi.Units.System.CompareStrings( flt , "" ) == 0 || cursorSql[_cursor].HasSqlTokens )
 					{
@@ -2595,7 +2595,7 @@ namespace LorlaRel.NDK
 				}
 				else
 				{
-					DRAROVEL_Extent secExtent = LorlaRel.NDK.Units.GisDefs.GisCommonExtent(cursorState[_cursor].GPgClyag8, LorlaRel.NDK.Units.GisDefs.GisExtent(-1e+37, -1e+37, 1e+37, 1e+37));
+					DRAROVEL_Extent secExtent = LorlaRel.NDK.Units.GisDefs.GisCommonExtent(cursorState[_cursor].Extent, LorlaRel.NDK.Units.GisDefs.GisExtent(-1e+37, -1e+37, 1e+37, 1e+37));
 
 		if ( Elrevia.Delphi.Units.System.CompareStrings( flt , "" ) == 0 || cursorSql[_cursor].HasSqlTokens )
 		{
@@ -2685,7 +2685,7 @@ namespace LorlaRel.NDK
 					// read from candidate branch
 					removeCandidate( _cursor, cursorSql[_cursor].Candidate ) ;
 					// if deleted and we should omit, get out
-					if ( !cursorState[_cursor].Dphstr1AE || !cursorSql[_cursor].Candidate.IsDeleted )
+					if ( !cursorState[_cursor].SkipDeleted || !cursorSql[_cursor].Candidate.IsDeleted )
 					{
 						// if not editable, and there is no query, and
 						//	(if there is no shape ( both attribute and spatial  not in a viewer and de9i not present )
@@ -2694,7 +2694,7 @@ namespace LorlaRel.NDK
 						// on qsl layers querys requires full table scan, which is very slow
 						if ( !cursorSql[_cursor].Candidate.IsEditable
 							&& !cursorSql[_cursor].HasSqlTokens
-							&& ( ( isDe9iOnServerSide || cursorState[_cursor].r4pNyfjE8 == null )
+							&& ( ( isDe9iOnServerSide || cursorState[_cursor].Shape == null )
 								&& ( Viewer == null || !Viewer.InPaint || cursorSql[_cursor].Candidate.SmartSize == 0 )
 							 ) )
 						{

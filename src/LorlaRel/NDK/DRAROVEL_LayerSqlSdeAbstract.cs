@@ -1410,10 +1410,10 @@ namespace LorlaRel.NDK
     /// optional secondary reference. A last query reads the feature table's fields.
     /// </summary>
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
-    protected internal override void eNtomsc7UI(  ) {
+    protected internal override void setUp(  ) {
       // Set before the base call so the base already sees the R-tree disabled.
       FUseRTree = false ;
-      base.eNtomsc7UI(  ) ;
+      base.setUp(  ) ;
       object wkt ;
       DRAROVEL_Extent extent ;
       try {
@@ -1646,7 +1646,7 @@ namespace LorlaRel.NDK
         base.cursorFirstInternal( _cursor, _viewerCS, _extent, _query, _shape, _de9i, _skipDeleted) ;
         prepareCandidates( _cursor) ;
         String query ;
-        query = GISDEFS.ExpandSQLMacros( cursorState[_cursor].BkAA6KiL9, FSQLDialectList) ;
+        query = GISDEFS.ExpandSQLMacros( cursorState[_cursor].Query, FSQLDialectList) ;
         // Replaces one SQL token with the qualified geometry uid column, then checks whether macro
         // tokens remain.
         query = GISDEFS.ReplaceSQLToken( query, RESSTRINGS.ResolveString( 536752 ), getCmdGEOUID( 1)) ;
@@ -1662,7 +1662,7 @@ namespace LorlaRel.NDK
         // Two cases query features and geometry without the index table: the whole-world extent,
         // and a layer with no first grid level. A first level of 0 or less is also what open sets
         // when the grid sizes cannot be read.
-        if( ( GISDEFS.GisIsWholeWorld(cursorState[_cursor].dhj) ) || ( idxGridSize1 <= 0 ) ) {
+        if( ( GISDEFS.GisIsWholeWorld(cursorState[_cursor].RawExtent) ) || ( idxGridSize1 <= 0 ) ) {
           // An empty filter, or one still holding macro tokens after expansion, uses the
           // unfiltered command. Rows are then checked one by one in cursorNext, where
           // HasMacroTokens forces the isInScope test.
@@ -1688,7 +1688,7 @@ namespace LorlaRel.NDK
           string gridFilter ;
           // The search extent is clipped to ±1e37 so that open-ended extents give finite numbers
           // before division.
-          searchExtent = GISDEFS.GisCommonExtent( cursorState[_cursor].GPgClyag8, GISDEFS.GisExtent( - 1.0E+37, - 1.0E+37, 1.0E+37, 1.0E+37)) ;
+          searchExtent = GISDEFS.GisCommonExtent( cursorState[_cursor].Extent, GISDEFS.GisExtent( - 1.0E+37, - 1.0E+37, 1.0E+37, 1.0E+37)) ;
           // A level 1 cell number is the offset from the false origin divided by the cell size,
           // truncated. Example: falseX -400, idxGridSize1 1000 and XMin 1250 give trunc(1650 /
           // 1000) = 1.
@@ -1796,12 +1796,12 @@ namespace LorlaRel.NDK
           // The shape is removed from the candidates, so an edited shape already met through the
           // query is not returned again from the list.
           removeCandidate( _cursor , cursorSql[_cursor].CurrentShape);
-          if( ( ! ( cursorState[_cursor].Dphstr1AE ) ) || ( ! ( cursorSql[_cursor].CurrentShape.IsDeleted ) ) ) {
+          if( ( ! ( cursorState[_cursor].SkipDeleted ) ) || ( ! ( cursorSql[_cursor].CurrentShape.IsDeleted ) ) ) {
             // A shape can be accepted without the scope test, but only if all of these hold: it is
             // not editable, the filter has no macro tokens, the cursor state field tested for null
             // is null, and the viewer is absent, not painting, or the shape has SmartSize 0. In
             // every other case isInScope decides.
-            if( ( ! ( cursorSql[_cursor].CurrentShape.IsEditable ) ) && ( ! ( cursorSql[_cursor].HasMacroTokens ) ) && ( cursorState[_cursor].r4pNyfjE8 == null ) && ( ( Viewer == null ) || ( ! ( Viewer.InPaint ) ) || ( cursorSql[_cursor].CurrentShape.SmartSize == 0 ) ) || ( isInScope(cursorSql[_cursor].CurrentShape, _cursor) ) )
+            if( ( ! ( cursorSql[_cursor].CurrentShape.IsEditable ) ) && ( ! ( cursorSql[_cursor].HasMacroTokens ) ) && ( cursorState[_cursor].Shape == null ) && ( ( Viewer == null ) || ( ! ( Viewer.InPaint ) ) || ( cursorSql[_cursor].CurrentShape.SmartSize == 0 ) ) || ( isInScope(cursorSql[_cursor].CurrentShape, _cursor) ) )
               return ;
             }
           }

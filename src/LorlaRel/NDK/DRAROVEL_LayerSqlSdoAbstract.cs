@@ -393,12 +393,12 @@ namespace LorlaRel.NDK
 
         /// <inheritdoc/>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected internal override void eNtomsc7UI(
+        protected internal override void setUp(
         )
         {
             // Set before the base call so the base already sees the R-tree switched off.
             FUseRTree = false ;
-            base.eNtomsc7UI() ;
+            base.setUp() ;
             // Parameters are loaded after the base call and before connecting, because sqlConnect
             // uses the connectionString built here.
             LoadParameters() ;
@@ -468,7 +468,7 @@ namespace LorlaRel.NDK
             }
 
             FFileInfo = Strings.ResourceStrings.ResolveString(575424) ;
-        } // eNtomsc7UI 
+        } // setUp 
 
         /// <inheritdoc/>
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -613,8 +613,8 @@ namespace LorlaRel.NDK
             try {
                 sqlPrepareDynaset(
                      _query,
-                     cursorState[_cursor].GPgClyag8,
-                     cursorState[_cursor].dhj,
+                     cursorState[_cursor].Extent,
+                     cursorState[_cursor].RawExtent,
                      _cursor,
                      _shape,
                      _de9i
@@ -723,7 +723,7 @@ namespace LorlaRel.NDK
                     // Deleted shapes are passed over only when the cursor state flag tested here
                     // is set. Otherwise they are returned like any other shape.
                     if ( ! (
-                        cursorState[_cursor].Dphstr1AE
+                        cursorState[_cursor].SkipDeleted
                         && cursorSql[_cursor].currentShape.IsDeleted
                     ) )
                     {
@@ -1156,7 +1156,7 @@ namespace LorlaRel.NDK
                     try {
                         DRAROVEL_Extent _extent ;
                         if (isEmptyIndexColumn()) {
-                            _extent = cursorState[_cursor].GPgClyag8;
+                            _extent = cursorState[_cursor].Extent;
                             if (Items.Count > 0)
                                Items.Delete(0);
                         } else

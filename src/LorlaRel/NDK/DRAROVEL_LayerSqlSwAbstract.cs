@@ -2350,14 +2350,14 @@ _
 	    }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		protected internal override void eNtomsc7UI()
+		protected internal override void setUp()
 	    {
 			string   dims            ;
 			DRAROVEL_Extent     extent          ;
 
 		    FUseRTree                       = false;
 
-			base.eNtomsc7UI() ;
+			base.setUp() ;
 
 			macroConnect() ;
 
@@ -2643,7 +2643,7 @@ _
 				prepareCandidates( _cursor );
 
 				sql = GisDefs.ExpandSQLMacros(
-                                        cursorState[ _cursor ].BkAA6KiL9,
+                                        cursorState[ _cursor ].Query,
 										FSQLDialectList
 									);
 
@@ -2665,7 +2665,7 @@ _
 				else
 					part = JoinPrimary ;
 
-				if ( GisDefs.GisIsWholeWorld( cursorState[ _cursor ].dhj ) )
+				if ( GisDefs.GisIsWholeWorld( cursorState[ _cursor ].RawExtent ) )
 				{
 					if ( string.IsNullOrEmpty( sql ) || cursorSql[_cursor].HasSqlFilter )
 					{
@@ -2767,7 +2767,7 @@ _
 				}
 				else
 				{
-					r1   = GisDefs.GisCommonExtent( cursorState[ _cursor ].GPgClyag8, GisDefs.GisExtent( -1e+037, -1e+037,  1e+037, 1e+037 ) );
+					r1   = GisDefs.GisCommonExtent( cursorState[ _cursor ].Extent, GisDefs.GisExtent( -1e+037, -1e+037,  1e+037, 1e+037 ) );
 
 					if ( string.IsNullOrEmpty( sql ) || cursorSql[_cursor].HasSqlFilter )
 					{
@@ -2943,14 +2943,14 @@ _
 
 					removeCandidate( _cursor, cursorSql[  _cursor ].CurrentShape ) ;
 
-					if ( !cursorState[ _cursor ].Dphstr1AE ||
+					if ( !cursorState[ _cursor ].SkipDeleted ||
 						 !cursorSql[  _cursor ].CurrentShape.IsDeleted
 						)
 					{	
 						if (
 							( cursorSql[  _cursor ].CurrentShape.IsEditable ||
 							  cursorSql[_cursor].HasSqlFilter ||
-							  ( cursorState[ _cursor ].r4pNyfjE8 != null ) ||
+							  ( cursorState[ _cursor ].Shape != null ) ||
 							  ( ( Viewer != null ) && Viewer.InPaint &&
 							    ( cursorSql[  _cursor ].CurrentShape.SmartSize != 0 )
 							  )
@@ -2958,7 +2958,7 @@ _
 						   ) continue ;
 
 						if ( oGisDB.IsMSJET &&
-						     string.IsNullOrEmpty( cursorState[ _cursor ].BkAA6KiL9 ) &&
+						     string.IsNullOrEmpty( cursorState[ _cursor ].Query ) &&
 						     !isInScope( cursorSql[  _cursor ].CurrentShape, _cursor )
 						   ) continue ;
 

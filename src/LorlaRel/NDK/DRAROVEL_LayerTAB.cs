@@ -1863,10 +1863,10 @@ namespace LorlaRel.NDK
 
 		/// <inheritdoc/>
 		[MethodImpl(MethodImplOptions.NoInlining)]   
-		protected internal override void eNtomsc7UI(
+		protected internal override void setUp(
 			) {
 			#region Body
-			base.eNtomsc7UI();
+			base.setUp();
 
 			int
 				cursor ;
@@ -2126,7 +2126,7 @@ namespace LorlaRel.NDK
 			}
 
 			// The file objects may not exist yet when cursors are opened during construction.
-			// eNtomsc7UI registers those cursors later.
+			// setUp registers those cursors later.
 			if (MapFile != null) MapFile.CursorOpen(
 					Result
 				);
@@ -2355,7 +2355,7 @@ namespace LorlaRel.NDK
 
 				// The loop stops only on a shape that passes this check and isInScope. Otherwise
 				// it goes on to the next record.
-				if ( (cursorState[_cursor].Dphstr1AE ==
+				if ( (cursorState[_cursor].SkipDeleted ==
 							 false
 				) ||
 						(Cursors[_cursor].CurrentShape.IsDeleted ==
@@ -2704,7 +2704,7 @@ namespace LorlaRel.NDK
 					UseRTree = false;
 					Items.Clear(  ) ;
 					Fields.Clear(  ) ;
-					eNtomsc7UI(  ) ;
+					setUp(  ) ;
 					UseRTree = useRTree;
 					if (Viewer != null)
 						Viewer.InvalidateExtent( Extent ) ;
@@ -3015,7 +3015,7 @@ namespace LorlaRel.NDK
 				) {
 				#region Body
 		FInstanceTypeHandle = typeof( DRAROVEL_LayerTAB ).TypeHandle;
-		FClassParent = DRAROVEL_LayerVector.LayerVectorClass.dhk;
+		FClassParent = DRAROVEL_LayerVector.LayerVectorClass.Instance;
 				#endregion Body
 		}
 		static 

@@ -62,10 +62,10 @@ namespace LorlaRel.NDK
 			#endregion
 			
 		#region DRAROVEL_LayerTiger_Setup
-		///<inheritdoc cref="LorlaRel.NDK.DRAROVEL_LayerVector.Setup()"/>
-		protected internal override void Setup () 
+		///<inheritdoc cref="LorlaRel.NDK.DRAROVEL_LayerAbstract.setUp()"/>
+		protected internal override void setUp () 
 		{
-            base.Setup();
+            base.setUp();
 
 			StringListGroup lists ;
 			DRAROVEL_Shape shape ;

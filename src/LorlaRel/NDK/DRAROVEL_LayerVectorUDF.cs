@@ -46,7 +46,7 @@ namespace LorlaRel.NDK
 			public UdfClassInfo()
 			{
 				FInstanceTypeHandle = typeof( DRAROVEL_LayerVectorUDF ).TypeHandle;
-				FClassParent = DRAROVEL_LayerVector.LayerVectorClass.dhk;
+				FClassParent = DRAROVEL_LayerVector.LayerVectorClass.Instance;
 			}
 
 			static UdfClassInfo()
@@ -240,15 +240,15 @@ namespace LorlaRel.NDK
 			return result;
 		}
             #endregion
-            #region eNtomsc7UI
+            #region setUp
             [MethodImpl(MethodImplOptions.NoInlining)]
-            protected internal override void eNtomsc7UI()
+            protected internal override void setUp()
             {
             FUseRTree = false;
             // -1 means the last uid is not known yet. The memory load below overwrites it; outside
             // memory mode GetLastUid's scan resolves it on first use.
             lastUid   = -1;
-            base.eNtomsc7UI();
+            base.setUp();
 
 			
 			// Raised before loading so the field loop below works with the structure the callback
@@ -520,14 +520,14 @@ namespace LorlaRel.NDK
 						return;
 					}
 					
-					// Deleted shapes are skipped only when the cursor's Dphstr1AE flag is set.
-					if ( !cursorState[_cursor].Dphstr1AE || 
+					// Deleted shapes are skipped only when the cursor's SkipDeleted flag is set.
+					if ( !cursorState[_cursor].SkipDeleted || 
 						!cursorUdf[_cursor].currentShape.IsDeleted ) { 
 						
 						// A shape that is not editable is accepted without the scope test when
-						// ouK61mlwP is null and either no painting is in progress or SmartSize is
+						// Shape is null and either no painting is in progress or SmartSize is
 						// 0.
-						b = (!cursorUdf[_cursor].currentShape.IsEditable) && (cursorState[_cursor].ouK61mlwP == null) && (((Viewer == null) || (!Viewer.InPaint)) || (cursorUdf[_cursor].currentShape.SmartSize == 0)) ;
+						b = (!cursorUdf[_cursor].currentShape.IsEditable) && (cursorState[_cursor].Shape == null) && (((Viewer == null) || (!Viewer.InPaint)) || (cursorUdf[_cursor].currentShape.SmartSize == 0)) ;
                         
 						if ( b || isInScope(cursorUdf[_cursor].currentShape, _cursor) )
 						    break;
@@ -800,7 +800,7 @@ try {
 	        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
             {
-				// Only stores the flag; eNtomsc7UI and the cursor methods read it to choose
+				// Only stores the flag; setUp and the cursor methods read it to choose
 				// between the memory and callback paths.
 				FInMemory = value;
             }

@@ -12,7 +12,7 @@ namespace LorlaRel.NDK
 		internal Elrevia.Vcl.TStringList foundLayerList;
 		internal DRAROVEL_FileWFS wfsFile;
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		protected internal override void eNtomsc7UI()
+		protected internal override void setUp()
 		{
 			if(wfsFile==null)
 			{
@@ -40,7 +40,7 @@ namespace LorlaRel.NDK
 			}
 			try
 			{
-				base.eNtomsc7UI();
+				base.setUp();
 			}
 			catch(System.Exception excpt)
 			{
@@ -226,7 +226,7 @@ namespace LorlaRel.NDK
 			{
 				Bootstrap.RuntimeInitializer.Initialize();
 				FInstanceTypeHandle=typeof(DRAROVEL_LayerWFS).TypeHandle;
-				FClassParent=DRAROVEL_LayerVector.LayerVectorClass.dhk;
+				FClassParent=DRAROVEL_LayerVector.LayerVectorClass.Instance;
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			static ClassInfo2()

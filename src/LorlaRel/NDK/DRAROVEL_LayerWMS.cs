@@ -192,14 +192,14 @@ namespace LorlaRel.NDK
 			// A paint handler replaces Draw entirely. Its event args are freed once it returns.
 			if ( FOnPaintLayer != null )
 			{
-				DRAROVEL_PaintLayerEventArgs params_ = new DRAROVEL_PaintLayerEventArgs( this );
+				DRAROVEL_LayerEventArgs params_ = new DRAROVEL_LayerEventArgs( this );
 				try
 				{
 		            FOnPaintLayer( Viewer, params_ );
 				}
 				finally
 				{
-					object tmpObj = params_; LorlaRel.NDK.Units.GisDefs.FreeObject( ref tmpObj ); params_ = tmpObj as LorlaRel.NDK.DRAROVEL_PaintLayerEventArgs;
+					object tmpObj = params_; LorlaRel.NDK.Units.GisDefs.FreeObject( ref tmpObj ); params_ = tmpObj as LorlaRel.NDK.DRAROVEL_LayerEventArgs;
 				}
 			} 
 			else 
@@ -413,7 +413,7 @@ namespace LorlaRel.NDK
 
 		#region Load
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		protected internal override void eNtomsc7UI( ) 
+		protected internal override void setUp( ) 
 		{
 			LorlaRel.NDK.DRAROVEL_Tokenizer tok;
 			int i;
@@ -513,7 +513,7 @@ namespace LorlaRel.NDK
 			// and now, at least, load the thing
 			try
 			{
-				base.eNtomsc7UI()
+				base.setUp()
 				
 				;
 			}

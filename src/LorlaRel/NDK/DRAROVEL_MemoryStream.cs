@@ -28,14 +28,14 @@ namespace LorlaRel.NDK
 			}
 		}
 		[ComVisible(false), CLSCompliant(false)]
-		public class MemoryStreamInfo : Elrevia.Vcl.TMemoryStream.jb
+		public class MemoryStreamInfo : Elrevia.Vcl.TMemoryStream.MemoryStreamFactory
 		{
 			public static readonly new DRAROVEL_MemoryStream.MemoryStreamInfo Instance;
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public MemoryStreamInfo()
 			{
 				base.FInstanceTypeHandle = typeof(LorlaRel.NDK.DRAROVEL_MemoryStream).TypeHandle;
-				base.FClassParent = Elrevia.Vcl.TMemoryStream.jb.cgz;
+				base.FClassParent = Elrevia.Vcl.TMemoryStream.MemoryStreamFactory.Instance;
 			}
 			static MemoryStreamInfo()
 			{

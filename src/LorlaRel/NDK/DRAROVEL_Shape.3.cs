@@ -187,7 +187,7 @@ namespace LorlaRel.NDK
 			  DRAROVEL_DimensionType _dim
 		)
 		{
-			ishtlR67f = false;
+			ForceManageRTree = false;
 	
 			int lA;
 			int iB;

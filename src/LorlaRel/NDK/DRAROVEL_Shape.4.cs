@@ -18,8 +18,7 @@ namespace LorlaRel.NDK
 	using Elrevia.Delphi;
 	using Elrevia.Vcl;
 	using App.Shapes;
-	using m;
-	using WcGNml5WspI3kKlQliF;
+	using FieldNames;
 
 	/// <summary>
 	///   Shape class.
@@ -132,7 +131,7 @@ namespace LorlaRel.NDK
 				    Layer.UseRTree = false ;
 				else
 				{
-					ishtlR67f = true;
+					ForceManageRTree = true;
 
 					if ( !IsEmpty )
 					{
@@ -867,7 +866,7 @@ namespace LorlaRel.NDK
 								DRAROVEL_LayerVector.JoinState _o5 =
 									Layer.joinState;
 								result = GisDefs.ConvertNETFieldCP(
-									data[_o5.RecordIndex],
+									data[_o5.RowIndex],
 									(Layer.JoinNET as DataTable).Columns[_str],
 									Layer.JoinCodePage,
 									Layer.OutCodePage

@@ -85,7 +85,7 @@ namespace LorlaRel.NDK
 					LocalParams2 = new DRAROVEL_ParamsSectionVector();
 			}
 			else
-			if ((Layer != null) && (Layer.NyqLJV7qC))
+			if ((Layer != null) && (Layer.IgnoreShapeParams))
 				LocalParams2 = Layer.Params;
 
 			// Set on every call because a shared layer section may still point at the shape that

@@ -1124,7 +1124,7 @@ namespace LorlaRel.NDK
 			// draws all parts filled black with a silver 3 px pen. Returns the X and Y scales, or
 			// (0,0) without drawing when the extent has no width or no height. Example: bitmap
 			// width 200, margin 10 and an extent 90 wide give 2 px per unit.
-			WXImRRLBJ5FMG2tQFyZ.ArcParams vars = new WXImRRLBJ5FMG2tQFyZ.ArcParams() ;
+			global::ArcParams vars = new global::ArcParams() ;
 			Elrevia.Vcl.TPoint[] points ;
 			int[] parts ;
 			int i, j, pc, partNo ;
@@ -1180,7 +1180,7 @@ namespace LorlaRel.NDK
 
 		[ MethodImpl( MethodImplOptions.NoInlining ) ]
 		private static void mapToBitmap(
-			[In]ref WXImRRLBJ5FMG2tQFyZ.ArcParams _vars,
+			[In]ref global::ArcParams _vars,
 			[In]DRAROVEL_Point _ptg,
 			ref Elrevia.Vcl.TPoint _pt
 		)

@@ -12,7 +12,6 @@ using Elrevia.Delphi;
 using Elrevia.Vcl;
 
 using LorlaRel.NDK;
-using LorlaRel.NDK.Presentational;
 using LorlaRel.NDK.Units;
 
 

@@ -345,5 +345,16 @@ TObjectHelper.Dispatch(this, ref Message);
 	/// </summary>
 	[System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
     static EGIS_Exception() { Bootstrap.RuntimeInitializer.Initialize(); RuntimeHelpers.RunClassConstructor(typeof(Units.GisDefs).TypeHandle); }
+
+    /// <summary>
+    /// An error with _message as its text; _refstring names what the error is about (a file
+    /// path, a layer name...) and _refcode adds a number to it (an OS error code, a line...).
+    /// </summary>
+    public EGIS_Exception([In] string _message, [In] string _refstring, [In] int _refcode)
+      : base(_message)
+    {
+      RefString = _refstring;
+      RefCode = _refcode;
+    }
   }
 }

@@ -29,14 +29,14 @@ namespace LorlaRel.NDK
 		{
 			[System.CLSCompliant(false)]
 			[System.Runtime.InteropServices.ComVisible(false)]
-			public class ManagerFactory : DRAROVEL_ThreadClass.vo 
+			public class ManagerFactory : DRAROVEL_ThreadClass.ThreadClassFactory 
 		    {
 		        public static LorlaRel.NDK.DRAROVEL_HierarchyManager.ManagerFactory Instance = new LorlaRel.NDK.DRAROVEL_HierarchyManager.ManagerFactory();
 			    
 			    public ManagerFactory()
 			    {
 			        FInstanceTypeHandle = typeof(LorlaRel.NDK.DRAROVEL_HierarchyManager).TypeHandle;
-			        FClassParent = LorlaRel.NDK.DRAROVEL_ThreadClass.vo.diy;
+			        FClassParent = LorlaRel.NDK.DRAROVEL_ThreadClass.ThreadClassFactory.Instance;
 			    }
 
 			    static ManagerFactory()

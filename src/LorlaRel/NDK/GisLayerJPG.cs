@@ -224,7 +224,7 @@ namespace LorlaRel.NDK
 		#region burnInit
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		protected internal override void eNtomsc7UI()
+		protected internal override void setUp()
 		{
 			ushort code;
 
@@ -314,7 +314,7 @@ namespace LorlaRel.NDK
 					setWorldFile(Strings.ResourceStrings.ResolveString(393156));
 
 				// standard init
-				base.eNtomsc7UI();
+				base.setUp();
 
 				// if not set - use file date
 				if (GisDefs.SafeFileExists(Path))

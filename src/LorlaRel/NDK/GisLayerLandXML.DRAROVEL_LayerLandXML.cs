@@ -44,9 +44,9 @@ namespace LorlaRel.NDK
 		#endregion
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		protected internal override void doReadAsync()
+		protected internal override void setUp()
 		{
-			base.doReadAsync();
+			base.setUp();
 
 			if (Viewer != null)
 			{

@@ -123,7 +123,7 @@ namespace LorlaRel.NDK
 			public LayerS57ClassRef() : base()
 			{
 				FInstanceTypeHandle = typeof(DRAROVEL_LayerS57).TypeHandle;
-				FClassParent = LayerVectorClass.dhk;
+				FClassParent = LayerVectorClass.Instance;
 			} // Create
 
 			static LayerS57ClassRef()
@@ -369,9 +369,9 @@ namespace LorlaRel.NDK
 		{
 		}
 
-		protected internal override void eNtomsc7UI()
+		protected internal override void setUp()
 		{
-			base.eNtomsc7UI();
+			base.setUp();
 
 			try
 			{

@@ -651,13 +651,13 @@ namespace LorlaRel.NDK
 		/// The transfer is opened, the coordinate system is set, and every non-raster layer is read
 		/// into memory.
 		/// </summary>
-		protected internal override void eNtomsc7UI()
+		protected internal override void setUp()
 		{
 			Object _1;
 			
 			try
 			{
-				base.eNtomsc7UI();
+				base.setUp();
 				
 				
 				#region open transfer module
@@ -796,7 +796,7 @@ namespace LorlaRel.NDK
 			{
 				// Instances created through this class record are DRAROVEL_LayerSDTS_TVP layers.
 				FInstanceTypeHandle = typeof(DRAROVEL_LayerSDTS_TVP).TypeHandle;
-				FClassParent = LorlaRel.NDK.DRAROVEL_LayerVector.LayerVectorClass.dhk;
+				FClassParent = LorlaRel.NDK.DRAROVEL_LayerVector.LayerVectorClass.Instance;
 			}
 			
 			static SdtsLayerClass()

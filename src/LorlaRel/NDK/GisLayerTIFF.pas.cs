@@ -491,7 +491,7 @@ namespace LorlaRel.NDK {
 			return OverviewScale ;
 		}
 
-		protected internal override void eNtomsc7UI ( ) {
+		protected internal override void setUp ( ) {
 			fileStream = new DRAROVEL_FileStream ( Path , 0 ) ;
 			fileStream.Read ( ref ByteOrderMark , 2 ) ;
 			fileStream.Read ( ref TiffVersion , 2 ) ;

@@ -33,10 +33,10 @@ namespace LorlaRel.NDK {
 
         // Rewinding is the default and is skipped only when the joined cursor can stay where it
         // is.
-        layer.JoinState.Rewind   = true;
+        layer.joinState.Restart   = true;
 
         if ( afield_know ) {
-            layer.JoinState.ForeignField =
+            layer.joinState.ADOField =
                 layer.JoinADO.Fields[layer.JoinForeign];
 
             if (
@@ -49,7 +49,7 @@ namespace LorlaRel.NDK {
                     false;
                 __ctx.Current =
                     LorlaRel.NDK.Units.GisDefs.ConvertADOFieldCP(
-                        layer.JoinState.ForeignField,
+                        layer.joinState.ADOField,
                         layer.JoinCodePage,
                         layer.OutCodePage
                     );
@@ -101,21 +101,21 @@ namespace LorlaRel.NDK {
                 // The cursor stays put only when the current foreign value is not greater than
                 // Previous.
                 if ( cmp <= 0 ) {
-                    layer.JoinState.Rewind =false;
+                    layer.joinState.Restart =false;
                 }
             }
         }
 
         // After MoveFirst the field object is fetched again and LastValue is reset to Unassigned.
         // Comparisons against the old position therefore start fresh.
-        if ( layer.JoinState.Rewind ) {
+        if ( layer.joinState.Restart ) {
             layer.JoinADO.MoveFirst();
 
-            layer.JoinState.ForeignField =
+            layer.joinState.ADOField =
                 layer.JoinADO.Fields[layer.JoinForeign];
 
-            layer.JoinState.Rewind =false;
-            layer.JoinState.LastValue =Elrevia.Vcl.Units.Variants.Unassigned();
+            layer.joinState.Restart =false;
+            layer.joinState.LastKey =Elrevia.Vcl.Units.Variants.Unassigned();
         }
     }
 
@@ -525,7 +525,7 @@ namespace LorlaRel.NDK {
         [SuppressMessage("Microsoft.Usage", "CA1806")]
         private static int GetSmartSize(
     [In] DRAROVEL_Shape     _self,
-    [In] ref LabelDrawing.LabelDrawState  __ctx
+    [In] ref global::LabelDrawState  __ctx
 ) {
     int result_ ;
 
@@ -562,7 +562,7 @@ namespace LorlaRel.NDK {
         [SuppressMessage("Microsoft.Usage", "CA1806")]
         private static DRAROVEL_LabelPositions GetLabelPosition(
     [In] DRAROVEL_Shape     _self,
-    [In] ref LabelDrawing.LabelDrawState  __ctx
+    [In] ref global::LabelDrawState  __ctx
 ) {
     DRAROVEL_LabelPositions result_ ;
 
@@ -599,7 +599,7 @@ namespace LorlaRel.NDK {
         [SuppressMessage("Microsoft.Usage", "CA1806")]
         private static bool DrawLabel2(
     [In] DRAROVEL_Shape     _self,
-    [In] ref LabelDrawing.LabelDrawState  __ctx,
+    [In] ref global::LabelDrawState  __ctx,
       DRAROVEL_LabelPositions lctx
 ) {
     double         x;

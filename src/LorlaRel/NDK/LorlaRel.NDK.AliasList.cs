@@ -146,13 +146,13 @@ namespace LorlaRel.NDK
 
 		[System.CLSCompliant(false)]
 		[System.Runtime.InteropServices.ComVisible(false)]
-		public class AliasListFactory : DRAROVEL_ThreadClass.vo
+		public class AliasListFactory : DRAROVEL_ThreadClass.ThreadClassFactory
 		{
 			public static AliasListFactory Instance;
 			public AliasListFactory()
 			{
 				FInstanceTypeHandle = typeof(DRAROVEL_AliasList).TypeHandle;
-				FClassParent = DRAROVEL_ThreadClass.vo.diy;
+				FClassParent = DRAROVEL_ThreadClass.ThreadClassFactory.Instance;
 			}
 
 			static AliasListFactory()
@@ -258,13 +258,13 @@ namespace ThreadStorageSupport
 
 		[System.CLSCompliant(false)]
 		[System.Runtime.InteropServices.ComVisible(false)]
-		public class ThreadStorageListFactory : LorlaRel.NDK.DRAROVEL_ThreadClass.vo
+		public class ThreadStorageListFactory : LorlaRel.NDK.DRAROVEL_ThreadClass.ThreadClassFactory
 		{
 			public static ThreadStorageListFactory Instance;
 			public ThreadStorageListFactory()
 			{
 				FInstanceTypeHandle = typeof(ThreadStorageList).TypeHandle;
-				FClassParent = LorlaRel.NDK.DRAROVEL_ThreadClass.vo.diy;
+				FClassParent = LorlaRel.NDK.DRAROVEL_ThreadClass.ThreadClassFactory.Instance;
 			}
 
 			static ThreadStorageListFactory()

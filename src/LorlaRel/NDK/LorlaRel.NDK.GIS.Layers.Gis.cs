@@ -1068,9 +1068,9 @@ namespace LorlaRel.NDK
       /// When a viewer is attached, the source is parsed twice: first with parsingInViewer set,
       /// then again normally.
       /// </summary>
-      protected internal override void eNtomsc7UI()
+      protected internal override void setUp()
       {
-         base.eNtomsc7UI();
+         base.setUp();
 
          multiPointMemberStarted = false;
          multiPointStarted = false;

@@ -37,7 +37,7 @@ namespace LorlaRel.NDK
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		protected internal override unsafe void eNtomsc7UI (  )
+		protected internal override unsafe void setUp (  )
 		{
 			int index ;
 			double seconds ;
@@ -277,7 +277,7 @@ namespace LorlaRel.NDK
 					FMaxZ = -32766f ;
 					FMinZ = 32767f ;
 					prepareMinMaxZ ( 1.0  ) ;
-					base.eNtomsc7UI (  ) ;
+					base.setUp (  ) ;
 					if ( LorlaRel.NDK.Units.GisDefs.SafeFileExists ( Path ) )
 					{
 						FAge = (DateTime)LorlaRel.NDK.Units.GisDefs.GisFileAge ( Path ) ;

@@ -408,10 +408,10 @@ public class DRAROVEL_LayerCSV: DRAROVEL_LayerVector
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-        protected internal override void eNtomsc7UI(
+        protected internal override void setUp(
         )
         {
-            base.eNtomsc7UI(
+            base.setUp(
             ) ;
             // The file is read only when Path is set. Two passes run in order: ScanFieldTypes
             // fixes Delimiter and FieldTypes, which LoadShapes needs to build fields and shapes.
@@ -976,7 +976,7 @@ public class DRAROVEL_LayerCSV: DRAROVEL_LayerVector
             )
             {
                     FInstanceTypeHandle = typeof( DRAROVEL_LayerCSV ).TypeHandle ;
-                    FClassParent = DRAROVEL_LayerVector.LayerVectorClass.dhk ;
+                    FClassParent = DRAROVEL_LayerVector.LayerVectorClass.Instance ;
             }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -432,9 +432,9 @@ namespace LorlaRel.NDK
 			return matches;
 		}
 		
-		protected internal override void eNtomsc7UI ()
+		protected internal override void setUp ()
 		{
-			base.eNtomsc7UI();
+			base.setUp();
 			if (Elrevia.Delphi.Units.System.CompareStrings(Path, "") != 0) {
 				dataStream = new DRAROVEL_BufferedFileStream(Path, DRAROVEL_StreamMode.gisStreamModeRead);
 				TokenizerModels.TokenizerHolder tokens;
@@ -769,7 +769,7 @@ namespace LorlaRel.NDK
 				: base()
 			{
 				FInstanceTypeHandle = typeof(DRAROVEL_LayerDLG).TypeHandle;
-				FClassParent = DRAROVEL_LayerVector.LayerVectorClass.dhk;
+				FClassParent = DRAROVEL_LayerVector.LayerVectorClass.Instance;
 			}
 			
 			public static DRAROVEL_LayerDLG.ClassInfo2 Instance;

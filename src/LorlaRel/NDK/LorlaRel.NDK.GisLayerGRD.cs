@@ -36,7 +36,7 @@ namespace LorlaRel.NDK {
     }
 
     [System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
-    protected internal override void eNtomsc7UI(  )
+    protected internal override void setUp(  )
     {
       DRAROVEL_Extent exnull = GisDefs.GisExtent( 0 , 0 , 0 , 0 ) ;
       string s ;
@@ -113,7 +113,7 @@ namespace LorlaRel.NDK {
             FMinZ = 3.4e38f ;
             prepareMinMaxZ( -1 ) ;
           }
-          base.eNtomsc7UI(  ) ;
+          base.setUp(  ) ;
 
           if ( GisDefs.SafeFileExists( Path ) )
             FAge = (DateTime)GisDefs.GisFileAge( Path );

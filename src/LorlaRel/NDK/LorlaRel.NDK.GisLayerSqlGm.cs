@@ -622,7 +622,7 @@ namespace LorlaRel.NDK
 
         initializeConnect(false);
 
-        // The geometry table defaults to the current table until eNtomsc7UI reads the stored one.
+        // The geometry table defaults to the current table until setUp reads the stored one.
         nameGeometryTable = currTable;
         // A GEOMETRY parameter forces the geometry column. An empty value leaves it to detection.
         forcedGeometryColumn = SysUtils.Trim( FSQLParameters.get_Values( "GEOMETRY" ) ) ;
@@ -747,7 +747,7 @@ namespace LorlaRel.NDK
                               "\u000d\u000a" ;
         }
 
-        // The command list is built once here. eNtomsc7UI and GetAvailableLayers rebuild it after
+        // The command list is built once here. setUp and GetAvailableLayers rebuild it after
         // the dialect changes.
         if ( FSQLCommands.Count == 0 ) {
           prepareCommandList(  ) ;
@@ -755,7 +755,7 @@ namespace LorlaRel.NDK
         
         oGisDB.sqlInitialize( FSQLParameters, FSQLDialectList ) ;
 
-        // These are the dialect's default names. eNtomsc7UI replaces them with the names found in
+        // These are the dialect's default names. setUp replaces them with the names found in
         // metadata.
         nameGeometryColumn = getCmd( 92 ) ;
         nameGeometryBlob = getCmd( 93 ) ;
@@ -1109,7 +1109,7 @@ namespace LorlaRel.NDK
           nameGeometryBlob = tmpBN ;
           nameGeometryTable = currTable ;
           // Type codes stored in metadata are point 10, multipoint 3, arc 1 and polygon 2, and any
-          // other type is stored as 2. geomSize is 32 for every type. On open, eNtomsc7UI reads 3
+          // other type is stored as 2. geomSize is 32 for every type. On open, setUp reads 3
           // as any of the four kinds and 10 as point.
           switch ( _type ) {
             case DRAROVEL_ShapeType.gisShapeTypePoint :
@@ -2283,7 +2283,7 @@ namespace LorlaRel.NDK
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
-      protected internal override void eNtomsc7UI(
+      protected internal override void setUp(
       )
       {
         // The R-tree is switched off before the base call.
@@ -2292,7 +2292,7 @@ namespace LorlaRel.NDK
         object geometryType;
         DRAROVEL_Extent tmpExt;
 
-        base.eNtomsc7UI(  ) ;
+        base.setUp(  ) ;
 
 
         // The metadata row is read through slot 24, or slot 25 when a geometry column is forced.
@@ -2722,10 +2722,10 @@ namespace LorlaRel.NDK
           prepareCandidates( _cursor ) ;
 
           string sqlCmd;
-            // The cursor's query text in cursorState[_cursor].BkAA6KiL9 is expanded against the
+            // The cursor's query text in cursorState[_cursor].Query is expanded against the
             // dialect list. A token in it is replaced by the qualified GEOUID column from
             // getCmdGEOUID(1).
-            sqlCmd = GisDefs.ExpandSQLMacros( cursorState[_cursor].BkAA6KiL9 ,
+            sqlCmd = GisDefs.ExpandSQLMacros( cursorState[_cursor].Query ,
                                             FSQLDialectList ) ;
             sqlCmd = GisDefs.ReplaceSQLToken( sqlCmd, ResourceStrings.ResolveString( 467426 ),
                                             getCmdGEOUID( 1 ) ) ;
@@ -2750,10 +2750,10 @@ namespace LorlaRel.NDK
               tmpPrimary = JoinPrimary ;
             }
 
-            // Jet, or a whole-world extent in cursorState[_cursor].dhj, opens without an extent
+            // Jet, or a whole-world extent in cursorState[_cursor].RawExtent, opens without an extent
             // filter. Jet rows without a query text are then checked against the scope in
             // cursorNext.
-            if (GisDefs.GisIsWholeWorld(cursorState[_cursor].dhj) || oGisDB.IsMSJET) {
+            if (GisDefs.GisIsWholeWorld(cursorState[_cursor].RawExtent) || oGisDB.IsMSJET) {
               if ( ( DelphiSystem.CompareStrings( sqlCmd, "" ) == 0 ) || ( cursorSql[_cursor].UsesSqlTokens ) ) {
                 oGisDB.sqlQueryOpen( SysUtils.Format( getCmd(37), 
                                                   new object[]
@@ -2774,7 +2774,7 @@ namespace LorlaRel.NDK
                 // The query extent is clipped to plus or minus 1e37, so huge bounds still format
                 // as finite numbers. DotFloatToStr keeps a dot decimal separator whatever the
                 // locale.
-                ext = GisDefs.GisCommonExtent(cursorState[_cursor].GPgClyag8,
+                ext = GisDefs.GisCommonExtent(cursorState[_cursor].Extent,
                                        GisDefs.GisExtent( -1e+37, -1e+37, 1e+37,
                                                          1e+37 ) ) ;
                 if ( ( DelphiSystem.CompareStrings( sqlCmd, "" ) == 0 ) || ( cursorSql[_cursor].UsesSqlTokens ) ) {
@@ -2863,19 +2863,19 @@ namespace LorlaRel.NDK
             // ensure we don't feed the cursor with the same shape twice
             removeCandidate( _cursor, cursorSql[_cursor].CurrentShape ) ;
 
-            // With cursorState[_cursor].Dphstr1AE set, deleted shapes are passed over and the loop
+            // With cursorState[_cursor].SkipDeleted set, deleted shapes are passed over and the loop
             // reads the next one.
-            if (  ! ( cursorState[_cursor].Dphstr1AE && cursorSql[_cursor].CurrentShape.IsDeleted ) ) {
+            if (  ! ( cursorState[_cursor].SkipDeleted && cursorSql[_cursor].CurrentShape.IsDeleted ) ) {
               // The isInScope check runs only for editable shapes, queries kept as SQL tokens, a
-              // set cursorState[_cursor].r4pNyfjE8, painting with a non-zero SmartSize, or Jet
+              // set cursorState[_cursor].Shape, painting with a non-zero SmartSize, or Jet
               // with no query text. Shapes failing it are skipped. All others were already
               // filtered by the SQL query.
               if ( ( ( ( cursorSql[_cursor].CurrentShape.IsEditable ) ||
                  ( cursorSql[_cursor].UsesSqlTokens ) ||
-                 ( cursorState[_cursor].r4pNyfjE8 !=  null  ) ||
+                 ( cursorState[_cursor].Shape !=  null  ) ||
                  ( ( Viewer !=  null  ) && ( Viewer.InPaint && ( cursorSql[_cursor].CurrentShape.SmartSize != 0
                  ) ) ) ) && (  ! isInScope( cursorSql[_cursor].CurrentShape, _cursor ) ) ) ||
-                 ( oGisDB.IsMSJET && ( DelphiSystem.CompareStrings( cursorState[_cursor].BkAA6KiL9, "" ) == 0 ) &&
+                 ( oGisDB.IsMSJET && ( DelphiSystem.CompareStrings( cursorState[_cursor].Query, "" ) == 0 ) &&
                    (  ! isInScope( cursorSql[_cursor].CurrentShape, _cursor ) ) ) ) {
                 continue;
               }
@@ -3531,7 +3531,7 @@ namespace LorlaRel.NDK
         try {
           macroConnect(  ) ;
           try {
-            // Uses the same fallback as eNtomsc7UI: flip isNewVersion, switch to MSACCESS, rebuild
+            // Uses the same fallback as setUp: flip isNewVersion, switch to MSACCESS, rebuild
             // and retry once.
             try {
               oGisDB.sqlQueryOpen( getCmd(23), 0 ) ;

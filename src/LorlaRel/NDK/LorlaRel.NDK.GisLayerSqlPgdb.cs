@@ -2804,14 +2804,14 @@ namespace LorlaRel.NDK
 
       /// <inheritdoc />
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-      protected internal override void eNtomsc7UI()
+      protected internal override void setUp()
       {
         object val;
         int shapeType;
         DRAROVEL_Extent box;
 
         FUseRTree = false;
-        base.eNtomsc7UI();
+        base.setUp();
         macroConnect();
         // Reads the layer's metadata row. No row means the layer does not exist, and the query is
         // closed before throwing.
@@ -3210,7 +3210,7 @@ namespace LorlaRel.NDK
           prepareCandidates(_cursor);
           // Dialect macros are expanded with FSQLDialectList, which macroConnect updates with the
           // geometry and uid column names.
-          query = LorlaRel.NDK.Units.GisDefs.ExpandSQLMacros(cursorState[_cursor].BkAA6KiL9, FSQLDialectList);
+          query = LorlaRel.NDK.Units.GisDefs.ExpandSQLMacros(cursorState[_cursor].Query, FSQLDialectList);
           // A token in the filter is replaced by the two-part GEOUID expression from
           // getCmdGEOUID(1).
           query = LorlaRel.NDK.Units.GisDefs.ReplaceSQLToken(query, Strings.ResourceStrings.ResolveString(498888), getCmdGEOUID(1));
@@ -3231,7 +3231,7 @@ namespace LorlaRel.NDK
 
           // There is no cell filter when the extent is the whole world or no grid exists.
           // Otherwise rows are limited to the index cells that overlap the extent.
-          if ((LorlaRel.NDK.Units.GisDefs.GisIsWholeWorld(cursorState[_cursor].dhj) || idxGridSize <= 0.0))
+          if ((LorlaRel.NDK.Units.GisDefs.GisIsWholeWorld(cursorState[_cursor].RawExtent) || idxGridSize <= 0.0))
           {
             if (Elrevia.Delphi.Units.System.CompareStrings(query, "") == 0 || cursorSql[_cursor].HasCustomSql)
             {
@@ -3261,7 +3261,7 @@ namespace LorlaRel.NDK
             // The query extent is clipped to ±1e37 before the cell arithmetic. Bounds whose cells
             // still exceed the Int32 range make Convert.ToInt32 throw, and the catch below then
             // ends the cursor.
-            rbox = LorlaRel.NDK.Units.GisDefs.GisCommonExtent(cursorState[_cursor].GPgClyag8,
+            rbox = LorlaRel.NDK.Units.GisDefs.GisCommonExtent(cursorState[_cursor].Extent,
                         LorlaRel.NDK.Units.GisDefs.GisExtent(-1.0e+37, -1.0e+37, 1.0e+37, 1.0e+37));
 
             {
@@ -3377,12 +3377,12 @@ namespace LorlaRel.NDK
             // not returned a second time from that list.
             removeCandidate(_cursor, cursorSql[_cursor].CurrentShape);
             // A shape is returned without the scope test only when all of these hold: it is not
-            // editable, there is no custom SQL, r4pNyfjE8 is null, and no viewer is painting (or
-            // the shape's SmartSize is 0). Every other shape must pass isInScope. With Dphstr1AE
+            // editable, there is no custom SQL, Shape is null, and no viewer is painting (or
+            // the shape's SmartSize is 0). Every other shape must pass isInScope. With SkipDeleted
             // set, deleted shapes never pass.
-            if ((!cursorState[_cursor].Dphstr1AE || !cursorSql[_cursor].CurrentShape.IsDeleted)
+            if ((!cursorState[_cursor].SkipDeleted || !cursorSql[_cursor].CurrentShape.IsDeleted)
                 && ((!cursorSql[_cursor].CurrentShape.IsEditable && !cursorSql[_cursor].HasCustomSql
-                    && cursorState[_cursor].r4pNyfjE8 == null && (Viewer == null || !Viewer.InPaint || cursorSql[_cursor].CurrentShape.SmartSize == 0))
+                    && cursorState[_cursor].Shape == null && (Viewer == null || !Viewer.InPaint || cursorSql[_cursor].CurrentShape.SmartSize == 0))
                 || (isInScope(cursorSql[_cursor].CurrentShape, _cursor))))
             {
               Elrevia.Delphi.Units.System.ExceptionObject = null;

@@ -796,15 +796,15 @@ namespace LorlaRel.NDK
         result = true;
         var lv = _shp.Layer;
         // Rewinding is the default; only the key check below can cancel it.
-        lv.JoinCursor.Rewind = true;
+        lv.joinState.Restart = true;
         if ( _checkEOF )
         {
-          lv.JoinCursor.ForeignField = lv.JoinDB.FieldByName( lv.JoinForeign );
+          lv.joinState.DBField = lv.JoinDB.FieldByName( lv.JoinForeign );
           if ( !( lv.JoinDB.Eof ) )
           {
             _first.IsOpen = false;
             _first.Current = GisDefs.ConvertDBFieldCP(
-                                                          lv.JoinCursor.ForeignField,
+                                                          lv.joinState.DBField,
                                                           lv.JoinCodePage,
                                                           lv.OutCodePage
                                                         );
@@ -815,19 +815,19 @@ namespace LorlaRel.NDK
               CompareVariants( _first.Current, _first.Previous ) <= 0
             )
             {
-              lv.JoinCursor.Rewind = false;
+              lv.joinState.Restart = false;
             }
           }
         }
-        if ( lv.JoinCursor.Rewind )
+        if ( lv.joinState.Restart )
         {
           // After First, the foreign field is fetched again and LastKey is cleared, so the next
           // key match starts with no remembered key.
           lv.JoinDB.First(
                          );
-          lv.JoinCursor.ForeignField = lv.JoinDB.FieldByName( lv.JoinForeign );
-          lv.JoinCursor.Rewind = false;
-          lv.JoinCursor.LastKey = Elrevia.Vcl.Units.Variants.Unassigned(
+          lv.joinState.DBField = lv.JoinDB.FieldByName( lv.JoinForeign );
+          lv.joinState.Restart = false;
+          lv.joinState.LastKey = Elrevia.Vcl.Units.Variants.Unassigned(
                          );
         }
       }
@@ -856,13 +856,13 @@ namespace LorlaRel.NDK
         _first.Ordinal = _first.Ordinal + 1;
         result = true;
         var lv = _shp.Layer;
-        lv.JoinCursor.Rewind = true;
+        lv.joinState.Restart = true;
         if ( _checkEOF )
         {
           if ( lv.JoinNET is IDataReader )
           {
             _first.Reader = (IDataReader)( lv.JoinNET );
-            lv.JoinCursor.ForeignSchemaRow = null;
+            lv.joinState.SchemaRow = null;
             for (
               int row = 0, rowCount = _first.Reader.GetSchemaTable().Rows.Count;
               row < rowCount;
@@ -880,7 +880,7 @@ namespace LorlaRel.NDK
                                         ) == 0
               )
               {
-                lv.JoinCursor.ForeignSchemaRow = _first.Reader.GetSchemaTable().Rows[row];
+                lv.joinState.SchemaRow = _first.Reader.GetSchemaTable().Rows[row];
                 break;
               }
             }
@@ -889,7 +889,7 @@ namespace LorlaRel.NDK
               _first.IsOpen = false;
               _first.Current = GisDefs.ConvertNETFieldCP(
                                                            _first.Reader,
-                                                           lv.JoinCursor.ForeignSchemaRow,
+                                                           lv.joinState.SchemaRow,
                                                            lv.JoinCodePage,
                                                            lv.OutCodePage
                                                          );
@@ -897,7 +897,7 @@ namespace LorlaRel.NDK
                 CompareVariants( _first.Current, _first.Previous ) <= 0
               )
               {
-                lv.JoinCursor.Rewind = false;
+                lv.joinState.Restart = false;
               }
             }
           }
@@ -905,14 +905,14 @@ namespace LorlaRel.NDK
           {
             _first.Table = (DataTable)( lv.JoinNET );
             // The DataColumnCollection indexer gives null when no column has that name.
-            lv.JoinCursor.ForeignColumn = _first.Table.Columns[lv.JoinForeign];
+            lv.joinState.Column = _first.Table.Columns[lv.JoinForeign];
             // A RowIndex equal to Rows.Count is treated as past the last row, so no key is read.
-            if ( lv.JoinCursor.RowIndex != _first.Table.Rows.Count )
+            if ( lv.joinState.RowIndex != _first.Table.Rows.Count )
             {
               _first.IsOpen = false;
               _first.Current = GisDefs.ConvertNETFieldCP(
-                                                           _first.Table.Rows[lv.JoinCursor.RowIndex],
-                                                           lv.JoinCursor.ForeignColumn,
+                                                           _first.Table.Rows[lv.joinState.RowIndex],
+                                                           lv.joinState.Column,
                                                            lv.JoinCodePage,
                                                            lv.OutCodePage
                                                          );
@@ -920,12 +920,12 @@ namespace LorlaRel.NDK
                 CompareVariants( _first.Current, _first.Previous ) <= 0
               )
               {
-                lv.JoinCursor.Rewind = false;
+                lv.joinState.Restart = false;
               }
             }
           }
         }
-        if ( lv.JoinCursor.Rewind )
+        if ( lv.joinState.Restart )
         {
           if ( lv.JoinNET is IDataReader )
           {
@@ -951,7 +951,7 @@ namespace LorlaRel.NDK
                                         ) == 0
               )
               {
-                lv.JoinCursor.ForeignSchemaRow = _first.Reader.GetSchemaTable().Rows[row];
+                lv.joinState.SchemaRow = _first.Reader.GetSchemaTable().Rows[row];
               }
             }
           }
@@ -959,11 +959,11 @@ namespace LorlaRel.NDK
           {
             _first.Table = (DataTable)( lv.JoinNET );
             // For a DataTable, rewinding only resets the row index to 0.
-            lv.JoinCursor.RowIndex = 0;
-            lv.JoinCursor.ForeignColumn = _first.Table.Columns[lv.JoinForeign];
+            lv.joinState.RowIndex = 0;
+            lv.joinState.Column = _first.Table.Columns[lv.JoinForeign];
           }
-          lv.JoinCursor.Rewind = false;
-          lv.JoinCursor.LastKey = Elrevia.Vcl.Units.Variants.Unassigned(
+          lv.joinState.Restart = false;
+          lv.joinState.LastKey = Elrevia.Vcl.Units.Variants.Unassigned(
                          );
         }
       }

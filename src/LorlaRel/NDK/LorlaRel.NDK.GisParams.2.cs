@@ -8,7 +8,6 @@ using Elrevia.Delphi;
 using Elrevia.Vcl;
 using LorlaRel.NDK;
 using LorlaRel.NDK.Units;
-using LorlaRel.NDK.Pascal;
 using System.Runtime.InteropServices;
 
 namespace LorlaRel.NDK

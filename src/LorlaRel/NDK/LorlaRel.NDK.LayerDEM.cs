@@ -77,7 +77,7 @@ public partial class DRAROVEL_LayerDEM : DRAROVEL_LayerPixel
 		/// <summary>
 		/// Calculate basemap extent.
 		/// </summary>
-		protected internal override unsafe void eNtomsc7UI() {
+		protected internal override unsafe void setUp() {
 		DRAROVEL_Extent oExt ;
 	
 		try{
@@ -159,7 +159,7 @@ public partial class DRAROVEL_LayerDEM : DRAROVEL_LayerPixel
 				// Index 0 is transparent in all three channels.
 				greenTransp[ 0 ] = true ;
 				blueTransp[ 0 ] = true ;
-				base.eNtomsc7UI() ;
+				base.setUp() ;
 				if ( GisDefs.SafeFileExists ( Path) )  FAge = (DateTime)GisDefs.GisFileAge (Path ) ; 
 				FFileInfo = Elrevia.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString( 377110 ), new object[] { FBitWidth,
 					FBitHeight } );

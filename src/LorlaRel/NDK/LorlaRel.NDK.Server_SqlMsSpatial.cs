@@ -1235,14 +1235,14 @@ namespace LorlaRel.NDK
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            protected internal override void eNtomsc7UI()
+            protected internal override void setUp()
             {
                 // These flags are set before the base call and the connect. hasSpatialIndex starts
                 // true and is cleared below when command 10 finds no index.
                 FUseRTree = false;
                 hasSpatialIndex = true;
                 forceSI = false;
-                base.eNtomsc7UI();
+                base.setUp();
                 FSupportedDimensions = DRAROVEL_DimensionSet.gisDimensionType2D | DRAROVEL_DimensionSet.gisDimensionTypeZ | DRAROVEL_DimensionSet.gisDimensionTypeM | DRAROVEL_DimensionSet.gisDimensionTypeZM;
                 macroConnect();
                 MultiUserMode = oGisDB.MultiUserMode;
@@ -1426,7 +1426,7 @@ namespace LorlaRel.NDK
                     int w, w1; 
                     bool lf;
                     string wh;
-                    wh = LorlaRel.NDK.Units.GisDefs.ExpandSQLMacros(cursorState[_cursor].BkAA6KiL9, FSQLDialectList);
+                    wh = LorlaRel.NDK.Units.GisDefs.ExpandSQLMacros(cursorState[_cursor].Query, FSQLDialectList);
                     // Macros are expanded and the uid token is replaced by the uid column before
                     // the token test runs on the result.
                     wh = LorlaRel.NDK.Units.GisDefs.ReplaceSQLToken(wh, Strings.ResourceStrings.ResolveString(511200), getCmdGEOUID(1));
@@ -1466,7 +1466,7 @@ namespace LorlaRel.NDK
                         de9inn = "";
                     }
                     // A whole-world or empty cursor extent never takes the index branch.
-                    if ((LorlaRel.NDK.Units.GisDefs.GisIsWholeWorld(cursorState[_cursor].dhj) || LorlaRel.NDK.Units.GisDefs.GisIsNoWorld(cursorState[_cursor].dhj)))
+                    if ((LorlaRel.NDK.Units.GisDefs.GisIsWholeWorld(cursorState[_cursor].RawExtent) || LorlaRel.NDK.Units.GisDefs.GisIsNoWorld(cursorState[_cursor].RawExtent)))
                     {
                         lf = false;
                     }
@@ -1475,11 +1475,11 @@ namespace LorlaRel.NDK
                         // when the cursor extent covers less than a quarter of the layer extent.
                         // For a 100 x 100 layer (area 10000), a 40 x 50 window (2000 < 2500) uses
                         // the index, but a 50 x 60 window (3000) does not.
-                        lf = LorlaRel.NDK.Units.GisDefs.GisExtentArea(cursorState[_cursor].GPgClyag8) < LorlaRel.NDK.Units.GisDefs.GisExtentArea(Extent) / 4;
+                        lf = LorlaRel.NDK.Units.GisDefs.GisExtentArea(cursorState[_cursor].Extent) < LorlaRel.NDK.Units.GisDefs.GisExtentArea(Extent) / 4;
                     }
                     // The plain queries are used for the whole world, for a table without a
                     // spatial index, or for a window that is too large.
-                    if ((LorlaRel.NDK.Units.GisDefs.GisIsWholeWorld(cursorState[_cursor].dhj) || hasSpatialIndex == false || lf == false))
+                    if ((LorlaRel.NDK.Units.GisDefs.GisIsWholeWorld(cursorState[_cursor].RawExtent) || hasSpatialIndex == false || lf == false))
                     {
                         // An empty filter, or one holding SQL tokens, is not put into the query.
                         // In the token case each row is checked with isInScope in cursorNext
@@ -1512,8 +1512,8 @@ namespace LorlaRel.NDK
                     else {
                         // The window is intersected with ±1E37, so unbounded extents never reach
                         // the SQL text as infinite numbers.
-                        var who = LorlaRel.NDK.Units.GisDefs.GisCommonExtent(cursorState[_cursor].GPgClyag8, LorlaRel.NDK.Units.GisDefs.GisExtent(-1E37, -1E37, 1E37, 1E37));
-                        // The index name is inserted only when forceSI is set and eNtomsc7UI read
+                        var who = LorlaRel.NDK.Units.GisDefs.GisCommonExtent(cursorState[_cursor].Extent, LorlaRel.NDK.Units.GisDefs.GisExtent(-1E37, -1E37, 1E37, 1E37));
+                        // The index name is inserted only when forceSI is set and setUp read
                         // a name. Otherwise s8 stays empty.
                         if ((forceSI == true) && (LorlaRel.NDK.Units.GisDefs.IsStringEmpty(siName) == false))
                         {
@@ -1598,10 +1598,10 @@ namespace LorlaRel.NDK
                         removeCandidate(_cursor, cursorSql[_cursor].CurrentShape);
                         // A shape is accepted without isInScope only when all of these hold: it is
                         // not editable, the filter had no tokens, no shape test is left for the
-                        // client (server-side DE-9IM or r4pNyfjE8 unset), and it is not a shape
+                        // client (server-side DE-9IM or Shape unset), and it is not a shape
                         // with nonzero SmartSize during painting. Otherwise isInScope decides.
-                        // When Dphstr1AE is set, deleted shapes are never accepted.
-                        if ((cursorState[_cursor].Dphstr1AE == false || cursorSql[_cursor].CurrentShape.IsDeleted == false) && ((cursorSql[_cursor].CurrentShape.IsEditable == false && cursorSql[_cursor].UsesSqlTokens == false && ((isDe9iOnServerSide == true || cursorState[_cursor].r4pNyfjE8 == null) && (Viewer == null || Viewer.InPaint == false || cursorSql[_cursor].CurrentShape.SmartSize == 0))) || isInScope(cursorSql[_cursor].CurrentShape, _cursor)))
+                        // When SkipDeleted is set, deleted shapes are never accepted.
+                        if ((cursorState[_cursor].SkipDeleted == false || cursorSql[_cursor].CurrentShape.IsDeleted == false) && ((cursorSql[_cursor].CurrentShape.IsEditable == false && cursorSql[_cursor].UsesSqlTokens == false && ((isDe9iOnServerSide == true || cursorState[_cursor].Shape == null) && (Viewer == null || Viewer.InPaint == false || cursorSql[_cursor].CurrentShape.SmartSize == 0))) || isInScope(cursorSql[_cursor].CurrentShape, _cursor)))
                         {
                             break;
                         }

@@ -23,7 +23,7 @@ namespace LorlaRel.NDK
 		[ComVisible(false)]
 		[CLSCompliant(false)]
 		public class PointListClass
-			: Elrevia.Vcl.TObjectList.TObjectListClass
+			: Elrevia.Vcl.TObjectList.ObjectListMetaclass
 		{
 			public static DRAROVEL_Point3DList.PointListClass instance;
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -34,7 +34,7 @@ namespace LorlaRel.NDK
 				FInstanceTypeHandle = typeof(DRAROVEL_Point3DList).TypeHandle;
 				// Links this metaclass to the TObjectList metaclass so that walking the
 				// class-parent chain reaches the base list class.
-				FClassParent = Elrevia.Vcl.TObjectList.TObjectListClass.instance;
+				FClassParent = Elrevia.Vcl.TObjectList.ObjectListMetaclass.Instance;
 			}
 			
 			[MethodImpl(MethodImplOptions.NoInlining)]

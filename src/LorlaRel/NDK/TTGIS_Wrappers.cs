@@ -351,7 +351,7 @@ namespace LorlaRel.NDK
             return 1;
         }
 
-        private static void prepareFont(DRAROVEL_Font32 _font, ref FontContext.FontHandlePair _pair)
+        private static void prepareFont(DRAROVEL_Font32 _font, ref global::FontHandlePair _pair)
         {
             _pair.Font.lfHeight = _font.PixelHeight;
             _pair.Font.lfWidth = 0;
@@ -434,7 +434,7 @@ namespace LorlaRel.NDK
             }
         }
 
-        private static void createFont(ref FontContext.FontHandlePair _pair, DRAROVEL_Font32 _font)
+        private static void createFont(ref global::FontHandlePair _pair, DRAROVEL_Font32 _font)
         {
             prepareFont(_font, ref _pair);
             _font.FontHandle = NativeMethods.CreateFontIndirect(ref _pair.Font);
@@ -488,7 +488,7 @@ namespace LorlaRel.NDK
         /// </returns>
         public IntPtr SelectFont(IntPtr _dc)
         {
-            FontContext.FontHandlePair pair = default(FontContext.FontHandlePair);
+            global::FontHandlePair pair = default(global::FontHandlePair);
             pair.Handle = _dc;
 
             IntPtr tfont = IntPtr.Zero;

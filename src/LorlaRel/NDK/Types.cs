@@ -323,7 +323,7 @@ namespace LorlaRel.NDK {
 
 	public delegate void DRAROVEL_PaintExceptionEvent(object _sender, DRAROVEL_PaintExceptionArgs _e);
 
-	public delegate void DRAROVEL_PaintLayerEvent(object _sender, DRAROVEL_PaintLayerEventArgs _e);
+	public delegate void DRAROVEL_PaintLayerEvent(object _sender, DRAROVEL_LayerEventArgs _e);
 
 	public delegate void DRAROVEL_PaintShapeEvent(object _sender, DRAROVEL_PaintShapeEventArgs _e);
 

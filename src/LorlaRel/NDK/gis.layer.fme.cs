@@ -84,10 +84,10 @@ namespace LorlaRel.NDK
 			}
 
 			/// <inheritdoc/>
-			protected internal override void preProcess (
+			protected internal override void setUp (
 				)
 			{
-				base.preProcess();
+				base.setUp();
 
 				try
 				{
@@ -160,7 +160,7 @@ namespace LorlaRel.NDK
 							  _de9i, _skipDeleted );
 
 				// Clamps the whole-map extent to a ±1E37 box before handing it to the reader.
-				wextent = GisDefs.GisCommonExtent(cursorState[_cursor].WholeMapExtent, GisDefs.GisExtent( -1E37, -1E37, 1E37, 1E37 )  );
+				wextent = GisDefs.GisCommonExtent(cursorState[_cursor].Extent, GisDefs.GisExtent( -1E37, -1E37, 1E37, 1E37 )  );
 
 				( CursorSlots[_cursor].Reader as FmeLayerReader ).CachedIndex = 0;
 				( CursorSlots[_cursor].Reader as FmeLayerReader ).OpenReader(
@@ -274,7 +274,7 @@ namespace LorlaRel.NDK
 				else {
 					DRAROVEL_Extent wextent;
 
-					wextent = GisDefs.GisCommonExtent(cursorState[0].WholeMapExtent, GisDefs.GisExtent( -1E37, -1E37, 1E37, 1E37 )  );
+					wextent = GisDefs.GisCommonExtent(cursorState[0].Extent, GisDefs.GisExtent( -1E37, -1E37, 1E37, 1E37 )  );
 
 					( CursorSlots[0].Reader as FmeLayerReader ).OpenReader(
 						0 ,

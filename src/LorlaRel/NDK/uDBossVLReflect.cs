@@ -112,7 +112,7 @@ namespace LorlaRel.NDK {
 
     [System.CLSCompliant(false)]
     [ComVisible(false)]
-    public class VariantListTypeInfo : Elrevia.Vcl.TObjectList.ObjectListTypeInfo
+    public class VariantListTypeInfo : Elrevia.Vcl.TObjectList.ObjectListMetaclass
     {
       /// <summary>
       /// A single shared type-info instance whose parent is the object list type info, which links
@@ -122,7 +122,7 @@ namespace LorlaRel.NDK {
       public  VariantListTypeInfo()
       {
         FInstanceTypeHandle = typeof(DRAROVEL_VariantList).TypeHandle;
-        FClassParent = Elrevia.Vcl.TObjectList.ObjectListTypeInfo.Instance;
+        FClassParent = Elrevia.Vcl.TObjectList.ObjectListMetaclass.Instance;
       }
       
       public virtual Object CreateInstance()

@@ -24,18 +24,18 @@ namespace Elrevia.Data.Units
 		{
 			// Nothing is done when no registry instance exists, so running this more than once is
 			// harmless.
-			if (global::Elrevia.Data.Units.TClassRegistry.Instance != null)
+			if (global::Elrevia.Data.TClassRegistry.SharedInstance != null)
 			{
-				// AllowFree must be set before the free call. The resource key
+				// CanDispose must be set before the free call. The resource key
 				// SCannotFreeClassRegistry points to the registry refusing to be freed otherwise.
-				global::Elrevia.Data.Units.TClassRegistry.Instance.AllowFree = true;
+				global::Elrevia.Data.TClassRegistry.SharedInstance.CanDispose = true;
 				// The instance is copied into a local object so it can be passed by ref to
 				// FreeAndNil, which takes an untyped object reference.
-				object registry = global::Elrevia.Data.Units.TClassRegistry.Instance;
+				object registry = global::Elrevia.Data.TClassRegistry.SharedInstance;
 				global::Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref registry);
 				// FreeAndNil leaves the local null, so this sets Instance back to null. Later code
 				// then sees that no registry exists.
-				global::Elrevia.Data.Units.TClassRegistry.Instance = registry as global::Elrevia.Data.Units.TClassRegistry;
+				global::Elrevia.Data.TClassRegistry.SharedInstance = registry as global::Elrevia.Data.TClassRegistry;
 			}
 		}
 	

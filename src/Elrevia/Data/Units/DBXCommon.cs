@@ -215,8 +215,8 @@ namespace Elrevia.Data.Units
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static string ResolveDriverClass(TDBXDriverDef driverDef, string classProperty, string defaultClass, string packageProperty, string defaultPackage, out string package)
 		{
-			string className = driverDef.FDriverProperties.xk1OlvvgG(classProperty);
-			string packageName = driverDef.FDriverProperties.xk1OlvvgG(packageProperty);
+			string className = driverDef.FDriverProperties.ReadValue(classProperty);
+			string packageName = driverDef.FDriverProperties.ReadValue(packageProperty);
 			// A comma in the class value wins over the separate package property.
 			SplitAtComma(ref className, ref packageName);
 			if (Elrevia.Delphi.Units.System.CompareStrings(className, "") == 0)
@@ -246,23 +246,23 @@ namespace Elrevia.Data.Units
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void Finalization()
 		{
-			TDBXDriverRegistry.H8bNggoD0.H133c1Bo5();
-			object a = TDBXDriverRegistry.H8bNggoD0;
+			TDBXDriverRegistry.Instance.CloseAllDrivers();
+			object a = TDBXDriverRegistry.Instance;
 			// The object copy is needed because FreeAndNil takes a ref object; writing it back
 			// leaves the static fields null afterwards.
 			Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref a);
-			TDBXDriverRegistry.H8bNggoD0 = a as TDBXDriverRegistry;
-			object b = TDBXConnectionFactory.H4uHCaNn4;
+			TDBXDriverRegistry.Instance = a as TDBXDriverRegistry;
+			object b = TDBXConnectionFactory.DefaultFactory;
 			Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref b);
-			TDBXConnectionFactory.H4uHCaNn4 = b as TDBXConnectionFactory;
+			TDBXConnectionFactory.DefaultFactory = b as TDBXConnectionFactory;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void EnsureDriverRegistry()
 		{
-			if (TDBXDriverRegistry.H8bNggoD0 == null)
+			if (TDBXDriverRegistry.Instance == null)
 			{
-				TDBXDriverRegistry.H8bNggoD0 = new TDBXDriverRegistry();
+				TDBXDriverRegistry.Instance = new TDBXDriverRegistry();
 			}
 		}
 	}

@@ -285,10 +285,9 @@ namespace Elrevia.Data.Units
 			// The field is set before the registry call, so Finalization sees a non-null loader
 			// whenever a registration may have been made.
 			DynalinkLoader = TDBXDynalinkDriverLoader.DynalinkDriverLoaderFactory.SharedInstance6;
-			// This loader goes in through RegisterRegistryClass, whereas the pool and trace
-			// loaders use RegisterClass; the registry is passed the loader kind object, not a
-			// created loader.
-			TClassRegistry.GetClassRegistry(TClassRegistry.ClassRegistryMetaclass.SharedMetaclass).RegisterRegistryClass(SDYNALINK_LOADER_NAME, DynalinkLoader);
+			// As the pool and trace loaders, the registry is passed the loader's class reference,
+			// not a created loader.
+			TClassRegistry.GetClassRegistry(TClassRegistry.ClassRegistryMetaclass.SharedMetaclass).RegisterClass(SDYNALINK_LOADER_NAME, DynalinkLoader);
 		}
 	}
 }

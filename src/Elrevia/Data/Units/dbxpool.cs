@@ -51,15 +51,15 @@ namespace Elrevia.Data.Units
 			// from resources by numeric key, so order and count here fix the table's layout.
 			PoolSettings.PoolSetting[] array = new PoolSettings.PoolSetting[9]
 			{
-				new PoolSettings.PoolSetting { Name = Strings.ResourceStrings.ResolveString(757706), DataType = 26, SubType = 0, Length = 96, Scale = -1, Precision = 96, Attributes = 7 },
-				new PoolSettings.PoolSetting { Name = Strings.ResourceStrings.ResolveString(757738), DataType = 26, SubType = 0, Length = 96, Scale = -1, Precision = 96, Attributes = 7 },
-				new PoolSettings.PoolSetting { Name = Strings.ResourceStrings.ResolveString(757762), DataType = 26, SubType = 0, Length = 96, Scale = -1, Precision = 96, Attributes = 7 },
-				new PoolSettings.PoolSetting { Name = Strings.ResourceStrings.ResolveString(757790), DataType = 26, SubType = 0, Length = 96, Scale = -1, Precision = 96, Attributes = 7 },
-				new PoolSettings.PoolSetting { Name = Strings.ResourceStrings.ResolveString(757810), DataType = 26, SubType = 0, Length = 96, Scale = -1, Precision = 96, Attributes = 7 },
-				new PoolSettings.PoolSetting { Name = Strings.ResourceStrings.ResolveString(757848), DataType = 6, SubType = 0, Length = 96, Scale = -1, Precision = 96, Attributes = 7 },
-				new PoolSettings.PoolSetting { Name = Strings.ResourceStrings.ResolveString(757880), DataType = 6, SubType = 0, Length = 96, Scale = -1, Precision = 96, Attributes = 7 },
-				new PoolSettings.PoolSetting { Name = Strings.ResourceStrings.ResolveString(757924), DataType = 6, SubType = 0, Length = 96, Scale = -1, Precision = 96, Attributes = 7 },
-				new PoolSettings.PoolSetting { Name = Strings.ResourceStrings.ResolveString(757960), DataType = 6, SubType = 0, Length = 96, Scale = -1, Precision = 96, Attributes = 7 }
+				new PoolSettings.PoolSetting { ConnectionName = Strings.ResourceStrings.ResolveString(757706), FirstIndex = 26, LastIndex = 0, Position = 96, Flags = -1, Count = 96, Length = 7 },
+				new PoolSettings.PoolSetting { ConnectionName = Strings.ResourceStrings.ResolveString(757738), FirstIndex = 26, LastIndex = 0, Position = 96, Flags = -1, Count = 96, Length = 7 },
+				new PoolSettings.PoolSetting { ConnectionName = Strings.ResourceStrings.ResolveString(757762), FirstIndex = 26, LastIndex = 0, Position = 96, Flags = -1, Count = 96, Length = 7 },
+				new PoolSettings.PoolSetting { ConnectionName = Strings.ResourceStrings.ResolveString(757790), FirstIndex = 26, LastIndex = 0, Position = 96, Flags = -1, Count = 96, Length = 7 },
+				new PoolSettings.PoolSetting { ConnectionName = Strings.ResourceStrings.ResolveString(757810), FirstIndex = 26, LastIndex = 0, Position = 96, Flags = -1, Count = 96, Length = 7 },
+				new PoolSettings.PoolSetting { ConnectionName = Strings.ResourceStrings.ResolveString(757848), FirstIndex = 6, LastIndex = 0, Position = 96, Flags = -1, Count = 96, Length = 7 },
+				new PoolSettings.PoolSetting { ConnectionName = Strings.ResourceStrings.ResolveString(757880), FirstIndex = 6, LastIndex = 0, Position = 96, Flags = -1, Count = 96, Length = 7 },
+				new PoolSettings.PoolSetting { ConnectionName = Strings.ResourceStrings.ResolveString(757924), FirstIndex = 6, LastIndex = 0, Position = 96, Flags = -1, Count = 96, Length = 7 },
+				new PoolSettings.PoolSetting { ConnectionName = Strings.ResourceStrings.ResolveString(757960), FirstIndex = 6, LastIndex = 0, Position = 96, Flags = -1, Count = 96, Length = 7 }
 			};
 			// The table is stored before the other units are initialized and before the loader is
 			// registered, so a pool loader created during registration already sees a complete

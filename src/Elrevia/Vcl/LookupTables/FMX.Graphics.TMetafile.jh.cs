@@ -52,9 +52,9 @@ namespace Elrevia.Vcl.GraphicRegistration {
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       public GraphicRegistry() 
       {
-        RegisterGraphic(Strings.ResourceStrings.ResolveString(13172), Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.Consts), Strings.ResourceStrings.ResolveString(13182)), "", Elrevia.Vcl.TMetafile.MetafileMetaclass.cka);
-        RegisterGraphic(Strings.ResourceStrings.ResolveString(13246), Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.Consts), Strings.ResourceStrings.ResolveString(13256)), "", Elrevia.Vcl.TMetafile.MetafileMetaclass.cka);
-        RegisterGraphic(Strings.ResourceStrings.ResolveString(13326), Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.Consts), Strings.ResourceStrings.ResolveString(13336)), "", Elrevia.Vcl.TIcon.IconMetaclass.cmb);
+        RegisterGraphic(Strings.ResourceStrings.ResolveString(13172), Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.Consts), Strings.ResourceStrings.ResolveString(13182)), "", Elrevia.Vcl.TMetafile.MetafileMetaclass.Instance);
+        RegisterGraphic(Strings.ResourceStrings.ResolveString(13246), Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.Consts), Strings.ResourceStrings.ResolveString(13256)), "", Elrevia.Vcl.TMetafile.MetafileMetaclass.Instance);
+        RegisterGraphic(Strings.ResourceStrings.ResolveString(13326), Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.Consts), Strings.ResourceStrings.ResolveString(13336)), "", Elrevia.Vcl.TIcon.IconMetaclass.Instance);
         RegisterGraphic(Strings.ResourceStrings.ResolveString(13392), Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.Consts), Strings.ResourceStrings.ResolveString(13404)), "", Elrevia.Vcl.TBitmap.BitmapClassInfo.Instance110);
         RegisterGraphic(Strings.ResourceStrings.ResolveString(13470), Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.Consts), Strings.ResourceStrings.ResolveString(13480)), "", Elrevia.Vcl.TBitmap.BitmapClassInfo.Instance110);
         RegisterGraphic(Strings.ResourceStrings.ResolveString(13546), Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.Consts), Strings.ResourceStrings.ResolveString(13556)), "", Elrevia.Vcl.TBitmap.BitmapClassInfo.Instance110);

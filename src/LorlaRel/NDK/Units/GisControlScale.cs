@@ -66,7 +66,7 @@ namespace LorlaRel.NDK.Units
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void CreateThreadObject()
         {
-            GisControlScale.ThreadObject = new LorlaRel.NDK.Units.DRAROVEL_ThreadClass();
+            GisControlScale.ThreadObject = new LorlaRel.NDK.DRAROVEL_ThreadClass();
         }
 
         /// <summary>

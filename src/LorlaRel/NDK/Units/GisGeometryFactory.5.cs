@@ -35,7 +35,7 @@ namespace LorlaRel.NDK.Units
 			// Shared write state for this call: the shape, part count, total byte size, write
 			// cursor and current ring point count.
 			PolygonWriteState p = new PolygonWriteState();
-			p.fShape = _shp;
+			p.Shape = _shp;
 
 			uint numParts = 0 ;
 			uint i = 0 ;
@@ -44,21 +44,21 @@ namespace LorlaRel.NDK.Units
 			uint part ;
 			int k ;
 
-			if (( p.fShape != null ) && ( !p.fShape.IsEmpty )) {
-				p.fShape.Lock(DRAROVEL_Lock.gisLockProjection);
+			if (( p.Shape != null ) && ( !p.Shape.IsEmpty )) {
+				p.Shape.Lock(DRAROVEL_Lock.gisLockProjection);
 			 try {
 
 				// A single-part shape is always a plain polygon, so the multipolygon header is
 				// skipped.
-				p.parts = (uint)p.fShape.GetNumParts();
-				if ( p.parts == 1 ) {
+				p.PartCount = (uint)p.Shape.GetNumParts();
+				if ( p.PartCount == 1 ) {
 					ExportPolygonBytes ( ref _wkb, ref p ) ;
 					return;
 				}
 
 				// Several parts can still form one polygon when every later part is a hole of the
 				// first, so outer rings are counted before choosing the format.
-				CountRingsAndSize ( ref p, ref numParts, ref p.size ) ;
+				CountRingsAndSize ( ref p, ref numParts, ref p.TotalSize ) ;
 				if ( numParts == 1 ) {
 					ExportPolygonBytes ( ref _wkb, ref p ) ;
 					return;
@@ -66,27 +66,27 @@ namespace LorlaRel.NDK.Units
 
 				// VarArrayCreate bounds are inclusive, so 0..size-1 gives exactly size bytes.
 				_wkb = Elrevia.Vcl.Units.Variants.VarArrayCreate (
-					new int[]{ 0, (int)(p.size-1) }, VarByteType
+					new int[]{ 0, (int)(p.TotalSize-1) }, VarByteType
 				)  ;
 
-				p.byteData = _wkb as byte[];
-				p.pos = 0;
+				p.Buffer = _wkb as byte[];
+				p.Position = 0;
 				// Byte order flag 1 marks little-endian (NDR) output, which matches BitConverter
 				// on the platforms this runs on.
-				p.wkbNDR = 1;
+				p.ByteOrder = 1;
 
 				// The multipolygon type code is the polygon code plus 3, so a polygon type of 3 is
 				// written as 6. The step is restored below because each member polygon carries the
 				// plain polygon code.
-				p.ptStep = p.ptStep + 3;
+				p.WkbType = p.WkbType + 3;
 
-				AppendBytes ( ref p.byteData, ref p.pos, new byte[] { p.wkbNDR }, 1 );
-				AppendBytes ( ref p.byteData, ref p.pos, BitConverter.GetBytes (p.ptStep), 4 );
-				AppendBytes ( ref p.byteData, ref p.pos, BitConverter.GetBytes (numParts), 4 );
+				WriteBytes ( ref p.Buffer, ref p.Position, new byte[] { p.ByteOrder }, 1 );
+				WriteBytes ( ref p.Buffer, ref p.Position, BitConverter.GetBytes (p.WkbType), 4 );
+				WriteBytes ( ref p.Buffer, ref p.Position, BitConverter.GetBytes (numParts), 4 );
 
 				j = 0 ;
 
-				p.ptStep = p.ptStep - 3;
+				p.WkbType = p.WkbType - 3;
 
 				// Each pass writes one member polygon. j is the index of its outer ring, and its
 				// holes follow it directly in part order.
@@ -96,25 +96,25 @@ namespace LorlaRel.NDK.Units
 					// written, then lowered again.
 					i++;
 
-					AppendBytes ( ref p.byteData, ref p.pos, new byte[] { p.wkbNDR }, 1 );
-					AppendBytes ( ref p.byteData, ref p.pos, BitConverter.GetBytes (p.ptStep), 4 );
-					AppendBytes ( ref p.byteData, ref p.pos, BitConverter.GetBytes (i), 4 );
+					WriteBytes ( ref p.Buffer, ref p.Position, new byte[] { p.ByteOrder }, 1 );
+					WriteBytes ( ref p.Buffer, ref p.Position, BitConverter.GetBytes (p.WkbType), 4 );
+					WriteBytes ( ref p.Buffer, ref p.Position, BitConverter.GetBytes (i), 4 );
 
 					i--;
 					if ( i > 0 ) {
 						for ( part = j ; part <= j + i ; part++ ) {
 							if ( part == j ) {
-								p.points = (uint)p.fShape.GetPartSize( (int)part ) ;
-								AppendBytes ( ref p.byteData, ref p.pos, BitConverter.GetBytes (p.points), 4 );
+								p.PartSize = (uint)p.Shape.GetPartSize( (int)part ) ;
+								WriteBytes ( ref p.Buffer, ref p.Position, BitConverter.GetBytes (p.PartSize), 4 );
 								// The outer ring is written clockwise: it is kept as stored unless
 								// it runs counterclockwise, in which case it is reversed.
-								if ( !IsPolygonVertexOrderCcw ( p.fShape, (int)part ) ) {
-									for ( k = 0 ; k < (int)p.points ; k++ ) {
+								if ( !IsPolygonVertexOrderCcw ( p.Shape, (int)part ) ) {
+									for ( k = 0 ; k < (int)p.PartSize ; k++ ) {
 										WritePoint ( ref p, (int)part, k ) ;
 									}
 								}
 								else {
-									for ( k = (int)p.points - 1 ; k >= 0 ; k-- ) {
+									for ( k = (int)p.PartSize - 1 ; k >= 0 ; k-- ) {
 										WritePoint ( ref p, (int)part, k ) ;
 									}
 								}
@@ -122,18 +122,18 @@ namespace LorlaRel.NDK.Units
 							else {
 								// Only parts inside the outer ring at j are written as holes.
 								if ( IsPartContained ( ref p, (int)j, (int)part ) ) {
-									p.points = (uint)p.fShape.GetPartSize( (int)part ) ;
-									AppendBytes ( ref p.byteData, ref p.pos, BitConverter.GetBytes (p.points), 4 );
+									p.PartSize = (uint)p.Shape.GetPartSize( (int)part ) ;
+									WriteBytes ( ref p.Buffer, ref p.Position, BitConverter.GetBytes (p.PartSize), 4 );
 
 									// Holes take the opposite winding to outer rings,
 									// counterclockwise, reversing when needed.
-									if ( IsPolygonVertexOrderCcw ( p.fShape, (int)part ) ) {
-										for ( k = 0 ; k < (int)p.points ; k++ ) {
+									if ( IsPolygonVertexOrderCcw ( p.Shape, (int)part ) ) {
+										for ( k = 0 ; k < (int)p.PartSize ; k++ ) {
 											WritePoint ( ref p, (int)part, k ) ;
 										}
 									}
 									else {
-										for ( k = (int)p.points - 1 ; k >= 0 ; k-- ) {
+										for ( k = (int)p.PartSize - 1 ; k >= 0 ; k-- ) {
 											WritePoint ( ref p, (int)part, k ) ;
 										}
 									}
@@ -142,15 +142,15 @@ namespace LorlaRel.NDK.Units
 						}
 					}
 					else {
-						p.points = (uint)p.fShape.GetPartSize( (int)j ) ;
-						AppendBytes ( ref p.byteData, ref p.pos, BitConverter.GetBytes (p.points), 4 );
-						if ( !IsPolygonVertexOrderCcw ( p.fShape, (int)j ) ) {
-							for ( k = 0 ; k < (int)p.points ; k++ ) {
+						p.PartSize = (uint)p.Shape.GetPartSize( (int)j ) ;
+						WriteBytes ( ref p.Buffer, ref p.Position, BitConverter.GetBytes (p.PartSize), 4 );
+						if ( !IsPolygonVertexOrderCcw ( p.Shape, (int)j ) ) {
+							for ( k = 0 ; k < (int)p.PartSize ; k++ ) {
 								WritePoint ( ref p, (int)j, k ) ;
 							}
 						}
 						else {
-							for ( k = (int)p.points - 1 ; k >= 0 ; k-- ) {
+							for ( k = (int)p.PartSize - 1 ; k >= 0 ; k-- ) {
 								WritePoint ( ref p, (int)j, k ) ;
 							}
 						}
@@ -161,7 +161,7 @@ namespace LorlaRel.NDK.Units
 			 }   finally  {
 			    	// Releases the projection lock taken above, also when a single-part export
 			    	// returns early.
-			    	p.fShape.Unlock();
+			    	p.Shape.Unlock();
 			    }}
         }
         /// <summary>
@@ -202,28 +202,28 @@ namespace LorlaRel.NDK.Units
 
 				// Layout: parts, points, then the optional Z block, then the optional M block.
 				// Each block is its min, its max and its values.
-				AppendBytes ( ref bdata, ref pos, _shp.Parts, (uint)_shp.PartsSize );
-				AppendBytes ( ref bdata, ref pos, _shp.Points, (uint)_shp.PointsSize );
+				WriteBytes ( ref bdata, ref pos, _shp.Parts, (uint)_shp.PartsSize );
+				WriteBytes ( ref bdata, ref pos, _shp.Points, (uint)_shp.PointsSize );
 
 				if (_shp.Dimension == DRAROVEL_DimensionType.gisDimensionTypeZ ||
 					_shp.Dimension == DRAROVEL_DimensionType.gisDimensionTypeZM) {
-					AppendBytes ( ref bdata, ref pos, BitConverter.GetBytes(_shp.PointsZMin), 8 );
-					AppendBytes ( ref bdata, ref pos, BitConverter.GetBytes(_shp.PointsZMax), 8 );
-					AppendBytes ( ref bdata, ref pos, _shp.PointsZ, (uint)_shp.PointsZSize );
+					WriteBytes ( ref bdata, ref pos, BitConverter.GetBytes(_shp.PointsZMin), 8 );
+					WriteBytes ( ref bdata, ref pos, BitConverter.GetBytes(_shp.PointsZMax), 8 );
+					WriteBytes ( ref bdata, ref pos, _shp.PointsZ, (uint)_shp.PointsZSize );
 				}
 
 				if ((_shp.Dimension == DRAROVEL_DimensionType.gisDimensionTypeM) ||
 					(_shp.Dimension == DRAROVEL_DimensionType.gisDimensionTypeZM)) {
-					AppendBytes ( ref bdata, ref pos, BitConverter.GetBytes(_shp.PointsMMin), 8 );
-					AppendBytes ( ref bdata, ref pos, BitConverter.GetBytes(_shp.PointsMMax), 8 );
-					AppendBytes ( ref bdata, ref pos, _shp.PointsM, (uint)_shp.PointsMSize );
+					WriteBytes ( ref bdata, ref pos, BitConverter.GetBytes(_shp.PointsMMin), 8 );
+					WriteBytes ( ref bdata, ref pos, BitConverter.GetBytes(_shp.PointsMMax), 8 );
+					WriteBytes ( ref bdata, ref pos, _shp.PointsM, (uint)_shp.PointsMSize );
 				}
 				else if (_shp.Dimension == DRAROVEL_DimensionType.gisDimensionTypeZ ||
 					_shp.Dimension == DRAROVEL_DimensionType.gisDimensionTypeZM) {
 					// Z-only shapes get a zeroed M block sized like the Z array, so the layout for
 					// Z matches ZM.
-					AppendBytes ( ref bdata, ref pos, BitConverter.GetBytes ((double)0), 8 );
-					AppendBytes ( ref bdata, ref pos, BitConverter.GetBytes ((double)0), 8 );
+					WriteBytes ( ref bdata, ref pos, BitConverter.GetBytes ((double)0), 8 );
+					WriteBytes ( ref bdata, ref pos, BitConverter.GetBytes ((double)0), 8 );
 					AppendZeros ( ref bdata, ref pos, (uint)_shp.PointsZSize );
 				}
         	}

@@ -10,8 +10,6 @@ using System.Drawing.Text;
 
 using Elrevia.Vcl;
 using Elrevia.Delphi;
-using Elrevia.Vcl.SysUtils;
-using Elrevia.Vcl.Classes;
 using LorlaRel.NDK;
 
 namespace LorlaRel.NDK.Units

@@ -4,7 +4,6 @@ namespace LorlaRel.Sys.Dao.Units {
 using System ;
 using System.Runtime.CompilerServices ;
 using Elrevia.Vcl ;
-using LorlaRel.NDK.Builder ;
 using System.Windows.Forms ;
 using System.Drawing ;
 using LorlaRel.NDK ;

@@ -1,0 +1,86 @@
+namespace Elrevia.Vcl
+{
+	using System;
+	using System.ComponentModel;
+	using System.Runtime.CompilerServices;
+	using System.Runtime.InteropServices;
+	using Elrevia.Delphi;
+
+	public partial class TCustomForm
+	{
+		/// <summary>Marks the CreateNew constructor (a form without stored state).</summary>
+		public enum CreateMode
+		{
+			None = 0
+		}
+
+		/// <summary>
+		/// Creates the form and, for a descendant of TForm that is not being designed, loads the
+		/// state stored for its classes; a descendant without any stored state raises
+		/// EResNotFound. OnCreate follows the load.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public TCustomForm(Component AOwner) : this(AOwner, 0, CreateMode.None)
+		{
+			System.Threading.LockCookie cookie = Elrevia.Vcl.Units.Classes.GlobalNameSpace.UpgradeToWriterLock(int.MaxValue);
+			try
+			{
+				if (!object.Equals(this.ClassType(), TForm.FormFactory.Instance) && (TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) == 0)
+				{
+					FFormState |= TFormState.fsCreating;
+					try
+					{
+						if (!Elrevia.Vcl.Units.Classes.InitInheritedComponent(this, TForm.FormFactory.Instance))
+						{
+							string message = Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.RTLConsts), global::Strings.ResourceStrings.ResolveString(26540));
+							throw EResNotFound.CreateFmt(EResNotFound.EResNotFoundClassRef.SharedInstance, message, new object[] { this.GetType().Name });
+						}
+					}
+					finally
+					{
+						FFormState &= ~TFormState.fsCreating;
+					}
+					this.DoCreate();
+				}
+			}
+			finally
+			{
+				Elrevia.Vcl.Units.Classes.GlobalNameSpace.DowngradeFromWriterLock(ref cookie);
+			}
+		}
+
+		[ComVisible(false)]
+		[CLSCompliant(false)]
+		public class FactoryBase : TScrollingWinControl.ScrollingWinControlClass
+		{
+			public static new TCustomForm.FactoryBase Instance;
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			public FactoryBase() : base()
+			{
+				FInstanceTypeHandle = typeof(TCustomForm).TypeHandle;
+				FClassParent = TScrollingWinControl.ScrollingWinControlClass.Instance;
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			static FactoryBase()
+			{
+				Instance = new TCustomForm.FactoryBase();
+				RuntimeHelpers.RunClassConstructor(typeof(TCustomForm).TypeHandle);
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			public override object CreateInstance(Component AOwner)
+			{
+				return new TCustomForm(AOwner);
+			}
+
+			/// <summary>The CreateNew form of CreateInstance: a form without stored state.</summary>
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			public virtual object CreateInstance(Component AOwner, int Dummy, CreateMode a)
+			{
+				return new TCustomForm(AOwner, Dummy, a);
+			}
+		}
+	}
+}

@@ -1,0 +1,21 @@
+namespace Elrevia.Vcl {
+  using System;
+  using Elrevia.Delphi;
+
+  /// <summary>
+  /// Marks a string that names an input method editor (Delphi TImeName, a distinct string type).
+  /// </summary>
+  [TAlias(typeof(string))]
+  [TUnitName("Elrevia.Vcl.Controls")]
+  public class TImeName : TUniqueTypeModifier {
+
+    public static Type GetImplType()
+    {
+      return typeof(System.String);
+    }
+
+    public TImeName() {}
+
+  } // TImeName
+
+} // Elrevia.Vcl

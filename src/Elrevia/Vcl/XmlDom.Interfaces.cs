@@ -1,0 +1,71 @@
+using Elrevia.Delphi;
+
+namespace Elrevia.Vcl
+{
+	// The DOM node kinds and helper interfaces of the xmldom unit that add no methods of their
+	// own to IDOMNode and friends here; an implementation (the ClrXmlDom wrappers) says by them
+	// which kind of node it is.
+
+	/// <summary>An ordered list of nodes, as returned for child nodes and searches.</summary>
+	[TUnitName("Elrevia.Vcl.XmlDom")]
+	public interface IDOMNodeList
+	{
+	}
+
+	[TUnitName("Elrevia.Vcl.XmlDom")]
+	public interface IDOMAttr : IDOMNode
+	{
+	}
+
+	[TUnitName("Elrevia.Vcl.XmlDom")]
+	public interface IDOMComment : IDOMCharacterData
+	{
+	}
+
+	[TUnitName("Elrevia.Vcl.XmlDom")]
+	public interface IDOMCDATASection : IDOMText
+	{
+	}
+
+	[TUnitName("Elrevia.Vcl.XmlDom")]
+	public interface IDOMDocumentType : IDOMNode
+	{
+	}
+
+	[TUnitName("Elrevia.Vcl.XmlDom")]
+	public interface IDOMNotation : IDOMNode
+	{
+	}
+
+	[TUnitName("Elrevia.Vcl.XmlDom")]
+	public interface IDOMEntity : IDOMNode
+	{
+	}
+
+	[TUnitName("Elrevia.Vcl.XmlDom")]
+	public interface IDOMEntityReference : IDOMNode
+	{
+	}
+
+	[TUnitName("Elrevia.Vcl.XmlDom")]
+	public interface IDOMProcessingInstruction : IDOMNode
+	{
+	}
+
+	[TUnitName("Elrevia.Vcl.XmlDom")]
+	public interface IDOMDocumentFragment : IDOMNode
+	{
+	}
+
+	/// <summary>Access to a document's XML declaration (version, encoding, standalone).</summary>
+	[TUnitName("Elrevia.Vcl.XmlDom")]
+	public interface IDOMXMLProlog
+	{
+	}
+
+	/// <summary>Parser settings of a document (async, validation, white space).</summary>
+	[TUnitName("Elrevia.Vcl.XmlDom")]
+	public interface IDOMParseOptions
+	{
+	}
+}
