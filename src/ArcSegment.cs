@@ -8,7 +8,7 @@ using LorlaRel.NDK;
 [StructLayout (LayoutKind.Auto)]
 internal struct ArcSegment
 {
-   public ElementMode Mode;
+   public Geometry.ElementMode Mode;
    public ColumnInfo Start;
    public ColumnInfo End;
    public int StartIndex;

@@ -10,7 +10,7 @@ internal struct DrawState
 {
    public int Kind;
    public bool IsClosed;
-   public ElementMode Mode;
+   public Geometry.ElementMode Mode;
    public ColumnInfo Vertex;
    public DRAROVEL_Point Origin;
 }

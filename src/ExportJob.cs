@@ -17,8 +17,8 @@ internal struct ExportJob
    public string[] Tags;
    public double Scale;
    public DRAROVEL_Point Origin;
-   public ExportItem[] Items;
-   public ExportEntry[] Entries;
+   public App.Interop.Project.ExportItem[] Items;
+   public App.Interop.Layout.ExportEntry[] Entries;
    public DRAROVEL_LayerVector Layer;
    public string Comment;
 }

@@ -9,6 +9,6 @@ namespace ByteRefModels
     internal struct ByteRefHolder
     {
         public Byte Kind;
-        public YoqIwb0pgrrguIYZLXZ.MenuItemPredicate Reference;
+        public global::MenuItemPredicate Reference;
     }
 }

@@ -8,8 +8,6 @@ namespace CommonDialogs;
 using Elrevia.Delphi;
 using Elrevia.Delphi.Units;
 using Elrevia.Vcl;
-using Elrevia.Vcl.Classes;
-using Elrevia.Vcl.Merge;
 using Elrevia.Vcl.Units;
 #nullable disable
 

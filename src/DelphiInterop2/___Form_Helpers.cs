@@ -6,7 +6,6 @@ namespace DelphiInterop2 {
     using System.Runtime.InteropServices;
     using Elrevia.Delphi;
     using Elrevia.Vcl;
-    using Elrevia.Vcl.SysUtils;
     /// <summary>
     /// Holds an event handle created at construction and exposes class helpers that forward to
     /// TObjectHelper.
@@ -157,8 +156,6 @@ namespace Elrevia.Vcl {
     using System.ComponentModel;
     using Elrevia.Delphi;
     using Elrevia.Vcl;
-    using Elrevia.Vcl.SysUtils;
-    using Elrevia.Vcl.Classes;
     [TUnitName("Elrevia.Vcl.Controls")]
     public class TCMHintInfo : TCMObjectMsg {
         [System.Runtime.CompilerServices.MethodImpl(
@@ -257,7 +254,6 @@ namespace WindowEnumeration {
     using System.Runtime.InteropServices;
     using Elrevia.Delphi;
     using Elrevia.Vcl;
-    using Elrevia.Vcl.SysUtils;
     /// <summary>
     /// Holds the handle being searched for and a flag recording whether it was seen. Its two test
     /// methods are shaped as window-enumeration callbacks.
@@ -425,8 +421,6 @@ namespace Elrevia.Vcl {
     using System.Runtime.InteropServices;
     using Elrevia.Delphi;
     using Elrevia.Vcl;
-    using Elrevia.Vcl.SysUtils;
-    using Elrevia.Vcl.Classes;
     [TUnitName("Elrevia.Vcl.Messages")]
     public class TWMSize : TWMNoParams {
         [THandle]

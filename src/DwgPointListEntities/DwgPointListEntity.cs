@@ -3,7 +3,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using LorlaRel.NDK;
-using LorlaRel.NDK.WinForms;
 namespace DwgPointListEntities
 {
 	internal class DwgPointListEntity : LorlaRel.NDK.T_DWG_Object

@@ -84,9 +84,9 @@ namespace Elrevia {
         }
         [System.Runtime.CompilerServices.MethodImpl (System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected internal virtual void DoCreate () {
-            if (Kp7OmixcBP != null) {
+            if (CreateHandler != null) {
                 try {
-                    Kp7OmixcBP(this);
+                    CreateHandler(this);
                 } catch (System.Exception val) {
                     Elrevia.Delphi.Units.System.ExceptionObject = val;
                     // The error is rethrown only if HandleCreateException returns false; the base

@@ -84,7 +84,7 @@ namespace Inventory
 		/// <summary>
 		/// Add a new item built from a value.
 		/// </summary>
-		public void AddRaw( dw.CharValue val)
+		public void AddRaw( SqlQueryEvaluator.CharValue val)
 		{
 			Items.Add( new Entries.Item3( val));
 		} 
@@ -200,7 +200,7 @@ namespace Entries
 		/// <summary>
 		/// Kind of the item.
 		/// </summary>
-		public mb2008wSjO1uj9bPU6o.EntryKind Kind;
+		public SqlQueryEvaluator.EntryKind Kind;
 		/// <summary>
 		/// Value of the item.
 		/// </summary>
@@ -235,12 +235,12 @@ namespace Entries
 		/// <param name="val_">value</param>
 		/// </summary>
 		public Item3( 
-						 dw.CharValue val_
+						 SqlQueryEvaluator.CharValue val_
 					   )
 						 : this( )
 		{
 		
-			 Kind = mb2008wSjO1uj9bPU6o.EntryKind.Number;
+			 Kind = SqlQueryEvaluator.EntryKind.Operator;
 			 // The byte cast keeps the number within 0..255. It is stored boxed as an int, not as
 			 // a byte.
 			 Value = (int)(byte)val_;
@@ -308,7 +308,7 @@ namespace Entries
 			/// </param>
 			/// </summary>
 			public virtual object NewInstance(// constructor Create
-					  dw.CharValue val_
+					  SqlQueryEvaluator.CharValue val_
 					  )
 			{
 			  return new Item3( val_ );

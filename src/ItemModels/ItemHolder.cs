@@ -7,6 +7,6 @@ namespace ItemModels
     [StructLayout(LayoutKind.Auto)]
     internal struct ItemHolder
     {
-        public i7BUZUj7MBGfWiZX4P7.FOt7nOjCDjTHBM9TI4H Item;
+        public Fonts.FontInfo Item;
     }
 }

@@ -8,7 +8,7 @@ using System.Runtime.InteropServices;
 namespace ItemStacks
 {
   /// <summary>
-  /// Bounded last-in, first-out stack of dw.CharValue that holds at most 510 entries. Every Push
+  /// Bounded last-in, first-out stack of SqlQueryEvaluator.CharValue that holds at most 510 entries. Every Push
   /// reallocates Items to exactly Depth elements, so Items.Length can exceed Depth only after Pop
   /// or Reset.
   /// </summary>
@@ -18,7 +18,7 @@ namespace ItemStacks
     /// Slots 0 to Depth - 1 are live. Entries past Depth left by Pop or Reset are stale and are
     /// dropped or overwritten by the next Push.
     /// </summary>
-    public dw.CharValue[] Items;
+    public SqlQueryEvaluator.CharValue[] Items;
     
     /// <summary>
     /// Number of live entries, 0 to 510 in normal use; the top entry sits at index Depth - 1.
@@ -53,9 +53,9 @@ Result = Depth <= 0;
     }
     
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    public void Push([In] dw.CharValue value)
+    public void Push([In] SqlQueryEvaluator.CharValue value)
     {
-dw.CharValue[] resized=default(dw.CharValue[]);
+SqlQueryEvaluator.CharValue[] resized=default(SqlQueryEvaluator.CharValue[]);
       #region -- Do not move! --
       
 // Incremented before the bound check, so the check sees the depth this push would produce.
@@ -71,13 +71,13 @@ Depth ++;
       resized = null;
       {
 
-      	dw.CharValue[] current = Items;
+      	SqlQueryEvaluator.CharValue[] current = Items;
       	// The new length is exactly Depth. For example, Depth 3 with Items.Length 3 becomes 4: a
       	// 4-element array gets the 3 old entries and value lands at index 3.
       	int newLength = Depth;
-      	dw.CharValue[] source = current;
-      	int len = newLength ; if ( len < 0) len = 0; resized = new dw.CharValue[len] ;
-      	dw.CharValue[] target = resized;
+      	SqlQueryEvaluator.CharValue[] source = current;
+      	int len = newLength ; if ( len < 0) len = 0; resized = new SqlQueryEvaluator.CharValue[len] ;
+      	SqlQueryEvaluator.CharValue[] target = resized;
       	// Copies min(old length, Depth) entries, and a null Items on the first push copies
       	// nothing. After a Reset from 5, the next push builds a 1-element array, copies one stale
       	// entry and then overwrites it.
@@ -90,10 +90,10 @@ Depth ++;
     }
     
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    public dw.CharValue Peek()
+    public SqlQueryEvaluator.CharValue Peek()
     
     {
-      dw.CharValue Result = default(dw.CharValue);
+      SqlQueryEvaluator.CharValue Result = default(SqlQueryEvaluator.CharValue);
       
       #region -- Do not move! --
       
@@ -106,10 +106,10 @@ Result = Items[Depth - 1];
     }
     
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    public dw.CharValue Pop()
+    public SqlQueryEvaluator.CharValue Pop()
     
     {
-      dw.CharValue Result = default(dw.CharValue);
+      SqlQueryEvaluator.CharValue Result = default(SqlQueryEvaluator.CharValue);
       
       #region -- Do not move! --
       

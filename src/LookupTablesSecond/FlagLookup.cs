@@ -3,14 +3,10 @@ using System.Resources;
 using System.Windows.Forms;
 using System.Linq.Expressions;
 using System.Runtime.InteropServices;
-using LorlaRel.RTL;
-using LorlaRel.RTL.Unmanaged;
-using LorlaRel.VCL;
 using LorlaRel.NDK;
 using Elrevia.Vcl;
 using Elrevia.Vcl.Units;
 using Elrevia.Delphi;
-using Elrevia.Vcl.SysConst;
 
 namespace LookupTablesSecond {
 	/// <summary>

@@ -7,8 +7,8 @@ namespace MatrixModels
     [StructLayout(LayoutKind.Auto)]
     internal struct MatrixState
     {
-        public U26tOwJcJHhL7Kfg54r.ColumnInfo Row0;
-        public U26tOwJcJHhL7Kfg54r.ColumnInfo Row1;
-        public U26tOwJcJHhL7Kfg54r.ColumnInfo Row2;
+        public Points.ColumnInfo Row0;
+        public Points.ColumnInfo Row1;
+        public Points.ColumnInfo Row2;
     }
 }

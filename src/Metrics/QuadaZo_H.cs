@@ -627,7 +627,7 @@ namespace Selections
 	{
 		public bool IsSelected;
 		public LorlaRel.NDK.DRAROVEL_Shape Shape;
-		public U26tOwJcJHhL7Kfg54r.ColumnInfo Column;
+		public Points.ColumnInfo Column;
 	}
 }
 namespace BitmapHolders

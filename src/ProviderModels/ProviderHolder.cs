@@ -7,6 +7,6 @@ namespace ProviderModels
         /// <summary>
         /// Copies share the referenced provider state.
         /// </summary>
-        public XtStsVENnoLISeIKAAq.SharedState Provider;
+        public Gis.CoordinateLists.SharedState Provider;
     }
 }

@@ -3,7 +3,6 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Elrevia.Delphi;
 using Elrevia.Vcl;
-using Elrevia.Vcl.Variants;
 namespace RecordHeaders
 {
 	internal class ShapeLink

@@ -7,6 +7,6 @@ namespace SelectionModels
     [StructLayout(LayoutKind.Auto)]
     internal struct SelectionHolder
     {
-        public du.ShapeLink Selection;
+        public RecordHeaders.ShapeLink Selection;
     }
 }

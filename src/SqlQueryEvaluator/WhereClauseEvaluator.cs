@@ -66,7 +66,7 @@ namespace SqlQueryEvaluator {
 		) {
 			Entries.Item3 token = new Entries.Item3();
 
-			token.Kind = mb2008wSjO1uj9bPU6o.EntryKind.Function;
+			token.Kind = SqlQueryEvaluator.EntryKind.Function;
 			// The token's value is the Functions index that ApplyPredicate looks up.
 			token.Value = Elrevia.Vcl.VariantHelper.op_Implicit(
 				Functions.AddDocument(pattern)
@@ -80,7 +80,7 @@ namespace SqlQueryEvaluator {
 		) {
 			Entries.Item3 token = new Entries.Item3();
 
-			token.Kind = mb2008wSjO1uj9bPU6o.EntryKind.Field;
+			token.Kind = SqlQueryEvaluator.EntryKind.Field;
 			// The token's value is the Columns index ResolveValue reads from; Evaluate fills that
 			// column before each run.
 			token.Value = Elrevia.Vcl.VariantHelper.op_Implicit(
@@ -95,7 +95,7 @@ namespace SqlQueryEvaluator {
 		) {
 			Entries.Item3 token = new Entries.Item3();
 
-			token.Kind = mb2008wSjO1uj9bPU6o.EntryKind.Constant;
+			token.Kind = SqlQueryEvaluator.EntryKind.Constant;
 			token.Value = _val;
 			return token;
 		}
@@ -331,11 +331,11 @@ namespace SqlQueryEvaluator {
 				;
 
 			if ( c == '(' ) {
-				ValueStack.AddRaw(dw.CharValue.OpenParen);
+				ValueStack.AddRaw(SqlQueryEvaluator.CharValue.OpenParen);
 
 				InGroup = true;
 			} else if ( c == ')' ) {
-				ValueStack.AddRaw(dw.CharValue.CloseParen);
+				ValueStack.AddRaw(SqlQueryEvaluator.CharValue.CloseParen);
 
 				InGroup = false;
 			} else {
@@ -345,12 +345,12 @@ namespace SqlQueryEvaluator {
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] internal void
 		ApplyUnaryMinus(
-			[System.Runtime.InteropServices.In] dw.CharValue op
+			[System.Runtime.InteropServices.In] SqlQueryEvaluator.CharValue op
 		) {
 			g4SbaK5V8k8esMIonlj.EntryStack
 				stack = OperandStack
 				;
-			if ( op == dw.CharValue.UnaryMinus ) {
+			if ( op == SqlQueryEvaluator.CharValue.UnaryMinus ) {
 				// The operand is converted to double before negation, so the result is always a
 				// double.
 				stack.PushValue(
@@ -367,7 +367,7 @@ namespace SqlQueryEvaluator {
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] internal void
 		ApplyArithmetic(
-			[System.Runtime.InteropServices.In] dw.CharValue op
+			[System.Runtime.InteropServices.In] SqlQueryEvaluator.CharValue op
 		) {
 			g4SbaK5V8k8esMIonlj.EntryStack
 				stack = OperandStack
@@ -391,7 +391,7 @@ namespace SqlQueryEvaluator {
 			// The left operand is taken only when it is a field or constant; otherwise nothing is
 			// popped and 0 is used, so a minus with no left side gives 0 - right.
 			if ( (top != null) &&
-				 ((top.Kind == mb2008wSjO1uj9bPU6o.EntryKind.Field) || (top.Kind == mb2008wSjO1uj9bPU6o.EntryKind.Constant)) ) {
+				 ((top.Kind == SqlQueryEvaluator.EntryKind.Field) || (top.Kind == SqlQueryEvaluator.EntryKind.Constant)) ) {
 				left = ResolveValue(stack.Pop());
 			} else {
 				left = Elrevia.Vcl.VariantHelper.op_Implicit((sbyte)0);
@@ -405,22 +405,22 @@ namespace SqlQueryEvaluator {
 				result
 				;
 			switch (op) {
-				case dw.CharValue.Add :
+				case SqlQueryEvaluator.CharValue.Add :
 					leftValue = LorlaRel.NDK.Units.GisDefs.VarToDouble(left);
 					rightValue = LorlaRel.NDK.Units.GisDefs.VarToDouble(right);
 					result = leftValue + rightValue;
 					break;
-				case dw.CharValue.Subtract :
+				case SqlQueryEvaluator.CharValue.Subtract :
 					leftValue = LorlaRel.NDK.Units.GisDefs.VarToDouble(left);
 					rightValue = LorlaRel.NDK.Units.GisDefs.VarToDouble(right);
 					result = leftValue - rightValue;
 					break;
-				case dw.CharValue.Multiply :
+				case SqlQueryEvaluator.CharValue.Multiply :
 					leftValue = LorlaRel.NDK.Units.GisDefs.VarToDouble(left);
 					rightValue = LorlaRel.NDK.Units.GisDefs.VarToDouble(right);
 					result = leftValue * rightValue;
 					break;
-				case dw.CharValue.Divide :
+				case SqlQueryEvaluator.CharValue.Divide :
 					leftValue = LorlaRel.NDK.Units.GisDefs.VarToDouble(left);
 					rightValue = LorlaRel.NDK.Units.GisDefs.VarToDouble(right);
 					// This is double division, so dividing by zero yields infinity or NaN instead
@@ -436,7 +436,7 @@ namespace SqlQueryEvaluator {
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] internal void
 		ApplyComparison(
-			[System.Runtime.InteropServices.In] dw.CharValue op
+			[System.Runtime.InteropServices.In] SqlQueryEvaluator.CharValue op
 		) {
 			g4SbaK5V8k8esMIonlj.EntryStack
 				stack = OperandStack
@@ -463,16 +463,16 @@ namespace SqlQueryEvaluator {
 			// sides have it, <> only when exactly one does, and ordering comparisons are false.
 			if ( (leftType == 1) || (rightType == 1) ) {
 				switch (op) {
-					case dw.CharValue.Equal :
+					case SqlQueryEvaluator.CharValue.Equal :
 						result = leftType == rightType;
 						break;
-					case dw.CharValue.NotEqual :
+					case SqlQueryEvaluator.CharValue.NotEqual :
 						result = leftType != rightType;
 						break;
-					case dw.CharValue.Less :
-					case dw.CharValue.LessOrEqual :
-					case dw.CharValue.Greater :
-					case dw.CharValue.GreaterOrEqual :
+					case SqlQueryEvaluator.CharValue.Less :
+					case SqlQueryEvaluator.CharValue.LessOrEqual :
+					case SqlQueryEvaluator.CharValue.Greater :
+					case SqlQueryEvaluator.CharValue.GreaterOrEqual :
 						result = false;
 						break;
 					default:
@@ -521,22 +521,22 @@ namespace SqlQueryEvaluator {
 			if ( ((typeCode >= 3) && (typeCode <= 6)) ||
 				 ((type != LorlaRel.NDK.DRAROVEL_VariantType.gisVarFloat) && (typeCode >= 8) && (typeCode <= 10)) ) {
 				switch (op) {
-					case dw.CharValue.Equal :
+					case SqlQueryEvaluator.CharValue.Equal :
 						result = Elrevia.Vcl.VariantHelper.op_Equality(left, right);
 						break;
-					case dw.CharValue.NotEqual :
+					case SqlQueryEvaluator.CharValue.NotEqual :
 						result = Elrevia.Vcl.VariantHelper.op_Inequality(left, right);
 						break;
-					case dw.CharValue.Less :
+					case SqlQueryEvaluator.CharValue.Less :
 						result = Elrevia.Vcl.VariantHelper.op_LessThan(left, right);
 						break;
-					case dw.CharValue.LessOrEqual :
+					case SqlQueryEvaluator.CharValue.LessOrEqual :
 						result = Elrevia.Vcl.VariantHelper.op_LessThanOrEqual(left, right);
 						break;
-					case dw.CharValue.Greater :
+					case SqlQueryEvaluator.CharValue.Greater :
 						result = Elrevia.Vcl.VariantHelper.op_GreaterThan(left, right);
 						break;
-					case dw.CharValue.GreaterOrEqual :
+					case SqlQueryEvaluator.CharValue.GreaterOrEqual :
 						result = Elrevia.Vcl.VariantHelper.op_GreaterThanOrEqual(left, right);
 						break;
 					default:
@@ -549,22 +549,22 @@ namespace SqlQueryEvaluator {
 					LorlaRel.NDK.Units.GisDefs.VarToDouble(right)
 					);
 				switch (op) {
-					case dw.CharValue.Equal :
+					case SqlQueryEvaluator.CharValue.Equal :
 						result = compare == 0;
 						break;
-					case dw.CharValue.NotEqual :
+					case SqlQueryEvaluator.CharValue.NotEqual :
 						result = compare != 0;
 						break;
-					case dw.CharValue.Less :
+					case SqlQueryEvaluator.CharValue.Less :
 						result = compare < 0;
 						break;
-					case dw.CharValue.LessOrEqual :
+					case SqlQueryEvaluator.CharValue.LessOrEqual :
 						result = compare <= 0;
 						break;
-					case dw.CharValue.Greater :
+					case SqlQueryEvaluator.CharValue.Greater :
 						result = compare > 0;
 						break;
-					case dw.CharValue.GreaterOrEqual :
+					case SqlQueryEvaluator.CharValue.GreaterOrEqual :
 						result = compare >= 0;
 						break;
 					default:
@@ -579,22 +579,22 @@ namespace SqlQueryEvaluator {
 					true
 					);
 				switch (op) {
-					case dw.CharValue.Equal :
+					case SqlQueryEvaluator.CharValue.Equal :
 						result = compare == 0;
 						break;
-					case dw.CharValue.NotEqual :
+					case SqlQueryEvaluator.CharValue.NotEqual :
 						result = compare != 0;
 						break;
-					case dw.CharValue.Less :
+					case SqlQueryEvaluator.CharValue.Less :
 						result = compare < 0;
 						break;
-					case dw.CharValue.LessOrEqual :
+					case SqlQueryEvaluator.CharValue.LessOrEqual :
 						result = compare <= 0;
 						break;
-					case dw.CharValue.Greater :
+					case SqlQueryEvaluator.CharValue.Greater :
 						result = compare > 0;
 						break;
-					case dw.CharValue.GreaterOrEqual :
+					case SqlQueryEvaluator.CharValue.GreaterOrEqual :
 						result = compare >= 0;
 						break;
 					default:
@@ -610,7 +610,7 @@ namespace SqlQueryEvaluator {
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] internal void
 		ApplyLogical(
-			[System.Runtime.InteropServices.In] dw.CharValue op
+			[System.Runtime.InteropServices.In] SqlQueryEvaluator.CharValue op
 		) {
 			g4SbaK5V8k8esMIonlj.EntryStack
 				stack = OperandStack
@@ -624,12 +624,12 @@ namespace SqlQueryEvaluator {
 				;
 
 			switch (op) {
-				case dw.CharValue.And :
+				case SqlQueryEvaluator.CharValue.And :
 					// AND directly above BETWEEN is the "x BETWEEN low AND high" form. Three
 					// operands are on the stack, with the value beneath the two bounds, and
 					// BETWEEN is popped along with it. Plain AND and OR have both sides already
 					// evaluated, and each side goes through VarToBoolean.
-					if ( OperatorStack.Peek() != dw.CharValue.Between ) {
+					if ( OperatorStack.Peek() != SqlQueryEvaluator.CharValue.Between ) {
 						stack.PushValue(
 							Elrevia.Vcl.VariantHelper.op_Implicit(
 								LorlaRel.NDK.Units.GisDefs.VarToBoolean(left) && LorlaRel.NDK.Units.GisDefs.VarToBoolean(right)
@@ -679,7 +679,7 @@ namespace SqlQueryEvaluator {
 							);
 					}
 					break;
-				case dw.CharValue.Or :
+				case SqlQueryEvaluator.CharValue.Or :
 					stack.PushValue(
 						Elrevia.Vcl.VariantHelper.op_Implicit(
 							LorlaRel.NDK.Units.GisDefs.VarToBoolean(left) || LorlaRel.NDK.Units.GisDefs.VarToBoolean(right)
@@ -694,7 +694,7 @@ namespace SqlQueryEvaluator {
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] internal void
 		ApplyNot(
-			[System.Runtime.InteropServices.In] dw.CharValue op
+			[System.Runtime.InteropServices.In] SqlQueryEvaluator.CharValue op
 		) {
 			g4SbaK5V8k8esMIonlj.EntryStack
 				stack = OperandStack
@@ -703,7 +703,7 @@ namespace SqlQueryEvaluator {
 			object
 				value = ResolveValue(stack.Pop())
 				;
-			if ( op == dw.CharValue.Not ) {
+			if ( op == SqlQueryEvaluator.CharValue.Not ) {
 				stack.PushValue(
 					Elrevia.Vcl.VariantHelper.op_Implicit(
 						!LorlaRel.NDK.Units.GisDefs.VarToBoolean(value)
@@ -716,7 +716,7 @@ namespace SqlQueryEvaluator {
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] internal void
 		ApplyNullTest(
-			[System.Runtime.InteropServices.In] dw.CharValue op
+			[System.Runtime.InteropServices.In] SqlQueryEvaluator.CharValue op
 		) {
 			g4SbaK5V8k8esMIonlj.EntryStack
 				stack = OperandStack
@@ -727,12 +727,12 @@ namespace SqlQueryEvaluator {
 				;
 
 			switch (op) {
-				case dw.CharValue.IsNull :
+				case SqlQueryEvaluator.CharValue.IsNull :
 					stack.PushValue(
 						Elrevia.Vcl.VariantHelper.op_Implicit(Elrevia.Vcl.Units.Variants.VarIsNull(value))
 						);
 					break;
-				case dw.CharValue.IsNotNull :
+				case SqlQueryEvaluator.CharValue.IsNotNull :
 					stack.PushValue(
 						Elrevia.Vcl.VariantHelper.op_Implicit(!Elrevia.Vcl.Units.Variants.VarIsNull(value))
 						);
@@ -745,7 +745,7 @@ namespace SqlQueryEvaluator {
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] internal void
 		ApplyPredicate(
-			[System.Runtime.InteropServices.In] dw.CharValue op
+			[System.Runtime.InteropServices.In] SqlQueryEvaluator.CharValue op
 		) {
 			g4SbaK5V8k8esMIonlj.EntryStack
 				stack = OperandStack
@@ -762,13 +762,13 @@ namespace SqlQueryEvaluator {
 			object
 				value = ResolveValue(stack.Pop())
 				;
-			if ( pattern.Kind == mb2008wSjO1uj9bPU6o.EntryKind.Function ) {
+			if ( pattern.Kind == SqlQueryEvaluator.EntryKind.Function ) {
 				searcher = Functions[Elrevia.Vcl.VariantHelper.op_Implicit(pattern.Value)];
 			} else {
 				searcher = null;
 				Elrevia.Vcl.Units.SysUtils.Abort();
 			}
-			if ( op == dw.CharValue.Like ) {
+			if ( op == SqlQueryEvaluator.CharValue.Like ) {
 				stack.PushValue(
 					Elrevia.Vcl.VariantHelper.op_Implicit(
 						searcher.Matches(value)
@@ -799,7 +799,7 @@ namespace SqlQueryEvaluator {
 			// written.
 			while ( !OperandStack.IsEmpty() ) {
 				entry = stack.Pop();
-				if ( entry.Kind == mb2008wSjO1uj9bPU6o.EntryKind.Operator ) {
+				if ( entry.Kind == SqlQueryEvaluator.EntryKind.Operator ) {
 					break;
 				}
 				InListStack.Push(entry);
@@ -858,7 +858,7 @@ namespace SqlQueryEvaluator {
 		ResolveValue(
 			[System.Runtime.InteropServices.In] Entries.Item3 token
 		) {
-			if ( token.Kind == mb2008wSjO1uj9bPU6o.EntryKind.Field ) {
+			if ( token.Kind == SqlQueryEvaluator.EntryKind.Field ) {
 				return Columns[Elrevia.Vcl.VariantHelper.op_Implicit(token.Value)].Value;
 			}
 			return token.Value;
@@ -873,27 +873,27 @@ namespace SqlQueryEvaluator {
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] internal void
 		ProcessOperator(
-			[System.Runtime.InteropServices.In] dw.CharValue op
+			[System.Runtime.InteropServices.In] SqlQueryEvaluator.CharValue op
 		) {
 			ItemStacks.ItemStack
 				stack = OperatorStack
 				;
 
-			if ( (op == dw.CharValue.Begin) || (op == dw.CharValue.OpenParen) ) {
+			if ( (op == SqlQueryEvaluator.CharValue.Begin) || (op == SqlQueryEvaluator.CharValue.OpenParen) ) {
 				stack.Push(op);
 				return;
 			}
 
-			// Precedence follows the numeric order of dw.CharValue. An operator ranking above the
+			// Precedence follows the numeric order of SqlQueryEvaluator.CharValue. An operator ranking above the
 			// pending one is deferred; otherwise pending operators of equal or higher rank are
 			// reduced first, so equal ranks group to the left. Reordering the enum changes how
 			// every query groups.
-			if ( (stack.Peek() < op) && (op != dw.CharValue.End) ) {
+			if ( (stack.Peek() < op) && (op != SqlQueryEvaluator.CharValue.End) ) {
 				stack.Push(op);
 
 				// IN also leaves an operator-kind marker on the operand stack. EvaluateInList pops
 				// list items back down to that marker, so the list length never has to be counted.
-				if ( op == dw.CharValue.In ) {
+				if ( op == SqlQueryEvaluator.CharValue.In ) {
 					OperandStack.PushChar(op);
 				}
 				return;
@@ -901,52 +901,52 @@ namespace SqlQueryEvaluator {
 
 			// With End the loop runs until Begin or an open parenthesis. Reaching Begin returns
 			// without pushing End, which leaves the operator stack empty.
-			while ( (stack.Peek() >= op) || (op == dw.CharValue.End) ) {
-				dw.CharValue
+			while ( (stack.Peek() >= op) || (op == SqlQueryEvaluator.CharValue.End) ) {
+				SqlQueryEvaluator.CharValue
 					top = stack.Pop()
 					;
-				if ( top == dw.CharValue.Begin ) {
+				if ( top == SqlQueryEvaluator.CharValue.Begin ) {
 					return;
 				}
 				// Popping an open parenthesis ends the reduction. For a CloseParen this consumes
 				// the matching one, and parentheses are never pushed back.
-				if ( top == dw.CharValue.OpenParen ) {
+				if ( top == SqlQueryEvaluator.CharValue.OpenParen ) {
 					break;
 				}
 				switch (top) {
-					case dw.CharValue.And :
-					case dw.CharValue.Or :
+					case SqlQueryEvaluator.CharValue.And :
+					case SqlQueryEvaluator.CharValue.Or :
 						ApplyLogical(top);
 						break;
-					case dw.CharValue.Not :
+					case SqlQueryEvaluator.CharValue.Not :
 						ApplyNot(top);
 						break;
-					case dw.CharValue.IsNull :
-					case dw.CharValue.IsNotNull :
+					case SqlQueryEvaluator.CharValue.IsNull :
+					case SqlQueryEvaluator.CharValue.IsNotNull :
 						ApplyNullTest(top);
 						break;
-					case dw.CharValue.Equal :
-					case dw.CharValue.NotEqual :
-					case dw.CharValue.Less :
-					case dw.CharValue.LessOrEqual :
-					case dw.CharValue.Greater :
-					case dw.CharValue.GreaterOrEqual :
+					case SqlQueryEvaluator.CharValue.Equal :
+					case SqlQueryEvaluator.CharValue.NotEqual :
+					case SqlQueryEvaluator.CharValue.Less :
+					case SqlQueryEvaluator.CharValue.LessOrEqual :
+					case SqlQueryEvaluator.CharValue.Greater :
+					case SqlQueryEvaluator.CharValue.GreaterOrEqual :
 						ApplyComparison(top);
 						break;
-					case dw.CharValue.Like :
+					case SqlQueryEvaluator.CharValue.Like :
 						ApplyPredicate(top);
 						break;
-					case dw.CharValue.In :
+					case SqlQueryEvaluator.CharValue.In :
 						EvaluateInList();
 						break;
-					case dw.CharValue.UnaryPlus :
-					case dw.CharValue.UnaryMinus :
+					case SqlQueryEvaluator.CharValue.UnaryPlus :
+					case SqlQueryEvaluator.CharValue.UnaryMinus :
 						ApplyUnaryMinus(top);
 						break;
-					case dw.CharValue.Add :
-					case dw.CharValue.Subtract :
-					case dw.CharValue.Multiply :
-					case dw.CharValue.Divide :
+					case SqlQueryEvaluator.CharValue.Add :
+					case SqlQueryEvaluator.CharValue.Subtract :
+					case SqlQueryEvaluator.CharValue.Multiply :
+					case SqlQueryEvaluator.CharValue.Divide :
 						ApplyArithmetic(top);
 						break;
 					default:
@@ -955,12 +955,12 @@ namespace SqlQueryEvaluator {
 				}
 			}
 
-			if ( (op != dw.CharValue.CloseParen) && (op != dw.CharValue.OpenParen) ) {
+			if ( (op != SqlQueryEvaluator.CharValue.CloseParen) && (op != SqlQueryEvaluator.CharValue.OpenParen) ) {
 				stack.Push(op);
 			}
 			// With End, the stack is non-empty here only after an unmatched open parenthesis broke
 			// the loop and End was pushed, so such a query aborts.
-			if ( (op == dw.CharValue.End) && !OperatorStack.IsEmpty() ) {
+			if ( (op == SqlQueryEvaluator.CharValue.End) && !OperatorStack.IsEmpty() ) {
 				Elrevia.Vcl.Units.SysUtils.Abort();
 			}
 		}
@@ -1084,29 +1084,29 @@ namespace SqlQueryEvaluator {
 				tokenCount = ValueStack.Count;
 			for ( int i = 0; i < tokenCount; i++ ) {
 				entry = ValueStack[i];
-				if ( entry.Kind == mb2008wSjO1uj9bPU6o.EntryKind.Operator ) {
+				if ( entry.Kind == SqlQueryEvaluator.EntryKind.Operator ) {
 					// When exactly one operator is pending, an AND over a constant equal to false,
 					// or an OR over a constant equal to true, already fixes the outcome, so it is
 					// returned without processing further tokens.
 					if ( OperatorStack.Count == 1 ) {
 						if ( LorlaRel.NDK.Units.GisDefs.VarEqual(
 							entry.Value,
-							Elrevia.Vcl.VariantHelper.op_Implicit((int)dw.CharValue.And)
+							Elrevia.Vcl.VariantHelper.op_Implicit((int)SqlQueryEvaluator.CharValue.And)
 							) ) {
 							top = OperandStack.Peek();
 
-							if ( (top != null) && (top.Kind == mb2008wSjO1uj9bPU6o.EntryKind.Constant) &&
+							if ( (top != null) && (top.Kind == SqlQueryEvaluator.EntryKind.Constant) &&
 								 (Elrevia.Vcl.Units.Variants.VarType(top.Value) == 11) &&
 								 LorlaRel.NDK.Units.GisDefs.VarEqual(top.Value, Elrevia.Vcl.VariantHelper.op_Implicit(false)) ) {
 								return Elrevia.Vcl.VariantHelper.op_Implicit(false);
 							}
 						} else if ( LorlaRel.NDK.Units.GisDefs.VarEqual(
 							entry.Value,
-							Elrevia.Vcl.VariantHelper.op_Implicit((int)dw.CharValue.Or)
+							Elrevia.Vcl.VariantHelper.op_Implicit((int)SqlQueryEvaluator.CharValue.Or)
 							) ) {
 							top = OperandStack.Peek();
 
-							if ( (top != null) && (top.Kind == mb2008wSjO1uj9bPU6o.EntryKind.Constant) &&
+							if ( (top != null) && (top.Kind == SqlQueryEvaluator.EntryKind.Constant) &&
 								 (Elrevia.Vcl.Units.Variants.VarType(top.Value) == 11) &&
 								 LorlaRel.NDK.Units.GisDefs.VarEqual(top.Value, Elrevia.Vcl.VariantHelper.op_Implicit(true)) ) {
 								return Elrevia.Vcl.VariantHelper.op_Implicit(true);
@@ -1117,7 +1117,7 @@ namespace SqlQueryEvaluator {
 					// Operator tokens hold the operator code as a variant. The cast goes through
 					// byte, so codes must fit in 0..255.
 					ProcessOperator(
-						(dw.CharValue)
+						(SqlQueryEvaluator.CharValue)
 						(byte)Elrevia.Vcl.VariantHelper.op_Implicit(
 							entry.Value
 							)
@@ -1129,7 +1129,7 @@ namespace SqlQueryEvaluator {
 			// End flushes every pending operator. The remaining top operand is the result,
 			// resolved so that a lone field yields its value; with nothing left the result stays
 			// Unassigned.
-			ProcessOperator(dw.CharValue.End);
+			ProcessOperator(SqlQueryEvaluator.CharValue.End);
 			entry = OperandStack.Peek();
 			if ( entry != null ) {
 				result = ResolveValue(entry);

@@ -5,22 +5,6 @@ namespace TabFileStructs
     using System.Windows.Forms ;
     using Elrevia.Vcl ;
     using LorlaRel.NDK ;
-    using LorlaRel.NDK.EPSG ;
-    using LorlaRel.NDK.Serialization ;
-    using LorlaRel.NDK.Serialization.json ;
-    using LorlaRel.NDK.Projections ;
-    using LorlaRel.NDK.Providers ;
-    using LorlaRel.NDK.Providers.PostGIS ;
-    using LorlaRel.NDK.Publisher ;
-    using LorlaRel.NDK.Cloud ;
-    using LorlaRel.NDK.ServerFramework.Admin ;
-    using LorlaRel.NDK.WPF ;
-    using LorlaRel.NDK.DB ;
-    using LorlaRel.NDK.DB.SQLite ;
-    using LorlaRel.NDK.DB.MSSQL ;
-    using LorlaRel.NDK.DB.MySQL ;
-    using LorlaRel.NDK.DB.PostgreSQL ;
-    using LorlaRel.NDK.DB.ODBC ;
     using LorlaRel.NDK.Units ;
 
     /// <summary>

@@ -11,6 +11,7 @@ namespace Triangulation
 	using Elrevia.Delphi;
    using Delaunay;
    using IndexHolderModels;
+   using VoronoiEdges;
 
     internal class FortuneTriangulator {
             // list of created vertices

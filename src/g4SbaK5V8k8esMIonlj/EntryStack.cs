@@ -130,14 +130,14 @@ namespace g4SbaK5V8k8esMIonlj {
             this.Entries[this.Depth - 1] = new Item3();
             {
               var t_temp_05 = this.Entries[Depth - 1];
-              // The variant is stored as given, with kind Left.
-              t_temp_05.Kind = mb2008wSjO1uj9bPU6o.EntryKind.Left;
+              // The variant is stored as given, with kind Constant.
+              t_temp_05.Kind = SqlQueryEvaluator.EntryKind.Constant;
               t_temp_05.Value = _val;
             }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void PushChar([In] dw.CharValue a) {
+        public void PushChar([In] SqlQueryEvaluator.CharValue a) {
             ++this.Depth;
         
             if (this.Depth >= 511) {
@@ -163,8 +163,8 @@ namespace g4SbaK5V8k8esMIonlj {
             this.Entries[this.Depth - 1] = new Item3();
             {
               var t_temp_07 = this.Entries[Depth - 1];
-              t_temp_07.Kind = mb2008wSjO1uj9bPU6o.EntryKind.Integer;
-              // The value is narrowed to byte and stored as an int of kind Integer, so it always
+              t_temp_07.Kind = SqlQueryEvaluator.EntryKind.Operator;
+              // The value is narrowed to byte and stored as an int of kind Operator, so it always
               // lies in 0..255.
               t_temp_07.Value = ( int ) (( byte ) (a));
             }

@@ -7,9 +7,9 @@ namespace h7kxgsaGchu27nnqigR {
     /// Exception for OLE errors. It adds no state of its own, only constructors and its own class
     /// reference.
     /// </summary>
-    internal class OleException : Vcl.Exceptions.VclException {
-        static OleException() {
-            // Forces the WinUtils unit's class constructor to run before any OleException member
+    internal class SafeArrayLockedException : Vcl.Exceptions.VclException {
+        static SafeArrayLockedException() {
+            // Forces the WinUtils unit's class constructor to run before any SafeArrayLockedException member
             // is used.
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.WinUtils).TypeHandle);
         }
@@ -18,22 +18,22 @@ namespace h7kxgsaGchu27nnqigR {
         /// The HRESULT, message and kind are passed unchanged to the VclException constructor.
         /// </summary>
         [Elrevia.Delphi.TIdentifier("CreateHResult")]
-        public OleException([Elrevia.Vcl.HRESULT] int AResult, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue("")] string message, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue(default(Vcl.Exceptions.VclException.IVpjPLwzyPdotr36UsD))] Vcl.Exceptions.VclException.IVpjPLwzyPdotr36UsD kind)
+        public SafeArrayLockedException([Elrevia.Vcl.HRESULT] int AResult, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue("")] string message, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue(default(Vcl.Exceptions.VclException.ErrorKind))] Vcl.Exceptions.VclException.ErrorKind kind)
             : base(AResult, message, kind) {
 
         }
 
-        public OleException()
+        public SafeArrayLockedException()
             : base() {
 
         }
 
-        public OleException(string message)
+        public SafeArrayLockedException(string message)
             : base(message) {
 
         }
 
-        public OleException(string message, System.Exception innerException)
+        public SafeArrayLockedException(string message, System.Exception innerException)
             : base(message, innerException) {
 
         }
@@ -43,7 +43,7 @@ namespace h7kxgsaGchu27nnqigR {
         public class OleExceptionMeta : Vcl.Exceptions.VclException.VclExceptionMeta {
 
             public OleExceptionMeta() {
-                FInstanceTypeHandle = typeof(OleException).TypeHandle;
+                FInstanceTypeHandle = typeof(SafeArrayLockedException).TypeHandle;
                 // Reading VclExceptionMeta.Instance first triggers the root class constructor, so
                 // the root reference is in place before it is read.
                 FClassParent = Vcl.Exceptions.VclException.VclExceptionMeta.Instance;
@@ -52,30 +52,30 @@ namespace h7kxgsaGchu27nnqigR {
             static OleExceptionMeta() {
                 // Inside this class, Instance resolves to the field declared below with new, so
                 // the base field still holds the root reference.
-                Instance = new OleException.OleExceptionMeta();
-                System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(OleException).TypeHandle);
+                Instance = new SafeArrayLockedException.OleExceptionMeta();
+                System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(SafeArrayLockedException).TypeHandle);
             }
 
             /// <summary>
             /// new hides the inherited Instance, so OleExceptionMeta and VclExceptionMeta each keep
             /// their own shared reference.
             /// </summary>
-            public static new OleException.OleExceptionMeta Instance;
+            public static new SafeArrayLockedException.OleExceptionMeta Instance;
 
-            public virtual object CreateHResult([Elrevia.Vcl.HRESULT] int AResult, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue("")] string message, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue(default(Vcl.Exceptions.VclException.IVpjPLwzyPdotr36UsD))] Vcl.Exceptions.VclException.IVpjPLwzyPdotr36UsD kind) {
-                return new OleException(AResult, message, kind);
+            public virtual object CreateHResult([Elrevia.Vcl.HRESULT] int AResult, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue("")] string message, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue(default(Vcl.Exceptions.VclException.ErrorKind))] Vcl.Exceptions.VclException.ErrorKind kind) {
+                return new SafeArrayLockedException(AResult, message, kind);
             }
 
             public virtual object Create() {
-                return new OleException();
+                return new SafeArrayLockedException();
             }
 
             public virtual object Create(string message) {
-                return new OleException(message);
+                return new SafeArrayLockedException(message);
             }
 
             public virtual object Create(string message, System.Exception innerException) {
-                return new OleException(message, innerException);
+                return new SafeArrayLockedException(message, innerException);
             }
 
         }

@@ -6,6 +6,6 @@ namespace App.Actions {
 	/// </summary>
 	[StructLayout(LayoutKind.Auto)]
 	internal struct ActionHolder {
-		public pv0g82gq9n4UojKAMV0.HandlerKind Handler;
+		public StorageContainers.HandlerKind Handler;
 	}
 }

@@ -8,6 +8,6 @@ namespace App.Indexing {
 	[StructLayout(LayoutKind.Auto)]
 	internal struct IndexEntry {
 		public int Ordinal;
-		public kkIN64VrmDCN7caZsRI.NodeKind Target;
+		public LabelLayout.NodeKind Target;
 	}
 }

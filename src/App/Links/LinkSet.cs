@@ -1,6 +1,5 @@
 using System.Runtime.InteropServices;
 using Points;
-using U26tOwJcJHhL7Kfg54r;
 
 namespace App.Links {
 /// <summary>

@@ -1,7 +1,6 @@
 using System.Runtime.InteropServices;
 using Points;
 using Elrevia.Vcl;
-using U26tOwJcJHhL7Kfg54r;
 
 namespace App.Lists {
 /// <summary>

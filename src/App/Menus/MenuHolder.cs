@@ -1,5 +1,5 @@
 using System.Runtime.InteropServices;
-using J6lQHnM3arYlOdmJvfS;
+using BinaryLayerHeaders;
 
 namespace App.Menus {
 /// <summary>

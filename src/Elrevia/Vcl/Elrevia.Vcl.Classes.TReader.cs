@@ -140,7 +140,7 @@ public class TReader : TFiler, IDisposable
                     }
                     else
                     {
-                        fixup.HtiWdopTxi(reference );
+                        fixup.SetObjectValue(reference );
                     }
                 }
             }

@@ -330,7 +330,7 @@ public partial class TControl : Component, System.IDisposable, IControl, IPersis
         tagWINDOWPOS windowPos = Message.WindowPos;
         // The dock size is saved only when not docking, bit 0 of the flags is clear, and both cx
         // and cy are non-zero.
-        if (((Kp7OmixcBP != null) && ((ControlState & TControlState.csDocking) == ((TControlState)0))) && (((windowPos.flags & 1u) == 0u) && ((windowPos.cx != 0) && (windowPos.cy != 0))))
+        if (((hostDockSiteValue != null) && ((ControlState & TControlState.csDocking) == ((TControlState)0))) && (((windowPos.flags & 1u) == 0u) && ((windowPos.cx != 0) && (windowPos.cy != 0))))
           SaveDockSize();
       }
     }

@@ -154,8 +154,8 @@ public partial class TControl : System.ComponentModel.Component, IDisposable, IC
   /// parent's (30, 40)–(130, 60).
   /// </summary>
   [MethodImpl(MethodImplOptions.NoInlining)]
-  [return: Elrevia.Vcl.SysUtils.THandle]
-  protected internal virtual IntPtr GetDeviceContext(ref Elrevia.Vcl.SysUtils.THwndWrapper WindowHandle)
+  [return: THandle]
+  protected internal virtual IntPtr GetDeviceContext(ref THwndWrapper WindowHandle)
   {
     IntPtr GetDeviceContext  = default(IntPtr);
     if (Parent == null)

@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 namespace Elrevia.Vcl
 {
-  using THandle=System.IntPtr;
+  using HWND=System.IntPtr;
   using ComponentClassType=Elrevia.Delphi.ComponentClassType;
 
     /// <summary>
@@ -67,7 +67,7 @@ namespace Elrevia.Vcl
       }
 
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-      internal Elrevia.Vcl.Types.TPoint GetCursorPosition()
+      internal Elrevia.Vcl.TPoint GetCursorPosition()
       {
         TPoint result;
         // Win32Check turns a failed call into an exception, so callers never receive an unset
@@ -77,20 +77,20 @@ namespace Elrevia.Vcl
       }
 
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-      internal void SetCursorPosition(Elrevia.Vcl.Types.TPoint Value)
+      internal void SetCursorPosition(Elrevia.Vcl.TPoint Value)
       {
         // Likewise, a rejected move raises instead of failing silently.
         Elrevia.Vcl.Units.SysUtils.Win32Check(Interop.NativeMethods.SetCursorPos(Value.X, Value.Y));
       }
 
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-      internal THandle GetCapture()
+      internal HWND GetCapture()
       {
         return Interop.NativeMethods.GetCapture();
       }
 
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-      internal void SetCapture(THandle Value)
+      internal void SetCapture(HWND Value)
       {
         // The OS call is skipped when the handle already holds capture. A zero handle releases
         // capture instead of setting it.
@@ -161,7 +161,7 @@ namespace Elrevia.Vcl
         // touched here.
         if (!Disposed_)
         {
-          Capture = ((THandle) 0);
+          Capture = ((HWND) 0);
           Disposed_ = true;
         }
 
@@ -232,7 +232,7 @@ namespace Elrevia.Vcl
       /// Capture is read live from the OS on every access and never cached.
       /// </summary>
       [Browsable(false)]
-      public THandle Capture
+      public HWND Capture
       {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         get
@@ -249,7 +249,7 @@ namespace Elrevia.Vcl
       }
 
       [Browsable(false)]
-      public Elrevia.Vcl.Types.TPoint CursorPos
+      public Elrevia.Vcl.TPoint CursorPos
       {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         get
@@ -524,7 +524,7 @@ namespace Elrevia.Vcl
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       public abstract bool GetIsPanning();
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-      public abstract bool StartPanning(THandle AHandle, Elrevia.Vcl.TControl AControl);
+      public abstract bool StartPanning(HWND AHandle, Elrevia.Vcl.TControl AControl);
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       public abstract void StopPanning();
 

@@ -170,14 +170,14 @@ namespace Elrevia.Vcl
 				Elrevia.Vcl.Units.Forms.Application.ControlDestroyed(this);
 				// Undocking and removing the free notification happen only while the host site is
 				// not itself being destroyed. Otherwise only the parent link is cleared.
-				if ((this.Kp7OmixcBP != null) && ((Elrevia.Vcl.TComponentHelper.get_ComponentState(this.Kp7OmixcBP) & Elrevia.Vcl.TComponentState.csDestroying) == 0)) {
-					this.Kp7OmixcBP.RemoveFreeNotification(this);
-					this.Kp7OmixcBP.UndockClient(null, this);
+				if ((this.hostDockSiteValue != null) && ((Elrevia.Vcl.TComponentHelper.get_ComponentState(this.hostDockSiteValue) & Elrevia.Vcl.TComponentState.csDestroying) == 0)) {
+					this.hostDockSiteValue.RemoveFreeNotification(this);
+					this.hostDockSiteValue.UndockClient(null, this);
 					this.SetParent(null);
 					// Docking into NullDockSite with the current bounds detaches the control from
 					// any real dock site.
 					this.Dock(Elrevia.Vcl.Units.Controls.NullDockSite, this.BoundsRect);
-					this.Kp7OmixcBP = null;
+					this.hostDockSiteValue = null;
 				}
 				else {
 					this.SetParent(null);

@@ -15,7 +15,7 @@ namespace Elrevia.Vcl
 	#region TCommonDialog
 
 	[SuppressMessage("Microsoft.Maintainability", "CA1506:AvoidExcessiveClassCoupling", Justification="CommonDialog can not be split into smaller classes - see help")]
-	[RootDesignerSerializer(typeof(RootCodeDomSerializer), typeof(CodeDomSerializer), false)]
+	[RootDesignerSerializer("", "", false)]
 	[Elrevia.Delphi.TUnitName("Elrevia.Vcl.Dialogs")]
 	public abstract class TCommonDialog : System.ComponentModel.Component, System.IDisposable, IVclComponent, IPersistentComponent
 	{

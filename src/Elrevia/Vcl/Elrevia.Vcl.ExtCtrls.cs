@@ -1311,7 +1311,7 @@ namespace Elrevia.Vcl
             public NotebookFactory()
             {
                 this.FInstanceTypeHandle = typeof(Elrevia.Vcl.TNotebook).TypeHandle;
-                this.FClassParent = Elrevia.Vcl.TCustomControl.ControlClassInfo.cyo;
+                this.FClassParent = Elrevia.Vcl.TCustomControl.ControlClassInfo.Instance;
             }
 
             #region Class functions and variables
@@ -1333,7 +1333,7 @@ namespace Elrevia.Vcl
             /// Creates a new notebook owned by AOwner and returns it as an object.
             /// </summary>
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            public override object bzq(System.ComponentModel.Component AOwner)
+            public override object CreateInstance(System.ComponentModel.Component AOwner)
             {
                 System.Object a = (System.Object)new Elrevia.Vcl.TNotebook(AOwner);
                 return a;

@@ -108,7 +108,7 @@ namespace Elrevia.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		internal int GetClientExtent(bool AChanging, bool AIncludeMargin)
 		{
-			UoleDV06WA65uwCwtEL.ItemState vvar;
+			global::ItemState vvar;
 			vvar.IsVisible = AIncludeMargin;
 			vvar.IsEnabled = AChanging;
 			// Priority is 1 when the window value has any bit of 8650752 set, else 0.
@@ -1043,7 +1043,7 @@ namespace Elrevia.Vcl
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private static int ScrollBarDelta(TControlScrollBar Self, ref UoleDV06WA65uwCwtEL.ItemState V, ushort Which, ushort Value)
+		private static int ScrollBarDelta(TControlScrollBar Self, ref global::ItemState V, ushort Which, ushort Value)
 		{
 			int result = 0;
 			// With AChanging set there is no correction. Including the margin while the other

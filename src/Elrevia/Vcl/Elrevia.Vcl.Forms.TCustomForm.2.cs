@@ -185,13 +185,13 @@ namespace Elrevia.Vcl
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         protected internal TNotifyEvent get_OnCreate()
         {
-            TNotifyEvent handler = Kp7OmixcBP;
+            TNotifyEvent handler = CreateHandler;
             return handler;
         }
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         protected internal void set_OnCreate(TNotifyEvent Value)
         {
-            Kp7OmixcBP = Value;
+            CreateHandler = Value;
         }
         /// <summary>
         /// Each stored_ method returns exactly what IsTopLevelForm returns and depends on nothing

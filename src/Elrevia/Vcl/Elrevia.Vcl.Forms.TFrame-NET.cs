@@ -19,7 +19,7 @@ namespace Elrevia.Vcl
     /// </summary>
     [CLSCompliant( false )]
     [ComVisible( false )]
-    public new class FrameClassInfo : TCustomFrame.bni
+    public new class FrameClassInfo : TCustomFrame.CustomFrameClass
     {
       /// <summary>
       /// The one shared instance. The static constructor below assigns it before forcing TFrame's
@@ -59,7 +59,7 @@ namespace Elrevia.Vcl
         // Reading this static member of the base class-info type first runs that type's static
         // initialization, if it has not run yet. The parent link is therefore taken after the base
         // is set up.
-        FClassParent = TCustomFrame.bni.hqo;
+        FClassParent = TCustomFrame.CustomFrameClass.Instance;
       }
 
       /// <summary>

@@ -3,6 +3,7 @@ namespace Elrevia.Vcl {
     using Elrevia.Vcl;
     using Elrevia.Vcl.Units;
     using System;
+    using System.ComponentModel;
     using System.Runtime.InteropServices;
     using System.Runtime.CompilerServices;
 

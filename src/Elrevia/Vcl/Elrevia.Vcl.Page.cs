@@ -37,11 +37,11 @@ using Elrevia.Vcl;
 	    public NotebookPageFactory () : base()
 	    {
 	        this.FInstanceTypeHandle = typeof(global::Elrevia.Vcl.TPage).TypeHandle;
-	        this.FClassParent = Elrevia.Vcl.TCustomControl.ControlClassInfo.cyo;
+	        this.FClassParent = Elrevia.Vcl.TCustomControl.ControlClassInfo.Instance;
 	    }
 	
 	    [MethodImpl(MethodImplOptions.NoInlining)]
-	    public override object bzq(System.ComponentModel.Component AOwner)
+	    public override object CreateInstance(System.ComponentModel.Component AOwner)
 	    {
 	        // Each call returns a new page owned by AOwner.
 	        return new global::Elrevia.Vcl.TPage(AOwner);

@@ -691,6 +691,11 @@ namespace Elrevia.Vcl
       	add {
       		set_BeforePaint(value);
       	}
+      	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining | global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+      	remove {
+      		if (get_BeforePaint() == value)
+      			set_BeforePaint(null);
+      	}
       }
       
       [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining | global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -711,6 +716,11 @@ namespace Elrevia.Vcl
       	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining | global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
       	add {
       		set_OnDrawFullPage(value);
+      	}
+      	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining | global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+      	remove {
+      		if (get_OnDrawFullPage() == value)
+      			set_OnDrawFullPage(null);
       	}
       }
       
@@ -733,6 +743,11 @@ namespace Elrevia.Vcl
       	add {
       		set_OnDrawMinMargin(value);
       	}
+      	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining | global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+      	remove {
+      		if (get_OnDrawMinMargin() == value)
+      			set_OnDrawMinMargin(null);
+      	}
       }
       
       [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining | global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -753,6 +768,11 @@ namespace Elrevia.Vcl
       	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining | global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
       	add {
       		set_OnDrawMargin(value);
+      	}
+      	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining | global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+      	remove {
+      		if (get_OnDrawMargin() == value)
+      			set_OnDrawMargin(null);
       	}
       }
       
@@ -775,6 +795,11 @@ namespace Elrevia.Vcl
       	add {
       		set_OnDrawGreekText(value);
       	}
+      	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining | global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+      	remove {
+      		if (get_OnDrawGreekText() == value)
+      			set_OnDrawGreekText(null);
+      	}
       }
       
       [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining | global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -796,6 +821,11 @@ namespace Elrevia.Vcl
       	add {
       		set_OnDrawEnvStamp(value);
       	}
+      	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining | global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+      	remove {
+      		if (get_OnDrawEnvStamp() == value)
+      			set_OnDrawEnvStamp(null);
+      	}
       }
       
       [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining | global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -816,6 +846,11 @@ namespace Elrevia.Vcl
       	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining | global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
       	add {
       		set_OnDrawRetAddress(value);
+      	}
+      	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining | global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+      	remove {
+      		if (get_OnDrawRetAddress() == value)
+      			set_OnDrawRetAddress(null);
       	}
       }
       #endregion

@@ -130,7 +130,7 @@ namespace PropertyBinding
     {
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public override void HtiWdopTxi(object value)
+        public override void SetObjectValue(object value)
         {
             // Assigns value to the property named by Member on Target through
             // TypInfo.SetObjectProp.

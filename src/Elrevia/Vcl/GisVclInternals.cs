@@ -23,7 +23,7 @@ namespace Elrevia.Vcl
         /// Freed last in FreeHandles. DestroyWindow sends messages synchronously, so if this thunk
         /// is the procedure of either window, it must stay valid until both windows are gone.
         /// </summary>
-        internal global::Elrevia.Vcl.Units.WinUtils.TFNWndProc WndProcThunk;
+        internal global::Elrevia.Vcl.TFNWndProc WndProcThunk;
         
         /// <summary>
         /// Set only after FreeHandles returns without throwing.
@@ -63,7 +63,7 @@ namespace Elrevia.Vcl
             if ((this.WndProcThunk != null))
             {
                 global::Elrevia.Vcl.Units.WinUtils.FreeObjectInstance(this.WndProcThunk);
-                this.WndProcThunk = default(global::Elrevia.Vcl.Units.WinUtils.TFNWndProc);
+                this.WndProcThunk = default(global::Elrevia.Vcl.TFNWndProc);
             }
         }
         

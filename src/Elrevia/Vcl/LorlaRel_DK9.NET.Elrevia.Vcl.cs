@@ -362,48 +362,6 @@ namespace Elrevia.Vcl
     }
 
     [ComImport()]
-    [Guid("00000010-0000-0000-C000-000000000046")]
-    [InterfaceTypeAttribute(ComInterfaceType.InterfaceIsIUnknown)]
-    public interface IRunningObjectTable
-    {
-        
-        /// <summary>
-        /// dwRegister is the cookie that Revoke and NoteChangeTime take. Keep it for as long as the
-        /// object stays registered.
-        /// </summary>
-        [MethodImplAttribute(MethodImplOptions.PreserveSig)]
-        [return: HRESULTAttribute()]
-        int Register(int grfFlags, [MarshalAs(UnmanagedType.IUnknown)] object unkObject, [MarshalAs(UnmanagedType.Interface)] IMoniker mkObjectName, out int dwRegister);
-        
-        [MethodImplAttribute(MethodImplOptions.PreserveSig)]
-        [return: HRESULTAttribute()]
-        int Revoke(int dwRegister);
-        
-        [MethodImplAttribute(MethodImplOptions.PreserveSig)]
-        [return: HRESULTAttribute()]
-        int IsRunning([MarshalAs(UnmanagedType.Interface)] IMoniker mkObjectName);
-        
-        [MethodImplAttribute(MethodImplOptions.PreserveSig)]
-        [return: HRESULTAttribute()]
-        int GetObject([MarshalAs(UnmanagedType.Interface)] IMoniker mkObjectName, [MarshalAs(UnmanagedType.Interface)] out object unkObject);
-        
-        /// <summary>
-        /// [In] ref passes the struct by address but does not copy changes back.
-        /// </summary>
-        [MethodImplAttribute(MethodImplOptions.PreserveSig)]
-        [return: HRESULTAttribute()]
-        int NoteChangeTime(int dwRegister, [InAttribute()] ref _FILETIME filetime);
-        
-        [MethodImplAttribute(MethodImplOptions.PreserveSig)]
-        [return: HRESULTAttribute()]
-        int GetTimeOfLastChange([MarshalAs(UnmanagedType.Interface)] IMoniker mkObjectName, out _FILETIME filetime);
-        
-        [MethodImplAttribute(MethodImplOptions.PreserveSig)]
-        [return: HRESULTAttribute()]
-        int EnumRunning(out IEnumMoniker enumMoniker);
-    }
-
-    [ComImport()]
     [Guid("0C733A74-2A1C-11CE-ADE5-00AA0044773D")]
     [InterfaceTypeAttribute(ComInterfaceType.InterfaceIsIUnknown)]
     public interface ISQLErrorInfo

@@ -471,7 +471,7 @@ namespace Elrevia.Vcl
 			}
 			
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			public override System.Object Create(System.ComponentModel.Component AOwner)
+			public override System.Object CreateInstance(System.ComponentModel.Component AOwner)
 			{
 				System.Object Result = default(System.Object);
 				// The owner is passed through to the base action constructor unchanged.

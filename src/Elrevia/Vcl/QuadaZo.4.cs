@@ -92,6 +92,7 @@ namespace Elrevia.Vcl
 }
 namespace Elrevia.Vcl
 {
+	using System;
 	using Elrevia.Delphi;
 	
 	
@@ -173,6 +174,7 @@ namespace Elrevia.Vcl
 }
 namespace Elrevia.Vcl
 {
+	using System;
 	using Elrevia.Delphi;
 	
 	
@@ -287,6 +289,7 @@ namespace Elrevia.Vcl
 }
 namespace Elrevia.Vcl
 {
+	using System;
 	using Elrevia.Delphi;
 	
 	
@@ -387,6 +390,7 @@ namespace Elrevia.Vcl
 }
 namespace Elrevia.Vcl
 {
+	using System;
 	using Elrevia.Delphi;
 	
 	
@@ -468,6 +472,7 @@ namespace Elrevia.Vcl
 }
 namespace Elrevia.Vcl
 {
+	using System;
 	using Elrevia.Delphi;
 	
 	
@@ -564,6 +569,7 @@ namespace Elrevia.Vcl
 }
 namespace Elrevia.Vcl
 {
+	using System;
 	using Elrevia.Delphi;
 	
 	
@@ -644,6 +650,7 @@ namespace Elrevia.Vcl
 }
 namespace Elrevia.Vcl
 {
+	using System;
 	using Elrevia.Delphi;
 	
 	
@@ -724,6 +731,7 @@ namespace Elrevia.Vcl
 }
 namespace Elrevia.Vcl
 {
+	using System;
 	using Elrevia.Delphi;
 	
 	

@@ -683,7 +683,7 @@ namespace Elrevia.Vcl{
 				public PanelFactory()
 				{
 					FInstanceTypeHandle = typeof( TCustomPanel).TypeHandle;
-					FClassParent = TCustomControl.ControlClassInfo.cyo;
+					FClassParent = TCustomControl.ControlClassInfo.Instance;
 				}
 				
 				[MethodImpl(MethodImplOptions.NoInlining)]

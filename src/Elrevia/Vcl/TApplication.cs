@@ -1698,7 +1698,7 @@ namespace Elrevia.Vcl
             if (a.hintWindowInstance == null || !object.Equals(a.hintWindowInstance.ClassType(), HintClass))
             {
                 a.hintWindowInstance.Free();
-                a.hintWindowInstance = HintClass.CreateHintWindow(a) as THintWindow;
+                a.hintWindowInstance = HintClass.CreateInstance(a) as THintWindow;
             } 
         }
         
@@ -2909,7 +2909,7 @@ namespace Elrevia.Vcl
                 {
                     if (Elrevia.Vcl.Units.Forms.HintWindowClass != null)
                     {
-                        hintWindowInstance = Elrevia.Vcl.Units.Forms.HintWindowClass.CreateHintWindow(this) as THintWindow;
+                        hintWindowInstance = Elrevia.Vcl.Units.Forms.HintWindowClass.CreateInstance(this) as THintWindow;
                         hintWindowInstance.Color = hintColorValue;
                     } 
                 }

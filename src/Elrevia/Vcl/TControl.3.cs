@@ -419,19 +419,19 @@ using Elrevia.Delphi;
     }
 
     [Browsable(false)]
-    [Elrevia.Delphi.TAliasType(typeof(TWinControl.DockSiteClass))]
+    [Elrevia.Delphi.TAliasType(typeof(TWinControl.ControlFactory))]
     /// <summary>
     /// The class type of the control's host docking site when the control is floating or docking.
     /// </summary>
-    public TWinControl.DockSiteClass FloatingDockSiteClass {
+    public TWinControl.ControlFactory FloatingDockSiteClass {
       [MethodImplAttribute(MethodImplOptions.NoInlining)]
-      [return: Elrevia.Delphi.TAliasType(typeof(TWinControl.DockSiteClass))]
+      [return: Elrevia.Delphi.TAliasType(typeof(TWinControl.ControlFactory))]
       get { 
-        TWinControl.DockSiteClass result = this.GetFloatingDockSiteClass();
+        TWinControl.ControlFactory result = this.GetFloatingDockSiteClass();
         return result;
       }
       [MethodImplAttribute(MethodImplOptions.NoInlining)]
-      [param: Elrevia.Delphi.TAliasType(typeof(TWinControl.DockSiteClass))]
+      [param: Elrevia.Delphi.TAliasType(typeof(TWinControl.ControlFactory))]
       set {
         this.FloatingDockSiteClassValue = value;
       }
@@ -444,7 +444,7 @@ using Elrevia.Delphi;
     public TWinControl HostDockSite {
       [MethodImplAttribute(MethodImplOptions.NoInlining)]
       get {
-        TWinControl result = this.Kp7OmixcBP;
+        TWinControl result = this.hostDockSiteValue;
         return result;
       }
       [MethodImplAttribute(MethodImplOptions.NoInlining)]

@@ -347,6 +347,15 @@ public partial class TControl : System.ComponentModel.Component, IControl, IPers
         return Result;
     }
 
+    /// <summary>The edge of the explicit bounds that NeedsExplicitBound checks.</summary>
+    internal enum ExplicitBoundsEdge
+    {
+        Left,
+        Top,
+        Width,
+        Height
+    }
+
     /// <summary>
     /// Decides whether an explicit edge value must be saved. With an ancestor, the value is saved
     /// only when it differs from the ancestor's explicit value. With no ancestor, it is skipped

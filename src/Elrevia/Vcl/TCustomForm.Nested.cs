@@ -49,6 +49,12 @@ namespace Elrevia.Vcl
 			}
 		}
 
+		/// <summary>The form as a service provider: its GetService (the form itself, then the designer).</summary>
+		object IServiceProvider.GetService(Type serviceType)
+		{
+			return GetService(serviceType);
+		}
+
 		[ComVisible(false)]
 		[CLSCompliant(false)]
 		public class FactoryBase : TScrollingWinControl.ScrollingWinControlClass

@@ -211,7 +211,7 @@ namespace Elrevia.Vcl
             {
                 Bootstrap.RuntimeInitializer.Initialize();
                 this.FInstanceTypeHandle = typeof(TCustomGroupBox).TypeHandle;
-                this.FClassParent = TCustomControl.ControlClassInfo.cyo;
+                this.FClassParent = TCustomControl.ControlClassInfo.Instance;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]

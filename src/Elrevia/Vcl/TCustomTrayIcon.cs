@@ -15,7 +15,7 @@ using ShellInterop;
 
 namespace Elrevia.Vcl
 {
-	[RootDesignerSerializer(LibraryData.Str2133C04A, LibraryData.Str2133C04B, false)]
+	[RootDesignerSerializer("", "", false)]
 	[TUnitName("Elrevia.Vcl.ExtCtrls")]
 	public class TCustomTrayIcon : Component, IDisposable, IVclComponent, IPersistentComponent
 	{

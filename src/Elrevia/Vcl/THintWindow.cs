@@ -438,7 +438,7 @@ string AHint, object AData)
 			}
 
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			public override object CreateHintWindow(System.ComponentModel.Component AOwner)
+			public override object CreateInstance(System.ComponentModel.Component AOwner)
 			{
 				object Result;
 				Result = new global::Elrevia.Vcl.THintWindow(AOwner);

@@ -21,7 +21,7 @@ namespace Elrevia.Vcl
 
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[ TMethodAttribute( CallingConv.cdecl ) ]
+		[ TMethodAttribute( 4u ) ]
 		public static TWinControl CreateParented ( TWinControl.ControlFactory Self , [THandle] System.IntPtr AParentWindow )
 		{
 			TWinControl result;
@@ -44,7 +44,7 @@ namespace Elrevia.Vcl
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[ TMethodAttribute( CallingConv.cdecl ) ]
+		[ TMethodAttribute( 4u ) ]
 		public static TWinControl CreateParentedControl ( TWinControl.ControlFactory Self , [THandle] System.IntPtr ParentWindow )
 		{
 			// The Self argument is not passed on; this always builds through
@@ -309,7 +309,6 @@ namespace Elrevia.Vcl
 			}
 		}
 
-		[System.Runtime.CompilerServices.IndexerName("DockClients")]
 		[System.ComponentModel.Browsable(false)]
 		public TControl this [int Index]
 		{

@@ -4,10 +4,7 @@ using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
 using Elrevia.Delphi;
-using Elrevia.Vcl.Types;
-using Elrevia.Vcl.Exceptions;
 using Elrevia.Vcl;
-using Elrevia.Vcl.XmlSchema;
 
 namespace Elrevia.Vcl {
   /// <summary>

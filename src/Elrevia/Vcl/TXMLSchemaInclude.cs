@@ -3,7 +3,6 @@ namespace Elrevia.Vcl
 using System;
 using System.Runtime.InteropServices;
 using Elrevia.Delphi;
-using Elrevia.Vcl.Types;
 using Elrevia.Vcl.Units;
 using AnsiString = System.String;
 

@@ -6,7 +6,6 @@ namespace Elrevia.Vcl
     using System.Runtime.InteropServices;
     using Elrevia.Delphi;
     using Elrevia.Vcl;
-    using Elrevia.Vcl.SysInit;
 
     /// <summary>
     /// Abstract base for schema type definitions. Facet values are kept as child nodes of the node

@@ -135,3 +135,15 @@ namespace Elrevia.Vcl
 		public uint cbOutQue;
 	}
 }
+namespace Elrevia.Vcl
+{
+	/// <summary>val_context (winreg.h): one value that a dynamic-key query handler fills.</summary>
+	[StructLayout(LayoutKind.Sequential)]
+	public struct val_context
+	{
+		public int valuelen;
+		public nint value_context;
+		public nint val_buff_ptr;
+	}
+
+}

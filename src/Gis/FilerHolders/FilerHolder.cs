@@ -8,7 +8,7 @@ namespace Gis.FilerHolders {
 
     using LorlaRel.NDK;
 
-    using U26tOwJcJHhL7Kfg54r;
+    using Points;
 
    #pragma warning disable 1591
 

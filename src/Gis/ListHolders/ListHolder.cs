@@ -9,7 +9,7 @@ namespace Gis.ListHolders {
 
     using LorlaRel.NDK;
 
-    using U26tOwJcJHhL7Kfg54r;
+    using Points;
 
    #pragma warning disable 1591
 

@@ -8,7 +8,7 @@ namespace Gis.ProjectionHolders {
 
     using LorlaRel.NDK;
 
-    using U26tOwJcJHhL7Kfg54r;
+    using Points;
 
    #pragma warning disable 1591
 
@@ -18,6 +18,6 @@ namespace Gis.ProjectionHolders {
       /// This is a single field of type ColumnInfo; copies share it only if that type is a class.
       /// </summary>
       public
-      U26tOwJcJHhL7Kfg54r.ColumnInfo Projection;
+      Points.ColumnInfo Projection;
     }
 }

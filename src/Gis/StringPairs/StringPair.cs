@@ -8,7 +8,7 @@ namespace Gis.StringPairs {
 
     using LorlaRel.NDK;
 
-    using U26tOwJcJHhL7Kfg54r;
+    using Points;
 
    #pragma warning disable 1591
 

@@ -8,7 +8,7 @@ namespace Gis.TopologyData {
 
     using LorlaRel.NDK;
 
-    using U26tOwJcJHhL7Kfg54r;
+    using Points;
 
    #pragma warning disable 1591
 
@@ -33,12 +33,12 @@ namespace Gis.TopologyData {
       /// StartLink, EndLink and Neighbor share one type, so the compiler cannot catch a swap
       /// between them.
       /// </summary>
-      public U26tOwJcJHhL7Kfg54r.ColumnInfo StartLink;
-      public U26tOwJcJHhL7Kfg54r.ColumnInfo EndLink;
+      public Points.ColumnInfo StartLink;
+      public Points.ColumnInfo EndLink;
       public LorlaRel.NDK.DRAROVEL_Point Midpoint;
       public LorlaRel.NDK.DRAROVEL_Point3D Midpoint3D;
       public LorlaRel.NDK.DRAROVEL_Point3D Tail3D;
-      public U26tOwJcJHhL7Kfg54r.ColumnInfo Neighbor;
+      public Points.ColumnInfo Neighbor;
       /// <summary>
       /// The topology object is a reference shared by every copy of this struct.
       /// </summary>

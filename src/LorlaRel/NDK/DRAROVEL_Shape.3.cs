@@ -11,7 +11,7 @@ namespace LorlaRel.NDK
 		/// </summary>
 		public DRAROVEL_Shape(
 		)
-			: this( null, null, false, -1, null, DRAROVEL_DimensionType.gisDimensionTypeXY )
+			: this( null, null, false, -1, null, DRAROVEL_DimensionType.gisDimensionType2D )
 		{
 		}
 		
@@ -22,7 +22,7 @@ namespace LorlaRel.NDK
 			  int _uid,
 			  DRAROVEL_LayerVector _layer
 		)
-			: this( _source, _ptr, _mapped, _uid, _layer, DRAROVEL_DimensionType.gisDimensionTypeXY )
+			: this( _source, _ptr, _mapped, _uid, _layer, DRAROVEL_DimensionType.gisDimensionType2D )
 		{
 		}
 		
@@ -169,7 +169,7 @@ namespace LorlaRel.NDK
 				_mapped,
 				_uid,
 				_layer,
-				DRAROVEL_DimensionType.gisDimensionTypeXY
+				DRAROVEL_DimensionType.gisDimensionType2D
 			) ;
 		}
 		

@@ -9,7 +9,7 @@ namespace LorlaRel.NDK
     /// Multiline polyline shape.
     /// </summary>
     [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerVector")]
-    public class DRAROVEL_ShapeArc : 
+    public partial class DRAROVEL_ShapeArc : 
     DRAROVEL_Shape
     {
         /// <summary>
@@ -129,7 +129,6 @@ DRAROVEL_Shape result_ = null;
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 protected internal override DRAROVEL_Shape getIntersectInternal3D(DRAROVEL_Extent _extent, bool _lockInternal2)
         {
-Gis.Polylines.PolylineDataPlaceholder_Unused_DoNotUse unusedMarker = null;
             return getIntersectInternal3DCore(_extent, _lockInternal2);
         }
         

@@ -215,7 +215,7 @@ namespace LorlaRel.NDK
 			}
 		}
 		
-		private static string FindDescription (CUFksogPYqn3eFFtRgt.ResourceEntry[] entries, int code, int subCode)
+		private static string FindDescription (ResourceTables.ResourceEntry[] entries, int code, int subCode)
 		{
 			int index;
 			int end;

@@ -136,7 +136,7 @@ namespace LorlaRel.NDK
 		} // method end
 		 private static void CreateLineShape( ref PolylineReading.EntityData entity, in DRAROVEL_LayerDXF layer )
 		{
-			layer.CurrentShape = layer.CreateShape(DRAROVEL_ShapeType.gisShapeTypePolygon, DRAROVEL_DimensionType.gisDimensionXYZ);
+			layer.CurrentShape = layer.CreateShape(DRAROVEL_ShapeType.gisShapeTypePolygon, DRAROVEL_DimensionType.gisDimensionTypeZ);
 			layer.CurrentShape.Lock(DRAROVEL_Lock.gisLockProjection);
 			layer.CurrentShape.AddPart();
 			{
@@ -175,7 +175,7 @@ namespace LorlaRel.NDK
 		 /// </summary>
 		 private static void CreateTypedShape( ref App.Profiles.ProfileRecord profile, in DRAROVEL_LayerDXF layer, in DRAROVEL_ShapeType shapeType )
 		{
-			layer.CurrentShape = layer.CreateShape(shapeType, DRAROVEL_DimensionType.gisDimensionXYZ);
+			layer.CurrentShape = layer.CreateShape(shapeType, DRAROVEL_DimensionType.gisDimensionTypeZ);
 			layer.CurrentShape.Lock(DRAROVEL_Lock.gisLockProjection);
 			layer.CurrentShape.SetField( Strings.ResourceStrings.ResolveString(353066), Elrevia.Vcl.VariantHelper.op_Implicit(profile.Name));
 			layer.CurrentShape.SetField( Strings.ResourceStrings.ResolveString(353090), Elrevia.Vcl.VariantHelper.op_Implicit(Strings.ResourceStrings.ResolveString(353110)));
@@ -405,14 +405,14 @@ namespace LorlaRel.NDK
 				layer.ApplyExtrusion( placement.Position);
 				if (((( placement.Index & 64 ) != 0)) || ((( placement.Index & 1 ) != 0)))
 				{
-					layer.CurrentShape = layer.CreateShape(DRAROVEL_ShapeType.gisShapeTypePolygon, DRAROVEL_DimensionType.gisDimensionXYZ);
+					layer.CurrentShape = layer.CreateShape(DRAROVEL_ShapeType.gisShapeTypePolygon, DRAROVEL_DimensionType.gisDimensionTypeZ);
 					{
 						layer.CurrentShape.Params.Area.Pattern = DRAROVEL_BrushStyle.gisBsClear;
 					}
 				}
 				else
 				{
-					layer.CurrentShape = layer.CreateShape(DRAROVEL_ShapeType.gisShapeTypeArc, DRAROVEL_DimensionType.gisDimensionXYZ);
+					layer.CurrentShape = layer.CreateShape(DRAROVEL_ShapeType.gisShapeTypeArc, DRAROVEL_DimensionType.gisDimensionTypeZ);
 				}
 				layer.CurrentShape.Lock(DRAROVEL_Lock.gisLockProjection);
 				layer.CurrentShape.SetField( Strings.ResourceStrings.ResolveString(353254), Elrevia.Vcl.VariantHelper.op_Implicit(placement.Name));
@@ -447,14 +447,14 @@ namespace LorlaRel.NDK
 				// Unlike CreateLabelShape, both bits 128 and 1 must be set for a polygon.
 				if (((( entry.Start & 128 ) != 0)) && ((( entry.Start & 1 ) != 0)))
 				{
-					layer.CurrentShape = layer.CreateShape(DRAROVEL_ShapeType.gisShapeTypePolygon, DRAROVEL_DimensionType.gisDimensionXYZ);
+					layer.CurrentShape = layer.CreateShape(DRAROVEL_ShapeType.gisShapeTypePolygon, DRAROVEL_DimensionType.gisDimensionTypeZ);
 					{
 						layer.CurrentShape.Params.Area.Pattern = DRAROVEL_BrushStyle.gisBsClear;
 					}
 				}
 				else
 				{
-					layer.CurrentShape = layer.CreateShape(DRAROVEL_ShapeType.gisShapeTypeArc, DRAROVEL_DimensionType.gisDimensionXYZ);
+					layer.CurrentShape = layer.CreateShape(DRAROVEL_ShapeType.gisShapeTypeArc, DRAROVEL_DimensionType.gisDimensionTypeZ);
 				}
 				// End is reset as each new shape starts.
 				entry.End = 0;

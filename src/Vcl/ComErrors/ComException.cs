@@ -18,7 +18,7 @@ namespace Vcl.ComErrors {
         /// The HRESULT, message and kind are passed unchanged to the VclException constructor.
         /// </summary>
         [Elrevia.Delphi.TIdentifier("CreateHResult")]
-        public ComException([Elrevia.Vcl.HRESULT] int AResult, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue("")] string message, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue(default(Vcl.Exceptions.VclException.IVpjPLwzyPdotr36UsD))] Vcl.Exceptions.VclException.IVpjPLwzyPdotr36UsD kind)
+        public ComException([Elrevia.Vcl.HRESULT] int AResult, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue("")] string message, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue(default(Vcl.Exceptions.VclException.ErrorKind))] Vcl.Exceptions.VclException.ErrorKind kind)
             : base(AResult, message, kind) {
 
         }
@@ -62,7 +62,7 @@ namespace Vcl.ComErrors {
             /// </summary>
             public static new ComException.ComExceptionMeta Instance;
 
-            public virtual object CreateHResult([Elrevia.Vcl.HRESULT] int AResult, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue("")] string message, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue(default(Vcl.Exceptions.VclException.IVpjPLwzyPdotr36UsD))] Vcl.Exceptions.VclException.IVpjPLwzyPdotr36UsD kind) {
+            public virtual object CreateHResult([Elrevia.Vcl.HRESULT] int AResult, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue("")] string message, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue(default(Vcl.Exceptions.VclException.ErrorKind))] Vcl.Exceptions.VclException.ErrorKind kind) {
                 return new ComException(AResult, message, kind);
             }
 

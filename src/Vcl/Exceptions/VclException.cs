@@ -253,6 +253,24 @@ namespace Vcl.Exceptions {
         }
 
         /// <summary>
+        ///   <para>Initializes an instance of the exception for an HRESULT error code, with an optional message.</para>
+        /// </summary>
+        /// <param name="AResult">The HRESULT error code, kept in ComErrorCode.</param>
+        /// <param name="message">A text message that describes the exception.</param>
+        /// <param name="kind">The kind of error.</param>
+        public VclException([HRESULT] int AResult, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue("")] string message, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue(default(VclException.ErrorKind))] VclException.ErrorKind kind)
+            : base(message) {
+            errorCode = AResult;
+        }
+
+        /// <summary>
+        ///   <para>Kind of error passed to the HRESULT constructors.</para>
+        /// </summary>
+        public enum ErrorKind {
+            NONE
+        }
+
+        /// <summary>
         /// Root class reference of the exception hierarchy. ComException and OleException derive
         /// their class references from it.
         /// </summary>
@@ -277,7 +295,7 @@ namespace Vcl.Exceptions {
             /// <summary>
             /// Returns object, so callers cast to VclException to read ComErrorCode.
             /// </summary>
-            public virtual object CreateHResult([Elrevia.Vcl.HRESULT] int AResult, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue("")] string message, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue(default(VclException.IVpjPLwzyPdotr36UsD))] VclException.IVpjPLwzyPdotr36UsD kind) {
+            public virtual object CreateHResult([Elrevia.Vcl.HRESULT] int AResult, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue("")] string message, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue(default(VclException.ErrorKind))] VclException.ErrorKind kind) {
                 return new VclException(AResult, message, kind);
             }
 

@@ -7,7 +7,6 @@ namespace Elrevia.Vcl.Units
 	using Elrevia.Delphi;
 	using System.Xml.Schema;
 	using clrd = Elrevia.Vcl.Units.ClrXmlDom;
-	using clrn = Elrevia.Vcl.Units.TCLRDOMNode;
 	using clrx = Elrevia.Vcl.Units.XmlDom;
 	using xmlc = Elrevia.Vcl.Units.XmlConst;
 	using sysu = Elrevia.Delphi.Units.System;

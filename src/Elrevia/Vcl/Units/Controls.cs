@@ -250,11 +250,19 @@ namespace Elrevia.Vcl.Units
       /// Minimum movement along either axis before UpdateDrag starts a drag.
       /// </summary>
       internal static int DragThreshold;
+      /// <summary>What the current mouse operation is: nothing, a drag, or a dock.</summary>
+      internal enum TDragOperation : byte
+      {
+         None,
+         Drag,
+         Dock
+      }
+
       /// <summary>
       /// None while idle, and Drag or Dock once UpdateDrag has passed the threshold. DragDone
       /// resets it to None.
       /// </summary>
-      internal static fm.bwx DragState;
+      internal static TDragOperation DragState;
       internal static TDragImageList DragImageList;
       internal static TList DockSiteList;
       internal static ChildWindowLists.ChildWindowList DockCandidateList;
@@ -268,17 +276,17 @@ namespace Elrevia.Vcl.Units
       internal static TControl HiddenControl;
       internal static int DefaultCursorIndex;
       internal static nint ImeModuleHandle;
-      internal static ZkLPSPDy3t60djpAMiw.WindowCallback ImeEnableProc;
+      internal static global::WindowCallback ImeEnableProc;
       internal static HandleCallbacks.HandleProvider ImmGetContextProc;
       internal static WindowHandles.WindowHandleCallback ImmReleaseContextProc;
       internal static Enumerators.HandleInfoCallback ImmGetConversionProc;
       internal static FontCallbacks.FontEnumCallback ImmSetConversionProc;
       internal static ImeCallbackModels.ImeContextHandler ImmSetOpenProc;
-      internal static ZDUBUJDT4cPX0yxXNrO.ImeCompositionCallback ImmSetCompositionWindowProc;
+      internal static global::ImeCompositionCallback ImmSetCompositionWindowProc;
       internal static FontInterop.ImeFontEnumCallback ImmSetCompositionFontProc;
       internal static Handles.ImeMessageCallback ImmGetCompositionStringProc;
       internal static App.Interop.Keyboard.KeyboardLayoutCallback ImmIsImeProc;
-      internal static X3ZoiHDhCa6jVXaGqBk.InputContextCallback ImmNotifyImeProc;
+      internal static global::InputContextCallback ImmNotifyImeProc;
       internal static TSafeModuleHandle ImeModule;
       /// <summary>
       /// Indexed by the IME mode ordinal minus 4 in SetImeMode.
@@ -873,7 +881,7 @@ namespace Elrevia.Vcl.Units
             f.Pos = e;
             f.Target = c;
             f.Source = b;
-            f.Docking = DragState == fm.bwx.Dock;
+            f.Docking = DragState == TDragOperation.Dock;
             h = new TCMDrag();
             h.DragMessage = a;
             h.DragRec = f;
@@ -903,7 +911,7 @@ namespace Elrevia.Vcl.Units
             e.Pos = c;
             e.Target = null;
             e.Source = b;
-            e.Docking = DragState == fm.bwx.Dock;
+            e.Docking = DragState == TDragOperation.Dock;
             f = new TCMDrag();
             f.DragMessage = a;
             f.DragRec = e;
@@ -1036,12 +1044,12 @@ namespace Elrevia.Vcl.Units
       internal static void UpdateDrag([In] TPoint a)
       {
          nint h = default;
-         if (DragState != fm.bwx.None || System.Math.Abs(DragStartPos.X - a.X) >= DragThreshold || System.Math.Abs(DragStartPos.Y - a.Y) >= DragThreshold)
+         if (DragState != TDragOperation.None || System.Math.Abs(DragStartPos.X - a.X) >= DragThreshold || System.Math.Abs(DragStartPos.Y - a.Y) >= DragThreshold)
          {
             TControl b = GetDragTargetAt(a, ref h, DragSourceControl.DragKind, DragSourceControl) as TControl;
             // The drag image is started at the original press point, and only on the first
             // processed move.
-            if (DragState == fm.bwx.None && DragImageList != null)
+            if (DragState == TDragOperation.None && DragImageList != null)
             {
                DragImageList.BeginDrag(Interop.NativeMethods.GetDesktopWindow(), DragStartPos.X, DragStartPos.Y);
             }
@@ -1051,15 +1059,15 @@ namespace Elrevia.Vcl.Units
             bool i;
             if (DragSourceControl.DragKind == TDragKind.dkDrag)
             {
-               DragState = fm.bwx.Drag;
+               DragState = TDragOperation.Drag;
                i = false;
             }
             else
             {
                // Records whether a docking drag was already active, so the first dock move does
                // not erase a dock image that was never drawn.
-               i = DragState != fm.bwx.None;
-               DragState = fm.bwx.Dock;
+               i = DragState != TDragOperation.None;
+               DragState = TDragOperation.Dock;
             }
 
             // When the target changes, the old target gets dmDragLeave and the new one gets
@@ -1111,7 +1119,7 @@ namespace Elrevia.Vcl.Units
                }
             }
             Interop.NativeMethods.SetCursor(Forms.Screen.get_Cursors((short) c));
-            if (DragState == fm.bwx.Dock)
+            if (DragState == TDragOperation.Dock)
             {
                e = (TDragDockObject) CurrentDragObject;
                if (b == null)
@@ -1236,23 +1244,23 @@ namespace Elrevia.Vcl.Units
 
       /// <summary>
       /// Outside a docking drop, the result is simply whether a target exists. When docking with
-      /// Drop set, a floating control or one with no Kp7OmixcBP may always undock; otherwise
-      /// Kp7OmixcBP.DoUnDock decides.
+      /// Drop set, a floating control or one with no hostDockSiteValue may always undock; otherwise
+      /// hostDockSiteValue.DoUnDock decides.
       /// </summary>
       [MethodImpl(MethodImplOptions.NoInlining)]
       internal static bool CanUndockOnDrop([In] ref Flags.FlagHolder a)
       {
          bool b;
          b = CurrentDragObject.DragTarget != null;
-         if (a.IsSet && DragState == fm.bwx.Dock)
+         if (a.IsSet && DragState == TDragOperation.Dock)
          {
-            if (DragSourceControl.Floating || DragSourceControl.Kp7OmixcBP == null)
+            if (DragSourceControl.Floating || DragSourceControl.hostDockSiteValue == null)
             {
                b = true;
             }
-            else if (DragSourceControl.Kp7OmixcBP != null)
+            else if (DragSourceControl.hostDockSiteValue != null)
             {
-               b = DragSourceControl.Kp7OmixcBP.DoUnDock(CurrentDragObject.DragTarget as TWinControl, DragSourceControl);
+               b = DragSourceControl.hostDockSiteValue.DoUnDock(CurrentDragObject.DragTarget as TWinControl, DragSourceControl);
             }
          }
          return b;
@@ -1284,7 +1292,7 @@ namespace Elrevia.Vcl.Units
                CurrentDragObject.Cancelling = true;
                CurrentDragObject.HasDropped = a.IsSet;
                CurrentDragObject.ReleaseWindowHandle(DragStartHandle);
-               if (DragState == fm.bwx.Dock)
+               if (DragState == TDragOperation.Dock)
                {
                   b = (TDragDockObject) CurrentDragObject;
                   b.EraseDragDockImage();
@@ -1310,7 +1318,7 @@ namespace Elrevia.Vcl.Units
                // sent only after CanUndockOnDrop passes and only when the drag is not a floating
                // dock. It is sent even when Drop is false, since IsSet is tested last. A dock that
                // ends floating is accepted without asking the target.
-               if (!CanUndockOnDrop(ref a) || ((DragState != fm.bwx.Dock || !b.Floating) && (DragState == fm.bwx.None || !NotifyDragTarget(TDragMessage.dmDragLeave)) || !a.IsSet))
+               if (!CanUndockOnDrop(ref a) || ((DragState != TDragOperation.Dock || !b.Floating) && (DragState == TDragOperation.None || !NotifyDragTarget(TDragMessage.dmDragLeave)) || !a.IsSet))
                {
                   l = 0;
                }
@@ -1320,7 +1328,7 @@ namespace Elrevia.Vcl.Units
                }
 
                c = l != 0;
-               if (DragState == fm.bwx.Dock)
+               if (DragState == TDragOperation.Dock)
                {
                   if (c && b.Floating)
                   {
@@ -1408,7 +1416,7 @@ namespace Elrevia.Vcl.Units
             // throws.
             DragSourceControl = null;
             FinishingDragObject = null;
-            DragState = fm.bwx.None;
+            DragState = TDragOperation.None;
          }
       }
 
@@ -1716,8 +1724,8 @@ namespace Elrevia.Vcl.Units
                   // its module is already loaded.
                   nint     b = Interop.NativeMethods.GetModuleHandle(cu.ResourceStrings.ResolveString(676774));
                   object  c = ImeEnableProc;
-                  WinUtils.BindProcAddress(ref c, typeof(ZkLPSPDy3t60djpAMiw.WindowCallback), b, cu.ResourceStrings.ResolveString(676790));
-                  ImeEnableProc = c as ZkLPSPDy3t60djpAMiw.WindowCallback;
+                  WinUtils.BindProcAddress(ref c, typeof(global::WindowCallback), b, cu.ResourceStrings.ResolveString(676790));
+                  ImeEnableProc = c as global::WindowCallback;
                }
                // The input-method entry points are bound once, after the library loads. If loading
                // fails the handle stays zero, and every Imm32 wrapper returns its failure value.
@@ -1743,8 +1751,8 @@ namespace Elrevia.Vcl.Units
                      WinUtils.BindProcAddress(ref l, typeof(ImeCallbackModels.ImeContextHandler), ImeModuleHandle, cu.ResourceStrings.ResolveString(677010));
                      ImmSetOpenProc = l as ImeCallbackModels.ImeContextHandler;
                      object n = ImmSetCompositionWindowProc;
-                     WinUtils.BindProcAddress(ref n, typeof(ZDUBUJDT4cPX0yxXNrO.ImeCompositionCallback), ImeModuleHandle, cu.ResourceStrings.ResolveString(677046));
-                     ImmSetCompositionWindowProc = n as ZDUBUJDT4cPX0yxXNrO.ImeCompositionCallback;
+                     WinUtils.BindProcAddress(ref n, typeof(global::ImeCompositionCallback), ImeModuleHandle, cu.ResourceStrings.ResolveString(677046));
+                     ImmSetCompositionWindowProc = n as global::ImeCompositionCallback;
                      object o = ImmSetCompositionFontProc;
                      WinUtils.BindProcAddress(ref o, typeof(FontInterop.ImeFontEnumCallback), ImeModuleHandle, cu.ResourceStrings.ResolveString(677096));
                      ImmSetCompositionFontProc = o as FontInterop.ImeFontEnumCallback;
@@ -1755,8 +1763,8 @@ namespace Elrevia.Vcl.Units
                      WinUtils.BindProcAddress(ref r, typeof(App.Interop.Keyboard.KeyboardLayoutCallback), ImeModuleHandle, cu.ResourceStrings.ResolveString(677196));
                      ImmIsImeProc = r as App.Interop.Keyboard.KeyboardLayoutCallback;
                      object s = ImmNotifyImeProc;
-                     WinUtils.BindProcAddress(ref s, typeof(X3ZoiHDhCa6jVXaGqBk.InputContextCallback), ImeModuleHandle, cu.ResourceStrings.ResolveString(677216));
-                     ImmNotifyImeProc = s as X3ZoiHDhCa6jVXaGqBk.InputContextCallback;
+                     WinUtils.BindProcAddress(ref s, typeof(global::InputContextCallback), ImeModuleHandle, cu.ResourceStrings.ResolveString(677216));
+                     ImmNotifyImeProc = s as global::InputContextCallback;
                   }
                }
             }

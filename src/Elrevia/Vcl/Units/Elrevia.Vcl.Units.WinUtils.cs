@@ -37,7 +37,7 @@ public sealed class @WinUtils
 	}
 
 	[DllImport("kernel32.dll", SetLastError=true, CharSet=CharSet.Auto, EntryPoint="GetStartupInfo")]
-	internal static extern void GetStartupInfo(ref global::Startup.StartupInfoBlock p0);
+	internal static extern void GetStartupInfo(ref @_STARTUPINFO p0);
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	static WinUtils()
@@ -246,17 +246,17 @@ public sealed class @WinUtils
 	public static int CmdShow()
 	{
 		int a;
-		global::Startup.StartupInfoBlock b;
+		@_STARTUPINFO b;
 
 		// The result stays 10 unless flag bit 1 marks ShowWindow as valid.
 		a = 10;
 		b = default;
 		// The structure size must be set before the call.
-		b.Size = (uint)global::System.Runtime.InteropServices.Marshal.SizeOf(typeof(@_STARTUPINFO));
+		b.cb = (uint)global::System.Runtime.InteropServices.Marshal.SizeOf(typeof(@_STARTUPINFO));
 		GetStartupInfo(ref b);
-		if ((b.Flags & 1u) != 0u)
+		if ((b.dwFlags & 1u) != 0u)
 		{
-			a = b.ShowWindow;
+			a = b.wShowWindow;
 		}
 		return a;
 	}

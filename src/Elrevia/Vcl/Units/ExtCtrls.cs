@@ -164,7 +164,7 @@ namespace Elrevia.Vcl.Units {
 			ExtCtrls.InitTrayIcon();
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void DrawFrameLines(ref Drawing2.DrawingContext context, [In] ref TRect rect) {
+		internal static void DrawFrameLines(ref global::DrawingContext context, [In] ref TRect rect) {
 			TPoint topRight;
 			topRight.X = rect.Right;
 			topRight.Y = rect.Top;
@@ -192,7 +192,7 @@ namespace Elrevia.Vcl.Units {
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void Frame3D(TCanvas Canvas, ref TRect Rect, TColor TopColor, TColor BottomColor, int Width) {
-			Drawing2.DrawingContext context;
+			global::DrawingContext context;
 			context.BrushColor = BottomColor;
 			context.PenColor = TopColor;
 			context.Canvas = Canvas;

@@ -34,19 +34,19 @@ namespace LorlaRel.NDK.Units
                 result.Unlock();
             } else if (Elrevia.Delphi.Units.System.CompareStrings(_fields.Description, Strings.ResourceStrings.ResolveString(753132)) == 0) {
                 result = new DRAROVEL_ShapePoint(_fields.Shape, _fields.Payload, _fields.HasData, 
-                    _fields.Count, _fields.Layer, DRAROVEL_DimensionType.gisDimensionXYZ);
+                    _fields.Count, _fields.Layer, DRAROVEL_DimensionType.gisDimensionTypeZ);
                 result.Lock(DRAROVEL_Lock.gisLockInternal);
                 ReadPart(ref _fields, result);
                 result.Unlock();
             } else if (Elrevia.Delphi.Units.System.CompareStrings(_fields.Description, Strings.ResourceStrings.ResolveString(753148)) == 0) {
                 result = new DRAROVEL_ShapePoint(_fields.Shape, _fields.Payload, _fields.HasData, 
-                    _fields.Count, _fields.Layer, DRAROVEL_DimensionType.gisDimensionXYM);
+                    _fields.Count, _fields.Layer, DRAROVEL_DimensionType.gisDimensionTypeM);
                 result.Lock(DRAROVEL_Lock.gisLockInternal);
                 ReadPart(ref _fields, result);
                 result.Unlock();
             } else if (Elrevia.Delphi.Units.System.CompareStrings(_fields.Description, Strings.ResourceStrings.ResolveString(753164)) == 0) {
                 result = new DRAROVEL_ShapePoint(_fields.Shape, _fields.Payload, _fields.HasData, 
-                    _fields.Count, _fields.Layer, DRAROVEL_DimensionType.gisDimensionXYZM);
+                    _fields.Count, _fields.Layer, DRAROVEL_DimensionType.gisDimensionTypeZM);
                 result.Lock(DRAROVEL_Lock.gisLockInternal);
                 ReadPart(ref _fields, result);
                 result.Unlock();
@@ -58,19 +58,19 @@ namespace LorlaRel.NDK.Units
                 result.Unlock();
             } else if (Elrevia.Delphi.Units.System.CompareStrings(_fields.Description, Strings.ResourceStrings.ResolveString(753206)) == 0) {
                 result = new DRAROVEL_ShapeMultiPoint(_fields.Shape, _fields.Payload, _fields.HasData, 
-                    _fields.Count, _fields.Layer, DRAROVEL_DimensionType.gisDimensionXYZ);
+                    _fields.Count, _fields.Layer, DRAROVEL_DimensionType.gisDimensionTypeZ);
                 result.Lock(DRAROVEL_Lock.gisLockInternal);
                 ReadPart(ref _fields, result);
                 result.Unlock();
             } else if (Elrevia.Delphi.Units.System.CompareStrings(_fields.Description, Strings.ResourceStrings.ResolveString(753232)) == 0) {
                 result = new DRAROVEL_ShapeMultiPoint(_fields.Shape, _fields.Payload, _fields.HasData, 
-                    _fields.Count, _fields.Layer, DRAROVEL_DimensionType.gisDimensionXYM);
+                    _fields.Count, _fields.Layer, DRAROVEL_DimensionType.gisDimensionTypeM);
                 result.Lock(DRAROVEL_Lock.gisLockInternal);
                 ReadPart(ref _fields, result);
                 result.Unlock();
             } else if (Elrevia.Delphi.Units.System.CompareStrings(_fields.Description, Strings.ResourceStrings.ResolveString(753258)) == 0) {
                 result = new DRAROVEL_ShapeMultiPoint(_fields.Shape, _fields.Payload, _fields.HasData, 
-                    _fields.Count, _fields.Layer, DRAROVEL_DimensionType.gisDimensionXYZM);
+                    _fields.Count, _fields.Layer, DRAROVEL_DimensionType.gisDimensionTypeZM);
                 result.Lock(DRAROVEL_Lock.gisLockInternal);
                 ReadPart(ref _fields, result);
                 result.Unlock();
@@ -82,19 +82,19 @@ namespace LorlaRel.NDK.Units
                 result.Unlock();
             } else if (Elrevia.Delphi.Units.System.CompareStrings(_fields.Description, Strings.ResourceStrings.ResolveString(753310)) == 0) {
                 result = new DRAROVEL_ShapeArc(_fields.Shape, _fields.Payload, _fields.HasData, 
-                    _fields.Count, _fields.Layer, DRAROVEL_DimensionType.gisDimensionXYZ);
+                    _fields.Count, _fields.Layer, DRAROVEL_DimensionType.gisDimensionTypeZ);
                 result.Lock(DRAROVEL_Lock.gisLockInternal);
                 ReadPart(ref _fields, result);
                 result.Unlock();
             } else if (Elrevia.Delphi.Units.System.CompareStrings(_fields.Description, Strings.ResourceStrings.ResolveString(753336)) == 0) {
                 result = new DRAROVEL_ShapeArc(_fields.Shape, _fields.Payload, _fields.HasData, 
-                    _fields.Count, _fields.Layer, DRAROVEL_DimensionType.gisDimensionXYM);
+                    _fields.Count, _fields.Layer, DRAROVEL_DimensionType.gisDimensionTypeM);
                 result.Lock(DRAROVEL_Lock.gisLockInternal);
                 ReadPart(ref _fields, result);
                 result.Unlock();
             } else if (Elrevia.Delphi.Units.System.CompareStrings(_fields.Description, Strings.ResourceStrings.ResolveString(753362)) == 0) {
                 result = new DRAROVEL_ShapeArc(_fields.Shape, _fields.Payload, _fields.HasData, 
-                    _fields.Count, _fields.Layer, DRAROVEL_DimensionType.gisDimensionXYZM);
+                    _fields.Count, _fields.Layer, DRAROVEL_DimensionType.gisDimensionTypeZM);
                 result.Lock(DRAROVEL_Lock.gisLockInternal);
                 ReadPart(ref _fields, result);
                 result.Unlock();
@@ -108,19 +108,19 @@ namespace LorlaRel.NDK.Units
                 result.Unlock();
             } else if (Elrevia.Delphi.Units.System.CompareStrings(_fields.Description, Strings.ResourceStrings.ResolveString(753424)) == 0) {
                 result = new DRAROVEL_ShapeArc(_fields.Shape, _fields.Payload, _fields.HasData, 
-                    _fields.Count, _fields.Layer, DRAROVEL_DimensionType.gisDimensionXYZ);
+                    _fields.Count, _fields.Layer, DRAROVEL_DimensionType.gisDimensionTypeZ);
                 result.Lock(DRAROVEL_Lock.gisLockInternal);
                 ReadParts(ref _fields, result);
                 result.Unlock();
             } else if (Elrevia.Delphi.Units.System.CompareStrings(_fields.Description, Strings.ResourceStrings.ResolveString(753460)) == 0) {
                 result = new DRAROVEL_ShapeArc(_fields.Shape, _fields.Payload, _fields.HasData, 
-                    _fields.Count, _fields.Layer, DRAROVEL_DimensionType.gisDimensionXYM);
+                    _fields.Count, _fields.Layer, DRAROVEL_DimensionType.gisDimensionTypeM);
                 result.Lock(DRAROVEL_Lock.gisLockInternal);
                 ReadParts(ref _fields, result);
                 result.Unlock();
             } else if (Elrevia.Delphi.Units.System.CompareStrings(_fields.Description, Strings.ResourceStrings.ResolveString(753496)) == 0) {
                 result = new DRAROVEL_ShapeArc(_fields.Shape, _fields.Payload, _fields.HasData, 
-                    _fields.Count, _fields.Layer, DRAROVEL_DimensionType.gisDimensionXYZM);
+                    _fields.Count, _fields.Layer, DRAROVEL_DimensionType.gisDimensionTypeZM);
                 result.Lock(DRAROVEL_Lock.gisLockInternal);
                 ReadParts(ref _fields, result);
                 result.Unlock();
@@ -132,19 +132,19 @@ namespace LorlaRel.NDK.Units
                 result.Unlock();
             } else if (Elrevia.Delphi.Units.System.CompareStrings(_fields.Description, Strings.ResourceStrings.ResolveString(753552)) == 0) {
                 result = new DRAROVEL_ShapePolygon(_fields.Shape, _fields.Payload, _fields.HasData, 
-                    _fields.Count, _fields.Layer, DRAROVEL_DimensionType.gisDimensionXYZ);
+                    _fields.Count, _fields.Layer, DRAROVEL_DimensionType.gisDimensionTypeZ);
                 result.Lock(DRAROVEL_Lock.gisLockInternal);
                 ReadParts(ref _fields, result);
                 result.Unlock();
             } else if (Elrevia.Delphi.Units.System.CompareStrings(_fields.Description, Strings.ResourceStrings.ResolveString(753572)) == 0) {
                 result = new DRAROVEL_ShapePolygon(_fields.Shape, _fields.Payload, _fields.HasData, 
-                    _fields.Count, _fields.Layer, DRAROVEL_DimensionType.gisDimensionXYM);
+                    _fields.Count, _fields.Layer, DRAROVEL_DimensionType.gisDimensionTypeM);
                 result.Lock(DRAROVEL_Lock.gisLockInternal);
                 ReadParts(ref _fields, result);
                 result.Unlock();
             } else if (Elrevia.Delphi.Units.System.CompareStrings(_fields.Description, Strings.ResourceStrings.ResolveString(753592)) == 0) {
                 result = new DRAROVEL_ShapePolygon(_fields.Shape, _fields.Payload, _fields.HasData, 
-                    _fields.Count, _fields.Layer, DRAROVEL_DimensionType.gisDimensionXYZM);
+                    _fields.Count, _fields.Layer, DRAROVEL_DimensionType.gisDimensionTypeZM);
                 result.Lock(DRAROVEL_Lock.gisLockInternal);
                 ReadParts(ref _fields, result);
                 result.Unlock();
@@ -158,19 +158,19 @@ namespace LorlaRel.NDK.Units
                 result.Unlock();
             } else if (Elrevia.Delphi.Units.System.CompareStrings(_fields.Description, Strings.ResourceStrings.ResolveString(753642)) == 0) {
                 result = new DRAROVEL_ShapePolygon(_fields.Shape, _fields.Payload, _fields.HasData, 
-                    _fields.Count, _fields.Layer, DRAROVEL_DimensionType.gisDimensionXYZ);
+                    _fields.Count, _fields.Layer, DRAROVEL_DimensionType.gisDimensionTypeZ);
                 result.Lock(DRAROVEL_Lock.gisLockInternal);
                 ReadGeometryBody(ref _fields, result);
                 result.Unlock();
             } else if (Elrevia.Delphi.Units.System.CompareStrings(_fields.Description, Strings.ResourceStrings.ResolveString(753672)) == 0) {
                 result = new DRAROVEL_ShapePolygon(_fields.Shape, _fields.Payload, _fields.HasData, 
-                    _fields.Count, _fields.Layer, DRAROVEL_DimensionType.gisDimensionXYM);
+                    _fields.Count, _fields.Layer, DRAROVEL_DimensionType.gisDimensionTypeM);
                 result.Lock(DRAROVEL_Lock.gisLockInternal);
                 ReadGeometryBody(ref _fields, result);
                 result.Unlock();
             } else if (Elrevia.Delphi.Units.System.CompareStrings(_fields.Description, Strings.ResourceStrings.ResolveString(753702)) == 0) {
                 result = new DRAROVEL_ShapePolygon(_fields.Shape, _fields.Payload, _fields.HasData, 
-                    _fields.Count, _fields.Layer, DRAROVEL_DimensionType.gisDimensionXYZM);
+                    _fields.Count, _fields.Layer, DRAROVEL_DimensionType.gisDimensionTypeZM);
                 result.Lock(DRAROVEL_Lock.gisLockInternal);
                 ReadGeometryBody(ref _fields, result);
                 result.Unlock();
@@ -202,7 +202,7 @@ namespace LorlaRel.NDK.Units
                 result.Unlock();
             } else if (Elrevia.Delphi.Units.System.CompareStrings(_fields.Description, Strings.ResourceStrings.ResolveString(753774)) == 0) {
                 result = new DRAROVEL_ShapeComplex(_fields.Shape, _fields.Payload, _fields.HasData, 
-                    _fields.Count, _fields.Layer, DRAROVEL_DimensionType.gisDimensionXYZ);
+                    _fields.Count, _fields.Layer, DRAROVEL_DimensionType.gisDimensionTypeZ);
                 result.Lock(DRAROVEL_Lock.gisLockInternal);
                 ExpectOpenParen(ref _fields);
                 if (_fields.FirstIndex < _fields.SecondIndex) {
@@ -222,7 +222,7 @@ namespace LorlaRel.NDK.Units
                 result.Unlock();
             } else if (Elrevia.Delphi.Units.System.CompareStrings(_fields.Description, Strings.ResourceStrings.ResolveString(753816)) == 0) {
                 result = new DRAROVEL_ShapeComplex(_fields.Shape, _fields.Payload, _fields.HasData, 
-                    _fields.Count, _fields.Layer, DRAROVEL_DimensionType.gisDimensionXYM);
+                    _fields.Count, _fields.Layer, DRAROVEL_DimensionType.gisDimensionTypeM);
                 result.Lock(DRAROVEL_Lock.gisLockInternal);
                 ExpectOpenParen(ref _fields);
                 if (_fields.FirstIndex < _fields.SecondIndex) {
@@ -242,7 +242,7 @@ namespace LorlaRel.NDK.Units
                 result.Unlock();
             } else if (Elrevia.Delphi.Units.System.CompareStrings(_fields.Description, Strings.ResourceStrings.ResolveString(753858)) == 0) {
                 result = new DRAROVEL_ShapeComplex(_fields.Shape, _fields.Payload, _fields.HasData, 
-                    _fields.Count, _fields.Layer, DRAROVEL_DimensionType.gisDimensionXYZM);
+                    _fields.Count, _fields.Layer, DRAROVEL_DimensionType.gisDimensionTypeZM);
                 result.Lock(DRAROVEL_Lock.gisLockInternal);
                 ExpectOpenParen(ref _fields);
                 if (_fields.FirstIndex < _fields.SecondIndex) {

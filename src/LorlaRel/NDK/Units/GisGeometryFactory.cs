@@ -457,7 +457,7 @@ namespace LorlaRel.NDK.Units {
                     case 65480:
                     case 65481:
                         record.Shape = new DRAROVEL_ShapeMultiPoint(record.ClippedShape, record.Bytes, record.IsCached,
-                            record.Offset, record.Layer, DRAROVEL_DimensionType.gisDimensionXYZ);
+                            record.Offset, record.Layer, DRAROVEL_DimensionType.gisDimensionTypeZ);
                         record.Shape.Lock(DRAROVEL_Lock.gisLockInternal);
                         record.IsVisible = false;
                         break;
@@ -466,7 +466,7 @@ namespace LorlaRel.NDK.Units {
                     case 65482:
                     case 65483:
                         record.Shape = new DRAROVEL_ShapeArc(record.ClippedShape, record.Bytes, record.IsCached,
-                            record.Offset, record.Layer, DRAROVEL_DimensionType.gisDimensionXYZ);
+                            record.Offset, record.Layer, DRAROVEL_DimensionType.gisDimensionTypeZ);
                         record.Shape.Lock(DRAROVEL_Lock.gisLockInternal);
                         record.IsVisible = false;
                         break;
@@ -475,7 +475,7 @@ namespace LorlaRel.NDK.Units {
                     case 65479:
                     case 65484:
                         record.Shape = new DRAROVEL_ShapePolygon(record.ClippedShape, record.Bytes, record.IsCached,
-                            record.Offset, record.Layer, DRAROVEL_DimensionType.gisDimensionXYZ);
+                            record.Offset, record.Layer, DRAROVEL_DimensionType.gisDimensionTypeZ);
                         record.Shape.Lock(DRAROVEL_Lock.gisLockInternal);
                         record.IsVisible = false;
                         break;

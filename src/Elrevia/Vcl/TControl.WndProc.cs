@@ -1,0 +1,90 @@
+namespace Elrevia.Vcl
+{
+	using System;
+	using System.Runtime.CompilerServices;
+	using Elrevia.Delphi;
+
+	public partial class TControl
+	{
+		/// <summary>
+		/// The control's window procedure: keyboard messages the parent form wants go to the form;
+		/// mouse messages drive the hint, automatic dragging and the left-button state (double
+		/// clicks count as plain clicks for a control without csDoubleClicks); CM_VISIBLECHANGED
+		/// is passed on to the dock site. Every message not taken is dispatched to its handler.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected internal virtual void WndProc(ref TMessage Message)
+		{
+			int msg = Message.Msg;
+			if (msg >= 0x0100 && msg <= 0x0109)
+			{
+				TCustomForm form = Elrevia.Vcl.Units.Forms.GetParentForm(this, true);
+				if (form != null && form.WantChildKey(this, ref Message))
+					return;
+			}
+			else if (msg >= 0x0200 && msg <= 0x020D)
+			{
+				if ((ControlStyle & TControlStyle.csDoubleClicks) == 0)
+				{
+					// WM_LBUTTONDBLCLK, WM_RBUTTONDBLCLK and WM_MBUTTONDBLCLK become the button-down
+					// message two below.
+					if (msg == 0x0203 || msg == 0x0206 || msg == 0x0209)
+						Message.Msg = msg - 2;
+				}
+				switch (Message.Msg)
+				{
+					case 0x0200:
+						if (Elrevia.Vcl.Units.Forms.Application != null)
+							Elrevia.Vcl.Units.Forms.Application.HintMouseMessage(this, ref Message);
+						break;
+					case 0x0201:
+					case 0x0203:
+						if (dragModeValue == TDragMode.dmAutomatic)
+						{
+							BeginAutoDrag();
+							return;
+						}
+						ControlState |= TControlState.csLButtonDown;
+						break;
+					case 0x0202:
+						ControlState &= ~TControlState.csLButtonDown;
+						break;
+				}
+			}
+			else if (msg == Elrevia.Vcl.Units.Controls.CM_VISIBLECHANGED)
+			{
+				SendDockNotification((uint)msg, Message.WParam, Message.LParam);
+			}
+			object boxed = Message;
+			Dispatch(ref boxed);
+			Message = boxed as TMessage ?? Message;
+		}
+
+		/// <summary>
+		/// Docks the control in NewDockSite at ARect (null or NullDockSite floats it): the control
+		/// moves from the old site's dock clients to the new site's, DoDock places it while
+		/// csDocking is set, and NewDockSite becomes its host dock site.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public virtual void Dock(TWinControl NewDockSite, TRect ARect)
+		{
+			if (!object.Equals(hostDockSiteValue, NewDockSite))
+			{
+				if (hostDockSiteValue != null && hostDockSiteValue.DockClients != null)
+					hostDockSiteValue.DockClients.Remove(this);
+				if (NewDockSite != null && NewDockSite.DockClients != null)
+					NewDockSite.DockClients.Add(this);
+			}
+			ControlState |= TControlState.csDocking;
+			try
+			{
+				DoDock(NewDockSite, ref ARect);
+			}
+			finally
+			{
+				ControlState &= ~TControlState.csDocking;
+			}
+			hostDockSiteValue = NewDockSite;
+		}
+	}
+}
