@@ -25,7 +25,7 @@ internal class GpxSaxHandler : LorlaRel.NDK.T_SaxHandler
 	/// </summary>
 	[global::System.Runtime.InteropServices.ComVisible(false)]
 	[global::System.CLSCompliant(false)]
-	public class GpxHandlerFactory : LorlaRel.NDK.T_SaxHandler.arz
+	public class GpxHandlerFactory : LorlaRel.NDK.T_SaxHandler.SaxHandlerMetaclass
 	{
 		/// <summary>
 		/// Class instance.
@@ -52,7 +52,7 @@ internal class GpxSaxHandler : LorlaRel.NDK.T_SaxHandler
 		{
 			Bootstrap.RuntimeInitializer.Initialize();
 			FInstanceTypeHandle = typeof(GpxSaxHandler).TypeHandle;
-			FClassParent = LorlaRel.NDK.T_SaxHandler.arz.fhe;
+			FClassParent = LorlaRel.NDK.T_SaxHandler.SaxHandlerMetaclass.Instance;
 		}
 
 		/// <summary>

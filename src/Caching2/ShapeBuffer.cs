@@ -60,7 +60,7 @@ namespace Caching2
 
 		public double Weight;
 
-		public d.NodeState Path;
+		public Caching2.NodeState Path;
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal override void doDestroy()

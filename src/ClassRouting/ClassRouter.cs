@@ -108,7 +108,7 @@ namespace ClassRouting
 		
 		public void MoveClassToGroup([TAliasType(typeof(Elrevia.Delphi.ComponentClassType))] Elrevia.Delphi.ComponentClassType AClass, [TAliasType(typeof(Elrevia.Delphi.ComponentClassType))] Elrevia.Delphi.ComponentClassType AGroupClass)
 		{
-			Filing2.FwWrapper local = default(Filing2.FwWrapper);
+			global::FwWrapper local = default(global::FwWrapper);
 			local.Fw = AGroupClass;
 			int i, j;
 			Elrevia.Delphi.ComponentClassType FoundClass;
@@ -335,7 +335,7 @@ namespace ClassRouting
 		/// <summary>
 		/// Always throws an EStreamError whose message is formatted with the group class name.
 		/// </summary>
-		private static void ThrowGroupNotFound(ref Filing2.FwWrapper AGroup)
+		private static void ThrowGroupNotFound(ref global::FwWrapper AGroup)
 		{
 			Elrevia.Vcl.EFilerError.FilerErrorMeta errorClass = Elrevia.Vcl.EFilerError.FilerErrorMeta.Instance89;
 			string format = Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.RTLConsts), Strings.ResourceStrings.ResolveString(1088));

@@ -98,7 +98,7 @@ namespace CoordinateSystems {
               // Every block reader stops on Close. So each reader must consume exactly its own
               // closing bracket, or its caller would end early.
               Position = Position + 1 ;
-              result.Value = qs3Hp5wK6nXe2aRXtOO.LabelValue.Close ;
+              result.Value = Records.Attributes.LabelValue.Close ;
               return result ;
             }
             else {
@@ -112,7 +112,7 @@ namespace CoordinateSystems {
             switch( chh ) {
               case '"' : {
                 Position = Position + 1 ;
-                result.Value = qs3Hp5wK6nXe2aRXtOO.LabelValue.Text ;
+                result.Value = Records.Attributes.LabelValue.Text ;
                 result.Payload  = Elrevia.Vcl.VariantHelper.op_Implicit( sval ) ;
                 return result ;
               }
@@ -145,7 +145,7 @@ namespace CoordinateSystems {
                      ;
             }
             else {
-              result.Value = qs3Hp5wK6nXe2aRXtOO.LabelValue.Number ;
+              result.Value = Records.Attributes.LabelValue.Number ;
               // If DotStrToFloat throws, the token becomes Error instead of passing the exception
               // to the caller. Block readers ignore Error tokens and keep reading, while the
               // top-level loop in ParseWkt stops on one.
@@ -154,7 +154,7 @@ namespace CoordinateSystems {
               }
               catch( System.Exception ex ) {
                 Elrevia.Delphi.Units.System.ExceptionObject = ex ;
-                result.Value = qs3Hp5wK6nXe2aRXtOO.LabelValue.Error ;
+                result.Value = Records.Attributes.LabelValue.Error ;
                 Elrevia.Delphi.Units.System.ExceptionObject = null ;
               }
               return result ;
@@ -178,7 +178,7 @@ namespace CoordinateSystems {
               // at its first value.
               case '[' : {
                 Position = Position + 1 ;
-                result.Value = qs3Hp5wK6nXe2aRXtOO.LabelValue.Keyword ;
+                result.Value = Records.Attributes.LabelValue.Keyword ;
                 result.Payload  = Elrevia.Vcl.VariantHelper.op_Implicit( sval ) ;
                 return result ;
               }
@@ -186,7 +186,7 @@ namespace CoordinateSystems {
               // A bare word ended by ']' comes back as Text, not Keyword. The ']' is not consumed,
               // so the next call returns Close for it. The caller sees Text, then Close.
               case ']' : {
-                result.Value = qs3Hp5wK6nXe2aRXtOO.LabelValue.Text ;
+                result.Value = Records.Attributes.LabelValue.Text ;
                 result.Payload  = Elrevia.Vcl.VariantHelper.op_Implicit( sval ) ;
                 return result ;
               }
@@ -219,7 +219,7 @@ namespace CoordinateSystems {
       }
       // Reached only when the text runs out. An unterminated quoted string, or a number that is
       // the very last thing in the text, is discarded, and End is returned in its place.
-      result.Value = qs3Hp5wK6nXe2aRXtOO.LabelValue.End ;
+      result.Value = Records.Attributes.LabelValue.End ;
 
       return result ;
     }
@@ -243,14 +243,14 @@ namespace CoordinateSystems {
       do {
         tkn  = ReadToken(
                ) ;
-        if( tkn.Value == qs3Hp5wK6nXe2aRXtOO.LabelValue.Text ) {
+        if( tkn.Value == Records.Attributes.LabelValue.Text ) {
           GeographicSystem.Label = LorlaRel.NDK.Units.GisDefs.VarToString(
                  tkn.Payload
                 ) ;
         }
         else
 
-        if( tkn.Value == qs3Hp5wK6nXe2aRXtOO.LabelValue.Keyword ) {
+        if( tkn.Value == Records.Attributes.LabelValue.Keyword ) {
           if( LorlaRel.NDK.Units.GisDefs.VarEqual(
                 tkn.Payload
                , Elrevia.Vcl.VariantHelper.op_Implicit(
@@ -311,10 +311,10 @@ namespace CoordinateSystems {
         }
         else
 
-        if( tkn.Value == qs3Hp5wK6nXe2aRXtOO.LabelValue.Close ) {
+        if( tkn.Value == Records.Attributes.LabelValue.Close ) {
           break ;
         }
-      } while( tkn.Value != qs3Hp5wK6nXe2aRXtOO.LabelValue.End ) ;
+      } while( tkn.Value != Records.Attributes.LabelValue.End ) ;
       // Units are resolved after the loop because the units block may come after the prime
       // meridian block in the text. A missing name or a factor of 0 or less falls back to the
       // entry with EPSG code 9102.
@@ -440,7 +440,7 @@ namespace CoordinateSystems {
       do {
         tkn  = ReadToken(
                ) ;
-        if( tkn.Value == qs3Hp5wK6nXe2aRXtOO.LabelValue.Text ) {
+        if( tkn.Value == Records.Attributes.LabelValue.Text ) {
           if( LorlaRel.NDK.Units.GisDefs.VarEqual(
                 tkn.Payload
                , Elrevia.Vcl.VariantHelper.op_Implicit(
@@ -449,7 +449,7 @@ namespace CoordinateSystems {
                ) ) {
             tkn  = ReadToken(
                  ) ;
-            if( tkn.Value == qs3Hp5wK6nXe2aRXtOO.LabelValue.Text ) {
+            if( tkn.Value == Records.Attributes.LabelValue.Text ) {
               GeographicSystem.Code = LorlaRel.NDK.Units.GisDefs.VarToInt32(
                      tkn.Payload
                     ) ;
@@ -459,10 +459,10 @@ namespace CoordinateSystems {
         }
         else
 
-        if( tkn.Value == qs3Hp5wK6nXe2aRXtOO.LabelValue.Close ) {
+        if( tkn.Value == Records.Attributes.LabelValue.Close ) {
           break ;
         }
-      } while( tkn.Value != qs3Hp5wK6nXe2aRXtOO.LabelValue.End ) ;
+      } while( tkn.Value != Records.Attributes.LabelValue.End ) ;
     }
 
 
@@ -479,14 +479,14 @@ namespace CoordinateSystems {
       do {
         tkn  = ReadToken(
                ) ;
-        if( tkn.Value == qs3Hp5wK6nXe2aRXtOO.LabelValue.Text ) {
+        if( tkn.Value == Records.Attributes.LabelValue.Text ) {
           GeographicSystem.Identity.Label = LorlaRel.NDK.Units.GisDefs.VarToString(
                  tkn.Payload
                 ) ;
         }
         else
 
-        if( tkn.Value == qs3Hp5wK6nXe2aRXtOO.LabelValue.Keyword ) {
+        if( tkn.Value == Records.Attributes.LabelValue.Keyword ) {
           if( LorlaRel.NDK.Units.GisDefs.VarEqual(
                 tkn.Payload
                , Elrevia.Vcl.VariantHelper.op_Implicit(
@@ -521,10 +521,10 @@ namespace CoordinateSystems {
         }
         else
 
-        if( tkn.Value == qs3Hp5wK6nXe2aRXtOO.LabelValue.Close ) {
+        if( tkn.Value == Records.Attributes.LabelValue.Close ) {
           break ;
         }
-      } while( tkn.Value != qs3Hp5wK6nXe2aRXtOO.LabelValue.End ) ;
+      } while( tkn.Value != Records.Attributes.LabelValue.End ) ;
     }
 
 
@@ -541,7 +541,7 @@ namespace CoordinateSystems {
       do {
         tkn  = ReadToken(
                ) ;
-        if( tkn.Value == qs3Hp5wK6nXe2aRXtOO.LabelValue.Text ) {
+        if( tkn.Value == Records.Attributes.LabelValue.Text ) {
           if( LorlaRel.NDK.Units.GisDefs.VarEqual(
                 tkn.Payload
                , Elrevia.Vcl.VariantHelper.op_Implicit(
@@ -550,7 +550,7 @@ namespace CoordinateSystems {
                ) ) {
             tkn  = ReadToken(
                  ) ;
-            if( tkn.Value == qs3Hp5wK6nXe2aRXtOO.LabelValue.Text ) {
+            if( tkn.Value == Records.Attributes.LabelValue.Text ) {
               GeographicSystem.Identity.Code = LorlaRel.NDK.Units.GisDefs.VarToInt32(
                      tkn.Payload
                     ) ;
@@ -560,10 +560,10 @@ namespace CoordinateSystems {
         }
         else
 
-        if( tkn.Value == qs3Hp5wK6nXe2aRXtOO.LabelValue.Close ) {
+        if( tkn.Value == Records.Attributes.LabelValue.Close ) {
           break ;
         }
-      } while( tkn.Value != qs3Hp5wK6nXe2aRXtOO.LabelValue.End ) ;
+      } while( tkn.Value != Records.Attributes.LabelValue.End ) ;
     }
 
 
@@ -582,7 +582,7 @@ namespace CoordinateSystems {
       do {
         tkn  = ReadToken(
                ) ;
-        if( tkn.Value == qs3Hp5wK6nXe2aRXtOO.LabelValue.Text ) {
+        if( tkn.Value == Records.Attributes.LabelValue.Text ) {
           GeographicSystem.Extent.Label = LorlaRel.NDK.Units.GisDefs.VarToString(
                  tkn.Payload
                 ) ;
@@ -591,14 +591,14 @@ namespace CoordinateSystems {
           // place leaves that value at 0.
           tkn  = ReadToken(
                  ) ;
-          if( tkn.Value == qs3Hp5wK6nXe2aRXtOO.LabelValue.Number ) {
+          if( tkn.Value == Records.Attributes.LabelValue.Number ) {
             GeographicSystem.Extent.Value = LorlaRel.NDK.Units.GisDefs.VarToDouble(
                    tkn.Payload
                   ) ;
           }
           tkn  = ReadToken(
                  ) ;
-          if( tkn.Value == qs3Hp5wK6nXe2aRXtOO.LabelValue.Number ) {
+          if( tkn.Value == Records.Attributes.LabelValue.Number ) {
             GeographicSystem.Extent.SecondValue = LorlaRel.NDK.Units.GisDefs.VarToDouble(
                    tkn.Payload
                   ) ;
@@ -606,7 +606,7 @@ namespace CoordinateSystems {
         }
         else
 
-        if( tkn.Value == qs3Hp5wK6nXe2aRXtOO.LabelValue.Keyword ) {
+        if( tkn.Value == Records.Attributes.LabelValue.Keyword ) {
           if( LorlaRel.NDK.Units.GisDefs.VarEqual(
                 tkn.Payload
                , Elrevia.Vcl.VariantHelper.op_Implicit(
@@ -628,10 +628,10 @@ namespace CoordinateSystems {
         }
         else
 
-        if( tkn.Value == qs3Hp5wK6nXe2aRXtOO.LabelValue.Close ) {
+        if( tkn.Value == Records.Attributes.LabelValue.Close ) {
           break ;
         }
-      } while( tkn.Value != qs3Hp5wK6nXe2aRXtOO.LabelValue.End ) ;
+      } while( tkn.Value != Records.Attributes.LabelValue.End ) ;
     }
 
 
@@ -648,7 +648,7 @@ namespace CoordinateSystems {
       do {
         tkn  = ReadToken(
                ) ;
-        if( tkn.Value == qs3Hp5wK6nXe2aRXtOO.LabelValue.Text ) {
+        if( tkn.Value == Records.Attributes.LabelValue.Text ) {
           if( LorlaRel.NDK.Units.GisDefs.VarEqual(
                 tkn.Payload
                , Elrevia.Vcl.VariantHelper.op_Implicit(
@@ -657,7 +657,7 @@ namespace CoordinateSystems {
                ) ) {
             tkn  = ReadToken(
                  ) ;
-            if( tkn.Value == qs3Hp5wK6nXe2aRXtOO.LabelValue.Text ) {
+            if( tkn.Value == Records.Attributes.LabelValue.Text ) {
               GeographicSystem.Extent.Code = LorlaRel.NDK.Units.GisDefs.VarToInt32(
                      tkn.Payload
                     ) ;
@@ -667,10 +667,10 @@ namespace CoordinateSystems {
         }
         else
 
-        if( tkn.Value == qs3Hp5wK6nXe2aRXtOO.LabelValue.Close ) {
+        if( tkn.Value == Records.Attributes.LabelValue.Close ) {
           break ;
         }
-      } while( tkn.Value != qs3Hp5wK6nXe2aRXtOO.LabelValue.End ) ;
+      } while( tkn.Value != Records.Attributes.LabelValue.End ) ;
     }
 
 
@@ -688,13 +688,13 @@ namespace CoordinateSystems {
       do {
         tkn  = ReadToken(
                ) ;
-        if( tkn.Value == qs3Hp5wK6nXe2aRXtOO.LabelValue.Text ) {
+        if( tkn.Value == Records.Attributes.LabelValue.Text ) {
           GeographicSystem.Measure.Label = LorlaRel.NDK.Units.GisDefs.VarToString(
                  tkn.Payload
                 ) ;
           tkn  = ReadToken(
                  ) ;
-          if( tkn.Value == qs3Hp5wK6nXe2aRXtOO.LabelValue.Number ) {
+          if( tkn.Value == Records.Attributes.LabelValue.Number ) {
             GeographicSystem.Measure.Value = LorlaRel.NDK.Units.GisDefs.VarToDouble(
                    tkn.Payload
                   ) ;
@@ -702,7 +702,7 @@ namespace CoordinateSystems {
         }
         else
 
-        if( tkn.Value == qs3Hp5wK6nXe2aRXtOO.LabelValue.Keyword ) {
+        if( tkn.Value == Records.Attributes.LabelValue.Keyword ) {
           if( LorlaRel.NDK.Units.GisDefs.VarEqual(
                 tkn.Payload
                , Elrevia.Vcl.VariantHelper.op_Implicit(
@@ -724,10 +724,10 @@ namespace CoordinateSystems {
         }
         else
 
-        if( tkn.Value == qs3Hp5wK6nXe2aRXtOO.LabelValue.Close ) {
+        if( tkn.Value == Records.Attributes.LabelValue.Close ) {
           break ;
         }
-      } while( tkn.Value != qs3Hp5wK6nXe2aRXtOO.LabelValue.End ) ;
+      } while( tkn.Value != Records.Attributes.LabelValue.End ) ;
     }
 
 
@@ -744,7 +744,7 @@ namespace CoordinateSystems {
       do {
         tkn  = ReadToken(
                ) ;
-        if( tkn.Value == qs3Hp5wK6nXe2aRXtOO.LabelValue.Text ) {
+        if( tkn.Value == Records.Attributes.LabelValue.Text ) {
           if( LorlaRel.NDK.Units.GisDefs.VarEqual(
                 tkn.Payload
                , Elrevia.Vcl.VariantHelper.op_Implicit(
@@ -753,7 +753,7 @@ namespace CoordinateSystems {
                ) ) {
             tkn  = ReadToken(
                  ) ;
-            if( tkn.Value == qs3Hp5wK6nXe2aRXtOO.LabelValue.Text ) {
+            if( tkn.Value == Records.Attributes.LabelValue.Text ) {
               GeographicSystem.Measure.Code = LorlaRel.NDK.Units.GisDefs.VarToInt32(
                      tkn.Payload
                     ) ;
@@ -763,10 +763,10 @@ namespace CoordinateSystems {
         }
         else
 
-        if( tkn.Value == qs3Hp5wK6nXe2aRXtOO.LabelValue.Close ) {
+        if( tkn.Value == Records.Attributes.LabelValue.Close ) {
           break ;
         }
-      } while( tkn.Value != qs3Hp5wK6nXe2aRXtOO.LabelValue.End ) ;
+      } while( tkn.Value != Records.Attributes.LabelValue.End ) ;
     }
 
 
@@ -783,13 +783,13 @@ namespace CoordinateSystems {
       do {
         tkn  = ReadToken(
                ) ;
-        if( tkn.Value == qs3Hp5wK6nXe2aRXtOO.LabelValue.Text ) {
+        if( tkn.Value == Records.Attributes.LabelValue.Text ) {
           GeographicSystem.Vector.Label = LorlaRel.NDK.Units.GisDefs.VarToString(
                  tkn.Payload
                 ) ;
           tkn  = ReadToken(
                  ) ;
-          if( tkn.Value == qs3Hp5wK6nXe2aRXtOO.LabelValue.Number ) {
+          if( tkn.Value == Records.Attributes.LabelValue.Number ) {
             GeographicSystem.Vector.Value = LorlaRel.NDK.Units.GisDefs.VarToDouble(
                    tkn.Payload
                   ) ;
@@ -797,7 +797,7 @@ namespace CoordinateSystems {
         }
         else
 
-        if( tkn.Value == qs3Hp5wK6nXe2aRXtOO.LabelValue.Keyword ) {
+        if( tkn.Value == Records.Attributes.LabelValue.Keyword ) {
           if( LorlaRel.NDK.Units.GisDefs.VarEqual(
                 tkn.Payload
                , Elrevia.Vcl.VariantHelper.op_Implicit(
@@ -819,10 +819,10 @@ namespace CoordinateSystems {
         }
         else
 
-        if( tkn.Value == qs3Hp5wK6nXe2aRXtOO.LabelValue.Close ) {
+        if( tkn.Value == Records.Attributes.LabelValue.Close ) {
           break ;
         }
-      } while( tkn.Value != qs3Hp5wK6nXe2aRXtOO.LabelValue.End ) ;
+      } while( tkn.Value != Records.Attributes.LabelValue.End ) ;
     }
 
 
@@ -839,7 +839,7 @@ namespace CoordinateSystems {
       do {
         tkn  = ReadToken(
                ) ;
-        if( tkn.Value == qs3Hp5wK6nXe2aRXtOO.LabelValue.Text ) {
+        if( tkn.Value == Records.Attributes.LabelValue.Text ) {
           if( LorlaRel.NDK.Units.GisDefs.VarEqual(
                 tkn.Payload
                , Elrevia.Vcl.VariantHelper.op_Implicit(
@@ -848,7 +848,7 @@ namespace CoordinateSystems {
                ) ) {
             tkn  = ReadToken(
                  ) ;
-            if( tkn.Value == qs3Hp5wK6nXe2aRXtOO.LabelValue.Text ) {
+            if( tkn.Value == Records.Attributes.LabelValue.Text ) {
               GeographicSystem.Vector.Code = LorlaRel.NDK.Units.GisDefs.VarToInt32(
                      tkn.Payload
                     ) ;
@@ -858,10 +858,10 @@ namespace CoordinateSystems {
         }
         else
 
-        if( tkn.Value == qs3Hp5wK6nXe2aRXtOO.LabelValue.Close ) {
+        if( tkn.Value == Records.Attributes.LabelValue.Close ) {
           break ;
         }
-      } while( tkn.Value != qs3Hp5wK6nXe2aRXtOO.LabelValue.End ) ;
+      } while( tkn.Value != Records.Attributes.LabelValue.End ) ;
     }
 
 
@@ -880,14 +880,14 @@ namespace CoordinateSystems {
       do {
         tkn  = ReadToken(
                ) ;
-        if( tkn.Value == qs3Hp5wK6nXe2aRXtOO.LabelValue.Text ) {
+        if( tkn.Value == Records.Attributes.LabelValue.Text ) {
           ProjectedSystem.Label = LorlaRel.NDK.Units.GisDefs.VarToString(
                  tkn.Payload
                 ) ;
         }
         else
 
-        if( tkn.Value == qs3Hp5wK6nXe2aRXtOO.LabelValue.Keyword ) {
+        if( tkn.Value == Records.Attributes.LabelValue.Keyword ) {
           if( LorlaRel.NDK.Units.GisDefs.VarEqual(
                 tkn.Payload
                , Elrevia.Vcl.VariantHelper.op_Implicit(
@@ -963,10 +963,10 @@ namespace CoordinateSystems {
         }
         else
 
-        if( tkn.Value == qs3Hp5wK6nXe2aRXtOO.LabelValue.Close ) {
+        if( tkn.Value == Records.Attributes.LabelValue.Close ) {
           break ;
         }
-      } while( tkn.Value != qs3Hp5wK6nXe2aRXtOO.LabelValue.End ) ;
+      } while( tkn.Value != Records.Attributes.LabelValue.End ) ;
       // Linear units are resolved here, before the settings below read
       // ProjectedSystem.Vector.Value. A missing name or a factor of 0 or less falls back to the
       // entry with EPSG code 9001.
@@ -1291,7 +1291,7 @@ namespace CoordinateSystems {
       do {
         tkn  = ReadToken(
                ) ;
-        if( tkn.Value == qs3Hp5wK6nXe2aRXtOO.LabelValue.Text ) {
+        if( tkn.Value == Records.Attributes.LabelValue.Text ) {
           if( LorlaRel.NDK.Units.GisDefs.VarEqual(
                 tkn.Payload
                , Elrevia.Vcl.VariantHelper.op_Implicit(
@@ -1300,7 +1300,7 @@ namespace CoordinateSystems {
                ) ) {
             tkn  = ReadToken(
                  ) ;
-            if( tkn.Value == qs3Hp5wK6nXe2aRXtOO.LabelValue.Text ) {
+            if( tkn.Value == Records.Attributes.LabelValue.Text ) {
               ProjectedSystem.Code = LorlaRel.NDK.Units.GisDefs.VarToInt32(
                      tkn.Payload
                     ) ;
@@ -1310,10 +1310,10 @@ namespace CoordinateSystems {
         }
         else
 
-        if( tkn.Value == qs3Hp5wK6nXe2aRXtOO.LabelValue.Close ) {
+        if( tkn.Value == Records.Attributes.LabelValue.Close ) {
           break ;
         }
-      } while( tkn.Value != qs3Hp5wK6nXe2aRXtOO.LabelValue.End ) ;
+      } while( tkn.Value != Records.Attributes.LabelValue.End ) ;
     }
 
 
@@ -1329,14 +1329,14 @@ namespace CoordinateSystems {
       do {
         tkn  = ReadToken(
                ) ;
-        if( tkn.Value == qs3Hp5wK6nXe2aRXtOO.LabelValue.Text ) {
+        if( tkn.Value == Records.Attributes.LabelValue.Text ) {
           ProjectedSystem.Parameters.Label = LorlaRel.NDK.Units.GisDefs.VarToString(
                  tkn.Payload
                 ) ;
         }
         else
 
-        if( tkn.Value == qs3Hp5wK6nXe2aRXtOO.LabelValue.Keyword ) {
+        if( tkn.Value == Records.Attributes.LabelValue.Keyword ) {
           if( LorlaRel.NDK.Units.GisDefs.VarEqual(
                 tkn.Payload
                , Elrevia.Vcl.VariantHelper.op_Implicit(
@@ -1358,10 +1358,10 @@ namespace CoordinateSystems {
         }
         else
 
-        if( tkn.Value == qs3Hp5wK6nXe2aRXtOO.LabelValue.Close ) {
+        if( tkn.Value == Records.Attributes.LabelValue.Close ) {
           break ;
         }
-      } while( tkn.Value != qs3Hp5wK6nXe2aRXtOO.LabelValue.End ) ;
+      } while( tkn.Value != Records.Attributes.LabelValue.End ) ;
     }
 
 
@@ -1378,7 +1378,7 @@ namespace CoordinateSystems {
       do {
         tkn  = ReadToken(
                ) ;
-        if( tkn.Value == qs3Hp5wK6nXe2aRXtOO.LabelValue.Text ) {
+        if( tkn.Value == Records.Attributes.LabelValue.Text ) {
           if( LorlaRel.NDK.Units.GisDefs.VarEqual(
                 tkn.Payload
                , Elrevia.Vcl.VariantHelper.op_Implicit(
@@ -1387,7 +1387,7 @@ namespace CoordinateSystems {
                ) ) {
             tkn  = ReadToken(
                  ) ;
-            if( tkn.Value == qs3Hp5wK6nXe2aRXtOO.LabelValue.Text ) {
+            if( tkn.Value == Records.Attributes.LabelValue.Text ) {
               ProjectedSystem.Parameters.Code = LorlaRel.NDK.Units.GisDefs.VarToInt32(
                      tkn.Payload
                     ) ;
@@ -1397,10 +1397,10 @@ namespace CoordinateSystems {
         }
         else
 
-        if( tkn.Value == qs3Hp5wK6nXe2aRXtOO.LabelValue.Close ) {
+        if( tkn.Value == Records.Attributes.LabelValue.Close ) {
           break ;
         }
-      } while( tkn.Value != qs3Hp5wK6nXe2aRXtOO.LabelValue.End ) ;
+      } while( tkn.Value != Records.Attributes.LabelValue.End ) ;
     }
 
 
@@ -1419,13 +1419,13 @@ namespace CoordinateSystems {
       do {
         tkn  = ReadToken(
                ) ;
-        if( tkn.Value == qs3Hp5wK6nXe2aRXtOO.LabelValue.Text ) {
+        if( tkn.Value == Records.Attributes.LabelValue.Text ) {
           aKey.Label = LorlaRel.NDK.Units.GisDefs.VarToString(
                  tkn.Payload
                 ) ;
           tkn         = ReadToken(
                  ) ;
-          if( tkn.Value == qs3Hp5wK6nXe2aRXtOO.LabelValue.Number ) {
+          if( tkn.Value == Records.Attributes.LabelValue.Number ) {
             z = LorlaRel.NDK.Units.GisDefs.VarToDouble(
                    tkn.Payload
                   ) ;
@@ -1433,7 +1433,7 @@ namespace CoordinateSystems {
         }
         else
 
-        if( tkn.Value == qs3Hp5wK6nXe2aRXtOO.LabelValue.Keyword ) {
+        if( tkn.Value == Records.Attributes.LabelValue.Keyword ) {
           if( LorlaRel.NDK.Units.GisDefs.VarEqual(
                 tkn.Payload
                , Elrevia.Vcl.VariantHelper.op_Implicit(
@@ -1455,10 +1455,10 @@ namespace CoordinateSystems {
         }
         else
 
-        if( tkn.Value == qs3Hp5wK6nXe2aRXtOO.LabelValue.Close ) {
+        if( tkn.Value == Records.Attributes.LabelValue.Close ) {
           break ;
         }
-      } while( tkn.Value != qs3Hp5wK6nXe2aRXtOO.LabelValue.End ) ;
+      } while( tkn.Value != Records.Attributes.LabelValue.End ) ;
       // Names are tried in this order and the first case-insensitive match wins; an unknown name
       // is dropped. Several names lead to the same setting, so a later block under another of
       // those names overwrites the earlier value.
@@ -1703,7 +1703,7 @@ namespace CoordinateSystems {
       do {
         tkn  = ReadToken(
                ) ;
-        if( tkn.Value == qs3Hp5wK6nXe2aRXtOO.LabelValue.Text ) {
+        if( tkn.Value == Records.Attributes.LabelValue.Text ) {
           if( LorlaRel.NDK.Units.GisDefs.VarEqual(
                 tkn.Payload
                , Elrevia.Vcl.VariantHelper.op_Implicit(
@@ -1716,10 +1716,10 @@ namespace CoordinateSystems {
         }
         else
 
-        if( tkn.Value == qs3Hp5wK6nXe2aRXtOO.LabelValue.Close ) {
+        if( tkn.Value == Records.Attributes.LabelValue.Close ) {
           break ;
         }
-      } while( tkn.Value != qs3Hp5wK6nXe2aRXtOO.LabelValue.End ) ;
+      } while( tkn.Value != Records.Attributes.LabelValue.End ) ;
     }
 
 
@@ -1737,13 +1737,13 @@ namespace CoordinateSystems {
       do {
         tkn  = ReadToken(
                ) ;
-        if( tkn.Value == qs3Hp5wK6nXe2aRXtOO.LabelValue.Text ) {
+        if( tkn.Value == Records.Attributes.LabelValue.Text ) {
           ProjectedSystem.Vector.Label = LorlaRel.NDK.Units.GisDefs.VarToString(
                  tkn.Payload
                 ) ;
           tkn  = ReadToken(
                  ) ;
-          if( tkn.Value == qs3Hp5wK6nXe2aRXtOO.LabelValue.Number ) {
+          if( tkn.Value == Records.Attributes.LabelValue.Number ) {
             ProjectedSystem.Vector.Value = LorlaRel.NDK.Units.GisDefs.VarToDouble(
                    tkn.Payload
                   ) ;
@@ -1751,7 +1751,7 @@ namespace CoordinateSystems {
         }
         else
 
-        if( tkn.Value == qs3Hp5wK6nXe2aRXtOO.LabelValue.Keyword ) {
+        if( tkn.Value == Records.Attributes.LabelValue.Keyword ) {
           if( LorlaRel.NDK.Units.GisDefs.VarEqual(
                 tkn.Payload
                , Elrevia.Vcl.VariantHelper.op_Implicit(
@@ -1773,10 +1773,10 @@ namespace CoordinateSystems {
         }
         else
 
-        if( tkn.Value == qs3Hp5wK6nXe2aRXtOO.LabelValue.Close ) {
+        if( tkn.Value == Records.Attributes.LabelValue.Close ) {
           break ;
         }
-      } while( tkn.Value != qs3Hp5wK6nXe2aRXtOO.LabelValue.End ) ;
+      } while( tkn.Value != Records.Attributes.LabelValue.End ) ;
     }
 
 
@@ -1793,7 +1793,7 @@ namespace CoordinateSystems {
       do {
         tkn  = ReadToken(
                ) ;
-        if( tkn.Value == qs3Hp5wK6nXe2aRXtOO.LabelValue.Text ) {
+        if( tkn.Value == Records.Attributes.LabelValue.Text ) {
           if( LorlaRel.NDK.Units.GisDefs.VarEqual(
                 tkn.Payload
                , Elrevia.Vcl.VariantHelper.op_Implicit(
@@ -1802,7 +1802,7 @@ namespace CoordinateSystems {
                ) ) {
             tkn  = ReadToken(
                  ) ;
-            if( tkn.Value == qs3Hp5wK6nXe2aRXtOO.LabelValue.Text ) {
+            if( tkn.Value == Records.Attributes.LabelValue.Text ) {
               ProjectedSystem.Vector.Code = LorlaRel.NDK.Units.GisDefs.VarToInt32(
                      tkn.Payload
                     ) ;
@@ -1812,10 +1812,10 @@ namespace CoordinateSystems {
         }
         else
 
-        if( tkn.Value == qs3Hp5wK6nXe2aRXtOO.LabelValue.Close ) {
+        if( tkn.Value == Records.Attributes.LabelValue.Close ) {
           break ;
         }
-      } while( tkn.Value != qs3Hp5wK6nXe2aRXtOO.LabelValue.End ) ;
+      } while( tkn.Value != Records.Attributes.LabelValue.End ) ;
     }
 
 
@@ -1833,8 +1833,8 @@ namespace CoordinateSystems {
       do {
         tkn  = ReadToken(
                ) ;
-        if( tkn.Value != qs3Hp5wK6nXe2aRXtOO.LabelValue.Text ) {
-          if( tkn.Value == qs3Hp5wK6nXe2aRXtOO.LabelValue.Keyword ) {
+        if( tkn.Value != Records.Attributes.LabelValue.Text ) {
+          if( tkn.Value == Records.Attributes.LabelValue.Keyword ) {
 
             SkipValue(
              ) ;
@@ -1842,11 +1842,11 @@ namespace CoordinateSystems {
           }
           else
 
-          if( tkn.Value == qs3Hp5wK6nXe2aRXtOO.LabelValue.Close ) {
+          if( tkn.Value == Records.Attributes.LabelValue.Close ) {
             break ;
           }
         }
-      } while( tkn.Value != qs3Hp5wK6nXe2aRXtOO.LabelValue.End ) ;
+      } while( tkn.Value != Records.Attributes.LabelValue.End ) ;
     }
 
 
@@ -1933,7 +1933,7 @@ namespace CoordinateSystems {
       do {
         tkn  = ReadToken(
                ) ;
-        if( tkn.Value != qs3Hp5wK6nXe2aRXtOO.LabelValue.Keyword ) {
+        if( tkn.Value != Records.Attributes.LabelValue.Keyword ) {
           break ;
         }
         if( LorlaRel.NDK.Units.GisDefs.VarEqual(
@@ -1967,7 +1967,7 @@ namespace CoordinateSystems {
 
         }
 
-      } while( tkn.Value != qs3Hp5wK6nXe2aRXtOO.LabelValue.End ) ;
+      } while( tkn.Value != Records.Attributes.LabelValue.End ) ;
     }
 
 

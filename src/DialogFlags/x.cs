@@ -92,12 +92,12 @@ namespace FileDialogOptions
 }
 namespace OpenDialogs
 {
-	internal class OpenDialogAdapter : kA98RPXyKlnqFrLZw5g.DialogWrapperBase
+	internal class OpenDialogAdapter : FileDialogs.DialogWrapperBase
 	{
 		// Nested Types
 		[System.CLSCompliant(false)]
 		[System.Runtime.InteropServices.ComVisible(false)]
-		public class OpenDialogFactory : kA98RPXyKlnqFrLZw5g.DialogWrapperBase.WrapperFactoryBase
+		public class OpenDialogFactory : FileDialogs.DialogWrapperBase.WrapperFactoryBase
 		{
 			// Fields
 			public static OpenDialogFactory Instance;
@@ -113,7 +113,7 @@ namespace OpenDialogs
 				FInstanceTypeHandle = typeof(
 					OpenDialogs.OpenDialogAdapter).TypeHandle;
 				// Sets the parent factory used for the class chain of created wrappers.
-				FClassParent = kA98RPXyKlnqFrLZw5g.DialogWrapperBase.WrapperFactoryBase.dk9O3DNRO;
+				FClassParent = FileDialogs.DialogWrapperBase.WrapperFactoryBase.Instance;
 			}
 
 			[System.Runtime.CompilerServices.MethodImpl(

@@ -3,7 +3,7 @@ namespace GdalLayers {
   using Elrevia.Delphi;
   using Strings;
   using Bootstrap;
-  using QATOq6lZRAg6yFAUhZC;
+  using GdalLayers2;
   using LorlaRel.NDK;
   using LorlaRel.NDK.Units;
   using GdalMetadata;

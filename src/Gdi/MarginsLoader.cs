@@ -3,8 +3,6 @@ using Strings;
 using Bootstrap;
 using Interop;
 using CommonControls;
-using FeatureFlags;
-using Startup3;
 using Elrevia.Delphi;
 using System.Runtime.InteropServices;
 using System.Security;

@@ -25,7 +25,7 @@ namespace GeoRasterLayers
 		[
 		CLSCompliant( false ), ComVisible( false )
 		]
-		public class GeoRasterLayerFactory : aft
+		public class GeoRasterLayerFactory : DRAROVEL_LayerPixel.PixelLayerFactory
 		{
 			public static GeoRasterLayerFactory Instance;
 
@@ -35,7 +35,7 @@ namespace GeoRasterLayers
 				RuntimeInitializer.Initialize();
 
 				FInstanceTypeHandle = typeof( GeoRasterLayer ).TypeHandle;
-				FClassParent             = eci;
+				FClassParent             = DRAROVEL_LayerPixel.PixelLayerFactory.Instance382;
 			}
 
 			[MethodImpl( MethodImplOptions.NoInlining )]

@@ -25,7 +25,7 @@ namespace KmlImport
 		// Nested Types
 		[ComVisible(false), CLSCompliant(false)]
 
-		public class HandlerMeta : T_SaxHandler.arz
+		public class HandlerMeta : T_SaxHandler.SaxHandlerMetaclass
 		{
 			// Fields
 			public static HandlerMeta Instance;
@@ -38,7 +38,7 @@ namespace KmlImport
                 FInstanceTypeHandle = typeof(KmlSaxHandler).TypeHandle;
 				// Chains the parent class type so InheritsFrom and GetClassParent walk up through
 				// the base handler's metaclass.
-				FClassParent = T_SaxHandler.arz.fhe;
+				FClassParent = T_SaxHandler.SaxHandlerMetaclass.Instance;
 			}
 
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -27,7 +27,6 @@ namespace LabelPlacement
 
 	using LorlaRel.NDK.Units;
 
-	using ZIxEja5NZvJwXmOtSER;
 
 	using Math = global::System.Math;
 

@@ -83,7 +83,7 @@ namespace LorlaRel {
                                     DRAROVEL_BufferedFileStream
                                 )
                                 new DRAROVEL_BufferedFileStream( fileName, (
-                                    DRAROVEL_StreamMode.Read
+                                    DRAROVEL_StreamMode.gisStreamRead
                                 ) ) ;
                                 // readHeader changes z.Extent as it parses, so a failure part way
                                 // leaves the values parsed so far in z.

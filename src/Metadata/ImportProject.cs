@@ -168,7 +168,7 @@ namespace Metadata
 
         [CLSCompliant(false)]
         [System.Runtime.InteropServices.ComVisible(false)]
-        public class Factory : LorlaRel.NDK.DRAROVEL_BaseObjectDisposable.vb
+        public class Factory : LorlaRel.NDK.DRAROVEL_BaseObjectDisposable.DisposableClassInfo
         {
             public static XmlMetadataReader.Factory Instance;
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -176,7 +176,7 @@ namespace Metadata
             {
                 Bootstrap.RuntimeInitializer.Initialize();
                 this.FInstanceTypeHandle = typeof(XmlMetadataReader).TypeHandle;
-                this.FClassParent = LorlaRel.NDK.DRAROVEL_BaseObjectDisposable.vb.dhq;
+                this.FClassParent = LorlaRel.NDK.DRAROVEL_BaseObjectDisposable.DisposableClassInfo.DisposableClassInstance;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]

@@ -283,7 +283,7 @@ namespace ArcShapes
 		/// Layers is typed by a class from another namespace; this struct only holds the reference
 		/// and does not own its lifetime.
 		/// </summary>
-		public tf5u8sJB6YYpZQ8HCGB.LayerItem Layers;
+		public Edges.LayerItem Layers;
 	}
 }
 namespace QueryState
@@ -302,7 +302,7 @@ namespace QueryState
 		public bool IsActive;
 		public int Position;
 		public int Size;
-		public ZpdnTSSq14nrULoKbxl.regs2lS1xtoNGMTFWRd Match;
+		public ZpdnTSSq14nrULoKbxl.StringRecord Match;
 		public int Row;
 		public int Column;
 		public int Line;
@@ -925,6 +925,6 @@ namespace SpatialRefs
 	[StructLayout(LayoutKind.Auto)]
 	internal struct SpatialRefHolder
 	{
-		public du.ShapeLink Reference;
+		public RecordHeaders.ShapeLink Reference;
 	}
 }

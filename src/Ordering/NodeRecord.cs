@@ -51,7 +51,7 @@ namespace Ordering
 			}
 		}
 		#endregion
-		public IOd6e1wwH869T3tb7Nx.ArcDirection Shape;
+		public Arcs.ArcDirection Shape;
 		public Points.ColumnInfo Session;
 		public double Weight;
 		[MethodImplAttribute(MethodImplOptions.NoInlining)]

@@ -43,7 +43,7 @@ namespace PageCaching {
     // CLASS_DESCRIPTOR
     [System.Runtime.InteropServices.ComVisible(false)]
     [System.CLSCompliant(false)]
-    public class Factory : DRAROVEL_BaseObject.vc {
+    public class Factory : DRAROVEL_BaseObject.BaseObjectClassInfo {
       #region -> Fields
 
       public static PageCache.Factory Instance = null;
@@ -56,7 +56,7 @@ namespace PageCaching {
       public Factory() : base() {
         #region Code
         FInstanceTypeHandle = typeof( PageCache ).TypeHandle;
-        FClassParent = DRAROVEL_BaseObject.vc.dhr;
+        FClassParent = DRAROVEL_BaseObject.BaseObjectClassInfo.BaseObjectClassInstance;
         #endregion Code
       }
       #endregion Constructor
@@ -203,7 +203,7 @@ namespace PageIndexing {
     // CLASS_DESCRIPTOR
     [System.CLSCompliant(false)]
     [System.Runtime.InteropServices.ComVisible(false)]
-    public class IndexFactory : DRAROVEL_BaseObjectDisposable.vb {
+    public class IndexFactory : DRAROVEL_BaseObjectDisposable.DisposableClassInfo {
       #region -> Fields
 
       public static PageIndex.IndexFactory Instance = null;
@@ -216,7 +216,7 @@ namespace PageIndexing {
       public IndexFactory() : base() {
         #region Code
         FInstanceTypeHandle = typeof( PageIndex ).TypeHandle;
-        FClassParent = DRAROVEL_BaseObjectDisposable.vb.dhq;
+        FClassParent = DRAROVEL_BaseObjectDisposable.DisposableClassInfo.DisposableClassInstance;
         #endregion Code
       }
       #endregion Constructor

@@ -178,7 +178,7 @@ namespace PixelStoreCache
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public bool StoreTile([System.Runtime.InteropServices.In] int a, [System.Runtime.InteropServices.In] Elrevia.Vcl.TPoint b)
 		{
-			TilePoints.TaggedPoint _currentTempVariable;
+			global::TaggedPoint _currentTempVariable;
 			_currentTempVariable.Location = b;
 			_currentTempVariable.Tag = a;
 			int index = default(int);
@@ -287,7 +287,7 @@ namespace PixelStoreCache
 		/// TryRestore reads the data with the wrong loader.
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private static void SaveToEntry([System.Runtime.InteropServices.In] PixelStoreCache.PixelTileCache a, [System.Runtime.InteropServices.In] ref TilePoints.TaggedPoint b, [System.Runtime.InteropServices.In] TileEntries.TileEntry c)
+		private static void SaveToEntry([System.Runtime.InteropServices.In] PixelStoreCache.PixelTileCache a, [System.Runtime.InteropServices.In] ref global::TaggedPoint b, [System.Runtime.InteropServices.In] TileEntries.TileEntry c)
 		{
 			c.Level = b.Tag;
 			c.Origin.X = b.Location.X;

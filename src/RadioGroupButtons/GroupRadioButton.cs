@@ -72,6 +72,15 @@ namespace RadioGroupButtons
             }
         }
 
+        /// <summary>
+        /// Argument of the InternalCreate constructor that sets it apart from the constructor
+        /// taking an owner component; its value is not read.
+        /// </summary>
+        public enum ButtonStyle
+        {
+            Default
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         [TIdentifier("InternalCreate")]
         public GroupRadioButton(TCustomRadioGroup a, [In] GroupRadioButton.ButtonStyle b = default(GroupRadioButton.ButtonStyle)) : base(a)

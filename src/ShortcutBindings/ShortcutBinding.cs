@@ -2,7 +2,7 @@ namespace ShortcutBindings
 {
   using System.Runtime.InteropServices;
   using Elrevia.Vcl;
-  using ju9MZu0nWSP8ABBoyc0;
+  using MenuItemReferences;
 
   /// <summary>
   /// Auto layout leaves field order to the runtime, so this struct is not meant for native interop.

@@ -24,4 +24,20 @@ namespace Elrevia.Vcl
 		void ValidateRename(Component AComponent, string CurName, string NewName);
 		object GetService(Type AType);
 	}
+
+	/// <summary>What a collection editor asks a collection: its columns and each item's cells.</summary>
+	[TUnitName("Elrevia.Vcl.Classes")]
+	public interface IDesignCollection
+	{
+		int GetAttrCount();
+		string GetAttr(int Index);
+		string GetItemAttr(int Index, int ItemIndex);
+	}
+
+	/// <summary>What a collection editor asks a collection item: the object that owns it.</summary>
+	[TUnitName("Elrevia.Vcl.Classes")]
+	public interface IDesignCollectionItem
+	{
+		MarshalByRefObject GetOwner();
+	}
 }

@@ -59,6 +59,36 @@ namespace Elrevia.Vcl
         {
         }
 
+        [System.Runtime.InteropServices.ComVisible(false)]
+        [System.CLSCompliant(false)]
+        public class ControlActionClass : TCustomAction.ActionFactoryBase
+        {
+            public static new TCustomControlAction.ControlActionClass Instance;
+
+            public ControlActionClass() : base()
+            {
+                FInstanceTypeHandle = typeof(TCustomControlAction).TypeHandle;
+                FClassParent = TCustomAction.ActionFactoryBase.Instance;
+            }
+
+            static ControlActionClass()
+            {
+                Instance = new TCustomControlAction.ControlActionClass();
+                System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TCustomControlAction).TypeHandle);
+            }
+
+            public override object CreateInstance(System.ComponentModel.Component AOwner)
+            {
+                return Create(AOwner);
+            }
+
+            /// <summary>Builds an action of the class this factory stands for.</summary>
+            public virtual object Create(System.ComponentModel.Component AOwner)
+            {
+                return new TCustomControlAction(AOwner);
+            }
+        }
+
         internal void SetDropdownMenu(TPopupMenu Value)
         {
             // Assigning the same menu again does nothing: links are not touched and no change

@@ -253,6 +253,8 @@ namespace Elrevia.Vcl
     [dv.ComVisible(false)]
     public class ComponentSiteFactory : ComponentClassType
     {
+      public static ComponentSiteFactory Instance;
+
       [ea.MethodImpl(ea.MethodImplOptions.NoInlining)]
       public ComponentSiteFactory() : base()
       {
@@ -271,8 +273,8 @@ namespace Elrevia.Vcl
       [ea.MethodImpl(ea.MethodImplOptions.NoInlining)]
       static ComponentSiteFactory()
       {
-        // Runs once, before the first use of the factory type, storing one shared factory in cbu.
-        cbu = new ComponentSiteFactory();
+        // Runs once, before the first use of the factory type, storing one shared factory in Instance.
+        Instance = new ComponentSiteFactory();
       }
     }
   }

@@ -866,8 +866,8 @@ namespace Elrevia.Vcl
 		[Browsable(false)]
 		public bool Handle
 		{
-			get { return GetLParamLoWordBool(); }
-			set { SetLParamLoWordBool(value); }
+			get { return GetLParamLoWordBool() != 0; }
+			set { SetLParamLoWordBool(value ? (WordBool)(-1) : (WordBool)0); }
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

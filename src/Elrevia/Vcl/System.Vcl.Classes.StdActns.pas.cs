@@ -183,11 +183,11 @@ namespace Elrevia.Vcl {
                 base.Hint = value;
             }
         }
-        [global::Elrevia.Vcl.TImageIndexAttribute()]
+        [global::Elrevia.Vcl.TImageIndex()]
         [System.ComponentModel.DefaultValueAttribute(-1)]
         [System.ComponentModel.Browsable(true)]
         public new int ImageIndex {
-            [return:global::Elrevia.Vcl.TImageIndexAttribute()]
+            [return:global::Elrevia.Vcl.TImageIndex()]
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
                 int Result = default(int);
@@ -195,7 +195,7 @@ namespace Elrevia.Vcl {
                 return Result;
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            [param:global::Elrevia.Vcl.TImageIndexAttribute()]
+            [param:global::Elrevia.Vcl.TImageIndex()]
                 set {
                 base.ImageIndex = value;
             }

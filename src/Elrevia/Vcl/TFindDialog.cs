@@ -355,6 +355,74 @@ namespace Elrevia.Vcl
             }
         }
 
+        /// <summary>
+        /// The FINDREPLACE flag of each TFindOption, by the option's ordinal.
+        /// </summary>
+        internal static readonly uint[] FindOptionFlags = {
+            0x1, 0x8, 0x8000, 0x10000, 0x4000, 0x4, 0x800, 0x400, 0x1000, 0x10, 0x20, 0x2, 0x80 };
+
+        /// <summary>
+        /// Shows the modeless dialog owned by ParentWnd, or brings it to the front when it is
+        /// already open. The dialog edits a copy of FindText (and ReplaceText); OnFind and OnReplace
+        /// follow from the dialog's messages. False when the dialog could not be created.
+        /// </summary>
+        public override bool Execute([THandle] IntPtr ParentWnd)
+        {
+            if (this.Resources != null && this.Resources.WindowHandle != IntPtr.Zero)
+            {
+                NativeMethods.BringWindowToTop(this.Resources.WindowHandle);
+                return true;
+            }
+            const int bufferChars = 256;
+            int bufferBytes = bufferChars * Marshal.SystemDefaultCharSize;
+            this.Resources = new TFindDlgResources();
+            tagFINDREPLACE findReplace = default(tagFINDREPLACE);
+            findReplace.lStructSize = (uint)Marshal.SizeOf(typeof(tagFINDREPLACE));
+            findReplace.hWndOwner = ParentWnd;
+            findReplace.hInstance = Elrevia.Vcl.Units.WinUtils.HInstance();
+            // FR_ENABLEHOOK, and the flag of each chosen option.
+            uint flags = 0x100;
+            for (int option = 0; option < FindOptionFlags.Length; option++)
+            {
+                if (((uint)this.FindOptionsValue & (1u << option)) != 0)
+                    flags |= FindOptionFlags[option];
+            }
+            if (!string.IsNullOrEmpty(this.Template))
+            {
+                // FR_ENABLETEMPLATE
+                flags |= 0x200;
+                findReplace.lpTemplateName = this.Template;
+            }
+            findReplace.Flags = flags;
+            findReplace.lpstrFindWhat = CopyToBuffer(this.FindTextValue, bufferChars);
+            findReplace.wFindWhatLen = (ushort)bufferBytes;
+            findReplace.lpstrReplaceWith = CopyToBuffer(this.ReplaceTextValue, bufferChars);
+            findReplace.wReplaceWithLen = (ushort)bufferBytes;
+            findReplace.lpfnHook = this.HookDelegate;
+            this.Resources.StructPointer = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(tagFINDREPLACE)));
+            Marshal.StructureToPtr(findReplace, this.Resources.StructPointer, false);
+            return (int)LaunchDialog(this.Resources.StructPointer) != 0;
+        }
+
+        /// <summary>A zeroed native buffer of Chars characters holding Text (cut to fit).</summary>
+        internal static IntPtr CopyToBuffer(string Text, int Chars)
+        {
+            int charSize = Marshal.SystemDefaultCharSize;
+            IntPtr buffer = Marshal.AllocHGlobal(Chars * charSize);
+            Marshal.Copy(new byte[Chars * charSize], 0, buffer, Chars * charSize);
+            string text = Text ?? "";
+            if (text.Length >= Chars)
+                text = text.Substring(0, Chars - 1);
+            if (charSize == 1)
+            {
+                byte[] bytes = System.Text.Encoding.Default.GetBytes(text);
+                Marshal.Copy(bytes, 0, buffer, bytes.Length);
+            }
+            else
+                Marshal.Copy(text.ToCharArray(), 0, buffer, text.Length);
+            return buffer;
+        }
+
         protected internal override LongBool LaunchDialog(IntPtr DialogData)
         {
             if (this.Resources != null)

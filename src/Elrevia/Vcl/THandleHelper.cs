@@ -30,7 +30,7 @@ namespace Elrevia.Vcl
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [Elrevia.Delphi.TMethod(32)]
-        static public long op_Implicit([Elrevia.Vcl.THandle]IntPtr AValue)
+        static public long ToInt64([Elrevia.Vcl.THandle]IntPtr AValue)
         {
           // ToInt64 never loses bits. In a 32-bit process a negative handle is sign-extended, so
           // -1 stays -1.
@@ -53,7 +53,7 @@ namespace Elrevia.Vcl
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [Elrevia.Delphi.TMethod(32)]
-        static public IntPtr op_Implicit([Elrevia.Vcl.THandle()]IntPtr AValue)
+        static public nint op_Implicit([Elrevia.Vcl.THandle()]IntPtr AValue)
         {
           // Rebuilds the pointer through Int64, so the result always equals the input.
           IntPtr result =  ( new IntPtr( AValue.ToInt64() ) )  ;
@@ -126,7 +126,7 @@ namespace Elrevia.Vcl
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [Elrevia.Delphi.TMethod(32)]
-        static public bool op_Explicit([Elrevia.Vcl.THandle()]IntPtr AValue)
+        static public bool IsNonZero([Elrevia.Vcl.THandle()]IntPtr AValue)
         {
           // Any nonzero handle is true, including negative values such as -1.
           bool result =  ( AValue.ToInt64() != 0 )  ;

@@ -121,10 +121,10 @@ namespace Elrevia.Vcl
 		protected internal void SetWParamLoSmall(short Value) { FMessage.WParam = WithLoWord(FMessage.WParam, unchecked((ushort)Value)); }
 		protected internal short GetWParamHiSmall() { return unchecked((short)HiWord(FMessage.WParam)); }
 		protected internal void SetWParamHiSmall(short Value) { FMessage.WParam = WithHiWord(FMessage.WParam, unchecked((ushort)Value)); }
-		protected internal bool GetWParamLoWordBool() { return LoWord(FMessage.WParam) != 0; }
-		protected internal void SetWParamLoWordBool(bool Value) { FMessage.WParam = WithLoWord(FMessage.WParam, (ushort)(Value ? 1 : 0)); }
-		protected internal bool GetWParamHiWordBool() { return HiWord(FMessage.WParam) != 0; }
-		protected internal void SetWParamHiWordBool(bool Value) { FMessage.WParam = WithHiWord(FMessage.WParam, (ushort)(Value ? 1 : 0)); }
+		protected internal WordBool GetWParamLoWordBool() { return unchecked((WordBool)(short)LoWord(FMessage.WParam)); }
+		protected internal void SetWParamLoWordBool(WordBool Value) { FMessage.WParam = WithLoWord(FMessage.WParam, unchecked((ushort)(short)Value)); }
+		protected internal WordBool GetWParamHiWordBool() { return unchecked((WordBool)(short)HiWord(FMessage.WParam)); }
+		protected internal void SetWParamHiWordBool(WordBool Value) { FMessage.WParam = WithHiWord(FMessage.WParam, unchecked((ushort)(short)Value)); }
 		#endregion
 
 		#region LParam
@@ -153,10 +153,10 @@ namespace Elrevia.Vcl
 		protected internal void SetLParamLoSmall(short Value) { FMessage.LParam = WithLoWord(FMessage.LParam, unchecked((ushort)Value)); }
 		protected internal short GetLParamHiSmall() { return unchecked((short)HiWord(FMessage.LParam)); }
 		protected internal void SetLParamHiSmall(short Value) { FMessage.LParam = WithHiWord(FMessage.LParam, unchecked((ushort)Value)); }
-		protected internal bool GetLParamLoWordBool() { return LoWord(FMessage.LParam) != 0; }
-		protected internal void SetLParamLoWordBool(bool Value) { FMessage.LParam = WithLoWord(FMessage.LParam, (ushort)(Value ? 1 : 0)); }
-		protected internal bool GetLParamHiWordBool() { return HiWord(FMessage.LParam) != 0; }
-		protected internal void SetLParamHiWordBool(bool Value) { FMessage.LParam = WithHiWord(FMessage.LParam, (ushort)(Value ? 1 : 0)); }
+		protected internal WordBool GetLParamLoWordBool() { return unchecked((WordBool)(short)LoWord(FMessage.LParam)); }
+		protected internal void SetLParamLoWordBool(WordBool Value) { FMessage.LParam = WithLoWord(FMessage.LParam, unchecked((ushort)(short)Value)); }
+		protected internal WordBool GetLParamHiWordBool() { return unchecked((WordBool)(short)HiWord(FMessage.LParam)); }
+		protected internal void SetLParamHiWordBool(WordBool Value) { FMessage.LParam = WithHiWord(FMessage.LParam, unchecked((ushort)(short)Value)); }
 
 		/// <summary>Reads the zero-terminated text that LParam points at (null when LParam is 0).</summary>
 		protected internal string GetLParamLPSTR()

@@ -401,6 +401,104 @@ namespace Elrevia.Vcl
                 base.WndProc(ref Message);
             }
         }
+        /// <summary>
+        /// The OPENFILENAME flag of each TOpenOption, by the option's ordinal; ofOldStyleDialog
+        /// has none (it only leaves out OFN_EXPLORER).
+        /// </summary>
+        internal static readonly uint[] OpenOptionFlags = {
+            0x1, 0x2, 0x4, 0x8, 0x10, 0x100, 0x200, 0x400, 0x800, 0x1000, 0x2000, 0x4000,
+            0x8000, 0x10000, 0x20000, 0x40000, 0x0, 0x100000, 0x400000, 0x800000, 0x2000000, 0x10000000 };
+
+        /// <summary>
+        /// Shows the dialog owned by ParentWnd. The filter ("Text|*.txt|All|*.*") becomes the
+        /// zero-separated list the dialog wants, FileName seeds the file buffer, and on OK Files,
+        /// FileName and FilterIndex take what the user chose. False when the user cancels.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override bool Execute([THandle] IntPtr ParentWnd)
+        {
+            bool result;
+            int bufferLength = (options & TOpenOptions.ofAllowMultiSelect) != 0 ? 0xFFFF : 260;
+            int charSize = Marshal.SystemDefaultCharSize;
+            IntPtr fileBuffer = Marshal.AllocHGlobal(bufferLength * charSize);
+            IntPtr dialogData = IntPtr.Zero;
+            try
+            {
+                byte[] zeros = new byte[bufferLength * charSize];
+                Marshal.Copy(zeros, 0, fileBuffer, zeros.Length);
+                string initialName = fileName ?? "";
+                if (initialName.Length >= bufferLength)
+                    initialName = initialName.Substring(0, bufferLength - 1);
+                if (charSize == 1)
+                {
+                    byte[] bytes = System.Text.Encoding.Default.GetBytes(initialName);
+                    Marshal.Copy(bytes, 0, fileBuffer, bytes.Length);
+                }
+                else
+                    Marshal.Copy(initialName.ToCharArray(), 0, fileBuffer, initialName.Length);
+
+                tagOFN openFileName = default(tagOFN);
+                openFileName.lStructSize = (uint)Marshal.SizeOf(typeof(tagOFN));
+                openFileName.hWndOwner = ParentWnd;
+                openFileName.hInstance = Elrevia.Vcl.Units.WinUtils.HInstance();
+                if (!string.IsNullOrEmpty(filter))
+                    openFileName.lpstrFilter = filter.Replace('|', '\0') + "\0\0";
+                openFileName.nFilterIndex = (uint)filterIndex;
+                openFileName.lpstrFile = fileBuffer;
+                openFileName.nMaxFile = (uint)bufferLength;
+                if (!string.IsNullOrEmpty(initialDir))
+                    openFileName.lpstrInitialDir = initialDir;
+                if (!string.IsNullOrEmpty(title))
+                    openFileName.lpstrTitle = title;
+                if (!string.IsNullOrEmpty(defaultExt))
+                    openFileName.lpstrDefExt = defaultExt.TrimStart('.');
+                // OFN_ENABLEHOOK, and OFN_EXPLORER unless an old-style dialog is asked for.
+                uint flags = 0x20;
+                for (int option = 0; option < OpenOptionFlags.Length; option++)
+                {
+                    if (((uint)options & (1u << option)) != 0)
+                        flags |= OpenOptionFlags[option];
+                }
+                if ((options & TOpenOptions.ofOldStyleDialog) == 0)
+                {
+                    flags |= 0x80000;
+                    openFileName.lpfnHook = explorerHook;
+                }
+                else
+                    openFileName.lpfnHook = dialogHookDelegate;
+                if (!string.IsNullOrEmpty(Template))
+                {
+                    // OFN_ENABLETEMPLATE
+                    flags |= 0x40;
+                    openFileName.lpTemplateName = Template;
+                }
+                openFileName.Flags = flags;
+                // OFN_EX_NOPLACESBAR
+                openFileName.FlagsEx = (optionsEx & TOpenOptionsEx.ofExNoPlacesBar) != 0 ? 1u : 0u;
+
+                files.Clear();
+                dialogData = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(tagOFN)));
+                Marshal.StructureToPtr(openFileName, dialogData, false);
+                result = (int)TaskModalDialog(dialogData) != 0;
+                if (result)
+                {
+                    openFileName = (tagOFN)Marshal.PtrToStructure(dialogData, typeof(tagOFN));
+                    GetFileNames(ref openFileName);
+                    filterIndex = (int)openFileName.nFilterIndex;
+                }
+            }
+            finally
+            {
+                if (dialogData != IntPtr.Zero)
+                {
+                    Marshal.DestroyStructure(dialogData, typeof(tagOFN));
+                    Marshal.FreeHGlobal(dialogData);
+                }
+                Marshal.FreeHGlobal(fileBuffer);
+            }
+            return result;
+        }
+
         /// <exclude />
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal override LongBool LaunchDialog(IntPtr DialogData)

@@ -277,4 +277,38 @@ namespace Elrevia.Vcl
 		[PreserveSig] [return: HRESULT] int GetBindInfo(out int grfBINDF, ref _tagBINDINFO bindinfo);
 		[PreserveSig] [return: HRESULT] int GetBindString(int ulStringType, IntPtr ppwzStr, int cEl, out int cElFetched);
 	}
+
+	[ComImport, Guid("B196B284-BAB4-101A-B69C-00AA00341D07"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+	public interface IConnectionPointContainer
+	{
+		[PreserveSig] [return: HRESULT] int EnumConnectionPoints([MarshalAs(UnmanagedType.Interface)] out object enm);
+		[PreserveSig] [return: HRESULT] int FindConnectionPoint([In] ref Guid iid, [MarshalAs(UnmanagedType.Interface)] out IConnectionPoint cp);
+	}
+
+	[ComImport, Guid("B196B287-BAB4-101A-B69C-00AA00341D07"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+	public interface IEnumConnections
+	{
+		[PreserveSig] [return: HRESULT] int Next(int cConnections, IntPtr rgcd, out int cFetched);
+		[PreserveSig] [return: HRESULT] int Skip(int cConnections);
+		[PreserveSig] [return: HRESULT] int Reset();
+		[PreserveSig] [return: HRESULT] int Clone([MarshalAs(UnmanagedType.Interface)] out IEnumConnections enm);
+	}
+
+	[ComImport, Guid("0002E000-0000-0000-C000-000000000046"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+	public interface IEnumGUID
+	{
+		[PreserveSig] [return: HRESULT] int Next(int celt, [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 0)] Guid[] rgelt, out int celtFetched);
+		[PreserveSig] [return: HRESULT] int Skip(int celt);
+		[PreserveSig] [return: HRESULT] int Reset();
+		[PreserveSig] [return: HRESULT] int Clone([MarshalAs(UnmanagedType.Interface)] out IEnumGUID enm);
+	}
+
+	[ComImport, Guid("0002E011-0000-0000-C000-000000000046"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+	public interface IEnumCATEGORYINFO
+	{
+		[PreserveSig] [return: HRESULT] int Next(int celt, [Out, MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 0)] tagCATEGORYINFO[] rgelt, out int celtFetched);
+		[PreserveSig] [return: HRESULT] int Skip(int celt);
+		[PreserveSig] [return: HRESULT] int Reset();
+		[PreserveSig] [return: HRESULT] int Clone([MarshalAs(UnmanagedType.Interface)] out IEnumCATEGORYINFO enm);
+	}
 }

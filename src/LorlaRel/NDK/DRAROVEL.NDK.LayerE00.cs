@@ -960,7 +960,7 @@ namespace LorlaRel.NDK
 				_this.headerFlag = false;
 				_this.lastRecordIndex = -1;
 				_this.lastShapeIndex = -1;
-				_this.fileStream = new DRAROVEL_BufferedFileStream(_this.Path, DRAROVEL_StreamMode.smOpenRead);
+				_this.fileStream = new DRAROVEL_BufferedFileStream(_this.Path, DRAROVEL_StreamMode.gisStreamRead);
 				_this.endOfFile = false;
 				_this.lineNumber = 0;
 				if (_this.Viewer != null) {

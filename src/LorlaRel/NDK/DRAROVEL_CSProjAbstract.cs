@@ -20,6 +20,20 @@ namespace LorlaRel.NDK
     public class DRAROVEL_CSProjAbstract : DRAROVEL_CSAbstract, System.IDisposable
     {
         /// <summary>
+        /// Constants the projection formulas share: fractions of pi, degrees to radians, and
+        /// the tolerances below which a value counts as zero.
+        /// </summary>
+        protected internal const double M_PI = System.Math.PI ;
+        protected internal const double M_TWOPI = 2 * System.Math.PI ;
+        protected internal const double M_HALFPI = System.Math.PI / 2 ;
+        protected internal const double HALFPI = System.Math.PI / 2 ;
+        protected internal const double _GPJ_HALFPI = System.Math.PI / 2 ;
+        protected internal const double _GPJ_QUARTERPI = System.Math.PI / 4 ;
+        protected internal const double DEG_TO_RAD = System.Math.PI / 180 ;
+        protected internal const double EPS7 = 1e-7 ;
+        protected internal const double EPS10 = 1e-10 ;
+
+        /// <summary>
         /// 0 after a successful pre step, 100 once any step or helper flags a failure.
         /// </summary>
         protected internal int FError ;

@@ -71,7 +71,7 @@ namespace LorlaRel.NDK {
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(DRAROVEL_CSProjF16GRS).TypeHandle);
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            public override object CreateInstance([System.Runtime.InteropServices.In] int _epsg, [System.Runtime.InteropServices.In] string _wkt) {
+            public override object CreateAbstract([System.Runtime.InteropServices.In] int _epsg, [System.Runtime.InteropServices.In] string _wkt) {
                 object result = new DRAROVEL_CSProjF16GRS(_epsg, _wkt);
                 return result;
             }

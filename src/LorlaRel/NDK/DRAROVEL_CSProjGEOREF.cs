@@ -106,6 +106,50 @@ namespace LorlaRel.NDK {
             return result;
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public override DRAROVEL_Point UnprojectedTxt([System.Runtime.InteropServices.In] string _coords) {
+            // Reverses ProjectedTxt: longitude zone, latitude zone, longitude degree and latitude
+            // degree letters, then an even count of digits, the first half for the longitude
+            // minutes and the second for the latitude minutes, each the leading characters of
+            // thousandths of a minute. The result is the south-west corner of the cell, in
+            // radians; for example MKPG1234 gives 1.8 W, 51.5667 N.
+            DRAROVEL_Point result;
+            try {
+                string txt = _coords.Trim().ToUpperInvariant();
+                int prec = (txt.Length - 4) / 2;
+                if (txt.Length < 4 || prec > 5 || txt.Length != 4 + 2 * prec) {
+                    Elrevia.Vcl.Units.SysUtils.Abort();
+                }
+                int lonZone = ZoneIndex(txt[0]);
+                int latZone = ZoneIndex(txt[1]);
+                int lonDegree = ZoneIndex(txt[2]);
+                int latDegree = ZoneIndex(txt[3]);
+                double lonMinutes = 0d;
+                double latMinutes = 0d;
+                if (prec > 0) {
+                    double scale = System.Math.Pow(10d, 5 - prec) / 1000d;
+                    lonMinutes = Elrevia.Vcl.Units.SysUtils.StrToInt(txt.Substring(4, prec)) * scale;
+                    latMinutes = Elrevia.Vcl.Units.SysUtils.StrToInt(txt.Substring(4 + prec, prec)) * scale;
+                }
+                // The same ranges as ProjectedTxt writes: 24 longitude zones, 12 latitude zones, 15
+                // degrees to a zone and minutes below 60.
+                if (latZone > 11 || lonDegree > 14 || latDegree > 14 || lonMinutes < 0d || lonMinutes >= 60d || latMinutes < 0d || latMinutes >= 60d) {
+                    Elrevia.Vcl.Units.SysUtils.Abort();
+                }
+                result.X = (lonZone * 15 + lonDegree + lonMinutes / 60d - 180d) / 57.29577951308232;
+                result.Y = (latZone * 15 + latDegree + latMinutes / 60d - 90d) / 57.29577951308232;
+            } catch (System.Exception ex) {
+                object exceptObject = ex;
+                Elrevia.Delphi.Units.System.ExceptionObject = exceptObject;
+                // As in ProjectedTxt, a failure sets FError to 100; the point holds 1.7e+308, the
+                // value the projections write for "no result".
+                result.X = 1.7e+308;
+                result.Y = 1.7e+308;
+                FError = 100;
+                Elrevia.Delphi.Units.System.ExceptionObject = null;
+            }
+            return result;
+        }
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         static DRAROVEL_CSProjGEOREF() {
             Bootstrap.RuntimeInitializer.Initialize();
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(LorlaRel.NDK.Units.GisCsProjections).TypeHandle);
@@ -299,7 +343,7 @@ namespace LorlaRel.NDK {
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(DRAROVEL_CSProjGEOREF).TypeHandle);
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            public override object CreateInstance([System.Runtime.InteropServices.In] int _epsg, [System.Runtime.InteropServices.In] string _wkt) {
+            public override object CreateAbstract([System.Runtime.InteropServices.In] int _epsg, [System.Runtime.InteropServices.In] string _wkt) {
                 // Each call returns a new, separate projection object.
                 object result = new DRAROVEL_CSProjGEOREF(_epsg, _wkt);
                 return result;

@@ -24,7 +24,7 @@ namespace LorlaRel.NDK {
         }
         [System.CLSCompliant(false)]
         [System.Runtime.InteropServices.ComVisible(false)]
-        public class GridAbstractFactory : DRAROVEL_CSProjAbstract.ProjectionFactoryBase {
+        public class GridAbstractFactory : DRAROVEL_CSProjAbstract.ProjectionDescriptor {
             public static DRAROVEL_CSProjGridAbstract.GridAbstractFactory Instance;
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             public GridAbstractFactory() {
@@ -32,7 +32,7 @@ namespace LorlaRel.NDK {
                 FInstanceTypeHandle = typeof(DRAROVEL_CSProjGridAbstract).TypeHandle;
                 // Chains this descriptor under the shared base descriptor, so grid factories sit
                 // below it in the factory hierarchy.
-                FClassParent = DRAROVEL_CSProjAbstract.ProjectionFactoryBase.dtx;
+                FClassParent = DRAROVEL_CSProjAbstract.ProjectionDescriptor.Instance270;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             static GridAbstractFactory() {
@@ -43,7 +43,7 @@ namespace LorlaRel.NDK {
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(DRAROVEL_CSProjGridAbstract).TypeHandle);
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            public override object CreateInstance([System.Runtime.InteropServices.In] int _epsg, [System.Runtime.InteropServices.In] string _wkt) {
+            public override object CreateAbstract([System.Runtime.InteropServices.In] int _epsg, [System.Runtime.InteropServices.In] string _wkt) {
                 // The abstract grid class has no concrete instance, so the factory always returns
                 // null.
                 object result = null;

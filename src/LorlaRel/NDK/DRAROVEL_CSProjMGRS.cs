@@ -164,7 +164,7 @@ namespace LorlaRel.NDK
 						result = Strings.ResourceStrings.ResolveString(55118);
 					}
 				}// end (_coords.Y <=0)
-				UpsProjection.FParameters.Zone = zonenumber;
+				UpsProjection.FParameters.LatitudeOfOrigin = zonenumber;
 				UpsProjection.datumChanged();
 				p = GisDefs.GisPoint3DFrom2D(_coords);
 				UpsProjection.Project3D_Ref( ref p);
@@ -198,6 +198,97 @@ namespace LorlaRel.NDK
 
 			return result;
 		}// ProjectedTxt (c)
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public override DRAROVEL_Point UnprojectedTxt(string _coords)
+		{
+			// Reverses ProjectedTxt. A code that starts with a zone number is UTM: zone, latitude
+			// band, 100 km column and row letters, then an even count of digits, the first half
+			// easting and the second northing within the 100 km square. A code that starts with
+			// a letter is UPS: A or B for the south, Y or Z for the north, the second of each
+			// pair for eastings from 2,000,000 m up, then column, row and digits. The result is
+			// the south-west corner of the square given by the digits, in radians.
+			DRAROVEL_Point result;
+			DRAROVEL_Point3D p;
+			int pos, zonenumber, row, column, digits;
+			double easting, northing, scale;
+			try {
+				string txt = _coords.Replace(" ", "").ToUpperInvariant();
+				pos = 0;
+				while ((pos < txt.Length) && (pos < 2) && char.IsDigit(txt[pos])) pos++;
+				if (txt.Length < pos + 3) Elrevia.Vcl.Units.SysUtils.Abort();
+				digits = (txt.Length - pos - 3) / 2;
+				if ((digits > 5) || (txt.Length - pos - 3 != 2 * digits)) Elrevia.Vcl.Units.SysUtils.Abort();
+				scale = System.Math.Pow(10.0, 5 - digits);
+				easting = 0;
+				northing = 0;
+				if (digits > 0) {
+					easting = Elrevia.Vcl.Units.SysUtils.StrToInt(txt.Substring(pos + 3, digits)) * scale;
+					northing = Elrevia.Vcl.Units.SysUtils.StrToInt(txt.Substring(pos + 3 + digits, digits)) * scale;
+				}
+				if (pos > 0) {
+					// Universal Transverse Mercator
+					zonenumber = Elrevia.Vcl.Units.SysUtils.StrToInt(txt.Substring(0, pos));
+					// Bands are lettered from C at 80 S; N (band 10) and above are north.
+					row = LetterNumber(txt[pos], 2, 0);
+					if ((zonenumber < 1) || (zonenumber > 60) || (row < 0) || (row > 19)) Elrevia.Vcl.Units.SysUtils.Abort();
+					column = LetterNumber(txt[pos + 1], ((zonenumber - 1) % 3) * 8 - 1, 0);
+					if ((column < 1) || (column > 8)) Elrevia.Vcl.Units.SysUtils.Abort();
+					easting = easting + column * 100000.0;
+					column = LetterNumber(txt[pos + 2], ((zonenumber - 1) % 2) * 5, 20);
+					if (column < 0) column += 20;
+					northing = northing + column * 100000.0;
+					if (row < 10) zonenumber = -zonenumber;
+					UtmProjection.FParameters.Zone = zonenumber;
+					UtmProjection.datumChanged();
+					// Row letters repeat every 2,000 km: the northing is raised by whole cycles
+					// until it reaches the band's southern edge on the central meridian.
+					p = GisDefs.GisPoint3D(UtmProjection.FParameters.CentralMeridian, (row * 8 - 80) / 57.29577951308232, 0, 0);
+					UtmProjection.Project3D_Ref(ref p);
+					while (northing < p.Y - 100000.0) northing += 2000000.0;
+				}
+				else {
+					// Universal Polar Stereographic
+					row = LetterNumber(txt[0], 0, 0);
+					column = LetterNumber(txt[1], 0, 0);
+					if ((txt[0] == 'A') || (txt[0] == 'B')) zonenumber = -1;
+					else if ((txt[0] == 'Y') || (txt[0] == 'Z')) zonenumber = 1;
+					else { zonenumber = 0; Elrevia.Vcl.Units.SysUtils.Abort(); }
+					// The column skips of ProjectedTxt undone in reverse order.
+					if ((txt[0] == 'B') || (txt[0] == 'Z')) {
+						if (column > 10) column -= 2;
+						if (column > 2) column -= 2;
+						easting = easting + 2000000.0 + column * 100000.0;
+					}
+					else {
+						if (column > 18) column -= 2;
+						if (column > 10) column -= 2;
+						easting = easting + 800000.0 + (column - 8) * 100000.0;
+					}
+					if (zonenumber > 0) northing = northing + 1300000.0;
+					else northing = northing + 800000.0;
+					northing = northing + LetterNumber(txt[2], 0, 0) * 100000.0;
+					UpsProjection.FParameters.LatitudeOfOrigin = zonenumber;
+					UpsProjection.datumChanged();
+				}
+				p = GisDefs.GisPoint3D(easting, northing, 0, 0);
+				if (pos > 0) UtmProjection.Unproject3D_Ref(ref p);
+				else UpsProjection.Unproject3D_Ref(ref p);
+				result.X = p.X;
+				result.Y = p.Y;
+			}
+			catch (Exception ex) {
+				object exceptObject = ex;
+				Elrevia.Delphi.Units.System.ExceptionObject = exceptObject;
+				// A code that cannot be read sets FError to 100 and gives 1.7e+308, the value the
+				// projections write for "no result".
+				result.X = 1.7e+308;
+				result.Y = 1.7e+308;
+				FError = 100;
+				Elrevia.Delphi.Units.System.ExceptionObject = null;
+			}
+			return result;
+		}// UnprojectedTxt
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private static string LetterDesignator(int value, int offset, int modulus) 
@@ -397,7 +488,7 @@ namespace LorlaRel.NDK
 			} // Create
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			public override object CreateInstance(int _epsg, string _wkt) 
+			public override object CreateAbstract(int _epsg, string _wkt) 
 			{
 				object Result = new DRAROVEL_CSProjMGRS(_epsg, _wkt);
 

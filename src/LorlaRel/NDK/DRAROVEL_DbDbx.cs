@@ -15,7 +15,7 @@ namespace LorlaRel.NDK
     {
         [System.CLSCompliant(false)]
         [System.Runtime.InteropServices.ComVisible(false)]
-        public class DbDbxClassInfo : DRAROVEL_DbAbstract.ClassInfo2
+        public class DbDbxClassInfo : DRAROVEL_DbAbstract.TypeReference
         {
             /// <summary>
             ///   Singleton for the DRAROVEL_DbDbx class object.
@@ -27,7 +27,7 @@ namespace LorlaRel.NDK
             public DbDbxClassInfo( ) : base( )
             {
                 FInstanceTypeHandle = typeof(DRAROVEL_DbDbx).TypeHandle;
-                FClassParent = DRAROVEL_DbAbstract.ClassInfo2.Instance;
+                FClassParent = DRAROVEL_DbAbstract.TypeReference.SharedInstance;
             }
             
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -39,7 +39,7 @@ namespace LorlaRel.NDK
             
             // Creates a new instance of the class.
             [MethodImpl(MethodImplOptions.NoInlining)]
-            public override object CreateInstance( )
+            public override object GetDefaultValue( )
             {
                 object result=null;
                 result=new DRAROVEL_DbDbx() ;
@@ -723,8 +723,8 @@ namespace LorlaRel.NDK
                         }
                         break;
                     }
-                    case DRAROVEL_VariantType.gisVarString:
-                    case DRAROVEL_VariantType.gisVarWString:
+                    case DRAROVEL_VariantType.gisVarAnsiString:
+                    case DRAROVEL_VariantType.gisVarWideString:
                     {
                         if ( (int)(param.DataType)==(int)(Elrevia.Vcl.TFieldType.@ftOraClob) )
                         {

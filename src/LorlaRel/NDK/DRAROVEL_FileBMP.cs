@@ -152,21 +152,21 @@ namespace LorlaRel.NDK
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            public override object bzq([In] string _path, [In] DRAROVEL_Extent _ext, [In] int _width, [In] int _height, [In] int _compression, [In] int _subformat, [In] int _dpi, [In] DRAROVEL_CSCoordinateSystem _cs)
+            public override object CreateInstance([In] string _path, [In] DRAROVEL_Extent _ext, [In] int _width, [In] int _height, [In] int _compression, [In] int _subformat, [In] int _dpi, [In] DRAROVEL_CSCoordinateSystem _cs)
             {
                 object result = (object)new DRAROVEL_FileBMP(_path, _ext, _width, _height, _compression, _subformat, _dpi, _cs);
                 return result;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            public override object bzq()
+            public override object CreateInstance()
             {
                 object result = (object)new DRAROVEL_FileBMP();
                 return result;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            public override object bzq([In] string _path, [In] DRAROVEL_Extent _ext, [In] int _width, [In] int _height)
+            public override object CreateInstance([In] string _path, [In] DRAROVEL_Extent _ext, [In] int _width, [In] int _height)
             {
                 object result = (object)new DRAROVEL_FileBMP(_path, _ext, _width, _height);
                 return result;

@@ -98,7 +98,7 @@ namespace LorlaRel.NDK {
 
        // Bucket count is always a power of two, at least 2^8. For example, 10 gives 1024 buckets
        // and mask 1023, and any value below 8 gives 256.
-       Double pow = Math.Pow( 2, Math.Max( 8, _value ) );
+       Double pow = System.Math.Pow( 2, System.Math.Max( 8, _value ) );
 
       BucketCount = (Int32) Elrevia.Delphi.Units.System.TruncToInt64( pow );
       // Items already stored keep their old bucket index.

@@ -216,7 +216,7 @@ namespace LorlaRel.NDK {
                 // still runs on the empty job and only resets the view extent.
                 if (Elrevia.Delphi.Units.System.CompareStrings(_path, "") != 0) {
                     viewer.Close();
-                    job.Stream = new DRAROVEL_BufferedFileStream(_path, DRAROVEL_StreamMode.Read);
+                    job.Stream = new DRAROVEL_BufferedFileStream(_path, DRAROVEL_StreamMode.gisStreamRead);
                     object stream;
                     try {
                         while (!(job.Stream.Eof())) {
@@ -288,7 +288,7 @@ namespace LorlaRel.NDK {
                 data.Label = GisDefs.GetFileDir(_path);
                 try {
                     viewer.Close();
-                    data.Stream = new DRAROVEL_BufferedFileStream(_path, DRAROVEL_StreamMode.Read);
+                    data.Stream = new DRAROVEL_BufferedFileStream(_path, DRAROVEL_StreamMode.gisStreamRead);
                     object stream;
                     try {
                         data.Index = 0;
@@ -1939,7 +1939,7 @@ namespace LorlaRel.NDK {
 
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private static void ReadMapInfoXml(ref Tokenizing.TokenizingState state, string path) {
-            state.Stream = new DRAROVEL_BufferedFileStream(path, DRAROVEL_StreamMode.Read);
+            state.Stream = new DRAROVEL_BufferedFileStream(path, DRAROVEL_StreamMode.gisStreamRead);
             object stream;
             try {
                 while (!(state.Stream.Eof())) {

@@ -709,7 +709,7 @@ public class DRAROVEL_LayerADF : LorlaRel.NDK.DRAROVEL_LayerPixel
       {
         try
         {
-          fileStream = new LorlaRel.NDK.DRAROVEL_BufferedFileStream(fileName, LorlaRel.NDK.DRAROVEL_StreamMode.smRead);
+          fileStream = new LorlaRel.NDK.DRAROVEL_BufferedFileStream(fileName, LorlaRel.NDK.DRAROVEL_StreamMode.gisStreamRead);
           fileStream.Seek(16, Elrevia.Vcl.TSeekOrigin.soBeginning);
           fileStream.Read(ref cellType, 4);
           PixelType = LorlaRel.NDK.Units.GisLayerPixel.SwapLongInt(cellType);

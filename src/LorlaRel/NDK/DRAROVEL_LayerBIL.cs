@@ -96,7 +96,7 @@ namespace LorlaRel.NDK
                 state.File = new DRAROVEL_BufferedFileStream(
                                GisDefs.GetPathNoExt( Path ) +
                                Strings.ResourceStrings.ResolveString( 392362 ),
-                               DRAROVEL_StreamMode.Read
+                               DRAROVEL_StreamMode.gisStreamRead
                              ) ;
                 try
                 {

@@ -47,7 +47,7 @@ namespace LorlaRel.NDK
         /// Reads the file header and prepares the layer.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        protected internal override void doReadHeader()
+        protected internal override void setUp()
         {
             var newHeader = new App.Menus.MenuHolder();
             try {
@@ -138,7 +138,7 @@ namespace LorlaRel.NDK
                 // A zoom of 1 makes every column qualify, so opening a file scans the whole data
                 // block once.
                 prepareMinMaxZ(1);
-                base.doReadHeader();
+                base.setUp();
                 if (LorlaRel.NDK.Units.GisDefs.SafeFileExists(Path)) {
                     FAge = (System.DateTime)LorlaRel.NDK.Units.GisDefs.GisFileAge(Path);
                 }

@@ -19,7 +19,7 @@ public class
   internal DRAROVEL_FileCADRG_ReadFrameEvent ReadFrameEventHandler ;
   internal DRAROVEL_FileCADRGDecoder         Decoder ;
 
-  protected internal override void SetUp()
+  protected internal override void setUp()
   {
     try {
       FBandsCount = 3 ;
@@ -67,7 +67,7 @@ public class
         layer.subLayerIndex  = i ;
         layer.Name           = Convert.ToString( i ) ;
         layer.Caption        = Convert.ToString( i ) ;
-        layer.SetUp() ;
+        layer.setUp() ;
         layer.SetCSByEPSG( 4326 ) ;
         Extent = GisDefs.GisMaxExtent( Extent, layer.Extent ) ;
         scaleX = Math.Min( scaleX, layer.scaleX ) ;
@@ -249,7 +249,7 @@ public class
         layer.Path          = "" ;
         layer.cadrgLayer    = this ;
         layer.subLayerIndex = i ;
-        layer.SetUp() ;
+        layer.setUp() ;
         Extent = GisDefs.GisMaxExtent( Extent, layer.Extent ) ;
         SubLayers.Add( layer ) ;
       }

@@ -12,10 +12,8 @@ using Elrevia.Delphi.Units;
 using Elrevia.Delphi;
 using Elrevia.Vcl;
 using Elrevia.Vcl.Units;
-using Elrevia.Vcl.Classes;
 using LorlaRel.NDK;
 using LorlaRel.NDK.Units;
-using LorlaRel.NDK.Classes;
 
 namespace LorlaRel.NDK
 {
@@ -361,14 +359,14 @@ namespace LorlaRel.NDK
 			c = LineNumber;
 			e = System.Math.Max( b, c );
 			ShapeCount = e;
-			h = FiOOHE9oDf;
+			h = AuxCounter;
 			i = DataStream.Position;
 			l = System.Math.Max( h, i );
-			FiOOHE9oDf = (int) ( l );
+			AuxCounter = (int) ( l );
 			if ( ShapeCount % 5000 == 0 && Viewer != null )
 			{
 				f = false;
-				Viewer.BusyShake( this, FiOOHE9oDf, (int) ( DataStream.Size ), ref f );
+				Viewer.BusyShake( this, AuxCounter, (int) ( DataStream.Size ), ref f );
 			}
 		}
 		

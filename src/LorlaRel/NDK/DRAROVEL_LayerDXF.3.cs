@@ -63,7 +63,7 @@ namespace LorlaRel.NDK
             if (Elrevia.Delphi.Units.System.CompareStrings( Path, string.Empty ) != 0)
             {
                 AddDefaultFields( this );
-                DataStream = new DRAROVEL_BufferedFileStream( Path, DRAROVEL_StreamMode.Read );
+                DataStream = new DRAROVEL_BufferedFileStream( Path, DRAROVEL_StreamMode.gisStreamRead );
                 // The code pages must be set before the first ReadLine so the header text is
                 // decoded with them.
                 DataStream.CodePage = CodePage;
@@ -76,7 +76,7 @@ namespace LorlaRel.NDK
                 {
                     LineNumber = 0;
                     ShapeCount = 0;
-                    FiOOHE9oDf = 0;
+                    AuxCounter = 0;
                     // An empty file starts at its end, so both parse loops are skipped and only
                     // the default fields remain.
                     AtEnd = DataStream.Position >= DataStream.Size;
@@ -457,7 +457,7 @@ namespace LorlaRel.NDK
                     {
                         // All output goes to a temporary name first, so Path is replaced only
                         // after a complete write.
-                        stream = new DRAROVEL_BufferedFileStream( LorlaRel.NDK.Units.GisDefs.GetTemporaryName( Path ), DRAROVEL_StreamMode.Create );
+                        stream = new DRAROVEL_BufferedFileStream( LorlaRel.NDK.Units.GisDefs.GetTemporaryName( Path ), DRAROVEL_StreamMode.gisStreamCreate );
                         stream.CodePage = CodePage;
                         stream.OutCodePage = OutCodePage;
                     }

@@ -220,7 +220,7 @@ namespace LorlaRel.NDK
 				@CurrentShape = null;
 				tmp_ctx.Name = "";
 				tmp_ctx.Path = "";
-				tmp_ctx.Color = 0;
+				tmp_ctx.Count = 0;
 				tmp_ctx.Distance = 0.0;
 				done = false;
 				int pointCount = 0;
@@ -250,9 +250,9 @@ namespace LorlaRel.NDK
 						 done = true;
 					}
 				} else if ( IsGroupMatch( 62, "" ) ) {
-					tmp_ctx.Color = Elrevia.Vcl.Units.SysUtils.StrToInt( @CurrentValue );
+					tmp_ctx.Count = Elrevia.Vcl.Units.SysUtils.StrToInt( @CurrentValue );
 				} else if ( IsGroupMatch( 6, "" ) ) {
-					tmp_ctx.LineType = @CurrentValue ;
+					tmp_ctx.Description = @CurrentValue ;
 					ApplyLineStyle (@CurrentValue );
 				} else if ( IsGroupMatch( 370, "" ) ) {
 					tmp_ctx.Code = @CurrentValue ;

@@ -426,7 +426,7 @@ DRAROVEL_DimensionType.gisDimensionTypeZ ) || ( ((FortuneTriangulator)(this.Tria
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public override object bzq() {
+        public override object CreateInstance() {
           object res = new DRAROVEL_LayerDelaunay() ;
           return res ;
         }

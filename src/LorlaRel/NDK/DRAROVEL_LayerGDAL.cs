@@ -292,7 +292,7 @@ namespace LorlaRel.NDK
       }
     }
 
-    protected internal override int ReadLineBuffer(ref byte[] _buffer, int _offset, int _linenr, int _start, int _bytes)
+    protected internal override int GetRawLine(ref byte[] _buffer, int _offset, int _linenr, int _start, int _bytes)
     {
       LayerIndexState state = new LayerIndexState();
       state.Name = _linenr;
@@ -374,7 +374,7 @@ namespace LorlaRel.NDK
     }
 
     private static void FetchBand(DRAROVEL_LayerGDAL _layer, ref LayerIndexState _state,
-                                  QATOq6lZRAg6yFAUhZC.GdalField _band, int _bitCount, IntPtr _ptr)
+                                  GdalLayers2.GdalField _band, int _bitCount, IntPtr _ptr)
     {
       if (_band.K5dJ5jnLT) {
         _band.GYZRplkhl(0, 0, _state.Name, _layer.BlockWidth, 1, _ptr, _layer.ImageDataSize, 1, _bitCount, 0, 0);

@@ -19,7 +19,7 @@ namespace LorlaRel.NDK {
       [CLSCompliantAttribute( false )]
       public class LayerGdfClassInfo : DRAROVEL_LayerVector.LayerVectorClass {
         public static LayerGdfClassInfo Instance;
-        public override object bzq() {
+        public override object CreateInstance() {
           return new DRAROVEL_LayerGDF() ;
         }
         public LayerGdfClassInfo() {
@@ -857,7 +857,7 @@ namespace LorlaRel.NDK {
         }
 
         internal void BeginShape([In] DRAROVEL_ShapeType shapeType) {
-          CurrentShape = CreateShape(shapeType,DRAROVEL_DimensionType.gisDimensionTypeXYZ);
+          CurrentShape = CreateShape(shapeType,DRAROVEL_DimensionType.gisDimensionTypeZ);
           CurrentShape.Lock(DRAROVEL_Lock.gisLockInternal);
           CurrentShape.AddPart();
         }
@@ -992,7 +992,7 @@ namespace LorlaRel.NDK {
 
         protected internal override void setUp() {
           base.setUp();
-          FileStream=(new DRAROVEL_BufferedFileStream(Path,DRAROVEL_StreamMode.gisStreamModeRead));
+          FileStream=(new DRAROVEL_BufferedFileStream(Path,DRAROVEL_StreamMode.gisStreamRead));
           if (Viewer != null)
           {
             Viewer.BusyPrepare(this,SysUtils.Format(GisResource.GIS_RS_BUSY_READ,new object[] { Name }));

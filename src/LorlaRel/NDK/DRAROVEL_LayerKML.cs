@@ -293,12 +293,12 @@ namespace LorlaRel.NDK {
                     currentShape = new DRAROVEL_ShapePoint(( DRAROVEL_Shape)null,
                          ( DRAROVEL_Bytes)null, false, -1,
                          ( DRAROVEL_LayerVector)null,
-                         DRAROVEL_DimensionType.gisDimension3D);
+                         DRAROVEL_DimensionType.gisDimensionTypeZ);
                }
                else
                {
                     currentShape = CreateShape(DRAROVEL_ShapeType.gisShapeTypePoint,
-                         DRAROVEL_DimensionType.gisDimension3D);
+                         DRAROVEL_DimensionType.gisDimensionTypeZ);
                }
                currentShape.Lock(DRAROVEL_Lock.gisLockProjection);
                currentShape.Reset();
@@ -310,12 +310,12 @@ namespace LorlaRel.NDK {
                     currentShape = new DRAROVEL_ShapeArc(( DRAROVEL_Shape)null,
                          ( DRAROVEL_Bytes)null, false, -1,
                          ( DRAROVEL_LayerVector)null,
-                         DRAROVEL_DimensionType.gisDimension3D);
+                         DRAROVEL_DimensionType.gisDimensionTypeZ);
                }
                else
                {
                     currentShape = CreateShape(DRAROVEL_ShapeType.gisShapeTypeArc,
-                         DRAROVEL_DimensionType.gisDimension3D);
+                         DRAROVEL_DimensionType.gisDimensionTypeZ);
                }
                currentShape.Lock(DRAROVEL_Lock.gisLockProjection);
                currentShape.Reset();
@@ -330,12 +330,12 @@ namespace LorlaRel.NDK {
                     currentShape = new DRAROVEL_ShapePolygon(( DRAROVEL_Shape)null,
                          ( DRAROVEL_Bytes)null, false, -1,
                          ( DRAROVEL_LayerVector)null,
-                         DRAROVEL_DimensionType.gisDimension3D);
+                         DRAROVEL_DimensionType.gisDimensionTypeZ);
                }
                else
                {
                     currentShape = CreateShape(DRAROVEL_ShapeType.gisShapeTypePolygon,
-                         DRAROVEL_DimensionType.gisDimension3D);
+                         DRAROVEL_DimensionType.gisDimensionTypeZ);
                }
                currentShape.Lock(DRAROVEL_Lock.gisLockProjection);
                currentShape.Reset();

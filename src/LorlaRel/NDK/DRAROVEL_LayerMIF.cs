@@ -1483,10 +1483,10 @@ namespace LorlaRel.NDK
 			{
 				// The MID file is optional. Without it, every shape is loaded with no attribute
 				// values.
-				mifReader = new DRAROVEL_BufferedFileStream( this.PathMIF, DRAROVEL_StreamMode.gisFmOpenLocalRead );
+				mifReader = new DRAROVEL_BufferedFileStream( this.PathMIF, DRAROVEL_StreamMode.gisStreamRead );
 				if(  GisDefs.SafeFileExists(this.PathMID) ) 
 				{
-					midReader = new DRAROVEL_BufferedFileStream( this.PathMID, DRAROVEL_StreamMode.gisFmOpenLocalRead );
+					midReader = new DRAROVEL_BufferedFileStream( this.PathMID, DRAROVEL_StreamMode.gisStreamRead );
 					// The MID file is decoded and re-encoded with the layer's code page.
 					midReader.CodePage = CodePage;
 					midReader.OutCodePage = CodePage;
@@ -1664,7 +1664,7 @@ namespace LorlaRel.NDK
 					{
 						// Output goes to temporary names, so the existing pair stays untouched
 						// until the rename step.
-						mifFile = new DRAROVEL_BufferedFileStream( GisDefs.GetTemporaryName( PathMIF ), DRAROVEL_StreamMode.gisFmCreate );
+						mifFile = new DRAROVEL_BufferedFileStream( GisDefs.GetTemporaryName( PathMIF ), DRAROVEL_StreamMode.gisStreamCreate );
 					}
 					catch (Exception E)
 					{
@@ -1674,7 +1674,7 @@ namespace LorlaRel.NDK
 
 					try
 					{
-						midFile = new DRAROVEL_BufferedFileStream( GisDefs.GetTemporaryName( PathMID ), DRAROVEL_StreamMode.gisFmCreate );
+						midFile = new DRAROVEL_BufferedFileStream( GisDefs.GetTemporaryName( PathMID ), DRAROVEL_StreamMode.gisStreamCreate );
 						midFile.CodePage = CodePage;
 						midFile.OutCodePage = OutCodePage;
 					}

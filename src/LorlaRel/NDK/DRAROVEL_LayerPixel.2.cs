@@ -483,12 +483,12 @@ namespace LorlaRel.NDK {
             Units.GisDefs.FreeObject( ref obj ) ;
           }
           else {
-            onek = (int)mapdef.cOkOHrvqc( 0 ) ;
+            onek = (int)mapdef.ReadFloat( 0 ) ;
             // 65793 at a range end is treated as 0.
             if ( onek == 65793 ) onek = 0 ;
-            onel = (int)mapdef.cOkOHrvqc( 1 ) ;
+            onel = (int)mapdef.ReadFloat( 1 ) ;
             if ( onel == 65793 ) onel = 0 ;
-            onem = (int)mapdef.cOkOHrvqc( 2 ) ;
+            onem = (int)mapdef.ReadFloat( 2 ) ;
 
             onei = (int)( (uint)onek >> 16 ) ;
             onej = (int)( (uint)onel >> 16 ) ;
@@ -612,7 +612,7 @@ namespace LorlaRel.NDK {
         G = CorrectionTable[_buffer[_offset + k + 1]].rgbtGreen ;
         B = CorrectionTable[_buffer[_offset + k]].rgbtBlue ;
 
-        Y = (byte)( mJPin0DGV[R].rgbRed + mJPin0DGV[G].rgbGreen + mJPin0DGV[B].rgbBlue ) ;
+        Y = (byte)( FirstPaletteCopy[R].rgbRed + FirstPaletteCopy[G].rgbGreen + FirstPaletteCopy[B].rgbBlue ) ;
         // mask cannot have 0 value, becose 0 is reserved in layer property
         // as nodata transparency
         if ( Y == 0 )
@@ -739,10 +739,10 @@ namespace LorlaRel.NDK {
       tabcol = bitmapInfo.bmiColors ;
 
       for ( i = 0 ; i <= colorsNo - 1 ; i++ ) {
-        mJPin0DGV[i].rgbBlue = (byte)tabcol[i] ;
-        mJPin0DGV[i].rgbGreen = (byte)( tabcol[i] >> 8 ) ;
-        mJPin0DGV[i].rgbRed = (byte)( tabcol[i] >> 16 ) ;
-        mJPin0DGV[i].rgbReserved = 0 ;
+        FirstPaletteCopy[i].rgbBlue = (byte)tabcol[i] ;
+        FirstPaletteCopy[i].rgbGreen = (byte)( tabcol[i] >> 8 ) ;
+        FirstPaletteCopy[i].rgbRed = (byte)( tabcol[i] >> 16 ) ;
+        FirstPaletteCopy[i].rgbReserved = 0 ;
       }
     }
 

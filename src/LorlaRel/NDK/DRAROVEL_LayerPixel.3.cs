@@ -6,6 +6,7 @@ namespace LorlaRel.NDK {
 
     using Elrevia.Vcl;
     using Elrevia.Vcl.Units ;
+    using Math = System.Math;
     using Elrevia.Delphi ;
     using App.Views2 ;
     using Rendering ;
@@ -403,7 +404,7 @@ namespace LorlaRel.NDK {
 
             colorsNo = 256;
 
-            s = mJPin0DGV;
+            s = FirstPaletteCopy;
             i = 0;
             w = colorsNo - 1;
             if (w >= i) {
@@ -681,7 +682,7 @@ namespace LorlaRel.NDK {
                                         ref w,
                                         ref hgt) ;
                                 else
-                                    pixelWriter.ResampleBuffer(
+                                    pixelWriter.ResampleRgbBuffer(
                                         pixels,
                                         ncExtent2,
                                         ref w,

@@ -6,6 +6,7 @@ namespace LorlaRel.NDK
 
     using Elrevia.Vcl;
     using Elrevia.Vcl.Units;
+    using Math = System.Math;
     using LorlaRel.NDK;
     using LorlaRel.NDK.Units;
     using App.Files;
@@ -40,7 +41,7 @@ namespace LorlaRel.NDK
             {
                 try
                 {
-                    fileHolder.Stream = new DRAROVEL_BufferedFileStream( fname, DRAROVEL_StreamMode.Read );
+                    fileHolder.Stream = new DRAROVEL_BufferedFileStream( fname, DRAROVEL_StreamMode.gisStreamRead );
                     try
                     {
                         d_value = ReadDoubleFromLine( ref fileHolder ) ;

@@ -336,7 +336,7 @@ namespace LorlaRel.NDK {
         public unsafe DRAROVEL_LayerPixel()
             : base() {
             // Lookup tables hold 256 entries, one per 8-bit channel value.
-            PaletteCopy = new tagRGBQUAD[256];
+            FirstPaletteCopy = new tagRGBQUAD[256];
             SecondPaletteCopy = new tagRGBQUAD[256];
             histRed = new int[256];
             dstPixelOffsets = new int[256];
@@ -516,10 +516,10 @@ namespace LorlaRel.NDK {
                     } else {
                         // For rotation without reprojection, the extent is the bounding box of the
                         // four projected corners.
-                        h = f.ToProjectedPoint(GisDefs.GisPoint(FExtent.XMin, FExtent.YMin));
-                        i = f.ToProjectedPoint(GisDefs.GisPoint(FExtent.XMin, FExtent.YMax));
-                        l = f.ToProjectedPoint(GisDefs.GisPoint(FExtent.XMax, FExtent.YMax));
-                        n = f.ToProjectedPoint(GisDefs.GisPoint(FExtent.XMax, FExtent.YMin));
+                        h = f.ProjectPoint(GisDefs.GisPoint(FExtent.XMin, FExtent.YMin));
+                        i = f.ProjectPoint(GisDefs.GisPoint(FExtent.XMin, FExtent.YMax));
+                        l = f.ProjectPoint(GisDefs.GisPoint(FExtent.XMax, FExtent.YMax));
+                        n = f.ProjectPoint(GisDefs.GisPoint(FExtent.XMax, FExtent.YMin));
                         c = h.X;
                         e = i.X;
                         double w = System.Math.Min(c, e);

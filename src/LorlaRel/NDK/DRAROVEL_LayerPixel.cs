@@ -1065,7 +1065,7 @@ namespace LorlaRel.NDK
        double _initialval
     )
     {
-        ZoomHelpers.MatrixData data = new ZoomHelpers.MatrixData();
+        App.Matrices.MatrixData data = new App.Matrices.MatrixData();
         double val;
         int i;
         int bfidx;

@@ -2600,13 +2600,13 @@ namespace LorlaRel.NDK {
       ///   </summary>
 		[CLSCompliant( false)]
 		[ComVisible( false)]
-		public class SqlLayerClassInfo : DRAROVEL_LayerVectorSqlAbstract.ayr {
+		public class SqlLayerClassInfo : DRAROVEL_LayerVectorSqlAbstract.SqlAbstractClassType {
 			
 			public static DRAROVEL_LayerSqlAbstract.SqlLayerClassInfo Instance;
 			
 				public SqlLayerClassInfo() : base() {
 					FInstanceTypeHandle = typeof(DRAROVEL_LayerSqlAbstract).TypeHandle;
-					FClassParent = DRAROVEL_LayerVectorSqlAbstract.ayr.gdn;
+					FClassParent = DRAROVEL_LayerVectorSqlAbstract.SqlAbstractClassType.Instance;
 				}
 			
 			static SqlLayerClassInfo() {

@@ -121,19 +121,19 @@ namespace LorlaRel.NDK
         {
         // A shape is built only when the cursor holds none. Each supported type reuses its own
         // shape object on that cursor, and any other type leaves the cursor's shape null.
-        if( cursorSql [_cursor].IKk5doj6q == null  )
+        if( cursorSql [_cursor].CurrentShape == null  )
         {
         switch( _shapetype )
         {
-        case DRAROVEL_ShapeType.gisShapeTypePoint      : { cursorSql [_cursor].daYXPMIrq.Recreate (null, geomPtr, true, _uid,
-            this, _dim); cursorSql [_cursor].IKk5doj6q = cursorSql [_cursor].daYXPMIrq; break; }
-        case DRAROVEL_ShapeType.gisShapeTypeMultiPoint : { cursorSql [_cursor].bCHZtZ7JV.Recreate (null, geomPtr, true, _uid,
-            this, _dim); cursorSql [_cursor].IKk5doj6q = cursorSql [_cursor].bCHZtZ7JV; break; }
-        case DRAROVEL_ShapeType.gisShapeTypeArc        : { cursorSql [_cursor].HjuGe5gFp.Recreate (null, geomPtr, true, _uid,
-            this, _dim); cursorSql [_cursor].IKk5doj6q = cursorSql [_cursor].HjuGe5gFp; break; }
-        case DRAROVEL_ShapeType.gisShapeTypePolygon    : { cursorSql [_cursor].DGRNLfsv9.Recreate (null, geomPtr, true, _uid,
-            this, _dim); cursorSql [_cursor].IKk5doj6q = cursorSql [_cursor].DGRNLfsv9; break; }
-        default : cursorSql [_cursor].IKk5doj6q = null; break;
+        case DRAROVEL_ShapeType.gisShapeTypePoint      : { cursorSql [_cursor].PointShape.Recreate (null, geomPtr, true, _uid,
+            this, _dim); cursorSql [_cursor].CurrentShape = cursorSql [_cursor].PointShape; break; }
+        case DRAROVEL_ShapeType.gisShapeTypeMultiPoint : { cursorSql [_cursor].MultiPointShape.Recreate (null, geomPtr, true, _uid,
+            this, _dim); cursorSql [_cursor].CurrentShape = cursorSql [_cursor].MultiPointShape; break; }
+        case DRAROVEL_ShapeType.gisShapeTypeArc        : { cursorSql [_cursor].ArcShape.Recreate (null, geomPtr, true, _uid,
+            this, _dim); cursorSql [_cursor].CurrentShape = cursorSql [_cursor].ArcShape; break; }
+        case DRAROVEL_ShapeType.gisShapeTypePolygon    : { cursorSql [_cursor].PolygonShape.Recreate (null, geomPtr, true, _uid,
+            this, _dim); cursorSql [_cursor].CurrentShape = cursorSql [_cursor].PolygonShape; break; }
+        default : cursorSql [_cursor].CurrentShape = null; break;
         }
             }                        
             }
@@ -181,9 +181,9 @@ namespace LorlaRel.NDK
         ;
         // The shape is reloaded when the cursor has no shape or holds one with a different uid.
         // The same flag tells the database to reread the field.
-        _reload = !  ( ((cursorSql [_cursor].IKk5doj6q != null) && (cursorSql [_cursor].IKk5doj6q.Uid == location_shp.Uid)));
+        _reload = !  ( ((cursorSql [_cursor].CurrentShape != null) && (cursorSql [_cursor].CurrentShape.Uid == location_shp.Uid)));
         if( _reload )
-            cursorSql [_cursor].IKk5doj6q = GetShape( location_shp.Uid, _cursor );
+            cursorSql [_cursor].CurrentShape = GetShape( location_shp.Uid, _cursor );
         Result = oGisDB.sqlGetBindedField( _field, _reload, _cursor );
             }
             return Result;

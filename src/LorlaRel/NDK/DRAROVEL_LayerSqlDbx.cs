@@ -78,25 +78,25 @@ public class DRAROVEL_LayerSqlDbx : DRAROVEL_LayerSqlAbstract
 			{
 				case DRAROVEL_ShapeType.gisShapeTypePoint:
 					// Each shape type keeps its own object on the cursor, refilled from the blob
-					// by Recreate; IKk5doj6q then points at the one just filled.
-					cursorSql[_cursor]. daYXPMIrq.Recreate(null , _blob, true, _uid, this, _dim);
-					cursorSql[_cursor]. IKk5doj6q = cursorSql[_cursor]. daYXPMIrq;
+					// by Recreate; CurrentShape then points at the one just filled.
+					cursorSql[_cursor]. PointShape.Recreate(null , _blob, true, _uid, this, _dim);
+					cursorSql[_cursor]. CurrentShape = cursorSql[_cursor]. PointShape;
 					break;
 				case DRAROVEL_ShapeType.gisShapeTypeMultiPoint:
-					cursorSql[_cursor]. bCHZtZ7JV.Recreate(null , _blob, true, _uid, this, _dim);
-					cursorSql[_cursor]. IKk5doj6q = cursorSql[_cursor]. bCHZtZ7JV;
+					cursorSql[_cursor]. MultiPointShape.Recreate(null , _blob, true, _uid, this, _dim);
+					cursorSql[_cursor]. CurrentShape = cursorSql[_cursor]. MultiPointShape;
 					break;
 				case DRAROVEL_ShapeType.gisShapeTypeArc:
-					cursorSql[_cursor]. HjuGe5gFp.Recreate(null , _blob, true, _uid, this, _dim);
-					cursorSql[_cursor]. IKk5doj6q = cursorSql[_cursor]. HjuGe5gFp;
+					cursorSql[_cursor]. ArcShape.Recreate(null , _blob, true, _uid, this, _dim);
+					cursorSql[_cursor]. CurrentShape = cursorSql[_cursor]. ArcShape;
 					break;
 				case DRAROVEL_ShapeType.gisShapeTypePolygon:
-					cursorSql[_cursor]. DGRNLfsv9.Recreate(null , _blob, true, _uid, this, _dim);
-					cursorSql[_cursor]. IKk5doj6q = cursorSql[_cursor]. DGRNLfsv9;
+					cursorSql[_cursor]. PolygonShape.Recreate(null , _blob, true, _uid, this, _dim);
+					cursorSql[_cursor]. CurrentShape = cursorSql[_cursor]. PolygonShape;
 					break;
 				default:
 					// Any other shape type leaves the cursor with no current shape.
-					cursorSql[_cursor].IKk5doj6q = null;
+					cursorSql[_cursor].CurrentShape = null;
 					break;
 			}
 		}
@@ -197,9 +197,9 @@ public class DRAROVEL_LayerSqlDbx : DRAROVEL_LayerSqlAbstract
 			  // q is true when the cursor has no current shape or holds one with another uid. The
 			  // current shape is then reloaded, and q is passed on so the field read follows the
 			  // new record.
-			  q = cursorSql[_cursor].IKk5doj6q == null || cursorSql[_cursor].IKk5doj6q.Uid != shp.Uid ;
+			  q = cursorSql[_cursor].CurrentShape == null || cursorSql[_cursor].CurrentShape.Uid != shp.Uid ;
 			  if (q)
-			    cursorSql[_cursor].IKk5doj6q = GetShape(shp.Uid, _cursor);
+			    cursorSql[_cursor].CurrentShape = GetShape(shp.Uid, _cursor);
 			  result = oGisDB.sqlGetBindedField(_field, q, _cursor);
 		}
 		return result;

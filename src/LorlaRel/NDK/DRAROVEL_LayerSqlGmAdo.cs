@@ -57,8 +57,8 @@ namespace LorlaRel.NDK
 			DRAROVEL_Shape shp = null;
 			
 			// Cleared first, so a null or empty value, a failed conversion or an unsupported type
-			// all leave currShape null.
-			cursorSql[_cursor].currShape = null;
+			// all leave CurrentShape null.
+			cursorSql[_cursor].CurrentShape = null;
 			
 			object geo; geo = oGisDB.sqlQueryGetGeomVAR(getCmdGEOMETRY(0),getCmdGEOUID(1),_cursor,false);
 			
@@ -84,52 +84,52 @@ namespace LorlaRel.NDK
 			{
 				{
 					// Each branch copies the temporary shape into the cursor's reusable object
-					// under _uid, then frees the temporary. currShape then points at the
+					// under _uid, then frees the temporary. CurrentShape then points at the
 					// cursor-owned object and must not be freed by callers.
 					DRAROVEL_ShapeType shapeType = shp.ShapeType;
 					if (shapeType==DRAROVEL_ShapeType.gisShapeTypePoint)
 					{
-						cursorSql[_cursor].currPoint.Recreate(shp,null,true,_uid,this);
+						cursorSql[_cursor].PointShape.Recreate(shp,null,true,_uid,this);
 						object shpt;shpt = shp;
 						
 						GisDefs.FreeObject(ref shpt );
 						
 						shp = shpt as DRAROVEL_Shape;
-						cursorSql[_cursor].currShape = cursorSql[_cursor].currPoint;
+						cursorSql[_cursor].CurrentShape = cursorSql[_cursor].PointShape;
 					}
 					else if (shapeType==DRAROVEL_ShapeType.gisShapeTypeMultiPoint)
 					{
-						cursorSql[_cursor].currMultipoint.Recreate(shp,null,true,_uid,this);
+						cursorSql[_cursor].MultiPointShape.Recreate(shp,null,true,_uid,this);
 						object shpt;shpt = shp;
 						
 						GisDefs.FreeObject(ref shpt );
 						
 						shp = shpt as DRAROVEL_Shape;
-						cursorSql[_cursor].currShape = cursorSql[_cursor].currMultipoint;
+						cursorSql[_cursor].CurrentShape = cursorSql[_cursor].MultiPointShape;
 					}
 					else if (shapeType==DRAROVEL_ShapeType.gisShapeTypeArc)
 					{
-						cursorSql[_cursor].currArc.Recreate(shp,null,true,_uid,this);
+						cursorSql[_cursor].ArcShape.Recreate(shp,null,true,_uid,this);
 						object shpt;shpt = shp;
 						
 						GisDefs.FreeObject(ref shpt );
 						
 						shp = shpt as DRAROVEL_Shape;
-						cursorSql[_cursor].currShape = cursorSql[_cursor].currArc;
+						cursorSql[_cursor].CurrentShape = cursorSql[_cursor].ArcShape;
 					}
 					else if (shapeType==DRAROVEL_ShapeType.gisShapeTypePolygon)
 					{
-						cursorSql[_cursor].currPolygon.Recreate(shp,null,true,_uid,this);
+						cursorSql[_cursor].PolygonShape.Recreate(shp,null,true,_uid,this);
 						object shpt;shpt = shp;
 						
 						GisDefs.FreeObject(ref shpt );
 						
 						shp = shpt as DRAROVEL_Shape;
-						cursorSql[_cursor].currShape = cursorSql[_cursor].currPolygon;
+						cursorSql[_cursor].CurrentShape = cursorSql[_cursor].PolygonShape;
 					}
 					else
 					{
-						cursorSql[_cursor].currShape = null;	
+						cursorSql[_cursor].CurrentShape = null;	
 					}
 					
 				}
@@ -216,13 +216,13 @@ namespace LorlaRel.NDK
 				
 				
 				bool sameShape;
-				if (cursorSql[_cursor].currShape != null && cursorSql[_cursor].currShape.Uid == shp.Uid)
+				if (cursorSql[_cursor].CurrentShape != null && cursorSql[_cursor].CurrentShape.Uid == shp.Uid)
 					sameShape = false;
 				else
 					sameShape = true;
 				
 				if (sameShape)
-					cursorSql[_cursor].currShape = GetShape(shp.Uid,_cursor);
+					cursorSql[_cursor].CurrentShape = GetShape(shp.Uid,_cursor);
 				
 				result = (object) oGisDB.sqlGetBindedField(_field,sameShape,_cursor);
 			}

@@ -69,13 +69,13 @@ namespace LorlaRel.NDK
         )
         {
           // Reads the geometry of the current row on the given cursor and rebuilds it into that
-          // cursor's reusable shape for the type, which is then left in daYXPMIrq. A geometry that
-          // cannot be built, or a type not listed below, leaves daYXPMIrq null.
+          // cursor's reusable shape for the type, which is then left in CurrentShape. A geometry that
+          // cannot be built, or a type not listed below, leaves CurrentShape null.
           object gdo ;
           DRAROVEL_Shape shp ;
           // Cleared before the read so that a failed build never leaves the previous row's shape
           // in place for this cursor.
-          cursorSql[_cursor].daYXPMIrq = null ;
+          cursorSql[_cursor].CurrentShape = null ;
           // Command variant 0 of the geometry query. The driver returns an object that the
           // geometry factory turns into a temporary shape.
           gdo= oGisDB.sqlQueryGetGeomVAR(getCmdGEOMETRY(0),"",_cursor,false);
@@ -96,7 +96,7 @@ namespace LorlaRel.NDK
             {
               object predefinedArgument_;
               // A build failure is swallowed rather than raised. The partly built shape is freed,
-              // shp stays null and the method ends with daYXPMIrq null. ExceptionObject is set
+              // shp stays null and the method ends with CurrentShape null. ExceptionObject is set
               // only while this handler runs and is cleared afterwards.
               unit2.System.ExceptionObject = e      ;
               predefinedArgument_ = shp;
@@ -117,7 +117,7 @@ namespace LorlaRel.NDK
                 {
                   // shp is the src here, so it must still be alive. It is freed only after
                   // Recreate returns, and that order must be kept in every case.
-                  cursorSql[_cursor].HjuGe5gFp.Recreate(
+                  cursorSql[_cursor].PointShape.Recreate(
                       shp                   ,// src
                       null                  ,// geomPtr
                       true                  ,// readOnly
@@ -132,13 +132,13 @@ namespace LorlaRel.NDK
                   }            
                   // The cursor now refers to its own reusable shape. The next read of the same
                   // type on this cursor rebuilds it in place.
-                  cursorSql[_cursor].daYXPMIrq = cursorSql[_cursor].
-                      HjuGe5gFp             ;
+                  cursorSql[_cursor].CurrentShape = cursorSql[_cursor].
+                      PointShape             ;
                 }
                 break;
               case DRAROVEL_ShapeType.gisShapeTypeMultiPoint:
                 {
-                  cursorSql[_cursor].gdx.Recreate(
+                  cursorSql[_cursor].MultiPointShape.Recreate(
                       shp                   ,// src
                       null                  ,// geomPtr
                       true                  ,// readOnly
@@ -151,13 +151,13 @@ namespace LorlaRel.NDK
                     unit3.GisDefs.FreeObject(ref predefinedArgument_)      ;
                     shp = predefinedArgument_ as DRAROVEL_Shape;
                   }            
-                  cursorSql[_cursor].daYXPMIrq = cursorSql[_cursor].
-                      gdx             ;
+                  cursorSql[_cursor].CurrentShape = cursorSql[_cursor].
+                      MultiPointShape             ;
                 }
                 break;
               case DRAROVEL_ShapeType.gisShapeTypeArc:
                 {
-                  cursorSql[_cursor].DGRNLfsv9.Recreate(
+                  cursorSql[_cursor].ArcShape.Recreate(
                       shp                   ,// src
                       null                  ,// geomPtr
                       true                  ,// readOnly
@@ -170,13 +170,13 @@ namespace LorlaRel.NDK
                     unit3.GisDefs.FreeObject(ref predefinedArgument_)      ;
                     shp = predefinedArgument_ as DRAROVEL_Shape;
                   }            
-                  cursorSql[_cursor].daYXPMIrq = cursorSql[_cursor].
-                      DGRNLfsv9             ;
+                  cursorSql[_cursor].CurrentShape = cursorSql[_cursor].
+                      ArcShape             ;
                 }
                 break;
               case DRAROVEL_ShapeType.gisShapeTypePolygon:
                 {
-                  cursorSql[_cursor].bCHZtZ7JV.Recreate(
+                  cursorSql[_cursor].PolygonShape.Recreate(
                       shp                   ,// src
                       null                  ,// geomPtr
                       true                  ,// readOnly
@@ -189,14 +189,14 @@ namespace LorlaRel.NDK
                     unit3.GisDefs.FreeObject(ref predefinedArgument_)      ;
                     shp = predefinedArgument_ as DRAROVEL_Shape;
                   }            
-                  cursorSql[_cursor].daYXPMIrq = cursorSql[_cursor].
-                      bCHZtZ7JV             ;
+                  cursorSql[_cursor].CurrentShape = cursorSql[_cursor].
+                      PolygonShape             ;
                 }
                 break;
               // Any other shape type yields no shape for this cursor.
               default:
                 {
-                  cursorSql[_cursor].daYXPMIrq = null     ;
+                  cursorSql[_cursor].CurrentShape = null     ;
                 }
               break;
             }
@@ -407,9 +407,9 @@ namespace LorlaRel.NDK
             // Refetch only when the cursor holds no shape or holds a shape with another uid.
             // Repeated reads for the same shape skip GetShape and tell the driver not to reload
             // the row.
-            fetch = !((cursorSql[_cursor].daYXPMIrq != null) && (cursorSql[_cursor].daYXPMIrq.Uid == shp.Uid));
+            fetch = !((cursorSql[_cursor].CurrentShape != null) && (cursorSql[_cursor].CurrentShape.Uid == shp.Uid));
             if(fetch)
-               cursorSql[_cursor].daYXPMIrq = base.GetShape(shp.Uid,_cursor);
+               cursorSql[_cursor].CurrentShape = base.GetShape(shp.Uid,_cursor);
 
             res = oGisDB.sqlGetBindedField(_field,fetch,_cursor);
           }

@@ -30,7 +30,7 @@ namespace LorlaRel.NDK
 
 		/// <summary>
 		/// Reads the geometry column as WKB and leaves the result in the cursor's reused shape
-		/// object of the matching type. currShape ends null when the column is null, parsing fails
+		/// object of the matching type. CurrentShape ends null when the column is null, parsing fails
 		/// or the type is not handled.
 		/// </summary>
 		protected internal override void sqlQueryGetGeometry( int _uid,
@@ -40,14 +40,14 @@ namespace LorlaRel.NDK
 			byte[] wkb = null;
 			// Cleared first, so a null column or a failed parse never leaves the previous record's
 			// shape in place.
-			cursorSql[_cursor].currShape = null; ;
+			cursorSql[_cursor].CurrentShape = null; ;
 			wkb = oGisDB.sqlQueryGetGeomPtr( nameColumnGeometry, _cursor ); ;
 			try
 			{
 				if (wkb != null)
-					cursorSql[_cursor].currShape = LorlaRel.NDK.Units.GisGeometryFactory.GisCreateShapeFromWKB( wkb, -1 );
+					cursorSql[_cursor].CurrentShape = LorlaRel.NDK.Units.GisGeometryFactory.GisCreateShapeFromWKB( wkb, -1 );
 				else
-					cursorSql[_cursor].currShape = null; ;
+					cursorSql[_cursor].CurrentShape = null; ;
 			}
 			catch ( System.Exception ex )
 			{
@@ -56,61 +56,61 @@ namespace LorlaRel.NDK
 				object exObj = ex;
 				Elrevia.Delphi.Units.System.ExceptionObject = exObj;
 
-				cursorSql[_cursor].currShape = null; ;
+				cursorSql[_cursor].CurrentShape = null; ;
 				Elrevia.Delphi.Units.System.ExceptionObject = null;
 			}
-			if (cursorSql[_cursor].currShape != null)
+			if (cursorSql[_cursor].CurrentShape != null)
 			{
-				switch ( cursorSql[_cursor].currShape.ShapeType )
+				switch ( cursorSql[_cursor].CurrentShape.ShapeType )
 				{
 					case DRAROVEL_ShapeType.gisShapeTypePoint:
 						// The cursor's point is rebuilt from the parsed shape with this uid and
-						// layer. The parsed shape is then freed and currShape points at the
+						// layer. The parsed shape is then freed and CurrentShape points at the
 						// cursor's own object. The other cases follow the same steps.
-						cursorSql[_cursor].currPoint.Recreate(  cursorSql[_cursor].currShape, null as DRAROVEL_Bytes, false, _uid, this ); ;
-						object  pointObj = cursorSql[_cursor].currShape;
+						cursorSql[_cursor].PointBuffer.Recreate(  cursorSql[_cursor].CurrentShape, null as DRAROVEL_Bytes, false, _uid, this ); ;
+						object  pointObj = cursorSql[_cursor].CurrentShape;
 						LorlaRel.NDK.Units.GisDefs.FreeObject( ref pointObj );
-						cursorSql[_cursor].currShape = pointObj as DRAROVEL_Shape;
-						cursorSql[_cursor].currShape = cursorSql[_cursor].currPoint; ;
+						cursorSql[_cursor].CurrentShape = pointObj as DRAROVEL_Shape;
+						cursorSql[_cursor].CurrentShape = cursorSql[_cursor].PointBuffer; ;
 						break;
 
 					case DRAROVEL_ShapeType.gisShapeTypeMultiPoint:
-						cursorSql[_cursor].currMultiPoint.Recreate(  cursorSql[_cursor].currShape, null as DRAROVEL_Bytes, false, _uid, this ); ;
-						object  multiPointObj = cursorSql[_cursor].currShape;
+						cursorSql[_cursor].MultiPointBuffer.Recreate(  cursorSql[_cursor].CurrentShape, null as DRAROVEL_Bytes, false, _uid, this ); ;
+						object  multiPointObj = cursorSql[_cursor].CurrentShape;
 						LorlaRel.NDK.Units.GisDefs.FreeObject( ref multiPointObj );
-						cursorSql[_cursor].currShape = multiPointObj as DRAROVEL_Shape;
-						cursorSql[_cursor].currShape = cursorSql[_cursor].currMultiPoint; ;
+						cursorSql[_cursor].CurrentShape = multiPointObj as DRAROVEL_Shape;
+						cursorSql[_cursor].CurrentShape = cursorSql[_cursor].MultiPointBuffer; ;
 						break;
 
 					case DRAROVEL_ShapeType.gisShapeTypeArc:
-						cursorSql[_cursor].currArc.Recreate(  cursorSql[_cursor].currShape, null as DRAROVEL_Bytes, false, _uid, this ); ;
-						object  arcObj = cursorSql[_cursor].currShape;
+						cursorSql[_cursor].ArcBuffer.Recreate(  cursorSql[_cursor].CurrentShape, null as DRAROVEL_Bytes, false, _uid, this ); ;
+						object  arcObj = cursorSql[_cursor].CurrentShape;
 						LorlaRel.NDK.Units.GisDefs.FreeObject( ref arcObj );
-						cursorSql[_cursor].currShape = arcObj as DRAROVEL_Shape;
-						cursorSql[_cursor].currShape = cursorSql[_cursor].currArc; ;
+						cursorSql[_cursor].CurrentShape = arcObj as DRAROVEL_Shape;
+						cursorSql[_cursor].CurrentShape = cursorSql[_cursor].ArcBuffer; ;
 						break;
 
 					case DRAROVEL_ShapeType.gisShapeTypePolygon:
-						cursorSql[_cursor].currPolygon.Recreate(  cursorSql[_cursor].currShape, null as DRAROVEL_Bytes, false, _uid, this ); ;
-						object  polygonObj = cursorSql[_cursor].currShape;
+						cursorSql[_cursor].PolygonBuffer.Recreate(  cursorSql[_cursor].CurrentShape, null as DRAROVEL_Bytes, false, _uid, this ); ;
+						object  polygonObj = cursorSql[_cursor].CurrentShape;
 						LorlaRel.NDK.Units.GisDefs.FreeObject( ref polygonObj );
-						cursorSql[_cursor].currShape = polygonObj as DRAROVEL_Shape;
-						cursorSql[_cursor].currShape = cursorSql[_cursor].currPolygon; ;
+						cursorSql[_cursor].CurrentShape = polygonObj as DRAROVEL_Shape;
+						cursorSql[_cursor].CurrentShape = cursorSql[_cursor].PolygonBuffer; ;
 						break;
 
 					case DRAROVEL_ShapeType.gisShapeTypeComplex:
 						// Complex shapes are rebuilt with an unknown dimension.
-						cursorSql[_cursor].currComplex.Recreate(  cursorSql[_cursor].currShape, null as DRAROVEL_Bytes, false, _uid, this, DRAROVEL_DimensionType.gisDimensionTypeUnknown ); ;
-						object  complexObj = cursorSql[_cursor].currShape;
+						cursorSql[_cursor].ComplexBuffer.Recreate(  cursorSql[_cursor].CurrentShape, null as DRAROVEL_Bytes, false, _uid, this, DRAROVEL_DimensionType.gisDimensionTypeUnknown ); ;
+						object  complexObj = cursorSql[_cursor].CurrentShape;
 						LorlaRel.NDK.Units.GisDefs.FreeObject( ref complexObj );
-						cursorSql[_cursor].currShape = complexObj as DRAROVEL_Shape;
-						cursorSql[_cursor].currShape = cursorSql[_cursor].currComplex; ;
+						cursorSql[_cursor].CurrentShape = complexObj as DRAROVEL_Shape;
+						cursorSql[_cursor].CurrentShape = cursorSql[_cursor].ComplexBuffer; ;
 						break;
 
 					case DRAROVEL_ShapeType.gisShapeTypeUnknown:
 					case DRAROVEL_ShapeType.gisShapeTypeDeleted:
 					default:
-						cursorSql[_cursor].currShape = null; ;
+						cursorSql[_cursor].CurrentShape = null; ;
 						break;
 				}
 			}
@@ -346,13 +346,13 @@ namespace LorlaRel.NDK
 					oGisDB.sqlGetBindedField( -1, true, _cursor );
 				// The shape is reloaded through GetShape only when the cursor holds no shape or
 				// holds one with another uid. lshs tells sqlGetBindedField whether that happened.
-				if (cursorSql[_cursor].currShape != null && ( ( DRAROVEL_Shape )cursorSql[_cursor].currShape ).Uid == ( ( DRAROVEL_Shape )lsh ).Uid)
+				if (cursorSql[_cursor].CurrentShape != null && ( ( DRAROVEL_Shape )cursorSql[_cursor].CurrentShape ).Uid == ( ( DRAROVEL_Shape )lsh ).Uid)
 					lshs = false;
 				else
 					lshs = true;
 
 				if (lshs)
-					cursorSql[_cursor].currShape = GetShape( ( ( DRAROVEL_Shape )lsh ).Uid, _cursor );
+					cursorSql[_cursor].CurrentShape = GetShape( ( ( DRAROVEL_Shape )lsh ).Uid, _cursor );
 				result = oGisDB.sqlGetBindedField( _field, lshs, _cursor ); ;
 			}
 			return result;

@@ -88,11 +88,11 @@ namespace LorlaRel.NDK
               object predefinedArgument_;
               // The cursor's current shape is released before a new one is chosen. A type not
               // listed below leaves it null.
-              predefinedArgument_ = cursorSql[_cursor].HjuGe5gFp;
+              predefinedArgument_ = cursorSql[_cursor].CurrentShape;
               unit3.GisDefs.FreeObject(ref predefinedArgument_)      ;
-              cursorSql[_cursor].HjuGe5gFp = predefinedArgument_ as LorlaRel.NDK.DRAROVEL_Shape;
+              cursorSql[_cursor].CurrentShape = predefinedArgument_ as LorlaRel.NDK.DRAROVEL_Shape;
             }      
-            if (cursorSql[_cursor].HjuGe5gFp == null)
+            if (cursorSql[_cursor].CurrentShape == null)
             {
               // Each type has its own reusable shape on the cursor. It is rebuilt from gPtr with
               // no src, readOnly true and the caller's _uid.
@@ -100,59 +100,59 @@ namespace LorlaRel.NDK
               {
                 case DRAROVEL_ShapeType.gisShapeTypePoint:
                   {
-                    cursorSql[_cursor].DGRNLfsv9.Recreate(
+                    cursorSql[_cursor].PointCache.Recreate(
                         null                  ,// src
                         gPtr                  ,// geomPtr
                         true                  ,// readOnly
                         _uid                  ,// _uid
                         this                   // _layer
                     );
-                    cursorSql[_cursor].HjuGe5gFp = cursorSql[_cursor].
-                        DGRNLfsv9;
+                    cursorSql[_cursor].CurrentShape = cursorSql[_cursor].
+                        PointCache;
                   }
                   break;
                 case DRAROVEL_ShapeType.gisShapeTypeMultiPoint:
                   {
-                    cursorSql[_cursor].KMaqbecFe.Recreate(
+                    cursorSql[_cursor].MultiPointCache.Recreate(
                         null                  ,// src
                         gPtr                  ,// geomPtr
                         true                  ,// readOnly
                         _uid                  ,// _uid
                         this                   // _layer
                     );
-                    cursorSql[_cursor].HjuGe5gFp = cursorSql[_cursor].
-                        KMaqbecFe;
+                    cursorSql[_cursor].CurrentShape = cursorSql[_cursor].
+                        MultiPointCache;
                   }
                   break;
                 case DRAROVEL_ShapeType.gisShapeTypeArc:
                   {
-                    cursorSql[_cursor].bCHZtZ7JV.Recreate(
+                    cursorSql[_cursor].ArcCache.Recreate(
                         null                  ,// src
                         gPtr                  ,// geomPtr
                         true                  ,// readOnly
                         _uid                  ,// _uid
                         this                   // _layer
                     );
-                    cursorSql[_cursor].HjuGe5gFp = cursorSql[_cursor].
-                        bCHZtZ7JV;
+                    cursorSql[_cursor].CurrentShape = cursorSql[_cursor].
+                        ArcCache;
                   }
                   break;
                 case DRAROVEL_ShapeType.gisShapeTypePolygon:
                   {
-                    cursorSql[_cursor].ged.Recreate(
+                    cursorSql[_cursor].PolygonCache.Recreate(
                         null                  ,// src
                         gPtr                  ,// geomPtr
                         true                  ,// readOnly
                         _uid                  ,// _uid
                         this                   // _layer
                     );
-                    cursorSql[_cursor].HjuGe5gFp = cursorSql[_cursor].
-                        ged;
+                    cursorSql[_cursor].CurrentShape = cursorSql[_cursor].
+                        PolygonCache;
                   }
                   break;
                 default:
                   {
-                    cursorSql[_cursor].HjuGe5gFp = null       ;
+                    cursorSql[_cursor].CurrentShape = null       ;
                   }
                 break;
               }
@@ -450,11 +450,11 @@ namespace LorlaRel.NDK
               oGisDB.sqlGetBindedField(-1,true,_cursor);
             }
 
-            // HjuGe5gFp is the cursor's current shape here. The row is refetched only when it is
+            // CurrentShape is the cursor's current shape here. The row is refetched only when it is
             // missing or has another uid.
-            fetch = !((cursorSql[_cursor].HjuGe5gFp != null) && (cursorSql[_cursor].HjuGe5gFp.Uid == shp.Uid));
+            fetch = !((cursorSql[_cursor].CurrentShape != null) && (cursorSql[_cursor].CurrentShape.Uid == shp.Uid));
             if(fetch)
-               cursorSql[_cursor].HjuGe5gFp = base.GetShape(shp.Uid,_cursor);
+               cursorSql[_cursor].CurrentShape = base.GetShape(shp.Uid,_cursor);
 
             res = oGisDB.sqlGetBindedField(_field,fetch,_cursor);
           }

@@ -75,74 +75,74 @@ public class DRAROVEL_LayerSqlPgisAdo : DRAROVEL_LayerSqlPgisAbstract {
             ) {
       // Cleared before the read so that, if reading the geometry throws, this cursor is left with
       // no shape rather than one from an earlier record.
-      cursorSql[_cursor].CurrentShape = null;
+      cursorSql[_cursor].Candidate = null;
       object wkb = readGeometry( oGisDB.sqlQueryGetGeomVAR( getCmdGEOMETRY(), "", _cursor, true ), oGisDB.sqlQueryGeometryIsText(_cursor) );
-      object oldShape = cursorSql[_cursor].CurrentShape;
+      object oldShape = cursorSql[_cursor].Candidate;
       GisDefs.FreeObject( ref oldShape );
-      cursorSql[_cursor].CurrentShape = oldShape as DRAROVEL_Shape;
+      cursorSql[_cursor].Candidate = oldShape as DRAROVEL_Shape;
       try
       {
-        cursorSql[_cursor].CurrentShape = GisGeometryFactory.GisCreateShapeFromWKB( wkb );
+        cursorSql[_cursor].Candidate = GisGeometryFactory.GisCreateShapeFromWKB( wkb );
       }
       catch ( Exception ex)
       {
         object exceptionObj = ex;
         Elrevia.Delphi.Units.System.ExceptionObject = exceptionObj;
-        cursorSql[_cursor].CurrentShape = null;
+        cursorSql[_cursor].Candidate = null;
         Elrevia.Delphi.Units.System.ExceptionObject = null;
       }
       // Each shape kind is copied into the cursor's own reusable shape of that kind, tagged with
-      // the uid and this layer. The parsed temporary is then freed. As a result, CurrentShape
+      // the uid and this layer. The parsed temporary is then freed. As a result, Candidate
       // belongs to the cursor, and the next read on the same cursor overwrites it.
-      if ( cursorSql[_cursor].CurrentShape != null )
+      if ( cursorSql[_cursor].Candidate != null )
       {
-        switch ( cursorSql[_cursor].CurrentShape.ShapeType )
+        switch ( cursorSql[_cursor].Candidate.ShapeType )
         {
         
           case DRAROVEL_ShapeType.gisShapeTypePoint :
 {
-            cursorSql[_cursor].PointShape.Recreate( cursorSql[_cursor].CurrentShape, null, false, _uid, (DRAROVEL_LayerVector)( this ) ) ;
-                  object pointObj = (object)(cursorSql[_cursor].CurrentShape);
+            cursorSql[_cursor].PointShape.Recreate( cursorSql[_cursor].Candidate, null, false, _uid, (DRAROVEL_LayerVector)( this ) ) ;
+                  object pointObj = (object)(cursorSql[_cursor].Candidate);
                   GisDefs.FreeObject( ref pointObj );
-                  cursorSql[_cursor].CurrentShape = pointObj as DRAROVEL_Shape;
-            cursorSql[_cursor].CurrentShape = cursorSql[_cursor].PointShape;
+                  cursorSql[_cursor].Candidate = pointObj as DRAROVEL_Shape;
+            cursorSql[_cursor].Candidate = cursorSql[_cursor].PointShape;
             break;
 }
 
           case DRAROVEL_ShapeType.gisShapeTypeMultiPoint :
 {
-            cursorSql[_cursor].MultiPointShape.Recreate( cursorSql[_cursor].CurrentShape, null, false, _uid, (DRAROVEL_LayerVector)( this ) ) ;
-                  object multiPointObj = (object)(cursorSql[_cursor].CurrentShape);
+            cursorSql[_cursor].MultiPointShape.Recreate( cursorSql[_cursor].Candidate, null, false, _uid, (DRAROVEL_LayerVector)( this ) ) ;
+                  object multiPointObj = (object)(cursorSql[_cursor].Candidate);
                   GisDefs.FreeObject( ref multiPointObj );
-                  cursorSql[_cursor].CurrentShape = multiPointObj as DRAROVEL_Shape;
-            cursorSql[_cursor].CurrentShape = cursorSql[_cursor].MultiPointShape;
+                  cursorSql[_cursor].Candidate = multiPointObj as DRAROVEL_Shape;
+            cursorSql[_cursor].Candidate = cursorSql[_cursor].MultiPointShape;
             break;
 }
 
           case DRAROVEL_ShapeType.gisShapeTypeArc :
 {
-            cursorSql[_cursor].ArcShape.Recreate( cursorSql[_cursor].CurrentShape, null, false, _uid, (DRAROVEL_LayerVector)( this ) ) ;
-                  object arcObj = (object)(cursorSql[_cursor].CurrentShape);
+            cursorSql[_cursor].ArcShape.Recreate( cursorSql[_cursor].Candidate, null, false, _uid, (DRAROVEL_LayerVector)( this ) ) ;
+                  object arcObj = (object)(cursorSql[_cursor].Candidate);
                   GisDefs.FreeObject( ref arcObj );
-                  cursorSql[_cursor].CurrentShape = arcObj as DRAROVEL_Shape;
-            cursorSql[_cursor].CurrentShape = cursorSql[_cursor].ArcShape;
+                  cursorSql[_cursor].Candidate = arcObj as DRAROVEL_Shape;
+            cursorSql[_cursor].Candidate = cursorSql[_cursor].ArcShape;
             break;
 }
 
           case DRAROVEL_ShapeType.gisShapeTypePolygon :
 {
-            cursorSql[_cursor].PolygonShape.Recreate( cursorSql[_cursor].CurrentShape, null, false, _uid, (DRAROVEL_LayerVector)( this ) ) ;
-                  object polygonObj = (object)(cursorSql[_cursor].CurrentShape);
+            cursorSql[_cursor].PolygonShape.Recreate( cursorSql[_cursor].Candidate, null, false, _uid, (DRAROVEL_LayerVector)( this ) ) ;
+                  object polygonObj = (object)(cursorSql[_cursor].Candidate);
                   GisDefs.FreeObject( ref polygonObj );
-                  cursorSql[_cursor].CurrentShape = polygonObj as DRAROVEL_Shape;
-            cursorSql[_cursor].CurrentShape = cursorSql[_cursor].PolygonShape;
+                  cursorSql[_cursor].Candidate = polygonObj as DRAROVEL_Shape;
+            cursorSql[_cursor].Candidate = cursorSql[_cursor].PolygonShape;
             break;
 }
 
           // Shape kinds other than point, multipoint, arc and polygon leave the record without a
           // shape.
           default :
-            cursorSql[_cursor].CurrentShape = null;
+            cursorSql[_cursor].Candidate = null;
             break ;
         }
       }
@@ -249,9 +249,9 @@ public class DRAROVEL_LayerSqlPgisAdo : DRAROVEL_LayerSqlPgisAbstract {
         }
         // The cursor is repositioned only when it does not already hold this uid. Reading several
         // fields of the same shape in a row therefore fetches the record once.
-        tposition = ( ( cursorSql[_cursor].CurrentShape != null ) && ( cursorSql[_cursor].CurrentShape.Uid == shp.Uid ) ) == false;
+        tposition = ( ( cursorSql[_cursor].Candidate != null ) && ( cursorSql[_cursor].Candidate.Uid == shp.Uid ) ) == false;
         if ( tposition ) {
-          cursorSql[_cursor].CurrentShape = GetShape( shp.Uid, _cursor ) ;
+          cursorSql[_cursor].Candidate = GetShape( shp.Uid, _cursor ) ;
         }
         result = oGisDB.sqlGetBindedField( _field, tposition, _cursor );
       }

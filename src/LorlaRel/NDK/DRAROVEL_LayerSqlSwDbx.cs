@@ -50,7 +50,7 @@ namespace LorlaRel.NDK {
         DRAROVEL_Shape              oShape = null;
         // The current shape is cleared before the fetch so that an early return leaves no stale
         // shape from an earlier record on this cursor.
-        cursorSql[_cursor].CurrShape = null;
+        cursorSql[_cursor].CurrentShape = null;
         object obj = oGisDB.sqlQueryGetGeomVAR(getCmdGEOMETRY(0), "",
                                      _cursor, false);
         try
@@ -74,7 +74,7 @@ namespace LorlaRel.NDK {
                 // The point object held by the cursor is rebuilt from the parsed shape before the
                 // temporary shape is released. Recreate must run first because it reads from
                 // oShape.
-                cursorSql[_cursor].CurrPoint.Recreate( oShape,
+                cursorSql[_cursor].PointShape.Recreate( oShape,
                                                     null,
                                                     true,
                                                     _uid,
@@ -83,12 +83,12 @@ namespace LorlaRel.NDK {
                 object obj2 = oShape;
                 LorlaRel.NDK.Units.GisDefs.FreeObject(ref obj2);
                 oShape = obj2 as DRAROVEL_Shape;
-                // CurrShape points at the object held by the cursor, not at the temporary shape,
+                // CurrentShape points at the object held by the cursor, not at the temporary shape,
                 // which has been freed by now.
-                cursorSql[_cursor].CurrShape = cursorSql[_cursor].CurrPoint;
+                cursorSql[_cursor].CurrentShape = cursorSql[_cursor].PointShape;
                 break;
             case DRAROVEL_ShapeType.gisShapeTypeMultiPoint :
-                cursorSql[_cursor].CurrMultiPoint.Recreate( oShape,
+                cursorSql[_cursor].MultiPointShape.Recreate( oShape,
                                                     null,
                                                     true,
                                                     _uid,
@@ -97,10 +97,10 @@ namespace LorlaRel.NDK {
                 object obj3 = oShape;
                 LorlaRel.NDK.Units.GisDefs.FreeObject(ref obj3);
                 oShape = obj3 as DRAROVEL_Shape;
-                cursorSql[_cursor].CurrShape = cursorSql[_cursor].CurrMultiPoint;
+                cursorSql[_cursor].CurrentShape = cursorSql[_cursor].MultiPointShape;
                 break;
             case DRAROVEL_ShapeType.gisShapeTypeArc :
-                cursorSql[_cursor].CurrArc.Recreate( oShape,
+                cursorSql[_cursor].ArcShape.Recreate( oShape,
                                                     null,
                                                     true,
                                                     _uid,
@@ -109,10 +109,10 @@ namespace LorlaRel.NDK {
                 object obj4 = oShape;
                 LorlaRel.NDK.Units.GisDefs.FreeObject(ref obj4);
                 oShape = obj4 as DRAROVEL_Shape;
-                cursorSql[_cursor].CurrShape = cursorSql[_cursor].CurrArc;
+                cursorSql[_cursor].CurrentShape = cursorSql[_cursor].ArcShape;
                 break;
             case DRAROVEL_ShapeType.gisShapeTypePolygon :
-                cursorSql[_cursor].CurrPolygon.Recreate( oShape,
+                cursorSql[_cursor].PolygonShape.Recreate( oShape,
                                                     null,
                                                     true,
                                                     _uid,
@@ -121,12 +121,12 @@ namespace LorlaRel.NDK {
                 object obj5 = oShape;
                 LorlaRel.NDK.Units.GisDefs.FreeObject(ref obj5);
                 oShape = obj5 as DRAROVEL_Shape;
-                cursorSql[_cursor].CurrShape = cursorSql[_cursor].CurrPolygon;
+                cursorSql[_cursor].CurrentShape = cursorSql[_cursor].PolygonShape;
                 break;
             case DRAROVEL_ShapeType.gisShapeTypeComplex :
                 // Complex shapes are rebuilt with the XY dimension passed explicitly, unlike the
                 // other shape types.
-                cursorSql[_cursor].CurrComplex.Recreate( oShape,
+                cursorSql[_cursor].ComplexShape.Recreate( oShape,
                                                     null,
                                                     true,
                                                     _uid,
@@ -135,16 +135,16 @@ DRAROVEL_DimensionType.XY                ) ;
                 object obj6 = oShape;
                 LorlaRel.NDK.Units.GisDefs.FreeObject(ref obj6);
                 oShape = obj6 as DRAROVEL_Shape;
-                cursorSql[_cursor].CurrShape = cursorSql[_cursor].CurrComplex;
+                cursorSql[_cursor].CurrentShape = cursorSql[_cursor].ComplexShape;
                 break;
             // Unknown and deleted types, and any type not listed, leave the cursor with no current
             // shape.
             case DRAROVEL_ShapeType.gisShapeTypeUnknown :
             case DRAROVEL_ShapeType.gisShapeTypeDeleted :
-                cursorSql[_cursor].CurrShape = null;
+                cursorSql[_cursor].CurrentShape = null;
                  break ;
             default:
-                cursorSql[_cursor].CurrShape = null;
+                cursorSql[_cursor].CurrentShape = null;
                  break ;
         }
     }
@@ -356,10 +356,10 @@ DRAROVEL_DimensionType.XY                ) ;
             }
             // reszta is true when the cursor is not on this shape. In that case the shape is
             // loaded by UID first, and the same flag is passed to the field read.
-            reszta = (cursorSql[_cursor].CurrShape == null) || 
-                       ( cursorSql[_cursor].CurrShape.Uid != shp.Uid);
+            reszta = (cursorSql[_cursor].CurrentShape == null) || 
+                       ( cursorSql[_cursor].CurrentShape.Uid != shp.Uid);
             if (reszta) {
-               cursorSql[_cursor].CurrShape = GetShape(shp.Uid, _cursor);
+               cursorSql[_cursor].CurrentShape = GetShape(shp.Uid, _cursor);
             }
             Result = oGisDB.sqlGetBindedField(_field, reszta,
                                            _cursor);

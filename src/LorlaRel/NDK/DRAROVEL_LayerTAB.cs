@@ -3025,7 +3025,7 @@ namespace LorlaRel.NDK
 			  );
 
 		[MethodImpl(MethodImplOptions.NoInlining)]   
-		public override object bzq(
+		public override object CreateInstance(
 				)
 		{
 			#region Body

@@ -92,7 +92,7 @@ namespace LorlaRel.NDK
 			// progress bar.
 			if ( LorlaRel.NDK.Units.GisDefs.SafeFileExists( fileName ) )
 			{
-				stream = new LorlaRel.NDK.DRAROVEL_BufferedFileStream( fileName , LorlaRel.NDK.DRAROVEL_StreamMode.Read );
+				stream = new LorlaRel.NDK.DRAROVEL_BufferedFileStream( fileName , LorlaRel.NDK.DRAROVEL_StreamMode.gisStreamRead );
 				totalSize = totalSize + (int)stream.Size ;
 				// The first byte is skipped and the next four characters are kept in code, which
 				// every reader below receives.
@@ -109,7 +109,7 @@ namespace LorlaRel.NDK
 			
 			if ( LorlaRel.NDK.Units.GisDefs.SafeFileExists( fileName ) )
 			{
-				stream = new LorlaRel.NDK.DRAROVEL_BufferedFileStream( fileName , LorlaRel.NDK.DRAROVEL_StreamMode.Read );
+				stream = new LorlaRel.NDK.DRAROVEL_BufferedFileStream( fileName , LorlaRel.NDK.DRAROVEL_StreamMode.gisStreamRead );
 				totalSize = totalSize + (int)stream.Size ;
 				freed = stream ;
 				LorlaRel.NDK.Units.GisDefs.FreeObject( ref freed ) ;
@@ -122,7 +122,7 @@ namespace LorlaRel.NDK
 
 			if ( LorlaRel.NDK.Units.GisDefs.SafeFileExists( fileName ) )
 			{
-				stream = new LorlaRel.NDK.DRAROVEL_BufferedFileStream( fileName , LorlaRel.NDK.DRAROVEL_StreamMode.Read );
+				stream = new LorlaRel.NDK.DRAROVEL_BufferedFileStream( fileName , LorlaRel.NDK.DRAROVEL_StreamMode.gisStreamRead );
 				totalSize = totalSize + (int)stream.Size ;
 				freed = stream ;
 				LorlaRel.NDK.Units.GisDefs.FreeObject( ref freed ) ;
@@ -135,7 +135,7 @@ namespace LorlaRel.NDK
 
 			if ( LorlaRel.NDK.Units.GisDefs.SafeFileExists( fileName ) )
 			{
-				stream = new LorlaRel.NDK.DRAROVEL_BufferedFileStream( fileName , LorlaRel.NDK.DRAROVEL_StreamMode.Read );
+				stream = new LorlaRel.NDK.DRAROVEL_BufferedFileStream( fileName , LorlaRel.NDK.DRAROVEL_StreamMode.gisStreamRead );
 				totalSize = totalSize + (int)stream.Size ;
 				freed = stream ;
 				LorlaRel.NDK.Units.GisDefs.FreeObject( ref freed ) ;
@@ -170,7 +170,7 @@ namespace LorlaRel.NDK
 					//======================================
 					attribute = new TigerAttributeLayer();
 					dataFile = LorlaRel.NDK.Units.GisDefs.GetPathNoExt( this.Path ) + @".RT3" ;
-					stream = new LorlaRel.NDK.DRAROVEL_BufferedFileStream( dataFile, LorlaRel.NDK.DRAROVEL_StreamMode.Read );
+					stream = new LorlaRel.NDK.DRAROVEL_BufferedFileStream( dataFile, LorlaRel.NDK.DRAROVEL_StreamMode.gisStreamRead );
 					lineNo = 0 ;
 					try 
 					{
@@ -242,7 +242,7 @@ namespace LorlaRel.NDK
 					//======================================
 					index = new TigerIndexLayer();
 					dataFile = LorlaRel.NDK.Units.GisDefs.GetPathNoExt( this.Path ) + @".RT4" ;
-					stream = new LorlaRel.NDK.DRAROVEL_BufferedFileStream( dataFile, LorlaRel.NDK.DRAROVEL_StreamMode.Read );
+					stream = new LorlaRel.NDK.DRAROVEL_BufferedFileStream( dataFile, LorlaRel.NDK.DRAROVEL_StreamMode.gisStreamRead );
 					lineNo = 0 ;
 					try 
 					{
@@ -296,7 +296,7 @@ namespace LorlaRel.NDK
 					//======================================				    
 					record = new TigerRecord();
 					dataFile = LorlaRel.NDK.Units.GisDefs.GetPathNoExt( this.Path ) + @".RT1" ;
-					stream = new LorlaRel.NDK.DRAROVEL_BufferedFileStream( dataFile, LorlaRel.NDK.DRAROVEL_StreamMode.Read );
+					stream = new LorlaRel.NDK.DRAROVEL_BufferedFileStream( dataFile, LorlaRel.NDK.DRAROVEL_StreamMode.gisStreamRead );
 					lineNo = 0 ;
 					try 
 					{
@@ -360,7 +360,7 @@ namespace LorlaRel.NDK
 					//======================================				    
 					point = new TigerPolygonLayer();
 					dataFile = LorlaRel.NDK.Units.GisDefs.GetPathNoExt( this.Path ) + @".RT2" ;
-					stream = new LorlaRel.NDK.DRAROVEL_BufferedFileStream( dataFile, LorlaRel.NDK.DRAROVEL_StreamMode.Read );
+					stream = new LorlaRel.NDK.DRAROVEL_BufferedFileStream( dataFile, LorlaRel.NDK.DRAROVEL_StreamMode.gisStreamRead );
 					lineNo = 0 ;
 					shape = null ;
 					try 

@@ -103,9 +103,13 @@ namespace LorlaRel.NDK
 			FUseRTree = false;
 			FScope = "";
 			findSmartSizeFactor = 1.0;
-			FSubType = FSubType | DRAROVEL_LayerSubType.gisLayerSubTypeInMemory |
-			           DRAROVEL_LayerSubType.gisLayerSubTypeExportable;
+			// The plain vector layer keeps its shapes in memory and can be exported; each kind of
+			// layer built on it sets its own kind.
+			if (GetType() == typeof(DRAROVEL_LayerVector))
+				FSubType = FSubType | DRAROVEL_LayerSubType.gisLayerSubTypeInMemory |
+				           DRAROVEL_LayerSubType.gisLayerSubTypeExportable;
 			joinState = new JoinState();
+			ParamsList.SetUp(new DRAROVEL_ParamsSectionVector());
 			// Cursor 0 serves FindFirst and FindNext.
 			cursorOpen();
 		}
@@ -134,6 +138,16 @@ namespace LorlaRel.NDK
 		}
 
 		#region properties
+
+		/// <summary>
+		/// The selected parameters section; a vector layer's sections are vector sections.
+		/// </summary>
+		[System.ComponentModel.Browsable(false)]
+		public new DRAROVEL_ParamsSectionVector Params
+		{
+			get { return getParams() as DRAROVEL_ParamsSectionVector; }
+			set { setParams(value); }
+		}
 
 		/// <summary>
 		/// Shapes kept in memory.

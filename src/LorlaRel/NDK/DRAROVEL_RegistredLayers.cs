@@ -72,7 +72,7 @@ namespace LorlaRel.NDK
             {
               // Each candidate is a fresh instance. PreRecognize decides whether it accepts the
               // file, and a rejected instance is freed before the next one is tried.
-              result = ( GisRegistredLayers.lstRegisteredLayers[ lv_2 ] as DRAROVEL_RegistredLayer ).LayerClass.bzq() as DRAROVEL_LayerAbstract ;
+              result = ( GisRegistredLayers.lstRegisteredLayers[ lv_2 ] as DRAROVEL_RegistredLayer ).LayerClass.CreateInstance() as DRAROVEL_LayerAbstract ;
               if ( result != null )
               {
                 if (  ! ( result.PreRecognize( lv_32 , ref ltmp) ) )
@@ -119,7 +119,7 @@ namespace LorlaRel.NDK
           // accepts the path wins.
           if (  MatchesExtension(ref lv_FileExt,  ( GisRegistredLayers.lstRegisteredLayers[ lv_3 ] as DRAROVEL_RegistredLayer ).Extensions) )
           {
-            result = ( GisRegistredLayers.lstRegisteredLayers[ lv_3 ] as DRAROVEL_RegistredLayer ).LayerClass.bzq() as DRAROVEL_LayerAbstract ;
+            result = ( GisRegistredLayers.lstRegisteredLayers[ lv_3 ] as DRAROVEL_RegistredLayer ).LayerClass.CreateInstance() as DRAROVEL_LayerAbstract ;
             if ( result != null )
             {
               // This pass hands PreRecognize the full _path, including any suffix.
@@ -149,7 +149,7 @@ namespace LorlaRel.NDK
                     do {
                       if (  MatchesExtension(ref lv_FileExt,  ( GisRegistredLayers.lstRegisteredLayers[ lv_4 ] as DRAROVEL_RegistredLayer ).Extensions) )
                       {
-                        result = ( GisRegistredLayers.lstRegisteredLayers[ lv_4 ] as DRAROVEL_RegistredLayer ).LayerClass.bzq() as DRAROVEL_LayerAbstract ;
+                        result = ( GisRegistredLayers.lstRegisteredLayers[ lv_4 ] as DRAROVEL_RegistredLayer ).LayerClass.CreateInstance() as DRAROVEL_LayerAbstract ;
                         // The inner scan again passes the full _path to PreRecognize, not the
                         // referenced file name.
                         if (  ! ( result.PreRecognize( _path , ref ltmp) ) )

@@ -1040,7 +1040,7 @@ namespace LorlaRel.NDK
             var topology = new DRAROVEL_Topology();
             try
             {
-                result = topology.Combine(this, _shape, DRAROVEL_TopologyCombineType.gisCombineUnion);
+                result = topology.Combine(this, _shape, DRAROVEL_TopologyCombineType.gisTopologyCombineTypeUnion);
             }
             finally
             {
@@ -1111,7 +1111,7 @@ namespace LorlaRel.NDK
             var topology = new DRAROVEL_Topology();
             try
             {
-                result = topology.Combine(this, _shape, DRAROVEL_TopologyCombineType.gisCombineIntersection);
+                result = topology.Combine(this, _shape, DRAROVEL_TopologyCombineType.gisTopologyCombineTypeIntersection);
             }
             finally
             {
@@ -1181,7 +1181,7 @@ namespace LorlaRel.NDK
             var topology = new DRAROVEL_Topology();
             try
             {
-                result = topology.Combine(this, _shape, DRAROVEL_TopologyCombineType.gisCombineDifference);
+                result = topology.Combine(this, _shape, DRAROVEL_TopologyCombineType.gisTopologyCombineTypeDifference);
             }
             finally
             {
@@ -1250,7 +1250,7 @@ namespace LorlaRel.NDK
             var topology = new DRAROVEL_Topology();
             try
             {
-                result = topology.Combine(this, _shape, DRAROVEL_TopologyCombineType.gisCombineSymmetricalDifference);
+                result = topology.Combine(this, _shape, DRAROVEL_TopologyCombineType.gisTopologyCombineTypeSymmetricalDifference);
             }
             finally
             {

@@ -366,13 +366,13 @@ namespace LorlaRel.NDK
         FIsFixed = false;
         layerModified();
         DRAROVEL_Point ptg = _ptg;
-        // When ExtentLock is below Stream and a layer is set, the point is unprojected into layer
+        // When ExtentLock is below gisLockProjection and a layer is set, the point is unprojected into layer
         // coordinates, and GetPoint projects it back under the same test. Changing one condition
         // without the other shifts every stored point.
-        if ( ExtentLock < DRAROVEL_LayerUpdateType.Stream && Layer != null )
+        if ( ExtentLock < DRAROVEL_Lock.gisLockProjection && Layer != null )
           Layer.Unproject_Ref( ref ptg );
-        // The extent grows point by point only under the Disk update type.
-        if ( ExtentLock == DRAROVEL_LayerUpdateType.Disk )
+        // The extent grows point by point only while the shape is not locked.
+        if ( ExtentLock == DRAROVEL_Lock.gisLockNone )
           setExtentByPoint( ptg );
 
         // The point count at offset 32 of FParts is read before it is advanced, so the new point
@@ -400,9 +400,9 @@ namespace LorlaRel.NDK
         FIsFixed = false;
         layerModified();
         DRAROVEL_Point3D ptg = _ptg;
-        if ( ExtentLock < DRAROVEL_LayerUpdateType.Stream && Layer != null )
+        if ( ExtentLock < DRAROVEL_Lock.gisLockProjection && Layer != null )
           Layer.Unproject3D_Ref( ref ptg );
-        if ( ExtentLock == DRAROVEL_LayerUpdateType.Disk )
+        if ( ExtentLock == DRAROVEL_Lock.gisLockNone )
           setExtentByPoint3D( ptg );
 
         FPoints.WriteDouble(GetNumPoints()*Marshal.SizeOf(typeof(DRAROVEL_Point)), ptg.X);
@@ -476,7 +476,7 @@ namespace LorlaRel.NDK
         res.X = FPoints.ReadDouble(_pos*Marshal.SizeOf(typeof(DRAROVEL_Point)));
         res.Y = FPoints.ReadDouble(_pos*Marshal.SizeOf(typeof(DRAROVEL_Point)) + 8);
 
-        if ( ExtentLock < DRAROVEL_LayerUpdateType.Stream && Layer != null )
+        if ( ExtentLock < DRAROVEL_Lock.gisLockProjection && Layer != null )
           Layer.Project_Ref( ref res );
       }
       return res;
@@ -500,7 +500,7 @@ namespace LorlaRel.NDK
         ptg.X = FPoints.ReadDouble(_pos*Marshal.SizeOf(typeof(DRAROVEL_Point)));
         ptg.Y = FPoints.ReadDouble(_pos*Marshal.SizeOf(typeof(DRAROVEL_Point)) + 8);
 
-        if ( ExtentLock < DRAROVEL_LayerUpdateType.Stream && Layer != null )
+        if ( ExtentLock < DRAROVEL_Lock.gisLockProjection && Layer != null )
           Layer.Project_Ref( ref ptg );
 
         _x = ptg.X;
@@ -570,7 +570,7 @@ namespace LorlaRel.NDK
         else
           ptg.M = 0.0;
 
-        if (     ( ExtentLock < DRAROVEL_LayerUpdateType.Stream )
+        if (     ( ExtentLock < DRAROVEL_Lock.gisLockProjection )
                &&  ( Layer != null )
            )
           Layer.Project3D_Ref( ref ptg );
@@ -662,7 +662,7 @@ namespace LorlaRel.NDK
                     GisParams.GetParamColor(this, prms.Color, prms.ColorEx),
                     GisParams.GetParamColor(this, prms.OutlineColor, prms.OutlineColorEx),
                     GisParams.GetParamRotate(this, prms.SymbolRotate, prms.SymbolRotateEx),
-                    0, DRAROVEL_LabelPositions.H0V0 , true
+                    0, DRAROVEL_LabelPositions.gisLabelPositionMiddleCenter , true
         );
         for (ii = 0; ii <= trnc.GetNumPoints() - 1; ii++)
         {
@@ -689,14 +689,14 @@ namespace LorlaRel.NDK
         Bitmap bmp;
         bmp = prms.Bitmap;
 
-        if (((int)prms.Pattern >= (int)DRAROVEL_BrushStyle.Horizontal) || (prms.Bitmap != null))
+        if (((int)prms.Pattern >= (int)DRAROVEL_BrushStyle.gisBsHorizontal) || (prms.Bitmap != null))
         {
           // The brush origin is pinned to the top-left corner of the projected extent, taken
           // modulo the bitmap size or 8 for hatch patterns. This keeps fills fixed to the shape
           // while the view scrolls: an origin of 21 with an 8-pixel bitmap becomes 5.
           DRAROVEL_Extent ext = ProjectedExtent;
-          int orgx = (int)((long)Math.Round((ext.XMin + hs) * zm) + xpos);
-          int orgy = (int)((long)Math.Round((-ext.YMax + vs) * zm) + ypos);
+          int orgx = (int)((long)System.Math.Round((ext.XMin + hs) * zm) + xpos);
+          int orgy = (int)((long)System.Math.Round((-ext.YMax + vs) * zm) + ypos);
           if ((bmp != null) && (bmp.Width * bmp.Height > 0))
             vwr.Canvas.SetBrushOrgEx((orgx % bmp.Width), (orgy % bmp.Height));
           else

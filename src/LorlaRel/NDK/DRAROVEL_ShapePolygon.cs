@@ -1987,7 +1987,7 @@ namespace LorlaRel.NDK
 						GisParams.GetParamColor( this, vars.Area.Color, vars.Area.ColorEx ),
 						GisParams.GetParamRotate( this, vars.Area.SymbolRotate, vars.Area.SymbolRotateEx ),
 						0,
-						DRAROVEL_LabelPositions.gisLabelPosCenter,
+						DRAROVEL_LabelPositions.gisLabelPositionMiddleCenter,
 						false
 					) ;
 
@@ -2102,7 +2102,7 @@ namespace LorlaRel.NDK
 						GisParams.GetParamColor( this, vars.Area.OutlineColor, vars.Area.OutlineColorEx ),
 						vars.Area.OutlineSymbolRotate,
 						vars.Area.OutlineSymbolGap,
-						DRAROVEL_LabelPositions.gisLabelPosInMiddleOfLine,
+						DRAROVEL_LabelPositions.gisLabelPositionMiddleCenter,
 						false
 					) ;
 					for ( i = 0 ; i <= shp.GetNumParts() - 1 ; i++ )

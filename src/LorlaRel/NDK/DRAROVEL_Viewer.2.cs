@@ -93,7 +93,7 @@ namespace LorlaRel.NDK
                                  break  ;
                 }
                 InitSelection();
-                CacheHandle = 0 ;
+                FCachedControl = 0 ;
                 // When only the top layers are redrawn on a DC, charts and labels-on-top of the
                 // cached layers must be drawn here, because the main loop will not visit those
                 // layers. All charts go first, so that every label sits above every chart.
@@ -140,7 +140,7 @@ namespace LorlaRel.NDK
                     }
                     // A nonzero handle means painting goes through the cache. PostCache runs only
                     // for a nonzero handle, and it runs even after an abort or an exception.
-                    CacheHandle = PrepareCache() ;
+                    FCachedControl = PrepareCache() ;
                     tr = fi;
                     ie = i;
                     for( j = tr ; j <= ie ; j++ ) {
@@ -181,12 +181,12 @@ namespace LorlaRel.NDK
                 }
                 finally {
                     DrawSelection() ;
-                    if ( CacheHandle != 0  )
-                        PostCache( CacheHandle ) ;
+                    if ( FCachedControl != 0  )
+                        PostCache( FCachedControl ) ;
                 }
                 // With a cache in use and any mode other than gisDrawTop, this call ends here, so
                 // neither editing points nor labels-on-top are drawn by it.
-                if ( ( CacheHandle != 0  )
+                if ( ( FCachedControl != 0  )
                    && ( DrawMode != LorlaRel.NDK.DRAROVEL_DrawMode.gisDrawTop
                      )
                    )
@@ -209,7 +209,7 @@ namespace LorlaRel.NDK
 
                 // Labels-on-top are drawn only when no cache handle was obtained. All charts in
                 // fi..i go first, then all labels, so no chart covers a label.
-                if (CacheHandle == 0) {
+                if (FCachedControl == 0) {
                   tr = fi;
                   ie = i;
                   for( j = tr ; j <= ie ; j++ ) {
@@ -845,7 +845,7 @@ namespace LorlaRel.NDK
                 h = (int)Math.Round((expe.YMax - expe.YMin) / (expe.XMax - expe.XMin) * w);
               // The extent is adjusted only after the pixel size is final, so the image and the
               // extent share one aspect.
-              expe = AdjustExtentToSize( expe, w, h ) ;
+              expe = GetExtentForSize( expe, w, h ) ;
 
               if ( ExtentNameMatches( ref extp, Strings.ResourceStrings.ResolveString( 32818 ) ) )
                 BigImage = new DRAROVEL_FileBMP(

@@ -166,7 +166,7 @@ namespace LorlaRel.NDK
       {
         device = _g.Device;
 
-        rect = _g.getClipRect();
+        rect = _g.getClipRect(true);
         // Canvas resolves through Device, so Device is switched to DeviceOld for the copy and
         // restored straight after.
         _g.Device = _g.DeviceOld;
@@ -295,7 +295,7 @@ namespace LorlaRel.NDK
       if (_g.BackgroundImage == null) {
           _g.Canvas.Brush.Style = DRAROVEL_BrushStyle.gisBsSolid;
           _g.Canvas.Brush.Color = _g.BackColor;
-          _g.Canvas.FillRect(_g.getClipRect());
+          _g.Canvas.FillRect(_g.getClipRect(true));
       }
 
 
@@ -375,7 +375,7 @@ namespace LorlaRel.NDK
 
       // Side effect: an invisible layer whose DormantMode is gisLayerDormant or higher in enum
       // order is made dormant here.
-      if (!isVisible && (_layer.DormantMode >= DRAROVEL_LayerDormantMode.gisLayerDormant)) _layer.Dormant();
+      if (!isVisible && (_layer.DormantMode >= DRAROVEL_LayerDormantMode.gisLayerDormantStandard)) _layer.Dormant();
 
       return isVisible;
     }

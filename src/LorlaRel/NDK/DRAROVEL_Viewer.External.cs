@@ -30,7 +30,7 @@ namespace LorlaRel.NDK
 		  
 			grd_ext = _extent;
 
-			TextHolder ext = new TextHolder();
+			App.TextValues.TextHolder ext = new App.TextValues.TextHolder();
 			ext.Text = GisDefs.GetFileExt(_path);
 
 			LabelsReg.Reset();
@@ -735,7 +735,7 @@ namespace LorlaRel.NDK
 			DRAROVEL_Device device = Device;
 			// Unlike Invalidate, this also skips the image device.
 			if( device == DRAROVEL_Device.gisDeviceBitmap ||
-				device == DRAROVEL_Device.gisDeviceImage  ||
+				device == DRAROVEL_Device.gisDeviceBigImage ||
 				device == DRAROVEL_Device.gisDeviceMetafile
 				) return;
 

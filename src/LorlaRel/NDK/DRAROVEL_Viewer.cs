@@ -13,7 +13,7 @@ namespace LorlaRel.NDK {
 			BusyStates = new Elrevia.Vcl.TStringList();
 			Hierarchy3 = new DRAROVEL_HierarchyManager();
 			Hierarchy3.Viewer = this;
-			MultiUserMode2 = global::LorlaRel.NDK.DRAROVEL_MultiUser.gisDefault;
+			MultiUserModeValue = global::LorlaRel.NDK.DRAROVEL_MultiUser.gisDefault;
 			PaintEnabled = true;
 			NeedsRecalc = false;
 			IncrementalPaintFlag = true;
@@ -42,11 +42,11 @@ namespace LorlaRel.NDK {
 			CodePage = 0;
 			OutCodePage = 0;
 			PrintTitleFont2 = new System.Drawing.Font(@"Arial", (float)18, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, DefaultCharSet);
-			TitleColor = System.Drawing.SystemColors.WindowText;
+			PrintTitleFontColorValue = System.Drawing.SystemColors.WindowText;
 			PrintSubtitleFont2 = new System.Drawing.Font(@"Times New Roman", (float)14, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, DefaultCharSet);
-			SubtitleColor = System.Drawing.SystemColors.WindowText;
+			PrintSubtitleFontColorValue = System.Drawing.SystemColors.WindowText;
 			PrintFooterFont2 = new System.Drawing.Font(@"Courier New", (float)10, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, DefaultCharSet);
-			NoteColor = System.Drawing.SystemColors.WindowText;
+			PrintFooterFontColorValue = System.Drawing.SystemColors.WindowText;
 			BigExtentMarginValue = -10;
 			iUponSave = 0;
 			CoordinateSystemChanged = false;

@@ -28,7 +28,7 @@ namespace LorlaRel.NDK {
 				return;
 
 			DRAROVEL_Point3D p1 = LorlaRel.NDK.Units.GisDefs.GisPoint3D(0,0,0,0); 
-			CurrentShape = (DRAROVEL_Shape)CreateShape(DRAROVEL_ShapeType.gisShapeTypePoint,DRAROVEL_DimensionType.gisDimensionTypeXYZ);
+			CurrentShape = (DRAROVEL_Shape)CreateShape(DRAROVEL_ShapeType.gisShapeTypePoint,DRAROVEL_DimensionType.gisDimensionTypeZ);
 			CurrentShape.Lock(DRAROVEL_Lock.gisLockProjection);
 			CurrentShape.AddPart();
 			CurrentShape.SetField(Strings.ResourceStrings.ResolveString(349618), VariantHelper.op_Implicit(Strings.ResourceStrings.ResolveString(349638)));
@@ -91,7 +91,7 @@ namespace LorlaRel.NDK {
 				return;
 
 			DRAROVEL_Point3D p1 = LorlaRel.NDK.Units.GisDefs.GisPoint3D(0,0,0,0); 
-			CurrentShape = (DRAROVEL_Shape)CreateShape(DRAROVEL_ShapeType.gisShapeTypePoint,DRAROVEL_DimensionType.gisDimensionTypeXYZ);
+			CurrentShape = (DRAROVEL_Shape)CreateShape(DRAROVEL_ShapeType.gisShapeTypePoint,DRAROVEL_DimensionType.gisDimensionTypeZ);
 			CurrentShape.Lock(DRAROVEL_Lock.gisLockProjection);
 			
 			CurrentShape.AddPart();
@@ -176,7 +176,7 @@ namespace LorlaRel.NDK {
 			if (IsGroupMatch(8, "") && !(TestAndMarkFlag(CurrentValue)))
 				return;
 
-			CurrentShape = (DRAROVEL_Shape)CreateShape(DRAROVEL_ShapeType.gisShapeTypeArc,DRAROVEL_DimensionType.gisDimensionTypeXYZ);
+			CurrentShape = (DRAROVEL_Shape)CreateShape(DRAROVEL_ShapeType.gisShapeTypeArc,DRAROVEL_DimensionType.gisDimensionTypeZ);
 			CurrentShape.Lock(DRAROVEL_Lock.gisLockProjection);
 			CurrentShape.AddPart();
 			CurrentShape.SetField(Strings.ResourceStrings.ResolveString(350014), VariantHelper.op_Implicit(Strings.ResourceStrings.ResolveString(350034)));

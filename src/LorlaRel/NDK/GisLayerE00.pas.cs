@@ -20,7 +20,7 @@ namespace LorlaRel.NDK
 			// Registers the E00 reader as a binary vector format that supports reading only. The
 			// factory instance is what builds layers for matching files. The three strings come
 			// from the resource table by id, so they change only by editing that table.
-			LorlaRel.NDK.Units.GisRegistredLayers.RegisterLayer(Strings.ResourceStrings.ResolveString(315650), Strings.ResourceStrings.ResolveString(315666), DRAROVEL_LayerE00.LayerE00Factory.Instance, Strings.ResourceStrings.ResolveString(315712), DRAROVEL_RegisteredLayerType.Vector, DRAROVEL_RegisteredFormatType.Binary, DRAROVEL_RegisteredOperations.Read, true);
+			LorlaRel.NDK.Units.GisRegistredLayers.RegisterLayer(Strings.ResourceStrings.ResolveString(315650), Strings.ResourceStrings.ResolveString(315666), DRAROVEL_LayerE00.LayerE00Factory.Instance, Strings.ResourceStrings.ResolveString(315712), DRAROVEL_RegisteredLayerType.gisRegisteredLayerTypeVector, DRAROVEL_RegisteredFormatType.gisRegisteredFormatTypeLocal, DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeRead, true);
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

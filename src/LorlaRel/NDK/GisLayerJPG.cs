@@ -69,8 +69,8 @@ namespace LorlaRel.NDK
 		{
 			// The first registration allows open, export and create and passes true. The second
 			// allows open only and passes false.
-			GisRegistredLayers.RegisterLayer(Strings.ResourceStrings.ResolveString(392934), Strings.ResourceStrings.ResolveString(392952), DRAROVEL_LayerJPG.LayerClassRef.LayerClassInstance, Strings.ResourceStrings.ResolveString(393012), DRAROVEL_RegisteredLayerType.RegisteredPixelType, DRAROVEL_RegisteredFormatType.RegisteredInternalType, DRAROVEL_RegisteredOperations.RegisteredOperation_Open | DRAROVEL_RegisteredOperations.RegisteredOperation_Export | DRAROVEL_RegisteredOperations.RegisteredOperation_Create, true);
-			GisRegistredLayers.RegisterLayer(Strings.ResourceStrings.ResolveString(393036), Strings.ResourceStrings.ResolveString(393052), DRAROVEL_LayerJPG.LayerClassRef.LayerClassInstance, Strings.ResourceStrings.ResolveString(393106), DRAROVEL_RegisteredLayerType.RegisteredPixelType, DRAROVEL_RegisteredFormatType.RegisteredInternalType, DRAROVEL_RegisteredOperations.RegisteredOperation_Open, false);
+			GisRegistredLayers.RegisterLayer(Strings.ResourceStrings.ResolveString(392934), Strings.ResourceStrings.ResolveString(392952), DRAROVEL_LayerJPG.LayerClassRef.LayerClassInstance, Strings.ResourceStrings.ResolveString(393012), DRAROVEL_RegisteredLayerType.gisRegisteredLayerTypePixel, DRAROVEL_RegisteredFormatType.gisRegisteredFormatTypeLocal, DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeRead | DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeWrite | DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeCreate, true);
+			GisRegistredLayers.RegisterLayer(Strings.ResourceStrings.ResolveString(393036), Strings.ResourceStrings.ResolveString(393052), DRAROVEL_LayerJPG.LayerClassRef.LayerClassInstance, Strings.ResourceStrings.ResolveString(393106), DRAROVEL_RegisteredLayerType.gisRegisteredLayerTypePixel, DRAROVEL_RegisteredFormatType.gisRegisteredFormatTypeLocal, DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeRead, false);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -19,7 +19,7 @@ namespace LorlaRel.NDK
             // Registers the KML layer factory as a local vector format that supports reading,
             // writing and creating layers. This must run before the mapping library can open KML
             // files by extension.
-            GisRegistredLayers.RegisterLayer(Strings.ResourceStrings.ResolveString(325366), Strings.ResourceStrings.ResolveString(325382), ((DRAROVEL_LayerAbstract.LayerAbstractClassInfo)(DRAROVEL_LayerKML.KmlLayerFactory.Instance)), Strings.ResourceStrings.ResolveString(325458), DRAROVEL_RegisteredLayerType.Vector, DRAROVEL_RegisteredFormatType.Local, (DRAROVEL_RegisteredOperations.Read | DRAROVEL_RegisteredOperations.Write | DRAROVEL_RegisteredOperations.Create), true);
+            GisRegistredLayers.RegisterLayer(Strings.ResourceStrings.ResolveString(325366), Strings.ResourceStrings.ResolveString(325382), ((DRAROVEL_LayerAbstract.LayerAbstractClassInfo)(DRAROVEL_LayerKML.KmlLayerFactory.Instance)), Strings.ResourceStrings.ResolveString(325458), DRAROVEL_RegisteredLayerType.gisRegisteredLayerTypeVector, DRAROVEL_RegisteredFormatType.gisRegisteredFormatTypeLocal, (DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeRead | DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeWrite | DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeCreate), true);
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -121,7 +121,7 @@ namespace LorlaRel.NDK
 			found = false;
 		
 			fin = new DRAROVEL_BufferedFileStream( _path, 
-											DRAROVEL_StreamMode.Open);
+											DRAROVEL_StreamMode.gisStreamRead);
 			try
 			{
 		

@@ -107,7 +107,7 @@ namespace LorlaRel.NDK
 		public static void SelfRegisterLayer(GisLayerS57ClassRef Self)
 		{
 			// Registers the format as native and read-only.
-			ct.RegisterLayer(Strings.ResourceStrings.ResolveString(371850), Strings.ResourceStrings.ResolveString(371866), DRAROVEL_LayerS57.LayerS57ClassRef.Instance, Strings.ResourceStrings.ResolveString(371894), LorlaRel.NDK.DRAROVEL_RegisteredLayerType.Normal, LorlaRel.NDK.DRAROVEL_RegisteredFormatType.Native, LorlaRel.NDK.DRAROVEL_RegisteredOperations.Read, false);
+			ct.RegisterLayer(Strings.ResourceStrings.ResolveString(371850), Strings.ResourceStrings.ResolveString(371866), DRAROVEL_LayerS57.LayerS57ClassRef.Instance, Strings.ResourceStrings.ResolveString(371894), LorlaRel.NDK.DRAROVEL_RegisteredLayerType.gisRegisteredLayerTypeVector, LorlaRel.NDK.DRAROVEL_RegisteredFormatType.gisRegisteredFormatTypeLocal, LorlaRel.NDK.DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeRead, false);
 		} // SelfRegisterLayer
 
 	} // Unit_GisLayerS57
@@ -175,10 +175,10 @@ namespace LorlaRel.NDK
 			subLayer.Params.Assign(Params);
 			subLayer.IgnoreShapeParams = IgnoreShapeParams;
 			SubLayers.Add(subLayer);
-			subLayer.AddFieldInternal(Strings.ResourceStrings.ResolveString(371920), DRAROVEL_FieldType.Number, 10, 0);
-			subLayer.AddFieldInternal(Strings.ResourceStrings.ResolveString(371932), DRAROVEL_FieldType.String, 1, 0);
-			subLayer.AddFieldInternal(Strings.ResourceStrings.ResolveString(371946), DRAROVEL_FieldType.String, 1, 0);
-			subLayer.AddFieldInternal(Strings.ResourceStrings.ResolveString(371970), DRAROVEL_FieldType.String, 1, 0);
+			subLayer.AddFieldInternal(Strings.ResourceStrings.ResolveString(371920), DRAROVEL_FieldType.gisFieldTypeNumber, 10, 0);
+			subLayer.AddFieldInternal(Strings.ResourceStrings.ResolveString(371932), DRAROVEL_FieldType.gisFieldTypeString, 1, 0);
+			subLayer.AddFieldInternal(Strings.ResourceStrings.ResolveString(371946), DRAROVEL_FieldType.gisFieldTypeString, 1, 0);
+			subLayer.AddFieldInternal(Strings.ResourceStrings.ResolveString(371970), DRAROVEL_FieldType.gisFieldTypeString, 1, 0);
 			subLayer.ParentLayer = this;
 			if(UseS57Draw)
 			{
@@ -281,9 +281,9 @@ namespace LorlaRel.NDK
 			// The field is added to this layer and to the shape's own layer, which is a sublayer
 			// once SetLayer has run. Attribute values are always stored as strings.
 			if(FindField(name) < 0)
-				AddFieldInternal(name, DRAROVEL_FieldType.String, 1, 0);
+				AddFieldInternal(name, DRAROVEL_FieldType.gisFieldTypeString, 1, 0);
 			if(CurrentShape.Layer.FindField(name) < 0)
-				CurrentShape.Layer.AddFieldInternal(name, DRAROVEL_FieldType.String, 1, 0);
+				CurrentShape.Layer.AddFieldInternal(name, DRAROVEL_FieldType.gisFieldTypeString, 1, 0);
 			CurrentShape.SetField(name, value);
 		} // OnAddAttribute
 
@@ -381,10 +381,10 @@ namespace LorlaRel.NDK
 				{
 					Viewer.BusyPrepare(this, Strings.ResourceStrings.ResolveString(372010));
 				}
-				AddFieldInternal(Strings.ResourceStrings.ResolveString(372024), DRAROVEL_FieldType.Number, 10, 0);
-				AddFieldInternal(Strings.ResourceStrings.ResolveString(372036), DRAROVEL_FieldType.String, 1, 0);
-				AddFieldInternal(Strings.ResourceStrings.ResolveString(372050), DRAROVEL_FieldType.String, 1, 0);
-				AddFieldInternal(Strings.ResourceStrings.ResolveString(372074), DRAROVEL_FieldType.String, 1, 0);
+				AddFieldInternal(Strings.ResourceStrings.ResolveString(372024), DRAROVEL_FieldType.gisFieldTypeNumber, 10, 0);
+				AddFieldInternal(Strings.ResourceStrings.ResolveString(372036), DRAROVEL_FieldType.gisFieldTypeString, 1, 0);
+				AddFieldInternal(Strings.ResourceStrings.ResolveString(372050), DRAROVEL_FieldType.gisFieldTypeString, 1, 0);
+				AddFieldInternal(Strings.ResourceStrings.ResolveString(372074), DRAROVEL_FieldType.gisFieldTypeString, 1, 0);
 				( S57File as DRAROVEL_FileS57 ).set_OnNewShape(new T_ExecNewShape(CreateNewShape));
 				( S57File as DRAROVEL_FileS57 ).set_OnEndShape(new T_ExecEndShape(BuildPolygonGeometry));
 				( S57File as DRAROVEL_FileS57 ).set_OnAddPart(new T_ExecAddPart(AddShapePart));

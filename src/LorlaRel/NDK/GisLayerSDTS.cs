@@ -22,8 +22,8 @@ namespace LorlaRel.NDK
 		{
 			// Both the vector and the raster reader are registered under one unit, so loading this
 			// unit makes both formats available. Only the read operation is offered for either.
-			GisRegistredLayers.RegisterLayer("F2D_SDTS", "FIPS 173 SDTS Vector", DRAROVEL_LayerSDTS_TVP.SdtsLayerClass.Instance, ";", DRAROVEL_RegisteredLayerType.ltVector, DRAROVEL_RegisteredFormatType.ftOpen, DRAROVEL_RegisteredOperations.roRead, false);
-			GisRegistredLayers.RegisterLayer("F2D_SDTSRaster", "FIPS 173 SDTS Raster", DRAROVEL_LayerSDTS_RPE.RasterLayerClassInfo.Instance, "|", DRAROVEL_RegisteredLayerType.ltRaster, DRAROVEL_RegisteredFormatType.ftOpen, DRAROVEL_RegisteredOperations.roRead, false);
+			GisRegistredLayers.RegisterLayer("F2D_SDTS", "FIPS 173 SDTS Vector", DRAROVEL_LayerSDTS_TVP.SdtsLayerClass.Instance, ";", DRAROVEL_RegisteredLayerType.gisRegisteredLayerTypeVector, DRAROVEL_RegisteredFormatType.gisRegisteredFormatTypeLocal, DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeRead, false);
+			GisRegistredLayers.RegisterLayer("F2D_SDTSRaster", "FIPS 173 SDTS Raster", DRAROVEL_LayerSDTS_RPE.RasterLayerClassInfo.Instance, "|", DRAROVEL_RegisteredLayerType.gisRegisteredLayerTypePixel, DRAROVEL_RegisteredFormatType.gisRegisteredFormatTypeLocal, DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeRead, false);
 		}
 		
 		/// <summary>
@@ -347,7 +347,7 @@ namespace LorlaRel.NDK
 										
 										// The shape is declared 2D, but Z is still passed through
 										// AddPoint3D.
-										shp = CreateShape(DRAROVEL_ShapeType.gisShapeTypePoint, DRAROVEL_DimensionType.gis2DDimension);
+										shp = CreateShape(DRAROVEL_ShapeType.gisShapeTypePoint, DRAROVEL_DimensionType.gisDimensionType2D);
 										
 										// Projection is locked while vertices are added, so the
 										// coordinates are stored as read.
@@ -366,7 +366,7 @@ namespace LorlaRel.NDK
 
 										oLine = (poFeature) as DRAROVEL_SDTSRawLine;
 										
-										shp = CreateShape(DRAROVEL_ShapeType.gisShapeTypeArc, DRAROVEL_DimensionType.gis2DDimension);
+										shp = CreateShape(DRAROVEL_ShapeType.gisShapeTypeArc, DRAROVEL_DimensionType.gisDimensionType2D);
 										
 										shp.Lock(DRAROVEL_Lock.gisLockProjection);
 										
@@ -388,7 +388,7 @@ namespace LorlaRel.NDK
 
 										oPoly = (poFeature) as DRAROVEL_SDTSRawPolygon;
 										
-										shp = CreateShape(DRAROVEL_ShapeType.gisShapeTypePolygon, DRAROVEL_DimensionType.gis2DDimension);
+										shp = CreateShape(DRAROVEL_ShapeType.gisShapeTypePolygon, DRAROVEL_DimensionType.gisDimensionType2D);
 										
 										{
 											System.Int32 _l = 0;

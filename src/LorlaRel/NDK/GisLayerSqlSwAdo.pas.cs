@@ -80,12 +80,12 @@ namespace LorlaRel.NDK
 
             // Clear the cursor's current shape before reading. If the geometry fetch below throws,
             // the caller then sees no shape rather than one left over from a previous row.
-            cursorSql[_cursor].CurrShape  = default (DRAROVEL_Shape);
+            cursorSql[_cursor].CurrentShape  = default (DRAROVEL_Shape);
             vBuf = oGisDB.sqlQueryGetGeomVAR( getCmdGEOMETRY(0), getCmdGEOUID(1), _cursor,  false );
             try 
             {
                 // If parsing throws, the assignment never happens, so tmpShape stays null. The
-                // failure is swallowed and the null branch below leaves CurrShape empty instead of
+                // failure is swallowed and the null branch below leaves CurrentShape empty instead of
                 // raising.
                 tmpShape = GisGeometryFactory.GisCreateShapeFromWKB( vBuf, null, null, false, 0, this );
             } 
@@ -98,7 +98,7 @@ namespace LorlaRel.NDK
             {
                 // The parsed shape is only a temporary. Its content is copied into the cursor's
                 // own per-type shape object, stamped with _uid, and the temporary is freed.
-                // CurrShape then points at that cursor-owned object, so the next read of the same
+                // CurrentShape then points at that cursor-owned object, so the next read of the same
                 // type on this cursor overwrites it.
                 switch (tmpShape.ShapeType)
                 {
@@ -106,55 +106,55 @@ namespace LorlaRel.NDK
                     {  
                         // Recreate must run before the temporary is freed, because it reads from
                         // tmpShape.
-                        cursorSql[_cursor].CurrPoint.Recreate(tmpShape, null, true, _uid, this);
+                        cursorSql[_cursor].PointShape.Recreate(tmpShape, null, true, _uid, this);
                         object obj;
                         obj = (object)tmpShape;GisDefs.FreeObject(ref obj);tmpShape=obj as DRAROVEL_Shape;
-                        cursorSql[_cursor].CurrShape  = cursorSql[_cursor].CurrPoint;
+                        cursorSql[_cursor].CurrentShape  = cursorSql[_cursor].PointShape;
                         break;
                     }
                     case DRAROVEL_ShapeType.gisShapeTypeMultiPoint :
                     {  
-                        cursorSql[_cursor].CurrMultiPoint.Recreate(tmpShape, null, true, _uid, this);
+                        cursorSql[_cursor].MultiPointShape.Recreate(tmpShape, null, true, _uid, this);
                         object obj;
                         obj = (object)tmpShape;GisDefs.FreeObject(ref obj);tmpShape=obj as DRAROVEL_Shape;
-                        cursorSql[_cursor].CurrShape  = cursorSql[_cursor].CurrMultiPoint;
+                        cursorSql[_cursor].CurrentShape  = cursorSql[_cursor].MultiPointShape;
                         break;
                     }
                     case DRAROVEL_ShapeType.gisShapeTypeArc :
                     {  
-                        cursorSql[_cursor].CurrArc.Recreate(tmpShape, null, true, _uid, this);
+                        cursorSql[_cursor].ArcShape.Recreate(tmpShape, null, true, _uid, this);
                         object obj;
                         obj = (object)tmpShape;GisDefs.FreeObject(ref obj);tmpShape=obj as DRAROVEL_Shape;
-                        cursorSql[_cursor].CurrShape  = cursorSql[_cursor].CurrArc;
+                        cursorSql[_cursor].CurrentShape  = cursorSql[_cursor].ArcShape;
                         break;
                     }
                     case DRAROVEL_ShapeType.gisShapeTypePolygon :
                     {  
-                        cursorSql[_cursor].CurrPolygon.Recreate(tmpShape, null, true, _uid, this);
+                        cursorSql[_cursor].PolygonShape.Recreate(tmpShape, null, true, _uid, this);
                         object obj;
                         obj = (object)tmpShape;GisDefs.FreeObject(ref obj);tmpShape=obj as DRAROVEL_Shape;
-                        cursorSql[_cursor].CurrShape  = cursorSql[_cursor].CurrPolygon;
+                        cursorSql[_cursor].CurrentShape  = cursorSql[_cursor].PolygonShape;
                         break;
                     }
                     case DRAROVEL_ShapeType.gisShapeTypeComplex :
                     {  
-                        cursorSql[_cursor].CurrComplex.Recreate(tmpShape, null, true, _uid, this);
+                        cursorSql[_cursor].ComplexShape.Recreate(tmpShape, null, true, _uid, this);
                         object obj;
                         obj = (object)tmpShape;GisDefs.FreeObject(ref obj);tmpShape=obj as DRAROVEL_Shape;
-                        cursorSql[_cursor].CurrShape  = cursorSql[_cursor].CurrComplex;
+                        cursorSql[_cursor].CurrentShape  = cursorSql[_cursor].ComplexShape;
                         break;
                     }
                     default :
                     {
                         // Any other shape type leaves the cursor without a current shape.
-                        cursorSql[_cursor].CurrShape  = default (DRAROVEL_Shape);
+                        cursorSql[_cursor].CurrentShape  = default (DRAROVEL_Shape);
                         break;
                     }
                 } // switch (tmpShape.ShapeType)
             }
             else
             {// tmpShape == null
-                cursorSql[_cursor].CurrShape  = default (DRAROVEL_Shape);
+                cursorSql[_cursor].CurrentShape  = default (DRAROVEL_Shape);
             }
         }
 
@@ -348,10 +348,10 @@ namespace LorlaRel.NDK
                 // Reload the shape only when the cursor holds none or holds a different uid.
                 // Shapes are matched by Uid alone. The same flag tells the database wrapper
                 // whether it must reread the field.
-                forceShape = cursorSql[_cursor].CurrShape  == default (DRAROVEL_Shape) || cursorSql[_cursor].CurrShape .Uid != shp.Uid;
+                forceShape = cursorSql[_cursor].CurrentShape  == default (DRAROVEL_Shape) || cursorSql[_cursor].CurrentShape .Uid != shp.Uid;
                 if (forceShape)
                 {
-                    cursorSql[_cursor].CurrShape  = GetShape(shp.Uid, _cursor);
+                    cursorSql[_cursor].CurrentShape  = GetShape(shp.Uid, _cursor);
                 }
                 result = oGisDB.sqlGetBindedField(_field, forceShape, _cursor);
             }

@@ -627,7 +627,7 @@ namespace LorlaRel.NDK
 				}
 				if (item == 1)
 				{
-					this.cursorSql[_cursor].CurrShape =
+					this.cursorSql[_cursor].currentShape =
 						this.GetShape( drarovel_Shape.Uid, _cursor );
 				}
 				LorlaRel.NDK.Units.GisLayerSqlSdoOci.SqlGetBindedField(
@@ -934,24 +934,24 @@ namespace LorlaRel.NDK
 			switch (drarovel_ShapeType)
 			{
 			case LorlaRel.NDK.DRAROVEL_ShapeType.gisShapeTypePoint:
-				this.cursorSql[_cursor].CurrPoint.Recreate(
+				this.cursorSql[_cursor].pointShape.Recreate(
 					null, null, false, this.ReadShapeUid( _cursor ), this );
-				drarovel_Shape = this.cursorSql[_cursor].CurrPoint;
+				drarovel_Shape = this.cursorSql[_cursor].pointShape;
 				break;
 			case LorlaRel.NDK.DRAROVEL_ShapeType.gisShapeTypeMultiPoint:
-				this.cursorSql[_cursor].CurrMultipoint.Recreate(
+				this.cursorSql[_cursor].multiPointShape.Recreate(
 					null, null, false, this.ReadShapeUid( _cursor ), this );
-				drarovel_Shape = this.cursorSql[_cursor].CurrMultipoint;
+				drarovel_Shape = this.cursorSql[_cursor].multiPointShape;
 				break;
 			case LorlaRel.NDK.DRAROVEL_ShapeType.gisShapeTypeArc:
-				this.cursorSql[_cursor].CurrArc.Recreate(
+				this.cursorSql[_cursor].arcShape.Recreate(
 					null, null, false, this.ReadShapeUid( _cursor ), this );
-				drarovel_Shape = this.cursorSql[_cursor].CurrArc;
+				drarovel_Shape = this.cursorSql[_cursor].arcShape;
 				break;
 			case LorlaRel.NDK.DRAROVEL_ShapeType.gisShapeTypePolygon:
-				this.cursorSql[_cursor].CurrPolygon.Recreate(
+				this.cursorSql[_cursor].polygonShape.Recreate(
 					null, null, false, this.ReadShapeUid( _cursor ), this );
-				drarovel_Shape = this.cursorSql[_cursor].CurrPolygon;
+				drarovel_Shape = this.cursorSql[_cursor].polygonShape;
 				break;
 			default:
 				drarovel_Shape = null;
@@ -1209,7 +1209,7 @@ namespace LorlaRel.NDK
 			text = LorlaRel.NDK.Units.GisDefs.ReplaceSQLToken(
 				text, global::Strings.ResourceStrings.ResolveString(567832),
 				this.IndexColumn );
-			this.cursorSql[_cursor].HasTokens =
+			this.cursorSql[_cursor].isForced =
 				LorlaRel.NDK.Units.GisDefs.TestSQLTokens(
 					text, global::Strings.ResourceStrings.ResolveString(567850));
 			string text2 = this.MapIndexParam( _de9i );
@@ -1240,7 +1240,7 @@ namespace LorlaRel.NDK
 				!this.IsSpatialIndex)
 			{
 				if (global::Elrevia.Delphi.Units.System.CompareStrings( text, "" ) == 0 ||
-					this.cursorSql[_cursor].HasTokens)
+					this.cursorSql[_cursor].isForced)
 				{
 					if (global::Elrevia.Delphi.Units.System.CompareStrings( this.ViewFeatures, "" ) == 0)
 					{
@@ -1302,7 +1302,7 @@ namespace LorlaRel.NDK
 						_scope, LorlaRel.NDK.Units.GisDefs.GisExtent(
 							-1E+37, -1E+37, 1E+37, 1E+37 ) );
 				if (global::Elrevia.Delphi.Units.System.CompareStrings( text, "" ) == 0 ||
-					this.cursorSql[_cursor].HasTokens )
+					this.cursorSql[_cursor].isForced )
 				{
 					if (global::Elrevia.Delphi.Units.System.CompareStrings( this.ViewFeatures, "" ) == 0)
 					{
@@ -1390,8 +1390,8 @@ namespace LorlaRel.NDK
 					sql = global::Elrevia.Vcl.Units.SysUtils.Format( sql11, array11 );
 				}
 			}
-			if (this.cursorSql[_cursor].OrderByUid ||
-				this.cursorSql[_cursor].HasTokens)
+			if (this.cursorSql[_cursor].isLocating ||
+				this.cursorSql[_cursor].isForced)
 			{
 				sql = string.Concat( sql,
 							global::Strings.ResourceStrings.ResolveString(570708 ),

@@ -78,7 +78,7 @@ namespace LorlaRel.NDK
       internal void StartPolygon()
       {
          if (coordinateDimension > 2)
-            currentShape = CreateShape(DRAROVEL_ShapeType.gisShapeTypeArc, DRAROVEL_DimensionType.gisDimensionTypeXYZ);
+            currentShape = CreateShape(DRAROVEL_ShapeType.gisShapeTypeArc, DRAROVEL_DimensionType.gisDimensionTypeZ);
          else
             currentShape = CreateShape(DRAROVEL_ShapeType.gisShapeTypeArc);
          currentShape.Lock(DRAROVEL_Lock.gisLockProjection);
@@ -89,7 +89,7 @@ namespace LorlaRel.NDK
       internal void StartArc()
       {
          if (coordinateDimension > 2)
-            currentShape = CreateShape(DRAROVEL_ShapeType.gisShapeTypeMultiPoint, DRAROVEL_DimensionType.gisDimensionTypeXYZ);
+            currentShape = CreateShape(DRAROVEL_ShapeType.gisShapeTypeMultiPoint, DRAROVEL_DimensionType.gisDimensionTypeZ);
          else
             currentShape = CreateShape(DRAROVEL_ShapeType.gisShapeTypeMultiPoint);
          currentShape.Lock(DRAROVEL_Lock.gisLockProjection);
@@ -99,7 +99,7 @@ namespace LorlaRel.NDK
       internal void StartComplex()
       {
          if (coordinateDimension > 2)
-            currentShape = CreateShape(DRAROVEL_ShapeType.gisShapeTypePolygon, DRAROVEL_DimensionType.gisDimensionTypeXYZ);
+            currentShape = CreateShape(DRAROVEL_ShapeType.gisShapeTypePolygon, DRAROVEL_DimensionType.gisDimensionTypeZ);
          else
             currentShape = CreateShape(DRAROVEL_ShapeType.gisShapeTypePolygon);
          currentShape.Lock(DRAROVEL_Lock.gisLockProjection);
@@ -115,7 +115,7 @@ namespace LorlaRel.NDK
       internal void StartMultiPoint()
       {
          if (coordinateDimension > 2)
-            currentShape = CreateShape(DRAROVEL_ShapeType.gisShapeTypeMultiPatch, DRAROVEL_DimensionType.gisDimensionTypeXYZ);
+            currentShape = CreateShape(DRAROVEL_ShapeType.gisShapeTypeMultiPatch, DRAROVEL_DimensionType.gisDimensionTypeZ);
          else
             currentShape = CreateShape(DRAROVEL_ShapeType.gisShapeTypeMultiPatch);
          currentShape.Lock(DRAROVEL_Lock.gisLockProjection);
@@ -1475,7 +1475,7 @@ namespace LorlaRel.NDK
          if (GisDefs.SafeFileExists(_path))
          {
             result = false;
-            DRAROVEL_BufferedFileStream stream = new DRAROVEL_BufferedFileStream(_path, DRAROVEL_StreamMode.gisStreamModeRead);
+            DRAROVEL_BufferedFileStream stream = new DRAROVEL_BufferedFileStream(_path, DRAROVEL_StreamMode.gisStreamRead);
             try
             {
                byte[] buffer = new byte[512];

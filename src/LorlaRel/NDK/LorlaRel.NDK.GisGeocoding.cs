@@ -67,7 +67,7 @@ namespace LorlaRel.NDK {
     /// </summary>
     internal TStringList SeenKeys ;
     /// <summary>
-    /// This holds one FieldMapping per alias. FirstText is the alias, SecondText/ThirdText are the
+    /// This holds one StringRecord per alias. FirstText is the alias, SecondText/ThirdText are the
     /// left from/to fields and FourthText/FifthText are the right ones.
     /// </summary>
     internal TObjectList FieldMappings ;
@@ -249,10 +249,10 @@ namespace LorlaRel.NDK {
       TStrings _defList
     )
     {
-      // This builds one FieldMapping per alias, in order of first appearance. An empty list keeps
+      // This builds one StringRecord per alias, in order of first appearance. An empty list keeps
       // the current mappings. The UniqueName key fills FieldNames instead of a mapping.
       IndexHolder _pos = default( IndexHolder ) ;
-      FieldMapping _map ;
+      StringRecord _map ;
       string _key, _value, _alias, _from, _to ;
       int _leftOnly, _rightOnly ;
       int _i, _j ;
@@ -304,7 +304,7 @@ namespace LorlaRel.NDK {
         _map = null ;
         for( _j = 0 ; _j < FieldMappings.Count ; _j++ )
         {
-          _map = FieldMappings[ _j ] as FieldMapping ;
+          _map = FieldMappings[ _j ] as StringRecord ;
           if( _map.FirstText == _alias )
             break ;
         }
@@ -312,7 +312,7 @@ namespace LorlaRel.NDK {
         // updated, so a later key for the same alias overwrites the sides it names.
         if( _j == FieldMappings.Count )
         {
-          _map = new FieldMapping() ;
+          _map = new StringRecord() ;
           FieldMappings.Add( _map ) ;
           _map.FirstText = _alias ;
         }
@@ -410,7 +410,7 @@ namespace LorlaRel.NDK {
         _next = 0 ;
         for( _i = 0 ; _i < FieldMappings.Count ; _i++ )
         {
-          _alias = ( FieldMappings[ _i ] as FieldMapping ).FirstText ;
+          _alias = ( FieldMappings[ _i ] as StringRecord ).FirstText ;
           _idx = _list.IndexOfName( _alias ) ;
           if( _idx >= 0 )
           {
@@ -1235,10 +1235,10 @@ namespace LorlaRel.NDK {
           {
             for( _h = 0 ; _h < FieldMappings.Count ; _h++ )
             {
-              _rec.Layer = FieldMappings[ _h ] as FieldMapping ;
-              if( ( FieldMappings[ _h ] as FieldMapping ).FirstText == _list[ _l ] )
+              _rec.Layer = FieldMappings[ _h ] as StringRecord ;
+              if( ( FieldMappings[ _h ] as StringRecord ).FirstText == _list[ _l ] )
               {
-                _rec.Layer = FieldMappings[ _h ] as FieldMapping ;
+                _rec.Layer = FieldMappings[ _h ] as StringRecord ;
                 break ;
               }
             }
@@ -1284,9 +1284,9 @@ namespace LorlaRel.NDK {
           {
             for( _h = 0 ; _h < FieldMappings.Count ; _h++ )
             {
-              if( ( FieldMappings[ _h ] as FieldMapping ).FirstText == _list[ _l ] )
+              if( ( FieldMappings[ _h ] as StringRecord ).FirstText == _list[ _l ] )
               {
-                _rec.Layer = FieldMappings[ _h ] as FieldMapping ;
+                _rec.Layer = FieldMappings[ _h ] as StringRecord ;
                 break ;
               }
             }
@@ -1386,9 +1386,9 @@ namespace LorlaRel.NDK {
           _ctx.Match = null ;
           for( _h = 0 ; _h < FieldMappings.Count ; _h++ )
           {
-            if( ( FieldMappings[ _h ] as FieldMapping ).FirstText == _list[ _p ] )
+            if( ( FieldMappings[ _h ] as StringRecord ).FirstText == _list[ _p ] )
             {
-              _ctx.Match = FieldMappings[ _h ] as FieldMapping ;
+              _ctx.Match = FieldMappings[ _h ] as StringRecord ;
               break ;
             }
           }
@@ -2910,13 +2910,13 @@ namespace LorlaRel.NDK {
       string         _alias
     )
     {
-      FieldMapping _map ;
+      StringRecord _map ;
       string       _result = "" ;
       int          _h ;
 
       for( _h = 0 ; _h < _geocode.FieldMappings.Count ; _h++ )
       {
-        _map = _geocode.FieldMappings[ _h ] as FieldMapping ;
+        _map = _geocode.FieldMappings[ _h ] as StringRecord ;
         if( _map.FirstText == _alias )
         {
           // Only an arc with side -1 reads the left from field. Points and other sides read the
@@ -2979,7 +2979,7 @@ namespace LorlaRel.NDK {
       _text = "" ;
       for( _h = 0 ; _h < _geocode.FieldMappings.Count ; _h++ )
       {
-        _rec.Layer = _geocode.FieldMappings[ _h ] as FieldMapping ;
+        _rec.Layer = _geocode.FieldMappings[ _h ] as StringRecord ;
         if( _rec.Layer.FirstText == _geocode.HouseNumberText )
         {
           _text = String.Concat( _text, _rec.Layer.FirstText, ResourceStrings.ResolveString( 645268 ), ResourceStrings.ResolveString( 645278 ) ) ;
@@ -3005,7 +3005,7 @@ namespace LorlaRel.NDK {
 
       for( _h = 0 ; _h < _geocode.FieldMappings.Count ; _h++ )
       {
-        _rec.Layer = _geocode.FieldMappings[ _h ] as FieldMapping ;
+        _rec.Layer = _geocode.FieldMappings[ _h ] as StringRecord ;
         if( _rec.Layer.FirstText == _geocode.HouseNumberText )
         {
           _text = String.Concat( _text, _rec.Layer.FirstText, ResourceStrings.ResolveString( 645352 ), ResourceStrings.ResolveString( 645362 ) ) ;
@@ -3274,7 +3274,7 @@ namespace LorlaRel.NDK {
       _text = "" ;
       for( _e = 0 ; _e < _geocode.FieldMappings.Count ; _e++ )
       {
-        _ctx.Match = _geocode.FieldMappings[ _e ] as FieldMapping ;
+        _ctx.Match = _geocode.FieldMappings[ _e ] as StringRecord ;
         if( _ctx.Match.FirstText == _geocode.HouseNumberText )
         {
           // QueryEx shows the number only for the sides whose range holds it.
@@ -3353,7 +3353,7 @@ namespace LorlaRel.NDK {
       _text = "" ;
       for( _e = 0 ; _e < _geocode.FieldMappings.Count ; _e++ )
       {
-        _ctx.Match = _geocode.FieldMappings[ _e ] as FieldMapping ;
+        _ctx.Match = _geocode.FieldMappings[ _e ] as StringRecord ;
         _val = GisDefs.VarToString( _ctx.Source.GetField( _ctx.Match.SecondText ) ) ;
         if( _ctx.Match.SecondText == _ctx.Match.FourthText )
         {
@@ -3586,7 +3586,7 @@ namespace LorlaRel.NDK {
           _ctx.Match = null ;
           for( _i = 0 ; _i < _geocode.FieldMappings.Count ; _i++ )
           {
-            _ctx.Match = _geocode.FieldMappings[ _i ] as FieldMapping ;
+            _ctx.Match = _geocode.FieldMappings[ _i ] as StringRecord ;
             if( _ctx.Match.FirstText == _geocode.HouseNumberText )
               break ;
           }
@@ -3724,7 +3724,7 @@ namespace LorlaRel.NDK {
       ref DRAROVEL_Shape  _shp
     )
     {
-      FieldMapping  _map = null ;
+      StringRecord  _map = null ;
       DRAROVEL_ShapeArc _arc ;
       int _result = 0 ;
       int _from, _to ;
@@ -3733,7 +3733,7 @@ namespace LorlaRel.NDK {
       _arc = _shp as DRAROVEL_ShapeArc ;
       for( _h = 0 ; _h < _geocode.FieldMappings.Count ; _h++ )
       {
-        _map = _geocode.FieldMappings[ _h ] as FieldMapping ;
+        _map = _geocode.FieldMappings[ _h ] as StringRecord ;
         if( _map.FirstText == _geocode.HouseNumberText )
           break ;
       }

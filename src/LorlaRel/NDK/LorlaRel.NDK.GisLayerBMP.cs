@@ -27,9 +27,9 @@ namespace LorlaRel.NDK
         @"Windows Bitmap files.", 
         DRAROVEL_LayerBMP.LayerBmpClass.SharedInstance, 
         @"*.bmp", 
-        DRAROVEL_RegisteredLayerType.gisRegisteredPixel, 
-        DRAROVEL_RegisteredFormatType.gisRegisteredReadOnly, 
-        DRAROVEL_RegisteredOperations.gisRegisteredOperationRead | DRAROVEL_RegisteredOperations.gisRegisteredOperationWrite | DRAROVEL_RegisteredOperations.gisRegisteredOperationCreate, 
+        DRAROVEL_RegisteredLayerType.gisRegisteredLayerTypePixel, 
+        DRAROVEL_RegisteredFormatType.gisRegisteredFormatTypeLocal, 
+        DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeRead | DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeWrite | DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeCreate, 
         true
       );
     }

@@ -727,7 +727,7 @@ public class DRAROVEL_LayerCSV: DRAROVEL_LayerVector
                                           GisDefs.GetTemporaryName(
                                                 Path
                                           ) ,
-                                          DRAROVEL_StreamMode.smCreate
+                                          DRAROVEL_StreamMode.gisStreamCreate
                                     ) ;
                                     fileStream.CodePage = CodePage ;
                                     fileStream.OutCodePage = OutCodePage ;
@@ -1311,7 +1311,7 @@ public class DRAROVEL_LayerCSV: DRAROVEL_LayerVector
         )
         {
             layer.FileStream = new DRAROVEL_BufferedFileStream(
-                  layer.Path , DRAROVEL_StreamMode.smRead
+                  layer.Path , DRAROVEL_StreamMode.gisStreamRead
             ) ;
             System.Int32 index ;
             System.Int32 commaCount ;
@@ -1431,7 +1431,7 @@ public class DRAROVEL_LayerCSV: DRAROVEL_LayerVector
             // The file is opened a second time. Both passes share the FileStream field, which is
             // freed in each pass's finally.
             layer.FileStream = new DRAROVEL_BufferedFileStream(
-                  layer.Path , DRAROVEL_StreamMode.smRead
+                  layer.Path , DRAROVEL_StreamMode.gisStreamRead
             ) ;
             System.Int32 index ;
             DRAROVEL_FieldInfo fieldInfo ;

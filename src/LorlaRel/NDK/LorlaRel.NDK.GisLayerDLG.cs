@@ -436,7 +436,7 @@ namespace LorlaRel.NDK
 		{
 			base.setUp();
 			if (Elrevia.Delphi.Units.System.CompareStrings(Path, "") != 0) {
-				dataStream = new DRAROVEL_BufferedFileStream(Path, DRAROVEL_StreamMode.gisStreamModeRead);
+				dataStream = new DRAROVEL_BufferedFileStream(Path, DRAROVEL_StreamMode.gisStreamRead);
 				TokenizerModels.TokenizerHolder tokens;
 				int count;
 				string line;
@@ -650,7 +650,7 @@ namespace LorlaRel.NDK
 					try {
 						// Records go to a temporary file first, so the existing file stays intact
 						// until the whole export has been written.
-						outputStream = new DRAROVEL_BufferedFileStream(LorlaRel.NDK.Units.GisDefs.GetTemporaryName(Path), DRAROVEL_StreamMode.gisStreamModeInsert);
+						outputStream = new DRAROVEL_BufferedFileStream(LorlaRel.NDK.Units.GisDefs.GetTemporaryName(Path), DRAROVEL_StreamMode.gisStreamAppend);
 						outputStream.CodePage = CodePage;
 						outputStream.OutCodePage = OutCodePage;
 					}

@@ -140,32 +140,32 @@ namespace LorlaRel.NDK
 			layer.CurrentShape.Lock(DRAROVEL_Lock.gisLockProjection);
 			layer.CurrentShape.AddPart();
 			{
-				layer.CurrentShape.SetField( Strings.ResourceStrings.ResolveString(352904), Elrevia.Vcl.VariantHelper.op_Implicit(entity.XvKOa3Df9));
+				layer.CurrentShape.SetField( Strings.ResourceStrings.ResolveString(352904), Elrevia.Vcl.VariantHelper.op_Implicit(entity.Name));
 				layer.CurrentShape.SetField( Strings.ResourceStrings.ResolveString(352928), Elrevia.Vcl.VariantHelper.op_Implicit(Strings.ResourceStrings.ResolveString(352948)));
-				layer.CurrentShape.SetField( Strings.ResourceStrings.ResolveString(352968), Elrevia.Vcl.VariantHelper.op_Implicit(entity.fkv));
+				layer.CurrentShape.SetField( Strings.ResourceStrings.ResolveString(352968), Elrevia.Vcl.VariantHelper.op_Implicit(entity.LayerName));
 				layer.CurrentShape.IsHidden = layer.IsHiddenLayer(layer.CurrentValue);
-				layer.CurrentShape.SetField( Strings.ResourceStrings.ResolveString(352990), Elrevia.Vcl.VariantHelper.op_Implicit(entity.L6prYZSy9));
-				layer.CurrentShape.SetField( Strings.ResourceStrings.ResolveString(353020), Elrevia.Vcl.VariantHelper.op_Implicit(entity.Nv7mYLOUM));
+				layer.CurrentShape.SetField( Strings.ResourceStrings.ResolveString(352990), Elrevia.Vcl.VariantHelper.op_Implicit(entity.Distance));
+				layer.CurrentShape.SetField( Strings.ResourceStrings.ResolveString(353020), Elrevia.Vcl.VariantHelper.op_Implicit(entity.Color));
 				// A non-zero colour number wins. Zero means the colour is resolved from the string
 				// instead.
-				if (entity.Nv7mYLOUM != 0)
+				if (entity.Color != 0)
 				{
-					layer.ApplyColor( "", entity.Nv7mYLOUM);
+					layer.ApplyColor( "", entity.Color);
 				}
 				else
 				{
-					layer.ApplyColor( entity.fkv, 0);
+					layer.ApplyColor( entity.LayerName, 0);
 				}
-				if (Elrevia.Delphi.Units.System.CompareStrings(entity.Kd25fBtie, "") != 0)
+				if (Elrevia.Delphi.Units.System.CompareStrings(entity.LineType, "") != 0)
 				{
-					layer.ApplyLineStyle( entity.Kd25fBtie);
+					layer.ApplyLineStyle( entity.LineType);
 				}
 				// The width text must be an integer string, because StrToInt raises otherwise.
 				// ApplyLineWidth has already run by then.
-				if (Elrevia.Delphi.Units.System.CompareStrings(entity.w6yQn4Jcq, "") != 0)
+				if (Elrevia.Delphi.Units.System.CompareStrings(entity.Code, "") != 0)
 				{
-					layer.ApplyLineWidth( entity.w6yQn4Jcq);
-					layer.CurrentShape.SetField( Strings.ResourceStrings.ResolveString(353042), Elrevia.Vcl.VariantHelper.op_Implicit(Elrevia.Vcl.Units.SysUtils.StrToInt(entity.w6yQn4Jcq)));
+					layer.ApplyLineWidth( entity.Code);
+					layer.CurrentShape.SetField( Strings.ResourceStrings.ResolveString(353042), Elrevia.Vcl.VariantHelper.op_Implicit(Elrevia.Vcl.Units.SysUtils.StrToInt(entity.Code)));
 				}
 			}
 		} // method end
@@ -182,18 +182,18 @@ namespace LorlaRel.NDK
 			layer.CurrentShape.SetField( Strings.ResourceStrings.ResolveString(353124), Elrevia.Vcl.VariantHelper.op_Implicit(profile.Path));
 			layer.CurrentShape.IsHidden = layer.IsHiddenLayer(layer.CurrentValue);
 			layer.CurrentShape.SetField( Strings.ResourceStrings.ResolveString(353146), Elrevia.Vcl.VariantHelper.op_Implicit(profile.Distance));
-			layer.CurrentShape.SetField( Strings.ResourceStrings.ResolveString(353176), Elrevia.Vcl.VariantHelper.op_Implicit(profile.Nv7mYLOUM));
-			if (profile.Nv7mYLOUM != 0)
+			layer.CurrentShape.SetField( Strings.ResourceStrings.ResolveString(353176), Elrevia.Vcl.VariantHelper.op_Implicit(profile.Count));
+			if (profile.Count != 0)
 			{
-				layer.ApplyColor( "", profile.Nv7mYLOUM);
+				layer.ApplyColor( "", profile.Count);
 			}
 			else
 			{
 				layer.ApplyColor( profile.Path, 0);
 			}
-			if (Elrevia.Delphi.Units.System.CompareStrings(profile.Kd25fBtie, "") != 0)
+			if (Elrevia.Delphi.Units.System.CompareStrings(profile.Description, "") != 0)
 			{
-				layer.ApplyLineStyle( profile.Kd25fBtie);
+				layer.ApplyLineStyle( profile.Description);
 			}
 			if (Elrevia.Delphi.Units.System.CompareStrings(profile.Code, "") != 0)
 			{

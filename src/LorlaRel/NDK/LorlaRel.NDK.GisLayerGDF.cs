@@ -23,9 +23,9 @@ namespace LorlaRel.NDK {
                 Strings.ResourceStrings.ResolveString(358018),
                 DRAROVEL_LayerGDF.LayerGdfClassInfo.Instance,
                 Strings.ResourceStrings.ResolveString(358064),
-                DRAROVEL_RegisteredLayerType.Vector,
-                DRAROVEL_RegisteredFormatType.Filebase,
-                DRAROVEL_RegisteredOperations.OpenExisting,
+                DRAROVEL_RegisteredLayerType.gisRegisteredLayerTypeVector,
+                DRAROVEL_RegisteredFormatType.gisRegisteredFormatTypeLocal,
+                DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeRead,
                 false
             );
         }

@@ -69,7 +69,7 @@ namespace LorlaRel.NDK {
           {
             try {
               fileStream = new
-                           DRAROVEL_BufferedFileStream( fileName , DRAROVEL_StreamMode.tsmRead ) ;
+                           DRAROVEL_BufferedFileStream( fileName , DRAROVEL_StreamMode.gisStreamRead ) ;
               testFormat(  ) ;
               setHdrInfo(  ) ;
             }

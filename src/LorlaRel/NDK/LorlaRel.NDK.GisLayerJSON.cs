@@ -26,9 +26,9 @@ namespace LorlaRel.NDK
         @"JSON text file with simple features.", 
         DRAROVEL_LayerJSON.LayerJsonClass.SharedInstance, 
         @"*.json", 
-        DRAROVEL_RegisteredLayerType.gisRegisteredVector, 
-        DRAROVEL_RegisteredFormatType.gisRegisteredReadOnly, 
-        DRAROVEL_RegisteredOperations.gisRegisteredOperationRead | DRAROVEL_RegisteredOperations.gisRegisteredOperationWrite | DRAROVEL_RegisteredOperations.gisRegisteredOperationCreate, 
+        DRAROVEL_RegisteredLayerType.gisRegisteredLayerTypeVector, 
+        DRAROVEL_RegisteredFormatType.gisRegisteredFormatTypeLocal, 
+        DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeRead | DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeWrite | DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeCreate, 
         false
       );
     }

@@ -122,7 +122,7 @@ namespace LorlaRel.NDK
 				// The coordinate system is set before base.initProjection so that the base setup
 				// works with it.
 				ApplyCoordinateSystem();
-				base.initProjection();
+				base.setUp();
 				if (LorlaRel.NDK.Units.GisDefs.SafeFileExists(Path))
 				{
 					FAge = LorlaRel.NDK.Units.GisDefs.GisFileAge(Path);
@@ -135,9 +135,9 @@ namespace LorlaRel.NDK
 			}
 		}
 
-		protected internal override void initProjection()
+		protected internal override void setUp()
 		{
-			base.initProjection();
+			base.setUp();
 			oTransfer = new DRAROVEL_SDTSTransfer();
 			if (oTransfer.Open(Path))
 			{
@@ -157,7 +157,7 @@ namespace LorlaRel.NDK
 			}
 		}
 
-		protected internal override int FillLineBuffer(ref byte[] _buffer, int _offset, int _linenr, int
+		protected internal override int GetRawLine(ref byte[] _buffer, int _offset, int _linenr, int
 			 _start, int _bytes)
 		{
 			byte[] buffer = default(byte[]);
@@ -271,7 +271,7 @@ namespace LorlaRel.NDK
 			}
 		}
 
-		protected internal override bool GetPointValue(TPoint _pt, double[] _ar)
+		protected internal override bool ContainsPoint(TPoint _pt, double[] _ar)
 		{
 			bool result;
 			byte[] buffer = default(byte[]);
@@ -282,7 +282,7 @@ namespace LorlaRel.NDK
 				if (dataSize == 2)
 				{
 					// Two-byte cells are decoded low byte first, as an unsigned value, so here a
-					// raw 0xFFFF gives 65535, while FillLineBuffer reads the same bytes as a
+					// raw 0xFFFF gives 65535, while GetRawLine reads the same bytes as a
 					// signed -1.
 					_ar[0] = (uint)(buffer[0] + (buffer[1] << 8));
 				}
@@ -298,7 +298,7 @@ namespace LorlaRel.NDK
 			return result;
 		}
 
-		protected internal override int ReadLineValues(ref float[] _buffer, int _linenr, int _startIdx
+		protected internal override int GetGridValues(ref float[] _buffer, int _linenr, int _startIdx
 			, int _count)
 		{
 			int ptr;
@@ -314,7 +314,7 @@ namespace LorlaRel.NDK
 					ptr = (int)(_startIdx * dataSize);
 					for (int idx = _startIdx; idx <= _startIdx + _count - 1; idx++)
 					{
-						// Same unsigned low-byte-first decoding as GetPointValue.
+						// Same unsigned low-byte-first decoding as ContainsPoint.
 						_buffer[xx] = (float)(uint)(temp[ptr] + (temp[ptr + 1] << 8));
 						ptr = (ptr + dataSize);
 						xx++;

@@ -38,7 +38,7 @@ namespace LorlaRel.NDK
         {
             bool noShape = false;
             
-            this.cursorSql[_cursor].oCurShp = null;
+            this.cursorSql[_cursor].CurrentShape = null;
             if (this.isBlob || this.isKatmai)
             {
                 this.GeometryVariant = this.oGisDB.sqlQueryGetGeomVAR(this.getCmdGEOMETRY(), "", _cursor, this.isKatmai);
@@ -48,12 +48,12 @@ namespace LorlaRel.NDK
                     // and the type dispatch below is then skipped.
                     try
                     {
-                        this.cursorSql[_cursor].oCurShp = LorlaRel.NDK.Units.GisGeometryFactory.GisCreateShapeFromWKB(this.GeometryVariant, null, null, false, 0, null);
+                        this.cursorSql[_cursor].CurrentShape = LorlaRel.NDK.Units.GisGeometryFactory.GisCreateShapeFromWKB(this.GeometryVariant, null, null, false, 0, null);
                     }
                     catch (Exception E)
                     {
                         Elrevia.Delphi.Units.System.ExceptionObject = E;
-                        this.cursorSql[_cursor].oCurShp = null;
+                        this.cursorSql[_cursor].CurrentShape = null;
                         
                         Elrevia.Delphi.Units.System.ExceptionObject = null;
                     }
@@ -67,12 +67,12 @@ namespace LorlaRel.NDK
                 // As with binary geometry, unparsable text yields a null shape.
                 try
                 {
-                    this.cursorSql[_cursor].oCurShp = LorlaRel.NDK.Units.GisGeometryFactory.GisCreateShapeFromWKT(LorlaRel.NDK.Units.GisDefs.VarToString(Elrevia.Vcl.OleVariantHelper.op_Implicit(this.GeometryVariant)), null, null, false, 0, null);
+                    this.cursorSql[_cursor].CurrentShape = LorlaRel.NDK.Units.GisGeometryFactory.GisCreateShapeFromWKT(LorlaRel.NDK.Units.GisDefs.VarToString(Elrevia.Vcl.OleVariantHelper.op_Implicit(this.GeometryVariant)), null, null, false, 0, null);
                 }
                 catch (Exception E)
                 {
                     Elrevia.Delphi.Units.System.ExceptionObject = E;
-                    this.cursorSql[_cursor].oCurShp = null;
+                    this.cursorSql[_cursor].CurrentShape = null;
                     
                     Elrevia.Delphi.Units.System.ExceptionObject = null;
                 }
@@ -99,38 +99,38 @@ namespace LorlaRel.NDK
                     switch (dim)
                     {
                         case 1:
-                            this.cursorSql[_cursor].oCurShp = new DRAROVEL_ShapePoint(null, null, false, _uid, this);
+                            this.cursorSql[_cursor].CurrentShape = new DRAROVEL_ShapePoint(null, null, false, _uid, this);
                             
                             break;
                         
                         case 2:
-                            this.cursorSql[_cursor].oCurShp = new DRAROVEL_ShapeArc(null, null, false, _uid, this);
+                            this.cursorSql[_cursor].CurrentShape = new DRAROVEL_ShapeArc(null, null, false, _uid, this);
                             
                             break;
                         
                         case 3:
-                            this.cursorSql[_cursor].oCurShp = new DRAROVEL_ShapePolygon(null, null, false, _uid, this);
+                            this.cursorSql[_cursor].CurrentShape = new DRAROVEL_ShapePolygon(null, null, false, _uid, this);
                             
                             break;
                     }
                     
                     // An unknown DIMENSION still gets a polygon so the rows can be consumed and
                     // the cursor advanced. That shape is reset after reading.
-                    noShape = this.cursorSql[_cursor].oCurShp == null;
+                    noShape = this.cursorSql[_cursor].CurrentShape == null;
                     if (noShape)
                     {
-                        this.cursorSql[_cursor].oCurShp = new DRAROVEL_ShapePolygon(null, null, false, _uid, this);
+                        this.cursorSql[_cursor].CurrentShape = new DRAROVEL_ShapePolygon(null, null, false, _uid, this);
                     }
                     
                     // Starts at 1, so field 0 is not copied.
                     for (int i = 1; i <= this.Fields.Count - 1; i++)
                     {
-                        this.cursorSql[_cursor].oCurShp.SetField(this.FieldInfo(i).NewName, this.cursorSql[_cursor].oCurShp.GetFieldEx(this.FieldInfo(i).Name));
+                        this.cursorSql[_cursor].CurrentShape.SetField(this.FieldInfo(i).NewName, this.cursorSql[_cursor].CurrentShape.GetFieldEx(this.FieldInfo(i).Name));
                     }
                     
                     // The internal lock is held while parts and points are added and is released
                     // after the last row of the shape.
-                    this.cursorSql[_cursor].oCurShp.Lock(DRAROVEL_Lock.gisLockInternal);
+                    this.cursorSql[_cursor].CurrentShape.Lock(DRAROVEL_Lock.gisLockInternal);
                     int lastUid = LorlaRel.NDK.Units.GisDefs.VarToInt32(this.oGisDB.sqlQueryGetField(this.sqlQueryNameGEOUID(_cursor), _cursor));
                     
                     int curUid = lastUid;
@@ -146,7 +146,7 @@ namespace LorlaRel.NDK
                         // is 0. Each later change of PART_ID opens another part.
                         if (lastPart != part)
                         {
-                            this.cursorSql[_cursor].oCurShp.AddPart();
+                            this.cursorSql[_cursor].CurrentShape.AddPart();
                         }
                         
                         lastPart = part;
@@ -163,7 +163,7 @@ namespace LorlaRel.NDK
                             // valueMaxPPR points.
                             if (!Elrevia.Vcl.Units.Variants.VarIsNull(CurXvt) && !Elrevia.Vcl.Units.Variants.VarIsNull(CurYvt))
                             {
-                                this.cursorSql[_cursor].oCurShp.AddPoint(LorlaRel.NDK.Units.GisDefs.GisPoint(LorlaRel.NDK.Units.GisDefs.VarToDouble(CurXvt), LorlaRel.NDK.Units.GisDefs.VarToDouble(CurYvt)));
+                                this.cursorSql[_cursor].CurrentShape.AddPoint(LorlaRel.NDK.Units.GisDefs.GisPoint(LorlaRel.NDK.Units.GisDefs.VarToDouble(CurXvt), LorlaRel.NDK.Units.GisDefs.VarToDouble(CurYvt)));
                             }
                             else
                             {
@@ -178,81 +178,81 @@ namespace LorlaRel.NDK
                         }
                     }
                     
-                    this.cursorSql[_cursor].oCurShp.Unlock();
+                    this.cursorSql[_cursor].CurrentShape.Unlock();
                 }
             }
             
-            if (this.cursorSql[_cursor].oCurShp != null)
+            if (this.cursorSql[_cursor].CurrentShape != null)
             {
                 if (noShape)
                 {
-                    this.cursorSql[_cursor].oCurShp.Reset();
+                    this.cursorSql[_cursor].CurrentShape.Reset();
                 }
                 
-                DRAROVEL_ShapeType st = this.cursorSql[_cursor].oCurShp.ShapeType;
+                DRAROVEL_ShapeType st = this.cursorSql[_cursor].CurrentShape.ShapeType;
                 
                 // The parsed shape is copied into the cursor's reusable shape of the same type,
                 // and then the parsed one is freed. Recreate must run before FreeObject because it
-                // reads from oCurShp. The shape left on the cursor is therefore shared and is
+                // reads from CurrentShape. The shape left on the cursor is therefore shared and is
                 // rebuilt by the next fetch on that cursor.
                 switch (st)
                 {
                     case DRAROVEL_ShapeType.gisShapeTypePoint:
-                        this.cursorSql[_cursor].oTempPoint.Recreate(this.cursorSql[_cursor].oCurShp, null, false, _uid, this);
+                        this.cursorSql[_cursor].PointShape.Recreate(this.cursorSql[_cursor].CurrentShape, null, false, _uid, this);
                         {
-                            object oo = this.cursorSql[_cursor].oCurShp;
+                            object oo = this.cursorSql[_cursor].CurrentShape;
                             
                             LorlaRel.NDK.Units.GisDefs.FreeObject(ref oo);
-                            this.cursorSql[_cursor].oCurShp = oo as DRAROVEL_Shape;
+                            this.cursorSql[_cursor].CurrentShape = oo as DRAROVEL_Shape;
                         }
                         
-                        this.cursorSql[_cursor].oCurShp = this.cursorSql[_cursor].oTempPoint;
+                        this.cursorSql[_cursor].CurrentShape = this.cursorSql[_cursor].PointShape;
                         
                         break;
                         
                     case DRAROVEL_ShapeType.gisShapeTypeMultiPoint:
-                        this.cursorSql[_cursor].oTempMultipoint.Recreate(this.cursorSql[_cursor].oCurShp, null, false, _uid, this);
+                        this.cursorSql[_cursor].MultiPointShape.Recreate(this.cursorSql[_cursor].CurrentShape, null, false, _uid, this);
                         {
-                            object oo = this.cursorSql[_cursor].oCurShp;
+                            object oo = this.cursorSql[_cursor].CurrentShape;
                             
                             LorlaRel.NDK.Units.GisDefs.FreeObject(ref oo);
-                            this.cursorSql[_cursor].oCurShp = oo as DRAROVEL_Shape;
+                            this.cursorSql[_cursor].CurrentShape = oo as DRAROVEL_Shape;
                         }
                         
-                        this.cursorSql[_cursor].oCurShp = this.cursorSql[_cursor].oTempMultipoint;
+                        this.cursorSql[_cursor].CurrentShape = this.cursorSql[_cursor].MultiPointShape;
                         
                         break;
                         
                     case DRAROVEL_ShapeType.gisShapeTypeArc:
-                        this.cursorSql[_cursor].oTempArc.Recreate(this.cursorSql[_cursor].oCurShp, null, false, _uid, this);
+                        this.cursorSql[_cursor].ArcShape.Recreate(this.cursorSql[_cursor].CurrentShape, null, false, _uid, this);
                         {
-                            object oo = this.cursorSql[_cursor].oCurShp;
+                            object oo = this.cursorSql[_cursor].CurrentShape;
                             
                             LorlaRel.NDK.Units.GisDefs.FreeObject(ref oo);
-                            this.cursorSql[_cursor].oCurShp = oo as DRAROVEL_Shape;
+                            this.cursorSql[_cursor].CurrentShape = oo as DRAROVEL_Shape;
                         }
                         
-                        this.cursorSql[_cursor].oCurShp = this.cursorSql[_cursor].oTempArc;
+                        this.cursorSql[_cursor].CurrentShape = this.cursorSql[_cursor].ArcShape;
                         
                         break;
                         
                     case DRAROVEL_ShapeType.gisShapeTypePolygon:
-                        this.cursorSql[_cursor].oTempPolygon.Recreate(this.cursorSql[_cursor].oCurShp, null, false, _uid, this);
+                        this.cursorSql[_cursor].PolygonShape.Recreate(this.cursorSql[_cursor].CurrentShape, null, false, _uid, this);
                         {
-                            object oo = this.cursorSql[_cursor].oCurShp;
+                            object oo = this.cursorSql[_cursor].CurrentShape;
                             
                             LorlaRel.NDK.Units.GisDefs.FreeObject(ref oo);
-                            this.cursorSql[_cursor].oCurShp = oo as DRAROVEL_Shape;
+                            this.cursorSql[_cursor].CurrentShape = oo as DRAROVEL_Shape;
                         }
                         
-                        this.cursorSql[_cursor].oCurShp = this.cursorSql[_cursor].oTempPolygon;
+                        this.cursorSql[_cursor].CurrentShape = this.cursorSql[_cursor].PolygonShape;
                         
                         break;
                         
                     // Shape types other than point, multipoint, arc and polygon leave the cursor
                     // with no shape.
                     default:
-                        this.cursorSql[_cursor].oCurShp = null;
+                        this.cursorSql[_cursor].CurrentShape = null;
                         
                         break;
                 }
@@ -477,7 +477,7 @@ namespace LorlaRel.NDK
                 bool mustFetch;
                 // The shape is fetched again only when the cursor holds a different uid. mustFetch
                 // also tells the database whether the bound values must be reread.
-                if ((this.cursorSql[_cursor].oCurShp != null) && (this.cursorSql[_cursor].oCurShp.Uid == shp.Uid))
+                if ((this.cursorSql[_cursor].CurrentShape != null) && (this.cursorSql[_cursor].CurrentShape.Uid == shp.Uid))
                 {
                     mustFetch = false;
                 }
@@ -488,7 +488,7 @@ namespace LorlaRel.NDK
                 
                 if (mustFetch)
                 {
-                    this.cursorSql[_cursor].oCurShp = ((DRAROVEL_LayerSqlOgisAbstract)this).GetShape(shp.Uid, _cursor);
+                    this.cursorSql[_cursor].CurrentShape = ((DRAROVEL_LayerSqlOgisAbstract)this).GetShape(shp.Uid, _cursor);
                 }
                 
                 Result = this.oGisDB.sqlGetBindedField(_field, mustFetch, _cursor);
@@ -605,7 +605,7 @@ namespace LorlaRel.NDK
     namespace Units
     {
         [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerSqlOgisAdo")]
-        public class GisLayerSqlOgisAdo
+        public partial class GisLayerSqlOgisAdo
         {
         }
     }

@@ -73,9 +73,9 @@ namespace LorlaRel.NDK
                 "SQL OpenGIS providers (requires ADO enabled database)",
                 DRAROVEL_LayerSqlOgisAdo.ClassInfo2.Instance407,
                 ".SQL",
-                DRAROVEL_RegisteredLayerType.Valid,
-                DRAROVEL_RegisteredFormatType.File,
-                DRAROVEL_RegisteredOperations.Import | DRAROVEL_RegisteredOperations.Export | DRAROVEL_RegisteredOperations.Convert,
+                DRAROVEL_RegisteredLayerType.gisRegisteredLayerTypeVector,
+                DRAROVEL_RegisteredFormatType.gisRegisteredFormatTypeServer,
+                DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeRead | DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeWrite | DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeCreate,
                 true
             );
         }

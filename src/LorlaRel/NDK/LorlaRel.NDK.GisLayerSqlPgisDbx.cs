@@ -61,40 +61,40 @@ namespace LorlaRel.NDK
 		}	
 		
 		/// <summary>
-		/// Builds the shape for _uid in the cursor's gfq slot. If the geometry is missing,
-		/// unparsable or of an unhandled type, gfq ends as null rather than raising.
+		/// Builds the shape for _uid in the cursor's Candidate slot. If the geometry is missing,
+		/// unparsable or of an unhandled type, Candidate ends as null rather than raising.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal override void sqlQueryGetGeometry( [In] Int32 _uid, [In] DRAROVEL_ShapeType _shapetype, [In] Int32 _cursor )
 		{
-			cursorSql[_cursor].gfq = null;
+			cursorSql[_cursor].Candidate = null;
 			Object local1 = readGeometry( oGisDB.sqlQueryGetGeomVAR( getCmdGEOMETRY(), "", _cursor, true ), oGisDB.sqlQueryGeometryIsText( _cursor ) );
-			Object local2 = cursorSql[_cursor].gfq;
+			Object local2 = cursorSql[_cursor].Candidate;
 			GisDefs.FreeObject(ref local2);
-			cursorSql[_cursor].gfq = local2 as DRAROVEL_Shape;
-			// A parse failure is swallowed and leaves gfq null, so one bad geometry does not abort
+			cursorSql[_cursor].Candidate = local2 as DRAROVEL_Shape;
+			// A parse failure is swallowed and leaves Candidate null, so one bad geometry does not abort
 			// the read.
 			try
 			{
-				cursorSql[_cursor].gfq = GisGeometryFactory.GisCreateShapeFromWKB(local1);
+				cursorSql[_cursor].Candidate = GisGeometryFactory.GisCreateShapeFromWKB(local1);
 			}
 			catch( Exception Ethandle )
 			{
 				Exception E = Ethandle;
 				Elrevia.Delphi.Units.System.ExceptionObject = E;
-				cursorSql[_cursor].gfq = null;
+				cursorSql[_cursor].Candidate = null;
 				Elrevia.Delphi.Units.System.ExceptionObject = null;
 			}
-			if( cursorSql[_cursor].gfq != null ) {
+			if( cursorSql[_cursor].Candidate != null ) {
 				// Recreate copies the parsed shape into the cursor's reusable object for that
-				// type. Only after that is the temporary freed and gfq pointed at the reused
+				// type. Only after that is the temporary freed and Candidate pointed at the reused
 				// object, because freeing first would hand Recreate a released shape.
-				switch( cursorSql[_cursor].gfq.ShapeType ) {
-					case DRAROVEL_ShapeType.gisShapeTypePoint: cursorSql[_cursor].QydZScvXV.Recreate( cursorSql[_cursor].gfq, null, false, _uid, (LorlaRel.NDK.DRAROVEL_LayerVector)(this) ); Object local3 = cursorSql[_cursor].gfq; GisDefs.FreeObject(ref local3); cursorSql[_cursor].gfq = local3 as DRAROVEL_Shape; cursorSql[_cursor].gfq = cursorSql[_cursor].QydZScvXV; break;
-					case DRAROVEL_ShapeType.gisShapeTypeMultiPoint: cursorSql[_cursor].aBa2DUPgp.Recreate( cursorSql[_cursor].gfq, null, false, _uid, (LorlaRel.NDK.DRAROVEL_LayerVector)(this) ); Object local4 = cursorSql[_cursor].gfq; GisDefs.FreeObject(ref local4); cursorSql[_cursor].gfq = local4 as DRAROVEL_Shape; cursorSql[_cursor].gfq = cursorSql[_cursor].aBa2DUPgp; break;
-					case DRAROVEL_ShapeType.gisShapeTypeArc: cursorSql[_cursor].UBtGrh5T6.Recreate( cursorSql[_cursor].gfq, null, false, _uid, (LorlaRel.NDK.DRAROVEL_LayerVector)(this) ); Object local5 = cursorSql[_cursor].gfq; GisDefs.FreeObject(ref local5); cursorSql[_cursor].gfq = local5 as DRAROVEL_Shape; cursorSql[_cursor].gfq = cursorSql[_cursor].UBtGrh5T6; break;
-					case DRAROVEL_ShapeType.gisShapeTypePolygon: cursorSql[_cursor].jMkNt1BuG.Recreate( cursorSql[_cursor].gfq, null, false, _uid, (LorlaRel.NDK.DRAROVEL_LayerVector)(this) ); Object local6 = cursorSql[_cursor].gfq; GisDefs.FreeObject(ref local6); cursorSql[_cursor].gfq = local6 as DRAROVEL_Shape; cursorSql[_cursor].gfq = cursorSql[_cursor].jMkNt1BuG; break;
-					default: cursorSql[_cursor].gfq = null; break;
+				switch( cursorSql[_cursor].Candidate.ShapeType ) {
+					case DRAROVEL_ShapeType.gisShapeTypePoint: cursorSql[_cursor].PointShape.Recreate( cursorSql[_cursor].Candidate, null, false, _uid, (LorlaRel.NDK.DRAROVEL_LayerVector)(this) ); Object local3 = cursorSql[_cursor].Candidate; GisDefs.FreeObject(ref local3); cursorSql[_cursor].Candidate = local3 as DRAROVEL_Shape; cursorSql[_cursor].Candidate = cursorSql[_cursor].PointShape; break;
+					case DRAROVEL_ShapeType.gisShapeTypeMultiPoint: cursorSql[_cursor].MultiPointShape.Recreate( cursorSql[_cursor].Candidate, null, false, _uid, (LorlaRel.NDK.DRAROVEL_LayerVector)(this) ); Object local4 = cursorSql[_cursor].Candidate; GisDefs.FreeObject(ref local4); cursorSql[_cursor].Candidate = local4 as DRAROVEL_Shape; cursorSql[_cursor].Candidate = cursorSql[_cursor].MultiPointShape; break;
+					case DRAROVEL_ShapeType.gisShapeTypeArc: cursorSql[_cursor].ArcShape.Recreate( cursorSql[_cursor].Candidate, null, false, _uid, (LorlaRel.NDK.DRAROVEL_LayerVector)(this) ); Object local5 = cursorSql[_cursor].Candidate; GisDefs.FreeObject(ref local5); cursorSql[_cursor].Candidate = local5 as DRAROVEL_Shape; cursorSql[_cursor].Candidate = cursorSql[_cursor].ArcShape; break;
+					case DRAROVEL_ShapeType.gisShapeTypePolygon: cursorSql[_cursor].PolygonShape.Recreate( cursorSql[_cursor].Candidate, null, false, _uid, (LorlaRel.NDK.DRAROVEL_LayerVector)(this) ); Object local6 = cursorSql[_cursor].Candidate; GisDefs.FreeObject(ref local6); cursorSql[_cursor].Candidate = local6 as DRAROVEL_Shape; cursorSql[_cursor].Candidate = cursorSql[_cursor].PolygonShape; break;
+					default: cursorSql[_cursor].Candidate = null; break;
 				}
 			}
 		}	
@@ -183,7 +183,7 @@ namespace LorlaRel.NDK
 					// requested field is read.
 					oGisDB.sqlGetBindedField( -1, true, _cursor );
 				}
-				if( cursorSql[_cursor].gfq != null && cursorSql[_cursor].gfq.Uid == local_timp.Uid ) {
+				if( cursorSql[_cursor].Candidate != null && cursorSql[_cursor].Candidate.Uid == local_timp.Uid ) {
 					l4 = 0;
 				}
 				else {
@@ -191,7 +191,7 @@ namespace LorlaRel.NDK
 				}
 				local_y = l4 != 0;
 				if( local_y ) {
-					cursorSql[_cursor].gfq = this.GetShape( ((LorlaRel.NDK.DRAROVEL_Shape)(local_timp)).Uid, _cursor );
+					cursorSql[_cursor].Candidate = this.GetShape( ((LorlaRel.NDK.DRAROVEL_Shape)(local_timp)).Uid, _cursor );
 				}
 				Result = oGisDB.sqlGetBindedField( _field, local_y, _cursor );
 			}

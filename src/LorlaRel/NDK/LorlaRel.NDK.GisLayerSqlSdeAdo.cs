@@ -68,84 +68,84 @@ public class DRAROVEL_LayerSqlSdeAdo : DRAROVEL_LayerSqlSdeAbstract
                                            );
        // FreeObject takes a ref object, so the field goes through tmp and gets back whatever
        // FreeObject leaves in it. The previous shape is released before the new one is parsed.
-       tmp = cursorSql[_cursor].gfw ;
+       tmp = cursorSql[_cursor].CurrentShape ;
        GisDefs.FreeObject( ref tmp ) ;
-       cursorSql[_cursor].gfw = tmp as DRAROVEL_Shape ;
+       cursorSql[_cursor].CurrentShape = tmp as DRAROVEL_Shape ;
        try
        {
          // SDE binary storage needs the shape type, point count and uid. WKB carries its own type.
          if ( this.storTypeIsSdeBinary(  ) )
-           cursorSql[_cursor].gfw = this.createFromSCB(  o1, _shapetype, _points, _uid  );
+           cursorSql[_cursor].CurrentShape = this.createFromSCB(  o1, _shapetype, _points, _uid  );
          else
-           cursorSql[_cursor].gfw = GisGeometryFactory.GisCreateShapeFromWKB( o1 );
+           cursorSql[_cursor].CurrentShape = GisGeometryFactory.GisCreateShapeFromWKB( o1 );
        }
        catch ( Exception ex )
        {
          Elrevia.Delphi.Units.System.ExceptionObject = ex;
-         tmp = cursorSql[_cursor].gfw ;
+         tmp = cursorSql[_cursor].CurrentShape ;
          GisDefs.FreeObject( ref tmp ) ;
-         cursorSql[_cursor].gfw = tmp as DRAROVEL_Shape ;
+         cursorSql[_cursor].CurrentShape = tmp as DRAROVEL_Shape ;
          Elrevia.Delphi.Units.System.ExceptionObject = null;
        }
 
-       if ( cursorSql[_cursor].gfw != null )
+       if ( cursorSql[_cursor].CurrentShape != null )
        {
          // Each shape type is recreated into the cursor's own object of that type. Only after that
-         // is the freshly parsed shape freed, because Recreate reads from it. gfw then points at
+         // is the freshly parsed shape freed, because Recreate reads from it. CurrentShape then points at
          // that per-cursor object.
-         switch ( cursorSql[_cursor].gfw.ShapeType )
+         switch ( cursorSql[_cursor].CurrentShape.ShapeType )
          {
            case DRAROVEL_ShapeType.gisShapeTypePoint :
-             cursorSql[_cursor].QydZScvXV.Recreate( cursorSql[_cursor].gfw,
+             cursorSql[_cursor].PointShape.Recreate( cursorSql[_cursor].CurrentShape,
                                                         null,
                                                         false,
                                                         _uid,
                                                         this as DRAROVEL_LayerVector
                                                       );
-             tmp = cursorSql[_cursor].gfw ;
+             tmp = cursorSql[_cursor].CurrentShape ;
              GisDefs.FreeObject( ref tmp ) ;
-             cursorSql[_cursor].gfw = tmp as DRAROVEL_Shape ;
-             cursorSql[_cursor].gfw = cursorSql[_cursor].QydZScvXV;
+             cursorSql[_cursor].CurrentShape = tmp as DRAROVEL_Shape ;
+             cursorSql[_cursor].CurrentShape = cursorSql[_cursor].PointShape;
              break;
            case DRAROVEL_ShapeType.gisShapeTypeMultiPoint :
-             cursorSql[_cursor].aBa2DUPgp.Recreate( cursorSql[_cursor].gfw,
+             cursorSql[_cursor].MultiPointShape.Recreate( cursorSql[_cursor].CurrentShape,
                                                         null,
                                                         false,
                                                         _uid,
                                                         this as DRAROVEL_LayerVector
                                                       );
-             tmp = cursorSql[_cursor].gfw ;
+             tmp = cursorSql[_cursor].CurrentShape ;
              GisDefs.FreeObject( ref tmp ) ;
-             cursorSql[_cursor].gfw = tmp as DRAROVEL_Shape ;
-             cursorSql[_cursor].gfw = cursorSql[_cursor].aBa2DUPgp;
+             cursorSql[_cursor].CurrentShape = tmp as DRAROVEL_Shape ;
+             cursorSql[_cursor].CurrentShape = cursorSql[_cursor].MultiPointShape;
              break;
            case DRAROVEL_ShapeType.gisShapeTypeArc :
-             cursorSql[_cursor].UBtGrh5T6.Recreate( cursorSql[_cursor].gfw,
+             cursorSql[_cursor].ArcShape.Recreate( cursorSql[_cursor].CurrentShape,
                                                         null,
                                                         false,
                                                         _uid,
                                                         this as DRAROVEL_LayerVector
                                                       );
-             tmp = cursorSql[_cursor].gfw ;
+             tmp = cursorSql[_cursor].CurrentShape ;
              GisDefs.FreeObject( ref tmp ) ;
-             cursorSql[_cursor].gfw = tmp as DRAROVEL_Shape ;
-             cursorSql[_cursor].gfw = cursorSql[_cursor].UBtGrh5T6;
+             cursorSql[_cursor].CurrentShape = tmp as DRAROVEL_Shape ;
+             cursorSql[_cursor].CurrentShape = cursorSql[_cursor].ArcShape;
              break;
            case DRAROVEL_ShapeType.gisShapeTypePolygon :
-             cursorSql[_cursor].jMkNt1BuG.Recreate( cursorSql[_cursor].gfw,
+             cursorSql[_cursor].PolygonShape.Recreate( cursorSql[_cursor].CurrentShape,
                                                        null,
                                                        false,
                                                        _uid,
                                                        this as DRAROVEL_LayerVector
                                                       );
-             tmp = cursorSql[_cursor].gfw ;
+             tmp = cursorSql[_cursor].CurrentShape ;
              GisDefs.FreeObject( ref tmp ) ;
-             cursorSql[_cursor].gfw = tmp as DRAROVEL_Shape ;
-             cursorSql[_cursor].gfw = cursorSql[_cursor].jMkNt1BuG;
+             cursorSql[_cursor].CurrentShape = tmp as DRAROVEL_Shape ;
+             cursorSql[_cursor].CurrentShape = cursorSql[_cursor].PolygonShape;
              break;
            default :
              // Any other shape type leaves the cursor with no shape.
-             cursorSql[_cursor].gfw = null;
+             cursorSql[_cursor].CurrentShape = null;
              break;
          }
        }
@@ -219,14 +219,14 @@ public class DRAROVEL_LayerSqlSdeAdo : DRAROVEL_LayerSqlSdeAbstract
              this.oGisDB.sqlGetBindedField( -1, true, _cursor );
          // The bound fields belong to the shape the cursor currently holds. If that is a different
          // uid, the shape is reloaded, and the move is passed on so the fields are reread.
-         if (  cursorSql[_cursor].gfw != null &&
-               cursorSql[_cursor].gfw.Uid == lShp.Uid
+         if (  cursorSql[_cursor].CurrentShape != null &&
+               cursorSql[_cursor].CurrentShape.Uid == lShp.Uid
             )
            lMovedCursor = false;
          else
            lMovedCursor = true;
          if (  lMovedCursor  )
-           cursorSql[_cursor].gfw = this.GetShape(  lShp.Uid, _cursor  );
+           cursorSql[_cursor].CurrentShape = this.GetShape(  lShp.Uid, _cursor  );
          result = this.oGisDB.sqlGetBindedField( _field, lMovedCursor, _cursor );
        }
        return result;

@@ -36,45 +36,45 @@ namespace LorlaRel.NDK
 		}
 		
 		/// <summary>
-		/// Builds the shape for _uid in the cursor's gfw slot. The previous shape in that slot is
+		/// Builds the shape for _uid in the cursor's CurrentShape slot. The previous shape in that slot is
 		/// freed before the new geometry is parsed.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal override void sqlQueryGetGeometry( [In] Int32 _uid, [In] DRAROVEL_ShapeType _shapetype, [In] Int32 _points, [In] Int32 _cursor )
 		{
 			Object local1 = oGisDB.sqlQueryGetGeomVAR( getCmdGEOMETRY(), "", _cursor, false );			
-			Object local2 = cursorSql[_cursor].gfw;
+			Object local2 = cursorSql[_cursor].CurrentShape;
 			GisDefs.FreeObject(ref local2);
-			cursorSql[_cursor].gfw = local2 as DRAROVEL_Shape;
+			cursorSql[_cursor].CurrentShape = local2 as DRAROVEL_Shape;
 			try
 			{
 				// The storage type decides the decoding. SDE binary goes through createFromSCB,
 				// which needs the shape type, point count and uid. Anything else is read as WKB.
 				if( storTypeIsSdeBinary() ) {
-					cursorSql[_cursor].gfw = createFromSCB( local1, (LorlaRel.NDK.DRAROVEL_ShapeType)(_shapetype), _points, _uid );
+					cursorSql[_cursor].CurrentShape = createFromSCB( local1, (LorlaRel.NDK.DRAROVEL_ShapeType)(_shapetype), _points, _uid );
 				}
 				else {
-					cursorSql[_cursor].gfw = GisGeometryFactory.GisCreateShapeFromWKB(local1);
+					cursorSql[_cursor].CurrentShape = GisGeometryFactory.GisCreateShapeFromWKB(local1);
 				}
 			}
 			catch( Exception Ethandle )
 			{
 				Exception E = Ethandle;
 				Elrevia.Delphi.Units.System.ExceptionObject = E;
-				Object local3 = cursorSql[_cursor].gfw;
+				Object local3 = cursorSql[_cursor].CurrentShape;
 				GisDefs.FreeObject(ref local3);
-				cursorSql[_cursor].gfw = local3 as DRAROVEL_Shape;				
+				cursorSql[_cursor].CurrentShape = local3 as DRAROVEL_Shape;				
 				Elrevia.Delphi.Units.System.ExceptionObject = null;
 			}
-			if( cursorSql[_cursor].gfw != null ) {
+			if( cursorSql[_cursor].CurrentShape != null ) {
 				// The parsed shape is copied into the cursor's reusable object of the same type
-				// before the temporary is freed. Any other type leaves gfw null.
-				switch( cursorSql[_cursor].gfw.ShapeType ) {
-					case DRAROVEL_ShapeType.gisShapeTypePoint: cursorSql[_cursor].QydZScvXV.Recreate( cursorSql[_cursor].gfw, null, false, _uid, (LorlaRel.NDK.DRAROVEL_LayerVector)(this) ); Object local4 = cursorSql[_cursor].gfw; GisDefs.FreeObject(ref local4); cursorSql[_cursor].gfw = local4 as DRAROVEL_Shape; cursorSql[_cursor].gfw = cursorSql[_cursor].QydZScvXV; break;
-					case DRAROVEL_ShapeType.gisShapeTypeMultiPoint: cursorSql[_cursor].aBa2DUPgp.Recreate( cursorSql[_cursor].gfw, null, false, _uid, (LorlaRel.NDK.DRAROVEL_LayerVector)(this) ); Object local5 = cursorSql[_cursor].gfw; GisDefs.FreeObject(ref local5); cursorSql[_cursor].gfw = local5 as DRAROVEL_Shape; cursorSql[_cursor].gfw = cursorSql[_cursor].aBa2DUPgp; break;
-					case DRAROVEL_ShapeType.gisShapeTypeArc: cursorSql[_cursor].UBtGrh5T6.Recreate( cursorSql[_cursor].gfw, null, false, _uid, (LorlaRel.NDK.DRAROVEL_LayerVector)(this) ); Object local6 = cursorSql[_cursor].gfw; GisDefs.FreeObject(ref local6); cursorSql[_cursor].gfw = local6 as DRAROVEL_Shape; cursorSql[_cursor].gfw = cursorSql[_cursor].UBtGrh5T6; break;
-					case DRAROVEL_ShapeType.gisShapeTypePolygon: cursorSql[_cursor].jMkNt1BuG.Recreate( cursorSql[_cursor].gfw, null, false, _uid, (LorlaRel.NDK.DRAROVEL_LayerVector)(this) ); Object local7 = cursorSql[_cursor].gfw; GisDefs.FreeObject(ref local7); cursorSql[_cursor].gfw = local7 as DRAROVEL_Shape; cursorSql[_cursor].gfw = cursorSql[_cursor].jMkNt1BuG; break;
-					default: cursorSql[_cursor].gfw = null; break;
+				// before the temporary is freed. Any other type leaves CurrentShape null.
+				switch( cursorSql[_cursor].CurrentShape.ShapeType ) {
+					case DRAROVEL_ShapeType.gisShapeTypePoint: cursorSql[_cursor].PointShape.Recreate( cursorSql[_cursor].CurrentShape, null, false, _uid, (LorlaRel.NDK.DRAROVEL_LayerVector)(this) ); Object local4 = cursorSql[_cursor].CurrentShape; GisDefs.FreeObject(ref local4); cursorSql[_cursor].CurrentShape = local4 as DRAROVEL_Shape; cursorSql[_cursor].CurrentShape = cursorSql[_cursor].PointShape; break;
+					case DRAROVEL_ShapeType.gisShapeTypeMultiPoint: cursorSql[_cursor].MultiPointShape.Recreate( cursorSql[_cursor].CurrentShape, null, false, _uid, (LorlaRel.NDK.DRAROVEL_LayerVector)(this) ); Object local5 = cursorSql[_cursor].CurrentShape; GisDefs.FreeObject(ref local5); cursorSql[_cursor].CurrentShape = local5 as DRAROVEL_Shape; cursorSql[_cursor].CurrentShape = cursorSql[_cursor].MultiPointShape; break;
+					case DRAROVEL_ShapeType.gisShapeTypeArc: cursorSql[_cursor].ArcShape.Recreate( cursorSql[_cursor].CurrentShape, null, false, _uid, (LorlaRel.NDK.DRAROVEL_LayerVector)(this) ); Object local6 = cursorSql[_cursor].CurrentShape; GisDefs.FreeObject(ref local6); cursorSql[_cursor].CurrentShape = local6 as DRAROVEL_Shape; cursorSql[_cursor].CurrentShape = cursorSql[_cursor].ArcShape; break;
+					case DRAROVEL_ShapeType.gisShapeTypePolygon: cursorSql[_cursor].PolygonShape.Recreate( cursorSql[_cursor].CurrentShape, null, false, _uid, (LorlaRel.NDK.DRAROVEL_LayerVector)(this) ); Object local7 = cursorSql[_cursor].CurrentShape; GisDefs.FreeObject(ref local7); cursorSql[_cursor].CurrentShape = local7 as DRAROVEL_Shape; cursorSql[_cursor].CurrentShape = cursorSql[_cursor].PolygonShape; break;
+					default: cursorSql[_cursor].CurrentShape = null; break;
 				}
 			}
 		}	
@@ -172,7 +172,7 @@ namespace LorlaRel.NDK
 				if( ((LorlaRel.NDK.DRAROVEL_Shape)(local_timp)).IsEditable && macroFetchRecord( ((LorlaRel.NDK.DRAROVEL_Shape)(local_timp)).Uid, _cursor ) ) {
 					oGisDB.sqlGetBindedField( -1, true, _cursor );
 				}
-				if( cursorSql[_cursor].gfw != null && cursorSql[_cursor].gfw.Uid == local_timp.Uid ) {
+				if( cursorSql[_cursor].CurrentShape != null && cursorSql[_cursor].CurrentShape.Uid == local_timp.Uid ) {
 					l4 = 0;
 				}
 				else {
@@ -180,7 +180,7 @@ namespace LorlaRel.NDK
 				}
 				local_y = l4 != 0;
 				if( local_y ) {
-					cursorSql[_cursor].gfw = this.GetShape( local_timp.Uid, _cursor );
+					cursorSql[_cursor].CurrentShape = this.GetShape( local_timp.Uid, _cursor );
 				}
 				Result = oGisDB.sqlGetBindedField( _field, local_y, _cursor );
 			}

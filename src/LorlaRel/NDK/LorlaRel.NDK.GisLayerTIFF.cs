@@ -29,9 +29,9 @@ namespace LorlaRel.NDK
 				"TIFF Layer file", 
 				(LorlaRel.NDK.DRAROVEL_LayerAbstract.LayerAbstractClassInfo) LorlaRel.NDK.DRAROVEL_LayerTIFF.TiffLayerClass.Instance419, 
 				"Layer", 
-				LorlaRel.NDK.DRAROVEL_RegisteredLayerType.File, 
-				LorlaRel.NDK.DRAROVEL_RegisteredFormatType.Any, 
-				LorlaRel.NDK.DRAROVEL_RegisteredOperations.Read | LorlaRel.NDK.DRAROVEL_RegisteredOperations.Write | LorlaRel.NDK.DRAROVEL_RegisteredOperations.ConvertPath, 
+				LorlaRel.NDK.DRAROVEL_RegisteredLayerType.gisRegisteredLayerTypePixel, 
+				LorlaRel.NDK.DRAROVEL_RegisteredFormatType.gisRegisteredFormatTypeLocal, 
+				LorlaRel.NDK.DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeRead | LorlaRel.NDK.DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeWrite | LorlaRel.NDK.DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeCreate, 
 				true
 			);
 		} /* SelfRegisterLayer */

@@ -1180,7 +1180,7 @@ namespace LorlaRel.NDK
                 layer = target as PointLayer;
 
             if (GisDefs.SafeFileExists(indexFile))
-                stream = new DRAROVEL_BufferedFileStream(indexFile, DRAROVEL_StreamMode.Read);
+                stream = new DRAROVEL_BufferedFileStream(indexFile, DRAROVEL_StreamMode.gisStreamRead);
             else
                 stream = null;
 
@@ -1254,7 +1254,7 @@ namespace LorlaRel.NDK
             DRAROVEL_Stream stream;
 
             if (GisDefs.SafeFileExists(fileName))
-                stream = new DRAROVEL_BufferedFileStream(fileName, DRAROVEL_StreamMode.Read);
+                stream = new DRAROVEL_BufferedFileStream(fileName, DRAROVEL_StreamMode.gisStreamRead);
             else
                 stream = null;
 
@@ -1330,7 +1330,7 @@ namespace LorlaRel.NDK
 
             if (GisDefs.SafeFileExists(fileName))
             {
-                DRAROVEL_Stream stream = new DRAROVEL_BufferedFileStream(fileName, DRAROVEL_StreamMode.Read);
+                DRAROVEL_Stream stream = new DRAROVEL_BufferedFileStream(fileName, DRAROVEL_StreamMode.gisStreamRead);
                 try
                 {
                     LoadIndexRecords(stream);
@@ -1355,7 +1355,7 @@ namespace LorlaRel.NDK
 
             if (GisDefs.SafeFileExists(fileName))
             {
-                stream = new DRAROVEL_BufferedFileStream(fileName, DRAROVEL_StreamMode.Read);
+                stream = new DRAROVEL_BufferedFileStream(fileName, DRAROVEL_StreamMode.gisStreamRead);
                 try
                 {
                     LoadAttributeRecords(stream);
@@ -1372,7 +1372,7 @@ namespace LorlaRel.NDK
 
             if (GisDefs.SafeFileExists(fileName))
             {
-                stream = new DRAROVEL_BufferedFileStream(fileName, DRAROVEL_StreamMode.Read);
+                stream = new DRAROVEL_BufferedFileStream(fileName, DRAROVEL_StreamMode.gisStreamRead);
                 try
                 {
                     LoadAttributeRecords(stream);
@@ -1397,7 +1397,7 @@ namespace LorlaRel.NDK
 
             if (GisDefs.SafeFileExists(fileName))
             {
-                stream = new DRAROVEL_BufferedFileStream(fileName, DRAROVEL_StreamMode.Read);
+                stream = new DRAROVEL_BufferedFileStream(fileName, DRAROVEL_StreamMode.gisStreamRead);
                 try
                 {
                     LoadLayoutRecords(stream);
@@ -1534,7 +1534,7 @@ namespace LorlaRel.NDK
 
             int cursorCount = Cursors == null ? 0 : Cursors.Length;
             for (int i = 0; i < cursorCount; i++)
-                Cursors[i].Reader = new DRAROVEL_BufferedFileStream(Path, DRAROVEL_StreamMode.Read);
+                Cursors[i].Reader = new DRAROVEL_BufferedFileStream(Path, DRAROVEL_StreamMode.gisStreamRead);
 
             LoadHeaderFile();
             LoadAttributeFiles();
@@ -1581,7 +1581,7 @@ namespace LorlaRel.NDK
             Cursors[cursor].IsFiltering = false;
             Cursors[cursor].IsSeekingUid = false;
             if (cursor > 0)
-                Cursors[cursor].Reader = new DRAROVEL_BufferedFileStream(Path, DRAROVEL_StreamMode.Read);
+                Cursors[cursor].Reader = new DRAROVEL_BufferedFileStream(Path, DRAROVEL_StreamMode.gisStreamRead);
 
             return cursor;
         } // cursorOpen

@@ -340,10 +340,10 @@ namespace LorlaRel.NDK
                            false
                          );
 
-            // FAST_MODE defaults to false when absent. When set, it clears only the Photo bit of
-            // FSubType and keeps every other flag.
+            // FAST_MODE defaults to false when absent. When set, it clears only the in-memory bit
+            // of FSubType and keeps every other flag.
             if (fastMode)
-                FSubType = (DRAROVEL_LayerSubType)((Int32)(FSubType) & ~(Int32)(DRAROVEL_LayerSubType.Photo));
+                FSubType = (DRAROVEL_LayerSubType)((Int32)(FSubType) & ~(Int32)(DRAROVEL_LayerSubType.gisLayerSubTypeInMemory));
 
             // Commands are prepared only once; a list that already holds entries is kept as it is.
             if (_prepare && (FSQLCommands.Count == 0))
@@ -444,6 +444,91 @@ namespace LorlaRel.NDK
             }
 
             return true;
+        }
+
+        /// <summary>
+        /// Shapes held in Items (edited or added) that a cursor has still to return; one list a
+        /// cursor.
+        /// </summary>
+        protected internal global::System.Collections.Generic.List<DRAROVEL_Shape>[] candidates;
+
+        /// <summary>
+        /// Fills the candidate list of _cursor with the shapes held in Items, in their order.
+        /// The database rows are read first; a row met there takes its shape off the list
+        /// (removeCandidate), and what is left is returned afterwards (nextCandidate).
+        /// </summary>
+        /// <param name="_cursor">
+        /// cursor slot
+        /// </param>
+        [MethodImplAttribute(MethodImplOptions.NoInlining)]
+        protected internal void prepareCandidates(
+           [In] Int32 _cursor
+        )
+        {
+            if ((candidates == null) || (candidates.Length <= _cursor))
+            {
+                global::System.Collections.Generic.List<DRAROVEL_Shape>[] tmp =
+                    new global::System.Collections.Generic.List<DRAROVEL_Shape>[_cursor + 1];
+                if (candidates != null)
+                    Array.Copy(candidates, tmp, candidates.Length);
+                candidates = tmp;
+            }
+            if (candidates[_cursor] == null)
+                candidates[_cursor] = new global::System.Collections.Generic.List<DRAROVEL_Shape>();
+            else
+                candidates[_cursor].Clear();
+
+            if (FItems == null)
+                return;
+            for (int i = 0; i < FItems.Count; i++)
+            {
+                DRAROVEL_Shape shape = FItems[i] as DRAROVEL_Shape;
+                if (shape != null)
+                    candidates[_cursor].Add(shape);
+            }
+        }
+
+        /// <summary>
+        /// The first shape left on the candidate list of _cursor; null when none is left.
+        /// </summary>
+        /// <param name="_cursor">
+        /// cursor slot
+        /// </param>
+        [MethodImplAttribute(MethodImplOptions.NoInlining)]
+        protected internal DRAROVEL_Shape nextCandidate(
+           [In] Int32 _cursor
+        )
+        {
+            if ((candidates == null) || (candidates.Length <= _cursor) || (candidates[_cursor] == null) ||
+                (candidates[_cursor].Count == 0))
+                return null;
+            return candidates[_cursor][0];
+        }
+
+        /// <summary>
+        /// Takes the shape with the Uid of _shape off the candidate list of _cursor, so it is not
+        /// returned a second time.
+        /// </summary>
+        /// <param name="_cursor">
+        /// cursor slot
+        /// </param>
+        /// <param name="_shape">
+        /// shape met by the cursor
+        /// </param>
+        [MethodImplAttribute(MethodImplOptions.NoInlining)]
+        protected internal void removeCandidate(
+           [In] Int32 _cursor,
+           [In] DRAROVEL_Shape _shape
+        )
+        {
+            if ((_shape == null) || (candidates == null) || (candidates.Length <= _cursor) ||
+                (candidates[_cursor] == null))
+                return;
+            for (int i = candidates[_cursor].Count - 1; i >= 0; i--)
+            {
+                if (candidates[_cursor][i].Uid == _shape.Uid)
+                    candidates[_cursor].RemoveAt(i);
+            }
         }
 
         [MethodImplAttribute(MethodImplOptions.NoInlining)]

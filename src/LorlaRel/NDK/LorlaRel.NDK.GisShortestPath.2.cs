@@ -268,7 +268,7 @@ namespace LorlaRel.NDK
 			queue = new Elrevia.Vcl.TObjectList(false);
 			queue.Add(StartNode);
 			(StartNode as Caching2.ShapeBuffer).Weight = 0.0;
-			(StartNode as Caching2.ShapeBuffer).Path = d.NodeState.Open;
+			(StartNode as Caching2.ShapeBuffer).Path = Caching2.NodeState.Open;
 			while (queue.Count > 0)
 			{
 				// If the viewer reports a cancel, the search ends early and the route built from
@@ -296,7 +296,7 @@ namespace LorlaRel.NDK
 				}
 				node = queue[minIdx] as Caching2.ShapeBuffer;
 				queue.Remove(node);
-				node.Path = d.NodeState.Closed;
+				node.Path = Caching2.NodeState.Closed;
 				// The search stops as soon as the stop node is closed, so nodes farther away keep
 				// the state of this run. Nodes are compared by their Count id.
 				if (node.Count == (StopNode as Caching2.ShapeBuffer).Count)
@@ -315,7 +315,7 @@ namespace LorlaRel.NDK
 					{
 						neighbor = edge.StartShape;
 					}
-					if (!object.Equals(neighbor.Path, d.NodeState.Closed))
+					if (!object.Equals(neighbor.Path, Caching2.NodeState.Closed))
 					{
 						// LeftBound is the cost of travelling from StartShape to EndShape, and
 						// RightBound is the cost of the opposite direction.
@@ -346,9 +346,9 @@ namespace LorlaRel.NDK
 								// Each node is queued once, when it is first reached. A later
 								// cheaper weight only updates the node in place, which is enough
 								// because the minimum scan below reads the current weights.
-								if (neighbor.Path == d.NodeState.Unvisited)
+								if (neighbor.Path == Caching2.NodeState.Unvisited)
 								{
-									neighbor.Path = d.NodeState.Open;
+									neighbor.Path = Caching2.NodeState.Open;
 									queue.Add(neighbor);
 								}
 							}

@@ -152,17 +152,17 @@ namespace LorlaRel.NDK {
                 
             // With no viewer projection, only the first layer added sets it. A layer with an
             // unknown system turns the viewer's projection to unknown.
-            if( Object.Equals( serializableCS, GisCsSystems.CSUnknownCoordinateSystem() ) ) {
+            if( Object.Equals( viewerCS, GisCsSystems.CSUnknownCoordinateSystem() ) ) {
                 // viewer has no predefined projection
                 // first layer added will become a projection of the viewer
                 if( Items.Count == 1 ) {
-                        serializableCS = _layer.CS ;
+                        viewerCS = _layer.CS ;
                 }
             }
             else {
                 // if layer is unknown, turn the viewer projection to unknown too
                 if( _layer.CS is DRAROVEL_CSUnknownCoordinateSystem ) {
-                    serializableCS = GisCsSystems.CSUnknownCoordinateSystem();
+                    viewerCS = GisCsSystems.CSUnknownCoordinateSystem();
                 }
             }
                 
@@ -703,7 +703,7 @@ namespace LorlaRel.NDK {
                                     try {
                                         GhostCanvas.SetGhostFormat( 0, 0 ) ;
 
-                                        clipRect = getClipRect();
+                                        clipRect = getClipRect(true);
 
                                         // reduce tile size if needed
                                         if( pdfPrint ) {
@@ -729,7 +729,7 @@ namespace LorlaRel.NDK {
                                         GhostCanvas.Unlock() ;
                                     }
 
-                                    clipRect = getClipRect() ;
+                                    clipRect = getClipRect(true) ;
 
                                     SavedDevice = Device;
                                     Device = DRAROVEL_Device.gisDeviceGhost;
@@ -748,7 +748,7 @@ namespace LorlaRel.NDK {
                                     GhostCanvas.Unlock() ;
                                 }
                                 
-                                clipRect = getClipRect();
+                                clipRect = getClipRect(true);
 
                                 SavedDevice = Device;
                                 Device = DRAROVEL_Device.gisDeviceGhost;
@@ -966,7 +966,7 @@ namespace LorlaRel.NDK {
                                     }
                                     }
 
-                                    clipRect = getClipRect();
+                                    clipRect = getClipRect(true);
 
                                     Device = DeviceOld;
 

@@ -10,6 +10,7 @@ namespace LorlaRel.NDK
     using Elrevia.Vcl;
     using Elrevia.Vcl.Units;
     using LorlaRel.NDK.Units;
+    using Math = System.Math;
     
     public partial class DRAROVEL_Viewer : DRAROVEL_BaseControl, IDisposable
     {
@@ -402,7 +403,7 @@ namespace LorlaRel.NDK
                                               [In] DRAROVEL_Point3D _ptg
                                               )
         {
-            DRAROVEL_Point3D Result = BjdebrklO( _ptg) ;
+            DRAROVEL_Point3D Result = UnrotatedPoint3D2( _ptg) ;
             return Result;
         }
 
@@ -638,7 +639,7 @@ namespace LorlaRel.NDK
         public int ChartLabelCache {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                int Result = CacheHandle;
+                int Result = FCachedControl;
                 return Result;
             }
         }
@@ -801,7 +802,7 @@ namespace LorlaRel.NDK
         public DRAROVEL_CSCoordinateSystem CS {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                DRAROVEL_CSCoordinateSystem Result = JmiOvystOe;
+                DRAROVEL_CSCoordinateSystem Result = viewerCS;
                 return Result;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]

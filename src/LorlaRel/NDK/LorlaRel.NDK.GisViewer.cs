@@ -432,8 +432,8 @@ protected internal virtual void setCS(
       // The visible extent is read before the switch so it can be carried into the new system.
       visExt = VisibleExtent ;
       
-      if( _value != null ) JmiOvystOe = _value ;
-      else            JmiOvystOe = GisCsSystems.CSUnknownCoordinateSystem();
+      if( _value != null ) viewerCS = _value ;
+      else            viewerCS = GisCsSystems.CSUnknownCoordinateSystem();
       
 
       RecalcExtent(
@@ -601,7 +601,7 @@ DeferredState.CachedPaintState = false;
 
 internal object CaptureState(
 ) {
-  ViewerStates.DelphiObject gisState = new ViewerStates.DelphiObject(); 
+  ObjectInterop.DelphiObject gisState = new ObjectInterop.DelphiObject(); 
 
   gisState.device    = Device; 
   gisState.canvas = ActiveDeviceCanvas;
@@ -635,7 +635,7 @@ internal void RestoreState(
   try {
     if (_state != null)
     {
-    ViewerStates.DelphiObject ostate = _state as ViewerStates.DelphiObject;
+    ObjectInterop.DelphiObject ostate = _state as ObjectInterop.DelphiObject;
     
     // Device is restored before the canvas and extent, which depend on it.
     Device                        = ostate.device;

@@ -461,7 +461,7 @@ namespace LorlaRel.NDK {
 						if( tokenizer.Result.Count == 2 ) {
 							try {
 								if( ( FindField( tokenizer.Result.get_Strings( 0 ) ) < 0 ) ) {
-									AddFieldInternal( tokenizer.Result.get_Strings( 0 ), DRAROVEL_FieldType.gisString, 1, 0 );
+									AddFieldInternal( tokenizer.Result.get_Strings( 0 ), DRAROVEL_FieldType.gisFieldTypeString, 1, 0 );
 								}
 								// Every sublayer gets the same string field, so shapes moved to a
 								// sublayer can still carry the value.
@@ -472,7 +472,7 @@ namespace LorlaRel.NDK {
 									do {
 										subLayer = (LorlaRel.NDK.DRAROVEL_LayerVector)SubLayers[index];
 										if( ( subLayer.FindField( tokenizer.Result.get_Strings( 0 ) ) < 0 ) ) {
-											subLayer.AddFieldInternal( tokenizer.Result.get_Strings( 0 ), DRAROVEL_FieldType.gisString, 1, 0 );
+											subLayer.AddFieldInternal( tokenizer.Result.get_Strings( 0 ), DRAROVEL_FieldType.gisFieldTypeString, 1, 0 );
 										}
 										index = index + 1;
 									} while( !( index == last ) );
@@ -509,7 +509,7 @@ namespace LorlaRel.NDK {
 			if( ( IsGroupMatch(8, "") && !TestAndMarkFlag( CurrentValue ) ) ) {
 			}
 			else {
-				CurrentShape = CreateShape( DRAROVEL_ShapeType.gisShapeTypeMultiPatch, DRAROVEL_DimensionType.gis3D );
+				CurrentShape = CreateShape( DRAROVEL_ShapeType.gisShapeTypeMultiPatch, DRAROVEL_DimensionType.gisDimensionTypeZ );
 				CurrentShape.Lock( DRAROVEL_Lock.gisLockProjection );
 				CurrentShape.AddPart();
 				CurrentShape.SetField( Strings.ResourceStrings.ResolveString( 348658 ), Strings.ResourceStrings.ResolveString( 348678 ) );

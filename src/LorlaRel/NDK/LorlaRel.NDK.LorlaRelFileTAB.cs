@@ -1016,34 +1016,34 @@ namespace LorlaRel.NDK
                                                         ref tmp3, ref tmpdbl4
                                                        );
       // The casts are unchecked, so values above the target type's range are truncated.
-      _holder.Ellipsoid.TabFile.B0DeKpaYT.RcLP2JvRV.tp7sxmVsP = (Byte)dest;
-      _holder.Ellipsoid.TabFile.B0DeKpaYT.RcLP2JvRV.sHbH4fqYC = (UInt16)i1;
-      _holder.Ellipsoid.TabFile.B0DeKpaYT.RcLP2JvRV.lOH51Qmpt = (Byte)i;
-      _holder.Ellipsoid.TabFile.B0DeKpaYT.RcLP2JvRV.W1Ug6Y41Z = (Byte)i2;
+      _holder.Ellipsoid.TabFile.Header.Projection.DatumId = (Byte)dest;
+      _holder.Ellipsoid.TabFile.Header.Projection.ParamCount = (UInt16)i1;
+      _holder.Ellipsoid.TabFile.Header.Projection.UnitId = (Byte)i;
+      _holder.Ellipsoid.TabFile.Header.Projection.ProjectionId = (Byte)i2;
 
       for (idx = 0;
            idx <=
            (tmp3 != null ? tmp3.Length : 0) - 1;
            idx++)
       {
-        _holder.Ellipsoid.TabFile.B0DeKpaYT.RcLP2JvRV.RcLP2JvRV[idx] = tmp3[idx];
+        _holder.Ellipsoid.TabFile.Header.Projection.AffineParams[idx] = tmp3[idx];
       }
 
       // Zero-fills the unused slots up to index 5, so indices 0 to 5 are always set.
       idx = (tmp3 != null ? tmp3.Length : 0);
       while (idx <= 5)
       {
-        _holder.Ellipsoid.TabFile.B0DeKpaYT.RcLP2JvRV.RcLP2JvRV[idx] = 0;
+        _holder.Ellipsoid.TabFile.Header.Projection.AffineParams[idx] = 0;
         idx++;
       }
       // tmpdbl4 must hold at least seven values.
-      _holder.Ellipsoid.TabFile.B0DeKpaYT.RcLP2JvRV.GIhYerBNh = tmpdbl4[0];
-      _holder.Ellipsoid.TabFile.B0DeKpaYT.RcLP2JvRV.efs = tmpdbl4[1];
-      _holder.Ellipsoid.TabFile.B0DeKpaYT.RcLP2JvRV.eft = tmpdbl4[2];
-      _holder.Ellipsoid.TabFile.B0DeKpaYT.RcLP2JvRV.KTirSVyaU[0] = tmpdbl4[3];
-      _holder.Ellipsoid.TabFile.B0DeKpaYT.RcLP2JvRV.KTirSVyaU[1] = tmpdbl4[4];
-      _holder.Ellipsoid.TabFile.B0DeKpaYT.RcLP2JvRV.KTirSVyaU[2] = tmpdbl4[5];
-      _holder.Ellipsoid.TabFile.B0DeKpaYT.RcLP2JvRV.KTirSVyaU[3] = tmpdbl4[6];
+      _holder.Ellipsoid.TabFile.Header.Projection.Scale = tmpdbl4[0];
+      _holder.Ellipsoid.TabFile.Header.Projection.FalseEasting = tmpdbl4[1];
+      _holder.Ellipsoid.TabFile.Header.Projection.FalseNorthing = tmpdbl4[2];
+      _holder.Ellipsoid.TabFile.Header.Projection.SpheroidParams[0] = tmpdbl4[3];
+      _holder.Ellipsoid.TabFile.Header.Projection.SpheroidParams[1] = tmpdbl4[4];
+      _holder.Ellipsoid.TabFile.Header.Projection.SpheroidParams[2] = tmpdbl4[5];
+      _holder.Ellipsoid.TabFile.Header.Projection.SpheroidParams[3] = tmpdbl4[6];
     }
     #endregion
 

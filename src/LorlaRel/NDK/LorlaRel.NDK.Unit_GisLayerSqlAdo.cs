@@ -19,7 +19,7 @@ namespace LorlaRel.NDK
         [TMethod(4u)]
         public static void SelfRegisterLayer(LorlaRel.NDK.Unit_GisLayerSqlAdo.GisLayerSqlAdoClassInfo Self)
         {
-            GisRegistredLayers.RegisterLayer(@"SQLADO (*)", @"SQLADO Layers", DRAROVEL_LayerSqlAdo.AdoLayerClassInfo.Instance401, @"*", DRAROVEL_RegisteredLayerType.Vector, DRAROVEL_RegisteredFormatType.Foreign, DRAROVEL_RegisteredOperations.Read | DRAROVEL_RegisteredOperations.ReadWrite | DRAROVEL_RegisteredOperations.Create | DRAROVEL_RegisteredOperations.Delete, true);
+            GisRegistredLayers.RegisterLayer(@"SQLADO (*)", @"SQLADO Layers", DRAROVEL_LayerSqlAdo.AdoLayerClassInfo.Instance401, @"*", DRAROVEL_RegisteredLayerType.gisRegisteredLayerTypeVector, DRAROVEL_RegisteredFormatType.gisRegisteredFormatTypeServer, DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeRead | DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeWrite | DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeCreate, true);
         }
 
         public void Free()

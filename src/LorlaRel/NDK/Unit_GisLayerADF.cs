@@ -27,9 +27,9 @@ namespace LorlaRel.NDK {
               "Parser for *.adf and *.nit files", // Description
               DRAROVEL_LayerADF.LayerADFDescriptor.Instance, // Layer class type
               "adf;nit",                          // List of extensions
-              DRAROVEL_RegisteredLayerType.Grid,      // Layer type
-              DRAROVEL_RegisteredFormatType.BuiltIn,  // Format type
-              DRAROVEL_RegisteredOperations.Read,     // Operations
+              DRAROVEL_RegisteredLayerType.gisRegisteredLayerTypeGrid,      // Layer type
+              DRAROVEL_RegisteredFormatType.gisRegisteredFormatTypeLocal,  // Format type
+              DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeRead,     // Operations
               true
             );
         }

@@ -38,7 +38,7 @@ namespace LorlaRel.NDK
         {
             // The three display strings are resolved from resources on every call. The layer is
             // declared as a local vector format that supports read, write and create.
-            LorlaRel.NDK.Units.GisRegistredLayers.RegisterLayer(Strings.ResourceStrings.ResolveString(315104), Strings.ResourceStrings.ResolveString(315120), DRAROVEL_LayerCSV.CsvLayerFactory.Instance, Strings.ResourceStrings.ResolveString(315204), DRAROVEL_RegisteredLayerType.Vector, DRAROVEL_RegisteredFormatType.Local, DRAROVEL_RegisteredOperations.Read | DRAROVEL_RegisteredOperations.Write | DRAROVEL_RegisteredOperations.Create, true);
+            LorlaRel.NDK.Units.GisRegistredLayers.RegisterLayer(Strings.ResourceStrings.ResolveString(315104), Strings.ResourceStrings.ResolveString(315120), DRAROVEL_LayerCSV.CsvLayerFactory.Instance, Strings.ResourceStrings.ResolveString(315204), DRAROVEL_RegisteredLayerType.gisRegisteredLayerTypeVector, DRAROVEL_RegisteredFormatType.gisRegisteredFormatTypeLocal, DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeRead | DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeWrite | DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeCreate, true);
         }
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public void Free()

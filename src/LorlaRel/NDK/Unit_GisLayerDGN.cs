@@ -21,7 +21,7 @@ namespace LorlaRel.NDK
             // Registers the format as a local, read-only vector layer. The three strings are
             // looked up from resource strings at call time, so the registry holds whatever those
             // identifiers resolve to when registration runs.
-            LorlaRel.NDK.Units.GisRegistredLayers.RegisterLayer(Strings.ResourceStrings.ResolveString(316232), Strings.ResourceStrings.ResolveString(316248), DRAROVEL_LayerDGN.LayerDGNClassInfo.SharedInstance, Strings.ResourceStrings.ResolveString(316304), DRAROVEL_RegisteredLayerType.Vector, DRAROVEL_RegisteredFormatType.Local, DRAROVEL_RegisteredOperations.Read, true);
+            LorlaRel.NDK.Units.GisRegistredLayers.RegisterLayer(Strings.ResourceStrings.ResolveString(316232), Strings.ResourceStrings.ResolveString(316248), DRAROVEL_LayerDGN.LayerDGNClassInfo.SharedInstance, Strings.ResourceStrings.ResolveString(316304), DRAROVEL_RegisteredLayerType.gisRegisteredLayerTypeVector, DRAROVEL_RegisteredFormatType.gisRegisteredFormatTypeLocal, DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeRead, true);
         }
         /// <summary>Release management resources.
         /// </summary>

@@ -24,7 +24,7 @@ namespace LorlaRel.NDK
     {
       // Registers the format under the extension "dwg" as a local vector layer that supports
       // reading only. New layers are created through LayerDwgClass.Instance.
-      LorlaRel.NDK.Units.GisRegistredLayers.RegisterLayer("DWG", "DWG", DRAROVEL_LayerDWG.LayerDwgClass.Instance, "dwg", DRAROVEL_RegisteredLayerType.gisRegisteredLayerTypeVector, DRAROVEL_RegisteredFormatType.gisRegisteredFormatTypeLocal, DRAROVEL_RegisteredOperations.gisRegisteredOperationRead, false);
+      LorlaRel.NDK.Units.GisRegistredLayers.RegisterLayer("DWG", "DWG", DRAROVEL_LayerDWG.LayerDwgClass.Instance, "dwg", DRAROVEL_RegisteredLayerType.gisRegisteredLayerTypeVector, DRAROVEL_RegisteredFormatType.gisRegisteredFormatTypeLocal, DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeRead, false);
     }
 
     public void Free(  )

@@ -55,9 +55,9 @@ namespace LorlaRel.NDK {
 				Strings.ResourceStrings.ResolveString(330110),
 				DRAROVEL_LayerGPX.GpxLayerFactory.Instance,
 				Strings.ResourceStrings.ResolveString(330152),
-				DRAROVEL_RegisteredLayerType.Vector,
-				DRAROVEL_RegisteredFormatType.Local,
-				DRAROVEL_RegisteredOperations.Read | DRAROVEL_RegisteredOperations.Write | DRAROVEL_RegisteredOperations.Create,
+				DRAROVEL_RegisteredLayerType.gisRegisteredLayerTypeVector,
+				DRAROVEL_RegisteredFormatType.gisRegisteredFormatTypeLocal,
+				DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeRead | DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeWrite | DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeCreate,
 				true);
 		}
 		

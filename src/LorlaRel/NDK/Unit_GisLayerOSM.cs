@@ -47,9 +47,9 @@ namespace LorlaRel.NDK
 			// Passes the shared class-info instance rather than a new one, so every OSM layer the
 			// registry creates comes from this one class.
 			DRAROVEL_LayerAbstract.LayerAbstractClassInfo layerClass = DRAROVEL_LayerOSM.OsmLayerClass.Instance;
-			DRAROVEL_RegisteredLayerType layerType = DRAROVEL_RegisteredLayerType.Vector;
-			DRAROVEL_RegisteredFormatType formatType = DRAROVEL_RegisteredFormatType.Local;
-			DRAROVEL_RegisteredOperations operations = DRAROVEL_RegisteredOperations.Read;
+			DRAROVEL_RegisteredLayerType layerType = DRAROVEL_RegisteredLayerType.gisRegisteredLayerTypeVector;
+			DRAROVEL_RegisteredFormatType formatType = DRAROVEL_RegisteredFormatType.gisRegisteredFormatTypeLocal;
+			DRAROVEL_RegisteredOperations operations = DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeRead;
 			var flag = false;
 			// Registers the OSM layer class as a local, read-only vector format. The three names
 			// come from resource strings looked up by ID, so changing them means changing the

@@ -16,7 +16,7 @@ namespace LorlaRel.NDK
             // extent and scan. The names come from the resource table at run time, and the factory
             // comes from the SHP layer's class reference, so no layer object exists until one is
             // opened.
-            LorlaRel.NDK.Units.GisRegistredLayers.RegisterLayer(Strings.ResourceStrings.ResolveString(312862), Strings.ResourceStrings.ResolveString(312878), (DRAROVEL_LayerAbstract.LayerFactory)DRAROVEL_LayerSHP.ShpLayerClassRef.fdg, Strings.ResourceStrings.ResolveString(312920), DRAROVEL_RegisteredLayerType.Vector, DRAROVEL_RegisteredFormatType.Local, DRAROVEL_RegisteredOperations.Export | DRAROVEL_RegisteredOperations.Hierarchy | DRAROVEL_RegisteredOperations.Extent | DRAROVEL_RegisteredOperations.Scan, true);
+            LorlaRel.NDK.Units.GisRegistredLayers.RegisterLayer(Strings.ResourceStrings.ResolveString(312862), Strings.ResourceStrings.ResolveString(312878), (DRAROVEL_LayerAbstract.LayerAbstractClassInfo)DRAROVEL_LayerSHP.ShpLayerClassRef.fdg, Strings.ResourceStrings.ResolveString(312920), DRAROVEL_RegisteredLayerType.gisRegisteredLayerTypeVector, DRAROVEL_RegisteredFormatType.gisRegisteredFormatTypeLocal, DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeWrite | DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeRead | DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeCreate | DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeMerge, true);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

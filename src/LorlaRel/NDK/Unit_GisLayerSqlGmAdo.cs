@@ -62,7 +62,7 @@ namespace LorlaRel.NDK
 		{
 			// Registers the ADO layer class as an SQL vector format that supports read, write and
 			// export. The three resource strings and the final flag are passed through unchanged.
-			GisRegistredLayers.RegisterLayer(Strings.ResourceStrings.ResolveString(427276),Strings.ResourceStrings.ResolveString(427296),DRAROVEL_LayerSqlGmAdo.LayerSqlGmAdoClass.LayerClassInstance,Strings.ResourceStrings.ResolveString(427336),DRAROVEL_RegisteredLayerType.ltSQL,DRAROVEL_RegisteredFormatType.vfVector,(DRAROVEL_RegisteredOperations.opRead|DRAROVEL_RegisteredOperations.opWrite) | DRAROVEL_RegisteredOperations.opExport,true);
+			GisRegistredLayers.RegisterLayer(Strings.ResourceStrings.ResolveString(427276),Strings.ResourceStrings.ResolveString(427296),DRAROVEL_LayerSqlGmAdo.LayerSqlGmAdoClass.LayerClassInstance,Strings.ResourceStrings.ResolveString(427336),DRAROVEL_RegisteredLayerType.gisRegisteredLayerTypeVector,DRAROVEL_RegisteredFormatType.gisRegisteredFormatTypeServer,(DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeRead|DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeWrite) | DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeCreate,true);
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -19,7 +19,7 @@ namespace LorlaRel.NDK
 		[TMethodAttribute(4u)]
 		public static void SelfRegisterLayer(LayerTabRegistrationFactory Self)
 		{
-			GisRegistredLayers.RegisterLayer((Strings.ResourceStrings.ResolveString(619348)), (Strings.ResourceStrings.ResolveString(619364)), DRAROVEL_LayerTAB.LayerTabFactory.Instance, (Strings.ResourceStrings.ResolveString(619410)), DRAROVEL_RegisteredLayerType.gisRegistredLayer, DRAROVEL_RegisteredFormatType.gisFormatInternal, (DRAROVEL_RegisteredOperations.gisOperationRead | DRAROVEL_RegisteredOperations.gisOperationWrite | (DRAROVEL_RegisteredOperations.gisOperationUpdate | DRAROVEL_RegisteredOperations.gisOperationCreate)), true);
+			GisRegistredLayers.RegisterLayer((Strings.ResourceStrings.ResolveString(619348)), (Strings.ResourceStrings.ResolveString(619364)), DRAROVEL_LayerTAB.LayerTabFactory.Instance, (Strings.ResourceStrings.ResolveString(619410)), DRAROVEL_RegisteredLayerType.gisRegisteredLayerTypeVector, DRAROVEL_RegisteredFormatType.gisRegisteredFormatTypeLocal, (DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeRead | DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeWrite | (DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeWrite | DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeCreate)), true);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -52,9 +52,9 @@ namespace LorlaRel.NDK
 			  Strings.ResourceStrings.ResolveString(357088),
 			  DRAROVEL_LayerVPF.LayerVpfClass.Instance,
 			  Strings.ResourceStrings.ResolveString(357142),
-			  DRAROVEL_RegisteredLayerType.Storage,
-			  DRAROVEL_RegisteredFormatType.Vector,
-			  DRAROVEL_RegisteredOperations.Read,
+			  DRAROVEL_RegisteredLayerType.gisRegisteredLayerTypeVector,
+			  DRAROVEL_RegisteredFormatType.gisRegisteredFormatTypeLocal,
+			  DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeRead,
 			  false);
 		}
 

@@ -70,10 +70,10 @@ namespace LorlaRel.NDK.Units
             )
              ) == 0 )
             {
-                  // The output format is taken from the IApevZA8w values, with a resolved default
+                  // The output format is taken from the Lines values, with a resolved default
                   // when it is empty.
                   format =
-                 a.IApevZA8w.get_Values(
+                 a.Lines.get_Values(
                      Strings.ResourceStrings.ResolveString(
                      1021720
                   )
@@ -155,7 +155,7 @@ namespace LorlaRel.NDK.Units
             {
                   // This uses the same format lookup as above, under its own key and default.
                   format =
-                 a.IApevZA8w.get_Values(
+                 a.Lines.get_Values(
                      Strings.ResourceStrings.ResolveString(
                      1021772
                   )

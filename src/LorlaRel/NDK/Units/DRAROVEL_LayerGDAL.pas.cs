@@ -62,9 +62,9 @@ namespace LorlaRel.NDK.Units {
                Strings.ResourceStrings.ResolveString( 801576 ),
                DRAROVEL_LayerGDAL.GdalLayerDescriptor.Instance,
                Strings.ResourceStrings.ResolveString( 801642 ),
-               DRAROVEL_RegisteredLayerType.Pixel,
-               DRAROVEL_RegisteredFormatType.Local,
-               DRAROVEL_RegisteredOperations.Read,
+               DRAROVEL_RegisteredLayerType.gisRegisteredLayerTypePixel,
+               DRAROVEL_RegisteredFormatType.gisRegisteredFormatTypeLocal,
+               DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeRead,
                200,
                false
             );

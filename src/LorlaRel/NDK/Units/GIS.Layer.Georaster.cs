@@ -63,11 +63,11 @@ namespace LorlaRel.NDK.Units // unit GisLayerGeoraster
             GisRegistredLayers.RegisterLayer(
                 Strings.ResourceStrings.ResolveString( 801404 ),                     // Format Name
                 Strings.ResourceStrings.ResolveString( 801424 ),                     // Format Wildcard
-                (DRAROVEL_LayerAbstract.LayerFactory)DRAROVEL_LayerGeoraster.Registration.Factory,                       // Object that is register
+                DRAROVEL_LayerGeoraster.GeorasterClassInfo.Instance392,                       // Object that is register
                 Strings.ResourceStrings.ResolveString( 801472 ),                     // SubType Name
-                DRAROVEL_RegisteredLayerType.Pixel,        // Format type
-                DRAROVEL_RegisteredFormatType.FormatPlugin,      // Format source type
-                DRAROVEL_RegisteredOperations.Read     , // Format operation type
+                DRAROVEL_RegisteredLayerType.gisRegisteredLayerTypePixel,        // Format type
+                DRAROVEL_RegisteredFormatType.gisRegisteredFormatTypeServer,      // Format source type
+                DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeRead     , // Format operation type
                 true );
 
         }

@@ -50,11 +50,11 @@ namespace LorlaRel.NDK.Units // unit GisLayerSDERasterDbx
             GisRegistredLayers.RegisterLayer(
                 Strings.ResourceStrings.ResolveString( 801244 ),                     // Format Name
                 Strings.ResourceStrings.ResolveString( 801264 ),                     // Format Wildcard
-                (DRAROVEL_LayerAbstract.LayerFactory)DRAROVEL_LayerSDERasterDbx.Registration.Factory,                       // Object that is register
+                DRAROVEL_LayerSDERasterDbx.SdeRasterDbxFactory.SharedInstance,                       // Object that is register
                 Strings.ResourceStrings.ResolveString( 801312 ),                     // SubType Name
-                DRAROVEL_RegisteredLayerType.Pixel,        // Format type
-                DRAROVEL_RegisteredFormatType.FormatPlugin,      // Format source type
-                DRAROVEL_RegisteredOperations.Read     , // Format operation type
+                DRAROVEL_RegisteredLayerType.gisRegisteredLayerTypePixel,        // Format type
+                DRAROVEL_RegisteredFormatType.gisRegisteredFormatTypeServer,      // Format source type
+                DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeRead     , // Format operation type
                 true );
 
         }

@@ -67,11 +67,11 @@ namespace LorlaRel.NDK.Units // unit GisLayerSqlPgisDbx
             GisRegistredLayers.RegisterLayer(
                 Strings.ResourceStrings.ResolveString( 801092 ),                     // Format Name
                 Strings.ResourceStrings.ResolveString( 801112 ),                     // Format Wildcard
-                (DRAROVEL_LayerAbstract.LayerFactory)DRAROVEL_LayerSqlPgisDbx.Registration.Factory,                       // Object that is register
+                DRAROVEL_LayerSqlPgisDbx.PgisDbxFactory.SharedInstance,                       // Object that is register
                 Strings.ResourceStrings.ResolveString( 801152 ),                     // SubType Name
-                DRAROVEL_RegisteredLayerType.Vector,        // Format type
-                DRAROVEL_RegisteredFormatType.FormatPlugin,      // Format source type
-                DRAROVEL_RegisteredOperations.Both      , // Format operation type
+                DRAROVEL_RegisteredLayerType.gisRegisteredLayerTypeVector,        // Format type
+                DRAROVEL_RegisteredFormatType.gisRegisteredFormatTypeServer,      // Format source type
+                DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeRead | DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeWrite      , // Format operation type
                 true );
 
         }

@@ -62,11 +62,11 @@ namespace LorlaRel.NDK.Units // unit GisLayerSqlSdeDbx
             GisRegistredLayers.RegisterLayer(
                 Strings.ResourceStrings.ResolveString( 801168 ),                     // Format Name
                 Strings.ResourceStrings.ResolveString( 801188 ),                     // Format Wildcard
-                (DRAROVEL_LayerAbstract.LayerFactory)DRAROVEL_LayerSqlSdeDbx.Registration.Factory,                       // Object that is register
+                DRAROVEL_LayerSqlSdeDbx.SdeDbxFactory.SharedInstance,                       // Object that is register
                 Strings.ResourceStrings.ResolveString( 801228 ),                     // SubType Name
-                DRAROVEL_RegisteredLayerType.Vector,        // Format type
-                DRAROVEL_RegisteredFormatType.FormatPlugin,      // Format source type
-                DRAROVEL_RegisteredOperations.Both      , // Format operation type
+                DRAROVEL_RegisteredLayerType.gisRegisteredLayerTypeVector,        // Format type
+                DRAROVEL_RegisteredFormatType.gisRegisteredFormatTypeServer,      // Format source type
+                DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeRead | DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeWrite      , // Format operation type
                 true );
 
         }

@@ -61,11 +61,11 @@ namespace LorlaRel.NDK.Units // unit GisLayerSqlSwDbx
             GisRegistredLayers.RegisterLayer(
                 Strings.ResourceStrings.ResolveString( 801328 ),                     // Format Name
                 Strings.ResourceStrings.ResolveString( 801348 ),                     // Format Wildcard
-                (DRAROVEL_LayerAbstract.LayerFactory)DRAROVEL_LayerSqlSwDbx.Registration.Factory,                       // Object that is register
+                DRAROVEL_LayerSqlSwDbx.SqlSwDbxClassInfo.Instance418,                       // Object that is register
                 Strings.ResourceStrings.ResolveString( 801388 ),                     // SubType Name
-                DRAROVEL_RegisteredLayerType.Vector,        // Format type
-                DRAROVEL_RegisteredFormatType.FormatPlugin,      // Format source type
-                DRAROVEL_RegisteredOperations.Both      , // Format operation type
+                DRAROVEL_RegisteredLayerType.gisRegisteredLayerTypeVector,        // Format type
+                DRAROVEL_RegisteredFormatType.gisRegisteredFormatTypeServer,      // Format source type
+                DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeRead | DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeWrite      , // Format operation type
                 true );
 
         }

@@ -4,11 +4,7 @@ using System.Windows.Forms;
 using Elrevia.Vcl;
 
 using Elrevia.Delphi;
-using Elrevia.Vcl.SysUtils;
-using Elrevia.Vcl.Classes;
 using Interop;
-using Elrevia.Vcl.IniFiles;
-using Elrevia.Vcl.Types;
 
 namespace LorlaRel.NDK.Units
 {

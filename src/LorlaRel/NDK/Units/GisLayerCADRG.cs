@@ -85,7 +85,7 @@ namespace LorlaRel.NDK.Units
 		{
 			// GisLayerIMG also registers the ".IMG" extension, for EHFA files. This reader is
 			// registered as read-only and local.
-			GisRegistredLayers.RegisterLayer("CADRG", "CADRG", DRAROVEL_LayerCADRG.LayerCADRGClassInfo.Instance385, ".IMG", DRAROVEL_RegisteredLayerType.Pixel, DRAROVEL_RegisteredFormatType.Local, DRAROVEL_RegisteredOperations.Read, true);
+			GisRegistredLayers.RegisterLayer("CADRG", "CADRG", DRAROVEL_LayerCADRG.LayerCADRGClassInfo.Instance385, ".IMG", DRAROVEL_RegisteredLayerType.gisRegisteredLayerTypePixel, DRAROVEL_RegisteredFormatType.gisRegisteredFormatTypeLocal, DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeRead, true);
 			
 		}
 	}

@@ -215,9 +215,9 @@ namespace LorlaRel.NDK.Units
                 // All three formats share the same layer class info and are registered as
                 // read-only file images. Only the final flag differs, and it is false for the
                 // third.
-                GisRegistredLayers.RegisterLayer( Strings.ResourceStrings.ResolveString( 792230 ), Strings.ResourceStrings.ResolveString( 792246 ), DRAROVEL_LayerECW.LayerClassInfo.Instance388, Strings.ResourceStrings.ResolveString( 792304 ), DRAROVEL_RegisteredLayerType.Image, DRAROVEL_RegisteredFormatType.File, DRAROVEL_RegisteredOperations.ReadOnly, true ) ;
-                GisRegistredLayers.RegisterLayer( Strings.ResourceStrings.ResolveString( 792316 ), Strings.ResourceStrings.ResolveString( 792340 ), DRAROVEL_LayerECW.LayerClassInfo.Instance388, Strings.ResourceStrings.ResolveString( 792382 ), DRAROVEL_RegisteredLayerType.Image, DRAROVEL_RegisteredFormatType.File, DRAROVEL_RegisteredOperations.ReadOnly, true ) ;
-                GisRegistredLayers.RegisterLayer( Strings.ResourceStrings.ResolveString( 792394 ), Strings.ResourceStrings.ResolveString( 792418 ), DRAROVEL_LayerECW.LayerClassInfo.Instance388, Strings.ResourceStrings.ResolveString( 792460 ), DRAROVEL_RegisteredLayerType.Image, DRAROVEL_RegisteredFormatType.File, DRAROVEL_RegisteredOperations.ReadOnly, false ) ;
+                GisRegistredLayers.RegisterLayer( Strings.ResourceStrings.ResolveString( 792230 ), Strings.ResourceStrings.ResolveString( 792246 ), DRAROVEL_LayerECW.LayerClassInfo.Instance388, Strings.ResourceStrings.ResolveString( 792304 ), DRAROVEL_RegisteredLayerType.gisRegisteredLayerTypePixel, DRAROVEL_RegisteredFormatType.gisRegisteredFormatTypeLocal, DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeRead, true ) ;
+                GisRegistredLayers.RegisterLayer( Strings.ResourceStrings.ResolveString( 792316 ), Strings.ResourceStrings.ResolveString( 792340 ), DRAROVEL_LayerECW.LayerClassInfo.Instance388, Strings.ResourceStrings.ResolveString( 792382 ), DRAROVEL_RegisteredLayerType.gisRegisteredLayerTypePixel, DRAROVEL_RegisteredFormatType.gisRegisteredFormatTypeLocal, DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeRead, true ) ;
+                GisRegistredLayers.RegisterLayer( Strings.ResourceStrings.ResolveString( 792394 ), Strings.ResourceStrings.ResolveString( 792418 ), DRAROVEL_LayerECW.LayerClassInfo.Instance388, Strings.ResourceStrings.ResolveString( 792460 ), DRAROVEL_RegisteredLayerType.gisRegisteredLayerTypePixel, DRAROVEL_RegisteredFormatType.gisRegisteredFormatTypeLocal, DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeRead, false ) ;
             }
         }
         #pragma warning restore 1591
@@ -560,7 +560,7 @@ namespace LorlaRel.NDK.Units
             GisDefs.GisKeyList().Add( Strings.ResourceStrings.ResolveString( 792512 ),
                                       Strings.ResourceStrings.ResolveString( 792526 ), Strings.ResourceStrings.ResolveString( 792538 ) ) ;
             // Registered as a read-only file image, like the ECW formats.
-            GisRegistredLayers.RegisterLayer( Strings.ResourceStrings.ResolveString( 792606 ), Strings.ResourceStrings.ResolveString( 792626 ), DRAROVEL_LayerMrSID.MrSidLayerFactory.Instance394, Strings.ResourceStrings.ResolveString( 792662 ), DRAROVEL_RegisteredLayerType.Image, DRAROVEL_RegisteredFormatType.File, DRAROVEL_RegisteredOperations.ReadOnly, true ) ;
+            GisRegistredLayers.RegisterLayer( Strings.ResourceStrings.ResolveString( 792606 ), Strings.ResourceStrings.ResolveString( 792626 ), DRAROVEL_LayerMrSID.MrSidLayerFactory.Instance394, Strings.ResourceStrings.ResolveString( 792662 ), DRAROVEL_RegisteredLayerType.gisRegisteredLayerTypePixel, DRAROVEL_RegisteredFormatType.gisRegisteredFormatTypeLocal, DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeRead, true ) ;
         }
         #pragma warning restore 1591
 
@@ -665,7 +665,7 @@ namespace LorlaRel.NDK.Units
         {
             // Unlike the ECW and MrSID formats, this one is registered with one file per layer and
             // allows Create and Delete besides ReadOnly.
-            GisRegistredLayers.RegisterLayer( Strings.ResourceStrings.ResolveString( 792674 ), Strings.ResourceStrings.ResolveString( 792694 ), DRAROVEL_LayerPixelStore.PixelStoreClassInfo.Instance, Strings.ResourceStrings.ResolveString( 792736 ), DRAROVEL_RegisteredLayerType.Image, DRAROVEL_RegisteredFormatType.OneFilePerLayer, DRAROVEL_RegisteredOperations.ReadOnly | DRAROVEL_RegisteredOperations.Create | DRAROVEL_RegisteredOperations.Delete, true ) ;
+            GisRegistredLayers.RegisterLayer( Strings.ResourceStrings.ResolveString( 792674 ), Strings.ResourceStrings.ResolveString( 792694 ), DRAROVEL_LayerPixelStore.PixelStoreClassInfo.Instance, Strings.ResourceStrings.ResolveString( 792736 ), DRAROVEL_RegisteredLayerType.gisRegisteredLayerTypePixel, DRAROVEL_RegisteredFormatType.gisRegisteredFormatTypeLocal, DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeRead | DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeCreate | DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeMerge, true ) ;
         }
         #pragma warning restore 1591
 

@@ -3,10 +3,6 @@ namespace LorlaRel.NDK.Units {
     using System.Runtime.CompilerServices ;
     using System.Runtime.InteropServices ;
     using System.Security ;
-    using Elrevia.Vcl.Classes ;
-    using Elrevia.Vcl.SysUtils ;
-    using Elrevia.Vcl.Types ;
-    using Elrevia.Vcl.Math ;
     using Elrevia.Vcl ;
     using Elrevia.Delphi ;
 

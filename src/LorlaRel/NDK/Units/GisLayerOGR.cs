@@ -5,7 +5,6 @@ using System.Security;
 using Elrevia.Delphi;
 using Elrevia.Delphi.Units;
 using Elrevia.Vcl;
-using Elrevia.Vcl.Eventsfx;
 using Elrevia.Vcl.Units;
 using Interop;
 using System.Runtime.CompilerServices;

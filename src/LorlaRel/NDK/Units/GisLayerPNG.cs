@@ -1,5 +1,4 @@
 using LorlaRel.NDK;
-using LorlaRel.VCL;
 using LorlaRel;
 using Elrevia.Delphi.Units;
 using Interop;
@@ -30,9 +29,9 @@ namespace LorlaRel.NDK.Units
                 Strings.ResourceStrings.ResolveString(765400), // syntax type
                 DRAROVEL_LayerAbstract.CreateLayer<DRAROVEL_LayerPNG>, // object constructor
                 Strings.ResourceStrings.ResolveString(765452), // filter type
-                DRAROVEL_RegisteredLayerType.File, // layer type - for detail see DRAROVEL_RegisteredLayerType
-                DRAROVEL_RegisteredFormatType.Bitmap, // format type - for detail see DRAROVEL_RegisteredFormatType
-                DRAROVEL_RegisteredOperations.Read | DRAROVEL_RegisteredOperations.Write | DRAROVEL_RegisteredOperations.Create,
+                DRAROVEL_RegisteredLayerType.gisRegisteredLayerTypePixel, // layer type - for detail see DRAROVEL_RegisteredLayerType
+                DRAROVEL_RegisteredFormatType.gisRegisteredFormatTypeLocal, // format type - for detail see DRAROVEL_RegisteredFormatType
+                DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeRead | DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeWrite | DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeCreate,
                 true // define if read once as a file
                                             );
             #endregion GisLayerPNG

@@ -12,7 +12,7 @@ namespace LorlaRel.NDK.Units
         /// </summary>
         public static void RegisterSqlAdoLayer()
         {
-            Unit_GisLayerSqlAdo.SelfRegisterLayer(Unit_GisLayerSqlAdo.Registration.LayerClass);
+            Unit_GisLayerSqlAdo.SelfRegisterLayer(Unit_GisLayerSqlAdo.GisLayerSqlAdoClassInfo.Instance);
         }
     }
 }

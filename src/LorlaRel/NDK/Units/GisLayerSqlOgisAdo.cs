@@ -1,6 +1,6 @@
 namespace LorlaRel.NDK.Units
 {
-    public sealed class GisLayerSqlOgisAdo
+    public sealed partial class GisLayerSqlOgisAdo
     {
         static GisLayerSqlOgisAdo()
         {
@@ -12,7 +12,7 @@ namespace LorlaRel.NDK.Units
         /// </summary>
         public static void RegisterSqlOgisAdoLayer()
         {
-            Unit_GisLayerSqlOgisAdo.SelfRegisterLayer(Unit_GisLayerSqlOgisAdo.Registration.LayerClass);
+            Unit_GisLayerSqlOgisAdo.SelfRegisterLayer(Unit_GisLayerSqlOgisAdo.SqlOgisAdoClassType.Instance);
         }
     }
 }

@@ -325,9 +325,9 @@ namespace LorlaRel.NDK.Units
 		public static void  RegisterSqlSdoLayer()
 		{
 			// The names and description come from resource strings looked up by number, and the
-			// factory delegate builds a new layer object each time the registry asks for one; the
+			// class reference builds a new layer object each time the registry asks for one; the
 			// layer is marked as a vector database format allowing all operations.
-			GisRegistredLayers.RegisterLayer(Strings.ResourceStrings.ResolveString(801488), Strings.ResourceStrings.ResolveString(801508), new DRAROVEL_LayerAbstract.LayerFactory(DRAROVEL_LayerSqlSdoOci.bay.gje), Strings.ResourceStrings.ResolveString(801548), DRAROVEL_RegisteredLayerType.Vector, DRAROVEL_RegisteredFormatType.Database, DRAROVEL_RegisteredOperations.All, true);
+			GisRegistredLayers.RegisterLayer(Strings.ResourceStrings.ResolveString(801488), Strings.ResourceStrings.ResolveString(801508), DRAROVEL_LayerSqlSdoOci.SdoOciLayerClass.Instance415, Strings.ResourceStrings.ResolveString(801548), DRAROVEL_RegisteredLayerType.gisRegisteredLayerTypeVector, DRAROVEL_RegisteredFormatType.gisRegisteredFormatTypeServer, DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeRead | DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeWrite | DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeCreate | DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeMerge, true);
 		}
 	}
 }

@@ -494,7 +494,7 @@ namespace LorlaRel.NDK.Units
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static void RegisterLayer     ( [In] String _driverName, [In] String _driverInfo, [In] [Elrevia.Delphi.TAliasType(typeof (DRAROVEL_LayerAbstract.LayerFactory))] DRAROVEL_LayerAbstract.LayerFactory _class, [In] String _extensions, [In] DRAROVEL_RegisteredLayerType _layerType, [In] DRAROVEL_RegisteredFormatType _formatType, [In] DRAROVEL_RegisteredOperations _operations ) {
+		public static void RegisterLayer     ( [In] String _driverName, [In] String _driverInfo, [In] [Elrevia.Delphi.TAliasType(typeof (DRAROVEL_LayerAbstract.LayerAbstractClassInfo))] DRAROVEL_LayerAbstract.LayerAbstractClassInfo _class, [In] String _extensions, [In] DRAROVEL_RegisteredLayerType _layerType, [In] DRAROVEL_RegisteredFormatType _formatType, [In] DRAROVEL_RegisteredOperations _operations ) {
 			// This uses the default priority of 100, the same value as GIS_DEFAULT_LAYER_PRIORITY,
 			// and the driver is not marked Common.
 			RegisterLayer			 //overload
@@ -503,7 +503,7 @@ namespace LorlaRel.NDK.Units
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static void RegisterLayer     ( [In] String _driverName, [In] String _driverInfo, [In] [Elrevia.Delphi.TAliasType(typeof (DRAROVEL_LayerAbstract.LayerFactory))] DRAROVEL_LayerAbstract.LayerFactory _class, [In] String _extensions, [In] DRAROVEL_RegisteredLayerType _layerType, [In] DRAROVEL_RegisteredFormatType _formatType, [In] DRAROVEL_RegisteredOperations _operations, [In] Boolean _common ) {
+		public static void RegisterLayer     ( [In] String _driverName, [In] String _driverInfo, [In] [Elrevia.Delphi.TAliasType(typeof (DRAROVEL_LayerAbstract.LayerAbstractClassInfo))] DRAROVEL_LayerAbstract.LayerAbstractClassInfo _class, [In] String _extensions, [In] DRAROVEL_RegisteredLayerType _layerType, [In] DRAROVEL_RegisteredFormatType _formatType, [In] DRAROVEL_RegisteredOperations _operations, [In] Boolean _common ) {
 			// This uses the default priority of 100, the same value as GIS_DEFAULT_LAYER_PRIORITY.
 			RegisterLayer			 //overload
 				( _driverName, _driverInfo, _class, _extensions, _layerType, _formatType, _operations, 100, _common
@@ -511,7 +511,7 @@ namespace LorlaRel.NDK.Units
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static void RegisterLayer     ( [In] String _driverName, [In] String _driverInfo, [In] [Elrevia.Delphi.TAliasType(typeof (DRAROVEL_LayerAbstract.LayerFactory))] DRAROVEL_LayerAbstract.LayerFactory _class, [In] String _extensions, [In] DRAROVEL_RegisteredLayerType _layerType, [In] DRAROVEL_RegisteredFormatType _formatType, [In] DRAROVEL_RegisteredOperations _operations, [In] Int32 _priority, [In] Boolean _common ) {
+		public static void RegisterLayer     ( [In] String _driverName, [In] String _driverInfo, [In] [Elrevia.Delphi.TAliasType(typeof (DRAROVEL_LayerAbstract.LayerAbstractClassInfo))] DRAROVEL_LayerAbstract.LayerAbstractClassInfo _class, [In] String _extensions, [In] DRAROVEL_RegisteredLayerType _layerType, [In] DRAROVEL_RegisteredFormatType _formatType, [In] DRAROVEL_RegisteredOperations _operations, [In] Int32 _priority, [In] Boolean _common ) {
 			DRAROVEL_RegistredLayer layer;
 			// No check is made for duplicate driver names or extensions. Each call adds a new
 			// entry.

@@ -150,84 +150,84 @@ return inverse;
 /// linear codes relate to 9001 (factor 1), angular codes to 9101 (factor 1).
 /// </summary>
 internal static void AddLinearUnits(
-            [In] ref UnitsListHolder holderRef
+            [In] ref UnitsHolder holderRef
          )
 {
-  UnitsListHolder holder = ( UnitsListHolder ) holderRef ;
-holder.List.Add( (int)(9001) , Strings.ResourceStrings.ResolveString( (int)(679598) ) , Strings.ResourceStrings.ResolveString( (int)(679612) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)(1) );
-         holder.List.Add( (int)(9002) , Strings.ResourceStrings.ResolveString( (int)(679618) ) , Strings.ResourceStrings.ResolveString( (int)(679658) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)( 0.3048 ) );
-         holder.List.Add( (int)(9003) , Strings.ResourceStrings.ResolveString( (int)(679666) ) , Strings.ResourceStrings.ResolveString( (int)(679698) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)( 0.3048006096012192 ) );
-         holder.List.Add( (int)(9005) , Strings.ResourceStrings.ResolveString( (int)(679706) ) , Strings.ResourceStrings.ResolveString( (int)(679734) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)( 0.304797265 ) );
-        holder.List.Add( (int)(9014) , Strings.ResourceStrings.ResolveString( (int)(679742) ) , Strings.ResourceStrings.ResolveString( (int)(679758) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)( 1.8288 ) );
-         holder.List.Add( (int)(9030) , Strings.ResourceStrings.ResolveString( (int)(679768) ) , Strings.ResourceStrings.ResolveString( (int)(679798) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)(1852) );
-         holder.List.Add( (int)(9031) , Strings.ResourceStrings.ResolveString( (int)(679806) ) , Strings.ResourceStrings.ResolveString( (int)(679846) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)( 1.0000135965 ) );
+  UnitsHolder holder = ( UnitsHolder ) holderRef ;
+holder.Units.Add( (int)(9001) , Strings.ResourceStrings.ResolveString( (int)(679598) ) , Strings.ResourceStrings.ResolveString( (int)(679612) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)(1) );
+         holder.Units.Add( (int)(9002) , Strings.ResourceStrings.ResolveString( (int)(679618) ) , Strings.ResourceStrings.ResolveString( (int)(679658) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)( 0.3048 ) );
+         holder.Units.Add( (int)(9003) , Strings.ResourceStrings.ResolveString( (int)(679666) ) , Strings.ResourceStrings.ResolveString( (int)(679698) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)( 0.3048006096012192 ) );
+         holder.Units.Add( (int)(9005) , Strings.ResourceStrings.ResolveString( (int)(679706) ) , Strings.ResourceStrings.ResolveString( (int)(679734) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)( 0.304797265 ) );
+        holder.Units.Add( (int)(9014) , Strings.ResourceStrings.ResolveString( (int)(679742) ) , Strings.ResourceStrings.ResolveString( (int)(679758) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)( 1.8288 ) );
+         holder.Units.Add( (int)(9030) , Strings.ResourceStrings.ResolveString( (int)(679768) ) , Strings.ResourceStrings.ResolveString( (int)(679798) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)(1852) );
+         holder.Units.Add( (int)(9031) , Strings.ResourceStrings.ResolveString( (int)(679806) ) , Strings.ResourceStrings.ResolveString( (int)(679846) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)( 1.0000135965 ) );
          // Several factors derive from others: 9033 is 100 times 9034, and 9035 is 80 times 9033
          // (20.116840233680467 * 80 = 1609.3472186944373).
-         holder.List.Add( (int)(9033) , Strings.ResourceStrings.ResolveString( (int)(679852) ) , Strings.ResourceStrings.ResolveString( (int)(679886) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)( 20.116840233680467 ) );
-         holder.List.Add( (int)(9034) , Strings.ResourceStrings.ResolveString( (int)(679894) ) , Strings.ResourceStrings.ResolveString( (int)(679926) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)( 0.20116840233680466 ) );
-         holder.List.Add( (int)(9035) , Strings.ResourceStrings.ResolveString( (int)(679934) ) , Strings.ResourceStrings.ResolveString( (int)(679966) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)( 1609.3472186944373 ) );
-         holder.List.Add( (int)(9036) , Strings.ResourceStrings.ResolveString( (int)(679974) ) , Strings.ResourceStrings.ResolveString( (int)(679996) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)(1000) );
-         holder.List.Add( (int)(9037) , Strings.ResourceStrings.ResolveString( (int)(680004) ) , Strings.ResourceStrings.ResolveString( (int)(680032) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)( 0.914391795 ) );
-         holder.List.Add( (int)(9038) , Strings.ResourceStrings.ResolveString( (int)(680040) ) , Strings.ResourceStrings.ResolveString( (int)(680070) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)( 20.11661949 ) );
-         holder.List.Add( (int)(9039) , Strings.ResourceStrings.ResolveString( (int)(680078) ) , Strings.ResourceStrings.ResolveString( (int)(680106) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)( 0.2011661949 ) );
-         holder.List.Add( (int)(9040) , Strings.ResourceStrings.ResolveString( (int)(680114) ) , Strings.ResourceStrings.ResolveString( (int)(680164) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)( 0.9143984146160288 ) );
-         holder.List.Add( (int)(9041) , Strings.ResourceStrings.ResolveString( (int)(680172) ) , Strings.ResourceStrings.ResolveString( (int)(680222) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)( 0.30479947153867626 ) );
-         holder.List.Add( (int)(9042) , Strings.ResourceStrings.ResolveString( (int)(680230) ) , Strings.ResourceStrings.ResolveString( (int)(680282) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)( 20.116765121552632 ) );
-         holder.List.Add( (int)(9043) , Strings.ResourceStrings.ResolveString( (int)(680290) ) , Strings.ResourceStrings.ResolveString( (int)(680340) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)( 0.20116765121552632 ) );
-         holder.List.Add( (int)(9050) , Strings.ResourceStrings.ResolveString( (int)(680348) ) , Strings.ResourceStrings.ResolveString( (int)(680404) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)(0.9143992) );
-         holder.List.Add( (int)(9051) , Strings.ResourceStrings.ResolveString( (int)(680412) ) , Strings.ResourceStrings.ResolveString( (int)(680468) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)( 0.3047997333333333 ) );
-         holder.List.Add( (int)(9052) , Strings.ResourceStrings.ResolveString( (int)(680476) ) , Strings.ResourceStrings.ResolveString( (int)(680534) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)( 20.1167824 ) );
-         holder.List.Add( (int)(9053) , Strings.ResourceStrings.ResolveString( (int)(680542) ) , Strings.ResourceStrings.ResolveString( (int)(680598) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)(0.201167824) );
-         holder.List.Add( (int)(9060) , Strings.ResourceStrings.ResolveString( (int)(680606) ) , Strings.ResourceStrings.ResolveString( (int)(680662) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)( 0.9143992042898125 ) );
-         holder.List.Add( (int)(9061) , Strings.ResourceStrings.ResolveString( (int)(680670) ) , Strings.ResourceStrings.ResolveString( (int)(680726) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)( 0.3047997347632708 ) );
-         holder.List.Add( (int)(9062) , Strings.ResourceStrings.ResolveString( (int)(680734) ) , Strings.ResourceStrings.ResolveString( (int)(680792) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)( 20.116782494375872 ) );
-         holder.List.Add( (int)(9063) , Strings.ResourceStrings.ResolveString( (int)(680800) ) , Strings.ResourceStrings.ResolveString( (int)(680856) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)( 0.20116782494375873 ) );
-         holder.List.Add( (int)(9070) , Strings.ResourceStrings.ResolveString( (int)(680864) ) , Strings.ResourceStrings.ResolveString( (int)(680902) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)( 0.30480083333333335 ) );
-        holder.List.Add( (int)(9080) , Strings.ResourceStrings.ResolveString( (int)(680910) ) , Strings.ResourceStrings.ResolveString( (int)(680936) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)( 0.30479951024814694 ) );
-         holder.List.Add( (int)(9081) , Strings.ResourceStrings.ResolveString( (int)(680944) ) , Strings.ResourceStrings.ResolveString( (int)(680980) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)( 0.30479841 ) );
-         holder.List.Add( (int)(9082) , Strings.ResourceStrings.ResolveString( (int)(680988) ) , Strings.ResourceStrings.ResolveString( (int)(681024) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)(0.3047996) );
-         holder.List.Add( (int)(9083) , Strings.ResourceStrings.ResolveString( (int)(681032) ) , Strings.ResourceStrings.ResolveString( (int)(681068) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)(0.3047995) );
-         holder.List.Add( (int)(9084) , Strings.ResourceStrings.ResolveString( (int)(681076) ) , Strings.ResourceStrings.ResolveString( (int)(681102) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)( 0.9143985307444408 ) );
-         holder.List.Add( (int)(9085) , Strings.ResourceStrings.ResolveString( (int)(681110) ) , Strings.ResourceStrings.ResolveString( (int)(681146) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)( 0.91439523 ) );
-         holder.List.Add( (int)(9086) , Strings.ResourceStrings.ResolveString( (int)(681154) ) , Strings.ResourceStrings.ResolveString( (int)(681190) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)(0.9143988) );
-         holder.List.Add( (int)(9087) , Strings.ResourceStrings.ResolveString( (int)(681198) ) , Strings.ResourceStrings.ResolveString( (int)(681234) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)( 0.9143985 ) );
-         holder.List.Add( (int)(9093) , Strings.ResourceStrings.ResolveString( (int)(681242) ) , Strings.ResourceStrings.ResolveString( (int)(681270) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)( 1609.344 ) );
-        holder.List.Add( (int)(9094) , Strings.ResourceStrings.ResolveString( (int)(681278) ) , Strings.ResourceStrings.ResolveString( (int)(681312) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)( 0.3047997101815088 ) );
-         holder.List.Add( (int)(9095) , Strings.ResourceStrings.ResolveString( (int)(681320) ) , Strings.ResourceStrings.ResolveString( (int)(681358) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)( 0.3048007491 ) );
-         holder.List.Add( (int)(9096) , Strings.ResourceStrings.ResolveString( (int)(681366) ) , Strings.ResourceStrings.ResolveString( (int)(681378) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)(0.9144) );
-         holder.List.Add( (int)(9097) , Strings.ResourceStrings.ResolveString( (int)(681386) ) , Strings.ResourceStrings.ResolveString( (int)(681428) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)( 20.1168 ) );
-         holder.List.Add( (int)(9098) , Strings.ResourceStrings.ResolveString( (int)(681436) ) , Strings.ResourceStrings.ResolveString( (int)(681476) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)( 0.201168 ) );
-        holder.List.Add( (int)(9099) , Strings.ResourceStrings.ResolveString( (int)(681484) ) , Strings.ResourceStrings.ResolveString( (int)(681554) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)( 0.914398 ) );
+         holder.Units.Add( (int)(9033) , Strings.ResourceStrings.ResolveString( (int)(679852) ) , Strings.ResourceStrings.ResolveString( (int)(679886) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)( 20.116840233680467 ) );
+         holder.Units.Add( (int)(9034) , Strings.ResourceStrings.ResolveString( (int)(679894) ) , Strings.ResourceStrings.ResolveString( (int)(679926) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)( 0.20116840233680466 ) );
+         holder.Units.Add( (int)(9035) , Strings.ResourceStrings.ResolveString( (int)(679934) ) , Strings.ResourceStrings.ResolveString( (int)(679966) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)( 1609.3472186944373 ) );
+         holder.Units.Add( (int)(9036) , Strings.ResourceStrings.ResolveString( (int)(679974) ) , Strings.ResourceStrings.ResolveString( (int)(679996) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)(1000) );
+         holder.Units.Add( (int)(9037) , Strings.ResourceStrings.ResolveString( (int)(680004) ) , Strings.ResourceStrings.ResolveString( (int)(680032) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)( 0.914391795 ) );
+         holder.Units.Add( (int)(9038) , Strings.ResourceStrings.ResolveString( (int)(680040) ) , Strings.ResourceStrings.ResolveString( (int)(680070) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)( 20.11661949 ) );
+         holder.Units.Add( (int)(9039) , Strings.ResourceStrings.ResolveString( (int)(680078) ) , Strings.ResourceStrings.ResolveString( (int)(680106) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)( 0.2011661949 ) );
+         holder.Units.Add( (int)(9040) , Strings.ResourceStrings.ResolveString( (int)(680114) ) , Strings.ResourceStrings.ResolveString( (int)(680164) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)( 0.9143984146160288 ) );
+         holder.Units.Add( (int)(9041) , Strings.ResourceStrings.ResolveString( (int)(680172) ) , Strings.ResourceStrings.ResolveString( (int)(680222) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)( 0.30479947153867626 ) );
+         holder.Units.Add( (int)(9042) , Strings.ResourceStrings.ResolveString( (int)(680230) ) , Strings.ResourceStrings.ResolveString( (int)(680282) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)( 20.116765121552632 ) );
+         holder.Units.Add( (int)(9043) , Strings.ResourceStrings.ResolveString( (int)(680290) ) , Strings.ResourceStrings.ResolveString( (int)(680340) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)( 0.20116765121552632 ) );
+         holder.Units.Add( (int)(9050) , Strings.ResourceStrings.ResolveString( (int)(680348) ) , Strings.ResourceStrings.ResolveString( (int)(680404) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)(0.9143992) );
+         holder.Units.Add( (int)(9051) , Strings.ResourceStrings.ResolveString( (int)(680412) ) , Strings.ResourceStrings.ResolveString( (int)(680468) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)( 0.3047997333333333 ) );
+         holder.Units.Add( (int)(9052) , Strings.ResourceStrings.ResolveString( (int)(680476) ) , Strings.ResourceStrings.ResolveString( (int)(680534) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)( 20.1167824 ) );
+         holder.Units.Add( (int)(9053) , Strings.ResourceStrings.ResolveString( (int)(680542) ) , Strings.ResourceStrings.ResolveString( (int)(680598) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)(0.201167824) );
+         holder.Units.Add( (int)(9060) , Strings.ResourceStrings.ResolveString( (int)(680606) ) , Strings.ResourceStrings.ResolveString( (int)(680662) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)( 0.9143992042898125 ) );
+         holder.Units.Add( (int)(9061) , Strings.ResourceStrings.ResolveString( (int)(680670) ) , Strings.ResourceStrings.ResolveString( (int)(680726) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)( 0.3047997347632708 ) );
+         holder.Units.Add( (int)(9062) , Strings.ResourceStrings.ResolveString( (int)(680734) ) , Strings.ResourceStrings.ResolveString( (int)(680792) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)( 20.116782494375872 ) );
+         holder.Units.Add( (int)(9063) , Strings.ResourceStrings.ResolveString( (int)(680800) ) , Strings.ResourceStrings.ResolveString( (int)(680856) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)( 0.20116782494375873 ) );
+         holder.Units.Add( (int)(9070) , Strings.ResourceStrings.ResolveString( (int)(680864) ) , Strings.ResourceStrings.ResolveString( (int)(680902) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)( 0.30480083333333335 ) );
+        holder.Units.Add( (int)(9080) , Strings.ResourceStrings.ResolveString( (int)(680910) ) , Strings.ResourceStrings.ResolveString( (int)(680936) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)( 0.30479951024814694 ) );
+         holder.Units.Add( (int)(9081) , Strings.ResourceStrings.ResolveString( (int)(680944) ) , Strings.ResourceStrings.ResolveString( (int)(680980) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)( 0.30479841 ) );
+         holder.Units.Add( (int)(9082) , Strings.ResourceStrings.ResolveString( (int)(680988) ) , Strings.ResourceStrings.ResolveString( (int)(681024) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)(0.3047996) );
+         holder.Units.Add( (int)(9083) , Strings.ResourceStrings.ResolveString( (int)(681032) ) , Strings.ResourceStrings.ResolveString( (int)(681068) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)(0.3047995) );
+         holder.Units.Add( (int)(9084) , Strings.ResourceStrings.ResolveString( (int)(681076) ) , Strings.ResourceStrings.ResolveString( (int)(681102) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)( 0.9143985307444408 ) );
+         holder.Units.Add( (int)(9085) , Strings.ResourceStrings.ResolveString( (int)(681110) ) , Strings.ResourceStrings.ResolveString( (int)(681146) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)( 0.91439523 ) );
+         holder.Units.Add( (int)(9086) , Strings.ResourceStrings.ResolveString( (int)(681154) ) , Strings.ResourceStrings.ResolveString( (int)(681190) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)(0.9143988) );
+         holder.Units.Add( (int)(9087) , Strings.ResourceStrings.ResolveString( (int)(681198) ) , Strings.ResourceStrings.ResolveString( (int)(681234) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)( 0.9143985 ) );
+         holder.Units.Add( (int)(9093) , Strings.ResourceStrings.ResolveString( (int)(681242) ) , Strings.ResourceStrings.ResolveString( (int)(681270) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)( 1609.344 ) );
+        holder.Units.Add( (int)(9094) , Strings.ResourceStrings.ResolveString( (int)(681278) ) , Strings.ResourceStrings.ResolveString( (int)(681312) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)( 0.3047997101815088 ) );
+         holder.Units.Add( (int)(9095) , Strings.ResourceStrings.ResolveString( (int)(681320) ) , Strings.ResourceStrings.ResolveString( (int)(681358) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)( 0.3048007491 ) );
+         holder.Units.Add( (int)(9096) , Strings.ResourceStrings.ResolveString( (int)(681366) ) , Strings.ResourceStrings.ResolveString( (int)(681378) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)(0.9144) );
+         holder.Units.Add( (int)(9097) , Strings.ResourceStrings.ResolveString( (int)(681386) ) , Strings.ResourceStrings.ResolveString( (int)(681428) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)( 20.1168 ) );
+         holder.Units.Add( (int)(9098) , Strings.ResourceStrings.ResolveString( (int)(681436) ) , Strings.ResourceStrings.ResolveString( (int)(681476) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)( 0.201168 ) );
+        holder.Units.Add( (int)(9099) , Strings.ResourceStrings.ResolveString( (int)(681484) ) , Strings.ResourceStrings.ResolveString( (int)(681554) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)( 0.914398 ) );
          // Codes 9204 to 9206 halve in turn (100.58420116840233, 50.292100584201165,
          // 25.146050292100583), as do 9208 to 9211 from 25 down to 3.125.
-         holder.List.Add( (int)(9204) , Strings.ResourceStrings.ResolveString( (int)(681562) ) , "" , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)( 100.58420116840233 ) );
-         holder.List.Add( (int)(9205) , Strings.ResourceStrings.ResolveString( (int)(681622) ) , "" , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)( 50.292100584201165 ) );
-         holder.List.Add( (int)(9206) , Strings.ResourceStrings.ResolveString( (int)(681682) ) , "" , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)( 25.146050292100583 ) );
-         holder.List.Add( (int)(9207) , Strings.ResourceStrings.ResolveString( (int)(681744) ) , "" , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)(37.5) );
-         holder.List.Add( (int)(9208) , Strings.ResourceStrings.ResolveString( (int)(681806) ) , "" , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)(25) );
-         holder.List.Add( (int)(9209) , Strings.ResourceStrings.ResolveString( (int)(681848) ) , Strings.ResourceStrings.ResolveString( (int)(681894) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)(12.5) );
-         holder.List.Add( (int)(9210) , Strings.ResourceStrings.ResolveString( (int)(681916) ) , Strings.ResourceStrings.ResolveString( (int)(681962) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)(6.25) );
-         holder.List.Add( (int)(9211) , Strings.ResourceStrings.ResolveString( (int)(681984) ) , Strings.ResourceStrings.ResolveString( (int)(682032) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)(3.125) );
-         holder.List.Add( (int)(9300) , Strings.ResourceStrings.ResolveString( (int)(682056) ) , Strings.ResourceStrings.ResolveString( (int)(682126) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)( 0.3047993333333333 ) );
-         holder.List.Add( (int)(9301) , Strings.ResourceStrings.ResolveString( (int)(682134) ) , Strings.ResourceStrings.ResolveString( (int)(682206) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)( 20.116756 ) );
-         holder.List.Add( (int)(9302) , Strings.ResourceStrings.ResolveString( (int)(682214) ) , Strings.ResourceStrings.ResolveString( (int)(682284) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)( 0.20116756 ) );
+         holder.Units.Add( (int)(9204) , Strings.ResourceStrings.ResolveString( (int)(681562) ) , "" , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)( 100.58420116840233 ) );
+         holder.Units.Add( (int)(9205) , Strings.ResourceStrings.ResolveString( (int)(681622) ) , "" , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)( 50.292100584201165 ) );
+         holder.Units.Add( (int)(9206) , Strings.ResourceStrings.ResolveString( (int)(681682) ) , "" , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)( 25.146050292100583 ) );
+         holder.Units.Add( (int)(9207) , Strings.ResourceStrings.ResolveString( (int)(681744) ) , "" , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)(37.5) );
+         holder.Units.Add( (int)(9208) , Strings.ResourceStrings.ResolveString( (int)(681806) ) , "" , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)(25) );
+         holder.Units.Add( (int)(9209) , Strings.ResourceStrings.ResolveString( (int)(681848) ) , Strings.ResourceStrings.ResolveString( (int)(681894) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)(12.5) );
+         holder.Units.Add( (int)(9210) , Strings.ResourceStrings.ResolveString( (int)(681916) ) , Strings.ResourceStrings.ResolveString( (int)(681962) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)(6.25) );
+         holder.Units.Add( (int)(9211) , Strings.ResourceStrings.ResolveString( (int)(681984) ) , Strings.ResourceStrings.ResolveString( (int)(682032) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)(3.125) );
+         holder.Units.Add( (int)(9300) , Strings.ResourceStrings.ResolveString( (int)(682056) ) , Strings.ResourceStrings.ResolveString( (int)(682126) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)( 0.3047993333333333 ) );
+         holder.Units.Add( (int)(9301) , Strings.ResourceStrings.ResolveString( (int)(682134) ) , Strings.ResourceStrings.ResolveString( (int)(682206) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)( 20.116756 ) );
+         holder.Units.Add( (int)(9302) , Strings.ResourceStrings.ResolveString( (int)(682214) ) , Strings.ResourceStrings.ResolveString( (int)(682284) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)( 0.20116756 ) );
         // From here the entries are angular. 9102 is pi/180, 9103 is pi/10800 and 9104 is
         // pi/648000.
-        holder.List.Add( (int)(9101) , Strings.ResourceStrings.ResolveString( (int)(682292) ) , Strings.ResourceStrings.ResolveString( (int)(682308) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeAngular , (double)(1) );
-         holder.List.Add( (int)(9102) , Strings.ResourceStrings.ResolveString( (int)(682318) ) , Strings.ResourceStrings.ResolveString( (int)(682334) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeAngular , (double)( 0.017453292519943295 ) );
-         holder.List.Add( (int)(9103) , Strings.ResourceStrings.ResolveString( (int)(682344) ) , Strings.ResourceStrings.ResolveString( (int)(682368) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeAngular , (double)( 0.0002908882086657216 ) );
-         holder.List.Add( (int)(9104) , Strings.ResourceStrings.ResolveString( (int)(682378) ) , Strings.ResourceStrings.ResolveString( (int)(682402) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeAngular , (double)( 0.00000484813681109536 ) );
+        holder.Units.Add( (int)(9101) , Strings.ResourceStrings.ResolveString( (int)(682292) ) , Strings.ResourceStrings.ResolveString( (int)(682308) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeAngular , (double)(1) );
+         holder.Units.Add( (int)(9102) , Strings.ResourceStrings.ResolveString( (int)(682318) ) , Strings.ResourceStrings.ResolveString( (int)(682334) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeAngular , (double)( 0.017453292519943295 ) );
+         holder.Units.Add( (int)(9103) , Strings.ResourceStrings.ResolveString( (int)(682344) ) , Strings.ResourceStrings.ResolveString( (int)(682368) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeAngular , (double)( 0.0002908882086657216 ) );
+         holder.Units.Add( (int)(9104) , Strings.ResourceStrings.ResolveString( (int)(682378) ) , Strings.ResourceStrings.ResolveString( (int)(682402) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeAngular , (double)( 0.00000484813681109536 ) );
          // 9105 and 9106 share the factor pi/200; 9112 and 9113 are that factor divided by 100 and
          // by 10000.
-         holder.List.Add( (int)(9105) , Strings.ResourceStrings.ResolveString( (int)(682412) ) , Strings.ResourceStrings.ResolveString( (int)(682424) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeAngular , (double)( 0.015707963267948967 ) );
-         holder.List.Add( (int)(9106) , Strings.ResourceStrings.ResolveString( (int)(682436) ) , Strings.ResourceStrings.ResolveString( (int)(682446) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeAngular , (double)( 0.015707963267948967 ) );
-        holder.List.Add( (int)(9109) , Strings.ResourceStrings.ResolveString( (int)(682456) ) , "" , DRAROVEL_CSUnitsType.gisCSUnitsTypeAngular , (double)(0.000001) );
-        holder.List.Add( (int)(9112) , Strings.ResourceStrings.ResolveString( (int)(682482) ) , "" , DRAROVEL_CSUnitsType.gisCSUnitsTypeAngular , (double)( 0.00015707963267948965 ) );
-         holder.List.Add( (int)(9113) , Strings.ResourceStrings.ResolveString( (int)(682520) ) , "" , DRAROVEL_CSUnitsType.gisCSUnitsTypeAngular , (double)( 0.0000015707963267948967 ) );
+         holder.Units.Add( (int)(9105) , Strings.ResourceStrings.ResolveString( (int)(682412) ) , Strings.ResourceStrings.ResolveString( (int)(682424) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeAngular , (double)( 0.015707963267948967 ) );
+         holder.Units.Add( (int)(9106) , Strings.ResourceStrings.ResolveString( (int)(682436) ) , Strings.ResourceStrings.ResolveString( (int)(682446) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeAngular , (double)( 0.015707963267948967 ) );
+        holder.Units.Add( (int)(9109) , Strings.ResourceStrings.ResolveString( (int)(682456) ) , "" , DRAROVEL_CSUnitsType.gisCSUnitsTypeAngular , (double)(0.000001) );
+        holder.Units.Add( (int)(9112) , Strings.ResourceStrings.ResolveString( (int)(682482) ) , "" , DRAROVEL_CSUnitsType.gisCSUnitsTypeAngular , (double)( 0.00015707963267948965 ) );
+         holder.Units.Add( (int)(9113) , Strings.ResourceStrings.ResolveString( (int)(682520) ) , "" , DRAROVEL_CSUnitsType.gisCSUnitsTypeAngular , (double)( 0.0000015707963267948967 ) );
          // Factor is 2 * pi / 6400 = 0.0009817477042468104.
-         holder.List.Add( (int)(9114) , Strings.ResourceStrings.ResolveString( (int)(682558) ) , "" , DRAROVEL_CSUnitsType.gisCSUnitsTypeAngular , (double)(0.0009817477042468104) );
+         holder.Units.Add( (int)(9114) , Strings.ResourceStrings.ResolveString( (int)(682558) ) , "" , DRAROVEL_CSUnitsType.gisCSUnitsTypeAngular , (double)(0.0009817477042468104) );
             // Repeats the factor of 9102; AliasAngularUnits ties the two codes together.
-            holder.List.Add( (int)(9122) , Strings.ResourceStrings.ResolveString( (int)(682578) ) , Strings.ResourceStrings.ResolveString( (int)(682594) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeAngular , (double)( 0.017453292519943295 ) );
+            holder.Units.Add( (int)(9122) , Strings.ResourceStrings.ResolveString( (int)(682578) ) , Strings.ResourceStrings.ResolveString( (int)(682594) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeAngular , (double)( 0.017453292519943295 ) );
          holderRef = holder ;
 }
 
@@ -239,8 +239,8 @@ internal static void RegisterLinearUnits(
          )
 {
             try {
-  UnitsListHolder holder = new UnitsListHolder() ;
-                      holder.List = units ;
+  UnitsHolder holder = new UnitsHolder() ;
+                      holder.Units = units ;
   AddLinearUnits( ref holder ) ;  
             }
             finally {}         
@@ -251,10 +251,10 @@ internal static void AddLengthUnits(
          )
 {
   UnitsHolder holder = ( UnitsHolder ) holderRef ;
-holder.List.Add( (int)(904001) , Strings.ResourceStrings.ResolveString( (int)(682604) ) , Strings.ResourceStrings.ResolveString( (int)(682626) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)(0.001) );
-         holder.List.Add( (int)(904002) , Strings.ResourceStrings.ResolveString( (int)(682634) ) , Strings.ResourceStrings.ResolveString( (int)(682658) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)(0.01) );
+holder.Units.Add( (int)(904001) , Strings.ResourceStrings.ResolveString( (int)(682604) ) , Strings.ResourceStrings.ResolveString( (int)(682626) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)(0.001) );
+         holder.Units.Add( (int)(904002) , Strings.ResourceStrings.ResolveString( (int)(682634) ) , Strings.ResourceStrings.ResolveString( (int)(682658) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)(0.01) );
          // 904003 is 0.3048 / 12 = 0.0254, a twelfth of the factor of code 9002.
-         holder.List.Add( (int)(904003) , Strings.ResourceStrings.ResolveString( (int)(682666) ) , Strings.ResourceStrings.ResolveString( (int)(682678) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)(0.0254) );
+         holder.Units.Add( (int)(904003) , Strings.ResourceStrings.ResolveString( (int)(682666) ) , Strings.ResourceStrings.ResolveString( (int)(682678) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , (double)(0.0254) );
          holderRef = holder ;
 }
 
@@ -265,9 +265,9 @@ internal static void AddAreaUnits(
   UnitsHolder holder = ( UnitsHolder ) holderRef ;
 // Areal factors: 904101 is 100 * 100 = 10000; 904102 is 43560 * 0.3048^2 = 4046.8564224; 904103
 // uses the factor of code 9003 instead, 43560 * 0.3048006096^2 ≈ 4046.87261.
-holder.List.Add( (int)(904101) , Strings.ResourceStrings.ResolveString( (int)(682686) ) , Strings.ResourceStrings.ResolveString( (int)(682702) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeAreal , (double)(10000) );
-         holder.List.Add( (int)(904102) , Strings.ResourceStrings.ResolveString( (int)(682708) ) , Strings.ResourceStrings.ResolveString( (int)(682748) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeAreal , (double)( 4046.8564224 ) );
-            holder.List.Add( (int)(904103) , Strings.ResourceStrings.ResolveString( (int)(682756) ) , Strings.ResourceStrings.ResolveString( (int)(682788) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeAreal , (double)(4046.87261) );
+holder.Units.Add( (int)(904101) , Strings.ResourceStrings.ResolveString( (int)(682686) ) , Strings.ResourceStrings.ResolveString( (int)(682702) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeAreal , (double)(10000) );
+         holder.Units.Add( (int)(904102) , Strings.ResourceStrings.ResolveString( (int)(682708) ) , Strings.ResourceStrings.ResolveString( (int)(682748) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeAreal , (double)( 4046.8564224 ) );
+            holder.Units.Add( (int)(904103) , Strings.ResourceStrings.ResolveString( (int)(682756) ) , Strings.ResourceStrings.ResolveString( (int)(682788) ) , DRAROVEL_CSUnitsType.gisCSUnitsTypeAreal , (double)(4046.87261) );
          holderRef = holder ;
 }
 
@@ -279,8 +279,8 @@ internal static void AddAutoUnitGroups(
  // Each group lists five codes: 904xxx length and area entries from AddLengthUnits and
  // AddAreaUnits, and linear codes (9001, 9036 here; 9003, 9096, 9035 below) that only
  // AddLinearUnits adds.
- holder.List.AddAuto( (int)(904201) , Strings.ResourceStrings.ResolveString( (int)(682796) ) ,new  int[]{   (int)(904001) , (int)(904002) , (int)(9001) , (int)(904101) , (int)(9036)} );
-holder.List.AddAuto( (int)(904202) , Strings.ResourceStrings.ResolveString( (int)(682812) ) ,new  int[]{   (int)(904003) , (int)(9003) , (int)(9096) , (int)(904103) , (int)(9035)} );
+ holder.Units.AddAuto( (int)(904201) , Strings.ResourceStrings.ResolveString( (int)(682796) ) ,new  int[]{   (int)(904001) , (int)(904002) , (int)(9001) , (int)(904101) , (int)(9036)} );
+holder.Units.AddAuto( (int)(904202) , Strings.ResourceStrings.ResolveString( (int)(682812) ) ,new  int[]{   (int)(904003) , (int)(9003) , (int)(9096) , (int)(904103) , (int)(9035)} );
    holderRef = holder ;
 }
 
@@ -290,7 +290,7 @@ internal static void AliasAngularUnits(
 {
   UnitsHolder holder = ( UnitsHolder ) holderRef ;
 // Links code 9122 to 9102; AddLinearUnits registers both with the same factor, pi/180.
-holder.List.Alias( (int)(9102) , (int)(9122) );
+holder.Units.Alias( (int)(9102) , (int)(9122) );
    holderRef = holder ;
 }
 
@@ -304,7 +304,7 @@ internal static void InitializeUnits(
 {
             try {
   UnitsHolder holder = new UnitsHolder() ;
-                      holder.List = units ;
+                      holder.Units = units ;
   AddLengthUnits( ref holder ) ;
                                  AddAreaUnits( ref holder ) ;
                                  // Runs after the length and area additions because the groups
@@ -323,19 +323,19 @@ internal static void AddPrimeMeridianData(
          )
 {
   DatumHolder holder = ( DatumHolder ) holderRef ;
-holder.List.Add( (int)(8901) , Strings.ResourceStrings.ResolveString( (int)(682820) ) , (double)(0) );
-         holder.List.Add( (int)(8902) , Strings.ResourceStrings.ResolveString( (int)(682842) ) , (double)( -0.15938182862187983 ) );
-         holder.List.Add( (int)(8903) , Strings.ResourceStrings.ResolveString( (int)(682858) ) , (double)( 0.04079234439015428 ) );
-         holder.List.Add( (int)(8904) , Strings.ResourceStrings.ResolveString( (int)(682872) ) , (double)(  -1.2929559087288764) );
-         holder.List.Add( (int)(8905) , Strings.ResourceStrings.ResolveString( (int)(682888) ) , (double)( -0.06436667622345088 ) );
-          holder.List.Add( (int)(8906) , Strings.ResourceStrings.ResolveString( (int)(682904) ) , (double)( 0.21733421622250665 ) );
-         holder.List.Add( (int)(8907) , Strings.ResourceStrings.ResolveString( (int)(682916) ) , (double)( 0.1298452241431609 ) );
-        holder.List.Add( (int)(8908) , Strings.ResourceStrings.ResolveString( (int)(682928) ) , (double)( 1.8641463708519235 ) );
-         holder.List.Add( (int)(8909) , Strings.ResourceStrings.ResolveString( (int)(682946) ) , (double)( -0.3083415011856637 ) );
-         holder.List.Add( (int)(8910) , Strings.ResourceStrings.ResolveString( (int)(682960) ) , (double)( 0.07623554539479932 ) );
-         holder.List.Add( (int)(8911) , Strings.ResourceStrings.ResolveString( (int)(682980) ) , (double)( 0.31517640446193357 ) );
-        holder.List.Add( (int)(8912) , Strings.ResourceStrings.ResolveString( (int)(683002) ) , (double)( 0.41392817588920067 ) );
-         holder.List.Add( (int)(8913) , Strings.ResourceStrings.ResolveString( (int)(683018) ) , (double)( 0.187150201250297 ) );
+holder.PrimeMeridians.Add( (int)(8901) , Strings.ResourceStrings.ResolveString( (int)(682820) ) , (double)(0) );
+         holder.PrimeMeridians.Add( (int)(8902) , Strings.ResourceStrings.ResolveString( (int)(682842) ) , (double)( -0.15938182862187983 ) );
+         holder.PrimeMeridians.Add( (int)(8903) , Strings.ResourceStrings.ResolveString( (int)(682858) ) , (double)( 0.04079234439015428 ) );
+         holder.PrimeMeridians.Add( (int)(8904) , Strings.ResourceStrings.ResolveString( (int)(682872) ) , (double)(  -1.2929559087288764) );
+         holder.PrimeMeridians.Add( (int)(8905) , Strings.ResourceStrings.ResolveString( (int)(682888) ) , (double)( -0.06436667622345088 ) );
+          holder.PrimeMeridians.Add( (int)(8906) , Strings.ResourceStrings.ResolveString( (int)(682904) ) , (double)( 0.21733421622250665 ) );
+         holder.PrimeMeridians.Add( (int)(8907) , Strings.ResourceStrings.ResolveString( (int)(682916) ) , (double)( 0.1298452241431609 ) );
+        holder.PrimeMeridians.Add( (int)(8908) , Strings.ResourceStrings.ResolveString( (int)(682928) ) , (double)( 1.8641463708519235 ) );
+         holder.PrimeMeridians.Add( (int)(8909) , Strings.ResourceStrings.ResolveString( (int)(682946) ) , (double)( -0.3083415011856637 ) );
+         holder.PrimeMeridians.Add( (int)(8910) , Strings.ResourceStrings.ResolveString( (int)(682960) ) , (double)( 0.07623554539479932 ) );
+         holder.PrimeMeridians.Add( (int)(8911) , Strings.ResourceStrings.ResolveString( (int)(682980) ) , (double)( 0.31517640446193357 ) );
+        holder.PrimeMeridians.Add( (int)(8912) , Strings.ResourceStrings.ResolveString( (int)(683002) ) , (double)( 0.41392817588920067 ) );
+         holder.PrimeMeridians.Add( (int)(8913) , Strings.ResourceStrings.ResolveString( (int)(683018) ) , (double)( 0.187150201250297 ) );
          holderRef = holder ;
 }
 
@@ -345,7 +345,7 @@ internal static void LoadPrimeMeridians(
 {
             try {
   DatumHolder holder = new DatumHolder() ;
-                      holder.List = meridians ;
+                      holder.PrimeMeridians = meridians ;
   AddPrimeMeridianData( ref holder ) ;
             }
             finally {}         

@@ -26,12 +26,13 @@ namespace LorlaRel.NDK.Units
             GisRegistredLayers.RegisterLayer(
 					Strings.ResourceStrings.ResolveString(800218),
 					Strings.ResourceStrings.ResolveString(800238),
-					DRAROVEL_LayerPixelStoreAdo2.Creator.CreateLayer,				
+					DRAROVEL_LayerPixelStoreAdo2.StoreAdo2ClassInfo.Instance397,				
 					Strings.ResourceStrings.ResolveString(800280),
-					DRAROVEL_RegisteredLayerType.PIXEL_STORE,				
-					DRAROVEL_RegisteredFormatType.SQL,
-					DRAROVEL_RegisteredOperations.RW_FILE
-						| DRAROVEL_RegisteredOperations.NEW_FILE,					
+					DRAROVEL_RegisteredLayerType.gisRegisteredLayerTypePixel,				
+					DRAROVEL_RegisteredFormatType.gisRegisteredFormatTypeServer,
+					DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeRead
+						| DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeWrite
+						| DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeCreate,					
 					true);
         }
       } // class

@@ -31,13 +31,13 @@ namespace LorlaRel.NDK.Units
             GisRegistredLayers.RegisterLayer(
                     Strings.ResourceStrings.ResolveString(800296),
                     Strings.ResourceStrings.ResolveString(800316),
-                    DRAROVEL_LayerSqlDbx.Creator.CreateLayer,
+                    DRAROVEL_LayerSqlDbx.LayerSqlDbxClass.Instance402,
                     Strings.ResourceStrings.ResolveString(800356),
-                    DRAROVEL_RegisteredLayerType.SQL,
-                    DRAROVEL_RegisteredFormatType.SQL,
-                    DRAROVEL_RegisteredOperations.RW_FILE
-                    | DRAROVEL_RegisteredOperations.NEW_FILE
-                    | DRAROVEL_RegisteredOperations.VECTOR_LAYER,
+                    DRAROVEL_RegisteredLayerType.gisRegisteredLayerTypeVector,
+                    DRAROVEL_RegisteredFormatType.gisRegisteredFormatTypeServer,
+                    DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeRead
+                    | DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeWrite
+                    | DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeCreate,
                     true);
         }
       } // class

@@ -33,13 +33,13 @@ namespace LorlaRel.NDK.Units
             GisRegistredLayers.RegisterLayer(
                 Strings.ResourceStrings.ResolveString(800372),
                 Strings.ResourceStrings.ResolveString(800392),
-                DRAROVEL_LayerSqlOgisDbx.Creator.CreateLayer,
+                DRAROVEL_LayerSqlOgisDbx.DbxFactory.Instance408,
                 Strings.ResourceStrings.ResolveString(800432),
-                DRAROVEL_RegisteredLayerType.SQL,
-                DRAROVEL_RegisteredFormatType.SQL,
-                DRAROVEL_RegisteredOperations.RW_FILE
-                 | DRAROVEL_RegisteredOperations.NEW_FILE
-                 | DRAROVEL_RegisteredOperations.VECTOR_LAYER,
+                DRAROVEL_RegisteredLayerType.gisRegisteredLayerTypeVector,
+                DRAROVEL_RegisteredFormatType.gisRegisteredFormatTypeServer,
+                DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeRead
+                 | DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeWrite
+                 | DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeCreate,
                  true);
         }
       } // class

@@ -28,10 +28,10 @@ namespace LorlaRel.NDK.Units
        /// </summary>
        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
        public static void RegisterAdoLayer(){
-            // The creator delegate is stored, not invoked. Layers are built only when the registry
-            // later asks for this kind.
+            // The unit's class reference is passed as Self; SelfRegisterLayer stores the layer's
+            // class reference, and layers are built only when the registry later asks for this kind.
             Unit_GisLayerSqlPgdbAdo.SelfRegisterLayer(
-                Unit_GisLayerSqlPgdbAdo.Creator.CreateLayer
+                Unit_GisLayerSqlPgdbAdo.UnitClass.Instance
             );
         }
       } // class

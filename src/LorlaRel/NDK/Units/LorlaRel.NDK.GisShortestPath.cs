@@ -35,7 +35,7 @@ namespace LorlaRel.NDK.Units
 			// e.g. 42.0 < 1.7e+308.
 			node.Weight = 1.7e+308;
 			// Resets to the type's default so no state from an earlier search carries over.
-			node.Path = default(d.NodeState);
+			node.Path = default(Caching2.NodeState);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -7,7 +7,6 @@ using Elrevia.Vcl.Units;
 using GdiPlus = System.Drawing;
 
 using LorlaRel.NDK;
-using LorlaRel.NDK.Base;
 
 
 namespace LorlaRel.NDK.Units

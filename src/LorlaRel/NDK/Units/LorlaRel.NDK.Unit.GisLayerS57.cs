@@ -6,7 +6,6 @@ using Elrevia.Vcl;
 using GisRegistredLayers = LorlaRel.NDK.Units.GisRegistredLayers;
 
 using LorlaRel.NDK;
-using LorlaRel.NDK.Base;
 
 namespace LorlaRel.NDK.Units
 {

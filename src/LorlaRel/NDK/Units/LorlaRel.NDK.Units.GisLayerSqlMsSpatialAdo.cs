@@ -56,7 +56,7 @@ public static void RegisterMsSpatialAdoLayer() {
    // merge operations, the same set as the geodatabase format. Its names come from resource string
    // ids.
    GisRegistredLayers.RegisterLayer(
-      Strings.ResourceStrings.ResolveString(800678), Strings.ResourceStrings.ResolveString(800698), (TGIS_LayerAbstract.LayerFactory)TGIS_LayerSqlMsSpatialAdo.azt.gfh, Strings.ResourceStrings.ResolveString(800764), TGIS_RegisteredLayerType.Vector, TGIS_RegisteredFormatType.Extern, TGIS_RegisteredOperations.Read | TGIS_RegisteredOperations.Write | TGIS_RegisteredOperations.Create | TGIS_RegisteredOperations.Merge, true
+      Strings.ResourceStrings.ResolveString(800678), Strings.ResourceStrings.ResolveString(800698), DRAROVEL_LayerSqlMsSpatialAdo.AdoClassInfo.Instance405, Strings.ResourceStrings.ResolveString(800764), DRAROVEL_RegisteredLayerType.gisRegisteredLayerTypeVector, DRAROVEL_RegisteredFormatType.gisRegisteredFormatTypeServer, DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeRead | DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeWrite | DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeCreate | DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeMerge, true
    ); 
 }
 
@@ -66,9 +66,9 @@ public static void RegisterMsSpatialAdoLayer() {
     /// </summary>
     private static class LayerSqlMsSpatialAdoHolder {
         /// <summary>
-        /// <para>Reference to Delphi System.TGIS_LayerSqlMsSpatialAdo type.</para>
+        /// <para>Reference to Delphi System.DRAROVEL_LayerSqlMsSpatialAdo type.</para>
         /// </summary>
-        private static TGIS_LayerSqlMsSpatialAdo layer;
+        private static DRAROVEL_LayerSqlMsSpatialAdo layer;
  }
 #pragma warning restore 169
 

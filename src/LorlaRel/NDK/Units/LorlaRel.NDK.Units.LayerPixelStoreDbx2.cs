@@ -38,7 +38,7 @@ public static void RegisterPixelStoreDbx2Layer() {
    // The registered format is a pixel layer and an external one, with read, write and create
    // operations. Unlike the vector formats, it does not include Merge.
    GisRegistredLayers.RegisterLayer(
-      Strings.ResourceStrings.ResolveString(800600), Strings.ResourceStrings.ResolveString(800620), (TGIS_LayerAbstract.LayerFactory)TGIS_LayerPixelStoreDbx2.azr.gff, Strings.ResourceStrings.ResolveString(800662), TGIS_RegisteredLayerType.Pixel, TGIS_RegisteredFormatType.Extern, TGIS_RegisteredOperations.Read | TGIS_RegisteredOperations.Write | TGIS_RegisteredOperations.Create, true
+      Strings.ResourceStrings.ResolveString(800600), Strings.ResourceStrings.ResolveString(800620), DRAROVEL_LayerPixelStoreDbx2.LayerPixelStoreDbx2Factory.Prototype, Strings.ResourceStrings.ResolveString(800662), DRAROVEL_RegisteredLayerType.gisRegisteredLayerTypePixel, DRAROVEL_RegisteredFormatType.gisRegisteredFormatTypeServer, DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeRead | DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeWrite | DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeCreate, true
    ); 
 }
 
@@ -48,9 +48,9 @@ public static void RegisterPixelStoreDbx2Layer() {
     /// </summary>
     private static class LayerPixelStoreDbx2Holder {
         /// <summary>
-        /// <para>Reference to Delphi System.TGIS_LayerPixelStoreDbx2 type.</para>
+        /// <para>Reference to Delphi System.DRAROVEL_LayerPixelStoreDbx2 type.</para>
         /// </summary>
-        private static TGIS_LayerPixelStoreDbx2 layer;
+        private static DRAROVEL_LayerPixelStoreDbx2 layer;
  }
 #pragma warning restore 169
 

@@ -68,9 +68,9 @@ static GisLayerSqlPgdbDbx() {
 public static void RegisterSqlPgdbDbxLayer() {
    // The registered format is a vector layer, and an external one. It supports read, write, create
    // and merge. Its names and description come from resource string ids rather than literals, and
-   // the factory delegate builds the layer instance on demand.
+   // the class reference builds the layer instance on demand.
    GisRegistredLayers.RegisterLayer(
-      Strings.ResourceStrings.ResolveString(800524), Strings.ResourceStrings.ResolveString(800544), (TGIS_LayerAbstract.LayerFactory)TGIS_LayerSqlPgdbDbx.azq.gfe, Strings.ResourceStrings.ResolveString(800584), TGIS_RegisteredLayerType.Vector, TGIS_RegisteredFormatType.Extern, TGIS_RegisteredOperations.Read | TGIS_RegisteredOperations.Write | TGIS_RegisteredOperations.Create | TGIS_RegisteredOperations.Merge, true
+      Strings.ResourceStrings.ResolveString(800524), Strings.ResourceStrings.ResolveString(800544), DRAROVEL_LayerSqlPgdbDbx.LayerSqlPgdbDbxFactory.Prototype, Strings.ResourceStrings.ResolveString(800584), DRAROVEL_RegisteredLayerType.gisRegisteredLayerTypeVector, DRAROVEL_RegisteredFormatType.gisRegisteredFormatTypeServer, DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeRead | DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeWrite | DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeCreate | DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeMerge, true
    ); 
 }
 
@@ -80,9 +80,9 @@ public static void RegisterSqlPgdbDbxLayer() {
     /// </summary>
     private static class PgdbDbxLayerHolder {
         /// <summary>
-        /// <para>Reference to Delphi System.TGIS_LayerSqlPgdbDbx type.</para>
+        /// <para>Reference to Delphi System.DRAROVEL_LayerSqlPgdbDbx type.</para>
         /// </summary>
-        private static TGIS_LayerSqlPgdbDbx layer;
+        private static DRAROVEL_LayerSqlPgdbDbx layer;
  }
 #pragma warning restore 169
 

@@ -34,15 +34,15 @@ public sealed class GisLayerSDERasterAdo
     [MethodImplAttribute ( MethodImplOptions.NoInlining )]
     public static void RegisterSdeRasterAdo(
         ) {
-        // Only DRAROVEL_RegisteredOperations.Read is passed, so the registry lists this layer without
+        // Only DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeRead is passed, so the registry lists this layer without
         // write, edit or delete.
         GisRegistredLayers.RegisterLayer( Strings.ResourceStrings.ResolveString( 800932 )
                                         , Strings.ResourceStrings.ResolveString( 800952 )
-                                        , new DRAROVEL_LayerAbstract.LayerFactory( DRAROVEL_LayerSDERasterAdo.bac.gfy )
+                                        , DRAROVEL_LayerSDERasterAdo.LayerClassFactory.Instance400
                                         , Strings.ResourceStrings.ResolveString( 801000 )
-                                        , DRAROVEL_RegisteredLayerType.Raster
-                                        , DRAROVEL_RegisteredFormatType.Raw
-                                        , DRAROVEL_RegisteredOperations.Read
+                                        , DRAROVEL_RegisteredLayerType.gisRegisteredLayerTypePixel
+                                        , DRAROVEL_RegisteredFormatType.gisRegisteredFormatTypeServer
+                                        , DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeRead
                                         , true
                                         ) ;
     }

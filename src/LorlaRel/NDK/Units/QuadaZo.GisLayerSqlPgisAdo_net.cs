@@ -53,11 +53,11 @@ public sealed class GisLayerSqlPgisAdo
         // arguments; the layer is vector, raw format, and allows read, write, edit and delete.
         GisRegistredLayers.RegisterLayer( Strings.ResourceStrings.ResolveString( 800780 )
                                         , Strings.ResourceStrings.ResolveString( 800800 )
-                                        , new DRAROVEL_LayerAbstract.LayerFactory( DRAROVEL_LayerSqlPgisAdo.azw.gfn )
+                                        , DRAROVEL_LayerSqlPgisAdo.AdoLayerFactory.Prototype
                                         , Strings.ResourceStrings.ResolveString( 800840 )
-                                        , DRAROVEL_RegisteredLayerType.Vector
-                                        , DRAROVEL_RegisteredFormatType.Raw
-                                        , ( DRAROVEL_RegisteredOperations.Read  |  DRAROVEL_RegisteredOperations.Write  |  DRAROVEL_RegisteredOperations.Edit  |  DRAROVEL_RegisteredOperations.Delete )
+                                        , DRAROVEL_RegisteredLayerType.gisRegisteredLayerTypeVector
+                                        , DRAROVEL_RegisteredFormatType.gisRegisteredFormatTypeServer
+                                        , ( DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeRead  |  DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeWrite )
                                         , true
                                         ) ;
     }

@@ -53,11 +53,11 @@ public sealed class GisLayerSqlSdeAdo
         // three resource strings fill the name, description and extension-style arguments.
         GisRegistredLayers.RegisterLayer( Strings.ResourceStrings.ResolveString( 800856 )
                                         , Strings.ResourceStrings.ResolveString( 800876 )
-                                        , new DRAROVEL_LayerAbstract.LayerFactory( DRAROVEL_LayerSqlSdeAdo.azz.gft )
+                                        , DRAROVEL_LayerSqlSdeAdo.SdeAdoMetaclass.Instance413
                                         , Strings.ResourceStrings.ResolveString( 800916 )
-                                        , DRAROVEL_RegisteredLayerType.Vector
-                                        , DRAROVEL_RegisteredFormatType.Raw
-                                        , ( DRAROVEL_RegisteredOperations.Read  |  DRAROVEL_RegisteredOperations.Write  |  DRAROVEL_RegisteredOperations.Edit  |  DRAROVEL_RegisteredOperations.Delete )
+                                        , DRAROVEL_RegisteredLayerType.gisRegisteredLayerTypeVector
+                                        , DRAROVEL_RegisteredFormatType.gisRegisteredFormatTypeServer
+                                        , ( DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeRead  |  DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeWrite )
                                         , true
                                         ) ;
     }

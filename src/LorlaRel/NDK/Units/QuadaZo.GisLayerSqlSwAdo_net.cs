@@ -53,11 +53,11 @@ public sealed class GisLayerSqlSwAdo
         // three resource strings fill the name, description and extension-style arguments.
         GisRegistredLayers.RegisterLayer( Strings.ResourceStrings.ResolveString( 801016 )
                                         , Strings.ResourceStrings.ResolveString( 801036 )
-                                        , new DRAROVEL_LayerAbstract.LayerFactory( DRAROVEL_LayerSqlSwAdo.bae.ggu )
+                                        , DRAROVEL_LayerSqlSwAdo.LayerSqlSwAdoFactory.Instance417
                                         , Strings.ResourceStrings.ResolveString( 801076 )
-                                        , DRAROVEL_RegisteredLayerType.Vector
-                                        , DRAROVEL_RegisteredFormatType.Raw
-                                        , ( DRAROVEL_RegisteredOperations.Read  |  DRAROVEL_RegisteredOperations.Write  |  DRAROVEL_RegisteredOperations.Edit  |  DRAROVEL_RegisteredOperations.Delete )
+                                        , DRAROVEL_RegisteredLayerType.gisRegisteredLayerTypeVector
+                                        , DRAROVEL_RegisteredFormatType.gisRegisteredFormatTypeServer
+                                        , ( DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeRead  |  DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeWrite )
                                         , true
                                         ) ;
     }

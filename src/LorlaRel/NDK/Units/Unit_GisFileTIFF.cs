@@ -186,9 +186,9 @@ DRAROVEL_RegisteredOperations operations;
 bool enabled;
 
 layerClass = (DRAROVEL_LayerAbstract.LayerAbstractClassInfo)DRAROVEL_LayerDTED.LayerDTEDClass.Instance387;
-layerType = DRAROVEL_RegisteredLayerType.Grid;
-formatType = DRAROVEL_RegisteredFormatType.Local;
-operations = DRAROVEL_RegisteredOperations.Read;
+layerType = DRAROVEL_RegisteredLayerType.gisRegisteredLayerTypeGrid;
+formatType = DRAROVEL_RegisteredFormatType.gisRegisteredFormatTypeLocal;
+operations = DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeRead;
 enabled = true;
 // The three text arguments are looked up by numeric resource id, so changing an id changes the
 // text the format is registered under.
@@ -233,9 +233,9 @@ DRAROVEL_RegisteredOperations operations;
 bool enabled;
 
 layerClass = (DRAROVEL_LayerAbstract.LayerAbstractClassInfo)DRAROVEL_LayerFLT.LayerFactory.Instance389;
-layerType = DRAROVEL_RegisteredLayerType.Grid;
-formatType = DRAROVEL_RegisteredFormatType.Local;
-operations = DRAROVEL_RegisteredOperations.Read;
+layerType = DRAROVEL_RegisteredLayerType.gisRegisteredLayerTypeGrid;
+formatType = DRAROVEL_RegisteredFormatType.gisRegisteredFormatTypeLocal;
+operations = DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeRead;
 enabled = true;
 GisRegistredLayers.RegisterLayer(Strings.ResourceStrings.ResolveString(762008), Strings.ResourceStrings.ResolveString(762024), layerClass, Strings.ResourceStrings.ResolveString(762064), layerType, formatType, operations, enabled);
 }
@@ -387,9 +387,9 @@ DRAROVEL_RegisteredOperations operations;
 bool enabled;
 
 layerClass = (DRAROVEL_LayerAbstract.LayerAbstractClassInfo)DRAROVEL_LayerDEM.DemLayerFactory.Instance386;
-layerType = DRAROVEL_RegisteredLayerType.Grid;
-formatType = DRAROVEL_RegisteredFormatType.Local;
-operations = DRAROVEL_RegisteredOperations.Read;
+layerType = DRAROVEL_RegisteredLayerType.gisRegisteredLayerTypeGrid;
+formatType = DRAROVEL_RegisteredFormatType.gisRegisteredFormatTypeLocal;
+operations = DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeRead;
 enabled = true;
 GisRegistredLayers.RegisterLayer(Strings.ResourceStrings.ResolveString(762076), Strings.ResourceStrings.ResolveString(762092), layerClass, Strings.ResourceStrings.ResolveString(762184), layerType, formatType, operations, enabled);
 }

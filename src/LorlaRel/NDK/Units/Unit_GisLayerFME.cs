@@ -48,7 +48,7 @@ namespace LorlaRel.NDK.Units {
         [MethodImpl(MethodImplOptions.NoInlining)] public static void RegisterFmeLayer() {
             // The factory delegate is bound to DRAROVEL_LayerFME.avi.fuc. The registry calls it to
             // create layer instances, not at the time of registration.
-            GisRegistredLayers.RegisterLayer(Strings.ResourceStrings.ResolveString(764996), Strings.ResourceStrings.ResolveString(765012), new DRAROVEL_LayerAbstract.LayerFactory(DRAROVEL_LayerFME.avi.fuc), Strings.ResourceStrings.ResolveString(765050), DRAROVEL_RegisteredLayerType.Vector, DRAROVEL_RegisteredFormatType.Local, DRAROVEL_RegisteredOperations.Read, false);
+            GisRegistredLayers.RegisterLayer(Strings.ResourceStrings.ResolveString(764996), Strings.ResourceStrings.ResolveString(765012), new DRAROVEL_LayerAbstract.LayerAbstractClassInfo(DRAROVEL_LayerFME.avi.fuc), Strings.ResourceStrings.ResolveString(765050), DRAROVEL_RegisteredLayerType.gisRegisteredLayerTypeVector, DRAROVEL_RegisteredFormatType.gisRegisteredFormatTypeLocal, DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeRead, false);
         }
     }
     

@@ -111,9 +111,9 @@ static GisLayerSqlGmAdo()
 /// </summary>
 public static void RegisterAdoLayer()
 {
-	// gdt is passed as is to SelfRegisterLayer. A caller that invokes RegisterAdoLayer after the
+	// UnitClassInstance is passed as is to SelfRegisterLayer. A caller that invokes RegisterAdoLayer after the
 	// type is initialized reaches SelfRegisterLayer a second time with the same argument.
-	Unit_GisLayerSqlGmAdo.SelfRegisterLayer( Unit_GisLayerSqlGmAdo.LayerRegistry.gdt );
+	Unit_GisLayerSqlGmAdo.SelfRegisterLayer( Unit_GisLayerSqlGmAdo.LayerSqlGmAdoUnitClass.UnitClassInstance );
 }
 
 } // GisLayerSqlGmAdo

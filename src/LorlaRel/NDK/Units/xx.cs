@@ -80,7 +80,7 @@ namespace LorlaRel.NDK.Units
     /// Only the GDI+ context receives the clip rectangle. The classic context is built from the
     /// graphics surface alone.
     /// </summary>
-    public static DRAROVEL_GDI DRAROVEL_GDICreateProc(DRAROVEL_GdiType _gdiType, Graphics _graphics, Rectangle _clipRect)
+    public static DRAROVEL_GDI DRAROVEL_GDICreateProc(DRAROVEL_GdiType _gdiType, System.Drawing.Graphics _graphics, Rectangle _clipRect)
     {
       switch (_gdiType)
       {
@@ -229,7 +229,7 @@ namespace LorlaRel.NDK.Units
     /// Both context kinds get the same graphics surface and metafile, so either can replace the
     /// other here.
     /// </summary>
-    public static DRAROVEL_GDI DRAROVEL_GDICreateOnMetafileProc(DRAROVEL_GdiType _gdiType, Graphics _graphics, DRAROVEL_Metafile _metafile)
+    public static DRAROVEL_GDI DRAROVEL_GDICreateOnMetafileProc(DRAROVEL_GdiType _gdiType, System.Drawing.Graphics _graphics, DRAROVEL_Metafile _metafile)
     {
       switch (_gdiType)
       {

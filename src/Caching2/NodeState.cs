@@ -1,0 +1,13 @@
+namespace Caching2
+{
+	/// <summary>
+	/// State of a network node during a shortest-path search: not reached yet, on the open list,
+	/// or settled.
+	/// </summary>
+	internal enum NodeState
+	{
+		Unvisited,
+		Open,
+		Closed
+	}
+}

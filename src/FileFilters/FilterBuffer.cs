@@ -1,0 +1,23 @@
+using System.Runtime.InteropServices;
+
+namespace FileFilters
+{
+	/// <summary>
+	/// Working state of GisRegistredLayers.GisSupportedFiles: the dialog filter lines, the format
+	/// list, the drivers already listed and the extension lists gathered per file type.
+	/// </summary>
+	[StructLayout(LayoutKind.Auto)]
+	internal struct FilterBuffer
+	{
+		public Elrevia.Vcl.TStringList Filters;
+		public Elrevia.Vcl.TStringList FormatList;
+		public Elrevia.Vcl.TStringList DriverNames;
+		public LorlaRel.NDK.DRAROVEL_RegistredLayer CurrentLayer;
+		public string ProjectExtensions;
+		public string VectorExtensions;
+		public string PixelExtensions;
+		public string GridExtensions;
+		public string AllExtensions;
+		public string CommonExtensions;
+	}
+}
