@@ -94,38 +94,38 @@ internal class GpxSaxHandler : LorlaRel.NDK.T_SaxHandler
 		global::System.Int32 first = 0;
 		global::System.Int32 last = 0;
 		base.startElement(ref uri, ref localName, ref qName, attributes);
-		if (!layer.Mu3fvdLsa)
+		if (!layer.IsProgressParsing)
 		{
-			layer.yYJjgh3ab = localName;
+			layer.ElementName = localName;
 			// An element opens a collected object only when its kind is enabled in the layer's
 			// DataType mask; other kinds are parsed but ignored.
 			if (((Elrevia.Delphi.Units.System.CompareStrings(localName, "wpt") == 0) && ((LorlaRel.NDK.DRAROVEL_LayerGPXDataType.gisLayerGPXDataTypeWPT) == ((layer.DataType & LorlaRel.NDK.DRAROVEL_LayerGPXDataType.gisLayerGPXDataTypeWPT)))) || ((Elrevia.Delphi.Units.System.CompareStrings(localName, "rte") == 0) && ((LorlaRel.NDK.DRAROVEL_LayerGPXDataType.gisLayerGPXDataTypeRTE) == ((layer.DataType & LorlaRel.NDK.DRAROVEL_LayerGPXDataType.gisLayerGPXDataTypeRTE)))) || ((Elrevia.Delphi.Units.System.CompareStrings(localName, "trk") == 0) && ((LorlaRel.NDK.DRAROVEL_LayerGPXDataType.gisLayerGPXDataTypeTRK) == ((layer.DataType & LorlaRel.NDK.DRAROVEL_LayerGPXDataType.gisLayerGPXDataTypeTRK)))))
 			{
 				// Marks that the parser is inside a collected object and starts a fresh field list
 				// for it.
-				layer.y0Z4qlEj4 = true;
-				layer.CBwxYZRvJ = null;
+				layer.IsOpening = true;
+				layer.PrimaryPairs = null;
 			}
 			else if (Elrevia.Delphi.Units.System.CompareStrings(localName, "extensions") == 0)
-				layer.nUUvl9H9s = true;
-			if (layer.y0Z4qlEj4)
+				layer.IsWaypointMode = true;
+			if (layer.IsOpening)
 			{
 				if (Elrevia.Delphi.Units.System.CompareStrings(localName, "trkpt") == 0)
-					layer.gu3oGLgMq(localName);
+					layer.CreateTrackShape(localName);
 				else if ((Elrevia.Delphi.Units.System.CompareStrings(localName, "wpt") == 0) || (Elrevia.Delphi.Units.System.CompareStrings(localName, "rtept") == 0))
-					layer.w1k5G2L1t(localName);
+					layer.CreateWaypointShape(localName);
 				// A track starts a new shape here; later track points are buffered and flushed
 				// into it by segment.
 				if (Elrevia.Delphi.Units.System.CompareStrings(localName, "trk") == 0)
 				{
-					layer.EeNOdhDyP();
-					layer.fBMYlofAG = true;
+					layer.StartNewPart();
+					layer.IsTrackMode = true;
 				}
 				// Entering a segment or route resets the per-segment field list.
 				if ((Elrevia.Delphi.Units.System.CompareStrings(localName, "seg") == 0) || (Elrevia.Delphi.Units.System.CompareStrings(localName, "route") == 0))
 				{
-					layer.fiz = true;
-					layer.yvJMYfNPp = null;
+					layer.UseSecondaryPairs = true;
+					layer.SecondaryPairs = null;
 				}
 				if (attributes.length > 0)
 				{
@@ -138,12 +138,12 @@ internal class GpxSaxHandler : LorlaRel.NDK.T_SaxHandler
 							do
 							{
 								if (Elrevia.Delphi.Units.System.CompareStrings(attributes.getLocalName(first), "lat") == 0)
-									layer.sLliciiDu.Y = LorlaRel.NDK.Units.GisDefs.DotStrToFloat(attributes.getValue(first));
+									layer.CurrentPoint.Y = LorlaRel.NDK.Units.GisDefs.DotStrToFloat(attributes.getValue(first));
 								else if (Elrevia.Delphi.Units.System.CompareStrings(attributes.getLocalName(first), "lon") == 0)
-									layer.sLliciiDu.X = LorlaRel.NDK.Units.GisDefs.DotStrToFloat(attributes.getValue(first));
+									layer.CurrentPoint.X = LorlaRel.NDK.Units.GisDefs.DotStrToFloat(attributes.getValue(first));
 								// Set for any attribute, not only lat or lon, so later flushing
 								// sees pending coordinates.
-								layer.fiy = true;
+								layer.HasNewFields = true;
 								first++;
 							}
 							while (!(last == first));
@@ -152,13 +152,13 @@ internal class GpxSaxHandler : LorlaRel.NDK.T_SaxHandler
 					// Only point elements append the current coordinate; the same point value is
 					// reused, so lat and lon must both be read before this line.
 					if (((Elrevia.Delphi.Units.System.CompareStrings(localName, "trkpt") == 0) || (Elrevia.Delphi.Units.System.CompareStrings(localName, "wpt") == 0)) || (Elrevia.Delphi.Units.System.CompareStrings(localName, "rtept") == 0))
-						layer.fjb.Add(layer.sLliciiDu);
+						layer.PointList.Add(layer.CurrentPoint);
 				}
 				else
-					layer.s21BKeCxN = localName;
+					layer.SourceTag = localName;
 			}
-			else if (layer.nUUvl9H9s)
-				layer.s21BKeCxN = localName;
+			else if (layer.IsWaypointMode)
+				layer.SourceTag = localName;
 		}
 	}
 
@@ -184,33 +184,33 @@ internal class GpxSaxHandler : LorlaRel.NDK.T_SaxHandler
 		global::System.Int32 last2 = 0;
 		global::System.Int32 j = 0;
 		base.endElement(ref uri, ref localName, ref qName);
-		if (!layer.Mu3fvdLsa)
+		if (!layer.IsProgressParsing)
 		{
 			// update busy event
-			layer.pc5h2uMHE++;
-			if ((layer.pc5h2uMHE % 100) == 0)
+			layer.LastUid++;
+			if ((layer.LastUid % 100) == 0)
 			{
 				if (layer.Viewer != null)
-					layer.Viewer.BusyShake(this, (System.Int32)(layer.pc5h2uMHE), (System.Int32)(layer.LwbCTEddA), ref layer.Mu3fvdLsa);
+					layer.Viewer.BusyShake(this, (System.Int32)(layer.LastUid), (System.Int32)(layer.MaxUid), ref layer.IsProgressParsing);
 			}
 			if (((Elrevia.Delphi.Units.System.CompareStrings(localName, "wpt") == 0) && ((LorlaRel.NDK.DRAROVEL_LayerGPXDataType.gisLayerGPXDataTypeWPT) == ((layer.DataType & LorlaRel.NDK.DRAROVEL_LayerGPXDataType.gisLayerGPXDataTypeWPT)))) || ((Elrevia.Delphi.Units.System.CompareStrings(localName, "rte") == 0) && ((LorlaRel.NDK.DRAROVEL_LayerGPXDataType.gisLayerGPXDataTypeRTE) == ((layer.DataType & LorlaRel.NDK.DRAROVEL_LayerGPXDataType.gisLayerGPXDataTypeRTE)))) || ((Elrevia.Delphi.Units.System.CompareStrings(localName, "trk") == 0) && ((LorlaRel.NDK.DRAROVEL_LayerGPXDataType.gisLayerGPXDataTypeTRK) == ((layer.DataType & LorlaRel.NDK.DRAROVEL_LayerGPXDataType.gisLayerGPXDataTypeTRK)))))
 			{
 				// Leaving a collected object: its fields and buffered points are written to the
 				// current shape.
-				layer.y0Z4qlEj4 = false;
-				if (layer.B3aa8HYfg != null)
+				layer.IsOpening = false;
+				if (layer.TrackShape != null)
 				{
 					{
 						first = 0;
 						// A null field list counts as empty, so no fields are written.
-						last = (((System.Int32)((layer.CBwxYZRvJ != null) ? layer.CBwxYZRvJ.Length : 0)) - 1);
+						last = (((System.Int32)((layer.PrimaryPairs != null) ? layer.PrimaryPairs.Length : 0)) - 1);
 						i = first;
 						if (last >= i)
 						{
 							last++;
 							do
 							{
-								layer.fjd(layer.CBwxYZRvJ[i][0], layer.CBwxYZRvJ[i][1], layer.B3aa8HYfg);
+								layer.AccumulateFieldValue(layer.PrimaryPairs[i][0], layer.PrimaryPairs[i][1], layer.TrackShape);
 								i++;
 							}
 							while (!(last == i));
@@ -218,74 +218,74 @@ internal class GpxSaxHandler : LorlaRel.NDK.T_SaxHandler
 					}
 					// For tracks the points were already flushed per segment, so only waypoints
 					// and non-track objects add the buffered points here.
-					if ((Elrevia.Delphi.Units.System.CompareStrings(localName, "wpt") != 0) || (!layer.fBMYlofAG))
+					if ((Elrevia.Delphi.Units.System.CompareStrings(localName, "wpt") != 0) || (!layer.IsTrackMode))
 					{
-						if (layer.fiy)
+						if (layer.HasNewFields)
 						{
 							first2 = 0;
-							last2 = (((System.Int32)(layer.fjb.Count)) - 1);
+							last2 = (((System.Int32)(layer.PointList.Count)) - 1);
 							j = first2;
 							if (last2 >= j)
 							{
 								last2++;
 								do
 								{
-									layer.B3aa8HYfg.AddPoint(layer.fjb[j]);
+									layer.TrackShape.AddPoint(layer.PointList[j]);
 									j++;
 								}
 								while (!(last2 == j));
 							}
 							// Reset so the next object does not inherit these coordinates.
-							layer.fiy = false;
-							layer.fjb.Clear();
+							layer.HasNewFields = false;
+							layer.PointList.Clear();
 						}
 					}
-					layer.CBwxYZRvJ = null;
+					layer.PrimaryPairs = null;
 					// The shape is unlocked only after all fields and points are added.
-					layer.B3aa8HYfg.Unlock();
+					layer.TrackShape.Unlock();
 					// update a proper layer extent for the first object
 					if (layer.Items.Count == 1)
-						layer.Extent = layer.B3aa8HYfg.Extent;
+						layer.Extent = layer.TrackShape.Extent;
 				}
 			}
 			else if ((Elrevia.Delphi.Units.System.CompareStrings(localName, "trk") == 0) && ((LorlaRel.NDK.DRAROVEL_LayerGPXDataType.gisLayerGPXDataTypeTRK) == ((layer.DataType & LorlaRel.NDK.DRAROVEL_LayerGPXDataType.gisLayerGPXDataTypeTRK))))
 			{
-				if (layer.fiy)
+				if (layer.HasNewFields)
 				{
 					first = 0;
-					last = (((System.Int32)(layer.fjb.Count)) - 1);
+					last = (((System.Int32)(layer.PointList.Count)) - 1);
 					i = first;
 					if (last >= i)
 					{
 						last++;
 						do
 						{
-							layer.B3aa8HYfg.AddPoint(layer.fjb[i]);
+							layer.TrackShape.AddPoint(layer.PointList[i]);
 							i++;
 						}
 						while (!(last == i));
 					}
-					layer.fiy = false;
-					layer.fjb.Clear();
+					layer.HasNewFields = false;
+					layer.PointList.Clear();
 				}
 			}
 			else if (((Elrevia.Delphi.Units.System.CompareStrings(localName, "rte") == 0) && ((LorlaRel.NDK.DRAROVEL_LayerGPXDataType.gisLayerGPXDataTypeRTE) == ((layer.DataType & LorlaRel.NDK.DRAROVEL_LayerGPXDataType.gisLayerGPXDataTypeRTE)))) || ((Elrevia.Delphi.Units.System.CompareStrings(localName, "trk") == 0) && ((LorlaRel.NDK.DRAROVEL_LayerGPXDataType.gisLayerGPXDataTypeTRK) == ((layer.DataType & LorlaRel.NDK.DRAROVEL_LayerGPXDataType.gisLayerGPXDataTypeTRK)))))
 			{
-				if (layer.oOl2jWlUT)
+				if (layer.UseSecondaryPairs)
 				{
 					// Runs only when the route or segment flag was raised; its stored fields are
 					// applied to the secondary shape.
-					layer.QM0rMhdtl(layer.sLliciiDu);
+					layer.CreatePointShape(layer.CurrentPoint);
 					{
 						first = 0;
-						last = (((System.Int32)((layer.yvJMYfNPp != null) ? layer.yvJMYfNPp.Length : 0)) - 1);
+						last = (((System.Int32)((layer.SecondaryPairs != null) ? layer.SecondaryPairs.Length : 0)) - 1);
 						i = first;
 						if (last >= i)
 						{
 							last++;
 							do
 							{
-								layer.fjd(layer.yvJMYfNPp[i][0], layer.yvJMYfNPp[i][1], layer.T0s1XsfGD);
+								layer.AccumulateFieldValue(layer.SecondaryPairs[i][0], layer.SecondaryPairs[i][1], layer.PointShape);
 								i++;
 							}
 							while (!(last == i));
@@ -294,35 +294,35 @@ internal class GpxSaxHandler : LorlaRel.NDK.T_SaxHandler
 				}
 				// Cleared whether or not anything was written, so the next route or segment starts
 				// empty.
-				layer.fiz = false;
-				layer.yvJMYfNPp = null;
+				layer.UseSecondaryPairs = false;
+				layer.SecondaryPairs = null;
 			}
 			else if (Elrevia.Delphi.Units.System.CompareStrings(localName, "extensions") == 0)
 			{
 				// Extension fields are appended as "name : value" lines; e.g. two fields give two
 				// CRLF-ended lines.
 				first = 0;
-				last = (((System.Int32)((layer.CBwxYZRvJ != null) ? layer.CBwxYZRvJ.Length : 0)) - 1);
+				last = (((System.Int32)((layer.PrimaryPairs != null) ? layer.PrimaryPairs.Length : 0)) - 1);
 				i = first;
 				if (last >= i)
 				{
 					last++;
 					do
 					{
-						layer.XtiNLkJxp = global::System.String.Concat(new global::System.String[] {
-							layer.XtiNLkJxp, layer.CBwxYZRvJ[i][0], " : ", layer.CBwxYZRvJ[i][1], "\r\n"
+						layer.FileTag = global::System.String.Concat(new global::System.String[] {
+							layer.FileTag, layer.PrimaryPairs[i][0], " : ", layer.PrimaryPairs[i][1], "\r\n"
 						});
 						i++;
 					}
 					while (!(last == i));
 				}
-				layer.nUUvl9H9s = false;
+				layer.IsWaypointMode = false;
 			}
 		}
 		else
 		{
 			// After an abort, closing elements are only counted and nothing else is processed.
-			layer.LwbCTEddA++;
+			layer.MaxUid++;
 			return;
 		}
 	}
@@ -339,23 +339,23 @@ internal class GpxSaxHandler : LorlaRel.NDK.T_SaxHandler
 	{
 		global::System.String text = null;
 		base.characters(ref chars);
-		if (layer.Mu3fvdLsa)
+		if (layer.IsProgressParsing)
 			return;
 		// Whitespace-only text is treated as empty and not stored as a field value.
 		text = remove_whites_fast(chars);
 		if (Elrevia.Delphi.Units.System.CompareStrings(Elrevia.Vcl.Units.SysUtils.Trim(text), "") != 0)
 		{
-			if ((layer.y0Z4qlEj4) || (layer.nUUvl9H9s))
+			if ((layer.IsOpening) || (layer.IsWaypointMode))
 			{
 				// Text is stored only inside a collected object or an extension block, keyed by
 				// the last element name.
-				layer.jCkGwx1uo(layer.s21BKeCxN, text, false);
+				layer.AddExtraPair(layer.SourceTag, text, false);
 			}
 		}
-		else if ((layer.J42wpRCdk && (layer.y0Z4qlEj4)))
+		else if ((layer.IsExporting && (layer.IsOpening)))
 		{
-			layer.jCkGwx1uo(layer.s21BKeCxN, text, layer.J42wpRCdk);
-			layer.J42wpRCdk = false;
+			layer.AddExtraPair(layer.SourceTag, text, layer.IsExporting);
+			layer.IsExporting = false;
 		}
 	}
 	#endregion

@@ -216,11 +216,11 @@ namespace ArcWriting
                         y[c].Offset = e.GetPartSize( c );
                         y[c].Count = 0;
                         cb = a.ToPixelPoint( LorlaRel.NDK.Units.GisDefs.GisPoint( az.XMin, az.YMin ), false );
-                        y[c].Extent.MinX = cb.X;
-                        y[c].Extent.MinY = cb.Y;
+                        y[c].Extent.XMin = cb.X;
+                        y[c].Extent.YMin = cb.Y;
                         cb = a.ToPixelPoint( LorlaRel.NDK.Units.GisDefs.GisPoint( az.XMax, az.YMax ), false );
-                        y[c].Extent.MaxX = cb.X;
-                        y[c].Extent.MaxY = cb.Y;
+                        y[c].Extent.XMax = cb.X;
+                        y[c].Extent.YMax = cb.Y;
                         // Level is the header size plus 8 for each point in earlier parts.
                         // Example: parts of 4, 6 and 2 points at 24 each give a header of 72,
                         // Levels 72, 104 and 152, and Ids 0, 4 and 10.

@@ -29,10 +29,10 @@ namespace ComboBoxes {
             int index;
             // A null value is sent as an empty string, so Add(null) and Add("") add the same item.
             if ((value == null)) {
-                index = (int)(Messages.SendTextMessage(ComboBox.Handle, 323, ((IntPtr)0), ""));
+                index = (int)(Elrevia.Vcl.Units.Messages.SendTextMessage(ComboBox.Handle, 323, ((IntPtr)0), ""));
             }
             else {
-                index = (int)(Messages.SendTextMessage(ComboBox.Handle, 323, ((IntPtr)0), value));
+                index = (int)(Elrevia.Vcl.Units.Messages.SendTextMessage(ComboBox.Handle, 323, ((IntPtr)0), value));
             }
             // The control reports failure with a negative index. That failure is raised as
             // EOutOfResources with a resource message instead of being returned to the caller.
@@ -49,10 +49,10 @@ namespace ComboBoxes {
         public override void Insert(int index, string value) {
             int result;
             if ((value == null)) {
-                result = (int)(Messages.SendTextMessage(ComboBox.Handle, 330, ((IntPtr)index), ""));
+                result = (int)(Elrevia.Vcl.Units.Messages.SendTextMessage(ComboBox.Handle, 330, ((IntPtr)index), ""));
             }
             else {
-                result = (int)(Messages.SendTextMessage(ComboBox.Handle, 330, ((IntPtr)index), value));
+                result = (int)(Elrevia.Vcl.Units.Messages.SendTextMessage(ComboBox.Handle, 330, ((IntPtr)index), value));
             }
             if ((result < 0)) {
                 throw new EOutOfResources(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Consts), (Strings.ResourceStrings.ResolveString((int)(627498)))));

@@ -320,7 +320,7 @@ namespace CoordinateSystems {
       // entry with EPSG code 9102.
       if( ( LorlaRel.NDK.Units.GisDefs.IsStringEmpty(
              GeographicSystem.Vector.Label
-            ) || ( GeographicSystem.Vector.Value <= 0 ) ) ) {
+            ) || ( GeographicSystem.Vector.Length <= 0 ) ) ) {
         csUnits  = LorlaRel.NDK.Units.GisCsBase.CSUnitsList(
                ).ByEPSG(
                  9102
@@ -335,7 +335,7 @@ namespace CoordinateSystems {
               , GeographicSystem.Vector.Label
               , ""
               , LorlaRel.NDK.DRAROVEL_CSUnitsType.gisCSUnitsTypeAngular
-              , GeographicSystem.Vector.Value
+              , GeographicSystem.Vector.Length
                ) ;
       }
       // From here on the units fields hold the registered entry's code, WKT name and factor, not
@@ -344,17 +344,17 @@ namespace CoordinateSystems {
 
       GeographicSystem.Vector.Label = csUnits.WKT ;
 
-      GeographicSystem.Vector.Value = csUnits.Factor ;
+      GeographicSystem.Vector.Length = csUnits.Factor ;
       // Multiplying the prime meridian longitude waits until the factor is known. Example: 2.5
       // with a factor of 0.5 becomes 1.25. This runs even when the later ellipsoid check skips all
       // further lookups.
-      GeographicSystem.Measure.Value  = GeographicSystem.Measure.Value * GeographicSystem.Vector.Value ;
+      GeographicSystem.Measure.Measure  = GeographicSystem.Measure.Measure * GeographicSystem.Vector.Length ;
       // Nothing further is resolved without an ellipsoid name, a positive semi-major axis and a
       // non-negative inverse flattening. In that case the prime meridian, datum and system keep
       // their parsed values. An inverse flattening of exactly 0 passes this check.
       if( ( LorlaRel.NDK.Units.GisDefs.IsStringEmpty(
              GeographicSystem.Extent.Label
-            ) || ( GeographicSystem.Extent.Value <= 0 ) || ( GeographicSystem.Extent.SecondValue < 0 ) ) ) {
+            ) || ( GeographicSystem.Extent.Width <= 0 ) || ( GeographicSystem.Extent.Height < 0 ) ) ) {
       }
       else {
 
@@ -362,8 +362,8 @@ namespace CoordinateSystems {
                 ).Prepare(
                  GeographicSystem.Extent.Code
                , GeographicSystem.Extent.Label
-               , GeographicSystem.Extent.Value
-               , GeographicSystem.Extent.SecondValue
+               , GeographicSystem.Extent.Width
+               , GeographicSystem.Extent.Height
                 ) ;
         GeographicSystem.Extent.Code = csEllipsoid.EPSG ;
 
@@ -378,7 +378,7 @@ namespace CoordinateSystems {
                   ).Prepare(
                    GeographicSystem.Measure.Code
                  , GeographicSystem.Measure.Label
-                 , GeographicSystem.Measure.Value
+                 , GeographicSystem.Measure.Measure
                   ) ;
           GeographicSystem.Measure.Code = csPrimeMeridian.EPSG ;
 
@@ -577,8 +577,8 @@ namespace CoordinateSystems {
 
       // Reset first so a block without numbers leaves 0. That fails the positive semi-major check
       // in BuildGeographicSystem instead of reusing values from an earlier block.
-      GeographicSystem.Extent.Value = 0 ;
-      GeographicSystem.Extent.SecondValue       = 0 ;
+      GeographicSystem.Extent.Width = 0 ;
+      GeographicSystem.Extent.Height       = 0 ;
       do {
         tkn  = ReadToken(
                ) ;
@@ -592,14 +592,14 @@ namespace CoordinateSystems {
           tkn  = ReadToken(
                  ) ;
           if( tkn.Value == Records.Attributes.LabelValue.Number ) {
-            GeographicSystem.Extent.Value = LorlaRel.NDK.Units.GisDefs.VarToDouble(
+            GeographicSystem.Extent.Width = LorlaRel.NDK.Units.GisDefs.VarToDouble(
                    tkn.Payload
                   ) ;
           }
           tkn  = ReadToken(
                  ) ;
           if( tkn.Value == Records.Attributes.LabelValue.Number ) {
-            GeographicSystem.Extent.SecondValue = LorlaRel.NDK.Units.GisDefs.VarToDouble(
+            GeographicSystem.Extent.Height = LorlaRel.NDK.Units.GisDefs.VarToDouble(
                    tkn.Payload
                   ) ;
           }
@@ -684,7 +684,7 @@ namespace CoordinateSystems {
 
       // Reset so a prime meridian without a number yields 0 rather than a value left from an
       // earlier block.
-      GeographicSystem.Measure.Value = 0 ;
+      GeographicSystem.Measure.Measure = 0 ;
       do {
         tkn  = ReadToken(
                ) ;
@@ -695,7 +695,7 @@ namespace CoordinateSystems {
           tkn  = ReadToken(
                  ) ;
           if( tkn.Value == Records.Attributes.LabelValue.Number ) {
-            GeographicSystem.Measure.Value = LorlaRel.NDK.Units.GisDefs.VarToDouble(
+            GeographicSystem.Measure.Measure = LorlaRel.NDK.Units.GisDefs.VarToDouble(
                    tkn.Payload
                   ) ;
           }
@@ -779,7 +779,7 @@ namespace CoordinateSystems {
       Records.Attributes.AttributeRecord tkn ;
 
       // Reset so a missing factor is 0, which makes BuildGeographicSystem use its default units.
-      GeographicSystem.Vector.Value = 0 ;
+      GeographicSystem.Vector.Length = 0 ;
       do {
         tkn  = ReadToken(
                ) ;
@@ -790,7 +790,7 @@ namespace CoordinateSystems {
           tkn  = ReadToken(
                  ) ;
           if( tkn.Value == Records.Attributes.LabelValue.Number ) {
-            GeographicSystem.Vector.Value = LorlaRel.NDK.Units.GisDefs.VarToDouble(
+            GeographicSystem.Vector.Length = LorlaRel.NDK.Units.GisDefs.VarToDouble(
                    tkn.Payload
                   ) ;
           }
@@ -968,11 +968,11 @@ namespace CoordinateSystems {
         }
       } while( tkn.Value != Records.Attributes.LabelValue.End ) ;
       // Linear units are resolved here, before the settings below read
-      // ProjectedSystem.Vector.Value. A missing name or a factor of 0 or less falls back to the
+      // ProjectedSystem.Vector.Length. A missing name or a factor of 0 or less falls back to the
       // entry with EPSG code 9001.
       if( ( LorlaRel.NDK.Units.GisDefs.IsStringEmpty(
              ProjectedSystem.Vector.Label
-            ) || ( ProjectedSystem.Vector.Value <= 0 ) ) ) {
+            ) || ( ProjectedSystem.Vector.Length <= 0 ) ) ) {
         csUnits  = LorlaRel.NDK.Units.GisCsBase.CSUnitsList(
                ).ByEPSG(
                  9001
@@ -987,14 +987,14 @@ namespace CoordinateSystems {
               , ProjectedSystem.Vector.Label
               , ""
               , LorlaRel.NDK.DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear
-              , ProjectedSystem.Vector.Value
+              , ProjectedSystem.Vector.Length
                ) ;
       }
       ProjectedSystem.Vector.Code = csUnits.EPSG ;
 
       ProjectedSystem.Vector.Label = csUnits.WKT ;
 
-      ProjectedSystem.Vector.Value = csUnits.Factor ;
+      ProjectedSystem.Vector.Length = csUnits.Factor ;
       // The projection is matched by its WKT name only. A code read from the text into
       // Parameters.Code is replaced by the match's code, or by 0 when nothing matches.
       csProj = LorlaRel.NDK.Units.GisCsProjections.CSProjList(
@@ -1031,21 +1031,21 @@ namespace CoordinateSystems {
 
           GeographicSystem.Vector.Label             = csGcs.Units.WKT ;
 
-          GeographicSystem.Vector.Value          = csGcs.Units.Factor ;
+          GeographicSystem.Vector.Length          = csGcs.Units.Factor ;
 
           GeographicSystem.Measure.Code          = csGcs.PrimeMeridian.EPSG ;
 
           GeographicSystem.Measure.Label             = csGcs.PrimeMeridian.WKT ;
 
-          GeographicSystem.Measure.Value          = csGcs.PrimeMeridian.Longitude ;
+          GeographicSystem.Measure.Measure          = csGcs.PrimeMeridian.Longitude ;
 
           GeographicSystem.Extent.Code          = csGcs.Datum.Ellipsoid.EPSG ;
 
           GeographicSystem.Extent.Label             = csGcs.Datum.Ellipsoid.WKT ;
 
-          GeographicSystem.Extent.Value          = csGcs.Datum.Ellipsoid.SemiMajor ;
+          GeographicSystem.Extent.Width          = csGcs.Datum.Ellipsoid.SemiMajor ;
 
-          GeographicSystem.Extent.SecondValue          = csGcs.Datum.Ellipsoid.InverseFlattering ;
+          GeographicSystem.Extent.Height          = csGcs.Datum.Ellipsoid.InverseFlattering ;
 
           GeographicSystem.Identity.Code          = csGcs.Datum.EPSG ;
 
@@ -1059,7 +1059,7 @@ namespace CoordinateSystems {
               ProjectedSystem.Settings.CentralMeridian
              )
            ) ) ) {
-          ProjectedSystem.Settings.CentralMeridian = ProjectedSystem.Settings.CentralMeridian * GeographicSystem.Vector.Value ;
+          ProjectedSystem.Settings.CentralMeridian = ProjectedSystem.Settings.CentralMeridian * GeographicSystem.Vector.Length ;
 
         }
         else {
@@ -1069,7 +1069,7 @@ namespace CoordinateSystems {
               ProjectedSystem.Settings.LatitudeOfOrigin
              )
            ) ) ) {
-          ProjectedSystem.Settings.LatitudeOfOrigin = ProjectedSystem.Settings.LatitudeOfOrigin * GeographicSystem.Vector.Value ;
+          ProjectedSystem.Settings.LatitudeOfOrigin = ProjectedSystem.Settings.LatitudeOfOrigin * GeographicSystem.Vector.Length ;
 
         }
         else {
@@ -1081,7 +1081,7 @@ namespace CoordinateSystems {
            ) ) ) {
           // False easting and northing use the projected units factor instead. Example: 1000 with
           // a factor of 2 gives 2000.
-          ProjectedSystem.Settings.FalseEasting = ProjectedSystem.Settings.FalseEasting * ProjectedSystem.Vector.Value ;
+          ProjectedSystem.Settings.FalseEasting = ProjectedSystem.Settings.FalseEasting * ProjectedSystem.Vector.Length ;
 
         }
         else {
@@ -1091,7 +1091,7 @@ namespace CoordinateSystems {
               ProjectedSystem.Settings.FalseNorthing
              )
            ) ) ) {
-          ProjectedSystem.Settings.FalseNorthing = ProjectedSystem.Settings.FalseNorthing * ProjectedSystem.Vector.Value ;
+          ProjectedSystem.Settings.FalseNorthing = ProjectedSystem.Settings.FalseNorthing * ProjectedSystem.Vector.Length ;
 
         }
         else {
@@ -1102,7 +1102,7 @@ namespace CoordinateSystems {
               ProjectedSystem.Settings.StandardParallel_1
              )
            ) ) ) {
-          ProjectedSystem.Settings.StandardParallel_1 = ProjectedSystem.Settings.StandardParallel_1 * GeographicSystem.Vector.Value ;
+          ProjectedSystem.Settings.StandardParallel_1 = ProjectedSystem.Settings.StandardParallel_1 * GeographicSystem.Vector.Length ;
 
         }
         else {
@@ -1112,7 +1112,7 @@ namespace CoordinateSystems {
               ProjectedSystem.Settings.StandardParallel_2
              )
            ) ) ) {
-          ProjectedSystem.Settings.StandardParallel_2 = ProjectedSystem.Settings.StandardParallel_2 * GeographicSystem.Vector.Value ;
+          ProjectedSystem.Settings.StandardParallel_2 = ProjectedSystem.Settings.StandardParallel_2 * GeographicSystem.Vector.Length ;
 
         }
         else {
@@ -1122,7 +1122,7 @@ namespace CoordinateSystems {
               ProjectedSystem.Settings.PseudoStandardParallel_1
              )
            ) ) ) {
-          ProjectedSystem.Settings.PseudoStandardParallel_1 = ProjectedSystem.Settings.PseudoStandardParallel_1 * GeographicSystem.Vector.Value ;
+          ProjectedSystem.Settings.PseudoStandardParallel_1 = ProjectedSystem.Settings.PseudoStandardParallel_1 * GeographicSystem.Vector.Length ;
 
         }
         else {
@@ -1146,7 +1146,7 @@ namespace CoordinateSystems {
               ProjectedSystem.Settings.LongitudeOfCenter
              )
            ) ) ) {
-          ProjectedSystem.Settings.LongitudeOfCenter = ProjectedSystem.Settings.LongitudeOfCenter * GeographicSystem.Vector.Value ;
+          ProjectedSystem.Settings.LongitudeOfCenter = ProjectedSystem.Settings.LongitudeOfCenter * GeographicSystem.Vector.Length ;
 
         }
         else {
@@ -1156,7 +1156,7 @@ namespace CoordinateSystems {
               ProjectedSystem.Settings.LatitudeOfCenter
              )
            ) ) ) {
-          ProjectedSystem.Settings.LatitudeOfCenter = ProjectedSystem.Settings.LatitudeOfCenter * GeographicSystem.Vector.Value ;
+          ProjectedSystem.Settings.LatitudeOfCenter = ProjectedSystem.Settings.LatitudeOfCenter * GeographicSystem.Vector.Length ;
 
         }
         else {
@@ -1166,7 +1166,7 @@ namespace CoordinateSystems {
               ProjectedSystem.Settings.Azimuth
              )
            ) ) ) {
-          ProjectedSystem.Settings.Azimuth = ProjectedSystem.Settings.Azimuth * GeographicSystem.Vector.Value ;
+          ProjectedSystem.Settings.Azimuth = ProjectedSystem.Settings.Azimuth * GeographicSystem.Vector.Length ;
 
         }
         else {
@@ -1176,7 +1176,7 @@ namespace CoordinateSystems {
               ProjectedSystem.Settings.LongitudeOfPoint_1
              )
            ) ) ) {
-          ProjectedSystem.Settings.LongitudeOfPoint_1 = ProjectedSystem.Settings.LongitudeOfPoint_1 * GeographicSystem.Vector.Value ;
+          ProjectedSystem.Settings.LongitudeOfPoint_1 = ProjectedSystem.Settings.LongitudeOfPoint_1 * GeographicSystem.Vector.Length ;
 
         }
         else {
@@ -1186,7 +1186,7 @@ namespace CoordinateSystems {
               ProjectedSystem.Settings.LatitudeOfPoint_1
              )
            ) ) ) {
-          ProjectedSystem.Settings.LatitudeOfPoint_1 = ProjectedSystem.Settings.LatitudeOfPoint_1 * GeographicSystem.Vector.Value ;
+          ProjectedSystem.Settings.LatitudeOfPoint_1 = ProjectedSystem.Settings.LatitudeOfPoint_1 * GeographicSystem.Vector.Length ;
 
         }
         else {
@@ -1196,7 +1196,7 @@ namespace CoordinateSystems {
               ProjectedSystem.Settings.LongitudeOfPoint_2
              )
            ) ) ) {
-          ProjectedSystem.Settings.LongitudeOfPoint_2 = ProjectedSystem.Settings.LongitudeOfPoint_2 * GeographicSystem.Vector.Value ;
+          ProjectedSystem.Settings.LongitudeOfPoint_2 = ProjectedSystem.Settings.LongitudeOfPoint_2 * GeographicSystem.Vector.Length ;
 
         }
         else {
@@ -1206,7 +1206,7 @@ namespace CoordinateSystems {
               ProjectedSystem.Settings.LatitudeOfPoint_2
              )
            ) ) ) {
-          ProjectedSystem.Settings.LatitudeOfPoint_2 = ProjectedSystem.Settings.LatitudeOfPoint_2 * GeographicSystem.Vector.Value ;
+          ProjectedSystem.Settings.LatitudeOfPoint_2 = ProjectedSystem.Settings.LatitudeOfPoint_2 * GeographicSystem.Vector.Length ;
 
         }
         else {
@@ -1237,7 +1237,7 @@ namespace CoordinateSystems {
               ProjectedSystem.Settings.XYPlaneRotation
              )
            ) ) ) {
-          ProjectedSystem.Settings.XYPlaneRotation = ProjectedSystem.Settings.XYPlaneRotation * GeographicSystem.Vector.Value ;
+          ProjectedSystem.Settings.XYPlaneRotation = ProjectedSystem.Settings.XYPlaneRotation * GeographicSystem.Vector.Length ;
 
         }
         else {
@@ -1733,7 +1733,7 @@ namespace CoordinateSystems {
 
       // Fills ProjectedSystem.Vector. The factor is reset to 0 so a block without a number makes
       // ParseProjectedSystem use its default linear units.
-      ProjectedSystem.Vector.Value = 0 ;
+      ProjectedSystem.Vector.Length = 0 ;
       do {
         tkn  = ReadToken(
                ) ;
@@ -1744,7 +1744,7 @@ namespace CoordinateSystems {
           tkn  = ReadToken(
                  ) ;
           if( tkn.Value == Records.Attributes.LabelValue.Number ) {
-            ProjectedSystem.Vector.Value = LorlaRel.NDK.Units.GisDefs.VarToDouble(
+            ProjectedSystem.Vector.Length = LorlaRel.NDK.Units.GisDefs.VarToDouble(
                    tkn.Payload
                   ) ;
           }
@@ -1869,14 +1869,14 @@ namespace CoordinateSystems {
       GeographicSystem.Identity.Code   = 0 ;
       GeographicSystem.Measure.Label = "" ;
       GeographicSystem.Measure.Code  = 0 ;
-      GeographicSystem.Measure.Value  = 0 ;
+      GeographicSystem.Measure.Measure  = 0 ;
       GeographicSystem.Extent.Label = "" ;
       GeographicSystem.Extent.Code = 0 ;
-      GeographicSystem.Extent.Value = 0 ;
-      GeographicSystem.Extent.SecondValue       = 0 ;
+      GeographicSystem.Extent.Width = 0 ;
+      GeographicSystem.Extent.Height       = 0 ;
       GeographicSystem.Vector.Label = "" ;
       GeographicSystem.Vector.Code = 0 ;
-      GeographicSystem.Vector.Value = 0 ;
+      GeographicSystem.Vector.Length = 0 ;
 
       ProjectedSystem.Label                = "" ;
       ProjectedSystem.Code             = 0 ;
@@ -1921,7 +1921,7 @@ namespace CoordinateSystems {
       ProjectedSystem.Settings.XYPlaneRotation = System.Double.NaN ;
       ProjectedSystem.Vector.Label = "" ;
       ProjectedSystem.Vector.Code = 0 ;
-      ProjectedSystem.Vector.Value = 0 ;
+      ProjectedSystem.Vector.Length = 0 ;
 
       // Reading restarts at the first character. Position and the results are instance fields, so
       // a second text must not be parsed on this instance while a parse is running.

@@ -133,22 +133,22 @@ namespace Core
 		/// </summary>
 		public void NormalizeBounds([In] Geometry4.BoundingBox a)
 		{
-			int val = a.Left;
-			int val2 = a.Right;
+			int val = a.XMin;
+			int val2 = a.XMax;
 			int num = Math.Min(val, val2);
-			this.Bounds.Left = num;
-			int val3 = a.Top;
-			int val4 = a.Bottom;
+			this.Bounds.XMin = num;
+			int val3 = a.YMin;
+			int val4 = a.YMax;
 			int num2 = Math.Min(val3, val4);
-			this.Bounds.Top = num2;
-			int val5 = a.Left;
-			int val6 = a.Right;
+			this.Bounds.YMin = num2;
+			int val5 = a.XMin;
+			int val6 = a.XMax;
 			int num3 = Math.Max(val5, val6);
-			this.Bounds.Right = num3;
-			int val7 = a.Top;
-			int val8 = a.Bottom;
+			this.Bounds.XMax = num3;
+			int val7 = a.YMin;
+			int val8 = a.YMax;
 			int num4 = Math.Max(val7, val8);
-			this.Bounds.Bottom = num4;
+			this.Bounds.YMax = num4;
 		}
 
 		/// <summary>
@@ -554,17 +554,17 @@ namespace PolyRecords
 			// Compact bounds take 8 bytes instead of 16.
 			if (base.IsCompactKind())
 			{
-				((BlockStream)a).WriteInt16((short)(this.Bounds.Left - this.Anchor.X));
-				((BlockStream)a).WriteInt16((short)(this.Bounds.Top - this.Anchor.Y));
-				((BlockStream)a).WriteInt16((short)(this.Bounds.Right - this.Anchor.X));
-				((BlockStream)a).WriteInt16((short)(this.Bounds.Bottom - this.Anchor.Y));
+				((BlockStream)a).WriteInt16((short)(this.Bounds.XMin - this.Anchor.X));
+				((BlockStream)a).WriteInt16((short)(this.Bounds.YMin - this.Anchor.Y));
+				((BlockStream)a).WriteInt16((short)(this.Bounds.XMax - this.Anchor.X));
+				((BlockStream)a).WriteInt16((short)(this.Bounds.YMax - this.Anchor.Y));
 			}
 			else
 			{
-				a.WriteInt32(this.Bounds.Left);
-				a.WriteInt32(this.Bounds.Top);
-				a.WriteInt32(this.Bounds.Right);
-				a.WriteInt32(this.Bounds.Bottom);
+				a.WriteInt32(this.Bounds.XMin);
+				a.WriteInt32(this.Bounds.YMin);
+				a.WriteInt32(this.Bounds.XMax);
+				a.WriteInt32(this.Bounds.YMax);
 			}
 			a.WriteByte(this.Level);
 			// The trailing byte is written only for codes 13, 14, 46 and 47; other poly codes end

@@ -221,7 +221,7 @@ namespace LorlaRel.NDK
 				global::Strings.ResourceStrings.ResolveString(577092), 
 				DRAROVEL_RegisteredLayerType.gisRegisteredLayerTypeVector, 
 				DRAROVEL_RegisteredFormatType.gisRegisteredFormatTypeLocal, 
-				DRAROVEL_RegisteredOperations.gisRegisteredOperationRead, 
+				DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeRead, 
 				false
 			);
 		}
@@ -596,7 +596,7 @@ namespace LorlaRel.NDK
                   ref App.Geometry3.LayoutBlock Datas
 			)
 		{
-			// Only these eight fields are converted; Value09, etioFcKf1 and Value11 keep the order
+			// Only these eight fields are converted; Value09, Value10 and Value11 keep the order
 			// in which they were read. Value03 must be converted before ReadFile decodes its level
 			// and flag bits.
 			Datas.Value01                  =  SwapBytes(Datas.Value01                  );
@@ -779,7 +779,7 @@ namespace LorlaRel.NDK
 			Dstr.
 				FileStream = new global::LorlaRel.NDK.DRAROVEL_BufferedFileStream(
 				Sel.Path, 
-				DRAROVEL_StreamMode.gisStreamModeRead
+				DRAROVEL_StreamMode.gisStreamRead
 			);
             App.Geometry3.LayoutBlock PetharderHeader = 
 				default(App.Geometry3.LayoutBlock);
@@ -808,7 +808,7 @@ namespace LorlaRel.NDK
 				while ( !Dstr.FileStream.Eof() )
 				{	
 					// The eleven header fields are read in file order: Value01 to Value09, then
-					// etioFcKf1, then Value11. Reordering these reads would shift every later
+					// Value10, then Value11. Reordering these reads would shift every later
 					// field.
 					Dstr.
 						FileStream.Read(
@@ -857,7 +857,7 @@ namespace LorlaRel.NDK
 					
 					Dstr.
 						FileStream.Read(
-							ref PetharderHeader.etioFcKf1
+							ref PetharderHeader.Value10
 						);
 
 					Dstr.
@@ -914,7 +914,7 @@ namespace LorlaRel.NDK
 					// Header values are in millionths of a degree, so 12345678 becomes 12.345678.
 					// Offset instead scales Value08 by 0.1, and any nonzero result makes ReadShape
 					// build a polygon rather than a line.
-					Dstr.etioFcKf1    = PetharderHeader.Value04 * 0.000001;
+					Dstr.MinValue      = PetharderHeader.Value04 * 0.000001;
 					Dstr.MaxValue   = PetharderHeader.Value05 * 0.000001;
 					Dstr.Scale    = PetharderHeader.Value06 * 0.000001;
 					Dstr.Tolerance   = PetharderHeader.Value07 * 0.000001;

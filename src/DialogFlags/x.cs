@@ -151,17 +151,17 @@ namespace OpenDialogs
 			// (comparison result 0); any other dialog opens with its options untouched.
 			if (Elrevia.Delphi.Units.System.CompareStrings(
 				Elrevia.Vcl.TCommonDialog.ClassName(Elrevia.Delphi.Units.System.
-				GetObjectClassInfo(L281RyGwA) as Elrevia.Vcl.TOpenDialog.blk),
+				GetObjectClassInfo(OpenDialog) as Elrevia.Vcl.TOpenDialog.OpenDialogClassInfo),
 				Strings.ResourceStrings.ResolveString(628898)) == 0)
 			{
 				// Get options
-				DialogHost.Dialog.GetOptions(ref b);
+				FileDialog.Dialog.GetOptions(ref b);
 				// OR-ing in this single bit (0x40000000, bit 30) keeps every option already read
 				// by GetOptions; SetOptions replaces the whole set, so skipping the read would
 				// clear them.
 				b |= 1073741824;
 				// Set options
-				DialogHost.Dialog.SetOptions(b);
+				FileDialog.Dialog.SetOptions(b);
 			}
 		}
 

@@ -87,7 +87,7 @@ namespace Elrevia
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			[return: Variant]protected internal virtual object GetMaxOccurs()
 			{
-				object result=OleVariantHelper.op_Implicit(GetAttribute(Strings.ResourceStrings.ResolveString(637074)));
+				object result=GetAttribute(Strings.ResourceStrings.ResolveString(637074));
 				// When the attribute is absent, the getter returns a fallback taken from the
 				// resource table in place of a null variant. That fallback is built from a string,
 				// so callers can get a string variant back even when no attribute was written.
@@ -104,7 +104,7 @@ namespace Elrevia
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			[return: Variant]protected internal virtual object GetMinOccurs()
 			{
-				object result=OleVariantHelper.op_Implicit(GetAttribute(Strings.ResourceStrings.ResolveString(637102)));
+				object result=GetAttribute(Strings.ResourceStrings.ResolveString(637102));
 				// This has the same fallback rule as GetMaxOccurs. An absent attribute yields the
 				// resource string as a variant, never null.
 				if (Elrevia.Vcl.Units.Variants.VarIsNull(result)) {
@@ -122,7 +122,7 @@ namespace Elrevia
 			{
 				// The value is written as given. Nothing here checks its range or its relation to
 				// the minimum.
-				SetAttribute(Strings.ResourceStrings.ResolveString(637130),OleVariantHelper.op_Implicit(Value));
+				SetAttribute(Strings.ResourceStrings.ResolveString(637130),Value);
 			}
 			void IXMLElementCompositor.SetMaxOccurs(object Value) { this.SetMaxOccurs(Value); }
 			
@@ -133,7 +133,7 @@ namespace Elrevia
 			protected internal virtual void SetMinOccurs([In][Variant]object Value)
 			{
 				// The value is written as given, with no check against the maximum.
-				SetAttribute(Strings.ResourceStrings.ResolveString(637152),OleVariantHelper.op_Implicit(Value));
+				SetAttribute(Strings.ResourceStrings.ResolveString(637152),Value);
 			}
 			void IXMLElementCompositor.SetMinOccurs(object Value) { this.SetMinOccurs(Value); }
 			

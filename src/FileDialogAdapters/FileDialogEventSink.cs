@@ -31,7 +31,7 @@ namespace FileDialogAdapters
         public int OnFileOk([In] Elrevia.Vcl.IFileDialog __unnamed001)
         {
             int Result;
-            if (dialog.OnFileOkClick != null) Result = dialog.FileOkClick();
+            if (dialog.get_OnFileOkClick() != null) Result = dialog.FileOkClick();
             else Result = unchecked((int)0x80004001);
             return Result;
         }
@@ -41,7 +41,7 @@ namespace FileDialogAdapters
         public int OnFolderChanging([In] Elrevia.Vcl.IFileDialog __unnamed001, [In] Elrevia.Vcl.IShellItem psiFolder)
         {
             int Result;
-            if (dialog.OnFolderChanging != null) Result = dialog.FolderChanging(psiFolder);
+            if (dialog.get_OnFolderChanging() != null) Result = dialog.FolderChanging(psiFolder);
             else Result = unchecked((int)0x80004001);
             return Result;
         }
@@ -51,7 +51,7 @@ namespace FileDialogAdapters
         public int OnFolderChange([In] Elrevia.Vcl.IFileDialog __unnamed001)
         {
             int Result;
-            if (dialog.OnFolderChange != null) Result = dialog.FolderChange();
+            if (dialog.get_OnFolderChange() != null) Result = dialog.FolderChange();
             else Result = unchecked((int)0x80004001);
             return Result;
         }
@@ -69,7 +69,7 @@ namespace FileDialogAdapters
             }
 
             int Result;
-            if (dialog.OnSelectionChange != null) Result = dialog.SelectionChange();
+            if (dialog.get_OnSelectionChange() != null) Result = dialog.SelectionChange();
             else Result = unchecked((int)0x80004001);
             return Result;
         }
@@ -82,7 +82,7 @@ namespace FileDialogAdapters
             // pResponse is an out parameter, so it must be set on every path before the handler,
             // which takes it by ref, runs. With no handler the system gets 0.
             pResponse = 0;
-            if (dialog.OnShareViolation != null) Result = dialog.ShareViolation(psi, ref pResponse);
+            if (dialog.get_OnShareViolation() != null) Result = dialog.ShareViolation(psi, ref pResponse);
             else Result = unchecked((int)0x80004001);
             return Result;
         }
@@ -110,7 +110,7 @@ namespace FileDialogAdapters
             int Result;
             // As in OnShareViolation, the response stays 0 unless the handler sets it.
             pResponse = 0;
-            if (dialog.OnOverwrite != null) Result = dialog.Overwrite(psi, ref pResponse);
+            if (dialog.get_OnOverwrite() != null) Result = dialog.Overwrite(psi, ref pResponse);
             else Result = unchecked((int)0x80004001);
             return Result;
         }

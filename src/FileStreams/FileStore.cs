@@ -55,7 +55,7 @@ namespace FileStreams {
       // null, and callers must check it before reading.
       if (LorlaRel.NDK.Units.GisDefs.SafeFileExists(path))
       {
-        Stream = new DRAROVEL_BufferedFileStream(path, DRAROVEL_StreamMode.Read);
+        Stream = new DRAROVEL_BufferedFileStream(path, DRAROVEL_StreamMode.gisStreamRead);
       }
       // Layer is created whatever the file check gave, so it is set after construction even when
       // Stream is null.

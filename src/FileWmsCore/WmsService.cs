@@ -111,7 +111,7 @@ namespace FileWmsCore
         internal Object GetAttributeValue([In] IXMLNode ANode, [In] String AAttribute)
         {
             // A missing node or attribute yields an Unassigned variant, not an empty string.
-            Object result = OleVariantHelper.op_Implicit(Variants.Unassigned());
+            Object result = Variants.Unassigned();
             if (ANode != null)
             {
                 IXMLNode attributeNode = ANode.AttributeNodes.FindNode(AAttribute);
@@ -277,11 +277,11 @@ namespace FileWmsCore
                     } while (index != endIndex);
                 }
             }
-            layer.Pair.First = GetChildText(ANode.ChildNodes[OleVariantHelper.op_Implicit(Strings.ResourceStrings.ResolveString(582916))].ChildNodes[OleVariantHelper.op_Implicit(Strings.ResourceStrings.ResolveString(582930))], Strings.ResourceStrings.ResolveString(582952));
+            layer.Pair.Key = GetChildText(ANode.ChildNodes[OleVariantHelper.op_Implicit(Strings.ResourceStrings.ResolveString(582916))].ChildNodes[OleVariantHelper.op_Implicit(Strings.ResourceStrings.ResolveString(582930))], Strings.ResourceStrings.ResolveString(582952));
             boxNode = ANode.ChildNodes[OleVariantHelper.op_Implicit(Strings.ResourceStrings.ResolveString(582968))].ChildNodes[OleVariantHelper.op_Implicit(Strings.ResourceStrings.ResolveString(582982))].ChildNodes[OleVariantHelper.op_Implicit(Strings.ResourceStrings.ResolveString(583004))];
             if (boxNode != null)
             {
-                layer.Pair.Second = OleVariantHelper.op_Implicit(GetAttributeValue(boxNode, Strings.ResourceStrings.ResolveString(583036)));
+                layer.Pair.Value = OleVariantHelper.op_Implicit(GetAttributeValue(boxNode, Strings.ResourceStrings.ResolveString(583036)));
             }
             if (System.CompareStrings(layer.Path, "") != 0)
             {
@@ -1454,6 +1454,80 @@ namespace FileWmsCore
                 GisDefs.FreeObject(ref fragmentParametersObject);
                 fragmentParameters = fragmentParametersObject as TStringList;
             }
+        }
+
+        /// <summary>
+        /// Builds a request URL: the parameters of AParams are added to the query of AUrl, and
+        /// any parameter of AUrl with the same name is dropped (see MergeUrlParameters).
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static string CombineUrl([In] string AParams, [In] string AUrl)
+        {
+            FileNameRecord fragment;
+            fragment.FileName = AParams;
+            fragment.Path = AUrl;
+            MergeUrlParameters(ref fragment);
+            string result = fragment.Path;
+            if (System.CompareStrings(fragment.FileName, "") == 0)
+            {
+                return result;
+            }
+            if ((result == null) || (result.IndexOf('?') < 0))
+            {
+                result = result + "?";
+            }
+            else if (!result.EndsWith("?") && !result.EndsWith("&"))
+            {
+                result = result + "&";
+            }
+            return result + fragment.FileName;
+        }
+
+        /// <summary>
+        /// Tidies a request URL: blanks are encoded, empty parameters ("&&", "?&") are removed,
+        /// and a trailing '&' or '?' is dropped.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static void NormalizeRequestUrl(ref string AUrl)
+        {
+            if (AUrl == null)
+            {
+                return;
+            }
+            string url = AUrl.Trim().Replace(" ", "%20");
+            while (url.Contains("&&"))
+            {
+                url = url.Replace("&&", "&");
+            }
+            url = url.Replace("?&", "?");
+            while (url.EndsWith("&") || url.EndsWith("?"))
+            {
+                url = url.Substring(0, url.Length - 1);
+            }
+            AUrl = url;
+        }
+
+        /// <summary>
+        /// Names of a list of layers as the LAYERS (or STYLES) value of a request: the names
+        /// joined by commas, in list order.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public string JoinLayerNames([In] TStrings ALayers)
+        {
+            global::System.Text.StringBuilder result = new global::System.Text.StringBuilder();
+            if (ALayers == null)
+            {
+                return "";
+            }
+            for (int index = 0; index < ALayers.Count; index++)
+            {
+                if (index > 0)
+                {
+                    result.Append(',');
+                }
+                result.Append(ALayers.get_Strings(index));
+            }
+            return result.ToString();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

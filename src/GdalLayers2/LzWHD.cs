@@ -411,7 +411,7 @@ namespace LorlaRel.NDK
         [global::Elrevia.Delphi.TMethodAttribute((uint)4u)]
         public static void SelfRegisterLayer(LorlaRel.NDK.Unit_GisLayerOGR.OgrLayerMetaclass Self)
         {
-            LorlaRel.NDK.Units.GisRegistredLayers.RegisterLayer(Strings.ResourceStrings.ResolveString(579034), Strings.ResourceStrings.ResolveString(579044), DRAROVEL_LayerOGR.OgrLayerClass.Instance, Strings.ResourceStrings.ResolveString(579108), DRAROVEL_RegisteredLayerType.Vector, DRAROVEL_RegisteredFormatType.Local, DRAROVEL_RegisteredOperations.Read, 200, false);
+            LorlaRel.NDK.Units.GisRegistredLayers.RegisterLayer(Strings.ResourceStrings.ResolveString(579034), Strings.ResourceStrings.ResolveString(579044), DRAROVEL_LayerOGR.OgrLayerClass.Instance, Strings.ResourceStrings.ResolveString(579108), DRAROVEL_RegisteredLayerType.gisRegisteredLayerTypeVector, DRAROVEL_RegisteredFormatType.gisRegisteredFormatTypeLocal, DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeRead, 200, false);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -102,13 +102,13 @@ namespace GisWriterBase
 				}
 				case LorlaRel.NDK.DRAROVEL_ShapeType.gisShapeTypeArc:
 				{
-					result = new Gis.Tab.Arcs.ArcShapeWriter
+					result = new ArcWriting.ArcShapeWriter
 					();
 					break;
 				}
 				case LorlaRel.NDK.DRAROVEL_ShapeType.gisShapeTypePolygon:
 				{
-					result = new Gis.Tab.Polygons.PolygonShapeWriter
+					result = new PolygonWriting.PolygonShapeWriter
 					();
 					break;
 				}

@@ -50,6 +50,14 @@ namespace Inventory
 		}
 
 		/// <summary>
+		/// Frees the list through the runtime, which disposes it.
+		/// </summary>
+		public void Free( )
+		{
+			Elrevia.Delphi.TObjectHelper.Free( this );
+		}
+
+		/// <summary>
 		/// Frees internal data storage.
 		/// </summary>
 		public void Clear( ) 

@@ -64,17 +64,17 @@ namespace KmlImport
 
 			// Once the cancel flag has been set by BusyShake, elements are ignored for the rest of
 			// the stream.
-			if (!Layer.fF5vuJRdy)
+			if (!Layer.parsingFromViewer)
 			{
 				// The current element name is stored on every start, before any branch runs.
-				Layer.VPkTVI1Ua = localName;
+				Layer.currentElement = localName;
 
 				// Entering a Document enables the block below and drops any attribute pairs left
 				// over from an earlier document.
 				if (Elrevia.Delphi.Units.System.CompareStrings(localName, "Document") == 0)
 				{
-					Layer.L1qbOlGr1 = true;
-					Layer.N1iKqLldj = null;
+					Layer.inDocument = true;
+					Layer.attributes = null;
 				}
 				else if (Elrevia.Delphi.Units.System.CompareStrings(localName, "Placemark") == 0)
 				{
@@ -85,81 +85,81 @@ namespace KmlImport
 					{
 						s = "#" + attributes.getValue(0);
 					}
-					Layer.L532Jk6Sp = true;
+					Layer.inPlacemark = true;
 					// Every Placemark gets a new entry; it is added to the style list when the
 					// Placemark ends.
-					Layer.TW94YqLy9 = new ColoredEntry(); 
-					(Layer.TW94YqLy9 as ColoredEntry).Label = s;
+					Layer.currentStyle = new ColoredEntry(); 
+					(Layer.currentStyle as ColoredEntry).Label = s;
 				}
 				else if (Elrevia.Delphi.Units.System.CompareStrings(localName, "Style") == 0)
 				{
-					Layer.tnHl7qsOG = true;
+					Layer.inStyle = true;
 				}
 				else if (Elrevia.Delphi.Units.System.CompareStrings(localName, "LineStyle") == 0)
 				{
-					Layer.BirnX11Kd = true;
+					Layer.inLineStyle = true;
 				}
 				else if (Elrevia.Delphi.Units.System.CompareStrings(localName, "PolyStyle") == 0)
 				{
-					Layer.UEJ1LoQjF = true;
+					Layer.inPolyStyle = true;
 				}
 				else if (Elrevia.Delphi.Units.System.CompareStrings(localName, "IconStyle") == 0)
 				{
-					Layer.UcEB8aDlr = true;
+					Layer.inIconStyle = true;
 				}
 
 				// These checks run only inside a Document, and several can match one element name.
-				if (Layer.L1qbOlGr1)
+				if (Layer.inDocument)
 				{
 					if (Elrevia.Delphi.Units.System.CompareStrings(localName, "Folder") == 0)
 					{
-						Layer.bYLZ3iVvE = true;
-						Layer.bPMyqid9A = new ArrayList();
+						Layer.detachedShapes = true;
+						Layer.styleList = new ArrayList();
 					}
 					if (Elrevia.Delphi.Units.System.CompareStrings(localName, "name") == 0)
 					{
-						Layer.PgIFlWdsO();
+						Layer.CreateArcShape();
 					}
 					if (Elrevia.Delphi.Units.System.CompareStrings(localName, "description") == 0)
 					{
-						Layer.UHr3KlCeW();
+						Layer.AddShapePart();
 					}
 					if (Elrevia.Delphi.Units.System.CompareStrings(localName, "Polygon") == 0)
 					{
-						Layer.fiq();
-						Layer.Ui4k6hrln = true; 
+						Layer.CreatePolygonShape();
+						Layer.inGeometry = true; 
 					}
 					// Coordinates inside a Polygon are skipped here; they are handled after the
 					// Polygon start call.
-					if (!Layer.Ui4k6hrln && Elrevia.Delphi.Units.System.CompareStrings(localName, "coordinates") == 0)
+					if (!Layer.inGeometry && Elrevia.Delphi.Units.System.CompareStrings(localName, "coordinates") == 0)
 					{
-						Layer.UHr3KlCeW();
+						Layer.AddShapePart();
 					}
 					if ((Elrevia.Delphi.Units.System.CompareStrings(localName, "Point") == 0) || (Elrevia.Delphi.Units.System.CompareStrings(localName, "Path") == 0))
 					{
-						Layer.fin();
+						Layer.CreatePointShape();
 					}
 					if (Elrevia.Delphi.Units.System.CompareStrings(localName, "Line") == 0)
 					{
-						Layer.daii5MU29 = true;
+						Layer.inCoordinates = true;
 					}
 					if (Elrevia.Delphi.Units.System.CompareStrings(localName, "scale") == 0)
 					{
-						Layer.pgleCn2Ct = true;
+						Layer.inDescription = true;
 					}
 					if (Elrevia.Delphi.Units.System.CompareStrings(localName, "Icon") == 0)
 					{
-						Layer.SR98WIX3D = true;
+						Layer.inMultiGeometry = true;
 					}
 					if (Elrevia.Delphi.Units.System.CompareStrings(localName, "href") == 0)
 					{
 						// An href reuses the icon-style flag, so its text goes to the same handler
 						// as IconStyle text.
-						Layer.UcEB8aDlr = true;
+						Layer.inIconStyle = true;
 					}
 					if (Elrevia.Delphi.Units.System.CompareStrings(localName, "styleUrl") == 0)
 					{
-						Layer.FqIcFoVUx = true;
+						Layer.inName = true;
 					}
 
 					// Each attribute is stored as "element/attribute". An element without
@@ -174,14 +174,14 @@ namespace KmlImport
 							{
 								// The do/while with a post-increment runs once for each index from
 								// 0 to lastAttr inclusive.
-								Layer.uCMrf9dIM(localName + "/" + attributes.getLocalName(attrIndex), attributes.getValue(attrIndex), false);
+								Layer.AddAttribute(localName + "/" + attributes.getLocalName(attrIndex), attributes.getValue(attrIndex), false);
 							}
 							while (attrIndex++ != lastAttr);
 						}
 					}
                     else
                     {
-                        Layer.Zokm3GZbg = localName;
+                        Layer.currentStyleId = localName;
                     }
 				}
 
@@ -194,68 +194,68 @@ namespace KmlImport
 		{
 			base.endElement(ref uri, ref localName, ref qName);
 
-			if (!Layer.fF5vuJRdy)
+			if (!Layer.parsingFromViewer)
 			{
 				// Counts every element that ends. Progress is reported every 100 ends, for example
 				// at 100, 200 and 300.
-				Layer.Us1jPT3uI++;
-				if (((Layer.Us1jPT3uI % 100) == 0) 
+				Layer.placemarkCount++;
+				if (((Layer.placemarkCount % 100) == 0) 
 					&& (Layer.Viewer != null))
 				{
 					// BusyShake may set the cancel flag by reference, which stops all later
 					// handling.
-					Layer.Viewer.BusyShake(this, (int)Layer.Us1jPT3uI, (int)Layer.QnJSlLKJv, ref Layer.fF5vuJRdy);
+					Layer.Viewer.BusyShake(this, (int)Layer.placemarkCount, (int)Layer.folderCount, ref Layer.parsingFromViewer);
 				}
 
 				if (Elrevia.Delphi.Units.System.CompareStrings(localName, "Placemark") == 0)
 				{
-					Layer.L532Jk6Sp = false;
-					if (Layer.TW94YqLy9 != null)
+					Layer.inPlacemark = false;
+					if (Layer.currentStyle != null)
 					{
 						// The entry is added even when its label is null, that is when the
 						// Placemark had no id.
-						Layer.tXdaSe9Jt.AddObject((Layer.TW94YqLy9 as ColoredEntry).Label, Layer.TW94YqLy9);
+						Layer.styleStrings.AddObject((Layer.currentStyle as ColoredEntry).Label, Layer.currentStyle);
 					}
 				}
 				if (Elrevia.Delphi.Units.System.CompareStrings(localName, "Style") == 0)
 				{
-					Layer.tnHl7qsOG = false;
+					Layer.inStyle = false;
 				}
 				if (Elrevia.Delphi.Units.System.CompareStrings(localName, "LineStyle") == 0)
 				{
-					Layer.BirnX11Kd = false;
+					Layer.inLineStyle = false;
 				}
 				if (Elrevia.Delphi.Units.System.CompareStrings(localName, "PolyStyle") == 0)
 				{
-					Layer.UEJ1LoQjF = false;
+					Layer.inPolyStyle = false;
 				}
 				if (Elrevia.Delphi.Units.System.CompareStrings(localName, "IconStyle") == 0)
 				{
-					Layer.UcEB8aDlr = false;
+					Layer.inIconStyle = false;
 				}
 				if (Elrevia.Delphi.Units.System.CompareStrings(localName, "Line") == 0)
 				{
-					Layer.daii5MU29 = false;
+					Layer.inCoordinates = false;
 				}
 				if (Elrevia.Delphi.Units.System.CompareStrings(localName, "Folder") == 0)
 				{
-					Layer.bYLZ3iVvE = false;
+					Layer.detachedShapes = false;
 				}
 				if (Elrevia.Delphi.Units.System.CompareStrings(localName, "Polygon") == 0)
 				{
-					Layer.Ui4k6hrln = false;
+					Layer.inGeometry = false;
 				}
 				if (Elrevia.Delphi.Units.System.CompareStrings(localName, "styleUrl") == 0)
 				{
-					Layer.FqIcFoVUx = false;
+					Layer.inName = false;
 				}
 				if (Elrevia.Delphi.Units.System.CompareStrings(localName, "Document") == 0)
 				{
-					Layer.L1qbOlGr1 = false;
-					Layer.daii5MU29 = false;
+					Layer.inDocument = false;
+					Layer.inCoordinates = false;
 					// Folder geometry is merged into a single shape. Only the merged result is
 					// added to the layer; the topology object and the list are always freed.
-					if (Layer.bPMyqid9A != null && Layer.bPMyqid9A.Count > 0)
+					if (Layer.styleList != null && Layer.styleList.Count > 0)
 					{
 						DRAROVEL_Shape xyz = null;
 						DRAROVEL_Topology startShapes = new DRAROVEL_Topology();
@@ -263,10 +263,10 @@ namespace KmlImport
 
 						try
 						{
-							xyz = startShapes.UnionOnList(Layer.bPMyqid9A) as DRAROVEL_Shape;
+							xyz = startShapes.UnionOnList(Layer.styleList) as DRAROVEL_Shape;
 							if (xyz != null)
 							{
-								Layer.fAaHuejpd = Layer.AddShape(xyz);
+								Layer.currentShape = Layer.AddShape(xyz);
 								freed = xyz;
 								LorlaRel.NDK.Units.GisDefs.FreeObject(ref freed);
 								xyz = freed as DRAROVEL_Shape;
@@ -278,85 +278,85 @@ namespace KmlImport
 							LorlaRel.NDK.Units.GisDefs.FreeObject(ref freed);
 							startShapes = freed as DRAROVEL_Topology;
 						}
-						object shapeList = Layer.bPMyqid9A;
+						object shapeList = Layer.styleList;
 						LorlaRel.NDK.Units.GisDefs.FreeObject(ref shapeList);
-						Layer.bPMyqid9A = shapeList as ArrayList;
+						Layer.styleList = shapeList as ArrayList;
 					}
-					if (Layer.fAaHuejpd != null)
+					if (Layer.currentShape != null)
 					{
 						// With no styleUrl text, the layer-wide colour is used; otherwise the
 						// colours come from the entry found by its label.
-						if (LorlaRel.NDK.Units.GisDefs.IsStringEmpty(Layer.ArIPxMWBe))
+						if (LorlaRel.NDK.Units.GisDefs.IsStringEmpty(Layer.styleUrl))
 						{
-							switch (Layer.fAaHuejpd.ShapeType)
+							switch (Layer.currentShape.ShapeType)
 							{
 								case DRAROVEL_ShapeType.gisShapeTypePoint:
-									Layer.fAaHuejpd.Params.Marker.Color = LorlaRel.NDK.Units.GisDefs.ConvertColor((Elrevia.Vcl.TColor)Layer.fik);
+									Layer.currentShape.Params.Marker.Color = LorlaRel.NDK.Units.GisDefs.ConvertColor((Elrevia.Vcl.TColor)Layer.kmlColor);
 									break;
 								case DRAROVEL_ShapeType.gisShapeTypeArc:
-									Layer.fAaHuejpd.Params.Line.Color = LorlaRel.NDK.Units.GisDefs.ConvertColor((Elrevia.Vcl.TColor)Layer.fik);
+									Layer.currentShape.Params.Line.Color = LorlaRel.NDK.Units.GisDefs.ConvertColor((Elrevia.Vcl.TColor)Layer.kmlColor);
 									break;
 								case DRAROVEL_ShapeType.gisShapeTypePolygon:
-									Layer.fAaHuejpd.Params.Area.Color = LorlaRel.NDK.Units.GisDefs.ConvertColor((Elrevia.Vcl.TColor)Layer.fik);
+									Layer.currentShape.Params.Area.Color = LorlaRel.NDK.Units.GisDefs.ConvertColor((Elrevia.Vcl.TColor)Layer.kmlColor);
 									break;
 							}
 						}
 						else
 						{
-							int index = Layer.tXdaSe9Jt.IndexOf(Layer.ArIPxMWBe);
+							int index = Layer.styleStrings.IndexOf(Layer.styleUrl);
 							if (index > -1)
 							{
-								ColoredEntry s = Layer.tXdaSe9Jt.get_Objects(index) as ColoredEntry;
-								switch (Layer.fAaHuejpd.ShapeType)
+								ColoredEntry s = Layer.styleStrings.get_Objects(index) as ColoredEntry;
+								switch (Layer.currentShape.ShapeType)
 								{
 									case DRAROVEL_ShapeType.gisShapeTypePoint:
-										Layer.fAaHuejpd.Params.Marker.Color = LorlaRel.NDK.Units.GisDefs.ConvertColor((Elrevia.Vcl.TColor)s.PointColor);
+										Layer.currentShape.Params.Marker.Color = LorlaRel.NDK.Units.GisDefs.ConvertColor((Elrevia.Vcl.TColor)s.PointColor);
 										break;
 									case DRAROVEL_ShapeType.gisShapeTypeArc:
-										Layer.fAaHuejpd.Params.Line.Color = LorlaRel.NDK.Units.GisDefs.ConvertColor((Elrevia.Vcl.TColor)s.LineColor);
+										Layer.currentShape.Params.Line.Color = LorlaRel.NDK.Units.GisDefs.ConvertColor((Elrevia.Vcl.TColor)s.LineColor);
 										break;
 									case DRAROVEL_ShapeType.gisShapeTypePolygon:
-										Layer.fAaHuejpd.Params.Area.Color = LorlaRel.NDK.Units.GisDefs.ConvertColor((Elrevia.Vcl.TColor)s.AreaColor);
+										Layer.currentShape.Params.Area.Color = LorlaRel.NDK.Units.GisDefs.ConvertColor((Elrevia.Vcl.TColor)s.AreaColor);
 										break;
 								}
 							}
 							// The style reference is cleared so it does not carry over to the next
 							// shape.
-							Layer.ArIPxMWBe = "";
+							Layer.styleUrl = "";
 						}
 						{
 							int pairIndex = 0;
 							// A null pair array gives lastPair -1, so the loop is skipped.
-							int lastPair = (Layer.N1iKqLldj != null ? Layer.N1iKqLldj.Length : 0) - 1;
+							int lastPair = (Layer.attributes != null ? Layer.attributes.Length : 0) - 1;
 							if (lastPair >= pairIndex)
 							{
 								do
 								{
-									Layer.fir(Layer.N1iKqLldj[pairIndex][0], Layer.N1iKqLldj[pairIndex][1], Layer.fAaHuejpd);
+									Layer.SetShapeField(Layer.attributes[pairIndex][0], Layer.attributes[pairIndex][1], Layer.currentShape);
 								}
 								while (pairIndex++ != lastPair);
 							}
 						}
-						Layer.N1iKqLldj = null;
+						Layer.attributes = null;
 						// Unlock runs only after the colours and attributes are set.
-						Layer.fAaHuejpd.Unlock();
-						Layer.fAaHuejpd.Params.Labels.Field = "description";
+						Layer.currentShape.Unlock();
+						Layer.currentShape.Params.Labels.Field = "description";
 						// The first shape's extent becomes the layer extent.
 						if (Layer.Items.Count == 1)
 						{
-							Layer.Extent = Layer.fAaHuejpd.Extent;
+							Layer.Extent = Layer.currentShape.Extent;
 						}
 					}
 				}
 				else if (Elrevia.Delphi.Units.System.CompareStrings(localName, "scale") == 0)
 				{
-					Layer.pgleCn2Ct = false;
+					Layer.inDescription = false;
 				}
 				else if (Elrevia.Delphi.Units.System.CompareStrings(localName, "Icon") == 0)
 				{
-					Layer.SR98WIX3D = false;
+					Layer.inMultiGeometry = false;
 				}
-				else if (Layer.bYLZ3iVvE)
+				else if (Layer.detachedShapes)
 				{
 					// Inside a Folder, each finished geometry is unlocked and collected for the
 					// merge at the Document end.
@@ -364,8 +364,8 @@ namespace KmlImport
 						|| (Elrevia.Delphi.Units.System.CompareStrings(localName, "Path") == 0)
 						|| (Elrevia.Delphi.Units.System.CompareStrings(localName, "LinearRing") == 0))
 					{
-						Layer.fAaHuejpd.Unlock();
-						Layer.bPMyqid9A.Add(Layer.fAaHuejpd as DRAROVEL_Shape);
+						Layer.currentShape.Unlock();
+						Layer.styleList.Add(Layer.currentShape as DRAROVEL_Shape);
 					}
 				}
 			}
@@ -373,7 +373,7 @@ namespace KmlImport
 			{
 				// While cancelled, the end count keeps growing in a separate counter, which is
 				// passed to BusyShake as the second value.
-				Layer.QnJSlLKJv++;
+				Layer.folderCount++;
 			}
 		}
 
@@ -382,7 +382,7 @@ namespace KmlImport
 		{
 			base.characters(ref text);
 
-			if (!Layer.fF5vuJRdy)
+			if (!Layer.parsingFromViewer)
 			{
 				string s = this.remove_whites_fast(text);
 
@@ -390,40 +390,40 @@ namespace KmlImport
 				// when several are set.
 				if (Elrevia.Delphi.Units.System.CompareStrings(Elrevia.Vcl.Units.SysUtils.Trim(s), "") != 0)
 				{
-					if (Layer.daii5MU29)
+					if (Layer.inCoordinates)
 					{
-						Layer.fip(Elrevia.Vcl.Units.SysUtils.Trim(s));
+						Layer.ParseCoordinates(Elrevia.Vcl.Units.SysUtils.Trim(s));
 					}
-					else if (Layer.UcEB8aDlr)
+					else if (Layer.inIconStyle)
 					{
-						Layer.wrlGebUVV(Elrevia.Vcl.Units.SysUtils.Trim(s));
+						Layer.ParseKmlColor(Elrevia.Vcl.Units.SysUtils.Trim(s));
 					}
-					else if (Layer.FqIcFoVUx)
+					else if (Layer.inName)
 					{
-						Layer.ArIPxMWBe = Elrevia.Vcl.Units.SysUtils.Trim(s);
+						Layer.styleUrl = Elrevia.Vcl.Units.SysUtils.Trim(s);
 					}
 					else 
-					if (Layer.L1qbOlGr1)
+					if (Layer.inDocument)
 					{
-						if (Layer.pgleCn2Ct)
+						if (Layer.inDescription)
 						{
-							Layer.XrZxT4w72(s);
+							Layer.ParseDescription(s);
 						}
 
-						// Text is stored under the pending element name unless Qb2MhKCNM rejects
+						// Text is stored under the pending element name unless IsReservedField rejects
 						// that key.
-						if (!Layer.Qb2MhKCNM(Layer.Zokm3GZbg))
+						if (!Layer.IsReservedField(Layer.currentStyleId))
 						{
-							Layer.uCMrf9dIM(Layer.Zokm3GZbg, s, false);
+							Layer.AddAttribute(Layer.currentStyleId, s, false);
 						}
 
-						Layer.HLaDt0ZdC = false;
+						Layer.inColor = false;
 					}
 				}
-				else if (Layer.HLaDt0ZdC)
+				else if (Layer.inColor)
 				{
-					Layer.uCMrf9dIM(Layer.Zokm3GZbg, s, Layer.HLaDt0ZdC);
-					Layer.HLaDt0ZdC = false;
+					Layer.AddAttribute(Layer.currentStyleId, s, Layer.inColor);
+					Layer.inColor = false;
 				}
 			}
 		}

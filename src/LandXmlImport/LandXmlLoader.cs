@@ -478,7 +478,7 @@ namespace LandXmlImport
             IXMLNode node2;
 
             // The shape is created on SourceLayer and assigned to ImportLayer in finally.
-            CurrentShape = SourceLayer.CreateShape(DRAROVEL_ShapeType.gisShapeTypePolygon, DRAROVEL_DimensionType.gisDimensionType3D) as DRAROVEL_Shape;
+            CurrentShape = SourceLayer.CreateShape(DRAROVEL_ShapeType.gisShapeTypePolygon, DRAROVEL_DimensionType.gisDimensionTypeZ) as DRAROVEL_Shape;
             CurrentShape.Lock(DRAROVEL_Lock.gisLockProjection);
             try
             {
@@ -670,7 +670,7 @@ namespace LandXmlImport
             for (i = 0; i <= iMax - 1; ++i)
             {
                 node = nodeList[i];
-                CurrentShape = SourceLayer.CreateShape(DRAROVEL_ShapeType.gisShapeTypePoint, DRAROVEL_DimensionType.gisDimensionType3D) as DRAROVEL_Shape;
+                CurrentShape = SourceLayer.CreateShape(DRAROVEL_ShapeType.gisShapeTypePoint, DRAROVEL_DimensionType.gisDimensionTypeZ) as DRAROVEL_Shape;
                 CurrentShape.Lock(DRAROVEL_Lock.gisLockProjection);
                 DRAROVEL_Point3D p;
                 try
@@ -789,7 +789,7 @@ namespace LandXmlImport
             for (i = 0; i <= iMax - 1; ++i)
             {
                 node = nodeList[i];
-                CurrentShape = SourceLayer.CreateShape(DRAROVEL_ShapeType.gisShapeTypePolygon, DRAROVEL_DimensionType.gisDimensionType3D) as DRAROVEL_Shape;
+                CurrentShape = SourceLayer.CreateShape(DRAROVEL_ShapeType.gisShapeTypePolygon, DRAROVEL_DimensionType.gisDimensionTypeZ) as DRAROVEL_Shape;
                 CurrentShape.Lock(DRAROVEL_Lock.gisLockProjection);
                 try
                 {
@@ -890,7 +890,7 @@ namespace LandXmlImport
             for (i = 0; i <= iMax - 1; ++i)
             {
                 node = nodeList[i];
-                CurrentShape = SourceLayer.CreateShape(DRAROVEL_ShapeType.gisShapeTypeArc, DRAROVEL_DimensionType.gisDimensionType3D) as DRAROVEL_Shape;
+                CurrentShape = SourceLayer.CreateShape(DRAROVEL_ShapeType.gisShapeTypeArc, DRAROVEL_DimensionType.gisDimensionTypeZ) as DRAROVEL_Shape;
                 CurrentShape.Lock(DRAROVEL_Lock.gisLockProjection);
                 try
                 {

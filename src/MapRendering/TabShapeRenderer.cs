@@ -89,11 +89,11 @@ namespace MapRendering {
                     // maximum corner. The pixel axes can therefore run the other way from the map
                     // axes.
                     Elrevia.Vcl.TPoint point = stream.ToPixelPoint(LorlaRel.NDK.Units.GisDefs.GisPoint(shapeExtent.XMin, shapeExtent.YMin), false);
-                    ScreenBounds.Left = point.X;
-                    ScreenBounds.Top = point.Y;
+                    ScreenBounds.XMin = point.X;
+                    ScreenBounds.YMin = point.Y;
                     point = stream.ToPixelPoint(LorlaRel.NDK.Units.GisDefs.GisPoint(shapeExtent.XMax, shapeExtent.YMax), false);
-                    ScreenBounds.Right = point.X;
-                    ScreenBounds.Bottom = point.Y;
+                    ScreenBounds.XMax = point.X;
+                    ScreenBounds.YMax = point.Y;
                 }
             }
         }
@@ -108,14 +108,14 @@ namespace MapRendering {
             UpdateScreenBounds(stream);
             // Fits only when both the pixel width and the pixel height are below 65536. The
             // differences are signed, so a box whose Bottom lies above its Top also passes.
-            if (ScreenBounds.Right - ScreenBounds.Left < 65536 && ScreenBounds.Bottom - ScreenBounds.Top < 65536) {
+            if (ScreenBounds.XMax - ScreenBounds.XMin < 65536 && ScreenBounds.YMax - ScreenBounds.YMin < 65536) {
                 fits = true;
             }
 
             // The midpoint is computed in floating point and truncated toward zero. For example,
             // Left 10 and Right 15 give 12, and Left -15 and Right 10 give -2.
-            Center.X = (int) Elrevia.Delphi.Units.System.TruncToInt64(1d * (ScreenBounds.Left + ScreenBounds.Right) / 2d);
-            Center.Y = (int) Elrevia.Delphi.Units.System.TruncToInt64(1d * (ScreenBounds.Top + ScreenBounds.Bottom) / 2d);
+            Center.X = (int) Elrevia.Delphi.Units.System.TruncToInt64(1d * (ScreenBounds.XMin + ScreenBounds.XMax) / 2d);
+            Center.Y = (int) Elrevia.Delphi.Units.System.TruncToInt64(1d * (ScreenBounds.YMin + ScreenBounds.YMax) / 2d);
             // A fitting shape steps Phase from remainder 2 back to 1, and a non-fitting shape
             // steps it from 1 to 2. Any other remainder is left alone.
             if (fits && Phase % 3 == 2) {

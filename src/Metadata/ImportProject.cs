@@ -112,10 +112,10 @@ namespace Metadata
                 if (envelope != null) {
                     // Each bound comes from an attribute by way of GetAttribute. A missing
                     // attribute yields Unassigned rather than text.
-                    this.Extent.XMin = LorlaRel.NDK.Units.GisDefs.VarToDouble(OleVariantHelper.op_Implicit(GetAttribute(envelope, Strings.ResourceStrings.ResolveString(586380))));
-                    this.Extent.YMin = LorlaRel.NDK.Units.GisDefs.VarToDouble(OleVariantHelper.op_Implicit(GetAttribute(envelope, Strings.ResourceStrings.ResolveString(586392))));
-                    this.Extent.XMax = LorlaRel.NDK.Units.GisDefs.VarToDouble(OleVariantHelper.op_Implicit(GetAttribute(envelope, Strings.ResourceStrings.ResolveString(586404))));
-                    this.Extent.YMax = LorlaRel.NDK.Units.GisDefs.VarToDouble(OleVariantHelper.op_Implicit(GetAttribute(envelope, Strings.ResourceStrings.ResolveString(586416))));
+                    this.Extent.XMin = LorlaRel.NDK.Units.GisDefs.VarToDouble(GetAttribute(envelope, Strings.ResourceStrings.ResolveString(586380)));
+                    this.Extent.YMin = LorlaRel.NDK.Units.GisDefs.VarToDouble(GetAttribute(envelope, Strings.ResourceStrings.ResolveString(586392)));
+                    this.Extent.XMax = LorlaRel.NDK.Units.GisDefs.VarToDouble(GetAttribute(envelope, Strings.ResourceStrings.ResolveString(586404)));
+                    this.Extent.YMax = LorlaRel.NDK.Units.GisDefs.VarToDouble(GetAttribute(envelope, Strings.ResourceStrings.ResolveString(586416)));
                 }
             }
         }
@@ -156,7 +156,7 @@ namespace Metadata
         private static object GetAttribute([In] Elrevia.Vcl.IXMLNode node, [In] string name)
         {
             // Unassigned is returned when the node is null or has no attribute with this name.
-            object result = (object)OleVariantHelper.op_Implicit((Variant)Elrevia.Vcl.Units.Variants.Unassigned());
+            object result = Elrevia.Vcl.Units.Variants.Unassigned();
             if (node != null) {
                 Elrevia.Vcl.IXMLNode attribute = node.AttributeNodes.FindNode(name);
                 if (attribute != null) {

@@ -191,11 +191,11 @@ namespace PolygonWriting
                     b[e].Count = 0;
                 }
                 l = c.ToPixelPoint( LorlaRel.NDK.Units.GisDefs.GisPoint( n.XMin, n.YMin ), false );
-                b[e].Extent.MinX = l.X;
-                b[e].Extent.MinY = l.Y;
+                b[e].Extent.XMin = l.X;
+                b[e].Extent.YMin = l.Y;
                 l = c.ToPixelPoint( LorlaRel.NDK.Units.GisDefs.GisPoint( n.XMax, n.YMax ), false );
-                b[e].Extent.MaxX = l.X;
-                b[e].Extent.MaxY = l.Y;
+                b[e].Extent.XMax = l.X;
+                b[e].Extent.YMax = l.Y;
                 e = e + 1;
             }
         }

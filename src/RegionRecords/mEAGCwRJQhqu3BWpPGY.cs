@@ -46,20 +46,20 @@ namespace RegionRecords
       a.WriteInt32 (Origin.Y);
 
       // YcxOrgJGr and tp7sxmVsP are offset by Origin.X, eep and W1Ug6Y41Z by Origin.Y.
-      a.WriteInt16((short)(Bounds.YcxOrgJGr - Origin.X));
-      a.WriteInt16((short)(Bounds.eep- Origin.Y));
-      a.WriteInt16((short)(Bounds.tp7sxmVsP - Origin.X));
-      a.WriteInt16((short)(Bounds.W1Ug6Y41Z - Origin.Y));
+      a.WriteInt16((short)(Bounds.XMin - Origin.X));
+      a.WriteInt16((short)(Bounds.YMin- Origin.Y));
+      a.WriteInt16((short)(Bounds.XMax - Origin.X));
+      a.WriteInt16((short)(Bounds.YMax - Origin.Y));
     }
     else
     {
       a.WriteInt32 (Left);
       a.WriteInt32 (Top);
 
-      a.WriteInt32 (Bounds.YcxOrgJGr);
-      a.WriteInt32 (Bounds.eep);
-      a.WriteInt32 (Bounds.tp7sxmVsP);
-      a.WriteInt32 (Bounds.W1Ug6Y41Z);
+      a.WriteInt32 (Bounds.XMin);
+      a.WriteInt32 (Bounds.YMin);
+      a.WriteInt32 (Bounds.XMax);
+      a.WriteInt32 (Bounds.YMax);
     }
     }
   [CLSCompliant(false)                  ,ComVisible(false)]

@@ -2,7 +2,8 @@ namespace SqlQueryEvaluator
 {
 	/// <summary>
 	/// Operator codes of a prepared filter. WhereClauseEvaluator.ProcessOperator ranks operators
-	/// by their numeric order: Begin, End and the parentheses lowest, then OR, AND, NOT, the tests
+	/// by their numeric order: Begin, End and the parentheses lowest, then OR, BETWEEN (below AND, so the AND of
+	/// "x BETWEEN low AND high" stacks on it), AND, NOT, the tests
 	/// and comparisons, IN, the arithmetic operators and the unary signs highest. The codes are
 	/// stored in tokens as a byte.
 	/// </summary>
@@ -13,6 +14,7 @@ namespace SqlQueryEvaluator
 		CloseParen,
 		OpenParen,
 		Or,
+		Between,
 		And,
 		Not,
 		IsNull,

@@ -5,7 +5,7 @@ namespace SqlQueryEvaluator {
 	/// go on OperandStack and pending operators on OperatorStack, reduced by precedence. Column
 	/// values are refreshed from the caller's callbacks on each Evaluate.
 	/// </summary>
-	internal class
+	internal partial class
 		WhereClauseEvaluator : System.IDisposable {
 
 		internal bool

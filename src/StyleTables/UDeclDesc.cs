@@ -62,7 +62,7 @@ namespace MemoSupport {
 		protected internal override string Get(int index){
 			string result = default(string);
 			// At most 8192 characters of the line are requested.
-			Messages.SendGetTextMessage(Memo.Handle, 196, THandleHelper.op_Implicit(index), ref result, 8192, true);
+			Elrevia.Vcl.Units.Messages.SendGetTextMessage(Memo.Handle, 196, THandleHelper.op_Implicit(index), ref result, 8192, true);
 			return result;
 		}
 		
@@ -94,7 +94,7 @@ namespace MemoSupport {
 			if (position >= 0) {
 				long lineEnd = THandleHelper.op_Addition((long)position, NativeMethods.SendMessage(Memo.Handle, 193, THandleHelper.op_Implicit(position), IntPtr.Zero));
 				NativeMethods.SendMessage(Memo.Handle, 177, THandleHelper.op_Implicit(position), THandleHelper.op_Implicit(lineEnd));
-				Messages.SendTextMessage(Memo.Handle, 194, IntPtr.Zero, value);
+				Elrevia.Vcl.Units.Messages.SendTextMessage(Memo.Handle, 194, IntPtr.Zero, value);
 			}
 		}
 		
@@ -103,7 +103,7 @@ namespace MemoSupport {
 			// Length is compared before content; unchanged text sends no change notification.
 			if ((s == null ? 0 : s.Length) != ((TWinControl)Memo).GetTextLen() || Elrevia.Delphi.Units.System.CompareStrings(s, Memo.Text) != 0) {
 				// WM_SETTEXT returns zero on failure.
-				if (THandleHelper.op_Equality(Messages.SendTextMessage(Memo.Handle, 12, IntPtr.Zero, s), 0L)) {
+				if (THandleHelper.op_Equality(Elrevia.Vcl.Units.Messages.SendTextMessage(Memo.Handle, 12, IntPtr.Zero, s), 0L)) {
 					throw new EInvalidOperation(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Consts), global::Strings.ResourceStrings.ResolveString(630530)));
 				}
 				Memo.Perform(45074, IntPtr.Zero, IntPtr.Zero);
@@ -136,7 +136,7 @@ namespace MemoSupport {
 					lineEnd = (int)THandleHelper.op_Addition((long)lineStart, NativeMethods.SendMessage(Memo.Handle, 193, THandleHelper.op_Implicit(lineStart), IntPtr.Zero));
 				}
 				NativeMethods.SendMessage(Memo.Handle, 177, THandleHelper.op_Implicit(lineStart), THandleHelper.op_Implicit(lineEnd));
-				Messages.SendTextMessage(Memo.Handle, 194, IntPtr.Zero, "");
+				Elrevia.Vcl.Units.Messages.SendTextMessage(Memo.Handle, 194, IntPtr.Zero, "");
 			}
 		}
 		
@@ -162,7 +162,7 @@ namespace MemoSupport {
 					text = "\x000d\x000a" + value;
 				}
 				NativeMethods.SendMessage(Memo.Handle, 177, THandleHelper.op_Implicit(position), THandleHelper.op_Implicit(position));
-				Messages.SendTextMessage(Memo.Handle, 194, IntPtr.Zero, text);
+				Elrevia.Vcl.Units.Messages.SendTextMessage(Memo.Handle, 194, IntPtr.Zero, text);
 			}
 		}
 		#endregion

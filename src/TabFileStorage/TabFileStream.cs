@@ -99,13 +99,13 @@ namespace TabFileStorage
       if( !Disposed_ )
       {
         object tmp_index = this.IndexStream ;
-        bool res_index = LorlaRel.NDK.Units.GisDefs.FreeObject(ref tmp_index);
+        LorlaRel.NDK.Units.GisDefs.FreeObject(ref tmp_index);
         this.IndexStream = tmp_index as Storage.IndexedStreams.IndexedFileStream ;
         object tmp_alloc = this.Allocator ;
-        bool res_alloc = LorlaRel.NDK.Units.GisDefs.FreeObject(ref tmp_alloc);
+        LorlaRel.NDK.Units.GisDefs.FreeObject(ref tmp_alloc);
         this.Allocator = tmp_alloc as ObjectPool.BlockPool ;
         object tmp_header = this.Header ;
-        bool res_header = LorlaRel.NDK.Units.GisDefs.FreeObject(ref tmp_header);
+        LorlaRel.NDK.Units.GisDefs.FreeObject(ref tmp_header);
         this.Header = tmp_header as TabFileBlocks.TabHeaderBlock ;
         base.Dispose(
         );
@@ -343,7 +343,7 @@ namespace TabFileStorage
         if( Overflow != null )
         {
           object tmp_overflow = this.Overflow ;
-          bool res_overflow = LorlaRel.NDK.Units.GisDefs.FreeObject(ref tmp_overflow);
+          LorlaRel.NDK.Units.GisDefs.FreeObject(ref tmp_overflow);
           this.Overflow = tmp_overflow as Storage.PointBlocks.PointBoundsBlock ;
         }
       }
@@ -465,7 +465,7 @@ namespace TabFileStorage
         if( Header != null )
         {
           object tmp_header = this.Header ;
-          bool res_header = LorlaRel.NDK.Units.GisDefs.FreeObject(ref tmp_header);
+          LorlaRel.NDK.Units.GisDefs.FreeObject(ref tmp_header);
           this.Header = tmp_header as TabFileBlocks.TabHeaderBlock ;
         }
         if( IndexStream != null )
@@ -473,13 +473,13 @@ namespace TabFileStorage
           IndexStream.CloseWriter(
           ) ;
           object tmp_index = this.IndexStream ;
-          bool res_index = LorlaRel.NDK.Units.GisDefs.FreeObject(ref tmp_index);
+          LorlaRel.NDK.Units.GisDefs.FreeObject(ref tmp_index);
           this.IndexStream = tmp_index as Storage.IndexedStreams.IndexedFileStream ;
         }
         if( Records != null )
         {
           object tmp_records = this.Records ;
-          bool res_records = LorlaRel.NDK.Units.GisDefs.FreeObject(ref tmp_records);
+          LorlaRel.NDK.Units.GisDefs.FreeObject(ref tmp_records);
           this.Records = tmp_records as Serialization.TabBlock ;
           SlotIndex = -1 ;
           RecordId = -1 ;
@@ -488,20 +488,20 @@ namespace TabFileStorage
         if( Overflow != null )
         {
           object tmp_overflow = this.Overflow ;
-          bool res_overflow = LorlaRel.NDK.Units.GisDefs.FreeObject(ref tmp_overflow);
+          LorlaRel.NDK.Units.GisDefs.FreeObject(ref tmp_overflow);
           this.Overflow = tmp_overflow as Storage.PointBlocks.PointBoundsBlock ;
         }
         if( Objects != null )
         {
           object tmp_objects = this.Objects ;
-          bool res_objects = LorlaRel.NDK.Units.GisDefs.FreeObject(ref tmp_objects);
+          LorlaRel.NDK.Units.GisDefs.FreeObject(ref tmp_objects);
           this.Objects = tmp_objects as SpatialIndex.RTreeNode ;
           ObjectCache = null ;
         }
         if( Styles != null )
         {
           object tmp_styles = this.Styles ;
-          bool res_styles = LorlaRel.NDK.Units.GisDefs.FreeObject(ref tmp_styles);
+          LorlaRel.NDK.Units.GisDefs.FreeObject(ref tmp_styles);
           this.Styles = tmp_styles as meCgjcbGy4cjmEsG1YI.TabStyleTable ;
         }
         LastFileName = "" ;
@@ -534,7 +534,7 @@ namespace TabFileStorage
           if( freeBlocks )
           {
             object tmp_overflow = this.Overflow ;
-            bool res_overflow = LorlaRel.NDK.Units.GisDefs.FreeObject(ref tmp_overflow);
+            LorlaRel.NDK.Units.GisDefs.FreeObject(ref tmp_overflow);
             this.Overflow = tmp_overflow as Storage.PointBlocks.PointBoundsBlock ;
           }
         }
@@ -560,7 +560,7 @@ namespace TabFileStorage
         if( freeBlocks )
         {
           object tmp_records = this.Records ;
-          bool res_records = LorlaRel.NDK.Units.GisDefs.FreeObject(ref tmp_records);
+          LorlaRel.NDK.Units.GisDefs.FreeObject(ref tmp_records);
           this.Records = tmp_records as Serialization.TabBlock ;
         }
       }
@@ -655,10 +655,10 @@ namespace TabFileStorage
         Header.ColorIndex = (byte)depth ;
         Geometry4.BoundingBox defl = Objects.GetBounds(
         );
-        Header.MaxScreenX = defl.X1;
-        Header.MaxScreenY = defl.Y1;
-        Header.MinScreenX = defl.X2;
-        Header.MinScreenY = defl.Y2;
+        Header.MaxScreenX = defl.XMin;
+        Header.MaxScreenY = defl.YMin;
+        Header.MinScreenX = defl.XMax;
+        Header.MinScreenY = defl.YMax;
         Objects.CommitToFile(
         ) ;
       }
@@ -693,7 +693,7 @@ namespace TabFileStorage
         Styles.Save( block ) ;
         Header.RecordCount = (ushort)block.BlockCount ;
         object tmp_block = block;
-        bool res_block = LorlaRel.NDK.Units.GisDefs.FreeObject(ref tmp_block);
+        LorlaRel.NDK.Units.GisDefs.FreeObject(ref tmp_block);
         block = tmp_block as Storage.IndexBlocks.RecordIndexBlock;
       }
     } // SaveMetatest

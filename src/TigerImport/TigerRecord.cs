@@ -51,8 +51,8 @@ namespace TigerImport {
 			// apart.
 			switch (format)
 			{
-				case ShapeKind.TIGER2007:
-				case ShapeKind.TIGER2008:
+				case TigerTypes.TigerFormat.TIGER2007:
+				case TigerTypes.TigerFormat.TIGER2008:
 					Version = ReadChar(); // 1-1
 					ReadInt2 = ReadInt(4); // 2-5
 					LineId = ReadString(10); // 6-15
@@ -117,7 +117,7 @@ namespace TigerImport {
 					// Formats above TIGER2008 read nothing here, so every field keeps whatever the
 					// previous record left in it. ProcessShape and DefineFields skip the same
 					// formats, so no stale values are written out.
-					if (format > ShapeKind.TIGER2008)
+					if (format > TigerTypes.TigerFormat.TIGER2008)
 						break;
 					Version = ReadChar(); // 1-1
 					ReadInt2 = ReadInt(4); // 2-5
@@ -185,8 +185,8 @@ namespace TigerImport {
 			// name change has to be made in both this method and DefineFields.
 			switch (format)
 			{
-				case ShapeKind.TIGER2007:
-				case ShapeKind.TIGER2008:
+				case TigerTypes.TigerFormat.TIGER2007:
+				case TigerTypes.TigerFormat.TIGER2008:
 					a.SetField(ResourceStrings.ResolveString(354244), LineId);
 					a.SetField(ResourceStrings.ResolveString(354256), Side);
 					a.SetField(ResourceStrings.ResolveString(354270), Marker);
@@ -237,7 +237,7 @@ namespace TigerImport {
 				default:
 					// Formats above TIGER2008 get neither attributes nor points, which leaves an
 					// empty shape.
-					if (format > ShapeKind.TIGER2008)
+					if (format > TigerTypes.TigerFormat.TIGER2008)
 						break;
 					a.SetField(ResourceStrings.ResolveString(354934), LineId);
 					a.SetField(ResourceStrings.ResolveString(354946), Side);
@@ -298,8 +298,8 @@ namespace TigerImport {
 			// which are always written as empty strings.
 			switch (format)
 			{
-				case ShapeKind.TIGER2007:
-				case ShapeKind.TIGER2008:
+				case TigerTypes.TigerFormat.TIGER2007:
+				case TigerTypes.TigerFormat.TIGER2008:
 					a.AddField(ResourceStrings.ResolveString(355616), DRAROVEL_FieldType.gisFieldTypeString, 10, 0);
 					a.AddField(ResourceStrings.ResolveString(355628), DRAROVEL_FieldType.gisFieldTypeNumber, 1, 0);
 					a.AddField(ResourceStrings.ResolveString(355642), DRAROVEL_FieldType.gisFieldTypeString, 1, 0);
@@ -348,7 +348,7 @@ namespace TigerImport {
 				default:
 					// For formats above TIGER2008 no fields are defined, which matches the empty
 					// shapes ProcessShape produces.
-					if (format > ShapeKind.TIGER2008)
+					if (format > TigerTypes.TigerFormat.TIGER2008)
 						break;
 					a.AddField(ResourceStrings.ResolveString(356306), DRAROVEL_FieldType.gisFieldTypeString, 10, 0);
 					a.AddField(ResourceStrings.ResolveString(356318), DRAROVEL_FieldType.gisFieldTypeNumber, 1, 0);

@@ -13,7 +13,7 @@ namespace XmlDocuments
 	/// </summary>
 	internal class StreamXmlDocument : TXMLDocument
 	{
-		public class StreamXmlDocumentFactory : TXMLDocument.bao
+		public class StreamXmlDocumentFactory : TXMLDocument.TXMLDocumentFactory
 		{
 			
 			public new static StreamXmlDocumentFactory Instance;
@@ -21,7 +21,7 @@ namespace XmlDocuments
 			public StreamXmlDocumentFactory()
 			{
 				FInstanceTypeHandle = typeof(StreamXmlDocument).TypeHandle;
-				FClassParent = TXMLDocument.bao.gic;
+				FClassParent = TXMLDocument.TXMLDocumentFactory.Instance;
 			}
 			
 			static StreamXmlDocumentFactory()

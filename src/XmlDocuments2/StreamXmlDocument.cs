@@ -81,7 +81,7 @@ namespace XmlDocuments2
 
         [CLSCompliant(false)]
         [System.Runtime.InteropServices.ComVisible(false)]
-        public class Factory : TXMLDocument.bao
+        public class Factory : TXMLDocument.TXMLDocumentFactory
         {
             public static StreamXmlDocument.Factory Instance;
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -89,7 +89,7 @@ namespace XmlDocuments2
             {
                 Bootstrap.RuntimeInitializer.Initialize();
                 this.FInstanceTypeHandle = typeof(StreamXmlDocument).TypeHandle;
-                this.FClassParent = TXMLDocument.bao.gic;
+                this.FClassParent = TXMLDocument.TXMLDocumentFactory.Instance;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -101,7 +101,7 @@ namespace XmlDocuments2
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            public override object bzq(System.ComponentModel.Component owner)
+            public override object CreateInstance(System.ComponentModel.Component owner)
             {
                 object result = (object)new StreamXmlDocument((System.ComponentModel.Component)owner);
                 return result;

@@ -17,7 +17,7 @@ namespace App.Geometry3 {
 		public int Value07;
 		public int Value08;
 		public int Value09;
-		public int etioFcKf1;
+		public int Value10;
 		public int Value11;
 	}
 }

@@ -375,8 +375,8 @@ namespace App.SdeRaster
                                             this.rasterNumber})}), 0);
                     while (!SdeDatabase.sqlQueryEof(0))
                     {
-                        o_shape = OleVariantHelper.op_Implicit(SdeDatabase.sqlQueryGetField(Strings.ResourceStrings.ResolveString(540204), 0));
-                        if (!Elrevia.Vcl.Units.Variants.VarIsNull(OleVariantHelper.op_Implicit(o_shape)))
+                        o_shape = SdeDatabase.sqlQueryGetField(Strings.ResourceStrings.ResolveString(540204), 0);
+                        if (!Elrevia.Vcl.Units.Variants.VarIsNull(o_shape))
                         {
                             this.FCaption = OleVariantHelper.op_Implicit(o_shape);
                         }
@@ -567,7 +567,7 @@ namespace App.SdeRaster
                     // with blockDataSize and tileBufferSize as the sizes passed.
                     if ((cur_p.Checksum == 1) || (cur_p.Checksum == 4))
                     {
-                        LorlaRel.NDK.Units.GisLayerSDERaster.bZQijRWuQ(this.blockDataSize, this.tileBufferSize, ref cur_p.RawBuffer, cur_p.Checksum);
+                        LorlaRel.NDK.Units.GisLayerSDERaster.UnpackBits(this.blockDataSize, this.tileBufferSize, ref cur_p.RawBuffer, cur_p.Checksum);
                     }
                     if (this.isGridRaster)
                     {
@@ -588,12 +588,12 @@ namespace App.SdeRaster
                                                             ((line * this.sdeTileWidth) * this.sdeBytesPerPixel) + (col * this.sdeBytesPerPixel))));
                                         break;
                                     case 256:
-                                        cur_p.Samples[line][col] = ((float)(LorlaRel.NDK.Units.GisLayerSDERaster.NqL0dPWKE(
+                                        cur_p.Samples[line][col] = ((float)(LorlaRel.NDK.Units.GisLayerSDERaster.SwapInteger(
                                                             cur_p.Buffer, 
                                                             ((line * this.sdeTileWidth) * this.sdeBytesPerPixel) + (col * this.sdeBytesPerPixel))));
                                         break;
                                     case 257:
-                                        cur_p.Samples[line][col] = ((float)(LorlaRel.NDK.Units.GisLayerSDERaster.NqL0dPWKE(
+                                        cur_p.Samples[line][col] = ((float)(LorlaRel.NDK.Units.GisLayerSDERaster.SwapInteger(
                                                             cur_p.Buffer, 
                                                             ((line * this.sdeTileWidth) * this.sdeBytesPerPixel) + (col * this.sdeBytesPerPixel))));
                                         break;
@@ -603,7 +603,7 @@ namespace App.SdeRaster
                                                             ((line * this.sdeTileWidth) * this.sdeBytesPerPixel) + (col * this.sdeBytesPerPixel));
                                         break;
                                     case 512:
-                                        cur_p.Samples[line][col] = ((float)(LorlaRel.NDK.Units.GisLayerSDERaster.kyh(
+                                        cur_p.Samples[line][col] = ((float)(LorlaRel.NDK.Units.GisLayerSDERaster.SwapDouble(
                                                             cur_p.Buffer, 
                                                             ((line * this.sdeTileWidth) * this.sdeBytesPerPixel) + (col * this.sdeBytesPerPixel))));
                                         break;
@@ -786,8 +786,8 @@ namespace App.SdeRaster
             bool result = false;
             if (this.firstBand.Quality != 0)
             {
-                A = ((float)(LorlaRel.NDK.Units.GisLayerSDERaster.kyh(this.firstBand.RawBlock, this.blockHeaderSize)));
-                B = ((float)(LorlaRel.NDK.Units.GisLayerSDERaster.kyh(this.firstBand.RawBlock, 
+                A = ((float)(LorlaRel.NDK.Units.GisLayerSDERaster.SwapDouble(this.firstBand.RawBlock, this.blockHeaderSize)));
+                B = ((float)(LorlaRel.NDK.Units.GisLayerSDERaster.SwapDouble(this.firstBand.RawBlock, 
                                 (this.blockHeaderSize + 8))));
                 result = true;
             }

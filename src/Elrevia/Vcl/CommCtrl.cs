@@ -150,7 +150,7 @@ namespace Elrevia.Vcl
          // This runs ClassInitializer's class constructor before any instance of this wrapper
          // exists. The runtime executes a class constructor at most once, so repeating the call in
          // each wrapper is harmless.
-         RuntimeHelpers.RunClassConstructor( typeof( ClassInitializer ).TypeHandle );
+         RuntimeHelpers.RunClassConstructor( typeof( CommonControls.ClassInitializer ).TypeHandle );
       }
 
       /// <summary>Default constructor of the TWMNotifyMC class.</summary>
@@ -255,7 +255,7 @@ namespace Elrevia.Vcl
       [MethodImpl(MethodImplOptions.NoInlining)] static TWMNotifyHC()
       {
          Bootstrap.RuntimeInitializer.Initialize();
-         RuntimeHelpers.RunClassConstructor( typeof( ClassInitializer ).TypeHandle );
+         RuntimeHelpers.RunClassConstructor( typeof( CommonControls.ClassInitializer ).TypeHandle );
       }
 
       /// <summary>Default constructor of the TWMNotifyHC class.</summary>
@@ -387,7 +387,7 @@ namespace Elrevia.Vcl
       [MethodImpl(MethodImplOptions.NoInlining)] static TWMNotifyPS()
       {
          Bootstrap.RuntimeInitializer.Initialize();
-         RuntimeHelpers.RunClassConstructor( typeof( ClassInitializer ).TypeHandle );
+         RuntimeHelpers.RunClassConstructor( typeof( CommonControls.ClassInitializer ).TypeHandle );
       }
 
       /// <summary>Default constructor of the TWMNotifyPS class.</summary>
@@ -509,7 +509,7 @@ namespace Elrevia.Vcl
       [MethodImpl(MethodImplOptions.NoInlining)] static TTCMAdjustRect()
       {
          Bootstrap.RuntimeInitializer.Initialize();
-         RuntimeHelpers.RunClassConstructor( typeof( ClassInitializer ).TypeHandle );
+         RuntimeHelpers.RunClassConstructor( typeof( CommonControls.ClassInitializer ).TypeHandle );
       }
 
       /// <summary>Default constructor of the TTCMAdjustRect class.</summary>
@@ -609,7 +609,7 @@ namespace Elrevia.Vcl
       [MethodImpl(MethodImplOptions.NoInlining)] static TWMNotifyUD()
       {
          Bootstrap.RuntimeInitializer.Initialize();
-         RuntimeHelpers.RunClassConstructor( typeof( ClassInitializer ).TypeHandle );
+         RuntimeHelpers.RunClassConstructor( typeof( CommonControls.ClassInitializer ).TypeHandle );
       }
 
       /// <summary>Default constructor of the TWMNotifyUD class.</summary>
@@ -739,7 +739,7 @@ namespace Elrevia.Vcl
       [MethodImpl(MethodImplOptions.NoInlining)] static TWMNotifyDT()
       {
          Bootstrap.RuntimeInitializer.Initialize();
-         RuntimeHelpers.RunClassConstructor( typeof( ClassInitializer ).TypeHandle );
+         RuntimeHelpers.RunClassConstructor( typeof( CommonControls.ClassInitializer ).TypeHandle );
       }
 
       /// <summary>Default constructor of the TWMNotifyDT class.</summary>

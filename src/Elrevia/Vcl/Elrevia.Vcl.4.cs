@@ -245,7 +245,7 @@ namespace Elrevia.Vcl
 	}
 
 	[Guid("2BF4C0E4-096E-11D4-83DA-00C04F60B2DD")]
-	public interface IDOMCharacterData: IDOMNode
+	public partial interface IDOMCharacterData: IDOMNode
 	{
 		string substringData (int offset, int count);
 		void appendData ([In] string data);
@@ -255,7 +255,7 @@ namespace Elrevia.Vcl
 	}
 
 	[Guid("2BF4C0F0-096E-11D4-83DA-00C04F60B2DD")]
-	public interface IDOMDocument: IDOMNode
+	public partial interface IDOMDocument: IDOMNode
 	{
 		IDOMElement createElement ([In] string tagName);
 		IDOMDocumentFragment createDocumentFragment ();
@@ -277,7 +277,7 @@ namespace Elrevia.Vcl
 	}
 
 	[Guid("2BF4C0E6-096E-11D4-83DA-00C04F60B2DD")]
-	public interface IDOMElement: IDOMNode
+	public partial interface IDOMElement: IDOMNode
 	{
 		string getAttribute ([In] string name);
 		void setAttribute ([In] string name, [In] string value);
@@ -305,7 +305,7 @@ namespace Elrevia.Vcl
 	}
 
 	[Guid("2BF4C0E3-096E-11D4-83DA-00C04F60B2DD")]
-	public interface IDOMNamedNodeMap
+	public partial interface IDOMNamedNodeMap
 	{
 		IDOMNode getNamedItem ([In] string name);
 		IDOMNode setNamedItem ([In] IDOMNode arg);
@@ -316,7 +316,7 @@ namespace Elrevia.Vcl
 	}
 
 	[Guid("2BF4C0E1-096E-11D4-83DA-00C04F60B2DD")]
-	public interface IDOMNode
+	public partial interface IDOMNode
 	{
 		IDOMNode insertBefore ([In] IDOMNode newChild, [In] IDOMNode refChild);
 		IDOMNode replaceChild ([In] IDOMNode newChild, [In] IDOMNode oldChild);
@@ -329,7 +329,7 @@ namespace Elrevia.Vcl
 	}
 
 	[Guid("B06BFFDD-337B-48DA-980B-6F7AA8ADE85C")]
-	public interface IDOMNodeEx: IDOMNode
+	public partial interface IDOMNodeEx: IDOMNode
 	{
 		/// <summary>
 		/// The result is written into the supplied output document rather than returned.
@@ -345,7 +345,7 @@ namespace Elrevia.Vcl
 	}
 
 	[Guid("2BF4C0F2-096E-11D4-83DA-00C04F60B2DD")]
-	public interface IDOMParseError
+	public partial interface IDOMParseError
 	{
 		/// <summary>
 		/// Browsable(false) keeps these members out of design-time property lists.
@@ -362,7 +362,7 @@ namespace Elrevia.Vcl
 	/// other a System.IO.Stream. Overload resolution depends on the argument's static type.
 	/// </summary>
 	[Guid("2BF4C0F1-096E-11D4-83DA-00C04F60B2DD")]
-   public interface IDOMPersist
+   public partial interface IDOMPersist
 	{
 		/// <summary>
 		/// This reports the progress of an asynchronous load. Completion is signalled through the

@@ -50,7 +50,7 @@ namespace Elrevia.Vcl
 			{
 				// The seek option's ordinal indexes the lookup table that maps it to the ADO
 				// value.
-				Recordset.Seek(OleVariantHelper.op_Implicit(KeyValues), Elrevia.Vcl.Units.ADODB.CursorOptionValues[(int)SeekOption]);
+				Recordset.Seek(KeyValues, Elrevia.Vcl.Units.ADODB.CursorOptionValues[(int)SeekOption]);
 				// A seek that finds no match leaves the ADO cursor at EOF, so not-EOF means a
 				// record was found.
 				result = Recordset.EOF ==  WordBool.MinValue;

@@ -756,7 +756,7 @@ namespace Elrevia.Vcl
 			// Variant type 9 is a dispatch (COM object) value, which First holds only when a
 			// Connection component supplied its object. A connection string or EmptyParam falls
 			// through to the command's connection.
-			if (Elrevia.Vcl.Units.Variants.VarType(OleVariantHelper.op_Implicit(openArgs.First)) == 9)
+			if (Elrevia.Vcl.Units.Variants.VarType(openArgs.First) == 9)
 			{
 				dataSet.Recordset.set_ActiveConnection(openArgs.First);
 			}

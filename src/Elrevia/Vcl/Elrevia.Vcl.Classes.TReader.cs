@@ -392,7 +392,7 @@ public class TReader : TFiler, IDisposable
 
             if( Result == null )
             {
-                throw EStreamError.CreateFmt(EReadError.hd.ccb, Elrevia.Delphi.Units.System.LoadResStringForType(
+                throw EStreamError.CreateFmt(EReadError.ReadErrorFactory.SharedInstance, Elrevia.Delphi.Units.System.LoadResStringForType(
                 typeof(Elrevia.Vcl.Units.RTLConsts), Strings.ResourceStrings.ResolveString(5932)), new object[] { ancestorName } );
             }
 
@@ -3204,7 +3204,7 @@ public class TReader : TFiler, IDisposable
             componentName = Elrevia.Delphi.TObjectHelper.ClassName(Elrevia.Delphi.Units.System.GetObjectClassInfo(Handle.Owner));
         }
 
-        throw EStreamError.CreateFmt(EReadError.hd.ccb, Elrevia.Delphi.Units.System.LoadResStringForType(
+        throw EStreamError.CreateFmt(EReadError.ReadErrorFactory.SharedInstance, Elrevia.Delphi.Units.System.LoadResStringForType(
         typeof(Elrevia.Vcl.Units.RTLConsts), Strings.ResourceStrings.ResolveString(6292) ),
         new object[] { componentName, Elrevia.Vcl.Units.TypInfo.DotSep, Handle.Token, Failure.Message } );
     }

@@ -15,6 +15,25 @@ namespace Elrevia.Vcl
 [TUnitName("Elrevia.Vcl.ClrXmlDom")]
 public class TCLRDOMNode : TCLRDOMInterface, IDOMNode, XmlNodeRef, IDOMNodeSelect, IDOMNodeEx
 {
+    // ---- IDOMNode properties ----
+    string IDOMNode.nodeName { get { return this.get_nodeName(); } }
+    string IDOMNode.nodeValue { get { return this.get_nodeValue(); } set { this.set_nodeValue(value); } }
+    ushort IDOMNode.nodeType { get { return this.get_nodeType(); } }
+    IDOMNode IDOMNode.parentNode { get { return this.get_parentNode(); } }
+    IDOMNodeList IDOMNode.childNodes { get { return this.get_childNodes(); } }
+    IDOMNode IDOMNode.firstChild { get { return this.get_firstChild(); } }
+    IDOMNode IDOMNode.lastChild { get { return this.get_lastChild(); } }
+    IDOMNode IDOMNode.previousSibling { get { return this.get_previousSibling(); } }
+    IDOMNode IDOMNode.nextSibling { get { return this.get_nextSibling(); } }
+    IDOMNamedNodeMap IDOMNode.attributes { get { return this.get_attributes(); } }
+    IDOMDocument IDOMNode.ownerDocument { get { return this.get_ownerDocument(); } }
+    string IDOMNode.namespaceURI { get { return this.get_namespaceURI(); } }
+    string IDOMNode.prefix { get { return this.get_prefix(); } }
+    string IDOMNode.localName { get { return this.get_localName(); } }
+    string IDOMNodeEx.text { get { return this.get_text(); } set { this.set_text(value); } }
+    string IDOMNodeEx.xml { get { return this.get_xml(); } }
+    void IDOMNodeEx.transformNode(IDOMNode stylesheet, ref string output) { this.transformNode(stylesheet, ref output); }
+
       internal System.Xml.XmlNode clrNode;
     protected internal System.Xml.XmlNode GetXMLDOMNode()
     {

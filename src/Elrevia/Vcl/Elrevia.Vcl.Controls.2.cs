@@ -264,7 +264,7 @@ namespace Elrevia.Vcl
 					{
 						// length must be set before the placement is read.
 						placement.length = (uint)(sizeof(tagWINDOWPLACEMENT));
-						Interop.NativeMethods.KCK6D2dmam(this.WindowHandle, out placement);
+						Interop.NativeMethods.GetWindowPlacement(this.WindowHandle, out placement);
 						// For a minimized window the new bounds become the normal position, which
 						// is used when it is restored.
 						placement.rcNormalPosition = this.BoundsRect;

@@ -161,7 +161,7 @@ public partial class TControl : System.ComponentModel.Component, IDisposable, IC
     if (Parent == null)
     {
       // A control with no parent has no context to borrow, so the call throws, naming the control.
-      throw EInvalidOperation.CreateFmt(EInvalidOperation.ErrorCode2.clp, Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.Consts), Strings.ResourceStrings.ResolveString(24794)), new object[] { Name });
+      throw EInvalidOperation.CreateFmt(EInvalidOperation.EInvalidOperationMetaclass.Instance, Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.Consts), Strings.ResourceStrings.ResolveString(24794)), new object[] { Name });
     }
     
     // The call recurses up the parent chain until it reaches a parent that supplies a context.
@@ -281,13 +281,13 @@ public partial class TControl : System.ComponentModel.Component, IDisposable, IC
     get
     {
       TCursor DragCursor  = default(TCursor);
-      DragCursor = FDragCursor;
+      DragCursor = dragCursorValue;
       return DragCursor;
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     set
     {
-      FDragCursor = value;
+      dragCursorValue = value;
     }
   }
 

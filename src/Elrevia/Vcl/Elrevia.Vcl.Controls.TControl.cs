@@ -200,7 +200,7 @@ namespace Elrevia.Vcl
 			}
 			// A form may only be dragged for docking; any other drag kind throws.
 			if ((this is TCustomForm) && (this.dragKind != Elrevia.Vcl.TDragKind.dkDock)) {
-				throw EInvalidOperation.CreateRes(EInvalidOperation.ErrorCode2.clp, Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.Consts), Strings.ResourceStrings.ResolveString(24866)));
+				throw EInvalidOperation.CreateRes(EInvalidOperation.EInvalidOperationMetaclass.Instance, Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.Consts), Strings.ResourceStrings.ResolveString(24866)));
 			}
 			this.SaveDockSize();
 			// A drag starts only when no other drag source is active. HiddenControl counts as idle
@@ -255,7 +255,7 @@ namespace Elrevia.Vcl
 			Elrevia.Vcl.TWinControl TempControl;
 			Elrevia.Vcl.TPoint result;
 			if (AParent == null) {
-				throw EInvalidOperation.CreateFmt(EInvalidOperation.ErrorCode2.clp, Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.Consts), Strings.ResourceStrings.ResolveString(24938)), new object[]{this.Name});
+				throw EInvalidOperation.CreateFmt(EInvalidOperation.EInvalidOperationMetaclass.Instance, Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.Consts), Strings.ResourceStrings.ResolveString(24938)), new object[]{this.Name});
 			}
 			result = Point;
 			result.X = result.X + this.Left;
@@ -273,7 +273,7 @@ namespace Elrevia.Vcl
 			}
 			// Reaching null means AParent is not an ancestor of this control, so this throws.
 			if (TempControl == null) {
-				throw EInvalidOperation.CreateFmt(EInvalidOperation.ErrorCode2.clp, Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.Consts), Strings.ResourceStrings.ResolveString(25010)), new object[]{this.Name});
+				throw EInvalidOperation.CreateFmt(EInvalidOperation.EInvalidOperationMetaclass.Instance, Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.Consts), Strings.ResourceStrings.ResolveString(25010)), new object[]{this.Name});
 			}
 			return result;
 		}
@@ -583,7 +583,7 @@ namespace Elrevia.Vcl
 						finally {
 							// The DC from GetDC is handed back in finally, so it is released even
 							// when painting throws.
-							Interop.NativeMethods.dX4xOWGOCO(this.Parent.Handle, DC);
+							Interop.NativeMethods.ReleaseDC(this.Parent.Handle, DC);
 						}
 					}
 					else {
@@ -643,7 +643,7 @@ namespace Elrevia.Vcl
 			Elrevia.Vcl.TWinControl TempControl;
 			Elrevia.Vcl.TPoint result;
 			if (AParent == null) {
-				throw EInvalidOperation.CreateFmt(EInvalidOperation.ErrorCode2.clp, Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.Consts), Strings.ResourceStrings.ResolveString(25096)), new object[]{this.Name});
+				throw EInvalidOperation.CreateFmt(EInvalidOperation.EInvalidOperationMetaclass.Instance, Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.Consts), Strings.ResourceStrings.ResolveString(25096)), new object[]{this.Name});
 			}
 			result = Point;
 			result.X = result.X - this.Left;
@@ -658,7 +658,7 @@ namespace Elrevia.Vcl
 				}
 			}
 			if (TempControl == null) {
-				throw EInvalidOperation.CreateFmt(EInvalidOperation.ErrorCode2.clp, Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.Consts), Strings.ResourceStrings.ResolveString(25168)), new object[]{this.Name});
+				throw EInvalidOperation.CreateFmt(EInvalidOperation.EInvalidOperationMetaclass.Instance, Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.Consts), Strings.ResourceStrings.ResolveString(25168)), new object[]{this.Name});
 			}
 			return result;
 		}

@@ -30,7 +30,7 @@ namespace Elrevia.Vcl
                 }
                 else
                 {
-                    throw EInvalidOperation.CreateFmt(EInvalidOperation.ErrorCode2.clp, Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.Consts), Strings.ResourceStrings.ResolveString(0x5EB6)), new Object[] { this.Name });
+                    throw EInvalidOperation.CreateFmt(EInvalidOperation.EInvalidOperationMetaclass.Instance, Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.Consts), Strings.ResourceStrings.ResolveString(0x5EB6)), new Object[] { this.Name });
                 }
             }
             if (cp.WndProc != null)
@@ -519,7 +519,7 @@ namespace Elrevia.Vcl
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [return: THandle]
-        protected internal override nint GetDeviceContext([THandle] ref nint WindowHandle)
+        protected internal override System.IntPtr GetDeviceContext([THandle] ref System.IntPtr WindowHandle)
         {
             THwndWrapper DC = default;
             nint deviceContext = this.GetDeviceContext(ref DC);

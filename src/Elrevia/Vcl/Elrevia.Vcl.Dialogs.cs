@@ -190,7 +190,7 @@ namespace Elrevia.Vcl
 				// Max, set Max first. If this throws, the field keeps its old value.
 				if (value < this.MinValue)
 				{
-					EInvalidOperation.ErrorCode2 errorCode = EInvalidOperation.ErrorCode2.clp;
+					EInvalidOperation.EInvalidOperationMetaclass errorCode = EInvalidOperation.EInvalidOperationMetaclass.Instance;
 					string xState = Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.Consts), Strings.ResourceStrings.ResolveString(629870));
 					object[] fmtParams = new object[1];
 					fmtParams[0] = ClassName(Elrevia.Delphi.Units.System.GetObjectClassInfo(this) as TTaskDialogProgressBar.TaskDialogProgressBarClass);
@@ -225,7 +225,7 @@ namespace Elrevia.Vcl
 				// lower both below the current Min, set Min first.
 				if (value > this.MaxValue)
 				{
-					EInvalidOperation.ErrorCode2 errorCode = EInvalidOperation.ErrorCode2.clp;
+					EInvalidOperation.EInvalidOperationMetaclass errorCode = EInvalidOperation.EInvalidOperationMetaclass.Instance;
 					string xState = Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.Consts), Strings.ResourceStrings.ResolveString(629950));
 					object[] fmtParams = new object[1];
 					fmtParams[0] = ClassName(Elrevia.Delphi.Units.System.GetObjectClassInfo(this) as TTaskDialogProgressBar.TaskDialogProgressBarClass);

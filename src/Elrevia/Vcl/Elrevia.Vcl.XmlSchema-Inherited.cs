@@ -106,7 +106,7 @@ namespace Elrevia.Vcl
 		protected internal virtual string GetFinal()
 		{
 			string Result = default(string);
-			Result = Elrevia.Vcl.Units.Variants.VarToWideStr(OleVariantHelper.op_Implicit(GetAttribute(global::Strings.ResourceStrings.ResolveString(633948))));
+			Result = Elrevia.Vcl.Units.Variants.VarToWideStr(GetAttribute(global::Strings.ResourceStrings.ResolveString(633948)));
 			return Result;
 		}
 		string IXMLSimpleTypeDef.GetFinal()

@@ -75,7 +75,7 @@ namespace Elrevia.Vcl
 		[return: Variant]
 		protected internal virtual object GetSource()
 		{
-			object result = OleVariantHelper.op_Implicit(GetAttribute(Strings.ResourceStrings.ResolveString(635680)));
+			object result = GetAttribute(Strings.ResourceStrings.ResolveString(635680));
 			return result;
 		}
 
@@ -99,7 +99,7 @@ namespace Elrevia.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal virtual void SetSource([In] [Variant] object Value)
 		{
-			SetAttribute(Strings.ResourceStrings.ResolveString(635696), OleVariantHelper.op_Implicit(Value));
+			SetAttribute(Strings.ResourceStrings.ResolveString(635696), Value);
 		}
 
 		/// <summary>

@@ -646,7 +646,7 @@ namespace Elrevia.Vcl {
         private static double ParseDouble([In]  string AValue)
         {
             double Result;
-            if (!Elrevia.Vcl.Units.SysUtils.TryStrToFloat(AValue, out var value))
+            if (!Elrevia.Vcl.Units.SysUtils.TryStrToFloat(AValue, out double value))
             {
                 if (Elrevia.Vcl.Units.SysUtils.TryStrToInt64(AValue, out var value2))
                 {
@@ -716,7 +716,7 @@ namespace Elrevia.Vcl {
             catch (Exception obj)
             {
                 Elrevia.Delphi.Units.System.ExceptionObject = obj;
-                if (Elrevia.Vcl.Units.SysUtils.TryStrToFloat(AValue, out var value))
+                if (Elrevia.Vcl.Units.SysUtils.TryStrToFloat(AValue, out double value))
                 {
                     // The double constructor keeps at most 15 significant digits. Float text is
                     // tried before Int64 text, so integer text that decimal.Parse rejects but the
@@ -758,7 +758,7 @@ namespace Elrevia.Vcl {
             int Result;
             if (!Elrevia.Vcl.Units.SysUtils.TryStrToInt(AValue, out var value))
             {
-                if (Elrevia.Vcl.Units.SysUtils.TryStrToFloat(AValue, out var value2))
+                if (Elrevia.Vcl.Units.SysUtils.TryStrToFloat(AValue, out double value2))
                 {
                     // Math.Round rounds halves to even by default, so "2.5" gives 2 and "3.5"
                     // gives 4. The checked cast throws OverflowException for NaN or for values
@@ -803,7 +803,7 @@ namespace Elrevia.Vcl {
             uint Result;
             if (!Elrevia.Vcl.Units.SysUtils.TryStrToLongWord(AValue, out var value))
             {
-                if (Elrevia.Vcl.Units.SysUtils.TryStrToFloat(AValue, out var value2))
+                if (Elrevia.Vcl.Units.SysUtils.TryStrToFloat(AValue, out double value2))
                 {
                     // Rounding comes before the sign test, so "-0.4" rounds to 0 and is accepted,
                     // while "-0.6" rounds to -1 and raises a range error. A range error from this
@@ -860,7 +860,7 @@ namespace Elrevia.Vcl {
             long Result;
             if (!Elrevia.Vcl.Units.SysUtils.TryStrToInt64(AValue, out var value))
             {
-                if (Elrevia.Vcl.Units.SysUtils.TryStrToFloat(AValue, out var value2))
+                if (Elrevia.Vcl.Units.SysUtils.TryStrToFloat(AValue, out double value2))
                 {
                     value = checked((long)Math.Round(value2));
                 }
@@ -899,7 +899,7 @@ namespace Elrevia.Vcl {
             ulong Result;
             if (!Elrevia.Vcl.Units.SysUtils.TryStrToUInt64(AValue, out var value))
             {
-                if (Elrevia.Vcl.Units.SysUtils.TryStrToFloat(AValue, out var value2))
+                if (Elrevia.Vcl.Units.SysUtils.TryStrToFloat(AValue, out double value2))
                 {
                     value = RoundToUInt64(value2);
                 }
@@ -971,7 +971,7 @@ namespace Elrevia.Vcl {
         private static double ParseFloatAsDouble([In]  string AValue)
         {
             double Result;
-            if (!Elrevia.Vcl.Units.SysUtils.TryStrToFloat(AValue, out var value))
+            if (!Elrevia.Vcl.Units.SysUtils.TryStrToFloat(AValue, out double value))
             {
                 if (Elrevia.Vcl.Units.SysUtils.TryStrToInt64(AValue, out var value2))
                 {

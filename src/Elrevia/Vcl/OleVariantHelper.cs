@@ -27,7 +27,7 @@ namespace Elrevia.Vcl
 		public static object get_Items([OleVariant] object @Self, [In] params int[] @AIndices)
 		{
 			object result = default(object);
-			result = op_Implicit(VariantHelper.get_Items(Self, AIndices));
+			result = FromVariant(VariantHelper.get_Items(Self, AIndices));
 			return result;
 		}
 		
@@ -38,7 +38,7 @@ namespace Elrevia.Vcl
 		[TMethod(32u), MethodImpl(MethodImplOptions.NoInlining)]
 		public static void set_Items([OleVariant] object @Self, [In] int[] @AIndices, [In, OleVariant] object @AValue)
 		{
-			VariantHelper.set_Items(Self, AIndices, op_Implicit(AValue));
+			VariantHelper.set_Items(Self, AIndices, ToVariant(AValue));
 		}
 		
 		/// <summary>
@@ -52,9 +52,9 @@ namespace Elrevia.Vcl
 		{
 			object result = default(object);
 			object LTemp0 = default(object);
-			LTemp0 = op_Implicit(AValue);
+			LTemp0 = ToVariant(AValue);
 			LTemp0 = VariantHelper.op_Increment(LTemp0);
-			result = op_Implicit(LTemp0);
+			result = FromVariant(LTemp0);
 			return result;
 		}
 		
@@ -68,9 +68,9 @@ namespace Elrevia.Vcl
 		{
 			object result = default(object);
 			object LTemp0 = default(object);
-			LTemp0 = op_Implicit(AValue);
+			LTemp0 = ToVariant(AValue);
 			LTemp0 = VariantHelper.op_Decrement(LTemp0);
-			result = op_Implicit(LTemp0);
+			result = FromVariant(LTemp0);
 			return result;
 		}
 		
@@ -83,7 +83,7 @@ namespace Elrevia.Vcl
 		public static object op_Trunc([In, OleVariant] object @AValue)
 		{
 			object result = default(object);
-			result = op_Implicit(VariantHelper.op_Trunc(AValue));
+			result = FromVariant(VariantHelper.op_Trunc(AValue));
 			return result;
 		}
 		
@@ -92,7 +92,7 @@ namespace Elrevia.Vcl
 		public static object op_Round([In, OleVariant] object @AValue)
 		{
 			object result = default(object);
-			result = op_Implicit(VariantHelper.op_Round(AValue));
+			result = FromVariant(VariantHelper.op_Round(AValue));
 			return result;
 		}
 		
@@ -101,7 +101,7 @@ namespace Elrevia.Vcl
 		public static object op_UnaryNegation([In, OleVariant] object @AValue)
 		{
 			object result = default(object);
-			result = op_Implicit(VariantHelper.op_UnaryNegation(AValue));
+			result = FromVariant(VariantHelper.op_UnaryNegation(AValue));
 			return result;
 		}
 		
@@ -110,7 +110,7 @@ namespace Elrevia.Vcl
 		public static object op_UnaryPlus([In, OleVariant] object @AValue)
 		{
 			object result = default(object);
-			result = op_Implicit(VariantHelper.op_UnaryPlus(AValue));
+			result = FromVariant(VariantHelper.op_UnaryPlus(AValue));
 			return result;
 		}
 		
@@ -124,7 +124,7 @@ namespace Elrevia.Vcl
 		public static object op_Addition([In, OleVariant] object @ALeft, [In, OleVariant] object @ARight)
 		{
 			object result = default(object);
-			result = op_Implicit(VariantHelper.op_Addition(ALeft, ARight));
+			result = FromVariant(VariantHelper.op_Addition(ALeft, ARight));
 			return result;
 		}
 		
@@ -133,7 +133,7 @@ namespace Elrevia.Vcl
 		public static object op_Subtraction([In, OleVariant] object @ALeft, [In, OleVariant] object @ARight)
 		{
 			object result = default(object);
-			result = op_Implicit(VariantHelper.op_Subtraction(ALeft, ARight));
+			result = FromVariant(VariantHelper.op_Subtraction(ALeft, ARight));
 			return result;
 		}
 		
@@ -142,7 +142,7 @@ namespace Elrevia.Vcl
 		public static object op_Multiply([In, OleVariant] object @ALeft, [In, OleVariant] object @ARight)
 		{
 			object result = default(object);
-			result = op_Implicit(VariantHelper.op_Multiply(ALeft, ARight));
+			result = FromVariant(VariantHelper.op_Multiply(ALeft, ARight));
 			return result;
 		}
 		
@@ -151,7 +151,7 @@ namespace Elrevia.Vcl
 		public static object op_Division([In, OleVariant] object @ALeft, [In, OleVariant] object @ARight)
 		{
 			object result = default(object);
-			result = op_Implicit(VariantHelper.op_Division(ALeft, ARight));
+			result = FromVariant(VariantHelper.op_Division(ALeft, ARight));
 			return result;
 		}
 		
@@ -160,7 +160,7 @@ namespace Elrevia.Vcl
 		public static object op_IntDivide([In, OleVariant] object @ALeft, [In, OleVariant] object @ARight)
 		{
 			object result = default(object);
-			result = op_Implicit(VariantHelper.op_IntDivide(ALeft, ARight));
+			result = FromVariant(VariantHelper.op_IntDivide(ALeft, ARight));
 			return result;
 		}
 		
@@ -169,7 +169,7 @@ namespace Elrevia.Vcl
 		public static object op_Modulus([In, OleVariant] object @ALeft, [In, OleVariant] object @ARight)
 		{
 			object result = default(object);
-			result = op_Implicit(VariantHelper.op_Modulus(ALeft, ARight));
+			result = FromVariant(VariantHelper.op_Modulus(ALeft, ARight));
 			return result;
 		}
 		
@@ -178,7 +178,7 @@ namespace Elrevia.Vcl
 		public static object op_LogicalNot([In, OleVariant] object @AValue)
 		{
 			object result = default(object);
-			result = op_Implicit(VariantHelper.op_LogicalNot(AValue));
+			result = FromVariant(VariantHelper.op_LogicalNot(AValue));
 			return result;
 		}
 		
@@ -187,7 +187,7 @@ namespace Elrevia.Vcl
 		public static object op_LogicalAnd([In, OleVariant] object @ALeft, [In, OleVariant] object @ARight)
 		{
 			object result = default(object);
-			result = op_Implicit(VariantHelper.op_LogicalAnd(ALeft, ARight));
+			result = FromVariant(VariantHelper.op_LogicalAnd(ALeft, ARight));
 			return result;
 		}
 		
@@ -196,7 +196,7 @@ namespace Elrevia.Vcl
 		public static object op_LogicalOr([In, OleVariant] object @ALeft, [In, OleVariant] object @ARight)
 		{
 			object result = default(object);
-			result = op_Implicit(VariantHelper.op_LogicalOr(ALeft, ARight));
+			result = FromVariant(VariantHelper.op_LogicalOr(ALeft, ARight));
 			return result;
 		}
 		
@@ -205,7 +205,7 @@ namespace Elrevia.Vcl
 		public static object op_ExclusiveOr([In, OleVariant] object @ALeft, [In, OleVariant] object @ARight)
 		{
 			object result = default(object);
-			result = op_Implicit(VariantHelper.op_ExclusiveOr(ALeft, ARight));
+			result = FromVariant(VariantHelper.op_ExclusiveOr(ALeft, ARight));
 			return result;
 		}
 		
@@ -214,7 +214,7 @@ namespace Elrevia.Vcl
 		public static object op_LeftShift([In, OleVariant] object @ALeft, [In, OleVariant] object @ARight)
 		{
 			object result = default(object);
-			result = op_Implicit(VariantHelper.op_LeftShift(ALeft, ARight));
+			result = FromVariant(VariantHelper.op_LeftShift(ALeft, ARight));
 			return result;
 		}
 		
@@ -223,7 +223,7 @@ namespace Elrevia.Vcl
 		public static object op_RightShift([In, OleVariant] object @ALeft, [In, OleVariant] object @ARight)
 		{
 			object result = default(object);
-			result = op_Implicit(VariantHelper.op_RightShift(ALeft, ARight));
+			result = FromVariant(VariantHelper.op_RightShift(ALeft, ARight));
 			return result;
 		}
 		
@@ -288,7 +288,7 @@ namespace Elrevia.Vcl
 		public static object op_Implicit([In] System.DBNull @AValue)
 		{
 			object result = default(object);
-			result = op_Implicit((object)AValue);
+			result = FromVariant((object)AValue);
 			return result;
 		}
 		
@@ -301,7 +301,7 @@ namespace Elrevia.Vcl
 		public static object op_Implicit([In] short @AValue)
 		{
 			object result = default(object);
-			result = op_Implicit(VariantHelper.op_Implicit(AValue));
+			result = FromVariant(VariantHelper.op_Implicit(AValue));
 			return result;
 		}
 		
@@ -310,7 +310,7 @@ namespace Elrevia.Vcl
 		public static object op_Implicit([In] int @AValue)
 		{
 			object result = default(object);
-			result = op_Implicit(VariantHelper.op_Implicit(AValue));
+			result = FromVariant(VariantHelper.op_Implicit(AValue));
 			return result;
 		}
 		
@@ -319,7 +319,7 @@ namespace Elrevia.Vcl
 		public static object op_Implicit([In] float @AValue)
 		{
 			object result = default(object);
-			result = op_Implicit(VariantHelper.op_Implicit(AValue));
+			result = FromVariant(VariantHelper.op_Implicit(AValue));
 			return result;
 		}
 		
@@ -328,7 +328,7 @@ namespace Elrevia.Vcl
 		public static object op_Implicit([In] double @AValue)
 		{
 			object result = default(object);
-			result = op_Implicit(VariantHelper.op_Implicit(AValue));
+			result = FromVariant(VariantHelper.op_Implicit(AValue));
 			return result;
 		}
 		
@@ -341,7 +341,7 @@ namespace Elrevia.Vcl
 		public static object op_Implicit([In] System.DateTime @AValue)
 		{
 			object result = default(object);
-			result = op_Implicit((object)AValue);
+			result = FromVariant((object)AValue);
 			return result;
 		}
 		
@@ -350,7 +350,7 @@ namespace Elrevia.Vcl
 		public static object op_Implicit([In] string @AValue)
 		{
 			object result = default(object);
-			result = op_Implicit(VariantHelper.op_Implicit(AValue));
+			result = FromVariant(VariantHelper.op_Implicit(AValue));
 			return result;
 		}
 		
@@ -359,7 +359,7 @@ namespace Elrevia.Vcl
 		public static object op_Implicit([In] bool @AValue)
 		{
 			object result = default(object);
-			result = op_Implicit(VariantHelper.op_Implicit(AValue));
+			result = FromVariant(VariantHelper.op_Implicit(AValue));
 			return result;
 		}
 		
@@ -371,7 +371,7 @@ namespace Elrevia.Vcl
 		public static object op_Implicit([In] decimal @AValue)
 		{
 			object result = default(object);
-			result = op_Implicit((object)AValue);
+			result = FromVariant((object)AValue);
 			return result;
 		}
 		
@@ -380,7 +380,7 @@ namespace Elrevia.Vcl
 		public static object op_Implicit([In] sbyte @AValue)
 		{
 			object result = default(object);
-			result = op_Implicit(VariantHelper.op_Implicit(AValue));
+			result = FromVariant(VariantHelper.op_Implicit(AValue));
 			return result;
 		}
 		
@@ -389,7 +389,7 @@ namespace Elrevia.Vcl
 		public static object op_Implicit([In] byte @AValue)
 		{
 			object result = default(object);
-			result = op_Implicit(VariantHelper.op_Implicit(AValue));
+			result = FromVariant(VariantHelper.op_Implicit(AValue));
 			return result;
 		}
 		
@@ -398,7 +398,7 @@ namespace Elrevia.Vcl
 		public static object op_Implicit([In] ushort @AValue)
 		{
 			object result = default(object);
-			result = op_Implicit(VariantHelper.op_Implicit(AValue));
+			result = FromVariant(VariantHelper.op_Implicit(AValue));
 			return result;
 		}
 		
@@ -407,7 +407,7 @@ namespace Elrevia.Vcl
 		public static object op_Implicit([In] uint @AValue)
 		{
 			object result = default(object);
-			result = op_Implicit(VariantHelper.op_Implicit(AValue));
+			result = FromVariant(VariantHelper.op_Implicit(AValue));
 			return result;
 		}
 		
@@ -416,7 +416,7 @@ namespace Elrevia.Vcl
 		public static object op_Implicit([In] long @AValue)
 		{
 			object result = default(object);
-			result = op_Implicit(VariantHelper.op_Implicit(AValue));
+			result = FromVariant(VariantHelper.op_Implicit(AValue));
 			return result;
 		}
 		
@@ -425,7 +425,7 @@ namespace Elrevia.Vcl
 		public static object op_Implicit([In] ulong @AValue)
 		{
 			object result = default(object);
-			result = op_Implicit(VariantHelper.op_Implicit(AValue));
+			result = FromVariant(VariantHelper.op_Implicit(AValue));
 			return result;
 		}
 		
@@ -434,7 +434,7 @@ namespace Elrevia.Vcl
 		public static object op_Implicit([In] char @AValue)
 		{
 			object result = default(object);
-			result = op_Implicit(VariantHelper.op_Implicit(AValue));
+			result = FromVariant(VariantHelper.op_Implicit(AValue));
 			return result;
 		}
 		
@@ -447,7 +447,7 @@ namespace Elrevia.Vcl
 		public static object op_Implicit([In] Elrevia.Delphi.TDateTime @AValue)
 		{
 			object result = default(object);
-			result = op_Implicit((object)AValue);
+			result = FromVariant((object)AValue);
 			return result;
 		}
 		
@@ -459,20 +459,20 @@ namespace Elrevia.Vcl
 		public static object op_Implicit([In] Elrevia.Delphi.Currency @AValue)
 		{
 			object result = default(object);
-			result = op_Implicit((object)AValue);
+			result = FromVariant((object)AValue);
 			return result;
 		}
 		
 		/// <summary>
-		/// The Extended attribute is the only thing that separates this overload from the plain
-		/// double one. It goes through VariantHelper's Extended conversion instead.
+		/// The Extended form of the double conversion (named apart, since only the attribute tells
+		/// it from the plain double one). It goes through VariantHelper's double conversion.
 		/// </summary>
 		[TMethod(32u), MethodImpl(MethodImplOptions.NoInlining)]
 		[return: OleVariant]
-		public static object op_Implicit([In, Extended] double @AValue)
+		public static object FromExtended([In, Extended] double @AValue)
 		{
 			object result = default(object);
-			result = op_Implicit(VariantHelper.op_Implicit(AValue));
+			result = FromVariant(VariantHelper.op_Implicit(AValue));
 			return result;
 		}
 		
@@ -481,7 +481,7 @@ namespace Elrevia.Vcl
 		public static object op_Implicit([In] byte[] @AValue)
 		{
 			object result = default(object);
-			result = op_Implicit(VariantHelper.op_Implicit(AValue));
+			result = FromVariant(VariantHelper.op_Implicit(AValue));
 			return result;
 		}
 		
@@ -490,7 +490,7 @@ namespace Elrevia.Vcl
 		public static object op_Implicit([In] Elrevia.Delphi.AnsiString @AValue)
 		{
 			object result = default(object);
-			result = op_Implicit(VariantHelper.op_Implicit(AValue));
+			result = FromVariant(VariantHelper.op_Implicit(AValue));
 			return result;
 		}
 		
@@ -500,15 +500,15 @@ namespace Elrevia.Vcl
 		/// decided there.
 		/// </summary>
 		[TMethod(32u), MethodImpl(MethodImplOptions.NoInlining)]
-		public static System.DBNull op_Implicit([In, OleVariant] object @AValue)
+		public static System.DBNull ToDBNull([In, OleVariant] object @AValue)
 		{
 			System.DBNull result = default(System.DBNull);
-			result = VariantHelper.op_Implicit(AValue);
+			result = VariantHelper.ToDBNull(AValue);
 			return result;
 		}
 		
 		[TMethod(32u), MethodImpl(MethodImplOptions.NoInlining)]
-		public static short op_Implicit([In, OleVariant] object @AValue)
+		public static short ToInt16([In, OleVariant] object @AValue)
 		{
 			short result = default(short);
 			result = VariantHelper.op_Implicit(AValue);
@@ -516,7 +516,7 @@ namespace Elrevia.Vcl
 		}
 		
 		[TMethod(32u), MethodImpl(MethodImplOptions.NoInlining)]
-		public static int op_Implicit([In, OleVariant] object @AValue)
+		public static int ToInt32([In, OleVariant] object @AValue)
 		{
 			int result = default(int);
 			result = VariantHelper.op_Implicit(AValue);
@@ -524,7 +524,7 @@ namespace Elrevia.Vcl
 		}
 		
 		[TMethod(32u), MethodImpl(MethodImplOptions.NoInlining)]
-		public static float op_Implicit([In, OleVariant] object @AValue)
+		public static float ToSingle([In, OleVariant] object @AValue)
 		{
 			float result = default(float);
 			result = VariantHelper.op_Implicit(AValue);
@@ -532,7 +532,7 @@ namespace Elrevia.Vcl
 		}
 		
 		[TMethod(32u), MethodImpl(MethodImplOptions.NoInlining)]
-		public static double op_Implicit([In, OleVariant] object @AValue)
+		public static double ToDouble([In, OleVariant] object @AValue)
 		{
 			double result = default(double);
 			result = VariantHelper.op_Implicit(AValue);
@@ -540,7 +540,7 @@ namespace Elrevia.Vcl
 		}
 		
 		[TMethod(32u), MethodImpl(MethodImplOptions.NoInlining)]
-		public static System.DateTime op_Implicit([In, OleVariant] object @AValue)
+		public static System.DateTime ToDateTime([In, OleVariant] object @AValue)
 		{
 			System.DateTime result = default(System.DateTime);
 			result = VariantHelper.op_Implicit(AValue);
@@ -548,7 +548,7 @@ namespace Elrevia.Vcl
 		}
 		
 		[TMethod(32u), MethodImpl(MethodImplOptions.NoInlining)]
-		public static string op_Implicit([In, OleVariant] object @AValue)
+		public static string ToString([In, OleVariant] object @AValue)
 		{
 			string result = default(string);
 			result = VariantHelper.op_Implicit(AValue);
@@ -556,7 +556,7 @@ namespace Elrevia.Vcl
 		}
 		
 		[TMethod(32u), MethodImpl(MethodImplOptions.NoInlining)]
-		public static bool op_Implicit([In, OleVariant] object @AValue)
+		public static bool ToBoolean([In, OleVariant] object @AValue)
 		{
 			bool result = default(bool);
 			result = VariantHelper.op_Implicit(AValue);
@@ -564,7 +564,7 @@ namespace Elrevia.Vcl
 		}
 		
 		[TMethod(32u), MethodImpl(MethodImplOptions.NoInlining)]
-		public static decimal op_Implicit([In, OleVariant] object @AValue)
+		public static decimal ToDecimal([In, OleVariant] object @AValue)
 		{
 			decimal result = default(decimal);
 			result = VariantHelper.op_Implicit(AValue);
@@ -572,7 +572,7 @@ namespace Elrevia.Vcl
 		}
 		
 		[TMethod(32u), MethodImpl(MethodImplOptions.NoInlining)]
-		public static sbyte op_Implicit([In, OleVariant] object @AValue)
+		public static sbyte ToSByte([In, OleVariant] object @AValue)
 		{
 			sbyte result = default(sbyte);
 			result = VariantHelper.op_Implicit(AValue);
@@ -580,7 +580,7 @@ namespace Elrevia.Vcl
 		}
 		
 		[TMethod(32u), MethodImpl(MethodImplOptions.NoInlining)]
-		public static byte op_Implicit([In, OleVariant] object @AValue)
+		public static byte ToByte([In, OleVariant] object @AValue)
 		{
 			byte result = default(byte);
 			result = VariantHelper.op_Implicit(AValue);
@@ -588,7 +588,7 @@ namespace Elrevia.Vcl
 		}
 		
 		[TMethod(32u), MethodImpl(MethodImplOptions.NoInlining)]
-		public static ushort op_Implicit([In, OleVariant] object @AValue)
+		public static ushort ToUInt16([In, OleVariant] object @AValue)
 		{
 			ushort result = default(ushort);
 			result = VariantHelper.op_Implicit(AValue);
@@ -596,7 +596,7 @@ namespace Elrevia.Vcl
 		}
 		
 		[TMethod(32u), MethodImpl(MethodImplOptions.NoInlining)]
-		public static uint op_Implicit([In, OleVariant] object @AValue)
+		public static uint ToUInt32([In, OleVariant] object @AValue)
 		{
 			uint result = default(uint);
 			result = VariantHelper.op_Implicit(AValue);
@@ -604,7 +604,7 @@ namespace Elrevia.Vcl
 		}
 		
 		[TMethod(32u), MethodImpl(MethodImplOptions.NoInlining)]
-		public static long op_Implicit([In, OleVariant] object @AValue)
+		public static long ToInt64([In, OleVariant] object @AValue)
 		{
 			long result = default(long);
 			result = VariantHelper.op_Implicit(AValue);
@@ -612,7 +612,7 @@ namespace Elrevia.Vcl
 		}
 		
 		[TMethod(32u), MethodImpl(MethodImplOptions.NoInlining)]
-		public static ulong op_Implicit([In, OleVariant] object @AValue)
+		public static ulong ToUInt64([In, OleVariant] object @AValue)
 		{
 			ulong result = default(ulong);
 			result = VariantHelper.op_Implicit(AValue);
@@ -620,7 +620,7 @@ namespace Elrevia.Vcl
 		}
 		
 		[TMethod(32u), MethodImpl(MethodImplOptions.NoInlining)]
-		public static char op_Implicit([In, OleVariant] object @AValue)
+		public static char ToChar([In, OleVariant] object @AValue)
 		{
 			char result = default(char);
 			result = VariantHelper.op_Implicit(AValue);
@@ -628,7 +628,7 @@ namespace Elrevia.Vcl
 		}
 		
 		[TMethod(32u), MethodImpl(MethodImplOptions.NoInlining)]
-		public static Elrevia.Delphi.TDateTime op_Implicit([In, OleVariant] object @AValue)
+		public static Elrevia.Delphi.TDateTime ToTDateTime([In, OleVariant] object @AValue)
 		{
 			Elrevia.Delphi.TDateTime result = default(Elrevia.Delphi.TDateTime);
 			result = VariantHelper.op_Implicit(AValue);
@@ -636,7 +636,7 @@ namespace Elrevia.Vcl
 		}
 		
 		[TMethod(32u), MethodImpl(MethodImplOptions.NoInlining)]
-		public static Elrevia.Delphi.Currency op_Implicit([In, OleVariant] object @AValue)
+		public static Elrevia.Delphi.Currency ToCurrency([In, OleVariant] object @AValue)
 		{
 			Elrevia.Delphi.Currency result = default(Elrevia.Delphi.Currency);
 			result = VariantHelper.op_Implicit(AValue);
@@ -649,7 +649,7 @@ namespace Elrevia.Vcl
 		/// </summary>
 		[TMethod(32u), MethodImpl(MethodImplOptions.NoInlining)]
 		[return: Extended]
-		public static double op_Implicit([In, OleVariant] object @AValue)
+		public static double ToExtended([In, OleVariant] object @AValue)
 		{
 			double result = default(double);
 			result = VariantHelper.op_Implicit(AValue);
@@ -660,7 +660,7 @@ namespace Elrevia.Vcl
 		/// Byte-array extraction is delegated to VariantHelper unchanged.
 		/// </summary>
 		[TMethod(32u), MethodImpl(MethodImplOptions.NoInlining)]
-		public static byte[] op_Implicit([In, OleVariant] object @AValue)
+		public static byte[] ToBytes([In, OleVariant] object @AValue)
 		{
 			byte[] result = default(byte[]);
 			result = VariantHelper.op_Implicit(AValue);
@@ -668,7 +668,7 @@ namespace Elrevia.Vcl
 		}
 		
 		[TMethod(32u), MethodImpl(MethodImplOptions.NoInlining)]
-		public static Elrevia.Delphi.AnsiString op_Implicit([In, OleVariant] object @AValue)
+		public static Elrevia.Delphi.AnsiString ToAnsiString([In, OleVariant] object @AValue)
 		{
 			Elrevia.Delphi.AnsiString result = default(Elrevia.Delphi.AnsiString);
 			result = VariantHelper.op_Implicit(AValue);
@@ -676,13 +676,12 @@ namespace Elrevia.Vcl
 		}
 		
 		/// <summary>
-		/// Converting OleVariant to Variant returns the same reference with no copy or type change.
-		/// Only the Variant and OleVariant attributes tell these overloads apart, so every round
-		/// trip through Variant in this class leaves the runtime value as it was.
+		/// Converting OleVariant to Variant returns the same reference with no copy or type change,
+		/// so every round trip through Variant in this class leaves the runtime value as it was.
 		/// </summary>
 		[TMethod(32u), MethodImpl(MethodImplOptions.NoInlining)]
 		[return: Variant]
-		public static object op_Implicit([In, OleVariant] object @AValue)
+		public static object ToVariant([In, OleVariant] object @AValue)
 		{
 			object result = default(object);
 			result = AValue;
@@ -695,11 +694,21 @@ namespace Elrevia.Vcl
 		/// </summary>
 		[TMethod(32u), MethodImpl(MethodImplOptions.NoInlining)]
 		[return: OleVariant]
-		public static object op_Implicit([In, Variant] object @AValue)
+		public static object FromVariant([In, Variant] object @AValue)
 		{
 			object result = default(object);
 			result = AValue;
 			return result;
+		}
+		
+		/// <summary>
+		/// Conversion out of OleVariant into a typed slot: the result converts implicitly to the
+		/// slot's type through VariantHelper (see VariantCast).
+		/// </summary>
+		[TMethod(32u), MethodImpl(MethodImplOptions.NoInlining)]
+		public static VariantCast op_Implicit([In, OleVariant] object @AValue)
+		{
+			return new VariantCast(AValue);
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -904,7 +904,7 @@ namespace Elrevia.Vcl
         {
             _Recordset recordset;
             CheckActive();
-            recordset = ConnectionObject.OpenSchema(4, OleVariantHelper.op_Implicit(Elrevia.Vcl.Units.Variants.VarArrayOf(new object[3] { Elrevia.Vcl.Units.Variants.Null(), Elrevia.Vcl.Units.Variants.Null(), TableName })), Elrevia.Vcl.Units.ADODB.EmptyParam);
+            recordset = ConnectionObject.OpenSchema(4, Elrevia.Vcl.Units.Variants.VarArrayOf(new object[3] { Elrevia.Vcl.Units.Variants.Null(), Elrevia.Vcl.Units.Variants.Null(), TableName }), Elrevia.Vcl.Units.ADODB.EmptyParam);
             List.BeginUpdate();
             try
             {

@@ -1503,7 +1503,7 @@ namespace Elrevia.Vcl
                 
                 if (UpdateMetricSettings)
                 {
-                    Elrevia.Vcl.Units.Forms.Screen.NccLxRr7o();
+                    Elrevia.Vcl.Units.Forms.Screen.LoadSystemFonts();
                 }
                 
                 // The font reset and the taskbar style refresh happen only for the registered
@@ -1523,7 +1523,7 @@ namespace Elrevia.Vcl
         }
 
         /// <summary>
-        /// Each custom form that has a handle, is visible and passes Y3r6end0Kp updates its
+        /// Each custom form that has a handle, is visible and passes IsWindowEnabled updates its
         /// actions. The count is read once. The loop runs for indices 0 to count-1 and not at all
         /// when there are no forms.
         /// </summary>
@@ -1539,7 +1539,7 @@ namespace Elrevia.Vcl
                 last++;
                 do {
                     TCustomForm k = Elrevia.Vcl.Units.Forms.Screen[n];
-                    if (k.HandleAllocated() && (int) Interop.NativeMethods.IsWindowVisible(k.Handle) != 0 && (int) Interop.NativeMethods.Y3r6end0Kp(k.Handle) != 0)
+                    if (k.HandleAllocated() && (int) Interop.NativeMethods.IsWindowVisible(k.Handle) != 0 && (int) Interop.NativeMethods.IsWindowEnabled(k.Handle) != 0)
                     {
                         k.UpdateActions();
                     } 
@@ -1666,7 +1666,7 @@ namespace Elrevia.Vcl
                 if (a.MainFormOnTaskBar && !Elrevia.Vcl.Units.Forms.HintsPaused){
                     // With the main form on the taskbar, an extended-style bit is ORed in just
                     // before the window goes from the cached hidden state to shown.
-                    Interop.NativeMethods.SetWindowLong(a.Handle, -20, new IntPtr(Interop.NativeMethods.GetWindowLong(a.Handle, -20).ToInt64() | 134217728L));
+                    Interop.NativeMethods.SetWindowLong(a.Handle, -20, new IntPtr(((long)Interop.NativeMethods.GetWindowLong(a.Handle, -20)) | 134217728L));
                 }
                 
                 // The flags come from LookupTable.vfTOraiGJ: index 1 when b is true, 0 otherwise.
@@ -1798,7 +1798,7 @@ namespace Elrevia.Vcl
                         filter.ActiveHandle = Interop.NativeMethods.GetWindow(filter.ActiveHandle, 3u);
                         // The insert-after handle comes from GetWindow on the application window.
                         // If that window has extended-style bit 8 set, -2 is used instead.
-                        if ((Interop.NativeMethods.GetWindowLong(filter.ActiveHandle, -20).ToInt64() & 8L) != 0L) {
+                        if ((((long)Interop.NativeMethods.GetWindowLong(filter.ActiveHandle, -20)) & 8L) != 0L) {
                             filter.ActiveHandle = (IntPtr) (-2);
                         }
 
@@ -2303,7 +2303,7 @@ namespace Elrevia.Vcl
         internal void StartHintTimer(int a, TTimerMode b)
         {
             StopHintTimer();
-            hintTimerId = (ushort) Interop.NativeMethods.SetTimer(System.IntPtr.Zero, System.IntPtr.Zero, (uint) a, Elrevia.Vcl.Units.Forms.TimerCallback).ToInt64();
+            hintTimerId = (ushort) ((long)Interop.NativeMethods.SetTimer(System.IntPtr.Zero, System.IntPtr.Zero, (uint) a, Elrevia.Vcl.Units.Forms.TimerCallback));
             hintTimerMode = b;
             if (hintTimerId == 0)
             {
@@ -2535,10 +2535,10 @@ namespace Elrevia.Vcl
                             activateHandler(this);
                         }
 
-                        // With the main form on the taskbar and Y3r6end0Kp returning zero for its
+                        // With the main form on the taskbar and IsWindowEnabled returning zero for its
                         // handle, focus goes back to the popup recorded at deactivation, unless
                         // that popup is the main form itself.
-                        if (Elrevia.Vcl.Units.Forms.Application.MainForm != null && Elrevia.Vcl.Units.Forms.Application.MainFormOnTaskBar && (int) Interop.NativeMethods.Y3r6end0Kp(Elrevia.Vcl.Units.Forms.Application.MainForm.Handle) == 0 && lastActiveWindow != MainForm.Handle)
+                        if (Elrevia.Vcl.Units.Forms.Application.MainForm != null && Elrevia.Vcl.Units.Forms.Application.MainFormOnTaskBar && (int) Interop.NativeMethods.IsWindowEnabled(Elrevia.Vcl.Units.Forms.Application.MainForm.Handle) == 0 && lastActiveWindow != MainForm.Handle)
                         {
                             Interop.NativeMethods.SetFocus(lastActiveWindow);
                         }
@@ -2567,7 +2567,7 @@ namespace Elrevia.Vcl
                         if (MainForm != null)
                         {
                             form = MainForm;
-                            if (form.Handle != (IntPtr) 0 && (int) Interop.NativeMethods.Y3r6end0Kp(form.Handle) != 0 && (int) Interop.NativeMethods.IsWindowVisible(form.Handle) != 0)
+                            if (form.Handle != (IntPtr) 0 && (int) Interop.NativeMethods.IsWindowEnabled(form.Handle) != 0 && (int) Interop.NativeMethods.IsWindowVisible(form.Handle) != 0)
                             {
                                 // Forms.IsLoaded is false only while the main form handles the
                                 // forwarded command. The previous focus is put back before the
@@ -2999,9 +2999,9 @@ namespace Elrevia.Vcl
                 minimizedByUser = true;
                 SetTaskWindowLock(false);
                 // The main form is minimized only when it is shown or due to be shown and
-                // Y3r6end0Kp is non-zero for its handle. Otherwise the application window is
-                // handed to abkeYMAUR with 6.
-                if (mainFormRef != null && ((ShowMainForm || mainFormRef.Visible) && ((int) Interop.NativeMethods.Y3r6end0Kp(mainFormRef.Handle) != 0)))
+                // IsWindowEnabled is non-zero for its handle. Otherwise the application window is
+                // handed to ShowWindowWithoutAnimation with 6.
+                if (mainFormRef != null && ((ShowMainForm || mainFormRef.Visible) && ((int) Interop.NativeMethods.IsWindowEnabled(mainFormRef.Handle) != 0)))
                 {
                     if (mainFormOnTaskBarFlag)
                     {
@@ -3018,7 +3018,7 @@ namespace Elrevia.Vcl
                 }
                 else
                 {
-                    Elrevia.Vcl.Units.Forms.abkeYMAUR(Handle, 6);
+                    Elrevia.Vcl.Units.Forms.ShowWindowWithoutAnimation(Handle, 6);
                 } 
 
                 if (minimizeHandler != null) {
@@ -3116,7 +3116,7 @@ namespace Elrevia.Vcl
                     }
                     else
                     {
-                        if ((ShowMainForm || mainFormRef.Visible) && ((int) Interop.NativeMethods.Y3r6end0Kp(mainFormRef.Handle) != 0))
+                        if ((ShowMainForm || mainFormRef.Visible) && ((int) Interop.NativeMethods.IsWindowEnabled(mainFormRef.Handle) != 0))
                         {
                             // DefWindowProc is called directly so that WndProc's command case,
                             // which calls Restore, is not entered again.
@@ -3124,7 +3124,7 @@ namespace Elrevia.Vcl
                         }
                         else
                         {
-                            Elrevia.Vcl.Units.Forms.abkeYMAUR(Handle, 9);
+                            Elrevia.Vcl.Units.Forms.ShowWindowWithoutAnimation(Handle, 9);
                         } 
                         
                         // The window is moved to half of metrics 0 and 1. If those return 1920 and
@@ -3288,7 +3288,7 @@ namespace Elrevia.Vcl
         }
         
         /// <summary>
-        /// This returns false only when hac6hdasp9 yields no message; HandleMessage then calls
+        /// This returns false only when PeekMessage yields no message; HandleMessage then calls
         /// Idle. Message 18 is never dispatched: OnShutDown runs, application resources are
         /// released and Terminated is set.
         /// </summary>
@@ -3296,7 +3296,7 @@ namespace Elrevia.Vcl
         internal bool ProcessOneMessage(ref tagMSG a)
         {
             bool Result = false;
-            if ((int) Interop.NativeMethods.hac6hdasp9(out a, System.IntPtr.Zero, 0u, 0u, 1u) != 0)
+            if ((int) Interop.NativeMethods.PeekMessage(out a, System.IntPtr.Zero, 0u, 0u, 1u) != 0)
             {
                 Result = true;
                 if (a.message != 18u)
@@ -3385,10 +3385,10 @@ namespace Elrevia.Vcl
                     }
                     else
                     {
-                        // The walk climbs with FfN6GoowCT until it reaches a VCL control or zero;
+                        // The walk climbs with GetParent until it reaches a VCL control or zero;
                         // zero falls back to the original window.
                         while (!Elrevia.Vcl.Units.Controls.IsVCLControl(b) && b != (System.IntPtr) 0) {
-                            b = Interop.NativeMethods.FfN6GoowCT(b);
+                            b = Interop.NativeMethods.GetParent(b);
                         } 
 
                         if (b == (IntPtr) 0)
@@ -3441,7 +3441,7 @@ namespace Elrevia.Vcl
         {
             bool Result = false;
             // OnShortCut runs first. The main form is asked only when the handler left Result
-            // false, the main form exists and Y3r6end0Kp is non-zero for its handle. notHandled
+            // false, the main form exists and IsWindowEnabled is non-zero for its handle. notHandled
             // just inverts into Result.
             if (shortCutHandler != null)
             {
@@ -3451,7 +3451,7 @@ namespace Elrevia.Vcl
             bool notHandled;
             if (!Result)
             {
-                notHandled = (MainForm == null || (int) Interop.NativeMethods.Y3r6end0Kp(MainForm.Handle) == 0 || !MainForm.IsShortCut(ref Message));
+                notHandled = (MainForm == null || (int) Interop.NativeMethods.IsWindowEnabled(MainForm.Handle) == 0 || !MainForm.IsShortCut(ref Message));
             }
             else
             {
@@ -3479,7 +3479,7 @@ namespace Elrevia.Vcl
             bool Result = false;
             IntPtr window;
             // Preprocessing happens only without mouse capture. Starting from the target window,
-            // FfN6GoowCT is followed until FindControl finds a control.
+            // GetParent is followed until FindControl finds a control.
             window = Interop.NativeMethods.GetCapture();
             if (window == (System.IntPtr) 0)
             {
@@ -3494,7 +3494,7 @@ namespace Elrevia.Vcl
                     if (control == null)
                     {
                         while (true) {
-                            window = Interop.NativeMethods.FfN6GoowCT(window);
+                            window = Interop.NativeMethods.GetParent(window);
                             if (window != (IntPtr) 0)
                             {
                                 control = Elrevia.Vcl.Units.Controls.FindControl(window);
@@ -3763,7 +3763,7 @@ namespace Elrevia.Vcl
             IntPtr a;
             // With the main form on the taskbar, its last active popup is used instead of the
             // application window's. That popup is brought forward only if it is not Handle itself,
-            // is visible, and passes Y3r6end0Kp.
+            // is visible, and passes IsWindowEnabled.
             if (MainFormOnTaskBar && mainFormRef != null)
             {
                 a = mainFormRef.Handle;
@@ -3780,7 +3780,7 @@ namespace Elrevia.Vcl
                 {
                     if (b != Handle)
                     {
-                        if ((int) Interop.NativeMethods.IsWindowVisible(b) != 0 && ((int) Interop.NativeMethods.Y3r6end0Kp(b) != 0))
+                        if ((int) Interop.NativeMethods.IsWindowVisible(b) != 0 && ((int) Interop.NativeMethods.IsWindowEnabled(b) != 0))
                         {
                             Interop.NativeMethods.SetForegroundWindow(b);
                         } 
@@ -3794,7 +3794,7 @@ namespace Elrevia.Vcl
         public void ControlDestroyed(TControl Control)
         {
             // Every cached reference to the destroyed control is dropped so that none outlives it.
-            // Clearing BIvOOpP5gN also clears HWxO0C2vBU. Screen.u2WoxMDhl runs on every call.
+            // Clearing CurrentCustomForm also clears CurrentForm. Screen.NotifyActiveChanges runs on every call.
             if (object.Equals(mainFormRef, Control))
             {
                 mainFormRef = null;
@@ -3805,20 +3805,20 @@ namespace Elrevia.Vcl
                 dragTargetControl = null;
             } 
 
-            if (object.Equals(Elrevia.Vcl.Units.Forms.Screen.jRKOINDKoU, Control))
+            if (object.Equals(Elrevia.Vcl.Units.Forms.Screen.CurrentControl, Control))
             {
-                Elrevia.Vcl.Units.Forms.Screen.jRKOINDKoU = null;
+                Elrevia.Vcl.Units.Forms.Screen.CurrentControl = null;
             } 
 
-            if (object.Equals(Elrevia.Vcl.Units.Forms.Screen.BIvOOpP5gN, Control))
+            if (object.Equals(Elrevia.Vcl.Units.Forms.Screen.CurrentCustomForm, Control))
             {
-                Elrevia.Vcl.Units.Forms.Screen.BIvOOpP5gN = null;
-                Elrevia.Vcl.Units.Forms.Screen.HWxO0C2vBU = null;
+                Elrevia.Vcl.Units.Forms.Screen.CurrentCustomForm = null;
+                Elrevia.Vcl.Units.Forms.Screen.CurrentForm = null;
             } 
 
-            if (object.Equals(Elrevia.Vcl.Units.Forms.Screen.gW2O5aL8Eb, Control))
+            if (object.Equals(Elrevia.Vcl.Units.Forms.Screen.FocusedCustomForm, Control))
             {
-                Elrevia.Vcl.Units.Forms.Screen.gW2O5aL8Eb = null;
+                Elrevia.Vcl.Units.Forms.Screen.FocusedCustomForm = null;
             } 
             
             if (object.Equals(hintControl, Control))
@@ -3826,7 +3826,7 @@ namespace Elrevia.Vcl
                 hintControl = null;
             } 
 
-            Elrevia.Vcl.Units.Forms.Screen.u2WoxMDhl();
+            Elrevia.Vcl.Units.Forms.Screen.NotifyActiveChanges();
         }
         
         /// <summary>
@@ -3863,7 +3863,7 @@ namespace Elrevia.Vcl
             creatingMainFormFlag = creatingMainForm != 0;
             System.ComponentModel.Component instance = null;
             try {
-                instance = TComponentHelper.che(InstanceClass, this);
+                instance = TComponentHelper.Create(InstanceClass, this);
                 Reference = instance;
                 // The first TForm created becomes the main form. Its handle is created before it
                 // is stored.
@@ -3873,7 +3873,7 @@ namespace Elrevia.Vcl
                     mainFormRef = instance as TForm;
                     if (MainFormOnTaskBar)
                     {
-                        Interop.NativeMethods.SetWindowLong(Handle, -20, new IntPtr(Interop.NativeMethods.GetWindowLong(Handle, -20).ToInt64() | 134217728L));
+                        Interop.NativeMethods.SetWindowLong(Handle, -20, new IntPtr(((long)Interop.NativeMethods.GetWindowLong(Handle, -20)) | 134217728L));
                     }
 
                     // The application window's style arguments are the inverse of

@@ -19,6 +19,9 @@ namespace Elrevia.Vcl
 		, IDOMCharacterData
 		, IDOMNode
 	{
+		string IDOMCharacterData.data { get { return this.get_data(); } set { this.set_data(value); } }
+		int IDOMCharacterData.length { get { return this.get_length(); } }
+
 		/// <summary>
 		/// Casts the wrapped node again on every call, with nothing cached. Because the cast goes
 		/// through object, a node that is not XmlCharacterData raises InvalidCastException. A null

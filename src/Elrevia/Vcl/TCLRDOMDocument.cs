@@ -16,6 +16,23 @@ namespace Elrevia.Vcl
   [TUnitName("Elrevia.Vcl.ClrXmlDom")]
   public class TCLRDOMDocument : TCLRDOMNode, IDOMPersist, IDOMParseOptions, IDOMDocument, IDOMNode, IDOMXMLProlog, IDOMParseError
   {
+    IDOMDocumentType IDOMDocument.doctype { get { return this.get_doctype(); } }
+    IDOMImplementation IDOMDocument.domImplementation { get { return this.get_domImplementation(); } }
+    IDOMElement IDOMDocument.documentElement { get { return this.get_documentElement(); } set { this.set_documentElement(value); } }
+    bool IDOMParseOptions.async { get { return this.get_async(); } set { this.set_async(value); } }
+    bool IDOMParseOptions.preserveWhiteSpace { get { return this.get_preserveWhiteSpace(); } set { this.set_preserveWhiteSpace(value); } }
+    bool IDOMParseOptions.resolveExternals { get { return this.get_resolveExternals(); } set { this.set_resolveExternals(value); } }
+    bool IDOMParseOptions.validate { get { return this.get_validate(); } set { this.set_validate(value); } }
+    string IDOMPersist.xml { get { return this.get_xml(); } }
+    int IDOMParseError.errorCode { get { return this.get_errorCode(); } }
+    string IDOMParseError.url { get { return this.get_url(); } }
+    string IDOMParseError.reason { get { return this.get_reason(); } }
+    string IDOMParseError.srcText { get { return this.get_srcText(); } }
+    int IDOMParseError.line { get { return this.get_line(); } }
+    string IDOMXMLProlog.Encoding { get { return this.get_Encoding(); } set { this.set_Encoding(value); } }
+    string IDOMXMLProlog.Standalone { get { return this.get_Standalone(); } set { this.set_Standalone(value); } }
+    string IDOMXMLProlog.Version { get { return this.get_Version(); } set { this.set_Version(value); } }
+
     public TCLRDOMDocument(XmlNode ANode) : base(ANode) { }
     /// <summary>
     /// Read only by LoadFromReader, so changes take effect on the next load.

@@ -162,13 +162,13 @@ namespace Elrevia.Vcl {
       ARg.Filer = Filer;
       // The last argument of each DefineProperty decides whether the value is written. ARg is
       // passed by ref so the helpers see this same filer.
-      ARg.Filer.DefineProperty(ResourceStrings.ResolveString(24424U), ReadAutoSize, WriteExplicitlyAnchored, IsAncestorControlMismatch(this, ref ARg));
+      ARg.Filer.DefineProperty(ResourceStrings.ResolveString(24424), ReadAutoSize, WriteExplicitlyAnchored, IsAncestorControlMismatch(this, ref ARg));
       // An explicit bound is written only when the component is not being read and
       // NeedsExplicitBound asks for that edge.
-      ARg.Filer.DefineProperty(ResourceStrings.ResolveString(24446U), ReadExplicitLeft, WriteExplicitLeft, (((TComponentHelper.get_ComponentState(this) & TComponentState.csReading)) != 0) == false && NeedsExplicitBound(this, ref ARg, TControl.ExplicitBoundsEdge.Left));
-      ARg.Filer.DefineProperty(ResourceStrings.ResolveString(24474U), ReadExplicitTop, WriteExplicitTop, (((TComponentHelper.get_ComponentState(this) & TComponentState.csReading)) != 0) == false && NeedsExplicitBound(this, ref ARg, TControl.ExplicitBoundsEdge.Top));
-      ARg.Filer.DefineProperty(ResourceStrings.ResolveString(24500U), ReadExplicitWidth, WriteExplicitWidth, (((TComponentHelper.get_ComponentState(this) & TComponentState.csReading)) != 0) == false && NeedsExplicitBound(this, ref ARg, TControl.ExplicitBoundsEdge.Width));
-      ARg.Filer.DefineProperty(ResourceStrings.ResolveString(24530U), ReadExplicitHeight, WriteExplicitHeight, (((TComponentHelper.get_ComponentState(this) & TComponentState.csReading)) != 0) == false && NeedsExplicitBound(this, ref ARg, TControl.ExplicitBoundsEdge.Height));
+      ARg.Filer.DefineProperty(ResourceStrings.ResolveString(24446), ReadExplicitLeft, WriteExplicitLeft, (((TComponentHelper.get_ComponentState(this) & TComponentState.csReading)) != 0) == false && NeedsExplicitBound(this, ref ARg, TControl.ExplicitBoundsEdge.Left));
+      ARg.Filer.DefineProperty(ResourceStrings.ResolveString(24474), ReadExplicitTop, WriteExplicitTop, (((TComponentHelper.get_ComponentState(this) & TComponentState.csReading)) != 0) == false && NeedsExplicitBound(this, ref ARg, TControl.ExplicitBoundsEdge.Top));
+      ARg.Filer.DefineProperty(ResourceStrings.ResolveString(24500), ReadExplicitWidth, WriteExplicitWidth, (((TComponentHelper.get_ComponentState(this) & TComponentState.csReading)) != 0) == false && NeedsExplicitBound(this, ref ARg, TControl.ExplicitBoundsEdge.Width));
+      ARg.Filer.DefineProperty(ResourceStrings.ResolveString(24530), ReadExplicitHeight, WriteExplicitHeight, (((TComponentHelper.get_ComponentState(this) & TComponentState.csReading)) != 0) == false && NeedsExplicitBound(this, ref ARg, TControl.ExplicitBoundsEdge.Height));
     }
     void IPersistentComponent.DefineProperties(TFiler Filer) {
       this.DefineProperties(Filer);
@@ -324,7 +324,7 @@ namespace Elrevia.Vcl {
       if (Parent == null) {
         // A control without a parent has no screen origin. Otherwise the origin is the parent's
         // client origin plus this control's left and top.
-        throw EInvalidOperation.CreateFmt(EInvalidOperation.ErrorCode2.Instance, Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.Consts), ResourceStrings.ResolveString(24562U)), new object[] { Name });
+        throw EInvalidOperation.CreateFmt(EInvalidOperation.EInvalidOperationMetaclass.Instance, Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.Consts), ResourceStrings.ResolveString(24562)), new object[] { Name });
       }
       Result = Parent.ClientOrigin;
       Result.X += boundsLeft;
@@ -346,7 +346,7 @@ namespace Elrevia.Vcl {
     protected internal virtual IntPtr GetDeviceContext([THandle] ref IntPtr WindowHandle) {
       IntPtr Result;
       if (Parent == null) {
-        throw EInvalidOperation.CreateFmt(EInvalidOperation.ErrorCode2.Instance, Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.Consts), ResourceStrings.ResolveString(24634U)), new object[] { Name });
+        throw EInvalidOperation.CreateFmt(EInvalidOperation.EInvalidOperationMetaclass.Instance, Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.Consts), ResourceStrings.ResolveString(24634)), new object[] { Name });
       }
       Result = Parent.GetDeviceContext(ref WindowHandle);
       NativeMethods.SetViewportOrgEx(Result, Left, Top, IntPtr.Zero);
@@ -652,7 +652,7 @@ namespace Elrevia.Vcl {
       if (!(object.Equals(ParentControl, AParent))) {
         // A control cannot be its own parent.
         if (object.Equals(AParent, this)) {
-          throw EInvalidOperation.CreateRes(EInvalidOperation.ErrorCode2.Instance, Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.Consts), ResourceStrings.ResolveString(24706U)));
+          throw EInvalidOperation.CreateRes(EInvalidOperation.EInvalidOperationMetaclass.Instance, Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.Consts), ResourceStrings.ResolveString(24706)));
         }
         if (ParentControl != null) {
           // The control leaves its old parent before joining the new one, so it is never in two

@@ -848,14 +848,19 @@ using Elrevia.Delphi;
       return TComponentHelper.GetName(this);
     }
 
-    [MethodImplAttribute(MethodImplOptions.NoInlining)][return: TComponentName()]
-    public string get_Name() {
-      string result = this.GetName();
-      return result;
+    public string Name {
+      [MethodImplAttribute(MethodImplOptions.NoInlining)][return: TComponentName()]
+      get {
+        string result = this.GetName();
+        return result;
+      }
+      [MethodImplAttribute(MethodImplOptions.NoInlining)][param: In, TComponentName]
+      set {
+        this.SetName(value);
+      }
     }
 
-    [MethodImplAttribute(MethodImplOptions.NoInlining)]
-    public void set_Name([In, TComponentName] string Value) {
+    void IVclComponent.set_Name(string Value) {
       this.SetName(Value);
     }
 

@@ -6,6 +6,13 @@ namespace Elrevia.Vcl
 
 	public partial class TControl
 	{
+		/// <summary>The component state flags of the control (loading, reading, designing...).</summary>
+		[System.ComponentModel.Browsable(false)]
+		public TComponentState ComponentState
+		{
+			get { return TComponentHelper.get_ComponentState(this); }
+		}
+
 		/// <summary>
 		/// The control's window procedure: keyboard messages the parent form wants go to the form;
 		/// mouse messages drive the hint, automatic dragging and the left-button state (double
@@ -85,6 +92,38 @@ namespace Elrevia.Vcl
 				ControlState &= ~TControlState.csDocking;
 			}
 			hostDockSiteValue = NewDockSite;
+		}
+
+		/// <summary>
+		/// Places the dock rectangle of a docking drag. Without a target that uses a dock manager
+		/// the rectangle takes the control's undocked size and is put around the cursor so that the
+		/// point where the control was grabbed stays under it; the drag object may then adjust it.
+		/// Over such a target it covers the target's window and the dock manager narrows it to the
+		/// zone the control would take.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected internal void PositionDockRect(TDragDockObject DragDockObject)
+		{
+			TWinControl target = DragDockObject.DragTarget as TWinControl;
+			if (target == null || !target.UseDockManager)
+			{
+				int width = DragDockObject.Control.UndockWidth;
+				int height = DragDockObject.Control.UndockHeight;
+				TPoint pos = DragDockObject.DragPos;
+				TRect r;
+				r.Left = (int) Math.Round(pos.X - width * DragDockObject.MouseDeltaX);
+				r.Top = (int) Math.Round(pos.Y - height * DragDockObject.MouseDeltaY);
+				r.Right = r.Left + width;
+				r.Bottom = r.Top + height;
+				DragDockObject.CurrentDockRect = r;
+				DragDockObject.AdjustDockRect(r);
+			}
+			else
+			{
+				Interop.NativeMethods.GetWindowRect(target.Handle, out DragDockObject.CurrentDockRect);
+				if (target.DockManager != null)
+					target.DockManager.PositionDockRect(DragDockObject.Control, DragDockObject.DropControl, DragDockObject.DockAlign, ref DragDockObject.CurrentDockRect);
+			}
 		}
 	}
 }

@@ -228,7 +228,7 @@ namespace Elrevia.Vcl
 			int minWidth;
 			if (Constraints.MinWidth > 0)
 			{
-				minWidth = Constraints.MinWidth;
+				minWidth = (int)Constraints.MinWidth;
 			}
 			else
 			{
@@ -237,7 +237,7 @@ namespace Elrevia.Vcl
 			int minHeight;
 			if (Constraints.MinHeight > 0)
 			{
-				minHeight = Constraints.MinHeight;
+				minHeight = (int)Constraints.MinHeight;
 			}
 			else
 			{
@@ -246,7 +246,7 @@ namespace Elrevia.Vcl
 			int maxWidth;
 			if (Constraints.MaxWidth > 0)
 			{
-				maxWidth = Constraints.MaxWidth;
+				maxWidth = (int)Constraints.MaxWidth;
 			}
 			else
 			{
@@ -255,7 +255,7 @@ namespace Elrevia.Vcl
 			int maxHeight;
 			if (Constraints.MaxHeight > 0)
 			{
-				maxHeight = Constraints.MaxHeight;
+				maxHeight = (int)Constraints.MaxHeight;
 			}
 			else
 			{
@@ -358,13 +358,13 @@ namespace Elrevia.Vcl
 				{
 					{
 						TPoint cursorPos = CalcCursorPos();
-						MouseDown(button, Elrevia.Vcl.Units.Forms.KeysToShiftState(message.Keys) | shift, cursorPos.X, cursorPos.Y);
+						MouseDown(button, Elrevia.Vcl.Units.Forms.KeysToShiftState((ushort)message.Keys) | shift, cursorPos.X, cursorPos.Y);
 					}
 				}
 				else
 				{
 					{
-						MouseDown(button, Elrevia.Vcl.Units.Forms.KeysToShiftState(message.Keys) | shift, message.XPos, message.YPos);
+						MouseDown(button, Elrevia.Vcl.Units.Forms.KeysToShiftState((ushort)message.Keys) | shift, message.XPos, message.YPos);
 					}
 				}
 			}
@@ -374,7 +374,7 @@ namespace Elrevia.Vcl
 		internal void HandleMouseUpMessage(ref TWMMouse message, TMouseButton button) {
 			if ((ControlStyle & TControlStyle.csNoStdEvents) == 0)
 			{
-				MouseUp(button, Elrevia.Vcl.Units.Forms.KeysToShiftState(message.Keys), message.XPos, message.YPos);
+				MouseUp(button, Elrevia.Vcl.Units.Forms.KeysToShiftState((ushort)message.Keys), message.XPos, message.YPos);
 			}
 		}
 

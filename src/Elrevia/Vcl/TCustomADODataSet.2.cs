@@ -122,7 +122,7 @@ namespace Elrevia.Vcl
 						keyCount = fieldList.Count;
 						if (keyCount == 1)
 						{
-							LocateCursor.Find(Elrevia.Vcl.Units.ADODB.BuildFieldCondition(FieldByName(KeyFields), OleVariantHelper.op_Implicit(KeyValues), partialKey), 0, 1u, Elrevia.Vcl.Units.ADODB.EmptyParam);
+							LocateCursor.Find(Elrevia.Vcl.Units.ADODB.BuildFieldCondition(FieldByName(KeyFields), KeyValues, partialKey), 0, 1u, Elrevia.Vcl.Units.ADODB.EmptyParam);
 						}
 						else
 						{
@@ -132,7 +132,7 @@ namespace Elrevia.Vcl
 								TField keyField = fieldList[i] as TField;
 								// With more than one key field, KeyValues must be a variant array
 								// with one element per field, at indexes 0 to keyCount-1.
-								object keyValue = OleVariantHelper.op_Implicit(OleVariantHelper.get_Items(KeyValues, new int[] { i }));
+								object keyValue = OleVariantHelper.get_Items(KeyValues, new int[] { i });
 								// Partial matching applies only to the last key field. Earlier
 								// fields must match exactly.
 								condition = Elrevia.Vcl.Units.ADODB.BuildFieldCondition(keyField, keyValue, partialKey && i == keyCount - 1);
@@ -681,7 +681,7 @@ namespace Elrevia.Vcl
 								// Only the fifth restriction is set, to CommandText. The
 								// unassigned ones match any value.
 								object[] restrictions = new object[] { Elrevia.Vcl.Units.Variants.Unassigned(), Elrevia.Vcl.Units.Variants.Unassigned(), Elrevia.Vcl.Units.Variants.Unassigned(), Elrevia.Vcl.Units.Variants.Unassigned(), CommandText };
-								schema = Command.ActiveConnection.OpenSchema(12u, OleVariantHelper.op_Implicit(Elrevia.Vcl.Units.Variants.VarArrayOf(restrictions)), Elrevia.Vcl.Units.ADODB.EmptyParam);
+								schema = Command.ActiveConnection.OpenSchema(12u, Elrevia.Vcl.Units.Variants.VarArrayOf(restrictions), Elrevia.Vcl.Units.ADODB.EmptyParam);
 								// The schema gives one row per index column. Rows with an ordinal
 								// above 1 add their column to an index already created by its
 								// ordinal-1 row, found by name, so those rows must come after it.

@@ -485,7 +485,7 @@ namespace Elrevia.Vcl
       int v;
       // The variant array has bounds 0..n-1 and element type 12. Three bookmarks give bounds 0..2;
       // no bookmarks give 0..-1, an empty array, and the copy loop is skipped.
-      tmpValue = OleVariantHelper.op_Implicit(Elrevia.Vcl.Units.Variants.VarArrayCreate(new int[]{0, ((Bookmarks != null) ? Bookmarks.Length : 0) - 1}, 12));
+      tmpValue = Elrevia.Vcl.Units.Variants.VarArrayCreate(new int[]{0, ((Bookmarks != null) ? Bookmarks.Length : 0) - 1}, 12);
       v = ((Bookmarks != null) ? Bookmarks.Length : 0) - 1;
       i = 0;
       if (v >= i) {
@@ -687,7 +687,7 @@ namespace Elrevia.Vcl
       // BeforeScroll fires on every call; AfterScroll fires only when a record is found.
       this.DoBeforeScroll();
       bool result;
-      result = this.LocateRecord(KeyFields, OleVariantHelper.op_Implicit(KeyValues), Options, true);
+      result = this.LocateRecord(KeyFields, KeyValues, Options, true);
       if (result) {
         // The found record is kept exact and centered in the record buffers.
         this.Resync(( (TResyncMode)( TResyncMode.rmExact| TResyncMode.rmCenter)));
@@ -704,7 +704,7 @@ namespace Elrevia.Vcl
       // Searches without moving the visible position, since the last argument is false. Calculated
       // fields are then computed in a temporary buffer so ResultFields can include them. Browse
       // state is restored even on error.
-      if (this.LocateRecord(KeyFields, OleVariantHelper.op_Implicit(KeyValues), default(TLocateOptions), false)) {
+      if (this.LocateRecord(KeyFields, KeyValues, default(TLocateOptions), false)) {
         this.SetTempState(TDataSetState.dsCalcFields);
         try {
           this.CalculateFields(this.TempBuffer());

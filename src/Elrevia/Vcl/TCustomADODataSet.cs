@@ -228,7 +228,7 @@ namespace Elrevia.Vcl
                 // Only a type-3 variant whose value is between 0 and 5 is mapped back to a group
                 // by its position in ParamDirectionValues. Any other filter value reads as
                 // fgUnassigned.
-                if (Elrevia.Vcl.Units.Variants.VarType(Elrevia.Vcl.OleVariantHelper.op_Implicit(b)) == 3 && Elrevia.Vcl.OleVariantHelper.op_GreaterThanOrEqual(b, Elrevia.Vcl.OleVariantHelper.op_Implicit(0)) && Elrevia.Vcl.OleVariantHelper.op_LessThanOrEqual(b, Elrevia.Vcl.OleVariantHelper.op_Implicit(5)))
+                if (Elrevia.Vcl.Units.Variants.VarType(b) == 3 && Elrevia.Vcl.OleVariantHelper.op_GreaterThanOrEqual(b, Elrevia.Vcl.OleVariantHelper.op_Implicit(0)) && Elrevia.Vcl.OleVariantHelper.op_LessThanOrEqual(b, Elrevia.Vcl.OleVariantHelper.op_Implicit(5)))
                 {
                     this.FilterGroup2 = (Elrevia.Vcl.TFilterGroup)(byte)Elrevia.Vcl.Units.ADODB.IndexOfUint(Elrevia.Vcl.Units.ADODB.ParamDirectionValues, Elrevia.Vcl.OleVariantHelper.op_Implicit(b));
                 }

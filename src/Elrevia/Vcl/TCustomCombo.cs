@@ -204,7 +204,7 @@ namespace Elrevia.Vcl
       {
         // Adds DLGC_WANTALLKEYS to the default result only while the list is open, so the dialog
         // does not act on Enter or Esc itself.
-        Message.Result = new IntPtr(Message.Result.ToInt64() | DLGC_WANTALLKEYS);
+        Message.Result = new IntPtr((long)Message.Result | DLGC_WANTALLKEYS);
       }
     }
 
@@ -519,7 +519,7 @@ namespace Elrevia.Vcl
                 // Returning to -1 in the finally block lets the next WM_CTLCOLOR post a new
                 // request, even when painting throws.
                 FSaveIndex = -1;
-                NativeMethods.dX4xOWGOCO(EditHandle, pv_DC);
+                NativeMethods.ReleaseDC(EditHandle, pv_DC);
               }
             }
             break;
@@ -648,14 +648,14 @@ namespace Elrevia.Vcl
       }
       else
       {
-        result = NativeMethods.SendMessage(Handle, (uint)Messages.CB_GETCURSEL, IntPtr.Zero, IntPtr.Zero).ToInt32();
+        result = ((int)NativeMethods.SendMessage(Handle, (uint)Messages.CB_GETCURSEL, IntPtr.Zero, IntPtr.Zero));
       }
       return result;
     }
 
     protected internal bool GetDroppedDown()
     {
-      bool result = NativeMethods.SendMessage(Handle, (uint)Messages.CB_GETDROPPEDSTATE, IntPtr.Zero, IntPtr.Zero).ToInt32() != 0;
+      bool result = ((int)NativeMethods.SendMessage(Handle, (uint)Messages.CB_GETDROPPEDSTATE, IntPtr.Zero, IntPtr.Zero)) != 0;
       return result;
     }
 

@@ -690,7 +690,7 @@ namespace Elrevia.Vcl
 					// another form throws.
 					if (object.Equals((object)Units.Forms.Screen.get_Forms(index).Menu, (object)value) && !object.Equals((object)Units.Forms.Screen.get_Forms(index), (object)this))
 					{
-						throw EInvalidOperation.CreateFmt(EInvalidOperation.ErrorCode2.clp, global::Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Units.Consts), ResourceStrings.ResolveString(25416)), new object[] { value.Name });
+						throw EInvalidOperation.CreateFmt(EInvalidOperation.EInvalidOperationMetaclass.Instance, global::Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Units.Consts), ResourceStrings.ResolveString(25416)), new object[] { value.Name });
 					}
 				}
 			}

@@ -52,7 +52,7 @@ namespace Elrevia.Vcl
                 tagTEXTMETRIC metrics;
                 Interop.NativeMethods.GetTextMetrics(dc, out metrics);
                 Interop.NativeMethods.SelectObject(dc, oldFont);
-                Interop.NativeMethods.dX4xOWGOCO(global::System.IntPtr.Zero, dc);
+                Interop.NativeMethods.ReleaseDC(global::System.IntPtr.Zero, dc);
                 // Rows are the ceiling of Count / columnCount, e.g. 5 buttons in 2 columns: (5 + 2
                 // - 1) / 2 = 3 rows. columnCount is at least 1 (constructor, SetColumns).
                 left = (this.buttons.Count + this.columnCount) - 1;

@@ -98,6 +98,22 @@ namespace Elrevia.Vcl
 			return true;
 		}
 
+		/// <summary>Hides the drag image while a drag is in progress, keeping the drag itself.</summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public void HideDragImage()
+		{
+			if (draggingFlag)
+				CommonControls.ClassInitializer.ImageList_DragShowNolock(false);
+		}
+
+		/// <summary>Shows the drag image again after HideDragImage.</summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public void ShowDragImage()
+		{
+			if (draggingFlag)
+				CommonControls.ClassInitializer.ImageList_DragShowNolock(true);
+		}
+
 		[ComVisible(false)]
 		[CLSCompliant(false)]
 		public class DragImageListFactoryBase : TCustomImageList.ImageListFactory

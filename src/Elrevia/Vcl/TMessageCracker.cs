@@ -16,6 +16,14 @@ namespace Elrevia.Vcl
 	{
 		protected internal TMessage FMessage;
 
+		/// <summary>
+		/// Frees the record object; one that owns handles (IDisposable) releases them.
+		/// </summary>
+		public void Free()
+		{
+			Elrevia.Delphi.TObjectHelper.Free(this);
+		}
+
 		public TMessageCracker()
 		{
 			FMessage = new TMessage();

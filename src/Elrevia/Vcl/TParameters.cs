@@ -114,7 +114,7 @@ namespace Elrevia.Vcl
 			_Parameter Result;
 			// DataType and Direction are mapped through tables indexed by their ordinal, and the
 			// value starts as Null.
-			Result = Command.CommandObject.CreateParameter(Name, ADODB.WillExecuteFlagValues[(int) (byte) DataType], SequenceTable.Values[(int) (byte) Direction], Size, OleVariantHelper.op_Implicit(Variants.Null()));
+			Result = Command.CommandObject.CreateParameter(Name, ADODB.WillExecuteFlagValues[(int) (byte) DataType], SequenceTable.Values[(int) (byte) Direction], Size, Variants.Null());
 			return Result;
 		}
 		
@@ -262,8 +262,8 @@ namespace Elrevia.Vcl
 			Result.parameterObjectCache = Create_Parameter(Name, DataType, Direction, Size);
 			// A Value that is an error variant carrying this one code leaves the provider value
 			// untouched. Any other value, including other error codes, is written.
-			if((!VariantHelper.IsError(OleVariantHelper.op_Implicit(Value), out ErrorCode)) || (ErrorCode != -2147352572)) {
-				Result.parameterObjectCache.Value = ADODB.OleVariantFromObject(OleVariantHelper.op_Implicit(Value));
+			if((!VariantHelper.IsError(Value, out ErrorCode)) || (ErrorCode != -2147352572)) {
+				Result.parameterObjectCache.Value = ADODB.OleVariantFromObject(Value);
 			}
 			return Result;
 		}

@@ -247,7 +247,7 @@ public class TPicture: System.MarshalByRefObject, IStreamPersist, System.IDispos
         Elrevia.Delphi.Units.System.DeleteFromString(ref c, 1, 1);
         b = Elrevia.Vcl.Units.Graphics.GraphicFormats.FindExt(c);
         if (b == null) {
-            EInvalidGraphic.GraphicErrorKind f = EInvalidGraphic.GraphicErrorKind.UnknownExtension;
+            EInvalidGraphic.EInvalidGraphicMetaclass f = EInvalidGraphic.EInvalidGraphicMetaclass.Instance;
             string h = Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.Consts), Strings.ResourceStrings.ResolveString(37730));
             object[] e = new object[1];
             e[0] = c;

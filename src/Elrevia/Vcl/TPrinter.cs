@@ -214,7 +214,7 @@ namespace Elrevia.Vcl
           if( DeviceModeBuffer != IntPtr.Zero )
           {
             devM = (_devicemode)Marshal.PtrToStructure(this.DeviceModeBuffer, typeof(_devicemode));
-            CheckTray( (int)devM.dmFields );
+            SetCapabilities( (int)devM.dmFields );
           }
 
           ClearFonts();
@@ -273,7 +273,7 @@ namespace Elrevia.Vcl
             }
 
             if (DeviceModeBuffer != IntPtr.Zero)
-                CheckTray((int)devM.dmFields);
+                SetCapabilities((int)devM.dmFields);
           }
         }//SetPrinter
 

@@ -82,5 +82,70 @@ namespace Elrevia.Vcl
         DeviceModeBuffer = aDeviceMode;
       }//SetDeviceModeHandle
 
+
+        /// <summary>
+        /// Moves the printer between having no device context, an information context (enough
+        /// to read metrics and fonts) and a device context to print on. A device context already
+        /// serves as an information context, so asking for one then changes nothing. The contexts
+        /// are made for the selected printer with its DEVMODE; a failure raises the OS error.
+        /// </summary>
+        /// <param name="Value">the state wanted</param>
+        internal void SetState(TPrinterState Value)
+        {
+          if (Value == State)
+            return;
+          bool create = false;
+          switch (Value)
+          {
+            case TPrinterState.psNoHandle:
+              CheckPrinting(false);
+              if (CanvasInstance != null)
+                CanvasInstance.Handle = IntPtr.Zero;
+              if (DeviceContext != IntPtr.Zero)
+                Interop.NativeMethods.DeleteDC(DeviceContext);
+              DeviceContext = IntPtr.Zero;
+              break;
+            case TPrinterState.psHandleIC:
+              if (State == TPrinterState.psHandleDC)
+                return;
+              create = true;
+              break;
+            case TPrinterState.psHandleDC:
+              if (CanvasInstance != null)
+                CanvasInstance.Handle = IntPtr.Zero;
+              if (DeviceContext != IntPtr.Zero)
+                Interop.NativeMethods.DeleteDC(DeviceContext);
+              DeviceContext = IntPtr.Zero;
+              create = true;
+              break;
+          }
+          if (create)
+          {
+            ObjectModel5.ObjectBase device = Printers.get_Objects(PrinterIndex) as ObjectModel5.ObjectBase;
+            if (Value == TPrinterState.psHandleDC)
+              DeviceContext = Interop.NativeMethods.CreateDC(device.Title, device.Category, IntPtr.Zero, DeviceModeBuffer);
+            else
+              DeviceContext = Interop.NativeMethods.CreateIC(device.Title, device.Category, IntPtr.Zero, DeviceModeBuffer);
+            if (DeviceContext == IntPtr.Zero)
+              Elrevia.Vcl.Units.SysUtils.RaiseLastOSError();
+          }
+          State = Value;
+        }//SetState
+
+        /// <summary>
+        /// Takes the printer's capabilities from the dmFields bits of its DEVMODE: orientation
+        /// (DM_ORIENTATION), copies (DM_COPIES) and collation (DM_COLLATE).
+        /// </summary>
+        /// <param name="Fields">the dmFields of the DEVMODE</param>
+        internal void SetCapabilities(int Fields)
+        {
+          CapabilitiesInfo = 0;
+          if ((Fields & 0x1) != 0)
+            CapabilitiesInfo = CapabilitiesInfo | TPrinterCapabilities.pcOrientation;
+          if ((Fields & 0x100) != 0)
+            CapabilitiesInfo = CapabilitiesInfo | TPrinterCapabilities.pcCopies;
+          if ((Fields & 0x8000) != 0)
+            CapabilitiesInfo = CapabilitiesInfo | TPrinterCapabilities.pcCollation;
+        }//SetCapabilities
     }
 }

@@ -82,6 +82,12 @@ namespace Elrevia.Vcl
 		internal ImageFormat FImageFormat;
 		internal TMemoryStream FStreamCopy;
 
+		/// <summary>The image's bitmap handle.</summary>
+		internal nint Handle
+		{
+			get { return FHandle; }
+		}
+
 		public TBitmapImage()
 		{
 			FBitmapInfo.__Initialize__();

@@ -301,7 +301,7 @@ namespace Elrevia.Vcl
             }
             // WS_CHILD windows have their screen rectangle converted into the parent's client
             // coordinates. Top-level windows keep screen coordinates.
-            if ((NativeMethods.GetWindowLong(this.WindowHandle, -16).ToInt64() & 0x40000000L) != 0)
+            if ((((long)NativeMethods.GetWindowLong(this.WindowHandle, -16)) & 0x40000000L) != 0)
             {
                 hWnd = NativeMethods.GetWindowLong(this.WindowHandle, -8);
                 if (hWnd != System.IntPtr.Zero)

@@ -34,5 +34,24 @@ namespace Elrevia.Vcl
 		protected internal virtual void Resizing(TWindowState State)
 		{
 		}
+
+		/// <summary>
+		/// Marks this control and all windowed controls inside it as being recreated (or no longer
+		/// being recreated), so that they keep their state while their windows are rebuilt.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal void UpdateRecreatingFlag(bool Recreating)
+		{
+			if (Recreating)
+				ControlStateValue = ControlStateValue | TControlState.csRecreating;
+			else
+				ControlStateValue = ControlStateValue & ~TControlState.csRecreating;
+			for (int i = 0; i < ControlCount; i++)
+			{
+				TWinControl child = get_Controls(i) as TWinControl;
+				if (child != null)
+					child.UpdateRecreatingFlag(Recreating);
+			}
+		}
 	}
 }

@@ -8,6 +8,17 @@ using System.Windows.Forms;
 namespace Elrevia.Vcl {
   [Elrevia.Delphi.TUnitName(@"Elrevia.Vcl.Controls")]
   public partial class TWinControl : TControl, IWinControl {
+    /// <summary>
+    /// How a child's alignment or anchors tie one of its dimensions to the parent's, as used by
+    /// ComputeAlignedBounds.
+    /// </summary>
+    internal enum LayoutZone {
+      None,
+      Aligned,
+      Anchored,
+      Client
+    }
+
     private static nint SharedWindowHandle;
     internal ushort AlignDisableCount;
     internal TBevelEdges BevelEdgeSet;

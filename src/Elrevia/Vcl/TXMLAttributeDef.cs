@@ -103,21 +103,21 @@ namespace Elrevia.Vcl
 		{
 			// The raw attribute comes back as an OleVariant and is converted to a Variant for
 			// callers of IXMLAttributeDef.
-			object result = ((object)(OleVariantHelper.op_Implicit(this.GetAttribute(Strings.ResourceStrings.ResolveString(637550)))));
+			object result = ((object)this.GetAttribute(Strings.ResourceStrings.ResolveString(637550)));
 			return result;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[return : Variant]
 		protected internal virtual object GetDefault()
 		{
-			object result = ((object)(OleVariantHelper.op_Implicit(this.GetAttribute(Strings.ResourceStrings.ResolveString(637560)))));
+			object result = ((object)this.GetAttribute(Strings.ResourceStrings.ResolveString(637560)));
 			return result;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[return : Variant]
 		protected internal virtual object GetFixed()
 		{
-			object result = ((object)(OleVariantHelper.op_Implicit(this.GetAttribute(Strings.ResourceStrings.ResolveString(637578)))));
+			object result = ((object)this.GetAttribute(Strings.ResourceStrings.ResolveString(637578)));
 			return result;
 		}
 		IXMLAttributeDef IXMLAttributeDef.GetRef()
@@ -633,7 +633,7 @@ namespace Elrevia.Vcl
 		{
 			// The use value is stored through SetAttribute after conversion to an OleVariant. No
 			// check or clearing is done here, unlike SetDefault and SetFixed.
-			SetAttribute(Strings.ResourceStrings.ResolveString(637592), OleVariantHelper.op_Implicit(Value));
+			SetAttribute(Strings.ResourceStrings.ResolveString(637592), Value);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal virtual void SetDefault([In, Variant] object Value)
@@ -643,9 +643,9 @@ namespace Elrevia.Vcl
 			// the clearing step and just writes the empty value.
 			if (VariantHelper.op_Inequality(Value, VariantHelper.op_Implicit("")))
 			{
-				SetAttribute(Strings.ResourceStrings.ResolveString(637602), OleVariantHelper.op_Implicit(Elrevia.Vcl.Units.Variants.Null()));
+				SetAttribute(Strings.ResourceStrings.ResolveString(637602), Elrevia.Vcl.Units.Variants.Null());
 			}
-			SetAttribute(Strings.ResourceStrings.ResolveString(637612), OleVariantHelper.op_Implicit(Value));
+			SetAttribute(Strings.ResourceStrings.ResolveString(637612), Value);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal virtual void SetFixed([In, Variant] object Value)
@@ -655,9 +655,9 @@ namespace Elrevia.Vcl
 			// untouched.
 			if (VariantHelper.op_Inequality(Value, VariantHelper.op_Implicit("")))
 			{
-				SetAttribute(Strings.ResourceStrings.ResolveString(637630), OleVariantHelper.op_Implicit(Elrevia.Vcl.Units.Variants.Null()));
+				SetAttribute(Strings.ResourceStrings.ResolveString(637630), Elrevia.Vcl.Units.Variants.Null());
 			}
-			SetAttribute(Strings.ResourceStrings.ResolveString(637640), OleVariantHelper.op_Implicit(Value));
+			SetAttribute(Strings.ResourceStrings.ResolveString(637640), Value);
 		}
 		
 		void IXMLAttributeDef.SetRef(IXMLAttributeDef Value)

@@ -21,7 +21,7 @@ namespace Elrevia.Vcl
       // the Variants Null value rather than a .NET null reference or an exception, so callers have
       // to test for that Null.
       if (global::Elrevia.Delphi.Units.System.CompareStrings(GetLocalName(), Strings.ResourceStrings.ResolveString(638030)) == 0)
-        Result = OleVariantHelper.op_Implicit(GetAttribute(Strings.ResourceStrings.ResolveString(638062)));
+        Result = GetAttribute(Strings.ResourceStrings.ResolveString(638062));
       else
         Result = Elrevia.Vcl.Units.Variants.Null();
       return Result;
@@ -42,7 +42,7 @@ namespace Elrevia.Vcl
       // Writes only when the local name matches. For any other element the call returns without
       // writing and without reporting it, so a set followed by a get can still give Null.
       if (global::Elrevia.Delphi.Units.System.CompareStrings(GetLocalName(), Strings.ResourceStrings.ResolveString(638076)) == 0)
-        SetAttribute(Strings.ResourceStrings.ResolveString(638108), OleVariantHelper.op_Implicit(Value));
+        SetAttribute(Strings.ResourceStrings.ResolveString(638108), Value);
     }
 
     /// <summary>

@@ -128,7 +128,7 @@ namespace Elrevia.Vcl
     else
       if (OwnerDocument == null || (OwnerDocument.Options & TXMLDocOptions.doAttrNull) != 0x00)
       {
-        result = OleVariantHelper.op_Implicit(Elrevia.Vcl.Units.Variants.Null());
+        result = Elrevia.Vcl.Units.Variants.Null();
       }
       else
       {
@@ -181,7 +181,7 @@ namespace Elrevia.Vcl
     else
       if (OwnerDocument == null || (OwnerDocument.Options & TXMLDocOptions.doAttrNull) != 0x00)
       {
-        result = OleVariantHelper.op_Implicit(Elrevia.Vcl.Units.Variants.Null());
+        result = Elrevia.Vcl.Units.Variants.Null();
       }
       else
       {
@@ -233,7 +233,7 @@ namespace Elrevia.Vcl
     else
     {
       // A missing child yields Null.
-      result = OleVariantHelper.op_Implicit(Elrevia.Vcl.Units.Variants.Null());
+      result = Elrevia.Vcl.Units.Variants.Null();
     }
     return result;
   }
@@ -358,7 +358,7 @@ namespace Elrevia.Vcl
     object result = OleVariantHelper.op_Implicit(GetText());
     if (OleVariantHelper.op_Equality(result, OleVariantHelper.op_Implicit("")))
     {
-      result = OleVariantHelper.op_Implicit(Elrevia.Vcl.Units.Variants.Null());
+      result = Elrevia.Vcl.Units.Variants.Null();
     }
     return result;
   }
@@ -462,7 +462,7 @@ namespace Elrevia.Vcl
   {
     // A null Value selects the second AttributeChanges entry. Any change type other than
     // ncAddAttribute removes the attribute, so assigning null deletes it.
-    TNodeChange type = Elrevia.Vcl.Units.XmlDoc.AttributeChanges[Elrevia.Vcl.Units.Variants.VarIsNull(OleVariantHelper.op_Implicit(Value)) ? 1 : 0];
+    TNodeChange type = Elrevia.Vcl.Units.XmlDoc.AttributeChanges[Elrevia.Vcl.Units.Variants.VarIsNull(Value) ? 1 : 0];
     DoNodeChange(type, true);
     // Non-elements with an attribute map are edited through that map. Every other node goes to
     // DOMElement, which fails unless the node is an element.
@@ -513,7 +513,7 @@ namespace Elrevia.Vcl
   [MethodImpl(MethodImplOptions.NoInlining)]
   protected internal virtual void SetNodeValue([In][OleVariant] object Value)
   {
-    SetText(Elrevia.Vcl.Units.Variants.VarToWideStr(OleVariantHelper.op_Implicit(Value)));
+    SetText(Elrevia.Vcl.Units.Variants.VarToWideStr(Value));
   }
 
   void IXMLNode.SetNodeValue(object Value)
@@ -678,7 +678,7 @@ namespace Elrevia.Vcl
         // A declaration matches when its value names the same namespace and the attribute is
         // either "xmlns" or carries the "xmlns" prefix. The first match on this node wins over any
         // ancestor.
-        if (Elrevia.Vcl.Units.XmlDom.SameNamespace(Elrevia.Vcl.Units.Variants.VarToStr(OleVariantHelper.op_Implicit(attrNode.NodeValue)), NamespaceURI))
+        if (Elrevia.Vcl.Units.XmlDom.SameNamespace(Elrevia.Vcl.Units.Variants.VarToStr(attrNode.NodeValue), NamespaceURI))
         {
           if (Elrevia.Delphi.Units.System.CompareStrings(attrNode.Prefix, "xmlns") == 0 || Elrevia.Delphi.Units.System.CompareStrings(attrNode.NodeName, "xmlns") == 0)
           {
@@ -875,7 +875,7 @@ namespace Elrevia.Vcl
     // With doAutoPrefix, an unprefixed name picks up the prefix of an in-scope declaration for
     // NamespaceURI.
     string Name = GetPrefixedName(AttrName, NamespaceURI);
-    changeType = Elrevia.Vcl.Units.XmlDoc.AttributeChanges[Elrevia.Vcl.Units.Variants.VarIsNull(OleVariantHelper.op_Implicit(Value)) ? 1 : 0];
+    changeType = Elrevia.Vcl.Units.XmlDoc.AttributeChanges[Elrevia.Vcl.Units.Variants.VarIsNull(Value) ? 1 : 0];
     DoNodeChange(changeType, true);
     // DOMElement fails for non-elements, and by then the "before" DoNodeChange has already run.
     if (changeType == TNodeChange.ncAddAttribute)

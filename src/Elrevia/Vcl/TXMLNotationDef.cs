@@ -69,7 +69,7 @@ namespace Elrevia.Vcl
 			// The attribute name is resolved from the resource table, not written as a literal.
 			// GetPublicID resolves a different ID, so both IDs must yield the same name for a
 			// value stored here to be read back.
-			SetAttribute(Strings.ResourceStrings.ResolveString(638452), OleVariantHelper.op_Implicit(Value));
+			SetAttribute(Strings.ResourceStrings.ResolveString(638452), Value);
 		}
 
 		/// <summary>
@@ -86,7 +86,7 @@ namespace Elrevia.Vcl
 		{
 			// As with SetPublicID, the name comes from the resource table. GetSystemID resolves
 			// its own ID, so the two must yield the same name for a round trip to work.
-			SetAttribute(Strings.ResourceStrings.ResolveString(638468), OleVariantHelper.op_Implicit(Value));
+			SetAttribute(Strings.ResourceStrings.ResolveString(638468), Value);
 		}
 
 		/// <summary>
@@ -103,7 +103,7 @@ namespace Elrevia.Vcl
 		{
 			// Converts the attribute through the OleVariant helper, so callers get the value in
 			// the variant form that the IXMLNotation members declare.
-			System.Object Result = OleVariantHelper.op_Implicit(GetAttribute(Strings.ResourceStrings.ResolveString(638484)));
+			System.Object Result = GetAttribute(Strings.ResourceStrings.ResolveString(638484));
 			return Result;
 		}
 
@@ -120,7 +120,7 @@ namespace Elrevia.Vcl
 		protected internal virtual System.Object GetSystemID()
 		{
 			// Mirrors GetPublicID for the system identifier, with the same conversion applied.
-			System.Object Result = OleVariantHelper.op_Implicit(GetAttribute(Strings.ResourceStrings.ResolveString(638500)));
+			System.Object Result = GetAttribute(Strings.ResourceStrings.ResolveString(638500));
 			return Result;
 		}
 

@@ -23,7 +23,7 @@ namespace Elrevia.Vcl
 		{
 			// The attribute name comes from the resource table by id rather than a literal.
 			// Renumbering that resource changes which attribute is read.
-			string result = Elrevia.Vcl.Units.Variants.VarToWideStr(OleVariantHelper.op_Implicit(GetAttribute(Strings.ResourceStrings.ResolveString(638170))));
+			string result = Elrevia.Vcl.Units.Variants.VarToWideStr(GetAttribute(Strings.ResourceStrings.ResolveString(638170)));
 			return result;
 		}
 		string IXMLSimpleTypeRestriction.GetBaseName()

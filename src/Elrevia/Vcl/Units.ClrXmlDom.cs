@@ -11,6 +11,9 @@ namespace Elrevia.Vcl {
 
 	[TUnitName("Elrevia.Vcl.ClrXmlDom")]
 	public partial class TCLRDOMNodeList : TCLRDOMInterface, IDOMNodeList {
+		IDOMNode IDOMNodeList.this[int index] { get { return this.get_item(index); } }
+		int IDOMNodeList.length { get { return this.get_length(); } }
+
 		internal System.Xml.XmlNodeList NodeList;
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -79,6 +82,9 @@ namespace Elrevia.Vcl {
 
 	[TUnitName("Elrevia.Vcl.ClrXmlDom")]
 	public partial class TCLRDOMNamedNodeMap : TCLRDOMInterface, IDOMNamedNodeMap {
+		IDOMNode IDOMNamedNodeMap.this[int index] { get { return this.get_item(index); } }
+		int IDOMNamedNodeMap.length { get { return this.get_length(); } }
+
 		internal System.Xml.XmlNamedNodeMap NamedNodeMap;
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

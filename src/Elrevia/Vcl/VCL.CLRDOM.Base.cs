@@ -14,6 +14,8 @@ using System.Xml;
 /// </summary>
 [Elrevia.Delphi.TUnitName("Elrevia.Vcl.ClrXmlDom")]
 public class TCLRDOMElement : TCLRDOMNode, IDOMElement, IDOMNode {
+    string IDOMElement.tagName { get { return this.get_tagName(); } }
+
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     internal XmlElement GetXmlElement() {
@@ -638,6 +640,11 @@ public class TCLRDOMElement : TCLRDOMNode, IDOMElement, IDOMNode {
 /// </summary>
 [Elrevia.Delphi.TUnitName("Elrevia.Vcl.ClrXmlDom")]
 public class TCLRDOMAttr : TCLRDOMNode, IDOMAttr, IDOMNode {
+    string IDOMAttr.name { get { return this.get_name(); } }
+    WordBool IDOMAttr.specified { get { return this.get_specified(); } }
+    string IDOMAttr.value { get { return this.get_value(); } set { this.set_value(value); } }
+    IDOMElement IDOMAttr.ownerElement { get { return this.get_ownerElement(); } }
+
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     internal XmlAttribute GetXmlAttribute() {

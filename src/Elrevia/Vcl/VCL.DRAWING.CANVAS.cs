@@ -1067,7 +1067,7 @@ namespace Elrevia.Vcl
                     this.CreateHandle();
                     if (THandleHelper.op_Equality(CanvasHandle, 0))
                     {
-                        throw EInvalidOperation.CreateRes(EInvalidOperation.ErrorCode2.NoCanvasHandle, Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.Consts), Strings.ResourceStrings.ResolveString(12774)));
+                        throw EInvalidOperation.CreateRes(EInvalidOperation.EInvalidOperationMetaclass.Instance, Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.Consts), Strings.ResourceStrings.ResolveString(12774)));
                     }
                 }
                 if ((NeededState & TCanvasState.csFontValid) != 0)

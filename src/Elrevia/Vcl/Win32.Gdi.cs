@@ -461,6 +461,12 @@ namespace Elrevia.Vcl
 		public int fIncUpdate;
 		[MarshalAs(UnmanagedType.ByValArray, SizeConst = 32)]
 		public byte[] rgbReserved;
+
+		/// <summary>Gives rgbReserved its fixed 32 bytes, as the marshaller needs.</summary>
+		public void __Initialize__()
+		{
+			rgbReserved = new byte[32];
+		}
 	}
 
 	[StructLayout(LayoutKind.Sequential, CharSet = CharSet.Auto)]

@@ -133,6 +133,11 @@ namespace Elrevia.Vcl
 		public uint Flags;
 		public uint cbInQue;
 		public uint cbOutQue;
+
+		/// <summary>The record holds no arrays, so there is nothing to allocate: all fields start at zero.</summary>
+		public void __Initialize__()
+		{
+		}
 	}
 }
 namespace Elrevia.Vcl

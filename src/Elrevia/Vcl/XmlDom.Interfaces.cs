@@ -10,11 +10,18 @@ namespace Elrevia.Vcl
 	[TUnitName("Elrevia.Vcl.XmlDom")]
 	public interface IDOMNodeList
 	{
+		[System.Runtime.CompilerServices.IndexerName("item")]
+		IDOMNode this[int index] { get; }
+		[System.ComponentModel.Browsable(false)] int length { get; }
 	}
 
 	[TUnitName("Elrevia.Vcl.XmlDom")]
 	public interface IDOMAttr : IDOMNode
 	{
+		[System.ComponentModel.Browsable(false)] string name { get; }
+		[System.ComponentModel.Browsable(false)] WordBool specified { get; }
+		[System.ComponentModel.Browsable(false)] string value { get; set; }
+		[System.ComponentModel.Browsable(false)] IDOMElement ownerElement { get; }
 	}
 
 	[TUnitName("Elrevia.Vcl.XmlDom")]
@@ -61,11 +68,18 @@ namespace Elrevia.Vcl
 	[TUnitName("Elrevia.Vcl.XmlDom")]
 	public interface IDOMXMLProlog
 	{
+		[System.ComponentModel.Browsable(false)] string Encoding { get; set; }
+		[System.ComponentModel.Browsable(false)] string Standalone { get; set; }
+		[System.ComponentModel.Browsable(false)] string Version { get; set; }
 	}
 
 	/// <summary>Parser settings of a document (async, validation, white space).</summary>
 	[TUnitName("Elrevia.Vcl.XmlDom")]
 	public interface IDOMParseOptions
 	{
+		[System.ComponentModel.Browsable(false)] bool async { get; set; }
+		[System.ComponentModel.Browsable(false)] bool preserveWhiteSpace { get; set; }
+		[System.ComponentModel.Browsable(false)] bool resolveExternals { get; set; }
+		[System.ComponentModel.Browsable(false)] bool validate { get; set; }
 	}
 }

@@ -210,7 +210,7 @@ public class TXMLSchemaDoc : TXMLDocument, IXMLSchemaDoc
 		{
 			Bootstrap.RuntimeInitializer.Initialize();
 			FInstanceTypeHandle = typeof(TXMLSchemaDoc).TypeHandle;
-			FClassParent = Elrevia.Vcl.TXMLDocument.TXMLDocumentFactory.gic;
+			FClassParent = Elrevia.Vcl.TXMLDocument.TXMLDocumentFactory.Instance;
 		}
 
 		public override object CreateInstance(System.ComponentModel.Component AOwner)

@@ -89,6 +89,17 @@ namespace Elrevia.Vcl
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.ComObj).TypeHandle);
 		}
 
+		/// <summary>
+		/// An empty Message is replaced by the system's text for ErrorCode.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public EOleSysError([In] string Message, [HRESULT] int ErrorCode, int HelpContext)
+			: base(Message == "" ? Elrevia.Vcl.Units.SysUtils.SysErrorMessage(ErrorCode) : Message)
+		{
+			ExceptionHelper.SetHelpContext(this, HelpContext);
+			this.errorCodeValue = ErrorCode;
+		}
+
 		#endregion
 
 		#endregion

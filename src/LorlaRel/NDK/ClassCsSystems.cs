@@ -297,7 +297,7 @@ namespace LorlaRel.NDK
 		///<exclude/>
 		[System.CLSCompliant(false)]
 		[System.Runtime.InteropServices.ComVisible(false)]
-		public class GeographicSystemDescriptor : DRAROVEL_CSCoordinateSystem.vw {
+		public class GeographicSystemDescriptor : DRAROVEL_CSCoordinateSystem.CoordinateSystemFactory {
 			/// <summary>Instance of this class.</summary>
 			public static GeographicSystemDescriptor Instance = new GeographicSystemDescriptor();
 			
@@ -305,7 +305,7 @@ namespace LorlaRel.NDK
 		public GeographicSystemDescriptor()
 		{
 			FInstanceTypeHandle= typeof(DRAROVEL_CSGeographicCoordinateSystem).TypeHandle;
-			FClassParent = DRAROVEL_CSCoordinateSystem.vw.djx;
+			FClassParent = DRAROVEL_CSCoordinateSystem.CoordinateSystemFactory.Instance267;
 		}
 
 			
@@ -417,7 +417,7 @@ namespace LorlaRel.NDK
 
 			App.Records.DataRecord query = new App.Records.DataRecord() ;
 			query .Version = _transform ;
-			query .eIfOwiodc = _ellipsoid ;
+			query .Id = _ellipsoid ;
 
 			LockThread();try{
 				int i, cnt;
@@ -438,14 +438,14 @@ namespace LorlaRel.NDK
 					// The ellipsoid shortcut applies only when no code is given and the
 					// transformation is 0.
 					if (query .Version  == 0) {
-						if (query .eIfOwiodc  == 7030) {
+						if (query .Id  == 7030) {
 							result = ByEPSG(6326);
 						}
 						else {
 							// With no transformation given, the datum code is derived from the
 							// ellipsoid code. Code 7030 maps to 6326; every other code maps to
 							// ellipsoid minus 1000, for example 7022 gives 6022.
-							result = ByEPSG(query .eIfOwiodc  - 1000);
+							result = ByEPSG(query .Id  - 1000);
 						}
 					}
 				};
@@ -565,7 +565,7 @@ namespace LorlaRel.NDK
 			query .Skew = _h ;
 			query .Kurtosis = _i ;
 			query .StandardDeviation = _j ;
-			query .eIfOwiodc = _method ;
+			query .Count = _method ;
 			query .Dimensions = _ellipsoid ;
 
 			LockThread();try{
@@ -661,7 +661,7 @@ namespace LorlaRel.NDK
 								t = LorlaRel.NDK.Units.GisCsBase.CSTransformList().Prepare(
 									-1, 
 									"Custom", 
-									query .eIfOwiodc , 
+									query .Count , 
 									query .Dimensions , 
 									1, 
 									_area,
@@ -683,7 +683,7 @@ namespace LorlaRel.NDK
 							if (result != null) {
 								// Tags the transformation with the WKT of the datum it was
 								// prepared for, followed by " *".
-								t .dka = result .WKT + " *";
+								t .WktText = result .WKT + " *";
 							}
 						}
 					}
@@ -742,7 +742,7 @@ namespace LorlaRel.NDK
 				// before the defaults are reloaded.
 				Clear() ;
 				LorlaRel.NDK.Units.GisCsBase.LoadDatumList(this) ;
-				LorlaRel.NDK.Units.GisCsBase.gwNd4yI4t(this);
+				LorlaRel.NDK.Units.GisCsBase.Initialize(this);
 			}
 			finally { UnlockThread(); }
 		}
@@ -771,7 +771,7 @@ namespace LorlaRel.NDK
 			// code.
 			res = _datum .Ellipsoid != null &&
 				  _datum .Ellipsoid .MasterEPSG == 0 &&
-				  _datum .Ellipsoid .EPSG == _query .eIfOwiodc ;
+				  _datum .Ellipsoid .EPSG == _query .Id ;
 
 			// A negative requested transformation ignores the transformation entirely. A datum
 			// without a transformation matches only when 0 was requested.
@@ -811,7 +811,7 @@ namespace LorlaRel.NDK
 			if (_query .IsDeleted || LorlaRel.NDK.Units.GisDefs.IsStringEmpty(_query .Comment)) {
 				_query .Comment = Strings.ResourceStrings.ResolveString(48462) ;
 			}
-			return _list .Add( -1, _query .Comment, _query .eIfOwiodc, _query .Version ) ;
+			return _list .Add( -1, _query .Comment, _query .Id, _query .Version ) ;
 		}
 
 		// Checks whether the transformation has the requested method, ellipsoid and parameters
@@ -820,18 +820,18 @@ namespace LorlaRel.NDK
 			// Parameters are compared with an absolute tolerance of 1e-10. A value read back from
 			// text that differs in the eleventh decimal place still counts as the same
 			// transformation.
-			return _transform .eIfOwiodc == _query .eIfOwiodc &&
-				   _transform .Kxs0ZKoI3 == _query .Dimensions &&
-				   System.Math.Abs( _transform .xsL5Jm5et - _query .Mean ) < 1e-10 &&
-				   System.Math.Abs( _transform .n5D3yvBL2 - _query .Variance ) < 1e-10 &&
-				   System.Math.Abs( _transform .dsj - _query .MinimumValue ) < 1e-10 &&
-				   System.Math.Abs( _transform .HZSXQs8BR - _query .MaximumValue ) < 1e-10 &&
-				   System.Math.Abs( _transform .lx4LusqJX - _query .Sum ) < 1e-10 &&
-				   System.Math.Abs( _transform .YqR1SwsJx - _query .SumOfSquares ) < 1e-10 &&
-				   System.Math.Abs( _transform .dsk - _query .Median ) < 1e-10 &&
-				   System.Math.Abs( _transform .tudVx1Jdw - _query .Skew ) < 1e-10 &&
-				   System.Math.Abs( _transform .L4CYYkBOc - _query .Kurtosis ) < 1e-10 &&
-				   System.Math.Abs( _transform .qwhduelxv - _query .StandardDeviation ) < 1e-10 ;
+			return _transform .method == _query .Count &&
+				   _transform .EllipsoidCode == _query .Dimensions &&
+				   System.Math.Abs( _transform .ValueA - _query .Mean ) < 1e-10 &&
+				   System.Math.Abs( _transform .ValueB - _query .Variance ) < 1e-10 &&
+				   System.Math.Abs( _transform .ValueC - _query .MinimumValue ) < 1e-10 &&
+				   System.Math.Abs( _transform .ValueD - _query .MaximumValue ) < 1e-10 &&
+				   System.Math.Abs( _transform .ValueE - _query .Sum ) < 1e-10 &&
+				   System.Math.Abs( _transform .ValueF - _query .SumOfSquares ) < 1e-10 &&
+				   System.Math.Abs( _transform .ValueG - _query .Median ) < 1e-10 &&
+				   System.Math.Abs( _transform .ValueH - _query .Skew ) < 1e-10 &&
+				   System.Math.Abs( _transform .ValueI - _query .Kurtosis ) < 1e-10 &&
+				   System.Math.Abs( _transform .ValueJ - _query .StandardDeviation ) < 1e-10 ;
 		}
 
 		// Returns the datum at the position unless it is an alias of another one

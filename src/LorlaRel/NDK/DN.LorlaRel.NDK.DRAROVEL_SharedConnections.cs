@@ -114,7 +114,7 @@ namespace LorlaRel.NDK
           shared = new PooledConnection();
           shared.ConnectionKey = key;
           shared.ReferenceCount = 1;
-          shared.AdoConnection = Elrevia.Vcl.CoConnection._Create(Elrevia.Vcl.CoConnection.apj.fac);
+          shared.AdoConnection = Elrevia.Vcl.CoConnection._Create(Elrevia.Vcl.CoConnection.ClassRefType.Instance);
           try
           {
             // The connection opens with the possibly expanded string. The key is built from that

@@ -35,7 +35,25 @@ namespace LorlaRel.NDK
 		}
 
 		/// <summary>
-		/// Takes count characters from the front of lineBuffer. When the buffer is empty, qFkOYvOCB
+		/// Reads the next line of the file into lineBuffer (and lastLine) and counts it;
+		/// endOfFile is set once the last line has been read.
+		/// </summary>
+		internal void readLine()
+		{
+			if (fileStream.Eof())
+			{
+				lineBuffer = "";
+				endOfFile = true;
+				return;
+			}
+			lineBuffer = fileStream.ReadLine() ?? "";
+			lastLine = lineBuffer;
+			lineNumber++;
+			endOfFile = fileStream.Eof();
+		}
+
+		/// <summary>
+		/// Takes count characters from the front of lineBuffer. When the buffer is empty, readLine
 		/// is called before the next character is taken, so fixed-width values may span lines.
 		/// </summary>
 		internal string ReadChars(int count)
@@ -49,7 +67,7 @@ namespace LorlaRel.NDK
 				{
 					if (System.String.CompareOrdinal(lineBuffer, "") == 0)
 					{
-						qFkOYvOCB();
+						readLine();
 					}
 					result += System.Convert.ToChar(lineBuffer[GisDefs.StringFirst() - 1]);
 					lineBuffer = lineBuffer.Remove(0, 1);
@@ -89,7 +107,7 @@ namespace LorlaRel.NDK
 					}
 					while (!(endOfFile))
 					{
-						qFkOYvOCB();
+						readLine();
 						// An arc header holds seven 10-character columns: the arc number first and
 						// the point count last. An arc number of -1 ends the section.
 						arcNumber = SysUtils.StrToInt(ReadChars(10));
@@ -147,7 +165,7 @@ namespace LorlaRel.NDK
 			try
 			{
 				index = 0;
-				qFkOYvOCB();
+				readLine();
 				if (index < pointCount)
 				{
 					do
@@ -205,7 +223,7 @@ namespace LorlaRel.NDK
 					}
 					while (!(endOfFile))
 					{
-						qFkOYvOCB();
+						readLine();
 						recordNumber = SysUtils.StrToInt(ReadChars(10));
 						if (recordNumber == -1)
 						{
@@ -308,7 +326,7 @@ namespace LorlaRel.NDK
 						isUniverse = true;
 						while (!(endOfFile))
 						{
-							qFkOYvOCB();
+							readLine();
 							arcCount = SysUtils.StrToInt(ReadChars(10));
 							// The four header values are read before the -1 check, so the
 							// terminator record is consumed in full.
@@ -491,7 +509,7 @@ namespace LorlaRel.NDK
 			{
 				while (!(endOfFile))
 				{
-					qFkOYvOCB();
+					readLine();
 					// Ends at the first line that, after trimming the right side, matches the
 					// keyword case-insensitively.
 					if (SysUtils.CompareText(SysUtils.TrimRight(lineBuffer), Strings.ResourceStrings.ResolveString(315788)) == 0)
@@ -575,7 +593,7 @@ namespace LorlaRel.NDK
 					{
 						do
 						{
-							qFkOYvOCB();
+							readLine();
 							if (index < fieldCount)
 							{
 								// A field definition is read by fixed offsets from the line start:
@@ -739,7 +757,7 @@ namespace LorlaRel.NDK
 			DRAROVEL_FieldInfo fieldInfo = null;
 			bool assigned = false;
 			fieldIndex = 0;
-			qFkOYvOCB();
+			readLine();
 			while (fieldIndex < target.Fields.Count)
 			{
 				fieldInfo = target.FieldInfo(fieldIndex);
@@ -972,7 +990,7 @@ namespace LorlaRel.NDK
 					_this.fieldTypeCodes = null;
 					try {
 						while (!(_this.endOfFile)) {
-							_this.qFkOYvOCB();
+							_this.readLine();
 							SplitLine(_this, ref tokens);
 							// The first line must have at least two tokens: the keyword, then one
 							// of two values that set headerFlag.

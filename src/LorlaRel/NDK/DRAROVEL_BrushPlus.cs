@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Drawing.Drawing2D;
 using System.Runtime.InteropServices;
 
-using sf = LorlaRel.NDK.Units.GisFunctions;
 using sd = LorlaRel.NDK.Units.GisDefs;
 
 using LorlaRel.NDK.Units;

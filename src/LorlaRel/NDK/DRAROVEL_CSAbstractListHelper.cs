@@ -130,6 +130,29 @@ namespace LorlaRel.NDK
 			}
 		}
 
+		/// <summary>
+		/// Keeps the search text in step with what is typed: the text of the box with the key
+		/// applied (a backspace drops the last character, other control keys add nothing),
+		/// upper-cased because RefreshItems matches against upper-cased names.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal void UserInput(object sender, System.Windows.Forms.KeyPressEventArgs e)
+		{
+			string text = comboBox.Text ?? "";
+			if (e.KeyChar == '\b')
+			{
+				if (text.Length > 0)
+				{
+					text = text.Substring(0, text.Length - 1);
+				}
+			}
+			else if (!char.IsControl(e.KeyChar))
+			{
+				text = text + e.KeyChar;
+			}
+			searchText = text.ToUpper();
+		}
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal void OnSelectedIndexChanged(object sender, EventArgs e)
 		{

@@ -56,8 +56,8 @@ namespace LorlaRel.NDK
                     // Order matters: the point is first expressed relative to the datum ellipsoid,
                     // then mapped onto WGS84; swapping these two calls applies the ellipsoids the
                     // wrong way round.
-                    Ellipsoid.RefToEllipsoidal( ref _ptg );
-                    wgs84Ellipsoid.RefToDatum( ref _ptg );
+                    Ellipsoid.ConvertGeodeticToGeocentric( ref _ptg );
+                    wgs84Ellipsoid.ConvertGeocentricToGeodetic( ref _ptg );
                 }
             }
         }
@@ -75,8 +75,8 @@ namespace LorlaRel.NDK
                 {
                     // Mirror of ToWGS3D_Ref: leave WGS84 first, then enter the datum ellipsoid, so
                     // the two paths are inverses.
-                    wgs84Ellipsoid.RefToEllipsoidal( ref _ptg );
-                    Ellipsoid.RefToDatum( ref _ptg );
+                    wgs84Ellipsoid.ConvertGeodeticToGeocentric( ref _ptg );
+                    Ellipsoid.ConvertGeocentricToGeodetic( ref _ptg );
                 }
             }
         }
@@ -152,7 +152,7 @@ namespace LorlaRel.NDK
 
         [CLSCompliant(false)]
         [ComVisible(false)]
-        public class DatumDescriptor : DRAROVEL_CSAbstract.AbstractFactoryBase
+        public class DatumDescriptor : DRAROVEL_CSAbstract.AbstractFactory
         {
             public static DatumDescriptor Instance = new DatumDescriptor();
 
@@ -160,7 +160,7 @@ namespace LorlaRel.NDK
             {
                 FInstanceTypeHandle = typeof(DRAROVEL_CSDatum).TypeHandle;
                 // Registers the factory under the datum kind of the abstract factory hierarchy.
-                FClassParent = DRAROVEL_CSAbstract.AbstractFactoryBase.dkc;
+                FClassParent = DRAROVEL_CSAbstract.AbstractFactory.Instance;
             }
 
             public virtual object CreateInstance([In] int _epsg, [In] string _wkt, [In] int _ellipsoid, [In] int _transform)

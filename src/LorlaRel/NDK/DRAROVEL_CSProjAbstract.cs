@@ -1404,6 +1404,15 @@ namespace LorlaRel.NDK
             return Result ;
         }
 
+        /// <summary>
+        ///   Description text of a projection stored under _name in the library's string table.
+        /// </summary>
+        [ MethodImpl( MethodImplOptions.NoInlining ) ]
+        protected internal static string GetResource( [ In ] string _name )
+        {
+            return DRAROVEL_CSProjections.GetGisResourceTranslationSafe( NDKStringsTable.NDK_Name, _name ) ;
+        }
+
         //----------------------------------------
         [ MethodImpl( MethodImplOptions.NoInlining ) ]
         protected internal virtual void datumChanged(

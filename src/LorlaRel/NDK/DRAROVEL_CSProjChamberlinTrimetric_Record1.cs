@@ -1,8 +1,6 @@
 using System.IO.Compression;
 using System.Runtime.InteropServices;
 using LorlaRel.NDK;
-using LorlaRel.NDK.Controls;
-using LorlaRel.NDK.Renderers;
 using System.Windows.Forms;
 
 namespace LorlaRel.NDK

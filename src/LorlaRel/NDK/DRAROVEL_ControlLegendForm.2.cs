@@ -4,7 +4,6 @@ namespace LorlaRel.NDK {
     using System;
     using Elrevia.Delphi;
     using LorlaRel.NDK;
-    using LorlaRel.NDK.Natives;
     using LorlaRel.NDK.Units;
 
     /// <summary>

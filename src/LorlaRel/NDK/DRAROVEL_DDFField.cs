@@ -20,6 +20,10 @@ namespace LorlaRel.NDK {
         internal DRAROVEL_DDFFieldDefn fieldDefn;
         internal int dataLength;
         internal int dataOffset;
+        /// <summary>
+        /// Record whose data this field lies in; null means the module's current record.
+        /// </summary>
+        internal DRAROVEL_DDFRecord ownerRecord;
 
         public DRAROVEL_DDFField()
         {
@@ -146,7 +150,7 @@ namespace LorlaRel.NDK {
                                 // The slice starts at the current position and is clipped to the
                                 // field's remaining bytes, so the scan cannot run into the next
                                 // field.
-                                var _aptrData = (byte[])Elrevia.Delphi.Units.System.SubArray(fieldDefn.module.record.data, typeof(byte).TypeHandle, dataOffset + offset - 0, dataLength - offset);
+                                var _aptrData = (byte[])Elrevia.Delphi.Units.System.SubArray((ownerRecord ?? fieldDefn.module.record).data, typeof(byte).TypeHandle, dataOffset + offset - 0, dataLength - offset);
                                 subfield.ScanFieldEnd(_aptrData, dataLength - offset, ref bytesConsumed);
                                 offset += bytesConsumed;
 

@@ -644,25 +644,25 @@ namespace LorlaRel.NDK
                     
                     case DRAROVEL_VariantType.gisVarInt:
                     case DRAROVEL_VariantType.gisVarUInt:
-                        _param = Command.CreateParameter(_name, 3, 1, _defSize, VariantHelper.op_Implicit(_val));
+                        _param = Command.CreateParameter(_name, 3, 1, _defSize, _val);
                         break;
                     
                     case DRAROVEL_VariantType.gisVarInt64:
                     case DRAROVEL_VariantType.gisVarUInt64:
-                        _param = Command.CreateParameter(_name, 20, 1, _defSize, VariantHelper.op_Implicit(_val));
+                        _param = Command.CreateParameter(_name, 20, 1, _defSize, _val);
                         break;
 
                     case DRAROVEL_VariantType.gisVarFloat:
                     case DRAROVEL_VariantType.gisVarFixed:
-                        _param = Command.CreateParameter(_name, 5, 1, _defSize, VariantHelper.op_Implicit(_val));
+                        _param = Command.CreateParameter(_name, 5, 1, _defSize, _val);
                         break;
 
                     case DRAROVEL_VariantType.gisVarDateTime:
-                        _param = Command.CreateParameter(_name, 7, 1, _defSize, VariantHelper.op_Implicit(_val));
+                        _param = Command.CreateParameter(_name, 7, 1, _defSize, _val);
                         break;
 
                     case DRAROVEL_VariantType.gisVarBoolean:
-                        _param = Command.CreateParameter(_name, 11, 1, _defSize, VariantHelper.op_Implicit(_val));
+                        _param = Command.CreateParameter(_name, 11, 1, _defSize, _val);
                         break;
 
                     case DRAROVEL_VariantType.gisVarAnsiString:
@@ -675,7 +675,7 @@ namespace LorlaRel.NDK
                         break;
 
                     default:
-                        _param = Command.CreateParameter(_name, 204, 1, _defSize, VariantHelper.op_Implicit(_val));
+                        _param = Command.CreateParameter(_name, 204, 1, _defSize, _val);
                         break;
                 }
 
@@ -931,7 +931,7 @@ namespace LorlaRel.NDK
             // The value lands in the shared GeomValue, which the next call on any cursor
             // overwrites.
             if(IsMySql || _forceValue)
-                GeomValue = VariantHelper.op_Implicit(GisDefs.ConvertVar(Cursors[_cursor].GeomVarField.Value));
+                GeomValue = GisDefs.ConvertVar(Cursors[_cursor].GeomVarField.Value);
             else
             {
                 // Outside MySQL, and unless forced, the blob is read as a single chunk of
@@ -940,7 +940,7 @@ namespace LorlaRel.NDK
                 if( size > 0 )
                     GeomValue = Cursors[_cursor].GeomVarField.GetChunk(size);
                 else
-                    GeomValue = VariantHelper.op_Implicit(Variants.Null());
+                    GeomValue = Variants.Null();
             }
 
             return GeomValue ;
@@ -971,7 +971,7 @@ namespace LorlaRel.NDK
             {
                 size = M.ActualSize ;
                 if( size > 0 )
-                    v = VariantHelper.op_Implicit(M.GetChunk(size));
+                    v = M.GetChunk(size);
                 else
                     v = Variants.Null();
             }  
@@ -1001,7 +1001,7 @@ namespace LorlaRel.NDK
             byte[] b;
 
             sqlQueryGetGeomVAR( _field, _fieldEx, _cursor, false ) ;
-            if( !Variants.VarIsNull(VariantHelper.op_Implicit(GeomValue)))
+            if( !Variants.VarIsNull(GeomValue))
             {
                 b = GeomValue as byte[];
                 GeomBytes = new DRAROVEL_Bytes(b, 0);
@@ -1019,7 +1019,7 @@ namespace LorlaRel.NDK
             byte[] Result = null;
 
             sqlQueryGetGeomVAR(_field, "", _cursor, false);
-            if (!Variants.VarIsNull(VariantHelper.op_Implicit(GeomValue)))
+            if (!Variants.VarIsNull(GeomValue))
                 Result = GeomValue as byte[];
 
             return Result;
@@ -1040,7 +1040,7 @@ namespace LorlaRel.NDK
             if (IsPostgreSQL)
                 TableParams[_id].set_Values(
                     _name,
-                    GisDefs.VarToString(VariantHelper.op_Implicit(_data))
+                    GisDefs.VarToString(_data)
                 );
             else
                 TableRecordsets[ _id ].Fields[ _name ].AppendChunk( _data ) ;
@@ -1051,7 +1051,7 @@ namespace LorlaRel.NDK
             // A size of -1 means the value is not truncated.
             sqlQuerySetField(0,
                              _name,
-                             VariantHelper.op_Implicit(_data),
+                             _data,
                              -1
                              );
         }
@@ -1280,7 +1280,7 @@ namespace LorlaRel.NDK
 
             // Preallocates a byte array (variant type 17) with inclusive bounds 0 to BufferSize,
             // which is 1025 bytes.
-            GeomValue = VariantHelper.op_Implicit(Variants.VarArrayCreate(new int[] { 0, BufferSize }, 17));
+            GeomValue = Variants.VarArrayCreate(new int[] { 0, BufferSize }, 17);
             // Cursor 0 exists from construction because sqlQueryStructure always reads it.
             cursorOpen(0);
         }

@@ -607,7 +607,7 @@ namespace LorlaRel.NDK
             result = -1;
             for ( i = 0; i <= Cursors[_cursor].Query.Fields.Count - 1; i++ )
             {
-                if ( Elrevia.Vcl.Units.SysUtils.CompareText( Cursors[_cursor].Query.Fields[i].Name, _name )==0 )
+                if ( Elrevia.Vcl.Units.SysUtils.CompareText( Cursors[_cursor].Query.Fields[i].FieldName, _name )==0 )
                  {
                     result = i ;
                     break;
@@ -1221,7 +1221,7 @@ namespace LorlaRel.NDK
                     Array.Resize( ref Cursors[_cursor].Bindings, result + 1 );
                 }
                 Cursors[_cursor].Bindings[(int)(result)].Field = fld ;
-                Cursors[_cursor].Bindings[(int)(result)].FieldName = fld.Name ;
+                Cursors[_cursor].Bindings[(int)(result)].FieldName = fld.FieldName ;
             }
             return result;
         }

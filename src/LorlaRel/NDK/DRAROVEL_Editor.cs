@@ -944,7 +944,7 @@ namespace LorlaRel.NDK
 			_viewer.BusyPrepare(this, ResourceStrings.ResolveString(46726));
 			try
 			{
-				mDtQw5s5N(_ptg, false);
+				AddPointInternal(_ptg, false);
 			}
 			finally
 			{
@@ -968,7 +968,7 @@ namespace LorlaRel.NDK
 			_viewer.BusyPrepare(this, ResourceStrings.ResolveString(46754));
 			try
 			{
-				mDtQw5s5N(_ptg, true);
+				AddPointInternal(_ptg, true);
 			}
 			finally
 			{
@@ -995,7 +995,7 @@ namespace LorlaRel.NDK
 			_viewer.BusyPrepare(this, ResourceStrings.ResolveString(46782));
 			try
 			{
-				Xw6bmyCmb(_pos, _ptg);
+				InsertPointInternal(_pos, _ptg);
 			}
 			finally
 			{
@@ -1022,7 +1022,7 @@ namespace LorlaRel.NDK
 			_viewer.BusyPrepare(this, ResourceStrings.ResolveString(46810));
 			try
 			{
-				JUWAV3t6r(_pos, _ptg);
+				MovePointInternal(_pos, _ptg);
 			}
 			finally
 			{
@@ -1046,7 +1046,7 @@ namespace LorlaRel.NDK
 			_viewer.BusyPrepare(this, ResourceStrings.ResolveString(46838));
 			try
 			{
-				sE4ylv2Pd(_pos);
+				DeletePointInternal(_pos);
 			}
 			finally
 			{

@@ -5,7 +5,6 @@ namespace LorlaRel.NDK
 
 	using LorlaRel.NDK.Units;
 	using ShapeHolders;
-	using SKlpCt5f8lJQCda9yXG;
 
 	#region DRAROVEL_Editor
 
@@ -136,18 +135,18 @@ namespace LorlaRel.NDK
 		}
 
 		/// <summary>
-		/// Applies one record to the buffer. When IIeO5X8os is set, Add is applied as Delete,
+		/// Applies one record to the buffer. When IsUndo is set, Add is applied as Delete,
 		/// Delete as Add, and a Move delta is added as stored. When it is clear, the action is
 		/// replayed and the Move delta is negated. UndoEdit and RedoEdit flip the flag as they move
 		/// a record between stacks.
 		/// </summary>
 		internal void ApplyUndoRecord(object _record)
 		{									
-			DRAROVEL_EditorAction _UndoAction = (((UndoRecord)(_record)).yHe0JlvmO);
-			int _Pos = (((UndoRecord)(_record)).dqp);
-			DRAROVEL_Point3D _P = (((UndoRecord)(_record)).IDUlA3S8u);
+			DRAROVEL_EditorAction _UndoAction = (((UndoRecord)(_record)).Action);
+			int _Pos = (((UndoRecord)(_record)).Pos);
+			DRAROVEL_Point3D _P = (((UndoRecord)(_record)).Point);
 
-			if (((UndoRecord)(_record)).IIeO5X8os)
+			if (((UndoRecord)(_record)).IsUndo)
 			{
 				switch (_UndoAction)
 				{
@@ -212,10 +211,10 @@ namespace LorlaRel.NDK
 		{
 			ClearRedoStack();
 			var _record = new UndoRecord();
-			_record.IIeO5X8os = true;
-			_record.yHe0JlvmO = _action;
-			_record.dqp = _pos;
-			_record.IDUlA3S8u = _point;
+			_record.IsUndo = true;
+			_record.Action = _action;
+			_record.Pos = _pos;
+			_record.Point = _point;
 			undoStack.Add(_record);
 		}
 
@@ -498,10 +497,10 @@ namespace LorlaRel.NDK
 
 					var _undoAction = ((UndoRecord)undoStack.Last());
 					undoStack.Delete(undoStack.Count - 1);
-					_a = _undoAction.yHe0JlvmO;
+					_a = _undoAction.Action;
 					if (_a != DRAROVEL_EditorAction.gisEditorGroup)
 						ApplyUndoRecord(_undoAction);
-					_undoAction.IIeO5X8os = false;
+					_undoAction.IsUndo = false;
 					redoStack.Add(_undoAction);
 
 				} while (_a != DRAROVEL_EditorAction.gisEditorGroup);
@@ -526,13 +525,13 @@ namespace LorlaRel.NDK
 						break;
 
 					var _redoAction = ((UndoRecord)redoStack.Last());
-					if (_redoAction.yHe0JlvmO == DRAROVEL_EditorAction.gisEditorGroup && _cnt > 0)
+					if (_redoAction.Action == DRAROVEL_EditorAction.gisEditorGroup && _cnt > 0)
 						break;
 					redoStack.Delete(redoStack.Count - 1);
-					var _a = _redoAction.yHe0JlvmO;
+					var _a = _redoAction.Action;
 					if (_a != DRAROVEL_EditorAction.gisEditorGroup)
 						ApplyUndoRecord(_redoAction);
-					_redoAction.IIeO5X8os = true;
+					_redoAction.IsUndo = true;
 					undoStack.Add(_redoAction);
 
 					_cnt++;

@@ -132,7 +132,7 @@ namespace LorlaRel.NDK
 
         [CLSCompliant(false)]
         [System.Runtime.InteropServices.ComVisible(false)]
-        public class Factory : DRAROVEL_FilePixel.afm
+        public class Factory : DRAROVEL_FilePixel.FilePixelFactory
         {
             public static DRAROVEL_FileBMP.Factory Instance;
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -140,7 +140,7 @@ namespace LorlaRel.NDK
             {
                 Bootstrap.RuntimeInitializer.Initialize();
                 this.FInstanceTypeHandle = typeof(DRAROVEL_FileBMP).TypeHandle;
-                this.FClassParent = DRAROVEL_FilePixel.afm.ebx;
+                this.FClassParent = DRAROVEL_FilePixel.FilePixelFactory.Instance;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]

@@ -30,11 +30,11 @@ namespace LorlaRel.NDK
             System.Object result= new DRAROVEL_FilePixel();
             return result;
           }
-          public override System.Object CreateInstance([In] string _path, [In] DRAROVEL_Extent _ext, [In] int _width, [In] int _height) {
+          public virtual System.Object CreateInstance([In] string _path, [In] DRAROVEL_Extent _ext, [In] int _width, [In] int _height) {
             System.Object result= new DRAROVEL_FilePixel(_path, _ext, _width, _height);
             return result;
           }
-          public override System.Object CreateInstance([In] string _path, [In] DRAROVEL_Extent _ext, [In] int _width, [In] int _height, [In] int _compression, [In] int _subformat, [In] int _dpi, [In] DRAROVEL_CSCoordinateSystem _cs) {
+          public virtual System.Object CreateInstance([In] string _path, [In] DRAROVEL_Extent _ext, [In] int _width, [In] int _height, [In] int _compression, [In] int _subformat, [In] int _dpi, [In] DRAROVEL_CSCoordinateSystem _cs) {
             System.Object result= new DRAROVEL_FilePixel(_path, _ext, _width, _height, _compression, _subformat, _dpi, _cs);
             return result;
           }

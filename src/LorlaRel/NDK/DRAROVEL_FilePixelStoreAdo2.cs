@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.InteropServices;
-using Container = Elrevia.Vcl.Units.Container;
 using Classes = Elrevia.Vcl.Units.Classes;
 using Types = Elrevia.Vcl.Units.Types;
 using Elrevia.Vcl;
@@ -65,7 +64,7 @@ public partial class DRAROVEL_FilePixelStoreAdo2 : DRAROVEL_FilePixelStoreAbstra
 		// The cell bytes go to the database as a byte variant, through the same setter the vector
 		// layers use for geometry.
 		_St = Elrevia.Vcl.VariantHelper.op_Implicit(buf);
-		oGisDB.sqlTableSetGeometry(0, _name, Elrevia.Vcl.OleVariantHelper.op_Implicit(_St), null);
+		oGisDB.sqlTableSetGeometry(0, _name, _St, null);
 		// Drops the variant's reference to the buffer once the write call returns.
 		_St = Elrevia.Vcl.Units.Variants.Unassigned();
 	}
@@ -118,6 +117,26 @@ public partial class DRAROVEL_FilePixelStoreAdo2 : DRAROVEL_FilePixelStoreAbstra
 	public DRAROVEL_FilePixelStoreAdo2(string _path, DRAROVEL_Extent _ext, int _width, int _height) :
 		base(_path, _ext, _width, _height)
 	{
+	}
+
+	/// <summary>
+	/// Create an instance of the class for writing a new store.
+	/// </summary>
+	/// <param name="_path">URL to image file</param>
+	/// <param name="_ext">extent of new image in Coordinate System coordinates</param>
+	/// <param name="_width">X dimension in pixels</param>
+	/// <param name="_height">Y dimension in pixels</param>
+	/// <param name="_compression">compression level</param>
+	/// <param name="_subformat">sub-format; for internal formats the jpeg quality, 0 for none</param>
+	/// <param name="_dpi">map resolution in DPI</param>
+	/// <param name="_cs">predefined coordinate system</param>
+	public DRAROVEL_FilePixelStoreAdo2(string _path, DRAROVEL_Extent _ext, int _width, int _height,
+		int _compression, int _subformat, int _dpi, DRAROVEL_CSCoordinateSystem _cs) :
+		base(_path, _ext, _width, _height, _compression, _subformat, _dpi, _cs)
+	{
+		// oGisDB must be created before doCreateForWrite, which works through it.
+		oGisDB = new DRAROVEL_DbAdo( );
+		doCreateForWrite(_path, _ext, _width, _height, _compression, _subformat, _dpi, _cs);
 	}
 
 	/// <summary>

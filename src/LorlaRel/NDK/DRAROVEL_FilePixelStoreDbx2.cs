@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 
 using Elrevia.Delphi;
-using LorlaRel.NDK.Dbx;
 using TSQLConnection = Elrevia.Vcl.TSQLConnection;
 
 namespace LorlaRel.NDK

@@ -24,12 +24,12 @@ namespace LorlaRel.NDK {
         /// </summary>
         [CLSCompliant(false), ComVisible(false)]
         public class
-                    S57FileFactory : DRAROVEL_BaseObjectDisposable.BaseObjectFactory {
+                    S57FileFactory : DRAROVEL_BaseObjectDisposable.DisposableClassInfo {
             public static new S57FileFactory Instance;
             [MethodImpl(MethodImplOptions.NoInlining)]
             public  S57FileFactory(){
                 FInstanceTypeHandle =typeof(DRAROVEL_FileS57).TypeHandle;
-                FClassParent=DRAROVEL_BaseObjectDisposable.BaseObjectFactory.Instance;
+                FClassParent=DRAROVEL_BaseObjectDisposable.DisposableClassInfo.DisposableClassInstance;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             static S57FileFactory(){

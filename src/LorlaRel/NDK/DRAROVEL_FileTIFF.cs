@@ -303,9 +303,9 @@ namespace LorlaRel.NDK
 					while (index != 12);
 					tags.Flags = 12;
 					tagIndex = FindTag(256);
-					global::LorlaRel.NDK.Units.GisFileTIFF.TagRegistry.Entries[tagIndex].Value = (uint)(Width);
+					global::LorlaRel.NDK.Units.GisFileTIFF.ActiveDecoder.Tags[tagIndex].Value = (uint)(Width);
 					tagIndex = FindTag(257);
-					global::LorlaRel.NDK.Units.GisFileTIFF.TagRegistry.Entries[tagIndex].Value = (uint)(Height);
+					global::LorlaRel.NDK.Units.GisFileTIFF.ActiveDecoder.Tags[tagIndex].Value = (uint)(Height);
 					global::Elrevia.Vcl.TPixelFormat format = FPixelFormat;
 					
 					switch (format)
@@ -314,14 +314,14 @@ namespace LorlaRel.NDK
 							pf8bit:
 						{
 							tagIndex = FindTag(258);
-							global::LorlaRel.NDK.Units.GisFileTIFF.TagRegistry.Entries[tagIndex].Count = 1;
-							global::LorlaRel.NDK.Units.GisFileTIFF.TagRegistry.Entries[tagIndex].Value = 8;
+							global::LorlaRel.NDK.Units.GisFileTIFF.ActiveDecoder.Tags[tagIndex].Count = 1;
+							global::LorlaRel.NDK.Units.GisFileTIFF.ActiveDecoder.Tags[tagIndex].Value = 8;
 							// Photometric 3 means palette colour and goes with the ColorMap; 1-bit
 							// images use 1 and have no palette.
 							tagIndex = FindTag(262);
-							global::LorlaRel.NDK.Units.GisFileTIFF.TagRegistry.Entries[tagIndex].Value = 3;
+							global::LorlaRel.NDK.Units.GisFileTIFF.ActiveDecoder.Tags[tagIndex].Value = 3;
 							tagIndex = FindTag(277);
-							global::LorlaRel.NDK.Units.GisFileTIFF.TagRegistry.Entries[tagIndex].Value = 1;
+							global::LorlaRel.NDK.Units.GisFileTIFF.ActiveDecoder.Tags[tagIndex].Value = 1;
 							WritePalette(this, 256);
 							break;
 						}
@@ -330,12 +330,12 @@ namespace LorlaRel.NDK
 							pf4bit:
 						{
 							tagIndex = FindTag(258);
-							global::LorlaRel.NDK.Units.GisFileTIFF.TagRegistry.Entries[tagIndex].Count = 1;
-							global::LorlaRel.NDK.Units.GisFileTIFF.TagRegistry.Entries[tagIndex].Value = 4;
+							global::LorlaRel.NDK.Units.GisFileTIFF.ActiveDecoder.Tags[tagIndex].Count = 1;
+							global::LorlaRel.NDK.Units.GisFileTIFF.ActiveDecoder.Tags[tagIndex].Value = 4;
 							tagIndex = FindTag(262);
-							global::LorlaRel.NDK.Units.GisFileTIFF.TagRegistry.Entries[tagIndex].Value = 3;
+							global::LorlaRel.NDK.Units.GisFileTIFF.ActiveDecoder.Tags[tagIndex].Value = 3;
 							tagIndex = FindTag(277);
-							global::LorlaRel.NDK.Units.GisFileTIFF.TagRegistry.Entries[tagIndex].Value = 1;
+							global::LorlaRel.NDK.Units.GisFileTIFF.ActiveDecoder.Tags[tagIndex].Value = 1;
 							WritePalette(this, 16);
 							break;
 						}
@@ -344,12 +344,12 @@ namespace LorlaRel.NDK
 							pf1bit:
 						{
 							tagIndex = FindTag(258);
-							global::LorlaRel.NDK.Units.GisFileTIFF.TagRegistry.Entries[tagIndex].Count = 1;
-							global::LorlaRel.NDK.Units.GisFileTIFF.TagRegistry.Entries[tagIndex].Value = 1;
+							global::LorlaRel.NDK.Units.GisFileTIFF.ActiveDecoder.Tags[tagIndex].Count = 1;
+							global::LorlaRel.NDK.Units.GisFileTIFF.ActiveDecoder.Tags[tagIndex].Value = 1;
 							tagIndex = FindTag(262);
-							global::LorlaRel.NDK.Units.GisFileTIFF.TagRegistry.Entries[tagIndex].Value = 1;
+							global::LorlaRel.NDK.Units.GisFileTIFF.ActiveDecoder.Tags[tagIndex].Value = 1;
 							tagIndex = FindTag(277);
-							global::LorlaRel.NDK.Units.GisFileTIFF.TagRegistry.Entries[tagIndex].Value = 1;
+							global::LorlaRel.NDK.Units.GisFileTIFF.ActiveDecoder.Tags[tagIndex].Value = 1;
 							break;
 						}
 						
@@ -361,7 +361,7 @@ namespace LorlaRel.NDK
 								// Three 24-bit samples need more values than fit in the entry
 								// itself, so Value points to the three words the constructor wrote
 								// at bitsOffset.
-								global::LorlaRel.NDK.Units.GisFileTIFF.TagRegistry.Entries[tagIndex].Value = bitsOffset;
+								global::LorlaRel.NDK.Units.GisFileTIFF.ActiveDecoder.Tags[tagIndex].Value = bitsOffset;
 							}
 							
 							break;
@@ -372,7 +372,7 @@ namespace LorlaRel.NDK
 					{
 						tagIndex = FindTag(259);
 						// Compression value 5 is LZW.
-						global::LorlaRel.NDK.Units.GisFileTIFF.TagRegistry.Entries[tagIndex].Value = 5;
+						global::LorlaRel.NDK.Units.GisFileTIFF.ActiveDecoder.Tags[tagIndex].Value = 5;
 						
 						if (FPixelFormat == global::Elrevia.Vcl.TPixelFormat.pf24bit)
 						{
@@ -388,19 +388,19 @@ namespace LorlaRel.NDK
 							tagIndex = FindTag(322);
 							tags.Indices[tags.Flags] = tagIndex;
 							tags.Flags = (ushort)(tags.Flags + 1);
-							global::LorlaRel.NDK.Units.GisFileTIFF.TagRegistry.Entries[tagIndex].Value = (uint)(lzwRecord.tileWidth);
+							global::LorlaRel.NDK.Units.GisFileTIFF.ActiveDecoder.Tags[tagIndex].Value = (uint)(lzwRecord.tileWidth);
 							tagIndex = FindTag(323);
 							tags.Indices[tags.Flags] = tagIndex;
 							tags.Flags = (ushort)(tags.Flags + 1);
-							global::LorlaRel.NDK.Units.GisFileTIFF.TagRegistry.Entries[tagIndex].Value = (uint)(lzwRecord.tileLength);
+							global::LorlaRel.NDK.Units.GisFileTIFF.ActiveDecoder.Tags[tagIndex].Value = (uint)(lzwRecord.tileLength);
 							tagIndex = FindTag(324);
 							tags.Indices[tags.Flags] = tagIndex;
 							tags.Flags = (ushort)(tags.Flags + 1);
 							// Each table is written at the current position, after the pixel data.
 							// Value is set to where it starts before writing, and Count to
 							// numberOfTiles.
-							global::LorlaRel.NDK.Units.GisFileTIFF.TagRegistry.Entries[tagIndex].Value = (uint)(fileStream.Position);
-							global::LorlaRel.NDK.Units.GisFileTIFF.TagRegistry.Entries[tagIndex].Count = (uint)(lzwRecord.numberOfTiles);
+							global::LorlaRel.NDK.Units.GisFileTIFF.ActiveDecoder.Tags[tagIndex].Value = (uint)(fileStream.Position);
+							global::LorlaRel.NDK.Units.GisFileTIFF.ActiveDecoder.Tags[tagIndex].Count = (uint)(lzwRecord.numberOfTiles);
 							int firstOffset = 0;
 							uint[] offsets = lzwRecord.tileOffsets;
 							lastOffset = (offsets != null ? offsets.Length : 0) - 1;
@@ -420,8 +420,8 @@ namespace LorlaRel.NDK
 							tagIndex = FindTag(325);
 							tags.Indices[tags.Flags] = tagIndex;
 							tags.Flags = (ushort)(tags.Flags + 1);
-							global::LorlaRel.NDK.Units.GisFileTIFF.TagRegistry.Entries[tagIndex].Value = (uint)(fileStream.Position);
-							global::LorlaRel.NDK.Units.GisFileTIFF.TagRegistry.Entries[tagIndex].Count = (uint)(lzwRecord.numberOfTiles);
+							global::LorlaRel.NDK.Units.GisFileTIFF.ActiveDecoder.Tags[tagIndex].Value = (uint)(fileStream.Position);
+							global::LorlaRel.NDK.Units.GisFileTIFF.ActiveDecoder.Tags[tagIndex].Count = (uint)(lzwRecord.numberOfTiles);
 							int firstCount = 0;
 							uint[] counts = lzwRecord.tileBytes;
 							lastCount = (counts != null ? counts.Length : 0) - 1;
@@ -443,18 +443,18 @@ namespace LorlaRel.NDK
 							tagIndex = FindTag(278);
 							tags.Indices[tags.Flags] = tagIndex;
 							tags.Flags = (ushort)(tags.Flags + 1);
-							global::LorlaRel.NDK.Units.GisFileTIFF.TagRegistry.Entries[tagIndex].Value = (uint)(Height);
+							global::LorlaRel.NDK.Units.GisFileTIFF.ActiveDecoder.Tags[tagIndex].Value = (uint)(Height);
 							tagIndex = FindTag(279);
 							tags.Indices[tags.Flags] = tagIndex;
 							tags.Flags = (ushort)(tags.Flags + 1);
 							// The only slot holds the strip's byte count. The strip starts at
 							// dataOffset because the first compressed row is written directly
 							// after the header.
-							global::LorlaRel.NDK.Units.GisFileTIFF.TagRegistry.Entries[tagIndex].Value = lzwRecord.tileBytes[0];
+							global::LorlaRel.NDK.Units.GisFileTIFF.ActiveDecoder.Tags[tagIndex].Value = lzwRecord.tileBytes[0];
 							tagIndex = FindTag(273);
 							tags.Indices[tags.Flags] = tagIndex;
 							tags.Flags = (ushort)(tags.Flags + 1);
-							global::LorlaRel.NDK.Units.GisFileTIFF.TagRegistry.Entries[tagIndex].Value = dataOffset;
+							global::LorlaRel.NDK.Units.GisFileTIFF.ActiveDecoder.Tags[tagIndex].Value = dataOffset;
 						}
 					}
 					else
@@ -462,27 +462,27 @@ namespace LorlaRel.NDK
 						tagIndex = FindTag(278);
 						tags.Indices[tags.Flags] = tagIndex;
 						tags.Flags = (ushort)(tags.Flags + 1);
-						global::LorlaRel.NDK.Units.GisFileTIFF.TagRegistry.Entries[tagIndex].Value = (uint)(Height);
+						global::LorlaRel.NDK.Units.GisFileTIFF.ActiveDecoder.Tags[tagIndex].Value = (uint)(Height);
 						tagIndex = FindTag(279);
 						tags.Indices[tags.Flags] = tagIndex;
 						tags.Flags = (ushort)(tags.Flags + 1);
 						// Uncompressed data forms one strip of all rows. For example, a 1-bit
 						// image 100 wide and 50 tall has 13 bytes per line, so 650 bytes.
-						global::LorlaRel.NDK.Units.GisFileTIFF.TagRegistry.Entries[tagIndex].Value = (uint)(byteLineWidth * Height);
+						global::LorlaRel.NDK.Units.GisFileTIFF.ActiveDecoder.Tags[tagIndex].Value = (uint)(byteLineWidth * Height);
 						tagIndex = FindTag(273);
 						tags.Indices[tags.Flags] = tagIndex;
 						tags.Flags = (ushort)(tags.Flags + 1);
-						global::LorlaRel.NDK.Units.GisFileTIFF.TagRegistry.Entries[tagIndex].Value = dataOffset;
+						global::LorlaRel.NDK.Units.GisFileTIFF.ActiveDecoder.Tags[tagIndex].Value = dataOffset;
 					}
 					
 					// XResolution, YResolution and Software point back into the header written by
 					// the constructor.
 					tagIndex = FindTag(282);
-					global::LorlaRel.NDK.Units.GisFileTIFF.TagRegistry.Entries[tagIndex].Value = headerEnd;
+					global::LorlaRel.NDK.Units.GisFileTIFF.ActiveDecoder.Tags[tagIndex].Value = headerEnd;
 					tagIndex = FindTag(283);
-					global::LorlaRel.NDK.Units.GisFileTIFF.TagRegistry.Entries[tagIndex].Value = yResolutionOffset;
+					global::LorlaRel.NDK.Units.GisFileTIFF.ActiveDecoder.Tags[tagIndex].Value = yResolutionOffset;
 					tagIndex = FindTag(305);
-					global::LorlaRel.NDK.Units.GisFileTIFF.TagRegistry.Entries[tagIndex].Value = softwareOffset;
+					global::LorlaRel.NDK.Units.GisFileTIFF.ActiveDecoder.Tags[tagIndex].Value = softwareOffset;
 					
 					if (paletteWritten)
 					{
@@ -491,7 +491,7 @@ namespace LorlaRel.NDK
 					}
 					
 					tagIndex = FindTag(34735);
-					global::LorlaRel.NDK.Units.GisFileTIFF.TagRegistry.Entries[tagIndex].Value = (uint)(fileStream.Position);
+					global::LorlaRel.NDK.Units.GisFileTIFF.ActiveDecoder.Tags[tagIndex].Value = (uint)(fileStream.Position);
 					tags.Indices[tags.Flags] = tagIndex;
 					tags.Flags = (ushort)(tags.Flags + 1);
 					// A single record of four 16-bit values is written. Its last field, zero, is
@@ -502,7 +502,7 @@ namespace LorlaRel.NDK
 					geoKey.Value_Offset = 0;
 					global::LorlaRel.NDK.Units.GisFileTIFF.WriteFTG(fileStream, ref geoKey);
 					tagIndex = FindTag(33922);
-					global::LorlaRel.NDK.Units.GisFileTIFF.TagRegistry.Entries[tagIndex].Value = (uint)(fileStream.Position);
+					global::LorlaRel.NDK.Units.GisFileTIFF.ActiveDecoder.Tags[tagIndex].Value = (uint)(fileStream.Position);
 					tags.Indices[tags.Flags] = tagIndex;
 					tags.Flags = (ushort)(tags.Flags + 1);
 					// For example, an extent from X 1000 to 2000 at width 500 gives 2.0 per pixel.
@@ -528,7 +528,7 @@ namespace LorlaRel.NDK
 					value = 0;
 					fileStream.Write(value, 8);
 					tagIndex = FindTag(33550);
-					global::LorlaRel.NDK.Units.GisFileTIFF.TagRegistry.Entries[tagIndex].Value = (uint)(fileStream.Position);
+					global::LorlaRel.NDK.Units.GisFileTIFF.ActiveDecoder.Tags[tagIndex].Value = (uint)(fileStream.Position);
 					tags.Indices[tags.Flags] = tagIndex;
 					tags.Flags = (ushort)(tags.Flags + 1);
 					
@@ -598,7 +598,7 @@ namespace LorlaRel.NDK
 			global::LorlaRel.NDK.Units.GisFileTIFF.ImageIndex = 10;
 			// Resolution is stored as ResolutionValue / ImageIndex, which is Dpi*10/10; 300 dpi is
 			// written as 3000/10.
-			global::LorlaRel.NDK.Units.GisFileTIFF.ResolutionValue = Dpi * global::LorlaRel.NDK.Units.GisFileTIFF.ImageIndex;
+			global::LorlaRel.NDK.Units.GisFileTIFF.TableIndex = Dpi * global::LorlaRel.NDK.Units.GisFileTIFF.ImageIndex;
 			int index;
 			global::Elrevia.Vcl.TPixelFormat format = subFormat.PixelFormat;
 			
@@ -653,10 +653,10 @@ namespace LorlaRel.NDK
 				fileStream = new global::LorlaRel.NDK.DRAROVEL_FileStream(_path, (ushort)(65535));
 				fileStream.Write(global::LorlaRel.NDK.Units.GisFileTIFF.ByteTableA, sizeof(long));
 				headerEnd = (uint)(fileStream.Position);
-				fileStream.Write(global::LorlaRel.NDK.Units.GisFileTIFF.ResolutionValue, 4);
+				fileStream.Write(global::LorlaRel.NDK.Units.GisFileTIFF.TableIndex, 4);
 				fileStream.Write(global::LorlaRel.NDK.Units.GisFileTIFF.ImageIndex, 4);
 				yResolutionOffset = (uint)(fileStream.Position);
-				fileStream.Write(global::LorlaRel.NDK.Units.GisFileTIFF.ResolutionValue, 4);
+				fileStream.Write(global::LorlaRel.NDK.Units.GisFileTIFF.TableIndex, 4);
 				fileStream.Write(global::LorlaRel.NDK.Units.GisFileTIFF.ImageIndex, 4);
 				bitsOffset = (uint)(fileStream.Position);
 				index = 0;
@@ -687,7 +687,7 @@ namespace LorlaRel.NDK
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public override void Write([global::System.Runtime.InteropServices.In()] int _x, [global::System.Runtime.InteropServices.In()] int _y, [global::System.Runtime.InteropServices.In()] global::Elrevia.Vcl.TBitmap _bmp)
 		{
-			global::App.Bitmaps.BitmapHeader row = default(global::App.Bitmaps.BitmapHeader);
+			global::BitmapHeader row = default(global::BitmapHeader);
 			row.Height = _x;
 			
 			// tileBitmap is created once, with the first tile's size and the output pixel format.
@@ -1089,7 +1089,7 @@ namespace LorlaRel.NDK
 			}
 		}
 		/// <summary>
-		/// Runs the static constructor of GisFileTIFF first, so TagRegistry and the header tables
+		/// Runs the static constructor of GisFileTIFF first, so ActiveDecoder and the header tables
 		/// are set before this class uses them.
 		/// </summary>
 		static DRAROVEL_FileTIFF() { System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::LorlaRel.NDK.Units.GisFileTIFF).TypeHandle); }
@@ -1455,7 +1455,7 @@ namespace LorlaRel.NDK
 			index = 0;
 			do
 			{
-				if (global::LorlaRel.NDK.Units.GisFileTIFF.TagRegistry.Entries[index].Tag == tag)
+				if (global::LorlaRel.NDK.Units.GisFileTIFF.ActiveDecoder.Tags[index].Tag == tag)
 				{
 					result = index;
 					break;
@@ -1489,7 +1489,7 @@ namespace LorlaRel.NDK
 					last++;
 					do
 					{
-						if (global::LorlaRel.NDK.Units.GisFileTIFF.TagRegistry.Entries[tags.Indices[index]].Tag > global::LorlaRel.NDK.Units.GisFileTIFF.TagRegistry.Entries[tags.Indices[index + 1]].Tag)
+						if (global::LorlaRel.NDK.Units.GisFileTIFF.ActiveDecoder.Tags[tags.Indices[index]].Tag > global::LorlaRel.NDK.Units.GisFileTIFF.ActiveDecoder.Tags[tags.Indices[index + 1]].Tag)
 						{
 							swap = tags.Indices[index];
 							tags.Indices[index] = tags.Indices[index + 1];
@@ -1522,7 +1522,7 @@ namespace LorlaRel.NDK
 				last++;
 				do
 				{
-					global::LorlaRel.NDK.Units.GisFileTIFF.WriteFT(tiff.fileStream, ref global::LorlaRel.NDK.Units.GisFileTIFF.TagRegistry.Entries[tags.Indices[index]]);
+					global::LorlaRel.NDK.Units.GisFileTIFF.WriteFT(tiff.fileStream, ref global::LorlaRel.NDK.Units.GisFileTIFF.ActiveDecoder.Tags[tags.Indices[index]]);
 					index++;
 				}
 				while (index != last);
@@ -1558,8 +1558,8 @@ namespace LorlaRel.NDK
 				while (index != last);
 			}
 			index = FindTag(320);
-			global::LorlaRel.NDK.Units.GisFileTIFF.TagRegistry.Entries[index].Count = (uint)(3 * colorCount);
-			global::LorlaRel.NDK.Units.GisFileTIFF.TagRegistry.Entries[index].Value = (uint)(tiff.fileStream.Position);
+			global::LorlaRel.NDK.Units.GisFileTIFF.ActiveDecoder.Tags[index].Count = (uint)(3 * colorCount);
+			global::LorlaRel.NDK.Units.GisFileTIFF.ActiveDecoder.Tags[index].Value = (uint)(tiff.fileStream.Position);
 			last = colorCount - 1;
 			index = 0;
 			if (last >= index)
@@ -1606,7 +1606,7 @@ namespace LorlaRel.NDK
 		/// the tile's x here.
 		/// </summary>
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private static void AppendToWorkBitmap([global::System.Runtime.InteropServices.In()] global::LorlaRel.NDK.DRAROVEL_FileTIFF tiff, [global::System.Runtime.InteropServices.In()] ref global::App.Bitmaps.BitmapHeader row)
+		private static void AppendToWorkBitmap([global::System.Runtime.InteropServices.In()] global::LorlaRel.NDK.DRAROVEL_FileTIFF tiff, [global::System.Runtime.InteropServices.In()] ref global::BitmapHeader row)
 		{
 			if (row.Width + row.Height > tiff.FWidth)
 			{

@@ -11,7 +11,7 @@ namespace LorlaRel.NDK
     /// TIFF decoder.
     /// </summary>
     [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisFileTIFF")]
-    public class DRAROVEL_FileTIFFDecoder : DRAROVEL_BaseObjectDisposable
+    public partial class DRAROVEL_FileTIFFDecoder : DRAROVEL_BaseObjectDisposable
     {
         #region Decode variables
 
@@ -1285,7 +1285,7 @@ namespace LorlaRel.NDK
 
             do
             {
-                ZlibDecompressor.Read(ref State.LineBuffer[0], (int)State.RowBytes);
+                ZlibDecompressor.Read(ref State.LineBuffer, 0, (int)State.RowBytes);
                 State.CurStripLine = State.CurStripLine + 1;
 
             } while (State.CurStripLine != _stripline);

@@ -148,7 +148,7 @@ namespace LorlaRel.NDK {
         {
             // This stays Unassigned, not an empty string, when the node is null or has no such
             // attribute.
-            object result = Elrevia.Vcl.OleVariantHelper.op_Implicit(Elrevia.Vcl.Units.Variants.Unassigned());
+            object result = Elrevia.Vcl.Units.Variants.Unassigned();
             IXMLNode n;
 
             if (_node != null) {
@@ -334,9 +334,8 @@ namespace LorlaRel.NDK {
               // getAttributeValue gives Unassigned when the attribute is missing; VarToString
               // turns the result into a string.
               version = LorlaRel.NDK.Units.GisDefs.VarToString(
-                Elrevia.Vcl.OleVariantHelper.op_Implicit(
-                  getAttributeValue(cias, Strings.ResourceStrings.ResolveString(
-                    585556))));
+                getAttributeValue(cias, Strings.ResourceStrings.ResolveString(
+                    585556)));
 
               instxns = cias.ChildNodes.FindNode(Strings.ResourceStrings.ResolveString(
                 585574));
@@ -753,7 +752,7 @@ namespace LorlaRel.NDK {
          )
         {
           // predefinedLayers must exist before Load, since getCapabilities assigns into it.
-          xmlDocument = new XmlDocuments2.StreamXmlDocument(null);
+          xmlDocument = new XmlDocuments2.StreamXmlDocument((System.ComponentModel.Component)null);
           layers = new Elrevia.Vcl.TObjectList();
           allLayers = new Elrevia.Vcl.TStringList();
           allLayersTitles = new Elrevia.Vcl.TStringList();
@@ -813,6 +812,11 @@ namespace LorlaRel.NDK {
           paramsAdd = LorlaRel.NDK.Units.GisDefs.URLGetParameters(
             Strings.ResourceStrings.ResolveString(586222) + _pair.Key
           );
+          // Both lists are joined back as URL queries, so their items are separated by '&'.
+          paramsOrg.Delimiter = '&';
+          paramsOrg.StrictDelimiter = true;
+          paramsAdd.Delimiter = '&';
+          paramsAdd.StrictDelimiter = true;
 
           // Each entry of paramsAdd is looked up by name in paramsOrg and the match is removed, so
           // a parameter given in Key replaces the one already in the URL.
@@ -842,6 +846,42 @@ namespace LorlaRel.NDK {
                 paramsAdd = 
                 disposableObject2 as Elrevia.Vcl.TStringList;
           }
+        }
+
+        /// <summary>
+        /// Builds a request URL: the parameters of _params are added to the query of _url, and
+        /// any parameter of _url with the same name is dropped (see mergeUrlParameters).
+        /// </summary>
+        /// <param name="_params">
+        /// request parameters, like SERVICE=WFS&amp;REQUEST=GetCapabilities
+        /// </param>
+        /// <param name="_url">
+        /// server URL, with or without a query
+        /// </param>
+        /// <returns>
+        /// request URL
+        /// </returns>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static string formUrl(
+             [System.Runtime.InteropServices.InAttribute()] string _params,
+             [System.Runtime.InteropServices.InAttribute()] string _url
+         )
+        {
+          Gis.StringPairs.StringPair pair;
+          string result;
+
+          pair.Key = _params;
+          pair.Value = _url;
+          mergeUrlParameters(ref pair);
+
+          result = pair.Value;
+          if (0 == Elrevia.Delphi.Units.System.CompareStrings(pair.Key, ""))
+            return result;
+          if (result == null || result.IndexOf('?') < 0)
+            result += "?";
+          else if (!result.EndsWith("?") && !result.EndsWith("&"))
+            result += "&";
+          return result + pair.Key;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -408,9 +408,9 @@ namespace LorlaRel.NDK {
 			{
 				if (service.RootLayer != null)
 				{
-					if (service.RootLayer.SrsList.Count > 0)
+					if (service.RootLayer.Tags.Count > 0)
 					{
-						result = (Backend as WmsService).RootLayer.SrsList.get_Strings(0);
+						result = (Backend as WmsService).RootLayer.Tags.get_Strings(0);
 					}
 				}
 				else

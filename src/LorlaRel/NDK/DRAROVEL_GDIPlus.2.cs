@@ -901,7 +901,7 @@ namespace LorlaRel.NDK
                     Locals.Canvas.Handle = (IntPtr)((int)(IntPtr)this.Handle);
                     // The rotation is started before drawing, and EndRotation runs in a finally
                     // block so the device state is restored even if StretchDraw throws.
-                    this.BeginRotation(ref Locals);
+                    BeginRotation(ref Locals);
                     try
                     {
                         // The canvas is locked only for the draw call and unlocked in a finally
@@ -918,7 +918,7 @@ namespace LorlaRel.NDK
                     }
                     finally
                     {
-                        this.EndRotation(ref Locals);
+                        EndRotation(ref Locals);
                     }
                 }
                 finally

@@ -267,7 +267,7 @@ namespace LorlaRel.NDK
           Rectangle r;
           if ( CanvasGraphics != null )
           {
-             r = Rectangle.Ceiling(Graphics.ClipBounds);
+             r = System.Drawing.Rectangle.Ceiling(Graphics.ClipBounds);
              _rect.Left = r.Left;
              _rect.Top = r.Top ;
              _rect.Right  = r.Left + r.Width ;
@@ -782,7 +782,7 @@ namespace LorlaRel.NDK
             (_device as DRAROVEL_GDIPlus).SetSelectionState(
                                      SelectionState.IsSolid,
                                      SelectionState.Color,
-                                     SelectionState.Pattern,
+                                     SelectionState.PenStyle,
                                      SelectionState.Width,
                                      SelectionState.Style,
                                      SelectionState.Hatch,

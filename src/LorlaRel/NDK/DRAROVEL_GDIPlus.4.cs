@@ -7,7 +7,6 @@ using System.Drawing.Drawing2D;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Drawing.Text;
-using sf = LorlaRel.NDK.Units.GisFunctions;
 using sd = LorlaRel.NDK.Units.GisDefs;
 using sg = LorlaRel.NDK.Units.GisGDI;
 
@@ -15,13 +14,11 @@ using LorlaRel.NDK.Units;
 using Elrevia.Vcl.Units;
 using Elrevia.Vcl;
 using Elrevia.Delphi;
-using LorlaRel.RTL;
 using Interop;
 using PenStyles;
 using HandleSetModels;
 using LogBrushModels;
 using App.PenValues;
-using ZvM6Q7VcW6Qk5XEmmfY;
 
 /// <summary>
 /// GDI Plus graphics object.

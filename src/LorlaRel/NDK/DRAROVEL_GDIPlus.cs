@@ -8,6 +8,8 @@ using System.Runtime.CompilerServices;
 using Elrevia.Delphi;
 using Elrevia.Vcl;
 using Elrevia.Vcl.Units;
+using Graphics = System.Drawing.Graphics;
+using Math = System.Math;
 
 using LorlaRel.NDK.Units;
 
@@ -358,7 +360,7 @@ namespace LorlaRel.NDK
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal DashStyle ToDashStyle(DRAROVEL_PenStyle _penStyle)
 		{
-			if (_penStyle == DRAROVEL_PenStyle.Solid)      return DashStyle.Solid;
+			if (_penStyle == DRAROVEL_PenStyle.gisPsSolid)      return DashStyle.Solid;
 
 			return DashStyle.Solid;
 		}
@@ -536,7 +538,7 @@ namespace LorlaRel.NDK
 			{
 				// An all-zero clip box from the Graphics falls back to the cached ClipBounds set
 				// by InitMetafile or InitBitmap.
-				RgnBox = Rectangle.Ceiling(Graphics.ClipBounds);
+				RgnBox = System.Drawing.Rectangle.Ceiling(Graphics.ClipBounds);
                 if (RgnBox.Left == 0 && RgnBox.Right == 0 && RgnBox.Top == 0 && RgnBox.Bottom == 0)
 					Result = ClipBounds;
 				else

@@ -1090,7 +1090,7 @@ namespace LorlaRel.NDK {
                     }
 
                     if (data.SourceLayer != null && data.SourceLayer is DRAROVEL_LayerVector) {
-                        data.VectorLayer = (DRAROVEL_LayerVector)data.SourceLayer;
+                        data.TargetLayer = (DRAROVEL_LayerVector)data.SourceLayer;
                         data.Hint = string.Concat(new string[] { data.Options.FillRed, Strings.ResourceStrings.ResolveString(580296), data.Options.FillGreen, Strings.ResourceStrings.ResolveString(580302), data.Options.FillBlue });
                         data.Color = GisParams.ParamColor(data.Hint, Elrevia.Vcl.TColor.clRed);
                         DRAROVEL_ShapeType shapeType = data.Options.ShapeType;
@@ -1100,47 +1100,47 @@ namespace LorlaRel.NDK {
                                 // to 0. Other widths are rounded half to even and negated: "2.6"
                                 // gives -3, "2.5" gives -2, and "0" gives 0.
                                 if (GisDefs.DotStrToFloat(data.Options.LineWidth) > 0f && GisDefs.DotStrToFloat(data.Options.LineWidth) < 1f) {
-                                    data.VectorLayer.Params.Line.Width = -1;
+                                    data.TargetLayer.Params.Line.Width = -1;
                                 }
                                 else {
-                                    data.VectorLayer.Params.Line.Width = (int)(-(long)System.Math.Round(GisDefs.DotStrToFloat(data.Options.LineWidth)));
+                                    data.TargetLayer.Params.Line.Width = (int)(-(long)System.Math.Round(GisDefs.DotStrToFloat(data.Options.LineWidth)));
                                 }
                             }
 
-                            data.VectorLayer.Params.Line.Color = GisDefs.ConvertColor(data.Color);
-                            data.VectorLayer.Params.Line.ShowLegend = true;
+                            data.TargetLayer.Params.Line.Color = GisDefs.ConvertColor(data.Color);
+                            data.TargetLayer.Params.Line.ShowLegend = true;
                         }
                         else if (shapeType == DRAROVEL_ShapeType.gisShapeTypePoint) {
-                            data.VectorLayer.Params.Marker.Color = GisDefs.ConvertColor(data.Color);
-                            data.VectorLayer.Params.Marker.ShowLegend = true;
+                            data.TargetLayer.Params.Marker.Color = GisDefs.ConvertColor(data.Color);
+                            data.TargetLayer.Params.Marker.ShowLegend = true;
                         }
                         else if (shapeType == DRAROVEL_ShapeType.gisShapeTypePolygon) {
                             if (Elrevia.Delphi.Units.System.CompareStrings(data.Options.FillMode, "") == 0) {
-                                data.VectorLayer.Params.Area.Pattern = DRAROVEL_BrushStyle.gisBsClear;
+                                data.TargetLayer.Params.Area.Pattern = DRAROVEL_BrushStyle.gisBsClear;
                             }
 
                             if (Elrevia.Delphi.Units.System.CompareStrings(data.Options.FillMode, Strings.ResourceStrings.ResolveString(580308)) == 0) {
-                                data.VectorLayer.Params.Area.Color = GisDefs.ConvertColor(data.Color);
+                                data.TargetLayer.Params.Area.Color = GisDefs.ConvertColor(data.Color);
                             }
 
                             if (Elrevia.Delphi.Units.System.CompareStrings(data.Options.FillMode, Strings.ResourceStrings.ResolveString(580320)) == 0) {
-                                data.VectorLayer.Params.Area.Color = GisDefs.ConvertColor(data.Color);
-                                data.VectorLayer.Params.Area.Pattern = DRAROVEL_BrushStyle.gisBsDiagCross;
+                                data.TargetLayer.Params.Area.Color = GisDefs.ConvertColor(data.Color);
+                                data.TargetLayer.Params.Area.Pattern = DRAROVEL_BrushStyle.gisBsDiagCross;
                             }
 
-                            data.VectorLayer.Params.Area.ShowLegend = true;
+                            data.TargetLayer.Params.Area.ShowLegend = true;
                         }
 
                         data.Hint = string.Concat(new string[] { data.Options.OutlineRed, Strings.ResourceStrings.ResolveString(580332), data.Options.OutlineGreen, Strings.ResourceStrings.ResolveString(580338), data.Options.OutlineBlue });
                         data.Color = GisParams.ParamColor(data.Hint, Elrevia.Vcl.TColor.clRed);
                         if (data.Options.ShapeType == DRAROVEL_ShapeType.gisShapeTypePolygon) {
-                            data.VectorLayer.Params.Area.OutlineColor = GisDefs.ConvertColor(data.Color);
+                            data.TargetLayer.Params.Area.OutlineColor = GisDefs.ConvertColor(data.Color);
                             if (Elrevia.Delphi.Units.System.CompareStrings(data.Options.OutlineWidth, "") != 0) {
                                 if (GisDefs.DotStrToFloat(data.Options.OutlineWidth) > 0f && GisDefs.DotStrToFloat(data.Options.OutlineWidth) < 1f) {
-                                    data.VectorLayer.Params.Area.OutlineWidth = -1;
+                                    data.TargetLayer.Params.Area.OutlineWidth = -1;
                                 }
                                 else {
-                                    data.VectorLayer.Params.Area.OutlineWidth = (int)(-(long)System.Math.Round(GisDefs.DotStrToFloat(data.Options.OutlineWidth)));
+                                    data.TargetLayer.Params.Area.OutlineWidth = (int)(-(long)System.Math.Round(GisDefs.DotStrToFloat(data.Options.OutlineWidth)));
                                 }
                             }
 
@@ -1149,8 +1149,8 @@ namespace LorlaRel.NDK {
                         // This applies to any shape type whenever a marker size was read. The size
                         // is rounded half to even and negated.
                         if (Elrevia.Delphi.Units.System.CompareStrings(data.Options.MarkerSize, "") != 0) {
-                            data.VectorLayer.Params.Marker.Style = DRAROVEL_MarkerStyle.gisMarkerStyleCircle;
-                            data.VectorLayer.Params.Marker.Size = (int)(-(long)System.Math.Round(GisDefs.DotStrToFloat(data.Options.MarkerSize)));
+                            data.TargetLayer.Params.Marker.Style = DRAROVEL_MarkerStyle.gisMarkerStyleCircle;
+                            data.TargetLayer.Params.Marker.Size = (int)(-(long)System.Math.Round(GisDefs.DotStrToFloat(data.Options.MarkerSize)));
                         }
 
                     }

@@ -564,7 +564,7 @@ public class DRAROVEL_LayerADF : LorlaRel.NDK.DRAROVEL_LayerPixel
     System.Int32 column = _tileIdx % TilesAcross;
     System.Int32 tileRight;
     DelphiInterop4.DelphiObject tile = tiles[column] as DelphiInterop4.DelphiObject;
-    if (!tile.PdkNucor9 || tile.Height != _tileIdx)
+    if (!tile.Flag || tile.Height != _tileIdx)
     {
       tile.Height = _tileIdx;
       tileRight = (column + 1) * TileWidth;
@@ -637,10 +637,10 @@ public class DRAROVEL_LayerADF : LorlaRel.NDK.DRAROVEL_LayerPixel
           if (LorlaRel.NDK.Units.GisLayerADF.FillPattern[slot] == 51)
           {
             LorlaRel.NDK.Units.GisLayerADF.FillPattern[slot] = tile.Compression;
-            LorlaRel.NDK.Units.GisLayerADF.SKX0eVIAX[slot] = 1;
+            LorlaRel.NDK.Units.GisLayerADF.FillValues[slot] = 1;
           }
           else
-            LorlaRel.NDK.Units.GisLayerADF.SKX0eVIAX[slot]++;
+            LorlaRel.NDK.Units.GisLayerADF.FillValues[slot]++;
         }
         fileStream.Read(ref baseSize, 1);
         if (baseSize == 127)
@@ -672,7 +672,7 @@ public class DRAROVEL_LayerADF : LorlaRel.NDK.DRAROVEL_LayerPixel
         }
         tile.StripInfos[0].StripByteCounts -= 2 + (System.Int64)baseSize;
         tile.StripInfos[0].StripOffsets += 4 + (System.Int64)baseSize;
-        tile.PdkNucor9 = true;
+        tile.Flag = true;
         if (tile.Compression == 255)
           initDecoder(_tileIdx);
       }
@@ -680,7 +680,7 @@ public class DRAROVEL_LayerADF : LorlaRel.NDK.DRAROVEL_LayerPixel
       {
         tile.State = new Callbacks.ArrayFillCallback(this.getFloatLine);
         tile.StripInfos[0].StripOffsets += 2;
-        tile.PdkNucor9 = true;
+        tile.Flag = true;
       }
     }
   }

@@ -687,7 +687,7 @@ namespace LorlaRel.NDK
 					a.IgnoreShapeParams = IgnoreShapeParams;
 					a.ParentLayer = this;
 					SubLayers.Add( a);
-					RegisterSubLayer( a );
+					AddDefaultFields( a );
 					b ++;
 				}
 				while ( ! ( b == c ) );

@@ -404,14 +404,14 @@ namespace LorlaRel.NDK
     /// Class info.
     [CLSCompliant(false)]
     [ComVisible(false)]
-    public class GdalLayerDescriptor : DRAROVEL_LayerPixel.LayerPixelClassBase
+    public class GdalLayerDescriptor : DRAROVEL_LayerPixel.PixelLayerFactory
     {
       public static GdalLayerDescriptor Instance;
 
       public GdalLayerDescriptor()
       {
         FInstanceTypeHandle = typeof(DRAROVEL_LayerGDAL).TypeHandle;
-        FClassParent = DRAROVEL_LayerPixel.LayerPixelClassBase.eci;
+        FClassParent = DRAROVEL_LayerPixel.PixelLayerFactory.Instance382;
       }
 
       static GdalLayerDescriptor()

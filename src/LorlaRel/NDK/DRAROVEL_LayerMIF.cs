@@ -3,7 +3,6 @@ using Elrevia.Delphi;
 using Elrevia.Vcl.Units;
 using ResourceStrings = Strings.ResourceStrings ;
 using NativeMethods = Interop.NativeMethods ;
-using TokenSource = XrXH0UV7TVj4D5JMHnF.TokenSource ;
 using ShapeStreams = App.Streams2.ShapeStreams ;
 using QualifierHolder = App.Qualifiers.QualifierHolder ;
 using TitleHolder = Labels.TitleHolder ;
@@ -11,6 +10,7 @@ using TitleHolder = Labels.TitleHolder ;
 namespace LorlaRel.NDK
 {
 	using LorlaRel.NDK.Units ;
+	using Math = System.Math;
 
     /// <summary>
     /// Class for Mapinfo MIF/MID layers.

@@ -76,7 +76,7 @@ namespace LorlaRel.NDK
 		/// <summary>
 		/// Loads the native library once per process and resolves its entry points into static
 		/// fields shared by all layers. A failed load, or a missing entry other than
-		/// ImageWidthPointer and urXtbeXmH, ends in an EGIS_Exception with GIS_RS_ERR_FILEREAD.
+		/// ImageWidthPointer and ImageHeightPointer, ends in an EGIS_Exception with GIS_RS_ERR_FILEREAD.
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
 		internal void LoadNativeLibrary(
@@ -85,45 +85,45 @@ namespace LorlaRel.NDK
 			// The load runs only while fxurY5ks4 is zero. After a successful load, later calls
 			// skip both the load and the entry checks. Dispose sets it back to zero when the last
 			// layer goes.
-			if ( LorlaRel.NDK.Units.GisLayerMrSID.fxurY5ks4 == System.IntPtr.Zero )
+			if ( LorlaRel.NDK.Units.GisLayerMrSID.LibraryHandle == System.IntPtr.Zero )
 			{
-				LorlaRel.NDK.Units.GisLayerMrSID.fxurY5ks4 = LorlaRel.NDK.Units.GisDefs.LoadLibraryWithinHinstance(
+				LorlaRel.NDK.Units.GisLayerMrSID.LibraryHandle = LorlaRel.NDK.Units.GisDefs.LoadLibraryWithinHinstance(
 																Strings.ResourceStrings.ResolveString(394584));
 				try
 				{
-					if ( LorlaRel.NDK.Units.GisLayerMrSID.fxurY5ks4 == System.IntPtr.Zero )
+					if ( LorlaRel.NDK.Units.GisLayerMrSID.LibraryHandle == System.IntPtr.Zero )
 					{
-						LorlaRel.NDK.Units.GisLayerMrSID.bar0DW04Q = 0;
+						LorlaRel.NDK.Units.GisLayerMrSID.LoadCount = 0;
 						// Abort raises a silent exception, which the catch below turns into the
 						// EGIS_Exception.
 						Elrevia.Vcl.Units.SysUtils.Abort();
 					}
 
-					LorlaRel.NDK.Units.GisLayerMrSID.ImageWidthPointer = Interop.NativeMethods.GetProcAddress(LorlaRel.NDK.Units.GisLayerMrSID.fxurY5ks4, Strings.ResourceStrings.ResolveString(394614));
-					LorlaRel.NDK.Units.GisLayerMrSID.NumBandsPointer = Interop.NativeMethods.GetProcAddress(LorlaRel.NDK.Units.GisLayerMrSID.fxurY5ks4, Strings.ResourceStrings.ResolveString(394646));
-					LorlaRel.NDK.Units.GisLayerMrSID.ImageOriginYPointer = Interop.NativeMethods.GetProcAddress(LorlaRel.NDK.Units.GisLayerMrSID.fxurY5ks4, Strings.ResourceStrings.ResolveString(394682));
-					LorlaRel.NDK.Units.GisLayerMrSID.SetZoomPointer = Interop.NativeMethods.GetProcAddress(LorlaRel.NDK.Units.GisLayerMrSID.fxurY5ks4, Strings.ResourceStrings.ResolveString(394722));
-					LorlaRel.NDK.Units.GisLayerMrSID.LoadStripPointer = Interop.NativeMethods.GetProcAddress(LorlaRel.NDK.Units.GisLayerMrSID.fxurY5ks4, Strings.ResourceStrings.ResolveString(394762));
-					LorlaRel.NDK.Units.GisLayerMrSID.SetBufferPointer = Interop.NativeMethods.GetProcAddress(LorlaRel.NDK.Units.GisLayerMrSID.fxurY5ks4, Strings.ResourceStrings.ResolveString(394808));
-					LorlaRel.NDK.Units.GisLayerMrSID.DataTypePointer = Interop.NativeMethods.GetProcAddress(LorlaRel.NDK.Units.GisLayerMrSID.fxurY5ks4, Strings.ResourceStrings.ResolveString(394854));
-					LorlaRel.NDK.Units.GisLayerMrSID.ColorSpacePointer = Interop.NativeMethods.GetProcAddress(LorlaRel.NDK.Units.GisLayerMrSID.fxurY5ks4, Strings.ResourceStrings.ResolveString(394898));
-					LorlaRel.NDK.Units.GisLayerMrSID.ImageResXPointer = Interop.NativeMethods.GetProcAddress(LorlaRel.NDK.Units.GisLayerMrSID.fxurY5ks4, Strings.ResourceStrings.ResolveString(394940));
-					LorlaRel.NDK.Units.GisLayerMrSID.ImageResYPointer = Interop.NativeMethods.GetProcAddress(LorlaRel.NDK.Units.GisLayerMrSID.fxurY5ks4, Strings.ResourceStrings.ResolveString(394978));
-					LorlaRel.NDK.Units.GisLayerMrSID.ImageOriginXPointer = Interop.NativeMethods.GetProcAddress(LorlaRel.NDK.Units.GisLayerMrSID.fxurY5ks4, Strings.ResourceStrings.ResolveString(395016));
-					LorlaRel.NDK.Units.GisLayerMrSID.MaxZoomLevelPointer = Interop.NativeMethods.GetProcAddress(LorlaRel.NDK.Units.GisLayerMrSID.fxurY5ks4, Strings.ResourceStrings.ResolveString(395058));
-					LorlaRel.NDK.Units.GisLayerMrSID.SetBandsPointer = Interop.NativeMethods.GetProcAddress(LorlaRel.NDK.Units.GisLayerMrSID.fxurY5ks4, Strings.ResourceStrings.ResolveString(395098));
-					LorlaRel.NDK.Units.GisLayerMrSID.SetGridBandPointer = Interop.NativeMethods.GetProcAddress(LorlaRel.NDK.Units.GisLayerMrSID.fxurY5ks4, Strings.ResourceStrings.ResolveString(395134));
-					LorlaRel.NDK.Units.GisLayerMrSID.MaxValuePointer = Interop.NativeMethods.GetProcAddress(LorlaRel.NDK.Units.GisLayerMrSID.fxurY5ks4, Strings.ResourceStrings.ResolveString(395178));
-					LorlaRel.NDK.Units.GisLayerMrSID.MinValuePointer = Interop.NativeMethods.GetProcAddress(LorlaRel.NDK.Units.GisLayerMrSID.fxurY5ks4, Strings.ResourceStrings.ResolveString(395218));
-					LorlaRel.NDK.Units.GisLayerMrSID.InitPointer = Interop.NativeMethods.GetProcAddress(LorlaRel.NDK.Units.GisLayerMrSID.fxurY5ks4, Strings.ResourceStrings.ResolveString(395256));
-					LorlaRel.NDK.Units.GisLayerMrSID.NoDataValuePointer = Interop.NativeMethods.GetProcAddress(LorlaRel.NDK.Units.GisLayerMrSID.fxurY5ks4, Strings.ResourceStrings.ResolveString(395300));
-					LorlaRel.NDK.Units.GisLayerMrSID.GetMetadataPointer = Interop.NativeMethods.GetProcAddress(LorlaRel.NDK.Units.GisLayerMrSID.fxurY5ks4, Strings.ResourceStrings.ResolveString(395346));
-					LorlaRel.NDK.Units.GisLayerMrSID.FreePointer = Interop.NativeMethods.GetProcAddress(LorlaRel.NDK.Units.GisLayerMrSID.fxurY5ks4, Strings.ResourceStrings.ResolveString(395384));
-					LorlaRel.NDK.Units.GisLayerMrSID.GetVersionPointer = Interop.NativeMethods.GetProcAddress(LorlaRel.NDK.Units.GisLayerMrSID.fxurY5ks4, Strings.ResourceStrings.ResolveString(395422));
-					LorlaRel.NDK.Units.GisLayerMrSID.SetUpPointer = Interop.NativeMethods.GetProcAddress(LorlaRel.NDK.Units.GisLayerMrSID.fxurY5ks4, Strings.ResourceStrings.ResolveString(395466));
-					LorlaRel.NDK.Units.GisLayerMrSID.urXtbeXmH = Interop.NativeMethods.GetProcAddress(LorlaRel.NDK.Units.GisLayerMrSID.fxurY5ks4, Strings.ResourceStrings.ResolveString(395502));
+					LorlaRel.NDK.Units.GisLayerMrSID.ImageWidthPointer = Interop.NativeMethods.GetProcAddress(LorlaRel.NDK.Units.GisLayerMrSID.LibraryHandle, Strings.ResourceStrings.ResolveString(394614));
+					LorlaRel.NDK.Units.GisLayerMrSID.NumBandsPointer = Interop.NativeMethods.GetProcAddress(LorlaRel.NDK.Units.GisLayerMrSID.LibraryHandle, Strings.ResourceStrings.ResolveString(394646));
+					LorlaRel.NDK.Units.GisLayerMrSID.ImageOriginYPointer = Interop.NativeMethods.GetProcAddress(LorlaRel.NDK.Units.GisLayerMrSID.LibraryHandle, Strings.ResourceStrings.ResolveString(394682));
+					LorlaRel.NDK.Units.GisLayerMrSID.SetZoomPointer = Interop.NativeMethods.GetProcAddress(LorlaRel.NDK.Units.GisLayerMrSID.LibraryHandle, Strings.ResourceStrings.ResolveString(394722));
+					LorlaRel.NDK.Units.GisLayerMrSID.LoadStripPointer = Interop.NativeMethods.GetProcAddress(LorlaRel.NDK.Units.GisLayerMrSID.LibraryHandle, Strings.ResourceStrings.ResolveString(394762));
+					LorlaRel.NDK.Units.GisLayerMrSID.SetBufferPointer = Interop.NativeMethods.GetProcAddress(LorlaRel.NDK.Units.GisLayerMrSID.LibraryHandle, Strings.ResourceStrings.ResolveString(394808));
+					LorlaRel.NDK.Units.GisLayerMrSID.DataTypePointer = Interop.NativeMethods.GetProcAddress(LorlaRel.NDK.Units.GisLayerMrSID.LibraryHandle, Strings.ResourceStrings.ResolveString(394854));
+					LorlaRel.NDK.Units.GisLayerMrSID.ColorSpacePointer = Interop.NativeMethods.GetProcAddress(LorlaRel.NDK.Units.GisLayerMrSID.LibraryHandle, Strings.ResourceStrings.ResolveString(394898));
+					LorlaRel.NDK.Units.GisLayerMrSID.ImageResXPointer = Interop.NativeMethods.GetProcAddress(LorlaRel.NDK.Units.GisLayerMrSID.LibraryHandle, Strings.ResourceStrings.ResolveString(394940));
+					LorlaRel.NDK.Units.GisLayerMrSID.ImageResYPointer = Interop.NativeMethods.GetProcAddress(LorlaRel.NDK.Units.GisLayerMrSID.LibraryHandle, Strings.ResourceStrings.ResolveString(394978));
+					LorlaRel.NDK.Units.GisLayerMrSID.ImageOriginXPointer = Interop.NativeMethods.GetProcAddress(LorlaRel.NDK.Units.GisLayerMrSID.LibraryHandle, Strings.ResourceStrings.ResolveString(395016));
+					LorlaRel.NDK.Units.GisLayerMrSID.MaxZoomLevelPointer = Interop.NativeMethods.GetProcAddress(LorlaRel.NDK.Units.GisLayerMrSID.LibraryHandle, Strings.ResourceStrings.ResolveString(395058));
+					LorlaRel.NDK.Units.GisLayerMrSID.SetBandsPointer = Interop.NativeMethods.GetProcAddress(LorlaRel.NDK.Units.GisLayerMrSID.LibraryHandle, Strings.ResourceStrings.ResolveString(395098));
+					LorlaRel.NDK.Units.GisLayerMrSID.SetGridBandPointer = Interop.NativeMethods.GetProcAddress(LorlaRel.NDK.Units.GisLayerMrSID.LibraryHandle, Strings.ResourceStrings.ResolveString(395134));
+					LorlaRel.NDK.Units.GisLayerMrSID.MaxValuePointer = Interop.NativeMethods.GetProcAddress(LorlaRel.NDK.Units.GisLayerMrSID.LibraryHandle, Strings.ResourceStrings.ResolveString(395178));
+					LorlaRel.NDK.Units.GisLayerMrSID.MinValuePointer = Interop.NativeMethods.GetProcAddress(LorlaRel.NDK.Units.GisLayerMrSID.LibraryHandle, Strings.ResourceStrings.ResolveString(395218));
+					LorlaRel.NDK.Units.GisLayerMrSID.InitPointer = Interop.NativeMethods.GetProcAddress(LorlaRel.NDK.Units.GisLayerMrSID.LibraryHandle, Strings.ResourceStrings.ResolveString(395256));
+					LorlaRel.NDK.Units.GisLayerMrSID.NoDataValuePointer = Interop.NativeMethods.GetProcAddress(LorlaRel.NDK.Units.GisLayerMrSID.LibraryHandle, Strings.ResourceStrings.ResolveString(395300));
+					LorlaRel.NDK.Units.GisLayerMrSID.GetMetadataPointer = Interop.NativeMethods.GetProcAddress(LorlaRel.NDK.Units.GisLayerMrSID.LibraryHandle, Strings.ResourceStrings.ResolveString(395346));
+					LorlaRel.NDK.Units.GisLayerMrSID.FreePointer = Interop.NativeMethods.GetProcAddress(LorlaRel.NDK.Units.GisLayerMrSID.LibraryHandle, Strings.ResourceStrings.ResolveString(395384));
+					LorlaRel.NDK.Units.GisLayerMrSID.GetVersionPointer = Interop.NativeMethods.GetProcAddress(LorlaRel.NDK.Units.GisLayerMrSID.LibraryHandle, Strings.ResourceStrings.ResolveString(395422));
+					LorlaRel.NDK.Units.GisLayerMrSID.SetUpPointer = Interop.NativeMethods.GetProcAddress(LorlaRel.NDK.Units.GisLayerMrSID.LibraryHandle, Strings.ResourceStrings.ResolveString(395466));
+					LorlaRel.NDK.Units.GisLayerMrSID.ImageHeightPointer = Interop.NativeMethods.GetProcAddress(LorlaRel.NDK.Units.GisLayerMrSID.LibraryHandle, Strings.ResourceStrings.ResolveString(395502));
 
-					// ImageWidthPointer and urXtbeXmH are left out of this check. OpenImage tests
+					// ImageWidthPointer and ImageHeightPointer are left out of this check. OpenImage tests
 					// both before use.
 					if ( ( LorlaRel.NDK.Units.GisLayerMrSID.NumBandsPointer == System.IntPtr.Zero )
 					  || ( LorlaRel.NDK.Units.GisLayerMrSID.ImageOriginYPointer == System.IntPtr.Zero )
@@ -180,10 +180,10 @@ namespace LorlaRel.NDK
 														   Strings.ResourceStrings.ResolveString(395594),
 														   0  ) ;
 
-			if ( LorlaRel.NDK.Units.GisLayerMrSID.urXtbeXmH != System.IntPtr.Zero )
+			if ( LorlaRel.NDK.Units.GisLayerMrSID.ImageHeightPointer != System.IntPtr.Zero )
 			{
 				// The library must report exactly version 9100. Any other value, or an unresolved
-				// urXtbeXmH, rejects the file as a bad format.
+				// ImageHeightPointer, rejects the file as a bad format.
 				if ( LorlaRel.NDK.Units.GisLayerMrSID.fnGetVersion(  ) != 9100 )
 					throw new LorlaRel.NDK.EGIS_Exception( LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEBADFORMAT,
 														   Strings.ResourceStrings.ResolveString(395624),
@@ -1502,7 +1502,7 @@ namespace LorlaRel.NDK
 		public override void Dormant(
 		)
 		{
-			if ( LorlaRel.NDK.Units.GisLayerMrSID.fxurY5ks4 != System.IntPtr.Zero )
+			if ( LorlaRel.NDK.Units.GisLayerMrSID.LibraryHandle != System.IntPtr.Zero )
 			{
 				if ( ImageHandle != 0 )
 					LorlaRel.NDK.Units.GisLayerMrSID.fnFree(ImageHandle);
@@ -1550,14 +1550,14 @@ namespace LorlaRel.NDK
 		}
 
 		/// <summary>
-		/// Each instance raises bar0DW04Q, and Dispose lowers it and unloads the library at 0. The
+		/// Each instance raises LoadCount, and Dispose lowers it and unloads the library at 0. The
 		/// library therefore stays loaded while any layer exists.
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
 		public DRAROVEL_LayerMrSID(
 		)
 		{
-			LorlaRel.NDK.Units.GisLayerMrSID.bar0DW04Q++ ;
+			LorlaRel.NDK.Units.GisLayerMrSID.LoadCount++ ;
 
 			// 32768 is the no-data value until setupParams reads the band's own value.
 			FNoDataValue = 32768;
@@ -1573,7 +1573,7 @@ namespace LorlaRel.NDK
 		public override void Dispose(
 		)
 		{
-			// Disposed_ makes a second call a no-op, so bar0DW04Q drops only once per instance.
+			// Disposed_ makes a second call a no-op, so LoadCount drops only once per instance.
 			if ( Disposed_ )
 			{
 				return;
@@ -1581,15 +1581,15 @@ namespace LorlaRel.NDK
 
 			Dormant();
 
-			LorlaRel.NDK.Units.GisLayerMrSID.bar0DW04Q-- ;
+			LorlaRel.NDK.Units.GisLayerMrSID.LoadCount-- ;
 			// The last layer unloads the library. fxurY5ks4 goes back to zero, so the next
 			// LoadNativeLibrary loads it again and re-resolves every entry.
-			if ( LorlaRel.NDK.Units.GisLayerMrSID.bar0DW04Q <= 0 )
+			if ( LorlaRel.NDK.Units.GisLayerMrSID.LoadCount <= 0 )
 			{
-				if ( LorlaRel.NDK.Units.GisLayerMrSID.fxurY5ks4 != System.IntPtr.Zero )
-					Interop.NativeMethods.FreeLibrary(LorlaRel.NDK.Units.GisLayerMrSID.fxurY5ks4);
-				LorlaRel.NDK.Units.GisLayerMrSID.fxurY5ks4 = System.IntPtr.Zero;
-				LorlaRel.NDK.Units.GisLayerMrSID.bar0DW04Q = 0;
+				if ( LorlaRel.NDK.Units.GisLayerMrSID.LibraryHandle != System.IntPtr.Zero )
+					Interop.NativeMethods.FreeLibrary(LorlaRel.NDK.Units.GisLayerMrSID.LibraryHandle);
+				LorlaRel.NDK.Units.GisLayerMrSID.LibraryHandle = System.IntPtr.Zero;
+				LorlaRel.NDK.Units.GisLayerMrSID.LoadCount = 0;
 			}
 
 			base.Dispose() ;

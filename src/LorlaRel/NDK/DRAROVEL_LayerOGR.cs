@@ -49,7 +49,7 @@ namespace LorlaRel.NDK
           wkbSize = Units.GisLayerOGR.OGR_G_WkbSize( poGeometry );
           // Bounds 0..wkbSize are inclusive, so the array holds wkbSize + 1 bytes, one more than
           // OGR reports for the geometry.
-          wkbVariant =  Elrevia.Vcl.OleVariantHelper.op_Implicit( Elrevia.Vcl.Units.Variants.VarArrayCreate( new Int32[] { 0 , wkbSize }, 17 ) );
+          wkbVariant =  Elrevia.Vcl.Units.Variants.VarArrayCreate( new Int32[] { 0 , wkbSize }, 17 );
           wkbBytes = ( wkbVariant as byte[] );
           try
           {

@@ -66,7 +66,7 @@ namespace LorlaRel.NDK
 			protected internal DRAROVEL_FilePixelStoreAbstract2 FStore ;
 
 			/// <inheritdoc/>
-			protected internal override void prepareImage()
+			protected internal override void setUp()
 			{
 				Exception ex;
 				try	{
@@ -123,18 +123,18 @@ namespace LorlaRel.NDK
 						intLineWidth = FBitWidth * 3;
 
 						if(String.IsNullOrEmpty( FFileInfo ))
-							FFileInfo = Elrevia.Vcl.Units.SysUtils.Format( _rtl.Messages.GisRS, new object[] { FBitWidth, FBitHeight } );
+							FFileInfo = Elrevia.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(58308), new object[] { FBitWidth, FBitHeight } );
 						FBandsCount = 1;
 					}
 					else
 					{
 						if(String.IsNullOrEmpty( FFileInfo ))
-							FFileInfo = Elrevia.Vcl.Units.SysUtils.Format( _rtl.Messages.GisRS, new object[] { FBitWidth, FBitHeight } );
+							FFileInfo = Elrevia.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(58378), new object[] { FBitWidth, FBitHeight } );
 					}
 
 					// Base preparation runs first, and the coordinate system and Extent are set
 					// after it. prepareMinMaxZ must come last because it reads that Extent.
-					base.prepareImage();
+					base.setUp();
 					SetCSByWKT( FStore.WKT );
 					Extent = FStore.Extent;
 
@@ -149,9 +149,9 @@ namespace LorlaRel.NDK
 					// A store with no path is reported by its table name instead.
 					if( String.IsNullOrEmpty( Path ) )
 						throw new EGIS_Exception( GisResource.GIS_RS_ERR_LAYERSQLERROR,
-												  Elrevia.Vcl.Units.SysUtils.Format( _rtl.Messages.GisRS, new object[] { FStore.Table, ex.Message } ), 0 );
+												  Elrevia.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(510684), new object[] { FStore.Table, ex.Message } ), 0 );
 					throw new EGIS_Exception( GisResource.GIS_RS_ERR_LAYERSQLERROR,
-											  Elrevia.Vcl.Units.SysUtils.Format( _rtl.Messages.GisRS, new object[] { GisDefs.GetSafeSQLPath( Path ), ex.Message } )
+											  Elrevia.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(510700), new object[] { GisDefs.GetSafeSQLPath( Path ), ex.Message } )
 											 ,0
 											);
 				}
@@ -368,7 +368,7 @@ namespace LorlaRel.NDK
                 initBlockCacheRec();
 				arGrid =  FStore.CurrentCell().Grid.Grid;
 				// Each tile is assumed to hold FCellHeight by FCellWidth values, as set in
-				// prepareImage.
+				// setUp.
 				for(j=0; j <= FCellHeight - 1; j++)
 				for(i=0; i <= FCellWidth - 1; i++)
 					if(arGrid[j][i] != NoDataValue)
@@ -584,7 +584,7 @@ namespace LorlaRel.NDK
 				DRAROVEL_Point pt;
 				pt.X = (_ptg.X - cellExtent.XMin) * scaleXb + Extent.XMin;
 				// Y is measured down from the top edge, matching the negative scaleY set in
-				// prepareImage.
+				// setUp.
 				pt.Y = Extent.YMax - (cellExtent.YMax - _ptg.Y) * scaleYb;
 				result = base.Locate(pt, ref  _rgbMapped, ref  _nativesVals, ref  _transparency);
 			}
@@ -785,12 +785,23 @@ namespace LorlaRel.NDK
 		/// <inheritdoc/>
 		override public TStrings GetAvailableLayers()
 		{
-			// Path and Name are copied first so the store can list layers even before prepareImage
+			// Path and Name are copied first so the store can list layers even before setUp
 			// has run.
 			FStore.Path = Path;
 			FStore.Name = Name;
 			TStrings result = FStore.GetAvailableLayers();
 			return result;
+		}
+
+		/// <summary>
+		/// Makes the store's current tile the one the line readers work on: for a grid image the
+		/// tile's values become arGrid, which GetRawLine, ContainsPoint and GetGridValues read.
+		/// Image tiles are read straight from the current cell's bitmap.
+		/// </summary>
+		protected internal void initBlockCacheRec()
+		{
+			if(IsGridImage)
+				arGrid = FStore.CurrentCell().Grid.Grid;
 		}
 
 		private static void initValveCache(DRAROVEL_LayerPixelStoreAbstract2 _layer)

@@ -56,7 +56,7 @@ namespace LorlaRel.NDK
 		public DRAROVEL_LayerPixelStoreAdo2()
 			: base()
 		{
-			// The ADO.NET store is created here so that FStore exists before prepareImage, Store
+			// The ADO.NET store is created here so that FStore exists before setUp, Store
 			// or PreRecognize use it.
 			FStore = new DRAROVEL_FilePixelStoreAdo2();
 		}

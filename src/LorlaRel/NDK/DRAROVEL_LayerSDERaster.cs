@@ -7,10 +7,9 @@ using System.Runtime.InteropServices;
 using System.Resources;
 using System.Runtime.CompilerServices;
 using Elrevia.Vcl;
-using Elrevia.Vcl.Types;
 using LorlaRel.NDK;
-using LorlaRel.NDK.StructUnits;
 using LorlaRel.NDK.Units;
+using App.SdeRaster;
 
 namespace LorlaRel.NDK
 {
@@ -50,8 +49,8 @@ namespace LorlaRel.NDK
 						lay.Path = Path;
 						lay.Name = Name + "." + RasterNames.getStrings( i);
 						lay.Caption = RasterNames.getStrings( i);
-						lay.hpxFc2rXO = Elrevia.Vcl.Units.SysUtils.StrToInt( RasterNames.getStrings( i));
-						lay.oDbSDE = SdeDatabase;
+						lay.rasterNumber = Elrevia.Vcl.Units.SysUtils.StrToInt( RasterNames.getStrings( i));
+						lay.SdeDatabase = SdeDatabase;
 						lay.FSQLParameters.Assign( FSQLParameters);
 						lay.Params.Assign(Params);
 						lay.setUp();
@@ -220,8 +219,8 @@ namespace LorlaRel.NDK
 						rasterTableName = Elrevia.Vcl.VariantHelper.op_Implicit(SdeDatabase.sqlQueryGetField("TABLE_NAME", 0));
 						rasterColumnId = Elrevia.Vcl.VariantHelper.op_Implicit(SdeDatabase.sqlQueryGetField("COLUMN_ID", 0));
 						rasterColumnMask = Elrevia.Vcl.VariantHelper.op_Implicit(SdeDatabase.sqlQueryGetField("COLUMN_TYPE", 0));
-						object srid_tmp = (object)Elrevia.Vcl.OleVariantHelper.op_Implicit(SdeDatabase.sqlQueryGetField("SRID", 0));
-						if ( !Elrevia.Vcl.Units.Variants.VarIsNull(Elrevia.Vcl.OleVariantHelper.op_Implicit(srid_tmp)) )
+						object srid_tmp = (object)SdeDatabase.sqlQueryGetField("SRID", 0);
+						if ( !Elrevia.Vcl.Units.Variants.VarIsNull(srid_tmp) )
 						{
 							rasterSrid = (System.Int32)Elrevia.Vcl.OleVariantHelper.op_Implicit(srid_tmp);
 						}
@@ -723,14 +722,14 @@ namespace LorlaRel.NDK
 		protected internal int rasterColumnMask;
 		[System.Runtime.InteropServices.ComVisible(false)]
 		[System.CLSCompliant(false)]
-		public class SDERasterClassInfo : DRAROVEL_LayerPixelSqlAbstract.SqlLayerClassInfo
+		public class SDERasterClassInfo : DRAROVEL_LayerPixelSqlAbstract.SqlAbstractClassInfo
 		{
 			public static DRAROVEL_LayerSDERaster.SDERasterClassInfo Instance;
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			public SDERasterClassInfo()
 			{
 				FInstanceTypeHandle = typeof(DRAROVEL_LayerSDERaster).TypeHandle;
-				FClassParent = DRAROVEL_LayerPixelSqlAbstract.SqlLayerClassInfo.geg;
+				FClassParent = DRAROVEL_LayerPixelSqlAbstract.SqlAbstractClassInfo.Instance391;
 			}
 
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -1899,7 +1899,7 @@ namespace LorlaRel.NDK {
 					try {
 						tmp.FSQLParameters.Assign(FSQLParameters);
 						tmp.Path = _path;
-						tmp.oGisDB.OnSQLExecute = oGisDB.OnSQLExecute;
+						tmp.oGisDB.set_OnSQLExecute(oGisDB.get_OnSQLExecute());
 						tmp.macroConnect();
 						try {
 							try {

@@ -3,8 +3,6 @@ using System.ComponentModel;
 using System.Drawing.Design;
 using System.Collections;
 using System.Runtime.InteropServices;
-using Container = Elrevia.Vcl.Units.Container;
-using IEnumerable = Elrevia.Vcl.Units.IEnumerable;
 using Classes = Elrevia.Vcl.Units.Classes;
 using Types = Elrevia.Vcl.Units.Types;
 using Elrevia.Vcl;

@@ -472,7 +472,7 @@ namespace LorlaRel.NDK
         {
           // The driver wrapper decides, using a fixed resource string and the generic SQL system.
           // _newPath is left as given.
-          bool res = oGisDB.PreRecognize(_path,Strings.ResourceStrings.ResolveString(503438),LorlaRel.NDK.DRAROVEL_SqlSupportedSystems.Generic);
+          bool res = oGisDB.PreRecognize(_path,Strings.ResourceStrings.ResolveString(503438),2);
           { bool goRET_ = res;return goRET_;}  
         }
       

@@ -3,7 +3,6 @@ using System;
 using LorlaRel.NDK;
 
 using Elrevia.Delphi;
-using TQuery = Elrevia.Vcl.TQuery;
 using TSQLQuery = Elrevia.Vcl.TSQLQuery;
 
 namespace LorlaRel.NDK

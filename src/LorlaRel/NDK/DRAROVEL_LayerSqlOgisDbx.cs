@@ -116,7 +116,7 @@ namespace LorlaRel.NDK
 			}
 			else if (this.isWkt)
 			{
-				GeometryValue = Elrevia.Vcl.OleVariantHelper.op_Implicit(this.oGisDB.sqlQueryGetField(this.getCmdGEOMETRYWkt(), _cursor));
+				GeometryValue = this.oGisDB.sqlQueryGetField(this.getCmdGEOMETRYWkt(), _cursor);
 				try
 				{
 					// A WKT parse failure is swallowed in the same way as the WKB branch.

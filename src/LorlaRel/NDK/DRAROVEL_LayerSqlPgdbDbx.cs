@@ -249,7 +249,7 @@ namespace LorlaRel.NDK
           object predefinedArgument_1;
 
           int[] _highs = new int[2]{0, _shp.GeometrySize + 4}; 
-          gdoA = Elrevia.Vcl.OleVariantHelper.op_Implicit(Elrevia.Vcl.Units.Variants.VarArrayCreate(_highs,17))
+          gdoA = Elrevia.Vcl.Units.Variants.VarArrayCreate(_highs,17)
                    ;
           // convert _type
           switch ( (byte)(_shp.ShapeType))
@@ -328,7 +328,7 @@ namespace LorlaRel.NDK
           }
           oGisDB.sqlTableSetGeometry(_id,_name,gdoA,null);
           // Drops this method's reference to the byte array once the driver has been given it.
-          gdoA = Elrevia.Vcl.OleVariantHelper.op_Implicit(Elrevia.Vcl.Units.Variants.Unassigned());
+          gdoA = Elrevia.Vcl.Units.Variants.Unassigned();
         }
 
         /// <summary>
@@ -383,8 +383,8 @@ namespace LorlaRel.NDK
               [In] int _cursor
         )
         {
-          { object goRET_ = Elrevia.Vcl.OleVariantHelper.op_Implicit(oGisDB
-                .sqlQueryGetGEOUID(sqlQueryNameGEOUID(_cursor),_cursor));return goRET_;}
+          { object goRET_ = oGisDB
+                .sqlQueryGetGEOUID(sqlQueryNameGEOUID(_cursor),_cursor);return goRET_;}
         }
 
         /// <summary>
@@ -520,7 +520,7 @@ namespace LorlaRel.NDK
           bool res = oGisDB.PreRecognize(_path
 									   ,
 										  Strings.ResourceStrings.ResolveString(503458),
-									   LorlaRel.NDK.DRAROVEL_SqlSupportedSystems.Generic);
+									   2);
           { bool goRET_ = res;return goRET_;}  
         }
       

@@ -399,7 +399,7 @@ namespace LorlaRel.NDK
 													)
 		{
 			object data = null ;
-			object result = Elrevia.Vcl.OleVariantHelper.op_Implicit(Elrevia.Vcl.Units.Variants.Unassigned()) ;
+			object result = Elrevia.Vcl.Units.Variants.Unassigned() ;
 
 			try
 			{
@@ -415,7 +415,7 @@ namespace LorlaRel.NDK
 				{                    
 					int first = 0;
 					int i;
-					stop = Elrevia.Vcl.Units.Variants.VarArrayHighBound(Elrevia.Vcl.OleVariantHelper.op_Implicit(wkb), 1);
+					stop = Elrevia.Vcl.Units.Variants.VarArrayHighBound(wkb, 1);
 					i = first;
 					if (stop >= i)
 					{
@@ -438,7 +438,7 @@ namespace LorlaRel.NDK
 			catch ( Exception exp )
 			{
 				Elrevia.Delphi.Units.System.ExceptionObject = exp;
-				result = Elrevia.Vcl.OleVariantHelper.op_Implicit( Elrevia.Vcl.Units.Variants.Unassigned() );
+				result = Elrevia.Vcl.Units.Variants.Unassigned();
 				Elrevia.Delphi.Units.System.ExceptionObject = null;
 			}
 
@@ -472,7 +472,7 @@ namespace LorlaRel.NDK
 
 			if ( _isText )
 			{
-				result = Elrevia.Vcl.OleVariantHelper.op_Implicit(Elrevia.Vcl.Units.Variants.Unassigned()) ;
+				result = Elrevia.Vcl.Units.Variants.Unassigned() ;
 
 				try
 				{
@@ -494,7 +494,7 @@ namespace LorlaRel.NDK
 					int[] bounds = new int[2];
 					bounds[0] = 0;
 					bounds[1] = len;
-					result = Elrevia.Vcl.OleVariantHelper.op_Implicit( Elrevia.Vcl.Units.Variants.VarArrayCreate(bounds, 17) ) ;
+					result = Elrevia.Vcl.Units.Variants.VarArrayCreate(bounds, 17) ;
 					wkb = result as byte[] ;
 					data = _data as byte[];
 					Elrevia.Vcl.Units.Classes.HexToBin( data, 0, wkb, 0, len);
@@ -503,7 +503,7 @@ namespace LorlaRel.NDK
 				catch ( Exception exp )
 				{
 					Elrevia.Delphi.Units.System.ExceptionObject = exp;
-					result = Elrevia.Vcl.OleVariantHelper.op_Implicit( Elrevia.Vcl.Units.Variants.Unassigned() );
+					result = Elrevia.Vcl.Units.Variants.Unassigned();
 					Elrevia.Delphi.Units.System.ExceptionObject = null;
 				}
 			}
@@ -1712,9 +1712,9 @@ namespace LorlaRel.NDK
 			try
 			{
 				if (id >= 0 && !FieldInfo(id).FileFormat)
-					oGisDB.sqlTableSetField(_id, FieldInfo(id).ExportName, Elrevia.Vcl.OleVariantHelper.op_Implicit(_val), FieldInfo(id).NewWidth);
+					oGisDB.sqlTableSetField(_id, FieldInfo(id).ExportName, _val, FieldInfo(id).NewWidth);
 				else
-					oGisDB.sqlTableSetField(_id, _name, Elrevia.Vcl.OleVariantHelper.op_Implicit(_val), 1);
+					oGisDB.sqlTableSetField(_id, _name, _val, 1);
 			}
 			catch (Exception exp)
 			{
@@ -1824,14 +1824,14 @@ namespace LorlaRel.NDK
 								if ( !( fi.Deleted || fi.FileFormat || fi.Temporary ) )
 								{
 									if (fi.IsUID)
-											value = Elrevia.Vcl.OleVariantHelper.op_Implicit(_shp.GetFieldEx(nameColumnGID));
+											value = _shp.GetFieldEx(nameColumnGID);
 									else
-										value = Elrevia.Vcl.OleVariantHelper.op_Implicit(_shp.GetFieldEx(fi.NewName));
+										value = _shp.GetFieldEx(fi.NewName);
                                     DRAROVEL_FieldInfo in_fi = fi;
                                     switch ( fi.FieldType )
 									{
 										case DRAROVEL_FieldType.gisFieldTypeString:
-											if ( Elrevia.Vcl.Units.Variants.VarIsNull( Elrevia.Vcl.OleVariantHelper.op_Implicit(value) ) )
+											if ( Elrevia.Vcl.Units.Variants.VarIsNull( value ) )
 											{
 												macroTableSetField( 0, in_fi.NewName, value );
 											}
@@ -2010,7 +2010,7 @@ namespace LorlaRel.NDK
 								fi = FieldInfo( i );
 								if ( !fi.Deleted && !fi.FileFormat && !fi.Temporary )
 								{
-									macroTableSetField(0, fi.NewName, Elrevia.Vcl.OleVariantHelper.op_Implicit(Elrevia.Vcl.Units.Variants.Unassigned()) );
+									macroTableSetField(0, fi.NewName, Elrevia.Vcl.Units.Variants.Unassigned() );
 								}
 								i = i + 1;
 							}

@@ -169,7 +169,7 @@ public class DRAROVEL_LayerSqlPgisAdo : DRAROVEL_LayerSqlPgisAbstract {
             object sqlQueryGetGEOUID(
                [System.Runtime.InteropServices.In] int _cursor
             ) {
-      object result = Elrevia.Vcl.OleVariantHelper.op_Implicit( oGisDB.sqlQueryGetGEOUID( sqlQueryNameGEOUID( _cursor ), _cursor )); return result;
+      object result = oGisDB.sqlQueryGetGEOUID( sqlQueryNameGEOUID( _cursor ), _cursor ); return result;
    } // sqlQueryGetGEOUID
 
    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

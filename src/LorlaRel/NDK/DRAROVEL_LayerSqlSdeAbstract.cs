@@ -13,19 +13,10 @@ namespace LorlaRel.NDK
   using RESSTRINGS = global::Strings.ResourceStrings ;
   
   using GISRESOURCE = LorlaRel.NDK.Units.GisResource ;
-  using GISMODELABSTRACTRENDER = LorlaRel.NDK.Units.GisModelAbstractRender ;
   using GISDEFS = LorlaRel.NDK.Units.GisDefs ;
-  using GISSTATICRENDERER = LorlaRel.NDK.Units.GisStaticRenderer ;
-  using GISTEMPFILE = LorlaRel.NDK.Units.GisTempFile ;
   using VARUTILS = Elrevia.Vcl.Units.Variants ;
-  using GISSQLDIALECTS = LorlaRel.NDK.Units.GisSqlDialects ;
-  using GISTYPES = LorlaRel.NDK.Units.GisTypes ;
-  using GISTYPESUI = LorlaRel.NDK.Units.GisTypesUI ;
-  using GISBASE = LorlaRel.NDK.Units.GisBase ;
-  using GISCORE = LorlaRel.NDK.Units.GisCore ;
   using GISTOPOLOGY = LorlaRel.NDK.Units.GisTopology ;
   using VCLGRAPHICS = Elrevia.Vcl.Units.Graphics ;
-  using CONVUTILS = Elrevia.Vcl.Units.ConvUtils ;
 
   /// <summary>
   /// Abstract class for SDE layer abstraction.
@@ -1017,9 +1008,9 @@ namespace LorlaRel.NDK
           // width. Any other name is written as given, with width 1. Errors are ignored so the
           // remaining fields still get written.
           if( ( index >= 0 ) && ( ! ( FieldInfo(index).FileFormat ) ) )
-            oGisDB.sqlTableSetField( _id , FieldInfo(index).ExportName , Elrevia.Vcl.OleVariantHelper.op_Implicit(_val) , FieldInfo(index).NewWidth ) ;
+            oGisDB.sqlTableSetField( _id , FieldInfo(index).ExportName , _val , FieldInfo(index).NewWidth ) ;
           else
-            oGisDB.sqlTableSetField( _id , _name , Elrevia.Vcl.OleVariantHelper.op_Implicit(_val) , 1 ) ;
+            oGisDB.sqlTableSetField( _id , _name , _val , 1 ) ;
           }
         catch( System.Exception ) {
           }
@@ -1081,14 +1072,14 @@ namespace LorlaRel.NDK
               do {
                 field = FieldInfo( index ) ;
                 if( ( ! ( field.Deleted ) ) && ( ! ( field.FileFormat ) ) && ( ! ( field.Temporary ) ) ) {
-                  value = Elrevia.Vcl.OleVariantHelper.op_Implicit(_shp.GetFieldEx( field.NewName )); 
+                  value = _shp.GetFieldEx( field.NewName ); 
                   String text ;
                   DRAROVEL_FieldType fieldType ;
                   fieldType = field.FieldType ;
                   if( fieldType == DRAROVEL_FieldType.gisFieldTypeString ) {
                     // Null strings pass through unchanged; other values are converted to text
                     // first.
-                    if( VARUTILS.VarIsNull( Elrevia.Vcl.OleVariantHelper.op_Implicit(value) ) )
+                    if( VARUTILS.VarIsNull( value ) )
                       macroTableSetField( 1 , field.NewName , value) ;
                     else {
                       text = Elrevia.Vcl.OleVariantHelper.op_Implicit(value);
@@ -1279,7 +1270,7 @@ namespace LorlaRel.NDK
       // Number of bytes after the header, never negative. Example: a 40-byte blob has high bound
       // 39, so 39 + 1 - 8 = 32 bytes are decoded. A blob of 8 bytes or fewer gives 0, and every
       // read then returns 0.
-      record.Width = (uint)Math.Max( 0L, (long)VARUTILS.VarArrayHighBound( Elrevia.Vcl.OleVariantHelper.op_Implicit(_scb) , 1) + 1 - 8 ) ;
+      record.Width = (uint)Math.Max( 0L, (long)VARUTILS.VarArrayHighBound( _scb , 1) + 1 - 8 ) ;
       byte[] scbBytes;
       scbBytes = _scb as byte[];
       record.Brush = System.Runtime.InteropServices.Marshal.UnsafeAddrOfPinnedArrayElement(scbBytes, 8) ;
@@ -2156,7 +2147,7 @@ namespace LorlaRel.NDK
         topology.FixShapeEx( record.Shape, false, ref fixedShape) ;
       }
       finally {
-        topology.Free(  ) ;
+        topology.Dispose(  ) ;
         }
       }
 

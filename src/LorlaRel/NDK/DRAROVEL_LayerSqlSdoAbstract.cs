@@ -489,10 +489,10 @@ namespace LorlaRel.NDK
                                      0
                                  ) ) {
                 try {
-                    return Elrevia.Vcl.OleVariantHelper.op_Implicit(sqlGetDynasetFieldVal(
+                    return sqlGetDynasetFieldVal(
                                      _field,
                                      _cursor
-                                 ));
+                                 );
 
                  } catch (Exception ex) {
                     // A field that cannot be read, for example an unknown name, also yields

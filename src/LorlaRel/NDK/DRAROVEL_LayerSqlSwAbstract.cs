@@ -1081,7 +1081,7 @@ _
 		            throw new EGIS_Exception(
 						GisResource.GIS_RS_ERR_LAYERSQLERROR,
                         SysUtils.Format(
-									GisResource.GIS_RS_ERR_LAYERSQLERROR2,
+									Strings.ResourceStrings.ResolveString(510684),
                                     new object[] {
 										Table,
 		                                E.Message
@@ -1093,7 +1093,7 @@ _
 		            throw new EGIS_Exception(
 						GisResource.GIS_RS_ERR_LAYERSQLERROR,
                         SysUtils.Format(
-									GisResource.GIS_RS_ERR_LAYERSQLERROR3,
+									Strings.ResourceStrings.ResolveString(510700),
                                     new object[] {
 										GisDefs.GetSafeSQLPath(Path),
 		                                E.Message
@@ -1225,7 +1225,7 @@ _
 						break;
 					}
 
-					case DRAROVEL_ShapeType.gisShapeTypeMultiPatch:
+					case DRAROVEL_ShapeType.gisShapeTypeComplex:
 					{
 						if ( oGisDB.IsMSSQL )
 							geotype = "OGIS_SHAPE.CreateEmpty()" ;
@@ -1332,7 +1332,7 @@ _
 						break;
 					}
 
-					case DRAROVEL_ShapeType.gisShapeTypeMultiPatch:
+					case DRAROVEL_ShapeType.gisShapeTypeComplex:
 					{
 						if ( oGisDB.IsMSSQL )
 							geotype = "OGIS_SHAPE.CreateEmpty()" ;

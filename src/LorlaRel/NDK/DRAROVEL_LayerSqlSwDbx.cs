@@ -131,7 +131,7 @@ namespace LorlaRel.NDK {
                                                     true,
                                                     _uid,
                                                     this                                    ,
-DRAROVEL_DimensionType.XY                ) ; 
+DRAROVEL_DimensionType.gisDimensionType2D                ) ; 
                 object obj6 = oShape;
                 LorlaRel.NDK.Units.GisDefs.FreeObject(ref obj6);
                 oShape = obj6 as DRAROVEL_Shape;
@@ -276,7 +276,7 @@ DRAROVEL_DimensionType.XY                ) ;
         oGisDB.sqlTableSetGeometry(_id, _name, obj, null);
         // Resetting the variant to Unassigned drops this method's reference to the WKB data once
         // it has been handed to the database.
-        obj = Elrevia.Vcl.OleVariantHelper.op_Implicit(Elrevia.Vcl.Units.Variants.Unassigned());
+        obj = Elrevia.Vcl.Units.Variants.Unassigned();
     }
     
     /// <summary>

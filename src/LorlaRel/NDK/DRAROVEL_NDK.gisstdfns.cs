@@ -48,10 +48,10 @@ public class DRAROVEL_CSFactory
         // projected code wins; otherwise the geographic code is used, even when it is zero.
         if (result == null) {
           reader.ParseWkt(wkt);
-          if (reader.ProjectedSystem.Epsg > 0) {
-            result = GisCsSystems.CSProjectedCoordinateSystemList().ByEPSG(reader.ProjectedSystem.Epsg);
+          if (reader.ProjectedSystem.Code > 0) {
+            result = GisCsSystems.CSProjectedCoordinateSystemList().ByEPSG(reader.ProjectedSystem.Code);
           } else {
-            result = GisCsSystems.CSGeographicCoordinateSystemList().ByEPSG(reader.GeographicSystem.Epsg);
+            result = GisCsSystems.CSGeographicCoordinateSystemList().ByEPSG(reader.GeographicSystem.Code);
           }
         }
       }

@@ -243,7 +243,7 @@ namespace LorlaRel.NDK
             // area. Changing one changes which keys get written, and what a missing key means on
             // load.
             SmartSizeValue = -1;
-            ColorValue = LorlaRel.NDK.Units.GisDefs.ConvertColor( LorlaRel.NDK.Units.GisDefs.GisSafeColor( Elrevia.Vcl.Graphics.clGray ) );
+            ColorValue = LorlaRel.NDK.Units.GisDefs.ConvertColor( LorlaRel.NDK.Units.GisDefs.GisSafeColor( Elrevia.Vcl.TColor.clGray ) );
             // The colour and rotation fields are created with this object as owner.
             ColorExParams = new DRAROVEL_ParamsField( this ) ;
             BitmapStore = null ;
@@ -258,7 +258,7 @@ namespace LorlaRel.NDK
             outlineStyleExBacking = "" ;
             OutlineWidthValue = 1 ;
 
-            OutlineColorValue = LorlaRel.NDK.Units.GisDefs.ConvertColor( LorlaRel.NDK.Units.GisDefs.GisSafeColor( Elrevia.Vcl.Graphics.clBlack ) );
+            OutlineColorValue = LorlaRel.NDK.Units.GisDefs.ConvertColor( LorlaRel.NDK.Units.GisDefs.GisSafeColor( Elrevia.Vcl.TColor.clBlack ) );
             OutlineColorParams = new DRAROVEL_ParamsField( this ) ;
             OutlineBitmapStore = null ;
             OutlinePatternStyle = DRAROVEL_BrushStyle.gisBsSolid ;

@@ -48,7 +48,7 @@ namespace LorlaRel.NDK {
 
     protected internal void setValues([In] string _value)
     {
-      ParserStateTypes.ChartEntry entry; entry = default(ParserStateTypes.ChartEntry);
+      global::ChartEntry entry; entry = default(global::ChartEntry);
       entry.ChartParams = prepareParams() as DRAROVEL_ParamsChart;
       bool valid = false;
       // Parsing runs only when the text differs from the current Values string, so setting the
@@ -91,7 +91,7 @@ namespace LorlaRel.NDK {
       }
     }
 
-    private static bool AddValue([In] ref ParserStateTypes.ChartEntry entry)
+    private static bool AddValue([In] ref global::ChartEntry entry)
     {
       bool result = false;
       double[] oldValues = entry.ChartParams.ValuesInternal;
@@ -130,7 +130,43 @@ namespace LorlaRel.NDK {
       return result;
     }
 
-    private static bool AddLegendPart([In] ref ParserBufferTypes.IndexedText part, DRAROVEL_ParamsChart chart)
+    /// <summary>
+    /// Same walk as setValues over colon-ended parts, which AddLegendPart appends to the legend
+    /// with their colons, so the stored text keeps the part boundaries that readers split on.
+    /// The legend is kept only if a part at index 2 or later is not empty.
+    /// </summary>
+    protected internal void setLegend([In] string _value)
+    {
+      global::IndexedText part = default(global::IndexedText);
+      DRAROVEL_ParamsChart chart = prepareParams() as DRAROVEL_ParamsChart;
+      bool valid = false;
+      if (Elrevia.Delphi.Units.System.CompareStrings(chart.legendValue, _value) != 0)
+      {
+        part.Index = 0;
+        part.Text = "";
+        chart.legendValue = "";
+        string text = _value ?? "";
+        for (int i = 0; i < text.Length; i++)
+        {
+          part.Text += Elrevia.Delphi.Units.System.CharToString(text[i]);
+          if (text[i] == ':')
+          {
+            valid |= AddLegendPart(ref part, chart);
+          }
+        }
+        if (part.Text.Length > 0)
+        {
+          valid |= AddLegendPart(ref part, chart);
+        }
+        if (!valid)
+        {
+          chart.legendValue = "";
+        }
+        chart.Touch();
+      }
+    }
+
+    private static bool AddLegendPart([In] ref global::IndexedText part, DRAROVEL_ParamsChart chart)
     {
       // Empty parts are skipped but still use up an index. The result is true only for a non-empty
       // part at index 2 or later.

@@ -7,8 +7,6 @@ using System.Windows.Forms;
 using System.Runtime.InteropServices;
 
 using LorlaRel.NDK.Units;
-using LorlaRel.RTL;
-using sf = LorlaRel.NDK.Units.GisFunctions;
 using sd = LorlaRel.NDK.Units.GisDefs;
 using sg = LorlaRel.NDK.Units.GisGDI;
 
@@ -26,6 +24,28 @@ public class DRAROVEL_PenPlus : DRAROVEL_Pen
 	/// first selection, and whenever the style equals sg.SequentialIndices[5] or the width is zero.
 	/// </summary>
 	internal System.Drawing.Pen NativePen ;
+
+	/// <summary>
+	/// Brush of the pen as last built by BuildPen; BuildExportPen draws the export pen from it.
+	/// </summary>
+	internal DRAROVEL_LogBrush logPen ;
+
+	/// <summary>
+	/// Brush of the current settings: transparent for a clear pen, otherwise solid in ColorRaw.
+	/// </summary>
+	internal DRAROVEL_LogBrush ResetLogBrush(
+    )
+	{
+		DRAROVEL_LogBrush res ;
+
+		if ( Style == DRAROVEL_PenStyle.gisPsClear )
+			res.style = (uint)DRAROVEL_BrushMode.gisBrushModeTransparent ;
+		else
+			res.style = (uint)DRAROVEL_BrushMode.gisBrushModeSolid ;
+		res.color = ColorRaw ;
+		res.hatch = IntPtr.Zero ;
+		return res ;
+	}
 
 	/// <summary>
 	/// Any value outside the five known dash styles maps to a solid line.
@@ -165,7 +185,7 @@ public class DRAROVEL_PenPlus : DRAROVEL_Pen
 
 		// This style or a zero width means nothing is drawn. The cached pen is freed and null is
 		// returned, so callers must accept null.
-		if ( ( Style == sg.SequentialIndices[5] ) || ( Width == 0 ) )
+		if ( ( (int)Style == sg.SequentialIndices[5] ) || ( Width == 0 ) )
 		{
             disposeObject = dtmp = NativePen; NativePen = null; if (dtmp is not null) { sd.FreeObject(ref disposeObject); dtmp = disposeObject as System.Drawing.Pen; };
 		}
@@ -204,7 +224,7 @@ public class DRAROVEL_PenPlus : DRAROVEL_Pen
         System.Drawing.Pen dtmp;
         object disposeObject;
 
-        if ((Style == sg.SequentialIndices[5]) || (Width == 0))
+        if (((int)Style == sg.SequentialIndices[5]) || (Width == 0))
         {
             disposeObject = dtmp = NativePen; NativePen = null; if (dtmp is not null) { sd.FreeObject(ref disposeObject); dtmp = disposeObject as System.Drawing.Pen; }
         }
@@ -260,8 +280,8 @@ public class DRAROVEL_PenPlus : DRAROVEL_Pen
 				{ pattern[0] = 2f; pattern[1] = 2f; }
 			_self.NativePen.DashPattern = pattern  ;
 		}
-		_self.NativePen.LineJoin		= _self.ConvertLineJoin( (int)_self.Join ) ;
-		_self.NativePen.EndCap		= _self.ConvertLineCap ( (int)_self.Cap  ) ;
+		_self.NativePen.LineJoin		= _self.ConvertLineJoin( _self.EndCap & 0xF000 ) ;
+		_self.NativePen.EndCap		= _self.ConvertLineCap ( _self.EndCap & 0x0F00 ) ;
 		// Both ends always get the same cap.
 		_self.NativePen.StartCap	= _self.NativePen.EndCap     ;
 		_self.logPen		    = _self.ResetLogBrush()   ;
@@ -277,7 +297,7 @@ public class DRAROVEL_PenPlus : DRAROVEL_Pen
 	{
 		float[]   pattern;
 
-		if ( ( _self.logPen.style == (uint)DRAROVEL_PenMode.gisPenModeTransparent ) || ( _self.Width  == 0              ) )
+		if ( ( _self.logPen.style == (uint)DRAROVEL_BrushMode.gisBrushModeTransparent ) || ( _self.Width  == 0              ) )
 			_self.NativePen = null ;
 		else
 		{
@@ -299,9 +319,9 @@ public class DRAROVEL_PenPlus : DRAROVEL_Pen
                     _self.NativePen.DashPattern = pattern  ;
                 }
 
-                _self.NativePen.EndCap    = _self.ConvertLineCap ( (int)_self.Cap		) ;
+                _self.NativePen.EndCap    = _self.ConvertLineCap ( _self.EndCap & 0x0F00 ) ;
                 _self.NativePen.StartCap  = _self.NativePen.EndCap;
-                _self.NativePen.LineJoin  = _self.ConvertLineJoin( (int)_self.Join		) ;
+                _self.NativePen.LineJoin  = _self.ConvertLineJoin( _self.EndCap & 0xF000 ) ;
             }
 		}
 	}

@@ -351,7 +351,7 @@ namespace LorlaRel.NDK
         protected internal string getLabelOld(
         )
         {
-            LabelFormatting.LabelBuffers buffers_ = default( LabelFormatting.LabelBuffers ) ;
+            FieldFormatting.FieldFormatRequest buffers_ = default( FieldFormatting.FieldFormatRequest ) ;
             char    c_          ;
             int32   x_          ;
             int32   i_, j_      ;
@@ -414,7 +414,7 @@ namespace LorlaRel.NDK
                                             buffers_.Suffix.Length = 0 ;
                                         else {
                                             buffers_.Suffix.Length = 0 ;
-                                            buffers_.Suffix.Append( Elrevia.Vcl.VariantHelper.op_Implicit( field_ ) ) ;
+                                            buffers_.Suffix.Append( Elrevia.Vcl.VariantHelper.ToString( field_ ) ) ;
                                         }
                                         Elrevia.Delphi.Units.System.ExceptionObject = null ;
                                         stop_ = true ;

@@ -152,7 +152,7 @@ namespace LorlaRel.NDK
                                   )
         {
             // The state carries the tolerance and the shape being built into the per-part helpers,
-            // which receive it by reference and add vertices to state.Result.
+            // which receive it by reference and add vertices to state.Output.
             SimplifyState state = default(SimplifyState);
             state.Tolerance = _tolerance;
             DRAROVEL_Shape result;
@@ -164,15 +164,15 @@ namespace LorlaRel.NDK
                 // The result is created empty with the same class (arc or polygon), layer and
                 // dimension as the source, and without a uid.
                 if (ShapeType == DRAROVEL_ShapeType.gisShapeTypeArc)
-                    state.Result = new DRAROVEL_ShapeArc(null, null, false, 0, Layer, Dimension);
+                    state.Output = new DRAROVEL_ShapeArc(null, null, false, 0, Layer, Dimension);
                 else
-                    state.Result = new DRAROVEL_ShapePolygon(null, null, false, 0, Layer, Dimension);
+                    state.Output = new DRAROVEL_ShapePolygon(null, null, false, 0, Layer, Dimension);
                 // The squared tolerance is precomputed so that distances can be compared as
                 // squares without a square root. For example, a tolerance of 0.5 gives 0.25.
                 state.SquaredTolerance = state.Tolerance * state.Tolerance;
                 // The result stays locked while all its parts are appended, and the lock is
                 // released in the finally block.
-                state.Result.Lock(DRAROVEL_Lock.gisLockExtent);
+                state.Output.Lock(DRAROVEL_Lock.gisLockExtent);
                 try
                 {
                     int part = 0;
@@ -186,13 +186,13 @@ namespace LorlaRel.NDK
                         {
                             // Exactly one output part is started for every source part, empty ones
                             // included, so part indices match between the source and the result.
-                            state.Result.AddPart();
+                            state.Output.AddPart();
                             // 3D shapes go through the 3D variant so that their extra coordinates
                             // take part in simplification.
                             if (Is3D == true)
                                 SimplifyPart3D(ref state, this, jjj);
                             else
-                                SimplifyPart(ref state, this, jjj);
+                                SimplifyPart2D(ref state, this, jjj);
                             jjj++;
                         }
                         while (!(jjj == loopCount));
@@ -201,7 +201,7 @@ namespace LorlaRel.NDK
                 }
                 finally
                 {
-                    result = state.Result;
+                    result = state.Output;
                     result.Unlock();
                     // In in-place mode the simplified geometry replaces the geometry of this
                     // shape, and the temporary object is freed before this shape is returned.
@@ -374,12 +374,12 @@ namespace LorlaRel.NDK
                                     last++;
                                     do
                                     {
-                                        PrepareBezierSegment(ref bezier, n);
+                                        ComputeSplineCoefficients(ref bezier, n);
                                         // The segment start (t = 0) is added only when it differs
                                         // from the point added last. This stops the end of one
                                         // segment and the start of the next from being stored
                                         // twice.
-                                        current2 = BezierPointAt(ref bezier, 0);
+                                        current2 = EvaluateSpline(ref bezier, 0);
                                         if (!LorlaRel.NDK.Units.GisDefs.GisIsSamePoint(current2, current1))
                                             result.AddPoint(current2);
                                         {
@@ -397,7 +397,7 @@ namespace LorlaRel.NDK
                                                 {
                                                     // The conversion to double keeps the fraction from
                                                     // being truncated by integer division.
-                                                    current1 = BezierPointAt(ref bezier, 1.0 * k / _factor);
+                                                    current1 = EvaluateSpline(ref bezier, 1.0 * k / _factor);
                                                     result.AddPoint(current1);
                                                     current2 = current1;
                                                     k += 1;

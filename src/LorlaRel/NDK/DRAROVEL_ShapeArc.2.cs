@@ -263,31 +263,22 @@ namespace LorlaRel.NDK
 			GisGeometryFactory.GisExportArcToVAR(this, ref _var);
 		}
 
-		/// <summary>
-		/// The code base has no GML writer for lines.
-		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override string ExportToGML()
 		{
-			throw new EGIS_Exception(GisResource.GIS_RS_ERR_UNIMPLEMENTED, "", 0);
+			return GisGeometryFactory.GisExportArcToGML(this);
 		}
 
-		/// <summary>
-		/// The code base has no GDO writer for lines.
-		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override void ExportToGDO(ref object _gdo)
 		{
-			throw new EGIS_Exception(GisResource.GIS_RS_ERR_UNIMPLEMENTED, "", 0);
+			GisGeometryFactory.GisExportArcToGDO(this, ref _gdo);
 		}
 
-		/// <summary>
-		/// The code base has no JSON writer for lines.
-		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override string ExportToJSON()
 		{
-			throw new EGIS_Exception(GisResource.GIS_RS_ERR_UNIMPLEMENTED, "", 0);
+			return GisGeometryFactory.GisExportArcToJSON(this);
 		}
 
 		#endregion override

@@ -78,7 +78,7 @@ namespace LorlaRel.NDK {
             // Unlike the typed variants, this rethrows every engine failure as an EGIS_Exception
             // with the query text.
             try {
-                return (object)(((SqlQueryEvaluator.WhereClauseEvaluator)(this.engine)).Parse(_field_fun, _bind_fun, _field_bind_fun, _shape, _cursor));
+                return (object)(((SqlQueryEvaluator.WhereClauseEvaluator)(this.engine)).Evaluate(_field_fun, _bind_fun, _field_bind_fun, _shape, _cursor));
             } catch (Exception e) {
                 object ex = e;
                 Elrevia.Delphi.Units.System.ExceptionObject = ex;
@@ -94,7 +94,7 @@ namespace LorlaRel.NDK {
             object v = null;
             bool Result = false;
             try {
-                v = (object)(((SqlQueryEvaluator.WhereClauseEvaluator)(this.engine)).Parse(_field_fun, _bind_fun, _field_bind_fun, _shape, _cursor));
+                v = (object)(((SqlQueryEvaluator.WhereClauseEvaluator)(this.engine)).Evaluate(_field_fun, _bind_fun, _field_bind_fun, _shape, _cursor));
                 // A null variant cannot be converted to a boolean, so the caller's default stands
                 // in for it.
                 if (Variants.VarIsNull((object)(v))) {
@@ -121,7 +121,7 @@ namespace LorlaRel.NDK {
             object v = null;
             double Result = (double)0;
             try {
-                v = (object)(((SqlQueryEvaluator.WhereClauseEvaluator)(this.engine)).Parse(_field_fun, _bind_fun, _field_bind_fun, _shape, _cursor));
+                v = (object)(((SqlQueryEvaluator.WhereClauseEvaluator)(this.engine)).Evaluate(_field_fun, _bind_fun, _field_bind_fun, _shape, _cursor));
                 if (Variants.VarIsNull((object)(v))) {
                     Result = (double)(_default);
                 } else {

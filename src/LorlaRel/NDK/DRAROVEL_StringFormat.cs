@@ -5,7 +5,6 @@ namespace LorlaRel.NDK {
    using App.ObjectValues;
    using CharBuffers;
    using MixedValues;
-   using UKhc2ZLJZTDUBEuVXwB;
 
    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisStringFormat")]
    public class DRAROVEL_StringFormat {
@@ -245,30 +244,30 @@ namespace LorlaRel.NDK {
                // Value types not listed below leave result null.
                DRAROVEL_VariantType varType = LorlaRel.NDK.Units.GisDefs.GetVariantType(_value);
                switch (varType) {
-               case DRAROVEL_VariantType.Int32:
-               case DRAROVEL_VariantType.UInt32:
-               case DRAROVEL_VariantType.Float:
+               case DRAROVEL_VariantType.gisVarInt:
+               case DRAROVEL_VariantType.gisVarUInt:
+               case DRAROVEL_VariantType.gisVarFloat:
                   result = FormatVariant(_format, _value);
                   break;
-               case DRAROVEL_VariantType.Int64:
-               case DRAROVEL_VariantType.UInt64:
+               case DRAROVEL_VariantType.gisVarInt64:
+               case DRAROVEL_VariantType.gisVarUInt64:
                   // 64-bit values go through long first, so a UInt64 above long.MaxValue throws
                   // and ends in the catch.
                   long longValue = Convert.ToInt64(_value);
                   result = FormatVariant(_format, longValue);
                   break;
-               case DRAROVEL_VariantType.Fixed:
+               case DRAROVEL_VariantType.gisVarFixed:
                   result = FormatVariant(_format, Convert.ToDouble(_value));
                   break;
-               case DRAROVEL_VariantType.DateTime:
+               case DRAROVEL_VariantType.gisVarDateTime:
                   Elrevia.Delphi.TDateTime dateValue = Convert.ToDateTime(_value);
                   result = FormatDateTime(_format, dateValue);
                   break;
-               case DRAROVEL_VariantType.Boolean:
+               case DRAROVEL_VariantType.gisVarBoolean:
                   result = SelectSection(_format, LorlaRel.NDK.Units.GisDefs.VarToBoolean(_value));
                   break;
-               case DRAROVEL_VariantType.AnsiString:
-               case DRAROVEL_VariantType.WideString:
+               case DRAROVEL_VariantType.gisVarAnsiString:
+               case DRAROVEL_VariantType.gisVarWideString:
                   result = ExtractSubstring(_format, LorlaRel.NDK.Units.GisDefs.VarToString(_value));
                   break;
                }

@@ -5,11 +5,8 @@ using Elrevia.Delphi;
 using Elrevia.Delphi.Units;
 using Elrevia.Vcl;
 using Elrevia.Vcl.Units;
-using Elrevia.Geometry;
-using Elrevia.Geometry.Units;
 using LorlaRel.NDK;
 using LorlaRel.NDK.Units;
-using LorlaRel.NDK.Page;
 namespace LorlaRel.NDK
 {
     /// <summary>

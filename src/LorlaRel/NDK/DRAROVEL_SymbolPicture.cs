@@ -43,9 +43,9 @@ namespace LorlaRel.NDK
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override void Draw(int _x, int _y)
 		{
-			// Draws only when betaOdKwl is at least 1. A NaN value also draws, because the test is
+			// Draws only when SizeInPixels is at least 1. A NaN value also draws, because the test is
 			// negated.
-			if (!(this.betaOdKwl < 1f))
+			if (!(this.SizeInPixels < 1f))
 			{
 				int lX;
 				int lY;

@@ -3,6 +3,10 @@ namespace LorlaRel.NDK {
   using System.Linq;
 
   using LorlaRel.NDK.Units;
+  using Marks;
+  using Collections;
+  using Points;
+  using Geometry;
 
   /// <summary>
   ///   Class dedicated for shapes topology correction.

@@ -2,6 +2,8 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Elrevia.Vcl;
+using Marks;
+using Edges;
 
 namespace LorlaRel.NDK
 {

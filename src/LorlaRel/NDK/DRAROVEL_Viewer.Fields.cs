@@ -219,6 +219,11 @@ namespace LorlaRel.NDK
 			return GhostCanvas.NativeBitmap;
 		}
 
+		/// <summary>Clip rectangle of the current device as drawn on it, print shift included.</summary>
+		protected internal System.Drawing.Rectangle getClipRect() {
+			return getClipRect(true);
+		}
+
 		protected internal virtual int getClientWidth() {
 			return GetDeviceWidth(this, Device);
 		}

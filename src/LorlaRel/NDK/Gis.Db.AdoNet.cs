@@ -215,7 +215,7 @@ namespace LorlaRel.NDK
         // The native handle is finalized before the library is freed; reversing the order would
         // call into unloaded code.
         if( IsReady() ) {
-          GisDbAdoNet.Finalize( DbHandle ) ;
+          GisDbAdoNet.FinalizeApi( DbHandle ) ;
           UnloadNativeLibrary() ;
         }
         base.FinalizeProvider() ;
@@ -549,7 +549,7 @@ namespace LorlaRel.NDK
 
           GisDbAdoNet.SqlQueryGetField( DbHandle, _name, _cursor, ref value );
           // The raw value is wrapped as an OLE variant before it is returned to the caller.
-          res = Elrevia.Vcl.OleVariantHelper.op_Implicit( value ) ;
+          res = value ;
 
         }
         catch( Exception )
@@ -631,14 +631,14 @@ namespace LorlaRel.NDK
             // An empty value is passed as Unassigned so that the helper receives no value.
             GisDbAdoNet.SqlUpdateSetParamValue( DbHandle, _name, Elrevia.Vcl.Units.Variants.Unassigned()) ;
             break ;
-          case DRAROVEL_VariantType.gisVarSByte:
-          case DRAROVEL_VariantType.gisVarByte:
-            // Signed and unsigned bytes are widened with VarAsType to variant type code 8 before
-            // being passed on; every other type goes through unchanged.
-            GisDbAdoNet.SqlUpdateSetParamValue( DbHandle, _name, Elrevia.Vcl.Units.Variants.VarAsType(_val, 8)) ;
-            break ;
           default:
-            GisDbAdoNet.SqlUpdateSetParamValue( DbHandle, _name, _val) ;
+            // Signed and unsigned bytes (which GetVariantType reports as integers) are widened
+            // with VarAsType to variant type code 8 before being passed on; every other type goes
+            // through unchanged.
+            if( ( _val is SByte ) || ( _val is Byte ) )
+              GisDbAdoNet.SqlUpdateSetParamValue( DbHandle, _name, Elrevia.Vcl.Units.Variants.VarAsType(_val, 8)) ;
+            else
+              GisDbAdoNet.SqlUpdateSetParamValue( DbHandle, _name, _val) ;
             break ;
         }
       }
@@ -730,7 +730,7 @@ namespace LorlaRel.NDK
           GisDbAdoNet.SqlQueryGetField( DbHandle, _field, _cursor, ref value );
           }
 
-          res = Elrevia.Vcl.OleVariantHelper.op_Implicit( value ) ;
+          res = value ;
 
         }
         catch( Exception )
@@ -809,7 +809,7 @@ namespace LorlaRel.NDK
         [In][Optional][DefaultParameterValue(false)] Boolean _forceValue
       )
       {
-        return Elrevia.Vcl.OleVariantHelper.op_Implicit( Elrevia.Vcl.Units.Variants.Null() ) ;
+        return Elrevia.Vcl.Units.Variants.Null() ;
       }
 
       /// <inheritdoc/>
@@ -891,7 +891,7 @@ namespace LorlaRel.NDK
 
         // The shape type is narrowed to a signed byte for the native call, so its enum value must
         // fit in the range -128 to 127.
-        GisDbAdoNet.SqlQuerySetGeometry( DbHandle, _name, (SByte)(_shapeType), _partsBuf,
+        GisDbAdoNet.SqlUpdateSetGeometry( DbHandle, _name, (SByte)(_shapeType), _partsBuf,
                                   _pointsBuf, _pointsZBuf,
                                   _pointsMBuf, _srid) ;
       }

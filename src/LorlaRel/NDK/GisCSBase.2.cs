@@ -295,8 +295,8 @@ namespace LorlaRel.NDK
 				// The list is cleared first, so Init drops any units added earlier. Base units go
 				// in before custom ones.
 				Clear();
-				LorlaRel.NDK.Units.GisCsBase.AddBaseUnits(this);
-				LorlaRel.NDK.Units.GisCsBase.AddCustomUnits(this);
+				LorlaRel.NDK.Units.GisCsBase.RegisterLinearUnits(this);
+				LorlaRel.NDK.Units.GisCsBase.InitializeUnits(this);
 			}
 			finally
 			{
@@ -983,7 +983,7 @@ namespace LorlaRel.NDK
 		[System.CLSCompliant(false)]
 		[System.Runtime.InteropServices.ComVisible(false)]
 		#pragma warning disable 1591
-		public class UnitsFactory : DRAROVEL_CSAbstract.AbstractFactoryBase
+		public class UnitsFactory : DRAROVEL_CSAbstract.AbstractFactory
 		{
 			public static UnitsFactory Instance;
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -993,7 +993,7 @@ namespace LorlaRel.NDK
 				FInstanceTypeHandle = typeof(
 					DRAROVEL_CSUnits
 				).TypeHandle;
-				FClassParent = DRAROVEL_CSAbstract.AbstractFactoryBase.ClassInstance;
+				FClassParent = DRAROVEL_CSAbstract.AbstractFactory.Instance;
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			static UnitsFactory() {

@@ -1,6 +1,5 @@
 using System;
 using Elrevia.Delphi;
-using LorlaRel.NDK.Design;
 namespace LorlaRel.NDK
 {
 	#region DRAROVEL_CSTransformGeographicalOffsets
@@ -61,7 +60,7 @@ namespace LorlaRel.NDK
 			: base(_epsg, _wkt, _ellipsoid, _number, _area, _a, _b, _c, _d, _e, _f, _g, _h, _i, _j )
 		{
 			
-				base.eIfOwiodc = 9619;
+				base.method = 9619;
 				// The first numeric argument feeds YOffset and the second feeds XOffset, so
 				// callers pass the Y offset before the X offset.
 				XOffset = _b;
@@ -194,7 +193,7 @@ namespace LorlaRel.NDK
 				InverseRotationMatrix = new double[3, 3];
 
 				// Each transform class stores its own fixed code in this base field.
-				base.eIfOwiodc = 9636;
+				base.method = 9636;
 
 				ShiftX = _a;
 				ShiftY = _b;
@@ -268,12 +267,12 @@ namespace LorlaRel.NDK
 		protected internal override  void RefToWGS3D(ref DRAROVEL_Point3D _ptg)
 		{
 			
-				// The datum shift is applied between a call on Ellipsoid and a call on PYIDE14Ov.
+				// The datum shift is applied between a call on Ellipsoid and a call on outputEpsg.
 				// RefFromWGS3D must use the mirror order with the two objects swapped, or the
 				// round trip will not return the input point.
-				Ellipsoid.KJt0A0pV1( ref  _ptg);
+				Ellipsoid.ConvertGeodeticToGeocentric( ref  _ptg);
 				ApplyTransform( ref  _ptg);
-				PYIDE14Ov.ZxROdAcxO( ref  _ptg);
+				outputEpsg.ConvertGeocentricToGeodetic( ref  _ptg);
 				
 		}
 
@@ -283,9 +282,9 @@ namespace LorlaRel.NDK
 		protected internal override  void RefFromWGS3D(ref DRAROVEL_Point3D _ptg)
 		{
 			
-				PYIDE14Ov.KJt0A0pV1( ref  _ptg);
+				outputEpsg.ConvertGeodeticToGeocentric( ref  _ptg);
 				RemoveTransform( ref  _ptg);
-				Ellipsoid.ZxROdAcxO( ref  _ptg);
+				Ellipsoid.ConvertGeocentricToGeodetic( ref  _ptg);
 		}
 		#endregion DRAROVEL_CSTransformMolodenskiBadekas protected methods
 	

@@ -107,7 +107,7 @@ namespace LorlaRel.NDK
                                 Math.Tan(SigmaParallel);
                             c = OriginLatitude - SigmaParallel;
                             if (Math.Abs(c) - 1e-10 >=
-                                LorlaRel.NDK.GisCommon.cHALFPI) {
+                                HALFPI) {
                                 FError = 101;
                                 return;
                             }
@@ -223,9 +223,9 @@ namespace LorlaRel.NDK
                         (double)(RhoC + temp);
                         break;
                     case 4:
-                        if ((InLatitude <= SigmaParallel - LorlaRel.NDK.GisCommon.cHALFPI &&
+                        if ((InLatitude <= SigmaParallel - HALFPI &&
                             SigmaParallel > 0.0) ||
-                            (InLatitude >= SigmaParallel + LorlaRel.NDK.GisCommon.cHALFPI &&
+                            (InLatitude >= SigmaParallel + HALFPI &&
                             SigmaParallel <0.0)) {
                             FError = 100;
                             projectPost(ref _coords);

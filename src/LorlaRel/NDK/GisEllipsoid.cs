@@ -260,7 +260,7 @@ namespace LorlaRel.NDK
                 // Cleared first so a repeated Init rebuilds the list instead of appending. Custom
                 // entries are added after the standard ones.
                 Clear() ;
-                LorlaRel.NDK.Units.GisCsBase.PopulateStandardEllipsoids( this ) ;
+                LorlaRel.NDK.Units.GisCsBase.build_EllipsoidsList( this ) ;
                 LorlaRel.NDK.Units.GisCsBase.PopulateCustomEllipsoids( this ) ;
             }
             finally {

@@ -1872,5 +1872,25 @@ namespace LorlaRel.NDK
 		}
 
 		#endregion properties
+
+		/// <summary>
+		/// Class reference of the abstract canvas; the engines' factories name it as their parent.
+		/// </summary>
+		[CLSCompliant(false)]
+		[ComVisible(false)]
+		public class GdiMetaclass : Elrevia.Delphi.ComponentClassType
+		{
+			public static GdiMetaclass MetaclassInstance;
+
+			static GdiMetaclass()
+			{
+				MetaclassInstance = new GdiMetaclass();
+			}
+
+			public GdiMetaclass()
+			{
+				FInstanceTypeHandle = typeof(DRAROVEL_GDI).TypeHandle;
+			}
+		}
 	}
 }

@@ -154,6 +154,14 @@ namespace LorlaRel.NDK
       }
 
       /// <summary>
+      ///   Releases the object, as Dispose does.
+      /// </summary>
+      public void Free()
+      {
+         Elrevia.Delphi.TObjectHelper.Free(this);
+      }
+
+      /// <summary>
       ///   Separate tokens.
       /// </summary>
       /// <param name="_str">

@@ -8,6 +8,7 @@ using LorlaRel.NDK;
 using App.LabelPlacement;
 
 namespace LorlaRel.NDK {
+	using Math = System.Math;
 //##unit GisLayerDXF
 
 //##=DRAROVEL_LayerDXF

@@ -1144,15 +1144,15 @@ namespace LorlaRel.NDK {
 						header.Width = header.Height / 3 ;
 						header.DataSize = 0 ;
 						header.Mask = _buffer ;
-						header.Cursor = header.Columns ;
+						header.Rows = header.Columns ;
 						header.Palette = _buffer ;
 						int swapIndex = header.Columns + 2 ;
 						for ( int pixel = 1 ; pixel <= header.Width ; pixel ++ ) {
-							byte value = header.Mask [header.Cursor] ;
-							header.Mask [header.Cursor] = header.Palette [swapIndex] ;
+							byte value = header.Mask [header.Rows] ;
+							header.Mask [header.Rows] = header.Palette [swapIndex] ;
 							header.Palette [swapIndex] = value ;
 							swapIndex = swapIndex + 3 ;
-							header.Cursor = header.Cursor + 3 ;
+							header.Rows = header.Rows + 3 ;
 						}
 					}
 				}
@@ -2041,7 +2041,7 @@ namespace LorlaRel.NDK {
 					name = Strings.ResourceStrings.ResolveString ( 390260 ) ;
 					prms = LorlaRel.NDK.Units.GisCsSystems.CSProjectedCoordinateSystemList ().DefaultParams ( projection ) ;
 					prms.CentralMeridian = DegreesToRadians ( _keys.MinX , 0 ) ;
-					prms.LatitudeOfOrigin = DegreesToRadians ( _keys.Kappa , 0 ) ;
+					prms.LatitudeOfOrigin = DegreesToRadians ( _keys.MinY , 0 ) ;
 					prms.ScaleFactor = ValueOrDefault ( _keys.MaxX , 0 ) ;
 					prms.FalseEasting = ValueOrDefault ( _keys.MaxY , 0 ) ;
 					prms.FalseNorthing = ValueOrDefault ( _keys.Scale , 0 ) ;
@@ -2051,7 +2051,7 @@ namespace LorlaRel.NDK {
 					name = Strings.ResourceStrings.ResolveString ( 390308 ) ;
 					prms = LorlaRel.NDK.Units.GisCsSystems.CSProjectedCoordinateSystemList ().DefaultParams ( projection ) ;
 					prms.CentralMeridian = ValueOrDefault ( _keys.MinX , 0 ) ;
-					prms.LatitudeOfOrigin = ValueOrDefault ( _keys.Kappa , 0 ) ;
+					prms.LatitudeOfOrigin = ValueOrDefault ( _keys.MinY , 0 ) ;
 					prms.ScaleFactor = ValueOrDefault ( _keys.MaxX , 1 ) ;
 					prms.FalseEasting = ValueOrDefault ( _keys.MaxY , 0 ) ;
 					prms.FalseNorthing = ValueOrDefault ( _keys.Scale , 0 ) ;
@@ -2101,7 +2101,7 @@ namespace LorlaRel.NDK {
 					name = Strings.ResourceStrings.ResolveString ( 390560 ) ;
 					prms = LorlaRel.NDK.Units.GisCsSystems.CSProjectedCoordinateSystemList ().DefaultParams ( projection ) ;
 					prms.CentralMeridian = DegreesToRadians ( ValueOrDefault ( _keys.Delta , _keys.MinX ) , 0 ) ;
-					prms.LatitudeOfOrigin = DegreesToRadians ( ValueOrDefault ( _keys.Epsilon , _keys.Kappa ) , 0 ) ;
+					prms.LatitudeOfOrigin = DegreesToRadians ( ValueOrDefault ( _keys.Epsilon , _keys.MinY ) , 0 ) ;
 					prms.StandardParallel_1 = DegreesToRadians ( _keys.Zeta , 0 ) ;
 					prms.StandardParallel_2 = DegreesToRadians ( _keys.Eta , 0 ) ;
 					prms.FalseEasting = ValueOrDefault ( _keys.MaxY , 0 ) ;
@@ -2112,7 +2112,7 @@ namespace LorlaRel.NDK {
 					name = Strings.ResourceStrings.ResolveString ( 390608 ) ;
 					prms = LorlaRel.NDK.Units.GisCsSystems.CSProjectedCoordinateSystemList ().DefaultParams ( projection ) ;
 					prms.CentralMeridian = ValueOrDefault ( _keys.MinX , 0 ) ;
-					prms.LatitudeOfOrigin = ValueOrDefault ( _keys.Kappa , 0 ) ;
+					prms.LatitudeOfOrigin = ValueOrDefault ( _keys.MinY , 0 ) ;
 					prms.ScaleFactor = ValueOrDefault ( _keys.MaxX , 1 ) ;
 					prms.FalseEasting = ValueOrDefault ( _keys.MaxY , 0 ) ;
 					prms.FalseNorthing = ValueOrDefault ( _keys.Scale , 0 ) ;
@@ -2123,7 +2123,7 @@ namespace LorlaRel.NDK {
 					prms = LorlaRel.NDK.Units.GisCsSystems.CSProjectedCoordinateSystemList ().DefaultParams ( projection ) ;
 					prms.CentralMeridian = ValueOrDefault ( _keys.OriginX , _keys.MinX ) ;
 					prms.CentralMeridian = DegreesToRadians ( prms.CentralMeridian , 0 ) ;
-					prms.LatitudeOfOrigin = ValueOrDefault ( _keys.OriginY , _keys.Kappa ) ;
+					prms.LatitudeOfOrigin = ValueOrDefault ( _keys.OriginY , _keys.MinY ) ;
 					prms.LatitudeOfOrigin = DegreesToRadians ( prms.LatitudeOfOrigin , 0 ) ;
 					prms.FalseEasting = ValueOrDefault ( _keys.MaxY , 0 ) ;
 					prms.FalseNorthing = ValueOrDefault ( _keys.Scale , 0 ) ;
@@ -2133,7 +2133,7 @@ namespace LorlaRel.NDK {
 					name = Strings.ResourceStrings.ResolveString ( 390706 ) ;
 					prms = LorlaRel.NDK.Units.GisCsSystems.CSProjectedCoordinateSystemList ().DefaultParams ( projection ) ;
 					prms.CentralMeridian = DegreesToRadians ( _keys.MinX , 0 ) ;
-					prms.LatitudeOfOrigin = DegreesToRadians ( _keys.Kappa , 0 ) ;
+					prms.LatitudeOfOrigin = DegreesToRadians ( _keys.MinY , 0 ) ;
 					prms.StandardParallel_1 = DegreesToRadians ( _keys.Zeta , 29.5 ) ;
 					prms.StandardParallel_2 = DegreesToRadians ( _keys.Eta , 45.4 ) ;
 					prms.FalseEasting = ValueOrDefault ( _keys.MaxY , 0 ) ;
@@ -2165,7 +2165,7 @@ namespace LorlaRel.NDK {
 					prms = LorlaRel.NDK.Units.GisCsSystems.CSProjectedCoordinateSystemList ().DefaultParams ( projection ) ;
 					prms.CentralMeridian = ValueOrDefault ( _keys.OriginX , _keys.MinX ) ;
 					prms.CentralMeridian = DegreesToRadians ( prms.CentralMeridian , 0 ) ;
-					prms.LatitudeOfOrigin = ValueOrDefault ( _keys.OriginY , _keys.Kappa ) ;
+					prms.LatitudeOfOrigin = ValueOrDefault ( _keys.OriginY , _keys.MinY ) ;
 					prms.LatitudeOfOrigin = DegreesToRadians ( prms.LatitudeOfOrigin , 0 ) ;
 					prms.ScaleFactor = ValueOrDefault ( _keys.MaxX , 1 ) ;
 					prms.FalseEasting = ValueOrDefault ( _keys.MaxY , 0 ) ;
@@ -2177,8 +2177,8 @@ namespace LorlaRel.NDK {
 					prms = LorlaRel.NDK.Units.GisCsSystems.CSProjectedCoordinateSystemList ().DefaultParams ( projection ) ;
 					prms.CentralMeridian = ValueOrDefault ( _keys.Theta , _keys.MinX ) ;
 					prms.CentralMeridian = DegreesToRadians ( prms.CentralMeridian , 0 ) ;
-					prms.LatitudeOfOrigin = DegreesToRadians ( _keys.Kappa , 0 ) ;
-					prms.StandardParallel_1 = ValueOrDefault ( _keys.OriginY , _keys.Kappa ) ;
+					prms.LatitudeOfOrigin = DegreesToRadians ( _keys.MinY , 0 ) ;
+					prms.StandardParallel_1 = ValueOrDefault ( _keys.OriginY , _keys.MinY ) ;
 					prms.StandardParallel_1 = DegreesToRadians ( prms.StandardParallel_1 , 0 ) ;
 					prms.ScaleFactor = ValueOrDefault ( _keys.MaxX , 1 ) ;
 					prms.FalseEasting = ValueOrDefault ( _keys.MaxY , 0 ) ;
@@ -2189,7 +2189,7 @@ namespace LorlaRel.NDK {
 					name = Strings.ResourceStrings.ResolveString ( 390920 ) ;
 					prms = LorlaRel.NDK.Units.GisCsSystems.CSProjectedCoordinateSystemList ().DefaultParams ( projection ) ;
 					prms.CentralMeridian = DegreesToRadians ( _keys.MinX , 0 ) ;
-					prms.LatitudeOfOrigin = DegreesToRadians ( _keys.Kappa , 0 ) ;
+					prms.LatitudeOfOrigin = DegreesToRadians ( _keys.MinY , 0 ) ;
 					prms.ScaleFactor = ValueOrDefault ( _keys.MaxX , 1 ) ;
 					prms.FalseEasting = ValueOrDefault ( _keys.MaxY , 0 ) ;
 					prms.FalseNorthing = ValueOrDefault ( _keys.Scale , 0 ) ;
@@ -2207,7 +2207,7 @@ namespace LorlaRel.NDK {
 					projection = 9806 ;
 					name = Strings.ResourceStrings.ResolveString ( 391010 ) ;
 					prms.CentralMeridian = DegreesToRadians ( _keys.MinX , 0 ) ;
-					prms.LatitudeOfOrigin = DegreesToRadians ( _keys.Kappa , 0 ) ;
+					prms.LatitudeOfOrigin = DegreesToRadians ( _keys.MinY , 0 ) ;
 					prms.ScaleFactor = ValueOrDefault ( _keys.MaxX , 0 ) ;
 					prms.FalseEasting = ValueOrDefault ( _keys.MaxY , 0 ) ;
 					prms.FalseNorthing = ValueOrDefault ( _keys.Scale , 0 ) ;
@@ -2227,7 +2227,7 @@ namespace LorlaRel.NDK {
 					prms = LorlaRel.NDK.Units.GisCsSystems.CSProjectedCoordinateSystemList ().DefaultParams ( projection ) ;
 					prms.CentralMeridian = ValueOrDefault ( _keys.OriginX , _keys.MinX ) ;
 					prms.CentralMeridian = DegreesToRadians ( prms.CentralMeridian , 0 ) ;
-					prms.LatitudeOfOrigin = ValueOrDefault ( _keys.OriginY , _keys.Kappa ) ;
+					prms.LatitudeOfOrigin = ValueOrDefault ( _keys.OriginY , _keys.MinY ) ;
 					prms.LatitudeOfOrigin = DegreesToRadians ( prms.LatitudeOfOrigin , 0 ) ;
 					prms.ScaleFactor = ValueOrDefault ( _keys.MaxX , 1 ) ;
 					prms.FalseEasting = ValueOrDefault ( _keys.MaxY , 0 ) ;
@@ -2247,7 +2247,7 @@ namespace LorlaRel.NDK {
 					name = Strings.ResourceStrings.ResolveString ( 391148 ) ;
 					prms = LorlaRel.NDK.Units.GisCsSystems.CSProjectedCoordinateSystemList ().DefaultParams ( projection ) ;
 					prms.CentralMeridian = DegreesToRadians ( _keys.MinX , 0 ) ;
-					prms.LatitudeOfOrigin = DegreesToRadians ( _keys.Kappa , 0 ) ;
+					prms.LatitudeOfOrigin = DegreesToRadians ( _keys.MinY , 0 ) ;
 					prms.ScaleFactor = ValueOrDefault ( _keys.MaxX , 1 ) ;
 					prms.FalseEasting = ValueOrDefault ( _keys.MaxY , 0 ) ;
 					prms.FalseNorthing = ValueOrDefault ( _keys.Scale , 0 ) ;
@@ -2284,7 +2284,7 @@ namespace LorlaRel.NDK {
 					name = Strings.ResourceStrings.ResolveString ( 391268 ) ;
 					prms = LorlaRel.NDK.Units.GisCsSystems.CSProjectedCoordinateSystemList ().DefaultParams ( projection ) ;
 					prms.CentralMeridian = DegreesToRadians ( _keys.MinX , 173 ) ;
-					prms.LatitudeOfOrigin = DegreesToRadians ( _keys.Kappa , -41 ) ;
+					prms.LatitudeOfOrigin = DegreesToRadians ( _keys.MinY , -41 ) ;
 					prms.FalseEasting = ValueOrDefault ( _keys.MaxY , 2510000 ) ;
 					prms.FalseNorthing = ValueOrDefault ( _keys.Scale , 6023150 ) ;
 					break ;
@@ -2293,8 +2293,8 @@ namespace LorlaRel.NDK {
 					name = Strings.ResourceStrings.ResolveString ( 391312 ) ;
 					prms = LorlaRel.NDK.Units.GisCsSystems.CSProjectedCoordinateSystemList ().DefaultParams ( projection ) ;
 					prms.CentralMeridian = ValueOrDefault ( _keys.MinX , 0 ) ;
-					prms.LatitudeOfOrigin = ValueOrDefault ( _keys.Kappa , 0 ) ;
-					prms.LatitudeOfOrigin = ValueOrDefault ( _keys.Kappa , 0 ) ;
+					prms.LatitudeOfOrigin = ValueOrDefault ( _keys.MinY , 0 ) ;
+					prms.LatitudeOfOrigin = ValueOrDefault ( _keys.MinY , 0 ) ;
 					prms.ScaleFactor = ValueOrDefault ( _keys.MaxX , 1 ) ;
 					prms.FalseEasting = ValueOrDefault ( _keys.MaxY , 0 ) ;
 					prms.FalseNorthing = ValueOrDefault ( _keys.Scale , 0 ) ;
@@ -2331,7 +2331,7 @@ namespace LorlaRel.NDK {
 			int pixelSize = _header.Pitch + _layer.ExtraSamplesCount ;
 			_header.Tiles = _header.Palette ;
 			_header.Mask = _buffer ;
-			_header.Cursor = _header.Columns + _header.Pitch - 1 ;
+			_header.Rows = _header.Columns + _header.Pitch - 1 ;
 			_header.Tiles = _header.Palette ;
 			_header.Bands = 0 ;
 			if ( _layer.is48BitsPerPixel ) {
@@ -2342,10 +2342,10 @@ namespace LorlaRel.NDK {
 							byte swap = ( byte ) ( value ^ ( value >> 8 ) ) ;
 							value = ( ushort ) Elrevia.Delphi.Units.System.TruncToInt64 ( ( ushort ) ( value ^ ( swap ^ ( swap << 8 ) ) ) / _layer.ValueDivisor ) ;
 							if ( value >= 255 ) {
-								_header.Mask [_header.Cursor - idx] = 255 ;
+								_header.Mask [_header.Rows - idx] = 255 ;
 							}
 							else {
-								_header.Mask [_header.Cursor - idx] = ( byte ) value ;
+								_header.Mask [_header.Rows - idx] = ( byte ) value ;
 							}
 						}
 					}
@@ -2354,23 +2354,23 @@ namespace LorlaRel.NDK {
 							ushort value = ( ushort ) ( _header.Tiles [_header.Bands + ( idx << 1 )] + ( _header.Tiles [_header.Bands + ( idx << 1 ) + 1] << 8 ) ) ;
 							value = ( ushort ) Elrevia.Delphi.Units.System.TruncToInt64 ( value / _layer.ValueDivisor ) ;
 							if ( value >= 255 ) {
-								_header.Mask [_header.Cursor - idx] = 255 ;
+								_header.Mask [_header.Rows - idx] = 255 ;
 							}
 							else {
-								_header.Mask [_header.Cursor - idx] = ( byte ) value ;
+								_header.Mask [_header.Rows - idx] = ( byte ) value ;
 							}
 						}
 					}
-					_header.Cursor = _header.Cursor + _header.Pitch ;
+					_header.Rows = _header.Rows + _header.Pitch ;
 					_header.Bands = _header.Bands + pixelSize ;
 				}
 			}
 			else {
 				for ( int pixel = 1 ; pixel <= _header.Width ; pixel ++ ) {
 					for ( int idx = 0 ; idx <= _header.Pitch - 1 ; idx ++ ) {
-						_header.Mask [_header.Cursor - idx] = _header.Tiles [_header.Bands + idx] ;
+						_header.Mask [_header.Rows - idx] = _header.Tiles [_header.Bands + idx] ;
 					}
-					_header.Cursor = _header.Cursor + _header.Pitch ;
+					_header.Rows = _header.Rows + _header.Pitch ;
 					_header.Bands = _header.Bands + pixelSize ;
 				}
 				if ( _layer.isPartialTransparent ) {

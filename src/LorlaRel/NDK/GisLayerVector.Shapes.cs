@@ -155,13 +155,13 @@ namespace LorlaRel.NDK {
                     // the user format before calling Format.
                     __ctx.Suffix.Append(Elrevia.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(34840) + strArg,
                             new object[] {
-                                Elrevia.Vcl.VariantHelper.op_Implicit(ofield)
+                                ofield
                             }  ));
                     break;
                 case DRAROVEL_VariantType.gisVarFloat :
                     __ctx.Suffix.Append(Elrevia.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(34828) + strArg,
                             new object[] {
-                                Elrevia.Vcl.VariantHelper.op_Implicit(ofield)
+                                ofield
                             }  ));
                     break;
                 case DRAROVEL_VariantType.gisVarUInt64 :
@@ -181,13 +181,13 @@ namespace LorlaRel.NDK {
                 case DRAROVEL_VariantType.gisVarInteger :
                     __ctx.Suffix.Append(Elrevia.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(34858) + strArg,
                             new object[] {
-                                Elrevia.Vcl.VariantHelper.op_Implicit(ofield)
+                                ofield
                             }  ));
                     break;
                 case DRAROVEL_VariantType.gisVarString :
                     __ctx.Suffix.Append(Elrevia.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(34834) + strArg,
                             new object[] {
-                                Elrevia.Vcl.VariantHelper.op_Implicit(ofield)
+                                ofield
                             }  ));
                     break;
                 case DRAROVEL_VariantType.gisVarDateTime :
@@ -203,13 +203,13 @@ namespace LorlaRel.NDK {
                 case DRAROVEL_VariantType.gisVarObject :
                     __ctx.Suffix.Append(Elrevia.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(34816) + strArg,
                             new object[] {
-                                Elrevia.Vcl.VariantHelper.op_Implicit(ofield)
+                                ofield
                             }  ));
                     break;
                 case DRAROVEL_VariantType.gisVarSingle :
                     __ctx.Suffix.Append(Elrevia.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(34822) + strArg,
                             new object[] {
-                                Elrevia.Vcl.VariantHelper.op_Implicit(ofield)
+                                ofield
                             }  ));
                     break;
                 // Unlisted variant types append nothing.

@@ -20,8 +20,8 @@ namespace LorlaRel.NDK
       License license = null ;
 
       if ( _context.UsageMode == LicenseUsageMode.Designtime ){
-        Units.GisBaseObject.TimerHolder.Timer.Enabled = (false) ;
-        Units.GisBaseObject.TimerHolder.Timer.Tick    -= new EventHandler(Units.GisBaseObject.TimerHolder.OnTimerTick);
+        Units.GisBaseObject.Session.QuickTimer.Enabled = (false) ;
+        Units.GisBaseObject.Session.QuickTimer.Tick    -= new EventHandler(Units.GisBaseObject.Session.ShowQuickReminder);
         try {
           license = new NativeLicensing.NativeLicense( _type );
         }

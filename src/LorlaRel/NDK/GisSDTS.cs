@@ -154,7 +154,7 @@ namespace LorlaRel.NDK
         [ System.Runtime.InteropServices.ComVisible(false) ]
         [ System.CLSCompliant(false) ]
         public class
-            ModIdTypeInfo : DRAROVEL_BaseObject.vc
+            ModIdTypeInfo : DRAROVEL_BaseObject.BaseObjectClassInfo
         {
             public static ModIdTypeInfo
                 ModIdTypeInfoInstance
@@ -163,7 +163,7 @@ namespace LorlaRel.NDK
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             public ModIdTypeInfo() : base()             {
                 FInstanceTypeHandle = typeof( DRAROVEL_SDTSModId ).TypeHandle ;
-                FClassParent = DRAROVEL_BaseObject.vc.dhr ;
+                FClassParent = DRAROVEL_BaseObject.BaseObjectClassInfo.BaseObjectClassInstance ;
             }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -311,7 +311,7 @@ namespace LorlaRel.NDK
         [ System.CLSCompliant(false) ]
         [ System.Runtime.InteropServices.ComVisible(false) ]
         public class
-            FeatureTypeInfo : DRAROVEL_BaseObjectDisposable.vb
+            FeatureTypeInfo : DRAROVEL_BaseObjectDisposable.DisposableClassInfo
         {
             public static FeatureTypeInfo
                 FeatureTypeInfoInstance
@@ -320,7 +320,7 @@ namespace LorlaRel.NDK
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             public FeatureTypeInfo() : base()             {
                 FInstanceTypeHandle = typeof( DRAROVEL_SDTSFeature ).TypeHandle ;
-                FClassParent = DRAROVEL_BaseObjectDisposable.vb.dhq ;
+                FClassParent = DRAROVEL_BaseObjectDisposable.DisposableClassInfo.DisposableClassInstance ;
             }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -56,7 +56,7 @@ namespace LorlaRel.NDK
 			bufferedStream = new DRAROVEL_BufferedFileStream(
 				LorlaRel.NDK.Units.GisDefs.GetTemporaryName(_file) + 
                 Strings.ResourceStrings.ResolveString(332042),
-				DRAROVEL_StreamMode.gisStreamModeCreate);
+				DRAROVEL_StreamMode.gisStreamCreate);
 			bufferedStream.FlushBuffer();
 
 			featureIndex = new Elrevia.Vcl.TList();

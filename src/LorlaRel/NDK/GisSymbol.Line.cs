@@ -5,11 +5,8 @@ using Elrevia.Delphi;
 using Elrevia.Delphi.Units;
 using Elrevia.Vcl;
 using Elrevia.Vcl.Units;
-using Elrevia.Geometry;
-using Elrevia.Geometry.Units;
 using LorlaRel.NDK;
 using LorlaRel.NDK.Units;
-using LorlaRel.NDK.Page;
 namespace LorlaRel.NDK
 {
     [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisSymbol")]
@@ -23,7 +20,7 @@ namespace LorlaRel.NDK
             int result;
             // Uses Math.Round's default midpoint-to-even rule, so 2.5 gives 2 and 3.5 gives 4. A
             // long outside int range is truncated in the default unchecked context.
-            result = (int)(long)System.Math.Round(betaOdKwl);
+            result = (int)(long)System.Math.Round(SizeInPixels);
             return result;
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -418,7 +418,7 @@ namespace LorlaRel.NDK
 			custom.Zoom     = _i ;
 			custom.Tilt     = _j ;
 			custom.OriginY  = _ellipsoid ;
-			custom.Method   = _method ;
+			custom.OriginX  = _method ;
 					
 			// ByEPSG, ByWKT and Add take this same lock again while it is held here, so the lock
 			// has to allow the same thread to enter again.
@@ -573,7 +573,7 @@ namespace LorlaRel.NDK
 			// Method and ellipsoid codes must match exactly. Values use an absolute tolerance of
 			// 1e-10, not a relative one: 100.0 and 100.00000000005 count as equal, while 100.0 and
 			// 100.0000000002 do not.
-			return ( _tr.method        == _custom.Method  ) &&
+			return ( _tr.method        == _custom.OriginX ) &&
 			       ( _tr.EllipsoidCode == _custom.OriginY ) &&
 			       ( Math.Abs( _tr.ValueA - _custom.Scale    ) < 1e-10 ) &&
 			       ( Math.Abs( _tr.ValueB - _custom.Rotation ) < 1e-10 ) &&
@@ -618,7 +618,7 @@ namespace LorlaRel.NDK
 
 			// The entry is added with EPSG code -1 and with number and area codes of 1. With an
 			// unknown method code Add returns null, and so does Prepare.
-			return _list.Add( -1, _custom.Caption, _custom.Method, _custom.OriginY, 1, 1,
+			return _list.Add( -1, _custom.Caption, _custom.OriginX, _custom.OriginY, 1, 1,
 			                  _custom.Scale, _custom.Rotation, _custom.MinX, _custom.MinY,
 			                  _custom.MaxX, _custom.MaxY, _custom.CenterX, _custom.CenterY,
 			                  _custom.Zoom, _custom.Tilt

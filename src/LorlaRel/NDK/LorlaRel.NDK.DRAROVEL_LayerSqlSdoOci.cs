@@ -632,7 +632,7 @@ namespace LorlaRel.NDK
 				}
 				LorlaRel.NDK.Units.GisLayerSqlSdoOci.SqlGetBindedField(
 					this.connectionHandle, _field, item, ref value, _cursor );
-				obj = global::Elrevia.Vcl.OleVariantHelper.op_Implicit( value );
+				obj = value;
 			}
 			return obj;
 		}
@@ -727,8 +727,7 @@ namespace LorlaRel.NDK
 				drarovel_LayerSqlSdoOci.TryExecuteSql(
 					global::Elrevia.Vcl.Units.SysUtils.Format( text, array ), 0 );
 				object obj =
-					global::Elrevia.Vcl.OleVariantHelper.op_Implicit(
-						this.sqlGetDynasetFieldVal( global::Strings.ResourceStrings.ResolveString(566604), 0 ) );
+					this.sqlGetDynasetFieldVal( global::Strings.ResourceStrings.ResolveString(566604), 0 );
 				if (!global::Elrevia.Vcl.Units.Variants.VarIsNull( obj ) && !global::Elrevia.Vcl.Units.Variants.VarIsEmpty( obj ))
 				{
 					this.SetCSByWKT( global::Elrevia.Vcl.VariantHelper.op_Implicit( obj ) );
@@ -808,9 +807,8 @@ namespace LorlaRel.NDK
 			try
 			{
 				object obj =
-					global::Elrevia.Vcl.OleVariantHelper.op_Implicit(
-						this.sqlGetDynasetFieldVal(
-							global::Strings.ResourceStrings.ResolveString(566908), 0 ) );
+					this.sqlGetDynasetFieldVal(
+							global::Strings.ResourceStrings.ResolveString(566908), 0 );
 				if (global::Elrevia.Vcl.Units.Variants.VarIsNull( obj ))
 				{
 					result = 0;
@@ -1195,7 +1193,7 @@ namespace LorlaRel.NDK
 			[In] LorlaRel.NDK.DRAROVEL_Shape _shape = null,
 			[In] string _de9i = "" )
 		{
-			global::QueryContexts.ShapeExtentPair context = default;
+			global::ShapeExtentPair context = default;
 			context.Shape = _shape;
 			LorlaRel.NDK.Units.GisLayerSqlSdoOci.MacroSetCodePage(
 				this.connectionHandle, this.CodePage, this.OutCodePage );
@@ -1729,8 +1727,7 @@ namespace LorlaRel.NDK
 					LorlaRel.NDK.Units.GisLayerSqlSdoOci.SqlGetInsertParamName(
 						this.connectionHandle, num, ref paramName );
 					object value =
-						global::Elrevia.Vcl.OleVariantHelper.op_Implicit(
-							_shp.GetFieldEx( paramName ) );
+						_shp.GetFieldEx( paramName );
 					LorlaRel.NDK.Units.GisLayerSqlSdoOci.SqlSetInsertParamValue(
 						this.connectionHandle, num, value );
 				}
@@ -1862,9 +1859,8 @@ namespace LorlaRel.NDK
 							text, global::Strings.ResourceStrings.ResolveString( 572602 ) ) != 0)
 						{
 							_currShp.SetField( text,
-								global::Elrevia.Vcl.OleVariantHelper.op_Implicit(
-									this.sqlGetDynasetFieldVal( text,
-										_cursor ) ) );
+								this.sqlGetDynasetFieldVal( text,
+										_cursor ) );
 						}
 						num4++;
 					}
@@ -2685,7 +2681,7 @@ namespace LorlaRel.NDK
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private static string BuildSdoPointClause( [In] ref global::QueryContexts.ShapeExtentPair a )
+		private static string BuildSdoPointClause( [In] ref global::ShapeExtentPair a )
 		{
 			string result;
 			if (a.Shape.ShapeType == LorlaRel.NDK.DRAROVEL_ShapeType.gisShapeTypePoint)
@@ -2708,7 +2704,7 @@ namespace LorlaRel.NDK
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private static string BuildElemInfoClause( [In] ref global::QueryContexts.ShapeExtentPair a )
+		private static string BuildElemInfoClause( [In] ref global::ShapeExtentPair a )
 		{
 			int num = 0;
 			int num2 = 0;
@@ -2759,7 +2755,7 @@ namespace LorlaRel.NDK
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private static string BuildOrdinatesClause( [In] ref global::QueryContexts.ShapeExtentPair a )
+		private static string BuildOrdinatesClause( [In] ref global::ShapeExtentPair a )
 		{
 			string text = "";
 			int num = 0;
@@ -2818,7 +2814,7 @@ namespace LorlaRel.NDK
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private static string BuildExtentClause( [In] ref global::QueryContexts.ShapeExtentPair a,
+		private static string BuildExtentClause( [In] ref global::ShapeExtentPair a,
 			[In] LorlaRel.NDK.DRAROVEL_LayerSqlSdoOci b, [In] LorlaRel.NDK.DRAROVEL_Extent c )
 		{
 			string result;

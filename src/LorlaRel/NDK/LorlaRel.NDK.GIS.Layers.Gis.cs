@@ -17,7 +17,7 @@ namespace LorlaRel.NDK
    /// GML vector layer. While reading, the SAX callbacks build shapes through the flags and Start
    /// methods below. Saving goes through ImportLayer, which writes the GML file and its schema.
    /// </summary>
-   public class DRAROVEL_LayerGML : DRAROVEL_LayerVector
+   public partial class DRAROVEL_LayerGML : DRAROVEL_LayerVector
    {
       /// <summary>
       /// Open mode used wherever this layer creates an output file.

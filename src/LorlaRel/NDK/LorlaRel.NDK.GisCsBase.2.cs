@@ -9,7 +9,7 @@ namespace LorlaRel.NDK
 
 
 	/// <summary>
-	/// Shifts a point by three constant offsets between the Ellipsoid call and the PYIDE14Ov call.
+	/// Shifts a point by three constant offsets between the Ellipsoid call and the outputEpsg call.
 	/// There is no rotation or scale.
 	/// </summary>
 	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsBase")]
@@ -67,7 +67,7 @@ public class DRAROVEL_CSTransformGeocentricTranslations : LorlaRel.NDK.DRAROVEL_
 		public DRAROVEL_CSTransformGeocentricTranslations ( [System.Runtime.InteropServices.In] int _epsg, [System.Runtime.InteropServices.In] System.String _wkt, [System.Runtime.InteropServices.In] int _ellipsoid, [System.Runtime.InteropServices.In] int _number, [System.Runtime.InteropServices.In] int _area, [System.Runtime.InteropServices.In] double _a, [System.Runtime.InteropServices.In] double _b, [System.Runtime.InteropServices.In] double _c, [System.Runtime.InteropServices.In] double _d, [System.Runtime.InteropServices.In] double _e, [System.Runtime.InteropServices.In] double _f, [System.Runtime.InteropServices.In] double _g, [System.Runtime.InteropServices.In] double _h, [System.Runtime.InteropServices.In] double _i, [System.Runtime.InteropServices.In] double _j )
 			: base(  _epsg,  _wkt,  _ellipsoid,  _number,  _area,  _a,  _b,  _c,  _d,  _e,  _f,  _g,  _h,  _i,  _j)
 		{
-			eIfOwiodc = 9603;
+			method = 9603;
 			// Only _a, _b and _c are kept. _d to _j reach the base constructor but are not read
 			// here.
 			OffsetX = _a;
@@ -95,27 +95,27 @@ public class DRAROVEL_CSTransformGeocentricTranslations : LorlaRel.NDK.DRAROVEL_
 		}
 
 		/// <summary>
-		/// The offset is applied between the Ellipsoid call and the PYIDE14Ov call. RefFromWGS3D
+		/// The offset is applied between the Ellipsoid call and the outputEpsg call. RefFromWGS3D
 		/// runs the mirrored sequence, so reordering one side needs the same change on the other.
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
 protected internal		override void RefToWGS3D ( ref DRAROVEL_Point3D
  _ptg )
 		{
-			Ellipsoid.KJt0A0pV1( ref _ptg );
+			Ellipsoid.ConvertGeodeticToGeocentric( ref _ptg );
 			ApplyOffset( ref _ptg );
-			PYIDE14Ov.ZxROdAcxO( ref _ptg );
+			outputEpsg.ConvertGeocentricToGeodetic( ref _ptg );
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
 protected internal		override void RefFromWGS3D ( ref DRAROVEL_Point3D
  _ptg )
 		{
-			// Mirror of RefToWGS3D: the PYIDE14Ov call comes first and the Ellipsoid call last,
+			// Mirror of RefToWGS3D: the outputEpsg call comes first and the Ellipsoid call last,
 			// with the offset removed in between.
-			PYIDE14Ov.KJt0A0pV1( ref _ptg );
+			outputEpsg.ConvertGeodeticToGeocentric( ref _ptg );
 			RemoveOffset( ref _ptg );
-			Ellipsoid.ZxROdAcxO( ref _ptg );
+			Ellipsoid.ConvertGeocentricToGeodetic( ref _ptg );
 		}
 
 	}
@@ -176,7 +176,7 @@ public class DRAROVEL_CSTransformPositionVector7Params : LorlaRel.NDK.DRAROVEL_C
 			// Invert3x3 returns.
 			RotationMatrix = new double[3, 3 ];
 			InverseRotationMatrix = new double[3, 3 ];
-			eIfOwiodc = 9606;
+			method = 9606;
 			OffsetX = _a;
 			OffsetY = _b;
 			OffsetZ = _c;
@@ -238,26 +238,26 @@ public class DRAROVEL_CSTransformPositionVector7Params : LorlaRel.NDK.DRAROVEL_C
 
 		/// <summary>
 		/// Same sequence as the geocentric translation, with the seven-parameter transform between
-		/// the Ellipsoid call and the PYIDE14Ov call.
+		/// the Ellipsoid call and the outputEpsg call.
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
 protected internal		override void RefToWGS3D ( ref DRAROVEL_Point3D
  _ptg )
 		{
-			Ellipsoid.KJt0A0pV1( ref _ptg );
+			Ellipsoid.ConvertGeodeticToGeocentric( ref _ptg );
 			ApplyTransform( ref _ptg );
-			PYIDE14Ov.ZxROdAcxO( ref _ptg );
+			outputEpsg.ConvertGeocentricToGeodetic( ref _ptg );
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
 protected internal		override void RefFromWGS3D ( ref DRAROVEL_Point3D
  _ptg )
 		{
-			// Mirror of RefToWGS3D: the PYIDE14Ov call first, then RemoveTransform, then the
+			// Mirror of RefToWGS3D: the outputEpsg call first, then RemoveTransform, then the
 			// Ellipsoid call.
-			PYIDE14Ov.KJt0A0pV1( ref _ptg );
+			outputEpsg.ConvertGeodeticToGeocentric( ref _ptg );
 			RemoveTransform( ref _ptg );
-			Ellipsoid.ZxROdAcxO( ref _ptg );
+			Ellipsoid.ConvertGeocentricToGeodetic( ref _ptg );
 		}
 
 	}
@@ -315,7 +315,7 @@ public class DRAROVEL_CSTransformCoordinateFrameRotation : LorlaRel.NDK.DRAROVEL
 		{
 			RotationMatrix = new double[3, 3 ];
 			InverseRotationMatrix = new double[3, 3 ];
-			eIfOwiodc = 9607;
+			method = 9607;
 			OffsetX = _a;
 			OffsetY = _b;
 			OffsetZ = _c;
@@ -369,31 +369,31 @@ public class DRAROVEL_CSTransformCoordinateFrameRotation : LorlaRel.NDK.DRAROVEL
 		}
 
 		/// <summary>
-		/// The seven-parameter transform sits between the Ellipsoid call and the PYIDE14Ov call,
+		/// The seven-parameter transform sits between the Ellipsoid call and the outputEpsg call,
 		/// mirrored by RefFromWGS3D.
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
 protected internal		override void RefToWGS3D ( ref DRAROVEL_Point3D
  _ptg )
 		{
-			Ellipsoid.KJt0A0pV1( ref _ptg );
+			Ellipsoid.ConvertGeodeticToGeocentric( ref _ptg );
 			ApplyTransform( ref _ptg );
-			PYIDE14Ov.ZxROdAcxO( ref _ptg );
+			outputEpsg.ConvertGeocentricToGeodetic( ref _ptg );
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
 protected internal		override void RefFromWGS3D ( ref DRAROVEL_Point3D
  _ptg )
 		{
-			PYIDE14Ov.KJt0A0pV1( ref _ptg );
+			outputEpsg.ConvertGeodeticToGeocentric( ref _ptg );
 			RemoveTransform( ref _ptg );
-			Ellipsoid.ZxROdAcxO( ref _ptg );
+			Ellipsoid.ConvertGeocentricToGeodetic( ref _ptg );
 		}
 
 	}
 
 	/// <summary>
-	/// Adds offsets straight to the point with no Ellipsoid or PYIDE14Ov calls. The offsets must
+	/// Adds offsets straight to the point with no Ellipsoid or outputEpsg calls. The offsets must
 	/// therefore be in the same units as the point's X, Y and Z at this stage.
 	/// </summary>
 	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsBase")]
@@ -437,7 +437,7 @@ public class DRAROVEL_CSTransformGeographicalAndHighOffsets : LorlaRel.NDK.DRARO
 		public DRAROVEL_CSTransformGeographicalAndHighOffsets ( [System.Runtime.InteropServices.In] int _epsg, [System.Runtime.InteropServices.In] System.String _wkt, [System.Runtime.InteropServices.In] int _ellipsoid, [System.Runtime.InteropServices.In] int _number, [System.Runtime.InteropServices.In] int _area, [System.Runtime.InteropServices.In] double _a, [System.Runtime.InteropServices.In] double _b, [System.Runtime.InteropServices.In] double _c, [System.Runtime.InteropServices.In] double _d, [System.Runtime.InteropServices.In] double _e, [System.Runtime.InteropServices.In] double _f, [System.Runtime.InteropServices.In] double _g, [System.Runtime.InteropServices.In] double _h, [System.Runtime.InteropServices.In] double _i, [System.Runtime.InteropServices.In] double _j )
 			: base(  _epsg,  _wkt,  _ellipsoid,  _number,  _area,  _a,  _b,  _c,  _d,  _e,  _f,  _g,  _h,  _i,  _j)
 		{
-			eIfOwiodc = 9618;
+			method = 9618;
 			// _a and _b are swapped: _a lands on Y and _b on X, so these parameters arrive in the
 			// opposite order to the point's fields. Z takes _c directly.
 			OffsetX = _b;

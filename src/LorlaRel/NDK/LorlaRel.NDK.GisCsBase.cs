@@ -128,7 +128,7 @@
                     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
                     public DRAROVEL_CSAbstract([System.Runtime.InteropServices.In()] int _epsg, [System.Runtime.InteropServices.In()] string _wkt)
                     {
-                        this.EpsgCode = @global::LorlaRel.NDK.Units.GisCsBase.NextCustomId(_epsg);
+                        this.EpsgCode = global::LorlaRel.NDK.Units.GisCsBase.NextCustomId(_epsg);
                         this.WktText = _wkt;
                     }
                     
@@ -139,7 +139,7 @@
                     public override string ToString()
                     {
                         string result = default(string);
-                        if (@global::LorlaRel.NDK.Units.GisDefs.IsStringEmpty(this.DescriptionEx))
+                        if (global::LorlaRel.NDK.Units.GisDefs.IsStringEmpty(this.DescriptionEx))
                         {
                             result = this.Description;
                         }

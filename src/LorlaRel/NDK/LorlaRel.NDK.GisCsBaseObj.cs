@@ -60,13 +60,13 @@ namespace LorlaRel.NDK
 			             string  _wkt
 		               )
 		{
-			WktNames.WktHolder T ;
+			App.Keys3.WktHolder T ;
 			string             l_base ;
 			int                l_counter ;
 			string             l_wkt ;
 
-			T = default(WktNames.WktHolder) ;
-			T.Wkt = _wkt ;
+			T = default(App.Keys3.WktHolder) ;
+			T.Key = _wkt ;
 
 			l_base    = null ;
 			l_counter = 0 ;
@@ -77,8 +77,8 @@ namespace LorlaRel.NDK
 		    // even when it is already listed.
 		    if ( NDK.Units.GisCsBase.NormalizeEpsg(_epsg) >= 7000000 )
 		    {
-				if ( ByWKT( T.Wkt ) == null )
-					result = T.Wkt ;
+				if ( ByWKT( T.Key ) == null )
+					result = T.Key ;
 				else
 				{
 					// Splits any existing numeric suffix into a base and a counter, so counting
@@ -104,7 +104,7 @@ namespace LorlaRel.NDK
 				}
 		    }
             else
-                result = T.Wkt ;
+                result = T.Key ;
 			return result ;
 		}
 
@@ -283,7 +283,7 @@ namespace LorlaRel.NDK
 			DRAROVEL_CSAbstract l_cs = ByEPSG( _epsg ) as DRAROVEL_CSAbstract ;
 			// Setting the master makes ByEPSG and ByWKT return the master entry in place of this
 			// one.
-			l_cs.FMasterEPSG = _master ;
+			l_cs.MasterEpsgCode = _master ;
 		}
 
 		public void Clear(

@@ -72,7 +72,7 @@ namespace LorlaRel.NDK
 		#region CLASS
 		[global::System.Runtime.InteropServices.ComVisible(false)]
 		[global::System.CLSCompliant(false)]
-		public class PrimeMeridianFactory : DRAROVEL_CSAbstract.AbstractFactoryBase {
+		public class PrimeMeridianFactory : DRAROVEL_CSAbstract.AbstractFactory {
 			public static  PrimeMeridianFactory Instance = null ;
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -82,7 +82,7 @@ namespace LorlaRel.NDK
                 FInstanceTypeHandle = typeof( DRAROVEL_CSPrimeMeridian).TypeHandle;
 				// The parent factory link lets the base factory class treat this factory as a
 				// specialised child.
-				FClassParent = DRAROVEL_CSAbstract.AbstractFactoryBase.dkc;
+				FClassParent = DRAROVEL_CSAbstract.AbstractFactory.Instance;
 
 			}
 

@@ -4,7 +4,7 @@ namespace LorlaRel.NDK
 	using Elrevia.Delphi ;
 	using System.Runtime.CompilerServices ;
 	using System.Runtime.InteropServices ;
-	using SearchContext;
+	using App.Measures3;
 	using Bootstrap;
 	using Strings;
 	using LorlaRel.NDK;
@@ -140,20 +140,20 @@ namespace LorlaRel.NDK
 		{
 			DRAROVEL_CSPrimeMeridian result ;
 
-            SearchContext.SearchState locals;
+            App.Measures3.SearchState locals;
             // The requested longitude is kept in the search state so Calculations and
             // CreateDefault compare against it without extra parameters.
-            locals.eIfOwiodc = _longitude;
+            locals.Value = _longitude;
 
 			LockThread() ;
 			try {
 				// The flag stays false unless a code or name match was found; CreateDefault then
 				// keeps the caller's WKT instead of the resource name.
-				locals.Kxs0ZKoI3   = false ;
+				locals.IsMetric   = false ;
 				bool searchSimilar = true ;
 				// Name lookups use the WKT after fnWKT, and the same value is reused if a new
 				// entry has to be created.
-				locals.dtp = LorlaRel.NDK.Units.GisCsBase.fnWKT( _wkt );
+				locals.Unit = LorlaRel.NDK.Units.GisCsBase.fnWKT( _wkt );
 				result         = null ;
 
 				// search by EPSG code
@@ -163,11 +163,11 @@ namespace LorlaRel.NDK
 
 				// search by name
 				if ( result==null ) {
-					result = ByWKT( locals.dtp );
+					result = ByWKT( locals.Unit );
 				}
 
 				if ( result != null ) {
-					locals.Kxs0ZKoI3   = true ;
+					locals.IsMetric   = true ;
 					// A code or name match is kept only when its longitude agrees with the
 					// request; otherwise the similar search runs.
 					searchSimilar = !Calculations(ref locals, result) ;
@@ -283,7 +283,7 @@ namespace LorlaRel.NDK
 				Clear() ;   // make sure to clear previous settings
 				// Clear runs first so the default entries are loaded into an empty list and not
 				// appended after old ones.
-				LorlaRel.NDK.Units.GisCsBase.iPSjZbiIZ( this) ;
+				LorlaRel.NDK.Units.GisCsBase.LoadPrimeMeridians( this) ;
 			}
 			finally {
 				UnlockThread();
@@ -326,11 +326,11 @@ namespace LorlaRel.NDK
 		#endregion IL
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static bool Calculations([In] ref SearchContext.SearchState _state, [In] DRAROVEL_CSPrimeMeridian _meridian)
+        private static bool Calculations([In] ref App.Measures3.SearchState _state, [In] DRAROVEL_CSPrimeMeridian _meridian)
         {
             // Longitudes count as equal within 1e-10 degree, so 2.33722917 and 2.33722917000000001
             // match while 2.3372 does not.
-            bool result = System.Math.Abs(_meridian.Longitude - _state.eIfOwiodc) <= 1e-10;
+            bool result = System.Math.Abs(_meridian.Longitude - _state.Value) <= 1e-10;
             return result;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -350,18 +350,18 @@ namespace LorlaRel.NDK
             return result;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static DRAROVEL_CSPrimeMeridian CreateDefault([In] DRAROVEL_CSPrimeMeridianList _list, [In] ref SearchContext.SearchState _state)
+        private static DRAROVEL_CSPrimeMeridian CreateDefault([In] DRAROVEL_CSPrimeMeridianList _list, [In] ref App.Measures3.SearchState _state)
         {
             // When a code or name match was found but its longitude differed, that name is already
             // taken, so a fixed resource name is used; the same name is used when the WKT is
             // empty.
-            if (_state.Kxs0ZKoI3 || LorlaRel.NDK.Units.GisDefs.IsStringEmpty(_state.dtp))
+            if (_state.IsMetric || LorlaRel.NDK.Units.GisDefs.IsStringEmpty(_state.Unit))
             {
-                _state.dtp = Strings.ResourceStrings.ResolveString(48590);
+                _state.Unit = Strings.ResourceStrings.ResolveString(48590);
             }
             // Code -1 adds the entry without an EPSG code; per the Add docs a non-positive code is
             // searched by name instead.
-            DRAROVEL_CSPrimeMeridian prime = _list.Add(-1, _state.dtp, _state.eIfOwiodc);
+            DRAROVEL_CSPrimeMeridian prime = _list.Add(-1, _state.Unit, _state.Value);
             return prime;
         }
 

@@ -99,7 +99,7 @@
                         // so the loop is one-based. If StringLast is below StringFirst the loop is
                         // skipped and the result is "".
                         i = global::LorlaRel.NDK.Units.GisDefs.StringFirst();
-                        _lp1end = @global::LorlaRel.NDK.Units.GisDefs.StringLast(wkt);
+                        _lp1end = global::LorlaRel.NDK.Units.GisDefs.StringLast(wkt);
                         if (_lp1end >= i)
                         {
                             // Adding one turns the inclusive last position into an exclusive
@@ -266,10 +266,10 @@
                             // temporary and is cast back afterwards. Null locals are passed as
                             // well, for example bond2 when the first check returns early.
                             object __temp_obj_0 = bond1;
-                            @global::LorlaRel.NDK.Units.GisDefs.FreeObject(ref __temp_obj_0);
+                            global::LorlaRel.NDK.Units.GisDefs.FreeObject(ref __temp_obj_0);
                             bond1 = __temp_obj_0 as global::LorlaRel.NDK.DRAROVEL_ShapePolygon;
                             object __temp_obj_1 = bond2;
-                            @global::LorlaRel.NDK.Units.GisDefs.FreeObject(ref __temp_obj_1);
+                            global::LorlaRel.NDK.Units.GisDefs.FreeObject(ref __temp_obj_1);
                             bond2 = __temp_obj_1 as global::LorlaRel.NDK.DRAROVEL_ShapePolygon;
                             object __temp_obj_2 = res.Shape;
                             global::LorlaRel.NDK.Units.GisDefs.FreeObject(ref __temp_obj_2);
@@ -460,9 +460,9 @@
                         }
                         else
                         {
-                            if (@global::LorlaRel.NDK.Units.GisDefs.GisIsWholeWorld(_extent))
+                            if (global::LorlaRel.NDK.Units.GisDefs.GisIsWholeWorld(_extent))
                             {
-                                ext = @global::LorlaRel.NDK.Units.GisDefs.GisExtent(-Math.PI, -1.5707963267948966, Math.PI, 1.5707963267948966);
+                                ext = global::LorlaRel.NDK.Units.GisDefs.GisExtent(-Math.PI, -1.5707963267948966, Math.PI, 1.5707963267948966);
                                 result = this.ExtentFromWGS(ext);
                             }
                             else
@@ -483,7 +483,7 @@
                                     // the other edges were narrow.
                                     if (ext.XMin < -Math.PI || ext.YMin < -1.5707963267948966 || ext.XMax > Math.PI || ext.YMax > 1.5707963267948966)
                                     {
-                                        ext = @global::LorlaRel.NDK.Units.GisDefs.GisExtent(-Math.PI, -1.5707963267948966, Math.PI, 1.5707963267948966);
+                                        ext = global::LorlaRel.NDK.Units.GisDefs.GisExtent(-Math.PI, -1.5707963267948966, Math.PI, 1.5707963267948966);
                                     }
                                     
                                     result = this.ExtentFromWGS(ext);
@@ -514,9 +514,9 @@
                         {
                             // The whole-world path skips ExtentToWGS and never reads _cs.Error, so
                             // FError stays 0 here.
-                            if (@global::LorlaRel.NDK.Units.GisDefs.GisIsWholeWorld(_extent))
+                            if (global::LorlaRel.NDK.Units.GisDefs.GisIsWholeWorld(_extent))
                             {
-                                ext = @global::LorlaRel.NDK.Units.GisDefs.GisExtent(-Math.PI, -1.5707963267948966, Math.PI, 1.5707963267948966);
+                                ext = global::LorlaRel.NDK.Units.GisDefs.GisExtent(-Math.PI, -1.5707963267948966, Math.PI, 1.5707963267948966);
                                 result = _cs.ExtentFromWGS(ext);
                             }
                             else
@@ -526,7 +526,7 @@
                                 {
                                     if (ext.XMin < -Math.PI || ext.YMin < -1.5707963267948966 || ext.XMax > Math.PI || ext.YMax > 1.5707963267948966)
                                     {
-                                        ext = @global::LorlaRel.NDK.Units.GisDefs.GisExtent(-Math.PI, -1.5707963267948966, Math.PI, 1.5707963267948966);
+                                        ext = global::LorlaRel.NDK.Units.GisDefs.GisExtent(-Math.PI, -1.5707963267948966, Math.PI, 1.5707963267948966);
                                     }
                                     
                                     result = _cs.ExtentFromWGS(ext);
@@ -559,7 +559,7 @@
                         finally
                         {
                             object __temp_obj_0 = strt;
-                            @global::LorlaRel.NDK.Units.GisDefs.FreeObject(ref __temp_obj_0);
+                            global::LorlaRel.NDK.Units.GisDefs.FreeObject(ref __temp_obj_0);
                             strt = __temp_obj_0 as Elrevia.Vcl.TStringList;
                         }
                         
@@ -580,7 +580,7 @@
                         finally
                         {
                             object __temp_obj_1 = strt;
-                            @global::LorlaRel.NDK.Units.GisDefs.FreeObject(ref __temp_obj_1);
+                            global::LorlaRel.NDK.Units.GisDefs.FreeObject(ref __temp_obj_1);
                             strt = __temp_obj_1 as Elrevia.Vcl.TStringList;
                         }
                         

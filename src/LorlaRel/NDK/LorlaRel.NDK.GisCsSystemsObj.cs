@@ -86,7 +86,7 @@ namespace LorlaRel.NDK
             ItemRangeModels.ItemRange         T ;
 
             T            = default(ItemRangeModels.ItemRange);
-            T.Datum      = _datum          ;
+            T.Index      = _datum          ;
             T.Start      = _prime_meridian ;
             T.End        = _units          ;
 
@@ -226,7 +226,7 @@ namespace LorlaRel.NDK
 				       ( _cs.Datum != null          ) &&
 				       ( _cs.PrimeMeridian != null  ) &&
 				       ( _cs.Units != null          ) &&
-				       ( _cs.Datum.EPSG == T.Datum    ) &&
+				       ( _cs.Datum.EPSG == T.Index    ) &&
 				       ( _cs.PrimeMeridian.EPSG == T.Start ) &&
 				       ( _cs.Units.EPSG == T.End     )
 			           );
@@ -240,8 +240,8 @@ namespace LorlaRel.NDK
 			// set.
 			Clear() ;
 
-			NDK.Units.GisCsSystems.AddGeographicSystems( this ) ;
-			NDK.Units.GisCsSystems.AddGeographicAliases( this );
+			NDK.Units.GisCsSystems.SetCoordinateSystemList( this ) ;
+			NDK.Units.GisCsSystems.RunNoOperation( this );
 		}
 
 		private static NDK.DRAROVEL_CSGeographicCoordinateSystem getItem(
@@ -274,7 +274,7 @@ namespace LorlaRel.NDK
             result = _list.Add(
 				                -1        ,
                                 T.Label   ,
-				                T.Datum   ,
+				                T.Index   ,
 				                T.Start   ,
 				                T.End
                               );

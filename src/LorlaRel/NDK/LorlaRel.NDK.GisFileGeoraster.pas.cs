@@ -763,7 +763,7 @@ namespace LorlaRel.NDK
 
             for (i = 0; i <= (header.ColorTable[0] != null ? header.ColorTable[0].Length : 0) - 1; i++)
             {
-                _colors.bmiColors[i] = global::Interop.NativeMethods.BK8xQWZCqR(header.ColorTable[0][i].Color.rgbRed, header.ColorTable[0][i].Color.rgbGreen, header.ColorTable[0][i].Color.rgbBlue);
+                _colors.bmiColors[i] = global::Interop.NativeMethods.RGB(header.ColorTable[0][i].Color.rgbRed, header.ColorTable[0][i].Color.rgbGreen, header.ColorTable[0][i].Color.rgbBlue);
             }
             result = true;
 
@@ -1071,12 +1071,33 @@ namespace LorlaRel.NDK
             return Result;
         }
 
+        /// <summary>
+        /// Each byte value with its bit order reversed: bit 0 becomes bit 7 and so on.
+        /// </summary>
+        private static readonly byte[] bitReverseTable = BuildBitReverseTable();
+
+        private static byte[] BuildBitReverseTable()
+        {
+            byte[] table = new byte[256];
+            for (int v = 0; v < 256; v++)
+            {
+                int r = 0;
+                for (int b = 0; b < 8; b++)
+                {
+                    if ((v & (1 << b)) != 0)
+                        r |= 0x80 >> b;
+                }
+                table[v] = (byte)r;
+            }
+            return table;
+        }
+
         private static void ReverseBufferBits(DRAROVEL_FileGeoraster _owner)
         {
             int n;
             for (n = 0; n <= _owner.bufferSize - 1; n++)
             {
-                _owner.pixelBuffer[n] = SmRFc4lOpPw3ecKovBC.Nr9iLxlI0IPVsxjwwPp.jHOOTjOZ1[(int)_owner.pixelBuffer[n]];
+                _owner.pixelBuffer[n] = bitReverseTable[(int)_owner.pixelBuffer[n]];
             }
         }
 

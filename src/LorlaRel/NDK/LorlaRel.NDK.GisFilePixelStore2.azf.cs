@@ -6,7 +6,6 @@ namespace LorlaRel.NDK {
   using System.Runtime.InteropServices;
   using Elrevia.Delphi;
   using Elrevia.Vcl;
-  using LorlaRel.NDK.Toolset.Misc;
 using TObject = System.Object;
 using TComponent = System.ComponentModel.Component;
 using TException = System.Exception;
@@ -21,8 +20,6 @@ using TUTF16Encoding = System.Text.Encoding;
 using TUTF32Encoding = System.Text.Encoding;
 using TSearchOption = System.IO.SearchOption;
 
-using Types = Elrevia.Vcl.Types;
-using CS = LorlaRel.NDK.CSSystems ;
 
 public partial class DRAROVEL_FilePixelStoreAbstract2 : DRAROVEL_FilePixel {
 

@@ -8,7 +8,6 @@ namespace LorlaRel.NDK {
   using Elrevia.Delphi ;
   using Elrevia.Vcl ;
   using LorlaRel.NDK.Units ;
-  using LorlaRel.NDK.Toolset.Misc ;
   using TObject = System.Object ;
   using TComponent = System.ComponentModel.Component ;
   using TException = System.Exception ;
@@ -22,9 +21,7 @@ namespace LorlaRel.NDK {
   using TUTF16Encoding = System.Text.Encoding ;
   using TUTF32Encoding = System.Text.Encoding ;
   using TSearchOption = System.IO.SearchOption ;
-  using Types  = Elrevia.Vcl.Types ;
 
-  using CS = LorlaRel.NDK.CSSystems ;
 
   /// <summary>
   ///   Serial database file (SQL).
@@ -2773,7 +2770,7 @@ namespace LorlaRel.NDK {
         try
         {
           store.FSQLParameters.Assign( _store.FSQLParameters ) ;
-          store.oGisDB.OnSQLExecute = _store.oGisDB.OnSQLExecute ;
+          store.oGisDB.set_OnSQLExecute( _store.oGisDB.get_OnSQLExecute() ) ;
           store.Path = _record.Name ;
           store.macroConnect() ;
           try

@@ -173,7 +173,7 @@ namespace LorlaRel.NDK
     {
       // The header struct is scratch only. BitCount holds the _buffer offset, Height the byte
       // count to read, ImageSize the read position in Bits, and Planes the file position.
-      BitmapHeader rawLine = default(BitmapHeader);
+      App.Bitmaps.BitmapHeader rawLine = default(App.Bitmaps.BitmapHeader);
       rawLine.BitCount = _offset;
       int startOffset;
       int result;
@@ -319,7 +319,7 @@ namespace LorlaRel.NDK
     /// the output position and Compression as the input position. For example, 400 bytes read give
     /// 100 pixels and 300 output bytes.
     /// </summary>
-    private static void Convert24BitLine([System.Runtime.InteropServices.In] ref byte[] buffer, [System.Runtime.InteropServices.In] ref BitmapHeader line)
+    private static void Convert24BitLine([System.Runtime.InteropServices.In] ref byte[] buffer, [System.Runtime.InteropServices.In] ref App.Bitmaps.BitmapHeader line)
     {
       line.Width = line.Height / 4;
       line.Planes = line.BitCount;
@@ -344,7 +344,7 @@ namespace LorlaRel.NDK
     /// Unpacks little-endian 16-bit pixels into red, green and blue bytes, in that order, using the
     /// layer's masks and shifts.
     /// </summary>
-    private static void Convert16BitLine([System.Runtime.InteropServices.In] ref byte[] buffer, [System.Runtime.InteropServices.In] DRAROVEL_LayerBMP layer, [System.Runtime.InteropServices.In] ref BitmapHeader line)
+    private static void Convert16BitLine([System.Runtime.InteropServices.In] ref byte[] buffer, [System.Runtime.InteropServices.In] DRAROVEL_LayerBMP layer, [System.Runtime.InteropServices.In] ref App.Bitmaps.BitmapHeader line)
     {
       line.Width = line.Height / 2;
       line.Planes = line.BitCount;

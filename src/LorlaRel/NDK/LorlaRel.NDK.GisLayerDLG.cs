@@ -373,12 +373,12 @@ namespace LorlaRel.NDK
 					// Every shape ends with one attribute line, whatever its geometry.
 					string attributeFormat = ResourceStrings.ResolveString(347718);
 					object[] attributes = new object[6];
-					attributes[0] = VariantHelper.op_Implicit(shape.GetField(ResourceStrings.ResolveString(347758)));
-					attributes[1] = VariantHelper.op_Implicit(shape.GetField(ResourceStrings.ResolveString(347782)));
-					attributes[2] = VariantHelper.op_Implicit(shape.GetField(ResourceStrings.ResolveString(347806)));
-					attributes[3] = VariantHelper.op_Implicit(shape.GetField(ResourceStrings.ResolveString(347830)));
-					attributes[4] = VariantHelper.op_Implicit(shape.GetField(ResourceStrings.ResolveString(347854)));
-					attributes[5] = VariantHelper.op_Implicit(shape.GetField(ResourceStrings.ResolveString(347878)));
+					attributes[0] = shape.GetField(ResourceStrings.ResolveString(347758));
+					attributes[1] = shape.GetField(ResourceStrings.ResolveString(347782));
+					attributes[2] = shape.GetField(ResourceStrings.ResolveString(347806));
+					attributes[3] = shape.GetField(ResourceStrings.ResolveString(347830));
+					attributes[4] = shape.GetField(ResourceStrings.ResolveString(347854));
+					attributes[5] = shape.GetField(ResourceStrings.ResolveString(347878));
 					string attributeLine = SysUtils.Format(attributeFormat, attributes);
 					WriteRecordLine(ref holder, attributeLine, new object[0]);
 					if (Elrevia.Delphi.Units.System.CompareStrings(recordType, ResourceStrings.ResolveString(347902)) == 0) {

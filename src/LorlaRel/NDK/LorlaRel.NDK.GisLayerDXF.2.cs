@@ -329,7 +329,7 @@ namespace LorlaRel.NDK
 		 /// Width selects the horizontal group and Height the vertical one. Height 0 and 2 both map
 		 /// to middle. Codes not listed keep the UpLeft default.
 		 /// </summary>
-		 private static DRAROVEL_LabelPositions ToLabelPosition( ref VUUX3cyOiScJujVlO4r.IntSize attachment )
+		 private static DRAROVEL_LabelPositions ToLabelPosition( ref IntSize attachment )
 		{
 			DRAROVEL_LabelPositions result = DRAROVEL_LabelPositions.gisLabelPositionUpLeft;
 			switch (attachment.Width )

@@ -199,7 +199,7 @@ namespace LorlaRel.NDK
 
     #region SetUp
 
-    internal protected override void SetUp(
+    internal protected override void setUp(
     )
     {
 
@@ -273,7 +273,7 @@ namespace LorlaRel.NDK
        realBitCount = 24 ;
        intBitCount = 24 ;
 
-       base.SetUp (
+       base.setUp (
        );
         
        Extent = PixelStore .Extent  ;
@@ -315,7 +315,7 @@ namespace LorlaRel.NDK
     /// <param name="_bytes">
     ///   bytes to read
     /// </param>
-    internal protected override int ReadScanLine(ref byte[] _buffer,
+    internal protected override int GetRawLine(ref byte[] _buffer,
                             [In] int _offset,
                             [In] int _linenr,
                             [In] int _start,
@@ -585,7 +585,7 @@ namespace LorlaRel.NDK
 
     [ComVisible(false)]
     [CLSCompliant(false)]
-    public class PixelStoreClassInfo : DRAROVEL_LayerPixel .LayerPixelClassBase 
+    public class PixelStoreClassInfo : DRAROVEL_LayerPixel.PixelLayerFactory 
     {
       
       public static DRAROVEL_LayerPixelStore .PixelStoreClassInfo Instance;
@@ -605,20 +605,20 @@ namespace LorlaRel.NDK
       )
       {
         FInstanceTypeHandle = typeof(  DRAROVEL_LayerPixelStore ).TypeHandle;
-        FClassParent = DRAROVEL_LayerPixel .LayerPixelClassBase .Instance ;
+        FClassParent = DRAROVEL_LayerPixel.PixelLayerFactory.Instance382 ;
       }
       
       #endregion instance management
       
-      #region NewInstance
+      #region CreateInstance
 
-      public override object NewInstance(
+      public override object CreateInstance(
        )
       {
         return new DRAROVEL_LayerPixelStore ( );
       }
         
-      #endregion NewInstance
+      #endregion CreateInstance
     }
 
     #endregion PixelStoreClassInfo

@@ -401,14 +401,14 @@ namespace LorlaRel.NDK
 
 		[System.CLSCompliant(false)]
 		[System.Runtime.InteropServices.ComVisible(false)]
-		public class RasterLayerClassInfo : DRAROVEL_LayerPixel.LayerPixelClassBase
+		public class RasterLayerClassInfo : DRAROVEL_LayerPixel.PixelLayerFactory
 		{
 			public static RasterLayerClassInfo Instance = new RasterLayerClassInfo();
 
 			public RasterLayerClassInfo()
 			{
 				FInstanceTypeHandle = typeof(DRAROVEL_LayerSDTS_RPE).TypeHandle;
-				FClassParent = DRAROVEL_LayerPixel.LayerPixelClassBase.eci;
+				FClassParent = DRAROVEL_LayerPixel.PixelLayerFactory.Instance382;
 			}
 
 			public override object CreateInstance()

@@ -1361,7 +1361,7 @@ namespace LorlaRel.NDK
               // as 0. Example: a 10-character name with limit 16 gives 12, and a 20-character name
               // gives 16.
               cut = ( newName?.Length ?? 0 ) + 2 ;
-              newWidth = Math.Min( cut, maxFieldSize ) ;
+              newWidth = global::System.Math.Min( cut, maxFieldSize ) ;
               // Temporary fields never reach the database.
               if (  ! info.Temporary ) {
                 if ( info.Deleted ) {

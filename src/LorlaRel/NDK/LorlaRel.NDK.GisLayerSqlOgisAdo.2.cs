@@ -62,12 +62,12 @@ namespace LorlaRel.NDK
             }
             else if (this.isWkt)
             {
-                this.GeometryVariant = Elrevia.Vcl.OleVariantHelper.op_Implicit(this.oGisDB.sqlQueryGetField(this.getCmdGEOMETRYWkt(), _cursor));
+                this.GeometryVariant = this.oGisDB.sqlQueryGetField(this.getCmdGEOMETRYWkt(), _cursor);
                 
                 // As with binary geometry, unparsable text yields a null shape.
                 try
                 {
-                    this.cursorSql[_cursor].CurrentShape = LorlaRel.NDK.Units.GisGeometryFactory.GisCreateShapeFromWKT(LorlaRel.NDK.Units.GisDefs.VarToString(Elrevia.Vcl.OleVariantHelper.op_Implicit(this.GeometryVariant)), null, null, false, 0, null);
+                    this.cursorSql[_cursor].CurrentShape = LorlaRel.NDK.Units.GisGeometryFactory.GisCreateShapeFromWKT(LorlaRel.NDK.Units.GisDefs.VarToString(this.GeometryVariant), null, null, false, 0, null);
                 }
                 catch (Exception E)
                 {

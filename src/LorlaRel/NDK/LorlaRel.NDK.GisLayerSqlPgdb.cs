@@ -232,7 +232,7 @@ namespace LorlaRel.NDK
         int uid;
         DRAROVEL_ShapeType type;
 
-        uid = LorlaRel.NDK.Units.GisDefs.VarToInt32( Elrevia.Vcl.OleVariantHelper.op_Implicit( sqlQueryGetGEOUID( _cursor ) ) );
+        uid = LorlaRel.NDK.Units.GisDefs.VarToInt32( sqlQueryGetGEOUID( _cursor ) );
         // Every row is read as DefaultShapeType. The type is not taken from the row.
         type = DefaultShapeType;
         sqlQueryGetGeometry( uid, type, _cursor );
@@ -2182,11 +2182,11 @@ namespace LorlaRel.NDK
             // FileFormat fields go to the raw column name with width 1.
             if (fld >= 0 && !FieldInfo(fld).FileFormat)
             {
-              oGisDB.sqlTableSetField(_id, FieldInfo(fld).ExportName, Elrevia.Vcl.OleVariantHelper.op_Implicit(_val), FieldInfo(fld).NewWidth);
+              oGisDB.sqlTableSetField(_id, FieldInfo(fld).ExportName, _val, FieldInfo(fld).NewWidth);
             }
             else
             {
-              oGisDB.sqlTableSetField(_id, _name, Elrevia.Vcl.OleVariantHelper.op_Implicit(_val), 1);
+              oGisDB.sqlTableSetField(_id, _name, _val, 1);
             }
           }
           catch (System.Exception exception)
@@ -2323,24 +2323,24 @@ namespace LorlaRel.NDK
                       {
                         // For the uid field the value is taken from the shape under the
                         // getCmd(107) name, not under the field's own name.
-                        val = Elrevia.Vcl.OleVariantHelper.op_Implicit(_shp.GetFieldEx(getCmd(107)));
+                        val = _shp.GetFieldEx(getCmd(107));
                       }
                       else
                       {
-                        val = Elrevia.Vcl.OleVariantHelper.op_Implicit(_shp.GetFieldEx(fi.NewName));
+                        val = _shp.GetFieldEx(fi.NewName);
                       }
                       switch (fi.FieldType)
                       {
                         case DRAROVEL_FieldType.gisFieldTypeString:
                           // A null string value is passed through unchanged so the column stays
                           // null. Any other value is converted to a string first.
-                          if (Elrevia.Vcl.Units.Variants.VarIsNull(Elrevia.Vcl.OleVariantHelper.op_Implicit(val)))
+                          if (Elrevia.Vcl.Units.Variants.VarIsNull(val))
                           {
                             macroTableSetField(0, fi.NewName, val);
                           }
                           else
                           {
-                            str = LorlaRel.NDK.Units.GisDefs.VarToString(Elrevia.Vcl.OleVariantHelper.op_Implicit(val));
+                            str = LorlaRel.NDK.Units.GisDefs.VarToString(val);
                             macroTableSetField(0, fi.NewName, Elrevia.Vcl.OleVariantHelper.op_Implicit(str));
                           }
                           break;
@@ -2702,7 +2702,7 @@ namespace LorlaRel.NDK
         // The open query is reused when its current row already has the wanted uid. Otherwise the
         // cursor's query is replaced, and any walk in progress on that cursor is lost. The result
         // is true when the query was replaced.
-        if (!oGisDB.sqlQueryEof(_cursor) && LorlaRel.NDK.Units.GisDefs.VarToInt32(Elrevia.Vcl.OleVariantHelper.op_Implicit(sqlQueryGetGEOUID(_cursor))) == _uid)
+        if (!oGisDB.sqlQueryEof(_cursor) && LorlaRel.NDK.Units.GisDefs.VarToInt32(sqlQueryGetGEOUID(_cursor)) == _uid)
         {
           idip = false;
         }

@@ -138,7 +138,7 @@ namespace LorlaRel.NDK
 		protected internal override Object sqlQueryGetGEOUID( [In] Int32 _cursor )
 		{
 			Object Result;
-			Result = OleVariantHelper.op_Implicit(oGisDB.sqlQueryGetGEOUID( sqlQueryNameGEOUID( _cursor ), _cursor ));
+			Result = oGisDB.sqlQueryGetGEOUID( sqlQueryNameGEOUID( _cursor ), _cursor );
 			return Result;
 		}	
 		

@@ -127,7 +127,7 @@ namespace LorlaRel.NDK
 		protected internal override Object sqlQueryGetGEOUID( [In] Int32 _cursor )
 		{
 			Object Result;
-			Result = OleVariantHelper.op_Implicit(oGisDB.sqlQueryGetGEOUID( sqlQueryNameGEOUID( _cursor ), _cursor ));
+			Result = oGisDB.sqlQueryGetGEOUID( sqlQueryNameGEOUID( _cursor ), _cursor );
 			return Result;
 		}	
 		
@@ -136,7 +136,7 @@ namespace LorlaRel.NDK
 		protected internal override Object sqlQueryGetNUMOFPTS( [In] Int32 _cursor )
 		{
 			Object Result;
-			Result = OleVariantHelper.op_Implicit(oGisDB.sqlQueryGetField( getCmdNUMOFPTS(), _cursor ));
+			Result = oGisDB.sqlQueryGetField( getCmdNUMOFPTS(), _cursor );
 			return Result;
 		}	
 		

@@ -49,7 +49,7 @@ namespace LorlaRel.NDK
 
 					// A zero size yields zero, which getRealWidth and getRealHeight pass on as a
 					// zero extent.
-					if ( betaOdKwl == 0 ) {
+					if ( SizeInPixels == 0 ) {
 						result = 0 ;
 					}
 					else
@@ -57,7 +57,7 @@ namespace LorlaRel.NDK
 						// Converts pixels to twips, then twips to points at 1440 twips and 72
 						// points per inch. If 20 pixels give 300 twips, 300 * 72 / 1440 = 15
 						// points; integer division truncates.
-						int _s = (Viewer as DRAROVEL_Viewer).PixelsToTwips( (int)global::Elrevia.Delphi.Units.System.TruncToInt64( betaOdKwl ) ) *
+						int _s = (Viewer as DRAROVEL_Viewer).PixelsToTwips( (int)global::Elrevia.Delphi.Units.System.TruncToInt64( SizeInPixels ) ) *
 								 72 / 1440;
 						// Any non-zero size is kept at no less than 2 points.
 						int _size = Math.Max( 2, _s ) ;
@@ -224,7 +224,7 @@ namespace LorlaRel.NDK
 			{
 				int c  = 0 ;
 				// Sizes below 1 draw nothing.
-				if (!( betaOdKwl < 1 ) ) {
+				if (!( SizeInPixels < 1 ) ) {
 					Canvas.Brush.Style = DRAROVEL_BrushStyle.gisBsClear ;
 					int prevalign = Canvas.SetTextAlign( 8 ) ;
 					// Moves the anchor by the rotated vector (-Width/2, Height/2) so the glyph is

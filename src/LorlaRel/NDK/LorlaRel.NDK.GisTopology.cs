@@ -5,6 +5,12 @@ namespace LorlaRel.NDK
     using System.Drawing;
     using System.Windows.Forms;
     using Elrevia.Vcl;
+    using Collections;
+    using Points;
+    using Geometry;
+    using Edges;
+    using Marks;
+    using Traversal;
 
     public partial class DRAROVEL_Topology : System.IDisposable
     {
@@ -693,7 +699,7 @@ namespace LorlaRel.NDK
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal object BuildCombinedRings([System.Runtime.InteropServices.In] object first, [System.Runtime.InteropServices.In] object second, [System.Runtime.InteropServices.In] DRAROVEL_TopologyCombineType combineType)
         {
-            ListPair lists = default;
+            App.Lists.ListPair lists = default;
 
             ColumnInfo vertex;
 

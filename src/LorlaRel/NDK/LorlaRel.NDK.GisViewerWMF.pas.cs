@@ -38,6 +38,15 @@ namespace LorlaRel.NDK
         /// <summary>
         /// See Create(DRAROVEL_Bitmap _bitmap) for details.
         /// </summary>
+        /// <summary>
+        /// Viewer drawing into a new metafile of _width x _height pixels.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DRAROVEL_ViewerWMF([In] int _width, [In] int _height) : base(new DRAROVEL_Metafile())
+		{
+            SetSize(_width, _height);
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public DRAROVEL_ViewerWMF([In] System.Drawing.Bitmap _bitmap) : base(_bitmap)
 		{
@@ -121,8 +130,7 @@ namespace LorlaRel.NDK
         }
 
         internal DRAROVEL_Extent LastFullExtent;
-        internal DRAROVEL_Metafile metafileHolder;
-        internal DRAROVEL_Bitmap tileBitmap;
+        internal DRAROVEL_Bitmap tileBitmap = new DRAROVEL_Bitmap();
 
         [StructLayout(LayoutKind.Sequential, Pack = 8)]
         internal struct ViewState
@@ -177,14 +185,14 @@ namespace LorlaRel.NDK
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-                DRAROVEL_Metafile result = metafileHolder;
+                DRAROVEL_Metafile result = Metafile2;
                 return result;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
 			{
-                metafileHolder = value;
+                Metafile2 = value;
             }
         }
 
@@ -218,7 +226,7 @@ namespace LorlaRel.NDK
 			{
                 base.Dispose();
                 tileBitmap.Free();
-                metafileHolder.Free();
+                Metafile2.Free();
                 Disposed_ = true;
             }
         }

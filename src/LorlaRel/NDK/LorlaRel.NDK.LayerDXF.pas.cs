@@ -6,6 +6,7 @@ using Elrevia.Vcl.Units;
 using LorlaRel.NDK;
 #pragma warning disable 169, 219, 414, 649
 namespace LorlaRel.NDK {
+	using Math = System.Math;
 
 	/**
 	* <summary>
@@ -139,13 +140,13 @@ namespace LorlaRel.NDK {
 				// instead of world Z. This avoids a near-zero cross product and an unnormalizable
 				// X axis.
 				if( Math.Abs( extrusion.X ) < 0.015625f && Math.Abs( extrusion.Y ) < 0.015625f ) {
-					axisX = LorlaRel.NDK.Units.GisLayerDXF.NormalizeVector( LorlaRel.NDK.Units.GisLayerDXF.CrossProduct( LorlaRel.NDK.Units.GisDefs.GisPoint3D( 0, 1, 0 ), extrusion ) );
+					axisX = LorlaRel.NDK.Units.GisLayerDXF.Normalize( LorlaRel.NDK.Units.GisLayerDXF.CrossProduct( LorlaRel.NDK.Units.GisDefs.GisPoint3D( 0, 1, 0 ), extrusion ) );
 				}
 				else {
-					axisX = LorlaRel.NDK.Units.GisLayerDXF.NormalizeVector( LorlaRel.NDK.Units.GisLayerDXF.CrossProduct( LorlaRel.NDK.Units.GisDefs.GisPoint3D( 0, 0, 1 ), extrusion ) );
+					axisX = LorlaRel.NDK.Units.GisLayerDXF.Normalize( LorlaRel.NDK.Units.GisLayerDXF.CrossProduct( LorlaRel.NDK.Units.GisDefs.GisPoint3D( 0, 0, 1 ), extrusion ) );
 				}
-				DRAROVEL_Point3D axisY = LorlaRel.NDK.Units.GisLayerDXF.NormalizeVector( LorlaRel.NDK.Units.GisLayerDXF.CrossProduct( extrusion, axisX ) );
-				Array.Copy( LorlaRel.NDK.Units.GisLayerDXF.CreateAxisMatrix( axisX, axisY, extrusion ), ExtentMatrix, 16 );
+				DRAROVEL_Point3D axisY = LorlaRel.NDK.Units.GisLayerDXF.Normalize( LorlaRel.NDK.Units.GisLayerDXF.CrossProduct( extrusion, axisX ) );
+				Array.Copy( LorlaRel.NDK.Units.GisLayerDXF.CreateBasisMatrix( axisX, axisY, extrusion ), ExtentMatrix, 16 );
 			}
 			// Only inside a block insert is the entity's OCS matrix followed by the accumulated
 			// insert transform.
@@ -161,19 +162,19 @@ namespace LorlaRel.NDK {
 			// Same 1/64 test as in ApplyExtrusion, so inserts and entities derive identical OCS
 			// axes from the same extrusion.
 			if( Math.Abs( extrusion.X ) < 0.015625f && Math.Abs( extrusion.Y ) < 0.015625f ) {
-				axisX = LorlaRel.NDK.Units.GisLayerDXF.NormalizeVector( LorlaRel.NDK.Units.GisLayerDXF.CrossProduct( LorlaRel.NDK.Units.GisDefs.GisPoint3D( 0, 1, 0 ), extrusion ) );
+				axisX = LorlaRel.NDK.Units.GisLayerDXF.Normalize( LorlaRel.NDK.Units.GisLayerDXF.CrossProduct( LorlaRel.NDK.Units.GisDefs.GisPoint3D( 0, 1, 0 ), extrusion ) );
 			}
 			else {
-				axisX = LorlaRel.NDK.Units.GisLayerDXF.NormalizeVector( LorlaRel.NDK.Units.GisLayerDXF.CrossProduct( LorlaRel.NDK.Units.GisDefs.GisPoint3D( 0, 0, 1 ), extrusion ) );
+				axisX = LorlaRel.NDK.Units.GisLayerDXF.Normalize( LorlaRel.NDK.Units.GisLayerDXF.CrossProduct( LorlaRel.NDK.Units.GisDefs.GisPoint3D( 0, 0, 1 ), extrusion ) );
 			}
-			DRAROVEL_Point3D axisY = LorlaRel.NDK.Units.GisLayerDXF.NormalizeVector( LorlaRel.NDK.Units.GisLayerDXF.CrossProduct( extrusion, axisX ) );
+			DRAROVEL_Point3D axisY = LorlaRel.NDK.Units.GisLayerDXF.Normalize( LorlaRel.NDK.Units.GisLayerDXF.CrossProduct( extrusion, axisX ) );
 			// With row vectors, factors apply left to right: rotation, then scale, then
 			// translation to the insert point, then the OCS axes. Reordering changes the result.
 			// For example, scaling after translation would also scale the insert point.
 			Array.Copy( LorlaRel.NDK.Units.GisLayerDXF.MultiplyMatrices( TransformMatrix, LorlaRel.NDK.Units.GisLayerDXF.CreateRotationMatrix( System.Math.Cos( -rotation ), System.Math.Sin( -rotation ) ) ), TransformMatrix, 16 );
 			Array.Copy( LorlaRel.NDK.Units.GisLayerDXF.MultiplyMatrices( TransformMatrix, LorlaRel.NDK.Units.GisLayerDXF.CreateScaleMatrix( scale ) ), TransformMatrix, 16 );
 			Array.Copy( LorlaRel.NDK.Units.GisLayerDXF.MultiplyMatrices( TransformMatrix, LorlaRel.NDK.Units.GisLayerDXF.CreateTranslationMatrix( insertPoint ) ), TransformMatrix, 16 );
-			Array.Copy( LorlaRel.NDK.Units.GisLayerDXF.MultiplyMatrices( TransformMatrix, LorlaRel.NDK.Units.GisLayerDXF.CreateAxisMatrix( axisX, axisY, extrusion ) ), TransformMatrix, 16 );
+			Array.Copy( LorlaRel.NDK.Units.GisLayerDXF.MultiplyMatrices( TransformMatrix, LorlaRel.NDK.Units.GisLayerDXF.CreateBasisMatrix( axisX, axisY, extrusion ) ), TransformMatrix, 16 );
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -2,7 +2,6 @@ using System;
 using LorlaRel.NDK;
 using LorlaRel.NDK.Units;
 using ttkRect = System.Drawing.Rectangle;
-using drarovelRect = LorlaRel.NDK.DRAROVEL_Rect;
 using drarovelPoint = LorlaRel.NDK.DRAROVEL_Point;
 
 namespace LorlaRel.NDK

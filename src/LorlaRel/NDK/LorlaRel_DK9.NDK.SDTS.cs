@@ -453,7 +453,7 @@ namespace LorlaRel.NDK
 					offset =0;
 					while(offset < this.ColumnCount * rasterType) {
 						shortValue =BitConverter.ToInt16(_pData, offset);
-						shortValue =GisFileSDTS.x66OX7H0f(shortValue);
+						shortValue =GisFileSDTS.SwapInt16(shortValue);
 						_pData[offset] =BitConverter.GetBytes(shortValue)[0];
 						_pData[offset + 1] =BitConverter.GetBytes(shortValue)[1];
 						offset +=2;
@@ -463,7 +463,7 @@ namespace LorlaRel.NDK
 					offset =0;
 					while(offset < this.ColumnCount * rasterType) {
                         intValue = BitConverter.ToInt32(_pData, offset);
-						intValue =GisFileSDTS.SKX0eVIAX(intValue);
+						intValue =GisFileSDTS.SwapInt32(intValue);
 						_pData[offset] =BitConverter.GetBytes(intValue)[0];
 						_pData[offset + 1] =BitConverter.GetBytes(intValue)[1];
 						_pData[offset + 2] =BitConverter.GetBytes(intValue)[2];
@@ -674,14 +674,14 @@ namespace LorlaRel.NDK
 
         [ComVisible( false )]
 		[CLSCompliant( false )]
-        public class ReaderFactory : DRAROVEL_BaseObjectDisposable.vb
+        public class ReaderFactory : DRAROVEL_BaseObjectDisposable.DisposableClassInfo
         {
             public static ReaderFactory Instance;
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
             public ReaderFactory(){
 				FInstanceTypeHandle = typeof( DRAROVEL_SDTSRasterReader ).TypeHandle ;
-				FClassParent = DRAROVEL_BaseObjectDisposable.vb.dhq ;
+				FClassParent = DRAROVEL_BaseObjectDisposable.DisposableClassInfo.DisposableClassInstance ;
 				}
 			[MethodImpl(MethodImplOptions.NoInlining)]
             static ReaderFactory(){

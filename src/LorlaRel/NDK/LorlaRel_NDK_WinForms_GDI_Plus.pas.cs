@@ -33,7 +33,7 @@ namespace LorlaRel.NDK
 				{
 					// The temporary TCanvas borrows this canvas's handle. finally frees it even if
 					// StretchDraw throws.
-					cvs.Handle = (int)Handle;
+					cvs.Handle = Handle;
 					// The rectangle is passed as corners, not as a size.
 					cvs.StretchDraw( _Rtl.Types.Rect(  _rect.Left, _rect.Top,  _rect.Right, _rect.Bottom  ), _graphic);
 				}
@@ -179,7 +179,7 @@ namespace LorlaRel.NDK
 				int x , y;
 				int cw, ch;
 				global::System.Drawing.Region savedClip, tmpClip ;
-				global::YNE6SaVnEHu5ZoFMmsI.ImageHolder holder = new global::YNE6SaVnEHu5ZoFMmsI.ImageHolder() ;
+				global::ImageHolder holder = new global::ImageHolder() ;
 
 				holder.Picture = _image ;
 				// The DPI scale is truncated to a whole number. 96 and 120 DPI both give 1, and

@@ -3,7 +3,6 @@ using System.Runtime.InteropServices;
 using System;
 using CultureInfo = System.Globalization.CultureInfo;
 using System.Drawing;
-using Vcl = Elrevia.Vcl;
 namespace LorlaRel.NDK
 {
    namespace Units
@@ -59,7 +58,7 @@ namespace LorlaRel.NDK
          {
              // The block must be large enough for the marshaled form of EmptyParamData, since
              // StructureToPtr writes that many bytes into it.
-             IntPtr ptr = Marshal.AllocHGlobal(sizeof(Vcl.TOleVarData));
+             IntPtr ptr = Marshal.AllocHGlobal(sizeof(Elrevia.Vcl.TOleVarData));
              try
              {
                  // fDeleteOld is false because the block is freshly allocated and holds no earlier
@@ -67,7 +66,7 @@ namespace LorlaRel.NDK
                  Marshal.StructureToPtr(
                      (object)Elrevia.Vcl.Units.ADOInt.EmptyParamData, ptr, false
                      );
-                 LorlaRel.NDK.Units.GisUtils.EmptyParam = Elrevia.Vcl.OleVariantHelper.op_Implicit(Marshal.GetObjectForNativeVariant(ptr));
+                 LorlaRel.NDK.Units.GisUtils.EmptyParam = Marshal.GetObjectForNativeVariant(ptr);
              }
              finally
              {
@@ -358,7 +357,7 @@ namespace LorlaRel.NDK
                Result = H;
                for( tmp2 = 0; tmp2 <= H; tmp2++)
                {
-                  _iarr[ tmp2 ]  = (int)GisParams.ParamColor( T.Result[ tmp2 ], (Vcl.TColor)0 );
+                  _iarr[ tmp2 ]  = (int)GisParams.ParamColor( T.Result[ tmp2 ], (Elrevia.Vcl.TColor)0 );
                   // Result counts stored colors and only moves after a slot has been written.
                   Result = tmp2 + 1;
                }

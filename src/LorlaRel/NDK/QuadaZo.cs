@@ -310,7 +310,7 @@ namespace PointWrappers
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void DispatchMessage(ref object message)
 		{
-			TObjectHelper.Dispatch<object>(this, ref message);
+			TObjectHelper.Dispatch(this, ref message);
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]

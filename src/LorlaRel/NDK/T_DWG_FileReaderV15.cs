@@ -816,28 +816,28 @@ namespace LorlaRel.NDK
 						result = new DwgReactorLists.ReactorListEntity(false);
 						break;
 					case 52:
-						result = new vIplwDxnPA5wYoRil3W.HandleListObject(false);
+						result = new global::HandleListObject(false);
 						break;
 					case 60:
-						result = new kF4ve9xUHQlcC5pnyJR.HandleRecordObject(false);
+						result = new global::HandleRecordObject(false);
 						break;
 					case 62:
-						result = new n8AWvYxWY1WS2KusOyd.HandleEntityObject(false);
+						result = new global::HandleEntityObject(false);
 						break;
 					case 68:
-						result = new DHXenaxcq52XX5iocPd.HandleBlockObject(false);
+						result = new global::HandleBlockObject(false);
 						break;
 					case 4:
 						result = new Texts.DwgTextObject(true);
 						break;
 					case 48:
-						result = new c8aJT7xNufGAiOWrRNk.UnsignedHandleListObject(false);
+						result = new global::UnsignedHandleListObject(false);
 						break;
 					case 49:
 						result = new DwgBlocks.BlockObject(false);
 						break;
 					case 64:
-						result = new t1vHTIxBwHFxS1dwFnj.HandleGroupObject(false);
+						result = new global::HandleGroupObject(false);
 						break;
 					case 65:
 						result = new DwgTextEntities.DwgTextEntity(false);
@@ -885,7 +885,7 @@ namespace LorlaRel.NDK
 						result = new Cad.TextPoint.DwgTextPoint(true);
 						break;
 					case 2:
-						result = new g23Rf1E6qJ0aBFPcfYN.AttributeEntity(true);
+						result = new g23Rf1E6qJ0aBFPcfYN.DwgExtrudedPoint(true);
 						break;
 					case 7:
 						result = new DwgInserts.BlockInsert(true);
@@ -894,10 +894,10 @@ namespace LorlaRel.NDK
 						result = new Cad.Ellipse.DwgEllipse(true);
 						break;
 					case 28:
-						result = new vLrQE3EquGvxWGAsRJ0.Face3D(true);
+						result = new global::Face3D(true);
 						break;
 					case 21:
-						result = new hN9n9XErfllHoryCDKk.TextEntity(true);
+						result = new global::TextEntity(true);
 						break;
 					default:
 						result = new T_DWG_Object(false);

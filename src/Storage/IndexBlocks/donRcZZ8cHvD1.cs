@@ -310,8 +310,8 @@ namespace Storage.PointBlocks
                }
                
                WriteInt16((short)records[index].Count);
-               AddPoint(Elrevia.Vcl.Units.Types.Point(records[index].Extent.MinX, records[index].Extent.MinY), compressed);
-               AddPoint(Elrevia.Vcl.Units.Types.Point(records[index].Extent.MaxX, records[index].Extent.MaxY), compressed);
+               AddPoint(Elrevia.Vcl.Units.Types.Point(records[index].Extent.XMin, records[index].Extent.YMin), compressed);
+               AddPoint(Elrevia.Vcl.Units.Types.Point(records[index].Extent.XMax, records[index].Extent.YMax), compressed);
                WriteInt32(records[index].Level);
                index++;
             }

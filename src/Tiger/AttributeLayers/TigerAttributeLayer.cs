@@ -41,13 +41,13 @@ namespace Tiger.AttributeLayers
 			// unread.
 			switch (format)
 			{
-				case bt.ShapeType.Version1:
+				case TigerTypes.TigerFormat.Version1:
 					// Version1 holds the common fields followed by the 60-column remarks.
 					ReadCommonFields();
 					Remarks = ReadString(60);
 					break;
-				case bt.ShapeType.Version3:
-				case bt.ShapeType.Version5:
+				case TigerTypes.TigerFormat.Version3:
+				case TigerTypes.TigerFormat.Version5:
 					ReadCommonFields();
 					// In versions 3 and 5, label, symbol, status and reference come between the
 					// common fields and the remarks. That makes the remarks start 10 columns later

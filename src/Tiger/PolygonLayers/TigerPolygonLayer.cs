@@ -40,7 +40,7 @@ namespace Tiger.PolygonLayers
 			base.LoadLine(stream);
 			// From Version6 on, no fields are read, so every field keeps whatever value it already
 			// held.
-			if (format >= bt.ShapeType.Version6)
+			if (format >= TigerTypes.TigerFormat.Version6)
 			{
 				return;
 			}

@@ -137,10 +137,10 @@ namespace Elrevia.Vcl.GraphicRegistration {
         // matching ignores case. Duplicates are not rejected; the newest entry shadows older ones
         // in lookups.
         GraphicEntry _lo = new GraphicEntry();
-        _lo.ODT8fWMH9 = Elrevia.Vcl.Units.SysUtils.WideLowerCase(AExtension);
-        _lo.i3FhGEhVB = AClass;
-        _lo.MBR63sVms = ADescription;
-        _lo.YHTmY6rCC = AResourceName;
+        _lo.Extension = Elrevia.Vcl.Units.SysUtils.WideLowerCase(AExtension);
+        _lo.GraphicClass = AClass;
+        _lo.Description = ADescription;
+        _lo.ResourceName = AResourceName;
         Add(_lo);
       }
 
@@ -157,9 +157,9 @@ namespace Elrevia.Vcl.GraphicRegistration {
           do
           {
             GraphicEntry _gb = this[_ga] as GraphicEntry;
-            if(Elrevia.Delphi.Units.System.CompareStrings(_gb.ODT8fWMH9, AExtension) == 0)
+            if(Elrevia.Delphi.Units.System.CompareStrings(_gb.Extension, AExtension) == 0)
             {
-              return _gb.i3FhGEhVB;
+              return _gb.GraphicClass;
             }
             _ga--;
           }
@@ -180,9 +180,9 @@ namespace Elrevia.Vcl.GraphicRegistration {
           do
           {
             GraphicEntry _gd = this[_gc] as GraphicEntry;
-            if(Elrevia.Delphi.Units.System.CompareStrings(Elrevia.Vcl.TGraphic.ClassName(_gd.i3FhGEhVB), AClassName) == 0)
+            if(Elrevia.Delphi.Units.System.CompareStrings(Elrevia.Vcl.TGraphic.ClassName(_gd.GraphicClass), AClassName) == 0)
             {
-              return _gd.i3FhGEhVB;
+              return _gd.GraphicClass;
             }
             _gc--;
           }
@@ -205,9 +205,9 @@ namespace Elrevia.Vcl.GraphicRegistration {
           do
           {
             GraphicEntry _gf = this[_ge] as GraphicEntry;
-            if(Elrevia.Vcl.TGraphic.InheritsFrom(_gf.i3FhGEhVB, AClass))
+            if(Elrevia.Vcl.TGraphic.InheritsFrom(_gf.GraphicClass, AClass))
             {
-              _gf.xTZOtcLia();
+              _gf.Free();
               Delete(_ge);
             }
             _ge--;
@@ -239,8 +239,8 @@ namespace Elrevia.Vcl.GraphicRegistration {
             _gg = this[_gh] as GraphicEntry;
             // A null GraphicClass matches every entry. Entries with an empty extension never
             // appear in the filter.
-            if((GraphicClass == null || Elrevia.Vcl.TGraphic.InheritsFrom(_gg.i3FhGEhVB, GraphicClass)) &&
-               (Elrevia.Delphi.Units.System.CompareStrings(_gg.ODT8fWMH9, "") != 0))
+            if((GraphicClass == null || Elrevia.Vcl.TGraphic.InheritsFrom(_gg.GraphicClass, GraphicClass)) &&
+               (Elrevia.Delphi.Units.System.CompareStrings(_gg.Extension, "") != 0))
             {
               if(_gi > 0)
               {
@@ -250,10 +250,10 @@ namespace Elrevia.Vcl.GraphicRegistration {
 
               // The description is loaded from its resource only when it is missing and a resource
               // name exists. It is then stored back into the entry, so later calls skip the load.
-              if((Elrevia.Delphi.Units.System.CompareStrings(_gg.MBR63sVms, "") == 0) && (Elrevia.Delphi.Units.System.CompareStrings(_gg.YHTmY6rCC, "") != 0))
-                _gg.MBR63sVms = Elrevia.Delphi.Units.System.LoadResString(_gg.YHTmY6rCC);
-              _Mimes.Append(Elrevia.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(13914), new object[] {_gg.MBR63sVms, _gg.ODT8fWMH9}));
-              _Exts.Append(Elrevia.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(13950), new object[] {_gg.ODT8fWMH9}));
+              if((Elrevia.Delphi.Units.System.CompareStrings(_gg.Description, "") == 0) && (Elrevia.Delphi.Units.System.CompareStrings(_gg.ResourceName, "") != 0))
+                _gg.Description = Elrevia.Delphi.Units.System.LoadResString(_gg.ResourceName);
+              _Mimes.Append(Elrevia.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(13914), new object[] {_gg.Description, _gg.Extension}));
+              _Exts.Append(Elrevia.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(13950), new object[] {_gg.Extension}));
               _gi++;
             }
             _gh--;

@@ -300,7 +300,7 @@ namespace Elrevia.Vcl.Units
       [MethodImpl(MethodImplOptions.NoInlining)]
       static Controls()
       {
-         dq.RuntimeInitializer.Initialize();
+         Bootstrap.RuntimeInitializer.Initialize();
          System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Controls).TypeHandle);
          AnimateWindowProc = null;
          SupportsAnimateWindow = false;
@@ -313,52 +313,52 @@ namespace Elrevia.Vcl.Units
          TIdentMapEntry[] cc = new TIdentMapEntry[22];
 
          cc[0].Value = 0;
-         cc[0].Name = cu.ResourceStrings.ResolveString(676302);
+         cc[0].Name = global::Strings.ResourceStrings.ResolveString(676302);
          cc[1].Value = -2;
-         cc[1].Name = cu.ResourceStrings.ResolveString(676324);
+         cc[1].Name = global::Strings.ResourceStrings.ResolveString(676324);
          cc[2].Value = -3;
-         cc[2].Name = cu.ResourceStrings.ResolveString(676342);
+         cc[2].Name = global::Strings.ResourceStrings.ResolveString(676342);
          cc[3].Value = -4;
-         cc[3].Name = cu.ResourceStrings.ResolveString(676360);
+         cc[3].Name = global::Strings.ResourceStrings.ResolveString(676360);
          cc[4].Value = -6;
-         cc[4].Name = cu.ResourceStrings.ResolveString(676378);
+         cc[4].Name = global::Strings.ResourceStrings.ResolveString(676378);
          cc[5].Value = -7;
-         cc[5].Name = cu.ResourceStrings.ResolveString(676402);
+         cc[5].Name = global::Strings.ResourceStrings.ResolveString(676402);
          cc[6].Value = -8;
-         cc[6].Name = cu.ResourceStrings.ResolveString(676422);
+         cc[6].Name = global::Strings.ResourceStrings.ResolveString(676422);
          cc[7].Value = -9;
-         cc[7].Name = cu.ResourceStrings.ResolveString(676446);
+         cc[7].Name = global::Strings.ResourceStrings.ResolveString(676446);
          cc[8].Value = -10;
-         cc[8].Name = cu.ResourceStrings.ResolveString(676466);
+         cc[8].Name = global::Strings.ResourceStrings.ResolveString(676466);
          cc[9].Value = -11;
-         cc[9].Name = cu.ResourceStrings.ResolveString(676488);
+         cc[9].Name = global::Strings.ResourceStrings.ResolveString(676488);
          cc[10].Value = -12;
-         cc[10].Name = cu.ResourceStrings.ResolveString(676514);
+         cc[10].Name = global::Strings.ResourceStrings.ResolveString(676514);
          cc[11].Value = -13;
-         cc[11].Name = cu.ResourceStrings.ResolveString(676530);
+         cc[11].Name = global::Strings.ResourceStrings.ResolveString(676530);
          cc[12].Value = -14;
-         cc[12].Name = cu.ResourceStrings.ResolveString(676550);
+         cc[12].Name = global::Strings.ResourceStrings.ResolveString(676550);
          cc[13].Value = -15;
-         cc[13].Name = cu.ResourceStrings.ResolveString(676570);
+         cc[13].Name = global::Strings.ResourceStrings.ResolveString(676570);
          cc[14].Value = -16;
-         cc[14].Name = cu.ResourceStrings.ResolveString(676590);
+         cc[14].Name = global::Strings.ResourceStrings.ResolveString(676590);
          cc[15].Value = -17;
-         cc[15].Name = cu.ResourceStrings.ResolveString(676616);
+         cc[15].Name = global::Strings.ResourceStrings.ResolveString(676616);
          cc[16].Value = -18;
-         cc[16].Name = cu.ResourceStrings.ResolveString(676638);
+         cc[16].Name = global::Strings.ResourceStrings.ResolveString(676638);
          cc[17].Value = -19;
-         cc[17].Name = cu.ResourceStrings.ResolveString(676650);
+         cc[17].Name = global::Strings.ResourceStrings.ResolveString(676650);
          cc[18].Value = -20;
-         cc[18].Name = cu.ResourceStrings.ResolveString(676674);
+         cc[18].Name = global::Strings.ResourceStrings.ResolveString(676674);
          cc[19].Value = -21;
-         cc[19].Name = cu.ResourceStrings.ResolveString(676690);
+         cc[19].Name = global::Strings.ResourceStrings.ResolveString(676690);
          // Entries 20 and 21 both carry -22, the value shared by crSize and crSizeAll, so either
          // name converts to that cursor. Values -1 (crNone) and -5 have no entry, so
          // CursorToString formats them as numbers.
          cc[20].Value = -22;
-         cc[20].Name = cu.ResourceStrings.ResolveString(676716);
+         cc[20].Name = global::Strings.ResourceStrings.ResolveString(676716);
          cc[21].Value = -22;
-         cc[21].Name = cu.ResourceStrings.ResolveString(676738);
+         cc[21].Name = global::Strings.ResourceStrings.ResolveString(676738);
 
          CursorIdentMap = cc;
 
@@ -376,7 +376,7 @@ namespace Elrevia.Vcl.Units
          System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(SysUtils).TypeHandle);
          System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Graphics).TypeHandle);
          System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Menus).TypeHandle);
-         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(kr3AtC9YoDxTJo3MRUw.ClassInitializer).TypeHandle);
+         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(CommonControls.ClassInitializer).TypeHandle);
          System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(App.InputMethod.ImeInterop).TypeHandle);
          System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ImgList).TypeHandle);
          System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ActnList).TypeHandle);
@@ -499,7 +499,7 @@ namespace Elrevia.Vcl.Units
 
          if (!CursorToIdent((short)Cursor, ref a))
          {
-            string c = cu.ResourceStrings.ResolveString(676754);
+            string c = global::Strings.ResourceStrings.ResolveString(676754);
             object[] b = new object[1];
             b[0] = Cursor;
             SysUtils.FmtStr(ref a, c, b);
@@ -565,7 +565,7 @@ namespace Elrevia.Vcl.Units
       public static string GetShortHint([In] string Hint)
       {
          string a;
-         int    b = Elrevia.Delphi.Units.System.Pos(cu.ResourceStrings.ResolveString(676762), Hint);
+         int    b = Elrevia.Delphi.Units.System.Pos(global::Strings.ResourceStrings.ResolveString(676762), Hint);
          if (b == 0)
          {
             a = Hint;
@@ -586,7 +586,7 @@ namespace Elrevia.Vcl.Units
       public static string GetLongHint([In] string Hint)
       {
          string a;
-         int    b = Elrevia.Delphi.Units.System.Pos(cu.ResourceStrings.ResolveString(676768), Hint);
+         int    b = Elrevia.Delphi.Units.System.Pos(global::Strings.ResourceStrings.ResolveString(676768), Hint);
          if (b == 0)
          {
             a = Hint;
@@ -943,7 +943,7 @@ namespace Elrevia.Vcl.Units
       }
 
       /// <summary>
-      /// Starts at the window under the point and steps through FfN6GoowCT until it finds a window
+      /// Starts at the window under the point and steps through GetParent until it finds a window
       /// of this process mapped to a control. Returns zero when there is none.
       /// </summary>
       [MethodImpl(MethodImplOptions.NoInlining)]
@@ -955,7 +955,7 @@ namespace Elrevia.Vcl.Units
          {
             if (!IsVCLWindow(b))
             {
-               b = Interop.NativeMethods.FfN6GoowCT(b);
+               b = Interop.NativeMethods.GetParent(b);
                continue;
             }
             break;
@@ -1161,7 +1161,39 @@ namespace Elrevia.Vcl.Units
       }
 
       /// <summary>
-      /// Starts a drag or dock from control a, passing b and c on to wOyubE4rg. A start handler can
+      /// Makes a the current drag object and records where the drag starts: the cursor position,
+      /// the capture window that receives the mouse messages, the threshold c and the drag images.
+      /// For a dock object the press point is also kept as a fraction of the dock rectangle. With b
+      /// set the drag starts at once; otherwise UpdateDrag starts it when the mouse has moved c
+      /// pixels.
+      /// </summary>
+      [MethodImpl(MethodImplOptions.NoInlining)]
+      internal static void InitDrag(TDragObject a, bool b, int c)
+      {
+         CurrentDragObject = a;
+         a.DragTarget = null;
+         Interop.NativeMethods.GetCursorPos(out DragStartPos);
+         a.DragPos = DragStartPos;
+         DragStartHandle = a.AllocateWindowHandle();
+         DragThreshold = c;
+         if (a is TDragDockObject)
+         {
+            TRect r = ((TDragDockObject) a).CurrentDockRect;
+            a.MouseDeltaXAmount = r.Right > r.Left ? (double) (DragStartPos.X - r.Left) / (r.Right - r.Left) : 0;
+            a.MouseDeltaYAmount = r.Bottom > r.Top ? (double) (DragStartPos.Y - r.Top) / (r.Bottom - r.Top) : 0;
+         }
+         DragState = TDragOperation.None;
+         DragImageList = a.GetDragImages();
+         if (b)
+         {
+            // No threshold applies to an immediate drag, so the first update starts it.
+            DragThreshold = 0;
+            UpdateDrag(DragStartPos);
+         }
+      }
+
+      /// <summary>
+      /// Starts a drag or dock from control a, passing b and c on to InitDrag. A start handler can
       /// cancel by clearing DragSourceControl, for instance through CancelDrag, and the method then
       /// returns quietly.
       /// </summary>
@@ -1229,7 +1261,7 @@ namespace Elrevia.Vcl.Units
                // the rectangle changes.
                h.EraseRect = h.CurrentDockRect;
             }
-            wOyubE4rg(e, b, c);
+            InitDrag(e, b, c);
          }
          catch (Exception l)
          {
@@ -1452,7 +1484,7 @@ namespace Elrevia.Vcl.Units
             {
                break;
             }
-            b = Interop.NativeMethods.FfN6GoowCT(b);
+            b = Interop.NativeMethods.GetParent(b);
          }
 
          return a;
@@ -1722,48 +1754,48 @@ namespace Elrevia.Vcl.Units
                {
                   // GetModuleHandle does not load a module, so this entry point is bound only if
                   // its module is already loaded.
-                  nint     b = Interop.NativeMethods.GetModuleHandle(cu.ResourceStrings.ResolveString(676774));
+                  nint     b = Interop.NativeMethods.GetModuleHandle(global::Strings.ResourceStrings.ResolveString(676774));
                   object  c = ImeEnableProc;
-                  WinUtils.BindProcAddress(ref c, typeof(global::WindowCallback), b, cu.ResourceStrings.ResolveString(676790));
+                  WinUtils.BindProcAddress(ref c, typeof(global::WindowCallback), b, global::Strings.ResourceStrings.ResolveString(676790));
                   ImeEnableProc = c as global::WindowCallback;
                }
                // The input-method entry points are bound once, after the library loads. If loading
                // fails the handle stays zero, and every Imm32 wrapper returns its failure value.
                if (THandleHelper.op_Equality(ImeModuleHandle, 0L))
                {
-                  ImeModuleHandle = Interop.NativeMethods.LoadLibrary(cu.ResourceStrings.ResolveString(676824));
+                  ImeModuleHandle = Interop.NativeMethods.LoadLibrary(global::Strings.ResourceStrings.ResolveString(676824));
                   if (THandleHelper.op_Inequality(ImeModuleHandle, 0L))
                   {
                      ImeModule = new TSafeModuleHandle(ImeModuleHandle);
                      object e = ImmGetContextProc;
-                     WinUtils.BindProcAddress(ref e, typeof(HandleCallbacks.HandleProvider), ImeModuleHandle, cu.ResourceStrings.ResolveString(676846));
+                     WinUtils.BindProcAddress(ref e, typeof(HandleCallbacks.HandleProvider), ImeModuleHandle, global::Strings.ResourceStrings.ResolveString(676846));
                      ImmGetContextProc = e as HandleCallbacks.HandleProvider;
                      object f = ImmReleaseContextProc;
-                     WinUtils.BindProcAddress(ref f, typeof(WindowHandles.WindowHandleCallback), ImeModuleHandle, cu.ResourceStrings.ResolveString(676876));
+                     WinUtils.BindProcAddress(ref f, typeof(WindowHandles.WindowHandleCallback), ImeModuleHandle, global::Strings.ResourceStrings.ResolveString(676876));
                      ImmReleaseContextProc = f as WindowHandles.WindowHandleCallback;
                      object h = ImmGetConversionProc;
-                     WinUtils.BindProcAddress(ref h, typeof(Enumerators.HandleInfoCallback), ImeModuleHandle, cu.ResourceStrings.ResolveString(676914));
+                     WinUtils.BindProcAddress(ref h, typeof(Enumerators.HandleInfoCallback), ImeModuleHandle, global::Strings.ResourceStrings.ResolveString(676914));
                      ImmGetConversionProc = h as Enumerators.HandleInfoCallback;
                      object i = ImmSetConversionProc;
-                     WinUtils.BindProcAddress(ref i, typeof(FontCallbacks.FontEnumCallback), ImeModuleHandle, cu.ResourceStrings.ResolveString(676962));
+                     WinUtils.BindProcAddress(ref i, typeof(FontCallbacks.FontEnumCallback), ImeModuleHandle, global::Strings.ResourceStrings.ResolveString(676962));
                      ImmSetConversionProc = i as FontCallbacks.FontEnumCallback;
                      object l = ImmSetOpenProc;
-                     WinUtils.BindProcAddress(ref l, typeof(ImeCallbackModels.ImeContextHandler), ImeModuleHandle, cu.ResourceStrings.ResolveString(677010));
+                     WinUtils.BindProcAddress(ref l, typeof(ImeCallbackModels.ImeContextHandler), ImeModuleHandle, global::Strings.ResourceStrings.ResolveString(677010));
                      ImmSetOpenProc = l as ImeCallbackModels.ImeContextHandler;
                      object n = ImmSetCompositionWindowProc;
-                     WinUtils.BindProcAddress(ref n, typeof(global::ImeCompositionCallback), ImeModuleHandle, cu.ResourceStrings.ResolveString(677046));
+                     WinUtils.BindProcAddress(ref n, typeof(global::ImeCompositionCallback), ImeModuleHandle, global::Strings.ResourceStrings.ResolveString(677046));
                      ImmSetCompositionWindowProc = n as global::ImeCompositionCallback;
                      object o = ImmSetCompositionFontProc;
-                     WinUtils.BindProcAddress(ref o, typeof(FontInterop.ImeFontEnumCallback), ImeModuleHandle, cu.ResourceStrings.ResolveString(677096));
+                     WinUtils.BindProcAddress(ref o, typeof(FontInterop.ImeFontEnumCallback), ImeModuleHandle, global::Strings.ResourceStrings.ResolveString(677096));
                      ImmSetCompositionFontProc = o as FontInterop.ImeFontEnumCallback;
                      object p = ImmGetCompositionStringProc;
-                     WinUtils.BindProcAddress(ref p, typeof(Handles.ImeMessageCallback), ImeModuleHandle, cu.ResourceStrings.ResolveString(677144));
+                     WinUtils.BindProcAddress(ref p, typeof(Handles.ImeMessageCallback), ImeModuleHandle, global::Strings.ResourceStrings.ResolveString(677144));
                      ImmGetCompositionStringProc = p as Handles.ImeMessageCallback;
                      object r = ImmIsImeProc;
-                     WinUtils.BindProcAddress(ref r, typeof(App.Interop.Keyboard.KeyboardLayoutCallback), ImeModuleHandle, cu.ResourceStrings.ResolveString(677196));
+                     WinUtils.BindProcAddress(ref r, typeof(App.Interop.Keyboard.KeyboardLayoutCallback), ImeModuleHandle, global::Strings.ResourceStrings.ResolveString(677196));
                      ImmIsImeProc = r as App.Interop.Keyboard.KeyboardLayoutCallback;
                      object s = ImmNotifyImeProc;
-                     WinUtils.BindProcAddress(ref s, typeof(global::InputContextCallback), ImeModuleHandle, cu.ResourceStrings.ResolveString(677216));
+                     WinUtils.BindProcAddress(ref s, typeof(global::InputContextCallback), ImeModuleHandle, global::Strings.ResourceStrings.ResolveString(677216));
                      ImmNotifyImeProc = s as global::InputContextCallback;
                   }
                }
@@ -2170,14 +2202,14 @@ namespace Elrevia.Vcl.Units
          Forms.Application = new TApplication(null);
          Forms.Application.ShowHint = true;
          HiddenControl = new TControl(null);
-         nint a = Interop.NativeMethods.GetModuleHandle(cu.ResourceStrings.ResolveString(677244));
+         nint a = Interop.NativeMethods.GetModuleHandle(global::Strings.ResourceStrings.ResolveString(677244));
          System.AppDomain.CurrentDomain.DomainUnload += new System.EventHandler(OnDomainUnload);
          // Registers the cursor name conversions for TCursor with Classes.
          Classes.RegisterIntegerConsts(typeof(TCursor), new TIdentToInt(IdentToCursor), new TIntToIdent(CursorToIdent));
          if (THandleHelper.op_Inequality(a, 0L))
          {
             object b = AnimateWindowProc;
-            WinUtils.BindProcAddress(ref b, typeof(TAnimateWindowProc), a, cu.ResourceStrings.ResolveString(677260));
+            WinUtils.BindProcAddress(ref b, typeof(TAnimateWindowProc), a, global::Strings.ResourceStrings.ResolveString(677260));
             AnimateWindowProc = b as TAnimateWindowProc;
             SupportsAnimateWindow = AnimateWindowProc != null;
          }

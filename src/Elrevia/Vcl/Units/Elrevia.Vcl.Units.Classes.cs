@@ -913,7 +913,7 @@ internal static void ThrowDefaultReadError() {
 	ThrowReadError(DelphiSystem.LoadResStringForType(typeof(RTLConsts), ResourceStrings.ResolveString(659396)));
 }
 internal static void ThrowStreamCreateError(String name) {
-	throw EStreamError.CreateFmt(EReadError.EReadErrorMetaclass.Instance, DelphiSystem.LoadResStringForType(typeof(RTLConsts), ResourceStrings.ResolveString(659486)), new Object[] {name});
+	throw EStreamError.CreateFmt(EReadError.ReadErrorFactory.SharedInstance, DelphiSystem.LoadResStringForType(typeof(RTLConsts), ResourceStrings.ResolveString(659486)), new Object[] {name});
 }
 internal static void RemoveDuplicateFixups(PropertyBinding2 fixup) {
 	PropertyBinding2 existing;
@@ -1428,7 +1428,7 @@ internal static void WriteValue(ref StreamState state) {
 			// The value type is shown as a signed byte code. SourceName and TargetName locate the
 			// failing property.
 			String code = Convert.ToString((int)(sbyte)(byte)state.Reader.NextValue());
-			throw EStreamError.CreateFmt(EReadError.EReadErrorMetaclass.Instance, format, new Object[] {state.SourceName, TypInfo.DotSep, state.TargetName, code});
+			throw EStreamError.CreateFmt(EReadError.ReadErrorFactory.SharedInstance, format, new Object[] {state.SourceName, TypInfo.DotSep, state.TargetName, code});
 		}
 	}
 }

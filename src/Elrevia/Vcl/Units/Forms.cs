@@ -577,7 +577,7 @@ public static TCustomForm ValidParentForm(TControl Control, [System.Runtime.Inte
 	// Throws instead of returning null when the control has no parent form.
 	if (parentForm == null)
 	{
-		EInvalidOperation.ErrorCode2 errorCode = EInvalidOperation.ErrorCode2.clp;
+		EInvalidOperation.EInvalidOperationMetaclass errorCode = EInvalidOperation.EInvalidOperationMetaclass.Instance;
 		string format = global::Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Consts), Strings.ResourceStrings.ResolveString(674982));
 		object[] args = new object[1] { Control.Name };
 		throw EInvalidOperation.CreateFmt(errorCode, format, args);

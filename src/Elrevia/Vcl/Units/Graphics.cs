@@ -1381,10 +1381,10 @@ namespace Elrevia.Vcl.Units {
 				public static string GraphicExtension([TAliasType(typeof(TGraphic.GraphicClassRef))] TGraphic.GraphicClassRef GraphicClass) {
 					int i = GetGraphicFormats().Count - 1;
 					string Result = "";
-					GraphicEntry Entry;
+					Elrevia.Vcl.GraphicRegistration.GraphicEntry Entry;
 					while (i >= 0) {
 						// GetGraphicFormats above has already created GraphicFormats.
-						Entry = GraphicFormats[i] as GraphicEntry;
+						Entry = GraphicFormats[i] as Elrevia.Vcl.GraphicRegistration.GraphicEntry;
 						if (u.System.CompareStrings(TGraphic.ClassName(Entry.GraphicClass), TGraphic.ClassName(GraphicClass)) == 0) {
 							Result = Entry.Extension;
 							break;

@@ -162,11 +162,11 @@ namespace Gis.Tab.Records {
       extent = Extent;
 
       pixel = stream.ToPixelPoint( LorlaRel.NDK.Units.GisDefs.GisPoint(extent.XMin,extent.YMin), false);
-      bounds.Left= pixel.X;
-      bounds.Top = pixel.Y ;
+      bounds.XMin= pixel.X;
+      bounds.YMin = pixel.Y ;
       pixel = stream.ToPixelPoint( LorlaRel.NDK.Units.GisDefs.GisPoint(extent.XMax,extent.YMax), false);
-      bounds.Right= pixel.X;
-      bounds.Bottom = pixel.Y ;
+      bounds.XMax= pixel.X;
+      bounds.YMax = pixel.Y ;
 
       // The centre is computed only on the first GetCenter call. Later style changes do not move
       // it.
@@ -352,11 +352,11 @@ namespace Gis.Tab.Records {
       // With a null stream only Extent changes, and ScreenBounds keeps its previous value.
       if (stream != null) {
         pixel = stream.ToPixelPoint( LorlaRel.NDK.Units.GisDefs.GisPoint(Extent.XMin,Extent.YMin), false);
-        ScreenBounds.Left= pixel.X ;
-        ScreenBounds.Top = pixel.Y ;
+        ScreenBounds.XMin= pixel.X ;
+        ScreenBounds.YMin = pixel.Y ;
         pixel = stream.ToPixelPoint( LorlaRel.NDK.Units.GisDefs.GisPoint(Extent.XMax,Extent.YMax), false);
-        ScreenBounds.Right= pixel.X ;
-        ScreenBounds.Bottom = pixel.Y ;
+        ScreenBounds.XMax= pixel.X ;
+        ScreenBounds.YMax = pixel.Y ;
       }
     }
     #endregion public override methods

@@ -414,6 +414,76 @@ namespace LorlaRel.NDK.Units
 
         /// <summary>
         ///   <para>
+        ///   Converts the SQL object name to the canonically form.
+        ///   </para>
+        /// </summary>
+        /// <param name="_name">
+        ///   SQL object name
+        /// </param>
+        /// <param name="_chars">
+        ///   characters that may stand in the name besides letters and digits
+        /// </param>
+        /// <returns>
+        ///   Canonically form of '_name': every other character is replaced by '_'
+        /// </returns>
+        [MethodImplAttribute( MethodImplOptions.NoInlining )]
+        public static string CanonicalSQLName(
+           [In]
+         string _name,
+           [In]
+         string _chars
+        )
+        {
+            string Result = _name;
+            if ( IsStringEmpty( _name ) )
+                return Result;
+
+            System.Text.StringBuilder sb = new System.Text.StringBuilder( _name.Length );
+            for ( int i = StringFirst(); i <= StringLast( _name ); i++ )
+            {
+                char c = _name[i - 1];
+                if ( char.IsLetterOrDigit( c ) ||
+                     ( !IsStringEmpty( _chars ) && ( _chars.IndexOf( c ) >= 0 ) ) )
+                    sb.Append( c );
+                else
+                    sb.Append( '_' );
+            }
+            Result = sb.ToString();
+            return Result;
+        }
+
+        /// <summary>
+        ///   <para>
+        ///   Converts the SQL object name to the normalized form: a name that is not in its
+        ///   canonical form is put in brackets, the form DeNormalizedSQLName takes apart.
+        ///   </para>
+        /// </summary>
+        /// <param name="_name">
+        ///   SQL object name
+        /// </param>
+        /// <returns>
+        ///   Normalized form of '_name'
+        /// </returns>
+        [MethodImplAttribute( MethodImplOptions.NoInlining )]
+        public static string NormalizedSQLName(
+           [In]
+         string _name
+        )
+        {
+            string Result = _name;
+            if ( IsStringEmpty( _name ) )
+                return Result;
+            // A name already in brackets stays as it is.
+            if ( _name[StringFirst() - 1] == '[' &&
+                 _name[StringLast(_name) - 1] == ']' )
+                return Result;
+            if ( Elrevia.Delphi.Units.System.CompareStrings( CanonicalSQLName( _name ), _name ) != 0 )
+                Result = "[" + _name + "]";
+            return Result;
+        }
+
+        /// <summary>
+        ///   <para>
         ///   Converts the SQL object name to the denormalized form.
         ///   </para>
         /// </summary>
@@ -1083,7 +1153,7 @@ namespace LorlaRel.NDK.Units
             )
             {
                 catalog = LorlaRel.Sys.Adox.CoCatalog._Create(
-               LorlaRel.Sys.Adox.CoCatalog.apl.fad );
+               LorlaRel.Sys.Adox.CoCatalog.ClassRefType.Instance );
                 try
                 {
                     catalog.Create(
@@ -1542,7 +1612,7 @@ namespace LorlaRel.NDK.Units
                     if (_strm != null)
                         _strm.Write( buf, (System.Int32)red);
                 }
-                while (repeat != false && red > 0);
+                while (repeat != 0 && red > 0);
                 // The stream is rewound so the caller reads from the start.
                 if (_strm != null)
                     _strm.Position = 0;

@@ -441,6 +441,264 @@ namespace LorlaRel.NDK.Units
         }
 
         /// <summary>
+        /// Convert shape Arc export to easyGDO Vector - internal version.
+        /// </summary>
+        /// <param name="_shp">
+        ///   shape to export
+        /// </param>
+        /// <param name="_gdo">
+        ///   output vector
+        /// </param>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void GisExportArcToGDO(
+            [In] DRAROVEL_Shape _shp,
+            ref Object _gdo
+        )
+        {
+            // One part is written as a single polyline record: four fixed words, the point count
+            // and three doubles per point. Several parts are written as a collection whose header
+            // carries the part count, each part following as a length-prefixed polyline record,
+            // the layout the GDO reader takes back as one arc with a part per record.
+            if (_shp == null) return;
+            if (_shp.IsEmpty) return;
+            _shp.Lock(DRAROVEL_Lock.gisLockProjection);
+            try
+            {
+                Int32 i, j;
+                uint wkbSize, cnt;
+                Byte[] body;
+                Int32 pointer;
+                uint partsCnt = (uint)_shp.GetNumParts();
+
+                if (partsCnt == 1)
+                {
+                    cnt = (uint)_shp.GetPartSize(0);
+                    // 20 header bytes and 24 per point, e.g. 3 points give 20 + 3*24 = 92 bytes.
+                    wkbSize = 20 + cnt * 24;
+                }
+                else
+                {
+                    // 20 bytes of collection header, then per part a 4-byte length and a polyline
+                    // record of 20 + 24 per point.
+                    wkbSize = 20;
+                    for (i = 0; i < partsCnt; i++)
+                    {
+                        cnt = (uint)_shp.GetPartSize(i);
+                        wkbSize += 4 + 20 + cnt * 24;
+                    }
+                }
+                _gdo = Variants.VarArrayCreate(new int[2] { 0, (int)wkbSize - 1 }, 17);
+                body = _gdo as byte[];
+                pointer = 0;
+
+                if (partsCnt != 1)
+                {
+                    WriteUInt32(ref body, ref pointer, 265486278);
+                    WriteUInt32(ref body, ref pointer, 298814652);
+                    WriteUInt32(ref body, ref pointer, 581291);
+                    WriteUInt32(ref body, ref pointer, 1773601078);
+                    WriteUInt32(ref body, ref pointer, partsCnt);
+                }
+
+                for (i = 0; i < partsCnt; i++)
+                {
+                    cnt = (uint)_shp.GetPartSize(i);
+                    if (partsCnt != 1)
+                        WriteUInt32(ref body, ref pointer, 20 + cnt * 24);
+
+                    WriteUInt32(ref body, ref pointer, 265486274);
+                    WriteUInt32(ref body, ref pointer, 298814652);
+                    WriteUInt32(ref body, ref pointer, 581291);
+                    WriteUInt32(ref body, ref pointer, 1773601078);
+                    WriteUInt32(ref body, ref pointer, cnt);
+
+                    for (j = 0; j < cnt; j++)
+                    {
+                        // As for the other kinds, the third double holds M for M shapes, Z for Z
+                        // and ZM shapes and zero for 2D shapes.
+                        switch (_shp.Dimension)
+                        {
+                            case DRAROVEL_DimensionType.gisDimensionTypeZ:
+                            case DRAROVEL_DimensionType.gisDimensionTypeM:
+                            case DRAROVEL_DimensionType.gisDimensionTypeZM:
+                                DRAROVEL_Point3D pt3d = _shp.GetPoint3D(i, j);
+                                WriteDouble(ref body, ref pointer, pt3d.X);
+                                WriteDouble(ref body, ref pointer, pt3d.Y);
+                                if (_shp.Dimension == DRAROVEL_DimensionType.gisDimensionTypeM)
+                                    WriteDouble(ref body, ref pointer, pt3d.M);
+                                else
+                                    WriteDouble(ref body, ref pointer, pt3d.Z);
+                                break;
+                            default:
+                                WritePoint(ref body, ref pointer, _shp.GetPoint(i, j));
+                                WriteDouble(ref body, ref pointer, 0);
+                                break;
+                        }
+                    }
+                }
+            }
+            finally
+            {
+                _shp.Unlock();
+            }
+        }
+
+        /// <summary>
+        /// Convert shape Arc export to GML string.
+        /// </summary>
+        /// <param name="_shp">
+        ///   shape to export
+        /// </param>
+        /// <returns>
+        ///   string representing GML
+        /// </returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static string GisExportArcToGML(
+            [In] DRAROVEL_Shape _shp
+            )
+        {
+            int j, k, part_last, parts_last;
+            DRAROVEL_Point pt;
+            string result = "";
+            // Like the point and multipoint exports, only X and Y are written. One part gives a
+            // LineString, several parts a MultiLineString with a member per part.
+            if (_shp == null) return result;
+            if (_shp.IsEmpty) return result;
+            StringBuilder sb = new StringBuilder();
+            _shp.Lock(DRAROVEL_Lock.gisLockProjection);
+            try
+            {
+                parts_last = _shp.GetNumParts() - 1;
+                if (parts_last > 0)
+                    sb.Append("<gml:MultiLineString>");
+                for (j = 0; j <= parts_last; j++)
+                {
+                    if (parts_last > 0)
+                        sb.Append("<gml:lineStringMember>");
+                    sb.Append("<gml:LineString><gml:coordinates cs=\",\" ts=\" \">");
+                    part_last = _shp.GetPartSize(j) - 1;
+                    for (k = 0; k <= part_last; k++)
+                    {
+                        pt = _shp.GetPoint(j, k);
+                        sb.Append(GisDefs.DotFloatToStr(pt.X));
+                        sb.Append(',');
+                        sb.Append(GisDefs.DotFloatToStr(pt.Y));
+                        if (k != part_last)
+                            sb.Append(' ');
+                    }
+                    sb.Append("</gml:coordinates></gml:LineString>");
+                    if (parts_last > 0)
+                        sb.Append("</gml:lineStringMember>");
+                }
+                if (parts_last > 0)
+                    sb.Append("</gml:MultiLineString>");
+                result = sb.ToString();
+            }
+            finally
+            {
+                _shp.Unlock();
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// Convert shape Arc export to JSON string.
+        /// </summary>
+        /// <param name="_shp">
+        ///   shape to export
+        /// </param>
+        /// <returns>
+        ///   string representing JSON, e.g. "type": "LineString", "coordinates": [[30, 10], [10, 30]]
+        /// </returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static string GisExportArcToJSON(
+            [In] DRAROVEL_Shape _shp
+            )
+        {
+            int j, k, part_last, parts_last;
+            DRAROVEL_Point3D pt;
+            string result = "";
+            // A fragment like the point export's: a LineString for one part, a MultiLineString
+            // with an array per part otherwise. Coordinates carry Z, M or both as the dimension
+            // says, the way the JSON reader takes them back.
+            if (_shp == null) return result;
+            StringBuilder sb = new StringBuilder();
+            parts_last = _shp.GetNumParts() - 1;
+            if (parts_last > 0)
+                sb.Append("\"type\": \"MultiLineString\", \"coordinates\": [");
+            else
+                sb.Append("\"type\": \"LineString\", \"coordinates\": ");
+            for (j = 0; j <= parts_last; j++)
+            {
+                sb.Append('[');
+                part_last = _shp.GetPartSize(j) - 1;
+                for (k = 0; k <= part_last; k++)
+                {
+                    pt = _shp.GetPoint3D(j, k);
+                    sb.Append('[');
+                    sb.Append(GisDefs.DotFloatToStr(pt.X));
+                    sb.Append(", ");
+                    sb.Append(GisDefs.DotFloatToStr(pt.Y));
+                    switch (_shp.Dimension)
+                    {
+                        case DRAROVEL_DimensionType.gisDimensionTypeZ:
+                            sb.Append(", ");
+                            sb.Append(GisDefs.DotFloatToStr(pt.Z));
+                            break;
+                        case DRAROVEL_DimensionType.gisDimensionTypeM:
+                            sb.Append(", ");
+                            sb.Append(GisDefs.DotFloatToStr(pt.M));
+                            break;
+                        case DRAROVEL_DimensionType.gisDimensionTypeZM:
+                            sb.Append(", ");
+                            sb.Append(GisDefs.DotFloatToStr(pt.Z));
+                            sb.Append(", ");
+                            sb.Append(GisDefs.DotFloatToStr(pt.M));
+                            break;
+                    }
+                    sb.Append(']');
+                    if (k != part_last)
+                        sb.Append(", ");
+                }
+                sb.Append(']');
+                if (j != parts_last)
+                    sb.Append(", ");
+            }
+            if (parts_last > 0)
+                sb.Append(']');
+            result = sb.ToString();
+            return result;
+        }
+
+        /// <summary>
+        /// Convert shape export to WKB written as hexadecimal text, two digits per byte, as
+        /// the SQL layers send geometry in a statement.
+        /// </summary>
+        /// <param name="_shp">
+        ///   shape to export
+        /// </param>
+        /// <returns>
+        ///   hexadecimal WKB; empty for a null shape or one that gives no WKB
+        /// </returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static string GisExportWKB2Hex(
+            [In] DRAROVEL_Shape _shp
+            )
+        {
+            string result = "";
+            if (_shp == null) return result;
+            object wkb = null;
+            _shp.ExportToWKB(ref wkb);
+            byte[] body = wkb as byte[];
+            if (body == null) return result;
+            StringBuilder sb = new StringBuilder(body.Length * 2);
+            for (int i = 0; i < body.Length; i++)
+                sb.Append(body[i].ToString("X2", System.Globalization.CultureInfo.InvariantCulture));
+            result = sb.ToString();
+            return result;
+        }
+
+        /// <summary>
         /// Convert shape MultiPoint export to easyGDO Vector - internal version
         /// </summary>
         /// <param name="_shp">

@@ -15,7 +15,7 @@ namespace LorlaRel.NDK.Units
 		{
 			// The struct is only a local, so every field must be assigned before the ref call or
 			// the compiler rejects it.
-			CsAreaListContext context;
+			AreaLists.AreaListHolder context;
 			context.AreaList = areaList;
 			RegisterEpsgNames(ref context);
 		}

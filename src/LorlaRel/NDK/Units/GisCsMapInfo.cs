@@ -2,7 +2,6 @@ namespace LorlaRel.NDK.Units {
     using System;
     using Elrevia.Delphi;
     using Elrevia.Vcl;
-    using Elrevia.Vcl.Types;
     using Elrevia.Vcl.Units;
 
 
@@ -191,13 +190,13 @@ namespace LorlaRel.NDK.Units {
                     ResizeArray(ref _paramsEx, 8);
                     if (geocs.Datum.Transform != null) {
                         if (geocs.Datum.Transform.Method == 9606 || geocs.Datum.Transform.Method == 9603) {
-                            _paramsEx[0] = geocs.Datum.Transform.A;
-                            _paramsEx[1] = geocs.Datum.Transform.B;
-                            _paramsEx[2] = geocs.Datum.Transform.C;
-                            _paramsEx[3] = geocs.Datum.Transform.D;
-                            _paramsEx[4] = geocs.Datum.Transform.E;
-                            _paramsEx[5] = geocs.Datum.Transform.F;
-                            _paramsEx[6] = geocs.Datum.Transform.G;
+                            _paramsEx[0] = geocs.Datum.Transform.Parameter1;
+                            _paramsEx[1] = geocs.Datum.Transform.Parameter2;
+                            _paramsEx[2] = geocs.Datum.Transform.Parameter3;
+                            _paramsEx[3] = geocs.Datum.Transform.Parameter4;
+                            _paramsEx[4] = geocs.Datum.Transform.Parameter5;
+                            _paramsEx[5] = geocs.Datum.Transform.Parameter6;
+                            _paramsEx[6] = geocs.Datum.Transform.Parameter7;
                         }
                     }
                     // The length of _params depends on the projection id and is not resized when
@@ -308,13 +307,13 @@ namespace LorlaRel.NDK.Units {
                     ResizeArray(ref _paramsEx, 8);
                     if (geocs.Datum.Transform != null) {
                         if (geocs.Datum.Transform.Method == 9606 || geocs.Datum.Transform.Method == 9603) {
-                            _paramsEx[0] = geocs.Datum.Transform.A;
-                            _paramsEx[1] = geocs.Datum.Transform.B;
-                            _paramsEx[2] = geocs.Datum.Transform.C;
-                            _paramsEx[3] = geocs.Datum.Transform.D;
-                            _paramsEx[4] = geocs.Datum.Transform.E;
-                            _paramsEx[5] = geocs.Datum.Transform.F;
-                            _paramsEx[6] = geocs.Datum.Transform.G;
+                            _paramsEx[0] = geocs.Datum.Transform.Parameter1;
+                            _paramsEx[1] = geocs.Datum.Transform.Parameter2;
+                            _paramsEx[2] = geocs.Datum.Transform.Parameter3;
+                            _paramsEx[3] = geocs.Datum.Transform.Parameter4;
+                            _paramsEx[4] = geocs.Datum.Transform.Parameter5;
+                            _paramsEx[5] = geocs.Datum.Transform.Parameter6;
+                            _paramsEx[6] = geocs.Datum.Transform.Parameter7;
                         }
                     }
                 }

@@ -1239,7 +1239,7 @@ public static bool SafeFileExists(
                 }
             }
             else {
-                result.VariantType = (ushort)VarEnum.VT_CY;
+                result.VariantType = (short)VarEnum.VT_CY;
                 result.cyVal = ((Currency)_variant).ToOACurrency();
             }
             return result;

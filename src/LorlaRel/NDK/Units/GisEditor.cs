@@ -5,11 +5,7 @@ using System.Windows.Forms;
 using Elrevia.Vcl;
 
 using Elrevia.Delphi;
-using Elrevia.Vcl.SysUtils;
-using Elrevia.Vcl.Classes;
 using Interop;
-using Elrevia.Vcl.Math;
-using Elrevia.Vcl.Types;
 
 namespace LorlaRel.NDK.Units
 {

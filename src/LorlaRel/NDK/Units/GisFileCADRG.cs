@@ -212,6 +212,19 @@ namespace LorlaRel.NDK.Units
 			return -1;
 		}
 
+		/// <summary>
+		/// Tells whether _left is earlier than, equal to or later than _right.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static CompareResult.Relation CompareDateTime(Elrevia.Delphi.TDateTime _left, Elrevia.Delphi.TDateTime _right)
+		{
+			if (_left < _right)
+				return CompareResult.Relation.LessThan;
+			if (_right < _left)
+				return CompareResult.Relation.GreaterThan;
+			return CompareResult.Relation.EqualsValue;
+		}
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void EnsureLoaded()
 		{

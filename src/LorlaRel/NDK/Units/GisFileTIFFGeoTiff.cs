@@ -143,7 +143,7 @@ namespace LorlaRel.NDK.Units {
 		/// instance and thread. Opening a second image in parallel changes the state the first one
 		/// reads.
 		/// </summary>
-		internal static TiffTags.TiffTagTable ActiveDecoder;
+		internal static TiffTags.TiffTagTable ActiveDecoder = new TiffTags.TiffTagTable();
 		internal static int TableIndex = 0;
 		internal static int ImageIndex = 0;
 		/// <summary>

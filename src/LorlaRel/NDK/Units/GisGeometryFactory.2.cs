@@ -366,7 +366,7 @@ namespace LorlaRel.NDK.Units
                 result = null;
                 Elrevia.Delphi.Units.System.ExceptionObject = null;
             } finally { object obj = (object)dummy_shape;
-               LorlaRel.NDK.GisDefs.FreeObject(ref obj ); dummy_shape = obj as DRAROVEL_ShapePoint; }
+               LorlaRel.NDK.Units.GisDefs.FreeObject(ref obj ); dummy_shape = obj as DRAROVEL_ShapePoint; }
             return result;
         }
         

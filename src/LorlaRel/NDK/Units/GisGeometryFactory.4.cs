@@ -3,6 +3,7 @@ using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
 using LorlaRel.NDK;
 using Strings;
+using App.Clips;
 
 namespace LorlaRel.NDK.Units
 {
@@ -42,19 +43,19 @@ namespace LorlaRel.NDK.Units
             data.Shape.Lock(DRAROVEL_Lock.gisLockProjection);
             try
             {
-                data.Polygon = PreparePolygon(ref data, ref partok);
+                data.Polygon = FixPolygon(ref data, ref partok);
 
                 // With zero parts the output is a one-element byte array, because the bounds
                 // passed are 0..0, and nothing is written into it.
-                data.PartCount = (uint)data.Polygon.GetNumParts();
+                data.Flags = (uint)data.Polygon.GetNumParts();
 
-                if (data.PartCount == 0)
+                if (data.Flags == 0)
                 {
                     _gdo = Elrevia.Vcl.Units.Variants.VarArrayCreate(new int[] { 0, 0 }, 17);
                     return;
                 }
 
-                if (data.PartCount == 1)
+                if (data.Flags == 1)
                 {
                     partsize = (uint)data.Polygon.GetPartSize(0);
                     // The 20-byte header is five uint32 values: four constant words and then the
@@ -96,7 +97,7 @@ namespace LorlaRel.NDK.Units
                         {
                             // A 2D shape gets a zero third coordinate, so its points also take 24
                             // bytes.
-                            WritePointXY(ref b, ref idx, data.Polygon.GetPoint(0, i));
+                            WritePoint(ref b, ref idx, data.Polygon.GetPoint(0, i));
                             WriteDouble(ref b, ref idx, 0);
                         }
                     }
@@ -104,9 +105,9 @@ namespace LorlaRel.NDK.Units
                 else
                 {
                     // This gives the full buffer size and the number of exterior groups. It must
-                    // use the same grouping rules as MeasurePolygonGroup and IsInteriorRing, or
+                    // use the same grouping rules as ComputeRingSizes and IsPartContained, or
                     // the writes below will not land at the positions that were sized.
-                    ComputeMultiPolygonSize(ref data, ref totalsize, ref exteriorpartno);
+                    ComputeTotalSize(ref data, ref totalsize, ref exteriorpartno);
 
                     _gdo = Elrevia.Vcl.Units.Variants.VarArrayCreate(new int[] { 0, (int)(totalsize - 1) }, 17);
                     byte[] b = _gdo as byte[];
@@ -124,7 +125,7 @@ namespace LorlaRel.NDK.Units
                     for (int i = 0; i < exteriorpartno; i++)
                     {
                         //idx = position in buf
-                        MeasurePolygonGroup(ref data, npart, ref polysize, ref ringssize, ref numrings);
+                        ComputeRingSizes(ref data, npart, ref polysize, ref ringssize, ref numrings);
 
                         if (numrings > 0)
                         {  //create a sub polygon
@@ -139,7 +140,7 @@ namespace LorlaRel.NDK.Units
                             // lets both parts be written in a single pass over the parts.
                             int p = idx; int idxInteriors = p; 
                             //p = position in polygon
-                            AdvancePosition(ref idxInteriors, 20 + polysize);
+                            AddOffset(ref idxInteriors, 20 + polysize);
 
                             WriteUInt32(ref b, ref p, 265486277);
                             WriteUInt32(ref b, ref p, 298814652);
@@ -186,7 +187,7 @@ namespace LorlaRel.NDK.Units
                                         }
                                         else
                                         {
-                                            WritePointXY(ref b, ref p, data.Polygon.GetPoint((int)r, j));
+                                            WritePoint(ref b, ref p, data.Polygon.GetPoint((int)r, j));
                                             WriteDouble(ref b, ref p, 0);
                                         }
                                     }
@@ -197,7 +198,7 @@ namespace LorlaRel.NDK.Units
                                     // interior test. If it fails, nothing is written, and the
                                     // earlier size and count must have left it out too, or the
                                     // buffer will have unwritten bytes at the end.
-                                    if (IsInteriorRing(ref data, (int)npart, (int)r))
+                                    if (IsPartContained(ref data, (int)npart, (int)r))
                                     {
                                         partsize = (uint)data.Polygon.GetPartSize((int)r);
 
@@ -228,7 +229,7 @@ namespace LorlaRel.NDK.Units
                                             }
                                             else
                                             {
-                                                WritePointXY(ref b, ref idxInteriors, data.Polygon.GetPoint((int)r, j));
+                                                WritePoint(ref b, ref idxInteriors, data.Polygon.GetPoint((int)r, j));
                                                 WriteDouble(ref b, ref idxInteriors, 0);
                                             }
                                         }
@@ -270,7 +271,7 @@ namespace LorlaRel.NDK.Units
                                 }
                                 else
                                 {
-                                    WritePointXY(ref b, ref idx, data.Polygon.GetPoint((int)npart, j));
+                                    WritePoint(ref b, ref idx, data.Polygon.GetPoint((int)npart, j));
                                     WriteDouble(ref b, ref idx, 0);
                                 }
                             }
@@ -283,7 +284,7 @@ namespace LorlaRel.NDK.Units
             }
             finally
             {
-                // This releases the polygon built by PreparePolygon and then unlocks the shape,
+                // This releases the polygon built by FixPolygon and then unlocks the shape,
                 // even if writing fails part-way.
                 object polygon = data.Polygon;
                 GisDefs.FreeObject(ref polygon);
@@ -616,12 +617,12 @@ namespace LorlaRel.NDK.Units
                 _data.PartSize = (uint)_data.Shape.GetPartSize(i);
                 WriteBytes(ref _data.Buffer, ref _data.Position, BitConverter.GetBytes(_data.PartSize), 4);
 
-                // The first part is written reversed when CheckPartOrientation returns true. Every
+                // The first part is written reversed when IsPolygonVertexOrderCcw returns true. Every
                 // later part is written reversed when it returns false. This gives the outer ring
                 // and the holes opposite winding directions.
                 if (i == 0)
                 {
-                    if (CheckPartOrientation(_data.Shape, i) == false)
+                    if (IsPolygonVertexOrderCcw(_data.Shape, i) == false)
                     {
                         for (int j = 0; j <= (int)(_data.PartSize - 1); j++)
                             WritePoint(ref _data, i, j);
@@ -634,7 +635,7 @@ namespace LorlaRel.NDK.Units
                 }
                 else
                 {
-                    if (CheckPartOrientation(_data.Shape, i))
+                    if (IsPolygonVertexOrderCcw(_data.Shape, i))
                     {
                         for (int j = 0; j <= (int)(_data.PartSize - 1); j++)
                             WritePoint(ref _data, i, j);

@@ -224,7 +224,7 @@ namespace LorlaRel.NDK.Units
 					// Z matches ZM.
 					WriteBytes ( ref bdata, ref pos, BitConverter.GetBytes ((double)0), 8 );
 					WriteBytes ( ref bdata, ref pos, BitConverter.GetBytes ((double)0), 8 );
-					AppendZeros ( ref bdata, ref pos, (uint)_shp.PointsZSize );
+					WriteZeros ( ref bdata, ref pos, (uint)_shp.PointsZSize );
 				}
         	}
         }

@@ -100,6 +100,16 @@ namespace LorlaRel.NDK.Units {
             return area < 0d;
         }
 
+        /// <summary>
+        /// True when the ring of the given part runs counterclockwise, the opposite of
+        /// IsClockwise. The polygon exports reverse an outer ring that does and a hole that
+        /// does not.
+        /// </summary>
+        internal static bool IsPolygonVertexOrderCcw(DRAROVEL_Shape shape, int part)
+        {
+            return !IsClockwise(shape, part);
+        }
+
         internal static void SkipBytes(ref int offset, uint count)
         {
             offset += (int)count;

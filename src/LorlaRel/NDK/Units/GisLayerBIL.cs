@@ -50,7 +50,7 @@ namespace LorlaRel.NDK.Units
 		{
 			// The layer class registers itself through its own unit and is given its class type
 			// instance.
-			Unit_GisLayerBIL.SelfRegisterLayer(Unit_GisLayerBIL.BilLayerClassType.Instance);
+			Unit_GisLayerBIL.SelfRegisterLayer(Unit_GisLayerBIL.UnitClassRef.Instance);
 		}
 				
 	}

@@ -15,7 +15,7 @@ namespace LorlaRel.NDK.Units {
 
          public static void RegisterCsvLayer()
          {
-            Unit_GisLayerCSV.SelfRegisterLayer(Unit_GisLayerCSV.are.fdv);
+            Unit_GisLayerCSV.SelfRegisterLayer(Unit_GisLayerCSV.UnitMetaclass.Instance);
          }
 
    }

@@ -15,7 +15,7 @@ namespace LorlaRel.NDK.Units {
 
          public static void RegisterDgnLayer()
          {
-            Unit_GisLayerDGN.SelfRegisterLayer(Unit_GisLayerDGN.ark.fei);
+            Unit_GisLayerDGN.SelfRegisterLayer(Unit_GisLayerDGN.UnitClassRef.SharedInstance);
          }
 
    }//GisLayerDGN

@@ -49,7 +49,7 @@ namespace LorlaRel.NDK.Units {
             // Created before self-registration so the table exists when the layer is added to the
             // registry.
             DlgLayerInstance = new ResourceTables.ResourceTable();
-            Unit_GisLayerDLG.SelfRegisterLayer(Unit_GisLayerDLG.asr.fjq);
+            Unit_GisLayerDLG.SelfRegisterLayer(Unit_GisLayerDLG.LayerClassRef.Instance);
         }
     }
 }

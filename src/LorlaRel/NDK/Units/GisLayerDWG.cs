@@ -29,7 +29,7 @@ namespace LorlaRel.NDK.Units
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       public static void RegisterLayer()
       {
-         Unit_GisLayerDWG.SelfRegisterLayer(Unit_GisLayerDWG.avq.fvj);
+         Unit_GisLayerDWG.SelfRegisterLayer(Unit_GisLayerDWG.GisLayerDwgUnitClass.Instance);
       }
 
       #endregion

@@ -15,7 +15,7 @@ namespace LorlaRel.NDK.Units {
 
          public static void RegisterE00Layer()
          {
-            Unit_GisLayerE00.SelfRegisterLayer(Unit_GisLayerE00.arh.fdz);
+            Unit_GisLayerE00.SelfRegisterLayer(Unit_GisLayerE00.LayerMetaclass.DefaultInstance);
          }
 
    }//GisLayerE00

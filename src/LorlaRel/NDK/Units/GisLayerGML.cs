@@ -32,7 +32,7 @@ namespace LorlaRel.NDK.Units {
 
          public static void RegisterGmlLayer( )
          {
-            Unit_GisLayerGML.SelfRegisterLayer(Unit_GisLayerGML.art.fge);
+            Unit_GisLayerGML.SelfRegisterLayer(Unit_GisLayerGML.UnitClassRef.Instance);
          }
 
    }

@@ -16,7 +16,7 @@ namespace LorlaRel.NDK.Units
 		public static void RegisterGpxLayer()
 		{
 	// Publishes the GPX descriptor through the shared self-registration routine.
-	global::LorlaRel.NDK.Unit_GisLayerGPX.SelfRegisterLayer(global::LorlaRel.NDK.Unit_GisLayerGPX.GpxLayerInfo.GpxDescriptor);
+	global::LorlaRel.NDK.Unit_GisLayerGPX.SelfRegisterLayer(global::LorlaRel.NDK.Unit_GisLayerGPX.GisLayerGpxClass.Instance);
 		}
 	
 		

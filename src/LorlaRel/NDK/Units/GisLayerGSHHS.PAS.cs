@@ -38,7 +38,7 @@ namespace LorlaRel.NDK.Units
 		public static void  RegisterGshhsLayer()
 		{
 			// Registration is done by the unit's SelfRegisterLayer; this method only triggers it.
-			Unit_GisLayerGSHHS.SelfRegisterLayer(Unit_GisLayerGSHHS.bbd.gjz);
+			Unit_GisLayerGSHHS.SelfRegisterLayer(Unit_GisLayerGSHHS.GisLayerGshhsUnitClassRef.Shared);
 		}
 	}
 }

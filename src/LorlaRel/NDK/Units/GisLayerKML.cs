@@ -17,7 +17,7 @@ namespace LorlaRel.NDK.Units
 		{
 	// Hands the KML descriptor to the shared registration routine so the format can be found by
 	// other code once this type is initialized.
-	global::LorlaRel.NDK.Unit_GisLayerKML.SelfRegisterLayer(global::LorlaRel.NDK.Unit_GisLayerKML.KmlLayerInfo.KmlDescriptor);
+	global::LorlaRel.NDK.Unit_GisLayerKML.SelfRegisterLayer(global::LorlaRel.NDK.Unit_GisLayerKML.KmlLayerClass.Instance);
 		}
 	
 		/// <summary>

@@ -44,7 +44,7 @@ namespace LorlaRel.NDK.Units
 		{
 			// The registration details live in the unit's own SelfRegisterLayer; this only passes
 			// it the value it needs.
-			Unit_GisLayerLandXML.SelfRegisterLayer(Unit_GisLayerLandXML.bbb.gjn);
+			Unit_GisLayerLandXML.SelfRegisterLayer(Unit_GisLayerLandXML.UnitMetaclass.Instance);
 		}
 	}
 }

@@ -15,7 +15,7 @@ namespace LorlaRel.NDK.Units {
 
          public static void RegisterMifLayer()
          {
-            Unit_GisLayerMif.SelfRegisterLayer(Unit_GisLayerMif.arb.fdm);
+            Unit_GisLayerMif.SelfRegisterLayer(Unit_GisLayerMif.UnitClassRef.Instance);
          }
 
    }

@@ -283,7 +283,7 @@ namespace LorlaRel.NDK.Units
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void RegisterLayer()
         {
-            Unit_GisLayerOGR.SelfRegisterLayer(Unit_GisLayerOGR.LayerRegistration.glj);
+            Unit_GisLayerOGR.SelfRegisterLayer(Unit_GisLayerOGR.OgrLayerMetaclass.Instance);
         }
     }
 }

@@ -14,7 +14,7 @@ namespace LorlaRel.NDK.Units
 		public static void RegisterOsmLayer()
 		{
 	// Publishes the OSM descriptor through the shared self-registration routine.
-	global::LorlaRel.NDK.Unit_GisLayerOSM.SelfRegisterLayer(global::LorlaRel.NDK.Unit_GisLayerOSM.OsmLayerInfo.OsmDescriptor);
+	global::LorlaRel.NDK.Unit_GisLayerOSM.SelfRegisterLayer(global::LorlaRel.NDK.Unit_GisLayerOSM.ClassReference.SharedInstance);
 		}
 	
 		

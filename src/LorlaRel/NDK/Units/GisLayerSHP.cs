@@ -19,7 +19,7 @@ namespace LorlaRel.NDK.Units {
          /// </summary>
          public static void RegisterShapeLayer()
          {
-            Unit_GisLayerShp.SelfRegisterLayer(Unit_GisLayerShp.aqv.fdd);
+            Unit_GisLayerShp.SelfRegisterLayer(Unit_GisLayerShp.UnitClassRef.Instance);
          }
 
    }

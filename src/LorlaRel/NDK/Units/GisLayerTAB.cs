@@ -53,7 +53,7 @@ namespace LorlaRel.NDK.Units {
         {
             // Passes the format descriptor held by Unit_GisLayerTAB to that unit's own
             // self-registration routine.
-            Unit_GisLayerTAB.SelfRegisterLayer(Unit_GisLayerTAB.bcy.gvp);
+            Unit_GisLayerTAB.SelfRegisterLayer(Unit_GisLayerTAB.LayerTabRegistrationFactory.SharedInstance);
         }
     }
 }

@@ -58,7 +58,7 @@ namespace LorlaRel.NDK.Units
             string text2 = Strings.ResourceStrings.ResolveString(1098712);
             Elrevia.Delphi.ComponentClassType[] newComps2 = new Elrevia.Delphi.ComponentClassType[]
             {
-          LorlaRel.NDK.DRAROVEL_FieldButton.MetaClass.Instance,
+          new LorlaRel.NDK.DRAROVEL_FieldButton.FieldButtonFactory(),
             };
             Elrevia.Vcl.Units.Classes.RegisterComponents(text2, newComps2);
             string text3 = Strings.ResourceStrings.ResolveString(1098732);
@@ -88,7 +88,7 @@ namespace LorlaRel.NDK.Units
             string text7 = Strings.ResourceStrings.ResolveString(1098812);
             Elrevia.Delphi.ComponentClassType[] newComps7 = new Elrevia.Delphi.ComponentClassType[]
             {
-          LorlaRel.NDK.DRAROVEL_ControlPrintPreviewSimple.MetaClass.Instance,
+          LorlaRel.NDK.DRAROVEL_ControlPrintPreviewSimple.ControlClassFactory.Instance,
             };
             Elrevia.Vcl.Units.Classes.RegisterComponents(text7, newComps7);
             string text8 = Strings.ResourceStrings.ResolveString(1098832);

@@ -45,6 +45,10 @@ GIS_RS_ERR_LAYERBADEXTENT = Strings.ResourceStrings.ResolveString(1030680);
 GIS_RS_ERR_LAYERMISSED = Strings.ResourceStrings.ResolveString(1030806);
 GIS_RS_ERR_LAYERBADFORMAT = Strings.ResourceStrings.ResolveString(1030880);
 GIS_RS_ERR_LAYERSQLERROR = Strings.ResourceStrings.ResolveString(1030982);
+// The connect-error formats (table or path, then the message) are the ones the SQL layers use
+// for the same message.
+GIS_RS_ERR_LAYERSQLERROR2 = Strings.ResourceStrings.ResolveString(410962);
+GIS_RS_ERR_LAYERSQLERROR3 = Strings.ResourceStrings.ResolveString(410978);
 GIS_RS_ERR_LAYERSAVERROR = Strings.ResourceStrings.ResolveString(1031072);
 GIS_RS_ERR_TXTFILESTRUCT = Strings.ResourceStrings.ResolveString(1031252);
 GIS_RS_ERR_E00ENTRY = Strings.ResourceStrings.ResolveString(1031354);

@@ -42,7 +42,7 @@ namespace LorlaRel.NDK.Units
                 {
                     // The reader must stay alive while the callback is in use; it is freed right
                     // after this call returns.
-                    GisLocalizedStrings(llstr.GetLocalizedStringEx);
+                    GisLocalizedStrings(llstr.Resolve);
                 }
                 finally
                 {
@@ -77,7 +77,7 @@ namespace LorlaRel.NDK.Units
                 LocalizationReader llstr = new LocalizationReader(sl, _errpath);
                 try
                 {
-                    GisLocalizedStrings(llstr.GetLocalizedStringEx);
+                    GisLocalizedStrings(llstr.Resolve);
                 }
                 finally
                 {

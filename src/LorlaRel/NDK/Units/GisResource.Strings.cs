@@ -592,6 +592,8 @@ namespace LorlaRel.NDK.Units {
 		public static string GIS_RS_ERR_LAYERNOEXIST;
 		public static string GIS_RS_ERR_LAYERSAVERROR;
 		public static string GIS_RS_ERR_LAYERSQLERROR;
+		public static string GIS_RS_ERR_LAYERSQLERROR2;
+		public static string GIS_RS_ERR_LAYERSQLERROR3;
 		public static string GIS_RS_ERR_NOEDITABLE;
 		public static string GIS_RS_ERR_NOTLICENSED;
 		public static string GIS_RS_ERR_PAINT_EXCEPTION;
@@ -788,9 +790,12 @@ namespace LorlaRel.NDK.Units {
 		public static string GIS_RS_LEGEND_WIZARD_LBLMIN;
 		public static string GIS_RS_LEGEND_WIZARD_LBLSTEP;
 		public static string GIS_RS_LEGEND_WIZARD_LBLUNIQUE;
+		public static string GIS_RS_LEGEND_WIZARD_MERGEQUETY;
 		public static string GIS_RS_LEGEND_WIZARD_OUTLINECOLOR;
 		public static string GIS_RS_LEGEND_WIZARD_OUTLINEWIDTH;
 		public static string GIS_RS_LEGEND_WIZARD_OVERLIMIT;
+		public static string GIS_RS_LEGEND_WIZARD_QUERYCOUNT;
+		public static string GIS_RS_LEGEND_WIZARD_QUERYUNIQUE;
 		public static string GIS_RS_LEGEND_WIZARD_RBDCOLOR;
 		public static string GIS_RS_LEGEND_WIZARD_RBDSIZE;
 		public static string GIS_RS_LEGEND_WIZARD_RDBAREA;

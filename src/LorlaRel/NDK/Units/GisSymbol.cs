@@ -174,14 +174,14 @@ namespace LorlaRel.NDK.Units
 				do
 				{
 					current = (state.Tag as DRAROVEL_Viewer).DrawBuf[state.State];
-					found = IntersectSegmentCircle(previous, current, state.Location, state.Spacing, ref first, ref second);
+					found = IntersectSegmentCircle(previous, current, state.Location, state.Angle, ref first, ref second);
 					// With no usable hit, a current point still within Spacing of the last emitted
 					// location is skipped and nothing is emitted.
 					if (found <= 0)
 					{
 						double deltaX = 1d * Elrevia.Delphi.Units.System.Int(current.X - state.Location.X);
 						double deltaY = 1d * Elrevia.Delphi.Units.System.Int(current.Y - state.Location.Y);
-						if (Elrevia.Delphi.Units.System.Sqrt(deltaX * deltaX + deltaY * deltaY) <= state.Spacing)
+						if (Elrevia.Delphi.Units.System.Sqrt(deltaX * deltaX + deltaY * deltaY) <= state.Angle)
 						{
 							previous = current;
 							state.State = state.State + 1;
@@ -195,13 +195,13 @@ namespace LorlaRel.NDK.Units
 					double offsetX = 1d * Elrevia.Delphi.Units.System.Int(current.X - state.Location.X);
 					double offsetY = 1d * Elrevia.Delphi.Units.System.Int(current.Y - state.Location.Y);
 					distance = Elrevia.Delphi.Units.System.Sqrt(offsetX * offsetX + offsetY * offsetY);
-					if (state.Spacing < distance)
+					if (state.Angle < distance)
 					{
 						// Jumps ahead by the largest whole multiple of Spacing that fits before
 						// the current point and emits one vertex there. DrawSymbolAlongPath fills
 						// the gap. Example: with Spacing 10 and 35 px left, the vertex lands 30 px
 						// on.
-						found = IntersectSegmentCircle(state.Location, current, state.Location, Elrevia.Delphi.Units.System.TruncToInt64(distance / state.Spacing) * state.Spacing, ref first, ref second);
+						found = IntersectSegmentCircle(state.Location, current, state.Location, Elrevia.Delphi.Units.System.TruncToInt64(distance / state.Angle) * state.Angle, ref first, ref second);
 						// No hit at the whole-multiple radius ends the walk early. The last buffer
 						// point is still appended below.
 						if (found == 0)
@@ -239,9 +239,9 @@ namespace LorlaRel.NDK.Units
 			double maxSpan = System.Math.Max(absoluteX, absoluteY);
 			// Spacing is the symbol's larger projected extent plus its gap. The 2 px floor keeps
 			// both the outline walk and the drawing loop advancing.
-			state.Spacing = maxSpan + state.Symbol.GapInPixels;
-			if (state.Spacing < 2)
-				state.Spacing = 2;
+			state.Angle = maxSpan + state.Symbol.GapInPixels;
+			if (state.Angle < 2)
+				state.Angle = 2;
 			BuildOutline(ref state);
 			double rotation = (state.Tag as DRAROVEL_Viewer).RotationAngle;
 			// Vertices are taken in consecutive pairs, so Index vertices give Index - 1 segments.
@@ -255,13 +255,13 @@ namespace LorlaRel.NDK.Units
 				double squaredY = System.Math.Pow(GisSymbol.vertices[segment + 1].Y - GisSymbol.vertices[segment].Y, 2);
 				double squaredX = System.Math.Pow(GisSymbol.vertices[segment + 1].X - GisSymbol.vertices[segment].X, 2);
 				double length = Elrevia.Delphi.Units.System.Sqrt(squaredY + squaredX);
-				double stepX = System.Math.Cos(heading) * state.Spacing;
-				double stepY = System.Math.Sin(heading) * state.Spacing;
+				double stepX = System.Math.Cos(heading) * state.Angle;
+				double stepY = System.Math.Sin(heading) * state.Angle;
 				state.State = 0;
 				// The one-pixel tolerance keeps the last symbol when the rounded length falls just
 				// short of a whole Spacing. Example: length 30 and Spacing 10 draw at 0, 10 and
 				// 20.
-				while (length >= state.Spacing - 1)
+				while (length >= state.Angle - 1)
 				{
 					state.Priority = (int)(Elrevia.Delphi.Units.System.TruncToInt64(state.State * stepX) + GisSymbol.vertices[segment].X);
 					state.Width = (int)(Elrevia.Delphi.Units.System.TruncToInt64(state.State * stepY) + GisSymbol.vertices[segment].Y);
@@ -273,7 +273,7 @@ namespace LorlaRel.NDK.Units
 						state.Symbol.Draw(state.Priority, state.Width);
 					}
 
-					length = length - state.Spacing;
+					length = length - state.Angle;
 					state.State = state.State + 1;
 				}
 			}

@@ -5,13 +5,7 @@ using System.Windows.Forms;
 using Elrevia.Vcl;
 
 using Elrevia.Delphi;
-using Elrevia.Vcl.SysUtils;
-using Elrevia.Vcl.Classes;
-using Elrevia.Vcl.Contnrs;
-using Elrevia.Vcl.Math;
 using Interop;
-using Elrevia.Vcl.Types;
-using Elrevia.Vcl.Variants;
 
 namespace LorlaRel.NDK.Units
 {
@@ -115,11 +109,11 @@ public sealed class GisViewer
 	   GisRegistredLayers.RegisterLayer(
 	    "external layer",
 	    "External layers",
-	    (DRAROVEL_LayerAbstract.LayerFactory)DRAROVEL_LayerProject.Factory.Create,
+	    (DRAROVEL_LayerAbstract.LayerAbstractClassInfo)DRAROVEL_LayerProject.ClassDescriptor.Instance399,
 	    "GIS project import",
-	    DRAROVEL_RegisteredLayerType.External,
-	    DRAROVEL_RegisteredFormatType.Unknown,
-	    DRAROVEL_RegisteredOperations.OpenSave,
+	    DRAROVEL_RegisteredLayerType.gisRegisteredLayerTypeProject,
+	    DRAROVEL_RegisteredFormatType.gisRegisteredFormatTypeLocal,
+	    DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeRead | DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeWrite,
 	    true
 
 	   );

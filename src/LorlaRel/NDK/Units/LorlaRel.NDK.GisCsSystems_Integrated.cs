@@ -11,8 +11,8 @@ namespace LorlaRel.NDK.Units
         {
             // Filled without new; passing by ref needs every holder field assigned, so a new field
             // must be set here too.
-            CsSystemsContext.ListHolder holder ;
-            holder.GeographicList = list ;
+            GeographicSystemsHolder holder ;
+            holder.Systems = list ;
             RegisterMessages(
                 ref holder
             ) ;

@@ -46,7 +46,7 @@ namespace LorlaRel.NDK.Units
         [MethodImpl(MethodImplOptions.NoInlining)]
         static public void RegisterS57Layer()
         {
-        	Unit_GisLayerS57.SelfRegisterLayer(Unit_GisLayerS57.LayerClass.Instance);
+        	Unit_GisLayerS57.SelfRegisterLayer(Unit_GisLayerS57.GisLayerS57ClassRef.Instance);
         }
     }
 }

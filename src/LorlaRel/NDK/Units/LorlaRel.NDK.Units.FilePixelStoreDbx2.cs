@@ -57,9 +57,9 @@ public static void InitializeFilePixelStore() {
     /// </summary>
     private static class FilePixelStoreDbx2Holder {
         /// <summary>
-        /// <para>Reference to Delphi System.TGIS_FilePixelStoreDbx2 type.</para>
+        /// <para>Reference to Delphi System.DRAROVEL_FilePixelStoreDbx2 type.</para>
         /// </summary>
-        private static TGIS_FilePixelStoreDbx2 pixelStore;
+        private static DRAROVEL_FilePixelStoreDbx2 pixelStore;
  }
 #pragma warning restore 169
 

@@ -4,6 +4,7 @@ namespace LorlaRel.NDK.Units {
 	using System.Runtime.CompilerServices;
 	using System.Runtime.InteropServices;
 	using LorlaRel.NDK;
+	using LabelPlacement;
 	#endregion
 
 	#region Class GisArcLabel (body)
@@ -60,7 +61,7 @@ namespace LorlaRel.NDK.Units {
 				// do not throw.
 				var LabelPaint_ = new ArcLabelDrawer ( _original as DRAROVEL_ShapeArc, _truncated as DRAROVEL_ShapeArc, _part, _label ) ;
 				try {
-					Result = LabelPaint_.Draw( );
+					Result = LabelPaint_.DrawAlongLine( );
 				}
 				finally {
 				    // The drawer is freed even when Draw throws; the reference is passed by ref

@@ -696,9 +696,9 @@ public static void InitializeDbAdoNet() {
     /// </summary>
     private static class DbAdoNetHolder {
         /// <summary>
-        /// <para>Reference to Delphi System.TGIS_DbAdoNet type.</para>
+        /// <para>Reference to Delphi System.DRAROVEL_DbAdoNet type.</para>
         /// </summary>
-        private static TGIS_DbAdoNet db;
+        private static DRAROVEL_DbAdoNet db;
  }
 #pragma warning restore 169
 

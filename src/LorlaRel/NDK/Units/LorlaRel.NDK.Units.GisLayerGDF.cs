@@ -43,7 +43,7 @@ namespace LorlaRel.NDK.Units
         [MethodImpl(MethodImplOptions.NoInlining)]
         static public void RegisterGdfLayer()
         {
-        	Unit_GisLayerGDF.SelfRegisterLayer(Unit_GisLayerGDF.LayerClass.Instance);
+        	Unit_GisLayerGDF.SelfRegisterLayer(Unit_GisLayerGDF.GisLayerGDFClass.Instance);
         }
     }
 }

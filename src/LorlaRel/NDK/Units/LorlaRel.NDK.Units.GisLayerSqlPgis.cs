@@ -60,9 +60,9 @@ public static void InitializePgis() {
     /// </summary>
     private static class LayerSqlPgisHolder {
         /// <summary>
-        /// <para>Reference to Delphi System.TGIS_LayerSqlPgisAbstract type.</para>
+        /// <para>Reference to Delphi System.DRAROVEL_LayerSqlPgisAbstract type.</para>
         /// </summary>
-        private static TGIS_LayerSqlPgisAbstract layer;
+        private static DRAROVEL_LayerSqlPgisAbstract layer;
  }
 #pragma warning restore 169
 

@@ -44,7 +44,7 @@ namespace LorlaRel.NDK.Units
         [MethodImpl(MethodImplOptions.NoInlining)]
         static public void RegisterTigerLayer()
         {
-        	Unit_GisLayerTiger.SelfRegisterLayer(Unit_GisLayerTiger.LayerClass.Instance);
+        	Unit_GisLayerTiger.SelfRegisterLayer(Unit_GisLayerTiger.UnitClassRef.Instance);
         }
     }
 }

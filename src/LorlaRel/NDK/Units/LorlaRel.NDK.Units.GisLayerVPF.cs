@@ -83,7 +83,7 @@ namespace LorlaRel.NDK.Units
         [MethodImpl(MethodImplOptions.NoInlining)]
         static public void RegisterVpfLayer()
         {
-        	Unit_GisLayerVPF.SelfRegisterLayer(Unit_GisLayerVPF.LayerClass.Instance);
+        	Unit_GisLayerVPF.SelfRegisterLayer(Unit_GisLayerVPF.UnitMetaclass.Instance);
         }
     }
 }

@@ -61,9 +61,9 @@ public static void InitializeMsSpatial() {
     /// </summary>
     private static class LayerSqlMsSpatialHolder {
         /// <summary>
-        /// <para>Reference to Delphi System.TGIS_LayerSqlMsSpatialAbstract type.</para>
+        /// <para>Reference to Delphi System.DRAROVEL_LayerSqlMsSpatialAbstract type.</para>
         /// </summary>
-        private static TGIS_LayerSqlMsSpatialAbstract layer;
+        private static DRAROVEL_LayerSqlMsSpatialAbstract layer;
  }
 #pragma warning restore 169
 

@@ -171,7 +171,10 @@ namespace LorlaRel.NDK.Units
 		public static void InitializeSession()
 		{
 			Session = new global::TimerMessages.ReminderNotifier();
-			Session.Start();
+			// The notifier wires its timers but enables none; the first reminder timer is
+			// switched on here.
+			Session.InitializeTimers();
+			Session.QuickTimer.Enabled = true;
 		}
 
 		private static class ObjectCache
@@ -543,7 +546,7 @@ namespace Elrevia.Vcl.Units
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		internal static void ThrowInvalidKey([System.Runtime.InteropServices.In] String _par1)
 		{
-			throw ERegistryException.CreateFmt( ERegistryException.RegistryExceptionMeta.Instance, Elrevia.Delphi.Units.System.LoadResStringForType( typeof(Elrevia.Vcl.Units.RTLConsts), global::Strings.ResourceStrings.ResolveString( 660670)), new Object[] {  _par1});
+			throw ERegistryException.CreateFmt( ERegistryException.RegistryExceptionMeta.Prototype, Elrevia.Delphi.Units.System.LoadResStringForType( typeof(Elrevia.Vcl.Units.RTLConsts), global::Strings.ResourceStrings.ResolveString( 660670)), new Object[] {  _par1});
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -140,7 +140,7 @@ static GisLayerBT()
 
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 public static void RegisterBtLayer(){
-Unit_GisLayerBT.SelfRegisterLayer(Unit_GisLayerBT.LayerBTClass.Instance);
+Unit_GisLayerBT.SelfRegisterLayer(Unit_GisLayerBT.UnitClassRef.Instance);
 }
 	}
 /// <summary>

@@ -78,7 +78,7 @@ namespace LorlaRel.NDK.Units {
         [MethodImpl(MethodImplOptions.NoInlining)] public static void RegisterBmpLayer() {
             // Unlike the FME layer, this format's registration details live behind
             // SelfRegisterLayer rather than in this file.
-            Unit_GisLayerBMP.SelfRegisterLayer(Unit_GisLayerBMP.avk.ful);
+            Unit_GisLayerBMP.SelfRegisterLayer(Unit_GisLayerBMP.GisLayerBmpUnitClass.SharedInstance);
         }
     }
     
@@ -109,7 +109,7 @@ namespace LorlaRel.NDK.Units {
         
         [MethodImpl(MethodImplOptions.NoInlining)] public static void RegisterJsonLayer() {
             // Registration is delegated to the layer unit, the same way as for the bitmap layer.
-            Unit_GisLayerJSON.SelfRegisterLayer(Unit_GisLayerJSON.avm.fut);
+            Unit_GisLayerJSON.SelfRegisterLayer(Unit_GisLayerJSON.GisLayerJsonUnitClass.SharedInstance);
         }
     }
 }

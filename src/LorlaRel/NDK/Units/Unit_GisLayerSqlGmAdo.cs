@@ -4,7 +4,6 @@ namespace LorlaRel.NDK.Units {
 using System ;
 using System.Runtime.CompilerServices ;
 using Elrevia.Vcl ;
-using LorlaRel.NDK.Builder ;
 using System.Windows.Forms ;
 using LorlaRel.NDK ;
 using Elrevia.Vcl.Units; 

@@ -283,13 +283,13 @@ namespace LorlaRel.NDK.Units
     {
       // Both arguments must be SortKeyItem instances. Anything else becomes null through "as" and
       // throws NullReferenceException here.
-      if ((left as SortKeyItem).fjl < (right as SortKeyItem).fjl)
+      if ((left as FeatureIndex.SortKeyItem).FeatureId < (right as FeatureIndex.SortKeyItem).FeatureId)
       {
         return -1;
       }
       else
       {
-        if ((left as SortKeyItem).fjl > (right as SortKeyItem).fjl)
+        if ((left as FeatureIndex.SortKeyItem).FeatureId > (right as FeatureIndex.SortKeyItem).FeatureId)
         {
           return 1;
         }

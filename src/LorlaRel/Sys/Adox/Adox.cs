@@ -38,7 +38,7 @@ namespace LorlaRel.Sys.Adox {
 	[Guid("00000623-0000-0010-8000-00AA006D2EA4")]
 	public interface Keys : _Collection {
 		[Browsable(false)]
-		IForeignKey this[[Elrevia.Vcl.OleVariant] object Item] { get; }
+		_Key this[[Elrevia.Vcl.OleVariant] object Item] { get; }
 		/// <summary>
 		/// Column, RelatedTable and RelatedColumn describe the key's link to another table; Type_
 		/// is a raw OLE enum code.

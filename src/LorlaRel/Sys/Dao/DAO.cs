@@ -150,7 +150,7 @@ namespace LorlaRel.NDK {
 		[TMethodAttribute(4u)]
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static  void SelfRegisterLayer(Unit_GisLayerSqlPgdbAdo.UnitClass Self) {
-		    LorlaRel.NDK.Units.GisRegistredLayers.RegisterLayer(Strings.ResourceStrings.ResolveString(468346), Strings.ResourceStrings.ResolveString(468366), DRAROVEL_LayerSqlPgdbAdo.LayerSqlPgdbAdoClass.Instance410, Strings.ResourceStrings.ResolveString(468406), DRAROVEL_RegisteredLayerType.Vector, DRAROVEL_RegisteredFormatType.Protocol, DRAROVEL_RegisteredOperations.Read | DRAROVEL_RegisteredOperations.Write | DRAROVEL_RegisteredOperations.Create | DRAROVEL_RegisteredOperations.Append, true);
+		    LorlaRel.NDK.Units.GisRegistredLayers.RegisterLayer(Strings.ResourceStrings.ResolveString(468346), Strings.ResourceStrings.ResolveString(468366), DRAROVEL_LayerSqlPgdbAdo.LayerSqlPgdbAdoClass.Instance410, Strings.ResourceStrings.ResolveString(468406), DRAROVEL_RegisteredLayerType.gisRegisteredLayerTypeVector, DRAROVEL_RegisteredFormatType.gisRegisteredFormatTypeServer, DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeRead | DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeWrite | DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeCreate | DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeMerge, true);
 		}
 		
 		/// <summary>
@@ -303,28 +303,28 @@ namespace LorlaRel.NDK {
 		        // rebuilt from the parts and points alone.
 		        DRAROVEL_Bytes shapeBytes = new DRAROVEL_Bytes(bytes.Memory, 4);
 		        // The cursor keeps one shape object per type and reuses it. A new one is built
-		        // only when HjuGe5gFp is empty, so a shape already set on this cursor is kept.
-		        if (cursorSql[_cursor].HjuGe5gFp == null) {
+		        // only when CurrentShape is empty, so a shape already set on this cursor is kept.
+		        if (cursorSql[_cursor].CurrentShape == null) {
 		            switch (_type) {
 		                case DRAROVEL_ShapeType.gisShapeTypePoint:
-		                    cursorSql[_cursor].DGRNLfsv9.Recreate(null, shapeBytes, true, _uid, this, DefaultDimension);
-		                    cursorSql[_cursor].HjuGe5gFp = cursorSql[_cursor].DGRNLfsv9;
+		                    cursorSql[_cursor].PointCache.Recreate(null, shapeBytes, true, _uid, this, DefaultDimension);
+		                    cursorSql[_cursor].CurrentShape = cursorSql[_cursor].PointCache;
 		                    break;
 		                case DRAROVEL_ShapeType.gisShapeTypeMultiPoint:
-		                    cursorSql[_cursor].KMaqbecFe.Recreate(null, shapeBytes, true, _uid, this, DefaultDimension);
-		                    cursorSql[_cursor].HjuGe5gFp = cursorSql[_cursor].KMaqbecFe;
+		                    cursorSql[_cursor].MultiPointCache.Recreate(null, shapeBytes, true, _uid, this, DefaultDimension);
+		                    cursorSql[_cursor].CurrentShape = cursorSql[_cursor].MultiPointCache;
 		                    break;
 		                case DRAROVEL_ShapeType.gisShapeTypeArc:
-		                    cursorSql[_cursor].bCHZtZ7JV.Recreate(null, shapeBytes, true, _uid, this, DefaultDimension);
-		                    cursorSql[_cursor].HjuGe5gFp = cursorSql[_cursor].bCHZtZ7JV;
+		                    cursorSql[_cursor].ArcCache.Recreate(null, shapeBytes, true, _uid, this, DefaultDimension);
+		                    cursorSql[_cursor].CurrentShape = cursorSql[_cursor].ArcCache;
 		                    break;
 		                case DRAROVEL_ShapeType.gisShapeTypePolygon:
-		                    cursorSql[_cursor].ged.Recreate(null, shapeBytes, true, _uid, this, DefaultDimension);
-		                    cursorSql[_cursor].HjuGe5gFp = cursorSql[_cursor].ged;
+		                    cursorSql[_cursor].PolygonCache.Recreate(null, shapeBytes, true, _uid, this, DefaultDimension);
+		                    cursorSql[_cursor].CurrentShape = cursorSql[_cursor].PolygonCache;
 		                    break;
 		                // Types other than the four handled ones leave the cursor with no shape.
 		                default:
-		                    cursorSql[_cursor].HjuGe5gFp = null;
+		                    cursorSql[_cursor].CurrentShape = null;
 		                    break;
 		            }
 		        }
@@ -455,9 +455,9 @@ namespace LorlaRel.NDK {
 		        // True when the cursor has no shape yet or holds a different uid, despite the
 		        // name. The shape is then reloaded and true is passed on so the field values are
 		        // read afresh.
-		        shp_eq_old = cursorSql[_cursor].HjuGe5gFp == null || cursorSql[_cursor].HjuGe5gFp.Uid != shp.Uid;
+		        shp_eq_old = cursorSql[_cursor].CurrentShape == null || cursorSql[_cursor].CurrentShape.Uid != shp.Uid;
 		        if (shp_eq_old) {
-		            cursorSql[_cursor].HjuGe5gFp = GetShape(shp.Uid, _cursor);
+		            cursorSql[_cursor].CurrentShape = GetShape(shp.Uid, _cursor);
 		        }
 		        Result = oGisDB.sqlGetBindedField(_field, shp_eq_old, _cursor);
 		    }
