@@ -231,7 +231,7 @@ namespace Collections
 
         // origin is the lower-left of the shape extent, taken from Extent or ProjectedExtent
         // according to the lock level.
-        if ( shape.LockLevel >= LorlaRel.NDK.DRAROVEL_LockLevel.gisLockExtent ) {
+        if ( shape.LockLevel >= LorlaRel.NDK.DRAROVEL_Lock.gisLockExtent ) {
             shapeExtentX = shape.Extent;origin.X = shapeExtentX.XMin;
             shapeExtentY = shape.Extent;origin.Y = shapeExtentY.YMin;
         } else {
@@ -412,7 +412,7 @@ namespace Collections
         LorlaRel.NDK.DRAROVEL_Extent projectedExtentX;
         LorlaRel.NDK.DRAROVEL_Extent projectedExtentY;
 
-        if ( shape.LockLevel >= LorlaRel.NDK.DRAROVEL_LockLevel.gisLockExtent ) {
+        if ( shape.LockLevel >= LorlaRel.NDK.DRAROVEL_Lock.gisLockExtent ) {
             shapeExtentX = shape.Extent;origin.X = shapeExtentX.XMin;
             shapeExtentY = shape.Extent;origin.Y = shapeExtentY.YMin;
         } else {

@@ -306,7 +306,7 @@ namespace Elrevia {
             ParentFont = false;
             Ctl3D = true;
             // The form is registered with the screen only after all of its fields are set.
-            Elrevia.Vcl.Units.Forms.Screen.AddForm(this);
+            Elrevia.Vcl.Units.Forms.Screen.RegisterCustomForm(this);
             DefaultGap = 10;
         }
         [System.Runtime.CompilerServices.MethodImpl (System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

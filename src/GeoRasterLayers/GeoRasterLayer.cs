@@ -74,7 +74,7 @@ namespace GeoRasterLayers
 			{
 				RasterFile.ConnectString = SourceLayer.FStore.ConnectString;
 				RasterFile.TableName = SourceLayer.FStore.TableName;
-				RasterFile.Open();
+				RasterFile.OpenFull();
 
 				// Grids are sized to the whole raster, while images are sized to one storage
 				// block, because images are read tile by tile.
@@ -216,7 +216,7 @@ namespace GeoRasterLayers
 		[
 		MethodImpl( MethodImplOptions.NoInlining )
 		]
-		protected internal override int ReadBlock(ref byte[] buffer, [In] int offset, [In] int line, [In] int start, [In] int bytes)
+		protected internal override int GetRawLine(ref byte[] buffer, [In] int offset, [In] int line, [In] int start, [In] int bytes)
 		{
 			TColor color;
 			int count, sample, rows, col, row, colInBuf, result;
@@ -362,7 +362,7 @@ namespace GeoRasterLayers
 		[
 		MethodImpl( MethodImplOptions.NoInlining )
 		]
-		protected internal override int ReadFloatBlock(ref float[] buffer, [In] int line, [In] int start, [In] int count)
+		protected internal override int GetGridValues(ref float[] buffer, [In] int line, [In] int start, [In] int count)
 		{
 			int j, result;
 
@@ -392,7 +392,7 @@ namespace GeoRasterLayers
 			}
 			else
 			{
-				result = base.ReadFloatBlock(ref buffer, line, start, count);
+				result = base.GetGridValues(ref buffer, line, start, count);
 			}
 
 			return result;
@@ -402,7 +402,7 @@ namespace GeoRasterLayers
 		[
 		MethodImpl( MethodImplOptions.NoInlining )
 		]
-		protected internal override bool GetCellValue([In] TPoint point, [In] double[] values)
+		protected internal override bool ContainsPoint([In] TPoint point, [In] double[] values)
 		{
 			bool result = true;
 			// No range or no-data check is made here. The value is returned as stored, and the

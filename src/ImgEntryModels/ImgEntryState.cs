@@ -16,12 +16,13 @@ namespace ImgEntryModels
         public LorlaRel.NDK.DRAROVEL_FileIMG_Ehfa_Entry ParentEntry;
         public LorlaRel.NDK.DRAROVEL_FileIMG_Edms_State State;
         public Int32 Level;
-        public rnj98KEhYSmsXDG7QmW.axa Mode;
+        public ImgDataPointer Mode;
         /// <summary>
         /// Data is an array reference shared by every copy of this struct.
         /// </summary>
         public Byte[] Data;
         public String TypeName;
+        public String LayerName;
         public String Unit;
         /// <summary>
         /// IsValid is stored, not computed, and defaults to false.

@@ -110,13 +110,13 @@ namespace LayerCache
 	             // A write leaves the position at the end of the stream, so it is rewound before
 	             // reading.
 	             element.Data.Position = 0  ;
-	             if (layout.Multiband) 
+	             if (layout.IsGridRaster) 
 	             {
 	               // Samples are read in the same loop order and 4-byte width that SetCachedObject
 	               // wrote them. Changing one loop order without the other scrambles the tile.
-	               for (int h = 0; h <= layout.WidthTile - 1; h++) 
+	               for (int h = 0; h <= layout.SdeTileWidth - 1; h++) 
 	               {
-	                 for (int i = 0; i <= layout.HeightTile - 1; i++) 
+	                 for (int i = 0; i <= layout.SdeTileHeight - 1; i++) 
 	                 {
 	                   // tileIndex counts from 1.
 	                   element.Data.Read(ref layout[tileIndex - 1].Samples[h][i], 4);
@@ -125,7 +125,7 @@ namespace LayerCache
 	             }
 	             else
 	             {
-	               element.Data.ReadBuffer(layout[tileIndex - 1].Buffer, layout.RealSizeOfTile);
+	               element.Data.ReadBuffer(layout[tileIndex - 1].Buffer, layout.tileBufferSize);
 	             }
 	             
 	             // A hit becomes the most recent entry.
@@ -207,11 +207,11 @@ namespace LayerCache
 	      co.Origin.X = prms.HitPoint.X ;
 	      co.Origin.Y = prms.HitPoint.Y ;
 	      co.Band = prms.HitPart ;
-	      if (it.layout.Multiband) 
+	      if (it.layout.IsGridRaster) 
 	       {
-	         for (int p = 0; p <= it.layout.WidthTile - 1; p++) 
+	         for (int p = 0; p <= it.layout.SdeTileWidth - 1; p++) 
 	         {
-	           for (int i = 0; i <= it.layout.HeightTile - 1; i++) 
+	           for (int i = 0; i <= it.layout.SdeTileHeight - 1; i++) 
 	           {
 	             co.Data.Write(it.layout[prms.HitPart - 1].Samples[p][i], 4);
 	           }
@@ -219,7 +219,7 @@ namespace LayerCache
 	       }
 	       else
 	       {
-	         co.Data.Write(it.layout[prms.HitPart - 1].RawBuffer, it.layout.RealSizeOfTile);
+	         co.Data.Write(it.layout[prms.HitPart - 1].RawBuffer, it.layout.tileBufferSize);
 	       }
 	     }
 

@@ -30,16 +30,16 @@ namespace LayerLegend {
             Int32 subIndex;
             Int32 layerIndex;
             result = null;
-            if ((Layer != null) && (Legend != null) && (Legend.Viewer != null)) {
-                var stop = Legend.Viewer.Items.Count - 1;
+            if ((Layer != null) && (Legend != null) && (Legend.GIS_Viewer != null)) {
+                var stop = Legend.GIS_Viewer.Items.Count - 1;
                 layerIndex = 0;
                 if (layerIndex <= stop) {
                     do {
-                        if (object.Equals(Legend.Viewer.Items[layerIndex], Layer)) {
+                        if (object.Equals(Legend.GIS_Viewer.Items[layerIndex], Layer)) {
                             result = Layer;
                             break;
                         }
-                        var subLayers = (Legend.Viewer.Items[layerIndex] as DRAROVEL_LayerAbstract).SubLayers;
+                        var subLayers = (Legend.GIS_Viewer.Items[layerIndex] as DRAROVEL_LayerAbstract).SubLayers;
                         if (subLayers != null) {
                             var subStop = subLayers.Count - 1;
                             subIndex = 0;
@@ -52,12 +52,12 @@ namespace LayerLegend {
                                 } while (subIndex++ != subStop);
                             }
                         }
-                        if (Legend.Viewer.Items[layerIndex] is DRAROVEL_LayerProject) {
-                            var projectStop = (Legend.Viewer.Items[layerIndex] as DRAROVEL_LayerProject).Items.Count - 1;
+                        if (Legend.GIS_Viewer.Items[layerIndex] is DRAROVEL_LayerProject) {
+                            var projectStop = (Legend.GIS_Viewer.Items[layerIndex] as DRAROVEL_LayerProject).Items.Count - 1;
                             subIndex = 0;
                             if (subIndex <= projectStop) {
                                 do {
-                                    result = (Legend.Viewer.Items[layerIndex] as DRAROVEL_LayerProject).Get(Layer);
+                                    result = (Legend.GIS_Viewer.Items[layerIndex] as DRAROVEL_LayerProject).Get(Layer);
                                     if (result != null) {
                                         break;
                                     }
@@ -67,7 +67,7 @@ namespace LayerLegend {
                     } while (layerIndex++ != stop);
                 }
                 if (result == null) {
-                    result = (Legend.Synchronizer as LayerLookup.LegendSynchronizer).FindLayerByName(Layer.Name);
+                    result = Legend.Synchronizer.FindLayerByName(Layer.Name);
                 }
             }
             return result;

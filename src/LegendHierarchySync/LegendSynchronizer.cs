@@ -127,14 +127,14 @@ namespace LegendHierarchySync
 			LayerLegend.LegendItem groupItem;
 			LorlaRel.NDK.DRAROVEL_LayerAbstract layer;
 			LorlaRel.NDK.DRAROVEL_LayerAbstract groupLayer = this.EnsureGroupLayer(a);
-			if (this.LegendControl.uwSfExdRx == false)
+			if (this.LegendControl.FlatMode == false)
 			{
 				groupItem = new LayerLegend.LegendItem(this.LegendControl, b, groupLayer) ;
 				// A null parent marks a top-level group, whose item goes into the root list rather
 				// than under another item.
 				if (b == null)
 				{
-					this.LegendControl.MhcASQCOi.Add(groupItem) ;
+					this.LegendControl.RootItems.Add(groupItem) ;
 				}
 				else
 				{
@@ -155,7 +155,7 @@ namespace LegendHierarchySync
 			}
 			else
 			{
-				// With uwSfExdRx set, no legend items are built. The recursion below still runs,
+				// With FlatMode set, no legend items are built. The recursion below still runs,
 				// so every nested group still gets its group layer.
 				groupItem = null;
 			}
@@ -184,15 +184,15 @@ namespace LegendHierarchySync
 				do
 				{
 					layer = this.LegendControl.GIS_Viewer.Hierarchy.Layers[index] as LorlaRel.NDK.DRAROVEL_LayerAbstract;
-					// A layer is stale when gtq.Hierarchy has no entry under its name. Entries
+					// A layer is stale when GIS_Viewer.Hierarchy has no entry under its name. Entries
 					// that are not DRAROVEL_LayerAbstract cast to null and are left in place.
-					if (layer != null && this.LegendControl.gtq.Hierarchy[layer.Name] == null)
+					if (layer != null && this.LegendControl.GIS_Viewer.Hierarchy[layer.Name] == null)
 					{
-						// Clear the reference before removing the layer, so gy9KafaZo never keeps
+						// Clear the reference before removing the layer, so layerSelected never keeps
 						// pointing at a layer that has left the viewer's list.
-						if (object.Equals( layer,this.LegendControl.gy9KafaZo))
+						if (object.Equals( layer,this.LegendControl.layerSelected))
 						{
-							this.LegendControl.gy9KafaZo = null;
+							this.LegendControl.layerSelected = null;
 						}
 						this.LegendControl.GIS_Viewer.Hierarchy.Layers.Remove(layer);
 					}
@@ -209,11 +209,11 @@ namespace LegendHierarchySync
 			int index;
 			
 			firstIndex = 0;
-			lastIndex = this.LegendControl.gtq.Hierarchy.GroupsCount - 1;
+			lastIndex = this.LegendControl.GIS_Viewer.Hierarchy.GroupsCount - 1;
 			for (index = firstIndex; index <= lastIndex; index++)
 			{
 				// Top-level groups are passed a null parent, so their items land in the root list.
-				this.SyncGroupLayers(this.LegendControl.gtq.Hierarchy.get_Group(index), null) ;
+				this.SyncGroupLayers(this.LegendControl.GIS_Viewer.Hierarchy.get_Group(index), null) ;
 			}
 		}
 		

@@ -9,7 +9,7 @@ using Elrevia.Vcl.Units;
 namespace MenuItemHandlers
 {
     /// <summary>
-    /// Carries the arguments that one SendMessage call gives to each visited menu item.
+    /// Carries the menu handle and right-to-left flag that each visited menu item is appended with.
     /// </summary>
     class MenuItemHandler
     {
@@ -20,7 +20,7 @@ namespace MenuItemHandlers
         /// </summary>
         public bool ApplyToItem(TMenuItem a)
         {
-            a.SendMessage(HandlerPointer, IncludeFlag);
+            a.AppendTo(HandlerPointer, IncludeFlag);
 
             bool Result;
             Result = false;

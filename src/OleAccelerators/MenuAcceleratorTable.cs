@@ -55,21 +55,21 @@ namespace OleAccelerators
             // sizes the array.
             AcceleratorCount = 0;
             CollectPhase = -1;
-            Menus.MergeMenuGroups(new MenuItemPredicate(VisitMenuItem), AMenuItem.RegisterHandle, AMenuItem);
+            Menus.MergeMenuGroups(new MenuItemPredicate(VisitMenuItem), AMenuItem.Merged, AMenuItem);
             // Stays zero when the first pass collected nothing.
             AcceleratorHandle = IntPtr.Zero;
             if (AcceleratorCount != 0)
             {
                 // Resized to the count, keeping earlier entries that fit; 5 old entries and a
                 // count of 3 keep the first 3.
-                tagACCEL[] resized = new tagACCEL[Math.Max(AcceleratorCount, 0)];
+                tagACCEL[] resized = new tagACCEL[System.Math.Max(AcceleratorCount, 0)];
                 if (Accelerators != null && AcceleratorCount > 0)
-                    Array.Copy(Accelerators, resized, Math.Min(Accelerators.Length, AcceleratorCount));
+                    Array.Copy(Accelerators, resized, System.Math.Min(Accelerators.Length, AcceleratorCount));
                 Accelerators = resized;
                 // Phase 0 marks the second pass over the same items, made only after the array is
                 // sized.
                 CollectPhase = 0;
-                Menus.MergeMenuGroups(new MenuItemPredicate(VisitMenuItem), AMenuItem.RegisterHandle, AMenuItem);
+                Menus.MergeMenuGroups(new MenuItemPredicate(VisitMenuItem), AMenuItem.Merged, AMenuItem);
                 // The native table reads AcceleratorCount entries from Accelerators.
                 AcceleratorHandle = Interop.NativeMethods.CreateAcceleratorTable(Accelerators, AcceleratorCount);
             }

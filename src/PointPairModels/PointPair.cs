@@ -2,12 +2,13 @@ namespace PointPairModels
 {
     using System.Runtime.InteropServices;
     /// <summary>
-    /// Point is copied by value; Data follows its own type's copy rules.
+    /// Point is copied by value; Data is a reference to whatever the point carries (the type it
+    /// had is not in the sources), so copies share it.
     /// </summary>
     [StructLayout(LayoutKind.Auto)]
     internal struct PointPair
     {
         public Elrevia.Vcl.TPoint Point;
-        public f4C0iEa63tA9UmR6wLq.VneKbVaDOm89bHygeY8 Data;
+        public object Data;
     }
 }

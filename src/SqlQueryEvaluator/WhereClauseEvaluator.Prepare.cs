@@ -9,7 +9,8 @@ namespace SqlQueryEvaluator {
 		/// <summary>
 		/// Compiles a filter, such as <c>NAME LIKE 'A%' AND (POP &gt; 1000 OR AREA IS NULL)</c>,
 		/// into ValueStack. Recognised: comparisons (= &lt;&gt; != &lt; &lt;= &gt; &gt;=),
-		/// arithmetic (+ - * / and unary minus), AND, OR, NOT, LIKE, IN (list), IS [NOT] NULL,
+		/// arithmetic (+ - * / and unary minus), AND, OR, NOT, LIKE, IN (list), BETWEEN ... AND,
+		/// IS [NOT] NULL,
 		/// parentheses, string literals in single quotes, numbers, NULL, TRUE, FALSE, date
 		/// functions after '#', and field names (bare, or in double quotes or brackets).
 		/// </summary>
@@ -39,23 +40,47 @@ namespace SqlQueryEvaluator {
 			bool
 				expectOperand = true
 				;
+			// Index in ValueStack where the current simple condition starts, and the state of a
+			// BETWEEN being read: 0 none, 1 waiting for its AND, 2 waiting for its upper bound.
+			int
+				conditionStart = 0,
+				betweenState = 0,
+				betweenDepth = 0,
+				depth = 0
+				;
 			try {
 				// Evaluate starts from an empty operator stack, so the list opens with Begin.
 				ValueStack.AddRaw(SqlQueryEvaluator.CharValue.Begin);
+				conditionStart = ValueStack.Count;
 
 				while ( !IsAtEnd() ) {
 					char
 						c = CurrentChar()
 						;
+					int
+						count = ValueStack.Count
+						;
+					bool
+						operandRead = false
+						;
 					if ( char.IsWhiteSpace(c) ) {
 						NextChar();
+						continue;
 					} else if ( c == '\'' ) {
 						ParseStringLiteral();
 						UseFunctionLookup = false;
 						expectOperand = false;
+						operandRead = true;
 					} else if ( (c == '(') || (c == ')') ) {
 						ParseParenthesis();
 						expectOperand = (c == '(');
+						if ( c == '(' ) {
+							depth ++;
+							conditionStart = ValueStack.Count;
+						} else {
+							depth --;
+							operandRead = true;
+						}
 					} else if ( c == ',' ) {
 						// Separates the items of an IN list; the items stay on the operand stack.
 						NextChar();
@@ -63,18 +88,53 @@ namespace SqlQueryEvaluator {
 					} else if ( c == '#' ) {
 						ParseDateFunction();
 						expectOperand = false;
+						operandRead = true;
 					} else if ( char.IsDigit(c) || ((c == '.') && IsDigitAt(Position + 1)) ) {
 						ParseNumber();
 						expectOperand = false;
+						operandRead = true;
 					} else if ( (c == '"') || (c == '[') ) {
 						ParseQuotedName();
 						expectOperand = false;
+						operandRead = true;
 					} else if ( char.IsLetter(c) || (c == '_') ) {
 						expectOperand = ParseWord();
+						operandRead = !expectOperand;
+						SqlQueryEvaluator.CharValue
+							op = SqlQueryEvaluator.CharValue.End
+							;
+						if ( (ValueStack.Count > count) && (ValueStack.Last().Kind == SqlQueryEvaluator.EntryKind.Operator) ) {
+							op = (SqlQueryEvaluator.CharValue)(byte)(int)ValueStack.Last().Value;
+						}
+						if ( op == SqlQueryEvaluator.CharValue.Between ) {
+							// In the evaluator BETWEEN ranks below AND, so the whole test is put
+							// in parentheses: "A AND X BETWEEN 1 AND 5" reads as
+							// "A AND (X BETWEEN 1 AND 5)".
+							if ( betweenState != 0 ) {
+								Elrevia.Vcl.Units.SysUtils.Abort();
+							}
+							ValueStack.Items.Insert(conditionStart, new Entries.Item3(SqlQueryEvaluator.CharValue.OpenParen));
+							betweenState = 1;
+							betweenDepth = depth;
+						} else if ( (op == SqlQueryEvaluator.CharValue.And) && (betweenState == 1) && (depth == betweenDepth) ) {
+							betweenState = 2;
+						} else if ( (op == SqlQueryEvaluator.CharValue.And) || (op == SqlQueryEvaluator.CharValue.Or) ||
+						            (op == SqlQueryEvaluator.CharValue.Not) ) {
+							conditionStart = ValueStack.Count;
+						}
 					} else {
 						ParseOperatorSymbol(expectOperand);
 						expectOperand = true;
 					}
+					// The upper bound of a BETWEEN is one operand (or one parenthesised
+					// expression); the test is closed right after it.
+					if ( operandRead && (betweenState == 2) && (depth == betweenDepth) ) {
+						ValueStack.AddRaw(SqlQueryEvaluator.CharValue.CloseParen);
+						betweenState = 0;
+					}
+				}
+				if ( (betweenState != 0) || (depth != 0) ) {
+					Elrevia.Vcl.Units.SysUtils.Abort();
 				}
 			}
 
@@ -199,7 +259,7 @@ namespace SqlQueryEvaluator {
 		}
 
 		/// <summary>
-		/// Reads a word: a keyword (AND, OR, NOT, LIKE, IN, IS [NOT] NULL, NULL, TRUE, FALSE) or a
+		/// Reads a word: a keyword (AND, OR, NOT, LIKE, IN, BETWEEN, IS [NOT] NULL, NULL, TRUE, FALSE) or a
 		/// field name. Returns whether an operand is expected next.
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] internal bool
@@ -257,9 +317,10 @@ namespace SqlQueryEvaluator {
 					ValueStack.Add(MakeConstantToken(Elrevia.Vcl.VariantHelper.op_Implicit(false)));
 					return false;
 				case "BETWEEN" :
-					// The evaluator has no BETWEEN; such a filter does not compile.
-					Elrevia.Vcl.Units.SysUtils.Abort();
-					return false;
+					// x BETWEEN low AND high: the AND that follows closes the test (see
+					// ApplyLogical); Prepare puts the test in parentheses.
+					ValueStack.AddRaw(SqlQueryEvaluator.CharValue.Between);
+					return true;
 				default :
 					ValueStack.Add(MakeFieldToken(word));
 					return false;

@@ -23,11 +23,11 @@ namespace App.ChildWindows
     {
       // The checks short-circuit left to right, so GetWindow runs only for windows that are not
       // the owner and have no VCL control.
-      if (Window != OwnerHandle && Elrevia.Vcl.Units.Controls.FindControl(Window) == null && (IntPtr)Interop.NativeMethods.GetWindow(Window, System.Convert.ToUInt32(4)) == OwnerHandle)
+      if (Window != OwnerHandle && Elrevia.Vcl.Units.Controls.FindControl(Window) == null && (IntPtr)global::Interop.NativeMethods.GetWindow(Window, System.Convert.ToUInt32(4)) == OwnerHandle)
       {
         // SendMessage waits until the target has handled the message. Data is passed through
         // unchanged as wParam, and lParam is always zero.
-        Interop.NativeMethods.SendMessage(Window, System.Convert.ToUInt32(45130), Data, new IntPtr(0));
+        global::Interop.NativeMethods.SendMessage(Window, System.Convert.ToUInt32(45130), Data, new IntPtr(0));
       }
       // Always nonzero, so an enumeration driven by this callback goes on to the next window even
       // after a match.

@@ -68,7 +68,7 @@ namespace App.ListBoxes
 			{
 				return OwnerListBox.DoGetData(index);
 			}
-			int length = (int)Interop.NativeMethods.SendMessage(OwnerListBox.Handle, 394, (IntPtr)index, default);
+			int length = (int)global::Interop.NativeMethods.SendMessage(OwnerListBox.Handle, 394, (IntPtr)index, default);
 			// A result of -1 goes to Error with the index. A result of zero skips the text request
 			// and yields an empty string.
 			if (length == -1)
@@ -90,7 +90,7 @@ namespace App.ListBoxes
 		protected internal override int GetCount()
 		{
 			// No virtual-style branch: the count always comes from the window.
-			int count = (int)Interop.NativeMethods.SendMessage(OwnerListBox.Handle, 395, default, default);
+			int count = (int)global::Interop.NativeMethods.SendMessage(OwnerListBox.Handle, 395, default, default);
 			return count;
 		}
 
@@ -129,7 +129,7 @@ namespace App.ListBoxes
 		{
 			// wParam is 0 while an update is in progress and 1 when it ends. Refresh then repaints
 			// the batched changes.
-			Interop.NativeMethods.SendMessage(OwnerListBox.Handle, 11, (IntPtr)(updating ? 0 : 1), default);
+			global::Interop.NativeMethods.SendMessage(OwnerListBox.Handle, 11, (IntPtr)(updating ? 0 : 1), default);
 			if (!updating)
 			{
 				OwnerListBox.Refresh();

@@ -23,11 +23,11 @@ namespace App.ParentWindows
     {
       // Short-circuit order: GetWindowLong is called only after the owner and VCL-control windows
       // are excluded. Its result is cast to IntPtr for comparison.
-      if (Window != OwnerHandle && Elrevia.Vcl.Units.Controls.FindControl(Window) == null && (IntPtr)Interop.NativeMethods.GetWindowLong(Window, -8) == OwnerHandle)
+      if (Window != OwnerHandle && Elrevia.Vcl.Units.Controls.FindControl(Window) == null && (IntPtr)global::Interop.NativeMethods.GetWindowLong(Window, -8) == OwnerHandle)
       {
         // Blocks until the target has handled the message. Data goes through as wParam and lParam
         // is zero.
-        Interop.NativeMethods.SendMessage(Window, System.Convert.ToUInt32(45130), Data, new IntPtr(0));
+        global::Interop.NativeMethods.SendMessage(Window, System.Convert.ToUInt32(45130), Data, new IntPtr(0));
       }
       // Always nonzero, so enumeration continues past every window, matched or not.
       LongBool a = (LongBool)(-1);

@@ -353,7 +353,7 @@ namespace App.SdeRaster
                             band.CompressedBlock = OleVariantHelper.op_Implicit(o_shape);
                             break;
                         case 4:
-                            band.YpeylyP9l = OleVariantHelper.op_Implicit(o_shape);
+                            band.ExtraBlock = OleVariantHelper.op_Implicit(o_shape);
                             break;
                     }
                     SdeDatabase.sqlQueryMoveNext(0);
@@ -706,7 +706,7 @@ namespace App.SdeRaster
                             {
                                 while ((color_index < this.colorsNo) && (frow < (this.firstBand.CompressedBlock.Length - 1)))
                                 {
-                                    B.bmiColors[color_index] = Interop.NativeMethods.BK8xQWZCqR(
+                                    B.bmiColors[color_index] = global::Interop.NativeMethods.RGB(
                                                 this.firstBand.CompressedBlock[(counter + 2)], 
                                                 this.firstBand.CompressedBlock[(counter + 1)], 
                                                 this.firstBand.CompressedBlock[counter]);
@@ -720,7 +720,7 @@ namespace App.SdeRaster
                             {
                                 while ((color_index < this.colorsNo) && (frow < (this.firstBand.CompressedBlock.Length - 1)))
                                 {
-                                    B.bmiColors[color_index] = Interop.NativeMethods.BK8xQWZCqR(
+                                    B.bmiColors[color_index] = global::Interop.NativeMethods.RGB(
                                                 this.firstBand.CompressedBlock[(counter + 4)], 
                                                 this.firstBand.CompressedBlock[(counter + 2)], 
                                                 this.firstBand.CompressedBlock[counter]);
@@ -741,7 +741,7 @@ namespace App.SdeRaster
                             {
                                 while ((color_index < this.colorsNo) && (frow < (this.firstBand.CompressedBlock.Length - 1)))
                                 {
-                                    B.bmiColors[color_index] = Interop.NativeMethods.BK8xQWZCqR(
+                                    B.bmiColors[color_index] = global::Interop.NativeMethods.RGB(
                                                 this.firstBand.CompressedBlock[(counter + 2)], 
                                                 this.firstBand.CompressedBlock[(counter + 1)], 
                                                 this.firstBand.CompressedBlock[counter]);
@@ -755,7 +755,7 @@ namespace App.SdeRaster
                             {
                                 while ((color_index < this.colorsNo) && (frow < (this.firstBand.CompressedBlock.Length - 1)))
                                 {
-                                    B.bmiColors[color_index] = Interop.NativeMethods.BK8xQWZCqR(
+                                    B.bmiColors[color_index] = global::Interop.NativeMethods.RGB(
                                                 this.firstBand.CompressedBlock[(counter + 4)], 
                                                 this.firstBand.CompressedBlock[(counter + 2)], 
                                                 this.firstBand.CompressedBlock[counter]);

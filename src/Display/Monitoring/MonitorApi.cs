@@ -278,7 +278,7 @@ namespace Display.Monitoring {
 				}
 				// The callback runs once, with the emulated handle, and its return value becomes
 				// the result.
-				result = b(305397826, hdc, ref a1, lData);
+				result = b((System.IntPtr)305397826, hdc, ref a1, lData);
 			}
 			return result;
 		}

@@ -43,6 +43,7 @@ namespace Elrevia.Vcl
 		void GetControlBounds(TControl Control, out TRect CtlBounds);
 		void InsertControl(TControl Control, TAlign InsertAt, TControl DropCtl);
 		void LoadFromStream(TStream Stream);
+		void PaintSite(IntPtr DC);
 		void PositionDockRect(TControl Client, TControl DropCtl, TAlign DropAlign, ref TRect DockRect);
 		void RemoveControl(TControl Control);
 		void ResetBounds(bool Force);

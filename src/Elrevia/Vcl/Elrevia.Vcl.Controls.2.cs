@@ -173,7 +173,7 @@ namespace Elrevia.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void Realign()
 		{
-			Q7wO3wAOB(null);
+			AlignControl(null);
 		}
 		/* Protection Level: Public */
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -720,12 +720,12 @@ namespace Elrevia.Vcl
 			if (b.Filer.Ancestor == null ||
 				!PointsEqual(a.FDesignSize, ((b.Filer.Ancestor) as TWinControl).FDesignSize))
 			{
-				if (a.DyMOYG9kTY != null)
+				if (a.graphicControls != null)
 				{
-					count = a.DyMOYG9kTY.Count;
+					count = a.graphicControls.Count;
 					for (int index = 0; index < count; index++)
 					{
-						control = (a.DyMOYG9kTY[index]) as TControl;
+						control = (a.graphicControls[index]) as TControl;
 						if (control.Align == TAlign.alNone && control.Anchors !=
 							(TAnchors.akLeft | TAnchors.akTop))
 							return true;
@@ -878,7 +878,7 @@ namespace Elrevia.Vcl
 			{
 				Bootstrap.RuntimeInitializer.Initialize();
 				FInstanceTypeHandle = typeof(TWinControl).TypeHandle;
-				FClassParent = TControl.ControlMetaclass.cuq;
+				FClassParent = TControl.ControlMetaclass.Instance;
 			}
 			
 			[MethodImpl(MethodImplOptions.NoInlining)]

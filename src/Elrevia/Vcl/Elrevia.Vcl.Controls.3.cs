@@ -51,10 +51,10 @@ public partial class TControl : Component, System.IDisposable, IControl, IPersis
   {
     if (ParentControl != null)
     {
-      int currentIndex = ParentControl.ControlList.IndexOf(this);
+      int currentIndex = ParentControl.graphicControls.IndexOf(this);
       if (currentIndex >= 0)
       {
-        int count = ParentControl.ControlList.Count;
+        int count = ParentControl.graphicControls.Count;
         // Out-of-range indexes are clamped, not rejected. With 5 controls, 9 becomes 4 and -2
         // becomes 0.
         if (index < 0)
@@ -65,8 +65,8 @@ public partial class TControl : Component, System.IDisposable, IControl, IPersis
         {
           // Delete comes before Insert. After the delete the list holds count - 1 items, so the
           // clamped index count - 1 still lands at the end.
-          ParentControl.ControlList.Delete(currentIndex);
-          ParentControl.ControlList.Insert(index, this);
+          ParentControl.graphicControls.Delete(currentIndex);
+          ParentControl.graphicControls.Insert(index, this);
           RepositionWindow(Visible, true);
           // The form's palette is refreshed only outside loading, and only when the form has
           // csPalette set.

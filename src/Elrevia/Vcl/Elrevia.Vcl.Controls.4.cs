@@ -57,7 +57,7 @@ public partial class TControl : System.ComponentModel.Component, IDisposable, IC
       {
         // The last slot in the parent's FControls is taken as the top. With three siblings the
         // control moves to index 2.
-        SetControlIndex(ParentControl.FControls.Count - 1);
+        SetControlIndex(ParentControl.graphicControls.Count - 1);
       }
       else
       {
@@ -109,7 +109,7 @@ public partial class TControl : System.ComponentModel.Component, IDisposable, IC
   {
     // This needs a parent, because a null ParentControl throws. It passes 1 and this control's
     // index among the parent's controls. IndexOf gives -1 if the control is not in FControls.
-    ParentControl.Perform(45075u, (IntPtr)1, (IntPtr)ParentControl.FControls.IndexOf(this));
+    ParentControl.Perform(45075u, (IntPtr)1, (IntPtr)ParentControl.graphicControls.IndexOf(this));
   }
 
   [MethodImpl(MethodImplOptions.NoInlining)]
@@ -117,7 +117,7 @@ public partial class TControl : System.ComponentModel.Component, IDisposable, IC
   {
     // This has the same precondition and parameters as DoMouseEnter, with a different message
     // number.
-    ParentControl.Perform(45076u, (IntPtr)1, (IntPtr)ParentControl.FControls.IndexOf(this));
+    ParentControl.Perform(45076u, (IntPtr)1, (IntPtr)ParentControl.graphicControls.IndexOf(this));
   }
 
   [MethodImpl(MethodImplOptions.NoInlining)]

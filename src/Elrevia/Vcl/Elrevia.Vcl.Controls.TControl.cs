@@ -44,14 +44,14 @@ namespace Elrevia.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		protected internal Elrevia.Vcl.TNotifyEvent get_OnResize()
 		{
-			Elrevia.Vcl.TNotifyEvent result = this.ctx;
+			Elrevia.Vcl.TNotifyEvent result = this.resizeHandler;
 			return result;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		protected internal void set_OnResize(Elrevia.Vcl.TNotifyEvent Value)
 		{
-			this.ctx = Value;
+			this.resizeHandler = Value;
 		}
 
 		[System.ComponentModel.Browsable(false)]
@@ -141,7 +141,7 @@ namespace Elrevia.Vcl
 			this.windowProc = new Elrevia.Vcl.TWndMethod(this.WndProc);
 			this.ControlStyleValue = Elrevia.Vcl.TControlStyle.csCaptureMouse | Elrevia.Vcl.TControlStyle.csClickEvents | Elrevia.Vcl.TControlStyle.csSetCaption | Elrevia.Vcl.TControlStyle.csDoubleClicks;
 			this.FontStorage = new Elrevia.Vcl.TFont();
-			this.FontStorage.set_OnChange(new TNotifyEvent(this.duYy8o9Oe));
+			this.FontStorage.set_OnChange(new TNotifyEvent(this.FontChanged));
 			// New controls anchor to the left and top edges.
 			this.Anchors2 = Elrevia.Vcl.TAnchors.akLeft | Elrevia.Vcl.TAnchors.akTop;
 			this.ConstraintsStorage = new Elrevia.Vcl.TSizeConstraints(this);
@@ -157,7 +157,7 @@ namespace Elrevia.Vcl
 			this.UsesParentShowHint = true;
 			this.UsesParentBiDiMode = true;
 			this.ExplicitlyAnchored = false;
-			this.lRUO9Ugac3 = (TCursor)(-12);
+			this.dragCursorValue = (TCursor)(-12);
 			this.FloatingDockSiteClassValue = TCustomDockForm.DockFormFactory.Instance;
 			this.HelpTypeValue = Elrevia.Vcl.THelpType.htContext;
 		}
@@ -530,7 +530,7 @@ namespace Elrevia.Vcl
 			Elrevia.Vcl.TWinControl Target;
 			bool result = Temp != 0;
 			if (result) {
-				Target = this.DodsYcCiU(ScreenPos);
+				Target = this.CreateFloatingDockSite(ScreenPos);
 				if (Target != null) {
 					// With a non-null target, the control is docked across the target's whole
 					// client area. With null, it docks into no site at ScreenPos.

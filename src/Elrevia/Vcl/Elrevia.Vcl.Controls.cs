@@ -838,9 +838,9 @@ namespace Elrevia.Vcl
             }
             try
             {
-                // With no DyMOYG9kTY list the window paints directly. Otherwise opaque entries are
+                // With no graphicControls list the window paints directly. Otherwise opaque entries are
                 // cut out of the clip region first, so the window does not paint underneath them.
-                if (this.DyMOYG9kTY == null)
+                if (this.graphicControls == null)
                 {
                     this.PaintWindow(wParam);
                 }
@@ -855,10 +855,10 @@ namespace Elrevia.Vcl
                         // the window still paints. A result of 1 (NULLREGION) means nothing is
                         // left to paint, so the loop stops and PaintWindow is skipped.
                         int num3 = 2;
-                        int num4 = this.DyMOYG9kTY.Count - 1;
+                        int num4 = this.graphicControls.Count - 1;
                         for (int i = 0; i <= num4; i++)
                         {
-                            TControl control = this.DyMOYG9kTY[i] as TControl;
+                            TControl control = this.graphicControls[i] as TControl;
                             if ((control.Visible && (((TComponentHelper.get_ComponentState(control) & TComponentState.csDesigning) == 0) || ((control.ControlState & TControlState.csDesignerHide) == 0))) || (((TComponentHelper.get_ComponentState(control) & TComponentState.csDesigning) != 0) && ((control.ControlState & TControlState.csDesignerHide) == 0) && ((control.ControlStyle & TControlStyle.csNoDesignVisible) == 0)))
                             {
                                 if ((control.ControlStyle & TControlStyle.csOpaque) != 0)

@@ -44,7 +44,7 @@ namespace Elrevia.Vcl
                     // drops its fixup references. Next it is hidden and DoDestroy runs, while the
                     // window handle may still exist. The handle is destroyed before the form is
                     // removed from Screen, and the owned objects are freed last.
-                    Elrevia.Vcl.Units.Forms.Screen.FocusedFormList.Remove(this);
+                    Elrevia.Vcl.Units.Forms.Screen.FocusSaveList.Remove(this);
                     Elrevia.Vcl.Units.Classes.RemoveFixupReferences(this, "");
                     if (OleForm != null)
                         OleForm.OnDestroy();
@@ -56,7 +56,7 @@ namespace Elrevia.Vcl
                     MergeMainMenu(false);
                     if (HandleAllocated())
                         DestroyWindowHandle();
-                    Elrevia.Vcl.Units.Forms.Screen.RemoveForm(this);
+                    Elrevia.Vcl.Units.Forms.Screen.UnregisterCustomForm(this);
                     // FreeAndNil is called with a ref object argument, and C# does not allow a
                     // typed field to be passed by ref as object. So each field goes through this
                     // object local and is assigned back with an as-cast. The cast stores whatever

@@ -266,21 +266,21 @@ namespace Elrevia.Vcl
                 else
                     focusedControl = null;
             }
-            Elrevia.Vcl.Units.Forms.Screen.activeControl = Control;
-            Elrevia.Vcl.Units.Forms.Screen.activeCustomForm = this;
+            Elrevia.Vcl.Units.Forms.Screen.CurrentControl = Control;
+            Elrevia.Vcl.Units.Forms.Screen.CurrentCustomForm = this;
             // Moves this form to the front of the Screen lists. Remove comes first so the form
             // never appears twice.
-            Elrevia.Vcl.Units.Forms.Screen.customForms.Remove(this);
-            Elrevia.Vcl.Units.Forms.Screen.customForms.Insert(0, this);
-            // Only TForm instances become Screen.activeForm. Any other form clears it.
+            Elrevia.Vcl.Units.Forms.Screen.CustomFormList.Remove(this);
+            Elrevia.Vcl.Units.Forms.Screen.CustomFormList.Insert(0, this);
+            // Only TForm instances become Screen.CurrentForm. Any other form clears it.
             if (this is TForm)
             {
-                Elrevia.Vcl.Units.Forms.Screen.activeForm = this as TForm;
-                Elrevia.Vcl.Units.Forms.Screen.forms.Remove(this);
-                Elrevia.Vcl.Units.Forms.Screen.forms.Insert(0, this);
+                Elrevia.Vcl.Units.Forms.Screen.CurrentForm = this as TForm;
+                Elrevia.Vcl.Units.Forms.Screen.FormList.Remove(this);
+                Elrevia.Vcl.Units.Forms.Screen.FormList.Insert(0, this);
             }
             else
-                Elrevia.Vcl.Units.Forms.Screen.activeForm = null;
+                Elrevia.Vcl.Units.Forms.Screen.CurrentForm = null;
             // Re-entrancy guard: a focus message sent below can call back into this method for the
             // same control. A nested call stops here and returns false.
             if ((Control.ControlState & TControlState.csFocusing) != 0)
@@ -289,25 +289,25 @@ namespace Elrevia.Vcl
             try
             {
                 IntPtr previousHandle;
-                if (!object.Equals(Elrevia.Vcl.Units.Forms.Screen.focusedForm, this))
+                if (!object.Equals(Elrevia.Vcl.Units.Forms.Screen.FocusedCustomForm, this))
                 {
-                    if (Elrevia.Vcl.Units.Forms.Screen.focusedForm != null)
+                    if (Elrevia.Vcl.Units.Forms.Screen.FocusedCustomForm != null)
                     {
-                        previousHandle = Elrevia.Vcl.Units.Forms.Screen.focusedForm.Handle;
+                        previousHandle = Elrevia.Vcl.Units.Forms.Screen.FocusedCustomForm.Handle;
                         // The field is cleared before the old form is notified, so a nested focus
                         // call made while that message is handled does not treat the old form as
                         // focused.
-                        Elrevia.Vcl.Units.Forms.Screen.focusedForm = null;
+                        Elrevia.Vcl.Units.Forms.Screen.FocusedCustomForm = null;
                         if (!Elrevia.Vcl.Units.Forms.SendFocusMessage(previousHandle, 45057))
                         {
                             // A failed focus message counts as a veto. The pending exception is
                             // dropped and the method returns false without reaching
-                            // UpdateLastActive.
+                            // NotifyActiveChanges.
                             Elrevia.Delphi.Units.System.ExceptionObject = null;
                             return false;
                         }
                     }
-                    Elrevia.Vcl.Units.Forms.Screen.focusedForm = this;
+                    Elrevia.Vcl.Units.Forms.Screen.FocusedCustomForm = this;
                     if (!Elrevia.Vcl.Units.Forms.SendFocusMessage(Handle, 45056))
                     {
                         Elrevia.Delphi.Units.System.ExceptionObject = null;
@@ -376,7 +376,7 @@ namespace Elrevia.Vcl
                 Control.ControlState = Control.ControlState & ~TControlState.csFocusing;
             }
             // Reached only when no focus message failed.
-            Elrevia.Vcl.Units.Forms.Screen.UpdateLastActive();
+            Elrevia.Vcl.Units.Forms.Screen.NotifyActiveChanges();
             return true;
         }
 

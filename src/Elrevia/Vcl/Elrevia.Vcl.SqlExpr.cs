@@ -2,7 +2,7 @@
 using System;
 using Elrevia.Data;
 using Elrevia.Delphi;
-using Elrevia.Vcl.DBPlatform;
+using DBPlatform;
 using ComponentModel=System.ComponentModel;
 using DelphiSystem=Elrevia.Delphi.Units.System;
 #endregion

@@ -437,6 +437,16 @@ namespace Elrevia.Vcl
 		{
 			Bootstrap.RuntimeInitializer.Initialize();
 		}
+		/// <summary>A list of TParam items belonging to Owner (a data set, a command...).</summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public TParams(MarshalByRefObject Owner) : this(TParam.ParamFactory.Instance189)
+		{
+			owner = Owner;
+		}
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public TParams() : this((MarshalByRefObject)null)
+		{
+		}
 		internal MarshalByRefObject owner;
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private static string ExtractQuotedName(System.Text.StringBuilder a, int b, int c)

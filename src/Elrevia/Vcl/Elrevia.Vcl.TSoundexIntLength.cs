@@ -12,6 +12,8 @@ namespace Elrevia.Vcl
         /// The range 1 to 8 also appears in the attribute above and must match it.
         /// </summary>
         MinValue = 1,
+        /// <summary>The usual code length, the default of SoundexInt.</summary>
+        silLong = 4,
         MaxValue = 8
     }
 }

@@ -13,6 +13,8 @@ namespace Elrevia.Vcl
         /// integer.
         /// </summary>
         MinValue = 1u,
+        /// <summary>The usual code length (a letter and three digits), the default of Soundex.</summary>
+        slLong = 4u,
         MaxValue = 2147483647u
     }
 }

@@ -424,6 +424,8 @@ namespace Elrevia.Vcl
 
     MinValue = -1 /* Value of lower bound of TValueRelationship */, 
 
+    EqualsValue = 0,
+
     MaxValue = +1 /* Value of upper bound of TValueRelationship */, 
   }
 

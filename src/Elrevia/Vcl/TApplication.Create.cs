@@ -109,5 +109,25 @@ namespace Elrevia.Vcl
                 Interop.NativeMethods.WaitMessage();
             }
         }
+
+        /// <summary>Whether the application counts as minimized by the user.</summary>
+        internal bool AppIconic
+        {
+            get { return minimizedByUser; }
+            set { minimizedByUser = value; }
+        }
+
+        /// <summary>Whether the application window is minimized.</summary>
+        internal bool IsIconic
+        {
+            get { return (int) Elrevia.Vcl.Units.Forms.GetWindowEnabled(Handle) != 0; }
+        }
+
+        /// <summary>The state the main form is to start in.</summary>
+        internal TWindowState InitialMainFormState
+        {
+            get { return initialWindowState; }
+            set { initialWindowState = value; }
+        }
     }
 }

@@ -53,7 +53,7 @@ namespace Elrevia.Vcl {
             // Runs the ActnList unit's class constructor before grouping, so the unit is
             // initialised first.
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.ActnList).TypeHandle);
-            Elrevia.Vcl.Units.Classes.GroupDescendentsWith(TContainedAction.ContainedActionFactory.Instance142, TControl.ControlMetaclass.cuq);
+            Elrevia.Vcl.Units.Classes.GroupDescendentsWith(TContainedAction.ContainedActionFactory.Instance142, TControl.ControlMetaclass.Instance);
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -123,7 +123,7 @@ using Elrevia.Delphi;
     /// </summary>
     [MethodImplAttribute(MethodImplOptions.NoInlining)]
     public void SetTextBuf(String Buffer) {
-      this.Perform(Constants.WM_SETTEXT, IntPtr.Zero, Buffer);
+      this.Perform((uint)Elrevia.Vcl.Units.Messages.WM_SETTEXT, IntPtr.Zero, Buffer);
       // Sent only after WM_SETTEXT has returned, so it always follows the text change.
       this.Perform(0xB012u, IntPtr.Zero, IntPtr.Zero);
     }
@@ -140,7 +140,7 @@ using Elrevia.Delphi;
       }
       [MethodImplAttribute(MethodImplOptions.NoInlining)]
       set {
-        this.FSetAction(value);
+        this.SetAction(value);
       }
     }
 

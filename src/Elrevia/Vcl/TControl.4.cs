@@ -307,7 +307,7 @@ public partial class TControl : System.ComponentModel.Component, IControl, IPers
         TControl AControl;
         Int32 AIndex;
         Elrevia.Vcl.TList siblings;
-        siblings = control.ParentControl.ControlList;
+        siblings = control.ParentControl.graphicControls;
         // Only siblings at lower indices than the control in ControlList are checked. An index of
         // 0 or -1 skips the loop and gives false.
         AIndex = siblings.IndexOf(control);

@@ -125,5 +125,67 @@ namespace Elrevia.Vcl
 					target.DockManager.PositionDockRect(DragDockObject.Control, DragDockObject.DropControl, DragDockObject.DockAlign, ref DragDockObject.CurrentDockRect);
 			}
 		}
+
+		/// <summary>
+		/// Links the control to an action, or unlinks it with null. The link comes from
+		/// GetActionLinkClass; the action's properties are taken over at once (keeping the
+		/// control's own values while the action is still loading) and on every change of it, and
+		/// the control hears when the action is freed.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal void SetAction(TBasicAction Value)
+		{
+			if (Value == null)
+			{
+				if (ActionLink != null)
+					ActionLink.Free();
+				ActionLink = null;
+				ControlStyleValue = ControlStyleValue & ~TControlStyle.csActionClient;
+			}
+			else
+			{
+				ControlStyleValue = ControlStyleValue | TControlStyle.csActionClient;
+				if (ActionLink == null)
+					ActionLink = GetActionLinkClass().Create(this) as TControlActionLink;
+				ActionLink.Action = Value;
+				ActionLink.set_OnChange(new TNotifyEvent(ActionChanged));
+				ActionChange(Value, (TComponentHelper.get_ComponentState(Value) & TComponentState.csLoading) != 0);
+				TComponentHelper.FreeNotification(Value, this);
+			}
+		}
+
+		/// <summary>
+		/// Whether Align and Anchors leave room for the control's margins; a change realigns the
+		/// control.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal void SetAlignWithMargins(bool Value)
+		{
+			if (IsAlignWithMargins() != Value)
+			{
+				if (Value)
+					ControlStyleValue = ControlStyleValue | TControlStyle.csAlignWithMargins;
+				else
+					ControlStyleValue = ControlStyleValue & ~TControlStyle.csAlignWithMargins;
+				RequestAlign();
+			}
+		}
+
+		/// <summary>
+		/// OnChange of the control's font: the font is now the control's own, not the parent's or
+		/// the system's; a new height is remembered for scaling; CM_FONTCHANGED tells the control.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal void FontChanged(object Sender)
+		{
+			UsesParentFont = false;
+			UsesSystemFont = false;
+			if (FontStorage.Height != fontHeightValue)
+			{
+				ScalingState |= TScalingFlags.sfFont;
+				fontHeightValue = FontStorage.Height;
+			}
+			Perform(Elrevia.Vcl.Units.Controls.CM_FONTCHANGED, IntPtr.Zero, IntPtr.Zero);
+		}
 	}
 }

@@ -44,7 +44,7 @@ namespace Elrevia.Vcl
 		internal TCursor dragCursorValue;
 		internal TPopupMenu popupMenuObject;
 		internal string HintText;
-		internal int lastOffset;
+		internal int fontHeightValue;
 		internal TScalingFlags ScalingState;
 		internal bool ShowHintEnabled;
 		internal bool UsesParentShowHint;

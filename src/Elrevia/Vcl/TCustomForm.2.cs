@@ -497,9 +497,9 @@ namespace Elrevia.Vcl
 		{
 			Forms.SendMessageToOwnerForm(
 				45056, ActiveControl, this);
-			if (lRUO9Ugac3 != null)
+			if (ActivateHandler != null)
 			{
-				lRUO9Ugac3(this);
+				ActivateHandler(this);
 			}
 
 		}

@@ -22,10 +22,10 @@ namespace Elrevia.Vcl
                     // button.
                     if (((Message.WParam.ToInt64() & 65520L) == 61728L) || (((Message.WParam.ToInt64() & 65520L) == 61488L) && Elrevia.Vcl.Units.Forms.Application.IsIconic && object.Equals(this, Elrevia.Vcl.Units.Forms.Application.MainForm) && Elrevia.Vcl.Units.Forms.Application.MainFormOnTaskBar))
                     {
-                        // The default restore or maximize runs first, so UpdateAfterRestore sees
+                        // The default restore or maximize runs first, so RestoreMinimizedApp sees
                         // the window's new state.
                         base.WndProc(ref Message);
-                        Elrevia.Vcl.Units.Forms.Application.UpdateAfterRestore();
+                        Elrevia.Vcl.Units.Forms.Application.RestoreMinimizedApp();
                         return;
                     }
                     break;
@@ -323,8 +323,10 @@ namespace Elrevia.Vcl
             }
         }
 
+        protected internal TForm ActiveMDIChild
+        {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        protected internal TForm get_ActiveMDIChild()
+        get
         {
             // This returns null unless the form is an MDI parent with a client window.
             // WM_MDIGETACTIVE (553) asks the client window for its active child, and a handle that
@@ -335,9 +337,12 @@ namespace Elrevia.Vcl
             }
             return null;
         }
+        }
 
+        protected internal int MDIChildCount
+        {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        protected internal int get_MDIChildCount()
+        get
         {
             // This counts every fsMDIChild form on the screen, not only children of this form. It
             // is zero when this form is not an MDI parent or has no client window.
@@ -354,6 +359,7 @@ namespace Elrevia.Vcl
                 }
             }
             return count;
+        }
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -875,13 +881,13 @@ namespace Elrevia.Vcl
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         protected internal TNotifyEvent get_OnActivate()
         {
-            return lRUO9Ugac3;
+            return ActivateHandler;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         protected internal void set_OnActivate(TNotifyEvent Value)
         {
-            lRUO9Ugac3 = Value;
+            ActivateHandler = Value;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]

@@ -209,7 +209,7 @@ namespace Elrevia.Vcl
 			IntPtr iconHandle = FormIcon.Handle;
 			if (iconHandle == IntPtr.Zero)
 			{
-				iconHandle = Units.Forms.Application.jTqrNZnRX();
+				iconHandle = Units.Forms.Application.GetIconHandle();
 			}
 			return iconHandle;
 		}
@@ -254,8 +254,8 @@ namespace Elrevia.Vcl
 				}
 			}
 			// The cached monitor list may not hold the handle, so the search is repeated after
-			// Screen.iQ6ibsL83. If neither pass finds it, null is returned.
-			Units.Forms.Screen.iQ6ibsL83();
+			// Screen.EnumerateMonitors. If neither pass finds it, null is returned.
+			Units.Forms.Screen.EnumerateMonitors();
 			int retryIndex;
 			int retryLastIndex = Units.Forms.Screen.MonitorCount - 1;
 			for (retryIndex = 0; retryIndex <= retryLastIndex; retryIndex++)

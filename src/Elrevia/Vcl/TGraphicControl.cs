@@ -126,7 +126,7 @@ namespace Elrevia.Vcl
 			public GraphicControlFactory()
 			{
 				FInstanceTypeHandle = typeof(TGraphicControl).TypeHandle;
-				FClassParent = global::Elrevia.Vcl.TControl.ControlMetaclass.cuq;
+				FClassParent = global::Elrevia.Vcl.TControl.ControlMetaclass.Instance;
 			}
 			
 			[MethodImpl(MethodImplOptions.NoInlining)]

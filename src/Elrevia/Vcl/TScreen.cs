@@ -286,6 +286,16 @@ namespace Elrevia.Vcl {
       return a;
     }
 
+    /// <summary>
+    /// Lays out the aligned top-level forms over the desktop's work area, AForm being the one
+    /// that changed.
+    /// </summary>
+    [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    internal void AlignForm(global::Elrevia.Vcl.TCustomForm AForm) {
+      global::Elrevia.Vcl.TRect a = GetWorkArea();
+      ArrangeAlignedForms(AForm, ref a);
+    }
+
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     internal global::Elrevia.Vcl.TRect GetWorkArea() {
       global::Elrevia.Vcl.TRect a = new global::Elrevia.Vcl.TRect();

@@ -246,7 +246,7 @@ namespace Elrevia.Vcl
                 if (TopMost)
                 {
                     // The target index is the parent's last child slot for topmost, else 0, offset
-                    // by the count of ParentControl.DyMOYG9kTY when that list exists. Example: 5
+                    // by the count of ParentControl.graphicControls when that list exists. Example: 5
                     // children and a list of 3 give 7 for topmost and 3 otherwise.
                     hwndInsertAfter = (base.ParentControl.childControls.Count - 1);
                 }
@@ -255,9 +255,9 @@ namespace Elrevia.Vcl
                     hwndInsertAfter = 0;
                 }
                 num = 0;
-                if (base.ParentControl.DyMOYG9kTY != null)
+                if (base.ParentControl.graphicControls != null)
                 {
-                    num = base.ParentControl.DyMOYG9kTY.Count;
+                    num = base.ParentControl.graphicControls.Count;
                 }
                 this.SetZOrderIndex((num + hwndInsertAfter));
             }

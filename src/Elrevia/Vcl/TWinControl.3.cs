@@ -224,11 +224,11 @@ namespace Elrevia.Vcl
 
 			// The second list is searched only when no windowed child was found, so a windowed
 			// child covering the point takes precedence.
-			if (DyMOYG9kTY!=null && placement.Control == null)
+			if (graphicControls!=null && placement.Control == null)
 			{
-				for (int k = DyMOYG9kTY.Count - 1; k >= 0; --k)
+				for (int k = graphicControls.Count - 1; k >= 0; --k)
 				{
-				 if (HitTestChild(ref placement, DyMOYG9kTY[k] as TControl))
+				 if (HitTestChild(ref placement, graphicControls[k] as TControl))
 						break ;
 				}
 			}

@@ -427,9 +427,9 @@ namespace LorlaRel.NDK {
             checkSymbolVisible.Text = LorlaRel.NDK.Units.GisResource.GIS_RS_LEGEND_PRM_IGNORESHAPEPARAMS;
             // All pages are removed and only these two are added back, in this order, which sets
             // their tab order.
-            pageControl.Controls.Clear();
-            pageControl.Controls.Add(layerGeneralPage);
-            pageControl.Controls.Add(symbolsPage);
+            layerSubTabs.Controls.Clear();
+            layerSubTabs.Controls.Add(layerGeneralPage);
+            layerSubTabs.Controls.Add(symbolsPage);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -616,22 +616,22 @@ namespace LorlaRel.NDK
             // This button is shown only when a help callback is given; the same callback goes to
             // every field button.
             this.uniqueSaveButton.Visible = this.pOnHelp != null;
-            this.fieldButtonLabel.OnHelp = this.pOnHelp;
-            this.fieldButtonStyle.OnHelp = this.pOnHelp;
-            this.fieldButtonColor.OnHelp = this.pOnHelp;
-            this.fieldButtonFont.OnHelp = this.pOnHelp;
-            this.fieldButtonUnits.OnHelp = this.pOnHelp;
-            this.fieldButtonFormat.OnHelp = this.pOnHelp;
-            this.fieldButtonGrid.OnHelp = this.pOnHelp;
-            this.fieldButtonScale.OnHelp = this.pOnHelp;
-            this.fieldButtonMeta.OnHelp = this.pOnHelp;
-            this.fieldButtonSource.OnHelp = this.pOnHelp;
-            this.fieldButtonWidth.OnHelp = this.pOnHelp;
-            this.fieldButtonLegend.OnHelp = this.pOnHelp;
-            this.fieldButtonKey.OnHelp = this.pOnHelp;
-            this.fieldButtonPreview.OnHelp = this.pOnHelp;
-            this.fieldButtonExport.OnHelp = this.pOnHelp;
-            this.fieldButtonPrint.OnHelp = this.pOnHelp;
+            this.fieldButtonLabel.set_OnHelp(this.pOnHelp);
+            this.fieldButtonStyle.set_OnHelp(this.pOnHelp);
+            this.fieldButtonColor.set_OnHelp(this.pOnHelp);
+            this.fieldButtonFont.set_OnHelp(this.pOnHelp);
+            this.fieldButtonUnits.set_OnHelp(this.pOnHelp);
+            this.fieldButtonFormat.set_OnHelp(this.pOnHelp);
+            this.fieldButtonGrid.set_OnHelp(this.pOnHelp);
+            this.fieldButtonScale.set_OnHelp(this.pOnHelp);
+            this.fieldButtonMeta.set_OnHelp(this.pOnHelp);
+            this.fieldButtonSource.set_OnHelp(this.pOnHelp);
+            this.fieldButtonWidth.set_OnHelp(this.pOnHelp);
+            this.fieldButtonLegend.set_OnHelp(this.pOnHelp);
+            this.fieldButtonKey.set_OnHelp(this.pOnHelp);
+            this.fieldButtonPreview.set_OnHelp(this.pOnHelp);
+            this.fieldButtonExport.set_OnHelp(this.pOnHelp);
+            this.fieldButtonPrint.set_OnHelp(this.pOnHelp);
             // The unique values list uses the layer's GDI charset, so values show in the layer's
             // encoding and not the form's.
             this.uniqueValuesList.Font = new Font(this.uniqueValuesList.Font.Name, this.uniqueValuesList.Font.Size,

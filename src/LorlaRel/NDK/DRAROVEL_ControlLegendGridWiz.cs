@@ -537,6 +537,12 @@ namespace LorlaRel.NDK
             ApplyLocalizedTexts();
         }
 
+        /// <summary>Frees the dialog (Delphi Free).</summary>
+        public void Free()
+        {
+            Elrevia.Delphi.TObjectHelper.Free(this);
+        }
+
         /// <summary>
         /// Opens the form (component) to be executed.
         /// </summary>

@@ -28,7 +28,7 @@ namespace LorlaRel.NDK
                 // and height 4, biSizeImage is 48, and line 0 at _start 0 lands at bfOffBits + 48
                 // - 12, which is bfOffBits + 36.
                 int offset = (int)fileHeader.bfOffBits + (int)infoHeader.biSizeImage + _start - (_linenr + 1) * bitLineWidth;
-                ((TCLRStreamWrapper)fileStream).Seek((long)offset, TSeekOrigin.soBeginning);
+                fileStream.Seek((long)offset, TSeekOrigin.soBeginning);
                 result = fileStream.Write(_buffer, _bytes);
             } catch (System.Exception e) {
                 System.Exception error = e;

@@ -7,6 +7,7 @@ using Elrevia.Delphi;
 using LorlaRel.NDK.Units;
 using RuntimeTypes;
 using RuntimeTypesAlt;
+using S57Import;
 
 namespace LorlaRel.NDK {
 	/// <summary>
@@ -94,9 +95,9 @@ namespace LorlaRel.NDK {
 			{
 				_ap = new DelphiObjectAlt( );
 				_ap.Payload.Code	=
-				   LorlaRel.NDK.Units.GisFileS57.S57Tables.AttributeClasses [ _i ].Code;
+				   LorlaRel.NDK.Units.GisFileS57.stateObject.ExtendedEntries [ _i ].Code;
 				_ap.Payload.Label	=
-				   LorlaRel.NDK.Units.GisFileS57.S57Tables.AttributeClasses [ _i ].Label;
+				   LorlaRel.NDK.Units.GisFileS57.stateObject.ExtendedEntries [ _i ].Label;
 				// Entries are keyed by numeric code, which is what findAttrName looks up by.
 				attrHashList.Add( _ap.Payload.Code, _ap );
 			}
@@ -108,11 +109,11 @@ namespace LorlaRel.NDK {
 
 				_oa = new DelphiObject( );
 				_oa.Payload.Code	=
-				   LorlaRel.NDK.Units.GisFileS57.S57Tables.ObjectClasses [ _i ].Code;
+				   LorlaRel.NDK.Units.GisFileS57.stateObject.Entries [ _i ].Code;
 				_oa.Payload.Label	=
-				   LorlaRel.NDK.Units.GisFileS57.S57Tables.ObjectClasses [ _i ].Label;
+				   LorlaRel.NDK.Units.GisFileS57.stateObject.Entries [ _i ].Label;
 				_oa.Payload.Source	=
-				   LorlaRel.NDK.Units.GisFileS57.S57Tables.ObjectClasses [ _i ].Source;
+				   LorlaRel.NDK.Units.GisFileS57.stateObject.Entries [ _i ].Source;
 				objectHashList.Add( _oa.Payload.Code, _oa );
 			}
 		}

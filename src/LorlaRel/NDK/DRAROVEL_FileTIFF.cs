@@ -543,7 +543,7 @@ namespace LorlaRel.NDK
 					// constructor wrote there.
 					terminator = 0;
 					fileStream.Write(terminator, 4);
-					((global::Elrevia.Vcl.TCLRStreamWrapper)(fileStream)).Seek(4L, global::Elrevia.Vcl.TSeekOrigin.soBeginning);
+					fileStream.Seek(4L, global::Elrevia.Vcl.TSeekOrigin.soBeginning);
 					fileStream.Write(ifdPosition, 4);
 				}
 			}

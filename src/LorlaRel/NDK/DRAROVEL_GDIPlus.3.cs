@@ -16,9 +16,13 @@ namespace LorlaRel.NDK
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override bool InvalidateRect( [In] IntPtr _handle, [In]bool _erase )
        {
-          // A null rectangle invalidates the whole client area, and -1 is passed as true for the
-          // LongBool.
-          return (int)NativeMethods.InvalidateRect( _handle, IntPtr.Zero, (Elrevia.Delphi.LongBool)( _erase ? -1 : 0 ) ) != 0;
+          // The whole client area is invalidated through Windows Forms (user32 is not available
+          // on every platform), which decides about erasing itself, so _erase has no effect.
+          System.Windows.Forms.Control ctl = System.Windows.Forms.Control.FromHandle( _handle );
+          if ( ctl == null )
+             return false;
+          ctl.Invalidate();
+          return true;
        }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -695,7 +695,7 @@ namespace LorlaRel.NDK
 					cursor.Target.AddRun(run);
 					StartNewLine(this, ref cursor);
 				}
-				else if (cursor.Target.Width + run.TrimmedExtent.cx <= width)
+				else if (cursor.Target.Width + run.TrimmedExtent.Width <= width)
 				{
 					cursor.Target.AddRun(run);
 				}
@@ -1189,7 +1189,7 @@ namespace LorlaRel.NDK
 			{
 				blue = 0;
 			}
-			return (TColor)NativeMethods.MakeRgb(red, green, blue);
+			return (TColor)NativeMethods.RGB(red, green, blue);
 		}
 
 		/// <summary>

@@ -381,7 +381,7 @@ namespace LorlaRel.NDK
 				GisDefs.FreeObject(ref obj_2);
                 options = obj_2 as TStringList;
 			}
-			RcobTCE7O = true;
+			mustSave = true;
 		}
 
 		[System.ComponentModel.Browsable(false)]

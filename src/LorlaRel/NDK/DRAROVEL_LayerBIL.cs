@@ -296,7 +296,7 @@ namespace LorlaRel.NDK
                     bitmapInfo.bmiHeader.biClrUsed = 0 ;
                     bitmapInfo.bmiHeader.biClrImportant = 0 ;
                     for (i = 0; i < 256; i++ )
-                       bitmapInfo.bmiColors[ i ] = Interop.NativeMethods.BK8xQWZCqR(
+                       bitmapInfo.bmiColors[ i ] = Interop.NativeMethods.MakeRgbQuad(
                                                      ( byte ) i, ( byte ) i, ( byte ) i
                                                    ) ;
                 }

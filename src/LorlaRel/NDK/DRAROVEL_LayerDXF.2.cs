@@ -161,7 +161,7 @@ namespace LorlaRel.NDK
 				int l ;
 				int v = LorlaRel.NDK.Units.GisLayerDXF.Palette[c, 2] ;
 				byte n = (byte) v;
-				l = (int) ( Interop.NativeMethods.Rgb( f, h, n ) );
+				l = (int) ( Interop.NativeMethods.RGB( f, h, n ) );
 				if ( Viewer != null )
 				{
 					e = (Elrevia.Vcl.TColor) ( Elrevia.Vcl.Units.Graphics.ColorToRGB( (Elrevia.Vcl.TColor ) ColorTranslator.ToWin32( Viewer.BackColor ) ) ) ;
@@ -181,7 +181,7 @@ namespace LorlaRel.NDK
 				// black background.
 				if ( ( System.Math.Abs( o - f ) < 16 ) && ( System.Math.Abs( p - h ) < 16 ) && ( System.Math.Abs( r - n ) < 16 ) )
 				{
-					l = (int) ( Interop.NativeMethods.Rgb( (byte) ( ((uint) f) ^ ((uint) o) ), (byte) ( ((uint) h) ^ ((uint) p) ), (byte) ( ((uint) n) ^ ((uint) r) ) ) );
+					l = (int) ( Interop.NativeMethods.RGB( (byte) ( ((uint) f) ^ ((uint) o) ), (byte) ( ((uint) h) ^ ((uint) p) ), (byte) ( ((uint) n) ^ ((uint) r) ) ) );
 				}
 				if ( CurrentShape is DRAROVEL_ShapeArc )
 				{

@@ -253,7 +253,7 @@ namespace LorlaRel.NDK
 						else
 						{
 							csHolder.Kind = LorlaRel.NDK.Units.GisLayerECW.GetSharedState().ByWKT(datum);
-							projection = LorlaRel.NDK.Units.GisLayerECW.bar0DW04Q().ByWKT(projectionName);
+							projection = LorlaRel.NDK.Units.GisLayerECW.GetViewBuffer().ByWKT(projectionName);
 							if (csHolder.Kind != null)
 							{
 								geoCs = PrepareGeographicCS(
@@ -481,7 +481,7 @@ namespace LorlaRel.NDK
 				line = ViewTopRow;
 			}
 			row = (Int32) (line - ViewTopRow);
-			lineBuffer.eldreZ7To = PixelBuffer;
+			lineBuffer.Data = PixelBuffer;
 			// Byte offset into PixelBuffer is row * lineSize + 3 * column. For example, row 2,
 			// lineSize 16 and column 4 start at 2 * 16 + 12 = 44.
 			lineBuffer.Length = row * lineSize + 3 * column;
@@ -795,7 +795,7 @@ namespace LorlaRel.NDK
 			// system are built from the entry's own fields.
 			if (entry.EPSG == 0)
 			{
-				DRAROVEL_CSEllipsoid ellipsoid = LorlaRel.NDK.Units.GisCsBase.CSEllipsoidList().Prepare(-1, holder.Kind.Label, holder.Kind.Longitude, holder.Kind.eldreZ7To)
+				DRAROVEL_CSEllipsoid ellipsoid = LorlaRel.NDK.Units.GisCsBase.CSEllipsoidList().Prepare(-1, holder.Kind.Label, holder.Kind.Longitude, holder.Kind.Latitude)
 					;
 				DRAROVEL_CSDatum csDatum = LorlaRel.NDK.Units.GisCsBase.CSDatumList().Prepare(-1, holder.Kind.WKT, ellipsoid.EPSG, 0);
 				// 8901 and 9122 are the EPSG codes for the Greenwich prime meridian and the degree
@@ -830,7 +830,7 @@ namespace LorlaRel.NDK
 				last = (Int32) (source.Width - 1);
 				for (index = first; index <= last; index++)
 				{
-					_dest[source.Height + index] = source.eldreZ7To[source.Length + index];
+					_dest[source.Height + index] = source.Data[source.Length + index];
 				}
 			}
 		}

@@ -68,10 +68,10 @@ namespace LorlaRel.NDK
         loader.CreateResource(_path, 0);
         // The file is recognised only if the dataset opened and reports at least one band. The
         // probe resource is released here, so nothing stays open after recognition.
-        if (!loader.Resource.pR3PuiKwD || loader.Resource.lis <= 0) {
+        if (!loader.Resource.IsHandleValid || loader.Resource.BandCount <= 0) {
           result = false;
         }
-        loader.Resource.IDtksTrUu();
+        loader.Resource.Free();
         loader.Resource = null;
       }
       return result;
@@ -105,42 +105,42 @@ namespace LorlaRel.NDK
         loader.CreateResource(Path, 0);
       }
 
-      if (!loader.Resource.pR3PuiKwD || loader.Resource.lis <= 0) {
+      if (!loader.Resource.IsHandleValid || loader.Resource.BandCount <= 0) {
         throw new EGIS_Exception(LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEREAD, Path, 0);
       }
 
-      ImageWidth = loader.Resource.KnQ81sQZv;
-      ImageHeight = loader.Resource.JSheNU7XM;
-      string str_temp = loader.Resource.GmTMCDxvf;
+      ImageWidth = loader.Resource.Width;
+      ImageHeight = loader.Resource.Height;
+      string str_temp = loader.Resource.Projection;
       DataSourceInfo = Strings.ResourceStrings.ResolveString(577338) + str_temp;
       // When the first description string is empty, the alternative string is used both for the
       // displayed text and as the WKT passed to SetCSByWKT.
       if (LorlaRel.NDK.Units.GisDefs.IsStringEmpty(str_temp)) {
-        str_temp = loader.Resource.AbZfcmP5R;
+        str_temp = loader.Resource.Name;
         DataSourceInfo = DataSourceInfo + Strings.ResourceStrings.ResolveString(577388) +
           Strings.ResourceStrings.ResolveString(577428) + str_temp;
       }
       SetCSByWKT(str_temp);
-      string str_epsg = Strings.ResourceStrings.ResolveString(577436) + loader.Resource.csHF2NrJ9;
+      string str_epsg = Strings.ResourceStrings.ResolveString(577436) + loader.Resource.NameList;
 
       // band count
-      BandCount = loader.Resource.lis;
+      BandCount = loader.Resource.BandCount;
       IsGrayscale = BandCount == 1;
       if (BandCount > 0) {
-        loader.SourceHandle = loader.Resource.Bq8rMOdiu(1);
-        loader.TargetHandle = loader.Resource.Bq8rMOdiu(2);
-        loader.CacheHandle = loader.Resource.Bq8rMOdiu(3);
+        loader.SourceHandle = loader.Resource.GetField(1);
+        loader.TargetHandle = loader.Resource.GetField(2);
+        loader.CacheHandle = loader.Resource.GetField(3);
       }
 
       // for one - band images with a color table
-      if (loader.SourceHandle != null && loader.SourceHandle.K5dJ5jnLT) {
+      if (loader.SourceHandle != null && loader.SourceHandle.IsOpen) {
         // A colour-mapped band must report the value 1 checked here. Any other value rejects the
         // file as a bad format.
-        if (loader.SourceHandle.Daid5b1u5 != 1) {
+        if (loader.SourceHandle.BandCount != 1) {
           throw new EGIS_Exception(LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEBADFORMAT, Path, 0);
         }
-        BlockWidth = loader.SourceHandle.q8XMUWIKv;
-        BlockHeight = loader.SourceHandle.cr08ulmfb;
+        BlockWidth = loader.SourceHandle.FeatureCount;
+        BlockHeight = loader.SourceHandle.FieldCount;
         ImageDataSize = BlockWidth;
 
         // The three band buffers share one size. A negative block width is clamped to an empty
@@ -154,13 +154,13 @@ namespace LorlaRel.NDK
       string str_error = Elrevia.Vcl.Units.SysUtils.Format(
         Strings.ResourceStrings.ResolveString(577462),
         new object[] {
-          loader.Resource.oMNhNknVM.BNnKQRPee,
-          loader.Resource.oMNhNknVM.cVVgWI45o
+          loader.Resource.Metadata.Name,
+          loader.Resource.Metadata.Alias
         });
 
-      loader.Resource.vsETwwUXc();
-      DRAROVEL_Point topLeft = loader.Resource.eLvLcgWdx;
-      DRAROVEL_Point bottomRight = loader.Resource.eFgSCKrdV;
+      loader.Resource.ReadGeoTransform();
+      DRAROVEL_Point topLeft = loader.Resource.Origin;
+      DRAROVEL_Point bottomRight = loader.Resource.Extent;
 
       string str_buffer = Elrevia.Vcl.Units.SysUtils.Format(
         Strings.ResourceStrings.ResolveString(577506),
@@ -170,8 +170,8 @@ namespace LorlaRel.NDK
           Strings.ResourceStrings.ResolveString(577546),
           new object[] { bottomRight.X, bottomRight.Y });
 
-      scaleX = loader.Resource.lit;
-      scaleY = loader.Resource.IktAIfjby;
+      scaleX = loader.Resource.PixelWidth;
+      scaleY = loader.Resource.PixelHeight;
       // Image rows run from top to bottom, so the vertical pixel size is forced negative. Y then
       // falls from the top-left corner, and YMin ends up below YMax.
       if (scaleY > 0) {
@@ -183,18 +183,18 @@ namespace LorlaRel.NDK
       // A zero scale would give an empty extent, so one map unit per pixel is used instead. A
       // 500-pixel-wide image at X 100 with no scale spans 100 to 600.
       if (scaleX != 0) {
-        ext.XMax = topLeft.X + scaleX * loader.Resource.KnQ81sQZv;
+        ext.XMax = topLeft.X + scaleX * loader.Resource.Width;
       }
       else {
-        ext.XMax = topLeft.X + loader.Resource.KnQ81sQZv;
+        ext.XMax = topLeft.X + loader.Resource.Width;
       }
 
       ext.YMax = topLeft.Y;
       if (scaleY != 0) {
-        ext.YMin = topLeft.Y + scaleY * loader.Resource.JSheNU7XM;
+        ext.YMin = topLeft.Y + scaleY * loader.Resource.Height;
       }
       else {
-        ext.YMin = topLeft.Y + loader.Resource.JSheNU7XM;
+        ext.YMin = topLeft.Y + loader.Resource.Height;
       }
 
       Extent = ext;
@@ -202,9 +202,9 @@ namespace LorlaRel.NDK
       // The rotation terms are divided by the scales that were just made non-zero or negative.
       // Rotation is used only when 1 - yRot*xRot is not zero, which keeps the inverse transform
       // solvable.
-      if (loader.Resource.HM3H5tBcA != 0 || loader.Resource.Iby9cKhen != 0) {
-        yRotDivSc = loader.Resource.Iby9cKhen / scaleY;
-        xRotDivSc = loader.Resource.HM3H5tBcA / scaleX;
+      if (loader.Resource.RotationX != 0 || loader.Resource.RotationY != 0) {
+        yRotDivSc = loader.Resource.RotationY / scaleY;
+        xRotDivSc = loader.Resource.RotationX / scaleX;
         // For example, ratios of 0.5 and 2 give zero here, and baseRotation stays false.
         one_yRotDivScxRotDivSc = 1 - yRotDivSc * xRotDivSc;
         if (one_yRotDivScxRotDivSc != 0) {
@@ -261,11 +261,11 @@ namespace LorlaRel.NDK
 
         // The palette is copied with entries 3, 2 and 1 in that order, so each colour is stored in
         // the reversed component order the bitmap expects.
-        for (int i = 0; i < loader.SourceHandle.ukBjc2Ren; i++) {
-          bitmapInfo.bmiColors[i] = Interop.NativeMethods.BK8xQWZCqR(
-            (byte)(loader.SourceHandle.m1frstOUX(i, 3) & 0xFF),
-            (byte)(loader.SourceHandle.m1frstOUX(i, 2) & 0xFF),
-            (byte)(loader.SourceHandle.m1frstOUX(i, 1) & 0xFF));
+        for (int i = 0; i < loader.SourceHandle.BandDataType; i++) {
+          bitmapInfo.bmiColors[i] = Interop.NativeMethods.MakeRgbQuad(
+            (byte)(loader.SourceHandle.ReadBandByte(i, 3) & 0xFF),
+            (byte)(loader.SourceHandle.ReadBandByte(i, 2) & 0xFF),
+            (byte)(loader.SourceHandle.ReadBandByte(i, 1) & 0xFF));
         }
 
         base.setUp();
@@ -348,13 +348,13 @@ namespace LorlaRel.NDK
               if (pos < 0 || pos >= limit) {
                 throw new EGIS_Exception(LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEREAD, Path, 0);
               }
-              if (loader.CacheHandle != null && loader.CacheHandle.K5dJ5jnLT) {
+              if (loader.CacheHandle != null && loader.CacheHandle.IsOpen) {
                 CopyBandByte(ref state, ref _buffer, pThree);
               }
-              if (loader.TargetHandle != null && loader.TargetHandle.K5dJ5jnLT) {
+              if (loader.TargetHandle != null && loader.TargetHandle.IsOpen) {
                 CopyBandByte(ref state, ref _buffer, pTwo);
               }
-              if (loader.SourceHandle != null && loader.SourceHandle.K5dJ5jnLT) {
+              if (loader.SourceHandle != null && loader.SourceHandle.IsOpen) {
                 CopyBandByte(ref state, ref _buffer, pOne);
               }
               state.Index = state.Index + 1;
@@ -376,8 +376,8 @@ namespace LorlaRel.NDK
     private static void FetchBand(DRAROVEL_LayerGDAL _layer, ref LayerIndexState _state,
                                   GdalLayers2.GdalField _band, int _bitCount, IntPtr _ptr)
     {
-      if (_band.K5dJ5jnLT) {
-        _band.GYZRplkhl(0, 0, _state.Name, _layer.BlockWidth, 1, _ptr, _layer.ImageDataSize, 1, _bitCount, 0, 0);
+      if (_band.IsOpen) {
+        _band.ConfigureRaster(0, 0, _state.Name, _layer.BlockWidth, 1, _ptr, _layer.ImageDataSize, 1, _bitCount, 0, 0);
       }
     }
 

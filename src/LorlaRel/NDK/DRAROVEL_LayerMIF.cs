@@ -1223,12 +1223,12 @@ namespace LorlaRel.NDK
 				
 					// The colour read from the file holds red in bits 16-23, green in 8-15 and
 					// blue in 0-7. For example, 0xFF0000 gives R=255, G=0, B=0, and the three
-					// bytes are passed to BK8xQWZCqR in R, G, B order.
+					// bytes are passed to RGB in R, G, B order.
 					B = (Byte)(intcolor);
 					G = (Byte)(intcolor >> 8);
 					R = (Byte)(intcolor >> 16);
 
-					intcolor = (Int32)NativeMethods.BK8xQWZCqR( R, G, B ) ;
+					intcolor = (Int32)NativeMethods.RGB( R, G, B ) ;
 
 					// For modes 1 and 2 the area colour stays at the viewer background, because
 					// only mode 0 overwrites it below.

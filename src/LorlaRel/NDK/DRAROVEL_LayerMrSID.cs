@@ -400,9 +400,9 @@ namespace LorlaRel.NDK
 			CollectKeys( this, ref prj );
 
 			// Fields that BuildProjectedCS uses as parameters start as NaN, so ValueOrDefault and
-			// DegToRadOrDefault substitute defaults for absent keys. eldreZ7To starts at -1, which
+			// DegToRadOrDefault substitute defaults for absent keys. ActiveIndex starts at -1, which
 			// gives no projected system from BuildProjectedCS.
-			prj.eldreZ7To = -1;
+			prj.ActiveIndex = -1;
 			prj.Roll = System.Double.NaN;
 			prj.Scale = System.Double.NaN;
 			prj.Left = System.Double.NaN;
@@ -412,7 +412,7 @@ namespace LorlaRel.NDK
 			prj.Yaw = System.Double.NaN;
 			prj.Far = System.Double.NaN;
 			prj.Fov = System.Double.NaN;
-			prj.u2TombFsu = System.Double.NaN;
+			prj.Pitch = System.Double.NaN;
 			prj.Right = System.Double.NaN;
 			prj.Zoom = System.Double.NaN;
 			prj.Aspect = System.Double.NaN;
@@ -512,11 +512,11 @@ namespace LorlaRel.NDK
 						AppendMetadataInt( this, Strings.ResourceStrings.ResolveString(396642), projectionCode );
 						break;
 					case 3075:
-						prj.eldreZ7To = GetKeyInt( ref prj, this );
-						AppendMetadataInt( this, Strings.ResourceStrings.ResolveString(396676), prj.eldreZ7To );
+						prj.ActiveIndex = GetKeyInt( ref prj, this );
+						AppendMetadataInt( this, Strings.ResourceStrings.ResolveString(396676), prj.ActiveIndex );
 						// A value of 32767 ends the method here. The remaining keys are skipped
 						// and CS keeps its previous value.
-						if ( prj.eldreZ7To == 32767 )
+						if ( prj.ActiveIndex == 32767 )
 							return;
 						break;
 					case 3076:
@@ -576,8 +576,8 @@ namespace LorlaRel.NDK
 						AppendMetadataFloat( this, Strings.ResourceStrings.ResolveString(397378), prj.Fov );
 						break;
 					case 3090:
-						prj.u2TombFsu = GetKeyDouble( ref prj, this );
-						AppendMetadataFloat( this, Strings.ResourceStrings.ResolveString(397420), prj.u2TombFsu );
+						prj.Pitch = GetKeyDouble( ref prj, this );
+						AppendMetadataFloat( this, Strings.ResourceStrings.ResolveString(397420), prj.Pitch );
 						break;
 					case 3091:
 						centerNorthing = GetKeyDouble( ref prj, this );
@@ -743,12 +743,12 @@ namespace LorlaRel.NDK
 		/// images return decoded pixels through GetRawLine.
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
-		protected internal override void setLineFuncAddr( ref LorlaRel.NDK.DRAROVEL_LayerPixel.T_GetLineFunc _func )
+		protected internal override void setLineFuncAddr( ref LorlaRel.NDK.T_GetLineFunc _func )
 		{
 			if ( FIsNativeGridImage )
-				_func = new LorlaRel.NDK.DRAROVEL_LayerPixel.T_GetLineFunc( getGridLine ) ;
+				_func = new LorlaRel.NDK.T_GetLineFunc( getGridLine ) ;
 			else
-				_func = new LorlaRel.NDK.DRAROVEL_LayerPixel.T_GetLineFunc( GetRawLine ) ;
+				_func = new LorlaRel.NDK.T_GetLineFunc( GetRawLine ) ;
 		}
 
 		/// <summary>
@@ -1100,7 +1100,7 @@ namespace LorlaRel.NDK
 						( startCol >= StripStartColumn ) && ( startCol + numbCols <= StripStartColumn + StripColumns ) )
 				{
 					linenr = _linenr - StripStartLine ;
-					PrmData.eldreZ7To = PixelBuffer ;
+					PrmData.Cells = PixelBuffer ;
 					// Offset into the cached strip, whose rows are StripColumns*3 bytes wide. For
 					// example, StripStartColumn 100, StripColumns 500, line StripStartLine+2 and
 					// startCol 150 give 2*1500 + 3*50 = 3150.
@@ -1172,7 +1172,7 @@ namespace LorlaRel.NDK
 						PixelBuffer[r+j3] = bandPipeline[j3];
 				}
 
-				PrmData.eldreZ7To = PixelBuffer;
+				PrmData.Cells = PixelBuffer;
 				PrmData.Flags = linenr * rowBytes ;
 				CopyLine( ref _buffer , ref PrmData );
 				_Result = PrmData.Rows;
@@ -1632,7 +1632,7 @@ namespace LorlaRel.NDK
 				Strings.ResourceStrings.ResolveString(398704),Elrevia.Vcl.TReplaceFlags.rfReplaceAll);
 
 			s = Elrevia.Vcl.Units.SysUtils.StringReplace(s, Strings.ResourceStrings.ResolveString(398710),
-				LorlaRel.NDK.Units.GisLayer.iClass,
+				Elrevia.Delphi.Units.System.sLineBreak,
 				Elrevia.Vcl.TReplaceFlags.rfReplaceAll);
 			_layer.MetadataText = _layer.MetadataText + Strings.ResourceStrings.ResolveString(398716) +
 					_name + Strings.ResourceStrings.ResolveString(398724) + s;
@@ -1756,7 +1756,7 @@ namespace LorlaRel.NDK
 
 		/// <summary>
 		/// Builds a projected system around _gcs and _units from the parameters read into a.
-		/// a.eldreZ7To selects the case, and p is the method code passed to Prepare. Cases with a
+		/// a.MaxX selects the case, and p is the method code passed to Prepare. Cases with a
 		/// negative p, and values without a case, return null.
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
@@ -1773,7 +1773,7 @@ namespace LorlaRel.NDK
 
 			prm = LorlaRel.NDK.Units.GisCsSystems.CSProjectedCoordinateSystemList().EmptyParams();
 
-			switch (a.eldreZ7To)
+			switch (a.ActiveIndex)
 			{
 				case 1:
 					p = 9807;
@@ -1838,7 +1838,7 @@ namespace LorlaRel.NDK
 					prm.CentralMeridian = DegToRadOrDefault(a.Left, 0);
 					prm.ScaleFactor = ValueOrDefault(a.Right, 1);
 					prm.FalseEasting = ValueOrDefault(a.Bottom, 0);
-					prm.FalseEasting = ValueOrDefault(prm.FalseEasting, a.u2TombFsu);
+					prm.FalseEasting = ValueOrDefault(prm.FalseEasting, a.Pitch);
 					prm.FalseNorthing = ValueOrDefault(a.Near, 0);
 					prm.FalseNorthing = ValueOrDefault(prm.FalseNorthing, a.Near);
 					break;
@@ -2219,12 +2219,12 @@ namespace LorlaRel.NDK
 			{
 				a.MinX = LorlaRel.NDK.Units.GisLayerMrSID.fnImageResX(b.ImageHandle) ;
 				a.MinY = LorlaRel.NDK.Units.GisLayerMrSID.fnImageResY(b.ImageHandle) ;
-				a.eldreZ7To = LorlaRel.NDK.Units.GisLayerMrSID.fnImageOriginX(b.ImageHandle) ;
+				a.MaxX = LorlaRel.NDK.Units.GisLayerMrSID.fnImageOriginX(b.ImageHandle) ;
 				a.MaxY = LorlaRel.NDK.Units.GisLayerMrSID.fnImageOriginY(b.ImageHandle) ;
 				// Extent is set to a single point at the origin. Only the origin and the scales
 				// come from the image here.
-				a.Extent.XMin = a.eldreZ7To;
-				a.Extent.XMax = a.eldreZ7To;
+				a.Extent.XMin = a.MaxX;
+				a.Extent.XMax = a.MaxX;
 				a.Extent.YMin = a.MaxY;
 				a.Extent.YMax = a.MaxY;
 				b.Extent = a.Extent;
@@ -2238,7 +2238,7 @@ namespace LorlaRel.NDK
 		}
 
 		/// <summary>
-		/// Copies b.Rows bytes from b.eldreZ7To at b.Flags into a at b.Columns, and both ranges
+		/// Copies b.Rows bytes from b.Cells at b.Flags into a at b.Columns, and both ranges
 		/// must lie in bounds. Rows carries the byte count and Columns the target offset.
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -2251,7 +2251,7 @@ namespace LorlaRel.NDK
 
 			for ( i = 0; i <= b.Rows - 1; i++ )
 			{
-				a[ b.Columns + i ] = b.eldreZ7To[ b.Flags + i ] ;
+				a[ b.Columns + i ] = b.Cells[ b.Flags + i ] ;
 			}
 		}
 

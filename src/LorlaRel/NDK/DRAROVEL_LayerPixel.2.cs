@@ -680,11 +680,11 @@ namespace LorlaRel.NDK {
         clr = (byte)( bitmapInfo.bmiColors[i] & 255 ) ;
         Y = (byte)Elrevia.Delphi.Units.System.TruncToInt64( 0.35 * k + 0.45 * l + 0.2 * clr ) ;
         if ( HasGrayMapZones )
-          bitmapInfo.bmiColors[i] = Interop.NativeMethods.BK8xQWZCqR( GrayMapTable[Y].rgbtBlue,
+          bitmapInfo.bmiColors[i] = Interop.NativeMethods.MakeRgbQuad( GrayMapTable[Y].rgbtBlue,
                                                                       GrayMapTable[Y].rgbtGreen,
                                                                       GrayMapTable[Y].rgbtRed ) ;
         else
-          bitmapInfo.bmiColors[i] = Interop.NativeMethods.BK8xQWZCqR( Y, Y, Y ) ;
+          bitmapInfo.bmiColors[i] = Interop.NativeMethods.MakeRgbQuad( Y, Y, Y ) ;
       }
     }
 
@@ -698,7 +698,7 @@ namespace LorlaRel.NDK {
         k = (byte)( bitmapInfo.bmiColors[i] >> 16 ) ;
         l = (byte)( ( bitmapInfo.bmiColors[i] & 65280 ) >> 8 ) ;
         clr = (byte)( bitmapInfo.bmiColors[i] & 255 ) ;
-        bitmapInfo.bmiColors[i] = Interop.NativeMethods.BK8xQWZCqR( (byte)( 255 - clr ),
+        bitmapInfo.bmiColors[i] = Interop.NativeMethods.MakeRgbQuad( (byte)( 255 - clr ),
                                                                     (byte)( 255 - l ),
                                                                     (byte)( 255 - k ) ) ;
       }
@@ -712,21 +712,21 @@ namespace LorlaRel.NDK {
 
       if ( HasRedMapZones )
         for ( i = 0 ; i <= colorsNo - 1 ; i++ ) {
-          tab[i] = Interop.NativeMethods.BK8xQWZCqR( (byte)( tab[i] >> 16 ),
+          tab[i] = Interop.NativeMethods.MakeRgbQuad( (byte)( tab[i] >> 16 ),
                                                      (byte)( tab[i] >> 8 ),
                                                      ColorMapTable[(byte)( tab[i] >> 16 )].rgbtRed ) ;
         }
 
       if ( HasGreenMapZones )
         for ( i = 0 ; i <= colorsNo - 1 ; i++ ) {
-          tab[i] = Interop.NativeMethods.BK8xQWZCqR( (byte)( tab[i] >> 16 & 255 ),
+          tab[i] = Interop.NativeMethods.MakeRgbQuad( (byte)( tab[i] >> 16 & 255 ),
                                                      ColorMapTable[(byte)( tab[i] >> 8 )].rgbtGreen,
                                                      (byte)( tab[i] >> 16 ) ) ;
         }
 
       if ( HasBlueMapZones )
         for ( i = 0 ; i <= colorsNo - 1 ; i++ ) {
-          tab[i] = Interop.NativeMethods.BK8xQWZCqR( (byte)( tab[i] >> 16 & 255 ),
+          tab[i] = Interop.NativeMethods.MakeRgbQuad( (byte)( tab[i] >> 16 & 255 ),
                                                      (byte)( tab[i] >> 8 ),
                                                      ColorMapTable[(byte)( tab[i] >> 16 )].rgbtBlue ) ;
         }

@@ -231,7 +231,7 @@ namespace LorlaRel.NDK {
                         // palette. Each of the three writes replaces one channel and rebuilds the
                         // others from the current pal[n], so they must run in this order, each
                         // reading the previous result.
-                        pal[(int)(n)] = NativeMethods.BitsFromRGB((byte)((ushort)(pal[n])),
+                        pal[(int)(n)] = NativeMethods.RGB((byte)((ushort)(pal[n])),
      (byte)(((ushort)(pal[n])) >> 8), (byte)(x)) ;
                         x = (SecondPaletteCopy[n].rgbGreen) + (-n + CorrectionTable[n].rgbtBlue) / 3;
                         if ((x < 0)) {
@@ -241,7 +241,7 @@ namespace LorlaRel.NDK {
      	                        x = 255;
                             }
  	                    }
- 	                    pal[ ( ( int ) ( n ) ) ]= NativeMethods.BitsFromRGB( ( ( byte ) ( pal [ n ] ) ), ( ( byte ) ( x ) ), ( ( byte ) ( ( pal [ n ] ) >> 16 ) ) ) ;
+ 	                    pal[ ( ( int ) ( n ) ) ]= NativeMethods.RGB( ( ( byte ) ( pal [ n ] ) ), ( ( byte ) ( x ) ), ( ( byte ) ( ( pal [ n ] ) >> 16 ) ) ) ;
                         x = (SecondPaletteCopy[n].rgbBlue) + (-n + CorrectionTable[n].rgbtBlue) / 3;
                         if ((x < 0)) {
  	                    x = 0;
@@ -250,11 +250,11 @@ namespace LorlaRel.NDK {
      	                        x = 255;
                             }
  	                    }
- 	                    pal[ ( ( int ) ( n ) ) ]= NativeMethods.BitsFromRGB( ( ( byte ) ( x ) ), ( ( byte ) ( ( int ) ( ( pal [ n ] ) >> 8 ) ) ), ( ( byte ) ( ( pal [ n ] ) >> 16 ) ) ) ;
+ 	                    pal[ ( ( int ) ( n ) ) ]= NativeMethods.RGB( ( ( byte ) ( x ) ), ( ( byte ) ( ( int ) ( ( pal [ n ] ) >> 8 ) ) ), ( ( byte ) ( ( pal [ n ] ) >> 16 ) ) ) ;
                     } else {
                         // Entries whose level is unchanged are restored from the saved palette
                         // copy.
-                        pal[(int)(n)] = NativeMethods.BitsFromRGB(
+                        pal[(int)(n)] = NativeMethods.RGB(
             (byte)(
             SecondPaletteCopy[n].rgbBlue),
             (byte)(

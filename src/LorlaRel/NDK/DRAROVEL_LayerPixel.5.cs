@@ -104,7 +104,7 @@ namespace LorlaRel.NDK
             {
                 DRAROVEL_FileTAB file = new DRAROVEL_FileTAB( fnameT, false );
                 try{
-                    if (file.Prerecognize() == DRAROVEL_FileTABType.Raster)
+                    if (file.Prerecognize() == DRAROVEL_FileTABPrerecognition.Raster)
                     {
                         string cp,fnCP;
                         string fn = file.FilePath;

@@ -96,6 +96,54 @@ namespace LorlaRel.NDK
         } //.AddToLayer
 
         /// <summary>
+        ///   Shape to edit in place of this one. A shape that can be edited already (see
+        ///   IsEditable) is returned itself. For a stored shape the layer's edited copy is
+        ///   returned: the one made before, or a new copy with the same Uid and attributes that
+        ///   is added to the layer's Items, where GetShape and the cursors then find it instead
+        ///   of the stored shape (Revert drops it again).
+        /// </summary>
+        /// <returns>
+        ///   Editable shape.
+        /// </returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DRAROVEL_Shape MakeEditable(
+        )
+        {
+            DRAROVEL_Shape result ;
+
+            if ( IsEditable )
+                return this ;
+
+            result = Layer.findItem( Uid ) ;
+            if ( result != null )
+                return result ;
+
+            result = this.CreateCopy() ;
+            result.FUid = Uid ;
+            result.setLayer( Layer ) ;
+
+            for ( int i = 0 ; i < Layer.Fields.Count ; i++ )
+            {
+                string fldName = Layer.FieldInfo( i ).NewName ;
+                result.SetField( fldName, this.GetField( fldName ) ) ;
+            }
+
+            result.FIsEditable = true ;
+
+            // The stored shape's index entry lies under its extent; the copy takes it over, so
+            // UpdateIndex moves that entry when the copy changes.
+            if ( ManageRTree )
+            {
+                result.ForceManageRTree = true ;
+                result.oldIndexExtent = this.Extent ;
+            }
+
+            Layer.Items.Add( result ) ;
+
+            return result ;
+        } //.MakeEditable
+
+        /// <summary>
         ///   Deletes the shape from the layer.
         /// </summary>
         /// <exception cref="LorlaRel.NDK.EGIS_Exception">

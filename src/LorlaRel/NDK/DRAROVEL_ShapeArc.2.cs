@@ -283,6 +283,141 @@ namespace LorlaRel.NDK
 
 		#endregion override
 
+		#region measuring
+
+		/// <summary>
+		/// Point at _distance along the line (the parts taken in order, as one run), moved by
+		/// _offset at right angles to the segment it lies on: to the right of the line for a
+		/// positive offset, to the left for a negative one. A distance before the start gives the
+		/// first point, one past the end the last point.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public DRAROVEL_Point GetPointOnLine([In] double _distance, [In] double _offset)
+		{
+			DRAROVEL_Point result = default(DRAROVEL_Point);
+			DRAROVEL_Point a = default(DRAROVEL_Point);
+			DRAROVEL_Point b = default(DRAROVEL_Point);
+			double covered = 0;
+			double seg = 0;
+			bool found = false;
+			bool any = false;
+
+			for (int part = 0; (part < GetNumParts()) && !found; part++)
+			{
+				int size = GetPartSize(part);
+				if (size > 0 && !any)
+				{
+					result = GetPoint(part, 0);
+					any = true;
+				}
+				for (int i = 1; i < size; i++)
+				{
+					DRAROVEL_Point pa = GetPoint(part, i - 1);
+					DRAROVEL_Point pb = GetPoint(part, i);
+					double len = GisDefs.GisPoint2Point(pa, pb);
+					if (len <= 0)
+						continue;
+					a = pa;
+					b = pb;
+					seg = len;
+					if (covered + len >= _distance)
+					{
+						double t = Math.Max(0, (_distance - covered) / len);
+						result = GisDefs.GisPoint(a.X + t * (b.X - a.X), a.Y + t * (b.Y - a.Y));
+						found = true;
+						break;
+					}
+					covered += len;
+					result = b;
+				}
+			}
+
+			if ((_offset != 0) && (seg > 0))
+			{
+				double dx = (b.X - a.X) / seg;
+				double dy = (b.Y - a.Y) / seg;
+				result.X = result.X + _offset * dy;
+				result.Y = result.Y - _offset * dx;
+			}
+			return result;
+		}
+
+		/// <summary>
+		/// Distance along the line (measured as GetPointOnLine measures it) of the line point
+		/// nearest to _ptg. _dst gets the distance from _ptg to that point, _part the part it lies
+		/// on, and _side the side of the line _ptg is on: -1 left, 1 right, 0 on the line.
+		/// _partno limits the search to that part; -1 searches all parts. With no point found,
+		/// _dst is the largest double and _part is -1.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public double GetDistanceOnLine(
+			[In] DRAROVEL_Point _ptg,
+			ref int _side,
+			ref int _part,
+			ref double _dst,
+			[In] int _partno
+		)
+		{
+			double result = 0;
+			double covered = 0;
+			_dst = double.MaxValue;
+			_part = -1;
+			_side = 0;
+
+			for (int part = 0; part < GetNumParts(); part++)
+			{
+				int size = GetPartSize(part);
+				bool inScope = (_partno < 0) || (_partno == part);
+				if (size == 1 && inScope)
+				{
+					double d = GisDefs.GisPoint2Point(_ptg, GetPoint(part, 0));
+					if (d < _dst)
+					{
+						_dst = d;
+						_part = part;
+						_side = 0;
+						result = covered;
+					}
+				}
+				for (int i = 1; i < size; i++)
+				{
+					DRAROVEL_Point a = GetPoint(part, i - 1);
+					DRAROVEL_Point b = GetPoint(part, i);
+					double len = GisDefs.GisPoint2Point(a, b);
+					if (inScope)
+					{
+						double t = 0;
+						if (len > 0)
+						{
+							t = ((_ptg.X - a.X) * (b.X - a.X) + (_ptg.Y - a.Y) * (b.Y - a.Y)) / (len * len);
+							t = Math.Max(0, Math.Min(1, t));
+						}
+						DRAROVEL_Point q = GisDefs.GisPoint(a.X + t * (b.X - a.X), a.Y + t * (b.Y - a.Y));
+						double d = GisDefs.GisPoint2Point(_ptg, q);
+						if (d < _dst)
+						{
+							_dst = d;
+							_part = part;
+							result = covered + t * len;
+							// The cross product tells the side: positive left of the direction
+							// of the segment, negative right of it.
+							double cross = (b.X - a.X) * (_ptg.Y - a.Y) - (b.Y - a.Y) * (_ptg.X - a.X);
+							if (cross > 0)
+								_side = -1;
+							else if (cross < 0)
+								_side = 1;
+							else
+								_side = 0;
+						}
+					}
+					covered += len;
+				}
+			}
+			return result;
+		}
+
+		#endregion measuring
+
 		#region clipping
 
 		/// <summary>

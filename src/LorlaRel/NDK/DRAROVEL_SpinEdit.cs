@@ -9,7 +9,8 @@ namespace LorlaRel.NDK
 	/// <summary>
 	/// Numeric edit with up/down buttons (a DRAROVEL_UpDown that fills the control). Value is kept
 	/// as text in the box: typing changes it, the buttons step it by Increment within
-	/// MinVal..MaxVal (see DRAROVEL_UpDown), and Precision sets the decimals shown. In spinSCALE
+	/// MinVal..MaxVal (see DRAROVEL_UpDown), and Precision sets the decimals shown; numbers are
+	/// written with a dot, as the dialogs read them back (DotStrToFloat). In spinSCALE
 	/// mode the text is a scale "1:N" for a Value of 1/N.
 	/// </summary>
 	[ToolboxItem(true)]
@@ -142,7 +143,7 @@ namespace LorlaRel.NDK
 		{
 			int prec = Math.Max(0, Math.Min(precisionValue, 15));
 			string fmt = (prec == 0) ? "0" : "0." + new string('#', prec);
-			return _value.ToString(fmt, CultureInfo.CurrentCulture);
+			return _value.ToString(fmt, CultureInfo.InvariantCulture);
 		}
 
 		private bool tryParse(string _text, out double _value)
@@ -169,9 +170,9 @@ namespace LorlaRel.NDK
 		private static bool parseNumber(string _text, out double _value)
 		{
 			string txt = _text.Trim();
-			if (double.TryParse(txt, NumberStyles.Float, CultureInfo.CurrentCulture, out _value))
+			if (double.TryParse(txt, NumberStyles.Float, CultureInfo.InvariantCulture, out _value))
 				return true;
-			return double.TryParse(txt, NumberStyles.Float, CultureInfo.InvariantCulture, out _value);
+			return double.TryParse(txt, NumberStyles.Float, CultureInfo.CurrentCulture, out _value);
 		}
 
 		[CLSCompliant(false)]

@@ -96,38 +96,38 @@ namespace LorlaRel.NDK {
           // drives the outer loop.
           pointsTotal = (OperandA as Shape).CountPoints();
 
-          lastShape1 = (OperandA as Shape).ElementCount - 1;
+          lastShape1 = (OperandA as Shape).RingCount - 1;
           for (i = 0; i <= lastShape1; i++)
           {
               (OperandA as Shape).CurrentIndex = i;
               // CurrentIndex must point at this element, because CurrentElement is used later when
               // nodes are inserted into A.
-              shp1 = (OperandA as Shape).Elements[i] as ElementMode; // shp1=shpArc
+              shp1 = (OperandA as Shape).rings[i] as ElementMode; // shp1=shpArc
 
-              if (shp1.Extent.YMin > (OperandB as Shape).Extent.YMax + WorkingRange)
+              if (shp1.Bounds.YMin > (OperandB as Shape).Extent.YMax + WorkingRange)
               {
                   continue;
               }
 
-              if (shp1.Extent.YMax < (OperandB as Shape).Extent.YMin - WorkingRange)
+              if (shp1.Bounds.YMax < (OperandB as Shape).Extent.YMin - WorkingRange)
               {
                   continue;
               }
 
-              if (shp1.Extent.XMin > (OperandB as Shape).Extent.XMax + WorkingRange)
+              if (shp1.Bounds.XMin > (OperandB as Shape).Extent.XMax + WorkingRange)
               {
                   continue;
               }
 
-              if (shp1.Extent.XMax < (OperandB as Shape).Extent.XMin - WorkingRange)
+              if (shp1.Bounds.XMax < (OperandB as Shape).Extent.XMin - WorkingRange)
               {
                   continue;
               }
 
               // Segment extents are built lazily, once per element, widened by WorkingRange.
-              if (shp1.SegmentExtents == null)
+              if (shp1.NodeBounds == null)
               {
-                  shp1.BuildSegmentExtents(WorkingRange); //check bounding box
+                  shp1.Inflate(WorkingRange); //check bounding box
               }
 
               resume1 = 0;
@@ -173,22 +173,22 @@ namespace LorlaRel.NDK {
 
                       // A break here ends the scan of the remaining segments of shp1, not only
                       // this one.
-                      if (shp1.SegmentExtents[segIdx1].YMin > (OperandB as Shape).Extent.YMax)
+                      if (shp1.NodeBounds[segIdx1].YMin > (OperandB as Shape).Extent.YMax)
                       {
                           break;
                       }
 
-                      if (shp1.SegmentExtents[segIdx1].YMax < (OperandB as Shape).Extent.YMin)
+                      if (shp1.NodeBounds[segIdx1].YMax < (OperandB as Shape).Extent.YMin)
                       {
                           break;
                       }
 
-                      if (shp1.SegmentExtents[segIdx1].XMin > (OperandB as Shape).Extent.XMax)
+                      if (shp1.NodeBounds[segIdx1].XMin > (OperandB as Shape).Extent.XMax)
                       {
                           break;
                       }
 
-                      if (shp1.SegmentExtents[segIdx1].XMax < (OperandB as Shape).Extent.XMin)
+                      if (shp1.NodeBounds[segIdx1].XMax < (OperandB as Shape).Extent.XMin)
                       {
                           break;
                       }
@@ -196,25 +196,25 @@ namespace LorlaRel.NDK {
                       // Each bound of segmentExtent is widened by WorkingRange and tested as soon
                       // as it is set. segmentExtent is read by the inner loop only after all four
                       // bounds are set.
-                      segmentExtent.YMin = Math.Min(part1.Point.Y, part2.Point.Y) - WorkingRange;
+                      segmentExtent.YMin = Math.Min(part1.StartPoint.Y, part2.StartPoint.Y) - WorkingRange;
                       if ((OperandB as Shape).Extent.YMax < segmentExtent.YMin)
                       {
                           continue;
                       }
 
-                      segmentExtent.YMax = Math.Max(part1.Point.Y, part2.Point.Y) + WorkingRange;
+                      segmentExtent.YMax = Math.Max(part1.StartPoint.Y, part2.StartPoint.Y) + WorkingRange;
                       if ((OperandB as Shape).Extent.YMin > segmentExtent.YMax)
                       {
                           continue;
                       }
 
-                      segmentExtent.XMin = Math.Min(part1.Point.X, part2.Point.X) - WorkingRange;
+                      segmentExtent.XMin = Math.Min(part1.StartPoint.X, part2.StartPoint.X) - WorkingRange;
                       if ((OperandB as Shape).Extent.XMax < segmentExtent.XMin)
                       {
                           continue;
                       }
 
-                      segmentExtent.XMax = Math.Max(part1.Point.X, part2.Point.X) + WorkingRange;
+                      segmentExtent.XMax = Math.Max(part1.StartPoint.X, part2.StartPoint.X) + WorkingRange;
                       if ((OperandB as Shape).Extent.XMin > segmentExtent.XMax)
                       {
                           continue;
@@ -238,24 +238,24 @@ namespace LorlaRel.NDK {
                           }
                       }
 
-                      lastShape2 = (OperandB as Shape).ElementCount - 1;
+                      lastShape2 = (OperandB as Shape).RingCount - 1;
                       // Scanning resumes at the B element where the last edit happened, not at the
                       // first element.
                       for (j = resumeShape2; j <= lastShape2; j++)
                       {
                           resumeShape2 = j;
                           (OperandB as Shape).CurrentIndex = j;
-                          shp2 = (OperandB as Shape).Elements[j] as ElementMode; // shp2=shpFix
+                          shp2 = (OperandB as Shape).rings[j] as ElementMode; // shp2=shpFix
 
                           // The per-element extent test is needed only when B has several
                           // elements. With one element the shape-level test above has already
                           // covered it.
-                          if ((OperandB as Shape).ElementCount > 1)
+                          if ((OperandB as Shape).RingCount > 1)
                           {
-                              if (shp1.Extent.YMin > shp2.Extent.YMax + WorkingRange ||
-                                  shp1.Extent.YMax < shp2.Extent.YMin - WorkingRange ||
-                                  shp1.Extent.XMin > shp2.Extent.XMax + WorkingRange ||
-                                  shp1.Extent.XMax < shp2.Extent.XMin - WorkingRange)
+                              if (shp1.Bounds.YMin > shp2.Bounds.YMax + WorkingRange ||
+                                  shp1.Bounds.YMax < shp2.Bounds.YMin - WorkingRange ||
+                                  shp1.Bounds.XMin > shp2.Bounds.XMax + WorkingRange ||
+                                  shp1.Bounds.XMax < shp2.Bounds.XMin - WorkingRange)
                               {
                                   continue;
                               }
@@ -270,9 +270,9 @@ namespace LorlaRel.NDK {
                               continue;
                           }
 
-                          if (shp2.SegmentExtents == null)
+                          if (shp2.NodeBounds == null)
                           {
-                              shp2.BuildSegmentExtents(WorkingRange); //check bounding box
+                              shp2.Inflate(WorkingRange); //check bounding box
                           }
 
                           start2 = resume2;
@@ -296,7 +296,7 @@ namespace LorlaRel.NDK {
                                   part4 = part3.Next;
                               }
 
-                              if (shp2.SegmentExtents[segIdx2].YMin > segmentExtent.YMax || shp2.SegmentExtents[segIdx2].YMax < segmentExtent.YMin || shp2.SegmentExtents[segIdx2].XMin > segmentExtent.XMax || shp2.SegmentExtents[segIdx2].XMax < segmentExtent.XMin)
+                              if (shp2.NodeBounds[segIdx2].YMin > segmentExtent.YMax || shp2.NodeBounds[segIdx2].YMax < segmentExtent.YMin || shp2.NodeBounds[segIdx2].XMin > segmentExtent.XMax || shp2.NodeBounds[segIdx2].XMax < segmentExtent.XMin)
                               {
                                   break;
                               }
@@ -304,39 +304,39 @@ namespace LorlaRel.NDK {
                               // Both B endpoints lie on the same side outside the window, so this
                               // segment cannot touch segment A. resume2 moves past it so the next
                               // pass does not start here again.
-                              if (part3.Point.X < segmentExtent.XMin && part4.Point.X < segmentExtent.XMin)
+                              if (part3.StartPoint.X < segmentExtent.XMin && part4.StartPoint.X < segmentExtent.XMin)
                               {
                                   resume2++;
                                   continue;
                               }
 
-                              if (part3.Point.X > segmentExtent.XMax && part4.Point.X > segmentExtent.XMax)
+                              if (part3.StartPoint.X > segmentExtent.XMax && part4.StartPoint.X > segmentExtent.XMax)
                               {
                                   resume2++;
                                   continue;
                               }
 
-                              if (part3.Point.Y < segmentExtent.YMin && part4.Point.Y < segmentExtent.YMin)
+                              if (part3.StartPoint.Y < segmentExtent.YMin && part4.StartPoint.Y < segmentExtent.YMin)
                               {
                                   resume2++;
                                   continue;
                               }
 
-                              if (part3.Point.Y > segmentExtent.YMax && part4.Point.Y > segmentExtent.YMax)
+                              if (part3.StartPoint.Y > segmentExtent.YMax && part4.StartPoint.Y > segmentExtent.YMax)
                               {
                                   resume2++;
                                   continue;
                               }
 
                               // A B segment that is already shared is not matched again.
-                              if (part3.NextKind != EdgeKind.None)
+                              if (part3.Fill != EdgeKind.None)
                               {
                                   resume2++;
                                   continue;
                               }
 
-                              dist14 = LorlaRel.NDK.Units.GisDefs.GisPoint2Point(part1.Point, part4.Point);
-                              dist23 = LorlaRel.NDK.Units.GisDefs.GisPoint2Point(part2.Point, part3.Point);
+                              dist14 = LorlaRel.NDK.Units.GisDefs.GisPoint2Point(part1.StartPoint, part4.StartPoint);
+                              dist23 = LorlaRel.NDK.Units.GisDefs.GisPoint2Point(part2.StartPoint, part3.StartPoint);
                               // Reversed match: part1 lies within SnapDistance of part4 and part2
                               // within SnapDistance of part3, so both edges cover the same ground
                               // in opposite directions. The A nodes take the exact coordinates of
@@ -346,37 +346,37 @@ namespace LorlaRel.NDK {
                                   // The edge is already marked as a reversed shared edge.
                                   // Relinking it would add duplicate links, so the scan moves on
                                   // to the next B segment.
-                                  if (part1.NextKind == EdgeKind.SharedReversed)
+                                  if (part1.Fill == EdgeKind.SharedReversed)
                                   {
                                       continue;
                                   }
 
                                   LinkNodes(this, part1, part4);
                                   LinkNodes(this, part2, part3);
-                                  part1.Point = part4.Point;
-                                  part2.Point = part3.Point;
-                                  part1.Point3D = part4.Point3D;
-                                  part2.Point3D = part3.Point3D;
+                                  part1.StartPoint = part4.StartPoint;
+                                  part2.StartPoint = part3.StartPoint;
+                                  part1.StartPoint3D = part4.StartPoint3D;
+                                  part2.StartPoint3D = part3.StartPoint3D;
 
-                                  part1.NextKind = EdgeKind.SharedReversed;
-                                  part2.PriorKind = EdgeKind.SharedReversed;
-                                  part3.NextKind = EdgeKind.SharedReversed;
-                                  part4.PriorKind = EdgeKind.SharedReversed;
+                                  part1.Fill = EdgeKind.SharedReversed;
+                                  part2.Outline = EdgeKind.SharedReversed;
+                                  part3.Fill = EdgeKind.SharedReversed;
+                                  part4.Outline = EdgeKind.SharedReversed;
 
                                   // The shared run is extended by walking forward along A and
                                   // backward along B while the following nodes stay within
                                   // SnapDistance. It stops on a node whose Next or Prior points to
                                   // itself, and on an edge that is already shared. Each step moves
                                   // resume1 forward so the next pass starts beyond the merged run.
-                                  while ((LorlaRel.NDK.Units.GisDefs.GisPoint2Point(part2.Next.Point, part3.Prior.Point) < SnapDistance) && (resume1 < shp1.Nodes.Count))
+                                  while ((LorlaRel.NDK.Units.GisDefs.GisPoint2Point(part2.Next.StartPoint, part3.Previous.StartPoint) < SnapDistance) && (resume1 < shp1.Nodes.Count))
                                   {
-                                      if ((Object.Equals(part2.Next, part2)) || (Object.Equals(part3.Prior, part3)))
+                                      if ((Object.Equals(part2.Next, part2)) || (Object.Equals(part3.Previous, part3)))
                                       {
                                           break;
                                       }
 
                                       unchanged = false;
-                                      if (part2.NextKind == EdgeKind.SharedReversed)
+                                      if (part2.Fill == EdgeKind.SharedReversed)
                                       {
                                           break;
                                       }
@@ -386,16 +386,16 @@ namespace LorlaRel.NDK {
                                       part2 = part1.Next;
 
                                       part4 = part3;
-                                      part3 = part4.Prior;
+                                      part3 = part4.Previous;
 
-                                      part1.NextKind = EdgeKind.SharedReversed;
-                                      part2.PriorKind = EdgeKind.SharedReversed;
-                                      part3.NextKind = EdgeKind.SharedReversed;
-                                      part4.PriorKind = EdgeKind.SharedReversed;
+                                      part1.Fill = EdgeKind.SharedReversed;
+                                      part2.Outline = EdgeKind.SharedReversed;
+                                      part3.Fill = EdgeKind.SharedReversed;
+                                      part4.Outline = EdgeKind.SharedReversed;
 
                                       LinkNodes(this, part2, part3);
-                                      part2.Point = part3.Point;
-                                      part2.Point3D = part3.Point3D;
+                                      part2.StartPoint = part3.StartPoint;
+                                      part2.StartPoint3D = part3.StartPoint3D;
                                   }
 
                                   // After a shared edge is handled, the scan of B segments ends
@@ -404,33 +404,33 @@ namespace LorlaRel.NDK {
                                   break;
                               }
 
-                              dist13 = LorlaRel.NDK.Units.GisDefs.GisPoint2Point(part1.Point, part3.Point);
-                              dist24 = LorlaRel.NDK.Units.GisDefs.GisPoint2Point(part2.Point, part4.Point);
+                              dist13 = LorlaRel.NDK.Units.GisDefs.GisPoint2Point(part1.StartPoint, part3.StartPoint);
+                              dist24 = LorlaRel.NDK.Units.GisDefs.GisPoint2Point(part2.StartPoint, part4.StartPoint);
                               // Same-direction match: part1 is near part3 and part2 is near part4.
                               // This is the mirror of the reversed case, and edges are marked
                               // Shared instead.
                               if (dist13 < SnapDistance && dist24 < SnapDistance)
                               {
-                                  if (part1.NextKind == EdgeKind.Shared)
+                                  if (part1.Fill == EdgeKind.Shared)
                                   {
                                       continue;
                                   }
 
                                   LinkNodes(this, part1, part3);
                                   LinkNodes(this, part2, part4);
-                                  part1.Point = part3.Point;
-                                  part1.Point3D = part3.Point3D;
-                                  part2.Point = part4.Point;
-                                  part2.Point3D = part4.Point3D;
+                                  part1.StartPoint = part3.StartPoint;
+                                  part1.StartPoint3D = part3.StartPoint3D;
+                                  part2.StartPoint = part4.StartPoint;
+                                  part2.StartPoint3D = part4.StartPoint3D;
 
-                                  part1.NextKind = EdgeKind.Shared;
-                                  part2.PriorKind = EdgeKind.Shared;
-                                  part3.NextKind = EdgeKind.Shared;
-                                  part4.PriorKind = EdgeKind.Shared;
+                                  part1.Fill = EdgeKind.Shared;
+                                  part2.Outline = EdgeKind.Shared;
+                                  part3.Fill = EdgeKind.Shared;
+                                  part4.Outline = EdgeKind.Shared;
 
                                   // The walk stops when part4.Next would come back to part3, so a
                                   // closed B chain cannot be walked around more than once.
-                                  while ((LorlaRel.NDK.Units.GisDefs.GisPoint2Point(part2.Next.Point, part4.Next.Point) < SnapDistance) && (resume1 < shp1.Nodes.Count))
+                                  while ((LorlaRel.NDK.Units.GisDefs.GisPoint2Point(part2.Next.StartPoint, part4.Next.StartPoint) < SnapDistance) && (resume1 < shp1.Nodes.Count))
                                   {
                                       if ((Object.Equals(part2.Next, part2)) || (Object.Equals(part4.Next, part3)))
                                       {
@@ -439,7 +439,7 @@ namespace LorlaRel.NDK {
 
                                       unchanged = false;
 
-                                      if (part2.NextKind == EdgeKind.Shared)
+                                      if (part2.Fill == EdgeKind.Shared)
                                       {
                                           break;
                                       }
@@ -452,14 +452,14 @@ namespace LorlaRel.NDK {
                                       part3 = part4;
                                       part4 = part3.Next;
 
-                                      part1.NextKind = EdgeKind.Shared;
-                                      part2.PriorKind = EdgeKind.Shared;
-                                      part3.NextKind = EdgeKind.Shared;
-                                      part4.PriorKind = EdgeKind.Shared;
+                                      part1.Fill = EdgeKind.Shared;
+                                      part2.Outline = EdgeKind.Shared;
+                                      part3.Fill = EdgeKind.Shared;
+                                      part4.Outline = EdgeKind.Shared;
 
                                       LinkNodes(this, part2, part4);
-                                      part2.Point = part4.Point;
-                                      part2.Point3D = part4.Point3D;
+                                      part2.StartPoint = part4.StartPoint;
+                                      part2.StartPoint3D = part4.StartPoint3D;
                                   }
 
                                   break;
@@ -480,7 +480,7 @@ namespace LorlaRel.NDK {
                               lineDist2 = Tolerance;
                               lineDist4 = Tolerance;
 
-                              if (part3.Links == null)
+                              if (part3.Items == null)
                               {
                                   canCheck = true;
                               }
@@ -501,7 +501,7 @@ namespace LorlaRel.NDK {
                               }
                               if (canCheck)
                               {
-                                  lineDist3 = LorlaRel.NDK.Units.GisDefs.GisLine2Point(part1.Point, part2.Point, part3.Point);
+                                  lineDist3 = LorlaRel.NDK.Units.GisDefs.GisLine2Point(part1.StartPoint, part2.StartPoint, part3.StartPoint);
                                   if (lineDist3 < SnapDistance)
                                   {
                                       // A vertex is accepted only when its distance to the other
@@ -519,7 +519,7 @@ namespace LorlaRel.NDK {
                                   lineDist3 = Tolerance;
                               }
 
-                              if (part1.Links == null)
+                              if (part1.Items == null)
                               {
                                   canCheck = true;
                               }
@@ -537,7 +537,7 @@ namespace LorlaRel.NDK {
                               }
                               if (canCheck)
                               {
-                                  lineDist1 = LorlaRel.NDK.Units.GisDefs.GisLine2Point(part3.Point, part4.Point, part1.Point);
+                                  lineDist1 = LorlaRel.NDK.Units.GisDefs.GisLine2Point(part3.StartPoint, part4.StartPoint, part1.StartPoint);
                                   if (lineDist1 < SnapDistance)
                                   {
                                       if ((lineDist1 == 0) || ((lineDist1 <= dist13) && (lineDist1 <= dist14)))
@@ -555,7 +555,7 @@ namespace LorlaRel.NDK {
                               // (bit 4) qualified.
                               if (snapFlags == 0)
                               {
-                                  if (part4.Links == null)
+                                  if (part4.Items == null)
                                   {
                                       canCheck = true;
                                   }
@@ -573,7 +573,7 @@ namespace LorlaRel.NDK {
                                   }
                                   if (canCheck)
                                   {
-                                      lineDist4 = LorlaRel.NDK.Units.GisDefs.GisLine2Point(part1.Point, part2.Point, part4.Point);
+                                      lineDist4 = LorlaRel.NDK.Units.GisDefs.GisLine2Point(part1.StartPoint, part2.StartPoint, part4.StartPoint);
                                       if (lineDist4 < SnapDistance)
                                       {
                                           if ((lineDist4 == 0) || ((lineDist4 <= dist14) && (lineDist4 <= dist24)))
@@ -585,8 +585,8 @@ namespace LorlaRel.NDK {
                                               // segment before part1. The closer pair is then
                                               // handled when its own segment comes up. This check
                                               // applies only while nextIdx2 is not the last index.
-                                              if (((nextIdx2 < (shp2.Nodes.Count - 1)) && (LorlaRel.NDK.Units.GisDefs.GisLine2Point(part1.Point, part2.Point, part4.Next.Point) < lineDist4)) ||
-                                                  ((nextIdx2 < (shp2.Nodes.Count - 1)) && (LorlaRel.NDK.Units.GisDefs.GisLine2Point(part1.Prior.Point, part1.Point, part4.Point) < lineDist4)))
+                                              if (((nextIdx2 < (shp2.Nodes.Count - 1)) && (LorlaRel.NDK.Units.GisDefs.GisLine2Point(part1.StartPoint, part2.StartPoint, part4.Next.StartPoint) < lineDist4)) ||
+                                                  ((nextIdx2 < (shp2.Nodes.Count - 1)) && (LorlaRel.NDK.Units.GisDefs.GisLine2Point(part1.Previous.StartPoint, part1.StartPoint, part4.StartPoint) < lineDist4)))
                                               {
                                                   continue;
                                               }
@@ -598,7 +598,7 @@ namespace LorlaRel.NDK {
                                   // itself.
                                   if (Object.Equals(part2.Next, part2))
                                   {
-                                      if (part2.Links == null)
+                                      if (part2.Items == null)
                                       {
                                           canCheck = true;
                                       }
@@ -616,15 +616,15 @@ namespace LorlaRel.NDK {
                                       }
                                       if (canCheck)
                                       {
-                                          lineDist2 = LorlaRel.NDK.Units.GisDefs.GisLine2Point(part3.Point, part4.Point, part2.Point);
+                                          lineDist2 = LorlaRel.NDK.Units.GisDefs.GisLine2Point(part3.StartPoint, part4.StartPoint, part2.StartPoint);
                                           if (lineDist2 < SnapDistance)
                                           {
                                               if ((lineDist2 == 0) || ((lineDist2 <= dist23) && (lineDist2 <= dist24)))
                                               {
                                                   // This applies the same closer-neighbour rule as for
                                                   // part4, here along A with nextIdx1.
-                                                  if (((nextIdx1 < (shp1.Nodes.Count - 1)) && (LorlaRel.NDK.Units.GisDefs.GisLine2Point(part3.Point, part4.Point, part2.Next.Point) < lineDist2)) ||
-                                                      ((nextIdx1 < (shp1.Nodes.Count - 1)) && (LorlaRel.NDK.Units.GisDefs.GisLine2Point(part3.Prior.Point, part3.Point, part2.Point) < lineDist2)))
+                                                  if (((nextIdx1 < (shp1.Nodes.Count - 1)) && (LorlaRel.NDK.Units.GisDefs.GisLine2Point(part3.StartPoint, part4.StartPoint, part2.Next.StartPoint) < lineDist2)) ||
+                                                      ((nextIdx1 < (shp1.Nodes.Count - 1)) && (LorlaRel.NDK.Units.GisDefs.GisLine2Point(part3.Previous.StartPoint, part3.StartPoint, part2.StartPoint) < lineDist2)))
                                                   {
                                                       continue;
                                                   }
@@ -646,11 +646,11 @@ namespace LorlaRel.NDK {
                               {
                                   if ((snapFlags & 1) != 0)
                                   {
-                                      ptNew = part3.Point;
-                                      ptTmp1 = part3.Point3D;
+                                      ptNew = part3.StartPoint;
+                                      ptTmp1 = part3.StartPoint3D;
                                       ptTmp2 = ptTmp1;
-                                      ptTmp2.Z = part1.Point3D.Z;
-                                      ptTmp2.M = part1.Point3D.M;
+                                      ptTmp2.Z = part1.StartPoint3D.Z;
+                                      ptTmp2.M = part1.StartPoint3D.M;
                                       plPartForInsert = part3;
                                       d = lineDist3;
                                   }
@@ -663,11 +663,11 @@ namespace LorlaRel.NDK {
                                   {
                                       if (lineDist4 < d)
                                       {
-                                          ptNew = part4.Point;
-                                          ptTmp1 = part4.Point3D;
+                                          ptNew = part4.StartPoint;
+                                          ptTmp1 = part4.StartPoint3D;
                                           ptTmp2 = ptTmp1;
-                                          ptTmp2.Z = part1.Point3D.Z;
-                                          ptTmp2.M = part1.Point3D.M;
+                                          ptTmp2.Z = part1.StartPoint3D.Z;
+                                          ptTmp2.M = part1.StartPoint3D.M;
                                           plPartForInsert = part4;
                                           snapFlags = (ushort)(snapFlags & ~1);
                                           d = lineDist4;
@@ -682,11 +682,11 @@ namespace LorlaRel.NDK {
                                   {
                                       if (lineDist1 < d)
                                       {
-                                          ptNew = part1.Point;
-                                          ptTmp2 = part1.Point3D;
+                                          ptNew = part1.StartPoint;
+                                          ptTmp2 = part1.StartPoint3D;
                                           ptTmp1 = ptTmp2;
-                                          ptTmp1.Z = part3.Point3D.Z;
-                                          ptTmp1.M = part3.Point3D.M;
+                                          ptTmp1.Z = part3.StartPoint3D.Z;
+                                          ptTmp1.M = part3.StartPoint3D.M;
                                           plPartForInsert = part1;
                                           // Choosing part1 clears bits 1 and 2 because the B-side
                                           // candidates have lost.
@@ -700,11 +700,11 @@ namespace LorlaRel.NDK {
                                   }
                                   if (((snapFlags & 8) != 0) && (lineDist2 < d))
                                   {
-                                      ptNew = part2.Point;
-                                      ptTmp2 = part2.Point3D;
+                                      ptNew = part2.StartPoint;
+                                      ptTmp2 = part2.StartPoint3D;
                                       ptTmp1 = ptTmp2;
-                                      ptTmp1.Z = part3.Point3D.Z;
-                                      ptTmp1.M = part3.Point3D.M;
+                                      ptTmp1.Z = part3.StartPoint3D.Z;
+                                      ptTmp1.M = part3.StartPoint3D.M;
                                       plPartForInsert = part2;
                                   }
 
@@ -714,10 +714,10 @@ namespace LorlaRel.NDK {
                               // neither segment is already linked to the other.
                               if ((same == false) && (encapsulated))
                               {
-                                  l1.A = part1.Point;
-                                  l1.B = part2.Point;
-                                  l2.A = part3.Point;
-                                  l2.B = part4.Point;
+                                  l1.A = part1.StartPoint;
+                                  l1.B = part2.StartPoint;
+                                  l2.A = part3.StartPoint;
+                                  l2.B = part4.StartPoint;
 
                                   if (LorlaRel.NDK.Units.GisLayerVector.GisGetLinesCrossing(l1, l2, ref ptNew))
                                   {
@@ -726,31 +726,31 @@ namespace LorlaRel.NDK {
                                       // node. Only X and Y change, so part2 keeps its Z and M.
                                       if (!(Object.Equals(part2.Next, part2)))
                                       {
-                                          distFrom2 = LorlaRel.NDK.Units.GisDefs.GisPoint2Point(ptNew, part2.Point);
+                                          distFrom2 = LorlaRel.NDK.Units.GisDefs.GisPoint2Point(ptNew, part2.StartPoint);
                                           if (distFrom2 < SnapDistance)
                                           {
                                               plPartForInsert = part2;
-                                              part2.Point = ptNew;
-                                              part2.Point3D.X = ptNew.X;
-                                              part2.Point3D.Y = ptNew.Y;
-                                              ptTmp2 = part2.Point3D;
+                                              part2.StartPoint = ptNew;
+                                              part2.StartPoint3D.X = ptNew.X;
+                                              part2.StartPoint3D.Y = ptNew.Y;
+                                              ptTmp2 = part2.StartPoint3D;
                                           }
                                           else
                                           {
                                               ptTmp2 = LorlaRel.NDK.Units.GisDefs.GisPoint3DFrom2D(ptNew);
-                                              ptTmp2.Z = part1.Point3D.Z;
-                                              ptTmp2.M = part1.Point3D.M;
+                                              ptTmp2.Z = part1.StartPoint3D.Z;
+                                              ptTmp2.M = part1.StartPoint3D.M;
                                           }
                                       }
                                       else
                                       {
                                           ptTmp2 = LorlaRel.NDK.Units.GisDefs.GisPoint3DFrom2D(ptNew);
-                                          ptTmp2.Z = part1.Point3D.Z;
-                                          ptTmp2.M = part1.Point3D.M;
+                                          ptTmp2.Z = part1.StartPoint3D.Z;
+                                          ptTmp2.M = part1.StartPoint3D.M;
                                       }
                                       ptTmp1 = ptTmp2;
-                                      ptTmp1.Z = part3.Point3D.Z;
-                                      ptTmp1.M = part3.Point3D.M;
+                                      ptTmp1.Z = part3.StartPoint3D.Z;
+                                      ptTmp1.M = part3.StartPoint3D.M;
                                       same = true;
                                   }
                               }
@@ -769,45 +769,45 @@ namespace LorlaRel.NDK {
                                       // the node before part1 or after part2, the A chain is
                                       // shortened by removing the node in between instead of
                                       // inserting, and the pass restarts.
-                                      if ((plPartForInsert != null) && (plPartForInsert.Links != null))
+                                      if ((plPartForInsert != null) && (plPartForInsert.Items != null))
                                       {
                                           if (IsLinked(plPartForInsert, part1) || IsLinked(plPartForInsert, part2))
                                           {
                                               continue;
                                           }
 
-                                          if ((!Object.Equals(part1.Prior, part1)) && !Object.Equals(part2, part2.Next) && IsLinked(plPartForInsert, part1.Prior))
+                                          if ((!Object.Equals(part1.Previous, part1)) && !Object.Equals(part2, part2.Next) && IsLinked(plPartForInsert, part1.Previous))
                                           {
-                                              if (part1.PriorKind == EdgeKind.None)
+                                              if (part1.Outline == EdgeKind.None)
                                               {
-                                                  if (part1.Links != null)
+                                                  if (part1.Items != null)
                                                   {
                                                       UnlinkNode(part1);
                                                   }
-                                                  part1 = part1.Prior;
-                                                  freed = part2.Prior;
+                                                  part1 = part1.Previous;
+                                                  freed = part2.Previous;
                                                   LorlaRel.NDK.Units.GisDefs.FreeObject(ref freed);
-                                                  part2.Prior = freed as ColumnInfo;
-                                                  part2.Prior = part1;
+                                                  part2.Previous = freed as ColumnInfo;
+                                                  part2.Previous = part1;
                                                   part1.Next = part2;
                                                   unchanged = false;
                                                   // Nodes.Delete and RemoveSegmentExtent must always
                                                   // run with the same index. SegmentExtents is read by
                                                   // position alongside Nodes.
                                                   shp1.Nodes.Delete(segIdx1);
-                                                  shp1.RemoveSegmentExtent(WorkingRange, segIdx1, false);
+                                                  shp1.InflateBuild(WorkingRange, segIdx1, false);
 
-                                                  if (LorlaRel.NDK.Units.GisDefs.GisPoint2Point(part2.Point, part1.Point) < SnapDistance)
+                                                  if (LorlaRel.NDK.Units.GisDefs.GisPoint2Point(part2.StartPoint, part1.StartPoint) < SnapDistance)
                                                   {
-                                                      if (part2.Links != null)
+                                                      if (part2.Items != null)
                                                       {
                                                           UnlinkNode(part2);
                                                       }
                                                       part2 = part2.Next;
-                                                      freed = part2.Prior;
+                                                      freed = part2.Previous;
                                                       LorlaRel.NDK.Units.GisDefs.FreeObject(ref freed);
-                                                      part2.Prior = freed as ColumnInfo;
-                                                      part2.Prior = part1;
+                                                      part2.Previous = freed as ColumnInfo;
+                                                      part2.Previous = part1;
                                                       part1.Next = part2;
                                                       // When nextIdx1 is 0 the segment wraps from the last
                                                       // node to the first, so the node removed is the one
@@ -815,12 +815,12 @@ namespace LorlaRel.NDK {
                                                       if (nextIdx1 != 0)
                                                       {
                                                           shp1.Nodes.Delete(segIdx1);
-                                                          shp1.RemoveSegmentExtent(WorkingRange, segIdx1, false);
+                                                          shp1.InflateBuild(WorkingRange, segIdx1, false);
                                                       }
                                                       else
                                                       {
                                                           shp1.Nodes.Delete(nextIdx1);
-                                                          shp1.RemoveSegmentExtent(WorkingRange, nextIdx1, false);
+                                                          shp1.InflateBuild(WorkingRange, nextIdx1, false);
                                                       }
                                                   }
 
@@ -836,35 +836,35 @@ namespace LorlaRel.NDK {
                                               break;
                                           }
 
-                                          if ((!(Object.Equals(part2.Next, part2))) && (!(Object.Equals(part1, part1.Prior))) && IsLinked(plPartForInsert, part2.Next))
+                                          if ((!(Object.Equals(part2.Next, part2))) && (!(Object.Equals(part1, part1.Previous))) && IsLinked(plPartForInsert, part2.Next))
                                           {
-                                              if (part2.Links == null)
+                                              if (part2.Items == null)
                                               {
                                                   part2 = part2.Next;
 
-                                                  freed = part2.Prior;
+                                                  freed = part2.Previous;
                                                   LorlaRel.NDK.Units.GisDefs.FreeObject(ref freed);
-                                                  part2.Prior = freed as ColumnInfo;
-                                                  part2.Prior = part1;
+                                                  part2.Previous = freed as ColumnInfo;
+                                                  part2.Previous = part1;
                                                   part1.Next = part2;
                                                   unchanged = false;
                                                   shp1.Nodes.Delete(nextIdx1);
-                                                  shp1.RemoveSegmentExtent(WorkingRange, nextIdx1, false);
+                                                  shp1.InflateBuild(WorkingRange, nextIdx1, false);
                                               }
                                               else
                                               {
-                                                  if (part1.Links == null)
+                                                  if (part1.Items == null)
                                                   {
-                                                      part1 = part1.Prior;
+                                                      part1 = part1.Previous;
 
                                                       freed = part1.Next;
                                                       LorlaRel.NDK.Units.GisDefs.FreeObject(ref freed);
                                                       part1.Next = freed as ColumnInfo;
                                                       part1.Next = part2;
-                                                      part2.Prior = part1;
+                                                      part2.Previous = part1;
                                                       unchanged = false;
                                                       shp1.Nodes.Delete(segIdx1);
-                                                      shp1.RemoveSegmentExtent(WorkingRange, segIdx1, false);
+                                                      shp1.InflateBuild(WorkingRange, segIdx1, false);
                                                   }
                                                   else
                                                   {
@@ -895,8 +895,8 @@ namespace LorlaRel.NDK {
                                           }
                                           else
                                           {
-                                              distFrom1 = LorlaRel.NDK.Units.GisDefs.GisPoint2Point(ptNew, part1.Point);
-                                              distFrom2 = LorlaRel.NDK.Units.GisDefs.GisPoint2Point(ptNew, part2.Point);
+                                              distFrom1 = LorlaRel.NDK.Units.GisDefs.GisPoint2Point(ptNew, part1.StartPoint);
+                                              distFrom2 = LorlaRel.NDK.Units.GisDefs.GisPoint2Point(ptNew, part2.StartPoint);
                                           }
                                       }
 
@@ -909,16 +909,16 @@ namespace LorlaRel.NDK {
                                           {
                                               if (plPartForInsert != null)
                                               {
-                                                  plPartForInsert.Point = part1.Point;
-                                                  plPartForInsert.Point3D = part1.Point3D;
+                                                  plPartForInsert.StartPoint = part1.StartPoint;
+                                                  plPartForInsert.StartPoint3D = part1.StartPoint3D;
                                               }
                                               else
                                               {
-                                                  ptNew = part1.Point;
-                                                  ptTmp2 = part1.Point3D;
+                                                  ptNew = part1.StartPoint;
+                                                  ptTmp2 = part1.StartPoint3D;
                                                   ptTmp1 = ptTmp2;
-                                                  ptTmp1.Z = part3.Point3D.Z;
-                                                  ptTmp1.M = part3.Point3D.M;
+                                                  ptTmp1.Z = part3.StartPoint3D.Z;
+                                                  ptTmp1.M = part3.StartPoint3D.M;
                                                   plPartForInsert = part1;
                                               }
 
@@ -931,16 +931,16 @@ namespace LorlaRel.NDK {
                                           {
                                               if (plPartForInsert != null)
                                               {
-                                                  plPartForInsert.Point = part2.Point;
-                                                  plPartForInsert.Point3D = part2.Point3D;
+                                                  plPartForInsert.StartPoint = part2.StartPoint;
+                                                  plPartForInsert.StartPoint3D = part2.StartPoint3D;
                                               }
                                               else
                                               {
-                                                  ptNew = part2.Point;
-                                                  ptTmp2 = part2.Point3D;
+                                                  ptNew = part2.StartPoint;
+                                                  ptTmp2 = part2.StartPoint3D;
                                                   ptTmp1 = ptTmp2;
-                                                  ptTmp1.Z = part3.Point3D.Z;
-                                                  ptTmp1.M = part3.Point3D.M;
+                                                  ptTmp1.Z = part3.StartPoint3D.Z;
+                                                  ptTmp1.M = part3.StartPoint3D.M;
                                                   plPartForInsert = part2;
                                               }
 
@@ -956,35 +956,35 @@ namespace LorlaRel.NDK {
                                       if (part2New == null)
                                       {
                                           part2New = new ColumnInfo();
-                                          part2New.OriginalPoint = ptNew;
+                                          part2New.EndPoint = ptNew;
                                           // Z and M come from the original 3D points of part1 and
                                           // part3, not from the current values that earlier
                                           // snapping may have moved.
-                                          ptTmp2.Z = part1.OriginalPoint3D.Z;
-                                          ptTmp2.M = part1.OriginalPoint3D.M;
-                                          ptTmp1.Z = part3.OriginalPoint3D.Z;
-                                          ptTmp1.M = part3.OriginalPoint3D.M;
-                                          part2New.OriginalPoint3D = ptTmp2;
-                                          part2New.Point = part2New.OriginalPoint;
-                                          part2New.Point3D = part2New.OriginalPoint3D;
-                                          part2New.Owner = OperandA as Shape;
+                                          ptTmp2.Z = part1.EndPoint3D.Z;
+                                          ptTmp2.M = part1.EndPoint3D.M;
+                                          ptTmp1.Z = part3.EndPoint3D.Z;
+                                          ptTmp1.M = part3.EndPoint3D.M;
+                                          part2New.EndPoint3D = ptTmp2;
+                                          part2New.StartPoint = part2New.EndPoint;
+                                          part2New.StartPoint3D = part2New.EndPoint3D;
+                                          part2New.Canvas = OperandA as Shape;
 
-                                          part2New.Prior = part1;
+                                          part2New.Previous = part1;
                                           part2New.Next = part2;
 
                                           part1.Next = part2New;
-                                          part2.Prior = part2New;
+                                          part2.Previous = part2New;
 
                                           if (nextIdx1 != 0)
                                           {
-                                              (OperandA as Shape).CurrentElement.Nodes.Insert(nextIdx1, part2New);
+                                              (OperandA as Shape).CurrentRing.Nodes.Insert(nextIdx1, part2New);
                                           }
                                           else
                                           {
-                                              (OperandA as Shape).CurrentElement.Nodes.Add(part2New);
+                                              (OperandA as Shape).CurrentRing.Nodes.Add(part2New);
                                           }
 
-                                          (OperandA as Shape).CurrentElement.InsertSegmentExtent(WorkingRange, nextIdx1);
+                                          (OperandA as Shape).CurrentRing.InsertSegmentExtent(WorkingRange, nextIdx1);
                                           unchanged = false;
                                       }
                                   }
@@ -997,53 +997,53 @@ namespace LorlaRel.NDK {
                                   {
                                       part4New = null;
 
-                                      if ((plPartForInsert != null) && (plPartForInsert.Links != null))
+                                      if ((plPartForInsert != null) && (plPartForInsert.Items != null))
                                       {
                                           if (IsLinked(plPartForInsert, part3) || IsLinked(plPartForInsert, part4))
                                           {
                                               continue;
                                           }
 
-                                          if ((!Object.Equals(part3.Prior, part3)) && !Object.Equals(part4, part4.Next) && IsLinked(plPartForInsert, part3.Prior))
+                                          if ((!Object.Equals(part3.Previous, part3)) && !Object.Equals(part4, part4.Next) && IsLinked(plPartForInsert, part3.Previous))
                                           {
-                                              if (part3.PriorKind == EdgeKind.None)
+                                              if (part3.Outline == EdgeKind.None)
                                               {
-                                                  if (part3.Links != null)
+                                                  if (part3.Items != null)
                                                   {
                                                       UnlinkNode(part3);
                                                   }
-                                                  part3 = part3.Prior;
-                                                  freed = part4.Prior;
+                                                  part3 = part3.Previous;
+                                                  freed = part4.Previous;
                                                   LorlaRel.NDK.Units.GisDefs.FreeObject(ref freed);
-                                                  part4.Prior = freed as ColumnInfo;
-                                                  part4.Prior = part3;
+                                                  part4.Previous = freed as ColumnInfo;
+                                                  part4.Previous = part3;
                                                   part3.Next = part4;
                                                   unchanged = false;
                                                   shp2.Nodes.Delete(segIdx2);
-                                                  shp2.RemoveSegmentExtent(WorkingRange, segIdx2, false);
+                                                  shp2.InflateBuild(WorkingRange, segIdx2, false);
                                                   if (!(Object.Equals(part4, part4.Next)))
                                                   {
-                                                      if (LorlaRel.NDK.Units.GisDefs.GisPoint2Point(part4.Point, part3.Point) < SnapDistance)
+                                                      if (LorlaRel.NDK.Units.GisDefs.GisPoint2Point(part4.StartPoint, part3.StartPoint) < SnapDistance)
                                                       {
-                                                          if (part4.Links != null)
+                                                          if (part4.Items != null)
                                                           {
                                                               UnlinkNode(part4);
                                                           }
                                                           part4 = part4.Next;
-                                                          freed = part4.Prior;
+                                                          freed = part4.Previous;
                                                           LorlaRel.NDK.Units.GisDefs.FreeObject(ref freed);
-                                                          part4.Prior = freed as ColumnInfo;
-                                                          part4.Prior = part3;
+                                                          part4.Previous = freed as ColumnInfo;
+                                                          part4.Previous = part3;
                                                           part3.Next = part4;
                                                           if (nextIdx2 != 0)
                                                           {
                                                               shp2.Nodes.Delete(segIdx2);
-                                                              shp2.RemoveSegmentExtent(WorkingRange, segIdx2, false);
+                                                              shp2.InflateBuild(WorkingRange, segIdx2, false);
                                                           }
                                                           else
                                                           {
                                                               shp2.Nodes.Delete(nextIdx2);
-                                                              shp2.RemoveSegmentExtent(WorkingRange, nextIdx2, false);
+                                                              shp2.InflateBuild(WorkingRange, nextIdx2, false);
                                                           }
                                                       }
                                                   }
@@ -1058,34 +1058,34 @@ namespace LorlaRel.NDK {
                                               }
                                               break;
                                           }
-                                          if ((!Object.Equals(part4.Next, part4)) && !Object.Equals(part3, part3.Prior) && IsLinked(plPartForInsert, part4.Next))
+                                          if ((!Object.Equals(part4.Next, part4)) && !Object.Equals(part3, part3.Previous) && IsLinked(plPartForInsert, part4.Next))
                                           {
-                                              if (part4.Links == null)
+                                              if (part4.Items == null)
                                               {
                                                   part4 = part4.Next;
-                                                  freed = part4.Prior;
+                                                  freed = part4.Previous;
                                                   LorlaRel.NDK.Units.GisDefs.FreeObject(ref freed);
-                                                  part4.Prior = freed as ColumnInfo;
-                                                  part4.Prior = part3;
+                                                  part4.Previous = freed as ColumnInfo;
+                                                  part4.Previous = part3;
                                                   part3.Next = part4;
                                                   unchanged = false;
                                                   shp2.Nodes.Delete(nextIdx2);
-                                                  shp2.RemoveSegmentExtent(WorkingRange, nextIdx2, false);
+                                                  shp2.InflateBuild(WorkingRange, nextIdx2, false);
                                               }
                                               else
                                               {
-                                                  if (part3.Links == null)
+                                                  if (part3.Items == null)
                                                   {
-                                                      part3 = part3.Prior;
+                                                      part3 = part3.Previous;
 
                                                       freed = part3.Next;
                                                       LorlaRel.NDK.Units.GisDefs.FreeObject(ref freed);
                                                       part3.Next = freed as ColumnInfo;
                                                       part3.Next = part4;
-                                                      part4.Prior = part3;
+                                                      part4.Previous = part3;
                                                       unchanged = false;
                                                       shp2.Nodes.Delete(segIdx2);
-                                                      shp2.RemoveSegmentExtent(WorkingRange, segIdx2, false);
+                                                      shp2.InflateBuild(WorkingRange, segIdx2, false);
                                                   }
                                                   else
                                                   {
@@ -1113,8 +1113,8 @@ namespace LorlaRel.NDK {
                                           }
                                           else
                                           {
-                                              distFrom3 = LorlaRel.NDK.Units.GisDefs.GisPoint2Point(ptNew, part3.Point);
-                                              distFrom4 = LorlaRel.NDK.Units.GisDefs.GisPoint2Point(ptNew, part4.Point);
+                                              distFrom3 = LorlaRel.NDK.Units.GisDefs.GisPoint2Point(ptNew, part3.StartPoint);
+                                              distFrom4 = LorlaRel.NDK.Units.GisDefs.GisPoint2Point(ptNew, part4.StartPoint);
                                           }
                                       }
 
@@ -1127,19 +1127,19 @@ namespace LorlaRel.NDK {
                                           {
                                               if (plPartForInsert != null)
                                               {
-                                                  part3.Point = plPartForInsert.Point;
-                                                  part3.Point3D.X = plPartForInsert.Point3D.X;
-                                                  part3.Point3D.Y = plPartForInsert.Point3D.Y;
+                                                  part3.StartPoint = plPartForInsert.StartPoint;
+                                                  part3.StartPoint3D.X = plPartForInsert.StartPoint3D.X;
+                                                  part3.StartPoint3D.Y = plPartForInsert.StartPoint3D.Y;
                                               }
                                               else
                                               {
-                                                  part3.Point = ptNew;
-                                                  ptTmp1.Z = part3.OriginalPoint3D.Z;
-                                                  ptTmp1.M = part3.OriginalPoint3D.M;
-                                                  ptTmp2.Z = part1.OriginalPoint3D.Z;
-                                                  ptTmp2.M = part1.OriginalPoint3D.M;
-                                                  part3.Point3D.X = ptTmp1.X;
-                                                  part3.Point3D.Y = ptTmp1.Y;
+                                                  part3.StartPoint = ptNew;
+                                                  ptTmp1.Z = part3.EndPoint3D.Z;
+                                                  ptTmp1.M = part3.EndPoint3D.M;
+                                                  ptTmp2.Z = part1.EndPoint3D.Z;
+                                                  ptTmp2.M = part1.EndPoint3D.M;
+                                                  part3.StartPoint3D.X = ptTmp1.X;
+                                                  part3.StartPoint3D.Y = ptTmp1.Y;
                                               }
 
                                               part4New = part3;
@@ -1151,15 +1151,15 @@ namespace LorlaRel.NDK {
                                           {
                                               if (plPartForInsert != null)
                                               {
-                                                  part4.Point = plPartForInsert.Point;
-                                                  part4.Point3D = plPartForInsert.Point3D;
+                                                  part4.StartPoint = plPartForInsert.StartPoint;
+                                                  part4.StartPoint3D = plPartForInsert.StartPoint3D;
                                               }
                                               else
                                               {
-                                                  part4.Point = ptNew;
-                                                  ptTmp1.Z = part4.OriginalPoint3D.Z;
-                                                  ptTmp1.M = part4.OriginalPoint3D.M;
-                                                  part4.Point3D = ptTmp1;
+                                                  part4.StartPoint = ptNew;
+                                                  ptTmp1.Z = part4.EndPoint3D.Z;
+                                                  ptTmp1.M = part4.EndPoint3D.M;
+                                                  part4.StartPoint3D = ptTmp1;
                                               }
 
                                               part4New = part4;
@@ -1171,22 +1171,22 @@ namespace LorlaRel.NDK {
                                           part4New = new ColumnInfo();
                                           // The new B node copies the coordinates of part2New, so
                                           // both shapes gain a vertex at the identical location.
-                                          part4New.OriginalPoint = part2New.OriginalPoint;
-                                          part4New.OriginalPoint3D = part2New.OriginalPoint3D;
-                                          part4New.Point = part2New.Point;
-                                          part4New.Point3D = part2New.Point3D;
-                                          part4New.Owner = OperandB as Shape;
-                                          part4New.Prior = part3;
+                                          part4New.EndPoint = part2New.EndPoint;
+                                          part4New.EndPoint3D = part2New.EndPoint3D;
+                                          part4New.StartPoint = part2New.StartPoint;
+                                          part4New.StartPoint3D = part2New.StartPoint3D;
+                                          part4New.Canvas = OperandB as Shape;
+                                          part4New.Previous = part3;
                                           part4New.Next = part4;
                                           part3.Next = part4New;
-                                          part4.Prior = part4New;
+                                          part4.Previous = part4New;
                                           if (nextIdx2 != 0)
                                           {
-                                              (OperandB as Shape).CurrentElement.Nodes.Insert(nextIdx2, part4New);
+                                              (OperandB as Shape).CurrentRing.Nodes.Insert(nextIdx2, part4New);
                                           }
                                           else
                                           {
-                                              (OperandB as Shape).CurrentElement.Nodes.Add(part4New);
+                                              (OperandB as Shape).CurrentRing.Nodes.Add(part4New);
                                           }
                                           shp2.InsertSegmentExtent(WorkingRange, nextIdx2);
                                           unchanged = false;

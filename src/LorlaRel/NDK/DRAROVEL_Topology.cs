@@ -19,7 +19,7 @@ namespace LorlaRel.NDK {
           /// Set this through setTolerance or UpdateTolerance. Both recompute OffsetScale and
           /// SnapDistance, which would otherwise go stale.
           /// </summary>
-          internal double                   Tolerance
+          internal double                   FTolerance
                               /// The resolution of the topology model.
         ;internal bool                     CacheBuilt
         ;internal object                   OperandA
@@ -63,9 +63,9 @@ namespace LorlaRel.NDK {
          {
              // Negative or zero input sets the tolerance to 0.
              if ( _tolerance > 0 )
-               Tolerance = _tolerance ;
+               FTolerance = _tolerance ;
              else
-               Tolerance = 0.0 ;
+               FTolerance = 0.0 ;
 
              // A tolerance of 1 gives an OffsetScale of about 0.3536 and a SnapDistance of about
              // 0.3182. UpdateTolerance repeats this formula, so the two must match.
@@ -402,26 +402,26 @@ namespace LorlaRel.NDK {
             }
 
            if ( Tolerance < a )
-             Tolerance = a ;
+             FTolerance = a ;
            else
            {
              // c is at least h here, so the cap is 0.49 times the larger height of the two shapes.
              // A zero height means no cap is applied.
              c = Math.Min( c, h ) ;
              if ( ( c > 0 ) && ( Tolerance > c * 0.49 ) )
-                  Tolerance = c * 0.49;
+                  FTolerance = c * 0.49;
            }
 
            // A zero tolerance is replaced by 1e-15 because the loop below multiplies it by ten,
            // and zero would never grow.
            if ( Tolerance == 0 )
-                Tolerance = 1e-15 ;
+                FTolerance = 1e-15 ;
 
           // Raise the tolerance by powers of ten until it is at least the largest coordinate
           // divided by 1e15, since a double holds only about 15 significant digits. For example,
           // with a coordinate of 5e6 and a tolerance of 1e-15 the result is 1e-8.
           while ( ( Tolerance * 1e+15 ) < e )
-                  Tolerance *= 10 ;
+                  FTolerance *= 10 ;
 
           a = Tolerance ;
           OffsetScale = Tolerance / 2.0 * 0.7071067811865476 ; // sqrt(2)/2

@@ -11,6 +11,7 @@ using Elrevia.Vcl.Units;
 
 using LorlaRel.NDK;
 using LorlaRel.NDK.Units;
+using Math = System.Math;
 
 namespace LorlaRel.NDK
 {
@@ -89,8 +90,8 @@ namespace LorlaRel.NDK
 			else
 				switch (GisDefs.GetVariantType(_val))
 				{
-					case DRAROVEL_VariantType.gisString:
-					case DRAROVEL_VariantType.gisChar:
+					case DRAROVEL_VariantType.gisVarAnsiString:
+					case DRAROVEL_VariantType.gisVarWideString:
 						if (GisDefs.IsStringEmpty(GisDefs.VarToString(_val)))
 							tmpval = Variants.Null();
 						else
@@ -133,7 +134,7 @@ namespace LorlaRel.NDK
 						{
 							// Text is parsed to a float before conversion, so "12.5" reaches the
 							// numeric path as a number.
-							if (GisDefs.GetVariantType(tmpval) == DRAROVEL_VariantType.gisString || GisDefs.GetVariantType(tmpval) == DRAROVEL_VariantType.gisChar)
+							if (GisDefs.GetVariantType(tmpval) == DRAROVEL_VariantType.gisVarAnsiString || GisDefs.GetVariantType(tmpval) == DRAROVEL_VariantType.gisVarWideString)
 							{
 								tmpval = GisDefs.DotStrToFloat(GisDefs.VarToString(tmpval));
 							}
@@ -164,7 +165,7 @@ namespace LorlaRel.NDK
 					case DRAROVEL_FieldType.gisFieldTypeFloat:
 						try
 						{
-							if (GisDefs.GetVariantType(tmpval) == DRAROVEL_VariantType.gisString || GisDefs.GetVariantType(tmpval) == DRAROVEL_VariantType.gisChar)
+							if (GisDefs.GetVariantType(tmpval) == DRAROVEL_VariantType.gisVarAnsiString || GisDefs.GetVariantType(tmpval) == DRAROVEL_VariantType.gisVarWideString)
 							{
 								tmpval = GisDefs.DotStrToFloat(GisDefs.VarToString(tmpval));
 							}
@@ -178,7 +179,7 @@ namespace LorlaRel.NDK
 						}
 						break;
 					case DRAROVEL_FieldType.gisFieldTypeBoolean:
-						if (GisDefs.GetVariantType(tmpval) == DRAROVEL_VariantType.gisString || GisDefs.GetVariantType(tmpval) == DRAROVEL_VariantType.gisChar)
+						if (GisDefs.GetVariantType(tmpval) == DRAROVEL_VariantType.gisVarAnsiString || GisDefs.GetVariantType(tmpval) == DRAROVEL_VariantType.gisVarWideString)
 						{
 							string _str, _sUp;
 							// The first character is read below, so empty text must be rejected
@@ -224,7 +225,7 @@ namespace LorlaRel.NDK
 						{
 							// Only text is converted, using variant type 7 (the standard date
 							// code). Other values are stored without a date check.
-							if (GisDefs.GetVariantType(tmpval) == DRAROVEL_VariantType.gisString || GisDefs.GetVariantType(tmpval) == DRAROVEL_VariantType.gisChar)
+							if (GisDefs.GetVariantType(tmpval) == DRAROVEL_VariantType.gisVarAnsiString || GisDefs.GetVariantType(tmpval) == DRAROVEL_VariantType.gisVarWideString)
 							{
 								mappedFields[pos] = Variants.VarAsType(tmpval, varDate);
 							}

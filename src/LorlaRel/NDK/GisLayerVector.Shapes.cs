@@ -150,7 +150,7 @@ namespace LorlaRel.NDK {
         else
         {
             switch ( GisDefs.GetVariantType( ofield ) ) {
-                case DRAROVEL_VariantType.gisVarDouble :
+                case DRAROVEL_VariantType.gisVarFixed :
                     // Each numeric or string branch prepends a type-specific resource prefix to
                     // the user format before calling Format.
                     __ctx.Suffix.Append(Elrevia.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(34840) + strArg,
@@ -178,13 +178,13 @@ namespace LorlaRel.NDK {
                                 it
                             }  ));
                     break;
-                case DRAROVEL_VariantType.gisVarInteger :
+                case DRAROVEL_VariantType.gisVarInt :
                     __ctx.Suffix.Append(Elrevia.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(34858) + strArg,
                             new object[] {
                                 ofield
                             }  ));
                     break;
-                case DRAROVEL_VariantType.gisVarString :
+                case DRAROVEL_VariantType.gisVarAnsiString :
                     __ctx.Suffix.Append(Elrevia.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(34834) + strArg,
                             new object[] {
                                 ofield
@@ -200,13 +200,13 @@ namespace LorlaRel.NDK {
                 case DRAROVEL_VariantType.gisVarWideString :
                     __ctx.Suffix.Append(( GisDefs.GetVariantAsString( ofield ) ));
                     break;
-                case DRAROVEL_VariantType.gisVarObject :
+                case DRAROVEL_VariantType.gisVarBoolean :
                     __ctx.Suffix.Append(Elrevia.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(34816) + strArg,
                             new object[] {
                                 ofield
                             }  ));
                     break;
-                case DRAROVEL_VariantType.gisVarSingle :
+                case DRAROVEL_VariantType.gisVarUInt :
                     __ctx.Suffix.Append(Elrevia.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(34822) + strArg,
                             new object[] {
                                 ofield
@@ -793,7 +793,7 @@ namespace LorlaRel.NDK {
     // Registered only after allocation succeeded, so a rejected label does not block later
     // duplicates.
     if ( ( __ctx.Viewer.FullPaint ) && ( !_self.Params.Labels.Duplicates ) ) {
-        __ctx.Viewer.LabelsReg.AddDuplicated(__ctx.LabelText);
+        __ctx.Viewer.LabelsReg.AddDuplicated(__ctx.Text);
     }
 
     
@@ -827,13 +827,13 @@ namespace LorlaRel.NDK {
                 __ctx.Viewer.Canvas.Pen.Color =
                 LorlaRel.NDK.Units.GisParams.GetParamColor(_self,__ctx.LabelParams.Color, __ctx.LabelParams.ColorEx);
                 __ctx.Viewer.LabelsReg.TextOut(__ctx.Viewer.Canvas,
-                    __ctx.LabelText, Elrevia.Vcl.Units.Types.Rect(x1,y1,sin,sline),
+                    __ctx.Text, Elrevia.Vcl.Units.Types.Rect(x1,y1,sin,sline),
                     true, __ctx.Alignment
                 );
             }
             else {
                     __ctx.Viewer.LabelsReg.TextOut(__ctx.Viewer.Canvas,
-                        __ctx.LabelText,
+                        __ctx.Text,
                     Elrevia.Vcl.Units.Types.Rect( x1, y1, sin, sline ),
                     false, __ctx.Alignment
                 );

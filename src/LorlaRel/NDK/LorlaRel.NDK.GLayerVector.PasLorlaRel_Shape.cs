@@ -64,7 +64,7 @@ namespace LorlaRel.NDK
 							// comparison measures a row key against it.
 							o.Previous = oL_layer.getBindedField( this , oL_layer.joinState.PrimaryIndex , 0 ) ;
 							if ( oL_layer.joinState.Restart )
-								rewindJoinDB( this , ref o , true ) ;
+								PrepareJoinDb( this , ref o , true ) ;
 							// If the key of the last search is greater than this shape's key, the
 							// shapes went backwards. The source is then rewound before the forward
 							// scan. An equal or smaller key lets the scan resume where it stopped.
@@ -84,7 +84,7 @@ namespace LorlaRel.NDK
 								break ;
 							}
 							if ( syncJoin_i > 0 )
-								rewindJoinDB( this , ref o , false ) ;
+								PrepareJoinDb( this , ref o , false ) ;
 							// The scan skips rows whose key is below the shape key and stops at
 							// the first row with an equal or greater key. String keys go through
 							// CompareStrings, and all other keys through variant ordering.
@@ -143,17 +143,17 @@ namespace LorlaRel.NDK
 							{
 								tf_sync = false ;
 								oL_layer.joinState.LastUid = -1 ;
-								Elrevia.Delphi.Units.System.ExceptObject = null ;
+								Elrevia.Delphi.Units.System.ExceptionObject = null ;
 								return tf_sync ;
 							}
 						}
 						catch ( Exception tf_catchVariable )
 						{
 							object tmpexcept = tf_catchVariable ;
-							Elrevia.Delphi.Units.System.ExceptObject = tmpexcept ;
+							Elrevia.Delphi.Units.System.ExceptionObject = tmpexcept ;
 							tf_sync = false ;
 							oL_layer.joinState.Enabled = false ;
-							Elrevia.Delphi.Units.System.ExceptObject = null ;
+							Elrevia.Delphi.Units.System.ExceptionObject = null ;
 						}
 					}
 					if ( !syncJoin_v && ( Layer.JoinNET != null ) )
@@ -189,7 +189,7 @@ namespace LorlaRel.NDK
 									oL_layer.joinState.PrimaryIndex = oL_layer.bindField( oL_layer.JoinPrimary , 0 ) ;
 								o.Previous = oL_layer.getBindedField( this , oL_layer.joinState.PrimaryIndex , 0 ) ;
 								if ( oL_layer.joinState.Restart )
-									rewindJoinNET( this , ref o , true ) ;
+									PrepareJoinNet( this , ref o , true ) ;
 								switch ( LorlaRel.NDK.Units.GisDefs.GetVariantType( oL_layer.joinState.LastKey ) )
 								{
 									case DRAROVEL_VariantType.gisVarWideString :
@@ -206,7 +206,7 @@ namespace LorlaRel.NDK
 									break ;
 								}
 								if ( syncJoin_i > 0 )
-									rewindJoinNET( this , ref o , false ) ;
+									PrepareJoinNet( this , ref o , false ) ;
 								// This reader branch follows the same rewind, scan and match rules
 								// as the cursor branch above.
 								while ( o.Reader.NextResult( ) )
@@ -256,17 +256,17 @@ namespace LorlaRel.NDK
 								{
 									tf_sync = false ;
 									oL_layer.joinState.LastUid = -1 ;
-									Elrevia.Delphi.Units.System.ExceptObject = null ;
+									Elrevia.Delphi.Units.System.ExceptionObject = null ;
 									return tf_sync ;
 								}
 							}
 							catch ( Exception tf_catchVariable )
 							{
 								object tmpexcept = tf_catchVariable ;
-								Elrevia.Delphi.Units.System.ExceptObject = tmpexcept ;
+								Elrevia.Delphi.Units.System.ExceptionObject = tmpexcept ;
 								tf_sync = false ;
 								oL_layer.joinState.Enabled = false ;
-								Elrevia.Delphi.Units.System.ExceptObject = null ;
+								Elrevia.Delphi.Units.System.ExceptionObject = null ;
 							}
 						}
 						else
@@ -284,7 +284,7 @@ namespace LorlaRel.NDK
 									oL_layer.joinState.PrimaryIndex = oL_layer.bindField( oL_layer.JoinPrimary , 0 ) ;
 								o.Previous = oL_layer.getBindedField( this , oL_layer.joinState.PrimaryIndex , 0 ) ;
 								if ( oL_layer.joinState.Restart )
-									rewindJoinNET( this , ref o , true ) ;
+									PrepareJoinNet( this , ref o , true ) ;
 								switch ( LorlaRel.NDK.Units.GisDefs.GetVariantType( oL_layer.joinState.LastKey ) )
 								{
 									case DRAROVEL_VariantType.gisVarWideString :
@@ -301,7 +301,7 @@ namespace LorlaRel.NDK
 									break ;
 								}
 								if ( syncJoin_i > 0 )
-									rewindJoinNET( this , ref o , false ) ;
+									PrepareJoinNet( this , ref o , false ) ;
 								// The table scan ends when RowIndex reaches Rows.Count. A table
 								// with no rows therefore always ends as a miss.
 								while ( oL_layer.joinState.RowIndex != o.Table.Rows.Count )
@@ -351,17 +351,17 @@ namespace LorlaRel.NDK
 								{
 									tf_sync = false ;
 									oL_layer.joinState.LastUid = -1 ;
-									Elrevia.Delphi.Units.System.ExceptObject = null ;
+									Elrevia.Delphi.Units.System.ExceptionObject = null ;
 									return tf_sync ;
 								}
 							}
 							catch ( Exception tf_catchVariable )
 							{
 								object tmpexcept = tf_catchVariable ;
-								Elrevia.Delphi.Units.System.ExceptObject = tmpexcept ;
+								Elrevia.Delphi.Units.System.ExceptionObject = tmpexcept ;
 								tf_sync = false ;
 								oL_layer.joinState.Enabled = false ;
-								Elrevia.Delphi.Units.System.ExceptObject = null ;
+								Elrevia.Delphi.Units.System.ExceptionObject = null ;
 							}
 						}
 					}
@@ -378,7 +378,7 @@ namespace LorlaRel.NDK
 								oL_layer.joinState.PrimaryIndex = oL_layer.bindField( oL_layer.JoinPrimary , 0 ) ;
 							o.Previous = oL_layer.getBindedField( this , oL_layer.joinState.PrimaryIndex , 0 ) ;
 							if ( oL_layer.joinState.Restart )
-								rewindJoinADO( this , ref  o , true ) ;
+								SeekJoinedRecord( this , ref  o , true ) ;
 							switch ( LorlaRel.NDK.Units.GisDefs.GetVariantType( oL_layer.joinState.LastKey ) )
 							{
 								case DRAROVEL_VariantType.gisVarWideString :
@@ -395,8 +395,8 @@ namespace LorlaRel.NDK
 								break ;
 							}
 							if ( syncJoin_i > 0 )
-								rewindJoinADO( this , ref o , false ) ;
-							while ( ( oL_layer.JoinADO.EOF == false ) )
+								SeekJoinedRecord( this , ref o , false ) ;
+							while ( ( (short)oL_layer.JoinADO.EOF == 0 ) )
 							{
 								o.IsOpen = false ;
 								o.Current = LorlaRel.NDK.Units.GisDefs.ConvertADOFieldCP( oL_layer.joinState.ADOField , oL_layer.JoinCodePage , oL_layer.OutCodePage ) ;
@@ -443,17 +443,17 @@ namespace LorlaRel.NDK
 							{
 								tf_sync = false ;
 								oL_layer.joinState.LastUid = -1 ;
-								Elrevia.Delphi.Units.System.ExceptObject = null ;
+								Elrevia.Delphi.Units.System.ExceptionObject = null ;
 								return tf_sync ;
 							}
 						}
 						catch ( Exception tf_catchVariable )
 						{
 							object tmpexcept = tf_catchVariable ;
-							Elrevia.Delphi.Units.System.ExceptObject = tmpexcept ;
+							Elrevia.Delphi.Units.System.ExceptionObject = tmpexcept ;
 							tf_sync = false ;
 							oL_layer.joinState.Enabled = false ;
-							Elrevia.Delphi.Units.System.ExceptObject = null ;
+							Elrevia.Delphi.Units.System.ExceptionObject = null ;
 						}
 					}
 					// With no source attached, the join is turned off and the table row position

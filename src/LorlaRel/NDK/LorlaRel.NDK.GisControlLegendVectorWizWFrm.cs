@@ -835,6 +835,64 @@ namespace LorlaRel.NDK
             return result;
         }
 
+        /// <summary>
+        /// Reads the values of the chosen field (cmbFormula) from every shape of the layer: the
+        /// distinct ones go to uniqueValues through AddUniqueValue (at most 99, then
+        /// valueLimitReached), and the numeric ones give the minimum, maximum and mean shown in
+        /// edtMin, edtMax and edtCount for ranges. Any value that is not a number makes the
+        /// unique-value queries quote their values. edtUnique shows the number of distinct values.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static void prepareValueDistribution([In] DRAROVEL_ControlLegendVectorWiz _wizard,
+                                                     [In] ref StringListState _state) {
+            double min = double.MaxValue;
+            double max = double.MinValue;
+            double sum = 0;
+            int count = 0;
+            string field = _wizard.cmbFormula.Text;
+
+            _wizard.uniqueValues.Clear();
+            _wizard.valueLimitReached = false;
+            _wizard.quoteValues = false;
+            _state.Items = new TStringList();
+            _state.Items.Sorted = true;
+            try {
+                for (DRAROVEL_Shape shp = _wizard.layer.FindFirst(GisDefs.GisWholeWorld());
+                     shp != null; shp = _wizard.layer.FindNext()) {
+                    object val = shp.GetField(field);
+                    if ((val == null) || (val is System.DBNull))
+                        continue;
+                    AddUniqueValue(_wizard, ref _state, val);
+                    if ((val is string) || (val is bool) || (val is System.DateTime)) {
+                        _wizard.quoteValues = true;
+                        continue;
+                    }
+                    double d;
+                    try {
+                        d = System.Convert.ToDouble(val, System.Globalization.CultureInfo.InvariantCulture);
+                    }
+                    catch (System.Exception) {
+                        _wizard.quoteValues = true;
+                        continue;
+                    }
+                    min = System.Math.Min(min, d);
+                    max = System.Math.Max(max, d);
+                    sum += d;
+                    count++;
+                }
+            }
+            finally {
+                _state.Items.Free();
+                _state.Items = null;
+            }
+            if (count > 0) {
+                _wizard.edtMin.Value = min;
+                _wizard.edtMax.Value = max;
+                _wizard.edtCount.Value = sum / count;
+            }
+            _wizard.edtUnique.Text = _wizard.uniqueValues.Count.ToString();
+        }
+
 		#endregion // Private Methods
 
 		#region Public Methods
@@ -855,6 +913,12 @@ namespace LorlaRel.NDK
 		static DRAROVEL_ControlLegendVectorWiz()
 		{
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(GisControlLegendVectorWizWFrm).TypeHandle);
+		}
+
+		/// <summary>Frees the dialog (Delphi Free).</summary>
+		public void Free()
+		{
+			Elrevia.Delphi.TObjectHelper.Free(this);
 		}
 
 		/// <summary>

@@ -31,7 +31,7 @@ namespace LorlaRel.NDK
 		protected internal int getRecordsCount( )
 		{
 			int result = default( int ) ;
-			result = ( header as FileHeaders.FileHeader ).UANA7qFQM;
+			result = ( header as FileHeaders.FileHeader ).Scale;
 			return result;
 		}
 
@@ -144,7 +144,7 @@ namespace LorlaRel.NDK
 			ReadBuffer( ref fileHeader.Flags, 1);
 			ReadBuffer( ref fileHeader.Reserved, 1);
 			ReadBuffer( ref fileHeader.Status, 1);
-			ReadBuffer( ref fileHeader.UANA7qFQM, 4);
+			ReadBuffer( ref fileHeader.RecordCount, 4);
 			ReadBuffer( ref fileHeader.Width, 2);
 			ReadBuffer( ref fileHeader.Height, 2);
 			ReadBuffer( ref fileHeader.Offset, 2);
@@ -180,7 +180,7 @@ namespace LorlaRel.NDK
 			WriteBuffer( fileHeader.Flags, 1);
 			WriteBuffer( fileHeader.Reserved, 1);
 			WriteBuffer( fileHeader.Status, 1);
-			WriteBuffer( fileHeader.UANA7qFQM, 4);
+			WriteBuffer( fileHeader.RecordCount, 4);
 			WriteBuffer( fileHeader.Width, 2);
 			WriteBuffer( fileHeader.Height, 2);
 			WriteBuffer( fileHeader.Offset, 2);
@@ -231,7 +231,7 @@ namespace LorlaRel.NDK
 					if ( zeroPos != -1 )
 						fieldName = fieldName.Remove( zeroPos , fieldName.Length - zeroPos ) ;
 					fieldWidth = descriptor.Selection.Precision;
-					fieldDecimal = descriptor.Selection.UANA7qFQM;
+					fieldDecimal = descriptor.Selection.Scale;
 					if ( string.IsNullOrEmpty( fieldName ) ) 
 					{
 						DelphiSystem.ExceptionObject = null;
@@ -358,7 +358,7 @@ namespace LorlaRel.NDK
 			{
 				SysUtils.DecimalSeparator = Strings.ResourceStrings.ResolveString( 62996 );
 				_file.Seek(  0 , Elrevia.Vcl.TSeekOrigin.soEnd) ;
-				int recordCount = ( header as FileHeaders.FileHeader ).UANA7qFQM;
+				int recordCount = ( header as FileHeaders.FileHeader ).Scale;
 				for ( int recordNo = 0; recordNo < recordCount; recordNo++ ) 
 				{
 					// Each record begins with one character, the leading byte counted in Height.
@@ -458,7 +458,7 @@ namespace LorlaRel.NDK
 										fieldInfo.NewWidth = 254;
 									descriptor.Reference.Type = 67;
 									descriptor.Reference.Precision = (byte) fieldInfo.NewWidth;
-									descriptor.Reference.UANA7qFQM = 0;
+									descriptor.Reference.Scale = 0;
 									break;
 								}
 								case DRAROVEL_FieldType.gisFieldTypeDate: 
@@ -466,7 +466,7 @@ namespace LorlaRel.NDK
 									fieldInfo.NewWidth = 8;
 									descriptor.Reference.Type = 68;
 									descriptor.Reference.Precision = 8;
-									descriptor.Reference.UANA7qFQM = 0;
+									descriptor.Reference.Scale = 0;
 									break;
 								}
 								case DRAROVEL_FieldType.gisFieldTypeBoolean: 
@@ -474,7 +474,7 @@ namespace LorlaRel.NDK
 									fieldInfo.NewWidth = 1;
 									descriptor.Reference.Type = 76;
 									descriptor.Reference.Precision = 1;
-									descriptor.Reference.UANA7qFQM = 0;
+									descriptor.Reference.Scale = 0;
 									break;
 								}
 								case DRAROVEL_FieldType.gisFieldTypeNumber: 
@@ -490,7 +490,7 @@ namespace LorlaRel.NDK
 										fieldInfo.NewDecimal = 0;
 									descriptor.Reference.Type = 78;
 									descriptor.Reference.Precision = (byte) layer.FieldInfo ( i ). NewWidth ;
-									descriptor.Reference.UANA7qFQM = (byte) layer.FieldInfo ( i ). NewDecimal ;
+									descriptor.Reference.Scale = (byte) layer.FieldInfo ( i ). NewDecimal ;
 									break;
 								}
 								case DRAROVEL_FieldType.gisFieldTypeFloat: 
@@ -499,7 +499,7 @@ namespace LorlaRel.NDK
 									fieldInfo.NewWidth = 20;
 									descriptor.Reference.Type = 70;
 									descriptor.Reference.Precision = 20;
-									descriptor.Reference.UANA7qFQM = 5;
+									descriptor.Reference.Scale = 5;
 									break;
 								}
 								default: 
@@ -514,7 +514,7 @@ namespace LorlaRel.NDK
 							{
 								descriptor.Reference.Type = 67;
 								descriptor.Reference.Precision = (byte) fieldInfo.Binary;
-								descriptor.Reference.UANA7qFQM = 0;
+								descriptor.Reference.Scale = 0;
 							}
 
 							WriteFieldDescriptor( ref descriptor ,  this) ;
@@ -554,7 +554,7 @@ namespace LorlaRel.NDK
 
 					descriptor.Reference.Type = 67;
 					descriptor.Reference.Precision = 1;
-					descriptor.Reference.UANA7qFQM = 0;
+					descriptor.Reference.Scale = 0;
 					WriteFieldDescriptor( ref descriptor ,  this) ;
 					(header as FileHeaders.FileHeader).Height = (short) ( (header as FileHeaders.FileHeader).Height + descriptor.Reference.Precision );
 				}
@@ -591,7 +591,7 @@ namespace LorlaRel.NDK
 			target.Flags = source.Flags;
 			target.Reserved = source.Reserved;
 			target.Status = source.Status;
-			target.UANA7qFQM = source.UANA7qFQM;
+			target.RecordCount = source.RecordCount;
 			target.Width = source.Width;
 			target.Height = source.Height;
 			target.Offset = source.Offset;
@@ -627,7 +627,7 @@ namespace LorlaRel.NDK
 			Object result = Variants.Unassigned() ;
 			// Record numbers are 1-based. Anything outside 1 to the record count returns
 			// Unassigned without touching the stream.
-			if ( (_uid < 1) || (_uid > (header as FileHeaders.FileHeader).UANA7qFQM) ) 
+			if ( (_uid < 1) || (_uid > (header as FileHeaders.FileHeader).RecordCount) ) 
 				return result;
 
 			// GetField and WriteRecord both dereference layer here, so they need a layer even
@@ -943,7 +943,7 @@ namespace LorlaRel.NDK
 					WriteStringCnt (Strings.ResourceStrings.ResolveString( 63052 ) ,  1 ) ;
 				}
 
-				(header as FileHeaders.FileHeader).UANA7qFQM = (header as FileHeaders.FileHeader).UANA7qFQM + 1;
+				(header as FileHeaders.FileHeader).RecordCount = (header as FileHeaders.FileHeader).RecordCount + 1;
 			}
 			finally
 			{
@@ -1353,7 +1353,7 @@ namespace LorlaRel.NDK
 			_file.ReadBuffer( ref link.Type, 1 );
 			_file.ReadBuffer( ref link.Length, 4 );
 			_file.ReadBuffer( ref link.Precision, 1 );
-			_file.ReadBuffer( ref link.UANA7qFQM, 1 );
+			_file.ReadBuffer( ref link.Scale, 1 );
 			_file.ReadBuffer( ref link.Offset, 2 );
 			_file.ReadBuffer( ref link.Flag, 1 );
 			_file.ReadBytesCnt( ref link.Data, ( link.Data != null ? link.Data.Length : 0 ) ) ;
@@ -1368,7 +1368,7 @@ namespace LorlaRel.NDK
 			_file.WriteBuffer( link.Type, 1 );
 			_file.WriteBuffer( link.Length, 4 );
 			_file.WriteBuffer( link.Precision, 1 );
-			_file.WriteBuffer( link.UANA7qFQM, 1 );
+			_file.WriteBuffer( link.Scale, 1 );
 			_file.WriteBuffer( link.Offset, 2 );
 			_file.WriteBuffer( link.Flag, 1 );
 			_file.WriteBytesCnt( link.Data, ( link.Data != null ? link.Data.Length : 0 ) ) ;

@@ -874,7 +874,7 @@ namespace LorlaRel.NDK
               if (
                 string.CompareOrdinal(
                                           (string)(
-                                                     _first.Reader.GetSchemaTable().Rows[row][gisConsts.INFO_ColumnName]
+                                                     _first.Reader.GetSchemaTable().Rows[row][System.Data.Common.SchemaTableColumn.ColumnName]
                                                    ),
                                           lv.JoinForeign
                                         ) == 0
@@ -945,7 +945,7 @@ namespace LorlaRel.NDK
               if (
                 string.CompareOrdinal(
                                           (string)(
-                                                     _first.Reader.GetSchemaTable().Rows[row][gisConsts.INFO_ColumnName]
+                                                     _first.Reader.GetSchemaTable().Rows[row][System.Data.Common.SchemaTableColumn.ColumnName]
                                                    ),
                                           lv.JoinForeign
                                         ) == 0

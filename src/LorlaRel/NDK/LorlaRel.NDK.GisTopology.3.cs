@@ -961,9 +961,9 @@ namespace LorlaRel.NDK {
           NodeIntersectingLines() ;
           for ( part = 0 ; part <= ( OperandA as Collections.Shape ).RingCount - 1 ; part++ ) {
             ( OperandA as Collections.Shape ).CurrentIndex = part ;
-            node = ( OperandA as Collections.Shape ).CurrentRing.Edges[ 0 ] as Points.ColumnInfo ;
+            node = ( OperandA as Collections.Shape ).CurrentRing.Nodes[ 0 ] as Points.ColumnInfo ;
             nextnode = node.Next ;
-            for ( k = 0 ; k <= ( OperandA as Collections.Shape ).CurrentRing.Edges.Count - 1 ; k++ ) {
+            for ( k = 0 ; k <= ( OperandA as Collections.Shape ).CurrentRing.Nodes.Count - 1 ; k++ ) {
               if ( k > 0 ) {
                 node = nextnode ;
                 nextnode = node.Next ;

@@ -144,7 +144,7 @@ namespace LorlaRel.NDK
                     do
                     {
                         edge = this.Edges[index] as LayerItem;
-                        if (!edge.IsVisited)
+                        if (!edge.IsSelected)
                         {
                             // Direction 0 traces forward from the edge's start vertex; any other
                             // value traces backward from its end vertex. When no direction is
@@ -153,11 +153,11 @@ namespace LorlaRel.NDK
                             {
                                 if (direction == 0)
                                 {
-                                    this.TraceRing(edge.StartVertex, direction, ring);
+                                    this.TraceRing(edge.Session, direction, ring);
                                 }
                                 else
                                 {
-                                    this.TraceRing(edge.EndVertex, direction, ring);
+                                    this.TraceRing(edge.Node, direction, ring);
                                 }
                             }
 
@@ -165,52 +165,52 @@ namespace LorlaRel.NDK
                             // Tolerance; anything smaller is cleared and the ring object is
                             // reused. Once a ring is kept, the result owns it and a new ring
                             // object is made.
-                            if (ring.Vertices.Count >= 3)
+                            if (ring.Nodes.Count >= 3)
                             {
-                                if (Math.Abs(ring.Area) > this.Tolerance)
+                                if (Math.Abs(ring.SignedArea) > this.Tolerance)
                                 {
                                     // The first kept ring sets the result's extent. Each later
                                     // ring only widens it.
                                     if ((result as Shape).RingCount == 0)
                                     {
-                                        (result as Shape).Extent = ring.Extent;
+                                        (result as Shape).Extent = ring.Bounds;
                                     }
                                     else
                                     {
                                         combined = result as Shape;
-                                        if (combined.Extent.XMin > ring.Extent.XMin)
+                                        if (combined.Extent.XMin > ring.Bounds.XMin)
                                         {
-                                            combined.Extent.XMin = ring.Extent.XMin;
+                                            combined.Extent.XMin = ring.Bounds.XMin;
                                         }
 
-                                        if (combined.Extent.XMax < ring.Extent.XMax)
+                                        if (combined.Extent.XMax < ring.Bounds.XMax)
                                         {
-                                            combined.Extent.XMax = ring.Extent.XMax;
+                                            combined.Extent.XMax = ring.Bounds.XMax;
                                         }
 
-                                        if (combined.Extent.YMin > ring.Extent.YMin)
+                                        if (combined.Extent.YMin > ring.Bounds.YMin)
                                         {
-                                            combined.Extent.YMin = ring.Extent.YMin;
+                                            combined.Extent.YMin = ring.Bounds.YMin;
                                         }
 
-                                        if (combined.Extent.YMax < ring.Extent.YMax)
+                                        if (combined.Extent.YMax < ring.Bounds.YMax)
                                         {
-                                            combined.Extent.YMax = ring.Extent.YMax;
+                                            combined.Extent.YMax = ring.Bounds.YMax;
                                         }
                                     }
 
-                                    ring.AttachTo(result as Shape);
+                                    ring.SetSide(result as Shape);
                                     (result as Shape).AddRing(ring);
                                     ring = new ElementMode();
                                 }
                                 else
                                 {
-                                    ring.Clear();
+                                    ring.Reset();
                                 }
                             }
                             else
                             {
-                                ring.Clear();
+                                ring.Reset();
                             }
                         }
 
@@ -251,7 +251,7 @@ namespace LorlaRel.NDK
 
             // A ring that still holds vertices was passed to the result, so only an empty leftover
             // ring is freed.
-            if (ring.Vertices.Count == 0)
+            if (ring.Nodes.Count == 0)
             {
                 {
                     object ringObject;
@@ -264,7 +264,7 @@ namespace LorlaRel.NDK
 
             ReleaseEdges(this);
             // A result with no parts is freed, and null is returned.
-            if ((result as Shape).PartCount == 0)
+            if ((result as Shape).RingCount == 0)
             {
                 {
                     object resultObject;
@@ -279,7 +279,7 @@ namespace LorlaRel.NDK
                 (result as Shape).IsCombined = true;
                 (result as Shape).Layer = (this.OperandA as Shape).Layer;
                 (result as Shape).Dimension = (this.OperandA as Shape).Dimension;
-                (result as Shape).Rings.Sort(new Elrevia.Vcl.TListSortCompare(Units.GisTopology.CompareRings));
+                (result as Shape).rings.Sort(new Elrevia.Vcl.TListSortCompare(Units.GisTopology.CompareRings));
                 // The rings are sorted before any reorientation, which happens only when Normalize
                 // is set.
                 if (this.Normalize)
@@ -336,7 +336,7 @@ namespace LorlaRel.NDK
             // If the arc yields no vertices, nothing can overlap the polygon, so every combine
             // type gives no result. Only OperandA exists at this point, so only it is freed.
             if ((this.OperandA as Shape)
-               .VertexCount == 0)
+               .PointCount == 0)
             {
                 {
                     object operandAObject;
@@ -355,7 +355,7 @@ namespace LorlaRel.NDK
             // If the polygon yields no vertices, both operands are freed. Difference then returns
             // a copy of the whole arc, because nothing is subtracted from it; every other combine
             // type returns null.
-            if ((this.OperandB as Shape).VertexCount == 0)
+            if ((this.OperandB as Shape).PointCount == 0)
             {
                 {
                     object operandAObject;
@@ -424,10 +424,10 @@ namespace LorlaRel.NDK
                                 keep = false;
                                 break;
                             case DRAROVEL_TopologyCombineType.gisTopologyCombineTypeIntersection:
-                                keep = edge.Kind != EdgeKind.Outside;
+                                keep = edge.Shape != EdgeKind.Outside;
                                 break;
                             case DRAROVEL_TopologyCombineType.gisTopologyCombineTypeDifference:
-                                keep = edge.Kind == EdgeKind.Outside;
+                                keep = edge.Shape == EdgeKind.Outside;
                                 break;
                         }
 
@@ -440,17 +440,17 @@ namespace LorlaRel.NDK
                             if (partOpen == 0)
                             {
                                 result.AddPart();
-                                result.AddPoint(edge.StartVertex.Point);
+                                result.AddPoint(edge.Session.StartPoint);
                                 partOpen = 1;
                             }
 
-                            result.AddPoint(edge.EndVertex.Point);
+                            result.AddPoint(edge.Node.StartPoint);
                             // When an edge ends on the last vertex of its source part, the output
                             // part is closed there. The next kept edge then starts a new part
                             // instead of joining across two source parts.
                             if (object.Equals(
-                               (object)edge.EndVertex.PartEnd,
-                               (object)edge.EndVertex))
+                               (object)edge.Node.PartEnd,
+                               (object)edge.Node))
                             {
                                 partOpen = 0;
                             }
@@ -570,7 +570,7 @@ namespace LorlaRel.NDK
 
             Shape firstRings = new Shape(
                true, (DRAROVEL_Shape)first, this);
-            if (firstRings.VertexCount == 0)
+            if (firstRings.PointCount == 0)
             {
                 {
                     object firstObject;
@@ -603,7 +603,7 @@ namespace LorlaRel.NDK
                true, (DRAROVEL_Shape)second, this);
             // When the second arc yields no vertices, both ring sets are freed. Every combine type
             // except intersection returns a copy of the first arc.
-            if (secondRings.VertexCount == 0)
+            if (secondRings.PointCount == 0)
             {
                 {
                     object firstObject;
@@ -721,7 +721,7 @@ namespace LorlaRel.NDK
             lists.Targets = new Elrevia.Vcl.TList();
             // The capacity is set ahead to the total edge count of both operands, so adding the
             // edges does not regrow the list.
-            lists.Targets.Capacity = (this.OperandA as Shape).EdgeCount() + (this.OperandB as Shape).EdgeCount();
+            lists.Targets.Capacity = (this.OperandA as Shape).CountEdges() + (this.OperandB as Shape).CountEdges();
             this.AddEdges(ref lists, this.OperandA as Shape);
             this.AddEdges(ref lists, this.OperandB as Shape);
             // Inside marking must run after both operands have added their edges, because partner
@@ -762,14 +762,14 @@ namespace LorlaRel.NDK
                             {
                                 edge = lists.Targets[index] as LayerItem;
                                 if (object.Equals(
-                                   (object)edge.StartVertex.Owner,
+                                   (object)edge.Session.Canvas,
                                    this.OperandB))
                                 {
-                                    edge.IsVisited = true;
+                                    edge.IsSelected = true;
                                 }
-                                else if (edge.Partner == null)
+                                else if (edge.Next == null)
                                 {
-                                    edge.IsVisited = true;
+                                    edge.IsSelected = true;
                                 }
 
                                 index++;
@@ -789,14 +789,14 @@ namespace LorlaRel.NDK
                             {
                                 edge = lists.Targets[index] as LayerItem;
                                 if (object.Equals(
-                                   (object)edge.StartVertex.Owner,
+                                   (object)edge.Session.Canvas,
                                    this.OperandB))
                                 {
-                                    edge.IsVisited = true;
+                                    edge.IsSelected = true;
                                 }
-                                else if (edge.Partner != null)
+                                else if (edge.Next != null)
                                 {
-                                    edge.IsVisited = true;
+                                    edge.IsSelected = true;
                                 }
 
                                 index++;
@@ -815,9 +815,9 @@ namespace LorlaRel.NDK
                             do
                             {
                                 edge = lists.Targets[index] as LayerItem;
-                                if (edge.Partner != null)
+                                if (edge.Next != null)
                                 {
-                                    edge.IsVisited = true;
+                                    edge.IsSelected = true;
                                 }
 
                                 index++;
@@ -840,11 +840,11 @@ namespace LorlaRel.NDK
                         do
                         {
                             edge = lists.Targets[index] as LayerItem;
-                            if (!edge.IsVisited)
+                            if (!edge.IsSelected)
                             {
                                 mode = WalkMode.Incoming;
-                                lists.Source = edge.StartVertex;
-                                owner = lists.Source.Owner;
+                                lists.Source = edge.Session;
+                                owner = lists.Source.Canvas;
                                 // One ring object is reused across attempts until a walk produces
                                 // more than one vertex. After that the ring belongs to the
                                 // combined shape and a new one is created.
@@ -871,9 +871,9 @@ namespace LorlaRel.NDK
                                     // forward. The walk stops if following it just lands on the
                                     // next vertex or on the start vertex, since either would give
                                     // a degenerate walk.
-                                    if (vertex.OutEdge != null && vertex.InEdge ==
-                                       null && vertex.OutEdge.Partner == null
-                                       && !vertex.OutEdge.IsVisited)
+                                    if (vertex.LastEdge != null && vertex.FirstEdge ==
+                                       null && vertex.LastEdge.Next == null
+                                       && !vertex.LastEdge.IsSelected)
                                     {
                                         lists.Source = this.FollowOutEdge(vertex, owner);
                                         if (object.Equals(
@@ -896,10 +896,10 @@ namespace LorlaRel.NDK
 
                                     // An unshared incoming edge leads backward. An incoming edge
                                     // that was already visited stops the look-ahead.
-                                    if (vertex.InEdge != null && vertex.OutEdge ==
-                                       null && vertex.InEdge.Partner == null)
+                                    if (vertex.FirstEdge != null && vertex.LastEdge ==
+                                       null && vertex.FirstEdge.Next == null)
                                     {
-                                        if (vertex.InEdge.IsVisited)
+                                        if (vertex.FirstEdge.IsSelected)
                                         {
                                             break;
                                         }
@@ -926,7 +926,7 @@ namespace LorlaRel.NDK
                                    lists.Source, mode, ring);
                                 // A walk of a single vertex is not a line and is not added as a
                                 // part. Its ring is reused for the next walk.
-                                if (ring.Vertices.Count > 1)
+                                if (ring.Nodes.Count > 1)
                                 {
                                     combined.AddRing(ring);
                                     ring = null;
@@ -973,7 +973,7 @@ namespace LorlaRel.NDK
             }
 
             // An empty combined shape is freed, and result stays null.
-            if (combined.PartCount > 0)
+            if (combined.RingCount > 0)
             {
                 result = combined;
             }
@@ -1071,12 +1071,12 @@ namespace LorlaRel.NDK
                                     {
                                         // OriginalPoint is kept equal to Point, so the selected
                                         // point is stored unchanged.
-                                        selection.Column.Point = points.GetPoint(
+                                        selection.Column.StartPoint = points.GetPoint(
                                            partIndex, pointIndex);
-                                        selection.Column.OriginalPoint = selection.Column.Point;
+                                        selection.Column.EndPoint = selection.Column.StartPoint;
                                         inside = (this.OperandA as
                                            Shape).ContainsPoint(
-                                           selection.Column.Point);
+                                           selection.Column.StartPoint);
                                         // Intersection keeps a point that lies inside the polygon
                                         // or on its boundary within Tolerance. Difference keeps a
                                         // point only when it is neither inside the polygon nor on
@@ -1094,13 +1094,13 @@ namespace LorlaRel.NDK
                                         {
                                             if ((this.OperandA as
                                                Shape)
-                                               .IsOnBoundary(selection.Column, this.Tolerance))
+                                               .TouchesBoundary(selection.Column, this.Tolerance))
                                             {
                                                 this.AddSelectedPoint(ref selection);
                                             }
                                         }
                                         else if (!(this.OperandA as Shape)
-                                           .IsOnBoundary(selection.Column, this.Tolerance))
+                                           .TouchesBoundary(selection.Column, this.Tolerance))
                                         {
                                             this.AddSelectedPoint(ref selection);
                                         }

@@ -177,7 +177,7 @@ namespace LorlaRel.NDK
     /// <returns>
     ///   structure type
     /// </returns>
-    public Int32 Prerecognize()
+    public DRAROVEL_FileTABPrerecognition Prerecognize()
     {
       App.Tokenizing.TokenizerState locals = default(App.Tokenizing.TokenizerState);
       Int32 nResult;
@@ -188,7 +188,7 @@ namespace LorlaRel.NDK
       nResult = RecognizedType;
 
       if (!LorlaRel.NDK.Units.GisDefs.SafeFileExists(FileName))
-        return nResult;      
+        return (DRAROVEL_FileTABPrerecognition)nResult;      
 
         locals.Tokenizer = new DRAROVEL_Tokenizer();
         try
@@ -311,7 +311,7 @@ namespace LorlaRel.NDK
         }
         
 
-      return nResult;
+      return (DRAROVEL_FileTABPrerecognition)nResult;
     }
 
       #endregion

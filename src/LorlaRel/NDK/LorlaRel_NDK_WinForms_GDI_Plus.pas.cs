@@ -865,10 +865,13 @@ namespace LorlaRel.NDK
 			public override bool InvalidateRect( global::System.IntPtr _handle, global::Elrevia.Vcl.TRect _rect, bool _erase)
 			{
 				bool res;
-				// A true _erase is passed as -1, all bits set, which is the Delphi LongBool form
-				// of true; false is passed as 0. The call counts as successful when the native
-				// result is nonzero.
-				res = (int)global::Interop.NativeMethods.InvalidateRect( _handle, ref _rect, (global::Elrevia.Delphi.LongBool)( -(_erase ? 1 : 0))) != 0;
+				// The window is invalidated through Windows Forms (user32 is not available on
+				// every platform); Windows Forms decides about erasing the background itself, so
+				// _erase has no effect. The call succeeds when _handle belongs to a control.
+				global::System.Windows.Forms.Control ctl = global::System.Windows.Forms.Control.FromHandle( _handle );
+				res = ctl != null;
+				if ( res )
+					ctl.Invalidate( global::System.Drawing.Rectangle.FromLTRB( _rect.Left, _rect.Top, _rect.Right, _rect.Bottom ) );
 				return res;
 			}
 			#endregion proxy methods

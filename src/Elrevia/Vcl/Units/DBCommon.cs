@@ -17,7 +17,7 @@ namespace Elrevia.Vcl.Units
      public const byte CANEXPRSIZE  = 10;
      public const byte CANHDRSIZE   = 8;
      public const byte CANEXPRVERSION = 2;
-     public const fv.SqlSectionFlags SQLSections = (fv.SqlSectionFlags) 16352;
+     public const TSQLSectionSet SQLSections = (TSQLSectionSet) 16352;
      internal static readonly TCANOperator[] ComparisonOperators = { TCANOperator.coEQ, TCANOperator.coNE, TCANOperator.coLT, TCANOperator.coGT, TCANOperator.coLE, TCANOperator.coGE };
      internal static readonly ushort ReservedFlags = 0;
      /// <summary>
@@ -46,7 +46,7 @@ namespace Elrevia.Vcl.Units
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]  
-    internal static bool TryMatchToken([In] ref SqlScanTypes.TokenInfo info, [In] ref int position, string expected, ref string tokenText)
+    internal static bool TryMatchToken([In] ref Tokens.TokenInfo info, [In] ref int position, string expected, ref string tokenText)
     {
        bool result;
        int p;
@@ -55,7 +55,7 @@ namespace Elrevia.Vcl.Units
        // The match ignores case. Only on a match are position advanced and the word appended to
        // tokenText, so a failed lookahead consumes nothing.
        p = position;
-       NextSQLTokenEx(info.Text, ref p, out token, info.Token, info.IdentifierOption);
+       NextSQLTokenEx(info.Text, ref p, out token, info.Token, info.Option);
        result = SysUtils.CompareText(expected, token) == 0;
        if (result)
        {
@@ -66,7 +66,7 @@ namespace Elrevia.Vcl.Units
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]  
-    internal static TSQLToken ClassifySQLToken([In] ref int position, [In] ref SqlScanTypes.TokenInfo info, ref string token)
+    internal static TSQLToken ClassifySQLToken([In] ref int position, [In] ref Tokens.TokenInfo info, ref string token)
     {
        // For stGroupBy, stForUpdate and stOrderBy a failed second word leaves position unchanged.
        // The first word then falls through to the later tests and ends as stTableName in a from
@@ -168,7 +168,7 @@ namespace Elrevia.Vcl.Units
     }
     
     [MethodImpl(MethodImplOptions.NoInlining)]  
-    internal static void MarkTokenStart([In] ref int position, [In] ref SqlScanTypes.TokenInfo info)
+    internal static void MarkTokenStart([In] ref int position, [In] ref Tokens.TokenInfo info)
     {
        // Keeps the first start of a token, so later characters of the same word do not move it.
        if (info.Position <= 0)
@@ -181,8 +181,8 @@ namespace Elrevia.Vcl.Units
        // CurSection is the keyword section the caller is in. ClassifySQLToken uses it to choose
        // between table and field names and to allow stAllFields and stDistinct only in a select
        // section.
-       SqlScanTypes.TokenInfo info = new SqlScanTypes.TokenInfo();
-       info.IdentifierOption = idOption;
+       Tokens.TokenInfo info = new Tokens.TokenInfo();
+       info.Option = idOption;
        info.Token = CurSection;
        info.Text = SQL;
        info.Position = -1;
@@ -294,7 +294,7 @@ namespace Elrevia.Vcl.Units
              {
                Token = info.Text.Substring(info.Position - 1, p - info.Position);
                result = ClassifySQLToken(ref p, ref info, ref Token);
-               ApplyIdentifierOption(result, ref Token, info.IdentifierOption);
+               ApplyIdentifierOption(result, ref Token, info.Option);
                return result;
              }
              while (p <= totallen)
@@ -314,7 +314,7 @@ namespace Elrevia.Vcl.Units
              {
                Token = info.Text.Substring(info.Position - 1, p - info.Position);
                result = TSQLToken.stTableName;
-               ApplyIdentifierOption(result, ref Token, info.IdentifierOption);
+               ApplyIdentifierOption(result, ref Token, info.Option);
                return result;
              }
              info.IsCaseSensitive = true;
@@ -378,7 +378,7 @@ namespace Elrevia.Vcl.Units
        {
          Token = info.Text.Substring(info.Position - 1, p - info.Position);
          result = ClassifySQLToken(ref p, ref info, ref Token);
-         ApplyIdentifierOption(result, ref Token, info.IdentifierOption);
+         ApplyIdentifierOption(result, ref Token, info.Option);
        }
        else
        {
@@ -397,7 +397,7 @@ namespace Elrevia.Vcl.Units
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]  
-    internal static string BuildParamFieldList([In] ref ParamFormatTypes.ParameterRecord record)
+    internal static string BuildParamFieldList([In] ref Parameters2.ParameterRecord record)
     {
        int first = 0;
        string fieldList = default(string);
@@ -425,7 +425,7 @@ namespace Elrevia.Vcl.Units
            if (index > 0)
              fieldList = fieldList + Strings.ResourceStrings.ResolveString(664610);
            // The native format takes the quoted name once; the other format takes it twice.
-           if (record.Native)
+           if (record.IsRequired)
              fieldList = fieldList + SysUtils.Format(Strings.ResourceStrings.ResolveString(664624), new object[] {fieldName});
            else
              fieldList = fieldList + SysUtils.Format(Strings.ResourceStrings.ResolveString(664640), new object[] {fieldName, fieldName});
@@ -447,7 +447,7 @@ namespace Elrevia.Vcl.Units
     }
     
     [MethodImpl(MethodImplOptions.NoInlining)]  
-    internal static string BuildDetailSQL([In] ref ParamFormatTypes.ParameterRecord record)
+    internal static string BuildDetailSQL([In] ref Parameters2.ParameterRecord record)
     {
        TSQLToken ct, t;
        string Token;
@@ -497,9 +497,9 @@ namespace Elrevia.Vcl.Units
     [MethodImpl(MethodImplOptions.NoInlining)]  
     public static string AddParamSQLForDetail(TParams Params, string SQL, bool Native, [DefaultParameterValue("")] string QuoteChar)
     {
-       ParamFormatTypes.ParameterRecord record = new ParamFormatTypes.ParameterRecord();
+       Parameters2.ParameterRecord record = new Parameters2.ParameterRecord();
        record.Name = QuoteChar;
-       record.Native = Native;
+       record.IsRequired = Native;
        record.DefaultValue = SQL;
        record.Parameters = Params;
 
@@ -824,7 +824,7 @@ namespace Elrevia.Vcl.Units
     }
     
     [MethodImpl(MethodImplOptions.NoInlining)]
-    internal static string ReadOriginPart([In] ref OriginTypes.CodedText origin)
+    internal static string ReadOriginPart([In] ref global::CodedText origin)
     {
        int i, p;
        char q;
@@ -903,7 +903,7 @@ namespace Elrevia.Vcl.Units
     [MethodImpl(MethodImplOptions.NoInlining)]  
     public static bool GetFieldInfo([In] string Origin, ref TFieldInfo FieldInfo)
     {
-       OriginTypes.CodedText origin = new OriginTypes.CodedText();
+       global::CodedText origin = new global::CodedText();
        origin.Text = Origin;
 
        int p;

@@ -18,6 +18,7 @@ namespace Elrevia.Vcl.Units
 		public const int WM_SIZE = 0x0005;
 		public const int WM_SETFOCUS = 0x0007;
 		public const int WM_KILLFOCUS = 0x0008;
+		public const int WM_SETTEXT = 0x000C;
 		public const int WM_CANCELMODE = 0x001F;
 		public const int WM_DRAWITEM = 0x002B;
 		public const int WM_MEASUREITEM = 0x002C;

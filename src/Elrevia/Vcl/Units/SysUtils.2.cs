@@ -725,7 +725,7 @@ namespace Elrevia.Vcl.Units
 		[MethodImpl(MethodImplOptions.NoInlining)]
         internal static DateFormatInfo.DateOrder GetDateOrder([In] String A)
         {
-            DateFormatInfo.DateOrder result = DateFormatInfo.DateOrder.MDY;
+            DateFormatInfo.DateOrder result = DateFormatInfo.DateOrder.doMDY;
             int I;
             for (I = 1; I <= A?.Length; I++)
 			{
@@ -735,16 +735,16 @@ namespace Elrevia.Vcl.Units
 				switch ((char)(A[I - 1] & 223U))
 				{
                 case 'E':
-                    result = DateFormatInfo.DateOrder.YMD;
+                    result = DateFormatInfo.DateOrder.doYMD;
                     break;
                 case 'Y':
-                    result = DateFormatInfo.DateOrder.YMD;
+                    result = DateFormatInfo.DateOrder.doYMD;
                     break;
                 case 'M':
-                    result = DateFormatInfo.DateOrder.MDY;
+                    result = DateFormatInfo.DateOrder.doMDY;
                     break;
                 case 'D':
-                    result = DateFormatInfo.DateOrder.DMY;
+                    result = DateFormatInfo.DateOrder.doDMY;
                     break;
 				default:
 					continue;
@@ -781,19 +781,19 @@ namespace Elrevia.Vcl.Units
 				}
                 switch (Order)
                 {
-                    case DateFormatInfo.DateOrder.MDY:
+                    case DateFormatInfo.DateOrder.doMDY:
                         Y = y; 
                         YearDigits = L3; 
                         M = n; 
                         D = d;
                         break;
-                    case DateFormatInfo.DateOrder.DMY:
+                    case DateFormatInfo.DateOrder.doDMY:
                         Y = y; 
                         YearDigits = L3; 
                         M = d; 
                         D = n;
                         break;
-                    case DateFormatInfo.DateOrder.YMD:
+                    case DateFormatInfo.DateOrder.doYMD:
                         Y = n; 
                         YearDigits = L1; 
                         M = d; 
@@ -821,7 +821,7 @@ namespace Elrevia.Vcl.Units
 				// With only two fields the current year is used. YMD order falls back to month
 				// first, as in MDY.
 				Y = Elrevia.Delphi.TDateTime.TheYear();
-                if (Order == DateFormatInfo.DateOrder.DMY)
+                if (Order == DateFormatInfo.DateOrder.doDMY)
 				{
 					D = n;
 					M = d;

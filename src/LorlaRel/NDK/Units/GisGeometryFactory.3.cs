@@ -949,7 +949,7 @@ namespace LorlaRel.NDK.Units
             if( ( extt.XMax == extt.XMin ) && 
                 ( extt.YMax == extt.YMin ) && 
                 ( ptg1.X    ==    extt.XMin ) &&
-                ( ptg1.X    ==    extt.YMin ) 
+                ( ptg1.Y    ==    extt.YMin ) 
               )
               return true ;
             

@@ -207,9 +207,9 @@ namespace LorlaRel.NDK.Units
         public  static void RegisterEcwLayers(
         )
         {
-            // Registration runs only when the LayerECW bit is clear in GisDeveloperKernelType.
+            // Registration runs only when the server bit (16) is clear in GisDeveloperKernelType.
             // With the bit set the method returns without registering anything.
-            if( ( GisDefs.GisDeveloperKernelType & DRAROVEL_DeveloperKernelType.LayerECW ) == DRAROVEL_DeveloperKernelType.LayerECW )
+            if( ( GisDefs.GisDeveloperKernelType & DRAROVEL_DeveloperKernelTypes.gisDeveloperKernelSERVER ) == DRAROVEL_DeveloperKernelTypes.gisDeveloperKernelSERVER )
                 return ;
             {
                 // All three formats share the same layer class info and are registered as

@@ -5,6 +5,8 @@ namespace LorlaRel.NDK.Units {
     using System.Security ;
     using Elrevia.Vcl ;
     using Elrevia.Delphi ;
+    using Gis.CoordinateLists ;
+    using Gis.ProjectionLists ;
 
     public sealed partial class GisLayerECW {
 		internal static nint HandleAlpha;

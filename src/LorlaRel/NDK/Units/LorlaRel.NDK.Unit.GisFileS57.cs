@@ -7,6 +7,7 @@ using Elrevia.Vcl.Units;
 using GdiPlus = System.Drawing;
 
 using LorlaRel.NDK;
+using DelphiBridge2;
 
 
 namespace LorlaRel.NDK.Units

@@ -59,6 +59,70 @@ namespace LorlaRel.NDK.Units
 		internal static extern void CheckForUpdate( String _par1, Boolean _par2);
 
 #endregion
+		/// <summary>
+		/// InvokeHandleA to InvokeHandleJ call the library entries whose addresses were found for
+		/// CachedHandleA to CachedHandleJ, in that order, NativeEntry1 to NativeEntry10.
+		/// </summary>
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		internal static Int64 InvokeHandleA( UInt32 _par1, UInt32 _par2, UInt32 _par3, Int64 _par4)
+		{
+			return NativeEntry1( _par1, _par2, _par3, _par4);
+		}
+
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		internal static Int64 InvokeHandleB( UInt32 _par1, UInt32 _par2, UInt32 _par3, Int64 _par4)
+		{
+			return NativeEntry2( _par1, _par2, _par3, _par4);
+		}
+
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		internal static Int64 InvokeHandleC( UInt32 _par1, UInt32 _par2, UInt32 _par3, Int64 _par4)
+		{
+			return NativeEntry3( _par1, _par2, _par3, _par4);
+		}
+
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		internal static Int64 InvokeHandleD( UInt32 _par1, UInt32 _par2, UInt32 _par3, Int64 _par4)
+		{
+			return NativeEntry4( _par1, _par2, _par3, _par4);
+		}
+
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		internal static Int64 InvokeHandleE( UInt32 _par1, UInt32 _par2, UInt32 _par3, Int64 _par4)
+		{
+			return NativeEntry5( _par1, _par2, _par3, _par4);
+		}
+
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		internal static Int64 InvokeHandleF( UInt32 _par1, UInt32 _par2, UInt32 _par3, Int64 _par4)
+		{
+			return NativeEntry6( _par1, _par2, _par3, _par4);
+		}
+
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		internal static Int64 InvokeHandleG( UInt32 _par1, UInt32 _par2, UInt32 _par3, Int64 _par4)
+		{
+			return NativeEntry7( _par1, _par2, _par3, _par4);
+		}
+
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		internal static Int64 InvokeHandleH( UInt32 _par1, UInt32 _par2, UInt32 _par3, Int64 _par4)
+		{
+			return NativeEntry8( _par1, _par2, _par3, _par4);
+		}
+
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		internal static Int64 InvokeHandleI( UInt32 _par1, UInt32 _par2, UInt32 _par3, Int64 _par4)
+		{
+			return NativeEntry9( _par1, _par2, _par3, _par4);
+		}
+
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		internal static Int64 InvokeHandleJ( UInt32 _par1, UInt32 _par2, UInt32 _par3, Int64 _par4)
+		{
+			return NativeEntry10( _par1, _par2, _par3, _par4);
+		}
+
 		internal static Int64 LoadTicks = 0;
 		internal static bool NeedsMainHandle = true;
 		internal static System.IntPtr MainHandle = System.IntPtr.Zero;
@@ -550,7 +614,7 @@ namespace Elrevia.Vcl.Units
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		internal static bool IsRelative([System.Runtime.InteropServices.In] String _par1)
+		internal static bool IsRelativeKey([System.Runtime.InteropServices.In] String _par1)
 		{
 			bool Result = default;
 			// An empty path counts as relative, and the empty check short-circuits before _par1[0]
