@@ -364,7 +364,7 @@ namespace TrialLicensing {
         {
           base.LicensedType = type;
           // Each trial license created sets Enabled to true. Nothing here ever turns it off.
-          GisBaseObject.Session.SaveSettingsT.Enabled = true;
+          GisBaseObject.Session.QuickTimer.Enabled = true;
         } // Create
 
         /// <summary>

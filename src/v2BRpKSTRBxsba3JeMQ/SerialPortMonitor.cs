@@ -198,7 +198,7 @@ namespace v2BRpKSTRBxsba3JeMQ {
 			Elrevia.Vcl._OVERLAPPED overlapped;
 			overlapped = default;
 			// Manual-reset event, created in the signalled state.
-			overlapped.hEvent = Interop.NativeMethods.CreateEvent(System.IntPtr.Zero, (Elrevia.Delphi.LongBool)(-1), (Elrevia.Delphi.LongBool)(-1), Elrevia.Vcl.wVAq1Vkl4.kbSyLWgE0a);
+			overlapped.hEvent = Interop.NativeMethods.CreateEvent(System.IntPtr.Zero, (Elrevia.Delphi.LongBool)(-1), (Elrevia.Delphi.LongBool)(-1), (string)null);
 			while (true) {
 				if (Terminated) {
 					break;
@@ -258,7 +258,7 @@ namespace v2BRpKSTRBxsba3JeMQ {
 			this.PortHandle = Elrevia.Vcl.THandleHelper.op_Implicit(-1);
 			this.IsReceiving = false;
 			// Manual-reset event, not signalled at creation.
-			this.StopEvent = Interop.NativeMethods.CreateEvent(System.IntPtr.Zero, (Elrevia.Delphi.LongBool)(-1), (Elrevia.Delphi.LongBool)0, Elrevia.Vcl.wVAq1Vkl4.kbSyLWgE0a);
+			this.StopEvent = Interop.NativeMethods.CreateEvent(System.IntPtr.Zero, (Elrevia.Delphi.LongBool)(-1), (Elrevia.Delphi.LongBool)0, (string)null);
 			this.StopRequested = false;
 		}
 		

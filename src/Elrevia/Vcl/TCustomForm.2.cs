@@ -241,7 +241,7 @@ namespace Elrevia.Vcl
 							-20), (IntPtr) (exStyle | 524288));
 					}
 
-					Forms.SetLayeredWindowAttributes(Handle, (uint) BackgroundColor, alphaBlendValue, (uint) (IntLookupTable.PrimaryValues[alphaBlend ? 1 : 0] | IntLookupTable.SecondaryValues[colorKeyEnabled ? 1 : 0]));
+					Forms.SetLayeredWindowAttributes(Handle, (uint) BackgroundColor, alphaBlendValue, (uint) ((alphaBlend ? 2 : 0) | (colorKeyEnabled ? 1 : 0)) /* LWA_ALPHA, LWA_COLORKEY */);
 				}
 				else
 				{

@@ -143,6 +143,27 @@ namespace Elrevia.Vcl
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
+		/// <summary>
+		/// Scales the scroll ranges by M/D along with the controls: both bars go back to position 0
+		/// and, unless the ranges follow the controls by themselves (AutoScroll), their ranges are
+		/// scaled.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected internal void ScaleScrollBars(int M, int D)
+		{
+			if (M != D)
+			{
+				HorzScrollBar.Position = 0;
+				VertScrollBar.Position = 0;
+				if (!FAutoScroll)
+				{
+					HorzScrollBar.Range = Interop.NativeMethods.MulDiv(HorzScrollBar.Range, M, D);
+					VertScrollBar.Range = Interop.NativeMethods.MulDiv(VertScrollBar.Range, M, D);
+				}
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal override void AlignControls(TControl AControl, ref TRect Rect)
 		{
 			CalcAutoRange();

@@ -182,9 +182,9 @@ namespace LorlaRel.NDK
 				{
 				}
 				// An end is free only when the chain's other end lies farther away than
-				// FTYO8RPf42. With a tolerance of 0.5, ends 0.3 apart are joined (false) and ends
+				// FTolerance. With a tolerance of 0.5, ends 0.3 apart are joined (false) and ends
 				// 2.0 apart are free. A lone node is its own tail, at distance 0.
-				if (LorlaRel.NDK.Units.GisDefs.GisPoint2Point(_pt1.StartPoint,t.StartPoint) <= topology.FTYO8RPf42)
+				if (LorlaRel.NDK.Units.GisDefs.GisPoint2Point(_pt1.StartPoint,t.StartPoint) <= topology.FTolerance)
 				{
 					result = (false);
 				}
@@ -199,7 +199,7 @@ namespace LorlaRel.NDK
 				for (; !object.Equals((object)t,(object)t.Previous); t = (t.Previous))
 				{
 				}
-				if (LorlaRel.NDK.Units.GisDefs.GisPoint2Point(_pt1.StartPoint,t.StartPoint) <= topology.FTYO8RPf42)
+				if (LorlaRel.NDK.Units.GisDefs.GisPoint2Point(_pt1.StartPoint,t.StartPoint) <= topology.FTolerance)
 				{
 					result = (false);
 				}
@@ -587,7 +587,7 @@ namespace LorlaRel.NDK
 					InsWhat.Mode = (topology.OperandA as Shape).rings[i] as ElementMode;
 					ColumnInfo _ptsrt = InsWhat.Mode.Nodes[0] as ColumnInfo;
 					ColumnInfo _ptend = InsWhat.Mode.Nodes[InsWhat.Mode.Nodes.Count - 1] as ColumnInfo;
-					if (LorlaRel.NDK.Units.GisDefs.GisPoint2Point(_ptsrt.StartPoint,_ptend.StartPoint) > topology.FTYO8RPf42)
+					if (LorlaRel.NDK.Units.GisDefs.GisPoint2Point(_ptsrt.StartPoint,_ptend.StartPoint) > topology.FTolerance)
 					{
 						InsWhat.Kind = (InsWhat.Kind + 2);
 					}
@@ -610,12 +610,12 @@ namespace LorlaRel.NDK
 			{
 				InsWhat.Mode = (topology.OperandA as Shape).rings[i] as ElementMode;
 				InsWhat.Vertex = InsWhat.Mode.Nodes[0] as ColumnInfo;
-				if (LorlaRel.NDK.Units.GisDefs.GisPoint2Point(InsWhat.Origin,InsWhat.Vertex.StartPoint) <= topology.FTYO8RPf42)
+				if (LorlaRel.NDK.Units.GisDefs.GisPoint2Point(InsWhat.Origin,InsWhat.Vertex.StartPoint) <= topology.FTolerance)
 				{
 					result = (true);
 				}
 				InsWhat.Vertex = InsWhat.Mode.Nodes[InsWhat.Mode.Nodes.Count - 1] as ColumnInfo;
-				if (LorlaRel.NDK.Units.GisDefs.GisPoint2Point(InsWhat.Origin,InsWhat.Vertex.StartPoint) <= topology.FTYO8RPf42)
+				if (LorlaRel.NDK.Units.GisDefs.GisPoint2Point(InsWhat.Origin,InsWhat.Vertex.StartPoint) <= topology.FTolerance)
 				{
 					if (result)
 					{

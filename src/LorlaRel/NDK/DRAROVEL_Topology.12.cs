@@ -59,13 +59,13 @@ namespace LorlaRel.NDK
 				// node checked.
 				state.Mode = (self.OperandA as global::Collections.Shape).rings[ring] as global::Geometry.ElementMode;
 				state.Vertex = state.Mode.Nodes[0] as global::Points.ColumnInfo;
-				// A distance equal to FTYO8RPf42 still passes; only a larger one fails.
-				if ( (global::LorlaRel.NDK.Units.GisDefs.GisPoint2Point(state.Origin, state.Vertex.StartPoint) > self.FTYO8RPf42)) {
+				// A distance equal to FTolerance still passes; only a larger one fails.
+				if ( (global::LorlaRel.NDK.Units.GisDefs.GisPoint2Point(state.Origin, state.Vertex.StartPoint) > self.FTolerance)) {
 					RES = false;
 					return RES;
 				}
 				state.Vertex = state.Mode.Nodes[state.Mode.Nodes.Count - 1] as global::Points.ColumnInfo;
-				if ( (global::LorlaRel.NDK.Units.GisDefs.GisPoint2Point(state.Origin, state.Vertex.StartPoint) > self.FTYO8RPf42)) {
+				if ( (global::LorlaRel.NDK.Units.GisDefs.GisPoint2Point(state.Origin, state.Vertex.StartPoint) > self.FTolerance)) {
 					RES = false;
 					return RES;
 				}

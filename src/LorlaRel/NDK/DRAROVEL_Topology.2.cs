@@ -86,7 +86,7 @@ namespace LorlaRel.NDK {
               OperandB = temp;
           }
 
-          StepProgress = 0;
+          LinkCount = 0;
           // Normalize is switched off for the whole run.
           Normalize = false;
 
@@ -104,30 +104,30 @@ namespace LorlaRel.NDK {
               // nodes are inserted into A.
               shp1 = (OperandA as Shape).rings[i] as ElementMode; // shp1=shpArc
 
-              if (shp1.Bounds.YMin > (OperandB as Shape).Extent.YMax + WorkingRange)
+              if (shp1.Bounds.YMin > (OperandB as Shape).Extent.YMax + OffsetScale)
               {
                   continue;
               }
 
-              if (shp1.Bounds.YMax < (OperandB as Shape).Extent.YMin - WorkingRange)
+              if (shp1.Bounds.YMax < (OperandB as Shape).Extent.YMin - OffsetScale)
               {
                   continue;
               }
 
-              if (shp1.Bounds.XMin > (OperandB as Shape).Extent.XMax + WorkingRange)
+              if (shp1.Bounds.XMin > (OperandB as Shape).Extent.XMax + OffsetScale)
               {
                   continue;
               }
 
-              if (shp1.Bounds.XMax < (OperandB as Shape).Extent.XMin - WorkingRange)
+              if (shp1.Bounds.XMax < (OperandB as Shape).Extent.XMin - OffsetScale)
               {
                   continue;
               }
 
-              // Segment extents are built lazily, once per element, widened by WorkingRange.
+              // Segment extents are built lazily, once per element, widened by OffsetScale.
               if (shp1.NodeBounds == null)
               {
-                  shp1.Inflate(WorkingRange); //check bounding box
+                  shp1.Inflate(OffsetScale); //check bounding box
               }
 
               resume1 = 0;
@@ -193,43 +193,43 @@ namespace LorlaRel.NDK {
                           break;
                       }
 
-                      // Each bound of segmentExtent is widened by WorkingRange and tested as soon
+                      // Each bound of segmentExtent is widened by OffsetScale and tested as soon
                       // as it is set. segmentExtent is read by the inner loop only after all four
                       // bounds are set.
-                      segmentExtent.YMin = Math.Min(part1.StartPoint.Y, part2.StartPoint.Y) - WorkingRange;
+                      segmentExtent.YMin = Math.Min(part1.StartPoint.Y, part2.StartPoint.Y) - OffsetScale;
                       if ((OperandB as Shape).Extent.YMax < segmentExtent.YMin)
                       {
                           continue;
                       }
 
-                      segmentExtent.YMax = Math.Max(part1.StartPoint.Y, part2.StartPoint.Y) + WorkingRange;
+                      segmentExtent.YMax = Math.Max(part1.StartPoint.Y, part2.StartPoint.Y) + OffsetScale;
                       if ((OperandB as Shape).Extent.YMin > segmentExtent.YMax)
                       {
                           continue;
                       }
 
-                      segmentExtent.XMin = Math.Min(part1.StartPoint.X, part2.StartPoint.X) - WorkingRange;
+                      segmentExtent.XMin = Math.Min(part1.StartPoint.X, part2.StartPoint.X) - OffsetScale;
                       if ((OperandB as Shape).Extent.XMax < segmentExtent.XMin)
                       {
                           continue;
                       }
 
-                      segmentExtent.XMax = Math.Max(part1.StartPoint.X, part2.StartPoint.X) + WorkingRange;
+                      segmentExtent.XMax = Math.Max(part1.StartPoint.X, part2.StartPoint.X) + OffsetScale;
                       if ((OperandB as Shape).Extent.XMin > segmentExtent.XMax)
                       {
                           continue;
                       }
 
-                      // Progress is reported once every 1000 A segments. For example, PhaseRange
+                      // Progress is reported once every 1000 A segments. For example, StartIndex
                       // 100 with segIdx1 2000, pointsDone 3000 and pointsTotal 10000 gives 50.
-                      // When PhaseRange is 0 the last computed value is reported again.
-                      if (BusyEnabled && (segIdx1 % 1000) == 0)
+                      // When StartIndex is 0 the last computed value is reported again.
+                      if (IsPrepared && (segIdx1 % 1000) == 0)
                       {
-                          if (PhaseRange != 0)
+                          if (StartIndex != 0)
                           {
-                              progress = (int)(PhaseRange * (segIdx1 + pointsDone) / pointsTotal);
+                              progress = (int)(StartIndex * (segIdx1 + pointsDone) / pointsTotal);
                           }
-                          FOnBusy(this, new DRAROVEL_BusyEventArgs(ProgressPosition + progress, ProgressMax, IsAborted));
+                          FOnBusy(this, new DRAROVEL_BusyEventArgs(ProcessedPoints + progress, PointBudget, IsAborted));
                           if (IsAborted)
                           {
                               // On abort unchanged is still true, so the do-while exits and the
@@ -252,10 +252,10 @@ namespace LorlaRel.NDK {
                           // covered it.
                           if ((OperandB as Shape).RingCount > 1)
                           {
-                              if (shp1.Bounds.YMin > shp2.Bounds.YMax + WorkingRange ||
-                                  shp1.Bounds.YMax < shp2.Bounds.YMin - WorkingRange ||
-                                  shp1.Bounds.XMin > shp2.Bounds.XMax + WorkingRange ||
-                                  shp1.Bounds.XMax < shp2.Bounds.XMin - WorkingRange)
+                              if (shp1.Bounds.YMin > shp2.Bounds.YMax + OffsetScale ||
+                                  shp1.Bounds.YMax < shp2.Bounds.YMin - OffsetScale ||
+                                  shp1.Bounds.XMin > shp2.Bounds.XMax + OffsetScale ||
+                                  shp1.Bounds.XMax < shp2.Bounds.XMin - OffsetScale)
                               {
                                   continue;
                               }
@@ -272,7 +272,7 @@ namespace LorlaRel.NDK {
 
                           if (shp2.NodeBounds == null)
                           {
-                              shp2.Inflate(WorkingRange); //check bounding box
+                              shp2.Inflate(OffsetScale); //check bounding box
                           }
 
                           start2 = resume2;
@@ -489,7 +489,7 @@ namespace LorlaRel.NDK {
                                   // A vertex already linked to an endpoint of the other segment is
                                   // not tested again. Clearing encapsulated also prevents a
                                   // crossing node from being made for this pair.
-                                  if (!IsLinked(part3, part1) && !IsLinked(part3, part2))
+                                  if (!AreLinked(part3, part1) && !AreLinked(part3, part2))
                                   {
                                       canCheck = true;
                                   }
@@ -525,7 +525,7 @@ namespace LorlaRel.NDK {
                               }
                               else
                               {
-                                  if (!IsLinked(part1, part3) && !IsLinked(part1, part4))
+                                  if (!AreLinked(part1, part3) && !AreLinked(part1, part4))
                                   {
                                       canCheck = true;
                                   }
@@ -561,7 +561,7 @@ namespace LorlaRel.NDK {
                                   }
                                   else
                                   {
-                                      if (!IsLinked(part4, part1) && !IsLinked(part4, part2))
+                                      if (!AreLinked(part4, part1) && !AreLinked(part4, part2))
                                       {
                                           canCheck = true;
                                       }
@@ -604,7 +604,7 @@ namespace LorlaRel.NDK {
                                       }
                                       else
                                       {
-                                          if (!IsLinked(part2, part3) && !IsLinked(part2, part4))
+                                          if (!AreLinked(part2, part3) && !AreLinked(part2, part4))
                                           {
                                               canCheck = true;
                                           }
@@ -771,12 +771,12 @@ namespace LorlaRel.NDK {
                                       // inserting, and the pass restarts.
                                       if ((plPartForInsert != null) && (plPartForInsert.Items != null))
                                       {
-                                          if (IsLinked(plPartForInsert, part1) || IsLinked(plPartForInsert, part2))
+                                          if (AreLinked(plPartForInsert, part1) || AreLinked(plPartForInsert, part2))
                                           {
                                               continue;
                                           }
 
-                                          if ((!Object.Equals(part1.Previous, part1)) && !Object.Equals(part2, part2.Next) && IsLinked(plPartForInsert, part1.Previous))
+                                          if ((!Object.Equals(part1.Previous, part1)) && !Object.Equals(part2, part2.Next) && AreLinked(plPartForInsert, part1.Previous))
                                           {
                                               if (part1.Outline == EdgeKind.None)
                                               {
@@ -795,7 +795,7 @@ namespace LorlaRel.NDK {
                                                   // run with the same index. SegmentExtents is read by
                                                   // position alongside Nodes.
                                                   shp1.Nodes.Delete(segIdx1);
-                                                  shp1.InflateBuild(WorkingRange, segIdx1, false);
+                                                  shp1.InflateBuild(OffsetScale, segIdx1, false);
 
                                                   if (LorlaRel.NDK.Units.GisDefs.GisPoint2Point(part2.StartPoint, part1.StartPoint) < SnapDistance)
                                                   {
@@ -815,12 +815,12 @@ namespace LorlaRel.NDK {
                                                       if (nextIdx1 != 0)
                                                       {
                                                           shp1.Nodes.Delete(segIdx1);
-                                                          shp1.InflateBuild(WorkingRange, segIdx1, false);
+                                                          shp1.InflateBuild(OffsetScale, segIdx1, false);
                                                       }
                                                       else
                                                       {
                                                           shp1.Nodes.Delete(nextIdx1);
-                                                          shp1.InflateBuild(WorkingRange, nextIdx1, false);
+                                                          shp1.InflateBuild(OffsetScale, nextIdx1, false);
                                                       }
                                                   }
 
@@ -836,7 +836,7 @@ namespace LorlaRel.NDK {
                                               break;
                                           }
 
-                                          if ((!(Object.Equals(part2.Next, part2))) && (!(Object.Equals(part1, part1.Previous))) && IsLinked(plPartForInsert, part2.Next))
+                                          if ((!(Object.Equals(part2.Next, part2))) && (!(Object.Equals(part1, part1.Previous))) && AreLinked(plPartForInsert, part2.Next))
                                           {
                                               if (part2.Items == null)
                                               {
@@ -849,7 +849,7 @@ namespace LorlaRel.NDK {
                                                   part1.Next = part2;
                                                   unchanged = false;
                                                   shp1.Nodes.Delete(nextIdx1);
-                                                  shp1.InflateBuild(WorkingRange, nextIdx1, false);
+                                                  shp1.InflateBuild(OffsetScale, nextIdx1, false);
                                               }
                                               else
                                               {
@@ -864,7 +864,7 @@ namespace LorlaRel.NDK {
                                                       part2.Previous = part1;
                                                       unchanged = false;
                                                       shp1.Nodes.Delete(segIdx1);
-                                                      shp1.InflateBuild(WorkingRange, segIdx1, false);
+                                                      shp1.InflateBuild(OffsetScale, segIdx1, false);
                                                   }
                                                   else
                                                   {
@@ -984,7 +984,7 @@ namespace LorlaRel.NDK {
                                               (OperandA as Shape).CurrentRing.Nodes.Add(part2New);
                                           }
 
-                                          (OperandA as Shape).CurrentRing.InsertSegmentExtent(WorkingRange, nextIdx1);
+                                          (OperandA as Shape).CurrentRing.InsertSegmentExtent(OffsetScale, nextIdx1);
                                           unchanged = false;
                                       }
                                   }
@@ -999,12 +999,12 @@ namespace LorlaRel.NDK {
 
                                       if ((plPartForInsert != null) && (plPartForInsert.Items != null))
                                       {
-                                          if (IsLinked(plPartForInsert, part3) || IsLinked(plPartForInsert, part4))
+                                          if (AreLinked(plPartForInsert, part3) || AreLinked(plPartForInsert, part4))
                                           {
                                               continue;
                                           }
 
-                                          if ((!Object.Equals(part3.Previous, part3)) && !Object.Equals(part4, part4.Next) && IsLinked(plPartForInsert, part3.Previous))
+                                          if ((!Object.Equals(part3.Previous, part3)) && !Object.Equals(part4, part4.Next) && AreLinked(plPartForInsert, part3.Previous))
                                           {
                                               if (part3.Outline == EdgeKind.None)
                                               {
@@ -1020,7 +1020,7 @@ namespace LorlaRel.NDK {
                                                   part3.Next = part4;
                                                   unchanged = false;
                                                   shp2.Nodes.Delete(segIdx2);
-                                                  shp2.InflateBuild(WorkingRange, segIdx2, false);
+                                                  shp2.InflateBuild(OffsetScale, segIdx2, false);
                                                   if (!(Object.Equals(part4, part4.Next)))
                                                   {
                                                       if (LorlaRel.NDK.Units.GisDefs.GisPoint2Point(part4.StartPoint, part3.StartPoint) < SnapDistance)
@@ -1038,12 +1038,12 @@ namespace LorlaRel.NDK {
                                                           if (nextIdx2 != 0)
                                                           {
                                                               shp2.Nodes.Delete(segIdx2);
-                                                              shp2.InflateBuild(WorkingRange, segIdx2, false);
+                                                              shp2.InflateBuild(OffsetScale, segIdx2, false);
                                                           }
                                                           else
                                                           {
                                                               shp2.Nodes.Delete(nextIdx2);
-                                                              shp2.InflateBuild(WorkingRange, nextIdx2, false);
+                                                              shp2.InflateBuild(OffsetScale, nextIdx2, false);
                                                           }
                                                       }
                                                   }
@@ -1058,7 +1058,7 @@ namespace LorlaRel.NDK {
                                               }
                                               break;
                                           }
-                                          if ((!Object.Equals(part4.Next, part4)) && !Object.Equals(part3, part3.Previous) && IsLinked(plPartForInsert, part4.Next))
+                                          if ((!Object.Equals(part4.Next, part4)) && !Object.Equals(part3, part3.Previous) && AreLinked(plPartForInsert, part4.Next))
                                           {
                                               if (part4.Items == null)
                                               {
@@ -1070,7 +1070,7 @@ namespace LorlaRel.NDK {
                                                   part3.Next = part4;
                                                   unchanged = false;
                                                   shp2.Nodes.Delete(nextIdx2);
-                                                  shp2.InflateBuild(WorkingRange, nextIdx2, false);
+                                                  shp2.InflateBuild(OffsetScale, nextIdx2, false);
                                               }
                                               else
                                               {
@@ -1085,7 +1085,7 @@ namespace LorlaRel.NDK {
                                                       part4.Previous = part3;
                                                       unchanged = false;
                                                       shp2.Nodes.Delete(segIdx2);
-                                                      shp2.InflateBuild(WorkingRange, segIdx2, false);
+                                                      shp2.InflateBuild(OffsetScale, segIdx2, false);
                                                   }
                                                   else
                                                   {
@@ -1188,7 +1188,7 @@ namespace LorlaRel.NDK {
                                           {
                                               (OperandB as Shape).CurrentRing.Nodes.Add(part4New);
                                           }
-                                          shp2.InsertSegmentExtent(WorkingRange, nextIdx2);
+                                          shp2.InsertSegmentExtent(OffsetScale, nextIdx2);
                                           unchanged = false;
                                       }
                                   }
@@ -1238,10 +1238,10 @@ namespace LorlaRel.NDK {
           }
           // The whole phase range is added once when the pass ends and then cleared, so a second
           // call does not add it again.
-          if (PhaseRange != 0)
+          if (StartIndex != 0)
           {
-              ProgressPosition += PhaseRange;
-              PhaseRange = 0;
+              ProcessedPoints += StartIndex;
+              StartIndex = 0;
           }
 
           (OperandB as Shape).Rebuild();

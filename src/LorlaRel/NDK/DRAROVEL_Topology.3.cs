@@ -360,9 +360,9 @@ namespace LorlaRel.NDK
 				int vertexCount = source.CurrentRing.Nodes.Count;
 				for ( int vertexIndex = 0; vertexIndex < vertexCount; vertexIndex++ )
 				{
-					// When diCOGS0pq2 is set, progress is reported every 1000 vertices. An abort
+					// When IsPrepared is set, progress is reported every 1000 vertices. An abort
 					// leaves this ring and, further below, the remaining rings.
-					if ( diCOGS0pq2 && vertexIndex % 1000 == 0 )
+					if ( IsPrepared && vertexIndex % 1000 == 0 )
 					{
 						FOnBusy.Invoke( this, new DRAROVEL_BusyEventArgs( ProcessedPoints, PointBudget, IsAborted ) );
 						if ( IsAborted )

@@ -39,18 +39,18 @@ namespace LorlaRel.NDK
                 levels = (int)(Elrevia.Delphi.Units.System.TruncToInt64(levelCount));
                 steps = 0;
                 startCounter = ProcessedPoints;
-                lastCounter = o5ROhCUSM9;
-                // A nonzero o5ROhCUSM9 on entry is taken as this call's total and cleared. At the
+                lastCounter = StartIndex;
+                // A nonzero StartIndex on entry is taken as this call's total and cleared. At the
                 // end it is added to the starting counter instead of raising the closing busy
                 // event.
-                if( o5ROhCUSM9 == 0 )
+                if( StartIndex == 0 )
                 {
                     PointBudget = holder.Items.Count;
                     total = PointBudget;
                     ProcessedPoints = 0;
                 }else
                 {
-                    o5ROhCUSM9 = 0;
+                    StartIndex = 0;
                     total = lastCounter;
                 }
                 // Raises one busy event with the current counters before any work. IsAborted is
@@ -58,7 +58,7 @@ namespace LorlaRel.NDK
                 if(FOnBusy != null)
                 {
                     busy=true;
-                    o5ROhCUSM9 = 0;
+                    StartIndex = 0;
                     FOnBusy.Invoke(this, new DRAROVEL_BusyEventArgs(ProcessedPoints, PointBudget, IsAborted));
                     IsAborted=false;
                     holder.Nodes=null;
@@ -88,9 +88,9 @@ namespace LorlaRel.NDK
                     }
                     else
                     {
-                        // In this path, progress and abort checks follow diCOGS0pq2, which is set
+                        // In this path, progress and abort checks follow IsPrepared, which is set
                         // from whether a busy handler existed.
-                        diCOGS0pq2=busy;
+                        IsPrepared=busy;
                         SourceOther=null;
                         FindLargestShape(ref holder,this);
                         UpdateTolerance();
@@ -122,7 +122,7 @@ namespace LorlaRel.NDK
                             obj=first;
                             Units.GisDefs.FreeObject(ref obj);
                             first=obj as global::Collections.Shape;
-                            if(diCOGS0pq2)
+                            if(IsPrepared)
                             {
                                 if(IsAborted)
                                 {
@@ -152,7 +152,7 @@ namespace LorlaRel.NDK
                                     Units.GisDefs.FreeObject(ref obj);
                                     first=obj as global::Collections.Shape;
                                     holder.Nodes.Clear();
-                                    if(diCOGS0pq2)
+                                    if(IsPrepared)
                                     {
                                         if(IsAborted)
                                         {
@@ -231,7 +231,7 @@ namespace LorlaRel.NDK
                                 first=obj as global::Collections.Shape;
                                 if( merged != null )
                                     holder.Faces.Add(merged);
-                                if(diCOGS0pq2)
+                                if(IsPrepared)
                                 {
                                     if(IsAborted)
                                     {
@@ -248,7 +248,7 @@ namespace LorlaRel.NDK
                                     // 0, total 10 and ProcessedPoints 7 leave 3.
                                     if( pairs == 2 && index == 1 )
                                     {
-                                        o5ROhCUSM9 = startCounter + total - ProcessedPoints;
+                                        StartIndex = startCounter + total - ProcessedPoints;
                                     }
                                 }
                             }
@@ -266,7 +266,7 @@ namespace LorlaRel.NDK
                         obj=holder.Nodes;
                         Units.GisDefs.FreeObject(ref obj);
                         holder.Nodes=obj as Elrevia.Vcl.TList;
-                        if(diCOGS0pq2)
+                        if(IsPrepared)
                         {
                             if( lastCounter == 0 )
                             {
@@ -310,9 +310,9 @@ namespace LorlaRel.NDK
                 else
                 {
                     // Other shape types are copied first, so the unions work on copies and never
-                    // on the caller's shapes. Progress here is independent of diCOGS0pq2.
+                    // on the caller's shapes. Progress here is independent of IsPrepared.
                     holder.Nodes = new Elrevia.Vcl.TList();
-                    diCOGS0pq2=false;
+                    IsPrepared=false;
                     lastIndex=holder.Items.Count-1;
                     for(index = 0; index <= lastIndex; index++)
                     {

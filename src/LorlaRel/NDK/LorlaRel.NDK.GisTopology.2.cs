@@ -37,7 +37,7 @@ namespace LorlaRel.NDK
 
     // Each character is one of nine positions; position counts from 1 whatever StringFirst
     // returns. Symbols other than F, T, 0, 1 and 2 are ignored, and an empty pattern matches. Only
-    // vertices of part 0 of each shape are compared, within MatchTolerance.
+    // vertices of part 0 of each shape are compared, within FTolerance.
     for (int index = first; index <= last; index++)
     {
       char symbol = _pattern[index - 1];
@@ -58,7 +58,7 @@ namespace LorlaRel.NDK
       {
         switch (position)
         {
-          // F in position 1: no _shp vertex may lie within MatchTolerance of any _source vertex.
+          // F in position 1: no _shp vertex may lie within FTolerance of any _source vertex.
           case 1:
             shpSize = _shp.GetPartSize( 0 );
             sourceSize = _source.GetPartSize( 0 );
@@ -68,7 +68,7 @@ namespace LorlaRel.NDK
               for (sourceIdx = 0; sourceIdx < sourceSize; sourceIdx++)
               {
                 ptSource = _source.GetPoint( 0, sourceIdx );
-                if ( GisDefs.GisPoint2Point( ptShp, ptSource ) <= MatchTolerance )
+                if ( GisDefs.GisPoint2Point( ptShp, ptSource ) <= FTolerance )
                 {
                   result = false;
                   break;
@@ -94,7 +94,7 @@ namespace LorlaRel.NDK
               for (sourceIdx = 0; sourceIdx < sourceSize; sourceIdx++)
               {
                 ptSource = _source.GetPoint( 0, sourceIdx );
-                if ( GisDefs.GisPoint2Point( ptShp, ptSource ) <= MatchTolerance )
+                if ( GisDefs.GisPoint2Point( ptShp, ptSource ) <= FTolerance )
                 {
                   result = true;
                   break;
@@ -120,7 +120,7 @@ namespace LorlaRel.NDK
               for (shpIdx = 0; shpIdx < shpSize; shpIdx++)
               {
                 ptShp = _shp.GetPoint( 0, shpIdx );
-                if ( GisDefs.GisPoint2Point( ptShp, ptSource ) <= MatchTolerance )
+                if ( GisDefs.GisPoint2Point( ptShp, ptSource ) <= FTolerance )
                 {
                   result = true;
                   break;
@@ -155,7 +155,7 @@ namespace LorlaRel.NDK
               for (sourceIdx = 0; sourceIdx < sourceSize; sourceIdx++)
               {
                 ptSource = _source.GetPoint( 0, sourceIdx );
-                if ( GisDefs.GisPoint2Point( ptShp, ptSource ) <= MatchTolerance )
+                if ( GisDefs.GisPoint2Point( ptShp, ptSource ) <= FTolerance )
                 {
                   result = true;
                   break;
@@ -189,7 +189,7 @@ namespace LorlaRel.NDK
               for (sourceIdx = 0; sourceIdx < sourceSize; sourceIdx++)
               {
                 ptSource = _source.GetPoint( 0, sourceIdx );
-                if ( GisDefs.GisPoint2Point( ptShp, ptSource ) <= MatchTolerance )
+                if ( GisDefs.GisPoint2Point( ptShp, ptSource ) <= FTolerance )
                 {
                   result = false;
                   break;
@@ -215,7 +215,7 @@ namespace LorlaRel.NDK
               for (shpIdx = 0; shpIdx < shpSize; shpIdx++)
               {
                 ptShp = _shp.GetPoint( 0, shpIdx );
-                if ( GisDefs.GisPoint2Point( ptShp, ptSource ) <= MatchTolerance )
+                if ( GisDefs.GisPoint2Point( ptShp, ptSource ) <= FTolerance )
                 {
                   result = false;
                   break;
@@ -304,7 +304,7 @@ namespace LorlaRel.NDK
     [System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
 		public DRAROVEL_Topology(
 		) {
-  this.CacheBuilt = GisTopologyUnit.DefaultCacheBuilt;
+  this.CacheBuilt = GisTopologyUnit.forceShapeFixing;
   this.IsDirty = false;
   this.IsLocked = false;
 }
@@ -533,9 +533,9 @@ namespace LorlaRel.NDK
 
         for (side = 0; side <= 1; side++)
         {
-          // One more than SearchTolerance, so any crossing accepted within SearchTolerance beats
+          // One more than FTolerance, so any crossing accepted within FTolerance beats
           // the start value.
-          bestDist[side] = SearchTolerance + 1 ;
+          bestDist[side] = FTolerance + 1 ;
           hasCrossing[side] = false ;
           if ( side == 0 )
           {
@@ -569,10 +569,10 @@ namespace LorlaRel.NDK
                   segment.A = candidate.GetPoint( otherPart, 0 );
 
                   dist = GisDefs.GisPoint2Point(endSeg.A, segment.A);
-                  // Candidate vertices within SearchTolerance become node records when
+                  // Candidate vertices within FTolerance become node records when
                   // BumpMatchingNode returns false. A vertex within Tolerance skips the segment
                   // tests, because the end already sits on it.
-                  if ( ( dist <= SearchTolerance ) && ( !BumpMatchingNode ( nodes[side], segment.A ) ) )
+                  if ( ( dist <= FTolerance ) && ( !BumpMatchingNode ( nodes[side], segment.A ) ) )
                   {
                     node.Ordinal = 1 ;
                     node.Anchor = segment.A ;
@@ -586,7 +586,7 @@ namespace LorlaRel.NDK
                 segment.B = candidate.GetPoint( otherPart, ( pointIdx + 1 ) );
 
                 dist = GisDefs.GisPoint2Point(segment.B, endSeg.A);
-                if ( ( dist <= SearchTolerance ) && ( !BumpMatchingNode ( nodes[side], segment.B ) ) )
+                if ( ( dist <= FTolerance ) && ( !BumpMatchingNode ( nodes[side], segment.B ) ) )
                 {
                   node.Ordinal = 1 ;
                   node.Anchor = segment.B ;
@@ -597,9 +597,9 @@ namespace LorlaRel.NDK
                 }
 
                 dist = GisDefs.GisLine2Point(segment.A, segment.B, endSeg.A);
-                // Only segments farther than Tolerance but nearer than SearchTolerance, and closer
+                // Only segments farther than Tolerance but nearer than FTolerance, and closer
                 // than the best so far, are tried for crossings.
-                if ( ( dist <= SearchTolerance ) && ( dist > Tolerance ) && ( dist < bestDist[side] ) )
+                if ( ( dist <= FTolerance ) && ( dist > Tolerance ) && ( dist < bestDist[side] ) )
                 {
                   if ( GisLayerVector.GisGetLinesCrossing( endSeg, segment, ref crossing ) )
                   {
@@ -700,7 +700,7 @@ namespace LorlaRel.NDK
             {
               changed = true ;
             } else {
-              if ( ( hasCrossing[side] ) && ( node.Ordinal == 1 ) && ( bestDist[side] < node.Scale ) && ( GisDefs.GisPoint2Point(ends[side], snaps[side]) > SearchTolerance ) )
+              if ( ( hasCrossing[side] ) && ( node.Ordinal == 1 ) && ( bestDist[side] < node.Scale ) && ( GisDefs.GisPoint2Point(ends[side], snaps[side]) > FTolerance ) )
               {
                 ends[side] = snaps[side];
                 changed = true ;
@@ -892,15 +892,15 @@ namespace LorlaRel.NDK
                 if ( ( edge.A.X != edge.B.X ) || ( edge.A.Y != edge.B.Y ) )
                 {
                   dist = GisDefs.GisLine2Point(edge.A, edge.B, other.A);
-                  // An end of the candidate segment within SearchTolerance of the edge counts as a
+                  // An end of the candidate segment within FTolerance of the edge counts as a
                   // hit before a true crossing is tried; other.A takes precedence over other.B.
-                  if ( dist < SearchTolerance )
+                  if ( dist < FTolerance )
                   {
                     hit = other.A;
                     found = true ;
                   } else {
                     dist = GisDefs.GisLine2Point(edge.A, edge.B, other.B);
-                    if ( dist < SearchTolerance )
+                    if ( dist < FTolerance )
                     {
                       hit = other.B;
                       found = true ;
@@ -917,7 +917,7 @@ namespace LorlaRel.NDK
                   {
                     // A hit near an existing node freezes that node instead of inserting a new
                     // one. split is set only when a node changes state or is added.
-                    if ( GisDefs.GisPoint2Point(hit, edge.A) <= SearchTolerance )
+                    if ( GisDefs.GisPoint2Point(hit, edge.A) <= FTolerance )
                     {
                       if ( !( ( state.Arcs[nodeIdx] as ObjectModel4.ObjectBase ).IsFrozen ) )
                       {
@@ -928,7 +928,7 @@ namespace LorlaRel.NDK
                         }
                       }
                     } else {
-                      if ( GisDefs.GisPoint2Point(hit, edge.B) <= SearchTolerance )
+                      if ( GisDefs.GisPoint2Point(hit, edge.B) <= FTolerance )
                       {
                         if ( !( ( state.Arcs[( nodeIdx + 1 )] as ObjectModel4.ObjectBase ).IsFrozen ) )
                         {

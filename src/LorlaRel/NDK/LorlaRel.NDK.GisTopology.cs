@@ -57,10 +57,10 @@ namespace LorlaRel.NDK
                 return result;
             }
 
-            this.ClassifyEdges(this.OperandA, this.OperandB);
+            this.BuildEdges(this.OperandA, this.OperandB);
             if (this.IsAborted)
             {
-                ReleaseEdges(this);
+                FreeEdgeLinks(this);
                 this.OperandA = savedA;
                 this.OperandB = savedB;
                 return result;
@@ -68,10 +68,10 @@ namespace LorlaRel.NDK
 
             // Edges are classified in both directions so that the edges of each operand get a side
             // relative to the other operand.
-            this.ClassifyEdges(this.OperandB, this.OperandA);
+            this.BuildEdges(this.OperandB, this.OperandA);
             if (this.IsAborted)
             {
-                ReleaseEdges(this);
+                FreeEdgeLinks(this);
                 this.OperandA = savedA;
                 this.OperandB = savedB;
                 return result;
@@ -80,8 +80,8 @@ namespace LorlaRel.NDK
             result = new Shape();
             this.CombineType = combineType;
             this.Groups = new Elrevia.Vcl.TList();
-            this.CollectGroups(this.OperandA);
-            this.CollectGroups(this.OperandB);
+            this.BuildNodeGroups(this.OperandA);
+            this.BuildNodeGroups(this.OperandB);
             {
                 int startIndex;
 
@@ -98,7 +98,7 @@ namespace LorlaRel.NDK
                     {
                         // Every group is linked before any group is sorted. Sorting then works on
                         // groups that are already complete.
-                        this.LinkGroup(this.Groups[index] as Elrevia.Vcl.TList);
+                        this.ComputeArcAngles(this.Groups[index] as Elrevia.Vcl.TList);
                         index++;
                     }
                     while (index != lastIndex);
@@ -118,7 +118,7 @@ namespace LorlaRel.NDK
                     lastGroup++;
                     do
                     {
-                        (this.Groups[index] as Elrevia.Vcl.TList).Sort(new Elrevia.Vcl.TListSortCompare(Units.GisTopology.CompareGroupEntries));
+                        (this.Groups[index] as Elrevia.Vcl.TList).Sort(new Elrevia.Vcl.TListSortCompare(Units.GisTopology.CompareByOrderKey));
                         index++;
                     }
                     while (index != lastGroup);
@@ -149,15 +149,15 @@ namespace LorlaRel.NDK
                             // Direction 0 traces forward from the edge's start vertex; any other
                             // value traces backward from its end vertex. When no direction is
                             // found, the ring stays empty and is cleared below.
-                            if (this.FindDirection(edge, ref direction))
+                            if (this.IsArcSelected(edge, ref direction))
                             {
                                 if (direction == 0)
                                 {
-                                    this.TraceRing(edge.Session, direction, ring);
+                                    this.AppendRingVertices(edge.Session, direction, ring);
                                 }
                                 else
                                 {
-                                    this.TraceRing(edge.Node, direction, ring);
+                                    this.AppendRingVertices(edge.Node, direction, ring);
                                 }
                             }
 
@@ -173,29 +173,29 @@ namespace LorlaRel.NDK
                                     // ring only widens it.
                                     if ((result as Shape).RingCount == 0)
                                     {
-                                        (result as Shape).Extent = ring.Bounds;
+                                        (result as Shape).extent = ring.Bounds;
                                     }
                                     else
                                     {
                                         combined = result as Shape;
                                         if (combined.Extent.XMin > ring.Bounds.XMin)
                                         {
-                                            combined.Extent.XMin = ring.Bounds.XMin;
+                                            combined.extent.XMin = ring.Bounds.XMin;
                                         }
 
                                         if (combined.Extent.XMax < ring.Bounds.XMax)
                                         {
-                                            combined.Extent.XMax = ring.Bounds.XMax;
+                                            combined.extent.XMax = ring.Bounds.XMax;
                                         }
 
                                         if (combined.Extent.YMin > ring.Bounds.YMin)
                                         {
-                                            combined.Extent.YMin = ring.Bounds.YMin;
+                                            combined.extent.YMin = ring.Bounds.YMin;
                                         }
 
                                         if (combined.Extent.YMax < ring.Bounds.YMax)
                                         {
-                                            combined.Extent.YMax = ring.Bounds.YMax;
+                                            combined.extent.YMax = ring.Bounds.YMax;
                                         }
                                     }
 
@@ -226,7 +226,7 @@ namespace LorlaRel.NDK
                 do
                 {
                     this.CurrentGroup = this.Groups[groupIndex] as Elrevia.Vcl.TList;
-                    this.FreeGroup(this.CurrentGroup);
+                    this.ReleaseArcs(this.CurrentGroup);
                     groupIndex--;
                 }
                 while (groupIndex != -1);
@@ -262,7 +262,7 @@ namespace LorlaRel.NDK
                 }
             }
 
-            ReleaseEdges(this);
+            FreeEdgeLinks(this);
             // A result with no parts is freed, and null is returned.
             if ((result as Shape).RingCount == 0)
             {
@@ -279,7 +279,7 @@ namespace LorlaRel.NDK
                 (result as Shape).IsCombined = true;
                 (result as Shape).Layer = (this.OperandA as Shape).Layer;
                 (result as Shape).Dimension = (this.OperandA as Shape).Dimension;
-                (result as Shape).rings.Sort(new Elrevia.Vcl.TListSortCompare(Units.GisTopology.CompareRings));
+                (result as Shape).rings.Sort(new Elrevia.Vcl.TListSortCompare(Units.GisTopology.CompareByAbsoluteValue));
                 // The rings are sorted before any reorientation, which happens only when Normalize
                 // is set.
                 if (this.Normalize)
@@ -396,7 +396,7 @@ namespace LorlaRel.NDK
             this.NodeIntersectingLines();
             // Only the arc side is classified against the polygon. The loop below reads each arc
             // edge's Kind and never needs the polygon's edges classified.
-            this.ClassifyEdges(this.OperandA, this.OperandB);
+            this.BuildEdges(this.OperandA, this.OperandB);
             {
                 int startIndex;
 
