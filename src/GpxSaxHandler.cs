@@ -271,10 +271,10 @@ internal class GpxSaxHandler : LorlaRel.NDK.T_SaxHandler
 			}
 			else if (((Elrevia.Delphi.Units.System.CompareStrings(localName, "rte") == 0) && ((LorlaRel.NDK.DRAROVEL_LayerGPXDataType.gisLayerGPXDataTypeRTE) == ((layer.DataType & LorlaRel.NDK.DRAROVEL_LayerGPXDataType.gisLayerGPXDataTypeRTE)))) || ((Elrevia.Delphi.Units.System.CompareStrings(localName, "trk") == 0) && ((LorlaRel.NDK.DRAROVEL_LayerGPXDataType.gisLayerGPXDataTypeTRK) == ((layer.DataType & LorlaRel.NDK.DRAROVEL_LayerGPXDataType.gisLayerGPXDataTypeTRK)))))
 			{
-				if (layer.UseSecondaryPairs)
+				if (layer.AdditionalWayPointsEnabled)
 				{
-					// Runs only when the route or segment flag was raised; its stored fields are
-					// applied to the secondary shape.
+					// With AdditionalWayPoints the point gets a point shape of its own, which takes
+					// the fields stored for it.
 					layer.CreatePointShape(layer.CurrentPoint);
 					{
 						first = 0;

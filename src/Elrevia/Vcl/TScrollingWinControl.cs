@@ -142,7 +142,52 @@ namespace Elrevia.Vcl
 			}
 		}
 
+		/// <summary>
+		/// Scrolls AControl into view, unless it or this control is being loaded or this control
+		/// is being destroyed.
+		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected internal void AutoScrollInView(TControl AControl)
+		{
+			if (AControl != null && (TComponentHelper.get_ComponentState(AControl) & TComponentState.csLoading) == 0 && (TComponentHelper.get_ComponentState(this) & (TComponentState.csLoading | TComponentState.csDestroying)) == 0)
+				ScrollInView(AControl);
+		}
+
+		/// <summary>
+		/// Moves the scroll bars just far enough for AControl, with the bars' margins around it, to
+		/// lie in the client area; a control larger than the client area shows its left or top
+		/// part.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public void ScrollInView(TControl AControl)
+		{
+			if (AControl == null)
+				return;
+			TRect r = AControl.ClientRect;
+			r.Left -= HorzScrollBar.Margin;
+			r.Right += HorzScrollBar.Margin;
+			r.Top -= VertScrollBar.Margin;
+			r.Bottom += VertScrollBar.Margin;
+			r.TopLeft = ScreenToClient(AControl.ClientToScreen(r.TopLeft));
+			r.BottomRight = ScreenToClient(AControl.ClientToScreen(r.BottomRight));
+			if (r.Left < 0)
+				HorzScrollBar.Position = HorzScrollBar.Position + r.Left;
+			else if (r.Right > ClientWidth)
+			{
+				if (r.Right - r.Left > ClientWidth)
+					r.Right = r.Left + ClientWidth;
+				HorzScrollBar.Position = HorzScrollBar.Position + r.Right - ClientWidth;
+			}
+			if (r.Top < 0)
+				VertScrollBar.Position = VertScrollBar.Position + r.Top;
+			else if (r.Bottom > ClientHeight)
+			{
+				if (r.Bottom - r.Top > ClientHeight)
+					r.Bottom = r.Top + ClientHeight;
+				VertScrollBar.Position = VertScrollBar.Position + r.Bottom - ClientHeight;
+			}
+		}
+
 		/// <summary>
 		/// Scales the scroll ranges by M/D along with the controls: both bars go back to position 0
 		/// and, unless the ranges follow the controls by themselves (AutoScroll), their ranges are

@@ -511,7 +511,7 @@ namespace LorlaRel.NDK {
             checkChartLegend.Text = LorlaRel.NDK.Units.GisResource.GIS_RS_LEGEND_PRM_VISIBLE;
             labelChartType.Text = LorlaRel.NDK.Units.GisResource.GIS_RS_LEGEND_PRM_MINSCALE;
             chartRemoveButton.Text = LorlaRel.NDK.Units.GisResource.GIS_RS_LEGEND_PRM_SCALE_CURRENT;
-            labelMaxScale.Text = LorlaRel.NDK.Units.GisResource.GIS_RS_LEGEND_PRM_MAXSCALE;
+            labelChartItems.Text = LorlaRel.NDK.Units.GisResource.GIS_RS_LEGEND_PRM_MAXSCALE;
             chartAddButton.Text = LorlaRel.NDK.Units.GisResource.GIS_RS_LEGEND_PRM_SCALE_CURRENT;
             labelChartColor.Text = LorlaRel.NDK.Units.GisResource.GIS_RS_LEGEND_PRM_QUERY;
             labelChartSize.Text = LorlaRel.NDK.Units.GisResource.GIS_RS_LEGEND_PRM_LEGEND;

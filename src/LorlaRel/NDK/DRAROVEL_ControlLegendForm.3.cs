@@ -21,9 +21,9 @@ namespace LorlaRel.NDK
             this.labelRangeOpacity.Text = LorlaRel.NDK.Units.GisResource.GIS_RS_LEGEND_PRM_STARTCOLOR;
             this.labelRangeStyle.Text = LorlaRel.NDK.Units.GisResource.GIS_RS_LEGEND_PRM_ENDCOLOR;
             this.labelRangeHint.Text = LorlaRel.NDK.Units.GisResource.GIS_RS_LEGEND_PRM_DEFAULTCOLOR;
-            this.pfWrSoroIA.Text = LorlaRel.NDK.Units.GisResource.GIS_RS_LEGEND_PRM_STARTSIZE;
+            this.labelRangeColor.Text = LorlaRel.NDK.Units.GisResource.GIS_RS_LEGEND_PRM_STARTSIZE;
             this.labelRangeFont.Text = LorlaRel.NDK.Units.GisResource.GIS_RS_LEGEND_PRM_ENDSIZE;
-            this.TigrxcBJgg.Text = LorlaRel.NDK.Units.GisResource.GIS_RS_LEGEND_PRM_DEFAULTSIZE;
+            this.labelRangeLabel.Text = LorlaRel.NDK.Units.GisResource.GIS_RS_LEGEND_PRM_DEFAULTSIZE;
             // The unique-values labels reuse the same resource captions as the range labels, one
             // for one.
             this.labelUniqueHint.Text = LorlaRel.NDK.Units.GisResource.GIS_RS_LEGEND_PRM_ZONES;
@@ -60,7 +60,7 @@ namespace LorlaRel.NDK
                     DRAROVEL_ParamsRender r = this.VectorParams.Render;
                     this.spinMinimum.Value = r.MinVal;
                     this.spinMaximum.Value = r.MaxVal;
-                    FillButtonWithColor( this.c5rrowZW5S, r.StartColor );
+                    FillButtonWithColor( this.rangeAddButton, r.StartColor );
                     FillButtonWithColor( this.rangeClearButton, r.EndColor );
                     FillButtonWithColor( this.rangeRemoveButton, r.ColorDefault );
                     this.spinSize.Value = r.StartSize;
@@ -76,11 +76,11 @@ namespace LorlaRel.NDK
                     this.comboRangeField.Text = r.Expression;
                     this.spinLeft.Value = r.MinValEx;
                     this.spinRight.Value = r.MaxValEx;
-                    FillButtonWithColor( this.iiTrCeow1X, r.StartColorEx );
+                    FillButtonWithColor( this.uniqueAddButton, r.StartColorEx );
                     FillButtonWithColor( this.uniqueRemoveButton, r.EndColorEx );
                     // The unique-values tab has no separate default color or size. It mirrors
                     // ColorDefault here and SizeDefault in spinIndent.
-                    FillButtonWithColor( this.feirdXoIDT, r.ColorDefault );
+                    FillButtonWithColor( this.uniqueResetButton, r.ColorDefault );
                     this.spinSpacing.Value = r.StartSizeEx;
                     this.spinPadding.Value = r.EndSizeEx;
                     this.spinIndent.Value = r.SizeDefault;
@@ -137,7 +137,7 @@ namespace LorlaRel.NDK
                     r.MaxVal = this.spinMaximum.Value;
                     // Each color button's Tag must hold a boxed Color. A null or any other type
                     // makes this unboxing cast throw before the remaining fields are written.
-                    r.StartColor = (System.Drawing.Color)( this.c5rrowZW5S.Tag );
+                    r.StartColor = (System.Drawing.Color)( this.rangeAddButton.Tag );
                     r.EndColor = (System.Drawing.Color)( this.rangeClearButton.Tag );
                     // Math.Round rounds halves to the nearest even number, so 2.5 stores 2 and 3.5
                     // stores 4.
@@ -146,7 +146,7 @@ namespace LorlaRel.NDK
                     r.Zones = (int)( System.Math.Round( this.spinStep.Value ) );
                     r.MinValEx = this.spinLeft.Value;
                     r.MaxValEx = this.spinRight.Value;
-                    r.StartColorEx = (System.Drawing.Color)( this.iiTrCeow1X.Tag );
+                    r.StartColorEx = (System.Drawing.Color)( this.uniqueAddButton.Tag );
                     r.EndColorEx = (System.Drawing.Color)( this.uniqueRemoveButton.Tag );
                     r.StartSizeEx = (int)( System.Math.Round( this.spinSpacing.Value ) );
                     r.EndSizeEx = (int)( System.Math.Round( this.spinPadding.Value ) );
@@ -183,14 +183,14 @@ namespace LorlaRel.NDK
             this.spinMinimum.Enabled = en;
             this.labelRangeOutline.Enabled = en;
             this.spinMaximum.Enabled = en;
-            this.pfWrSoroIA.Enabled = en;
+            this.labelRangeColor.Enabled = en;
             this.spinSize.Enabled = en;
             this.labelRangeFont.Enabled = en;
             this.spinMargin.Enabled = en;
-            this.TigrxcBJgg.Enabled = en;
+            this.labelRangeLabel.Enabled = en;
             this.spinBorder.Enabled = en;
             this.labelRangeOpacity.Enabled = en;
-            this.c5rrowZW5S.Enabled = en;
+            this.rangeAddButton.Enabled = en;
             this.labelRangeStyle.Enabled = en;
             this.rangeClearButton.Enabled = en;
             this.labelRangeHint.Enabled = en;
@@ -215,20 +215,20 @@ namespace LorlaRel.NDK
             this.labelUniqueValue.Enabled = en;
             this.spinIndent.Enabled = en;
             this.labelUniqueCount.Enabled = en;
-            this.iiTrCeow1X.Enabled = en;
+            this.uniqueAddButton.Enabled = en;
             this.labelUniqueOrder.Enabled = en;
             this.uniqueRemoveButton.Enabled = en;
             this.labelUniqueTotal.Enabled = en;
-            this.feirdXoIDT.Enabled = en;
+            this.uniqueResetButton.Enabled = en;
             // Enabled swatches are repainted from the values stored in Render, not from the button
             // Tags. Disabled ones lose their image, so only usable choices show a color.
-            if ( this.c5rrowZW5S.Enabled )
+            if ( this.rangeAddButton.Enabled )
             {
-                FillButtonWithColor( c5rrowZW5S, this.VectorParams.Render.StartColor );
+                FillButtonWithColor( rangeAddButton, this.VectorParams.Render.StartColor );
             }
             else
             {
-                this.c5rrowZW5S.@Image = null;
+                this.rangeAddButton.@Image = null;
             }
             if ( this.rangeClearButton.Enabled )
             {
@@ -246,13 +246,13 @@ namespace LorlaRel.NDK
             {
                 this.rangeRemoveButton.@Image = null;
             }
-            if ( this.iiTrCeow1X.Enabled )
+            if ( this.uniqueAddButton.Enabled )
             {
-                FillButtonWithColor( iiTrCeow1X, this.VectorParams.Render.StartColorEx );
+                FillButtonWithColor( uniqueAddButton, this.VectorParams.Render.StartColorEx );
             }
             else
             {
-                this.iiTrCeow1X.@Image = null;
+                this.uniqueAddButton.@Image = null;
             }
             if ( this.uniqueRemoveButton.Enabled )
             {
@@ -262,13 +262,13 @@ namespace LorlaRel.NDK
             {
                 this.uniqueRemoveButton.@Image = null;
             }
-            if ( this.feirdXoIDT.Enabled )
+            if ( this.uniqueResetButton.Enabled )
             {
-                FillButtonWithColor( feirdXoIDT, this.VectorParams.Render.ColorDefault );
+                FillButtonWithColor( uniqueResetButton, this.VectorParams.Render.ColorDefault );
             }
             else
             {
-                this.feirdXoIDT.@Image = null;
+                this.uniqueResetButton.@Image = null;
             }
             UpdateScaleControls( a, b );
             OnParamsSerialChanged( a );
@@ -319,7 +319,7 @@ namespace LorlaRel.NDK
             }
             this.labelAdvancedDecimals.Text = LorlaRel.NDK.Units.GisResource.GIS_RS_LEGEND_PRM_SYMBOL;
             this.labelAdvancedPrecision.Text = LorlaRel.NDK.Units.GisResource.GIS_RS_LEGEND_PRM_SYMBOLGAP;
-            this.NfTrefCKqZ.Text = LorlaRel.NDK.Units.GisResource.GIS_RS_LEGEND_PRM_SYMBOLROTATE;
+            this.labelAdvancedStep.Text = LorlaRel.NDK.Units.GisResource.GIS_RS_LEGEND_PRM_SYMBOLROTATE;
             this.labelExpression.Text = LorlaRel.NDK.Units.GisResource.GIS_RS_LEGEND_PRM_STYLE;
             {
                 System.Windows.Forms.ComboBox.ObjectCollection _ = this.comboExpressionField.Items;
@@ -393,7 +393,7 @@ namespace LorlaRel.NDK
                     // Converts radians to degrees with 180/π, for example 0.5 rad gives about
                     // 28.65°.
                     double degrees = radians * 57.29577951308232;
-                    this.U4eEObboFA.Value = degrees;
+                    this.spinRotation.Value = degrees;
                     this.comboExpressionField.SelectedIndex = (int)( l.OutlineStyle );
                     this.checkExpressionCase.Checked = ( l.OutlineWidth == -268435455 );
                     if ( !this.checkExpressionCase.Checked )

@@ -71,7 +71,7 @@ namespace LorlaRel.NDK
 
           {
           double TmpR193;
-          TmpR193 = this.U4eEObboFA.Value;
+          TmpR193 = this.spinRotation.Value;
           // Converts degrees from the spin control to radians, e.g. 90 * 0.0174533 ≈ 1.5708.
           double l19 = TmpR193 * 0.017453292519943295;
           lLineProps.SymbolRotate = l19;
@@ -117,10 +117,10 @@ namespace LorlaRel.NDK
           this.fieldButtonLabel.CheckField(this.VectorParams.Line.WidthEx);
            this.fieldButtonLabel.Enabled = !this.checkAdvancedRound.Checked;
       }
-     if (this.uCYErrg48I != null)
+     if (this.fieldButtonStyle != null)
      {
-         this.uCYErrg48I.CheckField(this.VectorParams.Line.ColorEx, false, true);
-         this.uCYErrg48I.Enabled = !this.checkAdvancedAuto.Checked;
+         this.fieldButtonStyle.CheckField(this.VectorParams.Line.ColorEx, false, true);
+         this.fieldButtonStyle.Enabled = !this.checkAdvancedAuto.Checked;
      }
 
       if (this.fieldButtonColor != null)
@@ -167,8 +167,8 @@ namespace LorlaRel.NDK
        this.advancedApplyButton.Enabled = true;
     this.labelAdvancedPrecision.Enabled = true ;
     this.spinDpi.Enabled = true ;
-    this.NfTrefCKqZ.Enabled = true ;
-    this.U4eEObboFA.Enabled = true ;
+    this.labelAdvancedStep.Enabled = true ;
+    this.spinRotation.Enabled = true ;
     this.fieldButtonColor.Enabled = true ;
     this.labelExpression.Enabled = false ;
     this.comboExpressionField.Enabled = false ;
@@ -207,8 +207,8 @@ namespace LorlaRel.NDK
     this.advancedApplyButton.Enabled = true ;
     this.labelAdvancedPrecision.Enabled = true ;
     this.spinDpi.Enabled = true ;
-    this.NfTrefCKqZ.Enabled = true ;
-    this.U4eEObboFA.Enabled = true ;
+    this.labelAdvancedStep.Enabled = true ;
+    this.spinRotation.Enabled = true ;
     this.fieldButtonColor.Enabled = true ;
     this.labelExpression.Enabled = false ;
     this.comboExpressionField.Enabled = false ;
@@ -246,8 +246,8 @@ namespace LorlaRel.NDK
     this.advancedApplyButton.Enabled = true ;
     this.labelAdvancedPrecision.Enabled = false ;
     this.spinDpi.Enabled = false ;
-    this.NfTrefCKqZ.Enabled = false ;
-    this.U4eEObboFA.Enabled = false ;
+    this.labelAdvancedStep.Enabled = false ;
+    this.spinRotation.Enabled = false ;
     this.fieldButtonColor.Enabled = false ;
     this.labelExpression.Enabled = true ;
     this.comboExpressionField.Enabled = true ;
@@ -283,8 +283,8 @@ namespace LorlaRel.NDK
        this.advancedApplyButton.Enabled = true;
     this.labelAdvancedPrecision.Enabled = false ;
     this.spinDpi.Enabled = false ;
-    this.NfTrefCKqZ.Enabled = false ;
-    this.U4eEObboFA.Enabled = false ;
+    this.labelAdvancedStep.Enabled = false ;
+    this.spinRotation.Enabled = false ;
     this.fieldButtonColor.Enabled = false ;
     this.labelExpression.Enabled = true ;
     this.comboExpressionField.Enabled = true ;
@@ -395,7 +395,7 @@ namespace LorlaRel.NDK
       lItems.Add((object)global::Strings.ResourceStrings.ResolveString(611960));
 
      this.labelScaleLabelOffset.Text = LorlaRel.NDK.Units.GisResource.GIS_RS_LEGEND_PRM_SYMBOL;
-     this.BsT1DZelpB.Text = LorlaRel.NDK.Units.GisResource.GIS_RS_LEGEND_PRM_SYMBOLGAP;
+     this.labelScaleLabelStyle.Text = LorlaRel.NDK.Units.GisResource.GIS_RS_LEGEND_PRM_SYMBOLGAP;
      this.labelScaleLabelAlign.Text = LorlaRel.NDK.Units.GisResource.GIS_RS_LEGEND_PRM_SYMBOLROTATE;
      this.labelTickSize.Text = LorlaRel.NDK.Units.GisResource.GIS_RS_LEGEND_PRM_SIZE;
      this.labelTickColor.Text = LorlaRel.NDK.Units.GisResource.GIS_RS_LEGEND_PRM_FIELD;
@@ -474,7 +474,7 @@ namespace LorlaRel.NDK
                }
                finally {
                  this.EndBusy();
-                 this.b1XO2V3dyJ(a, new System.EventArgs());
+                 this.UpdateAreaParams(a, new System.EventArgs());
                }
             }
         }

@@ -67,8 +67,8 @@ namespace LorlaRel.NDK
 						marker.Bitmap = null;
 					}
 				}
-				marker.Pattern = (DRAROVEL_BrushStyle)(gbY6ryatWE.SelectedIndex);
-				marker.Symbol = GisSymbol.SymbolList().Prepare((AxZ6sXtcof.Tag) as System.String);
+				marker.Pattern = (DRAROVEL_BrushStyle)(comboGridOffset.SelectedIndex);
+				marker.Symbol = GisSymbol.SymbolList().Prepare((gridApplyButton.Tag) as System.String);
 				Double degrees = spinScaleStep.Value;
 				// The spin holds degrees and the marker stores radians; 90 degrees gives 90 *
 				// 0.0174533 = 1.5708.
@@ -134,10 +134,10 @@ namespace LorlaRel.NDK
 			{
 				fieldButtonSource.CheckField(VectorParams.Marker.SymbolRotateEx,false);
 			}
-			if (UDZEL1u4VU != null)
+			if (fieldButtonWidth != null)
 			{
-				UDZEL1u4VU.CheckField(VectorParams.Marker.OutlineColorEx,false,true);
-				UDZEL1u4VU.Enabled = !(checkGridLabelItalic.Checked);
+				fieldButtonWidth.CheckField(VectorParams.Marker.OutlineColorEx,false,true);
+				fieldButtonWidth.Enabled = !(checkGridLabelItalic.Checked);
 			}
 			// These tests give the branches below a fixed priority: a font or CGM symbol wins over
 			// a picture symbol, any symbol wins over a bitmap, and a plain marker comes last.
@@ -164,9 +164,9 @@ namespace LorlaRel.NDK
 				labelGridSpacing.Enabled = false;
 				gridResetButton.Enabled = false;
 				labelGridOffset.Enabled = false;
-				gbY6ryatWE.Enabled = false;
+				comboGridOffset.Enabled = false;
 				labelGridOpacity.Enabled = true;
-				AxZ6sXtcof.Enabled = true;
+				gridApplyButton.Enabled = true;
 				labelGridSnap.Enabled = true;
 				spinScaleStep.Enabled = true;
 				fieldButtonSource.Enabled = true;
@@ -197,9 +197,9 @@ namespace LorlaRel.NDK
 				labelGridSpacing.Enabled = false;
 				gridResetButton.Enabled = false;
 				labelGridOffset.Enabled = false;
-				gbY6ryatWE.Enabled = false;
+				comboGridOffset.Enabled = false;
 				labelGridOpacity.Enabled = true;
-				AxZ6sXtcof.Enabled = true;
+				gridApplyButton.Enabled = true;
 				labelGridSnap.Enabled = true;
 				spinScaleStep.Enabled = true;
 				fieldButtonSource.Enabled = true;
@@ -230,9 +230,9 @@ namespace LorlaRel.NDK
 				labelGridSpacing.Enabled = true;
 				gridResetButton.Enabled = true;
 				labelGridOffset.Enabled = false;
-				gbY6ryatWE.Enabled = false;
+				comboGridOffset.Enabled = false;
 				labelGridOpacity.Enabled = true;
-				AxZ6sXtcof.Enabled = true;
+				gridApplyButton.Enabled = true;
 				labelGridSnap.Enabled = false;
 				spinScaleStep.Enabled = false;
 				fieldButtonSource.Enabled = false;
@@ -265,9 +265,9 @@ namespace LorlaRel.NDK
 				labelGridSpacing.Enabled = true;
 				gridResetButton.Enabled = true;
 				labelGridOffset.Enabled = true;
-				gbY6ryatWE.Enabled = true;
+				comboGridOffset.Enabled = true;
 				labelGridOpacity.Enabled = true;
-				AxZ6sXtcof.Enabled = true;
+				gridApplyButton.Enabled = true;
 				labelGridSnap.Enabled = false;
 				spinScaleStep.Enabled = false;
 				fieldButtonSource.Enabled = false;
@@ -305,13 +305,13 @@ namespace LorlaRel.NDK
 			{
 				gridResetButton.Image = null;
 			}
-			if (AxZ6sXtcof.Enabled)
+			if (gridApplyButton.Enabled)
 			{
-				RenderSymbolPreview(AxZ6sXtcof,VectorParams.Marker.Symbol);
+				RenderSymbolPreview(gridApplyButton,VectorParams.Marker.Symbol);
 			}
 			else
 			{
-				AxZ6sXtcof.Image = null;
+				gridApplyButton.Image = null;
 			}
 			if (gridLabelPickButton.Enabled)
 			{

@@ -301,7 +301,7 @@ namespace  LorlaRel.NDK
 
                   // Sets the captions and chart-style items of the three chart pages.
                   filterListPage.Text =  LorlaRel.NDK.Units.GisControlLegendWinForm.PrepareLabel(  LorlaRel.NDK.Units.GisResource.GIS_RS_LEGEND_TAB_CHART ); ;
-                  valuesPage.Text =  LorlaRel.NDK.Units.GisControlLegendWinForm.PrepareLabel(  LorlaRel.NDK.Units.GisResource.GIS_RS_LEGEND_TAB_VALUES14 ); ;
+                  sortPage.Text =  LorlaRel.NDK.Units.GisControlLegendWinForm.PrepareLabel(  LorlaRel.NDK.Units.GisResource.GIS_RS_LEGEND_TAB_VALUES14 ); ;
                   miscPage.Text =  LorlaRel.NDK.Units.GisControlLegendWinForm.PrepareLabel(  LorlaRel.NDK.Units.GisResource.GIS_RS_LEGEND_TAB_VALUES58 ); ;
 
                   labelFilterValue.Text =  LorlaRel.NDK.Units.GisResource.GIS_RS_LEGEND_PRM_STYLE; ;
@@ -317,7 +317,7 @@ namespace  LorlaRel.NDK
                   checkFilterNot.Text =  LorlaRel.NDK.Units.GisResource.GIS_RS_LEGEND_PRM_USERENDERER; ;
                   labelFilterField.Text =  LorlaRel.NDK.Units.GisResource.GIS_RS_LEGEND_PRM_MINIMUM; ;
                   labelFilterOperator.Text =  LorlaRel.NDK.Units.GisResource.GIS_RS_LEGEND_PRM_MAXIMUM; ;
-                  labelChartValues.Text =  LorlaRel.NDK.Units.GisResource.GIS_RS_LEGEND_PRM_VALUES; ;
+                  labelSortField.Text =  LorlaRel.NDK.Units.GisResource.GIS_RS_LEGEND_PRM_VALUES; ;
                   labelSortOrder.Text =  LorlaRel.NDK.Units.GisResource.GIS_RS_LEGEND_PRM_LEGENDS; ;
                   labelMiscName.Text =  LorlaRel.NDK.Units.GisResource.GIS_RS_LEGEND_PRM_VALUES; ;
                   labelMiscValue.Text =  LorlaRel.NDK.Units.GisResource.GIS_RS_LEGEND_PRM_LEGENDS; ;
@@ -326,7 +326,7 @@ namespace  LorlaRel.NDK
                   // The pages are removed and added back so the tabs always appear in this order.
                   filterSubTabs.Controls.Clear(); 
                   filterSubTabs.Controls.Add( filterListPage );
-                  filterSubTabs.Controls.Add( valuesPage );
+                  filterSubTabs.Controls.Add( sortPage );
                   filterSubTabs.Controls.Add( miscPage );
 
 

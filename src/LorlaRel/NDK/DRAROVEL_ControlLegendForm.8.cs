@@ -54,7 +54,7 @@ namespace LorlaRel.NDK
             this.ApplyRenderLocalization(this);
             this.ApplyLineLocalization(this);
             this.LocalizeControls(this);
-            this.LocalizeAreaControls(this);
+            this.InitMarkerLabels(this);
             this.LocalizeControls2(this);
             this.InitializeChartTexts(this);
             this.InitializeColorTexts(this);

@@ -46,7 +46,7 @@ namespace LorlaRel.NDK
         private System.Windows.Forms.TabPage chartsPage;
         private System.Windows.Forms.Panel chartPanel;
         private System.Windows.Forms.Label labelChartType;
-        private System.Windows.Forms.Label labelChartField;
+        private System.Windows.Forms.Label labelChartItems;
         private System.Windows.Forms.Label labelChartColor;
         private System.Windows.Forms.Label labelChartSize;
         private System.Windows.Forms.Button chartAddButton;
@@ -69,7 +69,7 @@ namespace LorlaRel.NDK
         private System.Windows.Forms.Label labelRangeOpacity;
         private System.Windows.Forms.Label labelRangeLabel;
         private System.Windows.Forms.Label labelRangeFont;
-        private System.Windows.Forms.Label labelRangeSize;
+        private System.Windows.Forms.Label labelRangeColor;
         private System.Windows.Forms.Label labelRangeStyle;
         private System.Windows.Forms.Label labelRangeHint;
         private System.Windows.Forms.Button rangeAddButton;
@@ -87,7 +87,7 @@ namespace LorlaRel.NDK
         private System.Windows.Forms.Label labelUniqueHint;
         private System.Windows.Forms.Button uniqueAddButton;
         private System.Windows.Forms.Button uniqueRemoveButton;
-        private System.Windows.Forms.Button uniqueLoadButton;
+        private System.Windows.Forms.Button uniqueResetButton;
         private System.Windows.Forms.Button uniqueSaveButton;
         private System.Windows.Forms.Button uniqueClearButton;
         private System.Windows.Forms.ListBox uniqueValuesList;
@@ -106,7 +106,7 @@ namespace LorlaRel.NDK
         private System.Windows.Forms.Label labelAdvancedDecimals;
         private System.Windows.Forms.Label labelAdvancedFormat;
         private System.Windows.Forms.Label labelAdvancedPrecision;
-        private System.Windows.Forms.Label labelAdvancedMode;
+        private System.Windows.Forms.Label labelAdvancedStep;
         private System.Windows.Forms.ComboBox comboAdvancedUnits;
         private System.Windows.Forms.Button advancedPickButton;
         private System.Windows.Forms.ComboBox comboAdvancedFormat;
@@ -181,7 +181,7 @@ namespace LorlaRel.NDK
         private System.Windows.Forms.Label labelGridSnap;
         private System.Windows.Forms.ComboBox comboGridStyle;
         private System.Windows.Forms.Button gridColorButton;
-        private System.Windows.Forms.ComboBox comboGridUnits;
+        private System.Windows.Forms.ComboBox comboGridOffset;
         private System.Windows.Forms.CheckBox checkGridVisible;
         private System.Windows.Forms.CheckBox checkGridSnap;
         private System.Windows.Forms.Button gridApplyButton;
@@ -335,7 +335,7 @@ namespace LorlaRel.NDK
         private System.Windows.Forms.Button headerAddButton;
         private System.Windows.Forms.ListBox headerList;
         private System.Windows.Forms.TextBox textHeaderValue;
-        private System.Windows.Forms.Button headerRemoveButton;
+        private System.Windows.Forms.Button headerSortButton;
         private System.Windows.Forms.Button headerMoveUpButton;
         private System.Windows.Forms.Button headerMoveDownButton;
         private System.Windows.Forms.CheckBox checkHeaderShow;
@@ -367,7 +367,7 @@ namespace LorlaRel.NDK
         private DRAROVEL_SpinEdit spinDpi;
         private DRAROVEL_SpinEdit spinRotation;
         private DRAROVEL_FieldButton fieldButtonLabel;
-        private DRAROVEL_FieldButton fieldButtonSize;
+        private DRAROVEL_FieldButton fieldButtonStyle;
         private DRAROVEL_FieldButton fieldButtonColor;
         private DRAROVEL_SpinEdit spinLabelSize;
         private DRAROVEL_FieldButton fieldButtonFont;
@@ -388,7 +388,7 @@ namespace LorlaRel.NDK
         private DRAROVEL_FieldButton fieldButtonMeta;
         private DRAROVEL_FieldButton fieldButtonSource;
         private DRAROVEL_SpinEdit spinLegendWidth;
-        private DRAROVEL_FieldButton fieldButtonTitle;
+        private DRAROVEL_FieldButton fieldButtonWidth;
         private DRAROVEL_SpinEdit spinLegendHeight;
         private DRAROVEL_SpinEdit spinLegendSpacing;
         private DRAROVEL_SpinEdit spinLegendPadding;

@@ -374,7 +374,7 @@ namespace LorlaRel.NDK {
               int count = arc.Reserved;
               for (int index = 0; index < count; index++)
               {
-                if(ReadReferenceRecord(arc.FieldTable[index].rc7OwFmix,ref firstOffset,ref startOffset,ref endOffset))
+                if(ReadReferenceRecord(arc.FieldTable[index].Name,ref firstOffset,ref startOffset,ref endOffset))
                 {
                   if (arc.FieldTable[index].Value == 0)
                   {
@@ -395,11 +395,11 @@ namespace LorlaRel.NDK {
               UnlockShape();
             }
             SetShapeField(arc.UnitName);
-            if (arc.v9bcopWvD > 0)
+            if (arc.NameCount > 0)
             {
               NameModel.NameList names = new NameModel.NameList();
-              names.Headers=ResizeArray(names.Headers,arc.v9bcopWvD);
-              int count = arc.v9bcopWvD;
+              names.Headers=ResizeArray(names.Headers,arc.NameCount);
+              int count = arc.NameCount;
               for (int index = 0; index < count; index++)
               {
                 names.Headers[index]=arc.FieldNames[index];
@@ -446,14 +446,14 @@ namespace LorlaRel.NDK {
           int references = arc.Reserved;
           for (int index = 0; index < references; index++)
           {
-            arc.FieldTable[index].rc7OwFmix=ReadString(ref position,0,10);
+            arc.FieldTable[index].Name=ReadString(ref position,0,10);
             arc.FieldTable[index].Value=(int)ReadInt64(ref position,0,2);
           }
-          arc.v9bcopWvD=(int)ReadInt64(ref position,0,5);
-          if (arc.v9bcopWvD > 0)
+          arc.NameCount=(int)ReadInt64(ref position,0,5);
+          if (arc.NameCount > 0)
           {
-            arc.FieldNames=ResizeArray(arc.FieldNames,arc.v9bcopWvD);
-            int names = arc.v9bcopWvD;
+            arc.FieldNames=ResizeArray(arc.FieldNames,arc.NameCount);
+            int names = arc.NameCount;
             for (int index = 0; index < names; index++)
             {
               arc.FieldNames[index]=ReadString(ref position,0,10);
@@ -471,7 +471,7 @@ namespace LorlaRel.NDK {
             int count = state.ClassFlags;
             for (int index = 0; index < count; index++)
             {
-              switch(state.SymbolTable[index].rc7OwFmix)
+              switch(state.SymbolTable[index].Kind)
               {
                 case 1:
                   BeginShape(DRAROVEL_ShapeType.gisShapeTypeMultiPoint);
@@ -525,15 +525,15 @@ namespace LorlaRel.NDK {
             int count = state.ClassFlags;
             for (int index = 0; index < count; index++)
             {
-              state.SymbolTable[index].rc7OwFmix=(int)ReadInt64(ref position,2,-1);
+              state.SymbolTable[index].Kind=(int)ReadInt64(ref position,2,-1);
               state.SymbolTable[index].Name=ReadString(ref position,0,10);
             }
           }
-          state.v9bcopWvD=(int)ReadInt64(ref position,5,-1);
-          if (state.v9bcopWvD > 0)
+          state.NameCount=(int)ReadInt64(ref position,5,-1);
+          if (state.NameCount > 0)
           {
-            state.SymbolNames=ResizeArray(state.SymbolNames,state.v9bcopWvD);
-            int count = state.v9bcopWvD;
+            state.SymbolNames=ResizeArray(state.SymbolNames,state.NameCount);
+            int count = state.NameCount;
             for (int index = 0; index < count; index++)
             {
               state.SymbolNames[index]=ReadString(ref position,0,10);
@@ -545,7 +545,7 @@ namespace LorlaRel.NDK {
           ObjectModel.MethodTables.VirtualMethodTable info = default(ObjectModel.MethodTables.VirtualMethodTable);
           int position = GisDefs.StringFirst();
           try {
-            info.rc7OwFmix=(int)ReadInt64(ref position,2,-1);
+            info.RecordCode=(int)ReadInt64(ref position,2,-1);
             info.ClassTypeSlot=ReadString(ref position,20,-1);
             info.ClassNameSlot=ReadString(ref position,10,-1);
             info.ClassNameIsSlot=ReadString(ref position,4,-1);
@@ -736,7 +736,7 @@ namespace LorlaRel.NDK {
             int count = arc.Reserved;
             for (int index = 0; index < count; index++)
             {
-              if(ReadReferenceRecord(arc.FieldTable[index].rc7OwFmix,ref firstOffset,ref startOffset,ref endOffset))
+              if(ReadReferenceRecord(arc.FieldTable[index].Name,ref firstOffset,ref startOffset,ref endOffset))
               {
                 ReadPoints(startOffset,false);
                 ReadPoints(firstOffset,false);
@@ -1138,7 +1138,7 @@ namespace LorlaRel.NDK {
                 {
                   if (DelphiSystem.CompareStrings(_field,state.Entries[entry].Key) == 0)
                   {
-                    result=(RT2oYiOP2(state.Entries[entry].Key,state.Entries[entry].Label));
+                    result=(AttributeValueOf(state.Entries[entry].Key,state.Entries[entry].Label));
                     break;
                   }
                 }
@@ -1146,6 +1146,17 @@ namespace LorlaRel.NDK {
             }
           }
           return result;
+        }
+
+        /// <summary>
+        /// Value of one attribute entry for getFieldInternal: the stored text without its padding,
+        /// or Null when the entry holds nothing.
+        /// </summary>
+        internal object AttributeValueOf([In] string key, [In] string label) {
+          string value = (label == null) ? "" : SysUtils.Trim(label);
+          if (DelphiSystem.CompareStrings(value, "") == 0)
+            return Variants.Null();
+          return value;
         }
 
         protected internal override void doDestroy() {

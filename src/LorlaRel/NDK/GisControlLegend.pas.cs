@@ -86,7 +86,7 @@ namespace LorlaRel.NDK
 						LoadRenderParams( this );
 						LoadLineParams( this );
 						LoadParams( this );
-						LoadMarkerParams( this );
+						ReadMarkerParams( this );
 						LoadLabelParams( this );
 						LoadChartParams( this );
 						LoadPixelParams( this );
@@ -538,10 +538,10 @@ namespace LorlaRel.NDK
 			if (PickButtonColor( sender )) {
 				ApplyRenderChanges( sender, e );
 			}
-			// Keeps the add button's colour in step with the remove button's. Tag must hold a
+			// Keeps the unique-values default colour in step with the range default colour. Tag must hold a
 			// Color, because the cast unboxes it. Equals compares the boxed colours by value.
-			if (!object.Equals( rangeRemoveButton.Tag, rangeAddButton.Tag )) {
-				FillButtonWithColor( rangeAddButton, (System.Drawing.Color)( rangeRemoveButton.Tag ) ) ;
+			if (!object.Equals( rangeRemoveButton.Tag, uniqueResetButton.Tag )) {
+				FillButtonWithColor( uniqueResetButton, (System.Drawing.Color)( rangeRemoveButton.Tag ) ) ;
 
 				ApplyRenderChanges( sender, e );
 			}
@@ -589,8 +589,8 @@ namespace LorlaRel.NDK
 			}
 			// Mirror of RefreshLegendOnColorChange, in the opposite direction. ApplyRenderChanges
 			// may run twice in one call.
-			if (!object.Equals( rangeAddButton.Tag, rangeRemoveButton.Tag )) {
-				FillButtonWithColor( rangeRemoveButton, (System.Drawing.Color)( rangeAddButton.Tag ) ) ;
+			if (!object.Equals( uniqueResetButton.Tag, rangeRemoveButton.Tag )) {
+				FillButtonWithColor( rangeRemoveButton, (System.Drawing.Color)( uniqueResetButton.Tag ) ) ;
 
 				ApplyRenderChanges( sender, e );
 			}
@@ -640,7 +640,7 @@ namespace LorlaRel.NDK
 		private void ReloadOnChange( object sender, System.EventArgs e )
 		{
 			if (PickButtonColor( sender )) {
-				ApplyAreaChanges( sender, e );
+				UpdateAreaParams( sender, e );
 			}
 		}
 
@@ -648,7 +648,7 @@ namespace LorlaRel.NDK
 		private void ReloadOnTextChange( object sender, System.EventArgs e )
 		{
 			if (EditButtonBitmap( sender )) {
-				ApplyAreaChanges( sender, e );
+				UpdateAreaParams( sender, e );
 			}
 		}
 
@@ -656,7 +656,7 @@ namespace LorlaRel.NDK
 		private void ReloadOnIndexChange( object sender, System.EventArgs e )
 		{
 			if (EditButtonSymbol( sender )) {
-				ApplyAreaChanges( sender, e );
+				UpdateAreaParams( sender, e );
 			}
 		}
 
@@ -664,7 +664,7 @@ namespace LorlaRel.NDK
 		private void ReloadOnSizeChange( object sender, System.EventArgs e )
 		{
 			if (PickButtonColor( sender )) {
-				ApplyAreaChanges( sender, e );
+				UpdateAreaParams( sender, e );
 			}
 		}
 
@@ -672,7 +672,7 @@ namespace LorlaRel.NDK
 		private void ReloadOnStyleChange( object sender, System.EventArgs e )
 		{
 			if (EditButtonBitmap( sender )) {
-				ApplyAreaChanges( sender, e );
+				UpdateAreaParams( sender, e );
 			}
 		}
 
@@ -680,7 +680,7 @@ namespace LorlaRel.NDK
 		private void ReloadOnCountChange( object sender, System.EventArgs e )
 		{
 			if (EditButtonSymbol( sender )) {
-				ApplyAreaChanges( sender, e );
+				UpdateAreaParams( sender, e );
 			}
 		}
 

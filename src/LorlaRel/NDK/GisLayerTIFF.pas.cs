@@ -605,7 +605,7 @@ namespace LorlaRel.NDK {
 			int tagIndex = FindTagIndex ( 34735 ) ;
 			if ( tagIndex != -1 ) {
 				FFileInfoGeoTIFF = Strings.ResourceStrings.ResolveString ( 387690 ) ;
-				fileStream.Position = Tags [tagIndex].Value ;
+				fileStream.Position = ( long ) Tags [tagIndex].Value ;
 				keys.Indices = new uint [ System.Math.Max ( ( int ) Tags [tagIndex].Count , 0 ) ] ;
 				for ( keys.SampleCount = 0 ; keys.SampleCount <= keys.Indices.Length - 1 ; keys.SampleCount = keys.SampleCount + 1 ) {
 					keys.Indices [keys.SampleCount] = ReadUInt16 ( this ) ;
@@ -613,7 +613,7 @@ namespace LorlaRel.NDK {
 			}
 			tagIndex = FindTagIndex ( 33922 ) ;
 			if ( tagIndex != -1 ) {
-				fileStream.Position = Tags [tagIndex].Value ;
+				fileStream.Position = ( long ) Tags [tagIndex].Value ;
 				tiePoints = new double [ System.Math.Max ( ( int ) Tags [tagIndex].Count , 0 ) ] ;
 				for ( keys.SampleCount = 0 ; keys.SampleCount <= tiePoints.Length - 1 ; keys.SampleCount = keys.SampleCount + 1 ) {
 					tiePoints [keys.SampleCount] = ReadDouble ( this ) ;
@@ -622,7 +622,7 @@ namespace LorlaRel.NDK {
 			}
 			tagIndex = FindTagIndex ( 34264 ) ;
 			if ( tagIndex != -1 ) {
-				fileStream.Position = Tags [tagIndex].Value ;
+				fileStream.Position = ( long ) Tags [tagIndex].Value ;
 				transformation = new double [ System.Math.Max ( ( int ) Tags [tagIndex].Count , 0 ) ] ;
 				for ( keys.SampleCount = 0 ; keys.SampleCount <= transformation.Length - 1 ; keys.SampleCount = keys.SampleCount + 1 ) {
 					transformation [keys.SampleCount] = ReadDouble ( this ) ;
@@ -631,7 +631,7 @@ namespace LorlaRel.NDK {
 			}
 			tagIndex = FindTagIndex ( 33550 ) ;
 			if ( tagIndex != -1 ) {
-				fileStream.Position = Tags [tagIndex].Value ;
+				fileStream.Position = ( long ) Tags [tagIndex].Value ;
 				pixelScale = new double [ System.Math.Max ( ( int ) Tags [tagIndex].Count , 0 ) ] ;
 				for ( keys.SampleCount = 0 ; keys.SampleCount <= pixelScale.Length - 1 ; keys.SampleCount = keys.SampleCount + 1 ) {
 					pixelScale [keys.SampleCount] = ReadDouble ( this ) ;
@@ -640,14 +640,14 @@ namespace LorlaRel.NDK {
 			}
 			tagIndex = FindTagIndex ( 34737 ) ;
 			if ( tagIndex != -1 ) {
-				fileStream.Position = Tags [tagIndex].Value ;
+				fileStream.Position = ( long ) Tags [tagIndex].Value ;
 				keys.RawBytes = new byte [ System.Math.Max ( ( int ) Tags [tagIndex].Count , 0 ) ] ;
 				ReadBytes ( ref keys , this , ref keys.RawBytes ) ;
 				keys.Label = LorlaRel.NDK.Units.GisDefs.ConvertAnsiString ( keys.RawBytes ) ;
 			}
 			tagIndex = FindTagIndex ( 34736 ) ;
 			if ( tagIndex != -1 ) {
-				fileStream.Position = Tags [tagIndex].Value ;
+				fileStream.Position = ( long ) Tags [tagIndex].Value ;
 				keys.Samples = new double [ System.Math.Max ( ( int ) Tags [tagIndex].Count , 0 ) ] ;
 				for ( keys.SampleCount = 0 ; keys.SampleCount <= keys.Samples.Length - 1 ; keys.SampleCount = keys.SampleCount + 1 ) {
 					keys.Samples [keys.SampleCount] = ReadDouble ( this ) ;
@@ -679,7 +679,7 @@ namespace LorlaRel.NDK {
 				keys.Zeta = Double.NaN ;
 				keys.Eta = Double.NaN ;
 				keys.MinX = Double.NaN ;
-				keys.Kappa = Double.NaN ;
+				keys.MinY = Double.NaN ;
 				keys.MaxY = Double.NaN ;
 				keys.Scale = Double.NaN ;
 				keys.Delta = Double.NaN ;
@@ -805,8 +805,8 @@ namespace LorlaRel.NDK {
 							AppendDoubleInfo ( this , Strings.ResourceStrings.ResolveString ( 388932 ) , keys.MinX ) ;
 							break ;
 						case 3081 :
-							keys.Kappa = GetDoubleKey ( ref keys ) ;
-							AppendDoubleInfo ( this , Strings.ResourceStrings.ResolveString ( 388982 ) , keys.Kappa ) ;
+							keys.MinY = GetDoubleKey ( ref keys ) ;
+							AppendDoubleInfo ( this , Strings.ResourceStrings.ResolveString ( 388982 ) , keys.MinY ) ;
 							break ;
 						case 3082 :
 							keys.MaxY = GetDoubleKey ( ref keys ) ;

@@ -372,7 +372,7 @@ namespace LorlaRel.NDK
 				comboScaleLabelAlign.Enabled = false;
 				labelScaleLabelOffset.Enabled = true;
 				scaleLabelResetButton.Enabled = true;
-				BsT1DZelpB.Enabled = true;
+				labelScaleLabelStyle.Enabled = true;
 				spinGridSpacing.Enabled = true;
 				labelScaleLabelAlign.Enabled = true;
 				spinGridOpacity.Enabled = true;
@@ -397,7 +397,7 @@ namespace LorlaRel.NDK
 					comboScaleLabelAlign.Enabled = false;
 					labelScaleLabelOffset.Enabled = true;
 					scaleLabelResetButton.Enabled = true;
-					BsT1DZelpB.Enabled = true;
+					labelScaleLabelStyle.Enabled = true;
 					spinGridSpacing.Enabled = true;
 					labelScaleLabelAlign.Enabled = true;
 					spinGridOpacity.Enabled = true;
@@ -422,7 +422,7 @@ namespace LorlaRel.NDK
 						comboScaleLabelAlign.Enabled = false;
 						labelScaleLabelOffset.Enabled = true;
 						scaleLabelResetButton.Enabled = true;
-						BsT1DZelpB.Enabled = false;
+						labelScaleLabelStyle.Enabled = false;
 						spinGridSpacing.Enabled = false;
 						labelScaleLabelAlign.Enabled = true;
 						spinGridOpacity.Enabled = true;
@@ -447,7 +447,7 @@ namespace LorlaRel.NDK
 						comboScaleLabelAlign.Enabled = true;
 						labelScaleLabelOffset.Enabled = true;
 						scaleLabelResetButton.Enabled = true;
-						BsT1DZelpB.Enabled = false;
+						labelScaleLabelStyle.Enabled = false;
 						spinGridSpacing.Enabled = false;
 						labelScaleLabelAlign.Enabled = false;
 						spinGridOpacity.Enabled = false;
@@ -519,7 +519,7 @@ namespace LorlaRel.NDK
 			labelGridOffset.Text = LorlaRel.NDK.Units.GisResource.GIS_RS_LEGEND_PRM_PATTERN;
 			// The pattern items are indexed by pattern value in ReadMarkerParams, so their order
 			// is fixed as well.
-			System.Windows.Forms.ComboBox.ObjectCollection patternItems = gbY6ryatWE.Items;
+			System.Windows.Forms.ComboBox.ObjectCollection patternItems = comboGridOffset.Items;
 			patternItems.Clear();
 			patternItems.Add((System.String)(Strings.ResourceStrings.ResolveString(612154)));
 			patternItems.Add((System.String)(Strings.ResourceStrings.ResolveString(612168)));
@@ -606,8 +606,8 @@ namespace LorlaRel.NDK
 						FillButtonWithColor(gridColorButton, marker.Color);
 					}
 					SetButtonBitmap(gridResetButton, marker.RestoreBitmap());
-					gbY6ryatWE.SelectedIndex = (sbyte) ((byte)(marker.Pattern));
-					RenderSymbolPreview(AxZ6sXtcof, marker.Symbol);
+					comboGridOffset.SelectedIndex = (sbyte) ((byte)(marker.Pattern));
+					RenderSymbolPreview(gridApplyButton, marker.Symbol);
 					double rotateRadians = marker.SymbolRotate;
 					// The stored rotation is in radians and the spin shows degrees, for example
 					// 1.5708 gives about 90.

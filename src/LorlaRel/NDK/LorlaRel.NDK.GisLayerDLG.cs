@@ -28,6 +28,24 @@ namespace LorlaRel.NDK
 			FSubType |= DRAROVEL_LayerSubType.gisLayerSubTypePersistent | DRAROVEL_LayerSubType.gisLayerSubTypeExportable | DRAROVEL_LayerSubType.gisLayerSubTypeInMemory;
 		}
 		
+		/// <summary>
+		/// Reads the next line of the data file into _line and counts it in lineNumber. At the
+		/// end of the file (or with no file open) _line is empty and the result is false.
+		/// </summary>
+		internal bool ReadDataLine (out string _line)
+		{
+			_line = "";
+			if (dataStream == null || dataStream.Eof()) {
+				return false;
+			}
+			_line = dataStream.ReadLine();
+			if (_line == null) {
+				_line = "";
+			}
+			lineNumber++;
+			return true;
+		}
+
 		internal void ReadHeader ()
 		{
 			try {
@@ -43,9 +61,9 @@ namespace LorlaRel.NDK
 				// one read right after the fixed header lines, which number one fewer in the
 				// alternate format.
 				while (lineNumber < headerLines) {
-					EeNOdhDyP (out line);
+					ReadDataLine (out line);
 				}
-				if (!EeNOdhDyP (out line)) {
+				if (!ReadDataLine (out line)) {
 					Elrevia.Delphi.Units.System.ExceptionObject = null;
 					return;
 				}
@@ -83,25 +101,25 @@ namespace LorlaRel.NDK
 				}
 				switch (majorCode) {
 					case 50:
-						currentShape.SetField(ResourceStrings.ResolveString(345720), VariantHelper.op_Implicit(FindDescription(LorlaRel.NDK.Units.GisLayerDLG.DlgLayerInstance.eUPpKb7f1, majorCode, minorCode)));
+						currentShape.SetField(ResourceStrings.ResolveString(345720), VariantHelper.op_Implicit(FindDescription(LorlaRel.NDK.Units.GisLayerDLG.DlgLayerInstance.Captions, majorCode, minorCode)));
 						break;
 					case 90:
-						currentShape.SetField(ResourceStrings.ResolveString(345740), VariantHelper.op_Implicit(FindDescription(LorlaRel.NDK.Units.GisLayerDLG.DlgLayerInstance.LD3UemJZ3, majorCode, minorCode)));
+						currentShape.SetField(ResourceStrings.ResolveString(345740), VariantHelper.op_Implicit(FindDescription(LorlaRel.NDK.Units.GisLayerDLG.DlgLayerInstance.Hints, majorCode, minorCode)));
 						break;
 					case 170:
-						currentShape.SetField(ResourceStrings.ResolveString(345760), VariantHelper.op_Implicit(FindDescription(LorlaRel.NDK.Units.GisLayerDLG.DlgLayerInstance.oOl2jWlUT, majorCode, minorCode)));
+						currentShape.SetField(ResourceStrings.ResolveString(345760), VariantHelper.op_Implicit(FindDescription(LorlaRel.NDK.Units.GisLayerDLG.DlgLayerInstance.Errors, majorCode, minorCode)));
 						break;
 					case 180:
-						currentShape.SetField(ResourceStrings.ResolveString(345780), VariantHelper.op_Implicit(FindDescription(LorlaRel.NDK.Units.GisLayerDLG.DlgLayerInstance.y0Z4qlEj4, majorCode, minorCode)));
+						currentShape.SetField(ResourceStrings.ResolveString(345780), VariantHelper.op_Implicit(FindDescription(LorlaRel.NDK.Units.GisLayerDLG.DlgLayerInstance.Warnings, majorCode, minorCode)));
 						break;
 					case 190:
-						currentShape.SetField(ResourceStrings.ResolveString(345800), VariantHelper.op_Implicit(FindDescription(LorlaRel.NDK.Units.GisLayerDLG.DlgLayerInstance.nUUvl9H9s, majorCode, minorCode)));
+						currentShape.SetField(ResourceStrings.ResolveString(345800), VariantHelper.op_Implicit(FindDescription(LorlaRel.NDK.Units.GisLayerDLG.DlgLayerInstance.Notices, majorCode, minorCode)));
 						break;
 					case 300:
-						currentShape.SetField(ResourceStrings.ResolveString(345820), VariantHelper.op_Implicit(FindDescription(LorlaRel.NDK.Units.GisLayerDLG.DlgLayerInstance.fjn, majorCode, minorCode)));
+						currentShape.SetField(ResourceStrings.ResolveString(345820), VariantHelper.op_Implicit(FindDescription(LorlaRel.NDK.Units.GisLayerDLG.DlgLayerInstance.Tooltips, majorCode, minorCode)));
 						break;
 					default:
-						currentShape.SetField(ResourceStrings.ResolveString(345840), VariantHelper.op_Implicit(FindDescription(LorlaRel.NDK.Units.GisLayerDLG.DlgLayerInstance.OjwlD8PLb, majorCode, minorCode)));
+						currentShape.SetField(ResourceStrings.ResolveString(345840), VariantHelper.op_Implicit(FindDescription(LorlaRel.NDK.Units.GisLayerDLG.DlgLayerInstance.Messages, majorCode, minorCode)));
 						break;
 				}
 			}
@@ -157,7 +175,7 @@ namespace LorlaRel.NDK
 								string line;
 								// At end of file the shape keeps the points read so far, and
 								// loading stops without an error.
-								if (!EeNOdhDyP(out line)) {
+								if (!ReadDataLine(out line)) {
 									Elrevia.Delphi.Units.System.ExceptionObject = null;
 									return;
 								}
@@ -473,7 +491,7 @@ namespace LorlaRel.NDK
 					// non-empty line is an attribute record for the most recently created shape,
 					// so it must follow that shape in the file.
 					while (count < (PointCount + TextCount)) {
-						if (!EeNOdhDyP(out line)) {
+						if (!ReadDataLine(out line)) {
 							Elrevia.Delphi.Units.System.ExceptionObject = null;
 							return;
 						}
@@ -493,7 +511,7 @@ namespace LorlaRel.NDK
 					}
 					count = 0;
 					while (count < LineCount) {
-						if (!EeNOdhDyP(out line)) {
+						if (!ReadDataLine(out line)) {
 							Elrevia.Delphi.Units.System.ExceptionObject = null;
 							return;
 						}

@@ -276,9 +276,9 @@ namespace LorlaRel.NDK
             }
             else
             {
-                (result as Shape).IsCombined = true;
-                (result as Shape).Layer = (this.OperandA as Shape).Layer;
-                (result as Shape).Dimension = (this.OperandA as Shape).Dimension;
+                (result as Shape).isClipping = true;
+                (result as Shape).tolerance = (this.OperandA as Shape).tolerance;
+                (result as Shape).snapTolerance = (this.OperandA as Shape).snapTolerance;
                 (result as Shape).rings.Sort(new Elrevia.Vcl.TListSortCompare(Units.GisTopology.CompareByAbsoluteValue));
                 // The rings are sorted before any reorientation, which happens only when Normalize
                 // is set.
