@@ -7,8 +7,8 @@ namespace Bitmasks{
    [StructLayout( LayoutKind.Sequential, Size = 1, Pack = 1 )]
    internal struct BitMaskTables
    { 
-      internal static readonly uint[] MaskPair32;
-      internal static readonly uint[] MaskPair2048;
+      internal static readonly uint[] PasswordMask;
+      internal static readonly uint[] ReadOnlyMask;
       internal static readonly uint[] MaskTriple;
       internal static readonly uint[] MaskPair256;
       internal static readonly uint[] MaskPair1024;
@@ -20,8 +20,8 @@ namespace Bitmasks{
          Bootstrap.RuntimeInitializer.Initialize();
          RuntimeHelpers.RunClassConstructor( typeof( StdCtrls ).TypeHandle );
 
-         MaskPair32 = new uint[2] { (uint)0, (uint)0x20/*32*/ };
-         MaskPair2048 = new uint[2] { (uint)0, (uint)0x800/*2048*/ };
+         PasswordMask = new uint[2] { (uint)0, (uint)0x20/*32*/ };
+         ReadOnlyMask = new uint[2] { (uint)0, (uint)0x800/*2048*/ };
          MaskTriple = new uint[3] { (uint)0, (uint)8, (uint)0x10/*16*/ };
          // Unlike the other pairs, the nonzero value is at index 0, so MaskPair256[0] is 0x100 and
          // MaskPair256[1] is 0.

@@ -44,7 +44,7 @@ namespace CacheEntries {
     }
     
     public VclObject Owner;
-    public Elrevia.Vcl.TBitmap Picture;
+    public Elrevia.Vcl.TBitmap Bitmap;
     /// <summary>
     /// Width and Height are unsigned, so they are never negative, but zero is allowed.
     /// </summary>

@@ -83,7 +83,7 @@ namespace CheckerboardCaching
                     entry.Owner = CacheHead;
                     // The bitmap is built before CacheHead changes. If CreateCheckerboard throws,
                     // finally releases the lock and the list is left as it was.
-                    entry.Picture = CreateCheckerboard((TColor)(int)background, (TColor)(int)foreground);
+                    entry.Bitmap = CreateCheckerboard((TColor)(int)background, (TColor)(int)foreground);
                     // Width and Height hold the raw uint colour keys that the lookup above
                     // compares.
                     entry.Width = background;

@@ -1451,6 +1451,38 @@ namespace Collections
         }
      }
 
+      /// <summary>
+      /// Nests and orients the rings again, as LoadPolygons does for a repaired shape: every ring
+      /// without a parent ends with a SignedArea at or below zero, a ring inside another gets it
+      /// as Parent and the opposite direction, and the rings are then sorted by rank. The
+      /// working topology gets the tolerance whose OffsetScale equals this shape's tolerance.
+      /// </summary>
+      [MethodImpl(MethodImplOptions.NoInlining)]
+      public void Reorient(  )
+     {
+         Gis.TopologyData.TopologyState state = default(Gis.TopologyData.TopologyState);
+         LorlaRel.NDK.DRAROVEL_Topology topology = new LorlaRel.NDK.DRAROVEL_Topology() ;
+         try
+         {
+            // OffsetScale is Tolerance * sqrt(2) / 4.
+            topology.Tolerance = tolerance * 2.0 / 0.7071067811865476 ;
+            state.Topology = topology ;
+            // As with a repair, the rings are nested even without a built cache.
+            state.IsClosed = true ;
+            if ( rings.Count > 0 )
+            {
+               OrientRings( ref state, this ) ;
+               rings.Sort(new Elrevia.Vcl.TListSortCompare( LorlaRel.NDK.Units.GisTopology.CompareByRank )) ;
+            }
+         }
+         finally
+         {
+            object freed = topology;
+            LorlaRel.NDK.Units.GisDefs.FreeObject(ref freed);
+            topology = freed as LorlaRel.NDK.DRAROVEL_Topology;
+         }
+     }
+
       [MethodImpl(MethodImplOptions.NoInlining)]
       private static void OrientRings([In] ref Gis.TopologyData.TopologyState state, [In] Shape owner)
      {

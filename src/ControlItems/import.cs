@@ -15,10 +15,11 @@ namespace ControlItems
     internal int UsedCount;
     
     /// <summary>
-    /// When visible is omitted, the entry is added as not visible.
+    /// Records that control is to move to (column, row), kept in Left and Top; pushed is kept in
+    /// IsVisible. When pushed is omitted, the move is recorded as not pushed.
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public int Add(TControlItem control, int left, int top, [Optional, DefaultParameterValue(false)] bool visible)
+    public int Add(TControlItem control, int column, int row, [Optional, DefaultParameterValue(false)] bool pushed)
     {
       ListEntry[] slots = this.SlotArray;
       // A null array counts as capacity 0, so the first Add allocates it.
@@ -47,9 +48,9 @@ namespace ControlItems
       // ListEntry is a struct, so each field is written through the array element; copying the
       // element into a local first would change only the copy.
       this.SlotArray[index].Control = control;
-      this.SlotArray[index].Left = left;
-      this.SlotArray[index].Top = top;
-      this.SlotArray[index].IsVisible = visible;
+      this.SlotArray[index].Left = column;
+      this.SlotArray[index].Top = row;
+      this.SlotArray[index].IsVisible = pushed;
       return index;
     }
     
@@ -74,6 +75,19 @@ namespace ControlItems
       get
       {
         return this.SlotArray;
+      }
+    }
+    
+    /// <summary>
+    /// Carries out the recorded moves in the order they were added. Each item is placed without
+    /// displacing the item that sits at its target, because that item has its own move recorded.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public void Apply()
+    {
+      for (int index = 0; index < this.UsedCount; index++)
+      {
+        this.SlotArray[index].Control.InternalSetLocation(this.SlotArray[index].Left, this.SlotArray[index].Top, this.SlotArray[index].IsVisible, false);
       }
     }
     

@@ -53,9 +53,9 @@ namespace CustomTaskDialogs
             TRect Rect;
             IntPtr Monitor;
             tagMONITORINFO MonitorInfo = new tagMONITORINFO();
-            TPoint LPos = this.Position;
+            TPoint LPos = this.DialogPosition;
             X = LPos.X;
-            Y = this.Position.Y;
+            Y = this.DialogPosition.Y;
             // MONITOR_DEFAULTTONEAREST picks the closest monitor when the owner lies on none.
             Monitor = MonitorApi.MonitorFromWindowSafe(this.ParentWindow, MONITOR_DEFAULTTONEAREST);
             MonitorInfo.cbSize = (uint) Marshal.SizeOf(MonitorInfo);
@@ -146,7 +146,7 @@ namespace CustomTaskDialogs
         /// A negative coordinate centers the dialog on the monitor along that axis.
         /// </remarks>
         [Browsable(false)]
-        public TPoint Position
+        public TPoint DialogPosition
         {
             get { return this.InitialPositionValue; }
             set { this.InitialPositionValue = value; }

@@ -533,9 +533,9 @@ internal sealed partial class NativeMethods
    /// The count is in milliseconds and wraps to zero after about 49.7 days. Compute elapsed time as
    /// an unchecked uint subtraction, now - start, which stays correct across one wrap.
    /// </summary>
-   [DllImport("kernel32.dll", CharSet=CharSet.Ansi, EntryPoint="GetTickCount", SetLastError=true)]
-   [SuppressUnmanagedCodeSecurity]
-   static extern internal uint GetTickCount();
+   // The milliseconds since the system started, as kernel32's GetTickCount gives them; read from
+   // the runtime, so that it works where kernel32 doesn't exist.
+   static internal uint GetTickCount() { return (uint)System.Environment.TickCount; }
    
    [DllImport("kernel32.dll", CharSet=CharSet.Ansi, EntryPoint="GetVersion", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]

@@ -216,22 +216,22 @@ namespace ImportRecords
     [StructLayout(LayoutKind.Sequential, Pack = 8)]
     internal struct ProjectRecord
     {
-        public string Name;
-        public string Title;
-        public string Caption;
-        public string Author;
-        public string Comment;
+        public string ThemeName;
+        public string ThemeId;
+        public string ThemeLabel;
+        public string FileName;
+        public string PolygonStyle;
         public LorlaRel.NDK.DRAROVEL_ShapeType ShapeType;
-        public string Encoding;
-        public string Projection;
-        public string Datum;
-        public string Units;
-        public string Keywords;
-        public string Scale;
-        public string Extent;
-        public string Format;
-        public string Layer;
-        public string Category;
+        public string FillMode;
+        public string LineWidth;
+        public string MarkerSize;
+        public string FillRed;
+        public string FillGreen;
+        public string FillBlue;
+        public string OutlineRed;
+        public string OutlineGreen;
+        public string OutlineBlue;
+        public string OutlineWidth;
         public string Notes;
         [MethodImpl(MethodImplOptions.NoInlining)]
         static ProjectRecord()

@@ -300,7 +300,7 @@ namespace QueryState
 		public double Weight;
 		public int Limit;
 		public bool IsActive;
-		public int Position;
+		public int FoundCount;
 		public int Size;
 		public ZpdnTSSq14nrULoKbxl.StringRecord Match;
 		public int Row;
@@ -314,7 +314,7 @@ namespace QueryState
 		public string Query;
 		public int Code;
 		public string Message;
-		public string Label;
+		public string RightQuery;
 		public bool IsVisible;
 		public bool IsEnabled;
 	}

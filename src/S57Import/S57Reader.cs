@@ -721,7 +721,7 @@ namespace S57Import
 		#endregion
 	
 		#region public ... Methods ...
-		public bool Open()
+		public bool Prepare()
 		{
 			bool Result = true;
 			if (DdfModule != null)
@@ -794,7 +794,7 @@ namespace S57Import
 			}
 		}
 		
-		public void ReadFeatures()
+		public void Parse()
 		{
 			IndexRecords();
 			Int32 j = FeatureRecords.Count - 1;

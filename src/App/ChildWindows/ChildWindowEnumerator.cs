@@ -8,7 +8,7 @@ using Elrevia.Vcl;
 namespace App.ChildWindows
 {
   /// <summary>
-  /// Callback target for window enumeration: each window whose GetWindow result equals OwnerHandle
+  /// Callback target for window enumeration: each window whose GetWindow result equals OwnerWindow
   /// gets message 45130, unless it is the owner itself or a VCL control.
   /// </summary>
   internal class ChildWindowEnumerator : Object
@@ -17,13 +17,13 @@ namespace App.ChildWindows
     /// Set before enumerating. If left at zero, any non-VCL window whose GetWindow result is zero
     /// also matches.
     /// </summary>
-    public IntPtr OwnerHandle;
+    public IntPtr OwnerWindow;
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public LongBool OnEnumWindow([THandle] IntPtr Window, [THandle] IntPtr Data)
     {
       // The checks short-circuit left to right, so GetWindow runs only for windows that are not
       // the owner and have no VCL control.
-      if (Window != OwnerHandle && Elrevia.Vcl.Units.Controls.FindControl(Window) == null && (IntPtr)global::Interop.NativeMethods.GetWindow(Window, System.Convert.ToUInt32(4)) == OwnerHandle)
+      if (Window != OwnerWindow && Elrevia.Vcl.Units.Controls.FindControl(Window) == null && (IntPtr)global::Interop.NativeMethods.GetWindow(Window, System.Convert.ToUInt32(4)) == OwnerWindow)
       {
         // SendMessage waits until the target has handled the message. Data is passed through
         // unchanged as wParam, and lParam is always zero.

@@ -17,13 +17,13 @@ namespace App.ParentWindows
     /// Set before enumerating. If left at zero, any non-VCL window whose GetWindowLong result is
     /// zero also matches.
     /// </summary>
-    public IntPtr OwnerHandle;
+    public IntPtr OwnerWindow;
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public LongBool OnEnumWindow([THandle] IntPtr Window, [THandle] IntPtr Data)
     {
       // Short-circuit order: GetWindowLong is called only after the owner and VCL-control windows
       // are excluded. Its result is cast to IntPtr for comparison.
-      if (Window != OwnerHandle && Elrevia.Vcl.Units.Controls.FindControl(Window) == null && (IntPtr)global::Interop.NativeMethods.GetWindowLong(Window, -8) == OwnerHandle)
+      if (Window != OwnerWindow && Elrevia.Vcl.Units.Controls.FindControl(Window) == null && (IntPtr)global::Interop.NativeMethods.GetWindowLong(Window, -8) == OwnerWindow)
       {
         // Blocks until the target has handled the message. Data goes through as wParam and lParam
         // is zero.

@@ -11,6 +11,21 @@ namespace Elrevia.Vcl
   public class TXMLSchemaDef : TXMLNode, IXMLSchemaDef, IXMLNode
   {
     /// <summary>
+    /// Loads the schema document at ALocation (a relative location is taken from the folder of
+    /// this schema's document) and gives its schema definition.
+    /// </summary>
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    protected internal IXMLSchemaDef LoadSchemaRef([System.Runtime.InteropServices.In] string ALocation)
+    {
+      string LLocation = ALocation;
+      if (this.OwnerDocument != null && !System.IO.Path.IsPathRooted(LLocation) && !LLocation.Contains("://")
+          && Elrevia.Delphi.Units.System.CompareStrings(this.OwnerDocument.FileName, "") != 0)
+        LLocation = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(this.OwnerDocument.FileName), LLocation);
+      IXMLSchemaDoc LDoc = Elrevia.Vcl.Units.XmlSchema.LoadXMLSchema(LLocation);
+      return LDoc.SchemaDef;
+    }
+
+    /// <summary>
     /// The collection fields are filled in AfterConstruction. BuiltInTypes is the exception: it
     /// stays null until GetBuiltInTypes first runs.
     /// </summary>

@@ -552,6 +552,32 @@ public partial class TMargins : MarshalByRefObject, IPersistentComponent
   #endregion
  
   #region ничего
+  /// <summary>
+  /// Places the control so that its bounds with the margins around them are the given ones (when
+  /// AlignWithMargins applies), or at exactly the given bounds. While Aligning the move counts
+  /// as an anchor move, so the control's anchor rules are kept.
+  /// </summary>
+  [MethodImpl(MethodImplOptions.NoInlining)]
+  public void SetControlBounds(int ALeft, int ATop, int AWidth, int AHeight, [DefaultParameterValue(false)] bool Aligning)
+  {
+    if (this.OwnerControl == null)
+      return;
+    if (Aligning)
+      this.OwnerControl.FAnchorMove = true;
+    try
+    {
+      if (this.OwnerControl.AlignWithMargins && this.OwnerControl.Parent != null)
+        this.OwnerControl.SetBounds(ALeft + (int) LeftValue, ATop + (int) TopValue, AWidth - ((int) LeftValue + (int) RightValue), AHeight - ((int) TopValue + (int) BottomValue));
+      else
+        this.OwnerControl.SetBounds(ALeft, ATop, AWidth, AHeight);
+    }
+    finally
+    {
+      if (Aligning)
+        this.OwnerControl.FAnchorMove = false;
+    }
+  }
+
   [MethodImpl(MethodImplOptions.NoInlining)]
   public void SetControlBounds([In] TRect ARect, [DefaultParameterValue(false)] bool Aligning)
   {

@@ -483,7 +483,7 @@ namespace Elrevia.Vcl
 
       // The native result is mapped onto TWaitResult below. Only the 0xFFFFFFFF case records
       // LastError; an unlisted value gives wrError and leaves LastError unchanged.
-      switch (Interop.NativeMethods.ddGO1MEpef(Handle, Timeout))
+      switch (Interop.NativeMethods.WaitForSingleObject(Handle, Timeout))
       {
         case 128 : result = TWaitResult.wrAbandoned; break;
         case 0 : result = TWaitResult.wrSignaled; break;
@@ -814,7 +814,7 @@ namespace Elrevia.Vcl
     {
       // A zero handle raises the last OS error. Because the exception is thrown inside the
       // constructor, the caller never receives the object.
-      FHandle = Interop.NativeMethods.HcUqE1OV0(MutexAttributes, (LongBool)(InitialOwner ? -1 : 0), Name);
+      FHandle = Interop.NativeMethods.CreateMutex(ref MutexAttributes, InitialOwner ? -1 : 0, Name);
       if (FHandle == default)
       {
         Elrevia.Vcl.Units.SysUtils.RaiseLastOSError();
@@ -826,7 +826,7 @@ namespace Elrevia.Vcl
       : base(UseCOMWait)
     {
       // A zero handle raises the last OS error, as in the ref overload.
-      FHandle = Interop.NativeMethods.dimgFTMli(MutexAttributes, (LongBool)(InitialOwner ? -1 : 0), Name);
+      FHandle = Interop.NativeMethods.CreateMutex(MutexAttributes, InitialOwner ? -1 : 0, Name);
       if (FHandle == default)
       {
         Elrevia.Vcl.Units.SysUtils.RaiseLastOSError();

@@ -24,21 +24,21 @@ public class TClassFinder
     {
       // A null AClass means the registry's active class is used instead.
       if (AClass == null)
-        AClass = Elrevia.Vcl.Units.Classes.ClassRegistry.ActiveClass;
+        AClass = Elrevia.Vcl.Units.Classes.ClassRegistry.currentClass;
       ClassRegistry2.ClassResolver group;
       // The count is read while the lock is held, so Groups cannot change during the loop.
-      int count = Elrevia.Vcl.Units.Classes.ClassRegistry.Groups.Count;
+      int count = Elrevia.Vcl.Units.Classes.ClassRegistry.entries.Count;
       for (int i = 0; i < count; i++) {
-      	group = Elrevia.Vcl.Units.Classes.ClassRegistry.Groups[i] as ClassRegistry2.ClassResolver;
+      	group = Elrevia.Vcl.Units.Classes.ClassRegistry.entries[i] as ClassRegistry2.ClassResolver;
       	if (group.InheritsFromRegistered(AClass))
       		MatchedGroups.Add(group);
       }
       // Hidden groups are appended after the inheritance matches, so they are searched last. A
       // hidden group that also matched above is added a second time.
       if (AIncludeActiveGroups) {
-      	count = Elrevia.Vcl.Units.Classes.ClassRegistry.Groups.Count;
+      	count = Elrevia.Vcl.Units.Classes.ClassRegistry.entries.Count;
       	for (int i = 0; i < count; i++) {
-      		group = Elrevia.Vcl.Units.Classes.ClassRegistry.Groups[i] as ClassRegistry2.ClassResolver;
+      		group = Elrevia.Vcl.Units.Classes.ClassRegistry.entries[i] as ClassRegistry2.ClassResolver;
       		if (group.Hidden)
       			MatchedGroups.Add(group);
       	}

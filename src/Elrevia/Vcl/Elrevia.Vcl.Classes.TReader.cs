@@ -123,7 +123,7 @@ public class TReader : TFiler, IDisposable
                     string path = fixup.RemainingPath;
                     ReferenceName( ref path );
 
-                    object reference = Elrevia.Vcl.Units.Classes.FindNestedComponent(fixup.k6FkfOdyp, path );
+                    object reference = Elrevia.Vcl.Units.Classes.FindNestedComponent(fixup.OwnerComponent, path );
                     // If not found, let the handler supply a live instance
                     if( reference == null && FindComponentInstanceHandler != null )
                     {
@@ -976,7 +976,7 @@ public class TReader : TFiler, IDisposable
         // Avoid possible data duplication (after a user error) by using the
         // first definition.
         if( Elrevia.Vcl.Units.SysUtils.SameText(Name, CurrentPropName, 
-        TLocaleOptions.loNone ) && ReadData != null )
+        TLocaleOptions.loInvariantLocale ) && ReadData != null )
         {
             ReadData(this );
             CurrentPropName = "";
@@ -1000,7 +1000,7 @@ public class TReader : TFiler, IDisposable
         TMemoryStream  dataStream;
         int size = default(int );
         if( Elrevia.Vcl.Units.SysUtils.SameText(Name, CurrentPropName, 
-        TLocaleOptions.loNone ) && ReadData != null )
+        TLocaleOptions.loInvariantLocale ) && ReadData != null )
         {
             if( ReadValue() != TValueType.vaBinary )
             {
@@ -2451,7 +2451,7 @@ public class TReader : TFiler, IDisposable
        TWriter Writer
     )
     {
-        YuIn78WMSsehOBfKhm.WriterHolder holder = default(YuIn78WMSsehOBfKhm.WriterHolder);
+        global::WriterHolder holder = default(global::WriterHolder);
         holder.Writer = Writer;
         switch ( NextValue() )
         {
@@ -3364,7 +3364,7 @@ public class TReader : TFiler, IDisposable
         [In] 
     TReader Reader,
         [In] 
-    ref YuIn78WMSsehOBfKhm.WriterHolder Holder
+    ref global::WriterHolder Holder
     )
     {
         string name ;
@@ -3381,7 +3381,7 @@ public class TReader : TFiler, IDisposable
         [In] 
     TReader Reader,
         [In] 
-    ref YuIn78WMSsehOBfKhm.WriterHolder Holder
+    ref global::WriterHolder Holder
     )
     {
         Holder.Writer.WriteValue(Reader.ReadValue() );
@@ -3397,7 +3397,7 @@ public class TReader : TFiler, IDisposable
     [MethodImpl(MethodImplOptions.NoInlining)]
     private static unsafe void CopyBytes(
        [In] 
-    ref YuIn78WMSsehOBfKhm.WriterHolder Holder,
+    ref global::WriterHolder Holder,
         [In] 
     TReader Reader,
        int Count
@@ -3422,7 +3422,7 @@ public class TReader : TFiler, IDisposable
         [In] 
     TReader Reader,
         [In] 
-    ref YuIn78WMSsehOBfKhm.WriterHolder Holder,
+    ref global::WriterHolder Holder,
        int ItemSize
     )
     {

@@ -267,7 +267,7 @@ protected internal void transformNode([In] IDOMNode stylesheet, [In] IDOMDocumen
       // reads nothing. The output document must also implement IDOMPersist, or the cast below
       // throws InvalidCastException.
       ps.Position = 0;
-      ((IDOMPersist) output).loadFromStream(ps);
+      ((IDOMPersist) output).loadFromStream((System.IO.Stream)ps);
       
     }
 void IDOMNodeEx.transformNode(IDOMNode stylesheet, IDOMDocument output)

@@ -455,10 +455,10 @@ namespace Elrevia.Vcl {
 		protected internal virtual void AdjustClientRect(ref TRect Rect) {
 			// The rect shrinks by Padding: (0,0,200,100) with padding 5 on every side gives
 			// (5,5,195,95).
-			Rect.Left += Padding.Left;
-			Rect.Top += Padding.Top;
-			Rect.Right = Rect.Right - Padding.Right;
-			Rect.Bottom = Rect.Bottom - Padding.Bottom;
+			Rect.Left += (int) Padding.Left;
+			Rect.Top += (int) Padding.Top;
+			Rect.Right = Rect.Right - (int) Padding.Right;
+			Rect.Bottom = Rect.Bottom - (int) Padding.Bottom;
 		}
 
 

@@ -591,7 +591,7 @@ namespace Elrevia.Vcl
                 GCHandle handle = GCHandle.Alloc(this);
                 try
                 {
-                    control.SendDockNotification(0xB146, (IntPtr) handle, FocusLost ? 1 : 0);
+                    control.SendDockNotification(0xB146, (IntPtr) handle, (IntPtr) (FocusLost ? 1 : 0));
                 }
                 finally
                 {
@@ -634,7 +634,7 @@ namespace Elrevia.Vcl
                 // Left 10 becomes 20.
                 point2.X = Message.XPos - control.Left;
                 point2.Y = Message.YPos - control.Top;
-                Message.Result = control.Perform(Message.Msg, Message.Keys, Elrevia.Vcl.Units.WinUtils.PointToLParam(point2));
+                Message.Result = control.Perform((uint) Message.Msg, (IntPtr) Message.Keys, Elrevia.Vcl.Units.WinUtils.PointToLParam(point2));
                 termVar = true;
             }
             return termVar;

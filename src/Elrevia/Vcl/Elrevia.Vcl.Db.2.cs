@@ -175,7 +175,7 @@ namespace Elrevia.Vcl
 	}
 
 	[Elrevia.Delphi.TUnitName("Elrevia.Vcl.Db")]
-	public class TStringField : TField
+	public partial class TStringField : TField
 	{
 		internal bool fixedChar;
 

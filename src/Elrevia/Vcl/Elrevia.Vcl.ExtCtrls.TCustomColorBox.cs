@@ -29,7 +29,7 @@ namespace Elrevia.Vcl
 	    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		internal TColor GetColor(int a)
 	    {
-	        TColor b = TColor.Black;
+	        TColor b = TColor.clBlack;
 	        b = (TColor)Items.get_Objects(a);
 	        return b;
 	    }
@@ -45,7 +45,7 @@ namespace Elrevia.Vcl
 	    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		internal TColor GetSelectedColor()
 	    {
-	        TColor a = TColor.Black;
+	        TColor a = TColor.clBlack;
 	        // Without a handle the list may not be populated, so the last requested color is
 	        // returned instead of reading Items.
 	        if (HandleAllocated())
@@ -271,11 +271,11 @@ namespace Elrevia.Vcl
 	        a.Brush.Color = this[Index];
 	        // The sentinel Default and None entries are painted with the configurable
 	        // DefaultColorColor and NoneColorColor instead of their own values.
-	        if (a.Brush.Color == TColor.DefaultColor)
+	        if (a.Brush.Color == TColor.clDefault)
 	        {
 	            a.Brush.Color = DefaultColorColor;
 	        }
-	        else if (a.Brush.Color == TColor.NoneColor)
+	        else if (a.Brush.Color == TColor.clNone)
 	        {
 	            a.Brush.Color = NoneColorColor;
 	        }
@@ -376,8 +376,8 @@ namespace Elrevia.Vcl
 	            Items.BeginUpdate();
 	            try
 	            {
-	                TColor a = TColor.DefaultColor;
-	                TColor b = TColor.Black;
+	                TColor a = TColor.clDefault;
+	                TColor b = TColor.clBlack;
 	                if ((Style & TColorBoxStyle.cbCustomColor) != 0 && Items.Count > 0)
 	                {
 	                    b = (TColor)Items.get_Objects(0);
@@ -392,11 +392,11 @@ namespace Elrevia.Vcl
 	                    Elrevia.Vcl.Units.Graphics.GetColorValues(new TGetStrProc(AddColorName));
 	                    if ((Style & TColorBoxStyle.cbIncludeNone) == 0)
 	                    {
-	                        RemoveColor(this, TColor.NoneColor);
+	                        RemoveColor(this, TColor.clNone);
 	                    }
 	                    if ((Style & TColorBoxStyle.cbIncludeDefault) == 0)
 	                    {
-	                        RemoveColor(this, TColor.DefaultColor);
+	                        RemoveColor(this, TColor.clDefault);
 	                    }
 	                    if ((Style & TColorBoxStyle.cbSystemColors) == 0)
 	                    {
@@ -485,9 +485,9 @@ namespace Elrevia.Vcl
 	        // Owner drawing is required for DrawItem to paint swatches.
 	        base.Style = TComboBoxStyle.csOwnerDrawFixed;
 	        StyleValue2 = TColorBoxStyle.cbStandardColors | TColorBoxStyle.cbExtendedColors | TColorBoxStyle.cbSystemColors;
-	        LastSelected = TColor.Black;
-	        DefaultColor = TColor.Black;
-	        NoneColor = TColor.Black;
+	        LastSelected = TColor.clBlack;
+	        DefaultColor = TColor.clBlack;
+	        NoneColor = TColor.clBlack;
 	        // A window handle does not exist yet here, so this normally just sets PopulatePending.
 	        PopulateList();
 	    }

@@ -895,7 +895,7 @@ namespace Elrevia.Vcl
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         [Elrevia.Delphi.MessageMethod(0x83)]
-        public virtual void WMNCCalcSize(ref TWMNCCalcSize Message)
+        public override void WMNCCalcSize(ref TWMNCCalcSize Message)
         {
             base.WMNCCalcSize(ref Message);
             // A designed, parented form with menu items reserves system metric 15 at the top of

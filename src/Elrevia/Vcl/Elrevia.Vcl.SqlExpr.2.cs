@@ -23,7 +23,7 @@ namespace Elrevia.Vcl {
                 Close();
                 // Called with false before the text is reparsed, so state derived from the old SQL
                 // is not carried over to the new text.
-                D9CigvxCT(false);
+                SetPrepared(false);
                 // Parameters are rebuilt from the text when ParamCheck is on, and always at design
                 // time. That way the designer's parameter list follows every edit. With ParamCheck
                 // off at run time, the text is taken as it is and Params is left untouched.
@@ -31,11 +31,11 @@ namespace Elrevia.Vcl {
                             || ((TComponentHelper.get_ComponentState(this) 
                             & Elrevia.Vcl.TComponentState.csDesigning) 
                             != 0))) {
-                    dEVqYmgqi = SQL.Text;
-                    currentSql = dEVqYmgqi;
-                    // dEVqYmgqi and currentSql are set before this call, so it works from the new
+                    sqlText = SQL.Text;
+                    currentSql = sqlText;
+                    // The command text and currentSql are set before this call, so it works from the new
                     // text.
-                    mcgUdhCPM(null, false);
+                    ResolveParams(null, false);
                 }
                 else {
                     currentSql = SQL.Text;
@@ -45,7 +45,7 @@ namespace Elrevia.Vcl {
                 DataEvent(Elrevia.Vcl.TDataEvent.dePropertyChange, null);
             }
             else {
-                currentSql = aVuVKenfo.ParseSQL(SQL.Text, false);
+                currentSql = paramList.ParseSQL(SQL.Text, false);
             }
             // This runs on both paths, so the command text always matches currentSql after any
             // change to SQL.
@@ -80,9 +80,9 @@ namespace Elrevia.Vcl {
             // This runs before any field is touched, so the runtime is set up even when this is
             // the first type used.
             Bootstrap.RuntimeInitializer.Initialize();
-            noBgnfDEg = Elrevia.Vcl.TSQLCommandType.ctQuery;
+            commandKind = Elrevia.Vcl.TSQLCommandType.ctQuery;
             sqlLines = new Elrevia.Vcl.TStringList();
-            wtd9vG6EK = false;
+            supportsMultipleResults = false;
             (SQL as Elrevia.Vcl.TStringList).set_OnChange(new TNotifyEvent(OnSqlChanged));
         }
         
@@ -108,9 +108,9 @@ namespace Elrevia.Vcl {
         /// <summary>TSQLQuery.PrepareStatement</summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public override void PrepareStatement() {
-            // When dEVqYmgqi compares equal to the empty string, SQL is assigned to itself to
+            // When the command text is empty, SQL is assigned to itself to
             // refresh the prepared text. AssignSql returns early unless the texts differ.
-            if ((Elrevia.Delphi.Units.System.CompareStrings(dEVqYmgqi, "") 
+            if ((Elrevia.Delphi.Units.System.CompareStrings(sqlText, "") 
                         == 0)) {
                 AssignSql(SQL);
             }
@@ -129,22 +129,22 @@ namespace Elrevia.Vcl {
             Pos = 1;
             // Only the first token is read, starting at position 1, with identifier case taken
             // from the connection. It decides whether this is a select.
-            TokenType = Elrevia.Vcl.Units.SqlExpr.NextSqlToken(CommandText, ref Pos, out Token, TokenType, Elrevia.Vcl.Units.SqlExpr.GetIdentifierCase(FyQOJWKeIW));
+            TokenType = Elrevia.Vcl.Units.SqlExpr.NextSqlToken(CommandText, ref Pos, out Token, TokenType, Elrevia.Vcl.Units.SqlExpr.GetIdentifierCase(connectionRef));
             if ((TokenType 
                         == Elrevia.Vcl.TSQLToken.stSelect)) {
                 // Each prepared statement that starts with SELECT adds one to the connection's
                 // open-statement count. Anything that releases such a statement is expected to
                 // lower it again.
-                FyQOJWKeIW.OpenStatementCount++;
+                connectionRef.OpenStatementCount++;
             }
-            SZxGe6pLj(false);
-            NewSQL = N1nnTI1aH;
-            GYkOHA72qk.CommandType = xaxwQoxpq;
-            GYkOHA72qk.Text = NewSQL;
+            PrepareCommand(false);
+            NewSQL = nativeSql;
+            dbxCommand.CommandType = dbxCommandType;
+            dbxCommand.Text = NewSQL;
             // The command's parameter slots are sized to Params.Count before Prepare, so the count
             // must already match the markers in NewSQL.
-            GYkOHA72qk.Parameters.SetCount(Params.Count);
-            GYkOHA72qk.Prepare();
+            dbxCommand.Parameters.SetCount(Params.Count);
+            dbxCommand.Prepare();
         }
         
         [System.ComponentModel.Browsable(false)]
@@ -276,7 +276,7 @@ namespace Elrevia.Vcl {
         
         [System.CLSCompliantAttribute(false)]
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-        public class QueryFactory : Elrevia.Vcl.TCustomSQLDataSet.aov {
+        public class QueryFactory : Elrevia.Vcl.TCustomSQLDataSet.ClassRegistrar {
             
             public static Elrevia.Vcl.TSQLQuery.QueryFactory Instance;
             
@@ -285,7 +285,7 @@ namespace Elrevia.Vcl {
             public QueryFactory() {
                 Bootstrap.RuntimeInitializer.Initialize();
                 FInstanceTypeHandle = typeof(Elrevia.Vcl.TSQLQuery).TypeHandle;
-                FClassParent = Elrevia.Vcl.TCustomSQLDataSet.aov.ezj;
+                FClassParent = Elrevia.Vcl.TCustomSQLDataSet.ClassRegistrar.Instance;
             }
             
             /// <summary>Initialization of TSQLQueryClass</summary>

@@ -18,6 +18,7 @@ namespace Elrevia.Vcl
         stProcedureParams,
         stIndexes,
         stPackages,
-        stUserNames
+        stUserNames,
+        stSchemas
     }
 }

@@ -193,7 +193,7 @@ namespace Elrevia.Vcl
 				// type. The nested call always passes true, so a missing facet parent below a list
 				// is reported there even when this call passed Required as false. The cast relies
 				// on GetDerivationMethod having just found a list content node.
-				Result = ((IXMLSimpleTypeList)(object)GetContentNode()).SimpleTypeNode.GetFacetParentNode((bool)(true));
+				Result = ((TXMLTypeDef)((IXMLSimpleTypeList)(object)GetContentNode()).SimpleTypeNode).GetFacetParentNode((bool)(true));
 			}
 			else
 			{

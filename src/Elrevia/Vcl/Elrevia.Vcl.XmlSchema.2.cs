@@ -58,7 +58,7 @@ namespace Elrevia.Vcl
 					// Built only once, because the null check guards it. The cast through object
 					// fails with InvalidCastException if CreateCollection returns something that
 					// is not an IXMLAttributeDefs.
-					this.AttributeDefs = (Elrevia.Vcl.IXMLAttributeDefs)(object)this.CreateCollection(Elrevia.Vcl.TXMLAttributeDefs.AttributeDefsFactory.Instance229, typeof(Elrevia.Vcl.IXMLAttributeDef), Strings.ResourceStrings.ResolveString(637678), "");
+					this.AttributeDefs = (Elrevia.Vcl.IXMLAttributeDefs)(object)this.CreateCollection(Elrevia.Vcl.TXMLAttributeDefs.AttributeDefsFactory.Instance, typeof(Elrevia.Vcl.IXMLAttributeDef), Strings.ResourceStrings.ResolveString(637678), "");
 				}
 				result = this.AttributeDefs;
 			}
@@ -91,7 +91,7 @@ namespace Elrevia.Vcl
 					// Built only once, because the null check guards it. The cast through object
 					// fails with InvalidCastException if CreateCollection returns something other
 					// than an IXMLAttributeGroups.
-					this.AttributeGroups = (Elrevia.Vcl.IXMLAttributeGroups)(object)this.CreateCollection(Elrevia.Vcl.TXMLAttributeGroups.AttributeGroupsFactory.Instance230, typeof(Elrevia.Vcl.IXMLAttributeGroup), Strings.ResourceStrings.ResolveString(637700), "");
+					this.AttributeGroups = (Elrevia.Vcl.IXMLAttributeGroups)(object)this.CreateCollection(Elrevia.Vcl.TXMLAttributeGroups.AttributeGroupsFactory.Instance, typeof(Elrevia.Vcl.IXMLAttributeGroup), Strings.ResourceStrings.ResolveString(637700), "");
 				}
 				result = this.AttributeGroups;
 			}

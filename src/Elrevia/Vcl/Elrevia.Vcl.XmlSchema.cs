@@ -1,6 +1,5 @@
 using Elrevia.Delphi;
 using Elrevia.Vcl;
-using os;
 using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;

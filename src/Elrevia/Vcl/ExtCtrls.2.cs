@@ -421,7 +421,7 @@ namespace Elrevia.Vcl
                   // so the target rows exist when the moves run.
                   for (int num = 0, var57 = spanEditHelper.Count - 1; num <= var57; num++)
                   {
-                    if (spanEditHelper.Slots[num].Row > GridPanel.RowCollection.Count - 1)
+                    if (spanEditHelper.Slots[num].Top > GridPanel.RowCollection.Count - 1)
                       GridPanel.AutoAddRow();
                   }
                   spanEditHelper.Apply();
@@ -647,7 +647,7 @@ namespace Elrevia.Vcl
                   // Apply.
                   for (int num = 0, var57 = spanEditHelper.Count - 1; num <= var57; num++)
                   {
-                    if (spanEditHelper.Slots[num].Column > GridPanel.ColumnCollection.Count - 1)
+                    if (spanEditHelper.Slots[num].Left > GridPanel.ColumnCollection.Count - 1)
                       GridPanel.AutoAddColumn();
                   }
                   spanEditHelper.Apply();
@@ -678,6 +678,11 @@ namespace Elrevia.Vcl
   [TUnitName("Elrevia.Vcl.ExtCtrls")]
   public partial class TColumnCollection : TCellCollection
   {
+    /// <summary>A collection of TColumnItem owned by AOwner (a grid panel).</summary>
+    [MethodImpl(MethodImplOptions.NoInlining)] public TColumnCollection(System.MarshalByRefObject AOwner) : base(AOwner, TColumnItem.ColumnItemClass.Instance141)
+    {
+    }
+
     #region Interface
     #region Classes
     /// <summary>

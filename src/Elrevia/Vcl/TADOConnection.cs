@@ -389,7 +389,7 @@ namespace Elrevia.Vcl
             {
                 TEventStatus status = new TEventStatus();
                 status = (TEventStatus)(byte)Elrevia.Vcl.Units.ADODB.IndexOfUint(Elrevia.Vcl.Units.ADODB.SchemaValues, adStatus);
-                infoMessageHandler((object)this, pError, ref status);
+                infoMessageHandler(this, pError, ref status);
                 adStatus = Elrevia.Vcl.Units.ADODB.SchemaValues[(global::System.Int32)(status)];
             }
         }
@@ -406,7 +406,7 @@ namespace Elrevia.Vcl
             {
                 TEventStatus status = new TEventStatus();
                 status = (TEventStatus)(byte)Elrevia.Vcl.Units.ADODB.IndexOfUint(Elrevia.Vcl.Units.ADODB.SchemaValues, adStatus);
-                beginTransCompleteHandler((object)this, (global::System.Int32)(TransactionLevel), pError, ref status);
+                beginTransCompleteHandler(this, (global::System.Int32)(TransactionLevel), pError, ref status);
                 adStatus = Elrevia.Vcl.Units.ADODB.SchemaValues[(global::System.Int32)(status)];
             }
         }
@@ -423,7 +423,7 @@ namespace Elrevia.Vcl
             {
                 TEventStatus status = new TEventStatus();
                 status = (TEventStatus)(byte)Elrevia.Vcl.Units.ADODB.IndexOfUint(Elrevia.Vcl.Units.ADODB.SchemaValues, adStatus);
-                commitTransCompleteHandler((object)this, pError, ref status);
+                commitTransCompleteHandler(this, pError, ref status);
                 adStatus = Elrevia.Vcl.Units.ADODB.SchemaValues[(global::System.Int32)(status)];
             }
         }
@@ -440,7 +440,7 @@ namespace Elrevia.Vcl
             {
                 TEventStatus status = new TEventStatus();
                 status = (TEventStatus)(byte)Elrevia.Vcl.Units.ADODB.IndexOfUint(Elrevia.Vcl.Units.ADODB.SchemaValues, adStatus);
-                rollbackTransCompleteHandler((object)this, pError, ref status);
+                rollbackTransCompleteHandler(this, pError, ref status);
                 adStatus = Elrevia.Vcl.Units.ADODB.SchemaValues[(global::System.Int32)(status)];
             }
         }
@@ -470,7 +470,7 @@ namespace Elrevia.Vcl
                 commandType = CommandTypeFromOptions(ref Options);
                 executeOptions = Elrevia.Vcl.Units.ADODB.ExecuteOptionsFromValue(Options);
                 status = (TEventStatus)(byte)Elrevia.Vcl.Units.ADODB.IndexOfUint(Elrevia.Vcl.Units.ADODB.SchemaValues, adStatus);
-                willExecuteHandler((object)this, ref Source, ref cursorType, ref lockType, ref commandType, ref executeOptions, ref status, pCommand, pRecordset);
+                willExecuteHandler(this, ref Source, ref cursorType, ref lockType, ref commandType, ref executeOptions, ref status, pCommand, pRecordset);
                 CursorType = Elrevia.Vcl.Units.ADODB.CursorLocationValues[(global::System.Int32)(cursorType)];
                 LockType = Elrevia.Vcl.Units.ADODB.ParamAttributesValues[(global::System.Int32)(lockType)];
                 // Built from the command type's table value plus the execute option bits, not from
@@ -492,7 +492,7 @@ namespace Elrevia.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal void ExecuteComplete(int RecordsAffected, [In]Error pError, [TOleEnum]ref uint adStatus, [In]_Command pCommand, [In]_Recordset pRecordset, [In]_Connection pConnection)
         {
-            ExecuteEventHolder.DatabaseState eventState = default(ExecuteEventHolder.DatabaseState);
+            global::DatabaseState eventState = default(global::DatabaseState);
             eventState.Recordset = pRecordset;
             eventState.LastError = pError;
             if (executeCompleteHandler != null)
@@ -525,7 +525,7 @@ namespace Elrevia.Vcl
                 TConnectOption connectOption = new TConnectOption();
                 status = (TEventStatus)(byte)Elrevia.Vcl.Units.ADODB.IndexOfUint(Elrevia.Vcl.Units.ADODB.SchemaValues, adStatus);
                 connectOption = (TConnectOption)(byte)Elrevia.Vcl.Units.ADODB.IndexOfUint(Elrevia.Vcl.Units.ADODB.ErrorCodeValues, (uint)Options);
-                willConnectHandler((object)this, ref ConnectionString, ref UserID, ref Password, ref connectOption, ref status);
+                willConnectHandler(this, ref ConnectionString, ref UserID, ref Password, ref connectOption, ref status);
                 adStatus = Elrevia.Vcl.Units.ADODB.SchemaValues[(global::System.Int32)(status)];
                 Options = unchecked((global::System.Int32)(Elrevia.Vcl.Units.ADODB.ErrorCodeValues[(global::System.Int32)(connectOption)]));
             }
@@ -567,7 +567,7 @@ namespace Elrevia.Vcl
             {
                 TEventStatus status = new TEventStatus();
                 status = (TEventStatus)(byte)Elrevia.Vcl.Units.ADODB.IndexOfUint(Elrevia.Vcl.Units.ADODB.SchemaValues, adStatus);
-                connectCompleteHandler((object)this, pError, ref status);
+                connectCompleteHandler(this, pError, ref status);
                 adStatus = Elrevia.Vcl.Units.ADODB.SchemaValues[(global::System.Int32)(status)];
             }
         }
@@ -591,7 +591,7 @@ namespace Elrevia.Vcl
             {
                 TEventStatus status = new TEventStatus();
                 status = (TEventStatus)(byte)Elrevia.Vcl.Units.ADODB.IndexOfUint(Elrevia.Vcl.Units.ADODB.SchemaValues, adStatus);
-                disconnectHandler((object)this, ref status);
+                disconnectHandler(this, ref status);
                 adStatus = Elrevia.Vcl.Units.ADODB.SchemaValues[(global::System.Int32)(status)];
             }
             for (i = 0, last = DataSetCount - 1; i <= last; i++)
@@ -1525,7 +1525,7 @@ public new event TLoginEvent OnLogin { [MethodImpl(MethodImplOptions.NoInlining 
 		/// the driver's event call.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private static void NotifyAsyncOpenComplete([In]Elrevia.Vcl.TADOConnection Sender, [In] ref ExecuteEventHolder.DatabaseState eventState)
+		private static void NotifyAsyncOpenComplete([In]Elrevia.Vcl.TADOConnection Sender, [In] ref global::DatabaseState eventState)
 		{
 			try
 			{

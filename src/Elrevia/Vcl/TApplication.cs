@@ -1669,8 +1669,8 @@ namespace Elrevia.Vcl
                     Interop.NativeMethods.SetWindowLong(a.Handle, -20, new IntPtr(((long)Interop.NativeMethods.GetWindowLong(a.Handle, -20)) | 134217728L));
                 }
                 
-                // The flags come from LookupTable.vfTOraiGJ: index 1 when b is true, 0 otherwise.
-                Interop.NativeMethods.SetWindowPos(a.Handle, System.IntPtr.Zero, 0, 0, 0, 0, Lookups.LookupTable.vfTOraiGJ[b ? 1 : 0]);
+                // The flags come from LookupTable.Values: index 1 when b is true, 0 otherwise.
+                Interop.NativeMethods.SetWindowPos(a.Handle, System.IntPtr.Zero, 0, 0, 0, 0, Lookups.LookupTable.Values[b ? 1 : 0]);
                 Elrevia.Vcl.Units.Forms.HintsPaused = b;
             } 
         }
@@ -1788,7 +1788,7 @@ namespace Elrevia.Vcl
                     // a is true from NormalizeAllTopMosts and false from NormalizeTopMosts; it
                     // reaches only the enumeration filter.
                     filter.IsDestroying = a;
-                    TFNWndEnumProc c = new TFNWndEnumProc(filter.vfTOraiGJ);
+                    TFNWndEnumProc c = new TFNWndEnumProc(filter.EnumWindowCallback);
                     Interop.NativeMethods.EnumWindows(c, System.IntPtr.Zero);
 
                     // If topMostWindows is still empty after the enumeration, no window is moved
@@ -1842,7 +1842,7 @@ namespace Elrevia.Vcl
                         // The enumeration starts from MainFormHandle, which is passed as the
                         // callback parameter.
                         App.Topmost.TopmostTracker tracker = new App.Topmost.TopmostTracker();
-                        TFNWndEnumProc c = new TFNWndEnumProc(tracker.vfTOraiGJ);
+                        TFNWndEnumProc c = new TFNWndEnumProc(tracker.EnumWindowCallback);
                         Interop.NativeMethods.EnumWindows(c, MainFormHandle);
 
                         if (MainForm != null && Elrevia.Vcl.Units.Forms.Application.MainFormOnTaskBar) {

@@ -187,5 +187,49 @@ namespace Elrevia.Vcl
 			}
 			Perform(Elrevia.Vcl.Units.Controls.CM_FONTCHANGED, IntPtr.Zero, IntPtr.Zero);
 		}
+
+		/// <summary>
+		/// WM_LBUTTONDOWN: ends any mode of other controls, takes the mouse when the control
+		/// captures it, remembers the press for a click (csClickEvents) and fires OnMouseDown.
+		/// </summary>
+		[MessageMethod(513)]
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public virtual void WMLButtonDown(ref TWMMouse Message)
+		{
+			SendCancelMode(this);
+			object message = Message;
+			DefaultHandler(ref message);
+			Message = message as TWMMouse;
+			if ((ControlStyle & TControlStyle.csCaptureMouse) != 0)
+				MouseCapture = true;
+			if ((ControlStyle & TControlStyle.csClickEvents) != 0)
+				ControlStateValue = ControlStateValue | TControlState.csClicked;
+			HandleMouseDownMessage(ref Message, TMouseButton.mbLeft, default(TShiftState));
+		}
+
+		/// <summary>
+		/// WM_LBUTTONUP: lets the mouse go, fires Click when the button was pressed on this control
+		/// and is released inside its client area, and fires OnMouseUp.
+		/// </summary>
+		[MessageMethod(514)]
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public virtual void WMLButtonUp(ref TWMMouse Message)
+		{
+			object message = Message;
+			DefaultHandler(ref message);
+			Message = message as TWMMouse;
+			if ((ControlStyle & TControlStyle.csCaptureMouse) != 0)
+				MouseCapture = false;
+			if ((ControlStateValue & TControlState.csClicked) != 0)
+			{
+				ControlStateValue = ControlStateValue & ~TControlState.csClicked;
+				TRect client = ClientRect;
+				int x = Message.XPos;
+				int y = Message.YPos;
+				if (x >= client.Left && x < client.Right && y >= client.Top && y < client.Bottom)
+					Click();
+			}
+			HandleMouseUpMessage(ref Message, TMouseButton.mbLeft);
+		}
 	}
 }

@@ -11,6 +11,12 @@ namespace Elrevia.Vcl
 	[Elrevia.Delphi.TUnitName("Elrevia.Vcl.ExtCtrls")]
 	public partial class TControlCollection : TOwnedCollection
 	{
+		/// <summary>A collection of TControlItem owned by AOwner (a grid panel).</summary>
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		public TControlCollection(global::System.MarshalByRefObject AOwner) : base(AOwner, TControlItem.ControlItemClass.Instance147)
+		{
+		}
+
 		[global::System.Runtime.InteropServices.ComVisible(false)]
 		[global::System.CLSCompliant(false)]
 		public class ControlCollectionFactory : TOwnedCollection.OwnedCollectionFactory
@@ -74,9 +80,9 @@ namespace Elrevia.Vcl
 				TControlItem item = get_Items(index);
 				// A cell matches an item when it lies inside the item's span. For example, Row 2
 				// with RowSpan 3 covers rows 2 to 4. The first match in collection order wins.
-				if ((ARow >= item.Row) && (ARow <= (item.Row + item.RowSpan - 1)))
+				if ((ARow >= item.Row) && (ARow <= (item.Row + (int) item.RowSpan - 1)))
 				{
-					if ((AColumn >= item.Column) && (AColumn <= (item.Column + item.ColumnSpan - 1)))
+					if ((AColumn >= item.Column) && (AColumn <= (item.Column + (int) item.ColumnSpan - 1)))
 					{
 						return item;
 					}

@@ -10,13 +10,13 @@ namespace Elrevia.Vcl
     public partial class TCustomADODataSet : Elrevia.Vcl.TDataSet, Elrevia.Vcl.Units.ADODB.RecordsetEventsVt
     {
 
-        internal Elrevia.Vcl.Units.ADODB._Recordset ActiveRecordset;
+        internal Elrevia.Vcl._Recordset ActiveRecordset;
 
-        internal Elrevia.Vcl.Units.ADODB._Recordset CachedRecordset;
+        internal Elrevia.Vcl._Recordset CachedRecordset;
 
-        internal Elrevia.Vcl.Units.ADODB._Recordset LocateCursor;
+        internal Elrevia.Vcl._Recordset LocateCursor;
 
-        internal Elrevia.Vcl.Units.ADODB._Recordset FetchRecordset;
+        internal Elrevia.Vcl._Recordset FetchRecordset;
 
         internal Elrevia.Vcl.Units.ADODB.IRowset Rowset;
 
@@ -376,9 +376,9 @@ namespace Elrevia.Vcl
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal Elrevia.Vcl.Units.ADODB.Properties GetProperties()
+        internal Elrevia.Vcl.Properties GetProperties()
         {
-            Elrevia.Vcl.Units.ADODB.Properties a;
+            Elrevia.Vcl.Properties a;
 
             if (this.Recordset != null)
             {
@@ -722,7 +722,7 @@ namespace Elrevia.Vcl
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal void SetRecordset([System.Runtime.InteropServices.In]Elrevia.Vcl.Units.ADODB._Recordset a)
+        internal void SetRecordset([System.Runtime.InteropServices.In]Elrevia.Vcl._Recordset a)
         {
             // Any current recordset is closed first. Passing null therefore just closes the
             // dataset.
@@ -872,7 +872,7 @@ namespace Elrevia.Vcl
                     // responsible for freeing it. In that path the return value stays 0.
                     if (ResultSet != null)
                     {
-                        Elrevia.Vcl.Units.ADODB._Recordset f;
+                        Elrevia.Vcl._Recordset f;
 
                         f = b.Execute();
                         ResultSet = new Elrevia.Vcl.TADODataSet(null);

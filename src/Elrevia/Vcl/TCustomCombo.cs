@@ -216,7 +216,7 @@ namespace Elrevia.Vcl
       TFNWndProc fNWndProc;
       if (FChildInstances != null)
       {
-        fNWndProc = FChildInstances.bW7Opev0N;
+        fNWndProc = FChildInstances.EditWndProc;
       }
       else
       {
@@ -230,7 +230,7 @@ namespace Elrevia.Vcl
       TFNWndProc fNWndProc;
       if (FChildInstances != null)
       {
-        fNWndProc = FChildInstances.ChT0Aunpi;
+        fNWndProc = FChildInstances.ListWndProc;
       }
       else
       {
@@ -939,67 +939,115 @@ namespace Elrevia.Vcl
       }
     }
 
-    [Browsable(false)]
-    protected internal TNotifyEvent OnChange
+    [MethodImpl(MethodImplOptions.Synchronized)]
+    protected internal TNotifyEvent get_OnChange()
     {
-      [MethodImpl(MethodImplOptions.Synchronized)]
-      get
+      TNotifyEvent pv_TNotifyEvent = FOnChange;
+      return pv_TNotifyEvent;
+    }
+
+    [MethodImpl(MethodImplOptions.Synchronized)]
+    protected internal void set_OnChange(TNotifyEvent Value)
+    {
+      FOnChange = Value;
+    }
+
+    /// <summary>Holds one handler: adding replaces it, removing the same handler clears it.</summary>
+    [Browsable(false)]
+    protected internal event TNotifyEvent OnChange
+    {
+      add
       {
-        TNotifyEvent pv_TNotifyEvent = FOnChange;
-        return pv_TNotifyEvent;
+        set_OnChange(value);
       }
-      [MethodImpl(MethodImplOptions.Synchronized)]
-      set
+      remove
       {
-        FOnChange = value;
+        if (get_OnChange() == value)
+          set_OnChange(null);
       }
     }
 
-    [Browsable(false)]
-    protected internal TNotifyEvent OnDropDown
+    [MethodImpl(MethodImplOptions.Synchronized)]
+    protected internal TNotifyEvent get_OnDropDown()
     {
-      [MethodImpl(MethodImplOptions.Synchronized)]
-      get
+      TNotifyEvent pv_TNotifyEvent = FOnDropDown;
+      return pv_TNotifyEvent;
+    }
+
+    [MethodImpl(MethodImplOptions.Synchronized)]
+    protected internal void set_OnDropDown(TNotifyEvent Value)
+    {
+      FOnDropDown = Value;
+    }
+
+    /// <summary>Holds one handler: adding replaces it, removing the same handler clears it.</summary>
+    [Browsable(false)]
+    protected internal event TNotifyEvent OnDropDown
+    {
+      add
       {
-        TNotifyEvent pv_TNotifyEvent = FOnDropDown;
-        return pv_TNotifyEvent;
+        set_OnDropDown(value);
       }
-      [MethodImpl(MethodImplOptions.Synchronized)]
-      set
+      remove
       {
-        FOnDropDown = value;
+        if (get_OnDropDown() == value)
+          set_OnDropDown(null);
       }
     }
 
-    [Browsable(false)]
-    protected internal TNotifyEvent OnSelect
+    [MethodImpl(MethodImplOptions.Synchronized)]
+    protected internal TNotifyEvent get_OnSelect()
     {
-      [MethodImpl(MethodImplOptions.Synchronized)]
-      get
+      TNotifyEvent pv_TNotifyEvent = FOnSelect;
+      return pv_TNotifyEvent;
+    }
+
+    [MethodImpl(MethodImplOptions.Synchronized)]
+    protected internal void set_OnSelect(TNotifyEvent Value)
+    {
+      FOnSelect = Value;
+    }
+
+    /// <summary>Holds one handler: adding replaces it, removing the same handler clears it.</summary>
+    [Browsable(false)]
+    protected internal event TNotifyEvent OnSelect
+    {
+      add
       {
-        TNotifyEvent pv_TNotifyEvent = FOnSelect;
-        return pv_TNotifyEvent;
+        set_OnSelect(value);
       }
-      [MethodImpl(MethodImplOptions.Synchronized)]
-      set
+      remove
       {
-        FOnSelect = value;
+        if (get_OnSelect() == value)
+          set_OnSelect(null);
       }
     }
 
-    [Browsable(false)]
-    protected internal TNotifyEvent OnCloseUp
+    [MethodImpl(MethodImplOptions.Synchronized)]
+    protected internal TNotifyEvent get_OnCloseUp()
     {
-      [MethodImpl(MethodImplOptions.Synchronized)]
-      get
+      TNotifyEvent pv_TNotifyEvent = FOnCloseUp;
+      return pv_TNotifyEvent;
+    }
+
+    [MethodImpl(MethodImplOptions.Synchronized)]
+    protected internal void set_OnCloseUp(TNotifyEvent Value)
+    {
+      FOnCloseUp = Value;
+    }
+
+    /// <summary>Holds one handler: adding replaces it, removing the same handler clears it.</summary>
+    [Browsable(false)]
+    protected internal event TNotifyEvent OnCloseUp
+    {
+      add
       {
-        TNotifyEvent pv_TNotifyEvent = FOnCloseUp;
-        return pv_TNotifyEvent;
+        set_OnCloseUp(value);
       }
-      [MethodImpl(MethodImplOptions.Synchronized)]
-      set
+      remove
       {
-        FOnCloseUp = value;
+        if (get_OnCloseUp() == value)
+          set_OnCloseUp(null);
       }
     }
 
@@ -1023,8 +1071,8 @@ namespace Elrevia.Vcl
       ((TControlCanvas)FCanvas).Control = this;
       FItemHeight = 16;
       FChildInstances = new TComboChildren();
-      FChildInstances.bW7Opev0N = WinUtils.MakeObjectInstance(new TWndMethod(EditWndProc));
-      FChildInstances.ChT0Aunpi = WinUtils.MakeObjectInstance(new TWndMethod(ListWndProc));
+      FChildInstances.EditWndProc = WinUtils.MakeObjectInstance(new TWndMethod(EditWndProc));
+      FChildInstances.ListWndProc = WinUtils.MakeObjectInstance(new TWndMethod(ListWndProc));
       // DropDownCount starts at 8. Item index -1 means no selection, and FSaveIndex -1 means no
       // buffered repaint is pending.
       FDropDownCount = 8; FItemIndex = -1;
@@ -1047,12 +1095,12 @@ namespace Elrevia.Vcl
           {
             WinUtils.FreeObjectInstance(FListInstance);
           }
-          FChildInstances.ChT0Aunpi = null;
+          FChildInstances.ListWndProc = null;
           if (FEditInstance != null)
           {
             WinUtils.FreeObjectInstance(FEditInstance);
           }
-          FChildInstances.bW7Opev0N = null;
+          FChildInstances.EditWndProc = null;
           GC.SuppressFinalize(FChildInstances);
           FChildInstances = null;
         }

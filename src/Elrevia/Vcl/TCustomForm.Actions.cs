@@ -77,5 +77,67 @@ namespace Elrevia.Vcl
 					TraverseClients((TWinControl) control);
 			}
 		}
+
+		/// <summary>
+		/// Shows the form as a modal dialog: the other windows of the task are disabled, the form is
+		/// shown and activated, and messages are handled until ModalResult is set (mrCancel when the
+		/// application terminates) and the form agrees to close. The form is then hidden, the other
+		/// windows enabled again and the window that was active before gets the focus back.
+		/// Returns the ModalResult.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public virtual int ShowModal()
+		{
+			int result;
+			Elrevia.Vcl.Units.Controls.CancelDrag();
+			if (Interop.NativeMethods.GetCapture() != IntPtr.Zero)
+				Interop.NativeMethods.SendMessage(Interop.NativeMethods.GetCapture(), 0x001F, IntPtr.Zero, IntPtr.Zero);
+			Interop.NativeMethods.ReleaseCapture();
+			Elrevia.Vcl.Units.Forms.Application.ModalStarted();
+			try
+			{
+				FFormState = FFormState | TFormState.fsModal;
+				IntPtr activeWindow = Interop.NativeMethods.GetActiveWindow();
+				object windowList = Elrevia.Vcl.Units.Forms.DisableTaskWindows(IntPtr.Zero);
+				try
+				{
+					Show();
+					try
+					{
+						Interop.NativeMethods.SendMessage(Handle, Elrevia.Vcl.Units.Controls.CM_ACTIVATE, IntPtr.Zero, IntPtr.Zero);
+						ModalResult = 0;
+						do
+						{
+							Elrevia.Vcl.Units.Forms.Application.HandleMessage();
+							if (Elrevia.Vcl.Units.Forms.Application.Terminated)
+								ModalResult = TModalResult.mrCancel;
+							else if (ModalResult != 0)
+								CloseModal();
+						}
+						while (ModalResult == 0);
+						result = (int) ModalResult;
+						Interop.NativeMethods.SendMessage(Handle, Elrevia.Vcl.Units.Controls.CM_DEACTIVATE, IntPtr.Zero, IntPtr.Zero);
+						if (Interop.NativeMethods.GetActiveWindow() != Handle)
+							activeWindow = IntPtr.Zero;
+					}
+					finally
+					{
+						Hide();
+					}
+				}
+				finally
+				{
+					Elrevia.Vcl.Units.Forms.EnableTaskWindows(windowList);
+					if (activeWindow != IntPtr.Zero)
+						Interop.NativeMethods.SetActiveWindow(activeWindow);
+					FFormState = FFormState & ~TFormState.fsModal;
+				}
+			}
+			finally
+			{
+				Elrevia.Vcl.Units.Forms.Application.ModalFinished();
+			}
+			return result;
+		}
 	}
 }

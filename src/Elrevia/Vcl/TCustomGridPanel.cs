@@ -943,17 +943,17 @@ namespace Elrevia.Vcl
                                     // A span is widened by the following column sizes but clamped
                                     // to the last column. A span that runs past the grid is cut at
                                     // its edge.
-                                    if (LItem.ColumnSpan > 1)
+                                    if ((int) LItem.ColumnSpan > 1)
                                     {
-                                        int k3 = System.Math.Min(k2 + LItem.ColumnSpan - 1, AGridPanel.columns.Count - 1);
+                                        int k3 = System.Math.Min(k2 + (int) LItem.ColumnSpan - 1, AGridPanel.columns.Count - 1);
                                         for (int l1 = k2 + 1; l1 <= k3; l1++)
                                         {
                                             LRect.Right = LRect.Right + AGridPanel.columns[l1].Size;
                                         }
                                     }
-                                    if (LItem.RowSpan > 1)
+                                    if ((int) LItem.RowSpan > 1)
                                     {
-                                        int k3 = System.Math.Min(k1 + LItem.RowSpan - 1, AGridPanel.rows.Count - 1);
+                                        int k3 = System.Math.Min(k1 + (int) LItem.RowSpan - 1, AGridPanel.rows.Count - 1);
                                         for (int l1 = k1 + 1; l1 <= k3; l1++)
                                         {
                                             LRect.Bottom = LRect.Bottom + AGridPanel.rows[l1].Size;

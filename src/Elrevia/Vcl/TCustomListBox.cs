@@ -94,7 +94,7 @@ public class TCustomListBox
         // draw handler throws.
         DIP = System.Runtime.InteropServices.Marshal.AllocHGlobal(System.Runtime.InteropServices.Marshal.SizeOf(typeof(tagDRAWITEMSTRUCT)));
         DrawItem.OriginalMessage.LParam = DIP;
-        DrawItem.Msg = 48171u;
+        DrawItem.Msg = 48171;
         DrawItem.Ctl = ListBox.Handle;
         DIS.CtlType = 2u;
         DIS.itemAction = 1u;
@@ -105,7 +105,7 @@ public class TCustomListBox
         MeasureItem = new TWMMeasureItem();
         MIP = System.Runtime.InteropServices.Marshal.AllocHGlobal(System.Runtime.InteropServices.Marshal.SizeOf(typeof(tagMEASUREITEMSTRUCT)));
         MeasureItem.OriginalMessage.LParam = MIP;
-        MeasureItem.Msg = 48172u;
+        MeasureItem.Msg = 48172;
         MeasureItem.IDCtl = ListBox.Handle;
         MIS.CtlType = 2u;
         MIS.CtlID = (UInt32)(long)ListBox.Handle;
@@ -646,7 +646,7 @@ public class TCustomListBox
   /// Shift, or with Ctrl, starts a drag without default handling. The existing multi-selection is
   /// therefore kept.
   /// </summary>
-  [MethodImpl(MethodImplOptions.NoInlining)][MessageMethod(513)]public virtual void WMLButtonDown( ref TWMMouse Message) {
+  [MethodImpl(MethodImplOptions.NoInlining)][MessageMethod(513)]public override void WMLButtonDown( ref TWMMouse Message) {
     TShiftState Keys = Elrevia.Vcl.Units.Forms.KeysToShiftState((UInt16)(long)Message.Keys);
     if (DragMode == Elrevia.Vcl.TDragMode.dmAutomatic && FMultiSelect) {
       if (((Keys & TShiftState.ssShift) == 0) || ((Keys & TShiftState.ssCtrl) != 0)) {
@@ -842,7 +842,7 @@ public class TCustomListBox
   /// </summary>
   [MethodImpl(MethodImplOptions.NoInlining)]protected internal override  void DragCanceled() {
     TWMMouse M = new TWMMouse();
-    M.Msg = 513u;
+    M.Msg = 513;
     TPoint ScreenPos;
     NativeMethods.GetCursorPos(out ScreenPos);
     TPoint Pos = ScreenToClient(ScreenPos);
@@ -850,12 +850,12 @@ public class TCustomListBox
     SmallPos.X = (short)(Pos.X);
     SmallPos.Y = (short)(Pos.Y);
     M.Pos = SmallPos;
-    M.Keys = System.IntPtr.Zero;
+    M.Keys = 0;
     M.Result = System.IntPtr.Zero;
     object Msg = M;
     DefaultHandler(ref Msg);
     M = Msg as TWMMouse;
-    M.Msg = 514u;
+    M.Msg = 514;
     Msg = M;
     DefaultHandler(ref Msg);
     M = Msg as TWMMouse;

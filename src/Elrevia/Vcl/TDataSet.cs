@@ -5805,7 +5805,7 @@ namespace Elrevia.Vcl
                 TField field = fields[index];
                 if (object.Equals((object)TComponentHelper.get_Owner(field), (object)TComponentHelper.get_Owner(dataSet)))
                 {
-                    string fieldName = field.Name;
+                    string fieldName = field.get_Name();
                     int oldLength = names.First != null ? names.First.Length : 0;
                     if ((fieldName != null ? fieldName.Length : 0) > oldLength)
                     {
@@ -5816,7 +5816,7 @@ namespace Elrevia.Vcl
                             Db.CopyStringTo(names.Second, ref fieldName, 1);
                             try
                             {
-                                field.Name = fieldName;
+                                field.SetName(fieldName);
                             }
                             catch (EComponentError error)
                             {

@@ -147,7 +147,7 @@ namespace Elrevia.Vcl
 						break;
 					case 48385 :
 						// Only wParam 17 is acted on here. Other values are ignored.
-						if (Msg.WParam == 17)
+						if ((int) Msg.WParam == 17)
 						{
 							Elrevia.Vcl.Units.Controls.UpdateDrag(Elrevia.Vcl.Units.Controls.CurrentDragObject.DragPos);
 						}

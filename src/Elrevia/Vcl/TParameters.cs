@@ -424,6 +424,13 @@ namespace Elrevia.Vcl
 			SetParamValue(ParamName, value);
 		}}
 		
+		/// <summary>The parameter at Index.</summary>
+		[IndexerName("ParamValues")]
+		[System.ComponentModel.Browsable(false)]
+		public new TParameter this[int Index] { [MethodImpl(MethodImplOptions.NoInlining)] get {
+			return get_Items(Index);
+		}}
+		
 		[System.ComponentModel.Browsable(false)]
 		public TADOCommand Command { [MethodImpl(MethodImplOptions.NoInlining)] get {
 			TADOCommand Result;

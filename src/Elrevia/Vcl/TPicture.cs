@@ -87,7 +87,7 @@ public class TPicture: System.MarshalByRefObject, IStreamPersist, System.IDispos
         f = s;
         a.Read(ref f, (int)h);
         e = Elrevia.Delphi.Units.System.StringOf(f);
-        c = Elrevia.Vcl.Units.Graphics.GraphicFormats.FindClassName(e);
+        c = Elrevia.Vcl.Units.Graphics.GetGraphicFormats().FindGraphicClassByName(e);
         // If no class is registered under the name, the picture ends up empty, and Changed still
         // fires.
         b = null;
@@ -245,7 +245,7 @@ public class TPicture: System.MarshalByRefObject, IStreamPersist, System.IDispos
         // example, "photo.bmp" gives ".bmp" and then "bmp".
         string c = System.IO.Path.GetExtension(Filename);
         Elrevia.Delphi.Units.System.DeleteFromString(ref c, 1, 1);
-        b = Elrevia.Vcl.Units.Graphics.GraphicFormats.FindExt(c);
+        b = Elrevia.Vcl.Units.Graphics.GetGraphicFormats().FindGraphicClass(c);
         if (b == null) {
             EInvalidGraphic.EInvalidGraphicMetaclass f = EInvalidGraphic.EInvalidGraphicMetaclass.Instance;
             string h = Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.Consts), Strings.ResourceStrings.ResolveString(37730));
@@ -285,7 +285,7 @@ public class TPicture: System.MarshalByRefObject, IStreamPersist, System.IDispos
         TGraphic a;
         // The format is looked up in the clipboard registry. An unregistered format raises an
         // invalid graphic error before any graphic is created.
-        TGraphic.GraphicClassRef b = Elrevia.Vcl.Units.Graphics.StockObjectCacheInstance.FindFormat(AFormat);
+        TGraphic.GraphicClassRef b = Elrevia.Vcl.Units.Graphics.StockObjectCacheInstance.FindClass(AFormat);
         if (b == null) {
             Elrevia.Vcl.Units.Graphics.RaiseInvalidGraphic(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.Consts), Strings.ResourceStrings.ResolveString(37806)));
         }
@@ -317,7 +317,7 @@ public class TPicture: System.MarshalByRefObject, IStreamPersist, System.IDispos
     [Elrevia.Delphi.TMethodAttribute(4u)]
     public static bool SupportsClipboardFormat(PictureClass Self, ushort AFormat) {
         // Reports only whether a graphic class is registered for the format. Nothing is loaded.
-        bool a = Elrevia.Vcl.Units.Graphics.GetStockObjectCache().FindFormat(AFormat) != null;
+        bool a = Elrevia.Vcl.Units.Graphics.GetStockObjectCache().FindClass(AFormat) != null;
         return a;
     }
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -337,12 +337,12 @@ public class TPicture: System.MarshalByRefObject, IStreamPersist, System.IDispos
     public static void RegisterFileFormat(PictureClass Self, [System.Runtime.InteropServices.In()] string AExtension, [System.Runtime.InteropServices.In()] string ADescription, [Elrevia.Delphi.TAliasType(typeof(TGraphic.GraphicClassRef))] TGraphic.GraphicClassRef AGraphicClass) {
         // The literal description is stored and the resource id slot is left empty.
         // RegisterFileFormatRes fills the opposite slot.
-        Elrevia.Vcl.Units.Graphics.GetGraphicFormats().Add(AExtension, ADescription, "", AGraphicClass);
+        Elrevia.Vcl.Units.Graphics.GetGraphicFormats().RegisterGraphic(AExtension, ADescription, "", AGraphicClass);
     }
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     [Elrevia.Delphi.TMethodAttribute(4u)]
     public static void RegisterClipboardFormat(PictureClass Self, ushort AFormat, [Elrevia.Delphi.TAliasType(typeof(TGraphic.GraphicClassRef))] TGraphic.GraphicClassRef AGraphicClass) {
-        Elrevia.Vcl.Units.Graphics.GetStockObjectCache().Add(AFormat, AGraphicClass);
+        Elrevia.Vcl.Units.Graphics.GetStockObjectCache().Register(AFormat, AGraphicClass);
     }
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     [Elrevia.Delphi.TMethodAttribute(4u)]
@@ -350,16 +350,16 @@ public class TPicture: System.MarshalByRefObject, IStreamPersist, System.IDispos
         // Either registry may not exist yet, so each one is checked before removal. Unregistering
         // a class that was never registered goes through the same calls.
         if (Elrevia.Vcl.Units.Graphics.GraphicFormats != null) {
-            Elrevia.Vcl.Units.Graphics.GraphicFormats.Remove(AClass);
+            Elrevia.Vcl.Units.Graphics.GraphicFormats.UnregisterGraphicClass(AClass);
         }
         if (Elrevia.Vcl.Units.Graphics.StockObjectCacheInstance != null) {
-            Elrevia.Vcl.Units.Graphics.StockObjectCacheInstance.Remove(AClass);
+            Elrevia.Vcl.Units.Graphics.StockObjectCacheInstance.Unregister(AClass);
         }
     }
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     [Elrevia.Delphi.TMethodAttribute(4u)]
     public static void RegisterFileFormatRes(PictureClass Self, [System.Runtime.InteropServices.In()] string AExtension, string ADescriptionResID, [Elrevia.Delphi.TAliasType(typeof(TGraphic.GraphicClassRef))] TGraphic.GraphicClassRef AGraphicClass) {
-        Elrevia.Vcl.Units.Graphics.GetGraphicFormats().Add(AExtension, "", ADescriptionResID, AGraphicClass);
+        Elrevia.Vcl.Units.Graphics.GetGraphicFormats().RegisterGraphic(AExtension, "", ADescriptionResID, AGraphicClass);
     }
     [System.ComponentModel.Browsable(false)]
     public TBitmap Bitmap {

@@ -14,6 +14,12 @@ namespace Elrevia.Vcl
 	[Elrevia.Delphi.TUnitName("Elrevia.Vcl.ExtCtrls")]
 	public partial class TRowCollection : TCellCollection
 	{
+		/// <summary>A collection of TRowItem owned by AOwner (a grid panel).</summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public TRowCollection(MarshalByRefObject AOwner) : base(AOwner, TRowItem.RowItemClass.Instance200)
+		{
+		}
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal override string GetItemAttr(int Index, int ItemIndex)
 		{

@@ -10,7 +10,7 @@ namespace Elrevia.Vcl
     public class TSQLConnection : TCustomConnection
     {
         [CLSCompliant(false), ComVisible(false)]
-        public class ClassFactory : Elrevia.Vcl.TCustomConnection.ClassFactoryBase
+        public class ClassFactory : Elrevia.Vcl.TCustomConnection.ConnectionFactory
         {
             public static TSQLConnection.ClassFactory Instance;
 
@@ -19,7 +19,7 @@ namespace Elrevia.Vcl
             {
                 Bootstrap.RuntimeInitializer.Initialize();
                 this.FInstanceTypeHandle = typeof(TSQLConnection).TypeHandle;
-                this.FClassParent = TCustomConnection.ClassFactoryBase.eyu;
+                this.FClassParent = TCustomConnection.ConnectionFactory.SharedInstance;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -294,7 +294,7 @@ namespace Elrevia.Vcl
                     else
                     {
                         (this.Monitors[index] as TSQLMonitor).SetActive(false);
-                        (this.Monitors[index] as TSQLMonitor).eyy = null;
+                        (this.Monitors[index] as TSQLMonitor).sqlConnection = null;
                     }
                     ++index;
                 }
@@ -1551,7 +1551,7 @@ namespace Elrevia.Vcl
             clone.LoginPrompt = false;
             clone.DriverIdentifier = source.DriverIdentifier;
             clone.ConnectionNameText = source.ConnectionNameText;
-            clone.Name = (source.Name + "_Clone");
+            clone.SetName(source.get_Name() + "_Clone");
             clone.ParamList.AddStrings(source.ParamList);
             clone.DriverFunctionName = source.DriverFunctionName;
             clone.LibraryNameCache = source.LibraryNameCache;
@@ -1653,12 +1653,12 @@ namespace Elrevia.Vcl
                     {
                         SQL = Elrevia.Delphi.Units.System.CopyStringPart(SQL, 1, (SQL?.Length ?? 0));
                     }
-                    dataSet.dEVqYmgqi = SQL;
+                    dataSet.sqlText = SQL;
                     if (ResultSet == null)
                     {
                         {
-                            dataSet.SZxGe6pLj(false);
-                            Elrevia.Data.TDBXCommand command = dataSet.GYkOHA72qk;
+                            dataSet.PrepareCommand(false);
+                            Elrevia.Data.TDBXCommand command = dataSet.dbxCommand;
                             command.Text = SQL;
                             if (Params != null)
                             {
@@ -1669,9 +1669,9 @@ namespace Elrevia.Vcl
                             command.Prepare();
                             if (paramCount > 0)
                             {
-                                Elrevia.Vcl.Units.SqlExpr.BindCommandParams(this, dataSet.GYkOHA72qk, Params, null);
+                                Elrevia.Vcl.Units.SqlExpr.BindCommandParams(this, dataSet.dbxCommand, Params, null);
                             }
-                            dataSet.ezd = command.ExecuteQuery();
+                            dataSet.dbxReader = command.ExecuteQuery();
                             // The return value is the command's affected-row count, truncated to
                             // int.
                             result = (int) command.RowsAffected;

@@ -72,7 +72,7 @@ namespace Elrevia.Vcl {
       global::ListForms.ListFormRecord c;
       c.Form = a;
       if (HasAlignedForms(this)) {
-        c.AlignList = new global::Elrevia.Vcl.TList();
+        c.List = new global::Elrevia.Vcl.TList();
         try {
           AlignFormsWith(ref b, this, ref c, global::Elrevia.Vcl.TAlign.alTop);
           AlignFormsWith(ref b, this, ref c, global::Elrevia.Vcl.TAlign.alBottom);
@@ -81,7 +81,7 @@ namespace Elrevia.Vcl {
           AlignFormsWith(ref b, this, ref c, global::Elrevia.Vcl.TAlign.alClient);
         }
         finally {
-          c.AlignList.Free();
+          c.List.Free();
         }
       }
     }
@@ -96,7 +96,7 @@ namespace Elrevia.Vcl {
       CustomFormList.Add(a);
       if (a is TForm) {
         FormList.Add(a);
-        global::Elrevia.Vcl.Units.Forms.Application.UpdateVisible();
+        global::Elrevia.Vcl.Units.Forms.Application.UpdateTaskBarButton();
       }
     }
 
@@ -199,7 +199,7 @@ namespace Elrevia.Vcl {
 
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     internal void OnFontChanged([In] object a) {
-      global::Elrevia.Vcl.Units.Forms.Application.NotifyForms(45109);
+      global::Elrevia.Vcl.Units.Forms.Application.PerformOnAllForms(45109);
       if (object.Equals(a, HintFontInstance) && Units.Forms.Application != null && Units.Forms.Application.ShowHint) {
         Units.Forms.Application.ShowHint = false;
         Units.Forms.Application.ShowHint = true;
@@ -512,9 +512,9 @@ namespace Elrevia.Vcl {
     internal void UnregisterCustomForm(global::Elrevia.Vcl.TCustomForm a) {
       CustomFormList.Remove(a);
       FormList.Remove(a);
-      global::Elrevia.Vcl.Units.Forms.Application.UpdateVisible();
-      if (CustomFormList.Count == 0 && Units.Forms.Application.HintWindow != null) {
-        Units.Forms.Application.HintWindow.ReleaseHandle();
+      global::Elrevia.Vcl.Units.Forms.Application.UpdateTaskBarButton();
+      if (CustomFormList.Count == 0 && Units.Forms.Application.hintWindowInstance != null) {
+        Units.Forms.Application.hintWindowInstance.ReleaseHandle();
       }
     }
 
@@ -752,7 +752,7 @@ namespace Elrevia.Vcl {
 
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public void Realign() {
-      AlignForms(null);
+      AlignForm(null);
     }
 
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -1968,24 +1968,24 @@ namespace Elrevia.Vcl {
 
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     private static void AlignFormsWith([In] ref global::Elrevia.Vcl.TRect rect, [In] TScreen screen, [In] ref global::ListForms.ListFormRecord state, global::Elrevia.Vcl.TAlign align) {
-      state.AlignList.Clear();
+      state.List.Clear();
       if (state.Form != null && state.Form.Parent == null && (TComponentHelper.get_ComponentState(state.Form) & TComponentState.csDesigning) == 0 && state.Form.Visible && state.Form.Align == align && state.Form.WindowState != global::Elrevia.Vcl.TWindowState.wsMinimized) {
-        state.AlignList.Add(state.Form);
+        state.List.Add(state.Form);
       }
       int formCount = screen.CustomFormCount;
       for (int i = 0; i < formCount; i++) {
         global::Elrevia.Vcl.TCustomForm form = screen[i];
         if (form.Parent == null && form.Align == align && (TComponentHelper.get_ComponentState(form) & TComponentState.csDesigning) == 0 && form.Visible && form.WindowState != global::Elrevia.Vcl.TWindowState.wsMinimized && !object.Equals(form, state.Form)) {
           int position = 0;
-          while (position < state.AlignList.Count && !IsFormBefore(form, state.AlignList[position] as global::Elrevia.Vcl.TCustomForm, align)) {
+          while (position < state.List.Count && !IsFormBefore(form, state.List[position] as global::Elrevia.Vcl.TCustomForm, align)) {
             position++;
           }
-          state.AlignList.Insert(position, form);
+          state.List.Insert(position, form);
         }
       }
-      int alignCount = state.AlignList.Count;
+      int alignCount = state.List.Count;
       for (int i = 0; i < alignCount; i++) {
-        PositionAlignedForm(ref rect, state.AlignList[i] as global::Elrevia.Vcl.TCustomForm, align);
+        PositionAlignedForm(ref rect, state.List[i] as global::Elrevia.Vcl.TCustomForm, align);
       }
     }
 

@@ -143,6 +143,18 @@ namespace Elrevia.Vcl
 		}
 
 		/// <summary>
+		/// WM_NCCALCSIZE: the window's default handling works out the client area.
+		/// </summary>
+		[Elrevia.Delphi.MessageMethod(0x83)]
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public virtual void WMNCCalcSize(ref TWMNCCalcSize Message)
+		{
+			object message = Message;
+			DefaultHandler(ref message);
+			Message = message as TWMNCCalcSize;
+		}
+
+		/// <summary>
 		/// Scrolls AControl into view, unless it or this control is being loaded or this control
 		/// is being destroyed.
 		/// </summary>

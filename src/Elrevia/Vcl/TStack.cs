@@ -27,7 +27,7 @@ namespace Elrevia.Vcl
             {
                 FInstanceTypeHandle = typeof(TStack).TypeHandle;
                 // Links this class reference to its parent's, as TStack derives from TOrderedList.
-                FClassParent = TOrderedList.OrderedListMetaclass.ClassInstance;
+                FClassParent = TOrderedList.OrderedListMetaclass.Instance;
             }
 
             static TStackClass()

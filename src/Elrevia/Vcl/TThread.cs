@@ -134,7 +134,7 @@ namespace Elrevia.Vcl
         [MethodImpl(MethodImplOptions.NoInlining), Elrevia.Delphi.TMethodAttribute(4)]
         internal static void SynchronizeInternal(TThread.ThreadFactory StaticData, TSynchronizeRecord AthreadRec, [DefaultParameterValue(false)] bool NoWait)
         {
-            GqhaaUsZ0r4YHkDWRA6.SyncRequest request1 = default(GqhaaUsZ0r4YHkDWRA6.SyncRequest);
+            TSyncRequest request1 = new TSyncRequest();
             // The main thread runs the method directly. Queuing it and then waiting would block on
             // itself forever.
             if (object.Equals(Thread.CurrentThread, Elrevia.Delphi.Units.System.MainThread()))
@@ -211,9 +211,9 @@ namespace Elrevia.Vcl
                 }
                 // Exceptions are rethrown on the calling thread only for waiting calls. Queued
                 // calls have no caller left to receive them.
-                if ((!NoWait && (AthreadRec.FSynchronizeException != null)))
+                if ((!NoWait && (request1.SyncRecord.FSynchronizeException != null)))
                 {
-                    throw ((Exception) AthreadRec.FSynchronizeException);
+                    throw ((Exception) request1.SyncRecord.FSynchronizeException);
                 }
             }
         }
@@ -492,7 +492,7 @@ namespace Elrevia.Vcl
                     {
                         do
                         {
-                            GqhaaUsZ0r4YHkDWRA6.SyncRequest request1 = (GqhaaUsZ0r4YHkDWRA6.SyncRequest) Classes.SynchronizeQueue[num1];
+                            TSyncRequest request1 = (TSyncRequest) Classes.SynchronizeQueue[num1];
                             // Only fire-and-forget entries are removed. Removing a waiting entry
                             // would leave its caller blocked on an event never signalled.
                             if (request1.SignalEvent == null)

@@ -382,7 +382,7 @@ namespace Elrevia.Vcl
 		}
 
 		[THandle]
-		protected internal System.IntPtr WindowHandle
+		protected internal nint WindowHandle
 		{
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			[return: THandle]

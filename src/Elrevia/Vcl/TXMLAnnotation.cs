@@ -17,6 +17,9 @@ using Elrevia.Vcl.Units;
 public class TXMLAnnotation : Elrevia.Vcl.TXMLSchemaNode, IXMLAnnotation, 
   IXMLNode, IXMLSchemaNode
 {
+  Elrevia.Vcl.IXMLAppInfoCollection Elrevia.Vcl.IXMLAnnotation.AppInfo { get { return GetAppInfoCollection(); } }
+  Elrevia.Vcl.IXMLDocumentationCollection Elrevia.Vcl.IXMLAnnotation.Documentation { get { return GetDocumentationCollection(); } }
+
   /// <summary> General class TXMLAnnotation meta info</summary>
   /// <remarks> Contains all the static methods of the TXMLAnnotation
   ///  general class</remarks>

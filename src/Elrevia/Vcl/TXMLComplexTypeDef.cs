@@ -13,6 +13,9 @@ namespace Elrevia.Vcl
     [TUnitName("Elrevia.Vcl.XmlSchema")]
     public class TXMLComplexTypeDef : TXMLTypeDef, IXMLSchemaNode, IXMLSchemaItem, IXMLComplexTypeDef, IXMLTypeDef, IXMLAnnotatedItem, IXMLNode
     {
+        bool IXMLComplexTypeDef.AbstractType { get { return GetAbstract(); } set { SetAbstract(value); } }
+        IXMLElementCompositors IXMLComplexTypeDef.ElementCompositors { get { return GetCompositors(); } }
+
         internal IXMLComplexContent complexContent;
         internal TDerivationMethod derivationMethod;
         internal IXMLAttributeDefList attributeDefList;

@@ -19,6 +19,9 @@ namespace Elrevia.Vcl
     [TUnitName("Elrevia.Vcl.XmlSchema")]
     public class TXMLElementDef : TXMLTypedSchemaItem, IXMLAnnotatedItem, IXMLSchemaRefItem, IXMLElementDef, IXMLNode, IXMLTypedSchemaItem, IXMLSchemaItem, IXMLSchemaNode
     {
+        IXMLAttributeDefList IXMLElementDef.AttributeDefs { get { return GetAttributeDefList(); } }
+        IXMLElementDefList IXMLElementDef.ChildElements { get { return GetChildElementList(); } }
+
         /// <summary>
         /// Gives the schema-level element definitions collection, or null.
         /// </summary>
@@ -222,7 +225,7 @@ namespace Elrevia.Vcl
 					{ ResourceStrings.ResolveString (636046), ResourceStrings.ResolveString (636070) };
 
 				TXMLNode.XmlNodeClass[] ABindingClasses = new TXMLNode.XmlNodeClass[]
-					{ TXMLSimpleTypeDef.SimpleTypeDefFactory.hwl, TXMLComplexTypeDef.ComplexTypeDefFactory.Instance232 };
+					{ TXMLSimpleTypeDef.SimpleTypeDefFactory.Instance, TXMLComplexTypeDef.ComplexTypeDefFactory.Instance232 };
 
 				// Registration happens before base.AfterConstruction, so the bindings are in place
 				// during the base class's post-construction work.

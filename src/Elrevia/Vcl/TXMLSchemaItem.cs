@@ -9,6 +9,9 @@ using Variants = global::Elrevia.Vcl.Units.Variants;
 [global::Elrevia.Delphi.TUnitName("Elrevia.Vcl.XmlSchema")]
 public class TXMLSchemaItem : Elrevia.Vcl.TXMLSchemaNode, IXMLSchemaItem, IXMLAnnotatedItem, IXMLSchemaRefItem, IXMLSchemaNode, IXMLNode
 {
+  IXMLAppInfoCollection IXMLAnnotatedItem.AppInfo { get { return GetAppInfoCollection(); } }
+  IXMLDocumentationCollection IXMLAnnotatedItem.Documentation { get { return GetDocumentationCollection(); } }
+
   /// <summary>
   /// Forces the unit's class constructor to run before this type is used, so unit-level state
   /// exists first.

@@ -54,7 +54,7 @@ namespace Elrevia.Vcl {
          // The value is passed through SchemaDef.PrefixedTypeName before it is stored. A later
          // GetItemType returns the stored text, which need not equal the argument. The attribute
          // name comes from a different resource id than the one GetItemType reads.
-         SetAttribute( Strings.ResourceStrings.ResolveString( 638268 ) , Elrevia.Vcl.Units.XmlSchema.SchemaDef.PrefixedTypeName( Value ) ) ;
+         SetAttribute( Strings.ResourceStrings.ResolveString( 638268 ) , this.GetSchemaDef().PrefixedTypeName( Value ) ) ;
       }
       /// <summary>
       /// Forwards to the virtual SetItemType, so subclass overrides also apply through the

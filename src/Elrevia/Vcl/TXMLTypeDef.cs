@@ -46,6 +46,28 @@ namespace Elrevia.Vcl
             return Result;
         }
 
+        /// <summary>
+        /// Sets a facet: the facet child of the facet parent node gets Value as its value (the
+        /// child is added when missing); a Null value removes the facet.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        protected internal virtual void WriteFacet([System.Runtime.InteropServices.In] string FacetName, [Variant()] object Value)
+        {
+            Elrevia.Vcl.IXMLNode LNode = this.GetFacetParentNode(true);
+            Elrevia.Vcl.IXMLNode LFacetNode = LNode.ChildNodes.FindNode(FacetName);
+            if (Elrevia.Vcl.Units.Variants.VarIsNull(Value))
+            {
+                if (LFacetNode != null)
+                    LNode.ChildNodes.Remove(LFacetNode);
+            }
+            else
+            {
+                if (LFacetNode == null)
+                    LFacetNode = LNode.AddChild(FacetName, -1);
+                LFacetNode[Strings.ResourceStrings.ResolveString(634132)] = Value;
+            }
+        }
+
         // TXMLTypeDef.GetName
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected internal override string GetName()
@@ -188,7 +210,7 @@ namespace Elrevia.Vcl
 
                 // The collection is created on the facet parent when one exists, otherwise on this
                 // node. Either way it is typed to IXMLEnumeration items.
-                this.enumerations = (Elrevia.Vcl.IXMLEnumerationCollection)((Elrevia.Vcl.IXMLNodeAccess)LParent).CreateCollection(Elrevia.Vcl.TXMLEnumerationCollection.CollectionKind.hxl, typeof(Elrevia.Vcl.IXMLEnumeration), Strings.ResourceStrings.ResolveString(634362), "");
+                this.enumerations = (Elrevia.Vcl.IXMLEnumerationCollection)((Elrevia.Vcl.IXMLNodeAccess)LParent).CreateCollection(Elrevia.Vcl.TXMLEnumerationCollection.EnumerationCollectionFactory.Instance, typeof(Elrevia.Vcl.IXMLEnumeration), Strings.ResourceStrings.ResolveString(634362), "");
                 // The read-only flag is decided once, here. A facet parent that appears after the
                 // first call does not clear it through this method.
                 this.enumerations.ReadOnly = LReadOnly;

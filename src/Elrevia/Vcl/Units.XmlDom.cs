@@ -2,7 +2,6 @@ namespace Elrevia.Vcl {
 	using System;
 	using System.Reflection;
 
-	using TAliasType = Elrevia.Delphi.TAliasTypeAttribute;
 	using Elrevia.Delphi;
 	using Elrevia.Vcl.Units;
     using System.ComponentModel;

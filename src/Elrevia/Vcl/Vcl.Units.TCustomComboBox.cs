@@ -171,23 +171,23 @@ namespace Elrevia.Vcl
         State |= TOwnerDrawState.odDefault;
       // The canvas borrows the DC from the draw struct for this message only and is detached at
       // the end.
-      this.ueVwYtgMP.Handle = drawItemStruct.hDC;
-      this.ueVwYtgMP.Font = this.Font;
-      this.ueVwYtgMP.Brush = this.Brush;
+      this.FCanvas.Handle = drawItemStruct.hDC;
+      this.FCanvas.Font = this.Font;
+      this.FCanvas.Brush = this.Brush;
       // An itemID that reads below 0 as an int means there is no item. Such a call only fills the
       // background and gets neither selection colours nor DrawItem.
       if ((int) drawItemStruct.itemID >= 0 && (State & TOwnerDrawState.odSelected) != 0)
       {
-        this.ueVwYtgMP.Brush.Color = (TColor) (-16777203);
-        this.ueVwYtgMP.Font.Color = (TColor) (-16777202);
+        this.FCanvas.Brush.Color = (TColor) (-16777203);
+        this.FCanvas.Font.Color = (TColor) (-16777202);
       }
       if ((int) drawItemStruct.itemID >= 0)
         this.DrawItem((int) drawItemStruct.itemID, drawItemStruct.rcItem, State);
       else
-        this.ueVwYtgMP.FillRect(drawItemStruct.rcItem);
+        this.FCanvas.FillRect(drawItemStruct.rcItem);
       if ((State & TOwnerDrawState.odFocused) != 0)
         Interop.NativeMethods.DrawFocusRect(drawItemStruct.hDC, ref drawItemStruct.rcItem);
-      this.ueVwYtgMP.Handle = IntPtr.Zero;
+      this.FCanvas.Handle = IntPtr.Zero;
     }
 
     /// <summary>
@@ -198,13 +198,13 @@ namespace Elrevia.Vcl
     public virtual void CNMeasureItem(ref TWMMeasureItem Message)
     {
       var measureItemStruct = Message.MeasureItemStruct;
-      // Every item gets the default height first; base.xq8hVwxFT is 16 from the constructor.
-      measureItemStruct.itemHeight = (uint) base.xq8hVwxFT;
+      // Every item gets the default height first; base.FItemHeight is 16 from the constructor.
+      measureItemStruct.itemHeight = (uint) base.FItemHeight;
       if (this.StyleValue == TComboBoxStyle.csOwnerDrawVariable)
       {
         // Height is preset to the default, so with no handler, or a handler that leaves it alone,
         // the default height is kept.
-        int Height = base.xq8hVwxFT;
+        int Height = base.FItemHeight;
         this.MeasureItem((int) measureItemStruct.itemID, ref Height);
         measureItemStruct.itemHeight = (uint) Height;
       }
@@ -217,7 +217,7 @@ namespace Elrevia.Vcl
     /// </summary>
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     [Elrevia.Delphi.MessageMethod(513)]
-    public virtual void WMLButtonDown(ref TWMMouse Message)
+    public override void WMLButtonDown(ref TWMMouse Message)
     {
       // With automatic dragging in csDropDownList, a click left of a system-metric-wide strip at
       // the right edge focuses the box and starts a drag. Clicks on the strip go to normal
@@ -334,14 +334,14 @@ namespace Elrevia.Vcl
       // a later create does not restore stale items.
       if (this.SavedItems != null)
       {
-        base.KmKFQbsfi.Assign((TStrings) this.SavedItems);
+        base.FItems.Assign((TStrings) this.SavedItems);
         this.SavedItems.Free();
         this.SavedItems = (TStringList) null;
         // FSaveIndex is -1 when no index was saved. When the list holds fewer items than the saved
         // index, the index is reduced to Items.Count. It is reset to -1 afterwards.
         if (this.FSaveIndex != -1)
         {
-          if (base.KmKFQbsfi.Count < this.FSaveIndex)
+          if (base.FItems.Count < this.FSaveIndex)
             this.FSaveIndex = this.Items.Count;
           Interop.NativeMethods.SendMessage(this.Handle, 334U, (IntPtr) this.FSaveIndex, IntPtr.Zero);
           this.FSaveIndex = -1;
@@ -381,11 +381,11 @@ namespace Elrevia.Vcl
     {
       // Items are saved only during a recreation and only when the list is non-empty, so a plain
       // destroy leaves nothing to restore.
-      if (base.KmKFQbsfi.Count > 0 && (this.ControlState & TControlState.csRecreating) != (TControlState) 0)
+      if (base.FItems.Count > 0 && (this.ControlState & TControlState.csRecreating) != (TControlState) 0)
       {
         this.FSaveIndex = this.ItemIndex;
         this.SavedItems = new TStringList();
-        this.SavedItems.Assign(base.KmKFQbsfi);
+        this.SavedItems.Assign(base.FItems);
       }
       base.DestroyWnd();
     }
@@ -396,7 +396,7 @@ namespace Elrevia.Vcl
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     protected internal virtual void DrawItem(int Index, TRect Rect, TOwnerDrawState State)
     {
-      (this.ueVwYtgMP as TControlCanvas).UpdateTextFlags();
+      (this.FCanvas as TControlCanvas).UpdateTextFlags();
       // An assigned handler replaces the default painting completely, including the background
       // fill.
       if (this.DrawItemHandler != null)
@@ -405,11 +405,11 @@ namespace Elrevia.Vcl
       }
       else
       {
-        this.ueVwYtgMP.FillRect(Rect);
+        this.FCanvas.FillRect(Rect);
         // Negative indexes get only the background fill.
         if (Index < 0)
           return;
-        this.ueVwYtgMP.TextOut(Rect.Left + 2, Rect.Top, this.Items.get_Strings(Index));
+        this.FCanvas.TextOut(Rect.Left + 2, Rect.Top, this.Items.get_Strings(Index));
       }
     }
 
@@ -422,7 +422,7 @@ namespace Elrevia.Vcl
       TComboBoxStyle tcomboBoxStyle = this.StyleValue;
       // Style bytes 3 and 4 report the stored height; all other styles ask the window.
       if ((byte) tcomboBoxStyle >= (byte) 3 && (byte) tcomboBoxStyle < (byte) 5)
-        return base.xq8hVwxFT;
+        return base.FItemHeight;
       else
         return (int) this.Perform(340U, IntPtr.Zero, IntPtr.Zero);
     }
@@ -776,7 +776,7 @@ namespace Elrevia.Vcl
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     protected internal override int GetItemCount()
     {
-      return base.KmKFQbsfi.Count;
+      return base.FItems.Count;
     }
 
     /// <summary>
@@ -787,9 +787,9 @@ namespace Elrevia.Vcl
     {
       // The item list is created through GetItemsClass and linked back to this box before anything
       // else uses it.
-      base.KmKFQbsfi = this.GetItemsClass().CreateInstance() as TCustomComboBoxStrings;
-      (base.KmKFQbsfi as TCustomComboBoxStrings).ComboBox = this;
-      base.xq8hVwxFT = 16;
+      base.FItems = this.GetItemsClass().CreateInstance() as TCustomComboBoxStrings;
+      (base.FItems as TCustomComboBoxStrings).ComboBox = this;
+      base.FItemHeight = 16;
       this.StyleValue = TComboBoxStyle.csDropDown;
       this.LastKeyTime = 0U;
       this.AutoCompleteEnabled = true;
@@ -807,7 +807,7 @@ namespace Elrevia.Vcl
       // Disposed_ makes repeated calls do nothing.
       if (this.Disposed_)
         return;
-      base.KmKFQbsfi.Free();
+      base.FItems.Free();
       this.SavedItems.Free();
       base.Dispose();
       this.Disposed_ = true;
@@ -962,7 +962,7 @@ namespace Elrevia.Vcl
       public ComboBoxClassFactory()
       {
         this.FInstanceTypeHandle = typeof (TCustomComboBox).TypeHandle;
-        this.FClassParent = TCustomCombo.ClassFactoryBase.hku;
+        this.FClassParent = TCustomCombo.ClassFactoryBase.ComboClassInstance;
       }
 
       /// <summary>

@@ -283,7 +283,7 @@ namespace LorlaRel.NDK
 			System.String qualifiedName;
 			System.Int32 index;
 			System.Int32 count;
-			JXi5eqgncrPAkdsUdto.GpxSaxHandler handler;
+			global::GpxSaxHandler handler;
 			System.String fieldName;
 			System.String localName = null;
 			System.String namespaceUri = null;
@@ -307,7 +307,7 @@ namespace LorlaRel.NDK
 						if (!FieldInfo(index).Deleted && !FieldInfo(index).Temporary)
 						{
 							handler = (XmlDocument as DRAROVEL_XML).SAX.contentHandler
-								as JXi5eqgncrPAkdsUdto.GpxSaxHandler;
+								as global::GpxSaxHandler;
 							// The value is read through the field's NewName, but the element is
 							// named from its Name.
 							text = handler.escape_text(LorlaRel.NDK.Units.GisDefs.VarToString(
@@ -991,7 +991,7 @@ namespace LorlaRel.NDK
 					| DRAROVEL_LayerGPXDataType.gisLayerGPXDataTypeRTE
 					| DRAROVEL_LayerGPXDataType.gisLayerGPXDataTypeTRK;
 			PointList = new DRAROVEL_PointList();
-			XmlDocument = new DRAROVEL_XML(new JXi5eqgncrPAkdsUdto.GpxSaxHandler(this));
+			XmlDocument = new DRAROVEL_XML(new global::GpxSaxHandler(this));
 
 			// The layer is fixed to EPSG:4326 (WGS 84). The export code converts every point from
 			// its source layer's system into this one before formatting.

@@ -1131,7 +1131,7 @@ namespace LorlaRel.NDK {
                detachedShapes = false;
                currentElement = "";
                inPlacemark = false;
-               WcuwhngZd3tx4HNNi4L.ObjectHolder buffer = new WcuwhngZd3tx4HNNi4L.ObjectHolder();
+               ObjectHolderModels.ObjectHolder buffer = new ObjectHolderModels.ObjectHolder();
                Exception error;
                if (Viewer != null)
                {
@@ -1650,7 +1650,7 @@ namespace LorlaRel.NDK {
           }
           private static void ReadStreamBuffer(
                DRAROVEL_LayerKML layer,
-               ref WcuwhngZd3tx4HNNi4L.ObjectHolder holder
+               ref ObjectHolderModels.ObjectHolder holder
           )
           {
                byte [] data;

@@ -181,6 +181,38 @@ namespace LorlaRel.NDK
 		}
 
 		/// <summary>
+		/// Makes this layer an in-memory copy of the part of _layer within _extent: a 24-bit
+		/// bitmap _width pixels wide and _height high (0 keeps the extent's aspect), drawn by the
+		/// source layer, with the source's coordinate system and _extent as extent.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public virtual void ImportLayer(DRAROVEL_LayerPixel _layer, DRAROVEL_Extent _extent, uint _width, uint _height)
+		{
+			if (_layer == null || _width == 0)
+				return;
+			double dx = _extent.XMax - _extent.XMin;
+			double dy = _extent.YMax - _extent.YMin;
+			if (dx <= 0 || dy <= 0)
+				return;
+			int width = (int)_width;
+			int height = _height > 0 ? (int)_height : Math.Max(1, (int)Math.Round(width * dy / dx));
+
+			CS = _layer.CS;
+			FIsGridImage = false;
+			setBitWidth(width);
+			setBitHeight(height);
+			realBitCount = 24;
+			realLineWidth = width * 3;
+			intBitCount = 24;
+			intLineWidth = width * 3;
+			colorsNo = 0;
+			scaleX = dx / width;
+			scaleY = -dy / height;
+			Extent = _extent;
+			_layer.GetBitmapInternal(_extent, LayerBitmap);
+		}
+
+		/// <summary>
 		/// Fills _params.Pixel.AltitudeMapZones with a colour ramp from _minVal to _maxVal in
 		/// steps of _rampStep. Colours run from _minColor to _maxColor, through _midColor at
 		/// _midVal when _useMid is set. Every zone that starts a new _legendStep interval gets

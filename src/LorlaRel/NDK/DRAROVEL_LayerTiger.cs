@@ -314,7 +314,7 @@ namespace LorlaRel.NDK
 							record.ReservedTwo = FindRemarks( ref lists , record.EndLatitudeText ) ;
 							// If the record id is not found, or a bound is zero, that reserved
 							// field keeps its current value.
-							FindIndexRange( ref lists , record.RecordId , ref record.ReservedThree , ref record.ReservedFour ) ;
+							FindIndexRange( ref lists , record.LineId , ref record.ReservedThree , ref record.ReservedFour ) ;
 							
 							// The projection lock is held while the part is added and the record
 							// fills it. The RT2 step reads points 0 and 1 of part 0 as this arc's
@@ -330,7 +330,7 @@ namespace LorlaRel.NDK
 							}
 							
 							// The list holds the shape under its record id so RT2 can find it.
-							lists.TertiaryList.AddObject( record.RecordId , shape );
+							lists.TertiaryList.AddObject( record.LineId , shape );
 
 							if ( lineNo % 1000 == 1 )
 								if ( Viewer != null )

@@ -526,6 +526,140 @@ namespace LorlaRel.NDK
 		}
 
 
+		/// <summary>
+		///   Adds an entry: the leaf is found by descending from the root through the branch
+		///   whose extent grows least; a leaf that becomes full is split, and the extents of the
+		///   pages above are brought up to date. Does nothing on a read-only tree.
+		/// </summary>
+		/// <param name="_ext">extent of the indexed object</param>
+		/// <param name="_uid">id of the indexed object</param>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public void Insert([In] DRAROVEL_Extent _ext, [In] int _uid)
+		{
+			if (readOnly)
+			{
+				return;
+			}
+			DRAROVEL_RTreeItem item = default(DRAROVEL_RTreeItem);
+			item.Extent = _ext;
+			item.Uid = _uid;
+			// The tree is marked uncommitted on disk before it changes, as AllocatePage does.
+			MarkUncommitted();
+			DRAROVEL_RTreePage page = new DRAROVEL_RTreePage();
+			try
+			{
+				ReadPage(ref page, header.Root);
+				page.Stack.Clear();
+				// An empty root is a leaf, whatever type its page was given.
+				if (page.Count == 0)
+				{
+					page.Data.PageType = 2;
+				}
+				while (!page.IsLeaf)
+				{
+					int childNo = page.get_Item(page.FindInsertPoint(item)).Uid;
+					page.Stack.Push(page.PageNo);
+					ReadPage(ref page, childNo);
+				}
+				page.Insert(item);
+				WritePage(ref page);
+				header.ItemCount = header.ItemCount + 1;
+				isDirty = true;
+				if (page.IsFull)
+				{
+					SplitPage(item, ref page);
+				}
+				else
+				{
+					UpdateParentExtent(ref page);
+				}
+			}
+			finally
+			{
+				FreeObject(ref page);
+			}
+		}
+
+		/// <summary>
+		///   Removes the entry with the given id that was stored with the given extent.
+		/// </summary>
+		/// <param name="_ext">extent the entry was inserted with</param>
+		/// <param name="_uid">id of the entry</param>
+		/// <returns>true if an entry was found and removed</returns>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public bool Delete([In] DRAROVEL_Extent _ext, [In] int _uid)
+		{
+			bool result = false;
+			if (readOnly || HasNoItems())
+			{
+				return result;
+			}
+			DRAROVEL_RTreeItem item = default(DRAROVEL_RTreeItem);
+			item.Extent = _ext;
+			item.Uid = _uid;
+			DRAROVEL_RTreePage page = new DRAROVEL_RTreePage();
+			try
+			{
+				page.Stack.Clear();
+				if (LocateLeaf(ref page, header.Root, item))
+				{
+					MarkUncommitted();
+					DeleteItem(ref page, item);
+					header.ItemCount = header.ItemCount - 1;
+					isDirty = true;
+					result = true;
+				}
+			}
+			finally
+			{
+				FreeObject(ref page);
+			}
+			return result;
+		}
+
+		/// <summary>
+		///   Reads into page the leaf under pageNo that holds item (same id and extent), with the
+		///   path of branch pages above it in page.Stack. Only branches whose extent meets the
+		///   item's are searched.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal bool LocateLeaf(ref DRAROVEL_RTreePage page, [In] int pageNo, [In] DRAROVEL_RTreeItem item)
+		{
+			ReadPage(ref page, pageNo);
+			int count = page.Count;
+			if (page.IsLeaf || count == 0)
+			{
+				for (int i = 0; i < count; i++)
+				{
+					DRAROVEL_RTreeItem entry = page.get_Item(i);
+					if ((entry.Uid == item.Uid) && LorlaRel.NDK.Units.GisDefs.GisIsSameExtent(entry.Extent, item.Extent))
+					{
+						return true;
+					}
+				}
+				return false;
+			}
+			// The branch entries are copied first, because reading a child overwrites page.
+			DRAROVEL_RTreeItem[] branches = new DRAROVEL_RTreeItem[count];
+			for (int i = 0; i < count; i++)
+			{
+				branches[i] = page.get_Item(i);
+			}
+			for (int i = 0; i < count; i++)
+			{
+				if (LorlaRel.NDK.Units.GisDefs.GisIsCommonExtent(branches[i].Extent, item.Extent))
+				{
+					page.Stack.Push(pageNo);
+					if (LocateLeaf(ref page, branches[i].Uid, item))
+					{
+						return true;
+					}
+					page.Stack.Pop();
+				}
+			}
+			return false;
+		}
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void Commit([In] bool _state)
 		{

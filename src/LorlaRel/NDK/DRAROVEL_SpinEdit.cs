@@ -22,6 +22,7 @@ namespace LorlaRel.NDK
 		internal double incrementValue;
 		internal int precisionValue;
 		internal DRAROVEL_SpinEditMode modeValue;
+		internal double emptyScaleValue;
 
 		static DRAROVEL_SpinEdit()
 		{
@@ -110,6 +111,10 @@ namespace LorlaRel.NDK
 				double v;
 				if (tryParse(Text, out v))
 					return v;
+				// An empty scale stands for the value it was set from: 0 (no lower limit) or a
+				// limit beyond 1E+300 (no upper limit), as the legend's scale range uses them.
+				if ((modeValue == DRAROVEL_SpinEditMode.spinSCALE) && (Text.Trim().Length == 0))
+					return emptyScaleValue;
 				return 0;
 			}
 			set { setValueText(value); }
@@ -126,13 +131,14 @@ namespace LorlaRel.NDK
 
 		private void setValueText(double _value)
 		{
+			emptyScaleValue = (_value > 1E+300) ? _value : 0;
 			upDown.Text = formatValue(_value);
 		}
 
 		private string formatValue(double _value)
 		{
 			if (modeValue == DRAROVEL_SpinEditMode.spinSCALE) {
-				if (_value <= 0)
+				if ((_value <= 0) || (_value > 1E+300))
 					return "";
 				return "1:" + formatNumber(1.0 / _value);
 			}

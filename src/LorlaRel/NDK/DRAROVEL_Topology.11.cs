@@ -4,8 +4,6 @@ using ArcPolygonModels;
 using Points;
 using Geometry;
 using Collections;
-using Segments;
-using DrawStates;
 namespace LorlaRel.NDK
 {
 	public partial class DRAROVEL_Topology : System.IDisposable

@@ -47,7 +47,7 @@ namespace LorlaRel.NDK
 		#region Methods
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private static bool EndpointsWithinTolerance(
-			[System.Runtime.InteropServices.In] ref global::Drawing.DrawState state,
+			[System.Runtime.InteropServices.In] ref global::DrawState state,
 			[System.Runtime.InteropServices.In] global::LorlaRel.NDK.DRAROVEL_Topology self
 		)
 		{

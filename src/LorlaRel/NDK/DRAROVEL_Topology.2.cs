@@ -984,7 +984,7 @@ namespace LorlaRel.NDK {
                                               (OperandA as Shape).CurrentRing.Nodes.Add(part2New);
                                           }
 
-                                          (OperandA as Shape).CurrentRing.InsertSegmentExtent(OffsetScale, nextIdx1);
+                                          (OperandA as Shape).CurrentRing.Inflate(OffsetScale, nextIdx1);
                                           unchanged = false;
                                       }
                                   }
@@ -1188,7 +1188,7 @@ namespace LorlaRel.NDK {
                                           {
                                               (OperandB as Shape).CurrentRing.Nodes.Add(part4New);
                                           }
-                                          shp2.InsertSegmentExtent(OffsetScale, nextIdx2);
+                                          shp2.Inflate(OffsetScale, nextIdx2);
                                           unchanged = false;
                                       }
                                   }
@@ -1244,8 +1244,8 @@ namespace LorlaRel.NDK {
               StartIndex = 0;
           }
 
-          (OperandB as Shape).Rebuild();
-          (OperandA as Shape).Rebuild();
+          (OperandB as Shape).ResetRingLinks();
+          (OperandA as Shape).ResetRingLinks();
 
           // The swap is undone only after both shapes are rebuilt, so the caller gets back the
           // operands in the order it gave them. This step must stay paired with the swap at the

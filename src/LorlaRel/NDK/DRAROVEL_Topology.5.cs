@@ -689,7 +689,7 @@ namespace LorlaRel.NDK
                                     for ( System.Int32 part = 0 ; part <= lastPart ; part ++ )
                                     {
                                         state.Origin = shape.GetPoint ( part, 0 ) ;
-                                        if ( !IsPointCovered ( ref state , this ) )
+                                        if ( !EndpointsWithinTolerance ( ref state , this ) )
                                         {
                                             matches = true ;
                                             break ;

@@ -286,7 +286,7 @@ namespace LorlaRel.NDK {
                                     partShape = new DRAROVEL_ShapeArc(null, null, false, 0, null);
                                     partShape.Lock(DRAROVEL_Lock.gisLockExtent);
                                     partShape.AddPart();
-                                    for (int pointIndex = 0, lastPoint = arcSet.Arc.GetPartSize(partIndex) - 1; pointIndex <= lastPoint; pointIndex++) {
+                                    for (int pointIndex = 0, lastPointIndex = arcSet.Arc.GetPartSize(partIndex) - 1; pointIndex <= lastPointIndex; pointIndex++) {
                                         partShape.AddPoint(arcSet.Arc.GetPoint(partIndex, pointIndex));
                                     }
                                     partShape.Unlock();
@@ -339,9 +339,9 @@ namespace LorlaRel.NDK {
                             }
                             // The cutter is always classified against the shape. The reverse pass
                             // runs only for a clipping cutter.
-                            ClassifyArcs(OperandB, OperandA);
+                            BuildEdges(OperandB, OperandA);
                             if ((OperandB as Collections.Shape).isClipping) {
-                                ClassifyArcs(OperandA, OperandB);
+                                BuildEdges(OperandA, OperandB);
                             }
                             // An open cutter that produced no links does not cross the shape. The
                             // result is a copy of the shape, and all working state is released.
@@ -363,8 +363,8 @@ namespace LorlaRel.NDK {
                                     SplitArcs(ref arcSet, this);
                                     CreateEdgeLinks(this);
                                 }
-                                PrepareEdges(OperandA);
-                                PrepareEdges(OperandB);
+                                BuildNodeGroups(OperandA);
+                                BuildNodeGroups(OperandB);
                                 for (int groupIndex = 0, lastGroup = Groups.Count - 1; groupIndex <= lastGroup; groupIndex++) {
                                     ComputeArcAngles(Groups[groupIndex] as TList);
                                 }
@@ -530,7 +530,7 @@ namespace LorlaRel.NDK {
                                     }
                                     pointShape = new DRAROVEL_ShapePoint(null, null, false, 0, arcSet.Outer.Layer);
                                     for (int partIndex = 0, lastPart = arcSet.Outer.GetNumParts() - 1; partIndex <= lastPart; partIndex++) {
-                                        for (int pointIndex = 0, lastPoint = arcSet.Outer.GetPartSize(partIndex) - 1; pointIndex <= lastPoint; pointIndex++) {
+                                        for (int pointIndex = 0, lastPointIndex = arcSet.Outer.GetPartSize(partIndex) - 1; pointIndex <= lastPointIndex; pointIndex++) {
                                             point = arcSet.Outer.GetPoint(partIndex, pointIndex);
                                             pointShape.Reset();
                                             pointShape.AddPart();

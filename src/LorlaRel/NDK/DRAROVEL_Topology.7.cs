@@ -476,7 +476,7 @@ namespace LorlaRel.NDK
 		[MethodImpl( MethodImplOptions.NoInlining )]
 		public DRAROVEL_Shape Combine( [In]DRAROVEL_Shape _shpA, [In]DRAROVEL_Shape _shpB,  [In]DRAROVEL_TopologyCombineType _operation, [In]bool _fixshape )
 		{
-			ShapeCombining.ShapePair pair = default( ShapeCombining.ShapePair );
+			global::ShapePair pair = default( global::ShapePair );
 			DRAROVEL_Shape result = null;
 			pair.End = _shpB;
 			pair.Start = _shpA;

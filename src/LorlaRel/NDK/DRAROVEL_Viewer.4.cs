@@ -50,7 +50,7 @@ namespace LorlaRel.NDK
       IntPtr _hwnd
      ){
       bool rRet;
-      IntPtr hwndTmp;
+      Control hwndTmp;
       Elrevia.Vcl.TRect rectanglePar;
       Elrevia.Vcl.TRect rectangleChild;
       Elrevia.Vcl.TRect rectangleOut;
@@ -58,7 +58,7 @@ namespace LorlaRel.NDK
 
       rRet = false;
 
-      NativeMethods.GetWindowRect(_hwnd, out rectanglePar);
+      rectanglePar = GetWindowRect(Control.FromHandle(_hwnd));
       // Check if window is extended with any part, beyond of
       //  working screen area.
       Elrevia.Vcl.Units.Types.UnionRect( out rectangleOut, rectanglePar, GetWorkingArea(_g) );
@@ -71,14 +71,14 @@ namespace LorlaRel.NDK
       else
       {
         // Find all Owned (child) windows
-        hwndTmp = NativeMethods.GetWindow2(_hwnd, 3 );
+        hwndTmp = GetWindowAbove(Control.FromHandle(_hwnd));
         // The walk stops at the first visible overlap. Hidden windows are skipped even if their
         // rectangles intersect.
-        while ( hwndTmp != IntPtr.Zero )
+        while ( hwndTmp != null )
         {
-          if ( (int)NativeMethods.IsWindowVisible( hwndTmp ) != 0 )
+          if ( hwndTmp.Visible )
           {
-            NativeMethods.GetWindowRect(hwndTmp, out rectangleChild);
+            rectangleChild = GetWindowRect(hwndTmp);
             // Check if owned windows intersect with Owner rectangle
             Elrevia.Vcl.Units.Types.IntersectRect( out rectangleOut, rectangleChild, rectanglePar );
             if ( !Elrevia.Vcl.Units.Types.IsRectEmpty( rectangleOut ) )
@@ -89,11 +89,39 @@ namespace LorlaRel.NDK
           }
 
 
-          hwndTmp = NativeMethods.GetWindow2(hwndTmp, 3 );
+          hwndTmp = GetWindowAbove(hwndTmp);
         }
       }
 
       return rRet;
+    }
+
+    /// <summary>
+    /// The window's bounds in screen coordinates (what Win32 GetWindowRect gives).
+    /// </summary>
+    private static Elrevia.Vcl.TRect GetWindowRect(
+      Control _ctl
+     ){
+      System.Drawing.Rectangle r;
+
+      r = (_ctl.Parent == null) ? _ctl.Bounds : _ctl.Parent.RectangleToScreen(_ctl.Bounds);
+      return Elrevia.Vcl.Units.Types.Rect(r.Left, r.Top, r.Right, r.Bottom);
+    }
+
+    /// <summary>
+    /// The window just above in z-order (Win32 GetWindow with GW_HWNDPREV): the sibling before it
+    /// in its parent's Controls, where WinForms keeps the topmost first. A window without a parent
+    /// has none here.
+    /// </summary>
+    private static Control GetWindowAbove(
+      Control _ctl
+     ){
+      int i;
+
+      if ((_ctl == null) || (_ctl.Parent == null))
+        return null;
+      i = _ctl.Parent.Controls.GetChildIndex(_ctl);
+      return (i > 0) ? _ctl.Parent.Controls[i - 1] : null;
     }
 
     /// <summary>
@@ -123,29 +151,54 @@ namespace LorlaRel.NDK
       DRAROVEL_Viewer _g
      ){
       bool rRet;
-      Elrevia.Vcl.tagMSG msg;
+      EscapeFilter filter;
 
 
       rRet = false;
 
       if (_g.InterruptByEsc && (_g.hourglassState.Handle != IntPtr.Zero))
       {
-        // all pending Escape Key pressing events are purged
-        while ((int)NativeMethods.PeekMessage(out msg, _g.hourglassState.Handle, 0x0100, 0x0109, 1) != 0)
+        // all pending Escape Key pressing events are purged: the pending messages are pumped
+        // through a filter that takes the first Escape key message of the hourglass window (or
+        // one of its children) out; other messages go on to their windows.
+        filter = new EscapeFilter();
+        filter.Window = _g.hourglassState.Handle;
+        Application.AddMessageFilter(filter);
+        try
         {
-          // A message whose wParam is 27 ends the scan. The matching message is not re-sent.
-          if (msg.wParam == (IntPtr)27)
-          {
-           rRet = true;
-            break;
-          }
-          // Other messages taken from the queue are sent on at once, so their windows still
-          // receive them.
-          NativeMethods.SendMessage(msg.hwnd, msg.message, msg.wParam, msg.lParam);
+          Application.DoEvents();
         }
+        finally
+        {
+          Application.RemoveMessageFilter(filter);
+        }
+        rRet = filter.Pressed;
       }
 
       return rRet;
+    }
+
+    /// <summary>
+    /// Message filter of CheckEscapePressed: keyboard messages (0x0100..0x0109) whose wParam is 27
+    /// and whose window is Window or a child of it.
+    /// </summary>
+    private sealed class EscapeFilter : IMessageFilter
+    {
+      internal IntPtr Window;
+      internal bool Pressed;
+
+      public bool PreFilterMessage(ref Message _m)
+      {
+        Control ctl;
+
+        if (Pressed || (_m.Msg < 0x0100) || (_m.Msg > 0x0109) || (_m.WParam != (IntPtr)27))
+          return false;
+        ctl = Control.FromChildHandle(_m.HWnd);
+        while ((_m.HWnd != Window) && (ctl != null) && (ctl.Handle != Window))
+          ctl = ctl.Parent;
+        Pressed = (_m.HWnd == Window) || (ctl != null);
+        return Pressed;
+      }
     }
 
     /// <summary>

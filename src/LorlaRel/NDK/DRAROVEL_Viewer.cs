@@ -264,7 +264,7 @@ namespace LorlaRel.NDK {
 			if(hourglassState.Lock == 0) {
 				System.Windows.Forms.Control wForm;
 
-				uint tc = GisDefs.SystemTickCount();
+				uint tc = (uint)global::System.Environment.TickCount;
 				hourglassState.Handle = System.IntPtr.Zero;
 				wForm = this.Parent;
 				if(wForm != null) {
@@ -305,7 +305,7 @@ namespace LorlaRel.NDK {
 			uint tc;
 			bool result;
 
-			tc = GisDefs.SystemTickCount();
+			tc = (uint)global::System.Environment.TickCount;
 			if((!hourglassState.Changed) && (hourglassState.Lock > 0)) {
 				// Unsigned tick differences still come out right when the tick counter wraps, as
 				// long as the context is unchecked.

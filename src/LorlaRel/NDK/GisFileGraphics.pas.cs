@@ -868,6 +868,25 @@ namespace LorlaRel.NDK {
     {
     }
 
+    /// <summary>
+    /// Full form used by the factory: compression, subformat, resolution and coordinate system
+    /// go to the pixel file base as given.
+    /// </summary>
+    [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    public DRAROVEL_FileGRD(
+      [In] String      _path,
+      [In] DRAROVEL_Extent _ext,
+      [In] Int32       _width,
+      [In] Int32       _height,
+      [In] Int32       _compression,
+      [In] Int32       _subformat,
+      [In] Int32       _dpi,
+      [In] DRAROVEL_CSCoordinateSystem _cs
+    )
+      : base ( _path, _ext, _width, _height, _compression, _subformat, _dpi, _cs )
+    {
+    }
+
     #endregion  //  constructor DRAROVEL_FileGRD
 
     #region Dispose

@@ -444,7 +444,7 @@ namespace LorlaRel.NDK
     {
 
       FInstanceTypeHandle = typeof(LorlaRel.NDK.T_DWG_TransformManager).TypeHandle ;
-      FClassParent = LorlaRel.NDK.T_DWG_ByteUtils.DwgByteUtilsClass.fvx ;
+      FClassParent = LorlaRel.NDK.T_DWG_ByteUtils.DwgByteUtilsClass.Instance ;
     }
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -115,9 +115,9 @@ namespace LorlaRel.NDK
       internal void StartMultiPoint()
       {
          if (coordinateDimension > 2)
-            currentShape = CreateShape(DRAROVEL_ShapeType.gisShapeTypeMultiPatch, DRAROVEL_DimensionType.gisDimensionTypeZ);
+            currentShape = CreateShape(DRAROVEL_ShapeType.gisShapeTypeMultiPoint, DRAROVEL_DimensionType.gisDimensionTypeZ);
          else
-            currentShape = CreateShape(DRAROVEL_ShapeType.gisShapeTypeMultiPatch);
+            currentShape = CreateShape(DRAROVEL_ShapeType.gisShapeTypeMultiPoint);
          currentShape.Lock(DRAROVEL_Lock.gisLockProjection);
          currentShape.Reset();
       }
@@ -1212,7 +1212,7 @@ namespace LorlaRel.NDK
          pendingPoints = new DRAROVEL_Point3DList();
          ignoredNames = new Elrevia.Vcl.TStringList();
 
-         xmlContext = new DRAROVEL_XML(new o96LKOgT0hbbM5uhaTZ.slxiS2goaLUSS8oawib(this));
+         xmlContext = new DRAROVEL_XML(new o96LKOgT0hbbM5uhaTZ.KmlSaxHandler(this));
       }
 
       /// <summary>

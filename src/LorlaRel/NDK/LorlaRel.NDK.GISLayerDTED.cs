@@ -50,7 +50,7 @@ namespace LorlaRel.NDK
 			DRAROVEL_Extent extent ;
 			FltLayerFormat.FltFileBuffers buffers ;
 			buffers = new FltLayerFormat.FltFileBuffers (  ) ;
-			buffers.o6j0cubc3 (  ) ;
+			buffers.Allocate (  ) ;
 			digits = new Elrevia.Delphi.AnsiChar[3] ;
 			// -32767 marks no data. prepareMinMaxZ ignores samples at or below it, and grids
 			// report it through GridNoValue.

@@ -31,7 +31,7 @@ namespace LorlaRel.NDK
 		protected internal int getRecordsCount( )
 		{
 			int result = default( int ) ;
-			result = ( header as FileHeaders.FileHeader ).Scale;
+			result = ( header as FileHeaders.FileHeader ).RecordCount;
 			return result;
 		}
 
@@ -358,7 +358,7 @@ namespace LorlaRel.NDK
 			{
 				SysUtils.DecimalSeparator = Strings.ResourceStrings.ResolveString( 62996 );
 				_file.Seek(  0 , Elrevia.Vcl.TSeekOrigin.soEnd) ;
-				int recordCount = ( header as FileHeaders.FileHeader ).Scale;
+				int recordCount = ( header as FileHeaders.FileHeader ).RecordCount;
 				for ( int recordNo = 0; recordNo < recordCount; recordNo++ ) 
 				{
 					// Each record begins with one character, the leading byte counted in Height.

@@ -112,12 +112,12 @@ namespace LorlaRel.NDK
 						case '{':
 							_t.Levels[_t.Depth].curState = DRAROVEL_JSONTokenerState.tsEatws;
 							_t.Levels[_t.Depth].lastState = DRAROVEL_JSONTokenerState.tsObjectFieldStart;
-							_t.Levels[_t.Depth].currentObj = new DRAROVEL_JSONObject(DRAROVEL_JSONType.jsObject);
+							_t.Levels[_t.Depth].currentObj = new DRAROVEL_JSONObject(DRAROVEL_JSONType.gisGeoJSONTypeObject);
 							break;
 						case '[':
 							_t.Levels[_t.Depth].curState = DRAROVEL_JSONTokenerState.tsEatws;
 							_t.Levels[_t.Depth].lastState = DRAROVEL_JSONTokenerState.tsArray;
-							_t.Levels[_t.Depth].currentObj = new DRAROVEL_JSONObject(DRAROVEL_JSONType.jsArray);
+							_t.Levels[_t.Depth].currentObj = new DRAROVEL_JSONObject(DRAROVEL_JSONType.gisGeoJSONTypeArray);
 							break;
 						case '"':
 						case '\'':

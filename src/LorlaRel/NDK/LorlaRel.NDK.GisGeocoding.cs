@@ -4,7 +4,7 @@ namespace LorlaRel.NDK {
   using System.ComponentModel;
   using Elrevia.Vcl;
   using LorlaRel.NDK.Units;
-  using AvvbiMSsv1usXyse5Ny;
+  using App.Values;
   using ZpdnTSSq14nrULoKbxl;
   using App.Geometry2;
   using App.Indexes2;

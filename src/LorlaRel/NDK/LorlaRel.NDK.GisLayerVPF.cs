@@ -466,14 +466,14 @@ namespace LorlaRel.NDK
             var layer = (PointLayer)table;
             position = 0;
             stream.Position = 0;
-            ReadInt32(stream, out layer.Header.HeaderLength, ref position);
-            ReadString(stream, out layer.Header.ByteOrder, 1, ref position);
-            if (Elrevia.Delphi.Units.System.CompareStrings(layer.Header.ByteOrder, "B") == 0)
-                layer.Header.ByteOrder = "T";
+            ReadInt32(stream, out layer.Header.Code, ref position);
+            ReadString(stream, out layer.Header.Title, 1, ref position);
+            if (Elrevia.Delphi.Units.System.CompareStrings(layer.Header.Title, "B") == 0)
+                layer.Header.Title = "T";
             else
                 stream.Position = stream.Position + 1;
             layer.Header.Description = ReadDelimitedString(stream, out position);
-            layer.Header.Narrative = ReadDelimitedString(stream, out position);
+            layer.Header.Source = ReadDelimitedString(stream, out position);
 
             layer.Fields = null;
 

@@ -434,7 +434,7 @@ namespace LorlaRel.NDK
        }
 
        [MethodImpl(MethodImplOptions.NoInlining)]
-       public override Object CreateInstance (
+       public virtual Object CreateInstance (
          DRAROVEL_Shape/*const*/        _source,
          DRAROVEL_Bytes/*const*/        _ptr,
          bool/*const*/              _mapped,
@@ -448,7 +448,7 @@ namespace LorlaRel.NDK
        }
 
        [MethodImpl(MethodImplOptions.NoInlining)]
-       public override Object CreateInstance([System.Runtime.InteropServices.In] DRAROVEL_DimensionType _dim)
+       public virtual Object CreateInstance([System.Runtime.InteropServices.In] DRAROVEL_DimensionType _dim)
        {
          Object result = null;
          return result;

@@ -394,7 +394,7 @@ namespace LorlaRel.NDK
 				// This huge value marks that no arc has been visited yet. The dir < 100 test below
 				// detects it, and the first arc then gets a turn of 0.
 				dir = 1.7e+308;
-				shape.ids = null;
+				shape.layerValue = null;
 				// The walk follows Parent edges backwards from the stop node. Inserting at index 0
 				// leaves Links ordered from start to stop.
 				while (!object.Equals(node, this.StartNode))
@@ -456,7 +456,7 @@ namespace LorlaRel.NDK
 					dir = arc.GetAngle(!reverse) - 3.141592653589793;
 					if (shape.Layer == null)
 					{
-						shape.ids = arc.Layer;
+						shape.layerValue = arc.Layer;
 						shape.uidValue = arc.Uid;
 						shape.nameValue = LorlaRel.NDK.Units.GisDefs.VarToString(arc.GetField(RoadNameField));
 						shape.courseValue = arc.GetAngle(reverse);
@@ -465,7 +465,7 @@ namespace LorlaRel.NDK
 					else
 					{
 						link = new DRAROVEL_ShortestPathLink();
-						link.ids = shape.Layer;
+						link.layerValue = shape.Layer;
 						link.uidValue = shape.Uid;
 						link.nameValue = shape.Name;
 						link.courseValue = shape.Course;
@@ -480,7 +480,7 @@ namespace LorlaRel.NDK
 							link.costValue = edge.LeftBound;
 						}
 						link.costModifiedValue = link.Cost * CostModifierValues[((int)(edge.Flags))];
-						shape.ids = arc.Layer;
+						shape.layerValue = arc.Layer;
 						shape.uidValue = arc.Uid;
 						shape.nameValue = LorlaRel.NDK.Units.GisDefs.VarToString(arc.GetField(RoadNameField));
 						shape.courseValue = arc.GetAngle(reverse);
@@ -513,7 +513,7 @@ namespace LorlaRel.NDK
 				if (shape.Layer != null)
 				{
 					link = new DRAROVEL_ShortestPathLink();
-					link.ids = shape.Layer;
+					link.layerValue = shape.Layer;
 					link.uidValue = shape.Uid;
 					link.nameValue = shape.Name;
 					link.courseValue = shape.Course;

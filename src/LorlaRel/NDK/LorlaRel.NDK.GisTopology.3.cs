@@ -81,7 +81,7 @@ namespace LorlaRel.NDK {
           }
           totalpoints        = shpin.GetNumPoints() ;
           ProcessedPoints = 0 ;
-          // The progress budget is three steps per input point. The final CurrentStep is taken as
+          // The progress budget is three steps per input point. The final StartIndex is taken as
           // PointBudget - ProcessedPoints, which closes the count at this figure.
           PointBudget = ( Int32 )( 3 * totalpoints ) ;
           polys = new ArrayList() ;
@@ -211,7 +211,7 @@ namespace LorlaRel.NDK {
                   l_var.Polygon = l_var.Polygon.CreateCopy() as DRAROVEL_ShapePolygon ;
                 }
               }
-              CurrentStep = j - offset ;
+              StartIndex = j - offset ;
               // The chunk's pieces are unioned at once and then freed, so at most one chunk of
               // pieces is held at a time. Without needmodify this union stays in tmppolyg as the
               // final buffer.
@@ -268,7 +268,7 @@ namespace LorlaRel.NDK {
                 for ( j = pprev ; j <= k - 1 ; j++ ) {
                   polys.Add( wmpolys[ polycount - j - 1 ] ) ;
                 }
-                CurrentStep = ( Int32 )( totalpoints / groupcount ) ;
+                StartIndex = ( Int32 )( totalpoints / groupcount ) ;
                 // After an abort the union is skipped, but the group's inputs are still freed
                 // below.
                 if ( !IsAborted ) {
@@ -307,9 +307,9 @@ namespace LorlaRel.NDK {
                 // ends on the budget.
                 for ( k = 0 ; k <= wmpolys.Count - 1 ; k++ ) {
                   if ( k == wmpolys.Count - 1 )
-                    CurrentStep = PointBudget - ProcessedPoints ;
+                    StartIndex = PointBudget - ProcessedPoints ;
                   else
-                    CurrentStep = ( Int32 )( totalpoints / wmpolys.Count ) ;
+                    StartIndex = ( Int32 )( totalpoints / wmpolys.Count ) ;
                   tmppolyg = wmpolys[k] as DRAROVEL_ShapePolygon ;
                   if ( tmppolyg != null ) {
                     if ( _dist > 0 )
@@ -335,7 +335,7 @@ namespace LorlaRel.NDK {
                 result = tmppolygon ;
               }
               else {
-                CurrentStep = PointBudget - ProcessedPoints ;
+                StartIndex = PointBudget - ProcessedPoints ;
                 if ( _dist > 0 )
                   result = CombineShapes( shpin as DRAROVEL_ShapePolygon, tmppolyg, DRAROVEL_TopologyCombineType.gisTopologyCombineTypeUnion ) ;
                 else
@@ -535,7 +535,7 @@ namespace LorlaRel.NDK {
                                ) ;
                      break ;
              case DRAROVEL_ShapeType.gisShapeTypePolygon :
-                     result = EvaluatePolygonPolygonRelation(
+                     result = RelatePolygons(
                                  shpsmall as DRAROVEL_ShapePolygon,
                                  shplarge as DRAROVEL_ShapePolygon,
                                  mask

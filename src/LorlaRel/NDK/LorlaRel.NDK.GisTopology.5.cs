@@ -76,7 +76,7 @@ namespace LorlaRel.NDK
         /// Unlocks whichever ends have a layer, then clears IsDirty even when neither end had one.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private static void UnlockLayers([System.Runtime.InteropServices.In] DRAROVEL_Topology topology, [System.Runtime.InteropServices.In] ref ShapeCombining.ShapePair pair)
+        private static void UnlockLayers([System.Runtime.InteropServices.In] DRAROVEL_Topology topology, [System.Runtime.InteropServices.In] ref global::ShapePair pair)
         {
             if (pair.Start.Layer != null)
                  {
@@ -156,7 +156,7 @@ namespace LorlaRel.NDK
         }
         /// <summary>
         /// For each of Nodes, Edges and Faces that is present, frees its items and then the list.
-        /// It then clears IsProcessing and raises the busy event last, so a handler sees the
+        /// It then clears IsPrepared and raises the busy event last, so a handler sees the
         /// finished state, with IsAborted passed through.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -224,7 +224,7 @@ namespace LorlaRel.NDK
                 holder.Faces = freed as Elrevia.Vcl.TList;
              }
 
-            topology.IsProcessing = false;
+            topology.IsPrepared = false;
             topology.FOnBusy(topology, new DRAROVEL_BusyEventArgs(-1, -1, topology.IsAborted));
         }
         /// <summary>
@@ -785,7 +785,7 @@ namespace LorlaRel.NDK
         }
         /// <summary>
         /// Returns true when the first and last nodes of ring index in OperandA lie within
-        /// SnapTolerance, with the bound included; a one-node ring always returns true.
+        /// SnapDistance, with the bound included; a one-node ring always returns true.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private static bool IsShortChain([System.Runtime.InteropServices.In] DRAROVEL_Topology topology, [System.Runtime.InteropServices.In] int index)
@@ -794,7 +794,7 @@ namespace LorlaRel.NDK
             Points.ColumnInfo first = ring.Nodes[0] as Points.ColumnInfo;
             Points.ColumnInfo last = ring.Nodes[ring.Nodes.Count - 1] as Points.ColumnInfo;
             bool result;
-            if (GisDefs.GisPoint2Point(first.StartPoint, last.StartPoint) <= topology.SnapTolerance)
+            if (GisDefs.GisPoint2Point(first.StartPoint, last.StartPoint) <= topology.SnapDistance)
                  {
                 result = (true);
              }

@@ -296,7 +296,7 @@ namespace LorlaRel.NDK
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal DRAROVEL_Shape CombineArcWithPolygon([System.Runtime.InteropServices.In] DRAROVEL_ShapeArc arc, [System.Runtime.InteropServices.In] DRAROVEL_ShapePolygon polygon, [System.Runtime.InteropServices.In] DRAROVEL_TopologyCombineType combineType)
         {
-            ShapeHolder holder;
+            App.ShapeHolders.ShapeHolder holder;
 
             int index;
 
@@ -311,18 +311,18 @@ namespace LorlaRel.NDK
             if (polygon.GetPartSize(0) < 3) {
                 if (combineType == DRAROVEL_TopologyCombineType.gisTopologyCombineTypeDifference)
                 {
-                    holder.Result = new DRAROVEL_ShapeArc(
+                    holder.Shape = new DRAROVEL_ShapeArc(
                        (DRAROVEL_Shape)null, (DRAROVEL_Bytes)null, false, 0, (DRAROVEL_LayerVector)null, arc.Dimension);
-                    holder.Result.Lock(DRAROVEL_Lock.gisLockExtent);
-                    this.CopyArcToHolder(ref holder, arc);
-                    holder.Result.Unlock();
+                    holder.Shape.Lock(DRAROVEL_Lock.gisLockExtent);
+                    CopyShapePartsToBuilder(ref holder, arc);
+                    holder.Shape.Unlock();
                 }
                 else
                 {
-                    holder.Result = null;
+                    holder.Shape = null;
                 }
 
-                result = holder.Result;
+                result = holder.Shape;
                 return result;
             }
 
@@ -330,7 +330,7 @@ namespace LorlaRel.NDK
             this.SourceOther = polygon;
             // Build the working operands only after the polygon check passes, so the early return
             // above has nothing to free.
-            this.PrepareOperands();
+            this.UpdateTolerance();
             this.OperandA = new Shape(
                true, this.SourceArc, this);
             // If the arc yields no vertices, nothing can overlap the polygon, so every combine
@@ -449,7 +449,7 @@ namespace LorlaRel.NDK
                             // part is closed there. The next kept edge then starts a new part
                             // instead of joining across two source parts.
                             if (object.Equals(
-                               (object)edge.Node.PartEnd,
+                               (object)edge.Node.Next,
                                (object)edge.Node))
                             {
                                 partOpen = 0;
@@ -541,9 +541,9 @@ namespace LorlaRel.NDK
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal DRAROVEL_Shape CombineArcs([System.Runtime.InteropServices.In] DRAROVEL_ShapeArc first, [System.Runtime.InteropServices.In] DRAROVEL_ShapeArc second, [System.Runtime.InteropServices.In] DRAROVEL_TopologyCombineType combineType)
         {
-            ArcHolder holder = default;
+            App.Lists2.ArcHolder holder = default;
 
-            holder.Arc = null;
+            holder.Shape = null;
             DRAROVEL_Shape result;
 
             // A second arc with fewer than two points in its first part has no segment.
@@ -552,20 +552,20 @@ namespace LorlaRel.NDK
             if (second.GetPartSize(0) < 2) {
                 if (combineType != DRAROVEL_TopologyCombineType.gisTopologyCombineTypeIntersection)
                 {
-                    holder.Arc = new DRAROVEL_ShapeArc(
+                    holder.Shape = new DRAROVEL_ShapeArc(
                        (DRAROVEL_Shape)null, (DRAROVEL_Bytes)null, false, 0, (DRAROVEL_LayerVector)null, first.Dimension);
-                    holder.Arc.Lock(DRAROVEL_Lock.gisLockExtent);
-                    this.CopyArcToArcHolder(ref holder, first);
-                    holder.Arc.Unlock();
+                    holder.Shape.Lock(DRAROVEL_Lock.gisLockExtent);
+                    CopyShapeToRingB(ref holder, first);
+                    holder.Shape.Unlock();
                 }
 
-                result = holder.Arc;
+                result = holder.Shape;
                 return result;
             }
 
             this.SourceArc = first;
             this.SourceOther = second;
-            this.PrepareOperands();
+            this.UpdateTolerance();
             Shape combined;
 
             Shape firstRings = new Shape(
@@ -586,14 +586,14 @@ namespace LorlaRel.NDK
                 if (combineType == DRAROVEL_TopologyCombineType.gisTopologyCombineTypeSymmetricalDifference ||
                    combineType == DRAROVEL_TopologyCombineType.gisTopologyCombineTypeUnion)
                 {
-                    holder.Arc = new DRAROVEL_ShapeArc(
+                    holder.Shape = new DRAROVEL_ShapeArc(
                        (DRAROVEL_Shape)null, (DRAROVEL_Bytes)null, false, 0, (DRAROVEL_LayerVector)null, second.Dimension);
-                    holder.Arc.Lock(DRAROVEL_Lock.gisLockExtent);
-                    this.CopyArcToArcHolder(ref holder, second);
-                    holder.Arc.Unlock();
+                    holder.Shape.Lock(DRAROVEL_Lock.gisLockExtent);
+                    CopyShapeToRingB(ref holder, second);
+                    holder.Shape.Unlock();
                 }
 
-                result = holder.Arc;
+                result = holder.Shape;
                 return result;
             }
 
@@ -623,14 +623,14 @@ namespace LorlaRel.NDK
 
                 if (combineType != DRAROVEL_TopologyCombineType.gisTopologyCombineTypeIntersection)
                 {
-                    holder.Arc = new DRAROVEL_ShapeArc(
+                    holder.Shape = new DRAROVEL_ShapeArc(
                        (DRAROVEL_Shape)null, (DRAROVEL_Bytes)null, false, 0, (DRAROVEL_LayerVector)null, first.Dimension);
-                    holder.Arc.Lock(DRAROVEL_Lock.gisLockExtent);
-                    this.CopyArcToArcHolder(ref holder, first);
-                    holder.Arc.Unlock();
+                    holder.Shape.Lock(DRAROVEL_Lock.gisLockExtent);
+                    CopyShapeToRingB(ref holder, first);
+                    holder.Shape.Unlock();
                 }
 
-                result = holder.Arc;
+                result = holder.Shape;
                 return result;
             }
             else
@@ -653,7 +653,7 @@ namespace LorlaRel.NDK
 
                     // The combined rings are copied into the result while it is locked, and then
                     // the working shape is freed.
-                    combined.ExportToShape(ref result);
+                    combined.SaveToShape(ref result);
                     {
                         object combinedObject;
 
@@ -722,12 +722,12 @@ namespace LorlaRel.NDK
             // The capacity is set ahead to the total edge count of both operands, so adding the
             // edges does not regrow the list.
             lists.Targets.Capacity = (this.OperandA as Shape).CountEdges() + (this.OperandB as Shape).CountEdges();
-            this.AddEdges(ref lists, this.OperandA as Shape);
-            this.AddEdges(ref lists, this.OperandB as Shape);
+            BuildEdgeLinks(ref lists, this.OperandA as Shape);
+            BuildEdgeLinks(ref lists, this.OperandB as Shape);
             // Inside marking must run after both operands have added their edges, because partner
             // links can only be found between edges already in the list.
-            this.MarkInsideEdges(ref lists, this.OperandA as Shape);
-            this.MarkInsideEdges(ref lists, this.OperandB as Shape);
+            MarkRingIntersectionsFromSecond(ref lists, this.OperandA as Shape);
+            MarkRingIntersectionsFromSecond(ref lists, this.OperandB as Shape);
             {
                 int index;
 
@@ -858,7 +858,7 @@ namespace LorlaRel.NDK
                                 // Looks ahead at most two vertices to decide where the walk starts
                                 // and in which direction it goes. The loop stops on a dead end or
                                 // when it returns to the start vertex.
-                                while (lists.Source.HasNext)
+                                while (!object.Equals(lists.Source.Next, lists.Source))
                                 {
                                     vertex = lists.Source.Next;
                                     steps++;
@@ -875,7 +875,7 @@ namespace LorlaRel.NDK
                                        null && vertex.LastEdge.Next == null
                                        && !vertex.LastEdge.IsSelected)
                                     {
-                                        lists.Source = this.FollowOutEdge(vertex, owner);
+                                        lists.Source = FindOutgoingEdge(vertex, owner);
                                         if (object.Equals(
                                            (object)lists.Source,
                                            (object)vertex.Next))
@@ -904,7 +904,7 @@ namespace LorlaRel.NDK
                                             break;
                                         }
 
-                                        lists.Source = this.FollowInEdge(vertex, owner);
+                                        lists.Source = FindIncomingEdge(vertex, owner);
                                         if (object.Equals(
                                            (object)lists.Source,
                                            (object)vertex.Next) || object
@@ -922,7 +922,7 @@ namespace LorlaRel.NDK
                                     break;
                                 }
 
-                                AppendWalk(this,
+                                TraceOutputRing(this,
                                    lists.Source, mode, ring);
                                 // A walk of a single vertex is not a line and is not added as a
                                 // part. Its ring is reused for the next walk.
@@ -1069,7 +1069,7 @@ namespace LorlaRel.NDK
                                     lastPoint++;
                                     do
                                     {
-                                        // OriginalPoint is kept equal to Point, so the selected
+                                        // EndPoint is kept equal to StartPoint, so the selected
                                         // point is stored unchanged.
                                         selection.Column.StartPoint = points.GetPoint(
                                            partIndex, pointIndex);
@@ -1086,7 +1086,7 @@ namespace LorlaRel.NDK
                                             if (combineType == DRAROVEL_TopologyCombineType
                                                .gisTopologyCombineTypeIntersection)
                                             {
-                                                this.AddSelectedPoint(ref selection);
+                                                EmitCursorPoint(ref selection);
                                             }
                                         }
                                         else if (combineType == DRAROVEL_TopologyCombineType
@@ -1094,15 +1094,15 @@ namespace LorlaRel.NDK
                                         {
                                             if ((this.OperandA as
                                                Shape)
-                                               .TouchesBoundary(selection.Column, this.Tolerance))
+                                               .SnapToNearestEdge(selection.Column, this.Tolerance))
                                             {
-                                                this.AddSelectedPoint(ref selection);
+                                                EmitCursorPoint(ref selection);
                                             }
                                         }
                                         else if (!(this.OperandA as Shape)
-                                           .TouchesBoundary(selection.Column, this.Tolerance))
+                                           .SnapToNearestEdge(selection.Column, this.Tolerance))
                                         {
-                                            this.AddSelectedPoint(ref selection);
+                                            EmitCursorPoint(ref selection);
                                         }
 
                                         pointIndex++;

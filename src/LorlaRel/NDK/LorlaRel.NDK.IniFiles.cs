@@ -328,6 +328,70 @@ namespace LorlaRel.NDK
 		}
 
 		/// <summary>
+		///   Finds the key list of a section (case-insensitive); null when there is none.
+		/// </summary>
+		internal DRAROVEL_HashStringList FindSection(string _section)
+		{
+			object node;
+			string key = (Elrevia.Delphi.Units.System.CompareStrings(_section, null) != 0) ? _section.ToUpper() : "";
+			if (sections.Find(VariantHelper.op_Implicit(key), out node))
+				return node as DRAROVEL_HashStringList;
+			return null;
+		}
+
+		/// <summary>
+		///   Fills a list with the identifiers of a section. A missing section adds nothing.
+		/// </summary>
+		public override void ReadSection(string _section, Elrevia.Vcl.TStrings _strings)
+		{
+			DRAROVEL_HashStringList node = FindSection(_section);
+			if (node == null)
+				return;
+			node.ForEach(delegate(object _info, string _item, string _data, out bool _continue)
+			{
+				_strings.Add(_item);
+				_continue = true;
+			});
+		}
+
+		/// <summary>
+		///   Fills a list with the "identifier=value" lines of a section. A missing section adds
+		///   nothing.
+		/// </summary>
+		public override void ReadSectionValues(string _section, Elrevia.Vcl.TStrings _strings)
+		{
+			DRAROVEL_HashStringList node = FindSection(_section);
+			if (node == null)
+				return;
+			node.ForEach(delegate(object _info, string _item, string _data, out bool _continue)
+			{
+				_strings.Add(_item + "=" + _data);
+				_continue = true;
+			});
+		}
+
+		/// <summary>
+		///   Writes the content to a string list, the inverse of SetStrings: each section in the
+		///   order it was first seen as "[name]", its "identifier=value" lines, and a blank line
+		///   between sections.
+		/// </summary>
+		/// <param name="_list">
+		///   List to be filled; it is cleared first.
+		/// </param>
+		public void GetStrings(Elrevia.Vcl.TStrings _list)
+		{
+			_list.Clear();
+			for (int i = 0; i < sectionNames.Count; i++)
+			{
+				string name = sectionNames.get_Strings(i);
+				if (i > 0)
+					_list.Add("");
+				_list.Add("[" + name + "]");
+				ReadSectionValues(name, _list);
+			}
+		}
+
+		/// <summary>
 		///   Read content from the string list.
 		/// </summary>
 		/// <param name="_list">

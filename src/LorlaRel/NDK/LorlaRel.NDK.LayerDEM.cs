@@ -75,6 +75,81 @@ public partial class DRAROVEL_LayerDEM : DRAROVEL_LayerPixel
 		}
 		
 		/// <summary>
+		/// Reads the fixed-width header (type A record, the first 1024 bytes) of a USGS DEM:
+		/// reference system and zone, ground and elevation units, the corner coordinates, the
+		/// elevation range, the resolution, the number of profiles and the horizontal datum.
+		/// Sets the raster size, the cell size (scaleX, negative scaleY), the extent from the
+		/// south-west corner, the elevation multiplier and the Z range.
+		/// </summary>
+		protected internal void setHdrInfo() {
+			byte[] raw = new byte[1024];
+			fileStream.Seek(0, Elrevia.Vcl.TSeekOrigin.soBeginning);
+			int count = fileStream.Read(ref raw, 1024);
+			if (count < 864)
+				throw new EGIS_Exception(GisResource.GIS_RS_ERR_FILEBADFORMAT, Path, 0);
+			char[] chars = new char[count];
+			for (int i = 0; i < count; i++)
+				chars[i] = (char)raw[i];
+			string hdr = new string(chars);
+
+			ProjectionType = headerInt(hdr, 157, 6);
+			UtmZone = headerInt(hdr, 163, 6);
+			GroundUnitsCode = headerInt(hdr, 529, 6);
+			HeightUnitsCode = headerInt(hdr, 535, 6);
+
+			double minX = double.MaxValue, minY = double.MaxValue;
+			double maxX = double.MinValue, maxY = double.MinValue;
+			for (int corner = 0; corner < 4; corner++) {
+				double x = headerFloat(hdr, 547 + corner * 48, 24);
+				double y = headerFloat(hdr, 571 + corner * 48, 24);
+				minX = Math.Min(minX, x); maxX = Math.Max(maxX, x);
+				minY = Math.Min(minY, y); maxY = Math.Max(maxY, y);
+			}
+			FMinZ = (float)headerFloat(hdr, 739, 24);
+			FMaxZ = (float)headerFloat(hdr, 763, 24);
+
+			double resX = headerFloat(hdr, 817, 12);
+			double resY = headerFloat(hdr, 829, 12);
+			double resZ = headerFloat(hdr, 841, 12);
+			if (resX <= 0) resX = 1;
+			if (resY <= 0) resY = 1;
+			ValueMultiplier = resZ > 0 ? resZ : 1;
+
+			// The second count of the rows/columns pair is the number of profiles (columns);
+			// the rows follow from the northing range and the resolution.
+			FBitWidth = headerInt(hdr, 859, 6);
+			if (FBitWidth <= 0)
+				FBitWidth = (int)Math.Round((maxX - minX) / resX) + 1;
+			FBitHeight = (int)Math.Round((maxY - minY) / resY) + 1;
+
+			HasDatumCode = count >= 892 && hdr.Substring(890, 2).Trim().Length > 0;
+			DatumCode = HasDatumCode ? headerInt(hdr, 891, 2) : 0;
+
+			scaleX = resX;
+			scaleY = -resY;
+			FExtent = GisDefs.GisExtent(minX, minY, minX + FBitWidth * resX, minY + FBitHeight * resY);
+		}
+
+		/// <summary>Integer field at 1-based column _pos of width _len; blank gives 0.</summary>
+		private static int headerInt(string _hdr, int _pos, int _len) {
+			if (_pos - 1 + _len > _hdr.Length) return 0;
+			string t = _hdr.Substring(_pos - 1, _len).Trim();
+			int v;
+			return int.TryParse(t, System.Globalization.NumberStyles.Integer, System.Globalization.CultureInfo.InvariantCulture, out v) ? v : 0;
+		}
+
+		/// <summary>
+		/// Real field at 1-based column _pos of width _len, Fortran style allowed ("0.1D+04");
+		/// blank gives 0.
+		/// </summary>
+		private static double headerFloat(string _hdr, int _pos, int _len) {
+			if (_pos - 1 + _len > _hdr.Length) return 0;
+			string t = _hdr.Substring(_pos - 1, _len).Trim().Replace('D', 'E').Replace('d', 'E');
+			double v;
+			return double.TryParse(t, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out v) ? v : 0;
+		}
+
+		/// <summary>
 		/// Calculate basemap extent.
 		/// </summary>
 		protected internal override unsafe void setUp() {
@@ -562,7 +637,7 @@ public partial class DRAROVEL_LayerDEM : DRAROVEL_LayerPixel
 			ReadField ( ref a, 72, 24 ) ;
 			a.Precision = GisDefs.DotStrToFloat( a.Path ) ;
 			ReadField ( ref a, 96, 24 ) ;
-			a.geamZcE80 = GisDefs.DotStrToFloat( a.Path ) ;
+			a.MinScale = GisDefs.DotStrToFloat( a.Path ) ;
 			ReadField ( ref a, 120, 24 ) ;
 			a.MaxScale = GisDefs.DotStrToFloat( a.Path );
 		}

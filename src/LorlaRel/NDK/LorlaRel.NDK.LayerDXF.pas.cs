@@ -510,7 +510,7 @@ namespace LorlaRel.NDK {
 			if( ( IsGroupMatch(8, "") && !TestAndMarkFlag( CurrentValue ) ) ) {
 			}
 			else {
-				CurrentShape = CreateShape( DRAROVEL_ShapeType.gisShapeTypeMultiPatch, DRAROVEL_DimensionType.gisDimensionTypeZ );
+				CurrentShape = CreateShape( DRAROVEL_ShapeType.gisShapeTypePolygon, DRAROVEL_DimensionType.gisDimensionTypeZ );
 				CurrentShape.Lock( DRAROVEL_Lock.gisLockProjection );
 				CurrentShape.AddPart();
 				CurrentShape.SetField( Strings.ResourceStrings.ResolveString( 348658 ), Strings.ResourceStrings.ResolveString( 348678 ) );

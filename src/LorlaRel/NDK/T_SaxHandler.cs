@@ -122,7 +122,32 @@ namespace LorlaRel.NDK
 				}
 			}
 
-			return Elrevia.Delphi.Units.System.CharsToString(__fastTmp);
+			// Only the ii characters kept make the result; the rest of the buffer is unused.
+			return new string(__fastTmp, 0, ii);
+		}
+
+		/// <summary>
+		///  Escapes text for an XML element or attribute: the five special characters become
+		///  their entities, so "a<b & 'c'" comes back as "a&lt;b &amp; &apos;c&apos;".
+		/// </summary>
+		public string escape_text([In] string _str)
+		{
+			if (string.IsNullOrEmpty(_str))
+				return "";
+			System.Text.StringBuilder sb = new System.Text.StringBuilder(_str.Length + 16);
+			foreach (char c in _str)
+			{
+				switch (c)
+				{
+					case '&': sb.Append("&amp;"); break;
+					case '<': sb.Append("&lt;"); break;
+					case '>': sb.Append("&gt;"); break;
+					case '"': sb.Append("&quot;"); break;
+					case '\'': sb.Append("&apos;"); break;
+					default: sb.Append(c); break;
+				}
+			}
+			return sb.ToString();
 		}
 
 

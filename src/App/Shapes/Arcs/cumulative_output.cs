@@ -21,7 +21,7 @@ namespace App.Shapes.Arcs {
         public bool IsVisible;
         public int ShapeIndex;
         public double Scale;
-        public int PartIndex;
+        public int Side;
         public int Column;
         public bool IsSelected;
     }
@@ -142,7 +142,7 @@ namespace App.Features {
         public bool IsHidden;
         public DRAROVEL_Shape Geometry;
         public DRAROVEL_ShapeArc ArcShape;
-        public DRAROVEL_Point Point;
+        public DRAROVEL_Point CurrentPoint;
         public App.Paths.PointPath Style;
         public TStrings Tags;
         public ArcCollectionModels.PointList Projection;

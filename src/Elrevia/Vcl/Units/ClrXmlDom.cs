@@ -33,7 +33,7 @@ namespace Elrevia.Vcl.Units
 			// XmlDeclaration reuse the element, entity and processing-instruction factories. The
 			// array must keep this order and length, or WrapNode picks the wrong wrapper or goes
 			// out of range.
-			NodeFactories = new TCLRDOMNode.NodeFactory[] { null, TCLRDOMElement.ElementFactory.Instance, TCLRDOMAttr.AttrFactory.Instance, TCLRDOMText.TextFactory.Instance, TCLRDOMCDATASection.CDataFactory.Instance, TCLRDOMEntityReference.EntityReferenceFactory.Instance, TCLRDOMEntity.EntityFactory.Instance, TCLRDOMProcessingInstruction.ProcessingInstructionFactory.Instance, TCLRDOMComment.CommentFactory.Instance, TCLRDOMDocument.DocumentFactory.Instance, TCLRDOMDocumentType.DocumentTypeFactory.Instance, TCLRDOMDocumentFragment.DocumentFragmentFactory.Instance, TCLRDOMNotation.NotationFactory.Instance, TCLRDOMText.TextFactory.Instance, TCLRDOMText.TextFactory.Instance, TCLRDOMElement.ElementFactory.Instance, TCLRDOMEntity.EntityFactory.Instance, TCLRDOMProcessingInstruction.ProcessingInstructionFactory.Instance };
+			NodeFactories = new TCLRDOMNode.NodeFactory[] { null, TCLRDOMElement.ElementFactory.Instance, TCLRDOMAttr.AttrFactory.Instance, TCLRDOMText.TextFactory.Instance119, TCLRDOMCDATASection.CDATASectionFactory.Instance120, TCLRDOMEntityReference.EntityReferenceFactory.Instance, TCLRDOMEntity.EntityClassInfo.Instance, TCLRDOMProcessingInstruction.ProcessingInstructionFactory.Instance, TCLRDOMComment.CommentFactory.Instance121, TCLRDOMDocument.DocumentClassFactory.Instance, TCLRDOMDocumentType.DocumentTypeFactory.Instance, TCLRDOMDocumentFragment.DocumentFragmentFactory.Instance, TCLRDOMNotation.NotationClassInfo.Instance, TCLRDOMText.TextFactory.Instance119, TCLRDOMText.TextFactory.Instance119, TCLRDOMElement.ElementFactory.Instance, TCLRDOMEntity.EntityClassInfo.Instance, TCLRDOMProcessingInstruction.ProcessingInstructionFactory.Instance };
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ComInterop.OleNativeMethods).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Variants).TypeHandle);
@@ -51,7 +51,7 @@ namespace Elrevia.Vcl.Units
 			IDOMNode result;
 			// A null framework node maps to a null IDOMNode rather than raising an error.
 			if (a != null)
-				result = NodeFactories[(int) a.NodeType].Create(a) as TCLRDOMNode;
+				result = NodeFactories[(int) a.NodeType].CreateNode(a) as TCLRDOMNode;
 			else
 				result = null;
 			return result;
@@ -72,7 +72,7 @@ namespace Elrevia.Vcl.Units
 		[MethodImpl(MethodImplOptions.NoInlining)] internal static System.Xml.XmlNode UnwrapNode([In] IDOMNode a)
 		{
 			// Unlike WrapNode, a null argument raises a DOMException here.
-			if (a == null) throw new DOMException(sysu.LoadResString(typeof(XmlConst), Strings.ResourceStrings.ResolveString(793010)));
+			if (a == null) throw new DOMException(sysu.LoadResStringForType(typeof(XmlConst), Strings.ResourceStrings.ResolveString(793010)));
 			// Assumes the node is one of this vendor's wrappers; nodes from another vendor will
 			// fail this cast.
 			System.Xml.XmlNode result = ((XmlNodeRef) (object) a).GetXMLDOMNode();

@@ -723,14 +723,14 @@ public static Component FindNestedComponent(Component Root, String NamePath) {
   }
   return result;
 }
-internal static void AddFixupInstance(ref ZKWm54UtJ3i87ReZdZ.ListPair pair, MarshalByRefObject instance) {
+internal static void AddFixupInstance(ref global::ListPair pair, MarshalByRefObject instance) {
 	if (((pair.Items.IndexOf(instance) < 0) && (pair.Sources.IndexOf(instance) >= 0)))
 		pair.Items.Add(instance);
 }
 /// <summary>
 /// This moves the instance from Items to Sources.
 /// </summary>
-internal static void RemoveFixupInstance(ref ZKWm54UtJ3i87ReZdZ.ListPair pair, MarshalByRefObject instance) {
+internal static void RemoveFixupInstance(ref global::ListPair pair, MarshalByRefObject instance) {
 	int index = pair.Items.IndexOf(instance);
 	if ((index != -1))
 		pair.Items.Delete(index);
@@ -738,7 +738,7 @@ internal static void RemoveFixupInstance(ref ZKWm54UtJ3i87ReZdZ.ListPair pair, M
 		pair.Sources.Add(instance);
 }
 public static void GlobalFixupReferences() {
-	ZKWm54UtJ3i87ReZdZ.ListPair instances = default(ZKWm54UtJ3i87ReZdZ.ListPair);
+	global::ListPair instances = default(global::ListPair);
 	int i;
 	PropertyBinding2 fixup;
 	TList list;
@@ -823,7 +823,7 @@ public static void GetFixupReferenceNames(Component Root, TStrings Names) {
       fixup = (list[i] as PropertyBinding2);
       // A null Root collects names from every fixup. Names already present are skipped, compared
       // case-insensitively.
-      if (((Root == null) || (object.Equals(fixup.Root, Root)))) {
+      if (((Root == null) || (object.Equals(fixup.OwnerComponent, Root)))) {
         if ((ContainsString(Names, fixup.CurrentSegment) == false))
           Names.Add(fixup.CurrentSegment);
       }
@@ -839,7 +839,7 @@ public static void RedirectFixupReferences(Component Root, String OldRootName, S
     int count = list.Count;
     for (int i = 0; i < count; i++) {
       fixup = (list[i] as PropertyBinding2);
-      if (((Root == null) || (object.Equals(fixup.Root, Root)))) {
+      if (((Root == null) || (object.Equals(fixup.OwnerComponent, Root)))) {
         // Only the first path segment is renamed, and the pass that follows resolves fixups that
         // now name an existing component.
         if ((SysUtils.SameText(OldRootName, fixup.CurrentSegment, TLocaleOptions.loInvariantLocale)))
@@ -860,7 +860,7 @@ public static void RemoveFixupReferences(Component Root, String RootName) {
       // the freed slot.
       for (int i = list.Count - 1; i >= 0; i--) {
         fixup = (list[i] as PropertyBinding2);
-        if (((Root == null) || (object.Equals(fixup.Root, Root)))) {
+        if (((Root == null) || (object.Equals(fixup.OwnerComponent, Root)))) {
           // An empty RootName removes every fixup of Root. With Root null, the name filter applies
           // to all roots.
           if ((DelphiSystem.CompareStrings(RootName, "") == 0) || (SysUtils.SameText(RootName, fixup.CurrentSegment, TLocaleOptions.loInvariantLocale)))
@@ -899,7 +899,7 @@ public static void GetFixupInstanceNames(Component Root, String ReferenceRootNam
     int count = list.Count;
     for (int i = 0; i < count; i++) {
       fixup = (list[i] as PropertyBinding2);
-      if (object.Equals(fixup.Root, Root) && SysUtils.SameText(ReferenceRootName, fixup.CurrentSegment, TLocaleOptions.loInvariantLocale) && (ContainsString(Names, fixup.RemainingPath) == false))
+      if (object.Equals(fixup.OwnerComponent, Root) && SysUtils.SameText(ReferenceRootName, fixup.CurrentSegment, TLocaleOptions.loInvariantLocale) && (ContainsString(Names, fixup.RemainingPath) == false))
         Names.Add(fixup.RemainingPath);
     }
   } finally {
@@ -1863,25 +1863,25 @@ public static bool CheckSynchronize(int Timeout = 0) {
          result = localQueue != null && localQueue.Count > 0;
          if (result) {
             while (localQueue.Count > 0) {
-               GqhaaUsZ0r4YHkDWRA6.SyncRequest request = (GqhaaUsZ0r4YHkDWRA6.SyncRequest) localQueue[0];
+               TSyncRequest request = (TSyncRequest) localQueue[0];
                localQueue.Delete(0);
                // SyncLock is released around each call so other threads can take it meanwhile. It
                // is retaken before the next item is read.
                Monitor.Exit(SyncLock);
                try {
                   try {
-                     request.SynchronizeRecord.FMethod();
+                     request.SyncRecord.FMethod();
                   } catch (Exception e) {
                      // An exception from a queued method is stored in its record rather than
                      // raised here, so the rest of the batch still runs.
-                     request.SynchronizeRecord.FSynchronizeException = e;
+                     request.SyncRecord.FSynchronizeException = e;
                   }
                } finally {
                   Monitor.Enter(SyncLock);
                }
                // Only non-queued requests are signalled once their method has run.
-               if (!request.Queued)
-                  request.Signal.Set();
+               if (!request.NoWait)
+                  request.SignalEvent.Set();
             }
          }
       } finally {

@@ -208,7 +208,7 @@ internal static void SetAppWindowStyle([System.Runtime.InteropServices.In] [THan
 [MethodImpl(MethodImplOptions.NoInlining)]
 internal static void ReleaseApplicationResources()
 {
-	if (Application.Handle != 0L)
+	if (Application.Handle != IntPtr.Zero)
 	{
 		global::Interop.NativeMethods.ShowOwnedPopups(Application.Handle, (Elrevia.Delphi.LongBool)0);
 	}
@@ -216,12 +216,12 @@ internal static void ReleaseApplicationResources()
 	Application.ShowHint = false;
 	Application.Destroying();
 	Application.DestroyComponents();
-	if (Application.reservedHandle != 0L)
+	if (Application.reservedHandle != IntPtr.Zero)
 	{
 		global::Interop.NativeMethods.FreeLibrary(Application.reservedHandle);
 		Application.reservedHandle = System.IntPtr.Zero;
 	}
-	if (Application.Handle != 0L && Application.standaloneWindow && Controls.NewStyleControls)
+	if (Application.Handle != IntPtr.Zero && Application.standaloneWindow && Controls.NewStyleControls)
 	{
 		// Clears the large window icon before the icon object is freed below.
 		global::Interop.NativeMethods.SendMessage(Application.Handle, 128u, (byte)1, System.IntPtr.Zero);

@@ -467,7 +467,7 @@ public sealed partial class SysUtils
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    internal static bool ContainsText([In] ref TextHelpers.LabelHolder Holder, [In] params string[] Items)
+    internal static bool ContainsText([In] ref global::LabelHolder Holder, [In] params string[] Items)
     {
         bool Found = false;
         int Count = Items != null ? Items.Length : 0;
@@ -487,7 +487,7 @@ public sealed partial class SysUtils
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static bool TryStrToBool([In] string S, out bool Value, [DefaultParameterValue(false)] bool StrOnlyTest)
     {
-        TextHelpers.LabelHolder Holder = new TextHelpers.LabelHolder();
+        global::LabelHolder Holder = new global::LabelHolder();
         Holder.Caption = S;
         bool TryStrToBool;
         Value = false;

@@ -283,13 +283,31 @@ namespace Elrevia.Vcl.Units {
 				if (dataSet.MaxBlobSize == 0) {
 					return size;
 				}
-				dataSet.ezd.ByteReader.GetByteLength(fieldNo - 1, ref size, ref isNull);
+				dataSet.dbxReader.ByteReader.GetByteLength(fieldNo - 1, ref size, ref isNull);
 				if (isNull) {
 					size = 0L;
 				}
 			}
 			dataSet.CurrentBlobSize = size;
 			return size;
+		}
+		/// <summary>
+		/// The 1-based position of the next quote character in text, or 0. When looking for the
+		/// closing quote, a doubled quote inside the run stands for the character itself and is
+		/// passed over.
+		/// </summary>
+		internal static int FindQuote(string text, bool inQuote, char quote, bool closing) {
+			int length = text == null ? 0 : text.Length;
+			for (int index = 1; index <= length; index++) {
+				if (text[index - 1] == quote) {
+					if (closing && index < length && text[index] == quote) {
+						index++;
+						continue;
+					}
+					return index;
+				}
+			}
+			return 0;
 		}
 		/// <summary>
 		/// Finds each quoted run in sql and removes every occurrence of that text from the whole

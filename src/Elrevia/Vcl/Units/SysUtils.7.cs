@@ -177,10 +177,10 @@ namespace Elrevia.Vcl.Units
     static public TLanguages Languages()
     {
       // Created on the first call and reused afterwards.
-      if (Or3kCCFOR == null)
-        Or3kCCFOR = new TLanguages();
+      if (LanguageList == null)
+        LanguageList = new TLanguages();
 
-      return (Or3kCCFOR);
+      return (LanguageList);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]

@@ -93,7 +93,7 @@ namespace Elrevia.Vcl.Units
 
 		public const string DefaultFalseBoolStr = "False";
 
-		public const global::SwitchCharSet SwitchChars = (global::SwitchCharSet)160;
+		public static readonly char[] SwitchChars = new char[] { '-', '/' };
 
 		public const byte MaxEraCount = 7;
 

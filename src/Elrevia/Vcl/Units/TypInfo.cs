@@ -11,9 +11,9 @@ namespace Elrevia.Vcl.Units
     public sealed class TypInfo
     {
         //-------------------------------------------------------------------------
-        public const TypeKindMaskHolder.TypeKindMask tkAny = (TypeKindMaskHolder.TypeKindMask)262143UL;
-        public const TypeFlagsHolder.TypeMethodFlags tkMethods = (TypeFlagsHolder.TypeMethodFlags)1;
-        public const PropertyKindMaskHolder.PropertyKindMask tkProperties = (PropertyKindMaskHolder.PropertyKindMask)261886UL;
+        public const TTypeKinds tkAny = (TTypeKinds)262143u;
+        public const TTypeKinds tkMethods = TTypeKinds.tkMethod;
+        public const TTypeKinds tkProperties = (TTypeKinds)261886u;
 
         public static string DotSep;
 
@@ -1220,7 +1220,7 @@ namespace Elrevia.Vcl.Units
             {
                 // Sorting by member name takes place after filtering, so the order is the same
                 // however the reflection enumeration was ordered.
-                PropInfos.Sort(new ComparerHolder.MemberNameComparer());
+                PropInfos.Sort(new ClassReflection.MemberNameComparer());
             }
 
             result = ToMemberInfoArray(PropInfos);
@@ -1256,7 +1256,7 @@ namespace Elrevia.Vcl.Units
         {
             // Only the first PropCount entries are sorted. Entries beyond them keep their
             // positions.
-            Array.Sort(PropList, 0, PropCount, new ComparerHolder.MemberNameComparer());
+            Array.Sort(PropList, 0, PropCount, new ClassReflection.MemberNameComparer());
         }
 
         //-------------------------------------------------------------------------

@@ -168,7 +168,7 @@ namespace Elrevia.Vcl.Units
 			object nodeEx;
 			// Throws a DOMException if the node does not support IDOMNodeEx, so the result is
 			// never null for a non-null node.
-			if (!SysUtils.Supports(Node, typeof(IDOMNodeEx).TypeHandle, out nodeEx)) throw new DOMException(sysu.LoadResString(typeof(XmlConst), Strings.ResourceStrings.ResolveString(792776)));
+			if (!SysUtils.Supports(Node, typeof(IDOMNodeEx).TypeHandle, out nodeEx)) throw new DOMException(sysu.LoadResStringForType(typeof(XmlConst), Strings.ResourceStrings.ResolveString(792776)));
 			result = nodeEx as IDOMNodeEx;
 			return result;
 		}
@@ -209,7 +209,7 @@ namespace Elrevia.Vcl.Units
 			}
 			// Throws instead of returning null when no vendor matches, or when none is registered
 			// at all.
-			if (vendor == null) throw ExceptionHelper.CreateFmt(sysu.GetClassInfo(typeof(System.Exception).TypeHandle), sysu.LoadResString(typeof(XmlConst), Strings.ResourceStrings.ResolveString(792846)), new object[] { VendorDesc });
+			if (vendor == null) throw ExceptionHelper.CreateFmt(sysu.GetClassInfo(typeof(System.Exception).TypeHandle), sysu.LoadResStringForType(typeof(XmlConst), Strings.ResourceStrings.ResolveString(792846)), new object[] { VendorDesc });
 			return vendor;
 		}
 		
@@ -221,7 +221,7 @@ namespace Elrevia.Vcl.Units
 		
 		[MethodImpl(MethodImplOptions.NoInlining)] public static void DOMVendorNotSupported([In] string PropOrMethod,[In] string VendorName)
 		{
-			throw DOMException.CreateFmt(DOMException.DomExceptionKind.Instance, sysu.LoadResString(typeof(XmlConst), Strings.ResourceStrings.ResolveString(792932)), new object[] { PropOrMethod, VendorName });
+			throw DOMException.CreateFmt(DOMException.DOMExceptionMetaclass.Instance, sysu.LoadResStringForType(typeof(XmlConst), Strings.ResourceStrings.ResolveString(792932)), new object[] { PropOrMethod, VendorName });
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)] public static void Finalization()

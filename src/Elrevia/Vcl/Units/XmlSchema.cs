@@ -119,14 +119,14 @@ namespace Elrevia.Vcl.Units
 		public static void SchemaValidationError([In] string Msg, [In] params object[] Args)
 		{
 
-			throw EXMLDocError.CreateFmt(ESchemaValidation.bse.hvw, Msg, Args);
+			throw EXMLDocError.CreateFmt(ESchemaValidation.SchemaValidationFactory.Instance, Msg, Args);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void SchemaParseError([In] string Msg, [In] params object[] Args)
 		{
 
-			throw EXMLDocError.CreateFmt(ESchemaParse.bsf.hvx, Msg, Args);
+			throw EXMLDocError.CreateFmt(ESchemaParse.SchemaParseFactory.Instance, Msg, Args);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -200,7 +200,7 @@ namespace Elrevia.Vcl.Units
 				// turned into a string so that a null target and ItemNS can be compared.
 				if (docRefs[index].SchemaRef != null && XmlDom.SameNamespace(Variants.VarToWideStr(docRefs[index].SchemaRef.TargetNamespace), itemNamespace)) {
 					IXMLNodeAccess nodeAccess = (IXMLNodeAccess) docRefs[index].SchemaRef;
-					IXMLSchemaItems items = (IXMLSchemaItems) nodeAccess.FindHostedNode(holder.SchemaItems.hwj);
+					IXMLSchemaItems items = (IXMLSchemaItems) nodeAccess.FindHostedNode((TXMLNode.XmlNodeClass)holder.SchemaItems.ClassType());
 					// Stops at the first referenced schema that has the name. Later references
 					// with the same namespace are not searched.
 					result = items.FindItem(holder.SchemaName);
@@ -223,7 +223,7 @@ namespace Elrevia.Vcl.Units
 				IXMLSchemaDef schemaDef = (IXMLSchemaDef) supported;
 				if (isSchemaDef && XmlDom.SameNamespace(Variants.VarToWideStr(schemaDef.TargetNamespace), itemNamespace)) {
 					IXMLNodeAccess nodeAccess = (IXMLNodeAccess) schemaDef;
-					IXMLSchemaItems items = (IXMLSchemaItems) nodeAccess.FindHostedNode(holder.SchemaItems.hwj);
+					IXMLSchemaItems items = (IXMLSchemaItems) nodeAccess.FindHostedNode((TXMLNode.XmlNodeClass)holder.SchemaItems.ClassType());
 					// Unlike the include and import search, this strips any prefix and matches
 					// only the local name.
 					result = items.FindItem(XmlDom.ExtractLocalName(holder.SchemaName));

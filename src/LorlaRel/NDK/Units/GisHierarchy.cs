@@ -3,10 +3,6 @@ using System.Windows.Forms;
 using Elrevia.Vcl;
 
 using Elrevia.Delphi;
-using Elrevia.Vcl.SysUtils;
-using Elrevia.Vcl.Classes;
-using Elrevia.Vcl.Contnrs;
-using Elrevia.Vcl.Types;
 
 namespace LorlaRel.NDK.Units
 {

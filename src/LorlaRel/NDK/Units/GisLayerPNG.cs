@@ -27,7 +27,7 @@ namespace LorlaRel.NDK.Units
                 GisRegistredLayers.RegisterLayer(
                 Strings.ResourceStrings.ResolveString(765384), // registration name, must be unique
                 Strings.ResourceStrings.ResolveString(765400), // syntax type
-                DRAROVEL_LayerAbstract.CreateLayer<DRAROVEL_LayerPNG>, // object constructor
+                DRAROVEL_LayerPNG.PngLayerFactory.Instance395, // object constructor
                 Strings.ResourceStrings.ResolveString(765452), // filter type
                 DRAROVEL_RegisteredLayerType.gisRegisteredLayerTypePixel, // layer type - for detail see DRAROVEL_RegisteredLayerType
                 DRAROVEL_RegisteredFormatType.gisRegisteredFormatTypeLocal, // format type - for detail see DRAROVEL_RegisteredFormatType

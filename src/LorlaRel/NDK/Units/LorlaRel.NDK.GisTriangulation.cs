@@ -30,8 +30,8 @@ namespace LorlaRel.NDK.Units
 			// reading Location then throws NullReferenceException.
 			VoronoiSites.Site leftSite = left as VoronoiSites.Site;
 			VoronoiSites.Site rightSite = right as VoronoiSites.Site;
-			LorlaRel.NDK.Units.DRAROVEL_Point3D leftPoint = leftSite.Location;
-			LorlaRel.NDK.Units.DRAROVEL_Point3D rightPoint = rightSite.Location;
+			LorlaRel.NDK.DRAROVEL_Point3D leftPoint = leftSite.Location;
+			LorlaRel.NDK.DRAROVEL_Point3D rightPoint = rightSite.Location;
 			// A NaN coordinate fails every test, so it falls through to 0 and compares equal to
 			// any point.
 			if (leftPoint.Y < rightPoint.Y)
@@ -69,8 +69,8 @@ namespace LorlaRel.NDK.Units
 			// reading Vertex1 then throws NullReferenceException.
 			Delaunay.DelaunayTriangle leftTriangle = left as Delaunay.DelaunayTriangle;
 			Delaunay.DelaunayTriangle rightTriangle = right as Delaunay.DelaunayTriangle;
-			LorlaRel.NDK.Units.DRAROVEL_Point3D leftPoint = leftTriangle.Vertex1;
-			LorlaRel.NDK.Units.DRAROVEL_Point3D rightPoint = rightTriangle.Vertex1;
+			LorlaRel.NDK.DRAROVEL_Point3D leftPoint = leftTriangle.Vertex1;
+			LorlaRel.NDK.DRAROVEL_Point3D rightPoint = rightTriangle.Vertex1;
 			if (leftPoint.Y < rightPoint.Y)
 			{
 				result = -1;

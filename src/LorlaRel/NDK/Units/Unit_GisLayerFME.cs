@@ -46,9 +46,9 @@ namespace LorlaRel.NDK.Units {
         /// argument is passed as false.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)] public static void RegisterFmeLayer() {
-            // The factory delegate is bound to DRAROVEL_LayerFME.avi.fuc. The registry calls it to
+            // The FME class info is registered; the registry calls its CreateInstance to
             // create layer instances, not at the time of registration.
-            GisRegistredLayers.RegisterLayer(Strings.ResourceStrings.ResolveString(764996), Strings.ResourceStrings.ResolveString(765012), new DRAROVEL_LayerAbstract.LayerAbstractClassInfo(DRAROVEL_LayerFME.avi.fuc), Strings.ResourceStrings.ResolveString(765050), DRAROVEL_RegisteredLayerType.gisRegisteredLayerTypeVector, DRAROVEL_RegisteredFormatType.gisRegisteredFormatTypeLocal, DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeRead, false);
+            GisRegistredLayers.RegisterLayer(Strings.ResourceStrings.ResolveString(764996), Strings.ResourceStrings.ResolveString(765012), DRAROVEL_LayerFME.FmeClassInfo.Instance, Strings.ResourceStrings.ResolveString(765050), DRAROVEL_RegisteredLayerType.gisRegisteredLayerTypeVector, DRAROVEL_RegisteredFormatType.gisRegisteredFormatTypeLocal, DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeRead, false);
         }
     }
     
