@@ -156,7 +156,7 @@ namespace Elrevia
 				Lock();
 				try
 				{
-					Elrevia.Vcl.Units.Graphics.SecondaryHandleList.ChangeResource(this, data);
+					Elrevia.Vcl.Units.Graphics.SecondaryHandleList.SetResource(this, data);
 				}
 				finally
 				{
@@ -278,7 +278,7 @@ namespace Elrevia
 							}
 							// lbColor is always set, even for hollow and pattern brushes.
 							brush.lbColor = (uint) (Elrevia.Vcl.Units.Graphics.ColorToRGB(data.Color));
-							data.BrushHandle = Support.NativeMethods.CreateBrushIndirect(ref brush);
+							data.BrushHandle = Interop.NativeMethods.CreateBrushIndirect(ref brush);
 						}
 					}
 					finally
@@ -330,7 +330,7 @@ namespace Elrevia
 			{
 				// Every brush starts with default data obtained through the shared list, so
 				// ResourceData is never null after construction.
-				ResourceData = Elrevia.Vcl.Units.Graphics.SecondaryHandleList.AllocResource(Elrevia.Vcl.Units.Graphics.CreateDefaultBrushData());
+				ResourceData = Elrevia.Vcl.Units.Graphics.SecondaryHandleList.Acquire(Elrevia.Vcl.Units.Graphics.CreateDefaultBrushData());
 			}
 			
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -36,6 +36,7 @@ namespace zlib
 		private MemoryStream deflateSink;
 		private DeflateStream deflater;
 		private int deflateLevel;
+		private long deflateBodyBytes;
 		private uint adler = 1;
 		private bool deflateFinished;
 		private byte[] pending = new byte[0];
@@ -68,6 +69,7 @@ namespace zlib
 			deflater = new DeflateStream(deflateSink, cl, true);
 			adler = 1;
 			deflateFinished = false;
+			deflateBodyBytes = 0;
 			pendingCount = 0;
 			pendingStart = 0;
 			byte flg;
@@ -102,6 +104,10 @@ namespace zlib
 					deflater.Dispose();
 					deflater = null;
 					drainSink();
+					// DeflateStream writes nothing for empty input; zlib gives an empty final
+					// fixed-Huffman block there.
+					if (deflateBodyBytes == 0)
+						addPending(new byte[] { 0x03, 0x00 }, 0, 2);
 					addPending(new byte[] { (byte)(adler >> 24), (byte)(adler >> 16), (byte)(adler >> 8), (byte)adler }, 0, 4);
 					deflateFinished = true;
 				}
@@ -133,6 +139,7 @@ namespace zlib
 		{
 			if (deflateSink.Length > 0)
 			{
+				deflateBodyBytes += deflateSink.Length;
 				addPending(deflateSink.GetBuffer(), 0, (int)deflateSink.Length);
 				deflateSink.SetLength(0);
 				deflateSink.Position = 0;

@@ -591,7 +591,7 @@ namespace Elrevia.Vcl
 		{
 			// Math.Round rounds halves to even, so 2.5 stores 2 and 3.5 stores 4. The checked cast
 			// raises an overflow error for values outside the long range.
-			SetAsLargeint(checked ((long) Math.Round(Value)));
+			SetAsLargeint(checked ((long) global::System.Math.Round(Value)));
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]

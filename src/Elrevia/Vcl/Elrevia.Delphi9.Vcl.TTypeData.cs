@@ -304,7 +304,7 @@ public partial class TTypeData
     public string UnitName()
     {
         string Result;
-        string name;
+        string name = null;
         // The proxy support, when present, takes precedence. After that comes the
         // TUnitNameAttribute declared directly on SourceType (inherited attributes are ignored),
         // and finally the namespace. Type.Namespace is null for a type in the global namespace.
@@ -323,6 +323,13 @@ public partial class TTypeData
 
         }
         return Result;
+    }
+
+    /// <summary>Whether the described type is a method (event) type.</summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    internal bool IsMethodType()
+    {
+        return CachedTypeKind == TTypeKind.tkMethod;
     }
 
     /// <summary>Method kind</summary>

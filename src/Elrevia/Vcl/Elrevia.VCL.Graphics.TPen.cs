@@ -31,11 +31,11 @@ namespace Elrevia.Vcl
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				internal void ApplyData(TPenData a)
 				{
-						// Unlock sits in finally so the pen is released even if OsC0FLm7y throws.
+						// Unlock sits in finally so the pen is released even if SetResource throws.
 						this.Lock();
 						try
 						{
-								Elrevia.Vcl.Units.Graphics.PrimaryHandleList.OsC0FLm7y(this, a);
+								Elrevia.Vcl.Units.Graphics.PrimaryHandleList.SetResource(this, a);
 						}
 						finally
 						{
@@ -82,7 +82,7 @@ namespace Elrevia.Vcl
 						// setting changes.
 						if ((IntPtr)data.PenHandle == (IntPtr)0)
 						{
-								Elrevia.Vcl.Units.Graphics.PrimaryHandleList.ctVvUA2xn();
+								Elrevia.Vcl.Units.Graphics.PrimaryHandleList.Lock();
 								try
 								{
 										// Checked again after ctVvUA2xn so a handle filled in
@@ -99,9 +99,9 @@ namespace Elrevia.Vcl
 								}
 								finally
 								{
-										// Runs in finally so ckn always follows ctVvUA2xn, even if
+										// Runs in finally so Unlock always follows Lock, even if
 										// CreatePenIndirect throws.
-										Elrevia.Vcl.Units.Graphics.PrimaryHandleList.ckn();
+										Elrevia.Vcl.Units.Graphics.PrimaryHandleList.Unlock();
 								}
 						}
 						Result = (IntPtr)data.Handle;
@@ -186,7 +186,7 @@ namespace Elrevia.Vcl
 				{
 						Bootstrap.RuntimeInitializer.Initialize();
 						// Every new pen starts from the default pen data in pmCopy mode.
-						this.ResourceData = Elrevia.Vcl.Units.Graphics.PrimaryHandleList.OkpO0fGGP(Elrevia.Vcl.Units.Graphics.CreateDefaultPenData());
+						this.ResourceData = Elrevia.Vcl.Units.Graphics.PrimaryHandleList.Acquire(Elrevia.Vcl.Units.Graphics.CreateDefaultPenData());
 						this.penMode = TPenMode.pmCopy;
 				}
 

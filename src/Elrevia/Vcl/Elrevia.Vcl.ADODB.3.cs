@@ -375,14 +375,14 @@ namespace Elrevia.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public TFieldChangeCompleteEvent get_OnFieldChangeComplete()
 		{
-			TFieldChangeCompleteEvent handler = lkGOotm0H3;
+			TFieldChangeCompleteEvent handler = FieldChangeComplete2;
 			return handler;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public void set_OnFieldChangeComplete(TFieldChangeCompleteEvent Value)
 		{
-			lkGOotm0H3 = Value;
+			FieldChangeComplete2 = Value;
 		}
 
 		public event TWillChangeRecordEvent OnWillChangeRecord
@@ -520,14 +520,14 @@ namespace Elrevia.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public TRecordsetReasonEvent get_OnWillMove()
 		{
-			TRecordsetReasonEvent handler = aVaOSjUABG;
+			TRecordsetReasonEvent handler = WillMove2;
 			return handler;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public void set_OnWillMove(TRecordsetReasonEvent Value)
 		{
-			aVaOSjUABG = Value;
+			WillMove2 = Value;
 		}
 
 		public event TRecordsetErrorEvent OnMoveComplete

@@ -370,10 +370,8 @@ namespace Elrevia.Vcl {
                     // bounds 0..-1, which is an empty array.
                     bounds[1] = _streamSize - 1;
                     object _Data = Elrevia.Vcl.Units.Variants.VarArrayCreate(bounds, (byte)17);
-                    System.IntPtr dataPointer = new System.IntPtr();
-                    // Locks the safe array to get a pointer to its data. The matching unlock is in
-                    // the finally block, so the lock is released even if reading fails.
-                    Elrevia.Vcl.Units.WinUtils.SafeArrayCheck(Platform.OleNativeMethods.SafeArrayAccessData((System.IntPtr)_Data, out dataPointer));
+                    // The variant array is a managed byte array, so the bytes are copied into it
+                    // directly; there is no safe array to lock.
                     try
                     {
 
@@ -396,22 +394,20 @@ namespace Elrevia.Vcl {
                         {
                             byte[] _b0 = bytes;
                             int _i0 = 0;
-                            System.IntPtr _b1 = dataPointer;
+                            Array _b1 = (Array)_Data;
 
                             int _count = 0;
                             if (bytes != null)
                                 _count = bytes.Length;
                             // Copies exactly bytes.Length bytes, which equals the stream size read
                             // above.
-                            Marshal.Copy(_b0, _i0, _b1, _count);
+                            Array.Copy(_b0, _i0, _b1, 0, _count);
                         }
                         Value = _Data;
                     }
                     finally
                     {
-                        // Runs before the method returns. The value was assigned while the array
-                        // was still locked.
-                        Elrevia.Vcl.Units.WinUtils.SafeArrayCheck(Platform.OleNativeMethods.SafeArrayUnaccessData((System.IntPtr)_Data));
+                        // Value is assigned only after the whole stream was copied.
                     }
                     break;
             }

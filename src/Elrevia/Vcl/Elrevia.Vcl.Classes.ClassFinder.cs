@@ -248,6 +248,18 @@ internal class PropertyBinding2
     Elrevia.Delphi.TObjectHelper.Free(this);
   }
 
+  /// <summary>
+  /// Stores the component that the fixup's name resolved to in the property. A null reference
+  /// (the name still names nothing) leaves the property untouched and returns false.
+  /// </summary>
+  [MethodImpl(MethodImplOptions.NoInlining)] public bool ResolveReference(object reference)
+  {
+    bool result = reference != null;
+    if (result)
+      SetObjectValue(reference);
+    return result;
+  }
+
   [MethodImpl(MethodImplOptions.NoInlining)] [return: TAliasType(typeof(ComponentClassType))] public ComponentClassType GetClassType()
   {
     return Elrevia.Delphi.TObjectHelper.ClassType(this);

@@ -284,7 +284,7 @@ public partial class TControl : Component, System.IDisposable, IControl, IPersis
   {
     if (!Elrevia.Vcl.Units.Controls.Mouse.WheelPresent)
     {
-      Elrevia.Vcl.Units.Controls.Mouse.WheelPresentValue = true;
+      Elrevia.Vcl.Units.Controls.Mouse.wheelPresent = true;
       Elrevia.Vcl.Units.Controls.Mouse.SettingChanged(104);
     }
     new TCMMouseWheel(Message.OriginalMessage).ShiftState = Elrevia.Vcl.Units.Forms.KeysToShiftState((ushort)Message.Keys);

@@ -135,7 +135,7 @@ public partial class TControl : System.ComponentModel.Component, IDisposable, IC
     }
     else
     {
-      DockTarget = FindDockTargetAt(dockHolder.DragObject.DockRect);
+      DockTarget = CreateFloatingDockSite(dockHolder.DragObject.DockRect);
       // When no target is found at DockRect, the drag object's target and handle are left as they
       // were.
       if (DockTarget != null)
@@ -574,13 +574,13 @@ public partial class TControl : System.ComponentModel.Component, IDisposable, IC
   [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
   protected internal TConstrainedResizeEvent get_OnConstrainedResize()
   {
-    return FOnConstrainedResize;
+    return constrainedResizeHandler;
   }
 
   [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
   protected internal void set_OnConstrainedResize(TConstrainedResizeEvent Value)
   {
-    FOnConstrainedResize = Value;
+    constrainedResizeHandler = Value;
   }
 
   [Browsable(false)]
@@ -749,13 +749,13 @@ public partial class TControl : System.ComponentModel.Component, IDisposable, IC
   [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
   protected internal TMouseActivateEvent get_OnMouseActivate()
   {
-    return FOnMouseActivate;
+    return mouseActivateHandler;
   }
 
   [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
   protected internal void set_OnMouseActivate(TMouseActivateEvent Value)
   {
-    FOnMouseActivate = Value;
+    mouseActivateHandler = Value;
   }
 
   [Browsable(false)]

@@ -122,7 +122,7 @@ namespace Elrevia.Vcl {
 			// leaves it marked as consumed.
 			Message.Result = (System.IntPtr)1;
 			UpdateUIState(Message.CharCode);
-			if (!IsShortCut(ref Message)) {
+			if (!IsShortCutKey(ref Message)) {
 				if ((TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) == 0) {
 					// A nonzero reply to CM_CHILDKEY means some handler took the key, so it stays
 					// consumed.
@@ -202,7 +202,7 @@ namespace Elrevia.Vcl {
 		[MessageMethod(WinControlConsts.CN_SYSKEYDOWN)]
 		public virtual void CNSysKeyDown(ref TWMKey Message) {
 			Message.Result = (System.IntPtr)1;
-			if (!IsShortCut(ref Message)) {
+			if (!IsShortCutKey(ref Message)) {
 				// At design time the key is always left unhandled; otherwise it is cleared only
 				// when neither a child handler nor the parent form consumed it.
 				if ((TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) != 0 || (Perform(WinControlConsts.CM_CHILDKEY, unchecked((System.IntPtr)Message.CharCode), Handle) == System.IntPtr.Zero) && (Elrevia.Vcl.Units.Forms.GetParentForm(this, true).Perform(WinControlConsts.CM_DIALOGKEY, unchecked((System.IntPtr)Message.CharCode), Message.KeyData) == System.IntPtr.Zero)) {
@@ -661,7 +661,7 @@ namespace Elrevia.Vcl {
 		protected internal virtual IDockManager CreateDockManager() {
 			IDockManager Result;
 			if ((DockManager2 == null) && DockSite && UseDockManager)
-				Result = (Elrevia.Vcl.Units.Controls.DefaultDockTreeClass.CreateInstance(this)) as TDockTree;
+				Result = (Elrevia.Vcl.Units.Controls.DefaultDockTreeClass.CreateDockTree(this)) as TDockTree;
 			else
 				Result = DockManager2;
 			// Double buffering is switched on once a dock manager exists and is never switched off

@@ -130,7 +130,7 @@ namespace Elrevia.Vcl
                     }
                 }
                 App.ParentWindows.ParentWindowEnumerator enumerator = new App.ParentWindows.ParentWindowEnumerator();
-                enumerator.CeboEPL2b = this.WindowHandle;
+                enumerator.OwnerWindow = this.WindowHandle;
                 Interop.NativeMethods.EnumChildWindows(this.WindowHandle, new TFNWndEnumProc(enumerator.OnEnumWindow), (((base.ControlState & TControlState.csRecreating) != 0) ? 1 : 0));
                 this.DestroyWnd();
             }
@@ -929,14 +929,14 @@ namespace Elrevia.Vcl
         {
             // Alignment is suspended while properties stream in and is resumed even if reading
             // throws. Tab order is rebuilt only after all children exist.
-            base.DisableAlign();
+            this.DisableAlign();
             try
             {
                 base.ReadState(Reader);
             }
             finally
             {
-                base.EnableAlign();
+                this.EnableAlign();
             }
             this.FixupTabList();
 
@@ -945,7 +945,7 @@ namespace Elrevia.Vcl
                 Perform(0xB011, IntPtr.Zero, IntPtr.Zero);
             }
 
-            base.UpdateControlState();
+            this.UpdateControlState();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining), UIPermission(SecurityAction.LinkDemand, Window=UIPermissionWindow.AllWindows)]

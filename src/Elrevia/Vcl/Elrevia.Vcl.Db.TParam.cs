@@ -404,7 +404,7 @@ namespace Elrevia.Vcl
 				{
 					switch (Variants.VarType(Value))
 					{
-						case Variants.varSmallint :
+						case Variants.varSmallInt :
 						case Variants.varShortInt :
 						case Variants.varByte :
                             fieldType = TFieldType.ftSmallint;

@@ -817,6 +817,23 @@ namespace Elrevia.Vcl
         }
 
         /// <summary>
+        /// Adds a field definition with its name, type, size, required flag and field number to
+        /// Owner. The name is stored without the duplicate check of Name's setter, as the
+        /// definitions are built from the data set's own metadata.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public TFieldDef(TFieldDefs Owner, [In] string Name, TFieldType DataType, int Size, bool Required, int FieldNo)
+            : base(Owner)
+        {
+            DisplayNameValue = Name;
+            DataTypeValue = DataType;
+            SizeValue = Size;
+            if (Required)
+                AttributesValue |= TFieldAttributes.faRequired;
+            FieldNoValue = FieldNo;
+        }
+
+        /// <summary>
         ///   Метакласс для TFieldDef
         /// </summary>
         [ComVisible(false)]

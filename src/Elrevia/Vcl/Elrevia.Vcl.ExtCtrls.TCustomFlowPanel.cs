@@ -196,7 +196,7 @@ public class TCustomFlowPanel : TCustomPanel {
     // Children are passed to Proc in flow order, and only those owned by Root are passed.
     for (int i = 0, stop = childControls.Count - 1; i <= stop; i++) { // area3
       child = childControls[i] as TControl;
-      if (object.Equals(child.Owner, Root)) { // area4
+      if (object.Equals(TComponentHelper.get_Owner(child), Root)) { // area4
         Proc.Invoke(child);
       } //endif area4
     } //endfor

@@ -65,7 +65,7 @@ namespace Elrevia.Vcl {
 		[MethodImpl(MethodImplOptions.NoInlining)] internal void ReplaceFontData([In] TFontData Value) {
 			Lock();
 			try {
-				Graphics.PendingHandleList.ChangeData(this, Value);
+				Graphics.PendingHandleList.SetResource(this, Value);
 			} finally {
 				Unlock();
 			}
@@ -307,7 +307,7 @@ namespace Elrevia.Vcl {
 
 		[MethodImpl(MethodImplOptions.NoInlining)] public TFont() : base() {
 			// New fonts share the default font data rather than owning a copy.
-			this.ResourceData = Graphics.PendingHandleList.ShareData(Graphics.DefFontData);
+			this.ResourceData = Graphics.PendingHandleList.Acquire(Graphics.DefFontData);
 			this.FColor = (TColor) unchecked((int) (-16777208));
 			// Read once here; later changes to Graphics.LogPixelsY are not picked up by this font.
 			this.PixelsPerInchValue = Graphics.LogPixelsY;

@@ -117,7 +117,7 @@ namespace Elrevia.Vcl
 						int num2;
 						// Sizes are compared first, so the byte comparison only runs on buffers of
 						// equal length; the size is cast to int.
-						if (ownData.Size != otherData.Size || !Units.Graphics.ACv0xtarW(ownData.Memory, otherData.Memory, (int)ownData.Size))
+						if (ownData.Size != otherData.Size || !Units.Graphics.SameBytes(ownData.Memory, otherData.Memory, (int)ownData.Size))
 						{
 							num2 = 0;
 						}

@@ -930,12 +930,18 @@ namespace Elrevia.Vcl {
             return TComponentHelper.GetName(this);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        [SpecialName]
-        [return: TComponentName]
-        public  string get_Name() {
-            var result = GetName();
-            return result;
+        public string Name {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            [return: TComponentName]
+            get {
+                var result = GetName();
+                return result;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            [param: TComponentName]
+            set {
+                SetName(value);
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -947,9 +953,7 @@ namespace Elrevia.Vcl {
             this.SetName(NewName);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        [SpecialName]
-        public  void set_Name([In] [param: TComponentName()]  string NewName) {
+        void IVclComponent.set_Name(string NewName) {
             SetName(NewName);
         }
 

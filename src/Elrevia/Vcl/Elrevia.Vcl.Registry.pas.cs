@@ -309,7 +309,7 @@ namespace Elrevia.Vcl
 			// ERegistryException naming the value.
 			if ((Interop.NativeMethods.RegQueryValueEx(CurrentKey, Name, IntPtr.Zero, out DataType, Buffer, ref BufSize) != 0))
 			{
-				throw ERegistryException.CreateFmt(ERegistryException.RegistryExceptionMeta.Shared, Elrevia.Delphi.Units.System.LoadResStringForType(typeof(RTLConsts), Strings.ResourceStrings.ResolveString(72626)), new object[] {(object)Name});
+				throw ERegistryException.CreateFmt(ERegistryException.RegistryExceptionMeta.Prototype, Elrevia.Delphi.Units.System.LoadResStringForType(typeof(RTLConsts), Strings.ResourceStrings.ResolveString(72626)), new object[] {(object)Name});
 			}
 			Result = (int)BufSize;
 			RegData = Registry.FromRegistryTypeCode((int)(DataType));
@@ -360,7 +360,7 @@ namespace Elrevia.Vcl
 			// Failure raises ERegistryException naming the value.
 			if ((Interop.NativeMethods.RegSetValueEx(CurrentKey, Name, 0u, (uint)(DataType), Buffer, (uint)(BufSize)) != 0))
 			{
-				throw ERegistryException.CreateFmt(ERegistryException.RegistryExceptionMeta.Shared, Elrevia.Delphi.Units.System.LoadResStringForType(typeof(RTLConsts), Strings.ResourceStrings.ResolveString(72708)), new object[] {(object)Name});
+				throw ERegistryException.CreateFmt(ERegistryException.RegistryExceptionMeta.Prototype, Elrevia.Delphi.Units.System.LoadResStringForType(typeof(RTLConsts), Strings.ResourceStrings.ResolveString(72708)), new object[] {(object)Name});
 			}
 		}
 		
@@ -511,7 +511,7 @@ namespace Elrevia.Vcl
 			}
 			else
 			{
-				throw ERegistryException.CreateFmt(ERegistryException.RegistryExceptionMeta.Shared, Elrevia.Delphi.Units.System.LoadResStringForType(typeof(RTLConsts), Strings.ResourceStrings.ResolveString(72790)), new object[] {(object)Key});
+				throw ERegistryException.CreateFmt(ERegistryException.RegistryExceptionMeta.Prototype, Elrevia.Delphi.Units.System.LoadResStringForType(typeof(RTLConsts), Strings.ResourceStrings.ResolveString(72790)), new object[] {(object)Key});
 			}
 			return Result;
 		}

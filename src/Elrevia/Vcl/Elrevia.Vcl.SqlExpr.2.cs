@@ -299,7 +299,7 @@ namespace Elrevia.Vcl {
             
             /// <summary>TSQLQuery.TSQLQueryClass.Create</summary>
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            public override object CreateInstance(System.ComponentModel.Component AOwner) {
+            public override object CreateNestedDataSetInstance(System.ComponentModel.Component AOwner) {
                 object Result = new Elrevia.Vcl.TSQLQuery(AOwner);
                 return Result;
             }

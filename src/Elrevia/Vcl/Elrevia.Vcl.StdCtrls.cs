@@ -113,7 +113,7 @@ public class TCustomLabel : TGraphicControl
 		{
 			if (a)
 			{
-				ControlStyle = ControlStyle & (Elrevia.Vcl.TControlStyle)(~(int)Elrevia.Vcl.TControlStyle.csOpaque);
+				ControlStyle = ControlStyle & ~Elrevia.Vcl.TControlStyle.csOpaque;
 			}
 			else
 			{
@@ -302,7 +302,7 @@ public class TCustomLabel : TGraphicControl
 		showAccelChar = true;
 		if (Elrevia.Vcl.Units.Themes.ThemeServices().ThemesEnabled)
 		{
-			ControlStyle = ControlStyle & (Elrevia.Vcl.TControlStyle)(~(int)Elrevia.Vcl.TControlStyle.csOpaque);
+			ControlStyle = ControlStyle & ~Elrevia.Vcl.TControlStyle.csOpaque;
 		}
 		else
 		{

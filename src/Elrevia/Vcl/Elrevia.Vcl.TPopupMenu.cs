@@ -74,7 +74,7 @@ namespace Elrevia.Vcl
 		internal void SyncBiDiMode()
 		{
 			// Outside a Middle East locale, or with ParentBiDiMode off, BiDiMode is left as it is.
-			if (S.SysLocale.MiddleEast && parentBiDiModeValue)
+			if (S.SysLocale.MiddleEast && parentBiDiModeFlag)
 			{
 				Elrevia.Vcl.TControl LPopupControl = default(Elrevia.Vcl.TControl);
 				// When no control is found at the anchor, the menu takes its layout from the
@@ -85,12 +85,12 @@ namespace Elrevia.Vcl
 					BiDiMode = LPopupControl.BiDiMode;
 					// Set again after the BiDiMode assignment so that each later popup keeps
 					// taking its layout from the control under the anchor.
-					parentBiDiModeValue = true;
+					parentBiDiModeFlag = true;
 				}
 				else
 				{
 					BiDiMode = Elrevia.Vcl.Units.Forms.Application.BiDiMode;
-					parentBiDiModeValue = true;
+					parentBiDiModeFlag = true;
 				}
 			} //Statement
 		} //SyncBiDiMode
@@ -102,7 +102,7 @@ namespace Elrevia.Vcl
 			// Outside a Middle East locale this always returns false, whatever BiDiMode holds.
 			if (S.SysLocale.MiddleEast)
 			{
-				if (parentBiDiModeValue)
+				if (parentBiDiModeFlag)
 				{
 					Elrevia.Vcl.TControl LPopupControl = default(Elrevia.Vcl.TControl);
 					LPopupControl = Elrevia.Vcl.Units.Menus.FindControlAtPoint(PopupAnchor);

@@ -40,7 +40,7 @@ namespace Elrevia.Vcl
             this.SetConnectionFlag(5, true);
             try
             {
-                this.Command.CommandObject.ActiveConnection.BeginTrans();
+                this.Command.CommandObject.get_ActiveConnection().BeginTrans();
             }
             catch (global::System.Exception E)
             {
@@ -454,7 +454,7 @@ namespace Elrevia.Vcl
                 global::Elrevia.Vcl.Units.Db.DatabaseError(global::Elrevia.Delphi.Units.System.LoadResStringForType(typeof(global::Elrevia.Vcl.Units.ADOConst), global::Strings.ResourceStrings.ResolveString(639928)), null);
             }
             global::Elrevia.Vcl.TGetResult result;
-            if ((this.Filtered && (this.OnFilterRecord != null)))
+            if ((this.Filtered && (this.get_OnFilterRecord() != null)))
             {
                 this.BookmarkPointer = Buffer;
                 global::Elrevia.Vcl.TDataSetState PrevState = this.SetTempState(global::Elrevia.Vcl.TDataSetState.dsFilter);
@@ -466,7 +466,7 @@ namespace Elrevia.Vcl
                         result = this.InternalGetRecord(Buffer, GetMode, DoCheck);
                         if ((result == global::Elrevia.Vcl.TGetResult.grOK))
                         {
-                            this.OnFilterRecord(this, ref Accepted);
+                            this.get_OnFilterRecord()(this, ref Accepted);
                             // When the current record is rejected the cursor cannot move on to
                             // look further, so this becomes an error. For gmNext and gmPrior the
                             // loop keeps reading until a record is accepted or the end is reached.
@@ -735,7 +735,7 @@ namespace Elrevia.Vcl
             }
             return result;
         }
-        protected internal override void InternalGotoBookmark([global::System.Runtime.InteropServices.In] global::System.IntPtr Bookmark)
+        protected internal override void InternalGotoBookmark([global::System.Runtime.InteropServices.In] nint Bookmark)
         {
             TOleVarData vBookmark = default(TOleVarData);
             if ((Bookmark != global::System.IntPtr.Zero))

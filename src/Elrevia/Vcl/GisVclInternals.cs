@@ -40,12 +40,12 @@ namespace Elrevia.Vcl
         {
             // GetCapture reports whichever window of the calling thread holds capture, so this
             // releases capture even when that window is not ObjectHandle.
-            if ((global::Elrevia.Vcl.Units.Windows.THandleHelper.op_Inequality(global::Interop.NativeMethods.GetCapture(), (long) (0))))
+            if ((global::Elrevia.Vcl.THandleHelper.op_Inequality(global::Interop.NativeMethods.GetCapture(), (long) (0))))
             {
                 global::Interop.NativeMethods.ReleaseCapture();
             }
             
-            if ((global::Elrevia.Vcl.Units.Windows.THandleHelper.op_Inequality(this.ObjectHandle, 0L)))
+            if ((global::Elrevia.Vcl.THandleHelper.op_Inequality(this.ObjectHandle, 0L)))
             {
                 global::Interop.NativeMethods.DestroyWindow(this.ObjectHandle);
                 // Zeroing the handle keeps a repeated FreeHandles call from destroying a stale
@@ -53,7 +53,7 @@ namespace Elrevia.Vcl
                 this.ObjectHandle = global::System.IntPtr.Zero;
             }
             
-            if ((global::Elrevia.Vcl.Units.Windows.THandleHelper.op_Inequality(this.WindowHandle, 0L)))
+            if ((global::Elrevia.Vcl.THandleHelper.op_Inequality(this.WindowHandle, 0L)))
             {
                 // The message window is released through DeallocateHWnd, not DestroyWindow.
                 global::Elrevia.Vcl.Units.WinUtils.DeallocateHWnd(this.WindowHandle);

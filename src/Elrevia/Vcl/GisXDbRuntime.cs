@@ -361,7 +361,7 @@ namespace Elrevia.Vcl
                 string NumberText = System.Convert.ToString(ItemNumber);
                 // For a dataset named Orders, an item with ID 0 is named Orders, then part of its
                 // class name, then 1. Without a dataset the item stays unnamed.
-                FieldDef.Name = string.Concat(DataSet.Name, Elrevia.Delphi.Units.System.CopyStringPart(TCollectionItem.ClassName((object)Elrevia.Delphi.Units.System.GetObjectClassInfo(FieldDef) as TNamedItem.NamedItemFactory), 2, 5), NumberText);
+                FieldDef.Name = string.Concat(DataSet.get_Name(), Elrevia.Delphi.Units.System.CopyStringPart(TCollectionItem.ClassName((object)Elrevia.Delphi.Units.System.GetObjectClassInfo(FieldDef) as TNamedItem.NamedItemFactory), 2, 5), NumberText);
             }
         }
 

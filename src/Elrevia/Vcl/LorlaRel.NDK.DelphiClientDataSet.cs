@@ -386,14 +386,14 @@ namespace SqlParamsParsing
 			  {
 					// An owner callback replaces the built-in parsing completely and fills
 					// FieldNames and the table name by reference.
-					if (!isDelete && ((TCustomSQLDataSet)(object)(Owner())).ParseSelectSql != null)
+					if (!isDelete && ((TCustomSQLDataSet)(object)(Owner())).get_ParseSelectSql() != null)
 					{
-					  ((TCustomSQLDataSet)(object)(Owner())).ParseSelectSql( ref FieldNames,  sql,  ref tableName);
+					  ((TCustomSQLDataSet)(object)(Owner())).get_ParseSelectSql()( ref FieldNames,  sql,  ref tableName);
 					  handled = true;
 					}
-					else if (isDelete && ((TCustomSQLDataSet)(object)(Owner())).ParseDeleteSql != null)
+					else if (isDelete && ((TCustomSQLDataSet)(object)(Owner())).get_ParseDeleteSql() != null)
 					{
-					  ((TCustomSQLDataSet)(object)(Owner())).ParseDeleteSql( ref FieldNames,  sql,  ref tableName);
+					  ((TCustomSQLDataSet)(object)(Owner())).get_ParseDeleteSql()( ref FieldNames,  sql,  ref tableName);
 					  handled = true;
 					}
 			  }
@@ -512,9 +512,9 @@ namespace SqlParamsParsing
 			string tokenText;
 			string nextText = null;
 			tableName = "";
-			if (Owner() != null && Owner() is TCustomSQLDataSet && ((TCustomSQLDataSet)(object)(Owner())).ParseUpdateSql != null)
+			if (Owner() != null && Owner() is TCustomSQLDataSet && ((TCustomSQLDataSet)(object)(Owner())).get_ParseUpdateSql() != null)
 			{
-			  ((TCustomSQLDataSet)(object)(Owner())).ParseUpdateSql( ref FieldNames,  sql,  ref tableName);
+			  ((TCustomSQLDataSet)(object)(Owner())).get_ParseUpdateSql()( ref FieldNames,  sql,  ref tableName);
 			}
 			else if (DelphiSystem.Pos("update", SysUtils.LowerCase(sql)) <= 1)
 			{
@@ -592,9 +592,9 @@ namespace SqlParamsParsing
 			int position;
 			string tokenText;
 			tableName = "";
-			if (Owner() != null && Owner() is TCustomSQLDataSet && ((TCustomSQLDataSet)(object)(Owner())).ParseInsertSql != null)
+			if (Owner() != null && Owner() is TCustomSQLDataSet && ((TCustomSQLDataSet)(object)(Owner())).get_ParseInsertSql() != null)
 			{
-			  ((TCustomSQLDataSet)(object)(Owner())).ParseInsertSql( ref FieldNames,  sql,  ref HasInsertFlag,  ref tableName);
+			  ((TCustomSQLDataSet)(object)(Owner())).get_ParseInsertSql()( ref FieldNames,  sql,  ref HasInsertFlag,  ref tableName);
 			}
 			else if (DelphiSystem.Pos("insert into", SysUtils.LowerCase(sql)) <= 1)
 			{

@@ -14,7 +14,7 @@ namespace Elrevia.Vcl
 	public interface IDataInitialize
 	{
 		[PreserveSig] int GetDataSource([MarshalAs(UnmanagedType.IUnknown)] object pUnkOuter, uint dwClsCtx, [MarshalAs(UnmanagedType.LPWStr)] string pwszInitializationString, ref Guid riid, [MarshalAs(UnmanagedType.IUnknown)] ref object ppDataSource);
-		[PreserveSig] int GetInitializationString([MarshalAs(UnmanagedType.IUnknown)] object pDataSource, byte fIncludePassword, out IntPtr ppwszInitString);
+		[PreserveSig] int GetInitializationString([MarshalAs(UnmanagedType.IUnknown)] object pDataSource, [MarshalAs(UnmanagedType.U1)] bool fIncludePassword, out IntPtr ppwszInitString);
 		[PreserveSig] int CreateDBInstance(ref Guid clsidProvider, [MarshalAs(UnmanagedType.IUnknown)] object pUnkOuter, uint dwClsCtx, [MarshalAs(UnmanagedType.LPWStr)] string pwszReserved, ref Guid riid, [MarshalAs(UnmanagedType.IUnknown)] out object ppDataSource);
 		[PreserveSig] int CreateDBInstanceEx(ref Guid clsidProvider, [MarshalAs(UnmanagedType.IUnknown)] object pUnkOuter, uint dwClsCtx, [MarshalAs(UnmanagedType.LPWStr)] string pwszReserved, IntPtr pServerInfo, uint cmq, IntPtr rgmqResults);
 		/// <summary>Reads the initialization string kept in a .udl file.</summary>
@@ -34,6 +34,18 @@ namespace Elrevia.Vcl
 		[PreserveSig] int GetNextRows(IntPtr hReserved, IntPtr lRowsOffset, IntPtr cRows, out IntPtr pcRowsObtained, ref IntPtr prghRows);
 		[PreserveSig] int ReleaseRows(IntPtr cRows, IntPtr rghRows, IntPtr rgRowOptions, IntPtr rgRefCounts, IntPtr rgRowStatus);
 		[PreserveSig] int RestartPosition(IntPtr hReserved);
+	}
+
+	/// <summary>
+	/// Seeks in an OLE DB rowset: the next rows, from a bookmark, whose column (bound by the
+	/// accessor) compares to the value at pFindValue by CompareOp.
+	/// </summary>
+	[ComImport]
+	[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+	[Guid("0C733A9D-2A1C-11CE-ADE5-00AA0044773D")]
+	public interface IRowsetFind
+	{
+		[PreserveSig] int FindNextRow(IntPtr hChapter, IntPtr hAccessor, IntPtr pFindValue, uint CompareOp, IntPtr cbBookmark, IntPtr pBookmark, IntPtr lRowsOffset, IntPtr cRows, out IntPtr pcRowsObtained, ref IntPtr prghRows);
 	}
 
 	/// <summary>The RDS DataSpace: creates business objects on a remote server.</summary>

@@ -27,7 +27,7 @@ namespace Elrevia.Vcl
         internal System.ComponentModel.Component refComponent;
         internal TExecuteOptions execOptions;
         internal TParameters paramList;
-        internal SiteBindings.BindingInfo hostBinding;
+        internal byte connectionFlags;
         internal bool paramCheckEnabled;
         protected internal bool Disposed_;
         

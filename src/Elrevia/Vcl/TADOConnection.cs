@@ -499,7 +499,7 @@ namespace Elrevia.Vcl
             {
                 TEventStatus status = new TEventStatus();
                 status = (TEventStatus)(byte)Elrevia.Vcl.Units.ADODB.IndexOfUint(Elrevia.Vcl.Units.ADODB.SchemaValues, adStatus);
-                executeCompleteHandler((object)this, (global::System.Int32)(RecordsAffected), eventState.LastError, ref status, pCommand, eventState.Recordset);
+                executeCompleteHandler(this, (global::System.Int32)(RecordsAffected), eventState.LastError, ref status, pCommand, eventState.Recordset);
                 adStatus = Elrevia.Vcl.Units.ADODB.SchemaValues[(global::System.Int32)(status)];
             }
             NotifyAsyncOpenComplete(this, ref eventState);
@@ -543,7 +543,7 @@ namespace Elrevia.Vcl
                 {
                     // Only an accepted dialog replaces UserID and Password. A cancelled one sets
                     // adStatus to 4 and leaves them as they were, and OnLogin still runs.
-                    if (Elrevia.Vcl.Units.Db.LoginDialogExProc((string)Name, ref loginUserName, ref loginPassword, false))
+                    if (Elrevia.Vcl.Units.Db.LoginDialogExProc(TComponentHelper.get_Name(this), ref loginUserName, ref loginPassword, false))
                     {
                         UserID = loginUserName; Password = loginPassword;
                     }

@@ -28,6 +28,23 @@ namespace Elrevia.Vcl
 			this = FromDecimal((decimal)AValue).Normalize((ushort)APrecision, (ushort)AScale);
 		}
 
+		/// <summary>The number written in AValue (see Parse), fitted to APrecision and AScale.</summary>
+		public TBcd(string AValue, int APrecision, int AScale)
+		{
+			this = Parse(AValue).Normalize((ushort)APrecision, (ushort)AScale);
+		}
+
+		public TBcd(double AValue, int APrecision, int AScale)
+		{
+			this = FromDecimal((decimal)AValue).Normalize((ushort)APrecision, (ushort)AScale);
+		}
+
+		/// <summary>A variant's value (see op_Implicit), fitted to APrecision and AScale.</summary>
+		public TBcd([Variant] object AValue, int APrecision, int AScale)
+		{
+			this = op_Implicit(AValue).Normalize((ushort)APrecision, (ushort)AScale);
+		}
+
 		#region Value-type housekeeping
 
 		/// <summary>Gives the record its own, zeroed digit array.</summary>

@@ -10,7 +10,7 @@ namespace Elrevia.Vcl
 	{
 		#region Methods
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		protected internal override void InternalSetToRecord(System.IntPtr Buffer)
+		protected internal override void InternalSetToRecord(nint Buffer)
 		{
 			// The flag is one byte at offset 16, the same byte SetBookmarkFlag writes. Only the
 			// low byte of the Int32 read is kept, so the three bytes after it have no effect.
@@ -358,7 +358,7 @@ namespace Elrevia.Vcl
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		protected internal override void SetBookmarkFlag(System.IntPtr Buffer, TBookmarkFlag Value)
+		protected internal override void SetBookmarkFlag(nint Buffer, TBookmarkFlag Value)
 		{
 			Marshal.WriteByte(Buffer, 16, (byte)Value);
 		}
@@ -480,13 +480,13 @@ namespace Elrevia.Vcl
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		protected internal override void SetFieldData(TField Field, System.IntPtr Buffer)
+		protected internal override void SetFieldData(TField Field, nint Buffer)
 		{
 			SetFieldData(Field, Buffer, true);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		protected internal override unsafe void SetFieldData(TField Field, System.IntPtr Buffer, bool NativeFormat)
+		protected internal override unsafe void SetFieldData(TField Field, nint Buffer, bool NativeFormat)
 		{
 			App.Binding.FieldSlot slot = new App.Binding.FieldSlot();
 			slot.IsReadOnly = NativeFormat;

@@ -542,8 +542,8 @@ namespace Elrevia.Vcl
                 // With parameters, each parameter name is looked up among the master dataset's
                 // fields. The detail field is added only when the master field was added, which
                 // keeps the two lists aligned position by position.
-                if (this.AddFieldByName(this.Parameters.get_Items(i0).Name, this.DataSource.DataSet, MasterFields)) {
-                  this.AddFieldByName(this.Parameters.get_Items(i0).Name, this, DetailFields);
+                if (AddFieldByName(this.Parameters.get_Items(i0).Name, this.DataSource.DataSet, MasterFields)) {
+                  AddFieldByName(this.Parameters.get_Items(i0).Name, this, DetailFields);
                 }
                 i0 += 1;
               }
@@ -597,21 +597,21 @@ namespace Elrevia.Vcl
     }
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    public override bool GetFieldData(TField Field, System.IntPtr Buffer) {
+    public override bool GetFieldData(TField Field, nint Buffer) {
       bool result;
       result = this.GetFieldData(Field, Buffer, true);
       return result;
     }
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    public override unsafe bool GetFieldData(TField Field, System.IntPtr Buffer, bool NativeFormat) {
+    public override unsafe bool GetFieldData(TField Field, nint Buffer, bool NativeFormat) {
       App.Data.FieldBinding v;
       v = default(App.Data.FieldBinding);
       v.IsReadOnly = NativeFormat;
       v.Offset = Buffer;
       v.Field = Field;
       if (null == Reserved) {
-        this.ResyncCursor(this);
+        ResyncCursor(this);
       }
       bool result;
       System.IntPtr rec = default(System.IntPtr);
@@ -649,14 +649,14 @@ namespace Elrevia.Vcl
         // nothing.
         result = !(v.VarData.VariantType == 1);
         if (result && v.Offset != System.IntPtr.Zero) {
-          this.WriteFieldToBuffer(this, ref v);
+          WriteFieldToBuffer(this, ref v);
         }
       }
       return result;
     }
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    public override bool GetFieldData(int FieldNo, System.IntPtr Buffer) {
+    public override bool GetFieldData(int FieldNo, nint Buffer) {
       bool result;
       result = this.GetFieldData(this.FieldByNumber(FieldNo), Buffer);
       return result;

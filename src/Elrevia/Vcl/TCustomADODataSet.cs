@@ -7,7 +7,7 @@ using Strings;
 namespace Elrevia.Vcl
 {
     [Elrevia.Delphi.TUnitName("Elrevia.Vcl.ADODB")]
-    public partial class TCustomADODataSet : Elrevia.Vcl.TDataSet, Elrevia.Vcl.Units.ADODB.RecordsetEventsVt
+    public partial class TCustomADODataSet : Elrevia.Vcl.TDataSet, Elrevia.Vcl.RecordsetEventsVt
     {
 
         internal Elrevia.Vcl._Recordset ActiveRecordset;
@@ -18,11 +18,11 @@ namespace Elrevia.Vcl
 
         internal Elrevia.Vcl._Recordset FetchRecordset;
 
-        internal Elrevia.Vcl.Units.ADODB.IRowset Rowset;
+        internal Elrevia.Vcl.IRowset Rowset;
 
-        internal Elrevia.Vcl.Units.ADODB.IAccessor Accessor;
+        internal Elrevia.Vcl.IAccessor Accessor;
 
-        internal Elrevia.Vcl.Units.ADODB.IRowsetFind RowsetFinder;
+        internal Elrevia.Vcl.IRowsetFind RowsetFinder;
 
         internal uint AccessorHandle;
 
@@ -94,7 +94,7 @@ namespace Elrevia.Vcl
 
         internal Elrevia.Vcl.TRecordsetErrorEvent RecordsetWillError;
 
-        internal Elrevia.Vcl.TRecordsetReasonEvent RecordsetChangeCompleteReason;
+        internal Elrevia.Vcl.TRecordsetReasonEvent WillMove2;
 
         internal Elrevia.Vcl.TRecordsetErrorEvent RecordsetErrorOccurred;
 
@@ -777,7 +777,7 @@ namespace Elrevia.Vcl
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected internal override void PSEndTransaction(bool Commit)
         {
-            Elrevia.Vcl.Units.ADODB._Connection a;
+            Elrevia.Vcl._Connection a;
 
             a = this.Command.CommandObject.get_ActiveConnection();
             if (a != null)
@@ -941,11 +941,11 @@ namespace Elrevia.Vcl
             }
             if (a == null)
             {
-                a = this.FindIndexByOption(this, Elrevia.Vcl.TIndexOption.ixPrimary);
+                a = FindIndexByOption(this, Elrevia.Vcl.TIndexOption.ixPrimary);
             }
             if (a == null)
             {
-                a = this.FindIndexByOption(this, Elrevia.Vcl.TIndexOption.ixUnique);
+                a = FindIndexByOption(this, Elrevia.Vcl.TIndexOption.ixUnique);
             }
             Elrevia.Vcl.TIndexDef b;
             if (a != null)
@@ -1129,7 +1129,7 @@ namespace Elrevia.Vcl
             }
             if (!a)
             {
-                a = this.InTransaction();
+                a = InTransaction();
             }
             return a;
         }

@@ -1268,7 +1268,7 @@ namespace Elrevia.Vcl
 			{
 				// Overlay numbers are zero-based here and one-based in the native list, hence the
 				// +1; the same shift is used in Overlay.
-				int OverlayMask = global::CommonControls.ClassInitializer.IndexToOverlayMask((byte)Overlay + 1);
+				int OverlayMask = (int) global::CommonControls.ClassInitializer.IndexToOverlayMask((byte)Overlay + 1);
 				this.DoDraw(ImageIndex, Canvas, X, Y, (uint)(global::Elrevia.Vcl.Units.ImgList.DrawingStyleCodes[(int)(byte)ADrawingStyle] | global::Elrevia.Vcl.Units.ImgList.ImageTypeCodes[(int)(byte)AImageType] | (3840 & OverlayMask)), Enabled);
 			}
 		}

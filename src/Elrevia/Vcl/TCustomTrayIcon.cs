@@ -286,7 +286,7 @@ namespace Elrevia.Vcl
 			{
 				// Returning 1 tells Windows this component does not block the session from ending.
 				case WM_QUERYENDSESSION:
-					Message.Result = new THandle(1);
+					Message.Result = (IntPtr)1;
 					break;
 				case WM_ENDSESSION:
 					// Once the session really ends, the icon is taken out of the tray.

@@ -112,14 +112,14 @@ namespace Elrevia.Vcl
         {
             // Window rule: with c = currentBufferIndex and b = BufferSlots, RecordOffset must be
             // at least c - b + 1, so the current record fits in the last slot. It must be at most
-            // min(jpmadY5tM - b, c), so the current record is not before the window. Example: c=5,
-            // b=3, jpmadY5tM=10 gives a range of 3..5.
+            // min(bufferedRecordCount - b, c), so the current record is not before the window. Example: c=5,
+            // b=3, bufferedRecordCount=10 gives a range of 3..5.
             int minOffset = (this.DataSet.currentBufferIndex - this.BufferSlots) + 1;
             if (minOffset < 0)
             {
                 minOffset = 0;
             }
-            int maxOffset = this.DataSet.jpmadY5tM - this.BufferSlots;
+            int maxOffset = this.DataSet.bufferedRecordCount - this.BufferSlots;
             if (maxOffset < 0)
             {
                 maxOffset = 0;
@@ -325,13 +325,13 @@ namespace Elrevia.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal virtual int GetRecordCount()
         {
-            // In dsSetKey it is always 1. Otherwise jpmadY5tM is capped at BufferSlots. Example:
+            // In dsSetKey it is always 1. Otherwise bufferedRecordCount is capped at BufferSlots. Example:
             // 10 with 3 slots gives 3.
             if (this.DataSource.State == TDataSetState.dsSetKey)
             {
                 return 1;
             }
-            int num = this.DataSource.DataSet.jpmadY5tM;
+            int num = this.DataSource.DataSet.bufferedRecordCount;
             if (num > this.BufferSlots)
             {
                 num = this.BufferSlots;

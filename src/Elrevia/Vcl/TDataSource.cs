@@ -42,7 +42,7 @@ namespace Elrevia.Vcl
             // the recount includes it. UpdateFlags runs last, after the source and buffer count
             // are settled.
             this.DataLinkList.Add(Field);
-            Field.LinkedSource = this;
+            Field.AttachedSource = this;
             if (this.DataSet != null)
             {
                 this.DataSet.UpdateBufferCount();
@@ -125,7 +125,7 @@ namespace Elrevia.Vcl
             // This is the reverse of AddDataLink. The back-reference is cleared and the link
             // removed before UpdateFlags, and the buffer recount runs last so it no longer
             // includes this link.
-            Field.LinkedSource = null;
+            Field.AttachedSource = null;
             this.DataLinkList.Remove(Field);
             Field.UpdateFlags();
             if (this.DataSet != null)

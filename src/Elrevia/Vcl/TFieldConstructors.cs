@@ -41,7 +41,20 @@ namespace Elrevia.Vcl
 		{
 			SetDataType(TFieldType.ftFloat);
 			precisionDigits = 15;
-			ValidCharSet = MakeCharSet("+-0123456789Ee");
+			ValidCharSet = MakeCharSet(Elrevia.Vcl.Units.SysUtils.DecimalSeparator + "+-0123456789Ee");
+		}
+	}
+
+	public partial class TBCDField
+	{
+		/// <summary>A field of BCD numbers held as Currency, 4 decimals by default.</summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public TBCDField(System.ComponentModel.Component AOwner)
+			: base(AOwner)
+		{
+			SetDataType(TFieldType.ftBCD);
+			SetSize(4);
+			ValidCharSet = MakeCharSet(Elrevia.Vcl.Units.SysUtils.DecimalSeparator + "+-0123456789");
 		}
 	}
 
@@ -54,7 +67,7 @@ namespace Elrevia.Vcl
 		{
 			SetDataType(TFieldType.ftFMTBcd);
 			SetSize(8);
-			ValidCharSet = MakeCharSet("+-0123456789");
+			ValidCharSet = MakeCharSet(Elrevia.Vcl.Units.SysUtils.DecimalSeparator + "+-0123456789");
 		}
 
 		/// <summary>Reads the field's value; false when it is null.</summary>

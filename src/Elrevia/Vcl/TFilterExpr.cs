@@ -313,7 +313,7 @@ namespace Elrevia.Vcl
         {
             int node, result;
 
-            ushort varType = Variants.VarType(Value);
+            int varType = Variants.VarType(Value);
 
             TDateTime time;
 
@@ -385,7 +385,7 @@ namespace Elrevia.Vcl
                     field = ResolveField(node);
 
                     // A bare Boolean field used as the whole condition, or directly under NOT, AND
-                    // or OR, is rewritten as the comparison field <> DBCommon.Sc46kycer.
+                    // or OR, is rewritten as the comparison field <> DBCommon.BoolFalse.
                     if (((parentOperator == TCANOperator.coNOTDEFINED) || (parentOperator == TCANOperator.coNOT) || (parentOperator == TCANOperator.coAND) || (parentOperator == TCANOperator.coOR))
                     && (field.DataType == TFieldType.ftBoolean))
                     {
@@ -393,7 +393,7 @@ namespace Elrevia.Vcl
 
                         WriteNodeValue(result, 0, CreateFieldNode(field, node));
 
-                        byte[] constantBytes = System.BitConverter.GetBytes(DBCommon.Sc46kycer);
+                        byte[] constantBytes = System.BitConverter.GetBytes(DBCommon.BoolFalse);
 
                         WriteNodeValue(result, 1, CreateValueNode(TFieldType.ftBoolean, constantBytes, 2));
                     }

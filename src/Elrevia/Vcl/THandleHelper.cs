@@ -158,6 +158,26 @@ namespace Elrevia.Vcl
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [Elrevia.Delphi.TMethod(32)]
+        static public bool op_Equality([Elrevia.Vcl.THandle()]IntPtr ALeft, [Elrevia.Vcl.THandle()]IntPtr ARight)
+        {
+          bool result =  ( ALeft.ToInt64() == ARight.ToInt64() )  ;
+
+          return result;
+
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        [Elrevia.Delphi.TMethod(32)]
+        static public bool op_Inequality([Elrevia.Vcl.THandle()]IntPtr ALeft, [Elrevia.Vcl.THandle()]IntPtr ARight)
+        {
+          bool result =  ( ALeft.ToInt64() != ARight.ToInt64() )  ;
+
+          return result;
+
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        [Elrevia.Delphi.TMethod(32)]
         static public bool op_GreaterThan(long ALeft, [Elrevia.Vcl.THandle()]IntPtr ARight)
         {
           bool result =  ( ALeft > ARight.ToInt64() )  ;

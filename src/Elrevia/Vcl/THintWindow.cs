@@ -204,7 +204,7 @@ string AHint)
 									else
 									{
 										TPoint MousePos;
-										MousePos = global::Elrevia.Vcl.Units.Controls.Mouse.GetCursorPos();
+										MousePos = global::Elrevia.Vcl.Units.Controls.Mouse.GetCursorPosition();
 										// Cursor below the hint's top edge slides it upward,
 										// otherwise downward.
 										if (MousePos.Y > Rect.Top)

@@ -52,7 +52,7 @@ namespace Elrevia.Vcl
 			if (Forms.IsAccel(Message.CharCode, Caption) && CanFocus())
 			{
 				SetFocus();
-				Message.Result = (THandle)((byte)1);
+				Message.Result = (IntPtr)1;
 			}
 			else
 			{
@@ -103,7 +103,7 @@ namespace Elrevia.Vcl
 				// it once the window exists.
 				if (HandleAllocated())
 				{
-					Interop.NativeMethods.SendMessage(Handle, 241u, (THandle)(Checked ? 1 : 0), IntPtr.Zero);
+					Interop.NativeMethods.SendMessage(Handle, 241u, (IntPtr)(Checked ? 1 : 0), IntPtr.Zero);
 				}
 				// Unchecking is silent. Siblings, Changed and Click are touched only when the
 				// button becomes checked.
@@ -149,7 +149,7 @@ namespace Elrevia.Vcl
 		protected internal override void CreateWnd ()
 		{
 			base.CreateWnd();
-			Interop.NativeMethods.SendMessage(Handle, 241u, (THandle)(checkedState ? 1 : 0), IntPtr.Zero);
+			Interop.NativeMethods.SendMessage(Handle, 241u, (IntPtr)(checkedState ? 1 : 0), IntPtr.Zero);
 		}
 		/// <summary>
 		/// This class-info object builds TRadioButton instances for an owner component and chains

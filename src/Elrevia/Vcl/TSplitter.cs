@@ -38,7 +38,7 @@ namespace Elrevia.Vcl
                 if (sizingBrush == null)
                 {
                     sizingBrush = new TBrush();
-                    sizingBrush.Bitmap = Elrevia.Vcl.Units.Graphics.AllocPatternBitmap(Elrevia.Vcl.Units.Graphics.clBlack_, Elrevia.Vcl.Units.Graphics.clWhite_);
+                    sizingBrush.Bitmap = Elrevia.Vcl.Units.Graphics.AllocPatternBitmap(TColor.clBlack, TColor.clWhite);
                 }
                 // The previously selected brush is kept so ReleaseOverlay can put it back before
                 // the context is released.
@@ -440,11 +440,11 @@ namespace Elrevia.Vcl
                         break;
                 }
                 Elrevia.Vcl.Units.Types.OffsetRect(ref rect, 1, 1);
-                brush = Interop.NativeMethods.CreateSolidBrush((uint)Elrevia.Vcl.Units.Graphics.ColorToRGB(TColors.clBtnHighlight));
+                brush = Interop.NativeMethods.CreateSolidBrush((uint)Elrevia.Vcl.Units.Graphics.ColorToRGB((TColor) unchecked((int) 0xFF000014) /* clBtnHighlight */));
                 Interop.NativeMethods.FrameRect(Canvas.Handle, ref rect, brush);
                 Interop.NativeMethods.DeleteObject(brush);
                 Elrevia.Vcl.Units.Types.OffsetRect(ref rect, -2, -2);
-                brush = Interop.NativeMethods.CreateSolidBrush((uint)Elrevia.Vcl.Units.Graphics.ColorToRGB(TColors.clBtnShadow));
+                brush = Interop.NativeMethods.CreateSolidBrush((uint)Elrevia.Vcl.Units.Graphics.ColorToRGB((TColor) unchecked((int) 0xFF000010) /* clBtnShadow */));
                 Interop.NativeMethods.FrameRect(Canvas.Handle, ref rect, brush);
                 Interop.NativeMethods.DeleteObject(brush);
             }

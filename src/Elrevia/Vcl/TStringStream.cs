@@ -98,6 +98,15 @@ namespace Elrevia.Vcl
 		}
 
 		/// <summary>
+		/// Creates a TStringStream holding AString in the Ansi encoding.
+		///</summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public TStringStream([In] string AString)
+			: this(AString, null)
+		{
+		}
+
+		/// <summary>
 		/// Creates a TStringStream from a given string using the given encoding,
 		/// or Ansi encoding when none is given.
 		///</summary>

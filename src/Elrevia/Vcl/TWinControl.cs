@@ -761,7 +761,7 @@ namespace Elrevia.Vcl {
         TWinControl control = this;
         while (control != null) {
           TPopupMenu popupMenu = control.GetPopupMenu();
-          if (popupMenu != null && popupMenu.WindowHandle != 0U && popupMenu.IsShortCut(ref message)) {
+          if (popupMenu != null && popupMenu.WindowHandle != IntPtr.Zero && popupMenu.IsShortCut(ref message)) {
             return true;
           }
           control = control.Parent;

@@ -289,7 +289,7 @@ namespace Elrevia.Vcl
 			// Math.Round uses banker's rounding here, so 2.5 gives 2 and 3.5 gives 4. The checked
 			// conversion to long raises OverflowException for NaN or for values beyond the long
 			// range.
-			return (int) checked((long) Math.Round(GetAsFloat()));
+			return (int) checked((long) System.Math.Round(GetAsFloat()));
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -73,11 +73,11 @@ namespace Elrevia.Vcl {
 				// Checked again after HandleNeeded so a canvas is not created twice.
 				if (this.@canvas == null) {
 					this.@canvas = new MemoryContext(this);
-					this.@canvas.@OnChange = new TNotifyEvent(@Changed);
+					this.@canvas.set_OnChange(new TNotifyEvent(@Changed));
 					// Any drawing through the canvas first runs ResetImage. That gives this bitmap
 					// a private copy of a shared image and drops the kept stream bytes, so other
 					// bitmaps and later saves never see stale or foreign edits.
-					this.@canvas.@OnChanging = new TNotifyEvent(@ResetImage);
+					this.@canvas.set_OnChanging(new TNotifyEvent(@ResetImage));
 				}
 			}
 			TCanvas @Result = this.@canvas;
@@ -510,12 +510,12 @@ namespace Elrevia.Vcl {
 				// A dormant bitmap holds only encoded bytes. They are decoded again here with
 				// OnChange cleared, so the reload is not reported to listeners.
 				this.@image.@FStreamCopy.@Position = 0;
-				TNotifyEvent LOldChange = this.@OnChange;
+				TNotifyEvent LOldChange = get_OnChange();
 				try {
-					this.@OnChange = null;
+					set_OnChange(null);
 					LoadFromStream(this.@image.@FStreamCopy);
 				} finally {
-					this.@OnChange = LOldChange;
+					set_OnChange(LOldChange);
 				}
 			}
 			@LImage = this.@image;

@@ -76,13 +76,13 @@ namespace Elrevia.Vcl
             MouseInput.mouseData = value.time;
             if (IntPtr.Size == 4)
             {
-                MouseInput.dwFlags = (uint)value.dwExtraInfo.ToInt32();
+                MouseInput.dwFlags = (uint)(int)value.dwExtraInfo;
             }
                 else
                 {
                     // The cast keeps only the low 32 bits; the next line stores the high 32.
-                    MouseInput.dwFlags = (uint)value.dwExtraInfo.ToInt64();
-                    MouseInput.time = (uint)(value.dwExtraInfo.ToInt64() >> 32);
+                    MouseInput.dwFlags = (uint)(long)value.dwExtraInfo;
+                    MouseInput.time = (uint)((long)value.dwExtraInfo >> 32);
                 }
           }
         }

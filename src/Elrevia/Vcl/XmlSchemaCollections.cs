@@ -810,11 +810,6 @@ namespace Elrevia.Vcl
 			return (IXMLAnnotation)AddItem(Index);
 		}
 
-		IXMLAnnotation IXMLAnnotationItems.this[int Index]
-		{
-			get { return (IXMLAnnotation)GetNode(Index); }
-		}
-
 		[CLSCompliant(false)]
 		[ComVisible(false)]
 		public class AnnotationCollectionFactory : TXMLNodeCollection.XmlNodeCollectionClass

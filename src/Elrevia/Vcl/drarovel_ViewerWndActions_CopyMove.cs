@@ -57,7 +57,7 @@ namespace Elrevia.Vcl
         this.Resources.WindowHandle = CommonDialogs.CommonDialogNative.ReplaceText( DialogData );
         // LongBool true is written as -1 here. The result is true only when ReplaceText returned a
         // non-zero window handle.
-        Result = (LongBool) -( this.Resources.WindowHandle != IntPtr.Zero ? 1 : 0 );
+        Result = (LongBool) (-( this.Resources.WindowHandle != IntPtr.Zero ? 1 : 0 ));
       }
       else
         Result = (LongBool) 0;

@@ -642,7 +642,7 @@ namespace Elrevia.Vcl {
             /// interception off.
             /// </summary>
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            public override object Create(System.ComponentModel.Component AOwner) {
+            public override object CreateInstance(System.ComponentModel.Component AOwner) {
                 object result = new TCustomTransparentControl(AOwner);
                 return result;
             }

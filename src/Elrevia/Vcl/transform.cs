@@ -271,7 +271,7 @@ namespace Elrevia.Vcl {
   /// Decimal field held as a Currency value, with optional range limits and a display precision of
   /// 0 to 32.
   /// </summary>
-  public class TBCDField: TNumericField {
+  public partial class TBCDField: TNumericField {
 
   internal bool IsCurrency;
   internal bool HasRange;

@@ -8,7 +8,7 @@ namespace LorlaRel.NDK
 		///   any other text gives itself and 1, the first counter uniqueWkt tries.
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		protected internal void splitUniqueWkt(
+		internal void splitUniqueWkt(
 			ref App.Keys3.WktHolder _holder ,
 			ref string              _base   ,
 			ref int                 _counter

@@ -249,7 +249,6 @@ namespace LorlaRel.NDK
 				}
 				else {
 					// Universal Polar Stereographic
-					row = LetterNumber(txt[0], 0, 0);
 					column = LetterNumber(txt[1], 0, 0);
 					if ((txt[0] == 'A') || (txt[0] == 'B')) zonenumber = -1;
 					else if ((txt[0] == 'Y') || (txt[0] == 'Z')) zonenumber = 1;

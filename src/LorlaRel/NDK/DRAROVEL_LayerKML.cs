@@ -1657,8 +1657,7 @@ namespace LorlaRel.NDK {
                int [] bounds = new int [2] ;
                bounds [0] = 0;
                bounds [1] = ( int)(layer.Stream.Size - 1);
-               holder.Value = Elrevia.Vcl.OleVariantHelper.op_Implicit(
-                    Elrevia.Vcl.Units.Variants.VarArrayCreate(bounds, 17));
+               holder.Value = Elrevia.Vcl.Units.Variants.VarArrayCreate(bounds, 17);
                data = holder.Value as byte [];
                layer.Stream.ReadBuffer(data, ( int)layer.Stream.Size);
           }

@@ -999,6 +999,63 @@ namespace LorlaRel.NDK
         /// <summary>
         /// Reads the shape of the current tile record into the cursor.
         /// </summary>
+                /// <summary>
+        /// Moves the cursor to the next feature record: the next record of the current tile,
+        /// else the first record of the next tile (CurrentIndex is the tile, CurrentTileId the
+        /// 1-based record in it). At the first call after cursorFirst (ShapeIndex 0) the walk
+        /// starts at the first tile. Past the last tile the cursor is at its end; otherwise the
+        /// record is read as a feature of the given kind (0 point, 1 line, 2 area, 3 node).
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal void ReadNextFeature([In] int kind, [In] int cursor)
+        {
+            if (Cursors[cursor].ShapeIndex == 0 && !Cursors[cursor].IsSeekingUid)
+            {
+                CurrentIndex = 0;
+                CurrentTileId = 0;
+            }
+            CurrentTileId += 1;
+            while (CurrentIndex < TileRecords.Count)
+            {
+                FileStore store = TileRecords[CurrentIndex] as FileStore;
+                int records = (store == null || store.Codes == null) ? 0 : store.Codes.Length;
+                if (CurrentTileId <= records)
+                    break;
+                CurrentIndex += 1;
+                CurrentTileId = 1;
+            }
+            if (CurrentIndex >= TileRecords.Count)
+            {
+                Cursors[cursor].AtEnd = true;
+                return;
+            }
+            ReadShapeAtCursor(kind, cursor);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal void ReadPointFeatures([In] DRAROVEL_BufferedFileStream reader, [In] int cursor)
+        {
+            ReadNextFeature(0, cursor);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal void ReadLineFeatures([In] DRAROVEL_BufferedFileStream reader, [In] int cursor)
+        {
+            ReadNextFeature(1, cursor);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal void ReadAreaFeatures([In] DRAROVEL_BufferedFileStream reader, [In] int cursor)
+        {
+            ReadNextFeature(2, cursor);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal void ReadNodeFeatures([In] DRAROVEL_BufferedFileStream reader, [In] int cursor)
+        {
+            ReadNextFeature(3, cursor);
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal void ReadShapeAtCursor([In] int kind, [In] int cursor)
         {

@@ -21,6 +21,11 @@ namespace Elrevia.Vcl.Units
      internal static readonly TCANOperator[] ComparisonOperators = { TCANOperator.coEQ, TCANOperator.coNE, TCANOperator.coLT, TCANOperator.coGT, TCANOperator.coLE, TCANOperator.coGE };
      internal static readonly ushort ReservedFlags = 0;
      /// <summary>
+     /// WordBool False (2 bytes). A bare Boolean field in a filter is compared against it, so
+     /// "Active" filters as "Active &lt;&gt; False".
+     /// </summary>
+     internal const short BoolFalse = 0;
+     /// <summary>
      /// Index-aligned with ComparisonOperators: entry i of each array pairs with entry i of the
      /// other, so both must keep the same order and length.
      /// </summary>

@@ -16,13 +16,18 @@ namespace Elrevia.Vcl.Units
 	/// </summary>
 	public sealed class Db
 	{
-		public const ck.FieldTypeFlags ftNonTextTypes = (ck.FieldTypeFlags)3964848UL;
+		/// <summary>Field types whose data is not text: ftBytes..ftCursor and ftADT..ftDataSet
+		/// less ftAutoInc.</summary>
+		public static readonly TFieldType[] ftNonTextTypes = { TFieldType.ftBytes, TFieldType.ftVarBytes, TFieldType.ftBlob, TFieldType.ftMemo, TFieldType.ftGraphic, TFieldType.ftFmtMemo, TFieldType.ftParadoxOle, TFieldType.ftDBaseOle, TFieldType.ftTypedBinary, TFieldType.ftCursor, TFieldType.ftADT, TFieldType.ftArray, TFieldType.ftReference, TFieldType.ftDataSet };
 		
-		public const kJTM2Tf63rlPjfEm9Rv.FixedFieldTypeFlags ftFixedSizeTypes = (kJTM2Tf63rlPjfEm9Rv.FixedFieldTypeFlags)68753051388UL;
+		/// <summary>Field types whose buffer size does not depend on TField.Size.</summary>
+		public static readonly TFieldType[] ftFixedSizeTypes = { TFieldType.ftSmallint, TFieldType.ftInteger, TFieldType.ftWord, TFieldType.ftBoolean, TFieldType.ftFloat, TFieldType.ftCurrency, TFieldType.ftDate, TFieldType.ftTime, TFieldType.ftDateTime, TFieldType.ftAutoInc, TFieldType.ftLargeint, TFieldType.ftTimeStamp };
 		
-		public const er.DataSetEditMode dsEditModes = (er.DataSetEditMode)28;
+		/// <summary>States in which the current record is being edited.</summary>
+		public static readonly TDataSetState[] dsEditModes = { TDataSetState.dsEdit, TDataSetState.dsInsert, TDataSetState.dsSetKey };
 		
-		public const CkyjGufqbfvEm2WjRUV.DataSetWriteMode dsWriteModes = (CkyjGufqbfvEm2WjRUV.DataSetWriteMode)2300;
+		/// <summary>States in which field values may be written.</summary>
+		public static readonly TDataSetState[] dsWriteModes = { TDataSetState.dsEdit, TDataSetState.dsInsert, TDataSetState.dsSetKey, TDataSetState.dsCalcFields, TDataSetState.dsFilter, TDataSetState.dsNewValue, TDataSetState.dsInternalCalc };
 
 		public static TField.FieldClassType[] DefaultFieldClasses;
 		
@@ -30,7 +35,8 @@ namespace Elrevia.Vcl.Units
 		
 		public static readonly int[] FieldTypeVarMap;
 
-		public const n6ppprfrgkY6SfOA5db.ObjectFieldType ObjectFieldTypes = (n6ppprfrgkY6SfOA5db.ObjectFieldType)60;
+		/// <summary>Field types that hold child fields or a nested data set.</summary>
+		public static readonly TFieldType[] ObjectFieldTypes = { TFieldType.ftADT, TFieldType.ftArray, TFieldType.ftReference, TFieldType.ftDataSet };
 
 		public const ushort dsMaxStringSize = 8192;
 		

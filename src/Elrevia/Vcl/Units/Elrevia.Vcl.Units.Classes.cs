@@ -644,7 +644,7 @@ public static bool DelegatesEqual(Delegate A, Delegate B) {
 [ThreadStatic] internal static bool DesigningCreation;
 [ThreadStatic] internal static bool InlineCreation;
 [ThreadStatic] internal static bool DesignInstanceCreation;
-internal static void NotifyRootDesigner(MarshalByRefObject instance, MarshalByRefObject component, TOperation operation) {
+public static void NotifyDesigner(MarshalByRefObject instance, MarshalByRefObject component, TOperation operation) {
 	IDesignerNotify designer;
 	if (instance != null) {
 		designer = (DelphiSystem.ObjectAsHelper(instance, typeof(TPersistentHelper)) as IPersistentComponent).GetRootDesigner();

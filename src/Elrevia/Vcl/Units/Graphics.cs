@@ -1146,6 +1146,54 @@ namespace Elrevia.Vcl.Units {
 				}
 				
 				/// <summary>
+				/// Fills BI with the header of Bitmap: a DIB section gives its own header, any other
+				/// bitmap its size with the bits per pixel of its planes. A Colors count of 2, up to
+				/// 16 or up to 256 asks for 1, 4 or 8 bits per pixel with that many colours. The image
+				/// size is filled in when the header has none (rows padded to 32 bits). A handle that
+				/// is not a bitmap raises EInvalidGraphic.
+				/// </summary>
+				internal static void InitializeBitmapInfoHeader(nint Bitmap, ref tagBITMAPINFOHEADER BI, int Colors) {
+					tagDIBSECTION DS;
+					int Bytes = NativeMethods.GetObject(Bitmap, Marshal.SizeOf(typeof(tagDIBSECTION)), out DS);
+					if (Bytes == 0)
+						RaiseInvalidGraphicResource();
+					if (Bytes >= Marshal.SizeOf(typeof(tagBITMAP)) + Marshal.SizeOf(typeof(tagBITMAPINFOHEADER)) && DS.dsBmih.biSize >= (uint)Marshal.SizeOf(typeof(tagBITMAPINFOHEADER)))
+						BI = DS.dsBmih;
+					else {
+						BI = default(tagBITMAPINFOHEADER);
+						BI.biSize = (uint)Marshal.SizeOf(typeof(tagBITMAPINFOHEADER));
+						BI.biWidth = DS.dsBm.bmWidth;
+						BI.biHeight = DS.dsBm.bmHeight;
+					}
+					if (Colors == 2)
+						BI.biBitCount = 1;
+					else if (Colors >= 3 && Colors <= 16) {
+						BI.biBitCount = 4;
+						BI.biClrUsed = (uint)Colors;
+					} else if (Colors >= 17 && Colors <= 256) {
+						BI.biBitCount = 8;
+						BI.biClrUsed = (uint)Colors;
+					} else
+						BI.biBitCount = (ushort)(DS.dsBm.bmBitsPixel * DS.dsBm.bmPlanes);
+					BI.biPlanes = 1;
+					if (BI.biClrImportant > BI.biClrUsed)
+						BI.biClrImportant = BI.biClrUsed;
+					if (BI.biSizeImage == 0)
+						BI.biSizeImage = (uint)(((BI.biWidth * BI.biBitCount + 31) / 32) * 4 * System.Math.Abs(BI.biHeight));
+				}
+
+				/// <summary>
+				/// Whether the first Count bytes of A and B are equal.
+				/// </summary>
+				internal static bool SameBytes(byte[] A, byte[] B, int Count) {
+					for (int i = 0; i < Count; i++) {
+						if (A[i] != B[i])
+							return false;
+					}
+					return true;
+				}
+
+				/// <summary>
 				/// Above 8 bits per pixel there is no colour table, only three 4-byte masks when
 				/// the compression flags ask for them. At 8 bits or fewer the table has biClrUsed
 				/// entries, or 2^bits when that is zero. E.g. 8 bpp with biClrUsed 0: 40 + 4 * 256
@@ -1432,6 +1480,44 @@ namespace Elrevia.Vcl.Units {
 					return Result;
 				}
 				
+				/// <summary>
+				/// Font data that describes the font Font (height, weight and other styles,
+				/// charset, face, pitch) and holds it as its handle. A zero handle, or one that is
+				/// not a font, gives a copy of the default font data without a handle.
+				/// </summary>
+				internal static TFontData NewFontData(IntPtr Font) {
+					TFontData Result = DefFontData.Clone();
+					tagLOGFONT LogFont;
+					if (Font != IntPtr.Zero && NativeMethods.GetObject(Font, Marshal.SizeOf(typeof(tagLOGFONT)), out LogFont) != 0) {
+						Result.Height = LogFont.lfHeight;
+						Result.Orientation = LogFont.lfOrientation;
+						Result.Style = (TFontStyles) 0;
+						if (LogFont.lfWeight >= 700)
+							Result.Style |= TFontStyles.fsBold;
+						if (LogFont.lfItalic == 1)
+							Result.Style |= TFontStyles.fsItalic;
+						if (LogFont.lfUnderline == 1)
+							Result.Style |= TFontStyles.fsUnderline;
+						if (LogFont.lfStrikeOut == 1)
+							Result.Style |= TFontStyles.fsStrikeOut;
+						Result.Charset = (TFontCharset) LogFont.lfCharSet;
+						Result.Name = LogFont.lfFaceName;
+						switch (LogFont.lfPitchAndFamily & 0xF) {
+							case 2: // VARIABLE_PITCH
+								Result.Pitch = TFontPitch.fpVariable;
+								break;
+							case 1: // FIXED_PITCH
+								Result.Pitch = TFontPitch.fpFixed;
+								break;
+							default:
+								Result.Pitch = TFontPitch.fpDefault;
+								break;
+						}
+						Result.FontHandle = Font;
+					}
+					return Result;
+				}
+
 				[RegistryPermission(SecurityAction.Assert, Read = "HKEY_LOCAL_MACHINE\\SOFTWARE\\Microsoft\\Windows NT\\CurrentVersion\\FontSubstitutes\\")]
 				internal static void InitializeDefaultFont() {
 					DefFontData = new TFontData();

@@ -139,7 +139,7 @@ namespace Elrevia.Vcl.Units
       /// 2.5 gives 3 and -2.5 gives -3.
       /// </summary>
       [MethodImpl(MethodImplOptions.NoInlining)]
-      public static double SimpleRoundTo([In] double AValue, [In][DefaultParameterValue(TRoundToRange.@__MinusTwo)] TRoundToRange ADigit)
+      public static double SimpleRoundTo([In] double AValue, [In][DefaultParameterValue((TRoundToRange)(-2))] TRoundToRange ADigit)
       {
          double num = IntPower(10.0, (sbyte)ADigit);
          double num2;

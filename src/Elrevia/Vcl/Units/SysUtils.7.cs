@@ -437,7 +437,7 @@ namespace Elrevia.Vcl.Units
     {
       // The capacity of 1024 is passed as the buffer size limit.
       System.Text.StringBuilder Buffer = new System.Text.StringBuilder(1024);
-      Interop.NativeMethods.IZ0moooWD(locale, lcType, Buffer, Buffer.Capacity);
+      Interop.NativeMethods.GetLocaleInfo(locale, lcType, Buffer, Buffer.Capacity);
       string lResult = Buffer.ToString();
 
       return lResult;

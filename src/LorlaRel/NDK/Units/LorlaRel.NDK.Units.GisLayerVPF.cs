@@ -68,12 +68,12 @@ namespace LorlaRel.NDK.Units
 		{
 			// Defaults to continuing the walk; only a matching Id changes this.
 			c = true;
-			// a must be a DRAROVEL_LayerVPF and b a LayerVpfItem, otherwise the "as" casts yield null
+			// a must be a DRAROVEL_LayerVPF and b a VpfCatalogItem, otherwise the "as" casts yield null
 			// and the access throws.
-			if ((a as LorlaRel.NDK.DRAROVEL_LayerVPF).activeItemId == (b as LayerVpfItem).Id)
+			if ((a as LorlaRel.NDK.DRAROVEL_LayerVPF).activeItemId == (b as LorlaRel.NDK.Units.VpfCatalogItem).Id)
 			{
-				(a as LorlaRel.NDK.DRAROVEL_LayerVPF).activeItemName = (b as LayerVpfItem).Name;
-				(a as LorlaRel.NDK.DRAROVEL_LayerVPF).LoadItem((b as LayerVpfItem).Path, (a as LorlaRel.NDK.DRAROVEL_LayerVPF).items);
+				(a as LorlaRel.NDK.DRAROVEL_LayerVPF).activeItemName = (b as LorlaRel.NDK.Units.VpfCatalogItem).Name;
+				(a as LorlaRel.NDK.DRAROVEL_LayerVPF).LoadItem((b as LorlaRel.NDK.Units.VpfCatalogItem).Path, (a as LorlaRel.NDK.DRAROVEL_LayerVPF).items);
 		
 				// Setting c to false ends the walk, so only the first matching item is loaded.
 				c = false;

@@ -1,0 +1,229 @@
+using System;
+using System.Drawing.Imaging;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using System.Threading;
+using Elrevia.Delphi;
+using NativeMethods = Interop.NativeMethods;
+
+namespace Elrevia.Vcl {
+	public partial class TBitmap {
+		private const uint BI_RGB = 0;
+		private const uint BI_BITFIELDS = 3;
+
+		/// <summary>
+		/// Makes a new image of the handle, palette and header given, replacing (and releasing)
+		/// the current one, which other bitmaps may still share. A DIB section (the header has a
+		/// bits pointer) is also the image's DIB handle. AImageFormat is the format to save in and
+		/// AStreamCopy the encoded bytes the image was loaded from, kept so a save writes them
+		/// back unchanged. The mask must be rebuilt afterwards.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal void AssignImage(nint AHandle, nint APalette, tagDIBSECTION ADIB, ImageFormat AImageFormat, TMemoryStream AStreamCopy) {
+			TBitmapImage LImage = new TBitmapImage();
+			LImage.FHandle = AHandle;
+			LImage.FPalette = APalette;
+			LImage.FBitmapInfo = ADIB;
+			if (LImage.FBitmapInfo.dsBitfields == null)
+				LImage.FBitmapInfo.dsBitfields = new uint[3];
+			else
+				LImage.FBitmapInfo.dsBitfields = (uint[])LImage.FBitmapInfo.dsBitfields.Clone();
+			LImage.FImageFormat = AImageFormat;
+			if (ADIB.dsBm.bmBits != IntPtr.Zero)
+				LImage.FDIBHandle = AHandle;
+			LImage.FStreamCopy = AStreamCopy;
+			Monitor.Enter(Elrevia.Vcl.Units.Graphics.SyncRoot);
+			try {
+				this.image.Release();
+				this.image = LImage;
+				this.image.Reference();
+			} finally {
+				Monitor.Exit(Elrevia.Vcl.Units.Graphics.SyncRoot);
+			}
+			this.maskUpToDate = false;
+		}
+
+		/// <summary>
+		/// Gives a device-dependent image a DIB section copy of itself (for ScanLine and saving).
+		/// A header that was never filled is built from the bitmap: its size and the bits per
+		/// pixel of its planes. Nothing happens without a handle or when the DIB already exists.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal void DIBNeeded() {
+			TBitmapImage LImage = this.image;
+			if (LImage.FHandle == IntPtr.Zero || LImage.FDIBHandle != IntPtr.Zero)
+				return;
+			PaletteNeeded();
+			if (LImage.FBitmapInfo.dsBmih.biSize == 0) {
+				NativeMethods.GetObject(LImage.FHandle, Marshal.SizeOf(typeof(tagDIBSECTION)), out LImage.FBitmapInfo);
+				if (LImage.FBitmapInfo.dsBitfields == null)
+					LImage.FBitmapInfo.dsBitfields = new uint[3];
+				LImage.FBitmapInfo.dsBmih.biSize = (uint)Marshal.SizeOf(typeof(tagBITMAPINFOHEADER));
+				LImage.FBitmapInfo.dsBmih.biWidth = LImage.FBitmapInfo.dsBm.bmWidth;
+				LImage.FBitmapInfo.dsBmih.biHeight = LImage.FBitmapInfo.dsBm.bmHeight;
+				LImage.FBitmapInfo.dsBmih.biPlanes = 1;
+				LImage.FBitmapInfo.dsBmih.biBitCount = (ushort)(LImage.FBitmapInfo.dsBm.bmPlanes * LImage.FBitmapInfo.dsBm.bmBitsPixel);
+			}
+			LImage.FDIBHandle = Elrevia.Vcl.Units.Graphics.CreateDIBPalHandle(LImage.FHandle, LImage.FPalette, LImage.FPalette, ref LImage.FBitmapInfo, null);
+		}
+
+		/// <summary>
+		/// Turns a GDI+ bitmap into a GDI DIB section (ANewHandle, described by ADS) and, for an
+		/// indexed bitmap, a GDI palette of its colours (ADIBPalette, 0 otherwise).
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal void ConvertFromBitmap(System.Drawing.Bitmap ABitmap, ref nint ANewHandle, ref nint ADIBPalette, ref tagDIBSECTION ADS) {
+			ANewHandle = IntPtr.Zero;
+			ADIBPalette = IntPtr.Zero;
+			if (ABitmap == null)
+				Elrevia.Vcl.Units.Graphics.RaiseInvalidGraphicResource();
+			try {
+				if ((ABitmap.PixelFormat & System.Drawing.Imaging.PixelFormat.Indexed) != 0) {
+					System.Drawing.Color[] LEntries = ABitmap.Palette.Entries;
+					int LCount = Math.Min(LEntries.Length, 256);
+					if (LCount > 0) {
+						TMaxLogPalette LLogPalette = default(TMaxLogPalette);
+						LLogPalette.__Initialize__();
+						LLogPalette.palVersion = 0x300;
+						LLogPalette.palNumEntries = (ushort)LCount;
+						for (int i = 0; i < LCount; i++) {
+							System.Drawing.Color LColor = LEntries[i];
+							// PALETTEENTRY: red, green, blue, flags from the low byte up.
+							LLogPalette.palPalEntry[i] = (uint)(LColor.R | (LColor.G << 8) | (LColor.B << 16));
+						}
+						ADIBPalette = NativeMethods.CreatePalette(ref LLogPalette);
+					}
+				}
+				ANewHandle = ABitmap.GetHbitmap();
+				NativeMethods.GetObject(ANewHandle, Marshal.SizeOf(typeof(tagDIBSECTION)), out ADS);
+				if (ADS.dsBitfields == null)
+					ADS.dsBitfields = new uint[3];
+			} catch (Exception) {
+				Elrevia.Vcl.Units.Graphics.ReleasePalette(ADIBPalette);
+				ADIBPalette = IntPtr.Zero;
+				if (ANewHandle != IntPtr.Zero)
+					NativeMethods.DeleteObject(ANewHandle);
+				ANewHandle = IntPtr.Zero;
+				throw;
+			}
+		}
+
+		/// <summary>
+		/// pfDevice for a device-dependent bitmap; otherwise the format of the DIB's bit count:
+		/// 16 bits are pf15bit when uncompressed and pf16bit with the 5-6-5 masks, 32 bits are
+		/// pf32bit when uncompressed. Anything else is pfCustom.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal TPixelFormat GetPixelFormat() {
+			TPixelFormat Result = TPixelFormat.pfCustom;
+			if (HandleType == TBitmapHandleType.bmDDB)
+				return TPixelFormat.pfDevice;
+			tagDIBSECTION LDIB = this.image.FBitmapInfo;
+			switch (LDIB.dsBmih.biBitCount) {
+				case 1: Result = TPixelFormat.pf1bit; break;
+				case 4: Result = TPixelFormat.pf4bit; break;
+				case 8: Result = TPixelFormat.pf8bit; break;
+				case 16:
+					if (LDIB.dsBmih.biCompression == BI_RGB)
+						Result = TPixelFormat.pf15bit;
+					else if (LDIB.dsBmih.biCompression == BI_BITFIELDS && LDIB.dsBitfields != null && LDIB.dsBitfields[1] == 0x7E0)
+						Result = TPixelFormat.pf16bit;
+					break;
+				case 24: Result = TPixelFormat.pf24bit; break;
+				case 32:
+					if (LDIB.dsBmih.biCompression == BI_RGB)
+						Result = TPixelFormat.pf32bit;
+					break;
+			}
+			return Result;
+		}
+
+		/// <summary>
+		/// Converts the image to a DIB of the bit count of Value (pfDevice makes it device
+		/// dependent). pf4bit uses the 16-colour stock palette, pf8bit a halftone palette and
+		/// pf16bit the 5-6-5 masks. pfCustom cannot be asked for and raises EInvalidGraphic.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal void SetPixelFormat(TPixelFormat Value) {
+			if (Value == GetPixelFormat())
+				return;
+			if (Value == TPixelFormat.pfDevice) {
+				HandleType = TBitmapHandleType.bmDDB;
+				return;
+			}
+			if (Value == TPixelFormat.pfCustom)
+				Elrevia.Vcl.Units.Graphics.RaiseInvalidGraphic(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.Consts), "SInvalidPixelFormat"));
+			byte[] LBitCounts = { 0, 1, 4, 8, 16, 16, 24, 32 };
+			tagDIBSECTION LDIB = default(tagDIBSECTION);
+			LDIB.__Initialize__();
+			LDIB.dsBm = this.image.FBitmapInfo.dsBm;
+			LDIB.dsBm.bmBits = IntPtr.Zero;
+			LDIB.dsBmih.biSize = (uint)Marshal.SizeOf(typeof(tagBITMAPINFOHEADER));
+			LDIB.dsBmih.biWidth = LDIB.dsBm.bmWidth;
+			LDIB.dsBmih.biHeight = LDIB.dsBm.bmHeight;
+			LDIB.dsBmih.biPlanes = 1;
+			LDIB.dsBmih.biBitCount = LBitCounts[(int)Value];
+			nint LPalette = this.image.FPalette;
+			bool LKillPalette = false;
+			switch (Value) {
+				case TPixelFormat.pf4bit:
+					LPalette = Elrevia.Vcl.Units.Graphics.StockPaletteHandle.Handle;
+					break;
+				case TPixelFormat.pf8bit:
+					nint LDC = NativeMethods.GetDC(IntPtr.Zero);
+					LPalette = NativeMethods.CreateHalftonePalette(LDC);
+					LKillPalette = true;
+					NativeMethods.ReleaseDC(IntPtr.Zero, LDC);
+					break;
+				case TPixelFormat.pf16bit:
+					LDIB.dsBmih.biCompression = BI_BITFIELDS;
+					LDIB.dsBitfields[0] = 0xF800;
+					LDIB.dsBitfields[1] = 0x07E0;
+					LDIB.dsBitfields[2] = 0x001F;
+					break;
+			}
+			try {
+				ApplyBitmapData(Handle, LPalette, LDIB);
+				PaletteModified = (LPalette != IntPtr.Zero);
+			} finally {
+				if (LKillPalette)
+					NativeMethods.DeleteObject(LPalette);
+			}
+			Changed(this);
+		}
+
+		/// <summary>
+		/// Converts the image to a monochrome device-dependent bitmap (true) or to one of the
+		/// screen's format (false). Nothing happens when it already is (or is not) monochrome.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal void SetMonochrome(bool Value) {
+			if (Value == IsMonochrome())
+				return;
+			HandleNeeded();
+			tagDIBSECTION LDIB = this.image.FBitmapInfo;
+			LDIB.GetTrueColorBitmapInfo();
+			byte LBits = (byte)(Value ? 1 : 0);
+			// biSize 0 asks for a device-dependent bitmap; 0 planes and bits mean the screen's.
+			LDIB.dsBmih.biSize = 0;
+			LDIB.dsBmih.biPlanes = LBits;
+			LDIB.dsBmih.biBitCount = LBits;
+			LDIB.dsBm.bmPlanes = LBits;
+			LDIB.dsBm.bmBitsPixel = LBits;
+			ApplyBitmapData(this.image.FHandle, this.image.FPalette, LDIB);
+			Changed(this);
+		}
+	}
+
+	/// <summary>Helpers of the DIBSECTION record.</summary>
+	public static class TDIBSectionHelper {
+		/// <summary>
+		/// Gives a copy of a DIBSECTION its own colour-mask array. A copied record still shares
+		/// the array with the record it came from, so without this a change to the masks of the
+		/// copy would show in the bitmap's own header.
+		/// </summary>
+		public static void GetTrueColorBitmapInfo(ref this tagDIBSECTION Self) {
+			Self.dsBitfields = Self.dsBitfields == null ? new uint[3] : (uint[])Self.dsBitfields.Clone();
+		}
+	}
+}

@@ -1,0 +1,359 @@
+using System;
+using System.IO;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Elrevia.Vcl;
+
+namespace LorlaRel.NDK
+{
+	/// <summary>
+	/// Layer for ESRI shapefiles. setUp reads the geometry file (.shp) and the attribute table
+	/// (.dbf next to it, when present) into memory: points, multipoints, polylines and polygons,
+	/// 2D or with Z, one shape per non-null record, each with the attributes of the table row of
+	/// the same number. Edits stay in memory (the layer is in-memory and exportable).
+	/// </summary>
+	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerSHP")]
+	public class DRAROVEL_LayerSHP : DRAROVEL_LayerVector
+	{
+		/// <summary>Shape type code of the main file header (1 point, 3 polyline, 5 polygon, 8 multipoint, +10 Z, +20 M).</summary>
+		internal int FileShapeType;
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public DRAROVEL_LayerSHP()
+		{
+			FSubType |= DRAROVEL_LayerSubType.gisLayerSubTypePersistent | DRAROVEL_LayerSubType.gisLayerSubTypeExportable | DRAROVEL_LayerSubType.gisLayerSubTypeInMemory;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected internal override void setUp()
+		{
+			base.setUp();
+			if (Elrevia.Delphi.Units.System.CompareStrings(Path, "") == 0)
+				return;
+			byte[] shp;
+			try
+			{
+				shp = File.ReadAllBytes(Path);
+			}
+			catch (Exception)
+			{
+				throw new EGIS_Exception(LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEREAD, Path, 0);
+			}
+			if (shp.Length < 100 || ReadInt32BE(shp, 0) != 9994)
+				throw new EGIS_Exception(LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEBADFORMAT, Path, 0);
+			FileShapeType = BitConverter.ToInt32(shp, 32);
+
+			DbfTable table = DbfTable.Open(System.IO.Path.ChangeExtension(Path, ".dbf"));
+			if (table != null)
+				for (int i = 0; i < table.Fields.Length; i++)
+					AddFieldInternal(table.Fields[i].Name, table.Fields[i].Type, table.Fields[i].Width, table.Fields[i].Decimals);
+
+			if (Viewer != null)
+				Viewer.BusyPrepare(this, Elrevia.Vcl.Units.SysUtils.Format(LorlaRel.NDK.Units.GisResource.GIS_RS_BUSY_READ, new object[] { Name }));
+			try
+			{
+				int pos = 100;
+				int recordIndex = 0;
+				while (pos + 8 <= shp.Length)
+				{
+					int contentBytes = ReadInt32BE(shp, pos + 4) * 2;
+					int content = pos + 8;
+					if (contentBytes < 4 || content + contentBytes > shp.Length)
+						break;
+					DRAROVEL_Shape shape = ReadRecord(shp, content, contentBytes);
+					if (shape != null && table != null)
+						table.ApplyRow(recordIndex, shape);
+					recordIndex++;
+					pos = content + contentBytes;
+				}
+			}
+			catch (EGIS_Exception)
+			{
+				throw;
+			}
+			catch (Exception)
+			{
+				throw new EGIS_Exception(LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEBADFORMAT, Path, 0);
+			}
+			finally
+			{
+				FIsModified = false;
+				if (Viewer != null)
+					Viewer.BusyRelease(this);
+			}
+		}
+
+		/// <summary>
+		/// Builds the shape of one record (content starts with its shape type); a null shape or
+		/// an unknown type gives null.
+		/// </summary>
+		private DRAROVEL_Shape ReadRecord(byte[] _b, int _p, int _len)
+		{
+			int type = BitConverter.ToInt32(_b, _p);
+			bool hasZ = type == 11 || type == 13 || type == 15 || type == 18 || type == 31;
+			DRAROVEL_DimensionType dim = hasZ ? DRAROVEL_DimensionType.gisDimensionTypeZ : DRAROVEL_DimensionType.gisDimensionType2D;
+			DRAROVEL_Shape shape;
+			switch (type)
+			{
+				case 1:
+				case 11:
+				case 21:
+				{
+					shape = CreateShape(DRAROVEL_ShapeType.gisShapeTypePoint, dim);
+					shape.Lock(DRAROVEL_Lock.gisLockExtent);
+					try
+					{
+						shape.AddPart();
+						double x = BitConverter.ToDouble(_b, _p + 4);
+						double y = BitConverter.ToDouble(_b, _p + 12);
+						if (hasZ)
+							shape.AddPoint3D(LorlaRel.NDK.Units.GisDefs.GisPoint3D(x, y, BitConverter.ToDouble(_b, _p + 20)));
+						else
+							shape.AddPoint(LorlaRel.NDK.Units.GisDefs.GisPoint(x, y));
+					}
+					finally
+					{
+						shape.Unlock();
+					}
+					return shape;
+				}
+				case 8:
+				case 18:
+				case 28:
+				{
+					int count = BitConverter.ToInt32(_b, _p + 36);
+					int pts = _p + 40;
+					int zs = pts + count * 16 + 16;
+					shape = CreateShape(DRAROVEL_ShapeType.gisShapeTypeMultiPoint, dim);
+					shape.Lock(DRAROVEL_Lock.gisLockExtent);
+					try
+					{
+						shape.AddPart();
+						for (int i = 0; i < count; i++)
+							AddVertex(shape, _b, pts + i * 16, hasZ ? zs + i * 8 : -1);
+					}
+					finally
+					{
+						shape.Unlock();
+					}
+					return shape;
+				}
+				case 3:
+				case 13:
+				case 23:
+				case 5:
+				case 15:
+				case 25:
+				case 31:
+				{
+					int parts = BitConverter.ToInt32(_b, _p + 36);
+					int count = BitConverter.ToInt32(_b, _p + 40);
+					int partIndex = _p + 44;
+					// A multipatch has a part type array after the part starts.
+					int pts = partIndex + parts * 4 + (type == 31 ? parts * 4 : 0);
+					int zs = pts + count * 16 + 16;
+					bool polygon = type == 5 || type == 15 || type == 25 || type == 31;
+					shape = CreateShape(polygon ? DRAROVEL_ShapeType.gisShapeTypePolygon : DRAROVEL_ShapeType.gisShapeTypeArc, dim);
+					shape.Lock(DRAROVEL_Lock.gisLockExtent);
+					try
+					{
+						for (int part = 0; part < parts; part++)
+						{
+							int first = BitConverter.ToInt32(_b, partIndex + part * 4);
+							int last = part + 1 < parts ? BitConverter.ToInt32(_b, partIndex + (part + 1) * 4) : count;
+							shape.AddPart();
+							for (int i = first; i < last && i < count; i++)
+								AddVertex(shape, _b, pts + i * 16, hasZ ? zs + i * 8 : -1);
+						}
+					}
+					finally
+					{
+						shape.Unlock();
+					}
+					return shape;
+				}
+				default:
+					return null;
+			}
+		}
+
+		private static void AddVertex(DRAROVEL_Shape _shape, byte[] _b, int _xy, int _z)
+		{
+			double x = BitConverter.ToDouble(_b, _xy);
+			double y = BitConverter.ToDouble(_b, _xy + 8);
+			if (_z >= 0 && _z + 8 <= _b.Length)
+				_shape.AddPoint3D(LorlaRel.NDK.Units.GisDefs.GisPoint3D(x, y, BitConverter.ToDouble(_b, _z)));
+			else
+				_shape.AddPoint(LorlaRel.NDK.Units.GisDefs.GisPoint(x, y));
+		}
+
+		internal static int ReadInt32BE(byte[] _b, int _p)
+		{
+			return (_b[_p] << 24) | (_b[_p + 1] << 16) | (_b[_p + 2] << 8) | _b[_p + 3];
+		}
+
+		/// <summary>
+		/// A dBASE table read whole: the field descriptors and the raw rows. ApplyRow sets the
+		/// fields of one row on a shape (numbers as double, logicals as bool, dates as DateTime,
+		/// text trimmed); blank values are left unset.
+		/// </summary>
+		internal sealed class DbfTable
+		{
+			internal struct Field
+			{
+				public string Name;
+				public char Kind;
+				public DRAROVEL_FieldType Type;
+				public int Width;
+				public int Decimals;
+				public int Offset;
+			}
+
+			internal Field[] Fields;
+			private byte[] data;
+			private int headerLength;
+			private int recordLength;
+			private int recordCount;
+			private System.Text.Encoding encoding;
+
+			internal static DbfTable Open(string _path)
+			{
+				if (!File.Exists(_path))
+				{
+					string upper = System.IO.Path.ChangeExtension(_path, ".DBF");
+					if (!File.Exists(upper))
+						return null;
+					_path = upper;
+				}
+				DbfTable t = new DbfTable();
+				t.data = File.ReadAllBytes(_path);
+				if (t.data.Length < 32)
+					return null;
+				t.recordCount = BitConverter.ToInt32(t.data, 4);
+				t.headerLength = BitConverter.ToUInt16(t.data, 8);
+				t.recordLength = BitConverter.ToUInt16(t.data, 10);
+				t.encoding = System.Text.Encoding.Default;
+				System.Collections.Generic.List<Field> fields = new System.Collections.Generic.List<Field>();
+				int offset = 1; // deletion flag
+				for (int p = 32; p + 32 <= t.data.Length && t.data[p] != 0x0D; p += 32)
+				{
+					Field f = new Field();
+					int n = 0;
+					while (n < 11 && t.data[p + n] != 0) n++;
+					f.Name = System.Text.Encoding.ASCII.GetString(t.data, p, n).Trim();
+					f.Kind = (char)t.data[p + 11];
+					f.Width = t.data[p + 16];
+					f.Decimals = t.data[p + 17];
+					f.Offset = offset;
+					offset += f.Width;
+					switch (char.ToUpperInvariant(f.Kind))
+					{
+						case 'N':
+							f.Type = f.Decimals > 0 ? DRAROVEL_FieldType.gisFieldTypeFloat : DRAROVEL_FieldType.gisFieldTypeNumber;
+							break;
+						case 'F':
+							f.Type = DRAROVEL_FieldType.gisFieldTypeFloat;
+							break;
+						case 'L':
+							f.Type = DRAROVEL_FieldType.gisFieldTypeBoolean;
+							break;
+						case 'D':
+							f.Type = DRAROVEL_FieldType.gisFieldTypeDate;
+							break;
+						default:
+							f.Type = DRAROVEL_FieldType.gisFieldTypeString;
+							break;
+					}
+					fields.Add(f);
+				}
+				t.Fields = fields.ToArray();
+				return t;
+			}
+
+			internal void ApplyRow(int _row, DRAROVEL_Shape _shape)
+			{
+				if (_row < 0 || _row >= recordCount)
+					return;
+				int start = headerLength + _row * recordLength;
+				if (start + recordLength > data.Length)
+					return;
+				for (int i = 0; i < Fields.Length; i++)
+				{
+					Field f = Fields[i];
+					if (f.Offset + f.Width > recordLength)
+						continue;
+					string text = encoding.GetString(data, start + f.Offset, f.Width).Trim();
+					object value = ParseValue(f, text);
+					if (value != null)
+						_shape.SetField(f.Name, value);
+				}
+			}
+
+			internal static object ParseValue(Field _field, string _text)
+			{
+				if (_text.Length == 0)
+					return null;
+				switch (_field.Type)
+				{
+					case DRAROVEL_FieldType.gisFieldTypeNumber:
+					case DRAROVEL_FieldType.gisFieldTypeFloat:
+					{
+						double d;
+						if (double.TryParse(_text, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out d))
+							return d;
+						return null;
+					}
+					case DRAROVEL_FieldType.gisFieldTypeBoolean:
+					{
+						char c = char.ToUpperInvariant(_text[0]);
+						if (c == 'T' || c == 'Y') return true;
+						if (c == 'F' || c == 'N') return false;
+						return null;
+					}
+					case DRAROVEL_FieldType.gisFieldTypeDate:
+					{
+						DateTime d;
+						if (DateTime.TryParseExact(_text, "yyyyMMdd", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out d))
+							return d;
+						return null;
+					}
+					default:
+						return _text;
+				}
+			}
+		}
+
+		static DRAROVEL_LayerSHP()
+		{
+			RuntimeHelpers.RunClassConstructor(typeof(LorlaRel.NDK.Units.GisLayerSHP).TypeHandle);
+		}
+
+		[ComVisible(false)]
+		[CLSCompliant(false)]
+		public class ShpLayerClassRef : DRAROVEL_LayerVector.LayerVectorClass
+		{
+			public static DRAROVEL_LayerSHP.ShpLayerClassRef Instance;
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			public ShpLayerClassRef()
+				: base()
+			{
+				FInstanceTypeHandle = typeof(DRAROVEL_LayerSHP).TypeHandle;
+				FClassParent = DRAROVEL_LayerVector.LayerVectorClass.Instance;
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			public override object CreateInstance()
+			{
+				object layer = new DRAROVEL_LayerSHP();
+				return layer;
+			}
+
+			static ShpLayerClassRef()
+			{
+				Instance = new DRAROVEL_LayerSHP.ShpLayerClassRef();
+				RuntimeHelpers.RunClassConstructor(typeof(DRAROVEL_LayerSHP).TypeHandle);
+			}
+		}
+	}
+}
