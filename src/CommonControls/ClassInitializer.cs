@@ -102,6 +102,9 @@ namespace CommonControls
 		[DllImport("comctl32.dll", EntryPoint = "ImageList_DragMove", SetLastError = true), SuppressUnmanagedCodeSecurity]
 		internal static extern LongBool ImageList_DragMove(int x, int y);
 
+		[DllImport("comctl32.dll", EntryPoint = "TaskDialogIndirect", SetLastError = true), SuppressUnmanagedCodeSecurity]
+		internal static extern int TaskDialogIndirect([In] ref TASKDIALOGCONFIG pTaskConfig, out int pnButton, out int pnRadioButton, out LongBool pfVerificationFlagChecked);
+
 		[DllImport("comctl32.dll", EntryPoint = "ImageList_DragShowNolock", SetLastError = true), SuppressUnmanagedCodeSecurity]
 		internal static extern LongBool ImageList_DragShowNolock(LongBool fShow);
 

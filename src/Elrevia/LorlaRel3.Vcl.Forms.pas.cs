@@ -282,7 +282,7 @@ namespace Elrevia {
             FormIcon = new TIcon();
             FormIcon.Width = Display.Monitoring.MonitorApi.GetMetricSafe(49);
             FormIcon.Height = Display.Monitoring.MonitorApi.GetMetricSafe(50);
-            FormIcon.OnChange = ApplyNewStyleFrame;
+            FormIcon.set_OnChange(new TNotifyEvent(ApplyNewStyleFrame));
             position = TPosition.poDefaultPosOnly;
             formCanvas = new TControlCanvas();
             formCanvas.Control = this;
@@ -295,7 +295,7 @@ namespace Elrevia {
             // against it when loading.
             DesignPixelsPerInch = Elrevia.Vcl.Units.Forms.Screen.PixelsPerInch;
             glassFrame = new TGlassFrame(this);
-            glassFrame.OnChange = UpdateGlassFrame;
+            glassFrame.set_OnChange(new TNotifyEvent(UpdateGlassFrame));
             SkipGlassErase = false;
             printScale = TPrintScale.poProportional;
             FloatingDockSiteClass = ClassType() as TWinControl.ControlFactory;

@@ -1,19 +1,22 @@
+namespace Elrevia.Vcl
+{
+	/// <summary>How a hint window appears when hints are animated: fading in, or sliding up or down.</summary>
+	internal enum AnimationSide
+	{
+		Blend,
+		Upward,
+		Downward
+	}
+}
+
 namespace HintAnimationData
 {
 	/// <summary>
-	/// The struct carries no instance data; it exists only to hold the static table.
+	/// The AnimateWindow flags of each Elrevia.Vcl.AnimationSide, in the order of that enum:
+	/// AW_BLEND, AW_VER_NEGATIVE (moves up), AW_VER_POSITIVE (moves down).
 	/// </summary>
-	[global::System.Runtime.InteropServices.StructLayout(global::System.Runtime.InteropServices.LayoutKind.Sequential, Pack = 1, Size = 1)]
-	internal struct AnimationFlagTable
+	internal static class AnimationFlagTable
 	{
-		internal static readonly int[] StyleFlags;
-			
-		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		static AnimationFlagTable()
-		{
-			global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Elrevia.Vcl.Units.Controls).TypeHandle);
-			// The three entries are indexed by AnimationSide values 0 to 2.
-			StyleFlags = new int[] {0x00000008, 0x00000004, 0x00080000};
-		}
+		internal static readonly int[] StyleFlags = new int[] { 0x80000, 0x8, 0x4 };
 	}
 }

@@ -241,7 +241,7 @@ namespace Elrevia.Vcl
                 {
                     System.IntPtr dc;
                      TRect a = this.ClientRect;
-                    dc = Message.DC;
+                    dc = Message.DeviceContext;
                     // The child is filled with the main form's brush, so Application.MainForm must
                     // exist here.
                     Interop.NativeMethods.FillRect(dc,ref a, Elrevia.Vcl.Units.Forms.Application.MainForm.Brush.Handle);
@@ -364,7 +364,7 @@ namespace Elrevia.Vcl
             {
                  // The form is added only if it is the last active form's child and not already
                  // listed, so repeated calls do not duplicate it.
-                 if (this.LastActiveForm.GetPopupForms().IndexOf(this) < 0 && this.LastActiveForm.GetChildForms().IndexOf(this) > -1 )
+                 if (this.LastActiveForm.GetPopupForms().IndexOf(this) < 0 && this.LastActiveForm.GetFixupList().IndexOf(this) > -1 )
                 {
                     this.LastActiveForm.GetPopupForms().Add(this);
                 }
@@ -630,7 +630,7 @@ namespace Elrevia.Vcl
                         // Only a non-zero action is replayed. The table is indexed by ordinal
                         // minus one, so ordinal 1 uses entry 0. Setting saIgnore afterwards stops
                         // the same action being replayed twice.
-                        Interop.NativeMethods.ShowWindow(this.Handle, LookupData.LookupTable.ShowCommands[( byte )this.showAction - 1]);
+                        Interop.NativeMethods.ShowWindow(this.Handle, ShowCommands[( byte )this.showAction - 1]);
                         this.showAction = TShowAction.saIgnore;
                         if (  object.Equals(this,Elrevia.Vcl.Units.Forms.Application.MainForm) )
                         {
@@ -680,7 +680,7 @@ namespace Elrevia.Vcl
         {
             // A non-zero low word of lParam means wParam is the handle to focus. Otherwise, a zero
             // wParam moves forward and a non-zero one moves backward.
-            if ( (short) Message.Handle != 0 )
+            if ( Message.Handle )
             {
                 Interop.NativeMethods.SetFocus(Message.CtlFocus);
             }

@@ -35,7 +35,7 @@ namespace Elrevia.Vcl
 				FInstanceTypeHandle = typeof(TSearchFindNext).TypeHandle;
 				// Registers the parent as the custom action class, which determines the type this
 				// factory reports.
-				FClassParent = ActionFactoryBase.CustomActionClass;
+				FClassParent = ActionFactoryBase.Instance;
 			}
 			
 			[MethodImpl(MethodImplOptions.NoInlining)]

@@ -340,6 +340,13 @@ namespace Elrevia.Vcl {
             set { DialogCaption2 = value; }
         }
         
+        /// <summary>Stores the options the folder dialog is shown with.</summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal void SetBrowseOptions(TBrowseOptions Value)
+        {
+            BrowseOptions2 = Value;
+        }
+
         [Browsable(true)]
         public TBrowseOptions BrowseOptions
         {

@@ -76,10 +76,10 @@ namespace Elrevia.Vcl {
       bool B1 = base.IsOnExecuteLinked();
       // Both handlers null still counts as linked, so an item with no click handler follows the
       // action's.
-      bool B2 = (FClient.OnClick == null) && (Action.OnExecute == null);
+      bool B2 = (FClient.OnClick == null) && (Action.get_OnExecute() == null);
       // The item's handler must be null or equal to the action's handler, otherwise the item keeps
       // its own handler.
-      bool B3 = (FClient.OnClick == null) || !Classes.DelegatesEqual(FClient.OnClick, Action.OnExecute);
+      bool B3 = (FClient.OnClick == null) || !Classes.DelegatesEqual(FClient.OnClick, Action.get_OnExecute());
       return B1 && (B2 || !B3);
     }
 

@@ -122,6 +122,12 @@ namespace Elrevia.Vcl
 			FFindFirst = false;
 		}
 
+		/// <summary>The find dialog the action shows.</summary>
+		public TFindDialog Dialog
+		{
+			get { return FDialog as TFindDialog; }
+		}
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		static TSearchFind()
 		{

@@ -105,7 +105,7 @@ namespace Elrevia.Vcl {
                 chooseColor.lpfnHook = dialogHookDelegate;
                 // With a modal popup mode set, a host window tied to ParentWnd owns the dialog.
                 // Otherwise the standard dialog owner handle is used.
-                if ((Elrevia.Vcl.Units.Forms.Application.ModalPopupMode != TModalPopupMode.pmNone)) {
+                if ((Elrevia.Vcl.Units.Forms.Application.ModalPopupMode != TPopupMode.pmNone)) {
                     base.dialogWindow = new DialogHostWindow(null);
                     host = ((DialogHostWindow)(base.dialogWindow));
                     host.CommonDialog = this;

@@ -831,6 +831,25 @@ namespace Elrevia.Vcl
 			CanDock = !CanDock || DockingDisabled ? false : true;
 		}
 		
+		/// <summary>
+		/// The dock position whose band (Pos, Width and Height) contains the point, among those of
+		/// controls that are shown (or designed); null when the point is on no band.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal object DockPosAt(int X, int Y)
+		{
+			for (int index = 0; index < DockPositions.Count; index++)
+			{
+				TDockPos dockPos = DockPositions[index] as TDockPos;
+				if (dockPos.Control.Visible || (TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) != 0)
+				{
+					if (X >= dockPos.Pos.X && X < dockPos.Pos.X + dockPos.Width && Y >= dockPos.Pos.Y && Y < dockPos.Pos.Y + dockPos.Height)
+						return dockPos;
+				}
+			}
+			return null;
+		}
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal TControl HitTest(int X, int Y)
 		{

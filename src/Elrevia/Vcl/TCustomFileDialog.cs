@@ -351,7 +351,7 @@ namespace Elrevia.Vcl
 				// The handler's verdict becomes the return code through the table: index 1 when
 				// accepted, 0 when refused. If GetResults failed, its error code is returned and
 				// the handler never runs.
-				__Result = global::FlagLookupTables.BooleanResults.Values[this.DoOnFileOkClick() ? 1 : 0];
+				__Result = global::FlagLookupTables.FlagTable.Items[this.DoOnFileOkClick() ? 1 : 0];
 			}
 
 			// FilesList is emptied after the OK-click handler returns, whatever the handler
@@ -400,7 +400,7 @@ namespace Elrevia.Vcl
 				// The handler's verdict becomes the return code through the table, index 1
 				// allowing the change and 0 refusing it. If the folder name cannot be read, the
 				// handler is not asked.
-				__Result = global::FlagLookupTablesAlt.BooleanResults.Values[this.DoOnFolderChanging() ? 1 : 0];
+				__Result = global::FlagLookupTablesAlt.FlagTable.Items[this.DoOnFolderChanging() ? 1 : 0];
 			}
 
 			this.ShellItemValue = null;

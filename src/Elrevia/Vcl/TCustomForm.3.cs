@@ -701,7 +701,7 @@ namespace Elrevia.Vcl
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return GetPopupChildren();
+                return GetFixupList();
             }
         }
 

@@ -6,6 +6,12 @@ namespace Elrevia.Vcl
 
 	public partial class TCustomForm
 	{
+		/// <summary>
+		/// The ShowWindow command that replays each recorded show action from saRestore on:
+		/// SW_SHOWNOACTIVATE, SW_SHOWMINNOACTIVE, SW_SHOWMAXIMIZED.
+		/// </summary>
+		internal static readonly int[] ShowCommands = new int[] { 4, 7, 3 };
+
 		/// <summary>Whether Control (when there is one) carries out the action.</summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal bool ProcessAction(ref ActionModels.ActionHolder Holder, TControl Control)
@@ -138,6 +144,126 @@ namespace Elrevia.Vcl
 				Elrevia.Vcl.Units.Forms.Application.ModalFinished();
 			}
 			return result;
+		}
+
+		/// <summary>
+		/// Offers the key to the action lists among the components owned by Owner, looking into
+		/// the components owned by the other components too; the first list whose action has the
+		/// key as its shortcut takes it.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private static bool DispatchActionShortCut(ref TWMKey Message, System.ComponentModel.Component Owner)
+		{
+			int count = TComponentHelper.get_ComponentCount(Owner);
+			for (int i = 0; i < count; i++)
+			{
+				System.ComponentModel.Component component = TComponentHelper.get_Components(Owner, i);
+				if (component is TCustomActionList)
+				{
+					if (((TCustomActionList) component).IsShortCut(ref Message))
+						return true;
+				}
+				else if (DispatchActionShortCut(ref Message, component))
+				{
+					return true;
+				}
+			}
+			return false;
+		}
+
+		/// <summary>Whether Control names a help topic: a context number or a keyword, as its HelpType says.</summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private static bool ControlHasHelp(TWinControl Control)
+		{
+			if (Control.HelpType == THelpType.htContext)
+				return Control.HelpContext != 0;
+			return Elrevia.Delphi.Units.System.CompareStrings(Control.HelpKeyword, "") != 0;
+		}
+
+		/// <summary>The help topic of Control: its help type, context number and keyword.</summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private static void GetHelpInfo(TWinControl Control, ref THelpType HelpType, ref int ContextID, ref string Keyword)
+		{
+			HelpType = Control.HelpType;
+			ContextID = (int) Control.HelpContext;
+			Keyword = Control.HelpKeyword;
+		}
+
+		/// <summary>
+		/// The help context of the item of Menu whose command the help request names; 0 without a
+		/// menu or such an item.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private static int GetMenuHelpContext(ref TWMHelp Message, TMenu Menu)
+		{
+			if (Menu == null)
+				return 0;
+			TMenuItem item = Menu.FindItem(Message.HelpInfo.iCtrlId, TFindItemKind.fkCommand);
+			return item != null ? (int) item.HelpContext : 0;
+		}
+
+		/// <summary>
+		/// Screen snapping of one coordinate: when the form's edge (Value plus Size) comes closer to
+		/// Edge than the form's snap distance, Value is moved so the edge lies on it.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private static void SnapBound(TCustomForm Form, ref int Value, int Edge, int Size)
+		{
+			if (Math.Abs(Value + Size - Edge) < Form.DefaultGap)
+				Value = Edge - Size;
+		}
+
+		/// <summary>
+		/// Makes the form's system menu offer what its border offers. A dialog border keeps only
+		/// Move and Close (and drops the task list command and the separators that went with the
+		/// removed commands); any other border loses Minimize or Maximize when that border icon is
+		/// off. Forms without a border, without a system menu, and MDI children keep the menu.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private static void ModifySystemMenu(TCustomForm Form)
+		{
+			const uint SC_SIZE = 0xF000, SC_MINIMIZE = 0xF020, SC_MAXIMIZE = 0xF030, SC_TASKLIST = 0xF130, SC_RESTORE = 0xF120;
+			const uint MF_BYCOMMAND = 0x0, MF_BYPOSITION = 0x400;
+			if (Form.BorderStyleValue == TFormBorderStyle.bsNone || (Form.borderIcons & TBorderIcons.biSystemMenu) == 0 || Form.FormStyle == TFormStyle.fsMDIChild)
+				return;
+			IntPtr sysMenu = Interop.NativeMethods.GetSystemMenu(Form.Handle, false);
+			if (Form.BorderStyleValue == TFormBorderStyle.bsDialog)
+			{
+				Interop.NativeMethods.DeleteMenu(sysMenu, SC_TASKLIST, MF_BYCOMMAND);
+				Interop.NativeMethods.DeleteMenu(sysMenu, 7, MF_BYPOSITION);
+				Interop.NativeMethods.DeleteMenu(sysMenu, 5, MF_BYPOSITION);
+				Interop.NativeMethods.DeleteMenu(sysMenu, SC_MAXIMIZE, MF_BYCOMMAND);
+				Interop.NativeMethods.DeleteMenu(sysMenu, SC_MINIMIZE, MF_BYCOMMAND);
+				Interop.NativeMethods.DeleteMenu(sysMenu, SC_SIZE, MF_BYCOMMAND);
+				Interop.NativeMethods.DeleteMenu(sysMenu, SC_RESTORE, MF_BYCOMMAND);
+			}
+			else
+			{
+				if ((Form.borderIcons & TBorderIcons.biMinimize) == 0)
+					Interop.NativeMethods.DeleteMenu(sysMenu, SC_MINIMIZE, MF_BYCOMMAND);
+				if ((Form.borderIcons & TBorderIcons.biMaximize) == 0)
+					Interop.NativeMethods.DeleteMenu(sysMenu, SC_MAXIMIZE, MF_BYCOMMAND);
+			}
+		}
+
+		/// <summary>
+		/// Shows or hides the form. While the form is being created, only the wish is kept
+		/// (fsVisible), and the form is shown when its creation ends.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal void SetVisible(bool Value)
+		{
+			if ((FFormState & TFormState.fsCreating) != 0)
+			{
+				if (Value)
+					FFormState = FFormState | TFormState.fsVisible;
+				else
+					FFormState = FFormState & ~TFormState.fsVisible;
+			}
+			else
+			{
+				base.Visible = Value;
+			}
 		}
 	}
 }

@@ -41,6 +41,10 @@ namespace Elrevia.Vcl
 						FFormState &= ~TFormState.fsCreating;
 					}
 					this.DoCreate();
+					// A form whose stored state shows it was only marked visible while it was
+					// being created; it is shown now.
+					if ((FFormState & TFormState.fsVisible) != 0)
+						this.Visible = true;
 				}
 			}
 			finally

@@ -661,7 +661,7 @@ namespace Elrevia.Vcl
 							RemoveZone(a);
 						}
 						c = FindZoneForControl(DropCtl);
-						b = DockOrientationTables.DockOrientationLookup.Orientations[(int)InsertAt];
+						b = DockOrientationTables.DockOrientationLookup.AlignOrientations[(int)InsertAt];
 						// With one child, the root takes the new orientation and its sizes from
 						// that child's extents.
 						if (RootZone.ChildCount == 1) {
@@ -691,10 +691,10 @@ namespace Elrevia.Vcl
 						// The same orientation as the target's group makes the control a sibling.
 						// A different orientation needs a new parent zone.
 						if (b == f) {
-							AttachZone(a, c,DockOrientationTables.DockOrientationLookup.MakeLast[(int)InsertAt]);
+							AttachZone(a, c,DockOrientationTables.DockOrientationLookup.AlignAtEnd[(int)InsertAt]);
 						}
 						else {
-							InsertNewParent(a, c, b,DockOrientationTables.DockOrientationLookup.MakeLast[(int)InsertAt]);
+							InsertNewParent(a, c, b,DockOrientationTables.DockOrientationLookup.AlignAtEnd[(int)InsertAt]);
 						}
 					}
 				}
@@ -1232,7 +1232,7 @@ namespace Elrevia.Vcl
 					if (z.HitTest == HTCLIENT && z.CursorWnd == FDockSite.Handle && FDockSite.VisibleDockClientCount > 0) {
 						i = FindZoneAtPoint(l, out n);
 						if (i != null && n == 18) {
-							Interop.NativeMethods.SetCursor(Elrevia.Vcl.Units.Forms.Screen.get_Cursors((short)CursorTables.CursorLookup.Cursors[(int)i.Parent.Orientation]));
+							Interop.NativeMethods.SetCursor(Elrevia.Vcl.Units.Forms.Screen.get_Cursors((short)CursorTables.CursorLookup.OrientationCursors[(int)i.Parent.Orientation]));
 							Message.Result = new IntPtr(1);
 							Handled = true;
 						}
@@ -1783,7 +1783,7 @@ if(Disposed_) return;
 		
 		private static void HideZone(TDockTree a, TDockZone b)
 		{
-			if (Elrevia.Vcl.Units.Controls.IsZoneResizable(b)) {
+			if (Elrevia.Vcl.Units.Controls.HasZoneOrientation(b)) {
 				// SpareCounter remembers the zone's size so ShowZone can give it back. Zones that
 				// cannot be resized remember 0.
 				b.SpareCounter = b.StoredZoneLimit - b.LimitBegin;

@@ -219,7 +219,7 @@ namespace Elrevia.Vcl
         {
             base.CreateParams(ref Params);
             // Border style bits are applied only here, when the window is created.
-            Params.Style |= FloatMasks.StyleMasks.Masks[(byte)borderStyle];
+            Params.Style |= FloatMasks.MaskConstants.Masks[(byte)borderStyle];
             ref TWndClassInfo windowClass = ref Params.WindowClass;
             // Clears the low two class-style bits, CS_VREDRAW and CS_HREDRAW, so resizing does not
             // by itself repaint the whole window; WMSize invalidates explicitly instead.

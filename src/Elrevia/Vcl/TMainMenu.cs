@@ -181,7 +181,7 @@ namespace Elrevia.Vcl
                builder.Widths = Widths;
                // Read once here, so every item handled in this call uses the same direction.
                builder.RightToLeft = IsRightToLeft();
-               Elrevia.Vcl.Units.Menus.MergeMenuGroups(new YoqIwb0pgrrguIYZLXZ.MenuItemPredicate(builder.CountGroupItems), Items.mergedItem, Items);
+               Elrevia.Vcl.Units.Menus.MergeMenuGroups(new global::MenuItemPredicate(builder.CountGroupItems), Items.mergedItem, Items);
                // Hands builder.Widths, holding the per-group counts, back through the ref
                // parameter.
                Widths = builder.Widths;

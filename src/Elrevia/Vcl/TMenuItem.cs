@@ -15,7 +15,7 @@ namespace Elrevia.Vcl
 	/// the item tree to the menu; the native menu handle is built from the tree on demand.
 	/// </summary>
 	[TUnitName("Elrevia.Vcl.Menus")]
-	public class TMenuItem : Component, IDisposable, IVclComponent, IPersistentComponent
+	public class TMenuItem : Component, IDisposable, IVclComponent, IPersistentComponent, IMenuItem
 	{
 		internal List<TMenuItem> itemList;
 		internal TMenuItem parentItem;
@@ -720,6 +720,30 @@ namespace Elrevia.Vcl
 			{
 				Marshal.FreeHGlobal(info.dwTypeData);
 			}
+		}
+
+		/// <summary>
+		/// The room the item needs on ACanvas when AdvancedDrawItem draws it: a separator is half
+		/// a text line high; an item is a text line high plus a margin and as wide as its caption,
+		/// with its shortcut text after a gap, and the margins.
+		/// </summary>
+		public void MeasureItem(TCanvas ACanvas, ref int Width, ref int Height)
+		{
+			if (IsLine())
+			{
+				Height = ACanvas.TextHeight("0") / 2;
+				return;
+			}
+			string caption = Elrevia.Vcl.Units.Menus.StripHotkey(captionValue);
+			Width = ACanvas.TextWidth(caption) + 4;
+			if (shortCutValue != (TShortCut)0)
+				Width += ACanvas.TextWidth("0") * 2 + ACanvas.TextWidth(Elrevia.Vcl.Units.Menus.ShortCutToText(shortCutValue));
+			Height = ACanvas.TextHeight(caption) + 4;
+		}
+
+		void IMenuItem.MeasureItem(TCanvas ACanvas, ref int Width, ref int Height)
+		{
+			MeasureItem(ACanvas, ref Width, ref Height);
 		}
 
 		/// <summary>

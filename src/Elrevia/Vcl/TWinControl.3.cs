@@ -88,8 +88,8 @@ namespace Elrevia.Vcl
 				BevelWidth2 = TBevelWidth.MinValue ;
 				HelpTypeValue = THelpType.htContext ;
 				InnerPadding = new TPadding(this);
-				// Padding changes go to DoPaddingChange; InnerPadding is freed in Dispose.
-				InnerPadding.set_OnChange(DoPaddingChange);
+				// Padding changes go to DoRealign; InnerPadding is freed in Dispose.
+				InnerPadding.set_OnChange(DoRealign);
 				IsDesignTimeHost = false;
 		}
 

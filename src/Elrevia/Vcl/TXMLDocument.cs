@@ -117,12 +117,17 @@ namespace Elrevia.Vcl
 			}
 		}
 
-		/// <summary>Gets the DOM implementation of the vendor when there is none yet.</summary>
+		/// <summary>
+		/// Gets the DOM implementation of the vendor when there is none yet. Without a vendor of
+		/// its own the document takes the default one; the System.Xml vendor (ClrXmlDom) is
+		/// registered first, so there always is one.
+		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal void CheckDOM()
 		{
 			if (FDOMImplementation == null)
 			{
+				RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.ClrXmlDom).TypeHandle);
 				if (FDOMVendor != null)
 					FDOMImplementation = FDOMVendor.DOMImplementation();
 				else

@@ -401,7 +401,7 @@ namespace Elrevia.Vcl
       // fill.
       if (this.DrawItemHandler != null)
       {
-        this.DrawItemHandler((object) this, Index, Rect, State);
+        this.DrawItemHandler(this, Index, Rect, State);
       }
       else
       {
@@ -560,7 +560,7 @@ namespace Elrevia.Vcl
     {
       if (this.MeasureItemHandler == null)
         return;
-      this.MeasureItemHandler((object) this, Index, ref Height);
+      this.MeasureItemHandler(this, Index, ref Height);
     }
 
     /// <summary>

@@ -157,9 +157,9 @@ namespace Elrevia.Vcl
 	[StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
 	public struct _COMDLG_FILTERSPEC
 	{
-		[MarshalAs(UnmanagedType.LPWStr)]
-		public string pszName;
-		[MarshalAs(UnmanagedType.LPWStr)]
-		public string pszSpec;
+		/// <summary>The filter's display name: a wide string the caller keeps alive.</summary>
+		public nint pszName;
+		/// <summary>The filter's pattern(s), such as *.txt: a wide string the caller keeps alive.</summary>
+		public nint pszSpec;
 	}
 }

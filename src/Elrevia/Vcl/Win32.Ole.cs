@@ -92,9 +92,9 @@ namespace Elrevia.Vcl
 	[StructLayout(LayoutKind.Sequential)]
 	public struct tagMULTI_QI
 	{
-		public nint pIID;
+		public nint IID;
 		[MarshalAs(UnmanagedType.IUnknown)]
-		public object pItf;
+		public object Itf;
 		public int hr;
 	}
 

@@ -14,7 +14,7 @@ namespace Elrevia.Vcl
 		public nint pszDisplayName;
 		public string lpszTitle;
 		public uint ulFlags;
-		public nint lpfn;
+		public BFFCALLBACK lpfn;
 		public nint lParam;
 		public int iImage;
 	}

@@ -277,10 +277,10 @@ namespace Elrevia.Vcl
 		internal int GetZoneLimit()
 		{
 			int limit;
-			// When IsOrientationSet holds for a hidden zone, its limit equals its own start, so it
+			// When HasZoneOrientation holds for a hidden zone, its limit equals its own start, so it
 			// takes no length. The next visible zone then begins where the previous visible one
 			// ended.
-			if (!(Visible) && Elrevia.Vcl.Units.Controls.IsOrientationSet(this))
+			if (!(Visible) && Elrevia.Vcl.Units.Controls.HasZoneOrientation(this))
 			{
 				limit = GetLimitBegin();
 			}
