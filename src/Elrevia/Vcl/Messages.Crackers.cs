@@ -88,7 +88,7 @@ namespace Elrevia.Vcl
 		public int Keys
 		{
 			get { return unchecked((int)(long)GetWParam()); }
-			set { SetWParam(new nint(value)); }
+			set { SetWParam((nint)value); }
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -169,6 +169,92 @@ namespace Elrevia.Vcl
 			}
 		}
 
+		/// <summary>
+		/// Gives AControl a band (a dock position) in the bar's row order, where ARect, its wanted
+		/// bounds, lies. The first band of a control asks GetControlInfo (OnBandInfo) for the
+		/// band's insets, preferred width and the number of rows it spans (APreferredSize and
+		/// ARowCount below zero mean "not asked yet"). The band joins the row whose height holds
+		/// the middle of the band, after the bands that start left of it; a band that is not
+		/// inside any row starts a new row, above the first row it lies over or at the end. With
+		/// RowSnap the band's top is snapped to a multiple of RowSize. A band that spans more rows
+		/// continues, through AddDockPosition, one row lower with AParent as its parent.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal void PlaceControl(TControl AControl, TRect ARect, ref bool[] Breaks, ref int[] Indices, ref int[] Heights, TDockPos AParent, bool BreakInserted, TRect AInsets, int APreferredSize, int ARowCount, bool AMoved)
+		{
+			if (ARowCount < 0)
+			{
+				APreferredSize = ARect.Right - ARect.Left;
+				ARowCount = 1;
+				GetControlInfo(AControl, ref AInsets, ref APreferredSize, ref ARowCount);
+			}
+			int bandWidth = APreferredSize + AInsets.Left + AInsets.Right;
+			int bandHeight = ARect.Bottom - ARect.Top + AInsets.Top + AInsets.Bottom;
+			TPoint topLeft;
+			topLeft.X = System.Math.Max(0, ARect.Left - AInsets.Left);
+			topLeft.Y = System.Math.Max(0, ARect.Top - AInsets.Top);
+			if (RowSnap && (int)RowSize > 0)
+				topLeft.Y = (topLeft.Y + (int)RowSize / 2) / (int)RowSize * (int)RowSize;
+			int middle = topLeft.Y + bandHeight / 2;
+
+			int order = DockPositions.Count;
+			bool startsRow = true;
+			bool keepNextBreak = true;
+			int index = 0;
+			while (index < DockPositions.Count)
+			{
+				// The row runs from the band at index up to the next band that breaks.
+				int rowStart = index;
+				TDockPos first = DockPositions[rowStart] as TDockPos;
+				int rowTop = first.Pos.Y;
+				int rowBottom = rowTop + first.Height;
+				index++;
+				while (index < DockPositions.Count && !(DockPositions[index] as TDockPos).Break)
+				{
+					TDockPos other = DockPositions[index] as TDockPos;
+					rowBottom = System.Math.Max(rowBottom, other.Pos.Y + other.Height);
+					index++;
+				}
+				if (middle < rowTop)
+				{
+					// Above this row: the band starts a row of its own in front of it.
+					order = rowStart;
+					break;
+				}
+				if (middle < rowBottom)
+				{
+					order = index;
+					for (int i = rowStart; i < index; i++)
+					{
+						if ((DockPositions[i] as TDockPos).Pos.X > topLeft.X)
+						{
+							order = i;
+							break;
+						}
+					}
+					// Placed first in the row, the band takes over the row's break.
+					startsRow = order == rowStart;
+					keepNextBreak = false;
+					break;
+				}
+			}
+
+			DockState state = default(DockState);
+			state.Order = order;
+			state.IsFloating = startsRow;
+			state.Size = DockPositions.Count;
+			state.IsVisible = true;
+			state.AutoHide = keepNextBreak;
+			state.Bounds = Elrevia.Vcl.Units.Types.Rect(topLeft.X, topLeft.Y, topLeft.X + bandWidth, topLeft.Y + bandHeight);
+			state.Host = AControl;
+			state.IsLocked = AControl.Visible || (TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) != 0;
+			state.Position = AParent;
+			state.Margin = AInsets;
+			state.MinWidth = ARowCount;
+			state.MinHeight = APreferredSize;
+			AddDockPosition(ref Heights, ref Indices, ref Breaks, this, ref state);
+		}
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private static void DrawGrabber([In] ref CanvasRect frame)
 		{

@@ -76,7 +76,7 @@ namespace Elrevia.Vcl
 			[return: THandle]
 			get
 			{
-				if (image.GdiHandle == 0 && metafileBits != null)
+				if (image.GdiHandle == IntPtr.Zero && metafileBits != null)
 					image.GdiHandle = Interop.NativeMethods.SetEnhMetaFileBits((uint)metafileBits.Length, metafileBits);
 				return image.GdiHandle;
 			}
@@ -103,7 +103,7 @@ namespace Elrevia.Vcl
 
 		protected internal override bool GetEmpty()
 		{
-			return image.GdiHandle == 0 && metafileBits == null;
+			return image.GdiHandle == IntPtr.Zero && metafileBits == null;
 		}
 
 		protected internal override int GetWidth()
@@ -164,7 +164,7 @@ namespace Elrevia.Vcl
 		public override void SaveToStream(TStream Stream)
 		{
 			byte[] bits = metafileBits;
-			if (bits == null && image.GdiHandle != 0)
+			if (bits == null && image.GdiHandle != IntPtr.Zero)
 			{
 				uint size = Interop.NativeMethods.GetEnhMetaFileBits(image.GdiHandle, 0u, IntPtr.Zero);
 				bits = new byte[size];
@@ -203,7 +203,7 @@ namespace Elrevia.Vcl
 				{
 					if (metafile.metafileBits != null)
 						metafileBits = (byte[])metafile.metafileBits.Clone();
-					else if (metafile.image.GdiHandle != 0)
+					else if (metafile.image.GdiHandle != IntPtr.Zero)
 						image.GdiHandle = Interop.NativeMethods.CopyEnhMetaFile(metafile.image.GdiHandle, IntPtr.Zero);
 					image.Width = metafile.image.Width;
 					image.Height = metafile.image.Height;

@@ -703,9 +703,10 @@ namespace LorlaRel.NDK
 			cursors[_cursor].NodeStack.Clear();
 			cursors[_cursor].Query.Extent = _ext;
 			cursors[_cursor].Query.Uid = _uid;
-			// Seeds the stack with the root page followed by the 0 marker for nothing taken yet.
+			// Seeds the stack with the root page followed by the -1 marker for nothing taken yet;
+			// no entry has a negative uid, while 0 is a valid uid and must not be skipped.
 			cursors[_cursor].NodeStack.Push(header.Root);
-			cursors[_cursor].NodeStack.Push(0);
+			cursors[_cursor].NodeStack.Push(-1);
 			result = FindNext(_cursor);
 			return result;
 		}
@@ -753,7 +754,7 @@ namespace LorlaRel.NDK
 								return result;
 							}
 							cursors[_cursor].NodeStack.Push(result);
-							cursors[_cursor].NodeStack.Push(0);
+							cursors[_cursor].NodeStack.Push(-1);
 							break;
 						}
 					}

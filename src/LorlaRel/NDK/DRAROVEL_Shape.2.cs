@@ -1140,12 +1140,16 @@ namespace LorlaRel.NDK
 
         /// <summary>
 		/// Prepare local buffer for faster drawing. Inner method for testing purposes.
+		/// Every part goes through prepareDrawBufPart, one after the other, into the viewer's
+		/// DrawBuf; PartsBuf gets the number of screen points of each part and HolesBuf 1 for a
+		/// part that left any point to draw, 0 for one that left none.
 		/// </summary>
 		/// <param name="_max_tlrnc">
-        /// maximum generalization tolerance (in twips)
+        /// maximum generalization tolerance (in pixels, as prepareDrawBufPart takes it)
         /// </param>
 		/// <param name="_act_part_no">
-        /// index of part currently prepared (when returned False)
+        /// index of part currently prepared (when returned False); when returned True, the
+        /// number of parts prepared
         /// </param>
         /// <returns>
         /// True if preparation of all part is completed
@@ -1156,13 +1160,43 @@ namespace LorlaRel.NDK
             ref int32 _act_part_no
         )
         {
-            _act_part_no = -1 ;
-            bool result_ = false ;
+            DRAROVEL_Viewer oViewer = Viewer ;
+            int32 parts_ = GetNumParts() ;
+            int32 size_ = 0 ;
+            int32 start_ ;
+            bool result_ = true ;
+
+            // The part buffers only grow; the drawing code reads the first parts_ entries.
+            if ( ( oViewer.PartsBuf == null ) || ( oViewer.PartsBuf.Length < parts_ ) )
+                Array.Resize( ref oViewer.PartsBuf, parts_ ) ;
+            if ( ( oViewer.HolesBuf == null ) || ( oViewer.HolesBuf.Length < parts_ ) )
+                Array.Resize( ref oViewer.HolesBuf, parts_ ) ;
+
+            for ( _act_part_no = 0 ; _act_part_no < parts_ ; _act_part_no++ )
+            {
+                start_ = size_ ;
+                if ( !prepareDrawBufPart( _max_tlrnc, _act_part_no, ref size_ ) )
+                {
+                    result_ = false ;
+                    break ;
+                }
+                oViewer.PartsBuf[ _act_part_no ] = size_ - start_ ;
+                if ( size_ > start_ )
+                    oViewer.HolesBuf[ _act_part_no ] = 1 ;
+                else
+                    oViewer.HolesBuf[ _act_part_no ] = 0 ;
+            }
             return result_ ;
         }
 
         /// <summary>
 		/// Size of updated curve part buffer.
+		/// The points of part _part_no are converted with the viewer's MapToScreen and written to
+		/// the viewer's DrawBuf from index _cur_size on (DrawBuf grows when too short). A point
+		/// within _max_tlrnc pixels (in X and in Y) of the last point written for the part is
+		/// left out, so 0 drops only repeats of the same screen point; the last point of the part
+		/// is still written unless it is that same screen point, taking the place of a skipped
+		/// neighbour. Points marked as gaps (a coordinate above 1e+30) are left out.
 		/// </summary>
 		/// <param name="_max_tlrnc">
         /// maximum generalization tolerance
@@ -1171,7 +1205,8 @@ namespace LorlaRel.NDK
         /// part number
         /// </param>
 		/// <param name="_cur_size">
-        /// size of curve
+        /// size of curve: on entry the number of DrawBuf points already in use (where the part
+        /// starts), on return that number plus the points of the part
         /// </param>
 		/// <returns>
         /// if false then out of memory error
@@ -1183,9 +1218,49 @@ namespace LorlaRel.NDK
              ref int32 _cur_size
          )
          {
-             _cur_size = -1 ;
-             bool result_ = false ;
-             return result_ ;
+             DRAROVEL_Viewer oViewer = Viewer ;
+             int32 size_ = GetPartSize( _part_no ) ;
+             int32 start_ = _cur_size ;
+             int32 i_, dx_, dy_ ;
+             double x_ = 0, y_ = 0 ;
+             System.Drawing.Point pt_ ;
+
+             try
+             {
+                 if ( ( oViewer.DrawBuf == null ) || ( oViewer.DrawBuf.Length < start_ + size_ ) )
+                     Array.Resize( ref oViewer.DrawBuf, start_ + size_ ) ;
+             }
+             catch ( OutOfMemoryException )
+             {
+                 return false ;
+             }
+
+             for ( i_ = 0 ; i_ < size_ ; i_++ )
+             {
+                 GetPointEx( _part_no, i_, ref x_, ref y_ ) ;
+                 if ( ( x_ > 1e+30 ) || ( y_ > 1e+30 ) )
+                     continue ;
+                 pt_ = oViewer.MapToScreen( GisDefs.GisPoint( x_, y_ ) ) ;
+
+                 if ( _cur_size > start_ )
+                 {
+                     dx_ = Math.Abs( pt_.X - oViewer.DrawBuf[ _cur_size - 1 ].X ) ;
+                     dy_ = Math.Abs( pt_.Y - oViewer.DrawBuf[ _cur_size - 1 ].Y ) ;
+                     if ( ( dx_ <= _max_tlrnc ) && ( dy_ <= _max_tlrnc ) )
+                     {
+                         if ( ( i_ < size_ - 1 ) || ( ( dx_ == 0 ) && ( dy_ == 0 ) ) )
+                             continue ;
+                         // The end of the part replaces the close point before it, but never
+                         // the first point of the part.
+                         if ( _cur_size - start_ > 1 )
+                             _cur_size-- ;
+                     }
+                 }
+
+                 oViewer.DrawBuf[ _cur_size ] = Elrevia.Vcl.TPoint.Create( pt_.X, pt_.Y ) ;
+                 _cur_size++ ;
+             }
+             return true ;
          }
     }
 }

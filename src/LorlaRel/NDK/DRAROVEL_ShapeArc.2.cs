@@ -190,6 +190,17 @@ namespace LorlaRel.NDK
 			drawParts();
 		}
 
+		/// <summary>
+		/// Prepares the viewer's DrawBuf for a label drawn along part _part: its screen points,
+		/// from index 0, with repeats of the same screen point left out; _count gets their number.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected internal void PrepareDrawBufLabel([In] int _part, ref int _count)
+		{
+			_count = 0;
+			prepareDrawBufPart(0, _part, ref _count);
+		}
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override void DrawEditingPoints()
 		{

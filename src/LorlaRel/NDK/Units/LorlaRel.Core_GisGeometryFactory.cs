@@ -627,6 +627,77 @@ using LayerRecords ;
       return lcResult ;
     }
 
+    /// <summary>
+    ///   Create a shape basing on JSON.
+    /// </summary>
+    /// <para>
+    ///   The text is one GeoJSON geometry object; its "type" member chooses the shape: Point,
+    ///   MultiPoint, LineString, MultiLineString, Polygon, MultiPolygon or GeometryCollection
+    ///   (a complex shape of its "geometries"). Any other type raises EGIS_Exception.
+    /// </para>
+    /// <param name="_json">
+    ///   JSON text as GeoJSON
+    /// </param>
+    /// <param name="_source">
+    ///   copy structore from shape exists
+    /// </param>
+    /// <param name="_ptr">
+    ///   shape data pointer
+    /// </param>
+    /// <param name="_mapped">
+    ///   is mapped flag
+    /// </param>
+    /// <param name="_uid">
+    ///   shape UID
+    /// </param>
+    /// <param name="_layer">
+    ///   shape layer
+    /// </param>
+    /// <returns>
+    ///   shape created
+    /// </returns>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public static DRAROVEL_Shape GisCreateShapeFromJSON ( String _json,
+                                                      DRAROVEL_Shape _source,
+                                                      DRAROVEL_Bytes _ptr,
+                                                      bool _mapped,
+                                                      int _uid,
+                                                      DRAROVEL_LayerVector _layer
+                                                    )
+    {
+      DRAROVEL_Shape lcResult ;
+      DRAROVEL_JSONObject lcObj = null ;
+      LayerRecord rec = new LayerRecord() ;
+
+      rec.Shape     = _source ;
+      rec.Bytes     = _ptr ;
+      rec.IsVisible = _mapped ;
+      rec.Index     = _uid ;
+      rec.Layer     = _layer ;
+
+      DRAROVEL_JSONTokenizer lcTkn = new DRAROVEL_JSONTokenizer() ;
+      try
+      {
+        // The tokenizer reads bytes; empty text parses to no object, which is unsupported.
+        if ( String.IsNullOrEmpty( _json ) )
+          lcObj = lcTkn.Parse( new byte[0] ) ;
+        else
+          lcObj = lcTkn.Parse( System.Text.Encoding.UTF8.GetBytes( _json ) ) ;
+        lcResult = ParseJsonShape( ref rec, lcObj ) ;
+      }
+      finally
+      {
+        object lcTmp = lcObj ;
+        GisDefs.FreeObject( ref lcTmp ) ;
+        lcObj = lcTmp as DRAROVEL_JSONObject ;
+        lcTmp = lcTkn ;
+        GisDefs.FreeObject( ref lcTmp ) ;
+        lcTkn = lcTmp as DRAROVEL_JSONTokenizer ;
+      }
+
+      return lcResult ;
+    }
+
 #region private
 
     // each stored point holds at least two doubles (16 bytes)
@@ -913,6 +984,146 @@ using LayerRecords ;
                                                     lcResult
                                                   );
                 }
+              }
+          }
+          finally { lcResult.Unlock() ; }
+        }
+      }
+      finally { GisFileJSON.JSONObjectFindClose( ref i ) ; }
+
+      return lcResult ;
+    }
+    /// <summary>
+    /// Builds the shape of one GeoJSON geometry object, chosen by its "type" member. An object
+    /// without a known type raises EGIS_Exception carrying the type found.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    internal static DRAROVEL_Shape ParseJsonShape( ref LayerRecord _record,
+                                               DRAROVEL_JSONObject _a
+                                             )
+    {
+      String lcType = "" ;
+      DRAROVEL_JSONIter glRec = new DRAROVEL_JSONIter() ;
+
+      if ( GisFileJSON.JSONObjectGetType( _a ) == DRAROVEL_JSONType.gisGeoJSONTypeObject )
+      {
+        try
+        {
+          if ( GisFileJSON.JSONObjectFindFirst( "type", _a, ref glRec ) )
+            lcType = glRec.val.AsString() ;
+        }
+        finally { GisFileJSON.JSONObjectFindClose( ref glRec ) ; }
+      }
+
+      switch ( lcType )
+      {
+        case "Point" :
+          return ParseJsonPoint( ref _record, _a ) ;
+        case "MultiPoint" :
+          return ParseJsonMultiPoint( ref _record, _a ) ;
+        case "LineString" :
+          return ParseJsonArc( ref _record, _a ) ;
+        case "MultiLineString" :
+          return ParseJsonMultiLine( ref _record, _a ) ;
+        case "Polygon" :
+          return ParseJsonPolygon( ref _record, _a ) ;
+        case "MultiPolygon" :
+          return ParseJsonMultiPolygon( ref _record, _a ) ;
+        case "GeometryCollection" :
+          return ParseJsonCollection( ref _record, _a ) ;
+        default :
+          throw new EGIS_Exception( GisResource.GIS_RS_ERR_UNSUPPORTEDJSON
+                                  , lcType
+                                  , 0
+                                  ) ;
+      }
+    }
+
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    internal static DRAROVEL_Shape ParseJsonMultiPolygon( ref LayerRecord _record,
+                                                      DRAROVEL_JSONObject _a
+                                                    )
+    {
+      DRAROVEL_Shape lcResult = new DRAROVEL_ShapePolygon( _record.Shape,
+                                                  _record.Bytes,
+                                                  _record.IsVisible,
+                                                  _record.Index,
+                                                  _record.Layer,
+                                                  DRAROVEL_DimensionType.gisDimensionTypeZM
+                                                ) ;
+      DRAROVEL_JSONIter i = new DRAROVEL_JSONIter() ;
+      DRAROVEL_JSONObject lcPoly, lcRing ;
+
+      try
+      {
+        if ( GisFileJSON.JSONObjectFindFirst( "coordinates", _a, ref i ) )
+        {
+          try
+          {
+            lcResult.Lock( DRAROVEL_Lock.gisLockProjection) ;
+            if ( GisFileJSON.JSONObjectGetType( i.val ) == DRAROVEL_JSONType.gisGeoJSONTypeArray)
+              for ( int nPoly = 0 ; nPoly <= i.val.AsArray.Count - 1 ; nPoly++ )
+              {
+                lcPoly = i.val.AsArray[nPoly] as DRAROVEL_JSONObject ;
+                if ( GisFileJSON.JSONObjectGetType( lcPoly ) != DRAROVEL_JSONType.gisGeoJSONTypeArray )
+                  continue ;
+                // Every ring of every member polygon becomes one part, as in ParseJsonPolygon.
+                for ( int nPart = 0 ; nPart <= lcPoly.AsArray.Count - 1 ; nPart++ )
+                {
+                  lcRing = lcPoly.AsArray[nPart] as DRAROVEL_JSONObject ;
+                  lcResult.AddPart(  ) ;
+                  if ( GisFileJSON.JSONObjectGetType( lcRing ) != DRAROVEL_JSONType.gisGeoJSONTypeArray )
+                    continue ;
+                  for ( int nPoint = 0 ; nPoint <= lcRing.AsArray.Count - 1 ; nPoint++ )
+                  {
+                    GisGeometryFactory.ReadJsonPoint( lcRing.AsArray[nPoint] as DRAROVEL_JSONObject,
+                                                      lcResult
+                                                    );
+                  }
+                }
+              }
+          }
+          finally { lcResult.Unlock() ; }
+        }
+      }
+      finally { GisFileJSON.JSONObjectFindClose( ref i ) ; }
+
+      return lcResult ;
+    }
+
+
+    /// <summary>
+    /// A GeometryCollection: a complex shape with one member per entry of "geometries", each
+    /// built by ParseJsonShape, in stored order.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    internal static DRAROVEL_Shape ParseJsonCollection( ref LayerRecord _record,
+                                                    DRAROVEL_JSONObject _a
+                                                  )
+    {
+      DRAROVEL_Shape lcResult = new DRAROVEL_ShapeComplex( _record.Shape,
+                                                  _record.Bytes,
+                                                  _record.IsVisible,
+                                                  _record.Index,
+                                                  _record.Layer,
+                                                  DRAROVEL_DimensionType.gisDimensionTypeZM
+                                                ) ;
+      DRAROVEL_JSONIter i = new DRAROVEL_JSONIter() ;
+
+      try
+      {
+        if ( GisFileJSON.JSONObjectFindFirst( "geometries", _a, ref i ) )
+        {
+          try
+          {
+            lcResult.Lock( DRAROVEL_Lock.gisLockInternal ) ;
+            if ( GisFileJSON.JSONObjectGetType( i.val ) == DRAROVEL_JSONType.gisGeoJSONTypeArray)
+              for ( int nShp = 0 ; nShp <= i.val.AsArray.Count - 1 ; nShp++ )
+              {
+                ((DRAROVEL_ShapeComplex)(lcResult)).AddShape(
+                  ParseJsonShape( ref _record, i.val.AsArray[nShp] as DRAROVEL_JSONObject )
+                ) ;
               }
           }
           finally { lcResult.Unlock() ; }
