@@ -1007,7 +1007,8 @@ namespace Elrevia.Vcl.Units {
             SysLocale.SubLangID = langID >> 10;
          }
          // On NT-based systems above major version 4, both flags are set without asking the
-         // system. Otherwise they follow GetSystemMetrics.
+         // system. Otherwise they follow the system metrics (SM_MIDEASTENABLED, SM_DBCSENABLED), read
+         // through Windows Forms so that they can be read where user32 doesn't exist.
          if ((Win32Platform == ((int)(System.PlatformID.Win32NT))) && (Win32MajorVersion > 4))
          {
             SysLocale.MiddleEast = true;
@@ -1015,8 +1016,8 @@ namespace Elrevia.Vcl.Units {
          }
          else
          {
-            SysLocale.MiddleEast = (Interop.NativeMethods.GetSystemMetrics(74) != 0);
-            SysLocale.FarEast = (Interop.NativeMethods.GetSystemMetrics(42) != 0);
+            SysLocale.MiddleEast = System.Windows.Forms.SystemInformation.MidEastEnabled;
+            SysLocale.FarEast = System.Windows.Forms.SystemInformation.DbcsEnabled;
          }
       }
    }

@@ -1,0 +1,92 @@
+using System;
+using LorlaRel.NDK;
+using LorlaRel.NDK.Units;
+using Xunit;
+
+namespace LorlaRel.Tests
+{
+	public class ProjectionTests
+	{
+		private const double D2R = Math.PI / 180;
+
+		[Fact]
+		public void UtmZone33NorthProjectsAndReturnsAPoint()
+		{
+			DRAROVEL_CSProjectedCoordinateSystem cs = GisCsSystems.CSProjectedCoordinateSystemList().ByEPSG(32633) as DRAROVEL_CSProjectedCoordinateSystem;
+			Assert.NotNull(cs);
+			// On the central meridian (15 E) the easting is the false easting and the northing is
+			// 0.9996 times the meridian arc of WGS 84 to 52 N.
+			DRAROVEL_Point p = cs.FromWGS(GisDefs.GisPoint(15 * D2R, 52 * D2R));
+			Assert.Equal(500000, p.X, 2);
+			Assert.Equal(5761038.21, p.Y, 1);
+			DRAROVEL_Point q = cs.FromWGS(GisDefs.GisPoint(17.25 * D2R, 48.5 * D2R));
+			DRAROVEL_Point back = cs.ToWGS(q);
+			Assert.Equal(17.25, back.X / D2R, 7);
+			Assert.Equal(48.5, back.Y / D2R, 7);
+		}
+
+		[Fact]
+		public void AmericanPolyconicGivesSnydersExampleOnClarke1866()
+		{
+			// Snyder, Map Projections - A Working Manual: phi0 30 N, lambda0 96 W, point 40 N 75 W.
+			DRAROVEL_CSProjPolyconicAmerican prj = new DRAROVEL_CSProjPolyconicAmerican(9818, "American_Polyconic");
+			prj.Datum = GisCsBase.CSDatumList().ByEPSG(6267);
+			prj.CentralMeridian = -96 * D2R;
+			prj.LatitudeOfOrigin = 30 * D2R;
+			DRAROVEL_Point p = prj.Project(GisDefs.GisPoint(-75 * D2R, 40 * D2R));
+			Assert.InRange(p.X, 1776774.4, 1776774.6);
+			Assert.InRange(p.Y, 1319657.7, 1319657.9);
+			DRAROVEL_Point back = prj.Unproject(p);
+			Assert.Equal(-75, back.X / D2R, 8);
+			Assert.Equal(40, back.Y / D2R, 8);
+		}
+
+		[Fact]
+		public void RobinsonUsesItsTableAtTheNodesAndInvertsBetweenThem()
+		{
+			DRAROVEL_CSProjRobinson prj = new DRAROVEL_CSProjRobinson(810060, "Robinson");
+			double a = prj.Datum.Ellipsoid.SemiMajor;
+			DRAROVEL_Point p = prj.Project(GisDefs.GisPoint(-75 * D2R, 50 * D2R));
+			Assert.Equal(a * 0.8487 * 0.8679 * (-75 * D2R), p.X, 3);
+			Assert.Equal(a * 1.3523 * 0.6176, p.Y, 3);
+			DRAROVEL_Point q = prj.Project(GisDefs.GisPoint(33.3 * D2R, -47.5 * D2R));
+			DRAROVEL_Point back = prj.Unproject(q);
+			Assert.Equal(33.3, back.X / D2R, 7);
+			Assert.Equal(-47.5, back.Y / D2R, 7);
+		}
+
+		[Fact]
+		public void LabordeMadagascarReturnsThePoint()
+		{
+			DRAROVEL_CSProjLabordeMadagaskar prj = new DRAROVEL_CSProjLabordeMadagaskar(810121, "Laborde");
+			DRAROVEL_Point p = prj.Project(GisDefs.GisPoint(44.4576 * D2R, -16.194 * D2R));
+			Assert.Equal(0, prj.Error);
+			DRAROVEL_Point back = prj.Unproject(p);
+			Assert.Equal(44.4576, back.X / D2R, 7);
+			Assert.Equal(-16.194, back.Y / D2R, 7);
+		}
+
+		[Fact]
+		public void ED50PointIsShiftedToWgs84AndBack()
+		{
+			DRAROVEL_CSDatum ed50 = GisCsBase.CSDatumList().ByEPSG(6230);
+			DRAROVEL_Point3D p = GisDefs.GisPoint3D(10 * D2R, 50 * D2R, 0, 0);
+			ed50.ToWGS3D_Ref(ref p);
+			// The geocentric translation (-87, -98, -121) of EPSG 1133.
+			Assert.Equal(9.9988646, p.X / D2R, 6);
+			Assert.Equal(49.9991986, p.Y / D2R, 6);
+			ed50.FromWGS3D_Ref(ref p);
+			Assert.Equal(10, p.X / D2R, 6);
+			Assert.Equal(50, p.Y / D2R, 6);
+		}
+
+		[Fact]
+		public void WebMercatorIsRegisteredAsEpsg3857()
+		{
+			DRAROVEL_CSProjectedCoordinateSystem cs = GisCsSystems.CSProjectedCoordinateSystemList().ByEPSG(3857) as DRAROVEL_CSProjectedCoordinateSystem;
+			DRAROVEL_Point p = cs.FromWGS(GisDefs.GisPoint(10 * D2R, 50 * D2R));
+			Assert.Equal(1113194.908, p.X, 2);
+			Assert.Equal(6446275.841, p.Y, 2);
+		}
+	}
+}

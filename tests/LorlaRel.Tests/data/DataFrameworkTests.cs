@@ -1,0 +1,174 @@
+using System;
+using Elrevia.Data;
+using Elrevia.Delphi;
+using Xunit;
+
+namespace LorlaRel.Tests
+{
+	/// <summary>A class the class registry can make; it lives in the test assembly, which is the
+	/// assembly RegisterClass resolves the name in.</summary>
+	public class RegistryProbe
+	{
+	}
+
+	/// <summary>A two-row table storage: row r, column c reads "r{r}c{c}".</summary>
+	public class TwoRowStorage : TDBXDefaultTableStorage
+	{
+		private int row = -1;
+
+		public override bool Next()
+		{
+			row++;
+			return row < 2;
+		}
+
+		public override bool IsNull(int Ordinal)
+		{
+			return false;
+		}
+
+		public override string GetString(int Ordinal)
+		{
+			return "r" + row + "c" + Ordinal;
+		}
+	}
+
+	public class DataFrameworkTests
+	{
+		[Fact]
+		public void SqlScannerSplitsKeywordsQuotedNamesAndSymbolsAndSkipsComments()
+		{
+			TDBXSqlScanner scanner = new TDBXSqlScanner("\"", "[", "]");
+			scanner.RegisterId("select", 100);
+			scanner.Init("SELECT \"a\"\"b\", [c d] FROM t1 -- note\nWHERE x=1.5;");
+
+			Assert.Equal(100, scanner.NextToken());
+			Assert.Equal(TDBXSqlScanner.TokenId, scanner.NextToken());
+			Assert.Equal("a\"b", scanner.Id);
+			Assert.True(scanner.Quoted);
+			Assert.Equal(TDBXSqlScanner.TokenComma, scanner.NextToken());
+			Assert.Equal(TDBXSqlScanner.TokenId, scanner.NextToken());
+			Assert.Equal("c d", scanner.Id);
+			Assert.Equal(TDBXSqlScanner.TokenId, scanner.NextToken());
+			Assert.True(scanner.IsKeyword("FROM"));
+			Assert.Equal(TDBXSqlScanner.TokenId, scanner.NextToken());
+			Assert.Equal("t1", scanner.Id);
+			// The comment runs to the line break and yields no token.
+			Assert.Equal(TDBXSqlScanner.TokenId, scanner.NextToken());
+			Assert.Equal("WHERE", scanner.Id);
+			Assert.Equal(TDBXSqlScanner.TokenId, scanner.NextToken());
+			Assert.Equal(TDBXSqlScanner.TokenSymbol, scanner.NextToken());
+			Assert.Equal('=', scanner.Symbol);
+			Assert.Equal(TDBXSqlScanner.TokenNumber, scanner.LookAtNextToken());
+			Assert.Equal(TDBXSqlScanner.TokenNumber, scanner.NextToken());
+			Assert.Equal("1.5", scanner.Id);
+			Assert.Equal(TDBXSqlScanner.TokenSemicolon, scanner.NextToken());
+			Assert.Equal(TDBXSqlScanner.TokenEos, scanner.NextToken());
+			Assert.Equal(TDBXSqlScanner.TokenEos, scanner.NextToken());
+		}
+
+		[Fact]
+		public void SqlScannerReportsAnUnterminatedQuote()
+		{
+			TDBXSqlScanner scanner = new TDBXSqlScanner("\"", "[", "]");
+			scanner.Init("\"abc");
+			Assert.Equal(TDBXSqlScanner.TokenError, scanner.NextToken());
+			Assert.False(scanner.IsKeyword("abc"));
+		}
+
+		[Fact]
+		public void QuotedIdentifiersReadBackUnquoted()
+		{
+			Assert.Equal("[ab]", TDBXMetaDataUtil.QuoteIdentifier("ab", "\"", "[", "]"));
+			string quoted = TDBXMetaDataUtil.QuoteIdentifier("a\"b]c", "\"", "[", "]");
+			Assert.Equal("\"a\"\"b]c\"", quoted);
+			Assert.Equal("a\"b]c", TDBXMetaDataUtil.UnquotedIdentifier(quoted, "\"", "[", "]"));
+			Assert.Equal("ab", TDBXMetaDataUtil.UnquotedIdentifier("[ab]", "\"", "[", "]"));
+		}
+
+		[Fact]
+		public void ClassRegistryMakesRegisteredClassesUntilTheyAreUnregistered()
+		{
+			TClassRegistry registry = new TClassRegistry();
+			string name = typeof(RegistryProbe).FullName;
+			ComponentClassType probeClass = new ComponentClassType(typeof(RegistryProbe).TypeHandle);
+			registry.RegisterClass(name, probeClass);
+			Assert.True(registry.HasClass(name));
+
+			object first = registry.CreateInstance(name);
+			object second = registry.CreateInstance(name);
+			Assert.IsType<RegistryProbe>(first);
+			Assert.NotSame(first, second);
+
+			// A name holding a class reference cannot be registered again.
+			Assert.Throws<EClassRegistryError>(() => registry.RegisterClass(name, probeClass));
+
+			registry.UnregisterClass(name);
+			Assert.False(registry.HasClass(name));
+			Assert.Throws<EClassRegistryError>(() => registry.CreateInstance(name));
+			registry.Dispose();
+		}
+
+		[Fact]
+		public void ClassRegistryRejectsANameThatIsNoTypeOfTheCallingAssembly()
+		{
+			TClassRegistry registry = new TClassRegistry();
+			Assert.Throws<EClassRegistryError>(() => registry.RegisterClass("LorlaRel.Tests.NoSuchClass", new ComponentClassType(typeof(RegistryProbe).TypeHandle)));
+			Assert.False(registry.HasClass("LorlaRel.Tests.NoSuchClass"));
+			registry.Dispose();
+		}
+
+		[Fact]
+		public void ErrorCodesAreNamedByTheirConstant()
+		{
+			Assert.Equal("TDBXErrorCodes.DriverInitFailed", TDBXError.ErrorCodeToString(TDBXErrorCodes.DriverInitFailed));
+			Assert.Equal("TDBXErrorCodes.InvalidArgument", TDBXError.ErrorCodeToString(29));
+			Assert.Equal("250", TDBXError.ErrorCodeToString(250));
+		}
+
+		[Fact]
+		public void PropertiesReadNameValuePairsAndListThemByName()
+		{
+			TDBXProperties properties = new TDBXProperties();
+			properties["HostName"] = "srv";
+			properties["Port"] = "5432";
+			properties["Trim"] = "True";
+
+			Assert.Equal("srv", properties["HostName"]);
+			Assert.Equal(5432, properties.GetInteger("Port"));
+			Assert.True(properties.GetBoolean("Trim"));
+			Assert.False(properties.GetBoolean("Missing"));
+			Assert.Equal(-1, properties.GetInteger("Missing"));
+
+			string[] names = null;
+			string[] values = null;
+			properties.GetLists(ref names, ref values);
+			Assert.Equal(new[] { "HostName", "Port", "Trim" }, names);
+			Assert.Equal(new[] { "srv", "5432", "True" }, values);
+		}
+
+		[Fact]
+		public void PropertiesParseAConnectionStringAndRequireSetValues()
+		{
+			TDBXProperties properties = new TDBXProperties();
+			properties.SetProperties("HostName=my host;Database=x");
+			Assert.Equal("my host", properties["HostName"]);
+			Assert.Equal("x", properties.GetRequiredValue("Database"));
+
+			TDBXError error = Assert.Throws<TDBXError>(() => properties.GetRequiredValue("User_Name"));
+			Assert.Equal(29, error.ErrorCode);
+		}
+
+		[Fact]
+		public void DelegateTableStorageReadsThroughTheStorageItWraps()
+		{
+			TDBXDelegateTableStorage storage = new TDBXDelegateTableStorage(new TwoRowStorage());
+			Assert.True(storage.Next());
+			Assert.Equal("r0c3", storage.GetString(3));
+			Assert.False(storage.IsNull(3));
+			Assert.True(storage.Next());
+			Assert.Equal("r1c0", storage.GetString(0));
+			Assert.False(storage.Next());
+		}
+	}
+}

@@ -1,0 +1,85 @@
+using System;
+using System.IO;
+using LorlaRel.NDK;
+using Xunit;
+
+namespace LorlaRel.Tests
+{
+	public class FileLayerHelperTests
+	{
+		[Fact]
+		public void IniFileListsSectionsAndValues()
+		{
+			string path = Path.Combine(Path.GetTempPath(), "ini-" + Guid.NewGuid().ToString("N") + ".ini");
+			DRAROVEL_IniFile ini = new DRAROVEL_IniFile(path);
+			try
+			{
+				ini.WriteString("Main", "Colour", "red");
+				ini.WriteString("Extra", "Size", "12");
+
+				Elrevia.Vcl.TStringList values = new Elrevia.Vcl.TStringList();
+				ini.ReadSectionValues("main", values);
+				Assert.Equal(1, values.Count);
+				Assert.Equal("Colour=red", values.get_Strings(0));
+
+				Elrevia.Vcl.TStringList keys = new Elrevia.Vcl.TStringList();
+				ini.ReadSection("Extra", keys);
+				Assert.Equal("Size", keys.get_Strings(0));
+
+				Elrevia.Vcl.TStringList all = new Elrevia.Vcl.TStringList();
+				ini.GetStrings(all);
+				Assert.Equal(new[] { "[Main]", "Colour=red", "", "[Extra]", "Size=12" },
+					new[] { all.get_Strings(0), all.get_Strings(1), all.get_Strings(2), all.get_Strings(3), all.get_Strings(4) });
+			}
+			finally
+			{
+				ini.Dispose();
+				if (File.Exists(path)) File.Delete(path);
+			}
+		}
+
+		[Fact]
+		public void SaxHandlerEscapesAndStripsText()
+		{
+			T_SaxHandler handler = new T_SaxHandler();
+			Assert.Equal("a&lt;b &amp; &apos;c&apos; &quot;d&quot;&gt;", handler.escape_text("a<b & 'c' \"d\">"));
+			Assert.Equal("", handler.escape_text(null));
+			Assert.Equal("a b c", handler.remove_whites_fast("a\tb\r\nc"));
+		}
+
+		[Fact]
+		public void PaletteEntriesArePackedBlueFirst()
+		{
+			Assert.Equal(0x00030201u, Interop.NativeMethods.MakeRgbQuad(1, 2, 3));
+		}
+
+		[Fact]
+		public void EcwProjectionTableKnowsUtmAndMgaZones()
+		{
+			Gis.ProjectionLists.ViewBuffer buffer = new Gis.ProjectionLists.ViewBuffer();
+			App.Contexts.CoordinateSystemCollection list = new App.Contexts.CoordinateSystemCollection();
+			list.Context = buffer;
+			LorlaRel.NDK.Units.GisLayerECW.RegisterProjections(ref list);
+			LorlaRel.NDK.Units.GisLayerECW.AddCoordinateSystems(ref list);
+
+			Gis.ProjectionEntries.ProjectionEntry north = buffer.ByWKT("NUTM33");
+			Assert.NotNull(north);
+			Assert.Equal(9807, north.Code);
+			Assert.Equal(15.0 * Math.PI / 180, north.Parameters.CentralMeridian, 9);
+			Assert.Equal(0.0, north.Parameters.FalseNorthing);
+			Assert.Equal(10000000.0, buffer.ByWKT("SUTM33").Parameters.FalseNorthing);
+			Assert.Equal(147.0 * Math.PI / 180, buffer.ByWKT("MGA55").Parameters.CentralMeridian, 9);
+		}
+
+		[Fact]
+		public void EcwViewStructuresHaveTheSdkLayout()
+		{
+			// NCSFileViewSetInfo: pointer, band count, band list, window, size, block counts and
+			// the world window; the doubles start after the 13 fields before them.
+			int pointer = IntPtr.Size;
+			int offset = (int)System.Runtime.InteropServices.Marshal.OffsetOf(typeof(DRAROVEL_LayerECW_NCSFileViewSetInfo), "nBlocksInView");
+			Assert.True(offset >= pointer * 2 + 4 * 7);
+			Assert.Equal(0, (int)System.Runtime.InteropServices.Marshal.OffsetOf(typeof(DRAROVEL_LayerECW_NCSViewFileInfo), "nSizeX"));
+		}
+	}
+}
