@@ -270,7 +270,7 @@ namespace Binary
 			stream.Position = offset;
 			// validLength is the byte count actually read, so it can be shorter than size at the
 			// end of the file.
-			validLength = stream.Read(ref data[0], size);
+			validLength = stream.Read(ref data, size);
 			InitBlockFromData(data, size, validLength, false, stream, offset);
 		}
 

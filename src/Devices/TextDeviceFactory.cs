@@ -16,9 +16,9 @@ namespace Devices
 		public int Open(Text F, ushort Mode)
 		{
 			int Result = 0;
-			// Only a file whose current mode is 55217, 55218 or 55219 is opened. With any other
-			// mode the file is left untouched and 0 is still returned.
-			if ((F.Mode == 55217) || (F.Mode == 55218) || (F.Mode == 55219))
+			// Only the modes 55217, 55218 and 55219 (input, output, in-out) open the file. With any
+			// other mode the file is left untouched and 0 is still returned.
+			if ((Mode == 55217) || (Mode == 55218) || (Mode == 55219))
 			{
 				if (Mode == 55217)
 				{
@@ -37,8 +37,7 @@ namespace Devices
 					F.Writer = new System.IO.StreamWriter(F.Filename, Mode == 55219);
 					F.Reader = null;
 				}
-				// Result never changes from 0 above, so the requested mode is always stored. It is
-				// stored even when Mode matched neither branch and no stream was opened. Errors
+				// Result never changes from 0 above, so the requested mode is always stored. Errors
 				// from the stream constructors escape as exceptions.
 				if (Result == 0)
 				{
@@ -64,8 +63,7 @@ namespace Devices
 			}
 			F.Reader = null;
 			F.Writer = null;
-			// After Close the mode is 55216, which the check in Open does not accept. Open does
-			// nothing on this file until its mode is set to one of the accepted values.
+			// After Close the mode is 55216 (closed), from which Open can open the file again.
 			F.Mode = 55216;
 			// Close always reports 0.
 			int Result = 0;

@@ -51,7 +51,7 @@ namespace Elrevia.Data
 				// Count is taken once, which holds because the loop only reads sectionValues.
 				for (index = 0, count = sectionValues.Count; index < count; index++)
 				{
-					propertyList.Add(sectionValues[index] + "=" + Elrevia.Vcl.Units.SysUtils.Trim(sectionValues.get_ValueFromIndex(index)));
+					propertyList.Add(sectionValues.get_Names(index) + "=" + Elrevia.Vcl.Units.SysUtils.Trim(sectionValues.get_ValueFromIndex(index)));
 				}
 				// Add the name of the driver or connection name as required
 				if(addName)
@@ -76,8 +76,9 @@ namespace Elrevia.Data
 			{
 				// Free up temporaries
 				sectionValues.Free();
-				propertyList.Free();
-				properties.Free();
+				// Both are null once handed on, and freeing null does nothing.
+				TObjectHelper.Free(propertyList);
+				TObjectHelper.Free(properties);
 			}
 			// This is reached only when the try block completed, so result is always assigned
 			// here.

@@ -98,7 +98,7 @@ namespace Elrevia.Data {
                 item = null;
             }
             finally {
-                item.Free();
+                Elrevia.Delphi.TObjectHelper.Free(item);
             }
             return result;
         }
@@ -148,7 +148,7 @@ namespace Elrevia.Data {
                     item = null;
                 }
                 finally {
-                    item.Free();
+                    Elrevia.Delphi.TObjectHelper.Free(item);
                 }
             }
             return path;
@@ -436,7 +436,7 @@ namespace Elrevia.Data {
                 connection = null;
             }
             finally {
-                connection.Free();
+                Elrevia.Delphi.TObjectHelper.Free(connection);
                 builder.Free();
             }
             return result;
@@ -468,7 +468,7 @@ namespace Elrevia.Data {
                 connection = null;
             }
             finally {
-                connection.Free();
+                Elrevia.Delphi.TObjectHelper.Free(connection);
                 builder.Free();
             }
             return result;

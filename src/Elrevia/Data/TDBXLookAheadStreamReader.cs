@@ -58,9 +58,9 @@ namespace Elrevia.Data {
             if (this.HasPeekedByte) {
                 Buffer[Offset] = this.PeekedByte;
                 this.HasPeekedByte = false;
-                Result = (this.BaseStream.Read(ref Buffer[(Offset + 1)], Count)+1);
+                Result = (this.BaseStream.Read(ref Buffer, Offset + 1, Count - 1)+1);
             } else {
-                Result = this.BaseStream.Read(ref Buffer[Offset], Count);
+                Result = this.BaseStream.Read(ref Buffer, Offset, Count);
             }
             // A short read marks the end, so later Eos calls answer without touching the stream.
             if (Result<Count) {

@@ -401,7 +401,7 @@ namespace Elrevia.Delphi
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public Text WriteWideChar(char Ch, int Width)
 		{
-			if ((this.Mode & Units.System.fmOutput) != 0)
+			if ((this.Mode & Units.System.fmOutput) == Units.System.fmOutput)
 			{
 				// Pads with Width-1 spaces, because the character itself fills one column. For
 				// example, Width 4 gives "   x".
@@ -439,7 +439,7 @@ namespace Elrevia.Delphi
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public Text WriteWideString([In] string S, int Width)
 		{
-			if ((this.Mode & Units.System.fmOutput) != 0)
+			if ((this.Mode & Units.System.fmOutput) == Units.System.fmOutput)
 			{
 				if (Width > 0)
 					WriteSpaces(Width - (S != null ? S.Length : 0));
@@ -502,7 +502,7 @@ namespace Elrevia.Delphi
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void WriteLn()
 		{
-			if ((Mode & Units.System.fmOutput) != 0)
+			if ((Mode & Units.System.fmOutput) == Units.System.fmOutput)
 			{
 				Writer.WriteLine();
 				// Flushes after every line, so line output appears at once even on buffered

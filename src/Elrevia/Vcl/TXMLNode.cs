@@ -1560,7 +1560,7 @@ namespace Elrevia.Vcl
           // Casting to uint turns a negative index into a huge value. For example, -1 becomes
           // 4294967295, which is at least childNodes.length. So -1, and any index at or past the
           // end, appends; any other index inserts before the DOM child currently at that position.
-          if ((uint)OleVariantHelper.op_Implicit(IndexOrName) >= (uint)DOMNode.childNodes.length)
+          if ((uint)(int)OleVariantHelper.op_Implicit(IndexOrName) >= (uint)DOMNode.childNodes.length)
           {
             DOMNode.appendChild(Node.DOMNode);
           }

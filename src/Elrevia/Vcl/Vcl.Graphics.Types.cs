@@ -640,7 +640,7 @@ namespace Elrevia.Vcl {
 			if (!(this.@Disposed_)) {
 				@ReleaseCanvas();
 				this.@image.@Release();
-				this.@canvas.Free();
+				Elrevia.Delphi.TObjectHelper.Free(this.@canvas);
 				this.@Disposed_ = true;
 			}
 		}

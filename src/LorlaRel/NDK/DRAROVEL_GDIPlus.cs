@@ -74,9 +74,9 @@ namespace LorlaRel.NDK
         /// </summary>
 		protected internal int FSourceTransparency;
         /// <summary>
-        /// Metafile. 
+        /// Recording surface: drawing goes here until FreeMetafile lays it onto the target.
         /// </summary>
-		protected internal Metafile FMetafile;
+		protected internal Image FMetafile;
         /// <summary>
         /// Native metafile. 
         /// </summary>
@@ -585,7 +585,7 @@ namespace LorlaRel.NDK
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal Metafile getMetafile()
 		{
-			Metafile result = FMetafile;
+			Metafile result = FMetafile as Metafile;
 			return result;
 		}
 
@@ -776,17 +776,16 @@ namespace LorlaRel.NDK
 	        {
 	            TMP121 = FMetafile;
 	            GisDefs.FreeObject(ref TMP121);
-                FMetafile = TMP121 as Metafile;
+                FMetafile = TMP121 as Image;
 	        }
 
 	        FSourceTransparency = _transparency;
-            // The reference HDC is taken from _graphics only for the Metafile constructor and
-            // released right after, because _graphics cannot be drawn on while its HDC is held.
-            // The frame is in pixels, and only EMF+ records are written.
-            FMetafile = new Metafile(_graphics.GetHdc(), GisDefs.ConvertRect(0, 0, _width, _height), MetafileFrameUnit.Pixel,
-                                     EmfType.EmfPlusOnly);
-            _graphics.ReleaseHdc();
-                                 
+            // Drawing is recorded on a transparent bitmap of the frame's size in pixels, at the
+            // resolution of _graphics, so FreeMetafile can lay it over the target.
+            Bitmap recording = new Bitmap(_width, _height);
+            recording.SetResolution(_graphics.DpiX, _graphics.DpiY);
+            FMetafile = recording;
+
             Graphics = Graphics.FromImage(FMetafile);
 			Graphics.SmoothingMode = SmoothingMode.AntiAlias;
 			Graphics.TextRenderingHint=TextRenderingHint.AntiAlias;
@@ -825,7 +824,7 @@ namespace LorlaRel.NDK
                 {
                     object TMP123 = FMetafile;
                     GisDefs.FreeObject(ref TMP123);
-                    FMetafile = TMP123 as Metafile;
+                    FMetafile = TMP123 as Image;
                 }
             }
             else
@@ -907,7 +906,7 @@ namespace LorlaRel.NDK
                     {
                         TMP124 = FMetafile;
                         GisDefs.FreeObject(ref TMP124);
-                        FMetafile = TMP124 as Metafile;
+                        FMetafile = TMP124 as Image;
                     }
                 }
             }

@@ -172,8 +172,9 @@ namespace LorlaRel.NDK
 			while (item != null)
 			{
 				int c;
+				// InsertItem puts larger hashes to the left, so the search does the same.
 				if (hash != item.KeyHash)
-					c = hash < item.KeyHash ? -1 : 1;
+					c = hash > item.KeyHash ? -1 : 1;
 				else
 					c = string.Compare(key, item.Key, false);
 				current = item;

@@ -297,6 +297,32 @@ namespace LorlaRel.NDK
 		#region measuring
 
 		/// <summary>
+		/// Length of the line: the sum of the segments of every part, measured as the polygon
+		/// measures its perimeter (a segment touching a point above 1e30, a marker, is dropped).
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public override double Length()
+		{
+			double result = 0;
+			for (int part = 0; part < GetNumParts(); part++)
+			{
+				int size = GetPartSize(part);
+				if (size < 1)
+					continue;
+				DRAROVEL_Point pp0 = GetPoint(part, 0);
+				for (int i = 1; i < size; i++)
+				{
+					DRAROVEL_Point pp1 = pp0;
+					pp0 = GetPoint(part, i);
+					if (pp0.X > 1e+30 || pp0.Y > 1e+30) continue;
+					if (pp1.X > 1e+30 || pp1.Y > 1e+30) continue;
+					result = result + GisDefs.GisPoint2Point(pp1, pp0);
+				}
+			}
+			return result;
+		}
+
+		/// <summary>
 		/// Point at _distance along the line (the parts taken in order, as one run), moved by
 		/// _offset at right angles to the segment it lies on: to the right of the line for a
 		/// positive offset, to the left for a negative one. A distance before the start gives the

@@ -238,9 +238,8 @@ namespace LorlaRel.NDK
             
             EnsureEncoding() ;
             // Filling readBuffer moves innerStream ahead of logicalPosition, so the two are marked
-            // as out of step. The next Write then repositions innerStream, except when
-            // logicalPosition happens to be 0.
-            syncPosition = 0;
+            // as out of step. The next Write then repositions innerStream.
+            syncPosition = -1;
             // Captured before reading so onRead reports the offset the data came from.
             position = getPosition();
             if ( _count == 1 )
@@ -322,7 +321,9 @@ namespace LorlaRel.NDK
             {
                 writeBuffer = new byte[ 4096 ];
             }
-            // Any write discards the read cache, so later reads go back to innerStream.
+            // Any write discards the read cache, so later reads go back to innerStream. The write
+            // lands at the read position inside that cache.
+            logicalPosition = getPosition();
             bufferReadIndex = 0;
             bufferValidCount = 0;
             // A preceding Read may have moved innerStream ahead, so it is brought back to the

@@ -172,10 +172,13 @@ namespace LorlaRel.NDK {
       FBitmap = _bitmap ;
       FNativeBitmap = _bitmap ;
       FVclBitmap = new TBitmap();
-      setGraphics( null ) ;
+      // The canvas draws straight into the bitmap, clipped to it; the Graphics is its own.
+      setGraphics( System.Drawing.Graphics.FromImage( _bitmap ) ) ;
+      ClipBounds = LorlaRel.NDK.Units.GisDefs.ConvertRect( 0, 0, _bitmap.Width, _bitmap.Height ) ;
+      Graphics.SetClip( ClipBounds ) ;
       FMetafile = null ;
       FMetafileNative = null ;
-      IsInitialized = false ;
+      IsInitialized = true ;
       IsReady = false ;
       ResetState( 96 ) ;
     }
@@ -262,8 +265,8 @@ namespace LorlaRel.NDK {
       LorlaRel.NDK.Units.GisDefs.FreeObject( ref obj_cache ) ;
       FBitmapCache = obj_cache as System.Drawing.Bitmap;
       graphics_local = Graphics ;
-      // The Graphics is freed only when IsInitialized is true, which only the HDC constructor
-      // sets. A Graphics handed in by a caller is left to its owner.
+      // The Graphics is freed only when IsInitialized is true, which the HDC and the bitmap
+      // constructors set. A Graphics handed in by a caller is left to its owner.
       if ( IsInitialized == true )
         {
           obj_graphics = graphics_local ;

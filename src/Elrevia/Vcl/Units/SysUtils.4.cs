@@ -369,9 +369,10 @@ namespace Elrevia.Vcl.Units {
             int NumChars;
             System.Text.StringBuilder Buffer;
             Buffer = new System.Text.StringBuilder(256);
-            // FormatMessage returns the number of characters written, and 0 on failure gives an
-            // empty result.
-            NumChars = (int)(Interop.NativeMethods.FormatMessage(12800, System.IntPtr.Zero, ((uint)(ErrorCode)), 0, Buffer, 256, System.IntPtr.Zero));
+            // The system's text for the code, as FormatMessage gives it, through the runtime (no
+            // kernel32 where this runs).
+            Buffer.Append(new System.ComponentModel.Win32Exception(ErrorCode).Message);
+            NumChars = Buffer.Length;
             // Trailing whitespace, control characters and periods are stripped, so "Access is
             // denied.\r\n" becomes "Access is denied".
             for (

@@ -208,16 +208,17 @@ static public DRAROVEL_Extent3D GisMaxExtent3D( [In] DRAROVEL_Extent3D _extent1,
     }
 
 /// <summary>
-/// True when the extents overlap or touch.
+/// True when the extents overlap or touch: on each axis the larger minimum is not above the
+/// smaller maximum. An extent with a minimum above its maximum (the no-world) overlaps nothing.
 /// </summary>
 static public bool GisIsCommonExtent( [In] DRAROVEL_Extent _extent1, [In] DRAROVEL_Extent _extent2 ) {
-        return ( _extent1.XMin <= _extent2.XMax ) && ( _extent1.XMax >= _extent2.XMin ) &&
-               ( _extent1.YMin <= _extent2.YMax ) && ( _extent1.YMax >= _extent2.YMin ) ;
+        return ( System.Math.Max( _extent1.XMin, _extent2.XMin ) <= System.Math.Min( _extent1.XMax, _extent2.XMax ) ) &&
+               ( System.Math.Max( _extent1.YMin, _extent2.YMin ) <= System.Math.Min( _extent1.YMax, _extent2.YMax ) ) ;
     }
 
 static public bool GisIsCommonExtent3D( [In] DRAROVEL_Extent3D _extent1, [In] DRAROVEL_Extent3D _extent2 ) {
         return GisIsCommonExtent( GisExtent2DFrom3D( _extent1 ), GisExtent2DFrom3D( _extent2 ) ) &&
-               ( _extent1.ZMin <= _extent2.ZMax ) && ( _extent1.ZMax >= _extent2.ZMin ) ;
+               ( System.Math.Max( _extent1.ZMin, _extent2.ZMin ) <= System.Math.Min( _extent1.ZMax, _extent2.ZMax ) ) ;
     }
 
 /// <summary>

@@ -1,0 +1,50 @@
+using System;
+using System.IO;
+using Elrevia.Vcl;
+using LorlaRel.NDK;
+using Xunit;
+
+namespace LorlaRel.Tests
+{
+	public class BufferedFileStreamTests
+	{
+		[Fact]
+		public void BytesWrittenReadBackAndAMissingFileRaisesAStreamError()
+		{
+			string path = Path.Combine(Path.GetTempPath(), "bfs-" + Guid.NewGuid().ToString("N") + ".txt");
+			try
+			{
+				DRAROVEL_BufferedFileStream w = new DRAROVEL_BufferedFileStream(path, DRAROVEL_StreamMode.gisStreamCreate);
+				byte[] data = new byte[10000];
+				for (int i = 0; i < data.Length; i++)
+					data[i] = (byte)(i * 7);
+				w.WriteBytes(data);
+				w.Free();
+				Assert.Equal(10000, new FileInfo(path).Length);
+
+				DRAROVEL_BufferedFileStream r = new DRAROVEL_BufferedFileStream(path, DRAROVEL_StreamMode.gisStreamRead);
+				try
+				{
+					byte[] back = new byte[10000];
+					Assert.Equal(10000, r.Read(ref back, 0, 10000));
+					Assert.Equal(unchecked((byte)(9999 * 7)), back[9999]);
+					Assert.True(r.Eof());
+					r.Seek(4097, TSeekOrigin.soBeginning);
+					byte[] one = new byte[1];
+					r.Read(ref one, 0, 1);
+					Assert.Equal(unchecked((byte)(4097 * 7)), one[0]);
+				}
+				finally
+				{
+					r.Free();
+				}
+			}
+			finally
+			{
+				File.Delete(path);
+			}
+
+			Assert.ThrowsAny<EStreamError>(() => new DRAROVEL_BufferedFileStream(path, DRAROVEL_StreamMode.gisStreamRead));
+		}
+	}
+}

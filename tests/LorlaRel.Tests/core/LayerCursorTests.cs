@@ -1,0 +1,55 @@
+using System.Collections.Generic;
+using LorlaRel.NDK;
+using LorlaRel.NDK.Units;
+using Xunit;
+
+namespace LorlaRel.Tests
+{
+	/// <summary>
+	/// Shapes of a vector layer read back through its cursors (Loop): by extent, by query and by
+	/// a DE-9IM relation, with two walks open at once.
+	/// </summary>
+	public class LayerCursorTests
+	{
+		private static void point(DRAROVEL_LayerVector _layer, double _x, double _y, string _name)
+		{
+			DRAROVEL_Shape shape = _layer.CreateShape(DRAROVEL_ShapeType.gisShapeTypePoint);
+			shape.Lock(DRAROVEL_Lock.gisLockExtent);
+			shape.AddPart();
+			shape.AddPoint(GisDefs.GisPoint(_x, _y));
+			shape.Unlock();
+			shape.SetField("Name", _name);
+		}
+
+		[Fact]
+		public void NestedWalksKeepTheirOwnQueryExtentAndRelation()
+		{
+			DRAROVEL_LayerVector layer = new DRAROVEL_LayerVector();
+			layer.AddField("Name", DRAROVEL_FieldType.gisFieldTypeString, 20, 0);
+			point(layer, 1, 1, "A");
+			point(layer, 5, 5, "B");
+			point(layer, 9, 9, "B");
+			point(layer, 3, 3, "C");
+
+			List<string> pairs = new List<string>();
+			foreach (object a in (IEnumerable<object>)layer.Loop(GisDefs.GisWholeWorld(), "Name = 'B'"))
+				foreach (object b in (IEnumerable<object>)layer.Loop(GisDefs.GisExtent(0, 0, 6, 6)))
+					pairs.Add(((DRAROVEL_Shape)a).Uid + "-" + ((DRAROVEL_Shape)b).Uid);
+			Assert.Equal(new[] { "2-1", "2-2", "2-4", "3-1", "3-2", "3-4" }, pairs);
+
+			// Within the triangle (0,0) (0,6) (6,0): (3,3) lies on its edge, so only (1,1).
+			DRAROVEL_Shape triangle = new DRAROVEL_ShapePolygon(null, null, false, -1, null);
+			triangle.Lock(DRAROVEL_Lock.gisLockExtent);
+			triangle.AddPart();
+			triangle.AddPoint(GisDefs.GisPoint(0, 0));
+			triangle.AddPoint(GisDefs.GisPoint(0, 6));
+			triangle.AddPoint(GisDefs.GisPoint(6, 0));
+			triangle.AddPoint(GisDefs.GisPoint(0, 0));
+			triangle.Unlock();
+			List<int> within = new List<int>();
+			foreach (object s in (IEnumerable<object>)layer.Loop(GisDefs.GisWholeWorld(), "", triangle, "T*F**F***"))
+				within.Add(((DRAROVEL_Shape)s).Uid);
+			Assert.Equal(new[] { 1 }, within);
+		}
+	}
+}

@@ -1,0 +1,41 @@
+using LorlaRel.NDK;
+using LorlaRel.NDK.Units;
+using Xunit;
+
+namespace LorlaRel.Tests
+{
+	public class ShortestPathTests
+	{
+		private static void road(DRAROVEL_LayerVector _layer, string _name, params double[] _xy)
+		{
+			DRAROVEL_Shape shp = _layer.CreateShape(DRAROVEL_ShapeType.gisShapeTypeArc);
+			shp.Lock(DRAROVEL_Lock.gisLockExtent);
+			shp.AddPart();
+			for (int i = 0; i < _xy.Length; i += 2)
+				shp.AddPoint(GisDefs.GisPoint(_xy[i], _xy[i + 1]));
+			shp.Unlock();
+			shp.SetField("Name", _name);
+		}
+
+		[Fact]
+		public void ThePathTakesTheCheaperOfTwoRoutes()
+		{
+			DRAROVEL_LayerVector layer = new DRAROVEL_LayerVector();
+			layer.AddField("Name", DRAROVEL_FieldType.gisFieldTypeString, 20, 0);
+			// A (0,0) to C (10,10): through B (10,0) costs 20, the bent direct road about 31.8.
+			road(layer, "AB", 0, 0, 10, 0);
+			road(layer, "BC", 10, 0, 10, 10);
+			road(layer, "AC", 0, 0, 5, 20, 10, 10);
+
+			DRAROVEL_ShortestPath path = new DRAROVEL_ShortestPath(null);
+			path.LoadTheData(layer);
+			path.StartPos(GisDefs.GisPoint(0.1, 0.1), 1);
+			path.StopPos(GisDefs.GisPoint(9.9, 10.1), 1);
+
+			Assert.Equal(20, path.TotalCost, 9);
+			Assert.Equal(2, path.ItemsCount);
+			Assert.Equal("AB", path.get_Items(0).Name);
+			Assert.Equal("BC", path.get_Items(1).Name);
+		}
+	}
+}

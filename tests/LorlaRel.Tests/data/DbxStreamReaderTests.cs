@@ -1,0 +1,35 @@
+using System.Text;
+using Elrevia.Data;
+using Elrevia.Vcl;
+using Xunit;
+
+namespace LorlaRel.Tests
+{
+	public class DbxStreamReaderTests
+	{
+		[Fact]
+		public void LookAheadReaderHandsOutThePeekedByteFirstAndFindsTheEnd()
+		{
+			byte[] text = Encoding.ASCII.GetBytes("hello world");
+			TMemoryStream stream = new TMemoryStream();
+			stream.Write(text, text.Length);
+			stream.Position = 0;
+			TDBXLookAheadStreamReader reader = new TDBXLookAheadStreamReader();
+			reader.SetStream(stream);
+
+			Assert.False(reader.Eos());
+			// Asking again reads nothing more.
+			Assert.False(reader.Eos());
+			byte[] buffer = new byte[8];
+			Assert.Equal(5, reader.Read(buffer, 1, 5));
+			Assert.Equal("hello", Encoding.ASCII.GetString(buffer, 1, 5));
+			Assert.Equal(0, buffer[6]);
+
+			byte[] rest = new byte[20];
+			Assert.Equal(6, reader.Read(rest, 0, 20));
+			Assert.Equal(" world", Encoding.ASCII.GetString(rest, 0, 6));
+			Assert.True(reader.Eos());
+			reader.Dispose();
+		}
+	}
+}
