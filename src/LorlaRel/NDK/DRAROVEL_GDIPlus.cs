@@ -318,21 +318,9 @@ namespace LorlaRel.NDK
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal Region CombineRegions(Region _region1, Region _region2)
 		{
-			// Each GetHrgn creates a GDI region handle that must be returned through ReleaseHrgn.
-			// The finally block does this even if combining throws.
-			IntPtr region1  = _region1.GetHrgn(Graphics);
-			IntPtr region2  = _region2.GetHrgn(Graphics);
-			IntPtr temp     = CreateRectRgn(0, 0, 0, 0);
-            Region result;
-            try
-            {
-                int pos = CombineRegion(temp, region1, region2, 2);
-            } finally
-            {
-                _region1.ReleaseHrgn(region1);
-                _region2.ReleaseHrgn(region2);
-                result = Region.FromHrgn(temp);
-            }
+			// The union (RGN_OR) of both regions, as a new region; the two are left unchanged.
+            Region result = _region1.Clone();
+            result.Union(_region2);
             return result;
 		}
 
