@@ -195,7 +195,7 @@ namespace LorlaRel.NDK
 				case DRAROVEL_JSONTokenerState.tsNull:
 					_t.Writer.Append(_self.Character, 1);
 					if (
-						'n' == _t.Writer.Data[0] && 'u' == _t.Writer.Data[1] && 'l' == _t.Writer.Data[2] && 'l' == _t.Writer.Data[3]
+						string.CompareOrdinal("null", 0, _t.Writer.Buf, 0, Math.Min(_t.LiteralIndex + 1, 4)) == 0
 					)
 					{
 						if ( _t.LiteralIndex == 4 )
@@ -294,7 +294,7 @@ namespace LorlaRel.NDK
 					break;
 				case DRAROVEL_JSONTokenerState.tsBoolean:
 					_t.Writer.Append(_self.Character, 1);
-					if ( 't' == _t.Writer.Data[0] && 'r' == _t.Writer.Data[1] && 'u' == _t.Writer.Data[2] && 'e' == _t.Writer.Data[3] )
+					if ( string.CompareOrdinal("true", 0, _t.Writer.Buf, 0, Math.Min(_t.LiteralIndex + 1, 4)) == 0 )
 					{
 						if ( _t.LiteralIndex == 4 )
 						{
@@ -307,7 +307,7 @@ namespace LorlaRel.NDK
 							);
 						}
 					}
-					else if ( 'f' == _t.Writer.Data[0] && 'a' == _t.Writer.Data[1] && 'l' == _t.Writer.Data[2] && 's' == _t.Writer.Data[3] && 'e' == _t.Writer.Data[4] )
+					else if ( string.CompareOrdinal("false", 0, _t.Writer.Buf, 0, Math.Min(_t.LiteralIndex + 1, 5)) == 0 )
 					{
 						if ( _t.LiteralIndex == 5 )
 						{

@@ -46,6 +46,18 @@ namespace LorlaRel.Tests
 		}
 
 		[Fact]
+		public void TrueFalseAndNullEndWhereTheirLastLetterIs()
+		{
+			string json = "{\"a\": true, \"b\": null, \"c\": false, \"type\": \"MultiPolygon\", "
+				+ "\"coordinates\": [[[[0, 0], [0, 1], [1, 1], [0, 0]]]]}";
+
+			DRAROVEL_Shape shp = GisGeometryFactory.GisCreateShapeFromJSON(json, null, null, false, -1, null);
+
+			Assert.Equal(DRAROVEL_ShapeType.gisShapeTypePolygon, shp.ShapeType);
+			Assert.Equal(4, shp.GetPartSize(0));
+		}
+
+		[Fact]
 		public void AnUnknownTypeRaisesAndTheShortFormGivesNull()
 		{
 			DRAROVEL_LayerVector layer = new DRAROVEL_LayerVector();
