@@ -10,4 +10,24 @@ namespace BlockModes
 		Read = 1,
 		Write = 2
 	}
+
+	internal static class AccessModes
+	{
+		/// <summary>
+		///   The block mode of a file opened in mode: gisStreamCreate writes, gisStreamRead reads,
+		///   any other mode (append) is NONE.
+		/// </summary>
+		internal static AccessMode FromStreamMode(LorlaRel.NDK.DRAROVEL_StreamMode mode)
+		{
+			switch (mode)
+			{
+				case LorlaRel.NDK.DRAROVEL_StreamMode.gisStreamCreate:
+					return AccessMode.Write;
+				case LorlaRel.NDK.DRAROVEL_StreamMode.gisStreamRead:
+					return AccessMode.Read;
+				default:
+					return AccessMode.NONE;
+			}
+		}
+	}
 }

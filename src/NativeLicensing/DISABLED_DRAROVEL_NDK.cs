@@ -466,7 +466,7 @@ namespace LorlaRel.NDK {
           InitializeComponent();
           // The pair is seeded from the current tick count, so its values differ from run to run,
           // while the gap between them stays fixed.
-          this.integrityBase = (uint)global::System.Environment.TickCount;
+          this.integrityBase = Interop.NativeMethods.GetTickCount();
           this.integrityCheck = this.integrityBase + 274177u;
           // These must be set before Validate, because a NativeLicense created during validation
           // reads them. An uncast value above int.MaxValue turns negative with the same bits
@@ -495,7 +495,7 @@ namespace LorlaRel.NDK {
         Container.Add( this as IComponent );
         
         InitializeComponent();
-        this.integrityBase = (uint)global::System.Environment.TickCount;
+        this.integrityBase = Interop.NativeMethods.GetTickCount();
         this.integrityCheck = this.integrityBase + 274177u;
         try
         {

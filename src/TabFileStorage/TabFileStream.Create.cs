@@ -44,18 +44,7 @@ namespace TabFileStorage
       LastFileName = path ;
       // Raised to 450 or 650 by CountRecordKind when a record kind needs it.
       FormatVersion = 300 ;
-      switch( mode )
-      {
-        case LorlaRel.NDK.DRAROVEL_StreamMode.gisStreamCreate :
-          Mode = BlockModes.AccessMode.Write ;
-          break;
-        case LorlaRel.NDK.DRAROVEL_StreamMode.gisStreamRead :
-          Mode = BlockModes.AccessMode.Read ;
-          break;
-        default :
-          Mode = BlockModes.AccessMode.NONE ;
-          break;
-      }
+      Mode = BlockModes.AccessModes.FromStreamMode( mode ) ;
       // The blocks write through this stream itself.
       BaseStream = this ;
       SlotIndex = -1 ;

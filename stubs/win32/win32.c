@@ -5,7 +5,8 @@
  * are used. Only the entry points that the library reaches while it starts up and does its jobs are
  * here. Functions with a plain answer do that work (MulDiv, GetCurrentThreadId, CoGetMalloc's
  * allocator); the display is a plain stand-in: a 96-dpi true-colour screen that hands out no device
- * contexts and no GDI objects, as GDI answers when it has none to give.
+ * contexts and no GDI objects, as GDI answers when it has none to give, and whose message queue
+ * (Windows Forms' own under Mono) holds nothing that PeekMessage could take.
  */
 #define _GNU_SOURCE
 #include <stdint.h>
@@ -81,6 +82,17 @@ int32_t GetDeviceCaps(HANDLE hdc, int32_t index)
 	case 90:  return 96;   /* LOGPIXELSY */
 	default:  return 0;    /* SIZEPALETTE (104) and the rest: no palette, no further abilities */
 	}
+}
+
+/* No Win32 message is ever waiting: Mono's Windows Forms keeps its own queue. */
+BOOL PeekMessage(void *lpMsg, HANDLE hWnd, uint32_t wMsgFilterMin, uint32_t wMsgFilterMax, uint32_t wRemoveMsg)
+{
+	(void)lpMsg;
+	(void)hWnd;
+	(void)wMsgFilterMin;
+	(void)wMsgFilterMax;
+	(void)wRemoveMsg;
+	return 0;
 }
 
 HANDLE GetStockObject(int32_t i)

@@ -27,8 +27,7 @@ namespace Elrevia.Vcl
 				// CreateInstance.
 				this.FInstanceTypeHandle = typeof(TAction).TypeHandle;
 				
-				// FClassParent links this factory to the parent class's factory object. czr is
-				// used as it stands.
+				// FClassParent links this factory to the parent class's factory object.
 				this.FClassParent = TCustomAction.ActionFactoryBase.Instance;
 			}
 			

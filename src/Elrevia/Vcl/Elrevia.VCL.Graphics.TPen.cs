@@ -85,7 +85,7 @@ namespace Elrevia.Vcl
 								Elrevia.Vcl.Units.Graphics.PrimaryHandleList.Lock();
 								try
 								{
-										// Checked again after ctVvUA2xn so a handle filled in
+										// Checked again after Lock so a handle filled in
 										// between the two checks is kept, not replaced.
 										if ((IntPtr)data.PenHandle == (IntPtr)0)
 										{

@@ -372,7 +372,6 @@ namespace Elrevia.Vcl {
                     object _Data = Elrevia.Vcl.Units.Variants.VarArrayCreate(bounds, (byte)17);
                     // The variant array is a managed byte array, so the bytes are copied into it
                     // directly; there is no safe array to lock.
-                    try
                     {
 
                         byte[] x3 = bytes;
@@ -403,11 +402,8 @@ namespace Elrevia.Vcl {
                             // above.
                             Array.Copy(_b0, _i0, _b1, 0, _count);
                         }
-                        Value = _Data;
-                    }
-                    finally
-                    {
                         // Value is assigned only after the whole stream was copied.
+                        Value = _Data;
                     }
                     break;
             }

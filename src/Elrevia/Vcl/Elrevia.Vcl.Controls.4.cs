@@ -55,7 +55,7 @@ public partial class TControl : System.ComponentModel.Component, IDisposable, IC
     {
       if (TopMost)
       {
-        // The last slot in the parent's FControls is taken as the top. With three siblings the
+        // The last slot in the parent's graphicControls is taken as the top. With three siblings the
         // control moves to index 2.
         SetControlIndex(ParentControl.graphicControls.Count - 1);
       }
@@ -108,7 +108,7 @@ public partial class TControl : System.ComponentModel.Component, IDisposable, IC
   protected internal virtual void DoMouseEnter()
   {
     // This needs a parent, because a null ParentControl throws. It passes 1 and this control's
-    // index among the parent's controls. IndexOf gives -1 if the control is not in FControls.
+    // index among the parent's controls. IndexOf gives -1 if the control is not in graphicControls.
     ParentControl.Perform(45075u, (IntPtr)1, (IntPtr)ParentControl.graphicControls.IndexOf(this));
   }
 

@@ -458,7 +458,7 @@ namespace Elrevia.Vcl
 			public HintActionClassInfo()
 			{
 				this.FInstanceTypeHandle = typeof(THintAction).TypeHandle;
-				// The parent factory is the base action factory's czr instance.
+				// The parent factory is the base action factory's shared instance.
 				this.FClassParent = TCustomAction.ActionFactoryBase.Instance;
 			}
 			

@@ -8,18 +8,6 @@ namespace Elrevia.Vcl
 	public partial class TADOCommand
 	{
 		/// <summary>
-		/// The text being assigned to CommandText and whether the component is loading, handed
-		/// from AssignCommandText to the routine that parses it.
-		/// </summary>
-		internal struct TextFlag
-		{
-			public string Text;
-
-			/// <summary>True while the component is read from a stream.</summary>
-			public bool IsEnabled;
-		}
-
-		/// <summary>
 		/// Marks (Value true) or unmarks one use the command makes of its connection: 1 an open
 		/// data set, 2 an execution, 3 an index schema read, 4 a parameter refresh, 5 a
 		/// transaction. Returns whether the flag was set before, so a caller can put it back as

@@ -8,6 +8,7 @@ namespace Elrevia.Vcl
     using System.Reflection;
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
+    using L8NaeBpWov7Pd5JigrD;
     
     [Elrevia.Delphi.TUnitName("Elrevia.Vcl.ADODB"), RootDesignerSerializer("", "", false)]
     public partial class TADOCommand : System.ComponentModel.Component, System.IDisposable, IVclComponent, IPersistentComponent

@@ -24,10 +24,7 @@ namespace Elrevia.Vcl {
 			LImage.FHandle = AHandle;
 			LImage.FPalette = APalette;
 			LImage.FBitmapInfo = ADIB;
-			if (LImage.FBitmapInfo.dsBitfields == null)
-				LImage.FBitmapInfo.dsBitfields = new uint[3];
-			else
-				LImage.FBitmapInfo.dsBitfields = (uint[])LImage.FBitmapInfo.dsBitfields.Clone();
+			LImage.FBitmapInfo.GetTrueColorBitmapInfo();
 			LImage.FImageFormat = AImageFormat;
 			if (ADIB.dsBm.bmBits != IntPtr.Zero)
 				LImage.FDIBHandle = AHandle;

@@ -69,8 +69,7 @@ namespace Elrevia.Vcl
 		/// <summary>The framework stream for AStream: the one a TCLRStreamWrapper holds, else a new adapter.</summary>
 		public static Stream GetStream(TStream AStream)
 		{
-			TCLRStreamWrapper LWrapper = AStream as TCLRStreamWrapper;
-			return LWrapper != null ? LWrapper.Handle : new TStreamToCLRStream(AStream);
+			return AStream;
 		}
 
 		public override bool CanRead { get { return true; } }

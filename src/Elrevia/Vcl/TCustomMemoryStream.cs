@@ -109,7 +109,7 @@ namespace Elrevia.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void SaveToFile([In] string FileName)
 		{
-			TFileStream Stream = new TFileStream(FileName, TFileStream.fmCreate);
+			TFileStream Stream = new TFileStream(FileName, Elrevia.Vcl.Units.Classes.fmCreate);
 			try
 			{
 				SaveToStream(Stream);

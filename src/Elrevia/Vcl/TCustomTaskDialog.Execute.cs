@@ -49,23 +49,22 @@ namespace Elrevia.Vcl
             config.pszExpandedInformation = this.ExpandedTextValue;
             config.pszExpandedControlText = this.ExpandButtonText;
             config.pszFooter = this.FooterTextValue;
-            // A custom icon is passed by handle; otherwise the stock icon goes as a resource ID
-            // (TD_WARNING_ICON is 0xFFFF, then error, information and shield counting down).
+            // A custom icon is passed by handle; otherwise the stock icon goes as its resource ID.
             if ((this.FlagsValue & TTaskDialogFlags.tfUseHiconMain) != 0)
                 config.hMainIcon = this.MainIconImage.Handle;
             else if (this.MainIconValue != TTaskDialogIcon.tdiNone)
-                config.pszMainIcon = (nint)(0x10000 - (int)this.MainIconValue);
+                config.pszMainIcon = Elrevia.Vcl.Units.Dialogs.CustomIconIds[(int)this.MainIconValue];
             if ((this.FlagsValue & TTaskDialogFlags.tfUseHiconFooter) != 0)
                 config.hFooterIcon = this.FooterIconImage.Handle;
             else if (this.FooterIconValue != TTaskDialogIcon.tdiNone)
-                config.pszFooterIcon = (nint)(0x10000 - (int)this.FooterIconValue);
+                config.pszFooterIcon = Elrevia.Vcl.Units.Dialogs.CustomIconIds[(int)this.FooterIconValue];
             config.cButtons = (uint)this.ButtonList.Count;
             if (this.ButtonList.Count > 0)
                 config.pButtons = this.ButtonList.Buttons();
             if (this.ButtonList.DefaultButton != null)
                 config.nDefaultButton = (int)this.ButtonList.DefaultButton.ModalResult;
             else
-                config.nDefaultButton = CommonButtonIDs[(int)this.DefaultButtonValue];
+                config.nDefaultButton = TaskDialogLookup.LookupTables2.CommonButtonIds[(int)this.DefaultButtonValue];
             config.cRadioButtons = (uint)this.RadioButtonList.Count;
             if (this.RadioButtonList.Count > 0)
                 config.pRadioButtons = this.RadioButtonList.Buttons();
@@ -96,11 +95,5 @@ namespace Elrevia.Vcl
             }
             return Result;
         }
-
-        /// <summary>
-        /// The button ID of each TTaskDialogCommonButton: IDOK, IDYES, IDNO, IDCANCEL, IDRETRY,
-        /// IDCLOSE.
-        /// </summary>
-        internal static readonly int[] CommonButtonIDs = new int[] { 1, 6, 7, 2, 4, 8 };
     }
 }

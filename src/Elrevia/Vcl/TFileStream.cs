@@ -34,15 +34,6 @@ namespace Elrevia.Vcl
 			}
 		}
 
-		internal const ushort fmCreate = 0xFFFF;
-		internal const ushort fmOpenRead = 0x0000;
-		internal const ushort fmOpenWrite = 0x0001;
-		internal const ushort fmOpenReadWrite = 0x0002;
-		internal const ushort fmShareExclusive = 0x0010;
-		internal const ushort fmShareDenyWrite = 0x0020;
-		internal const ushort fmShareDenyRead = 0x0030;
-		internal const ushort fmShareDenyNone = 0x0040;
-
 		internal Stream FHandle;
 		internal string FFileName;
 		protected internal bool Disposed_;
@@ -60,7 +51,7 @@ namespace Elrevia.Vcl
 		public TFileStream([In] string AFileName, ushort Mode, uint Rights)
 		{
 			FFileName = AFileName;
-			if (Mode == fmCreate)
+			if (Mode == Elrevia.Vcl.Units.Classes.fmCreate)
 			{
 				try
 				{
@@ -76,10 +67,10 @@ namespace Elrevia.Vcl
 				FileAccess Access;
 				switch (Mode & 0x0003)
 				{
-					case fmOpenWrite:
+					case Elrevia.Vcl.Units.SysUtils.fmOpenWrite:
 						Access = FileAccess.Write;
 						break;
-					case fmOpenReadWrite:
+					case Elrevia.Vcl.Units.SysUtils.fmOpenReadWrite:
 						Access = FileAccess.ReadWrite;
 						break;
 					default:
@@ -89,13 +80,13 @@ namespace Elrevia.Vcl
 				FileShare Share;
 				switch (Mode & 0x00F0)
 				{
-					case fmShareExclusive:
+					case Elrevia.Vcl.Units.SysUtils.fmShareExclusive:
 						Share = FileShare.None;
 						break;
-					case fmShareDenyWrite:
+					case Elrevia.Vcl.Units.SysUtils.fmShareDenyWrite:
 						Share = FileShare.Read;
 						break;
-					case fmShareDenyRead:
+					case Elrevia.Vcl.Units.SysUtils.fmShareDenyRead:
 						Share = FileShare.Write;
 						break;
 					default:

@@ -168,9 +168,8 @@ namespace Elrevia.Vcl
 		public override string ReadString([In] string Section, [In] string Ident, [In] string Default)
 		{
 			TStrings Strings = FindSection(Section);
-			if (Strings != null && Strings.IndexOfName(Ident) >= 0)
-				return Strings.get_Values(Ident);
-			return Default;
+			int I = Strings != null ? Strings.IndexOfName(Ident) : -1;
+			return I >= 0 ? Strings.get_ValueFromIndex(I) : Default;
 		}
 
 		/// <summary>Sets Ident in Section, adding the section or the line as needed.</summary>

@@ -771,9 +771,8 @@ namespace Elrevia.Vcl
 		}
 		#endregion
 
-		/// The members from here on keep no timer state. Each forwards to the shared helper with
-		/// this instance.
-		/// </summary>
+		// The component members from here on (apart from GetChildren, SetChildOrder and the parent
+		// component ones) forward to the shared helper with this instance.
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[return: TComponentName]
 		protected internal string GetName()
@@ -1212,7 +1211,6 @@ namespace Elrevia.Vcl
 		{
 			TObjectHelper.Dispatch(this, ref Message);
 		}
-		/// <summary>
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		static TMenuItem()

@@ -419,24 +419,10 @@ namespace Elrevia.Vcl
         {
             bool result;
             int bufferLength = (options & TOpenOptions.ofAllowMultiSelect) != 0 ? 0xFFFF : 260;
-            int charSize = Marshal.SystemDefaultCharSize;
-            IntPtr fileBuffer = Marshal.AllocHGlobal(bufferLength * charSize);
+            IntPtr fileBuffer = TFindDialog.CopyToBuffer(fileName, bufferLength);
             IntPtr dialogData = IntPtr.Zero;
             try
             {
-                byte[] zeros = new byte[bufferLength * charSize];
-                Marshal.Copy(zeros, 0, fileBuffer, zeros.Length);
-                string initialName = fileName ?? "";
-                if (initialName.Length >= bufferLength)
-                    initialName = initialName.Substring(0, bufferLength - 1);
-                if (charSize == 1)
-                {
-                    byte[] bytes = System.Text.Encoding.Default.GetBytes(initialName);
-                    Marshal.Copy(bytes, 0, fileBuffer, bytes.Length);
-                }
-                else
-                    Marshal.Copy(initialName.ToCharArray(), 0, fileBuffer, initialName.Length);
-
                 tagOFN openFileName = default(tagOFN);
                 openFileName.lStructSize = (uint)Marshal.SizeOf(typeof(tagOFN));
                 openFileName.hWndOwner = ParentWnd;

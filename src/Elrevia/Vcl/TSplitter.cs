@@ -440,11 +440,11 @@ namespace Elrevia.Vcl
                         break;
                 }
                 Elrevia.Vcl.Units.Types.OffsetRect(ref rect, 1, 1);
-                brush = Interop.NativeMethods.CreateSolidBrush((uint)Elrevia.Vcl.Units.Graphics.ColorToRGB((TColor) unchecked((int) 0xFF000014) /* clBtnHighlight */));
+                brush = Interop.NativeMethods.CreateSolidBrush((uint)Elrevia.Vcl.Units.Graphics.ColorToRGB(Elrevia.Vcl.Units.Graphics.clBtnHighlight));
                 Interop.NativeMethods.FrameRect(Canvas.Handle, ref rect, brush);
                 Interop.NativeMethods.DeleteObject(brush);
                 Elrevia.Vcl.Units.Types.OffsetRect(ref rect, -2, -2);
-                brush = Interop.NativeMethods.CreateSolidBrush((uint)Elrevia.Vcl.Units.Graphics.ColorToRGB((TColor) unchecked((int) 0xFF000010) /* clBtnShadow */));
+                brush = Interop.NativeMethods.CreateSolidBrush((uint)Elrevia.Vcl.Units.Graphics.ColorToRGB(Elrevia.Vcl.Units.Graphics.clBtnShadow));
                 Interop.NativeMethods.FrameRect(Canvas.Handle, ref rect, brush);
                 Interop.NativeMethods.DeleteObject(brush);
             }

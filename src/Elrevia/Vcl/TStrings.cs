@@ -325,12 +325,7 @@ namespace Elrevia.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public string get_Values([In] string Name)
 		{
-			int I = IndexOfName(Name);
-			if (I < 0)
-				return "";
-			string S = Get(I);
-			int Start = (Name == null ? 0 : Name.Length) + 1;
-			return Start < S.Length ? S.Substring(Start) : "";
+			return get_ValueFromIndex(IndexOfName(Name));
 		}
 
 		/// <summary>
@@ -668,7 +663,7 @@ namespace Elrevia.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void LoadFromFile([In] string FileName)
 		{
-			TFileStream Stream = new TFileStream(FileName, (ushort)(TFileStream.fmOpenRead | TFileStream.fmShareDenyWrite));
+			TFileStream Stream = new TFileStream(FileName, (ushort)(Elrevia.Vcl.Units.SysUtils.fmOpenRead | Elrevia.Vcl.Units.SysUtils.fmShareDenyWrite));
 			try
 			{
 				LoadFromStream(Stream, null);
@@ -741,7 +736,7 @@ namespace Elrevia.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void SaveToFile([In] string FileName, Encoding AEncoding)
 		{
-			TFileStream Stream = new TFileStream(FileName, TFileStream.fmCreate);
+			TFileStream Stream = new TFileStream(FileName, Elrevia.Vcl.Units.Classes.fmCreate);
 			try
 			{
 				SaveToStream(Stream, AEncoding);

@@ -597,7 +597,7 @@ namespace Elrevia.Vcl
 					for (int I = 0; I < LAttrs.Count; I++)
 					{
 						IXMLNode LAttr = LAttrs.Get(I);
-						if (LAttr.LocalName == "noNamespaceSchemaLocation" || LAttr.LocalName == "schemaLocation")
+						if (LAttr.LocalName == "noNamespaceSchemaLocation" || LAttr.LocalName == XmlSchemaTags.SSchemaLocation)
 							return VariantHelper.ToString(LAttr.NodeValue);
 					}
 				}

@@ -1,5 +1,7 @@
 namespace Elrevia.Vcl
 {
+	using Elrevia.Vcl.Units;
+
 	// Tables of the XML Schema vocabulary (W3C XML Schema element names) used by the schema
 	// node classes to build and read content models and derivations.
 
@@ -8,7 +10,7 @@ namespace Elrevia.Vcl
 		/// <summary>The element that holds each content model (indexed by TContentModel).</summary>
 		internal static class ContentModelTemplates
 		{
-			internal static readonly string[] TagNames = new string[] { "all", "choice", "sequence", "group", "" };
+			internal static readonly string[] TagNames = new string[] { XmlSchemaTags.SAll, XmlSchemaTags.SChoice, XmlSchemaTags.SSequence, XmlSchemaTags.SGroup, "" };
 		}
 	}
 
@@ -29,7 +31,7 @@ namespace Elrevia.Vcl
 	{
 		internal static readonly SchemaTagTables Current = new SchemaTagTables();
 
-		internal readonly string[] ContentTags = new string[] { "", "complexContent", "complexContent", "simpleContent", "simpleContent" };
-		internal readonly string[] DerivationTags = new string[] { "", "extension", "restriction", "extension", "restriction" };
+		internal readonly string[] ContentTags = new string[] { "", XmlSchemaTags.SComplexContent, XmlSchemaTags.SComplexContent, XmlSchemaTags.SSimpleContent, XmlSchemaTags.SSimpleContent };
+		internal readonly string[] DerivationTags = new string[] { "", XmlSchemaTags.SExtension, XmlSchemaTags.SRestriction, XmlSchemaTags.SExtension, XmlSchemaTags.SRestriction };
 	}
 }

@@ -109,8 +109,7 @@ namespace LorlaRel.NDK
 		}
 
 		/// <summary>
-		///	Unproject given X and Y coordinates; the latitude is found on the table by bisection
-		///   and Newton steps.
+		///	Unproject given X and Y coordinates; the latitude is found on the table by bisection.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override void Unproject3D_Ref( ref DRAROVEL_Point3D _coords ) {

@@ -428,7 +428,7 @@ namespace LorlaRel.NDK
 			Invalidate();
 		}
 
-		/// <summary>Set while groups are built from the hierarchy: entries are then made for groups only.</summary>
+		/// <summary>True in layers mode; the synchronizer then builds no group entries.</summary>
 		internal bool FlatMode
 		{
 			get { return modeValue == DRAROVEL_ControlLegendMode.gisControlLegendModeLayers; }

@@ -11,8 +11,8 @@ namespace LorlaRel.NDK
 	/// <summary>
 	/// Scale bar of a viewer: a bar of two segments whose length is a round ground distance
 	/// (1, 2 or 5 times a power of ten, in m or km) that fits the control, labelled with that
-	/// distance. It repaints after each paint of GIS_Viewer. PrepareEvent may change the distance
-	/// text before it is drawn.
+	/// distance. It repaints after each paint of GIS_Viewer. PrepareEvent is told the distance
+	/// before it is drawn.
 	/// </summary>
 	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisControlScale")]
 	public partial class DRAROVEL_ControlScale : System.Windows.Forms.Panel, IGIS_Subscribe

@@ -633,10 +633,15 @@ namespace LorlaRel.NDK
 			return sf;
 		}
 
-		private byte[] slice(int _start, int _count)
+		/// <summary>
+		/// Copy of up to _count bytes of _data from _start (fewer at the end of the data).
+		/// </summary>
+		internal static byte[] slice(byte[] _data, int _start, int _count)
 		{
-			byte[] b = new byte[Math.Max(0, Math.Min(_count, data.Length - _start))];
-			Buffer.BlockCopy(data, _start, b, 0, b.Length);
+			int n = Math.Max(0, Math.Min(_count, _data.Length - _start));
+			byte[] b = new byte[n];
+			if (n > 0)
+				Buffer.BlockCopy(_data, _start, b, 0, n);
 			return b;
 		}
 
@@ -649,7 +654,7 @@ namespace LorlaRel.NDK
 			DRAROVEL_DDFSubfieldDefn sf = findSubfield(_field, _fieldIndex, _subfield, _subIndex, out start, out max);
 			if (sf == null)
 				return "";
-			return module.DDFScanString(sf.GetStringData(slice(start, max), max, ref used), 0, int.MaxValue);
+			return module.DDFScanString(sf.GetStringData(slice(data, start, max), max, ref used), 0, int.MaxValue);
 		}
 
 		/// <summary>
@@ -661,7 +666,7 @@ namespace LorlaRel.NDK
 			DRAROVEL_DDFSubfieldDefn sf = findSubfield(_field, _fieldIndex, _subfield, _subIndex, out start, out max);
 			if (sf == null)
 				return 0;
-			return sf.GetIntData(slice(start, max), max, ref used);
+			return sf.GetIntData(slice(data, start, max), max, ref used);
 		}
 
 		/// <summary>
@@ -673,7 +678,7 @@ namespace LorlaRel.NDK
 			DRAROVEL_DDFSubfieldDefn sf = findSubfield(_field, _fieldIndex, _subfield, _subIndex, out start, out max);
 			if (sf == null)
 				return 0;
-			return sf.GetFloatData(slice(start, max), max, ref used);
+			return sf.GetFloatData(slice(data, start, max), max, ref used);
 		}
 
 		/// <summary>

@@ -632,23 +632,7 @@ namespace LorlaRel.NDK
 
 		public override void Paint()
 		{
-			if ((Viewer == null) || (Viewer.Zoom == 0))
-				return;
-			if (FOnPaintLayer != null)
-			{
-				DRAROVEL_LayerEventArgs args = new DRAROVEL_LayerEventArgs(this);
-				try
-				{
-					FOnPaintLayer(Viewer, args);
-				}
-				finally
-				{
-					object o = args;
-					GisDefs.FreeObject(ref o);
-				}
-			}
-			else
-				Draw();
+			paintOrDraw(FOnPaintLayer, Draw);
 		}
 
 		/// <summary>
@@ -671,23 +655,7 @@ namespace LorlaRel.NDK
 
 		public override void PaintLabel()
 		{
-			if ((Viewer == null) || (Viewer.Zoom == 0))
-				return;
-			if (FOnPaintLabel != null)
-			{
-				DRAROVEL_LayerEventArgs args = new DRAROVEL_LayerEventArgs(this);
-				try
-				{
-					FOnPaintLabel(Viewer, args);
-				}
-				finally
-				{
-					object o = args;
-					GisDefs.FreeObject(ref o);
-				}
-			}
-			else
-				DrawLabel();
+			paintOrDraw(FOnPaintLabel, DrawLabel);
 		}
 
 		public override bool DrawLabel()
@@ -697,14 +665,28 @@ namespace LorlaRel.NDK
 
 		public override void PaintChart()
 		{
+			paintOrDraw(FOnPaintChart, DrawChart);
+		}
+
+		public override bool DrawChart()
+		{
+			return forEachVisible(delegate (DRAROVEL_Shape _shape) { _shape.DrawChart(); });
+		}
+
+		/// <summary>
+		/// Paints through _event when a handler is assigned, else through _draw; nothing at
+		/// zoom 0 or without a viewer.
+		/// </summary>
+		private void paintOrDraw(DRAROVEL_PaintLayerEvent _event, Func<bool> _draw)
+		{
 			if ((Viewer == null) || (Viewer.Zoom == 0))
 				return;
-			if (FOnPaintChart != null)
+			if (_event != null)
 			{
 				DRAROVEL_LayerEventArgs args = new DRAROVEL_LayerEventArgs(this);
 				try
 				{
-					FOnPaintChart(Viewer, args);
+					_event(Viewer, args);
 				}
 				finally
 				{
@@ -713,12 +695,7 @@ namespace LorlaRel.NDK
 				}
 			}
 			else
-				DrawChart();
-		}
-
-		public override bool DrawChart()
-		{
-			return forEachVisible(delegate (DRAROVEL_Shape _shape) { _shape.DrawChart(); });
+				_draw();
 		}
 
 		/// <summary>

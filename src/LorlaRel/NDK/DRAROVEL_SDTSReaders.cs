@@ -489,7 +489,7 @@ namespace LorlaRel.NDK
 			TStringList res = new TStringList();
 			DRAROVEL_DDFRecord rec;
 			DRAROVEL_DDFField f;
-			string name, mod;
+			string mod;
 			int occ, rep, cnt;
 
 			if (string.IsNullOrEmpty(_fieldName) || _fieldName == "*")
@@ -509,7 +509,6 @@ namespace LorlaRel.NDK
 				}
 			}
 			oDDFModule.Rewind(-1);
-			name = _fieldName;
 			return res;
 		}
 	}

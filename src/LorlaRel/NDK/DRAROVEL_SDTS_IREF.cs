@@ -101,10 +101,10 @@ namespace LorlaRel.NDK
 					pos = _field.Data + i * width;
 					if (pos + 8 > data.Length)
 						break;
-					_x[i] = readInt32BE(data, pos) * dfXScale + dfXOffset;
-					_y[i] = readInt32BE(data, pos + 4) * dfYScale + dfYOffset;
+					_x[i] = Units.GisFileSDTS.ReadBigEndianInt32(data, pos) * dfXScale + dfXOffset;
+					_y[i] = Units.GisFileSDTS.ReadBigEndianInt32(data, pos + 4) * dfYScale + dfYOffset;
 					if (_z != null && i < _z.Length)
-						_z[i] = (width >= 12 && pos + 12 <= data.Length) ? readInt32BE(data, pos + 8) : 0;
+						_z[i] = (width >= 12 && pos + 12 <= data.Length) ? Units.GisFileSDTS.ReadBigEndianInt32(data, pos + 8) : 0;
 				}
 				return true;
 			}
@@ -117,39 +117,25 @@ namespace LorlaRel.NDK
 				if (sx != null)
 				{
 					start = _field.GetSubfieldData(sx, ref max, i);
-					_x[i] = sx.GetFloatData(slice(data, start, max), max, ref used) * dfXScale + dfXOffset;
+					_x[i] = sx.GetFloatData(DRAROVEL_DDFRecord.slice(data, start, max), max, ref used) * dfXScale + dfXOffset;
 				}
 				if (sy != null)
 				{
 					start = _field.GetSubfieldData(sy, ref max, i);
-					_y[i] = sy.GetFloatData(slice(data, start, max), max, ref used) * dfYScale + dfYOffset;
+					_y[i] = sy.GetFloatData(DRAROVEL_DDFRecord.slice(data, start, max), max, ref used) * dfYScale + dfYOffset;
 				}
 				if (_z != null && i < _z.Length)
 				{
 					if (sz != null)
 					{
 						start = _field.GetSubfieldData(sz, ref max, i);
-						_z[i] = sz.GetFloatData(slice(data, start, max), max, ref used);
+						_z[i] = sz.GetFloatData(DRAROVEL_DDFRecord.slice(data, start, max), max, ref used);
 					}
 					else
 						_z[i] = 0;
 				}
 			}
 			return true;
-		}
-
-		private static byte[] slice(byte[] _data, int _start, int _count)
-		{
-			int n = Math.Max(0, Math.Min(_count, _data.Length - _start));
-			byte[] b = new byte[n];
-			if (n > 0)
-				Buffer.BlockCopy(_data, _start, b, 0, n);
-			return b;
-		}
-
-		private static int readInt32BE(byte[] _data, int _pos)
-		{
-			return (_data[_pos] << 24) | (_data[_pos + 1] << 16) | (_data[_pos + 2] << 8) | _data[_pos + 3];
 		}
 	}
 

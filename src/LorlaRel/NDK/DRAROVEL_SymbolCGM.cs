@@ -161,7 +161,7 @@ namespace LorlaRel.NDK
 						case 11: {          // RECTANGLE
 							DRAROVEL_Point a = readPoint(_p, ref at);
 							DRAROVEL_Point b = readPoint(_p, ref at);
-							addFigure(new DRAROVEL_Point[] { a, point(a.X, b.Y), b, point(b.X, a.Y) }, true);
+							addFigure(new DRAROVEL_Point[] { a, LorlaRel.NDK.Units.GisDefs.GisPoint(a.X, b.Y), b, LorlaRel.NDK.Units.GisDefs.GisPoint(b.X, a.Y) }, true);
 							break;
 						}
 						case 12: {          // CIRCLE: centre and radius, as a 36-gon
@@ -169,21 +169,13 @@ namespace LorlaRel.NDK
 							double r = readVdc(_p, ref at);
 							DRAROVEL_Point[] pts = new DRAROVEL_Point[36];
 							for (int i = 0; i < 36; i++)
-								pts[i] = point(c.X + r * Math.Cos(i * Math.PI / 18), c.Y + r * Math.Sin(i * Math.PI / 18));
+								pts[i] = LorlaRel.NDK.Units.GisDefs.GisPoint(c.X + r * Math.Cos(i * Math.PI / 18), c.Y + r * Math.Sin(i * Math.PI / 18));
 							addFigure(pts, true);
 							break;
 						}
 					}
 					break;
 			}
-		}
-
-		private static DRAROVEL_Point point(double _x, double _y)
-		{
-			DRAROVEL_Point p;
-			p.X = _x;
-			p.Y = _y;
-			return p;
 		}
 
 		private void addFigure(DRAROVEL_Point[] _points, bool _filled)
@@ -226,7 +218,7 @@ namespace LorlaRel.NDK
 		{
 			double x = readVdc(_p, ref _at);
 			double y = readVdc(_p, ref _at);
-			return point(x, y);
+			return LorlaRel.NDK.Units.GisDefs.GisPoint(x, y);
 		}
 
 		private double readVdc(byte[] _p, ref int _at)

@@ -151,54 +151,29 @@ namespace LorlaRel.NDK
       DRAROVEL_Viewer _g
      ){
       bool rRet;
-      EscapeFilter filter;
+      Elrevia.Vcl.tagMSG msg;
 
 
       rRet = false;
 
       if (_g.InterruptByEsc && (_g.hourglassState.Handle != IntPtr.Zero))
       {
-        // all pending Escape Key pressing events are purged: the pending messages are pumped
-        // through a filter that takes the first Escape key message of the hourglass window (or
-        // one of its children) out; other messages go on to their windows.
-        filter = new EscapeFilter();
-        filter.Window = _g.hourglassState.Handle;
-        Application.AddMessageFilter(filter);
-        try
+        // all pending Escape Key pressing events are purged
+        while ((int)NativeMethods.PeekMessage(out msg, _g.hourglassState.Handle, 0x0100, 0x0109, 1) != 0)
         {
-          Application.DoEvents();
+          // A message whose wParam is 27 ends the scan. The matching message is not re-sent.
+          if (msg.wParam == (IntPtr)27)
+          {
+           rRet = true;
+            break;
+          }
+          // Other messages taken from the queue are sent on at once, so their windows still
+          // receive them.
+          NativeMethods.SendMessage(msg.hwnd, msg.message, msg.wParam, msg.lParam);
         }
-        finally
-        {
-          Application.RemoveMessageFilter(filter);
-        }
-        rRet = filter.Pressed;
       }
 
       return rRet;
-    }
-
-    /// <summary>
-    /// Message filter of CheckEscapePressed: keyboard messages (0x0100..0x0109) whose wParam is 27
-    /// and whose window is Window or a child of it.
-    /// </summary>
-    private sealed class EscapeFilter : IMessageFilter
-    {
-      internal IntPtr Window;
-      internal bool Pressed;
-
-      public bool PreFilterMessage(ref Message _m)
-      {
-        Control ctl;
-
-        if (Pressed || (_m.Msg < 0x0100) || (_m.Msg > 0x0109) || (_m.WParam != (IntPtr)27))
-          return false;
-        ctl = Control.FromChildHandle(_m.HWnd);
-        while ((_m.HWnd != Window) && (ctl != null) && (ctl.Handle != Window))
-          ctl = ctl.Parent;
-        Pressed = (_m.HWnd == Window) || (ctl != null);
-        return Pressed;
-      }
     }
 
     /// <summary>
@@ -426,7 +401,7 @@ namespace LorlaRel.NDK
                   Units.GisDefs.GisIsCommonExtent(_layer.ProjectedExtent, _g.VisibleExtent)
                   ;
 
-      // Side effect: an invisible layer whose DormantMode is gisLayerDormant or higher in enum
+      // Side effect: an invisible layer whose DormantMode is gisLayerDormantStandard or higher in enum
       // order is made dormant here.
       if (!isVisible && (_layer.DormantMode >= DRAROVEL_LayerDormantMode.gisLayerDormantStandard)) _layer.Dormant();
 

@@ -246,16 +246,20 @@ namespace LorlaRel.NDK
 			Reposition();
 		}
 
+		/// <summary>Pixels per inch of the current canvas; 96 (a screen) when it tells none.</summary>
+		private int canvasPpi() {
+			DRAROVEL_GDI cnv = Canvas;
+			if ((cnv != null) && (cnv.Font != null) && (cnv.Font.PixelsPerInch > 0))
+				return cnv.Font.PixelsPerInch;
+			return 96;
+		}
+
 		/// <summary>
 		/// Resolution of the current canvas against the 96 ppi of a screen: 1 on a screen, 6.25
 		/// on a 600 dpi printer.
 		/// </summary>
 		private double deviceResolutionFactor() {
-			DRAROVEL_GDI cnv = Canvas;
-			int ppi = 96;
-			if ((cnv != null) && (cnv.Font != null) && (cnv.Font.PixelsPerInch > 0))
-				ppi = cnv.Font.PixelsPerInch;
-			return ppi / 96.0;
+			return canvasPpi() / 96.0;
 		}
 
 		/// <summary>Zoom as on a 96 ppi screen, so it does not change with the output device.</summary>
@@ -284,11 +288,7 @@ namespace LorlaRel.NDK
 
 		/// <summary>Map scale for one unit of Zoom on the current canvas (paper metres per map unit per pixel).</summary>
 		private double scalePerZoom() {
-			DRAROVEL_GDI cnv = Canvas;
-			int ppi = 96;
-			if ((cnv != null) && (cnv.Font != null) && (cnv.Font.PixelsPerInch > 0))
-				ppi = cnv.Font.PixelsPerInch;
-			return 0.0254 / ppi / mapUnitsToMeters();
+			return 0.0254 / canvasPpi() / mapUnitsToMeters();
 		}
 
 		/// <summary>

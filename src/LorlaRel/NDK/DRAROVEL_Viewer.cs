@@ -264,7 +264,7 @@ namespace LorlaRel.NDK {
 			if(hourglassState.Lock == 0) {
 				System.Windows.Forms.Control wForm;
 
-				uint tc = (uint)global::System.Environment.TickCount;
+				uint tc = GisDefs.SystemTickCount();
 				hourglassState.Handle = System.IntPtr.Zero;
 				wForm = this.Parent;
 				if(wForm != null) {
@@ -305,7 +305,7 @@ namespace LorlaRel.NDK {
 			uint tc;
 			bool result;
 
-			tc = (uint)global::System.Environment.TickCount;
+			tc = GisDefs.SystemTickCount();
 			if((!hourglassState.Changed) && (hourglassState.Lock > 0)) {
 				// Unsigned tick differences still come out right when the tick counter wraps, as
 				// long as the context is unchecked.

@@ -29,16 +29,6 @@ namespace LorlaRel.NDK
         internal Elrevia.Vcl.TFontPitch PitchKind;
         internal System.Int32 DotsPerInch;
         internal System.Boolean IsDirty;
-        /// <summary>
-        /// a * b / c with a 64-bit product, rounded half away from zero, and -1 for c = 0, as the
-        /// Win32 MulDiv gives it.
-        /// </summary>
-        internal static System.Int32 MulDiv(System.Int32 a, System.Int32 b, System.Int32 c)
-        {
-            if (c == 0)
-                return -1;
-            return (System.Int32)System.Math.Round((double)((long)a * b) / c, System.MidpointRounding.AwayFromZero);
-        }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal void Initialize([In] System.Int32 a)
         {
@@ -50,7 +40,7 @@ namespace LorlaRel.NDK
             // The height is kept negated and in pixels, derived from a default of 8 points at the
             // given resolution. At 96 dpi, 8 * 96 / 72 = 10.67, which MulDiv rounds to 11, so
             // PixelHeight is -11.
-            PixelHeight = -MulDiv(8, DotsPerInch, 72);
+            PixelHeight = -Interop.NativeMethods.MulDiv(8, DotsPerInch, 72);
             OrientationAngle = 0;
             StyleFlags = Elrevia.Vcl.TFontStyles.fsBold;
             PitchKind = Elrevia.Vcl.TFontPitch.fpDefault;
@@ -152,7 +142,7 @@ namespace LorlaRel.NDK
             // Size is not stored. It is derived back from the pixel height, so it can differ from
             // the value last set. At 36 dpi, setting 7 stores -MulDiv(7, 36, 72) = -4, and reading
             // gives -MulDiv(-4, 72, 36) = 8. DotsPerInch is the divisor here.
-            System.Int32 result = -MulDiv(PixelHeight, 72, DotsPerInch);
+            System.Int32 result = -Interop.NativeMethods.MulDiv(PixelHeight, 72, DotsPerInch);
             return result;
         }
         /// <summary>
@@ -166,7 +156,7 @@ namespace LorlaRel.NDK
         {
             // The change test compares pixel heights, so point sizes that round to the same height
             // leave IsDirty as it was. At 36 dpi both 7 and 8 points give -4.
-            System.Int32 a = -MulDiv(_size, DotsPerInch, 72);
+            System.Int32 a = -Interop.NativeMethods.MulDiv(_size, DotsPerInch, 72);
             if (PixelHeight != a)
             {
                 PixelHeight = a;
@@ -189,7 +179,7 @@ namespace LorlaRel.NDK
                 // moving from 96 to 120 dpi turns -11 into -MulDiv(8, 120, 72) = -13.
                 System.Int32 currentSize = Size;
                 DotsPerInch = _pixelsPerInch;
-                PixelHeight = -MulDiv(currentSize, DotsPerInch, 72);
+                PixelHeight = -Interop.NativeMethods.MulDiv(currentSize, DotsPerInch, 72);
                 IsDirty = true;
             }
         }

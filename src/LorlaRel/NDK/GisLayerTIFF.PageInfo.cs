@@ -249,7 +249,7 @@ namespace LorlaRel.NDK {
 		/// </summary>
 		private void readDirectory ( long _offset ) {
 			fileStream.Position = _offset ;
-			long entries = IsBigTiff ? ( long ) readU64 () : readU16 () ;
+			long entries = IsBigTiff ? ( long ) readU64 () : ReadUInt16 ( this ) ;
 			if ( entries < 0 || entries > 65535 ) {
 				throw new EGIS_Exception ( LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEBADFORMAT , Path , 0 ) ;
 			}
@@ -258,8 +258,8 @@ namespace LorlaRel.NDK {
 			int fieldSize = IsBigTiff ? 8 : 4 ;
 			for ( int idx = 0 ; idx < entries ; idx ++ ) {
 				long entryStart = fileStream.Position ;
-				Tags [idx].Tag = readU16 () ;
-				Tags [idx].VarType = readU16 () ;
+				Tags [idx].Tag = ReadUInt16 ( this ) ;
+				Tags [idx].VarType = ReadUInt16 ( this ) ;
 				Tags [idx].Count = IsBigTiff ? readU64 () : readU32 () ;
 				long fieldPos = fileStream.Position ;
 				long size = ( long ) Tags [idx].Count * typeSize ( Tags [idx].VarType ) ;
@@ -292,8 +292,8 @@ namespace LorlaRel.NDK {
 			for ( int i = 0 ; i < count ; i ++ ) {
 				switch ( Tags [idx].VarType ) {
 					case 1 : case 6 : case 7 : { byte b = 0 ; fileStream.Read ( ref b , 1 ) ; result [i] = b ; break ; }
-					case 3 : result [i] = readU16 () ; break ;
-					case 8 : result [i] = ( short ) readU16 () ; break ;
+					case 3 : result [i] = ReadUInt16 ( this ) ; break ;
+					case 8 : result [i] = ( short ) ReadUInt16 ( this ) ; break ;
 					case 9 : result [i] = ( int ) readU32 () ; break ;
 					case 16 : case 17 : case 18 : result [i] = ( long ) readU64 () ; break ;
 					default : result [i] = readU32 () ; break ;
@@ -315,15 +315,9 @@ namespace LorlaRel.NDK {
 			double[] result = new double [count] ;
 			fileStream.Position = ( long ) Tags [idx].Value ;
 			for ( int i = 0 ; i < count ; i ++ ) {
-				result [i] = IsBigEndian ? readDoubleBE () : readDoubleLE () ;
+				result [i] = ReadDouble ( this ) ;
 			}
 			return result ;
-		}
-
-		private ushort readU16 ( ) {
-			ushort v = 0 ;
-			fileStream.Read ( ref v , 2 ) ;
-			return IsBigEndian ? ( ushort ) ( ( v >> 8 ) | ( v << 8 ) ) : v ;
 		}
 
 		private uint readU32 ( ) {

@@ -2,7 +2,7 @@ namespace LorlaRel.NDK {
     /// <summary>
     /// Byte table for 1-bit IMG tiles: IMAGINE stores the first pixel of a byte in its lowest
     /// bit, a Windows bitmap in its highest, so each byte's bit order is reversed
-    /// (0x01 becomes 0x80, 0x03 becomes 0xC0).
+    /// (0x01 becomes 0x80, 0x03 becomes 0xC0). Georaster reverses its 1-bit rows with it too.
     /// </summary>
     internal static class GrayLookupTables {
         internal static readonly byte[] Table = build();

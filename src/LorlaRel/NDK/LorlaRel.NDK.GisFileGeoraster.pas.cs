@@ -1071,33 +1071,12 @@ namespace LorlaRel.NDK
             return Result;
         }
 
-        /// <summary>
-        /// Each byte value with its bit order reversed: bit 0 becomes bit 7 and so on.
-        /// </summary>
-        private static readonly byte[] bitReverseTable = BuildBitReverseTable();
-
-        private static byte[] BuildBitReverseTable()
-        {
-            byte[] table = new byte[256];
-            for (int v = 0; v < 256; v++)
-            {
-                int r = 0;
-                for (int b = 0; b < 8; b++)
-                {
-                    if ((v & (1 << b)) != 0)
-                        r |= 0x80 >> b;
-                }
-                table[v] = (byte)r;
-            }
-            return table;
-        }
-
         private static void ReverseBufferBits(DRAROVEL_FileGeoraster _owner)
         {
             int n;
             for (n = 0; n <= _owner.bufferSize - 1; n++)
             {
-                _owner.pixelBuffer[n] = bitReverseTable[(int)_owner.pixelBuffer[n]];
+                _owner.pixelBuffer[n] = GrayLookupTables.Table[(int)_owner.pixelBuffer[n]];
             }
         }
 

@@ -997,9 +997,6 @@ namespace LorlaRel.NDK
         } // ResolveAttribute
 
         /// <summary>
-        /// Reads the shape of the current tile record into the cursor.
-        /// </summary>
-                /// <summary>
         /// Moves the cursor to the next feature record: the next record of the current tile,
         /// else the first record of the next tile (CurrentIndex is the tile, CurrentTileId the
         /// 1-based record in it). At the first call after cursorFirst (ShapeIndex 0) the walk
@@ -1056,6 +1053,9 @@ namespace LorlaRel.NDK
             ReadNextFeature(3, cursor);
         }
 
+        /// <summary>
+        /// Reads the shape of the current tile record into the cursor.
+        /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal void ReadShapeAtCursor([In] int kind, [In] int cursor)
         {

@@ -36,9 +36,6 @@ namespace LorlaRel.NDK
         }
 
         /// <summary>
-        /// See Create(DRAROVEL_Bitmap _bitmap) for details.
-        /// </summary>
-        /// <summary>
         /// Viewer drawing into a new metafile of _width x _height pixels.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -47,6 +44,9 @@ namespace LorlaRel.NDK
             SetSize(_width, _height);
         }
 
+        /// <summary>
+        /// See Create(DRAROVEL_Bitmap _bitmap) for details.
+        /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public DRAROVEL_ViewerWMF([In] System.Drawing.Bitmap _bitmap) : base(_bitmap)
 		{

@@ -17,18 +17,7 @@ namespace Storage.IndexedStreams
          : base(path, streamMode, onRead, onWrite)
       {
          FileName = path;
-         switch( streamMode )
-         {
-            case LorlaRel.NDK.DRAROVEL_StreamMode.gisStreamCreate:
-               Mode = BlockModes.AccessMode.Write;
-               break;
-            case LorlaRel.NDK.DRAROVEL_StreamMode.gisStreamRead:
-               Mode = BlockModes.AccessMode.Read;
-               break;
-            default:
-               Mode = BlockModes.AccessMode.NONE;
-               break;
-         }
+         Mode = BlockModes.AccessModes.FromStreamMode(streamMode);
          // The writer works on this stream itself.
          Stream = this;
          Granularity = 512;

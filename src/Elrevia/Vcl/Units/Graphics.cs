@@ -1179,7 +1179,7 @@ namespace Elrevia.Vcl.Units {
 					if (BI.biClrImportant > BI.biClrUsed)
 						BI.biClrImportant = BI.biClrUsed;
 					if (BI.biSizeImage == 0)
-						BI.biSizeImage = (uint)(((BI.biWidth * BI.biBitCount + 31) / 32) * 4 * System.Math.Abs(BI.biHeight));
+						BI.biSizeImage = (uint)(BytesPerScanline(BI.biWidth, BI.biBitCount, 32) * System.Math.Abs(BI.biHeight));
 				}
 
 				/// <summary>

@@ -79,10 +79,6 @@ namespace Elrevia.Vcl.Units
 
 		[DllImport("user32.dll", CharSet = CharSet.Auto, EntryPoint = "SendMessage")]
 		[SuppressUnmanagedCodeSecurity]
-		private static extern IntPtr SendMessagePtr([THandle] IntPtr hWnd, uint Msg, [THandle] IntPtr wParam, [THandle] IntPtr lParam);
-
-		[DllImport("user32.dll", CharSet = CharSet.Auto, EntryPoint = "SendMessage")]
-		[SuppressUnmanagedCodeSecurity]
 		private static extern IntPtr SendMessageText([THandle] IntPtr hWnd, uint Msg, [THandle] IntPtr wParam, string lParam);
 
 		[DllImport("user32.dll", CharSet = CharSet.Auto, EntryPoint = "SendMessage")]
@@ -137,7 +133,7 @@ namespace Elrevia.Vcl.Units
 				Marshal.WriteInt16(buffer, 0, 0);
 				if (BufferSizeInBuffer)
 					Marshal.WriteInt16(buffer, 0, unchecked((short)BufferSize));
-				Result = SendMessagePtr(Handle, Msg, WParam, buffer);
+				Result = Interop.NativeMethods.SendMessage(Handle, Msg, WParam, buffer);
 				int count = (int)(long)Result;
 				if (count < 0)
 					count = 0;
@@ -170,7 +166,7 @@ namespace Elrevia.Vcl.Units
 					Marshal.WriteByte(buffer, i, 0);
 				if (InitFromData)
 					Marshal.StructureToPtr(Data, buffer, false);
-				Result = SendMessagePtr(Handle, Msg, WParam, buffer);
+				Result = Interop.NativeMethods.SendMessage(Handle, Msg, WParam, buffer);
 				Data = Marshal.PtrToStructure(buffer, dataType);
 			}
 			finally

@@ -11,7 +11,7 @@ namespace Elrevia.Vcl.Units
 		/// Days between 0001-01-01 (day 1 of a TTimeStamp) and 1899-12-30 (day 0 of a TDateTime).
 		/// A TTimeStamp holding only a time of day uses it as its date.
 		/// </summary>
-		public const int DateDelta = 693594;
+		public const int DateDelta = (int)Elrevia.Delphi.Units.System.DateDelta;
 
 		/// <summary>
 		/// Decodes a packed DOS date-time: the high word holds the day in bits 0..4, the month in

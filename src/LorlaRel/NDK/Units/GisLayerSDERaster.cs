@@ -31,7 +31,7 @@ namespace LorlaRel.NDK.Units
             [In] int _off
         )
         {
-            return (_arr[_off] << 24) | (_arr[_off + 1] << 16) | (_arr[_off + 2] << 8) | _arr[_off + 3];
+            return GisFileSDTS.ReadBigEndianInt32(_arr, _off);
         }
 
         /// <summary>
