@@ -676,20 +676,28 @@ namespace LorlaRel.NDK
                             {
                             switch (i + 1 - Units.GisDefs.StringFirst()) 
                             {
-                                // '0' and '1' are accepted only at position 5, and only when
-                                // LinkCount is positive. '0' is also rejected when OperandA
-                                // reports an overlap. At every other position these digits fail
-                                // the match.
-                                case 5: if (LinkCount <= 0 || (_de9im[i - 1] == '0' && ((Collections.Shape)OperandA).HasOverlap)) 
+                                // At position 5, '0' needs links with no shared edge, and '1'
+                                // a shared edge. Between two polygons, a cell that meets a
+                                // boundary only once is a line when not empty, so at 2, 4, 6
+                                // and 8 '1' is tested as 'T'. The digits fail everywhere else.
+                                case 5: if (_de9im[i - 1] == '0' ? (LinkCount <= 0 || ((Collections.Shape)OperandA).HasOverlap) : !((Collections.Shape)OperandA).HasOverlap) 
                                         { Result = false; break; } 
                                     break;
+                                case 2: if (_de9im[i - 1] == '0' || !((Collections.Shape)OperandB).HasInside)
+                                        { Result = false; break; }
+                                    break;
+                                case 4: if (_de9im[i - 1] == '0' || !((Collections.Shape)OperandA).HasInside)
+                                        { Result = false; break; }
+                                    break;
+                                case 6: if (_de9im[i - 1] == '0' || !((Collections.Shape)OperandA).HasOutside)
+                                        { Result = false; break; }
+                                    break;
+                                case 8: if (_de9im[i - 1] == '0' || !((Collections.Shape)OperandB).HasOutside)
+                                        { Result = false; break; }
+                                    break;
                                 case 1:
-                                case 2:
                                 case 3:
-                                case 4:
-                                case 6:
                                 case 7:
-                                case 8:
                                 case 9: Result = false; break;
                             }
                             break;

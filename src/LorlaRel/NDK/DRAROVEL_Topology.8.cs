@@ -567,16 +567,19 @@ namespace LorlaRel.NDK
                         if(available[vertex])
                         {
                             angle = GetAngle(current, points[vertex]);
-                            // The chosen angle must be strictly above the last one. Turning this
-                            // way keeps the walk moving one way round the point set.
-                            if(angle > lastAngle && angle < bestAngle)
+                            // The chosen angle must not be below the last one, so the walk keeps
+                            // moving one way round the point set; an equal angle takes a point
+                            // further along the same line (at the start, a point level with the
+                            // lowest one). A point lying on the current one gives no direction.
+                            if(angle >= lastAngle && angle < bestAngle && (points[vertex].X != current.X || points[vertex].Y != current.Y))
                             {
                                 next = vertex;
                                 bestAngle = angle;
                             }
                         }
                     }
-                    if(bestAngle > lastAngle)
+                    // 7 is left when no point was found.
+                    if(bestAngle < 7)
                     {
                         if(next == 0)
                             break;

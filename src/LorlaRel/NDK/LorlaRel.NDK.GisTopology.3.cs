@@ -578,7 +578,7 @@ namespace LorlaRel.NDK {
        [In] DRAROVEL_Shape _shpA,
        [In] DRAROVEL_Shape _shpB
     ) {
-      return Relate( _shpA, _shpB, "T*TF*FFF*" ) ;
+      return Relate( _shpA, _shpB, "T*F**FFF*" ) ;
     }
 
     /// <summary>
