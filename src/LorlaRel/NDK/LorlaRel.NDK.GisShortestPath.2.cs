@@ -470,35 +470,13 @@ namespace LorlaRel.NDK
 						link.nameValue = shape.Name;
 						link.courseValue = shape.Course;
 						link.compassValue = CompassBlock(this, value);
-						link.costValue = edge.LeftBound;
-						if (reverse)
-						{
-							link.costValue = edge.RightBound;
-						}
-						else
-						{
-							link.costValue = edge.LeftBound;
-						}
-						link.costModifiedValue = link.Cost * CostModifierValues[((int)(edge.Flags))];
+						link.costValue = shape.Cost;
+						link.costModifiedValue = shape.CostModified;
+						link.lengthValue = shape.Length;
 						shape.layerValue = arc.Layer;
 						shape.uidValue = arc.Uid;
 						shape.nameValue = LorlaRel.NDK.Units.GisDefs.VarToString(arc.GetField(RoadNameField));
 						shape.courseValue = arc.GetAngle(reverse);
-						if ((arc.TagInternal != 2))
-						{
-							if ((Elrevia.Delphi.Units.System.CompareStrings(RoadLengthField, "") != 0))
-							{
-								link.lengthValue = LorlaRel.NDK.Units.GisDefs.VarToDouble(arc.GetField(RoadLengthField));
-							}
-							else
-							{
-								link.lengthValue = arc.Length();
-							}
-						}
-						else
-						{
-							link.lengthValue = 0;
-						}
 						Links.Insert(0, link);
 						if ((this.FOnPath != null))
 						{
@@ -506,6 +484,32 @@ namespace LorlaRel.NDK
 							// argument is true when more than two link ends meet at the node.
 							this.FOnPath(this, new DRAROVEL_LinkEventArgs(arc, !object.Equals(edge.StartShape, node), (node.Id > 2)));
 						}
+					}
+					// The cost and length of this arc stay with shape until its link is made.
+					shape.costValue = edge.LeftBound;
+					if (reverse)
+					{
+						shape.costValue = edge.RightBound;
+					}
+					else
+					{
+						shape.costValue = edge.LeftBound;
+					}
+					shape.costModifiedValue = shape.Cost * CostModifierValues[((int)(edge.Flags))];
+					if ((arc.TagInternal != 2))
+					{
+						if ((Elrevia.Delphi.Units.System.CompareStrings(RoadLengthField, "") != 0))
+						{
+							shape.lengthValue = LorlaRel.NDK.Units.GisDefs.VarToDouble(arc.GetField(RoadLengthField));
+						}
+						else
+						{
+							shape.lengthValue = arc.Length();
+						}
+					}
+					else
+					{
+						shape.lengthValue = 0;
 					}
 				}
 				// The arc nearest the start is added here. There is no earlier arc to turn from,
@@ -518,6 +522,9 @@ namespace LorlaRel.NDK
 					link.nameValue = shape.Name;
 					link.courseValue = shape.Course;
 					link.compassValue = 0;
+					link.costValue = shape.Cost;
+					link.costModifiedValue = shape.CostModified;
+					link.lengthValue = shape.Length;
 					Links.Insert(0, link);
 				}
 				// Extent must be identical with LayerExtent if not calculated correctly

@@ -37,5 +37,27 @@ namespace LorlaRel.Tests
 			Assert.Equal("AB", path.get_Items(0).Name);
 			Assert.Equal("BC", path.get_Items(1).Name);
 		}
+
+		[Fact]
+		public void EachLinkReportsTheCostAndLengthOfItsOwnRoad()
+		{
+			DRAROVEL_LayerVector layer = new DRAROVEL_LayerVector();
+			layer.AddField("Name", DRAROVEL_FieldType.gisFieldTypeString, 20, 0);
+			road(layer, "AB", 0, 0, 10, 0);
+			road(layer, "BC", 10, 0, 10, 20);
+
+			DRAROVEL_ShortestPath path = new DRAROVEL_ShortestPath(null);
+			path.LoadTheData(layer);
+			path.StartPos(GisDefs.GisPoint(0.1, 0.1), 1);
+			path.StopPos(GisDefs.GisPoint(9.9, 19.9), 1);
+
+			Assert.Equal(30, path.TotalCost, 9);
+			Assert.Equal("AB", path.get_Items(0).Name);
+			Assert.Equal(10, path.get_Items(0).Length, 9);
+			Assert.Equal(10, path.get_Items(0).Cost, 9);
+			Assert.Equal(10, path.get_Items(0).CostModified, 9);
+			Assert.Equal(20, path.get_Items(1).Length, 9);
+			Assert.Equal(20, path.get_Items(1).Cost, 9);
+		}
 	}
 }
