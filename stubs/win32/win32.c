@@ -14,6 +14,10 @@
 #include <malloc.h>
 #include <string.h>
 #include <unistd.h>
+#include <fcntl.h>
+#include <termios.h>
+#include <sys/eventfd.h>
+#include <sys/ioctl.h>
 #include <sys/syscall.h>
 
 typedef int32_t BOOL;
@@ -53,6 +57,87 @@ DWORD GetACP(void)
 DWORD GetVersion(void)
 {
 	return (7601u << 16) | (1u << 8) | 6u;
+}
+
+/* kernel32: files, serial ports and events. A handle is a file descriptor; INVALID_HANDLE_VALUE is
+   -1. An event is an eventfd, readable while signalled; nothing here waits on one. */
+
+#define INVALID_HANDLE_VALUE ((HANDLE)(intptr_t)-1)
+#define FD(h) ((int)(intptr_t)(h))
+
+HANDLE CreateEvent(void *lpEventAttributes, BOOL bManualReset, BOOL bInitialState, const char *lpName)
+{
+	(void)lpEventAttributes;
+	(void)bManualReset;
+	(void)lpName;
+	int fd = eventfd(bInitialState ? 1 : 0, EFD_CLOEXEC);
+	return fd < 0 ? NULL : (HANDLE)(intptr_t)fd;
+}
+
+BOOL SetEvent(HANDLE hEvent)
+{
+	uint64_t one = 1;
+	return write(FD(hEvent), &one, sizeof one) == sizeof one;
+}
+
+BOOL CloseHandle(HANDLE hObject)
+{
+	return close(FD(hObject)) == 0;
+}
+
+/* GENERIC_READ / GENERIC_WRITE and the creation disposition (1 CREATE_NEW to 5 TRUNCATE_EXISTING);
+   the share mode has no counterpart and is ignored. */
+HANDLE CreateFile(const char *lpFileName, DWORD dwDesiredAccess, DWORD dwShareMode, void *lpSecurityAttributes,
+	DWORD dwCreationDisposition, DWORD dwFlagsAndAttributes, HANDLE hTemplateFile)
+{
+	static const int creation[] = { 0, O_CREAT | O_EXCL, O_CREAT | O_TRUNC, 0, O_CREAT, O_TRUNC };
+	int rd = (dwDesiredAccess & 0x80000000u) != 0, wr = (dwDesiredAccess & 0x40000000u) != 0;
+	(void)dwShareMode;
+	(void)lpSecurityAttributes;
+	(void)dwFlagsAndAttributes;
+	(void)hTemplateFile;
+	if (dwCreationDisposition < 1 || dwCreationDisposition > 5)
+		return INVALID_HANDLE_VALUE;
+	int fd = open(lpFileName, (rd && wr ? O_RDWR : wr ? O_WRONLY : O_RDONLY) | O_NOCTTY | O_CLOEXEC |
+		creation[dwCreationDisposition], 0666);
+	return fd < 0 ? INVALID_HANDLE_VALUE : (HANDLE)(intptr_t)fd;
+}
+
+/* Synchronous reads only (no OVERLAPPED). */
+BOOL ReadFile(HANDLE hFile, void *lpBuffer, DWORD nNumberOfBytesToRead, DWORD *lpNumberOfBytesRead, void *lpOverlapped)
+{
+	(void)lpOverlapped;
+	ssize_t got = read(FD(hFile), lpBuffer, nNumberOfBytesToRead);
+	if (lpNumberOfBytesRead)
+		*lpNumberOfBytesRead = got < 0 ? 0 : (DWORD)got;
+	return got >= 0;
+}
+
+typedef struct { DWORD flags, cbInQue, cbOutQue; } COMSTAT;
+
+/* No line errors are kept; the status gives the bytes waiting to be read (FIONREAD). */
+BOOL ClearCommError(HANDLE hFile, DWORD *lpErrors, COMSTAT *lpStat)
+{
+	int waiting;
+	if (ioctl(FD(hFile), FIONREAD, &waiting) != 0)
+		return 0;
+	if (lpErrors)
+		*lpErrors = 0;
+	if (lpStat) {
+		memset(lpStat, 0, sizeof *lpStat);
+		lpStat->cbInQue = (DWORD)waiting;
+	}
+	return 1;
+}
+
+/* PURGE_TXCLEAR (4) and PURGE_RXCLEAR (8) drop the buffers; with synchronous I/O there is nothing
+   for PURGE_TXABORT and PURGE_RXABORT to stop. */
+BOOL PurgeComm(HANDLE hFile, DWORD dwFlags)
+{
+	int tx = (dwFlags & 4) != 0, rx = (dwFlags & 8) != 0;
+	if (!tx && !rx)
+		return fcntl(FD(hFile), F_GETFD) != -1;
+	return tcflush(FD(hFile), tx && rx ? TCIOFLUSH : rx ? TCIFLUSH : TCOFLUSH) == 0;
 }
 
 /* user32 / gdi32: the screen */

@@ -8,10 +8,12 @@ using System.Runtime.InteropServices;
 namespace LorlaRel.NDK
 {
 	/// <summary>
-	///   GPS receiver fed with NMEA 0183 sentences, one line at a time. Each sentence with a valid
-	///   checksum raises NmeaData with its name and fields; GGA and RMC sentences also update the
-	///   position (degrees, WGS 84), altitude (metres), speed (km/h), course (degrees), number of
-	///   satellites and time of the fix, and then raise Position.
+	///   GPS receiver fed with NMEA 0183 sentences, one line at a time: from its serial port, read
+	///   by a SerialPortMonitor (PortNumber, BaudRate, Active), or through ParseSentence. Each
+	///   sentence with a valid checksum raises NmeaData with its name and fields; GGA and RMC
+	///   sentences also update the position (degrees, WGS 84), altitude (metres), speed (km/h),
+	///   course (degrees), number of satellites and time of the fix, and then raise Position.
+	///   Sentences from the port raise the events on the monitor's thread.
 	/// </summary>
 	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisGps")]
 	public class DRAROVEL_GpsNmea : Component
@@ -25,6 +27,10 @@ namespace LorlaRel.NDK
 		private double course;
 		private int satellites;
 		private DateTime positionTime;
+		// Started by the first use of PortNumber, BaudRate or Active; stopped by Dispose.
+		internal v2BRpKSTRBxsba3JeMQ.SerialPortMonitor monitor;
+		// Text received from the port after the last line end.
+		private string received = "";
 
 		/// <summary>
 		///   Raised for every sentence with a valid checksum.
@@ -71,6 +77,61 @@ namespace LorlaRel.NDK
 		/// <summary>UTC time of the last fix; RMC also gives the date.</summary>
 		[Browsable(false)]
 		public DateTime PositionTime { get { return positionTime; } }
+
+		/// <summary>Number of the serial port, 1 to 500 (COM1 is 1).</summary>
+		[Browsable(false)]
+		public int PortNumber { get { return port().PortNumber; } set { port().PortNumber = value; } }
+
+		/// <summary>Speed of the port, taken as the nearest standard rate (4800 at first).</summary>
+		[Browsable(false)]
+		public int BaudRate { get { return port().BaudRate; } set { port().BaudRate = value; } }
+
+		/// <summary>
+		///   Opens or closes the port; reads false while the port could not be opened.
+		/// </summary>
+		[Browsable(false)]
+		public bool Active { get { return port().IsOpen; } set { port().IsOpen = value; } }
+
+		private v2BRpKSTRBxsba3JeMQ.SerialPortMonitor port()
+		{
+			if (monitor == null)
+			{
+				monitor = new v2BRpKSTRBxsba3JeMQ.SerialPortMonitor();
+				monitor.DataReceived += dataReceived;
+			}
+			return monitor;
+		}
+
+		/// <summary>
+		///   The monitor's report of _count bytes waiting at the port: reads them and hands each
+		///   complete line to ParseSentence.
+		/// </summary>
+		private void dataReceived(object _sender, int _count)
+		{
+			if (_count <= 0)
+				return;
+			byte[] buffer = new byte[_count];
+			received += System.Text.Encoding.ASCII.GetString(buffer, 0, (int)monitor.ReadBytes(buffer, (uint)_count));
+			int end;
+			while ((end = received.IndexOf('\n')) >= 0)
+			{
+				string line = received.Substring(0, end);
+				received = received.Substring(end + 1);
+				ParseSentence(line);
+			}
+		}
+
+		/// <summary>Closes the port and stops its monitor.</summary>
+		protected override void Dispose(bool _disposing)
+		{
+			if (_disposing && monitor != null)
+			{
+				monitor.IsOpen = false;
+				monitor.Dispose();
+				monitor = null;
+			}
+			base.Dispose(_disposing);
+		}
 
 		/// <summary>
 		///   Reads one sentence ("$GPGGA,...*hh"). Returns false, raising nothing, when it does not

@@ -1,4 +1,8 @@
+using System;
 using System.Collections.Generic;
+using System.Runtime.InteropServices;
+using System.Text;
+using System.Threading;
 using LorlaRel.NDK;
 using Xunit;
 
@@ -6,6 +10,37 @@ namespace LorlaRel.Tests
 {
 	public class GpsNmeaTests
 	{
+		[DllImport("libc")] private static extern int pipe(int[] _fds);
+		[DllImport("libc")] private static extern IntPtr write(int _fd, byte[] _buf, IntPtr _count);
+		[DllImport("libc")] private static extern int close(int _fd);
+
+		[Fact]
+		public void LinesReceivedByThePortMonitorAreParsed()
+		{
+			int[] fds = new int[2];
+			Assert.Equal(0, pipe(fds));
+			List<string> names = new List<string>();
+			ManualResetEvent position = new ManualResetEvent(false);
+			using (DRAROVEL_GpsNmea gps = new DRAROVEL_GpsNmea())
+			{
+				gps.NmeaData += (sender, e) => names.Add(e.Name + (e.Parsed ? "+" : "-"));
+				gps.Position += (sender, e) => position.Set();
+				// The port's name is a hidden string, so no device opens; a pipe stands in for it.
+				gps.Active = true;
+				Assert.False(gps.Active);
+				byte[] data = Encoding.ASCII.GetBytes("$GPGSV,1,1,00*79\r\n$GPGGA,123519,4807.038,N,01131.000,E,1,08,0.9,545.4,M,46.9,M,,*47\r\n");
+				write(fds[1], data, (IntPtr)data.Length);
+				gps.monitor.PortHandle = (IntPtr)fds[0];
+
+				Assert.True(position.WaitOne(5000));
+				Assert.Equal(48 + 7.038 / 60, gps.Latitude, 9);
+				Assert.Equal(new List<string> { "GPGSV-", "GPGGA+" }, names);
+			}
+			// Disposing closed the port: the pipe's read end.
+			Assert.Equal(-1, close(fds[0]));
+			close(fds[1]);
+		}
+
 		[Fact]
 		public void GgaSentenceSetsThePosition()
 		{

@@ -1885,7 +1885,8 @@ public static bool CheckSynchronize(int Timeout = 0) {
             }
          }
       } finally {
-         localQueue.Free();
+         // No list was taken when nothing was queued, as when a finishing thread signals its waiters.
+         Elrevia.Delphi.TObjectHelper.Free(localQueue);
       }
    } finally {
       Monitor.Exit(SyncLock);
