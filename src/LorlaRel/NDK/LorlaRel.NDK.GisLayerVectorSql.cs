@@ -302,7 +302,7 @@ namespace LorlaRel.NDK
                 LorlaRel.NDK.Units.GisDefs.ReadSQLParamsFromPath(Path, list);
                 for (i = 0; i <= (list.Count) - 1; i++)
                 {
-                    s = list[i];
+                    s = list.get_Names(i);
                     if (Elrevia.Delphi.Units.System.CompareStrings(FSQLParameters.get_Values(s), "") == 0)
                         FSQLParameters.set_Values(s, list.get_Values(s));
                 }
