@@ -458,6 +458,7 @@ namespace FileWmsCore
             // has loaded it.
             if (AStream != null)
             {
+                (XmlDocument as StreamXmlDocument).DataStream = AStream;
                 XmlDocument.LoadFromStream(AStream, TXMLEncodingType.xetUnknown);
             }
 
