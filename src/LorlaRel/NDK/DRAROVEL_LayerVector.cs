@@ -630,9 +630,34 @@ namespace LorlaRel.NDK
 
 		#region drawing
 
+		/// <summary>
+		/// Paints the shapes; while the viewer caches the charts and labels of the layers that keep
+		/// them on top (ChartLabelCache), it leaves those to the layer, which paints them into that
+		/// cache.
+		/// </summary>
 		public override void Paint()
 		{
 			paintOrDraw(FOnPaintLayer, Draw);
+			if (!LabelsOnTop || (Viewer == null) || (Viewer.ChartLabelCache == 0))
+				return;
+			DRAROVEL_Device device = Viewer.LockCacheChart();
+			try
+			{
+				PaintChart();
+			}
+			finally
+			{
+				Viewer.UnlockCache(device);
+			}
+			device = Viewer.LockCacheLabel();
+			try
+			{
+				PaintLabel();
+			}
+			finally
+			{
+				Viewer.UnlockCache(device);
+			}
 		}
 
 		/// <summary>
@@ -700,13 +725,15 @@ namespace LorlaRel.NDK
 
 		/// <summary>
 		/// Calls _proc for each shape that is not deleted or hidden in the part of the map being
-		/// painted; stops when the viewer is asked to break off. True when _proc was called.
+		/// painted and that a visible section of the current scale serves (see selectSection);
+		/// stops when the viewer is asked to break off. True when _proc was called.
 		/// </summary>
 		private bool forEachVisible(Action<DRAROVEL_Shape> _proc)
 		{
 			if (Viewer == null)
 				return false;
 			bool drawn = false;
+			prepareParamsCache("");
 			int cursor = cursorOpen();
 			try
 			{
@@ -716,7 +743,7 @@ namespace LorlaRel.NDK
 					if (hourglassShake())
 						break;
 					DRAROVEL_Shape shape = cursorShape(cursor);
-					if ((shape != null) && !shape.IsHidden)
+					if ((shape != null) && !shape.IsHidden && selectSection(shape))
 					{
 						_proc(shape);
 						drawn = true;
@@ -729,6 +756,30 @@ namespace LorlaRel.NDK
 				cursorClose(cursor);
 			}
 			return drawn;
+		}
+
+		/// <summary>
+		/// Selects the section that serves _shape, as DRAROVEL_ShapeComplex.Locate picks one for its
+		/// parts: the cached sections from last to first, the first without a query or whose query
+		/// the shape meets; its chart gets the values of Render.Chart on the shape. False when that
+		/// section is not visible and none before it serves.
+		/// </summary>
+		private bool selectSection(DRAROVEL_Shape _shape)
+		{
+			for (int i = paramsCache.Count - 1; i >= 0; i--)
+			{
+				DRAROVEL_SqlQuery query = ((DRAROVEL_ParamsSectionVector)paramsCache[i]).QueryObj;
+				bool queried = (query != null) && !GisDefs.IsStringEmpty(query.Query);
+				if (queried && !query.ParseAsBoolean(null, bindField, getBindedField, _shape, false, 0))
+					continue;
+				optimizeParamsCache(i, queried);
+				if (!Params.Visible)
+					continue;
+				if (Params.Render.ChartObj != null)
+					Params.Chart.ValuesInternal = Params.Render.ChartValues(_shape);
+				return true;
+			}
+			return false;
 		}
 
 		/// <summary>

@@ -455,6 +455,80 @@ namespace LorlaRel.NDK
 		}
 
 		/// <summary>
+		/// Where the value of Expression on _shape lies: from 0 in the first of the Zones zones of
+		/// MinVal..MaxVal to 1 in the last, or, with _ex set, the same in the ZonesEx zones of
+		/// MinValEx..MaxValEx; -1 when it lies in neither or has no value. Negative Zones or
+		/// ZonesEx space the zones logarithmically.
+		/// </summary>
+		private double zoneOf( DRAROVEL_Shape _shape, out bool _ex )
+		{
+			_ex = false;
+			if ( ( ExpressionQuery == null ) || ( _shape.Layer == null ) )
+				return -1;
+			double v = ExpressionQuery.ParseAsFloat( null, _shape.Layer.bindField, _shape.Layer.getBindedField, _shape, double.NaN, 0 );
+			double result = zoneOf( v, MinValueStore, MaxValueStore, ZonesStore );
+			if ( result < 0 ) {
+				result = zoneOf( v, MinValueExStore, MaxValueExStore, ZonesExStore );
+				_ex = result >= 0;
+			}
+			return result;
+		}
+
+		private static double zoneOf( double _value, double _min, double _max, int _zones )
+		{
+			if ( ( _zones == 0 ) || !( ( _value >= _min ) && ( _value <= _max ) ) )
+				return -1;
+			int n = Math.Abs( _zones );
+			if ( ( n == 1 ) || ( _max == _min ) )
+				return 0;
+			double t = ( _zones < 0 ) ? Math.Log( _value - _min + 1 ) / Math.Log( _max - _min + 1 ) : ( _value - _min ) / ( _max - _min );
+			return Math.Min( Math.Floor( t * n ), n - 1 ) / ( n - 1 );
+		}
+
+		/// <summary>
+		/// Colour of _shape's zone (see zoneOf) for the colours marked as rendered: from StartColor
+		/// to EndColor, or from StartColorEx to EndColorEx; ColorDefault outside both ranges.
+		/// </summary>
+		internal Color RenderColor( DRAROVEL_Shape _shape )
+		{
+			bool ex;
+			double t = zoneOf( _shape, out ex );
+			if ( t < 0 )
+				return ColorDefault;
+			Color a = ex ? StartColorEx : StartColor;
+			Color b = ex ? EndColorEx : EndColor;
+			return Color.FromArgb( (int)Math.Round( a.R + ( b.R - a.R ) * t ), (int)Math.Round( a.G + ( b.G - a.G ) * t ),
+			                       (int)Math.Round( a.B + ( b.B - a.B ) * t ) );
+		}
+
+		/// <summary>
+		/// Size of _shape's zone for the sizes marked as rendered: from StartSize to EndSize, or
+		/// from StartSizeEx to EndSizeEx; SizeDefault outside both ranges.
+		/// </summary>
+		internal int RenderSize( DRAROVEL_Shape _shape )
+		{
+			bool ex;
+			double t = zoneOf( _shape, out ex );
+			if ( t < 0 )
+				return SizeDefault;
+			return ex ? (int)Math.Round( StartSizeEx + ( EndSizeEx - StartSizeEx ) * t ) : (int)Math.Round( StartSize + ( EndSize - StartSize ) * t );
+		}
+
+		/// <summary>
+		/// Values of Chart's parts on _shape, in the form of DRAROVEL_ParamsChart.ValuesInternal: a
+		/// part without a query or a value is missing (1.7e+308).
+		/// </summary>
+		internal double[] ChartValues( DRAROVEL_Shape _shape )
+		{
+			double[] result = new double[ ChartQueries.Count ];
+			for ( int i = 0; i < result.Length; i++ ) {
+				DRAROVEL_SqlQuery query = ChartQueries[ i ] as DRAROVEL_SqlQuery;
+				result[ i ] = ( query == null ) ? 1.7e+308 : query.ParseAsFloat( null, _shape.Layer.bindField, _shape.Layer.getBindedField, _shape, 1.7e+308, 0 );
+			}
+			return result;
+		}
+
+		/// <summary>
 		/// Returns the object that edits must go to. When the parent section has a shape, that is
 		/// the section's renderParams. If the section has none, a new copy of this object is
 		/// created and parented to the section. In every other case it is this object.

@@ -72,26 +72,22 @@ namespace LorlaRel.NDK
 		}
 
 		/// <summary>
-		/// Without local parameters this hands out the layer's own section object, not a copy, so
-		/// edits through it affect every shape on the layer.
+		/// Without local parameters this hands out the layer's selected section object, not a copy,
+		/// so edits through it affect every shape on the layer; it is not kept, so the shape follows
+		/// the section the layer selects for it.
 		/// </summary>
 		protected internal DRAROVEL_ParamsSectionVector getParams()
 		{
-			if (LocalParams2 == null)
-			{
-				if (Layer != null)
-					LocalParams2 = Layer.Params;
-				else
-					LocalParams2 = new DRAROVEL_ParamsSectionVector();
-			}
-			else
-			if ((Layer != null) && (Layer.IgnoreShapeParams))
-				LocalParams2 = Layer.Params;
+			DRAROVEL_ParamsSectionVector result = LocalParams2;
+			if ((Layer != null) && ((result == null) || Layer.IgnoreShapeParams))
+				result = Layer.Params;
+			else if (result == null)
+				result = LocalParams2 = new DRAROVEL_ParamsSectionVector();
 
 			// Set on every call because a shared layer section may still point at the shape that
 			// last fetched it.
-			LocalParams2.Shape = this;
-			return LocalParams2;
+			result.Shape = this;
+			return result;
 		}
 
 		/// <summary>

@@ -1712,6 +1712,9 @@ namespace LorlaRel.NDK
 		public string ReadString([System.Runtime.InteropServices.In] string _name, [System.Runtime.InteropServices.In] string _default)
 		{
 			string result;
+			// A key that is not there gives the default, not ReadRawValue's fallback.
+			if (LorlaRel.NDK.Units.GisDefs.IsStringEmpty(Section) || !IniFile.ValueExists(Section, _name))
+				return _default;
 			string value = ReadRawValue(_name);
 			// Conversion is skipped for empty values, for a value equal to a fixed marker, and
 			// when both code pages are equal. The encodings are used only on this path.

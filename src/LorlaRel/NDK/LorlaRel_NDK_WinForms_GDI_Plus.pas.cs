@@ -259,15 +259,15 @@ namespace LorlaRel.NDK
 				global::Interop.NativeMethods.SelectClipRgn( (int)Handle, global::System.IntPtr.Zero) ;
 			}
 
+			/// <summary>
+			/// The pen position that MoveTo sets and LineTo and LineToEx draw from and move on.
+			/// </summary>
+			internal global::Elrevia.Vcl.TPoint penPosition;
+
 			[global::System.Runtime.CompilerServices.MethodImpl( global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
 			public override void MoveTo( int _x, int _y)
 			{
-				// The device context's current position is where the pen position is kept between
-				// calls; LineTo and LineToEx read it back from there.
-				global::Elrevia.Vcl.TPoint tp = new global::Elrevia.Vcl.TPoint();
-
-				// only to update currentpen value
-				global::Interop.NativeMethods.MoveToEx( (int)Handle, _x, _y,  out tp) ;
+				penPosition = global::Elrevia.Vcl.Units.Types.Point( _x, _y ) ;
 			}
 
 			[global::System.Runtime.CompilerServices.MethodImpl( global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
@@ -276,12 +276,10 @@ namespace LorlaRel.NDK
 				global::System.Drawing.Pen pen ;
 				global::Elrevia.Vcl.TPoint oldp;
 
-				// MoveToEx works as a getter here: it parks the device context position at 0,0 and
-				// returns the previous position in oldp, which is where the line starts. The
-				// MoveTo call below then moves the position to the line's end so the next call
-				// continues from there. The position advances even when no pen is selected and
-				// nothing is drawn.
-				global::Interop.NativeMethods.MoveToEx( (int)Handle, 0, 0, out  oldp );
+				// The line starts at the pen position. The MoveTo call below then moves the position
+				// to the line's end so the next call continues from there. The position advances
+				// even when no pen is selected and nothing is drawn.
+				oldp = penPosition ;
 
 				pen = this.pen.SelectPen();
 				if (pen != null)
@@ -296,7 +294,7 @@ namespace LorlaRel.NDK
 				global::Elrevia.Vcl.TPoint oldp;
 
 				// Reads the start point the same way as LineTo; only the pen selection differs.
-				global::Interop.NativeMethods.MoveToEx( (int)Handle, 0, 0, out oldp );
+				oldp = penPosition ;
 
 				pen = this.pen.SelectPenEx();
 				if (pen != null)

@@ -1681,6 +1681,11 @@ namespace LorlaRel.NDK.Units
             } catch( System.Exception ) {
             }
          }
+         // A colour marked as rendered (DRAROVEL_Utils.GIS_RENDER_COLOR) is the one of the shape's
+         // zone in its section's Render.
+         if ( ( GisDefs.ConvertColor( _color ) == (TColor)16382457 ) && ( _shape is DRAROVEL_Shape ) ) {
+            return ( _shape as DRAROVEL_Shape ).Params.Render.RenderColor( _shape as DRAROVEL_Shape ) ;
+         }
          return _color ;
       }
 
@@ -1741,6 +1746,11 @@ namespace LorlaRel.NDK.Units
                // therefore hides the shape instead of falling back to the default size.
                return 0 ;
             }
+         }
+         // A size marked as rendered (DRAROVEL_Utils.GIS_RENDER_SIZE) is the one of the shape's
+         // zone in its section's Render.
+         if ( ( _size == -268435455 ) && ( _shape is DRAROVEL_Shape ) ) {
+            return ( _shape as DRAROVEL_Shape ).Params.Render.RenderSize( _shape as DRAROVEL_Shape ) ;
          }
          return _size ;
       }
