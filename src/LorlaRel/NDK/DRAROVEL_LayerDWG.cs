@@ -90,6 +90,12 @@ namespace LorlaRel.NDK
       {
         {
           (this.DwgFile as DRAROVEL_DWGFile).Read(  );
+          // The fields the shape builders set: the entity handle (T_DWG_Object) and the kind of
+          // a point, a line and a solid.
+          addField( Strings.ResourceStrings.ResolveString(380080), DRAROVEL_FieldType.gisFieldTypeNumber, 10 );
+          addField( Strings.ResourceStrings.ResolveString(385442), DRAROVEL_FieldType.gisFieldTypeString, 16 );
+          addField( Strings.ResourceStrings.ResolveString(385476), DRAROVEL_FieldType.gisFieldTypeString, 16 );
+          addField( Strings.ResourceStrings.ResolveString(385508), DRAROVEL_FieldType.gisFieldTypeString, 16 );
           (this.DwgFile as DRAROVEL_DWGFile).BuildShapes(this);
         }
 
@@ -111,6 +117,18 @@ namespace LorlaRel.NDK
       }
 
       this.FFileInfo = "DWG AutoCAD™ Format";
+    }
+
+    /// <summary>
+    /// Adds a field unless one of that name is there already.
+    /// </summary>
+    private void addField( string _name, DRAROVEL_FieldType _type, int _width )
+    {
+      if ( this.FindField(_name) < 0 )
+      {
+        this.AddFieldInternal(_name, _type, _width, 0);
+      }
+
     }
 
     protected internal override void doDestroy(  )

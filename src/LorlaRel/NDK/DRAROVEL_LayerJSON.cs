@@ -13,7 +13,8 @@ namespace LorlaRel.NDK
 	/// memory: a FeatureCollection, a single Feature or a bare geometry. Point, MultiPoint,
 	/// LineString, MultiLineString, Polygon, MultiPolygon and GeometryCollection members become
 	/// shapes (with Z when positions have a third value); the properties of the features become
-	/// fields (numbers as float, booleans, everything else as text).
+	/// fields (numbers as float, booleans, everything else as text). Build, ImportLayer and
+	/// SaveData write the file anew as a FeatureCollection and read it back.
 	/// </summary>
 	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerJSON")]
 	public class DRAROVEL_LayerJSON : DRAROVEL_LayerVector
@@ -117,6 +118,159 @@ namespace LorlaRel.NDK
 			{
 				FIsModified = false;
 			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public override void Build(string _path, DRAROVEL_Extent _extent, DRAROVEL_ShapeType _type, DRAROVEL_DimensionType _dim)
+		{
+			base.Build(_path, _extent, _type, _dim);
+			// An existing file stops the build; otherwise the empty layer is saved into itself.
+			if (LorlaRel.NDK.Units.GisDefs.SafeFileExists(_path))
+				throw new EGIS_Exception(LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEEXIST, _path, 0);
+			ImportLayer(this, LorlaRel.NDK.Units.GisDefs.GisWholeWorld(), DRAROVEL_ShapeType.gisShapeTypeUnknown, "", false);
+		}
+
+		/// <summary>
+		/// Writes the shapes of _layer (in _extent, meeting _scope, of _type unless it is Unknown)
+		/// to Path as a FeatureCollection: each shape a Feature, its geometry as the shape exports
+		/// it (ExportToJSON), its fields as properties. The file is written under a temporary
+		/// name and replaces the old one (kept as a backup); then the layer reads it back.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public override void ImportLayer(DRAROVEL_LayerVector _layer, DRAROVEL_Extent _extent, DRAROVEL_ShapeType _type, string _scope, bool _truncated)
+		{
+			if (_layer == null)
+				return;
+			if (!LorlaRel.NDK.Units.GisDefs.CheckFileWriteAccessEx(Path, true, true, true))
+				throw new EGIS_Exception(LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_LAYERSAVERROR, Path, 0);
+			uint cnt = 0;
+			int lastUid = _layer.GetLastUid();
+			bool abort = false;
+			bool first = true;
+			string oldScope = null;
+			object obj;
+			System.Text.StringBuilder text = new System.Text.StringBuilder("{\"type\": \"FeatureCollection\", \"features\": [");
+
+			if (_layer.Viewer != null)
+				_layer.Viewer.BusyPrepare(_layer, Elrevia.Vcl.Units.SysUtils.Format(LorlaRel.NDK.Units.GisResource.GIS_RS_BUSY_SAVE, new object[] { Name }));
+			try
+			{
+				ImportStructure(_layer);
+				try
+				{
+					oldScope = _layer.Scope;
+					_layer.Scope = "";
+					DRAROVEL_LayerVectorEnumerator shapes = _layer.Loop(_extent, _scope).GetEnumerator();
+					try
+					{
+						while (shapes.MoveNext())
+						{
+							DRAROVEL_Shape shape = shapes.GetCurrent();
+							DRAROVEL_Shape exported = shape.PrepareExportShape(CS, _extent, _truncated, true);
+							try
+							{
+								if (exported != null && !exported.IsDeleted && (_type == exported.ShapeType || _type == DRAROVEL_ShapeType.gisShapeTypeUnknown))
+								{
+									text.Append(first ? "\n" : ",\n");
+									first = false;
+									text.Append("{\"type\": \"Feature\", \"geometry\": {").Append(exported.ExportToJSON()).Append("}, \"properties\": {");
+									bool firstField = true;
+									for (int i = 0; i < Fields.Count; i++)
+									{
+										DRAROVEL_FieldInfo fi = FieldInfo(i);
+										if (fi.Deleted || fi.Temporary)
+											continue;
+										text.Append(firstField ? "" : ", ").Append(System.Web.HttpUtility.JavaScriptStringEncode(fi.NewName, true)).Append(": ");
+										text.Append(JsonValue(exported.GetFieldEx(fi.NewName)));
+										firstField = false;
+									}
+									text.Append("}}");
+								}
+							}
+							finally
+							{
+								if (!object.Equals(shape, exported))
+								{
+									obj = exported;
+									LorlaRel.NDK.Units.GisDefs.FreeObject(ref obj);
+								}
+							}
+							if ((cnt % 100 == 1) && (_layer.Viewer != null))
+							{
+								_layer.Viewer.BusyShake(_layer, shape.Uid, lastUid, ref abort);
+								if (abort)
+									break;
+							}
+							cnt++;
+						}
+					}
+					finally
+					{
+						obj = shapes;
+						LorlaRel.NDK.Units.GisDefs.FreeObject(ref obj);
+					}
+				}
+				finally
+				{
+					_layer.Scope = oldScope;
+				}
+
+				if (!abort)
+				{
+					text.Append("\n]}\n");
+					try
+					{
+						System.IO.File.WriteAllText(LorlaRel.NDK.Units.GisDefs.GetTemporaryName(Path), text.ToString(), new System.Text.UTF8Encoding(false));
+					}
+					catch (Exception E)
+					{
+						Elrevia.Delphi.Units.System.ExceptionObject = E;
+						throw new EGIS_Exception(LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEWRITE, LorlaRel.NDK.Units.GisDefs.GetTemporaryName(Path), Elrevia.Delphi.Units.System.GetLastError());
+					}
+					// The old file becomes the backup and the new one takes its name; when that
+					// fails, the backup is put back.
+					Elrevia.Vcl.Units.SysUtils.DeleteFile(LorlaRel.NDK.Units.GisDefs.GetBackupName(Path));
+					Elrevia.Vcl.Units.SysUtils.RenameFile(Path, LorlaRel.NDK.Units.GisDefs.GetBackupName(Path));
+					if (!Elrevia.Vcl.Units.SysUtils.RenameFile(LorlaRel.NDK.Units.GisDefs.GetTemporaryName(Path), Path))
+					{
+						Elrevia.Vcl.Units.SysUtils.RenameFile(LorlaRel.NDK.Units.GisDefs.GetBackupName(Path), Path);
+						throw new EGIS_Exception(LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEWRITE, Path, Elrevia.Delphi.Units.System.GetLastError());
+					}
+				}
+
+				// The layer is read back from the file written (Items here names the reader's helper).
+				base.Items.Clear();
+				Fields.Clear();
+				FIsModified = false;
+				FIsOpened = false;
+				Open();
+			}
+			finally
+			{
+				if (_layer.Viewer != null)
+					_layer.Viewer.BusyRelease(_layer);
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public override void SaveData()
+		{
+			base.SaveData();
+			// The whole layer is rewritten through ImportLayer.
+			if (MustSave())
+				ImportLayer(this, LorlaRel.NDK.Units.GisDefs.GisWholeWorld(), DRAROVEL_ShapeType.gisShapeTypeUnknown, "", false);
+		}
+
+		/// <summary>A field value as JSON: null, true/false, a number with a dot, or a string.</summary>
+		private static string JsonValue(object _value)
+		{
+			if (_value == null || Elrevia.Vcl.Units.Variants.VarIsNull(_value) || Elrevia.Vcl.Units.Variants.VarIsEmpty(_value))
+				return "null";
+			if (_value is bool)
+				return (bool)_value ? "true" : "false";
+			if (_value is double || _value is float || _value is decimal || _value is int || _value is long || _value is short || _value is byte || _value is sbyte || _value is ushort || _value is uint || _value is ulong)
+				return LorlaRel.NDK.Units.GisDefs.DotFloatToStr(Convert.ToDouble(_value));
+			return System.Web.HttpUtility.JavaScriptStringEncode(LorlaRel.NDK.Units.GisDefs.VarToString(_value), true);
 		}
 
 		/// <summary>Creates the shape(s) of one GeoJSON geometry object.</summary>

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
@@ -10,7 +11,8 @@ namespace LorlaRel.NDK
 	/// Layer for ESRI shapefiles. setUp reads the geometry file (.shp) and the attribute table
 	/// (.dbf next to it, when present) into memory: points, multipoints, polylines and polygons,
 	/// 2D or with Z, one shape per non-null record, each with the attributes of the table row of
-	/// the same number. Edits stay in memory (the layer is in-memory and exportable).
+	/// the same number. Build, ImportLayer and SaveData write the .shp, .shx and .dbf anew (one
+	/// shape type per file) and read them back.
 	/// </summary>
 	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerSHP")]
 	public class DRAROVEL_LayerSHP : DRAROVEL_LayerVector
@@ -187,6 +189,297 @@ namespace LorlaRel.NDK
 				_shape.AddPoint(LorlaRel.NDK.Units.GisDefs.GisPoint(x, y));
 		}
 
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public override void Build(string _path, DRAROVEL_Extent _extent, DRAROVEL_ShapeType _type, DRAROVEL_DimensionType _dim)
+		{
+			base.Build(_path, _extent, _type, _dim);
+			// An existing file stops the build; otherwise the empty layer is saved into itself,
+			// which writes the three files with their headers and fields.
+			if (LorlaRel.NDK.Units.GisDefs.SafeFileExists(_path))
+				throw new EGIS_Exception(LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEEXIST, _path, 0);
+			ImportLayer(this, LorlaRel.NDK.Units.GisDefs.GisWholeWorld(), DRAROVEL_ShapeType.gisShapeTypeUnknown, "", false);
+		}
+
+		/// <summary>
+		/// Writes the shapes of _layer (in _extent, meeting _scope) to the .shp, .shx and .dbf of
+		/// Path. A shapefile holds one shape type: _type, or else the type of the first shape
+		/// written; shapes of other types are left out. The files are written under temporary
+		/// names and replace the old ones (kept as backups); then the layer reads them back.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public override void ImportLayer(DRAROVEL_LayerVector _layer, DRAROVEL_Extent _extent, DRAROVEL_ShapeType _type, string _scope, bool _truncated)
+		{
+			if (_layer == null)
+				return;
+			string[] paths = { Path, System.IO.Path.ChangeExtension(Path, ".shx"), System.IO.Path.ChangeExtension(Path, ".dbf") };
+			foreach (string path in paths)
+				if (!LorlaRel.NDK.Units.GisDefs.CheckFileWriteAccessEx(path, true, true, true))
+					throw new EGIS_Exception(LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_LAYERSAVERROR, Path, 0);
+			uint cnt = 0;
+			int records = 0;
+			int lastUid = _layer.GetLastUid();
+			bool abort = false;
+			DRAROVEL_ShapeType type = _type != DRAROVEL_ShapeType.gisShapeTypeUnknown ? _type : FDefaultShapeType;
+			bool hasZ = FDefaultDimension == DRAROVEL_DimensionType.gisDimensionTypeZ || FDefaultDimension == DRAROVEL_DimensionType.gisDimensionTypeZM;
+			bool typed = _type != DRAROVEL_ShapeType.gisShapeTypeUnknown;
+			double[] box = { double.MaxValue, double.MaxValue, -double.MaxValue, -double.MaxValue, double.MaxValue, -double.MaxValue };
+			MemoryStream shp = new MemoryStream();
+			MemoryStream shx = new MemoryStream();
+			BinaryWriter shpW = new BinaryWriter(shp);
+			BinaryWriter shxW = new BinaryWriter(shx);
+			shpW.Write(new byte[100]);
+			shxW.Write(new byte[100]);
+			DRAROVEL_FileDBF dbf = null;
+			string oldScope = null;
+			object obj;
+
+			if (_layer.Viewer != null)
+				_layer.Viewer.BusyPrepare(_layer, Elrevia.Vcl.Units.SysUtils.Format(LorlaRel.NDK.Units.GisResource.GIS_RS_BUSY_SAVE, new object[] { Name }));
+			try
+			{
+				ImportStructure(_layer);
+				PrepareExportFieldNames(10);
+				try
+				{
+					dbf = new DRAROVEL_FileDBF(LorlaRel.NDK.Units.GisDefs.GetTemporaryName(paths[2]), this, DRAROVEL_StreamMode.gisStreamCreate, null, null);
+					dbf.CodePage = CodePage;
+					dbf.OutCodePage = OutCodePage;
+				}
+				catch (Exception E)
+				{
+					Elrevia.Delphi.Units.System.ExceptionObject = E;
+					throw new EGIS_Exception(LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEWRITE, LorlaRel.NDK.Units.GisDefs.GetTemporaryName(paths[2]), Elrevia.Delphi.Units.System.GetLastError());
+				}
+				try
+				{
+					dbf.WriteHeader();
+					dbf.WriteStructure();
+					oldScope = _layer.Scope;
+					_layer.Scope = "";
+					DRAROVEL_LayerVectorEnumerator shapes = _layer.Loop(_extent, _scope).GetEnumerator();
+					try
+					{
+						while (shapes.MoveNext())
+						{
+							DRAROVEL_Shape shape = shapes.GetCurrent();
+							DRAROVEL_Shape exported = shape.PrepareExportShape(CS, _extent, _truncated, true);
+							try
+							{
+								if (exported != null && !exported.IsDeleted && !exported.IsEmpty)
+								{
+									// The first shape fixes the file's type and dimension.
+									if (!typed)
+									{
+										type = exported.ShapeType;
+										hasZ = exported.Dimension == DRAROVEL_DimensionType.gisDimensionTypeZ || exported.Dimension == DRAROVEL_DimensionType.gisDimensionTypeZM;
+										typed = true;
+									}
+									if (exported.ShapeType == type)
+									{
+										shxW.Write(BigEndian((int)(shp.Length / 2)));
+										byte[] content = WriteRecord(exported, hasZ, box);
+										shxW.Write(BigEndian(content.Length / 2));
+										records++;
+										shpW.Write(BigEndian(records));
+										shpW.Write(BigEndian(content.Length / 2));
+										shpW.Write(content);
+										dbf.AddRecord(exported);
+									}
+								}
+							}
+							finally
+							{
+								if (!object.Equals(shape, exported))
+								{
+									obj = exported;
+									LorlaRel.NDK.Units.GisDefs.FreeObject(ref obj);
+								}
+							}
+							if ((cnt % 100 == 1) && (_layer.Viewer != null))
+							{
+								_layer.Viewer.BusyShake(_layer, shape.Uid, lastUid, ref abort);
+								if (abort)
+									break;
+							}
+							cnt++;
+						}
+					}
+					finally
+					{
+						obj = shapes;
+						LorlaRel.NDK.Units.GisDefs.FreeObject(ref obj);
+					}
+					dbf.WriteHeader();
+				}
+				finally
+				{
+					_layer.Scope = oldScope;
+					obj = dbf;
+					LorlaRel.NDK.Units.GisDefs.FreeObject(ref obj);
+				}
+
+				if (abort)
+				{
+					Elrevia.Vcl.Units.SysUtils.DeleteFile(LorlaRel.NDK.Units.GisDefs.GetTemporaryName(paths[2]));
+				}
+				else
+				{
+					if (records == 0)
+						box = new double[6];
+					int code = ShapeTypeCode(type, hasZ);
+					File.WriteAllBytes(LorlaRel.NDK.Units.GisDefs.GetTemporaryName(paths[0]), WithHeader(shp, code, box));
+					File.WriteAllBytes(LorlaRel.NDK.Units.GisDefs.GetTemporaryName(paths[1]), WithHeader(shx, code, box));
+					// The old files become backups and the new ones take their names; when a
+					// rename fails, the backups are put back.
+					foreach (string path in paths)
+					{
+						Elrevia.Vcl.Units.SysUtils.DeleteFile(LorlaRel.NDK.Units.GisDefs.GetBackupName(path));
+						Elrevia.Vcl.Units.SysUtils.RenameFile(path, LorlaRel.NDK.Units.GisDefs.GetBackupName(path));
+					}
+					try
+					{
+						foreach (string path in paths)
+							if (!Elrevia.Vcl.Units.SysUtils.RenameFile(LorlaRel.NDK.Units.GisDefs.GetTemporaryName(path), path))
+								throw new EGIS_Exception(LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEWRITE, path, Elrevia.Delphi.Units.System.GetLastError());
+					}
+					catch (Exception E)
+					{
+						Elrevia.Delphi.Units.System.ExceptionObject = E;
+						foreach (string path in paths)
+							Elrevia.Vcl.Units.SysUtils.RenameFile(LorlaRel.NDK.Units.GisDefs.GetBackupName(path), path);
+						throw;
+					}
+				}
+
+				// The layer is read back from the files written.
+				Items.Clear();
+				Fields.Clear();
+				FIsModified = false;
+				FIsOpened = false;
+				Open();
+			}
+			finally
+			{
+				if (_layer.Viewer != null)
+					_layer.Viewer.BusyRelease(_layer);
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public override void SaveData()
+		{
+			base.SaveData();
+			// The whole layer is rewritten through ImportLayer.
+			if (MustSave())
+				ImportLayer(this, LorlaRel.NDK.Units.GisDefs.GisWholeWorld(), DRAROVEL_ShapeType.gisShapeTypeUnknown, "", false);
+		}
+
+		/// <summary>Shape type code of the file: 1 point, 3 polyline, 5 polygon, 8 multipoint, +10 with Z.</summary>
+		private static int ShapeTypeCode(DRAROVEL_ShapeType _type, bool _hasZ)
+		{
+			int code;
+			switch (_type)
+			{
+				case DRAROVEL_ShapeType.gisShapeTypePoint: code = 1; break;
+				case DRAROVEL_ShapeType.gisShapeTypeArc: code = 3; break;
+				case DRAROVEL_ShapeType.gisShapeTypePolygon: code = 5; break;
+				case DRAROVEL_ShapeType.gisShapeTypeMultiPoint: code = 8; break;
+				default: return 0;
+			}
+			return _hasZ ? code + 10 : code;
+		}
+
+		/// <summary>
+		/// Content of the record of one shape (shape type code first), as ReadRecord reads it;
+		/// the shape's extent and Z range widen _box (xmin, ymin, xmax, ymax, zmin, zmax).
+		/// </summary>
+		private static byte[] WriteRecord(DRAROVEL_Shape _shape, bool _hasZ, double[] _box)
+		{
+			MemoryStream m = new MemoryStream();
+			BinaryWriter w = new BinaryWriter(m);
+			int code = ShapeTypeCode(_shape.ShapeType, _hasZ);
+			List<DRAROVEL_Point3D> points = new List<DRAROVEL_Point3D>();
+			List<int> starts = new List<int>();
+			for (int part = 0; part < _shape.GetNumParts(); part++)
+			{
+				starts.Add(points.Count);
+				for (int i = 0; i < _shape.GetPartSize(part); i++)
+					points.Add(_shape.GetPoint3D(part, i));
+			}
+			double[] range = { double.MaxValue, double.MaxValue, -double.MaxValue, -double.MaxValue, double.MaxValue, -double.MaxValue };
+			foreach (DRAROVEL_Point3D pt in points)
+			{
+				double[] v = { pt.X, pt.Y, pt.X, pt.Y, pt.Z, pt.Z };
+				for (int i = 0; i < 6; i++)
+				{
+					// Minimums at 0, 1 and 4, maximums at 2, 3 and 5.
+					bool least = i < 2 || i == 4;
+					range[i] = least ? Math.Min(range[i], v[i]) : Math.Max(range[i], v[i]);
+					_box[i] = least ? Math.Min(_box[i], v[i]) : Math.Max(_box[i], v[i]);
+				}
+			}
+			w.Write(code);
+			if (_shape.ShapeType == DRAROVEL_ShapeType.gisShapeTypePoint)
+			{
+				w.Write(points[0].X);
+				w.Write(points[0].Y);
+				if (_hasZ)
+				{
+					w.Write(points[0].Z);
+					w.Write(0.0);
+				}
+				return m.ToArray();
+			}
+			for (int i = 0; i < 4; i++)
+				w.Write(range[i]);
+			if (_shape.ShapeType != DRAROVEL_ShapeType.gisShapeTypeMultiPoint)
+				w.Write(starts.Count);
+			w.Write(points.Count);
+			if (_shape.ShapeType != DRAROVEL_ShapeType.gisShapeTypeMultiPoint)
+				foreach (int start in starts)
+					w.Write(start);
+			foreach (DRAROVEL_Point3D pt in points)
+			{
+				w.Write(pt.X);
+				w.Write(pt.Y);
+			}
+			if (_hasZ)
+			{
+				w.Write(range[4]);
+				w.Write(range[5]);
+				foreach (DRAROVEL_Point3D pt in points)
+					w.Write(pt.Z);
+			}
+			return m.ToArray();
+		}
+
+		/// <summary>
+		/// The records of _body behind the 100-byte main file header: file code 9994, length in
+		/// 16-bit words, version 1000, shape type and bounding box (Z range when present, M zero).
+		/// </summary>
+		private static byte[] WithHeader(MemoryStream _body, int _code, double[] _box)
+		{
+			byte[] b = _body.ToArray();
+			MemoryStream m = new MemoryStream(b.Length);
+			BinaryWriter w = new BinaryWriter(m);
+			w.Write(BigEndian(9994));
+			w.Write(new byte[20]);
+			w.Write(BigEndian(b.Length / 2));
+			w.Write(1000);
+			w.Write(_code);
+			for (int i = 0; i < 6; i++)
+				w.Write(_code > 10 || i < 4 ? _box[i] : 0.0);
+			w.Write(0.0);
+			w.Write(0.0);
+			w.Write(b, 100, b.Length - 100);
+			return m.ToArray();
+		}
+
+		private static byte[] BigEndian(int _v)
+		{
+			return new byte[] { (byte)(_v >> 24), (byte)(_v >> 16), (byte)(_v >> 8), (byte)_v };
+		}
+
 		internal static int ReadInt32BE(byte[] _b, int _p)
 		{
 			return (_b[_p] << 24) | (_b[_p + 1] << 16) | (_b[_p + 2] << 8) | _b[_p + 3];
@@ -296,6 +589,14 @@ namespace LorlaRel.NDK
 				switch (_field.Type)
 				{
 					case DRAROVEL_FieldType.gisFieldTypeNumber:
+					{
+						// Whole numbers read as DRAROVEL_FileDBF reads them: Int64 when wider than
+						// 9, else Int32.
+						long l;
+						if (long.TryParse(_text, System.Globalization.NumberStyles.Integer, System.Globalization.CultureInfo.InvariantCulture, out l))
+							return _field.Width > 9 ? (object)l : (int)l;
+						return null;
+					}
 					case DRAROVEL_FieldType.gisFieldTypeFloat:
 					{
 						double d;

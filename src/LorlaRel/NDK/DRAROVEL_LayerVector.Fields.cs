@@ -124,8 +124,13 @@ namespace LorlaRel.NDK
 
 		#region fields
 
+		/// <summary>
+		/// The column of index _id; null for -1, the index FindField gives for a missing name.
+		/// </summary>
 		public DRAROVEL_FieldInfo FieldInfo(int _id)
 		{
+			if (_id < 0)
+				return null;
 			return FFields[_id] as DRAROVEL_FieldInfo;
 		}
 

@@ -698,7 +698,8 @@ namespace LorlaRel.NDK
         } // LoadLayoutRecords
 
         /// <summary>
-        /// Parses the field definitions of a table header.
+        /// Parses the field definitions of a table header: one column per ":"-separated item,
+        /// each "NAME=TYPE,LENGTH,...", the name before "=" and the type letter after it.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal void ParseFieldDefinitions([In] string definition, [In] object table)
@@ -724,7 +725,7 @@ namespace LorlaRel.NDK
                     tk.Execute(tkns.Result.get_Strings(i), new char[] { ',' });
                     if (tk.Result.Count != 0)
                     {
-                        separator = Elrevia.Delphi.Units.System.Pos(":", tk.Result.get_Strings(0));
+                        separator = Elrevia.Delphi.Units.System.Pos("=", tk.Result.get_Strings(0));
                         layer.Fields[i].Name = Elrevia.Delphi.Units.System.CopyStringPart(
                             tk.Result.get_Strings(0),
                             GisDefs.StringFirst(),

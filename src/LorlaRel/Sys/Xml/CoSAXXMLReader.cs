@@ -24,10 +24,18 @@ namespace LorlaRel.Sys.Xml
         [TMethod(0x4)]
         public static IVBSAXXMLReader _Create(CoSAXXMLReader.SaxXmlReaderFactoryMetaclass Self)
         {
-            // The class id comes from a resource string and is parsed with new Guid, which throws
-            // FormatException if the text is not in GUID form. The cast throws
-            // InvalidCastException if the created object does not expose IVBSAXXMLReader.
-            IVBSAXXMLReader result = (IVBSAXXMLReader)Elrevia.Vcl.Units.ComObj.CreateComObject(new Guid(Strings.ResourceStrings.ResolveString(323818)));
+            // The class id comes from a resource string and is parsed with new Guid. When that,
+            // the activation or the cast fails, the reader comes from the stand-in instead.
+            IVBSAXXMLReader result;
+            try
+            {
+                result = (IVBSAXXMLReader)Elrevia.Vcl.Units.ComObj.CreateComObject(new Guid(Strings.ResourceStrings.ResolveString(323818)));
+            }
+            catch (Exception)
+            {
+                // Where COM can't make one (Mono has no COM), the managed stand-in reads instead.
+                result = new msxml.SAXXMLReader();
+            }
             return result;
         }
 
