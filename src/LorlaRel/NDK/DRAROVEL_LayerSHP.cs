@@ -267,15 +267,17 @@ namespace LorlaRel.NDK
 							{
 								if (exported != null && !exported.IsDeleted && !exported.IsEmpty)
 								{
-									// The first shape fixes the file's type and dimension.
+									// The first shape fixes the file's type (unless _type does) and
+									// the first one written its dimension.
 									if (!typed)
 									{
 										type = exported.ShapeType;
-										hasZ = exported.Dimension == DRAROVEL_DimensionType.gisDimensionTypeZ || exported.Dimension == DRAROVEL_DimensionType.gisDimensionTypeZM;
 										typed = true;
 									}
 									if (exported.ShapeType == type)
 									{
+										if (records == 0)
+											hasZ = exported.Dimension == DRAROVEL_DimensionType.gisDimensionTypeZ || exported.Dimension == DRAROVEL_DimensionType.gisDimensionTypeZM;
 										shxW.Write(BigEndian((int)(shp.Length / 2)));
 										byte[] content = WriteRecord(exported, hasZ, box);
 										shxW.Write(BigEndian(content.Length / 2));

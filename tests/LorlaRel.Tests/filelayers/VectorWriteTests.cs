@@ -104,6 +104,30 @@ namespace LorlaRel.Tests
 		}
 
 		[Fact]
+		public void AShapefileOfZLinesKeepsPartsAndHeights()
+		{
+			DRAROVEL_LayerVector src = new DRAROVEL_LayerVector();
+			src.Open();
+			DRAROVEL_Shape line = src.CreateShape(DRAROVEL_ShapeType.gisShapeTypeArc, DRAROVEL_DimensionType.gisDimensionTypeZ);
+			line.AddPart();
+			line.AddPoint3D(GisDefs.GisPoint3D(0, 0, 7));
+			line.AddPoint3D(GisDefs.GisPoint3D(1, 1, 8));
+			line.AddPart();
+			line.AddPoint3D(GisDefs.GisPoint3D(5, 5, 9));
+			line.AddPoint3D(GisDefs.GisPoint3D(6, 5, 10));
+			DRAROVEL_LayerSHP shp = new DRAROVEL_LayerSHP();
+			shp.Path = Path.Combine(dir, "z.shp");
+			shp.ImportLayer(src, GisDefs.GisWholeWorld(), DRAROVEL_ShapeType.gisShapeTypeArc, "", false);
+
+			DRAROVEL_Shape back = Reopen<DRAROVEL_LayerSHP>(shp.Path).GetShape(1);
+			Assert.Equal(DRAROVEL_DimensionType.gisDimensionTypeZ, back.Dimension);
+			Assert.Equal(2, back.GetNumParts());
+			Assert.Equal(6, back.GetPoint3D(1, 1).X);
+			Assert.Equal(10, back.GetPoint3D(1, 1).Z);
+			Assert.Equal(7, back.GetPoint3D(0, 0).Z);
+		}
+
+		[Fact]
 		public void GeoJsonIsWrittenAndReadBack()
 		{
 			// Lines only: points and polygons export through hidden format strings.
