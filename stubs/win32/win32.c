@@ -4,7 +4,8 @@
  * the DllImports of LorlaRel.dll to this library (LorlaRel.dll.config); on Windows the real ones
  * are used. Only the entry points that the library reaches while it starts up and does its jobs are
  * here. Functions with a plain answer do that work (MulDiv, GetCurrentThreadId, CoGetMalloc's
- * allocator); the display is a plain stand-in: a 96-dpi true-colour screen that hands out no device
+ * allocator, files, the current folder, libraries); the registry (advapi32) holds no keys; the
+ * display is a plain stand-in: a 96-dpi true-colour screen that hands out no device
  * contexts and no GDI objects, as GDI answers when it has none to give, and whose message queue
  * (Windows Forms' own under Mono) holds nothing that PeekMessage could take.
  */
@@ -14,6 +15,9 @@
 #include <malloc.h>
 #include <string.h>
 #include <unistd.h>
+#include <dlfcn.h>
+#include <fcntl.h>
+#include <sys/stat.h>
 #include <sys/syscall.h>
 
 typedef int32_t BOOL;
@@ -53,6 +57,103 @@ DWORD GetACP(void)
 DWORD GetVersion(void)
 {
 	return (7601u << 16) | (1u << 8) | 6u;
+}
+
+/* Files, the current folder and libraries. Mono passes the strings as UTF-8. */
+
+BOOL DeleteFile(const char *lpFileName)
+{
+	return unlink(lpFileName) == 0;
+}
+
+/* Copies the bytes and the permissions; with bFailIfExists an existing target is left as it is
+   and the copy fails. */
+BOOL CopyFile(const char *lpExistingFileName, const char *lpNewFileName, BOOL bFailIfExists)
+{
+	struct stat st;
+	char buf[65536];
+	ssize_t n = 0;
+	int in = open(lpExistingFileName, O_RDONLY), out = -1;
+	if (in >= 0 && fstat(in, &st) == 0)
+		out = open(lpNewFileName, O_WRONLY | O_CREAT | (bFailIfExists ? O_EXCL : O_TRUNC), st.st_mode & 0777);
+	if (out >= 0)
+		while ((n = read(in, buf, sizeof buf)) > 0)
+			if (write(out, buf, (size_t)n) != n) {
+				n = -1;
+				break;
+			}
+	if (in >= 0)
+		close(in);
+	if (out < 0)
+		return 0;
+	if (close(out) != 0 || n < 0) {
+		unlink(lpNewFileName);
+		return 0;
+	}
+	return 1;
+}
+
+/* The file of the program for a NULL module; any other handle (Mono gives -1 for a managed
+   module) names no file here, and the call fails as for an unknown module. A path longer than the
+   buffer is cut and the buffer size returned. */
+DWORD GetModuleFileName(HANDLE hModule, char *lpFilename, DWORD nSize)
+{
+	if (hModule != NULL || nSize == 0)
+		return 0;
+	ssize_t n = readlink("/proc/self/exe", lpFilename, nSize);
+	if (n < 0)
+		return 0;
+	if ((DWORD)n >= nSize) {
+		lpFilename[nSize - 1] = 0;
+		return nSize;
+	}
+	lpFilename[n] = 0;
+	return (DWORD)n;
+}
+
+BOOL SetCurrentDirectory(const char *lpPathName)
+{
+	return chdir(lpPathName) == 0;
+}
+
+/* NULL when the library isn't there (an empty name too, which dlopen would take for the
+   program). */
+HANDLE LoadLibrary(const char *lpLibFileName)
+{
+	return lpLibFileName && *lpLibFileName ? dlopen(lpLibFileName, RTLD_NOW | RTLD_LOCAL) : NULL;
+}
+
+void *GetProcAddress(HANDLE hModule, const char *lpProcName)
+{
+	return hModule ? dlsym(hModule, lpProcName) : NULL;
+}
+
+BOOL FreeLibrary(HANDLE hLibModule)
+{
+	return hLibModule && dlclose(hLibModule) == 0;
+}
+
+/* advapi32: the registry, which holds no keys here */
+
+int32_t RegOpenKeyEx(HANDLE hKey, const char *lpSubKey, DWORD ulOptions, DWORD samDesired, HANDLE *phkResult)
+{
+	(void)hKey;
+	(void)lpSubKey;
+	(void)ulOptions;
+	(void)samDesired;
+	*phkResult = NULL;
+	return 2; /* ERROR_FILE_NOT_FOUND */
+}
+
+int32_t RegQueryValueEx(HANDLE hKey, const char *lpValueName, DWORD *lpReserved, DWORD *lpType, void *lpData, DWORD *lpcbData)
+{
+	(void)hKey;
+	(void)lpValueName;
+	(void)lpReserved;
+	(void)lpType;
+	(void)lpData;
+	(void)lpcbData;
+	return 2; /* ERROR_FILE_NOT_FOUND */
 }
 
 /* user32 / gdi32: the screen */

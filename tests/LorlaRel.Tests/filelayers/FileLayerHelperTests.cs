@@ -39,6 +39,65 @@ namespace LorlaRel.Tests
 		}
 
 		[Fact]
+		public void GisIniSavedTwiceKeepsTheFirstSaveAsItsBackup()
+		{
+			string dir = Path.Combine(Path.GetTempPath(), "gisini-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(dir);
+			try
+			{
+				string path = Path.Combine(dir, "layer.ini");
+				DRAROVEL_Ini ini = new DRAROVEL_Ini(null, path);
+				ini.WriteString("Colour", "red", "");
+				ini.Save();
+				Assert.False(ini.MustSave);
+				ini.WriteString("Colour", "blue", "");
+				ini.Save();
+
+				// the second save copies the file as the first one wrote it to the backup first
+				string backup = LorlaRel.NDK.Units.GisDefs.GetBackupName(path);
+				Assert.Equal(2, Directory.GetFiles(dir).Length);
+				Assert.Contains("Colour=blue", File.ReadAllText(path));
+				Assert.Contains("Colour=red", File.ReadAllText(backup));
+			}
+			finally
+			{
+				Directory.Delete(dir, true);
+			}
+		}
+
+		[Fact]
+		public void GisIniNamesAFileBesideItRelativeToItsFolder()
+		{
+			string dir = Path.Combine(Path.GetTempPath(), "gisini-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(dir);
+			try
+			{
+				string image = Path.Combine(dir, "fill.bmp");
+				using (System.Drawing.Bitmap b = new System.Drawing.Bitmap(4, 4))
+					b.Save(image, System.Drawing.Imaging.ImageFormat.Bmp);
+				DRAROVEL_Bitmap pattern = new DRAROVEL_Bitmap((System.Drawing.Image)null);
+				pattern.LoadFromFile(image);
+				DRAROVEL_Ini ini = new DRAROVEL_Ini(null, Path.Combine(dir, "layer.ini"));
+				ini.WriteBitmap("Pattern", pattern, null);
+				Assert.Equal("fill.bmp", ini.ReadString("Pattern", ""));
+			}
+			finally
+			{
+				Directory.Delete(dir, true);
+			}
+		}
+
+		[Fact]
+		public void LayerWhoseNativeLibraryIsMissingFailsToOpen()
+		{
+			// the OGR layer goes to the library's folder, looks for it beside this module, then
+			// by name alone
+			DRAROVEL_LayerOGR layer = new DRAROVEL_LayerOGR();
+			layer.Path = Path.Combine(Path.GetTempPath(), "missing.gml");
+			Assert.Throws<EGIS_Exception>(() => layer.Open());
+		}
+
+		[Fact]
 		public void SaxHandlerEscapesAndStripsText()
 		{
 			T_SaxHandler handler = new T_SaxHandler();

@@ -170,6 +170,24 @@ namespace LorlaRel.Tests
 		}
 
 		[Fact]
+		public void ProjectSavedUnderANewNameIsWrittenAndBecomesTheProject()
+		{
+			// the project's section and key names are hidden strings, placeholders here
+			string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "prj-" + Guid.NewGuid().ToString("N") + ".ttkproject");
+			try
+			{
+				DRAROVEL_ViewerBmp viewer = new DRAROVEL_ViewerBmp(100, 100);
+				viewer.SaveProjectAs(path);
+				Assert.True(System.IO.File.Exists(path));
+				Assert.Equal(path, viewer.ProjectName);
+			}
+			finally
+			{
+				System.IO.File.Delete(path);
+			}
+		}
+
+		[Fact]
 		public void WindowViewerPaintsAndZoomsInAForm()
 		{
 			// the window is painted through its own paint path (DrawToBitmap calls OnPaint)
