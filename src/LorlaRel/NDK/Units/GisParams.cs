@@ -1683,7 +1683,7 @@ namespace LorlaRel.NDK.Units
          }
          // A colour marked as rendered (DRAROVEL_Utils.GIS_RENDER_COLOR) is the one of the shape's
          // zone in its section's Render.
-         if ( ( GisDefs.ConvertColor( _color ) == (TColor)16382457 ) && ( _shape is DRAROVEL_Shape ) ) {
+         if ( ( GisDefs.ConvertColor( _color ) == GisDefs.ConvertColor( DRAROVEL_Utils.GIS_RENDER_COLOR() ) ) && ( _shape is DRAROVEL_Shape ) ) {
             return ( _shape as DRAROVEL_Shape ).Params.Render.RenderColor( _shape as DRAROVEL_Shape ) ;
          }
          return _color ;
@@ -1749,7 +1749,7 @@ namespace LorlaRel.NDK.Units
          }
          // A size marked as rendered (DRAROVEL_Utils.GIS_RENDER_SIZE) is the one of the shape's
          // zone in its section's Render.
-         if ( ( _size == -268435455 ) && ( _shape is DRAROVEL_Shape ) ) {
+         if ( ( _size == DRAROVEL_Utils.GIS_RENDER_SIZE() ) && ( _shape is DRAROVEL_Shape ) ) {
             return ( _shape as DRAROVEL_Shape ).Params.Render.RenderSize( _shape as DRAROVEL_Shape ) ;
          }
          return _size ;
