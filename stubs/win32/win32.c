@@ -4,14 +4,16 @@
  * the DllImports of LorlaRel.dll to this library (LorlaRel.dll.config); on Windows the real ones
  * are used. Only the entry points that the library reaches while it starts up and does its jobs are
  * here. Functions with a plain answer do that work (MulDiv, GetCurrentThreadId, CoGetMalloc's
- * allocator); the display is a plain stand-in: a 96-dpi true-colour screen that hands out no device
- * contexts and no GDI objects, as GDI answers when it has none to give, and whose message queue
- * (Windows Forms' own under Mono) holds nothing that PeekMessage could take.
+ * allocator); the display is a plain stand-in: a 96-dpi true-colour screen of 1024x768 whose DC,
+ * memory DCs and bitmaps (DIB sections) live in plain memory, with no fonts, pens, brushes or
+ * palettes, as GDI answers when it has none to give, and whose message queue (Windows Forms' own
+ * under Mono) holds nothing that PeekMessage could take.
  */
 #define _GNU_SOURCE
 #include <stdint.h>
 #include <stdlib.h>
 #include <malloc.h>
+#include <stdio.h>
 #include <string.h>
 #include <unistd.h>
 #include <sys/syscall.h>
@@ -55,12 +57,31 @@ DWORD GetVersion(void)
 	return (7601u << 16) | (1u << 8) | 6u;
 }
 
+/* FORMAT_MESSAGE_FROM_SYSTEM (0x1000) alone: the system's text for dwMessageId (here the C
+   library's, as the error codes that the runtime reads here are errno values) into the lpBuffer
+   of nSize characters; the characters written, 0 for any other request. */
+DWORD FormatMessage(DWORD dwFlags, const void *lpSource, DWORD dwMessageId, DWORD dwLanguageId,
+                    char *lpBuffer, DWORD nSize, void *Arguments)
+{
+	(void)lpSource;
+	(void)dwLanguageId;
+	(void)Arguments;
+	if (dwFlags != 0x1000 || nSize == 0)
+		return 0;
+	int n = snprintf(lpBuffer, nSize, "%s", strerror((int)dwMessageId));
+	return n < 0 ? 0 : (DWORD)n < nSize ? (DWORD)n : nSize - 1;
+}
+
 /* user32 / gdi32: the screen */
 
+typedef struct gdi_bitmap gdi_bitmap;
+typedef struct { uint32_t magic, type; gdi_bitmap *bitmap; } gdi_dc;
+static gdi_dc screen_dc;
+
+/* The screen's DC; windows have none (Windows Forms paints them). */
 HANDLE GetDC(HANDLE hWnd)
 {
-	(void)hWnd;
-	return NULL;
+	return hWnd ? NULL : &screen_dc;
 }
 
 int32_t ReleaseDC(HANDLE hWnd, HANDLE hDC)
@@ -82,6 +103,12 @@ int32_t GetDeviceCaps(HANDLE hdc, int32_t index)
 	case 90:  return 96;   /* LOGPIXELSY */
 	default:  return 0;    /* SIZEPALETTE (104) and the rest: no palette, no further abilities */
 	}
+}
+
+/* SM_CXSCREEN and SM_CYSCREEN: the screen's size in pixels; 0 for the other metrics. */
+int32_t GetSystemMetrics(int32_t nIndex)
+{
+	return nIndex == 0 ? GetDeviceCaps(NULL, 8) : nIndex == 1 ? GetDeviceCaps(NULL, 10) : 0;
 }
 
 /* No Win32 message is ever waiting: Mono's Windows Forms keeps its own queue. */
@@ -112,6 +139,223 @@ HANDLE CreatePalette(const void *plpal)
 {
 	(void)plpal;
 	return NULL;
+}
+
+/* GDI objects on plain memory: a handle is the address of its object, which begins with a mark
+   and its type. A bitmap keeps its rows bottom-up (top-down for a DIB section of negative height),
+   each padded to 4 bytes: a DIB section in the format it was made with (16 bits are not kept), a
+   device-dependent bitmap (no bmBits for GetObject) in the screen's 32 bits or in 1 bit. A memory
+   DC holds the bitmap selected into it, at first a 1x1 monochrome one, as GDI does. */
+
+enum { GDI_MARK = 0x6f494447, OBJ_DC = 3, OBJ_BITMAP = 7, OBJ_MEMDC = 10 };
+
+typedef struct { uint32_t biSize; int32_t biWidth, biHeight; uint16_t biPlanes, biBitCount;
+	uint32_t biCompression, biSizeImage; int32_t biXPelsPerMeter, biYPelsPerMeter;
+	uint32_t biClrUsed, biClrImportant; } BITMAPINFOHEADER;
+typedef struct { BITMAPINFOHEADER bmiHeader; uint32_t bmiColors[256]; } BITMAPINFO;
+typedef struct { int32_t bmType, bmWidth, bmHeight, bmWidthBytes; uint16_t bmPlanes, bmBitsPixel;
+	void *bmBits; } BITMAP;
+typedef struct { BITMAP dsBm; BITMAPINFOHEADER dsBmih; uint32_t dsBitfields[3]; HANDLE dshSection;
+	uint32_t dsOffset; } DIBSECTION;
+struct gdi_bitmap { uint32_t magic, type; DIBSECTION ds; uint8_t *bits; uint32_t colors[256]; };
+
+static uint8_t stock_bits[4];
+static gdi_bitmap stock_bitmap = { GDI_MARK, OBJ_BITMAP, { { 0, 1, 1, 4, 1, 1, NULL } }, stock_bits,
+	{ 0, 0xFFFFFF } };
+static gdi_dc screen_dc = { GDI_MARK, OBJ_DC, NULL };
+
+static void *gdi_object(HANDLE h, uint32_t type)
+{
+	const uint32_t *o = h;
+	return o && o[0] == GDI_MARK && (o[1] == type || (type == OBJ_DC && o[1] == OBJ_MEMDC)) ? h : NULL;
+}
+
+static gdi_bitmap *new_bitmap(int32_t width, int32_t height, int bpp, int dib)
+{
+	int32_t stride = (width * bpp + 31) / 32 * 4, rows = height < 0 ? -height : height;
+	gdi_bitmap *b = width > 0 && rows > 0 && bpp != 16 ? calloc(1, sizeof *b) : NULL;
+	if (b && !(b->bits = calloc(rows, stride))) {
+		free(b);
+		b = NULL;
+	}
+	if (b) {
+		*b = (gdi_bitmap){ GDI_MARK, OBJ_BITMAP, { { 0, width, rows, stride, 1, bpp, dib ? b->bits : NULL } },
+			b->bits, { 0, 0xFFFFFF } };
+	}
+	return b;
+}
+
+/* Row y counted from the top. */
+static uint8_t *bitmap_row(gdi_bitmap *b, int32_t y)
+{
+	return b->bits + (b->ds.dsBmih.biHeight < 0 ? y : b->ds.dsBm.bmHeight - 1 - y) * b->ds.dsBm.bmWidthBytes;
+}
+
+/* Pixels as COLORREFs (red in the low byte); colour tables hold RGBQUADs (blue in the low byte). */
+static uint32_t swap_rb(uint32_t c)
+{
+	return (c & 0xFF00) | (c >> 16 & 0xFF) | (c & 0xFF) << 16;
+}
+
+static uint32_t get_pixel(gdi_bitmap *b, int32_t x, int32_t y)
+{
+	const uint8_t *r = bitmap_row(b, y);
+	int bpp = b->ds.dsBm.bmBitsPixel;
+	if (bpp >= 24)
+		return r[x * bpp / 8 + 2] | r[x * bpp / 8 + 1] << 8 | r[x * bpp / 8] << 16;
+	int i = r[x * bpp / 8] >> (8 - bpp - x * bpp % 8) & ((1 << bpp) - 1);
+	return swap_rb(b->colors[i]);
+}
+
+/* The nearest colour of the table for 8 bits and fewer. */
+static void set_pixel(gdi_bitmap *b, int32_t x, int32_t y, uint32_t c)
+{
+	uint8_t *r = bitmap_row(b, y);
+	int bpp = b->ds.dsBm.bmBitsPixel;
+	if (bpp >= 24) {
+		r[x * bpp / 8] = c >> 16;
+		r[x * bpp / 8 + 1] = c >> 8;
+		r[x * bpp / 8 + 2] = c;
+		return;
+	}
+	int best = 0, dist = INT32_MAX;
+	for (int i = 0; i < 1 << bpp; i++) {
+		uint32_t t = swap_rb(b->colors[i]);
+		int dr = (int)(t & 0xFF) - (int)(c & 0xFF), dg = (int)(t >> 8 & 0xFF) - (int)(c >> 8 & 0xFF);
+		int db = (int)(t >> 16 & 0xFF) - (int)(c >> 16 & 0xFF), d = dr * dr + dg * dg + db * db;
+		if (d < dist) {
+			dist = d;
+			best = i;
+		}
+	}
+	int shift = 8 - bpp - x * bpp % 8;
+	r[x * bpp / 8] = (r[x * bpp / 8] & ~(((1 << bpp) - 1) << shift)) | best << shift;
+}
+
+HANDLE CreateCompatibleDC(HANDLE hdc)
+{
+	(void)hdc;
+	gdi_dc *dc = calloc(1, sizeof *dc);
+	if (dc)
+		*dc = (gdi_dc){ GDI_MARK, OBJ_MEMDC, &stock_bitmap };
+	return dc;
+}
+
+BOOL DeleteDC(HANDLE hdc)
+{
+	gdi_dc *dc = gdi_object(hdc, OBJ_MEMDC);
+	free(dc);
+	return dc != NULL;
+}
+
+/* A bitmap into a memory DC; the one it held is returned. Other objects are not kept here. */
+HANDLE SelectObject(HANDLE hdc, HANDLE h)
+{
+	gdi_dc *dc = gdi_object(hdc, OBJ_MEMDC);
+	gdi_bitmap *b = gdi_object(h, OBJ_BITMAP), *old;
+	if (!dc || !b)
+		return NULL;
+	old = dc->bitmap;
+	dc->bitmap = b;
+	return old;
+}
+
+BOOL DeleteObject(HANDLE h)
+{
+	gdi_bitmap *b = gdi_object(h, OBJ_BITMAP);
+	if (b && b != &stock_bitmap) {
+		free(b->bits);
+		free(b);
+	}
+	return b != NULL;
+}
+
+/* A bitmap's BITMAP, and for a DIB section given room for it its DIBSECTION; the bytes filled. */
+int32_t GetObject(HANDLE h, int32_t c, void *pv)
+{
+	gdi_bitmap *b = gdi_object(h, OBJ_BITMAP);
+	int32_t n = b && b->ds.dsBm.bmBits && c >= (int32_t)sizeof(DIBSECTION) ? (int32_t)sizeof(DIBSECTION) : (int32_t)sizeof(BITMAP);
+	if (!b || (pv && c < (int32_t)sizeof(BITMAP)))
+		return 0;
+	if (pv)
+		memcpy(pv, &b->ds, n);
+	return n;
+}
+
+HANDLE CreateDIBSection(HANDLE hdc, const BITMAPINFO *pbmi, uint32_t usage, void **ppvBits, HANDLE hSection, DWORD offset)
+{
+	(void)hdc;
+	(void)usage;
+	(void)hSection;
+	(void)offset;
+	const BITMAPINFOHEADER *h = &pbmi->bmiHeader;
+	gdi_bitmap *b = new_bitmap(h->biWidth, h->biHeight, h->biBitCount, 1);
+	if (ppvBits)
+		*ppvBits = b ? b->bits : NULL;
+	if (!b)
+		return NULL;
+	b->ds.dsBmih = *h;
+	b->ds.dsBmih.biSize = sizeof *h;
+	b->ds.dsBmih.biSizeImage = b->ds.dsBm.bmWidthBytes * b->ds.dsBm.bmHeight;
+	if (h->biCompression == 3) /* BI_BITFIELDS */
+		memcpy(b->ds.dsBitfields, pbmi->bmiColors, sizeof b->ds.dsBitfields);
+	else if (h->biBitCount <= 8)
+		memcpy(b->colors, pbmi->bmiColors, 4 * (h->biClrUsed && h->biClrUsed < 256u ? h->biClrUsed : 1u << h->biBitCount));
+	return b;
+}
+
+/* Of the screen's 32 bits, or monochrome for a memory DC that holds a monochrome bitmap. */
+HANDLE CreateCompatibleBitmap(HANDLE hdc, int32_t cx, int32_t cy)
+{
+	gdi_dc *dc = gdi_object(hdc, OBJ_DC);
+	return dc ? new_bitmap(cx, cy, dc->bitmap && dc->bitmap->ds.dsBm.bmBitsPixel == 1 ? 1 : 32, 0) : NULL;
+}
+
+/* The colour of a pixel of a memory DC's bitmap; CLR_INVALID outside it. */
+DWORD GetPixel(HANDLE hdc, int32_t x, int32_t y)
+{
+	gdi_dc *dc = gdi_object(hdc, OBJ_MEMDC);
+	if (!dc || x < 0 || y < 0 || x >= dc->bitmap->ds.dsBm.bmWidth || y >= dc->bitmap->ds.dsBm.bmHeight)
+		return 0xFFFFFFFF;
+	return get_pixel(dc->bitmap, x, y);
+}
+
+/* lines rows of a bitmap from scan line start (counted from the bottom, or from the top for a
+   top-down lpbmi) into lpvBits in lpbmi's format of 24 or 32 bits; the rows copied. */
+int32_t GetDIBits(HANDLE hdc, HANDLE hbm, uint32_t start, uint32_t lines, void *lpvBits, BITMAPINFO *lpbmi, uint32_t usage)
+{
+	(void)hdc;
+	(void)usage;
+	gdi_bitmap *b = gdi_object(hbm, OBJ_BITMAP);
+	const BITMAPINFOHEADER *h = &lpbmi->bmiHeader;
+	if (!b || !lpvBits || h->biBitCount < 24 || h->biWidth != b->ds.dsBm.bmWidth || start >= (uint32_t)b->ds.dsBm.bmHeight)
+		return 0;
+	int32_t n = lines < b->ds.dsBm.bmHeight - start ? (int32_t)lines : b->ds.dsBm.bmHeight - (int32_t)start;
+	int32_t top = h->biHeight < 0 ? (int32_t)start : b->ds.dsBm.bmHeight - (int32_t)start - n;
+	gdi_bitmap rows = { GDI_MARK, OBJ_BITMAP, { { 0, h->biWidth, n, (h->biWidth * h->biBitCount + 31) / 32 * 4, 1,
+		h->biBitCount, lpvBits }, *h }, lpvBits, { 0 } };
+	rows.ds.dsBmih.biHeight = h->biHeight < 0 ? -n : n;
+	for (int32_t y = 0; y < n; y++)
+		for (int32_t x = 0; x < h->biWidth; x++)
+			set_pixel(&rows, x, y, get_pixel(b, x, top + y));
+	return n;
+}
+
+BOOL GdiFlush(void)
+{
+	return 1;
+}
+
+/* WHITENESS and BLACKNESS on the bitmap of a memory DC. */
+BOOL PatBlt(HANDLE hdc, int32_t x, int32_t y, int32_t w, int32_t h, DWORD rop)
+{
+	gdi_dc *dc = gdi_object(hdc, OBJ_MEMDC);
+	if (!dc || (rop != 0x00FF0062 && rop != 0x00000042))
+		return 0;
+	for (int32_t j = y < 0 ? 0 : y; j < y + h && j < dc->bitmap->ds.dsBm.bmHeight; j++)
+		for (int32_t i = x < 0 ? 0 : x; i < x + w && i < dc->bitmap->ds.dsBm.bmWidth; i++)
+			set_pixel(dc->bitmap, i, j, rop == 0x00FF0062 ? 0xFFFFFF : 0);
+	return 1;
 }
 
 /* The code pages that have a GDI character set, with the charset and the bit of the code page in

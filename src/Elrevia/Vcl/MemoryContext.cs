@@ -64,7 +64,7 @@ namespace Elrevia.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal void FreeContext()
 		{
-			nint dc = Handle;
+			nint dc = CanvasHandle;
 			if (dc == 0)
 				return;
 			Lock();

@@ -91,7 +91,26 @@ namespace Elrevia.Vcl {
 						ADIBPalette = NativeMethods.CreatePalette(ref LLogPalette);
 					}
 				}
-				ANewHandle = ABitmap.GetHbitmap();
+				// A 32-bit DIB section (bottom-up) with the bitmap's pixels, made here: GetHbitmap
+				// gives no GDI bitmap where a GDI+ image stands for it (Mono).
+				tagBITMAPINFO LInfo = default(tagBITMAPINFO);
+				LInfo.__Initialize__();
+				LInfo.bmiHeader.biSize = (uint)Marshal.SizeOf(typeof(tagBITMAPINFOHEADER));
+				LInfo.bmiHeader.biWidth = ABitmap.Width;
+				LInfo.bmiHeader.biHeight = ABitmap.Height;
+				LInfo.bmiHeader.biPlanes = 1;
+				LInfo.bmiHeader.biBitCount = 32;
+				nint LBits;
+				ANewHandle = NativeMethods.CreateDIBSection(IntPtr.Zero, ref LInfo, 0, out LBits, IntPtr.Zero, 0);
+				if (ANewHandle == IntPtr.Zero)
+					Elrevia.Vcl.Units.Graphics.RaiseLastWin32Error();
+				BitmapData LData = ABitmap.LockBits(new System.Drawing.Rectangle(0, 0, ABitmap.Width, ABitmap.Height), ImageLockMode.ReadOnly, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
+				byte[] LRow = new byte[ABitmap.Width * 4];
+				for (int y = 0; y < ABitmap.Height; y++) {
+					Marshal.Copy(LData.Scan0 + y * LData.Stride, LRow, 0, LRow.Length);
+					Marshal.Copy(LRow, 0, LBits + (ABitmap.Height - 1 - y) * LRow.Length, LRow.Length);
+				}
+				ABitmap.UnlockBits(LData);
 				NativeMethods.GetObject(ANewHandle, Marshal.SizeOf(typeof(tagDIBSECTION)), out ADS);
 				if (ADS.dsBitfields == null)
 					ADS.dsBitfields = new uint[3];
@@ -103,6 +122,28 @@ namespace Elrevia.Vcl {
 				ANewHandle = IntPtr.Zero;
 				throw;
 			}
+		}
+
+		/// <summary>
+		/// A GDI+ copy of the image in 32 bits, read through GetDIBits: FromHbitmap takes no GDI
+		/// bitmap where a GDI+ image stands for it (Mono).
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal System.Drawing.Bitmap ConvertToBitmap() {
+			System.Drawing.Bitmap LBitmap = new System.Drawing.Bitmap(Width, Height, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
+			tagBITMAPINFO LInfo = default(tagBITMAPINFO);
+			LInfo.__Initialize__();
+			LInfo.bmiHeader.biSize = (uint)Marshal.SizeOf(typeof(tagBITMAPINFOHEADER));
+			LInfo.bmiHeader.biWidth = Width;
+			LInfo.bmiHeader.biHeight = -Height;
+			LInfo.bmiHeader.biPlanes = 1;
+			LInfo.bmiHeader.biBitCount = 32;
+			BitmapData LData = LBitmap.LockBits(new System.Drawing.Rectangle(0, 0, Width, Height), ImageLockMode.WriteOnly, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
+			nint LDC = NativeMethods.CreateCompatibleDC(IntPtr.Zero);
+			NativeMethods.GetDIBits(LDC, Handle, 0, (uint)Height, LData.Scan0, ref LInfo, 0);
+			NativeMethods.DeleteDC(LDC);
+			LBitmap.UnlockBits(LData);
+			return LBitmap;
 		}
 
 		/// <summary>

@@ -647,7 +647,7 @@ namespace LorlaRel.NDK
             if (FMetafile != null)
             {
                 lbmp = _graphic as Elrevia.Vcl.TBitmap;
-                bmp = System.Drawing.Image.FromHbitmap(((IntPtr)((int)(IntPtr)lbmp.Handle)));
+                bmp = lbmp.ConvertToBitmap();
                 // The transparency rule is the same as in the other Draw overload: the bottom-left
                 // pixel in automatic mode, otherwise TransparentColor.
                 if (lbmp.Transparent)
@@ -674,7 +674,7 @@ namespace LorlaRel.NDK
                     // This branch is used for a back bitmap. The same transparency and freeing
                     // steps apply.
                     lbmp = _graphic as Elrevia.Vcl.TBitmap;
-                    bmp = System.Drawing.Image.FromHbitmap(((IntPtr)((int)(IntPtr)lbmp.Handle)));
+                    bmp = lbmp.ConvertToBitmap();
                     if (lbmp.Transparent)
                     {
                         if (lbmp.TransparentMode == Elrevia.Vcl.TTransparentMode.tmAuto)

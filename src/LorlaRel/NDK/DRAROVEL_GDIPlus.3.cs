@@ -508,15 +508,35 @@ namespace LorlaRel.NDK
                                        [In] UInt32 _usage,
                                       [In] UInt32 _rop )
         {
-           // Passes straight to the native call on Handle and returns its result unchanged.
-           int Result = NativeMethods.StretchDIBits( (IntPtr)Handle, _destX, _destY,
-                                                  _destWidth, _destHeight,
-                                                  _srcX, _srcY,
-                                                  _srcWidth, _srcHeight,
-                                                  _bits, _bitsInfo,
-                                                  _usage, _rop
-                                                  );
-            return Result;
+           // The DIB (header and colours at _bitsInfo, rows in _bits) is drawn on Graphics as a
+           // BMP image, unsmoothed as GDI stretches it (gdi32 is not available on every
+           // platform). SRCAND lays a black and white mask's black, SRCPAINT the image but its
+           // black, which is what the two give together; SRCCOPY copies. Returns the rows drawn.
+           tagBITMAPINFOHEADER hdr = (tagBITMAPINFOHEADER)Marshal.PtrToStructure( _bitsInfo, typeof(tagBITMAPINFOHEADER) );
+           int info = (int)hdr.biSize + 4 * ( hdr.biClrUsed != 0 ? (int)hdr.biClrUsed : hdr.biBitCount <= 8 ? 1 << hdr.biBitCount : 0 );
+           byte[] file = new byte[14 + info + _bits.Length];
+           file[0] = (byte)'B';
+           file[1] = (byte)'M';
+           BitConverter.GetBytes( file.Length ).CopyTo( file, 2 );
+           BitConverter.GetBytes( 14 + info ).CopyTo( file, 10 );
+           Marshal.Copy( _bitsInfo, file, 14, info );
+           _bits.CopyTo( file, 14 + info );
+           using ( Bitmap dib = new Bitmap( new System.IO.MemoryStream( file ) ) )
+           using ( System.Drawing.Imaging.ImageAttributes attr = new System.Drawing.Imaging.ImageAttributes() )
+           {
+              if ( _rop == 0x008800C6u )
+                 attr.SetColorKey( Color.White, Color.White );
+              else if ( _rop == 0x00EE0086u )
+                 attr.SetColorKey( Color.Black, Color.Black );
+              System.Drawing.Drawing2D.GraphicsState state = Graphics.Save();
+              Graphics.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.NearestNeighbor;
+              Graphics.PixelOffsetMode = System.Drawing.Drawing2D.PixelOffsetMode.Half;
+              Graphics.DrawImage( dib, new Rectangle( _destX, _destY, _destWidth, _destHeight ),
+                                  _srcX, hdr.biHeight > 0 ? hdr.biHeight - _srcY - _srcHeight : _srcY,
+                                  _srcWidth, _srcHeight, GraphicsUnit.Pixel, attr );
+              Graphics.Restore( state );
+           }
+           return _srcHeight;
         }
 
         /// <summary>
@@ -617,7 +637,7 @@ namespace LorlaRel.NDK
             finally
             {
                 if ( mem != null)
-                    ( mem as IDisposable ).Dispose();
+                    mem.Free();
             }
             return res;
 

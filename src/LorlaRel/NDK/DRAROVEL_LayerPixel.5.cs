@@ -495,7 +495,7 @@ namespace LorlaRel.NDK
                     {
                         includedBytes = i ;
                         try{
-                            Marshal.Copy( (IntPtr)((int)LayerBitmap[_linenr] + _start), _buffer, _offset, i ) ;
+                            Marshal.Copy( (IntPtr)((long)LayerBitmap[_linenr] + _start), _buffer, _offset, i ) ;
                             }finally{
                             }
                     }
