@@ -329,16 +329,16 @@ namespace LorlaRel.NDK
                 int pos;
                 if (SampleFormat == 2) {
                     // This uses the same column-major layout as the line readers, with the offset
-                    // counted back from the end of column X by Y. Example: 16-bit file, FBitHeight
-                    // 100, X 2, Y 10 gives (300 - 10) * 2 + 256 = 836.
-                    pos = ((_pt.X + 1) * FBitHeight - _pt.Y << 1) + 256;
+                    // counted back from the last sample of column X by Y. Example: 16-bit file,
+                    // FBitHeight 100, X 2, Y 10 gives (300 - 10 - 1) * 2 + 256 = 834.
+                    pos = ((_pt.X + 1) * FBitHeight - _pt.Y - 1 << 1) + 256;
                     short tmpshort = default;
                     fileStream.Seek(pos, Elrevia.Vcl.TSeekOrigin.soBeginning);
                     fileStream.Read(ref tmpshort, 2);
                     // Only the first band is filled, since the layer has a single band.
                     _ar[0] = tmpshort;
                 } else {
-                    pos = ((_pt.X + 1) * FBitHeight - _pt.Y << 2) + 256;
+                    pos = ((_pt.X + 1) * FBitHeight - _pt.Y - 1 << 2) + 256;
                     System.Single tmpfloat = default;
                     fileStream.Seek(pos, Elrevia.Vcl.TSeekOrigin.soBeginning);
                     fileStream.Read(ref tmpfloat, 4);
@@ -396,7 +396,9 @@ namespace LorlaRel.NDK
                 // Unlike GetRawLine, _startIdx counts values rather than RGB bytes, so it is not
                 // divided by 3.
                 int id0 = (int)(System.Int64)(System.Math.Round((float)_startIdx / FileScale));
-                if ((CachedLine != band1byteposy) || (CachedZoom != FileScale)) {
+                // The row is read every time: CachedLine and CachedZoom describe the samples of
+                // GetRawLine, which this read overwrites, so that cache is dropped below.
+                {
                     i = 0;
                     sc = FileScale / 2;
                     int pos;
@@ -440,11 +442,8 @@ namespace LorlaRel.NDK
                         }
                     }
 
-                    CachedZoom = FileScale;
-                    CachedLine = band1byteposy;
+                    CachedLine = -1;
                 }
-                // On a cache hit, this copies the values left from the previous read of the same
-                // row and scale.
                 for (i = 0; i <= (_count - 1); i = i + 1) {
                     _buffer[i] = Float32Samples[i];
                 }

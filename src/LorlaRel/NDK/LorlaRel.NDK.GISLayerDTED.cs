@@ -80,8 +80,9 @@ namespace LorlaRel.NDK
 				intBitCount = 24 ;
 				fileStream = new Elrevia.Vcl.TFileStream ( Path , 0 ) ;
 				header.ReadFrom ( fileStream ) ;
-				// Both this record and the block read into buffers must start with "UHL". Abort
-				// raises a silent exception, which the catch below turns into a file-read error.
+				// This record must start with "UHL" and the one read into buffers.Section01 (the DSI
+				// record) with "DSI". Abort raises a silent exception, which the catch below turns
+				// into a file-read error.
 				if ( Elrevia.Delphi.Units.System.CompareStrings ( Elrevia.Delphi.Units.System.SubBytesToStringNull ( header.Signature , 0 , 3 ) , "UHL" ) != 0 )
 				{
 					Elrevia.Vcl.Units.SysUtils.Abort (  ) ;
@@ -90,7 +91,7 @@ namespace LorlaRel.NDK
 				// This reads straight on from where header.ReadFrom stopped in the same stream, so
 				// the two reads must stay in this order.
 				buffers.ReadFrom ( fileStream ) ;
-				if ( Elrevia.Delphi.Units.System.CompareStrings ( Elrevia.Delphi.Units.System.SubBytesToStringNull ( buffers.Section01 , 0 , 3 ) , "UHL" ) != 0 )
+				if ( Elrevia.Delphi.Units.System.CompareStrings ( Elrevia.Delphi.Units.System.SubBytesToStringNull ( buffers.Section01 , 0 , 3 ) , "DSI" ) != 0 )
 				{
 					Elrevia.Vcl.Units.SysUtils.Abort (  ) ;
 				}

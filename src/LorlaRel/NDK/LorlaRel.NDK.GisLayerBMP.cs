@@ -303,6 +303,84 @@ namespace LorlaRel.NDK
       return result;
     }
 
+    /// <summary>
+    /// Reads the file and info headers (in the order DRAROVEL_FileBMP writes them), the colour
+    /// table or the 16-bit masks, and the world file of the extension DRAROVEL_FileBMP writes.
+    /// 32-bit and 16-bit pixels are read as 24-bit ones (GetRawLine).
+    /// </summary>
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    protected internal override void setUp()
+    {
+      try
+      {
+        fileStream = new DRAROVEL_FileStream(Path, 0);
+        fileStream.Read(ref fileHeader.bfType);
+        fileStream.Read(ref fileHeader.bfSize);
+        fileStream.Read(ref fileHeader.bfReserved1);
+        fileStream.Read(ref fileHeader.bfReserved2);
+        fileStream.Read(ref fileHeader.bfOffBits);
+        fileStream.Read(ref bitmapInfo.bmiHeader.biSize);
+        fileStream.Read(ref bitmapInfo.bmiHeader.biWidth);
+        fileStream.Read(ref bitmapInfo.bmiHeader.biHeight);
+        fileStream.Read(ref bitmapInfo.bmiHeader.biPlanes);
+        fileStream.Read(ref bitmapInfo.bmiHeader.biBitCount);
+        fileStream.Read(ref bitmapInfo.bmiHeader.biCompression);
+        fileStream.Read(ref bitmapInfo.bmiHeader.biSizeImage);
+        fileStream.Read(ref bitmapInfo.bmiHeader.biXPelsPerMeter);
+        fileStream.Read(ref bitmapInfo.bmiHeader.biYPelsPerMeter);
+        fileStream.Read(ref bitmapInfo.bmiHeader.biClrUsed);
+        fileStream.Read(ref bitmapInfo.bmiHeader.biClrImportant);
+        int bitCount = bitmapInfo.bmiHeader.biBitCount;
+        // "BM", uncompressed or (16 and 32 bits) bit fields only
+        if (fileHeader.bfType != 19778 || bitmapInfo.bmiHeader.biWidth <= 0 || bitmapInfo.bmiHeader.biHeight == 0 ||
+            (bitmapInfo.bmiHeader.biCompression != 0 && bitmapInfo.bmiHeader.biCompression != 3))
+          throw new EGIS_Exception(LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEBADFORMAT, Path, 0);
+        // the colour table follows the info header, the masks its first 40 bytes
+        fileStream.Seek(14 + (bitCount > 8 ? 40 : (int)bitmapInfo.bmiHeader.biSize), Elrevia.Vcl.TSeekOrigin.soBeginning);
+        colorsNo = bitCount > 8 ? 0 : bitmapInfo.bmiHeader.biClrUsed != 0 ? (int)bitmapInfo.bmiHeader.biClrUsed : 1 << bitCount;
+        for (int i = 0; i < colorsNo; i++)
+          fileStream.Read(ref bitmapInfo.bmiColors[i]);
+        uint[] masks = { 0x7C00, 0x03E0, 0x001F };
+        if (bitmapInfo.bmiHeader.biCompression == 3)
+          for (int i = 0; i < 3; i++)
+            fileStream.Read(ref masks[i]);
+        int[] right = new int[3], left = new int[3];
+        for (int i = 0; i < 3; i++)
+        {
+          // e.g. 0x07E0: shifted right by 5, its 6 bits shifted left by 2 fill a byte
+          while (masks[i] != 0 && ((masks[i] >> right[i]) & 1) == 0) right[i]++;
+          left[i] = 8;
+          for (uint m = masks[i] >> right[i]; m != 0; m >>= 1) left[i]--;
+        }
+        RedMask = (ushort)masks[0]; GreenMask = (ushort)masks[1]; BlueMask = (ushort)masks[2];
+        RedShiftRight = right[0]; GreenShiftRight = right[1]; BlueShiftRight = right[2];
+        RedShiftLeft = left[0]; GreenShiftLeft = left[1]; BlueShiftLeft = left[2];
+        Is24Bit = bitCount == 32;
+        Is16Bit = bitCount == 16;
+        ScanDirection = bitmapInfo.bmiHeader.biHeight > 0 ? 1 : -1;
+        FBitWidth = bitmapInfo.bmiHeader.biWidth;
+        FBitHeight = System.Math.Abs(bitmapInfo.bmiHeader.biHeight);
+        bitsOffset = (int)fileHeader.bfOffBits;
+        // rows in the file are padded to 4 bytes; 32 and 16 bits come out as 24
+        realLineWidth = (FBitWidth * bitCount + 31) / 32 * 4;
+        imageSize = realLineWidth * FBitHeight;
+        realBitCount = bitCount >= 16 ? 24 : bitCount;
+        intBitCount = realBitCount;
+        intLineWidth = realBitCount == 24 ? (FBitWidth * 3 + 3) / 4 * 4 : realLineWidth;
+        bitmapInfo.bmiHeader.biBitCount = (ushort)realBitCount;
+        bitmapInfo.bmiHeader.biCompression = 0;
+        setWorldFile(global::Strings.ResourceStrings.ResolveString(586448));
+        base.setUp();
+        if (LorlaRel.NDK.Units.GisDefs.SafeFileExists(Path))
+          FAge = LorlaRel.NDK.Units.GisDefs.GisFileAge(Path);
+      }
+      catch (System.Exception exception)
+      {
+        Elrevia.Delphi.Units.System.ExceptionObject = exception;
+        throw new EGIS_Exception(LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEREAD, Path, 0);
+      }
+    }
+
     public DRAROVEL_LayerBMP()
     {
       // Marks every BMP layer as persistent.
@@ -341,8 +419,8 @@ namespace LorlaRel.NDK
     }
 
     /// <summary>
-    /// Unpacks little-endian 16-bit pixels into red, green and blue bytes, in that order, using the
-    /// layer's masks and shifts.
+    /// Unpacks little-endian 16-bit pixels into blue, green and red bytes, in that order (as in a
+    /// 24-bit row), using the layer's masks and shifts.
     /// </summary>
     private static void Convert16BitLine([System.Runtime.InteropServices.In] ref byte[] buffer, [System.Runtime.InteropServices.In] DRAROVEL_LayerBMP layer, [System.Runtime.InteropServices.In] ref App.Bitmaps.BitmapHeader line)
     {
@@ -357,11 +435,11 @@ namespace LorlaRel.NDK
         // Each channel is masked, shifted right and truncated to a byte, then shifted left and
         // truncated again. For example, mask 0x7C00 with right shift 10 and left shift 3 turns
         // 0x7FFF into 0xF8.
-        buffer[line.Planes] = (byte)((byte)((pixelValue & layer.RedMask) >> layer.RedShiftRight) << layer.RedShiftLeft);
+        buffer[line.Planes] = (byte)((byte)((pixelValue & layer.BlueMask) >> layer.BlueShiftRight) << layer.BlueShiftLeft);
         line.Planes = line.Planes + 1;
         buffer[line.Planes] = (byte)((byte)((pixelValue & layer.GreenMask) >> layer.GreenShiftRight) << layer.GreenShiftLeft);
         line.Planes = line.Planes + 1;
-        buffer[line.Planes] = (byte)((byte)((pixelValue & layer.BlueMask) >> layer.BlueShiftRight) << layer.BlueShiftLeft);
+        buffer[line.Planes] = (byte)((byte)((pixelValue & layer.RedMask) >> layer.RedShiftRight) << layer.RedShiftLeft);
         line.Planes = line.Planes + 1;
         line.Compression = line.Compression + 2;
       }

@@ -1,0 +1,237 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Text;
+using LorlaRel.NDK;
+using LorlaRel.NDK.Units;
+using Xunit;
+
+namespace LorlaRel.Tests
+{
+	/// <summary>
+	/// Raster layers opened from small files as a program opens them: drawn into a bitmap viewer
+	/// (TIFF, PNG, BMP), a pixel layer imported from another, BT grid cells and a DTED cell.
+	/// </summary>
+	public class RasterLayerTests : IDisposable
+	{
+		private readonly string dir = Path.Combine(Path.GetTempPath(), "rasl-" + Guid.NewGuid().ToString("N"));
+
+		public RasterLayerTests() { Directory.CreateDirectory(dir); }
+		public void Dispose() { try { Directory.Delete(dir, true); } catch (IOException) { } }
+
+		private string Write(string _name, byte[] _bytes)
+		{
+			string path = Path.Combine(dir, _name);
+			File.WriteAllBytes(path, _bytes);
+			return path;
+		}
+
+		/// <summary>The layer in a 40x40 bitmap viewer at full extent, drawn.</summary>
+		private static DRAROVEL_ViewerBmp Drawn(DRAROVEL_LayerAbstract _layer, string _path)
+		{
+			DRAROVEL_ViewerBmp viewer = new DRAROVEL_ViewerBmp(40, 40);
+			// a paint failure fails the test; left to the viewer, it is reported while messages are pumped
+			viewer.PaintException += (s, e) => { throw e.Exception; };
+			_layer.Path = _path;
+			_layer.UseConfig = false;
+			viewer.Add(_layer);
+			viewer.FullExtent();
+			viewer.Draw();
+			return viewer;
+		}
+
+		/// <summary>The colour drawn at the centre of the top-left (or bottom-right) cell of a 2x2 image.</summary>
+		private static Color Cell(DRAROVEL_ViewerBmp _viewer, DRAROVEL_Extent _ext, bool _bottomRight = false)
+		{
+			double dx = (_ext.XMax - _ext.XMin) / 4, dy = (_ext.YMax - _ext.YMin) / 4;
+			Point p = _bottomRight ? _viewer.MapToScreen(GisDefs.GisPoint(_ext.XMax - dx, _ext.YMin + dy))
+			                       : _viewer.MapToScreen(GisDefs.GisPoint(_ext.XMin + dx, _ext.YMax - dy));
+			return _viewer.Bitmap.GetPixel(p.X, p.Y);
+		}
+
+		private static void AssertRed(Color _c)
+		{
+			Assert.True(_c.R > 200 && _c.G < 40 && _c.B < 40, "red expected, drawn " + _c);
+		}
+
+		private static void Entry(BinaryWriter w, ushort tag, ushort type, uint count, uint value)
+		{
+			w.Write(tag); w.Write(type); w.Write(count); w.Write(value);
+		}
+
+		[Fact]
+		public void RgbTiffCellsAreDrawnInTheirColours()
+		{
+			// 2x2: red, green / green, blue
+			MemoryStream m = new MemoryStream();
+			BinaryWriter w = new BinaryWriter(m);
+			w.Write((ushort)0x4949); w.Write((ushort)42); w.Write(8u);
+			w.Write((ushort)9);
+			Entry(w, 256, 3, 1, 2);      // width
+			Entry(w, 257, 3, 1, 2);      // height
+			Entry(w, 258, 3, 3, 122);    // 8 bits per sample, at 122
+			Entry(w, 259, 3, 1, 1);      // no compression
+			Entry(w, 262, 3, 1, 2);      // RGB
+			Entry(w, 273, 4, 1, 128);    // strip offset
+			Entry(w, 277, 3, 1, 3);      // three samples
+			Entry(w, 278, 3, 1, 2);      // rows per strip
+			Entry(w, 279, 4, 1, 12);     // strip bytes
+			w.Write(0u);
+			w.Write((ushort)8); w.Write((ushort)8); w.Write((ushort)8);
+			w.Write(new byte[] { 255, 0, 0, 0, 200, 0, 0, 200, 0, 0, 0, 255 });
+			DRAROVEL_LayerTIFF layer = new DRAROVEL_LayerTIFF();
+
+			DRAROVEL_ViewerBmp viewer = Drawn(layer, Write("rgb.tif", m.ToArray()));
+
+			AssertRed(Cell(viewer, layer.Extent));
+			Color blue = Cell(viewer, layer.Extent, true);
+			Assert.True(blue.B > 200 && blue.R < 40 && blue.G < 40, "blue expected, drawn " + blue);
+		}
+
+		private static byte[] Png()
+		{
+			using (Bitmap b = new Bitmap(2, 2, PixelFormat.Format32bppArgb))
+			using (MemoryStream m = new MemoryStream()) {
+				b.SetPixel(0, 0, Color.Red); b.SetPixel(1, 0, Color.Lime);
+				b.SetPixel(0, 1, Color.Lime); b.SetPixel(1, 1, Color.Blue);
+				b.Save(m, ImageFormat.Png);
+				return m.ToArray();
+			}
+		}
+
+		[Fact]
+		public void PngOpensAndIsDrawn()
+		{
+			DRAROVEL_LayerPNG layer = new DRAROVEL_LayerPNG();
+
+			DRAROVEL_ViewerBmp viewer = Drawn(layer, Write("a.png", Png()));
+
+			Assert.Equal(2, layer.BitWidth);
+			AssertRed(Cell(viewer, layer.Extent));
+		}
+
+		[Fact]
+		public void ImportedLayerHoldsTheSourcePixels()
+		{
+			DRAROVEL_LayerPNG source = new DRAROVEL_LayerPNG();
+			DRAROVEL_ViewerBmp viewer = Drawn(source, Write("a.png", Png()));
+			DRAROVEL_LayerPixel copy = new DRAROVEL_LayerPixel();
+			copy.UseConfig = false;
+
+			copy.ImportLayer(source, source.Extent, 20, 20);
+			viewer.Delete(source.Name);
+			viewer.Add(copy);
+			viewer.FullExtent();
+			viewer.Draw();
+
+			Assert.Equal(20, copy.BitWidth);
+			AssertRed(Cell(viewer, copy.Extent));
+		}
+
+		[Fact]
+		public void BmpOpensWithItsSizeAndIsDrawn()
+		{
+			// 24 bits, rows bottom-up and padded to 8 bytes: green, blue / red, green
+			byte[] rows = { 0, 200, 0, 255, 0, 0, 0, 0, 0, 0, 255, 0, 200, 0, 0, 0 };
+			MemoryStream m = new MemoryStream();
+			BinaryWriter w = new BinaryWriter(m);
+			w.Write((ushort)0x4D42); w.Write(54 + rows.Length); w.Write(0); w.Write(54);
+			w.Write(40); w.Write(2); w.Write(2); w.Write((ushort)1); w.Write((ushort)24);
+			w.Write(0); w.Write(rows.Length); w.Write(0); w.Write(0); w.Write(0); w.Write(0);
+			w.Write(rows);
+			DRAROVEL_LayerBMP layer = new DRAROVEL_LayerBMP();
+
+			DRAROVEL_ViewerBmp viewer = Drawn(layer, Write("a.bmp", m.ToArray()));
+
+			Assert.Equal(2, layer.BitWidth);
+			Assert.Equal(2, layer.BitHeight);
+			Assert.Equal(2, layer.Extent.XMax - layer.Extent.XMin, 9);
+			AssertRed(Cell(viewer, layer.Extent));
+		}
+
+		/// <summary>
+		/// A BT grid 3 wide and 2 high over (0,0)-(3,2) of 16-bit samples; the cell in column x
+		/// and row y (from the top) holds 10 * (x + 1) + y. Columns are stored south to north.
+		/// </summary>
+		private string BtGrid()
+		{
+			MemoryStream m = new MemoryStream();
+			BinaryWriter w = new BinaryWriter(m);
+			w.Write(Encoding.ASCII.GetBytes("binterr1.3"));
+			w.Write(3); w.Write(2); w.Write((short)2); w.Write((short)0);
+			w.Write((short)1); w.Write((short)0); w.Write((short)0);
+			w.Write(0.0); w.Write(3.0); w.Write(0.0); w.Write(2.0);
+			w.Write((short)0); w.Write(1.0f);
+			w.Write(new byte[256 - m.Length]);
+			for (short x = 0; x < 3; x++)
+				for (short y = 1; y >= 0; y--)
+					w.Write((short)(10 * (x + 1) + y));
+			return Write("g.bt", m.ToArray());
+		}
+
+		[Fact]
+		public void BtLocateGivesTheCellAndGetGridTheRowsAfterIt()
+		{
+			DRAROVEL_ViewerBmp viewer = new DRAROVEL_ViewerBmp(30, 20);
+			DRAROVEL_LayerBT layer = new DRAROVEL_LayerBT();
+			layer.Path = BtGrid();
+			layer.UseConfig = false;
+			viewer.Add(layer);
+			Elrevia.Vcl.tagRGBTRIPLE rgb = default(Elrevia.Vcl.tagRGBTRIPLE);
+			double[] vals = null;
+			bool transparent = false;
+
+			Assert.True(layer.Locate(GisDefs.GisPoint(1.5, 1.5), ref rgb, ref vals, ref transparent));
+			Assert.Equal(20, vals[0]);
+			Assert.True(layer.Locate(GisDefs.GisPoint(2.5, 0.5), ref rgb, ref vals, ref transparent));
+			Assert.Equal(31, vals[0]);
+
+			float[][] grid = { new float[3], new float[3] };
+			Assert.True(layer.GetGrid(layer.Extent, grid));
+			Assert.Equal(new float[] { 10, 20, 30 }, grid[0]);
+			Assert.Equal(new float[] { 11, 21, 31 }, grid[1]);
+		}
+
+		private static byte[] Ascii(string _text, int _length)
+		{
+			return Encoding.ASCII.GetBytes(_text.PadRight(_length));
+		}
+
+		[Fact]
+		public void DtedCellOpensWithItsExtentAndHeights()
+		{
+			// a cell of 3x3 posts 30 seconds apart from 16 30' E, 45 N; the post in column x and
+			// row i from the south is 100 * (x + 1) + i metres high
+			MemoryStream m = new MemoryStream();
+			BinaryWriter w = new BinaryWriter(m);
+			w.Write(Ascii("UHL10163000E0450000N03000300NA  U              00030003", 80));
+			w.Write(Ascii("DSIU", 648));
+			w.Write(Ascii("ACC", 2700));
+			for (int x = 0; x < 3; x++) {
+				w.Write(new byte[] { 0xAA, 0, 0, (byte)x, 0, (byte)x, 0, 0 });
+				for (int i = 0; i < 3; i++) {
+					int h = 100 * (x + 1) + i;
+					w.Write(new byte[] { (byte)(h >> 8), (byte)h });
+				}
+				w.Write(0);
+			}
+			DRAROVEL_LayerDTED layer = new DRAROVEL_LayerDTED();
+			layer.Path = Write("c.dt1", m.ToArray());
+			layer.UseConfig = false;
+			DRAROVEL_ViewerBmp viewer = new DRAROVEL_ViewerBmp(30, 30);
+
+			viewer.Add(layer);
+
+			Assert.Equal(3, layer.BitWidth);
+			Assert.Equal(16.5, layer.Extent.XMin, 9);
+			Assert.Equal(45.025, layer.Extent.YMax, 9);
+			Elrevia.Vcl.tagRGBTRIPLE rgb = default(Elrevia.Vcl.tagRGBTRIPLE);
+			double[] vals = null;
+			bool transparent = false;
+			// the middle column's northern post
+			Assert.True(layer.Locate(GisDefs.GisPoint(16.5125, 45.02), ref rgb, ref vals, ref transparent));
+			Assert.Equal(202, vals[0]);
+		}
+	}
+}
