@@ -3,12 +3,12 @@
  * library calls through DllImport, for running under Mono on Linux, where those libraries don't
  * exist. Mono maps the DllImports of LorlaRel.dll to this library (LorlaRel.dll.config); on
  * Windows the real ones are used. Only the entry points that the library reaches while it starts up
- * and does its jobs are here. Functions with a plain answer do that work (MulDiv, GetCurrentThreadId, CoGetMalloc's
- * allocator, files, the current folder, libraries); the registry (advapi32) holds no keys; the
- * display is a plain stand-in: a 96-dpi true-colour screen of 1024x768 whose DC, memory DCs and
- * bitmaps (DIB sections) live in plain memory, with no fonts, pens, brushes or palettes, as GDI
- * answers when it has none to give, and whose message queue (Windows Forms' own under Mono)
- * holds nothing that PeekMessage could take.
+ * and does its jobs are here. Functions with a plain answer do that work (MulDiv,
+ * GetCurrentThreadId, CoGetMalloc's allocator, files, the current folder, libraries); the registry
+ * (advapi32) holds no keys; the display is a plain stand-in: a 96-dpi true-colour screen of
+ * 1024x768 whose DC, memory DCs and bitmaps (DIB sections) live in plain memory, with no fonts,
+ * pens, brushes or palettes, as GDI answers when it has none to give, and whose message queue
+ * (Windows Forms' own under Mono) holds nothing that PeekMessage could take.
  */
 #define _GNU_SOURCE
 #include <stdint.h>
