@@ -151,7 +151,7 @@ namespace LorlaRel.NDK {
 			bitmapInfo.bmiHeader.biWidth = 0 ;
 			bitmapInfo.bmiHeader.biHeight = 0 ;
 			bitmapInfo.bmiHeader.biPlanes = 1 ;
-			bitmapInfo.bmiHeader.biBitCount = ( ushort ) ( realBitCount == 48 ? 24 : realBitCount ) ;
+			bitmapInfo.bmiHeader.biBitCount = ( ushort ) intBitCount ;
 			bitmapInfo.bmiHeader.biCompression = 0 ;
 			bitmapInfo.bmiHeader.biSizeImage = 0 ;
 			bitmapInfo.bmiHeader.biClrUsed = ( uint ) colorsNo ;

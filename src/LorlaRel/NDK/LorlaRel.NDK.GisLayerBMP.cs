@@ -361,13 +361,14 @@ namespace LorlaRel.NDK
         FBitWidth = bitmapInfo.bmiHeader.biWidth;
         FBitHeight = System.Math.Abs(bitmapInfo.bmiHeader.biHeight);
         bitsOffset = (int)fileHeader.bfOffBits;
-        // rows in the file are padded to 4 bytes; 32 and 16 bits come out as 24
+        // rows in the file are padded to 4 bytes; all depths come out as 24 bits, palette indices
+        // in their colour table's colours (get1BLine, get4BLine, get8BLine)
         realLineWidth = (FBitWidth * bitCount + 31) / 32 * 4;
         imageSize = realLineWidth * FBitHeight;
         realBitCount = bitCount >= 16 ? 24 : bitCount;
-        intBitCount = realBitCount;
-        intLineWidth = realBitCount == 24 ? (FBitWidth * 3 + 3) / 4 * 4 : realLineWidth;
-        bitmapInfo.bmiHeader.biBitCount = (ushort)realBitCount;
+        intBitCount = 24;
+        intLineWidth = (FBitWidth * 3 + 3) / 4 * 4;
+        bitmapInfo.bmiHeader.biBitCount = (ushort)intBitCount;
         bitmapInfo.bmiHeader.biCompression = 0;
         setWorldFile(global::Strings.ResourceStrings.ResolveString(586448));
         base.setUp();

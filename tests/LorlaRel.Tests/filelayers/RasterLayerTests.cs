@@ -89,6 +89,41 @@ namespace LorlaRel.Tests
 			Assert.True(blue.B > 200 && blue.R < 40 && blue.G < 40, "blue expected, drawn " + blue);
 		}
 
+		private static void AssertNear(Color _expected, Color _c)
+		{
+			// the stretch under Mono smooths a little across the cell edges
+			Assert.True(Math.Abs(_c.R - _expected.R) < 12 && Math.Abs(_c.G - _expected.G) < 12 && Math.Abs(_c.B - _expected.B) < 12,
+				_expected + " expected, drawn " + _c);
+		}
+
+		[Fact]
+		public void GreyTiffCellsAreDrawnInTheirGreys()
+		{
+			// 2x2 of 8-bit grey: 54, 200 / 200, 120
+			MemoryStream m = new MemoryStream();
+			BinaryWriter w = new BinaryWriter(m);
+			w.Write((ushort)0x4949); w.Write((ushort)42); w.Write(8u);
+			w.Write((ushort)9);
+			Entry(w, 256, 3, 1, 2);      // width
+			Entry(w, 257, 3, 1, 2);      // height
+			Entry(w, 258, 3, 1, 8);      // 8 bits per sample
+			Entry(w, 259, 3, 1, 1);      // no compression
+			Entry(w, 262, 3, 1, 1);      // BlackIsZero
+			Entry(w, 273, 4, 1, 128);    // strip offset
+			Entry(w, 277, 3, 1, 1);      // one sample
+			Entry(w, 278, 3, 1, 2);      // rows per strip
+			Entry(w, 279, 4, 1, 4);      // strip bytes
+			w.Write(0u);
+			w.Write(new byte[128 - m.Length]);
+			w.Write(new byte[] { 54, 200, 200, 120 });
+			DRAROVEL_LayerTIFF layer = new DRAROVEL_LayerTIFF();
+
+			DRAROVEL_ViewerBmp viewer = Drawn(layer, Write("grey.tif", m.ToArray()));
+
+			AssertNear(Color.FromArgb(54, 54, 54), Cell(viewer, layer.Extent));
+			AssertNear(Color.FromArgb(120, 120, 120), Cell(viewer, layer.Extent, true));
+		}
+
 		private static byte[] Png()
 		{
 			using (Bitmap b = new Bitmap(2, 2, PixelFormat.Format32bppArgb))
@@ -148,6 +183,26 @@ namespace LorlaRel.Tests
 			Assert.Equal(2, layer.BitHeight);
 			Assert.Equal(2, layer.Extent.XMax - layer.Extent.XMin, 9);
 			AssertRed(Cell(viewer, layer.Extent));
+		}
+
+		[Fact]
+		public void PaletteBmpCellsAreDrawnInTheirPaletteColours()
+		{
+			// 8 bits, rows bottom-up and padded to 4 bytes: indices 1, 2 / 2, 3 of red, green, blue
+			byte[] rows = { 2, 3, 0, 0, 1, 2, 0, 0 };
+			MemoryStream m = new MemoryStream();
+			BinaryWriter w = new BinaryWriter(m);
+			w.Write((ushort)0x4D42); w.Write(54 + 16 + rows.Length); w.Write(0); w.Write(54 + 16);
+			w.Write(40); w.Write(2); w.Write(2); w.Write((ushort)1); w.Write((ushort)8);
+			w.Write(0); w.Write(rows.Length); w.Write(0); w.Write(0); w.Write(4); w.Write(0);
+			w.Write(0); w.Write(0xFF0000); w.Write(0x00C800); w.Write(0x0000FF);
+			w.Write(rows);
+			DRAROVEL_LayerBMP layer = new DRAROVEL_LayerBMP();
+
+			DRAROVEL_ViewerBmp viewer = Drawn(layer, Write("p.bmp", m.ToArray()));
+
+			AssertRed(Cell(viewer, layer.Extent));
+			AssertNear(Color.Blue, Cell(viewer, layer.Extent, true));
 		}
 
 		/// <summary>
