@@ -333,6 +333,9 @@ namespace LorlaRel.NDK
 			comboBox.KeyPress += new System.Windows.Forms.KeyPressEventHandler(UserInput);
 			comboBox.SelectedIndexChanged += new System.EventHandler(OnSelectedIndexChanged);
 			comboBox.Text = "";
+			// Setting the text selects no row, so the first list entry is selected until a system
+			// or the user picks one (a system that selects nothing, such as an unknown one, keeps it).
+			OnSelectedIndexChanged(comboBox, EventArgs.Empty);
 			char key = '\0';
 			// Runs UserInput once with a '\0' key, before any real key press.
 			UserInput(this, new System.Windows.Forms.KeyPressEventArgs(key));

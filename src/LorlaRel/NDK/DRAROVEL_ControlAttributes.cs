@@ -97,16 +97,14 @@ namespace LorlaRel.NDK
 		}
 
 		/// <summary>
-		/// Draws cell (_row, _col): the background, then the text unless the value's edit box
-		/// covers it (_drawText false).
+		/// Draws cell (_row, _col): the background, then the text; a value's edit box, while
+		/// shown, lies over it. _readOnly is as the columns pass it and changes nothing here.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void DrawCell(Graphics _g, Rectangle _bounds, CurrencyManager _dataSource, int _row, int _col,
-		                     Brush _backBrush, Brush _foreBrush, bool _alignToRight, bool _drawText)
+		                     Brush _backBrush, Brush _foreBrush, bool _alignToRight, bool _readOnly)
 		{
 			_g.FillRectangle(_backBrush, _bounds);
-			if (!_drawText)
-				return;
 			using (StringFormat fmt = new StringFormat()) {
 				fmt.Alignment = _alignToRight ? StringAlignment.Far : StringAlignment.Near;
 				fmt.LineAlignment = StringAlignment.Center;

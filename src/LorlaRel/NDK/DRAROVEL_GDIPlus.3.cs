@@ -598,7 +598,7 @@ namespace LorlaRel.NDK
 
         /// <summary>
         /// Save leaves the stream at its end, so Position is reset before loading. The caller owns
-        /// the returned TBitmap and should pass it to ReleaseBitmap.
+        /// the returned TBitmap and should pass it to ReleaseBitmap. Null when there is no bitmap.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override TBitmap GetBitmap()
@@ -606,6 +606,8 @@ namespace LorlaRel.NDK
             TMemoryStream mem;
             TBitmap res;
 
+            if (FBitmap == null)
+                return null;
             mem=new TMemoryStream();
             try
             {
@@ -617,7 +619,7 @@ namespace LorlaRel.NDK
             finally
             {
                 if ( mem != null)
-                    ( mem as IDisposable ).Dispose();
+                    mem.Free();
             }
             return res;
 

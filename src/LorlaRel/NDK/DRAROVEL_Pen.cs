@@ -57,7 +57,7 @@ namespace LorlaRel.NDK
 		internal int FWidth;
 		internal DRAROVEL_PenMode FMode;
 		internal int FEndCap;
-		internal DRAROVEL_LogBrush FLogBrush;
+		internal DRAROVEL_LogBrush logPen;
 
 		/// <summary>
 		/// Raised by every real change; the platform pen clears it once it has rebuilt its native
@@ -191,16 +191,16 @@ namespace LorlaRel.NDK
 		}
 
 		/// <summary>
-		/// Brush the extended pen strokes with.
+		/// Brush the extended pen strokes with; the GDI+ pen of SelectPenEx is built from it.
 		/// </summary>
 		public DRAROVEL_LogBrush LogBrush
 		{
-			get { return FLogBrush; }
+			get { return logPen; }
 			set
 			{
-				if (FLogBrush.style != value.style || FLogBrush.color != value.color || FLogBrush.hatch != value.hatch)
+				if (logPen.style != value.style || logPen.color != value.color || logPen.hatch != value.hatch)
 				{
-					FLogBrush = value;
+					logPen = value;
 					paletteUpdated = true;
 				}
 			}

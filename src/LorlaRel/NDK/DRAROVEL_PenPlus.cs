@@ -26,12 +26,8 @@ public class DRAROVEL_PenPlus : DRAROVEL_Pen
 	internal System.Drawing.Pen NativePen ;
 
 	/// <summary>
-	/// Brush of the pen as last built by BuildPen; BuildExportPen draws the export pen from it.
-	/// </summary>
-	internal DRAROVEL_LogBrush logPen ;
-
-	/// <summary>
-	/// Brush of the current settings: transparent for a clear pen, otherwise solid in ColorRaw.
+	/// Brush of the current settings, in the LogBrush numbering: hollow (1) for a clear pen,
+	/// otherwise solid (0) in ColorRaw.
 	/// </summary>
 	internal DRAROVEL_LogBrush ResetLogBrush(
     )
@@ -39,9 +35,9 @@ public class DRAROVEL_PenPlus : DRAROVEL_Pen
 		DRAROVEL_LogBrush res ;
 
 		if ( Style == DRAROVEL_PenStyle.gisPsClear )
-			res.style = (uint)DRAROVEL_BrushMode.gisBrushModeTransparent ;
+			res.style = 1 ;
 		else
-			res.style = (uint)DRAROVEL_BrushMode.gisBrushModeSolid ;
+			res.style = 0 ;
 		res.color = ColorRaw ;
 		res.hatch = IntPtr.Zero ;
 		return res ;
@@ -297,7 +293,7 @@ public class DRAROVEL_PenPlus : DRAROVEL_Pen
 	{
 		float[]   pattern;
 
-		if ( ( _self.logPen.style == (uint)DRAROVEL_BrushMode.gisBrushModeTransparent ) || ( _self.Width  == 0              ) )
+		if ( ( _self.logPen.style == 1 ) || ( _self.Width  == 0              ) )
 			_self.NativePen = null ;
 		else
 		{

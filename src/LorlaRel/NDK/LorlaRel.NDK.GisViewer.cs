@@ -655,7 +655,7 @@ internal void RestoreState(
         GisDefs.FreeObject(ref bitmap) ;
         ostate.bitmap = bitmap as TBitmap;
       }
-    else GhostCanvas.GetBitmap().Assign(null); 
+    else GhostCanvas.GetBitmap()?.Assign(null); 
     
     GisDefs.FreeObject(ref _state) ;
     }
