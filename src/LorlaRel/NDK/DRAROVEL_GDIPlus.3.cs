@@ -618,7 +618,7 @@ namespace LorlaRel.NDK
 
         /// <summary>
         /// Save leaves the stream at its end, so Position is reset before loading. The caller owns
-        /// the returned TBitmap and should pass it to ReleaseBitmap.
+        /// the returned TBitmap and should pass it to ReleaseBitmap. Null when there is no bitmap.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override TBitmap GetBitmap()
@@ -626,6 +626,8 @@ namespace LorlaRel.NDK
             TMemoryStream mem;
             TBitmap res;
 
+            if (FBitmap == null)
+                return null;
             mem=new TMemoryStream();
             try
             {
