@@ -313,21 +313,6 @@ HANDLE GetStockObject(int32_t i)
 	return NULL;
 }
 
-/* No handle is a GDI object of this screen: nothing is described (the buffer is cleared) or deleted. */
-int32_t GetObject(HANDLE h, int32_t c, void *pv)
-{
-	(void)h;
-	if (pv != NULL && c > 0)
-		memset(pv, 0, (size_t)c);
-	return 0;
-}
-
-BOOL DeleteObject(HANDLE ho)
-{
-	(void)ho;
-	return 0;
-}
-
 HANDLE LoadIcon(HANDLE hInstance, intptr_t lpIconName)
 {
 	(void)hInstance;
