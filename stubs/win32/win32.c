@@ -467,6 +467,18 @@ int32_t GetObject(HANDLE h, int32_t c, void *pv)
 	return n;
 }
 
+/* cEntries RGBQUADs of the colour table of the DIB section in a memory DC, from iStart; the
+   entries copied, none for a bitmap of more than 8 bits. */
+uint32_t GetDIBColorTable(HANDLE hdc, uint32_t iStart, uint32_t cEntries, uint32_t *prgbq)
+{
+	gdi_dc *dc = gdi_object(hdc, OBJ_MEMDC);
+	uint32_t size = dc && dc->bitmap->ds.dsBm.bmBits && dc->bitmap->ds.dsBm.bmBitsPixel <= 8 ? 1u << dc->bitmap->ds.dsBm.bmBitsPixel : 0;
+	uint32_t n = iStart < size ? (cEntries < size - iStart ? cEntries : size - iStart) : 0;
+	if (n)
+		memcpy(prgbq, dc->bitmap->colors + iStart, 4 * n);
+	return n;
+}
+
 HANDLE CreateDIBSection(HANDLE hdc, const BITMAPINFO *pbmi, uint32_t usage, void **ppvBits, HANDLE hSection, DWORD offset)
 {
 	(void)hdc;
