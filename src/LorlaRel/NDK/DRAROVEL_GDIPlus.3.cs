@@ -513,7 +513,8 @@ namespace LorlaRel.NDK
            // platform). SRCAND lays a black and white mask's black, SRCPAINT the image but its
            // black, which is what the two give together; SRCCOPY copies. Returns the rows drawn.
            tagBITMAPINFOHEADER hdr = (tagBITMAPINFOHEADER)Marshal.PtrToStructure( _bitsInfo, typeof(tagBITMAPINFOHEADER) );
-           int info = (int)hdr.biSize + 4 * ( hdr.biClrUsed != 0 ? (int)hdr.biClrUsed : hdr.biBitCount <= 8 ? 1 << hdr.biBitCount : 0 );
+           // A 40-byte header of BI_BITFIELDS (3) is followed by its three colour masks.
+           int info = (int)hdr.biSize + ( hdr.biCompression == 3 && hdr.biSize == 40 ? 12 : 0 ) + 4 * ( hdr.biClrUsed != 0 ? (int)hdr.biClrUsed : hdr.biBitCount <= 8 ? 1 << hdr.biBitCount : 0 );
            byte[] file = new byte[14 + info + _bits.Length];
            file[0] = (byte)'B';
            file[1] = (byte)'M';

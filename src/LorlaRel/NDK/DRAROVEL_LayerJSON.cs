@@ -268,7 +268,7 @@ namespace LorlaRel.NDK
 				return "null";
 			if (_value is bool)
 				return (bool)_value ? "true" : "false";
-			if (_value is double || _value is float || _value is decimal || _value is int || _value is long || _value is short || _value is byte || _value is sbyte || _value is ushort || _value is uint || _value is ulong)
+			if (Elrevia.Vcl.Units.Variants.VarIsNumeric(_value))
 				return LorlaRel.NDK.Units.GisDefs.DotFloatToStr(Convert.ToDouble(_value));
 			return System.Web.HttpUtility.JavaScriptStringEncode(LorlaRel.NDK.Units.GisDefs.VarToString(_value), true);
 		}
