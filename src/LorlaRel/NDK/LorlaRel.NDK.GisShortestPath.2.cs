@@ -423,7 +423,10 @@ namespace LorlaRel.NDK
 					{
 						node = edge.StartShape;
 					}
-					TotalCostValue = this.TotalCost + edge.LeftBound;
+					// The walk runs against the route, so reverse is true where the route travels
+					// the arc from StartShape to EndShape (LeftBound) and false where it travels
+					// the arc backwards (RightBound).
+					TotalCostValue = this.TotalCost + (reverse ? edge.LeftBound : edge.RightBound);
 					arc = edge.Layer.GetShape(edge.Index) as DRAROVEL_ShapeArc;
 					ResultExtent = LorlaRel.NDK.Units.GisDefs.GisMaxExtent(arc.Extent, Extent);
 					if ((CompassBlocks > 0))
@@ -489,11 +492,11 @@ namespace LorlaRel.NDK
 					shape.costValue = edge.LeftBound;
 					if (reverse)
 					{
-						shape.costValue = edge.RightBound;
+						shape.costValue = edge.LeftBound;
 					}
 					else
 					{
-						shape.costValue = edge.LeftBound;
+						shape.costValue = edge.RightBound;
 					}
 					shape.costModifiedValue = shape.Cost * CostModifierValues[((int)(edge.Flags))];
 					if ((arc.TagInternal != 2))

@@ -59,5 +59,24 @@ namespace LorlaRel.Tests
 			Assert.Equal(20, path.get_Items(1).Length, 9);
 			Assert.Equal(20, path.get_Items(1).Cost, 9);
 		}
+
+		[Fact]
+		public void TheTotalCostCountsTheReverseCostOfALinkTravelledBackwards()
+		{
+			DRAROVEL_LayerVector layer = new DRAROVEL_LayerVector();
+			layer.AddField("Name", DRAROVEL_FieldType.gisFieldTypeString, 20, 0);
+			road(layer, "AB", 0, 0, 100, 0);
+			road(layer, "CB", 200, 0, 100, 0);
+
+			DRAROVEL_ShortestPath path = new DRAROVEL_ShortestPath(null);
+			path.LinkCost += (_sender, _e) => _e.RevCost = _e.Cost * 3;
+			path.LoadTheData(layer);
+			path.StartPos(GisDefs.GisPoint(1, 0), 1);
+			path.StopPos(GisDefs.GisPoint(199, 0), 1);
+
+			Assert.Equal(100, path.get_Items(0).Cost, 9);
+			Assert.Equal(300, path.get_Items(1).Cost, 9);
+			Assert.Equal(400, path.TotalCost, 9);
+		}
 	}
 }
