@@ -783,14 +783,30 @@ namespace LorlaRel.NDK
 		}
 
 		/// <summary>
-		/// Fills _params with the parameters section _index of the layer (the sections of
-		/// ParamsList, 0 being the default one).
+		/// Fills _params, the section that the legend draws, for its zone _index (numbered as
+		/// DRAROVEL_ParamsRender.ZoneOf numbers them): the colours and sizes marked as rendered
+		/// become those of a shape in that zone of _params.Render.
 		/// </summary>
 		public void LegendInfo(int _index, DRAROVEL_ParamsSectionVector _params)
 		{
-			if ((_params == null) || (_index < 0) || (_index >= ParamsList.Count))
-				return;
-			_params.Assign(ParamsList[_index]);
+			double t = _params.Render.ZoneOf(_index);
+			System.Drawing.Color color = _params.Render.ZoneColor(t, _index < 0);
+			int size = _params.Render.ZoneSize(t, _index < 0);
+			foreach (DRAROVEL_ParamsFeature feature in new DRAROVEL_ParamsFeature[] { _params.Marker, _params.Line, _params.Area, _params.Labels, _params.Chart })
+			{
+				if (feature.Color == DRAROVEL_Utils.GIS_RENDER_COLOR())
+					feature.Color = color;
+				if (feature.OutlineColor == DRAROVEL_Utils.GIS_RENDER_COLOR())
+					feature.OutlineColor = color;
+				if (feature.OutlineWidth == DRAROVEL_Utils.GIS_RENDER_SIZE())
+					feature.OutlineWidth = size;
+			}
+			if (_params.Marker.Size == DRAROVEL_Utils.GIS_RENDER_SIZE())
+				_params.Marker.Size = size;
+			if (_params.Line.Width == DRAROVEL_Utils.GIS_RENDER_SIZE())
+				_params.Line.Width = size;
+			if (_params.Chart.Size == DRAROVEL_Utils.GIS_RENDER_SIZE())
+				_params.Chart.Size = size;
 		}
 
 		#endregion drawing

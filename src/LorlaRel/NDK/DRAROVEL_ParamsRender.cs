@@ -486,32 +486,56 @@ namespace LorlaRel.NDK
 		}
 
 		/// <summary>
-		/// Colour of _shape's zone (see zoneOf) for the colours marked as rendered: from StartColor
-		/// to EndColor, or from StartColorEx to EndColorEx; ColorDefault outside both ranges.
+		/// Where zone _zone lies in the form of zoneOf, the zones numbered as the legend numbers
+		/// them: zone + 1 for those of MinVal..MaxVal, -zone - 1 for those of MinValEx..MaxValEx.
+		/// </summary>
+		internal double ZoneOf( int _zone )
+		{
+			int n = Math.Abs( ( _zone < 0 ) ? ZonesExStore : ZonesStore );
+			return ( n > 1 ) ? ( Math.Abs( _zone ) - 1 ) / (double)( n - 1 ) : 0;
+		}
+
+		/// <summary>
+		/// Colour of _shape's zone (see zoneOf) for the colours marked as rendered.
 		/// </summary>
 		internal Color RenderColor( DRAROVEL_Shape _shape )
 		{
 			bool ex;
-			double t = zoneOf( _shape, out ex );
-			if ( t < 0 )
-				return ColorDefault;
-			Color a = ex ? StartColorEx : StartColor;
-			Color b = ex ? EndColorEx : EndColor;
-			return Color.FromArgb( (int)Math.Round( a.R + ( b.R - a.R ) * t ), (int)Math.Round( a.G + ( b.G - a.G ) * t ),
-			                       (int)Math.Round( a.B + ( b.B - a.B ) * t ) );
+			return ZoneColor( zoneOf( _shape, out ex ), ex );
 		}
 
 		/// <summary>
-		/// Size of _shape's zone for the sizes marked as rendered: from StartSize to EndSize, or
-		/// from StartSizeEx to EndSizeEx; SizeDefault outside both ranges.
+		/// Colour of the zone at _t (see zoneOf), of the Ex zones with _ex set: from StartColor to
+		/// EndColor, or from StartColorEx to EndColorEx; ColorDefault outside both ranges.
+		/// </summary>
+		internal Color ZoneColor( double _t, bool _ex )
+		{
+			if ( _t < 0 )
+				return ColorDefault;
+			Color a = _ex ? StartColorEx : StartColor;
+			Color b = _ex ? EndColorEx : EndColor;
+			return Color.FromArgb( (int)Math.Round( a.R + ( b.R - a.R ) * _t ), (int)Math.Round( a.G + ( b.G - a.G ) * _t ),
+			                       (int)Math.Round( a.B + ( b.B - a.B ) * _t ) );
+		}
+
+		/// <summary>
+		/// Size of _shape's zone for the sizes marked as rendered.
 		/// </summary>
 		internal int RenderSize( DRAROVEL_Shape _shape )
 		{
 			bool ex;
-			double t = zoneOf( _shape, out ex );
-			if ( t < 0 )
+			return ZoneSize( zoneOf( _shape, out ex ), ex );
+		}
+
+		/// <summary>
+		/// Size of the zone at _t, as ZoneColor: from StartSize to EndSize, or from StartSizeEx to
+		/// EndSizeEx; SizeDefault outside both ranges.
+		/// </summary>
+		internal int ZoneSize( double _t, bool _ex )
+		{
+			if ( _t < 0 )
 				return SizeDefault;
-			return ex ? (int)Math.Round( StartSizeEx + ( EndSizeEx - StartSizeEx ) * t ) : (int)Math.Round( StartSize + ( EndSize - StartSize ) * t );
+			return _ex ? (int)Math.Round( StartSizeEx + ( EndSizeEx - StartSizeEx ) * _t ) : (int)Math.Round( StartSize + ( EndSize - StartSize ) * _t );
 		}
 
 		/// <summary>

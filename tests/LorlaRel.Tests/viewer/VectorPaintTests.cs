@@ -205,6 +205,34 @@ namespace LorlaRel.Tests
 		}
 
 		[Fact]
+		public void LegendZonesGetTheColoursThatTheMapPaintsInThem()
+		{
+			DRAROVEL_ViewerBmp viewer = new DRAROVEL_ViewerBmp(300, 150);
+			DRAROVEL_LayerVector layer = squares(viewer);
+			DRAROVEL_ParamsRender render = layer.Params.Render;
+			render.Expression = "VAL";
+			render.MaxVal = 100;
+			render.Zones = 3;
+			render.StartColor = Color.Yellow;
+			render.EndColor = Color.Red;
+			render.MaxValEx = 200;
+			render.ZonesEx = 2;
+			render.StartColorEx = Color.Blue;
+			layer.Params.Area.Color = DRAROVEL_Utils.GIS_RENDER_COLOR();
+			viewer.Draw();
+
+			// as the legend asks for its entries: zone + 1, -zone - 1 for the Ex zones
+			foreach (int zone in new[] { 1, 2, 3, -1 }) {
+				DRAROVEL_ParamsSectionVector section = new DRAROVEL_ParamsSectionVector();
+				section.Assign(layer.Params);
+				layer.LegendInfo(zone, section);
+				Color expected = (zone < 0) ? Color.Blue : pixel(viewer, 100 * zone - 60, 40);
+				Assert.Equal(expected.ToArgb(), section.Area.Color.ToArgb());
+			}
+			Assert.Equal(Color.FromArgb(255, 128, 0).ToArgb(), pixel(viewer, 140, 40).ToArgb());
+		}
+
+		[Fact]
 		public void ChartsFromFieldsDrawAsPiesAndBarsOnTopInBothViewers()
 		{
 			Color first = Color.FromArgb(255, 0, 0), second = Color.FromArgb(0, 255, 0);
