@@ -76,7 +76,7 @@ namespace KmlImport
 					Layer.inDocument = true;
 					Layer.attributes = null;
 				}
-				else if (Elrevia.Delphi.Units.System.CompareStrings(localName, "Placemark") == 0)
+				else if (Elrevia.Delphi.Units.System.CompareStrings(localName, "Style") == 0)
 				{
 					string s = null;
 					// Only a first attribute named id is used; it is stored with a leading "#" so
@@ -85,15 +85,15 @@ namespace KmlImport
 					{
 						s = "#" + attributes.getValue(0);
 					}
-					Layer.inPlacemark = true;
-					// Every Placemark gets a new entry; it is added to the style list when the
-					// Placemark ends.
+					Layer.inStyle = true;
+					// Every Style gets a new entry; it is added to the style list when the
+					// Style ends.
 					Layer.currentStyle = new ColoredEntry(); 
 					(Layer.currentStyle as ColoredEntry).Label = s;
 				}
-				else if (Elrevia.Delphi.Units.System.CompareStrings(localName, "Style") == 0)
+				else if (Elrevia.Delphi.Units.System.CompareStrings(localName, "Placemark") == 0)
 				{
-					Layer.inStyle = true;
+					Layer.inPlacemark = true;
 				}
 				else if (Elrevia.Delphi.Units.System.CompareStrings(localName, "LineStyle") == 0)
 				{
@@ -111,16 +111,16 @@ namespace KmlImport
 				// These checks run only inside a Document, and several can match one element name.
 				if (Layer.inDocument)
 				{
-					if (Elrevia.Delphi.Units.System.CompareStrings(localName, "Folder") == 0)
+					if (Elrevia.Delphi.Units.System.CompareStrings(localName, "MultiGeometry") == 0)
 					{
 						Layer.detachedShapes = true;
 						Layer.styleList = new ArrayList();
 					}
-					if (Elrevia.Delphi.Units.System.CompareStrings(localName, "name") == 0)
+					if (Elrevia.Delphi.Units.System.CompareStrings(localName, "LineString") == 0)
 					{
 						Layer.CreateArcShape();
 					}
-					if (Elrevia.Delphi.Units.System.CompareStrings(localName, "description") == 0)
+					if (Elrevia.Delphi.Units.System.CompareStrings(localName, "LinearRing") == 0)
 					{
 						Layer.AddShapePart();
 					}
@@ -129,8 +129,7 @@ namespace KmlImport
 						Layer.CreatePolygonShape();
 						Layer.inGeometry = true; 
 					}
-					// Coordinates inside a Polygon are skipped here; they are handled after the
-					// Polygon start call.
+					// Coordinates inside a Polygon are skipped here; each LinearRing adds their part.
 					if (!Layer.inGeometry && Elrevia.Delphi.Units.System.CompareStrings(localName, "coordinates") == 0)
 					{
 						Layer.AddShapePart();
@@ -139,23 +138,17 @@ namespace KmlImport
 					{
 						Layer.CreatePointShape();
 					}
-					if (Elrevia.Delphi.Units.System.CompareStrings(localName, "Line") == 0)
+					if (Elrevia.Delphi.Units.System.CompareStrings(localName, "coordinates") == 0)
 					{
 						Layer.inCoordinates = true;
 					}
-					if (Elrevia.Delphi.Units.System.CompareStrings(localName, "scale") == 0)
+					if (Elrevia.Delphi.Units.System.CompareStrings(localName, "description") == 0)
 					{
 						Layer.inDescription = true;
 					}
-					if (Elrevia.Delphi.Units.System.CompareStrings(localName, "Icon") == 0)
+					if (Elrevia.Delphi.Units.System.CompareStrings(localName, "MultiGeometry") == 0)
 					{
 						Layer.inMultiGeometry = true;
-					}
-					if (Elrevia.Delphi.Units.System.CompareStrings(localName, "href") == 0)
-					{
-						// An href reuses the icon-style flag, so its text goes to the same handler
-						// as IconStyle text.
-						Layer.inIconStyle = true;
 					}
 					if (Elrevia.Delphi.Units.System.CompareStrings(localName, "styleUrl") == 0)
 					{
@@ -207,19 +200,19 @@ namespace KmlImport
 					Layer.Viewer.BusyShake(this, (int)Layer.placemarkCount, (int)Layer.folderCount, ref Layer.parsingFromViewer);
 				}
 
-				if (Elrevia.Delphi.Units.System.CompareStrings(localName, "Placemark") == 0)
-				{
-					Layer.inPlacemark = false;
-					if (Layer.currentStyle != null)
-					{
-						// The entry is added even when its label is null, that is when the
-						// Placemark had no id.
-						Layer.styleStrings.AddObject((Layer.currentStyle as ColoredEntry).Label, Layer.currentStyle);
-					}
-				}
 				if (Elrevia.Delphi.Units.System.CompareStrings(localName, "Style") == 0)
 				{
 					Layer.inStyle = false;
+					if (Layer.currentStyle != null)
+					{
+						// The entry is added even when its label is null, that is when the
+						// Style had no id.
+						Layer.styleStrings.AddObject((Layer.currentStyle as ColoredEntry).Label, Layer.currentStyle);
+					}
+				}
+				if (Elrevia.Delphi.Units.System.CompareStrings(localName, "Document") == 0)
+				{
+					Layer.inDocument = false;
 				}
 				if (Elrevia.Delphi.Units.System.CompareStrings(localName, "LineStyle") == 0)
 				{
@@ -233,11 +226,11 @@ namespace KmlImport
 				{
 					Layer.inIconStyle = false;
 				}
-				if (Elrevia.Delphi.Units.System.CompareStrings(localName, "Line") == 0)
+				if (Elrevia.Delphi.Units.System.CompareStrings(localName, "coordinates") == 0)
 				{
 					Layer.inCoordinates = false;
 				}
-				if (Elrevia.Delphi.Units.System.CompareStrings(localName, "Folder") == 0)
+				if (Elrevia.Delphi.Units.System.CompareStrings(localName, "MultiGeometry") == 0)
 				{
 					Layer.detachedShapes = false;
 				}
@@ -249,11 +242,11 @@ namespace KmlImport
 				{
 					Layer.inName = false;
 				}
-				if (Elrevia.Delphi.Units.System.CompareStrings(localName, "Document") == 0)
+				if (Elrevia.Delphi.Units.System.CompareStrings(localName, "Placemark") == 0)
 				{
-					Layer.inDocument = false;
+					Layer.inPlacemark = false;
 					Layer.inCoordinates = false;
-					// Folder geometry is merged into a single shape. Only the merged result is
+					// MultiGeometry parts are merged into a single shape. Only the merged result is
 					// added to the layer; the topology object and the list are always freed.
 					if (Layer.styleList != null && Layer.styleList.Count > 0)
 					{
@@ -348,20 +341,20 @@ namespace KmlImport
 						}
 					}
 				}
-				else if (Elrevia.Delphi.Units.System.CompareStrings(localName, "scale") == 0)
+				else if (Elrevia.Delphi.Units.System.CompareStrings(localName, "description") == 0)
 				{
 					Layer.inDescription = false;
 				}
-				else if (Elrevia.Delphi.Units.System.CompareStrings(localName, "Icon") == 0)
+				else if (Elrevia.Delphi.Units.System.CompareStrings(localName, "MultiGeometry") == 0)
 				{
 					Layer.inMultiGeometry = false;
 				}
 				else if (Layer.detachedShapes)
 				{
-					// Inside a Folder, each finished geometry is unlocked and collected for the
-					// merge at the Document end.
+					// Inside a MultiGeometry, each finished geometry is unlocked and collected for
+					// the merge at the Placemark end.
 					if ((Elrevia.Delphi.Units.System.CompareStrings(localName, "Point") == 0)
-						|| (Elrevia.Delphi.Units.System.CompareStrings(localName, "Path") == 0)
+						|| (Elrevia.Delphi.Units.System.CompareStrings(localName, "LineString") == 0)
 						|| (Elrevia.Delphi.Units.System.CompareStrings(localName, "LinearRing") == 0))
 					{
 						Layer.currentShape.Unlock();
@@ -394,7 +387,7 @@ namespace KmlImport
 					{
 						Layer.ParseCoordinates(Elrevia.Vcl.Units.SysUtils.Trim(s));
 					}
-					else if (Layer.inIconStyle)
+					else if (Layer.inIconStyle || Layer.inLineStyle || Layer.inPolyStyle)
 					{
 						Layer.ParseKmlColor(Elrevia.Vcl.Units.SysUtils.Trim(s));
 					}

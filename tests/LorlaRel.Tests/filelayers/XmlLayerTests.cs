@@ -19,6 +19,7 @@ namespace LorlaRel.Tests
 		private DRAROVEL_LayerKML Kml(string text)
 		{
 			DRAROVEL_LayerKML layer = new DRAROVEL_LayerKML();
+			layer.UseConfig = false;
 			layer.Path = Path.Combine(dir, "places.kml");
 			File.WriteAllText(layer.Path, text);
 			return layer;
@@ -29,16 +30,47 @@ namespace LorlaRel.Tests
 		{
 			DRAROVEL_LayerKML layer = Kml("<?xml version=\"1.0\"?>\n<kml xmlns=\"http://www.opengis.net/kml/2.2\"><Document>" +
 				"<Placemark id=\"t1\"><name>Tower</name><description>tall &amp; thin</description>" +
-				"<Point><coordinates>2.5,48.75,0</coordinates></Point></Placemark></Document></kml>");
+				"<Point><coordinates>2.5,48.75,0</coordinates></Point></Placemark>" +
+				"<Placemark><name>Road</name><LineString><coordinates>0,0,0 5,5,0 10,0,0</coordinates></LineString></Placemark>" +
+				"<Placemark><name>Field</name><Polygon>" +
+				"<outerBoundaryIs><LinearRing><coordinates>0,0,0 9,0,0 9,9,0 0,0,0</coordinates></LinearRing></outerBoundaryIs>" +
+				"<innerBoundaryIs><LinearRing><coordinates>5,1,0 8,1,0 8,4,0 5,1,0</coordinates></LinearRing></innerBoundaryIs>" +
+				"</Polygon></Placemark></Document></kml>");
 			layer.Open();
 
-			DRAROVEL_Shape placemark = null;
-			for (int uid = 1; uid <= layer.GetLastUid(); uid++)
-				if (layer.GetShape(uid) != null && layer.GetShape(uid).ShapeType == DRAROVEL_ShapeType.gisShapeTypePoint)
-					placemark = layer.GetShape(uid);
-			Assert.NotNull(placemark);
-			Assert.Equal("Tower", Convert.ToString(placemark.GetField("name")));
-			Assert.Equal("tall & thin", Convert.ToString(placemark.GetField("description")));
+			Assert.Equal(3, layer.GetLastUid());
+			DRAROVEL_Shape point = layer.GetShape(1), line = layer.GetShape(2), polygon = layer.GetShape(3);
+			Assert.Equal(DRAROVEL_ShapeType.gisShapeTypePoint, point.ShapeType);
+			Assert.Equal(2.5, point.GetPoint(0, 0).X);
+			Assert.Equal(48.75, point.GetPoint(0, 0).Y);
+			Assert.Equal("Tower", Convert.ToString(point.GetField("name")));
+			Assert.Equal("tall & thin", Convert.ToString(point.GetField("description")));
+			Assert.Equal(DRAROVEL_ShapeType.gisShapeTypeArc, line.ShapeType);
+			Assert.Equal(3, line.GetPartSize(0));
+			Assert.Equal(10, line.GetPoint(0, 2).X);
+			Assert.Equal("Road", Convert.ToString(line.GetField("name")));
+			// each boundary is a part of its own
+			Assert.Equal(DRAROVEL_ShapeType.gisShapeTypePolygon, polygon.ShapeType);
+			Assert.Equal(2, polygon.GetNumParts());
+			Assert.Equal(9, polygon.GetPoint(0, 2).Y);
+			Assert.Equal(8, polygon.GetPoint(1, 1).X);
+			Assert.Equal("Field", Convert.ToString(polygon.GetField("name")));
+		}
+
+		[Fact]
+		public void KmlMultiGeometryIsMergedIntoOneShape()
+		{
+			DRAROVEL_LayerKML layer = Kml("<kml><Document><Placemark><name>Isles</name><MultiGeometry>" +
+				"<Polygon><outerBoundaryIs><LinearRing><coordinates>0,0,0 2,0,0 2,2,0 0,0,0</coordinates></LinearRing></outerBoundaryIs></Polygon>" +
+				"<Polygon><outerBoundaryIs><LinearRing><coordinates>5,5,0 7,5,0 7,7,0 5,5,0</coordinates></LinearRing></outerBoundaryIs></Polygon>" +
+				"</MultiGeometry></Placemark></Document></kml>");
+			layer.Open();
+
+			Assert.Equal(1, layer.GetLastUid());
+			DRAROVEL_Shape isles = layer.GetShape(1);
+			Assert.Equal(DRAROVEL_ShapeType.gisShapeTypePolygon, isles.ShapeType);
+			Assert.Equal(2, isles.GetNumParts());
+			Assert.Equal("Isles", Convert.ToString(isles.GetField("name")));
 		}
 
 		[Fact]
