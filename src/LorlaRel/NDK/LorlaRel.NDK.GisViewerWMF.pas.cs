@@ -36,10 +36,11 @@ namespace LorlaRel.NDK
         }
 
         /// <summary>
-        /// Viewer drawing into a new metafile of _width x _height pixels.
+        /// Viewer drawing into a new metafile of _width x _height pixels. The metafile has its
+        /// size before the base constructor records it (Mono's libgdiplus records no 0 x 0 frame).
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public DRAROVEL_ViewerWMF([In] int _width, [In] int _height) : base(new DRAROVEL_Metafile())
+        public DRAROVEL_ViewerWMF([In] int _width, [In] int _height) : base(new DRAROVEL_Metafile() { Width = _width, Height = _height })
 		{
             SetSize(_width, _height);
         }

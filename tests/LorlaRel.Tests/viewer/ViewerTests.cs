@@ -131,6 +131,22 @@ namespace LorlaRel.Tests
 		}
 
 		[Fact]
+		public void MetafileViewerDrawsIntoAMetafileOfItsSize()
+		{
+			// the legend's symbol previews are drawn by a viewer like this one (Mono records no
+			// drawing into a metafile, so only the size is checked)
+			DRAROVEL_ViewerWMF viewer = new DRAROVEL_ViewerWMF(16, 12);
+			squareLayer(viewer);
+			viewer.FullExtent();
+			viewer.Draw();
+			Assert.NotNull(viewer.Metafile.Metafile);
+			Assert.Equal(new Size(16, 12), new Size(viewer.Metafile.Width, viewer.Metafile.Height));
+			// a Graphics left holding its device context ends the process in its finalizer
+			GC.Collect();
+			GC.WaitForPendingFinalizers();
+		}
+
+		[Fact]
 		public void SelectedShapesAreFilledWithTheSelectionColor()
 		{
 			DRAROVEL_ViewerBmp viewer = new DRAROVEL_ViewerBmp(100, 100);
