@@ -596,7 +596,7 @@ namespace LorlaRel.NDK
 		{
 			string result;
 			// With no active section the file is not touched and a fixed fallback is returned. The
-			// typed readers then parse that fallback against their own defaults.
+			// readers ask ValueExists first and give their own defaults instead.
 			if (!LorlaRel.NDK.Units.GisDefs.IsStringEmpty(Section))
 			{
 				result = IniFile.ReadString(Section, _name, Strings.ResourceStrings.ResolveString(35704));
@@ -606,6 +606,14 @@ namespace LorlaRel.NDK
 				result = Strings.ResourceStrings.ResolveString(35714);
 			}
 			return result;
+		}
+
+		// Whether the active section holds the key; where it does not, the readers give their
+		// default, not ReadRawValue's fallback.
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		internal bool ValueExists([System.Runtime.InteropServices.In] string _name)
+		{
+			return !LorlaRel.NDK.Units.GisDefs.IsStringEmpty(Section) && IniFile.ValueExists(Section, _name);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -1102,6 +1110,8 @@ namespace LorlaRel.NDK
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public LorlaRel.NDK.DRAROVEL_LabelAlignment ReadAlignment([System.Runtime.InteropServices.In] string _name, [System.Runtime.InteropServices.In] LorlaRel.NDK.DRAROVEL_LabelAlignment _default)
         {
+            if (!ValueExists(_name))
+                return _default;
             LorlaRel.NDK.DRAROVEL_LabelAlignment result = LorlaRel.NDK.Units.GisParams.ParamAlignment(ReadRawValue(_name), _default);
             return result;
         }
@@ -1139,6 +1149,8 @@ namespace LorlaRel.NDK
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public LorlaRel.NDK.DRAROVEL_Bitmap ReadBitmap([System.Runtime.InteropServices.In] string _name, [System.Runtime.InteropServices.In] LorlaRel.NDK.DRAROVEL_Bitmap _default)
         {
+            if (!ValueExists(_name))
+                return _default;
             // The stored path may be relative to the ini folder, so it is made absolute before
             // ParamBitmap parses it.
             LorlaRel.NDK.DRAROVEL_Bitmap result = LorlaRel.NDK.Units.GisParams.ParamBitmap(MakeAbsolutePath(ReadRawValue(_name)), _default);
@@ -1198,6 +1210,8 @@ namespace LorlaRel.NDK
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public bool ReadBoolean([System.Runtime.InteropServices.In] string _name, [System.Runtime.InteropServices.In] bool _default)
         {
+            if (!ValueExists(_name))
+                return _default;
             bool result = LorlaRel.NDK.Units.GisParams.ParamBoolean(ReadRawValue(_name), _default);
             return result;
         }
@@ -1235,6 +1249,8 @@ namespace LorlaRel.NDK
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public System.Drawing.Color ReadColor([System.Runtime.InteropServices.In] string _name, [System.Runtime.InteropServices.In] System.Drawing.Color _default)
         {
+            if (!ValueExists(_name))
+                return _default;
             // ConvertColor is applied to the default before parsing and to the result after it, so
             // ParamColor works on the converted form.
             System.Drawing.Color result = LorlaRel.NDK.Units.GisDefs.ConvertColor(LorlaRel.NDK.Units.GisParams.ParamColor(ReadRawValue(_name), LorlaRel.NDK.Units.GisDefs.ConvertColor(_default)));
@@ -1276,6 +1292,8 @@ namespace LorlaRel.NDK
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public LorlaRel.NDK.DRAROVEL_LayerDormantMode ReadDormant([System.Runtime.InteropServices.In] string _name, [System.Runtime.InteropServices.In] LorlaRel.NDK.DRAROVEL_LayerDormantMode _default)
         {
+            if (!ValueExists(_name))
+                return _default;
             LorlaRel.NDK.DRAROVEL_LayerDormantMode result = LorlaRel.NDK.Units.GisParams.ParamDormant(ReadRawValue(_name), _default);
             return result;
         }
@@ -1313,6 +1331,8 @@ namespace LorlaRel.NDK
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public System.Drawing.FontStyle ReadFontStyle([System.Runtime.InteropServices.In] string _name, [System.Runtime.InteropServices.In] System.Drawing.FontStyle _default)
         {
+            if (!ValueExists(_name))
+                return _default;
             System.Drawing.FontStyle result = LorlaRel.NDK.Units.GisParams.ParamFontStyle(ReadRawValue(_name), _default);
             return result;
         }
@@ -1350,6 +1370,8 @@ namespace LorlaRel.NDK
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public Elrevia.Vcl.TFontCharset ReadFontCharset([System.Runtime.InteropServices.In] string _name, [System.Runtime.InteropServices.In] Elrevia.Vcl.TFontCharset _default)
         {
+            if (!ValueExists(_name))
+                return _default;
             Elrevia.Vcl.TFontCharset result = LorlaRel.NDK.Units.GisParams.ParamFontCharset(ReadRawValue(_name), _default);
             return result;
         }
@@ -1387,6 +1409,8 @@ namespace LorlaRel.NDK
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public int ReadInteger([System.Runtime.InteropServices.In] string _name, [System.Runtime.InteropServices.In] int _default)
         {
+            if (!ValueExists(_name))
+                return _default;
             int result = LorlaRel.NDK.Units.GisParams.ParamInteger(ReadRawValue(_name), _default);
             return result;
         }
@@ -1424,6 +1448,8 @@ namespace LorlaRel.NDK
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public LorlaRel.NDK.DRAROVEL_MarkerStyle ReadMarker([System.Runtime.InteropServices.In] string _name, [System.Runtime.InteropServices.In] LorlaRel.NDK.DRAROVEL_MarkerStyle _default)
         {
+            if (!ValueExists(_name))
+                return _default;
             LorlaRel.NDK.DRAROVEL_MarkerStyle result = LorlaRel.NDK.Units.GisParams.ParamMarker(ReadRawValue(_name), _default);
             return result;
         }
@@ -1461,6 +1487,8 @@ namespace LorlaRel.NDK
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public LorlaRel.NDK.DRAROVEL_BrushStyle ReadPattern([System.Runtime.InteropServices.In] string _name, [System.Runtime.InteropServices.In] LorlaRel.NDK.DRAROVEL_BrushStyle _default)
         {
+            if (!ValueExists(_name))
+                return _default;
             LorlaRel.NDK.DRAROVEL_BrushStyle result = LorlaRel.NDK.Units.GisParams.ParamPattern(ReadRawValue(_name), _default);
             return result;
         }
@@ -1498,6 +1526,8 @@ namespace LorlaRel.NDK
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public LorlaRel.NDK.DRAROVEL_SymbolAbstract ReadSymbol([System.Runtime.InteropServices.In] string _name, [System.Runtime.InteropServices.In] LorlaRel.NDK.DRAROVEL_SymbolAbstract _default)
         {
+            if (!ValueExists(_name))
+                return _default;
             // The stored name may be a path relative to the ini folder, so it is made absolute
             // before ParamSymbol resolves it.
             LorlaRel.NDK.DRAROVEL_SymbolAbstract result = LorlaRel.NDK.Units.GisParams.ParamSymbol(MakeAbsolutePath(ReadRawValue(_name)), _default);
@@ -1563,6 +1593,8 @@ namespace LorlaRel.NDK
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public LorlaRel.NDK.DRAROVEL_PenStyle ReadPen([System.Runtime.InteropServices.In] string _name, [System.Runtime.InteropServices.In] LorlaRel.NDK.DRAROVEL_PenStyle _default)
         {
+            if (!ValueExists(_name))
+                return _default;
             LorlaRel.NDK.DRAROVEL_PenStyle result = LorlaRel.NDK.Units.GisParams.ParamPen(ReadRawValue(_name), _default);
             return result;
         }
@@ -1600,6 +1632,8 @@ namespace LorlaRel.NDK
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public LorlaRel.NDK.DRAROVEL_ChartStyle ReadChart([System.Runtime.InteropServices.In] string _name, [System.Runtime.InteropServices.In] LorlaRel.NDK.DRAROVEL_ChartStyle _default)
         {
+            if (!ValueExists(_name))
+                return _default;
             LorlaRel.NDK.DRAROVEL_ChartStyle result = LorlaRel.NDK.Units.GisParams.ParamChart(ReadRawValue(_name), _default);
             return result;
         }
@@ -1637,6 +1671,8 @@ namespace LorlaRel.NDK
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public LorlaRel.NDK.DRAROVEL_LabelPositions ReadPosition([System.Runtime.InteropServices.In] string _name, [System.Runtime.InteropServices.In] LorlaRel.NDK.DRAROVEL_LabelPositions _default)
         {
+            if (!ValueExists(_name))
+                return _default;
             LorlaRel.NDK.DRAROVEL_LabelPositions result = LorlaRel.NDK.Units.GisParams.ParamPosition(ReadRawValue(_name), _default);
             return result;
         }
@@ -1674,6 +1710,8 @@ namespace LorlaRel.NDK
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public double ReadFloat([System.Runtime.InteropServices.In] string _name, [System.Runtime.InteropServices.In] double _default)
         {
+            if (!ValueExists(_name))
+                return _default;
             double result = LorlaRel.NDK.Units.GisParams.ParamFloat(ReadRawValue(_name), _default);
             return result;
         }
@@ -1712,8 +1750,7 @@ namespace LorlaRel.NDK
 		public string ReadString([System.Runtime.InteropServices.In] string _name, [System.Runtime.InteropServices.In] string _default)
 		{
 			string result;
-			// A key that is not there gives the default, not ReadRawValue's fallback.
-			if (LorlaRel.NDK.Units.GisDefs.IsStringEmpty(Section) || !IniFile.ValueExists(Section, _name))
+			if (!ValueExists(_name))
 				return _default;
 			string value = ReadRawValue(_name);
 			// Conversion is skipped for empty values, for a value equal to a fixed marker, and
@@ -1772,14 +1809,13 @@ namespace LorlaRel.NDK
             object[] firstArgs = new object[2];
             firstArgs[0] = _name;
             firstArgs[1] = 1;
-            // The first zone key is probed first. When it equals this fixed marker there is no
-            // zone list, and _list is left untouched with whatever the caller put in it.
-            string value = ReadRawValue(Elrevia.Vcl.Units.SysUtils.Format(firstFormat, firstArgs));
-            if (Elrevia.Delphi.Units.System.CompareStrings(value, Strings.ResourceStrings.ResolveString(35758)) != 0)
+            // The first zone key is probed first. When it is missing there is no zone list,
+            // and _list is left untouched with whatever the caller put in it.
+            if (ValueExists(Elrevia.Vcl.Units.SysUtils.Format(firstFormat, firstArgs)))
             {
                 // Otherwise, existing entries are replaced by those read from the file.
                 _list.Clear();
-                // Zones are numbered from 1 and read until the first key equal to the marker, so a
+                // Zones are numbered from 1 and read until the first key that is not there, so a
                 // gap ends the list.
                 for (int zoneNo = 1; zoneNo < 1000000; zoneNo++)
                 {
@@ -1787,12 +1823,12 @@ namespace LorlaRel.NDK
                     object[] args = new object[2];
                     args[0] = _name;
                     args[1] = zoneNo;
-                    value = ReadRawValue(Elrevia.Vcl.Units.SysUtils.Format(keyFormat, args));
-                    if (Elrevia.Delphi.Units.System.CompareStrings(value, Strings.ResourceStrings.ResolveString(35780)) == 0)
+                    string key = Elrevia.Vcl.Units.SysUtils.Format(keyFormat, args);
+                    if (!ValueExists(key))
                     {
                         break;
                     }
-                    _list.Add(value);
+                    _list.Add(ReadRawValue(key));
                 }
             }
         }

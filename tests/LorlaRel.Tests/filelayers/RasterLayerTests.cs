@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -28,13 +29,13 @@ namespace LorlaRel.Tests
 		}
 
 		/// <summary>The layer in a 40x40 bitmap viewer at full extent, drawn.</summary>
-		private static DRAROVEL_ViewerBmp Drawn(DRAROVEL_LayerAbstract _layer, string _path)
+		private static DRAROVEL_ViewerBmp Drawn(DRAROVEL_LayerAbstract _layer, string _path, bool _useConfig = false)
 		{
 			DRAROVEL_ViewerBmp viewer = new DRAROVEL_ViewerBmp(40, 40);
 			// a paint failure fails the test; left to the viewer, it is reported while messages are pumped
 			viewer.PaintException += (s, e) => { throw e.Exception; };
 			_layer.Path = _path;
-			_layer.UseConfig = false;
+			_layer.UseConfig = _useConfig;
 			viewer.Add(_layer);
 			viewer.FullExtent();
 			viewer.Draw();
@@ -143,6 +144,18 @@ namespace LorlaRel.Tests
 			DRAROVEL_ViewerBmp viewer = Drawn(layer, Write("a.png", Png()));
 
 			Assert.Equal(2, layer.BitWidth);
+			AssertRed(Cell(viewer, layer.Extent));
+		}
+
+		[Fact]
+		public void PngWithItsConfigOpensAndIsDrawnInSeconds()
+		{
+			DRAROVEL_LayerPNG layer = new DRAROVEL_LayerPNG();
+			Stopwatch watch = Stopwatch.StartNew();
+
+			DRAROVEL_ViewerBmp viewer = Drawn(layer, Write("a.png", Png()), true);
+
+			Assert.True(watch.Elapsed.TotalSeconds < 20, "opened and drawn in " + watch.Elapsed);
 			AssertRed(Cell(viewer, layer.Extent));
 		}
 

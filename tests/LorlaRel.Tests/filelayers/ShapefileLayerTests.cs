@@ -102,6 +102,23 @@ namespace LorlaRel.Tests
 		}
 
 		[Fact]
+		public void TextBecomesANumberAfterALayerOpensWithItsConfig()
+		{
+			DRAROVEL_LayerSHP layer = new DRAROVEL_LayerSHP();
+			layer.Path = WriteFiles();
+			layer.Open();
+			DRAROVEL_LayerVector values = new DRAROVEL_LayerVector();
+			values.Open();
+			values.AddField("VAL", DRAROVEL_FieldType.gisFieldTypeNumber, 10, 2);
+			DRAROVEL_Shape shape = values.CreateShape(DRAROVEL_ShapeType.gisShapeTypePoint);
+
+			shape.SetField("VAL", "12.5");
+
+			Assert.Equal(12.5, Convert.ToDouble(shape.GetField("VAL")));
+			Assert.Equal(3.25, LorlaRel.NDK.Units.GisDefs.DotStrToFloat("3.25"));
+		}
+
+		[Fact]
 		public void AFileWithoutTheShapefileCodeIsRejected()
 		{
 			string bad = Path.Combine(dir, "bad.shp");
