@@ -423,10 +423,6 @@ namespace LorlaRel.NDK
 					{
 						node = edge.StartShape;
 					}
-					// The walk runs against the route, so reverse is true where the route travels
-					// the arc from StartShape to EndShape (LeftBound) and false where it travels
-					// the arc backwards (RightBound).
-					TotalCostValue = this.TotalCost + (reverse ? edge.LeftBound : edge.RightBound);
 					arc = edge.Layer.GetShape(edge.Index) as DRAROVEL_ShapeArc;
 					ResultExtent = LorlaRel.NDK.Units.GisDefs.GisMaxExtent(arc.Extent, Extent);
 					if ((CompassBlocks > 0))
@@ -488,7 +484,10 @@ namespace LorlaRel.NDK
 							this.FOnPath(this, new DRAROVEL_LinkEventArgs(arc, !object.Equals(edge.StartShape, node), (node.Id > 2)));
 						}
 					}
-					// The cost and length of this arc stay with shape until its link is made.
+					// The cost and length of this arc stay with shape until its link is made. The walk
+					// runs against the route, so reverse is true where the route travels the arc from
+					// StartShape to EndShape (LeftBound) and false where it travels it backwards
+					// (RightBound).
 					shape.costValue = edge.LeftBound;
 					if (reverse)
 					{
@@ -498,6 +497,7 @@ namespace LorlaRel.NDK
 					{
 						shape.costValue = edge.RightBound;
 					}
+					TotalCostValue = this.TotalCost + shape.Cost;
 					shape.costModifiedValue = shape.Cost * CostModifierValues[((int)(edge.Flags))];
 					if ((arc.TagInternal != 2))
 					{
