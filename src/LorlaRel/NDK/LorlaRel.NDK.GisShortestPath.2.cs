@@ -458,7 +458,7 @@ namespace LorlaRel.NDK
 						shape.layerValue = arc.Layer;
 						shape.uidValue = arc.Uid;
 						shape.nameValue = LorlaRel.NDK.Units.GisDefs.VarToString(arc.GetField(RoadNameField));
-						shape.courseValue = arc.GetAngle(reverse);
+						shape.courseValue = arc.GetAngle(!reverse);
 						shape.compassValue = CompassBlock(this, value);
 					}
 					else
@@ -475,7 +475,7 @@ namespace LorlaRel.NDK
 						shape.layerValue = arc.Layer;
 						shape.uidValue = arc.Uid;
 						shape.nameValue = LorlaRel.NDK.Units.GisDefs.VarToString(arc.GetField(RoadNameField));
-						shape.courseValue = arc.GetAngle(reverse);
+						shape.courseValue = arc.GetAngle(!reverse);
 						Links.Insert(0, link);
 						if ((this.FOnPath != null))
 						{

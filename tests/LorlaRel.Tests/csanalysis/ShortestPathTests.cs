@@ -78,5 +78,28 @@ namespace LorlaRel.Tests
 			Assert.Equal(300, path.get_Items(1).Cost, 9);
 			Assert.Equal(400, path.TotalCost, 9);
 		}
+
+		[Fact]
+		public void EachLinksCourseIsTheDirectionTheRouteTravelsIt()
+		{
+			DRAROVEL_LayerVector layer = new DRAROVEL_LayerVector();
+			layer.AddField("Name", DRAROVEL_FieldType.gisFieldTypeString, 20, 0);
+			road(layer, "AB", 0, 0, 100, 0);
+			road(layer, "BC", 100, 0, 100, 100);
+			road(layer, "DC", 200, 100, 100, 100);
+
+			DRAROVEL_ShortestPath path = new DRAROVEL_ShortestPath(null);
+			path.CompassBlocks = 4;
+			path.LoadTheData(layer);
+			path.StartPos(GisDefs.GisPoint(1, 0), 1);
+			path.StopPos(GisDefs.GisPoint(199, 100), 1);
+
+			Assert.Equal(3, path.ItemsCount);
+			Assert.Equal(System.Math.PI / 2, path.get_Items(0).Course, 9);
+			Assert.Equal(0, path.get_Items(1).Course, 9);
+			Assert.Equal(System.Math.PI / 2, path.get_Items(2).Course, 9);
+			Assert.Equal(-2, path.get_Items(1).Compass);
+			Assert.Equal(2, path.get_Items(2).Compass);
+		}
 	}
 }
