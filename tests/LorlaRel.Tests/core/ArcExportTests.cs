@@ -87,5 +87,21 @@ namespace LorlaRel.Tests
 			Assert.Equal(10, simple.GetPoint(0, 1).X);
 			Assert.Equal(0, simple.GetPoint(0, 1).Y);
 		}
+
+		[Fact]
+		public void LineWktAndMultiPointGmlAndJsonWriteTheNumbers()
+		{
+			DRAROVEL_LayerVector layer = new DRAROVEL_LayerVector();
+			DRAROVEL_Shape line = arc(layer, new double[] { 2, 1, 12, 1, 12, 6 });
+			Assert.Equal("CURVESTRING(2 1, 12 1, 12 6)", line.ExportToWKT());
+
+			DRAROVEL_Shape points = layer.CreateShape(DRAROVEL_ShapeType.gisShapeTypeMultiPoint);
+			points.AddPart();
+			points.AddPoint(GisDefs.GisPoint(1, 2));
+			points.AddPoint(GisDefs.GisPoint(3, 4));
+			Assert.Equal("<MultiPoint xmlns=\"www.opengis.net/gml\"><coordinates>1,2</coordinates><coordinates>3,4</coordinates></MultiPoint>",
+				points.ExportToGML());
+			Assert.Equal("[[1, 2], [3, 4]]", points.ExportToJSON());
+		}
 	}
 }

@@ -276,26 +276,26 @@ namespace LorlaRel.NDK.Units
                 // multi geometry. A single part is written without them.
                 if (parts_last > 0)
                 {
-                    result = @"MULTICURVE({0}";
+                    result = @"MULTICURVE{0}(";
                 } else
                 {
-                    result = @"CURVESTRING{0}";
+                    result = @"CURVESTRING{0}(";
                 }
 
                 // The {0} placeholder in the prefix receives the dimension marker.
                 switch (_shp.Dimension)
                 {
                     case DRAROVEL_DimensionType.gisDimensionTypeZ:
-                        result = SysUtils.Format(result, new object[] { 'Z' });
+                        result = string.Format(result, new object[] { 'Z' });
                         break;
                     case DRAROVEL_DimensionType.gisDimensionTypeM:
-                        result = SysUtils.Format(result, new object[] { 'M' });
+                        result = string.Format(result, new object[] { 'M' });
                         break;
                     case DRAROVEL_DimensionType.gisDimensionTypeZM:
-                        result = SysUtils.Format(result, new object[] { " ZM" });
+                        result = string.Format(result, new object[] { " ZM" });
                         break;
                     default:
-                        result = SysUtils.Format(result, new object[] { "" });
+                        result = string.Format(result, new object[] { "" });
                         break;
                 }
                 sb.Append(result);
@@ -314,28 +314,28 @@ namespace LorlaRel.NDK.Units
                         {
                             case DRAROVEL_DimensionType.gisDimensionTypeZ:
                                 DRAROVEL_Point3D pt3dz = _shp.GetPoint3D(j, k);
-                                sb.Append(SysUtils.Format(@"{0:F} {1:F} {2:F}"
+                                sb.Append(string.Format(@"{0:F} {1:F} {2:F}"
                                     , new object[] { GisDefs.DotFloatToStr(pt3dz.X), GisDefs.DotFloatToStr(pt3dz.Y), GisDefs.DotFloatToStr(pt3dz.Z) })
                                 );
                                 break;
                             case DRAROVEL_DimensionType.gisDimensionTypeM:
                                 DRAROVEL_Point3D pt3dm = _shp.GetPoint3D(j, k);
                                 sb.Append(
-                                    SysUtils.Format(@"{0:F} {1:F} {2:F}",
+                                    string.Format(@"{0:F} {1:F} {2:F}",
                                     new object[] { GisDefs.DotFloatToStr(pt3dm.X), GisDefs.DotFloatToStr(pt3dm.Y), GisDefs.DotFloatToStr(pt3dm.M) })
                                 );
                                 break;
                             case DRAROVEL_DimensionType.gisDimensionTypeZM:
                                 DRAROVEL_Point3D pt3dzm = _shp.GetPoint3D(j, k);
                                 sb.Append(
-                                    SysUtils.Format(@"{0:F} {1:F} {2:F} {3:F}",
+                                    string.Format(@"{0:F} {1:F} {2:F} {3:F}",
                                     new object[] { GisDefs.DotFloatToStr(pt3dzm.X), GisDefs.DotFloatToStr(pt3dzm.Y), GisDefs.DotFloatToStr(pt3dzm.Z), GisDefs.DotFloatToStr(pt3dzm.M) })
                                 );
                                 break;
                             default:
                                 DRAROVEL_Point ptd = _shp.GetPoint(j, k);
                                 sb.Append(
-                                    SysUtils.Format(@"{0:F} {1:F}",
+                                    string.Format(@"{0:F} {1:F}",
                                     new object[] { GisDefs.DotFloatToStr(ptd.X), GisDefs.DotFloatToStr(ptd.Y) })
                                 );
                                 break;
@@ -816,7 +816,7 @@ namespace LorlaRel.NDK.Units
                 for (j = 0; j <= part_last; j++)
                 {
                     pt = _shp.GetPoint(0, j);
-                    result = result + SysUtils.Format(@"<coordinates>{0:F},{1:F}</coordinates>", new object[] { GisDefs.DotFloatToStr(pt.X), GisDefs.DotFloatToStr(pt.Y) });
+                    result = result + string.Format(@"<coordinates>{0:F},{1:F}</coordinates>", new object[] { GisDefs.DotFloatToStr(pt.X), GisDefs.DotFloatToStr(pt.Y) });
                 }
                 result = result + "</MultiPoint>";
             }
@@ -858,16 +858,16 @@ namespace LorlaRel.NDK.Units
                 switch (_shp.Dimension)
                 {
                     case DRAROVEL_DimensionType.gisDimensionTypeZ:
-                        temp = temp + SysUtils.Format(@"[{0:F}, {1:F}, {2:F}]", new object[] { GisDefs.DotFloatToStr(pt.X), GisDefs.DotFloatToStr(pt.Y), GisDefs.DotFloatToStr(pt.Z) });
+                        temp = temp + string.Format(@"[{0:F}, {1:F}, {2:F}]", new object[] { GisDefs.DotFloatToStr(pt.X), GisDefs.DotFloatToStr(pt.Y), GisDefs.DotFloatToStr(pt.Z) });
                         break;
                     case DRAROVEL_DimensionType.gisDimensionTypeM:
-                        temp = temp + SysUtils.Format(@"[{0:F}, {1:F}, {2:F}]", new object[] { GisDefs.DotFloatToStr(pt.X), GisDefs.DotFloatToStr(pt.Y), GisDefs.DotFloatToStr(pt.M) });
+                        temp = temp + string.Format(@"[{0:F}, {1:F}, {2:F}]", new object[] { GisDefs.DotFloatToStr(pt.X), GisDefs.DotFloatToStr(pt.Y), GisDefs.DotFloatToStr(pt.M) });
                         break;
                     case DRAROVEL_DimensionType.gisDimensionTypeZM:
-                        temp = temp + SysUtils.Format(@"[{0:F}, {1:F}, {2:F}, {3:F}]", new object[] { GisDefs.DotFloatToStr(pt.X), GisDefs.DotFloatToStr(pt.Y), GisDefs.DotFloatToStr(pt.Z), GisDefs.DotFloatToStr(pt.M) });
+                        temp = temp + string.Format(@"[{0:F}, {1:F}, {2:F}, {3:F}]", new object[] { GisDefs.DotFloatToStr(pt.X), GisDefs.DotFloatToStr(pt.Y), GisDefs.DotFloatToStr(pt.Z), GisDefs.DotFloatToStr(pt.M) });
                         break;
                     default:
-                        temp = temp + SysUtils.Format(@"[{0:F}, {1:F}]", new object[] { GisDefs.DotFloatToStr(pt.X), GisDefs.DotFloatToStr(pt.Y) });
+                        temp = temp + string.Format(@"[{0:F}, {1:F}]", new object[] { GisDefs.DotFloatToStr(pt.X), GisDefs.DotFloatToStr(pt.Y) });
                         break;
                 }
                 if (i != part_last)
@@ -875,7 +875,7 @@ namespace LorlaRel.NDK.Units
                     temp = temp + ", ";
                 }
             }
-            result = SysUtils.Format("[{0}]", new object[] { temp });
+            result = string.Format("[{0}]", new object[] { temp });
             return result;
         }
 
