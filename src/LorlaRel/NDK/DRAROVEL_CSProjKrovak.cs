@@ -33,6 +33,7 @@ namespace LorlaRel.NDK
       protected internal override void datumChanged()
       {
         base.datumChanged();
+        ScaleAtOrigin = FParameters.ScaleFactor;
 
         // A zero axis factor would collapse every coordinate onto one axis, so it is replaced by
         // 1. The replacement is written back into FParameters.

@@ -30,10 +30,13 @@ namespace LorlaRel.NDK
 			 FParameters.LatitudeOfOrigin   = Math.PI/2;
 			else	
 			 FParameters.LatitudeOfOrigin   = -Math.PI/2;
+			// Variant A has no standard parallel: the base setup takes the pole, where the scale
+			// is the scale factor at the natural origin.
+			FParameters.StandardParallel_1 = FParameters.LatitudeOfOrigin;
 			
-			// A sphere (zero eccentricity squared) is rejected with error 102. Base setup and the
-			// validity window are then skipped.
-			if ( EccentricitySquared == 0 )
+			// A sphere (zero eccentricity squared, read from the datum since base setup has not run
+			// yet) is rejected with error 102. Base setup and the validity window are then skipped.
+			if ( FDatum.Ellipsoid.EcntrMajor == 0 )
 				FError	= 102 ;
 			else {
 				// Runs after the snapping so the base stereographic setup sees the polar latitude.
@@ -72,7 +75,7 @@ namespace LorlaRel.NDK
 							DRAROVEL_CSProjParameterSet.gppLatitudeOfOrigin |
 							DRAROVEL_CSProjParameterSet.gppFalseEasting     |
 							DRAROVEL_CSProjParameterSet.gppFalseNorthing    |
-							DRAROVEL_CSProjParameterSet.gppStandardParallel_1
+							DRAROVEL_CSProjParameterSet.gppScaleFactor
 							;
 			FIsRevertible     = true ;
 			FIsEllipsoid      = true ;

@@ -31,9 +31,9 @@ namespace LorlaRel.NDK
 			else	
 			 FParameters.LatitudeOfOrigin   = Math.PI/2;
 			
-			// A sphere (zero eccentricity squared) is rejected with error 102. Base setup and the
-			// validity window are then skipped.
-			if ( EccentricitySquared == 0 )
+			// A sphere (zero eccentricity squared, read from the datum since base setup has not run
+			// yet) is rejected with error 102. Base setup and the validity window are then skipped.
+			if ( FDatum.Ellipsoid.EcntrMajor == 0 )
 				FError	= 102 ;
 			else {
 				// Runs after the pole is chosen so the base setup sees a polar latitude of origin.

@@ -31,9 +31,9 @@ namespace LorlaRel.NDK
 			else	
 			 FParameters.LatitudeOfOrigin   = Math.PI/2;
 			
-			// Zero eccentricity squared sets error 102 and skips base setup and the validity
-			// window.
-			if ( EccentricitySquared == 0 )
+			// Zero eccentricity squared of the datum (base setup has not run yet) sets error 102
+			// and skips base setup and the validity window.
+			if ( FDatum.Ellipsoid.EcntrMajor == 0 )
 				FError	= 102 ;
 			else {
 				// Runs after snapping so the base setup sees a polar latitude.

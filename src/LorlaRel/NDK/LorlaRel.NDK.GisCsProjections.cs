@@ -717,7 +717,8 @@ namespace LorlaRel.NDK {
                     }
                 }
             // The sign of the standard parallel is ignored, so ±phi1 give the same scale. With a
-            // parallel of 0, ScaleAtOrigin is not changed here.
+            // parallel of 0, ScaleAtOrigin stays the scale factor (1SP).
+            ScaleAtOrigin = FParameters.ScaleFactor;
             sat = System.Math.Abs(FParameters.StandardParallel_1);
             if( sat != 0 ) {
                 if( EccentricitySquared != 0 ) {
@@ -923,7 +924,7 @@ namespace LorlaRel.NDK {
             this.FDescription = "";
             this.FParameters.ScaleFactor = 1;
             // With a standard parallel of 0, the base's standard-parallel step leaves
-            // ScaleAtOrigin untouched.
+            // ScaleAtOrigin at the scale factor.
             FParameters.StandardParallel_1 = 0;
             this.datumChanged();
         }

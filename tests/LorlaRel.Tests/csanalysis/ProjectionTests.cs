@@ -88,5 +88,67 @@ namespace LorlaRel.Tests
 			Assert.Equal(1113194.908, p.X, 2);
 			Assert.Equal(6446275.841, p.Y, 2);
 		}
+
+		private static DRAROVEL_CSProjAbstract ProjectionOf(int geogcs, int method, DRAROVEL_CSProjParameters prms)
+		{
+			return new DRAROVEL_CSProjectedCoordinateSystem(0, "test", geogcs, 9001, method, prms).Projection;
+		}
+
+		private static void AssertForwardAndBack(DRAROVEL_CSProjAbstract prj, double lon, double lat, double x, double y)
+		{
+			DRAROVEL_Point p = prj.Project(GisDefs.GisPoint(lon * D2R, lat * D2R));
+			// Within 1 cm of the published values, which are rounded to the centimetre.
+			Assert.InRange(p.X, x - 0.01, x + 0.01);
+			Assert.InRange(p.Y, y - 0.01, y + 0.01);
+			DRAROVEL_Point back = prj.Unproject(p);
+			Assert.Equal(lon, back.X / D2R, 8);
+			Assert.Equal(lat, back.Y / D2R, 8);
+		}
+
+		[Fact]
+		public void PolarStereographicGivesTheEpsgExamples()
+		{
+			// EPSG guidance note 7-2: WGS 84 / UPS North, 73 N 44 E, as variant A and as UPS.
+			DRAROVEL_CSProjParameters a = GisCsSystems.CSProjectedCoordinateSystemList().DefaultParams(9810);
+			a.LatitudeOfOrigin = 90 * D2R;
+			a.CentralMeridian = 0;
+			a.ScaleFactor = 0.994;
+			a.FalseEasting = 2000000;
+			a.FalseNorthing = 2000000;
+			AssertForwardAndBack(ProjectionOf(4326, 9810, a), 44, 73, 3320416.75, 632668.43);
+			AssertForwardAndBack(ProjectionOf(4326, 810056, a), 44, 73, 3320416.75, 632668.43);
+			// Variant B: Australian Antarctic Polar Stereographic, 75 S 120 E.
+			DRAROVEL_CSProjParameters b = GisCsSystems.CSProjectedCoordinateSystemList().DefaultParams(9829);
+			b.StandardParallel_1 = -71 * D2R;
+			b.CentralMeridian = 70 * D2R;
+			b.FalseEasting = 6000000;
+			b.FalseNorthing = 6000000;
+			AssertForwardAndBack(ProjectionOf(4326, 9829, b), 120, -75, 7255380.79, 7053389.56);
+		}
+
+		[Fact]
+		public void Mercator1SPAppliesItsScaleFactor()
+		{
+			// EPSG guidance note 7-2: NEIEZ on Bessel 1841, k0 0.997, 3 S 120 E.
+			DRAROVEL_CSProjParameters m = GisCsSystems.CSProjectedCoordinateSystemList().DefaultParams(9804);
+			m.CentralMeridian = 110 * D2R;
+			m.ScaleFactor = 0.997;
+			m.FalseEasting = 3900000;
+			m.FalseNorthing = 900000;
+			AssertForwardAndBack(ProjectionOf(4211, 9804, m), 120, -3, 5009726.58, 569150.82);
+		}
+
+		[Fact]
+		public void KrovakAppliesItsScaleFactor()
+		{
+			// EPSG guidance note 7-2: S-JTSK / Krovak (k0 0.9999), 50 12 32.442 N 16 50 59.179 E,
+			// as southing and westing (no axis flip or rotation).
+			DRAROVEL_CSProjParameters k = GisCsSystems.CSProjectedCoordinateSystemList().DefaultParams(9819);
+			k.XScale = 1;
+			k.YScale = 1;
+			k.XYPlaneRotation = 0;
+			AssertForwardAndBack(ProjectionOf(4156, 9819, k), 16 + 50 / 60.0 + 59.179 / 3600, 50 + 12 / 60.0 + 32.442 / 3600,
+				1050538.63, 568990.99);
+		}
 	}
 }
