@@ -260,7 +260,7 @@ DWORD FormatMessage(DWORD dwFlags, const void *lpSource, DWORD dwMessageId, DWOR
 /* user32 / gdi32: the screen */
 
 typedef struct gdi_bitmap gdi_bitmap;
-typedef struct { uint32_t magic, type; gdi_bitmap *bitmap; } gdi_dc;
+typedef struct { uint32_t magic, type; gdi_bitmap *bitmap; uint32_t text, bk; } gdi_dc;
 static gdi_dc screen_dc;
 
 /* The screen's DC; windows have none (Windows Forms paints them). */
@@ -326,6 +326,18 @@ HANDLE CreatePalette(const void *plpal)
 	return NULL;
 }
 
+HANDLE CreateHalftonePalette(HANDLE hdc)
+{
+	(void)hdc;
+	return NULL;
+}
+
+HANDLE CreateBrushIndirect(const void *plbrush)
+{
+	(void)plbrush;
+	return NULL;
+}
+
 /* GDI objects on plain memory: a handle is the address of its object, which begins with a mark
    and its type. A bitmap keeps its rows bottom-up (top-down for a DIB section of negative height),
    each padded to 4 bytes: a DIB section in the format it was made with (16 bits are not kept), a
@@ -347,7 +359,7 @@ struct gdi_bitmap { uint32_t magic, type; DIBSECTION ds; uint8_t *bits; uint32_t
 static uint8_t stock_bits[4];
 static gdi_bitmap stock_bitmap = { GDI_MARK, OBJ_BITMAP, { { 0, 1, 1, 4, 1, 1, NULL } }, stock_bits,
 	{ 0, 0xFFFFFF } };
-static gdi_dc screen_dc = { GDI_MARK, OBJ_DC, NULL };
+static gdi_dc screen_dc = { GDI_MARK, OBJ_DC, NULL, 0, 0xFFFFFF };
 
 static void *gdi_object(HANDLE h, uint32_t type)
 {
@@ -422,7 +434,7 @@ HANDLE CreateCompatibleDC(HANDLE hdc)
 	(void)hdc;
 	gdi_dc *dc = calloc(1, sizeof *dc);
 	if (dc)
-		*dc = (gdi_dc){ GDI_MARK, OBJ_MEMDC, &stock_bitmap };
+		*dc = (gdi_dc){ GDI_MARK, OBJ_MEMDC, &stock_bitmap, 0, 0xFFFFFF };
 	return dc;
 }
 
@@ -553,6 +565,114 @@ BOOL PatBlt(HANDLE hdc, int32_t x, int32_t y, int32_t w, int32_t h, DWORD rop)
 		for (int32_t i = x < 0 ? 0 : x; i < x + w && i < dc->bitmap->ds.dsBm.bmWidth; i++)
 			set_pixel(dc->bitmap, i, j, rop == 0x00FF0062 ? 0xFFFFFF : 0);
 	return 1;
+}
+
+/* A DC's text and background colours; the one it had before, CLR_INVALID for no DC. */
+DWORD SetTextColor(HANDLE hdc, DWORD color)
+{
+	gdi_dc *dc = gdi_object(hdc, OBJ_DC);
+	DWORD old = dc ? dc->text : 0xFFFFFFFF;
+	if (dc)
+		dc->text = color;
+	return old;
+}
+
+DWORD SetBkColor(HANDLE hdc, DWORD color)
+{
+	gdi_dc *dc = gdi_object(hdc, OBJ_DC);
+	DWORD old = dc ? dc->bk : 0xFFFFFFFF;
+	if (dc)
+		dc->bk = color;
+	return old;
+}
+
+/* SRCCOPY of a rectangle between the bitmaps of two memory DCs, each destination pixel from the
+   nearest source pixel, clipped to both; a colour reaches a bitmap of 8 bits or fewer as the
+   nearest colour of its table. */
+BOOL StretchBlt(HANDLE hdcDest, int32_t xDest, int32_t yDest, int32_t wDest, int32_t hDest, HANDLE hdcSrc,
+	int32_t xSrc, int32_t ySrc, int32_t wSrc, int32_t hSrc, DWORD rop)
+{
+	gdi_dc *dst = gdi_object(hdcDest, OBJ_MEMDC), *src = gdi_object(hdcSrc, OBJ_MEMDC);
+	if (!dst || !src || rop != 0x00CC0020 || wDest <= 0 || hDest <= 0)
+		return 0;
+	for (int32_t j = 0; j < hDest; j++)
+		for (int32_t i = 0; i < wDest; i++) {
+			int32_t x = xDest + i, y = yDest + j;
+			int32_t sx = xSrc + (int32_t)(((int64_t)2 * i + 1) * wSrc / (2 * wDest));
+			int32_t sy = ySrc + (int32_t)(((int64_t)2 * j + 1) * hSrc / (2 * hDest));
+			if (x >= 0 && y >= 0 && x < dst->bitmap->ds.dsBm.bmWidth && y < dst->bitmap->ds.dsBm.bmHeight
+				&& sx >= 0 && sy >= 0 && sx < src->bitmap->ds.dsBm.bmWidth && sy < src->bitmap->ds.dsBm.bmHeight)
+				set_pixel(dst->bitmap, x, y, get_pixel(src->bitmap, sx, sy));
+		}
+	return 1;
+}
+
+BOOL BitBlt(HANDLE hdc, int32_t x, int32_t y, int32_t cx, int32_t cy, HANDLE hdcSrc, int32_t x1, int32_t y1, DWORD rop)
+{
+	return StretchBlt(hdc, x, y, cx, cy, hdcSrc, x1, y1, cx, cy, rop);
+}
+
+/* Drawing modes that nothing here draws with: the mode that was set before (the default). */
+int32_t SetBkMode(HANDLE hdc, int32_t mode)
+{
+	(void)hdc;
+	(void)mode;
+	return 2; /* OPAQUE */
+}
+
+int32_t SetROP2(HANDLE hdc, int32_t rop2)
+{
+	(void)hdc;
+	(void)rop2;
+	return 13; /* R2_COPYPEN */
+}
+
+int32_t SetStretchBltMode(HANDLE hdc, int32_t mode)
+{
+	(void)hdc;
+	(void)mode;
+	return 1; /* BLACKONWHITE */
+}
+
+BOOL UnrealizeObject(HANDLE h)
+{
+	(void)h;
+	return 1;
+}
+
+/* No font or pen is made here, as no brush or palette is. */
+HANDLE CreateFontIndirect(const void *lplf)
+{
+	(void)lplf;
+	return NULL;
+}
+
+HANDLE CreatePenIndirect(const void *plpen)
+{
+	(void)plpen;
+	return NULL;
+}
+
+/* The colours of the standard Windows scheme, as COLORREFs, by COLOR_* index; 0 past the table. */
+static const uint32_t sys_colors[] = {
+	0xC8C8C8, 0x000000, 0xD1B499, 0xDBCDBF, 0xF0F0F0, 0xFFFFFF, 0x646464, 0x000000, 0x000000, 0x000000,
+	0xB4B4B4, 0xFCF7F4, 0xABABAB, 0xFF9933, 0xFFFFFF, 0xF0F0F0, 0xA0A0A0, 0x6D6D6D, 0x000000, 0x544E43,
+	0xFFFFFF, 0x696969, 0xE3E3E3, 0x000000, 0xE1FFFF, 0x000000, 0xCC6600, 0xEAD1B9, 0xF2E4D7, 0xFF9933,
+	0xF0F0F0,
+};
+
+DWORD GetSysColor(int32_t nIndex)
+{
+	return nIndex >= 0 && nIndex < (int32_t)(sizeof sys_colors / sizeof *sys_colors) ? sys_colors[nIndex] : 0;
+}
+
+/* No brush is ever made here, so there is nothing to fill with. */
+int32_t FillRect(HANDLE hdc, const void *lprc, HANDLE hbr)
+{
+	(void)hdc;
+	(void)lprc;
+	(void)hbr;
+	return 0;
 }
 
 /* The code pages that have a GDI character set, with the charset and the bit of the code page in

@@ -125,7 +125,7 @@ namespace LorlaRel.NDK
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public DRAROVEL_FileBMP([In] string _path, [In] DRAROVEL_Extent _ext, [In] int _width, [In] int _height) : base(_path, _ext, _width, _height)
+        public DRAROVEL_FileBMP([In] string _path, [In] DRAROVEL_Extent _ext, [In] int _width, [In] int _height) : this(_path, _ext, _width, _height, 90, 0, 300, null)
         {
             Bootstrap.RuntimeInitializer.Initialize();
         }

@@ -133,10 +133,7 @@ namespace LorlaRel.NDK {
           if ( SaveOnDispose )
             if ( Elrevia.Vcl.THandleHelper.op_Inequality( Bitmap.Handle, 0 ) )
             {
-              System.Drawing.Bitmap image =
-              System.Drawing.Image.FromHbitmap(
-              (System.IntPtr)( (int)(System.IntPtr)
-                Bitmap.Handle ) );
+              System.Drawing.Bitmap image = Bitmap.ConvertToBitmap();
               image.Save( Path, EncoderInfo, EncoderParams );
             }
         }

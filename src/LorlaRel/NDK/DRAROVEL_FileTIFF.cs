@@ -651,7 +651,8 @@ namespace LorlaRel.NDK
 			try
 			{
 				fileStream = new global::LorlaRel.NDK.DRAROVEL_FileStream(_path, (ushort)(65535));
-				fileStream.Write(global::LorlaRel.NDK.Units.GisFileTIFF.ByteTableA, sizeof(long));
+				// A little-endian TIFF header ("II", 42); the directory offset is patched in at offset 4.
+				fileStream.Write(new byte[] { 0x49, 0x49, 42, 0, 0, 0, 0, 0 }, sizeof(long));
 				headerEnd = (uint)(fileStream.Position);
 				fileStream.Write(global::LorlaRel.NDK.Units.GisFileTIFF.TableIndex, 4);
 				fileStream.Write(global::LorlaRel.NDK.Units.GisFileTIFF.ImageIndex, 4);
@@ -662,7 +663,8 @@ namespace LorlaRel.NDK
 				index = 0;
 				do
 				{
-					fileStream.Write(global::LorlaRel.NDK.Units.GisFileTIFF.WordTableA[index], 2);
+					// BitsPerSample: 8 for each of the three samples.
+					fileStream.Write((ushort)8, 2);
 					index++;
 				}
 				while (index != 3);

@@ -201,6 +201,8 @@ namespace LorlaRel.NDK
 			FIsGridImage = false;
 			setBitWidth(width);
 			setBitHeight(height);
+			FCellWidth = width;
+			FCellHeight = height;
 			realBitCount = 24;
 			realLineWidth = width * 3;
 			intBitCount = 24;
