@@ -468,8 +468,8 @@ namespace LorlaRel.NDK
         }
         
         /// <summary>
-        /// Tests shape against arc, using only the first point of each part of shape. The cache,
-        /// Abort and exception rules are the same as in EvaluatePolygonRelation.
+        /// Tests shape against arc, using the points of the shape's first part. The cache, Abort
+        /// and exception rules are the same as in EvaluatePolygonRelation.
         /// </summary>
         [MethodImpl( MethodImplOptions.NoInlining )] internal bool EvaluateArcShapeRelation (  [ In ] DRAROVEL_Shape shape,  [ In ] DRAROVEL_ShapeArc arc,  [ In ] System.String pattern ) {
             DrawState state = default (DrawState);
@@ -552,9 +552,9 @@ namespace LorlaRel.NDK
                 state.IsClosed = false ;
                 System.Int32 first = LorlaRel.NDK.Units.GisDefs.StringFirst() ;
                 System.Int32 last = LorlaRel.NDK.Units.GisDefs.StringLast ( mask ) ;
-                // lastPart is -1 when shape has no parts. Then F cells 1 to 3 pass and T or 0
-                // cells 1 to 3 fail.
-                System.Int32 lastPart = shape.GetNumParts() - 1 ;
+                // lastPoint is -1 when the first part has no points. Then F cells 1 to 3 pass and
+                // T or 0 cells 1 to 3 fail.
+                System.Int32 lastPoint = shape.GetPartSize(0) - 1 ;
                 for ( System.Int32 index = first ; index <= last ; index ++ )
                 {
                     System.Char code = mask[index-1] ;
@@ -569,11 +569,11 @@ namespace LorlaRel.NDK
                                 // Origin is assigned before each helper call. The helpers take
                                 // state by ref, so they see the point being tested.
                                 case 1 :
-                                    for ( System.Int32 part = 0 ; part <= lastPart ; part ++ )
+                                    for ( System.Int32 i = 0 ; i <= lastPoint ; i ++ )
                                     {
-                                        // Fails if any part's first point lies on A's boundary and
-                                        // is not near an endpoint.
-                                        state.Origin = shape.GetPoint ( part, 0 ) ;
+                                        // Fails if any point lies on A's boundary and is not near
+                                        // an endpoint.
+                                        state.Origin = shape.GetPoint ( 0, i ) ;
                                         if ( ( OperandA as Collections.Shape ).OnBoundary ( state.Origin ) &&
                                              !IsNearEndpoint ( ref state , this ) )
                                         {
@@ -582,11 +582,11 @@ namespace LorlaRel.NDK
                                         }
                                     }
                                     break ;
-                                // Fails if any part's first point is near an endpoint.
+                                // Fails if any point is near an endpoint.
                                 case 2 :
-                                    for ( System.Int32 part = 0 ; part <= lastPart ; part ++ )
+                                    for ( System.Int32 i = 0 ; i <= lastPoint ; i ++ )
                                     {
-                                        state.Origin = shape.GetPoint ( part, 0 ) ;
+                                        state.Origin = shape.GetPoint ( 0, i ) ;
                                         if ( IsNearEndpoint ( ref state , this ) )
                                         {
                                             matches = false ;
@@ -594,11 +594,11 @@ namespace LorlaRel.NDK
                                         }
                                     }
                                     break ;
-                                // Fails if any part's first point is off A's boundary.
+                                // Fails if any point is off A's boundary.
                                 case 3 :
-                                    for ( System.Int32 part = 0 ; part <= lastPart ; part ++ )
+                                    for ( System.Int32 i = 0 ; i <= lastPoint ; i ++ )
                                     {
-                                        state.Origin = shape.GetPoint ( part, 0 ) ;
+                                        state.Origin = shape.GetPoint ( 0, i ) ;
                                         if ( !( OperandA as Collections.Shape ).OnBoundary ( state.Origin ) )
                                         {
                                             matches = false ;
@@ -626,12 +626,12 @@ namespace LorlaRel.NDK
                             switch ( position )
                             {
                                 // These are the same zones as the F cases above, but one matching
-                                // first point is enough to pass.
+                                // point is enough to pass.
                                 case 1 :
                                     matches = false ;
-                                    for ( System.Int32 part = 0 ; part <= lastPart ; part ++ )
+                                    for ( System.Int32 i = 0 ; i <= lastPoint ; i ++ )
                                     {
-                                        state.Origin = shape.GetPoint ( part, 0 ) ;
+                                        state.Origin = shape.GetPoint ( 0, i ) ;
                                         if ( ( OperandA as Collections.Shape ).OnBoundary ( state.Origin ) &&
                                              !IsNearEndpoint ( ref state , this ) )
                                         {
@@ -642,9 +642,9 @@ namespace LorlaRel.NDK
                                     break ;
                                 case 2 :
                                     matches = false ;
-                                    for ( System.Int32 part = 0 ; part <= lastPart ; part ++ )
+                                    for ( System.Int32 i = 0 ; i <= lastPoint ; i ++ )
                                     {
-                                        state.Origin = shape.GetPoint ( part, 0 ) ;
+                                        state.Origin = shape.GetPoint ( 0, i ) ;
                                         if ( IsNearEndpoint ( ref state , this ) )
                                         {
                                             matches = true ;
@@ -654,9 +654,9 @@ namespace LorlaRel.NDK
                                     break ;
                                 case 3 :
                                     matches = false ;
-                                    for ( System.Int32 part = 0 ; part <= lastPart ; part ++ )
+                                    for ( System.Int32 i = 0 ; i <= lastPoint ; i ++ )
                                     {
-                                        state.Origin = shape.GetPoint ( part, 0 ) ;
+                                        state.Origin = shape.GetPoint ( 0, i ) ;
                                         if ( !( OperandA as Collections.Shape ).OnBoundary ( state.Origin ) )
                                         {
                                             matches = true ;
@@ -673,8 +673,8 @@ namespace LorlaRel.NDK
                                 case 7 :
                                     matches = pattern[index-1] != '0' ;
                                     break ;
-                                // A Kind of 0 fails at once. Otherwise at least one part's first
-                                // point must be reported as not covered by IsPointCovered.
+                                // A Kind of 0 fails at once. Otherwise at least one point must be
+                                // reported as not covered by EndpointsWithinTolerance.
                                 case 8 :
                                     if ( !state.IsClosed )
                                     {
@@ -686,9 +686,9 @@ namespace LorlaRel.NDK
                                         break ;
                                     }
                                     matches = false ;
-                                    for ( System.Int32 part = 0 ; part <= lastPart ; part ++ )
+                                    for ( System.Int32 i = 0 ; i <= lastPoint ; i ++ )
                                     {
-                                        state.Origin = shape.GetPoint ( part, 0 ) ;
+                                        state.Origin = shape.GetPoint ( 0, i ) ;
                                         if ( !EndpointsWithinTolerance ( ref state , this ) )
                                         {
                                             matches = true ;

@@ -246,10 +246,17 @@ namespace LorlaRel.NDK
 								}
 							}
 						}
-						// An arc always keeps its original end point. A polygon's last point is
-						// not added.
+						// An arc always keeps its original end points, so a part with no inner
+						// point left is opened here. A polygon's last point is not added.
 						if ( _shp.ShapeType == DRAROVEL_ShapeType.gisShapeTypeArc )
+						{
+							if ( partsAdded == 0 )
+							{
+								target.AddPart();
+								target.AddPoint( prior );
+							}
 							target.AddPoint( lastPoint );
+						}
 					}
 				}
 				object tmpObject1 = source; GisDefs.FreeObject( ref tmpObject1 ); source = tmpObject1 as DRAROVEL_Shape;
@@ -324,7 +331,7 @@ namespace LorlaRel.NDK
 				if ( _shp.ShapeType == DRAROVEL_ShapeType.gisShapeTypePolygon )
 				{
 					result = new DRAROVEL_ShapePolygon( null, null as DRAROVEL_Bytes, false, 0, _shp.Layer, _shp.Dimension );
-					// LL is how many trailing vertices the scans and the output leave out.
+					// LL is how many trailing vertices the point scan and the output leave out.
 					// Polygons leave out one more than arcs, which excludes the closing vertex.
 					LL = 2;
 				}
@@ -382,7 +389,7 @@ namespace LorlaRel.NDK
 					// Second pass: a segment crossing a later one cuts the loop at the crossing
 					// point. lineA.B becomes that point, so the shortened segment is tested
 					// against the rest.
-					for ( I = J + 2; I <= path.VertexCount - LL; I++ )
+					for ( I = J + 2; I <= path.VertexCount - 2; I++ )
 					{
 						lineB.A = path.Vertices[I];
 						lineB.B = path.Vertices[I + 1];
@@ -399,7 +406,7 @@ namespace LorlaRel.NDK
 					}
 					J++;
 				}
-				while ( J <= path.VertexCount - LL );
+				while ( J <= path.VertexCount - 2 );
 
 				// A part is kept only with at least 4 vertices for a polygon or 2 for an arc. If
 				// no part survives, the method throws.

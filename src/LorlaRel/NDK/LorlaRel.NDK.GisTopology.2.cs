@@ -516,9 +516,10 @@ namespace LorlaRel.NDK
             else
                candidateExtent = candidate.ProjectedExtent;
 
-            // Extents that only touch are kept; only fully separated boxes are skipped.
-            if ( (candidateExtent.XMax < arcExtent.XMin) || (candidateExtent.XMin > arcExtent.XMax) || (candidateExtent.YMax < arcExtent.YMin) ||
-                (candidateExtent.YMin > arcExtent.YMax) )
+            // Boxes farther apart than FTolerance are skipped, so a line just short of the arc
+            // stays a candidate.
+            if ( (candidateExtent.XMax + FTolerance < arcExtent.XMin) || (candidateExtent.XMin - FTolerance > arcExtent.XMax) || (candidateExtent.YMax + FTolerance < arcExtent.YMin) ||
+                (candidateExtent.YMin - FTolerance > arcExtent.YMax) )
             {
               continue ;
             }
@@ -597,9 +598,9 @@ namespace LorlaRel.NDK
                 }
 
                 dist = GisDefs.GisLine2Point(segment.A, segment.B, endSeg.A);
-                // Only segments farther than Tolerance but nearer than FTolerance, and closer
+                // Only segments farther than SnapDistance but within FTolerance, and closer
                 // than the best so far, are tried for crossings.
-                if ( ( dist <= FTolerance ) && ( dist > Tolerance ) && ( dist < bestDist[side] ) )
+                if ( ( dist <= FTolerance ) && ( dist > SnapDistance ) && ( dist < bestDist[side] ) )
                 {
                   if ( GisLayerVector.GisGetLinesCrossing( endSeg, segment, ref crossing ) )
                   {
@@ -738,9 +739,10 @@ namespace LorlaRel.NDK
       freed = nodes[1];
       GisDefs.FreeObject( ref freed );
 
-      // work is freed either way; a null result means no end moved.
+      // work is freed either way, so the cleaned arc is a new object; a null result means no
+      // end moved.
       if ( changed )
-           result = ClearShape( work ) as DRAROVEL_ShapeArc;
+           result = ClearShape( work, true ) as DRAROVEL_ShapeArc;
 
       freed = work;
       GisDefs.FreeObject( ref freed );

@@ -710,7 +710,7 @@ namespace LorlaRel.NDK {
     ) {
       // ShapeType is read before any null check, so null arguments throw instead of giving false.
       // A point never crosses. With mixed types the lower type is passed first, and among equal
-      // types only arcs can cross.
+      // types only arcs can cross, and only where their interiors meet in points.
       Boolean result ;
 
       //Determine whether shape A crosses shape B
@@ -721,14 +721,13 @@ namespace LorlaRel.NDK {
           if ( _shpA.ShapeType < _shpB.ShapeType )
              result = Relate( _shpA, _shpB, "T*T******" ) ;
           else
-             result = Relate( _shpB, _shpA, "T********" ) ;
+             result = Relate( _shpB, _shpA, "T*T******" ) ;
         }
         else
           if ( _shpA.ShapeType != DRAROVEL_ShapeType.gisShapeTypeArc )
             result = false ;
           else {
-            //DIM(A) and DIE(B) are both different from 2
-            result = Relate( _shpA, _shpB, "T*T******" ) ;
+            result = Relate( _shpA, _shpB, "0********" ) ;
           }
       return result ;
     }
