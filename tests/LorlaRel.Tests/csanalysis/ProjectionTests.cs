@@ -81,6 +81,36 @@ namespace LorlaRel.Tests
 		}
 
 		[Fact]
+		public void BritishNationalGridTakesTheOrdnanceSurveyWorkedExample()
+		{
+			DRAROVEL_CSProjectedCoordinateSystem cs = DRAROVEL_CSFactory.ByEPSG(27700) as DRAROVEL_CSProjectedCoordinateSystem;
+			Assert.NotNull(cs);
+			// 52 39 27.2531 N, 1 43 4.5177 E on OSGB 1936.
+			double lat = 52 + 39 / 60.0 + 27.2531 / 3600, lon = 1 + 43 / 60.0 + 4.5177 / 3600;
+			DRAROVEL_Point p = cs.Projection.Project(GisDefs.GisPoint(lon * D2R, lat * D2R));
+			Assert.Equal(651409.903, p.X, 3);
+			Assert.Equal(313177.270, p.Y, 3);
+			DRAROVEL_Point back = cs.Projection.Unproject(p);
+			Assert.Equal(lon, back.X / D2R, 8);
+			Assert.Equal(lat, back.Y / D2R, 8);
+		}
+
+		[Fact]
+		public void AmersfoortIsShiftedToWgs84ByItsDatasetTransformation()
+		{
+			DRAROVEL_CSDatum amersfoort = GisCsBase.CSDatumList().ByEPSG(6289);
+			DRAROVEL_Point3D p = GisDefs.GisPoint3D(5.387638889 * D2R, 52.156160556 * D2R, 0, 0);
+			amersfoort.ToWGS3D_Ref(ref p);
+			// EPSG 15934, coordinate frame rotation on Bessel 1841: shifts (565.2369, 50.0087,
+			// 465.658) m, rotations (1.9725, -1.7004, 9.0677) microradians, scale 4.0812 ppm.
+			Assert.Equal(5.387204, p.X / D2R, 6);
+			Assert.Equal(52.155172, p.Y / D2R, 6);
+			amersfoort.FromWGS3D_Ref(ref p);
+			Assert.Equal(5.387639, p.X / D2R, 6);
+			Assert.Equal(52.156161, p.Y / D2R, 6);
+		}
+
+		[Fact]
 		public void WebMercatorIsRegisteredAsEpsg3857()
 		{
 			DRAROVEL_CSProjectedCoordinateSystem cs = GisCsSystems.CSProjectedCoordinateSystemList().ByEPSG(3857) as DRAROVEL_CSProjectedCoordinateSystem;

@@ -66,29 +66,27 @@ namespace LorlaRel.NDK.Units
         }
 
         /// <summary>
-        /// The WGS 84 / UTM systems: zones 1 to 60 of the northern hemisphere as EPSG 32601 to
-        /// 32660 and of the southern as 32701 to 32760. Each is a transverse Mercator on the
-        /// zone's central meridian (zone 33: 15 E) with scale 0.9996, false easting 500000 m and,
-        /// in the south, false northing 10000000 m, on geographic system 4326 in metres.
+        /// The projected systems of the EPSG data file that the library embeds (lines of kind P,
+        /// see GisCsBase.EpsgRecords): each on a geographic system of the list, with a unit of the
+        /// units list and a conversion method of the projection list, its parameters in degrees
+        /// and metres. Among them are the WGS 84 / UTM zones, EPSG 32601 to 32760.
         /// </summary>
         [MethodImpl( MethodImplOptions.NoInlining )]
         internal static void RegisterProjectedSystems(
             [In] DRAROVEL_CSProjectedCoordinateSystemList list
         )
         {
-            int zone ;
-            double meridian ;
-            for ( zone = 1 ; zone <= 60 ; zone++ )
+            double[] v = new double[19] ;
+            int i ;
+            foreach ( string[] r in GisCsBase.EpsgRecords( "P" ) )
             {
-                meridian = zone * 6 - 183 ;
-                list.Add( 32600 + zone, "WGS_84_UTM_zone_" + zone.ToString() + "N", 4326, 9001,
-                          GisCsProjections.CSPROJ_Transverse_Mercator,
-                          CreateProjParameters( meridian, 0, 500000, 0, 0, 0, 0, 0, 0.9996,
-                                                0, 0, 0, 0, 0, 0, 0, 1, 1, 0 ) ) ;
-                list.Add( 32700 + zone, "WGS_84_UTM_zone_" + zone.ToString() + "S", 4326, 9001,
-                          GisCsProjections.CSPROJ_Transverse_Mercator,
-                          CreateProjParameters( meridian, 0, 500000, 10000000, 0, 0, 0, 0, 0.9996,
-                                                0, 0, 0, 0, 0, 0, 0, 1, 1, 0 ) ) ;
+                for ( i = 0 ; i < 19 ; i++ )
+                    v[i] = GisCsBase.EpsgValue( r[i + 6] ) ;
+                list.Add( int.Parse( r[1] ), GisCsBase.fnWKT( r[2] ), int.Parse( r[3] ), int.Parse( r[4] ),
+                          int.Parse( r[5] ),
+                          CreateProjParameters( v[0], v[1], v[2], v[3], v[4], v[5], v[6], (int)v[7], v[8],
+                                                v[9], v[10], v[11], v[12], v[13], v[14], v[15],
+                                                v[16], v[17], v[18] ) ) ;
             }
         }
 
