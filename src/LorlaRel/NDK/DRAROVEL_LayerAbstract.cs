@@ -1621,19 +1621,13 @@ namespace LorlaRel.NDK
             FIsLocked = false;
         }
 
+        /// <summary>
+        /// Project3D_Ref applies FTransformation itself, so it is applied here only where that
+        /// is not called; Unproject_Ref likewise.
+        /// </summary>
         public void Project_Ref(ref DRAROVEL_Point _ptg)
         {
             DRAROVEL_Point3D point = default(DRAROVEL_Point3D);
-            if (FTransformation != null)
-            {
-                point.X = _ptg.X;
-                point.Y = _ptg.Y;
-                point.Z = 0d;
-                point.M = 0d;
-                FTransformation(true, ref point);
-                _ptg.X = point.X;
-                _ptg.Y = point.Y;
-            }
             if (Viewer != null && (Viewer.CS.EPSG != 0 && CS.EPSG != 0 && Viewer.CS.EPSG != CS.EPSG || Viewer.RotationAngle != 0))
             {
                 point.X = _ptg.X;
@@ -1641,6 +1635,16 @@ namespace LorlaRel.NDK
                 point.Z = 0d;
                 point.M = 0d;
                 Project3D_Ref(ref point);
+                _ptg.X = point.X;
+                _ptg.Y = point.Y;
+            }
+            else if (FTransformation != null)
+            {
+                point.X = _ptg.X;
+                point.Y = _ptg.Y;
+                point.Z = 0d;
+                point.M = 0d;
+                FTransformation(true, ref point);
                 _ptg.X = point.X;
                 _ptg.Y = point.Y;
             }
@@ -1659,7 +1663,7 @@ namespace LorlaRel.NDK
                 _ptg.X = point.X;
                 _ptg.Y = point.Y;
             }
-            if (FTransformation != null)
+            else if (FTransformation != null)
             {
                 point.X = _ptg.X;
                 point.Y = _ptg.Y;

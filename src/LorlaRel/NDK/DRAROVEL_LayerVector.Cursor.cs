@@ -369,9 +369,10 @@ namespace LorlaRel.NDK
 
 		/// <summary>
 		/// The shape nearest to _ptg (map units) within _prec of it; null when there is none.
-		/// With _uid other than -1 only the shape _uid is looked at; with _visible hidden shapes
-		/// are left out. _dist is the distance, _part the nearest part and _proj the nearest
-		/// point of the shape (map units).
+		/// With _uid other than -1 only the shape _uid is looked at; with _visible hidden shapes,
+		/// and in a viewer those that no visible section serves (see selectSection), are left
+		/// out. _dist is the distance, _part the nearest part and _proj the nearest point of the
+		/// shape (map units).
 		/// </summary>
 		public DRAROVEL_Shape LocateEx(DRAROVEL_Point _ptg, double _prec, int _uid, ref double _dist, ref int _part,
 		                               ref DRAROVEL_Point _proj)
@@ -382,12 +383,21 @@ namespace LorlaRel.NDK
 		public DRAROVEL_Shape LocateEx(DRAROVEL_Point _ptg, double _prec, int _uid, ref double _dist, ref int _part,
 		                               ref DRAROVEL_Point _proj, bool _visible)
 		{
-			DRAROVEL_Point ptg = Unproject(_ptg);
-			DRAROVEL_Extent ext = GisDefs.GisExtent(ptg.X - _prec, ptg.Y - _prec, ptg.X + _prec, ptg.Y + _prec);
+			// Shapes are measured in map units, as GetPoint gives them; the search box is the
+			// layer-unit extent of the corners of the box _prec around _ptg.
+			DRAROVEL_Extent ext = GisDefs.GisNoWorld();
+			for (int corner = 0; corner < 4; corner++)
+			{
+				DRAROVEL_Point c = GisDefs.GisPoint(_ptg.X + ((corner < 2) ? -_prec : _prec), _ptg.Y + ((corner % 2 == 0) ? -_prec : _prec));
+				Unproject_Ref(ref c);
+				ext = GisDefs.GisMaxExtent(ext, GisDefs.GisExtent(c.X, c.Y, c.X, c.Y));
+			}
 			int bestUid = -1;
 			double best = _prec;
 			int bestPart = -1;
 			DRAROVEL_Point bestPoint = default(DRAROVEL_Point);
+			if (_visible)
+				prepareParamsCache("");
 			int cursor = cursorOpen();
 			try
 			{
@@ -395,12 +405,12 @@ namespace LorlaRel.NDK
 				while (!cursorEof(cursor))
 				{
 					DRAROVEL_Shape shape = cursorShape(cursor);
-					if ((shape != null) && ((_uid == -1) || (shape.Uid == _uid)) && !(_visible && shape.IsHidden))
+					if ((shape != null) && ((_uid == -1) || (shape.Uid == _uid)) && !(_visible && (shape.IsHidden || ((Viewer != null) && !selectSection(shape)))))
 					{
 						for (int part = 0; part < shape.GetNumParts(); part++)
 						{
 							DRAROVEL_Point p = default(DRAROVEL_Point);
-							double d = shape.Distance2Part(ptg, _prec, part, ref p);
+							double d = shape.Distance2Part(_ptg, _prec, part, ref p);
 							if (d <= best)
 							{
 								best = d;
@@ -421,7 +431,7 @@ namespace LorlaRel.NDK
 				return null;
 			_dist = best;
 			_part = bestPart;
-			_proj = Project(bestPoint);
+			_proj = bestPoint;
 			// The cursors reuse their shape objects, so the result is fetched by its Uid.
 			return GetShape(bestUid, 0);
 		}

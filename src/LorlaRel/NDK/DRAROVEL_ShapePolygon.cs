@@ -2213,7 +2213,7 @@ namespace LorlaRel.NDK
 		///   point to find the distance from;
 		/// </param>
 		/// <param name="_prec">
-		///   If not negative and point is inside the part, the distance
+		///   If not negative and point is inside the part and the polygon (holes counted), the distance
 		///   is (_prec) scaled by 0.95 unless an edge is closer.
 		/// </param>
 		/// <param name="_part">
@@ -2251,7 +2251,8 @@ namespace LorlaRel.NDK
 
 			insided = false ;
 			if ( _prec >= 0 &&
-			     GisLayerVector.GisIsPointInsidePolygon( _ptg, this, _part )
+			     GisLayerVector.GisIsPointInsidePolygon( _ptg, this, _part ) &&
+			     GisLayerVector.GisIsPointInsidePolygon( _ptg, this, -1 )
 			   )
 			{
 				result = Math.Abs( _prec ) ;
