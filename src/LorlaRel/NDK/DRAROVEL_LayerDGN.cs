@@ -8,8 +8,10 @@ namespace LorlaRel.NDK
 	/// Layer for MicroStation design files of the ISFF format (DGN v7), read into memory by
 	/// setUp. The first element (the type 9 control block) gives the dimension (2D/3D), the
 	/// working units and the global origin; lines (3), line strings (4), shapes (6), curves (11),
-	/// ellipses (15), arcs (16) and texts (17) become shapes with the fields LEVEL, TYPE, COLOR
-	/// and (for texts) TEXT. Deleted elements and the other element types are skipped.
+	/// complex chains (12) and shapes (14), ellipses (15), arcs (16) and texts (17) become shapes
+	/// with the fields LEVEL, TYPE, COLOR and (for texts) TEXT. The components of a complex chain
+	/// or shape (the elements after its header that carry the complex bit) are joined into its one
+	/// shape. Deleted elements and the other element types are skipped.
 	/// </summary>
 	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerDGN")]
 	public class DRAROVEL_LayerDGN : DRAROVEL_LayerVector
@@ -17,6 +19,10 @@ namespace LorlaRel.NDK
 		internal bool Is3D;
 		internal double UnitScale = 1;
 		internal double OriginX, OriginY, OriginZ;
+		/// <summary>Shape of the complex chain or shape being read and its components still to come.</summary>
+		private DRAROVEL_Shape complex;
+		private int complexLeft;
+		private DRAROVEL_Point3D lastVertex;
 
 		internal const string FieldLevel = "LEVEL";
 		internal const string FieldType = "TYPE";
@@ -66,6 +72,10 @@ namespace LorlaRel.NDK
 						break;
 					int type = b[pos + 1] & 0x7F;
 					bool deleted = (b[pos + 1] & 0x80) != 0;
+					if ((b[pos] & 0x80) == 0 || complexLeft == 0)
+						complex = null;
+					else
+						complexLeft--;
 					if (type == 9)
 						ReadControlBlock(b, pos);
 					else if (!deleted && size >= 36)
@@ -125,6 +135,13 @@ namespace LorlaRel.NDK
 						shape = MakeShape(_type == 6 ? DRAROVEL_ShapeType.gisShapeTypePolygon : DRAROVEL_ShapeType.gisShapeTypeArc, _b, _p + 38, count);
 					break;
 				}
+				case 12:
+				case 14:
+					// Complex chain or shape: a word of total length, then the number of components.
+					shape = complex = CreateShape(_type == 14 ? DRAROVEL_ShapeType.gisShapeTypePolygon : DRAROVEL_ShapeType.gisShapeTypeArc, Is3D ? DRAROVEL_DimensionType.gisDimensionTypeZ : DRAROVEL_DimensionType.gisDimensionType2D);
+					shape.AddPart();
+					complexLeft = BitConverter.ToUInt16(_b, _p + 38);
+					break;
 				case 15:
 				case 16:
 					shape = MakeEllipse(_b, _p, _size, _type == 15);
@@ -146,7 +163,8 @@ namespace LorlaRel.NDK
 					break;
 				}
 			}
-			if (shape == null)
+			// A component adds its points to the complex shape, which keeps the header's fields.
+			if (shape == null || shape == complex && _type != 12 && _type != 14)
 				return;
 			shape.SetField(FieldLevel, (double)level);
 			shape.SetField(FieldType, (double)_type);
@@ -157,20 +175,15 @@ namespace LorlaRel.NDK
 
 		private DRAROVEL_Shape MakeShape(DRAROVEL_ShapeType _type, byte[] _b, int _at, int _count)
 		{
-			DRAROVEL_Shape shape = CreateShape(_type, Is3D ? DRAROVEL_DimensionType.gisDimensionTypeZ : DRAROVEL_DimensionType.gisDimensionType2D);
+			DRAROVEL_Shape shape = NewShape(_type);
 			shape.Lock(DRAROVEL_Lock.gisLockExtent);
 			try
 			{
-				shape.AddPart();
 				for (int i = 0; i < _count; i++)
 				{
 					int v = _at + i * (Is3D ? 12 : 8);
-					double x = (Int32ME(_b, v) - OriginX) / UnitScale;
-					double y = (Int32ME(_b, v + 4) - OriginY) / UnitScale;
-					if (Is3D)
-						shape.AddPoint3D(LorlaRel.NDK.Units.GisDefs.GisPoint3D(x, y, (Int32ME(_b, v + 8) - OriginZ) / UnitScale));
-					else
-						shape.AddPoint(LorlaRel.NDK.Units.GisDefs.GisPoint(x, y));
+					AddVertex(shape, (Int32ME(_b, v) - OriginX) / UnitScale, (Int32ME(_b, v + 4) - OriginY) / UnitScale,
+						Is3D ? (Int32ME(_b, v + 8) - OriginZ) / UnitScale : 0);
 				}
 			}
 			finally
@@ -181,13 +194,13 @@ namespace LorlaRel.NDK
 		}
 
 		/// <summary>
-		/// 2D ellipse (15) or arc (16) as a polygon or line of 1-degree steps: start and sweep
-		/// angles (arcs only, in 1/360000 degree), axes, rotation and origin (VAX doubles).
+		/// Ellipse (15) or arc (16) as a polygon or line of 1-degree steps: start and sweep
+		/// angles (arcs only, in 1/360000 degree; the sweep as sign and magnitude, 0 for a full
+		/// circle), axes (VAX doubles), then in 2D the rotation and origin x, y, in 3D the
+		/// rotation quaternion (4 integers) and origin x, y, z.
 		/// </summary>
 		private DRAROVEL_Shape MakeEllipse(byte[] _b, int _p, int _size, bool _ellipse)
 		{
-			if (Is3D)
-				return null;
 			int at = _p + 36;
 			double start = 0, sweep = 360;
 			if (!_ellipse)
@@ -195,30 +208,49 @@ namespace LorlaRel.NDK
 				if (_size < 80)
 					return null;
 				start = Int32ME(_b, at) / 360000.0;
-				sweep = Int32ME(_b, at + 4) / 360000.0;
+				int sweepWord = Int32ME(_b, at + 4);
+				sweep = (sweepWord & 0x7FFFFFFF) / 360000.0 * (sweepWord < 0 ? -1 : 1);
+				if (sweep == 0)
+					sweep = 360;
 				at += 8;
 			}
-			if (at + 36 > _p + _size)
+			if (at + (Is3D ? 56 : 36) > _p + _size)
 				return null;
 			double primary = VaxDouble(_b, at) / UnitScale;
 			double secondary = VaxDouble(_b, at + 8) / UnitScale;
-			double rotation = Int32ME(_b, at + 16) / 360000.0 * Math.PI / 180;
-			double cx = (VaxDouble(_b, at + 20) - OriginX) / UnitScale;
-			double cy = (VaxDouble(_b, at + 28) - OriginY) / UnitScale;
+			// Directions of the primary (u) and secondary (v) axes.
+			double ux, uy, uz = 0, vx, vy, vz = 0;
+			int originAt = at + (Is3D ? 32 : 20);
+			if (Is3D)
+			{
+				// Quaternion w, x, y, z; (w, 0, 0, sin(-a/2)) turns the plane by a counterclockwise.
+				double w = Int32ME(_b, at + 16), qx = -(double)Int32ME(_b, at + 20), qy = -(double)Int32ME(_b, at + 24), qz = -(double)Int32ME(_b, at + 28);
+				double n = w * w + qx * qx + qy * qy + qz * qz;
+				if (n == 0)
+					w = n = 1;
+				ux = 1 - 2 * (qy * qy + qz * qz) / n; uy = 2 * (qx * qy + qz * w) / n; uz = 2 * (qx * qz - qy * w) / n;
+				vx = 2 * (qx * qy - qz * w) / n; vy = 1 - 2 * (qx * qx + qz * qz) / n; vz = 2 * (qy * qz + qx * w) / n;
+			}
+			else
+			{
+				double rotation = Int32ME(_b, at + 16) / 360000.0 * Math.PI / 180;
+				ux = Math.Cos(rotation); uy = Math.Sin(rotation);
+				vx = -Math.Sin(rotation); vy = Math.Cos(rotation);
+			}
+			double cx = (VaxDouble(_b, originAt) - OriginX) / UnitScale;
+			double cy = (VaxDouble(_b, originAt + 8) - OriginY) / UnitScale;
+			double cz = Is3D ? (VaxDouble(_b, originAt + 16) - OriginZ) / UnitScale : 0;
 			int steps = Math.Max(2, (int)Math.Ceiling(Math.Abs(sweep)));
-			DRAROVEL_Shape shape = CreateShape(_ellipse ? DRAROVEL_ShapeType.gisShapeTypePolygon : DRAROVEL_ShapeType.gisShapeTypeArc);
+			DRAROVEL_Shape shape = NewShape(_ellipse ? DRAROVEL_ShapeType.gisShapeTypePolygon : DRAROVEL_ShapeType.gisShapeTypeArc);
 			shape.Lock(DRAROVEL_Lock.gisLockExtent);
 			try
 			{
-				shape.AddPart();
 				for (int i = 0; i <= steps; i++)
 				{
 					double a = (start + sweep * i / steps) * Math.PI / 180;
 					double ex = primary * Math.Cos(a);
 					double ey = secondary * Math.Sin(a);
-					shape.AddPoint(LorlaRel.NDK.Units.GisDefs.GisPoint(
-						cx + ex * Math.Cos(rotation) - ey * Math.Sin(rotation),
-						cy + ex * Math.Sin(rotation) + ey * Math.Cos(rotation)));
+					AddVertex(shape, cx + ex * ux + ey * vx, cy + ex * uy + ey * vy, cz + ex * uz + ey * vz);
 				}
 			}
 			finally
@@ -226,6 +258,28 @@ namespace LorlaRel.NDK
 				shape.Unlock();
 			}
 			return shape;
+		}
+
+		/// <summary>A new shape with one part, or the complex shape that a component adds to.</summary>
+		private DRAROVEL_Shape NewShape(DRAROVEL_ShapeType _type)
+		{
+			if (complex != null)
+				return complex;
+			DRAROVEL_Shape shape = CreateShape(_type, Is3D ? DRAROVEL_DimensionType.gisDimensionTypeZ : DRAROVEL_DimensionType.gisDimensionType2D);
+			shape.AddPart();
+			return shape;
+		}
+
+		/// <summary>Adds a point; a component of a complex element does not repeat the point where the one before it ended.</summary>
+		private void AddVertex(DRAROVEL_Shape _shape, double _x, double _y, double _z)
+		{
+			if (_shape == complex && _shape.GetNumPoints() > 0 && lastVertex.X == _x && lastVertex.Y == _y && lastVertex.Z == _z)
+				return;
+			lastVertex = LorlaRel.NDK.Units.GisDefs.GisPoint3D(_x, _y, _z);
+			if (Is3D)
+				_shape.AddPoint3D(LorlaRel.NDK.Units.GisDefs.GisPoint3D(_x, _y, _z));
+			else
+				_shape.AddPoint(LorlaRel.NDK.Units.GisDefs.GisPoint(_x, _y));
 		}
 
 		/// <summary>32-bit integer as DGN stores it: two little-endian words, high word first.</summary>

@@ -90,12 +90,17 @@ namespace LorlaRel.NDK
       {
         {
           (this.DwgFile as DRAROVEL_DWGFile).Read(  );
-          // The fields the shape builders set: the entity handle (T_DWG_Object) and the kind of
-          // a point, a line and a solid.
+          // The fields the shape builders set: the entity handle (T_DWG_Object), the kind of
+          // each entity (point, line, solid, arc, circle, text, mtext, ray, attribute
+          // definition, attribute, ellipse, 3D face, dimension, lwpolyline, polylines) and the
+          // text of the text entities.
           addField( Strings.ResourceStrings.ResolveString(380080), DRAROVEL_FieldType.gisFieldTypeNumber, 10 );
-          addField( Strings.ResourceStrings.ResolveString(385442), DRAROVEL_FieldType.gisFieldTypeString, 16 );
-          addField( Strings.ResourceStrings.ResolveString(385476), DRAROVEL_FieldType.gisFieldTypeString, 16 );
-          addField( Strings.ResourceStrings.ResolveString(385508), DRAROVEL_FieldType.gisFieldTypeString, 16 );
+          foreach ( int id in new int[] { 385442, 385476, 385508, 385542, 385572, 385630, 385706, 385762, 385814, 385894, 385952, 385990, 386048, 380192 } )
+            addField( Strings.ResourceStrings.ResolveString(id), DRAROVEL_FieldType.gisFieldTypeString, 16 );
+          foreach ( int id in new int[] { 385608, 385684, 385792, 385872, 386026 } )
+            addField( Strings.ResourceStrings.ResolveString(id), DRAROVEL_FieldType.gisFieldTypeString, 255 );
+          addField( "LWPOLYNAME", DRAROVEL_FieldType.gisFieldTypeString, 16 );
+          addField( "TRACENAME", DRAROVEL_FieldType.gisFieldTypeString, 16 );
           (this.DwgFile as DRAROVEL_DWGFile).BuildShapes(this);
         }
 
