@@ -4,7 +4,8 @@ namespace Marks
 	/// Label of a ring edge or vertex in the topology overlay: where the edge lies against the
 	/// other operand (Inside, Outside, shared in the same or in the opposite direction), and how
 	/// a vertex joins the other ring (Crossing, Leading, Trailing). The arc builder names its
-	/// connection kinds with the DRAROVEL_ArcType names.
+	/// connection kinds with the DRAROVEL_ArcType names. The split code reads these names on the
+	/// marks that the edge builder writes, so each is one of the first four kinds.
 	/// </summary>
 	internal enum EdgeKind
 	{
@@ -13,13 +14,13 @@ namespace Marks
 		Outside,
 		SharedSame,
 		SharedOpposite,
-		Crossing,
-		Leading,
-		Trailing,
-		DRAROVEL_ArcTypeStartConnected,
-		DRAROVEL_ArcTypeEndConnected,
-		DRAROVEL_ArcTypeCrossConnected,
-		DRAROVEL_ArcTypeBothConnected,
+		Crossing = Inside,
+		Leading = SharedOpposite,
+		Trailing = Outside,
+		DRAROVEL_ArcTypeStartConnected = Inside,
+		DRAROVEL_ArcTypeEndConnected = Outside,
+		DRAROVEL_ArcTypeCrossConnected = SharedSame,
+		DRAROVEL_ArcTypeBothConnected = SharedOpposite,
 		/// <summary>An edge shared in the same direction; the overlay selects it as Shared.</summary>
 		Shared = SharedSame,
 		/// <summary>An edge shared in the opposite direction.</summary>

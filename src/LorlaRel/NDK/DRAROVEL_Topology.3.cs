@@ -262,9 +262,9 @@ namespace LorlaRel.NDK
 					edge = candidate.FirstEdge;
 				}
 				int expected = arcDirection;
-				// An outgoing record needs a forward walk and an incoming record a reverse one. A
-				// selected edge whose direction differs from its record is skipped.
-				if ( edge != null && !edge.IsSelected && IsArcSelected( edge, ref arcDirection ) && expected == arcDirection )
+				// An outgoing record needs a forward walk and an incoming record a reverse one. An
+				// edge already selected is still taken, so that the walk closes its ring on it.
+				if ( edge != null && IsArcSelected( edge, ref arcDirection ) && expected == arcDirection )
 				{
 					direction = arcDirection;
 					vertex = candidate;

@@ -722,12 +722,12 @@ namespace LorlaRel.NDK
             // The capacity is set ahead to the total edge count of both operands, so adding the
             // edges does not regrow the list.
             lists.Targets.Capacity = (this.OperandA as Shape).CountEdges() + (this.OperandB as Shape).CountEdges();
-            BuildEdgeLinks(ref lists, this.OperandA as Shape);
-            BuildEdgeLinks(ref lists, this.OperandB as Shape);
-            // Inside marking must run after both operands have added their edges, because partner
-            // links can only be found between edges already in the list.
+            // The shared edges are marked first, because the edge links pair twin edges by those
+            // marks.
             MarkRingIntersectionsFromSecond(ref lists, this.OperandA as Shape);
             MarkRingIntersectionsFromSecond(ref lists, this.OperandB as Shape);
+            BuildEdgeLinks(ref lists, this.OperandA as Shape);
+            BuildEdgeLinks(ref lists, this.OperandB as Shape);
             {
                 int index;
 
@@ -842,7 +842,7 @@ namespace LorlaRel.NDK
                             edge = lists.Targets[index] as LayerItem;
                             if (!edge.IsSelected)
                             {
-                                mode = WalkMode.Incoming;
+                                mode = WalkMode.Outgoing;
                                 lists.Source = edge.Session;
                                 owner = lists.Source.Canvas;
                                 // One ring object is reused across attempts until a walk produces
@@ -856,8 +856,9 @@ namespace LorlaRel.NDK
                                 startVertex = lists.Source;
                                 steps = 0;
                                 // Looks ahead at most two vertices to decide where the walk starts
-                                // and in which direction it goes. The loop stops on a dead end or
-                                // when it returns to the start vertex.
+                                // and in which direction it goes; without a better start it leaves
+                                // the edge's own start along outgoing edges. The loop stops on a
+                                // dead end or when it returns to the start vertex.
                                 while (!object.Equals(lists.Source.Next, lists.Source))
                                 {
                                     vertex = lists.Source.Next;
@@ -868,9 +869,10 @@ namespace LorlaRel.NDK
                                     }
 
                                     // An unshared outgoing edge that is not yet visited leads
-                                    // forward. The walk stops if following it just lands on the
-                                    // next vertex or on the start vertex, since either would give
-                                    // a degenerate walk.
+                                    // forward to the end of its run, from which the walk follows
+                                    // incoming edges back. The look-ahead stops if following it
+                                    // just lands on the next vertex or on the start vertex, since
+                                    // either would give a degenerate walk.
                                     if (vertex.LastEdge != null && vertex.FirstEdge ==
                                        null && vertex.LastEdge.Next == null
                                        && !vertex.LastEdge.IsSelected)
@@ -890,12 +892,13 @@ namespace LorlaRel.NDK
                                             break;
                                         }
 
-                                        mode = WalkMode.Outgoing;
+                                        mode = WalkMode.Incoming;
                                         continue;
                                     }
 
-                                    // An unshared incoming edge leads backward. An incoming edge
-                                    // that was already visited stops the look-ahead.
+                                    // An unshared incoming edge leads backward to the start of its
+                                    // run, from which the walk follows outgoing edges. An incoming
+                                    // edge that was already visited stops the look-ahead.
                                     if (vertex.FirstEdge != null && vertex.LastEdge ==
                                        null && vertex.FirstEdge.Next == null)
                                     {
@@ -915,7 +918,7 @@ namespace LorlaRel.NDK
                                             break;
                                         }
 
-                                        mode = WalkMode.Incoming;
+                                        mode = WalkMode.Outgoing;
                                         continue;
                                     }
 

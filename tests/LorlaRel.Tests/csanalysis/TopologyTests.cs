@@ -19,6 +19,93 @@ namespace LorlaRel.Tests
 			return shp;
 		}
 
+		private static DRAROVEL_ShapeArc line(DRAROVEL_LayerVector _layer, params double[] _xy)
+		{
+			DRAROVEL_Shape shp = _layer.CreateShape(DRAROVEL_ShapeType.gisShapeTypeArc);
+			shp.Lock(DRAROVEL_Lock.gisLockExtent);
+			shp.AddPart();
+			for (int i = 0; i < _xy.Length; i += 2)
+				shp.AddPoint(GisDefs.GisPoint(_xy[i], _xy[i + 1]));
+			shp.Unlock();
+			return shp as DRAROVEL_ShapeArc;
+		}
+
+		private static void assertPart(DRAROVEL_Shape _shp, int _part, double _fromX, double _toX)
+		{
+			Assert.Equal(_fromX, _shp.GetPoint(_part, 0).X, 6);
+			Assert.Equal(_toX, _shp.GetPoint(_part, _shp.GetPartSize(_part) - 1).X, 6);
+		}
+
+		[Fact]
+		public void OverlappingLinesAreCombined()
+		{
+			DRAROVEL_LayerVector layer = new DRAROVEL_LayerVector();
+			DRAROVEL_ShapeArc a = line(layer, 0, 0, 10, 0);
+			DRAROVEL_ShapeArc o = line(layer, 5, 0, 15, 0);
+			DRAROVEL_Topology topology = new DRAROVEL_Topology();
+
+			DRAROVEL_ShapeArc union = topology.Union(a, o) as DRAROVEL_ShapeArc;
+			DRAROVEL_Shape common = topology.Intersection(a, o);
+			DRAROVEL_Shape rest = topology.Difference(a, o);
+			DRAROVEL_ShapeArc both = topology.SymmetricalDifference(a, o) as DRAROVEL_ShapeArc;
+
+			Assert.Equal(1, union.GetNumParts());
+			Assert.Equal(15, union.Length(), 6);
+			assertPart(union, 0, 0, 15);
+			assertPart(common, 0, 5, 10);
+			assertPart(rest, 0, 0, 5);
+			Assert.Equal(2, both.GetNumParts());
+			Assert.Equal(10, both.Length(), 6);
+			assertPart(both, 0, 0, 5);
+			assertPart(both, 1, 10, 15);
+		}
+
+		[Fact]
+		public void DisjointLinesAreUnitedAsTwoParts()
+		{
+			DRAROVEL_LayerVector layer = new DRAROVEL_LayerVector();
+			DRAROVEL_ShapeArc low = line(layer, 0, 0, 5, 0);
+			DRAROVEL_ShapeArc high = line(layer, 0, 10, 5, 10);
+			DRAROVEL_Topology topology = new DRAROVEL_Topology();
+
+			foreach (DRAROVEL_Shape union in new[] { topology.Union(low, high), topology.UnionOnList(new System.Collections.ArrayList { low, high }) })
+			{
+				Assert.Equal(2, union.GetNumParts());
+				Assert.Equal(10, union.GetPoint(1, 0).Y);
+				assertPart(union, 0, 0, 5);
+				assertPart(union, 1, 0, 5);
+			}
+		}
+
+		[Fact]
+		public void SquareIsSplitByALine()
+		{
+			DRAROVEL_LayerVector layer = new DRAROVEL_LayerVector();
+			DRAROVEL_Topology topology = new DRAROVEL_Topology();
+			DRAROVEL_Shape sq = square(layer, 0, 0, 10);
+
+			System.Collections.ArrayList halves = topology.SplitByArc(sq, line(layer, 5, -5, 5, 15));
+			System.Collections.ArrayList vee = topology.SplitByArc(sq, line(layer, 3, 15, 5, -5, 7, 15));
+			System.Collections.ArrayList ring = topology.SplitByArc(sq, line(layer, 2, 2, 2, 4, 4, 4, 4, 2, 2, 2));
+
+			Assert.Equal(new[] { 50.0, 50.0 }, areas(halves));
+			// The middle piece lies between the arms of the V; each piece passes its four corners
+			// once.
+			Assert.Equal(new[] { 20.0, 40.0, 40.0 }, areas(vee));
+			Assert.All(vee.ToArray(), p => Assert.Equal(5, (p as DRAROVEL_Shape).GetPartSize(0)));
+			// The inner square and the square with its hole.
+			Assert.Equal(new[] { 4.0, 96.0 }, areas(ring));
+		}
+
+		private static double[] areas(System.Collections.ArrayList _shapes)
+		{
+			double[] result = new double[_shapes.Count];
+			for (int i = 0; i < result.Length; i++)
+				result[i] = System.Math.Round((_shapes[i] as DRAROVEL_ShapePolygon).Area(), 6);
+			System.Array.Sort(result);
+			return result;
+		}
+
 		[Fact]
 		public void OverlappingSquaresAreUnitedAndIntersected()
 		{

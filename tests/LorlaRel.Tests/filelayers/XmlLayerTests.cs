@@ -74,6 +74,26 @@ namespace LorlaRel.Tests
 		}
 
 		[Fact]
+		public void KmlMultiGeometryOfTwoLinesIsOneTwoPartLine()
+		{
+			DRAROVEL_LayerKML layer = Kml("<kml><Document><Placemark><name>Roads</name><MultiGeometry>" +
+				"<LineString><coordinates>0,0,0 5,0,0</coordinates></LineString>" +
+				"<LineString><coordinates>0,10,0 5,10,0</coordinates></LineString>" +
+				"</MultiGeometry></Placemark></Document></kml>");
+			layer.Open();
+
+			Assert.Equal(1, layer.GetLastUid());
+			DRAROVEL_Shape roads = layer.GetShape(1);
+			Assert.Equal(DRAROVEL_ShapeType.gisShapeTypeArc, roads.ShapeType);
+			Assert.Equal(2, roads.GetNumParts());
+			Assert.Equal(5, roads.GetPoint(0, 1).X);
+			Assert.Equal(10, roads.GetPoint(1, 0).Y);
+			Assert.Equal(5, roads.GetPoint(1, 1).X);
+			Assert.Equal(10, layer.Extent.YMax);
+			Assert.Equal(5, layer.Extent.XMax);
+		}
+
+		[Fact]
 		public void MalformedKmlFailsWithTheParserMessage()
 		{
 			DRAROVEL_LayerKML layer = Kml("<kml><Document><Placemark></Document></kml>");
