@@ -12,8 +12,9 @@ namespace LorlaRel.NDK
 	/// Layer for GeoJSON text files ("simple features"). setUp reads the whole file into
 	/// memory: a FeatureCollection, a single Feature or a bare geometry. Point, MultiPoint,
 	/// LineString, MultiLineString, Polygon, MultiPolygon and GeometryCollection members become
-	/// shapes (with Z when positions have a third value); the properties of the features become
-	/// fields (numbers as float, booleans, everything else as text). Build, ImportLayer and
+	/// shapes (with Z when positions have a third value), a feature without geometry an empty
+	/// shape; the properties of the features become fields (numbers as float, booleans, nested
+	/// objects and arrays as their JSON text, everything else as text). Build, ImportLayer and
 	/// SaveData write the file anew as a FeatureCollection and read it back.
 	/// </summary>
 	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerJSON")]
@@ -95,6 +96,9 @@ namespace LorlaRel.NDK
 					List<DRAROVEL_Shape> shapes = new List<DRAROVEL_Shape>();
 					if (geometry != null && JsonType(geometry) == "object")
 						BuildShapes(geometry, shapes);
+					// A feature without geometry keeps its place and properties as an empty shape.
+					if (shapes.Count == 0 && ftype == "Feature")
+						shapes.Add(CreateShape(DRAROVEL_ShapeType.gisShapeTypePoint));
 					XElement props = ftype == "Feature" ? Member(feature, "properties") : null;
 					foreach (DRAROVEL_Shape shape in shapes)
 						if (props != null && JsonType(props) == "object")
@@ -173,7 +177,8 @@ namespace LorlaRel.NDK
 								{
 									text.Append(first ? "\n" : ",\n");
 									first = false;
-									text.Append("{\"type\": \"Feature\", \"geometry\": {").Append(exported.ExportToJSON()).Append("}, \"properties\": {");
+									// An empty shape (a feature read without geometry) is written with a null geometry.
+									text.Append("{\"type\": \"Feature\", \"geometry\": ").Append(exported.IsEmpty ? "null" : "{" + exported.ExportToJSON() + "}").Append(", \"properties\": {");
 									bool firstField = true;
 									for (int i = 0; i < Fields.Count; i++)
 									{
@@ -384,8 +389,18 @@ namespace LorlaRel.NDK
 				case "string":
 					return _e.Value;
 				default:
-					// Nested objects and arrays are kept as their text content.
-					return _e.ToString(SaveOptions.DisableFormatting);
+					// Nested objects and arrays are kept as their JSON text (the writer takes no
+					// text, not even an empty one, in a null).
+					XElement copy = new XElement("root", _e.Attribute("type"), _e.Nodes());
+					foreach (XElement n in copy.Descendants())
+						if (JsonType(n) == "null")
+							n.RemoveNodes();
+					using (System.IO.MemoryStream m = new System.IO.MemoryStream())
+					{
+						using (XmlDictionaryWriter writer = JsonReaderWriterFactory.CreateJsonWriter(m, System.Text.Encoding.UTF8, false))
+							copy.WriteTo(writer);
+						return System.Text.Encoding.UTF8.GetString(m.ToArray());
+					}
 			}
 		}
 

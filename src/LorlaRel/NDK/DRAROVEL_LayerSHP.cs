@@ -10,9 +10,10 @@ namespace LorlaRel.NDK
 	/// <summary>
 	/// Layer for ESRI shapefiles. setUp reads the geometry file (.shp) and the attribute table
 	/// (.dbf next to it, when present) into memory: points, multipoints, polylines and polygons,
-	/// 2D or with Z, one shape per non-null record, each with the attributes of the table row of
-	/// the same number. Build, ImportLayer and SaveData write the .shp, .shx and .dbf anew (one
-	/// shape type per file) and read them back.
+	/// 2D or with Z and/or M, one shape per record (a null record an empty one), each with the
+	/// attributes of the table row of the same number (a row marked deleted deletes its shape).
+	/// Build, ImportLayer and SaveData write the .shp, .shx and .dbf anew (one shape type per
+	/// file) and read them back.
 	/// </summary>
 	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerSHP")]
 	public class DRAROVEL_LayerSHP : DRAROVEL_LayerVector
@@ -86,14 +87,20 @@ namespace LorlaRel.NDK
 		}
 
 		/// <summary>
-		/// Builds the shape of one record (content starts with its shape type); a null shape or
-		/// an unknown type gives null.
+		/// Builds the shape of one record (content starts with its shape type); a null shape
+		/// gives an empty shape of the file's type, so that uids stay record numbers; an unknown
+		/// type gives null.
 		/// </summary>
 		private DRAROVEL_Shape ReadRecord(byte[] _b, int _p, int _len)
 		{
 			int type = BitConverter.ToInt32(_b, _p);
+			bool isNull = type == 0;
+			if (isNull)
+				type = FileShapeType;
 			bool hasZ = type == 11 || type == 13 || type == 15 || type == 18 || type == 31;
-			DRAROVEL_DimensionType dim = hasZ ? DRAROVEL_DimensionType.gisDimensionTypeZ : DRAROVEL_DimensionType.gisDimensionType2D;
+			// M values follow the X and Y values of an M record (21, 23, 25, 28) and the Z values
+			// of a Z record that carries them.
+			bool mayM = hasZ || (type > 20 && type < 30);
 			DRAROVEL_Shape shape;
 			switch (type)
 			{
@@ -101,17 +108,17 @@ namespace LorlaRel.NDK
 				case 11:
 				case 21:
 				{
-					shape = CreateShape(DRAROVEL_ShapeType.gisShapeTypePoint, dim);
+					int ms = _p + (hasZ ? 28 : 20);
+					bool hasM = mayM && ms + 8 <= _p + _len;
+					shape = CreateShape(DRAROVEL_ShapeType.gisShapeTypePoint, Dimension(hasZ, hasM));
 					shape.Lock(DRAROVEL_Lock.gisLockExtent);
 					try
 					{
-						shape.AddPart();
-						double x = BitConverter.ToDouble(_b, _p + 4);
-						double y = BitConverter.ToDouble(_b, _p + 12);
-						if (hasZ)
-							shape.AddPoint3D(LorlaRel.NDK.Units.GisDefs.GisPoint3D(x, y, BitConverter.ToDouble(_b, _p + 20)));
-						else
-							shape.AddPoint(LorlaRel.NDK.Units.GisDefs.GisPoint(x, y));
+						if (!isNull)
+						{
+							shape.AddPart();
+							AddVertex(shape, _b, _p + 4, hasZ ? _p + 20 : -1, hasM ? ms : -1);
+						}
 					}
 					finally
 					{
@@ -123,16 +130,18 @@ namespace LorlaRel.NDK
 				case 18:
 				case 28:
 				{
-					int count = BitConverter.ToInt32(_b, _p + 36);
+					int count = isNull ? 0 : BitConverter.ToInt32(_b, _p + 36);
 					int pts = _p + 40;
 					int zs = pts + count * 16 + 16;
-					shape = CreateShape(DRAROVEL_ShapeType.gisShapeTypeMultiPoint, dim);
+					int ms = (hasZ ? zs + count * 8 : pts + count * 16) + 16;
+					bool hasM = mayM && ms + count * 8 <= _p + _len;
+					shape = CreateShape(DRAROVEL_ShapeType.gisShapeTypeMultiPoint, Dimension(hasZ, hasM));
 					shape.Lock(DRAROVEL_Lock.gisLockExtent);
 					try
 					{
 						shape.AddPart();
 						for (int i = 0; i < count; i++)
-							AddVertex(shape, _b, pts + i * 16, hasZ ? zs + i * 8 : -1);
+							AddVertex(shape, _b, pts + i * 16, hasZ ? zs + i * 8 : -1, hasM ? ms + i * 8 : -1);
 					}
 					finally
 					{
@@ -148,14 +157,16 @@ namespace LorlaRel.NDK
 				case 25:
 				case 31:
 				{
-					int parts = BitConverter.ToInt32(_b, _p + 36);
-					int count = BitConverter.ToInt32(_b, _p + 40);
+					int parts = isNull ? 0 : BitConverter.ToInt32(_b, _p + 36);
+					int count = isNull ? 0 : BitConverter.ToInt32(_b, _p + 40);
 					int partIndex = _p + 44;
 					// A multipatch has a part type array after the part starts.
 					int pts = partIndex + parts * 4 + (type == 31 ? parts * 4 : 0);
 					int zs = pts + count * 16 + 16;
+					int ms = (hasZ ? zs + count * 8 : pts + count * 16) + 16;
+					bool hasM = mayM && ms + count * 8 <= _p + _len;
 					bool polygon = type == 5 || type == 15 || type == 25 || type == 31;
-					shape = CreateShape(polygon ? DRAROVEL_ShapeType.gisShapeTypePolygon : DRAROVEL_ShapeType.gisShapeTypeArc, dim);
+					shape = CreateShape(polygon ? DRAROVEL_ShapeType.gisShapeTypePolygon : DRAROVEL_ShapeType.gisShapeTypeArc, Dimension(hasZ, hasM));
 					shape.Lock(DRAROVEL_Lock.gisLockExtent);
 					try
 					{
@@ -165,7 +176,7 @@ namespace LorlaRel.NDK
 							int last = part + 1 < parts ? BitConverter.ToInt32(_b, partIndex + (part + 1) * 4) : count;
 							shape.AddPart();
 							for (int i = first; i < last && i < count; i++)
-								AddVertex(shape, _b, pts + i * 16, hasZ ? zs + i * 8 : -1);
+								AddVertex(shape, _b, pts + i * 16, hasZ ? zs + i * 8 : -1, hasM ? ms + i * 8 : -1);
 						}
 					}
 					finally
@@ -179,12 +190,23 @@ namespace LorlaRel.NDK
 			}
 		}
 
-		private static void AddVertex(DRAROVEL_Shape _shape, byte[] _b, int _xy, int _z)
+		private static DRAROVEL_DimensionType Dimension(bool _z, bool _m)
+		{
+			if (_m)
+				return _z ? DRAROVEL_DimensionType.gisDimensionTypeZM : DRAROVEL_DimensionType.gisDimensionTypeM;
+			return _z ? DRAROVEL_DimensionType.gisDimensionTypeZ : DRAROVEL_DimensionType.gisDimensionType2D;
+		}
+
+		/// <summary>Adds the vertex at _xy, with the Z at _z and the M at _m where they are not -1.</summary>
+		private static void AddVertex(DRAROVEL_Shape _shape, byte[] _b, int _xy, int _z, int _m)
 		{
 			double x = BitConverter.ToDouble(_b, _xy);
 			double y = BitConverter.ToDouble(_b, _xy + 8);
+			double m = _m >= 0 ? BitConverter.ToDouble(_b, _m) : 0;
 			if (_z >= 0 && _z + 8 <= _b.Length)
-				_shape.AddPoint3D(LorlaRel.NDK.Units.GisDefs.GisPoint3D(x, y, BitConverter.ToDouble(_b, _z)));
+				_shape.AddPoint3D(LorlaRel.NDK.Units.GisDefs.GisPoint3D(x, y, BitConverter.ToDouble(_b, _z), m));
+			else if (_m >= 0)
+				_shape.AddPoint3D(LorlaRel.NDK.Units.GisDefs.GisPoint3D(x, y, 0, m));
 			else
 				_shape.AddPoint(LorlaRel.NDK.Units.GisDefs.GisPoint(x, y));
 		}
@@ -490,7 +512,7 @@ namespace LorlaRel.NDK
 		/// <summary>
 		/// A dBASE table read whole: the field descriptors and the raw rows. ApplyRow sets the
 		/// fields of one row on a shape (numbers as double, logicals as bool, dates as DateTime,
-		/// text trimmed); blank values are left unset.
+		/// text trimmed); blank values are left unset, and a row marked deleted deletes the shape.
 		/// </summary>
 		internal sealed class DbfTable
 		{
@@ -572,6 +594,8 @@ namespace LorlaRel.NDK
 				int start = headerLength + _row * recordLength;
 				if (start + recordLength > data.Length)
 					return;
+				if (data[start] == (byte)'*')
+					_shape.Delete();
 				for (int i = 0; i < Fields.Length; i++)
 				{
 					Field f = Fields[i];

@@ -37,6 +37,39 @@ namespace LorlaRel.Tests
 			Assert.Equal(2, layer.GetShape(3).GetNumParts());
 		}
 
+		private DRAROVEL_LayerJSON OpenFeatures(string features)
+		{
+			string path = Path.Combine(dir, "features.json");
+			File.WriteAllText(path, "{\"type\":\"FeatureCollection\",\"features\":[" + features + "]}");
+			DRAROVEL_LayerJSON layer = new DRAROVEL_LayerJSON();
+			layer.Path = path;
+			layer.Open();
+			return layer;
+		}
+
+		[Fact]
+		public void AFeatureWithoutGeometryIsAnEmptyShapeWithItsProperties()
+		{
+			DRAROVEL_LayerJSON layer = OpenFeatures(
+				"{\"type\":\"Feature\",\"geometry\":null,\"properties\":{\"name\":\"none\"}}," +
+				"{\"type\":\"Feature\",\"geometry\":{\"type\":\"Point\",\"coordinates\":[1,2]},\"properties\":{\"name\":\"B\"}}");
+
+			Assert.Equal(2, layer.Items.Count);
+			Assert.True(layer.GetShape(1).IsEmpty);
+			Assert.Equal("none", Convert.ToString(layer.GetShape(1).GetField("name")));
+			Assert.Equal("B", Convert.ToString(layer.GetShape(2).GetField("name")));
+		}
+
+		[Fact]
+		public void NestedPropertiesKeepTheirJsonText()
+		{
+			DRAROVEL_LayerJSON layer = OpenFeatures(
+				"{\"type\":\"Feature\",\"geometry\":{\"type\":\"Point\",\"coordinates\":[1,2]},\"properties\":{\"o\":{\"a\":1,\"s\":\"t\",\"n\":null},\"l\":[1,\"x\"]}}");
+
+			Assert.Equal("{\"a\":1,\"s\":\"t\",\"n\":null}", Convert.ToString(layer.GetShape(1).GetField("o")));
+			Assert.Equal("[1,\"x\"]", Convert.ToString(layer.GetShape(1).GetField("l")));
+		}
+
 		[Fact]
 		public void VaxNumbersAreDecoded()
 		{

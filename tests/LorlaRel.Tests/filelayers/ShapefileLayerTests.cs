@@ -42,27 +42,45 @@ namespace LorlaRel.Tests
 			return m.ToArray();
 		}
 
+		/// <summary>A record of shape type code <paramref name="type"/> whose content after the code is <paramref name="values"/>.</summary>
+		private static byte[] Record(int number, int type, params double[] values)
+		{
+			MemoryStream m = new MemoryStream(); BinaryWriter w = new BinaryWriter(m);
+			BE(w, number); BE(w, (4 + values.Length * 8) / 2);
+			w.Write(type);
+			foreach (double v in values) w.Write(v);
+			return m.ToArray();
+		}
+
+		private static readonly double[][] Square = { new[] { 0.0, 0.0 }, new[] { 0.0, 10.0 }, new[] { 10.0, 10.0 }, new[] { 0.0, 0.0 } };
+
 		private string WriteFiles()
 		{
+			return WriteFiles(5, new[] { PointRecord(1, 1.5, 2.5), PolygonRecord(2, Square), PointRecord(3, -4.0, 8.0) },
+				new[] { " Alpha        120", " Square       -  ", " Gamma         30" });
+		}
+
+		/// <summary>towns.shp of the records and, unless rows is null, towns.dbf (NAME C(10), POP N(6,0)) of the rows.</summary>
+		private string WriteFiles(int fileType, byte[][] records, string[] rows)
+		{
 			MemoryStream body = new MemoryStream();
-			foreach (byte[] rec in new[] {
-				PointRecord(1, 1.5, 2.5),
-				PolygonRecord(2, new[] { new[] { 0.0, 0.0 }, new[] { 0.0, 10.0 }, new[] { 10.0, 10.0 }, new[] { 0.0, 0.0 } }),
-				PointRecord(3, -4.0, 8.0) })
+			foreach (byte[] rec in records)
 				body.Write(rec, 0, rec.Length);
 			MemoryStream file = new MemoryStream(); BinaryWriter w = new BinaryWriter(file);
 			BE(w, 9994); for (int i = 0; i < 5; i++) BE(w, 0);
 			BE(w, (int)((100 + body.Length) / 2));
-			w.Write(1000); w.Write(5);
+			w.Write(1000); w.Write(fileType);
 			for (int i = 0; i < 8; i++) w.Write(0.0);
 			w.Write(body.ToArray());
 			string shp = Path.Combine(dir, "towns.shp");
 			File.WriteAllBytes(shp, file.ToArray());
+			if (rows == null)
+				return shp;
 
-			// dBASE table: NAME C(10), POP N(6,0), three rows.
+			// dBASE table: NAME C(10), POP N(6,0); a row starts with its deletion flag.
 			MemoryStream d = new MemoryStream(); BinaryWriter dw = new BinaryWriter(d);
 			dw.Write((byte)3); dw.Write((byte)120); dw.Write((byte)1); dw.Write((byte)1);
-			dw.Write(3); dw.Write((short)(32 + 2 * 32 + 1)); dw.Write((short)(1 + 10 + 6));
+			dw.Write(rows.Length); dw.Write((short)(32 + 2 * 32 + 1)); dw.Write((short)(1 + 10 + 6));
 			dw.Write(new byte[20]);
 			foreach (var f in new[] { Tuple.Create("NAME", 'C', 10), Tuple.Create("POP", 'N', 6) })
 			{
@@ -71,7 +89,7 @@ namespace LorlaRel.Tests
 				dw.Write((byte)f.Item3); dw.Write((byte)0); dw.Write(new byte[14]);
 			}
 			dw.Write((byte)0x0D);
-			foreach (string row in new[] { " Alpha        120", " Square       -  ", " Gamma         30" })
+			foreach (string row in rows)
 				dw.Write(Encoding.ASCII.GetBytes(row));
 			dw.Write((byte)0x1A);
 			File.WriteAllBytes(Path.Combine(dir, "towns.dbf"), d.ToArray());
@@ -99,6 +117,48 @@ namespace LorlaRel.Tests
 
 			Assert.Equal(-4.0, layer.GetShape(3).GetPoint(0, 0).X);
 			Assert.Equal("Gamma", Convert.ToString(layer.GetShape(3).GetField("NAME")));
+		}
+
+		private static DRAROVEL_LayerSHP Open(string path)
+		{
+			DRAROVEL_LayerSHP layer = new DRAROVEL_LayerSHP();
+			layer.Path = path;
+			layer.Open();
+			return layer;
+		}
+
+		private static readonly string[] FourRows = { " Alpha        120", " Beta          20", "*Gamma         30", " Delta         40" };
+
+		[Fact]
+		public void ARowMarkedDeletedDeletesItsShape()
+		{
+			DRAROVEL_LayerSHP layer = Open(WriteFiles(1, new[] { PointRecord(1, 1, 1), PointRecord(2, 2, 2), PointRecord(3, 3, 3), PointRecord(4, 4, 4) }, FourRows));
+
+			Assert.True(layer.GetShape(3).IsDeleted);
+			Assert.False(layer.GetShape(4).IsDeleted);
+			Assert.Equal("Delta", Convert.ToString(layer.GetShape(4).GetField("NAME")));
+		}
+
+		[Fact]
+		public void APointMKeepsItsMeasure()
+		{
+			DRAROVEL_Shape point = Open(WriteFiles(21, new[] { Record(1, 21, 1.5, 2.5, 99) }, null)).GetShape(1);
+
+			Assert.Equal(DRAROVEL_DimensionType.gisDimensionTypeM, point.Dimension);
+			Assert.Equal(2.5, point.GetPoint3D(0, 0).Y);
+			Assert.Equal(99, point.GetPoint3D(0, 0).M);
+		}
+
+		[Fact]
+		public void ANullRecordKeepsItsPlaceAndRow()
+		{
+			DRAROVEL_LayerSHP layer = Open(WriteFiles(5, new[] { PolygonRecord(1, Square), PolygonRecord(2, Square), Record(3, 0), PolygonRecord(4, Square) }, FourRows));
+
+			Assert.Equal(4, layer.Items.Count);
+			Assert.True(layer.GetShape(3).IsEmpty);
+			Assert.Equal("Gamma", Convert.ToString(layer.GetShape(3).GetField("NAME")));
+			Assert.Equal(4, layer.GetShape(4).GetNumPoints());
+			Assert.Equal("Delta", Convert.ToString(layer.GetShape(4).GetField("NAME")));
 		}
 
 		[Fact]
