@@ -323,6 +323,88 @@ namespace LorlaRel.NDK
 		}
 
 		/// <summary>
+		/// Length of part _part, measured as Length measures the whole line; 0 for a part that
+		/// does not exist.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public override double PartLength([In] int _part)
+		{
+			double result = 0;
+			if ((_part < 0) || (_part >= GetNumParts()))
+				return result;
+			for (int i = 1; i < GetPartSize(_part); i++)
+			{
+				DRAROVEL_Point pp1 = GetPoint(_part, i - 1);
+				DRAROVEL_Point pp0 = GetPoint(_part, i);
+				if (pp0.X > 1e+30 || pp0.Y > 1e+30 || pp1.X > 1e+30 || pp1.Y > 1e+30) continue;
+				result = result + GisDefs.GisPoint2Point(pp1, pp0);
+			}
+			return result;
+		}
+
+		/// <summary>
+		/// Length of the line on the ellipsoid of the layer's coordinate system: the sum of
+		/// PartLengthCS over the parts; -1 as the base class gives it (no layer, or a coordinate
+		/// system neither projected nor geographic).
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public override double LengthCS()
+		{
+			double result = base.LengthCS();
+			if (result < 0)
+				return result;
+			for (int part = 0; part < GetNumParts(); part++)
+				result = result + PartLengthCS(part);
+			return result;
+		}
+
+		/// <summary>
+		/// Length of part _part on the ellipsoid of the layer's coordinate system, as the polygon
+		/// measures its parts: the stored points go to WGS through the layer's CS and each segment
+		/// is measured by the ellipsoid's Distance. -1 as the base class gives it, 0 for a part
+		/// that does not exist.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public override double PartLengthCS([In] int _part)
+		{
+			double result = base.PartLengthCS(_part);
+			if ((result < 0) || (_part < 0) || (_part >= GetNumParts()))
+				return result;
+			DRAROVEL_CSCoordinateSystem cs = Layer.CS;
+			DRAROVEL_CSEllipsoid elip = (cs is DRAROVEL_CSProjectedCoordinateSystem)
+				? ((DRAROVEL_CSProjectedCoordinateSystem)cs).Geocs.Datum.Ellipsoid
+				: ((DRAROVEL_CSGeographicCoordinateSystem)cs).Datum.Ellipsoid;
+			DRAROVEL_Lock oldLock = ExtentLock;
+			ExtentLock = DRAROVEL_Lock.gisLockProjection;
+			try
+			{
+				for (int i = 1; i < GetPartSize(_part); i++)
+				{
+					DRAROVEL_Point pp1 = GetPoint(_part, i - 1);
+					DRAROVEL_Point pp0 = GetPoint(_part, i);
+					if (pp0.X > 1e+30 || pp0.Y > 1e+30 || pp1.X > 1e+30 || pp1.Y > 1e+30) continue;
+					result = result + elip.Distance(cs.ToWGS(pp1), cs.ToWGS(pp0));
+				}
+			}
+			finally
+			{
+				ExtentLock = oldLock;
+			}
+			return result;
+		}
+
+		/// <summary>
+		/// Middle of the line by length (GetPointOnLine at half of Length), so a point on the
+		/// line; PointOnShape, and so the label, takes it.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public override DRAROVEL_Point Centroid()
+		{
+			return GetPointOnLine(Length() / 2, 0);
+		}
+
+
+		/// <summary>
 		/// Point at _distance along the line (the parts taken in order, as one run), moved by
 		/// _offset at right angles to the segment it lies on: to the right of the line for a
 		/// positive offset, to the left for a negative one. A distance before the start gives the
@@ -454,6 +536,81 @@ namespace LorlaRel.NDK
 		}
 
 		#endregion measuring
+
+		#region relations
+
+		/// <summary>
+		/// Partial: a point of the line within _range of _center (the distance to the nearest
+		/// segment); Full: every vertex within _range, so every segment, as a circle is convex;
+		/// Centroid: the middle of the line within _range.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public override bool IsInsideCircle([In] DRAROVEL_Point _center, [In] double _range, [In] DRAROVEL_InsideType _itype)
+		{
+			if (IsEmpty)
+				return false;
+			switch (_itype)
+			{
+				case DRAROVEL_InsideType.gisInsideTypePartial:
+					return Distance(_center, 0) <= _range;
+				case DRAROVEL_InsideType.gisInsideTypeFull:
+					for (int part = 0; part < GetNumParts(); part++)
+						for (int i = 0; i < GetPartSize(part); i++)
+							if (GisDefs.GisPoint2Point(_center, GetPoint(part, i)) > _range)
+								return false;
+					return true;
+				case DRAROVEL_InsideType.gisInsideTypeCentroid:
+					return GisDefs.GisPoint2Point(_center, Centroid()) <= _range;
+				default:
+					return false;
+			}
+		}
+
+		/// <summary>
+		/// Full: the line is within the polygon; Partial: the interiors share a point, as the
+		/// polygon tests itself; Centroid: the middle of the line lies inside the polygon.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public override bool IsInsidePolygon([In] DRAROVEL_ShapePolygon _shape, [In] DRAROVEL_InsideType _itype)
+		{
+			if ((_shape == null) || IsEmpty || _shape.IsEmpty)
+				return false;
+			switch (_itype)
+			{
+				case DRAROVEL_InsideType.gisInsideTypeFull:
+					return Within(_shape);
+				case DRAROVEL_InsideType.gisInsideTypePartial:
+					return Relate(_shape, "T********");
+				case DRAROVEL_InsideType.gisInsideTypeCentroid:
+					return GisLayerVector.GisIsPointInsidePolygon(Centroid(), _shape);
+				default:
+					return false;
+			}
+		}
+
+		/// <summary>
+		/// A line shares a point with another line where they intersect; a point, multipoint or
+		/// polygon answers for itself, as each of them tests a line.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public override bool IsCommonPoint([In] DRAROVEL_Shape _shape)
+		{
+			if ((_shape == null) || IsEmpty || _shape.IsEmpty)
+				return false;
+			switch (_shape.ShapeType)
+			{
+				case DRAROVEL_ShapeType.gisShapeTypeArc:
+					return Intersect(_shape);
+				case DRAROVEL_ShapeType.gisShapeTypePoint:
+				case DRAROVEL_ShapeType.gisShapeTypeMultiPoint:
+				case DRAROVEL_ShapeType.gisShapeTypePolygon:
+					return _shape.IsCommonPoint(this);
+				default:
+					return false;
+			}
+		}
+
+		#endregion relations
 
 		#region clipping
 

@@ -3088,11 +3088,12 @@ namespace LorlaRel.NDK
 				switch ( _itype )
 				{
 					case DRAROVEL_InsideType.gisInsideTypeFull :
-						// The pattern "T********" holds when the interiors of the two shapes share
-						// a point. Full and Partial both use this same test.
-						result = topology.Relate( this, _shape, "T********" ) ;
+						// Full holds where this shape lies within _shape.
+						result = topology.Within( this, _shape ) ;
 						break ;
 					case DRAROVEL_InsideType.gisInsideTypePartial :
+						// The pattern "T********" holds when the interiors of the two shapes share
+						// a point.
 						result = topology.Relate( this, _shape, "T********" ) ;
 						break ;
 					case DRAROVEL_InsideType.gisInsideTypeCentroid :

@@ -300,9 +300,10 @@ namespace LorlaRel.NDK
         // 90 segments and a step of π/180. Because the loop is inclusive, that makes 91 points,
         // with both ends included.
         nbSegments = (int)System.Math.Round( System.Math.Abs( ratio ) / ( 2.0 * 3.1415926535897931 ) * _segments );
-        // The divisor never drops below 4, so a span that rounds to zero segments does not divide
-        // by zero.
-        arc_stroke = ratio / System.Math.Max( 4, nbSegments );
+        // At least 4 segments, so a span that rounds to zero segments does not divide by zero;
+        // the loop runs over the same count, so the last point is at _stop.
+        nbSegments = System.Math.Max( 4, nbSegments );
+        arc_stroke = ratio / nbSegments;
         for ( int step = 0; step <= nbSegments; step++)
         {
           // Y is the negated rotated y offset. With rotation 0, angle 0 gives (center.X + A,
