@@ -553,7 +553,7 @@ namespace LayerLegend {
                     do {
                         child = Children[index] as LegendItem;
                         childX = child.IndentX;
-                        childHit = child.HitTest(childX, childTop, hit.Point, click, ref expandHit, ref activeHit, ref headerHit, ref headerHit);
+                        childHit = child.HitTest(childX, childTop, hit.Point, click, ref expandHit, ref activeHit, ref headerHit, ref itemHit);
                         if (childHit && Legend.HitPending) {
                             handled = HandleMouseAction(child, activeHit, expandHit, headerHit);
                             Legend.HitPending = false;

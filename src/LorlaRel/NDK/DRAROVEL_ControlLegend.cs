@@ -51,6 +51,8 @@ namespace LorlaRel.NDK
 		internal bool ActiveChanged;
 		internal bool CanMove;
 		internal bool MoveInGroup;
+		/// <summary>Row frame drawn while an entry is dragged; empty otherwise.</summary>
+		private Rectangle dragFrame;
 		/// <summary>Buttons that move the selected layer; none are shown by this control.</summary>
 		internal Control MoveButtons;
 		internal bool PrintMode;
@@ -508,6 +510,9 @@ namespace LorlaRel.NDK
 			finally {
 				Renderer.ReleaseCanvas(assigned);
 			}
+			if (!dragFrame.IsEmpty)
+				using (Pen pen = new Pen(colorSelectedFrame) { DashStyle = DashStyle.Dot })
+					_e.Graphics.DrawRectangle(pen, dragFrame);
 		}
 
 		protected override void OnResize(EventArgs _e)
@@ -520,22 +525,70 @@ namespace LorlaRel.NDK
 		{
 			base.OnMouseDown(_e);
 			Focus();
-			HitPending = true;
 			ActiveChanged = false;
 			CanMove = false;
+			hitItems(_e.Location, true);
+			updateScrollSize();
+			Invalidate();
+		}
+
+		/// <summary>
+		/// Hands a point to the entries: the entry hit handles a click; without a click the entry
+		/// under the point becomes HotItem (null when there is none).
+		/// </summary>
+		private void hitItems(Point _point, bool _click)
+		{
+			HitPending = true;
+			HotItem = null;
 			bool expandHit = false, activeHit = false, headerHit = false, itemHit = false;
-			TPoint pt = GisDefs.GisPoint2TPoint(_e.Location);
+			TPoint pt = GisDefs.GisPoint2TPoint(_point);
 			int y = AutoScrollPosition.Y;
 			for (int i = 0; i < RootItems.Count; i++) {
 				LayerLegend.LegendItem item = RootItems[i] as LayerLegend.LegendItem;
-				bool handled = item.HitTest(0, y, pt, true, ref expandHit, ref activeHit, ref headerHit, ref itemHit);
+				bool handled = item.HitTest(0, y, pt, _click, ref expandHit, ref activeHit, ref headerHit, ref itemHit);
 				if (handled || !HitPending)
 					break;
 				y += itemHeight(item);
 			}
 			HitPending = false;
-			updateScrollSize();
+		}
+
+		/// <summary>While a pressed entry that may move is dragged, a frame of its row follows the pointer.</summary>
+		protected override void OnMouseMove(MouseEventArgs _e)
+		{
+			base.OnMouseMove(_e);
+			if (!CanMove || (SelectedItem == null) || (_e.Button != MouseButtons.Left))
+				return;
+			dragFrame = new Rectangle(DragStartX, _e.Y + DragOffsetY, ClientSize.Width - DragStartX - 1, SelectedItem.HeaderHeight);
 			Invalidate();
+		}
+
+		/// <summary>
+		/// Releasing a dragged entry over another moves its layer to that entry's place in the
+		/// viewer's order; with MoveInGroup only over an entry of the same group.
+		/// </summary>
+		protected override void OnMouseUp(MouseEventArgs _e)
+		{
+			base.OnMouseUp(_e);
+			bool dragged = !dragFrame.IsEmpty;
+			dragFrame = Rectangle.Empty;
+			Invalidate();
+			LayerLegend.LegendItem item = SelectedItem;
+			if (!CanMove || !dragged || (item == null) || (viewerControl == null))
+				return;
+			CanMove = false;
+			hitItems(_e.Location, false);
+			LayerLegend.LegendItem target = HotItem;
+			while (!MoveInGroup && (target != null) && (target.Parent != null))
+				target = target.Parent;
+			if ((target == null) || (target == item) || (target.Parent != item.Parent))
+				return;
+			DRAROVEL_LayerAbstract layer = item.ResolvedLayer, place = target.ResolvedLayer;
+			if ((layer == null) || (place == null) || (viewerControl.Items.IndexOf(layer) < 0) || (viewerControl.Items.IndexOf(place) < 0))
+				return;
+			layer.ZOrder = place.ZOrder;
+			viewerControl.Update();
+			updateLayers();
 		}
 
 		/// <summary>With AllowParams, a double click opens the properties of the selected layer.</summary>
