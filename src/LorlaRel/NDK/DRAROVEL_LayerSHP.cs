@@ -79,6 +79,9 @@ namespace LorlaRel.NDK
 			}
 			finally
 			{
+				// The shapes read are the stored ones, neither added nor edited.
+				for (int i = 0; i < FItems.Count; i++)
+					((DRAROVEL_Shape)FItems[i]).FIsNewShape = ((DRAROVEL_Shape)FItems[i]).FIsModified = false;
 				FIsModified = false;
 				if (Viewer != null)
 					Viewer.BusyRelease(this);
@@ -374,6 +377,42 @@ namespace LorlaRel.NDK
 			// The whole layer is rewritten through ImportLayer.
 			if (MustSave())
 				ImportLayer(this, LorlaRel.NDK.Units.GisDefs.GisWholeWorld(), DRAROVEL_ShapeType.gisShapeTypeUnknown, "", false);
+		}
+
+		/// <summary>
+		/// Puts the shape _uid back as the file holds it (its geometry, attributes and not deleted);
+		/// an added shape, which the file doesn't hold, stays.
+		/// </summary>
+		public override void Revert(int _uid)
+		{
+			DRAROVEL_Shape edited = findItem(_uid);
+			if ((edited == null) || edited.FIsNewShape)
+				return;
+			DRAROVEL_LayerSHP stored = new DRAROVEL_LayerSHP();
+			stored.Path = Path;
+			stored.Open();
+			DRAROVEL_Shape shape = stored.findItem(_uid);
+			if (shape == null)
+				return;
+			stored.Items.Extract(shape);
+			shape.setLayer(this);
+			Items[Items.IndexOf(edited)] = shape;
+			FIsModified = false;
+			for (int i = 0; i < FItems.Count; i++)
+				FIsModified |= ((DRAROVEL_Shape)FItems[i]).FIsNewShape || ((DRAROVEL_Shape)FItems[i]).FIsModified;
+			if (Viewer != null)
+				Viewer.InvalidateExtent(Extent);
+		}
+
+		/// <summary>Reads the layer back from its files: edits, deletions and added shapes go.</summary>
+		public override void RevertAll()
+		{
+			Items.Clear();
+			Fields.Clear();
+			FIsOpened = false;
+			Open();
+			if (Viewer != null)
+				Viewer.InvalidateExtent(Extent);
 		}
 
 		/// <summary>Shape type code of the file: 1 point, 3 polyline, 5 polygon, 8 multipoint, +10 with Z.</summary>

@@ -490,7 +490,7 @@ namespace LorlaRel.NDK
 		/// Drops the edits of the shape _uid: an edited copy is removed from Items, so the stored
 		/// shape shows again. Added shapes, which have nothing stored to go back to, stay.
 		/// </summary>
-		public void Revert(int _uid)
+		public virtual void Revert(int _uid)
 		{
 			for (int i = FItems.Count - 1; i >= 0; i--)
 			{

@@ -20,7 +20,7 @@ namespace LorlaRel.NDK
         internal string SpatialRelation;
         internal bool SkipDeleted;
         internal int Cursor;
-        internal DRAROVEL_Shape Current;
+        public DRAROVEL_Shape Current { get; internal set; }
         internal bool FirstPending;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -94,24 +94,17 @@ namespace LorlaRel.NDK
             return Current;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public object get_Current()
-        {
-            return GetCurrent();
-        }
-
         /// <summary>
-        /// Both interface Current properties return the Current field through get_Current, typed as
-        /// object.
+        /// Both interface Current properties return the Current property, typed as object.
         /// </summary>
         object System.Collections.Generic.IEnumerator<object>.Current
         {
-            get { return this.get_Current(); }
+            get { return Current; }
         }
 
         object System.Collections.IEnumerator.Current
         {
-            get { return this.get_Current(); }
+            get { return Current; }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -30,7 +30,10 @@ namespace LorlaRel.NDK
 			get { return (BitmapCanvas == null) ? null : BitmapCanvas.NativeBitmap; }
 		}
 
-		/// <summary>Clears the bitmap with BackColor, then draws the visible layers into it.</summary>
+		/// <summary>
+		/// Clears the bitmap with BackColor and the label registry (so the labels of the last draw
+		/// don't block this one's), then draws the visible layers into it.
+		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public new void Draw()
 		{
@@ -40,6 +43,7 @@ namespace LorlaRel.NDK
 					g.Clear(BackColor);
 				}
 			}
+			LabelsReg.Reset();
 			base.Draw();
 		}
 

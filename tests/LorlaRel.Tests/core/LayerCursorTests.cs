@@ -51,5 +51,20 @@ namespace LorlaRel.Tests
 				within.Add(((DRAROVEL_Shape)s).Uid);
 			Assert.Equal(new[] { 1 }, within);
 		}
+
+		[Fact]
+		public void AForeachOverLoopVisitsEveryShape()
+		{
+			DRAROVEL_LayerVector layer = new DRAROVEL_LayerVector();
+			layer.AddField("Name", DRAROVEL_FieldType.gisFieldTypeString, 20, 0);
+			point(layer, 1, 1, "A");
+			point(layer, 5, 5, "B");
+			point(layer, 9, 9, "C");
+
+			List<string> names = new List<string>();
+			foreach (var shape in layer.Loop())
+				names.Add(shape.Uid + "" + shape.GetField("Name"));
+			Assert.Equal(new[] { "1A", "2B", "3C" }, names);
+		}
 	}
 }

@@ -102,6 +102,39 @@ namespace LorlaRel.Tests
 		}
 
 		[Fact]
+		public void RevertAllAndRevertPutTheShapesBackAsTheFileHoldsThem()
+		{
+			DRAROVEL_LayerSHP layer = new DRAROVEL_LayerSHP();
+			layer.Path = WriteFiles();
+			layer.Open();
+			Assert.False(layer.GetShape(1).IsNewShape);
+			layer.GetShape(1).MakeEditable().SetField("NAME", "chg");
+			layer.GetShape(3).Delete();
+			layer.CreateShape(DRAROVEL_ShapeType.gisShapeTypePoint);
+
+			layer.RevertAll();
+
+			Assert.Equal(3, layer.Items.Count);
+			Assert.Equal("Alpha", Convert.ToString(layer.GetShape(1).GetField("NAME")));
+			Assert.False(layer.GetShape(3).IsDeleted);
+			Assert.False(layer.MustSave());
+
+			// Revert puts back one shape; an added shape, which the file doesn't hold, stays
+			layer.GetShape(1).MakeEditable().SetField("NAME", "chg");
+			layer.Revert(1);
+			Assert.Equal("Alpha", Convert.ToString(layer.GetShape(1).GetField("NAME")));
+			Assert.Equal(1.5, layer.GetShape(1).GetPoint(0, 0).X);
+			Assert.False(layer.MustSave());
+			layer.GetShape(1).MakeEditable().SetField("NAME", "chg");
+			int added = layer.CreateShape(DRAROVEL_ShapeType.gisShapeTypePoint).Uid;
+			layer.Revert(1);
+			layer.Revert(added);
+			Assert.Equal("Alpha", Convert.ToString(layer.GetShape(1).GetField("NAME")));
+			Assert.NotNull(layer.GetShape(added));
+			Assert.True(layer.MustSave());
+		}
+
+		[Fact]
 		public void TextBecomesANumberAfterALayerOpensWithItsConfig()
 		{
 			DRAROVEL_LayerSHP layer = new DRAROVEL_LayerSHP();

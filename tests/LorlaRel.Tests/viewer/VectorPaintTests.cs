@@ -148,6 +148,25 @@ namespace LorlaRel.Tests
 		}
 
 		[Fact]
+		public void ASecondDrawOfTheBitmapViewerKeepsTheLabelsThatMayNotRepeat()
+		{
+			DRAROVEL_ViewerBmp viewer = new DRAROVEL_ViewerBmp(300, 150);
+			DRAROVEL_LayerVector layer = squares(viewer);
+			viewer.FullPaint = true;
+			layer.Params.Labels.Field = "NAME";
+			layer.Params.Labels.Duplicates = false;
+			layer.Params.Labels.FontColor = Color.Lime;
+			layer.Params.Labels.Font = new Font(FontFamily.GenericSansSerif, 14, FontStyle.Bold);
+
+			viewer.Draw();
+			int first = count(viewer, viewer.Bitmap, Color.Lime, 0, 0, 300, 150);
+			viewer.Draw();
+
+			Assert.True(first > 10);
+			Assert.Equal(first, count(viewer, viewer.Bitmap, Color.Lime, 0, 0, 300, 150));
+		}
+
+		[Fact]
 		public void EachShapeIsPaintedByTheLastVisibleSectionOfTheScaleWhoseQueryItMeets()
 		{
 			DRAROVEL_ViewerBmp viewer = new DRAROVEL_ViewerBmp(300, 150);
