@@ -297,34 +297,21 @@ namespace LorlaRel.NDK
 		#region measuring
 
 		/// <summary>
-		/// Length of the line: the sum of the segments of every part, measured as the polygon
-		/// measures its perimeter (a segment touching a point above 1e30, a marker, is dropped).
+		/// Length of the line: the sum of the lengths of its parts.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override double Length()
 		{
 			double result = 0;
 			for (int part = 0; part < GetNumParts(); part++)
-			{
-				int size = GetPartSize(part);
-				if (size < 1)
-					continue;
-				DRAROVEL_Point pp0 = GetPoint(part, 0);
-				for (int i = 1; i < size; i++)
-				{
-					DRAROVEL_Point pp1 = pp0;
-					pp0 = GetPoint(part, i);
-					if (pp0.X > 1e+30 || pp0.Y > 1e+30) continue;
-					if (pp1.X > 1e+30 || pp1.Y > 1e+30) continue;
-					result = result + GisDefs.GisPoint2Point(pp1, pp0);
-				}
-			}
+				result = result + PartLength(part);
 			return result;
 		}
 
 		/// <summary>
-		/// Length of part _part, measured as Length measures the whole line; 0 for a part that
-		/// does not exist.
+		/// Length of part _part: the sum of its segments, measured as the polygon measures its
+		/// perimeter (a segment touching a point above 1e30, a marker, is dropped); 0 for a part
+		/// that does not exist.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override double PartLength([In] int _part)
@@ -402,7 +389,6 @@ namespace LorlaRel.NDK
 		{
 			return GetPointOnLine(Length() / 2, 0);
 		}
-
 
 		/// <summary>
 		/// Point at _distance along the line (the parts taken in order, as one run), moved by

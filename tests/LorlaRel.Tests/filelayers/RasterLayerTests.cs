@@ -56,7 +56,7 @@ namespace LorlaRel.Tests
 			Assert.True(_c.R > 200 && _c.G < 40 && _c.B < 40, "red expected, drawn " + _c);
 		}
 
-		private static void Entry(BinaryWriter w, ushort tag, ushort type, uint count, uint value)
+		internal static void Entry(BinaryWriter w, ushort tag, ushort type, uint count, uint value)
 		{
 			w.Write(tag); w.Write(type); w.Write(count); w.Write(value);
 		}

@@ -19,26 +19,21 @@ namespace LorlaRel.Tests
 		public RasterWriterTests() { Directory.CreateDirectory(dir); }
 		public void Dispose() { try { Directory.Delete(dir, true); } catch (IOException) { } }
 
-		private static void Entry(BinaryWriter w, ushort tag, ushort type, uint count, uint value)
-		{
-			w.Write(tag); w.Write(type); w.Write(count); w.Write(value);
-		}
-
 		private DRAROVEL_LayerTIFF Quarters()
 		{
 			MemoryStream m = new MemoryStream();
 			BinaryWriter w = new BinaryWriter(m);
 			w.Write((ushort)0x4949); w.Write((ushort)42); w.Write(8u);
 			w.Write((ushort)9);
-			Entry(w, 256, 3, 1, 4);      // width
-			Entry(w, 257, 3, 1, 4);      // height
-			Entry(w, 258, 3, 3, 122);    // 8 bits per sample, at 122
-			Entry(w, 259, 3, 1, 1);      // no compression
-			Entry(w, 262, 3, 1, 2);      // RGB
-			Entry(w, 273, 4, 1, 128);    // strip offset
-			Entry(w, 277, 3, 1, 3);      // three samples
-			Entry(w, 278, 3, 1, 4);      // rows per strip
-			Entry(w, 279, 4, 1, 48);     // strip bytes
+			RasterLayerTests.Entry(w, 256, 3, 1, 4);      // width
+			RasterLayerTests.Entry(w, 257, 3, 1, 4);      // height
+			RasterLayerTests.Entry(w, 258, 3, 3, 122);    // 8 bits per sample, at 122
+			RasterLayerTests.Entry(w, 259, 3, 1, 1);      // no compression
+			RasterLayerTests.Entry(w, 262, 3, 1, 2);      // RGB
+			RasterLayerTests.Entry(w, 273, 4, 1, 128);    // strip offset
+			RasterLayerTests.Entry(w, 277, 3, 1, 3);      // three samples
+			RasterLayerTests.Entry(w, 278, 3, 1, 4);      // rows per strip
+			RasterLayerTests.Entry(w, 279, 4, 1, 48);     // strip bytes
 			w.Write(0u);
 			w.Write((ushort)8); w.Write((ushort)8); w.Write((ushort)8);
 			w.Write(new byte[128 - m.Length]);
