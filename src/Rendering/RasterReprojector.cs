@@ -500,9 +500,10 @@ namespace Rendering
 			}
 			else
 			{
-				// This is the width of one output cell in the quad's units. For example, bounds
-				// 100..130 spanning columns 3..5 give 10.
-				this.subCellWidth = (maxX - minX) / (this.lastColumnIndex - this.firstColumnIndex + 1);
+				// This is the width of one output cell in the quad's units; the two indices are the
+				// rounded column edges at minX and maxX. For example, bounds 100..130 from edge 3
+				// to edge 6 give 10.
+				this.subCellWidth = (maxX - minX) / Math.Max(1, this.lastColumnIndex - this.firstColumnIndex);
 			}
 			if (this.lastRow < this.firstRow)
 			{
@@ -510,7 +511,7 @@ namespace Rendering
 			}
 			else
 			{
-				this.subCellHeight = (maxY - minY) / (this.lastRow - this.firstRow + 1);
+				this.subCellHeight = (maxY - minY) / Math.Max(1, this.lastRow - this.firstRow);
 			}
 			if (!(this.subCellWidth < 1E-07) && !(this.subCellHeight < 1E-07))
 			{
@@ -579,8 +580,8 @@ namespace Rendering
 			// Left and Top are truncated. Right and Bottom add 0.4999 before rounding, so partial
 			// pixels are counted. For example, 12.2 becomes 13, while 12.0 stays 12.
 			Elrevia.Vcl.TRect requestedRect = LorlaRel.NDK.Units.GisDefs.ConvertRectEx((int)Elrevia.Delphi.Units.System.TruncToInt64((this.requestedExtent.XMin - projectedExtent.XMin) / scaleX), (int)Elrevia.Delphi.Units.System.TruncToInt64((projectedExtent.YMax - this.requestedExtent.YMax) / scaleY), (int)(long)Math.Round((this.requestedExtent.XMax - projectedExtent.XMin) / scaleX + 0.4999), (int)(long)Math.Round((projectedExtent.YMax - this.requestedExtent.YMin) / scaleY + 0.4999));
-			double zoomX = 1.0 * width / (requestedRect.Right - requestedRect.Left + 1);
-			double zoomY = 1.0 * height / (requestedRect.Bottom - requestedRect.Top + 1);
+			double zoomX = 1.0 * width / (requestedRect.Right - requestedRect.Left);
+			double zoomY = 1.0 * height / (requestedRect.Bottom - requestedRect.Top);
 			// Capped at 1, so the fetched source is never larger than its native resolution. For
 			// example, 500 output columns over a 1000-pixel request give 0.5, while 2000 columns
 			// give 1.

@@ -508,9 +508,10 @@ namespace LorlaRel.NDK
                                        [In] UInt32 _usage,
                                       [In] UInt32 _rop )
         {
-           // The DIB (header and colours at _bitsInfo, rows in _bits) is drawn on Graphics as a
-           // BMP image, unsmoothed as GDI stretches it (gdi32 is not available on every
-           // platform). SRCAND lays a black and white mask's black, SRCPAINT the image but its
+           // The DIB (header and colours at _bitsInfo, rows in _bits) is read as a BMP image and
+           // stretched here, each source pixel a block as GDI stretches it (gdi32 is not available
+           // on every platform, and libgdiplus honours neither nearest-neighbour interpolation nor
+           // a colour key). SRCAND lays a black and white mask's black, SRCPAINT the image but its
            // black, which is what the two give together; SRCCOPY copies. Returns the rows drawn.
            tagBITMAPINFOHEADER hdr = (tagBITMAPINFOHEADER)Marshal.PtrToStructure( _bitsInfo, typeof(tagBITMAPINFOHEADER) );
            // A 40-byte header of BI_BITFIELDS (3) is followed by its three colour masks.
@@ -522,19 +523,39 @@ namespace LorlaRel.NDK
            BitConverter.GetBytes( 14 + info ).CopyTo( file, 10 );
            Marshal.Copy( _bitsInfo, file, 14, info );
            _bits.CopyTo( file, 14 + info );
+           if ( _destWidth <= 0 || _destHeight <= 0 )
+              return 0;
+           int top = hdr.biHeight > 0 ? hdr.biHeight - _srcY - _srcHeight : _srcY;
+           int key = _rop == 0x008800C6u ? Color.White.ToArgb() : _rop == 0x00EE0086u ? Color.Black.ToArgb() : 0;
+           int[] dest = new int[_destWidth * _destHeight];
            using ( Bitmap dib = new Bitmap( new System.IO.MemoryStream( file ) ) )
-           using ( System.Drawing.Imaging.ImageAttributes attr = new System.Drawing.Imaging.ImageAttributes() )
            {
-              if ( _rop == 0x008800C6u )
-                 attr.SetColorKey( Color.White, Color.White );
-              else if ( _rop == 0x00EE0086u )
-                 attr.SetColorKey( Color.Black, Color.Black );
+              int[] src = new int[dib.Width * dib.Height];
+              System.Drawing.Imaging.BitmapData data = dib.LockBits( new Rectangle( 0, 0, dib.Width, dib.Height ), System.Drawing.Imaging.ImageLockMode.ReadOnly, System.Drawing.Imaging.PixelFormat.Format32bppArgb );
+              Marshal.Copy( data.Scan0, src, 0, src.Length );
+              dib.UnlockBits( data );
+              // Destination pixel (x, y) takes the source pixel under its centre; keyed and
+              // outside pixels stay clear.
+              for ( int y = 0; y < _destHeight; y++ )
+              {
+                 int sy = top + (int)( ( 2L * y + 1 ) * _srcHeight / ( 2L * _destHeight ) );
+                 for ( int x = 0; x < _destWidth && sy >= 0 && sy < dib.Height; x++ )
+                 {
+                    int sx = _srcX + (int)( ( 2L * x + 1 ) * _srcWidth / ( 2L * _destWidth ) );
+                    if ( sx >= 0 && sx < dib.Width && src[sy * dib.Width + sx] != key )
+                       dest[y * _destWidth + x] = src[sy * dib.Width + sx];
+                 }
+              }
+           }
+           using ( Bitmap block = new Bitmap( _destWidth, _destHeight, System.Drawing.Imaging.PixelFormat.Format32bppArgb ) )
+           {
+              System.Drawing.Imaging.BitmapData data = block.LockBits( new Rectangle( 0, 0, _destWidth, _destHeight ), System.Drawing.Imaging.ImageLockMode.WriteOnly, System.Drawing.Imaging.PixelFormat.Format32bppArgb );
+              Marshal.Copy( dest, 0, data.Scan0, dest.Length );
+              block.UnlockBits( data );
               System.Drawing.Drawing2D.GraphicsState state = Graphics.Save();
               Graphics.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.NearestNeighbor;
               Graphics.PixelOffsetMode = System.Drawing.Drawing2D.PixelOffsetMode.Half;
-              Graphics.DrawImage( dib, new Rectangle( _destX, _destY, _destWidth, _destHeight ),
-                                  _srcX, hdr.biHeight > 0 ? hdr.biHeight - _srcY - _srcHeight : _srcY,
-                                  _srcWidth, _srcHeight, GraphicsUnit.Pixel, attr );
+              Graphics.DrawImage( block, new Rectangle( _destX, _destY, _destWidth, _destHeight ), 0, 0, _destWidth, _destHeight, GraphicsUnit.Pixel );
               Graphics.Restore( state );
            }
            return _srcHeight;

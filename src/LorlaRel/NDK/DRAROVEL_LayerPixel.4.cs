@@ -545,12 +545,8 @@ namespace LorlaRel.NDK
 			_ini.WriteInteger(ResourceStrings.ResolveString(58464), CurrentPage, 0);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)] protected internal virtual void setupParams(){
-			// Without a viewer or config file, parameters are left untouched.
+			// Without a viewer, parameters are left untouched.
 			if (Viewer == null) {
-				return;
-			}
-
-			if (ConfigFile == null) {
 				return;
 			}
 

@@ -117,7 +117,8 @@ namespace LorlaRel.NDK
 		/// <summary>
 		/// Colour of a grid value. With altitude zones the colour of the first zone holding the
 		/// value is used, and a value outside every zone gets colorNoData. Without zones the
-		/// value is drawn as a gray ramp from MinHeight (black) to MaxHeight (white).
+		/// value is drawn as a gray ramp from MinHeight (black) to MaxHeight (white). The colour
+		/// comes in the order of a B, G, R line: blue in the low byte, as the callers write it.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public TColor GetColorRamp(double _value)
@@ -130,7 +131,7 @@ namespace LorlaRel.NDK
 				for (i = 0; i < altitudeZones.Length; i++)
 				{
 					if (_value >= altitudeZones[i].MinVal && _value <= altitudeZones[i].MaxVal)
-						return altitudeZones[i].Color;
+						return (TColor)((((int)altitudeZones[i].Color & 255) << 16) | ((int)altitudeZones[i].Color & 0xFF00) | (((int)altitudeZones[i].Color >> 16) & 255));
 				}
 				return colorNoData;
 			}

@@ -92,7 +92,6 @@ namespace LorlaRel.Tests
 
 		private static void AssertNear(Color _expected, Color _c)
 		{
-			// the stretch under Mono smooths a little across the cell edges
 			Assert.True(Math.Abs(_c.R - _expected.R) < 12 && Math.Abs(_c.G - _expected.G) < 12 && Math.Abs(_c.B - _expected.B) < 12,
 				_expected + " expected, drawn " + _c);
 		}
