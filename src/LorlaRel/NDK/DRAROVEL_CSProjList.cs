@@ -277,10 +277,10 @@ namespace LorlaRel.NDK
                                                      ( 9810,   "Polar Stereographic (Variant A)"             ), 0 );
                 Add( new DRAROVEL_CSProjPolarStereographic_B
                                                      ( 9829,   "Polar Stereographic (Variant B)"             ), 0 );
-                // Variant C uses the Variant A class and points to 9810; Variant B, added between
-                // them, keeps its own class and has no master.
-                Add( new DRAROVEL_CSProjPolarStereographic
-                                                     ( 9830,   "Polar Stereographic (Variant C)"             ), 9810 );
+                // Variant C uses the Variant B class, which counts its false northing at the false
+                // origin for code 9830.
+                Add( new DRAROVEL_CSProjPolarStereographic_B
+                                                     ( 9830,   "Polar Stereographic (Variant C)"             ), 0 );
                 Add( new DRAROVEL_CSProjUniversalPolarStereographic
                                                      ( 810056, "Universal Polar Stereographic"               ), 0 );
                 Add( new DRAROVEL_CSProjObliqueStereographic

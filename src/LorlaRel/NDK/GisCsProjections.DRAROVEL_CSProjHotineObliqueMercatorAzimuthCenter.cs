@@ -47,6 +47,7 @@ using LorlaRel.NDK;
             Projection.FParameters.FalseEasting = FParameters.FalseEasting;
             Projection.FParameters.FalseNorthing = FParameters.FalseNorthing;
             Projection.FParameters.Azimuth = FParameters.Azimuth;
+            Projection.FParameters.XYPlaneRotation = FParameters.XYPlaneRotation;
             Projection.FParameters.ScaleFactor = FParameters.ScaleFactor;
             // Runs last, after every parameter has been copied, so the inner constants are built
             // from this object's values.
@@ -77,7 +78,8 @@ using LorlaRel.NDK;
                              DRAROVEL_CSProjParameterSet.gppScaleFactor |
                              DRAROVEL_CSProjParameterSet.gppLongitudeOfCenter |
                              DRAROVEL_CSProjParameterSet.gppLatitudeOfCenter |
-                             DRAROVEL_CSProjParameterSet.gppAzimuth;
+                             DRAROVEL_CSProjParameterSet.gppAzimuth |
+                             DRAROVEL_CSProjParameterSet.gppXYPlaneRotation;
             FIsRevertible = true;
             FIsEllipsoid = true;
             FIsSpheroid = true;

@@ -77,7 +77,8 @@ namespace LorlaRel.NDK
                    DRAROVEL_CSProjParameterSet.gppScaleFactor |
                    DRAROVEL_CSProjParameterSet.gppLongitudeOfCenter |
                    DRAROVEL_CSProjParameterSet.gppLatitudeOfCenter |
-                   DRAROVEL_CSProjParameterSet.gppAzimuth ;
+                   DRAROVEL_CSProjParameterSet.gppAzimuth |
+                   DRAROVEL_CSProjParameterSet.gppXYPlaneRotation ;
 
                 FIsRevertible   = true ;
                 FIsEllipsoid    = true ;

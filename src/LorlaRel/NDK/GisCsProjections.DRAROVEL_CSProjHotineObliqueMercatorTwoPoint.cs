@@ -230,6 +230,13 @@ using LorlaRel.NDK.Units;
                ) / CoefficientB
             );
             if (OriginLatitude < 0) CentralOffset = -CentralOffset;
+            // In azimuth mode the grid is rectified through the rectified grid angle where one
+            // is given (not 0 or NaN), otherwise through the azimuth.
+            if (UseAzimuthCenter && FParameters.XYPlaneRotation != 0 && !double.IsNaN(FParameters.XYPlaneRotation))
+            {
+                Q_sinrot = System.Math.Sin(FParameters.XYPlaneRotation);
+                Q_cosrot = System.Math.Cos(FParameters.XYPlaneRotation);
+            }
 
             setValidity(
                CentralLongitude,
@@ -358,7 +365,7 @@ using LorlaRel.NDK.Units;
             }
             A = 0.5 * CoefficientA * Math.Log((1.0 - B) / (1.0 + B)) / CoefficientB;
             Uu -= CentralOffset;
-            // Rotates the skew coordinates (A, Uu) through the azimuth into grid X and Y.
+            // Rotates the skew coordinates (A, Uu) through the rectified grid angle into grid X and Y.
             ProjectedX = A * Q_cosrot + Uu * Q_sinrot;
             ProjectedY = Uu * Q_cosrot - A * Q_sinrot;
             projectPost(ref _coords);

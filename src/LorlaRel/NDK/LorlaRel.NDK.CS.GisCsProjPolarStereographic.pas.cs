@@ -38,6 +38,11 @@ namespace LorlaRel.NDK
 			else {
 				// Runs after the pole is chosen so the base setup sees a polar latitude of origin.
 				base.datumChanged();
+				// Variant C (9830) counts the false northing at the false origin on the standard
+				// parallel, rhoF = a cos(phiF) / sqrt(1 - e^2 sin^2(phiF)) from the pole.
+				if ( EPSG == 9830 )
+					OriginNorthing += Math.Sign( FParameters.LatitudeOfOrigin ) * SemiMajorAxis * Math.Cos( FParameters.StandardParallel_1 ) /
+						Math.Sqrt( 1.0 - EccentricitySquared * Math.Pow( Math.Sin( FParameters.StandardParallel_1 ), 2 ) ) ;
 				
 				// force initialization for proper  world boundary
 				if ( FParameters.LatitudeOfOrigin > 0 )

@@ -180,5 +180,45 @@ namespace LorlaRel.Tests
 			AssertForwardAndBack(ProjectionOf(4156, 9819, k), 16 + 50 / 60.0 + 59.179 / 3600, 50 + 12 / 60.0 + 32.442 / 3600,
 				1050538.63, 568990.99);
 		}
+
+		private static void AssertNear(DRAROVEL_Point p, double x, double y)
+		{
+			Assert.InRange(p.X, x - 0.01, x + 0.01);
+			Assert.InRange(p.Y, y - 0.01, y + 0.01);
+		}
+
+		[Fact]
+		public void MgiIsShiftedAsMgiToWgs84Three()
+		{
+			// PROJ 9.1.1 through EPSG 1618 (position vector, scale +2.4232 ppm) and Austria GK Central.
+			DRAROVEL_CSProjectedCoordinateSystem cs = DRAROVEL_CSFactory.ByEPSG(31255) as DRAROVEL_CSProjectedCoordinateSystem;
+			AssertNear(cs.FromWGS(GisDefs.GisPoint(13.731204292 * D2R, 47.578484139 * D2R)), 29988.460, 271157.973);
+		}
+
+		[Fact]
+		public void NtfParisIsShiftedByItsConcatenatedOperation()
+		{
+			// PROJ 9.1.1 through NTF to WGS 84 (1), the Helmert step of EPSG 8094, and Lambert zone II.
+			DRAROVEL_CSProjectedCoordinateSystem cs = DRAROVEL_CSFactory.ByEPSG(27572) as DRAROVEL_CSProjectedCoordinateSystem;
+			AssertNear(cs.FromWGS(GisDefs.GisPoint(2.35 * D2R, 48.85 * D2R)), 600990.892, 2427961.512);
+		}
+
+		[Fact]
+		public void HotineObliqueMercatorRectifiesWithTheGivenGridAngle()
+		{
+			// PROJ 9.1.1: RSO Malaya (variant A) and RSO Borneo (variant B), gamma not alpha.
+			AssertForwardAndBack((DRAROVEL_CSFactory.ByEPSG(3168) as DRAROVEL_CSProjectedCoordinateSystem).Projection,
+				102, 3.5, 444983.575, 387198.021);
+			AssertForwardAndBack((DRAROVEL_CSFactory.ByEPSG(29873) as DRAROVEL_CSProjectedCoordinateSystem).Projection,
+				114.5, 5.5, 534544.086, 608551.074);
+		}
+
+		[Fact]
+		public void PolarStereographicVariantCCountsTheFalseNorthingAtTheFalseOrigin()
+		{
+			// EPSG guidance note 7-2: Petrels 1972 / Terre Adelie Polar Stereographic.
+			AssertForwardAndBack((DRAROVEL_CSFactory.ByEPSG(2985) as DRAROVEL_CSProjectedCoordinateSystem).Projection,
+				140 + 4 / 60.0 + 17.040 / 3600, -(66 + 36 / 60.0 + 18.820 / 3600), 303169.522, 244055.721);
+		}
 	}
 }
