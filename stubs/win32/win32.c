@@ -145,6 +145,66 @@ BOOL PurgeComm(HANDLE hFile, DWORD dwFlags)
 	return tcflush(FD(hFile), tx && rx ? TCIOFLUSH : rx ? TCIFLUSH : TCOFLUSH) == 0;
 }
 
+/* The line settings (DCB, as Elrevia.Vcl._DCB marshals it: the bit fields packed in Flags). A
+   terminal's are its termios speed, data bits, parity (0 none, 1 odd, 2 even) and stop bits (0 one,
+   2 two); another file (a FIFO, a plain file) has no line: its DCB is zeros and any is accepted. */
+typedef struct {
+	DWORD DCBlength, BaudRate, Flags;
+	uint16_t wReserved, XonLim, XoffLim;
+	uint8_t ByteSize, Parity, StopBits;
+	char XonChar, XoffChar, ErrorChar, EofChar, EvtChar;
+	uint16_t wReserved1;
+} DCB;
+
+static const struct { DWORD rate; speed_t speed; } comm_rates[] = {
+	{ 110, B110 }, { 300, B300 }, { 600, B600 }, { 1200, B1200 }, { 2400, B2400 }, { 4800, B4800 },
+	{ 9600, B9600 }, { 19200, B19200 }, { 38400, B38400 }, { 57600, B57600 }, { 115200, B115200 }
+};
+#define COMM_RATES (sizeof comm_rates / sizeof comm_rates[0])
+
+BOOL GetCommState(HANDLE hFile, DCB *lpDCB)
+{
+	struct termios t;
+	memset(lpDCB, 0, sizeof *lpDCB);
+	if (tcgetattr(FD(hFile), &t) != 0)
+		return fcntl(FD(hFile), F_GETFD) != -1;
+	lpDCB->DCBlength = sizeof *lpDCB;
+	lpDCB->Flags = 1;
+	for (size_t i = 0; i < COMM_RATES; i++)
+		if (comm_rates[i].speed == cfgetospeed(&t))
+			lpDCB->BaudRate = comm_rates[i].rate;
+	tcflag_t size = t.c_cflag & CSIZE;
+	lpDCB->ByteSize = size == CS5 ? 5 : size == CS6 ? 6 : size == CS7 ? 7 : 8;
+	lpDCB->Parity = !(t.c_cflag & PARENB) ? 0 : (t.c_cflag & PARODD) ? 1 : 2;
+	lpDCB->StopBits = (t.c_cflag & CSTOPB) ? 2 : 0;
+	return 1;
+}
+
+/* Nothing here waits for comm events (no WaitCommEvent), so any mask is accepted. */
+BOOL SetCommMask(HANDLE hFile, DWORD dwEvtMask)
+{
+	(void)dwEvtMask;
+	return fcntl(FD(hFile), F_GETFD) != -1;
+}
+
+/* A speed that termios has no constant for, or a setting it can't express, is refused. */
+BOOL SetCommState(HANDLE hFile, const DCB *lpDCB)
+{
+	static const tcflag_t sizes[] = { CS5, CS6, CS7, CS8 };
+	struct termios t;
+	size_t i = 0;
+	if (tcgetattr(FD(hFile), &t) != 0)
+		return fcntl(FD(hFile), F_GETFD) != -1;
+	while (i < COMM_RATES && comm_rates[i].rate != lpDCB->BaudRate)
+		i++;
+	if (i == COMM_RATES || lpDCB->ByteSize < 5 || lpDCB->ByteSize > 8 || lpDCB->Parity > 2 ||
+		cfsetspeed(&t, comm_rates[i].speed) != 0)
+		return 0;
+	t.c_cflag = (t.c_cflag & ~(CSIZE | PARENB | PARODD | CSTOPB)) | sizes[lpDCB->ByteSize - 5] |
+		(lpDCB->Parity ? PARENB : 0) | (lpDCB->Parity == 1 ? PARODD : 0) | (lpDCB->StopBits ? CSTOPB : 0);
+	return tcsetattr(FD(hFile), TCSANOW, &t) == 0;
+}
+
 /* Files, the current folder and libraries. Mono passes the strings as UTF-8. */
 
 BOOL DeleteFile(const char *lpFileName)

@@ -819,9 +819,9 @@ namespace LorlaRel.NDK {
             h.YMin *= i;
             h.YMax *= i;
             n = (int)Elrevia.Delphi.Units.System.TruncToInt64(System.Math.Abs(h.XMin));
-            p = (int)Elrevia.Delphi.Units.System.TruncToInt64(System.Math.Abs(h.XMax));
+            p = (int)Elrevia.Delphi.Units.System.TruncToInt64(System.Math.Ceiling(System.Math.Abs(h.XMax)) - 1);
             o = (int)Elrevia.Delphi.Units.System.TruncToInt64(System.Math.Abs(h.YMax));
-            r = (int)Elrevia.Delphi.Units.System.TruncToInt64(System.Math.Abs(h.YMin));
+            r = (int)Elrevia.Delphi.Units.System.TruncToInt64(System.Math.Ceiling(System.Math.Abs(h.YMin)) - 1);
             // Clamps the window to the last pixel of the file.
             if (p >= FBitWidth) {
                 p = FBitWidth - 1;
@@ -831,7 +831,7 @@ namespace LorlaRel.NDK {
             }
             l = Elrevia.Vcl.Units.Types.Rect(n, o, p, r);
             c = 0;
-            e = 0;
+            e = l.Top;
             int x;
             float z;
             int y = (l.Right - l.Left) + 1;
@@ -884,7 +884,7 @@ namespace LorlaRel.NDK {
             while (cb) {
                 getAsyncState(ref bc, ref by, ref cb);
             }
-            for (; e < Elrevia.Delphi.Units.System.TruncToInt64(FBitHeight * i); e++) {
+            for (; e <= l.Bottom; e++) {
                 if (e >= FCellHeight) {
                     break;
                 }
@@ -898,7 +898,7 @@ namespace LorlaRel.NDK {
                     GetGridValues(ref w, e, 0, FCellWidth);
                     b = l.Left;
                     a = 0;
-                    for (; b < l.Right; b++) {
+                    for (; b <= l.Right; b++) {
                         if (b >= FCellWidth) {
                             break;
                         }

@@ -244,10 +244,12 @@ namespace LorlaRel.NDK
 
 		/// <summary>
 		/// File of the spatial index: the layer path with the extension .rtree, moved to the
-		/// forced R-tree folder when one is set.
+		/// forced R-tree folder when one is set; empty (the tree in memory) for a layer without a path.
 		/// </summary>
 		protected internal virtual string getPathRTree()
 		{
+			if (GisDefs.IsStringEmpty(Path))
+				return "";
 			return GisDefs.ExpandForcedRTreePath(GisDefs.GetPathNoExt(Path) + ".rtree");
 		}
 

@@ -169,10 +169,10 @@ namespace LorlaRel.NDK {
             // The extent is recalculated after the projection may have changed.
             RecalcExtent();
 
-            // Assigning UseRTree its own value runs its setter again, after Open, ReadConfig and
-            // attachViewer.
+            // With the viewer's UseRTree on, a vector layer added uses an R-tree too (set after
+            // Open, ReadConfig and attachViewer).
             if( _layer is DRAROVEL_LayerVector ) {
-                (_layer as DRAROVEL_LayerVector).UseRTree = (_layer as DRAROVEL_LayerVector).UseRTree;
+                (_layer as DRAROVEL_LayerVector).UseRTree = UseRTree || (_layer as DRAROVEL_LayerVector).UseRTree;
             }
                 
             if( _layer.IsPersistent ) {

@@ -84,5 +84,21 @@ namespace LorlaRel.Tests
 			Assert.Equal(2, first.Uid);
 			Assert.Null(layer.FindNext());
 		}
+
+		[Fact]
+		public void PathlessLayersWithRTreesEachFindTheirOwnShapes()
+		{
+			DRAROVEL_LayerVector a = new DRAROVEL_LayerVector(), b = new DRAROVEL_LayerVector();
+			a.UseRTree = true;
+			b.UseRTree = true;
+			point(a, 1, 1);
+			point(a, 2, 2);
+			point(b, 5, 5);
+
+			Assert.Equal(2, a.FindFirst(GisDefs.GisExtent(1.5, 1.5, 3, 3)).Uid);
+			Assert.Null(a.FindFirst(GisDefs.GisExtent(4, 4, 6, 6)));
+			Assert.Equal(1, b.FindFirst(GisDefs.GisExtent(4, 4, 6, 6)).Uid);
+			Assert.Null(b.FindFirst(GisDefs.GisExtent(0, 0, 3, 3)));
+		}
 	}
 }

@@ -25,7 +25,7 @@ namespace LorlaRel.Tests
 			{
 				gps.NmeaData += (sender, e) => names.Add(e.Name + (e.Parsed ? "+" : "-"));
 				gps.Position += (sender, e) => position.Set();
-				// The port's name is a hidden string, so no device opens; a pipe stands in for it.
+				// No file bears the port's name (a hidden string) here, so no device opens; a pipe stands in.
 				gps.Active = true;
 				Assert.False(gps.Active);
 				byte[] data = Encoding.ASCII.GetBytes("$GPGSV,1,1,00*79\r\n$GPGGA,123519,4807.038,N,01131.000,E,1,08,0.9,545.4,M,46.9,M,,*47\r\n");
@@ -78,6 +78,38 @@ namespace LorlaRel.Tests
 			Assert.False(gps.ParseSentence("$GPGGA,123519,4807.038,N,01131.000,E,1,08,0.9,545.4,M,46.9,M,,*48"));
 			Assert.False(raised);
 			Assert.Equal(0, gps.Latitude);
+		}
+
+		[DllImport("libc")] private static extern int mkfifo(string _path, int _mode);
+
+		[Fact]
+		public void ActivePortReadsTheSentencesWrittenToIt()
+		{
+			// The port is opened by its name, the placeholder of the hidden string: a FIFO here.
+			string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "gps-" + Guid.NewGuid().ToString("N"));
+			string cwd = Environment.CurrentDirectory;
+			System.IO.Directory.CreateDirectory(dir);
+			Environment.CurrentDirectory = dir;
+			try
+			{
+				Assert.Equal(0, mkfifo(Strings.ResourceStrings.ResolveString(646258), 384));
+				ManualResetEvent position = new ManualResetEvent(false);
+				using (DRAROVEL_GpsNmea gps = new DRAROVEL_GpsNmea())
+				{
+					gps.Position += (sender, e) => position.Set();
+					gps.Active = true;
+					Assert.True(gps.Active);
+					System.IO.File.WriteAllText(Strings.ResourceStrings.ResolveString(646258), "$GPGGA,123519,4807.038,N,01131.000,E,1,08,0.9,545.4,M,46.9,M,,*47\r\n");
+
+					Assert.True(position.WaitOne(5000));
+					Assert.Equal(11 + 31.0 / 60, gps.Longitude, 9);
+				}
+			}
+			finally
+			{
+				Environment.CurrentDirectory = cwd;
+				System.IO.Directory.Delete(dir, true);
+			}
 		}
 	}
 }

@@ -300,5 +300,26 @@ namespace LorlaRel.Tests
 			Assert.True(layer.Locate(GisDefs.GisPoint(16.5125, 45.02), ref rgb, ref vals, ref transparent));
 			Assert.Equal(202, vals[0]);
 		}
+
+		[Fact]
+		public void CountPixelsCountsTheCellsOfTheWindow()
+		{
+			// 4 x 3 grid over (0,0)-(4,3), value 10 * row + column, row 1 column 1 no data
+			DRAROVEL_LayerPixelUDF layer = new DRAROVEL_LayerPixelUDF();
+			layer.OnSetUp += (ref int h, ref int w, ref bool g, ref float min, ref float max, ref float nd, ref DRAROVEL_Extent e) => {
+				h = 3; w = 4; g = true; min = 0; max = 23; nd = -9999; e = GisDefs.GisExtent(0, 0, 4, 3);
+			};
+			layer.OnGetNativeLine += (ref float[] b, int row, int start, int count) => {
+				for (int i = 0; i < count; i++)
+					b[i] = row == 1 && start + i == 1 ? -9999 : 10 * row + start + i;
+				return count;
+			};
+			layer.Open();
+			double[] from = { 0 }, to = { 23 };
+
+			Assert.Equal(11, layer.CountPixels(from, to, GisDefs.GisExtent(0, 0, 4, 3)));
+			Assert.Equal(4, layer.CountPixels(from, to, GisDefs.GisExtent(0, 2, 4, 3)));
+			Assert.Equal(3, layer.CountPixels(from, to, GisDefs.GisExtent(1, 0, 3, 2)));
+		}
 	}
 }

@@ -241,5 +241,16 @@ namespace LorlaRel.Tests
 				Assert.Equal((before.XMax - before.XMin) / 4, after.XMax - after.XMin, 3);
 			}
 		}
+
+		[Fact]
+		public void ViewerHandsUseRTreeToAnAddedLayer()
+		{
+			DRAROVEL_ViewerBmp viewer = new DRAROVEL_ViewerBmp(100, 100);
+			viewer.UseRTree = true;
+			DRAROVEL_LayerVector layer = squareLayer(viewer);
+
+			Assert.True(layer.UseRTree);
+			Assert.Equal(1, layer.FindFirst(GisDefs.GisExtent(10, 10, 20, 20)).Uid);
+		}
 	}
 }
