@@ -162,7 +162,7 @@ namespace LandXmlImport
             IXMLNode node;
             string name;
 
-            // Boundaries or alignments with no Edge child pass null here.
+            // Boundaries or alignments with no CoordGeom child pass null here.
             if (_node != null)
             {
                 nodeList = _node.ChildNodes;
@@ -173,15 +173,15 @@ namespace LandXmlImport
                     node = nodeList[i];
                     name = node.NodeName;
 
-                    if (Elrevia.Delphi.Units.System.CompareStrings(name, "face") == 0)
+                    if (Elrevia.Delphi.Units.System.CompareStrings(name, "Curve") == 0)
                     {
                         ReadArc(node);
                     }
-                    else if (Elrevia.Delphi.Units.System.CompareStrings(name, "line") == 0)
+                    else if (Elrevia.Delphi.Units.System.CompareStrings(name, "Spiral") == 0)
                     {
                         ReadCurve(node);
                     }
-                    else if (Elrevia.Delphi.Units.System.CompareStrings(name, "edge") == 0)
+                    else if (Elrevia.Delphi.Units.System.CompareStrings(name, "Line") == 0)
                     {
                         ReadLine(node);
                     }
@@ -205,8 +205,8 @@ namespace LandXmlImport
             DRAROVEL_Point3D p1, p2;
 
             // Both child nodes are dereferenced without checks, so they must be present.
-            n1 = _node.ChildNodes.FindNode("CoordA");
-            n2 = _node.ChildNodes.FindNode("CoordB");
+            n1 = _node.ChildNodes.FindNode("Start");
+            n2 = _node.ChildNodes.FindNode("End");
             n1a = n1.AttributeNodes.FindNode("pntRef");
             n2a = n2.AttributeNodes.FindNode("pntRef");
 
@@ -253,9 +253,9 @@ namespace LandXmlImport
             IXMLNode n3a;
             DRAROVEL_Point3D p1, p2, p3;
 
-            n1 = _node.ChildNodes.FindNode("CoordA");
-            n2 = _node.ChildNodes.FindNode("CoordB");
-            n3 = _node.ChildNodes.FindNode("CoordC");
+            n1 = _node.ChildNodes.FindNode("Start");
+            n2 = _node.ChildNodes.FindNode("Center");
+            n3 = _node.ChildNodes.FindNode("End");
             n1a = n1.AttributeNodes.FindNode("pntRef");
             n2a = n2.AttributeNodes.FindNode("pntRef");
             n3a = n3.AttributeNodes.FindNode("pntRef");
@@ -290,13 +290,13 @@ namespace LandXmlImport
                 p3 = ParseCoordinate(n3.Text);
             }
 
-            // only the first and the last point are added
+            // only the first and the last point are added: the second is the centre
             CurrentShape.AddPoint3D(p1);
             CurrentShape.AddPoint3D(p3);
         }
 
         /// <summary>
-        /// Resolves start, middle and end, and adds all three in that order.
+        /// Resolves start, PI and end of a spiral, and adds all three in that order.
         /// </summary>
         internal void ReadCurve
           (
@@ -312,7 +312,7 @@ namespace LandXmlImport
             DRAROVEL_Point3D p1, p2, p3;
 
             n1 = _node.ChildNodes.FindNode("Start");
-            n2 = _node.ChildNodes.FindNode("Middle");
+            n2 = _node.ChildNodes.FindNode("PI");
             n3 = _node.ChildNodes.FindNode("End");
             n1a = n1.AttributeNodes.FindNode("pntRef");
             n2a = n2.AttributeNodes.FindNode("pntRef");
@@ -442,7 +442,7 @@ namespace LandXmlImport
             for (i = 0; i <= iMax - 1; ++i)
             {
                 node = nodeList[i];
-                if (Elrevia.Delphi.Units.System.CompareStrings(node.NodeName, "#comment") == 0)
+                if (Elrevia.Delphi.Units.System.CompareStrings(node.NodeName, "Surfaces") == 0)
                     ReadSurfaces(node);
             }
         }
@@ -461,7 +461,7 @@ namespace LandXmlImport
             for (i = 0; i <= iMax - 1; ++i)
             {
                 node = nodeList[i];
-                if (Elrevia.Delphi.Units.System.CompareStrings(node.NodeName, "Face") == 0)
+                if (Elrevia.Delphi.Units.System.CompareStrings(node.NodeName, "Surface") == 0)
                     ReadSurface(node);
             }
         }
@@ -477,8 +477,9 @@ namespace LandXmlImport
             IXMLNode node;
             IXMLNode node2;
 
-            // The shape is created on SourceLayer and assigned to ImportLayer in finally.
+            // The shape is created on SourceLayer and assigned to ImportLayer, whose fields it gets.
             CurrentShape = SourceLayer.CreateShape(DRAROVEL_ShapeType.gisShapeTypePolygon, DRAROVEL_DimensionType.gisDimensionTypeZ) as DRAROVEL_Shape;
+            CurrentShape.Layer = ImportLayer;
             CurrentShape.Lock(DRAROVEL_Lock.gisLockProjection);
             try
             {
@@ -487,8 +488,8 @@ namespace LandXmlImport
                 node = _node.ChildNodes.FindNode("Definition");
                 if (node != null)
                 {
-                    node2 = node.ChildNodes.FindNode("Edge");
-                    node = node.ChildNodes.FindNode("Angle");
+                    node2 = node.ChildNodes.FindNode("Faces");
+                    node = node.ChildNodes.FindNode("Pnts");
                 }
                 else
                 {
@@ -496,7 +497,7 @@ namespace LandXmlImport
                     node2 = null;
                 }
 
-                // The Edge node supplies the face index rows and the Angle node supplies the point
+                // The Faces node supplies the face index rows and the Pnts node supplies the point
                 // rows.
                 ReadSurfaceFaces(node2, node);
 
@@ -519,15 +520,13 @@ namespace LandXmlImport
             }
             finally
             {
-                // This runs even when reading fails, so a partly built shape still moves to
-                // ImportLayer and is unlocked.
-                CurrentShape.Layer = ImportLayer;
+                // This runs even when reading fails, so a partly built shape is still unlocked.
                 CurrentShape.Unlock();
             }
         }
 
         /// <summary>
-        /// Builds a local point table from the children of _node, keyed by their pntRef, then adds
+        /// Builds a local point table from the children of _node, keyed by their id, then adds
         /// one part per row of _nodePnts.
         /// </summary>
         internal void ReadSurfaceFaces
@@ -558,7 +557,7 @@ namespace LandXmlImport
                         o = new DelphiObject();
                         (o as DelphiObject).Location3D = ParseCoordinate(_node.ChildNodes[j].Text);
                         pts2.Add(
-                            _node.ChildNodes[j]["pntRef"],
+                            _node.ChildNodes[j]["id"],
                             o
                           );
                     }
@@ -643,13 +642,13 @@ namespace LandXmlImport
             for (i = 0; i <= iMax - 1; ++i)
             {
                 node = nodeList[i];
-                if (Elrevia.Delphi.Units.System.CompareStrings(node.NodeName, "#comment") == 0)
+                if (Elrevia.Delphi.Units.System.CompareStrings(node.NodeName, "CgPoints") == 0)
                     ReadPoints(node);
             }
         }
 
         /// <summary>
-        /// Creates one 3D point shape per child and registers its location under the pntRef
+        /// Creates one 3D point shape per child and registers its location under the name
         /// attribute.
         /// </summary>
         internal void ReadPoints
@@ -671,6 +670,7 @@ namespace LandXmlImport
             {
                 node = nodeList[i];
                 CurrentShape = SourceLayer.CreateShape(DRAROVEL_ShapeType.gisShapeTypePoint, DRAROVEL_DimensionType.gisDimensionTypeZ) as DRAROVEL_Shape;
+                CurrentShape.Layer = ImportLayer;
                 CurrentShape.Lock(DRAROVEL_Lock.gisLockProjection);
                 DRAROVEL_Point3D p;
                 try
@@ -678,9 +678,9 @@ namespace LandXmlImport
                     CurrentShape.AddPart();
                     p = ReadPoint(node);
 
-                    // Unassigned when the node has no pntRef. The same value is also used as the
-                    // PointsById key below.
-                    o = GetAttributeValue(node, "pntRef");
+                    // Unassigned when the node has no name. The same value is also used as the
+                    // PointsById key below, which pntRef attributes refer to.
+                    o = GetAttributeValue(node, "name");
                     CurrentShape.SetField(
                       "Point_I_D",
                       o
@@ -696,7 +696,6 @@ namespace LandXmlImport
                 }
                 finally
                 {
-                    CurrentShape.Layer = ImportLayer;
                     CurrentShape.Unlock();
                 }
 
@@ -766,14 +765,14 @@ namespace LandXmlImport
             {
                 node = nodeList[i];
 
-                if (Elrevia.Delphi.Units.System.CompareStrings(node.NodeName, "#comment") == 0)
+                if (Elrevia.Delphi.Units.System.CompareStrings(node.NodeName, "PlanFeatures") == 0)
                     ReadBoundaries(node);
             }
 
         }
 
         /// <summary>
-        /// One polygon shape per child. Its geometry comes from the child's Edge node.
+        /// One polygon shape per child. Its geometry comes from the child's CoordGeom node.
         /// </summary>
         internal void ReadBoundaries
           (
@@ -790,6 +789,7 @@ namespace LandXmlImport
             {
                 node = nodeList[i];
                 CurrentShape = SourceLayer.CreateShape(DRAROVEL_ShapeType.gisShapeTypePolygon, DRAROVEL_DimensionType.gisDimensionTypeZ) as DRAROVEL_Shape;
+                CurrentShape.Layer = ImportLayer;
                 CurrentShape.Lock(DRAROVEL_Lock.gisLockProjection);
                 try
                 {
@@ -801,17 +801,16 @@ namespace LandXmlImport
                       GetAttributeValue(node, "name")
                     );
                     CurrentShape.SetField(
-                      "cgoType",
+                      "CgoType",
                       node.NodeName
                     );
                     CurrentShape.SetField(
-                      "Layer",
+                      "CgoLayer",
                       "BreakLines"
                     );
                 }
                 finally
                 {
-                    CurrentShape.Layer = ImportLayer;
                     CurrentShape.Unlock();
                 }
             }
@@ -825,7 +824,7 @@ namespace LandXmlImport
         {
             IXMLNode node;
 
-            node = _node.ChildNodes.FindNode("Edge");
+            node = _node.ChildNodes.FindNode("CoordGeom");
             ReadGeometryNodes(node);
         }
 
@@ -868,13 +867,13 @@ namespace LandXmlImport
             for (i = 0; i <= iMax - 1; ++i)
             {
                 node = nodeList[i];
-                if (Elrevia.Delphi.Units.System.CompareStrings(node.NodeName, "#comment") == 0)
+                if (Elrevia.Delphi.Units.System.CompareStrings(node.NodeName, "Alignments") == 0)
                     ReadAlignments(node);
             }
         }
 
         /// <summary>
-        /// One 3D arc per child, built from the child's Edge node.
+        /// One 3D arc per child, built from the child's CoordGeom node.
         /// </summary>
         internal void ReadAlignments
           (
@@ -891,6 +890,7 @@ namespace LandXmlImport
             {
                 node = nodeList[i];
                 CurrentShape = SourceLayer.CreateShape(DRAROVEL_ShapeType.gisShapeTypeArc, DRAROVEL_DimensionType.gisDimensionTypeZ) as DRAROVEL_Shape;
+                CurrentShape.Layer = ImportLayer;
                 CurrentShape.Lock(DRAROVEL_Lock.gisLockProjection);
                 try
                 {
@@ -902,7 +902,7 @@ namespace LandXmlImport
                       GetAttributeValue(node, "name")
                     );
                     CurrentShape.SetField(
-                      "cgoType",
+                      "CgoType",
                       node.NodeName
                     );
                     CurrentShape.SetField(
@@ -912,7 +912,6 @@ namespace LandXmlImport
                 }
                 finally
                 {
-                    CurrentShape.Layer = ImportLayer;
                     CurrentShape.Unlock();
                 }
             }
@@ -925,7 +924,7 @@ namespace LandXmlImport
         {
             IXMLNode node;
 
-            node = _node.ChildNodes.FindNode("Edge");
+            node = _node.ChildNodes.FindNode("CoordGeom");
             ReadGeometryNodes(node);
         }
         #endregion

@@ -100,5 +100,41 @@ namespace LorlaRel.Tests
 			EGIS_Exception e = Assert.Throws<EGIS_Exception>(() => layer.Open());
 			Assert.Contains("Placemark", e.Message);
 		}
+
+		[Fact]
+		public void LandXmlPointsSurfaceAndLinesAreRead()
+		{
+			string path = Path.Combine(dir, "site.xml");
+			string line = "<CoordGeom><Line><Start pntRef=\"P1\"/><End>210 110</End></Line></CoordGeom>";
+			File.WriteAllText(path, "<?xml version=\"1.0\"?>\n<LandXML xmlns=\"http://www.landxml.org/schema/LandXML-1.2\" version=\"1.2\">" +
+				"<CgPoints><CgPoint name=\"P1\">200 100 10</CgPoint><CgPoint name=\"P2\">210 110 11</CgPoint><CgPoint name=\"P3\">200 110 12</CgPoint></CgPoints>" +
+				"<Surfaces><Surface name=\"Ground\"><Definition surfType=\"TIN\"><Pnts><P id=\"1\">200 100 10</P><P id=\"2\">210 110 11</P>" +
+				"<P id=\"3\">200 110 12</P></Pnts><Faces><F>1 2 3</F></Faces></Definition></Surface></Surfaces>" +
+				"<PlanFeatures><PlanFeature name=\"Edge1\">" + line + "</PlanFeature></PlanFeatures>" +
+				"<Alignments><Alignment name=\"A1\">" + line + "</Alignment></Alignments></LandXML>");
+			DRAROVEL_ViewerBmp viewer = new DRAROVEL_ViewerBmp(200, 200);
+			DRAROVEL_LayerLandXML layer = new DRAROVEL_LayerLandXML();
+			layer.UseConfig = false;
+			layer.Path = path;
+			viewer.Add(layer);
+
+			// points, plan feature, alignment, surface
+			Assert.Equal(6, layer.GetLastUid());
+			DRAROVEL_Shape point = layer.GetShape(1), alignment = layer.GetShape(5), surface = layer.GetShape(6);
+			Assert.Equal(100, point.GetPoint3D(0, 0).X);
+			Assert.Equal(200, point.GetPoint3D(0, 0).Y);
+			Assert.Equal(10, point.GetPoint3D(0, 0).Z);
+			Assert.Equal("P1", Convert.ToString(point.GetField("Point_I_D")));
+			Assert.Equal(1, surface.GetNumParts());
+			Assert.Equal(110, surface.GetPoint(0, 1).X);
+			Assert.Equal(200, surface.GetPoint(0, 2).Y);
+			Assert.Equal("Ground", Convert.ToString(surface.GetField("SurfDef")));
+			Assert.Equal(2, alignment.GetPartSize(0));
+			Assert.Equal(100, alignment.GetPoint(0, 0).X);
+			Assert.Equal(210, alignment.GetPoint(0, 1).Y);
+			Assert.Equal("A1", Convert.ToString(alignment.GetField("LineDef")));
+			Assert.Equal("BreakLines", Convert.ToString(layer.GetShape(4).GetField("CgoLayer")));
+			Assert.Equal(110, layer.Extent.XMax);
+		}
 	}
 }
