@@ -48,6 +48,10 @@ namespace LorlaRel.NDK
 		/// </summary>
 		internal object snapLayerRef;
 		/// <summary>
+		/// Snap layer set by the caller; editing then keeps it instead of snapping to the edited layer.
+		/// </summary>
+		internal bool snapLayerSet;
+		/// <summary>
 		/// Minimal distance of point movement for whole point editing action.
 		/// </summary>
 		internal int minMoveValue;
@@ -238,6 +242,7 @@ namespace LorlaRel.NDK
 			// While tracking during an edit, the whole visible map area is redrawn instead of the
 			// shape extent.
 			snapLayerRef = _val;
+			snapLayerSet = _val != null;
 			if (ShowTracking && editedShape != null)
 				((DRAROVEL_Viewer)(viewerControl)).InvalidateExtent(
 					((DRAROVEL_Viewer)(viewerControl)).ScreenToMapRect(Units.GisDefs.ConvertRect(0, 0,

@@ -59,6 +59,8 @@ namespace LorlaRel.NDK
 				case DRAROVEL_EditorAction.gisEditorMove:
 					if (pointState.Pos >= 0)
 					{
+						if (_recordGroup)
+							RecordGroupMarker();
 						// The delta is taken between the old and new position, so it must be
 						// recorded before the buffer entry is overwritten.
 						RecordUndo(pointState.Action, pointState.Pos,
@@ -111,12 +113,12 @@ namespace LorlaRel.NDK
 					// A part is never reduced below one vertex here.
 					if (pointState.Count > 1)
 					{
+						if (_recordGroup)
+							RecordGroupMarker();
 						RecordUndo(
 							pointState.Action, pointState.Pos,
 							pointState.Buf[pointState.Pos]
 							);
-						if (_recordGroup)
-							RecordGroupMarker();
 						pointState.Count += -1;
 						for (var i = pointState.Pos; i <= pointState.Count - 1; i++)
 							pointState.Buf[i] = pointState.Buf[i + 1];
@@ -329,7 +331,8 @@ namespace LorlaRel.NDK
 				// EndEdit must run before editedShape is replaced, because FinishEditing works on
 				// editedShape.
 				EndEdit();
-				snapLayerRef = (_shp as DRAROVEL_Shape).Layer;
+				if (!snapLayerSet)
+					snapLayerRef = (_shp as DRAROVEL_Shape).Layer;
 				partIndex = _part;
 				editedShape = (_shp as DRAROVEL_Shape).MakeEditable();
 
@@ -614,7 +617,7 @@ namespace LorlaRel.NDK
 			{
 				RefreshShape();
 				partState.MustCreate = true;
-				partState.PointToAdd = SnapPoint(_ptg);
+				partState.PointToAdd = (editedShape as DRAROVEL_Shape).Layer.Unproject3D(SnapPoint(_ptg));
 				RefreshShape();
 				pointState.Pos = 0;
 			}
@@ -809,6 +812,10 @@ namespace LorlaRel.NDK
 					if ((CurrentShape as DRAROVEL_Shape).ShapeType != DRAROVEL_ShapeType.gisShapeTypePoint || pointState.Action != DRAROVEL_EditorAction.gisEditorAdd)
 					{
 						DRAROVEL_Point3D _pt = SnapPoint((viewerControl as DRAROVEL_Viewer).ScreenToMap3D(_point));
+						// The vertex being moved is no snap target: a snap onto its old place is dropped.
+						if (pointState.Action == DRAROVEL_EditorAction.gisEditorMove && GisDefs.GisIsSamePoint(GisDefs.GisPoint2DFrom3D(_pt),
+							(editedShape as DRAROVEL_Shape).GetPoint(partIndex, pointState.Pos)))
+							_pt = (viewerControl as DRAROVEL_Viewer).ScreenToMap3D(_point);
 						pointState.Point = (editedShape as DRAROVEL_Shape).Layer.Unproject3D(_pt);
 						// Only gisEditNormal commits the edit.
 						if (EditorMode == DRAROVEL_EditorModeEx.gisEditNormal)

@@ -369,6 +369,26 @@ namespace LorlaRel.NDK
 			return FParts.ReadInt32( 40 + ( _part << 2 ) );
 		}
 
+		/// <summary>
+		/// A point added at the end of a part that is not the last moves the points of the later
+		/// parts, from index _at on, up by one, and their part offsets with them.
+		/// </summary>
+		private void makeRoom(int _part, int _at)
+		{
+			int n = GetNumPoints() - _at;
+			if ((_part >= GetNumParts() - 1) || (n <= 0))
+				return;
+			Action<DRAROVEL_Bytes, int> move = (buf, size) =>
+				Array.Copy(buf.Memory, buf.Position + _at * size, buf.Memory, buf.Position + (_at + 1) * size, n * size);
+			move(FPoints, Marshal.SizeOf(typeof(DRAROVEL_Point)));
+			if ((FDimension == DRAROVEL_DimensionType.gisDimensionTypeZ) || (FDimension == DRAROVEL_DimensionType.gisDimensionTypeZM))
+				move(FPointsZ, 8);
+			if ((FDimension == DRAROVEL_DimensionType.gisDimensionTypeM) || (FDimension == DRAROVEL_DimensionType.gisDimensionTypeZM))
+				move(FPointsM, 8);
+			for (int i = _part + 1; i < GetNumParts(); i++)
+				FParts.WriteInt32(40 + (i << 2), getPartOffset(i) + 1);
+		}
+
 		protected internal virtual void setPoint(
 			int _part,
 			int _pos,
@@ -393,6 +413,8 @@ namespace LorlaRel.NDK
 				setExtentByPoint(_ptg);
 
 			int off = getPartOffset(_part);
+			if (pos >= cnt)
+				makeRoom(_part, off + pos);
          // The byte offset is (off + pos) times the point size, with Y 8 bytes after X.
          FPoints.WriteDouble(((off + pos) * Marshal.SizeOf(typeof(DRAROVEL_Point))), _ptg.X);
 				 FPoints.WriteDouble(((off + pos) * Marshal.SizeOf(typeof(DRAROVEL_Point)) + 8), _ptg.Y);
@@ -428,6 +450,8 @@ namespace LorlaRel.NDK
 				setExtentByPoint3D(_ptg);
 
 			int off = getPartOffset(_part);
+			if (pos >= cnt)
+				makeRoom(_part, off + pos);
 			FPoints.WriteDouble(((off + pos) * Marshal.SizeOf(typeof(DRAROVEL_Point))), _ptg.X);
 			FPoints.WriteDouble(((off + pos) * Marshal.SizeOf(typeof(DRAROVEL_Point))) + 8, _ptg.Y);
 			DRAROVEL_DimensionType dimm = FDimension;

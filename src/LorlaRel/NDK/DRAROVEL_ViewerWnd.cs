@@ -75,7 +75,7 @@ namespace LorlaRel.NDK
 			mouseStart = _e.Location;
 			mouseLast = _e.Location;
 			if ((modeValue == DRAROVEL_ViewerMode.gisEdit) && Editor.InEdit)
-				Editor.MouseBegin(_e.Location, false);
+				Editor.MouseBegin(_e.Location, (ModifierKeys & Keys.Control) == Keys.Control);
 		}
 
 		protected override void OnMouseMove(MouseEventArgs _e)

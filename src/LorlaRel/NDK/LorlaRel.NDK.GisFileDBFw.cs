@@ -1013,9 +1013,10 @@ namespace LorlaRel.NDK
 						{
 							switch ( Variants.VarType(value) ) 
 							{
-								// VarType 1 is Null and is written as padding only. 2, 3 and 20
-								// are the signed integer types, and 16 to 19 the one-, two- and
-								// four-byte small types.
+								// VarType 0 (Unassigned) and 1 (Null) are written as padding only.
+								// 2, 3 and 20 are the signed integer types, and 16 to 19 the one-,
+								// two- and four-byte small types.
+								case 0: 
 								case 1: 
 								{
 									text = "";

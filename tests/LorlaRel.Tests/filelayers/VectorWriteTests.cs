@@ -104,6 +104,25 @@ namespace LorlaRel.Tests
 		}
 
 		[Fact]
+		public void ANumberLeftUnsetIsSavedBlank()
+		{
+			DRAROVEL_LayerSHP shp = new DRAROVEL_LayerSHP();
+			shp.Path = Path.Combine(dir, "unset.shp");
+			shp.ImportLayer(Source(), GisDefs.GisWholeWorld(), DRAROVEL_ShapeType.gisShapeTypeArc, "", false);
+			DRAROVEL_LayerSHP back = Reopen<DRAROVEL_LayerSHP>(shp.Path);
+			Add(back, DRAROVEL_ShapeType.gisShapeTypeArc, "Lane", 8, 1, 1, 2, 2);
+			back.AddField("NUM2", DRAROVEL_FieldType.gisFieldTypeNumber, 6, 0);
+			back.GetShape(1).SetField("NUM2", 42);
+
+			back.SaveData();
+
+			DRAROVEL_LayerSHP saved = Reopen<DRAROVEL_LayerSHP>(shp.Path);
+			Assert.Equal(42, Convert.ToInt32(saved.GetShape(1).GetFieldEx("NUM2")));
+			object unset = saved.GetShape(2).GetFieldEx("NUM2");
+			Assert.True(Elrevia.Vcl.Units.Variants.VarIsNull(unset) || Elrevia.Vcl.Units.Variants.VarIsEmpty(unset));
+		}
+
+		[Fact]
 		public void AShapefileOfZLinesKeepsPartsAndHeights()
 		{
 			DRAROVEL_LayerVector src = new DRAROVEL_LayerVector();
