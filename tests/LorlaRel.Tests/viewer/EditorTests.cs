@@ -16,16 +16,6 @@ namespace LorlaRel.Tests
 	/// </summary>
 	public class EditorTests
 	{
-		private static DRAROVEL_ViewerWnd windowViewer(Form _form)
-		{
-			_form.ClientSize = new Size(400, 300);
-			DRAROVEL_ViewerWnd viewer = new DRAROVEL_ViewerWnd();
-			viewer.Dock = DockStyle.Fill;
-			_form.Controls.Add(viewer);
-			_form.CreateControl();
-			return viewer;
-		}
-
 		/// <summary>A layer in _viewer with a shape of _type for each of _shapes (x,y pairs, one part each).</summary>
 		private static DRAROVEL_LayerVector layer(DRAROVEL_Viewer _viewer, DRAROVEL_ShapeType _type, params double[][] _shapes)
 		{
@@ -65,7 +55,7 @@ namespace LorlaRel.Tests
 		{
 			using (Form form = new Form())
 			{
-				DRAROVEL_ViewerWnd viewer = windowViewer(form);
+				DRAROVEL_ViewerWnd viewer = ViewerModeTests.windowViewer(form);
 				DRAROVEL_Shape shp = layer(viewer, DRAROVEL_ShapeType.gisShapeTypePolygon, square).GetShape(1);
 				DRAROVEL_Editor ed = viewer.Editor;
 				ed.EditShape(shp, 0);
@@ -89,7 +79,7 @@ namespace LorlaRel.Tests
 		{
 			using (Form form = new Form())
 			{
-				DRAROVEL_ViewerWnd viewer = windowViewer(form);
+				DRAROVEL_ViewerWnd viewer = ViewerModeTests.windowViewer(form);
 				DRAROVEL_LayerVector pts = layer(viewer, DRAROVEL_ShapeType.gisShapeTypePoint, new double[] { 1, 1 }, new double[] { 5, 5 });
 				viewer.Mode = DRAROVEL_ViewerMode.gisEdit;
 				viewer.Editor.EditShape(pts.GetShape(2), 0);
@@ -109,7 +99,7 @@ namespace LorlaRel.Tests
 		{
 			using (Form form = new Form())
 			{
-				DRAROVEL_ViewerWnd viewer = windowViewer(form);
+				DRAROVEL_ViewerWnd viewer = ViewerModeTests.windowViewer(form);
 				DRAROVEL_LayerVector pts = layer(viewer, DRAROVEL_ShapeType.gisShapeTypePoint, new double[] { 1, 1 }, new double[] { 9, 2 });
 				DRAROVEL_LayerVector line = layer(viewer, DRAROVEL_ShapeType.gisShapeTypeArc, new double[] { 0, 8, 3, 8 });
 				DRAROVEL_Editor ed = viewer.Editor;
@@ -148,7 +138,7 @@ namespace LorlaRel.Tests
 				{
 					using (Form form = new Form())
 					{
-						DRAROVEL_ViewerWnd viewer = windowViewer(form);
+						DRAROVEL_ViewerWnd viewer = ViewerModeTests.windowViewer(form);
 						form.Show();
 						DRAROVEL_Shape shp = layer(viewer, DRAROVEL_ShapeType.gisShapeTypePolygon, square).GetShape(1);
 						viewer.Mode = DRAROVEL_ViewerMode.gisEdit;
@@ -191,7 +181,7 @@ namespace LorlaRel.Tests
 		{
 			using (Form form = new Form())
 			{
-				DRAROVEL_ViewerWnd viewer = windowViewer(form);
+				DRAROVEL_ViewerWnd viewer = ViewerModeTests.windowViewer(form);
 				DRAROVEL_LayerVector l = new DRAROVEL_LayerVector();
 				l.CS = DRAROVEL_CSFactory.ByEPSG(4326);
 				viewer.Add(l);
@@ -223,7 +213,7 @@ namespace LorlaRel.Tests
 		{
 			using (Form form = new Form())
 			{
-				DRAROVEL_ViewerWnd viewer = windowViewer(form);
+				DRAROVEL_ViewerWnd viewer = ViewerModeTests.windowViewer(form);
 				DRAROVEL_LayerVector l = layer(viewer, DRAROVEL_ShapeType.gisShapeTypeArc, new double[] { 0, 0, 1, 1 });
 				DRAROVEL_Shape shp = l.GetShape(1);
 				shp.AddPart();

@@ -47,7 +47,7 @@ namespace LorlaRel.Tests
 			return layer;
 		}
 
-		private static DRAROVEL_ViewerWnd windowViewer(Form _form)
+		internal static DRAROVEL_ViewerWnd windowViewer(Form _form)
 		{
 			_form.ClientSize = new Size(400, 300);
 			DRAROVEL_ViewerWnd viewer = new DRAROVEL_ViewerWnd();
