@@ -172,7 +172,7 @@ namespace WideStringValues
             char c;
             int e;
             byte[] f = Bytes;
-            e = f != null ? f.Length : 0;
+            e = f != null ? f.Length & ~1 : 0;
             string Result;
             // Each char takes two bytes, so the array holds half the byte count.
             char[] g = new char[e / 2];

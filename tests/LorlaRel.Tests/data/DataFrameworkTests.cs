@@ -33,8 +33,46 @@ namespace LorlaRel.Tests
 		}
 	}
 
+	/// <summary>A driver row whose only value is the bytes it was made with.</summary>
+	public class BytesRow : TDBXRow
+	{
+		private readonly byte[] data;
+
+		public BytesRow(TDBXContext context, byte[] data) : base(context)
+		{
+			this.data = data;
+			// Positioned on its first row, as after a reader's first Next.
+			FGeneration = 0;
+		}
+
+		protected internal override void GetByteLength(TDBXByteArrayValue DbxValue, ref long ByteLength, ref LongBool IsNull)
+		{
+			ByteLength = data.Length;
+			IsNull = false;
+		}
+
+		protected internal override void GetBytes(TDBXByteArrayValue DbxValue, long Offset, byte[] Buffer, long BufferOffset, long Length, ref long ReturnLength, ref LongBool IsNull)
+		{
+			Array.Copy(data, Offset, Buffer, BufferOffset, Length);
+			ReturnLength = Length;
+			IsNull = false;
+		}
+	}
+
 	public class DataFrameworkTests
 	{
+		[Fact]
+		public void WideMemoWithAnOddByteCountReadsItsWholeCharacters()
+		{
+			TDBXContext context = new TDBXContext();
+			TDBXValueType type = new TDBXValueType(context);
+			type.DataType = TDBXDataTypes.BlobType;
+			type.SubType = TDBXDataTypes.WideMemoSubType;
+			// "AB" in UTF-16LE, then one stray byte.
+			TDBXValue value = TDBXValue.CreateValue(TDBXValue.ValueClass.ValueInstance, context, type, new BytesRow(context, new byte[] { 0x41, 0, 0x42, 0, 0x43 }), true);
+			Assert.Equal("AB", value.GetWideString());
+		}
+
 		[Fact]
 		public void SqlScannerSplitsKeywordsQuotedNamesAndSymbolsAndSkipsComments()
 		{
