@@ -462,7 +462,7 @@ namespace App.SdeRaster
                                         for (line = 0; line <= this.sdeTileHeight - 1; line++)
                                         {
                                             LJpegDecoder.DecodeLine(cur_p.Buffer, line, dest, this.sdeTileHeight);
-                                            dest = (dest + (this.sdeTileWidth * this.sdeTileHeight));
+                                            dest = (dest + this.sdeTileWidth);
                                         }
                                     }
                                     catch (System.Exception)
@@ -485,6 +485,7 @@ namespace App.SdeRaster
                             Elrevia.Vcl.TMemoryStream M = new Elrevia.Vcl.TMemoryStream();
                             int length2 = (baRaster == null) ? 0 : baRaster.Length;
                             M.Write(baRaster, this.blockHeaderSize, length2 - this.blockHeaderSize);
+                            M.Position = 0L;
                             LorlaRel.NDK.TZDecompressionStream DecompressionStream = new LorlaRel.NDK.TZDecompressionStream(M);
                             Elrevia.Vcl.TMemoryStream S1 = new Elrevia.Vcl.TMemoryStream();
                             try
@@ -821,15 +822,15 @@ namespace App.SdeRaster
                     {
                         // Samples equal to NoDataValue are skipped; ReadBlock has already mapped
                         // the Scale marker to that value.
-                        if (this.FirstBand.SampleRows[col][line] != this.NoDataValue)
+                        if (this.FirstBand.SampleRows[line][col] != this.NoDataValue)
                         {
-                            if (this.FirstBand.SampleRows[col][line] < this.FMinZ)
+                            if (this.FirstBand.SampleRows[line][col] < this.FMinZ)
                             {
-                                this.FMinZ = this.FirstBand.SampleRows[col][line];
+                                this.FMinZ = this.FirstBand.SampleRows[line][col];
                             }
-                            if (this.FirstBand.SampleRows[col][line] > this.FMaxZ)
+                            if (this.FirstBand.SampleRows[line][col] > this.FMaxZ)
                             {
-                                this.FMaxZ = this.FirstBand.SampleRows[col][line];
+                                this.FMaxZ = this.FirstBand.SampleRows[line][col];
                             }
                         }
                     }
@@ -1735,10 +1736,10 @@ namespace App.SdeRaster
                         shaked_ext = extent;
                     }
                     handled_ext = LorlaRel.NDK.Units.GisDefs.GisCommonExtent(shaked_ext, this.Extent);
-                    // Dividing by SdePixelSizeX cancels the multiplication in SelectLevel, so the
-                    // level depends only on bitmap pixels per map unit. For example, 1000 pixels
-                    // over 4000 units give 1 / fbc = 4 and level 2.
-                    converting = (bmp.Width / (handled_ext.XMax - handled_ext.XMin) / this.SdePixelSizeX);
+                    // The level is chosen from bitmap pixels per map unit, which SelectLevel
+                    // multiplies by the pixel size. For example, 1000 pixels over 4000 units
+                    // with pixel size 1 give 1 / fbc = 4 and level 2.
+                    converting = (bmp.Width / (handled_ext.XMax - handled_ext.XMin));
                     this.SelectLevel(handled_ext, converting);
                     this.FirstTile();
                     while (!this.TilesDone())
