@@ -61,7 +61,6 @@ namespace App.Searching {
             } while (b != 65536);
             e = ( uint ) (0xFFFFFFFF);
             this.StartMask = ( uint ) (0xFFFFFFFF);
-            this.Masks[95] &= ShiftOrSearcher.BitClearMask(0);
             // c counts pattern positions, and '%' does not take one. Each position needs its own
             // bit, so the pattern's other characters must fit in the 32-bit state.
             c = 1;

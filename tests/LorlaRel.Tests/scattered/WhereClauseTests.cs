@@ -35,6 +35,13 @@ namespace LorlaRel.Tests
 		}
 
 		[Fact]
+		public void LikeWithoutLeadingPercentIsAnchoredAtTheStart()
+		{
+			Assert.False(Test("NAME LIKE 'A%'", 0, "_Alpha", 0));
+			Assert.True(Test("NAME LIKE '_A%'", 0, "_Alpha", 0));
+		}
+
+		[Fact]
 		public void AndBindsTighterThanOr()
 		{
 			// POP = 1 OR (NAME = 'x' AND CODE = 3)
