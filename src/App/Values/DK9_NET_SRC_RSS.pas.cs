@@ -407,19 +407,19 @@ namespace Elrevia.Vcl
 			/// These overloads mirror the three public constructors and build EBcdOverflowException
 			/// instances. Callers cast the returned object.
 			/// </summary>
-			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] public virtual object CreateInstance()
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] public override object CreateInstance()
 			{
 				var V0Oi4b7L6 = new global::Elrevia.Vcl.EBcdOverflowException();
 				return V0Oi4b7L6;
 			}
 
-			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] public virtual object CreateInstance(string message)
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] public override object CreateInstance(string message)
 			{
 				var V0Oi4b7L6 = new global::Elrevia.Vcl.EBcdOverflowException(message);
 				return V0Oi4b7L6;
 			}
 
-			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] public virtual object CreateInstance(string message, global::System.Exception innerException)
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] public override object CreateInstance(string message, global::System.Exception innerException)
 			{
 				var V0Oi4b7L6 = new global::Elrevia.Vcl.EBcdOverflowException(message, innerException);
 				return V0Oi4b7L6;
