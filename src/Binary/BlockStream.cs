@@ -289,7 +289,7 @@ namespace Binary
 				blockSize = size;
 				validLength = length;
 			}
-			else if (buffer == null || size != blockSize)
+			else
 			{
 				System.Array.Resize(ref buffer, System.Math.Max(size, 0));
 				blockSize = size;
