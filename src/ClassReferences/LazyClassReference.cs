@@ -30,10 +30,10 @@ namespace ClassReferences
             : base()
         {
             FClassRef = AClassRef;
-            // Stores the full name of the runtime type of the class-reference object, which lets
+            // Stores the assembly-qualified name of the runtime type of the class-reference object, which lets
             // ResolveClassRef find it again after a clear. AClassRef must be non-null, because
             // GetType is called on it.
-            FInternalValueName = FClassRef.GetType().FullName;
+            FInternalValueName = FClassRef.GetType().AssemblyQualifiedName;
         }
         /// <summary>
         /// Leaves both the reference and the name unset. A reference must come through SetClassRef
