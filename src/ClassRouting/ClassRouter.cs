@@ -146,11 +146,11 @@ namespace ClassRouting
 							if(Elrevia.Delphi.TObjectHelper.InheritsFrom(FoundClass, AClass))
 							{
 								// Classes that inherit from AClass and now resolve to ms are moved
-								// from the other group into ms, keyed by AClass's name.
+								// from the other group into ms, keyed by their own names.
 								if(System.Object.Equals(FindEntry(FoundClass), (Object)(ms)))
 								{
-									OtherClassList.EntriesByName.Remove((Object)Elrevia.Delphi.TObjectHelper.ClassName(AClass));
-									ms.EntriesByName[(Object)(Elrevia.Delphi.TObjectHelper.ClassName(AClass))] = ClassMap[j];
+									OtherClassList.EntriesByName.Remove((Object)Elrevia.Delphi.TObjectHelper.ClassName(FoundClass));
+									ms.EntriesByName[(Object)(Elrevia.Delphi.TObjectHelper.ClassName(FoundClass))] = ClassMap[j];
 								}
 								
 							}
