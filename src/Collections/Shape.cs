@@ -248,6 +248,7 @@ namespace Collections
         hasInside  = false;
         hasOutside  = false;
         hasOverlap  = false;
+        rings.Clear();
         ringCount    = 0 ;
         partCount           = shape.GetNumParts() ;
         rings.Capacity = partCount;
@@ -427,6 +428,7 @@ namespace Collections
         hasInside  = false;
         hasOutside  = false;
         hasOverlap  = false;
+        rings.Clear();
         ringCount    = 0 ;
         partCount           = shape.GetNumParts() ;
         rings.Capacity = partCount ;
