@@ -126,6 +126,7 @@ namespace DBByteBuffer {
 			}
 			instance.FBuffer = newData;
 			FOffset = 0;
+			FCount = 0;
 			// Must follow the resize, since CheckSize measures against the new array.
 			Append(Value);
 		}
@@ -144,6 +145,7 @@ namespace DBByteBuffer {
 			}
 			instance.FBuffer = newData;
 			FOffset = 0;
+			FCount = 0;
 			Append(Value);
 		}
 
@@ -152,12 +154,17 @@ namespace DBByteBuffer {
 		/// </summary>
 		public void Append(string Value) {
 			CheckSize((Value != null) ? Value.Length : 0);
-			Array.Copy(Elrevia.Delphi.Units.System.BytesOf(Value), FBuffer, (Value != null) ? Value.Length : 0);
+			Array.Copy(Elrevia.Delphi.Units.System.BytesOf(Value), 0, FBuffer, FOffset, (Value != null) ? Value.Length : 0);
+			FOffset += (Value != null) ? Value.Length : 0;
+			FCount += (Value != null) ? Value.Length : 0;
 		}
 
 		public void Append(byte[] Value) {
 			CheckSize((Value != null) ? Value.Length : 0);
-			Array.Copy(Value, FBuffer, (Value != null) ? Value.Length : 0);
+			if (Value != null)
+				Array.Copy(Value, 0, FBuffer, FOffset, Value.Length);
+			FOffset += (Value != null) ? Value.Length : 0;
+			FCount += (Value != null) ? Value.Length : 0;
 		}
 
 		public void Free() => TObjectHelper.Free(this);
