@@ -39,6 +39,10 @@ namespace DelphiInterop2 {
         [System.Runtime.CompilerServices.MethodImpl(
         System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
         public void Destroy( ) {
+            if ( WindowHandle != IntPtr.Zero ) {
+                Interop.NativeMethods.CloseHandle( WindowHandle );
+                WindowHandle = IntPtr.Zero;
+            }
             TObjectHelper.Free( this );
         }
 
