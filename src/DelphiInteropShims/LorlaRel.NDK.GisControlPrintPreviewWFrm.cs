@@ -195,7 +195,8 @@ namespace LorlaRel.NDK
                                                              this.tbtnPrinterSetup,
                                                              this.tbtnPrevPage,
                                                              this.lblPageNumber,
-                                                             this.tbtnNextPage
+                                                             this.tbtnNextPage,
+                                                             this.tbtnHelp
                                                          });
             this.toolBar1.Location = new System.Drawing.Point(0, 0);
             this.toolBar1.Name = global::Strings.ResourceStrings.ResolveString(
@@ -629,7 +630,7 @@ namespace LorlaRel.NDK
             }
             [System.Runtime.CompilerServices.MethodImpl(
                 System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)
-            ] remove { SetHelpEvent(value); }
+            ] remove { SetHelpEvent(System.Delegate.Remove((System.Delegate)(FOnHelp), (System.Delegate)(value)) as global::LorlaRel.NDK.DRAROVEL_HelpEvent); }
         }
         #endregion
         #region Class
