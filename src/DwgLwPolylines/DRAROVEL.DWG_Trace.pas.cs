@@ -93,7 +93,7 @@ namespace DwgLwPolylines
             }
             // A closed outline repeats the first vertex at the end. Example: 4 vertices with Flags
             // 1 give 5 points.
-            if ((Flags & 1) == 1)
+            if ((Flags & 1) == 1 && Vertices.Count > 0)
             {
                 shp.AddPoint3D(Vertices[0]);
             }

@@ -157,7 +157,7 @@ namespace DwgPolylines
             }
             // Bit 0 of Flags marks a closed polyline, and the first vertex is added again.
             // Example: 3 vertices with Flags 1 give 4 points.
-            if ((Flags & 1) == 1)
+            if ((Flags & 1) == 1 && Vertices.Count > 0)
             {
                 shp.AddPoint3D(Vertices[0]);
             }
