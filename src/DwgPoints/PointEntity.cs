@@ -130,7 +130,16 @@ namespace DwgPoints
             PointEntity copy = new PointEntity(graphicsFlag);
             copy.assignHeader(this);
             copy.Flags = Flags;
+            copy.ElevationZ = ElevationZ;
             copy.InsertionPoint = InsertionPoint;
+            copy.DefaultInsertion = DefaultInsertion;
+            copy.ScaleX = ScaleX;
+            copy.Height = Height;
+            copy.Width = Width;
+            copy.ColorIndex = ColorIndex;
+            copy.LineWeight = LineWeight;
+            copy.TextStyleFlags = TextStyleFlags;
+            copy.Thickness = Thickness;
             copy.Rotation = Rotation;
             copy.LabelText = LabelText;
             copy.Extrusion = Extrusion;
