@@ -148,6 +148,7 @@ namespace Elrevia.Data
         // Any earlier registration of this name, by whichever Register method, is rejected here.
         if (a != null)
         {
+          a = null;
           throw new EClassRegistryError(SysUtils.WideFormat(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.ClassRegistry), Strings.ResourceStrings.ResolveString(65292)), new object[] { ClassName }));
         }
         b = this.FindPackageItem(PackageName);
@@ -178,6 +179,10 @@ namespace Elrevia.Data
         a.ResolvedType = b.PackageAssembly.GetType(ClassName);
         if (a.ResolvedType == null)
         {
+          if (!e)
+          {
+            b = null;
+          }
           throw new EClassRegistryError(SysUtils.WideFormat(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.ClassRegistry), Strings.ResourceStrings.ResolveString(65386)), new object[] { ClassName, PackageName }));
         }
         // A new package item is added only after its first class resolved, so a failed
@@ -227,6 +232,7 @@ namespace Elrevia.Data
           // another Register method, takes this class and keeps its resolved type and package.
           if (a.ClassReference != null)
           {
+            a = null;
             throw new EClassRegistryError(SysUtils.WideFormat(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.ClassRegistry), Strings.ResourceStrings.ResolveString(65478)), new object[] { ClassName }));
           }
           a.ClassReference = ObjectClass;
@@ -274,6 +280,7 @@ namespace Elrevia.Data
           // rejected.
           if (a.ClassReference != null)
           {
+            a = null;
             throw new EClassRegistryError(SysUtils.WideFormat(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.ClassRegistry), Strings.ResourceStrings.ResolveString(65664)), new object[] { ClassName }));
           }
           a.ClassReference = null;
