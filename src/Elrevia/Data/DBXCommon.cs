@@ -753,9 +753,9 @@ public class ParameterClass : TDBXValueType.ValueTypeClass
     }
     if (dbxRow != null)
     {
-      // The row is attached, and a custom value is asked for, only while the holder has no row.
-      // Binding a different row afterwards does not replace the holder's row.
-      if (writableValue.Row == null)
+      // The row is attached, and a custom value is asked for, whenever the holder is not already on
+      // this row. Binding a different row afterwards moves the holder to that row.
+      if (!object.Equals(writableValue.Row, dbxRow))
       {
         writableValue.Row = dbxRow;
         if (dbxRow is TDBXRowEx)

@@ -106,6 +106,25 @@ namespace LorlaRel.Tests
 			Assert.Equal(1000, a.Value.GetInt32());
 			command.Dispose();
 		}
+
+		[Fact]
+		public void ParameterAddedToASecondCommandIsBoundThroughThatCommandsRow()
+		{
+			TDBXContext context = new TDBXContext();
+			RecordingCommand first = new RecordingCommand(context);
+			first.Text = "update t set a = ?";
+			TDBXParameter a = AddParameter(first, "a", TDBXDataTypes.Int32Type);
+			a.Value.SetInt32(1);
+			first.ExecuteUpdate();
+
+			RecordingCommand second = new RecordingCommand(context);
+			second.Text = "update u set a = ?";
+			second.Parameters.AddParameter(a);
+			a.Value.SetInt32(2);
+			second.ExecuteUpdate();
+			Assert.Equal(new[] { "a=1" }, first.Row.Bound.ToArray());
+			Assert.Equal(new[] { "a=2" }, second.Row.Bound.ToArray());
+		}
 	}
 }
 
