@@ -127,7 +127,7 @@ namespace ClosedReaders
 			/// <summary>
 			/// Lets class-reference creation produce a closed reader bound to the given context.
 			/// </summary>
-			protected internal virtual object CreateInstance(TDBXContext dbxContext)
+			protected internal override object CreateInstance(TDBXContext dbxContext)
 			{
 				object result = new ClosedDbxByteReader(dbxContext);
 				return result;
