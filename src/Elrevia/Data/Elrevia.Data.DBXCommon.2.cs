@@ -35,6 +35,7 @@ namespace Elrevia.Data {
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal TDBXTransaction(TDBXConnection Connection) {
+            this.activeConnection = Connection;
         }
 
         #endregion Constructors
