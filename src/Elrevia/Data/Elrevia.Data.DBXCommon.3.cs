@@ -147,7 +147,7 @@ namespace Elrevia.Data
       /// </summary>
       public static ValueTypeFlagsExClass Instance85;
       
-      public virtual object CreateInstance() { object a = new TDBXValueTypeFlagsEx(); return a; }
+      public override object CreateInstance() { object a = new TDBXValueTypeFlagsEx(); return a; }
     
     }
 	
