@@ -140,7 +140,13 @@ namespace Elrevia.Data
                 if (DelphiSystem.CompareStrings(ParameterValues[IndexToken], null) == 0)
                   ModifiedSql.Append(" = (SELECT NULL FROM SYSIBM.SYSDUMMY1 WHERE 1 = 0)");
                 else
+                {
                   ModifiedSql.Append(" = (SELECT CAST(? AS SYSIBM.VARCHAR(8000)) FROM SYSIBM.SYSDUMMY1)");
+                  if (IndexArray.Length <= WhereSqlIndex)
+                    Array.Resize(ref IndexArray, WhereSqlIndex + 2);
+                  IndexArray[WhereSqlIndex] = IndexToken;
+                  WhereSqlIndex = WhereSqlIndex + 1;
+                }
               }
             }
 
