@@ -234,11 +234,11 @@ namespace Elrevia.Data
           // the synonym's own columns 1 and 0.
           if (Elrevia.Data.Units.DBXPlatformUtil.StringIsNil(this.BaseSchema))
           {
-            this.BaseSchema = this.GetString(1);
+            this.BaseSchema = base.GetString(1);
           }
           if (Elrevia.Data.Units.DBXPlatformUtil.StringIsNil(this.BaseCatalog))
           {
-            this.BaseCatalog = this.GetString(0);
+            this.BaseCatalog = base.GetString(0);
           }
         }
 
