@@ -264,7 +264,7 @@ namespace Elrevia.Data
             // forms is treated as prefix-quoted.
             if (s.StartsWith(QuotePrefix) && s.EndsWith(QuoteSuffix)) {
                 s = Elrevia.Delphi.Units.System.CopyStringPart(s, (QuotePrefix == null ? 0 : QuotePrefix.Length) + 1, (s == null ? 0 : s.Length) - (QuoteSuffix == null ? 0 : QuoteSuffix.Length) - (QuotePrefix == null ? 0 : QuotePrefix.Length));
-            } else if (s.StartsWith(QuoteChar) && s.EndsWith(QuoteChar)) {
+            } else if ((QuoteChar == null ? 0 : QuoteChar.Length) > 0 && s.StartsWith(QuoteChar) && s.EndsWith(QuoteChar)) {
                 s = Elrevia.Delphi.Units.System.CopyStringPart(s, (QuotePrefix == null ? 0 : QuotePrefix.Length) + 1, (s == null ? 0 : s.Length) - (QuoteSuffix == null ? 0 : QuoteSuffix.Length) - (QuotePrefix == null ? 0 : QuotePrefix.Length));
                 string QuoteChars = null;
                 QuoteChars = QuoteChar + QuoteChar;
