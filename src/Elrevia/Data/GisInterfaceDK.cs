@@ -98,9 +98,11 @@ namespace Elrevia.Data {
 			if (FCommand != null) {
 				FCommand.DerivedClose();
 			}
-			// Cleared even when already null, so the next DerivedOpen creates a fresh inner
-			// command.
-			FCommand = null;
+			// Freed and cleared even when already null, so the next DerivedOpen creates a fresh
+			// inner command.
+			object command = FCommand;
+			Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref command);
+			FCommand = command as TDBXCommand;
 		}
 
 		protected internal override TDBXReader DerivedGetNextReader() {
