@@ -433,6 +433,7 @@ namespace Elrevia.Data
 			{
 				result.ownerCommand = this;
 			}
+			ActiveReader = result;
 			return result;
 		}
 

@@ -197,8 +197,32 @@ namespace LorlaRel.Tests
 		}
 	}
 
+	public class NextReaderCommand : QueryCommand
+	{
+		public NextReaderCommand(TDBXContext context) : base(context)
+		{
+		}
+
+		protected internal override TDBXReader DerivedGetNextReader()
+		{
+			return DerivedExecuteQuery();
+		}
+	}
+
 	public class DbxReaderTests
 	{
+		[Fact]
+		public void ClosingTheCommandClosesTheNextReaderToo()
+		{
+			NextReaderCommand command = new NextReaderCommand(new TDBXContext());
+			command.Text = "select id, name from t";
+			command.ExecuteQuery();
+			TDBXReader next = command.GetNextReader();
+			Assert.True(next.Next());
+			command.Dispose();
+			Assert.True(next.Closed);
+		}
+
 		[Fact]
 		public void QueryReaderWalksTheRowsAndFindsColumnsByName()
 		{
