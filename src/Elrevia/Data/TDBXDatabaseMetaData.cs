@@ -43,8 +43,8 @@ public class TDBXDatabaseMetaData {
       SupportsNestedTransactionsValue = reader.get_Value ( Strings.ResourceStrings.ResolveString ( 73080 ) ).GetBoolean () ;
       SupportsRowSetSizeValue = reader.get_Value ( Strings.ResourceStrings.ResolveString ( 73136 ) ).GetBoolean () ;
       // Ten or more columns means the reader also carries quote prefix/suffix and identifier-case
-      // columns. This branch relies on the instance being a TDBXDatabaseMetaDataEx.
-      if ( reader.ColumnCount >= 10 ) {
+      // columns. Only a TDBXDatabaseMetaDataEx has fields for them, so only it takes this branch.
+      if ( reader.ColumnCount >= 10 && this is Elrevia.Data.TDBXDatabaseMetaDataEx ) {
         (this as Elrevia.Data.TDBXDatabaseMetaDataEx).MetaDataVersionValue = Strings.ResourceStrings.ResolveString ( 73176 ) ;
         (this as Elrevia.Data.TDBXDatabaseMetaDataEx).QuotePrefixValue = reader.get_Value ( Strings.ResourceStrings.ResolveString ( 73186 ) ).GetWideString () ;
         (this as Elrevia.Data.TDBXDatabaseMetaDataEx).QuoteSuffixValue = reader.get_Value ( Strings.ResourceStrings.ResolveString ( 73212 ) ).GetWideString 
@@ -65,8 +65,8 @@ public class TDBXDatabaseMetaData {
     finally {
       // The reader is freed before the command that produced it, on both the success and the
       // exception path.
-      reader.Free () ;
-      command.Free () ;
+      if ( reader != null ) reader.Free () ;
+      if ( command != null ) command.Free () ;
     }
   }
   /// <summary>
@@ -305,7 +305,7 @@ public class TDBXDatabaseMetaDataEx : Elrevia.Data.TDBXDatabaseMetaData {
       System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor( typeof( Elrevia.Data.TDBXDatabaseMetaDataEx ).TypeHandle ) ;
     }
     [System.Runtime.CompilerServices.MethodImpl ( System.Runtime.CompilerServices.MethodImplOptions.NoInlining ) ]
-    protected internal virtual object CreateDatabaseMetaData (Elrevia.Data.TDBXContext DBXContext )  {
+    protected internal override object CreateDatabaseMetaData (Elrevia.Data.TDBXContext DBXContext )  {
       object instance = new Elrevia.Data.TDBXDatabaseMetaDataEx ( DBXContext ) ;
       return instance;
     }
