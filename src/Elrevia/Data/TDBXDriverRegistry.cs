@@ -147,8 +147,8 @@ namespace Elrevia.Data
             }
         }
         /// <summary>
-        /// Throws TDBXError 22 when the loader's FLoaderName, as it is on entry, is already
-        /// registered. Only after that check is FLoaderName set to AName and the pair added.
+        /// Throws TDBXError 22 when AName is already registered. Only after that check is
+        /// FLoaderName set to AName and the pair added.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal void RegisterLoader([In]string AName, TDBXDriverLoader ALoader)
@@ -158,10 +158,10 @@ namespace Elrevia.Data
             DriverList.LockList();
             try
             {
-                i = LoaderNames.IndexOf(ALoader.FLoaderName);
+                i = LoaderNames.IndexOf(AName);
                 if (i >= 0)
                 {
-                    throw new TDBXError(22, Strings.ResourceStrings.ResolveString(66036) + ALoader.FLoaderName);
+                    throw new TDBXError(22, Strings.ResourceStrings.ResolveString(66036) + AName);
                 }
                 ALoader.FLoaderName = AName;
                 LoaderNames.AddObject(ALoader.FLoaderName, ALoader);
