@@ -176,8 +176,10 @@ namespace Elrevia.Data {
             // any other nonzero status raises through CheckCommandResult before a reader is built.
             if (Status != 10 && Status != 5 && Status != 100) {
                 CheckCommandResult(Status);
-                ByteReader = new TDBXDynalinkByteReader(FDBXContext, Handle, MethodTable);
-                Result = new TDBXDynalinkReader(FDBXContext, Handle, MethodTable, ByteReader);
+                if (Handle != IntPtr.Zero) {
+                    ByteReader = new TDBXDynalinkByteReader(FDBXContext, Handle, MethodTable);
+                    Result = new TDBXDynalinkReader(FDBXContext, Handle, MethodTable, ByteReader);
+                }
             }
             return Result;
         }
