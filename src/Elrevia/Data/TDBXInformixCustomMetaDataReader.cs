@@ -593,7 +593,7 @@ namespace Elrevia.Data
 				}
 			}
 
-			internal int ColumnIndex = 0;
+			internal int ColumnIndex = MaxKeyParts;
 
 			internal const byte MaxKeyParts = 16;
 
@@ -610,10 +610,8 @@ namespace Elrevia.Data
 					{
 						if (!base.Next())
 							return false;
-						// ColumnIndex is 0 right after moving to a new row. The base class must
-						// not call this Next before the first row, or part 0 of that row is
-						// skipped, because the index starts at 0 and is incremented before its
-						// first use.
+						// ColumnIndex is 0 right after moving to a new row. It starts at
+						// MaxKeyParts, so the first call moves the source to its first row.
 						ColumnIndex = 0;
 					}
 					if (FCursor.IsNull(GetColumnOffset(ColumnIndex)))
@@ -714,7 +712,7 @@ namespace Elrevia.Data
 				}
 			}
 
-			internal int ColumnIndex = 0;
+			internal int ColumnIndex = MaxKeyParts;
 
 			internal const byte MaxKeyParts = 16;
 
@@ -1331,8 +1329,8 @@ namespace Elrevia.Data
 		{
 			base.SetContext(Context);
 			// Identifiers are quoted with a double quote only when the vendor property is exactly
-			// "False"; any other value, including a missing one, means no quoting.
-			IdentifierQuoteChar = DBXPlatformUtil.C_Conditional(string.CompareOrdinal(Context.GetVendorProperty("QuoteCharEnabled"), "False") == 0, "\"", "");
+			// "True"; any other value, including a missing one, means no quoting.
+			IdentifierQuoteChar = DBXPlatformUtil.C_Conditional(string.CompareOrdinal(Context.GetVendorProperty("QuoteCharEnabled"), "True") == 0, "\"", "");
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -1430,27 +1428,27 @@ namespace Elrevia.Data
 				// The scanner is built once with the quote settings in force at that moment. A
 				// later context change does not rebuild it.
 				TDBXSqlScanner Scanner = new TDBXSqlScanner(GetSqlIdentifierQuoteChar(), GetSqlIdentifierQuotePrefix(), GetSqlIdentifierQuoteSuffix());
-				// Keywords use ids 51..68, which never overlap the type codes 0..18 registered
+				// Keywords use ids 52..69, which never overlap the type codes 0..18 registered
 				// below; ParseParameterType relies on this to treat a non-negative id below 21 as
 				// a cache index.
-				Scanner.RegisterId("CREATE", 51);
-				Scanner.RegisterId("RETURNING", 52);
-				Scanner.RegisterId(InKeyword, 53);
-				Scanner.RegisterId(OutKeyword, 54);
-				Scanner.RegisterId(InOutKeyword, 55);
-				Scanner.RegisterId("LIKE", 56);
-				Scanner.RegisterId("REFERENCES", 57);
-				Scanner.RegisterId("INT", 58);
-				Scanner.RegisterId("DEC", 59);
-				Scanner.RegisterId("BIGINT", 60);
-				Scanner.RegisterId("CHARACTER", 61);
-				Scanner.RegisterId("VARYING", 62);
-				Scanner.RegisterId("REAL", 63);
-				Scanner.RegisterId("DOUBLE", 64);
-				Scanner.RegisterId("PRECISION", 65);
-				Scanner.RegisterId("NUMERIC", 66);
-				Scanner.RegisterId("DEFAULT", 67);
-				Scanner.RegisterId("QuoteCharEnabled", 68);
+				Scanner.RegisterId("CREATE", 52);
+				Scanner.RegisterId("RETURNING", 53);
+				Scanner.RegisterId(InKeyword, 54);
+				Scanner.RegisterId(OutKeyword, 55);
+				Scanner.RegisterId(InOutKeyword, 56);
+				Scanner.RegisterId("LIKE", 57);
+				Scanner.RegisterId("REFERENCES", 58);
+				Scanner.RegisterId("INT", 59);
+				Scanner.RegisterId("DEC", 60);
+				Scanner.RegisterId("BIGINT", 61);
+				Scanner.RegisterId("CHARACTER", 62);
+				Scanner.RegisterId("VARYING", 63);
+				Scanner.RegisterId("REAL", 64);
+				Scanner.RegisterId("DOUBLE", 65);
+				Scanner.RegisterId("PRECISION", 66);
+				Scanner.RegisterId("NUMERIC", 67);
+				Scanner.RegisterId("DEFAULT", 68);
+				Scanner.RegisterId("QuoteCharEnabled", 69);
 				Scanner.RegisterId("CHAR", 0);
 				Scanner.RegisterId("VARCHAR", 13);
 				Scanner.RegisterId("NCHAR", 15);
@@ -1630,7 +1628,9 @@ namespace Elrevia.Data
 					case -6:
 						// A parenthesised size ends any dotted name that was being collected.
 						IsLong = false;
-						ParsePrecisionAndScale(Param);
+						TokenValue = ParsePrecisionAndScale(Param);
+						if (TokenValue == -7 || TokenValue == -5 || TokenValue == -3 || TokenValue == -1)
+							return TokenValue;
 						break;
 
 					case -4:
