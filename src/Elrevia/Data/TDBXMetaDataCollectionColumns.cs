@@ -74,7 +74,7 @@ namespace Elrevia.Data
       Result[16-0] = new TDBXColumnDescriptor("VERSION", Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXMetaDataReader), "Int64"), 5);
       Result[17-0] = new TDBXColumnDescriptor("IS_FIXEDLENGTH", Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXMetaDataReader), "Boolean"), 5);
       Result[18-0] = new TDBXColumnDescriptor("IS_LONG", Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXMetaDataReader), "Boolean"), 4);
-      Result[19-0] = new TDBXColumnDescriptor("BEST_MATCH", Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXMetaDataReader), "Boolean"), 26);
+      Result[19-0] = new TDBXColumnDescriptor("BEST_MATCH", Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXMetaDataReader), "Boolean"), 4);
       Result[20-0] = new TDBXColumnDescriptor("TYPE_NAME_REMAINDER", Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXMetaDataReader), "WideString"), 26);
       Result[21-0] = new TDBXColumnDescriptor("LITERAL_PREFIX_REMAINDER", Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXMetaDataReader), "WideString"), 4);
       Result[22-0] = new TDBXColumnDescriptor("LITERAL_SUFFIX_REMAINDER", Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXMetaDataReader), "WideString"), 26);
@@ -173,7 +173,7 @@ namespace Elrevia.Data
       Result[5-0] = new TDBXColumnDescriptor("DATA_TYPE", Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXMetaDataReader), "WideString"), 6);
       Result[6-0] = new TDBXColumnDescriptor("COL_TYPE", Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXMetaDataReader), "Int64"), 6);
       Result[7-0] = new TDBXColumnDescriptor("PRECISION", Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXMetaDataReader), "Int64"), 6);
-      Result[8-0] = new TDBXColumnDescriptor("SCALE", Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXMetaDataReader), "Int64"), 26);
+      Result[8-0] = new TDBXColumnDescriptor("SCALE", Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXMetaDataReader), "Int64"), 6);
       Result[9-0] = new TDBXColumnDescriptor("NULLABLE", Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXMetaDataReader), "Int64"), 4);
       Result[10-0] = new TDBXColumnDescriptor("ORDINAL_POSITION", Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXMetaDataReader), "Int64"), 4);
       Result[11-0] = new TDBXColumnDescriptor("DEFAULT_VALUE", Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXMetaDataReader), "WideString"), 6, true);
