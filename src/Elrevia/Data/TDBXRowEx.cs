@@ -113,7 +113,7 @@ namespace Elrevia.Data {
             /// Returns object, so callers cast the result to the row type they expect.
             /// </summary>
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            protected internal virtual object CreateRow(Elrevia.Data.TDBXContext DBXContext) {
+            protected internal override object CreateRow(Elrevia.Data.TDBXContext DBXContext) {
                 object tr2 = new Elrevia.Data.TDBXRowEx(DBXContext);
                 return tr2;
             }
