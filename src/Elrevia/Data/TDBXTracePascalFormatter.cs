@@ -278,8 +278,8 @@ namespace Elrevia.Data
             position = 2;
             int start = (int)Offset;
             // A null array counts as length 0, so with Offset 0 no bytes are written. The loop
-            // runs from Offset to the array's last element.
-            last = (Param != null ? Param.Length : 0) - 1;
+            // runs from Offset for Count bytes, stopping at the array's last element.
+            last = (int)global::System.Math.Min((long)(Param != null ? Param.Length : 0), Offset + Count) - 1;
             index = start;
             if (last >= index)
             {
