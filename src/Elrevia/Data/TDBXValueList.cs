@@ -52,7 +52,7 @@ namespace Elrevia.Data
             int result = Temp_0;
             // With a hint of 0 the first scan already covered every entry.
             if (result < 0 && this.FValueHint > 0)
-                result = FindOrdinal(Name, 0, this.FValueHint);
+                result = FindOrdinal(Name, 0, Math.Min(this.FValueHint, GetCount()));
             return result;
         }
 
@@ -115,7 +115,11 @@ namespace Elrevia.Data
                 throw new ERangeError("");
             this.FValues = SetLength(this.FValues, count + 1);
             for (int i = count; i > Index; i--)
+            {
                 this.FValues[i] = this.FValues[i - 1];
+                this.FValues[i].Ordinal = i;
+            }
+            Value.Ordinal = Index;
             this.FValues[Index] = Value;
         }
 
@@ -138,7 +142,10 @@ namespace Elrevia.Data
             if (Index < 0 || Index >= count)
                 throw new ERangeError("");
             for (int i = Index + 1; i < count; i++)
+            {
                 this.FValues[i - 1] = this.FValues[i];
+                this.FValues[i - 1].Ordinal = i - 1;
+            }
             this.FValues = SetLength(this.FValues, count - 1);
         }
 

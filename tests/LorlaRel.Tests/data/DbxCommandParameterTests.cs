@@ -125,6 +125,24 @@ namespace LorlaRel.Tests
 			Assert.Equal(new[] { "a=1" }, first.Row.Bound.ToArray());
 			Assert.Equal(new[] { "a=2" }, second.Row.Bound.ToArray());
 		}
+
+		[Fact]
+		public void ParameterInsertedInFrontCanBeRemovedAgain()
+		{
+			RecordingCommand command = new RecordingCommand(new TDBXContext());
+			AddParameter(command, "a", TDBXDataTypes.Int32Type);
+			TDBXParameter b = AddParameter(command, "b", TDBXDataTypes.Int32Type);
+			TDBXParameter first = command.CreateParameter();
+			first.Name = "first";
+			command.Parameters.InsertParameter(0, first);
+
+			command.Parameters.RemoveParameter(1);
+			Assert.Equal(2, command.Parameters.Count);
+			Assert.Equal(1, command.Parameters.GetOrdinal("b"));
+			command.Parameters.RemoveParameter(b);
+			Assert.Equal(0, command.Parameters.GetOrdinal("first"));
+			command.Dispose();
+		}
 	}
 }
 
