@@ -795,7 +795,7 @@ public sealed class System
 		            else
 		              break;
 		            next = (value << 4) + (ulong)digit;
-		            if (next <= value)
+		            if (value > (UInt64.MaxValue >> 4))
 		              break;
 		            value = next;
 		            if (value > highBound)
@@ -1112,7 +1112,7 @@ public sealed class System
 		if (Decimals >= 0)
 		  result = PadToWidth(string.Format(CultureInfo.InvariantCulture, "{0," + Width.ToString() + ":F" + Decimals.ToString() + "}", new object[] { Val }), Width);
 		else
-		  result = PadToWidth(Val.ToString("G" + StringOfChar('0', 14) + "E+" + StringOfChar('0', 4), CultureInfo.InvariantCulture), Width);
+		  result = PadToWidth(Val.ToString("0." + StringOfChar('0', 14) + "E+" + StringOfChar('0', 4), CultureInfo.InvariantCulture), Width);
 		return result;
 	}
 	public static string FormatInt32(int Val, int Width)
@@ -2109,7 +2109,7 @@ public sealed class System
 		{
 		  throw new EClassDelegatorError(LoadResStringForType(typeof(System), SClassDelegatorMetaMismatch));
 		}
-		if (ClassDelegators.ContainsKey(ATypeDelegator.TypeHandle) && object.Equals(AMetaClass, ClassDelegators[ATypeDelegator.TypeHandle]))
+		if (ClassDelegators.ContainsKey(ATypeDelegator.TypeHandle) && !object.Equals(AMetaClass, ClassDelegators[ATypeDelegator.TypeHandle]))
 		{
 		  throw new EClassDelegatorError(LoadResStringForType(typeof(System), SClassDelegatorNotFound));
 		}
@@ -2629,9 +2629,9 @@ public sealed class System
 		  if (l != r)
 		    return (uint)l < (uint)r ? -1 : 1;
 		}
-		if (i <= maxlen1)
+		if (i < maxlen1 && i < Size)
 		  return 1;
-		if (i <= maxlen2)
+		if (i < maxlen2 && i < Size)
 		  return -1;
 		return 0;
 	}
@@ -2723,7 +2723,7 @@ public sealed class System
 		{
 		  if (Dest == null)
 		  {
-		    Dest = AllocBytes(Size);
+		    Dest = AllocBytes(Size + 1);
 		  }
 		  // If the combined length exceeds Size, Src is cut to fit. Example: "abc" plus "defg"
 		  // with Size 5 gives "abcde".
@@ -2769,7 +2769,7 @@ public sealed class System
 		{
 		  if (Dest == null)
 		  {
-		    Dest = AllocBytes(Size);
+		    Dest = AllocBytes(Size + 1);
 		  }
 		  Array.Copy(Src, 1, Dest, 1, maxlen);
 		}
@@ -3387,7 +3387,7 @@ public sealed class System
 		  if (S < len)
 		  {
 		    result = new byte[N < 0 ? 0 : N];
-		    Array.Copy(A, 0, result, 0, N);
+		    Array.Copy(A, S, result, 0, N);
 		  }
 		}
 		return result;
@@ -3480,7 +3480,8 @@ public sealed class System
 		  }
 		  else
 		  {
-		    for (int j = i; j <= maxlen - 1; j++)
+		    result = maxlen;
+		    for (int j = i; j <= i + maxlen - 1; j++)
 		    {
 		      if (a[j] == 0)
 		      {
@@ -3507,7 +3508,8 @@ public sealed class System
 		  }
 		  else
 		  {
-		    for (int j = i; j <= maxlen - 1; j++)
+		    result = maxlen;
+		    for (int j = i; j <= i + maxlen - 1; j++)
 		    {
 		      if (a[j] == 0)
 		      {

@@ -39,6 +39,25 @@ namespace LorlaRel.Tests
 		}
 
 		[Fact]
+		public void UnsignedValReadsHexDigitsThatAreZero()
+		{
+			int code = -1;
+			Assert.Equal(0u, DelphiSystem.ParseUInt32("$0", ref code));
+			Assert.Equal(0, code);
+			Assert.Equal(10u, DelphiSystem.ParseUInt32("$0A", ref code));
+			Assert.Equal(0, code);
+		}
+
+		[Fact]
+		public void ByteSlicesStartAtTheirOffsetAndEqualBytesCompareEqual()
+		{
+			byte[] bytes = { 1, 2, 3, 4, 5 };
+			Assert.Equal(new byte[] { 3, 4 }, DelphiSystem.SubBytes(bytes, 2, 2));
+			Assert.Equal(new byte[] { 4 }, DelphiSystem.SubBytesToNull(new byte[] { 1, 2, 0, 4, 0, 6 }, 3, 3));
+			Assert.Equal(0, DelphiSystem.CompareBytesN(new byte[] { 7, 8 }, new byte[] { 7, 8 }, 2));
+		}
+
+		[Fact]
 		public void SetsIncludeExcludeUniteAndCompare()
 		{
 			byte[] digits = DelphiSystem.MakeRangeSet(3, 10, 4);
