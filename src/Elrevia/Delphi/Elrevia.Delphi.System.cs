@@ -318,19 +318,19 @@ namespace Elrevia.Delphi
 				RuntimeHelpers.RunClassConstructor(typeof(EMethodInvokeError).TypeHandle);
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			public virtual object CreateObject()
+			public override object CreateObject()
 			{
 				return new EMethodInvokeError();
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			public virtual object CreateObject(string message)
+			public override object CreateObject(string message)
 			{
 				return new EMethodInvokeError(message);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			public virtual object CreateObject(string message, Exception innerException)
+			public override object CreateObject(string message, Exception innerException)
 			{
 				return new EMethodInvokeError(message, innerException);
 			}
@@ -450,19 +450,19 @@ namespace Elrevia.Delphi
 				RuntimeHelpers.RunClassConstructor(typeof(EMethodMultiError).TypeHandle);
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			public virtual object CreateObject()
+			public override object CreateObject()
 			{
 				return new EMethodMultiError();
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			public virtual object CreateObject(string message)
+			public override object CreateObject(string message)
 			{
 				return new EMethodMultiError(message);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			public virtual object CreateObject(string message, Exception innerException)
+			public override object CreateObject(string message, Exception innerException)
 			{
 				return new EMethodMultiError(message, innerException);
 			}
