@@ -52,7 +52,7 @@ using Elrevia.Delphi;
     [MethodImpl(MethodImplOptions.NoInlining)] public String GeneralFormatString() {
       String RES;
       // Zero always formats through the fixed pattern "0.0000".
-      if (this.FCurrency == 0) RES = "0.0000"; else RES = "%g";
+      if (this.FCurrency == 0) RES = "0.0000"; else RES = "G";
       return RES;
     }
 

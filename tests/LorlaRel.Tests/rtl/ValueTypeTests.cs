@@ -79,5 +79,12 @@ namespace LorlaRel.Tests
 			bad.Month = 13;
 			Assert.Throws<EConvertError>(() => bad.Validate());
 		}
+
+		[Fact]
+		public void CurrencyFormatsItsValue()
+		{
+			Currency amount = new Currency(1.5);
+			Assert.Equal(1.5m, decimal.Parse(amount.ToString(System.Globalization.CultureInfo.InvariantCulture), System.Globalization.CultureInfo.InvariantCulture));
+		}
 	}
 }
