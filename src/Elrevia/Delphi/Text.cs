@@ -475,9 +475,9 @@ namespace Elrevia.Delphi
 		public Text WriteFloat(Double Val, int Width, int Prec)
 		{
 			if (Prec > 0)
-				return WriteWideString(String.Format("{0," + Width.ToString() + ":F" + Prec.ToString() + "}" , Val), Width);
+				return WriteWideString(String.Format(System.Globalization.NumberFormatInfo.InvariantInfo, "{0," + Width.ToString() + ":F" + Prec.ToString() + "}" , Val), Width);
 			else
-				return WriteWideString(Val.ToString("0." + Units.System.StringOfChar('0', 14) + "E+" + Units.System.StringOfChar('0', 4)), Width);
+				return WriteWideString(Val.ToString("0." + Units.System.StringOfChar('0', 14) + "E+" + Units.System.StringOfChar('0', 4), System.Globalization.NumberFormatInfo.InvariantInfo), Width);
 		}
 
 		// Writes an Int64 value to current output file.

@@ -46,5 +46,29 @@ namespace LorlaRel.Tests
 				File.Delete(path);
 			}
 		}
+
+		[Fact]
+		public void FloatWrittenUnderCommaCultureIsReadBack()
+		{
+			System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+			StringWriter writer = new StringWriter();
+			try
+			{
+				System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+				Text output = new Text();
+				output.Mode = DelphiSystem.fmOutput;
+				output.Writer = writer;
+				output.WriteFloat(2.5, 0, 2);
+			}
+			finally
+			{
+				System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+			}
+
+			Text input = new Text();
+			input.Mode = DelphiSystem.fmInput;
+			input.Reader = new StringReader(writer.ToString());
+			Assert.Equal(2.5, input.ReadFloat());
+		}
 	}
 }
