@@ -534,6 +534,8 @@ namespace Elrevia.Vcl
       if ((NewCapacity < 0))
         NewSize = 0;
       Result = new byte[NewSize];
+      if (Memory != null)
+        System.Array.Copy(Memory, Result, System.Math.Min(Memory.Length, NewSize));
       return Result;
     }
 
