@@ -364,7 +364,7 @@ namespace Elrevia.Vcl
             uint ulProgress,
             uint ulProgressMax,
             uint ulStatusCode,
-            string szStatusText);
+            [MarshalAs(UnmanagedType.LPWStr)] string szStatusText);
 
         /// <summary>
         /// The HRESULT argument is the final result of the bind. szError is marshaled as a wide
@@ -595,7 +595,7 @@ namespace Elrevia.Vcl
         int Authenticate(
             [THandle()] ref IntPtr hwnd,
             [MarshalAs(UnmanagedType.LPWStr)] ref string szUserName,
-            ref string szPassWord);
+            [MarshalAs(UnmanagedType.LPWStr)] ref string szPassWord);
     }
     #endregion
 
@@ -829,9 +829,9 @@ namespace Elrevia.Vcl
         [return: HRESULT()]
         int EnumClassesOfCategories(
             uint cImplemented,
-            [In, MarshalAs(UnmanagedType.LPArray, ArraySubType=UnmanagedType.LPStruct)] Guid[] rgcatidImpl,
+            [In, MarshalAs(UnmanagedType.LPArray)] Guid[] rgcatidImpl,
             uint cRequired,
-            [In, MarshalAs(UnmanagedType.LPArray, ArraySubType=UnmanagedType.LPStruct)] Guid[] rgcatidReq,
+            [In, MarshalAs(UnmanagedType.LPArray)] Guid[] rgcatidReq,
             out IEnumGUID ppenumClsid);
 
         /// <summary>
@@ -848,9 +848,9 @@ namespace Elrevia.Vcl
         int IsClassOfCategories(
             [MarshalAs(UnmanagedType.LPStruct)] Guid rclsid,
             uint cImplemented,
-            [In, MarshalAs(UnmanagedType.LPArray, ArraySubType=UnmanagedType.LPStruct)] Guid[] rgcatidImpl,
+            [In, MarshalAs(UnmanagedType.LPArray)] Guid[] rgcatidImpl,
             uint cRequired,
-            [In, MarshalAs(UnmanagedType.LPArray, ArraySubType=UnmanagedType.LPStruct)] Guid[] rgcatidReq);
+            [In, MarshalAs(UnmanagedType.LPArray)] Guid[] rgcatidReq);
 
         /// <summary>
         /// This method returns the list of component categories implemented by a particular class. 
