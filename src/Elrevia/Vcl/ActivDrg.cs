@@ -178,7 +178,7 @@ namespace Elrevia.Vcl
     /// Sequential layout. The nested position and state structs are stored inline, so field order
     /// and the sizes of those structs together decide every offset.
     /// </summary>
-    [StructLayout(LayoutKind.Sequential)]
+    [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
     [ComVisible(false)]
     public struct _tagCOMPONENT  /* record */ 
     {
@@ -188,18 +188,21 @@ namespace Elrevia.Vcl
         /// </summary>
         public int dwSize ;
         public int dwID ;
-        public int dwCurItemState ;
+        public int iComponentType ;
+        public Elrevia.Delphi.LongBool fChecked ;
+        public Elrevia.Delphi.LongBool fDirty ;
+        public Elrevia.Delphi.LongBool fNoScroll ;
         /// <summary>
         /// The embedded position block has its own dwSize, which must also be set.
         /// </summary>
         public _tagCOMPPOS cpPos ;
-        public string wszSource ;
-        public string wszSubscribedURL ;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 260)]
         public string wszFriendlyName ;
-        public Elrevia.Delphi.LongBool fChecked ;
-        public Elrevia.Delphi.LongBool fDirty ;
-        public Elrevia.Delphi.LongBool fNoScroll ;
-        public string wszPlainURL ;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 2084)]
+        public string wszSource ;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 2084)]
+        public string wszSubscribedURL ;
+        public int dwCurItemState ;
         /// <summary>
         /// The original and restored state snapshots sit back to back at the end of the structure.
         /// </summary>
