@@ -391,9 +391,9 @@ namespace Elrevia.Vcl
       RESULT = TypeName;
       if (!Elrevia.Vcl.Units.XmlDom.IsPrefixed(TypeName))
       {
-        // First choice is the schema's own prefix, but only when a simple type under that prefixed
-        // name already exists in SimpleTypes.
-        if (this.GetSimpleTypes().Find(Elrevia.Vcl.Units.XmlDom.MakeNodeName(this.GetPrefix(), TypeName)) != null)
+        // First choice is the schema's own prefix, but only when the unprefixed name is one of
+        // the built-in types.
+        if (this.GetBuiltInTypes().Find(TypeName) != null)
         {
           RESULT = Elrevia.Vcl.Units.XmlDom.MakeNodeName(this.GetPrefix(), TypeName);
         }
