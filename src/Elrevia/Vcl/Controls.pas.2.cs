@@ -302,6 +302,7 @@ namespace Elrevia.Vcl
 				if (deviceContext.hwndWrapper != null)
 				{
 					Interop.NativeMethods.ReleaseDC(deviceContext.hwndWrapper.Handle, deviceContext.handle);
+					deviceContext.hwndWrapper.UnregisterFinalizeNotify(deviceContext.finalizeNotify);
 				}
 				else
 				{
