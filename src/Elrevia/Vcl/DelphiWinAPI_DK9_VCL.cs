@@ -225,7 +225,7 @@ namespace Elrevia.Vcl {
 
     [PreserveSig]
     [return: HRESULT]
-    int AddPropertySheetPages(UInt32 Reseved, ref LPFNADDPROPSHEETPAGE lpfnAddPage, [THandle] IntPtr lParam);
+    int AddPropertySheetPages(UInt32 Reseved, LPFNADDPROPSHEETPAGE lpfnAddPage, [THandle] IntPtr lParam);
 
     [PreserveSig]
     [return: HRESULT]
