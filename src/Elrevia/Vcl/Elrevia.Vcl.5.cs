@@ -57,7 +57,7 @@ namespace Elrevia.Vcl
 
         [PreserveSig]
         [return: HRESULT]
-        int Extract([MarshalAs(UnmanagedType.LPTStr)] string pszFile, uint nIconIndex, [THandle] out IntPtr phiconLarge, [THandle] out IntPtr phiconSmall, uint nIconSize);
+        int Extract([MarshalAs(UnmanagedType.LPStr)] string pszFile, uint nIconIndex, [THandle] out IntPtr phiconLarge, [THandle] out IntPtr phiconSmall, uint nIconSize);
     }
 
     [ComImport]
