@@ -104,7 +104,7 @@ namespace Elrevia.Vcl
 
     [PreserveSig]
     [return: HRESULT]
-    int StartTransaction(Int32 isoLevel, uint isoFlags, [In, MarshalAs(UnmanagedType.Interface)] ref ITransactionOptions pOtherOptions, 
+    int StartTransaction(Int32 isoLevel, uint isoFlags, [In, MarshalAs(UnmanagedType.Interface)] ITransactionOptions pOtherOptions, 
                          IntPtr pulTransactionLevel);
   }
 
@@ -124,7 +124,7 @@ namespace Elrevia.Vcl
 
     void GetOptionsObject([Out, MarshalAs(UnmanagedType.Interface)] out ITransactionOptions ppOptions);
 
-    void StartTransaction(Int32 isoLevel, uint isoFlags, [In, MarshalAs(UnmanagedType.Interface)] ref ITransactionOptions pOtherOptions, 
+    void StartTransaction(Int32 isoLevel, uint isoFlags, [In, MarshalAs(UnmanagedType.Interface)] ITransactionOptions pOtherOptions, 
                           IntPtr pulTransactionLevel);
   }
 
