@@ -178,15 +178,16 @@ namespace Elrevia.Vcl
     {
       uint columnCount = 0u;
       System.IntPtr stringsBuffer = System.IntPtr.Zero;
-      // The column info is always copied into a fixed table of 4097 entries.
-      DBCOLUMNINFO[] columnInfos = new DBCOLUMNINFO[4097];
+      // The column info is copied into a table sized to the reported column count.
+      DBCOLUMNINFO[] columnInfos;
       IColumnsInfo columnsInfo = (IColumnsInfo)dataSet.Rowset;
       System.IntPtr columnInfoBuffer;
       Elrevia.Vcl.Units.ComObj.OleCheck(columnsInfo.GetColumnInfo(ref columnCount, out columnInfoBuffer, out stringsBuffer));
       try
       {
         uint rowSize = 0u;
-        Array.Copy(Elrevia.Vcl.Units.WinUtils.NativeBufToArray(columnInfoBuffer, (System.Array)columnInfos) as DBCOLUMNINFO[], columnInfos, 4097);
+        columnInfos = new DBCOLUMNINFO[columnCount];
+        Array.Copy(Elrevia.Vcl.Units.WinUtils.NativeBufToArray(columnInfoBuffer, (System.Array)columnInfos) as DBCOLUMNINFO[], columnInfos, (int)columnCount);
         DBBINDING[] bindings = new DBBINDING[columnCount];
         for (uint index = 0u; index < columnCount; index++)
         {
@@ -559,8 +560,8 @@ namespace Elrevia.Vcl
             buffer = System.Runtime.InteropServices.Marshal.AllocHGlobal(bytes.Length);
             try
             {
+              dataSet.DataConvert(slot.Field, slot.Offset, buffer, false);
               System.Runtime.InteropServices.Marshal.Copy(buffer, bytes, 0, bytes.Length);
-              dataSet.DataConvert(slot.Field, slot.Offset, buffer, true);
             }
             finally
             {
@@ -570,16 +571,17 @@ namespace Elrevia.Vcl
           else
           {
             System.Runtime.InteropServices.Marshal.Copy(slot.Offset, bytes, 0, bytes.Length);
-            buffer = System.Runtime.InteropServices.Marshal.AllocHGlobal(sizeof(TOleVarData));
-            try
-            {
-              System.Runtime.InteropServices.Marshal.GetNativeVariantForObject((object)bytes, buffer);
-              variant = (TOleVarData)System.Runtime.InteropServices.Marshal.PtrToStructure(buffer, typeof(TOleVarData));
-            }
-            finally
-            {
-              System.Runtime.InteropServices.Marshal.FreeHGlobal(buffer);
-            }
+          }
+
+          buffer = System.Runtime.InteropServices.Marshal.AllocHGlobal(sizeof(TOleVarData));
+          try
+          {
+            System.Runtime.InteropServices.Marshal.GetNativeVariantForObject((object)bytes, buffer);
+            variant = (TOleVarData)System.Runtime.InteropServices.Marshal.PtrToStructure(buffer, typeof(TOleVarData));
+          }
+          finally
+          {
+            System.Runtime.InteropServices.Marshal.FreeHGlobal(buffer);
           }
 
           break;
@@ -604,7 +606,7 @@ namespace Elrevia.Vcl
           System.IntPtr activeBuffer = dataSet.ActiveBuffer();
           // Each field's variant sits after the packet header at a slot chosen by field.Index, not
           // FieldNo.
-          System.IntPtr valuePointer = new System.IntPtr(activeBuffer.ToInt32() + sizeof(VarPackets.OleVarPacket) + field.Index * sizeof(TOleVarData));
+          System.IntPtr valuePointer = new System.IntPtr(activeBuffer.ToInt64() + sizeof(VarPackets.OleVarPacket) + field.Index * sizeof(TOleVarData));
           TOleVarData value = (TOleVarData)System.Runtime.InteropServices.Marshal.PtrToStructure(valuePointer, typeof(TOleVarData));
           // Empty variants (type 0) are skipped, and only columns with an updatable attribute bit
           // (mask 12) are assigned. FieldNo is 1-based and recordset fields are 0-based.

@@ -190,7 +190,7 @@ namespace Elrevia.Vcl
 								// Index 2 the copy starts at buffer + sizeof(OleVarPacket) + 2 *
 								// sizeof(TOleVarData). Only fkData fields are copied, so
 								// calculated and lookup slots keep what InitRecord put there.
-								Marshal.Copy(fieldBytes, 0, new System.IntPtr(buffer.ToInt32() + sizeof(VarPackets.OleVarPacket) + dataField.Index * sizeof(TOleVarData)), fieldBytes == null ? 0 : fieldBytes.Length);
+								Marshal.Copy(fieldBytes, 0, new System.IntPtr(buffer.ToInt64() + sizeof(VarPackets.OleVarPacket) + dataField.Index * sizeof(TOleVarData)), fieldBytes == null ? 0 : fieldBytes.Length);
 							}
 						}
 					}
@@ -543,7 +543,7 @@ namespace Elrevia.Vcl
 			// This uses the same slot layout as LocateRecord: header first, then one TOleVarData
 			// per field by Field.Index. Whatever is at that slot is overwritten without being
 			// freed first.
-			Marshal.StructureToPtr(value, new System.IntPtr(recordBuffer.ToInt32() + sizeof(VarPackets.OleVarPacket) + slot.Field.Index * sizeof(TOleVarData)), false);
+			Marshal.StructureToPtr(value, new System.IntPtr(recordBuffer.ToInt64() + sizeof(VarPackets.OleVarPacket) + slot.Field.Index * sizeof(TOleVarData)), false);
 			TDataSetState newState = State;
 			// No field-change event is raised while calculated or old/new values are being filled.
 			if ((newState < TDataSetState.dsCalcFields || newState > TDataSetState.dsNewValue) && newState != TDataSetState.dsInternalCalc)
