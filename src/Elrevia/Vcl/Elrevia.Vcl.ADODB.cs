@@ -335,11 +335,11 @@ namespace Elrevia.Vcl {
                     }
                     bytes = y;
                     // ReadBuffer reads the whole length. The bytes are then wrapped as an
-                    // AnsiString, and the value is stored as that string's bytes.
+                    // AnsiString, and the value is stored as that AnsiString decoded into a string.
                     Stream.ReadBuffer(bytes, _streamSize);
                     Elrevia.Delphi.AnsiString ansiText = default(Elrevia.Delphi.AnsiString);
                     ansiText.Data = Elrevia.Delphi.Units.System.CopyBytes(bytes);
-                    Value = Elrevia.Delphi.Units.System.BytesOf(ansiText);
+                    Value = Elrevia.Delphi.Units.System.BytesToString(ansiText.Data);
                     break;
                 case TFieldType.ftWideString:
                 case TFieldType.ftFixedWideChar:
