@@ -98,7 +98,7 @@ namespace Elrevia.Vcl
 {
                 try
 {
-                    if (GraphicHeader && (DataType == TFieldType.ftGraphic) || (DataType == TFieldType.ftTypedBinary))
+                    if (GraphicHeader && ((DataType == TFieldType.ftGraphic) || (DataType == TFieldType.ftTypedBinary)))
 {
                         // The header is written twice. The first copy has DataSize 0 as a
                         // placeholder, and the second is written at position 0 once the payload
