@@ -2387,7 +2387,7 @@ public class TReader : TFiler, IDisposable
 
                 break ;
             case TValueType.vaInt8 :
-                Result = VariantHelper.op_Implicit((byte)ReadInteger()
+                Result = VariantHelper.op_Implicit((sbyte)ReadInteger()
                 );
                 break ;
             case TValueType.vaInt16 :
@@ -2533,7 +2533,7 @@ public class TReader : TFiler, IDisposable
                 SkipBytes( 4 );
                 break ;
             case TValueType.vaExtended :
-                SkipBytes( 8 );
+                SkipBytes( 10 );
                 break ;
             case TValueType.vaString :
             case TValueType.vaIdent :
