@@ -843,21 +843,20 @@ namespace Elrevia.Vcl
 				maxHeight = (int)(a.Constraints.MaxHeight);
 			else
 				maxHeight = 0;
-			// Margins raise a positive minimum and lower a maximum that is at least as large as
-			// the margins. For example, with margins 4+6, MinWidth 50 becomes 60 and MaxWidth 200
-			// becomes 190.
+			// Margins raise a positive minimum and a positive maximum. For example, with margins
+			// 4+6, MinWidth 50 becomes 60 and MaxWidth 200 becomes 210.
 			if ((a.ControlStyle & TControlStyle.csAlignWithMargins) != 0)
 			{
 				int marginSize = (int)(a.Margins.Left) + (int)(a.Margins.Right);
 				if (minWidth > 0)
 					minWidth = minWidth + marginSize;
-				if (maxWidth >= marginSize)
-					maxWidth = maxWidth - marginSize;
+				if (maxWidth > 0)
+					maxWidth = maxWidth + marginSize;
 				marginSize = (int)(a.Margins.Top) + (int)(a.Margins.Bottom);
 				if (minHeight > 0)
 					minHeight = minHeight + marginSize;
-				if (maxHeight >= marginSize)
-					maxHeight = maxHeight - marginSize;
+				if (maxHeight > 0)
+					maxHeight = maxHeight + marginSize;
 			}
 			a.ConstrainedResize(ref minWidth, ref minHeight, ref maxWidth, ref maxHeight);
 		}
