@@ -240,9 +240,15 @@ namespace Elrevia.Vcl
 			if (this.IsManaged)
 			{
 				object obj;
-				this.GetData(out obj, true);
-				double asFloat = Convert.ToDouble(obj);
-				Text = Elrevia.Vcl.Units.Db.FormatFloatValue(asFloat, text, this.precisionDigits, this.isCurrency, DisplayText);
+				if (this.GetData(out obj, true))
+				{
+					double asFloat = Convert.ToDouble(obj);
+					Text = Elrevia.Vcl.Units.Db.FormatFloatValue(asFloat, text, this.precisionDigits, this.isCurrency, DisplayText);
+				}
+				else
+				{
+					Text = "";
+				}
 			}
 			else
 			{
