@@ -424,6 +424,7 @@ namespace Elrevia.Vcl
 						case Variants.varLongWord :
                             fieldType = TFieldType.ftFloat;
 							break;
+						case 7 :
 						case 23 :
                             fieldType = TFieldType.ftDateTime;
 							break;
