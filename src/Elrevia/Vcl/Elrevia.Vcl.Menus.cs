@@ -229,9 +229,9 @@ namespace Elrevia.Vcl {
                 byte[] textBytes = Elrevia.Delphi.Units.System.BytesOf(text);
                 int textLength = textBytes != null ? textBytes.Length : 0;
                 // The 4 reserves room for up to three marker bytes and the terminator. Capacity
-                // doubles once per item. Example: length 500 plus a 10-byte text grows 512 to
+                // doubles until the item fits. Example: length 500 plus a 10-byte text grows 512 to
                 // 1024.
-                if (length + textLength + 4 > capacity) {
+                while (length + textLength + 4 > capacity) {
                     capacity = capacity * 2;
                     byte[] grown = new byte[capacity];
                     Array.Copy(buffer, grown, buffer.Length);
