@@ -134,11 +134,11 @@ namespace Elrevia.Vcl
 							break;
 					}
 					// The high word of wParam picks both arguments. Values 1, 3, 11 and 25 give
-					// Orientations[1] (landscape) and any other value gives portrait. Values up to
-					// 11 give PageTypes[0] (envelope) and larger ones give paper. For example, 3
-					// gives landscape and envelope, 25 gives landscape and paper, and 12 gives
-					// portrait and paper.
-					argOnBefore.Invoke(argSender, argHeader, orientations[orientationIndex], global::PageSetupDefaults.DefaultPageChoices.PageTypes[THandleHelper.op_RightShift(PageBuffer.First, 16) <= 11 ? 0 : 1], ref PageBuffer.IsOwned);
+					// Orientations[1] (landscape) and any other value gives portrait. Values below
+					// 11 give PageTypes[1] (paper) and 11 or more give envelope. For example, 3
+					// gives landscape and paper, 25 gives landscape and envelope, and 12 gives
+					// portrait and envelope.
+					argOnBefore.Invoke(argSender, argHeader, orientations[orientationIndex], global::PageSetupDefaults.DefaultPageChoices.PageTypes[THandleHelper.op_RightShift(PageBuffer.First, 16) < 11 ? 1 : 0], ref PageBuffer.IsOwned);
 				}
 			}
 			else {
