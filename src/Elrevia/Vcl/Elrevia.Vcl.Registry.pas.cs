@@ -437,6 +437,11 @@ namespace Elrevia.Vcl
 			if ((!Disposed_))
 			{
 				CloseKey();
+				if (OwnsRootKey)
+				{
+					Interop.NativeMethods.RegCloseKey(RootKeyHandle);
+					OwnsRootKey = false;
+				}
 				// Finalization of KeyHandle is suppressed only after CloseKey has released its
 				// handle.
 				System.GC.SuppressFinalize(KeyHandle);
