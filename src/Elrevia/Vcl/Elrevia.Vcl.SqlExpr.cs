@@ -116,16 +116,16 @@ public class TCustomSQLDataSet : Elrevia.Vcl.TDataSet {
 			null);
 		}
 		connection = connectionRef.GetExecutionConnection();
-		// A cloned execution connection belongs to this data set. FreeCommand frees it, so it is
-		// recorded here.
-		if (connection.IsClone) {
-			ownConnection = connection;}
 		if (connection.LoadParamsOnConnect) {
 			connection.LoadParamsFromIniFile("");}
 		// Any earlier command is freed before a new one is created, so one data set never holds
 		// two driver commands.
 		if (dbxCommand != null) {
 			FreeCommand();}
+		// A cloned execution connection belongs to this data set. FreeCommand frees it, so it is
+		// recorded here.
+		if (connection.IsClone) {
+			ownConnection = connection;}
 		if (connection.DBXConnection == null) {
 			Elrevia.Vcl.Units.Db.DatabaseError(DelphiSystem.LoadResStringForType(typeof(Elrevia.Vcl.Units.SqlConst), Strings.ResourceStrings.ResolveString(308158)),
 			this);
@@ -452,9 +452,9 @@ public class TCustomSQLDataSet : Elrevia.Vcl.TDataSet {
 		CheckInactive();
 		if (connectionRef != null) {
 			connectionRef.UnRegisterClient(this);}
-		connectionRef = Value;
 		if ((TComponentHelper.get_ComponentState(this) & TComponentState.csLoading) == 0 && !object.Equals(connectionRef, Value)) {
 			SchemaName = "";}
+		connectionRef = Value;
 		if (connectionRef != null) {
 			connectionRef.RegisterClient(this, null);
 			// 0 means the blob limit was never set, so it is read once from connection params. An
@@ -2716,10 +2716,8 @@ public class TCustomSQLDataSet : Elrevia.Vcl.TDataSet {
 			token = TSQLToken.stUnknown;
 			position = 1;
 			token = Elrevia.Vcl.Units.SqlExpr.NextSqlToken(CommandText, ref position, out tokenText, token, identifierCase);
-			if (token == TSQLToken.stSelect || CommandType == TSQLCommandType.ctTable) {
-				// For tables, the first token of the command text is the table name, and it
-				// replaces sqlText before the query is built.
-				connectionRef.OpenStatementCount += 1;}
+			// For tables, the first token of the command text is the table name, and it
+			// replaces sqlText before the query is built.
 			if (CommandType == TSQLCommandType.ctTable) {
 				sqlText = tokenText;}
 		}
