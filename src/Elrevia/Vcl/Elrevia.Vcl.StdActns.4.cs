@@ -196,7 +196,7 @@ namespace Elrevia.Vcl {
                 if (l != null) {
                     // This buffer is freed in the outer finally on every path, including
                     // exceptions from the dialog or from handlers.
-                    o = Marshal.AllocHGlobal(260);
+                    o = Marshal.AllocHGlobal(260 * Marshal.SystemDefaultCharSize);
                     try {
                         e = IntPtr.Zero;
                         p = RootDir2;
