@@ -130,6 +130,7 @@ namespace Elrevia.Vcl
 				}
 				// A nonzero byte marks the value as Null, overriding whatever data was just
 				// loaded.
+				System.Array.Resize(ref b, 1);
 				a.ReadBuffer(b, 1);
 				if (b[0] != 0)
 				{

@@ -15,5 +15,27 @@ namespace LorlaRel.Tests
 			Assert.Equal(TFieldType.ftDateTime, param.DataType);
 		}
 
+		[Fact]
+		public void StoredParamsLoadATypedParamWithNoData()
+		{
+			TMemoryStream stream = new TMemoryStream();
+			byte[] data = {
+				2, 0,                 // format version
+				1, 0, 0, 0,           // param count
+				1, 0, 0, 0, (byte)'P',// name
+				1,                    // ptInput
+				(byte)TFieldType.ftString,
+				0, 0, 0, 0,           // data size
+				1,                    // null flag
+				1 };                  // bound flag
+			stream.Write(data, 0, data.Length);
+			stream.Position = 0;
+
+			TParams list = new TParams();
+			list.ReadParams(stream);
+			Assert.Equal(1, list.Count);
+			Assert.Equal("P", list[0].Name);
+			Assert.True(list[0].IsNull);
+		}
 	}
 }
