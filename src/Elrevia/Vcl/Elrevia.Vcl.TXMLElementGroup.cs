@@ -201,7 +201,7 @@ namespace Elrevia.Vcl
     {
       // All three tags map to the same compositor factory. These registrations are made for every
       // format, before the format-specific ones below.
-      RegisterChildNodes(new String[] { "annotation", "simpleType", "complexType" }, new TXMLNode.XmlNodeClass[] { TXMLElementCompositor.ElementCompositorFactory.Instance233, TXMLElementCompositor.ElementCompositorFactory.Instance233, TXMLElementCompositor.ElementCompositorFactory.Instance233 });
+      RegisterChildNodes(new String[] { "sequence", "choice", "all" }, new TXMLNode.XmlNodeClass[] { TXMLElementCompositor.ElementCompositorFactory.Instance233, TXMLElementCompositor.ElementCompositorFactory.Instance233, TXMLElementCompositor.ElementCompositorFactory.Instance233 });
 
       // SchemaObject() must be non-null here. Construction of a node with no schema object fails
       // at this call.
