@@ -228,13 +228,12 @@ namespace Elrevia.Vcl
 		}
 
 		/// <summary>
-		/// The stored text is what SchemaDef.PrefixedTypeName returns for Value, not Value itself,
-		/// so SchemaDef must be set.
+		/// The stored text is Value itself, so SchemaDef need not be set.
 		/// </summary>
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal virtual void SetFinal([global::System.Runtime.InteropServices.InAttribute()]string Value)
 		{
-			SetAttribute(global::Strings.ResourceStrings.ResolveString(634040), OleVariantHelper.op_Implicit(SchemaDef.PrefixedTypeName(Value)));
+			SetAttribute(global::Strings.ResourceStrings.ResolveString(634040), OleVariantHelper.op_Implicit(Value));
 		}
 		void IXMLSimpleTypeDef.SetFinal(string Value)
 		{
