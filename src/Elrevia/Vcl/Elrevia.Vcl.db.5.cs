@@ -168,7 +168,7 @@ namespace Elrevia.Vcl
                 // Field values start right after the header packet. The slot for a field at Index
                 // n is at valuesStart + n * sizeof(TOleVarData). Only calculated and lookup slots
                 // are reset.
-                global::System.Int32 valuesStart = Buffer.ToInt32() + sizeof(global::VarPackets.OleVarPacket);
+                global::System.Int64 valuesStart = Buffer.ToInt64() + sizeof(global::VarPackets.OleVarPacket);
                 for (global::System.Int32 i = 0; i < this.Fields.Count; i++)
                 {
                     global::Elrevia.Vcl.TField field = this.Fields[i];
@@ -463,6 +463,7 @@ namespace Elrevia.Vcl
                     global::System.Boolean Accepted = true;
                     do
                     {
+                        Accepted = true;
                         result = this.InternalGetRecord(Buffer, GetMode, DoCheck);
                         if ((result == global::Elrevia.Vcl.TGetResult.grOK))
                         {
@@ -767,7 +768,7 @@ namespace Elrevia.Vcl
         protected internal override unsafe void InternalInitRecord(global::System.IntPtr Buffer)
         {
             // Every field slot of a new record starts as a null variant.
-            global::System.Int32 valuesStart = Buffer.ToInt32() + sizeof(global::VarPackets.OleVarPacket);
+            global::System.Int64 valuesStart = Buffer.ToInt64() + sizeof(global::VarPackets.OleVarPacket);
             for (global::System.Int32 i = 0; i < this.Fields.Count; i++)
             {
                 global::System.Runtime.InteropServices.Marshal.StructureToPtr((object)global::Elrevia.Vcl.Units.ADOInt.NullVariantData, new global::System.IntPtr(valuesStart + (i * sizeof(TOleVarData))), false);
