@@ -85,6 +85,6 @@ namespace Elrevia.Vcl
         /// </summary>
         [PreserveSig]
         [return: HRESULT]
-        int GetCurMoniker(IMoniker ppimkName);
+        int GetCurMoniker(out IMoniker ppimkName);
     }
 }
