@@ -150,9 +150,15 @@ namespace Elrevia.Vcl
             // IsAllocated becomes false once the field's handle is freed, so calling FreeHandles
             // again never frees a handle twice.
             if (THandleHelper.op_Inequality(this.GetWParam(), 0L) && this.WParamHandle.IsAllocated)
+            {
                 this.WParamHandle.Free();
+                this.SetWParam(System.IntPtr.Zero);
+            }
             if (THandleHelper.op_Inequality(this.GetLParam(), 0L) && this.LParamHandle.IsAllocated)
+            {
                 this.LParamHandle.Free();
+                this.SetLParam(System.IntPtr.Zero);
+            }
         }
     }
 }
