@@ -427,7 +427,7 @@ namespace Elrevia.Vcl
       if (!this.FindItem(a, out i, out ii))
       {
         string o = Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.RTLConsts), "SListIndexError");
-        throw EListError.CreateFmt(EListError.EListErrorMetaclass.Instance, o, new object[] { Elrevia.Vcl.Units.SysUtils.HexDisplayPrefix, (int)a });
+        throw EListError.CreateFmt(EListError.EListErrorMetaclass.Instance, o, new object[] { Elrevia.Vcl.Units.SysUtils.HexDisplayPrefix, a is int ? (int)a : RuntimeHelpers.GetHashCode(a) });
       }
       Result = this.Buckets[i].Items[ii].Data;
       return Result;
@@ -442,7 +442,7 @@ namespace Elrevia.Vcl
       if (!this.FindItem(a, out i, out ii))
       {
         string o = Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.RTLConsts), "SListIndexError");
-        throw EListError.CreateFmt(EListError.EListErrorMetaclass.Instance, o, new object[] { Elrevia.Vcl.Units.SysUtils.HexDisplayPrefix, (int)a });
+        throw EListError.CreateFmt(EListError.EListErrorMetaclass.Instance, o, new object[] { Elrevia.Vcl.Units.SysUtils.HexDisplayPrefix, a is int ? (int)a : RuntimeHelpers.GetHashCode(a) });
       }
       this.Buckets[i].Items[ii].Data = value;
     }
@@ -631,7 +631,7 @@ namespace Elrevia.Vcl
       if (this.FindItem(AItem, out i, out ii))
       {
         string o = Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.RTLConsts), "SDuplicateBucketListItem");
-        throw EListError.CreateFmt(EListError.EListErrorMetaclass.Instance, o, new object[] { (int)AItem });
+        throw EListError.CreateFmt(EListError.EListErrorMetaclass.Instance, o, new object[] { AItem is int ? (int)AItem : RuntimeHelpers.GetHashCode(AItem) });
       }
       // Returns AData, not the item.
       Result = this.AddItem(i, AItem, AData);

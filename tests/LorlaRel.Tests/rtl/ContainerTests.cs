@@ -58,5 +58,14 @@ namespace LorlaRel.Tests
 			list.Add("two", 2);
 			Assert.True(list.Exists("two"));
 		}
+
+		[Fact]
+		public void BucketListReportsDuplicateAndMissingObjectItemsAsListErrors()
+		{
+			TBucketList list = new TBucketList(TBucketListSizes.bl16);
+			list.Add("one", 1);
+			Assert.Throws<EListError>(() => list.Add("one", 2));
+			Assert.Throws<EListError>(() => list["two"]);
+		}
 	}
 }
