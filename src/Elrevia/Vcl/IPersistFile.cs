@@ -17,6 +17,7 @@ public interface IPersistFile {
   int GetClassID(out Guid classID);
 
   [return: HRESULT]
+  [MethodImpl(MethodImplOptions.PreserveSig)]
   int IsDirty();
 
   /// <summary>
@@ -24,14 +25,18 @@ public interface IPersistFile {
   /// access flags.
   /// </summary>
   [return: HRESULT]
+  [MethodImpl(MethodImplOptions.PreserveSig)]
   int Load([MarshalAs(UnmanagedType.LPWStr)] string pszFileName, int dwMode);
 
   [return: HRESULT]
+  [MethodImpl(MethodImplOptions.PreserveSig)]
   int Save([MarshalAs(UnmanagedType.LPWStr)] string pszFileName, LongBool fRemember);
 
   [return: HRESULT]
+  [MethodImpl(MethodImplOptions.PreserveSig)]
   int SaveCompleted([MarshalAs(UnmanagedType.LPWStr)] string pszFileName);
 
   [return: HRESULT]
+  [MethodImpl(MethodImplOptions.PreserveSig)]
   int GetCurFile([MarshalAs(UnmanagedType.LPWStr)] out string pszFileName);
 }
