@@ -403,9 +403,9 @@ namespace SqlParamsParsing
 				if (!isDelete)
 				{
 					// Unless an owner callback handled it, a SELECT whose lowercase text has
-					// "where" at or after the ninth character returns the empty name without
-					// tokenizing.
-					if (StrUtils.PosEx("where", SysUtils.WideLowerCase(sql), 9) > 1)
+					// "select" again at or after the ninth character (a subselect) returns the
+					// empty name without tokenizing.
+					if (StrUtils.PosEx("select", SysUtils.WideLowerCase(sql), 9) > 1)
 						return tableName;
 				}
 				else
@@ -414,10 +414,10 @@ namespace SqlParamsParsing
 					// starts with "delete from", or lacks it, goes on.
 					if (DelphiSystem.Pos("delete from", SysUtils.WideLowerCase(sql)) > 1)
 						return tableName;
-					// The first seven characters are replaced by "delete from", so the tokenizer
+					// The first eleven characters are replaced by "delete from", so the tokenizer
 					// always starts on that keyword pair.
 					sql = "delete from" +
-					  DelphiSystem.CopyStringPart(sql, 8,(sql?.Length ?? 0) - 7);
+					  DelphiSystem.CopyStringPart(sql, 12,(sql?.Length ?? 0) - 11);
 				}
 				int position = 1;
 				context = TSQLToken.stUnknown;
