@@ -47,7 +47,7 @@ namespace Elrevia.Vcl
 				}
 				else if (Duplicates == TDuplicates.dupError)
 				{
-					TList.Error(Elrevia.Delphi.Units.System.GetObjectClassInfo(items) as TList.TListMetaclass, Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.RTLConsts), ResourceStrings.ResolveString(1558)), (int)Item);
+					TList.Error(Elrevia.Delphi.Units.System.GetObjectClassInfo(items) as TList.TListMetaclass, Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.RTLConsts), ResourceStrings.ResolveString(1558)), (Item is int) ? (int)Item : items.IndexOf(Item));
 				}
 			}
 			finally
