@@ -110,9 +110,11 @@ namespace Elrevia.Vcl
         [return: HRESULTAttribute()]
         int Hash(uint hReserved, uint cBookmarks, System.IntPtr rgcbBookmarks, System.IntPtr rgpBookmarks, System.IntPtr rgHashedValues, System.IntPtr rgBookmarkStatus);
         
+        [MethodImplAttribute(MethodImplOptions.PreserveSig)]
         [return: HRESULTAttribute()]
         int GetApproximatePosition(uint hReserved, uint cbBookmark, System.IntPtr pBookmark, System.IntPtr pulPosition, System.IntPtr pcRows);
         
+        [MethodImplAttribute(MethodImplOptions.PreserveSig)]
         [return: HRESULTAttribute()]
         int GetRowsAtRatio(uint hReserved1, uint hReserved2, uint ulNumerator, uint ulDenominator, int cRows, out uint pcRowsObtained, ref System.IntPtr prghRows);
     }
