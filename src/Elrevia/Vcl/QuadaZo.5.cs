@@ -639,7 +639,12 @@ namespace Elrevia.Vcl{
 				Color = (TColor)ColorBtnFace;
 				FullRepaint = true;
 				UseDockManager = true;
-				ParentBackground = true;
+				if(Elrevia.Vcl.Units.Themes.ThemeServices().ThemesEnabled)
+				{
+					ParentBackground = true;
+				}
+				
+				parentBackgroundSet = false;
 			}
 			
 			[MethodImpl(MethodImplOptions.NoInlining)]
