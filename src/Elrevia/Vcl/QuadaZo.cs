@@ -212,7 +212,7 @@ namespace Elrevia.Vcl
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            public virtual object CreateInstance(Elrevia.Vcl.TDataSet ADataSet)
+            public override object CreateInstance(Elrevia.Vcl.TDataSet ADataSet)
             {
                 System.Object result;
                 TFieldDefList Obj;

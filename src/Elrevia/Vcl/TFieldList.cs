@@ -106,7 +106,7 @@ namespace Elrevia.Vcl
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            public virtual object CreateInstance(TDataSet ADataSet)
+            public override object CreateInstance(TDataSet ADataSet)
             {
                 return new TFieldList(ADataSet);
             }

@@ -36,5 +36,14 @@ namespace LorlaRel.Tests
 			def.DescFields = "";
 			Assert.NotEqual((TIndexOptions)0, def.Options & TIndexOptions.ixDescending);
 		}
+
+		[Fact]
+		public void FieldDefListFactoryMakesAListWhenCalledAsFlatListFactory()
+		{
+			TFlatList.FlatListFactory factory = TFieldDefList.FieldDefListFactory.Instance163;
+			Assert.IsType<TFieldDefList>(factory.CreateInstance((TDataSet)null));
+			factory = TFieldList.FieldListFactory.Instance164;
+			Assert.IsType<TFieldList>(factory.CreateInstance((TDataSet)null));
+		}
 	}
 }
