@@ -586,8 +586,8 @@ public class THelpContents : THelpAction
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public override void ExecuteTarget( object Target )
     {
-        // No string block is passed here, only 0 as data. THelpTopicSearch sends the same command
-        // value with a pointer instead.
+        // No string block is passed here, only 0 as data. THelpTopicSearch sends the partial-key
+        // command with a pointer instead.
         Elrevia.Vcl.Units.Forms.Application.HelpCommand( 11, 0 );
     } /* ExecuteTarget */
     
@@ -646,7 +646,7 @@ public class THelpTopicSearch : THelpAction
         {
             // The pointer travels through HelpCommand's int data parameter. The block must stay
             // allocated until this call returns, which is why it is freed only in finally.
-            Elrevia.Vcl.Units.Forms.Application.HelpCommand( 11, (int)p );
+            Elrevia.Vcl.Units.Forms.Application.HelpCommand( 0x0105, (int)p );
         }
         finally
         {
