@@ -236,6 +236,7 @@ namespace Elrevia.Vcl
         protected internal virtual void Initialize([DefaultParameterValue(true)] bool DoAppend)
         {
             CheckCommandText();
+            OpenConnection();
             if (DoAppend) 
             {
                 string a;
