@@ -8,7 +8,7 @@ namespace Elrevia.Vcl
 	/// Field order, types and packing follow the native task dialog structure; reordering, removing
 	/// or resizing a field shifts every later offset the system reads.
 	/// </summary>
-	[StructLayout(LayoutKind.Sequential, Pack = 8, CharSet = CharSet.Unicode)]
+	[StructLayout(LayoutKind.Sequential, Pack = 1, CharSet = CharSet.Unicode)]
 	public struct TASKDIALOGCONFIG
 	{
 		/// <summary>
