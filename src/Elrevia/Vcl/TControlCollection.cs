@@ -283,6 +283,13 @@ namespace Elrevia.Vcl
 				item.Control = position.Control;
 				item.row = -1;
 				item.column = -1;
+				if (position.Left > -1 && position.Top > -1)
+				{
+					item.Row = position.Left;
+					item.Column = position.Top;
+					Elrevia.Delphi.Units.System.ExceptionObject = null;
+					return;
+				}
 				if (position.Left == -1 && position.Top > -1)
 				{
 					int rowCount = collection.Owner().RowCollection.Count;
