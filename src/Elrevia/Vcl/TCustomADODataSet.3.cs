@@ -620,7 +620,7 @@ namespace Elrevia.Vcl
         // Each field has a fixed cache slot after the packet header, at rec + sizeof(OleVarPacket)
         // + Field.Index * sizeof(TOleVarData). For Field.Index 3 the slot starts three slot sizes
         // past the header.
-        v.Size = new System.IntPtr(rec.ToInt32()+ sizeof(VarPackets.OleVarPacket)+  (v.Field.Index)*( sizeof(TOleVarData)));
+        v.Size = new System.IntPtr(rec.ToInt64()+ sizeof(VarPackets.OleVarPacket)+  (v.Field.Index)*( sizeof(TOleVarData)));
         v.VarData = ((TOleVarData)(System.Runtime.InteropServices.Marshal.PtrToStructure(v.Size, typeof(TOleVarData))));
         // A slot whose variant type is zero (empty) has not been filled yet. Only fields with
         // FieldNo above zero are ever fetched from the recordset.
