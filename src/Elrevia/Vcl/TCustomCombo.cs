@@ -1158,7 +1158,7 @@ namespace Elrevia.Vcl
       {
         IntPtr focus2 = NativeMethods.GetFocus();
         int pv_int;
-        if (!((focus2 == FEditHandle)) && !((focus2 == FListHandle)) && !((focus2 == Handle)))
+        if (focus2 == IntPtr.Zero || (!((focus2 == FEditHandle)) && !((focus2 == FListHandle)) && !((focus2 == Handle))))
         {
           pv_int = 0;
         }
