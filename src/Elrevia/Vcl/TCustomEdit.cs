@@ -284,7 +284,7 @@ namespace Elrevia.Vcl {
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal override void CreateParams(ref TCreateParams Params) {
 			base.CreateParams(ref Params );
-			CreateSubClass(ref Params, "TEdit");
+			CreateSubClass(ref Params, "EDIT");
 			// 192 is ES_AUTOHSCROLL | ES_AUTOVSCROLL. Each table is indexed by 0 or 1 from a flag,
 			// or by the enum ordinal for border style and letter case.
 			Params.Style = Params.Style | 192u | Elrevia.Vcl.Units.StdCtrls.WindowFlagValues[((int)BorderStyleValue)] | Bitmasks.BitMaskTables.PasswordMask[PasswordCharValue != ((char)0) ? 1 : 0] | Bitmasks.BitMaskTables.ReadOnlyMask[ReadOnlyValue ? 1 : 0] | Bitmasks.BitMaskTables.MaskTriple[((int)CharCaseValue)] | Bitmasks.BitMaskTables.MaskPair256[HideSelectionValue ? 1 : 0] | Bitmasks.BitMaskTables.MaskPair1024[OemConvertValue ? 1 : 0];
