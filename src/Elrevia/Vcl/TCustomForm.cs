@@ -347,7 +347,7 @@ namespace Elrevia.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal bool ShouldAutoScroll()
 		{
-			return IsTopLevelForm() && AutoScroll == (BorderStyle == TFormBorderStyle.bsSizeable || BorderStyle == TFormBorderStyle.bsSizeToolWin);
+			return IsTopLevelForm() && AutoScroll != (BorderStyle == TFormBorderStyle.bsSizeable || BorderStyle == TFormBorderStyle.bsSizeToolWin);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
