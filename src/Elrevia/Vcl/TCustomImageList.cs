@@ -2381,7 +2381,11 @@ namespace Elrevia.Vcl
 		[global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private static bool StreamsEqual(TMemoryStream Left, TMemoryStream Right)
 		{
-			bool Result = (Left.Size == Right.Size) && Left.Memory.Equals((object)Right);
+			bool Result = Left.Size == Right.Size;
+			for (long i = 0; Result && (i < Left.Size); i++)
+			{
+				Result = Left.Memory[i] == Right.Memory[i];
+			}
 			return Result;
 		}
 		
