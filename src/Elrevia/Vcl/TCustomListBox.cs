@@ -133,6 +133,7 @@ public class TCustomListBox
             object MeasureMsg = M;
             ListBox.Dispatch(ref MeasureMsg);
             M = MeasureMsg as TMessage;
+            MIS = (tagMEASUREITEMSTRUCT)System.Runtime.InteropServices.Marshal.PtrToStructure(MIP, typeof(tagMEASUREITEMSTRUCT));
             // The item rectangle uses the height returned by the measure handler, so
             // variable-height items stack correctly.
             DIS.rcItem = Elrevia.Vcl.Units.Types.Rect(0, Pos, (int)MIS.itemWidth, Pos + (int)MIS.itemHeight);
