@@ -948,7 +948,11 @@ namespace Elrevia.Vcl
 				Buffer = Marshal.AllocHGlobal(DataSize);
 				try
 				{
-					Marshal.Copy(Value, 0, Buffer, Value == null ? 0 : Value.Length);
+					Marshal.Copy(new byte[DataSize], 0, Buffer, DataSize);
+					if (Value != null)
+					{
+						Marshal.Copy(Value, 0, Buffer, Value.Length);
+					}
 					SetData(Buffer, false);
 				}
 				finally
