@@ -156,7 +156,7 @@ namespace Elrevia.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal int CreateBooleanNode([Variant][In] object Value)
         {
-            int result = CreateValueNode(TFieldType.ftBoolean, System.BitConverter.GetBytes((bool) VariantHelper.op_Implicit(Value)), 2);
+            int result = CreateValueNode(TFieldType.ftBoolean, System.BitConverter.GetBytes((ushort) (((bool) VariantHelper.op_Implicit(Value)) ? 1 : 0)), 2);
             return result;
         }
 
