@@ -68,7 +68,8 @@ namespace Elrevia.Vcl
 			// Keeps bits 0-15 and puts _Value in bits 16-31: 0x5678 with 0x1234 gives 0x12345678.
 			// The uint cast keeps _Value ≥ 0x8000, which shifts into a negative int, from
 			// sign-extending into the upper bits.
-			LParam = (IntPtr)unchecked((((long)LParam) & 65535) | (long)(uint)(_Value << 16));
+			long result = unchecked((((long)LParam) & 65535) | (long)(uint)(_Value << 16));
+			LParam = IntPtr.Size == 4 ? (IntPtr)unchecked((int)result) : (IntPtr)result;
 		}
 		#endregion
 		#region CS.ReadLParamHigh
@@ -83,7 +84,8 @@ namespace Elrevia.Vcl
 		internal void WriteWParamHigh([In] ushort _Value)
 		{
 			// Same layout as WriteLParamHigh, applied to WParam.
-			WParam = (IntPtr)unchecked((((long)WParam) & 65535) | (long)(uint)(_Value << 16));
+			long result = unchecked((((long)WParam) & 65535) | (long)(uint)(_Value << 16));
+			WParam = IntPtr.Size == 4 ? (IntPtr)unchecked((int)result) : (IntPtr)result;
 		}
 		#endregion
 		#region CS.ReadLParamLow
