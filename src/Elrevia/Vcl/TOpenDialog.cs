@@ -173,12 +173,12 @@ namespace Elrevia.Vcl
         [MethodImpl(MethodImplOptions.NoInlining), System.Security.Permissions.FileIOPermission(System.Security.Permissions.SecurityAction.Demand, Unrestricted = true)]
         internal void SetInitialDir([In] string value)
         {
-            // Strips one trailing path delimiter when the character before it is not a backslash,
-            // so "C:\Docs\" becomes "C:\Docs". A single "\" is kept because its length is not
-            // above 1.
+            // Strips one trailing path delimiter when the character before it is not a backslash
+            // or colon, so "C:\Docs\" becomes "C:\Docs" and "C:\" is kept. A single "\" is kept
+            // because its length is not above 1.
             int length = value?.Length ?? 0;
 
-            if (length > 1 && SysUtils.IsPathDelimiter(value, length) && !SysUtils.IsDelimiter("\\", value, length - 1))
+            if (length > 1 && SysUtils.IsPathDelimiter(value, length) && !SysUtils.IsDelimiter(":\\", value, length - 1))
             {
                 length--;
             }
@@ -276,7 +276,7 @@ namespace Elrevia.Vcl
 
             if ((options & TOpenOptions.ofAllowMultiSelect) != 0)
             {
-                ExtractFileNames(this, ref separator, OpenFileName.lpstrFile, (int) OpenFileName.nMaxFile);
+                ExtractFileNames(this, ref separator, OpenFileName.lpstrFile, (int) OpenFileName.nMaxFile * Marshal.SystemDefaultCharSize);
                 // ExtractFileNames always adds at least one entry, so index 0 exists, and FileName
                 // becomes the first full path.
                 fileName = files.get_Strings(0);
