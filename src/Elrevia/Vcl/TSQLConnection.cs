@@ -422,12 +422,17 @@ namespace Elrevia.Vcl
                         while (index <= last)
                         {
                             // An entry already in the login list is skipped. Only entries whose
-                            // whole text equals USER_NAME, PASSWORD or BlobSize are copied. The
+                            // name is USER_NAME, PASSWORD or BlobSize are copied. The
                             // password goes under the lowercase key "password", which DoConnect
                             // reads.
                             if (loginParams.IndexOf(this.ParamList.get_Strings(index)) < 0)
                             {
                                 string paramEntry = this.ParamList[index];
+                                int separator = paramEntry.IndexOf('=');
+                                if (separator >= 0)
+                                {
+                                    paramEntry = paramEntry.Substring(0, separator);
+                                }
                                 if (Elrevia.Vcl.Units.SysUtils.CompareText(paramEntry, "USER_NAME") == 0)
                                 {
                                     loginParams.Add(Elrevia.Vcl.Units.SysUtils.WideFormat("%s=%s", (new object[] { "USER_NAME", this.ParamList.get_Values("USER_NAME") })));
@@ -757,15 +762,15 @@ namespace Elrevia.Vcl
         internal void FinishTransaction(ref Elrevia.Data.TDBXTransaction transaction, bool commit)
         {
             Elrevia.Vcl.TTransactionItem current = this.TransactionHead;
-            Elrevia.Vcl.TTransactionItem found = current;
+            Elrevia.Vcl.TTransactionItem found = null;
             if (current != null)
             {
                 {
                     do
                     {
-                        found = current;
                         if (object.Equals(current.FTransaction, transaction))
                         {
+                            found = current;
                             break;
                         }
                         current = current.FNext;
@@ -1992,7 +1997,10 @@ namespace Elrevia.Vcl
             }
             finally
             {
-                this.ReleaseDataSet(dataSet);
+                if (dataSet != null)
+                {
+                    this.ReleaseDataSet(dataSet);
+                }
             }
         }
 
@@ -2154,6 +2162,7 @@ namespace Elrevia.Vcl
             // gives ID 3. EndTransaction later matches on this ID, so IDs of live transactions
             // stay distinct only while depth changes one step at a time.
             transactionDesc.TransactionID = unchecked((uint) (this.TransactionDepth + 1));
+            this.CheckConnection(Elrevia.Vcl.EConnectFlag.eConnect);
             if ((int)this.TransactionsSupportedFlag != 0)
             {
                 {
