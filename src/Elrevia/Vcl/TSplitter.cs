@@ -330,12 +330,15 @@ namespace Elrevia.Vcl
                             for (int i = 0; i < Parent.ControlCount; i++)
                             {
                                 control = Parent.get_Controls(i);
-                                switch (control.Align)
+                                if (control.Visible)
                                 {
-                                    case TAlign.alTop:
-                                    case TAlign.alBottom:
-                                        maxPosition = maxPosition - control.Height;
-                                        break;
+                                    switch (control.Align)
+                                    {
+                                        case TAlign.alTop:
+                                        case TAlign.alBottom:
+                                            maxPosition = maxPosition - control.Height;
+                                            break;
+                                    }
                                 }
                             }
                             maxPosition = maxPosition + sizedControl.Height;
