@@ -648,7 +648,7 @@ namespace Elrevia.Vcl {
 
                 case TThemedExplorerBar.tebHeaderPinSelectedPressed:
                     result.Part = 3;
-                    partBase = 11;
+                    partBase = 8;
                     break;
 
                 case TThemedExplorerBar.tebIEBarMenuNormal:
