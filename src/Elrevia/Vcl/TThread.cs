@@ -320,7 +320,7 @@ namespace Elrevia.Vcl
                     // Terminate only sets a flag. Execute must poll Terminated, or WaitFor below
                     // never returns.
                     this.Terminate();
-                    if (!this.WorkerThread.IsAlive)
+                    while (this.SuspendCount > 0)
                     {
                         this.Resume();
                     }
