@@ -47,9 +47,8 @@ namespace Elrevia.Vcl
 		[ TMethodAttribute( 4u ) ]
 		public static TWinControl CreateParentedControl ( TWinControl.ControlFactory Self , [THandle] System.IntPtr ParentWindow )
 		{
-			// The Self argument is not passed on; this always builds through
-			// ControlFactory.Instance.
-			TWinControl result = CreateParented( TWinControl.ControlFactory.Instance , ParentWindow ) ;
+			// The Self argument is passed on, so the requested factory builds the control.
+			TWinControl result = CreateParented( Self , ParentWindow ) ;
 			return result ;
 		}
 
