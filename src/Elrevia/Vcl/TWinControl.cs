@@ -135,7 +135,7 @@ namespace Elrevia.Vcl {
             } else if ((control.Anchors & (TAnchors.akLeft | TAnchors.akRight)) == (TAnchors.akLeft | TAnchors.akRight)) {
               horizontalZone = TWinControl.LayoutZone.Anchored;
               if (childMinWidth > 0) {
-                childMinWidth = clientRect.Right - clientRect.Left - control.Margins.ControlWidth - childMinWidth;
+                childMinWidth = clientRect.Right - clientRect.Left - control.Margins.ControlWidth + childMinWidth;
               }
               if (childMaxWidth > 0) {
                 childMaxWidth = clientRect.Right - clientRect.Left + childMaxWidth - control.Margins.ControlWidth;
@@ -153,7 +153,7 @@ namespace Elrevia.Vcl {
             } else if ((control.Anchors & (TAnchors.akTop | TAnchors.akBottom)) == (TAnchors.akTop | TAnchors.akBottom)) {
               verticalZone = TWinControl.LayoutZone.Anchored;
               if (childMinHeight > 0) {
-                childMinHeight = clientRect.Bottom - clientRect.Top - control.Margins.ControlHeight - childMinHeight;
+                childMinHeight = clientRect.Bottom - clientRect.Top - control.Margins.ControlHeight + childMinHeight;
               }
               if (childMaxHeight > 0) {
                 childMaxHeight = clientRect.Bottom - clientRect.Top + childMaxHeight - control.Margins.ControlHeight;
