@@ -604,15 +604,15 @@ namespace Elrevia.Vcl
     {
       Elrevia.Delphi.TMethod method = Elrevia.Vcl.Units.TypInfo.GetMethodProp(info.Owner, info.Member);
       WriteMemberName(ref info, writer);
-      // A method with no code is written as vaNil. Otherwise the method's name is looked up on the
-      // class of the lookup root.
+      // A method with no code is written as vaNil. Otherwise the method's name comes from
+      // FindMethodName.
       if ((object)method.Code == null)
       {
         writer.WriteValue(TValueType.vaNil);
       }
       else
       {
-        writer.WriteIdent(Elrevia.Delphi.TObjectHelper.MethodName(Elrevia.Delphi.Units.System.GetObjectClassInfo(writer.lookupRootComponent), method.Code));
+        writer.WriteIdent(writer.FindMethodName(method));
       }
     }
     
