@@ -197,10 +197,14 @@ namespace Elrevia.Vcl {
       // Compares against GetContentModel rather than the raw field, so the model is resolved from
       // the children first and an unchanged value causes no edit.
       if ( Value != GetContentModel(  ) ) {
-        // Detaches the old compositor from whatever node holds it. The detached empty compositor
-        // has no parent, so only the reference is dropped.
+        // Detaches the old compositor from whatever node holds it, or removes the group reference
+        // child. The detached empty compositor has no parent, so only the reference is dropped.
         if ( this.CompositorNode != null ) {
-          if ( this.CompositorNode.ParentNode != null ) {
+          if ( this.ContentModel == TContentModel.cmGroupRef ) {
+            this.ChildNodes.Remove( this.GroupRef );
+            this.GroupRef = null;
+          }
+          else if ( this.CompositorNode.ParentNode != null ) {
             this.CompositorNode.ParentNode.ChildNodes.Remove( this.CompositorNode );
           }
           this.Compositor = null;
