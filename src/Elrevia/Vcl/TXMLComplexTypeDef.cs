@@ -187,7 +187,7 @@ namespace Elrevia.Vcl
             {
                 // A non-derived type has no base type here. When the base name matches the fixed
                 // resource value, no lookup is done and null is returned.
-                if (this.derivationMethod != TDerivationMethod.dmNone)
+                if (this.GetDerivationMethod() != TDerivationMethod.dmNone)
                 {
                     string a = Variants.VarToStr(this.ContentNode[Strings.ResourceStrings.ResolveString(0x9B560)]);
                     if (Elrevia.Delphi.Units.System.CompareStrings(a, Strings.ResourceStrings.ResolveString(0x3e7d0)) != 0)
@@ -412,6 +412,7 @@ namespace Elrevia.Vcl
                         this.SetAttribute(Strings.ResourceStrings.ResolveString(0x9B5F2), SchemaTagTables.Current.DerivationTags[(int) Value]);
                     }
                 }
+                this.derivationMethod = Value;
             }
         }
 
