@@ -418,11 +418,11 @@ namespace Elrevia.Vcl
 		protected internal override void SetAsBCD( TBcd Value )
 		{
 			// The range check runs before any data is written, so an out-of-range value is
-			// reported before it can reach the record. Both bounds are parsed again on every call
-			// and compared as BCD values, not as text.
+			// reported before it can reach the record. Each non-empty bound is parsed again on every
+			// call and compared as BCD values, not as text.
 			if (HasBounds)
 			{
-				if ((TBcd.Compare(Value, TBcd.Parse(MaxText)) > 0) || (TBcd.Compare(Value, TBcd.Parse(MinText)) < 0))
+				if (((Elrevia.Delphi.Units.System.CompareStrings(MaxText, "") != 0) && (TBcd.Compare(Value, TBcd.Parse(MaxText)) > 0)) || ((Elrevia.Delphi.Units.System.CompareStrings(MinText, "") != 0) && (TBcd.Compare(Value, TBcd.Parse(MinText)) < 0)))
 					ReportBcdRangeError(Value, MinText, MaxText);
 			}
 			if (DataSet.IsManaged)
