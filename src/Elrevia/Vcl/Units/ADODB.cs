@@ -166,7 +166,7 @@ namespace Elrevia.Vcl.Units {
                 try {
                     // TDateTime is converted to System.DateTime first, because the framework
                     // marshaler only knows CLR types.
-                    if (AVariant is Elrevia.Delphi.TDateTime) oVariant = (System.DateTime) AVariant;
+                    if (AVariant is Elrevia.Delphi.TDateTime) oVariant = (System.DateTime) (Elrevia.Delphi.TDateTime) AVariant;
                     else oVariant = AVariant;
                     System.Runtime.InteropServices.Marshal.GetNativeVariantForObject(oVariant, hMemory);
                     // The struct is copied out before the buffer is freed. Only the buffer itself
