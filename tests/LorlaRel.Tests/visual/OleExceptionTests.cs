@@ -16,5 +16,16 @@ namespace LorlaRel.Tests
 			Assert.Equal("server.hlp", e.HelpFile);
 			Assert.IsAssignableFrom<EOleSysError>(e);
 		}
+
+		[Fact]
+		public void DispatchErrorCarriesTheStatusCodeTheServerFilledIn()
+		{
+			tagEXCEPINFO info = new tagEXCEPINFO();
+			info.bstrDescription = "Access denied";
+			info.scode = unchecked((int)0x80070005);
+
+			EOleException e = Assert.Throws<EOleException>(() => Elrevia.Vcl.Units.ComObj.DispatchInvokeError(unchecked((int)0x80020009), info));
+			Assert.Equal(unchecked((int)0x80070005), e.ErrorCode);
+		}
 	}
 }

@@ -308,7 +308,7 @@ namespace Elrevia.Vcl.Units
 			Exception exception;
 			if (status == -2147352567)
 			{
-				exception = new EOleException(excepInfo.bstrDescription, excepInfo.wCode, excepInfo.bstrSource, excepInfo.bstrHelpFile, excepInfo.dwHelpContext);
+				exception = new EOleException(excepInfo.bstrDescription, (excepInfo.wCode != 0) ? excepInfo.wCode : excepInfo.scode, excepInfo.bstrSource, excepInfo.bstrHelpFile, excepInfo.dwHelpContext);
 			}
 			else
 			{
