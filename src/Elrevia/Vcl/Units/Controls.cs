@@ -2177,7 +2177,7 @@ namespace Elrevia.Vcl.Units
          Mouse = null;
          ControlCanvasList.Free();
          ControlCanvasList = null;
-         ImeModule.Close();
+         ImeModule?.Close();
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
