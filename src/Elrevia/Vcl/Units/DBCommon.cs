@@ -364,7 +364,7 @@ namespace Elrevia.Vcl.Units
                {
                  p++;
                }
-               while (!((p > totallen) || (info.Text[p - 1] == '.') || ((info.Text[p - 1] >= '0') && (info.Text[p - 1] < ':'))));
+               while (!((p > totallen) || !((info.Text[p - 1] == '.') || ((info.Text[p - 1] >= '0') && (info.Text[p - 1] < ':')))));
                Token = info.Text.Substring(info.Position - 1, p - info.Position);
                result = TSQLToken.stNumber;
                return result;
