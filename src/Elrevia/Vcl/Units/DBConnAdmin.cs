@@ -62,8 +62,8 @@ namespace Elrevia.Vcl.Units
 
 		/// <summary>
 		/// Clears the section and then rewrites every entry, so the section ends up holding only
-		/// the entries in strings. An empty list leaves the section empty. The key is the whole
-		/// list entry and the value is its text after the marker.
+		/// the entries in strings. An empty list leaves the section empty. The key is the list
+		/// entry's text before the marker and the value is its text after the marker.
 		/// </summary>
 		internal static void WriteSectionStrings(TIniFile iniFile, [In] System.String section, TStrings strings)
 		{
@@ -72,7 +72,7 @@ namespace Elrevia.Vcl.Units
 			iniFile.EraseSection(section);
 			for (int i = 0; i <= strings.Count - 1; i++)
 			{
-				iniFile.WriteString(section, strings[i], DBConnAdmin.GetTextAfterMarker(strings.get_Strings(i)));
+				iniFile.WriteString(section, strings.get_Names(i), DBConnAdmin.GetTextAfterMarker(strings.get_Strings(i)));
 			}
 		}
 
