@@ -34,5 +34,11 @@ namespace LorlaRel.Tests
 			Assert.Equal((double)expected, (double)decoded, 6);
 			Assert.Equal(1483697583, SysUtils.DateTimeToFileDate(decoded));
 		}
+
+		[Fact]
+		public void UnixTimeRoundTripsToTheSameSecond()
+		{
+			Assert.Equal(9973L, DateUtils.DateTimeToUnix(DateUtils.UnixToDateTime(9973)));
+		}
 	}
 }

@@ -1771,9 +1771,10 @@ namespace Elrevia.Vcl.Units
         public static long DateTimeToUnix(TDateTime AValue)
         {
             double Seconds = (double)AValue;
-            // The day count is shifted by 25569, scaled to seconds and truncated, so fractions of
-            // a second are dropped. Example: 25570.5 gives 1.5 * 86400 = 129600.
-            long result    = Elrevia.Delphi.Units.System.TruncToInt64(((Seconds - 25569) * 86400));
+            // The day count is shifted by 25569, scaled to milliseconds and rounded, then scaled
+            // to seconds and truncated, so fractions of a second are dropped. Example: 25570.5
+            // gives 1.5 * 86400 = 129600.
+            long result    = Elrevia.Delphi.Units.System.TruncToInt64(System.Math.Round((Seconds - 25569) * 86400000d) / 1000d);
             return result;
         }
         
