@@ -45,5 +45,22 @@ namespace LorlaRel.Tests
 			Assert.Equal(TStreamOriginalFormat.sofBinary, format);
 			Assert.Equal(image, Content(output));
 		}
+
+		[Fact]
+		public void CurrencyPropertyIsWrittenAsTextInTenThousandths()
+		{
+			// Price = 12,345,678.90, stored as 123456789000 ten-thousandths.
+			byte[] image = new byte[] { (byte)'T', (byte)'P', (byte)'F', (byte)'0', 5, (byte)'T', (byte)'F', (byte)'o', (byte)'r', (byte)'m', 0,
+				5, (byte)'P', (byte)'r', (byte)'i', (byte)'c', (byte)'e', (byte)TValueType.vaCurrency, 0x08, 0x1A, 0x99, 0xBE, 0x1C, 0, 0, 0, 0, 0 };
+			TMemoryStream input = new TMemoryStream();
+			input.Write(image, 0, image.Length);
+			input.Position = 0;
+			TMemoryStream output = new TMemoryStream();
+			TStreamOriginalFormat format = TStreamOriginalFormat.sofUnknown;
+
+			Classes.ObjectBinaryToText(input, output, ref format);
+
+			Assert.Contains("123456789000", Encoding.ASCII.GetString(Content(output)));
+		}
 	}
 }

@@ -724,7 +724,7 @@ public static Component FindNestedComponent(Component Root, String NamePath) {
   return result;
 }
 internal static void AddFixupInstance(ref global::ListPair pair, MarshalByRefObject instance) {
-	if (((pair.Items.IndexOf(instance) < 0) && (pair.Sources.IndexOf(instance) >= 0)))
+	if (((pair.Items.IndexOf(instance) < 0) && (pair.Sources.IndexOf(instance) < 0)))
 		pair.Items.Add(instance);
 }
 /// <summary>
@@ -1299,7 +1299,7 @@ internal static void WriteValue(ref StreamState state) {
 			break;
 		case TValueType.vaCurrency:
 			currencyValue = state.Reader.ReadCurrency();
-			WriteText(ref state, String.Concat(SysUtils.CurrToStrF(currencyValue, TFloatFormat.ffGeneral, 0), ResourceStrings.ResolveString(659694)));
+			WriteText(ref state, String.Concat(SysUtils.IntToStr(currencyValue.ToOACurrency()), ResourceStrings.ResolveString(659694)));
 			break;
 		case TValueType.vaDate:
 			floatValue = (double) state.Reader.ReadDate();
