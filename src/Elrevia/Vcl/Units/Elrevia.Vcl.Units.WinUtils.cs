@@ -396,10 +396,10 @@ public sealed class @WinUtils
 		c = global::System.IntPtr.Zero;
 		if (Objects != null)
 		{
-			// Each variant takes a 16-byte slot, so 3 objects need 48 bytes and object 2 sits at
-			// offset 32. A null array returns zero. Release the buffer with FreeNativeVariants,
-			// passing the same count.
-			c = global::System.Runtime.InteropServices.Marshal.AllocHGlobal(Objects.Length << 4);
+			// Each variant takes a slot of the native variant size (16 bytes in a 32-bit process,
+			// 24 in a 64-bit one). A null array returns zero. Release the buffer with
+			// FreeNativeVariants, passing the same count.
+			c = global::System.Runtime.InteropServices.Marshal.AllocHGlobal(Objects.Length * NativeVariantSize());
 			int f = 0;
 			b = Objects.Length - 1;
 			a = f;
@@ -408,13 +408,18 @@ public sealed class @WinUtils
 				b++;
 				do
 				{
-					global::System.Runtime.InteropServices.Marshal.GetNativeVariantForObject(Objects[a], new global::System.IntPtr(c.ToInt64() + (a << 4)));
+					global::System.Runtime.InteropServices.Marshal.GetNativeVariantForObject(Objects[a], new global::System.IntPtr(c.ToInt64() + (long)a * NativeVariantSize()));
 					a++;
 				}
 				while (a != b);
 			}
 		}
 		return c;
+	}
+
+	private static int NativeVariantSize()
+	{
+		return 8 + 2 * global::System.IntPtr.Size;
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
@@ -444,7 +449,9 @@ public sealed class @WinUtils
 	public static void FreeNativeVariants(nint NativeVariants, int Count)
 	{
 		// Variants are cleared before the block is freed, so the values they hold are released.
-		FinalizeNativeVariants(NativeVariants, 0, Count);
+		// The slots have the native variant size, as GetNativeVariantsForObjects laid them out.
+		for (int a = 0; a < Count; a++)
+			global::ComInterop.OleNativeMethods.VariantClear(new global::System.IntPtr((long)NativeVariants + (long)a * NativeVariantSize()));
 		global::System.Runtime.InteropServices.Marshal.FreeHGlobal(NativeVariants);
 	}
 
