@@ -413,7 +413,7 @@ namespace Elrevia.Vcl.Units
 				return adjustLumaResult;
 			ushort hue = 0, luminance = 0, saturation = 0;
 			ColorRGBToHLS((uint)Graphics.ColorToRGB(clrRGB), ref hue, ref luminance, ref saturation);
-			TColor result = (TColor)(int)ColorHLSToRGB(hue, (ushort)(luminance + n), saturation);
+			TColor result = (TColor)(int)ColorHLSToRGB(hue, (ushort)System.Math.Max(0, luminance + n), saturation);
 			adjustLumaColor = (int)clrRGB;
 			adjustLumaLuminance = n;
 			adjustLumaResult = result;
@@ -437,7 +437,7 @@ namespace Elrevia.Vcl.Units
 			ColorRGBToHLS(rgb, ref hue, ref luminance, ref saturation);
 			TColor result;
 			if (saturation > 220)
-				result = (TColor)(int)ColorHLSToRGB(hue, (ushort)(luminance - Luminance), saturation);
+				result = (TColor)(int)ColorHLSToRGB(hue, (ushort)System.Math.Max(0, luminance - Luminance), saturation);
 			else
 				result = ColorAdjustLuma((TColor)(int)rgb, Luminance, (Elrevia.Delphi.LongBool)0);
 			highLightLuminance = Luminance;
@@ -467,7 +467,7 @@ namespace Elrevia.Vcl.Units
 				ushort hue = 0, luminance = 0, saturation = 0;
 				ColorRGBToHLS(rgb, ref hue, ref luminance, ref saturation);
 				if (saturation >= 160)
-					result = (TColor)(int)ColorHLSToRGB(hue, (ushort)(luminance + Luminance), saturation);
+					result = (TColor)(int)ColorHLSToRGB(hue, (ushort)System.Math.Max(0, luminance + Luminance), saturation);
 				else
 					result = ColorAdjustLuma((TColor)(int)rgb, Luminance, (Elrevia.Delphi.LongBool)0);
 			}
