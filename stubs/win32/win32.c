@@ -380,6 +380,13 @@ HANDLE LoadIcon(HANDLE hInstance, intptr_t lpIconName)
 	return NULL;
 }
 
+HANDLE LoadCursor(HANDLE hInstance, intptr_t lpCursorName)
+{
+	(void)hInstance;
+	(void)lpCursorName;
+	return NULL;
+}
+
 HANDLE CreatePalette(const void *plpal)
 {
 	(void)plpal;

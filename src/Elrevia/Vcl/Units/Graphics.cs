@@ -1569,7 +1569,7 @@ namespace Elrevia.Vcl.Units {
 					BlackPenHandle = NativeMethods.GetStockObject(7);
 					NullBrushHandle = NativeMethods.GetStockObject(5);
 					SystemFontHandle = NativeMethods.GetStockObject(13);
-					ArrowCursorHandle = NativeMethods.LoadIcon(IntPtr.Zero, 32512);
+					ArrowCursorHandle = NativeMethods.LoadCursor(IntPtr.Zero, 32512);
 					InitializeDefaultFont();
 					PendingHandleList = new HandleStore.ResourceCache();
 					PrimaryHandleList = new HandleStore.ResourceCache();
