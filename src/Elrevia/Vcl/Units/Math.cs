@@ -506,7 +506,21 @@ namespace Elrevia.Vcl.Units
       {
          long x = System.BitConverter.DoubleToInt64Bits(X);
 
-         Exponent = unchecked((int)((x >> 52) & 0x7FF) - 1023 + 1);
+         if (X == 0.0)
+         {
+            Mantissa = X;
+            Exponent = 0;
+            return;
+         }
+         int shift = 0;
+         if (((x >> 52) & 0x7FF) == 0)
+         {
+            // Subnormal input: scale by 2^54 so the exponent field is non-zero.
+            x = System.BitConverter.DoubleToInt64Bits(X * 18014398509481984.0);
+            shift = 54;
+         }
+
+         Exponent = unchecked((int)((x >> 52) & 0x7FF) - 1023 + 1 - shift);
 
          x = (x & unchecked((long)0x800FFFFFFFFFFFFF)) | 0x3FF0000000000000;
 
@@ -1471,7 +1485,7 @@ namespace Elrevia.Vcl.Units
          if (num4 == 1)
          {
             Mean = Data[0];
-            StdDev = Data[0];
+            StdDev = 0.0;
          }
          else
          {
