@@ -534,7 +534,7 @@ namespace Elrevia.Vcl.Units {
         public static int PosEx([In] string SubStr, [In] string S, int Offset = 1) {
             int result;
             if (((Offset <= 0) || (Elrevia.Delphi.Units.System.CompareStrings(S, null) == 0) || (Offset > ( S != null ? S.Length : 0 )))) result = 0;
-            else result = (S.IndexOf(SubStr, (Offset - 1)) + 1);
+            else result = (S.IndexOf(SubStr, (Offset - 1), StringComparison.Ordinal) + 1);
             return result;
         }
 
@@ -697,10 +697,10 @@ namespace Elrevia.Vcl.Units {
                     counter --;
                 } while ( counter != 2 );
             }
-            if ( length > 2 ) {
+            if ( length > 1 ) {
                 result = SysUtils.IntToStr(AValue % 26) + result;
+                AValue /= 26;
             }
-            AValue /= 26;
             result = Elrevia.Delphi.Units.System.CharToString((char) ( AValue + 65 )) + result;
             return result;
         }
