@@ -86,5 +86,11 @@ namespace LorlaRel.Tests
 			Currency amount = new Currency(1.5);
 			Assert.Equal(1.5m, decimal.Parse(amount.ToString(System.Globalization.CultureInfo.InvariantCulture), System.Globalization.CultureInfo.InvariantCulture));
 		}
+
+		[Fact]
+		public void CurrencyInNumberFormatKeepsItsDecimals()
+		{
+			Assert.Equal("1,234.50", Elrevia.Vcl.Units.SysUtils.CurrToStrF((Currency)1234.5, TFloatFormat.ffNumber, 2, System.Globalization.CultureInfo.InvariantCulture));
+		}
 	}
 }

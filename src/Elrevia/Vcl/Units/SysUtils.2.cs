@@ -87,7 +87,7 @@ namespace Elrevia.Vcl.Units
 						case TFloatFormat.ffNumber:
 						case TFloatFormat.ffCurrency:
 						{
-							str_ = "0." + str_;
+							str_ = "#,##0." + str_;
 						}
 							break;
 
@@ -226,7 +226,7 @@ namespace Elrevia.Vcl.Units
 					{
 						LValue = -(Value);
 					}
-					result = ((System.IFormattable)LValue).ToString("N" + Elrevia.Delphi.Units.System.StringOfChar('0', Digits), Provider);
+					result = ((System.IFormattable)LValue).ToString("N" + Digits.ToString(System.Globalization.CultureInfo.InvariantCulture), Provider);
 					if (Format == TFloatFormat.ffCurrency)
 					{
 						if (Value >= (Elrevia.Delphi.Currency)0)
@@ -545,7 +545,7 @@ namespace Elrevia.Vcl.Units
         public static String TimeToStr([In] Elrevia.Delphi.TDateTime ADateTime, [In] TFormatSettings FormatSettings)
 		{
             String result = null;
-			DateTimeToString(ref result, LongTimeFormat, ADateTime, FormatSettings);
+			DateTimeToString(ref result, FormatSettings.LongTimeFormat, ADateTime, FormatSettings);
 			return result;
 		}
 
