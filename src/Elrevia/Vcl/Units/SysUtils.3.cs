@@ -595,6 +595,7 @@ namespace Elrevia.Vcl.Units
             System.Globalization.DateTimeFormatInfo DateTimeFormat = System.Threading.Thread.CurrentThread.CurrentCulture.DateTimeFormat;
             int H = -1;
             int I = -1;
+            bool AfterHour = false;
             while (Pos <= Len)
             {
                 Char C = Format[(int)Pos - 1];
@@ -749,6 +750,9 @@ namespace Elrevia.Vcl.Units
 
                     case 'M':
                     case 'm':
+                        // After an hour token, m means minutes and is mapped like n.
+                        if (AfterHour)
+                            goto case 'n';
                         Pos = AppendAndAdvance(Result, (int)Pos, Strings.ResourceStrings.ResolveString(656120));
                         break;
 
@@ -767,6 +771,10 @@ namespace Elrevia.Vcl.Units
                     default:
                         Pos = AppendAndAdvance(Result, (int)Pos, Elrevia.Delphi.Units.System.CharToString(C));
                         break;
+                }
+                if (Char.IsLetter(C))
+                {
+                    AfterHour = (C == 'h' || C == 'H') || ((C == 'm' || C == 'M') && AfterHour);
                 }
             }
             return Result.ToString();
