@@ -931,7 +931,7 @@ namespace Elrevia.Vcl.Units {
             var Buffer = System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(Elrevia.Delphi.Units.System.BytesToString(S.Data));
             try
             {
-                var P = new System.IntPtr(Buffer.ToInt64() + Index - 1);
+                var P = new System.IntPtr(Buffer.ToInt64() + Index);
                 Result = (int)(((System.IntPtr)Interop.NativeMethods.CharNextA(P)).ToInt64() - P.ToInt64());
             }
             finally
