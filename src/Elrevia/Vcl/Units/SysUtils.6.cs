@@ -149,7 +149,7 @@ namespace Elrevia.Vcl.Units {
             n = 0;
             // The listing is narrowed to entries starting with Name's first character. Name must
             // not be empty here, or Name[0] throws.
-            Ps = System.Convert.ToString(Name[0]) + System.Convert.ToString(".*");
+            Ps = System.Convert.ToString(Name[0]) + System.Convert.ToString("*");
             F = System.IO.Directory.GetFileSystemEntries(Path, Ps);
             L = -1;
             Count = ((F != null) ? F.Length : 0) - 1;
@@ -157,7 +157,7 @@ namespace Elrevia.Vcl.Units {
             {
                 // A case-sensitive hit returns at once, and only upgrades MatchFound when the
                 // parent level did not already report a single or ambiguous match.
-                if (String.Compare(Name, F[I], false) == 0)
+                if (String.Compare(Name, System.IO.Path.GetFileName(F[I]), false) == 0)
                 {
                     TFilenameCaseMatch mm = MatchFound;
                     if ((mm != TFilenameCaseMatch.mkSingleMatch) && (mm != TFilenameCaseMatch.mkAmbiguous))
@@ -165,7 +165,7 @@ namespace Elrevia.Vcl.Units {
                     RESULT = Path + Name;
                     return RESULT;
                 };
-                if (String.Compare(Name, F[I], true) == 0)
+                if (String.Compare(Name, System.IO.Path.GetFileName(F[I]), true) == 0)
                 {
                     n++;
                     if (L < 0)
@@ -176,7 +176,7 @@ namespace Elrevia.Vcl.Units {
             // ambiguous.
             if (n > 0)
             {
-                RESULT = Path + F[L];
+                RESULT = Path + System.IO.Path.GetFileName(F[L]);
                 if (n > 1)
                 {
                     MatchFound = TFilenameCaseMatch.mkAmbiguous;
@@ -193,10 +193,11 @@ namespace Elrevia.Vcl.Units {
                 Elrevia.Delphi.Units.System.SetCharAt(ref Ps, 0, char.ToUpper(Ps[0]));
             else
                 return RESULT;
+            int FirstCount = n;
             F = System.IO.Directory.GetFileSystemEntries(Path, Ps);
             Count = ((F != null) ? F.Length : 0) - 1;
             for (I = 0; I <= Count; I++)
-                if (String.Compare(Name, F[I], true) == 0)
+                if (String.Compare(Name, System.IO.Path.GetFileName(F[I]), true) == 0)
                 {
                     n++;
                     if (L < 0)
@@ -208,8 +209,8 @@ namespace Elrevia.Vcl.Units {
             {
                 // A single match from the first pass keeps its path; only otherwise is the first
                 // hit of this pass used.
-                if (MatchFound != TFilenameCaseMatch.mkSingleMatch)
-                    RESULT = Path + F[L];
+                if (FirstCount == 0)
+                    RESULT = Path + System.IO.Path.GetFileName(F[L]);
                 if (n > 1)
                     MatchFound = TFilenameCaseMatch.mkAmbiguous;
                 else
