@@ -1307,13 +1307,14 @@ namespace Elrevia.Vcl.Units
                 {
                     if (APropInfo is PropertyInfo)
                     {
-                        MethodInfo[] AMethodInfos = (APropInfo as PropertyInfo).GetAccessors();
+                        MethodInfo AShouldSerialize = APropInfo.ReflectedType.GetMethod("ShouldSerialize" + APropInfo.Name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
+                        MethodInfo[] AMethodInfos = AShouldSerialize != null ? new MethodInfo[] { AShouldSerialize } : null;
                         int methodCount = AMethodInfos != null ? AMethodInfos.Length : 0;
 
                         for (int i = 0; i < methodCount; i++)
                         {
-                            // Only accessors that return bool and whose names start with
-                            // ShouldSerialize are asked. The first one found decides the result.
+                            // Only a method named ShouldSerialize plus the property name that
+                            // returns bool is asked. The first one found decides the result.
                             if (AMethodInfos[i].ReturnType.Equals(typeof(bool)) && StrUtils.StartsStr("ShouldSerialize", AMethodInfos[i].Name))
                             {
                                 result = Convert.ToBoolean(AMethodInfos[i].Invoke(AInstance, null));
@@ -2249,8 +2250,17 @@ namespace Elrevia.Vcl.Units
 
                 if (Event != null)
                 {
-                    // AddEventHandler adds this handler to the ones already attached; it does not
-                    // remove any of them.
+                    // The handlers read through the Get method are removed first, so the new
+                    // handler replaces them instead of being added to them.
+                    MethodInfo AGetMethod = TObjectHelper.ClassInfo(Elrevia.Delphi.Units.System.GetObjectClassInfo(AInstance)).GetMethod("Get" + APropInfo.Name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.InvokeMethod);
+                    if (AGetMethod != null)
+                    {
+                        Delegate AOldMethod = AGetMethod.Invoke(AInstance, new object[] { }) as Delegate;
+                        if (AOldMethod != null)
+                        {
+                            Event.RemoveEventHandler(AInstance, AOldMethod);
+                        }
+                    }
                     Event.AddEventHandler(AInstance, AMethod);
                 }
                 else
