@@ -24,5 +24,15 @@ namespace LorlaRel.Tests
 			doc.SaveToXML(ref xml);
 			Assert.Contains("<item>third</item>", xml);
 		}
+
+		[Fact]
+		public void Utf16ByteOrderMarkIsDetected()
+		{
+			byte[] text = new byte[] { 0xFF, 0xFE, (byte)'<', 0, (byte)'?', 0, (byte)'x', 0 };
+			TMemoryStream stream = new TMemoryStream();
+			stream.Write(text, 0, text.Length);
+			stream.Position = 0;
+			Assert.Equal(TXMLEncodingType.xetUTF_16LE, Elrevia.Vcl.Units.XmlDoc.DetectCharEncoding(stream));
+		}
 	}
 }

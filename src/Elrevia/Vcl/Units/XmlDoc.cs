@@ -339,9 +339,9 @@ public sealed class XmlDoc
 		// The seek is absolute from the start of the stream, not relative to the position the
 		// caller saved.
 		buffer.Stream.Seek(offset, TSeekOrigin.soBeginning);
-		// The return value is the count actually read. Callers treat anything under sizeof(IntPtr)
-		// as running past the end; on a 32-bit process a full window is 4 bytes.
-		int result = buffer.Stream.Read(ref buffer.Buffer, sizeof(IntPtr));
+		// The return value is the count actually read. Callers treat anything under 4 as running
+		// past the end; a full window is 4 bytes.
+		int result = buffer.Stream.Read(ref buffer.Buffer, 4);
 		return result;
 	}
 
@@ -443,22 +443,22 @@ public sealed class XmlDoc
 		}
 		else if (MatchesPrefix(ref buffer, new byte[4] { 0, 0, 0, 60 }))
 		{
-			if (ReadBytesAt(ref buffer, buffer.Length + 4) == sizeof(IntPtr) && MatchesPrefix(ref buffer, new byte[4] { 0, 0, 0, 63 }))
+			if (ReadBytesAt(ref buffer, buffer.Length + 4) == 4 && MatchesPrefix(ref buffer, new byte[4] { 0, 0, 0, 63 }))
 			{
 				result = TXMLEncodingType.xetUCS_4BE;
 			}
-			else if (ReadBytesAt(ref buffer, buffer.Length + 4) == sizeof(IntPtr)
+			else if (ReadBytesAt(ref buffer, buffer.Length + 4) == 4
 				&& MatchesPrefix(ref buffer, new byte[4] { 60, 0, 0, 0 })
-				&& ReadBytesAt(ref buffer, buffer.Length + 8) == sizeof(IntPtr)
+				&& ReadBytesAt(ref buffer, buffer.Length + 8) == 4
 				&& MatchesPrefix(ref buffer, new byte[4] { 0, 0, 60, 0 })
-				&& ReadBytesAt(ref buffer, buffer.Length + 12) == sizeof(IntPtr)
+				&& ReadBytesAt(ref buffer, buffer.Length + 12) == 4
 				&& MatchesPrefix(ref buffer, new byte[4] { 0, 60, 0, 0 }))
 			{
 				result = TXMLEncodingType.xetUCS_4Like;
 			}
 		}
 		else if (MatchesPrefix(ref buffer, new byte[4] { 60, 0, 0, 0 })
-			&& ReadBytesAt(ref buffer, buffer.Length + 4) == sizeof(IntPtr)
+			&& ReadBytesAt(ref buffer, buffer.Length + 4) == 4
 			&& MatchesPrefix(ref buffer, new byte[4] { 63, 0, 0, 0 }))
 		{
 			result = TXMLEncodingType.xetUCS_4LE;
@@ -470,12 +470,12 @@ public sealed class XmlDoc
 	internal static TXMLEncodingType DetectUtf16Bom([In] ref App.StreamBuffers.StreamBuffer buffer)
 	{
 		TXMLEncodingType result;
-		// All four bytes are compared, including the trailing ones.
-		if (MatchesPrefix(ref buffer, new byte[4] { 254, 255, 0, 0 }))
+		// Only the two byte-order mark bytes are compared.
+		if (MatchesPrefix(ref buffer, new byte[2] { 254, 255 }))
 		{
 			result = TXMLEncodingType.xetUTF_16BE;
 		}
-		else if (MatchesPrefix(ref buffer, new byte[4] { 255, 254, 0, 0 }))
+		else if (MatchesPrefix(ref buffer, new byte[2] { 255, 254 }))
 		{
 			result = TXMLEncodingType.xetUTF_16LE;
 		}
@@ -502,15 +502,13 @@ public sealed class XmlDoc
 			// buffer.Length serves as the read offset, moving forward one byte per pass. The loop
 			// stops at the first detected encoding or when a full window can no longer be read at
 			// that offset.
-			while (result == TXMLEncodingType.xetUnknown && ReadBytesAt(ref buffer, buffer.Length) == sizeof(IntPtr))
+			while (result == TXMLEncodingType.xetUnknown && ReadBytesAt(ref buffer, buffer.Length) == 4)
 			{
-				// Offsets divisible by 4 try only the UCS patterns. Offsets with remainder 2 also
-				// try the UTF-16 patterns. Odd offsets get only the three-byte test below.
+				// Even offsets try the UCS patterns and then the UTF-16 byte-order marks, so a
+				// mark at the start is seen. Odd offsets get only the three-byte test below.
 				switch (buffer.Length % 4)
 				{
 					case 0:
-						result = DetectUcsEncoding(ref buffer);
-						break;
 					case 2:
 						{
 							result = DetectUcsEncoding(ref buffer);
