@@ -159,7 +159,7 @@ namespace Elrevia.Vcl.Units
 		/// </summary>
 		public const string xsfWhitespace = "whiteSpace";
 		public const string xsfTotalDigits = "totalDigits";
-		public const string xsfFractionalDigits = "fractionalDigits";
+		public const string xsfFractionalDigits = "fractionDigits";
         #endregion
         #region Vars
         /// <summary>
