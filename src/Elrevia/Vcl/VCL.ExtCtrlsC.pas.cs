@@ -513,14 +513,16 @@ namespace Elrevia.Vcl
       String Result;
       switch (Index)
       {
+        // Column 0 holds the row or column label that TRowCollection and TColumnCollection fill
+        // in; GetItemAttr gives the size style in column 1 and the value in column 2.
         case 0:
-          Result = Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.Consts), "sSizeStyle");
+          Result = Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.Consts), "sSize");
           break;
         case 1:
-          Result = Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.Consts), "sValue");
+          Result = Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.Consts), "sSizeStyle");
           break;
         case 2:
-          Result = Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.Consts), "sSize");
+          Result = Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.Consts), "sValue");
           break;
         default:
           Result = "";
@@ -667,7 +669,7 @@ namespace Elrevia.Vcl
           Result = ei.ToString();
           break;
         case TSizeStyle.ssPercent:
-          Result = Elrevia.Vcl.Units.SysUtils.Format("sPerFmt", new object[] { di.Value });
+          Result = Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.Consts), "sPerFmt"), new object[] { di.Value });
           break;
       // Auto items and any unlisted style show the auto text whatever Value holds.
       default:
