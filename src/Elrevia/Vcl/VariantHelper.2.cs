@@ -392,7 +392,7 @@ namespace Elrevia.Vcl
 							}
 							for (int I = 0, _to = CachedOrdinal; I <= _to; I++)
 							{
-								if (CustomTypes[I].IsInstanceOfType(ASystemType))
+								if (CustomTypes[I].IsAssignableFrom(ASystemType))
 								{
 									Result = (I + 256);
 									return Result;
