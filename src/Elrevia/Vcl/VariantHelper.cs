@@ -1023,10 +1023,21 @@ namespace Elrevia.Vcl
             }
 
             string s = ToString(AObject);
+            char result = '\0';
             // Only the first character is kept, so "abc" gives 'a'. An empty string makes the
-            // indexer throw, and nothing here passes that exception to
+            // indexer throw, and that exception is passed to
             // UnhandledConversionException.
-            return s[1-1];
+            try
+            {
+                result = s[1-1];
+            }
+            catch (Exception exception)
+            {
+                Elrevia.Delphi.Units.System.ExceptionObject = exception;
+                UnhandledConversionException(exception, VarTypeOfObject(AObject), 0x16);
+                Elrevia.Delphi.Units.System.ExceptionObject = null;
+            }
+            return result;
         }
 
         [Elrevia.Delphi.TMethod(0x26), MethodImpl(MethodImplOptions.NoInlining)]
