@@ -164,6 +164,7 @@ namespace Elrevia.Vcl {
 					@LTempStream = new TMemoryStream();
 					@LTempStream.SetSize(((long)(ASize)));
 					@LTempStream.CopyFrom(AStream, ASize);
+					@LTempStream.@Position = 0;
 					@LoadImageFromStream(@LTempStream, ((uint)(ASize)));
 				}
 			}
