@@ -557,8 +557,15 @@ namespace Elrevia.Vcl
 			object data;
 			if (IsManaged)
 			{
-				GetData(out data, true);
-				result = VariantHelper.op_Implicit(data);
+				if (GetData(out data, true))
+				{
+					bool value = VariantHelper.op_Implicit(data);
+					result = BooleanLabels[value ? 1 : 0];
+				}
+				else
+				{
+					result = "";
+				}
 			}
 			else
 			{
