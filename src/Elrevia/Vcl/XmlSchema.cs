@@ -98,6 +98,7 @@ public class TXMLSchemaDoc : TXMLDocument, IXMLSchemaDoc
 	{
 		if (!IsEmptyDoc())
 			CheckSchemaVersion();
+		base.DoAfterOpen();
 	}
 
 	/// <summary>
