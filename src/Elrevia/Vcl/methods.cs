@@ -550,7 +550,7 @@ namespace Elrevia.Vcl {
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public TCustomTransparentControl(System.ComponentModel.Component AOwner) : base(AOwner) {
-            this.ControlStyle |= TControlStyle.csOpaque;
+            this.ControlStyle &= ~TControlStyle.csOpaque;
             this.Brush.Style = TBrushStyle.bsClear;
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
