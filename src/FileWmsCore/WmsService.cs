@@ -785,7 +785,7 @@ namespace FileWmsCore
             }
             // Unlike GetMapStream this always fetches, neither reads nor updates LastMapUrl, and
             // combines with ARequest directly rather than with a ParameterMap entry.
-            String requestText = SysUtils.Format(Strings.ResourceStrings.ResolveString(584606), new object[] { ALayers, GisDefs.DotFloatToStr(AExtent.XMin), GisDefs.DotFloatToStr(AExtent.YMin), GisDefs.DotFloatToStr(AExtent.XMax), GisDefs.DotFloatToStr(AExtent.YMax), ALabel, AWidth, AHeight, WmsVersion, AFormat, AOption, AParam1, AParam2, AParam3, ATargetCRS, ATargetCRS });
+            String requestText = SysUtils.Format(Strings.ResourceStrings.ResolveString(584606), new object[] { ALayers, GisDefs.DotFloatToStr(AExtent.XMin), GisDefs.DotFloatToStr(AExtent.YMin), GisDefs.DotFloatToStr(AExtent.XMax), GisDefs.DotFloatToStr(AExtent.YMax), ALabel, AWidth, AHeight, WmsVersion, AFormat, AOption, AParam1, AParam2, AParam3, ASourceCRS, ATargetCRS });
             url = CombineUrl(requestText, ARequest);
             NormalizeRequestUrl(ref url);
             result = new TMemoryStream();
@@ -1392,7 +1392,7 @@ namespace FileWmsCore
                     endIndex++;
                     do
                     {
-                        nameIndex = pathParameters.IndexOfName(fragmentParameters[index]);
+                        nameIndex = pathParameters.IndexOfName(fragmentParameters.get_Names(index));
                         if (nameIndex >= 0)
                         {
                             pathParameters.Delete(nameIndex);

@@ -824,7 +824,7 @@ namespace LorlaRel.NDK {
           i = 0;
           if (n >= i) {
             while (true) {
-              l = paramsOrg.IndexOfName(paramsAdd[i]);
+              l = paramsOrg.IndexOfName(paramsAdd.get_Names(i));
               if (l >= 0)
                 paramsOrg.Delete(l);
               if (n == i) break;
