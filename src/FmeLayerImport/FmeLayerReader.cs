@@ -61,8 +61,8 @@ namespace FmeLayerImport
         internal LorlaRel.NDK.DRAROVEL_Shape CurrentShape;
         internal LorlaRel.NDK.DRAROVEL_LayerVector TargetLayer;
         /// <summary>
-        /// Zero means no record has been located yet. Otherwise it holds the 1-based position that
-        /// GetAttributeValue last found.
+        /// Zero means no record has been located yet. Otherwise it holds the 1-based position of
+        /// CurrentFeature, found by GetAttributeValue and moved on by ReadNext.
         /// </summary>
         internal System.Int32 CachedIndex;
 
@@ -701,6 +701,9 @@ namespace FmeLayerImport
         {
             System.Boolean result = default( System.Boolean ) ;
             IsAtEnd = Reader.read(CurrentFeature) == 1;
+            // A located record moves on with the read, so CachedIndex keeps naming CurrentFeature.
+            if (CachedIndex != 0)
+                CachedIndex = IsAtEnd ? 0 : CachedIndex + 1;
             result = !(IsAtEnd);
             return result;
         }
@@ -742,6 +745,7 @@ namespace FmeLayerImport
             // Starting from GisNoWorld lets the first feature's box replace it when the extents
             // are merged.
             totalExtent = LorlaRel.NDK.Units.GisDefs.GisNoWorld();
+            CachedIndex = 0;
             while (Reader.read(CurrentFeature) != 1)
             {
                 // The out parameters come in the order XMin, XMax, YMin, YMax, which is not the
@@ -764,8 +768,9 @@ namespace FmeLayerImport
             System.Object result = default( System.Object ) ;
             System.Int32 position;
             result = Elrevia.Vcl.Units.Variants.Unassigned();
-            if (CachedIndex == 0)
+            if (CachedIndex != _index)
             {
+                CachedIndex = 0;
                 // If the reader is already open, this only resets the constraint to the whole
                 // world with shape type 0 rather than reopening it, and it never reads the schema
                 // again.
