@@ -872,9 +872,8 @@ namespace Gdi
 		internal static bool IsThemeSupported()
 		{
 			bool retValue;
-			// Checks only the stored flag and never runs the probe itself. Called before any
-			// wrapper has run the probe, it returns false even when the library is present.
-			if (ThemeLibraryState.IsAvailable)
+			// Runs the probe if no wrapper has run it yet, then checks the stored result.
+			if (EnsureThemeLibraryLoaded())
 			{
 				int actValue = 0;
 				// Themed drawing counts as supported only when both the application is themed and
