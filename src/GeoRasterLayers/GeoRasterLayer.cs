@@ -436,9 +436,9 @@ namespace GeoRasterLayers
 				// size.
 				UpdateCellSize();
 
-				for (  j = 0;j <= RasterFile.ColumnBlockSize-1; j = j + 1 )
+				for (  j = 0;j <= RasterFile.RowBlockSize-1; j = j + 1 )
 				{
-					for (  i = 0;i <= RasterFile.RowBlockSize-1; i = i + 1 )
+					for (  i = 0;i <= RasterFile.ColumnBlockSize-1; i = i + 1 )
 					{
 				        if ( RasterFile.BandR.CellGrid[j][i] != NoDataValue )
 				        {
@@ -644,6 +644,7 @@ namespace GeoRasterLayers
 				FExtent = newDrawExtent;
 			}                                                                                   // if..
 
+			FProjectedExtent = oldExtent;
 			return result;
 		}                                       // GetGrid
 
@@ -762,6 +763,7 @@ namespace GeoRasterLayers
 				}                                       // if( bitmap != null )
 			}                                                                                   // if..
 
+			FProjectedExtent = oldExtent;
 			return result;
 		}                                       // GetBitmapInternal
 
