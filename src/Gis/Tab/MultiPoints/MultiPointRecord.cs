@@ -120,7 +120,8 @@ namespace Gis.Tab.MultiPoints {
       if (Shape != null)
       {
         count = Shape.GetNumPoints();
-        first = Shape.GetPoint(0, 0);
+        if (count > 0)
+          first = Shape.GetPoint(0, 0);
       }
       else
         count = 0;
