@@ -595,23 +595,33 @@ namespace Elrevia.Vcl
 				try
 				{
 					int a = Value.GetHashCode();
-					TAtomicValues g = this;
+					WeakValues.WeakEntry d = null;
 					WeakValues.WeakEntry c = (WeakValues.WeakEntry)Entries[(a)];
-					System.Collections.IEnumerator e = g.GetEnumerator();
-					while (e.MoveNext())
+					while (c != null)
 					{
-						System.Collections.DictionaryEntry d = (System.Collections.DictionaryEntry)e.Current;
-						if ((d.Value is WeakValues.WeakEntry))
+						object b = c.Reference.Target;
+						if ((b != null) && Value.Equals(b))
 						{
-							WeakValues.WeakEntry b = d.Value as WeakValues.WeakEntry;
-							if ((b.Next != null) && b.Next.Equals(c))
+							if (d == null)
 							{
-								b.Next = c.Next;
-								break;
+								if (c.Next == null)
+								{
+									Entries.Remove(a);
+								}
+								else
+								{
+									Entries[(a)] = c.Next;
+								}
 							}
+							else
+							{
+								d.Next = c.Next;
+							}
+							break;
 						}
+						d = c;
+						c = c.Next;
 					}
-					Entries.Remove(a);
 				}
 				finally
 				{

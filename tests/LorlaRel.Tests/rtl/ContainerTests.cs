@@ -67,5 +67,21 @@ namespace LorlaRel.Tests
 			Assert.Throws<EListError>(() => list.Add("one", 2));
 			Assert.Throws<EListError>(() => list["two"]);
 		}
+
+		[Fact]
+		public void AtomicValueRemovalKeepsTheOtherValuesOfItsBucket()
+		{
+			// 1 and 2^32 share the hash code 1 as Int64, so they are chained in one bucket.
+			TAtomicValues values = new TAtomicValues();
+			object one = 1L;
+			object big = 4294967296L;
+			Assert.Same(one, values.GetAtomicValueOf(one));
+			Assert.Same(big, values.GetAtomicValueOf(big));
+
+			values.RemoveAtomicValueOf(one);
+
+			Assert.Same(big, values.GetAtomicValueOf((object)4294967296L));
+			Assert.NotSame(one, values.GetAtomicValueOf((object)1L));
+		}
 	}
 }
