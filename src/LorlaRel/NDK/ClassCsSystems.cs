@@ -169,11 +169,11 @@ namespace LorlaRel.NDK
 				_coords .Y = _coords .Y * Units .Factor ;
 
 				// The datum shift must see coordinates already scaled by Units.Factor. The prime
-				// meridian offset is added only after the shift, so the shift works on longitudes
-				// relative to this system's own meridian.
-				Datum .ToWGS3D_Ref( ref _coords );
-
+				// meridian offset is added before the shift, so the shift works on longitudes
+				// relative to Greenwich.
 				_coords .X = _coords .X + PrimeMeridian .Longitude ;
+
+				Datum .ToWGS3D_Ref( ref _coords );
 			}
 		}
 
@@ -186,11 +186,12 @@ namespace LorlaRel.NDK
 		{
 			{
 				
-				_coords .X = _coords .X - PrimeMeridian .Longitude ;
-				// Inverse of ToWGS3D_Ref, so the steps run in reverse order: the prime meridian
-				// offset comes off before the datum shift, and the unit scaling is undone last.
+				// Inverse of ToWGS3D_Ref, so the steps run in reverse order: the datum shift comes
+				// first, then the prime meridian offset comes off, and the unit scaling is undone
+				// last.
 				// Reordering them would make a round trip fail to return the starting point.
 				Datum .FromWGS3D_Ref( ref _coords );
+				_coords .X = _coords .X - PrimeMeridian .Longitude ;
 
 				// revert the units
 				_coords .X = _coords .X / Units .Factor ;
@@ -485,6 +486,7 @@ namespace LorlaRel.NDK
 					}
 				}
 				if( not_detected ) {
+					result = null ;
 					// A negative transformation skips the scan, so the search falls through to the
 					// code lookup and then to creating a custom datum.
 					if (query .Version  >= 0) {
@@ -610,7 +612,7 @@ namespace LorlaRel.NDK
 					// nothing else matches, the new datum is then named "CUSTOM" so it does not
 					// reuse the found datum's WKT.
 					is_custom = true ;
-					if (!sameTransform(ref query , result .datumTransform )) {
+					if (result .datumTransform == null || !sameTransform(ref query , result .datumTransform )) {
 						not_detected = true;
 					}
 					else {

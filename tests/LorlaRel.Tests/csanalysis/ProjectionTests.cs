@@ -220,5 +220,16 @@ namespace LorlaRel.Tests
 			AssertForwardAndBack((DRAROVEL_CSFactory.ByEPSG(2985) as DRAROVEL_CSProjectedCoordinateSystem).Projection,
 				140 + 4 / 60.0 + 17.040 / 3600, -(66 + 36 / 60.0 + 18.820 / 3600), 303169.522, 244055.721);
 		}
+
+		[Fact]
+		public void NtfParisGeographicIsShiftedAtGreenwichLongitudes()
+		{
+			// 0 grad, 52 grad on the Paris meridian is 2.33722917 E, 46.8 N; the translation
+			// (-168, -60, 320) of NTF to WGS 84 (1) then gives 2.336534 E, 46.799949 N.
+			DRAROVEL_CSGeographicCoordinateSystem cs = DRAROVEL_CSFactory.ByEPSG(4807) as DRAROVEL_CSGeographicCoordinateSystem;
+			DRAROVEL_Point p = cs.ToWGS(GisDefs.GisPoint(0, 52));
+			Assert.Equal(2.336534, p.X / D2R, 6);
+			Assert.Equal(46.799949, p.Y / D2R, 6);
+		}
 	}
 }
