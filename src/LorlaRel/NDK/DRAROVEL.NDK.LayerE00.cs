@@ -694,7 +694,7 @@ namespace LorlaRel.NDK
 						while (index < recordCount && shape != null)
 						{
 							index++;
-							if (shape.Tag < index)
+							if (shape.Tag <= index)
 							{
 								assigned = AssignAttributes(index, target, shape);
 							}
