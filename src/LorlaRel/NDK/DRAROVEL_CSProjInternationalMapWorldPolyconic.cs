@@ -82,9 +82,9 @@ namespace LorlaRel.NDK
         }
 
         /// <summary>
-        /// Maps InLatitude/InLongitude to unscaled plane coordinates. radius receives the radius of
-        /// this latitude's parallel circle. On the equator radius is left as passed and the point
-        /// is (longitude, 0).
+        /// Maps InLatitude/InLongitude to unscaled plane coordinates. radius receives the Y of the
+        /// lower standard parallel at this longitude, which the inverse interpolates from. On the
+        /// equator radius is left as passed and the point is (longitude, 0).
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal DRAROVEL_Point ComputeXY(
@@ -169,6 +169,7 @@ namespace LorlaRel.NDK
                     Result.Y = -Result.Y;
 
                 Result.Y = Result.Y + centerY + radius;
+                radius = lowerY;
             }
             return Result;
         }
@@ -319,7 +320,7 @@ namespace LorlaRel.NDK
             {
                 pls = ComputeXY(ref radius);
                 // Latitude is rescaled around Q_phi_1 by how far the target Y and the computed Y
-                // lie from the circle radius. Longitude is rescaled by the X ratio.
+                // lie from the lower standard parallel's Y. Longitude is rescaled by the X ratio.
                 InLatitude = ((InLatitude - Q_phi_1) * (ProjectedY - radius) / (pls.Y - radius)) + Q_phi_1;
                 if (pls.X != 0)
                     InLongitude = InLongitude * ProjectedX / pls.X;
@@ -331,7 +332,7 @@ namespace LorlaRel.NDK
                 // within the 1e-10 tolerance.
                 if (i <= 100)
                 {
-                    if (!(Math.Abs(pls.X - ProjectedX) <= 1e-10) && !(Math.Abs(pls.Y - ProjectedY) <= 1e-10))
+                    if (!(Math.Abs(pls.X - ProjectedX) <= 1e-10) || !(Math.Abs(pls.Y - ProjectedY) <= 1e-10))
                         continue;
 
                     unprojectPost(ref _coords);

@@ -231,5 +231,14 @@ namespace LorlaRel.Tests
 			Assert.Equal(2.336534, p.X / D2R, 6);
 			Assert.Equal(46.799949, p.Y / D2R, 6);
 		}
+
+		[Fact]
+		public void InternationalMapOfTheWorldPolyconicReturnsThePoint()
+		{
+			DRAROVEL_CSProjInternationalMapWorldPolyconic prj = new DRAROVEL_CSProjInternationalMapWorldPolyconic(0, "IMW Polyconic");
+			DRAROVEL_Point back = prj.Unproject(prj.Project(GisDefs.GisPoint(10 * D2R, 40 * D2R)));
+			Assert.Equal(10, back.X / D2R, 6);
+			Assert.Equal(40, back.Y / D2R, 6);
+		}
 	}
 }
