@@ -209,10 +209,10 @@ namespace LorlaRel.NDK
 
 			t = Math.Sin(cca);
 			rzl = t * t;
-			pp = Math.Atan((1.0 - rzl * P_rone_es) * Math.Tan(lya) * CosInclination -
+			pp = Math.Atan(((1.0 - rzl * P_rone_es) * Math.Tan(lya) * CosInclination -
 						   t * SinInclination * Math.Sqrt((1.0 + QTerm * v) * (1.0 - rzl) -
 														  rzl * UTerm) / Math.Cos(lya)) /
-				 (1.0 - rzl * (1.0 + UTerm));
+				 (1.0 - rzl * (1.0 + UTerm)));
 
 			if (pp >= 0)
 				m = 1.0;

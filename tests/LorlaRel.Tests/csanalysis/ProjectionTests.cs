@@ -240,5 +240,16 @@ namespace LorlaRel.Tests
 			Assert.Equal(10, back.X / D2R, 6);
 			Assert.Equal(40, back.Y / D2R, 6);
 		}
+
+		[Fact]
+		public void LandsatReturnsThePoint()
+		{
+			DRAROVEL_CSProjLandsat prj = new DRAROVEL_CSProjLandsat(0, "Landsat");
+			DRAROVEL_Point p = prj.Project(GisDefs.GisPoint(-100 * D2R, 40 * D2R));
+			DRAROVEL_Point back = prj.Unproject(p);
+			// The inverse iterates to 1e-7, so the point comes back to within a micro-degree.
+			Assert.Equal(-100, back.X / D2R, 6);
+			Assert.Equal(40, back.Y / D2R, 6);
+		}
 	}
 }
