@@ -170,7 +170,7 @@ namespace LorlaRel.NDK
                                                        810003, "Airy"                                        ), 0 );
                 Add( new DRAROVEL_CSProjAiry             ( 810004, "Albers Conical Equal Area"                   ), 0 );
                 Add( new DRAROVEL_CSProjAitof            ( 810005, "Aitoff"                                      ), 0 );
-                Add( new DRAROVEL_CSProjWinkelTripel     ( 810006, "Apian Globular I"                            ), 0 );
+                Add( new DRAROVEL_CSProjWinkelTripel     ( 810006, "Winkel Tripel"                               ), 0 );
                 Add( new DRAROVEL_CSProjAugust           ( 810007, "August Epicycloidal"                         ), 0 );
                 Add( new DRAROVEL_CSProjBonne            ( 810008, "Ginsburg IX (Wagner IX) Modified Sinusoidal" ), 0 );
                 Add( new DRAROVEL_CSProjWerner           ( 810009, "Ptolemaeus"                                  ), 0 );
