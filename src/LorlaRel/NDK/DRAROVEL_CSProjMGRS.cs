@@ -97,6 +97,8 @@ namespace LorlaRel.NDK
 				// 57.29577951308232 is degrees per radian. Bands are 8° wide, counted from 80°S.
 				// For example, 52°N gives (52+80)/8 = 16.5, so row 16.
 				row = (int)System.Math.Floor((lat * 57.29577951308232 + 80.0) / 8.0);
+				// Band X spans 72°N to 84°N, so rows above 19 belong to it.
+				if (row > 19) row = 19;
 				UtmProjection.FParameters.Zone = zonenumber;
 				// datumChanged must run after the zone is set, so that the projection uses the new
 				// zone before Project3D_Ref.
