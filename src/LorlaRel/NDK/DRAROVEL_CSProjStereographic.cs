@@ -137,9 +137,9 @@ namespace LorlaRel.NDK
                         // With e = 0 it equals the origin latitude itself.
                         _chi = 2.0 * Elrevia.Delphi.Units.System.ArcTan(ComputeIsometricFactor(OriginLatitude,_temp,Eccentricity)) - 1.5707963267948966;
                         _temp *= Eccentricity;
-                        // Scale term is k0 * cos(phi0) / sqrt(1 - e^2 sin^2 phi0). For an
-                        // equatorial origin, phi0 = 0, this gives exactly k0.
-                        ScaleCoefficient = ScaleAtOrigin * Elrevia.Delphi.Units.System.Cos(OriginLatitude) / Elrevia.Delphi.Units.System.Sqrt(1.0 - _temp * _temp);
+                        // Scale term is 2 * k0 * cos(phi0) / sqrt(1 - e^2 sin^2 phi0). For an
+                        // equatorial origin, phi0 = 0, this gives exactly 2 * k0.
+                        ScaleCoefficient = 2.0 * ScaleAtOrigin * Elrevia.Delphi.Units.System.Cos(OriginLatitude) / Elrevia.Delphi.Units.System.Sqrt(1.0 - _temp * _temp);
                         // On the ellipsoid, Q_sinX1 and Q_cosX1 hold the sine and cosine of the
                         // conformal origin latitude, not the geodetic one.
                         Q_sinX1 = Elrevia.Delphi.Units.System.Sin(_chi);
@@ -266,7 +266,7 @@ namespace LorlaRel.NDK
                         ProjectedY = -ProjectedX * _cos;
                         break;
                     case 2 :
-                        _temp = 2.0 * ScaleCoefficient / (1.0 + _cosx1 * _cos);
+                        _temp = ScaleCoefficient / (1.0 + _cosx1 * _cos);
                         ProjectedY = _temp * _sinx1;
                         ProjectedX = _temp * _cosx1;
                         break;
@@ -471,10 +471,9 @@ namespace LorlaRel.NDK
                 else /* spherical */
                 {
                     _rh = Elrevia.Vcl.Units.Math.Hypot(ProjectedX,ProjectedY);
-                    // Only radii up to ScaleCoefficient are accepted. Example: rh =
-                    // ScaleCoefficient gives c = 2*atan(1) = pi/2, the largest angular distance
-                    // inverted here.
-                    if(Math.Abs(_rh / ScaleCoefficient) > 1.0 )
+                    // Any finite radius is accepted. Example: rh = ScaleCoefficient gives
+                    // c = 2*atan(1) = pi/2; larger radii give larger angular distances.
+                    if(double.IsNaN(_rh / ScaleCoefficient) )
                     {
                         FError = 100;
                         unprojectPost(ref _coords) ;

@@ -157,6 +157,21 @@ namespace LorlaRel.Tests
 		}
 
 		[Fact]
+		public void StereographicOnTheEllipsoidKeepsItsScale()
+		{
+			// Snyder's ellipsoidal oblique and equatorial formulas on WGS 84 with k0 1.
+			DRAROVEL_CSProjParameters s = GisCsSystems.CSProjectedCoordinateSystemList().DefaultParams(810054);
+			s.CentralMeridian = 10 * D2R;
+			s.LatitudeOfOrigin = 45 * D2R;
+			s.ScaleFactor = 1;
+			s.FalseEasting = 0;
+			s.FalseNorthing = 0;
+			AssertForwardAndBack(ProjectionOf(4326, 810054, s), 12, 46, 154939.34, 113070.29);
+			s.LatitudeOfOrigin = 0;
+			AssertForwardAndBack(ProjectionOf(4326, 810054, s), 12, 3, 222510.90, 331902.70);
+		}
+
+		[Fact]
 		public void Mercator1SPAppliesItsScaleFactor()
 		{
 			// EPSG guidance note 7-2: NEIEZ on Bessel 1841, k0 0.997, 3 S 120 E.
