@@ -278,9 +278,9 @@ namespace LorlaRel.NDK
 		private static string authorityString( DRAROVEL_CSAbstract a)
 		{
 			string res;
-			// Only codes below 10000 get an AUTHORITY clause. Higher codes produce an empty
-			// string, so the WKT omits it.
-			if (a.EPSG < 10000)
+			// Only codes 1 to 9999 get an AUTHORITY clause. Code 0 and higher codes produce an
+			// empty string, so the WKT omits it.
+			if ((a.EPSG > 0) && (a.EPSG < 10000))
 			{
 				res = System.String.Format(",AUTHORITY[\"EPSG\",{0}]", (a.EPSG));
 			}

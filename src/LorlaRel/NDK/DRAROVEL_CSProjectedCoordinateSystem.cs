@@ -447,9 +447,9 @@ namespace LorlaRel.NDK
 		private static string authorityWKT(
 			DRAROVEL_CSAbstract _object) {
 			string Result;
-			// Codes below 10000, including 0, get an authority clause. Larger codes get an empty
-			// string.
-			if (_object.EPSG < 10000) {
+			// Codes in the EPSG range 1 to 32767 get an authority clause. Code 0 and larger codes
+			// get an empty string.
+			if ((_object.EPSG > 0) && (_object.EPSG < 32768)) {
 				Result = Elrevia.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(47266),
 					new object[] {_object.EPSG});
 			} else {
