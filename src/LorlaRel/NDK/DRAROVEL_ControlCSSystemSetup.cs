@@ -617,7 +617,7 @@ namespace LorlaRel.NDK
             if (b.KeyCode == Keys.Escape)
                 CancelButtonClick(a, b);
             else if (b.KeyCode == Keys.Return)
-                OkButtonClick(a, b);
+                okButton.PerformClick();
             else if (b.KeyCode == Keys.F1)
                 HelpButtonClick(a, b);
         }
