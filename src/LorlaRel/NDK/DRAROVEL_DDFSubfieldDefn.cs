@@ -480,6 +480,10 @@ namespace LorlaRel.NDK
 				{
 					i++;
 				}
+				else
+				{
+					break;
+				}
 			}
 			t1.Text = Elrevia.Delphi.Units.System.CopyStringPart(self.formatString, start, i);
 			result = Elrevia.Vcl.Units.SysUtils.StrToInt(t1.Text);
