@@ -667,11 +667,11 @@ namespace LorlaRel.NDK
 
                     case DRAROVEL_VariantType.gisVarAnsiString:
                         // Strings are cut to _defSize characters, and -1 keeps them whole.
-                        _param = Command.CreateParameter(_name, 200, 1, _defSize, VariantHelper.op_Implicit(FormatSqlValue(GisDefs.VarToString(_val), _defSize)));
+                        _param = Command.CreateParameter(_name, 200, 1, _defSize, VariantHelper.op_Implicit((_defSize >= 0) ? Elrevia.Delphi.Units.System.CopyStringPart(GisDefs.VarToString(_val), 1, _defSize) : GisDefs.VarToString(_val)));
                         break;
                     
                     case DRAROVEL_VariantType.gisVarWideString:
-                        _param = Command.CreateParameter(_name, 200, 1, _defSize, VariantHelper.op_Implicit(FormatSqlValue(GisDefs.VarToString(_val), _defSize)));
+                        _param = Command.CreateParameter(_name, 200, 1, _defSize, VariantHelper.op_Implicit((_defSize >= 0) ? Elrevia.Delphi.Units.System.CopyStringPart(GisDefs.VarToString(_val), 1, _defSize) : GisDefs.VarToString(_val)));
                         break;
 
                     default:
@@ -965,7 +965,10 @@ namespace LorlaRel.NDK
                 v = GisDefs.ConvertVar( M.Value );
                 // The byte count is the upper array bound plus one, so a high bound of 99 means
                 // 100 bytes.
-                size = Variants.VarArrayHighBound(v, 1) + 1;
+                if (Variants.VarIsNull(v))
+                    size = 0;
+                else
+                    size = Variants.VarArrayHighBound(v, 1) + 1;
             }
             else
             {
@@ -1225,9 +1228,10 @@ namespace LorlaRel.NDK
         
         public override void cursorOpen([System.Runtime.InteropServices.In] int _cursor)
         {
-            // The array is resized to exactly _cursor + 1. Slots between the old length and
-            // _cursor get default state with a null recordset.
-            Array.Resize<CursorState>(ref Cursors, (_cursor + 1));
+            // The array grows to _cursor + 1 when shorter and never shrinks here. Slots between
+            // the old length and _cursor get default state with a null recordset.
+            if (((Cursors == null) ? (0) : (Cursors.Length)) < _cursor + 1)
+                Array.Resize<CursorState>(ref Cursors, (_cursor + 1));
             Cursors[_cursor].IsOpen = true;
             Cursors[_cursor].Recordset = CoRecordset._Create(CoRecordset.CoRecordsetClass.Instance);
         }

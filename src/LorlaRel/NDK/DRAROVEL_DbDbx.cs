@@ -1314,7 +1314,8 @@ namespace LorlaRel.NDK
              [In]  int _cursor
         )
         {
-            Array.Resize( ref Cursors, Math.Max( _cursor + 1, 0 ) );
+            if ( ((Cursors != null)?(Cursors.Length):(0)) < _cursor + 1 )
+                Array.Resize( ref Cursors, Math.Max( _cursor + 1, 0 ) );
             Cursors[_cursor].IsOpen = true ;
             Cursors[_cursor].Query = new Elrevia.Vcl.TSQLQuery(null) ;
             if ( SharedConnection == null )
