@@ -749,7 +749,7 @@ namespace LorlaRel.NDK
 						_oShape.AddPart();
 						n += 1;
 						for (_j = 0; _j <= _copy.GetPartSize(_partNo) - 1; _j++)
-							_oShape.AddPoint(_copy.GetPoint(_partNo, _j));
+							_oShape.AddPoint3D(_copy.GetPoint3D(_partNo, _j));
 					}
 				}
 				_copy.Unlock();

@@ -209,6 +209,33 @@ namespace LorlaRel.Tests
 		}
 
 		[Fact]
+		public void EditingOnePartKeepsTheZOfTheOthers()
+		{
+			using (Form form = new Form())
+			{
+				DRAROVEL_ViewerWnd viewer = ViewerModeTests.windowViewer(form);
+				DRAROVEL_LayerVector l = new DRAROVEL_LayerVector();
+				viewer.Add(l);
+				DRAROVEL_Shape shp = l.CreateShape(DRAROVEL_ShapeType.gisShapeTypeArc, DRAROVEL_DimensionType.gisDimensionTypeZ);
+				shp.Lock(DRAROVEL_Lock.gisLockExtent);
+				shp.AddPart();
+				shp.AddPoint3D(GisDefs.GisPoint3D(0, 0, 1));
+				shp.AddPoint3D(GisDefs.GisPoint3D(1, 1, 2));
+				shp.AddPoint3D(GisDefs.GisPoint3D(2, 0, 3));
+				shp.AddPart();
+				shp.AddPoint3D(GisDefs.GisPoint3D(5, 5, 7));
+				shp.AddPoint3D(GisDefs.GisPoint3D(6, 6, 8));
+				shp.Unlock();
+				viewer.Editor.EditShape(shp, 0);
+
+				viewer.Editor.DeletePoint(1);
+				viewer.Editor.EndEdit();
+
+				Assert.Equal(8, l.GetShape(1).GetPoint3D(1, 1).Z);
+			}
+		}
+
+		[Fact]
 		public void AOnePointPartLeavesTheNextPartAsItWas()
 		{
 			using (Form form = new Form())
