@@ -1042,15 +1042,13 @@ namespace LorlaRel.NDK
                                         RESULT = Frames[Frame].CompressionTable[CounterW + BLoop];
                                         if (RESULT < 217)
                                         {
-                                            CounterD = RowOffset + Column;
+                                            CounterD = RowOffset + (Row * 4 + Pass) * 1536 + Column + Col * 4 + BLoop;
                                             _bitmap[CounterD].Red = Frames[Frame].ColorTable[RESULT].Red;
                                             _bitmap[CounterD].Green = Frames[Frame].ColorTable[RESULT].Green;
                                             _bitmap[CounterD].Blue = Frames[Frame].ColorTable[RESULT].Blue;
                                             _bitmap[CounterD].Monochrome = Frames[Frame].ColorTable[RESULT].Monochrome;
                                         }
 
-                                        Column = Column + 1;
-                                        RowOffset = RowOffset + 1536;
                                     }
 
                                     CounterW = CounterW + 16384;
@@ -1151,6 +1149,8 @@ namespace LorlaRel.NDK
 
                         GLoop = GLoop + 4;
                     }
+
+                    StartSkip = 0;
                 }
                 else
                 {
