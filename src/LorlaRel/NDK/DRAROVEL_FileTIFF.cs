@@ -51,14 +51,15 @@ namespace LorlaRel.NDK
 					case 0:
 					{
 						lzwRecord.inData = data;
-						// outBuff is allocated only once, at 15 times the first row's byte count,
-						// and is then reused. For example, a 3000-byte row gives 45000 bytes.
+						// outBuff is allocated only once, at 15 times the first row's byte count
+						// plus one 254-byte staged batch, and is then reused. For example, a
+						// 3000-byte row gives 45254 bytes.
 						// Later rows must not produce more than that.
 						if (lzwRecord.outBuff == null)
 						{
 							DRAROVEL_FileTIFFLZWCompRecord record = lzwRecord;
 							byte[] oldBuff = record.outBuff;
-							int newLength = 15 * count;
+							int newLength = 15 * count + 254;
 							int allocLength = newLength;
 							if (newLength < 0)
 							{
@@ -1048,9 +1049,9 @@ namespace LorlaRel.NDK
 					{
 						row.Handle = tileBitmap[line];
 						byte[] oldRowBytes = row.Bytes;
-						// The buffer allows three bytes per pixel whatever the format, which
-						// covers the widest case. Only byteRTileWidth bytes of it are used.
-						int byteCount = row.Width * 3;
+						// The buffer holds exactly byteRTileWidth bytes, the clipped row's length
+						// in the tile's pixel format.
+						int byteCount = byteRTileWidth;
 						int allocCount = byteCount;
 						
 						if (byteCount < 0)

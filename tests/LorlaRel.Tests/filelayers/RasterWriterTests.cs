@@ -78,6 +78,30 @@ namespace LorlaRel.Tests
 		}
 
 		[Fact]
+		public void TheTiffWriterWritesANarrowLzwTiff()
+		{
+			// 4 x 64 pixels of varied colours: each tile's LZW output is far longer than one row.
+			Bitmap gdi = new Bitmap(4, 64, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+			for (int y = 0; y < 64; y++)
+				for (int x = 0; x < 4; x++)
+					gdi.SetPixel(x, y, Color.FromArgb((x * 67 + y * 31) % 256, (y * 13) % 256, (x * y * 7) % 256));
+			MemoryStream m = new MemoryStream();
+			gdi.Save(m, System.Drawing.Imaging.ImageFormat.Bmp);
+			TMemoryStream t = new TMemoryStream();
+			t.WriteBuffer(m.ToArray(), (int)m.Length);
+			t.Position = 0;
+			TBitmap bmp = new TBitmap();
+			bmp.LoadFromStream(t);
+			string path = Path.Combine(dir, "narrow.tif");
+			DRAROVEL_FileTIFF file = new DRAROVEL_FileTIFF(path, GisDefs.GisExtent(0, 0, 4, 64), 4, 64, 0, 100, 96, null);
+			file.Write(0, 0, bmp);
+			file.FinalizeWrite();
+			file.Dispose();
+			using (Bitmap back = new Bitmap(path))
+				Assert.Equal(gdi.GetPixel(3, 63).ToArgb(), back.GetPixel(3, 63).ToArgb());
+		}
+
+		[Fact]
 		public void TheBmpWritersShortConstructorWritesABmp()
 		{
 			DRAROVEL_LayerTIFF source = Quarters();
