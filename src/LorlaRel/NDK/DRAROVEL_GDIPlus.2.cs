@@ -317,11 +317,11 @@ namespace LorlaRel.NDK
             pen.EndCap = 0;
             for (I = 0; I <= _count - 1; I++)
             {
-                // The total of all part sizes becomes the point count for one PolygonEx call
-                // starting at index 0. For example, parts {4, 5} give 9 points.
+                // Each part is drawn as its own closed polygon starting at the running index.
+                // For example, parts {4, 5} draw points 0 to 3, then points 4 to 8.
+                PolygonEx(_points, _points_count, _parts[I]);
                 _points_count += _parts[I];
             }
-            PolygonEx(_points, 0, _points_count);
         }
 
         /// <summary>
