@@ -809,7 +809,7 @@ namespace LorlaRel.NDK
             if  ((_width == 0) || (_height == 0))
                 return ;
             else
-             if  ((FBitmap.Width != _width) || (FBitmap.Height != _height))
+             if  ((FBitmap == null) || (FBitmap.Width != _width) || (FBitmap.Height != _height))
             {
                 if ( FBitmap != null)
                    ( FBitmap as IDisposable ).Dispose();
