@@ -102,6 +102,10 @@ public partial class DRAROVEL_GDIPlus : DRAROVEL_GDI
         finally
         {
             NativeMethods.SetBkMode(new IntPtr((int)(IntPtr)_canvas.Handle), bkMode);
+            NativeMethods.SelectObject(new IntPtr((int)(IntPtr)_canvas.Handle), handles.Fourth);
+            NativeMethods.SelectObject(new IntPtr((int)(IntPtr)_canvas.Handle), handles.Second);
+            NativeMethods.DeleteObject(handles.Third);
+            NativeMethods.DeleteObject(handles.First);
         }
     }
 
