@@ -65,9 +65,7 @@ namespace LorlaRel.NDK {
       int b;
       int c;
       // The setter only changes an existing entry and never adds one.
-      if (!this.FindItem(_item, out b, out c)) {
-        this.Hashs[b].Items[c].Data = null;
-      } else {
+      if (this.FindItem(_item, out b, out c)) {
         this.Hashs[b].Items[c].Data = a;
       }
     }
@@ -96,8 +94,8 @@ namespace LorlaRel.NDK {
         } else {
           q = false;
         }
-        // The first min(old, new) buckets carry over at the same index with their entries, and any
-        // added buckets start empty.
+        // The first min(old, new) buckets are copied at the same index, and every entry of the old
+        // buckets is then added again under the new mask.
         if (q) {
           int i;
           if ((i = f.Length) > e) {
@@ -111,6 +109,14 @@ namespace LorlaRel.NDK {
         // BucketCount is a power of two, so masking with count minus one gives a bucket index in
         // 0..count-1.
         this.HashMask = (uint)(this.BucketCount - (int)1);
+        if (q) {
+          l.Buckets = new LorlaRel.NDK.DRAROVEL_Hash[o];
+          for (int j = 0; j < f.Length; j++) {
+            for (int k = 0; k < f[j].Count; k++) {
+              this.AddItem(this.HashFor(f[j].Items[k].Item), f[j].Items[k].Item, f[j].Items[k].Data);
+            }
+          }
+        }
       }
     }
 
