@@ -86,7 +86,7 @@ namespace LorlaRel.NDK {
             Buckets[i].Items[ndx].Data = _data ;
          }
          else {
-            Buckets[i].Items[ndx].Data = "";
+            AddItem( i, _item, _data );
          }
     }
 
@@ -100,10 +100,16 @@ namespace LorlaRel.NDK {
        // and mask 1023, and any value below 8 gives 256.
        Double pow = System.Math.Pow( 2, System.Math.Max( 8, _value ) );
 
+      DRAROVEL_HashStr[] old = Buckets;
       BucketCount = (Int32) Elrevia.Delphi.Units.System.TruncToInt64( pow );
-      // Items already stored keep their old bucket index.
-      Array.Resize( ref Buckets, BucketCount );
+      // Items already stored are moved to the bucket chosen by the new mask.
+      Buckets = new DRAROVEL_HashStr[ BucketCount ];
       BucketMask = Convert.ToUInt32(BucketCount - 1);
+      if( old != null ) {
+         for( Int32 b = 0; b < old.Length; b++ )
+            for( Int32 j = 0; j < old[b].Count; j++ )
+               AddItem( HashFor( old[b].Items[j].Item ), old[b].Items[j].Item, old[b].Items[j].Data );
+      }
     }
 
 

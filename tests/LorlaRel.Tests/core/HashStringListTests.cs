@@ -30,5 +30,18 @@ namespace LorlaRel.Tests
 			}, null));
 			Assert.Equal(5, calls);
 		}
+
+		[Fact]
+		public void ItemsAreFoundAfterTheHashLevelChanges()
+		{
+			DRAROVEL_HashStringList list = new DRAROVEL_HashStringList();
+			for (int i = 0; i < 300; i++)
+				list.Add("item" + i, "data" + i);
+			list.HashLevel = 8;
+			list.HashLevel = 10;
+			string data;
+			for (int i = 0; i < 300; i++)
+				Assert.True(list.Find("item" + i, out data));
+		}
 	}
 }
