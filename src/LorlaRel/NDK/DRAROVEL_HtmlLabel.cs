@@ -653,6 +653,7 @@ namespace LorlaRel.NDK
 				// so far are discarded and parsing restarts with ParsePlain from position 1.
 				if (fallbackParse)
 				{
+					canvas.Font.Assign(savedFont);
 					attributes.Clear();
 					runs.Clear();
 					position = 1;
@@ -851,6 +852,7 @@ namespace LorlaRel.NDK
 							PaintLines(area, false, TColor.clBlack);
 							canvas.EndPath();
 							canvas.Pen.Style = DRAROVEL_PenStyle.gisPsSolid;
+							canvas.Pen.Color = LorlaRel.NDK.Units.GisDefs.ConvertColor(_shadow_color);
 							canvas.Pen.Width = _shadow_width * 3;
 							canvas.StrokePath();
 						}
