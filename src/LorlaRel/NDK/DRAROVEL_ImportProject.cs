@@ -512,7 +512,7 @@ namespace LorlaRel.NDK {
                             while (part != 11);
 
                             fontNames[layerIndex] = ini.ReadString(section, Strings.ResourceStrings.ResolveString(579526), "");
-                            if (Elrevia.Delphi.Units.System.CompareStrings(fonts[layerIndex].FirstText, Strings.ResourceStrings.ResolveString(579544)) == 0 || Elrevia.Delphi.Units.System.CompareStrings(fonts[layerIndex].FirstText, Strings.ResourceStrings.ResolveString(579550)) == 0) {
+                            if (Elrevia.Delphi.Units.System.CompareStrings(fontNames[layerIndex], Strings.ResourceStrings.ResolveString(579544)) == 0 || Elrevia.Delphi.Units.System.CompareStrings(fontNames[layerIndex], Strings.ResourceStrings.ResolveString(579550)) == 0) {
                                 fonts[layerIndex].FirstText = ini.ReadString(section, Strings.ResourceStrings.ResolveString(579556), "");
                                 fonts[layerIndex].SecondText = ini.ReadString(section, Strings.ResourceStrings.ResolveString(579584), "");
                                 symbol = ini.ReadString(section, Strings.ResourceStrings.ResolveString(579614), "");
@@ -732,11 +732,13 @@ namespace LorlaRel.NDK {
 
                                     // The caption is the filter text when one is given, otherwise
                                     // the layer name from the project.
-                                    if (GisDefs.IsStringEmpty(state.Rules[index].Filter))
-                                        layer.Caption = state.Rules[index].Name;
-                                    else
-                                        layer.Caption = state.Rules[index].Filter;
-                                    layer.Active = state.Rules[index].Enabled;
+                                    if (layer != null) {
+                                        if (GisDefs.IsStringEmpty(state.Rules[index].Filter))
+                                            layer.Caption = state.Rules[index].Name;
+                                        else
+                                            layer.Caption = state.Rules[index].Filter;
+                                        layer.Active = state.Rules[index].Enabled;
+                                    }
                                 }
 
                                 index--;
