@@ -98,7 +98,7 @@ public class DRAROVEL_LayerADF : LorlaRel.NDK.DRAROVEL_LayerPixel
     fileStream.Read(ref row, rowBytes);
     for (System.Int32 i = 0; i < width; i++)
     {
-      _buffer[pos] = (System.Single)(tile.Width + (row[i / 2] >> ((i & 1) << 2) & 15));
+      _buffer[pos] = (System.Single)(tile.Width + (row[i / 2] >> (((i & 1) ^ 1) << 2) & 15));
       pos++;
     }
   }
@@ -850,8 +850,8 @@ public class DRAROVEL_LayerADF : LorlaRel.NDK.DRAROVEL_LayerPixel
       intBitCount = 24;
       if (scaleX == 0 || scaleY == 0)
         Elrevia.Vcl.Units.SysUtils.Abort();
-      FBitHeight = (System.Int32)Math.Round((FExtent.YMax - FExtent.YMin) / scaleX);
-      FBitWidth = (System.Int32)Math.Round((FExtent.XMax - FExtent.XMin) / -scaleY);
+      FBitHeight = (System.Int32)Math.Round((FExtent.YMax - FExtent.YMin) / -scaleY);
+      FBitWidth = (System.Int32)Math.Round((FExtent.XMax - FExtent.XMin) / scaleX);
       realLineWidth = (FBitWidth * realBitCount + 7) / 8;
       intLineWidth = FBitWidth * 3;
       if (TileWidth <= 0 || TileHeight <= 0 || TilesAcross <= 0)
