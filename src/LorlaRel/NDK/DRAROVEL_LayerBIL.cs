@@ -280,6 +280,7 @@ namespace LorlaRel.NDK
                     realBitCount = 24 ;
                     else
                     {
+                        StoredBitCount = realBitCount ;
                         realBitCount = 8 ;
                         colorsNo = 255 ;    // grayscale only
                     }
@@ -370,7 +371,7 @@ namespace LorlaRel.NDK
                 }
 
                 if( Stored16Bit ) StoredBitCount = 16 ;
-                else              StoredBitCount = realBitCount ;
+                else if( FBandsCount != 1 ) StoredBitCount = realBitCount ;
 
                 if( FBandsCount == 1 )
                 {
