@@ -191,7 +191,7 @@ public class
         layer.FViewer = Viewer ;
         if ( GisDefs.GisIsCommonExtent( Viewer.VisibleExtent, layer.Extent ) ) {
           layer.Params.Assign( Params ) ;
-          result = layer.Locate( _ptg, ref _rgbMapped, ref _nativesVals, ref _transparency ) ;
+          result |= layer.Locate( _ptg, ref _rgbMapped, ref _nativesVals, ref _transparency ) ;
         }
       }
     }
