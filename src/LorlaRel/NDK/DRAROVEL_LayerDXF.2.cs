@@ -191,7 +191,7 @@ namespace LorlaRel.NDK
 					if ( CurrentShape is DRAROVEL_ShapePolygon )
 				{
 					// Black polygons keep a black outline but take the viewer background as their
-					// fill.
+					// fill, or black when there is no viewer.
 					if ( l != 0 )
 					{
 						CurrentShape.Params.Area.OutlineColor = LorlaRel.NDK.Units.GisDefs.ConvertColor( (Elrevia.Vcl.TColor) l );
@@ -200,7 +200,14 @@ namespace LorlaRel.NDK
 					else
 					{
 						CurrentShape.Params.Area.OutlineColor = LorlaRel.NDK.Units.GisDefs.ConvertColor( (Elrevia.Vcl.TColor) l );
-						CurrentShape.Params.Area.Color = Viewer.BackColor;
+						if ( Viewer != null )
+						{
+							CurrentShape.Params.Area.Color = Viewer.BackColor;
+						}
+						else
+						{
+							CurrentShape.Params.Area.Color = LorlaRel.NDK.Units.GisDefs.ConvertColor( (Elrevia.Vcl.TColor) l );
+						}
 					}
 				}
 				else
