@@ -576,6 +576,11 @@ namespace LorlaRel.NDK
                             enumerator = obj as DRAROVEL_LayerVectorEnumerator;
                         }
                     }
+                    catch
+                    {
+                        aborted = true;
+                        throw;
+                    }
                     finally
                     {
                         _layer.Scope = oldScope;
