@@ -193,9 +193,9 @@ namespace LorlaRel.NDK
 			if (((@points != null) ? (@points .Length) : (0)) >0) {
 				CreateLineShape (ref @tmp_ctx ,this);
 				ApplyExtrusion (@extrusion);
-				// The loop starts at 1, so the first vertex read is never added; a single vertex
-				// gives a shape with no points.
-				k = 1;
+				// The loop starts at 0, so every vertex read is added; a single vertex gives a
+				// shape with one point.
+				k = 0;
 				while ( k < ((@points != null) ? (@points .Length) : (0))) {
 					@CurrentShape.AddPoint3D (@TransformPoint (@points[ k ]));
 					k = k +1 ;
@@ -432,7 +432,7 @@ namespace LorlaRel.NDK
 					lineWeight = 0;
 					flagValue = 1;
 					ReadGroupValue ();
-					while ( !IsGroupMatch( 0, Strings.ResourceStrings.ResolveString(350456) ) ) {
+					while ( !@AtEnd && !IsGroupMatch( 0, Strings.ResourceStrings.ResolveString(350456) ) ) {
 						if ( IsGroupMatch( 2, "" ) ) {
 							entryName = @CurrentValue ;
 						}
@@ -481,7 +481,7 @@ namespace LorlaRel.NDK
 				if ( IsGroupMatch( 0, Strings.ResourceStrings.ResolveString(350472) ) ) {
 					entryName = "";
 					ReadGroupValue ();
-					while ( !IsGroupMatch( 0, Strings.ResourceStrings.ResolveString(350644) ) ) {
+					while ( !@AtEnd && !IsGroupMatch( 0, Strings.ResourceStrings.ResolveString(350644) ) ) {
 						if ( IsGroupMatch( 2, "" ) ) {
 							entryName = @CurrentValue ;
 						}
