@@ -727,7 +727,6 @@ namespace LorlaRel.NDK
 			Bootstrap.RuntimeInitializer.Initialize();
 			LorlaRel.NDK.Units.GisLayerECW.InitCounter++;
 			FSubType = FSubType | DRAROVEL_LayerSubType.gisLayerSubTypePersistent;
-			LorlaRel.NDK.Units.GisLayerECW.HandleAlpha = IntPtr.Zero;
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public override void Dispose()
