@@ -1130,6 +1130,7 @@ namespace LorlaRel.NDK {
               if(ShapeNames.Find(names.Headers[header],ref nameIndex))
               {
                 FileStream.Position=(long)(ShapeNames.get_Objects(nameIndex));
+                AtEnd=(FileStream.Position >= FileStream.Size);
                 state=(ObjectModel3.DelphiObject)(FieldState);
                 ReadNextLine();
                 ReadFieldTable();
