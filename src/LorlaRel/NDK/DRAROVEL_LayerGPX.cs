@@ -78,7 +78,7 @@ namespace LorlaRel.NDK
 			[System.Runtime.InteropServices.In] DRAROVEL_Point _point
 		)
 		{
-			PointShape = CreateShape(DRAROVEL_ShapeType.gisShapeTypeMultiPoint);
+			PointShape = CreateShape(DRAROVEL_ShapeType.gisShapeTypePoint);
 
 			(PointShape).Lock(DRAROVEL_Lock.gisLockProjection);
 			try
@@ -104,7 +104,7 @@ namespace LorlaRel.NDK
 			[System.Runtime.InteropServices.In] System.String _name
 		)
 		{
-			TrackShape = CreateShape(DRAROVEL_ShapeType.gisShapeTypeMultiPoint);
+			TrackShape = CreateShape(DRAROVEL_ShapeType.gisShapeTypeArc);
 
 			(TrackShape).Lock(DRAROVEL_Lock.gisLockProjection);
 			try
