@@ -76,9 +76,10 @@ namespace LorlaRel.NDK {
                layer = tmpObject as GeoRasterLayers.GeoRasterLayer;
            }
 
-           Extent = LorlaRel.NDK.Units.GisDefs.GisMaxExtent(
-             layer.RasterFile.Extent, Extent
-           );
+           if (layer != null)
+             Extent = LorlaRel.NDK.Units.GisDefs.GisMaxExtent(
+               layer.RasterFile.Extent, Extent
+             );
         }
 
         // The base setUp runs only after all sub-layers exist and the extent is merged.
@@ -425,13 +426,13 @@ namespace LorlaRel.NDK {
         if (Viewer.InIncrementalPaint &&
             !IncrementalPaint) return Result;
         
-        // Each visible sub-layer overwrites Result and the output arguments, so the last visible
-        // sub-layer tested decides the answer.
+        // Visible sub-layers are asked in order until one locates the point, and that sub-layer
+        // decides the answer.
         for( _i = 0; _i <= SubLayers.Count -1; _i ++ )
         {
             layer = SubLayers[_i] as GeoRasterLayers.GeoRasterLayer ;
             layer.FViewer = Viewer;
-            if( LorlaRel.NDK.Units.GisDefs.GisIsCommonExtent( Viewer.VisibleExtent, layer.ProjectedExtent ) )
+            if( !Result && LorlaRel.NDK.Units.GisDefs.GisIsCommonExtent( Viewer.VisibleExtent, layer.ProjectedExtent ) )
                 Result = layer.Locate( _ptg, ref _rgbMapped, ref _nativesVals, ref _transparency );
         }
         return Result;
