@@ -1684,7 +1684,7 @@ namespace LorlaRel.NDK
 					{
 						if (_entry.ProjectionParams.proParams[0] == 0.0)
 						{
-							_layer.FCS = DRAROVEL_CSFactory.ByEPSG(4609);
+							_layer.FCS = DRAROVEL_CSFactory.ByEPSG(4267);
 						}
 						else
 							if (_entry.ProjectionParams.proParams[0] == 1.0)
