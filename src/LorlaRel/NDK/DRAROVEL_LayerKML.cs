@@ -376,7 +376,7 @@ namespace LorlaRel.NDK {
                     // write nothing either.
                     if (shape is DRAROVEL_ShapePoint)
                     {
-                         WritePointPlacemark(shape, partCount);
+                         WritePointPlacemark(shape, 0);
                     }
                     else if (shape is DRAROVEL_ShapeArc)
                     {
@@ -1336,7 +1336,7 @@ namespace LorlaRel.NDK {
                     // The last uid is taken once and passed to every progress call as the upper
                     // bound.
                     lastUid = _layer.GetLastUid();
-                    aborted = false;
+                    aborted = true;
                     DRAROVEL_FileStream outputStream = default(DRAROVEL_FileStream);
                     LorlaRel.Sys.Xml.IMXAttributes rootAttributes;
                     Object toFree;
