@@ -1637,6 +1637,7 @@ namespace LorlaRel.NDK
 			DRAROVEL_BufferedFileStream midFile;
 			DRAROVEL_Extent ex;
 			Boolean abort;
+			Boolean completed;
 			String oldScope = null;
 			DRAROVEL_LayerVectorEnumerator shapes;
 			object obj;
@@ -1652,6 +1653,7 @@ namespace LorlaRel.NDK
 				cnt = 0;
 				lastUid = _layer.GetLastUid();
 				abort = false;
+				completed = false;
 
 				if( _layer.Viewer != null )
 					_layer.Viewer.BusyPrepare( _layer, SysUtils.Format( GisResource.GIS_RS_BUSY_READ, new Object[] { Name } ) );
@@ -1739,6 +1741,7 @@ namespace LorlaRel.NDK
 							obj = shapes;
 							GisDefs.FreeObject( ref obj );
 						}
+						completed = true;
 					}
 					finally
 					{
@@ -1750,10 +1753,10 @@ namespace LorlaRel.NDK
 						obj = midFile;
 						GisDefs.FreeObject( ref obj );
 
-						// After a user abort only the temporary files are deleted and the existing
-						// MIF/MID stay as they were. Either way the layer is cleared and reopened
-						// from disk below.
-						if( abort )
+						// After a user abort or a failed export only the temporary files are deleted
+						// and the existing MIF/MID stay as they were. Either way the layer is cleared
+						// and reopened from disk below.
+						if( abort || !completed )
 						{
 							SysUtils.DeleteFile( GisDefs.GetTemporaryName( PathMIF ) );
 							SysUtils.DeleteFile( GisDefs.GetTemporaryName( PathMID ) );
