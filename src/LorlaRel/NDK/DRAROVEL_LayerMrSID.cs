@@ -82,7 +82,7 @@ namespace LorlaRel.NDK
 		internal void LoadNativeLibrary(
 		)
 		{
-			// The load runs only while fxurY5ks4 is zero. After a successful load, later calls
+			// The load runs only while LibraryHandle is zero. After a successful load, later calls
 			// skip both the load and the entry checks. Dispose sets it back to zero when the last
 			// layer goes.
 			if ( LorlaRel.NDK.Units.GisLayerMrSID.LibraryHandle == System.IntPtr.Zero )
@@ -154,6 +154,9 @@ namespace LorlaRel.NDK
 				catch ( System.Exception e )
 				{
 					Elrevia.Delphi.Units.System.ExceptionObject = e;
+					if ( LorlaRel.NDK.Units.GisLayerMrSID.LibraryHandle != System.IntPtr.Zero )
+						Interop.NativeMethods.FreeLibrary(LorlaRel.NDK.Units.GisLayerMrSID.LibraryHandle);
+					LorlaRel.NDK.Units.GisLayerMrSID.LibraryHandle = System.IntPtr.Zero;
 					throw new LorlaRel.NDK.EGIS_Exception( LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEREAD, Strings.ResourceStrings.ResolveString(395538), 0 ) ;
 				}
 			}
@@ -228,10 +231,11 @@ namespace LorlaRel.NDK
 				}
 				catch (System.Exception e)
 				{
-					// A failure of the first open is swallowed here. Only a negative ImageHandle
-					// leads to the password retry below.
+					// A failure of the first open is swallowed here and marks ImageHandle
+					// negative, which leads to the password retry below.
 					Elrevia.Delphi.Units.System.ExceptionObject = e;
 					Elrevia.Delphi.Units.System.ExceptionObject = null ;
+					ImageHandle = -1;
 				}
 
 				// A negative handle leads to exactly one retry with a password. The password comes
@@ -251,9 +255,9 @@ namespace LorlaRel.NDK
 					shortname = LorlaRel.NDK.Units.GisDefs.GetShortPath( Path ) ;
 					ImageHandle = LorlaRel.NDK.Units.GisLayerMrSID.fnInit( LorlaRel.NDK.Units.GisLayerMrSID.CopyString( shortname ), LorlaRel.NDK.Units.GisLayerMrSID.CopyString ( spass ), null, 0 );
 
-					// Any non-empty password is stored under Name, whether or not the retry opened
-					// the image.
-					if( Elrevia.Delphi.Units.System.CompareStrings(  spass, ""  ) != 0)
+					// A non-empty password is stored under Name only when the retry opened the
+					// image.
+					if( ( Elrevia.Delphi.Units.System.CompareStrings(  spass, ""  ) != 0) && ( ImageHandle >= 0 ) )
 						LorlaRel.NDK.Units.GisDefs.GisPasswordList().Add( Name, Strings.ResourceStrings.ResolveString(395724), spass );
 				}
 			}
@@ -1287,9 +1291,9 @@ namespace LorlaRel.NDK
 				cacheNumbRows = RowsPerStrip;
 				StripRowCount = RowsPerStrip;
 
-				if (((long)cacheNumbRows * (long)PrmData.Offset) > PixelBufferSize)
+				if (((long)cacheNumbRows * (long)numbCols * (long)PrmData.Capacity) > PixelBufferSize)
 				{
-					cacheNumbRows = PixelBufferSize / PrmData.Offset;
+					cacheNumbRows = PixelBufferSize / (numbCols * PrmData.Capacity);
 					StripRowCount = cacheNumbRows;
 				}
 
@@ -1582,7 +1586,7 @@ namespace LorlaRel.NDK
 			Dormant();
 
 			LorlaRel.NDK.Units.GisLayerMrSID.LoadCount-- ;
-			// The last layer unloads the library. fxurY5ks4 goes back to zero, so the next
+			// The last layer unloads the library. LibraryHandle goes back to zero, so the next
 			// LoadNativeLibrary loads it again and re-resolves every entry.
 			if ( LorlaRel.NDK.Units.GisLayerMrSID.LoadCount <= 0 )
 			{
@@ -1935,7 +1939,7 @@ namespace LorlaRel.NDK
 					prm.CentralMeridian = ValueOrDefault(a.Opacity, a.Left);
 					prm.CentralMeridian = DegToRadOrDefault(prm.CentralMeridian, 0);
 					prm.LatitudeOfOrigin = DegToRadOrDefault(a.Top, 0);
-					prm.StandardParallel_1 = DegToRadOrDefault(ValueOrDefault(a.Fov, a.Top),
+					prm.StandardParallel_1 = ValueOrDefault(ValueOrDefault(a.Fov, a.Top),
 						0);
 					prm.StandardParallel_1 = DegToRadOrDefault(prm.StandardParallel_1, 0);
 					prm.ScaleFactor = ValueOrDefault(a.Right, 1);
