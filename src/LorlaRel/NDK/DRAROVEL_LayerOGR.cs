@@ -45,6 +45,7 @@ namespace LorlaRel.NDK
         Object oldArc;
         Object oldPolygon;
 
+        CursorBuffers[cursor].Shape = null ;
         if ( (poGeometry != ((IntPtr)(0))) ) {
           wkbSize = Units.GisLayerOGR.OGR_G_WkbSize( poGeometry );
           // Bounds 0..wkbSize are inclusive, so the array holds wkbSize + 1 bytes, one more than
@@ -56,8 +57,8 @@ namespace LorlaRel.NDK
             // Byte order 1 asks OGR for little-endian (NDR) WKB; the shape factory reads the bytes
             // in that order.
             Units.GisLayerOGR.OGR_G_ExportToWkb( poGeometry , 1 , wkbBytes );
-            if ( ( Math.Abs( BitConverter.ToInt32( wkbBytes, 4 ) ) >  7 ) ) {
-              Buffer.BlockCopy( wkbBytes , 4 , BitConverter.GetBytes( ( Units.GisLayerOGR.ClearSignBit( BitConverter.ToInt32( wkbBytes, 4 ) ) + 1000 ) ) , 0 , 4 );
+            if ( BitConverter.ToInt32( wkbBytes, 1 ) < 0 ) {
+              Buffer.BlockCopy( BitConverter.GetBytes( ( Units.GisLayerOGR.ClearSignBit( BitConverter.ToInt32( wkbBytes, 1 ) ) + 1000 ) ) , 0 , wkbBytes , 1 , 4 );
             }
             try
             {
