@@ -35,7 +35,7 @@ namespace LorlaRel.NDK
 		{
 			// Locks the projection before Reset so the point values added later are stored as
 			// given and not reprojected on entry.
-			currentShape = CreateShape(DRAROVEL_ShapeType.gisShapeTypePoint);
+			currentShape = CreateShape(DRAROVEL_ShapeType.gisShapeTypeArc);
 			currentShape.Lock(DRAROVEL_Lock.gisLockProjection);
 			currentShape.Reset();
 			// Adds an empty first part so coordinates can be appended straight away. The id goes
