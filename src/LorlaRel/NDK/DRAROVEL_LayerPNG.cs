@@ -25,7 +25,7 @@ namespace LorlaRel.NDK
 		{
 			// The branch below runs only when the loaded bitmap reports a transparency other than
 			// this value.
-			bool transparentExpected = true;
+			bool transparentExpected = false;
 			try
 			{
 				InfoBitmap = new Elrevia.Vcl.TBitmap();
