@@ -115,9 +115,9 @@ namespace LorlaRel.NDK
 					if ((_extent.XMax > mblrprjextent.XMax))
 						baseCellWidth = (int)(baseCellWidth - (long)(System.Math.Round((_extent.XMax - mblrprjextent.XMax) / extentWdt * 512)));
 					if ((_extent.YMin < mblrprjextent.YMin))
-						baseCellHeight = (int)(baseCellHeight - (long)(System.Math.Round((mblrprjextent.YMin - _extent.YMin) / extentWdt * 512)));
+						baseCellHeight = (int)(baseCellHeight - (long)(System.Math.Round((mblrprjextent.YMin - _extent.YMin) / (_extent.YMax - _extent.YMin) * 512)));
 					if ((_extent.YMax > mblrprjextent.YMax))
-						baseCellHeight = (int)(baseCellHeight - (long)(System.Math.Round((_extent.YMax - mblrprjextent.YMax) / extentWdt * 512)));
+						baseCellHeight = (int)(baseCellHeight - (long)(System.Math.Round((_extent.YMax - mblrprjextent.YMax) / (_extent.YMax - _extent.YMin) * 512)));
 					FBitHeight = baseCellHeight;
 					FBitWidth = baseCellWidth;
 					if (transformCS) {
