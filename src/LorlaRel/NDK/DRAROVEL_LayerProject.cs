@@ -935,7 +935,7 @@ namespace LorlaRel.NDK
 				}
 				
 				// The generated name is prefixed with this project's name and a separator.
-				_layer.Name = Name + Strings.ResourceStrings.ResolveString( 587442 ) + uniqueName( layerName );
+				_layer.Name = uniqueName( Name + Strings.ResourceStrings.ResolveString( 587442 ) + layerName );
 			}
 			
 			if ( !( _layer.IsOpened ) ) {
@@ -1006,6 +1006,7 @@ namespace LorlaRel.NDK
 						FIsModified = true;
 					}
 					
+					Items.Extract( layer );
 					object obj = layer;
 					GisDefs.FreeObject( ref obj );
 					layer = obj as DRAROVEL_LayerAbstract;
@@ -1171,6 +1172,9 @@ namespace LorlaRel.NDK
 						if ( ( sh != null ) && ( dist <= best_dist ) ) {
 							found_sh = sh;
 							best_dist = dist;
+							_dist = dist;
+							_part = part;
+							_proj = proj;
 						}
 					}
 					catch ( Exception ) {

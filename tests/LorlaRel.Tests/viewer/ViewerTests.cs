@@ -243,6 +243,21 @@ namespace LorlaRel.Tests
 		}
 
 		[Fact]
+		public void AProjectTakesTwoLayersOfOneFileNameAndDropsADeletedOne()
+		{
+			DRAROVEL_LayerProject project = new DRAROVEL_LayerProject();
+			project.Viewer = new DRAROVEL_ViewerBmp(100, 100);
+			project.Add(new DRAROVEL_LayerVector { Path = System.IO.Path.Combine("a", "roads.ttkgp") });
+			project.Add(new DRAROVEL_LayerVector { Path = System.IO.Path.Combine("b", "roads.ttkgp") });
+			string first = (project.Items[0] as DRAROVEL_LayerAbstract).Name;
+
+			project.Delete(first);
+
+			Assert.Equal(1, project.Items.Count);
+			Assert.Null(project.Get(first));
+		}
+
+		[Fact]
 		public void ViewerHandsUseRTreeToAnAddedLayer()
 		{
 			DRAROVEL_ViewerBmp viewer = new DRAROVEL_ViewerBmp(100, 100);
