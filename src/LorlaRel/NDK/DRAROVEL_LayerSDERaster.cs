@@ -351,7 +351,7 @@ namespace LorlaRel.NDK
 		{
 			string retwkt;
 			retwkt = "";
-			SdeDatabase.sqlQueryOpen(Elrevia.Vcl.Units.SysUtils.Format(getCmd( 8), new object[] { _id}), 0);
+			SdeDatabase.sqlQueryOpen(Elrevia.Vcl.Units.SysUtils.Format(getCmd( 7), new object[] { _id}), 0);
 			if ( !SdeDatabase.sqlQueryEof( 0) )
 			{
 				retwkt = Elrevia.Vcl.VariantHelper.op_Implicit(SdeDatabase.sqlQueryGetField("SRTEXT", 0));
@@ -605,7 +605,7 @@ namespace LorlaRel.NDK
 				{
 					layerraster = SubLayers[ i] as RasterSubLayer;
 					layerraster.FViewer = Viewer;
-					if ( LorlaRel.NDK.Units.GisDefs.GisIsCommonExtent(Viewer.VisibleExtent, layerraster.ProjectedExtent) )
+					if ( !result && LorlaRel.NDK.Units.GisDefs.GisIsCommonExtent(Viewer.VisibleExtent, layerraster.ProjectedExtent) )
 					{
 						result = layerraster.Locate(_ptg, ref _rgbMapped, ref _nativesVals, ref _transparency);
 					}
