@@ -182,7 +182,7 @@ namespace LorlaRel.NDK {
 			checkShapeType(geometry_type, ref shapetype, ref _dim);
 			// Fast path for 2D points: the point is rebuilt from XMIN and YMIN in this cursor's
 			// reused point object without decoding geometry.
-			if (shapetype == DRAROVEL_ShapeType.gisShapeTypePoint && DefaultDimension == DRAROVEL_DimensionType.gisDimensionType2D) {
+			if (shapetype == DRAROVEL_ShapeType.gisShapeTypePoint && _dim == DRAROVEL_DimensionType.gisDimensionType2D) {
 				// faster way for points
 				pt.X = LorlaRel.NDK.Units.GisDefs.VarToDouble(oGisDB.sqlQueryGetXMIN(getCmdXMIN(), _cursor));
 				pt.Y = LorlaRel.NDK.Units.GisDefs.VarToDouble(oGisDB.sqlQueryGetYMIN(getCmdYMIN(), _cursor));
@@ -1035,7 +1035,7 @@ namespace LorlaRel.NDK {
 												if (fld.NewDecimal == 0) {
 													// Integer fields of up to 9 digits use the small
 													// integer type; wider ones use the large one.
-													if (fld.Width <= 9) {
+													if (fld.NewWidth <= 9) {
 														oGisDB.sqlExec(SysUtils.Format(getCmd(43), new object[] {TableFeatures + "", tmp + ""}));
 													}
 													else {
@@ -1615,7 +1615,7 @@ namespace LorlaRel.NDK {
 			int result;
 			result = base.cursorOpen();
 			// The slot array grows to fit the highest cursor id; slots below it keep their state.
-			System.Array.Resize(ref cursorSql, result + 1);
+			if (cursorSql == null || cursorSql.Length <= result) System.Array.Resize(ref cursorSql, result + 1);
 			cursorSql[result].IsOpen = true;
 			cursorSql[result].PointShape = new DRAROVEL_ShapePoint( null, null, false, -1, null);
 			cursorSql[result].MultiPointShape = new DRAROVEL_ShapeMultiPoint( null, null, false, -1, null);

@@ -2634,7 +2634,7 @@ namespace LorlaRel.NDK {
 			int result;
 				result = base.cursorOpen(
 				);
-				System.Array.Resize( ref cursorSql, result + 1 );
+				if ( cursorSql == null || cursorSql.Length <= result ) System.Array.Resize( ref cursorSql, result + 1 );
 				cursorSql[result].IsAllocated = true;
 				cursorSql[result].PointShape = new LorlaRel.NDK.DRAROVEL_ShapePoint( null, null, false, -1, null );
 				cursorSql[result].MultiPointShape = new LorlaRel.NDK.DRAROVEL_ShapeMultiPoint( null, null, false, -1, null );

@@ -2381,7 +2381,7 @@ namespace LorlaRel.NDK
 		internal protected override int cursorOpen()
 		{
 			int result = base.cursorOpen() ;
-			System.Array.Resize( ref cursorSql, result + 1 );
+			if ( cursorSql == null || cursorSql.Length <= result ) System.Array.Resize( ref cursorSql, result + 1 );
 			cursorSql[result].IsOpen = true;
 			cursorSql[result].PointShape = new DRAROVEL_ShapePoint( (DRAROVEL_Shape)null, (DRAROVEL_Bytes)null, false, -1, (DRAROVEL_LayerVector)null ) ;
 			cursorSql[result].MultiPointShape = new DRAROVEL_ShapeMultiPoint( (DRAROVEL_Shape)null, (DRAROVEL_Bytes)null, false, -1, (DRAROVEL_LayerVector)null ) ;
