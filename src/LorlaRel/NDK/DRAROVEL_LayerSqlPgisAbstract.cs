@@ -496,7 +496,7 @@ namespace LorlaRel.NDK
 					bounds[1] = len;
 					result = Elrevia.Vcl.Units.Variants.VarArrayCreate(bounds, 17) ;
 					wkb = result as byte[] ;
-					data = _data as byte[];
+					data = System.Text.Encoding.ASCII.GetBytes( text ?? "" );
 					Elrevia.Vcl.Units.Classes.HexToBin( data, 0, wkb, 0, len);
 				}
 					
@@ -3255,7 +3255,7 @@ namespace LorlaRel.NDK
 							nm = string.Concat(cN, Strings.ResourceStrings.ResolveString(523116), n);
 
 							if (!LorlaRel.NDK.Units.GisDefs.IsStringEmpty(sN))
-								nm = string.Concat(nm, Strings.ResourceStrings.ResolveString(523122));
+								nm = string.Concat(nm, Strings.ResourceStrings.ResolveString(523122), sN);
 
 							st = Elrevia.Vcl.VariantHelper.op_Implicit(oGisDB.sqlQueryGetFieldById(3, 0));
 							if (Elrevia.Delphi.Units.System.CompareStrings(st, Strings.ResourceStrings.ResolveString(523128)) == 0)

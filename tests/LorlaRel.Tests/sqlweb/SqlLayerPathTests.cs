@@ -17,5 +17,16 @@ namespace LorlaRel.Tests
 			Assert.IsType<EGIS_Exception>(Record.Exception(() => layer.Open()));
 			Assert.Equal("roads", layer["TABLE"]);
 		}
+
+		[Fact]
+		public void PostGisGeometryReadAsHexTextIsDecoded()
+		{
+			DRAROVEL_LayerSqlPgisDbx layer = new DRAROVEL_LayerSqlPgisDbx();
+
+			byte[] wkb = layer.readGeometry("0101000000000000000000F03F", true) as byte[];
+
+			Assert.NotNull(wkb);
+			Assert.Equal(new byte[] { 1, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0xF0, 0x3F }, new System.ArraySegment<byte>(wkb, 0, 13));
+		}
 	}
 }
