@@ -1166,7 +1166,7 @@ namespace LorlaRel.NDK
             // The list is walked backwards so deletions do not shift entries not yet visited.
             do {
               if( allowable.IndexOf(lCollector.Result[index]) == -1 )
-                lCollector.Result.Delete( lCollector.Result.IndexOfName( lCollector.Result[index]) ) ;
+                lCollector.Result.Delete( index ) ;
               else
                 updateDialectList( lCollector.Result[index] , lCollector.Result.get_Values(lCollector.Result[index]) ) ;
               index -- ;
@@ -1273,6 +1273,7 @@ namespace LorlaRel.NDK
       record.Width = (uint)Math.Max( 0L, (long)VARUTILS.VarArrayHighBound( _scb , 1) + 1 - 8 ) ;
       byte[] scbBytes;
       scbBytes = _scb as byte[];
+      GCHandle scbHandle = GCHandle.Alloc( scbBytes, GCHandleType.Pinned ) ;
       record.Brush = System.Runtime.InteropServices.Marshal.UnsafeAddrOfPinnedArrayElement(scbBytes, 8) ;
 
       try {
@@ -1326,6 +1327,8 @@ namespace LorlaRel.NDK
         }
       }
       finally {
+        if( scbHandle.IsAllocated )
+          scbHandle.Free() ;
         // A shape left empty after decoding is freed. FreeObject takes the reference by ref, so
         // the result is whatever it leaves in record.Shape.
         if( record.Shape.IsEmpty ) {
@@ -1583,7 +1586,8 @@ namespace LorlaRel.NDK
     protected internal override int cursorOpen(  ) {
       int Result;
       Result = base.cursorOpen(  ) ;
-      System.Array.Resize( ref cursorSql, Result + 1 );
+      if( ( cursorSql == null ) || ( cursorSql.Length < Result + 1 ) )
+        System.Array.Resize( ref cursorSql, Result + 1 );
       cursorSql[Result].IsOpen = true ;
       cursorSql[Result].PointShape = new DRAROVEL_ShapePoint( null, null, false, -1, null ) ;
       cursorSql[Result].MultiPointShape = new DRAROVEL_ShapeMultiPoint( null, null, false, -1, null ) ;

@@ -514,9 +514,9 @@ namespace LorlaRel.NDK
             int result = base.cursorOpen() ;
             // Resizes cursorSql to result + 1 entries and copies the existing entries into it, so
             // the states of cursors that are already open survive. For example, opening cursor 2
-            // on a 2-entry array gives 3 entries and keeps entries 0 and 1. If the old array was
-            // longer, the entries past result are dropped.
-            DRAROVEL_LayerSqlSdoAbstract.SqlCursorState [] _cS = cursorSql; int _lC = result + 1; cursorSql = (_lC > 0) ? new SqlCursorState [_lC] : new SqlCursorState []{ }; if ( _cS != null ) { int _pE=_cS.Length; if ( _pE > _lC ) { _pE = _lC; }; if( _pE > 0 ) { global::System.Array.Copy( _cS, cursorSql, _pE);}}
+            // on a 2-entry array gives 3 entries and keeps entries 0 and 1. A longer array keeps
+            // its length, so higher open cursors keep their entries.
+            DRAROVEL_LayerSqlSdoAbstract.SqlCursorState [] _cS = cursorSql; int _lC = global::System.Math.Max( result + 1, ( _cS != null ) ? _cS.Length : 0 ); cursorSql = (_lC > 0) ? new SqlCursorState [_lC] : new SqlCursorState []{ }; if ( _cS != null ) { int _pE=_cS.Length; if ( _pE > _lC ) { _pE = _lC; }; if( _pE > 0 ) { global::System.Array.Copy( _cS, cursorSql, _pE);}}
             // The four work shapes are allocated per cursor here. cursorClose frees them.
             cursorSql[result].isOpen = true ;
             cursorSql[result].pointShape = new DRAROVEL_ShapePoint(null, null, false, -1, null) ;

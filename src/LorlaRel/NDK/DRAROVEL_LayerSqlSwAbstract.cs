@@ -2564,7 +2564,8 @@ _
 
 			result   = base.cursorOpen() ;
 
-			System.Array.Resize( ref cursorSql, result + 1 ) ;
+			if ( ( cursorSql == null ) || ( cursorSql.Length < result + 1 ) )
+				System.Array.Resize( ref cursorSql, result + 1 ) ;
 			
 			cursorSql[ result ].IsOpen = true ;
 			cursorSql[ result ].PointShape  = new DRAROVEL_ShapePoint( (DRAROVEL_Shape)null, (DRAROVEL_Bytes)null, false, -1, (DRAROVEL_LayerVector)null ) ;

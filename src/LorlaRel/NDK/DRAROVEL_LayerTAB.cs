@@ -2077,7 +2077,8 @@ namespace LorlaRel.NDK
 
 			// Grows the array so the new index is valid. Each cursor gets its own reusable shapes,
 			// so cursors never share a shape instance.
-			Array.Resize(
+			if ( ( Cursors == null ) || ( Cursors.Length < Result + 1 ) )
+				Array.Resize(
 					ref Cursors ,
 					Result + (1-0)
 				);

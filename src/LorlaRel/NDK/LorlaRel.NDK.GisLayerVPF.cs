@@ -1628,7 +1628,7 @@ namespace LorlaRel.NDK
         {
             int cursor = base.cursorOpen();
 
-            DRAROVEL_LayerVPF.CursorState[] resized = new DRAROVEL_LayerVPF.CursorState[System.Math.Max(cursor + 1, 0)];
+            DRAROVEL_LayerVPF.CursorState[] resized = new DRAROVEL_LayerVPF.CursorState[System.Math.Max(cursor + 1, Cursors == null ? 0 : Cursors.Length)];
             if (Cursors != null)
                 System.Array.Copy(Cursors, resized, System.Math.Min(Cursors.Length, resized.Length));
             Cursors = resized;

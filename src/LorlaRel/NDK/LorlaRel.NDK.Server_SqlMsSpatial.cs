@@ -1344,7 +1344,7 @@ namespace LorlaRel.NDK
             {
                 int result = base.cursorOpen();
                 var arr = cursorSql;
-                int cf = result + 1;
+                int cf = System.Math.Max(result + 1, arr != null ? arr.Length : 0);
                 // Grows the array to result + 1 slots and keeps the existing cursor state. A new
                 // slot starts with every flag false and every reference null.
                 var temp = arr; cursorSql = new SqlCursorState[cf < 0 ? 0 : cf]; if (cf > 0 && temp != null) { int nn = temp.Length; if (nn > cf) nn = cf; if (nn > 0) System.Array.Copy(temp, cursorSql, nn); }
