@@ -262,7 +262,7 @@ namespace LorlaRel.NDK
                             // !=, runs exactly lst.Count times. An empty list skips the loop.
                             iv_++ ;
                             do {
-                                i4s = lst[lv] ;
+                                i4s = lst.get_Names( lv ) ;
                                 // Values already set in FSQLParameters win. The file at Path only
                                 // fills keys whose current value is empty. Build relies on this:
                                 // the parameters it copies into the temporary layer override those
