@@ -1034,7 +1034,7 @@ _
 		{
 			initializeConnect( false ) ;
 
-			isDe9iOnServerSide = ( FSQLParameters.get_Values( "SERVER_FILTER" ) ?? "" ).ToUpper() == "FALSE" ;
+			isDe9iOnServerSide = ( FSQLParameters.get_Values( "SERVER_FILTER" ) ?? "" ).ToUpper() == "TRUE" ;
 
 			oGisDB.CurrentSQLDialect = ( FSQLParameters.get_Values( "GENERIC_DB" ) ?? "" ).ToUpper() ;
 
@@ -1534,7 +1534,7 @@ _
 															oGisDB.sqlExec( SysUtils.Format( getCmd( 61 ), new object[] { table, fldname } ) );
 	                                                }
 													else
-														oGisDB.sqlExec( SysUtils.Format( getCmd( 62 ), new object[] { table, fldname } ) );
+														oGisDB.sqlExec( SysUtils.Format( getCmd( 61 ), new object[] { table, fldname } ) );
 
 					                        		break ;
 												}
@@ -1559,7 +1559,7 @@ _
 									}
 
 								fld.Saved      = true;
-								fld.ExportName = fld.FName;
+								fld.ExportName = fldname;
 								fld.Name       = fld.ExportName;
 								fld.Width      = fld.NewWidth ;
 								fld.Decimal    = fld.NewDecimal ;
@@ -3787,7 +3787,7 @@ _
                     c = 0;
                 else
                     c = 1;
-                result = c != 0;
+                result = c == 0;
             }
 
             return result;
@@ -3887,7 +3887,7 @@ _
                 );
                 _layer.oGisDB.sqlExec(
                     SysUtils.Format(
-                        _layer.getCmd(48),
+                        _layer.getCmd(47),
                         new object[] {
                             _layer.randomName,
                             _layer.randomName
