@@ -1100,8 +1100,8 @@ namespace LorlaRel.NDK
 						  lcv +=  lcvStep
 					)
 					{
-						if ( (Cursors[_cursor].RecordInfo.RecordType ==47)
-									 || (Cursors[_cursor].RecordInfo.RecordType ==46)
+						if ( (Cursors[_cursor].RecordInfo.RecordType ==50)
+									 || (Cursors[_cursor].RecordInfo.RecordType ==49)
 					   ) {
 							size = 28;
 							partPoints = MapFile.ReadLongword(  ) ;
@@ -2659,6 +2659,7 @@ namespace LorlaRel.NDK
 			// Write access to every file is checked before anything is written, so a failed check
 			// leaves the files untouched.
 			if ( !LorlaRel.NDK.Units.GisDefs.CheckFileWriteAccessEx( PathTAB , true , true , true ) ||
+					!LorlaRel.NDK.Units.GisDefs.CheckFileWriteAccessEx( PathMAP , true , true , true ) ||
 					!LorlaRel.NDK.Units.GisDefs.CheckFileWriteAccessEx( PathDAT , true , true , true ) ||
 					!LorlaRel.NDK.Units.GisDefs.CheckFileWriteAccessEx( PathID , true , true , true ) ||
 					!LorlaRel.NDK.Units.GisDefs.CheckFileWriteAccessEx( PathRTree , false , true , true )
@@ -2963,7 +2964,7 @@ namespace LorlaRel.NDK
 				Result =
 					Math.Max(
 						(int)Math.Round(
-							(_pen.nPixelWidth*1.0 /10*72/1440)
+							(_pen.nPointWidth*1.0 /10*72/1440)
 						),1
 					);
 			}
