@@ -162,6 +162,8 @@ namespace LorlaRel.NDK
 				lists.TertiaryList = new Elrevia.Vcl.TStringList() ;
 				lists.SecondaryList = new Elrevia.Vcl.TStringList() ;
 				lists.PrimaryList = new Elrevia.Vcl.TStringList() ;
+				lists.SecondaryList.Sorted = true ;
+				lists.PrimaryList.Sorted = true ;
 				
 				try 
 				{
