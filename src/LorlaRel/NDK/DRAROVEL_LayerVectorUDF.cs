@@ -357,7 +357,8 @@ namespace LorlaRel.NDK
             result = base.cursorOpen();
             // Array.Resize keeps existing slots and grows the array to hold the new id. For id 2
             // the length becomes 3.
-            System.Array.Resize( ref cursorUdf, result + 1 );
+            if ( cursorUdf == null || cursorUdf.Length <= result )
+                System.Array.Resize( ref cursorUdf, result + 1 );
 
 			cursorUdf[result].isActive = true;
 
@@ -500,8 +501,7 @@ namespace LorlaRel.NDK
 					return;
 				}
 				
-				// LayerMoveNext is raised once per call. When shapes are skipped below, the next
-				// readShape follows without another LayerMoveNext.
+				// LayerMoveNext is raised before each read, including after a shape skipped below.
 				if ( LayerMoveNextHandler != null )
 				{
 					LayerMoveNextHandler( this, new DRAROVEL_LayerMoveNextEventArgs(_cursor));
@@ -531,6 +531,10 @@ namespace LorlaRel.NDK
                         
 						if ( b || isInScope(cursorUdf[_cursor].currentShape, _cursor) )
 						    break;
+					}
+					if ( LayerMoveNextHandler != null )
+					{
+						LayerMoveNextHandler( this, new DRAROVEL_LayerMoveNextEventArgs(_cursor));
 					}
 				}
 			} 

@@ -53,6 +53,45 @@ namespace LorlaRel.Tests
 		}
 
 		[Fact]
+		public void ACallbackLayerMovesOnPastASkippedShape()
+		{
+			// The source steps on LayerMoveNext only; a shape the relation skips must not be read
+			// again (the read count stops an endless walk).
+			double[] xs = { 1, 5, 9 };
+			int pos = -1, reads = 0;
+			DRAROVEL_LayerVectorUDF layer = new DRAROVEL_LayerVectorUDF();
+			layer.InMemory = false;
+			layer.LayerMoveFirst += (s, e) => pos = -1;
+			layer.LayerMoveNext += (s, e) => pos++;
+			layer.GetShapeGeometry += (s, e) =>
+			{
+				if (pos >= xs.Length || reads++ > 10)
+					return;
+				DRAROVEL_Shape shape = new DRAROVEL_ShapePoint(null, null, false, -1, null);
+				shape.Lock(DRAROVEL_Lock.gisLockExtent);
+				shape.AddPart();
+				shape.AddPoint(GisDefs.GisPoint(xs[pos], xs[pos]));
+				shape.Unlock();
+				e.Shape = shape;
+			};
+			layer.Open();
+
+			DRAROVEL_Shape box = new DRAROVEL_ShapePolygon(null, null, false, -1, null);
+			box.Lock(DRAROVEL_Lock.gisLockExtent);
+			box.AddPart();
+			box.AddPoint(GisDefs.GisPoint(4, 4));
+			box.AddPoint(GisDefs.GisPoint(4, 6));
+			box.AddPoint(GisDefs.GisPoint(6, 6));
+			box.AddPoint(GisDefs.GisPoint(6, 4));
+			box.AddPoint(GisDefs.GisPoint(4, 4));
+			box.Unlock();
+			List<double> found = new List<double>();
+			foreach (object s in (IEnumerable<object>)layer.Loop(GisDefs.GisWholeWorld(), "", box, "T*F**F***"))
+				found.Add(((DRAROVEL_Shape)s).Centroid().X);
+			Assert.Equal(new[] { 5.0 }, found);
+		}
+
+		[Fact]
 		public void AForeachOverLoopVisitsEveryShape()
 		{
 			DRAROVEL_LayerVector layer = new DRAROVEL_LayerVector();
