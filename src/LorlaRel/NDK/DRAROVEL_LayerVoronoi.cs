@@ -222,10 +222,7 @@ namespace LorlaRel.NDK {
 						if (state.Max.X != triangulator.Extent.XMax) {
 							if (state.Max.X != triangulator.Extent.XMin) {
 								if (state.Max.Y != triangulator.Extent.YMax) {
-									state.Max.X = triangulator.Extent.XMin;
-									state.Max.Y = triangulator.Extent.YMin;
-									state.Polygon.AddPoint3D(state.Max);
-									state.Max.Y = triangulator.Extent.YMax;
+									state.Max.X = triangulator.Extent.XMax;
 								}
 								else {
 									state.Max.X = triangulator.Extent.XMax;
