@@ -65,7 +65,7 @@ namespace LorlaRel.NDK
 
 			string result	= null 							;
 
-			DRAROVEL_Extent ve	= Viewer.VisibleExtent 			;
+			DRAROVEL_Extent ve	= unprojectExtent( Viewer.VisibleExtent ) 			;
 			DRAROVEL_Extent re 	= LorlaRel.NDK.Units.GisDefs.GisCommonExtent
 								( ve, Extent )				;
 
@@ -333,13 +333,13 @@ namespace LorlaRel.NDK
 						// Only GIF, JPEG and PNG prefixes get a decoder. Any other imageFormat,
 						// including "image/tiff" picked at load, leaves rasterLayer null, so Draw
 						// returns false.
-						if ( Elrevia.Delphi.Units.System.Pos( "IMAGE/GIF", imageFormat		) == 1 )
+						if ( posIgnoreCase( "IMAGE/GIF", imageFormat		) == 1 )
 							rasterLayer 				= new DRAROVEL_LayerGIF()		;
-						else if ( Elrevia.Delphi.Units.System.Pos( "IMAGE/JPEG", imageFormat		) == 1 )
+						else if ( posIgnoreCase( "IMAGE/JPEG", imageFormat		) == 1 )
 							rasterLayer 				= new DRAROVEL_LayerJPG()		;
-						else if ( Elrevia.Delphi.Units.System.Pos( "IMAGE/PNG24", imageFormat		) == 1 )
+						else if ( posIgnoreCase( "IMAGE/PNG24", imageFormat		) == 1 )
 							rasterLayer 				= new DRAROVEL_LayerPNG()		;
-						else if ( Elrevia.Delphi.Units.System.Pos( "IMAGE/PNG", imageFormat		) == 1 )
+						else if ( posIgnoreCase( "IMAGE/PNG", imageFormat		) == 1 )
 							rasterLayer 				= new DRAROVEL_LayerPNG()		;
 						else
 							rasterLayer 				= null 						;
