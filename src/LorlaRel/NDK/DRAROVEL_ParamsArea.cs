@@ -171,6 +171,7 @@ namespace LorlaRel.NDK
                             // only differs from this object in the one property being set.
                             var result = this.CreateCopy() as DRAROVEL_ParamsArea;
                             result.Parent = section;
+                            section.areaParams = result;
                             return result;
                         }
                         else

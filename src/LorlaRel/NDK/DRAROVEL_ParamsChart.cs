@@ -197,6 +197,7 @@ namespace LorlaRel.NDK {
         {
           result = CreateCopy() as DRAROVEL_ParamsChart;
           result.Parent = section;
+          section.chartParams = result as DRAROVEL_ParamsChart;
         }
         else
         {

@@ -210,10 +210,11 @@ namespace LorlaRel.NDK
                 ) {
                     section = ResolveCodePage() ;
                     // The section's own copy is created lazily on the first write, from this
-                    // object's values, and is attached to the section from ResolveCodePage.
+                    // object's values, and is attached to the section here.
                     if ( section.labelParams == null ) {
                         tmp = CreateCopy() as DRAROVEL_ParamsLine  ;
                         tmp.Parent = section ;
+                        section.labelParams = tmp as DRAROVEL_ParamsLabel ;
                     }
                     else {
                         tmp = section.labelParams ;
