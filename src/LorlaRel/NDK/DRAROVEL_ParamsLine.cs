@@ -105,13 +105,15 @@ namespace LorlaRel.NDK {
 			DRAROVEL_ParamsVector result;
 			// A copy is made only when Parent is a section tied to a shape. Otherwise this
 			// instance itself is returned and edited. When the section has no lineParams yet, a
-			// new copy parented to that section is returned. It is not stored in
+			// new copy parented to that section is returned. It is stored in
 			// section.lineParams here.
 			if (this.Parent != null && (this.Parent as DRAROVEL_ParamsSectionVector).shape != null) {
 				section = this.ResolveCodePage();
 				if (section.lineParams == null) {
-					result = (this.CreateCopy() as DRAROVEL_ParamsLine);
-					result.Parent = section;
+					var copy = (this.CreateCopy() as DRAROVEL_ParamsLine);
+					copy.Parent = section;
+					section.lineParams = copy;
+					result = copy;
 				} else result = section.lineParams;
 			} else result = this;
 			return result;
