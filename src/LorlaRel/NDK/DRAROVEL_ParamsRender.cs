@@ -566,6 +566,7 @@ namespace LorlaRel.NDK
 				if ( section.renderParams == null ) {
 					result = CreateCopy() as DRAROVEL_ParamsRender;
 					result.Parent = section;
+					section.renderParams = result as DRAROVEL_ParamsRender;
 				} else
 					result = section.renderParams;
 				} else {
