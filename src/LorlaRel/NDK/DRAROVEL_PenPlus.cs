@@ -232,7 +232,7 @@ public class DRAROVEL_PenPlus : DRAROVEL_Pen
             {
                 dtmp = NativePen;
                 BuildExportPen(this);
-                if (dtmp != null)
+                if ((dtmp != null) && (dtmp != NativePen))
                 {
                     disposeObject = dtmp; sd.FreeObject(ref disposeObject); dtmp = disposeObject as System.Drawing.Pen;
                 }

@@ -46,5 +46,18 @@ namespace LorlaRel.Tests
 			Assert.Equal(1, pen.Width);
 			Assert.Equal(DRAROVEL_PenStyle.gisPsSolid, pen.Style);
 		}
+
+		[Fact]
+		public void AnExportPenWithAHatchKeepsTheScreenPenAlive()
+		{
+			// With a hatch no new export pen is built, so the pen already held must stay usable.
+			DRAROVEL_PenPlus pen = new DRAROVEL_PenPlus();
+			pen.Width = 3;
+			pen.SelectPen();
+			DRAROVEL_LogBrush brush = pen.LogBrush;
+			brush.hatch = (System.IntPtr)1;
+			pen.LogBrush = brush;
+			Assert.Equal(3f, pen.SelectPenEx().Width);
+		}
 	}
 }
