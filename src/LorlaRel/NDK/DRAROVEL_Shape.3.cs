@@ -401,7 +401,7 @@ namespace LorlaRel.NDK
 				lNshape = this;
 			}
 	
-			if ( ( ( Layer != null ) && ( Layer.CS.CanConvert( _cs ) ) ) )
+			if ( ( ( lNshape != null ) && ( Layer != null ) && ( Layer.CS.CanConvert( _cs ) ) ) )
 			{
 				lSshape = lNshape.CreateCopyCS( _cs );
 				if ( lNshape != this )
@@ -962,9 +962,11 @@ namespace LorlaRel.NDK
 	
 			if ( Is3D )
 			{
-				GetPointEx(_part, _pos, ref _x, ref _y );
-				_z  = 0;
-				_m  = 0;
+				DRAROVEL_Point3D pt3d = GetPoint3D(_part, _pos );
+				_x  = pt3d.X;
+				_y  = pt3d.Y;
+				_z  = pt3d.Z;
+				_m  = pt3d.M;
 			}
 			else 
 			{
