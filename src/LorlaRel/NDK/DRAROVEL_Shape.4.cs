@@ -495,8 +495,8 @@ namespace LorlaRel.NDK
 				padding =  GetSmartSize( this, ref state ) ;
 				if (padding > 0)
 				{
-					if ( ((state.Viewer.Extent.XMax-state.Viewer.Extent.XMin)+
-						(state.Viewer.Extent.YMax-state.Viewer.Extent.YMin))*state.Viewer.Zoom*Layer.findSmartSizeFactor
+					if ( ((ProjectedExtent.XMax-ProjectedExtent.XMin)+
+						(ProjectedExtent.YMax-ProjectedExtent.YMin))*state.Viewer.Zoom*Layer.findSmartSizeFactor
 						<= state.Viewer.TwipsToPixels( padding ) )
 						return ;
 				}
