@@ -353,7 +353,7 @@ namespace LorlaRel.NDK
                                 bezier.Points[0] = bezier.Points[1];
                                 bezier.Points[i + 1] = bezier.Points[i];
                             }
-                            else if (ShapeType == DRAROVEL_ShapeType.gisShapeTypePolygon)
+                            else if ((ShapeType == DRAROVEL_ShapeType.gisShapeTypePolygon) && (i > 0))
                             {
                                 // For a polygon, the ring wraps around. The last stored vertex
                                 // repeats the first, so the guard before it is the second-to-last
