@@ -167,7 +167,8 @@ namespace LorlaRel.NDK
 				if ( _size > 0 ) Array.Copy( src, dst, _size );
 			}
 			src = dst;
-			FPoints.CopyTo( src, 0, getPointsSize());
+			if (FPoints != null)
+				FPoints.CopyTo( src, 0, getPointsSize());
 			return src;
 		}
 
@@ -291,7 +292,7 @@ namespace LorlaRel.NDK
 				if (Layer != null)
 					LocalParams2.Assign(Layer.Params);
 			}
-			else
+			else if (!_value)
 			{
 				Object val = LocalParams2;
 				LorlaRel.NDK.Units.GisDefs.FreeObject( ref val );
@@ -420,8 +421,8 @@ namespace LorlaRel.NDK
 				 FPoints.WriteDouble(((off + pos) * Marshal.SizeOf(typeof(DRAROVEL_Point)) + 8), _ptg.Y);
 
 			// The value at byte 36 is incremented when appending or when writing at or beyond the
-			// part's last index.
-			if ( ( _pos < 0 ) || ( _pos >= ( cnt - 1 ) ) )
+			// part's point count.
+			if ( ( _pos < 0 ) || ( _pos >= cnt ) )
 			FParts.Inc( 36 );
 
 			// Clears the cached empty flag so a shape that starts empty reports content after its
@@ -465,7 +466,7 @@ namespace LorlaRel.NDK
 				(dimm == DRAROVEL_DimensionType.gisDimensionTypeZM))
 				FPointsM.WriteDouble(((off + pos) << 3), _ptg.M);
 
-			if ( ( _pos < 0 ) || ( _pos >= ( cnt - 1 ) ) )
+			if ( ( _pos < 0 ) || ( _pos >= cnt ) )
 			FParts.Inc( 36 );
 
 			CachedIsEmpty = false;
