@@ -534,6 +534,9 @@ namespace LorlaRel.NDK
           res.M = FPointsM.ReadDouble((_pos << 3) );
         else
           res.M = 0.0;
+
+        if ( ExtentLock < DRAROVEL_Lock.gisLockProjection && Layer != null )
+          Layer.Project3D_Ref( ref res );
       }
       else
         res = GisDefs.GisPoint3DFrom2D(GetPoint(_part, _pos));
