@@ -338,7 +338,7 @@ namespace LorlaRel.NDK {
       }
 
       /// <summary>
-      /// Counts placeholders: Start before the first '.' or ',', End after it. Length is the
+      /// Counts placeholders: Start before the first '.', End after it. Length is the
       /// 1-based position of the first '0', or 1024 when the mask has none.
       /// </summary>
       private static void ParsePattern([In] ref MixedValueRecord values, string pattern) {
@@ -365,6 +365,7 @@ namespace LorlaRel.NDK {
                   values.Length = position;
                break;
             case ',':
+               break;
             case '.':
                afterSeparator = true;
                break;
@@ -474,7 +475,7 @@ namespace LorlaRel.NDK {
                break;
             case '.':
                // The point is written only after a fractional digit. ',' falls to the default
-               // branch and is copied as text, even though ParsePattern counts it as a separator.
+               // branch and is copied as text.
                if (started)
                   AppendChar(ref buffer, '.');
                break;
@@ -816,9 +817,9 @@ namespace LorlaRel.NDK {
       }
 
       private static void AppendFraction([In] ref DateTimeRecord state) {
-         // Year holds the milliseconds. The first Id characters, at most 7, of that number
-         // followed by a resource string are kept.
-         string text = Convert.ToString(state.Year) + global::Strings.ResourceStrings.ResolveString(312068);
+         // Year holds the milliseconds. The first Id characters, at most 7, of that number padded
+         // to three digits and followed by a resource string are kept.
+         string text = state.Year.ToString("000") + global::Strings.ResourceStrings.ResolveString(312068);
          int count = state.Id >= 1 && state.Id <= 6 ? state.Id : 7;
          state.Name = state.Name + Elrevia.Delphi.Units.System.CopyStringPart(text, 1, count);
       }
