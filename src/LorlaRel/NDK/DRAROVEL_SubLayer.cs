@@ -549,9 +549,9 @@ namespace LorlaRel.NDK {
         {
             string _result ;
             if ( ParentLayer != null ) 
-               _result = ParentLayer.Path;
+               _result = ParentLayer.ConfigName;
             else
-               _result = base.getPath();
+               _result = base.getConfigName();
             return _result;
         }
 
@@ -800,7 +800,7 @@ namespace LorlaRel.NDK {
                       [System.Runtime.InteropServices.In] string _value
         )
         {
-            SubLayersField = _value ;
+            base.setSubLayersField( _value ) ;
         }
         #endregion SubLayersField
 
