@@ -949,6 +949,10 @@ namespace LorlaRel.NDK
             // pass.
             PrinterData.PrinterRecord record = default(PrinterData.PrinterRecord);
 
+            // With no template assigned yet there are no entries to lay out.
+            if (iniFile == null)
+                return;
+
             record.Tokenizer = new DRAROVEL_Tokenizer();
             try
             {
