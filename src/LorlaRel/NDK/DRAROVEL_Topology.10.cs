@@ -405,6 +405,8 @@ namespace LorlaRel.NDK
                         prior = state.Row2;
                         vertex.IsModified = false;
                         vertex.Parent = null;
+                        previousLayer = arcs.Layers;
+                        vertex = vertex.Previous;
                         continue;
                     }
 
