@@ -130,7 +130,7 @@ namespace LorlaRel.NDK
 						state.BackPolygon = obj_REF_3 as DRAROVEL_ShapePolygon;
 						if (state.IsFilled)
 						{
-							topology.CachedTopology = topology.OperandA;
+							topology.CachedTopology = topology.OperandB;
 							(topology.OperandB as Shape).IsClosed = state.IsFilled;
 						}
 					}
@@ -533,7 +533,7 @@ namespace LorlaRel.NDK
 						state.MidArc = obj_REF_9 as DRAROVEL_ShapeArc;
 						if (state.IsReversed)
 						{
-							topology.CachedTopology = topology.OperandA;
+							topology.CachedTopology = topology.OperandB;
 							(topology.OperandB as Shape).IsClosed = state.IsReversed;
 						}
 					}
