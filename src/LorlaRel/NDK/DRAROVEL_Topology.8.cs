@@ -357,7 +357,10 @@ namespace LorlaRel.NDK
                             }
                         }
                         if( oddShape != null )
+                        {
                             holder.Faces.Add(oddShape);
+                            holder.Nodes[holder.Nodes.Count - 1] = null;
+                        }
                         ClearAndFree(holder.Nodes);
                         if(holder.Faces.Count <= 1)
                             break;

@@ -78,6 +78,18 @@ namespace LorlaRel.Tests
 		}
 
 		[Fact]
+		public void OddLastLineJoinsTheUnion()
+		{
+			DRAROVEL_LayerVector layer = new DRAROVEL_LayerVector();
+			DRAROVEL_Topology topology = new DRAROVEL_Topology();
+
+			DRAROVEL_Shape union = topology.UnionOnList(new System.Collections.ArrayList { line(layer, 0, 0, 5, 0), line(layer, 0, 10, 5, 10), line(layer, 0, 20, 5, 20) });
+
+			Assert.Equal(3, union.GetNumParts());
+			Assert.Equal(15, union.Length(), 6);
+		}
+
+		[Fact]
 		public void SquareIsSplitByALine()
 		{
 			DRAROVEL_LayerVector layer = new DRAROVEL_LayerVector();
