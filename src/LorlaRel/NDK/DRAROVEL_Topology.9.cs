@@ -173,6 +173,12 @@ namespace LorlaRel.NDK
 					part.AddPart();
 					pointCount = 0;
 				  }
+				  else
+				  {
+					part.Reset();
+					part.AddPart();
+					pointCount = 0;
+				  }
 				}
 
 				// The operands live only for this call. The current part was never added to
