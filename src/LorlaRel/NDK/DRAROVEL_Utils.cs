@@ -91,7 +91,7 @@ namespace LorlaRel.NDK
 		)
 		{
 			System.Drawing.Rectangle result;
-			result = new System.Drawing.Rectangle(_left, _top, _right, _bottom);
+			result = System.Drawing.Rectangle.FromLTRB(_left, _top, _right, _bottom);
 			return result;
 		}
 
