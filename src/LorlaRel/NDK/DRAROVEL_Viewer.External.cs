@@ -380,6 +380,7 @@ namespace LorlaRel.NDK
 						catch(Exception)
 						{
 							activeIniProject = ptemp;
+							throw;
 						}
 					}
 					finally
@@ -394,10 +395,11 @@ namespace LorlaRel.NDK
 				}
 				catch(Exception)
 				{
+					throw;
 				}
 
-				// Reached even when saving failed, because the outer catch swallows every
-				// exception.
+				// Reached only when saving succeeded, because the catches pass every exception
+				// on to the caller.
 				CoordinateSystemChanged = false;
 				Hierarchy.IsModified = false;
 			}
