@@ -110,6 +110,7 @@ namespace LorlaRel.NDK
          if( this.LibraryHandle != IntPtr.Zero ) {
              Interop.NativeMethods.FreeLibrary( LibraryHandle ) ;
              LibraryHandle = IntPtr.Zero ;
+             IsLoaded = false ;
          }
       }
 
