@@ -408,7 +408,7 @@ public class DRAROVEL_ControlFieldFactor : System.Windows.Forms.Form
           cmbUnits.Items.Add( item ) ;
         }
       }}
-      chkScalable.Enabled = (UnitsType == unit.UnitsType) ;
+      chkScalable.Enabled = ( UnitsType == DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear ) ;
     }
     finally
     {
