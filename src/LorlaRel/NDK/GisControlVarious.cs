@@ -87,6 +87,10 @@ namespace LorlaRel.NDK
 			}
 			remove
 			{
+				this.TableStyles[0].GridColumnStyles[0].WidthChanged -= value;
+				this.TableStyles[0].GridColumnStyles[1].WidthChanged -= value;
+				if (this.ColumnResizeHandler == value)
+					this.ColumnResizeHandler = null;
 			}
 		}
 
@@ -94,13 +98,13 @@ namespace LorlaRel.NDK
 		protected override void OnMouseWheel(System.Windows.Forms.MouseEventArgs _e)
 		{
 			// Sends one scroll message per call whatever the size of Delta. 120 and 240 both send
-			// a single message with wParam 1, while zero or a negative Delta sends wParam 0. The
+			// a single message with wParam 0, while zero or a negative Delta sends wParam 1. The
 			// base handler is not called, so the grid's own wheel handling and the MouseWheel
 			// event do not run.
 			if (_e.Delta > 0)
-				Interop.NativeMethods.SendMessage(this.Handle, 277u, Elrevia.Vcl.THandleHelper.op_Implicit((byte)1), IntPtr.Zero);
-			else
 				Interop.NativeMethods.SendMessage(this.Handle, 277u, IntPtr.Zero, IntPtr.Zero);
+			else
+				Interop.NativeMethods.SendMessage(this.Handle, 277u, Elrevia.Vcl.THandleHelper.op_Implicit((byte)1), IntPtr.Zero);
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
