@@ -202,7 +202,7 @@ using LorlaRel.NDK.Units;
                 {
                     Longitude2 += 2.0 * Math.PI;
                 }
-                com = 5.0 * CoefficientB * (Longitude1 - Longitude2);
+                com = 0.5 * CoefficientB * (Longitude1 - Longitude2);
                 com = System.Math.Tan(com);
                 CentralLongitude = utAdjlon(
                    0.5 * (Longitude1 + Longitude2) -

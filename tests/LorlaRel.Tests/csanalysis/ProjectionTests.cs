@@ -229,6 +229,28 @@ namespace LorlaRel.Tests
 		}
 
 		[Fact]
+		public void TwoPointObliqueMercatorRunsItsCentralLineThroughBothPoints()
+		{
+			DRAROVEL_CSProjHotineObliqueMercatorTwoPoint prj = new DRAROVEL_CSProjHotineObliqueMercatorTwoPoint(0, "Hotine_Oblique_Mercator_Two_Point");
+			DRAROVEL_CSProjParameters prm = prj.Parameters;
+			prm.LatitudeOfOrigin = 42 * D2R;
+			prm.LongitudeOfPoint_1 = 10 * D2R;
+			prm.LatitudeOfPoint_1 = 40 * D2R;
+			prm.LongitudeOfPoint_2 = 20 * D2R;
+			prm.LatitudeOfPoint_2 = 45 * D2R;
+			prm.ScaleFactor = 1;
+			prm.FalseEasting = 0;
+			prm.FalseNorthing = 0;
+			prj.Parameters = prm;
+			DRAROVEL_Point p1 = prj.Project(GisDefs.GisPoint(10 * D2R, 40 * D2R));
+			DRAROVEL_Point p2 = prj.Project(GisDefs.GisPoint(20 * D2R, 45 * D2R));
+			// Both points lie on the central line, where the skew coordinate across it is 0.
+			Assert.Equal(0, p1.X * prj.Q_cosrot - p1.Y * prj.Q_sinrot, 3);
+			Assert.Equal(0, p2.X * prj.Q_cosrot - p2.Y * prj.Q_sinrot, 3);
+			Assert.True(Math.Abs(p2.X - p1.X) + Math.Abs(p2.Y - p1.Y) > 100000);
+		}
+
+		[Fact]
 		public void PolarStereographicVariantCCountsTheFalseNorthingAtTheFalseOrigin()
 		{
 			// EPSG guidance note 7-2: Petrels 1972 / Terre Adelie Polar Stereographic.
