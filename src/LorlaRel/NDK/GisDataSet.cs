@@ -766,10 +766,23 @@ namespace LorlaRel.NDK
                             {
                                 if(global::Elrevia.Delphi.Units.System.CompareStrings(column.ColumnName, "GisDeleted") != 0)
                                 {
-                                    // Needs the GisUID column, which BuildColumns adds only while
-                                    // internal fields are enabled. The shape is found by the uid
-                                    // stored in the edited row, not by currRecord.
-                                    int uid = (int)(row["GisUID"]);
+                                    // Uses the GisUID column when BuildColumns added it, that is,
+                                    // while internal fields are enabled. Otherwise the uid comes
+                                    // from the lstRecords entry at the row's position.
+                                    int uid;
+                                    if(Columns.Contains("GisUID"))
+                                    {
+                                        uid = (int)(row["GisUID"]);
+                                    }
+                                    else
+                                    {
+                                        int index = Rows.IndexOf(row);
+                                        if(index < 0 || index >= lstRecords.Count)
+                                        {
+                                            return;
+                                        }
+                                        uid = ((DelphiInterop.DelphiObject)(lstRecords[index])).Value;
+                                    }
                                     // Edits go to the shape returned by MakeEditable. It also
                                     // becomes the current shape, so a later ActiveShape read
                                     // returns it while the uids match.
@@ -849,9 +862,7 @@ namespace LorlaRel.NDK
                                                                     if(object.Equals(column.DataType, typeof(DateTime)))
                                                                     {
                                                                         
-                                                                        Elrevia.Delphi.TDateTime dateValue = (Elrevia.Delphi.TDateTime)proposed;
-                                                                        
-                                                                        currShape.SetField(column.ColumnName, global::Elrevia.Vcl.Units.SysUtils.TimeStampToDateTime(global::Elrevia.Vcl.Units.SysUtils.MSecsToTimeStamp(Elrevia.Delphi.TDateTime.op_Trunc(dateValue))));
+                                                                        Elrevia.Delphi.TDateTime dateValue = (Elrevia.Delphi.TDateTime)(System.DateTime)proposed;
                                                                         
                                                                         currShape.SetField(column.ColumnName, dateValue);
                                                                         

@@ -73,6 +73,21 @@ namespace LorlaRel.Tests
 		}
 
 		[Fact]
+		public void DateEditedInTheDataTableReachesTheShape()
+		{
+			DRAROVEL_LayerVector layer = new DRAROVEL_LayerVector();
+			layer.AddField("Day", DRAROVEL_FieldType.gisFieldTypeDate, 10, 0);
+			DRAROVEL_Shape a = point(layer, 1, 1);
+			DRAROVEL_DataTable table = new DRAROVEL_DataTable();
+			table.ShowInternalFields = false;
+			table.Open(layer, GisDefs.GisWholeWorld());
+
+			table.Rows[0]["Day"] = new System.DateTime(2020, 5, 17);
+
+			Assert.Equal(new System.DateTime(2020, 5, 17), System.Convert.ToDateTime(layer.GetShape(a.Uid).GetField("Day")));
+		}
+
+		[Fact]
 		public void FindFirstSkipsDeletedShapes()
 		{
 			DRAROVEL_LayerVector layer = new DRAROVEL_LayerVector();
