@@ -565,13 +565,13 @@ namespace LorlaRel.NDK
                 double Net;
 
 
-                // Out-of-range latitude and longitude are clamped, not wrapped: a longitude of 4
-                // rad is used as π.
+                // Out-of-range latitude and longitude are clamped. Longitude may lie in [-π, 2π];
+                // above π it is wrapped, so a longitude of 4 rad is used as 4 − 2π.
                 if( _coords.Y < -Math.PI / 2.0 ) _coords.Y = -Math.PI / 2.0 ;
                 else if( _coords.Y > Math.PI / 2.0 ) _coords.Y = Math.PI / 2.0 ;
 
                 if( _coords.X < -Math.PI ) _coords.X = -Math.PI ;
-                else if( _coords.X > Math.PI ) _coords.X = Math.PI ;
+                else if( _coords.X > 2.0 * Math.PI ) _coords.X = 2.0 * Math.PI ;
 
                 if( _coords.X > Math.PI )
                    Sy = _coords.X - 2.0 * Math.PI ;
