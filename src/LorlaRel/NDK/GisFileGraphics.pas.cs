@@ -320,7 +320,12 @@ namespace LorlaRel.NDK {
             // FromHbitmap builds a separate GDI+ bitmap from the handle's current pixels, so every
             // tile must be drawn before this point.
             jpeg_image = System.Drawing.Image.FromHbitmap( (System.IntPtr)Bitmap.Handle ) ;
-            jpeg_image.Save( Path, CodecInfo, EncoderParams ) ;
+            try {
+              jpeg_image.Save( Path, CodecInfo, EncoderParams ) ;
+            }
+            finally {
+              jpeg_image.Dispose() ;
+            }
           } // if
         }
         finally {
