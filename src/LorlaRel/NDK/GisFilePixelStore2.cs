@@ -259,10 +259,10 @@ namespace LorlaRel.NDK
 					// Math.Round rounds halves to even, so 2.5 gives 2 and 3.5 gives 4.
 					// Neighbouring samples can fall on the same source cell.
 					int xidx = (int)Math.Round(_source.Left+x*xScale);
-					if(xidx >=0 && xidx<grid_width-1) {
+					if(xidx >=0 && xidx<grid_width) {
 						int yidx = (int)Math.Round(_source.Top+y*yScale);
-						if(yidx >=0 && yidx<grid_height-1) {
-							Pixels[ry][rx] = _grid[yidx][xidx];
+						if(yidx >=0 && yidx<grid_height) {
+							Pixels[rx][ry] = _grid[xidx][yidx];
 							y++;
 						}
 					}
