@@ -634,6 +634,7 @@ namespace LorlaRel.NDK
         public void Init(System.Drawing.Graphics _graphics, [In] System.Int32 _width, [In] System.Int32 _height)
         {
             // Any earlier metafile is freed before the new one replaces it.
+            PostCanvas();
             if (MetafileObject != null)
             {
                 System.Object f = (MetafileObject);
@@ -663,6 +664,7 @@ namespace LorlaRel.NDK
                     // drawn on through a Graphics is only complete once that Graphics is released.
                     // _source must hold a metafile, otherwise Clone is called on null.
                     _source.PostCanvas();
+                    PostCanvas();
 
                     SourcePath = _source.SourcePath;
 
@@ -687,6 +689,7 @@ namespace LorlaRel.NDK
         {
             // The path is made absolute before loading, and that form is what Path returns.
             System.String _path1 = LorlaRel.NDK.Units.GisDefs.GetPathAbsolute("", _path);
+            PostCanvas();
             System.Object f = (MetafileObject);
             LorlaRel.NDK.Units.GisDefs.FreeObject( ref f);
             // A file that GDI+ opens as a non-metafile image gives null here, leaving no metafile
@@ -699,6 +702,7 @@ namespace LorlaRel.NDK
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void LoadFromStream([In] Elrevia.Vcl.TStream _stream)
         {
+            PostCanvas();
             System.Object f = (MetafileObject);
             LorlaRel.NDK.Units.GisDefs.FreeObject( ref f);
             // GDI+ needs the stream to stay open for as long as the loaded image is in use. Path
