@@ -508,7 +508,7 @@ namespace LorlaRel.NDK
 
 				 DRAROVEL_HierarchyGroup target = findGroup( _target );
 
-				if ( ( source != null ) && ( target != null ) )
+				if ( ( source != null ) && ( target != null ) && !IsGroupInSubtree( source, target ) )
 				{
 					if ( source.parentGroup != null )
 					{
@@ -1111,6 +1111,24 @@ namespace LorlaRel.NDK
 				return result;
 			}
 			
+			private static bool IsGroupInSubtree( DRAROVEL_HierarchyGroup _root, DRAROVEL_HierarchyGroup _group )
+			{
+				if ( object.ReferenceEquals( _root, _group ) )
+				{
+					return true;
+				}
+
+				for ( int i = 0 ; i <= _root.GroupsCount - 1 ; i++ )
+				{
+					if ( IsGroupInSubtree( _root.get_Group( i ), _group ) )
+					{
+						return true;
+					}
+				}
+
+				return false;
+			}
+
 			private static bool IsLayerInGroups( ref IndexHolder _index, DRAROVEL_HierarchyManager _manager, object _layer)
 			{
 				// var
