@@ -163,6 +163,7 @@ namespace LorlaRel.NDK {
 			int index = 0;
 			int idx = 0;
 			int j = 0;
+			int nfit = 0;
 
 			ReadGroupValue();
 
@@ -215,6 +216,11 @@ namespace LorlaRel.NDK {
 					end.Y = LorlaRel.NDK.Units.GisDefs.DotStrToFloat(CurrentValue);
 				else if (IsGroupMatch(31, "")) {
 					end.Z = LorlaRel.NDK.Units.GisDefs.DotStrToFloat(CurrentValue);
+					if (nfit == 0) {
+						idx = 0;
+						System.Array.Resize(ref poly, Math.Max(index, 0));
+					}
+					nfit++;
 					if (idx >= (poly != null ? poly.Length : 0))
 						System.Array.Resize(ref poly, idx + 1);
 					poly[idx] = TransformPoint(end);
