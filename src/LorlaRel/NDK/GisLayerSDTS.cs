@@ -302,7 +302,8 @@ namespace LorlaRel.NDK
 										
 										// AddAttributeFields consumed the first record, so the
 										// reader is rewound to give values from the start.
-										poAttrReader.Rewind();
+										if (poAttrReader != null)
+										 poAttrReader.Rewind();
 									}
 								}
 								else
