@@ -165,10 +165,10 @@ namespace LorlaRel.NDK {
                             }  ));
                     break;
                 case DRAROVEL_VariantType.gisVarUInt64 :
-                    it = GisDefs.VarToUInt64(ofield);
+                    UInt64 uit = Convert.ToUInt64(ofield);
                     __ctx.Suffix.Append(Elrevia.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(34846) + strArg,
                             new object[] {
-                                it
+                                uit
                             }  ));
                     break;
                 case DRAROVEL_VariantType.gisVarInt64 :
