@@ -126,7 +126,7 @@ namespace LorlaRel.NDK
 
                 // Fonts count as equal only when name, size, style, unit, charset and vertical
                 // flag all match. A null stored font always counts as a change.
-                if ( ( scope.FontValue == null ) ||
+                if ( ( scope.FontValue == null ) || ( _value == null ) ||
                      ( Elrevia.Delphi.Units.System.CompareStrings( scope.FontValue.Name, _value.Name ) != 0 ) ||
                      ( scope.FontValue.Size         != _value.Size )  ||
                      ( scope.FontValue.Style        != _value.Style ) ||
@@ -212,7 +212,7 @@ namespace LorlaRel.NDK
                     // The section's own copy is created lazily on the first write, from this
                     // object's values, and is attached to the section here.
                     if ( section.labelParams == null ) {
-                        tmp = CreateCopy() as DRAROVEL_ParamsLine  ;
+                        tmp = CreateCopy() as DRAROVEL_ParamsLabel  ;
                         tmp.Parent = section ;
                         section.labelParams = tmp as DRAROVEL_ParamsLabel ;
                     }
