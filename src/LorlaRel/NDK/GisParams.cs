@@ -328,7 +328,7 @@ namespace LorlaRel.NDK
       {
         _ini.WriteString ( "Style",                 Style,        defValues.Style        );
         if ( Visible )
-          _ini.WriteBoolean( "Hidden",     Visible,    false );
+          _ini.WriteBoolean( "Visible",    Visible,    true  );
         else
           _ini.WriteBoolean( "Visible",    Visible,    true  );
 
