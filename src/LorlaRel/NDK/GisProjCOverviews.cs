@@ -818,13 +818,14 @@ namespace LorlaRel.NDK
         {
             // Points with an absolute Y up to 0.7109307819790236 go to the sinusoidal part, and
             // the rest go to Mollweide. The Mollweide result is shifted by 0.0528, subtracted when
-            // InLatitude is positive and added otherwise.
+            // the input latitude is positive and added otherwise.
             if (Math.Abs(_coords.Y) <= 0.7109307819790236)
                 Q_sinu.Project3D_Ref(ref _coords);
             else
             {
+                double lat = _coords.Y;
                 Q_moll.Project3D_Ref(ref _coords);
-                if (InLatitude > 0)
+                if (lat > 0)
                     _coords.Y = _coords.Y - 0.0528;
                 else
                     _coords.Y = _coords.Y + 0.0528;
