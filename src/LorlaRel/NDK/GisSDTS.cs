@@ -113,13 +113,13 @@ namespace LorlaRel.NDK
                 // occurrence. GetSubfieldData sets nBytesRemaining, and that value is then passed
                 // on to the string or integer read.
                 iPasses = 0 ;
-                poDefn = _field.FieldDefn.FindSubfieldDefn( "RCID" ) ;
+                poDefn = _field.FieldDefn.FindSubfieldDefn( "MODN" ) ;
                 pachSrcData = copyData( _record.Data, _field.GetSubfieldData(
                     poDefn, ref nBytesRemaining, iPasses ) ) ;
                 sModule= _record.DDFModule.DDFScanString( poDefn.GetStringData( pachSrcData,
                                     nBytesRemaining, ref nBytesConsumed ),
                                     0, 8 ) ;
-                poDefn = _field.FieldDefn.FindSubfieldDefn( "RCNM" ) ;
+                poDefn = _field.FieldDefn.FindSubfieldDefn( "RCID" ) ;
                 pachSrcData = copyData( _record.Data, _field.GetSubfieldData(
                     poDefn, ref nBytesRemaining, 0 ) ) ;
                 nRecord = poDefn.GetIntData( pachSrcData,
