@@ -449,9 +449,10 @@ namespace LorlaRel.NDK
 				if ( fstep )
 				{
 					// This scans for any master entry with equal parameters, whatever its name.
-					// Index 0 is never examined. With Count 3 the loop visits 1 and 2, and with
-					// Count 0 or 1 it does not run.
-					for ( i = 1 ; i <= Math.Max( 0, Count() - 1 ) ; i++ )
+					// Every index is examined. With Count 3 the loop visits 0, 1 and 2, and with
+					// Count 0 it does not run.
+					tr = null ;
+					for ( i = 0 ; i < Count() ; i++ )
 					{
 						tr = getTransform( this, i ) ;
 						if ( tr != null )
