@@ -2535,7 +2535,7 @@ namespace LorlaRel.NDK
 		{
 			LorlaRel.NDK.DRAROVEL_Point center = default;
 			double radius = 0.0;
-			int num = b.Index / b.Count;
+			int num = b.Index - 2 * b.Count;
 			int num2 = 0;
 			if (num2 < num)
 			{
@@ -2726,7 +2726,7 @@ namespace LorlaRel.NDK
 					else
 					{
 						text = string.Concat( text,
-							Convert.ToString( num ),
+							Convert.ToString( 2 * num + 1 ),
 							global::Strings.ResourceStrings.ResolveString(574734));
 					}
 					if (a.Shape.ShapeType == LorlaRel.NDK.DRAROVEL_ShapeType.gisShapeTypeArc)
