@@ -336,9 +336,8 @@ namespace LorlaRel.NDK
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       virtual public void BuildShape( [System.Runtime.InteropServices.In] object _sender, [System.Runtime.InteropServices.In] LorlaRel.NDK.DRAROVEL_Shape _shp ) {
         _shp.IsHidden = invisible != 0;
-        // The stored handle is taken from _sender, not from this object. _sender must therefore be
-        // a T_DWG_Object; any other type makes the cast null and the access throw.
-        _shp.SetField( global::Strings.ResourceStrings.ResolveString(380080), Elrevia.Vcl.VariantHelper.op_Implicit((_sender as  LorlaRel.NDK.T_DWG_Object).handle) ) ;
+        // The stored handle is taken from this object itself.
+        _shp.SetField( global::Strings.ResourceStrings.ResolveString(380080), Elrevia.Vcl.VariantHelper.op_Implicit(handle) ) ;
 
       }
 
