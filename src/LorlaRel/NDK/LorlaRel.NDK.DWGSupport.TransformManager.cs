@@ -288,9 +288,9 @@ namespace LorlaRel.NDK
         // Only X and Y of the major axis are used, so its length a is measured in the XY plane.
         mjEnd = LorlaRel.NDK.Units.GisDefs.GisPoint3D(_center.X + _majorAxis.X, _center.Y + _majorAxis.Y, 0);
         if  (_majorAxis.X != 0) {
-          // ArcTan returns values only in -π/2..π/2, so a major axis pointing into negative X
-          // gives the same rotation as its opposite. That is symmetric for an ellipse.
-          rotation = Elrevia.Delphi.Units.System.ArcTan(_majorAxis.Y / _majorAxis.X );
+          // Atan2 uses the signs of both components, so the rotation covers the full -π..π
+          // range and follows the direction of the major axis.
+          rotation = Math.Atan2(_majorAxis.Y, _majorAxis.X );
         }
         else {
           // For a vertical axis the rotation is ±π/2. A zero-length axis gives 0, and then a is 0.

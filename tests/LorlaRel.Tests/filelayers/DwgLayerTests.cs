@@ -66,6 +66,17 @@ namespace LorlaRel.Tests
 			Assert.Equal(3, closed.GetPoint(0, 2).Y);
 			Assert.Equal(closed.GetPoint(0, 0).X, closed.GetPoint(0, 3).X);
 		}
+
+		[Fact]
+		public void AnEllipseArcStartsOnItsMajorAxisWhenThatPointsLeft()
+		{
+			DRAROVEL_Shape arc = new DRAROVEL_LayerVector().CreateShape(DRAROVEL_ShapeType.gisShapeTypeArc);
+			arc.AddPart();
+			new T_DWG_Object(true).CalculateGisModelEllipse(LorlaRel.NDK.Units.GisDefs.GisPoint3D(0, 0, 0),
+				LorlaRel.NDK.Units.GisDefs.GisPoint3D(-2, 0, 0), 0.5, 0, 90, arc);
+			Assert.Equal(-2, arc.GetPoint(0, 0).X, 9);
+			Assert.Equal(-1, arc.GetPoint(0, arc.GetNumPoints() - 1).Y, 9);
+		}
 	}
 
 	/// <summary>Writes a bit stream as the DWG reader reads it: most significant bit first.</summary>
