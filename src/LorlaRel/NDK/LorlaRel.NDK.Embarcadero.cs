@@ -385,7 +385,7 @@ public class DRAROVEL_CSProjPutnins_P6 : DRAROVEL_CSProjAbstract
             if (System.Math.Abs(c) < 1e-10)
                 break;
         } while (--i >= 0);
-        if (i == 0)
+        if (i < 0)
         {
             // ±√3 is the pole value of t. The sign of f picks the hemisphere.
             if (f < 0)
@@ -516,7 +516,7 @@ public class DRAROVEL_CSProjRectangularPolyconic : DRAROVEL_CSProjAbstract
         // With φ1 = π/4: FactorB = 0.35355 and FactorA = 1.41421 (= 1/sin φ1).
         FactorB = (0.5) * Elrevia.Delphi.Units.System.Sin(StandardLatitude);
         // When φ1 = 0 this divides by zero. Project3D_Ref does not read FactorA unless
-        // StandardLatitude > 0.
+        // StandardLatitude != 0.
         FactorA = (0.5) / FactorB;
     }
     
@@ -541,8 +541,8 @@ public class DRAROVEL_CSProjRectangularPolyconic : DRAROVEL_CSProjAbstract
         projectPre(_coords);
         double a;
         // a = tan(λ·sin φ1 / 2) / sin φ1. As φ1 → 0 this tends to λ/2, which is the value the
-        // other branch uses. Here every φ1 ≤ 0 takes that branch.
-        if (StandardLatitude > 0)
+        // other branch uses. Here only φ1 = 0 takes that branch.
+        if (StandardLatitude != 0)
         {
             double temp = InLongitude * FactorB;
             double m = System.Math.Tan(temp);
