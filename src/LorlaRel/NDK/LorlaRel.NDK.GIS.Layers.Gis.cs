@@ -818,15 +818,20 @@ namespace LorlaRel.NDK
          {
             _shp.Reset();
             _shp.AddPart();
-            // The angles are measured from the circle centre with Atan2, so each lies in the range
-            // -π to π.
-            double start = System.Math.Atan2(first.Y - center.Y, first.X - center.X);
-            double end = System.Math.Atan2(last.Y - center.Y, last.X - center.X);
-            // Keeps the sweep going forward across the ±π line. For example, start 2.356 (3π/4)
-            // and end -2.356 (-3π/4) become start 2.356 and end 3.927, a sweep of π/2 through π
-            // instead of 3π/2 the other way.
-            if (start > 0 && end < 0)
-               end += 2 * System.Math.PI;
+            // The angles are measured from the circle centre with Atan2 and negated, because
+            // StrokeArc runs its angles clockwise. Each lies in the range -π to π.
+            double start = -System.Math.Atan2(first.Y - center.Y, first.X - center.X);
+            double end = -System.Math.Atan2(last.Y - center.Y, last.X - center.X);
+            double mid = -System.Math.Atan2(middle.Y - center.Y, middle.X - center.X);
+            // Picks the sweep direction that passes through the middle point. The end angle is
+            // set so that going from start to end, forward or backward, meets the middle point.
+            double toEnd = end - start;
+            if (toEnd < 0)
+               toEnd += 2 * System.Math.PI;
+            double toMid = mid - start;
+            if (toMid < 0)
+               toMid += 2 * System.Math.PI;
+            end = toMid <= toEnd ? start + toEnd : start + toEnd - 2 * System.Math.PI;
             currentShape.StrokeArc(GisDefs.GisPoint3DFrom2D(center), radius, radius, start, end, 0d, 40);
          }
       }
@@ -1243,6 +1248,7 @@ namespace LorlaRel.NDK
          int count = 0;
          int layerLastUid = _layer.GetLastUid();
          bool aborted = false;
+         bool completed = false;
          string oldScope = null;
          string text;
          string schemaPath = GetSchemaFilePath(Path);
@@ -1373,6 +1379,7 @@ namespace LorlaRel.NDK
                // The schema is also written under its temporary name, and only after all shapes
                // are done, so the rotation below can swap both files together.
                SaveTextFile(GisDefs.GetTemporaryName(schemaPath));
+               completed = true;
             }
             finally
             {
@@ -1387,9 +1394,9 @@ namespace LorlaRel.NDK
                GisDefs.FreeObject(ref streamObj);
                outputStream = streamObj as DRAROVEL_FileStream;
 
-               // When the user aborts, only the two temporary files are removed, and the existing
-               // data file and schema are left untouched.
-               if (aborted)
+               // When the user aborts or the export does not complete, only the two temporary
+               // files are removed, and the existing data file and schema are left untouched.
+               if (aborted || !completed)
                {
                   SysUtils.DeleteFile(GisDefs.GetTemporaryName(Path));
                   SysUtils.DeleteFile(GisDefs.GetTemporaryName(schemaPath));

@@ -136,5 +136,23 @@ namespace LorlaRel.Tests
 			Assert.Equal("BreakLines", Convert.ToString(layer.GetShape(4).GetField("CgoLayer")));
 			Assert.Equal(110, layer.Extent.XMax);
 		}
+
+		[Fact]
+		public void GmlArcOfThreePointsRunsThroughTheMiddlePoint()
+		{
+			DRAROVEL_LayerGML layer = new DRAROVEL_LayerGML();
+			DRAROVEL_Shape arc = layer.CreateShape(DRAROVEL_ShapeType.gisShapeTypeArc);
+			arc.AddPart();
+			arc.AddPoint(LorlaRel.NDK.Units.GisDefs.GisPoint(1, 0));
+			arc.AddPoint(LorlaRel.NDK.Units.GisDefs.GisPoint(0, 1));
+			arc.AddPoint(LorlaRel.NDK.Units.GisDefs.GisPoint(-1, 0));
+			layer.currentShape = arc;
+			layer.BuildArcFromThreePoints(arc);
+			// The upper half circle, 20 segments: the middle point sits halfway.
+			Assert.Equal(21, arc.GetPartSize(0));
+			Assert.Equal(1, arc.GetPoint(0, 0).X, 9);
+			Assert.Equal(1, arc.GetPoint(0, 10).Y, 9);
+			Assert.Equal(-1, arc.GetPoint(0, 20).X, 9);
+		}
 	}
 }
