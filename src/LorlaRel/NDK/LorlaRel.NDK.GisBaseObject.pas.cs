@@ -23,7 +23,7 @@ namespace LorlaRel.NDK
 				// chain.
 				FClassParent = LorlaRel.NDK.DRAROVEL_BaseObject.BaseObjectClassInfo.BaseObjectClassInstance;
 			}
-			public virtual object CreateInstance()
+			public override object CreateInstance()
 			{
 				return (new LorlaRel.NDK.DRAROVEL_BaseObjectDisposable());
 			}
