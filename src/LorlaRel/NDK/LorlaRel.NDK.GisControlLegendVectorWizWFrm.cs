@@ -178,6 +178,7 @@ namespace LorlaRel.NDK
 			this.chkAvg.Size = new System.Drawing.Size(137, 17 ) ;
 			this.chkAvg.TabIndex = 8 ;
 			this.chkAvg.Text = "Use average value";
+			this.chkAvg.Click += new EventHandler( chkRangeContinuousClick );
 
 			this.lblMax.Location = new System.Drawing.Point(208, 72 ) ;
 			this.lblMax.Name = "lblMax" ;
