@@ -341,7 +341,7 @@ namespace LorlaRel.NDK
 							/// <param name="_AOwner_">owner component</param>
 			#endregion
 			[MethodImpl(MethodImplOptions.NoInlining)]
-				public DRAROVEL_ControlPrintPreviewSimple(System.ComponentModel.Component _AOwner_ )
+				public DRAROVEL_ControlPrintPreviewSimple(System.ComponentModel.Component _AOwner_ ) : this()
 				{
 					Elrevia.Vcl.TComponentHelper.Create(this, _AOwner_);
 				}
@@ -455,7 +455,8 @@ namespace LorlaRel.NDK
 				[MethodImpl(MethodImplOptions.NoInlining)]
 			public void PrinterSetup()
 			{
-				System.Windows.Forms.PrintPreviewDialog ppd = new System.Windows.Forms.PrintPreviewDialog() ;
+				System.Windows.Forms.PrintDialog ppd = new System.Windows.Forms.PrintDialog() ;
+				ppd.Document = printDocument;
 				try
 				{
 					// The dialog is created per call and freed in the finally, even when
@@ -466,7 +467,7 @@ namespace LorlaRel.NDK
 				{
 					object o = ppd;
 					LorlaRel.NDK.Units.GisDefs.FreeObject(ref o);
-					ppd = o as System.Windows.Forms.PrintPreviewDialog;
+					ppd = o as System.Windows.Forms.PrintDialog;
 				} // finally
 			}
 
