@@ -31,9 +31,8 @@ namespace LorlaRel.NDK
 				Width = 21;
 				Height = 21;
 				Text = Strings.ResourceStrings.ResolveString(614516);
-				// The dialog opens on mouse release; keyboard activation of a button does not
-				// raise MouseUp.
-				MouseUp += new System.Windows.Forms.MouseEventHandler( fieldButtonMouseUp);
+				// The dialog opens on button click, from the mouse or the keyboard.
+				Click += new System.EventHandler( fieldButtonClick);
 				editorPanel = new System.Windows.Forms.Panel();
 				captionLabel = new System.Windows.Forms.Label();
 				captionLabel.Top = 2;
@@ -104,6 +103,11 @@ namespace LorlaRel.NDK
 				Top = _control.Top;
 			}
 			editorPanel.Visible = false;
+		}
+
+		private void fieldButtonClick( object _sender, System.EventArgs _e)
+		{
+			fieldButtonMouseUp( _sender, null );
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
