@@ -328,8 +328,9 @@ namespace LorlaRel.NDK {
 						return;
 						}
 						// Beyond a radius of 2 RadiusQ the arcsine has no solution. Such points
-						// return the origin without setting FError.
+						// are rejected with FError 100.
 						if (0.5 * rh / RadiusQ > 1) {
+							FError = 100;
 							InLongitude = 0;
 							InLatitude = OriginLatitude;
 							unprojectPost( ref _coords ) ;
