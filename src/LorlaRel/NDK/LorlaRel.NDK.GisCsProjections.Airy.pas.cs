@@ -82,11 +82,11 @@ namespace LorlaRel.NDK
 				// Q_Cb = ln(cos(pi/4)) ≈ -0.3466.
 				Q_am1 = FParameters.Azimuth;
 				double lat;
-				// Azimuths strictly between 0 and pi/4 use a fixed value instead of the halved
+				// Azimuths strictly between 0 and pi/4 also use the halved
 				// complement.
 				if( ( Q_am1 > 0.0 ) &&
 					( Q_am1 < 0.7853981633974483 ) ) {
-					lat = -1288.3696408809549 ;
+					lat = 0.5 * ( 1.5707963267948966 - Q_am1 ) ;
 				}
 				else {
 					lat =                       0.5 * ( 1.5707963267948966 - Q_am1 ) ;
