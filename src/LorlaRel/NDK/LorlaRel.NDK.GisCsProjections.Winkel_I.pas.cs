@@ -53,10 +53,10 @@ namespace LorlaRel.NDK
 		protected internal override void datumChanged(
 		) {
 				base.datumChanged();
-				// The longitude scale comes from StandardParallel_1. A zero value flags error 101
+				// The longitude scale is the cosine of StandardParallel_1. A zero cosine flags error 101
 				// and leaves Q_mode at the 0 set by the base call, so the result stays plain
 				// Aitoff.
-				Q_cosphi1 = FParameters.StandardParallel_1;
+				Q_cosphi1 = Math.Cos( FParameters.StandardParallel_1 );
 				if( Q_cosphi1 == 0.0 )
 				  FError = 101 ;
 				 else

@@ -279,6 +279,16 @@ namespace LorlaRel.Tests
 		}
 
 		[Fact]
+		public void WinkelTripelAveragesAitoffWithTheCosineOfItsStandardParallel()
+		{
+			// On the equator Aitoff gives x = R lambda, so with the default parallel of 50 28' N
+			// Winkel Tripel gives (1 + cos 50 28') / 2 of that.
+			DRAROVEL_Point w = new DRAROVEL_CSProjWinkelTripel(0, "Winkel_Tripel").Project(GisDefs.GisPoint(1, 0));
+			DRAROVEL_Point a = new DRAROVEL_CSProjAitof(0, "Aitoff").Project(GisDefs.GisPoint(1, 0));
+			Assert.Equal((1 + Math.Cos((50 + 28.0 / 60) * D2R)) / 2, w.X / a.X, 9);
+		}
+
+		[Fact]
 		public void LandsatReturnsThePoint()
 		{
 			DRAROVEL_CSProjLandsat prj = new DRAROVEL_CSProjLandsat(0, "Landsat");
