@@ -685,7 +685,7 @@ namespace LorlaRel.NDK {
             }
             double b;
             if( semiMinor == 0 ) {
-                b = Ellipsoid.SemiMajor;
+                b = Ellipsoid.SemiMinor;
             }
             else {
                 b = semiMinor;
