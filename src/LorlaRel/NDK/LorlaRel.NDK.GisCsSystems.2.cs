@@ -160,7 +160,7 @@ namespace LorlaRel.NDK
 
 				if (search) {
 					last = Count()-1;
-					for ( state.Code=1; state.Code<=last; state.Code++)
+					for ( state.Code=0; state.Code<=last; state.Code++)
 					{
 						prj = ItemAt(ref state, this, state.Code);
 						if( MatchesParameters(ref state, prj) )
