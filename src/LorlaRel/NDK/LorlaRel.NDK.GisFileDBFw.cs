@@ -1035,7 +1035,7 @@ namespace LorlaRel.NDK
 								case 18: 
 								case 19: 
 								{
-									text = Convert.ToString(LorlaRel.NDK.Units.GisDefs.VarToByte(value) );
+									text = Convert.ToString(LorlaRel.NDK.Units.GisDefs.VarToInt64(value) );
 									break;
 								}
 								default: 
