@@ -452,6 +452,7 @@ namespace App.SdeRaster
                                 {
                                     int length1 = (baRaster == null) ? 0 : baRaster.Length;
                                     LStrm.Write(baRaster, this.blockHeaderSize, length1 - this.blockHeaderSize);
+                                    LStrm.Position = 0L;
                                     LJpegDecoder.LoadFromStream(LStrm);
                                     LJpegDecoder.Initialize(LorlaRel.NDK.DRAROVEL_LayerDormantMode.gisLayerDormantStandard);
                                     int dest = 0;

@@ -148,7 +148,7 @@ namespace LorlaRel.NDK
             pixelBuffer = resized;
             if (Elrevia.Delphi.Units.System.CompareStrings(header.CellDepth2, ResourceStrings.ResolveString(557264)) == 0)
             {
-                for (n = i - 2; n >= 0; n -= 2)
+                for (n = i - 1; n >= 0; n -= 2)
                 {
                     q = n >> 1;
                     pixelBuffer[n + 1] = (byte)((pixelBuffer[q] >> 4 & 15) >> 3);
@@ -192,6 +192,7 @@ namespace LorlaRel.NDK
                     if (Elrevia.Delphi.Units.System.CompareStrings(header.CompressionName, ResourceStrings.ResolveString(557300)) == 0)
                     {
                         mstream.Write(pixelBuffer, _size);
+                        mstream.Position = 0L;
                         decoder.LoadFromStream(mstream);
                         decoder.Initialize(DRAROVEL_LayerDormantMode.gisLayerDormantStandard);
                         offset = 0;
@@ -204,6 +205,7 @@ namespace LorlaRel.NDK
                     else
                     {
                         mstream.Write(pixelBuffer, _size);
+                        mstream.Position = 0L;
                         decoder.LoadFromStream(mstream);
                         decoder.Initialize(DRAROVEL_LayerDormantMode.gisLayerDormantStandard);
                         offset = 0;
@@ -236,6 +238,7 @@ namespace LorlaRel.NDK
             TZDecompressionStream zStream;
             Elrevia.Vcl.TMemoryStream mstream = new Elrevia.Vcl.TMemoryStream();
             mstream.Write(pixelBuffer, _size);
+            mstream.Position = 0L;
             zStream = new TZDecompressionStream(mstream);
             Elrevia.Vcl.TMemoryStream bobOut = new Elrevia.Vcl.TMemoryStream();
             try
