@@ -330,16 +330,17 @@ namespace LorlaRel.NDK
 						ch == '-' ||
 						ch == '.' ||
 						ch == 'e' ||
+						ch == 'E' ||
 						(
 							'0' <= ch && ch <= '9'
 						)
 					)
 					{
 						_t.Writer.Append(_self.Character, 1);
-						// A '.' or 'e' makes the value a double. For example, "12" becomes the
+						// A '.', 'e' or 'E' makes the value a double. For example, "12" becomes the
 						// integer 12 and "1.5e3" the double 1500.0. The character that ends the
 						// number is replayed after the value is stored.
-						if ( ch == '.' || ch == 'e' )
+						if ( ch == '.' || ch == 'e' || ch == 'E' )
 							_t.NumberKind = 1;
 					}
 					else
@@ -348,9 +349,12 @@ namespace LorlaRel.NDK
 						{
 							int valInt;
 							valInt = Elrevia.Delphi.Units.System.ParseInt32(_t.Writer.Buf, ref code);
-							_t.Levels[_t.Depth].currentObj = new DRAROVEL_JSONObject(valInt);
+							if ( code != 0 )
+								_t.NumberKind = 1;
+							else
+								_t.Levels[_t.Depth].currentObj = new DRAROVEL_JSONObject(valInt);
 						}
-						else
+						if ( _t.NumberKind != 0 )
 						{
 							double valDouble;
 							valDouble = Elrevia.Delphi.Units.System.ParseDouble(_t.Writer.Buf, ref code);

@@ -58,6 +58,16 @@ namespace LorlaRel.Tests
 		}
 
 		[Fact]
+		public void AnExponentWithACapitalEScalesTheCoordinate()
+		{
+			string json = "{\"type\": \"MultiPolygon\", \"coordinates\": [[[[0, 0], [0, 1.5E2], [1, 1], [0, 0]]]]}";
+
+			DRAROVEL_Shape shp = GisGeometryFactory.GisCreateShapeFromJSON(json, null, null, false, -1, null);
+
+			Assert.Equal(150, shp.GetPoint(0, 1).Y);
+		}
+
+		[Fact]
 		public void AnUnknownTypeRaisesAndTheShortFormGivesNull()
 		{
 			DRAROVEL_LayerVector layer = new DRAROVEL_LayerVector();
