@@ -1315,7 +1315,7 @@ namespace LorlaRel.NDK {
           i++ ;
           do
           {
-            name = list[i____] ;
+            name = list.get_Names( i____ ) ;
             // Values from the path fill only parameters that are still empty, so values set
             // through SQLParameter take precedence.
             if ( Elrevia.Delphi.Units.System.CompareStrings(FSQLParameters.get_Values(name), "") == 0)
@@ -1969,7 +1969,7 @@ namespace LorlaRel.NDK {
                         eps.Param[0] = ep ;
 
                         {
-                          Image tmp_ = Image.FromHbitmap( CellBitmap.Handle ) ;
+                          Image tmp_ = Image.FromHbitmap( tmp.Handle ) ;
                           try
                           {
                             tmp_.Save( M_, ici, eps ) ;
