@@ -225,7 +225,7 @@ namespace LorlaRel.NDK
 			}
 			// A white fill is replaced by the buffer color. Any other color is used as given.
 			SolidBrush fillBrush = new global::System.Drawing.SolidBrush(
-				fill.Color == global::System.Drawing.Color.White ? buffer.Color : fill.Color);
+				fill.Color.ToArgb() == global::System.Drawing.Color.White.ToArgb() ? buffer.Color : fill.Color);
 			Graphics graphics = global::System.Drawing.Graphics.FromImage((Image)buffer.Texture);
 			if (buffer.IsCached)
 			{
