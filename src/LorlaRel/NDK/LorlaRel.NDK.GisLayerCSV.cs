@@ -830,6 +830,14 @@ public class DRAROVEL_LayerCSV: DRAROVEL_LayerVector
                                         enumerator = (DRAROVEL_LayerVectorEnumerator)( enumeratorObject as DRAROVEL_LayerVectorEnumerator ) ;
                                     }
                             }
+                            catch( System.Exception DelphiException )
+                            {
+                                Elrevia.Delphi.Units.System.ExceptionObject = DelphiException ;
+                                // A failed export is treated like an abort, so the partial
+                                // temporary file never replaces Path.
+                                aborted = true ;
+                                throw ;
+                            }
                             finally
                             {
                                 _layer.Scope = oldScope ;
