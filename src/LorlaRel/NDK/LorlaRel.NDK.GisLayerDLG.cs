@@ -592,6 +592,7 @@ namespace LorlaRel.NDK
 				uint shapeIndex = 0;
 				int lastUid = _layer.GetLastUid();
 				bool aborted = false;
+				bool written = false;
 				// The target extension is checked before anything is written, so a wrong name
 				// fails without touching any file.
 				if (SysUtils.CompareText(LorlaRel.NDK.Units.GisDefs.GetFileExt(Path), ResourceStrings.ResolveString(348242)) != 0) {
@@ -679,7 +680,9 @@ namespace LorlaRel.NDK
 					try {
 						WriteHeader(outputStream, _layer, PointCount, TextCount, LineCount);
 						oldScope = _layer.Scope;
-						_layer.Scope = "";
+						if (sameFile) {
+							_layer.Scope = "";
+						}
 						DRAROVEL_LayerVectorEnumerator writeEnumerator = _layer.Loop(_extent, _scope).GetEnumerator();
 						try {
 							while (writeEnumerator.MoveNext()) {
@@ -717,16 +720,17 @@ namespace LorlaRel.NDK
 							LorlaRel.NDK.Units.GisDefs.FreeObject(ref enumeratorObject);
 							writeEnumerator = enumeratorObject as DRAROVEL_LayerVectorEnumerator;
 						}
+						written = true;
 					}
 					finally {
 						_layer.Scope = oldScope;
 						object streamObject = outputStream;
 						LorlaRel.NDK.Units.GisDefs.FreeObject(ref streamObject);
 						outputStream = streamObject as DRAROVEL_BufferedFileStream;
-						// On abort only the temporary file is removed. Otherwise the old backup is
-						// deleted, the current file becomes the backup, and the temporary file
-						// takes its name.
-						if (aborted) {
+						// On abort or a failed write only the temporary file is removed. Otherwise
+						// the old backup is deleted, the current file becomes the backup, and the
+						// temporary file takes its name.
+						if (aborted || !written) {
 							SysUtils.DeleteFile(LorlaRel.NDK.Units.GisDefs.GetTemporaryName(Path));
 						}
 						else {
