@@ -610,7 +610,7 @@ namespace LorlaRel.NDK
 			{
 				layer.DataStream.Read(ref buffer, 2);
 			}
-			value = Elrevia.Vcl.VariantHelper.op_Implicit(System.Convert.ToString( buffer[1] + buffer[0]));
+			value = Elrevia.Vcl.VariantHelper.op_Implicit(System.Convert.ToString( (short)(buffer[0] | (buffer[1] << 8))));
 			layer.LineNumber = layer.LineNumber + 1;
 			layer.AtEnd = layer.DataStream.Position >= layer.DataStream.Size;
 			return value;
