@@ -342,8 +342,8 @@ namespace LorlaRel.NDK {
       if ( scaleY == 0 )  scaleY = -scaleX ;
 
       if ( found ) {
-        ext.XMin = xllCenter  ;
-        ext.YMin = yllCenter ;
+        ext.XMin = xllCenter - System.Math.Abs( scaleX ) / 2 ;
+        ext.YMin = yllCenter - System.Math.Abs( scaleY ) / 2 ;
         ext.XMax = ext.XMin +
                    FBitWidth * System.Math.Abs( scaleX ) ;
         ext.YMax = ext.YMin +
