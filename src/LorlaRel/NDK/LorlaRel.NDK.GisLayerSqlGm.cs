@@ -512,7 +512,7 @@ namespace LorlaRel.NDK
             if ( DelphiSystem.CompareStrings( tmpValueList, "" ) != 0 ) {
                tmpValueList += ", " ;
             }
-            tmpValueList += ", ?" + FieldInfo (  i ).ExportName ;
+            tmpValueList += "?" + FieldInfo (  i ).ExportName ;
           }
         }
 
