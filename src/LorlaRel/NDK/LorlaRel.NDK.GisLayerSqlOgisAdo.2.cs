@@ -408,11 +408,11 @@ namespace LorlaRel.NDK
                         this.oGisDB.sqlTableSetField(_id, "DIMENSION", Elrevia.Vcl.VariantHelper.op_Implicit(type), 1);
                         this.oGisDB.sqlTableSetField(_id, "NO_OF_PPR", Elrevia.Vcl.VariantHelper.op_Implicit(i), 1);
                         // The column suffix is k modulo 16, and a remainder of 0 is written to
-                        // X_1/Y_1. For example, k = 5 writes X_5/Y_5 and k = 18 writes X_2/Y_2.
+                        // X_16/Y_16. For example, k = 5 writes X_5/Y_5 and k = 18 writes X_2/Y_2.
                         if (k - (k / 16 << 4) == 0)
                         {
-                            this.oGisDB.sqlTableSetField(_id, "X_1", Elrevia.Vcl.VariantHelper.op_Implicit(hCurPoint.X), 1);
-                            this.oGisDB.sqlTableSetField(_id, "Y_1", Elrevia.Vcl.VariantHelper.op_Implicit(hCurPoint.Y), 1);
+                            this.oGisDB.sqlTableSetField(_id, "X_16", Elrevia.Vcl.VariantHelper.op_Implicit(hCurPoint.X), 1);
+                            this.oGisDB.sqlTableSetField(_id, "Y_16", Elrevia.Vcl.VariantHelper.op_Implicit(hCurPoint.Y), 1);
                         }
                         else
                         {
