@@ -1548,10 +1548,10 @@ namespace LorlaRel.NDK
           // These are the shape codes written by getCmd(60). Any type not listed is written as 1.
           switch ( _type )
           {
-            case DRAROVEL_ShapeType.gisShapeTypeMultiPoint: shapeType = 1; break;
-            case DRAROVEL_ShapeType.gisShapeTypeArc: shapeType = 2; break;
-            case DRAROVEL_ShapeType.gisShapeTypePolygon: shapeType = 3; break;
-            case DRAROVEL_ShapeType.gisShapeTypeComplex: shapeType = 4; break;
+            case DRAROVEL_ShapeType.gisShapeTypeMultiPoint: shapeType = 2; break;
+            case DRAROVEL_ShapeType.gisShapeTypeArc: shapeType = 3; break;
+            case DRAROVEL_ShapeType.gisShapeTypePolygon: shapeType = 4; break;
+            case DRAROVEL_ShapeType.gisShapeTypeComplex: shapeType = 5; break;
             default: shapeType = 1; break;
           }
           try
@@ -4176,7 +4176,7 @@ namespace LorlaRel.NDK
                 }
                 while (i != iter);
               }
-              succeeded = true;
+              succeeded = !busyBreak;
             }
             finally
             {
