@@ -37,8 +37,11 @@ namespace LorlaRel.NDK
 			IntPtr countPtr = Marshal.AllocHGlobal(4);
 			try
 			{
-				Stream.Read(_buffer, _count, countPtr);
+				byte[] target = _offset == 0 ? _buffer : new byte[_count];
+				Stream.Read(target, _count, countPtr);
 				bytesRead = Marshal.ReadInt32(countPtr);
+				if (target != _buffer)
+					Array.Copy(target, 0, _buffer, _offset, bytesRead);
 			}
 			finally
 			{
@@ -55,7 +58,13 @@ namespace LorlaRel.NDK
 			IntPtr countPtr = Marshal.AllocHGlobal(4);
 			try
 			{
-				Stream.Write(_buffer, _count, countPtr);
+				byte[] source = _buffer;
+				if (_offset != 0)
+				{
+					source = new byte[_count];
+					Array.Copy(_buffer, _offset, source, 0, _count);
+				}
+				Stream.Write(source, _count, countPtr);
 				bytesWritten = Marshal.ReadInt32(countPtr);
 			}
 			finally
