@@ -94,6 +94,7 @@ namespace LorlaRel.NDK
 				{
 					lparams = this.CreateCopy() as DRAROVEL_ParamsMarker;
 					lparams.Parent = lroot;
+					lroot.markerParams = lparams as DRAROVEL_ParamsMarker;
 				}
 				else
 				{
