@@ -291,9 +291,11 @@ namespace LorlaRel.NDK {
                         limit = Elrevia.Vcl.Units.Math.ArcCos((powerHalfZenith + powerHalfRest) / 1.27246578267089);
                         if (absAngle < limit) {
                             if (secondPole == 0) {
-                                angle = -angle;
+                                rho = savedRho * Elrevia.Delphi.Units.System.Cos(limit - angle);
                             }
-                            rho = savedRho * Elrevia.Delphi.Units.System.Cos(limit + angle);
+                            else {
+                                rho = savedRho * Elrevia.Delphi.Units.System.Cos(limit + angle);
+                            }
                         }
                         // Stops once the radius changes by less than 1e-7.
                         if (Math.Abs(previousRho - rho) < 1e-07) {
