@@ -112,6 +112,8 @@ namespace LorlaRel.NDK
             if (object.Equals(current, node)) break;
             current = current.Parent;
           }
+          node.Parent = null;
+          node.IsModified = false;
         }
       }
 
@@ -257,7 +259,7 @@ namespace LorlaRel.NDK
               holder.Owner.Outline = Marks.EdgeKind.SharedOpposite;
               holder.Owner.Previous.Fill = Marks.EdgeKind.SharedOpposite;
               linked.Fill = Marks.EdgeKind.SharedOpposite;
-              linked.Next.Fill = Marks.EdgeKind.SharedOpposite;
+              linked.Next.Outline = Marks.EdgeKind.SharedOpposite;
             }
           }
         }
