@@ -722,7 +722,7 @@ namespace LorlaRel.NDK {
                                         for (int i = 0; i < Items.Count; i++ ) {
                                             var layer = Items[i] as DRAROVEL_LayerAbstract ;
                                             paintState.Index = Math.Min( paintState.Index, layer.MaxTileSize.X );
-                                            paintState.Count = Math.Min( paintState.Index, layer.MaxTileSize.Y );
+                                            paintState.Count = Math.Min( paintState.Count, layer.MaxTileSize.Y );
                                         }
                                     }
                                     finally {
