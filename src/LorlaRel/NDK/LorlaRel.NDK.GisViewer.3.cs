@@ -113,7 +113,7 @@ namespace LorlaRel.NDK
                 // is multiplied by 100 and by Zoom. Other negative values are taken as pixel
                 // counts as they are, so -5 gives 5.
                 if (_size <= -1000000000)
-                    Result = (int)(Math.Round((_size + 1000000000) * 100 * Zoom));
+                    Result = (int)(Math.Round(-(1.0 * (_size + 1000000000)) * 100 * Zoom));
                 else
                     Result = -_size;
 
