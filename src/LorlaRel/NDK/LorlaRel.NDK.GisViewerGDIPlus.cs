@@ -685,7 +685,9 @@ namespace LorlaRel.NDK {
       System.Drawing.Font font_loacl;
       DRAROVEL_BrushStyle brushStyle_local;
       double x, y, width, height;
+      System.Drawing.Color color_local;
       
+      color_local = brush.Color;
       brush.Color = FontObject.Color ;
       
       brushStyle_local = brush.Style;
@@ -754,6 +756,7 @@ namespace LorlaRel.NDK {
       }
       finally{
         brush.Style = brushStyle_local ;
+        brush.Color = color_local;
       }
     }
 
@@ -843,9 +846,12 @@ namespace LorlaRel.NDK {
     public override void FrameRect( [global::System.Runtime.InteropServices.In] System.Drawing.Rectangle _rect,
 	                          	        [global::System.Runtime.InteropServices.In] System.Drawing.Color _color
                                   ) {
+      System.Drawing.Color color_local = brush.Color ;
+      brush.Color = _color ;
       pen.Color = _color ;
       pen.Width = 1 ;
       FrameRect( _rect ) ;
+      brush.Color = color_local ;
     }
      
     /// <inheritdoc/>
