@@ -328,12 +328,14 @@ namespace LorlaRel.NDK
 
 				// The offset is trunc(Viewport.X * Zoom) modulo the tile width, so tiles scroll
 				// with the map. Example: 1000.7 with a 64 px tile gives 1000 - 960 = 40. Int64
-				// division truncates toward zero, so a negative product gives a negative offset.
+				// division truncates toward zero, so a negative remainder is moved up by one tile.
 				ofsx = (int)( Elrevia.Delphi.Units.System.TruncToInt64( Viewport.X * Zoom ) - 
 					Elrevia.Delphi.Units.System.TruncToInt64( Viewport.X * Zoom ) / TilePicture.Width * TilePicture.Width );
+				if (ofsx < 0) ofsx = ofsx + TilePicture.Width;
 
 				ofsy = (int)( Elrevia.Delphi.Units.System.TruncToInt64( Viewport.Y * Zoom ) - 
 					Elrevia.Delphi.Units.System.TruncToInt64( Viewport.Y * Zoom ) / TilePicture.Height * TilePicture.Height );
+				if (ofsy < 0) ofsy = ofsy + TilePicture.Height;
 
 				g = Metafile.Canvas;
 
