@@ -127,6 +127,8 @@ namespace LorlaRel.NDK
 		/// </summary>
 		public void Clear()
 		{
+			lastSectionName = "";
+			lastSection = null;
 			sections.ForEach(new DRAROVEL_HashProc(LorlaRel.NDK.Units.GisIniFiles.ReleaseObject));
 			sections.Clear();
 			sectionNames.Clear();
@@ -215,6 +217,8 @@ namespace LorlaRel.NDK
 				else
 					sectionKey = "";
 				sections.Remove(VariantHelper.op_Implicit(sectionKey));
+				lastSectionName = "";
+				lastSection = null;
 
 				indx = sectionNames.IndexOf(_section);
 				if (indx >= 0) sectionNames.Delete(indx);

@@ -39,6 +39,24 @@ namespace LorlaRel.Tests
 		}
 
 		[Fact]
+		public void IniFileReadsASectionWrittenAgainAfterItsErase()
+		{
+			DRAROVEL_IniFile ini = new DRAROVEL_IniFile("");
+			try
+			{
+				ini.WriteString("Main", "Colour", "red");
+				Assert.Equal("red", ini.ReadString("Main", "Colour", ""));
+				ini.EraseSection("Main");
+				ini.WriteString("Main", "Colour", "blue");
+				Assert.Equal("blue", ini.ReadString("Main", "Colour", ""));
+			}
+			finally
+			{
+				ini.Dispose();
+			}
+		}
+
+		[Fact]
 		public void GisIniSavedTwiceKeepsTheFirstSaveAsItsBackup()
 		{
 			string dir = Path.Combine(Path.GetTempPath(), "gisini-" + Guid.NewGuid().ToString("N"));
