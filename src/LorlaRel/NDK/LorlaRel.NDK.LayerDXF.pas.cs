@@ -234,7 +234,7 @@ namespace LorlaRel.NDK {
 			// block from its start.
 			int position = (int)(DataStream.Position);
 			firstName = true;
-			while( !AtEnd && ( !IsGroupMatch( 0, @"ENDTAB" ) && !IsGroupMatch( 1, @"EOF" ) ) ) {
+			while( !AtEnd && ( !IsGroupMatch( 0, @"ENDBLK" ) && !IsGroupMatch( 1, @"EOF" ) ) ) {
 				// Only the first group 2 in the block names it. Later 2 groups inside the block
 				// are ignored.
 				if( firstName && IsGroupMatch(2, "") ) {
@@ -264,6 +264,7 @@ namespace LorlaRel.NDK {
 				scalePoint = LorlaRel.NDK.Units.GisDefs.GisPoint3D( 1, 1, 1 );
 				rotation = 0;
 				blockBase = LorlaRel.NDK.Units.GisDefs.GisPoint3D( 0, 0, 0 );
+				basePoint = LorlaRel.NDK.Units.GisDefs.GisPoint3D( 0, 0, 0 );
 				baseFound = false;
 				ReadGroupValue();
 				if( IsGroupMatch(8, "") && !TestAndMarkFlag( CurrentValue ) ) {
@@ -348,7 +349,7 @@ namespace LorlaRel.NDK {
 							}
 							else if( IsGroupMatch(30, "") ) {
 								blockBase.Z = LorlaRel.NDK.Units.GisDefs.DotStrToFloat( CurrentValue );
-								if( ( blockBase.X == basePoint.X ) || ( blockBase.Y == basePoint.Y ) || ( blockBase.Z == basePoint.Z ) ) {
+								if( ( blockBase.X != 0 ) || ( blockBase.Y != 0 ) || ( blockBase.Z != 0 ) ) {
 									// Zeroing the diagonal strips the identity part, so only the
 									// blockBase translation terms are subtracted from
 									// TransformMatrix. Rotation and scale stay as they were.
@@ -358,21 +359,21 @@ namespace LorlaRel.NDK {
 									offsetMatrix[1,1] = 0;
 									offsetMatrix[2,2] = 0;
 									Array.Copy( LorlaRel.NDK.Units.GisLayerDXF.SubtractMatrices( TransformMatrix, offsetMatrix ), TransformMatrix, 16 );
-									baseFound = true;
 								}
+								baseFound = true;
 							}
 							else if( IsGroupMatch(0, "") ) {
 								// A block base given without a 30 group is taken as Z = 0.
 								blockBase.Z = 0;
-								if( ( blockBase.X == basePoint.X ) || ( blockBase.Y == basePoint.Y ) || ( blockBase.Z == basePoint.Z ) ) {
+								if( ( blockBase.X != 0 ) || ( blockBase.Y != 0 ) || ( blockBase.Z != 0 ) ) {
 									Array.Copy( LorlaRel.NDK.Units.GisLayerDXF.CreateIdentityMatrix(), offsetMatrix, 16 );
 									Array.Copy( LorlaRel.NDK.Units.GisLayerDXF.CreateTranslationMatrix( blockBase ), offsetMatrix, 16 );
 									offsetMatrix[0,0] = 0;
 									offsetMatrix[1,1] = 0;
 									offsetMatrix[2,2] = 0;
 									Array.Copy( LorlaRel.NDK.Units.GisLayerDXF.SubtractMatrices( TransformMatrix, offsetMatrix ), TransformMatrix, 16 );
-									baseFound = true;
 								}
+								baseFound = true;
 							}
 						}
 						if( IsGroupMatch( 0, @"HATCH" ) ) {
