@@ -500,14 +500,13 @@ namespace LorlaRel.NDK
             if (tknF.Result.Count > 3)
               yFrom = (int)Math.Round(LorlaRel.NDK.Units.GisDefs.DotStrToFloat(tknF.Result.get_Strings(3)));
 
-            // A point that sets a new minimum is not checked against the maximum in the same pass,
-            // so the first point only seeds minX and minY and the maxima come from later points.
+            // Every point is checked against both the minimum and the maximum, so any ordering of
+            // the control points sets all four bounds.
             if ((xFrom < minX))
             {
               xAtMinX = xRPt;
               minX = xFrom;
             }
-            else
             {
               if (xFrom > maxX)
               {
@@ -521,7 +520,6 @@ namespace LorlaRel.NDK
               yAtMinY = yRPt;
               minY = yFrom;
             }
-            else
             {
               if (yFrom > maxY)
               {
@@ -665,6 +663,7 @@ namespace LorlaRel.NDK
       DRAROVEL_LayerVectorEnumerator enumerator;
       Boolean hasRtree;
       String rName;
+      Boolean completed = false;
 
       #endregion
 
@@ -798,14 +797,15 @@ namespace LorlaRel.NDK
               LorlaRel.NDK.Units.GisDefs.FreeObject(ref TempObj17);
               enumerator = TempObj17 as DRAROVEL_LayerVectorEnumerator;
             }
+            completed = true;
           }
           finally
           {
             _layer.Scope = oldscp;
 
-            // On cancel only the temporary outputs are deleted, and the original files are not
-            // touched.
-            if ((cancel))
+            // On cancel or an incomplete export only the temporary outputs are deleted, and the
+            // original files are not touched.
+            if ((cancel) || (!completed))
             {
               // clear all tmp files
               Object TempObj12 = filetmp;
@@ -1120,11 +1120,12 @@ namespace LorlaRel.NDK
         }
         else
         {
-          if (Elrevia.Delphi.Units.System.CompareStrings(_state.Tokenizer.Result.get_Strings(2), ResourceStrings.ResolveString(62574)) == 0)
+          if ((_state.Tokenizer.Result.Count >= 4) &&
+              (Elrevia.Delphi.Units.System.CompareStrings(_state.Tokenizer.Result.get_Strings(2), ResourceStrings.ResolveString(62574)) == 0))
           {
             // The tokens come from the upper-cased line, so tableName is stored upper-case.
             _tab.tableName = _state.Tokenizer.Result.get_Strings(3);
-            if (_state.Tokenizer.Result.Count >= 5)
+            if (_state.Tokenizer.Result.Count >= 6)
             {
               if (Elrevia.Delphi.Units.System.CompareStrings(_state.Tokenizer.Result.get_Strings(5), ResourceStrings.ResolveString(62588)) == 0)
               {
