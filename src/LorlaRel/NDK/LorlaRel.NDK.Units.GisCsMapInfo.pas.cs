@@ -63,7 +63,7 @@ namespace LorlaRel.NDK
             Add(GisCsMapInfo.CreateCoordinateSystem(7052, "Use if above ellipsoid is spherical (Radius = Rsp4Minor)")); // do not localize
             Add(GisCsMapInfo.CreateCoordinateSystem(7028, "WGS-72 (Transit World Geodetic System)")); // do not localize
             Add(GisCsMapInfo.CreateCoordinateSystem(905005, "WGS-72BE (The ellipsoid is defined in NIMA TR8350.2, Third Edition, 1997)")); // do not localize
-            Add(GisCsMapInfo.CreateCoordinateSystem(7029, "WGS-84")); // do not localize
+            Add(GisCsMapInfo.CreateCoordinateSystem(7030, "WGS-84")); // do not localize
             Add(GisCsMapInfo.CreateCoordinateSystem(7025, "Sphere (2)")); // do not localize
             Add(GisCsMapInfo.CreateCoordinateSystem(7043, "Sphere (Radius = Rsp1Minor) (2)")); // do not localize
             // Both of these entries use 7030, the same code as "WGS-84".
