@@ -66,7 +66,7 @@ namespace LorlaRel.NDK {
 							}
 							int lastLine = state.Lines.Count - 1;
 							for ( int lineIndex = 0; lineIndex <= lastLine; lineIndex++ ) {
-								name = state.Lines[ lineIndex ];
+								name = state.Lines.get_Names( lineIndex );
 								string line = state.Lines.get_Strings( lineIndex );
 								int nameLength = ( name != null ) ? name.Length : 0;
 								// Takes everything after the name and one separator character. For
@@ -223,7 +223,7 @@ namespace LorlaRel.NDK {
 								position++;
 							}
 							else if (current == ':') {
-								mode = 2;
+								mode = 1;
 								position++;
 							}
 							else {
