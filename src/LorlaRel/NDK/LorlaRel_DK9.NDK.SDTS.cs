@@ -281,11 +281,11 @@ namespace LorlaRel.NDK
 								// match overwrites an earlier one. If no RSPR module is listed,
 								// these values stay 0.
 								if(text.IndexOf("MAXIMUM", StringComparison.Ordinal) >=0) {
-									this.MinimumValue =ddfRecord.GetFloatSubfield("MAGD", 0, "RBPD", 0);
+									this.MaximumValue =ddfRecord.GetFloatSubfield("MAGD", 0, "RBPD", 0);
 									}
 								else {
 									if(text.IndexOf("MINIMUM", StringComparison.Ordinal) >=0) {
-										this.MaximumValue =ddfRecord.GetFloatSubfield("MAGD", 0, "RBPD", 0);
+										this.MinimumValue =ddfRecord.GetFloatSubfield("MAGD", 0, "RBPD", 0);
 										}
 									else {
 										if(text.IndexOf("NODATA", StringComparison.Ordinal) >=0) {
@@ -471,6 +471,7 @@ namespace LorlaRel.NDK
 						offset +=4;
 						}
 					}
+				Result =true;
 				}
 			return Result;
 			}
@@ -513,7 +514,8 @@ namespace LorlaRel.NDK
 					}
 				else {
 					if(this.PixelFormat == "SI16" ||
-					   this.PixelFormat == "UI16") {
+					   this.PixelFormat == "UI16" ||
+					   this.PixelFormat == "BI16") {
 						Result =2;
 						}
 					else {
