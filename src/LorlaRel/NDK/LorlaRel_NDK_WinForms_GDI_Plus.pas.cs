@@ -535,7 +535,7 @@ namespace LorlaRel.NDK
 					}
 
 					if ( OutRegion == null )
-						OutRegion = r1 ;
+						OutRegion = r1.Clone() ;
 					else
 					{
 						// Winding 1 combines the new polygon with the region. Any other value XORs
@@ -591,7 +591,7 @@ namespace LorlaRel.NDK
 
 					if ( ClipRegion == null )
 					{
-						ClipRegion = r1 ;
+						ClipRegion = r1.Clone() ;
 					}
 					else
 					{
@@ -708,7 +708,7 @@ namespace LorlaRel.NDK
 						return ;
 					if ( ClipRegion == null )
 					{
-						ClipRegion = r1 ;
+						ClipRegion = r1.Clone() ;
 					}
 					else
 					{
