@@ -86,6 +86,10 @@ namespace LorlaRel.NDK
 				filePath = _value;
 				// A new name makes the next startDocument open a file rather than use the current
 				// stream.
+				if (streamOwned)
+				{
+					outputStream = null;
+				}
 				streamOwned = false;
 			}
 		}
@@ -409,6 +413,7 @@ namespace LorlaRel.NDK
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void skippedEntity(ref string _strname)
 		{
+			CloseStartTag(false);
 			writeStr(Strings.ResourceStrings.ResolveString(324320) + GisXML.xmlStringOne + Strings.ResourceStrings.ResolveString(324326));
 		}
 
@@ -514,6 +519,7 @@ namespace LorlaRel.NDK
 			// This runs only when expanding and the entity produced no output at all.
 			if (ExpandEntities && !contentWritten)
 			{
+				CloseStartTag(false);
 				writeStr(Strings.ResourceStrings.ResolveString(324624) + GisXML.xmlStringOne + Strings.ResourceStrings.ResolveString(324630));
 			}
 		}
@@ -542,6 +548,7 @@ namespace LorlaRel.NDK
 		{
 			if (!ExpandEntities)
 			{
+				CloseStartTag(false);
 				writeStr(Strings.ResourceStrings.ResolveString(324694) + GisXML.xmlStringOne + Strings.ResourceStrings.ResolveString(324700));
 			}
 			// With ExpandEntities off, every handler that checks suppressOutput drops the entity's
