@@ -18,6 +18,14 @@ namespace LorlaRel.Tests
 		}
 
 		[Fact]
+		public void ADoubledQuoteDoesNotEndAQuotedLiteral()
+		{
+			Assert.Equal("NAME = 'it''s {#GUID#}' AND GID = 1",
+			             GisDefs.ReplaceSQLToken("NAME = 'it''s {#GUID#}' AND {#GUID#} = 1", "{#GUID#}", "GID"));
+			Assert.False(GisDefs.TestSQLTokens("NAME = 'it''s {#X#}'", "{#"));
+		}
+
+		[Fact]
 		public void MacroExpansionKeepsLiteralsAndTokensAndRejectsUnknownMacros()
 		{
 			string sql = "NAME = 'a#b' AND {#GUID#} > 1";

@@ -221,16 +221,20 @@ namespace LorlaRel.NDK.Units
                );
                 // Copying stops right after a quote whose next character is not a quote. If the
                 // input ends first, the loop stops by itself and whatever was read is kept.
-                if (
-                     ch == '\'' &&
-                     !IsAtEnd(
-                     ref a
-                  ) &&
-                     PeekChar(
-                     ref a
-                  ) != '\''
-                  )
-                     break;
+                if ( ch == '\'' )
+                {
+                    if ( !IsAtEnd( ref a ) && PeekChar( ref a ) == '\'' )
+                        AppendText(
+                           ref a,
+                           Elrevia.Delphi.Units.System.CharToString(
+                              ReadChar(
+                                 ref a
+                              )
+                           )
+                        );
+                    else
+                        break;
+                }
             }
       
         }
@@ -351,16 +355,19 @@ namespace LorlaRel.NDK.Units
                 // This is the same stop rule as CopyQuotedString. After NextChar, PeekPrevChar
                 // reads the character that is now under the cursor, which is the one after the
                 // quote.
-                if (
-                     ch == '\'' &&
-                     !IsAtEnd(
-                     ref a
-                  ) &&
-                     PeekPrevChar(
-                     ref a
-                  ) != '\''
-                  )
-                     break;
+                if ( ch == '\'' )
+                {
+                    if ( !IsAtEnd( ref a ) && PeekPrevChar( ref a ) == '\'' )
+                        DiscardText(
+                           Elrevia.Delphi.Units.System.CharToString(
+                              NextChar(
+                                 ref a
+                              )
+                           )
+                        );
+                    else
+                        break;
+                }
             }
       
         }
