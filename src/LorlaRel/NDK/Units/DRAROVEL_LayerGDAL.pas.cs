@@ -222,28 +222,42 @@ namespace LorlaRel.NDK.Units {
         );
 
         /// <summary>
-        /// Returning string makes the marshaller copy the native text and then free the native
-        /// pointer with CoTaskMemFree, so any change to how this pointer is owned must be weighed
+        /// The native text is copied with Marshal.PtrToStringAnsi and the native pointer is left
+        /// to the library that owns it, so any change to how this pointer is owned must be weighed
         /// against that.
         /// </summary>
+        internal static string GetDriverShortName(
+           [System.Runtime.InteropServices.In] IntPtr
+              p0
+        ) {
+            return System.Runtime.InteropServices.Marshal.PtrToStringAnsi( GetDriverShortNameNative( p0 ) );
+        }
+
         [
            System.Runtime.InteropServices.DllImport("gdal17.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, CharSet = System.Runtime.InteropServices.CharSet.Ansi, EntryPoint = "_GDALGetDriverShortName@4"),
            System.Security.SuppressUnmanagedCodeSecurity
         ]
-        internal static extern string GetDriverShortName(
+        private static extern IntPtr GetDriverShortNameNative(
            [System.Runtime.InteropServices.In] IntPtr
               p0
         );
 
         /// <summary>
-        /// Same string marshalling as GetDriverShortName, including the release of the returned
-        /// native pointer by the marshaller.
+        /// Same string handling as GetDriverShortName; the returned native pointer is not
+        /// released here.
         /// </summary>
+        internal static string GetDriverLongName(
+           [System.Runtime.InteropServices.In] IntPtr
+              p0
+        ) {
+            return System.Runtime.InteropServices.Marshal.PtrToStringAnsi( GetDriverLongNameNative( p0 ) );
+        }
+
         [
            System.Runtime.InteropServices.DllImport("gdal17.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, CharSet = System.Runtime.InteropServices.CharSet.Ansi, EntryPoint = "_GDALGetDriverLongName@4"),
            System.Security.SuppressUnmanagedCodeSecurity
         ]
-        internal static extern string GetDriverLongName(
+        private static extern IntPtr GetDriverLongNameNative(
            [System.Runtime.InteropServices.In] IntPtr
               p0
         );
