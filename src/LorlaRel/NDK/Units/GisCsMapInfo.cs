@@ -502,10 +502,10 @@ namespace LorlaRel.NDK.Units {
                                         else {
                                             if (Elrevia.Delphi.Units.System.CompareStrings(dtmid, Strings.ResourceStrings.ResolveString(752990)) == 0){
                                                 // In this shorter datum form the ellipsoid token is
-                                                // read from index 19, only when that many tokens
+                                                // read from index 9, only when that many tokens
                                                 // exist.
-                                                if (a.Tokenizer.Result.Count > 19) {
-                                                    ell = a.Tokenizer.Result.get_Strings(19);
+                                                if (a.Tokenizer.Result.Count > 9) {
+                                                    ell = a.Tokenizer.Result.get_Strings(9);
                                                 }
                                                 cnt = 10;
                                                 unt = a.Tokenizer.Result.get_Strings(5);
@@ -739,6 +739,12 @@ namespace LorlaRel.NDK.Units {
                     }
                 case 4:
                 case 5:
+                    {
+                        // Slot 2 holds the fixed angle for these ids, not a false easting.
+                        prjpar.CentralMeridian = _params[0] * DEG2RAD;
+                        prjpar.LatitudeOfOrigin = _params[1] * DEG2RAD;
+                        break;
+                    }
                 case 18:
                 case 27:
                 case 28:
