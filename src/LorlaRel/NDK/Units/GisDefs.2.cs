@@ -28,9 +28,11 @@ namespace LorlaRel.NDK.Units {
 		) {
 			object result = "" ;
 			// Every value is first rendered with ToString and then parsed back, so both steps use
-			// the current culture. A DBNull renders as an empty string, which the numeric and date
-			// parsers reject with an exception.
+			// the current culture. A DBNull in a value-type column yields a null value instead.
 			string str = _source[_field].ToString() ;
+			if( _source.IsNull( _field ) && _field.DataType.IsValueType ) {
+				return Elrevia.Vcl.Units.Variants.Null() ;
+			}
 
 			if( object.Equals( _field.DataType, Type.GetType( Strings.ResourceStrings.ResolveString( 1021216 ) ) ) ) {
 				result = bool.Parse( str ) ;
@@ -778,7 +780,7 @@ namespace LorlaRel.NDK.Units {
 			// including a closing quote, or up to the end of the text.
 			AppendText(ref a, Elrevia.Delphi.Units.System.CharToString( ReadChar( ref a ) )) ; 
 			while(!(IsAtEnd( ref a ) ) ) { char ch = ReadChar( ref a ) ; AppendText(ref a, Elrevia.Delphi.Units.System.CharToString( ch )) ; 
-              if( ch == '\'' ) { if( IsAtEnd( ref a ) || ( PeekChar( ref a ) != '\'' ) ) { break;} } } } 
+              if( ch == '\'' ) { if( IsAtEnd( ref a ) || ( PeekChar( ref a ) != '\'' ) ) { break;} CopyNextChar( ref a ) ; } } } 
 		// Internal function
 		[MethodImpl( MethodImplOptions.NoInlining )]
 		internal static void CopyNextCharOnce(ref App.TextBuilding.TextBuilderState a) { AppendText(ref a, Elrevia.Delphi.Units.System.CharToString( ReadChar( ref a ) )) ; } 
@@ -807,6 +809,7 @@ namespace LorlaRel.NDK.Units {
 			}
 			string s = "" ;
 			while (!(IsAtEnd( ref a ) ) ) {
+              if( PeekChar( ref a ) == ')' ) { ReadChar( ref a ) ; break;}
               ch = ReadChar( ref a ) ;
 		      // Collection stops once the next character is ')', which is consumed and not added
 		      // to s. The first such ')' ends the list, even inside nested parentheses.
