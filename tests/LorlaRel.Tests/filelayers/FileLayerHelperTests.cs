@@ -57,6 +57,15 @@ namespace LorlaRel.Tests
 		}
 
 		[Fact]
+		public void PathPartsComeFromTheResolvedAliasAndTheServerNameIsWhole()
+		{
+			LorlaRel.NDK.Units.GisDefs.GisAliasList().Add("PATHPARTSDIR", "/data/some/longer/folder");
+
+			Assert.Equal("roads.shp", LorlaRel.NDK.Units.GisDefs.GetFileName("<#PATHPARTSDIR#>/roads.shp"));
+			Assert.Equal("example.com", LorlaRel.NDK.Units.GisDefs.GetServerName("http://example.com"));
+		}
+
+		[Fact]
 		public void GisIniSavedTwiceKeepsTheFirstSaveAsItsBackup()
 		{
 			string dir = Path.Combine(Path.GetTempPath(), "gisini-" + Guid.NewGuid().ToString("N"));

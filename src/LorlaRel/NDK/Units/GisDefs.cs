@@ -75,7 +75,7 @@ namespace LorlaRel.NDK.Units {
 								res =
 									ExpandFileNameEx(
 										CopyStringPart(lPath, StringFirst(), (p - StringFirst()) ) )
-									 + CopyStringPart(_path, p, 4096) ;
+									 + CopyStringPart(lPath, p, 4096) ;
 							}
 							else {
 								res = ExpandFileNameEx(lPath) ;
@@ -332,13 +332,13 @@ namespace LorlaRel.NDK.Units {
 					// An existing file is opened read-write but not recreated, so its content is
 					// untouched by the probe.
 					if (SafeFileExists(lPath)) {
-						TFileStream fs = new TFileStream (_path, (ushort)(SysUtils.fmOpenReadWrite | SysUtils.fmShareDenyNone)) ;
+						TFileStream fs = new TFileStream (lPath, (ushort)(SysUtils.fmOpenReadWrite | SysUtils.fmShareDenyNone)) ;
                         Object FileStreamParam = fs;
                         FreeObject(ref FileStreamParam);
                         fs = FileStreamParam as TFileStream;
                     }
 					else {
-						TFileStream fs = new TFileStream (_path, (ushort)65535); 
+						TFileStream fs = new TFileStream (lPath, (ushort)65535); 
                         Object FileStreamParam = fs;
                         FreeObject(ref FileStreamParam);
                         fs = FileStreamParam as TFileStream;
@@ -596,7 +596,7 @@ namespace LorlaRel.NDK.Units {
             p = StringFirst() - 1;
             for (int StepTmp1 = StringFirst(), ToTmp2 = StringLast(lPath) + 1; StepTmp1 < ToTmp2; StepTmp1++) {
                 i = StepTmp1;
-                if ((_path[i - 1] == ':') || (_path[i - 1] == '\\') || (_path[i - 1] == '/')) {
+                if ((lPath[i - 1] == ':') || (lPath[i - 1] == '\\') || (lPath[i - 1] == '/')) {
                     p = i;
                 }
             }
@@ -631,7 +631,7 @@ namespace LorlaRel.NDK.Units {
             for (int StepTmp1 = StringFirst(), ToTmp2 = StringLast(lPath) + 1; StepTmp1 < ToTmp2; StepTmp1++) {
                 i = StepTmp1;
                 cnt = cnt + 1;
-                if ((_path[i - 1] == ':') || (_path[i - 1] == '\\') || (_path[i - 1] == '/')) {
+                if ((lPath[i - 1] == ':') || (lPath[i - 1] == '\\') || (lPath[i - 1] == '/')) {
                     p = i;
                     cnt = 1;
                 }
@@ -667,7 +667,7 @@ namespace LorlaRel.NDK.Units {
             for (int StepTmp1 = StringFirst(), ToTmp2 = StringLast(lPath) + 1; StepTmp1 < ToTmp2; StepTmp1++) {
                 i = StepTmp1;
                 cnt = cnt + 1;
-                if (_path[i - 1] == '.') {
+                if (lPath[i - 1] == '.') {
                     p = i;
                     cnt = 1;
                 }
@@ -785,6 +785,9 @@ namespace LorlaRel.NDK.Units {
 					break ;
 			}
 
+			// Without a terminating character the last name character is still uncounted.
+			if ( state == 4 )
+				cnt = cnt + 1 ;
 			res = CopyStringPart(lPath, p, cnt) ;
 
 			return res;
