@@ -166,7 +166,7 @@ namespace LorlaRel.NDK.Units
 						sstr_len++;
 						do
 						{
-							up_buf[i] = (byte)char.ToUpper( _sstr[i-1] );
+							_sstr = _sstr.Substring(0, i-1) + char.ToUpper( _sstr[i-1] ) + _sstr.Substring(i);
 							i++;
 						}
 						while (i != sstr_len);
@@ -191,9 +191,9 @@ namespace LorlaRel.NDK.Units
 							//we are done
 							{
 								// In word mode a match counts only when the byte after it is a
-								// separator or no positions remain.
+								// separator or the match ends at the buffer end.
 								if ( ( (_options & ChecksumMode.ccoWord) == 0) ||
-								   (chk_rec.Value == 0) ||       //end of records
+								   (pos + i >= _buflen) ||       //end of records
 								   Elrevia.Delphi.Units.System.SetContains(ByteSetTable, chk_rec.Payload[pos + i], 32) )
 								return pos;
 								// A word-mode match without a following separator resumes the
