@@ -448,10 +448,9 @@ namespace LorlaRel.NDK.Units
                     }
                 }
 
-                // An odd crossing count means the point is inside. Once inPath becomes true,
-                // nothing in this loop sets it back to false.
-                if ((o%2) == 1)
-                    inPath = true;
+                // An odd crossing count means the point is inside. inPath takes the result for
+                // each point, so a point outside sets it back to false.
+                inPath = ((o%2) == 1);
     
 
 

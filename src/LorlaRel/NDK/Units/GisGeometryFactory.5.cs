@@ -284,8 +284,7 @@ namespace LorlaRel.NDK.Units
 					}
 				}
 
-				if ((( cN % 2 ) == 1))
-				{ result = true; }
+				result = (( cN % 2 ) == 1) ;
 
 				// One vertex outside is enough to reject the part.
 				if ( !result ) { break;}
