@@ -445,7 +445,7 @@ namespace LorlaRel.NDK.Units
 
          // Unnamed colours are written with SysUtils.Format. Decoding their output takes the
          // component path because it contains ':'.
-         return SysUtils.Format( "color:$%sd", new object[] { (int)_value } ) ;
+         return SysUtils.Format( "color:%d", new object[] { (int)_value } ) ;
       }
 
       /// <summary>
