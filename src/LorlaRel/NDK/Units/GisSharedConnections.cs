@@ -48,10 +48,13 @@ namespace LorlaRel.NDK.Units {
         ]
         public static DRAROVEL_SharedConnections SharedConnections(
         ) {
-            // The null check and assignment are not guarded by any lock, so two threads calling
-            // this at the same moment could each create an instance.
+            // Only one instance is ever published; a thread that loses the race to publish its
+            // own frees it.
             if (SharedConnectionsInstance == null) {
-                SharedConnectionsInstance = new DRAROVEL_SharedConnections();
+                DRAROVEL_SharedConnections created = new DRAROVEL_SharedConnections();
+                if (System.Threading.Interlocked.CompareExchange(ref SharedConnectionsInstance, created, null) != null) {
+                    created.Free();
+                }
             }
             // Callers get the same instance until Finalization frees it; a call after that creates
             // a fresh one.
@@ -63,10 +66,13 @@ namespace LorlaRel.NDK.Units {
         ]
         internal static TCriticalSection GetConnectionLock(
         ) {
-            // Lazily created like the registry, with the same unguarded check, so first use should
-            // happen before threads compete.
+            // Lazily created like the registry; only one lock is ever published, and a thread that
+            // loses the race to publish its own frees it.
             if (ConnectionLock == null) {
-                ConnectionLock = new TCriticalSection();
+                TCriticalSection created = new TCriticalSection();
+                if (System.Threading.Interlocked.CompareExchange(ref ConnectionLock, created, null) != null) {
+                    created.Free();
+                }
             }
             TCriticalSection result = ConnectionLock;
             return result;
