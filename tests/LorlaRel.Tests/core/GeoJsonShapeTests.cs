@@ -46,6 +46,25 @@ namespace LorlaRel.Tests
 		}
 
 		[Fact]
+		public void AWkbCollectionWithHeightsGivesAComplexShapeOfItsMembers()
+		{
+			// GeometryCollection Z (1007) of one Point Z (1001) at 1, 2, 3
+			System.Collections.Generic.List<byte> wkb = new System.Collections.Generic.List<byte> { 1 };
+			wkb.AddRange(System.BitConverter.GetBytes(1007));
+			wkb.AddRange(System.BitConverter.GetBytes(1));
+			wkb.Add(1);
+			wkb.AddRange(System.BitConverter.GetBytes(1001));
+			foreach (double v in new[] { 1.0, 2.0, 3.0 })
+				wkb.AddRange(System.BitConverter.GetBytes(v));
+
+			DRAROVEL_Shape shp = GisGeometryFactory.GisCreateShapeFromWKB(wkb.ToArray(), wkb.Count);
+
+			DRAROVEL_ShapeComplex complex = Assert.IsType<DRAROVEL_ShapeComplex>(shp);
+			Assert.Equal(1, complex.ShapesCount);
+			Assert.Equal(2, complex.GetShape(0).GetPoint(0, 0).Y);
+		}
+
+		[Fact]
 		public void TrueFalseAndNullEndWhereTheirLastLetterIs()
 		{
 			string json = "{\"a\": true, \"b\": null, \"c\": false, \"type\": \"MultiPolygon\", "

@@ -410,9 +410,9 @@ using LayerRecords ;
             _record.IsDirty = ReadByte( ref _record ) == 1 ;
             _record.Flags = ReadUInt32( ref _record );
             // Moving back 5 bytes (1 byte order + 4 type) lets the member's reader read its header
-            // again. A nested type 7 keeps its header consumed, because the collection branch goes
-            // straight to its count.
-            if ( _record.Flags != 7 )
+            // again. A nested collection (7, 1007, 2007 or 3007) keeps its header consumed, because
+            // the collection branch goes straight to its count.
+            if ( _record.Flags % 1000 != 7 )
               _record.Length = _record.Length - 5 ;
             ((DRAROVEL_ShapeComplex)(lcw46)).AddShape( ReadShape( ref _record ) ) ;
           }
@@ -450,9 +450,9 @@ using LayerRecords ;
 
       rec.IsDirty = ReadByte( ref rec ) == 1 ;
       rec.Flags   = ReadUInt32( ref rec ) ;
-      // For every type except 7, the offset returns to 0 so the type's reader reads the header
-      // itself. For 7, the count is read right after the header.
-      if ( rec.Flags != 7 )
+      // For every type except a collection (7, 1007, 2007 or 3007), the offset returns to 0 so the
+      // type's reader reads the header itself. For a collection, the count is read right after the header.
+      if ( rec.Flags % 1000 != 7 )
         rec.Length = 0 ;
 
       return ReadShape( ref rec ) ;
@@ -725,7 +725,7 @@ using LayerRecords ;
       if ( lpos > 0 )
         lresult = ( _base64.Length ) - lpos;
       else
-        lresult = 0;
+        lresult = -1;
 
       i = lresult + 1;{ lcResult = new byte[((i<0)?0:i)] ; }
 
