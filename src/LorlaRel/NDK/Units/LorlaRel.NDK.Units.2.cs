@@ -308,6 +308,8 @@ namespace LorlaRel.NDK.Units
 
 			factorExtent = (_max - _min) ;
 
+			if (factorExtent == 0.0) factorExtent = 1.0 ;
+
 			// H, S and L are each interpolated straight along a line; hue does not wrap, so 0.0 to
 			// 0.8 passes every hue in between. With min 0, max 10 and value 5, each lands halfway.
 			_hEnd = (factor * (_hEnd - _hStart)) / factorExtent + _hStart ;
