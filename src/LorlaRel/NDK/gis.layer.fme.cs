@@ -178,7 +178,7 @@ namespace LorlaRel.NDK
 			/// <inheritdoc/>
 			protected internal override void cursorNext ( int _cursor )
 			{
-				while ( !( CursorSlots[_cursor].Reader as FmeLayerReader ).EndReached ) {
+				while ( true ) {
 					// If hourglassShake returns true, the scan stops and the cursor reports end of
 					// data.
 					if ( hourglassShake() ) {
@@ -195,7 +195,7 @@ namespace LorlaRel.NDK
 						uid = 1;
 
 					CursorSlots[_cursor].CurrentShape = null ;
-					if ( CursorSlots[_cursor].Reader != null )
+					if ( ( CursorSlots[_cursor].Reader != null ) && !( CursorSlots[_cursor].Reader as FmeLayerReader ).EndReached )
 						if ( ( CursorSlots[_cursor].Reader as FmeLayerReader ).ReadNext() )
 						{
 							RecreateShape(
@@ -205,9 +205,10 @@ namespace LorlaRel.NDK
 								);
 							( CursorSlots[_cursor].Reader as FmeLayerReader ).LoadShape( CursorSlots[_cursor].CurrentShape ) ;
 						}
-					// A shape from the inherited in-memory cursor, while that cursor is not at its
-					// end, replaces the one just read from the reader in this pass.
-					if ( !cursorEofInternal( _cursor ) ) {
+					// When the reader yields no shape in this pass, a shape from the inherited
+					// in-memory cursor, while that cursor is not at its end, is used instead; the
+					// walk ends once both are exhausted.
+					if ( ( CursorSlots[_cursor].CurrentShape == null ) && !cursorEofInternal( _cursor ) ) {
 						CursorSlots[_cursor].CurrentShape = cursorShapeInternal( _cursor ) ;
 						cursorNextInternal( _cursor );
 					}
@@ -308,7 +309,7 @@ namespace LorlaRel.NDK
 					} else {
 						// Falls back to rewinding this cursor and scanning from the start, so the
 						// cursor loses its position and the cost grows with the uid.
-						cursorFirst( _cursor, false, Viewer.Extent, "", null, "", true ) ;
+						cursorFirst( _cursor, false, GisDefs.GisWholeWorld(), "", null, "", true ) ;
 
 						while ( !( CursorSlots[_cursor].Reader as FmeLayerReader ).EndReached ) {
 							if ( cursorShape( _cursor ).Uid == _uid ) {
@@ -334,6 +335,7 @@ namespace LorlaRel.NDK
 
 				sScope = Scope;
 				try {
+					Scope = "";
 					// A negative LastUid means it has not been computed yet; cursorOpen sets it to
 					// -1. The full scan runs once, and an empty layer caches 0.
 					if ( CursorSlots[0].LastUid < 0 ) {
