@@ -171,7 +171,7 @@ namespace MapRendering {
             // Widths above 10 are taken as a point width equal to the excess. For example, width
             // 14 stores point width 4 and pixel width 0.
             if (width > 10) {
-                Pen.nPointWidth = (byte) System.Math.Min(width - 10, 2037);
+                Pen.nPointWidth = System.Math.Min(width - 10, 2037);
                 Pen.nPixelWidth = 0;
             }
             else {
