@@ -133,6 +133,7 @@ namespace LorlaRel.NDK {
             DRAROVEL_Point pt = (base[_index] as PointItems.PointItem).Point;
             pt.X = _val.X;
             pt.Y = _val.Y;
+            (base[_index] as PointItems.PointItem).Point = pt;
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public override void Dispose() {
