@@ -292,6 +292,7 @@ namespace PixelStoreCache
 			c.Level = b.Tag;
 			c.Origin.X = b.Location.X;
 			c.Origin.Y = b.Location.Y;
+			c.Data.Position = 0;
 			if (a.pixelStore.FIsGrid) {
 				a.pixelStore.CellGrid.SaveToStream(
 					c.Data
