@@ -303,7 +303,7 @@ namespace TigerImport {
 					a.AddField(ResourceStrings.ResolveString(355616), DRAROVEL_FieldType.gisFieldTypeString, 10, 0);
 					a.AddField(ResourceStrings.ResolveString(355628), DRAROVEL_FieldType.gisFieldTypeNumber, 1, 0);
 					a.AddField(ResourceStrings.ResolveString(355642), DRAROVEL_FieldType.gisFieldTypeString, 1, 0);
-					a.AddField(ResourceStrings.ResolveString(355658), DRAROVEL_FieldType.gisFieldTypeString, 1, 0);
+					a.AddField(ResourceStrings.ResolveString(355658), DRAROVEL_FieldType.gisFieldTypeString, 2, 0);
 					a.AddField(ResourceStrings.ResolveString(355674), DRAROVEL_FieldType.gisFieldTypeString, 30, 0);
 					a.AddField(ResourceStrings.ResolveString(355690), DRAROVEL_FieldType.gisFieldTypeString, 4, 0);
 					a.AddField(ResourceStrings.ResolveString(355706), DRAROVEL_FieldType.gisFieldTypeString, 2, 0);
@@ -353,7 +353,7 @@ namespace TigerImport {
 					a.AddField(ResourceStrings.ResolveString(356306), DRAROVEL_FieldType.gisFieldTypeString, 10, 0);
 					a.AddField(ResourceStrings.ResolveString(356318), DRAROVEL_FieldType.gisFieldTypeNumber, 1, 0);
 					a.AddField(ResourceStrings.ResolveString(356332), DRAROVEL_FieldType.gisFieldTypeString, 1, 0);
-					a.AddField(ResourceStrings.ResolveString(356348), DRAROVEL_FieldType.gisFieldTypeString, 1, 0);
+					a.AddField(ResourceStrings.ResolveString(356348), DRAROVEL_FieldType.gisFieldTypeString, 2, 0);
 					a.AddField(ResourceStrings.ResolveString(356364), DRAROVEL_FieldType.gisFieldTypeString, 30, 0);
 					a.AddField(ResourceStrings.ResolveString(356380), DRAROVEL_FieldType.gisFieldTypeString, 4, 0);
 					a.AddField(ResourceStrings.ResolveString(356396), DRAROVEL_FieldType.gisFieldTypeString, 2, 0);
@@ -379,14 +379,14 @@ namespace TigerImport {
 					a.AddField(ResourceStrings.ResolveString(356728), DRAROVEL_FieldType.gisFieldTypeNumber, 3, 0);
 					a.AddField(ResourceStrings.ResolveString(356746), DRAROVEL_FieldType.gisFieldTypeNumber, 3, 0);
 					// In this layout the end longitude and latitude text fields are declared as
-					// numbers, although ProcessShape writes string values to them. Widths still
+					// strings, matching the string values ProcessShape writes to them. Widths still
 					// match the 5-character reads.
 					a.AddField(ResourceStrings.ResolveString(356764), DRAROVEL_FieldType.gisFieldTypeString, 5, 0);
 					a.AddField(ResourceStrings.ResolveString(356782), DRAROVEL_FieldType.gisFieldTypeString, 5, 0);
 					a.AddField(ResourceStrings.ResolveString(356800), DRAROVEL_FieldType.gisFieldTypeNumber, 5, 0);
 					a.AddField(ResourceStrings.ResolveString(356818), DRAROVEL_FieldType.gisFieldTypeNumber, 5, 0);
-					a.AddField(ResourceStrings.ResolveString(356836), DRAROVEL_FieldType.gisFieldTypeNumber, 5, 0);
-					a.AddField(ResourceStrings.ResolveString(356852), DRAROVEL_FieldType.gisFieldTypeNumber, 5, 0);
+					a.AddField(ResourceStrings.ResolveString(356836), DRAROVEL_FieldType.gisFieldTypeString, 5, 0);
+					a.AddField(ResourceStrings.ResolveString(356852), DRAROVEL_FieldType.gisFieldTypeString, 5, 0);
 					a.AddField(ResourceStrings.ResolveString(356868), DRAROVEL_FieldType.gisFieldTypeNumber, 6, 0);
 					a.AddField(ResourceStrings.ResolveString(356884), DRAROVEL_FieldType.gisFieldTypeNumber, 6, 0);
 					a.AddField(ResourceStrings.ResolveString(356900), DRAROVEL_FieldType.gisFieldTypeString, 4, 0);
