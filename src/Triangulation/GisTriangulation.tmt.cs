@@ -266,6 +266,11 @@ namespace Triangulation
                     (double)(             BinCount )
                 );
 
+                // Keys below the bottom share the first bin.
+                if( index < 0 ) {
+                    index = 0 ;
+                }
+
                 // Lowering MinBin keeps PeekEvent from skipping over the bin of the new event.
                 if( index < MinBin ) {
                     MinBin = index ;
