@@ -49,6 +49,7 @@ namespace v2BRpKSTRBxsba3JeMQ {
 			// Up to 11 attempts with a 50 ms pause after each, so a port that never opens gives up
 			// after about 550 ms.
 			attempts = 11;
+			lock (this) {
 			// The loop ends as soon as the handle state matches the request. It does not report a
 			// failure, so callers must check IsOpen afterwards.
 			while (IsOpen != open) {
@@ -118,6 +119,7 @@ namespace v2BRpKSTRBxsba3JeMQ {
 				}
 			}
 			;
+			}
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -215,7 +217,13 @@ namespace v2BRpKSTRBxsba3JeMQ {
 			}
 			;
 			// Discards pending reads and writes and both buffers before the worker exits.
-			Interop.NativeMethods.PurgeComm(this.PortHandle, 15u);
+			lock (this) {
+				Interop.NativeMethods.PurgeComm(this.PortHandle, 15u);
+				if (Elrevia.Vcl.THandleHelper.op_Inequality(this.PortHandle, -1L)) {
+					Interop.NativeMethods.CloseHandle(this.PortHandle);
+				}
+				this.PortHandle = Elrevia.Vcl.THandleHelper.op_Implicit(-1);
+			}
 			Interop.NativeMethods.CloseHandle(overlapped.hEvent);
 			Interop.NativeMethods.CloseHandle(this.StopEvent);
 			// Set last, after every handle has been released.
@@ -234,11 +242,13 @@ namespace v2BRpKSTRBxsba3JeMQ {
 				this.IsReceiving = true;
 				try {
 					uint errors;
+					lock (this) {
 					if ((int)Interop.NativeMethods.ClearCommError(this.PortHandle, out errors, out status) == 0) {
 						// A failed status query closes the port.
 						IsOpen = false;
 						Elrevia.Delphi.Units.System.ExceptionObject = null;
 						return;
+					}
 					}
 					if (GetReceivedHandler() != null) {
 						// Reports how many bytes are waiting, which may be 0. The handler runs on
@@ -286,9 +296,6 @@ namespace v2BRpKSTRBxsba3JeMQ {
 				result = (uint)0;
 			}
 			else {
-				if (bytesRead == 0u) {
-					bytesRead = (uint)count;
-				}
 				result = (uint)bytesRead;
 			}
 			return result;
