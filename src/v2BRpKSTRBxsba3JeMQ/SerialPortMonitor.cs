@@ -217,13 +217,9 @@ namespace v2BRpKSTRBxsba3JeMQ {
 			}
 			;
 			// Discards pending reads and writes and both buffers before the worker exits.
-			lock (this) {
-				Interop.NativeMethods.PurgeComm(this.PortHandle, 15u);
-				if (Elrevia.Vcl.THandleHelper.op_Inequality(this.PortHandle, -1L)) {
-					Interop.NativeMethods.CloseHandle(this.PortHandle);
-				}
-				this.PortHandle = Elrevia.Vcl.THandleHelper.op_Implicit(-1);
-			}
+			Interop.NativeMethods.PurgeComm(this.PortHandle, 15u);
+			// Closes a port that the caller left open.
+			IsOpen = false;
 			Interop.NativeMethods.CloseHandle(overlapped.hEvent);
 			Interop.NativeMethods.CloseHandle(this.StopEvent);
 			// Set last, after every handle has been released.
