@@ -1,5 +1,5 @@
 using System.Runtime.InteropServices;
-using Elrevia.Vcl;
+using Borland.Vcl;
 
 /// <summary>
 /// Last database error together with its recordset.

@@ -1,5 +1,5 @@
 using System.Runtime.InteropServices;
-using Elrevia.Delphi;
+using Borland.Delphi;
 
 /// <summary>
 /// Keeps the timestamp next to its split-out parts. Nothing here keeps the two in step.

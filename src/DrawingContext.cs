@@ -1,5 +1,5 @@
 using System.Runtime.InteropServices;
-using Elrevia.Vcl;
+using Borland.Vcl;
 
 /// <summary>
 /// A canvas together with its pen and brush colours.

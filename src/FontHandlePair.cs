@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
-using Elrevia.Vcl;
+using Borland.Vcl;
 
 /// <summary>
 /// GDI font description paired with its handle.

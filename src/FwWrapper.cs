@@ -1,5 +1,5 @@
 using System.Runtime.InteropServices;
-using Elrevia.Delphi;
+using Borland.Delphi;
 
 /// <summary>
 /// Holder for a component class reference.

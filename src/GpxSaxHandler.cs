@@ -6,8 +6,8 @@ using LorlaRel.NDK;
 using LorlaRel.Sys;
 using LorlaRel.Sys.Xml;
 
-using Elrevia.Vcl;
-using Elrevia.Delphi.Units;
+using Borland.Vcl;
+using Borland.Delphi.Units;
 
 /// <summary>
 /// XML handler delegate
@@ -99,30 +99,30 @@ internal class GpxSaxHandler : LorlaRel.NDK.T_SaxHandler
 			layer.ElementName = localName;
 			// An element opens a collected object only when its kind is enabled in the layer's
 			// DataType mask; other kinds are parsed but ignored.
-			if (((Elrevia.Delphi.Units.System.CompareStrings(localName, "wpt") == 0) && ((LorlaRel.NDK.DRAROVEL_LayerGPXDataType.gisLayerGPXDataTypeWPT) == ((layer.DataType & LorlaRel.NDK.DRAROVEL_LayerGPXDataType.gisLayerGPXDataTypeWPT)))) || ((Elrevia.Delphi.Units.System.CompareStrings(localName, "rte") == 0) && ((LorlaRel.NDK.DRAROVEL_LayerGPXDataType.gisLayerGPXDataTypeRTE) == ((layer.DataType & LorlaRel.NDK.DRAROVEL_LayerGPXDataType.gisLayerGPXDataTypeRTE)))) || ((Elrevia.Delphi.Units.System.CompareStrings(localName, "trk") == 0) && ((LorlaRel.NDK.DRAROVEL_LayerGPXDataType.gisLayerGPXDataTypeTRK) == ((layer.DataType & LorlaRel.NDK.DRAROVEL_LayerGPXDataType.gisLayerGPXDataTypeTRK)))))
+			if (((Borland.Delphi.Units.System.CompareStrings(localName, "wpt") == 0) && ((LorlaRel.NDK.DRAROVEL_LayerGPXDataType.gisLayerGPXDataTypeWPT) == ((layer.DataType & LorlaRel.NDK.DRAROVEL_LayerGPXDataType.gisLayerGPXDataTypeWPT)))) || ((Borland.Delphi.Units.System.CompareStrings(localName, "rte") == 0) && ((LorlaRel.NDK.DRAROVEL_LayerGPXDataType.gisLayerGPXDataTypeRTE) == ((layer.DataType & LorlaRel.NDK.DRAROVEL_LayerGPXDataType.gisLayerGPXDataTypeRTE)))) || ((Borland.Delphi.Units.System.CompareStrings(localName, "trk") == 0) && ((LorlaRel.NDK.DRAROVEL_LayerGPXDataType.gisLayerGPXDataTypeTRK) == ((layer.DataType & LorlaRel.NDK.DRAROVEL_LayerGPXDataType.gisLayerGPXDataTypeTRK)))))
 			{
 				// Marks that the parser is inside a collected object and starts a fresh field list
 				// for it.
 				layer.IsOpening = true;
 				layer.PrimaryPairs = null;
 			}
-			else if (Elrevia.Delphi.Units.System.CompareStrings(localName, "extensions") == 0)
+			else if (Borland.Delphi.Units.System.CompareStrings(localName, "extensions") == 0)
 				layer.IsWaypointMode = true;
 			if (layer.IsOpening)
 			{
-				if (Elrevia.Delphi.Units.System.CompareStrings(localName, "trkpt") == 0)
+				if (Borland.Delphi.Units.System.CompareStrings(localName, "trkpt") == 0)
 					layer.CreateTrackShape(localName);
-				else if ((Elrevia.Delphi.Units.System.CompareStrings(localName, "wpt") == 0) || (Elrevia.Delphi.Units.System.CompareStrings(localName, "rtept") == 0))
+				else if ((Borland.Delphi.Units.System.CompareStrings(localName, "wpt") == 0) || (Borland.Delphi.Units.System.CompareStrings(localName, "rtept") == 0))
 					layer.CreateWaypointShape(localName);
 				// A track starts a new shape here; later track points are buffered and flushed
 				// into it by segment.
-				if (Elrevia.Delphi.Units.System.CompareStrings(localName, "trk") == 0)
+				if (Borland.Delphi.Units.System.CompareStrings(localName, "trk") == 0)
 				{
 					layer.StartNewPart();
 					layer.IsTrackMode = true;
 				}
 				// Entering a segment or route resets the per-segment field list.
-				if ((Elrevia.Delphi.Units.System.CompareStrings(localName, "seg") == 0) || (Elrevia.Delphi.Units.System.CompareStrings(localName, "route") == 0))
+				if ((Borland.Delphi.Units.System.CompareStrings(localName, "seg") == 0) || (Borland.Delphi.Units.System.CompareStrings(localName, "route") == 0))
 				{
 					layer.UseSecondaryPairs = true;
 					layer.SecondaryPairs = null;
@@ -137,9 +137,9 @@ internal class GpxSaxHandler : LorlaRel.NDK.T_SaxHandler
 							last++;
 							do
 							{
-								if (Elrevia.Delphi.Units.System.CompareStrings(attributes.getLocalName(first), "lat") == 0)
+								if (Borland.Delphi.Units.System.CompareStrings(attributes.getLocalName(first), "lat") == 0)
 									layer.CurrentPoint.Y = LorlaRel.NDK.Units.GisDefs.DotStrToFloat(attributes.getValue(first));
-								else if (Elrevia.Delphi.Units.System.CompareStrings(attributes.getLocalName(first), "lon") == 0)
+								else if (Borland.Delphi.Units.System.CompareStrings(attributes.getLocalName(first), "lon") == 0)
 									layer.CurrentPoint.X = LorlaRel.NDK.Units.GisDefs.DotStrToFloat(attributes.getValue(first));
 								// Set for any attribute, not only lat or lon, so later flushing
 								// sees pending coordinates.
@@ -151,7 +151,7 @@ internal class GpxSaxHandler : LorlaRel.NDK.T_SaxHandler
 					}
 					// Only point elements append the current coordinate; the same point value is
 					// reused, so lat and lon must both be read before this line.
-					if (((Elrevia.Delphi.Units.System.CompareStrings(localName, "trkpt") == 0) || (Elrevia.Delphi.Units.System.CompareStrings(localName, "wpt") == 0)) || (Elrevia.Delphi.Units.System.CompareStrings(localName, "rtept") == 0))
+					if (((Borland.Delphi.Units.System.CompareStrings(localName, "trkpt") == 0) || (Borland.Delphi.Units.System.CompareStrings(localName, "wpt") == 0)) || (Borland.Delphi.Units.System.CompareStrings(localName, "rtept") == 0))
 						layer.PointList.Add(layer.CurrentPoint);
 				}
 				else
@@ -193,7 +193,7 @@ internal class GpxSaxHandler : LorlaRel.NDK.T_SaxHandler
 				if (layer.Viewer != null)
 					layer.Viewer.BusyShake(this, (System.Int32)(layer.LastUid), (System.Int32)(layer.MaxUid), ref layer.IsProgressParsing);
 			}
-			if (((Elrevia.Delphi.Units.System.CompareStrings(localName, "wpt") == 0) && ((LorlaRel.NDK.DRAROVEL_LayerGPXDataType.gisLayerGPXDataTypeWPT) == ((layer.DataType & LorlaRel.NDK.DRAROVEL_LayerGPXDataType.gisLayerGPXDataTypeWPT)))) || ((Elrevia.Delphi.Units.System.CompareStrings(localName, "rte") == 0) && ((LorlaRel.NDK.DRAROVEL_LayerGPXDataType.gisLayerGPXDataTypeRTE) == ((layer.DataType & LorlaRel.NDK.DRAROVEL_LayerGPXDataType.gisLayerGPXDataTypeRTE)))) || ((Elrevia.Delphi.Units.System.CompareStrings(localName, "trk") == 0) && ((LorlaRel.NDK.DRAROVEL_LayerGPXDataType.gisLayerGPXDataTypeTRK) == ((layer.DataType & LorlaRel.NDK.DRAROVEL_LayerGPXDataType.gisLayerGPXDataTypeTRK)))))
+			if (((Borland.Delphi.Units.System.CompareStrings(localName, "wpt") == 0) && ((LorlaRel.NDK.DRAROVEL_LayerGPXDataType.gisLayerGPXDataTypeWPT) == ((layer.DataType & LorlaRel.NDK.DRAROVEL_LayerGPXDataType.gisLayerGPXDataTypeWPT)))) || ((Borland.Delphi.Units.System.CompareStrings(localName, "rte") == 0) && ((LorlaRel.NDK.DRAROVEL_LayerGPXDataType.gisLayerGPXDataTypeRTE) == ((layer.DataType & LorlaRel.NDK.DRAROVEL_LayerGPXDataType.gisLayerGPXDataTypeRTE)))) || ((Borland.Delphi.Units.System.CompareStrings(localName, "trk") == 0) && ((LorlaRel.NDK.DRAROVEL_LayerGPXDataType.gisLayerGPXDataTypeTRK) == ((layer.DataType & LorlaRel.NDK.DRAROVEL_LayerGPXDataType.gisLayerGPXDataTypeTRK)))))
 			{
 				// Leaving a collected object: its fields and buffered points are written to the
 				// current shape.
@@ -218,7 +218,7 @@ internal class GpxSaxHandler : LorlaRel.NDK.T_SaxHandler
 					}
 					// For tracks the points were already flushed per segment, so only waypoints
 					// and non-track objects add the buffered points here.
-					if ((Elrevia.Delphi.Units.System.CompareStrings(localName, "wpt") != 0) || (!layer.IsTrackMode))
+					if ((Borland.Delphi.Units.System.CompareStrings(localName, "wpt") != 0) || (!layer.IsTrackMode))
 					{
 						if (layer.HasNewFields)
 						{
@@ -248,7 +248,7 @@ internal class GpxSaxHandler : LorlaRel.NDK.T_SaxHandler
 						layer.Extent = layer.TrackShape.Extent;
 				}
 			}
-			else if ((Elrevia.Delphi.Units.System.CompareStrings(localName, "trk") == 0) && ((LorlaRel.NDK.DRAROVEL_LayerGPXDataType.gisLayerGPXDataTypeTRK) == ((layer.DataType & LorlaRel.NDK.DRAROVEL_LayerGPXDataType.gisLayerGPXDataTypeTRK))))
+			else if ((Borland.Delphi.Units.System.CompareStrings(localName, "trk") == 0) && ((LorlaRel.NDK.DRAROVEL_LayerGPXDataType.gisLayerGPXDataTypeTRK) == ((layer.DataType & LorlaRel.NDK.DRAROVEL_LayerGPXDataType.gisLayerGPXDataTypeTRK))))
 			{
 				if (layer.HasNewFields)
 				{
@@ -269,7 +269,7 @@ internal class GpxSaxHandler : LorlaRel.NDK.T_SaxHandler
 					layer.PointList.Clear();
 				}
 			}
-			else if (((Elrevia.Delphi.Units.System.CompareStrings(localName, "rte") == 0) && ((LorlaRel.NDK.DRAROVEL_LayerGPXDataType.gisLayerGPXDataTypeRTE) == ((layer.DataType & LorlaRel.NDK.DRAROVEL_LayerGPXDataType.gisLayerGPXDataTypeRTE)))) || ((Elrevia.Delphi.Units.System.CompareStrings(localName, "trk") == 0) && ((LorlaRel.NDK.DRAROVEL_LayerGPXDataType.gisLayerGPXDataTypeTRK) == ((layer.DataType & LorlaRel.NDK.DRAROVEL_LayerGPXDataType.gisLayerGPXDataTypeTRK)))))
+			else if (((Borland.Delphi.Units.System.CompareStrings(localName, "rte") == 0) && ((LorlaRel.NDK.DRAROVEL_LayerGPXDataType.gisLayerGPXDataTypeRTE) == ((layer.DataType & LorlaRel.NDK.DRAROVEL_LayerGPXDataType.gisLayerGPXDataTypeRTE)))) || ((Borland.Delphi.Units.System.CompareStrings(localName, "trk") == 0) && ((LorlaRel.NDK.DRAROVEL_LayerGPXDataType.gisLayerGPXDataTypeTRK) == ((layer.DataType & LorlaRel.NDK.DRAROVEL_LayerGPXDataType.gisLayerGPXDataTypeTRK)))))
 			{
 				if (layer.AdditionalWayPointsEnabled)
 				{
@@ -297,7 +297,7 @@ internal class GpxSaxHandler : LorlaRel.NDK.T_SaxHandler
 				layer.UseSecondaryPairs = false;
 				layer.SecondaryPairs = null;
 			}
-			else if (Elrevia.Delphi.Units.System.CompareStrings(localName, "extensions") == 0)
+			else if (Borland.Delphi.Units.System.CompareStrings(localName, "extensions") == 0)
 			{
 				// Extension fields are appended as "name : value" lines; e.g. two fields give two
 				// CRLF-ended lines.
@@ -343,7 +343,7 @@ internal class GpxSaxHandler : LorlaRel.NDK.T_SaxHandler
 			return;
 		// Whitespace-only text is treated as empty and not stored as a field value.
 		text = remove_whites_fast(chars);
-		if (Elrevia.Delphi.Units.System.CompareStrings(Elrevia.Vcl.Units.SysUtils.Trim(text), "") != 0)
+		if (Borland.Delphi.Units.System.CompareStrings(Borland.Vcl.Units.SysUtils.Trim(text), "") != 0)
 		{
 			if ((layer.IsOpening) || (layer.IsWaypointMode))
 			{

@@ -1,5 +1,5 @@
 using System;
-using Elrevia.Vcl;
+using Borland.Vcl;
 
 /// <summary>
 /// Native call signature; the composition form is passed by reference, so the callee can fill it.

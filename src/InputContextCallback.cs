@@ -1,5 +1,5 @@
 using System;
-using Elrevia.Vcl;
+using Borland.Vcl;
 
 /// <summary>
 /// Signature for a native input-context call; security checks are suppressed, so it must not be

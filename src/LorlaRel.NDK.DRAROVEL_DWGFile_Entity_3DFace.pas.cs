@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 #endif
 
 using _System = global::System;
-using _ElreviaDelphi = global::Elrevia.Delphi;
+using _BorlandDelphi = global::Borland.Delphi;
 using _LorlaRel = global::LorlaRel;
 using _NDK = global::LorlaRel.NDK;
 
@@ -122,10 +122,10 @@ using Resources = Strings.ResourceStrings;
          shp.AddPoint3D(Corner3);
          shp.AddPoint3D(Corner4);
          shp.SetField(Resources.ResolveString(385990),
-            Elrevia.Vcl.VariantHelper.op_Implicit(Resources.ResolveString(386010))
+            Borland.Vcl.VariantHelper.op_Implicit(Resources.ResolveString(386010))
          );
          shp.Params.Area.Color = _LorlaRel.NDK.Units.GisDefs.ConvertColor(
-            (Elrevia.Vcl.TColor)(context as _LorlaRel.NDK.DRAROVEL_DWGFile).getColor(shp, color, layerHandle)
+            (Borland.Vcl.TColor)(context as _LorlaRel.NDK.DRAROVEL_DWGFile).getColor(shp, color, layerHandle)
          );
          shp.Params.Area.OutlineColor = shp.Params.Area.Color;
          base.BuildShape(this, shp);

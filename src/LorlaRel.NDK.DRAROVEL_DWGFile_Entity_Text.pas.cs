@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 #endif
 
 using _System = global::System;
-using _ElreviaDelphi = global::Elrevia.Delphi;
+using _BorlandDelphi = global::Borland.Delphi;
 using _LorlaRel = global::LorlaRel;
 using _NDK = global::LorlaRel.NDK;
 
@@ -134,16 +134,16 @@ using Resources = Strings.ResourceStrings;
          shp.Reset();
          shp.AddPart();
          shp.AddPoint3D(InsertionPoint);
-         shp.SetField(Resources.ResolveString( 386026), Elrevia.Vcl.VariantHelper.op_Implicit(Text));
+         shp.SetField(Resources.ResolveString( 386026), Borland.Vcl.VariantHelper.op_Implicit(Text));
          shp.SetField(Resources.ResolveString( 386048),
-            Elrevia.Vcl.VariantHelper.op_Implicit(Resources.ResolveString(386068))
+            Borland.Vcl.VariantHelper.op_Implicit(Resources.ResolveString(386068))
          );
          shp.Params.Marker.Size = 1;
          shp.Params.Labels.Alignment = _LorlaRel.NDK.DRAROVEL_LabelAlignment.gisLabelAlignmentCenter;
          shp.Params.Labels.Field = Resources.ResolveString(386080);
          shp.Params.Labels.Rotate = -Rotation;
          shp.Params.Labels.FontColor = _LorlaRel.NDK.Units.GisDefs.ConvertColor(
-            (Elrevia.Vcl.TColor)(context as _LorlaRel.NDK.DRAROVEL_DWGFile).getColor(shp, color, layerHandle)
+            (Borland.Vcl.TColor)(context as _LorlaRel.NDK.DRAROVEL_DWGFile).getColor(shp, color, layerHandle)
          );
          base.BuildShape(this, shp);
          shp.Unlock();

@@ -2,13 +2,13 @@
 #endif
 
 using _System = global::System;
-using _ElreviaDelphi = global::Elrevia.Delphi;
+using _BorlandDelphi = global::Borland.Delphi;
 using _LorlaRel = global::LorlaRel;
 using _NDK = global::LorlaRel.NDK;
 
 using Initializer = Bootstrap.RuntimeInitializer;
 
-   internal class ObjectTypeModifier : Elrevia.Delphi.TUniqueTypeModifier {
+   internal class ObjectTypeModifier : Borland.Delphi.TUniqueTypeModifier {
       /// <inheritdoc/>        
       #if CLR4
           [_System.Runtime.CompilerServices.MethodImpl(_System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -1,4 +1,4 @@
-using Elrevia.Vcl;
+using Borland.Vcl;
 
 /// <summary>
 /// Test applied to each menu item.

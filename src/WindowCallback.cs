@@ -1,6 +1,6 @@
 using System;
-using Elrevia.Vcl;
-using Elrevia.Delphi;
+using Borland.Vcl;
+using Borland.Delphi;
 
 /// <summary>
 /// Native window-enable signature, using a 32-bit boolean.

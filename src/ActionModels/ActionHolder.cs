@@ -8,6 +8,6 @@ namespace ActionModels
     [StructLayout(LayoutKind.Auto)]
     internal struct ActionHolder
     {
-        public Elrevia.Vcl.TBasicAction Action;
+        public Borland.Vcl.TBasicAction Action;
     }
 }

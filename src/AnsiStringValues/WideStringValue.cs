@@ -1,5 +1,5 @@
-using Elrevia.Data;
-using Elrevia.Delphi;
+using Borland.Data;
+using Borland.Delphi;
 using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
@@ -11,7 +11,7 @@ namespace AnsiStringValues
     /// ANSI text stored as bytes in Bytes. One trailing zero byte from the driver is removed so that
     /// it does not appear in the string.
     /// </summary>
-    internal class AnsiStringValue : Elrevia.Data.TDBXByteArrayValue
+    internal class AnsiStringValue : Borland.Data.TDBXByteArrayValue
     {
         internal void NormalizeAnsiBytes()
         {
@@ -46,7 +46,7 @@ namespace AnsiStringValues
         }
         static AnsiStringValue()
         {
-            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Data.Units.DBXCommon).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Borland.Data.Units.DBXCommon).TypeHandle);
         }
         protected internal AnsiStringValue(TDBXValueType a)
             : base(a)
@@ -72,7 +72,7 @@ namespace AnsiStringValues
         public override string GetAnsiString()
         {
             NormalizeAnsiBytes();
-            string Result = Elrevia.Delphi.Units.System.BytesToString(Bytes);
+            string Result = Borland.Delphi.Units.System.BytesToString(Bytes);
             return Result;
         }
         public override void SetAnsiString([In] string a)
@@ -82,13 +82,13 @@ namespace AnsiStringValues
         }
         [CLSCompliant(false)]
         [ComVisible(false)]
-        public class AnsiStringValueFactory : Elrevia.Data.TDBXByteArrayValue.ByteArrayValueFactoryBase
+        public class AnsiStringValueFactory : Borland.Data.TDBXByteArrayValue.ByteArrayValueFactoryBase
         {
             public static AnsiStringValue.AnsiStringValueFactory Instance;
             public AnsiStringValueFactory()
             {
                 FInstanceTypeHandle = typeof(AnsiStringValue).TypeHandle;
-                FClassParent = Elrevia.Data.TDBXByteArrayValue.ByteArrayValueFactoryBase.ByteArrayValueClassRef;
+                FClassParent = Borland.Data.TDBXByteArrayValue.ByteArrayValueFactoryBase.ByteArrayValueClassRef;
             }
             static AnsiStringValueFactory()
             {
@@ -110,7 +110,7 @@ namespace WideStringValues
     /// <summary>
     /// UTF-16LE text stored as bytes in Bytes. A trailing pair of zero bytes is removed.
     /// </summary>
-    internal class WideStringValue : Elrevia.Data.TDBXByteArrayValue
+    internal class WideStringValue : Borland.Data.TDBXByteArrayValue
     {
         internal void NormalizeWideBytes()
         {
@@ -144,7 +144,7 @@ namespace WideStringValues
         }
         static WideStringValue()
         {
-            RuntimeHelpers.RunClassConstructor(typeof(global::Elrevia.Data.Units.DBXCommon).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(global::Borland.Data.Units.DBXCommon).TypeHandle);
         }
         protected internal WideStringValue(TDBXValueType a)
             : base(a)
@@ -191,7 +191,7 @@ namespace WideStringValues
                 }
                 while (a < e);
             }
-            Result = Elrevia.Delphi.Units.System.CharsToString(g);
+            Result = Borland.Delphi.Units.System.CharsToString(g);
             return Result;
         }
         public override void SetWideString([In] string a)
@@ -224,13 +224,13 @@ namespace WideStringValues
         }
         [CLSCompliant(false)]
         [ComVisible(false)]
-        public class WideStringValueFactory : Elrevia.Data.TDBXByteArrayValue.ByteArrayValueFactoryBase
+        public class WideStringValueFactory : Borland.Data.TDBXByteArrayValue.ByteArrayValueFactoryBase
         {
             public static WideStringValue.WideStringValueFactory Instance;
             public WideStringValueFactory()
             {
                 FInstanceTypeHandle = typeof(WideStringValue).TypeHandle;
-                FClassParent = Elrevia.Data.TDBXByteArrayValue.ByteArrayValueFactoryBase.ByteArrayValueClassRef;
+                FClassParent = Borland.Data.TDBXByteArrayValue.ByteArrayValueFactoryBase.ByteArrayValueClassRef;
             }
             static WideStringValueFactory()
             {

@@ -11,25 +11,25 @@ namespace AnsiStringValues2
 {
   /// <summary>
 	/// <para>Methods and properties to manage table character fields.</para>
-	/// <remarks>From Elrevia.Data.Units.DBXCommon.TDBXAnsiStringValue component.</remarks>
+	/// <remarks>From Borland.Data.Units.DBXCommon.TDBXAnsiStringValue component.</remarks>
 	/// </summary>
-	internal class AnsiStringValue : Elrevia.Data.TDBXAnsiStringValue
+	internal class AnsiStringValue : Borland.Data.TDBXAnsiStringValue
 	{
 	internal override  void UpdateType() 
 	{
       // Capacity is Size + 1, one slot beyond the declared size. For example, a Size of 20 gives
       // 21, and it must be redone when the value type changes.
-      Elrevia.Data.TDBXPlatform.ResizeStringBuilder(ref Builder, (int)(ValueType.Size + 1));
+      Borland.Data.TDBXPlatform.ResizeStringBuilder(ref Builder, (int)(ValueType.Size + 1));
 	}
 	public override bool IsNull() 
 	{
-      if (((Elrevia.Data.TDBXValue)this).Row != null)
+      if (((Borland.Data.TDBXValue)this).Row != null)
       {
         // Reread only when Generation differs from the one stored at the last read. Repeated calls
         // on the same row then reuse the cached string and do not fetch again.
-        if (Ordinal != ((Elrevia.Data.TDBXValue)this).Row.Generation)
+        if (Ordinal != ((Borland.Data.TDBXValue)this).Row.Generation)
         {
-          ((Elrevia.Data.TDBXValue)this).Row.GetAnsiString(this, ref Builder, ref NullState);
+          ((Borland.Data.TDBXValue)this).Row.GetAnsiString(this, ref Builder, ref NullState);
           // The builder is reused on every read, so its text is copied out before the next row
           // overwrites it.
           System.Text.StringBuilder sb = Builder;
@@ -38,7 +38,7 @@ namespace AnsiStringValues2
           AnsiText = sb.ToString();
           // The generation is stored only after the read returns. If the read throws, the next
           // call tries again instead of serving a stale value.
-          Ordinal = ((Elrevia.Data.TDBXValue)this).Row.Generation;
+          Ordinal = ((Borland.Data.TDBXValue)this).Row.Generation;
         }
       }      
       // A nonzero NullState means null. Reading a row can set it, and the setters clear it.
@@ -46,14 +46,14 @@ namespace AnsiStringValues2
 	}
 	public override  System.String GetAnsiString() 
 	{
-      if (((Elrevia.Data.TDBXValue)this).Row != null)
+      if (((Borland.Data.TDBXValue)this).Row != null)
       {
-        if (Ordinal != ((Elrevia.Data.TDBXValue)this).Row.Generation)
+        if (Ordinal != ((Borland.Data.TDBXValue)this).Row.Generation)
         {
-          ((Elrevia.Data.TDBXValue)this).Row.GetAnsiString(this, ref Builder, ref NullState);
+          ((Borland.Data.TDBXValue)this).Row.GetAnsiString(this, ref Builder, ref NullState);
           System.Text.StringBuilder sb = Builder;
           AnsiText = sb.ToString();
-          Ordinal = ((Elrevia.Data.TDBXValue)this).Row.Generation;
+          Ordinal = ((Borland.Data.TDBXValue)this).Row.Generation;
         }
       }      
       return AnsiText;
@@ -62,7 +62,7 @@ namespace AnsiStringValues2
 	{
       // Setting a value clears the null state and marks the value as assigned through HasPendingValue. A null
       // string still counts as a non-null assignment here.
-      NullState = (Elrevia.Delphi.LongBool)false;
+      NullState = (Borland.Delphi.LongBool)false;
       AnsiText = Value;
       HasPendingValue = true;
 	}
@@ -72,27 +72,27 @@ namespace AnsiStringValues2
       // builder is released before base.Dispose runs.
       if (!Disposed_)
       {
-        Elrevia.Data.TDBXPlatform.FreeAndNilStringBuilder(ref Builder);
+        Borland.Data.TDBXPlatform.FreeAndNilStringBuilder(ref Builder);
         base.Dispose();
         Disposed_ = true;
       }
 	}
     internal override  void ApplyValue() 
 	{
-      ((Elrevia.Data.TDBXValue)this).Row.SetString(this, AnsiText);
+      ((Borland.Data.TDBXValue)this).Row.SetString(this, AnsiText);
 	}
 	/// <summary>
 	/// Only the subclass constructor allocates the builder. The base constructor runs first and
 	/// does not see it.
 	/// </summary>
-	protected internal AnsiStringValue ( Elrevia.Data.TDBXValueType AValueType) : base(AValueType)
+	protected internal AnsiStringValue ( Borland.Data.TDBXValueType AValueType) : base(AValueType)
 	{
       // The builder is sized Size + 1 up front so the first read does not need to grow it.
-      Builder = Elrevia.Data.TDBXPlatform.CreateStringBuilder((int)(AValueType.Size + 1));
+      Builder = Borland.Data.TDBXPlatform.CreateStringBuilder((int)(AValueType.Size + 1));
 	}
     [ComVisible(false)]
     [System.CLSCompliant(false)]		
-    public class AnsiStringValueClass: Elrevia.Data.TDBXAnsiStringValue.AnsiStringValueClass
+    public class AnsiStringValueClass: Borland.Data.TDBXAnsiStringValue.AnsiStringValueClass
       {
        /// <summary>
        /// <para>the class instance</para>
@@ -109,7 +109,7 @@ namespace AnsiStringValues2
           // constructs.
           FInstanceTypeHandle = typeof(AnsiStringValue).TypeHandle;
           // This links the factory to its parent factory class.
-          FClassParent = Elrevia.Data.TDBXAnsiStringValue.AnsiStringValueClass.AnsiStringInstance;
+          FClassParent = Borland.Data.TDBXAnsiStringValue.AnsiStringValueClass.AnsiStringInstance;
         }
 
        /// <summary>
@@ -125,7 +125,7 @@ namespace AnsiStringValues2
         /// Each call returns a new holder for the given column type. The factory instance itself is
         /// shared through the static Instance.
         /// </summary>
-        protected internal virtual object CreateValue(Elrevia.Data.TDBXValueType AValueType)
+        protected internal virtual object CreateValue(Borland.Data.TDBXValueType AValueType)
           {
             System.Object Result = 
               new AnsiStringValue(AValueType);          
@@ -140,9 +140,9 @@ namespace WideStringValues2
 {
   /// <summary>
 	/// <para>Methods and properties to manage Unicode table character fields.</para>
-	/// <remarks>From Elrevia.Data.DBXCommon.TDBXWideStringValue component.</remarks>
+	/// <remarks>From Borland.Data.DBXCommon.TDBXWideStringValue component.</remarks>
 	/// </summary>
-	internal class WideStringValue : Elrevia.Data.TDBXWideStringValue
+	internal class WideStringValue : Borland.Data.TDBXWideStringValue
 	{
 	/// <summary>
 	/// This is a flag bit tested against GetFlags in the constructor.
@@ -158,16 +158,16 @@ namespace WideStringValues2
 	}
 	public override bool IsNull()
 	{
-      if (((Elrevia.Data.TDBXValue)this).Row != null)
+      if (((Borland.Data.TDBXValue)this).Row != null)
       {
-        if (Ordinal != ((Elrevia.Data.TDBXValue)this).Row.Generation)
+        if (Ordinal != ((Borland.Data.TDBXValue)this).Row.Generation)
         {
-          ((Elrevia.Data.TDBXValue)this).Row.GetWideString(this, ref WideBuilder, ref NullState);
+          ((Borland.Data.TDBXValue)this).Row.GetWideString(this, ref WideBuilder, ref NullState);
           System.Text.StringBuilder sb = WideBuilder;
           // The cast selects the base member, and the plain name stores the text in this class's
           // own string member.
           WideText = sb.ToString();
-          Ordinal = ((Elrevia.Data.TDBXValue)this).Row.Generation;
+          Ordinal = ((Borland.Data.TDBXValue)this).Row.Generation;
         }
       }      
       // A nonzero NullState means null, the same rule as the other holders.
@@ -175,21 +175,21 @@ namespace WideStringValues2
 	}
 	public override  System.String GetWideString() 
 	{
-      if (((Elrevia.Data.TDBXValue)this).Row != null)
+      if (((Borland.Data.TDBXValue)this).Row != null)
       {
-        if (Ordinal != ((Elrevia.Data.TDBXValue)this).Row.Generation)
+        if (Ordinal != ((Borland.Data.TDBXValue)this).Row.Generation)
         {
-          ((Elrevia.Data.TDBXValue)this).Row.GetWideString(this, ref WideBuilder, ref NullState);
+          ((Borland.Data.TDBXValue)this).Row.GetWideString(this, ref WideBuilder, ref NullState);
           System.Text.StringBuilder sb = WideBuilder;
           WideText = sb.ToString();
-          Ordinal = ((Elrevia.Data.TDBXValue)this).Row.Generation;
+          Ordinal = ((Borland.Data.TDBXValue)this).Row.Generation;
         }
       }      
       return WideText;
 	}
 	public override  void SetWideString( System.String Value) 
 	{
-      NullState = (Elrevia.Delphi.LongBool)false;
+      NullState = (Borland.Delphi.LongBool)false;
       WideText = Value;
       HasPendingValue = true;
 	}
@@ -198,16 +198,16 @@ namespace WideStringValues2
       if (!Disposed_)
       {
         // The wide builder is freed once, before base disposal, under the Disposed_ guard.
-        Elrevia.Data.TDBXPlatform.FreeAndNilWideStringBuilder(ref WideBuilder);
+        Borland.Data.TDBXPlatform.FreeAndNilWideStringBuilder(ref WideBuilder);
         base.Dispose();
         Disposed_ = true;
       }
 	}
 	internal override  void ApplyValue() 
 	{
-      ((Elrevia.Data.TDBXValue)this).Row.SetWideString(this, WideText);
+      ((Borland.Data.TDBXValue)this).Row.SetWideString(this, WideText);
 	}
-	protected internal WideStringValue ( Elrevia.Data.TDBXValueType AValueType) : base(AValueType)
+	protected internal WideStringValue ( Borland.Data.TDBXValueType AValueType) : base(AValueType)
 	{
       // The builder is created only when bit 64 of the flags is clear. When the bit is set, WideBuilder is
       // not assigned here, so reads and UpdateType depend on it being set elsewhere.
@@ -222,7 +222,7 @@ namespace WideStringValues2
 	}
     [ComVisible(false)]
     [System.CLSCompliant(false)]		
-    public class WideStringValueClass: Elrevia.Data.TDBXWideStringValue.WideStringValueClass
+    public class WideStringValueClass: Borland.Data.TDBXWideStringValue.WideStringValueClass
       {
        /// <summary>
        /// <para>the class instance</para>
@@ -237,7 +237,7 @@ namespace WideStringValues2
         {
           // The type handle must name WideStringValue, to match what CreateValue returns.
           FInstanceTypeHandle = typeof(WideStringValue).TypeHandle;
-          FClassParent = Elrevia.Data.TDBXWideStringValue.WideStringValueClass.Instance;
+          FClassParent = Borland.Data.TDBXWideStringValue.WideStringValueClass.Instance;
         }
 
        /// <summary>
@@ -249,7 +249,7 @@ namespace WideStringValues2
 	      Instance = new WideStringValue.WideStringValueClass() ;
         }
         
-        protected internal virtual object CreateValue(Elrevia.Data.TDBXValueType AValueType)
+        protected internal virtual object CreateValue(Borland.Data.TDBXValueType AValueType)
           {
             System.Object Result = 
               new WideStringValue(AValueType);          
@@ -261,13 +261,13 @@ namespace WideStringValues2
 }
 
 
-namespace Elrevia.Data
+namespace Borland.Data
 {
   /// <summary>
 	/// <para>Methods and properties to manage table date fields.</para>
-	/// <remarks>From Elrevia.Data.Units.DBXCommon.TDBXDateValue component.</remarks>
+	/// <remarks>From Borland.Data.Units.DBXCommon.TDBXDateValue component.</remarks>
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("Elrevia.Data.DBXCommon")]
+	[Borland.Delphi.TUnitName("Borland.Data.DBXCommon")]
 	public class TDBXDateValue : TDBXWritableValue
 	{
 	internal int DateValue;
@@ -304,7 +304,7 @@ namespace Elrevia.Data
 	{
       // Assigning clears the null state before the value is stored, and HasPendingValue records that a value
       // was assigned.
-      NullState = (Elrevia.Delphi.LongBool)false;
+      NullState = (Borland.Delphi.LongBool)false;
       DateValue = Value;
       HasPendingValue = true;
 	}
@@ -314,7 +314,7 @@ namespace Elrevia.Data
       // check NullState.
       Row.SetDate(this, DateValue);
 	}
-	protected internal TDBXDateValue ( Elrevia.Data.TDBXValueType ValueType) : base(ValueType)
+	protected internal TDBXDateValue ( Borland.Data.TDBXValueType ValueType) : base(ValueType)
 	{
 	}
     [ComVisible(false)]
@@ -346,7 +346,7 @@ namespace Elrevia.Data
 	      Instance = new TDBXDateValue.DateValueClass() ;
         }
         
-        protected internal virtual object CreateValue(Elrevia.Data.TDBXValueType ValueType)
+        protected internal virtual object CreateValue(Borland.Data.TDBXValueType ValueType)
           {
             System.Object Result = 
               new TDBXDateValue(ValueType);          
@@ -358,16 +358,16 @@ namespace Elrevia.Data
 }
 
 
-namespace Elrevia.Data
+namespace Borland.Data
 {
   /// <summary>
 	/// <para>Methods and properties to manage boolean table fields.</para>
-	/// <remarks>From Elrevia.Data.Units.DBXCommon.TDBXBooleanValue component.</remarks>
+	/// <remarks>From Borland.Data.Units.DBXCommon.TDBXBooleanValue component.</remarks>
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("Elrevia.Data.DBXCommon")]
+	[Borland.Delphi.TUnitName("Borland.Data.DBXCommon")]
 	public class TDBXBooleanValue : TDBXWritableValue
 	{
-	internal Elrevia.Delphi.LongBool BooleanValue;
+	internal Borland.Delphi.LongBool BooleanValue;
 
 	public override bool IsNull() 
 	{
@@ -396,10 +396,10 @@ namespace Elrevia.Data
 	}
 	public override  void SetBoolean( bool Value) 
 	{
-      NullState = (Elrevia.Delphi.LongBool)false;
+      NullState = (Borland.Delphi.LongBool)false;
       // True is stored as -1, with all bits set, and false as 0. Both readers test only for
       // nonzero, so any nonzero value reads back as true.
-      BooleanValue = (Elrevia.Delphi.LongBool)(- ((Value != false) ? 1 : 0));
+      BooleanValue = (Borland.Delphi.LongBool)(- ((Value != false) ? 1 : 0));
       HasPendingValue = true;
 	}
 	internal override  void ApplyValue() 
@@ -408,7 +408,7 @@ namespace Elrevia.Data
       // through.
       Row.SetBoolean(this, (uint)BooleanValue != 0);
 	}
-	protected internal TDBXBooleanValue ( Elrevia.Data.TDBXValueType ValueType) : base(ValueType)
+	protected internal TDBXBooleanValue ( Borland.Data.TDBXValueType ValueType) : base(ValueType)
 	{
 	}
     [ComVisible(false)]
@@ -440,7 +440,7 @@ namespace Elrevia.Data
 	      Instance = new TDBXBooleanValue.BooleanValueClass() ;
         }
         
-        protected internal virtual object CreateValue(Elrevia.Data.TDBXValueType ValueType)
+        protected internal virtual object CreateValue(Borland.Data.TDBXValueType ValueType)
           {
             System.Object Result = 
               new TDBXBooleanValue(ValueType);          
@@ -452,13 +452,13 @@ namespace Elrevia.Data
 }
 
 
-namespace Elrevia.Data
+namespace Borland.Data
 {
   /// <summary>
 	/// <para>Methods and properties to manage numeric fields.</para>
-	/// <remarks>From Elrevia.Data.DBXCommon.TDBXInt16Value component.</remarks>
+	/// <remarks>From Borland.Data.DBXCommon.TDBXInt16Value component.</remarks>
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("Elrevia.Data.DBXCommon")]
+	[Borland.Delphi.TUnitName("Borland.Data.DBXCommon")]
 	public class TDBXInt16Value : TDBXWritableValue
 	{
 	internal short Int16Value;
@@ -490,7 +490,7 @@ namespace Elrevia.Data
 	}
 	public override  void SetInt16( short Value) 
 	{
-      NullState = (Elrevia.Delphi.LongBool)false;
+      NullState = (Borland.Delphi.LongBool)false;
       Int16Value = Value;
       HasPendingValue = true;
 	}
@@ -499,7 +499,7 @@ namespace Elrevia.Data
       // The short is written back as held, with no range check, since it is already 16 bits.
       Row.SetInt16(this, Int16Value);
 	}
-	protected internal TDBXInt16Value ( Elrevia.Data.TDBXValueType ValueType) : base(ValueType)
+	protected internal TDBXInt16Value ( Borland.Data.TDBXValueType ValueType) : base(ValueType)
 	{
 	}
     [ComVisible(false)]
@@ -531,7 +531,7 @@ namespace Elrevia.Data
 	      Instance = new TDBXInt16Value.Int16ValueClass() ;
         }
         
-        protected internal virtual object CreateValue(Elrevia.Data.TDBXValueType ValueType)
+        protected internal virtual object CreateValue(Borland.Data.TDBXValueType ValueType)
           {
             System.Object Result = 
               new TDBXInt16Value(ValueType);          
@@ -543,13 +543,13 @@ namespace Elrevia.Data
 }
 
 
-namespace Elrevia.Data
+namespace Borland.Data
 {
   /// <summary>
 	/// <para>Methods and properties to manage integer fields.</para>
-	/// <remarks>From Elrevia.Data.DBXCommon.TDBXInt32Value component.</remarks>
+	/// <remarks>From Borland.Data.DBXCommon.TDBXInt32Value component.</remarks>
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("Elrevia.Data.DBXCommon")]
+	[Borland.Delphi.TUnitName("Borland.Data.DBXCommon")]
 	public class TDBXInt32Value : TDBXWritableValue
 	{
 	internal int Int32Value;
@@ -582,7 +582,7 @@ namespace Elrevia.Data
 	}
 	public override  void SetInt32( int Value) 
 	{
-      NullState = (Elrevia.Delphi.LongBool)false;
+      NullState = (Borland.Delphi.LongBool)false;
       Int32Value = Value;
       HasPendingValue = true;
 	}
@@ -590,7 +590,7 @@ namespace Elrevia.Data
 	{
       Row.SetInt32(this, Int32Value);
 	}
-	protected internal TDBXInt32Value ( Elrevia.Data.TDBXValueType ValueType) : base(ValueType)
+	protected internal TDBXInt32Value ( Borland.Data.TDBXValueType ValueType) : base(ValueType)
 	{
 	}
     [ComVisible(false)]
@@ -622,7 +622,7 @@ namespace Elrevia.Data
 	      Instance = new TDBXInt32Value.Int32ValueClass() ;
         }
         
-        protected internal virtual object CreateValue(Elrevia.Data.TDBXValueType ValueType)
+        protected internal virtual object CreateValue(Borland.Data.TDBXValueType ValueType)
           {
             System.Object Result = 
               new TDBXInt32Value(ValueType);          
@@ -634,13 +634,13 @@ namespace Elrevia.Data
 }
 
 
-namespace Elrevia.Data
+namespace Borland.Data
 {
   /// <summary>
 	/// <para>Methods and properties to manage table time fields.</para>
-	/// <remarks>From Elrevia.Data.Units.DBXCommon.TDBXTimeValue component.</remarks>
+	/// <remarks>From Borland.Data.Units.DBXCommon.TDBXTimeValue component.</remarks>
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("Elrevia.Data.DBXCommon")]
+	[Borland.Delphi.TUnitName("Borland.Data.DBXCommon")]
 	public class TDBXTimeValue : TDBXWritableValue
 	{
 	internal int TimeValue;
@@ -672,7 +672,7 @@ namespace Elrevia.Data
 	}
 	public override  void SetTime( int Value) 
 	{
-      NullState = (Elrevia.Delphi.LongBool)false;
+      NullState = (Borland.Delphi.LongBool)false;
       TimeValue = Value;
       HasPendingValue = true;
 	}
@@ -680,7 +680,7 @@ namespace Elrevia.Data
 	{
       Row.SetTime(this, TimeValue);
 	}
-	protected internal TDBXTimeValue ( Elrevia.Data.TDBXValueType ValueType) : base(ValueType)
+	protected internal TDBXTimeValue ( Borland.Data.TDBXValueType ValueType) : base(ValueType)
 	{
 	}
     [ComVisible(false)]
@@ -712,7 +712,7 @@ namespace Elrevia.Data
 	      Instance = new TDBXTimeValue.TimeValueClass() ;
         }
         
-        protected internal virtual object CreateValue(Elrevia.Data.TDBXValueType ValueType)
+        protected internal virtual object CreateValue(Borland.Data.TDBXValueType ValueType)
           {
             System.Object Result = 
               new TDBXTimeValue(ValueType);          

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using Elrevia.Vcl;
+using Borland.Vcl;
 using Indexing;
 using LorlaRel.NDK;
 using LorlaRel.NDK.Units;

@@ -8,6 +8,6 @@ namespace ArcListModels
     internal struct ArcListState
     {
         public LorlaRel.NDK.DRAROVEL_ShapeArc Arc;
-        public Elrevia.Vcl.TList Arcs;
+        public Borland.Vcl.TList Arcs;
     }
 }

@@ -135,7 +135,7 @@ namespace ArcWriting
             System.Int32 @as;
             LorlaRel.NDK.DRAROVEL_Extent az;
             System.Int32 bc;
-            Elrevia.Vcl.TPoint cb;
+            Borland.Vcl.TPoint cb;
             if( Phase == 8 || Phase == 7 )
             {
                 if( Shape.ShapeType == LorlaRel.NDK.DRAROVEL_ShapeType.gisShapeTypeArc )

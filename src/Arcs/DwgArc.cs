@@ -241,7 +241,7 @@ namespace Arcs
 				shape.AddPoint3D(Points[0]);
 			}
 			shape.Params.Line.Color = LorlaRel.NDK.Units.GisDefs.ConvertColor(
-				 (Elrevia.Vcl.TColor)(dwgFile as DRAROVEL_DWGFile).getColor(shape, color, layerHandle));
+				 (Borland.Vcl.TColor)(dwgFile as DRAROVEL_DWGFile).getColor(shape, color, layerHandle));
 			shape.SetField(Strings.ResourceStrings.ResolveString(380192),
 				(object)Strings.ResourceStrings.ResolveString(380212));
 			base.BuildShape(this, shape);

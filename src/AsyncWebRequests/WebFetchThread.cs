@@ -1,8 +1,8 @@
 namespace AsyncWebRequests
 {
     using System;
-    using Elrevia.Delphi;
-    using Elrevia.Vcl;
+    using Borland.Delphi;
+    using Borland.Vcl;
     using System.ComponentModel;
     using System.Net;
     using System.Runtime.CompilerServices;
@@ -30,8 +30,8 @@ namespace AsyncWebRequests
             catch (Exception exception1)
             {
                 object obj1 = exception1;
-                Elrevia.Delphi.Units.System.ExceptionObject = obj1;
-                Elrevia.Delphi.Units.System.ExceptionObject = null;
+                Borland.Delphi.Units.System.ExceptionObject = obj1;
+                Borland.Delphi.Units.System.ExceptionObject = null;
             }
             // Set on success and on failure alike, so a caller polling IsFinished always sees
             // completion.

@@ -15,7 +15,7 @@ using System.Windows.Forms.VisualStyles;
 using System.Drawing.Drawing2D;
 using System.Web.UI.WebControls;
 using System.Xml.Serialization;
-using Elrevia.Delphi;
+using Borland.Delphi;
 using LorlaRel.NDK;
 using LorlaRel.NDK.Units;
 namespace Binary
@@ -162,7 +162,7 @@ namespace Binary
 			// Rounds the offset down to the start of its block, with blocks counted from
 			// dataStart. With dataStart 100 and blockSize 512, offset 1300 gives (1300 - 100) /
 			// 512 = 2, so blockStart is 100 + 2 * 512 = 1124.
-			int blockStart = (int)(Elrevia.Delphi.Units.System.TruncToInt64(1d * (offset - dataStart) / blockSize) * blockSize + dataStart);
+			int blockStart = (int)(Borland.Delphi.Units.System.TruncToInt64(1d * (offset - dataStart) / blockSize) * blockSize + dataStart);
 
 			if (mode == BlockModes.AccessMode.Read)
 			{

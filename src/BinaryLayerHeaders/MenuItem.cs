@@ -27,7 +27,7 @@ namespace BinaryLayerHeaders
         /// <param name="F">stream positioned at the start of the file</param>
         /// <returns>number of bytes read</returns>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public int ReadHeader(Elrevia.Vcl.TStream F)
+        public int ReadHeader(Borland.Vcl.TStream F)
         {
             int result;
             // Fields are read one by one in file order, 66 bytes in all, so the in-memory layout

@@ -12,7 +12,7 @@ namespace BitTables
 		static FlagTables2()
 		{
 			Bootstrap.RuntimeInitializer.Initialize();
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Dialogs).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Dialogs).TypeHandle);
 			// Each entry is one bit, but indexes are not bit positions: 32, 64 and 128 are
 			// skipped, so index 5 holds 256.
 			BitFlags = new uint[]{1u, 2u, 4u, 8u, 16u, 256u, 512u, 

@@ -1,6 +1,6 @@
 using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
-using Elrevia.Vcl.Units;
+using Borland.Vcl.Units;
 
 
 namespace Bitmasks{ 

@@ -1,6 +1,6 @@
 namespace Bootstrap2 {
-	using Elrevia.Vcl;
-	using Elrevia.Vcl.Units;
+	using Borland.Vcl;
+	using Borland.Vcl.Units;
 	using System;
 	using System.Runtime.InteropServices;
 	
@@ -16,7 +16,7 @@ namespace Bootstrap2 {
 		[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		static FlagHolder() {
 			Bootstrap.RuntimeInitializer.Initialize();
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Forms).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Forms).TypeHandle);
 			Flags = new uint[] {
 					((uint)(((uint)(0)))),
 					((uint)(((uint)(8388608))))};

@@ -2,9 +2,9 @@ using System;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using Elrevia.Delphi;
-using Elrevia.Vcl;
-using Elrevia.Vcl.Units;
+using Borland.Delphi;
+using Borland.Vcl;
+using Borland.Vcl.Units;
 namespace CacheEntries {
   internal class VclObject {
     [CLSCompliant(false)]
@@ -44,7 +44,7 @@ namespace CacheEntries {
     }
     
     public VclObject Owner;
-    public Elrevia.Vcl.TBitmap Bitmap;
+    public Borland.Vcl.TBitmap Bitmap;
     /// <summary>
     /// Width and Height are unsigned, so they are never negative, but zero is allowed.
     /// </summary>
@@ -53,14 +53,14 @@ namespace CacheEntries {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public void Free()
     {
-      global::Elrevia.Delphi.TObjectHelper.Free(this);
+      global::Borland.Delphi.TObjectHelper.Free(this);
     }
     
     [MethodImpl(MethodImplOptions.NoInlining)]
     [return: TAliasType(typeof(ComponentClassType))]
     public ComponentClassType GetClassType()
     {
-      return global::Elrevia.Delphi.TObjectHelper.ClassType(this);
+      return global::Borland.Delphi.TObjectHelper.ClassType(this);
     }
     
     /// <summary>
@@ -71,14 +71,14 @@ namespace CacheEntries {
     [TMethodAttribute((uint)(0x4))]
     public static string GetClassName(ClassRef classRef)
     {
-      return global::Elrevia.Delphi.TObjectHelper.ClassName(classRef);
+      return global::Borland.Delphi.TObjectHelper.ClassName(classRef);
     }
     
     [MethodImpl(MethodImplOptions.NoInlining)]
     [TMethodAttribute((uint)(0x4))]
     public static bool IsClassNamed(ClassRef classRef, [In] string name)
     {
-      return global::Elrevia.Delphi.TObjectHelper.ClassNameIs(classRef, name);
+      return global::Borland.Delphi.TObjectHelper.ClassNameIs(classRef, name);
     }
     
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -86,41 +86,41 @@ namespace CacheEntries {
     [return: TAliasType(typeof(ComponentClassType))]
     public static ComponentClassType GetClassParent(ClassRef classRef)
     {
-      return global::Elrevia.Delphi.TObjectHelper.ClassParent(classRef);
+      return global::Borland.Delphi.TObjectHelper.ClassParent(classRef);
     }
     
     [MethodImpl(MethodImplOptions.NoInlining)]
     [TMethodAttribute((uint)(0x4))]
     public static Type GetClassInfo(ClassRef classRef)
     {
-      return global::Elrevia.Delphi.TObjectHelper.ClassInfo(classRef);
+      return global::Borland.Delphi.TObjectHelper.ClassInfo(classRef);
     }
     
     [MethodImpl(MethodImplOptions.NoInlining)]
     [TMethodAttribute((uint)(0x4))]
     public static bool InheritsFromClass(ClassRef classRef, ComponentClassType parentClass)
     {
-      return global::Elrevia.Delphi.TObjectHelper.InheritsFrom(classRef, parentClass);
+      return global::Borland.Delphi.TObjectHelper.InheritsFrom(classRef, parentClass);
     }
     
     [MethodImpl(MethodImplOptions.NoInlining)]
     [TMethodAttribute((uint)(0x4))]
     public static MemberInfo GetMethodAddress(ClassRef classRef, [In] string name)
     {
-      return global::Elrevia.Delphi.TObjectHelper.MethodAddress(classRef, name);
+      return global::Borland.Delphi.TObjectHelper.MethodAddress(classRef, name);
     }
     
     [MethodImpl(MethodImplOptions.NoInlining)]
     [TMethodAttribute((uint)(0x4))]
     public static string GetMethodName(ClassRef classRef, MemberInfo method)
     {
-      return global::Elrevia.Delphi.TObjectHelper.MethodName(classRef, method);
+      return global::Borland.Delphi.TObjectHelper.MethodName(classRef, method);
     }
     
     [MethodImpl(MethodImplOptions.NoInlining)]
     public object GetFieldAddress([In] string name)
     {
-      return global::Elrevia.Delphi.TObjectHelper.FieldAddress(this, name);
+      return global::Borland.Delphi.TObjectHelper.FieldAddress(this, name);
     }
     
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -128,7 +128,7 @@ namespace CacheEntries {
     {
       // The message is passed by reference, so a handler can replace it and the caller sees the
       // result.
-      global::Elrevia.Delphi.TObjectHelper.Dispatch(this, ref message);
+      global::Borland.Delphi.TObjectHelper.Dispatch(this, ref message);
     }
     
     [MethodImpl(MethodImplOptions.NoInlining)]

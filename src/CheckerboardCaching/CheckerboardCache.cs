@@ -2,10 +2,10 @@ using System;
 using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Threading;
-using Elrevia.Vcl;
-using Elrevia.Vcl.Units;
-using Elrevia.Delphi;
-using Elrevia.Delphi.Units;
+using Borland.Vcl;
+using Borland.Vcl.Units;
+using Borland.Delphi;
+using Borland.Delphi.Units;
 
 namespace CheckerboardCaching
 {
@@ -17,18 +17,18 @@ namespace CheckerboardCaching
         internal TBitmap CreateCheckerboard(TColor background, TColor foreground)
         {
             int i;
-            Elrevia.Vcl.TCanvas canvas;
-            Elrevia.Vcl.TBitmap result = new Elrevia.Vcl.TBitmap();
+            Borland.Vcl.TCanvas canvas;
+            Borland.Vcl.TBitmap result = new Borland.Vcl.TBitmap();
             try
             {
                 result.Width = 8;
                 result.Height = 8;
                 canvas = result.Canvas;
-                canvas.Brush.Style = Elrevia.Vcl.TBrushStyle.bsSolid;
+                canvas.Brush.Style = Borland.Vcl.TBrushStyle.bsSolid;
                 canvas.Brush.Color = background;
                 // The whole bitmap is filled with the background first, so only foreground pixels
                 // need individual writes.
-                canvas.FillRect(Elrevia.Vcl.Units.Types.Rect(0, 0, result.Width, result.Height));
+                canvas.FillRect(Borland.Vcl.Units.Types.Rect(0, 0, result.Width, result.Height));
                 for (i = 0; i <= 8; ++i)
                 {
                     for (int j = 0; j <= 8; ++j)
@@ -51,7 +51,7 @@ namespace CheckerboardCaching
                 object exceptionObject = ex;
                 // The runtime's ExceptionObject is set before the partly built bitmap is freed,
                 // and the same exception is rethrown. A half-made bitmap is never returned.
-                Elrevia.Delphi.Units.System.ExceptionObject = exceptionObject;
+                Borland.Delphi.Units.System.ExceptionObject = exceptionObject;
                 result.Free();
                 throw;
             }
@@ -193,7 +193,7 @@ namespace CheckerboardCaching
         {
             // Forces the Graphics unit's class constructor to run before this class is used,
             // because it creates TBitmap objects.
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Graphics).TypeHandle);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Graphics).TypeHandle);
         }
 
         [ComVisible(false)]

@@ -1,4 +1,4 @@
-using Elrevia.Delphi;
+using Borland.Delphi;
 using System;
 
 namespace ChildWindowLists
@@ -6,19 +6,19 @@ namespace ChildWindowLists
     /// <summary>
     /// Delphi class TList_1TWinControl
     /// </summary>
-    internal class ChildWindowList : Elrevia.Vcl.TList
+    internal class ChildWindowList : Borland.Vcl.TList
     {
         /// <summary>
         /// Static constructor.
         /// </summary>
         static ChildWindowList()
         {
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Controls).TypeHandle);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Controls).TypeHandle);
         }
         /// <summary>
         /// Procedure Add
         /// </summary>
-        public void AddControl(Elrevia.Vcl.TWinControl ParentWnd)
+        public void AddControl(Borland.Vcl.TWinControl ParentWnd)
         {
             // Records the control with the handle of its top-level window. Entries that share a
             // top-level window stay next to each other. The new entry takes the first matching
@@ -49,7 +49,7 @@ namespace ChildWindowLists
         /// <returns>
         /// Boolean
         /// </returns>
-        public bool TryFindIndex([Elrevia.Vcl.THandle] System.IntPtr ParentWnd, ref int I)
+        public bool TryFindIndex([Borland.Vcl.THandle] System.IntPtr ParentWnd, ref int I)
         {
             bool Result;
             I = 0;
@@ -69,13 +69,13 @@ namespace ChildWindowLists
         /// <returns>
         /// TWinControl
         /// </returns>
-        public Elrevia.Vcl.TWinControl GetTopControl()
+        public Borland.Vcl.TWinControl GetTopControl()
         {
-            Elrevia.Vcl.TWinControl Result;
+            Borland.Vcl.TWinControl Result;
             int I = 0;
             System.IntPtr Wnd;
             System.IntPtr Next;
-            Result = (Elrevia.Vcl.TWinControl) null;
+            Result = (Borland.Vcl.TWinControl) null;
             // An empty list yields null.
             if (Count != 0)
             {
@@ -93,7 +93,7 @@ namespace ChildWindowLists
                     // returns the control of the first window found in the list, or null if a zero
                     // handle is reached first.
                     Next = Interop.NativeMethods.GetTopWindow(Wnd);
-                    while ((Result == null) && (Elrevia.Vcl.THandleHelper.op_Inequality(Next, 0L)))
+                    while ((Result == null) && (Borland.Vcl.THandleHelper.op_Inequality(Next, 0L)))
                     {
                         if (this.TryFindIndex(Next, ref I))
                             Result = ((WindowEntries.WindowEntry)(List[I])).Control;
@@ -110,14 +110,14 @@ namespace ChildWindowLists
         /// <returns>
         /// THandle
         /// </returns>
-        [return: Elrevia.Vcl.THandle]
+        [return: Borland.Vcl.THandle]
         private static System.IntPtr GetTopParent([System.Runtime.InteropServices.In] ref ControlHolders.ControlHolder ParentWnd)
         {
             System.IntPtr Result;
             // A control whose Handle is zero yields zero, since the loop never runs.
             Result = ParentWnd.Control.Handle;
             System.IntPtr WndParent = ParentWnd.Control.Handle;
-            while (Elrevia.Vcl.THandleHelper.op_Inequality(WndParent, 0L))
+            while (Borland.Vcl.THandleHelper.op_Inequality(WndParent, 0L))
             {
                 // Keeps the last nonzero handle. For a button inside a panel on a form whose
                 // parent is zero, the result is the form's handle.
@@ -129,7 +129,7 @@ namespace ChildWindowLists
 
         [System.Runtime.InteropServices.ComVisible(false)]
         [System.CLSCompliant(false)]
-        public class ChildWindowListFactory : Elrevia.Vcl.TList.TListMetaclass
+        public class ChildWindowListFactory : Borland.Vcl.TList.TListMetaclass
         {
             public static ChildWindowList.ChildWindowListFactory Instance260;
             /// <summary>
@@ -139,7 +139,7 @@ namespace ChildWindowLists
                     base()
             {
                 FInstanceTypeHandle = typeof(ChildWindowList).TypeHandle;
-                FClassParent = Elrevia.Vcl.TList.TListMetaclass.Instance;
+                FClassParent = Borland.Vcl.TList.TListMetaclass.Instance;
             }
             /// <summary>
             /// Static constructor.
@@ -169,14 +169,14 @@ namespace WindowEntries
     [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Auto)]
     internal struct WindowEntry
     {
-        public Elrevia.Vcl.TWinControl Control;
+        public Borland.Vcl.TWinControl Control;
         public System.IntPtr Handle;
         /// <summary>
         /// Static constructor.
         /// </summary>
         static WindowEntry()
         {
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Controls).TypeHandle);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Controls).TypeHandle);
         }
     }
 }

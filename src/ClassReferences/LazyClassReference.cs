@@ -2,14 +2,14 @@ using System;
 using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
 #region ARGUMENTS
-using htmlEng = Elrevia.Delphi;
+using htmlEng = Borland.Delphi;
 #endregion
 
 namespace ClassReferences
 {
-    using htmlServicesIntf = Elrevia.Delphi;
-    using atozCodegenerator = Elrevia.Vcl.Units;
-    using scalerobots = Elrevia.Vcl;
+    using htmlServicesIntf = Borland.Delphi;
+    using atozCodegenerator = Borland.Vcl.Units;
+    using scalerobots = Borland.Vcl;
     #region TMetaClass
     /// <summary>
     /// TMetaClass implementation
@@ -84,7 +84,7 @@ namespace ClassReferences
             if ((Value != null) && (FClassRef != null))
 
                 throw scalerobots.EStreamError.CreateFmt(scalerobots.EFilerError.FilerErrorMeta.Instance89, htmlEng.Units.System.LoadResStringForType(typeof(scalerobots.Units.RTLConsts), Strings.ResourceStrings.ResolveString(1480)), (new object[]{ 
-Elrevia.Delphi.TObjectHelper.ClassName(Value)}));
+Borland.Delphi.TObjectHelper.ClassName(Value)}));
             // Clearing keeps FInternalValueName, so a later ResolveClassRef loads the reference
             // again by name.
             FClassRef = Value;

@@ -2,8 +2,8 @@ using System;
 using System.Collections;
 using System.Reflection;
 using System.Runtime.InteropServices;
-using Elrevia.Vcl.Units;
-using Elrevia.Delphi;
+using Borland.Vcl.Units;
+using Borland.Delphi;
 
 namespace ClassReflection {
     /// <summary>

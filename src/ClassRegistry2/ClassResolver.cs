@@ -6,8 +6,8 @@ namespace ClassRegistry2
 	using System.Reflection;
 	using System.Runtime.InteropServices;
 	using System.Runtime.CompilerServices;
-	using Elrevia.Delphi;
-	using Elrevia.Vcl;
+	using Borland.Delphi;
+	using Borland.Vcl;
 	using ClassReferences;
 	
 	internal class ClassResolver
@@ -29,7 +29,7 @@ namespace ClassRegistry2
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor( typeof( ClassResolver ).TypeHandle );
 			}
 			public virtual Object CreateResolver( [ System.Runtime.InteropServices.In,
-				                         TAliasType( typeof( ComponentClassType ) )] Elrevia.Delphi.ComponentClassType AClass )
+				                         TAliasType( typeof( ComponentClassType ) )] Borland.Delphi.ComponentClassType AClass )
 			{
 				Object result = new ClassResolver( AClass );
 				return result;
@@ -38,22 +38,22 @@ namespace ClassRegistry2
 		
 		internal System.Collections.Hashtable EntriesByName;
 		internal System.Collections.Hashtable AliasEntries;
-		internal Elrevia.Vcl.TList RegisteredClasses;
+		internal Borland.Vcl.TList RegisteredClasses;
 		internal bool HiddenFlag;
 		
 		[ MethodImpl( MethodImplOptions.NoInlining )
 		]
-		[ return: Elrevia.Delphi.TAliasType( typeof( Elrevia.Delphi.ComponentClassType ) ) ]
-		internal Elrevia.Delphi.ComponentClassType FindClosestAncestor( [ System.Runtime.InteropServices.In,
-			                                      TAliasType( typeof( ComponentClassType ) )] Elrevia.Delphi.ComponentClassType AClass )
+		[ return: Borland.Delphi.TAliasType( typeof( Borland.Delphi.ComponentClassType ) ) ]
+		internal Borland.Delphi.ComponentClassType FindClosestAncestor( [ System.Runtime.InteropServices.In,
+			                                      TAliasType( typeof( ComponentClassType ) )] Borland.Delphi.ComponentClassType AClass )
 		{
-			Elrevia.Delphi.ComponentClassType lockedClass;
-			Elrevia.Delphi.ComponentClassType result = null;
+			Borland.Delphi.ComponentClassType lockedClass;
+			Borland.Delphi.ComponentClassType result = null;
 			int I;
 			int stop__ = RegisteredClasses.Count - 1;
 			for( I = 0 ; I <= stop__ ; I ++ )
 			{
-				lockedClass = Elrevia.Delphi.Units.System.GetObjectClassInfo( RegisteredClasses[ I ] );
+				lockedClass = Borland.Delphi.Units.System.GetObjectClassInfo( RegisteredClasses[ I ] );
 				if( TObjectHelper.InheritsFrom( AClass , lockedClass ) )
 				{
 					// Registered ancestors of AClass all lie on one inheritance chain, so keeping
@@ -71,14 +71,14 @@ namespace ClassRegistry2
 		public ClassResolver(
 			[ System.Runtime.InteropServices.In,
 				TAliasType( typeof( ComponentClassType ) )]	
-			Elrevia.Delphi.ComponentClassType AClass
+			Borland.Delphi.ComponentClassType AClass
 		)
 		{
 			// Both tables compare keys case-insensitively, so "TFoo" and "tfoo" name the same
 			// entry.
 			EntriesByName = new System.Collections.Hashtable( System.Collections.CaseInsensitiveHashCodeProvider.Default, System.Collections.CaseInsensitiveComparer.Default );
 			AliasEntries = new System.Collections.Hashtable( System.Collections.CaseInsensitiveHashCodeProvider.Default, System.Collections.CaseInsensitiveComparer.Default );
-			RegisteredClasses = new Elrevia.Vcl.TList();
+			RegisteredClasses = new Borland.Vcl.TList();
 			// The class given at construction is the first root that FindClosestAncestor and
 			// InheritsFromRegistered test against.
 			RegisteredClasses.Add( AClass );
@@ -101,11 +101,11 @@ namespace ClassRegistry2
 		
 			[ System.Runtime.InteropServices.In,
 				TAliasType( typeof( ComponentClassType ) )]	
-			Elrevia.Delphi.ComponentClassType AClass
+			Borland.Delphi.ComponentClassType AClass
 		)
 		{
-			Elrevia.Delphi.ComponentClassType aClassGood;
-			Elrevia.Delphi.ComponentClassType bClassGood;
+			Borland.Delphi.ComponentClassType aClassGood;
+			Borland.Delphi.ComponentClassType bClassGood;
 			if( b != null )
 			{
 				bClassGood = b.FindClosestAncestor( AClass );
@@ -155,20 +155,20 @@ namespace ClassRegistry2
 		public void AppendClass( 
 			[ System.Runtime.InteropServices.In,
 				TAliasType( typeof( ComponentClassType ) )]	
-			Elrevia.Delphi.ComponentClassType AClass
+			Borland.Delphi.ComponentClassType AClass
 		)
 		{
 			RegisteredClasses.Add( AClass );
 		}
 		[ MethodImpl( MethodImplOptions.NoInlining )
 		]
-		[ return: Elrevia.Delphi.TAliasType( typeof( Elrevia.Delphi.ComponentClassType ) ) ]
-		public Elrevia.Delphi.ComponentClassType FindClassByName( 
+		[ return: Borland.Delphi.TAliasType( typeof( Borland.Delphi.ComponentClassType ) ) ]
+		public Borland.Delphi.ComponentClassType FindClassByName( 
 			[ System.Runtime.InteropServices.In] 
 			String a
 		)
 		{
-			Elrevia.Delphi.ComponentClassType result;
+			Borland.Delphi.ComponentClassType result;
 			LazyClassReference lockedRef;
 			lockedRef = EntriesByName[ a ] as LazyClassReference;
 			if( lockedRef != null )
@@ -192,12 +192,12 @@ namespace ClassRegistry2
 		public void ForEachClass( 
 			[ System.Runtime.InteropServices.In,
 				TAliasType( typeof( TGetClass ) )]	
-			Elrevia.Vcl.TGetClass a
+			Borland.Vcl.TGetClass a
 		)
 		{
 			if( EntriesByName.Count > 0 )
 			{
-				Elrevia.Delphi.ComponentClassType lockedClass;
+				Borland.Delphi.ComponentClassType lockedClass;
 				LazyClassReference lockedRef;
 				IEnumerator valueEnum;
 				// EntriesByName holds alias names too, so a class with aliases is passed to the
@@ -221,7 +221,7 @@ namespace ClassRegistry2
 		public bool InheritsFromRegistered( 
 			[ System.Runtime.InteropServices.In,
 				TAliasType( typeof( ComponentClassType ) )]	
-			Elrevia.Delphi.ComponentClassType AClass
+			Borland.Delphi.ComponentClassType AClass
 		)
 		{
 			int I;
@@ -230,7 +230,7 @@ namespace ClassRegistry2
 			for( I = 0 ; I <= stop__ ; I ++ )
 			{
 				// This is true when AClass is, or descends from, any class in RegisteredClasses.
-				if( TObjectHelper.InheritsFrom( AClass , Elrevia.Delphi.Units.System.GetObjectClassInfo( RegisteredClasses[ I ] ) ) )
+				if( TObjectHelper.InheritsFrom( AClass , Borland.Delphi.Units.System.GetObjectClassInfo( RegisteredClasses[ I ] ) ) )
 				{
 					result = true;
 					break;
@@ -242,7 +242,7 @@ namespace ClassRegistry2
 		public void RegisterClass( 
 			[ System.Runtime.InteropServices.In,
 				TAliasType( typeof( ComponentClassType ) )]	
-			Elrevia.Delphi.ComponentClassType AClass
+			Borland.Delphi.ComponentClassType AClass
 		)
 		{
 			LazyClassReference lockedRef;
@@ -264,7 +264,7 @@ namespace ClassRegistry2
 		public void UnregisterClass( 
 			[ System.Runtime.InteropServices.In,
 				TAliasType( typeof( ComponentClassType ) )]	
-			Elrevia.Delphi.ComponentClassType AClass
+			Borland.Delphi.ComponentClassType AClass
 		)
 		{
 			int I;
@@ -306,7 +306,7 @@ namespace ClassRegistry2
 		public void RegisterAlias( 
 			[ System.Runtime.InteropServices.In,
 				TAliasType( typeof( ComponentClassType ) )]	
-			Elrevia.Delphi.ComponentClassType AClass,
+			Borland.Delphi.ComponentClassType AClass,
 		
 			[ System.Runtime.InteropServices.In] 
 			String a
@@ -329,7 +329,7 @@ namespace ClassRegistry2
 		public bool IsRegistered( 
 			[ System.Runtime.InteropServices.In,
 				TAliasType( typeof( ComponentClassType ) )]	
-			Elrevia.Delphi.ComponentClassType AClass
+			Borland.Delphi.ComponentClassType AClass
 		)
 		{
 			// This matches by name only, so a different class with the same ClassName also counts
@@ -359,8 +359,8 @@ namespace ClassRegistry2
 		}
 		[ MethodImpl( MethodImplOptions.NoInlining )
 		]
-		[ return: Elrevia.Delphi.TAliasType( typeof( Elrevia.Delphi.ComponentClassType ) ) ]
-		public Elrevia.Delphi.ComponentClassType GetClassType()
+		[ return: Borland.Delphi.TAliasType( typeof( Borland.Delphi.ComponentClassType ) ) ]
+		public Borland.Delphi.ComponentClassType GetClassType()
 		{
 			return TObjectHelper.ClassType( this );
 		}
@@ -392,8 +392,8 @@ namespace ClassRegistry2
 		[ MethodImpl( MethodImplOptions.NoInlining ),
 		  TMethodAttribute( 4 )
 		]
-		[ return: Elrevia.Delphi.TAliasType( typeof( Elrevia.Delphi.ComponentClassType ) ) ]
-		static public Elrevia.Delphi.ComponentClassType GetClassParent( 
+		[ return: Borland.Delphi.TAliasType( typeof( Borland.Delphi.ComponentClassType ) ) ]
+		static public Borland.Delphi.ComponentClassType GetClassParent( 
 			[ System.Runtime.InteropServices.In,
 				TAliasType( typeof( ResolverFactory ) )]	
 			ResolverFactory a
@@ -422,7 +422,7 @@ namespace ClassRegistry2
 		
 			[ System.Runtime.InteropServices.In,
 				TAliasType( typeof( ComponentClassType ) )]	
-			Elrevia.Delphi.ComponentClassType b
+			Borland.Delphi.ComponentClassType b
 		)
 		{
 			return TObjectHelper.InheritsFrom( a , b );
@@ -474,7 +474,7 @@ namespace ClassRegistry2
 		static ClassResolver()
 		{
 			// Forces the Classes unit's static initialization to run before any resolver is used.
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor( typeof( Elrevia.Vcl.Units.Classes ).TypeHandle );
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor( typeof( Borland.Vcl.Units.Classes ).TypeHandle );
 		}
 	}
 }

@@ -2,11 +2,11 @@ namespace ClassRouting
 {
   using System;
   using System.ComponentModel;
-  using Elrevia.Delphi;
-  using Elrevia.Vcl;
+  using Borland.Delphi;
+  using Borland.Vcl;
   using System.Reflection;
   using System.Runtime.InteropServices;
-  using Elrevia.Vcl.Units;
+  using Borland.Vcl.Units;
 
   #region internal class ClassRouter
 	/// <summary>
@@ -15,11 +15,11 @@ namespace ClassRouting
 	/// </summary>
 	internal class ClassRouter
 	{
-		internal Elrevia.Vcl.TList entries;
+		internal Borland.Vcl.TList entries;
 		
-		internal Elrevia.Delphi.ComponentClassType currentClass = null;
+		internal Borland.Delphi.ComponentClassType currentClass = null;
 		
-		internal ClassRegistry2.ClassResolver FindEntry([TAliasType(typeof(Elrevia.Delphi.ComponentClassType))] Elrevia.Delphi.ComponentClassType AClass)
+		internal ClassRegistry2.ClassResolver FindEntry([TAliasType(typeof(Borland.Delphi.ComponentClassType))] Borland.Delphi.ComponentClassType AClass)
 		{
 			int i;
 			ClassRegistry2.ClassResolver result = null;
@@ -37,8 +37,8 @@ namespace ClassRouting
 		
 		public ClassRouter()
 		{
-			this.entries = new Elrevia.Vcl.TList();
-			ClassRegistry2.ClassResolver rootResolver = new ClassRegistry2.ClassResolver(Elrevia.Delphi.Units.System.GetClassInfo(typeof(System.MarshalByRefObject).TypeHandle));
+			this.entries = new Borland.Vcl.TList();
+			ClassRegistry2.ClassResolver rootResolver = new ClassRegistry2.ClassResolver(Borland.Delphi.Units.System.GetClassInfo(typeof(System.MarshalByRefObject).TypeHandle));
 			
 			this.entries.Add(rootResolver);
 			// The root is flagged Hidden so that FindClass searches it before any SetCurrentClass
@@ -46,7 +46,7 @@ namespace ClassRouting
 			rootResolver.Hidden = true;
 		}
 		
-		public void SetCurrentClass([TAliasType(typeof(Elrevia.Delphi.ComponentClassType))] Elrevia.Delphi.ComponentClassType AClass)
+		public void SetCurrentClass([TAliasType(typeof(Borland.Delphi.ComponentClassType))] Borland.Delphi.ComponentClassType AClass)
 		{
 			// Flags are recomputed only when the class changes. Each entry's Hidden becomes
 			// InheritsFromRegistered for the new class.
@@ -64,12 +64,12 @@ namespace ClassRouting
 			}
 		}
 		
-		[return: TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-		public Elrevia.Delphi.ComponentClassType FindClass([In] string AClassName)
+		[return: TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+		public Borland.Delphi.ComponentClassType FindClass([In] string AClassName)
 		{
 			int i;
 			ClassRegistry2.ClassResolver resolver;
-			Elrevia.Delphi.ComponentClassType result = null;
+			Borland.Delphi.ComponentClassType result = null;
 			for(i = 0;i<=this.entries.Count-1;++i)
 			{
 				resolver = this.entries[i] as ClassRegistry2.ClassResolver;
@@ -90,28 +90,28 @@ namespace ClassRouting
 			return result;
 		}
 		
-		[return: TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-		public Elrevia.Delphi.ComponentClassType GetRootClass([TAliasType(typeof(Elrevia.Delphi.ComponentClassType))] Elrevia.Delphi.ComponentClassType AClass)
+		[return: TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+		public Borland.Delphi.ComponentClassType GetRootClass([TAliasType(typeof(Borland.Delphi.ComponentClassType))] Borland.Delphi.ComponentClassType AClass)
 		{
 			ClassRegistry2.ClassResolver ClassList;
-			Elrevia.Delphi.ComponentClassType result = null;
+			Borland.Delphi.ComponentClassType result = null;
 			ClassList = FindEntry(AClass);
 			if(ClassList != null)
 			{
 				// A group's first registered class serves as its root. RegisterClass creates each
 				// group with that class already in it.
-				result = Elrevia.Delphi.Units.System.GetObjectClassInfo(ClassList.RegisteredClasses[0]);
+				result = Borland.Delphi.Units.System.GetObjectClassInfo(ClassList.RegisteredClasses[0]);
 			}
 			
 			return result;
 		}
 		
-		public void MoveClassToGroup([TAliasType(typeof(Elrevia.Delphi.ComponentClassType))] Elrevia.Delphi.ComponentClassType AClass, [TAliasType(typeof(Elrevia.Delphi.ComponentClassType))] Elrevia.Delphi.ComponentClassType AGroupClass)
+		public void MoveClassToGroup([TAliasType(typeof(Borland.Delphi.ComponentClassType))] Borland.Delphi.ComponentClassType AClass, [TAliasType(typeof(Borland.Delphi.ComponentClassType))] Borland.Delphi.ComponentClassType AGroupClass)
 		{
 			global::FwWrapper local = default(global::FwWrapper);
 			local.Fw = AGroupClass;
 			int i, j;
-			Elrevia.Delphi.ComponentClassType FoundClass;
+			Borland.Delphi.ComponentClassType FoundClass;
 			// If the group class has no entry, it is registered as a new group and looked up
 			// again. If that still fails, the call throws.
 			ClassRegistry2.ClassResolver ms = FindEntry(local.Fw);
@@ -143,14 +143,14 @@ namespace ClassRouting
 						if(ClassMap[j].IsAssigned())
 						{
 							FoundClass = ClassMap[j].ResolveClassRef();
-							if(Elrevia.Delphi.TObjectHelper.InheritsFrom(FoundClass, AClass))
+							if(Borland.Delphi.TObjectHelper.InheritsFrom(FoundClass, AClass))
 							{
 								// Classes that inherit from AClass and now resolve to ms are moved
 								// from the other group into ms, keyed by their own names.
 								if(System.Object.Equals(FindEntry(FoundClass), (Object)(ms)))
 								{
-									OtherClassList.EntriesByName.Remove((Object)Elrevia.Delphi.TObjectHelper.ClassName(FoundClass));
-									ms.EntriesByName[(Object)(Elrevia.Delphi.TObjectHelper.ClassName(FoundClass))] = ClassMap[j];
+									OtherClassList.EntriesByName.Remove((Object)Borland.Delphi.TObjectHelper.ClassName(FoundClass));
+									ms.EntriesByName[(Object)(Borland.Delphi.TObjectHelper.ClassName(FoundClass))] = ClassMap[j];
 								}
 								
 							}
@@ -174,7 +174,7 @@ namespace ClassRouting
 			System.Threading.Monitor.Enter(this);
 		}
 		
-		public void ReleaseClass([TAliasType(typeof(Elrevia.Delphi.ComponentClassType))] Elrevia.Delphi.ComponentClassType AClass)
+		public void ReleaseClass([TAliasType(typeof(Borland.Delphi.ComponentClassType))] Borland.Delphi.ComponentClassType AClass)
 		{
 			ClassRegistry2.ClassResolver ClassList;
 			// If no group is found, nothing happens. Otherwise AClass is registered again in the
@@ -187,7 +187,7 @@ namespace ClassRouting
 			
 		}
 		
-		public void RenameClass([TAliasType(typeof(Elrevia.Delphi.ComponentClassType))] Elrevia.Delphi.ComponentClassType AClass, [In] string AAlias)
+		public void RenameClass([TAliasType(typeof(Borland.Delphi.ComponentClassType))] Borland.Delphi.ComponentClassType AClass, [In] string AAlias)
 		{
 			ClassRegistry2.ClassResolver ClassList;
 			ClassList = FindEntry(AClass);
@@ -198,7 +198,7 @@ namespace ClassRouting
 			
 		}
 		
-		public void UnregisterClass([TAliasType(typeof(Elrevia.Delphi.ComponentClassType))] Elrevia.Delphi.ComponentClassType AClass)
+		public void UnregisterClass([TAliasType(typeof(Borland.Delphi.ComponentClassType))] Borland.Delphi.ComponentClassType AClass)
 		{
 			int i;
 			ClassRegistry2.ClassResolver ClassList;
@@ -217,7 +217,7 @@ namespace ClassRouting
 			
 		}
 		
-		public bool IsRegistered([TAliasType(typeof(Elrevia.Delphi.ComponentClassType))] Elrevia.Delphi.ComponentClassType AClass)
+		public bool IsRegistered([TAliasType(typeof(Borland.Delphi.ComponentClassType))] Borland.Delphi.ComponentClassType AClass)
 		{
 			int i;
 			bool result = false;
@@ -234,7 +234,7 @@ namespace ClassRouting
 			return result;
 		}
 		
-		public void RegisterClass([TAliasType(typeof(Elrevia.Delphi.ComponentClassType))] Elrevia.Delphi.ComponentClassType AClass)
+		public void RegisterClass([TAliasType(typeof(Borland.Delphi.ComponentClassType))] Borland.Delphi.ComponentClassType AClass)
 		{
 			int i;
 			// If any group already lists AClass, nothing is added. Otherwise AClass starts a new
@@ -257,12 +257,12 @@ namespace ClassRouting
 		}
 		
 		[Browsable(false)]
-		[TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-		public Elrevia.Delphi.ComponentClassType CurrentClass
+		[TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+		public Borland.Delphi.ComponentClassType CurrentClass
 		{
-			[return: TAliasType(typeof(Elrevia.Delphi.ComponentClassType))] get
+			[return: TAliasType(typeof(Borland.Delphi.ComponentClassType))] get
 			{
-				Elrevia.Delphi.ComponentClassType result;
+				Borland.Delphi.ComponentClassType result;
 				result = this.currentClass;
 				return result;
 			}
@@ -270,66 +270,66 @@ namespace ClassRouting
 		
 		public void DestroyRegistry()
 		{
-			Elrevia.Delphi.TObjectHelper.Free(this);
+			Borland.Delphi.TObjectHelper.Free(this);
 		}
 		
-		[return: TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-		public Elrevia.Delphi.ComponentClassType GetClassType()
+		[return: TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+		public Borland.Delphi.ComponentClassType GetClassType()
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassType(this);
+			return Borland.Delphi.TObjectHelper.ClassType(this);
 		}
 		
   		[TMethodAttribute(4)]
 		public static string GetClassName(ClassRouter.ClassReference AClass)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassName(AClass);
+			return Borland.Delphi.TObjectHelper.ClassName(AClass);
 		}
 		
   		[TMethodAttribute(4)]
 		public static bool IsClassNamed(ClassRouter.ClassReference AClass, [In] string AName)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassNameIs(AClass, AName);
+			return Borland.Delphi.TObjectHelper.ClassNameIs(AClass, AName);
 		}
 		
   		[TMethodAttribute(4)]
-		[return: TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-		public static Elrevia.Delphi.ComponentClassType GetClassParent(ClassRouter.ClassReference AClass)
+		[return: TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+		public static Borland.Delphi.ComponentClassType GetClassParent(ClassRouter.ClassReference AClass)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassParent(AClass);
+			return Borland.Delphi.TObjectHelper.ClassParent(AClass);
 		}
 		
   		[TMethodAttribute(4)]
 		public static System.Type GetClassInfo(ClassRouter.ClassReference AClass)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassInfo(AClass);
+			return Borland.Delphi.TObjectHelper.ClassInfo(AClass);
 		}
 		
   		[TMethodAttribute(4)]
-		public static bool InheritsFromClass(ClassRouter.ClassReference AClass, Elrevia.Delphi.ComponentClassType AParent)
+		public static bool InheritsFromClass(ClassRouter.ClassReference AClass, Borland.Delphi.ComponentClassType AParent)
 		{
-			return Elrevia.Delphi.TObjectHelper.InheritsFrom(AClass, AParent);
+			return Borland.Delphi.TObjectHelper.InheritsFrom(AClass, AParent);
 		}
 		
   		[TMethodAttribute(4)]
 		public static MemberInfo FindMethod(ClassRouter.ClassReference AClass, [In] string AName)
 		{
-			return Elrevia.Delphi.TObjectHelper.MethodAddress(AClass, AName);
+			return Borland.Delphi.TObjectHelper.MethodAddress(AClass, AName);
 		}
 		
   		[TMethodAttribute(4)]
 		public static string GetMethodName(ClassRouter.ClassReference AClass, MemberInfo AMethod)
 		{
-			return Elrevia.Delphi.TObjectHelper.MethodName(AClass, AMethod);
+			return Borland.Delphi.TObjectHelper.MethodName(AClass, AMethod);
 		}
 		
 		public object GetFieldAddress([In] string AName)
 		{
-			return Elrevia.Delphi.TObjectHelper.FieldAddress(this, AName);
+			return Borland.Delphi.TObjectHelper.FieldAddress(this, AName);
 		}
 		
 		public void DispatchMessage(ref object AMessage)
 		{
-			Elrevia.Delphi.TObjectHelper.Dispatch(this, ref AMessage);
+			Borland.Delphi.TObjectHelper.Dispatch(this, ref AMessage);
 		}
 		
 		/// <summary>
@@ -337,16 +337,16 @@ namespace ClassRouting
 		/// </summary>
 		private static void ThrowGroupNotFound(ref global::FwWrapper AGroup)
 		{
-			Elrevia.Vcl.EFilerError.FilerErrorMeta errorClass = Elrevia.Vcl.EFilerError.FilerErrorMeta.Instance89;
-			string format = Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.RTLConsts), Strings.ResourceStrings.ResolveString(1088));
+			Borland.Vcl.EFilerError.FilerErrorMeta errorClass = Borland.Vcl.EFilerError.FilerErrorMeta.Instance89;
+			string format = Borland.Delphi.Units.System.LoadResStringForType(typeof(Borland.Vcl.Units.RTLConsts), Strings.ResourceStrings.ResolveString(1088));
 			object[] args = new object[1];
-			args[0] = Elrevia.Delphi.TObjectHelper.ClassName(AGroup.Fw);
-			throw Elrevia.Vcl.EStreamError.CreateFmt(errorClass, format, args);
+			args[0] = Borland.Delphi.TObjectHelper.ClassName(AGroup.Fw);
+			throw Borland.Vcl.EStreamError.CreateFmt(errorClass, format, args);
 		}
 		
 		[System.CLSCompliant(false)]
 		[System.Runtime.InteropServices.ComVisible(false)]
-		public class ClassReference : Elrevia.Delphi.ComponentClassType
+		public class ClassReference : Borland.Delphi.ComponentClassType
 		{
 			/// <summary>
 			/// This is a shared metaclass instance. CreateInstance builds a fresh ClassRouter,

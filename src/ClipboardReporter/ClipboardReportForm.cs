@@ -1,7 +1,7 @@
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Text;
-using Elrevia.Vcl;
+using Borland.Vcl;
 
 namespace ClipboardReporter
 {
@@ -34,7 +34,7 @@ namespace ClipboardReporter
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal void ShowHelp(object Sender)
 		{
-			Elrevia.Vcl.Units.Forms.Application.HelpContext(HelpContext);
+			Borland.Vcl.Units.Forms.Application.HelpContext(HelpContext);
 		}
 
 		/// <summary>

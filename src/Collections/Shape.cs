@@ -31,14 +31,14 @@ namespace Collections
       internal Int32                                   overlapCount ; 
       internal Int32                                   insideCount;
       internal Int32                                   outsideCount ; 
-      internal Elrevia.Vcl.TBitmap                     contourBitmap ; 
+      internal Borland.Vcl.TBitmap                     contourBitmap ; 
       internal LorlaRel.NDK.DRAROVEL_Point                 origin ;
       internal LorlaRel.NDK.DRAROVEL_Point                 scale ;   
       internal Boolean                                 isClipping ;
       internal Boolean                                 hadRepairs ;
       internal Double                                  tolerance ;
       internal Double                                  snapTolerance ;
-      internal Elrevia.Vcl.TList                       rings ;
+      internal Borland.Vcl.TList                       rings ;
        protected internal Boolean disposed;
       [MethodImpl(MethodImplOptions.NoInlining)]
       internal void SelectRing( [In] Int32 index )
@@ -160,7 +160,7 @@ namespace Collections
       public Shape()
       {
          // scale stays (0,0), so point tests do not use a contour bitmap.
-         rings   = new Elrevia.Vcl.TList();
+         rings   = new Borland.Vcl.TList();
          currentRing = null ;
          ringCount   = 0 ;
          currentIndex   = 0 ;
@@ -207,17 +207,17 @@ namespace Collections
           // Any earlier contour is freed so the same Shape can be loaded again.
           object bitmapObject = contourBitmap;
           LorlaRel.NDK.Units.GisDefs.FreeObject(ref bitmapObject);
-          contourBitmap = bitmapObject as Elrevia.Vcl.TBitmap;
+          contourBitmap = bitmapObject as Borland.Vcl.TBitmap;
         }
         // The contour is an 8-bit 512x512 bitmap. PrepareContour returns the scale PointToPixel
         // uses; a scale of (0,0) turns the bitmap lookups off.
         if ( useContour )
         {
-          contourBitmap = new Elrevia.Vcl.TBitmap();
-          Elrevia.Vcl.TBitmap bitmap;
+          contourBitmap = new Borland.Vcl.TBitmap();
+          Borland.Vcl.TBitmap bitmap;
           bitmap = contourBitmap;
           bitmap.Dormant();
-          bitmap.PixelFormat = Elrevia.Vcl.TPixelFormat.pf8bit ;
+          bitmap.PixelFormat = Borland.Vcl.TPixelFormat.pf8bit ;
           bitmap.Width       = 512 ;
           bitmap.Height      = 512 ;
           scale = shape.PrepareContour( contourBitmap, 2 ) ;
@@ -372,7 +372,7 @@ namespace Collections
             // simple rings.
             if ( state.IsClosed ) ResolveSelfIntersections();
             OrientRings(ref state, this);
-            rings.Sort(new Elrevia.Vcl.TListSortCompare( LorlaRel.NDK.Units.GisTopology.CompareByRank )); 
+            rings.Sort(new Borland.Vcl.TListSortCompare( LorlaRel.NDK.Units.GisTopology.CompareByRank )); 
             // Only a repair marks the shape fixed. An unfixed shape loaded without repair is
             // oriented again on every load.
             if ( state.IsClosed ) shape.IsFixed = true;
@@ -392,16 +392,16 @@ namespace Collections
         {
           object bitmapObject = contourBitmap;
           LorlaRel.NDK.Units.GisDefs.FreeObject(ref bitmapObject);
-          contourBitmap = bitmapObject as Elrevia.Vcl.TBitmap;
+          contourBitmap = bitmapObject as Borland.Vcl.TBitmap;
         }
 
         if ( useContour )
         {
-          contourBitmap = new Elrevia.Vcl.TBitmap();
-          Elrevia.Vcl.TBitmap bitmap;
+          contourBitmap = new Borland.Vcl.TBitmap();
+          Borland.Vcl.TBitmap bitmap;
           bitmap = contourBitmap;
           bitmap.Dormant();
-          bitmap.PixelFormat = Elrevia.Vcl.TPixelFormat.pf8bit ;
+          bitmap.PixelFormat = Borland.Vcl.TPixelFormat.pf8bit ;
           bitmap.Width       = 512 ;
           bitmap.Height      = 512 ;
           scale = shape.PrepareContour( contourBitmap, 2 ) ;
@@ -536,14 +536,14 @@ namespace Collections
                  {
                      object ringsObject = rings;
                      LorlaRel.NDK.Units.GisDefs.FreeObject(ref ringsObject);
-                     rings = ringsObject as Elrevia.Vcl.TList;
+                     rings = ringsObject as Borland.Vcl.TList;
                  }
              }
 
              {
                  object bitmapObject = contourBitmap;
                  LorlaRel.NDK.Units.GisDefs.FreeObject(ref bitmapObject);
-                 contourBitmap = bitmapObject as Elrevia.Vcl.TBitmap;
+                 contourBitmap = bitmapObject as Borland.Vcl.TBitmap;
              }
              disposed = true;
          }
@@ -562,7 +562,7 @@ namespace Collections
         {
           object bitmapObject = contourBitmap;
           LorlaRel.NDK.Units.GisDefs.FreeObject(ref bitmapObject);
-          contourBitmap = bitmapObject as Elrevia.Vcl.TBitmap;
+          contourBitmap = bitmapObject as Borland.Vcl.TBitmap;
         }
       }
 
@@ -728,7 +728,7 @@ namespace Collections
                     // Pythagoras gives the distance from A to the foot of the perpendicular. For
                     // example, A(0,0), B(4,0) and P(1,1) give d = 1, dA = √2 and offset 1, so the
                     // snap lands at (1,0).
-                    offset = Elrevia.Delphi.Units.System.Sqrt( distanceA * distanceA - lineDistance * lineDistance ) ;
+                    offset = Borland.Delphi.Units.System.Sqrt( distanceA * distanceA - lineDistance * lineDistance ) ;
                     length      = LorlaRel.NDK.Units.GisDefs.GisPoint2Point( segment.A, segment.B ) ;
                     point.StartPoint.X         = segment.A.X + ( segment.B.X - segment.A.X ) * offset / length ;
                     point.StartPoint.Y         = segment.A.Y + ( segment.B.Y - segment.A.Y ) * offset / length ;
@@ -811,11 +811,11 @@ namespace Collections
       // through to the exact test.
       if ( scale.X != 0 )
       {
-         Elrevia.Vcl.TPoint   pixel   = PointToPixel( this, point ) ;
+         Borland.Vcl.TPoint   pixel   = PointToPixel( this, point ) ;
          Int32     bytesPerPixel;
          switch( contourBitmap.PixelFormat )
          {
-            case Elrevia.Vcl.TPixelFormat.pf32bit   : bytesPerPixel = 4;break;
+            case Borland.Vcl.TPixelFormat.pf32bit   : bytesPerPixel = 4;break;
             default                                 : bytesPerPixel = 1;break;
          }
          Byte value = System.Runtime.InteropServices.Marshal.ReadByte( contourBitmap[ pixel.Y], pixel.X * bytesPerPixel ) ;
@@ -882,8 +882,8 @@ namespace Collections
             catch( System.Exception exception )
             {
               Object exceptionObject = exception;
-              Elrevia.Delphi.Units.System.ExceptionObject = exceptionObject;
-              Elrevia.Delphi.Units.System.ExceptionObject = null ;
+              Borland.Delphi.Units.System.ExceptionObject = exceptionObject;
+              Borland.Delphi.Units.System.ExceptionObject = null ;
             }
          }
          // An odd number of crossings means the point is inside this ring.
@@ -920,7 +920,7 @@ namespace Collections
          return touches ;
       if ( scale.X != 0 )
       {
-         Elrevia.Vcl.TPoint   pixel   = BorderPointToPixel( this, point ) ;
+         Borland.Vcl.TPoint   pixel   = BorderPointToPixel( this, point ) ;
          Byte value = System.Runtime.InteropServices.Marshal.ReadByte( contourBitmap[ pixel.Y ], pixel.X ) ;
          if ( value == 0 || value == 255 )
             return touches ;
@@ -1276,72 +1276,72 @@ namespace Collections
       [MethodImpl(MethodImplOptions.NoInlining)]
       public void FreeInstance(  )
      {
-        Elrevia.Delphi.TObjectHelper.Free( this ) ;
+        Borland.Delphi.TObjectHelper.Free( this ) ;
      }
                                                     // instance of metaclass
 
-      [return: Elrevia.Delphi.TAliasType( typeof( Elrevia.Delphi.ComponentClassType ) )]
+      [return: Borland.Delphi.TAliasType( typeof( Borland.Delphi.ComponentClassType ) )]
       [MethodImpl(MethodImplOptions.NoInlining)]
-      public Elrevia.Delphi.ComponentClassType GetClassType(  )
+      public Borland.Delphi.ComponentClassType GetClassType(  )
      {
-        return Elrevia.Delphi.TObjectHelper.ClassType( this ) ;
+        return Borland.Delphi.TObjectHelper.ClassType( this ) ;
      }
 
-      [Elrevia.Delphi.TMethodAttribute( 4u )]
+      [Borland.Delphi.TMethodAttribute( 4u )]
       [MethodImpl(MethodImplOptions.NoInlining)] public static String GetClassName( BuilderClass classType )
      {
-        return Elrevia.Delphi.TObjectHelper.ClassName( classType ) ;
+        return Borland.Delphi.TObjectHelper.ClassName( classType ) ;
      }
 
-      [Elrevia.Delphi.TMethodAttribute( 4u )]
+      [Borland.Delphi.TMethodAttribute( 4u )]
       [MethodImpl(MethodImplOptions.NoInlining)] public static Boolean IsClassNamed( BuilderClass classType, [In] String name )
      {
-        return Elrevia.Delphi.TObjectHelper.ClassNameIs( classType, name ) ;
+        return Borland.Delphi.TObjectHelper.ClassNameIs( classType, name ) ;
      }
 
-      [return: Elrevia.Delphi.TAliasType( typeof( Elrevia.Delphi.ComponentClassType ) )]
-      [Elrevia.Delphi.TMethodAttribute( 4u )]
-      [MethodImpl(MethodImplOptions.NoInlining)] public static Elrevia.Delphi.ComponentClassType GetClassParent( BuilderClass classType )
+      [return: Borland.Delphi.TAliasType( typeof( Borland.Delphi.ComponentClassType ) )]
+      [Borland.Delphi.TMethodAttribute( 4u )]
+      [MethodImpl(MethodImplOptions.NoInlining)] public static Borland.Delphi.ComponentClassType GetClassParent( BuilderClass classType )
      {
-        return Elrevia.Delphi.TObjectHelper.ClassParent( classType ) ;
+        return Borland.Delphi.TObjectHelper.ClassParent( classType ) ;
      }
 
-      [Elrevia.Delphi.TMethodAttribute( 4u )]
+      [Borland.Delphi.TMethodAttribute( 4u )]
       [MethodImpl(MethodImplOptions.NoInlining)] public static Type GetClassInfo( BuilderClass classType )
      {
-        return Elrevia.Delphi.TObjectHelper.ClassInfo( classType ) ;
+        return Borland.Delphi.TObjectHelper.ClassInfo( classType ) ;
      }
                                                     // check if class type or instance derived from the class
 
-      [Elrevia.Delphi.TMethodAttribute( 4u )]
-      [MethodImpl(MethodImplOptions.NoInlining)] public static Boolean InheritsFromClass( BuilderClass classType, Elrevia.Delphi.ComponentClassType parent )
+      [Borland.Delphi.TMethodAttribute( 4u )]
+      [MethodImpl(MethodImplOptions.NoInlining)] public static Boolean InheritsFromClass( BuilderClass classType, Borland.Delphi.ComponentClassType parent )
      {
-        return Elrevia.Delphi.TObjectHelper.InheritsFrom( classType, parent ) ;
+        return Borland.Delphi.TObjectHelper.InheritsFrom( classType, parent ) ;
      }
 
-      [Elrevia.Delphi.TMethodAttribute( 4u )]
+      [Borland.Delphi.TMethodAttribute( 4u )]
       [MethodImpl(MethodImplOptions.NoInlining)] public static MemberInfo GetMethodAddress( BuilderClass classType,
                            [In] String name )
      {
-        return Elrevia.Delphi.TObjectHelper.MethodAddress( classType, name ) ;
+        return Borland.Delphi.TObjectHelper.MethodAddress( classType, name ) ;
      }
 
-      [Elrevia.Delphi.TMethodAttribute( 4u )]
+      [Borland.Delphi.TMethodAttribute( 4u )]
       [MethodImpl(MethodImplOptions.NoInlining)] public static String GetMethodName( BuilderClass classType, MemberInfo method )
      {
-        return Elrevia.Delphi.TObjectHelper.MethodName( classType, method ) ;
+        return Borland.Delphi.TObjectHelper.MethodName( classType, method ) ;
      }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
       public Object GetFieldAddress( [In] String name )
      {
-        return Elrevia.Delphi.TObjectHelper.FieldAddress( this, name ) ;
+        return Borland.Delphi.TObjectHelper.FieldAddress( this, name ) ;
      }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
       public void DispatchMessage( ref Object message )
      {
-        Elrevia.Delphi.TObjectHelper.Dispatch( this, ref message ) ;
+        Borland.Delphi.TObjectHelper.Dispatch( this, ref message ) ;
      }
       #endregion
 
@@ -1474,7 +1474,7 @@ namespace Collections
             if ( rings.Count > 0 )
             {
                OrientRings( ref state, this ) ;
-               rings.Sort(new Elrevia.Vcl.TListSortCompare( LorlaRel.NDK.Units.GisTopology.CompareByRank )) ;
+               rings.Sort(new Borland.Vcl.TListSortCompare( LorlaRel.NDK.Units.GisTopology.CompareByRank )) ;
             }
          }
          finally
@@ -1518,7 +1518,7 @@ namespace Collections
             restart = false ;
             // Re-sorted on every pass because a partial overlap appends new pieces at the end of
             // the list.
-            owner.rings.Sort(new Elrevia.Vcl.TListSortCompare( LorlaRel.NDK.Units.GisTopology.CompareByAbsoluteValue )) ;
+            owner.rings.Sort(new Borland.Vcl.TListSortCompare( LorlaRel.NDK.Units.GisTopology.CompareByAbsoluteValue )) ;
             owner.currentRing = owner.rings[ 0 ] as Geometry.ElementMode ;
             if ( owner.currentRing.SignedArea > 0 )
             {
@@ -1611,9 +1611,9 @@ namespace Collections
                      else ring.Parent = null ;
                      // Only the wrappers' lists and the wrappers themselves are freed. The ring
                      // objects stay, because they still belong to owner.rings.
-                     freed = outerShape.rings; LorlaRel.NDK.Units.GisDefs.FreeObject(ref freed); outerShape.rings = freed as Elrevia.Vcl.TList;
+                     freed = outerShape.rings; LorlaRel.NDK.Units.GisDefs.FreeObject(ref freed); outerShape.rings = freed as Borland.Vcl.TList;
                      freed = outerShape; LorlaRel.NDK.Units.GisDefs.FreeObject(ref freed); outerShape = freed as Shape;
-                     freed = innerShape.rings; LorlaRel.NDK.Units.GisDefs.FreeObject(ref freed); innerShape.rings = freed as Elrevia.Vcl.TList;
+                     freed = innerShape.rings; LorlaRel.NDK.Units.GisDefs.FreeObject(ref freed); innerShape.rings = freed as Borland.Vcl.TList;
                      freed = innerShape; LorlaRel.NDK.Units.GisDefs.FreeObject(ref freed); innerShape = freed as Shape;
                      freed = topology; LorlaRel.NDK.Units.GisDefs.FreeObject(ref freed); topology = freed as LorlaRel.NDK.DRAROVEL_Topology;
                   }
@@ -1639,9 +1639,9 @@ namespace Collections
                            else
                            if ( ring.Parent.SignedArea < 0 )
                               ReverseRing( ref state, ring ) ;
-                           freed = outerShape.rings; LorlaRel.NDK.Units.GisDefs.FreeObject(ref freed); outerShape.rings = freed as Elrevia.Vcl.TList;
+                           freed = outerShape.rings; LorlaRel.NDK.Units.GisDefs.FreeObject(ref freed); outerShape.rings = freed as Borland.Vcl.TList;
                            freed = outerShape; LorlaRel.NDK.Units.GisDefs.FreeObject(ref freed); outerShape = freed as Shape;
-                           freed = innerShape.rings; LorlaRel.NDK.Units.GisDefs.FreeObject(ref freed); innerShape.rings = freed as Elrevia.Vcl.TList;
+                           freed = innerShape.rings; LorlaRel.NDK.Units.GisDefs.FreeObject(ref freed); innerShape.rings = freed as Borland.Vcl.TList;
                            freed = innerShape; LorlaRel.NDK.Units.GisDefs.FreeObject(ref freed); innerShape = freed as Shape;
                            freed = topology; LorlaRel.NDK.Units.GisDefs.FreeObject(ref freed); topology = freed as LorlaRel.NDK.DRAROVEL_Topology;
                            // Parent stays set to other, and the next earlier candidate is tried.
@@ -1660,9 +1660,9 @@ namespace Collections
                               ReverseRing( ref state, ring.Parent ) ;
                         ring.Parent = null ;
                         freed = intersection; LorlaRel.NDK.Units.GisDefs.FreeObject(ref freed); intersection = freed as Shape;
-                        freed = outerShape.rings; LorlaRel.NDK.Units.GisDefs.FreeObject(ref freed); outerShape.rings = freed as Elrevia.Vcl.TList;
+                        freed = outerShape.rings; LorlaRel.NDK.Units.GisDefs.FreeObject(ref freed); outerShape.rings = freed as Borland.Vcl.TList;
                         freed = outerShape; LorlaRel.NDK.Units.GisDefs.FreeObject(ref freed); outerShape = freed as Shape;
-                        freed = innerShape.rings; LorlaRel.NDK.Units.GisDefs.FreeObject(ref freed); innerShape.rings = freed as Elrevia.Vcl.TList;
+                        freed = innerShape.rings; LorlaRel.NDK.Units.GisDefs.FreeObject(ref freed); innerShape.rings = freed as Borland.Vcl.TList;
                         freed = innerShape; LorlaRel.NDK.Units.GisDefs.FreeObject(ref freed); innerShape = freed as Shape;
                         freed = topology; LorlaRel.NDK.Units.GisDefs.FreeObject(ref freed); topology = freed as LorlaRel.NDK.DRAROVEL_Topology;
                      }
@@ -1684,7 +1684,7 @@ namespace Collections
                            owner.rings.Add( difference.rings[ item ] ) ;
                         }
                         owner.ringCount = owner.ringCount+difference.rings.Count ;
-                        freed = difference.rings; LorlaRel.NDK.Units.GisDefs.FreeObject(ref freed); difference.rings = freed as Elrevia.Vcl.TList;
+                        freed = difference.rings; LorlaRel.NDK.Units.GisDefs.FreeObject(ref freed); difference.rings = freed as Borland.Vcl.TList;
                         freed = difference; LorlaRel.NDK.Units.GisDefs.FreeObject(ref freed); difference = freed as Shape;
                         for( item = 0; item <= intersection.rings.Count - 1; ++item )
                         {
@@ -1694,11 +1694,11 @@ namespace Collections
                            (intersection.rings[ item ] as Geometry.ElementMode).Parent = other ;
                         }
                         owner.ringCount = owner.ringCount+intersection.rings.Count ;
-                        freed = intersection.rings; LorlaRel.NDK.Units.GisDefs.FreeObject(ref freed); intersection.rings = freed as Elrevia.Vcl.TList;
+                        freed = intersection.rings; LorlaRel.NDK.Units.GisDefs.FreeObject(ref freed); intersection.rings = freed as Borland.Vcl.TList;
                         freed = intersection; LorlaRel.NDK.Units.GisDefs.FreeObject(ref freed); intersection = freed as Shape;
-                        freed = outerShape.rings; LorlaRel.NDK.Units.GisDefs.FreeObject(ref freed); outerShape.rings = freed as Elrevia.Vcl.TList;
+                        freed = outerShape.rings; LorlaRel.NDK.Units.GisDefs.FreeObject(ref freed); outerShape.rings = freed as Borland.Vcl.TList;
                         freed = outerShape; LorlaRel.NDK.Units.GisDefs.FreeObject(ref freed); outerShape = freed as Shape;
-                        freed = innerShape.rings; LorlaRel.NDK.Units.GisDefs.FreeObject(ref freed); innerShape.rings = freed as Elrevia.Vcl.TList;
+                        freed = innerShape.rings; LorlaRel.NDK.Units.GisDefs.FreeObject(ref freed); innerShape.rings = freed as Borland.Vcl.TList;
                         freed = innerShape; LorlaRel.NDK.Units.GisDefs.FreeObject(ref freed); innerShape = freed as Shape;
                         freed = topology; LorlaRel.NDK.Units.GisDefs.FreeObject(ref freed); topology = freed as LorlaRel.NDK.DRAROVEL_Topology;
                         restart = true ;
@@ -2035,9 +2035,9 @@ namespace Collections
     }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
-      private static Elrevia.Vcl.TPoint PointToPixel([In] Shape owner, [In] LorlaRel.NDK.DRAROVEL_Point point)
+      private static Borland.Vcl.TPoint PointToPixel([In] Shape owner, [In] LorlaRel.NDK.DRAROVEL_Point point)
      {
-      Elrevia.Vcl.TPoint pixel;
+      Borland.Vcl.TPoint pixel;
 
       // Pixel = round((p - origin) * scale) + 2; Math.Round sends .5 to the even neighbour. For
       // example, origin (100,200), scale (2,2) and p (110.3,205) give (23,12). BorderPointToPixel
@@ -2048,9 +2048,9 @@ namespace Collections
      }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
-      private static Elrevia.Vcl.TPoint BorderPointToPixel([In] Shape owner, [In] LorlaRel.NDK.DRAROVEL_Point point)
+      private static Borland.Vcl.TPoint BorderPointToPixel([In] Shape owner, [In] LorlaRel.NDK.DRAROVEL_Point point)
      {
-      Elrevia.Vcl.TPoint pixel;
+      Borland.Vcl.TPoint pixel;
 
       pixel.X = (int)(long)Math.Round( ( point.X - owner.origin.X )*owner.scale.X ) + 2 ;
       pixel.Y = (int)(long)Math.Round( ( point.Y - owner.origin.Y )*owner.scale.Y ) + 2 ;
@@ -2064,7 +2064,7 @@ namespace Collections
       /// </summary>
       [ComVisible(false)]
       [System.CLSCompliant(false)]
-      public class BuilderClass : Elrevia.Delphi.ComponentClassType
+      public class BuilderClass : Borland.Delphi.ComponentClassType
       {
          public static BuilderClass Prototype ;
 

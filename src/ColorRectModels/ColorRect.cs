@@ -8,6 +8,6 @@ namespace ColorRectModels
     internal struct ColorRect
     {
         public System.Drawing.Color Color;
-        public Elrevia.Vcl.TRect Bounds;
+        public Borland.Vcl.TRect Bounds;
     }
 }

@@ -1,7 +1,7 @@
 namespace ColorScope
 {
    using System.Runtime.InteropServices;
-   using Elrevia.Vcl;
+   using Borland.Vcl;
 
    /// <summary>
    /// Text with colours; the byte fields hold separate red, green and blue parts.

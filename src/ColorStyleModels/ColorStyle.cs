@@ -14,6 +14,6 @@ namespace ColorStyleModels
         public Int32 Left;
         public Int32 Top;
         public Int32 Right;
-        public Elrevia.Vcl.TColor Color;
+        public Borland.Vcl.TColor Color;
     }
 }

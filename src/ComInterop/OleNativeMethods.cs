@@ -2,7 +2,7 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Security;
-using Elrevia.Vcl;
+using Borland.Vcl;
 namespace ComInterop
 {
     /// <summary>
@@ -22,7 +22,7 @@ namespace ComInterop
         internal extern static void CoUninitialize();
         [DllImport("ole32.dll", EntryPoint = "CoGetMalloc", CharSet = CharSet.Unicode), SuppressUnmanagedCodeSecurity]
         [return: HRESULT]
-        internal extern static int CoGetMalloc(int dwMemContext, out Elrevia.Vcl.IMalloc ppMalloc);
+        internal extern static int CoGetMalloc(int dwMemContext, out Borland.Vcl.IMalloc ppMalloc);
         /// <summary>
         /// LPStruct passes each Guid by reference, as the native REFCLSID and REFIID parameters
         /// expect.
@@ -36,7 +36,7 @@ namespace ComInterop
         /// </summary>
         [DllImport("ole32.dll", EntryPoint = "CoCreateInstanceEx", CharSet = CharSet.Unicode), SuppressUnmanagedCodeSecurity]
         [return: HRESULT]
-        internal extern static int CoCreateInstanceEx([MarshalAs(UnmanagedType.LPStruct)] System.Guid riid, [MarshalAs(UnmanagedType.IUnknown)] object pUnkOuter, int dwClsCtx, [In] ref Elrevia.Vcl._COSERVERINFO pServerInfo, int dwCount, [In, Out] Elrevia.Vcl.tagMULTI_QI[] pResults);
+        internal extern static int CoCreateInstanceEx([MarshalAs(UnmanagedType.LPStruct)] System.Guid riid, [MarshalAs(UnmanagedType.IUnknown)] object pUnkOuter, int dwClsCtx, [In] ref Borland.Vcl._COSERVERINFO pServerInfo, int dwCount, [In, Out] Borland.Vcl.tagMULTI_QI[] pResults);
         /// <summary>
         /// The ProgID string is allocated with the COM task allocator. The caller must read it and
         /// then free it with CoTaskMemFree.
@@ -56,7 +56,7 @@ namespace ComInterop
         internal extern static int CoCreateGuid(out System.Guid pguid);
         [DllImport("ole32.dll", EntryPoint = "StgOpenStorage", CharSet = CharSet.Unicode), SuppressUnmanagedCodeSecurity]
         [return: HRESULT]
-        internal extern static int StgOpenStorage([MarshalAs(UnmanagedType.LPWStr)] string pwcsName, [In, MarshalAs(UnmanagedType.Interface)] Elrevia.Vcl.IStorage pstgPriority, int grfMode, System.IntPtr snbExclude, int reserved, out Elrevia.Vcl.IStorage ppstgOpen);
+        internal extern static int StgOpenStorage([MarshalAs(UnmanagedType.LPWStr)] string pwcsName, [In, MarshalAs(UnmanagedType.Interface)] Borland.Vcl.IStorage pstgPriority, int grfMode, System.IntPtr snbExclude, int reserved, out Borland.Vcl.IStorage ppstgOpen);
         /// <summary>
         /// This returns S_OK for a storage file and S_FALSE for any other file, and both are
         /// success codes. A plain success check cannot tell them apart, so compare against S_OK.
@@ -84,10 +84,10 @@ namespace ComInterop
             // run, so this call comes first.
             Bootstrap.RuntimeInitializer.Initialize();
             RuntimeHelpers.RunClassConstructor(typeof(OleNativeMethods).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Messages).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Messages).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Interop.NativeMethods).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Types).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Types).TypeHandle);
             InitializeComponents();
         }
 

@@ -6,10 +6,10 @@ using System.Runtime.ConstrainedExecution;
 using System.Runtime.InteropServices;
 using System.Runtime.Versioning;
 using Bootstrap;
-using Elrevia.Delphi;
-using Elrevia.Vcl;
-using Elrevia.Delphi.Units;
-using Elrevia.Vcl.Units;
+using Borland.Delphi;
+using Borland.Vcl;
+using Borland.Delphi.Units;
+using Borland.Vcl.Units;
 using Tables2;
 #endregion
 
@@ -29,15 +29,15 @@ namespace ComboBoxes {
             int index;
             // A null value is sent as an empty string, so Add(null) and Add("") add the same item.
             if ((value == null)) {
-                index = (int)(Elrevia.Vcl.Units.Messages.SendTextMessage(ComboBox.Handle, 323, ((IntPtr)0), ""));
+                index = (int)(Borland.Vcl.Units.Messages.SendTextMessage(ComboBox.Handle, 323, ((IntPtr)0), ""));
             }
             else {
-                index = (int)(Elrevia.Vcl.Units.Messages.SendTextMessage(ComboBox.Handle, 323, ((IntPtr)0), value));
+                index = (int)(Borland.Vcl.Units.Messages.SendTextMessage(ComboBox.Handle, 323, ((IntPtr)0), value));
             }
             // The control reports failure with a negative index. That failure is raised as
             // EOutOfResources with a resource message instead of being returned to the caller.
             if ((index < 0)) {
-                throw new EOutOfResources(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Consts), (Strings.ResourceStrings.ResolveString((int)(627424)))));
+                throw new EOutOfResources(Borland.Delphi.Units.System.LoadResStringForType(typeof(Consts), (Strings.ResourceStrings.ResolveString((int)(627424)))));
             }
             return index;
         }
@@ -49,13 +49,13 @@ namespace ComboBoxes {
         public override void Insert(int index, string value) {
             int result;
             if ((value == null)) {
-                result = (int)(Elrevia.Vcl.Units.Messages.SendTextMessage(ComboBox.Handle, 330, ((IntPtr)index), ""));
+                result = (int)(Borland.Vcl.Units.Messages.SendTextMessage(ComboBox.Handle, 330, ((IntPtr)index), ""));
             }
             else {
-                result = (int)(Elrevia.Vcl.Units.Messages.SendTextMessage(ComboBox.Handle, 330, ((IntPtr)index), value));
+                result = (int)(Borland.Vcl.Units.Messages.SendTextMessage(ComboBox.Handle, 330, ((IntPtr)index), value));
             }
             if ((result < 0)) {
-                throw new EOutOfResources(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Consts), (Strings.ResourceStrings.ResolveString((int)(627498)))));
+                throw new EOutOfResources(Borland.Delphi.Units.System.LoadResStringForType(typeof(Consts), (Strings.ResourceStrings.ResolveString((int)(627498)))));
             }
         }
         

@@ -2,8 +2,8 @@ using System;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using Elrevia.Delphi;
-using Elrevia.Data;
+using Borland.Delphi;
+using Borland.Data;
 
 namespace CommandEventBridge
 {
@@ -76,7 +76,7 @@ namespace CommandEventBridge
         /// </summary>
         static CommandEventHolder() {
             Bootstrap.RuntimeInitializer.Initialize();
-            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Data.Units.DBXCommon).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Borland.Data.Units.DBXCommon).TypeHandle);
         }
 
         public CommandEventHolder() {

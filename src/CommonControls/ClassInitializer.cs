@@ -1,8 +1,8 @@
 using System;
 using System.Runtime.InteropServices;
 using System.Security;
-using Elrevia.Delphi;
-using Elrevia.Vcl;
+using Borland.Delphi;
+using Borland.Vcl;
 
 namespace CommonControls
 {

@@ -5,10 +5,10 @@ using System.Security;
 
 namespace CommonDialogs;
 
-using Elrevia.Delphi;
-using Elrevia.Delphi.Units;
-using Elrevia.Vcl;
-using Elrevia.Vcl.Units;
+using Borland.Delphi;
+using Borland.Delphi.Units;
+using Borland.Vcl;
+using Borland.Vcl.Units;
 #nullable disable
 
 #pragma warning disable
@@ -57,7 +57,7 @@ internal sealed class CommonDialogNative
   {
     Bootstrap.RuntimeInitializer.Initialize();
     RuntimeHelpers.RunClassConstructor(typeof (CommonDialogNative).TypeHandle);
-    RuntimeHelpers.RunClassConstructor(typeof (Elrevia.Delphi.Units.System).TypeHandle);
+    RuntimeHelpers.RunClassConstructor(typeof (Borland.Delphi.Units.System).TypeHandle);
     RuntimeHelpers.RunClassConstructor(typeof (Interop.NativeMethods).TypeHandle);
     RuntimeHelpers.RunClassConstructor(typeof (Messages).TypeHandle);
     RuntimeHelpers.RunClassConstructor(typeof (Types).TypeHandle);

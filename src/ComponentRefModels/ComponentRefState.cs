@@ -20,8 +20,8 @@ namespace ComponentRefModels
         /// <summary>
         /// Storing the delegate keeps its target alive while this struct is reachable.
         /// </summary>
-        public Elrevia.Vcl.TFindMethodNameEvent FindMethodName;
-        public Elrevia.Vcl.TWriter Writer;
+        public Borland.Vcl.TFindMethodNameEvent FindMethodName;
+        public Borland.Vcl.TWriter Writer;
         public System.ComponentModel.Component Component;
     }
 }

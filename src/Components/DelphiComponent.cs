@@ -2,9 +2,9 @@ using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using Elrevia.Delphi;
-using Elrevia.Vcl;
-using Elrevia.Vcl.Units;
+using Borland.Delphi;
+using Borland.Vcl;
+using Borland.Vcl.Units;
 namespace Components
 {
     /// <summary>

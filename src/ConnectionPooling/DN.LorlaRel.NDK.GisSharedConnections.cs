@@ -1,7 +1,7 @@
 namespace ConnectionPooling
 {
-  using Elrevia.Delphi;
-  using Elrevia.Vcl;
+  using Borland.Delphi;
+  using Borland.Vcl;
   using System;
   using System.Reflection;
   using System.Runtime.InteropServices;
@@ -16,7 +16,7 @@ namespace ConnectionPooling
   {
     [CLSCompliant(false)]
     [ComVisible(false)]
-    public class PooledConnectionMetaclass : Elrevia.Delphi.ComponentClassType
+    public class PooledConnectionMetaclass : Borland.Delphi.ComponentClassType
     {
       /// <summary>
       /// The metaclass instance exists before PooledConnection's class constructor runs.
@@ -43,8 +43,8 @@ namespace ConnectionPooling
     /// count reaches zero or below.
     /// </summary>
     protected internal System.Int32 ReferenceCount;
-    protected internal Elrevia.Vcl._Connection AdoConnection;
-    protected internal Elrevia.Vcl.TSQLConnection DbxConnection;
+    protected internal Borland.Vcl._Connection AdoConnection;
+    protected internal Borland.Vcl.TSQLConnection DbxConnection;
     protected internal System.Boolean IsDisposed;
 
     /// <summary>
@@ -63,51 +63,51 @@ namespace ConnectionPooling
     /// its field takes whatever FreeObject leaves in the reference.
     /// </summary>
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    public virtual void Dispose() { if (!IsDisposed){if (AdoConnection != null){if (AdoConnection.State != 0) AdoConnection.Close();AdoConnection = null;}if (DbxConnection != null){DbxConnection.Close();System.Object connectionObject = DbxConnection;LorlaRel.NDK.Units.GisDefs.FreeObject(ref connectionObject);DbxConnection = connectionObject as Elrevia.Vcl.TSQLConnection;}IsDisposed = true;}  }
+    public virtual void Dispose() { if (!IsDisposed){if (AdoConnection != null){if (AdoConnection.State != 0) AdoConnection.Close();AdoConnection = null;}if (DbxConnection != null){DbxConnection.Close();System.Object connectionObject = DbxConnection;LorlaRel.NDK.Units.GisDefs.FreeObject(ref connectionObject);DbxConnection = connectionObject as Borland.Vcl.TSQLConnection;}IsDisposed = true;}  }
 
     /// <summary>
     /// This frees the object through TObjectHelper.Free rather than calling Dispose directly.
     /// </summary>
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    public void ReleaseSelf() { Elrevia.Delphi.TObjectHelper.Free(this); }
+    public void ReleaseSelf() { Borland.Delphi.TObjectHelper.Free(this); }
 
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    [return: TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-    public Elrevia.Delphi.ComponentClassType GetClassType() { return Elrevia.Delphi.TObjectHelper.ClassType(this); }
+    [return: TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+    public Borland.Delphi.ComponentClassType GetClassType() { return Borland.Delphi.TObjectHelper.ClassType(this); }
 
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    [Elrevia.Delphi.TMethodAttribute(4u)]
-    public static string GetClassName(PooledConnection.PooledConnectionMetaclass classRef) { return Elrevia.Delphi.TObjectHelper.ClassName(classRef); }
+    [Borland.Delphi.TMethodAttribute(4u)]
+    public static string GetClassName(PooledConnection.PooledConnectionMetaclass classRef) { return Borland.Delphi.TObjectHelper.ClassName(classRef); }
 
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    [Elrevia.Delphi.TMethodAttribute(4u)]
-    public static System.Boolean ClassNameIs(PooledConnection.PooledConnectionMetaclass classRef, [In] string name) { return Elrevia.Delphi.TObjectHelper.ClassNameIs(classRef, name); }
+    [Borland.Delphi.TMethodAttribute(4u)]
+    public static System.Boolean ClassNameIs(PooledConnection.PooledConnectionMetaclass classRef, [In] string name) { return Borland.Delphi.TObjectHelper.ClassNameIs(classRef, name); }
 
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    [Elrevia.Delphi.TMethodAttribute(4u)]
-    [return: TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-    public static Elrevia.Delphi.ComponentClassType GetClassParent(PooledConnection.PooledConnectionMetaclass classRef) { return Elrevia.Delphi.TObjectHelper.ClassParent(classRef); }
+    [Borland.Delphi.TMethodAttribute(4u)]
+    [return: TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+    public static Borland.Delphi.ComponentClassType GetClassParent(PooledConnection.PooledConnectionMetaclass classRef) { return Borland.Delphi.TObjectHelper.ClassParent(classRef); }
 
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    [Elrevia.Delphi.TMethodAttribute(4u)]
-    public static System.Type GetClassInfo(PooledConnection.PooledConnectionMetaclass classRef) { return Elrevia.Delphi.TObjectHelper.ClassInfo(classRef); }
+    [Borland.Delphi.TMethodAttribute(4u)]
+    public static System.Type GetClassInfo(PooledConnection.PooledConnectionMetaclass classRef) { return Borland.Delphi.TObjectHelper.ClassInfo(classRef); }
 
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    [Elrevia.Delphi.TMethodAttribute(4u)]
-    public static System.Boolean InheritsFromClass(PooledConnection.PooledConnectionMetaclass classRef, Elrevia.Delphi.ComponentClassType parentClass) { return Elrevia.Delphi.TObjectHelper.InheritsFrom(classRef, parentClass); }
+    [Borland.Delphi.TMethodAttribute(4u)]
+    public static System.Boolean InheritsFromClass(PooledConnection.PooledConnectionMetaclass classRef, Borland.Delphi.ComponentClassType parentClass) { return Borland.Delphi.TObjectHelper.InheritsFrom(classRef, parentClass); }
 
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    [Elrevia.Delphi.TMethodAttribute(4u)]
-    public static System.Reflection.MemberInfo GetMethodAddress(PooledConnection.PooledConnectionMetaclass classRef, [In] string name) { return Elrevia.Delphi.TObjectHelper.MethodAddress(classRef, name); }
+    [Borland.Delphi.TMethodAttribute(4u)]
+    public static System.Reflection.MemberInfo GetMethodAddress(PooledConnection.PooledConnectionMetaclass classRef, [In] string name) { return Borland.Delphi.TObjectHelper.MethodAddress(classRef, name); }
 
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    [Elrevia.Delphi.TMethodAttribute(4u)]
-    public static string GetMethodName(PooledConnection.PooledConnectionMetaclass classRef, System.Reflection.MemberInfo method) { return Elrevia.Delphi.TObjectHelper.MethodName(classRef, method); }
+    [Borland.Delphi.TMethodAttribute(4u)]
+    public static string GetMethodName(PooledConnection.PooledConnectionMetaclass classRef, System.Reflection.MemberInfo method) { return Borland.Delphi.TObjectHelper.MethodName(classRef, method); }
 
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    public object GetFieldAddress([In] string name) { return Elrevia.Delphi.TObjectHelper.FieldAddress(this, name); }
+    public object GetFieldAddress([In] string name) { return Borland.Delphi.TObjectHelper.FieldAddress(this, name); }
 
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    public void DispatchMessage(ref object message) { Elrevia.Delphi.TObjectHelper.Dispatch(this, ref message); }
+    public void DispatchMessage(ref object message) { Borland.Delphi.TObjectHelper.Dispatch(this, ref message); }
   };
 }

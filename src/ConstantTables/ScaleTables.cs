@@ -12,7 +12,7 @@ namespace ConstantTables
         static ScaleTables()
         {
             RuntimeInitializer.Initialize();
-            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.StdCtrls).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.StdCtrls).TypeHandle);
             // Diagonal entries are 32 and the rest zero, so as a matrix it maps (x, y) to (32x,
             // 32y). readonly stops reassigning the field, not writing its elements.
             uint[,] numArray1 = new uint[2, 2];

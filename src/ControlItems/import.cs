@@ -1,8 +1,8 @@
 using System;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
-using Elrevia.Vcl;
-using Elrevia.Delphi;
+using Borland.Vcl;
+using Borland.Delphi;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using ListStorage;
@@ -94,74 +94,74 @@ namespace ControlItems
     [MethodImpl(MethodImplOptions.NoInlining)]
     public void ReleaseInstance()
     {
-      Elrevia.Delphi.TObjectHelper.Free(this);
+      Borland.Delphi.TObjectHelper.Free(this);
     }
     
     [MethodImpl(MethodImplOptions.NoInlining)]
     public ComponentClassType GetClassType()
     {
-      return Elrevia.Delphi.TObjectHelper.ClassType(this);
+      return Borland.Delphi.TObjectHelper.ClassType(this);
     }
     
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static string GetClassName(ControlList.ControlListMeta meta)
     {
-      return Elrevia.Delphi.TObjectHelper.ClassName(meta);
+      return Borland.Delphi.TObjectHelper.ClassName(meta);
     }
     
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static bool IsClassNamed(ControlList.ControlListMeta meta, [In] string name)
     {
-      return Elrevia.Delphi.TObjectHelper.ClassNameIs(meta, name);
+      return Borland.Delphi.TObjectHelper.ClassNameIs(meta, name);
     }
     
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static ComponentClassType GetClassParent(ControlList.ControlListMeta meta)
     {
-      return Elrevia.Delphi.TObjectHelper.ClassParent(meta);
+      return Borland.Delphi.TObjectHelper.ClassParent(meta);
     }
     
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static Type GetClassInfo(ControlList.ControlListMeta meta)
     {
-      return Elrevia.Delphi.TObjectHelper.ClassInfo(meta);
+      return Borland.Delphi.TObjectHelper.ClassInfo(meta);
     }
     
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static bool InheritsFromClass(ControlList.ControlListMeta meta, ComponentClassType parentClass)
     {
-      return Elrevia.Delphi.TObjectHelper.InheritsFrom(meta, parentClass);
+      return Borland.Delphi.TObjectHelper.InheritsFrom(meta, parentClass);
     }
     
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static MemberInfo FindMethodAddress(ControlList.ControlListMeta meta, [In] string name)
     {
-      return Elrevia.Delphi.TObjectHelper.MethodAddress(meta, name);
+      return Borland.Delphi.TObjectHelper.MethodAddress(meta, name);
     }
     
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static string GetMethodName(ControlList.ControlListMeta meta, MemberInfo method)
     {
-      return Elrevia.Delphi.TObjectHelper.MethodName(meta, method);
+      return Borland.Delphi.TObjectHelper.MethodName(meta, method);
     }
     
     [MethodImpl(MethodImplOptions.NoInlining)]
     public object GetFieldAddress([In] string name)
     {
-      return Elrevia.Delphi.TObjectHelper.FieldAddress(this, name);
+      return Borland.Delphi.TObjectHelper.FieldAddress(this, name);
     }
     
     [MethodImpl(MethodImplOptions.NoInlining)]
     public void DispatchMessage(ref object message)
     {
-      Elrevia.Delphi.TObjectHelper.Dispatch(this, ref message);
+      Borland.Delphi.TObjectHelper.Dispatch(this, ref message);
     }
     
     [MethodImpl(MethodImplOptions.NoInlining)]
     static ControlList()
     {
       // Runs the ExtCtrls unit's class constructor before this class is first used.
-      RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.ExtCtrls).TypeHandle);
+      RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.ExtCtrls).TypeHandle);
     }
     
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -214,7 +214,7 @@ namespace ListStorage
     [MethodImpl(MethodImplOptions.NoInlining)]
     static ListEntry()
     {
-      RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.ExtCtrls).TypeHandle);
+      RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.ExtCtrls).TypeHandle);
     }
   }
 }

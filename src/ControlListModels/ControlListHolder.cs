@@ -7,7 +7,7 @@ namespace ControlListModels
     [StructLayout(LayoutKind.Auto)]
     internal struct ControlListHolder
     {
-        public Elrevia.Vcl.TList Items;
-        public Elrevia.Vcl.TControl Control;
+        public Borland.Vcl.TList Items;
+        public Borland.Vcl.TControl Control;
     }
 }

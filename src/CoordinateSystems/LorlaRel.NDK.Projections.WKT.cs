@@ -113,13 +113,13 @@ namespace CoordinateSystems {
               case '"' : {
                 Position = Position + 1 ;
                 result.Value = Records.Attributes.LabelValue.Text ;
-                result.Payload  = Elrevia.Vcl.VariantHelper.op_Implicit( sval ) ;
+                result.Payload  = Borland.Vcl.VariantHelper.op_Implicit( sval ) ;
                 return result ;
               }
 
               default : {
                 Position = Position + 1 ;
-                sval  = sval + Elrevia.Delphi.Units.System.CharToString(
+                sval  = sval + Borland.Delphi.Units.System.CharToString(
                          chh
                         )
                        ;
@@ -139,7 +139,7 @@ namespace CoordinateSystems {
             }
             else if( ( ( chh >= '0' ) && ( chh <= '9' ) ) || ( chh == '+' ) || ( chh == '-' ) || ( chh == '.' ) || ( chh == 'E' ) || ( chh == 'e' ) ) {
               Position = Position + 1 ;
-              sval  = sval + Elrevia.Delphi.Units.System.CharToString(
+              sval  = sval + Borland.Delphi.Units.System.CharToString(
                        chh
                       )
                      ;
@@ -150,12 +150,12 @@ namespace CoordinateSystems {
               // to the caller. Block readers ignore Error tokens and keep reading, while the
               // top-level loop in ParseWkt stops on one.
               try {
-                result.Payload  = Elrevia.Vcl.VariantHelper.op_Implicit( LorlaRel.NDK.Units.GisDefs.DotStrToFloat( sval ) ) ;
+                result.Payload  = Borland.Vcl.VariantHelper.op_Implicit( LorlaRel.NDK.Units.GisDefs.DotStrToFloat( sval ) ) ;
               }
               catch( System.Exception ex ) {
-                Elrevia.Delphi.Units.System.ExceptionObject = ex ;
+                Borland.Delphi.Units.System.ExceptionObject = ex ;
                 result.Value = Records.Attributes.LabelValue.Error ;
-                Elrevia.Delphi.Units.System.ExceptionObject = null ;
+                Borland.Delphi.Units.System.ExceptionObject = null ;
               }
               return result ;
             }
@@ -179,7 +179,7 @@ namespace CoordinateSystems {
               case '[' : {
                 Position = Position + 1 ;
                 result.Value = Records.Attributes.LabelValue.Keyword ;
-                result.Payload  = Elrevia.Vcl.VariantHelper.op_Implicit( sval ) ;
+                result.Payload  = Borland.Vcl.VariantHelper.op_Implicit( sval ) ;
                 return result ;
               }
 
@@ -187,21 +187,21 @@ namespace CoordinateSystems {
               // so the next call returns Close for it. The caller sees Text, then Close.
               case ']' : {
                 result.Value = Records.Attributes.LabelValue.Text ;
-                result.Payload  = Elrevia.Vcl.VariantHelper.op_Implicit( sval ) ;
+                result.Payload  = Borland.Vcl.VariantHelper.op_Implicit( sval ) ;
                 return result ;
               }
 
               default : {
                 Position = Position + 1 ;
                 string upperChar ;
-                if( Elrevia.Delphi.Units.System.CompareStrings(
-                     Elrevia.Delphi.Units.System.CharToString( chh
+                if( Borland.Delphi.Units.System.CompareStrings(
+                     Borland.Delphi.Units.System.CharToString( chh
                             )
                            , null
                           ) != 0 ) {
                   // Bare words are uppercased, so "abc[" and "ABC[" give the same keyword. Quoted
                   // text keeps its case.
-                  upperChar = Elrevia.Delphi.Units.System.CharToString(
+                  upperChar = Borland.Delphi.Units.System.CharToString(
                          chh
                         ).ToUpper(
                         ) ;
@@ -253,7 +253,7 @@ namespace CoordinateSystems {
         if( tkn.Value == Records.Attributes.LabelValue.Keyword ) {
           if( LorlaRel.NDK.Units.GisDefs.VarEqual(
                 tkn.Payload
-               , Elrevia.Vcl.VariantHelper.op_Implicit(
+               , Borland.Vcl.VariantHelper.op_Implicit(
                   Strings.ResourceStrings.ResolveString( 60376 )
                  )
                ) ) {
@@ -266,7 +266,7 @@ namespace CoordinateSystems {
 
           if( LorlaRel.NDK.Units.GisDefs.VarEqual(
                 tkn.Payload
-               , Elrevia.Vcl.VariantHelper.op_Implicit(
+               , Borland.Vcl.VariantHelper.op_Implicit(
                   Strings.ResourceStrings.ResolveString( 60398 )
                  )
                ) ) {
@@ -279,7 +279,7 @@ namespace CoordinateSystems {
 
           if( LorlaRel.NDK.Units.GisDefs.VarEqual(
                 tkn.Payload
-               , Elrevia.Vcl.VariantHelper.op_Implicit(
+               , Borland.Vcl.VariantHelper.op_Implicit(
                   Strings.ResourceStrings.ResolveString( 60412 )
                  )
                ) ) {
@@ -292,7 +292,7 @@ namespace CoordinateSystems {
 
           if( LorlaRel.NDK.Units.GisDefs.VarEqual(
                 tkn.Payload
-               , Elrevia.Vcl.VariantHelper.op_Implicit(
+               , Borland.Vcl.VariantHelper.op_Implicit(
                   Strings.ResourceStrings.ResolveString( 60428 )
                  )
                ) ) {
@@ -443,7 +443,7 @@ namespace CoordinateSystems {
         if( tkn.Value == Records.Attributes.LabelValue.Text ) {
           if( LorlaRel.NDK.Units.GisDefs.VarEqual(
                 tkn.Payload
-               , Elrevia.Vcl.VariantHelper.op_Implicit(
+               , Borland.Vcl.VariantHelper.op_Implicit(
                   Strings.ResourceStrings.ResolveString( 60440 )
                  )
                ) ) {
@@ -489,7 +489,7 @@ namespace CoordinateSystems {
         if( tkn.Value == Records.Attributes.LabelValue.Keyword ) {
           if( LorlaRel.NDK.Units.GisDefs.VarEqual(
                 tkn.Payload
-               , Elrevia.Vcl.VariantHelper.op_Implicit(
+               , Borland.Vcl.VariantHelper.op_Implicit(
                   Strings.ResourceStrings.ResolveString( 60452 )
                  )
                ) ) {
@@ -502,7 +502,7 @@ namespace CoordinateSystems {
 
           if( LorlaRel.NDK.Units.GisDefs.VarEqual(
                 tkn.Payload
-               , Elrevia.Vcl.VariantHelper.op_Implicit(
+               , Borland.Vcl.VariantHelper.op_Implicit(
                   Strings.ResourceStrings.ResolveString( 60474 )
                  )
                ) ) {
@@ -544,7 +544,7 @@ namespace CoordinateSystems {
         if( tkn.Value == Records.Attributes.LabelValue.Text ) {
           if( LorlaRel.NDK.Units.GisDefs.VarEqual(
                 tkn.Payload
-               , Elrevia.Vcl.VariantHelper.op_Implicit(
+               , Borland.Vcl.VariantHelper.op_Implicit(
                   Strings.ResourceStrings.ResolveString( 60494 )
                  )
                ) ) {
@@ -609,7 +609,7 @@ namespace CoordinateSystems {
         if( tkn.Value == Records.Attributes.LabelValue.Keyword ) {
           if( LorlaRel.NDK.Units.GisDefs.VarEqual(
                 tkn.Payload
-               , Elrevia.Vcl.VariantHelper.op_Implicit(
+               , Borland.Vcl.VariantHelper.op_Implicit(
                   Strings.ResourceStrings.ResolveString( 60506 )
                  )
                ) ) {
@@ -651,7 +651,7 @@ namespace CoordinateSystems {
         if( tkn.Value == Records.Attributes.LabelValue.Text ) {
           if( LorlaRel.NDK.Units.GisDefs.VarEqual(
                 tkn.Payload
-               , Elrevia.Vcl.VariantHelper.op_Implicit(
+               , Borland.Vcl.VariantHelper.op_Implicit(
                   Strings.ResourceStrings.ResolveString( 60528 )
                  )
                ) ) {
@@ -705,7 +705,7 @@ namespace CoordinateSystems {
         if( tkn.Value == Records.Attributes.LabelValue.Keyword ) {
           if( LorlaRel.NDK.Units.GisDefs.VarEqual(
                 tkn.Payload
-               , Elrevia.Vcl.VariantHelper.op_Implicit(
+               , Borland.Vcl.VariantHelper.op_Implicit(
                   Strings.ResourceStrings.ResolveString( 60540 )
                  )
                ) ) {
@@ -747,7 +747,7 @@ namespace CoordinateSystems {
         if( tkn.Value == Records.Attributes.LabelValue.Text ) {
           if( LorlaRel.NDK.Units.GisDefs.VarEqual(
                 tkn.Payload
-               , Elrevia.Vcl.VariantHelper.op_Implicit(
+               , Borland.Vcl.VariantHelper.op_Implicit(
                   Strings.ResourceStrings.ResolveString( 60562 )
                  )
                ) ) {
@@ -800,7 +800,7 @@ namespace CoordinateSystems {
         if( tkn.Value == Records.Attributes.LabelValue.Keyword ) {
           if( LorlaRel.NDK.Units.GisDefs.VarEqual(
                 tkn.Payload
-               , Elrevia.Vcl.VariantHelper.op_Implicit(
+               , Borland.Vcl.VariantHelper.op_Implicit(
                   Strings.ResourceStrings.ResolveString( 60574 )
                  )
                ) ) {
@@ -842,7 +842,7 @@ namespace CoordinateSystems {
         if( tkn.Value == Records.Attributes.LabelValue.Text ) {
           if( LorlaRel.NDK.Units.GisDefs.VarEqual(
                 tkn.Payload
-               , Elrevia.Vcl.VariantHelper.op_Implicit(
+               , Borland.Vcl.VariantHelper.op_Implicit(
                   Strings.ResourceStrings.ResolveString( 60596 )
                  )
                ) ) {
@@ -890,7 +890,7 @@ namespace CoordinateSystems {
         if( tkn.Value == Records.Attributes.LabelValue.Keyword ) {
           if( LorlaRel.NDK.Units.GisDefs.VarEqual(
                 tkn.Payload
-               , Elrevia.Vcl.VariantHelper.op_Implicit(
+               , Borland.Vcl.VariantHelper.op_Implicit(
                   Strings.ResourceStrings.ResolveString( 60608 )
                  )
                ) ) {
@@ -903,7 +903,7 @@ namespace CoordinateSystems {
 
           if( LorlaRel.NDK.Units.GisDefs.VarEqual(
                 tkn.Payload
-               , Elrevia.Vcl.VariantHelper.op_Implicit(
+               , Borland.Vcl.VariantHelper.op_Implicit(
                   Strings.ResourceStrings.ResolveString( 60630 )
                  )
                ) ) {
@@ -918,7 +918,7 @@ namespace CoordinateSystems {
 
           if( LorlaRel.NDK.Units.GisDefs.VarEqual(
                 tkn.Payload
-               , Elrevia.Vcl.VariantHelper.op_Implicit(
+               , Borland.Vcl.VariantHelper.op_Implicit(
                   Strings.ResourceStrings.ResolveString( 60646 )
                  )
                ) ) {
@@ -931,7 +931,7 @@ namespace CoordinateSystems {
 
           if( LorlaRel.NDK.Units.GisDefs.VarEqual(
                 tkn.Payload
-               , Elrevia.Vcl.VariantHelper.op_Implicit(
+               , Borland.Vcl.VariantHelper.op_Implicit(
                   Strings.ResourceStrings.ResolveString( 60670 )
                  )
                ) ) {
@@ -944,7 +944,7 @@ namespace CoordinateSystems {
 
           if( LorlaRel.NDK.Units.GisDefs.VarEqual(
                 tkn.Payload
-               , Elrevia.Vcl.VariantHelper.op_Implicit(
+               , Borland.Vcl.VariantHelper.op_Implicit(
                   Strings.ResourceStrings.ResolveString( 60692 )
                  )
                ) ) {
@@ -1055,7 +1055,7 @@ namespace CoordinateSystems {
         // NaN. Such a setting takes the matched projection's default. A given angular value is
         // multiplied by the geographic units factor. Example: a factor of 0.5 turns a central
         // meridian of 10 into 5.
-        if( ( !( Elrevia.Vcl.Units.Math.IsNan(
+        if( ( !( Borland.Vcl.Units.Math.IsNan(
               ProjectedSystem.Settings.CentralMeridian
              )
            ) ) ) {
@@ -1065,7 +1065,7 @@ namespace CoordinateSystems {
         else {
           ProjectedSystem.Settings.CentralMeridian = csProj.CentralMeridian ;
         }
-        if( ( !( Elrevia.Vcl.Units.Math.IsNan(
+        if( ( !( Borland.Vcl.Units.Math.IsNan(
               ProjectedSystem.Settings.LatitudeOfOrigin
              )
            ) ) ) {
@@ -1075,7 +1075,7 @@ namespace CoordinateSystems {
         else {
           ProjectedSystem.Settings.LatitudeOfOrigin = csProj.LatitudeOfOrigin ;
         }
-        if( ( !( Elrevia.Vcl.Units.Math.IsNan(
+        if( ( !( Borland.Vcl.Units.Math.IsNan(
               ProjectedSystem.Settings.FalseEasting
              )
            ) ) ) {
@@ -1087,7 +1087,7 @@ namespace CoordinateSystems {
         else {
           ProjectedSystem.Settings.FalseEasting = csProj.FalseEasting ;
         }
-        if( ( !( Elrevia.Vcl.Units.Math.IsNan(
+        if( ( !( Borland.Vcl.Units.Math.IsNan(
               ProjectedSystem.Settings.FalseNorthing
              )
            ) ) ) {
@@ -1098,7 +1098,7 @@ namespace CoordinateSystems {
           ProjectedSystem.Settings.FalseNorthing = csProj.FalseNorthing ;
         }
 
-        if( ( !( Elrevia.Vcl.Units.Math.IsNan(
+        if( ( !( Borland.Vcl.Units.Math.IsNan(
               ProjectedSystem.Settings.StandardParallel_1
              )
            ) ) ) {
@@ -1108,7 +1108,7 @@ namespace CoordinateSystems {
         else {
           ProjectedSystem.Settings.StandardParallel_1 = csProj.StandardParallel_1 ;
         }
-        if( ( !( Elrevia.Vcl.Units.Math.IsNan(
+        if( ( !( Borland.Vcl.Units.Math.IsNan(
               ProjectedSystem.Settings.StandardParallel_2
              )
            ) ) ) {
@@ -1118,7 +1118,7 @@ namespace CoordinateSystems {
         else {
           ProjectedSystem.Settings.StandardParallel_2 = csProj.StandardParallel_2 ;
         }
-        if( ( !( Elrevia.Vcl.Units.Math.IsNan(
+        if( ( !( Borland.Vcl.Units.Math.IsNan(
               ProjectedSystem.Settings.PseudoStandardParallel_1
              )
            ) ) ) {
@@ -1132,7 +1132,7 @@ namespace CoordinateSystems {
         ProjectedSystem.Settings.Zone                    = ProjectedSystem.Settings.Zone ;
         // ScaleFactor, XScale and YScale are not multiplied by any units factor; only the NaN
         // fallback applies to them.
-        if( ( !( Elrevia.Vcl.Units.Math.IsNan(
+        if( ( !( Borland.Vcl.Units.Math.IsNan(
               ProjectedSystem.Settings.ScaleFactor
              )
            ) ) ) {
@@ -1142,7 +1142,7 @@ namespace CoordinateSystems {
         else {
           ProjectedSystem.Settings.ScaleFactor = csProj.ScaleFactor ;
         }
-        if( ( !( Elrevia.Vcl.Units.Math.IsNan(
+        if( ( !( Borland.Vcl.Units.Math.IsNan(
               ProjectedSystem.Settings.LongitudeOfCenter
              )
            ) ) ) {
@@ -1152,7 +1152,7 @@ namespace CoordinateSystems {
         else {
           ProjectedSystem.Settings.LongitudeOfCenter = csProj.LongitudeOfCenter ;
         }
-        if( ( !( Elrevia.Vcl.Units.Math.IsNan(
+        if( ( !( Borland.Vcl.Units.Math.IsNan(
               ProjectedSystem.Settings.LatitudeOfCenter
              )
            ) ) ) {
@@ -1162,7 +1162,7 @@ namespace CoordinateSystems {
         else {
           ProjectedSystem.Settings.LatitudeOfCenter = csProj.LatitudeOfCenter ;
         }
-        if( ( !( Elrevia.Vcl.Units.Math.IsNan(
+        if( ( !( Borland.Vcl.Units.Math.IsNan(
               ProjectedSystem.Settings.Azimuth
              )
            ) ) ) {
@@ -1172,7 +1172,7 @@ namespace CoordinateSystems {
         else {
           ProjectedSystem.Settings.Azimuth = csProj.Azimuth ;
         }
-        if( ( !( Elrevia.Vcl.Units.Math.IsNan(
+        if( ( !( Borland.Vcl.Units.Math.IsNan(
               ProjectedSystem.Settings.LongitudeOfPoint_1
              )
            ) ) ) {
@@ -1182,7 +1182,7 @@ namespace CoordinateSystems {
         else {
           ProjectedSystem.Settings.LongitudeOfPoint_1 = csProj.LongitudeOfPoint_1 ;
         }
-        if( ( !( Elrevia.Vcl.Units.Math.IsNan(
+        if( ( !( Borland.Vcl.Units.Math.IsNan(
               ProjectedSystem.Settings.LatitudeOfPoint_1
              )
            ) ) ) {
@@ -1192,7 +1192,7 @@ namespace CoordinateSystems {
         else {
           ProjectedSystem.Settings.LatitudeOfPoint_1 = csProj.LatitudeOfPoint_1 ;
         }
-        if( ( !( Elrevia.Vcl.Units.Math.IsNan(
+        if( ( !( Borland.Vcl.Units.Math.IsNan(
               ProjectedSystem.Settings.LongitudeOfPoint_2
              )
            ) ) ) {
@@ -1202,7 +1202,7 @@ namespace CoordinateSystems {
         else {
           ProjectedSystem.Settings.LongitudeOfPoint_2 = csProj.LongitudeOfPoint_2 ;
         }
-        if( ( !( Elrevia.Vcl.Units.Math.IsNan(
+        if( ( !( Borland.Vcl.Units.Math.IsNan(
               ProjectedSystem.Settings.LatitudeOfPoint_2
              )
            ) ) ) {
@@ -1213,7 +1213,7 @@ namespace CoordinateSystems {
           ProjectedSystem.Settings.LatitudeOfPoint_2 = csProj.LatitudeOfPoint_2 ;
         }
 
-        if( ( !( Elrevia.Vcl.Units.Math.IsNan(
+        if( ( !( Borland.Vcl.Units.Math.IsNan(
               ProjectedSystem.Settings.XScale
              )
            ) ) ) {
@@ -1223,7 +1223,7 @@ namespace CoordinateSystems {
         else {
           ProjectedSystem.Settings.XScale = csProj.XScale ;
         }
-        if( ( !( Elrevia.Vcl.Units.Math.IsNan(
+        if( ( !( Borland.Vcl.Units.Math.IsNan(
               ProjectedSystem.Settings.YScale
              )
            ) ) ) {
@@ -1233,7 +1233,7 @@ namespace CoordinateSystems {
         else {
           ProjectedSystem.Settings.YScale = csProj.YScale ;
         }
-        if( ( !( Elrevia.Vcl.Units.Math.IsNan(
+        if( ( !( Borland.Vcl.Units.Math.IsNan(
               ProjectedSystem.Settings.XYPlaneRotation
              )
            ) ) ) {
@@ -1294,7 +1294,7 @@ namespace CoordinateSystems {
         if( tkn.Value == Records.Attributes.LabelValue.Text ) {
           if( LorlaRel.NDK.Units.GisDefs.VarEqual(
                 tkn.Payload
-               , Elrevia.Vcl.VariantHelper.op_Implicit(
+               , Borland.Vcl.VariantHelper.op_Implicit(
                   Strings.ResourceStrings.ResolveString( 60704 )
                  )
                ) ) {
@@ -1339,7 +1339,7 @@ namespace CoordinateSystems {
         if( tkn.Value == Records.Attributes.LabelValue.Keyword ) {
           if( LorlaRel.NDK.Units.GisDefs.VarEqual(
                 tkn.Payload
-               , Elrevia.Vcl.VariantHelper.op_Implicit(
+               , Borland.Vcl.VariantHelper.op_Implicit(
                   Strings.ResourceStrings.ResolveString( 60716 )
                  )
                ) ) {
@@ -1381,7 +1381,7 @@ namespace CoordinateSystems {
         if( tkn.Value == Records.Attributes.LabelValue.Text ) {
           if( LorlaRel.NDK.Units.GisDefs.VarEqual(
                 tkn.Payload
-               , Elrevia.Vcl.VariantHelper.op_Implicit(
+               , Borland.Vcl.VariantHelper.op_Implicit(
                   Strings.ResourceStrings.ResolveString( 60738 )
                  )
                ) ) {
@@ -1436,7 +1436,7 @@ namespace CoordinateSystems {
         if( tkn.Value == Records.Attributes.LabelValue.Keyword ) {
           if( LorlaRel.NDK.Units.GisDefs.VarEqual(
                 tkn.Payload
-               , Elrevia.Vcl.VariantHelper.op_Implicit(
+               , Borland.Vcl.VariantHelper.op_Implicit(
                   Strings.ResourceStrings.ResolveString( 60750 )
                  )
                ) ) {
@@ -1706,7 +1706,7 @@ namespace CoordinateSystems {
         if( tkn.Value == Records.Attributes.LabelValue.Text ) {
           if( LorlaRel.NDK.Units.GisDefs.VarEqual(
                 tkn.Payload
-               , Elrevia.Vcl.VariantHelper.op_Implicit(
+               , Borland.Vcl.VariantHelper.op_Implicit(
                   Strings.ResourceStrings.ResolveString( 61704 )
                  )
                ) ) {
@@ -1754,7 +1754,7 @@ namespace CoordinateSystems {
         if( tkn.Value == Records.Attributes.LabelValue.Keyword ) {
           if( LorlaRel.NDK.Units.GisDefs.VarEqual(
                 tkn.Payload
-               , Elrevia.Vcl.VariantHelper.op_Implicit(
+               , Borland.Vcl.VariantHelper.op_Implicit(
                   Strings.ResourceStrings.ResolveString( 61716 )
                  )
                ) ) {
@@ -1796,7 +1796,7 @@ namespace CoordinateSystems {
         if( tkn.Value == Records.Attributes.LabelValue.Text ) {
           if( LorlaRel.NDK.Units.GisDefs.VarEqual(
                 tkn.Payload
-               , Elrevia.Vcl.VariantHelper.op_Implicit(
+               , Borland.Vcl.VariantHelper.op_Implicit(
                   Strings.ResourceStrings.ResolveString( 61738 )
                  )
                ) ) {
@@ -1938,7 +1938,7 @@ namespace CoordinateSystems {
         }
         if( LorlaRel.NDK.Units.GisDefs.VarEqual(
               tkn.Payload
-             , Elrevia.Vcl.VariantHelper.op_Implicit(
+             , Borland.Vcl.VariantHelper.op_Implicit(
                 Strings.ResourceStrings.ResolveString( 61750 )
                )
              ) ) {
@@ -1951,7 +1951,7 @@ namespace CoordinateSystems {
 
         if( LorlaRel.NDK.Units.GisDefs.VarEqual(
               tkn.Payload
-             , Elrevia.Vcl.VariantHelper.op_Implicit(
+             , Borland.Vcl.VariantHelper.op_Implicit(
                 Strings.ResourceStrings.ResolveString( 61766 )
                )
              ) ) {
@@ -1978,7 +1978,7 @@ namespace CoordinateSystems {
     public void Destroy(
     ) {
 
-      Elrevia.Delphi.TObjectHelper.Free ( this ) ;
+      Borland.Delphi.TObjectHelper.Free ( this ) ;
 
     }
 
@@ -1987,14 +1987,14 @@ namespace CoordinateSystems {
     ///   Returns the class of the instance.
     /// </summary>
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    [return: Elrevia.Delphi.TAliasType(
-     typeof( Elrevia.Delphi.ComponentClassType )
+    [return: Borland.Delphi.TAliasType(
+     typeof( Borland.Delphi.ComponentClassType )
     )]
-    public Elrevia.Delphi.ComponentClassType GetClassType(
+    public Borland.Delphi.ComponentClassType GetClassType(
     ) {
 
-      Elrevia.Delphi.ComponentClassType result ;
-      result = Elrevia.Delphi.TObjectHelper.ClassType( this ) ;
+      Borland.Delphi.ComponentClassType result ;
+      result = Borland.Delphi.TObjectHelper.ClassType( this ) ;
       return result ;
 
     }
@@ -2004,7 +2004,7 @@ namespace CoordinateSystems {
     ///   Fully qualified name of the class.
     /// </summary>
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    [Elrevia.Delphi.TMethodAttribute(
+    [Borland.Delphi.TMethodAttribute(
      4
     )]
     public static System.String GetClassName(
@@ -2012,7 +2012,7 @@ namespace CoordinateSystems {
     ) {
 
       System.String result ;
-      result = Elrevia.Delphi.TObjectHelper.ClassName ( a ) ;
+      result = Borland.Delphi.TObjectHelper.ClassName ( a ) ;
       return result ;
 
     }
@@ -2022,7 +2022,7 @@ namespace CoordinateSystems {
     ///   Checks whether the class has the given name.
     /// </summary>
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    [Elrevia.Delphi.TMethodAttribute(
+    [Borland.Delphi.TMethodAttribute(
      4
     )]
     public static System.Boolean IsClassNamed(
@@ -2031,7 +2031,7 @@ namespace CoordinateSystems {
     ) {
 
       System.Boolean result ;
-      result = Elrevia.Delphi.TObjectHelper.ClassNameIs ( a, b ) ;
+      result = Borland.Delphi.TObjectHelper.ClassNameIs ( a, b ) ;
       return result ;
 
     }
@@ -2041,18 +2041,18 @@ namespace CoordinateSystems {
     ///   Returns the parent class of the instance.
     /// </summary>
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    [Elrevia.Delphi.TMethodAttribute(
+    [Borland.Delphi.TMethodAttribute(
      4
     )]
-    [return: Elrevia.Delphi.TAliasType(
-     typeof( Elrevia.Delphi.ComponentClassType )
+    [return: Borland.Delphi.TAliasType(
+     typeof( Borland.Delphi.ComponentClassType )
     )]
-    public static Elrevia.Delphi.ComponentClassType GetClassParent(
+    public static Borland.Delphi.ComponentClassType GetClassParent(
       CoordinateSystems.CoordinateSystemReader.MetaClass a
     ) {
 
-      Elrevia.Delphi.ComponentClassType result ;
-      result = Elrevia.Delphi.TObjectHelper.ClassParent ( a ) ;
+      Borland.Delphi.ComponentClassType result ;
+      result = Borland.Delphi.TObjectHelper.ClassParent ( a ) ;
       return result ;
 
     }
@@ -2062,7 +2062,7 @@ namespace CoordinateSystems {
     ///   Returns full RTTI information about the instance.
     /// </summary>
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    [Elrevia.Delphi.TMethodAttribute(
+    [Borland.Delphi.TMethodAttribute(
      4
     )]
     public static System.Type GetClassInfo(
@@ -2070,7 +2070,7 @@ namespace CoordinateSystems {
     ) {
 
       System.Type result ;
-      result = Elrevia.Delphi.TObjectHelper.ClassInfo ( a ) ;
+      result = Borland.Delphi.TObjectHelper.ClassInfo ( a ) ;
       return result ;
 
     }
@@ -2080,16 +2080,16 @@ namespace CoordinateSystems {
     ///   Checks whether class is inherited from another.
     /// </summary>
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    [Elrevia.Delphi.TMethodAttribute(
+    [Borland.Delphi.TMethodAttribute(
      4
     )]
     public static System.Boolean InheritsFromClass(
       CoordinateSystems.CoordinateSystemReader.MetaClass a
-    , Elrevia.Delphi.ComponentClassType b
+    , Borland.Delphi.ComponentClassType b
     ) {
 
       System.Boolean result ;
-      result = Elrevia.Delphi.TObjectHelper.InheritsFrom ( a, b ) ;
+      result = Borland.Delphi.TObjectHelper.InheritsFrom ( a, b ) ;
       return result ;
 
     }
@@ -2099,7 +2099,7 @@ namespace CoordinateSystems {
     ///   Returns pointer to method MethodName.
     /// </summary>
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    [Elrevia.Delphi.TMethodAttribute(
+    [Borland.Delphi.TMethodAttribute(
      4
     )]
     public static System.Reflection.MemberInfo GetMethodAddress(
@@ -2108,7 +2108,7 @@ namespace CoordinateSystems {
     ) {
 
       System.Reflection.MemberInfo result ;
-      result = Elrevia.Delphi.TObjectHelper.MethodAddress (
+      result = Borland.Delphi.TObjectHelper.MethodAddress (
                a, b
               ) ;
       return result ;
@@ -2120,7 +2120,7 @@ namespace CoordinateSystems {
     ///   Returns name of method MethodAddress.
     /// </summary>
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    [Elrevia.Delphi.TMethodAttribute(
+    [Borland.Delphi.TMethodAttribute(
      4
     )]
     public static System.String GetMethodName(
@@ -2129,7 +2129,7 @@ namespace CoordinateSystems {
     ) {
 
       System.String result ;
-      result = Elrevia.Delphi.TObjectHelper.MethodName (
+      result = Borland.Delphi.TObjectHelper.MethodName (
                a, b
               ) ;
       return result ;
@@ -2146,7 +2146,7 @@ namespace CoordinateSystems {
     ) {
 
       System.Object result ;
-      result = Elrevia.Delphi.TObjectHelper.FieldAddress (
+      result = Borland.Delphi.TObjectHelper.FieldAddress (
                this, b
               ) ;
       return result ;
@@ -2162,7 +2162,7 @@ namespace CoordinateSystems {
       ref System.Object b
     ) {
 
-      Elrevia.Delphi.TObjectHelper.Dispatch ( this, ref b ) ;
+      Borland.Delphi.TObjectHelper.Dispatch ( this, ref b ) ;
 
     }
 
@@ -2203,7 +2203,7 @@ namespace CoordinateSystems {
       bool result ;
 
 
-      result = Elrevia.Vcl.Units.SysUtils.CompareText(
+      result = Borland.Vcl.Units.SysUtils.CompareText(
              a.Label, b
             ) == 0 ;
       return result ;
@@ -2219,7 +2219,7 @@ namespace CoordinateSystems {
       false
      )
     ]
-    public class MetaClass : Elrevia.Delphi.ComponentClassType {
+    public class MetaClass : Borland.Delphi.ComponentClassType {
 
       /// <summary>
       ///   Shared instance of the metaclass.

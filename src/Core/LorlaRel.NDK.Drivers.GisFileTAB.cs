@@ -4,8 +4,8 @@ namespace Core
 	using System.Reflection;
 	using System.Runtime.CompilerServices;
 	using System.Runtime.InteropServices;
-	using Elrevia.Delphi;
-	using Elrevia.Vcl;
+	using Borland.Delphi;
+	using Borland.Vcl;
 	using LorlaRel.NDK.Units;
 	internal class ShapeRecord
 	{
@@ -252,7 +252,7 @@ namespace EndRecords
 	using System.Runtime.CompilerServices;
 	using System.Runtime.InteropServices;
 	using Core;
-	using Elrevia.Delphi;
+	using Borland.Delphi;
 	using LorlaRel.NDK.Units;
 	internal class EndRecord : ShapeRecord
 	{
@@ -300,8 +300,8 @@ namespace PointRecords
 	using System.Runtime.CompilerServices;
 	using System.Runtime.InteropServices;
 	using Core;
-	using Elrevia.Delphi;
-	using Elrevia.Vcl;
+	using Borland.Delphi;
+	using Borland.Vcl;
 	using LorlaRel.NDK.Units;
 	internal class PointRecord : ShapeRecord
 	{
@@ -360,7 +360,7 @@ namespace PadRecords
 	using System.Runtime.CompilerServices;
 	using System.Runtime.InteropServices;
 	using Core;
-	using Elrevia.Delphi;
+	using Borland.Delphi;
 	using LorlaRel.NDK.Units;
 	internal class PadRecord : ShapeRecord
 	{
@@ -408,8 +408,8 @@ namespace RectRecords
 	using System.Runtime.CompilerServices;
 	using System.Runtime.InteropServices;
 	using Core;
-	using Elrevia.Delphi;
-	using Elrevia.Vcl;
+	using Borland.Delphi;
+	using Borland.Vcl;
 	using LorlaRel.NDK.Units;
 	internal class RectRecord : ShapeRecord
 	{
@@ -473,8 +473,8 @@ namespace PolyRecords
 	using Core;
 	using Binary;
 	using RecordCore;
-	using Elrevia.Delphi;
-	using Elrevia.Vcl;
+	using Borland.Delphi;
+	using Borland.Vcl;
 	using LorlaRel.NDK.Units;
 	internal class PolyRecord : RecordBase
 	{
@@ -591,7 +591,7 @@ namespace NullRecords
 	using System.Runtime.CompilerServices;
 	using System.Runtime.InteropServices;
 	using Core;
-	using Elrevia.Delphi;
+	using Borland.Delphi;
 	using LorlaRel.NDK.Units;
 	internal class NullRecord : ShapeRecord
 	{

@@ -1,9 +1,9 @@
 using System;
 using System.Web;
 using System.Windows.Forms;
-using BorDe = Elrevia.Delphi;
-using BorSys = Elrevia.Delphi.Units.System;
-using BorEH = Elrevia.Vcl;
+using BorDe = Borland.Delphi;
+using BorSys = Borland.Delphi.Units.System;
+using BorEH = Borland.Vcl;
 using Math = System.Math;
 using System.Runtime.InteropServices;
 using System.Reflection;

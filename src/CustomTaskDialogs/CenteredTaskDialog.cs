@@ -3,9 +3,9 @@ using System.Runtime.InteropServices;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using Elrevia.Delphi;
-using Elrevia.Vcl;
-using Elrevia.Vcl.Units;
+using Borland.Delphi;
+using Borland.Vcl;
+using Borland.Vcl.Units;
 using Display.Monitoring;
 using Interop;
 
@@ -84,9 +84,9 @@ namespace CustomTaskDialogs
                 Exception LE;
                 string KeyWord;
                 // An empty HelpFile falls back to the application's help file.
-                if (Elrevia.Delphi.Units.System.CompareStrings(this.HelpFileName, "") == 0)
+                if (Borland.Delphi.Units.System.CompareStrings(this.HelpFileName, "") == 0)
                 {
-                    KeyWord = Elrevia.Vcl.Units.Forms.Application.HelpFile;
+                    KeyWord = Borland.Vcl.Units.Forms.Application.HelpFile;
                 }
                 else
                 {
@@ -97,15 +97,15 @@ namespace CustomTaskDialogs
                 {
                     try
                     {
-                        Help.Hook((int)Elrevia.Vcl.Units.Forms.Application.Handle, KeyWord, HELP_CONTEXT,
+                        Help.Hook((int)Borland.Vcl.Units.Forms.Application.Handle, KeyWord, HELP_CONTEXT,
                           this.HelpContext);
                     }
                     catch(Exception E)
                     {
-                        Elrevia.Delphi.Units.System.ExceptionObject = E;
+                        Borland.Delphi.Units.System.ExceptionObject = E;
                         LE = E;
                         this.ShowHelpException(LE);
-                        Elrevia.Delphi.Units.System.ExceptionObject = null;
+                        Borland.Delphi.Units.System.ExceptionObject = null;
                     }
                 }
             }

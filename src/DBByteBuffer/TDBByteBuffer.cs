@@ -1,5 +1,5 @@
-using Elrevia.Delphi;
-using Elrevia.Delphi.Units;
+using Borland.Delphi;
+using Borland.Delphi.Units;
 using System;
 using System.Reflection;
 using System.Runtime.InteropServices;
@@ -154,7 +154,7 @@ namespace DBByteBuffer {
 		/// </summary>
 		public void Append(string Value) {
 			CheckSize((Value != null) ? Value.Length : 0);
-			Array.Copy(Elrevia.Delphi.Units.System.BytesOf(Value), 0, FBuffer, FOffset, (Value != null) ? Value.Length : 0);
+			Array.Copy(Borland.Delphi.Units.System.BytesOf(Value), 0, FBuffer, FOffset, (Value != null) ? Value.Length : 0);
 			FOffset += (Value != null) ? Value.Length : 0;
 			FCount += (Value != null) ? Value.Length : 0;
 		}

@@ -1,6 +1,6 @@
 using System;
-using Elrevia.Vcl;
-using Elrevia.Delphi;
+using Borland.Vcl;
+using Borland.Delphi;
 using DBPlatform;
 using DBPlatform.Units;
 
@@ -12,7 +12,7 @@ namespace DBPlatform
 	/// Static conversion helpers that take a value and a params byte array, plus instance and class
 	/// helpers that forward to TObjectHelper.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("DBPlatform")]
+	[Borland.Delphi.TUnitName("DBPlatform")]
 	public class TPlatformBytes
 	{
 		/// <summary>
@@ -63,7 +63,7 @@ namespace DBPlatform
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public static void BcdToBytes(Elrevia.Vcl.TBcd Value, params byte[] Bytes)
+		public static void BcdToBytes(Borland.Vcl.TBcd Value, params byte[] Bytes)
 		{
             if (Bytes != null)
                 Bytes = (byte[])Bytes.Clone();
@@ -75,7 +75,7 @@ namespace DBPlatform
 		/// Takes a TBcd, the same type as BcdToBytes, and follows the same steps.
 		/// </summary>
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public static void TimeStampToBytes(Elrevia.Vcl.TBcd Value, params byte[] Bytes)
+		public static void TimeStampToBytes(Borland.Vcl.TBcd Value, params byte[] Bytes)
 		{
             if (Bytes != null)
                 Bytes = (byte[])Bytes.Clone();
@@ -85,14 +85,14 @@ namespace DBPlatform
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public void Free()
 		{
-			Elrevia.Delphi.TObjectHelper.Free(this);
+			Borland.Delphi.TObjectHelper.Free(this);
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-		public Elrevia.Delphi.ComponentClassType ClassType()
+		[return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+		public Borland.Delphi.ComponentClassType ClassType()
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassType(this);
+			return Borland.Delphi.TObjectHelper.ClassType(this);
 		}
 
 		/// <summary>
@@ -100,65 +100,65 @@ namespace DBPlatform
 		/// PlatformBytesMetaclass.Instance for this class.
 		/// </summary>
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute(4u)]
+		[Borland.Delphi.TMethodAttribute(4u)]
 		public static string ClassName(DBPlatform.TPlatformBytes.PlatformBytesMetaclass Self)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassName(Self);
+			return Borland.Delphi.TObjectHelper.ClassName(Self);
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute(4u)]
+		[Borland.Delphi.TMethodAttribute(4u)]
 		public static bool ClassNameIs(DBPlatform.TPlatformBytes.PlatformBytesMetaclass Self, [global::System.Runtime.InteropServices.In] string Name)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassNameIs(Self, Name);
+			return Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute(4u)]
-		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-		public static Elrevia.Delphi.ComponentClassType ClassParent(DBPlatform.TPlatformBytes.PlatformBytesMetaclass Self)
+		[Borland.Delphi.TMethodAttribute(4u)]
+		[return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+		public static Borland.Delphi.ComponentClassType ClassParent(DBPlatform.TPlatformBytes.PlatformBytesMetaclass Self)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassParent(Self);
+			return Borland.Delphi.TObjectHelper.ClassParent(Self);
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute(4u)]
+		[Borland.Delphi.TMethodAttribute(4u)]
 		public static System.Type ClassInfo(DBPlatform.TPlatformBytes.PlatformBytesMetaclass Self)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
+			return Borland.Delphi.TObjectHelper.ClassInfo(Self);
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute(4u)]
-		public static bool InheritsFrom(DBPlatform.TPlatformBytes.PlatformBytesMetaclass Self, Elrevia.Delphi.ComponentClassType AClass)
+		[Borland.Delphi.TMethodAttribute(4u)]
+		public static bool InheritsFrom(DBPlatform.TPlatformBytes.PlatformBytesMetaclass Self, Borland.Delphi.ComponentClassType AClass)
 		{
-			return Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
+			return Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute(4u)]
+		[Borland.Delphi.TMethodAttribute(4u)]
 		public static System.Reflection.MemberInfo MethodAddress(DBPlatform.TPlatformBytes.PlatformBytesMetaclass Self, [global::System.Runtime.InteropServices.In] string AName)
 		{
-			return Elrevia.Delphi.TObjectHelper.MethodAddress(Self, AName);
+			return Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute(4u)]
+		[Borland.Delphi.TMethodAttribute(4u)]
 		public static string MethodName(DBPlatform.TPlatformBytes.PlatformBytesMetaclass Self, System.Reflection.MemberInfo ACode)
 		{
-			return Elrevia.Delphi.TObjectHelper.MethodName(Self, ACode);
+			return Borland.Delphi.TObjectHelper.MethodName(Self, ACode);
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public object FieldAddress([global::System.Runtime.InteropServices.In] string AName)
 		{
-			return Elrevia.Delphi.TObjectHelper.FieldAddress(this, AName);
+			return Borland.Delphi.TObjectHelper.FieldAddress(this, AName);
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public void Dispatch(ref object Message)
 		{
-			Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Message);
+			Borland.Delphi.TObjectHelper.Dispatch(this, ref Message);
 		}
 
 		/// <summary>
@@ -167,7 +167,7 @@ namespace DBPlatform
 		/// </summary>
 		[global::System.Runtime.InteropServices.ComVisible(false)]
 		[global::System.CLSCompliant(false)]
-		public class PlatformBytesMetaclass : Elrevia.Delphi.ComponentClassType
+		public class PlatformBytesMetaclass : Borland.Delphi.ComponentClassType
 		{
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			public PlatformBytesMetaclass()

@@ -1,7 +1,7 @@
 using System;
 namespace DBPlatform
 {
-    [Elrevia.Delphi.TUnitName("DBPlatform")]
+    [Borland.Delphi.TUnitName("DBPlatform")]
     public class TPlatformPSResult
     {
         /// <summary>
@@ -19,65 +19,65 @@ namespace DBPlatform
         /// </summary>
         public void Free()
         {
-            Elrevia.Delphi.TObjectHelper.Free(this);
+            Borland.Delphi.TObjectHelper.Free(this);
         }
         
-        public Elrevia.Delphi.ComponentClassType ClassType()
+        public Borland.Delphi.ComponentClassType ClassType()
         {
-            return Elrevia.Delphi.TObjectHelper.ClassType(this);
+            return Borland.Delphi.TObjectHelper.ClassType(this);
         }
         
         public static string ClassName(PlatformResultClass Self)
         {
-            return Elrevia.Delphi.TObjectHelper.ClassName(Self);
+            return Borland.Delphi.TObjectHelper.ClassName(Self);
         }
         
         public static bool ClassNameIs(
                     PlatformResultClass Self, 
                     [System.Runtime.InteropServices.InAttribute()] string Name)
         {
-            return Elrevia.Delphi.TObjectHelper.ClassNameIs(Self, Name);
+            return Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
         }
         
-        public static Elrevia.Delphi.ComponentClassType ClassParent(PlatformResultClass Self)
+        public static Borland.Delphi.ComponentClassType ClassParent(PlatformResultClass Self)
         {
-            return Elrevia.Delphi.TObjectHelper.ClassParent(Self);
+            return Borland.Delphi.TObjectHelper.ClassParent(Self);
         }
         
         public static System.Type ClassInfo(PlatformResultClass Self)
         {
-            return Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
+            return Borland.Delphi.TObjectHelper.ClassInfo(Self);
         }
         
         public static bool InheritsFrom(
                     PlatformResultClass Self, 
-                    Elrevia.Delphi.ComponentClassType AClass)
+                    Borland.Delphi.ComponentClassType AClass)
         {
-            return Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
+            return Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
         }
         
         public static System.Reflection.MemberInfo MethodAddress(
                     PlatformResultClass Self, 
                     [System.Runtime.InteropServices.In()] string AName)
         {
-            return Elrevia.Delphi.TObjectHelper.MethodAddress(Self, AName);
+            return Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
         }
         
         public static string MethodName(
                     PlatformResultClass Self, 
                     System.Reflection.MemberInfo ACode)
         {
-            return Elrevia.Delphi.TObjectHelper.MethodName(Self, ACode);
+            return Borland.Delphi.TObjectHelper.MethodName(Self, ACode);
         }
         
         public object FieldAddress([System.Runtime.InteropServices.InAttribute()] string AName)
         {
-            return Elrevia.Delphi.TObjectHelper.FieldAddress(this, AName);
+            return Borland.Delphi.TObjectHelper.FieldAddress(this, AName);
         }
         
         public void Dispatch(ref object Message)
         {
-            Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Message);
+            Borland.Delphi.TObjectHelper.Dispatch(this, ref Message);
         }
         
         /// <summary>
@@ -94,7 +94,7 @@ namespace DBPlatform
         /// </summary>
         [System.Runtime.InteropServices.ComVisible(false)]
         [System.CLSCompliant(false)]
-        public class PlatformResultClass : Elrevia.Delphi.ComponentClassType
+        public class PlatformResultClass : Borland.Delphi.ComponentClassType
         {
             
             public static PlatformResultClass Instance;

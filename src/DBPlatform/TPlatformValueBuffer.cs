@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using Elrevia.Delphi;
+using Borland.Delphi;
 
 namespace DBPlatform
 {
@@ -47,9 +47,9 @@ namespace DBPlatform
 	{
 		/// <summary>The field's value as (wide) text.</summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static string AsWideString(Elrevia.Vcl.TField Field)
+		public static string AsWideString(Borland.Vcl.TField Field)
 		{
-			Elrevia.Vcl.TWideStringField LWide = Field as Elrevia.Vcl.TWideStringField;
+			Borland.Vcl.TWideStringField LWide = Field as Borland.Vcl.TWideStringField;
 			return LWide != null ? LWide.GetAsWideString() : Field.GetAsString();
 		}
 	}

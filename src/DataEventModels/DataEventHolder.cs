@@ -9,6 +9,6 @@ namespace DataEventModels
     internal struct DataEventHolder
     {
         public System.Object Source;
-        public Elrevia.Vcl.TDataEvent Event;
+        public Borland.Vcl.TDataEvent Event;
     }
 }

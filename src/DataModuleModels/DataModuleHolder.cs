@@ -7,6 +7,6 @@ namespace DataModuleModels
     [StructLayout(LayoutKind.Auto)]
     internal struct DataModuleHolder
     {
-        public Elrevia.Vcl.TDataModule DataModule;
+        public Borland.Vcl.TDataModule DataModule;
     }
 }

@@ -1,13 +1,13 @@
 using System;
 using System.Runtime.InteropServices;
-using Elrevia.Data;
+using Borland.Data;
 using System.Runtime.CompilerServices;
 namespace DbxReaders
 {
 	/// <summary>
 	/// An abstract reader built on the DBX reader.
 	/// </summary>
-	internal abstract class DbxReaderBase : Elrevia.Data.TDBXReader
+	internal abstract class DbxReaderBase : Borland.Data.TDBXReader
 	{
 		/// <summary>Runs the class constructor of the DBXDelegate unit on first use.
 		/// </summary>
@@ -16,20 +16,20 @@ namespace DbxReaders
 		{
 			// Makes sure the DBXDelegate unit's static setup has finished before this reader class
 			// is first used.
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Data.Units.DBXDelegate).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Data.Units.DBXDelegate).TypeHandle);
 		}
 
 		/// <summary>
 		/// The constructor of the class.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		protected internal DbxReaderBase(Elrevia.Data.TDBXContext aDBXContext, Elrevia.Data.TDBXRow aRow, Elrevia.Data.TDBXByteReader aByteReader) : base(aDBXContext, aRow, aByteReader) {}
+		protected internal DbxReaderBase(Borland.Data.TDBXContext aDBXContext, Borland.Data.TDBXRow aRow, Borland.Data.TDBXByteReader aByteReader) : base(aDBXContext, aRow, aByteReader) {}
 
 		/// <summary>
 		/// The class reference of the reader.
 		/// </summary>
 		[ComVisible(false), CLSCompliant(false)]
-		public class ReaderFactory : Elrevia.Data.TDBXReader.ReaderMetaclass
+		public class ReaderFactory : Borland.Data.TDBXReader.ReaderMetaclass
 		{
 			/// <summary>
 			/// A static instance of the class. 
@@ -45,7 +45,7 @@ namespace DbxReaders
 				FInstanceTypeHandle = typeof(DbxReaderBase).TypeHandle;
 				// Links this factory to the base reader factory, so class-parent queries continue
 				// up to the TDBXReader class reference.
-				FClassParent = Elrevia.Data.TDBXReader.ReaderMetaclass.Instance;
+				FClassParent = Borland.Data.TDBXReader.ReaderMetaclass.Instance;
 			}
 
 			/// <summary>
@@ -64,7 +64,7 @@ namespace DbxReaders
 			/// The abstract reader cannot be created, so no instance is returned.
 			/// </summary>
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			virtual protected internal object CreateReader(Elrevia.Data.TDBXContext aContext, Elrevia.Data.TDBXRow aRow, Elrevia.Data.TDBXByteReader aByteReader)
+			virtual protected internal object CreateReader(Borland.Data.TDBXContext aContext, Borland.Data.TDBXRow aRow, Borland.Data.TDBXByteReader aByteReader)
 			{
 				// Always returns null, because the reader is abstract; callers must not expect an
 				// instance from this factory.

@@ -1,6 +1,6 @@
 namespace DelimitedValues
 {
-	using Elrevia.Delphi;
+	using Borland.Delphi;
 	using System;
 	using System.ComponentModel;
 	using System.Reflection;
@@ -34,13 +34,13 @@ namespace DelimitedValues
 				// CompareText ignores case. Only the last token is checked, so a marker elsewhere
 				// is kept as a value. Example: three tokens ending in the first marker give Count
 				// 2 and IsPositive true.
-				if (Elrevia.Vcl.Units.SysUtils.CompareText(tokenizer.Result[itemCount - 1],Strings.ResourceStrings.ResolveString(60288)) == 0)
+				if (Borland.Vcl.Units.SysUtils.CompareText(tokenizer.Result[itemCount - 1],Strings.ResourceStrings.ResolveString(60288)) == 0)
 				{
 					positive = true;
 					// The marker stays in tokenizer.Result. Only itemCount leaves it out.
 					itemCount--;
 				}
-				else	if (Elrevia.Vcl.Units.SysUtils.CompareText(tokenizer.Result[itemCount - 1],Strings.ResourceStrings.ResolveString(60298)) == 0)
+				else	if (Borland.Vcl.Units.SysUtils.CompareText(tokenizer.Result[itemCount - 1],Strings.ResourceStrings.ResolveString(60298)) == 0)
 				{
 					positive = false;
 					itemCount--;
@@ -95,7 +95,7 @@ namespace DelimitedValues
 		#region default
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		public class DelimitedReaderClass : Elrevia.Delphi.ComponentClassType
+		public class DelimitedReaderClass : Borland.Delphi.ComponentClassType
 		{
 			#region static
 			public static DelimitedReaderClass Instance;

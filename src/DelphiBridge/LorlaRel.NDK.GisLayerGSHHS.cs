@@ -23,106 +23,106 @@ namespace DelphiBridge
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public void FreeInstance()
 		{
-			global::Elrevia.Delphi.TObjectHelper.Free(this);
+			global::Borland.Delphi.TObjectHelper.Free(this);
 		}
 
 		/// <summary>
 		///   Returns a reference to the current instance class type.
 		/// </summary>
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[return: global::Elrevia.Delphi.TAliasType(typeof(global::Elrevia.Delphi.ComponentClassType))]
-		public global::Elrevia.Delphi.ComponentClassType GetClassType()
+		[return: global::Borland.Delphi.TAliasType(typeof(global::Borland.Delphi.ComponentClassType))]
+		public global::Borland.Delphi.ComponentClassType GetClassType()
 		{
-			return global::Elrevia.Delphi.TObjectHelper.ClassType(this);
+			return global::Borland.Delphi.TObjectHelper.ClassType(this);
 		}
 
 		/// <summary>
 		///   Returns a class name.
 		/// </summary>
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[global::Elrevia.Delphi.TMethodAttribute(0x4)]
+		[global::Borland.Delphi.TMethodAttribute(0x4)]
 		public static string GetClassName(
 				DelphiObject.DelphiClassRef Self
 			)
 		{
-			return global::Elrevia.Delphi.TObjectHelper.ClassName(Self);
+			return global::Borland.Delphi.TObjectHelper.ClassName(Self);
 		}
 
 		/// <summary>
 		///   Returns true if a given name is the name of the class or one of its ancestor classes.
 		/// </summary>
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[global::Elrevia.Delphi.TMethodAttribute(0x4)]
+		[global::Borland.Delphi.TMethodAttribute(0x4)]
 		public static bool IsClassNamed(
 				DelphiObject.DelphiClassRef Self,
 				[global::System.Runtime.InteropServices.In()]string Name
 			)
 		{
-			return global::Elrevia.Delphi.TObjectHelper.ClassNameIs(Self, Name);
+			return global::Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
 		}
 
 		/// <summary>
 		///   Returns a reference to the class type of the ancestor class.
 		/// </summary>
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[global::Elrevia.Delphi.TMethodAttribute(0x4)]
-		[return: global::Elrevia.Delphi.TAliasType(typeof(global::Elrevia.Delphi.ComponentClassType))]
-		public static global::Elrevia.Delphi.ComponentClassType GetClassParent(
+		[global::Borland.Delphi.TMethodAttribute(0x4)]
+		[return: global::Borland.Delphi.TAliasType(typeof(global::Borland.Delphi.ComponentClassType))]
+		public static global::Borland.Delphi.ComponentClassType GetClassParent(
 				DelphiObject.DelphiClassRef Self
 			)
 		{
-			return global::Elrevia.Delphi.TObjectHelper.ClassParent(Self);
+			return global::Borland.Delphi.TObjectHelper.ClassParent(Self);
 		}
 
 		/// <summary>
 		///   Returns the type information associated with a specified class.
 		/// </summary>
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[global::Elrevia.Delphi.TMethodAttribute(0x4)]
+		[global::Borland.Delphi.TMethodAttribute(0x4)]
 		public static global::System.Type GetClassInfo(
 				DelphiObject.DelphiClassRef Self
 			)
 		{
-			return global::Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
+			return global::Borland.Delphi.TObjectHelper.ClassInfo(Self);
 		}
 
 		/// <summary>
 		///   Returns true if the class is descended from a specified class.
 		/// </summary>
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[global::Elrevia.Delphi.TMethodAttribute(0x4)]
+		[global::Borland.Delphi.TMethodAttribute(0x4)]
 		public static bool DerivesFrom(
 				DelphiObject.DelphiClassRef Self,
-				global::Elrevia.Delphi.ComponentClassType AClass
+				global::Borland.Delphi.ComponentClassType AClass
 			)
 		{
-			return global::Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
+			return global::Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
 		}
 
 		/// <summary>
 		///   Returns a method of the class by its name.
 		/// </summary>
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[global::Elrevia.Delphi.TMethodAttribute(0x4)]
+		[global::Borland.Delphi.TMethodAttribute(0x4)]
 		public static global::System.Reflection.MemberInfo FindMethodAddress(
 				DelphiObject.DelphiClassRef Self,
 				[global::System.Runtime.InteropServices.In()]string AName
 			)
 		{
-			return global::Elrevia.Delphi.TObjectHelper.MethodAddress(Self, AName);
+			return global::Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
 		}
 
 		/// <summary>
 		///   Returns the name of a method of the class.
 		/// </summary>
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[global::Elrevia.Delphi.TMethodAttribute(0x4)]
+		[global::Borland.Delphi.TMethodAttribute(0x4)]
 		public static string GetMethodName(
 				DelphiObject.DelphiClassRef Self,
 				global::System.Reflection.MemberInfo ACode
 			)
 		{
-			return global::Elrevia.Delphi.TObjectHelper.MethodName(Self, ACode);
+			return global::Borland.Delphi.TObjectHelper.MethodName(Self, ACode);
 		}
 
 		/// <summary>
@@ -133,7 +133,7 @@ namespace DelphiBridge
 				[global::System.Runtime.InteropServices.In()]string AName
 			)
 		{
-			return global::Elrevia.Delphi.TObjectHelper.FieldAddress(this, AName);
+			return global::Borland.Delphi.TObjectHelper.FieldAddress(this, AName);
 		}
 
 		/// <summary>
@@ -142,7 +142,7 @@ namespace DelphiBridge
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public void DispatchMessage(ref object Message)
 		{
-			global::Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Message);
+			global::Borland.Delphi.TObjectHelper.Dispatch(this, ref Message);
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -161,7 +161,7 @@ namespace DelphiBridge
 
 		[global::System.Runtime.InteropServices.ComVisible(false)]
 		[global::System.CLSCompliant(false)]
-		public class DelphiClassRef : global::Elrevia.Delphi.ComponentClassType
+		public class DelphiClassRef : global::Borland.Delphi.ComponentClassType
 		{
 			/// <summary>
 			///    Single object. All members are static.instance
@@ -200,7 +200,7 @@ namespace LorlaRel.NDK
 	///   Since version 8.0, container for all registered objects for a particular unit has been created.
 	///   This is a saver way of initializing all classes which may be linked with classes from this unit.
 	/// </summary>
-	[global::Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerGSHHS")]
+	[global::Borland.Delphi.TUnitName("LorlaRel.NDK.GisLayerGSHHS")]
 	public class Unit_GisLayerGSHHS
 	{
 		/// <summary>
@@ -210,7 +210,7 @@ namespace LorlaRel.NDK
 		///   instance required for in C#
 		/// </param>
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[global::Elrevia.Delphi.TMethodAttribute(0x4)]
+		[global::Borland.Delphi.TMethodAttribute(0x4)]
 		public static void SelfRegisterLayer(GisLayerGshhsUnitClassRef Self)
 		{
 			// Registers the layer as a local vector format that supports reading only.
@@ -232,17 +232,17 @@ namespace LorlaRel.NDK
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public void Free()
 		{
-			global::Elrevia.Delphi.TObjectHelper.Free(this);
+			global::Borland.Delphi.TObjectHelper.Free(this);
 		}
 
 		/// <summary>
 		///   Returns a reference to the current instance class type.
 		/// </summary>
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[return: global::Elrevia.Delphi.TAliasType(typeof(global::Elrevia.Delphi.ComponentClassType))]
-		public global::Elrevia.Delphi.ComponentClassType ClassType()
+		[return: global::Borland.Delphi.TAliasType(typeof(global::Borland.Delphi.ComponentClassType))]
+		public global::Borland.Delphi.ComponentClassType ClassType()
 		{
-			return global::Elrevia.Delphi.TObjectHelper.ClassType(this);
+			return global::Borland.Delphi.TObjectHelper.ClassType(this);
 		}
 
 		/// <summary>
@@ -252,12 +252,12 @@ namespace LorlaRel.NDK
 		///   String containing the name of the instance class
 		/// </returns>
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[global::Elrevia.Delphi.TMethodAttribute(0x4)]
+		[global::Borland.Delphi.TMethodAttribute(0x4)]
 		public static string ClassName(
 				GisLayerGshhsUnitClassRef Self
 			)
 		{
-			return global::Elrevia.Delphi.TObjectHelper.ClassName(Self);
+			return global::Borland.Delphi.TObjectHelper.ClassName(Self);
 		}
 
 		/// <summary>
@@ -270,13 +270,13 @@ namespace LorlaRel.NDK
 		///   True if class name is OK
 		/// </returns>
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[global::Elrevia.Delphi.TMethodAttribute(0x4)]
+		[global::Borland.Delphi.TMethodAttribute(0x4)]
 		public static bool ClassNameIs(
 				GisLayerGshhsUnitClassRef Self,
 				[global::System.Runtime.InteropServices.In()]string Name
 			)
 		{
-			return global::Elrevia.Delphi.TObjectHelper.ClassNameIs(Self, Name);
+			return global::Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
 		}
 
 		/// <summary>
@@ -286,25 +286,25 @@ namespace LorlaRel.NDK
 		///   Class type for this instance’s parent class.
 		/// </returns>
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[global::Elrevia.Delphi.TMethodAttribute(0x4)]
-		[return: global::Elrevia.Delphi.TAliasType(typeof(global::Elrevia.Delphi.ComponentClassType))]
-		public static global::Elrevia.Delphi.ComponentClassType ClassParent(
+		[global::Borland.Delphi.TMethodAttribute(0x4)]
+		[return: global::Borland.Delphi.TAliasType(typeof(global::Borland.Delphi.ComponentClassType))]
+		public static global::Borland.Delphi.ComponentClassType ClassParent(
 				GisLayerGshhsUnitClassRef Self
 			)
 		{
-			return global::Elrevia.Delphi.TObjectHelper.ClassParent(Self);
+			return global::Borland.Delphi.TObjectHelper.ClassParent(Self);
 		}
 
 		/// <summary>
 		///   Returns a pointer to the type information structure associated with a specified class.
 		/// </summary>
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[global::Elrevia.Delphi.TMethodAttribute(0x4)]
+		[global::Borland.Delphi.TMethodAttribute(0x4)]
 		public static global::System.Type ClassInfo(
 				GisLayerGshhsUnitClassRef Self
 			)
 		{
-			return global::Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
+			return global::Borland.Delphi.TObjectHelper.ClassInfo(Self);
 		}
 
 		/// <summary>
@@ -317,13 +317,13 @@ namespace LorlaRel.NDK
 		///   True if this instance is descended from a class specified by AClass
 		/// </returns>
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[global::Elrevia.Delphi.TMethodAttribute(0x4)]
+		[global::Borland.Delphi.TMethodAttribute(0x4)]
 		public static bool InheritsFrom(
 				GisLayerGshhsUnitClassRef Self,
-				global::Elrevia.Delphi.ComponentClassType AClass
+				global::Borland.Delphi.ComponentClassType AClass
 			)
 		{
-			return global::Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
+			return global::Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
 		}
 
 		/// <summary>
@@ -336,13 +336,13 @@ namespace LorlaRel.NDK
 		///   Pointer to a class or instance
 		/// </returns>
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[global::Elrevia.Delphi.TMethodAttribute(0x4)]
+		[global::Borland.Delphi.TMethodAttribute(0x4)]
 		public static global::System.Reflection.MemberInfo MethodAddress(
 				GisLayerGshhsUnitClassRef Self,
 				[global::System.Runtime.InteropServices.In()]string AName
 			)
 		{
-			return global::Elrevia.Delphi.TObjectHelper.MethodAddress(Self, AName);
+			return global::Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
 		}
 
 		/// <summary>
@@ -355,13 +355,13 @@ namespace LorlaRel.NDK
 		///   Method name
 		/// </returns>
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[global::Elrevia.Delphi.TMethodAttribute(0x4)]
+		[global::Borland.Delphi.TMethodAttribute(0x4)]
 		public static string MethodName(
 				GisLayerGshhsUnitClassRef Self,
 				global::System.Reflection.MemberInfo ACode
 			)
 		{
-			return global::Elrevia.Delphi.TObjectHelper.MethodName(Self, ACode);
+			return global::Borland.Delphi.TObjectHelper.MethodName(Self, ACode);
 		}
 
 		/// <summary>
@@ -378,7 +378,7 @@ namespace LorlaRel.NDK
 				[global::System.Runtime.InteropServices.In()]string AName
 			)
 		{
-			return global::Elrevia.Delphi.TObjectHelper.FieldAddress(this, AName);
+			return global::Borland.Delphi.TObjectHelper.FieldAddress(this, AName);
 		}
 
 		/// <summary>
@@ -390,7 +390,7 @@ namespace LorlaRel.NDK
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public void Dispatch(ref object Message)
 		{
-			global::Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Message);
+			global::Borland.Delphi.TObjectHelper.Dispatch(this, ref Message);
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -417,7 +417,7 @@ namespace LorlaRel.NDK
 		/// </summary>
 		[global::System.CLSCompliant(false)]
 		[global::System.Runtime.InteropServices.ComVisible(false)]
-		public class GisLayerGshhsUnitClassRef : global::Elrevia.Delphi.ComponentClassType
+		public class GisLayerGshhsUnitClassRef : global::Borland.Delphi.ComponentClassType
 		{
 			/// <summary>
 			///    Single object. All members are static.instance
@@ -465,7 +465,7 @@ namespace LorlaRel.NDK
 	///   Implementation class for layer GSHHS.
 	///  Old Shoreline (in blocks)
 	/// </summary>
-	[global::Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerGSHHS")]
+	[global::Borland.Delphi.TUnitName("LorlaRel.NDK.GisLayerGSHHS")]
 	public class DRAROVEL_LayerGSHHS : DRAROVEL_LayerVector
 	{
 		/// <summary>
@@ -523,10 +523,10 @@ namespace LorlaRel.NDK
             App.FileReading.FileReaderState    readerState = default(App.FileReading.FileReaderState);
 			// An empty Path skips reading entirely and leaves the layer without the level field.
 			// The file age is set only when the file exists.
-			if(Elrevia.Delphi.Units.System.CompareStrings( Path, "" ) != 0)
+			if(Borland.Delphi.Units.System.CompareStrings( Path, "" ) != 0)
 			{
 				if(Viewer != null)
-					Viewer.BusyPrepare(this, global::Elrevia.Vcl.Units.SysUtils.Format(LorlaRel.NDK.Units.GisResource.GIS_RS_BUSY_READ, new object[]{Name}));
+					Viewer.BusyPrepare(this, global::Borland.Vcl.Units.SysUtils.Format(LorlaRel.NDK.Units.GisResource.GIS_RS_BUSY_READ, new object[]{Name}));
 				try
 				{
 					// The numeric level field must exist before ReadFile, since ReadShape writes
@@ -724,7 +724,7 @@ namespace LorlaRel.NDK
 				// this path, with the original kept in ExceptionObject. Because the exception
 				// propagates, the RowCount change below does not happen for that shape.
 				global::System.Exception e = E_V1;
-                Elrevia.Delphi.Units.System.ExceptionObject = e;
+                Borland.Delphi.Units.System.ExceptionObject = e;
 				throw new EGIS_Exception(
 					LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_TXTFILESTRUCT,
 					Self.Path, 
@@ -797,11 +797,11 @@ namespace LorlaRel.NDK
 				string s = LorlaRel.NDK.Units.GisDefs.GetFileExt( Sel.Path );
 				
 				// A null extension becomes an empty string, so ToUpper is never called on null.
-				if(Elrevia.Delphi.Units.System.CompareStrings(s , null) != 0 )
+				if(Borland.Delphi.Units.System.CompareStrings(s , null) != 0 )
 					s = s.ToUpper();
 				else
 					s = "";
-				Dstr.IsEof             = Elrevia.Delphi.Units.System.CompareStrings( s ,global::Strings.ResourceStrings.ResolveString(577306) ) == 0 ;
+				Dstr.IsEof             = Borland.Delphi.Units.System.CompareStrings( s ,global::Strings.ResourceStrings.ResolveString(577306) ) == 0 ;
 
 				// read loop
 

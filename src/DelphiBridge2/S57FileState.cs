@@ -1,5 +1,5 @@
 using System;
-using Elrevia.Delphi;
+using Borland.Delphi;
 using ResourceStrings = Strings.ResourceStrings;
 
 namespace DelphiBridge2 {
@@ -19,7 +19,7 @@ namespace DelphiBridge2 {
 		/// their classRef argument, and CreateInstance uses it to build new instances.
 		/// </summary>
 		[System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
-		public class ObjectClass : Elrevia.Delphi.ComponentClassType {
+		public class ObjectClass : Borland.Delphi.ComponentClassType {
 			/// <summary>
 			/// Assigned only by the static constructor below, so it is non-null once this class has
 			/// been initialised. Pass it as classRef to the static helpers of S57FileState.
@@ -1140,8 +1140,8 @@ namespace DelphiBridge2 {
 		/// S57FileState, that is the ComponentClassType for S57FileState.
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[return: TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-		public Elrevia.Delphi.ComponentClassType GetClassType() {
+		[return: TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+		public Borland.Delphi.ComponentClassType GetClassType() {
 			return TObjectHelper.ClassType(this);
 		}
 		#endregion -- GetClassType
@@ -1177,8 +1177,8 @@ namespace DelphiBridge2 {
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[TMethod(4u)]
-		[return: TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-		public static Elrevia.Delphi.ComponentClassType GetClassParent(S57FileState.ObjectClass classRef) {
+		[return: TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+		public static Borland.Delphi.ComponentClassType GetClassParent(S57FileState.ObjectClass classRef) {
 			return TObjectHelper.ClassParent(classRef);
 		}
 		#endregion -- GetClassParent
@@ -1202,7 +1202,7 @@ namespace DelphiBridge2 {
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[TMethod(4u)]
-		public static bool InheritsFrom(S57FileState.ObjectClass classRef, Elrevia.Delphi.ComponentClassType ancestor) {
+		public static bool InheritsFrom(S57FileState.ObjectClass classRef, Borland.Delphi.ComponentClassType ancestor) {
 			return TObjectHelper.InheritsFrom(classRef, ancestor);
 		}
 		#endregion -- InheritsFrom

@@ -13,79 +13,79 @@ namespace DelphiClassBridge {
 
         public System.Type TargetType;
 
-        public Elrevia.Vcl.TIdentToInt IdentToIntHandler;
+        public Borland.Vcl.TIdentToInt IdentToIntHandler;
 
-        public Elrevia.Vcl.TIntToIdent IntToIdentHandler;
+        public Borland.Vcl.TIntToIdent IntToIdentHandler;
 
         /// <summary>
         /// Runs the Classes unit initializer before this class is first used.
         /// </summary>
         static DelphiClassReference() {
-            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Classes).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Classes).TypeHandle);
         }
 
-        public DelphiClassReference(System.Type targetType, Elrevia.Vcl.TIdentToInt identToInt, Elrevia.Vcl.TIntToIdent intToIdent) {
+        public DelphiClassReference(System.Type targetType, Borland.Vcl.TIdentToInt identToInt, Borland.Vcl.TIntToIdent intToIdent) {
             this.TargetType = targetType;
             this.IdentToIntHandler = identToInt;
             this.IntToIdentHandler = intToIdent;
         }
 
         public void FreeObject() {
-            Elrevia.Delphi.TObjectHelper.Free(this);
+            Borland.Delphi.TObjectHelper.Free(this);
         }
 
-        [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-        public Elrevia.Delphi.ComponentClassType GetClassType() {
-            return Elrevia.Delphi.TObjectHelper.ClassType(this);
+        [return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+        public Borland.Delphi.ComponentClassType GetClassType() {
+            return Borland.Delphi.TObjectHelper.ClassType(this);
         }
 
-        [Elrevia.Delphi.TMethod(4u)]
+        [Borland.Delphi.TMethod(4u)]
         public static string GetClassName(DelphiClassReference.DelphiMetaclass metaclass) {
-            return Elrevia.Delphi.TObjectHelper.ClassName(metaclass);
+            return Borland.Delphi.TObjectHelper.ClassName(metaclass);
         }
 
-        [Elrevia.Delphi.TMethod(4u)]
+        [Borland.Delphi.TMethod(4u)]
         public static bool ClassNameIs(DelphiClassReference.DelphiMetaclass metaclass, [In] string name) {
-            return Elrevia.Delphi.TObjectHelper.ClassNameIs(metaclass, name);
+            return Borland.Delphi.TObjectHelper.ClassNameIs(metaclass, name);
         }
 
-        [Elrevia.Delphi.TMethod(4u)]
-        [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-        public static Elrevia.Delphi.ComponentClassType GetClassParent(DelphiClassReference.DelphiMetaclass metaclass) {
-            return Elrevia.Delphi.TObjectHelper.ClassParent(metaclass);
+        [Borland.Delphi.TMethod(4u)]
+        [return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+        public static Borland.Delphi.ComponentClassType GetClassParent(DelphiClassReference.DelphiMetaclass metaclass) {
+            return Borland.Delphi.TObjectHelper.ClassParent(metaclass);
         }
 
-        [Elrevia.Delphi.TMethod(4u)]
+        [Borland.Delphi.TMethod(4u)]
         public static System.Type GetClassInfo(DelphiClassReference.DelphiMetaclass metaclass) {
-            return Elrevia.Delphi.TObjectHelper.ClassInfo(metaclass);
+            return Borland.Delphi.TObjectHelper.ClassInfo(metaclass);
         }
 
-        [Elrevia.Delphi.TMethod(4u)]
-        public static bool InheritsFrom(DelphiClassReference.DelphiMetaclass metaclass, Elrevia.Delphi.ComponentClassType aClass) {
-            return Elrevia.Delphi.TObjectHelper.InheritsFrom(metaclass, aClass);
+        [Borland.Delphi.TMethod(4u)]
+        public static bool InheritsFrom(DelphiClassReference.DelphiMetaclass metaclass, Borland.Delphi.ComponentClassType aClass) {
+            return Borland.Delphi.TObjectHelper.InheritsFrom(metaclass, aClass);
         }
 
-        [Elrevia.Delphi.TMethod(4u)]
+        [Borland.Delphi.TMethod(4u)]
         public static System.Reflection.MemberInfo GetMethodAddress(DelphiClassReference.DelphiMetaclass metaclass, [In] string name) {
-            return Elrevia.Delphi.TObjectHelper.MethodAddress(metaclass, name);
+            return Borland.Delphi.TObjectHelper.MethodAddress(metaclass, name);
         }
 
-        [Elrevia.Delphi.TMethod(4u)]
+        [Borland.Delphi.TMethod(4u)]
         public static string GetMethodName(DelphiClassReference.DelphiMetaclass metaclass, System.Reflection.MemberInfo code) {
-            return Elrevia.Delphi.TObjectHelper.MethodName(metaclass, code);
+            return Borland.Delphi.TObjectHelper.MethodName(metaclass, code);
         }
 
         public object GetFieldAddress([In] string name) {
-            return Elrevia.Delphi.TObjectHelper.FieldAddress(this, name);
+            return Borland.Delphi.TObjectHelper.FieldAddress(this, name);
         }
 
         public void Dispatch(ref object message) {
-            Elrevia.Delphi.TObjectHelper.Dispatch(this, ref message);
+            Borland.Delphi.TObjectHelper.Dispatch(this, ref message);
         }
 
         [ComVisible(false)]
         [CLSCompliant(false)]
-        public class DelphiMetaclass : Elrevia.Delphi.ComponentClassType {
+        public class DelphiMetaclass : Borland.Delphi.ComponentClassType {
 
             /// <summary>
             /// Instance is created before the outer class's static constructor is forced to run.
@@ -99,7 +99,7 @@ namespace DelphiClassBridge {
                 FInstanceTypeHandle = typeof(DelphiClassReference).TypeHandle;
             }
 
-            public virtual object CreateInstance(Type targetType, Elrevia.Vcl.TIdentToInt identToInt, Elrevia.Vcl.TIntToIdent intToIdent) {
+            public virtual object CreateInstance(Type targetType, Borland.Vcl.TIdentToInt identToInt, Borland.Vcl.TIntToIdent intToIdent) {
                 object e = new DelphiClassReference(targetType, identToInt, intToIdent);
                 return e;
             }
@@ -109,7 +109,7 @@ namespace DelphiClassBridge {
     }
 }
 
-namespace Elrevia.Vcl {
+namespace Borland.Vcl {
 
     using System;
     using System.ComponentModel;
@@ -119,11 +119,11 @@ namespace Elrevia.Vcl {
 
     #pragma warning disable 1591
 
-    [Elrevia.Delphi.TUnitName("Elrevia.Vcl.TypInfo")]
+    [Borland.Delphi.TUnitName("Borland.Vcl.TypInfo")]
     public class EEnumerationError : EPropertyError {
 
         static EEnumerationError() {
-            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.TypInfo).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.TypInfo).TypeHandle);
         }
 
         public EEnumerationError() : base() {
@@ -173,19 +173,19 @@ namespace Elrevia.Vcl {
         }
     }
 
-    [Elrevia.Delphi.TUnitName("Elrevia.Vcl.Classes")]
+    [Borland.Delphi.TUnitName("Borland.Vcl.Classes")]
     public class TCollection : MarshalByRefObject, IDesignCollection, IDisposable, IPersistentComponent {
 
         static TCollection() {
-            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Classes).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Classes).TypeHandle);
         }
 
-        public TCollection([Elrevia.Delphi.TAliasType(typeof(TCollectionItem.CollectionItemFactory))] TCollectionItem.CollectionItemFactory ItemClass) : base() {
+        public TCollection([Borland.Delphi.TAliasType(typeof(TCollectionItem.CollectionItemFactory))] TCollectionItem.CollectionItemFactory ItemClass) : base() {
             TPersistentHelper.Create(this);
             ItemClassRef = ItemClass;
             ItemList = new TList();
             // The designer is told about the collection only after its item list exists.
-            Elrevia.Vcl.Units.Classes.NotifyDesigner(this, this, TOperation.opInsert);
+            Borland.Vcl.Units.Classes.NotifyDesigner(this, this, TOperation.opInsert);
         }
 
         [Browsable(false)]
@@ -208,9 +208,9 @@ namespace Elrevia.Vcl {
         }
 
         [Browsable(false)]
-        [Elrevia.Delphi.TAliasType(typeof(TCollectionItem.CollectionItemFactory))]
+        [Borland.Delphi.TAliasType(typeof(TCollectionItem.CollectionItemFactory))]
         public TCollectionItem.CollectionItemFactory ItemClass {
-            [return: Elrevia.Delphi.TAliasType(typeof(TCollectionItem.CollectionItemFactory))]
+            [return: Borland.Delphi.TAliasType(typeof(TCollectionItem.CollectionItemFactory))]
             get {
                 TCollectionItem.CollectionItemFactory r = ItemClassRef;
                 return r;
@@ -249,14 +249,14 @@ namespace Elrevia.Vcl {
             string r = propNameValue;
             MarshalByRefObject owner = this.GetOwner();
 
-            if (Elrevia.Delphi.Units.System.CompareStrings(r, "") == 0 && owner != null) {
+            if (Borland.Delphi.Units.System.CompareStrings(r, "") == 0 && owner != null) {
                 // propNameValue set through PropName takes priority, and then no search is done.
-                MemberInfo[] props = Elrevia.Vcl.Units.TypInfo.GetPropInfos(Elrevia.Delphi.TObjectHelper.ClassInfo(Elrevia.Delphi.Units.System.GetObjectClassInfo(owner)));
+                MemberInfo[] props = Borland.Vcl.Units.TypInfo.GetPropInfos(Borland.Delphi.TObjectHelper.ClassInfo(Borland.Delphi.Units.System.GetObjectClassInfo(owner)));
                 int count = props != null ? props.Length : 0;
                 for (int i = 0; i < count; i++) {
                     MemberInfo prop = props[i];
                     if (TTypeInfoHelper.Kind(TPropInfoHelper.PropType(prop)) == TTypeKind.tkClass
-                        && object.Equals(Elrevia.Vcl.Units.TypInfo.GetObjectProp((object)owner, prop, (Elrevia.Delphi.ComponentClassType)null), (object)this)) {
+                        && object.Equals(Borland.Vcl.Units.TypInfo.GetObjectProp((object)owner, prop, (Borland.Delphi.ComponentClassType)null), (object)this)) {
                         propNameValue = prop.Name;
                         break;
                     }
@@ -272,7 +272,7 @@ namespace Elrevia.Vcl {
         /// </summary>
         internal void AttachItem(TCollectionItem item) {
             if (!(ItemClassRef.InstanceType().IsInstanceOfType(item))) {
-                TList.Error(TList.TListMetaclass.Instance, Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.RTLConsts), Strings.ResourceStrings.ResolveString(6824)), 0);
+                TList.Error(TList.TListMetaclass.Instance, Borland.Delphi.Units.System.LoadResStringForType(typeof(Borland.Vcl.Units.RTLConsts), Strings.ResourceStrings.ResolveString(6824)), 0);
             }
             ItemList.Add(item);
             item.ownerCollection = this;
@@ -286,7 +286,7 @@ namespace Elrevia.Vcl {
             // runs.
             Notify(item, TCollectionNotification.cnAdded);
             Changed();
-            Elrevia.Vcl.Units.Classes.NotifyDesigner(this, item, TOperation.opInsert);
+            Borland.Vcl.Units.Classes.NotifyDesigner(this, item, TOperation.opInsert);
         }
 
         internal void DetachItem(TCollectionItem item) {
@@ -301,7 +301,7 @@ namespace Elrevia.Vcl {
                 ItemList.Remove(item);
             }
             item.ownerCollection = null;
-            Elrevia.Vcl.Units.Classes.NotifyDesigner(this, item, TOperation.opRemove);
+            Borland.Vcl.Units.Classes.NotifyDesigner(this, item, TOperation.opRemove);
             Changed();
         }
 
@@ -454,7 +454,7 @@ namespace Elrevia.Vcl {
                     Clear();
                 }
 
-                Elrevia.Vcl.Units.Classes.NotifyDesigner(this, this, TOperation.opRemove);
+                Borland.Vcl.Units.Classes.NotifyDesigner(this, this, TOperation.opRemove);
                 ItemList.Free();
                 Disposed_ = true;
             }
@@ -561,13 +561,13 @@ namespace Elrevia.Vcl {
             // resource separator and the property name only when both the owner path and the
             // property name are non-empty. For example, owner path "Form1.Map1" and property
             // "Layers" are joined by that separator.
-            string r = ClassName((object)Elrevia.Delphi.Units.System.GetObjectClassInfo(this) as TCollection.TCollectionMetaclass);
+            string r = ClassName((object)Borland.Delphi.Units.System.GetObjectClassInfo(this) as TCollection.TCollectionMetaclass);
 
             if (GetOwner() != null) {
-                string b = (Elrevia.Delphi.Units.System.ObjectAsHelper(GetOwner(), typeof(TPersistentHelper)) as IPersistentComponent).GetNamePath();
-                if (Elrevia.Delphi.Units.System.CompareStrings(b, "") != 0) {
+                string b = (Borland.Delphi.Units.System.ObjectAsHelper(GetOwner(), typeof(TPersistentHelper)) as IPersistentComponent).GetNamePath();
+                if (Borland.Delphi.Units.System.CompareStrings(b, "") != 0) {
                     string c = PropName;
-                    if (Elrevia.Delphi.Units.System.CompareStrings(c, "") != 0) {
+                    if (Borland.Delphi.Units.System.CompareStrings(c, "") != 0) {
                         r = b+Strings.ResourceStrings.ResolveString(6904)+c;
                     }
                 }
@@ -588,56 +588,56 @@ namespace Elrevia.Vcl {
         }
 
         public void Free() {
-            Elrevia.Delphi.TObjectHelper.Free(this);
+            Borland.Delphi.TObjectHelper.Free(this);
         }
 
-        [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-        public Elrevia.Delphi.ComponentClassType ClassType() {
-            return Elrevia.Delphi.TObjectHelper.ClassType(this);
+        [return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+        public Borland.Delphi.ComponentClassType ClassType() {
+            return Borland.Delphi.TObjectHelper.ClassType(this);
         }
 
-        [Elrevia.Delphi.TMethod(4u)]
+        [Borland.Delphi.TMethod(4u)]
         public static string ClassName(TCollectionMetaclass Self) {
-            return Elrevia.Delphi.TObjectHelper.ClassName(Self);
+            return Borland.Delphi.TObjectHelper.ClassName(Self);
         }
 
-        [Elrevia.Delphi.TMethod(4u)]
+        [Borland.Delphi.TMethod(4u)]
         public static bool ClassNameIs(TCollectionMetaclass Self, [In] string Name) {
-            return Elrevia.Delphi.TObjectHelper.ClassNameIs(Self, Name);
+            return Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
         }
 
-        [Elrevia.Delphi.TMethod(4u)]
-        [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-        public static Elrevia.Delphi.ComponentClassType ClassParent(TCollectionMetaclass Self) {
-            return Elrevia.Delphi.TObjectHelper.ClassParent(Self);
+        [Borland.Delphi.TMethod(4u)]
+        [return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+        public static Borland.Delphi.ComponentClassType ClassParent(TCollectionMetaclass Self) {
+            return Borland.Delphi.TObjectHelper.ClassParent(Self);
         }
 
-        [Elrevia.Delphi.TMethod(4u)]
+        [Borland.Delphi.TMethod(4u)]
         public static Type ClassInfo(TCollectionMetaclass Self) {
-            return Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
+            return Borland.Delphi.TObjectHelper.ClassInfo(Self);
         }
 
-        [Elrevia.Delphi.TMethod(4u)]
-        public static bool InheritsFrom(TCollectionMetaclass Self, Elrevia.Delphi.ComponentClassType AClass) {
-            return Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
+        [Borland.Delphi.TMethod(4u)]
+        public static bool InheritsFrom(TCollectionMetaclass Self, Borland.Delphi.ComponentClassType AClass) {
+            return Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
         }
 
-        [Elrevia.Delphi.TMethod(4u)]
+        [Borland.Delphi.TMethod(4u)]
         public static MemberInfo MethodAddress(TCollectionMetaclass Self, [In] string AName) {
-            return Elrevia.Delphi.TObjectHelper.MethodAddress(Self, AName);
+            return Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
         }
 
-        [Elrevia.Delphi.TMethod(4u)]
+        [Borland.Delphi.TMethod(4u)]
         public static string MethodName(TCollectionMetaclass Self, MemberInfo ACode) {
-            return Elrevia.Delphi.TObjectHelper.MethodName(Self, ACode);
+            return Borland.Delphi.TObjectHelper.MethodName(Self, ACode);
         }
 
         public object FieldAddress([In] string AName) {
-            return Elrevia.Delphi.TObjectHelper.FieldAddress(this, AName);
+            return Borland.Delphi.TObjectHelper.FieldAddress(this, AName);
         }
 
         public void Dispatch(ref object Message) {
-            Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Message);
+            Borland.Delphi.TObjectHelper.Dispatch(this, ref Message);
         }
 
         internal TCollectionItem.CollectionItemFactory ItemClassRef;
@@ -654,7 +654,7 @@ namespace Elrevia.Vcl {
 
         [CLSCompliant(false)]
         [ComVisible(false)]
-        public class TCollectionMetaclass : Elrevia.Delphi.ComponentClassType {
+        public class TCollectionMetaclass : Borland.Delphi.ComponentClassType {
 
             /// <summary>
             /// Instance is assigned before the collection's static constructor runs.
@@ -671,7 +671,7 @@ namespace Elrevia.Vcl {
             /// <summary>
             /// Creates a plain TCollection that uses the given item class.
             /// </summary>
-            public virtual object CreateInstance([Elrevia.Delphi.TAliasType(typeof(TCollectionItem.CollectionItemFactory))] TCollectionItem.CollectionItemFactory ItemClass) {
+            public virtual object CreateInstance([Borland.Delphi.TAliasType(typeof(TCollectionItem.CollectionItemFactory))] TCollectionItem.CollectionItemFactory ItemClass) {
                 object a = new TCollection(ItemClass);
                 return a;
             }

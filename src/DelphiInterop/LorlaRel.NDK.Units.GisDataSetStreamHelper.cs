@@ -1,6 +1,6 @@
 using System;
 using System.Reflection;
-using Elrevia.Delphi;
+using Borland.Delphi;
 
 #pragma warning disable 1591
 
@@ -38,20 +38,20 @@ namespace DelphiInterop
         /// <summary>
         /// Frees through the runtime helper; the object should not be used after this call.
         /// </summary>
-        public void Release() { Elrevia.Delphi.TObjectHelper.Free(this); }
-        public ComponentClassType GetClassType() { return Elrevia.Delphi.TObjectHelper.ClassType(this); }
-        [Elrevia.Delphi.TMethodAttribute(4)] public static System.String GetClassName(DelphiClassRef a) { return Elrevia.Delphi.TObjectHelper.ClassName(a); }
-        [Elrevia.Delphi.TMethodAttribute(4)] public static System.Boolean IsClassNamed(DelphiClassRef a, System.String b) { return Elrevia.Delphi.TObjectHelper.ClassNameIs(a, b); }
-        [Elrevia.Delphi.TMethodAttribute(4)] public static ComponentClassType GetClassParent(DelphiClassRef a) { return Elrevia.Delphi.TObjectHelper.ClassParent(a); }
-        [Elrevia.Delphi.TMethodAttribute(4)] public static System.Type GetClassInfo(DelphiClassRef a) { return Elrevia.Delphi.TObjectHelper.ClassInfo(a); }
-        [Elrevia.Delphi.TMethodAttribute(4)] public static System.Boolean DerivesFrom(DelphiClassRef a, ComponentClassType b) { return Elrevia.Delphi.TObjectHelper.InheritsFrom(a, b); }
-        [Elrevia.Delphi.TMethodAttribute(4)] public static System.Reflection.MemberInfo FindMethod(DelphiClassRef a, System.String b) { return Elrevia.Delphi.TObjectHelper.MethodAddress(a, b); }
-        [Elrevia.Delphi.TMethodAttribute(4)] public static System.String GetMethodName(DelphiClassRef a, System.Reflection.MemberInfo b) { return Elrevia.Delphi.TObjectHelper.MethodName(a, b); }
-        public System.Object GetFieldAddress(System.String a) { return Elrevia.Delphi.TObjectHelper.FieldAddress(this, a); }
+        public void Release() { Borland.Delphi.TObjectHelper.Free(this); }
+        public ComponentClassType GetClassType() { return Borland.Delphi.TObjectHelper.ClassType(this); }
+        [Borland.Delphi.TMethodAttribute(4)] public static System.String GetClassName(DelphiClassRef a) { return Borland.Delphi.TObjectHelper.ClassName(a); }
+        [Borland.Delphi.TMethodAttribute(4)] public static System.Boolean IsClassNamed(DelphiClassRef a, System.String b) { return Borland.Delphi.TObjectHelper.ClassNameIs(a, b); }
+        [Borland.Delphi.TMethodAttribute(4)] public static ComponentClassType GetClassParent(DelphiClassRef a) { return Borland.Delphi.TObjectHelper.ClassParent(a); }
+        [Borland.Delphi.TMethodAttribute(4)] public static System.Type GetClassInfo(DelphiClassRef a) { return Borland.Delphi.TObjectHelper.ClassInfo(a); }
+        [Borland.Delphi.TMethodAttribute(4)] public static System.Boolean DerivesFrom(DelphiClassRef a, ComponentClassType b) { return Borland.Delphi.TObjectHelper.InheritsFrom(a, b); }
+        [Borland.Delphi.TMethodAttribute(4)] public static System.Reflection.MemberInfo FindMethod(DelphiClassRef a, System.String b) { return Borland.Delphi.TObjectHelper.MethodAddress(a, b); }
+        [Borland.Delphi.TMethodAttribute(4)] public static System.String GetMethodName(DelphiClassRef a, System.Reflection.MemberInfo b) { return Borland.Delphi.TObjectHelper.MethodName(a, b); }
+        public System.Object GetFieldAddress(System.String a) { return Borland.Delphi.TObjectHelper.FieldAddress(this, a); }
         /// <summary>
         /// The message is passed by reference, so a handler may replace it.
         /// </summary>
-        public void DispatchMessage(ref System.Object a) { Elrevia.Delphi.TObjectHelper.Dispatch(this, ref a); }
+        public void DispatchMessage(ref System.Object a) { Borland.Delphi.TObjectHelper.Dispatch(this, ref a); }
         public System.Int32 Value;
         public DelphiObject(System.Int32 a) {
             // Initialization is repeated in every constructor, so whichever entry point runs first

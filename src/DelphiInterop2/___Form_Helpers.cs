@@ -4,8 +4,8 @@ namespace DelphiInterop2 {
     using System.Windows.Forms;
     using System.Reflection;
     using System.Runtime.InteropServices;
-    using Elrevia.Delphi;
-    using Elrevia.Vcl;
+    using Borland.Delphi;
+    using Borland.Vcl;
     /// <summary>
     /// Holds an event handle created at construction and exposes class helpers that forward to
     /// TObjectHelper.
@@ -121,7 +121,7 @@ namespace DelphiInterop2 {
             // Forces the Forms unit's class constructor to run before any DelphiWindow member
             // runs, so the VCL state it sets up exists first. RunClassConstructor does nothing if
             // that constructor has already run.
-            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor( typeof( Elrevia.Vcl.Units.Forms ).TypeHandle );
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor( typeof( Borland.Vcl.Units.Forms ).TypeHandle );
         }
 
         [System.CLSCompliant( false )]
@@ -155,12 +155,12 @@ namespace DelphiInterop2 {
         }
     }
 }
-namespace Elrevia.Vcl {
+namespace Borland.Vcl {
     using System;
     using System.ComponentModel;
-    using Elrevia.Delphi;
-    using Elrevia.Vcl;
-    [TUnitName("Elrevia.Vcl.Controls")]
+    using Borland.Delphi;
+    using Borland.Vcl;
+    [TUnitName("Borland.Vcl.Controls")]
     public class TCMHintInfo : TCMObjectMsg {
         [System.Runtime.CompilerServices.MethodImpl(
         System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
@@ -198,7 +198,7 @@ namespace Elrevia.Vcl {
         System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
         static TCMHintInfo( ) {
             // Forces the Controls unit's class constructor to run before any hint message is used.
-            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor( typeof( Elrevia.Vcl.Units.Controls ).TypeHandle );
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor( typeof( Borland.Vcl.Units.Controls ).TypeHandle );
         }
 
         [System.Runtime.CompilerServices.MethodImpl(
@@ -256,8 +256,8 @@ namespace WindowEnumeration {
     using System.Windows.Forms;
     using System.Reflection;
     using System.Runtime.InteropServices;
-    using Elrevia.Delphi;
-    using Elrevia.Vcl;
+    using Borland.Delphi;
+    using Borland.Vcl;
     /// <summary>
     /// Holds the handle being searched for and a flag recording whether it was seen. Its two test
     /// methods are shaped as window-enumeration callbacks.
@@ -382,7 +382,7 @@ namespace WindowEnumeration {
         System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
         static WindowFinder( ) {
             // Forces the Forms unit's class constructor to run before the finder is first used.
-            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor( typeof( Elrevia.Vcl.Units.Forms ).TypeHandle );
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor( typeof( Borland.Vcl.Units.Forms ).TypeHandle );
         }
 
         [System.Runtime.CompilerServices.MethodImpl(
@@ -419,13 +419,13 @@ namespace WindowEnumeration {
         }
     }
 }
-namespace Elrevia.Vcl {
+namespace Borland.Vcl {
     using System;
     using System.ComponentModel;
     using System.Runtime.InteropServices;
-    using Elrevia.Delphi;
-    using Elrevia.Vcl;
-    [TUnitName("Elrevia.Vcl.Messages")]
+    using Borland.Delphi;
+    using Borland.Vcl;
+    [TUnitName("Borland.Vcl.Messages")]
     public class TWMSize : TWMNoParams {
         [THandle]
         [Browsable( false )]
@@ -491,7 +491,7 @@ namespace Elrevia.Vcl {
         static TWMSize( ) {
             // Forces the Messages unit's class constructor to run before any resize message is
             // used.
-            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor( typeof( Elrevia.Vcl.Units.Messages ).TypeHandle );
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor( typeof( Borland.Vcl.Units.Messages ).TypeHandle );
         }
 
         [System.Runtime.CompilerServices.MethodImpl(

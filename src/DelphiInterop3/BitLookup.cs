@@ -1,8 +1,8 @@
 using System.Drawing;
 using System.Windows.Forms;
 
-using Elrevia.Vcl.Units;
-using Elrevia.Vcl;
+using Borland.Vcl.Units;
+using Borland.Vcl;
 
 namespace DelphiInterop3
 {

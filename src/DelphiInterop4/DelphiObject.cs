@@ -1,4 +1,4 @@
-using Elrevia.Delphi;
+using Borland.Delphi;
 using System;
 using System.Reflection;
 using System.Runtime.CompilerServices;

@@ -5,7 +5,7 @@ namespace DelphiInterop5 {
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
 
-    using Elrevia.Delphi;
+    using Borland.Delphi;
 
     /// <summary>
     /// Record of four integers with object helpers that pass this instance, or a class reference,

@@ -5,56 +5,56 @@ internal class DelphiObjectBase
 public LorlaRel.NDK.DRAROVEL_LocalizedNotificationProc LocalizedNotificationHandler;
 public void Destroy()
 {
-Elrevia.Delphi.TObjectHelper.Free(this);
+Borland.Delphi.TObjectHelper.Free(this);
 }
-[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-public Elrevia.Delphi.ComponentClassType GetClassType()
+[return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+public Borland.Delphi.ComponentClassType GetClassType()
 {
-return Elrevia.Delphi.TObjectHelper.ClassType(this);
+return Borland.Delphi.TObjectHelper.ClassType(this);
 }
-[Elrevia.Delphi.TMethodAttribute(4u)]
+[Borland.Delphi.TMethodAttribute(4u)]
 static public string GetClassName(DelphiObjectClass classRef)
 {
-return Elrevia.Delphi.TObjectHelper.ClassName(classRef);
+return Borland.Delphi.TObjectHelper.ClassName(classRef);
 }
-[Elrevia.Delphi.TMethodAttribute(4u)]
+[Borland.Delphi.TMethodAttribute(4u)]
 static public bool IsClassNamed(DelphiObjectClass classRef, string name)
 {
-return Elrevia.Delphi.TObjectHelper.ClassNameIs(classRef, name);
+return Borland.Delphi.TObjectHelper.ClassNameIs(classRef, name);
 }
-[Elrevia.Delphi.TMethodAttribute(4u)]
-[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-static public Elrevia.Delphi.ComponentClassType GetClassParent(DelphiObjectClass classRef)
+[Borland.Delphi.TMethodAttribute(4u)]
+[return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+static public Borland.Delphi.ComponentClassType GetClassParent(DelphiObjectClass classRef)
 {
-return Elrevia.Delphi.TObjectHelper.ClassParent(classRef);
+return Borland.Delphi.TObjectHelper.ClassParent(classRef);
 }
-[Elrevia.Delphi.TMethodAttribute(4u)]
+[Borland.Delphi.TMethodAttribute(4u)]
 static public System.Type GetClassInfo(DelphiObjectClass classRef)
 {
-return Elrevia.Delphi.TObjectHelper.ClassInfo(classRef);
+return Borland.Delphi.TObjectHelper.ClassInfo(classRef);
 }
-[Elrevia.Delphi.TMethodAttribute(4u)]
-static public bool InheritsFromClass(DelphiObjectClass classRef, Elrevia.Delphi.ComponentClassType parent)
+[Borland.Delphi.TMethodAttribute(4u)]
+static public bool InheritsFromClass(DelphiObjectClass classRef, Borland.Delphi.ComponentClassType parent)
 {
-return Elrevia.Delphi.TObjectHelper.InheritsFrom(classRef, parent);
+return Borland.Delphi.TObjectHelper.InheritsFrom(classRef, parent);
 }
-[Elrevia.Delphi.TMethodAttribute(4u)]
+[Borland.Delphi.TMethodAttribute(4u)]
 static public System.Reflection.MemberInfo FindMethodAddress(DelphiObjectClass classRef, string methodName)
 {
-return Elrevia.Delphi.TObjectHelper.MethodAddress(classRef, methodName);
+return Borland.Delphi.TObjectHelper.MethodAddress(classRef, methodName);
 }
-[Elrevia.Delphi.TMethodAttribute(4u)]
+[Borland.Delphi.TMethodAttribute(4u)]
 static public string GetMethodName(DelphiObjectClass classRef, System.Reflection.MemberInfo methodAddress)
 {
-return Elrevia.Delphi.TObjectHelper.MethodName(classRef, methodAddress);
+return Borland.Delphi.TObjectHelper.MethodName(classRef, methodAddress);
 }
 public object GetFieldAddress(string fieldName)
 {
-return Elrevia.Delphi.TObjectHelper.FieldAddress(this, fieldName);
+return Borland.Delphi.TObjectHelper.FieldAddress(this, fieldName);
 }
 public void DispatchMessage(ref object message)
 {
-Elrevia.Delphi.TObjectHelper.Dispatch(this, ref message);
+Borland.Delphi.TObjectHelper.Dispatch(this, ref message);
 }
 static DelphiObjectBase()
 {
@@ -69,7 +69,7 @@ global::Bootstrap.RuntimeInitializer.Initialize();
 }
 [System.CLSCompliant(false)]
 [System.Runtime.InteropServices.ComVisible(false)]
-public class DelphiObjectClass : Elrevia.Delphi.ComponentClassType
+public class DelphiObjectClass : Borland.Delphi.ComponentClassType
 {
 public static DelphiObjectClass Instance;
 public DelphiObjectClass()
@@ -100,7 +100,7 @@ namespace LorlaRel.NDK
     /// This is the modal preview dialog. It steps through the printed pages of a viewer and opens
     /// the print and page setup dialogs.
     /// </summary>
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisControlPrintPreviewWFrm")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisControlPrintPreviewWFrm")]
     public class DRAROVEL_ControlPrintPreviewFrm : System.Windows.Forms.Form
     {
         /// <summary>
@@ -637,7 +637,7 @@ namespace LorlaRel.NDK
 
         [System.CLSCompliant(false)]
         [System.Runtime.InteropServices.ComVisible(false)]
-        public class PrintPreviewFormClass : Elrevia.Delphi.ComponentClassType
+        public class PrintPreviewFormClass : Borland.Delphi.ComponentClassType
         {
             public static PrintPreviewFormClass Instance;
 

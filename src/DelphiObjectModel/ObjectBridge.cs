@@ -4,7 +4,7 @@ namespace DelphiObjectModel
     using System.Reflection;
     using System.Runtime.InteropServices;
     using System.Runtime.CompilerServices;
-    using Elrevia.Delphi;
+    using Borland.Delphi;
 
     /// <summary>
     /// Object model bridge. Each member forwards to TObjectHelper, and the static members take the

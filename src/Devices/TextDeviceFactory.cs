@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
-using Elrevia.Delphi;
+using Borland.Delphi;
 using System.Runtime.CompilerServices;
 namespace Devices
 {
@@ -24,7 +24,7 @@ namespace Devices
 				{
 					// Reads with the ANSI encoding. The third argument lets a byte-order mark in
 					// the file override it.
-					F.Reader = new System.IO.StreamReader(F.Filename, Elrevia.Delphi.Units.System.AnsiEncoding,
+					F.Reader = new System.IO.StreamReader(F.Filename, Borland.Delphi.Units.System.AnsiEncoding,
 						true);
 					// The unused side is cleared, so Close shuts only the stream that was opened
 					// here.
@@ -79,7 +79,7 @@ namespace Devices
 		}
 
 		[ComVisible(false), CLSCompliant(false)]
-		public class TextDeviceClass : Elrevia.Delphi.ComponentClassType
+		public class TextDeviceClass : Borland.Delphi.ComponentClassType
 		{
 			public static TextDeviceFactory.TextDeviceClass Instance;
 	
@@ -115,8 +115,8 @@ namespace Devices
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[return: TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-		public Elrevia.Delphi.ComponentClassType GetClassType()
+		[return: TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+		public Borland.Delphi.ComponentClassType GetClassType()
 		{
 			return TObjectHelper.ClassType(this);
 		}
@@ -138,8 +138,8 @@ namespace Devices
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining), TMethodAttribute(4u)]
-		[return: TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-		public static Elrevia.Delphi.ComponentClassType GetClassParent(TextDeviceFactory.TextDeviceClass A_0)
+		[return: TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+		public static Borland.Delphi.ComponentClassType GetClassParent(TextDeviceFactory.TextDeviceClass A_0)
 		{
 			return TObjectHelper.ClassParent(A_0);
 		}
@@ -151,7 +151,7 @@ namespace Devices
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining), TMethodAttribute(4u)]
-		public static bool InheritsFromType(TextDeviceFactory.TextDeviceClass A_0, Elrevia.Delphi.ComponentClassType ParentClass)
+		public static bool InheritsFromType(TextDeviceFactory.TextDeviceClass A_0, Borland.Delphi.ComponentClassType ParentClass)
 		{
 			return TObjectHelper.InheritsFrom(A_0, ParentClass);
 		}
@@ -187,7 +187,7 @@ namespace Devices
 		{
 			// Makes sure the System unit's static setup has finished before this class is first
 			// used.
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
 		}
 	}
 }

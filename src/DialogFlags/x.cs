@@ -17,7 +17,7 @@ namespace DialogFlags
 			// Runs the Dialogs unit's class constructor before the table is filled, so any
 			// unit-level setup is done before the values are first used.
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(
-				typeof(Elrevia.Vcl.Units.Dialogs).TypeHandle);
+				typeof(Borland.Vcl.Units.Dialogs).TypeHandle);
 			// Each entry is a single-bit flag value; order matters if entries are looked up by
 			// position.
 			FlagValues = new uint[]{
@@ -52,7 +52,7 @@ namespace FileDialogOptions
 	internal struct FileDialogOptionTable
 	{
 		// Fields
-		internal static readonly Elrevia.Vcl.TFileDialogOptions[] OptionValues;
+		internal static readonly Borland.Vcl.TFileDialogOptions[] OptionValues;
 
 		// Methods
 		[System.Runtime.CompilerServices.MethodImpl(
@@ -62,31 +62,31 @@ namespace FileDialogOptions
 			Bootstrap.RuntimeInitializer.
 				Initialize();
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(
-				typeof(Elrevia.Vcl.Units.Dialogs).TypeHandle);
+				typeof(Borland.Vcl.Units.Dialogs).TypeHandle);
 			// Entries cast from 0 stand for positions that turn on no option.
-			OptionValues = new Elrevia.Vcl.TFileDialogOptions[]{
-				(Elrevia.Vcl.TFileDialogOptions)0U,
-				Elrevia.Vcl.TFileDialogOptions.fdoOverWritePrompt,
-				(Elrevia.Vcl.TFileDialogOptions)0U,
-				Elrevia.Vcl.TFileDialogOptions.fdoNoChangeDir,
-				(Elrevia.Vcl.TFileDialogOptions)0U,
-				Elrevia.Vcl.TFileDialogOptions.fdoNoValidate,
-				Elrevia.Vcl.TFileDialogOptions.fdoAllowMultiSelect,
-				Elrevia.Vcl.TFileDialogOptions.fdoStrictFileTypes,
-				Elrevia.Vcl.TFileDialogOptions.fdoPathMustExist,
-				Elrevia.Vcl.TFileDialogOptions.fdoFileMustExist,
-				Elrevia.Vcl.TFileDialogOptions.fdoCreatePrompt,
-				Elrevia.Vcl.TFileDialogOptions.fdoShareAware,
-				Elrevia.Vcl.TFileDialogOptions.fdoNoReadOnlyReturn,
-				Elrevia.Vcl.TFileDialogOptions.fdoNoTestFileCreate,
-				(Elrevia.Vcl.TFileDialogOptions)0U,
-				(Elrevia.Vcl.TFileDialogOptions)0U,
-				(Elrevia.Vcl.TFileDialogOptions)0U,
-				Elrevia.Vcl.TFileDialogOptions.fdoNoDereferenceLinks,
-				(Elrevia.Vcl.TFileDialogOptions)0U,
-				(Elrevia.Vcl.TFileDialogOptions)0U,
-				Elrevia.Vcl.TFileDialogOptions.fdoDontAddToRecent,
-				Elrevia.Vcl.TFileDialogOptions.fdoForceShowHidden};
+			OptionValues = new Borland.Vcl.TFileDialogOptions[]{
+				(Borland.Vcl.TFileDialogOptions)0U,
+				Borland.Vcl.TFileDialogOptions.fdoOverWritePrompt,
+				(Borland.Vcl.TFileDialogOptions)0U,
+				Borland.Vcl.TFileDialogOptions.fdoNoChangeDir,
+				(Borland.Vcl.TFileDialogOptions)0U,
+				Borland.Vcl.TFileDialogOptions.fdoNoValidate,
+				Borland.Vcl.TFileDialogOptions.fdoAllowMultiSelect,
+				Borland.Vcl.TFileDialogOptions.fdoStrictFileTypes,
+				Borland.Vcl.TFileDialogOptions.fdoPathMustExist,
+				Borland.Vcl.TFileDialogOptions.fdoFileMustExist,
+				Borland.Vcl.TFileDialogOptions.fdoCreatePrompt,
+				Borland.Vcl.TFileDialogOptions.fdoShareAware,
+				Borland.Vcl.TFileDialogOptions.fdoNoReadOnlyReturn,
+				Borland.Vcl.TFileDialogOptions.fdoNoTestFileCreate,
+				(Borland.Vcl.TFileDialogOptions)0U,
+				(Borland.Vcl.TFileDialogOptions)0U,
+				(Borland.Vcl.TFileDialogOptions)0U,
+				Borland.Vcl.TFileDialogOptions.fdoNoDereferenceLinks,
+				(Borland.Vcl.TFileDialogOptions)0U,
+				(Borland.Vcl.TFileDialogOptions)0U,
+				Borland.Vcl.TFileDialogOptions.fdoDontAddToRecent,
+				Borland.Vcl.TFileDialogOptions.fdoForceShowHidden};
 		}
 	}
 }
@@ -132,7 +132,7 @@ namespace OpenDialogs
 
 			[System.Runtime.CompilerServices.MethodImpl(
 				System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			public virtual object CreateOpenDialog(Elrevia.Vcl.TOpenDialog a)
+			public virtual object CreateOpenDialog(Borland.Vcl.TOpenDialog a)
 			{
 				// Every call returns a new adapter wrapping the given dialog; nothing is cached.
 				object b = new OpenDialogs.OpenDialogAdapter(a);
@@ -149,9 +149,9 @@ namespace OpenDialogs
 			uint b = default;
 			// Options change only when the compared class name matches the resolved string exactly
 			// (comparison result 0); any other dialog opens with its options untouched.
-			if (Elrevia.Delphi.Units.System.CompareStrings(
-				Elrevia.Vcl.TCommonDialog.ClassName(Elrevia.Delphi.Units.System.
-				GetObjectClassInfo(OpenDialog) as Elrevia.Vcl.TOpenDialog.OpenDialogClassInfo),
+			if (Borland.Delphi.Units.System.CompareStrings(
+				Borland.Vcl.TCommonDialog.ClassName(Borland.Delphi.Units.System.
+				GetObjectClassInfo(OpenDialog) as Borland.Vcl.TOpenDialog.OpenDialogClassInfo),
 				Strings.ResourceStrings.ResolveString(628898)) == 0)
 			{
 				// Get options
@@ -167,14 +167,14 @@ namespace OpenDialogs
 
 		[System.Runtime.CompilerServices.MethodImpl(
 			System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		protected internal override Elrevia.Vcl.TCustomFileDialog CreateFileDialog()
+		protected internal override Borland.Vcl.TCustomFileDialog CreateFileDialog()
 		{
 			// Created with a null owner, so this dialog is not tied to a form's component list.
-			Elrevia.Vcl.TCustomFileDialog a = new Elrevia.Vcl.TFileOpenDialog(
+			Borland.Vcl.TCustomFileDialog a = new Borland.Vcl.TFileOpenDialog(
 				null);
 			// The handler runs each time the dialog executes, so the extra option is applied again
 			// on every showing.
-			a.set_OnExecute(new Elrevia.Vcl.TNotifyEvent(ApplyOptionsOnExecute));
+			a.set_OnExecute(new Borland.Vcl.TNotifyEvent(ApplyOptionsOnExecute));
 			return a;
 		}
 
@@ -186,12 +186,12 @@ namespace OpenDialogs
 			Bootstrap.RuntimeInitializer.
 				Initialize();
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(
-				typeof(Elrevia.Vcl.Units.Dialogs).TypeHandle);
+				typeof(Borland.Vcl.Units.Dialogs).TypeHandle);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(
 			System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public OpenDialogAdapter(Elrevia.Vcl.TOpenDialog a) : base(a)
+		public OpenDialogAdapter(Borland.Vcl.TOpenDialog a) : base(a)
 		{
 			Bootstrap.RuntimeInitializer.
 				Initialize();

@@ -1,19 +1,19 @@
 namespace DialogHost2
 {
-    internal class DialogHostWindow : Elrevia.Vcl.TWinControl
+    internal class DialogHostWindow : Borland.Vcl.TWinControl
     {
-        internal Elrevia.Vcl.TCommonDialog CommonDialog;
+        internal Borland.Vcl.TCommonDialog CommonDialog;
         internal nint ParentHandle;
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.MessageMethod(45089)]
+        [Borland.Delphi.MessageMethod(45089)]
         public virtual void CMRelease(ref object a)
         {
             this.Free();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        protected internal override void CreateParams(ref Elrevia.Vcl.TCreateParams a)
+        protected internal override void CreateParams(ref Borland.Vcl.TCreateParams a)
         {
             base.CreateParams(ref a);
             // This replaces the whole style value set by the base call; it does not add bits to
@@ -24,18 +24,18 @@ namespace DialogHost2
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        protected internal override void WndProc(ref Elrevia.Vcl.TMessage a)
+        protected internal override void WndProc(ref Borland.Vcl.TMessage a)
         {
             base.WndProc(ref a);
             // Reached only when base handling left Result at zero. The release message is skipped
             // because CMRelease may already have freed this window during that base call.
-            if (Elrevia.Vcl.THandleHelper.op_Equality(a.Result, 0L) && (a.Msg != 45089) && (this.CommonDialog != null))
+            if (Borland.Vcl.THandleHelper.op_Equality(a.Result, 0L) && (a.Msg != 45089) && (this.CommonDialog != null))
             {
-                a.Result = Elrevia.Vcl.THandleHelper.op_Implicit(this.CommonDialog.MessageHook(ref a) ? 1 : 0);
+                a.Result = Borland.Vcl.THandleHelper.op_Implicit(this.CommonDialog.MessageHook(ref a) ? 1 : 0);
             }
             // Message 7 goes to ParentHandle only when neither the base handler nor the dialog
             // hook set a result, and only when a parent handle exists.
-            if (Elrevia.Vcl.THandleHelper.op_Equality(a.Result, 0L) && (a.Msg == 7) && Elrevia.Vcl.THandleHelper.op_Inequality(this.ParentHandle, 0L))
+            if (Borland.Vcl.THandleHelper.op_Equality(a.Result, 0L) && (a.Msg == 7) && Borland.Vcl.THandleHelper.op_Inequality(this.ParentHandle, 0L))
             {
                 a.Result = Interop.NativeMethods.SendMessage(this.ParentHandle, 7u, a.WParam, a.LParam);
             }
@@ -44,7 +44,7 @@ namespace DialogHost2
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         static DialogHostWindow()
         {
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Dialogs).TypeHandle);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Dialogs).TypeHandle);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -55,7 +55,7 @@ namespace DialogHost2
 
         [System.CLSCompliant(false)]
         [System.Runtime.InteropServices.ComVisible(false)]
-        public class Factory2 : Elrevia.Vcl.TWinControl.ControlFactory
+        public class Factory2 : Borland.Vcl.TWinControl.ControlFactory
         {
             public static DialogHostWindow.Factory2 Instance451;
 
@@ -63,7 +63,7 @@ namespace DialogHost2
             public Factory2()
             {
                 this.FInstanceTypeHandle = typeof(DialogHostWindow).TypeHandle;
-                this.FClassParent = Elrevia.Vcl.TWinControl.ControlFactory.Instance;
+                this.FClassParent = Borland.Vcl.TWinControl.ControlFactory.Instance;
             }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -7,6 +7,6 @@ namespace DockModels
     [StructLayout(LayoutKind.Auto)]
     internal struct DockHolder
     {
-        public Elrevia.Vcl.TDockPos DockPosition;
+        public Borland.Vcl.TDockPos DockPosition;
     }
 }

@@ -7,6 +7,6 @@ namespace DragObjectModels
     [StructLayout(LayoutKind.Auto)]
     internal struct DragObjectHolder
     {
-        public Elrevia.Vcl.TDragDockObject DragObject;
+        public Borland.Vcl.TDragDockObject DragObject;
     }
 }

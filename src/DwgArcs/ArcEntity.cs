@@ -70,7 +70,7 @@ namespace DwgArcs
             b.AddPart();
             // A start of 0 and an end of 360 degrees make the shape a closed circle.
             CalculateGisModelArc(Center, Radius, 0d, 360d, b);
-            b.Params.Line.Color = GisDefs.ConvertColor((Elrevia.Vcl.TColor)(a as DRAROVEL_DWGFile).getColor(b, color, layerHandle));
+            b.Params.Line.Color = GisDefs.ConvertColor((Borland.Vcl.TColor)(a as DRAROVEL_DWGFile).getColor(b, color, layerHandle));
             b.SetField(Strings.ResourceStrings.ResolveString(385572), Strings.ResourceStrings.ResolveString(385592));
             // Runs after the colour and field are set, and still inside the lock.
             base.BuildShape(this, b);

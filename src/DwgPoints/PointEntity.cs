@@ -111,8 +111,8 @@ namespace DwgPoints
             // The label turns opposite to the stored rotation, so 30 becomes -30.
             b.Params.Labels.Rotate = -Rotation;
             // The label and its font get the same resolved colour.
-            b.Params.Labels.Color = GisDefs.ConvertColor((Elrevia.Vcl.TColor)(a as DRAROVEL_DWGFile).getColor(b, color, layerHandle));
-            b.Params.Labels.FontColor = GisDefs.ConvertColor((Elrevia.Vcl.TColor)(a as DRAROVEL_DWGFile).getColor(b, color, layerHandle));
+            b.Params.Labels.Color = GisDefs.ConvertColor((Borland.Vcl.TColor)(a as DRAROVEL_DWGFile).getColor(b, color, layerHandle));
+            b.Params.Labels.FontColor = GisDefs.ConvertColor((Borland.Vcl.TColor)(a as DRAROVEL_DWGFile).getColor(b, color, layerHandle));
             base.BuildShape(this, b);
             b.Unlock();
         }

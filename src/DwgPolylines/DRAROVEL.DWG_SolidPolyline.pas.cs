@@ -1,4 +1,4 @@
-using Elrevia.Vcl;
+using Borland.Vcl;
 using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;

@@ -84,7 +84,7 @@ namespace DwgTexts
             // when building the shape.
             b.Params.Labels.Alignment = DRAROVEL_LabelAlignment.gisLabelAlignmentCenter;
             b.Params.Labels.Field = Strings.ResourceStrings.ResolveString(385740);
-            b.Params.Labels.FontColor = GisDefs.ConvertColor((Elrevia.Vcl.TColor)(a as DRAROVEL_DWGFile).getColor(b, color, layerHandle));
+            b.Params.Labels.FontColor = GisDefs.ConvertColor((Borland.Vcl.TColor)(a as DRAROVEL_DWGFile).getColor(b, color, layerHandle));
             base.BuildShape(this, b);
             b.Unlock();
         }

@@ -4,8 +4,8 @@ using System.Windows.Forms;
 
 using LorlaRel.NDK;
 
-using Elrevia.Delphi;
-using Elrevia.Vcl;
+using Borland.Delphi;
+using Borland.Vcl;
 using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
 
@@ -21,7 +21,7 @@ namespace Edges
 
 		[CLSCompliant(false)]
 		[ComVisible(false)]
-		public class EdgeMeta : Elrevia.Delphi.ComponentClassType
+		public class EdgeMeta : Borland.Delphi.ComponentClassType
 		{
 			[MethodImplAttribute(MethodImplOptions.NoInlining)]
 			public virtual object CreateInstance()
@@ -67,14 +67,14 @@ namespace Edges
 		[MethodImplAttribute(MethodImplOptions.NoInlining)]
 		public void ReleaseInstance()
 		{
-			Elrevia.Delphi.TObjectHelper.Free(this);
+			Borland.Delphi.TObjectHelper.Free(this);
 		}
 
 		[MethodImplAttribute(MethodImplOptions.NoInlining)]
-		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-		public Elrevia.Delphi.ComponentClassType GetClassType()
+		[return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+		public Borland.Delphi.ComponentClassType GetClassType()
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassType(this);
+			return Borland.Delphi.TObjectHelper.ClassType(this);
 		}
 
 		/// <summary>
@@ -85,50 +85,50 @@ namespace Edges
 		[TMethod(4u)]
 		public static string GetClassName(EdgeMeta metaClass)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassName(metaClass);
+			return Borland.Delphi.TObjectHelper.ClassName(metaClass);
 		}
 
 		[MethodImplAttribute(MethodImplOptions.NoInlining)]
 		[TMethod(4u)]
 		public static bool IsClassNamed(EdgeMeta metaClass, [In] string name)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassNameIs(metaClass, name);
+			return Borland.Delphi.TObjectHelper.ClassNameIs(metaClass, name);
 		}
 
 		[MethodImplAttribute(MethodImplOptions.NoInlining)]
 		[TMethod(4u)]
-		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-		public static Elrevia.Delphi.ComponentClassType GetParentClass(EdgeMeta metaClass)
+		[return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+		public static Borland.Delphi.ComponentClassType GetParentClass(EdgeMeta metaClass)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassParent(metaClass);
+			return Borland.Delphi.TObjectHelper.ClassParent(metaClass);
 		}
 
 		[MethodImplAttribute(MethodImplOptions.NoInlining)]
 		[TMethod(4u)]
 		public static Type GetClassInfo(EdgeMeta metaClass)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassInfo(metaClass);
+			return Borland.Delphi.TObjectHelper.ClassInfo(metaClass);
 		}
 
 		[MethodImplAttribute(MethodImplOptions.NoInlining)]
 		[TMethod(4u)]
-		public static bool InheritsFromClass(EdgeMeta metaClass, Elrevia.Delphi.ComponentClassType ancestor)
+		public static bool InheritsFromClass(EdgeMeta metaClass, Borland.Delphi.ComponentClassType ancestor)
 		{
-			return Elrevia.Delphi.TObjectHelper.InheritsFrom(metaClass, ancestor);
+			return Borland.Delphi.TObjectHelper.InheritsFrom(metaClass, ancestor);
 		}
 
 		[MethodImplAttribute(MethodImplOptions.NoInlining)]
 		[TMethod(4u)]
 		public static MemberInfo GetMethodAddress(EdgeMeta metaClass, [In] string name)
 		{
-			return Elrevia.Delphi.TObjectHelper.MethodAddress(metaClass, name);
+			return Borland.Delphi.TObjectHelper.MethodAddress(metaClass, name);
 		}
 
 		[MethodImplAttribute(MethodImplOptions.NoInlining)]
 		[TMethod(4u)]
 		public static string GetMethodName(EdgeMeta metaClass, MemberInfo member)
 		{
-			return Elrevia.Delphi.TObjectHelper.MethodName(metaClass, member);
+			return Borland.Delphi.TObjectHelper.MethodName(metaClass, member);
 		}
 
 		/// <summary>
@@ -138,13 +138,13 @@ namespace Edges
 		[MethodImplAttribute(MethodImplOptions.NoInlining)]
 		public object GetFieldAddress([In] string name)
 		{
-			return Elrevia.Delphi.TObjectHelper.FieldAddress(this, name);
+			return Borland.Delphi.TObjectHelper.FieldAddress(this, name);
 		}
 
 		[MethodImplAttribute(MethodImplOptions.NoInlining)]
 		public void DispatchMessage(ref object message)
 		{
-			Elrevia.Delphi.TObjectHelper.Dispatch(this, ref message);
+			Borland.Delphi.TObjectHelper.Dispatch(this, ref message);
 		}
 		/// <summary>
 		/// Runs the GisTopology class constructor first, so its setup is done before any edge is

@@ -1,6 +1,6 @@
 namespace EllipsisTables
 {
-using Elrevia.Vcl;
+using Borland.Vcl;
 
 [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Pack = 1, Size = 1)]
 internal struct EllipsisFlags
@@ -13,7 +13,7 @@ internal struct EllipsisFlags
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 	static EllipsisFlags()
 	{
-		System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.StdCtrls).TypeHandle);
+		System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.StdCtrls).TypeHandle);
 		Values = new int[]{0, 16384, 32768, 262144};
 	}
 }

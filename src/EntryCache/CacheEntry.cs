@@ -4,8 +4,8 @@ namespace EntryCache
     using System.Reflection;
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
-    using Elrevia.Delphi;
-    using Elrevia.Vcl;
+    using Borland.Delphi;
+    using Borland.Vcl;
 
 	/// <summary>
 	/// One cached tile: the key (Zoom, Origin, Band) and the tile's bytes in Data. The entry owns

@@ -2,7 +2,7 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Reflection;
-using Elrevia.Delphi;
+using Borland.Delphi;
 
 namespace FileDialogAdapters
 {
@@ -11,13 +11,13 @@ namespace FileDialogAdapters
     /// When an event has no handler assigned, the sink returns the fixed code below instead of a
     /// handler result.
     /// </summary>
-    internal class FileDialogEventSink : Elrevia.Vcl.IFileDialogEvents
+    internal class FileDialogEventSink : Borland.Vcl.IFileDialogEvents
     {
-        internal Elrevia.Vcl.TCustomFileDialog dialog;
+        internal Borland.Vcl.TCustomFileDialog dialog;
         internal bool firstChange;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public FileDialogEventSink(Elrevia.Vcl.TCustomFileDialog Owner)
+        public FileDialogEventSink(Borland.Vcl.TCustomFileDialog Owner)
         {
             dialog = Owner;
             firstChange = true;
@@ -27,8 +27,8 @@ namespace FileDialogAdapters
         /// The handler's return value is passed straight back to the system as the HRESULT.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [return: Elrevia.Vcl.HRESULT]
-        public int OnFileOk([In] Elrevia.Vcl.IFileDialog __unnamed001)
+        [return: Borland.Vcl.HRESULT]
+        public int OnFileOk([In] Borland.Vcl.IFileDialog __unnamed001)
         {
             int Result;
             if (dialog.get_OnFileOkClick() != null) Result = dialog.FileOkClick();
@@ -37,8 +37,8 @@ namespace FileDialogAdapters
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [return: Elrevia.Vcl.HRESULT]
-        public int OnFolderChanging([In] Elrevia.Vcl.IFileDialog __unnamed001, [In] Elrevia.Vcl.IShellItem psiFolder)
+        [return: Borland.Vcl.HRESULT]
+        public int OnFolderChanging([In] Borland.Vcl.IFileDialog __unnamed001, [In] Borland.Vcl.IShellItem psiFolder)
         {
             int Result;
             if (dialog.get_OnFolderChanging() != null) Result = dialog.FolderChanging(psiFolder);
@@ -47,8 +47,8 @@ namespace FileDialogAdapters
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [return: Elrevia.Vcl.HRESULT]
-        public int OnFolderChange([In] Elrevia.Vcl.IFileDialog __unnamed001)
+        [return: Borland.Vcl.HRESULT]
+        public int OnFolderChange([In] Borland.Vcl.IFileDialog __unnamed001)
         {
             int Result;
             if (dialog.get_OnFolderChange() != null) Result = dialog.FolderChange();
@@ -57,8 +57,8 @@ namespace FileDialogAdapters
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [return: Elrevia.Vcl.HRESULT]
-        public int OnSelectionChange([In] Elrevia.Vcl.IFileDialog __unnamed001)
+        [return: Borland.Vcl.HRESULT]
+        public int OnSelectionChange([In] Borland.Vcl.IFileDialog __unnamed001)
         {
             // The dialog's window handle is loaded only once, on whichever of a selection change
             // or a type change the system reports first. firstChange starts true in the
@@ -75,8 +75,8 @@ namespace FileDialogAdapters
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [return: Elrevia.Vcl.HRESULT]
-        public int OnShareViolation([In] Elrevia.Vcl.IFileDialog __unnamed001, [In] Elrevia.Vcl.IShellItem psi, out uint pResponse)
+        [return: Borland.Vcl.HRESULT]
+        public int OnShareViolation([In] Borland.Vcl.IFileDialog __unnamed001, [In] Borland.Vcl.IShellItem psi, out uint pResponse)
         {
             int Result;
             // pResponse is an out parameter, so it must be set on every path before the handler,
@@ -88,8 +88,8 @@ namespace FileDialogAdapters
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [return: Elrevia.Vcl.HRESULT]
-        public int OnTypeChange([In] Elrevia.Vcl.IFileDialog __unnamed001)
+        [return: Borland.Vcl.HRESULT]
+        public int OnTypeChange([In] Borland.Vcl.IFileDialog __unnamed001)
         {
             if (firstChange) {
                 dialog.LoadWindowHandle();
@@ -104,8 +104,8 @@ namespace FileDialogAdapters
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [return: Elrevia.Vcl.HRESULT]
-        public int OnOverwrite([In] Elrevia.Vcl.IFileDialog __unnamed001, [In] Elrevia.Vcl.IShellItem psi, out uint pResponse)
+        [return: Borland.Vcl.HRESULT]
+        public int OnOverwrite([In] Borland.Vcl.IFileDialog __unnamed001, [In] Borland.Vcl.IShellItem psi, out uint pResponse)
         {
             int Result;
             // As in OnShareViolation, the response stays 0 unless the handler sets it.
@@ -186,7 +186,7 @@ namespace FileDialogAdapters
         [MethodImpl(MethodImplOptions.NoInlining)]
         static FileDialogEventSink()
         {
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Dialogs).TypeHandle);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Dialogs).TypeHandle);
         }
 
 
@@ -219,7 +219,7 @@ namespace FileDialogAdapters
             /// selection or type change loads the window handle.
             /// </summary>
             [MethodImpl(MethodImplOptions.NoInlining)]
-            public virtual object CreateInstance(Elrevia.Vcl.TCustomFileDialog Owner)
+            public virtual object CreateInstance(Borland.Vcl.TCustomFileDialog Owner)
             {
                 object Result = new FileDialogEventSink(Owner);
                 return Result;

@@ -4,9 +4,9 @@ using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
 using Microsoft.Win32;
 
-using Elrevia.Delphi;
+using Borland.Delphi;
 
-using DialogsUnit = Elrevia.Vcl.Units.Dialogs;
+using DialogsUnit = Borland.Vcl.Units.Dialogs;
 
 namespace FileDialogs
 {
@@ -17,7 +17,7 @@ namespace FileDialogs
 	using NativeUInt = System.UInt32;
 	using Longint = System.Int32;
 
-	using Elrevia.Vcl;
+	using Borland.Vcl;
 
 	/// <summary>
 	/// Drives a newer file dialog on behalf of a TOpenDialog. Execute copies state into the new
@@ -48,25 +48,25 @@ namespace FileDialogs
 			 // (length 11 - 5 - 1 = 5).
 			 string Filter = OpenDialog.Filter;
 			i = 1;
-			j = Elrevia.Delphi.Units.System.Pos(Strings.ResourceStrings.ResolveString(628624), Filter);
+			j = Borland.Delphi.Units.System.Pos(Strings.ResourceStrings.ResolveString(628624), Filter);
 			// A filter with no separator adds no items.
 			if (j != 0)
 			{
 				do
 				{
 					NewFileTypeItem = FileDialog.FileTypes.Add();
-					NewFileTypeItem.DisplayName = Elrevia.Delphi.Units.System.CopyStringPart(Filter, i, j - i);
+					NewFileTypeItem.DisplayName = Borland.Delphi.Units.System.CopyStringPart(Filter, i, j - i);
 					// Both branches find the next separator after j. The FarEast branch searches a
 					// copied tail and maps the hit back into Filter. Example: a hit at 3 in the
 					// tail with j = 5 gives 3 + 6 - 1 = 8.
-					if (!Elrevia.Vcl.Units.SysUtils.SysLocale.FarEast)
+					if (!Borland.Vcl.Units.SysUtils.SysLocale.FarEast)
 					{
-						i = Elrevia.Vcl.Units.StrUtils.PosEx(Strings.ResourceStrings.ResolveString(628630), Filter, j + 1);
+						i = Borland.Vcl.Units.StrUtils.PosEx(Strings.ResourceStrings.ResolveString(628630), Filter, j + 1);
 					}
 					else
 					{
-						string s = Elrevia.Delphi.Units.System.CopyStringPart(Filter, j + 1, int.MaxValue);
-						e = Elrevia.Delphi.Units.System.Pos(Strings.ResourceStrings.ResolveString(628636), s);
+						string s = Borland.Delphi.Units.System.CopyStringPart(Filter, j + 1, int.MaxValue);
+						e = Borland.Delphi.Units.System.Pos(Strings.ResourceStrings.ResolveString(628636), s);
 						i = e;
 						if (i != 0)
 						{
@@ -79,17 +79,17 @@ namespace FileDialogs
 						// Filter counts as length 0.
 						i = (Filter ?.Length ?? 0) + 1;
 					}
-					NewFileTypeItem.FileMask = Elrevia.Delphi.Units.System.CopyStringPart(Filter, j + 1, i - j - 1);
+					NewFileTypeItem.FileMask = Borland.Delphi.Units.System.CopyStringPart(Filter, j + 1, i - j - 1);
 					// i now points at the first character of the next label.
 					i++;
-					if (!Elrevia.Vcl.Units.SysUtils.SysLocale.FarEast)
+					if (!Borland.Vcl.Units.SysUtils.SysLocale.FarEast)
 					{
-						j = Elrevia.Vcl.Units.StrUtils.PosEx(Strings.ResourceStrings.ResolveString(628642), Filter, i);
+						j = Borland.Vcl.Units.StrUtils.PosEx(Strings.ResourceStrings.ResolveString(628642), Filter, i);
 					}
 					else
 					{
-						string s2 = Elrevia.Delphi.Units.System.CopyStringPart(Filter, i, int.MaxValue);
-						 int p = Elrevia.Delphi.Units.System.Pos(Strings.ResourceStrings.ResolveString(628648), s2);
+						string s2 = Borland.Delphi.Units.System.CopyStringPart(Filter, i, int.MaxValue);
+						 int p = Borland.Delphi.Units.System.Pos(Strings.ResourceStrings.ResolveString(628648), s2);
 						j = p;
 						if (j != 0)
 						{
@@ -231,14 +231,14 @@ namespace FileDialogs
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void Free()
 		{
-			Elrevia.Delphi.TObjectHelper.Free(this);
+			Borland.Delphi.TObjectHelper.Free(this);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-		public Elrevia.Delphi.ComponentClassType GetClassType()
+		[return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+		public Borland.Delphi.ComponentClassType GetClassType()
 		{
-			Elrevia.Delphi.ComponentClassType Result = default(Elrevia.Delphi.ComponentClassType);
-			 Elrevia.Delphi.ComponentClassType v = Elrevia.Delphi.TObjectHelper.ClassType(this);
+			Borland.Delphi.ComponentClassType Result = default(Borland.Delphi.ComponentClassType);
+			 Borland.Delphi.ComponentClassType v = Borland.Delphi.TObjectHelper.ClassType(this);
 			Result = v;
 			return Result;
 		}
@@ -247,7 +247,7 @@ namespace FileDialogs
 		public static string GetClassName(WrapperFactoryBase classRef)
 		{
 			string Result = default(string);
-			 string v = Elrevia.Delphi.TObjectHelper.ClassName(classRef);
+			 string v = Borland.Delphi.TObjectHelper.ClassName(classRef);
 			Result = v;
 			return Result;
 		}
@@ -256,17 +256,17 @@ namespace FileDialogs
 		public static bool ClassNameIs(WrapperFactoryBase classRef, string name)
 		{
 			bool Result = default(bool);
-			 bool v = Elrevia.Delphi.TObjectHelper.ClassNameIs(classRef, name);
+			 bool v = Borland.Delphi.TObjectHelper.ClassNameIs(classRef, name);
 			Result = v;
 			return Result;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[TMethodAttribute(4u)]
-		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-		public static Elrevia.Delphi.ComponentClassType GetClassParent(WrapperFactoryBase classRef)
+		[return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+		public static Borland.Delphi.ComponentClassType GetClassParent(WrapperFactoryBase classRef)
 		{
-			Elrevia.Delphi.ComponentClassType Result = default(Elrevia.Delphi.ComponentClassType);
-			 Elrevia.Delphi.ComponentClassType v = Elrevia.Delphi.TObjectHelper.ClassParent(classRef);
+			Borland.Delphi.ComponentClassType Result = default(Borland.Delphi.ComponentClassType);
+			 Borland.Delphi.ComponentClassType v = Borland.Delphi.TObjectHelper.ClassParent(classRef);
 			Result = v;
 			return Result;
 		}
@@ -275,16 +275,16 @@ namespace FileDialogs
 		public static Type GetClassInfo(WrapperFactoryBase classRef)
 		{
 			Type Result = default(Type);
-			 Type v = Elrevia.Delphi.TObjectHelper.ClassInfo(classRef);
+			 Type v = Borland.Delphi.TObjectHelper.ClassInfo(classRef);
 			Result = v;
 			return Result;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[TMethodAttribute(4u)]
-		public static bool InheritsFrom(WrapperFactoryBase classRef, Elrevia.Delphi.ComponentClassType parentClass)
+		public static bool InheritsFrom(WrapperFactoryBase classRef, Borland.Delphi.ComponentClassType parentClass)
 		{
 			bool Result = default(bool);
-			 bool v = Elrevia.Delphi.TObjectHelper.InheritsFrom(classRef, parentClass);
+			 bool v = Borland.Delphi.TObjectHelper.InheritsFrom(classRef, parentClass);
 			Result = v;
 			return Result;
 		}
@@ -293,7 +293,7 @@ namespace FileDialogs
 		public static MemberInfo GetMethodAddress(WrapperFactoryBase classRef, string name)
 		{
 			MemberInfo Result = default(MemberInfo);
-			 MemberInfo v = Elrevia.Delphi.TObjectHelper.MethodAddress(classRef, name);
+			 MemberInfo v = Borland.Delphi.TObjectHelper.MethodAddress(classRef, name);
 			Result = v;
 			return Result;
 		}
@@ -302,7 +302,7 @@ namespace FileDialogs
 		public static string GetMethodName(WrapperFactoryBase classRef, System.Reflection.MemberInfo method)
 		{
 			string Result = default(string);
-			 string v = Elrevia.Delphi.TObjectHelper.MethodName(classRef, method);
+			 string v = Borland.Delphi.TObjectHelper.MethodName(classRef, method);
 			Result = v;
 			return Result;
 		}
@@ -310,14 +310,14 @@ namespace FileDialogs
 		public object GetFieldAddress(string name)
 		{
 			object Result = IntPtr.Zero;
-			 object v = Elrevia.Delphi.TObjectHelper.FieldAddress(this, name);
+			 object v = Borland.Delphi.TObjectHelper.FieldAddress(this, name);
 			Result = v;
 			return Result;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void Dispatch(ref object message)
 		{
-			Elrevia.Delphi.TObjectHelper.Dispatch(this, ref message);
+			Borland.Delphi.TObjectHelper.Dispatch(this, ref message);
 		}
 
 		#region Library initialization
@@ -335,7 +335,7 @@ namespace FileDialogs
 
 		[System.Runtime.InteropServices.ComVisible(false)]
 		[System.CLSCompliant(false)]
-		public class WrapperFactoryBase : Elrevia.Delphi.ComponentClassType
+		public class WrapperFactoryBase : Borland.Delphi.ComponentClassType
 		{
 			public static DialogWrapperBase.WrapperFactoryBase Instance = null;
 

@@ -9,9 +9,9 @@ namespace FileFilters
 	[StructLayout(LayoutKind.Auto)]
 	internal struct FilterBuffer
 	{
-		public Elrevia.Vcl.TStringList Filters;
-		public Elrevia.Vcl.TStringList FormatList;
-		public Elrevia.Vcl.TStringList DriverNames;
+		public Borland.Vcl.TStringList Filters;
+		public Borland.Vcl.TStringList FormatList;
+		public Borland.Vcl.TStringList DriverNames;
 		public LorlaRel.NDK.DRAROVEL_RegistredLayer CurrentLayer;
 		public string ProjectExtensions;
 		public string VectorExtensions;

@@ -1,8 +1,8 @@
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using Elrevia.Delphi;
-using Elrevia.Vcl;
+using Borland.Delphi;
+using Borland.Vcl;
 namespace FileHeaders
 {
 	internal class FileHeader
@@ -40,7 +40,7 @@ namespace FileHeaders
 			TObjectHelper.Free(this);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[return: Elrevia.Delphi.TAliasType(typeof(ComponentClassType))]
+		[return: Borland.Delphi.TAliasType(typeof(ComponentClassType))]
 		public ComponentClassType GetClassType()
 		{
 			return TObjectHelper.ClassType(this);
@@ -90,7 +90,7 @@ namespace FileHeaders
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[TMethodAttribute(4u)]
-		[return: Elrevia.Delphi.TAliasType(typeof(ComponentClassType))]
+		[return: Borland.Delphi.TAliasType(typeof(ComponentClassType))]
 		public static ComponentClassType GetParentClass(FileHeaderClass a)
 		{
 			return TObjectHelper.ClassParent(a);

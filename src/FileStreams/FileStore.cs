@@ -6,7 +6,7 @@ namespace FileStreams {
 
   using LorlaRel.NDK;
   using LorlaRel.NDK.Units;
-  using Elrevia.Delphi;
+  using Borland.Delphi;
 
   /// <summary>
   ///   Private class.
@@ -27,7 +27,7 @@ namespace FileStreams {
     protected internal bool IsDisposed;
     [System.Runtime.InteropServices.ComVisible(false)]
     [System.CLSCompliant(false)]
-    public class FileStoreMeta : Elrevia.Delphi.ComponentClassType
+    public class FileStoreMeta : Borland.Delphi.ComponentClassType
     {
       public static FileStoreMeta Instance = new FileStoreMeta();
       public FileStoreMeta()
@@ -81,56 +81,56 @@ namespace FileStreams {
     }
     public void FreeSelf()
     {
-      Elrevia.Delphi.TObjectHelper.Free(this);
+      Borland.Delphi.TObjectHelper.Free(this);
     }
-    [return: TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-    public Elrevia.Delphi.ComponentClassType GetClassType()
+    [return: TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+    public Borland.Delphi.ComponentClassType GetClassType()
     {
-      return Elrevia.Delphi.TObjectHelper.ClassType(this);
+      return Borland.Delphi.TObjectHelper.ClassType(this);
     }
-    [return: TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
+    [return: TAliasType(typeof(Borland.Delphi.ComponentClassType))]
     [TMethodAttribute(4)]
-    public static Elrevia.Delphi.ComponentClassType GetClassParent(FileStoreMeta metaClass)
+    public static Borland.Delphi.ComponentClassType GetClassParent(FileStoreMeta metaClass)
     {
-      return Elrevia.Delphi.TObjectHelper.ClassParent(metaClass);
+      return Borland.Delphi.TObjectHelper.ClassParent(metaClass);
     }
     [TMethodAttribute(4)]
     public static System.Type GetClassInfo(FileStoreMeta metaClass)
     {
-      return Elrevia.Delphi.TObjectHelper.ClassInfo(metaClass);
+      return Borland.Delphi.TObjectHelper.ClassInfo(metaClass);
     }
     [TMethodAttribute(4)]
-    public static bool DerivesFrom(FileStoreMeta metaClass, Elrevia.Delphi.ComponentClassType classType)
+    public static bool DerivesFrom(FileStoreMeta metaClass, Borland.Delphi.ComponentClassType classType)
     {
-      return Elrevia.Delphi.TObjectHelper.InheritsFrom(metaClass, classType);
+      return Borland.Delphi.TObjectHelper.InheritsFrom(metaClass, classType);
     }
     [TMethodAttribute(4)]
     public static string GetClassName(FileStoreMeta metaClass)
     {
-      return Elrevia.Delphi.TObjectHelper.ClassName(metaClass);
+      return Borland.Delphi.TObjectHelper.ClassName(metaClass);
     }
     [TMethodAttribute(4)]
     public static bool IsClassName(FileStoreMeta metaClass, string name)
     {
-      return Elrevia.Delphi.TObjectHelper.ClassNameIs(metaClass, name);
+      return Borland.Delphi.TObjectHelper.ClassNameIs(metaClass, name);
     }
     [TMethodAttribute(4)]
     public static MemberInfo FindMethod(FileStoreMeta metaClass, string name)
     {
-      return Elrevia.Delphi.TObjectHelper.MethodAddress(metaClass, name);
+      return Borland.Delphi.TObjectHelper.MethodAddress(metaClass, name);
     }
     [TMethodAttribute(4)]
     public static string GetMethodName(FileStoreMeta metaClass, System.Reflection.MemberInfo member)
     {
-      return Elrevia.Delphi.TObjectHelper.MethodName(metaClass, member);
+      return Borland.Delphi.TObjectHelper.MethodName(metaClass, member);
     }
     public object GetFieldAddress(string name)
     {
-      return Elrevia.Delphi.TObjectHelper.FieldAddress(this, name);
+      return Borland.Delphi.TObjectHelper.FieldAddress(this, name);
     }
     public void DispatchMessage(ref object message)
     {
-      Elrevia.Delphi.TObjectHelper.Dispatch(this, ref message);
+      Borland.Delphi.TObjectHelper.Dispatch(this, ref message);
     }
     static FileStore()
     {

@@ -5,8 +5,8 @@ namespace FileTextReaders
     using System.Reflection;
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
-    using Elrevia.Delphi;
-    using Elrevia.Vcl.Units;
+    using Borland.Delphi;
+    using Borland.Vcl.Units;
     using LorlaRel.NDK;
     using LorlaRel.NDK.Units;
 
@@ -31,7 +31,7 @@ namespace FileTextReaders
             // Builds a four-digit number from the first four characters in the order 3rd, 4th,
             // 1st, 2nd, so "0503" gives 305. Fewer than four characters or a non-digit makes
             // StrToInt fail before any range is checked.
-            int b = SysUtils.StrToInt(Elrevia.Delphi.Units.System.CharToString(a[GisDefs.StringFirst() + 2 - 1]) + Elrevia.Delphi.Units.System.CharToString(a[GisDefs.StringFirst() + 3 - 1]) + Elrevia.Delphi.Units.System.CharToString(a[GisDefs.StringFirst() - 1]) + Elrevia.Delphi.Units.System.CharToString(a[GisDefs.StringFirst() + 1 - 1]));
+            int b = SysUtils.StrToInt(Borland.Delphi.Units.System.CharToString(a[GisDefs.StringFirst() + 2 - 1]) + Borland.Delphi.Units.System.CharToString(a[GisDefs.StringFirst() + 3 - 1]) + Borland.Delphi.Units.System.CharToString(a[GisDefs.StringFirst() - 1]) + Borland.Delphi.Units.System.CharToString(a[GisDefs.StringFirst() + 1 - 1]));
             // Branch order matters: anything above 306 is taken first, and 305–306 fall into the
             // second branch. Values between the ranges, such as 109–202 or 206–209, reach the
             // exception.
@@ -72,7 +72,7 @@ namespace FileTextReaders
         {
             // Copy with length 1 returns an empty string past the end of the line, and indexing
             // that empty result throws.
-            char result = Elrevia.Delphi.Units.System.CopyStringPart(this.line, this.position, 1)[GisDefs.StringFirst() - 1];
+            char result = Borland.Delphi.Units.System.CopyStringPart(this.line, this.position, 1)[GisDefs.StringFirst() - 1];
             this.position = this.position + 1;
             return result;
         }
@@ -82,12 +82,12 @@ namespace FileTextReaders
         {
             // The position moves ahead by the full width even when the line is shorter, which
             // keeps the field offsets that follow aligned.
-            string text = Elrevia.Delphi.Units.System.CopyStringPart(this.line, this.position, a);
+            string text = Borland.Delphi.Units.System.CopyStringPart(this.line, this.position, a);
             this.position += a;
             text = SysUtils.Trim(text);
             // An all-blank field is replaced by a resource string before parsing, so empty numeric
             // columns do not go to StrToInt as an empty string.
-            if (Elrevia.Delphi.Units.System.CompareStrings(text, "") == 0)
+            if (Borland.Delphi.Units.System.CompareStrings(text, "") == 0)
             {
                 text = Strings.ResourceStrings.ResolveString(357054);
             }
@@ -99,7 +99,7 @@ namespace FileTextReaders
         {
             // Width a counts raw columns; the returned text is trimmed, so it may be shorter than
             // a and may be empty.
-            string result = SysUtils.Trim(Elrevia.Delphi.Units.System.CopyStringPart(this.line, this.position, a));
+            string result = SysUtils.Trim(Borland.Delphi.Units.System.CopyStringPart(this.line, this.position, a));
             this.position += a;
             return result;
         }
@@ -107,12 +107,12 @@ namespace FileTextReaders
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal bool ReadBool()
         {
-            string text = Elrevia.Delphi.Units.System.CopyStringPart(this.line, this.position, 1);
+            string text = Borland.Delphi.Units.System.CopyStringPart(this.line, this.position, 1);
             this.position = this.position + 1;
             // A single character that matches one resource string is swapped for another before
             // parsing. Any other character has to be an integer digit, where any value except zero
             // means true.
-            if (Elrevia.Delphi.Units.System.CompareStrings(text, Strings.ResourceStrings.ResolveString(357060)) == 0)
+            if (Borland.Delphi.Units.System.CompareStrings(text, Strings.ResourceStrings.ResolveString(357060)) == 0)
             {
                 text = Strings.ResourceStrings.ResolveString(357066);
             }
@@ -125,7 +125,7 @@ namespace FileTextReaders
             // Ten columns hold a signed count of millionths of a degree, so "-073985000" gives
             // -73.985. The text is not trimmed, so the parser has to take any padding as it
             // stands.
-            string s = Elrevia.Delphi.Units.System.CopyStringPart(this.line, this.position, 10);
+            string s = Borland.Delphi.Units.System.CopyStringPart(this.line, this.position, 10);
             this.position += 10;
             return GisDefs.DotStrToFloat(s) * 1.0E-06;
         }
@@ -134,7 +134,7 @@ namespace FileTextReaders
         protected internal double ReadMicroValue9()
         {
             // The nine-column form of the same scale: " 40748000" gives 40.748.
-            string s = Elrevia.Delphi.Units.System.CopyStringPart(this.line, this.position, 9);
+            string s = Borland.Delphi.Units.System.CopyStringPart(this.line, this.position, 9);
             this.position += 9;
             return GisDefs.DotStrToFloat(s) * 1.0E-06;
         }

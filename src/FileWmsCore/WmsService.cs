@@ -1,9 +1,9 @@
 namespace FileWmsCore
 {
-    using Elrevia.Delphi;
-    using Elrevia.Delphi.Units;
-    using Elrevia.Vcl;
-    using Elrevia.Vcl.Units;
+    using Borland.Delphi;
+    using Borland.Delphi.Units;
+    using Borland.Vcl;
+    using Borland.Vcl.Units;
     using XmlDocuments;
     using GisLayers;
     using System;

@@ -7,6 +7,6 @@ namespace FilerHolderModels
     [StructLayout(LayoutKind.Auto)]
     internal struct FilerWrapper
     {
-        public Elrevia.Vcl.TFiler Filer;
+        public Borland.Vcl.TFiler Filer;
     }
 }

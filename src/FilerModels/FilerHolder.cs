@@ -7,6 +7,6 @@ namespace FilerModels
     [StructLayout(LayoutKind.Auto)]
     internal struct FilerHolder
     {
-        public Elrevia.Vcl.TFiler Filer;
+        public Borland.Vcl.TFiler Filer;
     }
 }

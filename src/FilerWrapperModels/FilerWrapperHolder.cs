@@ -7,6 +7,6 @@ namespace FilerWrapperModels
     [StructLayout(LayoutKind.Auto)]
     internal struct FilerWrapperHolder
     {
-        public Elrevia.Vcl.TFiler Filer;
+        public Borland.Vcl.TFiler Filer;
     }
 }

@@ -1,7 +1,7 @@
 namespace FltLayerFormat {
     using System.Runtime.InteropServices;
     using System.Runtime.CompilerServices;
-    using Elrevia.Vcl;
+    using Borland.Vcl;
 
     /// <summary>
     /// Sequential layout with Pack 8 only fixes the order of these fields in memory. Most fields

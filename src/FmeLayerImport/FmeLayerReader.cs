@@ -18,7 +18,7 @@ namespace FmeLayerImport
         /// </summary>
         [System.Runtime.InteropServices.ComVisible(false)]
         [System.CLSCompliant(false)]
-        public class FmeLayerReaderClass : Elrevia.Delphi.ComponentClassType
+        public class FmeLayerReaderClass : Borland.Delphi.ComponentClassType
         {
             [MethodImpl( MethodImplOptions.NoInlining)]
             virtual public Object CreateInstance ([System.Runtime.InteropServices.In]LorlaRel.NDK.DRAROVEL_LayerVector _layer) 
@@ -117,78 +117,78 @@ namespace FmeLayerImport
         [MethodImpl( MethodImplOptions.NoInlining)]
         public void FreeInstance()
         {
-            Elrevia.Delphi.TObjectHelper.Free( this ) ;
+            Borland.Delphi.TObjectHelper.Free( this ) ;
         }
 
         [MethodImpl( MethodImplOptions.NoInlining)]
-        [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-        public Elrevia.Delphi.ComponentClassType GetClassType()
+        [return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+        public Borland.Delphi.ComponentClassType GetClassType()
         {
-            return Elrevia.Delphi.TObjectHelper.ClassType( this ) ;
+            return Borland.Delphi.TObjectHelper.ClassType( this ) ;
         }
 
         [MethodImpl( MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethod( 4u ) ]
+        [Borland.Delphi.TMethod( 4u ) ]
         public static System.String GetClassName(    FmeLayerReader.FmeLayerReaderClass The_Class ) 
         {
-            return Elrevia.Delphi.TObjectHelper.ClassName(The_Class);
+            return Borland.Delphi.TObjectHelper.ClassName(The_Class);
         }
 
         [MethodImpl( MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethod( 4u ) ]
+        [Borland.Delphi.TMethod( 4u ) ]
         public static System.Boolean IsClassNamed(    FmeLayerReader.FmeLayerReaderClass The_Class ,[In ]  System.String What)
 
         {
-            return Elrevia.Delphi.TObjectHelper.ClassNameIs(The_Class, What);
+            return Borland.Delphi.TObjectHelper.ClassNameIs(The_Class, What);
         }
 
         [MethodImpl( MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethod( 4u ) ]
-        [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-        public static Elrevia.Delphi.ComponentClassType GetClassParent(    FmeLayerReader.FmeLayerReaderClass The_Class ) 
+        [Borland.Delphi.TMethod( 4u ) ]
+        [return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+        public static Borland.Delphi.ComponentClassType GetClassParent(    FmeLayerReader.FmeLayerReaderClass The_Class ) 
         {
-            return Elrevia.Delphi.TObjectHelper.ClassParent( The_Class ) ;
+            return Borland.Delphi.TObjectHelper.ClassParent( The_Class ) ;
         }
 
         [MethodImpl( MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethod( 4u ) ]
+        [Borland.Delphi.TMethod( 4u ) ]
         public static System.Type GetClassInfo(    FmeLayerReader.FmeLayerReaderClass The_Class ) 
         {
-            return Elrevia.Delphi.TObjectHelper.ClassInfo( The_Class ) ;
+            return Borland.Delphi.TObjectHelper.ClassInfo( The_Class ) ;
         }
 
         [MethodImpl( MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethod( 4u ) ]
-        public static System.Boolean DerivesFrom(    FmeLayerReader.FmeLayerReaderClass The_Class ,Elrevia.Delphi.ComponentClassType AClass)
+        [Borland.Delphi.TMethod( 4u ) ]
+        public static System.Boolean DerivesFrom(    FmeLayerReader.FmeLayerReaderClass The_Class ,Borland.Delphi.ComponentClassType AClass)
         {
-            return Elrevia.Delphi.TObjectHelper.InheritsFrom( The_Class , AClass ) ;
+            return Borland.Delphi.TObjectHelper.InheritsFrom( The_Class , AClass ) ;
         }
 
         [MethodImpl( MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethod( 4u ) ]
+        [Borland.Delphi.TMethod( 4u ) ]
         public static System.Reflection.MemberInfo FindMethod(
             FmeLayerReader.FmeLayerReaderClass The_Class ,[In ]  System.String MethodName)
         {
-            return Elrevia.Delphi.TObjectHelper.MethodAddress(The_Class, MethodName);
+            return Borland.Delphi.TObjectHelper.MethodAddress(The_Class, MethodName);
         }
 
         [MethodImpl( MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethod( 4u ) ]
+        [Borland.Delphi.TMethod( 4u ) ]
         public static System.String GetMethodName(    FmeLayerReader.FmeLayerReaderClass The_Class ,System.Reflection.MemberInfo Address) 
         {
-            return Elrevia.Delphi.TObjectHelper.MethodName(The_Class, Address);
+            return Borland.Delphi.TObjectHelper.MethodName(The_Class, Address);
         }
 
         [MethodImpl( MethodImplOptions.NoInlining)]
         public System.Object GetFieldAddress([In ]  System.String FieldName) 
         {
-            return Elrevia.Delphi.TObjectHelper.FieldAddress(this, FieldName);
+            return Borland.Delphi.TObjectHelper.FieldAddress(this, FieldName);
         }
 
         [MethodImpl( MethodImplOptions.NoInlining)]
         public void DispatchMessage( ref System.Object Message) 
         {
-            Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Message);
+            Borland.Delphi.TObjectHelper.Dispatch(this, ref Message);
         }
 
         /// <summary>
@@ -200,31 +200,31 @@ namespace FmeLayerImport
         {
             LorlaRel.NDK.DRAROVEL_ShapeType result =  default ( LorlaRel.NDK.DRAROVEL_ShapeType ) ; System.String typeName = default( System.String ) ;
             typeName = CurrentFeature[ Strings.ResourceStrings.ResolveString( 377296)];
-            if ( Elrevia.Delphi.Units.System.CompareStrings( typeName , Strings.ResourceStrings.ResolveString( 377316)) == 0)
+            if ( Borland.Delphi.Units.System.CompareStrings( typeName , Strings.ResourceStrings.ResolveString( 377316)) == 0)
             {
                 result = LorlaRel.NDK.DRAROVEL_ShapeType.gisShapeTypePoint ;
             }
-            else if ( Elrevia.Delphi.Units.System.CompareStrings( typeName , Strings.ResourceStrings.ResolveString( 377338)) == 0)
+            else if ( Borland.Delphi.Units.System.CompareStrings( typeName , Strings.ResourceStrings.ResolveString( 377338)) == 0)
             {
                 result = LorlaRel.NDK.DRAROVEL_ShapeType.gisShapeTypeArc ;
             }
-            else if ( Elrevia.Delphi.Units.System.CompareStrings( typeName , Strings.ResourceStrings.ResolveString( 377356)) == 0)
+            else if ( Borland.Delphi.Units.System.CompareStrings( typeName , Strings.ResourceStrings.ResolveString( 377356)) == 0)
             {
                 result = LorlaRel.NDK.DRAROVEL_ShapeType.gisShapeTypePolygon ;
             }
-            else if ( Elrevia.Delphi.Units.System.CompareStrings( typeName , Strings.ResourceStrings.ResolveString( 377382)) == 0)
+            else if ( Borland.Delphi.Units.System.CompareStrings( typeName , Strings.ResourceStrings.ResolveString( 377382)) == 0)
             {
                 result = LorlaRel.NDK.DRAROVEL_ShapeType.gisShapeTypePoint ;
             }
-            else if ( Elrevia.Delphi.Units.System.CompareStrings( typeName , Strings.ResourceStrings.ResolveString( 377402)) == 0)
+            else if ( Borland.Delphi.Units.System.CompareStrings( typeName , Strings.ResourceStrings.ResolveString( 377402)) == 0)
             {
                 result = LorlaRel.NDK.DRAROVEL_ShapeType.gisShapeTypeArc ;
             }
-            else if ( Elrevia.Delphi.Units.System.CompareStrings( typeName , Strings.ResourceStrings.ResolveString( 377422)) == 0)
+            else if ( Borland.Delphi.Units.System.CompareStrings( typeName , Strings.ResourceStrings.ResolveString( 377422)) == 0)
             {
                 result = LorlaRel.NDK.DRAROVEL_ShapeType.gisShapeTypePolygon ;
             }
-            else if ( Elrevia.Delphi.Units.System.CompareStrings( typeName , Strings.ResourceStrings.ResolveString( 377442)) == 0)
+            else if ( Borland.Delphi.Units.System.CompareStrings( typeName , Strings.ResourceStrings.ResolveString( 377442)) == 0)
             {
                 result = LorlaRel.NDK.DRAROVEL_ShapeType.gisShapeTypeUnknown ;
             }
@@ -273,8 +273,8 @@ namespace FmeLayerImport
                             // for length minus that position minus one. For example, with the
                             // delimiter at 8 in a 12-character text it copies characters 9 to 11,
                             // which drops the last character. An unparsable width falls back to 1.
-                            width = Elrevia.Vcl.Units.SysUtils.StrToIntDef(
-                                Elrevia.Delphi.Units.System.CopyStringPart( item.Text , Elrevia.Delphi.Units.System.Pos(  Strings.ResourceStrings.ResolveString( 377584), item.Text) + 1, ( item.Text ?.Length ??  0) - Elrevia.Delphi.Units.System.Pos(  Strings.ResourceStrings.ResolveString( 377590), item.Text) - 1) ,  1) ;
+                            width = Borland.Vcl.Units.SysUtils.StrToIntDef(
+                                Borland.Delphi.Units.System.CopyStringPart( item.Text , Borland.Delphi.Units.System.Pos(  Strings.ResourceStrings.ResolveString( 377584), item.Text) + 1, ( item.Text ?.Length ??  0) - Borland.Delphi.Units.System.Pos(  Strings.ResourceStrings.ResolveString( 377590), item.Text) - 1) ,  1) ;
                             TargetLayer.AddFieldInternal(fieldName, LorlaRel.NDK.DRAROVEL_FieldType.gisFieldTypeString, width, 0) ;
                         }
                         else if ( ContainsText( ref item ,  Strings.ResourceStrings.ResolveString( 377596)))
@@ -285,12 +285,12 @@ namespace FmeLayerImport
                         {
                             // Width is taken between two delimiters: with them at 7 and 10 it
                             // copies characters 8 and 9. A failed parse gives width 10.
-                            width = Elrevia.Vcl.Units.SysUtils.StrToIntDef(
-                                Elrevia.Delphi.Units.System.CopyStringPart( item.Text , Elrevia.Delphi.Units.System.Pos(  Strings.ResourceStrings.ResolveString( 377642), item.Text) + 1, - Elrevia.Delphi.Units.System.Pos(  Strings.ResourceStrings.ResolveString( 377648), item.Text) + Elrevia.Delphi.Units.System.Pos(  Strings.ResourceStrings.ResolveString( 377654), item.Text) - 1) , 10) ;
+                            width = Borland.Vcl.Units.SysUtils.StrToIntDef(
+                                Borland.Delphi.Units.System.CopyStringPart( item.Text , Borland.Delphi.Units.System.Pos(  Strings.ResourceStrings.ResolveString( 377642), item.Text) + 1, - Borland.Delphi.Units.System.Pos(  Strings.ResourceStrings.ResolveString( 377648), item.Text) + Borland.Delphi.Units.System.Pos(  Strings.ResourceStrings.ResolveString( 377654), item.Text) - 1) , 10) ;
                             // Decimals are parsed the same way between a second pair of
                             // delimiters, and a failed parse gives 0.
-                            decimals = Elrevia.Vcl.Units.SysUtils.StrToIntDef(
-                                Elrevia.Delphi.Units.System.CopyStringPart( item.Text , Elrevia.Delphi.Units.System.Pos(  Strings.ResourceStrings.ResolveString( 377660), item.Text) + 1, Elrevia.Delphi.Units.System.Pos(  Strings.ResourceStrings.ResolveString( 377666), item.Text) - Elrevia.Delphi.Units.System.Pos(  Strings.ResourceStrings.ResolveString( 377672), item.Text) - 1) , 0) ;
+                            decimals = Borland.Vcl.Units.SysUtils.StrToIntDef(
+                                Borland.Delphi.Units.System.CopyStringPart( item.Text , Borland.Delphi.Units.System.Pos(  Strings.ResourceStrings.ResolveString( 377660), item.Text) + 1, Borland.Delphi.Units.System.Pos(  Strings.ResourceStrings.ResolveString( 377666), item.Text) - Borland.Delphi.Units.System.Pos(  Strings.ResourceStrings.ResolveString( 377672), item.Text) - 1) , 0) ;
                             TargetLayer.AddFieldInternal(fieldName, LorlaRel.NDK.DRAROVEL_FieldType.gisFieldTypeNumber, width, decimals) ;
                         }
                         else if ( ContainsText( ref item ,  Strings.ResourceStrings.ResolveString( 377678)))
@@ -329,21 +329,21 @@ namespace FmeLayerImport
             System.String geometryKind = default( System.String ) ;
             LorlaRel.Sys.FME.IFMEOFeature copy = default(LorlaRel.Sys.FME.IFMEOFeature );
             geometryKind = _feature[ Strings.ResourceStrings.ResolveString( 377796)];
-            if ( Elrevia.Delphi.Units.System.CompareStrings(geometryKind, Strings.ResourceStrings.ResolveString( 377816)) == 0)
+            if ( Borland.Delphi.Units.System.CompareStrings(geometryKind, Strings.ResourceStrings.ResolveString( 377816)) == 0)
             {
                 copy = Session.createFeature();
                 _feature.clone(copy);
                 result = ProcessArc(copy);
                 copy = default(LorlaRel.Sys.FME.IFMEOFeature );
             }
-            else if ( Elrevia.Delphi.Units.System.CompareStrings(geometryKind, Strings.ResourceStrings.ResolveString( 377834)) == 0)
+            else if ( Borland.Delphi.Units.System.CompareStrings(geometryKind, Strings.ResourceStrings.ResolveString( 377834)) == 0)
             {
                 copy = Session.createFeature();
                 _feature.clone(copy);
                 result = ProcessCircle(copy);
                 copy = default(LorlaRel.Sys.FME.IFMEOFeature );
             }
-            else if ( Elrevia.Delphi.Units.System.CompareStrings(geometryKind, Strings.ResourceStrings.ResolveString( 377860)) == 0)
+            else if ( Borland.Delphi.Units.System.CompareStrings(geometryKind, Strings.ResourceStrings.ResolveString( 377860)) == 0)
             {
                 // Text is handled on the original feature because its coordinates are not
                 // rewritten.
@@ -478,7 +478,7 @@ namespace FmeLayerImport
             // This must run before SetField and the label settings, because it opens the part that
             // holds the anchor on CurrentShape.
             AddPoints(_feature);
-            CurrentShape.SetField(  Strings.ResourceStrings.ResolveString( 378248), Elrevia.Vcl.VariantHelper.op_Implicit(
+            CurrentShape.SetField(  Strings.ResourceStrings.ResolveString( 378248), Borland.Vcl.VariantHelper.op_Implicit(
                                 labelText)) ;
             CurrentShape.Params.Labels.Field = Strings.ResourceStrings.ResolveString( 378268);
             // Converts degrees to radians (pi/180) and negates the value, so 90 degrees becomes
@@ -602,7 +602,7 @@ namespace FmeLayerImport
         [MethodImpl(MethodImplOptions.NoInlining)]
         public FmeLayerReader([System.Runtime.InteropServices.In]LorlaRel.NDK.DRAROVEL_LayerVector _layer)
         {
-            Session =  (LorlaRel.Sys.FME.IFMEOSession)  Elrevia.Vcl.Units.ComObj.CreateComObject(LorlaRel.Sys.FME.Units.FmeComGuids.CLASS_FMEOSession);
+            Session =  (LorlaRel.Sys.FME.IFMEOSession)  Borland.Vcl.Units.ComObj.CreateComObject(LorlaRel.Sys.FME.Units.FmeComGuids.CLASS_FMEOSession);
             SessionArgs = Session.createStringArray();
             Session.init(SessionArgs);
             SourcePath = _layer.Path;
@@ -762,12 +762,12 @@ namespace FmeLayerImport
         /// position.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [return: Elrevia.Vcl.Variant()]
+        [return: Borland.Vcl.Variant()]
         public System.Object GetAttributeValue([System.Runtime.InteropServices.In]System.Int32 _index, [System.Runtime.InteropServices.In]System.String _attrname)
         {
             System.Object result = default( System.Object ) ;
             System.Int32 position;
-            result = Elrevia.Vcl.Units.Variants.Unassigned();
+            result = Borland.Vcl.Units.Variants.Unassigned();
             if (CachedIndex != _index)
             {
                 CachedIndex = 0;
@@ -780,7 +780,7 @@ namespace FmeLayerImport
                 {
                     if (position == _index)
                     {
-                        result = Elrevia.Vcl.VariantHelper.op_Implicit(CurrentFeature[_attrname]);
+                        result = Borland.Vcl.VariantHelper.op_Implicit(CurrentFeature[_attrname]);
                         // When no record matches, CachedIndex stays 0 and the next call scans
                         // again.
                         CachedIndex = _index;
@@ -792,7 +792,7 @@ namespace FmeLayerImport
             }
             else
             {
-                result = Elrevia.Vcl.VariantHelper.op_Implicit(CurrentFeature[_attrname]);
+                result = Borland.Vcl.VariantHelper.op_Implicit(CurrentFeature[_attrname]);
             }
 
             return result;
@@ -815,7 +815,7 @@ namespace FmeLayerImport
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static Boolean ContainsText([System.Runtime.InteropServices.In]ref App.TextItems.TextItem newVar, [System.Runtime.InteropServices.In]System.String _what)
         {
-            System.Boolean result = Elrevia.Delphi.Units.System.Pos(_what, newVar.Text) > 0;
+            System.Boolean result = Borland.Delphi.Units.System.Pos(_what, newVar.Text) > 0;
             return result;
         }
         #endregion

@@ -7,9 +7,9 @@ namespace FontEnumeration
 	using System.Reflection;
 	using System.Runtime.CompilerServices;
 	using System.Runtime.InteropServices;
-	using Elrevia.Vcl;
-	using Elrevia.Vcl.Units;
-	using Elrevia.Delphi;
+	using Borland.Vcl;
+	using Borland.Vcl.Units;
+	using Borland.Delphi;
 
 	/// <summary>
 	/// Appends face names to a caller-supplied TStrings through an enumeration callback. The list
@@ -71,7 +71,7 @@ namespace FontEnumeration
 			// repeats the one before it. Arial, Arial, Courier gives Arial, Courier, but Arial,
 			// Courier, Arial keeps all three. The Count test comes first so an empty list is never
 			// indexed at -1.
-			if (FontNames.Count == 0 || Elrevia.Delphi.Units.System.CompareStrings(FontNames[FontNames.Count - 1], faceName) != 0)
+			if (FontNames.Count == 0 || Borland.Delphi.Units.System.CompareStrings(FontNames[FontNames.Count - 1], faceName) != 0)
 			{
 				FontNames.Add(faceName);
 			}
@@ -164,22 +164,22 @@ namespace FontEnumeration
 		{
 			// Forces the Forms unit's initialization to run before any member of this type is
 			// used.
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Forms).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Forms).TypeHandle);
 		}
 	}
 }
 
-namespace Elrevia.Vcl
+namespace Borland.Vcl
 {
 	using System;
 	using System.ComponentModel;
 	using System.Runtime.CompilerServices;
 	using System.Runtime.InteropServices;
-	using Elrevia.Vcl;
-	using Elrevia.Vcl.Units;
-	using Elrevia.Delphi;
+	using Borland.Vcl;
+	using Borland.Vcl.Units;
+	using Borland.Delphi;
 
-	[TUnitName("Elrevia.Vcl.Controls")]
+	[TUnitName("Borland.Vcl.Controls")]
 	public class TCMCreatePopup : TWMNoParams
 	{
 		/// <summary>
@@ -238,7 +238,7 @@ namespace Elrevia.Vcl
 		static TCMCreatePopup()
 		{
 			// Forces the Controls unit's initialization to run before this message type is used.
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Controls).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Controls).TypeHandle);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -291,15 +291,15 @@ namespace Elrevia.Vcl
 	}
 }
 
-namespace Elrevia.Vcl
+namespace Borland.Vcl
 {
 	using System;
 	using System.ComponentModel;
 	using System.Runtime.CompilerServices;
 	using System.Runtime.InteropServices;
-	using Elrevia.Vcl;
-	using Elrevia.Vcl.Units;
-	using Elrevia.Delphi;
+	using Borland.Vcl;
+	using Borland.Vcl.Units;
+	using Borland.Delphi;
 
 	/// <summary>
 	/// Auto layout lets the runtime choose the field order, so this struct cannot be handed to
@@ -315,22 +315,22 @@ namespace Elrevia.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		static TPopupForm()
 		{
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Forms).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Forms).TypeHandle);
 		}
 	}
 }
 
-namespace Elrevia.Vcl
+namespace Borland.Vcl
 {
 	using System;
 	using System.ComponentModel;
 	using System.Runtime.CompilerServices;
 	using System.Runtime.InteropServices;
-	using Elrevia.Vcl;
-	using Elrevia.Vcl.Units;
-	using Elrevia.Delphi;
+	using Borland.Vcl;
+	using Borland.Vcl.Units;
+	using Borland.Delphi;
 
-	[TUnitName("Elrevia.Vcl.Messages")]
+	[TUnitName("Borland.Vcl.Messages")]
 	public class TWMActivateApp : TWMNoParams
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -341,14 +341,14 @@ namespace Elrevia.Vcl
 		}
 
 		[Browsable(false)]
-		public Elrevia.Delphi.LongBool Active
+		public Borland.Delphi.LongBool Active
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				// WParam is read as a 32-bit Delphi boolean, so any nonzero WParam counts as
 				// active.
-				Elrevia.Delphi.LongBool returnResult = GetWParamBool();
+				Borland.Delphi.LongBool returnResult = GetWParamBool();
 				return returnResult;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -385,7 +385,7 @@ namespace Elrevia.Vcl
 		static TWMActivateApp()
 		{
 			// Forces the Messages unit's initialization to run before this message type is used.
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Messages).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Messages).TypeHandle);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -433,7 +433,7 @@ namespace Elrevia.Vcl
 		}
 	}
 
-	[TUnitName("Elrevia.Vcl.Messages")]
+	[TUnitName("Borland.Vcl.Messages")]
 	public class TWMEnable : TWMNoParams
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -444,13 +444,13 @@ namespace Elrevia.Vcl
 		}
 
 		[Browsable(false)]
-		public Elrevia.Delphi.LongBool Enabled
+		public Borland.Delphi.LongBool Enabled
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				// Like Active, any nonzero WParam reads as enabled.
-				Elrevia.Delphi.LongBool returnResult = GetWParamBool();
+				Borland.Delphi.LongBool returnResult = GetWParamBool();
 				return returnResult;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -464,7 +464,7 @@ namespace Elrevia.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		static TWMEnable()
 		{
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Messages).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Messages).TypeHandle);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -512,7 +512,7 @@ namespace Elrevia.Vcl
 		}
 	}
 
-	[TUnitName("Elrevia.Vcl.Messages")]
+	[TUnitName("Borland.Vcl.Messages")]
 	public class TWMEndSession : TWMNoParams
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -523,13 +523,13 @@ namespace Elrevia.Vcl
 		}
 
 		[Browsable(false)]
-		public Elrevia.Delphi.LongBool EndSession
+		public Borland.Delphi.LongBool EndSession
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				// Any nonzero WParam reads as the session ending.
-				Elrevia.Delphi.LongBool returnResult = GetWParamBool();
+				Borland.Delphi.LongBool returnResult = GetWParamBool();
 				return returnResult;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -543,7 +543,7 @@ namespace Elrevia.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		static TWMEndSession()
 		{
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Messages).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Messages).TypeHandle);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -591,7 +591,7 @@ namespace Elrevia.Vcl
 		}
 	}
 
-	[TUnitName("Elrevia.Vcl.Messages")]
+	[TUnitName("Borland.Vcl.Messages")]
 	public class TWMSettingChange : TWMNoParams
 	{
 		[THandle()]
@@ -638,7 +638,7 @@ namespace Elrevia.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		static TWMSettingChange()
 		{
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Messages).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Messages).TypeHandle);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

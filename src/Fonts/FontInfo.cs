@@ -6,11 +6,11 @@ namespace Fonts
 	{
 		[System.Runtime.InteropServices.ComVisible(false)]
 		[System.CLSCompliant(false)]
-		public class FontInfoClass : Elrevia.Delphi.ComponentClassType
+		public class FontInfoClass : Borland.Delphi.ComponentClassType
 		{
 			public static FontInfoClass Instance;
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			public virtual object NewInstance([In] Elrevia.Vcl.tagLOGFONT a)
+			public virtual object NewInstance([In] Borland.Vcl.tagLOGFONT a)
 			{
 				// Each call wraps the given LOGFONT in a new FontInfo and returns it typed as
 				// object.
@@ -41,7 +41,7 @@ namespace Fonts
 		/// Every property below reads straight from this record, so they reflect its contents at
 		/// the time of the call.
 		/// </summary>
-		internal Elrevia.Vcl.tagLOGFONT LogFont;
+		internal Borland.Vcl.tagLOGFONT LogFont;
 		[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal bool IsBold()
 		{
@@ -72,7 +72,7 @@ namespace Fonts
 			return a;
 		}
 		[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public FontInfo([In] Elrevia.Vcl.tagLOGFONT a)
+		public FontInfo([In] Borland.Vcl.tagLOGFONT a)
 		{
 			Bootstrap.RuntimeInitializer.Initialize();
 			LogFont = a;
@@ -139,66 +139,66 @@ namespace Fonts
 		[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public void Free()
 		{
-			Elrevia.Delphi.TObjectHelper.Free(this);
+			Borland.Delphi.TObjectHelper.Free(this);
 		}
 		[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-		public Elrevia.Delphi.ComponentClassType GetClassType()
+		[return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+		public Borland.Delphi.ComponentClassType GetClassType()
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassType(this);
+			return Borland.Delphi.TObjectHelper.ClassType(this);
 		}
 		[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute(4u)]
+		[Borland.Delphi.TMethodAttribute(4u)]
 		public static string ClassName([In] FontInfoClass a)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassName(a);
+			return Borland.Delphi.TObjectHelper.ClassName(a);
 		}
 		[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute(4u)]
+		[Borland.Delphi.TMethodAttribute(4u)]
 		public static bool ClassNameIs([In] FontInfoClass a, [In] string b)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassNameIs(a, b);
+			return Borland.Delphi.TObjectHelper.ClassNameIs(a, b);
 		}
 		[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute(4u)]
-		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-		public static Elrevia.Delphi.ComponentClassType GetClassParent([In] FontInfoClass a)
+		[Borland.Delphi.TMethodAttribute(4u)]
+		[return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+		public static Borland.Delphi.ComponentClassType GetClassParent([In] FontInfoClass a)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassParent(a);
+			return Borland.Delphi.TObjectHelper.ClassParent(a);
 		}
 		[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute(4u)]
+		[Borland.Delphi.TMethodAttribute(4u)]
 		public static System.Type GetClassInfo([In] FontInfoClass a)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassInfo(a);
+			return Borland.Delphi.TObjectHelper.ClassInfo(a);
 		}
 		[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute(4u)]
-		public static bool InheritsFrom([In] FontInfoClass a, [In] Elrevia.Delphi.ComponentClassType b)
+		[Borland.Delphi.TMethodAttribute(4u)]
+		public static bool InheritsFrom([In] FontInfoClass a, [In] Borland.Delphi.ComponentClassType b)
 		{
-			return Elrevia.Delphi.TObjectHelper.InheritsFrom(a, b);
+			return Borland.Delphi.TObjectHelper.InheritsFrom(a, b);
 		}
 		[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute(4u)]
+		[Borland.Delphi.TMethodAttribute(4u)]
 		public static System.Reflection.MemberInfo GetMethodAddress([In] FontInfoClass a, [In] string b)
 		{
-			return Elrevia.Delphi.TObjectHelper.MethodAddress(a, b);
+			return Borland.Delphi.TObjectHelper.MethodAddress(a, b);
 		}
 		[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute(4u)]
+		[Borland.Delphi.TMethodAttribute(4u)]
 		public static string GetMethodName([In] FontInfoClass a, [In] System.Reflection.MemberInfo b)
 		{
-			return Elrevia.Delphi.TObjectHelper.MethodName(a, b);
+			return Borland.Delphi.TObjectHelper.MethodName(a, b);
 		}
 		[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public object GetFieldAddress([In] string a)
 		{
-			return Elrevia.Delphi.TObjectHelper.FieldAddress(this, a);
+			return Borland.Delphi.TObjectHelper.FieldAddress(this, a);
 		}
 		[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public void Dispatch(ref object a)
 		{
-			Elrevia.Delphi.TObjectHelper.Dispatch(this, ref a);
+			Borland.Delphi.TObjectHelper.Dispatch(this, ref a);
 		}
 		[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		static FontInfo()

@@ -3,7 +3,7 @@ using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
 
-using Elrevia.Delphi;
+using Borland.Delphi;
 using LorlaRel.NDK.Units;
 
 namespace GdalBridge {

@@ -1,6 +1,6 @@
 namespace GdalLayers {
   using System;
-  using Elrevia.Delphi;
+  using Borland.Delphi;
   using Strings;
   using Bootstrap;
   using GdalLayers2;

@@ -269,14 +269,14 @@ namespace GdalLayers2
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void ReleaseObject()
         {
-            Elrevia.Delphi.TObjectHelper.Free(this);
+            Borland.Delphi.TObjectHelper.Free(this);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [return: global::Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-        public Elrevia.Delphi.ComponentClassType GetClassType()
+        [return: global::Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+        public Borland.Delphi.ComponentClassType GetClassType()
         {
-            return Elrevia.Delphi.TObjectHelper.ClassType(this);
+            return Borland.Delphi.TObjectHelper.ClassType(this);
         }
 
         /// <summary>
@@ -284,65 +284,65 @@ namespace GdalLayers2
         /// methods take an implicit one, and each forwards to TObjectHelper.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [global::Elrevia.Delphi.TMethodAttribute((uint)4u)]
+        [global::Borland.Delphi.TMethodAttribute((uint)4u)]
         public static string GetClassName(GdalField.GdalLayerMetaclass metaclass)
         {
-            return Elrevia.Delphi.TObjectHelper.ClassName(metaclass);
+            return Borland.Delphi.TObjectHelper.ClassName(metaclass);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [global::Elrevia.Delphi.TMethodAttribute((uint)4u)]
+        [global::Borland.Delphi.TMethodAttribute((uint)4u)]
         public static bool IsClassNamed(GdalField.GdalLayerMetaclass metaclass, [In] string name)
         {
-            return Elrevia.Delphi.TObjectHelper.ClassNameIs(metaclass, name);
+            return Borland.Delphi.TObjectHelper.ClassNameIs(metaclass, name);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [global::Elrevia.Delphi.TMethodAttribute((uint)4u)]
-        [return: global::Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-        public static Elrevia.Delphi.ComponentClassType GetClassParent(GdalField.GdalLayerMetaclass metaclass)
+        [global::Borland.Delphi.TMethodAttribute((uint)4u)]
+        [return: global::Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+        public static Borland.Delphi.ComponentClassType GetClassParent(GdalField.GdalLayerMetaclass metaclass)
         {
-            return Elrevia.Delphi.TObjectHelper.ClassParent(metaclass);
+            return Borland.Delphi.TObjectHelper.ClassParent(metaclass);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [global::Elrevia.Delphi.TMethodAttribute((uint)4u)]
+        [global::Borland.Delphi.TMethodAttribute((uint)4u)]
         public static Type GetClassInfo(GdalField.GdalLayerMetaclass metaclass)
         {
-            return Elrevia.Delphi.TObjectHelper.ClassInfo(metaclass);
+            return Borland.Delphi.TObjectHelper.ClassInfo(metaclass);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [global::Elrevia.Delphi.TMethodAttribute((uint)4u)]
-        public static bool InheritsFromClass(GdalField.GdalLayerMetaclass metaclass, Elrevia.Delphi.ComponentClassType parent)
+        [global::Borland.Delphi.TMethodAttribute((uint)4u)]
+        public static bool InheritsFromClass(GdalField.GdalLayerMetaclass metaclass, Borland.Delphi.ComponentClassType parent)
         {
-            return Elrevia.Delphi.TObjectHelper.InheritsFrom(metaclass, parent);
+            return Borland.Delphi.TObjectHelper.InheritsFrom(metaclass, parent);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [global::Elrevia.Delphi.TMethodAttribute((uint)4u)]
+        [global::Borland.Delphi.TMethodAttribute((uint)4u)]
         public static MemberInfo FindMethodAddress(GdalField.GdalLayerMetaclass metaclass, [In] string name)
         {
-            return Elrevia.Delphi.TObjectHelper.MethodAddress(metaclass, name);
+            return Borland.Delphi.TObjectHelper.MethodAddress(metaclass, name);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [global::Elrevia.Delphi.TMethodAttribute((uint)4u)]
+        [global::Borland.Delphi.TMethodAttribute((uint)4u)]
         public static string GetMethodName(GdalField.GdalLayerMetaclass metaclass, MemberInfo code)
         {
-            return Elrevia.Delphi.TObjectHelper.MethodName(metaclass, code);
+            return Borland.Delphi.TObjectHelper.MethodName(metaclass, code);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public object GetFieldAddress([In] string name)
         {
-            return Elrevia.Delphi.TObjectHelper.FieldAddress(this, name);
+            return Borland.Delphi.TObjectHelper.FieldAddress(this, name);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void DispatchMessage(ref object message)
         {
-            Elrevia.Delphi.TObjectHelper.Dispatch(this, ref message);
+            Borland.Delphi.TObjectHelper.Dispatch(this, ref message);
         }
 
         /// <summary>
@@ -361,7 +361,7 @@ namespace GdalLayers2
         /// </summary>
         [ComVisible(false)]
         [CLSCompliant(false)]
-        public class GdalLayerMetaclass : Elrevia.Delphi.ComponentClassType
+        public class GdalLayerMetaclass : Borland.Delphi.ComponentClassType
         {
             public static GdalField.GdalLayerMetaclass Instance;
 
@@ -399,7 +399,7 @@ namespace GdalLayers2
 
 namespace LorlaRel.NDK
 {
-    [global::Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerOGR")]
+    [global::Borland.Delphi.TUnitName("LorlaRel.NDK.GisLayerOGR")]
     public class Unit_GisLayerOGR
     {
         /// <summary>
@@ -408,7 +408,7 @@ namespace LorlaRel.NDK
         /// arguments come from resource strings.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [global::Elrevia.Delphi.TMethodAttribute((uint)4u)]
+        [global::Borland.Delphi.TMethodAttribute((uint)4u)]
         public static void SelfRegisterLayer(LorlaRel.NDK.Unit_GisLayerOGR.OgrLayerMetaclass Self)
         {
             LorlaRel.NDK.Units.GisRegistredLayers.RegisterLayer(Strings.ResourceStrings.ResolveString(579034), Strings.ResourceStrings.ResolveString(579044), DRAROVEL_LayerOGR.OgrLayerClass.Instance, Strings.ResourceStrings.ResolveString(579108), DRAROVEL_RegisteredLayerType.gisRegisteredLayerTypeVector, DRAROVEL_RegisteredFormatType.gisRegisteredFormatTypeLocal, DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeRead, 200, false);
@@ -417,85 +417,85 @@ namespace LorlaRel.NDK
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Free()
         {
-            Elrevia.Delphi.TObjectHelper.Free(this);
+            Borland.Delphi.TObjectHelper.Free(this);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [return: global::Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-        public Elrevia.Delphi.ComponentClassType ClassType()
+        [return: global::Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+        public Borland.Delphi.ComponentClassType ClassType()
         {
-            Elrevia.Delphi.ComponentClassType type = Elrevia.Delphi.TObjectHelper.ClassType(this);
+            Borland.Delphi.ComponentClassType type = Borland.Delphi.TObjectHelper.ClassType(this);
             return type;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [global::Elrevia.Delphi.TMethodAttribute((uint)4u)]
+        [global::Borland.Delphi.TMethodAttribute((uint)4u)]
         public static string ClassName(LorlaRel.NDK.Unit_GisLayerOGR.OgrLayerMetaclass Self)
         {
-            string name = Elrevia.Delphi.TObjectHelper.ClassName(Self);
+            string name = Borland.Delphi.TObjectHelper.ClassName(Self);
             return name;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [global::Elrevia.Delphi.TMethodAttribute((uint)4u)]
+        [global::Borland.Delphi.TMethodAttribute((uint)4u)]
         public static bool ClassNameIs(LorlaRel.NDK.Unit_GisLayerOGR.OgrLayerMetaclass Self, [In] string Name)
         {
-            bool result = Elrevia.Delphi.TObjectHelper.ClassNameIs(Self, Name);
+            bool result = Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
             return result;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [global::Elrevia.Delphi.TMethodAttribute((uint)4u)]
-        [return: global::Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-        public static Elrevia.Delphi.ComponentClassType ClassParent(LorlaRel.NDK.Unit_GisLayerOGR.OgrLayerMetaclass Self)
+        [global::Borland.Delphi.TMethodAttribute((uint)4u)]
+        [return: global::Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+        public static Borland.Delphi.ComponentClassType ClassParent(LorlaRel.NDK.Unit_GisLayerOGR.OgrLayerMetaclass Self)
         {
-            Elrevia.Delphi.ComponentClassType type = Elrevia.Delphi.TObjectHelper.ClassParent(Self);
+            Borland.Delphi.ComponentClassType type = Borland.Delphi.TObjectHelper.ClassParent(Self);
             return type;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [global::Elrevia.Delphi.TMethodAttribute((uint)4u)]
+        [global::Borland.Delphi.TMethodAttribute((uint)4u)]
         public static Type ClassInfo(LorlaRel.NDK.Unit_GisLayerOGR.OgrLayerMetaclass Self)
         {
-            Type result = Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
+            Type result = Borland.Delphi.TObjectHelper.ClassInfo(Self);
             return result;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [global::Elrevia.Delphi.TMethodAttribute((uint)4u)]
-        public static bool InheritsFrom(LorlaRel.NDK.Unit_GisLayerOGR.OgrLayerMetaclass Self, Elrevia.Delphi.ComponentClassType AClass)
+        [global::Borland.Delphi.TMethodAttribute((uint)4u)]
+        public static bool InheritsFrom(LorlaRel.NDK.Unit_GisLayerOGR.OgrLayerMetaclass Self, Borland.Delphi.ComponentClassType AClass)
         {
-            bool result = Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
+            bool result = Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
             return result;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [global::Elrevia.Delphi.TMethodAttribute((uint)4u)]
+        [global::Borland.Delphi.TMethodAttribute((uint)4u)]
         public static MemberInfo MethodAddress(LorlaRel.NDK.Unit_GisLayerOGR.OgrLayerMetaclass Self, [In] string AName)
         {
-            MemberInfo result = Elrevia.Delphi.TObjectHelper.MethodAddress(Self, AName);
+            MemberInfo result = Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
             return result;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [global::Elrevia.Delphi.TMethodAttribute((uint)4u)]
+        [global::Borland.Delphi.TMethodAttribute((uint)4u)]
         public static string MethodName(LorlaRel.NDK.Unit_GisLayerOGR.OgrLayerMetaclass Self, MemberInfo ACode)
         {
-            string result = Elrevia.Delphi.TObjectHelper.MethodName(Self, ACode);
+            string result = Borland.Delphi.TObjectHelper.MethodName(Self, ACode);
             return result;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public object FieldAddress([In] string AName)
         {
-            object target = Elrevia.Delphi.TObjectHelper.FieldAddress(this, AName);
+            object target = Borland.Delphi.TObjectHelper.FieldAddress(this, AName);
             return target;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Dispatch(ref object Message)
         {
-            Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Message);
+            Borland.Delphi.TObjectHelper.Dispatch(this, ref Message);
         }
 
         /// <summary>
@@ -519,7 +519,7 @@ namespace LorlaRel.NDK
         /// </summary>
         [ComVisible(false)]
         [CLSCompliant(false)]
-        public class OgrLayerMetaclass : Elrevia.Delphi.ComponentClassType
+        public class OgrLayerMetaclass : Borland.Delphi.ComponentClassType
         {
             public static LorlaRel.NDK.Unit_GisLayerOGR.OgrLayerMetaclass Instance;
 

@@ -1,6 +1,6 @@
 namespace GdalMetadata {
   using System;
-  using Elrevia.Delphi;
+  using Borland.Delphi;
   using Bootstrap;
   using LorlaRel.NDK.Units;
 
@@ -20,9 +20,9 @@ namespace GdalMetadata {
       if ((this.handle) != (System.IntPtr.Zero)) {
         // The driver's short name, copied into a managed string through the two runtime conversion
         // helpers.
-        this.name = Elrevia.Delphi.Units.System.BytesToString(Elrevia.Delphi.Units.System.StringToBytes(LorlaRel.NDK.Units.GisLayerGDAL.GetDriverShortName(this.handle)));
+        this.name = Borland.Delphi.Units.System.BytesToString(Borland.Delphi.Units.System.StringToBytes(LorlaRel.NDK.Units.GisLayerGDAL.GetDriverShortName(this.handle)));
         // The driver's long descriptive name, converted the same way as the short name.
-        this.alias = Elrevia.Delphi.Units.System.BytesToString(Elrevia.Delphi.Units.System.StringToBytes(LorlaRel.NDK.Units.GisLayerGDAL.GetDriverLongName(this.handle)));
+        this.alias = Borland.Delphi.Units.System.BytesToString(Borland.Delphi.Units.System.StringToBytes(LorlaRel.NDK.Units.GisLayerGDAL.GetDriverLongName(this.handle)));
       }
     }
 

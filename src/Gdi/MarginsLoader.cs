@@ -3,11 +3,11 @@ using Strings;
 using Bootstrap;
 using Interop;
 using CommonControls;
-using Elrevia.Delphi;
+using Borland.Delphi;
 using System.Runtime.InteropServices;
 using System.Security;
 using System.Runtime.CompilerServices;
-using Elrevia.Vcl;
+using Borland.Vcl;
 namespace Gdi
 {
 	/// <summary>
@@ -195,10 +195,10 @@ namespace Gdi
 		static MarginsLoader()
 		{
 			RuntimeInitializer.Initialize();
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(NativeMethods).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(ClassInitializer).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Types).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Types).TypeHandle);
 			// Has no body, so nothing here sets the availability flags. The library is probed on
 			// the first wrapper call.
 			InitializeThemeState();

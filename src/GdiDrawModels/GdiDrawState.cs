@@ -13,10 +13,10 @@ namespace GdiDrawModels
         public Double[] Coefficients;
         public double Offset;
         public Int32 Mode;
-        public Elrevia.Vcl.TPoint StartPoint;
+        public Borland.Vcl.TPoint StartPoint;
         public Int32 Gap;
-        public Elrevia.Vcl.TPoint EndPoint;
-        public Elrevia.Vcl.TPoint ControlPoint;
+        public Borland.Vcl.TPoint EndPoint;
+        public Borland.Vcl.TPoint ControlPoint;
         public LorlaRel.NDK.DRAROVEL_GDI Gdi;
         public Int32 Thickness;
         public double Angle;

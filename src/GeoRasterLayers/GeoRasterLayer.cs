@@ -8,11 +8,11 @@ using System.Resources;
 using ResourceStrings = Strings.ResourceStrings;
 using RuntimeInitializer = Bootstrap.RuntimeInitializer;
 
-using Elrevia.Delphi;
-using Elrevia.Delphi.Units;
+using Borland.Delphi;
+using Borland.Delphi.Units;
 
-using Elrevia.Vcl;
-using Elrevia.Vcl.Units;
+using Borland.Vcl;
+using Borland.Vcl.Units;
 using LorlaRel.NDK;
 
 namespace GeoRasterLayers
@@ -147,7 +147,7 @@ namespace GeoRasterLayers
 				}
 
 				// An already filled info text is kept, and the text is built only once.
-				if( Elrevia.Delphi.Units.System.CompareStrings( FFileInfo, "" ) == 0 )
+				if( Borland.Delphi.Units.System.CompareStrings( FFileInfo, "" ) == 0 )
 				{
 					if(RasterFile.IsGrid)
 					{
@@ -202,11 +202,11 @@ namespace GeoRasterLayers
 			}                                                                                   // try
 			catch( System.Exception o )
 			{
-				Elrevia.Delphi.Units.System.ExceptionObject = o;
+				Borland.Delphi.Units.System.ExceptionObject = o;
                 error = o;
                 // With an empty path the error names the table; otherwise it names the path after
                 // passing it through GetSafeSQLPath.
-                if ( Elrevia.Delphi.Units.System.CompareStrings( this.Path, "" ) == 0 )
+                if ( Borland.Delphi.Units.System.CompareStrings( this.Path, "" ) == 0 )
                     throw new EGIS_Exception( LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_LAYERSQLERROR, SysUtils.Format( ResourceStrings.ResolveString(563458), new object[] { RasterFile.TableName, error.Message } ), 0 ) ;
                 throw new EGIS_Exception( LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_LAYERSQLERROR, SysUtils.Format( ResourceStrings.ResolveString(563474), new object[] {LorlaRel.NDK.Units.GisDefs.GetSafeSQLPath( Path ), error.Message }), 0 ) ;
 			}                                                                                   // catch
@@ -230,7 +230,7 @@ namespace GeoRasterLayers
 					// rather than raising an error.
 					if (line >= (grid != null ? grid.Length : 0))
 					{
-						Elrevia.Delphi.Units.System.ExceptionObject = null;
+						Borland.Delphi.Units.System.ExceptionObject = null;
 						return 0;
 					}
 
@@ -299,7 +299,7 @@ namespace GeoRasterLayers
 				}
 				catch( System.Exception o )
 				{
-                    Elrevia.Delphi.Units.System.ExceptionObject = o;
+                    Borland.Delphi.Units.System.ExceptionObject = o;
                     throw new EGIS_Exception( LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEREAD , LorlaRel.NDK.Units.GisDefs.GetSafeSQLPath( Path ), 0 ) ;
 				}
 			}
@@ -313,7 +313,7 @@ namespace GeoRasterLayers
 					// the current tile.
 					if (line >= RasterFile.RowBlockSize)
 					{
-						Elrevia.Delphi.Units.System.ExceptionObject = null;
+						Borland.Delphi.Units.System.ExceptionObject = null;
 						return 0;
 					}
 
@@ -350,7 +350,7 @@ namespace GeoRasterLayers
 				}
 				catch( System.Exception o )
 				{
-                    Elrevia.Delphi.Units.System.ExceptionObject = o;
+                    Borland.Delphi.Units.System.ExceptionObject = o;
                     throw new EGIS_Exception( LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEREAD , LorlaRel.NDK.Units.GisDefs.GetSafeSQLPath( Path ), 0 ) ;
 				}
 			}
@@ -375,7 +375,7 @@ namespace GeoRasterLayers
 					// turned into a read error below.
 					if (line < 0 || line > FBitHeight)
 					{
-						Elrevia.Delphi.Units.System.ExceptionObject = null;
+						Borland.Delphi.Units.System.ExceptionObject = null;
 						return result;
 					}
 
@@ -386,7 +386,7 @@ namespace GeoRasterLayers
 				}
 				catch( System.Exception o )
 				{
-                    Elrevia.Delphi.Units.System.ExceptionObject = o;
+                    Borland.Delphi.Units.System.ExceptionObject = o;
                     throw new EGIS_Exception( LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEREAD , LorlaRel.NDK.Units.GisDefs.GetSafeSQLPath( Path ), 0 ) ;
 				}
 			}
@@ -656,7 +656,7 @@ namespace GeoRasterLayers
 		[
 		MethodImpl( MethodImplOptions.NoInlining )
 		]
-		public override bool Locate([In] DRAROVEL_Point ptg, ref Elrevia.Vcl.tagRGBTRIPLE pix, ref double[] tag, ref bool acc)
+		public override bool Locate([In] DRAROVEL_Point ptg, ref Borland.Vcl.tagRGBTRIPLE pix, ref double[] tag, ref bool acc)
 		{
 			bool result;
 			DRAROVEL_Extent gridExtent;

@@ -2,8 +2,8 @@ using System;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using Elrevia.Delphi;
-using Elrevia.Vcl;
+using Borland.Delphi;
+using Borland.Vcl;
 using LorlaRel.NDK;
 
 namespace Geometry
@@ -456,7 +456,7 @@ namespace Geometry
             delta.Y = target.Y - origin.Point.Y;
             // When target equals origin the length is zero, so scale becomes infinite and both
             // components become NaN.
-            scale = 1 / Elrevia.Delphi.Units.System.Sqrt(delta.X * delta.X + delta.Y * delta.Y);
+            scale = 1 / Borland.Delphi.Units.System.Sqrt(delta.X * delta.X + delta.Y * delta.Y);
             result.X = delta.X * scale;
             result.Y = delta.Y * scale;
 

@@ -1,5 +1,5 @@
-using Elrevia.Delphi;
-using Elrevia.Vcl;
+using Borland.Delphi;
+using Borland.Vcl;
 using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
@@ -56,8 +56,8 @@ namespace GeorasterCells
 		/// queries. The static ones take the class reference instead of an instance.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[return: TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-		public Elrevia.Delphi.ComponentClassType GetClassType()
+		[return: TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+		public Borland.Delphi.ComponentClassType GetClassType()
 		{
 			return TObjectHelper.ClassType(this);
 		}
@@ -80,8 +80,8 @@ namespace GeorasterCells
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[TMethodAttribute(4u)]
-		[return: TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-		public static Elrevia.Delphi.ComponentClassType GetClassParent(CellEntryClass a)
+		[return: TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+		public static Borland.Delphi.ComponentClassType GetClassParent(CellEntryClass a)
 		{
 			return TObjectHelper.ClassParent(a);
 		}
@@ -96,7 +96,7 @@ namespace GeorasterCells
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[TMethodAttribute(4u)]
-		public static bool InheritsFromClass(CellEntryClass a, Elrevia.Delphi.ComponentClassType b)
+		public static bool InheritsFromClass(CellEntryClass a, Borland.Delphi.ComponentClassType b)
 		{
 			bool result = TObjectHelper.InheritsFrom(a, b);
 			return result;
@@ -144,7 +144,7 @@ namespace GeorasterCells
 		/// </summary>
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		public class CellEntryClass : Elrevia.Delphi.ComponentClassType
+		public class CellEntryClass : Borland.Delphi.ComponentClassType
 		{
 			public static CellEntry.CellEntryClass Instance;
 

@@ -1,8 +1,8 @@
 using System;
 using System.Reflection;
 using System.Runtime.CompilerServices;
-using Elrevia.Delphi;
-using Elrevia.Vcl;
+using Borland.Delphi;
+using Borland.Vcl;
 
 namespace GisLayers
 {

@@ -1,8 +1,8 @@
 using System;
 using System.Reflection;
 using System.ComponentModel;
-using Elrevia.Delphi;
-using Elrevia.Vcl;
+using Borland.Delphi;
+using Borland.Vcl;
 using LorlaRel.NDK.Units;
 using LorlaRel.NDK;
 namespace GisLegendPreview{
@@ -244,18 +244,18 @@ namespace GisLegendPreview{
 				// Centres the symbol in the row with integer division. Row 17 and symbol 16 gives
 				// an offset of 0.
 				posY = top + ((this.ItemHeight - this.MetafileImage.Height) / 2);
-				Elrevia.Vcl.TRect savedClip = default(Elrevia.Vcl.TRect);
+				Borland.Vcl.TRect savedClip = default(Borland.Vcl.TRect);
 				// Saves the current clip so it can be restored after the symbol is drawn.
 				legend.Renderer.GetClipBox(ref savedClip);
 				try
 				{
 					legend.Renderer.SetClipRect(rect);
-					Elrevia.Vcl.TRect clipBox = default(Elrevia.Vcl.TRect);
+					Borland.Vcl.TRect clipBox = default(Borland.Vcl.TRect);
 					// An empty clip box means nothing of this entry is visible. Both symbol and
 					// caption are skipped, and the outer finally still restores the saved clip.
 					if (legend.Renderer.GetClipBox(ref clipBox) == NullRegion)
 					{
-						global::Elrevia.Delphi.Units.System.ExceptionObject = null;
+						global::Borland.Delphi.Units.System.ExceptionObject = null;
 						return;
 					}
 					legend.Renderer.Lock();
@@ -326,7 +326,7 @@ namespace GisLegendPreview{
 		public void ReleaseObject
 			()
 		{
-			Elrevia.Delphi.TObjectHelper.Free
+			Borland.Delphi.TObjectHelper.Free
 				(this);
 		}
 
@@ -334,11 +334,11 @@ namespace GisLegendPreview{
 		/// Gets type of a class instance.
 		/// </summary>
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[return: Elrevia.Delphi.TAliasType(typeof(ComponentClassType))]
-		public Elrevia.Delphi.ComponentClassType GetClassType
+		[return: Borland.Delphi.TAliasType(typeof(ComponentClassType))]
+		public Borland.Delphi.ComponentClassType GetClassType
 			()
 		{
-			Elrevia.Delphi.ComponentClassType result = Elrevia.Delphi.TObjectHelper.ClassType
+			Borland.Delphi.ComponentClassType result = Borland.Delphi.TObjectHelper.ClassType
 				(this);
 			return result;
 		}
@@ -347,11 +347,11 @@ namespace GisLegendPreview{
 		/// Gets class name.
 		/// </summary>
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[global::Elrevia.Delphi.TMethodAttribute(4)]
+		[global::Borland.Delphi.TMethodAttribute(4)]
 		public static string GetClassName
 			(LegendItemRenderer.PreviewClass cls)
 		{
-			string result = Elrevia.Delphi.TObjectHelper.ClassName(cls);
+			string result = Borland.Delphi.TObjectHelper.ClassName(cls);
 			return result;
 		}
 
@@ -359,11 +359,11 @@ namespace GisLegendPreview{
 		/// Compares class name with the specified value.
 		/// </summary>
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[global::Elrevia.Delphi.TMethodAttribute(4)]
+		[global::Borland.Delphi.TMethodAttribute(4)]
 		public static bool IsClassNamed
 			(LegendItemRenderer.PreviewClass cls, [global::System.Runtime.InteropServices.In()] string name)
 		{
-			bool result = Elrevia.Delphi.TObjectHelper.ClassNameIs(cls, name);
+			bool result = Borland.Delphi.TObjectHelper.ClassNameIs(cls, name);
 			return result;
 		}
 
@@ -371,12 +371,12 @@ namespace GisLegendPreview{
 		/// Gets parent class.
 		/// </summary>
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[global::Elrevia.Delphi.TMethodAttribute(4)]
-		[return: Elrevia.Delphi.TAliasType(typeof(ComponentClassType))]
-		public static Elrevia.Delphi.ComponentClassType GetParentClass
+		[global::Borland.Delphi.TMethodAttribute(4)]
+		[return: Borland.Delphi.TAliasType(typeof(ComponentClassType))]
+		public static Borland.Delphi.ComponentClassType GetParentClass
 			(LegendItemRenderer.PreviewClass cls)
 		{
-			Elrevia.Delphi.ComponentClassType result = Elrevia.Delphi.TObjectHelper.ClassParent(cls);
+			Borland.Delphi.ComponentClassType result = Borland.Delphi.TObjectHelper.ClassParent(cls);
 			return result;
 		}
 
@@ -384,11 +384,11 @@ namespace GisLegendPreview{
 		/// Gets type information.
 		/// </summary>
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[global::Elrevia.Delphi.TMethodAttribute(4)]
+		[global::Borland.Delphi.TMethodAttribute(4)]
 		public static System.Type GetClassInfo
 			(LegendItemRenderer.PreviewClass cls)
 		{
-			System.Type result = Elrevia.Delphi.TObjectHelper.ClassInfo(cls);
+			System.Type result = Borland.Delphi.TObjectHelper.ClassInfo(cls);
 			return result;
 		}
 
@@ -396,11 +396,11 @@ namespace GisLegendPreview{
 		/// Checks if object is of specified type.
 		/// </summary>
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[global::Elrevia.Delphi.TMethodAttribute(4)]
+		[global::Borland.Delphi.TMethodAttribute(4)]
 		public static bool InheritsFrom
-			(LegendItemRenderer.PreviewClass cls, Elrevia.Delphi.ComponentClassType parent)
+			(LegendItemRenderer.PreviewClass cls, Borland.Delphi.ComponentClassType parent)
 		{
-			bool result = Elrevia.Delphi.TObjectHelper.InheritsFrom(cls, parent);
+			bool result = Borland.Delphi.TObjectHelper.InheritsFrom(cls, parent);
 			return result;
 		}
 
@@ -408,11 +408,11 @@ namespace GisLegendPreview{
 		/// Gets address of the object method.
 		/// </summary>
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[global::Elrevia.Delphi.TMethodAttribute(4)]
+		[global::Borland.Delphi.TMethodAttribute(4)]
 		public static System.Reflection.MemberInfo FindMethodAddress
 			(LegendItemRenderer.PreviewClass cls, [global::System.Runtime.InteropServices.In()] string name)
 		{
-			System.Reflection.MemberInfo result = Elrevia.Delphi.TObjectHelper.MethodAddress(cls, name);
+			System.Reflection.MemberInfo result = Borland.Delphi.TObjectHelper.MethodAddress(cls, name);
 			return result;
 		}
 
@@ -420,11 +420,11 @@ namespace GisLegendPreview{
 		/// Gets name of object method which address matches specified value.
 		/// </summary>
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[global::Elrevia.Delphi.TMethodAttribute(4)]
+		[global::Borland.Delphi.TMethodAttribute(4)]
 		public static string GetMethodName
 			(LegendItemRenderer.PreviewClass cls, System.Reflection.MemberInfo address)
 		{
-			string result = Elrevia.Delphi.TObjectHelper.MethodName(cls, address);
+			string result = Borland.Delphi.TObjectHelper.MethodName(cls, address);
 			return result;
 		}
 
@@ -435,7 +435,7 @@ namespace GisLegendPreview{
 		public object GetFieldAddress
 			([global::System.Runtime.InteropServices.In()] string name)
 		{
-			object result = Elrevia.Delphi.TObjectHelper.FieldAddress
+			object result = Borland.Delphi.TObjectHelper.FieldAddress
 				(this, name);
 			return result;
 		}
@@ -447,7 +447,7 @@ namespace GisLegendPreview{
 		public void DispatchMessage
 			(ref object message)
 		{
-			Elrevia.Delphi.TObjectHelper.Dispatch(this, ref message);
+			Borland.Delphi.TObjectHelper.Dispatch(this, ref message);
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -578,7 +578,7 @@ namespace GisLegendPreview{
 							}
 							else
 							{
-								item.LegendText = item.LegendText + Elrevia.Delphi.Units.System.CharToString(chartLegend[i - 1]);
+								item.LegendText = item.LegendText + Borland.Delphi.Units.System.CharToString(chartLegend[i - 1]);
 							}
 							i++;
 						}
@@ -673,7 +673,7 @@ namespace GisLegendPreview{
 				tokenizer.ExecuteEx(strZonesParameter);
 				if (tokenizer.Result.Count > 2)
 				{
-					pair.Layer.Params.Area.Color = GisDefs.ConvertColor(GisParams.ParamColor(tokenizer.Result[2], Elrevia.Vcl.TColor.clWhite));
+					pair.Layer.Params.Area.Color = GisDefs.ConvertColor(GisParams.ParamColor(tokenizer.Result[2], Borland.Vcl.TColor.clWhite));
 				}
 				if (tokenizer.Result.Count > 3)
 				{

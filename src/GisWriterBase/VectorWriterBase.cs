@@ -78,7 +78,7 @@ namespace GisWriterBase
 				case LorlaRel.NDK.DRAROVEL_ShapeType.gisShapeTypePoint:
 				{
 					// A point gets the label record only when its label is not empty.
-					if (Elrevia.Delphi.Units.System.CompareStrings(shape.GetLabel(), "")
+					if (Borland.Delphi.Units.System.CompareStrings(shape.GetLabel(), "")
 						 != 0)
 					{
 						result = new Gis.Tab.Records.PointLabelRecord
@@ -144,14 +144,14 @@ namespace GisWriterBase
 				// points skip the label style.
 				labelRecord = result as Gis.Tab.Records.PointLabelRecord;
 				if (labelRecord != null
-					&& Elrevia.Delphi.Units.System.CompareStrings(shape.GetLabel(), "") != 0)
+					&& Borland.Delphi.Units.System.CompareStrings(shape.GetLabel(), "") != 0)
 				{
 					angle = shape.Layer.Params.Labels.Rotate;
 					// The layer's label rotation is in radians, and 360/(2π) turns it into
 					// degrees, so π/2 becomes 90.
 					dAngle = angle * 360d / (2 * System.Math.PI);
 					labelRecord.SetStyle(
-						dAngle, 0.1, 0, Elrevia.Vcl.Units.Graphics.ColorToRGB(
+						dAngle, 0.1, 0, Borland.Vcl.Units.Graphics.ColorToRGB(
 						LorlaRel.NDK.Units.GisDefs.ConvertColor(shape.Layer.Params.Labels
 						.FontColor)), 0, -1, -1, -1, shape);
 				}
@@ -162,7 +162,7 @@ namespace GisWriterBase
 					.Params.Line.Color));
 				// The line style value is cast to a pen style, and any value without a code in
 				// ConvertPenStyle maps to 0.
-				result.SetPenPattern((byte)ConvertPenStyle((Elrevia.Vcl.TPenStyle)shape.Params
+				result.SetPenPattern((byte)ConvertPenStyle((Borland.Vcl.TPenStyle)shape.Params
 					.Line.Style));
 				result.SetPenWidth(ToPixels(shape.Params.Line.Width));
 			}
@@ -174,12 +174,12 @@ namespace GisWriterBase
 					shape.Params.Area.Color));
 				result.SetBrushBackColor((int)LorlaRel.NDK.Units.GisDefs.ConvertColor(shape
 					.Params.Area.Color));
-				result.SetBrushFillPattern((byte)ConvertBrushStyle((Elrevia.Vcl.TBrushStyle)shape.Params.Area
+				result.SetBrushFillPattern((byte)ConvertBrushStyle((Borland.Vcl.TBrushStyle)shape.Params.Area
 					.Pattern));
 				result.SetBrushTransparency(0);
 				result.SetPenColor((int)LorlaRel.NDK.Units.GisDefs.ConvertColor(
 					shape.Params.Area.OutlineColor));
-				result.SetPenPattern((byte)ConvertPenStyle((Elrevia.Vcl.TPenStyle)shape.Params
+				result.SetPenPattern((byte)ConvertPenStyle((Borland.Vcl.TPenStyle)shape.Params
 					.Area.OutlineStyle));
 				result.SetPenWidth(ToPixels(shape.Params.Area.OutlineWidth));
 			}
@@ -201,48 +201,48 @@ namespace GisWriterBase
 		/// cross. Any other value gives 0.
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private static int ConvertBrushStyle([System.Runtime.InteropServices.In] Elrevia
+		private static int ConvertBrushStyle([System.Runtime.InteropServices.In] Borland
 			.Vcl.TBrushStyle style)
 		{
 			int result;
 			switch (style)
 			{
-				case Elrevia.Vcl.TBrushStyle.bsClear:
+				case Borland.Vcl.TBrushStyle.bsClear:
 				{
 					result = 1;
 					break;
 				}
-				case Elrevia.Vcl.TBrushStyle.bsSolid:
+				case Borland.Vcl.TBrushStyle.bsSolid:
 				{
 					result = 2;
 					break;
 				}
-				case Elrevia.Vcl.TBrushStyle.bsHorizontal:
+				case Borland.Vcl.TBrushStyle.bsHorizontal:
 				{
 					result = 3;
 					break;
 				}
-				case Elrevia.Vcl.TBrushStyle.bsVertical:
+				case Borland.Vcl.TBrushStyle.bsVertical:
 				{
 					result = 4;
 					break;
 				}
-				case Elrevia.Vcl.TBrushStyle.bsBDiagonal:
+				case Borland.Vcl.TBrushStyle.bsBDiagonal:
 				{
 					result = 5;
 					break;
 				}
-				case Elrevia.Vcl.TBrushStyle.bsFDiagonal:
+				case Borland.Vcl.TBrushStyle.bsFDiagonal:
 				{
 					result = 6;
 					break;
 				}
-				case Elrevia.Vcl.TBrushStyle.bsCross:
+				case Borland.Vcl.TBrushStyle.bsCross:
 				{
 					result = 7;
 					break;
 				}
-				case Elrevia.Vcl.TBrushStyle.bsDiagCross:
+				case Borland.Vcl.TBrushStyle.bsDiagCross:
 				{
 					result = 8;
 					break;
@@ -261,38 +261,38 @@ namespace GisWriterBase
 		/// other value gives 0.
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private static int ConvertPenStyle([System.Runtime.InteropServices.In] Elrevia
+		private static int ConvertPenStyle([System.Runtime.InteropServices.In] Borland
 			.Vcl.TPenStyle style)
 		{
 			int result;
 			switch (style)
 			{
-				case Elrevia.Vcl.TPenStyle.psSolid:
+				case Borland.Vcl.TPenStyle.psSolid:
 				{
 					result = 2;
 					break;
 				}
-				case Elrevia.Vcl.TPenStyle.psDot:
+				case Borland.Vcl.TPenStyle.psDot:
 				{
 					result = 3;
 					break;
 				}
-				case Elrevia.Vcl.TPenStyle.psDash:
+				case Borland.Vcl.TPenStyle.psDash:
 				{
 					result = 5;
 					break;
 				}
-				case Elrevia.Vcl.TPenStyle.psDashDot:
+				case Borland.Vcl.TPenStyle.psDashDot:
 				{
 					result = 0xE;
 					break;
 				}
-				case Elrevia.Vcl.TPenStyle.psDashDotDot:
+				case Borland.Vcl.TPenStyle.psDashDotDot:
 				{
 					result = 0x14;
 					break;
 				}
-				case Elrevia.Vcl.TPenStyle.psClear:
+				case Borland.Vcl.TPenStyle.psClear:
 				{
 					result = 1;
 					break;

@@ -6,16 +6,16 @@ using System.Xml.Serialization;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using Elrevia.Delphi;
+using Borland.Delphi;
 namespace GraphicsRegistry
 {
 	internal class ClassRegistry : IDisposable
 	{
-		#region Elrevia VCL  
+		#region Borland VCL  
 
 		[CLSCompliant(false)]
 		[ComVisible(false)]
-		public class RegistryMetaclass : Elrevia.Delphi.ComponentClassType
+		public class RegistryMetaclass : Borland.Delphi.ComponentClassType
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)] 
 			public RegistryMetaclass()
@@ -48,25 +48,25 @@ namespace GraphicsRegistry
 			Bootstrap.RuntimeInitializer.Initialize();
 			// Forces the Graphics unit's static initialization to run before any registry is
 			// built.
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Graphics).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Graphics).TypeHandle);
 		}
 
 		protected internal bool IsDisposed;
 
-		internal Elrevia.Vcl.TList Classes;
-		internal Elrevia.Vcl.TList Ids;
+		internal Borland.Vcl.TList Classes;
+		internal Borland.Vcl.TList Ids;
 
 		[MethodImpl(MethodImplOptions.NoInlining)] 
 		public ClassRegistry()
 		{
 			Bootstrap.RuntimeInitializer.Initialize();
-		    Classes = new Elrevia.Vcl.TList();
-			Ids = new Elrevia.Vcl.TList();
+		    Classes = new Borland.Vcl.TList();
+			Ids = new Borland.Vcl.TList();
 			// Codes 3 and 14 both map to the metafile class. A later Register call for either code
 			// takes precedence in FindClass.
-			Register(3, Elrevia.Vcl.TMetafile.MetafileMetaclass.Instance);
-		    Register(14, Elrevia.Vcl.TMetafile.MetafileMetaclass.Instance);
-		    Register(2, Elrevia.Vcl.TBitmap.BitmapClassInfo.Instance110);
+			Register(3, Borland.Vcl.TMetafile.MetafileMetaclass.Instance);
+		    Register(14, Borland.Vcl.TMetafile.MetafileMetaclass.Instance);
+		    Register(2, Borland.Vcl.TBitmap.BitmapClassInfo.Instance110);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)] 
@@ -76,16 +76,16 @@ namespace GraphicsRegistry
 			// FindClass and Unregister must not be called.
 			if (!IsDisposed)
 			{
-				Elrevia.Delphi.TObjectHelper.Free(Classes);
+				Borland.Delphi.TObjectHelper.Free(Classes);
 				Classes = null;
-				Elrevia.Delphi.TObjectHelper.Free(Ids);
+				Borland.Delphi.TObjectHelper.Free(Ids);
 				Ids = null;
 				IsDisposed = true;
 			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)] 
-		public void Register(System.UInt16 a, [Elrevia.Delphi.TAliasType(typeof(Elrevia.Vcl.TGraphic.GraphicClassRef))] Elrevia.Vcl.TGraphic.GraphicClassRef AClass)
+		public void Register(System.UInt16 a, [Borland.Delphi.TAliasType(typeof(Borland.Vcl.TGraphic.GraphicClassRef))] Borland.Vcl.TGraphic.GraphicClassRef AClass)
 		{
 			int jcn;
 		    jcn = Classes.Add(AClass);
@@ -100,17 +100,17 @@ namespace GraphicsRegistry
 			{
 				System.Object vj7;
 		        vj7 = e;
-		        Elrevia.Delphi.Units.System.ExceptionObject = vj7;
+		        Borland.Delphi.Units.System.ExceptionObject = vj7;
 		        Classes.Delete(jcn);
 		        throw;
 			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)] 
-		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Vcl.TGraphic.GraphicClassRef))]
-		public Elrevia.Vcl.TGraphic.GraphicClassRef FindClass(System.UInt16 a)
+		[return: Borland.Delphi.TAliasType(typeof(Borland.Vcl.TGraphic.GraphicClassRef))]
+		public Borland.Vcl.TGraphic.GraphicClassRef FindClass(System.UInt16 a)
 		{
-			Elrevia.Vcl.TGraphic.GraphicClassRef Result = null;
+			Borland.Vcl.TGraphic.GraphicClassRef Result = null;
 			int i;
 			// Scanning from the end makes the latest registration win when a code is registered
 			// more than once. Null is returned when no entry has the code.
@@ -120,7 +120,7 @@ namespace GraphicsRegistry
 				// them as UInt16 would throw InvalidCastException.
 				if (((System.Int32) Ids[i]) == a)
 				{
-					Result = Elrevia.Delphi.Units.System.GetObjectClassInfo(Classes[i]) as Elrevia.Vcl.TGraphic.GraphicClassRef;
+					Result = Borland.Delphi.Units.System.GetObjectClassInfo(Classes[i]) as Borland.Vcl.TGraphic.GraphicClassRef;
 					break;
 				}
 			}
@@ -128,14 +128,14 @@ namespace GraphicsRegistry
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)] 
-		public void Unregister([Elrevia.Delphi.TAliasType(typeof(Elrevia.Vcl.TGraphic.GraphicClassRef))] Elrevia.Vcl.TGraphic.GraphicClassRef AClass)
+		public void Unregister([Borland.Delphi.TAliasType(typeof(Borland.Vcl.TGraphic.GraphicClassRef))] Borland.Vcl.TGraphic.GraphicClassRef AClass)
 		{
 			int i;
 			// Runs backwards so deleting entry i leaves the indexes still to visit unchanged.
 			// Every entry whose class inherits from AClass is removed, not only the first.
 			for (i = Classes.Count - 1; i >= 0; i--)
 			{
-				if (Elrevia.Vcl.TGraphic.InheritsFrom(Elrevia.Delphi.Units.System.GetObjectClassInfo(Classes[i]) as Elrevia.Vcl.TGraphic.GraphicClassRef, AClass))
+				if (Borland.Vcl.TGraphic.InheritsFrom(Borland.Delphi.Units.System.GetObjectClassInfo(Classes[i]) as Borland.Vcl.TGraphic.GraphicClassRef, AClass))
 				{
 					// Both lists drop the same index so they stay paired.
 					Classes.Delete(i);
@@ -147,79 +147,79 @@ namespace GraphicsRegistry
 		[MethodImpl(MethodImplOptions.NoInlining)] 
 		public void DestroyObject()
 		{
-			Elrevia.Delphi.TObjectHelper.Free(this);
+			Borland.Delphi.TObjectHelper.Free(this);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)] 
-		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-		public Elrevia.Delphi.ComponentClassType GetClassType()
+		[return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+		public Borland.Delphi.ComponentClassType GetClassType()
 		{
-			Elrevia.Delphi.ComponentClassType Result;
-			Result = Elrevia.Delphi.TObjectHelper.ClassType(this);
+			Borland.Delphi.ComponentClassType Result;
+			Result = Borland.Delphi.TObjectHelper.ClassType(this);
 			return Result;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)] 
-		[Elrevia.Delphi.TMethodAttribute(4u)]
+		[Borland.Delphi.TMethodAttribute(4u)]
 		public static System.String GetClassName(RegistryMetaclass a)
 		{
 			System.String Result;
-			Result = Elrevia.Delphi.TObjectHelper.ClassName(a);
+			Result = Borland.Delphi.TObjectHelper.ClassName(a);
 			return Result;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)] 
-		[Elrevia.Delphi.TMethodAttribute(4u)]
+		[Borland.Delphi.TMethodAttribute(4u)]
 		public static bool IsClassNamed(RegistryMetaclass a, [System.Runtime.InteropServices.In] System.String b)
 		{
 			bool Result;
-			Result = Elrevia.Delphi.TObjectHelper.ClassNameIs(a, b);
+			Result = Borland.Delphi.TObjectHelper.ClassNameIs(a, b);
 			return Result;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)] 
-		[Elrevia.Delphi.TMethodAttribute(4u)]
-		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-		public static Elrevia.Delphi.ComponentClassType GetClassParent(RegistryMetaclass a)
+		[Borland.Delphi.TMethodAttribute(4u)]
+		[return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+		public static Borland.Delphi.ComponentClassType GetClassParent(RegistryMetaclass a)
 		{
-			Elrevia.Delphi.ComponentClassType Result;
-			Result = Elrevia.Delphi.TObjectHelper.ClassParent(a);
+			Borland.Delphi.ComponentClassType Result;
+			Result = Borland.Delphi.TObjectHelper.ClassParent(a);
 			return Result;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)] 
-		[Elrevia.Delphi.TMethodAttribute(4u)]
+		[Borland.Delphi.TMethodAttribute(4u)]
 		public static Type GetClassInfo(RegistryMetaclass a)
 		{
 			Type Result;
-			Result = Elrevia.Delphi.TObjectHelper.ClassInfo(a);
+			Result = Borland.Delphi.TObjectHelper.ClassInfo(a);
 			return Result;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)] 
-		[Elrevia.Delphi.TMethodAttribute(4u)]
-		public static bool InheritsFromClass(RegistryMetaclass a, Elrevia.Delphi.ComponentClassType b)
+		[Borland.Delphi.TMethodAttribute(4u)]
+		public static bool InheritsFromClass(RegistryMetaclass a, Borland.Delphi.ComponentClassType b)
 		{
 			bool Result;
-			Result = Elrevia.Delphi.TObjectHelper.InheritsFrom(a, b);
+			Result = Borland.Delphi.TObjectHelper.InheritsFrom(a, b);
 			return Result;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)] 
-		[Elrevia.Delphi.TMethodAttribute(4u)]
+		[Borland.Delphi.TMethodAttribute(4u)]
 		public static MemberInfo GetMethodAddress(RegistryMetaclass a, [System.Runtime.InteropServices.In] System.String b)
 		{
 			MemberInfo Result;
-			Result = Elrevia.Delphi.TObjectHelper.MethodAddress(a, b);
+			Result = Borland.Delphi.TObjectHelper.MethodAddress(a, b);
 			return Result;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)] 
-		[Elrevia.Delphi.TMethodAttribute(4u)]
+		[Borland.Delphi.TMethodAttribute(4u)]
 		public static System.String GetMethodName(RegistryMetaclass a, MemberInfo b)
 		{
 			System.String Result;
-			Result = Elrevia.Delphi.TObjectHelper.MethodName(a, b);
+			Result = Borland.Delphi.TObjectHelper.MethodName(a, b);
 			return Result;
 		}
 
@@ -227,14 +227,14 @@ namespace GraphicsRegistry
 		public object GetFieldAddress([System.Runtime.InteropServices.In] System.String a)
 		{
 			object Result;
-			Result = Elrevia.Delphi.TObjectHelper.FieldAddress(this, a);
+			Result = Borland.Delphi.TObjectHelper.FieldAddress(this, a);
 			return Result;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)] 
 		public void DispatchMessage(ref System.Object a)
 		{
-			Elrevia.Delphi.TObjectHelper.Dispatch(this, ref a);
+			Borland.Delphi.TObjectHelper.Dispatch(this, ref a);
 		}
 
 		#endregion  

@@ -1,6 +1,6 @@
 using System;
-using Elrevia.Delphi;
-using Elrevia.Vcl;
+using Borland.Delphi;
+using Borland.Vcl;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Reflection;
@@ -20,7 +20,7 @@ namespace HandleStore
 			/// equal live value exists, and counts one more user on it. Callers must keep the
 			/// returned instance, not the one they passed in.
 			/// </summary>
-			public Elrevia.Vcl.TResData Acquire(TResData a)
+			public Borland.Vcl.TResData Acquire(TResData a)
 			{
 				Lock();
 				TResData b;
@@ -107,7 +107,7 @@ namespace HandleStore
 				TObjectHelper.Free(this);
 			}
 			
-			[return:Elrevia.Delphi.TAliasType(typeof(ComponentClassType))]
+			[return:Borland.Delphi.TAliasType(typeof(ComponentClassType))]
 			public ComponentClassType GetClassType()
 			{
 				return TObjectHelper.ClassType(this);
@@ -126,7 +126,7 @@ namespace HandleStore
 			}
 			
 			[TMethodAttribute(4U)]
-			[return:Elrevia.Delphi.TAliasType(typeof(ComponentClassType))]
+			[return:Borland.Delphi.TAliasType(typeof(ComponentClassType))]
 			public static ComponentClassType GetClassParent(ResourceCache.ResourceCacheMetaclass a)
 			{
 				return TObjectHelper.ClassParent(a);
@@ -172,7 +172,7 @@ namespace HandleStore
 			static ResourceCache()
 			{
 				Bootstrap.RuntimeInitializer.Initialize();
-				RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Graphics).TypeHandle);
+				RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Graphics).TypeHandle);
 			}
 			
 			[ComVisible(false)]
@@ -203,18 +203,18 @@ namespace HandleStore
 			}
 		}
 }
-namespace Elrevia.Vcl
+namespace Borland.Vcl
 {
 		/// <summary>
 		/// Base for shared graphics resource data that owns one native handle. Subclasses supply
 		/// the handle and how to forget it. RefCount is the number of users counted by the cache.
 		/// </summary>
-		[TUnitName("Elrevia.Vcl.Graphics")]
+		[TUnitName("Borland.Vcl.Graphics")]
 		public abstract class TResData : IDisposable
 		{
 			public int RefCount;
 			protected internal bool Disposed_;
-			[return:Elrevia.Vcl.THandle]
+			[return:Borland.Vcl.THandle]
 			protected internal abstract IntPtr GetHandle();
 			
 			protected internal abstract void ClearHandle();
@@ -253,7 +253,7 @@ namespace Elrevia.Vcl
 			[THandle]
 			public IntPtr  Handle
 			{
-				[return:Elrevia.Vcl.THandle]
+				[return:Borland.Vcl.THandle]
 				get
 				{
 					IntPtr a = this.GetHandle();
@@ -266,7 +266,7 @@ namespace Elrevia.Vcl
 				TObjectHelper.Free(this);
 			}
 			
-			[return:Elrevia.Delphi.TAliasType(typeof(ComponentClassType))]
+			[return:Borland.Delphi.TAliasType(typeof(ComponentClassType))]
 			public ComponentClassType ClassType()
 			{
 				return TObjectHelper.ClassType(this);
@@ -285,7 +285,7 @@ namespace Elrevia.Vcl
 			}
 			
 			[TMethodAttribute(4U)]
-			[return:Elrevia.Delphi.TAliasType(typeof(ComponentClassType))]
+			[return:Borland.Delphi.TAliasType(typeof(ComponentClassType))]
 			public static ComponentClassType ClassParent(TResData.TResDataMetaclass Self)
 			{
 				return TObjectHelper.ClassParent(Self);
@@ -328,7 +328,7 @@ namespace Elrevia.Vcl
 			static TResData()
 			{
 				Bootstrap.RuntimeInitializer.Initialize();
-				RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Graphics).TypeHandle);
+				RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Graphics).TypeHandle);
 			}
 			
 			public TResData()
@@ -381,7 +381,7 @@ namespace WeakValues
 				TObjectHelper.Free(this);
 			}
 			
-			[return:Elrevia.Delphi.TAliasType(typeof(ComponentClassType))]
+			[return:Borland.Delphi.TAliasType(typeof(ComponentClassType))]
 			public ComponentClassType GetClassType()
 			{
 				return TObjectHelper.ClassType(this);
@@ -400,7 +400,7 @@ namespace WeakValues
 			}
 			
 			[TMethodAttribute(4U)]
-			[return:Elrevia.Delphi.TAliasType(typeof(ComponentClassType))]
+			[return:Borland.Delphi.TAliasType(typeof(ComponentClassType))]
 			public static ComponentClassType GetClassParent(WeakEntry.WeakEntryMetaclass a)
 			{
 				return TObjectHelper.ClassParent(a);
@@ -443,7 +443,7 @@ namespace WeakValues
 			static WeakEntry()
 			{
 				Bootstrap.RuntimeInitializer.Initialize();
-				RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Classes).TypeHandle);
+				RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Classes).TypeHandle);
 			}
 			
 			public WeakEntry()
@@ -480,14 +480,14 @@ namespace WeakValues
 			
 		}
 }
-namespace Elrevia.Vcl
+namespace Borland.Vcl
 {
 		/// <summary>
 		/// Keeps at most one live instance per distinct value. Values are bucketed by GetHashCode,
 		/// and colliding values are chained in WeakEntry lists and told apart by Equals. A value's
 		/// hash must not change while it is stored, or it can no longer be found or removed.
 		/// </summary>
-		[TUnitName("Elrevia.Vcl.Classes")]
+		[TUnitName("Borland.Vcl.Classes")]
 		public class TAtomicValues : System.Collections.IEnumerable
 		{
 			internal System.Collections.Hashtable Entries;
@@ -650,7 +650,7 @@ namespace Elrevia.Vcl
 				TObjectHelper.Free(this);
 			}
 			
-			[return:Elrevia.Delphi.TAliasType(typeof(ComponentClassType))]
+			[return:Borland.Delphi.TAliasType(typeof(ComponentClassType))]
 			public ComponentClassType ClassType()
 			{
 				return TObjectHelper.ClassType(this);
@@ -669,7 +669,7 @@ namespace Elrevia.Vcl
 			}
 			
 			[TMethodAttribute(4U)]
-			[return:Elrevia.Delphi.TAliasType(typeof(ComponentClassType))]
+			[return:Borland.Delphi.TAliasType(typeof(ComponentClassType))]
 			public static ComponentClassType ClassParent(TAtomicValues.AtomicValuesMetaclass Self)
 			{
 				return TObjectHelper.ClassParent(Self);
@@ -712,7 +712,7 @@ namespace Elrevia.Vcl
 			static TAtomicValues()
 			{
 				Bootstrap.RuntimeInitializer.Initialize();
-				RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Classes).TypeHandle);
+				RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Classes).TypeHandle);
 			}
 			
 			[ComVisible(false)]

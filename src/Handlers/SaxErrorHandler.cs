@@ -2,7 +2,7 @@ namespace Handlers {
 	using System;
 	using System.Reflection;
 	using System.Runtime.InteropServices;
-	using Elrevia.Delphi;
+	using Borland.Delphi;
 	using LorlaRel.Sys.Xml;
 	using LorlaRel.NDK;
 	using LorlaRel.NDK.Units;
@@ -16,7 +16,7 @@ namespace Handlers {
 			GisXML.xmlIndentLevel = message;
 			GisXML.xmlNodeCount = locator.lineNumber;
 			// The last character is indexed below, so trimming runs only on non-empty text.
-			if (Elrevia.Delphi.Units.System.CompareStrings(GisXML.xmlIndentLevel, "") != 0)
+			if (Borland.Delphi.Units.System.CompareStrings(GisXML.xmlIndentLevel, "") != 0)
 			{
 				// A trailing '\n' is removed before '\r' is checked, so "bad tag\r\n" becomes "bad
 				// tag". In the reverse order, "\r" would stay behind.
@@ -54,7 +54,7 @@ namespace Handlers {
 		{
 			GisXML.xmlIndentLevel = message;
 			GisXML.xmlNodeCount = locator.lineNumber;
-			if (Elrevia.Delphi.Units.System.CompareStrings(GisXML.xmlIndentLevel, "") != 0)
+			if (Borland.Delphi.Units.System.CompareStrings(GisXML.xmlIndentLevel, "") != 0)
 			{
 				if (GisXML.xmlIndentLevel[GisXML.xmlIndentLevel.Length - 1] == '\n')
 				{

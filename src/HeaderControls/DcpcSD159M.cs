@@ -1,10 +1,10 @@
 using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using Elrevia.Delphi;
-using Elrevia.Vcl;
-using Elrevia.Vcl.Units;
-using DelphiSystem = Elrevia.Delphi.Units.System;
+using Borland.Delphi;
+using Borland.Vcl;
+using Borland.Vcl.Units;
+using DelphiSystem = Borland.Delphi.Units.System;
 #pragma warning disable 0169,0219
 namespace HeaderControls
 {

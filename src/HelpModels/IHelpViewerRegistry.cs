@@ -9,6 +9,6 @@ namespace HelpModels
     [Guid("4CF9EA88-BD20-4045-B9BE-1F23BA11335C")]
     internal interface IHelpViewerRegistry
     {
-        Elrevia.Vcl.IHelpManager RegisterViewer([In] Elrevia.Vcl.ICustomHelpViewer viewer);
+        Borland.Vcl.IHelpManager RegisterViewer([In] Borland.Vcl.ICustomHelpViewer viewer);
     }
 }

@@ -3,8 +3,8 @@ using System.ComponentModel;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using Elrevia.Vcl;
-using Elrevia.Delphi;
+using Borland.Vcl;
+using Borland.Delphi;
 using HelpModels;
 using HelpViewers;
 
@@ -79,7 +79,7 @@ namespace HelpSystem
 			}
 			else
 			{
-				throw new EHelpSystemException(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.RTLConsts), Strings.ResourceStrings.ResolveString(28474)));
+				throw new EHelpSystemException(Borland.Delphi.Units.System.LoadResStringForType(typeof(Borland.Vcl.Units.RTLConsts), Strings.ResourceStrings.ResolveString(28474)));
 			}
 		}
 
@@ -88,7 +88,7 @@ namespace HelpSystem
 		{
 			bool result = false;
 			// A non-empty file name replaces the stored one; an empty one keeps the previous file.
-			if (Elrevia.Delphi.Units.System.CompareStrings(fileName, "") != 0)
+			if (Borland.Delphi.Units.System.CompareStrings(fileName, "") != 0)
 			{
 				this.helpFile = fileName;
 			}
@@ -99,7 +99,7 @@ namespace HelpSystem
 				object supported;
 				// Only the first viewer supporting the special interface is called; with none, the
 				// result stays false.
-				if (Elrevia.Vcl.Units.SysUtils.Supports(viewer, typeof(ISpecialWinHelpViewer).TypeHandle, out supported))
+				if (Borland.Vcl.Units.SysUtils.Supports(viewer, typeof(ISpecialWinHelpViewer).TypeHandle, out supported))
 				{
 					result = (supported as ISpecialWinHelpViewer).CallWinHelp(handle, fileName, command, data);
 					break;
@@ -159,7 +159,7 @@ namespace HelpSystem
 			this.viewerEntries.Add(entry);
 			viewer.NotifyID(this.nextViewerId);
 			object extended;
-			if (Elrevia.Vcl.Units.SysUtils.Supports(viewer, typeof(IExtendedHelpViewer).TypeHandle, out extended))
+			if (Borland.Vcl.Units.SysUtils.Supports(viewer, typeof(IExtendedHelpViewer).TypeHandle, out extended))
 			{
 				// Extended viewers are also kept here as the same adapter object, so context and
 				// topic requests only walk viewers that can answer them.
@@ -172,7 +172,7 @@ namespace HelpSystem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void ShowHelp([In] string keyword, [In] string fileName)
 		{
-			if (Elrevia.Delphi.Units.System.CompareStrings(fileName, "") != 0)
+			if (Borland.Delphi.Units.System.CompareStrings(fileName, "") != 0)
 			{
 				this.HelpFile = fileName;
 			}
@@ -195,7 +195,7 @@ namespace HelpSystem
 					// original keyword without consulting the selector.
 					if (matches.Count == 0)
 					{
-						throw EHelpSystemException.CreateFmt(EHelpSystemException.EHelpSystemExceptionClass.Instance, Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.RTLConsts), Strings.ResourceStrings.ResolveString(28558)), new object[] { keyword });
+						throw EHelpSystemException.CreateFmt(EHelpSystemException.EHelpSystemExceptionClass.Instance, Borland.Delphi.Units.System.LoadResStringForType(typeof(Borland.Vcl.Units.RTLConsts), Strings.ResourceStrings.ResolveString(28558)), new object[] { keyword });
 					}
 					else if (matches.Count == 1)
 					{
@@ -284,7 +284,7 @@ namespace HelpSystem
 		{
 			CountHolder match = default(CountHolder);
 			int matchCount = 0;
-			if (Elrevia.Delphi.Units.System.CompareStrings(fileName, "") != 0)
+			if (Borland.Delphi.Units.System.CompareStrings(fileName, "") != 0)
 			{
 				this.HelpFile = fileName;
 			}
@@ -292,7 +292,7 @@ namespace HelpSystem
 			// viewer is asked.
 			if (this.extendedEntries.Count == 0)
 			{
-				throw EHelpSystemException.CreateFmt(EHelpSystemException.EHelpSystemExceptionClass.Instance, Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.RTLConsts), Strings.ResourceStrings.ResolveString(28632)), new object[] { context });
+				throw EHelpSystemException.CreateFmt(EHelpSystemException.EHelpSystemExceptionClass.Instance, Borland.Delphi.Units.System.LoadResStringForType(typeof(Borland.Vcl.Units.RTLConsts), Strings.ResourceStrings.ResolveString(28632)), new object[] { context });
 			}
 			int last = this.extendedEntries.Count - 1;
 			for (int index = 0; index <= last; index++)
@@ -309,7 +309,7 @@ namespace HelpSystem
 			}
 			if (matchCount == 0)
 			{
-				throw EHelpSystemException.CreateFmt(EHelpSystemException.EHelpSystemExceptionClass.Instance, Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.RTLConsts), Strings.ResourceStrings.ResolveString(28710)), new object[] { context });
+				throw EHelpSystemException.CreateFmt(EHelpSystemException.EHelpSystemExceptionClass.Instance, Borland.Delphi.Units.System.LoadResStringForType(typeof(Borland.Vcl.Units.RTLConsts), Strings.ResourceStrings.ResolveString(28710)), new object[] { context });
 			}
 			else if (matchCount == 1)
 			{
@@ -402,7 +402,7 @@ namespace HelpSystem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void ShowTopicHelp([In] string topic, [In] string fileName)
 		{
-			if (Elrevia.Delphi.Units.System.CompareStrings(fileName, "") != 0)
+			if (Borland.Delphi.Units.System.CompareStrings(fileName, "") != 0)
 			{
 				this.HelpFile = fileName;
 			}
@@ -410,7 +410,7 @@ namespace HelpSystem
 			// topic, the call returns silently.
 			if (this.extendedEntries.Count == 0)
 			{
-				throw new EHelpSystemException(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.RTLConsts), Strings.ResourceStrings.ResolveString(28788)));
+				throw new EHelpSystemException(Borland.Delphi.Units.System.LoadResStringForType(typeof(Borland.Vcl.Units.RTLConsts), Strings.ResourceStrings.ResolveString(28788)));
 			}
 			int last = this.extendedEntries.Count - 1;
 			for (int index = 0; index <= last; index++)
@@ -461,7 +461,7 @@ namespace HelpSystem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool Hook(int handle, [In] string fileName, ushort command, int data)
 		{
-			if (Elrevia.Delphi.Units.System.CompareStrings(fileName, "") != 0)
+			if (Borland.Delphi.Units.System.CompareStrings(fileName, "") != 0)
 			{
 				this.HelpFile = fileName;
 			}
@@ -517,7 +517,7 @@ namespace HelpSystem
 		{
 			bool understood = false;
 			bool useDefaultTopic = false;
-			if (Elrevia.Delphi.Units.System.CompareStrings(fileName, "") != 0)
+			if (Borland.Delphi.Units.System.CompareStrings(fileName, "") != 0)
 			{
 				this.HelpFile = fileName;
 			}
@@ -529,7 +529,7 @@ namespace HelpSystem
 				try
 				{
 					object supported;
-					bool hasFlags = Elrevia.Vcl.Units.SysUtils.Supports(viewer, typeof(IHelpSystemFlags).TypeHandle, out supported);
+					bool hasFlags = Borland.Vcl.Units.SysUtils.Supports(viewer, typeof(IHelpSystemFlags).TypeHandle, out supported);
 					flags = supported as IHelpSystemFlags;
 					if (hasFlags)
 					{
@@ -539,7 +539,7 @@ namespace HelpSystem
 					if (viewer.UnderstandsKeyword(keyword) > 0)
 					{
 						understood = true;
-						Elrevia.Delphi.Units.System.ExceptionObject = null;
+						Borland.Delphi.Units.System.ExceptionObject = null;
 						break;
 					}
 				}
@@ -707,7 +707,7 @@ namespace HelpSystem
 		static HelpViewerHost()
 		{
 			Bootstrap.RuntimeInitializer.Initialize();
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.HelpIntfs).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.HelpIntfs).TypeHandle);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using Elrevia.Vcl;
+using Borland.Vcl;
 namespace HelpViewers
 {
 	/// <summary>
@@ -12,7 +12,7 @@ namespace HelpViewers
 	/// </summary>
 	internal class HelpViewerAdapter
 	{
-		internal Elrevia.Vcl.ICustomHelpViewer viewer;
+		internal Borland.Vcl.ICustomHelpViewer viewer;
 		/// <summary>
 		/// Stays 0 until HelpContext is set; the constructor never assigns it.
 		/// </summary>
@@ -20,7 +20,7 @@ namespace HelpViewers
 		
 		[CLSCompliant(false)]
 		[ComVisible(false)]
-		public class HelpViewerAdapterClass : Elrevia.Delphi.ComponentClassType
+		public class HelpViewerAdapterClass : Borland.Delphi.ComponentClassType
 		{
 			/// <summary>
 			/// Single shared metaclass, assigned once by the static constructor below. Create calls
@@ -46,7 +46,7 @@ namespace HelpViewers
 			}
 			
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			public virtual object Create([In] Elrevia.Vcl.ICustomHelpViewer aViewer)
+			public virtual object Create([In] Borland.Vcl.ICustomHelpViewer aViewer)
 			{
 				object result = new HelpViewerAdapter(aViewer);
 				return result;
@@ -54,7 +54,7 @@ namespace HelpViewers
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public HelpViewerAdapter([In] Elrevia.Vcl.ICustomHelpViewer aViewer)
+		public HelpViewerAdapter([In] Borland.Vcl.ICustomHelpViewer aViewer)
 		{
 			Bootstrap.RuntimeInitializer.Initialize();
 			// There is no null check, so a null viewer is stored as is and returned by Viewer.
@@ -62,12 +62,12 @@ namespace HelpViewers
 		}
 		
 		[Browsable(false)]
-		public Elrevia.Vcl.ICustomHelpViewer Viewer
+		public Borland.Vcl.ICustomHelpViewer Viewer
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				Elrevia.Vcl.ICustomHelpViewer result = viewer;
+				Borland.Vcl.ICustomHelpViewer result = viewer;
 				return result;
 			}
 		}
@@ -92,14 +92,14 @@ namespace HelpViewers
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void Free()
 		{
-			Elrevia.Delphi.TObjectHelper.Free(this);
+			Borland.Delphi.TObjectHelper.Free(this);
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-		public Elrevia.Delphi.ComponentClassType ClassType()
+		[return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+		public Borland.Delphi.ComponentClassType ClassType()
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassType(this);
+			return Borland.Delphi.TObjectHelper.ClassType(this);
 		}
 		
 		/// <summary>
@@ -107,65 +107,65 @@ namespace HelpViewers
 		/// called without an adapter.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute(4u)]
+		[Borland.Delphi.TMethodAttribute(4u)]
 		public static string ClassName(HelpViewerAdapterClass Self)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassName(Self);
+			return Borland.Delphi.TObjectHelper.ClassName(Self);
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute(4u)]
+		[Borland.Delphi.TMethodAttribute(4u)]
 		public static bool ClassNameIs(HelpViewerAdapterClass Self, [In] string Name)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassNameIs(Self, Name);
+			return Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute(4u)]
-		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-		public static Elrevia.Delphi.ComponentClassType ClassParent(HelpViewerAdapterClass Self)
+		[Borland.Delphi.TMethodAttribute(4u)]
+		[return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+		public static Borland.Delphi.ComponentClassType ClassParent(HelpViewerAdapterClass Self)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassParent(Self);
+			return Borland.Delphi.TObjectHelper.ClassParent(Self);
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute(4u)]
+		[Borland.Delphi.TMethodAttribute(4u)]
 		public static Type ClassInfo(HelpViewerAdapterClass Self)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
+			return Borland.Delphi.TObjectHelper.ClassInfo(Self);
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute(4u)]
-		public static bool InheritsFrom(HelpViewerAdapterClass Self, Elrevia.Delphi.ComponentClassType AClass)
+		[Borland.Delphi.TMethodAttribute(4u)]
+		public static bool InheritsFrom(HelpViewerAdapterClass Self, Borland.Delphi.ComponentClassType AClass)
 		{
-			return Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
+			return Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute(4u)]
+		[Borland.Delphi.TMethodAttribute(4u)]
 		public static MemberInfo MethodAddress(HelpViewerAdapterClass Self, [In] string AName)
 		{
-			return Elrevia.Delphi.TObjectHelper.MethodAddress(Self, AName);
+			return Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute(4u)]
+		[Borland.Delphi.TMethodAttribute(4u)]
 		public static string MethodName(HelpViewerAdapterClass Self, MemberInfo ACode)
 		{
-			return Elrevia.Delphi.TObjectHelper.MethodName(Self, ACode);
+			return Borland.Delphi.TObjectHelper.MethodName(Self, ACode);
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public object FieldAddress([In] string AName)
 		{
-			return Elrevia.Delphi.TObjectHelper.FieldAddress(this, AName);
+			return Borland.Delphi.TObjectHelper.FieldAddress(this, AName);
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void Dispatch(ref object Message)
 		{
-			Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Message);
+			Borland.Delphi.TObjectHelper.Dispatch(this, ref Message);
 		}
 		
 		// Class constructor
@@ -175,7 +175,7 @@ namespace HelpViewers
 			Bootstrap.RuntimeInitializer.Initialize();
 			// RunClassConstructor runs a type's static constructor at most once. HelpIntfs is
 			// therefore initialised before this type is first used, however it is reached.
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.HelpIntfs).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.HelpIntfs).TypeHandle);
 		}
 	} // HelpViewerAdapter
 } // HelpViewers

@@ -1,4 +1,4 @@
-namespace Elrevia.Vcl
+namespace Borland.Vcl
 {
 	/// <summary>How a hint window appears when hints are animated: fading in, or sliding up or down.</summary>
 	internal enum AnimationSide
@@ -12,7 +12,7 @@ namespace Elrevia.Vcl
 namespace HintAnimationData
 {
 	/// <summary>
-	/// The AnimateWindow flags of each Elrevia.Vcl.AnimationSide, in the order of that enum:
+	/// The AnimateWindow flags of each Borland.Vcl.AnimationSide, in the order of that enum:
 	/// AW_BLEND, AW_VER_NEGATIVE (moves up), AW_VER_POSITIVE (moves down).
 	/// </summary>
 	internal static class AnimationFlagTable

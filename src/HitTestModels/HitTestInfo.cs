@@ -9,7 +9,7 @@ namespace HitTestModels
     internal struct HitTestInfo
     {
         public Int32 HitCode;
-        public Elrevia.Vcl.TPoint HitPoint;
+        public Borland.Vcl.TPoint HitPoint;
         public Int32 HitPart;
     }
 }

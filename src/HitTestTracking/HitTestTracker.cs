@@ -1,10 +1,10 @@
-using Elrevia.Delphi;
+using Borland.Delphi;
 using System;
 
 namespace HitTestTracking
 {
     /// <summary>
-    /// Delphi class TObject_Elrevia_Vcl_Controls_FindControlCallBack
+    /// Delphi class TObject_Borland_Vcl_Controls_FindControlCallBack
     /// </summary>
     internal class HitTestTracker
     {
@@ -15,38 +15,38 @@ namespace HitTestTracking
         public System.IntPtr FallbackWindow;
         public System.IntPtr IgnoredWindow;
         public System.IntPtr HoveredWindow;
-        public Elrevia.Vcl.TPoint HitPoint;
+        public Borland.Vcl.TPoint HitPoint;
         public bool MouseLeft;
         /// <summary>
         /// Function EnumChildWindowsProc
         /// </summary>
         /// <returns>
-        /// TBitmap_Elrevia_Delphi_Int32
+        /// TBitmap_Borland_Delphi_Int32
         /// </returns>
-        public Elrevia.Delphi.LongBool HitTestWindow([Elrevia.Vcl.THandle] System.IntPtr Window, [Elrevia.Vcl.THandle] System.IntPtr Data)
+        public Borland.Delphi.LongBool HitTestWindow([Borland.Vcl.THandle] System.IntPtr Window, [Borland.Vcl.THandle] System.IntPtr Data)
         {
-            Elrevia.Delphi.LongBool Result;
-            Elrevia.Vcl.TRect R;
+            Borland.Delphi.LongBool Result;
+            Borland.Vcl.TRect R;
             // Returning zero stops the enumeration, so reaching IgnoredWindow ends the search at
             // once and no later window is tested.
             if (Window == this.IgnoredWindow)
-                Result = (Elrevia.Delphi.LongBool) 0;
+                Result = (Borland.Delphi.LongBool) 0;
             else
             {
                 // Only the first window whose GetWindowRect rectangle contains HitPoint is taken.
                 // GetWindowRect gives screen coordinates, so HitPoint must be in screen
                 // coordinates too. Once HoveredWindow is nonzero, no more rectangles are tested.
-                if (Elrevia.Vcl.THandleHelper.op_Equality(this.HoveredWindow, 0L))
+                if (Borland.Vcl.THandleHelper.op_Equality(this.HoveredWindow, 0L))
                 {
                     Interop.NativeMethods.GetWindowRect(Window, out R);
-                    if (Elrevia.Vcl.Units.Types.PtInRect(R, this.HitPoint))
+                    if (Borland.Vcl.Units.Types.PtInRect(R, this.HitPoint))
                         this.HoveredWindow = Window;
                 }
                 // Stops at the hovered window and sets MouseLeft, whether the window was found
                 // just now or was set before the enumeration.
                 if (Window == this.HoveredWindow)
                 {
-                    Result = (Elrevia.Delphi.LongBool) 0;
+                    Result = (Borland.Delphi.LongBool) 0;
                     this.MouseLeft = true;
                 }
                 else
@@ -57,11 +57,11 @@ namespace HitTestTracking
                     if (Window == this.FallbackWindow)
                     {
                         // -1 is the nonzero LongBool that keeps the enumeration going.
-                        Result = (Elrevia.Delphi.LongBool) (-1);
+                        Result = (Borland.Delphi.LongBool) (-1);
                         this.HoveredWindow = System.IntPtr.Zero;
                     }
                     else
-                        Result = (Elrevia.Delphi.LongBool) (-1);
+                        Result = (Borland.Delphi.LongBool) (-1);
                 }
             }
             return  Result;
@@ -71,7 +71,7 @@ namespace HitTestTracking
         /// </summary>
         public void Release()
         {
-            Elrevia.Delphi.TObjectHelper.Free(this);
+            Borland.Delphi.TObjectHelper.Free(this);
         }
         /// <summary>
         /// Return the type of the instance object.
@@ -79,10 +79,10 @@ namespace HitTestTracking
         /// <returns>
         /// TMetaClass
         /// </returns>
-        [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-        public Elrevia.Delphi.ComponentClassType GetClassType()
+        [return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+        public Borland.Delphi.ComponentClassType GetClassType()
         {
-            return Elrevia.Delphi.TObjectHelper.ClassType(this);
+            return Borland.Delphi.TObjectHelper.ClassType(this);
         }
         /// <summary>
         /// Returns the name of this class
@@ -93,7 +93,7 @@ namespace HitTestTracking
         [TMethod(4u)]
         public static string GetClassName(HitTestTrackerFactory AClass)
         {
-            return Elrevia.Delphi.TObjectHelper.ClassName(AClass);
+            return Borland.Delphi.TObjectHelper.ClassName(AClass);
         }
         /// <summary>
         /// Checks whether the class has the given name.
@@ -104,7 +104,7 @@ namespace HitTestTracking
         [TMethod(4u)]
         public static bool IsClassNamed(HitTestTrackerFactory AClass, [System.Runtime.InteropServices.In] string S)
         {
-            return Elrevia.Delphi.TObjectHelper.ClassNameIs(AClass, S);
+            return Borland.Delphi.TObjectHelper.ClassNameIs(AClass, S);
         }
         /// <summary>
         /// Returns the parent class.
@@ -113,10 +113,10 @@ namespace HitTestTracking
         /// TMetaClass
         /// </returns>
         [TMethod(4u)]
-        [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-        public static Elrevia.Delphi.ComponentClassType GetClassParent(HitTestTrackerFactory AClass)
+        [return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+        public static Borland.Delphi.ComponentClassType GetClassParent(HitTestTrackerFactory AClass)
         {
-            return Elrevia.Delphi.TObjectHelper.ClassParent(AClass);
+            return Borland.Delphi.TObjectHelper.ClassParent(AClass);
         }
         /// <summary>
         /// Returns the type information of the class.
@@ -127,7 +127,7 @@ namespace HitTestTracking
         [TMethod(4u)]
         public static System.Type GetClassInfo(HitTestTrackerFactory AClass)
         {
-            return Elrevia.Delphi.TObjectHelper.ClassInfo(AClass);
+            return Borland.Delphi.TObjectHelper.ClassInfo(AClass);
         }
         /// <summary>
         /// Checks whether this instance is a specific type or inherits from a specific type.
@@ -136,9 +136,9 @@ namespace HitTestTracking
         /// Boolean
         /// </returns>
         [TMethod(4u)]
-        public static bool InheritsFromClass(HitTestTrackerFactory AClass, Elrevia.Delphi.ComponentClassType vClass)
+        public static bool InheritsFromClass(HitTestTrackerFactory AClass, Borland.Delphi.ComponentClassType vClass)
         {
-            return Elrevia.Delphi.TObjectHelper.InheritsFrom(AClass, vClass);
+            return Borland.Delphi.TObjectHelper.InheritsFrom(AClass, vClass);
         }
         /// <summary>
         /// Method Address
@@ -149,7 +149,7 @@ namespace HitTestTracking
         [TMethod(4u)]
         public static System.Reflection.MemberInfo GetMethodAddress(HitTestTrackerFactory AClass, [System.Runtime.InteropServices.In] string AMethodName)
         {
-            return Elrevia.Delphi.TObjectHelper.MethodAddress(AClass, AMethodName);
+            return Borland.Delphi.TObjectHelper.MethodAddress(AClass, AMethodName);
         }
         /// <summary>
         /// Method Name
@@ -160,7 +160,7 @@ namespace HitTestTracking
         [TMethod(4u)]
         public static string GetMethodName(HitTestTrackerFactory AClass, System.Reflection.MemberInfo AAddress)
         {
-            return Elrevia.Delphi.TObjectHelper.MethodName(AClass, AAddress);
+            return Borland.Delphi.TObjectHelper.MethodName(AClass, AAddress);
         }
         /// <summary>
         /// Instance field address
@@ -170,7 +170,7 @@ namespace HitTestTracking
         /// </returns>
         public object GetFieldAddress([System.Runtime.InteropServices.In] string AFieldName)
         {
-            return Elrevia.Delphi.TObjectHelper.FieldAddress(this, AFieldName);
+            return Borland.Delphi.TObjectHelper.FieldAddress(this, AFieldName);
         }
         /// <summary>
         /// This method fires the targeted method of an object. This method must be defined on the object’s class using the usual dynamic or message attributes.
@@ -179,18 +179,18 @@ namespace HitTestTracking
         /// </param>
         public void DispatchMessage(ref object Message)
         {
-            Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Message);
+            Borland.Delphi.TObjectHelper.Dispatch(this, ref Message);
         }
         /// <summary>
         /// Static constructor.
         /// </summary>
         static HitTestTracker()
         {
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Controls).TypeHandle);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Controls).TypeHandle);
         }
         [System.Runtime.InteropServices.ComVisible(false)]
         [System.CLSCompliant(false)]
-        public class HitTestTrackerFactory : Elrevia.Delphi.ComponentClassType
+        public class HitTestTrackerFactory : Borland.Delphi.ComponentClassType
         {
             public static HitTestTracker.HitTestTrackerFactory Instance;
             /// <summary>
@@ -212,7 +212,7 @@ namespace HitTestTracking
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(HitTestTracker).TypeHandle);
             }
             /// <summary>
-            /// Create an instance of TObject_Elrevia_Vcl_Controls_FindControlCallBack
+            /// Create an instance of TObject_Borland_Vcl_Controls_FindControlCallBack
             /// </summary>
             /// <returns></returns>
             public virtual object CreateInstance()

@@ -5,5 +5,5 @@ namespace ImeCallbackModels
     /// Skips the per-call security stack walk when this delegate crosses into unmanaged code.
     /// </summary>
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal delegate System.Boolean ImeContextHandler([Elrevia.Vcl.THandle] IntPtr hImc, System.Boolean value);
+    internal delegate System.Boolean ImeContextHandler([Borland.Vcl.THandle] IntPtr hImc, System.Boolean value);
 }

@@ -15,7 +15,7 @@ namespace ImgEntryModels
         /// <summary>
         /// Reads the count and then the offset from the current position of stream.
         /// </summary>
-        public void Read(Elrevia.Vcl.TStream stream)
+        public void Read(Borland.Vcl.TStream stream)
         {
             stream.Read(ref Length, 4);
             stream.Read(ref Position, 4);

@@ -19,13 +19,13 @@ internal sealed partial class NativeMethods
    /// registers the wheel messages. Without a 3D-support message the flag is false, and without a
    /// scroll-lines message 3 lines are assumed.
    /// </summary>
-   static internal nint HwndMSWheel(ref uint puiMsh_MsgMouseWheel, ref uint puiMsh_Msg3DSupport, ref uint puiMsh_MsgScrollLines, ref Elrevia.Delphi.LongBool pf3DSupport, ref int piScrollLines)
+   static internal nint HwndMSWheel(ref uint puiMsh_MsgMouseWheel, ref uint puiMsh_Msg3DSupport, ref uint puiMsh_MsgScrollLines, ref Borland.Delphi.LongBool pf3DSupport, ref int piScrollLines)
    {
       nint hw = FindWindow("MouseZ", "Magellan MSWHEEL");
       puiMsh_MsgMouseWheel = RegisterWindowMessage("MSWHEEL_ROLLMSG");
       puiMsh_Msg3DSupport = RegisterWindowMessage("MSH_WHEELSUPPORT_MSG");
       puiMsh_MsgScrollLines = RegisterWindowMessage("MSH_SCROLL_LINES_MSG");
-      pf3DSupport = puiMsh_Msg3DSupport != 0 ? (Elrevia.Delphi.LongBool)(int)SendMessage(hw, puiMsh_Msg3DSupport, 0, 0) : false;
+      pf3DSupport = puiMsh_Msg3DSupport != 0 ? (Borland.Delphi.LongBool)(int)SendMessage(hw, puiMsh_Msg3DSupport, 0, 0) : false;
       piScrollLines = puiMsh_MsgScrollLines != 0 ? (int)SendMessage(hw, puiMsh_MsgScrollLines, 0, 0) : 3;
       return hw;
    }

@@ -10,14 +10,14 @@ internal sealed partial class NativeMethods
    /// error right after the native call. Read it with Marshal.GetLastWin32Error; a separate
    /// GetLastError call can see a value overwritten by runtime work. The registry functions are the
    /// exception: they return their error code directly, with 0 meaning success, and need no
-   /// last-error lookup. Handles are declared as pointer-sized nint, and Elrevia.Delphi.LongBool
+   /// last-error lookup. Handles are declared as pointer-sized nint, and Borland.Delphi.LongBool
    /// stands for the 4-byte Windows BOOL, where any nonzero value means true. RegCloseKey must be
    /// called exactly once for every key handle that RegOpenKey, RegOpenKeyEx, RegCreateKeyEx or
    /// RegConnectRegistry hands out.
    /// </summary>
    [DllImport("advapi32.dll", CharSet=CharSet.Ansi, EntryPoint="RegCloseKey", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal int RegCloseKey([Elrevia.Vcl.THandle] nint hKey);
+   static extern internal int RegCloseKey([Borland.Vcl.THandle] nint hKey);
    
    /// <summary>
    /// Most string-taking entries use CharSet.Auto with an undecorated name such as
@@ -28,7 +28,7 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("advapi32.dll", CharSet=CharSet.Auto, EntryPoint="RegConnectRegistry", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal int RegConnectRegistry(string p0, [Elrevia.Vcl.THandle] nint hKey, [Elrevia.Vcl.THandle] out nint phkResult);
+   static extern internal int RegConnectRegistry(string p0, [Borland.Vcl.THandle] nint hKey, [Borland.Vcl.THandle] out nint phkResult);
    
    /// <summary>
    /// p8 receives the disposition, which tells whether the key was newly created or already
@@ -37,7 +37,7 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("advapi32.dll", CharSet=CharSet.Auto, EntryPoint="RegCreateKeyEx", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal int RegCreateKeyEx([Elrevia.Vcl.THandle] nint hKey, string p1, uint p2, string p3, uint p4, uint p5, nint p6, [Elrevia.Vcl.THandle] out nint phkResult, out uint p8);
+   static extern internal int RegCreateKeyEx([Borland.Vcl.THandle] nint hKey, string p1, uint p2, string p3, uint p4, uint p5, nint p6, [Borland.Vcl.THandle] out nint phkResult, out uint p8);
    
    /// <summary>
    /// This overload passes p3 as a raw pointer so that a null class string can be sent without
@@ -45,7 +45,7 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("advapi32.dll", CharSet=CharSet.Auto, EntryPoint="RegCreateKeyEx", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal int RegCreateKeyEx([Elrevia.Vcl.THandle] nint hKey, string p1, uint p2, nint p3, uint p4, uint p5, nint p6, [Elrevia.Vcl.THandle] out nint phkResult, out uint p8);
+   static extern internal int RegCreateKeyEx([Borland.Vcl.THandle] nint hKey, string p1, uint p2, nint p3, uint p4, uint p5, nint p6, [Borland.Vcl.THandle] out nint phkResult, out uint p8);
    
    /// <summary>
    /// A key that still has subkeys cannot be removed with this call. Delete children first, deepest
@@ -53,11 +53,11 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("advapi32.dll", CharSet=CharSet.Auto, EntryPoint="RegDeleteKey", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal int RegDeleteKey([Elrevia.Vcl.THandle] nint hKey, string p1);
+   static extern internal int RegDeleteKey([Borland.Vcl.THandle] nint hKey, string p1);
    
    [DllImport("advapi32.dll", CharSet=CharSet.Auto, EntryPoint="RegDeleteValue", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal int RegDeleteValue([Elrevia.Vcl.THandle] nint hKey, string p1);
+   static extern internal int RegDeleteValue([Borland.Vcl.THandle] nint hKey, string p1);
    
    /// <summary>
    /// p3 is in-out and counted in characters. On input it must hold the capacity of p2, including
@@ -68,7 +68,7 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("advapi32.dll", CharSet=CharSet.Auto, EntryPoint="RegEnumKeyEx", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal int RegEnumKeyEx([Elrevia.Vcl.THandle] nint hKey, uint p1, System.Text.StringBuilder p2, ref uint p3, nint p4, System.Text.StringBuilder p5, nint p6, nint p7);
+   static extern internal int RegEnumKeyEx([Borland.Vcl.THandle] nint hKey, uint p1, System.Text.StringBuilder p2, ref uint p3, nint p4, System.Text.StringBuilder p5, nint p6, nint p7);
    
    /// <summary>
    /// Same in-out character count rule as RegEnumKeyEx: p3 must be reset to the capacity of p2
@@ -77,7 +77,7 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("advapi32.dll", CharSet=CharSet.Auto, EntryPoint="RegEnumValue", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal int RegEnumValue([Elrevia.Vcl.THandle] nint hKey, uint p1, System.Text.StringBuilder p2, ref uint p3, nint p4, nint p5, nint p6, nint p7);
+   static extern internal int RegEnumValue([Borland.Vcl.THandle] nint hKey, uint p1, System.Text.StringBuilder p2, ref uint p3, nint p4, nint p5, nint p6, nint p7);
    
    /// <summary>
    /// This forces the key's pending changes to disk before returning. It can block for a noticeable
@@ -85,7 +85,7 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("advapi32.dll", CharSet=CharSet.Ansi, EntryPoint="RegFlushKey", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal int RegFlushKey([Elrevia.Vcl.THandle] nint hKey);
+   static extern internal int RegFlushKey([Borland.Vcl.THandle] nint hKey);
    
    /// <summary>
    /// Loading, unloading, saving, restoring and replacing hives require the backup or restore
@@ -95,7 +95,7 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("advapi32.dll", CharSet=CharSet.Auto, EntryPoint="RegLoadKey", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal int RegLoadKey([Elrevia.Vcl.THandle] nint hKey, string p1, string p2);
+   static extern internal int RegLoadKey([Borland.Vcl.THandle] nint hKey, string p1, string p2);
    
    /// <summary>
    /// This legacy form opens with default access rights and takes no options. Where read-only or
@@ -104,7 +104,7 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("advapi32.dll", CharSet=CharSet.Auto, EntryPoint="RegOpenKey", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal int RegOpenKey([Elrevia.Vcl.THandle] nint hKey, string p1, [Elrevia.Vcl.THandle] out nint phkResult);
+   static extern internal int RegOpenKey([Borland.Vcl.THandle] nint hKey, string p1, [Borland.Vcl.THandle] out nint phkResult);
    
    /// <summary>
    /// p2 is the reserved options value and p3 the access mask. The handle in phkResult is only
@@ -112,7 +112,7 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("advapi32.dll", CharSet=CharSet.Auto, EntryPoint="RegOpenKeyEx", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal int RegOpenKeyEx([Elrevia.Vcl.THandle] nint hKey, string p1, uint p2, uint p3, [Elrevia.Vcl.THandle] out nint phkResult);
+   static extern internal int RegOpenKeyEx([Borland.Vcl.THandle] nint hKey, string p1, uint p2, uint p3, [Borland.Vcl.THandle] out nint phkResult);
    
    /// <summary>
    /// The nint parameters let unneeded fields be skipped by passing zero. p4 and p5 are ref, so
@@ -121,7 +121,7 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("advapi32.dll", CharSet=CharSet.Auto, EntryPoint="RegQueryInfoKey", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal int RegQueryInfoKey([Elrevia.Vcl.THandle] nint hKey, nint p1, nint p2, nint p3, ref uint p4, ref uint p5, nint p6, out uint p7, out uint p8, out uint p9, nint p10, out Elrevia.Vcl._FILETIME p11);
+   static extern internal int RegQueryInfoKey([Borland.Vcl.THandle] nint hKey, nint p1, nint p2, nint p3, ref uint p4, ref uint p5, nint p6, out uint p7, out uint p8, out uint p9, nint p10, out Borland.Vcl._FILETIME p11);
    
    /// <summary>
    /// p5 is a byte count in both directions: the capacity of p4 on input, the bytes actually
@@ -132,7 +132,7 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("advapi32.dll", CharSet=CharSet.Auto, EntryPoint="RegQueryValueEx", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal int RegQueryValueEx([Elrevia.Vcl.THandle] nint hKey, string p1, nint p2, out uint p3, [In] [Out] byte[] p4, ref uint p5);
+   static extern internal int RegQueryValueEx([Borland.Vcl.THandle] nint hKey, string p1, nint p2, out uint p3, [In] [Out] byte[] p4, ref uint p5);
    
    /// <summary>
    /// Passing zero as p4 asks only for the type in p3 and the size in p5. This is the usual first
@@ -140,7 +140,7 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("advapi32.dll", CharSet=CharSet.Auto, EntryPoint="RegQueryValueEx", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal int RegQueryValueEx([Elrevia.Vcl.THandle] nint hKey, string p1, nint p2, out uint p3, nint p4, ref uint p5);
+   static extern internal int RegQueryValueEx([Borland.Vcl.THandle] nint hKey, string p1, nint p2, out uint p3, nint p4, ref uint p5);
    
    /// <summary>
    /// p5 here is still a byte count while the StringBuilder capacity is in characters. Under the W
@@ -150,7 +150,7 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("advapi32.dll", CharSet=CharSet.Auto, EntryPoint="RegQueryValueEx", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal int RegQueryValueEx([Elrevia.Vcl.THandle] nint hKey, string p1, nint p2, nint p3, [In] [Out] System.Text.StringBuilder p4, ref int p5);
+   static extern internal int RegQueryValueEx([Borland.Vcl.THandle] nint hKey, string p1, nint p2, nint p3, [In] [Out] System.Text.StringBuilder p4, ref int p5);
    
    /// <summary>
    /// p2 is the new hive file and p3 the backup of the current one. The swap only takes effect at
@@ -158,11 +158,11 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("advapi32.dll", CharSet=CharSet.Auto, EntryPoint="RegReplaceKey", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal int RegReplaceKey([Elrevia.Vcl.THandle] nint hKey, string p1, string p2, string p3);
+   static extern internal int RegReplaceKey([Borland.Vcl.THandle] nint hKey, string p1, string p2, string p3);
    
    [DllImport("advapi32.dll", CharSet=CharSet.Auto, EntryPoint="RegRestoreKey", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal int RegRestoreKey([Elrevia.Vcl.THandle] nint hKey, string p1, uint p2);
+   static extern internal int RegRestoreKey([Borland.Vcl.THandle] nint hKey, string p1, uint p2);
    
    /// <summary>
    /// p1 names the destination file and must not already exist. p2 is an optional security
@@ -170,7 +170,7 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("advapi32.dll", CharSet=CharSet.Auto, EntryPoint="RegSaveKey", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal int RegSaveKey([Elrevia.Vcl.THandle] nint hKey, string p1, nint p2);
+   static extern internal int RegSaveKey([Borland.Vcl.THandle] nint hKey, string p1, nint p2);
    
    /// <summary>
    /// p3 is the value type and p5 the exact byte length of p4. For a string value, p5 must include
@@ -179,11 +179,11 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("advapi32.dll", CharSet=CharSet.Auto, EntryPoint="RegSetValueEx", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal int RegSetValueEx([Elrevia.Vcl.THandle] nint hKey, string p1, uint p2, uint p3, [In] byte[] p4, uint p5);
+   static extern internal int RegSetValueEx([Borland.Vcl.THandle] nint hKey, string p1, uint p2, uint p3, [In] byte[] p4, uint p5);
    
    [DllImport("advapi32.dll", CharSet=CharSet.Auto, EntryPoint="RegUnLoadKey", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal int RegUnLoadKey([Elrevia.Vcl.THandle] nint hKey, string p1);
+   static extern internal int RegUnLoadKey([Borland.Vcl.THandle] nint hKey, string p1);
    
    /// <summary>
    /// p1 receives the error flags and p2 the queue status. Calling this also clears the device's
@@ -191,7 +191,7 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("kernel32.dll", CharSet=CharSet.Ansi, EntryPoint="ClearCommError", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool ClearCommError([Elrevia.Vcl.THandle] nint hFile, out uint p1, out Elrevia.Vcl._COMSTAT p2);
+   static extern internal Borland.Delphi.LongBool ClearCommError([Borland.Vcl.THandle] nint hFile, out uint p1, out Borland.Vcl._COMSTAT p2);
    
    /// <summary>
    /// This does not close find handles, which need FindClose, or GDI and user objects, which have
@@ -200,7 +200,7 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("kernel32.dll", CharSet=CharSet.Ansi, EntryPoint="CloseHandle", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool CloseHandle([Elrevia.Vcl.THandle] nint hObject);
+   static extern internal Borland.Delphi.LongBool CloseHandle([Borland.Vcl.THandle] nint hObject);
    
    /// <summary>
    /// This binds explicitly to the ANSI export, so p2 and p4 are converted to the system code page
@@ -218,7 +218,7 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("kernel32.dll", CharSet=CharSet.Auto, EntryPoint="CopyFile", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool CopyFile(string p0, string p1, Elrevia.Delphi.LongBool p2);
+   static extern internal Borland.Delphi.LongBool CopyFile(string p0, string p1, Borland.Delphi.LongBool p2);
    
    /// <summary>
    /// p1 chooses a manual-reset event (true) or an auto-reset event (false); p2 is the initial
@@ -228,16 +228,16 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("kernel32.dll", CharSet=CharSet.Auto, EntryPoint="CreateEvent", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
-   static extern internal nint CreateEvent([In] ref Elrevia.Vcl._SECURITY_ATTRIBUTES p0, Elrevia.Delphi.LongBool p1, Elrevia.Delphi.LongBool p2, string p3);
+   [return: Borland.Vcl.THandle]
+   static extern internal nint CreateEvent([In] ref Borland.Vcl._SECURITY_ATTRIBUTES p0, Borland.Delphi.LongBool p1, Borland.Delphi.LongBool p2, string p3);
    
    /// <summary>
    /// Pass zero as p0 for default security. The handle is not inheritable in that case.
    /// </summary>
    [DllImport("kernel32.dll", CharSet=CharSet.Auto, EntryPoint="CreateEvent", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
-   static extern internal nint CreateEvent(nint p0, Elrevia.Delphi.LongBool p1, Elrevia.Delphi.LongBool p2, string p3);
+   [return: Borland.Vcl.THandle]
+   static extern internal nint CreateEvent(nint p0, Borland.Delphi.LongBool p1, Borland.Delphi.LongBool p2, string p3);
    
    /// <summary>
    /// Failure returns INVALID_HANDLE_VALUE, which is -1, not zero, so success must be tested
@@ -246,8 +246,8 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("kernel32.dll", CharSet=CharSet.Auto, EntryPoint="CreateFile", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
-   static extern internal nint CreateFile(string p0, uint p1, uint p2, nint p3, uint p4, uint p5, [Elrevia.Vcl.THandle] nint hTemplateFile);
+   [return: Borland.Vcl.THandle]
+   static extern internal nint CreateFile(string p0, uint p1, uint p2, nint p3, uint p4, uint p5, [Borland.Vcl.THandle] nint hTemplateFile);
    
    /// <summary>
    /// p1 is nonzero to take ownership at once. If the named mutex already exists, that request is
@@ -256,12 +256,12 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("kernel32.dll", CharSet=CharSet.Auto, EntryPoint="CreateMutex", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
-   static extern internal nint CreateMutex([In] ref Elrevia.Vcl._SECURITY_ATTRIBUTES p0, int p1, string p2);
+   [return: Borland.Vcl.THandle]
+   static extern internal nint CreateMutex([In] ref Borland.Vcl._SECURITY_ATTRIBUTES p0, int p1, string p2);
    
    [DllImport("kernel32.dll", CharSet=CharSet.Auto, EntryPoint="CreateMutex", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
+   [return: Borland.Vcl.THandle]
    static extern internal nint CreateMutex(nint p0, int p1, string p2);
    
    /// <summary>
@@ -272,8 +272,8 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("kernel32.dll", CharSet=CharSet.Ansi, EntryPoint="CreateThread", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
-   static extern internal nint CreateThread(nint p0, uint p1, Elrevia.Vcl.TFNThreadStartRoutine p2, nint p3, uint p4, out uint p5);
+   [return: Borland.Vcl.THandle]
+   static extern internal nint CreateThread(nint p0, uint p1, Borland.Vcl.TFNThreadStartRoutine p2, nint p3, uint p4, out uint p5);
    
    /// <summary>
    /// This may only be called once no thread owns or waits on the section. After it, the structure
@@ -281,11 +281,11 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("kernel32.dll", CharSet=CharSet.Ansi, EntryPoint="DeleteCriticalSection", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal void DeleteCriticalSection(ref Elrevia.Vcl._RTL_CRITICAL_SECTION p0);
+   static extern internal void DeleteCriticalSection(ref Borland.Vcl._RTL_CRITICAL_SECTION p0);
    
    [DllImport("kernel32.dll", CharSet=CharSet.Auto, EntryPoint="DeleteFile", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool DeleteFile(string p0);
+   static extern internal Borland.Delphi.LongBool DeleteFile(string p0);
    
    /// <summary>
    /// The critical-section structure must keep one fixed address from InitializeCriticalSection
@@ -294,7 +294,7 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("kernel32.dll", CharSet=CharSet.Ansi, EntryPoint="EnterCriticalSection", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal void EnterCriticalSection(ref Elrevia.Vcl._RTL_CRITICAL_SECTION p0);
+   static extern internal void EnterCriticalSection(ref Borland.Vcl._RTL_CRITICAL_SECTION p0);
    
    /// <summary>
    /// The callback is called synchronously for each locale and only during this call. It returns
@@ -302,7 +302,7 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("kernel32.dll", CharSet=CharSet.Auto, EntryPoint="EnumSystemLocales", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool EnumSystemLocales(Elrevia.Vcl.TFNLocaleEnumProc p0, uint p1);
+   static extern internal Borland.Delphi.LongBool EnumSystemLocales(Borland.Vcl.TFNLocaleEnumProc p0, uint p1);
    
    /// <summary>
    /// DOS date and time store seconds in two-second steps and only years from 1980 onward. Earlier
@@ -310,7 +310,7 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("kernel32.dll", CharSet=CharSet.Ansi, EntryPoint="FileTimeToDosDateTime", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool FileTimeToDosDateTime([In] ref Elrevia.Vcl._FILETIME p0, out ushort p1, out ushort p2);
+   static extern internal Borland.Delphi.LongBool FileTimeToDosDateTime([In] ref Borland.Vcl._FILETIME p0, out ushort p1, out ushort p2);
    
    /// <summary>
    /// The conversion uses the current time-zone and daylight-saving rule, not the one in force at
@@ -319,18 +319,18 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("kernel32.dll", CharSet=CharSet.Ansi, EntryPoint="FileTimeToLocalFileTime", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool FileTimeToLocalFileTime([In] ref Elrevia.Vcl._FILETIME p0, out Elrevia.Vcl._FILETIME p1);
+   static extern internal Borland.Delphi.LongBool FileTimeToLocalFileTime([In] ref Borland.Vcl._FILETIME p0, out Borland.Vcl._FILETIME p1);
    
    [DllImport("kernel32.dll", CharSet=CharSet.Ansi, EntryPoint="FileTimeToSystemTime", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool FileTimeToSystemTime([In] ref Elrevia.Vcl._FILETIME p0, out Elrevia.Vcl._SYSTEMTIME p1);
+   static extern internal Borland.Delphi.LongBool FileTimeToSystemTime([In] ref Borland.Vcl._FILETIME p0, out Borland.Vcl._SYSTEMTIME p1);
    
    /// <summary>
    /// Find handles must be closed here, not with CloseHandle.
    /// </summary>
    [DllImport("kernel32.dll", CharSet=CharSet.Ansi, EntryPoint="FindClose", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool FindClose([Elrevia.Vcl.THandle] nint hFindFile);
+   static extern internal Borland.Delphi.LongBool FindClose([Borland.Vcl.THandle] nint hFindFile);
    
    /// <summary>
    /// Failure returns -1 (INVALID_HANDLE_VALUE), not zero. A search that matches no files also
@@ -339,8 +339,8 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("kernel32.dll", CharSet=CharSet.Auto, EntryPoint="FindFirstFile", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
-   static extern internal nint FindFirstFile(string p0, out Elrevia.Vcl._WIN32_FIND_DATA p1);
+   [return: Borland.Vcl.THandle]
+   static extern internal nint FindFirstFile(string p0, out Borland.Vcl._WIN32_FIND_DATA p1);
    
    /// <summary>
    /// Returns false with the "no more files" code once enumeration is done. Any other error code is
@@ -348,7 +348,7 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("kernel32.dll", CharSet=CharSet.Auto, EntryPoint="FindNextFile", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool FindNextFile([Elrevia.Vcl.THandle] nint hFindFile, out Elrevia.Vcl._WIN32_FIND_DATA p1);
+   static extern internal Borland.Delphi.LongBool FindNextFile([Borland.Vcl.THandle] nint hFindFile, out Borland.Vcl._WIN32_FIND_DATA p1);
    
    /// <summary>
    /// There are four overloads so that resource name p1 and type p2 can each be passed either as a
@@ -357,23 +357,23 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("kernel32.dll", CharSet=CharSet.Auto, EntryPoint="FindResource", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
-   static extern internal nint FindResource([Elrevia.Vcl.THandle] nint hModule, string p1, string p2);
+   [return: Borland.Vcl.THandle]
+   static extern internal nint FindResource([Borland.Vcl.THandle] nint hModule, string p1, string p2);
    
    [DllImport("kernel32.dll", CharSet=CharSet.Auto, EntryPoint="FindResource", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
-   static extern internal nint FindResource([Elrevia.Vcl.THandle] nint hModule, string p1, int p2);
+   [return: Borland.Vcl.THandle]
+   static extern internal nint FindResource([Borland.Vcl.THandle] nint hModule, string p1, int p2);
    
    [DllImport("kernel32.dll", CharSet=CharSet.Auto, EntryPoint="FindResource", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
-   static extern internal nint FindResource([Elrevia.Vcl.THandle] nint hModule, int p1, int p2);
+   [return: Borland.Vcl.THandle]
+   static extern internal nint FindResource([Borland.Vcl.THandle] nint hModule, int p1, int p2);
    
    [DllImport("kernel32.dll", CharSet=CharSet.Auto, EntryPoint="FindResource", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
-   static extern internal nint FindResource([Elrevia.Vcl.THandle] nint hModule, int p1, string p2);
+   [return: Borland.Vcl.THandle]
+   static extern internal nint FindResource([Borland.Vcl.THandle] nint hModule, int p1, string p2);
    
    /// <summary>
    /// p5 is the capacity of p4 in characters. Used with the system-message flag in p0, p2 is the
@@ -392,7 +392,7 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("kernel32.dll", CharSet=CharSet.Ansi, EntryPoint="FreeLibrary", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool FreeLibrary([Elrevia.Vcl.THandle] nint hLibModule);
+   static extern internal Borland.Delphi.LongBool FreeLibrary([Borland.Vcl.THandle] nint hLibModule);
    
    /// <summary>
    /// Resources loaded with LoadResource are released with their module. This call does nothing
@@ -400,7 +400,7 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("kernel32.dll", CharSet=CharSet.Ansi, EntryPoint="FreeResource", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool FreeResource([Elrevia.Vcl.THandle] nint hResData);
+   static extern internal Borland.Delphi.LongBool FreeResource([Borland.Vcl.THandle] nint hResData);
    
    /// <summary>
    /// Returns the ANSI code page the system uses for the A-suffixed entries, such as
@@ -412,11 +412,11 @@ internal sealed partial class NativeMethods
    
    [DllImport("kernel32.dll", CharSet=CharSet.Ansi, EntryPoint="GetCPInfo", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool GetCPInfo(uint p0, out Elrevia.Vcl._cpinfo p1);
+   static extern internal Borland.Delphi.LongBool GetCPInfo(uint p0, out Borland.Vcl._cpinfo p1);
    
    [DllImport("kernel32.dll", CharSet=CharSet.Ansi, EntryPoint="GetCommState", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool GetCommState([Elrevia.Vcl.THandle] nint hFile, out Elrevia.Vcl._DCB p1);
+   static extern internal Borland.Delphi.LongBool GetCommState([Borland.Vcl.THandle] nint hFile, out Borland.Vcl._DCB p1);
    
    /// <summary>
    /// p1 is in-out: the capacity of p0 in characters including the terminator on input, the name
@@ -424,7 +424,7 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("kernel32.dll", CharSet=CharSet.Auto, EntryPoint="GetComputerName", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool GetComputerName(System.Text.StringBuilder p0, ref uint p1);
+   static extern internal Borland.Delphi.LongBool GetComputerName(System.Text.StringBuilder p0, ref uint p1);
    
    [DllImport("kernel32.dll", CharSet=CharSet.Ansi, EntryPoint="GetCurrentProcessId", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
@@ -441,14 +441,14 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("kernel32.dll", CharSet=CharSet.Auto, EntryPoint="GetDiskFreeSpaceEx", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool GetDiskFreeSpaceEx(string p0, out long p1, out long p2, nint p3);
+   static extern internal Borland.Delphi.LongBool GetDiskFreeSpaceEx(string p0, out long p1, out long p2, nint p3);
    
    /// <summary>
    /// Passing zero as p0 queries the drive of the current directory.
    /// </summary>
    [DllImport("kernel32.dll", CharSet=CharSet.Auto, EntryPoint="GetDiskFreeSpaceEx", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool GetDiskFreeSpaceEx(nint p0, out long p1, out long p2, nint p3);
+   static extern internal Borland.Delphi.LongBool GetDiskFreeSpaceEx(nint p0, out long p1, out long p2, nint p3);
    
    /// <summary>
    /// Only the last write time is read here. Zero is passed for the creation and access times, so
@@ -456,7 +456,7 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("kernel32.dll", CharSet=CharSet.Ansi, EntryPoint="GetFileTime", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool GetFileTime([Elrevia.Vcl.THandle] nint hFile, nint p1, nint p2, out Elrevia.Vcl._FILETIME p3);
+   static extern internal Borland.Delphi.LongBool GetFileTime([Borland.Vcl.THandle] nint hFile, nint p1, nint p2, out Borland.Vcl._FILETIME p3);
    
    /// <summary>
    /// p3 is the capacity of p2 in characters. Passing 0 as p3 returns the required size, including
@@ -473,7 +473,7 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("kernel32.dll", CharSet=CharSet.Auto, EntryPoint="GetModuleFileName", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal uint GetModuleFileName([Elrevia.Vcl.THandle] nint hModule, System.Text.StringBuilder p1, uint p2);
+   static extern internal uint GetModuleFileName([Borland.Vcl.THandle] nint hModule, System.Text.StringBuilder p1, uint p2);
    
    /// <summary>
    /// The handle returned does not raise the module's reference count and must not be freed. A null
@@ -481,7 +481,7 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("kernel32.dll", CharSet=CharSet.Auto, EntryPoint="GetModuleHandle", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
+   [return: Borland.Vcl.THandle]
    static extern internal nint GetModuleHandle(string p0);
    
    /// <summary>
@@ -518,7 +518,7 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("kernel32.dll", CharSet=CharSet.Ansi, EntryPoint="GetProcAddress", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal nint GetProcAddress([Elrevia.Vcl.THandle] nint hModule, string p1);
+   static extern internal nint GetProcAddress([Borland.Vcl.THandle] nint hModule, string p1);
    
    /// <summary>
    /// If the buffer is too small, the return value is the size required in characters including the
@@ -546,7 +546,7 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("kernel32.dll", CharSet=CharSet.Auto, EntryPoint="GetVersionEx", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool GetVersionEx(ref Elrevia.Vcl._OSVERSIONINFO p0);
+   static extern internal Borland.Delphi.LongBool GetVersionEx(ref Borland.Vcl._OSVERSIONINFO p0);
    
    /// <summary>
    /// p0 holds the allocation flags and p1 the size in bytes. Memory meant for the clipboard must
@@ -554,7 +554,7 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("kernel32.dll", CharSet=CharSet.Ansi, EntryPoint="GlobalAlloc", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
+   [return: Borland.Vcl.THandle]
    static extern internal nint GlobalAlloc(uint p0, uint p1);
    
    /// <summary>
@@ -563,8 +563,8 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("kernel32.dll", CharSet=CharSet.Ansi, EntryPoint="GlobalFree", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
-   static extern internal nint GlobalFree([Elrevia.Vcl.THandle] nint hMem);
+   [return: Borland.Vcl.THandle]
+   static extern internal nint GlobalFree([Borland.Vcl.THandle] nint hMem);
    
    /// <summary>
    /// The pointer stays valid until the matching GlobalUnlock. For movable memory the lock count
@@ -572,7 +572,7 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("kernel32.dll", CharSet=CharSet.Ansi, EntryPoint="GlobalLock", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal nint GlobalLock([Elrevia.Vcl.THandle] nint hMem);
+   static extern internal nint GlobalLock([Borland.Vcl.THandle] nint hMem);
    
    /// <summary>
    /// The size may be larger than was requested in GlobalAlloc, because of rounding. Copy only as
@@ -580,7 +580,7 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("kernel32.dll", CharSet=CharSet.Ansi, EntryPoint="GlobalSize", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal uint GlobalSize([Elrevia.Vcl.THandle] nint hMem);
+   static extern internal uint GlobalSize([Borland.Vcl.THandle] nint hMem);
    
    /// <summary>
    /// Returns false with last error 0 once the lock count reaches zero, which is not a failure. A
@@ -588,7 +588,7 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("kernel32.dll", CharSet=CharSet.Ansi, EntryPoint="GlobalUnlock", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool GlobalUnlock([Elrevia.Vcl.THandle] nint hMem);
+   static extern internal Borland.Delphi.LongBool GlobalUnlock([Borland.Vcl.THandle] nint hMem);
    
    /// <summary>
    /// This must run before any other use of the structure, and exactly once until
@@ -596,15 +596,15 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("kernel32.dll", CharSet=CharSet.Ansi, EntryPoint="InitializeCriticalSection", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal void InitializeCriticalSection(out Elrevia.Vcl._RTL_CRITICAL_SECTION p0);
+   static extern internal void InitializeCriticalSection(out Borland.Vcl._RTL_CRITICAL_SECTION p0);
    
    [DllImport("kernel32.dll", CharSet=CharSet.Ansi, EntryPoint="IsValidLocale", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool IsValidLocale(uint p0, uint p1);
+   static extern internal Borland.Delphi.LongBool IsValidLocale(uint p0, uint p1);
    
    [DllImport("kernel32.dll", CharSet=CharSet.Ansi, EntryPoint="LeaveCriticalSection", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal void LeaveCriticalSection(ref Elrevia.Vcl._RTL_CRITICAL_SECTION p0);
+   static extern internal void LeaveCriticalSection(ref Borland.Vcl._RTL_CRITICAL_SECTION p0);
    
    /// <summary>
    /// A zero return means the module could not be loaded; the last error says why. p0 without a
@@ -612,7 +612,7 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("kernel32.dll", CharSet=CharSet.Auto, EntryPoint="LoadLibrary", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
+   [return: Borland.Vcl.THandle]
    static extern internal nint LoadLibrary(string p0);
    
    /// <summary>
@@ -621,12 +621,12 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("kernel32.dll", CharSet=CharSet.Ansi, EntryPoint="LoadResource", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
-   static extern internal nint LoadResource([Elrevia.Vcl.THandle] nint hModule, [Elrevia.Vcl.THandle] nint hResInfo);
+   [return: Borland.Vcl.THandle]
+   static extern internal nint LoadResource([Borland.Vcl.THandle] nint hModule, [Borland.Vcl.THandle] nint hResInfo);
    
    [DllImport("kernel32.dll", CharSet=CharSet.Ansi, EntryPoint="LocalFileTimeToFileTime", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool LocalFileTimeToFileTime([In] ref Elrevia.Vcl._FILETIME p0, out Elrevia.Vcl._FILETIME p1);
+   static extern internal Borland.Delphi.LongBool LocalFileTimeToFileTime([In] ref Borland.Vcl._FILETIME p0, out Borland.Vcl._FILETIME p1);
    
    /// <summary>
    /// Computes p0 * p1 / p2 with a 64-bit intermediate and rounds to the nearest integer instead of
@@ -643,8 +643,8 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("kernel32.dll", CharSet=CharSet.Auto, EntryPoint="OpenMutex", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
-   static extern internal nint OpenMutex(uint p0, Elrevia.Delphi.LongBool p1, string p2);
+   [return: Borland.Vcl.THandle]
+   static extern internal nint OpenMutex(uint p0, Borland.Delphi.LongBool p1, string p2);
    
    /// <summary>
    /// p1 is the flag set choosing which buffers to discard and whether pending operations are
@@ -652,7 +652,7 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("kernel32.dll", CharSet=CharSet.Ansi, EntryPoint="PurgeComm", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool PurgeComm([Elrevia.Vcl.THandle] nint hFile, uint p1);
+   static extern internal Borland.Delphi.LongBool PurgeComm([Borland.Vcl.THandle] nint hFile, uint p1);
    
    /// <summary>
    /// A zero p4 makes the read synchronous. A true return with p3 equal to 0 on a file means end of
@@ -660,7 +660,7 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("kernel32.dll", CharSet=CharSet.Ansi, EntryPoint="ReadFile", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool ReadFile([Elrevia.Vcl.THandle] nint hFile, [Out] byte[] p1, uint p2, out uint p3, nint p4);
+   static extern internal Borland.Delphi.LongBool ReadFile([Borland.Vcl.THandle] nint hFile, [Out] byte[] p1, uint p2, out uint p3, nint p4);
    
    /// <summary>
    /// Only the thread that owns the mutex can release it. Each successful wait on the mutex needs
@@ -668,23 +668,23 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("kernel32.dll", CharSet=CharSet.Ansi, EntryPoint="ReleaseMutex", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool ReleaseMutex([Elrevia.Vcl.THandle] nint hMutex);
+   static extern internal Borland.Delphi.LongBool ReleaseMutex([Borland.Vcl.THandle] nint hMutex);
    
    [DllImport("kernel32.dll", CharSet=CharSet.Ansi, EntryPoint="ResetEvent", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool ResetEvent([Elrevia.Vcl.THandle] nint hEvent);
+   static extern internal Borland.Delphi.LongBool ResetEvent([Borland.Vcl.THandle] nint hEvent);
    
    [DllImport("kernel32.dll", CharSet=CharSet.Ansi, EntryPoint="SetCommMask", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool SetCommMask([Elrevia.Vcl.THandle] nint hFile, uint p1);
+   static extern internal Borland.Delphi.LongBool SetCommMask([Borland.Vcl.THandle] nint hFile, uint p1);
    
    [DllImport("kernel32.dll", CharSet=CharSet.Ansi, EntryPoint="SetCommState", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool SetCommState([Elrevia.Vcl.THandle] nint hFile, [In] ref Elrevia.Vcl._DCB p1);
+   static extern internal Borland.Delphi.LongBool SetCommState([Borland.Vcl.THandle] nint hFile, [In] ref Borland.Vcl._DCB p1);
    
    [DllImport("kernel32.dll", CharSet=CharSet.Auto, EntryPoint="SetCurrentDirectory", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool SetCurrentDirectory(string p0);
+   static extern internal Borland.Delphi.LongBool SetCurrentDirectory(string p0);
    
    /// <summary>
    /// Returns the previous mode, so it can be put back afterwards. The setting is process-wide and
@@ -696,7 +696,7 @@ internal sealed partial class NativeMethods
    
    [DllImport("kernel32.dll", CharSet=CharSet.Ansi, EntryPoint="SetEvent", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool SetEvent([Elrevia.Vcl.THandle] nint hEvent);
+   static extern internal Borland.Delphi.LongBool SetEvent([Borland.Vcl.THandle] nint hEvent);
    
    /// <summary>
    /// Only the last write time is set; zero leaves creation and access times unchanged. The handle
@@ -704,7 +704,7 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("kernel32.dll", CharSet=CharSet.Ansi, EntryPoint="SetFileTime", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool SetFileTime([Elrevia.Vcl.THandle] nint hFile, nint p1, nint p2, [In] ref Elrevia.Vcl._FILETIME p3);
+   static extern internal Borland.Delphi.LongBool SetFileTime([Borland.Vcl.THandle] nint hFile, nint p1, nint p2, [In] ref Borland.Vcl._FILETIME p3);
    
    /// <summary>
    /// Because SetLastError=true is captured here too, Marshal.GetLastWin32Error returns the value
@@ -719,11 +719,11 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("kernel32.dll", CharSet=CharSet.Ansi, EntryPoint="SetThreadLocale", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool SetThreadLocale(uint p0);
+   static extern internal Borland.Delphi.LongBool SetThreadLocale(uint p0);
    
    [DllImport("kernel32.dll", CharSet=CharSet.Ansi, EntryPoint="SizeofResource", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal uint SizeofResource([Elrevia.Vcl.THandle] nint hModule, [Elrevia.Vcl.THandle] nint hResInfo);
+   static extern internal uint SizeofResource([Borland.Vcl.THandle] nint hModule, [Borland.Vcl.THandle] nint hResInfo);
    
    /// <summary>
    /// p0 is in milliseconds. Sleep(0) gives up the rest of the time slice to ready threads and
@@ -738,7 +738,7 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("kernel32.dll", CharSet=CharSet.Ansi, EntryPoint="SystemTimeToFileTime", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool SystemTimeToFileTime([In] ref Elrevia.Vcl._SYSTEMTIME p0, out Elrevia.Vcl._FILETIME p1);
+   static extern internal Borland.Delphi.LongBool SystemTimeToFileTime([In] ref Borland.Vcl._SYSTEMTIME p0, out Borland.Vcl._FILETIME p1);
    
    /// <summary>
    /// Returns false at once instead of blocking when another thread owns the section. A true return
@@ -746,7 +746,7 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("kernel32.dll", CharSet=CharSet.Ansi, EntryPoint="TryEnterCriticalSection", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool TryEnterCriticalSection(ref Elrevia.Vcl._RTL_CRITICAL_SECTION p0);
+   static extern internal Borland.Delphi.LongBool TryEnterCriticalSection(ref Borland.Vcl._RTL_CRITICAL_SECTION p0);
    
    /// <summary>
    /// p0 must not exceed 64, the system maximum of wait handles. p2 true waits for all handles;
@@ -755,7 +755,7 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("kernel32.dll", CharSet=CharSet.Ansi, EntryPoint="WaitForMultipleObjectsEx", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal uint WaitForMultipleObjectsEx(uint p0, [In] nint[] p1, Elrevia.Delphi.LongBool p2, uint p3, Elrevia.Delphi.LongBool p4);
+   static extern internal uint WaitForMultipleObjectsEx(uint p0, [In] nint[] p1, Borland.Delphi.LongBool p2, uint p3, Borland.Delphi.LongBool p4);
    
    /// <summary>
    /// p1 is the timeout in milliseconds, where 0xFFFFFFFF waits without limit. Results: 0 means
@@ -764,7 +764,7 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("kernel32.dll", CharSet=CharSet.Ansi, EntryPoint="WaitForSingleObject", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal uint WaitForSingleObject([Elrevia.Vcl.THandle] nint hHandle, uint p1);
+   static extern internal uint WaitForSingleObject([Borland.Vcl.THandle] nint hHandle, uint p1);
    
    /// <summary>
    /// The four overloads cover the native meaning of null pointers. A null value, p2, deletes the
@@ -773,28 +773,28 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("kernel32.dll", CharSet=CharSet.Auto, EntryPoint="WritePrivateProfileString", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool WritePrivateProfileString(string p0, string p1, string p2, string p3);
+   static extern internal Borland.Delphi.LongBool WritePrivateProfileString(string p0, string p1, string p2, string p3);
    
    /// <summary>
    /// Zero as p2 removes key p1 from section p0.
    /// </summary>
    [DllImport("kernel32.dll", CharSet=CharSet.Auto, EntryPoint="WritePrivateProfileString", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool WritePrivateProfileString(string p0, string p1, nint p2, string p3);
+   static extern internal Borland.Delphi.LongBool WritePrivateProfileString(string p0, string p1, nint p2, string p3);
    
    /// <summary>
    /// Zero as p1 removes the whole section p0 with all its keys.
    /// </summary>
    [DllImport("kernel32.dll", CharSet=CharSet.Auto, EntryPoint="WritePrivateProfileString", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool WritePrivateProfileString(string p0, nint p1, nint p2, string p3);
+   static extern internal Borland.Delphi.LongBool WritePrivateProfileString(string p0, nint p1, nint p2, string p3);
    
    /// <summary>
    /// Zero as p0 to p2 flushes the system's cached copy of file p3 to disk.
    /// </summary>
    [DllImport("kernel32.dll", CharSet=CharSet.Auto, EntryPoint="WritePrivateProfileString", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool WritePrivateProfileString(nint p0, nint p1, nint p2, string p3);
+   static extern internal Borland.Delphi.LongBool WritePrivateProfileString(nint p0, nint p1, nint p2, string p3);
    
    /// <summary>
    /// p3 is the buffer size in bytes, in and out. If p2 is too small, the return is the "more data"
@@ -809,7 +809,7 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("version.dll", CharSet=CharSet.Auto, EntryPoint="GetFileVersionInfo", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool GetFileVersionInfo(string p0, uint p1, uint p2, [Out] byte[] p3);
+   static extern internal Borland.Delphi.LongBool GetFileVersionInfo(string p0, uint p1, uint p2, [Out] byte[] p3);
    
    /// <summary>
    /// Returns 0 if the file has no version resource. p1 is reserved and always set to 0.
@@ -825,14 +825,14 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("version.dll", CharSet=CharSet.Auto, EntryPoint="VerQueryValue", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool VerQueryValue([In] byte[] p0, string p1, out nint p2, out uint p3);
+   static extern internal Borland.Delphi.LongBool VerQueryValue([In] byte[] p0, string p1, out nint p2, out uint p3);
    
    /// <summary>
    /// Abandons the print job started with StartDoc. It is used in place of EndDoc, never after it.
    /// </summary>
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="AbortDoc", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal int AbortDoc([Elrevia.Vcl.THandle] nint DC);
+   static extern internal int AbortDoc([Borland.Vcl.THandle] nint DC);
    
    /// <summary>
    /// The arc is drawn counterclockwise by default, from the radial through point p5,p6 to the
@@ -840,7 +840,7 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="Arc", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool Arc([Elrevia.Vcl.THandle] nint hDC, int p1, int p2, int p3, int p4, int p5, int p6, int p7, int p8);
+   static extern internal Borland.Delphi.LongBool Arc([Borland.Vcl.THandle] nint hDC, int p1, int p2, int p3, int p4, int p5, int p6, int p7, int p8);
    
    /// <summary>
    /// Everything drawn from here until EndPath is recorded into the path rather than painted. The
@@ -848,7 +848,7 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="BeginPath", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool BeginPath([Elrevia.Vcl.THandle] nint DC);
+   static extern internal Borland.Delphi.LongBool BeginPath([Borland.Vcl.THandle] nint DC);
    
    /// <summary>
    /// p8 is the raster operation code. p6,p7 are the source origin, and the source DC must be
@@ -856,11 +856,11 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="BitBlt", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool BitBlt([Elrevia.Vcl.THandle] nint DestDC, int p1, int p2, int p3, int p4, [Elrevia.Vcl.THandle] nint SrcDC, int p6, int p7, uint p8);
+   static extern internal Borland.Delphi.LongBool BitBlt([Borland.Vcl.THandle] nint DestDC, int p1, int p2, int p3, int p4, [Borland.Vcl.THandle] nint SrcDC, int p6, int p7, uint p8);
    
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="Chord", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool Chord([Elrevia.Vcl.THandle] nint DC, int p1, int p2, int p3, int p4, int p5, int p6, int p7, int p8);
+   static extern internal Borland.Delphi.LongBool Chord([Borland.Vcl.THandle] nint DC, int p1, int p2, int p3, int p4, int p5, int p6, int p7, int p8);
    
    /// <summary>
    /// The DC is no longer valid after this call. The returned handle owns the metafile and must be
@@ -868,8 +868,8 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="CloseEnhMetaFile", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
-   static extern internal nint CloseEnhMetaFile([Elrevia.Vcl.THandle] nint DC);
+   [return: Borland.Vcl.THandle]
+   static extern internal nint CloseEnhMetaFile([Borland.Vcl.THandle] nint DC);
    
    /// <summary>
    /// The destination region p1 must already exist, since the result is written into it. p1 may be
@@ -877,7 +877,7 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="CombineRgn", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal int CombineRgn([Elrevia.Vcl.THandle] nint p1, [Elrevia.Vcl.THandle] nint p2, [Elrevia.Vcl.THandle] nint p3, int p4);
+   static extern internal int CombineRgn([Borland.Vcl.THandle] nint p1, [Borland.Vcl.THandle] nint p2, [Borland.Vcl.THandle] nint p3, int p4);
    
    /// <summary>
    /// Zero as p1 makes a memory-based copy, which is freed independently of the source with
@@ -885,21 +885,21 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("gdi32.dll", CharSet=CharSet.Auto, EntryPoint="CopyEnhMetaFile", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
-   static extern internal nint CopyEnhMetaFile([Elrevia.Vcl.THandle] nint Handle, nint p1);
+   [return: Borland.Vcl.THandle]
+   static extern internal nint CopyEnhMetaFile([Borland.Vcl.THandle] nint Handle, nint p1);
    
    /// <summary>
    /// p2 is planes and p3 bits per pixel. Zero as p4 leaves the bits uninitialised.
    /// </summary>
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="CreateBitmap", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
+   [return: Borland.Vcl.THandle]
    static extern internal nint CreateBitmap(int p0, int p1, int p2, int p3, nint p4);
    
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="CreateBrushIndirect", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
-   static extern internal nint CreateBrushIndirect([In] ref Elrevia.Vcl.tagLOGBRUSH p0);
+   [return: Borland.Vcl.THandle]
+   static extern internal nint CreateBrushIndirect([In] ref Borland.Vcl.tagLOGBRUSH p0);
    
    /// <summary>
    /// Creating from a memory DC that still holds its default bitmap gives a 1x1 monochrome bitmap.
@@ -907,8 +907,8 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="CreateCompatibleBitmap", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
-   static extern internal nint CreateCompatibleBitmap([Elrevia.Vcl.THandle] nint DC, int p1, int p2);
+   [return: Borland.Vcl.THandle]
+   static extern internal nint CreateCompatibleBitmap([Borland.Vcl.THandle] nint DC, int p1, int p2);
    
    /// <summary>
    /// A new memory DC holds a 1x1 monochrome bitmap until a real bitmap is selected into it. It
@@ -916,20 +916,20 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="CreateCompatibleDC", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
-   static extern internal nint CreateCompatibleDC([Elrevia.Vcl.THandle] nint DC);
+   [return: Borland.Vcl.THandle]
+   static extern internal nint CreateCompatibleDC([Borland.Vcl.THandle] nint DC);
    
    /// <summary>
    /// p3 supplies device-specific settings such as orientation. The DC must be freed with DeleteDC.
    /// </summary>
    [DllImport("gdi32.dll", CharSet=CharSet.Auto, EntryPoint="CreateDC", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
-   static extern internal nint CreateDC(string p0, string p1, nint p2, [In] ref Elrevia.Vcl._devicemode p3);
+   [return: Borland.Vcl.THandle]
+   static extern internal nint CreateDC(string p0, string p1, nint p2, [In] ref Borland.Vcl._devicemode p3);
    
    [DllImport("gdi32.dll", CharSet=CharSet.Auto, EntryPoint="CreateDC", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
+   [return: Borland.Vcl.THandle]
    static extern internal nint CreateDC(string p0, string p1, nint p2, nint p3);
    
    /// <summary>
@@ -939,8 +939,8 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="CreateDIBSection", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
-   static extern internal nint CreateDIBSection([Elrevia.Vcl.THandle] nint DC, [In] ref Elrevia.Vcl.tagBITMAPINFO p1, uint p2, out nint p3, [Elrevia.Vcl.THandle] nint p4, uint p5);
+   [return: Borland.Vcl.THandle]
+   static extern internal nint CreateDIBSection([Borland.Vcl.THandle] nint DC, [In] ref Borland.Vcl.tagBITMAPINFO p1, uint p2, out nint p3, [Borland.Vcl.THandle] nint p4, uint p5);
    
    /// <summary>
    /// p2 is the picture frame in 0.01 mm units. p3 is the description, whose application and title
@@ -948,18 +948,18 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("gdi32.dll", CharSet=CharSet.Auto, EntryPoint="CreateEnhMetaFile", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
-   static extern internal nint CreateEnhMetaFile([Elrevia.Vcl.THandle] nint DC, nint p1, [In] ref Elrevia.Vcl.TRect p2, System.Text.StringBuilder p3);
+   [return: Borland.Vcl.THandle]
+   static extern internal nint CreateEnhMetaFile([Borland.Vcl.THandle] nint DC, nint p1, [In] ref Borland.Vcl.TRect p2, System.Text.StringBuilder p3);
    
    [DllImport("gdi32.dll", CharSet=CharSet.Auto, EntryPoint="CreateFontIndirect", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
-   static extern internal nint CreateFontIndirect([In] ref Elrevia.Vcl.tagLOGFONT p0);
+   [return: Borland.Vcl.THandle]
+   static extern internal nint CreateFontIndirect([In] ref Borland.Vcl.tagLOGFONT p0);
    
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="CreateHalftonePalette", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
-   static extern internal nint CreateHalftonePalette([Elrevia.Vcl.THandle] nint DC);
+   [return: Borland.Vcl.THandle]
+   static extern internal nint CreateHalftonePalette([Borland.Vcl.THandle] nint DC);
    
    /// <summary>
    /// An information context can be queried but not drawn on. It is cheaper than a DC and is
@@ -967,18 +967,18 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("gdi32.dll", CharSet=CharSet.Auto, EntryPoint="CreateIC", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
-   static extern internal nint CreateIC(string p0, string p1, nint p2, [In] ref Elrevia.Vcl._devicemode p3);
+   [return: Borland.Vcl.THandle]
+   static extern internal nint CreateIC(string p0, string p1, nint p2, [In] ref Borland.Vcl._devicemode p3);
    
    [DllImport("gdi32.dll", CharSet=CharSet.Auto, EntryPoint="CreateIC", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
+   [return: Borland.Vcl.THandle]
    static extern internal nint CreateIC(string p0, string p1, nint p2, nint p3);
    
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="CreatePalette", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
-   static extern internal nint CreatePalette([In] ref Elrevia.Vcl.TMaxLogPalette p0);
+   [return: Borland.Vcl.THandle]
+   static extern internal nint CreatePalette([In] ref Borland.Vcl.TMaxLogPalette p0);
    
    /// <summary>
    /// p0 is the style, p1 the width in logical units, and p2 a COLORREF. Widths above 1 make only
@@ -986,22 +986,22 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="CreatePen", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
+   [return: Borland.Vcl.THandle]
    static extern internal nint CreatePen(int p0, int p1, uint p2);
    
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="CreatePenIndirect", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
-   static extern internal nint CreatePenIndirect([In] ref Elrevia.Vcl.tagLOGPEN p0);
+   [return: Borland.Vcl.THandle]
+   static extern internal nint CreatePenIndirect([In] ref Borland.Vcl.tagLOGPEN p0);
    
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="CreateRectRgn", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
+   [return: Borland.Vcl.THandle]
    static extern internal nint CreateRectRgn(int p0, int p1, int p2, int p3);
    
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="CreateSolidBrush", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
+   [return: Borland.Vcl.THandle]
    static extern internal nint CreateSolidBrush(uint p0);
    
    /// <summary>
@@ -1010,11 +1010,11 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="DeleteDC", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool DeleteDC([Elrevia.Vcl.THandle] nint DC);
+   static extern internal Borland.Delphi.LongBool DeleteDC([Borland.Vcl.THandle] nint DC);
    
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="DeleteEnhMetaFile", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool DeleteEnhMetaFile([Elrevia.Vcl.THandle] nint Handle);
+   static extern internal Borland.Delphi.LongBool DeleteEnhMetaFile([Borland.Vcl.THandle] nint Handle);
    
    /// <summary>
    /// An object still selected into a DC must not be deleted, and stock objects need no deletion at
@@ -1022,29 +1022,29 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="DeleteObject", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool DeleteObject([Elrevia.Vcl.THandle] nint p1);
+   static extern internal Borland.Delphi.LongBool DeleteObject([Borland.Vcl.THandle] nint p1);
    
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="Ellipse", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool Ellipse([Elrevia.Vcl.THandle] nint DC, int p1, int p2, int p3, int p4);
+   static extern internal Borland.Delphi.LongBool Ellipse([Borland.Vcl.THandle] nint DC, int p1, int p2, int p3, int p4);
    
    /// <summary>
    /// Ends a print job that StartDoc began, after the last EndPage.
    /// </summary>
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="EndDoc", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal int EndDoc([Elrevia.Vcl.THandle] nint DC);
+   static extern internal int EndDoc([Borland.Vcl.THandle] nint DC);
    
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="EndPage", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal int EndPage([Elrevia.Vcl.THandle] nint DC);
+   static extern internal int EndPage([Borland.Vcl.THandle] nint DC);
    
    /// <summary>
    /// Closes the path that BeginPath opened, without drawing it.
    /// </summary>
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="EndPath", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool EndPath([Elrevia.Vcl.THandle] nint DC);
+   static extern internal Borland.Delphi.LongBool EndPath([Borland.Vcl.THandle] nint DC);
    
    /// <summary>
    /// The callback runs synchronously during this call and returns nonzero to continue. p4 is
@@ -1052,22 +1052,22 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("gdi32.dll", CharSet=CharSet.Auto, EntryPoint="EnumFontFamiliesEx", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool EnumFontFamiliesEx([Elrevia.Vcl.THandle] nint DC, [In] ref Elrevia.Vcl.tagLOGFONT p1, Elrevia.Vcl.TFNOldFontEnumProc p2, [Elrevia.Vcl.THandle] nint p3, uint p4);
+   static extern internal Borland.Delphi.LongBool EnumFontFamiliesEx([Borland.Vcl.THandle] nint DC, [In] ref Borland.Vcl.tagLOGFONT p1, Borland.Vcl.TFNOldFontEnumProc p2, [Borland.Vcl.THandle] nint p3, uint p4);
    
    [DllImport("gdi32.dll", CharSet=CharSet.Auto, EntryPoint="EnumFonts", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal int EnumFonts([Elrevia.Vcl.THandle] nint DC, string p1, Elrevia.Vcl.TFNOldFontEnumProc p2, int p3);
+   static extern internal int EnumFonts([Borland.Vcl.THandle] nint DC, string p1, Borland.Vcl.TFNOldFontEnumProc p2, int p3);
    
    /// <summary>
    /// Zero as p1 enumerates one face for each font family.
    /// </summary>
    [DllImport("gdi32.dll", CharSet=CharSet.Auto, EntryPoint="EnumFonts", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal int EnumFonts([Elrevia.Vcl.THandle] nint DC, nint p1, Elrevia.Vcl.TFNOldFontEnumProc p2, int p3);
+   static extern internal int EnumFonts([Borland.Vcl.THandle] nint DC, nint p1, Borland.Vcl.TFNOldFontEnumProc p2, int p3);
    
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="ExcludeClipRect", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal int ExcludeClipRect([Elrevia.Vcl.THandle] nint DC, int p1, int p2, int p3, int p4);
+   static extern internal int ExcludeClipRect([Borland.Vcl.THandle] nint DC, int p1, int p2, int p3, int p4);
    
    /// <summary>
    /// p3 is the number of entries in Style, which is used only with the user-defined style flag. p0
@@ -1075,16 +1075,16 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="ExtCreatePen", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
-   static extern internal nint ExtCreatePen(uint p0, uint p1, [In] ref Elrevia.Vcl.tagLOGBRUSH p2, uint p3, [In] params uint[] Style);
+   [return: Borland.Vcl.THandle]
+   static extern internal nint ExtCreatePen(uint p0, uint p1, [In] ref Borland.Vcl.tagLOGBRUSH p2, uint p3, [In] params uint[] Style);
    
    /// <summary>
    /// Zero as p4 means no custom dash pattern, in which case p3 must be 0.
    /// </summary>
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="ExtCreatePen", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
-   static extern internal nint ExtCreatePen(uint p0, uint p1, [In] ref Elrevia.Vcl.tagLOGBRUSH p2, uint p3, nint p4);
+   [return: Borland.Vcl.THandle]
+   static extern internal nint ExtCreatePen(uint p0, uint p1, [In] ref Borland.Vcl.tagLOGBRUSH p2, uint p3, nint p4);
    
    /// <summary>
    /// p3 is a COLORREF. p4 chooses between filling up to a border of that colour and filling the
@@ -1092,7 +1092,7 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="ExtFloodFill", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool ExtFloodFill([Elrevia.Vcl.THandle] nint DC, int p1, int p2, uint p3, uint p4);
+   static extern internal Borland.Delphi.LongBool ExtFloodFill([Borland.Vcl.THandle] nint DC, int p1, int p2, uint p3, uint p4);
    
    /// <summary>
    /// p6 counts characters, not bytes. p7 may be null; if given, it needs one advance width per
@@ -1100,14 +1100,14 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("gdi32.dll", CharSet=CharSet.Auto, EntryPoint="ExtTextOut", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool ExtTextOut([Elrevia.Vcl.THandle] nint DC, int p1, int p2, int p3, [In] ref Elrevia.Vcl.TRect p4, string p5, int p6, [In] int[] p7);
+   static extern internal Borland.Delphi.LongBool ExtTextOut([Borland.Vcl.THandle] nint DC, int p1, int p2, int p3, [In] ref Borland.Vcl.TRect p4, string p5, int p6, [In] int[] p7);
    
    /// <summary>
    /// Zero as p4 means no rectangle.
    /// </summary>
    [DllImport("gdi32.dll", CharSet=CharSet.Auto, EntryPoint="ExtTextOut", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool ExtTextOut([Elrevia.Vcl.THandle] nint DC, int p1, int p2, int p3, nint p4, string p5, int p6, [In] int[] p7);
+   static extern internal Borland.Delphi.LongBool ExtTextOut([Borland.Vcl.THandle] nint DC, int p1, int p2, int p3, nint p4, string p5, int p6, [In] int[] p7);
    
    /// <summary>
    /// Forces batched GDI drawing to complete. This matters before reading DIB section bits
@@ -1115,15 +1115,15 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="GdiFlush", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool GdiFlush();
+   static extern internal Borland.Delphi.LongBool GdiFlush();
    
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="GetBrushOrgEx", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool GetBrushOrgEx([Elrevia.Vcl.THandle] nint DC, out Elrevia.Vcl.TPoint p1);
+   static extern internal Borland.Delphi.LongBool GetBrushOrgEx([Borland.Vcl.THandle] nint DC, out Borland.Vcl.TPoint p1);
    
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="GetClipBox", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal int GetClipBox([Elrevia.Vcl.THandle] nint DC, out Elrevia.Vcl.TRect p1);
+   static extern internal int GetClipBox([Borland.Vcl.THandle] nint DC, out Borland.Vcl.TRect p1);
    
    /// <summary>
    /// rgn must already exist and receives a copy of the clip. The return value is 1 with a clip
@@ -1131,15 +1131,15 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="GetClipRgn", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal int GetClipRgn([Elrevia.Vcl.THandle] nint DC, [Elrevia.Vcl.THandle] nint rgn);
+   static extern internal int GetClipRgn([Borland.Vcl.THandle] nint DC, [Borland.Vcl.THandle] nint rgn);
    
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="GetCurrentPositionEx", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool GetCurrentPositionEx([Elrevia.Vcl.THandle] nint DC, out Elrevia.Vcl.TPoint p1);
+   static extern internal Borland.Delphi.LongBool GetCurrentPositionEx([Borland.Vcl.THandle] nint DC, out Borland.Vcl.TPoint p1);
    
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="GetDCOrgEx", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool GetDCOrgEx([Elrevia.Vcl.THandle] nint DC, out Elrevia.Vcl.TPoint p1);
+   static extern internal Borland.Delphi.LongBool GetDCOrgEx([Borland.Vcl.THandle] nint DC, out Borland.Vcl.TPoint p1);
    
    /// <summary>
    /// p1 is the start index and p2 the count; each uint is one RGBQUAD. The DC must hold a DIB
@@ -1147,7 +1147,7 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="GetDIBColorTable", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal uint GetDIBColorTable([Elrevia.Vcl.THandle] nint DC, uint p1, uint p2, [Out] params uint[] RGBQuadStructs);
+   static extern internal uint GetDIBColorTable([Borland.Vcl.THandle] nint DC, uint p1, uint p2, [Out] params uint[] RGBQuadStructs);
    
    /// <summary>
    /// p2 and p3 are the first scan line and the line count. p5 points to a BITMAPINFO that
@@ -1156,7 +1156,7 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="GetDIBits", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal int GetDIBits([Elrevia.Vcl.THandle] nint DC, [Elrevia.Vcl.THandle] nint Bitmap, uint p2, uint p3, [Out] byte[] p4, nint p5, uint p6);
+   static extern internal int GetDIBits([Borland.Vcl.THandle] nint DC, [Borland.Vcl.THandle] nint Bitmap, uint p2, uint p3, [Out] byte[] p4, nint p5, uint p6);
    
    /// <summary>
    /// Zero as p4 fills in only the header in p5, including the image size. This is the usual first
@@ -1165,11 +1165,11 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="GetDIBits", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal int GetDIBits([Elrevia.Vcl.THandle] nint DC, [Elrevia.Vcl.THandle] nint Bitmap, uint p2, uint p3, nint p4, ref Elrevia.Vcl.tagBITMAPINFO p5, uint p6);
+   static extern internal int GetDIBits([Borland.Vcl.THandle] nint DC, [Borland.Vcl.THandle] nint Bitmap, uint p2, uint p3, nint p4, ref Borland.Vcl.tagBITMAPINFO p5, uint p6);
    
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="GetDeviceCaps", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal int GetDeviceCaps([Elrevia.Vcl.THandle] nint DC, int p1);
+   static extern internal int GetDeviceCaps([Borland.Vcl.THandle] nint DC, int p1);
    
    /// <summary>
    /// p1 is the buffer length in bytes. Passing zero, as in the overload below, returns the
@@ -1177,37 +1177,37 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="GetEnhMetaFileBits", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal uint GetEnhMetaFileBits([Elrevia.Vcl.THandle] nint Handle, uint p1, [Out] params byte[] p3);
+   static extern internal uint GetEnhMetaFileBits([Borland.Vcl.THandle] nint Handle, uint p1, [Out] params byte[] p3);
    
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="GetEnhMetaFileBits", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal uint GetEnhMetaFileBits([Elrevia.Vcl.THandle] nint Handle, uint p1, nint p2);
+   static extern internal uint GetEnhMetaFileBits([Borland.Vcl.THandle] nint Handle, uint p1, nint p2);
    
    /// <summary>
    /// p1 counts characters, so under the W export the byte array needs 2 * p1 bytes.
    /// </summary>
    [DllImport("gdi32.dll", CharSet=CharSet.Auto, EntryPoint="GetEnhMetaFileDescription", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal uint GetEnhMetaFileDescription([Elrevia.Vcl.THandle] nint Handle, uint p1, [Out] byte[] p2);
+   static extern internal uint GetEnhMetaFileDescription([Borland.Vcl.THandle] nint Handle, uint p1, [Out] byte[] p2);
    
    [DllImport("gdi32.dll", CharSet=CharSet.Auto, EntryPoint="GetEnhMetaFileDescription", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal uint GetEnhMetaFileDescription([Elrevia.Vcl.THandle] nint Handle, uint p1, System.Text.StringBuilder p2);
+   static extern internal uint GetEnhMetaFileDescription([Borland.Vcl.THandle] nint Handle, uint p1, System.Text.StringBuilder p2);
    
    /// <summary>
    /// p1 is the number of bytes to copy into p2 and should be the size of the structure.
    /// </summary>
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="GetEnhMetaFileHeader", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal uint GetEnhMetaFileHeader([Elrevia.Vcl.THandle] nint Handle, uint p1, out Elrevia.Vcl.tagENHMETAHEADER p2);
+   static extern internal uint GetEnhMetaFileHeader([Borland.Vcl.THandle] nint Handle, uint p1, out Borland.Vcl.tagENHMETAHEADER p2);
    
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="GetEnhMetaFilePaletteEntries", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal uint GetEnhMetaFilePaletteEntries([Elrevia.Vcl.THandle] nint Handle, uint p1, [Out] params uint[] p3);
+   static extern internal uint GetEnhMetaFilePaletteEntries([Borland.Vcl.THandle] nint Handle, uint p1, [Out] params uint[] p3);
    
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="GetEnhMetaFilePaletteEntries", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal uint GetEnhMetaFilePaletteEntries([Elrevia.Vcl.THandle] nint Handle, uint p1, nint p2);
+   static extern internal uint GetEnhMetaFilePaletteEntries([Borland.Vcl.THandle] nint Handle, uint p1, nint p2);
    
    /// <summary>
    /// p1 must be the size in bytes of the structure the chosen overload receives. The overloads
@@ -1216,72 +1216,72 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("gdi32.dll", CharSet=CharSet.Auto, EntryPoint="GetObject", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal int GetObject([Elrevia.Vcl.THandle] nint Handle, int p1, out Elrevia.Vcl.tagLOGFONT p2);
+   static extern internal int GetObject([Borland.Vcl.THandle] nint Handle, int p1, out Borland.Vcl.tagLOGFONT p2);
    
    [DllImport("gdi32.dll", CharSet=CharSet.Auto, EntryPoint="GetObject", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal int GetObject([Elrevia.Vcl.THandle] nint Handle, int p1, out Elrevia.Vcl.tagDIBSECTION p2);
+   static extern internal int GetObject([Borland.Vcl.THandle] nint Handle, int p1, out Borland.Vcl.tagDIBSECTION p2);
    
    [DllImport("gdi32.dll", CharSet=CharSet.Auto, EntryPoint="GetObject", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal int GetObject([Elrevia.Vcl.THandle] nint Handle, int p1, out int p2);
+   static extern internal int GetObject([Borland.Vcl.THandle] nint Handle, int p1, out int p2);
    
    [DllImport("gdi32.dll", CharSet=CharSet.Auto, EntryPoint="GetObject", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal int GetObject([Elrevia.Vcl.THandle] nint Handle, int p1, out Elrevia.Vcl.tagLOGPEN p2);
+   static extern internal int GetObject([Borland.Vcl.THandle] nint Handle, int p1, out Borland.Vcl.tagLOGPEN p2);
    
    [DllImport("gdi32.dll", CharSet=CharSet.Auto, EntryPoint="GetObject", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal int GetObject([Elrevia.Vcl.THandle] nint Handle, int p1, out Elrevia.Vcl.tagEXTLOGPEN p2);
+   static extern internal int GetObject([Borland.Vcl.THandle] nint Handle, int p1, out Borland.Vcl.tagEXTLOGPEN p2);
    
    [DllImport("gdi32.dll", CharSet=CharSet.Auto, EntryPoint="GetObject", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal int GetObject([Elrevia.Vcl.THandle] nint Handle, int p1, out Elrevia.Vcl.tagLOGBRUSH p2);
+   static extern internal int GetObject([Borland.Vcl.THandle] nint Handle, int p1, out Borland.Vcl.tagLOGBRUSH p2);
    
    /// <summary>
    /// Zero as p2 returns the size the object's description needs.
    /// </summary>
    [DllImport("gdi32.dll", CharSet=CharSet.Auto, EntryPoint="GetObject", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal int GetObject([Elrevia.Vcl.THandle] nint Handle, int p1, nint p2);
+   static extern internal int GetObject([Borland.Vcl.THandle] nint Handle, int p1, nint p2);
    
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="GetObjectType", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal uint GetObjectType([Elrevia.Vcl.THandle] nint h);
+   static extern internal uint GetObjectType([Borland.Vcl.THandle] nint h);
    
    /// <summary>
    /// p1 is the start index and p2 the count; each uint is one PALETTEENTRY.
    /// </summary>
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="GetPaletteEntries", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal uint GetPaletteEntries([Elrevia.Vcl.THandle] nint Palette, uint p1, uint p2, [Out] params uint[] PaletteEntries);
+   static extern internal uint GetPaletteEntries([Borland.Vcl.THandle] nint Palette, uint p1, uint p2, [Out] params uint[] PaletteEntries);
    
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="GetPaletteEntries", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal uint GetPaletteEntries([Elrevia.Vcl.THandle] nint Palette, uint p1, uint p2, [Out] params Elrevia.Vcl.tagPALETTEENTRY[] PaletteEntries);
+   static extern internal uint GetPaletteEntries([Borland.Vcl.THandle] nint Palette, uint p1, uint p2, [Out] params Borland.Vcl.tagPALETTEENTRY[] PaletteEntries);
    
    /// <summary>
    /// Returns 0xFFFFFFFF, CLR_INVALID, when the point lies outside the clip region.
    /// </summary>
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="GetPixel", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal uint GetPixel([Elrevia.Vcl.THandle] nint DC, int p1, int p2);
+   static extern internal uint GetPixel([Borland.Vcl.THandle] nint DC, int p1, int p2);
    
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="GetRgnBox", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal int GetRgnBox([Elrevia.Vcl.THandle] nint RGN, out Elrevia.Vcl.TRect p1);
+   static extern internal int GetRgnBox([Borland.Vcl.THandle] nint RGN, out Borland.Vcl.TRect p1);
    
    /// <summary>
    /// Stock objects are shared by the system and must never be deleted.
    /// </summary>
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="GetStockObject", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
+   [return: Borland.Vcl.THandle]
    static extern internal nint GetStockObject(int p0);
    
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="GetSystemPaletteEntries", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal uint GetSystemPaletteEntries([Elrevia.Vcl.THandle] nint DC, uint p1, uint p2, [Out] params uint[] PaletteEntries);
+   static extern internal uint GetSystemPaletteEntries([Borland.Vcl.THandle] nint DC, uint p1, uint p2, [Out] params uint[] PaletteEntries);
    
    /// <summary>
    /// p2 is a character count. Use this one rather than GetTextExtentPoint below, whose
@@ -1289,15 +1289,15 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("gdi32.dll", CharSet=CharSet.Auto, EntryPoint="GetTextExtentPoint32", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool GetTextExtentPoint32([Elrevia.Vcl.THandle] nint DC, string p1, int p2, out Elrevia.Vcl.TSize p3);
+   static extern internal Borland.Delphi.LongBool GetTextExtentPoint32([Borland.Vcl.THandle] nint DC, string p1, int p2, out Borland.Vcl.TSize p3);
    
    [DllImport("gdi32.dll", CharSet=CharSet.Auto, EntryPoint="GetTextExtentPoint", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool GetTextExtentPoint([Elrevia.Vcl.THandle] nint DC, string p1, int p2, out Elrevia.Vcl.TSize p3);
+   static extern internal Borland.Delphi.LongBool GetTextExtentPoint([Borland.Vcl.THandle] nint DC, string p1, int p2, out Borland.Vcl.TSize p3);
    
    [DllImport("gdi32.dll", CharSet=CharSet.Auto, EntryPoint="GetTextMetrics", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool GetTextMetrics([Elrevia.Vcl.THandle] nint DC, out Elrevia.Vcl.tagTEXTMETRIC p1);
+   static extern internal Borland.Delphi.LongBool GetTextMetrics([Borland.Vcl.THandle] nint DC, out Borland.Vcl.tagTEXTMETRIC p1);
    
    /// <summary>
    /// p3 is the mapping mode, and p5 the reference DC for resolution. Zero as p2, in the overload
@@ -1305,22 +1305,22 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="GetWinMetaFileBits", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal uint GetWinMetaFileBits([Elrevia.Vcl.THandle] nint Handle, uint p1, [Out] byte[] p2, int p3, [Elrevia.Vcl.THandle] nint p5);
+   static extern internal uint GetWinMetaFileBits([Borland.Vcl.THandle] nint Handle, uint p1, [Out] byte[] p2, int p3, [Borland.Vcl.THandle] nint p5);
    
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="GetWinMetaFileBits", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal uint GetWinMetaFileBits([Elrevia.Vcl.THandle] nint Handle, uint p1, nint p2, int p3, [Elrevia.Vcl.THandle] nint p5);
+   static extern internal uint GetWinMetaFileBits([Borland.Vcl.THandle] nint Handle, uint p1, nint p2, int p3, [Borland.Vcl.THandle] nint p5);
    
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="GetWindowOrgEx", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool GetWindowOrgEx([Elrevia.Vcl.THandle] nint DC, out Elrevia.Vcl.TPoint p1);
+   static extern internal Borland.Delphi.LongBool GetWindowOrgEx([Borland.Vcl.THandle] nint DC, out Borland.Vcl.TPoint p1);
    
    /// <summary>
    /// The DC must be in advanced graphics mode for a world transform to matter.
    /// </summary>
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="GetWorldTransform", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool GetWorldTransform([Elrevia.Vcl.THandle] nint DC, out Elrevia.Vcl.tagXFORM p1);
+   static extern internal Borland.Delphi.LongBool GetWorldTransform([Borland.Vcl.THandle] nint DC, out Borland.Vcl.tagXFORM p1);
    
    /// <summary>
    /// p1 is the vertex array with p2 entries. p3 is one rectangle of vertex indices, with p4 the
@@ -1328,15 +1328,15 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("msimg32.dll", CharSet=CharSet.Ansi, EntryPoint="GradientFill", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool GradientFill([Elrevia.Vcl.THandle] nint DC, [In] Elrevia.Vcl._TRIVERTEX[] p1, uint p2, [In] ref Elrevia.Vcl._GRADIENT_RECT p3, uint p4, uint p5);
+   static extern internal Borland.Delphi.LongBool GradientFill([Borland.Vcl.THandle] nint DC, [In] Borland.Vcl._TRIVERTEX[] p1, uint p2, [In] ref Borland.Vcl._GRADIENT_RECT p3, uint p4, uint p5);
    
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="IntersectClipRect", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal int IntersectClipRect([Elrevia.Vcl.THandle] nint DC, int p1, int p2, int p3, int p4);
+   static extern internal int IntersectClipRect([Borland.Vcl.THandle] nint DC, int p1, int p2, int p3, int p4);
    
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="LineTo", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool LineTo([Elrevia.Vcl.THandle] nint DC, int p1, int p2);
+   static extern internal Borland.Delphi.LongBool LineTo([Borland.Vcl.THandle] nint DC, int p1, int p2);
    
    /// <summary>
    /// Mask must be a monochrome bitmap. p11 packs two raster operations, one for foreground and one
@@ -1344,41 +1344,41 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="MaskBlt", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool MaskBlt([Elrevia.Vcl.THandle] nint DestDC, int p1, int p2, int p3, int p4, [Elrevia.Vcl.THandle] nint SrcDC, int p6, int p7, [Elrevia.Vcl.THandle] nint Mask, int p9, int p10, uint p11);
+   static extern internal Borland.Delphi.LongBool MaskBlt([Borland.Vcl.THandle] nint DestDC, int p1, int p2, int p3, int p4, [Borland.Vcl.THandle] nint SrcDC, int p6, int p7, [Borland.Vcl.THandle] nint Mask, int p9, int p10, uint p11);
    
    /// <summary>
    /// p3 receives the previous current position.
    /// </summary>
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="MoveToEx", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool MoveToEx([Elrevia.Vcl.THandle] nint DC, int p1, int p2, out Elrevia.Vcl.TPoint p3);
+   static extern internal Borland.Delphi.LongBool MoveToEx([Borland.Vcl.THandle] nint DC, int p1, int p2, out Borland.Vcl.TPoint p3);
    
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="MoveToEx", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool MoveToEx([Elrevia.Vcl.THandle] nint DC, int p1, int p2, nint p3);
+   static extern internal Borland.Delphi.LongBool MoveToEx([Borland.Vcl.THandle] nint DC, int p1, int p2, nint p3);
    
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="PatBlt", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool PatBlt([Elrevia.Vcl.THandle] nint DC, int p1, int p2, int p3, int p4, uint p5);
+   static extern internal Borland.Delphi.LongBool PatBlt([Borland.Vcl.THandle] nint DC, int p1, int p2, int p3, int p4, uint p5);
    
    /// <summary>
    /// Consumes the DC's path. The region is owned by the caller and freed with DeleteObject.
    /// </summary>
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="PathToRegion", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
-   static extern internal nint PathToRegion([Elrevia.Vcl.THandle] nint DC);
+   [return: Borland.Vcl.THandle]
+   static extern internal nint PathToRegion([Borland.Vcl.THandle] nint DC);
    
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="Pie", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool Pie([Elrevia.Vcl.THandle] nint DC, int p1, int p2, int p3, int p4, int p5, int p6, int p7, int p8);
+   static extern internal Borland.Delphi.LongBool Pie([Borland.Vcl.THandle] nint DC, int p1, int p2, int p3, int p4, int p5, int p6, int p7, int p8);
    
    /// <summary>
    /// The picture is scaled to fit p2.
    /// </summary>
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="PlayEnhMetaFile", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool PlayEnhMetaFile([Elrevia.Vcl.THandle] nint DC, [Elrevia.Vcl.THandle] nint p1, [In] ref Elrevia.Vcl.TRect p2);
+   static extern internal Borland.Delphi.LongBool PlayEnhMetaFile([Borland.Vcl.THandle] nint DC, [Borland.Vcl.THandle] nint p1, [In] ref Borland.Vcl.TRect p2);
    
    /// <summary>
    /// p2 must be 3n + 1: a start point plus three per segment. Four points draw one curve and seven
@@ -1386,14 +1386,14 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="PolyBezier", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool PolyBezier([Elrevia.Vcl.THandle] nint DC, [In] Elrevia.Vcl.TPoint[] p1, uint p2);
+   static extern internal Borland.Delphi.LongBool PolyBezier([Borland.Vcl.THandle] nint DC, [In] Borland.Vcl.TPoint[] p1, uint p2);
    
    /// <summary>
    /// p2 must be a multiple of 3; the current position serves as each start point.
    /// </summary>
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="PolyBezierTo", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool PolyBezierTo([Elrevia.Vcl.THandle] nint DC, [In] Elrevia.Vcl.TPoint[] p1, uint p2);
+   static extern internal Borland.Delphi.LongBool PolyBezierTo([Borland.Vcl.THandle] nint DC, [In] Borland.Vcl.TPoint[] p1, uint p2);
    
    /// <summary>
    /// p2 lists the point count of each polygon, with p3 entries. The counts must add up to the
@@ -1401,34 +1401,34 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="PolyPolygon", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool PolyPolygon([Elrevia.Vcl.THandle] nint DC, [In] Elrevia.Vcl.TPoint[] p1, [In] int[] p2, int p3);
+   static extern internal Borland.Delphi.LongBool PolyPolygon([Borland.Vcl.THandle] nint DC, [In] Borland.Vcl.TPoint[] p1, [In] int[] p2, int p3);
    
    /// <summary>
    /// Same layout as PolyPolygon, but the lines are not closed.
    /// </summary>
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="PolyPolyline", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool PolyPolyline([Elrevia.Vcl.THandle] nint DC, [In] Elrevia.Vcl.TPoint[] p1, [In] uint[] p2, uint p3);
+   static extern internal Borland.Delphi.LongBool PolyPolyline([Borland.Vcl.THandle] nint DC, [In] Borland.Vcl.TPoint[] p1, [In] uint[] p2, uint p3);
    
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="Polygon", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool Polygon([Elrevia.Vcl.THandle] nint DC, [In] Elrevia.Vcl.TPoint[] p1, int p2);
+   static extern internal Borland.Delphi.LongBool Polygon([Borland.Vcl.THandle] nint DC, [In] Borland.Vcl.TPoint[] p1, int p2);
    
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="Polyline", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool Polyline([Elrevia.Vcl.THandle] nint DC, [In] Elrevia.Vcl.TPoint[] p1, int p2);
+   static extern internal Borland.Delphi.LongBool Polyline([Borland.Vcl.THandle] nint DC, [In] Borland.Vcl.TPoint[] p1, int p2);
    
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="RealizePalette", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal uint RealizePalette([Elrevia.Vcl.THandle] nint DC);
+   static extern internal uint RealizePalette([Borland.Vcl.THandle] nint DC);
    
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="RectVisible", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool RectVisible([Elrevia.Vcl.THandle] nint DC, [In] ref Elrevia.Vcl.TRect p1);
+   static extern internal Borland.Delphi.LongBool RectVisible([Borland.Vcl.THandle] nint DC, [In] ref Borland.Vcl.TRect p1);
    
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="Rectangle", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool Rectangle([Elrevia.Vcl.THandle] nint DC, int p1, int p2, int p3, int p4);
+   static extern internal Borland.Delphi.LongBool Rectangle([Borland.Vcl.THandle] nint DC, int p1, int p2, int p3, int p4);
    
    /// <summary>
    /// A negative p1 is relative: -1 restores the most recent SaveDC. States saved after the target
@@ -1436,25 +1436,25 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="RestoreDC", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool RestoreDC([Elrevia.Vcl.THandle] nint DC, int p1);
+   static extern internal Borland.Delphi.LongBool RestoreDC([Borland.Vcl.THandle] nint DC, int p1);
    
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="RoundRect", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool RoundRect([Elrevia.Vcl.THandle] nint DC, int p1, int p2, int p3, int p4, int p5, int p6);
+   static extern internal Borland.Delphi.LongBool RoundRect([Borland.Vcl.THandle] nint DC, int p1, int p2, int p3, int p4, int p5, int p6);
    
    /// <summary>
    /// Returns the saved-state index for RestoreDC, with 0 meaning failure.
    /// </summary>
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="SaveDC", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal int SaveDC([Elrevia.Vcl.THandle] nint DC);
+   static extern internal int SaveDC([Borland.Vcl.THandle] nint DC);
    
    /// <summary>
    /// p1 chooses how the path combines with the existing clip. The path is consumed.
    /// </summary>
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="SelectClipPath", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool SelectClipPath([Elrevia.Vcl.THandle] nint DC, int p1);
+   static extern internal Borland.Delphi.LongBool SelectClipPath([Borland.Vcl.THandle] nint DC, int p1);
    
    /// <summary>
    /// Zero as Region removes the clip. The region is copied, so the caller still owns it and must
@@ -1462,7 +1462,7 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="SelectClipRgn", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal int SelectClipRgn([Elrevia.Vcl.THandle] nint DC, [Elrevia.Vcl.THandle] nint Region);
+   static extern internal int SelectClipRgn([Borland.Vcl.THandle] nint DC, [Borland.Vcl.THandle] nint Region);
    
    /// <summary>
    /// Returns the previous object of the same kind. Keep it and select it back before deleting the
@@ -1470,16 +1470,16 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="SelectObject", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
-   static extern internal nint SelectObject([Elrevia.Vcl.THandle] nint DC, [Elrevia.Vcl.THandle] nint p2);
+   [return: Borland.Vcl.THandle]
+   static extern internal nint SelectObject([Borland.Vcl.THandle] nint DC, [Borland.Vcl.THandle] nint p2);
    
    /// <summary>
    /// p2 true forces the palette to background mode.
    /// </summary>
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="SelectPalette", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
-   static extern internal nint SelectPalette([Elrevia.Vcl.THandle] nint DC, [Elrevia.Vcl.THandle] nint Palette, Elrevia.Delphi.LongBool p2);
+   [return: Borland.Vcl.THandle]
+   static extern internal nint SelectPalette([Borland.Vcl.THandle] nint DC, [Borland.Vcl.THandle] nint Palette, Borland.Delphi.LongBool p2);
    
    /// <summary>
    /// The callback is stored and called during printing, so the delegate must stay referenced until
@@ -1487,15 +1487,15 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="SetAbortProc", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal int SetAbortProc([Elrevia.Vcl.THandle] nint DC, Elrevia.Vcl.TFNAbortProc p1);
+   static extern internal int SetAbortProc([Borland.Vcl.THandle] nint DC, Borland.Vcl.TFNAbortProc p1);
    
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="SetBkColor", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal uint SetBkColor([Elrevia.Vcl.THandle] nint DC, uint p1);
+   static extern internal uint SetBkColor([Borland.Vcl.THandle] nint DC, uint p1);
    
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="SetBkMode", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal int SetBkMode([Elrevia.Vcl.THandle] nint DC, int p1);
+   static extern internal int SetBkMode([Borland.Vcl.THandle] nint DC, int p1);
    
    /// <summary>
    /// p3 receives the previous origin. For a changed origin to apply to the current brush, select
@@ -1503,15 +1503,15 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="SetBrushOrgEx", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool SetBrushOrgEx([Elrevia.Vcl.THandle] nint DC, int p1, int p2, out Elrevia.Vcl.TPoint p3);
+   static extern internal Borland.Delphi.LongBool SetBrushOrgEx([Borland.Vcl.THandle] nint DC, int p1, int p2, out Borland.Vcl.TPoint p3);
    
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="SetBrushOrgEx", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool SetBrushOrgEx([Elrevia.Vcl.THandle] nint DC, int p1, int p2, nint p3);
+   static extern internal Borland.Delphi.LongBool SetBrushOrgEx([Borland.Vcl.THandle] nint DC, int p1, int p2, nint p3);
    
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="SetDIBColorTable", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal uint SetDIBColorTable([Elrevia.Vcl.THandle] nint DC, uint p1, uint p2, [In] params uint[] RGBQuadStructs);
+   static extern internal uint SetDIBColorTable([Borland.Vcl.THandle] nint DC, uint p1, uint p2, [In] params uint[] RGBQuadStructs);
    
    /// <summary>
    /// p0 is the byte count of p1. The result is an independent metafile freed with
@@ -1519,7 +1519,7 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="SetEnhMetaFileBits", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
+   [return: Borland.Vcl.THandle]
    static extern internal nint SetEnhMetaFileBits(uint p0, [In] byte[] p1);
    
    /// <summary>
@@ -1527,75 +1527,75 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="SetGraphicsMode", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal int SetGraphicsMode([Elrevia.Vcl.THandle] nint hdc, int p1);
+   static extern internal int SetGraphicsMode([Borland.Vcl.THandle] nint hdc, int p1);
    
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="SetPixel", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal uint SetPixel([Elrevia.Vcl.THandle] nint DC, int p1, int p2, uint p3);
+   static extern internal uint SetPixel([Borland.Vcl.THandle] nint DC, int p1, int p2, uint p3);
    
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="SetPolyFillMode", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal int SetPolyFillMode([Elrevia.Vcl.THandle] nint DC, int p1);
+   static extern internal int SetPolyFillMode([Borland.Vcl.THandle] nint DC, int p1);
    
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="SetROP2", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal int SetROP2([Elrevia.Vcl.THandle] nint DC, int p1);
+   static extern internal int SetROP2([Borland.Vcl.THandle] nint DC, int p1);
    
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="SetStretchBltMode", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal int SetStretchBltMode([Elrevia.Vcl.THandle] nint DC, int p1);
+   static extern internal int SetStretchBltMode([Borland.Vcl.THandle] nint DC, int p1);
    
    /// <summary>
    /// Returns the previous alignment, or 0xFFFFFFFF, GDI_ERROR, on failure.
    /// </summary>
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="SetTextAlign", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal uint SetTextAlign([Elrevia.Vcl.THandle] nint DC, uint p1);
+   static extern internal uint SetTextAlign([Borland.Vcl.THandle] nint DC, uint p1);
    
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="SetTextColor", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal uint SetTextColor([Elrevia.Vcl.THandle] nint DC, uint p1);
+   static extern internal uint SetTextColor([Borland.Vcl.THandle] nint DC, uint p1);
    
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="SetViewportOrgEx", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool SetViewportOrgEx([Elrevia.Vcl.THandle] nint DC, int p1, int p2, nint p3);
+   static extern internal Borland.Delphi.LongBool SetViewportOrgEx([Borland.Vcl.THandle] nint DC, int p1, int p2, nint p3);
    
    /// <summary>
    /// p3 gives the mapping mode and extents needed to scale the old metafile format.
    /// </summary>
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="SetWinMetaFileBits", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
-   static extern internal nint SetWinMetaFileBits(uint p0, [In] byte[] p1, [Elrevia.Vcl.THandle] nint p2, [In] ref Elrevia.Vcl.tagMETAFILEPICT p3);
+   [return: Borland.Vcl.THandle]
+   static extern internal nint SetWinMetaFileBits(uint p0, [In] byte[] p1, [Borland.Vcl.THandle] nint p2, [In] ref Borland.Vcl.tagMETAFILEPICT p3);
    
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="SetWindowOrgEx", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool SetWindowOrgEx([Elrevia.Vcl.THandle] nint DC, int p1, int p2, nint p3);
+   static extern internal Borland.Delphi.LongBool SetWindowOrgEx([Borland.Vcl.THandle] nint DC, int p1, int p2, nint p3);
    
    /// <summary>
    /// Applies only in advanced graphics mode, set with SetGraphicsMode.
    /// </summary>
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="SetWorldTransform", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool SetWorldTransform([Elrevia.Vcl.THandle] nint DC, [In] ref Elrevia.Vcl.tagXFORM p1);
+   static extern internal Borland.Delphi.LongBool SetWorldTransform([Borland.Vcl.THandle] nint DC, [In] ref Borland.Vcl.tagXFORM p1);
    
    /// <summary>
    /// Must precede StartPage. A return of 0 or less is failure, otherwise the value is the job id.
    /// </summary>
    [DllImport("gdi32.dll", CharSet=CharSet.Auto, EntryPoint="StartDoc", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal int StartDoc([Elrevia.Vcl.THandle] nint DC, [In] ref Elrevia.Vcl._DOCINFO p1);
+   static extern internal int StartDoc([Borland.Vcl.THandle] nint DC, [In] ref Borland.Vcl._DOCINFO p1);
    
    /// <summary>
    /// Pages are framed by StartPage and EndPage inside one StartDoc and EndDoc pair.
    /// </summary>
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="StartPage", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal int StartPage([Elrevia.Vcl.THandle] nint DC);
+   static extern internal int StartPage([Borland.Vcl.THandle] nint DC);
    
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="StretchBlt", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool StretchBlt([Elrevia.Vcl.THandle] nint DestDC, int p1, int p2, int p3, int p4, [Elrevia.Vcl.THandle] nint SrcDC, int p6, int p7, int p8, int p9, uint p10);
+   static extern internal Borland.Delphi.LongBool StretchBlt([Borland.Vcl.THandle] nint DestDC, int p1, int p2, int p3, int p4, [Borland.Vcl.THandle] nint SrcDC, int p6, int p7, int p8, int p9, uint p10);
    
    /// <summary>
    /// p9 holds the bits and p10 points to their BITMAPINFO. p11 is the colour usage and p12 the
@@ -1603,48 +1603,48 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="StretchDIBits", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal int StretchDIBits([Elrevia.Vcl.THandle] nint DC, int p1, int p2, int p3, int p4, int p5, int p6, int p7, int p8, [In] byte[] p9, nint p10, uint p11, uint p12);
+   static extern internal int StretchDIBits([Borland.Vcl.THandle] nint DC, int p1, int p2, int p3, int p4, int p5, int p6, int p7, int p8, [In] byte[] p9, nint p10, uint p11, uint p12);
    
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="StrokePath", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool StrokePath([Elrevia.Vcl.THandle] nint DC);
+   static extern internal Borland.Delphi.LongBool StrokePath([Borland.Vcl.THandle] nint DC);
    
    /// <summary>
    /// p4 counts characters.
    /// </summary>
    [DllImport("gdi32.dll", CharSet=CharSet.Auto, EntryPoint="TextOut", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool TextOut([Elrevia.Vcl.THandle] nint DC, int p1, int p2, string p3, int p4);
+   static extern internal Borland.Delphi.LongBool TextOut([Borland.Vcl.THandle] nint DC, int p1, int p2, string p3, int p4);
    
    /// <summary>
    /// After this call, reselecting the brush applies the new brush origin.
    /// </summary>
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="UnrealizeObject", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool UnrealizeObject([Elrevia.Vcl.THandle] nint hGDIObj);
+   static extern internal Borland.Delphi.LongBool UnrealizeObject([Borland.Vcl.THandle] nint hGDIObj);
    
    /// <summary>
    /// Widens the path in place by the current pen; it can then be stroked or turned into a region.
    /// </summary>
    [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="WidenPath", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool WidenPath([Elrevia.Vcl.THandle] nint DC);
+   static extern internal Borland.Delphi.LongBool WidenPath([Borland.Vcl.THandle] nint DC);
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="ActivateKeyboardLayout", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
-   static extern internal nint ActivateKeyboardLayout([Elrevia.Vcl.THandle] nint hkl, uint p1);
+   [return: Borland.Vcl.THandle]
+   static extern internal nint ActivateKeyboardLayout([Borland.Vcl.THandle] nint hkl, uint p1);
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="AdjustWindowRectEx", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool AdjustWindowRectEx(ref Elrevia.Vcl.TRect p0, uint p1, Elrevia.Delphi.LongBool p2, uint p3);
+   static extern internal Borland.Delphi.LongBool AdjustWindowRectEx(ref Borland.Vcl.TRect p0, uint p1, Borland.Delphi.LongBool p2, uint p3);
    
    /// <summary>
    /// p0 is only an initial hint for the number of windows.
    /// </summary>
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="BeginDeferWindowPos", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
+   [return: Borland.Vcl.THandle]
    static extern internal nint BeginDeferWindowPos(int p0);
    
    /// <summary>
@@ -1653,36 +1653,36 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="BeginPaint", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
-   static extern internal nint BeginPaint([Elrevia.Vcl.THandle] nint hWnd, out Elrevia.Vcl.tagPAINTSTRUCT p1);
+   [return: Borland.Vcl.THandle]
+   static extern internal nint BeginPaint([Borland.Vcl.THandle] nint hWnd, out Borland.Vcl.tagPAINTSTRUCT p1);
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="BringWindowToTop", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool BringWindowToTop([Elrevia.Vcl.THandle] nint hWnd);
+   static extern internal Borland.Delphi.LongBool BringWindowToTop([Borland.Vcl.THandle] nint hWnd);
    
    /// <summary>
    /// Passes the hook event on to the next hook in the chain.
    /// </summary>
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="CallNextHookEx", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
-   static extern internal nint CallNextHookEx([Elrevia.Vcl.THandle] nint hhk, int p1, [Elrevia.Vcl.THandle] nint wParam, [Elrevia.Vcl.THandle] nint lParam);
+   [return: Borland.Vcl.THandle]
+   static extern internal nint CallNextHookEx([Borland.Vcl.THandle] nint hhk, int p1, [Borland.Vcl.THandle] nint wParam, [Borland.Vcl.THandle] nint lParam);
    
    /// <summary>
    /// Used to forward a message to the previous window procedure after subclassing.
    /// </summary>
    [DllImport("user32.dll", CharSet=CharSet.Auto, EntryPoint="CallWindowProc", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
-   static extern internal nint CallWindowProc(Elrevia.Vcl.TFNWndProc p0, [Elrevia.Vcl.THandle] nint hWnd, uint p2, [Elrevia.Vcl.THandle] nint wParam, [Elrevia.Vcl.THandle] nint lParam);
+   [return: Borland.Vcl.THandle]
+   static extern internal nint CallWindowProc(Borland.Vcl.TFNWndProc p0, [Borland.Vcl.THandle] nint hWnd, uint p2, [Borland.Vcl.THandle] nint wParam, [Borland.Vcl.THandle] nint lParam);
    
    /// <summary>
    /// Forwards using the previous procedure pointer returned by SetWindowLong.
    /// </summary>
    [DllImport("user32.dll", CharSet=CharSet.Auto, EntryPoint="CallWindowProc", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
-   static extern internal nint CallWindowProc(nint p0, [Elrevia.Vcl.THandle] nint hWnd, uint p2, [Elrevia.Vcl.THandle] nint wParam, [Elrevia.Vcl.THandle] nint lParam);
+   [return: Borland.Vcl.THandle]
+   static extern internal nint CallWindowProc(nint p0, [Borland.Vcl.THandle] nint hWnd, uint p2, [Borland.Vcl.THandle] nint wParam, [Borland.Vcl.THandle] nint lParam);
    
    /// <summary>
    /// p0 is a raw ANSI string pointer. The result points past one character, which may take two
@@ -1694,37 +1694,37 @@ internal sealed partial class NativeMethods
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="CheckMenuItem", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal uint CheckMenuItem([Elrevia.Vcl.THandle] nint hMenu, uint p1, uint p2);
+   static extern internal uint CheckMenuItem([Borland.Vcl.THandle] nint hMenu, uint p1, uint p2);
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="ClientToScreen", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool ClientToScreen([Elrevia.Vcl.THandle] nint hWnd, ref Elrevia.Vcl.TPoint p1);
+   static extern internal Borland.Delphi.LongBool ClientToScreen([Borland.Vcl.THandle] nint hWnd, ref Borland.Vcl.TPoint p1);
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="CloseClipboard", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool CloseClipboard();
+   static extern internal Borland.Delphi.LongBool CloseClipboard();
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="CopyIcon", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
-   static extern internal nint CopyIcon([Elrevia.Vcl.THandle] nint hIcon);
+   [return: Borland.Vcl.THandle]
+   static extern internal nint CopyIcon([Borland.Vcl.THandle] nint hIcon);
    
    /// <summary>
    /// p1 is the number of entries in p0. The table is freed with DestroyAcceleratorTable.
    /// </summary>
    [DllImport("user32.dll", CharSet=CharSet.Auto, EntryPoint="CreateAcceleratorTable", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
-   static extern internal nint CreateAcceleratorTable([In] Elrevia.Vcl.tagACCEL[] p0, int p1);
+   [return: Borland.Vcl.THandle]
+   static extern internal nint CreateAcceleratorTable([In] Borland.Vcl.tagACCEL[] p0, int p1);
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="CreateMenu", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
+   [return: Borland.Vcl.THandle]
    static extern internal nint CreateMenu();
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="CreatePopupMenu", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
+   [return: Borland.Vcl.THandle]
    static extern internal nint CreatePopupMenu();
    
    /// <summary>
@@ -1732,31 +1732,31 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("user32.dll", CharSet=CharSet.Auto, EntryPoint="CreateWindowEx", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
-   static extern internal nint CreateWindowEx(uint p0, string p1, string p2, uint p3, int p4, int p5, int p6, int p7, [Elrevia.Vcl.THandle] nint hWndParent, [Elrevia.Vcl.THandle] nint hMenu, [Elrevia.Vcl.THandle] nint hInstance, [In] ref Elrevia.Vcl.tagCLIENTCREATESTRUCT p11);
+   [return: Borland.Vcl.THandle]
+   static extern internal nint CreateWindowEx(uint p0, string p1, string p2, uint p3, int p4, int p5, int p6, int p7, [Borland.Vcl.THandle] nint hWndParent, [Borland.Vcl.THandle] nint hMenu, [Borland.Vcl.THandle] nint hInstance, [In] ref Borland.Vcl.tagCLIENTCREATESTRUCT p11);
    
    [DllImport("user32.dll", CharSet=CharSet.Auto, EntryPoint="CreateWindowEx", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
-   static extern internal nint CreateWindowEx(uint p0, string p1, string p2, uint p3, int p4, int p5, int p6, int p7, [Elrevia.Vcl.THandle] nint hWndParent, [Elrevia.Vcl.THandle] nint hMenu, [Elrevia.Vcl.THandle] nint hInstance, nint p11);
+   [return: Borland.Vcl.THandle]
+   static extern internal nint CreateWindowEx(uint p0, string p1, string p2, uint p3, int p4, int p5, int p6, int p7, [Borland.Vcl.THandle] nint hWndParent, [Borland.Vcl.THandle] nint hMenu, [Borland.Vcl.THandle] nint hInstance, nint p11);
    
    /// <summary>
    /// MDI frame windows must send unhandled messages here rather than to DefWindowProc.
    /// </summary>
    [DllImport("user32.dll", CharSet=CharSet.Auto, EntryPoint="DefFrameProc", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
-   static extern internal nint DefFrameProc([Elrevia.Vcl.THandle] nint hWnd, [Elrevia.Vcl.THandle] nint hWndMDIClient, uint p2, [Elrevia.Vcl.THandle] nint wParam, [Elrevia.Vcl.THandle] nint lParam);
+   [return: Borland.Vcl.THandle]
+   static extern internal nint DefFrameProc([Borland.Vcl.THandle] nint hWnd, [Borland.Vcl.THandle] nint hWndMDIClient, uint p2, [Borland.Vcl.THandle] nint wParam, [Borland.Vcl.THandle] nint lParam);
    
    [DllImport("user32.dll", CharSet=CharSet.Auto, EntryPoint="DefMDIChildProc", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
-   static extern internal nint DefMDIChildProc([Elrevia.Vcl.THandle] nint hWnd, uint p1, [Elrevia.Vcl.THandle] nint wParam, [Elrevia.Vcl.THandle] nint lParam);
+   [return: Borland.Vcl.THandle]
+   static extern internal nint DefMDIChildProc([Borland.Vcl.THandle] nint hWnd, uint p1, [Borland.Vcl.THandle] nint wParam, [Borland.Vcl.THandle] nint lParam);
    
    [DllImport("user32.dll", CharSet=CharSet.Auto, EntryPoint="DefWindowProc", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
-   static extern internal nint DefWindowProc([Elrevia.Vcl.THandle] nint hWnd, uint p1, [Elrevia.Vcl.THandle] nint wParam, [Elrevia.Vcl.THandle] nint lParam);
+   [return: Borland.Vcl.THandle]
+   static extern internal nint DefWindowProc([Borland.Vcl.THandle] nint hWnd, uint p1, [Borland.Vcl.THandle] nint wParam, [Borland.Vcl.THandle] nint lParam);
    
    /// <summary>
    /// This may return a different handle than it received, and later calls must use the new one. On
@@ -1764,61 +1764,61 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="DeferWindowPos", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
-   static extern internal nint DeferWindowPos([Elrevia.Vcl.THandle] nint hWinPosInfo, [Elrevia.Vcl.THandle] nint hWnd, [Elrevia.Vcl.THandle] nint hWndInsertAfter, int p3, int p4, int p5, int p6, uint p7);
+   [return: Borland.Vcl.THandle]
+   static extern internal nint DeferWindowPos([Borland.Vcl.THandle] nint hWinPosInfo, [Borland.Vcl.THandle] nint hWnd, [Borland.Vcl.THandle] nint hWndInsertAfter, int p3, int p4, int p5, int p6, uint p7);
    
    /// <summary>
    /// DeleteMenu destroys a submenu along with its item; RemoveMenu below keeps it.
    /// </summary>
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="DeleteMenu", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool DeleteMenu([Elrevia.Vcl.THandle] nint hMenu, uint p1, uint p2);
+   static extern internal Borland.Delphi.LongBool DeleteMenu([Borland.Vcl.THandle] nint hMenu, uint p1, uint p2);
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="DestroyCursor", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool DestroyCursor([Elrevia.Vcl.THandle] nint hCursor);
+   static extern internal Borland.Delphi.LongBool DestroyCursor([Borland.Vcl.THandle] nint hCursor);
    
    /// <summary>
    /// Menus attached to a window are destroyed with it; only unattached menus need this call.
    /// </summary>
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="DestroyMenu", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool DestroyMenu([Elrevia.Vcl.THandle] nint hMenu);
+   static extern internal Borland.Delphi.LongBool DestroyMenu([Borland.Vcl.THandle] nint hMenu);
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="DestroyWindow", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool DestroyWindow([Elrevia.Vcl.THandle] nint hWnd);
+   static extern internal Borland.Delphi.LongBool DestroyWindow([Borland.Vcl.THandle] nint hWnd);
    
    /// <summary>
    /// Call after TranslateMessage in the message loop.
    /// </summary>
    [DllImport("user32.dll", CharSet=CharSet.Auto, EntryPoint="DispatchMessage", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal int DispatchMessage([In] ref Elrevia.Vcl.tagMSG p0);
+   static extern internal int DispatchMessage([In] ref Borland.Vcl.tagMSG p0);
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="DrawEdge", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool DrawEdge([Elrevia.Vcl.THandle] nint hdc, ref Elrevia.Vcl.TRect p1, uint p2, uint p3);
+   static extern internal Borland.Delphi.LongBool DrawEdge([Borland.Vcl.THandle] nint hdc, ref Borland.Vcl.TRect p1, uint p2, uint p3);
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="DrawFocusRect", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool DrawFocusRect([Elrevia.Vcl.THandle] nint hDC, [In] ref Elrevia.Vcl.TRect p1);
+   static extern internal Borland.Delphi.LongBool DrawFocusRect([Borland.Vcl.THandle] nint hDC, [In] ref Borland.Vcl.TRect p1);
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="DrawFrameControl", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool DrawFrameControl([Elrevia.Vcl.THandle] nint DC, [In] ref Elrevia.Vcl.TRect p1, uint p2, uint p3);
+   static extern internal Borland.Delphi.LongBool DrawFrameControl([Borland.Vcl.THandle] nint DC, [In] ref Borland.Vcl.TRect p1, uint p2, uint p3);
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="DrawIcon", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool DrawIcon([Elrevia.Vcl.THandle] nint hDC, int p1, int p2, [Elrevia.Vcl.THandle] nint hIcon);
+   static extern internal Borland.Delphi.LongBool DrawIcon([Borland.Vcl.THandle] nint hDC, int p1, int p2, [Borland.Vcl.THandle] nint hIcon);
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="DrawIconEx", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool DrawIconEx([Elrevia.Vcl.THandle] nint hdc, int p1, int p2, [Elrevia.Vcl.THandle] nint hIcon, int p4, int p5, uint p6, [Elrevia.Vcl.THandle] nint hbrFlickerFreeDraw, uint p8);
+   static extern internal Borland.Delphi.LongBool DrawIconEx([Borland.Vcl.THandle] nint hdc, int p1, int p2, [Borland.Vcl.THandle] nint hIcon, int p4, int p5, uint p6, [Borland.Vcl.THandle] nint hbrFlickerFreeDraw, uint p8);
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="DrawMenuBar", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool DrawMenuBar([Elrevia.Vcl.THandle] nint hWnd);
+   static extern internal Borland.Delphi.LongBool DrawMenuBar([Borland.Vcl.THandle] nint hWnd);
    
    /// <summary>
    /// p2 = -1 means p1 is null-terminated. The calculate-size flag in p4 changes p3 instead of
@@ -1826,11 +1826,11 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("user32.dll", CharSet=CharSet.Auto, EntryPoint="DrawText", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal int DrawText([Elrevia.Vcl.THandle] nint hDC, string p1, int p2, ref Elrevia.Vcl.TRect p3, uint p4);
+   static extern internal int DrawText([Borland.Vcl.THandle] nint hDC, string p1, int p2, ref Borland.Vcl.TRect p3, uint p4);
    
    [DllImport("user32.dll", CharSet=CharSet.Auto, EntryPoint="DrawTextEx", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal int DrawTextEx([Elrevia.Vcl.THandle] nint DC, string p1, int p2, ref Elrevia.Vcl.TRect p3, uint p4, nint p5);
+   static extern internal int DrawTextEx([Borland.Vcl.THandle] nint DC, string p1, int p2, ref Borland.Vcl.TRect p3, uint p4, nint p5);
    
    /// <summary>
    /// The StringBuilder overload allows the native side to write an ellipsis-shortened string back
@@ -1838,56 +1838,56 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("user32.dll", CharSet=CharSet.Auto, EntryPoint="DrawTextEx", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal int DrawTextEx([Elrevia.Vcl.THandle] nint DC, System.Text.StringBuilder p1, int p2, ref Elrevia.Vcl.TRect p3, uint p4, [In] nint p5);
+   static extern internal int DrawTextEx([Borland.Vcl.THandle] nint DC, System.Text.StringBuilder p1, int p2, ref Borland.Vcl.TRect p3, uint p4, [In] nint p5);
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="EmptyClipboard", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool EmptyClipboard();
+   static extern internal Borland.Delphi.LongBool EmptyClipboard();
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="EnableMenuItem", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool EnableMenuItem([Elrevia.Vcl.THandle] nint hMenu, uint p1, uint p2);
+   static extern internal Borland.Delphi.LongBool EnableMenuItem([Borland.Vcl.THandle] nint hMenu, uint p1, uint p2);
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="EnableWindow", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool EnableWindow([Elrevia.Vcl.THandle] nint hWnd, Elrevia.Delphi.LongBool p1);
+   static extern internal Borland.Delphi.LongBool EnableWindow([Borland.Vcl.THandle] nint hWnd, Borland.Delphi.LongBool p1);
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="EndDeferWindowPos", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool EndDeferWindowPos([Elrevia.Vcl.THandle] nint hWinPosInfo);
+   static extern internal Borland.Delphi.LongBool EndDeferWindowPos([Borland.Vcl.THandle] nint hWinPosInfo);
    
    /// <summary>
    /// Pairs with BeginPaint and releases its DC.
    /// </summary>
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="EndPaint", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool EndPaint([Elrevia.Vcl.THandle] nint hWnd, [In] ref Elrevia.Vcl.tagPAINTSTRUCT p1);
+   static extern internal Borland.Delphi.LongBool EndPaint([Borland.Vcl.THandle] nint hWnd, [In] ref Borland.Vcl.tagPAINTSTRUCT p1);
    
    /// <summary>
    /// The callback runs synchronously and returns nonzero to continue.
    /// </summary>
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="EnumChildWindows", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool EnumChildWindows([Elrevia.Vcl.THandle] nint hWndParent, Elrevia.Vcl.TFNWndEnumProc p1, [Elrevia.Vcl.THandle] nint lParam);
+   static extern internal Borland.Delphi.LongBool EnumChildWindows([Borland.Vcl.THandle] nint hWndParent, Borland.Vcl.TFNWndEnumProc p1, [Borland.Vcl.THandle] nint lParam);
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="EnumThreadWindows", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool EnumThreadWindows(uint p0, Elrevia.Vcl.TFNWndEnumProc p1, [Elrevia.Vcl.THandle] nint lParam);
+   static extern internal Borland.Delphi.LongBool EnumThreadWindows(uint p0, Borland.Vcl.TFNWndEnumProc p1, [Borland.Vcl.THandle] nint lParam);
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="EnumWindows", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool EnumWindows(Elrevia.Vcl.TFNWndEnumProc p0, [Elrevia.Vcl.THandle] nint lParam);
+   static extern internal Borland.Delphi.LongBool EnumWindows(Borland.Vcl.TFNWndEnumProc p0, [Borland.Vcl.THandle] nint lParam);
    
    /// <summary>
    /// hbr is not deleted by the call.
    /// </summary>
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="FillRect", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal int FillRect([Elrevia.Vcl.THandle] nint hDC, [In] ref Elrevia.Vcl.TRect p1, [Elrevia.Vcl.THandle] nint hbr);
+   static extern internal int FillRect([Borland.Vcl.THandle] nint hDC, [In] ref Borland.Vcl.TRect p1, [Borland.Vcl.THandle] nint hbr);
    
    [DllImport("user32.dll", CharSet=CharSet.Auto, EntryPoint="FindWindow", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
+   [return: Borland.Vcl.THandle]
    static extern internal nint FindWindow(string p0, string p1);
    
    /// <summary>
@@ -1895,38 +1895,38 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("user32.dll", CharSet=CharSet.Auto, EntryPoint="FindWindowEx", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
-   static extern internal nint FindWindowEx([Elrevia.Vcl.THandle] nint Parent, [Elrevia.Vcl.THandle] nint Child, string p2, nint p3);
+   [return: Borland.Vcl.THandle]
+   static extern internal nint FindWindowEx([Borland.Vcl.THandle] nint Parent, [Borland.Vcl.THandle] nint Child, string p2, nint p3);
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="FrameRect", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal int FrameRect([Elrevia.Vcl.THandle] nint hDC, [In] ref Elrevia.Vcl.TRect p1, [Elrevia.Vcl.THandle] nint hbr);
+   static extern internal int FrameRect([Borland.Vcl.THandle] nint hDC, [In] ref Borland.Vcl.TRect p1, [Borland.Vcl.THandle] nint hbr);
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="GetActiveWindow", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
+   [return: Borland.Vcl.THandle]
    static extern internal nint GetActiveWindow();
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="GetCapture", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
+   [return: Borland.Vcl.THandle]
    static extern internal nint GetCapture();
    
    [DllImport("user32.dll", CharSet=CharSet.Auto, EntryPoint="GetClassInfo", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool GetClassInfo([Elrevia.Vcl.THandle] nint hInstance, string p1, out Elrevia.Vcl.TWndClassInfo p2);
+   static extern internal Borland.Delphi.LongBool GetClassInfo([Borland.Vcl.THandle] nint hInstance, string p1, out Borland.Vcl.TWndClassInfo p2);
    
    /// <summary>
    /// Returns class data selected by index p1.
    /// </summary>
    [DllImport("user32.dll", CharSet=CharSet.Auto, EntryPoint="GetClassLong", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
-   static extern internal nint GetClassLong([Elrevia.Vcl.THandle] nint hWnd, int p1);
+   [return: Borland.Vcl.THandle]
+   static extern internal nint GetClassLong([Borland.Vcl.THandle] nint hWnd, int p1);
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="GetClientRect", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool GetClientRect([Elrevia.Vcl.THandle] nint hWnd, out Elrevia.Vcl.TRect p1);
+   static extern internal Borland.Delphi.LongBool GetClientRect([Borland.Vcl.THandle] nint hWnd, out Borland.Vcl.TRect p1);
    
    /// <summary>
    /// The handle belongs to the clipboard and must not be freed, and it is valid only until
@@ -1934,49 +1934,49 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="GetClipboardData", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
+   [return: Borland.Vcl.THandle]
    static extern internal nint GetClipboardData(uint p0);
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="GetCursor", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
+   [return: Borland.Vcl.THandle]
    static extern internal nint GetCursor();
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="GetCursorPos", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool GetCursorPos(out Elrevia.Vcl.TPoint p0);
+   static extern internal Borland.Delphi.LongBool GetCursorPos(out Borland.Vcl.TPoint p0);
    
    /// <summary>
    /// Must be paired with ReleaseDC on the same window.
    /// </summary>
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="GetDC", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
-   static extern internal nint GetDC([Elrevia.Vcl.THandle] nint hWnd);
+   [return: Borland.Vcl.THandle]
+   static extern internal nint GetDC([Borland.Vcl.THandle] nint hWnd);
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="GetDCEx", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
-   static extern internal nint GetDCEx([Elrevia.Vcl.THandle] nint hWnd, [Elrevia.Vcl.THandle] nint hrgnClip, uint p2);
+   [return: Borland.Vcl.THandle]
+   static extern internal nint GetDCEx([Borland.Vcl.THandle] nint hWnd, [Borland.Vcl.THandle] nint hrgnClip, uint p2);
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="GetDesktopWindow", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
+   [return: Borland.Vcl.THandle]
    static extern internal nint GetDesktopWindow();
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="GetDlgItem", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
-   static extern internal nint GetDlgItem([Elrevia.Vcl.THandle] nint hDlg, int p1);
+   [return: Borland.Vcl.THandle]
+   static extern internal nint GetDlgItem([Borland.Vcl.THandle] nint hDlg, int p1);
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="GetFocus", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
+   [return: Borland.Vcl.THandle]
    static extern internal nint GetFocus();
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="GetForegroundWindow", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
+   [return: Borland.Vcl.THandle]
    static extern internal nint GetForegroundWindow();
    
    [DllImport("user32.dll", CharSet=CharSet.Auto, EntryPoint="GetKeyNameText", SetLastError=true)]
@@ -1993,7 +1993,7 @@ internal sealed partial class NativeMethods
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="GetKeyboardLayout", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
+   [return: Borland.Vcl.THandle]
    static extern internal nint GetKeyboardLayout(uint p0);
    
    /// <summary>
@@ -2008,37 +2008,37 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="GetKeyboardState", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool GetKeyboardState([Out] byte[] p0);
+   static extern internal Borland.Delphi.LongBool GetKeyboardState([Out] byte[] p0);
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="GetLastActivePopup", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
-   static extern internal nint GetLastActivePopup([Elrevia.Vcl.THandle] nint hWnd);
+   [return: Borland.Vcl.THandle]
+   static extern internal nint GetLastActivePopup([Borland.Vcl.THandle] nint hWnd);
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="GetMenu", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
-   static extern internal nint GetMenu([Elrevia.Vcl.THandle] nint hWnd);
+   [return: Borland.Vcl.THandle]
+   static extern internal nint GetMenu([Borland.Vcl.THandle] nint hWnd);
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="GetMenuItemCount", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal int GetMenuItemCount([Elrevia.Vcl.THandle] nint hMenu);
+   static extern internal int GetMenuItemCount([Borland.Vcl.THandle] nint hMenu);
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="GetMenuItemID", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal uint GetMenuItemID([Elrevia.Vcl.THandle] nint hMenu, int p1);
+   static extern internal uint GetMenuItemID([Borland.Vcl.THandle] nint hMenu, int p1);
    
    [DllImport("user32.dll", CharSet=CharSet.Auto, EntryPoint="GetMenuItemInfo", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool GetMenuItemInfo([Elrevia.Vcl.THandle] nint p0, uint p1, Elrevia.Delphi.LongBool p2, ref Elrevia.Vcl.tagMENUITEMINFO p3);
+   static extern internal Borland.Delphi.LongBool GetMenuItemInfo([Borland.Vcl.THandle] nint p0, uint p1, Borland.Delphi.LongBool p2, ref Borland.Vcl.tagMENUITEMINFO p3);
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="GetMenuState", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal uint GetMenuState([Elrevia.Vcl.THandle] nint hMenu, uint p1, uint p2);
+   static extern internal uint GetMenuState([Borland.Vcl.THandle] nint hMenu, uint p1, uint p2);
    
    [DllImport("user32.dll", CharSet=CharSet.Auto, EntryPoint="GetMenuString", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal int GetMenuString([Elrevia.Vcl.THandle] nint hMenu, uint p1, System.Text.StringBuilder p2, int p3, uint p4);
+   static extern internal int GetMenuString([Borland.Vcl.THandle] nint hMenu, uint p1, System.Text.StringBuilder p2, int p3, uint p4);
    
    /// <summary>
    /// x is in the low word and y in the high word. Read both as signed shorts so that positions on
@@ -2053,33 +2053,33 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="GetWindow", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
-   static extern internal nint GetWindow2([Elrevia.Vcl.THandle] nint hWnd, uint p1);
+   [return: Borland.Vcl.THandle]
+   static extern internal nint GetWindow2([Borland.Vcl.THandle] nint hWnd, uint p1);
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="GetParent", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
-   static extern internal nint GetParent([Elrevia.Vcl.THandle] nint hWnd);
+   [return: Borland.Vcl.THandle]
+   static extern internal nint GetParent([Borland.Vcl.THandle] nint hWnd);
    
    /// <summary>
    /// The size and mask fields of p2 must be set before the call.
    /// </summary>
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="GetScrollInfo", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool GetScrollInfo([Elrevia.Vcl.THandle] nint hWnd, int p1, ref Elrevia.Vcl.tagSCROLLINFO p2);
+   static extern internal Borland.Delphi.LongBool GetScrollInfo([Borland.Vcl.THandle] nint hWnd, int p1, ref Borland.Vcl.tagSCROLLINFO p2);
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="GetScrollPos", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal int GetScrollPos([Elrevia.Vcl.THandle] nint hWnd, int p1);
+   static extern internal int GetScrollPos([Borland.Vcl.THandle] nint hWnd, int p1);
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="GetScrollRange", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool GetScrollRange([Elrevia.Vcl.THandle] nint hWnd, int p1, out int p2, out int p3);
+   static extern internal Borland.Delphi.LongBool GetScrollRange([Borland.Vcl.THandle] nint hWnd, int p1, out int p2, out int p3);
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="GetSubMenu", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
-   static extern internal nint GetSubMenu([Elrevia.Vcl.THandle] nint hMenu, int p1);
+   [return: Borland.Vcl.THandle]
+   static extern internal nint GetSubMenu([Borland.Vcl.THandle] nint hMenu, int p1);
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="GetSysColor", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
@@ -2087,13 +2087,13 @@ internal sealed partial class NativeMethods
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="GetSysColorBrush", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
+   [return: Borland.Vcl.THandle]
    static extern internal nint GetSysColorBrush(int p0);
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="GetSystemMenu", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
-   static extern internal nint GetSystemMenu([Elrevia.Vcl.THandle] nint hWnd, Elrevia.Delphi.LongBool p1);
+   [return: Borland.Vcl.THandle]
+   static extern internal nint GetSystemMenu([Borland.Vcl.THandle] nint hWnd, Borland.Delphi.LongBool p1);
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="GetSystemMetrics", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
@@ -2101,159 +2101,159 @@ internal sealed partial class NativeMethods
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="GetTopWindow", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
-   static extern internal nint GetTopWindow([Elrevia.Vcl.THandle] nint hWnd);
+   [return: Borland.Vcl.THandle]
+   static extern internal nint GetTopWindow([Borland.Vcl.THandle] nint hWnd);
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="GetWindow", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
-   static extern internal nint GetWindow([Elrevia.Vcl.THandle] nint hWnd, uint p1);
+   [return: Borland.Vcl.THandle]
+   static extern internal nint GetWindow([Borland.Vcl.THandle] nint hWnd, uint p1);
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="GetWindowDC", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
-   static extern internal nint GetWindowDC([Elrevia.Vcl.THandle] nint hWnd);
+   [return: Borland.Vcl.THandle]
+   static extern internal nint GetWindowDC([Borland.Vcl.THandle] nint hWnd);
    
    /// <summary>
    /// Returns window data selected by index p1.
    /// </summary>
    [DllImport("user32.dll", CharSet=CharSet.Auto, EntryPoint="GetWindowLong", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
-   static extern internal nint GetWindowLong([Elrevia.Vcl.THandle] nint hWnd, int p1);
+   [return: Borland.Vcl.THandle]
+   static extern internal nint GetWindowLong([Borland.Vcl.THandle] nint hWnd, int p1);
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="GetWindowPlacement", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool GetWindowPlacement([Elrevia.Vcl.THandle] nint hWnd, out Elrevia.Vcl.tagWINDOWPLACEMENT p1);
+   static extern internal Borland.Delphi.LongBool GetWindowPlacement([Borland.Vcl.THandle] nint hWnd, out Borland.Vcl.tagWINDOWPLACEMENT p1);
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="GetWindowRect", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool GetWindowRect([Elrevia.Vcl.THandle] nint hWnd, out Elrevia.Vcl.TRect p1);
+   static extern internal Borland.Delphi.LongBool GetWindowRect([Borland.Vcl.THandle] nint hWnd, out Borland.Vcl.TRect p1);
    
    /// <summary>
    /// p2 is the capacity of p1 including the terminator.
    /// </summary>
    [DllImport("user32.dll", CharSet=CharSet.Auto, EntryPoint="GetWindowText", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal int GetWindowText([Elrevia.Vcl.THandle] nint hWnd, System.Text.StringBuilder p1, int p2);
+   static extern internal int GetWindowText([Borland.Vcl.THandle] nint hWnd, System.Text.StringBuilder p1, int p2);
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="GetWindowThreadProcessId", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal uint GetWindowThreadProcessId([Elrevia.Vcl.THandle] nint hWnd, nint p1);
+   static extern internal uint GetWindowThreadProcessId([Borland.Vcl.THandle] nint hWnd, nint p1);
    
    /// <summary>
    /// Returns the thread id; the process id goes to p1.
    /// </summary>
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="GetWindowThreadProcessId", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal uint GetWindowThreadProcessId([Elrevia.Vcl.THandle] nint hWnd, out uint p1);
+   static extern internal uint GetWindowThreadProcessId([Borland.Vcl.THandle] nint hWnd, out uint p1);
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="InflateRect", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool InflateRect(ref Elrevia.Vcl.TRect p0, int p1, int p2);
+   static extern internal Borland.Delphi.LongBool InflateRect(ref Borland.Vcl.TRect p0, int p1, int p2);
    
    [DllImport("user32.dll", CharSet=CharSet.Auto, EntryPoint="InsertMenu", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool InsertMenu([Elrevia.Vcl.THandle] nint hMenu, uint p1, uint p2, [Elrevia.Vcl.THandle] nint uIDNewItem, string p4);
+   static extern internal Borland.Delphi.LongBool InsertMenu([Borland.Vcl.THandle] nint hMenu, uint p1, uint p2, [Borland.Vcl.THandle] nint uIDNewItem, string p4);
    
    [DllImport("user32.dll", CharSet=CharSet.Auto, EntryPoint="InsertMenuItem", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool InsertMenuItem([Elrevia.Vcl.THandle] nint p0, uint p1, Elrevia.Delphi.LongBool p2, [In] ref Elrevia.Vcl.tagMENUITEMINFO p3);
+   static extern internal Borland.Delphi.LongBool InsertMenuItem([Borland.Vcl.THandle] nint p0, uint p1, Borland.Delphi.LongBool p2, [In] ref Borland.Vcl.tagMENUITEMINFO p3);
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="IntersectRect", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool IntersectRect(out Elrevia.Vcl.TRect p0, [In] ref Elrevia.Vcl.TRect p1, [In] ref Elrevia.Vcl.TRect p2);
+   static extern internal Borland.Delphi.LongBool IntersectRect(out Borland.Vcl.TRect p0, [In] ref Borland.Vcl.TRect p1, [In] ref Borland.Vcl.TRect p2);
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="IntersectRect", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool IntersectRect(out Elrevia.Vcl.TRect p0, [In] ref Elrevia.Vcl.TRect p1, nint p2);
+   static extern internal Borland.Delphi.LongBool IntersectRect(out Borland.Vcl.TRect p0, [In] ref Borland.Vcl.TRect p1, nint p2);
    
    /// <summary>
    /// p2 true also erases the background.
    /// </summary>
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="InvalidateRect", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool InvalidateRect([Elrevia.Vcl.THandle] nint hWnd, [In] ref Elrevia.Vcl.TRect p1, Elrevia.Delphi.LongBool p2);
+   static extern internal Borland.Delphi.LongBool InvalidateRect([Borland.Vcl.THandle] nint hWnd, [In] ref Borland.Vcl.TRect p1, Borland.Delphi.LongBool p2);
    
    /// <summary>
    /// Zero as p1 invalidates the whole client area.
    /// </summary>
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="InvalidateRect", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool InvalidateRect([Elrevia.Vcl.THandle] nint hWnd, nint p1, Elrevia.Delphi.LongBool p2);
+   static extern internal Borland.Delphi.LongBool InvalidateRect([Borland.Vcl.THandle] nint hWnd, nint p1, Borland.Delphi.LongBool p2);
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="IsChild", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool IsChild([Elrevia.Vcl.THandle] nint hWndParent, [Elrevia.Vcl.THandle] nint hWnd);
+   static extern internal Borland.Delphi.LongBool IsChild([Borland.Vcl.THandle] nint hWndParent, [Borland.Vcl.THandle] nint hWnd);
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="IsClipboardFormatAvailable", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool IsClipboardFormatAvailable(uint p0);
+   static extern internal Borland.Delphi.LongBool IsClipboardFormatAvailable(uint p0);
    
    [DllImport("user32.dll", CharSet=CharSet.Auto, EntryPoint="IsDialogMessage", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool IsDialogMessage([Elrevia.Vcl.THandle] nint hDlg, [In] ref Elrevia.Vcl.tagMSG p1);
+   static extern internal Borland.Delphi.LongBool IsDialogMessage([Borland.Vcl.THandle] nint hDlg, [In] ref Borland.Vcl.tagMSG p1);
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="IsIconic", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool IsIconic([Elrevia.Vcl.THandle] nint hWnd);
+   static extern internal Borland.Delphi.LongBool IsIconic([Borland.Vcl.THandle] nint hWnd);
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="IsWindow", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool IsWindow([Elrevia.Vcl.THandle] nint hWnd);
+   static extern internal Borland.Delphi.LongBool IsWindow([Borland.Vcl.THandle] nint hWnd);
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="IsWindowEnabled", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool IsWindowEnabled([Elrevia.Vcl.THandle] nint hWnd);
+   static extern internal Borland.Delphi.LongBool IsWindowEnabled([Borland.Vcl.THandle] nint hWnd);
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="IsWindowVisible", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool IsWindowVisible([Elrevia.Vcl.THandle] nint hWnd);
+   static extern internal Borland.Delphi.LongBool IsWindowVisible([Borland.Vcl.THandle] nint hWnd);
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="IsZoomed", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool IsZoomed([Elrevia.Vcl.THandle] nint hWnd);
+   static extern internal Borland.Delphi.LongBool IsZoomed([Borland.Vcl.THandle] nint hWnd);
    
    /// <summary>
    /// uIDEvent must match the id given to SetTimer for the same window.
    /// </summary>
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="KillTimer", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool KillTimer([Elrevia.Vcl.THandle] nint hWnd, [Elrevia.Vcl.THandle] nint uIDEvent);
+   static extern internal Borland.Delphi.LongBool KillTimer([Borland.Vcl.THandle] nint hWnd, [Borland.Vcl.THandle] nint uIDEvent);
    
    [DllImport("user32.dll", CharSet=CharSet.Auto, EntryPoint="LoadBitmap", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
-   static extern internal nint LoadBitmap([Elrevia.Vcl.THandle] nint hInstance, int p1);
+   [return: Borland.Vcl.THandle]
+   static extern internal nint LoadBitmap([Borland.Vcl.THandle] nint hInstance, int p1);
    
    [DllImport("user32.dll", CharSet=CharSet.Auto, EntryPoint="LoadCursor", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
-   static extern internal nint LoadCursor([Elrevia.Vcl.THandle] nint hInstance, int p1);
+   [return: Borland.Vcl.THandle]
+   static extern internal nint LoadCursor([Borland.Vcl.THandle] nint hInstance, int p1);
    
    [DllImport("user32.dll", CharSet=CharSet.Auto, EntryPoint="LoadIcon", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
-   static extern internal nint LoadIcon([Elrevia.Vcl.THandle] nint hInstance, string p1);
+   [return: Borland.Vcl.THandle]
+   static extern internal nint LoadIcon([Borland.Vcl.THandle] nint hInstance, string p1);
    
    [DllImport("user32.dll", CharSet=CharSet.Auto, EntryPoint="LoadIcon", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
-   static extern internal nint LoadIcon([Elrevia.Vcl.THandle] nint hInstance, int p1);
+   [return: Borland.Vcl.THandle]
+   static extern internal nint LoadIcon([Borland.Vcl.THandle] nint hInstance, int p1);
    
    [DllImport("user32.dll", CharSet=CharSet.Auto, EntryPoint="LoadImage", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
-   static extern internal nint LoadImage([Elrevia.Vcl.THandle] nint hInst, string p1, uint p2, int p3, int p4, uint p5);
+   [return: Borland.Vcl.THandle]
+   static extern internal nint LoadImage([Borland.Vcl.THandle] nint hInst, string p1, uint p2, int p3, int p4, uint p5);
    
    [DllImport("user32.dll", CharSet=CharSet.Auto, EntryPoint="LoadImage", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
-   static extern internal nint LoadImage([Elrevia.Vcl.THandle] nint hInst, int p1, uint p2, int p3, int p4, uint p5);
+   [return: Borland.Vcl.THandle]
+   static extern internal nint LoadImage([Borland.Vcl.THandle] nint hInst, int p1, uint p2, int p3, int p4, uint p5);
    
    [DllImport("user32.dll", CharSet=CharSet.Auto, EntryPoint="LoadKeyboardLayout", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
+   [return: Borland.Vcl.THandle]
    static extern internal nint LoadKeyboardLayout(string p0, uint p1);
    
    [DllImport("user32.dll", CharSet=CharSet.Auto, EntryPoint="MapVirtualKey", SetLastError=true)]
@@ -2266,22 +2266,22 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="MapWindowPoints", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal int MapWindowPoints([Elrevia.Vcl.THandle] nint hWndFrom, [Elrevia.Vcl.THandle] nint hWndTo, ref Elrevia.Vcl.TRect p2, uint p3);
+   static extern internal int MapWindowPoints([Borland.Vcl.THandle] nint hWndFrom, [Borland.Vcl.THandle] nint hWndTo, ref Borland.Vcl.TRect p2, uint p3);
    
    /// <summary>
    /// p3 is the number of points, 1 here.
    /// </summary>
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="MapWindowPoints", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal int MapWindowPoints([Elrevia.Vcl.THandle] nint hWndFrom, [Elrevia.Vcl.THandle] nint hWndTo, ref Elrevia.Vcl.TPoint p2, uint p3);
+   static extern internal int MapWindowPoints([Borland.Vcl.THandle] nint hWndFrom, [Borland.Vcl.THandle] nint hWndTo, ref Borland.Vcl.TPoint p2, uint p3);
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="MessageBeep", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool MessageBeep(uint p0);
+   static extern internal Borland.Delphi.LongBool MessageBeep(uint p0);
    
    [DllImport("user32.dll", CharSet=CharSet.Auto, EntryPoint="MessageBox", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal int MessageBox([Elrevia.Vcl.THandle] nint hWnd, string p1, string p2, uint p3);
+   static extern internal int MessageBox([Borland.Vcl.THandle] nint hWnd, string p1, string p2, uint p3);
    
    /// <summary>
    /// p0 can be at most 63, one below the plain wait limit, because the message queue takes a slot.
@@ -2293,7 +2293,7 @@ internal sealed partial class NativeMethods
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="OffsetRect", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool OffsetRect(ref Elrevia.Vcl.TRect p0, int p1, int p2);
+   static extern internal Borland.Delphi.LongBool OffsetRect(ref Borland.Vcl.TRect p0, int p1, int p2);
    
    /// <summary>
    /// Must be balanced by CloseClipboard, and while it is open other processes cannot use the
@@ -2301,11 +2301,11 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="OpenClipboard", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool OpenClipboard([Elrevia.Vcl.THandle] nint hWndNewOwner);
+   static extern internal Borland.Delphi.LongBool OpenClipboard([Borland.Vcl.THandle] nint hWndNewOwner);
    
    [DllImport("user32.dll", CharSet=CharSet.Auto, EntryPoint="PeekMessage", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool PeekMessage(out Elrevia.Vcl.tagMSG p0, [Elrevia.Vcl.THandle] nint hWnd, uint p2, uint p3, uint p4);
+   static extern internal Borland.Delphi.LongBool PeekMessage(out Borland.Vcl.tagMSG p0, [Borland.Vcl.THandle] nint hWnd, uint p2, uint p3, uint p4);
    
    /// <summary>
    /// Returns at once, so pointers in the parameters must remain valid until the message is
@@ -2313,7 +2313,7 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("user32.dll", CharSet=CharSet.Auto, EntryPoint="PostMessage", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool PostMessage([Elrevia.Vcl.THandle] nint hWnd, uint p1, [Elrevia.Vcl.THandle] nint wParam, [Elrevia.Vcl.THandle] nint lParam);
+   static extern internal Borland.Delphi.LongBool PostMessage([Borland.Vcl.THandle] nint hWnd, uint p1, [Borland.Vcl.THandle] nint wParam, [Borland.Vcl.THandle] nint lParam);
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="PostQuitMessage", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
@@ -2321,11 +2321,11 @@ internal sealed partial class NativeMethods
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="RedrawWindow", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool RedrawWindow([Elrevia.Vcl.THandle] nint hWnd, nint p1, [Elrevia.Vcl.THandle] nint hrgnUpdate, uint p3);
+   static extern internal Borland.Delphi.LongBool RedrawWindow([Borland.Vcl.THandle] nint hWnd, nint p1, [Borland.Vcl.THandle] nint hrgnUpdate, uint p3);
    
    [DllImport("user32.dll", CharSet=CharSet.Auto, EntryPoint="RegisterClass", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal ushort RegisterClass([In] ref Elrevia.Vcl.tagWNDCLASS p0);
+   static extern internal ushort RegisterClass([In] ref Borland.Vcl.tagWNDCLASS p0);
    
    [DllImport("user32.dll", CharSet=CharSet.Auto, EntryPoint="RegisterWindowMessage", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
@@ -2333,115 +2333,115 @@ internal sealed partial class NativeMethods
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="ReleaseCapture", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool ReleaseCapture();
+   static extern internal Borland.Delphi.LongBool ReleaseCapture();
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="ReleaseDC", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal int ReleaseDC([Elrevia.Vcl.THandle] nint hWnd, [Elrevia.Vcl.THandle] nint hDC);
+   static extern internal int ReleaseDC([Borland.Vcl.THandle] nint hWnd, [Borland.Vcl.THandle] nint hDC);
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="RemoveMenu", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool RemoveMenu([Elrevia.Vcl.THandle] nint hMenu, uint p1, uint p2);
+   static extern internal Borland.Delphi.LongBool RemoveMenu([Borland.Vcl.THandle] nint hMenu, uint p1, uint p2);
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="ScreenToClient", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool ScreenToClient([Elrevia.Vcl.THandle] nint hWnd, ref Elrevia.Vcl.TPoint p1);
+   static extern internal Borland.Delphi.LongBool ScreenToClient([Borland.Vcl.THandle] nint hWnd, ref Borland.Vcl.TPoint p1);
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="ScrollWindow", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool ScrollWindow([Elrevia.Vcl.THandle] nint hWnd, int p1, int p2, nint p3, nint p4);
+   static extern internal Borland.Delphi.LongBool ScrollWindow([Borland.Vcl.THandle] nint hWnd, int p1, int p2, nint p3, nint p4);
    
    /// <summary>
    /// p6 receives the invalidated area.
    /// </summary>
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="ScrollWindowEx", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool ScrollWindowEx([Elrevia.Vcl.THandle] nint hWnd, int p1, int p2, [In] ref Elrevia.Vcl.TRect p3, [In] ref Elrevia.Vcl.TRect p4, [Elrevia.Vcl.THandle] nint hrgnUpdate, out Elrevia.Vcl.TRect p6, uint p7);
+   static extern internal Borland.Delphi.LongBool ScrollWindowEx([Borland.Vcl.THandle] nint hWnd, int p1, int p2, [In] ref Borland.Vcl.TRect p3, [In] ref Borland.Vcl.TRect p4, [Borland.Vcl.THandle] nint hrgnUpdate, out Borland.Vcl.TRect p6, uint p7);
    
    [DllImport("user32.dll", CharSet=CharSet.Auto, EntryPoint="SendDlgItemMessage", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal int SendDlgItemMessage([Elrevia.Vcl.THandle] nint hDlg, int p1, uint p2, [Elrevia.Vcl.THandle] nint wParam, [Elrevia.Vcl.THandle] nint lParam);
+   static extern internal int SendDlgItemMessage([Borland.Vcl.THandle] nint hDlg, int p1, uint p2, [Borland.Vcl.THandle] nint wParam, [Borland.Vcl.THandle] nint lParam);
    
    /// <summary>
    /// Blocks until the target window handles the message.
    /// </summary>
    [DllImport("user32.dll", CharSet=CharSet.Auto, EntryPoint="SendMessage", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
-   static extern internal nint SendMessage([Elrevia.Vcl.THandle] nint hWnd, uint p1, [Elrevia.Vcl.THandle] nint wParam, [Elrevia.Vcl.THandle] nint lParam);
+   [return: Borland.Vcl.THandle]
+   static extern internal nint SendMessage([Borland.Vcl.THandle] nint hWnd, uint p1, [Borland.Vcl.THandle] nint wParam, [Borland.Vcl.THandle] nint lParam);
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="SetActiveWindow", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
-   static extern internal nint SetActiveWindow([Elrevia.Vcl.THandle] nint hWnd);
+   [return: Borland.Vcl.THandle]
+   static extern internal nint SetActiveWindow([Borland.Vcl.THandle] nint hWnd);
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="SetCapture", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
-   static extern internal nint SetCapture([Elrevia.Vcl.THandle] nint hWnd);
+   [return: Borland.Vcl.THandle]
+   static extern internal nint SetCapture([Borland.Vcl.THandle] nint hWnd);
    
    [DllImport("user32.dll", CharSet=CharSet.Auto, EntryPoint="SetClassLong", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
-   static extern internal nint SetClassLong([Elrevia.Vcl.THandle] nint hWnd, int p1, [Elrevia.Vcl.THandle] nint dwNewLong);
+   [return: Borland.Vcl.THandle]
+   static extern internal nint SetClassLong([Borland.Vcl.THandle] nint hWnd, int p1, [Borland.Vcl.THandle] nint dwNewLong);
    
    /// <summary>
    /// On success the system owns hMem, which must not be freed or used further.
    /// </summary>
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="SetClipboardData", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
-   static extern internal nint SetClipboardData(uint p0, [Elrevia.Vcl.THandle] nint hMem);
+   [return: Borland.Vcl.THandle]
+   static extern internal nint SetClipboardData(uint p0, [Borland.Vcl.THandle] nint hMem);
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="SetCursor", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
-   static extern internal nint SetCursor([Elrevia.Vcl.THandle] nint hCursor);
+   [return: Borland.Vcl.THandle]
+   static extern internal nint SetCursor([Borland.Vcl.THandle] nint hCursor);
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="SetCursorPos", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool SetCursorPos(int p0, int p1);
+   static extern internal Borland.Delphi.LongBool SetCursorPos(int p0, int p1);
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="SetFocus", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
-   static extern internal nint SetFocus([Elrevia.Vcl.THandle] nint hWnd);
+   [return: Borland.Vcl.THandle]
+   static extern internal nint SetFocus([Borland.Vcl.THandle] nint hWnd);
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="SetForegroundWindow", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool SetForegroundWindow([Elrevia.Vcl.THandle] nint hWnd);
+   static extern internal Borland.Delphi.LongBool SetForegroundWindow([Borland.Vcl.THandle] nint hWnd);
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="SetMenu", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool SetMenu([Elrevia.Vcl.THandle] nint hWnd, [Elrevia.Vcl.THandle] nint hMenu);
+   static extern internal Borland.Delphi.LongBool SetMenu([Borland.Vcl.THandle] nint hWnd, [Borland.Vcl.THandle] nint hMenu);
    
    [DllImport("user32.dll", CharSet=CharSet.Auto, EntryPoint="SetMenuItemInfo", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool SetMenuItemInfo([Elrevia.Vcl.THandle] nint p0, uint p1, Elrevia.Delphi.LongBool p2, [In] ref Elrevia.Vcl.tagMENUITEMINFO p3);
+   static extern internal Borland.Delphi.LongBool SetMenuItemInfo([Borland.Vcl.THandle] nint p0, uint p1, Borland.Delphi.LongBool p2, [In] ref Borland.Vcl.tagMENUITEMINFO p3);
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="SetParent", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
-   static extern internal nint SetParent([Elrevia.Vcl.THandle] nint hWndChild, [Elrevia.Vcl.THandle] nint hWndNewParent);
+   [return: Borland.Vcl.THandle]
+   static extern internal nint SetParent([Borland.Vcl.THandle] nint hWndChild, [Borland.Vcl.THandle] nint hWndNewParent);
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="SetRect", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool SetRect(out Elrevia.Vcl.TRect p0, int p1, int p2, int p3, int p4);
+   static extern internal Borland.Delphi.LongBool SetRect(out Borland.Vcl.TRect p0, int p1, int p2, int p3, int p4);
    
    /// <summary>
    /// The size and mask fields must be set. p3 true redraws the scroll bar.
    /// </summary>
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="SetScrollInfo", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal int SetScrollInfo([Elrevia.Vcl.THandle] nint hWnd, int p1, [In] ref Elrevia.Vcl.tagSCROLLINFO p2, Elrevia.Delphi.LongBool p3);
+   static extern internal int SetScrollInfo([Borland.Vcl.THandle] nint hWnd, int p1, [In] ref Borland.Vcl.tagSCROLLINFO p2, Borland.Delphi.LongBool p3);
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="SetScrollPos", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal int SetScrollPos([Elrevia.Vcl.THandle] nint hWnd, int p1, int p2, Elrevia.Delphi.LongBool p3);
+   static extern internal int SetScrollPos([Borland.Vcl.THandle] nint hWnd, int p1, int p2, Borland.Delphi.LongBool p3);
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="SetScrollRange", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool SetScrollRange([Elrevia.Vcl.THandle] nint hWnd, int p1, int p2, int p3, Elrevia.Delphi.LongBool p4);
+   static extern internal Borland.Delphi.LongBool SetScrollRange([Borland.Vcl.THandle] nint hWnd, int p1, int p2, int p3, Borland.Delphi.LongBool p4);
    
    /// <summary>
    /// The callback must stay referenced until KillTimer, because it is called from the message
@@ -2449,13 +2449,13 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="SetTimer", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
-   static extern internal nint SetTimer([Elrevia.Vcl.THandle] nint hWnd, [Elrevia.Vcl.THandle] nint nIDEvent, uint p2, Elrevia.Vcl.TFNTimerProc p3);
+   [return: Borland.Vcl.THandle]
+   static extern internal nint SetTimer([Borland.Vcl.THandle] nint hWnd, [Borland.Vcl.THandle] nint nIDEvent, uint p2, Borland.Vcl.TFNTimerProc p3);
    
    [DllImport("user32.dll", CharSet=CharSet.Auto, EntryPoint="SetWindowLong", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
-   static extern internal nint SetWindowLong([Elrevia.Vcl.THandle] nint hWnd, int p1, [Elrevia.Vcl.THandle] nint dwNewLong);
+   [return: Borland.Vcl.THandle]
+   static extern internal nint SetWindowLong([Borland.Vcl.THandle] nint hWnd, int p1, [Borland.Vcl.THandle] nint dwNewLong);
    
    /// <summary>
    /// The delegate becomes the window procedure and must stay referenced for the window's lifetime.
@@ -2463,19 +2463,19 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("user32.dll", CharSet=CharSet.Auto, EntryPoint="SetWindowLong", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal nint SetWindowLong([Elrevia.Vcl.THandle] nint hWnd, int p1, Elrevia.Vcl.TFNWndProc p2);
+   static extern internal nint SetWindowLong([Borland.Vcl.THandle] nint hWnd, int p1, Borland.Vcl.TFNWndProc p2);
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="SetWindowPlacement", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool SetWindowPlacement([Elrevia.Vcl.THandle] nint hWnd, [In] ref Elrevia.Vcl.tagWINDOWPLACEMENT p1);
+   static extern internal Borland.Delphi.LongBool SetWindowPlacement([Borland.Vcl.THandle] nint hWnd, [In] ref Borland.Vcl.tagWINDOWPLACEMENT p1);
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="SetWindowPos", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool SetWindowPos([Elrevia.Vcl.THandle] nint hWnd, [Elrevia.Vcl.THandle] nint hWndInsertAfter, int p2, int p3, int p4, int p5, uint p6);
+   static extern internal Borland.Delphi.LongBool SetWindowPos([Borland.Vcl.THandle] nint hWnd, [Borland.Vcl.THandle] nint hWndInsertAfter, int p2, int p3, int p4, int p5, uint p6);
    
    [DllImport("user32.dll", CharSet=CharSet.Auto, EntryPoint="SetWindowText", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool SetWindowText([Elrevia.Vcl.THandle] nint hWnd, string p1);
+   static extern internal Borland.Delphi.LongBool SetWindowText([Borland.Vcl.THandle] nint hWnd, string p1);
    
    /// <summary>
    /// The callback must stay referenced until UnhookWindowsHookEx. A global hook with p3 = 0 needs
@@ -2483,16 +2483,16 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("user32.dll", CharSet=CharSet.Auto, EntryPoint="SetWindowsHookEx", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
-   static extern internal nint SetWindowsHookEx(int p0, Elrevia.Vcl.TFNHookProc p1, [Elrevia.Vcl.THandle] nint hmod, uint p3);
+   [return: Borland.Vcl.THandle]
+   static extern internal nint SetWindowsHookEx(int p0, Borland.Vcl.TFNHookProc p1, [Borland.Vcl.THandle] nint hmod, uint p3);
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="ShowOwnedPopups", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool ShowOwnedPopups([Elrevia.Vcl.THandle] nint hWnd, Elrevia.Delphi.LongBool p1);
+   static extern internal Borland.Delphi.LongBool ShowOwnedPopups([Borland.Vcl.THandle] nint hWnd, Borland.Delphi.LongBool p1);
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="ShowWindow", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool ShowWindow([Elrevia.Vcl.THandle] nint hWnd, int p1);
+   static extern internal Borland.Delphi.LongBool ShowWindow([Borland.Vcl.THandle] nint hWnd, int p1);
    
    /// <summary>
    /// p1 and p3 mean different things for each action code. For structure overloads the size fields
@@ -2500,31 +2500,31 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("user32.dll", CharSet=CharSet.Auto, EntryPoint="SystemParametersInfo", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool SystemParametersInfo(uint p0, uint p1, nint p2, uint p3);
+   static extern internal Borland.Delphi.LongBool SystemParametersInfo(uint p0, uint p1, nint p2, uint p3);
    
    [DllImport("user32.dll", CharSet=CharSet.Auto, EntryPoint="SystemParametersInfo", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool SystemParametersInfo(uint p0, uint p1, ref Elrevia.Vcl.TRect p2, uint p3);
+   static extern internal Borland.Delphi.LongBool SystemParametersInfo(uint p0, uint p1, ref Borland.Vcl.TRect p2, uint p3);
    
    [DllImport("user32.dll", CharSet=CharSet.Auto, EntryPoint="SystemParametersInfo", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool SystemParametersInfo(uint p0, uint p1, ref Elrevia.Vcl.tagLOGFONT p2, uint p3);
+   static extern internal Borland.Delphi.LongBool SystemParametersInfo(uint p0, uint p1, ref Borland.Vcl.tagLOGFONT p2, uint p3);
    
    [DllImport("user32.dll", CharSet=CharSet.Auto, EntryPoint="SystemParametersInfo", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool SystemParametersInfo(uint p0, uint p1, ref Elrevia.Vcl.tagANIMATIONINFO p2, uint p3);
+   static extern internal Borland.Delphi.LongBool SystemParametersInfo(uint p0, uint p1, ref Borland.Vcl.tagANIMATIONINFO p2, uint p3);
    
    [DllImport("user32.dll", CharSet=CharSet.Auto, EntryPoint="SystemParametersInfo", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool SystemParametersInfo(uint p0, uint p1, ref int p2, uint p3);
+   static extern internal Borland.Delphi.LongBool SystemParametersInfo(uint p0, uint p1, ref int p2, uint p3);
    
    [DllImport("user32.dll", CharSet=CharSet.Auto, EntryPoint="SystemParametersInfo", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool SystemParametersInfo(uint p0, uint p1, ref Elrevia.Delphi.LongBool p2, uint p3);
+   static extern internal Borland.Delphi.LongBool SystemParametersInfo(uint p0, uint p1, ref Borland.Delphi.LongBool p2, uint p3);
    
    [DllImport("user32.dll", CharSet=CharSet.Auto, EntryPoint="SystemParametersInfo", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool SystemParametersInfo(uint p0, uint p1, ref Elrevia.Vcl.tagNONCLIENTMETRICS p2, uint p3);
+   static extern internal Borland.Delphi.LongBool SystemParametersInfo(uint p0, uint p1, ref Borland.Vcl.tagNONCLIENTMETRICS p2, uint p3);
    
    /// <summary>
    /// The size field of p0 must be set. The request ends after one leave or hover notification and
@@ -2532,49 +2532,49 @@ internal sealed partial class NativeMethods
    /// </summary>
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="TrackMouseEvent", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool TrackMouseEvent(ref Elrevia.Vcl.tagTRACKMOUSEEVENT p0);
+   static extern internal Borland.Delphi.LongBool TrackMouseEvent(ref Borland.Vcl.tagTRACKMOUSEEVENT p0);
    
    /// <summary>
    /// Returns when the menu closes. A command is then posted to hWnd.
    /// </summary>
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="TrackPopupMenu", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool TrackPopupMenu([Elrevia.Vcl.THandle] nint hMenu, uint p1, int p2, int p3, int p4, [Elrevia.Vcl.THandle] nint hWnd, nint p6);
+   static extern internal Borland.Delphi.LongBool TrackPopupMenu([Borland.Vcl.THandle] nint hMenu, uint p1, int p2, int p3, int p4, [Borland.Vcl.THandle] nint hWnd, nint p6);
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="TranslateMDISysAccel", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool TranslateMDISysAccel([Elrevia.Vcl.THandle] nint hWndClient, [In] ref Elrevia.Vcl.tagMSG p1);
+   static extern internal Borland.Delphi.LongBool TranslateMDISysAccel([Borland.Vcl.THandle] nint hWndClient, [In] ref Borland.Vcl.tagMSG p1);
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="TranslateMessage", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool TranslateMessage([In] ref Elrevia.Vcl.tagMSG p0);
+   static extern internal Borland.Delphi.LongBool TranslateMessage([In] ref Borland.Vcl.tagMSG p0);
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="UnhookWindowsHookEx", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool UnhookWindowsHookEx([Elrevia.Vcl.THandle] nint hhk);
+   static extern internal Borland.Delphi.LongBool UnhookWindowsHookEx([Borland.Vcl.THandle] nint hhk);
    
    [DllImport("user32.dll", CharSet=CharSet.Auto, EntryPoint="UnregisterClass", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool UnregisterClass(string p0, [Elrevia.Vcl.THandle] nint hInstance);
+   static extern internal Borland.Delphi.LongBool UnregisterClass(string p0, [Borland.Vcl.THandle] nint hInstance);
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="UpdateWindow", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool UpdateWindow([Elrevia.Vcl.THandle] nint hWnd);
+   static extern internal Borland.Delphi.LongBool UpdateWindow([Borland.Vcl.THandle] nint hWnd);
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="ValidateRect", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool ValidateRect([Elrevia.Vcl.THandle] nint hWnd, nint p1);
+   static extern internal Borland.Delphi.LongBool ValidateRect([Borland.Vcl.THandle] nint hWnd, nint p1);
    
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="WaitMessage", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   static extern internal Elrevia.Delphi.LongBool WaitMessage();
+   static extern internal Borland.Delphi.LongBool WaitMessage();
    
    /// <summary>
    /// The point is in screen coordinates and passed by value.
    /// </summary>
    [DllImport("user32.dll", CharSet=CharSet.Ansi, EntryPoint="WindowFromPoint", SetLastError=true)]
    [SuppressUnmanagedCodeSecurity]
-   [return: Elrevia.Vcl.THandle]
-   static extern internal nint WindowFromPoint(Elrevia.Vcl.TPoint p0);
+   [return: Borland.Vcl.THandle]
+   static extern internal nint WindowFromPoint(Borland.Vcl.TPoint p0);
    }
 }

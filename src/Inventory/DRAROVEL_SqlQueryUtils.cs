@@ -19,7 +19,7 @@ namespace Inventory
 		/// Holds Entries.Item3 references; Add and AddRaw always store new Item3 objects, never the
 		/// caller's instance.
 		/// </summary>
-		internal Elrevia.Vcl.TList Items;
+		internal Borland.Vcl.TList Items;
 
 		protected internal bool Disposed;
 
@@ -54,7 +54,7 @@ namespace Inventory
 		/// </summary>
 		public void Free( )
 		{
-			Elrevia.Delphi.TObjectHelper.Free( this );
+			Borland.Delphi.TObjectHelper.Free( this );
 		}
 
 		/// <summary>
@@ -145,7 +145,7 @@ namespace Inventory
 		/// </summary>
 		public ItemList( ) : base( )
 		{
-			Items = new Elrevia.Vcl.TList();
+			Items = new Borland.Vcl.TList();
 		}
 
 		static ItemList()
@@ -156,14 +156,14 @@ namespace Inventory
 				   typeof(  LorlaRel.NDK.Units.GisSqlQuery ).TypeHandle );
 		}
 
-		#region Elrevia Helper Class ItemList.ItemListMeta
+		#region Borland Helper Class ItemList.ItemListMeta
 
 		/// <summary>
 		///   Class type of ItemList
 		/// </summary>
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		public class ItemListMeta : Elrevia.Delphi.ComponentClassType
+		public class ItemListMeta : Borland.Delphi.ComponentClassType
 		{
 			static public ItemListMeta Instance;
 
@@ -192,7 +192,7 @@ namespace Inventory
 			  return new ItemList();
 			}
 		}
-		#endregion Elrevia Helper Class ItemList.ItemListMeta
+		#endregion Borland Helper Class ItemList.ItemListMeta
 	} // ItemList
 
 #endregion ItemList - precompiled
@@ -260,13 +260,13 @@ namespace Entries
 				   typeof(  LorlaRel.NDK.Units.GisSqlQuery ).TypeHandle );
 		}
 
-		#region Elrevia Helper Class Item3.ItemMeta
+		#region Borland Helper Class Item3.ItemMeta
 		/// <summary>
 		///   Class type of Item3
 		/// </summary>
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		public class ItemMeta : Elrevia.Delphi.ComponentClassType
+		public class ItemMeta : Borland.Delphi.ComponentClassType
 		{
 			static public ItemMeta Instance;
 
@@ -324,7 +324,7 @@ namespace Entries
 
 		}
 
-		#endregion Elrevia Helper Class Item3.ItemMeta
+		#endregion Borland Helper Class Item3.ItemMeta
 	} // Item3
 
 #endregion Item3 - precompiled
@@ -339,7 +339,7 @@ namespace Lookup
 	/// </summary>
 		internal class LookupList 
 		: 
-			 Elrevia.Vcl.TStringList, 
+			 Borland.Vcl.TStringList, 
 			 System.IDisposable
 	{
 		protected internal bool Disposed;
@@ -439,14 +439,14 @@ namespace Lookup
 		{
 		}
 
-		#region Elrevia Helper Class LookupList.LookupListMeta
+		#region Borland Helper Class LookupList.LookupListMeta
 
 		/// <summary>
 		///   Class type of LookupList
 		/// </summary>
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		public class LookupListMeta : Elrevia.Vcl.TStringList.li
+		public class LookupListMeta : Borland.Vcl.TStringList.li
 		{
 			static public LookupListMeta Instance;
 
@@ -457,7 +457,7 @@ namespace Lookup
 				: base()
 			{
 				FInstanceTypeHandle = typeof( LookupList ).TypeHandle;
-				FClassParent = Elrevia.Vcl.TStringList.li.cpo;
+				FClassParent = Borland.Vcl.TStringList.li.cpo;
 			}
 
 			static LookupListMeta()
@@ -476,7 +476,7 @@ namespace Lookup
 			}
 
 		}
-		#endregion Elrevia Helper Class LookupList.LookupListMeta
+		#endregion Borland Helper Class LookupList.LookupListMeta
 	} // LookupList
 
 #endregion LookupList - precompiled
@@ -492,7 +492,7 @@ namespace DocumentCollections
 	/// </summary>
 				internal class DocumentList 
 		: 
-			 Elrevia.Vcl.TList
+			 Borland.Vcl.TList
 	{
 
 		internal App.Searching.ShiftOrSearcher GetDocument( int index )
@@ -554,7 +554,7 @@ namespace DocumentCollections
 			obj = new App.Searching.ShiftOrSearcher();
 			// ToUpper is not called on null. A null or null-equal value yields an empty text
 			// instead.
-			if( Elrevia.Delphi.Units.System.CompareStrings( value, null ) != 0 )
+			if( Borland.Delphi.Units.System.CompareStrings( value, null ) != 0 )
 				text = value.ToUpper();
 			else
 				text = "";
@@ -591,14 +591,14 @@ namespace DocumentCollections
 		{
 		}
 
-		#region Elrevia Helper Class DocumentList.DocumentListMeta
+		#region Borland Helper Class DocumentList.DocumentListMeta
 
 		/// <summary>
 		///   Class type of DocumentList
 		/// </summary>
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		public class DocumentListMeta : Elrevia.Vcl.TList.TListMetaclass
+		public class DocumentListMeta : Borland.Vcl.TList.TListMetaclass
 		{
 			static public DocumentListMeta Instance243;
 
@@ -609,7 +609,7 @@ namespace DocumentCollections
 				: base()
 			{
 				FInstanceTypeHandle = typeof( DocumentList ).TypeHandle;
-				FClassParent = Elrevia.Vcl.TList.TListMetaclass.Instance;
+				FClassParent = Borland.Vcl.TList.TListMetaclass.Instance;
 			}
 
 			static DocumentListMeta()
@@ -628,7 +628,7 @@ namespace DocumentCollections
 			}
 
 		}
-		#endregion Elrevia Helper Class DocumentList.DocumentListMeta
+		#endregion Borland Helper Class DocumentList.DocumentListMeta
 	} // DocumentList
 
 #endregion DocumentList - precompiled

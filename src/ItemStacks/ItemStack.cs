@@ -1,7 +1,7 @@
 using System;
-using Elrevia.Delphi;
-using Elrevia.Vcl;
-using Elrevia.Vcl.Units;
+using Borland.Delphi;
+using Borland.Vcl;
+using Borland.Vcl.Units;
 using System.Windows.Forms;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;

@@ -7,7 +7,7 @@ namespace JsonCharModels
     [StructLayout(LayoutKind.Auto)]
     internal struct JsonCharState
     {
-        public Elrevia.Delphi.AnsiChar Character;
+        public Borland.Delphi.AnsiChar Character;
         public LorlaRel.NDK.DRAROVEL_JSONObject JsonObject;
     }
 }

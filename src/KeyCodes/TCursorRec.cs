@@ -2,8 +2,8 @@ using System;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using Elrevia.Delphi;
-using Elrevia.Vcl;
+using Borland.Delphi;
+using Borland.Vcl;
 
 namespace KeyCodes
 {
@@ -16,7 +16,7 @@ namespace KeyCodes
 	{
 		static KeyCodeTable()
 		{
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Forms).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Forms).TypeHandle);
 			// The table has 21 entries, at indices 0 to 20. 32646 appears at both index 0 and
 			// index 17, so a search by value stops at 0.
 			Codes = new int[]
@@ -30,9 +30,9 @@ namespace KeyCodes
 	}
 }
 
-namespace Elrevia.Vcl
+namespace Borland.Vcl
 {
-	[TUnitName("Elrevia.Vcl.Forms")]
+	[TUnitName("Borland.Vcl.Forms")]
 	public class TCursorRec
 	{
 		/// <summary>
@@ -40,7 +40,7 @@ namespace Elrevia.Vcl
 		/// </summary>
 		static TCursorRec()
 		{
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Forms).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Forms).TypeHandle);
 		}
 
 		public TCursorRec()
@@ -49,7 +49,7 @@ namespace Elrevia.Vcl
 
 		public void Free()
 		{
-			Elrevia.Delphi.TObjectHelper.Free(this);
+			Borland.Delphi.TObjectHelper.Free(this);
 		}
 
 		[return: TAliasType(typeof(ComponentClassType))]

@@ -71,17 +71,17 @@ namespace KmlImport
 
 				// Entering a Document enables the block below and drops any attribute pairs left
 				// over from an earlier document.
-				if (Elrevia.Delphi.Units.System.CompareStrings(localName, "Document") == 0)
+				if (Borland.Delphi.Units.System.CompareStrings(localName, "Document") == 0)
 				{
 					Layer.inDocument = true;
 					Layer.attributes = null;
 				}
-				else if (Elrevia.Delphi.Units.System.CompareStrings(localName, "Style") == 0)
+				else if (Borland.Delphi.Units.System.CompareStrings(localName, "Style") == 0)
 				{
 					string s = null;
 					// Only a first attribute named id is used; it is stored with a leading "#" so
 					// it matches the form found in styleUrl text.
-					if ((attributes.length > 0) && (Elrevia.Delphi.Units.System.CompareStrings(attributes.getLocalName(0), "id") == 0))
+					if ((attributes.length > 0) && (Borland.Delphi.Units.System.CompareStrings(attributes.getLocalName(0), "id") == 0))
 					{
 						s = "#" + attributes.getValue(0);
 					}
@@ -91,19 +91,19 @@ namespace KmlImport
 					Layer.currentStyle = new ColoredEntry(); 
 					(Layer.currentStyle as ColoredEntry).Label = s;
 				}
-				else if (Elrevia.Delphi.Units.System.CompareStrings(localName, "Placemark") == 0)
+				else if (Borland.Delphi.Units.System.CompareStrings(localName, "Placemark") == 0)
 				{
 					Layer.inPlacemark = true;
 				}
-				else if (Elrevia.Delphi.Units.System.CompareStrings(localName, "LineStyle") == 0)
+				else if (Borland.Delphi.Units.System.CompareStrings(localName, "LineStyle") == 0)
 				{
 					Layer.inLineStyle = true;
 				}
-				else if (Elrevia.Delphi.Units.System.CompareStrings(localName, "PolyStyle") == 0)
+				else if (Borland.Delphi.Units.System.CompareStrings(localName, "PolyStyle") == 0)
 				{
 					Layer.inPolyStyle = true;
 				}
-				else if (Elrevia.Delphi.Units.System.CompareStrings(localName, "IconStyle") == 0)
+				else if (Borland.Delphi.Units.System.CompareStrings(localName, "IconStyle") == 0)
 				{
 					Layer.inIconStyle = true;
 				}
@@ -111,46 +111,46 @@ namespace KmlImport
 				// These checks run only inside a Document, and several can match one element name.
 				if (Layer.inDocument)
 				{
-					if (Elrevia.Delphi.Units.System.CompareStrings(localName, "MultiGeometry") == 0)
+					if (Borland.Delphi.Units.System.CompareStrings(localName, "MultiGeometry") == 0)
 					{
 						Layer.detachedShapes = true;
 						Layer.styleList = new ArrayList();
 					}
-					if (Elrevia.Delphi.Units.System.CompareStrings(localName, "LineString") == 0)
+					if (Borland.Delphi.Units.System.CompareStrings(localName, "LineString") == 0)
 					{
 						Layer.CreateArcShape();
 					}
-					if (Elrevia.Delphi.Units.System.CompareStrings(localName, "LinearRing") == 0)
+					if (Borland.Delphi.Units.System.CompareStrings(localName, "LinearRing") == 0)
 					{
 						Layer.AddShapePart();
 					}
-					if (Elrevia.Delphi.Units.System.CompareStrings(localName, "Polygon") == 0)
+					if (Borland.Delphi.Units.System.CompareStrings(localName, "Polygon") == 0)
 					{
 						Layer.CreatePolygonShape();
 						Layer.inGeometry = true; 
 					}
 					// Coordinates inside a Polygon are skipped here; each LinearRing adds their part.
-					if (!Layer.inGeometry && Elrevia.Delphi.Units.System.CompareStrings(localName, "coordinates") == 0)
+					if (!Layer.inGeometry && Borland.Delphi.Units.System.CompareStrings(localName, "coordinates") == 0)
 					{
 						Layer.AddShapePart();
 					}
-					if ((Elrevia.Delphi.Units.System.CompareStrings(localName, "Point") == 0) || (Elrevia.Delphi.Units.System.CompareStrings(localName, "Path") == 0))
+					if ((Borland.Delphi.Units.System.CompareStrings(localName, "Point") == 0) || (Borland.Delphi.Units.System.CompareStrings(localName, "Path") == 0))
 					{
 						Layer.CreatePointShape();
 					}
-					if (Elrevia.Delphi.Units.System.CompareStrings(localName, "coordinates") == 0)
+					if (Borland.Delphi.Units.System.CompareStrings(localName, "coordinates") == 0)
 					{
 						Layer.inCoordinates = true;
 					}
-					if (Elrevia.Delphi.Units.System.CompareStrings(localName, "description") == 0)
+					if (Borland.Delphi.Units.System.CompareStrings(localName, "description") == 0)
 					{
 						Layer.inDescription = true;
 					}
-					if (Elrevia.Delphi.Units.System.CompareStrings(localName, "MultiGeometry") == 0)
+					if (Borland.Delphi.Units.System.CompareStrings(localName, "MultiGeometry") == 0)
 					{
 						Layer.inMultiGeometry = true;
 					}
-					if (Elrevia.Delphi.Units.System.CompareStrings(localName, "styleUrl") == 0)
+					if (Borland.Delphi.Units.System.CompareStrings(localName, "styleUrl") == 0)
 					{
 						Layer.inName = true;
 					}
@@ -200,7 +200,7 @@ namespace KmlImport
 					Layer.Viewer.BusyShake(this, (int)Layer.placemarkCount, (int)Layer.folderCount, ref Layer.parsingFromViewer);
 				}
 
-				if (Elrevia.Delphi.Units.System.CompareStrings(localName, "Style") == 0)
+				if (Borland.Delphi.Units.System.CompareStrings(localName, "Style") == 0)
 				{
 					Layer.inStyle = false;
 					if (Layer.currentStyle != null)
@@ -210,39 +210,39 @@ namespace KmlImport
 						Layer.styleStrings.AddObject((Layer.currentStyle as ColoredEntry).Label, Layer.currentStyle);
 					}
 				}
-				if (Elrevia.Delphi.Units.System.CompareStrings(localName, "Document") == 0)
+				if (Borland.Delphi.Units.System.CompareStrings(localName, "Document") == 0)
 				{
 					Layer.inDocument = false;
 				}
-				if (Elrevia.Delphi.Units.System.CompareStrings(localName, "LineStyle") == 0)
+				if (Borland.Delphi.Units.System.CompareStrings(localName, "LineStyle") == 0)
 				{
 					Layer.inLineStyle = false;
 				}
-				if (Elrevia.Delphi.Units.System.CompareStrings(localName, "PolyStyle") == 0)
+				if (Borland.Delphi.Units.System.CompareStrings(localName, "PolyStyle") == 0)
 				{
 					Layer.inPolyStyle = false;
 				}
-				if (Elrevia.Delphi.Units.System.CompareStrings(localName, "IconStyle") == 0)
+				if (Borland.Delphi.Units.System.CompareStrings(localName, "IconStyle") == 0)
 				{
 					Layer.inIconStyle = false;
 				}
-				if (Elrevia.Delphi.Units.System.CompareStrings(localName, "coordinates") == 0)
+				if (Borland.Delphi.Units.System.CompareStrings(localName, "coordinates") == 0)
 				{
 					Layer.inCoordinates = false;
 				}
-				if (Elrevia.Delphi.Units.System.CompareStrings(localName, "MultiGeometry") == 0)
+				if (Borland.Delphi.Units.System.CompareStrings(localName, "MultiGeometry") == 0)
 				{
 					Layer.detachedShapes = false;
 				}
-				if (Elrevia.Delphi.Units.System.CompareStrings(localName, "Polygon") == 0)
+				if (Borland.Delphi.Units.System.CompareStrings(localName, "Polygon") == 0)
 				{
 					Layer.inGeometry = false;
 				}
-				if (Elrevia.Delphi.Units.System.CompareStrings(localName, "styleUrl") == 0)
+				if (Borland.Delphi.Units.System.CompareStrings(localName, "styleUrl") == 0)
 				{
 					Layer.inName = false;
 				}
-				if (Elrevia.Delphi.Units.System.CompareStrings(localName, "Placemark") == 0)
+				if (Borland.Delphi.Units.System.CompareStrings(localName, "Placemark") == 0)
 				{
 					Layer.inPlacemark = false;
 					Layer.inCoordinates = false;
@@ -284,13 +284,13 @@ namespace KmlImport
 							switch (Layer.currentShape.ShapeType)
 							{
 								case DRAROVEL_ShapeType.gisShapeTypePoint:
-									Layer.currentShape.Params.Marker.Color = LorlaRel.NDK.Units.GisDefs.ConvertColor((Elrevia.Vcl.TColor)Layer.kmlColor);
+									Layer.currentShape.Params.Marker.Color = LorlaRel.NDK.Units.GisDefs.ConvertColor((Borland.Vcl.TColor)Layer.kmlColor);
 									break;
 								case DRAROVEL_ShapeType.gisShapeTypeArc:
-									Layer.currentShape.Params.Line.Color = LorlaRel.NDK.Units.GisDefs.ConvertColor((Elrevia.Vcl.TColor)Layer.kmlColor);
+									Layer.currentShape.Params.Line.Color = LorlaRel.NDK.Units.GisDefs.ConvertColor((Borland.Vcl.TColor)Layer.kmlColor);
 									break;
 								case DRAROVEL_ShapeType.gisShapeTypePolygon:
-									Layer.currentShape.Params.Area.Color = LorlaRel.NDK.Units.GisDefs.ConvertColor((Elrevia.Vcl.TColor)Layer.kmlColor);
+									Layer.currentShape.Params.Area.Color = LorlaRel.NDK.Units.GisDefs.ConvertColor((Borland.Vcl.TColor)Layer.kmlColor);
 									break;
 							}
 						}
@@ -303,13 +303,13 @@ namespace KmlImport
 								switch (Layer.currentShape.ShapeType)
 								{
 									case DRAROVEL_ShapeType.gisShapeTypePoint:
-										Layer.currentShape.Params.Marker.Color = LorlaRel.NDK.Units.GisDefs.ConvertColor((Elrevia.Vcl.TColor)s.PointColor);
+										Layer.currentShape.Params.Marker.Color = LorlaRel.NDK.Units.GisDefs.ConvertColor((Borland.Vcl.TColor)s.PointColor);
 										break;
 									case DRAROVEL_ShapeType.gisShapeTypeArc:
-										Layer.currentShape.Params.Line.Color = LorlaRel.NDK.Units.GisDefs.ConvertColor((Elrevia.Vcl.TColor)s.LineColor);
+										Layer.currentShape.Params.Line.Color = LorlaRel.NDK.Units.GisDefs.ConvertColor((Borland.Vcl.TColor)s.LineColor);
 										break;
 									case DRAROVEL_ShapeType.gisShapeTypePolygon:
-										Layer.currentShape.Params.Area.Color = LorlaRel.NDK.Units.GisDefs.ConvertColor((Elrevia.Vcl.TColor)s.AreaColor);
+										Layer.currentShape.Params.Area.Color = LorlaRel.NDK.Units.GisDefs.ConvertColor((Borland.Vcl.TColor)s.AreaColor);
 										break;
 								}
 							}
@@ -341,11 +341,11 @@ namespace KmlImport
 						}
 					}
 				}
-				else if (Elrevia.Delphi.Units.System.CompareStrings(localName, "description") == 0)
+				else if (Borland.Delphi.Units.System.CompareStrings(localName, "description") == 0)
 				{
 					Layer.inDescription = false;
 				}
-				else if (Elrevia.Delphi.Units.System.CompareStrings(localName, "MultiGeometry") == 0)
+				else if (Borland.Delphi.Units.System.CompareStrings(localName, "MultiGeometry") == 0)
 				{
 					Layer.inMultiGeometry = false;
 				}
@@ -353,9 +353,9 @@ namespace KmlImport
 				{
 					// Inside a MultiGeometry, each finished geometry is unlocked and collected for
 					// the merge at the Placemark end.
-					if ((Elrevia.Delphi.Units.System.CompareStrings(localName, "Point") == 0)
-						|| (Elrevia.Delphi.Units.System.CompareStrings(localName, "LineString") == 0)
-						|| (Elrevia.Delphi.Units.System.CompareStrings(localName, "LinearRing") == 0))
+					if ((Borland.Delphi.Units.System.CompareStrings(localName, "Point") == 0)
+						|| (Borland.Delphi.Units.System.CompareStrings(localName, "LineString") == 0)
+						|| (Borland.Delphi.Units.System.CompareStrings(localName, "LinearRing") == 0))
 					{
 						Layer.currentShape.Unlock();
 						Layer.styleList.Add(Layer.currentShape as DRAROVEL_Shape);
@@ -381,19 +381,19 @@ namespace KmlImport
 
 				// Only non-blank text is routed. The order of the checks decides which flag wins
 				// when several are set.
-				if (Elrevia.Delphi.Units.System.CompareStrings(Elrevia.Vcl.Units.SysUtils.Trim(s), "") != 0)
+				if (Borland.Delphi.Units.System.CompareStrings(Borland.Vcl.Units.SysUtils.Trim(s), "") != 0)
 				{
 					if (Layer.inCoordinates)
 					{
-						Layer.ParseCoordinates(Elrevia.Vcl.Units.SysUtils.Trim(s));
+						Layer.ParseCoordinates(Borland.Vcl.Units.SysUtils.Trim(s));
 					}
 					else if (Layer.inIconStyle || Layer.inLineStyle || Layer.inPolyStyle)
 					{
-						Layer.ParseKmlColor(Elrevia.Vcl.Units.SysUtils.Trim(s));
+						Layer.ParseKmlColor(Borland.Vcl.Units.SysUtils.Trim(s));
 					}
 					else if (Layer.inName)
 					{
-						Layer.styleUrl = Elrevia.Vcl.Units.SysUtils.Trim(s);
+						Layer.styleUrl = Borland.Vcl.Units.SysUtils.Trim(s);
 					}
 					else 
 					if (Layer.inDocument)

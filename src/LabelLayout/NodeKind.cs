@@ -2,8 +2,8 @@ using System;
 using System.ComponentModel;
 using System.Reflection;
 using LorlaRel.NDK;
-using Elrevia.Delphi;
-using Elrevia.Vcl;
+using Borland.Delphi;
+using Borland.Vcl;
 using Labels2;
 
 namespace LabelLayout
@@ -156,7 +156,7 @@ namespace LabelLayout
                 // Neighbouring runs merge only when font name, style, size and colour all match.
                 // The text and width are added to the previous run, and the new run itself is not
                 // stored in the list.
-                if (Elrevia.Delphi.Units.System.CompareStrings(fragment.Font.Name, aFragment.Font.Name) == 0 && fragment.Font.Style == aFragment.Font.Style && fragment.Font.Size == aFragment.Font.Size && fragment.Font.Color == aFragment.Font.Color)
+                if (Borland.Delphi.Units.System.CompareStrings(fragment.Font.Name, aFragment.Font.Name) == 0 && fragment.Font.Style == aFragment.Font.Style && fragment.Font.Size == aFragment.Font.Size && fragment.Font.Color == aFragment.Font.Color)
                 {
                     fragment.Text = fragment.Text + aFragment.Text;
                     fragment.Extent.ExtentX = fragment.Extent.ExtentX + aFragment.Extent.ExtentX;
@@ -287,7 +287,7 @@ namespace LabelLayout
         /// <param name="AWidth">width of the line</param>
         /// <param name="AColor">text color</param>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] 
-        public void DrawRunsInColor([System.Runtime.InteropServices.In] int ALeft, [System.Runtime.InteropServices.In] int ATop, [System.Runtime.InteropServices.In] int AIndent, [System.Runtime.InteropServices.In] int AWidth, [System.Runtime.InteropServices.In] Elrevia.Vcl.TColor AColor)
+        public void DrawRunsInColor([System.Runtime.InteropServices.In] int ALeft, [System.Runtime.InteropServices.In] int ATop, [System.Runtime.InteropServices.In] int AIndent, [System.Runtime.InteropServices.In] int AWidth, [System.Runtime.InteropServices.In] Borland.Vcl.TColor AColor)
         {
             // Same layout as DrawRuns, except that every run and rule uses AColor instead of its
             // own font colour.
@@ -345,17 +345,17 @@ namespace LabelLayout
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] 
         public void Destroy()
         {
-            Elrevia.Delphi.TObjectHelper.Free(this);
+            Borland.Delphi.TObjectHelper.Free(this);
         }
         
         /// <summary>
         ///   Returns a Runtime Type Identifier of the instance of the class.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] 
-        [return: Elrevia.Delphi.TAliasType(typeof(ComponentClassType))] 
+        [return: Borland.Delphi.TAliasType(typeof(ComponentClassType))] 
         public ComponentClassType GetClassType()
         {
-            return Elrevia.Delphi.TObjectHelper.ClassType(this);
+            return Borland.Delphi.TObjectHelper.ClassType(this);
         }
         
         /// <summary>
@@ -365,7 +365,7 @@ namespace LabelLayout
         [TMethod(0x4)] 
         public static string GetClassName(NodeKind.RunBufferMeta ADummy)
         {
-            return Elrevia.Delphi.TObjectHelper.ClassName(ADummy);
+            return Borland.Delphi.TObjectHelper.ClassName(ADummy);
         }
         
         /// <summary>
@@ -375,18 +375,18 @@ namespace LabelLayout
         [TMethod(0x4)] 
         public static bool IsClassNamed(NodeKind.RunBufferMeta ADummy, [System.Runtime.InteropServices.In] string AClassName)
         {
-            return Elrevia.Delphi.TObjectHelper.ClassNameIs(ADummy, AClassName);
+            return Borland.Delphi.TObjectHelper.ClassNameIs(ADummy, AClassName);
         }
         
         /// <summary>
         ///   Returns an instance of the class's parent class.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] 
-        [return: Elrevia.Delphi.TAliasType(typeof(ComponentClassType))] 
+        [return: Borland.Delphi.TAliasType(typeof(ComponentClassType))] 
         [TMethod(0x4)] 
         public static ComponentClassType GetClassParent(NodeKind.RunBufferMeta ADummy)
         {
-            return Elrevia.Delphi.TObjectHelper.ClassParent(ADummy);
+            return Borland.Delphi.TObjectHelper.ClassParent(ADummy);
         }
         
         /// <summary>
@@ -396,7 +396,7 @@ namespace LabelLayout
         [TMethod(0x4)] 
         public static System.Type GetClassInfo(NodeKind.RunBufferMeta ADummy)
         {
-            return Elrevia.Delphi.TObjectHelper.ClassInfo(ADummy);
+            return Borland.Delphi.TObjectHelper.ClassInfo(ADummy);
         }
         
         /// <summary>
@@ -406,7 +406,7 @@ namespace LabelLayout
         [TMethod(0x4)] 
         public static bool IsSubclassOf(NodeKind.RunBufferMeta ADummy, ComponentClassType AParent)
         {
-            return Elrevia.Delphi.TObjectHelper.InheritsFrom(ADummy, AParent);
+            return Borland.Delphi.TObjectHelper.InheritsFrom(ADummy, AParent);
         }
         
         /// <summary>
@@ -416,7 +416,7 @@ namespace LabelLayout
         [TMethod(0x4)] 
         public static MemberInfo FindMethod(NodeKind.RunBufferMeta ADummy, [System.Runtime.InteropServices.In] string AMethodName)
         {
-            return Elrevia.Delphi.TObjectHelper.MethodAddress(ADummy, AMethodName);
+            return Borland.Delphi.TObjectHelper.MethodAddress(ADummy, AMethodName);
         }
         
         /// <summary>
@@ -426,7 +426,7 @@ namespace LabelLayout
         [TMethod(0x4)] 
         public static string GetMethodName(NodeKind.RunBufferMeta ADummy, MemberInfo AAddress)
         {
-            return Elrevia.Delphi.TObjectHelper.MethodName(ADummy, AAddress);
+            return Borland.Delphi.TObjectHelper.MethodName(ADummy, AAddress);
         }
         
         /// <summary>
@@ -435,7 +435,7 @@ namespace LabelLayout
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] 
         public object GetFieldAddress([System.Runtime.InteropServices.In] string AFieldName)
         {
-            return Elrevia.Delphi.TObjectHelper.FieldAddress(this, AFieldName);
+            return Borland.Delphi.TObjectHelper.FieldAddress(this, AFieldName);
         }
         
         /// <summary>
@@ -444,7 +444,7 @@ namespace LabelLayout
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] 
         public void DispatchMessage(ref object Message)
         {
-            Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Message);
+            Borland.Delphi.TObjectHelper.Dispatch(this, ref Message);
         }
         
         [System.Runtime.InteropServices.ComVisible(false)] 

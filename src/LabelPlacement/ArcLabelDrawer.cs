@@ -1,9 +1,9 @@
 using System;
 using System.Drawing;
 using System.Reflection;
-using Elrevia.Delphi;
-using Elrevia.Vcl;
-using Elrevia.Vcl.Units;
+using Borland.Delphi;
+using Borland.Vcl;
+using Borland.Vcl.Units;
 namespace LabelPlacement
 {
 	#pragma warning disable 0105
@@ -19,9 +19,9 @@ namespace LabelPlacement
 
 	using System.Runtime.InteropServices;
 
-	using Elrevia.Delphi;
+	using Borland.Delphi;
 
-	using Elrevia.Vcl;
+	using Borland.Vcl;
 
 	using LorlaRel.NDK;
 
@@ -61,7 +61,7 @@ namespace LabelPlacement
 					dx = first .X - second .X ;
 					int dxSquared = dx * dx ;
 					int dy = first .Y - second .Y ;
-					result = (int)(long)Math.Round(Elrevia.Delphi.Units.System.Sqrt(dxSquared + dy * dy));
+					result = (int)(long)Math.Round(Borland.Delphi.Units.System.Sqrt(dxSquared + dy * dy));
 				}
 			}
 			return result;
@@ -89,7 +89,7 @@ namespace LabelPlacement
 					int dx = origin.X - target.X;
 					int dxSquared = dx * dx;
 					int dy = origin.Y - target.Y;
-					length = Elrevia.Delphi.Units.System.Sqrt(dxSquared + dy * dy);
+					length = Borland.Delphi.Units.System.Sqrt(dxSquared + dy * dy);
 					// Absolute ratios with per-axis signs below move from origin toward target.
 					// Example: (0,0) to (3,4) with distance 10 gives (6,8), beyond target; a
 					// negative distance moves away.
@@ -141,7 +141,7 @@ namespace LabelPlacement
 					int dxSquared = dx * dx;
 					int dy = lineEnd.Y - lineStart.Y;
 					lengthSquared = dxSquared + dy * dy;
-					double length = Elrevia.Delphi.Units.System.Sqrt(lengthSquared);
+					double length = Borland.Delphi.Units.System.Sqrt(lengthSquared);
 					// Projection parameter of the point's foot along the segment, as the dot
 					// product over the squared length: 0 at lineStart, 1 at lineEnd.
 					projection = (((lineStart .Y - point .Y ) * (lineStart .Y - lineEnd .Y )) - ((lineStart .X - point .X ) * (lineEnd .X - lineStart .X ))) / lengthSquared;
@@ -325,8 +325,8 @@ namespace LabelPlacement
 			double direction = Math.Atan2(dx, dy);
 			angle = direction;
 			TPoint shift=default(TPoint);
-			shift.X = (int)(long)Math.Round(Elrevia.Delphi.Units.System.Cos(angle) * offset);
-			shift.Y = (int)(long)Math.Round(-Elrevia.Delphi.Units.System.Sin(angle) * offset);
+			shift.X = (int)(long)Math.Round(Borland.Delphi.Units.System.Cos(angle) * offset);
+			shift.Y = (int)(long)Math.Round(-Borland.Delphi.Units.System.Sin(angle) * offset);
 			// Both ends move by the same vector, so the segment is translated sideways with its
 			// length kept, up to rounding. The sign of offset picks the side.
 			first.Y = first.Y - shift.Y;
@@ -364,7 +364,7 @@ namespace LabelPlacement
 			DRAROVEL_GDI canvas;
 			bool drawn = false;
 			if (((!Shape.IsEmpty) 
-						&& (Elrevia.Delphi.Units.System.CompareStrings(LabelText, "") != 0)
+						&& (Borland.Delphi.Units.System.CompareStrings(LabelText, "") != 0)
 						))
 			{
 				// Fills Viewer.DrawBuf and VertexCount, which every length and span helper reads,
@@ -463,7 +463,7 @@ namespace LabelPlacement
 									// Sin(angle) has the sign of dx, so the ends are swapped when
 									// the start lies right of the end or straight above or below
 									// it. The text then runs from the left end.
-									flipped = Elrevia.Delphi.Units.System.Sin(angle) >= 0f;
+									flipped = Borland.Delphi.Units.System.Sin(angle) >= 0f;
 									if (flipped)
 									{
 										swap = bounds.TopLeft;
@@ -529,7 +529,7 @@ namespace LabelPlacement
 												// While rotated, drawing is relative to the pivot,
 												// so the frame starts at (0,0); otherwise it uses
 												// screen coordinates.
-												frameRect = Elrevia.Vcl.Units.Types.Rect(0, 0, textRect.Right - textRect.Left, textRect.Bottom - textRect.Top);
+												frameRect = Borland.Vcl.Units.Types.Rect(0, 0, textRect.Right - textRect.Left, textRect.Bottom - textRect.Top);
 											}
 											else
 											{
@@ -539,10 +539,10 @@ namespace LabelPlacement
 											// and below, plus half the outline width.
 											canvas.Polygon(
 												new TPoint[]
-												{Elrevia.Vcl.Units.Types.Point(frameRect.Left - 3 - outlinePad, frameRect.Top - 1 - outlinePad),
-												Elrevia.Vcl.Units.Types.Point(frameRect.Right + 3 + outlinePad, frameRect.Top - 1 - outlinePad),
-												Elrevia.Vcl.Units.Types.Point(frameRect.Right + 3 + outlinePad, frameRect.Bottom + 1 + outlinePad),
-												Elrevia.Vcl.Units.Types.Point(frameRect.Left - 3 - outlinePad, frameRect.Bottom + 1 + outlinePad)}
+												{Borland.Vcl.Units.Types.Point(frameRect.Left - 3 - outlinePad, frameRect.Top - 1 - outlinePad),
+												Borland.Vcl.Units.Types.Point(frameRect.Right + 3 + outlinePad, frameRect.Top - 1 - outlinePad),
+												Borland.Vcl.Units.Types.Point(frameRect.Right + 3 + outlinePad, frameRect.Bottom + 1 + outlinePad),
+												Borland.Vcl.Units.Types.Point(frameRect.Left - 3 - outlinePad, frameRect.Bottom + 1 + outlinePad)}
 												);
 										}
 										if (angle != 0f)
@@ -560,7 +560,7 @@ namespace LabelPlacement
 										// the font color.
 										if (((labelParams.Pattern == DRAROVEL_BrushStyle.gisBsClear) 
 													&& ((labelParams.Bitmap == null) 
-													&& (Elrevia.Vcl.Units.Graphics.ColorToRGB(LorlaRel.NDK.Units.GisDefs.GisSafeColor(labelParams.Color)) != Elrevia.Vcl.Units.Graphics.ColorToRGB(LorlaRel.NDK.Units.GisDefs.GisSafeColor(labelParams.FontColor))))
+													&& (Borland.Vcl.Units.Graphics.ColorToRGB(LorlaRel.NDK.Units.GisDefs.GisSafeColor(labelParams.Color)) != Borland.Vcl.Units.Graphics.ColorToRGB(LorlaRel.NDK.Units.GisDefs.GisSafeColor(labelParams.FontColor))))
 													))
 										{
 											canvas.Pen.Color = labelParams.Color;
@@ -617,7 +617,7 @@ namespace LabelPlacement
 		public void ReleaseInstance(
 			 )
 		{
-			Elrevia.Delphi.TObjectHelper.Free(this);
+			Borland.Delphi.TObjectHelper.Free(this);
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -625,7 +625,7 @@ namespace LabelPlacement
 		public ComponentClassType GetClassType(
 			 )
 		{
-			ComponentClassType result = Elrevia.Delphi.TObjectHelper.ClassType(this);
+			ComponentClassType result = Borland.Delphi.TObjectHelper.ClassType(this);
 			return result;
 		}
 		
@@ -635,7 +635,7 @@ namespace LabelPlacement
 			[In] AlongLineLabelClass classType 
 		)
 		{
-			string result = Elrevia.Delphi.TObjectHelper.ClassName(classType);
+			string result = Borland.Delphi.TObjectHelper.ClassName(classType);
 			return result;
 		}
 		
@@ -646,7 +646,7 @@ namespace LabelPlacement
 			[In] string name 
 		)
 		{
-			bool result = Elrevia.Delphi.TObjectHelper.ClassNameIs(classType, name);
+			bool result = Borland.Delphi.TObjectHelper.ClassNameIs(classType, name);
 			return result;
 		}
 		
@@ -657,7 +657,7 @@ namespace LabelPlacement
 			[In] AlongLineLabelClass classType 
 		)
 		{
-			ComponentClassType result = Elrevia.Delphi.TObjectHelper.ClassParent(classType);
+			ComponentClassType result = Borland.Delphi.TObjectHelper.ClassParent(classType);
 			return result;
 		}
 		
@@ -667,7 +667,7 @@ namespace LabelPlacement
 			[In] AlongLineLabelClass classType 
 		)
 		{
-			System.Type result = Elrevia.Delphi.TObjectHelper.ClassInfo(classType);
+			System.Type result = Borland.Delphi.TObjectHelper.ClassInfo(classType);
 			return result;
 		}
 		
@@ -678,7 +678,7 @@ namespace LabelPlacement
 			[In] ComponentClassType parentType 
 		)
 		{
-			bool result = Elrevia.Delphi.TObjectHelper.InheritsFrom(classType, parentType);
+			bool result = Borland.Delphi.TObjectHelper.InheritsFrom(classType, parentType);
 			return result;
 		}
 		
@@ -689,7 +689,7 @@ namespace LabelPlacement
 			[In] string name 
 		)
 		{
-			MemberInfo result = Elrevia.Delphi.TObjectHelper.MethodAddress(classType, name);
+			MemberInfo result = Borland.Delphi.TObjectHelper.MethodAddress(classType, name);
 			return result;
 		}
 		
@@ -700,7 +700,7 @@ namespace LabelPlacement
 			[In] MemberInfo method 
 		)
 		{
-			string result = Elrevia.Delphi.TObjectHelper.MethodName(classType, method);
+			string result = Borland.Delphi.TObjectHelper.MethodName(classType, method);
 			return result;
 		}
 		
@@ -709,7 +709,7 @@ namespace LabelPlacement
 			[In] string name 
 		)
 		{
-			object result = Elrevia.Delphi.TObjectHelper.FieldAddress(this, name);
+			object result = Borland.Delphi.TObjectHelper.FieldAddress(this, name);
 			return result;
 		}
 		
@@ -718,7 +718,7 @@ namespace LabelPlacement
 			ref object message 
 		)
 		{
-			Elrevia.Delphi.TObjectHelper.Dispatch(this, ref message);
+			Borland.Delphi.TObjectHelper.Dispatch(this, ref message);
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]

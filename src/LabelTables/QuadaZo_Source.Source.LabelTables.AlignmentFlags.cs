@@ -1,6 +1,6 @@
 namespace LabelTables
 {
-using Elrevia.Vcl;
+using Borland.Vcl;
 
 [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Pack = 1, Size = 1)]
 internal struct AlignmentFlags
@@ -17,7 +17,7 @@ internal struct AlignmentFlags
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 	static AlignmentFlags()
 	{
-		System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.StdCtrls).TypeHandle);
+		System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.StdCtrls).TypeHandle);
 		Alignments = new ushort[]{0, 2, 1};
 		WordWraps = new ushort[]{0, 16};
 	}

@@ -1,8 +1,8 @@
 using System;
 using System.Reflection;
 using LorlaRel.NDK;
-using Elrevia.Delphi;
-using Elrevia.Vcl;
+using Borland.Delphi;
+using Borland.Vcl;
 
 namespace Labels2
 {
@@ -16,8 +16,8 @@ namespace Labels2
         public DRAROVEL_GDI Canvas;
         public DRAROVEL_Font Font;
         public string Text;
-        public Elrevia.Vcl.TSize Extent;
-        public Elrevia.Vcl.TSize TrimmedExtent;
+        public Borland.Vcl.TSize Extent;
+        public Borland.Vcl.TSize TrimmedExtent;
         public char DefaultChar;
         public int Height;
         public int Ascent;
@@ -56,14 +56,14 @@ namespace Labels2
             // Height, Ascent, DefaultChar and IsItalic are filled from the current canvas font
             // before any branch below. The marker branches then override some of them.
             Canvas.GetTextMetrics(ref DefaultChar, ref Height, ref Ascent, ref IsItalic);
-            string defaultCharText = Elrevia.Delphi.Units.System.CharToString(DefaultChar);
+            string defaultCharText = Borland.Delphi.Units.System.CharToString(DefaultChar);
             Text = AText;
             IsLine = false;
             IsEmpty = false;
             IsUnderlined = false;
             // Text equal to this resource string becomes an empty marker with no text and zero
             // width. It keeps the full font height, so it still takes a line's vertical space.
-            if (Elrevia.Delphi.Units.System.CompareStrings(AText, Strings.ResourceStrings.ResolveString(312844)) == 0)
+            if (Borland.Delphi.Units.System.CompareStrings(AText, Strings.ResourceStrings.ResolveString(312844)) == 0)
             {
                 Text = "";
                 Extent.ExtentX = 0;
@@ -75,7 +75,7 @@ namespace Labels2
                 // Text equal to this resource string becomes a rule marker with fixed height 3 and
                 // ascent 0, whatever the font size. Drawing turns it into a line across the full
                 // width.
-                if (Elrevia.Delphi.Units.System.CompareStrings(AText, Strings.ResourceStrings.ResolveString(312850)) == 0)
+                if (Borland.Delphi.Units.System.CompareStrings(AText, Strings.ResourceStrings.ResolveString(312850)) == 0)
                 {
                     Text = "";
                     Extent.ExtentX = 0;
@@ -97,7 +97,7 @@ namespace Labels2
                     {
                         // TrimmedExtent leaves out trailing spaces, so "Main " measures like
                         // "Main".
-                        TrimmedExtent = Canvas.GetTextExtent(Elrevia.Vcl.Units.SysUtils.TrimRight(Text));
+                        TrimmedExtent = Canvas.GetTextExtent(Borland.Vcl.Units.SysUtils.TrimRight(Text));
                     }
                     else
                     {
@@ -108,7 +108,7 @@ namespace Labels2
                     TSize defaultCharExtent = Canvas.GetTextExtent(defaultCharText);
                     // Underline is flagged only when the whole text equals this resource string.
                     // The font's own style is not consulted here.
-                    if (Elrevia.Delphi.Units.System.CompareStrings(Text, Strings.ResourceStrings.ResolveString(312856)) == 0)
+                    if (Borland.Delphi.Units.System.CompareStrings(Text, Strings.ResourceStrings.ResolveString(312856)) == 0)
                     {
                         IsUnderlined = true;
                     }
@@ -116,7 +116,7 @@ namespace Labels2
                     // Italic allowance: both extents grow by half the default character's width,
                     // using integer division. For example, a 9-pixel default character adds 4
                     // pixels. The test uses the canvas font style, not IsItalic from the metrics.
-                    if ((Canvas.Font.Style & Elrevia.Vcl.TFontStyles.fsItalic) != 0)
+                    if ((Canvas.Font.Style & Borland.Vcl.TFontStyles.fsItalic) != 0)
                     {
                         Extent.ExtentX = Extent.ExtentX + defaultCharExtent.ExtentX / 2;
                         TrimmedExtent.ExtentX = TrimmedExtent.ExtentX + defaultCharExtent.ExtentX / 2;
@@ -150,17 +150,17 @@ namespace Labels2
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] 
         public void Destroy()
         {
-            Elrevia.Delphi.TObjectHelper.Free(this);
+            Borland.Delphi.TObjectHelper.Free(this);
         }
         
         /// <summary>
         ///   Returns a Runtime Type Identifier of the instance of the class.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] 
-        [return: Elrevia.Delphi.TAliasType(typeof(ComponentClassType))] 
+        [return: Borland.Delphi.TAliasType(typeof(ComponentClassType))] 
         public ComponentClassType GetClassType()
         {
-            return Elrevia.Delphi.TObjectHelper.ClassType(this);
+            return Borland.Delphi.TObjectHelper.ClassType(this);
         }
         
         /// <summary>
@@ -172,7 +172,7 @@ namespace Labels2
         {
             // The class-reference argument stands for the class itself, so these static helpers
             // work without an instance.
-            return Elrevia.Delphi.TObjectHelper.ClassName(ADummy);
+            return Borland.Delphi.TObjectHelper.ClassName(ADummy);
         }
         
         /// <summary>
@@ -182,18 +182,18 @@ namespace Labels2
         [TMethod(0x4)] 
         public static bool IsClassNamed(TextRun.TextRunMeta ADummy, [System.Runtime.InteropServices.In] string AClassName)
         {
-            return Elrevia.Delphi.TObjectHelper.ClassNameIs(ADummy, AClassName);
+            return Borland.Delphi.TObjectHelper.ClassNameIs(ADummy, AClassName);
         }
         
         /// <summary>
         ///   Returns an instance of the class's parent class.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] 
-        [return: Elrevia.Delphi.TAliasType(typeof(ComponentClassType))] 
+        [return: Borland.Delphi.TAliasType(typeof(ComponentClassType))] 
         [TMethod(0x4)] 
         public static ComponentClassType GetClassParent(TextRun.TextRunMeta ADummy)
         {
-            return Elrevia.Delphi.TObjectHelper.ClassParent(ADummy);
+            return Borland.Delphi.TObjectHelper.ClassParent(ADummy);
         }
         
         /// <summary>
@@ -203,7 +203,7 @@ namespace Labels2
         [TMethod(0x4)] 
         public static System.Type GetClassInfo(TextRun.TextRunMeta ADummy)
         {
-            return Elrevia.Delphi.TObjectHelper.ClassInfo(ADummy);
+            return Borland.Delphi.TObjectHelper.ClassInfo(ADummy);
         }
         
         /// <summary>
@@ -213,7 +213,7 @@ namespace Labels2
         [TMethod(0x4)] 
         public static bool IsSubclassOf(TextRun.TextRunMeta ADummy, ComponentClassType AParent)
         {
-            return Elrevia.Delphi.TObjectHelper.InheritsFrom(ADummy, AParent);
+            return Borland.Delphi.TObjectHelper.InheritsFrom(ADummy, AParent);
         }
         
         /// <summary>
@@ -223,7 +223,7 @@ namespace Labels2
         [TMethod(0x4)] 
         public static MemberInfo FindMethod(TextRun.TextRunMeta ADummy, [System.Runtime.InteropServices.In] string AMethodName)
         {
-            return Elrevia.Delphi.TObjectHelper.MethodAddress(ADummy, AMethodName);
+            return Borland.Delphi.TObjectHelper.MethodAddress(ADummy, AMethodName);
         }
         
         /// <summary>
@@ -233,7 +233,7 @@ namespace Labels2
         [TMethod(0x4)] 
         public static string GetMethodName(TextRun.TextRunMeta ADummy, MemberInfo AAddress)
         {
-            return Elrevia.Delphi.TObjectHelper.MethodName(ADummy, AAddress);
+            return Borland.Delphi.TObjectHelper.MethodName(ADummy, AAddress);
         }
         
         /// <summary>
@@ -242,7 +242,7 @@ namespace Labels2
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] 
         public object GetFieldAddress([System.Runtime.InteropServices.In] string AFieldName)
         {
-            return Elrevia.Delphi.TObjectHelper.FieldAddress(this, AFieldName);
+            return Borland.Delphi.TObjectHelper.FieldAddress(this, AFieldName);
         }
         
         /// <summary>
@@ -251,7 +251,7 @@ namespace Labels2
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] 
         public void DispatchMessage(ref object Message)
         {
-            Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Message);
+            Borland.Delphi.TObjectHelper.Dispatch(this, ref Message);
         }
         
         [System.CLSCompliant(false)]

@@ -1,6 +1,6 @@
 using System;
-using Elrevia.Delphi;
-using Elrevia.Vcl;
+using Borland.Delphi;
+using Borland.Vcl;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using DelphiBridge;
@@ -11,7 +11,7 @@ namespace LandXmlImport
     {
         #region Overloads
 
-        [return: global::Elrevia.Delphi.TAliasType(typeof(ComponentClassType))]
+        [return: global::Borland.Delphi.TAliasType(typeof(ComponentClassType))]
         public ComponentClassType GetClassType()
         {
             // Returns the Delphi class reference for this runtime type.
@@ -75,45 +75,45 @@ namespace LandXmlImport
         /// <summary>
         /// The static members below forward the class reference to the matching object helper call.
         /// </summary>
-        [global::Elrevia.Delphi.TMethod(4)]
-        [return: global::Elrevia.Delphi.TAliasType(typeof(ComponentClassType))]
+        [global::Borland.Delphi.TMethod(4)]
+        [return: global::Borland.Delphi.TAliasType(typeof(ComponentClassType))]
         public static ComponentClassType GetClassParent(LandXmlLoaderClass a)
         {
             return (ComponentClassType)TObjectHelper.ClassParent(a);
         }
 
-        [global::Elrevia.Delphi.TMethod(4)]
+        [global::Borland.Delphi.TMethod(4)]
         public static string GetClassName(LandXmlLoaderClass a)
         {
             return TObjectHelper.ClassName(a);
         }
 
-        [global::Elrevia.Delphi.TMethod(4)]
+        [global::Borland.Delphi.TMethod(4)]
         public static bool IsClassNamed(LandXmlLoaderClass a, string b)
         {
             return TObjectHelper.ClassNameIs(a, b);
         }
 
-        [global::Elrevia.Delphi.TMethod(4)]
+        [global::Borland.Delphi.TMethod(4)]
         public static Type GetClassInfo(LandXmlLoaderClass a)
         {
             return TObjectHelper.ClassInfo(a);
         }
 
-        [global::Elrevia.Delphi.TMethod(4)]
+        [global::Borland.Delphi.TMethod(4)]
 
         public static bool InheritsFromClass(LandXmlLoaderClass a, ComponentClassType b)
         {
             return TObjectHelper.InheritsFrom(a, b);
         }
 
-        [global::Elrevia.Delphi.TMethod(4)]
+        [global::Borland.Delphi.TMethod(4)]
         public static MemberInfo GetMethodAddress(LandXmlLoaderClass a, string b)
         {
             return TObjectHelper.MethodAddress(a, b);
         }
 
-        [global::Elrevia.Delphi.TMethod(4)]
+        [global::Borland.Delphi.TMethod(4)]
         public static string GetMethodName(LandXmlLoaderClass a, MemberInfo b)
         {
             return TObjectHelper.MethodName(a, b);

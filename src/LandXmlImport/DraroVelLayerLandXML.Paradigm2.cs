@@ -1,5 +1,5 @@
-using Elrevia.Delphi;
-using Elrevia.Vcl;
+using Borland.Delphi;
+using Borland.Vcl;
 
 namespace LandXmlImport
 {

@@ -6,9 +6,9 @@ namespace LandXmlImport
     using LorlaRel.NDK;
 
     using LorlaRel.NDK.Units;
-    using Elrevia.Delphi;
-    using Elrevia.Vcl;
-    using Elrevia.Vcl.Units;
+    using Borland.Delphi;
+    using Borland.Vcl;
+    using Borland.Vcl.Units;
     using DelphiBridge;
 
     internal partial class LandXmlLoader : IDisposable
@@ -173,15 +173,15 @@ namespace LandXmlImport
                     node = nodeList[i];
                     name = node.NodeName;
 
-                    if (Elrevia.Delphi.Units.System.CompareStrings(name, "Curve") == 0)
+                    if (Borland.Delphi.Units.System.CompareStrings(name, "Curve") == 0)
                     {
                         ReadArc(node);
                     }
-                    else if (Elrevia.Delphi.Units.System.CompareStrings(name, "Spiral") == 0)
+                    else if (Borland.Delphi.Units.System.CompareStrings(name, "Spiral") == 0)
                     {
                         ReadCurve(node);
                     }
-                    else if (Elrevia.Delphi.Units.System.CompareStrings(name, "Line") == 0)
+                    else if (Borland.Delphi.Units.System.CompareStrings(name, "Line") == 0)
                     {
                         ReadLine(node);
                     }
@@ -442,7 +442,7 @@ namespace LandXmlImport
             for (i = 0; i <= iMax - 1; ++i)
             {
                 node = nodeList[i];
-                if (Elrevia.Delphi.Units.System.CompareStrings(node.NodeName, "Surfaces") == 0)
+                if (Borland.Delphi.Units.System.CompareStrings(node.NodeName, "Surfaces") == 0)
                     ReadSurfaces(node);
             }
         }
@@ -461,7 +461,7 @@ namespace LandXmlImport
             for (i = 0; i <= iMax - 1; ++i)
             {
                 node = nodeList[i];
-                if (Elrevia.Delphi.Units.System.CompareStrings(node.NodeName, "Surface") == 0)
+                if (Borland.Delphi.Units.System.CompareStrings(node.NodeName, "Surface") == 0)
                     ReadSurface(node);
             }
         }
@@ -642,7 +642,7 @@ namespace LandXmlImport
             for (i = 0; i <= iMax - 1; ++i)
             {
                 node = nodeList[i];
-                if (Elrevia.Delphi.Units.System.CompareStrings(node.NodeName, "CgPoints") == 0)
+                if (Borland.Delphi.Units.System.CompareStrings(node.NodeName, "CgPoints") == 0)
                     ReadPoints(node);
             }
         }
@@ -765,7 +765,7 @@ namespace LandXmlImport
             {
                 node = nodeList[i];
 
-                if (Elrevia.Delphi.Units.System.CompareStrings(node.NodeName, "PlanFeatures") == 0)
+                if (Borland.Delphi.Units.System.CompareStrings(node.NodeName, "PlanFeatures") == 0)
                     ReadBoundaries(node);
             }
 
@@ -867,7 +867,7 @@ namespace LandXmlImport
             for (i = 0; i <= iMax - 1; ++i)
             {
                 node = nodeList[i];
-                if (Elrevia.Delphi.Units.System.CompareStrings(node.NodeName, "Alignments") == 0)
+                if (Borland.Delphi.Units.System.CompareStrings(node.NodeName, "Alignments") == 0)
                     ReadAlignments(node);
             }
         }

@@ -5,8 +5,8 @@ namespace LayerCache
 	using System.Runtime.CompilerServices;
 	using System.Runtime.InteropServices;
 	using LorlaRel.NDK;
-    using Elrevia.Vcl;
-    using Elrevia.Delphi;
+    using Borland.Vcl;
+    using Borland.Delphi;
     using App.SdeRaster;
     using EntryCache;
     using HitTestModels;
@@ -15,7 +15,7 @@ namespace LayerCache
 	/// Most-recently-used tile cache. Index 0 holds the entry used last, and eviction always takes
 	/// the tail. Entries are matched on zoom, band and tile origin.
 	/// </summary>
-	internal class EntryList : global::Elrevia.Vcl.TList
+	internal class EntryList : global::Borland.Vcl.TList
 	{
 	    /// <summary>
 	    /// Upper bound on Count. TrimTo clamps it to 0 or more.

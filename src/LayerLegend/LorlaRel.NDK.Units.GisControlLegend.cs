@@ -2,8 +2,8 @@ using System;
 
 using LorlaRel.NDK;
 using LorlaRel.NDK.Units;
-using Elrevia.Vcl;
-using Elrevia.Delphi;
+using Borland.Vcl;
+using Borland.Delphi;
 
 namespace LayerLegend {
     internal class LegendItem : IDisposable {
@@ -17,8 +17,8 @@ namespace LayerLegend {
         internal Int32 ChildrenHeight;
         internal Int32 IndentX;
         internal Int32 ChildrenTop;
-        internal Elrevia.Vcl.TList Symbols;
-        internal Elrevia.Vcl.TList Children;
+        internal Borland.Vcl.TList Symbols;
+        internal Borland.Vcl.TList Children;
         internal String Caption;
         internal String LayerName;
         internal Boolean SubLayersLoaded;
@@ -575,15 +575,15 @@ namespace LayerLegend {
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public Elrevia.Vcl.TList FindChildByName(String name, ref object item) {
-            Elrevia.Vcl.TList result;
+        public Borland.Vcl.TList FindChildByName(String name, ref object item) {
+            Borland.Vcl.TList result;
             Int32 index;
             result = null;
             var stop = Children.Count - 1;
             index = 0;
             if (index <= stop) {
                 do {
-                    if (Elrevia.Delphi.Units.System.CompareStrings((Children[index] as LegendItem).LayerName, name) == 0) {
+                    if (Borland.Delphi.Units.System.CompareStrings((Children[index] as LegendItem).LayerName, name) == 0) {
                         result = (Children[index] as LegendItem).Children;
                         item = (Children[index] as LegendItem);
                         break;
@@ -700,7 +700,7 @@ namespace LayerLegend {
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void FreeSelf() {
-            Elrevia.Delphi.TObjectHelper.Free(this);
+            Borland.Delphi.TObjectHelper.Free(this);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -729,7 +729,7 @@ namespace LayerLegend {
             } else {
                 useZones = true;
             }
-            if (!(useZones) || (Elrevia.Delphi.Units.System.CompareStrings(section.Render.Expression, "") == 0)) {
+            if (!(useZones) || (Borland.Delphi.Units.System.CompareStrings(section.Render.Expression, "") == 0)) {
                 useZones = false;
             } else {
                 useZones = true;
@@ -789,7 +789,7 @@ namespace LayerLegend {
             } else {
                 useZones = true;
             }
-            if (!(useZones) || (Elrevia.Delphi.Units.System.CompareStrings(section.Render.Expression, "") == 0)) {
+            if (!(useZones) || (Borland.Delphi.Units.System.CompareStrings(section.Render.Expression, "") == 0)) {
                 useZones = false;
             } else {
                 useZones = true;
@@ -844,7 +844,7 @@ namespace LayerLegend {
             } else {
                 useZones = true;
             }
-            if (!(useZones) || (Elrevia.Delphi.Units.System.CompareStrings(section.Render.Expression, "") == 0)) {
+            if (!(useZones) || (Borland.Delphi.Units.System.CompareStrings(section.Render.Expression, "") == 0)) {
                 useZones = false;
             } else {
                 useZones = true;
@@ -899,7 +899,7 @@ namespace LayerLegend {
             } else {
                 useZones = true;
             }
-            if (!(useZones) || (Elrevia.Delphi.Units.System.CompareStrings(section.Render.Expression, "") == 0)) {
+            if (!(useZones) || (Borland.Delphi.Units.System.CompareStrings(section.Render.Expression, "") == 0)) {
                 useZones = false;
             } else {
                 useZones = true;
@@ -937,7 +937,7 @@ namespace LayerLegend {
         private static void AddChartSymbols(LegendItem item, ref ParamsSectionModels.ParamsSectionHolder holder, Int32 sectionIndex, DRAROVEL_ParamsSectionVector section) {
             Int32 index;
             Int32 stopIndex;
-            if (Elrevia.Delphi.Units.System.CompareStrings(holder.Sections.Render.Chart, "") != 0) {
+            if (Borland.Delphi.Units.System.CompareStrings(holder.Sections.Render.Chart, "") != 0) {
                 Boolean useZones;
                 DRAROVEL_ParamsChart chart = section.Chart;
                 useZones = false;
@@ -946,7 +946,7 @@ namespace LayerLegend {
                 } else {
                     useZones = true;
                 }
-                if (!(useZones) || (Elrevia.Delphi.Units.System.CompareStrings(section.Render.Expression, "") == 0)) {
+                if (!(useZones) || (Borland.Delphi.Units.System.CompareStrings(section.Render.Expression, "") == 0)) {
                     useZones = false;
                 } else {
                     useZones = true;
@@ -1067,7 +1067,7 @@ namespace LayerLegend {
 
         [System.Runtime.InteropServices.ComVisible(false)]
         [System.CLSCompliant(false)]
-        public class LegendItemFactory : Elrevia.Delphi.ComponentClassType {
+        public class LegendItemFactory : Borland.Delphi.ComponentClassType {
             public static LegendItemFactory Instance;
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -6,7 +6,7 @@ namespace Layers {
 
   using LorlaRel.NDK;
   using LorlaRel.NDK.Units;
-  using Elrevia.Delphi;
+  using Borland.Delphi;
 
   /// <summary>
   ///   Private class.
@@ -21,7 +21,7 @@ namespace Layers {
     public ExtentRecords2.LayerItem [] Items ;
     [System.Runtime.InteropServices.ComVisible(false)]
     [System.CLSCompliant(false)]
-    public class LayerListMeta : Elrevia.Delphi.ComponentClassType
+    public class LayerListMeta : Borland.Delphi.ComponentClassType
     {
       public static LayerListMeta Instance = new LayerListMeta();
       public LayerListMeta()
@@ -47,56 +47,56 @@ namespace Layers {
     public void FreeSelf()
     {
       // Hands release to the Delphi runtime, since the class has no Dispose of its own.
-      Elrevia.Delphi.TObjectHelper.Free(this);
+      Borland.Delphi.TObjectHelper.Free(this);
     }
-    [return: TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-    public Elrevia.Delphi.ComponentClassType GetClassType()
+    [return: TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+    public Borland.Delphi.ComponentClassType GetClassType()
     {
-      return Elrevia.Delphi.TObjectHelper.ClassType(this);
+      return Borland.Delphi.TObjectHelper.ClassType(this);
     }
-    [return: TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
+    [return: TAliasType(typeof(Borland.Delphi.ComponentClassType))]
     [TMethodAttribute(4)]
-    public static Elrevia.Delphi.ComponentClassType GetClassParent(LayerListMeta metaClass)
+    public static Borland.Delphi.ComponentClassType GetClassParent(LayerListMeta metaClass)
     {
-      return Elrevia.Delphi.TObjectHelper.ClassParent(metaClass);
+      return Borland.Delphi.TObjectHelper.ClassParent(metaClass);
     }
     [TMethodAttribute(4)]
     public static System.Type GetClassInfo(LayerListMeta metaClass)
     {
-      return Elrevia.Delphi.TObjectHelper.ClassInfo(metaClass);
+      return Borland.Delphi.TObjectHelper.ClassInfo(metaClass);
     }
     [TMethodAttribute(4)]
-    public static bool DerivesFrom(LayerListMeta metaClass, Elrevia.Delphi.ComponentClassType classType)
+    public static bool DerivesFrom(LayerListMeta metaClass, Borland.Delphi.ComponentClassType classType)
     {
-      return Elrevia.Delphi.TObjectHelper.InheritsFrom(metaClass, classType);
+      return Borland.Delphi.TObjectHelper.InheritsFrom(metaClass, classType);
     }
     [TMethodAttribute(4)]
     public static string GetClassName(LayerListMeta metaClass)
     {
-      return Elrevia.Delphi.TObjectHelper.ClassName(metaClass);
+      return Borland.Delphi.TObjectHelper.ClassName(metaClass);
     }
     [TMethodAttribute(4)]
     public static bool IsClassName(LayerListMeta metaClass, string name)
     {
-      return Elrevia.Delphi.TObjectHelper.ClassNameIs(metaClass, name);
+      return Borland.Delphi.TObjectHelper.ClassNameIs(metaClass, name);
     }
     [TMethodAttribute(4)]
     public static MemberInfo FindMethod(LayerListMeta metaClass, string name)
     {
-      return Elrevia.Delphi.TObjectHelper.MethodAddress(metaClass, name);
+      return Borland.Delphi.TObjectHelper.MethodAddress(metaClass, name);
     }
     [TMethodAttribute(4)]
     public static string GetMethodName(LayerListMeta metaClass, System.Reflection.MemberInfo member)
     {
-      return Elrevia.Delphi.TObjectHelper.MethodName(metaClass, member);
+      return Borland.Delphi.TObjectHelper.MethodName(metaClass, member);
     }
     public object GetFieldAddress(string name)
     {
-      return Elrevia.Delphi.TObjectHelper.FieldAddress(this, name);
+      return Borland.Delphi.TObjectHelper.FieldAddress(this, name);
     }
     public void DispatchMessage(ref object message)
     {
-      Elrevia.Delphi.TObjectHelper.Dispatch(this, ref message);
+      Borland.Delphi.TObjectHelper.Dispatch(this, ref message);
     }
     static LayerList()
     {

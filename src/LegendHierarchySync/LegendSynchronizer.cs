@@ -12,7 +12,7 @@ namespace LegendHierarchySync
 	{
 		[System.CLSCompliant(false)]
 		[System.Runtime.InteropServices.ComVisible(false)]
-		public class SynchronizerFactory : Elrevia.Delphi.ComponentClassType
+		public class SynchronizerFactory : Borland.Delphi.ComponentClassType
 		{
 			public static LegendSynchronizer.SynchronizerFactory Instance;
 			
@@ -61,7 +61,7 @@ namespace LegendHierarchySync
 			for (index = firstIndex; index <= lastIndex; index++)
 			{
 				// Return the first layer whose name compares equal, or null when none does.
-				if (Elrevia.Delphi.Units.System.CompareStrings((this.LegendControl.GIS_Viewer.Hierarchy.Layers[index] as LorlaRel.NDK.DRAROVEL_LayerAbstract).Name, a) == 0)
+				if (Borland.Delphi.Units.System.CompareStrings((this.LegendControl.GIS_Viewer.Hierarchy.Layers[index] as LorlaRel.NDK.DRAROVEL_LayerAbstract).Name, a) == 0)
 				{
 					foundLayer = this.LegendControl.GIS_Viewer.Hierarchy.Layers[index] as LorlaRel.NDK.DRAROVEL_LayerAbstract;
 					break;
@@ -92,7 +92,7 @@ namespace LegendHierarchySync
 				groupLayer.Viewer = this.LegendControl.GIS_Viewer;
 				// When the layer already exists, its caption wins: the hierarchy group takes the
 				// layer's caption, never the other way round.
-				if (Elrevia.Delphi.Units.System.CompareStrings(a.Caption, groupLayer.Caption) != 0)
+				if (Borland.Delphi.Units.System.CompareStrings(a.Caption, groupLayer.Caption) != 0)
 				{
 					a.Caption = groupLayer.Caption;
 				}
@@ -220,76 +220,76 @@ namespace LegendHierarchySync
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public void DestroyInstance()
 		{
-			Elrevia.Delphi.TObjectHelper.Free(this) ;
+			Borland.Delphi.TObjectHelper.Free(this) ;
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-		public Elrevia.Delphi.ComponentClassType GetClassType()
+		[return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+		public Borland.Delphi.ComponentClassType GetClassType()
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassType(this) ;
+			return Borland.Delphi.TObjectHelper.ClassType(this) ;
 		}
 		
-		[Elrevia.Delphi.TMethodAttribute(4u)]
+		[Borland.Delphi.TMethodAttribute(4u)]
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static string GetClassName(LegendSynchronizer.SynchronizerFactory a)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassName(a) ;
+			return Borland.Delphi.TObjectHelper.ClassName(a) ;
 		}
 		
-		[Elrevia.Delphi.TMethodAttribute(4u)]
+		[Borland.Delphi.TMethodAttribute(4u)]
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static bool ClassNameIs(LegendSynchronizer.SynchronizerFactory a, [System.Runtime.InteropServices.In]  string b)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassNameIs(a,b) ;
+			return Borland.Delphi.TObjectHelper.ClassNameIs(a,b) ;
 		}
 		
-		[Elrevia.Delphi.TMethodAttribute(4u)]
+		[Borland.Delphi.TMethodAttribute(4u)]
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-		public static Elrevia.Delphi.ComponentClassType GetClassParent(LegendSynchronizer.SynchronizerFactory a)
+		[return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+		public static Borland.Delphi.ComponentClassType GetClassParent(LegendSynchronizer.SynchronizerFactory a)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassParent(a) ;
+			return Borland.Delphi.TObjectHelper.ClassParent(a) ;
 		}
 		
-		[Elrevia.Delphi.TMethodAttribute(4u)]
+		[Borland.Delphi.TMethodAttribute(4u)]
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static System.Type GetClassInfo(LegendSynchronizer.SynchronizerFactory a)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassInfo(a) ;
+			return Borland.Delphi.TObjectHelper.ClassInfo(a) ;
 		}
 		
-		[Elrevia.Delphi.TMethodAttribute(4u)]
+		[Borland.Delphi.TMethodAttribute(4u)]
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public static bool DerivesFrom(LegendSynchronizer.SynchronizerFactory a, Elrevia.Delphi.ComponentClassType b)
+		public static bool DerivesFrom(LegendSynchronizer.SynchronizerFactory a, Borland.Delphi.ComponentClassType b)
 		{
-			return Elrevia.Delphi.TObjectHelper.InheritsFrom(a,b) ;
+			return Borland.Delphi.TObjectHelper.InheritsFrom(a,b) ;
 		}
 		
-		[Elrevia.Delphi.TMethodAttribute(4u)]
+		[Borland.Delphi.TMethodAttribute(4u)]
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static System.Reflection.MemberInfo FindMethodAddress(LegendSynchronizer.SynchronizerFactory a, [System.Runtime.InteropServices.In]  string b)
 		{
-			return Elrevia.Delphi.TObjectHelper.MethodAddress(a,b) ;
+			return Borland.Delphi.TObjectHelper.MethodAddress(a,b) ;
 		}
 		
-		[Elrevia.Delphi.TMethodAttribute(4u)]
+		[Borland.Delphi.TMethodAttribute(4u)]
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static string GetMethodName(LegendSynchronizer.SynchronizerFactory a, System.Reflection.MemberInfo b)
 		{
-			return Elrevia.Delphi.TObjectHelper.MethodName(a,b) ;
+			return Borland.Delphi.TObjectHelper.MethodName(a,b) ;
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public object GetFieldAddress([System.Runtime.InteropServices.In]  string a)
 		{
-			return Elrevia.Delphi.TObjectHelper.FieldAddress(this,a) ;
+			return Borland.Delphi.TObjectHelper.FieldAddress(this,a) ;
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public void DispatchMessage(ref object a)
 		{
-			Elrevia.Delphi.TObjectHelper.Dispatch(this,ref a) ;
+			Borland.Delphi.TObjectHelper.Dispatch(this,ref a) ;
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -1,5 +1,5 @@
 using System;
-using Elrevia.Vcl;
+using Borland.Vcl;
 using Strings;
 using LorlaRel.NDK;
 using LorlaRel.NDK.Units;

@@ -7,6 +7,6 @@ namespace LogBrushModels
     [StructLayout(LayoutKind.Auto)]
     internal struct LogBrushHolder
     {
-        public Elrevia.Vcl.tagLOGBRUSH Brush;
+        public Borland.Vcl.tagLOGBRUSH Brush;
     }
 }

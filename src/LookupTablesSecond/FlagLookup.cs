@@ -4,9 +4,9 @@ using System.Windows.Forms;
 using System.Linq.Expressions;
 using System.Runtime.InteropServices;
 using LorlaRel.NDK;
-using Elrevia.Vcl;
-using Elrevia.Vcl.Units;
-using Elrevia.Delphi;
+using Borland.Vcl;
+using Borland.Vcl.Units;
+using Borland.Delphi;
 
 namespace LookupTablesSecond {
 	/// <summary>
@@ -19,7 +19,7 @@ namespace LookupTablesSecond {
 		static FlagLookup() {
 			Bootstrap.RuntimeInitializer.Initialize();
 			// Forces the Controls unit's class constructor to run before Values is assigned.
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Controls).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Controls).TypeHandle);
 			// Two entries, so only indexes 0 and 1 are valid.
 			Values = new ushort[] { 1, 0 };
 		}

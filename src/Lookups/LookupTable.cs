@@ -1,4 +1,4 @@
-using Elrevia.Delphi;
+using Borland.Delphi;
 
 namespace Lookups
 {
@@ -13,7 +13,7 @@ namespace Lookups
         /// </summary>
         static LookupTable()
         {
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Forms).TypeHandle);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Forms).TypeHandle);
             // The struct has no instance fields. It exists only to hold Values, which is filled
             // after the Forms unit's initialization has been forced.
             Values = new ushort[]{151, 87};

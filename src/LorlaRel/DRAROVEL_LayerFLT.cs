@@ -10,7 +10,7 @@ namespace LorlaRel {
         /// from a plain-text header. One row at a time is held in LineBuffer, and CachedLineIndex
         /// names that row, or is -1 when none is held.
         /// </summary>
-        [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerFLT")]
+        [Borland.Delphi.TUnitName("LorlaRel.NDK.GisLayerFLT")]
         public class DRAROVEL_LayerFLT
         : 
           DRAROVEL_LayerPixel
@@ -69,7 +69,7 @@ namespace LorlaRel {
                     string hBuf = extr;
                     // Only this double extension yields a header path. For any other extension
                     // fileName stays null.
-                    if ( 0 == Elrevia.Delphi.Units.System.CompareStrings( hBuf, "FLT.HDR")) {
+                    if ( 0 == Borland.Delphi.Units.System.CompareStrings( hBuf, "FLT.HDR")) {
                         fileName = GisDefs.GetPathNoExt(
                                                      Path
                                                      ) + ".HDR";
@@ -99,13 +99,13 @@ namespace LorlaRel {
                         catch (System.Exception ex)
                         {
                             object xex = ex;
-                            Elrevia.Delphi.Units.System.ExceptionObject = xex;
+                            Borland.Delphi.Units.System.ExceptionObject = xex;
                             // A bad header does not stop setup: the scale drops to zero, the
                             // extent keeps what was parsed, and setUp carries on.
                             scaleX = 0 ;
                             scaleY = 0 ;
                             FExtent = z.Extent ;
-                            Elrevia.Delphi.Units.System.ExceptionObject = null;
+                            Borland.Delphi.Units.System.ExceptionObject = null;
                         }
                     }
                     else {
@@ -115,7 +115,7 @@ namespace LorlaRel {
                     realBitCount = 24 ;
                     colorsNo = 0 ;
                     bitmapInfo.bmiHeader.biSize = (uint) sizeof(
-                                                                Elrevia.Vcl.tagBITMAPINFOHEADER
+                                                                Borland.Vcl.tagBITMAPINFOHEADER
                                                                 );
                     bitmapInfo.bmiHeader.biWidth = 0 ;
                     bitmapInfo.bmiHeader.biHeight = 0 ;
@@ -144,7 +144,7 @@ namespace LorlaRel {
                     // max.
                     FMaxZ = -3.4e+38f ;
                     FMinZ = 3.4e+38f ;
-                    fileStream = new Elrevia.Vcl.TFileStream( Path, 0 ) ;
+                    fileStream = new Borland.Vcl.TFileStream( Path, 0 ) ;
                     // This must come after opening fileStream and sizing LineBuffer, because the
                     // scan reads rows into that buffer. -1 selects the default sampling.
                     prepareMinMaxZ(  - 1 ) ;
@@ -155,7 +155,7 @@ namespace LorlaRel {
                         )
                         GisDefs.GisFileAge( Path ) ;
                     }
-                    FFileInfo = Elrevia.Vcl.Units.SysUtils.Format( "FLT file [%dx%d]",  new object[]{
+                    FFileInfo = Borland.Vcl.Units.SysUtils.Format( "FLT file [%dx%d]",  new object[]{
                          (
                              object
                          )
@@ -167,7 +167,7 @@ namespace LorlaRel {
                 catch (System.Exception e)
                 {
                     object xe = e;
-                    Elrevia.Delphi.Units.System.ExceptionObject = xe;
+                    Borland.Delphi.Units.System.ExceptionObject = xe;
                     // Every failure during setup, whatever its cause, surfaces as one file-read
                     // error naming Path.
                     throw new
@@ -210,7 +210,7 @@ namespace LorlaRel {
                                                        [In] int _bytes  // bytes
                                                        )
             {
-                    Elrevia.Vcl.TColor clr;
+                    Borland.Vcl.TColor clr;
                     int i ;
                     int j ;
                     int cnt ;
@@ -230,7 +230,7 @@ namespace LorlaRel {
                             // The row starts at a byte offset of 4 bytes per cell. Row 10 with 200
                             // cells per row starts at 10 * 200 * 4 = 8000.
                             i = l * baseCellWidth * 4;
-                            fileStream.Seek(i, Elrevia.Vcl.TSeekOrigin.soBeginning);
+                            fileStream.Seek(i, Borland.Vcl.TSeekOrigin.soBeginning);
                             {
                                 int k = 0;
                                 int last = baseCellWidth - 1;
@@ -344,7 +344,7 @@ namespace LorlaRel {
                           0xff
                          );
                         clr = (
-                            Elrevia.Vcl.TColor
+                            Borland.Vcl.TColor
                         )(
                           (
                            int
@@ -364,7 +364,7 @@ namespace LorlaRel {
                           0xff
                          );
                         clr = (
-                            Elrevia.Vcl.TColor
+                            Borland.Vcl.TColor
                         )(
                           (
                            int
@@ -387,7 +387,7 @@ namespace LorlaRel {
                     catch (System.Exception e)
                     {
                         object xe = e;
-                        Elrevia.Delphi.Units.System.ExceptionObject = xe;
+                        Borland.Delphi.Units.System.ExceptionObject = xe;
                         throw new
                         EGIS_Exception( LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEREAD, Path, 0 ) ;
                     }
@@ -401,7 +401,7 @@ namespace LorlaRel {
             /// </summary>
             [MethodImpl(MethodImplOptions.NoInlining)]
             protected internal override bool ContainsPoint(
-                                                        [In] Elrevia.Vcl.TPoint _pt,
+                                                        [In] Borland.Vcl.TPoint _pt,
                                                         [In] double[] _ar
                                                         )
             {
@@ -416,7 +416,7 @@ namespace LorlaRel {
                         // The offset is (Y * baseCellWidth + X) * 4. Cell (5, 2) in a 100-cell row
                         // is at byte 820.
                         offset = (_pt.Y * baseCellWidth * 4) + pos;
-                        fileStream.Seek(offset, Elrevia.Vcl.TSeekOrigin.soBeginning);
+                        fileStream.Seek(offset, Borland.Vcl.TSeekOrigin.soBeginning);
                         fileStream.Read(ref val,4);
                         if(IsLittleEndian){
                             _ar[0] = LorlaRel.NDK.Units.GisLayerPixel.SwapSingle(val);
@@ -429,7 +429,7 @@ namespace LorlaRel {
                     catch (System.Exception e)
                     {
                         object xe = e;
-                        Elrevia.Delphi.Units.System.ExceptionObject = xe;
+                        Borland.Delphi.Units.System.ExceptionObject = xe;
                         throw new
                         EGIS_Exception( LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEREAD, Path, 0 ) ;
                     }
@@ -457,14 +457,14 @@ namespace LorlaRel {
                         result = 0;
                         // A negative row, or one above FBitHeight, returns 0 without reading.
                         if ( ( _linenr < 0 ) || ( _linenr > FBitHeight )) {
-                            Elrevia.Delphi.Units.System.ExceptionObject = null ;
+                            Borland.Delphi.Units.System.ExceptionObject = null ;
                             return result;
                         }
                         // Shares the one-row cache with GetRawLine.
                         if ( CachedLineIndex != _linenr ) // if not read alredy
                          {
                             offset = _linenr * baseCellWidth * 4;
-                            fileStream.Seek(offset, Elrevia.Vcl.TSeekOrigin.soBeginning);
+                            fileStream.Seek(offset, Borland.Vcl.TSeekOrigin.soBeginning);
                             {
                                 int k = 0;
                                 cnt = baseCellWidth - 1;
@@ -497,7 +497,7 @@ namespace LorlaRel {
                     catch (System.Exception e)
                     {
                         object xe = e;
-                        Elrevia.Delphi.Units.System.ExceptionObject = xe;
+                        Borland.Delphi.Units.System.ExceptionObject = xe;
                         throw new
                         EGIS_Exception( LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEREAD, Path, 0 ) ;
                     }
@@ -558,7 +558,7 @@ namespace LorlaRel {
                                 if ( acc >= 1 ) {
                                     acc --;
                                     // Rows here are taken as FBitWidth * 4 bytes apart.
-                                    fileStream.Seek(offset * ii, Elrevia.Vcl.TSeekOrigin.soBeginning);
+                                    fileStream.Seek(offset * ii, Borland.Vcl.TSeekOrigin.soBeginning);
                                     {
                                         cols = FBitWidth - 1;
                                         j = 0;
@@ -615,34 +615,34 @@ namespace LorlaRel {
                 double originY=0;
                 do {
                     readWords( ref  s, ref  pa) ;
-                    if ( 0 == Elrevia.Delphi.Units.System.CompareStrings( pa.Values[ 0], "")) {
+                    if ( 0 == Borland.Delphi.Units.System.CompareStrings( pa.Values[ 0], "")) {
                         break;
                     }
-                    if ( 0 == Elrevia.Delphi.Units.System.CompareStrings( pa.Values[ 0], "NROWS")) {
-                        a.FBitWidth = Elrevia.Vcl.Units.SysUtils.StrToInt( pa.Values[ 1]) ;
+                    if ( 0 == Borland.Delphi.Units.System.CompareStrings( pa.Values[ 0], "NROWS")) {
+                        a.FBitWidth = Borland.Vcl.Units.SysUtils.StrToInt( pa.Values[ 1]) ;
                     }
-                    else if ( 0 == Elrevia.Delphi.Units.System.CompareStrings( pa.Values[ 0], "NCOLS")) {
-                        a.FBitHeight = Elrevia.Vcl.Units.SysUtils.StrToInt( pa.Values[ 1]) ;
+                    else if ( 0 == Borland.Delphi.Units.System.CompareStrings( pa.Values[ 0], "NCOLS")) {
+                        a.FBitHeight = Borland.Vcl.Units.SysUtils.StrToInt( pa.Values[ 1]) ;
                     }
-                    else if ( 0 == Elrevia.Delphi.Units.System.CompareStrings( pa.Values[ 0], "XLLCENTER")) {
+                    else if ( 0 == Borland.Delphi.Units.System.CompareStrings( pa.Values[ 0], "XLLCENTER")) {
                         s.Extent.XMin = GisDefs.DotStrToFloat( pa.Values[ 1]) ;
                     }
-                    else if ( 0 == Elrevia.Delphi.Units.System.CompareStrings( pa.Values[ 0], "YLLCENTER")) {
+                    else if ( 0 == Borland.Delphi.Units.System.CompareStrings( pa.Values[ 0], "YLLCENTER")) {
                         s.Extent.YMin = GisDefs.DotStrToFloat( pa.Values[ 1]) ;
                     }
-                    else if ( 0 == Elrevia.Delphi.Units.System.CompareStrings( pa.Values[ 0], "XLLCORNER")) {
+                    else if ( 0 == Borland.Delphi.Units.System.CompareStrings( pa.Values[ 0], "XLLCORNER")) {
                         originX = GisDefs.DotStrToFloat( pa.Values[ 1]) ;
                         hasOrigin = true ;
                     }
-                    else if ( 0 == Elrevia.Delphi.Units.System.CompareStrings( pa.Values[ 0], "YLLCORNER")) {
+                    else if ( 0 == Borland.Delphi.Units.System.CompareStrings( pa.Values[ 0], "YLLCORNER")) {
                         originY = GisDefs.DotStrToFloat( pa.Values[ 1]) ;
                         hasOrigin = true ;
                     }
-                    else if ( 0 == Elrevia.Delphi.Units.System.CompareStrings( pa.Values[ 0], "CELLSIZE")) {
+                    else if ( 0 == Borland.Delphi.Units.System.CompareStrings( pa.Values[ 0], "CELLSIZE")) {
                         // One cell size serves both axes.
                         a.scaleX = GisDefs.DotStrToFloat( pa.Values[ 1]) ;
                     }
-                    else if ( 0 == Elrevia.Delphi.Units.System.CompareStrings( pa.Values[ 0], "NODATA")) {
+                    else if ( 0 == Borland.Delphi.Units.System.CompareStrings( pa.Values[ 0], "NODATA")) {
                         a.NoDataValue = (
                             float
                         )
@@ -654,8 +654,8 @@ namespace LorlaRel {
                         a.greenTransp[ 0] = true ;
                         a.blueTransp[ 0] = true ;
                     }
-                    else if ( 0 == Elrevia.Delphi.Units.System.CompareStrings( pa.Values[ 0], "BYTEORDER")) {
-                        if ( 0 == Elrevia.Delphi.Units.System.CompareStrings( pa.Values[ 1], "LSBFIRST")) {
+                    else if ( 0 == Borland.Delphi.Units.System.CompareStrings( pa.Values[ 0], "BYTEORDER")) {
+                        if ( 0 == Borland.Delphi.Units.System.CompareStrings( pa.Values[ 1], "LSBFIRST")) {
                             a.IsLittleEndian = true ;
                         }
                         else {
@@ -665,8 +665,8 @@ namespace LorlaRel {
                     else {
                         // The key is non-empty here, because an empty key has already left the
                         // loop.
-                        Elrevia.Delphi.AnsiChar ch = (
-                            Elrevia.Delphi.AnsiChar
+                        Borland.Delphi.AnsiChar ch = (
+                            Borland.Delphi.AnsiChar
                         )(
                           byte
                           )
@@ -691,7 +691,7 @@ namespace LorlaRel {
                         }
                     }
                 }
-                while ( 0 != Elrevia.Delphi.Units.System.CompareStrings( pa.Values[ 0], "")) ;
+                while ( 0 != Borland.Delphi.Units.System.CompareStrings( pa.Values[ 0], "")) ;
                 // The negative Y step makes rows advance downward in map units.
                 a.scaleY =  - a.scaleX;
                 // Corner values are applied after the loop, so they override XLLCENTER and
@@ -742,15 +742,15 @@ namespace LorlaRel {
                                      (
                                      c == ' ' // space
                                     )) {
-                                    if ( 0 == k && 0 != Elrevia.Delphi.Units.System.CompareStrings( _wrd.Values[ 0], "")) {
+                                    if ( 0 == k && 0 != Borland.Delphi.Units.System.CompareStrings( _wrd.Values[ 0], "")) {
                                         k = 1;
                                     }
-                                    else if ( 1 == k && 0 != Elrevia.Delphi.Units.System.CompareStrings( _wrd.Values[ 1], "")) {
+                                    else if ( 1 == k && 0 != Borland.Delphi.Units.System.CompareStrings( _wrd.Values[ 1], "")) {
                                         break;
                                     }
                                 }
                                 else {
-                                    _wrd.Values[ k] += Elrevia.Delphi.Units.System.CharToString( Elrevia.Delphi.Units.System.UpCase( bf[ j - 1]));
+                                    _wrd.Values[ k] += Borland.Delphi.Units.System.CharToString( Borland.Delphi.Units.System.UpCase( bf[ j - 1]));
                                 }
                                 j ++ ;
                             }

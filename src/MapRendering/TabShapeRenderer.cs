@@ -26,7 +26,7 @@ namespace MapRendering {
         protected internal LorlaRel.NDK.DRAROVEL_Extent Extent;
         protected internal bool Visible;
         protected internal Geometry4.BoundingBox ScreenBounds;
-        protected internal Elrevia.Vcl.TPoint Center;
+        protected internal Borland.Vcl.TPoint Center;
         protected internal LorlaRel.NDK.DRAROVEL_Shape Shape;
         protected internal int LineFlags;
         protected internal LorlaRel.NDK.DRAROVEL_TABPenDef Pen;
@@ -88,7 +88,7 @@ namespace MapRendering {
                     // Left and Top come from the minimum map corner, and Right and Bottom from the
                     // maximum corner. The pixel axes can therefore run the other way from the map
                     // axes.
-                    Elrevia.Vcl.TPoint point = stream.ToPixelPoint(LorlaRel.NDK.Units.GisDefs.GisPoint(shapeExtent.XMin, shapeExtent.YMin), false);
+                    Borland.Vcl.TPoint point = stream.ToPixelPoint(LorlaRel.NDK.Units.GisDefs.GisPoint(shapeExtent.XMin, shapeExtent.YMin), false);
                     ScreenBounds.XMin = point.X;
                     ScreenBounds.YMin = point.Y;
                     point = stream.ToPixelPoint(LorlaRel.NDK.Units.GisDefs.GisPoint(shapeExtent.XMax, shapeExtent.YMax), false);
@@ -114,8 +114,8 @@ namespace MapRendering {
 
             // The midpoint is computed in floating point and truncated toward zero. For example,
             // Left 10 and Right 15 give 12, and Left -15 and Right 10 give -2.
-            Center.X = (int) Elrevia.Delphi.Units.System.TruncToInt64(1d * (ScreenBounds.XMin + ScreenBounds.XMax) / 2d);
-            Center.Y = (int) Elrevia.Delphi.Units.System.TruncToInt64(1d * (ScreenBounds.YMin + ScreenBounds.YMax) / 2d);
+            Center.X = (int) Borland.Delphi.Units.System.TruncToInt64(1d * (ScreenBounds.XMin + ScreenBounds.XMax) / 2d);
+            Center.Y = (int) Borland.Delphi.Units.System.TruncToInt64(1d * (ScreenBounds.YMin + ScreenBounds.YMax) / 2d);
             // A fitting shape steps Phase from remainder 2 back to 1, and a non-fitting shape
             // steps it from 1 to 2. Any other remainder is left alone.
             if (fits && Phase % 3 == 2) {
@@ -135,12 +135,12 @@ namespace MapRendering {
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void SetBrushForeColor([System.Runtime.InteropServices.In] int color) {
-            Brush.rgbFGColor = Elrevia.Vcl.Units.Graphics.ColorToRGB((Elrevia.Vcl.TColor) color);
+            Brush.rgbFGColor = Borland.Vcl.Units.Graphics.ColorToRGB((Borland.Vcl.TColor) color);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void SetBrushBackColor([System.Runtime.InteropServices.In] int color) {
-            Brush.rgbBGColor = Elrevia.Vcl.Units.Graphics.ColorToRGB((Elrevia.Vcl.TColor) color);
+            Brush.rgbBGColor = Borland.Vcl.Units.Graphics.ColorToRGB((Borland.Vcl.TColor) color);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -155,7 +155,7 @@ namespace MapRendering {
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void SetPenColor([System.Runtime.InteropServices.In] int color) {
-            Pen.rgbColor = Elrevia.Vcl.Units.Graphics.ColorToRGB((Elrevia.Vcl.TColor) color);
+            Pen.rgbColor = Borland.Vcl.Units.Graphics.ColorToRGB((Borland.Vcl.TColor) color);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -196,7 +196,7 @@ namespace MapRendering {
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void SetSymbolColor([System.Runtime.InteropServices.In] int color) {
-            Symbol.rgbColor = Elrevia.Vcl.Units.Graphics.ColorToRGB((Elrevia.Vcl.TColor) color);
+            Symbol.rgbColor = Borland.Vcl.Units.Graphics.ColorToRGB((Borland.Vcl.TColor) color);
         }
 
         /// <summary>
@@ -204,13 +204,13 @@ namespace MapRendering {
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void Destroy() {
-            Elrevia.Delphi.TObjectHelper.Free(this);
+            Borland.Delphi.TObjectHelper.Free(this);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-        public Elrevia.Delphi.ComponentClassType GetClassType() {
-            return Elrevia.Delphi.TObjectHelper.ClassType(this);
+        [return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+        public Borland.Delphi.ComponentClassType GetClassType() {
+            return Borland.Delphi.TObjectHelper.ClassType(this);
         }
 
         /// <summary>
@@ -219,7 +219,7 @@ namespace MapRendering {
         /// </summary>
         [System.Runtime.InteropServices.ComVisible(false)]
         [System.CLSCompliant(false)]
-        public class TabShapeRendererClass : Elrevia.Delphi.ComponentClassType {
+        public class TabShapeRendererClass : Borland.Delphi.ComponentClassType {
             public static MapRendering.TabShapeRenderer.TabShapeRendererClass Instance;
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -245,56 +245,56 @@ namespace MapRendering {
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethodAttribute(4u)]
+        [Borland.Delphi.TMethodAttribute(4u)]
         public static string GetClassName(MapRendering.TabShapeRenderer.TabShapeRendererClass classType) {
-            return Elrevia.Delphi.TObjectHelper.ClassName(classType);
+            return Borland.Delphi.TObjectHelper.ClassName(classType);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethodAttribute(4u)]
+        [Borland.Delphi.TMethodAttribute(4u)]
         public static bool IsClassNamed(MapRendering.TabShapeRenderer.TabShapeRendererClass classType, [System.Runtime.InteropServices.In] System.String name) {
-            return Elrevia.Delphi.TObjectHelper.ClassNameIs(classType, name);
+            return Borland.Delphi.TObjectHelper.ClassNameIs(classType, name);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethodAttribute(4u)]
-        [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-        public static Elrevia.Delphi.ComponentClassType GetClassParent(MapRendering.TabShapeRenderer.TabShapeRendererClass classType) {
-            return Elrevia.Delphi.TObjectHelper.ClassParent(classType);
+        [Borland.Delphi.TMethodAttribute(4u)]
+        [return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+        public static Borland.Delphi.ComponentClassType GetClassParent(MapRendering.TabShapeRenderer.TabShapeRendererClass classType) {
+            return Borland.Delphi.TObjectHelper.ClassParent(classType);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethodAttribute(4u)]
+        [Borland.Delphi.TMethodAttribute(4u)]
         public static System.Type GetClassInfo(MapRendering.TabShapeRenderer.TabShapeRendererClass classType) {
-            return Elrevia.Delphi.TObjectHelper.ClassInfo(classType);
+            return Borland.Delphi.TObjectHelper.ClassInfo(classType);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethodAttribute(4u)]
-        public static bool IsInheritedFrom(MapRendering.TabShapeRenderer.TabShapeRendererClass classType, Elrevia.Delphi.ComponentClassType parent) {
-            return Elrevia.Delphi.TObjectHelper.InheritsFrom(classType, parent);
+        [Borland.Delphi.TMethodAttribute(4u)]
+        public static bool IsInheritedFrom(MapRendering.TabShapeRenderer.TabShapeRendererClass classType, Borland.Delphi.ComponentClassType parent) {
+            return Borland.Delphi.TObjectHelper.InheritsFrom(classType, parent);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethodAttribute(4u)]
+        [Borland.Delphi.TMethodAttribute(4u)]
         public static System.Reflection.MemberInfo GetMethodAddress(MapRendering.TabShapeRenderer.TabShapeRendererClass classType, [System.Runtime.InteropServices.In] System.String name) {
-            return Elrevia.Delphi.TObjectHelper.MethodAddress(classType, name);
+            return Borland.Delphi.TObjectHelper.MethodAddress(classType, name);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethodAttribute(4u)]
+        [Borland.Delphi.TMethodAttribute(4u)]
         public static System.String GetMethodName(MapRendering.TabShapeRenderer.TabShapeRendererClass classType, System.Reflection.MemberInfo method) {
-            return Elrevia.Delphi.TObjectHelper.MethodName(classType, method);
+            return Borland.Delphi.TObjectHelper.MethodName(classType, method);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public object GetFieldAddress([System.Runtime.InteropServices.In] System.String name) {
-            return Elrevia.Delphi.TObjectHelper.FieldAddress(this, name);
+            return Borland.Delphi.TObjectHelper.FieldAddress(this, name);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void DispatchMessage(ref object message) {
-            Elrevia.Delphi.TObjectHelper.Dispatch(this, ref message);
+            Borland.Delphi.TObjectHelper.Dispatch(this, ref message);
         }
 
         /// <summary>

@@ -2,9 +2,9 @@ using System;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using System.Reflection;
-using Elrevia.Delphi;
-using Elrevia.Vcl;
-using Elrevia.Vcl.Units;
+using Borland.Delphi;
+using Borland.Vcl;
+using Borland.Vcl.Units;
 
 namespace MenuItemHandlers
 {
@@ -91,7 +91,7 @@ namespace MenuItemHandlers
 
         [CLSCompliant(false)]
         [ComVisible(false)]
-        public class MenuItemHandlerClass : Elrevia.Delphi.ComponentClassType
+        public class MenuItemHandlerClass : Borland.Delphi.ComponentClassType
         {
             /// <summary>
             /// Hides the inherited Instance; the static constructor creates it once.

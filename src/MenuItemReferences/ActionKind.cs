@@ -2,9 +2,9 @@ using System;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using System.Reflection;
-using Elrevia.Delphi;
-using Elrevia.Vcl;
-using Elrevia.Vcl.Units;
+using Borland.Delphi;
+using Borland.Vcl;
+using Borland.Vcl.Units;
 
 namespace MenuItemReferences
 {
@@ -83,7 +83,7 @@ namespace MenuItemReferences
 
         [CLSCompliant(false)]
         [ComVisible(false)]
-        public class MenuItemReferenceClass : Elrevia.Delphi.ComponentClassType
+        public class MenuItemReferenceClass : Borland.Delphi.ComponentClassType
         {
             /// <summary>
             /// Hides the inherited Instance; the static constructor creates it once.

@@ -1,6 +1,6 @@
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using Elrevia.Vcl;
+using Borland.Vcl;
 namespace MenuTables
 {
 	/// <summary>
@@ -19,7 +19,7 @@ namespace MenuTables
 		static MenuLookup()
 		{
 			Bootstrap.RuntimeInitializer.Initialize();
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Menus).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Menus).TypeHandle);
 			// MaskTable is indexed [0..1, 0..2], and indices outside that throw
 			// IndexOutOfRangeException.
 			ushort[,] table = new ushort[2, 3];

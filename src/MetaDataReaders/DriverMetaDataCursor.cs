@@ -4,8 +4,8 @@ using System;
 
 namespace MetaDataReaders { using System.Runtime.CompilerServices;
 
-	internal partial class DriverMetaDataCursor : Elrevia.Data.TDBXBaseMetaDataReader.TDBXSanitizedTableCursor {
-	    internal Elrevia.Data.TDBXMetaDataReader MetaReader;
+	internal partial class DriverMetaDataCursor : Borland.Data.TDBXBaseMetaDataReader.TDBXSanitizedTableCursor {
+	    internal Borland.Data.TDBXMetaDataReader MetaReader;
 
 	    internal int RowPosition;
 
@@ -14,7 +14,7 @@ namespace MetaDataReaders { using System.Runtime.CompilerServices;
 		/// numbered metadata collections, so it has collection index 0 and no source cursor.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-	    public DriverMetaDataCursor(Elrevia.Data.TDBXColumnDescriptor[] columns, Elrevia.Data.TDBXMetaDataReader reader, Elrevia.Data.TDBXPlatformTypeNames typeNames)
+	    public DriverMetaDataCursor(Borland.Data.TDBXColumnDescriptor[] columns, Borland.Data.TDBXMetaDataReader reader, Borland.Data.TDBXPlatformTypeNames typeNames)
 	        : base(typeNames, 0, null, columns, null) {
 	        MetaReader = reader;
 	    }
@@ -36,12 +36,12 @@ namespace MetaDataReaders { using System.Runtime.CompilerServices;
 	    protected internal override void CheckColumn([System.Runtime.InteropServices.In] int ordinal, [System.Runtime.InteropServices.In] int columnType) {
 	            switch (RowPosition) {
 	                case 0: {
-	                    throw new Exception(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXMetaDataCommand), Strings.ResourceStrings.ResolveString(87282)));
+	                    throw new Exception(Borland.Delphi.Units.System.LoadResStringForType(typeof(Borland.Data.Units.DBXMetaDataCommand), Strings.ResourceStrings.ResolveString(87282)));
 	                    }
 	                case 1: {
 	                    } break;
 	                default: {
-	                    throw new Exception(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Data.Units.DBXMetaDataCommand), Strings.ResourceStrings.ResolveString(87370)));
+	                    throw new Exception(Borland.Delphi.Units.System.LoadResStringForType(typeof(Borland.Data.Units.DBXMetaDataCommand), Strings.ResourceStrings.ResolveString(87370)));
 	                    }
 	            }
 	        base.CheckColumn(ordinal, columnType);
@@ -121,18 +121,18 @@ namespace MetaDataReaders { using System.Runtime.CompilerServices;
 		[MethodImpl(MethodImplOptions.NoInlining)]
 	    static DriverMetaDataCursor() {
 		global::Bootstrap.RuntimeInitializer.Initialize();
-		System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Data.Units.DBXMetaDataCommand).TypeHandle);
+		System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Data.Units.DBXMetaDataCommand).TypeHandle);
 	    }
 
 		[System.Runtime.InteropServices.ComVisible(false), System.CLSCompliant(false)]
-		public class CursorFactory : Elrevia.Data.TDBXBaseMetaDataReader.TDBXSanitizedTableCursor.SanitizedTableCursorFactory {
+		public class CursorFactory : Borland.Data.TDBXBaseMetaDataReader.TDBXSanitizedTableCursor.SanitizedTableCursorFactory {
 		    public static global::MetaDataReaders.DriverMetaDataCursor.CursorFactory Instance60;
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 		    public CursorFactory() : base() {
 		    global::Bootstrap.RuntimeInitializer.Initialize();
 		    FInstanceTypeHandle = typeof(global::MetaDataReaders.DriverMetaDataCursor).TypeHandle;
-		    FClassParent = global::Elrevia.Data.TDBXBaseMetaDataReader.TDBXSanitizedTableCursor.SanitizedTableCursorFactory.Instance;
+		    FClassParent = global::Borland.Data.TDBXBaseMetaDataReader.TDBXSanitizedTableCursor.SanitizedTableCursorFactory.Instance;
 		    }
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -143,7 +143,7 @@ namespace MetaDataReaders { using System.Runtime.CompilerServices;
 		    }
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
-		    public virtual object CreateCursor(global::Elrevia.Data.TDBXColumnDescriptor[] columns, global::Elrevia.Data.TDBXMetaDataReader reader, global::Elrevia.Data.TDBXPlatformTypeNames typeNames) {
+		    public virtual object CreateCursor(global::Borland.Data.TDBXColumnDescriptor[] columns, global::Borland.Data.TDBXMetaDataReader reader, global::Borland.Data.TDBXPlatformTypeNames typeNames) {
 		            object cursor = new global::MetaDataReaders.DriverMetaDataCursor(columns, reader, typeNames);
 		        return cursor;
 		    }

@@ -1,6 +1,6 @@
 using System;
-using Elrevia.Delphi;
-using Elrevia.Vcl;
+using Borland.Delphi;
+using Borland.Vcl;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 namespace Metadata
@@ -46,19 +46,19 @@ namespace Metadata
         /// attributes. If neither is found, Extent is left unchanged.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void ReadExtent([In] Elrevia.Vcl.IXMLNode node)
+        public void ReadExtent([In] Borland.Vcl.IXMLNode node)
         {
             int first = 0;
             int i;
             int last = node.ChildNodes.Count - 1;
             i = first;
             int childLast;
-            Elrevia.Vcl.IXMLNode envelope = default(Elrevia.Vcl.IXMLNode);
+            Borland.Vcl.IXMLNode envelope = default(Borland.Vcl.IXMLNode);
             // Stops at the first child whose name matches. Later matches are ignored.
             if (last >= i) {
                 last = last + 1;
                 do {
-                    if (Elrevia.Delphi.Units.System.CompareStrings(node.ChildNodes[OleVariantHelper.op_Implicit(i)].NodeName, Strings.ResourceStrings.ResolveString(586228)) == 0) {
+                    if (Borland.Delphi.Units.System.CompareStrings(node.ChildNodes[OleVariantHelper.op_Implicit(i)].NodeName, Strings.ResourceStrings.ResolveString(586228)) == 0) {
                         envelope = node.ChildNodes[OleVariantHelper.op_Implicit(i)];
                         break;
                     }
@@ -74,7 +74,7 @@ namespace Metadata
                     if (childLast >= i) {
                         childLast = childLast + 1;
                         do {
-                            if (Elrevia.Delphi.Units.System.CompareStrings(envelope.ChildNodes[OleVariantHelper.op_Implicit(i)].NodeName, Strings.ResourceStrings.ResolveString(586272)) == 0) {
+                            if (Borland.Delphi.Units.System.CompareStrings(envelope.ChildNodes[OleVariantHelper.op_Implicit(i)].NodeName, Strings.ResourceStrings.ResolveString(586272)) == 0) {
                                 // Corner text is split on single spaces. With fewer than two
                                 // tokens the corner is skipped, so Extent keeps its earlier values
                                 // for that corner.
@@ -86,7 +86,7 @@ namespace Metadata
                                     this.Extent.YMin = LorlaRel.NDK.Units.GisDefs.DotStrToFloat(tokenizer.Result.get_Strings(1));
                                 }
                             } else {
-                                if (Elrevia.Delphi.Units.System.CompareStrings(envelope.ChildNodes[OleVariantHelper.op_Implicit(i)].NodeName, Strings.ResourceStrings.ResolveString(586306)) == 0) {
+                                if (Borland.Delphi.Units.System.CompareStrings(envelope.ChildNodes[OleVariantHelper.op_Implicit(i)].NodeName, Strings.ResourceStrings.ResolveString(586306)) == 0) {
                                     tokenizer.ExecuteEx(envelope.ChildNodes[OleVariantHelper.op_Implicit(i)].Text, ' ');
                                     if (tokenizer.Result.Count > 1) {
                                         this.Extent.XMax = LorlaRel.NDK.Units.GisDefs.DotStrToFloat(tokenizer.Result.get_Strings(0));
@@ -125,7 +125,7 @@ namespace Metadata
         /// Existing entries in Values are kept and duplicates are not removed.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void ReadValues([In] Elrevia.Vcl.IXMLNode node)
+        public void ReadValues([In] Borland.Vcl.IXMLNode node)
         {
             int first = 0;
             int i;
@@ -136,7 +136,7 @@ namespace Metadata
                 do {
                     // LocalName is compared here, not NodeName, so a namespace prefix on the child
                     // does not stop it from matching.
-                    if (Elrevia.Delphi.Units.System.CompareStrings(node.ChildNodes[OleVariantHelper.op_Implicit(i)].LocalName, Strings.ResourceStrings.ResolveString(586428)) == 0) {
+                    if (Borland.Delphi.Units.System.CompareStrings(node.ChildNodes[OleVariantHelper.op_Implicit(i)].LocalName, Strings.ResourceStrings.ResolveString(586428)) == 0) {
                         this.Values.Add(node.ChildNodes[OleVariantHelper.op_Implicit(i)].Text);
                     }
                     i = i + 1;
@@ -153,12 +153,12 @@ namespace Metadata
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [return: OleVariant]
-        private static object GetAttribute([In] Elrevia.Vcl.IXMLNode node, [In] string name)
+        private static object GetAttribute([In] Borland.Vcl.IXMLNode node, [In] string name)
         {
             // Unassigned is returned when the node is null or has no attribute with this name.
-            object result = Elrevia.Vcl.Units.Variants.Unassigned();
+            object result = Borland.Vcl.Units.Variants.Unassigned();
             if (node != null) {
-                Elrevia.Vcl.IXMLNode attribute = node.AttributeNodes.FindNode(name);
+                Borland.Vcl.IXMLNode attribute = node.AttributeNodes.FindNode(name);
                 if (attribute != null) {
                     result = (object)OleVariantHelper.op_Implicit(attribute.Text);
                 }

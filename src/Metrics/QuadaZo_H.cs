@@ -61,7 +61,7 @@ namespace Filers
 	[StructLayout(LayoutKind.Auto)]
 	internal struct FilerHolder
 	{
-		public Elrevia.Vcl.TFiler Filer;
+		public Borland.Vcl.TFiler Filer;
 	}
 }
 namespace AreaParameters
@@ -100,8 +100,8 @@ namespace Tokens
 	internal struct TokenInfo
 	{
 		public string Text;
-		public Elrevia.Vcl.TSQLToken Token;
-		public Elrevia.Vcl.IDENTIFIEROption Option;
+		public Borland.Vcl.TSQLToken Token;
+		public Borland.Vcl.IDENTIFIEROption Option;
 		public bool IsCaseSensitive;
 		public int Position;
 	}
@@ -113,7 +113,7 @@ namespace FontInterop
 	/// it beyond the call, since its lifetime belongs to the caller.
 	/// </summary>
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal delegate bool ImeFontEnumCallback([Elrevia.Vcl.THandle] nint hImc, ref Elrevia.Vcl.tagLOGFONT font);
+	internal delegate bool ImeFontEnumCallback([Borland.Vcl.THandle] nint hImc, ref Borland.Vcl.tagLOGFONT font);
 }
 namespace bs7KP7pU9iDLii8jRcY
 {
@@ -148,7 +148,7 @@ namespace Handles
 	/// the buffer must stay valid for the whole call.
 	/// </summary>
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal delegate int ImeMessageCallback([Elrevia.Vcl.THandle] nint hImc, uint index, nint buffer, uint length);
+	internal delegate int ImeMessageCallback([Borland.Vcl.THandle] nint hImc, uint index, nint buffer, uint length);
 }
 namespace StringHolders
 {
@@ -162,7 +162,7 @@ namespace StringHolders
 		public System.Text.StringBuilder Buffer;
 		public int Length;
 		public string Text;
-		public Elrevia.Vcl.TStringList Lines;
+		public Borland.Vcl.TStringList Lines;
 		public char Separator;
 	}
 }
@@ -209,7 +209,7 @@ namespace Enumerators
 	/// write new ones back in the same call.
 	/// </summary>
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal delegate bool HandleInfoCallback([Elrevia.Vcl.THandle] nint hImc, ref uint conversion, ref uint sentence);
+	internal delegate bool HandleInfoCallback([Borland.Vcl.THandle] nint hImc, ref uint conversion, ref uint sentence);
 }
 namespace Options
 {
@@ -218,7 +218,7 @@ namespace Options
 	{
 		public int Flags;
 		public string Name;
-		public Elrevia.Vcl.TStringList Items;
+		public Borland.Vcl.TStringList Items;
 		public bool IsChecked;
 		public char Separator;
 	}
@@ -236,8 +236,8 @@ namespace Colors
 	[StructLayout(LayoutKind.Auto)]
 	internal struct ColorPair
 	{
-		public Elrevia.Vcl.TColor Foreground;
-		public Elrevia.Vcl.TColor Background;
+		public Borland.Vcl.TColor Foreground;
+		public Borland.Vcl.TColor Background;
 	}
 }
 namespace Persistence
@@ -245,7 +245,7 @@ namespace Persistence
 	[StructLayout(LayoutKind.Auto)]
 	internal struct FilerWrapper
 	{
-		public Elrevia.Vcl.TFiler Filer;
+		public Borland.Vcl.TFiler Filer;
 	}
 }
 namespace ShapeExtents
@@ -278,7 +278,7 @@ namespace ArcShapes
 		/// Shapes is a shared object list; copying this struct copies the reference, so all copies
 		/// see the same list.
 		/// </summary>
-		public Elrevia.Vcl.TObjectList Shapes;
+		public Borland.Vcl.TObjectList Shapes;
 		/// <summary>
 		/// Layers is typed by a class from another namespace; this struct only holds the reference
 		/// and does not own its lifetime.
@@ -325,7 +325,7 @@ namespace ComponentSets
 	internal struct ComponentSet
 	{
 		public System.ComponentModel.Component[] Components;
-		public Elrevia.Vcl.TFilerFlags Flags;
+		public Borland.Vcl.TFilerFlags Flags;
 		public System.ComponentModel.Component Owner;
 		public string Name;
 		public System.ComponentModel.Component Parent;
@@ -389,7 +389,7 @@ namespace WindowHandles
 	/// that can obtain one of these delegates can make the call without that check.
 	/// </summary>
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal delegate bool WindowHandleCallback([Elrevia.Vcl.THandle] nint hWnd, [Elrevia.Vcl.THandle] nint hImc);
+	internal delegate bool WindowHandleCallback([Borland.Vcl.THandle] nint hWnd, [Borland.Vcl.THandle] nint hImc);
 }
 namespace Ratios
 {
@@ -413,7 +413,7 @@ namespace Parameters2
 	[StructLayout(LayoutKind.Auto)]
 	internal struct ParameterRecord
 	{
-		public Elrevia.Vcl.TParams Parameters;
+		public Borland.Vcl.TParams Parameters;
 		public string Name;
 		public bool IsRequired;
 		public string DefaultValue;
@@ -424,7 +424,7 @@ namespace StringListRefs
 	[StructLayout(LayoutKind.Auto)]
 	internal struct StringListHolder
 	{
-		public Elrevia.Vcl.TStrings Items;
+		public Borland.Vcl.TStrings Items;
 	}
 }
 namespace Queries
@@ -544,8 +544,8 @@ namespace CanvasRects
 	[StructLayout(LayoutKind.Auto)]
 	internal struct CanvasRect
 	{
-		public Elrevia.Vcl.TCanvas Canvas;
-		public Elrevia.Vcl.TRect Rect;
+		public Borland.Vcl.TCanvas Canvas;
+		public Borland.Vcl.TRect Rect;
 	}
 }
 namespace IntCallbacks
@@ -652,10 +652,10 @@ namespace ScrollStates
 	[StructLayout(LayoutKind.Auto)]
 	internal struct ScrollState
 	{
-		public Elrevia.Vcl.TScrollDirection Direction;
+		public Borland.Vcl.TScrollDirection Direction;
 		public int Position;
-		public Elrevia.Vcl.TPoint Point;
-		public Elrevia.Vcl.TCanvas Canvas;
+		public Borland.Vcl.TPoint Point;
+		public Borland.Vcl.TCanvas Canvas;
 	}
 }
 namespace Masks
@@ -679,7 +679,7 @@ namespace ControlHolders
 	[StructLayout(LayoutKind.Auto)]
 	internal struct ControlHolder
 	{
-		public Elrevia.Vcl.TWinControl Control;
+		public Borland.Vcl.TWinControl Control;
 	}
 }
 namespace FileNames
@@ -704,7 +704,7 @@ namespace Actions
 	[StructLayout(LayoutKind.Auto)]
 	internal struct ActionHolder
 	{
-		public Elrevia.Vcl.TBasicAction Action;
+		public Borland.Vcl.TBasicAction Action;
 	}
 }
 namespace Indexes2
@@ -748,8 +748,8 @@ namespace HandleCallbacks
 	/// handle rather than as a valid value.
 	/// </summary>
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[return: Elrevia.Vcl.THandle]
-	internal delegate nint HandleProvider([Elrevia.Vcl.THandle] nint hWnd);
+	[return: Borland.Vcl.THandle]
+	internal delegate nint HandleProvider([Borland.Vcl.THandle] nint hWnd);
 }
 namespace NameAliases
 {
@@ -821,7 +821,7 @@ namespace StreamHolders
 	[StructLayout(LayoutKind.Auto)]
 	internal struct StreamHolder
 	{
-		public Elrevia.Vcl.TStream Stream;
+		public Borland.Vcl.TStream Stream;
 	}
 }
 namespace PenStyles
@@ -829,7 +829,7 @@ namespace PenStyles
 	[StructLayout(LayoutKind.Auto)]
 	internal struct PenStyleHolder
 	{
-		public Elrevia.Vcl.tagLOGPEN Pen;
+		public Borland.Vcl.tagLOGPEN Pen;
 	}
 }
 namespace CharBuffers
@@ -884,8 +884,8 @@ namespace ListForms
 	[StructLayout(LayoutKind.Auto)]
 	internal struct ListFormRecord
 	{
-		public Elrevia.Vcl.TList List;
-		public Elrevia.Vcl.TCustomForm Form;
+		public Borland.Vcl.TList List;
+		public Borland.Vcl.TCustomForm Form;
 	}
 }
 namespace StringArrays
@@ -918,7 +918,7 @@ namespace FontCallbacks
 	/// first and second are passed by value; the bool result is returned to the native caller.
 	/// </summary>
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal delegate bool FontEnumCallback([Elrevia.Vcl.THandle] nint hImc, uint first, uint second);
+	internal delegate bool FontEnumCallback([Borland.Vcl.THandle] nint hImc, uint first, uint second);
 }
 namespace SpatialRefs
 {

@@ -3,8 +3,8 @@ using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using MonitorEnumeration;
-using Elrevia.Delphi;
-using Elrevia.Vcl;
+using Borland.Delphi;
+using Borland.Vcl;
 
 namespace MonitorEnumeration
 {
@@ -12,7 +12,7 @@ namespace MonitorEnumeration
 	{
 		static MonitorEnumerator()
 		{
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Forms).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Forms).TypeHandle);
 		}
 
 		/// <summary>
@@ -45,7 +45,7 @@ namespace MonitorEnumeration
 
 		public void DisposeSelf()
 		{
-			Elrevia.Delphi.TObjectHelper.Free(this);
+			Borland.Delphi.TObjectHelper.Free(this);
 		}
 
 		[return: TAliasType(typeof(ComponentClassType))]

@@ -8,9 +8,9 @@ namespace MouseTargetModels
         /// <summary>
         /// IsHandled defaults to false on a new instance.
         /// </summary>
-        public Elrevia.Vcl.TPoint Position;
-        public Elrevia.Vcl.TControl Control;
+        public Borland.Vcl.TPoint Position;
+        public Borland.Vcl.TControl Control;
         public System.Boolean IsHandled;
-        public Elrevia.Vcl.TWinControl Window;
+        public Borland.Vcl.TWinControl Window;
     }
 }

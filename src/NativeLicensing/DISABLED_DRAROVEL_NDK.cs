@@ -8,8 +8,8 @@ namespace NativeLicensing {
   using LorlaRel.NDK.Units;
   using LicenseCore;
 
-  using Elrevia.Vcl;
-  using Elrevia.Delphi;
+  using Borland.Vcl;
+  using Borland.Delphi;
 
   internal class  NativeLicense
        : LicenseBase {
@@ -197,7 +197,7 @@ namespace NativeLicensing {
           {
             // If this exception propagates out of LicenseManager.Validate, the control's
             // constructor catches it and rethrows it as a LicenseException.
-            Elrevia.Vcl.Units.SysUtils.Abort();
+            Borland.Vcl.Units.SysUtils.Abort();
           }
         }
            
@@ -221,8 +221,8 @@ namespace LicenseCore {
   using LorlaRel.NDK;
   using LorlaRel.NDK.Units;
 
-  using Elrevia.Vcl;
-  using Elrevia.Delphi;
+  using Borland.Vcl;
+  using Borland.Delphi;
   
   internal abstract class  LicenseBase
           : License
@@ -247,7 +247,7 @@ namespace LicenseCore {
     
     [ComVisible(false)]
     [CLSCompliant(false)]
-     public class LicenseTypeInfo:Elrevia.Delphi.ComponentClassType
+     public class LicenseTypeInfo:Borland.Delphi.ComponentClassType
     {
       public static new LicenseBase.LicenseTypeInfo Instance;
       
@@ -293,8 +293,8 @@ namespace TrialLicensing {
   using LorlaRel.NDK.Units;
   using LicenseCore;
 
-  using Elrevia.Vcl;
-  using Elrevia.Delphi;
+  using Borland.Vcl;
+  using Borland.Delphi;
   
   internal class  TrialLicense
        : LicenseBase {
@@ -387,8 +387,8 @@ namespace LorlaRel.NDK {
   using LorlaRel.NDK;
   using LorlaRel.NDK.Units;
 
-  using Elrevia.Vcl;
-  using Elrevia.Delphi;
+  using Borland.Vcl;
+  using Borland.Delphi;
    
   /// <summary>
   /// Kept out of the toolbox. LicenseManager.Validate uses GisLicenseProvider because of the
@@ -482,7 +482,7 @@ namespace LorlaRel.NDK {
           }
           catch(Exception ex)
           {
-            Elrevia.Delphi.Units.System.ExceptionObject = ex;
+            Borland.Delphi.Units.System.ExceptionObject = ex;
             throw new LicenseException( typeof(LorlaRel.NDK.DRAROVEL_BaseControl), this, "License not found." );
           }
         } // Create
@@ -504,7 +504,7 @@ namespace LorlaRel.NDK {
         }
         catch(Exception ex)
           {
-            Elrevia.Delphi.Units.System.ExceptionObject = ex;
+            Borland.Delphi.Units.System.ExceptionObject = ex;
           throw new LicenseException( typeof(LorlaRel.NDK.DRAROVEL_BaseControl), this, "License not found." );
         }
       } // Create
@@ -533,7 +533,7 @@ namespace LorlaRel.NDK {
     [ComVisible(false)] 
     public class /*unit*/
                  ControlFactory
-                 : Elrevia.Delphi.ComponentClassType
+                 : Borland.Delphi.ComponentClassType
       {
         public static new DRAROVEL_BaseControl.ControlFactory Instance                     ;
         [MethodImpl( MethodImplOptions.NoInlining )]

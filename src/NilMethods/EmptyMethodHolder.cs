@@ -1,5 +1,5 @@
-using Elrevia.Delphi;
-using Elrevia.Delphi.Units;
+using Borland.Delphi;
+using Borland.Delphi.Units;
 
 namespace NilMethods
 {
@@ -14,7 +14,7 @@ namespace NilMethods
 		
 		static EmptyMethodHolder()
 		{
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Classes).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Classes).TypeHandle);
 			TMethod TempMethod;
 			TempMethod.Code = null;
 			TempMethod.Data = null;

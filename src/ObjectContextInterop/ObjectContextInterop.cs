@@ -3,14 +3,14 @@ namespace ObjectContextInterop {
 	using System.Runtime.CompilerServices;
 	using System.Runtime.InteropServices;
 	using System.Security;
-	using Elrevia.Vcl;
-	using Elrevia.Vcl.Units;
-	using Elrevia.Delphi;
-	using Elrevia.Delphi.Units;
+	using Borland.Vcl;
+	using Borland.Vcl.Units;
+	using Borland.Delphi;
+	using Borland.Delphi.Units;
 	using Strings;
 	using Bootstrap;
 	using Interop;
-	using Variants = Elrevia.Vcl.Units.Variants;
+	using Variants = Borland.Vcl.Units.Variants;
 
 	#region Unit ObjectContextInterop
 	internal sealed class ContextInterop {
@@ -59,13 +59,13 @@ namespace ObjectContextInterop {
 			RuntimeInitializer.Initialize( );
 			RuntimeHelpers.RunClassConstructor(typeof(ContextInterop).TypeHandle);
 
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
 
 			RuntimeHelpers.RunClassConstructor(typeof(NativeMethods).TypeHandle);
 
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Variants).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Variants).TypeHandle);
 
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.ComObj).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.ComObj).TypeHandle);
 
 
 			ContextInterop.RunStaticInit( );
@@ -148,71 +148,71 @@ namespace ObjectContextInterop {
 
 }
 
-namespace Elrevia.Vcl.Units {
+namespace Borland.Vcl.Units {
 	using System.Runtime.CompilerServices;
-	using Elrevia.Delphi;
+	using Borland.Delphi;
 	using Bootstrap;
 
 	#region Unit ADOConst
 	/// <summary>
-	/// Each value is a resource key, "Elrevia.Vcl.ADOConst:" plus the member name, not the message
+	/// Each value is a resource key, "Borland.Vcl.ADOConst:" plus the member name, not the message
 	/// text. Changing a value changes which resource is looked up.
 	/// </summary>
 	public sealed class ADOConst {
 		[TResourceKeyString]
-		public const string SInvalidEnumValue = "Elrevia.Vcl.ADOConst:SInvalidEnumValue";
+		public const string SInvalidEnumValue = "Borland.Vcl.ADOConst:SInvalidEnumValue";
 
 		[TResourceKeyString]
-		public const string SMissingConnection = "Elrevia.Vcl.ADOConst:SMissingConnection";
+		public const string SMissingConnection = "Borland.Vcl.ADOConst:SMissingConnection";
 
 		[TResourceKeyString]
-		public const string SNoDetailFilter = "Elrevia.Vcl.ADOConst:SNoDetailFilter";
+		public const string SNoDetailFilter = "Borland.Vcl.ADOConst:SNoDetailFilter";
 
 		[TResourceKeyString]
-		public const string SBookmarksRequired = "Elrevia.Vcl.ADOConst:SBookmarksRequired";
+		public const string SBookmarksRequired = "Borland.Vcl.ADOConst:SBookmarksRequired";
 
 		[TResourceKeyString]
-		public const string SMissingCommandText = "Elrevia.Vcl.ADOConst:SMissingCommandText";
+		public const string SMissingCommandText = "Borland.Vcl.ADOConst:SMissingCommandText";
 
 		[TResourceKeyString]
-		public const string SNoResultSet = "Elrevia.Vcl.ADOConst:SNoResultSet";
+		public const string SNoResultSet = "Borland.Vcl.ADOConst:SNoResultSet";
 
 		[TResourceKeyString]
-		public const string SADOCreateError = "Elrevia.Vcl.ADOConst:SADOCreateError";
+		public const string SADOCreateError = "Borland.Vcl.ADOConst:SADOCreateError";
 
 		[TResourceKeyString]
-		public const string SEventsNotSupported = "Elrevia.Vcl.ADOConst:SEventsNotSupported";
+		public const string SEventsNotSupported = "Borland.Vcl.ADOConst:SEventsNotSupported";
 
 		[TResourceKeyString]
-		public const string SUsupportedFieldType = "Elrevia.Vcl.ADOConst:SUsupportedFieldType";
+		public const string SUsupportedFieldType = "Borland.Vcl.ADOConst:SUsupportedFieldType";
 
 		[TResourceKeyString]
-		public const string SNoMatchingADOType = "Elrevia.Vcl.ADOConst:SNoMatchingADOType";
+		public const string SNoMatchingADOType = "Borland.Vcl.ADOConst:SNoMatchingADOType";
 
 		[TResourceKeyString]
-		public const string SConnectionRequired = "Elrevia.Vcl.ADOConst:SConnectionRequired";
+		public const string SConnectionRequired = "Borland.Vcl.ADOConst:SConnectionRequired";
 
 		[TResourceKeyString]
-		public const string SCantRequery = "Elrevia.Vcl.ADOConst:SCantRequery";
+		public const string SCantRequery = "Borland.Vcl.ADOConst:SCantRequery";
 
 		[TResourceKeyString]
-		public const string SNoFilterOptions = "Elrevia.Vcl.ADOConst:SNoFilterOptions";
+		public const string SNoFilterOptions = "Borland.Vcl.ADOConst:SNoFilterOptions";
 
 		[TResourceKeyString]
-		public const string SRecordsetNotOpen = "Elrevia.Vcl.ADOConst:SRecordsetNotOpen";
+		public const string SRecordsetNotOpen = "Borland.Vcl.ADOConst:SRecordsetNotOpen";
 
 		[TResourceKeyString]
-		public const string sNameAttr = "Elrevia.Vcl.ADOConst:sNameAttr";
+		public const string sNameAttr = "Borland.Vcl.ADOConst:sNameAttr";
 
 		[TResourceKeyString]
-		public const string sValueAttr = "Elrevia.Vcl.ADOConst:sValueAttr";
+		public const string sValueAttr = "Borland.Vcl.ADOConst:sValueAttr";
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		static ADOConst( ) {
 			RuntimeInitializer.Initialize( );
 			RuntimeHelpers.RunClassConstructor(typeof(ADOConst).TypeHandle);
 
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
 
 			ADOConst.InitializeUnit( );
 		}

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using System.Web;
 using System.Runtime.InteropServices;
 
-using Elrevia.Delphi;
+using Borland.Delphi;
 
 namespace ObjectModel
 {

@@ -3,7 +3,7 @@ using System;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using Elrevia.Delphi;
+using Borland.Delphi;
 namespace ObjectModel3
 {
 	/// <summary>
@@ -38,7 +38,7 @@ namespace ObjectModel3
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void ReleaseInstance()
 		{
-			Elrevia.Delphi.TObjectHelper.Free(this);
+			Borland.Delphi.TObjectHelper.Free(this);
 		}
 		
 		///  <summary>
@@ -48,7 +48,7 @@ namespace ObjectModel3
 		[return: TAliasType(typeof(ComponentClassType))]
 		public ComponentClassType GetClassType()
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassType(this);
+			return Borland.Delphi.TObjectHelper.ClassType(this);
 		}
 		
 		///  <summary>
@@ -57,7 +57,7 @@ namespace ObjectModel3
 		[MethodImpl(MethodImplOptions.NoInlining), TMethodAttribute(4u)]
 		public static string GetClassName(DelphiObjectClass a)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassName(a);
+			return Borland.Delphi.TObjectHelper.ClassName(a);
 		}
 		
 		///  <summary>
@@ -66,7 +66,7 @@ namespace ObjectModel3
 		[MethodImpl(MethodImplOptions.NoInlining), TMethodAttribute(4u)]
 		public static bool IsClassNamed(DelphiObjectClass a, [In] string b)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassNameIs(a, b);
+			return Borland.Delphi.TObjectHelper.ClassNameIs(a, b);
 		}
 		
 		///  <summary>
@@ -76,7 +76,7 @@ namespace ObjectModel3
 		[return: TAliasType(typeof(ComponentClassType))]
 		public static ComponentClassType GetParentClass(DelphiObjectClass a)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassParent(a);
+			return Borland.Delphi.TObjectHelper.ClassParent(a);
 		}
 		
 		///  <summary>
@@ -85,7 +85,7 @@ namespace ObjectModel3
 		[MethodImpl(MethodImplOptions.NoInlining), TMethodAttribute(4u)]
 		public static Type GetClassInfo(DelphiObjectClass a)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassInfo(a);
+			return Borland.Delphi.TObjectHelper.ClassInfo(a);
 		}
 		
 		///  <summary>
@@ -94,7 +94,7 @@ namespace ObjectModel3
 		[MethodImpl(MethodImplOptions.NoInlining), TMethodAttribute(4u)]
 		public static bool DerivesFrom(DelphiObjectClass a, ComponentClassType b)
 		{
-			return Elrevia.Delphi.TObjectHelper.InheritsFrom(a, b);
+			return Borland.Delphi.TObjectHelper.InheritsFrom(a, b);
 		}
 		
 		///  <summary>
@@ -103,7 +103,7 @@ namespace ObjectModel3
 		[MethodImpl(MethodImplOptions.NoInlining), TMethodAttribute(4u)]
 		public static MemberInfo FindMethodAddress(DelphiObjectClass a, [In] string b)
 		{
-			return Elrevia.Delphi.TObjectHelper.MethodAddress(a, b);
+			return Borland.Delphi.TObjectHelper.MethodAddress(a, b);
 		}
 		
 		///  <summary>
@@ -112,7 +112,7 @@ namespace ObjectModel3
 		[MethodImpl(MethodImplOptions.NoInlining), TMethodAttribute(4u)]
 		public static string GetMethodName(DelphiObjectClass a, MemberInfo b)
 		{
-			return Elrevia.Delphi.TObjectHelper.MethodName(a, b);
+			return Borland.Delphi.TObjectHelper.MethodName(a, b);
 		}
 		
 		///  <summary>
@@ -121,7 +121,7 @@ namespace ObjectModel3
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public object GetFieldAddress([In] string a)
 		{
-			return Elrevia.Delphi.TObjectHelper.FieldAddress(this, a);
+			return Borland.Delphi.TObjectHelper.FieldAddress(this, a);
 		}
 		
 		///  <summary>
@@ -133,7 +133,7 @@ namespace ObjectModel3
 		{
 			// The message object is passed by reference, so the caller's variable holds whatever
 			// the helper leaves in it afterwards.
-			Elrevia.Delphi.TObjectHelper.Dispatch(this, ref a);
+			Borland.Delphi.TObjectHelper.Dispatch(this, ref a);
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -249,7 +249,7 @@ namespace ConfigModel
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void ReleaseInstance()
 		{
-			Elrevia.Delphi.TObjectHelper.Free(this);
+			Borland.Delphi.TObjectHelper.Free(this);
 		}
 		
 		///  <summary>
@@ -259,7 +259,7 @@ namespace ConfigModel
 		[return: TAliasType(typeof(ComponentClassType))]
 		public ComponentClassType GetClassType()
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassType(this);
+			return Borland.Delphi.TObjectHelper.ClassType(this);
 		}
 		
 		///  <summary>
@@ -268,7 +268,7 @@ namespace ConfigModel
 		[MethodImpl(MethodImplOptions.NoInlining), TMethodAttribute(4u)]
 		public static string GetClassName(ConfigBlockClass a)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassName(a);
+			return Borland.Delphi.TObjectHelper.ClassName(a);
 		}
 		
 		///  <summary>
@@ -277,7 +277,7 @@ namespace ConfigModel
 		[MethodImpl(MethodImplOptions.NoInlining), TMethodAttribute(4u)]
 		public static bool IsClassNamed(ConfigBlockClass a, [In] string b)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassNameIs(a, b);
+			return Borland.Delphi.TObjectHelper.ClassNameIs(a, b);
 		}
 		
 		///  <summary>
@@ -287,7 +287,7 @@ namespace ConfigModel
 		[return: TAliasType(typeof(ComponentClassType))]
 		public static ComponentClassType GetParentClass(ConfigBlockClass a)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassParent(a);
+			return Borland.Delphi.TObjectHelper.ClassParent(a);
 		}
 		
 		///  <summary>
@@ -296,7 +296,7 @@ namespace ConfigModel
 		[MethodImpl(MethodImplOptions.NoInlining), TMethodAttribute(4u)]
 		public static Type GetClassInfo(ConfigBlockClass a)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassInfo(a);
+			return Borland.Delphi.TObjectHelper.ClassInfo(a);
 		}
 		
 		///  <summary>
@@ -305,7 +305,7 @@ namespace ConfigModel
 		[MethodImpl(MethodImplOptions.NoInlining), TMethodAttribute(4u)]
 		public static bool DerivesFrom(ConfigBlockClass a, ComponentClassType b)
 		{
-			return Elrevia.Delphi.TObjectHelper.InheritsFrom(a, b);
+			return Borland.Delphi.TObjectHelper.InheritsFrom(a, b);
 		}
 		
 		///  <summary>
@@ -314,7 +314,7 @@ namespace ConfigModel
 		[MethodImpl(MethodImplOptions.NoInlining), TMethodAttribute(4u)]
 		public static MemberInfo FindMethodAddress(ConfigBlockClass a, [In] string b)
 		{
-			return Elrevia.Delphi.TObjectHelper.MethodAddress(a, b);
+			return Borland.Delphi.TObjectHelper.MethodAddress(a, b);
 		}
 		
 		///  <summary>
@@ -323,7 +323,7 @@ namespace ConfigModel
 		[MethodImpl(MethodImplOptions.NoInlining), TMethodAttribute(4u)]
 		public static string GetMethodName(ConfigBlockClass a, MemberInfo b)
 		{
-			return Elrevia.Delphi.TObjectHelper.MethodName(a, b);
+			return Borland.Delphi.TObjectHelper.MethodName(a, b);
 		}
 		
 		///  <summary>
@@ -332,7 +332,7 @@ namespace ConfigModel
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public object GetFieldAddress([In] string a)
 		{
-			return Elrevia.Delphi.TObjectHelper.FieldAddress(this, a);
+			return Borland.Delphi.TObjectHelper.FieldAddress(this, a);
 		}
 		
 		///  <summary>
@@ -342,7 +342,7 @@ namespace ConfigModel
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void DispatchMessage(ref object a)
 		{
-			Elrevia.Delphi.TObjectHelper.Dispatch(this, ref a);
+			Borland.Delphi.TObjectHelper.Dispatch(this, ref a);
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -424,7 +424,7 @@ namespace ItemModel
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void ReleaseInstance()
 		{
-			Elrevia.Delphi.TObjectHelper.Free(this);
+			Borland.Delphi.TObjectHelper.Free(this);
 		}
 		
 		///  <summary>
@@ -434,7 +434,7 @@ namespace ItemModel
 		[return: TAliasType(typeof(ComponentClassType))]
 		public ComponentClassType GetClassType()
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassType(this);
+			return Borland.Delphi.TObjectHelper.ClassType(this);
 		}
 		
 		///  <summary>
@@ -443,7 +443,7 @@ namespace ItemModel
 		[MethodImpl(MethodImplOptions.NoInlining), TMethodAttribute(4u)]
 		public static string GetClassName(ItemBlockClass a)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassName(a);
+			return Borland.Delphi.TObjectHelper.ClassName(a);
 		}
 		
 		///  <summary>
@@ -452,7 +452,7 @@ namespace ItemModel
 		[MethodImpl(MethodImplOptions.NoInlining), TMethodAttribute(4u)]
 		public static bool IsClassNamed(ItemBlockClass a, [In] string b)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassNameIs(a, b);
+			return Borland.Delphi.TObjectHelper.ClassNameIs(a, b);
 		}
 		
 		///  <summary>
@@ -462,7 +462,7 @@ namespace ItemModel
 		[return: TAliasType(typeof(ComponentClassType))]
 		public static ComponentClassType GetParentClass(ItemBlockClass a)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassParent(a);
+			return Borland.Delphi.TObjectHelper.ClassParent(a);
 		}
 		
 		///  <summary>
@@ -471,7 +471,7 @@ namespace ItemModel
 		[MethodImpl(MethodImplOptions.NoInlining), TMethodAttribute(4u)]
 		public static Type GetClassInfo(ItemBlockClass a)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassInfo(a);
+			return Borland.Delphi.TObjectHelper.ClassInfo(a);
 		}
 		
 		///  <summary>
@@ -480,7 +480,7 @@ namespace ItemModel
 		[MethodImpl(MethodImplOptions.NoInlining), TMethodAttribute(4u)]
 		public static bool DerivesFrom(ItemBlockClass a, ComponentClassType b)
 		{
-			return Elrevia.Delphi.TObjectHelper.InheritsFrom(a, b);
+			return Borland.Delphi.TObjectHelper.InheritsFrom(a, b);
 		}
 		
 		///  <summary>
@@ -489,7 +489,7 @@ namespace ItemModel
 		[MethodImpl(MethodImplOptions.NoInlining), TMethodAttribute(4u)]
 		public static MemberInfo FindMethodAddress(ItemBlockClass a, [In] string b)
 		{
-			return Elrevia.Delphi.TObjectHelper.MethodAddress(a, b);
+			return Borland.Delphi.TObjectHelper.MethodAddress(a, b);
 		}
 		
 		///  <summary>
@@ -498,7 +498,7 @@ namespace ItemModel
 		[MethodImpl(MethodImplOptions.NoInlining), TMethodAttribute(4u)]
 		public static string GetMethodName(ItemBlockClass a, MemberInfo b)
 		{
-			return Elrevia.Delphi.TObjectHelper.MethodName(a, b);
+			return Borland.Delphi.TObjectHelper.MethodName(a, b);
 		}
 		
 		///  <summary>
@@ -507,7 +507,7 @@ namespace ItemModel
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public object GetFieldAddress([In] string a)
 		{
-			return Elrevia.Delphi.TObjectHelper.FieldAddress(this, a);
+			return Borland.Delphi.TObjectHelper.FieldAddress(this, a);
 		}
 		
 		///  <summary>
@@ -517,7 +517,7 @@ namespace ItemModel
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void DispatchMessage(ref object a)
 		{
-			Elrevia.Delphi.TObjectHelper.Dispatch(this, ref a);
+			Borland.Delphi.TObjectHelper.Dispatch(this, ref a);
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -586,7 +586,7 @@ namespace NameModel
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void ReleaseInstance()
 		{
-			Elrevia.Delphi.TObjectHelper.Free(this);
+			Borland.Delphi.TObjectHelper.Free(this);
 		}
 		
 		///  <summary>
@@ -596,7 +596,7 @@ namespace NameModel
 		[return: TAliasType(typeof(ComponentClassType))]
 		public ComponentClassType GetClassType()
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassType(this);
+			return Borland.Delphi.TObjectHelper.ClassType(this);
 		}
 		
 		///  <summary>
@@ -605,7 +605,7 @@ namespace NameModel
 		[MethodImpl(MethodImplOptions.NoInlining), TMethodAttribute(4u)]
 		public static string GetClassName(NameListClass a)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassName(a);
+			return Borland.Delphi.TObjectHelper.ClassName(a);
 		}
 		
 		///  <summary>
@@ -614,7 +614,7 @@ namespace NameModel
 		[MethodImpl(MethodImplOptions.NoInlining), TMethodAttribute(4u)]
 		public static bool IsClassNamed(NameListClass a, [In] string b)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassNameIs(a, b);
+			return Borland.Delphi.TObjectHelper.ClassNameIs(a, b);
 		}
 		
 		///  <summary>
@@ -624,7 +624,7 @@ namespace NameModel
 		[return: TAliasType(typeof(ComponentClassType))]
 		public static ComponentClassType GetParentClass(NameListClass a)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassParent(a);
+			return Borland.Delphi.TObjectHelper.ClassParent(a);
 		}
 		
 		///  <summary>
@@ -633,7 +633,7 @@ namespace NameModel
 		[MethodImpl(MethodImplOptions.NoInlining), TMethodAttribute(4u)]
 		public static Type GetClassInfo(NameListClass a)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassInfo(a);
+			return Borland.Delphi.TObjectHelper.ClassInfo(a);
 		}
 		
 		///  <summary>
@@ -642,7 +642,7 @@ namespace NameModel
 		[MethodImpl(MethodImplOptions.NoInlining), TMethodAttribute(4u)]
 		public static bool DerivesFrom(NameListClass a, ComponentClassType b)
 		{
-			return Elrevia.Delphi.TObjectHelper.InheritsFrom(a, b);
+			return Borland.Delphi.TObjectHelper.InheritsFrom(a, b);
 		}
 		
 		///  <summary>
@@ -651,7 +651,7 @@ namespace NameModel
 		[MethodImpl(MethodImplOptions.NoInlining), TMethodAttribute(4u)]
 		public static MemberInfo FindMethodAddress(NameListClass a, [In] string b)
 		{
-			return Elrevia.Delphi.TObjectHelper.MethodAddress(a, b);
+			return Borland.Delphi.TObjectHelper.MethodAddress(a, b);
 		}
 		
 		///  <summary>
@@ -660,7 +660,7 @@ namespace NameModel
 		[MethodImpl(MethodImplOptions.NoInlining), TMethodAttribute(4u)]
 		public static string GetMethodName(NameListClass a, MemberInfo b)
 		{
-			return Elrevia.Delphi.TObjectHelper.MethodName(a, b);
+			return Borland.Delphi.TObjectHelper.MethodName(a, b);
 		}
 		
 		///  <summary>
@@ -669,7 +669,7 @@ namespace NameModel
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public object GetFieldAddress([In] string a)
 		{
-			return Elrevia.Delphi.TObjectHelper.FieldAddress(this, a);
+			return Borland.Delphi.TObjectHelper.FieldAddress(this, a);
 		}
 		
 		///  <summary>
@@ -679,7 +679,7 @@ namespace NameModel
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void DispatchMessage(ref object a)
 		{
-			Elrevia.Delphi.TObjectHelper.Dispatch(this, ref a);
+			Borland.Delphi.TObjectHelper.Dispatch(this, ref a);
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -2,9 +2,9 @@ using System;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using System.Reflection;
-using Elrevia.Delphi;
-using Elrevia.Vcl;
-using Elrevia.Vcl.Units;
+using Borland.Delphi;
+using Borland.Vcl;
+using Borland.Vcl.Units;
 
 namespace OleAccelerators
 {
@@ -136,7 +136,7 @@ namespace OleAccelerators
 
         [CLSCompliant(false)]
         [ComVisible(false)]
-        public class MenuAcceleratorTableClass : Elrevia.Delphi.ComponentClassType
+        public class MenuAcceleratorTableClass : Borland.Delphi.ComponentClassType
         {
             new public static MenuAcceleratorTableClass Instance;
 

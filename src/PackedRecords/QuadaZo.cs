@@ -27,59 +27,59 @@ namespace ObjectModel4 {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void Destroy() {
             // Releases this object through the Delphi runtime helper.
-            Elrevia.Delphi.TObjectHelper.Free(this);
+            Borland.Delphi.TObjectHelper.Free(this);
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-        public Elrevia.Delphi.ComponentClassType GetClassType() {
-            return Elrevia.Delphi.TObjectHelper.ClassType(this);
+        [return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+        public Borland.Delphi.ComponentClassType GetClassType() {
+            return Borland.Delphi.TObjectHelper.ClassType(this);
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethodAttribute(4u)]
+        [Borland.Delphi.TMethodAttribute(4u)]
         public static string GetClassName(ObjectBase.ObjectMetaclass AClass) {
-            return Elrevia.Delphi.TObjectHelper.ClassName(AClass);
+            return Borland.Delphi.TObjectHelper.ClassName(AClass);
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethodAttribute(4u)]
+        [Borland.Delphi.TMethodAttribute(4u)]
         public static bool IsClassNamed(ObjectBase.ObjectMetaclass AClass, [System.Runtime.InteropServices.In] string AName) {
-            return Elrevia.Delphi.TObjectHelper.ClassNameIs(AClass, AName);
+            return Borland.Delphi.TObjectHelper.ClassNameIs(AClass, AName);
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethodAttribute(4u)]
-        [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-        public static Elrevia.Delphi.ComponentClassType GetClassParent(ObjectBase.ObjectMetaclass AClass) {
-            return Elrevia.Delphi.TObjectHelper.ClassParent(AClass);
+        [Borland.Delphi.TMethodAttribute(4u)]
+        [return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+        public static Borland.Delphi.ComponentClassType GetClassParent(ObjectBase.ObjectMetaclass AClass) {
+            return Borland.Delphi.TObjectHelper.ClassParent(AClass);
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethodAttribute(4u)]
+        [Borland.Delphi.TMethodAttribute(4u)]
         public static System.Type GetClassInfo(ObjectBase.ObjectMetaclass AClass) {
-            return Elrevia.Delphi.TObjectHelper.ClassInfo(AClass);
+            return Borland.Delphi.TObjectHelper.ClassInfo(AClass);
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethodAttribute(4u)]
-        public static bool InheritsFrom(ObjectBase.ObjectMetaclass AClass, Elrevia.Delphi.ComponentClassType AParent) {
+        [Borland.Delphi.TMethodAttribute(4u)]
+        public static bool InheritsFrom(ObjectBase.ObjectMetaclass AClass, Borland.Delphi.ComponentClassType AParent) {
             // Reports whether AClass is AParent or derives from it.
-            return Elrevia.Delphi.TObjectHelper.InheritsFrom(AClass, AParent);
+            return Borland.Delphi.TObjectHelper.InheritsFrom(AClass, AParent);
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethodAttribute(4u)]
+        [Borland.Delphi.TMethodAttribute(4u)]
         public static System.Reflection.MemberInfo GetMethodAddress(ObjectBase.ObjectMetaclass AClass, [System.Runtime.InteropServices.In] string AName) {
-            return Elrevia.Delphi.TObjectHelper.MethodAddress(AClass, AName);
+            return Borland.Delphi.TObjectHelper.MethodAddress(AClass, AName);
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethodAttribute(4u)]
+        [Borland.Delphi.TMethodAttribute(4u)]
         public static string GetMethodName(ObjectBase.ObjectMetaclass AClass, System.Reflection.MemberInfo AMethod) {
-            return Elrevia.Delphi.TObjectHelper.MethodName(AClass, AMethod);
+            return Borland.Delphi.TObjectHelper.MethodName(AClass, AMethod);
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public object GetFieldAddress([System.Runtime.InteropServices.In] string AName) {
-            return Elrevia.Delphi.TObjectHelper.FieldAddress(this, AName);
+            return Borland.Delphi.TObjectHelper.FieldAddress(this, AName);
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void Dispatch(ref object AMessage) {
             // Passes AMessage to the runtime's message dispatch for this instance. The message is
             // passed by reference, so a handler can change it.
-            Elrevia.Delphi.TObjectHelper.Dispatch(this, ref AMessage);
+            Borland.Delphi.TObjectHelper.Dispatch(this, ref AMessage);
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         static ObjectBase() {
@@ -91,7 +91,7 @@ namespace ObjectModel4 {
         }
         [System.Runtime.InteropServices.ComVisible(false)]
         [System.CLSCompliant(false)]
-        public class ObjectMetaclass : Elrevia.Delphi.ComponentClassType {
+        public class ObjectMetaclass : Borland.Delphi.ComponentClassType {
             public static ObjectBase.ObjectMetaclass Instance;
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             public ObjectMetaclass() {
@@ -117,8 +117,8 @@ namespace ObjectModel4 {
     }
 }
 namespace LorlaRel.NDK {
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisDefs")]
-    public class DRAROVEL_PointList : Elrevia.Vcl.TObjectList {
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisDefs")]
+    public class DRAROVEL_PointList : Borland.Vcl.TObjectList {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected internal DRAROVEL_Point getItem([System.Runtime.InteropServices.In] int _index) {
             // Every slot must hold a PointItem. Anything else makes the as-cast yield null, and
@@ -189,13 +189,13 @@ namespace LorlaRel.NDK {
         }
         [System.Runtime.InteropServices.ComVisible(false)]
         [System.CLSCompliant(false)]
-        public class PointListClass : Elrevia.Vcl.TObjectList.ObjectListMetaclass {
+        public class PointListClass : Borland.Vcl.TObjectList.ObjectListMetaclass {
             public static DRAROVEL_PointList.PointListClass Instance;
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             public PointListClass() {
                 // Ties this metaclass to DRAROVEL_PointList and records its parent class reference.
                 FInstanceTypeHandle = typeof(DRAROVEL_PointList).TypeHandle;
-                FClassParent = Elrevia.Vcl.TObjectList.ObjectListMetaclass.Instance;
+                FClassParent = Borland.Vcl.TObjectList.ObjectListMetaclass.Instance;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             static PointListClass() {
@@ -239,56 +239,56 @@ namespace PointItems {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void Destroy() {
             // Releases this item through the Delphi runtime helper.
-            Elrevia.Delphi.TObjectHelper.Free(this);
+            Borland.Delphi.TObjectHelper.Free(this);
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-        public Elrevia.Delphi.ComponentClassType GetClassType() {
-            return Elrevia.Delphi.TObjectHelper.ClassType(this);
+        [return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+        public Borland.Delphi.ComponentClassType GetClassType() {
+            return Borland.Delphi.TObjectHelper.ClassType(this);
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethodAttribute(4u)]
+        [Borland.Delphi.TMethodAttribute(4u)]
         public static string GetClassName(PointItem.PointItemClass AClass) {
-            return Elrevia.Delphi.TObjectHelper.ClassName(AClass);
+            return Borland.Delphi.TObjectHelper.ClassName(AClass);
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethodAttribute(4u)]
+        [Borland.Delphi.TMethodAttribute(4u)]
         public static bool IsClassNamed(PointItem.PointItemClass AClass, [System.Runtime.InteropServices.In] string AName) {
-            return Elrevia.Delphi.TObjectHelper.ClassNameIs(AClass, AName);
+            return Borland.Delphi.TObjectHelper.ClassNameIs(AClass, AName);
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethodAttribute(4u)]
-        [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-        public static Elrevia.Delphi.ComponentClassType GetClassParent(PointItem.PointItemClass AClass) {
-            return Elrevia.Delphi.TObjectHelper.ClassParent(AClass);
+        [Borland.Delphi.TMethodAttribute(4u)]
+        [return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+        public static Borland.Delphi.ComponentClassType GetClassParent(PointItem.PointItemClass AClass) {
+            return Borland.Delphi.TObjectHelper.ClassParent(AClass);
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethodAttribute(4u)]
+        [Borland.Delphi.TMethodAttribute(4u)]
         public static System.Type GetClassInfo(PointItem.PointItemClass AClass) {
-            return Elrevia.Delphi.TObjectHelper.ClassInfo(AClass);
+            return Borland.Delphi.TObjectHelper.ClassInfo(AClass);
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethodAttribute(4u)]
-        public static bool InheritsFrom(PointItem.PointItemClass AClass, Elrevia.Delphi.ComponentClassType AParent) {
-            return Elrevia.Delphi.TObjectHelper.InheritsFrom(AClass, AParent);
+        [Borland.Delphi.TMethodAttribute(4u)]
+        public static bool InheritsFrom(PointItem.PointItemClass AClass, Borland.Delphi.ComponentClassType AParent) {
+            return Borland.Delphi.TObjectHelper.InheritsFrom(AClass, AParent);
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethodAttribute(4u)]
+        [Borland.Delphi.TMethodAttribute(4u)]
         public static System.Reflection.MemberInfo GetMethodAddress(PointItem.PointItemClass AClass, [System.Runtime.InteropServices.In] string AName) {
-            return Elrevia.Delphi.TObjectHelper.MethodAddress(AClass, AName);
+            return Borland.Delphi.TObjectHelper.MethodAddress(AClass, AName);
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethodAttribute(4u)]
+        [Borland.Delphi.TMethodAttribute(4u)]
         public static string GetMethodName(PointItem.PointItemClass AClass, System.Reflection.MemberInfo AMethod) {
-            return Elrevia.Delphi.TObjectHelper.MethodName(AClass, AMethod);
+            return Borland.Delphi.TObjectHelper.MethodName(AClass, AMethod);
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public object GetFieldAddress([System.Runtime.InteropServices.In] string AName) {
-            return Elrevia.Delphi.TObjectHelper.FieldAddress(this, AName);
+            return Borland.Delphi.TObjectHelper.FieldAddress(this, AName);
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void Dispatch(ref object AMessage) {
-            Elrevia.Delphi.TObjectHelper.Dispatch(this, ref AMessage);
+            Borland.Delphi.TObjectHelper.Dispatch(this, ref AMessage);
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         static PointItem() {
@@ -297,7 +297,7 @@ namespace PointItems {
         }
         [System.Runtime.InteropServices.ComVisible(false)]
         [System.CLSCompliant(false)]
-        public class PointItemClass : Elrevia.Delphi.ComponentClassType {
+        public class PointItemClass : Borland.Delphi.ComponentClassType {
             public static PointItem.PointItemClass Instance;
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             public PointItemClass() {

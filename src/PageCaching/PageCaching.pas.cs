@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using Elrevia.Vcl;
+using Borland.Vcl;
 using LorlaRel.NDK;
 using LorlaRel.NDK.Units;
 
@@ -126,17 +126,17 @@ namespace PageIndexing {
       #region Code
       // Both lists stay null until this method is called. Callers must call it before they add
       // names or groups.
-      Names = new Elrevia.Vcl.TStringList();
+      Names = new Borland.Vcl.TStringList();
       Names.Sorted = true;
       // With Sorted on, an added string that is already present is dropped without an error, so
       // each name appears once and in order.
-      Names.Duplicates = Elrevia.Vcl.TDuplicates.dupIgnore;
+      Names.Duplicates = Borland.Vcl.TDuplicates.dupIgnore;
 
-      Groups = new Elrevia.Vcl.TStringList();
+      Groups = new Borland.Vcl.TStringList();
       Groups.Sorted = true;
       // Group strings follow the same rule as names, sorted and duplicate-free. Objects attached
       // to them are owned by this index and are freed in FreeLists.
-      Groups.Duplicates = Elrevia.Vcl.TDuplicates.dupIgnore;
+      Groups.Duplicates = Borland.Vcl.TDuplicates.dupIgnore;
       #endregion Code
     }
     #endregion END InitializeLists
@@ -153,7 +153,7 @@ namespace PageIndexing {
             // FreeObject takes its argument by reference, so the result is copied back into the
             // field. If the call clears the reference, Names becomes null and a second FreeLists
             // call skips this block.
-            Names = ((Elrevia.Vcl.TStringList)( namesObj ));
+            Names = ((Borland.Vcl.TStringList)( namesObj ));
           }
       }
 
@@ -171,7 +171,7 @@ namespace PageIndexing {
             // Each entry of Groups may carry a nested TStringList as its object. An entry with no
             // object, or with an object that is not a TStringList, yields null here and is skipped
             // by the not-nil free.
-            LorlaRel.NDK.Units.GisDefs.FreeObjectNotNil( Groups.get_Objects(i) as Elrevia.Vcl.TStringList);
+            LorlaRel.NDK.Units.GisDefs.FreeObjectNotNil( Groups.get_Objects(i) as Borland.Vcl.TStringList);
             ++i;
           }
           while( i != last);
@@ -184,7 +184,7 @@ namespace PageIndexing {
           LorlaRel.NDK.Units.GisDefs.FreeObject( ref groupsObj );
           // The same copy-back as for Names keeps the field in step with whatever FreeObject
           // leaves in the reference.
-          Groups = ((Elrevia.Vcl.TStringList)( groupsObj ));
+          Groups = ((Borland.Vcl.TStringList)( groupsObj ));
         }
       }
       #endregion Code

@@ -7,6 +7,6 @@ namespace ParamsHolderModels
     [StructLayout(LayoutKind.Auto)]
     internal struct ParamsHolder
     {
-        public Elrevia.Vcl.TParams Params;
+        public Borland.Vcl.TParams Params;
     }
 }

@@ -6,7 +6,7 @@ namespace PixelStoreCache
 	/// Most-recently-used list of TileEntry objects: index 0 holds the newest tile, the back holds
 	/// the next one to evict, and at most TileLimit entries stay after a trim.
 	/// </summary>
-	internal class PixelTileCache : Elrevia.Vcl.TList
+	internal class PixelTileCache : Borland.Vcl.TList
 	{
 		internal int capacityLimit;
 		internal LorlaRel.NDK.DRAROVEL_FilePixelStoreAbstract2 pixelStore;
@@ -128,7 +128,7 @@ namespace PixelStoreCache
 		/// untouched.
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public bool TryRestore([System.Runtime.InteropServices.In] int a, [System.Runtime.InteropServices.In] Elrevia.Vcl.TPoint b)
+		public bool TryRestore([System.Runtime.InteropServices.In] int a, [System.Runtime.InteropServices.In] Borland.Vcl.TPoint b)
 		{
 			TileEntries.TileEntry buffer = default(TileEntries.TileEntry);
 			int index = default(int);
@@ -155,11 +155,11 @@ namespace PixelStoreCache
 						LorlaRel.NDK.Units.GisDefs.FreeObject(
 							ref tempObject2
 						);
-						pixelStore.CellBitmap = tempObject2 as Elrevia.Vcl.TBitmap;
-						pixelStore.CellBitmap = new Elrevia.Vcl.TBitmap();
+						pixelStore.CellBitmap = tempObject2 as Borland.Vcl.TBitmap;
+						pixelStore.CellBitmap = new Borland.Vcl.TBitmap();
 						buffer.Data.Position = 0;
 						pixelStore.CellBitmap.LoadFromStream(
-							(Elrevia.Vcl.TStream) buffer.Data
+							(Borland.Vcl.TStream) buffer.Data
 						);
 					}
 					// This must run after the loads, because it changes which entry sits at index.
@@ -176,7 +176,7 @@ namespace PixelStoreCache
 		/// new entry was added at the front.
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public bool StoreTile([System.Runtime.InteropServices.In] int a, [System.Runtime.InteropServices.In] Elrevia.Vcl.TPoint b)
+		public bool StoreTile([System.Runtime.InteropServices.In] int a, [System.Runtime.InteropServices.In] Borland.Vcl.TPoint b)
 		{
 			global::TaggedPoint _currentTempVariable;
 			_currentTempVariable.Location = b;
@@ -247,13 +247,13 @@ namespace PixelStoreCache
 		/// </summary>
 		[System.Runtime.InteropServices.ComVisible(false)]
 		[System.CLSCompliant(false)]
-		public class PixelTileCacheMeta : Elrevia.Vcl.TList.TListMetaclass
+		public class PixelTileCacheMeta : Borland.Vcl.TList.TListMetaclass
 		{
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			public PixelTileCacheMeta()
 			{
 				FInstanceTypeHandle = typeof(PixelStoreCache.PixelTileCache).TypeHandle;
-				FClassParent = Elrevia.Vcl.TList.TListMetaclass.Instance;
+				FClassParent = Borland.Vcl.TList.TListMetaclass.Instance;
 			}
 			
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -300,7 +300,7 @@ namespace PixelStoreCache
 			}
 			else {
 				a.pixelStore.CellBitmap.SaveToStream(
-					(Elrevia.Vcl.TStream) c.Data
+					(Borland.Vcl.TStream) c.Data
 				);
 			}
 		}

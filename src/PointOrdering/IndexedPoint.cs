@@ -1,7 +1,7 @@
 namespace PointOrdering
 {
   using System.Runtime.InteropServices;
-  using Elrevia.Vcl;
+  using Borland.Vcl;
 
   /// <summary>
   /// Auto layout leaves field order to the runtime; Order starts at zero when not assigned.

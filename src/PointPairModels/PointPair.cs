@@ -8,7 +8,7 @@ namespace PointPairModels
     [StructLayout(LayoutKind.Auto)]
     internal struct PointPair
     {
-        public Elrevia.Vcl.TPoint Point;
+        public Borland.Vcl.TPoint Point;
         public object Data;
     }
 }

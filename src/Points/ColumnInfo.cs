@@ -4,8 +4,8 @@ using System.Windows.Forms;
 
 using LorlaRel.NDK;
 
-using Elrevia.Delphi;
-using Elrevia.Vcl;
+using Borland.Delphi;
+using Borland.Vcl;
 using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
 
@@ -21,7 +21,7 @@ namespace Points
 
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		public class EditorMeta : Elrevia.Delphi.ComponentClassType
+		public class EditorMeta : Borland.Delphi.ComponentClassType
 		{
 			[MethodImplAttribute(MethodImplOptions.NoInlining)]
 			public virtual object CreateInstance()
@@ -71,7 +71,7 @@ namespace Points
 		/// <summary>
 		/// Items is null after construction and must be created before anything is added.
 		/// </summary>
-		public Elrevia.Vcl.TList Items;
+		public Borland.Vcl.TList Items;
 		public Ordering.NodeRecord StartNode;
 		public Ordering.NodeRecord EndNode;
 		/// <summary>
@@ -89,64 +89,64 @@ namespace Points
 		[MethodImplAttribute(MethodImplOptions.NoInlining)]
 		public void ReleaseInstance()
 		{
-			Elrevia.Delphi.TObjectHelper.Free(this);
+			Borland.Delphi.TObjectHelper.Free(this);
 		}
 
 		[MethodImplAttribute(MethodImplOptions.NoInlining)]
-		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-		public Elrevia.Delphi.ComponentClassType GetClassType()
+		[return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+		public Borland.Delphi.ComponentClassType GetClassType()
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassType(this);
+			return Borland.Delphi.TObjectHelper.ClassType(this);
 		}
 
 		[MethodImplAttribute(MethodImplOptions.NoInlining)]
 		[TMethod(4u)]
 		public static string GetClassName(EditorMeta metaClass)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassName(metaClass);
+			return Borland.Delphi.TObjectHelper.ClassName(metaClass);
 		}
 
 		[MethodImplAttribute(MethodImplOptions.NoInlining)]
 		[TMethod(4u)]
 		public static bool IsClassNamed(EditorMeta metaClass, [In] string name)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassNameIs(metaClass, name);
+			return Borland.Delphi.TObjectHelper.ClassNameIs(metaClass, name);
 		}
 
 		[MethodImplAttribute(MethodImplOptions.NoInlining)]
 		[TMethod(4u)]
-		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-		public static Elrevia.Delphi.ComponentClassType GetParentClass(EditorMeta metaClass)
+		[return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+		public static Borland.Delphi.ComponentClassType GetParentClass(EditorMeta metaClass)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassParent(metaClass);
+			return Borland.Delphi.TObjectHelper.ClassParent(metaClass);
 		}
 
 		[MethodImplAttribute(MethodImplOptions.NoInlining)]
 		[TMethod(4u)]
 		public static Type GetClassInfo(EditorMeta metaClass)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassInfo(metaClass);
+			return Borland.Delphi.TObjectHelper.ClassInfo(metaClass);
 		}
 
 		[MethodImplAttribute(MethodImplOptions.NoInlining)]
 		[TMethod(4u)]
-		public static bool InheritsFromClass(EditorMeta metaClass, Elrevia.Delphi.ComponentClassType ancestor)
+		public static bool InheritsFromClass(EditorMeta metaClass, Borland.Delphi.ComponentClassType ancestor)
 		{
-			return Elrevia.Delphi.TObjectHelper.InheritsFrom(metaClass, ancestor);
+			return Borland.Delphi.TObjectHelper.InheritsFrom(metaClass, ancestor);
 		}
 
 		[MethodImplAttribute(MethodImplOptions.NoInlining)]
 		[TMethod(4u)]
 		public static MemberInfo GetMethodAddress(EditorMeta metaClass, [In] string name)
 		{
-			return Elrevia.Delphi.TObjectHelper.MethodAddress(metaClass, name);
+			return Borland.Delphi.TObjectHelper.MethodAddress(metaClass, name);
 		}
 
 		[MethodImplAttribute(MethodImplOptions.NoInlining)]
 		[TMethod(4u)]
 		public static string GetMethodName(EditorMeta metaClass, MemberInfo member)
 		{
-			return Elrevia.Delphi.TObjectHelper.MethodName(metaClass, member);
+			return Borland.Delphi.TObjectHelper.MethodName(metaClass, member);
 		}
 
 		/// <summary>
@@ -156,13 +156,13 @@ namespace Points
 		[MethodImplAttribute(MethodImplOptions.NoInlining)]
 		public object GetFieldAddress([In] string name)
 		{
-			return Elrevia.Delphi.TObjectHelper.FieldAddress(this, name);
+			return Borland.Delphi.TObjectHelper.FieldAddress(this, name);
 		}
 
 		[MethodImplAttribute(MethodImplOptions.NoInlining)]
 		public void DispatchMessage(ref object message)
 		{
-			Elrevia.Delphi.TObjectHelper.Dispatch(this, ref message);
+			Borland.Delphi.TObjectHelper.Dispatch(this, ref message);
 		}
 		[MethodImplAttribute(MethodImplOptions.NoInlining)]
 		static ColumnInfo()

@@ -175,7 +175,7 @@ namespace PolygonWriting
         {
             System.Int32 f;
             System.Int32 i = a.GetNumParts(  );
-            Elrevia.Vcl.TPoint l;
+            Borland.Vcl.TPoint l;
             LorlaRel.NDK.DRAROVEL_Extent n = a.Extent;
             for( f = 0 ; f <= i - 1 ; f++ )
             {

@@ -23,7 +23,7 @@ namespace PoolSettings
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		static PoolSetting()
 		{
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Data.Units.DBXPool).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Data.Units.DBXPool).TypeHandle);
 		}
 	}
 }

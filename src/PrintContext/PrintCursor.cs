@@ -9,8 +9,8 @@ namespace PrintContext
 	[StructLayout(LayoutKind.Auto)]
 	internal struct PrintCursor
 	{
-		public Elrevia.Vcl.TPoint Position;
-		public Elrevia.Vcl.TPoint PageSize;
+		public Borland.Vcl.TPoint Position;
+		public Borland.Vcl.TPoint PageSize;
 		public int LineHeight;
 	}
 }

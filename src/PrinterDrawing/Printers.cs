@@ -1,23 +1,23 @@
 using System;
 using System.Reflection;
-using Elrevia.Vcl;
-using Elrevia.Delphi;
+using Borland.Vcl;
+using Borland.Delphi;
 using System.Runtime.InteropServices;
 namespace PrinterDrawing
 {
-  internal class PrinterCanvas : Elrevia.Vcl.TCanvas 
-  {public Elrevia.Vcl.TPrinter Printer;
+  internal class PrinterCanvas : Borland.Vcl.TCanvas 
+  {public Borland.Vcl.TPrinter Printer;
     /// <summary>
     /// The metaclass gives PrinterCanvas a class-level object, with FClassParent linking it to
     /// TCanvas's metaclass. Its Create builds a canvas for a given printer.
     /// </summary>
     [ComVisible(false), CLSCompliant(false)]
-    public class PrinterCanvasMetaclass : Elrevia.Vcl.TCanvas.CanvasMetaclass 
+    public class PrinterCanvasMetaclass : Borland.Vcl.TCanvas.CanvasMetaclass 
     {
       public static PrinterCanvas.PrinterCanvasMetaclass Instance473;
       public PrinterCanvasMetaclass()
       {
-        FInstanceTypeHandle = typeof(PrinterCanvas).TypeHandle; FClassParent = Elrevia.Vcl.TCanvas.CanvasMetaclass.Instance;
+        FInstanceTypeHandle = typeof(PrinterCanvas).TypeHandle; FClassParent = Borland.Vcl.TCanvas.CanvasMetaclass.Instance;
       }
       /// <summary>
       /// The shared metaclass instance is created first, then PrinterCanvas's own class constructor
@@ -27,12 +27,12 @@ namespace PrinterDrawing
       {Instance473 =new PrinterCanvas.PrinterCanvasMetaclass(); System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(PrinterCanvas).TypeHandle);
       }
 
-      public virtual object Create(Elrevia.Vcl.TPrinter printer)
+      public virtual object Create(Borland.Vcl.TPrinter printer)
       {
         object result =new PrinterCanvas(printer); return result;
       }
     }
-    public PrinterCanvas(Elrevia.Vcl.TPrinter printer) 
+    public PrinterCanvas(Borland.Vcl.TPrinter printer) 
     {
       Printer = printer;
     }
@@ -41,7 +41,7 @@ namespace PrinterDrawing
     /// happened before this type is used. EPrinter, ObjectBase and PairTable do the same.
     /// </summary>
     static PrinterCanvas()
-    {System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Printers).TypeHandle);
+    {System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Printers).TypeHandle);
     }
     /// <summary>
     /// The printer state must be set before DeviceContext is read, because SyncFontPixels reads it
@@ -70,13 +70,13 @@ namespace PrinterDrawing
     }
   }
 }
-namespace Elrevia.Vcl
+namespace Borland.Vcl
 {
-  [TUnitName("Elrevia.Vcl.Printers")]
+  [TUnitName("Borland.Vcl.Printers")]
   public class EPrinter : System.Exception 
   {
     [ComVisible(false), CLSCompliant(false)]
-    public class EPrinterMetaclass : Elrevia.Delphi.ComponentClassType 
+    public class EPrinterMetaclass : Borland.Delphi.ComponentClassType 
     {
       public static EPrinter.EPrinterMetaclass Instance;
       public EPrinterMetaclass()
@@ -134,7 +134,7 @@ namespace Elrevia.Vcl
       TObjectHelper.Free(this); 
     }
 
-    public Elrevia.Delphi.ComponentClassType ClassType()
+    public Borland.Delphi.ComponentClassType ClassType()
     {
       return TObjectHelper.ClassType(this);
     }
@@ -152,7 +152,7 @@ namespace Elrevia.Vcl
     }
 
     [TMethod(4u)]
-    public static Elrevia.Delphi.ComponentClassType ClassParent(EPrinter.EPrinterMetaclass Self)
+    public static Borland.Delphi.ComponentClassType ClassParent(EPrinter.EPrinterMetaclass Self)
     {
       return TObjectHelper.ClassParent(Self);
     }
@@ -164,7 +164,7 @@ namespace Elrevia.Vcl
     }
 
     [TMethod(4u)]
-    public static bool InheritsFrom(EPrinter.EPrinterMetaclass Self,Elrevia.Delphi.ComponentClassType AClass)
+    public static bool InheritsFrom(EPrinter.EPrinterMetaclass Self,Borland.Delphi.ComponentClassType AClass)
     {
       return TObjectHelper.InheritsFrom(Self,AClass);
     }
@@ -191,7 +191,7 @@ namespace Elrevia.Vcl
       TObjectHelper.Dispatch(this,ref Message);
     }
     static EPrinter()
-    {System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Printers).TypeHandle);
+    {System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Printers).TypeHandle);
     }
     public EPrinter() : base()
     {
@@ -209,7 +209,7 @@ namespace ObjectModel5
   internal class ObjectBase 
   {
     [ComVisible(false), CLSCompliant(false)]
-    public class ObjectBaseMetaclass : Elrevia.Delphi.ComponentClassType 
+    public class ObjectBaseMetaclass : Borland.Delphi.ComponentClassType 
     {
       public static ObjectBase.ObjectBaseMetaclass Instance;
       public ObjectBaseMetaclass()
@@ -242,7 +242,7 @@ namespace ObjectModel5
     {
       // Because && binds tighter than ||, this reads as: category differs, OR (stored port is set
       // AND ports differ).
-      int f;if (Elrevia.Delphi.Units.System.CompareStrings(Category, category) != 0 || Elrevia.Delphi.Units.System.CompareStrings(Port, "") != 0 && Elrevia.Delphi.Units.System.CompareStrings(Port, port) != 0) 
+      int f;if (Borland.Delphi.Units.System.CompareStrings(Category, category) != 0 || Borland.Delphi.Units.System.CompareStrings(Port, "") != 0 && Borland.Delphi.Units.System.CompareStrings(Port, port) != 0) 
       {f = 0;
       }
       else 
@@ -258,7 +258,7 @@ namespace ObjectModel5
     {TObjectHelper.Free(this); 
     }
 
-    public Elrevia.Delphi.ComponentClassType GetMetaclass()
+    public Borland.Delphi.ComponentClassType GetMetaclass()
     {
       return TObjectHelper.ClassType(this);
     }
@@ -276,7 +276,7 @@ namespace ObjectModel5
     }
 
     [TMethod(4u)]
-    public static Elrevia.Delphi.ComponentClassType GetParentClass(ObjectBase.ObjectBaseMetaclass metaclass)
+    public static Borland.Delphi.ComponentClassType GetParentClass(ObjectBase.ObjectBaseMetaclass metaclass)
     {
       return TObjectHelper.ClassParent(metaclass);
     }
@@ -288,7 +288,7 @@ namespace ObjectModel5
     }
 
     [TMethod(4u)]
-    public static bool InheritsFromClass(ObjectBase.ObjectBaseMetaclass metaclass,Elrevia.Delphi.ComponentClassType parent)
+    public static bool InheritsFromClass(ObjectBase.ObjectBaseMetaclass metaclass,Borland.Delphi.ComponentClassType parent)
     {
       return TObjectHelper.InheritsFrom(metaclass,parent);
     }
@@ -315,7 +315,7 @@ namespace ObjectModel5
       TObjectHelper.Dispatch(this,ref message);
     }
     static ObjectBase()
-    {System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Printers).TypeHandle);
+    {System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Printers).TypeHandle);
     }
   }
 }
@@ -330,7 +330,7 @@ namespace Tables4
   {
     internal static readonly int[] Values;
     static PairTable()
-    {System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Printers).TypeHandle);Values =new int[]{1, 2};
+    {System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Printers).TypeHandle);Values =new int[]{1, 2};
     }
   }
 }

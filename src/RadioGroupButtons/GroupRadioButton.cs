@@ -1,9 +1,9 @@
 namespace RadioGroupButtons
 {
     using Bootstrap;
-    using Elrevia.Delphi;
-    using Elrevia.Vcl;
-    using Elrevia.Vcl.Units;
+    using Borland.Delphi;
+    using Borland.Vcl;
+    using Borland.Vcl.Units;
     using System;
     using System.ComponentModel;
     using System.Runtime.CompilerServices;
@@ -43,9 +43,9 @@ namespace RadioGroupButtons
                     // ExceptionObject is set only while Application.HandleException runs, so the
                     // exception does not leave the message handler.
                     object obj1 = exception;
-                    Elrevia.Delphi.Units.System.ExceptionObject = obj1;
+                    Borland.Delphi.Units.System.ExceptionObject = obj1;
                     Forms.Application.HandleException(this);
-                    Elrevia.Delphi.Units.System.ExceptionObject = null;
+                    Borland.Delphi.Units.System.ExceptionObject = null;
                 }
                 // Cleared after the try/catch, not in a finally block.
                 this.InCommand = false;
@@ -56,7 +56,7 @@ namespace RadioGroupButtons
         static GroupRadioButton()
         {
             RuntimeInitializer.Initialize();
-            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.ExtCtrls).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.ExtCtrls).TypeHandle);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

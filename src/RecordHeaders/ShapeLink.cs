@@ -1,8 +1,8 @@
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using Elrevia.Delphi;
-using Elrevia.Vcl;
+using Borland.Delphi;
+using Borland.Vcl;
 namespace RecordHeaders
 {
 	internal class ShapeLink
@@ -31,7 +31,7 @@ namespace RecordHeaders
 			TObjectHelper.Free(this);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[return: Elrevia.Delphi.TAliasType(typeof(ComponentClassType))]
+		[return: Borland.Delphi.TAliasType(typeof(ComponentClassType))]
 		public ComponentClassType GetClassType()
 		{
 			return TObjectHelper.ClassType(this);
@@ -81,7 +81,7 @@ namespace RecordHeaders
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[TMethodAttribute(4u)]
-		[return: Elrevia.Delphi.TAliasType(typeof(ComponentClassType))]
+		[return: Borland.Delphi.TAliasType(typeof(ComponentClassType))]
 		public static ComponentClassType GetParentClass(RecordHeaderClass a)
 		{
 			return TObjectHelper.ClassParent(a);

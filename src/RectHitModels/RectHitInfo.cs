@@ -8,8 +8,8 @@ namespace RectHitModels
     [StructLayout(LayoutKind.Auto)]
     internal struct RectHitInfo
     {
-        public Elrevia.Vcl.TPoint Point;
-        public Elrevia.Vcl.TRect Rect;
+        public Borland.Vcl.TPoint Point;
+        public Borland.Vcl.TRect Rect;
         public Int32 Index;
         public Int32 Part;
     }

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 using LorlaRel.NDK;
-using Elrevia.Vcl;
+using Borland.Vcl;
 
 namespace RegionRecords
 {

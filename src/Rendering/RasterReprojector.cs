@@ -2,8 +2,8 @@ using System;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
-using Elrevia.Vcl;
-using Elrevia.Delphi;
+using Borland.Vcl;
+using Borland.Delphi;
 
 namespace Rendering
 {
@@ -15,7 +15,7 @@ namespace Rendering
 		/// </summary>
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		public class ReprojectorClass : Elrevia.Delphi.ComponentClassType
+		public class ReprojectorClass : Borland.Delphi.ComponentClassType
 		{
 			public static ReprojectorClass Instance;
 
@@ -43,7 +43,7 @@ namespace Rendering
 			}
 		}
 
-		internal Elrevia.Vcl.tagRGBQUAD transparentColor;
+		internal Borland.Vcl.tagRGBQUAD transparentColor;
 
 		internal LorlaRel.NDK.DRAROVEL_Point targetOrigin;
 
@@ -83,7 +83,7 @@ namespace Rendering
 
 		internal bool isRotated;
 
-		internal Elrevia.Vcl.TRect cellRect;
+		internal Borland.Vcl.TRect cellRect;
 
 		internal int cellColumns;
 
@@ -458,7 +458,7 @@ namespace Rendering
 			// This takes the difference of two truncations, while the last row rounds. For
 			// example, with 2 units per row and origin 10, minY 15 gives row 2 and maxY 22.6 gives
 			// row 6. Both are clamped to 0..lastOutputRow.
-			this.firstRow = (int)(Elrevia.Delphi.Units.System.TruncToInt64(minY / this.unitsPerRow) - Elrevia.Delphi.Units.System.TruncToInt64(this.gridOriginY / this.unitsPerRow));
+			this.firstRow = (int)(Borland.Delphi.Units.System.TruncToInt64(minY / this.unitsPerRow) - Borland.Delphi.Units.System.TruncToInt64(this.gridOriginY / this.unitsPerRow));
 			if (this.firstRow < 0)
 			{
 				this.firstRow = 0;
@@ -553,7 +553,7 @@ namespace Rendering
 			LorlaRel.NDK.DRAROVEL_Extent layerExtent = this.sourceLayer.Extent;
 			// A layer extent with zero width or height would divide by zero in the pixel scales
 			// below.
-			if (Elrevia.Vcl.Units.Math.SameValue(layerExtent.YMax, layerExtent.YMin, 0.0) || Elrevia.Vcl.Units.Math.SameValue(layerExtent.XMax, layerExtent.XMin, 0.0))
+			if (Borland.Vcl.Units.Math.SameValue(layerExtent.YMax, layerExtent.YMin, 0.0) || Borland.Vcl.Units.Math.SameValue(layerExtent.XMax, layerExtent.XMin, 0.0))
 			{
 				return;
 			}
@@ -579,7 +579,7 @@ namespace Rendering
 			this.requestedExtent = extent;
 			// Left and Top are truncated. Right and Bottom add 0.4999 before rounding, so partial
 			// pixels are counted. For example, 12.2 becomes 13, while 12.0 stays 12.
-			Elrevia.Vcl.TRect requestedRect = LorlaRel.NDK.Units.GisDefs.ConvertRectEx((int)Elrevia.Delphi.Units.System.TruncToInt64((this.requestedExtent.XMin - projectedExtent.XMin) / scaleX), (int)Elrevia.Delphi.Units.System.TruncToInt64((projectedExtent.YMax - this.requestedExtent.YMax) / scaleY), (int)(long)Math.Round((this.requestedExtent.XMax - projectedExtent.XMin) / scaleX + 0.4999), (int)(long)Math.Round((projectedExtent.YMax - this.requestedExtent.YMin) / scaleY + 0.4999));
+			Borland.Vcl.TRect requestedRect = LorlaRel.NDK.Units.GisDefs.ConvertRectEx((int)Borland.Delphi.Units.System.TruncToInt64((this.requestedExtent.XMin - projectedExtent.XMin) / scaleX), (int)Borland.Delphi.Units.System.TruncToInt64((projectedExtent.YMax - this.requestedExtent.YMax) / scaleY), (int)(long)Math.Round((this.requestedExtent.XMax - projectedExtent.XMin) / scaleX + 0.4999), (int)(long)Math.Round((projectedExtent.YMax - this.requestedExtent.YMin) / scaleY + 0.4999));
 			double zoomX = 1.0 * width / (requestedRect.Right - requestedRect.Left);
 			double zoomY = 1.0 * height / (requestedRect.Bottom - requestedRect.Top);
 			// Capped at 1, so the fetched source is never larger than its native resolution. For
@@ -730,18 +730,18 @@ namespace Rendering
 			// This is the inclusive pixel rectangle in the layer's base grid, with rows counted
 			// down from YMax. For example, with 2 pixels per unit and XMin 0, a cell extent of
 			// 100..300 gives Left 200 and Right 599.
-			this.cellRect = LorlaRel.NDK.Units.GisDefs.ConvertRectEx((int)Elrevia.Delphi.Units.System.TruncToInt64((cellExtent.XMin - layerExtent.XMin) * this.pixelsPerUnitX), (int)Elrevia.Delphi.Units.System.TruncToInt64((layerExtent.YMax - cellExtent.YMax) * this.pixelsPerUnitY), (int)((long)Math.Round((cellExtent.XMax - layerExtent.XMin) * this.pixelsPerUnitX) - 1L), (int)((long)Math.Round((layerExtent.YMax - cellExtent.YMin) * this.pixelsPerUnitY) - 1L));
+			this.cellRect = LorlaRel.NDK.Units.GisDefs.ConvertRectEx((int)Borland.Delphi.Units.System.TruncToInt64((cellExtent.XMin - layerExtent.XMin) * this.pixelsPerUnitX), (int)Borland.Delphi.Units.System.TruncToInt64((layerExtent.YMax - cellExtent.YMax) * this.pixelsPerUnitY), (int)((long)Math.Round((cellExtent.XMax - layerExtent.XMin) * this.pixelsPerUnitX) - 1L), (int)((long)Math.Round((layerExtent.YMax - cellExtent.YMin) * this.pixelsPerUnitY) - 1L));
 			this.cellColumns = (int)(long)Math.Round((cellExtent.XMax - cellExtent.XMin) * this.pixelsPerUnitX * zoomX);
 			this.cellRows = (int)(long)Math.Round((cellExtent.YMax - cellExtent.YMin) * this.pixelsPerUnitY * zoomY);
 			// Steps and output limits below divide by these, so a zero-size request stops here.
-			if (Elrevia.Vcl.Units.Math.SameValue(this.unitsPerColumn, 0.0, 0.0) || Elrevia.Vcl.Units.Math.SameValue(this.unitsPerRow, 0.0, 0.0))
+			if (Borland.Vcl.Units.Math.SameValue(this.unitsPerColumn, 0.0, 0.0) || Borland.Vcl.Units.Math.SameValue(this.unitsPerRow, 0.0, 0.0))
 			{
 				return;
 			}
 			// The output position of the requested extent inside the grid. The Resample methods
 			// subtract it to get destination columns and rows.
 			this.columnOffset = (int)(long)Math.Round((this.requestedExtent.XMin - gridExtent.XMin) / this.unitsPerColumn);
-			this.rowOffset = (int)(Elrevia.Delphi.Units.System.TruncToInt64(this.requestedExtent.YMin / this.unitsPerRow) - Elrevia.Delphi.Units.System.TruncToInt64(gridExtent.YMin / this.unitsPerRow));
+			this.rowOffset = (int)(Borland.Delphi.Units.System.TruncToInt64(this.requestedExtent.YMin / this.unitsPerRow) - Borland.Delphi.Units.System.TruncToInt64(gridExtent.YMin / this.unitsPerRow));
 			if (this.rowSubdivisions + 1 == 0 || this.columnSubdivisions + 1 == 0)
 			{
 				return;
@@ -767,7 +767,7 @@ namespace Rendering
 			this.rowStride = (this.cellColumns - 1 + 2) * 3 / 4 << 2;
 			// Saving and restoring around setFileScale leaves workSrcRect as it was before the
 			// call.
-			Elrevia.Vcl.TRect workSrcRect = this.sourceLayer.workSrcRect;
+			Borland.Vcl.TRect workSrcRect = this.sourceLayer.workSrcRect;
 			this.sourceLayer.extZoom = this.sourceLayer.setFileScale(this.cellColumns, this.cellRect.Right - this.cellRect.Left + 1);
 			this.sourceLayer.workSrcRect = workSrcRect;
 			if (this.sourceLayer.extZoom < 1f)
@@ -778,11 +778,11 @@ namespace Rendering
 				// edge is always rounded.
 				if (this.cellRect.Right == this.sourceLayer.baseCellWidth - 1)
 				{
-					this.cellRect = LorlaRel.NDK.Units.GisDefs.ConvertRectEx((int)Elrevia.Delphi.Units.System.TruncToInt64(this.cellRect.Left * this.sourceLayer.extZoom), (int)Elrevia.Delphi.Units.System.TruncToInt64(this.cellRect.Top * this.sourceLayer.extZoom), (int)Elrevia.Delphi.Units.System.TruncToInt64(this.cellRect.Right * this.sourceLayer.extZoom), (int)(long)Math.Round(this.cellRect.Bottom * this.sourceLayer.extZoom));
+					this.cellRect = LorlaRel.NDK.Units.GisDefs.ConvertRectEx((int)Borland.Delphi.Units.System.TruncToInt64(this.cellRect.Left * this.sourceLayer.extZoom), (int)Borland.Delphi.Units.System.TruncToInt64(this.cellRect.Top * this.sourceLayer.extZoom), (int)Borland.Delphi.Units.System.TruncToInt64(this.cellRect.Right * this.sourceLayer.extZoom), (int)(long)Math.Round(this.cellRect.Bottom * this.sourceLayer.extZoom));
 				}
 				else
 				{
-					this.cellRect = LorlaRel.NDK.Units.GisDefs.ConvertRectEx((int)Elrevia.Delphi.Units.System.TruncToInt64(this.cellRect.Left * this.sourceLayer.extZoom), (int)Elrevia.Delphi.Units.System.TruncToInt64(this.cellRect.Top * this.sourceLayer.extZoom), (int)(long)Math.Round(this.cellRect.Right * this.sourceLayer.extZoom), (int)(long)Math.Round(this.cellRect.Bottom * this.sourceLayer.extZoom));
+					this.cellRect = LorlaRel.NDK.Units.GisDefs.ConvertRectEx((int)Borland.Delphi.Units.System.TruncToInt64(this.cellRect.Left * this.sourceLayer.extZoom), (int)Borland.Delphi.Units.System.TruncToInt64(this.cellRect.Top * this.sourceLayer.extZoom), (int)(long)Math.Round(this.cellRect.Right * this.sourceLayer.extZoom), (int)(long)Math.Round(this.cellRect.Bottom * this.sourceLayer.extZoom));
 				}
 			}
 		}
@@ -1721,7 +1721,7 @@ namespace Rendering
 			TBitmap sourceBitmap = new TBitmap();
 			sourceBitmap.Width = this.cellColumns;
 			sourceBitmap.Height = this.cellRows;
-			sourceBitmap.PixelFormat = Elrevia.Vcl.TPixelFormat.pf24bit;
+			sourceBitmap.PixelFormat = Borland.Vcl.TPixelFormat.pf24bit;
 			IntPtr[] sourceLines = new IntPtr[this.cellRows < 0 ? 0 : this.cellRows];
 			int extentIndex = 0;
 			this.sourceLayer.setFileView(this.cellRect);
@@ -1934,67 +1934,67 @@ namespace Rendering
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void Destroy ()
 		{
-			Elrevia.Delphi.TObjectHelper.Free(this);
+			Borland.Delphi.TObjectHelper.Free(this);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public Elrevia.Delphi.ComponentClassType GetClassType ()
+		public Borland.Delphi.ComponentClassType GetClassType ()
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassType(this);
+			return Borland.Delphi.TObjectHelper.ClassType(this);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static string GetClassName (ReprojectorClass classRef)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassName(classRef);
+			return Borland.Delphi.TObjectHelper.ClassName(classRef);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static bool IsClassNamed (ReprojectorClass classRef, [In] string name)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassNameIs(classRef, name);
+			return Borland.Delphi.TObjectHelper.ClassNameIs(classRef, name);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static Elrevia.Delphi.ComponentClassType GetClassParent (ReprojectorClass classRef)
+		public static Borland.Delphi.ComponentClassType GetClassParent (ReprojectorClass classRef)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassParent(classRef);
+			return Borland.Delphi.TObjectHelper.ClassParent(classRef);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static System.Type GetClassInfo (ReprojectorClass classRef)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassInfo(classRef);
+			return Borland.Delphi.TObjectHelper.ClassInfo(classRef);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static bool InheritsFromClass (ReprojectorClass classRef, Elrevia.Delphi.ComponentClassType parentClass)
+		public static bool InheritsFromClass (ReprojectorClass classRef, Borland.Delphi.ComponentClassType parentClass)
 		{
-			return Elrevia.Delphi.TObjectHelper.InheritsFrom(classRef, parentClass);
+			return Borland.Delphi.TObjectHelper.InheritsFrom(classRef, parentClass);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static MemberInfo FindMethodAddress (ReprojectorClass classRef, [In] string name)
 		{
-			return Elrevia.Delphi.TObjectHelper.MethodAddress(classRef, name);
+			return Borland.Delphi.TObjectHelper.MethodAddress(classRef, name);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static string GetMethodName (ReprojectorClass classRef, MemberInfo method)
 		{
-			return Elrevia.Delphi.TObjectHelper.MethodName(classRef, method);
+			return Borland.Delphi.TObjectHelper.MethodName(classRef, method);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public object GetFieldAddress ([In] string name)
 		{
-			return Elrevia.Delphi.TObjectHelper.FieldAddress(this, name);
+			return Borland.Delphi.TObjectHelper.FieldAddress(this, name);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void DispatchMessage (ref object message)
 		{
-			Elrevia.Delphi.TObjectHelper.Dispatch(this, ref message);
+			Borland.Delphi.TObjectHelper.Dispatch(this, ref message);
 		}
 	}
 }

@@ -1,4 +1,4 @@
-using Elrevia.Delphi;
+using Borland.Delphi;
 using InteropMarshalling;
 
 namespace RuntimeTypes
@@ -59,28 +59,28 @@ namespace RuntimeTypes
 		{
 			// Goes through the runtime helper instead of a destructor call so freeing follows the
 			// Delphi semantics for this object.
-			Elrevia.Delphi.TObjectHelper.Free(this);
+			Borland.Delphi.TObjectHelper.Free(this);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[return: TAliasType(typeof(ComponentClassType))]
 		public ComponentClassType GetClassType()
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassType(this);
+			return Borland.Delphi.TObjectHelper.ClassType(this);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[TMethod(4u)]
 		public static string GetClassName(RuntimeTypes.DelphiObject.ObjectMetaclass metaclass)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassName(metaclass);
+			return Borland.Delphi.TObjectHelper.ClassName(metaclass);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[TMethod(4u)]
 		public static bool IsClassNamed(RuntimeTypes.DelphiObject.ObjectMetaclass metaclass, [System.Runtime.InteropServices.In] string name)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassNameIs(metaclass, name);
+			return Borland.Delphi.TObjectHelper.ClassNameIs(metaclass, name);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -88,47 +88,47 @@ namespace RuntimeTypes
 		[return: TAliasType(typeof(ComponentClassType))]
 		public static ComponentClassType GetClassParent(RuntimeTypes.DelphiObject.ObjectMetaclass metaclass)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassParent(metaclass);
+			return Borland.Delphi.TObjectHelper.ClassParent(metaclass);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[TMethod(4u)]
 		public static System.Type GetClassInfo(RuntimeTypes.DelphiObject.ObjectMetaclass metaclass)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassInfo(metaclass);
+			return Borland.Delphi.TObjectHelper.ClassInfo(metaclass);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[TMethod(4u)]
 		public static bool DerivesFrom(RuntimeTypes.DelphiObject.ObjectMetaclass metaclass, ComponentClassType parentClass)
 		{
-			return Elrevia.Delphi.TObjectHelper.InheritsFrom(metaclass, parentClass);
+			return Borland.Delphi.TObjectHelper.InheritsFrom(metaclass, parentClass);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[TMethod(4u)]
 		public static System.Reflection.MemberInfo FindMethodAddress(RuntimeTypes.DelphiObject.ObjectMetaclass metaclass, [System.Runtime.InteropServices.In] string name)
 		{
-			return Elrevia.Delphi.TObjectHelper.MethodAddress(metaclass, name);
+			return Borland.Delphi.TObjectHelper.MethodAddress(metaclass, name);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[TMethod(4u)]
 		public static string GetMethodName(RuntimeTypes.DelphiObject.ObjectMetaclass metaclass, System.Reflection.MemberInfo method)
 		{
-			return Elrevia.Delphi.TObjectHelper.MethodName(metaclass, method);
+			return Borland.Delphi.TObjectHelper.MethodName(metaclass, method);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public object GetFieldAddress([System.Runtime.InteropServices.In] string fieldName)
 		{
-			return Elrevia.Delphi.TObjectHelper.FieldAddress(this, fieldName);
+			return Borland.Delphi.TObjectHelper.FieldAddress(this, fieldName);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public void DispatchMessage(ref object message)
 		{
-			Elrevia.Delphi.TObjectHelper.Dispatch(this, ref message);
+			Borland.Delphi.TObjectHelper.Dispatch(this, ref message);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -1,4 +1,4 @@
-using Elrevia.Delphi;
+using Borland.Delphi;
 using InteropLayouts;
 
 namespace RuntimeTypesAlt
@@ -57,28 +57,28 @@ namespace RuntimeTypesAlt
 		public void Free()
 		{
 			// Frees through the runtime helper so the Delphi free semantics apply to this object.
-			Elrevia.Delphi.TObjectHelper.Free(this);
+			Borland.Delphi.TObjectHelper.Free(this);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[return: TAliasType(typeof(ComponentClassType))]
 		public ComponentClassType GetClassType()
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassType(this);
+			return Borland.Delphi.TObjectHelper.ClassType(this);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[TMethod(4u)]
 		public static string GetClassName(RuntimeTypesAlt.DelphiObjectAlt.ObjectMetaclassAlt metaclass)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassName(metaclass);
+			return Borland.Delphi.TObjectHelper.ClassName(metaclass);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[TMethod(4u)]
 		public static bool IsClassNamed(RuntimeTypesAlt.DelphiObjectAlt.ObjectMetaclassAlt metaclass, [System.Runtime.InteropServices.In] string name)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassNameIs(metaclass, name);
+			return Borland.Delphi.TObjectHelper.ClassNameIs(metaclass, name);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -86,47 +86,47 @@ namespace RuntimeTypesAlt
 		[return: TAliasType(typeof(ComponentClassType))]
 		public static ComponentClassType GetClassParent(RuntimeTypesAlt.DelphiObjectAlt.ObjectMetaclassAlt metaclass)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassParent(metaclass);
+			return Borland.Delphi.TObjectHelper.ClassParent(metaclass);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[TMethod(4u)]
 		public static System.Type GetClassInfo(RuntimeTypesAlt.DelphiObjectAlt.ObjectMetaclassAlt metaclass)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassInfo(metaclass);
+			return Borland.Delphi.TObjectHelper.ClassInfo(metaclass);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[TMethod(4u)]
 		public static bool DerivesFrom(RuntimeTypesAlt.DelphiObjectAlt.ObjectMetaclassAlt metaclass, ComponentClassType parentClass)
 		{
-			return Elrevia.Delphi.TObjectHelper.InheritsFrom(metaclass, parentClass);
+			return Borland.Delphi.TObjectHelper.InheritsFrom(metaclass, parentClass);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[TMethod(4u)]
 		public static System.Reflection.MemberInfo FindMethodAddress(RuntimeTypesAlt.DelphiObjectAlt.ObjectMetaclassAlt metaclass, [System.Runtime.InteropServices.In] string name)
 		{
-			return Elrevia.Delphi.TObjectHelper.MethodAddress(metaclass, name);
+			return Borland.Delphi.TObjectHelper.MethodAddress(metaclass, name);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[TMethod(4u)]
 		public static string GetMethodName(RuntimeTypesAlt.DelphiObjectAlt.ObjectMetaclassAlt metaclass, System.Reflection.MemberInfo method)
 		{
-			return Elrevia.Delphi.TObjectHelper.MethodName(metaclass, method);
+			return Borland.Delphi.TObjectHelper.MethodName(metaclass, method);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public object GetFieldAddress([System.Runtime.InteropServices.In] string fieldName)
 		{
-			return Elrevia.Delphi.TObjectHelper.FieldAddress(this, fieldName);
+			return Borland.Delphi.TObjectHelper.FieldAddress(this, fieldName);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public void DispatchMessage(ref object message)
 		{
-			Elrevia.Delphi.TObjectHelper.Dispatch(this, ref message);
+			Borland.Delphi.TObjectHelper.Dispatch(this, ref message);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -2,8 +2,8 @@ namespace S57Import
 {
 	using System;
 
-	using Elrevia.Delphi;
-	using Elrevia.Vcl;
+	using Borland.Delphi;
+	using Borland.Vcl;
 	using LorlaRel.NDK.Units;
 
 	/// <summary>Class for reading S57 format.</summary>
@@ -13,7 +13,7 @@ namespace S57Import
 		
 		[System.Runtime.InteropServices.ComVisible(false)]
 		[System.CLSCompliant(false)]
-		public class S57ReaderClass : Elrevia.Delphi.ComponentClassType
+		public class S57ReaderClass : Borland.Delphi.ComponentClassType
 		{
 			public S57ReaderClass() : base()
 			{
@@ -52,7 +52,7 @@ namespace S57Import
 		internal Int32 AreaCount;
 		internal Int32 MultiPointCount;
 		internal Int32 RecordCount;
-		internal Elrevia.Vcl.TObjectList FeatureRecords;
+		internal Borland.Vcl.TObjectList FeatureRecords;
 		internal Int32 AttributeCount;
 		internal string Comment;
 		internal Int32 Phase;
@@ -125,7 +125,7 @@ namespace S57Import
 				{
 					LorlaRel.NDK.DRAROVEL_DDFField Field1 = default(LorlaRel.NDK.DRAROVEL_DDFField);
 					Field1 = R1.GetField(1);
-					if (Elrevia.Delphi.Units.System.CompareStrings(Field1.FieldDefn.Name, ".UgItaPkCeMzmaJaXlGm9VflA==j3oXa26cRHfchMtHGrs5dffqEVYD2El0lHqNAuap5Bo=H12mQjTtpy9ecw97iN9nv2q99E891EDYD2El0lHqNAuap5Bo=lJnsKgqXqlREg1YRZ6wFxS6iwLh3nygn") == 0)
+					if (Borland.Delphi.Units.System.CompareStrings(Field1.FieldDefn.Name, ".UgItaPkCeMzmaJaXlGm9VflA==j3oXa26cRHfchMtHGrs5dffqEVYD2El0lHqNAuap5Bo=H12mQjTtpy9ecw97iN9nv2q99E891EDYD2El0lHqNAuap5Bo=lJnsKgqXqlREg1YRZ6wFxS6iwLh3nygn") == 0)
 					{
 						Int32 NRecntl = R1.GetIntSubfield("KjgSMqDIuRqhluBl93DyrQih7viH0JU0=dYXGBOXqay0=sfRFQqxz89my4Y7Oo/V4lE=", 0, "TgpCa32D3TuwW1ahYe2EuECYcAsD", 0);
 						Int32 NLevel = R1.GetIntSubfield("Gmlh6IroYaWk1/CXes60uygrA9hSevvepVSG6wBV2Ag=oYqDs21qUWCsReg9zicF9YRupF4=", 0, "+ObA97psJDwtF2KR4lYHCrRYtI1sKQWg", 0);
@@ -133,36 +133,36 @@ namespace S57Import
 						{
 							case 110:
 							{
-								IsolatedNodes.Add(Elrevia.Vcl.VariantHelper.op_Implicit(NLevel), R1.Clone());
+								IsolatedNodes.Add(Borland.Vcl.VariantHelper.op_Implicit(NLevel), R1.Clone());
 								break;
 							}
 							
 							case 120:
 							{
-								ConnectedNodes.Add(Elrevia.Vcl.VariantHelper.op_Implicit(NLevel), R1.Clone());
+								ConnectedNodes.Add(Borland.Vcl.VariantHelper.op_Implicit(NLevel), R1.Clone());
 								break;
 							}
 							
 							case 130:
 							{
-								EdgeRecords.Add(Elrevia.Vcl.VariantHelper.op_Implicit(NLevel), R1.Clone());
+								EdgeRecords.Add(Borland.Vcl.VariantHelper.op_Implicit(NLevel), R1.Clone());
 								break;
 							}
 							
 							case 140:
 							{
-								FaceRecords.Add(Elrevia.Vcl.VariantHelper.op_Implicit(NLevel), R1.Clone());
+								FaceRecords.Add(Borland.Vcl.VariantHelper.op_Implicit(NLevel), R1.Clone());
 								break;
 							}
 						}
 					}
-					else if (Elrevia.Delphi.Units.System.CompareStrings(Field1.FieldDefn.Name, "KR4bf6S2IHqFxKklFW7AYVRqgQx4OmZ1ADgb3mO7zTU=zVve6aQTw00zcXHmPxEs7HA=") == 0)
+					else if (Borland.Delphi.Units.System.CompareStrings(Field1.FieldDefn.Name, "KR4bf6S2IHqFxKklFW7AYVRqgQx4OmZ1ADgb3mO7zTU=zVve6aQTw00zcXHmPxEs7HA=") == 0)
 					{
 						FeatureRecords.Add(R1.Clone());
 					}
-					else if (Elrevia.Delphi.Units.System.CompareStrings(Field1.FieldDefn.Name, "dc1I1BrI5KRAD1p57dCnR3JG1lMp3KhHLARZ42iyuLU=nfLOEdrJrHSO3YbviVBoEcM=") != 0)
+					else if (Borland.Delphi.Units.System.CompareStrings(Field1.FieldDefn.Name, "dc1I1BrI5KRAD1p57dCnR3JG1lMp3KhHLARZ42iyuLU=nfLOEdrJrHSO3YbviVBoEcM=") != 0)
 					{
-						if (Elrevia.Delphi.Units.System.CompareStrings(Field1.FieldDefn.Name, "uxZnVaEZ9MbdrmxsUGg6lvIxcF2VY1qEk6dxYsUuz2I=BzMk4SvtmlaxEpVHU1lXclc=") == 0)
+						if (Borland.Delphi.Units.System.CompareStrings(Field1.FieldDefn.Name, "uxZnVaEZ9MbdrmxsUGg6lvIxcF2VY1qEk6dxYsUuz2I=BzMk4SvtmlaxEpVHU1lXclc=") == 0)
 						{
 							Int32 DivXY = R1.GetIntSubfield("AgrxrsvtwWiBzXYbUX9xzgU/W3xq4Yf3aXy24pckVqA=UX/w/+XNmlgbJxfnELCRAAU=", 0, "PTxxRz6uuE6Oa10SJZpZIN1hUmOm0R/A", 0);
 							Int32 MAX1 = System.Math.Max(1, DivXY);
@@ -192,12 +192,12 @@ namespace S57Import
 				LorlaRel.NDK.DRAROVEL_DDFRecord RXY = default(LorlaRel.NDK.DRAROVEL_DDFRecord);
 				if (NRecntl == 110)
 				{
-					IsolatedNodes.Find(Elrevia.Vcl.VariantHelper.op_Implicit(VNorm), out object o);
+					IsolatedNodes.Find(Borland.Vcl.VariantHelper.op_Implicit(VNorm), out object o);
 					RXY = o as LorlaRel.NDK.DRAROVEL_DDFRecord;
 				}
 				else
 				{
-					ConnectedNodes.Find(Elrevia.Vcl.VariantHelper.op_Implicit(VNorm), out object o);
+					ConnectedNodes.Find(Borland.Vcl.VariantHelper.op_Implicit(VNorm), out object o);
 					RXY = o as LorlaRel.NDK.DRAROVEL_DDFRecord;
 				}
 				LorlaRel.NDK.DRAROVEL_DDFField FldPoints1 = default(LorlaRel.NDK.DRAROVEL_DDFField);
@@ -218,7 +218,7 @@ namespace S57Import
 						SFDY1 = FldPoints1.FieldDefn.FindSubfieldDefn("NVwhTf+Bnohr957GuFzhWo8ndkkYI5rvV6CNdj1BKL4=/sejxw1J0hVKZhMV+E83g8c=");
 						SFDZ1 = FldPoints1.FieldDefn.FindSubfieldDefn("Jz9/6fTKhnk2vvmhMpBqIDm+ciWbq7t7RBgJv3v/h7c=RR3GEiCOBB0BaPzX/WnmY9A=");
 						RepeatCount1 = FldPoints1.GetRepeatCount(RXY);
-						point = (byte[])(Elrevia.Delphi.Units.System.SubArray(RXY.Data, typeof(byte).TypeHandle, FldPoints1.Data - 0, System.Int32.MaxValue));
+						point = (byte[])(Borland.Delphi.Units.System.SubArray(RXY.Data, typeof(byte).TypeHandle, FldPoints1.Data - 0, System.Int32.MaxValue));
 						Int32 offset = FldPoints1.DataSize;
 						Int32 Size = default(Int32);
 						Int32 i = RepeatCount1 - 1;
@@ -228,15 +228,15 @@ namespace S57Import
 							((LorlaRel.NDK.DRAROVEL_FileS57)FileS57).get_OnAddPart()();
 							pnt.Y = (double)(SFDY1.GetIntData(point, offset, ref Size)) / ((double)(CoordDivisor));
 							offset = offset - Size;
-							point = (byte[])(Elrevia.Delphi.Units.System.SubArray(point, typeof(byte).TypeHandle, Size - 0, System.Int32.MaxValue));
+							point = (byte[])(Borland.Delphi.Units.System.SubArray(point, typeof(byte).TypeHandle, Size - 0, System.Int32.MaxValue));
 							pnt.X = (double)(SFDX1.GetIntData(point, offset, ref Size)) / ((double)(CoordDivisor));
 							offset = offset - Size;
-							point = (byte[])(Elrevia.Delphi.Units.System.SubArray(point, typeof(byte).TypeHandle, Size - 0, System.Int32.MaxValue));
+							point = (byte[])(Borland.Delphi.Units.System.SubArray(point, typeof(byte).TypeHandle, Size - 0, System.Int32.MaxValue));
 							if (SFDZ1 != null)
 							{
 								pnt.Z = (double)(SFDZ1.GetIntData(point, offset, ref Size)) / ((double)(HeightScale));
 								offset = offset - Size;
-								point = (byte[])(Elrevia.Delphi.Units.System.SubArray(point, typeof(byte).TypeHandle, Size - 0, System.Int32.MaxValue));
+								point = (byte[])(Borland.Delphi.Units.System.SubArray(point, typeof(byte).TypeHandle, Size - 0, System.Int32.MaxValue));
 							}
 							else
 							{
@@ -290,7 +290,7 @@ namespace S57Import
 				for (Int32 i3 = 0; i3 <= i1; i3++)
 				{
 					Int32 VNorm = ReadPointerIndex(AR, FldPoints22, i3, ref Orient);
-					EdgeRecords.Find(Elrevia.Vcl.VariantHelper.op_Implicit(VNorm), out object o);
+					EdgeRecords.Find(Borland.Vcl.VariantHelper.op_Implicit(VNorm), out object o);
 					RXY = o as LorlaRel.NDK.DRAROVEL_DDFRecord;
 					if (RXY != null)
 					{
@@ -351,9 +351,9 @@ namespace S57Import
 						Int32 i2 = FirstPoint;
 						for (;i2 != LastPoint + Inc;i2 = i2 + Inc)
 						{
-							byte[] point = (byte[])(Elrevia.Delphi.Units.System.SubArray(RXY.Data, typeof(byte).TypeHandle, FldPoints21.GetSubfieldData(SFDX, ref offset, i2) - 0, System.Int32.MaxValue));
+							byte[] point = (byte[])(Borland.Delphi.Units.System.SubArray(RXY.Data, typeof(byte).TypeHandle, FldPoints21.GetSubfieldData(SFDX, ref offset, i2) - 0, System.Int32.MaxValue));
 							Pnt.X = (double)(SFDX.GetIntData(point, offset, ref Size)) / ((double)(CoordDivisor));
-							point = (byte[])(Elrevia.Delphi.Units.System.SubArray(RXY.Data, typeof(byte).TypeHandle, FldPoints21.GetSubfieldData(SFDY, ref offset, i2) - 0, System.Int32.MaxValue));
+							point = (byte[])(Borland.Delphi.Units.System.SubArray(RXY.Data, typeof(byte).TypeHandle, FldPoints21.GetSubfieldData(SFDY, ref offset, i2) - 0, System.Int32.MaxValue));
 							Pnt.Y = (double)(SFDX.GetIntData(point, offset, ref Size)) / ((double)(CoordDivisor));
 							Pnt.Z = 0.0;
 							Pnt.M = 0.0;
@@ -399,7 +399,7 @@ namespace S57Import
 					for (Int32 i4 = 0; i4 <= i2; i4++)
 					{
 						Int32 VNorm = ReadPointerIndex(AR, AFldEdgeVectorPointer, i4, ref NRecntl);
-						EdgeRecords.Find(Elrevia.Vcl.VariantHelper.op_Implicit(VNorm), out object o);
+						EdgeRecords.Find(Borland.Vcl.VariantHelper.op_Implicit(VNorm), out object o);
 						RXY = o as LorlaRel.NDK.DRAROVEL_DDFRecord;
 						if (RXY != null)
 						{
@@ -493,7 +493,7 @@ namespace S57Import
 				ANpRCNM = 0;
 				return Result;
 			}
-			byte[] P = (byte[])(Elrevia.Delphi.Units.System.SubArray(AR.Data, typeof(byte).TypeHandle, SPos - 0, System.Int32.MaxValue));
+			byte[] P = (byte[])(Borland.Delphi.Units.System.SubArray(AR.Data, typeof(byte).TypeHandle, SPos - 0, System.Int32.MaxValue));
 			if (P == null || P.Length < 5)
 			{
 				ANpRCNM = 0;
@@ -510,12 +510,12 @@ namespace S57Import
 			LorlaRel.NDK.DRAROVEL_DDFRecord RXY = default(LorlaRel.NDK.DRAROVEL_DDFRecord);
 			if (ANpRCNM == 110)
 			{
-				IsolatedNodes.Find(Elrevia.Vcl.VariantHelper.op_Implicit(AVNorm), out object o);
+				IsolatedNodes.Find(Borland.Vcl.VariantHelper.op_Implicit(AVNorm), out object o);
 				RXY = o as LorlaRel.NDK.DRAROVEL_DDFRecord;
 			}
 			else
 			{
-				ConnectedNodes.Find(Elrevia.Vcl.VariantHelper.op_Implicit(AVNorm), out object o);
+				ConnectedNodes.Find(Borland.Vcl.VariantHelper.op_Implicit(AVNorm), out object o);
 				RXY = o as LorlaRel.NDK.DRAROVEL_DDFRecord;
 			}
 			if (RXY != null)
@@ -576,7 +576,7 @@ namespace S57Import
 				{
 					ComputeXY = false;
 				}
-				if ((Elrevia.Delphi.Units.System.CompareStrings(SFDX.Format, "pE8jX/2Te24DA2XMNvfZl5TJy7z1O+x7VTqoAwp8PKU=")) != 0 || Elrevia.Delphi.Units.System.CompareStrings(SFDY.Format, "X5LQdvI2EAwN0Iasha9yi6FCrYyPqIyfoX2Vw7uU8is=6uERZ1JZ+WUcTfu/SAaipdE=") != 0)
+				if ((Borland.Delphi.Units.System.CompareStrings(SFDX.Format, "pE8jX/2Te24DA2XMNvfZl5TJy7z1O+x7VTqoAwp8PKU=")) != 0 || Borland.Delphi.Units.System.CompareStrings(SFDY.Format, "X5LQdvI2EAwN0Iasha9yi6FCrYyPqIyfoX2Vw7uU8is=6uERZ1JZ+WUcTfu/SAaipdE=") != 0)
 				{
 					ComputeXY = false;
 				}
@@ -587,7 +587,7 @@ namespace S57Import
 					if (ComputeXY)
 					{
 						Int32 offset1 = default(Int32);
-						byte[] PP = (byte[])(Elrevia.Delphi.Units.System.SubArray(AR.Data, typeof(byte).TypeHandle, FldPoints.GetSubfieldData(SFDY, ref offset1, 0) - 0, System.Int32.MaxValue));
+						byte[] PP = (byte[])(Borland.Delphi.Units.System.SubArray(AR.Data, typeof(byte).TypeHandle, FldPoints.GetSubfieldData(SFDY, ref offset1, 0) - 0, System.Int32.MaxValue));
 						Int32 k = 0;
 						Int32 i4 = PointsRepeatCount - 1;
 						for (Int32 k2 = 0; k2 <= i4; k2++)
@@ -614,9 +614,9 @@ namespace S57Import
 						Int32 i3 = PointsRepeatCount - 1;
 						for (Int32 k1 = 0; k1 <= i3; k1++)
 						{
-							byte[] PP1 = (byte[])(Elrevia.Delphi.Units.System.SubArray(AR.Data, typeof(byte).TypeHandle, FldPoints.GetSubfieldData(SFDX, ref offset2, k1) - 0, System.Int32.MaxValue));
+							byte[] PP1 = (byte[])(Borland.Delphi.Units.System.SubArray(AR.Data, typeof(byte).TypeHandle, FldPoints.GetSubfieldData(SFDX, ref offset2, k1) - 0, System.Int32.MaxValue));
 							P.X = (double)(SFDX.GetIntData(PP1, offset2, ref Size)) / ((double)(CoordDivisor));
-							PP1 = (byte[])(Elrevia.Delphi.Units.System.SubArray(AR.Data, typeof(byte).TypeHandle, FldPoints.GetSubfieldData(SFDY, ref offset2, k1) - 0, System.Int32.MaxValue));
+							PP1 = (byte[])(Borland.Delphi.Units.System.SubArray(AR.Data, typeof(byte).TypeHandle, FldPoints.GetSubfieldData(SFDY, ref offset2, k1) - 0, System.Int32.MaxValue));
 							P.Y = (double)(SFDX.GetIntData(PP1, offset2, ref Size)) / ((double)(CoordDivisor));
 							P.Z = 0.0;
 							P.M = 0.0;
@@ -673,7 +673,7 @@ namespace S57Import
 			IsolatedNodes = new LorlaRel.NDK.DRAROVEL_HashList();
 			ConnectedNodes = new LorlaRel.NDK.DRAROVEL_HashList();
 			EdgeRecords = new LorlaRel.NDK.DRAROVEL_HashList();
-			FeatureRecords = new Elrevia.Vcl.TObjectList();
+			FeatureRecords = new Borland.Vcl.TObjectList();
 			FaceRecords = new LorlaRel.NDK.DRAROVEL_HashList();
 		}
 		#endregion
@@ -706,7 +706,7 @@ namespace S57Import
 				{
 					object o = FeatureRecords;
 					LorlaRel.NDK.Units.GisDefs.FreeObject(ref o);
-					FeatureRecords = o as Elrevia.Vcl.TObjectList;
+					FeatureRecords = o as Borland.Vcl.TObjectList;
 				}
 				
 				{
@@ -839,64 +839,64 @@ namespace S57Import
 		
 		public void Destroy()
 		{
-			Elrevia.Delphi.TObjectHelper.Free(this);
+			Borland.Delphi.TObjectHelper.Free(this);
 		}
 		
-		public Elrevia.Delphi.ComponentClassType GetClassType()
+		public Borland.Delphi.ComponentClassType GetClassType()
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassType(this);
+			return Borland.Delphi.TObjectHelper.ClassType(this);
 		}
 		
-		[Elrevia.Delphi.TMethodAttribute(4)]
+		[Borland.Delphi.TMethodAttribute(4)]
 		public static string GetClassName( /* in */ S57ReaderClass aClsThis)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassName(aClsThis);
+			return Borland.Delphi.TObjectHelper.ClassName(aClsThis);
 		}
 		
-		[Elrevia.Delphi.TMethodAttribute(4)]
+		[Borland.Delphi.TMethodAttribute(4)]
 		public static bool ClassNameIs( /* in */ S57ReaderClass aClsThis, /* in */ string AClassName)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassNameIs(aClsThis, AClassName);
+			return Borland.Delphi.TObjectHelper.ClassNameIs(aClsThis, AClassName);
 		}
 		
-		[Elrevia.Delphi.TMethodAttribute(4)]
-		public static Elrevia.Delphi.ComponentClassType GetClassParent( /* in */ S57ReaderClass aClsThis)
+		[Borland.Delphi.TMethodAttribute(4)]
+		public static Borland.Delphi.ComponentClassType GetClassParent( /* in */ S57ReaderClass aClsThis)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassParent(aClsThis);
+			return Borland.Delphi.TObjectHelper.ClassParent(aClsThis);
 		}
 		
-		[Elrevia.Delphi.TMethodAttribute(4)]
+		[Borland.Delphi.TMethodAttribute(4)]
 		public static System.Type GetClassInfo( /* in */ S57ReaderClass aClsThis)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassInfo(aClsThis);
+			return Borland.Delphi.TObjectHelper.ClassInfo(aClsThis);
 		}
 		
-		[Elrevia.Delphi.TMethodAttribute(4)]
-		public static bool InheritsFrom( /* in */ S57ReaderClass aClsThis, Elrevia.Delphi.ComponentClassType AClass)
+		[Borland.Delphi.TMethodAttribute(4)]
+		public static bool InheritsFrom( /* in */ S57ReaderClass aClsThis, Borland.Delphi.ComponentClassType AClass)
 		{
-			return Elrevia.Delphi.TObjectHelper.InheritsFrom(aClsThis, AClass);
+			return Borland.Delphi.TObjectHelper.InheritsFrom(aClsThis, AClass);
 		}
 		
-		[Elrevia.Delphi.TMethodAttribute(4)]
+		[Borland.Delphi.TMethodAttribute(4)]
 		public static System.Reflection.MemberInfo GetMethodAddress( /* in */ S57ReaderClass aClsThis, /* in */ string AMethodName)
 		{
-			return Elrevia.Delphi.TObjectHelper.MethodAddress(aClsThis, AMethodName);
+			return Borland.Delphi.TObjectHelper.MethodAddress(aClsThis, AMethodName);
 		}
 		
-		[Elrevia.Delphi.TMethodAttribute(4)]
+		[Borland.Delphi.TMethodAttribute(4)]
 		public static string GetMethodName( /* in */ S57ReaderClass aClsThis, System.Reflection.MemberInfo AAddress)
 		{
-			return Elrevia.Delphi.TObjectHelper.MethodName(aClsThis, AAddress);
+			return Borland.Delphi.TObjectHelper.MethodName(aClsThis, AAddress);
 		}
 		
 		public object GetFieldAddress( /* in */ string AName)
 		{
-			return Elrevia.Delphi.TObjectHelper.FieldAddress(this, AName);
+			return Borland.Delphi.TObjectHelper.FieldAddress(this, AName);
 		}
 		
 		public void Dispatch( /* in, out */ ref object Msg)
 		{
-			Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Msg);
+			Borland.Delphi.TObjectHelper.Dispatch(this, ref Msg);
 		}
 		#endregion
 	}

@@ -8,7 +8,7 @@ namespace SchemaModels
     [StructLayout(LayoutKind.Auto)]
     internal struct SchemaHolder
     {
-        public Elrevia.Vcl.TXMLSchemaItems SchemaItems;
+        public Borland.Vcl.TXMLSchemaItems SchemaItems;
         public System.String SchemaName;
     }
 }

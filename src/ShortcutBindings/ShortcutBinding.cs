@@ -1,7 +1,7 @@
 namespace ShortcutBindings
 {
   using System.Runtime.InteropServices;
-  using Elrevia.Vcl;
+  using Borland.Vcl;
   using MenuItemReferences;
 
   /// <summary>

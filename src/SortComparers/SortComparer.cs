@@ -5,15 +5,15 @@ using System.Collections;
 using System.Reflection;
 using System.Collections.Generic;
 #region ARGUMENTS
-using htmlEng = Elrevia.Delphi;
+using htmlEng = Borland.Delphi;
 #endregion
 
 namespace SortComparers
 {
 
-    using htmlServicesIntf = Elrevia.Delphi;
-    using atozCodegenerator = Elrevia.Vcl.Units;
-    using scalerobots = Elrevia.Vcl;
+    using htmlServicesIntf = Borland.Delphi;
+    using atozCodegenerator = Borland.Vcl.Units;
+    using scalerobots = Borland.Vcl;
     #region TListSortCompare
     /// <summary>
     /// TListSortCompare implementation

@@ -1,15 +1,15 @@
 using System;
 using System.Runtime.CompilerServices;
-using Elrevia.Vcl;
+using Borland.Vcl;
 
-namespace Elrevia.Vcl.Units
+namespace Borland.Vcl.Units
 {
 	/// <summary>
 	/// Text device that AssignPrn binds a text file to: opening the file for output starts a
 	/// print job on the current printer, everything written goes onto the printer canvas through
 	/// Printers.WriteText, and closing the file ends the job.
 	/// </summary>
-	internal class TextFileFactory : Elrevia.Delphi.ITextDeviceFactory
+	internal class TextFileFactory : Borland.Delphi.ITextDeviceFactory
 	{
 		/// <summary>
 		/// Opens the printer for writing (mode 55218, or 55219 which also has those bits).
@@ -17,7 +17,7 @@ namespace Elrevia.Vcl.Units
 		/// stays as it was.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public int Open(Elrevia.Delphi.Text F, ushort Mode)
+		public int Open(Borland.Delphi.Text F, ushort Mode)
 		{
 			if ((Mode & 55218) != 55218)
 			{
@@ -41,7 +41,7 @@ namespace Elrevia.Vcl.Units
 		/// Ends the print job and leaves the file closed (mode 55216).
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public int Close(Elrevia.Delphi.Text F)
+		public int Close(Borland.Delphi.Text F)
 		{
 			if (F.Writer != null)
 			{

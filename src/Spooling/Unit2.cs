@@ -4,7 +4,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Security;
 using System.Security.Permissions;
-using Elrevia.Vcl;
+using Borland.Vcl;
 
 namespace Spooling
 {
@@ -15,7 +15,7 @@ namespace Spooling
 	internal sealed class NativeSpooler
 	{
 		[DllImport("winspool.drv", CharSet = CharSet.Ansi, EntryPoint = "ClosePrinter", SetLastError = true), SuppressUnmanagedCodeSecurity]
-		internal static extern Elrevia.Delphi.LongBool ClosePrinter([THandle] nint hPrinter);
+		internal static extern Borland.Delphi.LongBool ClosePrinter([THandle] nint hPrinter);
 		[DllImport("winspool.drv", CharSet = CharSet.Auto, EntryPoint = "DocumentProperties", SetLastError = true), SuppressUnmanagedCodeSecurity]
 		internal static extern int DocumentProperties([THandle] nint hWnd, [THandle] nint hPrinter, string pDeviceName, nint pDevModeOutput, nint pDevModeInput, uint fMode);
 		/// <summary>
@@ -23,9 +23,9 @@ namespace Spooling
 		/// small. The usual pattern is to call once to size the buffer and again to fill it.
 		/// </summary>
 		[DllImport("winspool.drv", CharSet = CharSet.Auto, EntryPoint = "EnumPrinters", SetLastError = true), SuppressUnmanagedCodeSecurity]
-		internal static extern Elrevia.Delphi.LongBool EnumPrinters(uint Flags, nint pName, uint Level, nint lpbPrinterEnum, uint cbBuf, out uint pcbNeeded, out uint pcReturned);
+		internal static extern Borland.Delphi.LongBool EnumPrinters(uint Flags, nint pName, uint Level, nint lpbPrinterEnum, uint cbBuf, out uint pcbNeeded, out uint pcReturned);
 		[DllImport("winspool.drv", CharSet = CharSet.Auto, EntryPoint = "OpenPrinter", SetLastError = true), SuppressUnmanagedCodeSecurity]
-		internal static extern Elrevia.Delphi.LongBool OpenPrinter(string pPrinterName, [THandle] out nint phPrinter, nint pDefault);
+		internal static extern Borland.Delphi.LongBool OpenPrinter(string pPrinterName, [THandle] out nint phPrinter, nint pDefault);
 		/// <summary>
 		/// Forces the class constructors of the units these declarations depend on to run before
 		/// InitializeNative.
@@ -33,9 +33,9 @@ namespace Spooling
 		static NativeSpooler()
 		{
 			RuntimeHelpers.RunClassConstructor(typeof(NativeSpooler).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Interop.NativeMethods).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Types).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Types).TypeHandle);
 			NativeSpooler.InitializeNative();
 		}
 		internal static void InitializeNative()
@@ -43,232 +43,232 @@ namespace Spooling
 		}
 		private static class SpoolerInfoBuffers
 		{
-			private static Elrevia.Vcl._PRINTER_INFO_1 PrinterInfo1;
-			private static Elrevia.Vcl._PRINTER_INFO_1A PrinterInfo1Ansi;
-			private static Elrevia.Vcl._PRINTER_INFO_1W PrinterInfo1Wide;
-			private static Elrevia.Vcl._PRINTER_INFO_1 PrinterInfo1Second;
-			private static Elrevia.Vcl._PRINTER_INFO_1A PrinterInfo1AnsiSecond;
-			private static Elrevia.Vcl._PRINTER_INFO_1W PrinterInfo1WideSecond;
-			private static Elrevia.Vcl._PRINTER_INFO_1 PrinterInfo1Third;
-			private static Elrevia.Vcl._PRINTER_INFO_1A PrinterInfo1AnsiThird;
-			private static Elrevia.Vcl._PRINTER_INFO_1W PrinterInfo1WideThird;
-			private static Elrevia.Vcl._PRINTER_INFO_2 PrinterInfo2;
-			private static Elrevia.Vcl._PRINTER_INFO_2A PrinterInfo2Ansi;
-			private static Elrevia.Vcl._PRINTER_INFO_2W PrinterInfo2Wide;
-			private static Elrevia.Vcl._PRINTER_INFO_2 PrinterInfo2Second;
-			private static Elrevia.Vcl._PRINTER_INFO_2A PrinterInfo2AnsiSecond;
-			private static Elrevia.Vcl._PRINTER_INFO_2W PrinterInfo2WideSecond;
-			private static Elrevia.Vcl._PRINTER_INFO_2 PrinterInfo2Third;
-			private static Elrevia.Vcl._PRINTER_INFO_2A PrinterInfo2AnsiThird;
-			private static Elrevia.Vcl._PRINTER_INFO_2W PrinterInfo2WideThird;
-			private static Elrevia.Vcl._PRINTER_INFO_3 PrinterInfo3;
-			private static Elrevia.Vcl._PRINTER_INFO_3 PrinterInfo3Second;
-			private static Elrevia.Vcl._PRINTER_INFO_3 PrinterInfo3Third;
-			private static Elrevia.Vcl._PRINTER_INFO_4 PrinterInfo4;
-			private static Elrevia.Vcl._PRINTER_INFO_4A PrinterInfo4Ansi;
-			private static Elrevia.Vcl._PRINTER_INFO_4W PrinterInfo4Wide;
-			private static Elrevia.Vcl._PRINTER_INFO_4 PrinterInfo4Second;
-			private static Elrevia.Vcl._PRINTER_INFO_4A PrinterInfo4AnsiSecond;
-			private static Elrevia.Vcl._PRINTER_INFO_4W PrinterInfo4WideSecond;
-			private static Elrevia.Vcl._PRINTER_INFO_4 PrinterInfo4Third;
-			private static Elrevia.Vcl._PRINTER_INFO_4A PrinterInfo4AnsiThird;
-			private static Elrevia.Vcl._PRINTER_INFO_4W PrinterInfo4WideThird;
-			private static Elrevia.Vcl._PRINTER_INFO_5 PrinterInfo5;
-			private static Elrevia.Vcl._PRINTER_INFO_5A PrinterInfo5Ansi;
-			private static Elrevia.Vcl._PRINTER_INFO_5W PrinterInfo5Wide;
-			private static Elrevia.Vcl._PRINTER_INFO_5 PrinterInfo5Second;
-			private static Elrevia.Vcl._PRINTER_INFO_5A PrinterInfo5AnsiSecond;
-			private static Elrevia.Vcl._PRINTER_INFO_5W PrinterInfo5WideSecond;
-			private static Elrevia.Vcl._PRINTER_INFO_5 PrinterInfo5Third;
-			private static Elrevia.Vcl._PRINTER_INFO_5A PrinterInfo5AnsiThird;
-			private static Elrevia.Vcl._PRINTER_INFO_5W PrinterInfo5WideThird;
-			private static Elrevia.Vcl._PRINTER_INFO_6 PrinterInfo6;
-			private static Elrevia.Vcl._PRINTER_INFO_6 PrinterInfo6Second;
-			private static Elrevia.Vcl._PRINTER_INFO_6 PrinterInfo6Third;
-			private static Elrevia.Vcl._JOB_INFO_1 JobInfo1;
-			private static Elrevia.Vcl._JOB_INFO_1A JobInfo1Ansi;
-			private static Elrevia.Vcl._JOB_INFO_1W JobInfo1Wide;
-			private static Elrevia.Vcl._JOB_INFO_1 JobInfo1Second;
-			private static Elrevia.Vcl._JOB_INFO_1A JobInfo1AnsiSecond;
-			private static Elrevia.Vcl._JOB_INFO_1W JobInfo1WideSecond;
-			private static Elrevia.Vcl._JOB_INFO_1 JobInfo1Third;
-			private static Elrevia.Vcl._JOB_INFO_1A JobInfo1AnsiThird;
-			private static Elrevia.Vcl._JOB_INFO_1W JobInfo1WideThird;
-			private static Elrevia.Vcl._JOB_INFO_2 JobInfo2;
-			private static Elrevia.Vcl._JOB_INFO_2A JobInfo2Ansi;
-			private static Elrevia.Vcl._JOB_INFO_2W JobInfo2Wide;
-			private static Elrevia.Vcl._JOB_INFO_2 JobInfo2Second;
-			private static Elrevia.Vcl._JOB_INFO_2A JobInfo2AnsiSecond;
-			private static Elrevia.Vcl._JOB_INFO_2W JobInfo2WideSecond;
-			private static Elrevia.Vcl._JOB_INFO_2 JobInfo2Third;
-			private static Elrevia.Vcl._JOB_INFO_2A JobInfo2AnsiThird;
-			private static Elrevia.Vcl._JOB_INFO_2W JobInfo2WideThird;
-			private static Elrevia.Vcl._JOB_INFO_3 JobInfo3;
-			private static Elrevia.Vcl._JOB_INFO_3 JobInfo3Second;
-			private static Elrevia.Vcl._JOB_INFO_3 JobInfo3Third;
-			private static Elrevia.Vcl._ADDJOB_INFO_1 AddJobInfo1;
-			private static Elrevia.Vcl._ADDJOB_INFO_1A AddJobInfo1Ansi;
-			private static Elrevia.Vcl._ADDJOB_INFO_1W AddJobInfo1Wide;
-			private static Elrevia.Vcl._ADDJOB_INFO_1 AddJobInfo1Second;
-			private static Elrevia.Vcl._ADDJOB_INFO_1A AddJobInfo1AnsiSecond;
-			private static Elrevia.Vcl._ADDJOB_INFO_1W AddJobInfo1WideSecond;
-			private static Elrevia.Vcl._ADDJOB_INFO_1 AddJobInfo1Third;
-			private static Elrevia.Vcl._ADDJOB_INFO_1A AddJobInfo1AnsiThird;
-			private static Elrevia.Vcl._ADDJOB_INFO_1W AddJobInfo1WideThird;
-			private static Elrevia.Vcl._DRIVER_INFO_1 DriverInfo1;
-			private static Elrevia.Vcl._DRIVER_INFO_1A DriverInfo1Ansi;
-			private static Elrevia.Vcl._DRIVER_INFO_1W DriverInfo1Wide;
-			private static Elrevia.Vcl._DRIVER_INFO_1 DriverInfo1Second;
-			private static Elrevia.Vcl._DRIVER_INFO_1A DriverInfo1AnsiSecond;
-			private static Elrevia.Vcl._DRIVER_INFO_1W DriverInfo1WideSecond;
-			private static Elrevia.Vcl._DRIVER_INFO_1 DriverInfo1Third;
-			private static Elrevia.Vcl._DRIVER_INFO_1A DriverInfo1AnsiThird;
-			private static Elrevia.Vcl._DRIVER_INFO_1W DriverInfo1WideThird;
-			private static Elrevia.Vcl._DRIVER_INFO_2 DriverInfo2;
-			private static Elrevia.Vcl._DRIVER_INFO_2A DriverInfo2Ansi;
-			private static Elrevia.Vcl._DRIVER_INFO_2W DriverInfo2Wide;
-			private static Elrevia.Vcl._DRIVER_INFO_2 DriverInfo2Second;
-			private static Elrevia.Vcl._DRIVER_INFO_2A DriverInfo2AnsiSecond;
-			private static Elrevia.Vcl._DRIVER_INFO_2W DriverInfo2WideSecond;
-			private static Elrevia.Vcl._DRIVER_INFO_2 DriverInfo2Third;
-			private static Elrevia.Vcl._DRIVER_INFO_2A DriverInfo2AnsiThird;
-			private static Elrevia.Vcl._DRIVER_INFO_2W DriverInfo2WideThird;
-			private static Elrevia.Vcl._DRIVER_INFO_3 DriverInfo3;
-			private static Elrevia.Vcl._DRIVER_INFO_3A DriverInfo3Ansi;
-			private static Elrevia.Vcl._DRIVER_INFO_3W DriverInfo3Wide;
-			private static Elrevia.Vcl._DRIVER_INFO_3 DriverInfo3Second;
-			private static Elrevia.Vcl._DRIVER_INFO_3A DriverInfo3AnsiSecond;
-			private static Elrevia.Vcl._DRIVER_INFO_3W DriverInfo3WideSecond;
-			private static Elrevia.Vcl._DRIVER_INFO_3 DriverInfo3Third;
-			private static Elrevia.Vcl._DRIVER_INFO_3A DriverInfo3AnsiThird;
-			private static Elrevia.Vcl._DRIVER_INFO_3W DriverInfo3WideThird;
-			private static Elrevia.Vcl._DOC_INFO_1 DocInfo1;
-			private static Elrevia.Vcl._DOC_INFO_1A DocInfo1Ansi;
-			private static Elrevia.Vcl._DOC_INFO_1W DocInfo1Wide;
-			private static Elrevia.Vcl._DOC_INFO_1 DocInfo1Second;
-			private static Elrevia.Vcl._DOC_INFO_1A DocInfo1AnsiSecond;
-			private static Elrevia.Vcl._DOC_INFO_1W DocInfo1WideSecond;
-			private static Elrevia.Vcl._DOC_INFO_1 DocInfo1Third;
-			private static Elrevia.Vcl._DOC_INFO_1A DocInfo1AnsiThird;
-			private static Elrevia.Vcl._DOC_INFO_1W DocInfo1WideThird;
-			private static Elrevia.Vcl._FORM_INFO_1 FormInfo1;
-			private static Elrevia.Vcl._FORM_INFO_1A FormInfo1Ansi;
-			private static Elrevia.Vcl._FORM_INFO_1W FormInfo1Wide;
-			private static Elrevia.Vcl._FORM_INFO_1 FormInfo1Second;
-			private static Elrevia.Vcl._FORM_INFO_1A FormInfo1AnsiSecond;
-			private static Elrevia.Vcl._FORM_INFO_1W FormInfo1WideSecond;
-			private static Elrevia.Vcl._FORM_INFO_1 FormInfo1Third;
-			private static Elrevia.Vcl._FORM_INFO_1A FormInfo1AnsiThird;
-			private static Elrevia.Vcl._FORM_INFO_1W FormInfo1WideThird;
-			private static Elrevia.Vcl._DOC_INFO_2 DocInfo2;
-			private static Elrevia.Vcl._DOC_INFO_2A DocInfo2Ansi;
-			private static Elrevia.Vcl._DOC_INFO_2W DocInfo2Wide;
-			private static Elrevia.Vcl._DOC_INFO_2 DocInfo2Second;
-			private static Elrevia.Vcl._DOC_INFO_2A DocInfo2AnsiSecond;
-			private static Elrevia.Vcl._DOC_INFO_2W DocInfo2WideSecond;
-			private static Elrevia.Vcl._DOC_INFO_2 DocInfo2Third;
-			private static Elrevia.Vcl._DOC_INFO_2A DocInfo2AnsiThird;
-			private static Elrevia.Vcl._DOC_INFO_2W DocInfo2WideThird;
-			private static Elrevia.Vcl._PRINTPROCESSOR_INFO_1 PrintProcessorInfo1;
-			private static Elrevia.Vcl._PRINTPROCESSOR_INFO_1A PrintProcessorInfo1Ansi;
-			private static Elrevia.Vcl._PRINTPROCESSOR_INFO_1W PrintProcessorInfo1Wide;
-			private static Elrevia.Vcl._PRINTPROCESSOR_INFO_1 PrintProcessorInfo1Second;
-			private static Elrevia.Vcl._PRINTPROCESSOR_INFO_1A PrintProcessorInfo1AnsiSecond;
-			private static Elrevia.Vcl._PRINTPROCESSOR_INFO_1W PrintProcessorInfo1WideSecond;
-			private static Elrevia.Vcl._PRINTPROCESSOR_INFO_1 PrintProcessorInfo1Third;
-			private static Elrevia.Vcl._PRINTPROCESSOR_INFO_1A PrintProcessorInfo1AnsiThird;
-			private static Elrevia.Vcl._PRINTPROCESSOR_INFO_1W PrintProcessorInfo1WideThird;
-			private static Elrevia.Vcl._PORT_INFO_1 PortInfo1;
-			private static Elrevia.Vcl._PORT_INFO_1A PortInfo1Ansi;
-			private static Elrevia.Vcl._PORT_INFO_1W PortInfo1Wide;
-			private static Elrevia.Vcl._PORT_INFO_1 PortInfo1Second;
-			private static Elrevia.Vcl._PORT_INFO_1A PortInfo1AnsiSecond;
-			private static Elrevia.Vcl._PORT_INFO_1W PortInfo1WideSecond;
-			private static Elrevia.Vcl._PORT_INFO_1 PortInfo1Third;
-			private static Elrevia.Vcl._PORT_INFO_1A PortInfo1AnsiThird;
-			private static Elrevia.Vcl._PORT_INFO_1W PortInfo1WideThird;
-			private static Elrevia.Vcl._PORT_INFO_2 PortInfo2;
-			private static Elrevia.Vcl._PORT_INFO_2A PortInfo2Ansi;
-			private static Elrevia.Vcl._PORT_INFO_2W PortInfo2Wide;
-			private static Elrevia.Vcl._PORT_INFO_2 PortInfo2Second;
-			private static Elrevia.Vcl._PORT_INFO_2A PortInfo2AnsiSecond;
-			private static Elrevia.Vcl._PORT_INFO_2W PortInfo2WideSecond;
-			private static Elrevia.Vcl._PORT_INFO_2 PortInfo2Third;
-			private static Elrevia.Vcl._PORT_INFO_2A PortInfo2AnsiThird;
-			private static Elrevia.Vcl._PORT_INFO_2W PortInfo2WideThird;
-			private static Elrevia.Vcl._PORT_INFO_3 PortInfo3;
-			private static Elrevia.Vcl._PORT_INFO_3A PortInfo3Ansi;
-			private static Elrevia.Vcl._PORT_INFO_3W PortInfo3Wide;
-			private static Elrevia.Vcl._PORT_INFO_3 PortInfo3Second;
-			private static Elrevia.Vcl._PORT_INFO_3A PortInfo3AnsiSecond;
-			private static Elrevia.Vcl._PORT_INFO_3W PortInfo3WideSecond;
-			private static Elrevia.Vcl._PORT_INFO_3 PortInfo3Third;
-			private static Elrevia.Vcl._PORT_INFO_3A PortInfo3AnsiThird;
-			private static Elrevia.Vcl._PORT_INFO_3W PortInfo3WideThird;
-			private static Elrevia.Vcl._MONITOR_INFO_1 MonitorInfo1;
-			private static Elrevia.Vcl._MONITOR_INFO_1A MonitorInfo1Ansi;
-			private static Elrevia.Vcl._MONITOR_INFO_1W MonitorInfo1Wide;
-			private static Elrevia.Vcl._MONITOR_INFO_1 MonitorInfo1Second;
-			private static Elrevia.Vcl._MONITOR_INFO_1A MonitorInfo1AnsiSecond;
-			private static Elrevia.Vcl._MONITOR_INFO_1W MonitorInfo1WideSecond;
-			private static Elrevia.Vcl._MONITOR_INFO_1 MonitorInfo1Third;
-			private static Elrevia.Vcl._MONITOR_INFO_1A MonitorInfo1AnsiThird;
-			private static Elrevia.Vcl._MONITOR_INFO_1W MonitorInfo1WideThird;
-			private static Elrevia.Vcl._MONITOR_INFO_2 MonitorInfo2;
-			private static Elrevia.Vcl._MONITOR_INFO_2A MonitorInfo2Ansi;
-			private static Elrevia.Vcl._MONITOR_INFO_2W MonitorInfo2Wide;
-			private static Elrevia.Vcl._MONITOR_INFO_2 MonitorInfo2Second;
-			private static Elrevia.Vcl._MONITOR_INFO_2A MonitorInfo2AnsiSecond;
-			private static Elrevia.Vcl._MONITOR_INFO_2W MonitorInfo2WideSecond;
-			private static Elrevia.Vcl._MONITOR_INFO_2 MonitorInfo2Third;
-			private static Elrevia.Vcl._MONITOR_INFO_2A MonitorInfo2AnsiThird;
-			private static Elrevia.Vcl._MONITOR_INFO_2W MonitorInfo2WideThird;
-			private static Elrevia.Vcl._DATATYPES_INFO_1 DatatypesInfo1;
-			private static Elrevia.Vcl._DATATYPES_INFO_1A DatatypesInfo1Ansi;
-			private static Elrevia.Vcl._DATATYPES_INFO_1W DatatypesInfo1Wide;
-			private static Elrevia.Vcl._DATATYPES_INFO_1 DatatypesInfo1Second;
-			private static Elrevia.Vcl._DATATYPES_INFO_1A DatatypesInfo1AnsiSecond;
-			private static Elrevia.Vcl._DATATYPES_INFO_1W DatatypesInfo1WideSecond;
-			private static Elrevia.Vcl._DATATYPES_INFO_1 DatatypesInfo1Third;
-			private static Elrevia.Vcl._DATATYPES_INFO_1A DatatypesInfo1AnsiThird;
-			private static Elrevia.Vcl._DATATYPES_INFO_1W DatatypesInfo1WideThird;
-			private static Elrevia.Vcl._PRINTER_DEFAULTS PrinterDefaults;
-			private static Elrevia.Vcl._PRINTER_DEFAULTSA PrinterDefaultsAnsi;
-			private static Elrevia.Vcl._PRINTER_DEFAULTSW PrinterDefaultsWide;
-			private static Elrevia.Vcl._PRINTER_DEFAULTS PrinterDefaultsSecond;
-			private static Elrevia.Vcl._PRINTER_DEFAULTSA PrinterDefaultsAnsiSecond;
-			private static Elrevia.Vcl._PRINTER_DEFAULTSW PrinterDefaultsWideSecond;
-			private static Elrevia.Vcl._PRINTER_DEFAULTS PrinterDefaultsThird;
-			private static Elrevia.Vcl._PRINTER_DEFAULTSA PrinterDefaultsAnsiThird;
-			private static Elrevia.Vcl._PRINTER_DEFAULTSW PrinterDefaultsWideThird;
-			private static Elrevia.Vcl._PRINTER_NOTIFY_OPTIONS_TYPE NotifyOptionsType;
-			private static Elrevia.Vcl._PRINTER_NOTIFY_OPTIONS_TYPE NotifyOptionsTypeSecond;
-			private static Elrevia.Vcl._PRINTER_NOTIFY_OPTIONS_TYPE NotifyOptionsTypeThird;
-			private static Elrevia.Vcl._PRINTER_NOTIFY_OPTIONS NotifyOptions;
-			private static Elrevia.Vcl._PRINTER_NOTIFY_OPTIONS NotifyOptionsSecond;
-			private static Elrevia.Vcl._PRINTER_NOTIFY_OPTIONS NotifyOptionsThird;
-			private static Elrevia.Vcl._NotifyData_Data NotifyDataData;
-			private static Elrevia.Vcl._NotifyData NotifyData;
-			private static Elrevia.Vcl._PRINTER_NOTIFY_INFO_DATA NotifyInfoData;
-			private static Elrevia.Vcl._PRINTER_NOTIFY_INFO_DATA NotifyInfoDataSecond;
-			private static Elrevia.Vcl._PRINTER_NOTIFY_INFO_DATA NotifyInfoDataThird;
-			private static Elrevia.Vcl._PRINTER_NOTIFY_INFO NotifyInfo;
-			private static Elrevia.Vcl._PRINTER_NOTIFY_INFO NotifyInfoSecond;
-			private static Elrevia.Vcl._PRINTER_NOTIFY_INFO NotifyInfoThird;
-			private static Elrevia.Vcl._PROVIDOR_INFO_1 ProviderInfo1;
-			private static Elrevia.Vcl._PROVIDOR_INFO_1A ProviderInfo1Ansi;
-			private static Elrevia.Vcl._PROVIDOR_INFO_1W ProviderInfo1Wide;
-			private static Elrevia.Vcl._PROVIDOR_INFO_1 ProviderInfo1Second;
-			private static Elrevia.Vcl._PROVIDOR_INFO_1A ProviderInfo1AnsiSecond;
-			private static Elrevia.Vcl._PROVIDOR_INFO_1W ProviderInfo1WideSecond;
-			private static Elrevia.Vcl._PROVIDOR_INFO_1 ProviderInfo1Third;
-			private static Elrevia.Vcl._PROVIDOR_INFO_1A ProviderInfo1AnsiThird;
-			private static Elrevia.Vcl._PROVIDOR_INFO_1W ProviderInfo1WideThird;
+			private static Borland.Vcl._PRINTER_INFO_1 PrinterInfo1;
+			private static Borland.Vcl._PRINTER_INFO_1A PrinterInfo1Ansi;
+			private static Borland.Vcl._PRINTER_INFO_1W PrinterInfo1Wide;
+			private static Borland.Vcl._PRINTER_INFO_1 PrinterInfo1Second;
+			private static Borland.Vcl._PRINTER_INFO_1A PrinterInfo1AnsiSecond;
+			private static Borland.Vcl._PRINTER_INFO_1W PrinterInfo1WideSecond;
+			private static Borland.Vcl._PRINTER_INFO_1 PrinterInfo1Third;
+			private static Borland.Vcl._PRINTER_INFO_1A PrinterInfo1AnsiThird;
+			private static Borland.Vcl._PRINTER_INFO_1W PrinterInfo1WideThird;
+			private static Borland.Vcl._PRINTER_INFO_2 PrinterInfo2;
+			private static Borland.Vcl._PRINTER_INFO_2A PrinterInfo2Ansi;
+			private static Borland.Vcl._PRINTER_INFO_2W PrinterInfo2Wide;
+			private static Borland.Vcl._PRINTER_INFO_2 PrinterInfo2Second;
+			private static Borland.Vcl._PRINTER_INFO_2A PrinterInfo2AnsiSecond;
+			private static Borland.Vcl._PRINTER_INFO_2W PrinterInfo2WideSecond;
+			private static Borland.Vcl._PRINTER_INFO_2 PrinterInfo2Third;
+			private static Borland.Vcl._PRINTER_INFO_2A PrinterInfo2AnsiThird;
+			private static Borland.Vcl._PRINTER_INFO_2W PrinterInfo2WideThird;
+			private static Borland.Vcl._PRINTER_INFO_3 PrinterInfo3;
+			private static Borland.Vcl._PRINTER_INFO_3 PrinterInfo3Second;
+			private static Borland.Vcl._PRINTER_INFO_3 PrinterInfo3Third;
+			private static Borland.Vcl._PRINTER_INFO_4 PrinterInfo4;
+			private static Borland.Vcl._PRINTER_INFO_4A PrinterInfo4Ansi;
+			private static Borland.Vcl._PRINTER_INFO_4W PrinterInfo4Wide;
+			private static Borland.Vcl._PRINTER_INFO_4 PrinterInfo4Second;
+			private static Borland.Vcl._PRINTER_INFO_4A PrinterInfo4AnsiSecond;
+			private static Borland.Vcl._PRINTER_INFO_4W PrinterInfo4WideSecond;
+			private static Borland.Vcl._PRINTER_INFO_4 PrinterInfo4Third;
+			private static Borland.Vcl._PRINTER_INFO_4A PrinterInfo4AnsiThird;
+			private static Borland.Vcl._PRINTER_INFO_4W PrinterInfo4WideThird;
+			private static Borland.Vcl._PRINTER_INFO_5 PrinterInfo5;
+			private static Borland.Vcl._PRINTER_INFO_5A PrinterInfo5Ansi;
+			private static Borland.Vcl._PRINTER_INFO_5W PrinterInfo5Wide;
+			private static Borland.Vcl._PRINTER_INFO_5 PrinterInfo5Second;
+			private static Borland.Vcl._PRINTER_INFO_5A PrinterInfo5AnsiSecond;
+			private static Borland.Vcl._PRINTER_INFO_5W PrinterInfo5WideSecond;
+			private static Borland.Vcl._PRINTER_INFO_5 PrinterInfo5Third;
+			private static Borland.Vcl._PRINTER_INFO_5A PrinterInfo5AnsiThird;
+			private static Borland.Vcl._PRINTER_INFO_5W PrinterInfo5WideThird;
+			private static Borland.Vcl._PRINTER_INFO_6 PrinterInfo6;
+			private static Borland.Vcl._PRINTER_INFO_6 PrinterInfo6Second;
+			private static Borland.Vcl._PRINTER_INFO_6 PrinterInfo6Third;
+			private static Borland.Vcl._JOB_INFO_1 JobInfo1;
+			private static Borland.Vcl._JOB_INFO_1A JobInfo1Ansi;
+			private static Borland.Vcl._JOB_INFO_1W JobInfo1Wide;
+			private static Borland.Vcl._JOB_INFO_1 JobInfo1Second;
+			private static Borland.Vcl._JOB_INFO_1A JobInfo1AnsiSecond;
+			private static Borland.Vcl._JOB_INFO_1W JobInfo1WideSecond;
+			private static Borland.Vcl._JOB_INFO_1 JobInfo1Third;
+			private static Borland.Vcl._JOB_INFO_1A JobInfo1AnsiThird;
+			private static Borland.Vcl._JOB_INFO_1W JobInfo1WideThird;
+			private static Borland.Vcl._JOB_INFO_2 JobInfo2;
+			private static Borland.Vcl._JOB_INFO_2A JobInfo2Ansi;
+			private static Borland.Vcl._JOB_INFO_2W JobInfo2Wide;
+			private static Borland.Vcl._JOB_INFO_2 JobInfo2Second;
+			private static Borland.Vcl._JOB_INFO_2A JobInfo2AnsiSecond;
+			private static Borland.Vcl._JOB_INFO_2W JobInfo2WideSecond;
+			private static Borland.Vcl._JOB_INFO_2 JobInfo2Third;
+			private static Borland.Vcl._JOB_INFO_2A JobInfo2AnsiThird;
+			private static Borland.Vcl._JOB_INFO_2W JobInfo2WideThird;
+			private static Borland.Vcl._JOB_INFO_3 JobInfo3;
+			private static Borland.Vcl._JOB_INFO_3 JobInfo3Second;
+			private static Borland.Vcl._JOB_INFO_3 JobInfo3Third;
+			private static Borland.Vcl._ADDJOB_INFO_1 AddJobInfo1;
+			private static Borland.Vcl._ADDJOB_INFO_1A AddJobInfo1Ansi;
+			private static Borland.Vcl._ADDJOB_INFO_1W AddJobInfo1Wide;
+			private static Borland.Vcl._ADDJOB_INFO_1 AddJobInfo1Second;
+			private static Borland.Vcl._ADDJOB_INFO_1A AddJobInfo1AnsiSecond;
+			private static Borland.Vcl._ADDJOB_INFO_1W AddJobInfo1WideSecond;
+			private static Borland.Vcl._ADDJOB_INFO_1 AddJobInfo1Third;
+			private static Borland.Vcl._ADDJOB_INFO_1A AddJobInfo1AnsiThird;
+			private static Borland.Vcl._ADDJOB_INFO_1W AddJobInfo1WideThird;
+			private static Borland.Vcl._DRIVER_INFO_1 DriverInfo1;
+			private static Borland.Vcl._DRIVER_INFO_1A DriverInfo1Ansi;
+			private static Borland.Vcl._DRIVER_INFO_1W DriverInfo1Wide;
+			private static Borland.Vcl._DRIVER_INFO_1 DriverInfo1Second;
+			private static Borland.Vcl._DRIVER_INFO_1A DriverInfo1AnsiSecond;
+			private static Borland.Vcl._DRIVER_INFO_1W DriverInfo1WideSecond;
+			private static Borland.Vcl._DRIVER_INFO_1 DriverInfo1Third;
+			private static Borland.Vcl._DRIVER_INFO_1A DriverInfo1AnsiThird;
+			private static Borland.Vcl._DRIVER_INFO_1W DriverInfo1WideThird;
+			private static Borland.Vcl._DRIVER_INFO_2 DriverInfo2;
+			private static Borland.Vcl._DRIVER_INFO_2A DriverInfo2Ansi;
+			private static Borland.Vcl._DRIVER_INFO_2W DriverInfo2Wide;
+			private static Borland.Vcl._DRIVER_INFO_2 DriverInfo2Second;
+			private static Borland.Vcl._DRIVER_INFO_2A DriverInfo2AnsiSecond;
+			private static Borland.Vcl._DRIVER_INFO_2W DriverInfo2WideSecond;
+			private static Borland.Vcl._DRIVER_INFO_2 DriverInfo2Third;
+			private static Borland.Vcl._DRIVER_INFO_2A DriverInfo2AnsiThird;
+			private static Borland.Vcl._DRIVER_INFO_2W DriverInfo2WideThird;
+			private static Borland.Vcl._DRIVER_INFO_3 DriverInfo3;
+			private static Borland.Vcl._DRIVER_INFO_3A DriverInfo3Ansi;
+			private static Borland.Vcl._DRIVER_INFO_3W DriverInfo3Wide;
+			private static Borland.Vcl._DRIVER_INFO_3 DriverInfo3Second;
+			private static Borland.Vcl._DRIVER_INFO_3A DriverInfo3AnsiSecond;
+			private static Borland.Vcl._DRIVER_INFO_3W DriverInfo3WideSecond;
+			private static Borland.Vcl._DRIVER_INFO_3 DriverInfo3Third;
+			private static Borland.Vcl._DRIVER_INFO_3A DriverInfo3AnsiThird;
+			private static Borland.Vcl._DRIVER_INFO_3W DriverInfo3WideThird;
+			private static Borland.Vcl._DOC_INFO_1 DocInfo1;
+			private static Borland.Vcl._DOC_INFO_1A DocInfo1Ansi;
+			private static Borland.Vcl._DOC_INFO_1W DocInfo1Wide;
+			private static Borland.Vcl._DOC_INFO_1 DocInfo1Second;
+			private static Borland.Vcl._DOC_INFO_1A DocInfo1AnsiSecond;
+			private static Borland.Vcl._DOC_INFO_1W DocInfo1WideSecond;
+			private static Borland.Vcl._DOC_INFO_1 DocInfo1Third;
+			private static Borland.Vcl._DOC_INFO_1A DocInfo1AnsiThird;
+			private static Borland.Vcl._DOC_INFO_1W DocInfo1WideThird;
+			private static Borland.Vcl._FORM_INFO_1 FormInfo1;
+			private static Borland.Vcl._FORM_INFO_1A FormInfo1Ansi;
+			private static Borland.Vcl._FORM_INFO_1W FormInfo1Wide;
+			private static Borland.Vcl._FORM_INFO_1 FormInfo1Second;
+			private static Borland.Vcl._FORM_INFO_1A FormInfo1AnsiSecond;
+			private static Borland.Vcl._FORM_INFO_1W FormInfo1WideSecond;
+			private static Borland.Vcl._FORM_INFO_1 FormInfo1Third;
+			private static Borland.Vcl._FORM_INFO_1A FormInfo1AnsiThird;
+			private static Borland.Vcl._FORM_INFO_1W FormInfo1WideThird;
+			private static Borland.Vcl._DOC_INFO_2 DocInfo2;
+			private static Borland.Vcl._DOC_INFO_2A DocInfo2Ansi;
+			private static Borland.Vcl._DOC_INFO_2W DocInfo2Wide;
+			private static Borland.Vcl._DOC_INFO_2 DocInfo2Second;
+			private static Borland.Vcl._DOC_INFO_2A DocInfo2AnsiSecond;
+			private static Borland.Vcl._DOC_INFO_2W DocInfo2WideSecond;
+			private static Borland.Vcl._DOC_INFO_2 DocInfo2Third;
+			private static Borland.Vcl._DOC_INFO_2A DocInfo2AnsiThird;
+			private static Borland.Vcl._DOC_INFO_2W DocInfo2WideThird;
+			private static Borland.Vcl._PRINTPROCESSOR_INFO_1 PrintProcessorInfo1;
+			private static Borland.Vcl._PRINTPROCESSOR_INFO_1A PrintProcessorInfo1Ansi;
+			private static Borland.Vcl._PRINTPROCESSOR_INFO_1W PrintProcessorInfo1Wide;
+			private static Borland.Vcl._PRINTPROCESSOR_INFO_1 PrintProcessorInfo1Second;
+			private static Borland.Vcl._PRINTPROCESSOR_INFO_1A PrintProcessorInfo1AnsiSecond;
+			private static Borland.Vcl._PRINTPROCESSOR_INFO_1W PrintProcessorInfo1WideSecond;
+			private static Borland.Vcl._PRINTPROCESSOR_INFO_1 PrintProcessorInfo1Third;
+			private static Borland.Vcl._PRINTPROCESSOR_INFO_1A PrintProcessorInfo1AnsiThird;
+			private static Borland.Vcl._PRINTPROCESSOR_INFO_1W PrintProcessorInfo1WideThird;
+			private static Borland.Vcl._PORT_INFO_1 PortInfo1;
+			private static Borland.Vcl._PORT_INFO_1A PortInfo1Ansi;
+			private static Borland.Vcl._PORT_INFO_1W PortInfo1Wide;
+			private static Borland.Vcl._PORT_INFO_1 PortInfo1Second;
+			private static Borland.Vcl._PORT_INFO_1A PortInfo1AnsiSecond;
+			private static Borland.Vcl._PORT_INFO_1W PortInfo1WideSecond;
+			private static Borland.Vcl._PORT_INFO_1 PortInfo1Third;
+			private static Borland.Vcl._PORT_INFO_1A PortInfo1AnsiThird;
+			private static Borland.Vcl._PORT_INFO_1W PortInfo1WideThird;
+			private static Borland.Vcl._PORT_INFO_2 PortInfo2;
+			private static Borland.Vcl._PORT_INFO_2A PortInfo2Ansi;
+			private static Borland.Vcl._PORT_INFO_2W PortInfo2Wide;
+			private static Borland.Vcl._PORT_INFO_2 PortInfo2Second;
+			private static Borland.Vcl._PORT_INFO_2A PortInfo2AnsiSecond;
+			private static Borland.Vcl._PORT_INFO_2W PortInfo2WideSecond;
+			private static Borland.Vcl._PORT_INFO_2 PortInfo2Third;
+			private static Borland.Vcl._PORT_INFO_2A PortInfo2AnsiThird;
+			private static Borland.Vcl._PORT_INFO_2W PortInfo2WideThird;
+			private static Borland.Vcl._PORT_INFO_3 PortInfo3;
+			private static Borland.Vcl._PORT_INFO_3A PortInfo3Ansi;
+			private static Borland.Vcl._PORT_INFO_3W PortInfo3Wide;
+			private static Borland.Vcl._PORT_INFO_3 PortInfo3Second;
+			private static Borland.Vcl._PORT_INFO_3A PortInfo3AnsiSecond;
+			private static Borland.Vcl._PORT_INFO_3W PortInfo3WideSecond;
+			private static Borland.Vcl._PORT_INFO_3 PortInfo3Third;
+			private static Borland.Vcl._PORT_INFO_3A PortInfo3AnsiThird;
+			private static Borland.Vcl._PORT_INFO_3W PortInfo3WideThird;
+			private static Borland.Vcl._MONITOR_INFO_1 MonitorInfo1;
+			private static Borland.Vcl._MONITOR_INFO_1A MonitorInfo1Ansi;
+			private static Borland.Vcl._MONITOR_INFO_1W MonitorInfo1Wide;
+			private static Borland.Vcl._MONITOR_INFO_1 MonitorInfo1Second;
+			private static Borland.Vcl._MONITOR_INFO_1A MonitorInfo1AnsiSecond;
+			private static Borland.Vcl._MONITOR_INFO_1W MonitorInfo1WideSecond;
+			private static Borland.Vcl._MONITOR_INFO_1 MonitorInfo1Third;
+			private static Borland.Vcl._MONITOR_INFO_1A MonitorInfo1AnsiThird;
+			private static Borland.Vcl._MONITOR_INFO_1W MonitorInfo1WideThird;
+			private static Borland.Vcl._MONITOR_INFO_2 MonitorInfo2;
+			private static Borland.Vcl._MONITOR_INFO_2A MonitorInfo2Ansi;
+			private static Borland.Vcl._MONITOR_INFO_2W MonitorInfo2Wide;
+			private static Borland.Vcl._MONITOR_INFO_2 MonitorInfo2Second;
+			private static Borland.Vcl._MONITOR_INFO_2A MonitorInfo2AnsiSecond;
+			private static Borland.Vcl._MONITOR_INFO_2W MonitorInfo2WideSecond;
+			private static Borland.Vcl._MONITOR_INFO_2 MonitorInfo2Third;
+			private static Borland.Vcl._MONITOR_INFO_2A MonitorInfo2AnsiThird;
+			private static Borland.Vcl._MONITOR_INFO_2W MonitorInfo2WideThird;
+			private static Borland.Vcl._DATATYPES_INFO_1 DatatypesInfo1;
+			private static Borland.Vcl._DATATYPES_INFO_1A DatatypesInfo1Ansi;
+			private static Borland.Vcl._DATATYPES_INFO_1W DatatypesInfo1Wide;
+			private static Borland.Vcl._DATATYPES_INFO_1 DatatypesInfo1Second;
+			private static Borland.Vcl._DATATYPES_INFO_1A DatatypesInfo1AnsiSecond;
+			private static Borland.Vcl._DATATYPES_INFO_1W DatatypesInfo1WideSecond;
+			private static Borland.Vcl._DATATYPES_INFO_1 DatatypesInfo1Third;
+			private static Borland.Vcl._DATATYPES_INFO_1A DatatypesInfo1AnsiThird;
+			private static Borland.Vcl._DATATYPES_INFO_1W DatatypesInfo1WideThird;
+			private static Borland.Vcl._PRINTER_DEFAULTS PrinterDefaults;
+			private static Borland.Vcl._PRINTER_DEFAULTSA PrinterDefaultsAnsi;
+			private static Borland.Vcl._PRINTER_DEFAULTSW PrinterDefaultsWide;
+			private static Borland.Vcl._PRINTER_DEFAULTS PrinterDefaultsSecond;
+			private static Borland.Vcl._PRINTER_DEFAULTSA PrinterDefaultsAnsiSecond;
+			private static Borland.Vcl._PRINTER_DEFAULTSW PrinterDefaultsWideSecond;
+			private static Borland.Vcl._PRINTER_DEFAULTS PrinterDefaultsThird;
+			private static Borland.Vcl._PRINTER_DEFAULTSA PrinterDefaultsAnsiThird;
+			private static Borland.Vcl._PRINTER_DEFAULTSW PrinterDefaultsWideThird;
+			private static Borland.Vcl._PRINTER_NOTIFY_OPTIONS_TYPE NotifyOptionsType;
+			private static Borland.Vcl._PRINTER_NOTIFY_OPTIONS_TYPE NotifyOptionsTypeSecond;
+			private static Borland.Vcl._PRINTER_NOTIFY_OPTIONS_TYPE NotifyOptionsTypeThird;
+			private static Borland.Vcl._PRINTER_NOTIFY_OPTIONS NotifyOptions;
+			private static Borland.Vcl._PRINTER_NOTIFY_OPTIONS NotifyOptionsSecond;
+			private static Borland.Vcl._PRINTER_NOTIFY_OPTIONS NotifyOptionsThird;
+			private static Borland.Vcl._NotifyData_Data NotifyDataData;
+			private static Borland.Vcl._NotifyData NotifyData;
+			private static Borland.Vcl._PRINTER_NOTIFY_INFO_DATA NotifyInfoData;
+			private static Borland.Vcl._PRINTER_NOTIFY_INFO_DATA NotifyInfoDataSecond;
+			private static Borland.Vcl._PRINTER_NOTIFY_INFO_DATA NotifyInfoDataThird;
+			private static Borland.Vcl._PRINTER_NOTIFY_INFO NotifyInfo;
+			private static Borland.Vcl._PRINTER_NOTIFY_INFO NotifyInfoSecond;
+			private static Borland.Vcl._PRINTER_NOTIFY_INFO NotifyInfoThird;
+			private static Borland.Vcl._PROVIDOR_INFO_1 ProviderInfo1;
+			private static Borland.Vcl._PROVIDOR_INFO_1A ProviderInfo1Ansi;
+			private static Borland.Vcl._PROVIDOR_INFO_1W ProviderInfo1Wide;
+			private static Borland.Vcl._PROVIDOR_INFO_1 ProviderInfo1Second;
+			private static Borland.Vcl._PROVIDOR_INFO_1A ProviderInfo1AnsiSecond;
+			private static Borland.Vcl._PROVIDOR_INFO_1W ProviderInfo1WideSecond;
+			private static Borland.Vcl._PROVIDOR_INFO_1 ProviderInfo1Third;
+			private static Borland.Vcl._PROVIDOR_INFO_1A ProviderInfo1AnsiThird;
+			private static Borland.Vcl._PROVIDOR_INFO_1W ProviderInfo1WideThird;
 		}
 	}
 }
 
-namespace Elrevia.Vcl.Units
+namespace Borland.Vcl.Units
 {
 	public sealed class Printers
 	{
@@ -281,7 +281,7 @@ namespace Elrevia.Vcl.Units
 			// Held in a static field so the delegate stays reachable. A delegate handed to native
 			// code must not be collected while the callback can still run.
 			Printers.AbortCallback = new TFNAbortProc(Printers.CheckAbort);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(WinUtils).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Interop.NativeMethods).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Spooling.NativeSpooler).TypeHandle);
@@ -318,7 +318,7 @@ namespace Elrevia.Vcl.Units
 				{
 					num3++;
 				}
-				S = Elrevia.Delphi.Units.System.CopyStringPart(Str, Start, num3 - Start);
+				S = Borland.Delphi.Units.System.CopyStringPart(Str, Start, num3 - Start);
 				num2 = num3 + 1;
 			}
 			else
@@ -336,14 +336,14 @@ namespace Elrevia.Vcl.Units
 		{
 			throw new EPrinter(Msg);
 		}
-		internal static Elrevia.Delphi.LongBool CheckAbort([THandle] nint Prn, int BytesPrinted)
+		internal static Borland.Delphi.LongBool CheckAbort([THandle] nint Prn, int BytesPrinted)
 		{
 			// Pumps the message queue so a Cancel action can set Aborted while the job is
 			// spooling.
 			Forms.Application.ProcessMessages();
 			// The spooler reads the result as a Win32 BOOL: -1 (true) keeps printing and 0 cancels
 			// the job. Requires CurrentPrinter to be non-null while a job runs.
-			return (Elrevia.Delphi.LongBool)(-((!Printers.CurrentPrinter.Aborted) ? 1 : 0));
+			return (Borland.Delphi.LongBool)(-((!Printers.CurrentPrinter.Aborted) ? 1 : 0));
 		}
 		/// <summary>
 		/// The cursor is reset before NewPage, so the new page always starts at the top-left.
@@ -415,7 +415,7 @@ namespace Elrevia.Vcl.Units
 					Count -= num;
 					// Keeps the unprinted tail; copying is 1-based. With Count 10 and 6 characters
 					// fitting, 6 are printed and characters 7 to 10 remain with Count 4.
-					str = Elrevia.Delphi.Units.System.CopyStringPart(str, num + 1, Count);
+					str = Borland.Delphi.Units.System.CopyStringPart(str, num + 1, Count);
 					if (Count > 0)
 					{
 						Printers.NewLine(ref prn);
@@ -445,7 +445,7 @@ namespace Elrevia.Vcl.Units
 			// Drops the printed run and the one control character after it, since Text[Version] is
 			// that character. With Text "ab\tc", Length 4 and Version 2, "ab" is printed and Text
 			// becomes "c" with Length 1.
-			pb.Text = Elrevia.Delphi.Units.System.CopyStringPart(pb.Text, pb.Version + 2, pb.Length);
+			pb.Text = Borland.Delphi.Units.System.CopyStringPart(pb.Text, pb.Version + 2, pb.Length);
 			pb.Length = pb.Length - (pb.Version + 1);
 			pb.Version = 0;
 		}
@@ -517,11 +517,11 @@ namespace Elrevia.Vcl.Units
 		/// Reader, Writer and Filename are cleared so a reused variable keeps nothing from an
 		/// earlier file.
 		/// </summary>
-		public static void AssignPrn(ref Elrevia.Delphi.Text F)
+		public static void AssignPrn(ref Borland.Delphi.Text F)
 		{
 			if (F == null)
 			{
-				F = new Elrevia.Delphi.Text();
+				F = new Borland.Delphi.Text();
 			}
 			F.Mode = 55216;
 			F.Flags = 0;

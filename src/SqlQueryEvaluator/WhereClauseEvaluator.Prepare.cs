@@ -111,7 +111,7 @@ namespace SqlQueryEvaluator {
 							// in parentheses: "A AND X BETWEEN 1 AND 5" reads as
 							// "A AND (X BETWEEN 1 AND 5)".
 							if ( betweenState != 0 ) {
-								Elrevia.Vcl.Units.SysUtils.Abort();
+								Borland.Vcl.Units.SysUtils.Abort();
 							}
 							ValueStack.Items.Insert(conditionStart, new Entries.Item3(SqlQueryEvaluator.CharValue.OpenParen));
 							betweenState = 1;
@@ -134,14 +134,14 @@ namespace SqlQueryEvaluator {
 					}
 				}
 				if ( (betweenState != 0) || (depth != 0) ) {
-					Elrevia.Vcl.Units.SysUtils.Abort();
+					Borland.Vcl.Units.SysUtils.Abort();
 				}
 			}
 
 			catch ( System.Exception
 				ex )
 			{
-				Elrevia.Delphi.Units.System.ExceptionObject = ex;
+				Borland.Delphi.Units.System.ExceptionObject = ex;
 				int
 					errorPos = Position - LorlaRel.NDK.Units.GisDefs.StringFirst()
 					;
@@ -149,7 +149,7 @@ namespace SqlQueryEvaluator {
 					errorPos = 0;
 				}
 				ValueStack.Clear();
-				Elrevia.Delphi.Units.System.ExceptionObject = null;
+				Borland.Delphi.Units.System.ExceptionObject = null;
 				return errorPos;
 			}
 			return -1;
@@ -192,7 +192,7 @@ namespace SqlQueryEvaluator {
 					builder.Append(NextChar());
 				}
 				if ( IsAtEnd() || !char.IsDigit(CurrentChar()) ) {
-					Elrevia.Vcl.Units.SysUtils.Abort();
+					Borland.Vcl.Units.SysUtils.Abort();
 				}
 				while ( !IsAtEnd() && char.IsDigit(CurrentChar()) ) {
 					builder.Append(NextChar());
@@ -206,11 +206,11 @@ namespace SqlQueryEvaluator {
 				;
 			if ( !isFloat && int.TryParse(text, System.Globalization.NumberStyles.None,
 			                              System.Globalization.CultureInfo.InvariantCulture, out intValue) ) {
-				ValueStack.Add(MakeConstantToken(Elrevia.Vcl.VariantHelper.op_Implicit(intValue)));
+				ValueStack.Add(MakeConstantToken(Borland.Vcl.VariantHelper.op_Implicit(intValue)));
 			} else {
 				ValueStack.Add(
 					MakeConstantToken(
-						Elrevia.Vcl.VariantHelper.op_Implicit(
+						Borland.Vcl.VariantHelper.op_Implicit(
 							double.Parse(text, System.Globalization.NumberStyles.Float,
 							             System.Globalization.CultureInfo.InvariantCulture)
 							)
@@ -253,7 +253,7 @@ namespace SqlQueryEvaluator {
 				builder.Append(c);
 			}
 			if ( !closed || (builder.Length == 0) ) {
-				Elrevia.Vcl.Units.SysUtils.Abort();
+				Borland.Vcl.Units.SysUtils.Abort();
 			}
 			ValueStack.Add(MakeFieldToken(builder.ToString()));
 		}
@@ -302,19 +302,19 @@ namespace SqlQueryEvaluator {
 							next = ReadWord().ToUpperInvariant();
 						}
 						if ( next != "NULL" ) {
-							Elrevia.Vcl.Units.SysUtils.Abort();
+							Borland.Vcl.Units.SysUtils.Abort();
 						}
 						ValueStack.AddRaw(negated ? SqlQueryEvaluator.CharValue.IsNotNull : SqlQueryEvaluator.CharValue.IsNull);
 						return false;
 					}
 				case "NULL" :
-					ValueStack.Add(MakeConstantToken(Elrevia.Vcl.Units.Variants.Null()));
+					ValueStack.Add(MakeConstantToken(Borland.Vcl.Units.Variants.Null()));
 					return false;
 				case "TRUE" :
-					ValueStack.Add(MakeConstantToken(Elrevia.Vcl.VariantHelper.op_Implicit(true)));
+					ValueStack.Add(MakeConstantToken(Borland.Vcl.VariantHelper.op_Implicit(true)));
 					return false;
 				case "FALSE" :
-					ValueStack.Add(MakeConstantToken(Elrevia.Vcl.VariantHelper.op_Implicit(false)));
+					ValueStack.Add(MakeConstantToken(Borland.Vcl.VariantHelper.op_Implicit(false)));
 					return false;
 				case "BETWEEN" :
 					// x BETWEEN low AND high: the AND that follows closes the test (see
@@ -377,7 +377,7 @@ namespace SqlQueryEvaluator {
 					break;
 				case '!' :
 					if ( next != '=' ) {
-						Elrevia.Vcl.Units.SysUtils.Abort();
+						Borland.Vcl.Units.SysUtils.Abort();
 					}
 					NextChar();
 					ValueStack.AddRaw(SqlQueryEvaluator.CharValue.NotEqual);
@@ -418,7 +418,7 @@ namespace SqlQueryEvaluator {
 				default :
 					// Step back so the reported position is that of the unknown character.
 					Position --;
-					Elrevia.Vcl.Units.SysUtils.Abort();
+					Borland.Vcl.Units.SysUtils.Abort();
 					break;
 			}
 		}

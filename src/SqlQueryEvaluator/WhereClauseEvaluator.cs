@@ -68,7 +68,7 @@ namespace SqlQueryEvaluator {
 
 			token.Kind = SqlQueryEvaluator.EntryKind.Function;
 			// The token's value is the Functions index that ApplyPredicate looks up.
-			token.Value = Elrevia.Vcl.VariantHelper.op_Implicit(
+			token.Value = Borland.Vcl.VariantHelper.op_Implicit(
 				Functions.AddDocument(pattern)
 				);
 			return token;
@@ -83,7 +83,7 @@ namespace SqlQueryEvaluator {
 			token.Kind = SqlQueryEvaluator.EntryKind.Field;
 			// The token's value is the Columns index ResolveValue reads from; Evaluate fills that
 			// column before each run.
-			token.Value = Elrevia.Vcl.VariantHelper.op_Implicit(
+			token.Value = Borland.Vcl.VariantHelper.op_Implicit(
 				Columns.AddIfMissing(name, BindFunction)
 				);
 			return token;
@@ -91,7 +91,7 @@ namespace SqlQueryEvaluator {
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] internal Entries.Item3
 		MakeConstantToken(
-			[System.Runtime.InteropServices.In][Elrevia.Vcl.Variant] object _val
+			[System.Runtime.InteropServices.In][Borland.Vcl.Variant] object _val
 		) {
 			Entries.Item3 token = new Entries.Item3();
 
@@ -153,7 +153,7 @@ namespace SqlQueryEvaluator {
 
 				// This name needs exactly three arguments, passed to EncodeDate as year, month and
 				// day. Another count, a non-numeric argument or an invalid date aborts.
-				if ( Elrevia.Delphi.Units.System.CompareStrings(name, Strings.ResourceStrings.ResolveString(38006)) == 0 ) {
+				if ( Borland.Delphi.Units.System.CompareStrings(name, Strings.ResourceStrings.ResolveString(38006)) == 0 ) {
 					args = new object[0];
 
 					if ( !IsAtEnd() ) {
@@ -161,16 +161,16 @@ namespace SqlQueryEvaluator {
 					}
 
 					if ( args.Length != 3 ) {
-						Elrevia.Vcl.Units.SysUtils.Abort();
+						Borland.Vcl.Units.SysUtils.Abort();
 					}
 					try {
 						ValueStack.Add(
 							MakeConstantToken(
-								Elrevia.Vcl.VariantHelper.op_Implicit(
-									Elrevia.Vcl.Units.SysUtils.EncodeDate(
-											(ushort)Elrevia.Vcl.VariantHelper.op_Implicit(args[0]),
-											(ushort)Elrevia.Vcl.VariantHelper.op_Implicit(args[1]),
-											(ushort)Elrevia.Vcl.VariantHelper.op_Implicit(args[2])
+								Borland.Vcl.VariantHelper.op_Implicit(
+									Borland.Vcl.Units.SysUtils.EncodeDate(
+											(ushort)Borland.Vcl.VariantHelper.op_Implicit(args[0]),
+											(ushort)Borland.Vcl.VariantHelper.op_Implicit(args[1]),
+											(ushort)Borland.Vcl.VariantHelper.op_Implicit(args[2])
 											)
 									)
 								)
@@ -180,21 +180,21 @@ namespace SqlQueryEvaluator {
 					catch ( System.Exception
 						ex )
 					{
-						Elrevia.Delphi.Units.System.ExceptionObject = ex;
+						Borland.Delphi.Units.System.ExceptionObject = ex;
 
-						Elrevia.Vcl.Units.SysUtils.Abort();
-						Elrevia.Delphi.Units.System.ExceptionObject = null;
+						Borland.Vcl.Units.SysUtils.Abort();
+						Borland.Delphi.Units.System.ExceptionObject = null;
 					}
-				} else if ( Elrevia.Delphi.Units.System.CompareStrings(name, Strings.ResourceStrings.ResolveString(38018)) == 0 ) {
+				} else if ( Borland.Delphi.Units.System.CompareStrings(name, Strings.ResourceStrings.ResolveString(38018)) == 0 ) {
 					ValueStack.Add(
 						MakeConstantToken(
-							Elrevia.Vcl.VariantHelper.op_Implicit(
+							Borland.Vcl.VariantHelper.op_Implicit(
 								Today()
 								)
 							)
 						);
 				} else {
-					Elrevia.Vcl.Units.SysUtils.Abort();
+					Borland.Vcl.Units.SysUtils.Abort();
 				}
 			}
 
@@ -224,7 +224,7 @@ namespace SqlQueryEvaluator {
 				// The argument list must begin with '('. Text up to the next ')' is taken, so an
 				// argument cannot contain ')'; the ')' is consumed but not kept.
 				if ( NextChar() != '(' ) {
-					Elrevia.Vcl.Units.SysUtils.Abort();
+					Borland.Vcl.Units.SysUtils.Abort();
 				}
 				builder.Length = 0;
 				while ( !IsAtEnd() ) {
@@ -250,8 +250,8 @@ namespace SqlQueryEvaluator {
 					System.Array.Resize(ref args, count);
 
 					for ( int i = 0; i < count; i++ ) {
-						args[i] = Elrevia.Vcl.VariantHelper.op_Implicit(
-							Elrevia.Vcl.Units.SysUtils.Trim(tokenizer.Result.get_Strings(i))
+						args[i] = Borland.Vcl.VariantHelper.op_Implicit(
+							Borland.Vcl.Units.SysUtils.Trim(tokenizer.Result.get_Strings(i))
 							);
 					}
 				}
@@ -306,7 +306,7 @@ namespace SqlQueryEvaluator {
 				if ( UseFunctionLookup ) {
 					ValueStack.Add(MakeFunctionToken(text));
 				} else {
-					ValueStack.Add(MakeConstantToken(Elrevia.Vcl.VariantHelper.op_Implicit(text)));
+					ValueStack.Add(MakeConstantToken(Borland.Vcl.VariantHelper.op_Implicit(text)));
 				}
 			}
 
@@ -339,7 +339,7 @@ namespace SqlQueryEvaluator {
 
 				InGroup = false;
 			} else {
-				Elrevia.Vcl.Units.SysUtils.Abort();
+				Borland.Vcl.Units.SysUtils.Abort();
 			}
 		}
 
@@ -354,14 +354,14 @@ namespace SqlQueryEvaluator {
 				// The operand is converted to double before negation, so the result is always a
 				// double.
 				stack.PushValue(
-					Elrevia.Vcl.VariantHelper.op_Implicit(
+					Borland.Vcl.VariantHelper.op_Implicit(
 						-LorlaRel.NDK.Units.GisDefs.VarToDouble(
 							ResolveValue(stack.Pop())
 							)
 						)
 					);
 			} else {
-				Elrevia.Vcl.Units.SysUtils.Abort();
+				Borland.Vcl.Units.SysUtils.Abort();
 			}
 		}
 
@@ -394,7 +394,7 @@ namespace SqlQueryEvaluator {
 				 ((top.Kind == SqlQueryEvaluator.EntryKind.Field) || (top.Kind == SqlQueryEvaluator.EntryKind.Constant)) ) {
 				left = ResolveValue(stack.Pop());
 			} else {
-				left = Elrevia.Vcl.VariantHelper.op_Implicit((sbyte)0);
+				left = Borland.Vcl.VariantHelper.op_Implicit((sbyte)0);
 			}
 
 			double
@@ -428,10 +428,10 @@ namespace SqlQueryEvaluator {
 					result = leftValue / rightValue;
 					break;
 				default:
-					Elrevia.Vcl.Units.SysUtils.Abort();
+					Borland.Vcl.Units.SysUtils.Abort();
 					return;
 			}
-			stack.PushValue(Elrevia.Vcl.VariantHelper.op_Implicit(result));
+			stack.PushValue(Borland.Vcl.VariantHelper.op_Implicit(result));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] internal void
@@ -450,10 +450,10 @@ namespace SqlQueryEvaluator {
 				;
 
 			int
-				leftType = Elrevia.Vcl.Units.Variants.VarType(left)
+				leftType = Borland.Vcl.Units.Variants.VarType(left)
 				;
 			int
-				rightType = Elrevia.Vcl.Units.Variants.VarType(right)
+				rightType = Borland.Vcl.Units.Variants.VarType(right)
 				;
 			bool
 				result
@@ -476,10 +476,10 @@ namespace SqlQueryEvaluator {
 						result = false;
 						break;
 					default:
-						Elrevia.Vcl.Units.SysUtils.Abort();
+						Borland.Vcl.Units.SysUtils.Abort();
 						return;
 				}
-				stack.PushValue(Elrevia.Vcl.VariantHelper.op_Implicit(result));
+				stack.PushValue(Borland.Vcl.VariantHelper.op_Implicit(result));
 				return;
 			}
 
@@ -488,21 +488,21 @@ namespace SqlQueryEvaluator {
 			if ( leftType != rightType ) {
 				try {
 					if ( LorlaRel.NDK.Units.GisDefs.IsVariantString(right) ) {
-						right = Elrevia.Vcl.Units.Variants.VarAsType(right, leftType);
+						right = Borland.Vcl.Units.Variants.VarAsType(right, leftType);
 					} else if ( LorlaRel.NDK.Units.GisDefs.IsVariantString(left) ) {
-						left = Elrevia.Vcl.Units.Variants.VarAsType(left, rightType);
+						left = Borland.Vcl.Units.Variants.VarAsType(left, rightType);
 					}
 				}
 
 				catch ( System.Exception
 					ex )
 				{
-					Elrevia.Delphi.Units.System.ExceptionObject = ex;
+					Borland.Delphi.Units.System.ExceptionObject = ex;
 
 					stack.PushValue(
-						Elrevia.Vcl.VariantHelper.op_Implicit(false)
+						Borland.Vcl.VariantHelper.op_Implicit(false)
 						);
-					Elrevia.Delphi.Units.System.ExceptionObject = null;
+					Borland.Delphi.Units.System.ExceptionObject = null;
 					return;
 				}
 			}
@@ -522,25 +522,25 @@ namespace SqlQueryEvaluator {
 				 ((type != LorlaRel.NDK.DRAROVEL_VariantType.gisVarFloat) && (typeCode >= 8) && (typeCode <= 10)) ) {
 				switch (op) {
 					case SqlQueryEvaluator.CharValue.Equal :
-						result = Elrevia.Vcl.VariantHelper.op_Equality(left, right);
+						result = Borland.Vcl.VariantHelper.op_Equality(left, right);
 						break;
 					case SqlQueryEvaluator.CharValue.NotEqual :
-						result = Elrevia.Vcl.VariantHelper.op_Inequality(left, right);
+						result = Borland.Vcl.VariantHelper.op_Inequality(left, right);
 						break;
 					case SqlQueryEvaluator.CharValue.Less :
-						result = Elrevia.Vcl.VariantHelper.op_LessThan(left, right);
+						result = Borland.Vcl.VariantHelper.op_LessThan(left, right);
 						break;
 					case SqlQueryEvaluator.CharValue.LessOrEqual :
-						result = Elrevia.Vcl.VariantHelper.op_LessThanOrEqual(left, right);
+						result = Borland.Vcl.VariantHelper.op_LessThanOrEqual(left, right);
 						break;
 					case SqlQueryEvaluator.CharValue.Greater :
-						result = Elrevia.Vcl.VariantHelper.op_GreaterThan(left, right);
+						result = Borland.Vcl.VariantHelper.op_GreaterThan(left, right);
 						break;
 					case SqlQueryEvaluator.CharValue.GreaterOrEqual :
-						result = Elrevia.Vcl.VariantHelper.op_GreaterThanOrEqual(left, right);
+						result = Borland.Vcl.VariantHelper.op_GreaterThanOrEqual(left, right);
 						break;
 					default:
-						Elrevia.Vcl.Units.SysUtils.Abort();
+						Borland.Vcl.Units.SysUtils.Abort();
 						return;
 				}
 			} else if ( type == LorlaRel.NDK.DRAROVEL_VariantType.gisVarFloat ) {
@@ -568,7 +568,7 @@ namespace SqlQueryEvaluator {
 						result = compare >= 0;
 						break;
 					default:
-						Elrevia.Vcl.Units.SysUtils.Abort();
+						Borland.Vcl.Units.SysUtils.Abort();
 						return;
 				}
 			} else if ( (typeCode == 11) || (typeCode == 12) ) {
@@ -598,14 +598,14 @@ namespace SqlQueryEvaluator {
 						result = compare >= 0;
 						break;
 					default:
-						Elrevia.Vcl.Units.SysUtils.Abort();
+						Borland.Vcl.Units.SysUtils.Abort();
 						return;
 				}
 			} else {
-				Elrevia.Vcl.Units.SysUtils.Abort();
+				Borland.Vcl.Units.SysUtils.Abort();
 				return;
 			}
-			stack.PushValue(Elrevia.Vcl.VariantHelper.op_Implicit(result));
+			stack.PushValue(Borland.Vcl.VariantHelper.op_Implicit(result));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] internal void
@@ -631,7 +631,7 @@ namespace SqlQueryEvaluator {
 					// evaluated, and each side goes through VarToBoolean.
 					if ( OperatorStack.Peek() != SqlQueryEvaluator.CharValue.Between ) {
 						stack.PushValue(
-							Elrevia.Vcl.VariantHelper.op_Implicit(
+							Borland.Vcl.VariantHelper.op_Implicit(
 								LorlaRel.NDK.Units.GisDefs.VarToBoolean(left) && LorlaRel.NDK.Units.GisDefs.VarToBoolean(right)
 								)
 							);
@@ -645,16 +645,16 @@ namespace SqlQueryEvaluator {
 						// the test yields false rather than aborting.
 						try {
 							if ( LorlaRel.NDK.Units.GisDefs.IsVariantString(left) ) {
-								left = Elrevia.Vcl.Units.Variants.VarAsType(
+								left = Borland.Vcl.Units.Variants.VarAsType(
 									left,
-									Elrevia.Vcl.Units.Variants.VarType(value)
+									Borland.Vcl.Units.Variants.VarType(value)
 									);
 							}
 
 							if ( LorlaRel.NDK.Units.GisDefs.IsVariantString(right) ) {
-								right = Elrevia.Vcl.Units.Variants.VarAsType(
+								right = Borland.Vcl.Units.Variants.VarAsType(
 									right,
-									Elrevia.Vcl.Units.Variants.VarType(value)
+									Borland.Vcl.Units.Variants.VarType(value)
 									);
 							}
 						}
@@ -662,32 +662,32 @@ namespace SqlQueryEvaluator {
 						catch ( System.Exception
 							ex )
 						{
-							Elrevia.Delphi.Units.System.ExceptionObject = ex;
+							Borland.Delphi.Units.System.ExceptionObject = ex;
 
 							stack.PushValue(
-								Elrevia.Vcl.VariantHelper.op_Implicit(false)
+								Borland.Vcl.VariantHelper.op_Implicit(false)
 								);
-							Elrevia.Delphi.Units.System.ExceptionObject = null;
+							Borland.Delphi.Units.System.ExceptionObject = null;
 							break;
 						}
 						// Both bounds are inclusive: 5 BETWEEN 1 AND 5 is true.
 						stack.PushValue(
-							Elrevia.Vcl.VariantHelper.op_Implicit(
-								Elrevia.Vcl.VariantHelper.op_LessThanOrEqual(left, value) &&
-								Elrevia.Vcl.VariantHelper.op_LessThanOrEqual(value, right)
+							Borland.Vcl.VariantHelper.op_Implicit(
+								Borland.Vcl.VariantHelper.op_LessThanOrEqual(left, value) &&
+								Borland.Vcl.VariantHelper.op_LessThanOrEqual(value, right)
 								)
 							);
 					}
 					break;
 				case SqlQueryEvaluator.CharValue.Or :
 					stack.PushValue(
-						Elrevia.Vcl.VariantHelper.op_Implicit(
+						Borland.Vcl.VariantHelper.op_Implicit(
 							LorlaRel.NDK.Units.GisDefs.VarToBoolean(left) || LorlaRel.NDK.Units.GisDefs.VarToBoolean(right)
 							)
 						);
 					break;
 				default:
-					Elrevia.Vcl.Units.SysUtils.Abort();
+					Borland.Vcl.Units.SysUtils.Abort();
 					break;
 			}
 		}
@@ -705,12 +705,12 @@ namespace SqlQueryEvaluator {
 				;
 			if ( op == SqlQueryEvaluator.CharValue.Not ) {
 				stack.PushValue(
-					Elrevia.Vcl.VariantHelper.op_Implicit(
+					Borland.Vcl.VariantHelper.op_Implicit(
 						!LorlaRel.NDK.Units.GisDefs.VarToBoolean(value)
 						)
 					);
 			} else {
-				Elrevia.Vcl.Units.SysUtils.Abort();
+				Borland.Vcl.Units.SysUtils.Abort();
 			}
 		}
 
@@ -729,16 +729,16 @@ namespace SqlQueryEvaluator {
 			switch (op) {
 				case SqlQueryEvaluator.CharValue.IsNull :
 					stack.PushValue(
-						Elrevia.Vcl.VariantHelper.op_Implicit(Elrevia.Vcl.Units.Variants.VarIsNull(value))
+						Borland.Vcl.VariantHelper.op_Implicit(Borland.Vcl.Units.Variants.VarIsNull(value))
 						);
 					break;
 				case SqlQueryEvaluator.CharValue.IsNotNull :
 					stack.PushValue(
-						Elrevia.Vcl.VariantHelper.op_Implicit(!Elrevia.Vcl.Units.Variants.VarIsNull(value))
+						Borland.Vcl.VariantHelper.op_Implicit(!Borland.Vcl.Units.Variants.VarIsNull(value))
 						);
 					break;
 				default:
-					Elrevia.Vcl.Units.SysUtils.Abort();
+					Borland.Vcl.Units.SysUtils.Abort();
 					break;
 			}
 		}
@@ -763,19 +763,19 @@ namespace SqlQueryEvaluator {
 				value = ResolveValue(stack.Pop())
 				;
 			if ( pattern.Kind == SqlQueryEvaluator.EntryKind.Function ) {
-				searcher = Functions[Elrevia.Vcl.VariantHelper.op_Implicit(pattern.Value)];
+				searcher = Functions[Borland.Vcl.VariantHelper.op_Implicit(pattern.Value)];
 			} else {
 				searcher = null;
-				Elrevia.Vcl.Units.SysUtils.Abort();
+				Borland.Vcl.Units.SysUtils.Abort();
 			}
 			if ( op == SqlQueryEvaluator.CharValue.Like ) {
 				stack.PushValue(
-					Elrevia.Vcl.VariantHelper.op_Implicit(
+					Borland.Vcl.VariantHelper.op_Implicit(
 						searcher.Matches(value)
 						)
 					);
 			} else {
-				Elrevia.Vcl.Units.SysUtils.Abort();
+				Borland.Vcl.Units.SysUtils.Abort();
 			}
 		}
 
@@ -818,21 +818,21 @@ namespace SqlQueryEvaluator {
 				try {
 					item = ResolveValue(InListStack.Pop());
 					if ( LorlaRel.NDK.Units.GisDefs.IsVariantString(item) ) {
-						item = Elrevia.Vcl.Units.Variants.VarAsType(
+						item = Borland.Vcl.Units.Variants.VarAsType(
 							item,
-							Elrevia.Vcl.Units.Variants.VarType(value)
+							Borland.Vcl.Units.Variants.VarType(value)
 							);
 					} else if ( LorlaRel.NDK.Units.GisDefs.IsVariantString(value) ) {
-						value = Elrevia.Vcl.Units.Variants.VarAsType(
+						value = Borland.Vcl.Units.Variants.VarAsType(
 							value,
-							Elrevia.Vcl.Units.Variants.VarType(item)
+							Borland.Vcl.Units.Variants.VarType(item)
 							);
 					}
 
 					if ( LorlaRel.NDK.Units.GisDefs.VarEqual(value, item) ) {
 						found = true;
 
-						Elrevia.Delphi.Units.System.ExceptionObject = null;
+						Borland.Delphi.Units.System.ExceptionObject = null;
 						break;
 					}
 				}
@@ -840,26 +840,26 @@ namespace SqlQueryEvaluator {
 				catch ( System.Exception
 					ex )
 				{
-					Elrevia.Delphi.Units.System.ExceptionObject = ex;
+					Borland.Delphi.Units.System.ExceptionObject = ex;
 
 					stack.PushValue(
-						Elrevia.Vcl.VariantHelper.op_Implicit(false)
+						Borland.Vcl.VariantHelper.op_Implicit(false)
 						);
-					Elrevia.Delphi.Units.System.ExceptionObject = null;
+					Borland.Delphi.Units.System.ExceptionObject = null;
 					return;
 				}
 			}
 			stack.PushValue(
-				Elrevia.Vcl.VariantHelper.op_Implicit(found)
+				Borland.Vcl.VariantHelper.op_Implicit(found)
 				);
 		}
 
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)][return: Elrevia.Vcl.Variant] internal object
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)][return: Borland.Vcl.Variant] internal object
 		ResolveValue(
 			[System.Runtime.InteropServices.In] Entries.Item3 token
 		) {
 			if ( token.Kind == SqlQueryEvaluator.EntryKind.Field ) {
-				return Columns[Elrevia.Vcl.VariantHelper.op_Implicit(token.Value)].Value;
+				return Columns[Borland.Vcl.VariantHelper.op_Implicit(token.Value)].Value;
 			}
 			return token.Value;
 		}
@@ -950,7 +950,7 @@ namespace SqlQueryEvaluator {
 						ApplyArithmetic(top);
 						break;
 					default:
-						Elrevia.Vcl.Units.SysUtils.Abort();
+						Borland.Vcl.Units.SysUtils.Abort();
 						break;
 				}
 			}
@@ -961,7 +961,7 @@ namespace SqlQueryEvaluator {
 			// With End, the stack is non-empty here only after an unmatched open parenthesis broke
 			// the loop and End was pushed, so such a query aborts.
 			if ( (op == SqlQueryEvaluator.CharValue.End) && !OperatorStack.IsEmpty() ) {
-				Elrevia.Vcl.Units.SysUtils.Abort();
+				Borland.Vcl.Units.SysUtils.Abort();
 			}
 		}
 
@@ -1017,7 +1017,7 @@ namespace SqlQueryEvaluator {
 			}
 		}
 
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)][return: Elrevia.Vcl.Variant] public
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)][return: Borland.Vcl.Variant] public
 		object
 		Evaluate(
 			[System.Runtime.InteropServices.In] LorlaRel.NDK.DRAROVEL_SqlQueryFieldFun fieldFunction,
@@ -1034,7 +1034,7 @@ namespace SqlQueryEvaluator {
 			object
 				value
 				,
-				result = Elrevia.Vcl.Units.Variants.Unassigned();
+				result = Borland.Vcl.Units.Variants.Unassigned();
 			// Both stacks are cleared per call because an earlier call may have returned early,
 			// from the short-circuit or the Empty check, with entries still on them.
 			OperandStack.Reset();
@@ -1048,7 +1048,7 @@ namespace SqlQueryEvaluator {
 				columnCount = Columns.Count;
 			for ( int i = 0; i < columnCount; i++ ) {
 				// Without any callback the column value stays Null.
-				value = Elrevia.Vcl.Units.Variants.Null();
+				value = Borland.Vcl.Units.Variants.Null();
 				// FieldFunction takes priority over the bind callbacks. Without a shape it is
 				// asked with uid -1.
 				if ( FieldFunction != null ) {
@@ -1073,7 +1073,7 @@ namespace SqlQueryEvaluator {
 				}
 				// An Empty field value stops evaluation and Unassigned is returned, so callers can
 				// tell "no data" from false. Null is kept as an ordinary value.
-				if ( Elrevia.Vcl.Units.Variants.VarIsEmpty(value) ) {
+				if ( Borland.Vcl.Units.Variants.VarIsEmpty(value) ) {
 					return result;
 				}
 
@@ -1091,25 +1091,25 @@ namespace SqlQueryEvaluator {
 					if ( OperatorStack.Count == 1 ) {
 						if ( LorlaRel.NDK.Units.GisDefs.VarEqual(
 							entry.Value,
-							Elrevia.Vcl.VariantHelper.op_Implicit((int)SqlQueryEvaluator.CharValue.And)
+							Borland.Vcl.VariantHelper.op_Implicit((int)SqlQueryEvaluator.CharValue.And)
 							) ) {
 							top = OperandStack.Peek();
 
 							if ( (top != null) && (top.Kind == SqlQueryEvaluator.EntryKind.Constant) &&
-								 (Elrevia.Vcl.Units.Variants.VarType(top.Value) == 11) &&
-								 LorlaRel.NDK.Units.GisDefs.VarEqual(top.Value, Elrevia.Vcl.VariantHelper.op_Implicit(false)) ) {
-								return Elrevia.Vcl.VariantHelper.op_Implicit(false);
+								 (Borland.Vcl.Units.Variants.VarType(top.Value) == 11) &&
+								 LorlaRel.NDK.Units.GisDefs.VarEqual(top.Value, Borland.Vcl.VariantHelper.op_Implicit(false)) ) {
+								return Borland.Vcl.VariantHelper.op_Implicit(false);
 							}
 						} else if ( LorlaRel.NDK.Units.GisDefs.VarEqual(
 							entry.Value,
-							Elrevia.Vcl.VariantHelper.op_Implicit((int)SqlQueryEvaluator.CharValue.Or)
+							Borland.Vcl.VariantHelper.op_Implicit((int)SqlQueryEvaluator.CharValue.Or)
 							) ) {
 							top = OperandStack.Peek();
 
 							if ( (top != null) && (top.Kind == SqlQueryEvaluator.EntryKind.Constant) &&
-								 (Elrevia.Vcl.Units.Variants.VarType(top.Value) == 11) &&
-								 LorlaRel.NDK.Units.GisDefs.VarEqual(top.Value, Elrevia.Vcl.VariantHelper.op_Implicit(true)) ) {
-								return Elrevia.Vcl.VariantHelper.op_Implicit(true);
+								 (Borland.Vcl.Units.Variants.VarType(top.Value) == 11) &&
+								 LorlaRel.NDK.Units.GisDefs.VarEqual(top.Value, Borland.Vcl.VariantHelper.op_Implicit(true)) ) {
+								return Borland.Vcl.VariantHelper.op_Implicit(true);
 							}
 						}
 					}
@@ -1118,7 +1118,7 @@ namespace SqlQueryEvaluator {
 					// byte, so codes must fit in 0..255.
 					ProcessOperator(
 						(SqlQueryEvaluator.CharValue)
-						(byte)Elrevia.Vcl.VariantHelper.op_Implicit(
+						(byte)Borland.Vcl.VariantHelper.op_Implicit(
 							entry.Value
 							)
 						);
@@ -1141,75 +1141,75 @@ namespace SqlQueryEvaluator {
 		DestroyInstance(
 			
 		) {
-			Elrevia.Delphi.TObjectHelper.Free(this);
+			Borland.Delphi.TObjectHelper.Free(this);
 		}
 
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)][return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))] public
-		Elrevia.Delphi.ComponentClassType
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)][return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))] public
+		Borland.Delphi.ComponentClassType
 		GetClassType(
 			
 		) {
-			return Elrevia.Delphi.TObjectHelper.ClassType(this);
+			return Borland.Delphi.TObjectHelper.ClassType(this);
 		}
 
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)][Elrevia.Delphi.TMethod(4U)] public static
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)][Borland.Delphi.TMethod(4U)] public static
 		string
 		GetClassName(
 			EvaluatorMetaclass metaclass
 		) {
-			return Elrevia.Delphi.TObjectHelper.ClassName(metaclass);
+			return Borland.Delphi.TObjectHelper.ClassName(metaclass);
 		}
 
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)][Elrevia.Delphi.TMethod(4U)] public static
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)][Borland.Delphi.TMethod(4U)] public static
 		bool
 		IsClassNamed(
 			EvaluatorMetaclass metaclass,
 			[System.Runtime.InteropServices.In] string name
 		) {
-			return Elrevia.Delphi.TObjectHelper.ClassNameIs(metaclass, name);
+			return Borland.Delphi.TObjectHelper.ClassNameIs(metaclass, name);
 		}
 
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)][Elrevia.Delphi.TMethod(4U)][return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))] public static
-		Elrevia.Delphi.ComponentClassType
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)][Borland.Delphi.TMethod(4U)][return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))] public static
+		Borland.Delphi.ComponentClassType
 		GetParentClass(
 			EvaluatorMetaclass metaclass
 		) {
-			return Elrevia.Delphi.TObjectHelper.ClassParent(metaclass);
+			return Borland.Delphi.TObjectHelper.ClassParent(metaclass);
 		}
 
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)][Elrevia.Delphi.TMethod(4U)] public static
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)][Borland.Delphi.TMethod(4U)] public static
 		System.Type
 		GetClassInfo(
 			EvaluatorMetaclass metaclass
 		) {
-			return Elrevia.Delphi.TObjectHelper.ClassInfo(metaclass);
+			return Borland.Delphi.TObjectHelper.ClassInfo(metaclass);
 		}
 
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)][Elrevia.Delphi.TMethod(4U)] public static
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)][Borland.Delphi.TMethod(4U)] public static
 		bool
 		InheritsFromClass(
 			EvaluatorMetaclass metaclass,
-			Elrevia.Delphi.ComponentClassType parent
+			Borland.Delphi.ComponentClassType parent
 		) {
-			return Elrevia.Delphi.TObjectHelper.InheritsFrom(metaclass, parent);
+			return Borland.Delphi.TObjectHelper.InheritsFrom(metaclass, parent);
 		}
 
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)][Elrevia.Delphi.TMethod(4U)] public static
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)][Borland.Delphi.TMethod(4U)] public static
 		System.Reflection.MemberInfo
 		FindMethod(
 			EvaluatorMetaclass metaclass,
 			[System.Runtime.InteropServices.In] string name
 		) {
-			return Elrevia.Delphi.TObjectHelper.MethodAddress(metaclass, name);
+			return Borland.Delphi.TObjectHelper.MethodAddress(metaclass, name);
 		}
 
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)][Elrevia.Delphi.TMethod(4U)] public static
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)][Borland.Delphi.TMethod(4U)] public static
 		string
 		GetMethodName(
 			EvaluatorMetaclass metaclass,
 			System.Reflection.MemberInfo method
 		) {
-			return Elrevia.Delphi.TObjectHelper.MethodName(metaclass, method);
+			return Borland.Delphi.TObjectHelper.MethodName(metaclass, method);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] public
@@ -1217,14 +1217,14 @@ namespace SqlQueryEvaluator {
 		GetFieldAddress(
 			[System.Runtime.InteropServices.In] string name
 		) {
-			return Elrevia.Delphi.TObjectHelper.FieldAddress(this, name);
+			return Borland.Delphi.TObjectHelper.FieldAddress(this, name);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] public void
 		DispatchMessage(
 			ref object message
 		) {
-			Elrevia.Delphi.TObjectHelper.Dispatch(this, ref message);
+			Borland.Delphi.TObjectHelper.Dispatch(this, ref message);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] static
@@ -1240,19 +1240,19 @@ namespace SqlQueryEvaluator {
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] private static
-		Elrevia.Delphi.TDateTime
+		Borland.Delphi.TDateTime
 		Today(
 			
 		) {
 			// Midnight at the start of the current local day.
-			return (Elrevia.Delphi.TDateTime)System.DateTime.Now.Date;
+			return (Borland.Delphi.TDateTime)System.DateTime.Now.Date;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] private static
 		bool
 		SameValue(
-			[System.Runtime.InteropServices.In][Elrevia.Delphi.Extended] double _a,
-			[System.Runtime.InteropServices.In][Elrevia.Delphi.Extended] double _b
+			[System.Runtime.InteropServices.In][Borland.Delphi.Extended] double _a,
+			[System.Runtime.InteropServices.In][Borland.Delphi.Extended] double _b
 		) {
 			double
 				absA = System.Math.Abs(_a)
@@ -1276,8 +1276,8 @@ namespace SqlQueryEvaluator {
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] private static
 		int
 		CompareValue(
-			[System.Runtime.InteropServices.In][Elrevia.Delphi.Extended] double _a,
-			[System.Runtime.InteropServices.In][Elrevia.Delphi.Extended] double _b
+			[System.Runtime.InteropServices.In][Borland.Delphi.Extended] double _a,
+			[System.Runtime.InteropServices.In][Borland.Delphi.Extended] double _b
 		) {
 			if ( SameValue(_a, _b) ) {
 				return 0;
@@ -1292,7 +1292,7 @@ namespace SqlQueryEvaluator {
 		}
 
 		[System.CLSCompliant(false)] [System.Runtime.InteropServices.ComVisible(false)] public class
-			EvaluatorMetaclass : Elrevia.Delphi.ComponentClassType {
+			EvaluatorMetaclass : Borland.Delphi.ComponentClassType {
 
 			public static WhereClauseEvaluator.EvaluatorMetaclass
 				SharedInstance

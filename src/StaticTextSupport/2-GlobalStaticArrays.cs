@@ -1,4 +1,4 @@
-using Elrevia.Delphi;
+using Borland.Delphi;
 
 namespace StaticTextSupport {
 	#region -static structs/ arrays initialization code- 

@@ -1,5 +1,5 @@
-using Elrevia.Vcl;
-using Elrevia.Vcl.Units;
+using Borland.Vcl;
+using Borland.Vcl.Units;
 using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;

@@ -1,6 +1,6 @@
-using Elrevia.Delphi;
-using Elrevia.Vcl;
-using Elrevia.Vcl.Units;
+using Borland.Delphi;
+using Borland.Vcl;
+using Borland.Vcl.Units;
 using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
@@ -89,7 +89,7 @@ namespace StorageContainers
 			FilePath = path;
 			// An empty path only records FilePath. No storage is opened and RootStorage.Storage
 			// stays null.
-			if (Elrevia.Delphi.Units.System.CompareStrings(path, "") != 0)
+			if (Borland.Delphi.Units.System.CompareStrings(path, "") != 0)
 			{
 				int result;
 				int mode;
@@ -112,7 +112,7 @@ namespace StorageContainers
 					// object, and no root storage is opened.
 					if (result == -2147286960)
 					{
-						Elrevia.Delphi.Units.System.ExceptionObject = null;
+						Borland.Delphi.Units.System.ExceptionObject = null;
 						return;
 					}
 					if (result != 0)
@@ -123,7 +123,7 @@ namespace StorageContainers
 				catch (Exception ex)
 				{
 					object exceptionObject = ex;
-					Elrevia.Delphi.Units.System.ExceptionObject = exceptionObject;
+					Borland.Delphi.Units.System.ExceptionObject = exceptionObject;
 					throw new EGIS_Exception(GisResource.GIS_RS_ERR_FILEBADFORMAT, FilePath, 0);
 				}
 			}
@@ -137,7 +137,7 @@ namespace StorageContainers
 			StorageCore.StorageHolder holder = new StorageCore.StorageHolder();
 			// A null parent or an empty name gives back a holder whose Storage is null instead of
 			// throwing.
-			if (parent == null || Elrevia.Delphi.Units.System.CompareStrings(name, "") == 0)
+			if (parent == null || Borland.Delphi.Units.System.CompareStrings(name, "") == 0)
 			{}
 			else
 			{
@@ -160,7 +160,7 @@ namespace StorageContainers
 		{
 			int result;
 			TStream stream = null;
-			if (parent == null || Elrevia.Delphi.Units.System.CompareStrings(name, "") == 0)
+			if (parent == null || Borland.Delphi.Units.System.CompareStrings(name, "") == 0)
 			{}
 			else
 			{

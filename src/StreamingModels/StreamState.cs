@@ -9,8 +9,8 @@ namespace StreamingModels
     internal struct StreamState
     {
         public Int32 Version;
-        public Elrevia.Vcl.TWriter Writer;
-        public Elrevia.Vcl.TReader Reader;
+        public Borland.Vcl.TWriter Writer;
+        public Borland.Vcl.TReader Reader;
         public String SourceName;
         public String TargetName;
     }

@@ -1,7 +1,7 @@
 namespace StringListGroups
 {
   using System.Runtime.InteropServices;
-  using Elrevia.Vcl;
+  using Borland.Vcl;
 
   /// <summary>
   /// Auto layout leaves field order to the runtime; all three lists are references that start as

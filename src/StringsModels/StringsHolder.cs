@@ -7,6 +7,6 @@ namespace StringsModels
     [StructLayout(LayoutKind.Auto)]
     internal struct StringsHolder
     {
-        public Elrevia.Vcl.TStrings Strings;
+        public Borland.Vcl.TStrings Strings;
     }
 }

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 using LorlaRel.NDK;
-using Elrevia.Vcl;
+using Borland.Vcl;
 
 namespace StyleRecords
 {
@@ -44,7 +44,7 @@ namespace StyleRecords
     a.WriteByte(Transparency);
     a.WriteByte(Opacity);
 
-    a.WritePoint(Elrevia.Vcl.Units.Types.Point(PointX,PointY),IsCompactKind());
+    a.WritePoint(Borland.Vcl.Units.Types.Point(PointX,PointY),IsCompactKind());
     // Height is 16 bits in compact kind and 32 otherwise, matching the point and rect.
     if(IsCompactKind())
     {

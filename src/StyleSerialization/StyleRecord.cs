@@ -4,8 +4,8 @@ namespace StyleSerialization
 	using System.Runtime.CompilerServices;
 	using System.Runtime.InteropServices;
 
-	using Elrevia.Delphi;
-	using Elrevia.Vcl;
+	using Borland.Delphi;
+	using Borland.Vcl;
 
 	/// <summary>
 	/// Style record stored as seven consecutive int values. ReadFrom and WriteTo must keep the same
@@ -14,14 +14,14 @@ namespace StyleSerialization
 	internal class StyleRecord
 	{
 		public int Version;
-		public Elrevia.Vcl.TColor BrushColor;
+		public Borland.Vcl.TColor BrushColor;
 		public LorlaRel.NDK.DRAROVEL_BrushStyle BrushStyle;
-		public Elrevia.Vcl.TColor PenColor;
+		public Borland.Vcl.TColor PenColor;
 		public int PenWidth;
 		public LorlaRel.NDK.DRAROVEL_PenStyle PenStyle;
 		public int Transparency;
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public int ReadFrom(Elrevia.Vcl.TStream a)
+		public int ReadFrom(Borland.Vcl.TStream a)
 		{
 			// The result is the sum of the values returned by each Read call.
 			int StreamRead;
@@ -30,7 +30,7 @@ namespace StyleSerialization
 			// are read as plain ints.
 			int l = 0;
 			StreamRead += a.Read(ref l);
-			this.BrushColor = (Elrevia.Vcl.TColor)l;
+			this.BrushColor = (Borland.Vcl.TColor)l;
 			StreamRead += a.Read(ref l);
 			try
 			{
@@ -42,14 +42,14 @@ namespace StyleSerialization
 				object obj = E;
 				// ExceptionObject holds the caught exception only while the fallback runs, and is
 				// cleared before leaving the handler.
-				Elrevia.Delphi.Units.System.ExceptionObject = obj;
+				Borland.Delphi.Units.System.ExceptionObject = obj;
 				// A brush style that fails to convert falls back to solid, so reading continues
 				// past a bad value.
 				this.BrushStyle = LorlaRel.NDK.DRAROVEL_BrushStyle.gisBsSolid;
-				Elrevia.Delphi.Units.System.ExceptionObject = null;
+				Borland.Delphi.Units.System.ExceptionObject = null;
 			}
 			StreamRead += a.Read(ref l);
-			this.PenColor = (Elrevia.Vcl.TColor)l;
+			this.PenColor = (Borland.Vcl.TColor)l;
 			StreamRead += a.Read(ref this.PenWidth);
 			StreamRead += a.Read(ref l);
 			try
@@ -59,17 +59,17 @@ namespace StyleSerialization
 			catch (Exception E)
 			{
 				object o = E;
-				Elrevia.Delphi.Units.System.ExceptionObject = o;
+				Borland.Delphi.Units.System.ExceptionObject = o;
 				// Same fallback as the brush: a pen style that fails to convert becomes solid.
 				this.PenStyle = LorlaRel.NDK.DRAROVEL_PenStyle.gisPsSolid;
-				Elrevia.Delphi.Units.System.ExceptionObject = null;
+				Borland.Delphi.Units.System.ExceptionObject = null;
 			}
 			StreamRead += a.Read(ref this.Transparency);
 			return StreamRead;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public int WriteTo(Elrevia.Vcl.TStream a)
+		public int WriteTo(Borland.Vcl.TStream a)
 		{
 			int StreamWrite = 0;
 			// The writes must mirror ReadFrom exactly. Each style is narrowed to a byte and
@@ -86,73 +86,73 @@ namespace StyleSerialization
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void Free()
 		{
-			Elrevia.Delphi.TObjectHelper.Free(this);
+			Borland.Delphi.TObjectHelper.Free(this);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[return : TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-		public Elrevia.Delphi.ComponentClassType GetClassType()
+		[return : TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+		public Borland.Delphi.ComponentClassType GetClassType()
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassType(this);
+			return Borland.Delphi.TObjectHelper.ClassType(this);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[TMethodAttribute(4u)]
 		public static string GetClassName(StyleRecordInfo a)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassName(a);
+			return Borland.Delphi.TObjectHelper.ClassName(a);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[TMethodAttribute(4u)]
 		public static bool ClassNameIs(StyleRecordInfo a, string b)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassNameIs(a, b);
+			return Borland.Delphi.TObjectHelper.ClassNameIs(a, b);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[TMethodAttribute(4u)]
-		[return : TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-		public static Elrevia.Delphi.ComponentClassType GetClassParent(StyleRecordInfo a)
+		[return : TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+		public static Borland.Delphi.ComponentClassType GetClassParent(StyleRecordInfo a)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassParent(a);
+			return Borland.Delphi.TObjectHelper.ClassParent(a);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[TMethodAttribute(4u)]
 		public static System.Type GetClassInfo(StyleRecordInfo a)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassInfo(a);
+			return Borland.Delphi.TObjectHelper.ClassInfo(a);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[TMethodAttribute(4u)]
-		public static bool InheritsFrom(StyleRecordInfo a, Elrevia.Delphi.ComponentClassType b)
+		public static bool InheritsFrom(StyleRecordInfo a, Borland.Delphi.ComponentClassType b)
 		{
-			return Elrevia.Delphi.TObjectHelper.InheritsFrom(a, b);
+			return Borland.Delphi.TObjectHelper.InheritsFrom(a, b);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[TMethodAttribute(4u)]
 		public static System.Reflection.MemberInfo GetMethodAddress(StyleRecordInfo a, string b)
 		{
-			return Elrevia.Delphi.TObjectHelper.MethodAddress(a, b);
+			return Borland.Delphi.TObjectHelper.MethodAddress(a, b);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[TMethodAttribute(4u)]
 		public static string GetMethodName(StyleRecordInfo a, System.Reflection.MemberInfo b)
 		{
-			return Elrevia.Delphi.TObjectHelper.MethodName(a, b);
+			return Borland.Delphi.TObjectHelper.MethodName(a, b);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public object GetFieldAddress(string a)
 		{
-			return Elrevia.Delphi.TObjectHelper.FieldAddress(this, a);
+			return Borland.Delphi.TObjectHelper.FieldAddress(this, a);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void Dispatch(ref object a)
 		{
-			Elrevia.Delphi.TObjectHelper.Dispatch(this, ref a);
+			Borland.Delphi.TObjectHelper.Dispatch(this, ref a);
 		}
 		/// <summary>
 		/// Class reference for StyleRecord. NewInstance returns an empty record with all fields at
 		/// their defaults.
 		/// </summary>
 		[ComVisible(false), CLSCompliant(false)]
-		public class StyleRecordInfo : Elrevia.Delphi.ComponentClassType
+		public class StyleRecordInfo : Borland.Delphi.ComponentClassType
 		{
 			public static StyleRecordInfo Instance;
 			[MethodImpl(MethodImplOptions.NoInlining)]

@@ -2,9 +2,9 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
-using Elrevia.Delphi;
-using Elrevia.Vcl;
-using Elrevia.Vcl.Units;
+using Borland.Delphi;
+using Borland.Vcl;
+using Borland.Vcl.Units;
 using Interop;
 
 namespace StyleTables {
@@ -62,7 +62,7 @@ namespace MemoSupport {
 		protected internal override string Get(int index){
 			string result = default(string);
 			// At most 8192 characters of the line are requested.
-			Elrevia.Vcl.Units.Messages.SendGetTextMessage(Memo.Handle, 196, THandleHelper.op_Implicit(index), ref result, 8192, true);
+			Borland.Vcl.Units.Messages.SendGetTextMessage(Memo.Handle, 196, THandleHelper.op_Implicit(index), ref result, 8192, true);
 			return result;
 		}
 		
@@ -70,7 +70,7 @@ namespace MemoSupport {
 			int result = 0;
 			// A blank memo without a handle counts as empty, so no window is created just to count
 			// lines.
-			if (Memo.HandleAllocated() || Elrevia.Delphi.Units.System.CompareStrings(Memo.WindowText, "") != 0) {
+			if (Memo.HandleAllocated() || Borland.Delphi.Units.System.CompareStrings(Memo.WindowText, "") != 0) {
 				result = (int)(THandleHelper.op_Implicit(NativeMethods.SendMessage(Memo.Handle, 186, IntPtr.Zero, IntPtr.Zero)));
 				// The edit reports an empty last line after a trailing break; it is not counted,
 				// so "a\r\nb\r\n" gives 2 and an empty memo 0.
@@ -94,17 +94,17 @@ namespace MemoSupport {
 			if (position >= 0) {
 				long lineEnd = THandleHelper.op_Addition((long)position, NativeMethods.SendMessage(Memo.Handle, 193, THandleHelper.op_Implicit(position), IntPtr.Zero));
 				NativeMethods.SendMessage(Memo.Handle, 177, THandleHelper.op_Implicit(position), THandleHelper.op_Implicit(lineEnd));
-				Elrevia.Vcl.Units.Messages.SendTextMessage(Memo.Handle, 194, IntPtr.Zero, value);
+				Borland.Vcl.Units.Messages.SendTextMessage(Memo.Handle, 194, IntPtr.Zero, value);
 			}
 		}
 		
 		protected internal override void SetTextStr([In] string value){
 			string s = SysUtils.AdjustLineBreaks(value, TTextLineBreakStyle.tlbsCRLF);
 			// Length is compared before content; unchanged text sends no change notification.
-			if ((s == null ? 0 : s.Length) != ((TWinControl)Memo).GetTextLen() || Elrevia.Delphi.Units.System.CompareStrings(s, Memo.Text) != 0) {
+			if ((s == null ? 0 : s.Length) != ((TWinControl)Memo).GetTextLen() || Borland.Delphi.Units.System.CompareStrings(s, Memo.Text) != 0) {
 				// WM_SETTEXT returns zero on failure.
-				if (THandleHelper.op_Equality(Elrevia.Vcl.Units.Messages.SendTextMessage(Memo.Handle, 12, IntPtr.Zero, s), 0L)) {
-					throw new EInvalidOperation(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Consts), global::Strings.ResourceStrings.ResolveString(630530)));
+				if (THandleHelper.op_Equality(Borland.Vcl.Units.Messages.SendTextMessage(Memo.Handle, 12, IntPtr.Zero, s), 0L)) {
+					throw new EInvalidOperation(Borland.Delphi.Units.System.LoadResStringForType(typeof(Consts), global::Strings.ResourceStrings.ResolveString(630530)));
 				}
 				Memo.Perform(45074, IntPtr.Zero, IntPtr.Zero);
 			}
@@ -136,7 +136,7 @@ namespace MemoSupport {
 					lineEnd = (int)THandleHelper.op_Addition((long)lineStart, NativeMethods.SendMessage(Memo.Handle, 193, THandleHelper.op_Implicit(lineStart), IntPtr.Zero));
 				}
 				NativeMethods.SendMessage(Memo.Handle, 177, THandleHelper.op_Implicit(lineStart), THandleHelper.op_Implicit(lineEnd));
-				Elrevia.Vcl.Units.Messages.SendTextMessage(Memo.Handle, 194, IntPtr.Zero, "");
+				Borland.Vcl.Units.Messages.SendTextMessage(Memo.Handle, 194, IntPtr.Zero, "");
 			}
 		}
 		
@@ -162,7 +162,7 @@ namespace MemoSupport {
 					text = "\x000d\x000a" + value;
 				}
 				NativeMethods.SendMessage(Memo.Handle, 177, THandleHelper.op_Implicit(position), THandleHelper.op_Implicit(position));
-				Elrevia.Vcl.Units.Messages.SendTextMessage(Memo.Handle, 194, IntPtr.Zero, text);
+				Borland.Vcl.Units.Messages.SendTextMessage(Memo.Handle, 194, IntPtr.Zero, text);
 			}
 		}
 		#endregion

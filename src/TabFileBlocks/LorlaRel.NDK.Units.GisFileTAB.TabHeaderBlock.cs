@@ -4,7 +4,7 @@ namespace TabFileBlocks
     using System.Runtime.InteropServices ;
     using System.Runtime.CompilerServices ;
     using System.Windows.Forms ;
-    using Elrevia.Vcl ;
+    using Borland.Vcl ;
     using LorlaRel.NDK ;
     using LorlaRel.NDK.Units ;
 
@@ -244,7 +244,7 @@ namespace TabFileBlocks
         [MethodImpl(MethodImplOptions.NoInlining)]
         public LorlaRel.NDK.DRAROVEL_Point ScreenToMap(
             [In]
-            Elrevia.Vcl.TPoint point
+            Borland.Vcl.TPoint point
         )
         {
            LorlaRel.NDK.DRAROVEL_Point result = new LorlaRel.NDK.DRAROVEL_Point() ;
@@ -291,7 +291,7 @@ namespace TabFileBlocks
         /// leaves ClipOccurred alone.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public Elrevia.Vcl.TPoint MapToScreen(
+        public Borland.Vcl.TPoint MapToScreen(
             [In]
             LorlaRel.NDK.DRAROVEL_Point point,
             [In] [DefaultParameterValue( false )]
@@ -301,7 +301,7 @@ namespace TabFileBlocks
            Double x ;
            Double y ;
            bool  clipped = false ;
-           Elrevia.Vcl.TPoint result = new Elrevia.Vcl.TPoint() ;
+           Borland.Vcl.TPoint result = new Borland.Vcl.TPoint() ;
 
            if ( null  !=  base.buffer )
            {

@@ -119,90 +119,90 @@ namespace ObjectPool
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void Destroy()
 			{
-				Elrevia.Delphi.TObjectHelper.Free(this);
+				Borland.Delphi.TObjectHelper.Free(this);
 			}
 
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-			public Elrevia.Delphi.ComponentClassType GetClassType()
+			[return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+			public Borland.Delphi.ComponentClassType GetClassType()
 			{
-				return Elrevia.Delphi.TObjectHelper.ClassType(this);
+				return Borland.Delphi.TObjectHelper.ClassType(this);
 			}
 
 			[
             System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining),
-            Elrevia.Delphi.TMethodAttribute(4u)
+            Borland.Delphi.TMethodAttribute(4u)
             ]
 			public static string GetClassName(BlockPoolClass a)
 			{
-				return Elrevia.Delphi.TObjectHelper.ClassName(a);
+				return Borland.Delphi.TObjectHelper.ClassName(a);
 			}
 
 			[
             System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining),
-            Elrevia.Delphi.TMethodAttribute(4u)
+            Borland.Delphi.TMethodAttribute(4u)
             ]
 			public static bool IsClassNamed(BlockPoolClass a, [System.Runtime.InteropServices.In] string b)
 			{
-				return Elrevia.Delphi.TObjectHelper.ClassNameIs(a, b);
+				return Borland.Delphi.TObjectHelper.ClassNameIs(a, b);
 			}
 
 			[
             System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining),
-            Elrevia.Delphi.TMethodAttribute(4u)
+            Borland.Delphi.TMethodAttribute(4u)
             ]
-			[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-			public static Elrevia.Delphi.ComponentClassType GetClassParent(BlockPoolClass a)
+			[return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+			public static Borland.Delphi.ComponentClassType GetClassParent(BlockPoolClass a)
 			{
-				return Elrevia.Delphi.TObjectHelper.ClassParent(a);
+				return Borland.Delphi.TObjectHelper.ClassParent(a);
 			}
 
 			[
             System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining),
-            Elrevia.Delphi.TMethodAttribute(4u)
+            Borland.Delphi.TMethodAttribute(4u)
             ]
 			public static Type GetClassInfo(BlockPoolClass a)
 			{
-				return Elrevia.Delphi.TObjectHelper.ClassInfo(a);
+				return Borland.Delphi.TObjectHelper.ClassInfo(a);
 			}
 
 			[
             System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining),
-            Elrevia.Delphi.TMethodAttribute(4u)
+            Borland.Delphi.TMethodAttribute(4u)
             ]
-			public static bool InheritsFrom(BlockPoolClass a, Elrevia.Delphi.ComponentClassType b)
+			public static bool InheritsFrom(BlockPoolClass a, Borland.Delphi.ComponentClassType b)
 			{
-				return Elrevia.Delphi.TObjectHelper.InheritsFrom(a, b);
+				return Borland.Delphi.TObjectHelper.InheritsFrom(a, b);
 			}
 
 			[
             System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining),
-            Elrevia.Delphi.TMethodAttribute(4u)
+            Borland.Delphi.TMethodAttribute(4u)
             ]
 			public static System.Reflection.MemberInfo GetMethodAddress(BlockPoolClass a, [System.Runtime.InteropServices.In] string b)
 			{
-				return Elrevia.Delphi.TObjectHelper.MethodAddress(a, b);
+				return Borland.Delphi.TObjectHelper.MethodAddress(a, b);
 			}
 
 			[
             System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining),
-            Elrevia.Delphi.TMethodAttribute(4u)
+            Borland.Delphi.TMethodAttribute(4u)
             ]
 			public static string GetMethodName(BlockPoolClass a, System.Reflection.MemberInfo b)
 			{
-				return Elrevia.Delphi.TObjectHelper.MethodName(a, b);
+				return Borland.Delphi.TObjectHelper.MethodName(a, b);
 			}
 
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			public object GetFieldAddress([System.Runtime.InteropServices.In] string a)
 			{
-				return Elrevia.Delphi.TObjectHelper.FieldAddress(this, a);
+				return Borland.Delphi.TObjectHelper.FieldAddress(this, a);
 			}
 
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			public void Dispatch(ref object a)
 			{
-				Elrevia.Delphi.TObjectHelper.Dispatch(this, ref a);
+				Borland.Delphi.TObjectHelper.Dispatch(this, ref a);
 			}
 
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -213,7 +213,7 @@ namespace ObjectPool
 
 			[System.Runtime.InteropServices.ComVisible(false)]
 			[CLSCompliant(false)]
-			public class BlockPoolClass : Elrevia.Delphi.ComponentClassType
+			public class BlockPoolClass : Borland.Delphi.ComponentClassType
 			{
 				public static BlockPoolClass Instance;
 
@@ -250,97 +250,97 @@ namespace PoolNodes
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void Destroy()
 		{
-            Elrevia.Delphi.TObjectHelper.Free(this);
+            Borland.Delphi.TObjectHelper.Free(this);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-		public Elrevia.Delphi.ComponentClassType GetClassType()
+		[return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+		public Borland.Delphi.ComponentClassType GetClassType()
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassType(this);
+			return Borland.Delphi.TObjectHelper.ClassType(this);
 		}
 
 		[
         System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining),
-        Elrevia.Delphi.TMethodAttribute(4u)
+        Borland.Delphi.TMethodAttribute(4u)
         ]
 		public static string GetClassName(PoolNodeClass a)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassName(a);
+			return Borland.Delphi.TObjectHelper.ClassName(a);
 		}
 
 		[
         System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining),
-        Elrevia.Delphi.TMethodAttribute(4u)
+        Borland.Delphi.TMethodAttribute(4u)
         ]
 		public static bool IsClassNamed(PoolNodeClass a, [System.Runtime.InteropServices.In] string b)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassNameIs(a, b);
+			return Borland.Delphi.TObjectHelper.ClassNameIs(a, b);
 		}
 
 		[
         System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining),
-        Elrevia.Delphi.TMethodAttribute(4u)
+        Borland.Delphi.TMethodAttribute(4u)
         ]
-		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-		public static Elrevia.Delphi.ComponentClassType GetClassParent(PoolNodeClass a)
+		[return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+		public static Borland.Delphi.ComponentClassType GetClassParent(PoolNodeClass a)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassParent(a);
+			return Borland.Delphi.TObjectHelper.ClassParent(a);
 		}
 
 		[
         System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining),
-        Elrevia.Delphi.TMethodAttribute(4u)
+        Borland.Delphi.TMethodAttribute(4u)
         ]
 		public static Type GetClassInfo(PoolNodeClass a)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassInfo(a);
+			return Borland.Delphi.TObjectHelper.ClassInfo(a);
 		}
 
 		[
         System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining),
-        Elrevia.Delphi.TMethodAttribute(4u)
+        Borland.Delphi.TMethodAttribute(4u)
         ]
-		public static bool InheritsFrom(PoolNodeClass a, Elrevia.Delphi.ComponentClassType b)
+		public static bool InheritsFrom(PoolNodeClass a, Borland.Delphi.ComponentClassType b)
 		{
-			return Elrevia.Delphi.TObjectHelper.InheritsFrom(a, b);
+			return Borland.Delphi.TObjectHelper.InheritsFrom(a, b);
 		}
 
 		[
         System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining),
-        Elrevia.Delphi.TMethodAttribute(4u)
+        Borland.Delphi.TMethodAttribute(4u)
         ]
 		public static System.Reflection.MemberInfo GetMethodAddress(PoolNodeClass a, [System.Runtime.InteropServices.In] string b)
 		{
-			return Elrevia.Delphi.TObjectHelper.MethodAddress(a, b);
+			return Borland.Delphi.TObjectHelper.MethodAddress(a, b);
 		}
 
 		[
         System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining),
-        Elrevia.Delphi.TMethodAttribute(4u)
+        Borland.Delphi.TMethodAttribute(4u)
         ]
 		public static string GetMethodName(PoolNodeClass a, System.Reflection.MemberInfo b)
 		{
-			return Elrevia.Delphi.TObjectHelper.MethodName(a, b);
+			return Borland.Delphi.TObjectHelper.MethodName(a, b);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public object GetFieldAddress([System.Runtime.InteropServices.In] string a)
 		{
-			return Elrevia.Delphi.TObjectHelper.FieldAddress(this, a);
+			return Borland.Delphi.TObjectHelper.FieldAddress(this, a);
 		}
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void Dispatch(ref object a)
 		{
-			Elrevia.Delphi.TObjectHelper.Dispatch(this, ref a);
+			Borland.Delphi.TObjectHelper.Dispatch(this, ref a);
 		}
 
         #region PoolNode.PoolNodeClass
 
         [System.Runtime.InteropServices.ComVisible(false)]
         [CLSCompliant(false)]
-        public class PoolNodeClass : Elrevia.Delphi.ComponentClassType
+        public class PoolNodeClass : Borland.Delphi.ComponentClassType
         {
             public static PoolNodeClass Instance;
 
@@ -436,8 +436,8 @@ namespace Serialization
 				{
 					// The extent is widened to the record's box before any data is written, so the
 					// centre already covers this record when its points are stored relative to it.
-					this.IncludePoint(Elrevia.Vcl.Units.Types.Point(a.Bounds.XMin, a.Bounds.YMin));
-					this.IncludePoint(Elrevia.Vcl.Units.Types.Point(a.Bounds.XMax, a.Bounds.YMax));
+					this.IncludePoint(Borland.Vcl.Units.Types.Point(a.Bounds.XMin, a.Bounds.YMin));
+					this.IncludePoint(Borland.Vcl.Units.Types.Point(a.Bounds.XMax, a.Bounds.YMax));
 					b = this.GetEndOffset();
 					this.SeekToOffset(b, false, false);
 					// StartOffset is relative to the start of this block, not the file. ApplyState
@@ -450,7 +450,7 @@ namespace Serialization
 			}
 
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			public void IncludePoint([System.Runtime.InteropServices.In] Elrevia.Vcl.TPoint a)
+			public void IncludePoint([System.Runtime.InteropServices.In] Borland.Vcl.TPoint a)
 			{
 				if (a.X < this.Bounds.XMin)
 				{
@@ -472,8 +472,8 @@ namespace Serialization
 				// example, XMin -7 and XMax 4 give -1.5, which is stored as -1. Every IncludePoint
 				// can move it, so compressed points written before a later IncludePoint are
 				// offsets from an older centre than the one CommitToFile stores in the header.
-				this.CenterX = (int)Elrevia.Delphi.Units.System.TruncToInt64(1.0 * (this.Bounds.XMin + this.Bounds.XMax) / 2.0);
-				this.CenterY = (int)Elrevia.Delphi.Units.System.TruncToInt64(1.0 * (this.Bounds.YMin + this.Bounds.YMax) / 2.0);
+				this.CenterX = (int)Borland.Delphi.Units.System.TruncToInt64(1.0 * (this.Bounds.XMin + this.Bounds.XMax) / 2.0);
+				this.CenterY = (int)Borland.Delphi.Units.System.TruncToInt64(1.0 * (this.Bounds.YMin + this.Bounds.YMax) / 2.0);
 			}
 
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -522,7 +522,7 @@ namespace Serialization
 			/// bytes.
 			/// </summary>
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			public void WritePoint([System.Runtime.InteropServices.In] Elrevia.Vcl.TPoint a, [System.Runtime.InteropServices.In, System.Runtime.InteropServices.DefaultParameterValue(false)] bool b)
+			public void WritePoint([System.Runtime.InteropServices.In] Borland.Vcl.TPoint a, [System.Runtime.InteropServices.In, System.Runtime.InteropServices.DefaultParameterValue(false)] bool b)
 			{
 				if (!b)
 				{
@@ -600,14 +600,14 @@ namespace Serialization
 				int h = (a.YMin);
 				int i = (a.YMax);
 				int k = (System.Math.Min(h, i));
-				this.WritePoint(Elrevia.Vcl.Units.Types.Point(f, k), b);
+				this.WritePoint(Borland.Vcl.Units.Types.Point(f, k), b);
 				int m = (a.XMin);
 				int n = (a.XMax);
 				int o = (System.Math.Max(m, n));
 				int q = (a.YMin);
 				int r = (a.YMax);
 				int s = (System.Math.Max(q, r));
-				this.WritePoint(Elrevia.Vcl.Units.Types.Point(o, s), b);
+				this.WritePoint(Borland.Vcl.Units.Types.Point(o, s), b);
 			}
 
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

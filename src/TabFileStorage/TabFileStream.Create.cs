@@ -74,7 +74,7 @@ namespace TabFileStorage
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        Elrevia.Vcl.TFileStream file = innerStream as Elrevia.Vcl.TFileStream ;
+        Borland.Vcl.TFileStream file = innerStream as Borland.Vcl.TFileStream ;
         return file == null ? null : file.FHandle as System.IO.FileStream ;
       }
     }

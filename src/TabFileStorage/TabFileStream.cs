@@ -143,8 +143,8 @@ namespace TabFileStorage
       MinY = Header.MaxScreenY ;
       MaxX = Header.MinScreenX ;
       MaxY = Header.MinScreenY ;
-      MinPoint = ToGisPoint( Elrevia.Vcl.Units.Types.Point( MinX, MinY ) ) ;
-      MaxPoint = ToGisPoint( Elrevia.Vcl.Units.Types.Point( MaxX, MaxY ) ) ;
+      MinPoint = ToGisPoint( Borland.Vcl.Units.Types.Point( MinX, MinY ) ) ;
+      MaxPoint = ToGisPoint( Borland.Vcl.Units.Types.Point( MaxX, MaxY ) ) ;
       OrderRange( ref MinX, ref MaxX ) ;
       OrderRange( ref MinY, ref MaxY ) ;
       OrderRange( ref MinPoint.X, ref MaxPoint.X ) ;
@@ -162,7 +162,7 @@ namespace TabFileStorage
   /// </returns>
   [MethodImpl(MethodImplOptions.NoInlining)]
     public LorlaRel.NDK.DRAROVEL_Point ToGisPoint(
-      [In]Elrevia.Vcl.TPoint pt
+      [In]Borland.Vcl.TPoint pt
     )
     {
       LorlaRel.NDK.DRAROVEL_Point o = new LorlaRel.NDK.DRAROVEL_Point() ;
@@ -418,12 +418,12 @@ namespace TabFileStorage
   /// Native point
   /// </returns>
   [MethodImpl(MethodImplOptions.NoInlining)]
-    public Elrevia.Vcl.TPoint ToPixelPoint(
+    public Borland.Vcl.TPoint ToPixelPoint(
       [In]LorlaRel.NDK.DRAROVEL_Point ptg,
       [In][DefaultParameterValue(false)]bool invert
     )
     {
-      Elrevia.Vcl.TPoint q = new Elrevia.Vcl.TPoint() ;
+      Borland.Vcl.TPoint q = new Borland.Vcl.TPoint() ;
       if( Header != null )
       {
         q = Header.MapToScreen( ptg, invert ) ;
@@ -459,8 +459,8 @@ namespace TabFileStorage
         }
         if( Header != null && Header.ClipOccurred )
         {
-          DRAROVEL_Point lowPoint = ToGisPoint( Elrevia.Vcl.Units.Types.Point( -1000000000, -1000000000 ) ) ;
-          DRAROVEL_Point highPoint = ToGisPoint( Elrevia.Vcl.Units.Types.Point( 1000000000, 1000000000 ) ) ;
+          DRAROVEL_Point lowPoint = ToGisPoint( Borland.Vcl.Units.Types.Point( -1000000000, -1000000000 ) ) ;
+          DRAROVEL_Point highPoint = ToGisPoint( Borland.Vcl.Units.Types.Point( 1000000000, 1000000000 ) ) ;
         }
         if( Header != null )
         {
@@ -722,15 +722,15 @@ namespace TabFileStorage
   /// Converted point
   /// </returns>
   [MethodImpl(MethodImplOptions.NoInlining)]
-    public Elrevia.Vcl.TPoint ToScreenPoint(
+    public Borland.Vcl.TPoint ToScreenPoint(
       [In]LorlaRel.NDK.DRAROVEL_Point ptg
     )
     {
-      Elrevia.Vcl.TPoint q = new Elrevia.Vcl.TPoint() ;
+      Borland.Vcl.TPoint q = new Borland.Vcl.TPoint() ;
       if( Header != null )
       {
-        q.X = (int)Elrevia.Delphi.Units.System.TruncToInt64( ptg.X * Header.ScaleX ) ;
-        q.Y = (int)Elrevia.Delphi.Units.System.TruncToInt64( ptg.Y * Header.ScaleY ) ;
+        q.X = (int)Borland.Delphi.Units.System.TruncToInt64( ptg.X * Header.ScaleX ) ;
+        q.Y = (int)Borland.Delphi.Units.System.TruncToInt64( ptg.Y * Header.ScaleY ) ;
       }
       return q;
     }

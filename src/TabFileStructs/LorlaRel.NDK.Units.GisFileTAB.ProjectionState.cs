@@ -3,7 +3,7 @@ namespace TabFileStructs
     using System.Runtime.InteropServices ;
     using System.Runtime.CompilerServices ;
     using System.Windows.Forms ;
-    using Elrevia.Vcl ;
+    using Borland.Vcl ;
     using LorlaRel.NDK ;
     using LorlaRel.NDK.Units ;
 

@@ -7,10 +7,10 @@ using System.Runtime.ConstrainedExecution;
 using System.Runtime.InteropServices;
 using System.Runtime.Versioning;
 using Bootstrap;
-using Elrevia.Delphi;
-using Elrevia.Vcl;
-using Elrevia.Delphi.Units;
-using Elrevia.Vcl.Units;
+using Borland.Delphi;
+using Borland.Vcl;
+using Borland.Delphi.Units;
+using Borland.Vcl.Units;
 	#endregion
 
     /// <summary>

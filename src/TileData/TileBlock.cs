@@ -6,7 +6,7 @@ namespace TileData
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
 	using LorlaRel.NDK;
-    using Elrevia.Delphi;
+    using Borland.Delphi;
 
 	/// <summary>
 	/// Per-tile block data. RawBuffer holds single-band bytes, and Samples holds multiband values

@@ -37,18 +37,18 @@ namespace TileEntries
 		{
 			// Releases the entry through the Delphi Free helper rather than by calling Dispose
 			// directly.
-			Elrevia.Delphi.TObjectHelper.Free(
+			Borland.Delphi.TObjectHelper.Free(
 				this
 			);
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-		public Elrevia.Delphi.ComponentClassType GetClassType()
+		[return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+		public Borland.Delphi.ComponentClassType GetClassType()
 		{
-			Elrevia.Delphi.ComponentClassType result;
+			Borland.Delphi.ComponentClassType result;
 			
-			result = Elrevia.Delphi.TObjectHelper.ClassType(this);
+			result = Borland.Delphi.TObjectHelper.ClassType(this);
 			return result;
 		}
 		
@@ -56,74 +56,74 @@ namespace TileEntries
 		/// This and the following class-level helpers take the metaclass, not an instance, and
 		/// forward unchanged to TObjectHelper.
 		/// </summary>
-		[Elrevia.Delphi.TMethodAttribute(4u)]
+		[Borland.Delphi.TMethodAttribute(4u)]
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static string GetClassName([System.Runtime.InteropServices.In] TileEntry.TileEntryMeta a)
 		{
 			string result;
 			
-			result = Elrevia.Delphi.TObjectHelper.ClassName(a);
+			result = Borland.Delphi.TObjectHelper.ClassName(a);
 			return result;
 		}
 		
-		[Elrevia.Delphi.TMethodAttribute(4u)]
+		[Borland.Delphi.TMethodAttribute(4u)]
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static bool IsClassNamed([System.Runtime.InteropServices.In] TileEntries.TileEntry.TileEntryMeta a, [System.Runtime.InteropServices.In] string b)
 		{
 			bool result;
 			
-			result = Elrevia.Delphi.TObjectHelper.ClassNameIs(a, b);
+			result = Borland.Delphi.TObjectHelper.ClassNameIs(a, b);
 			return result;
 		}
 		
-		[Elrevia.Delphi.TMethodAttribute(4u)]
-		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
+		[Borland.Delphi.TMethodAttribute(4u)]
+		[return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public static Elrevia.Delphi.ComponentClassType GetClassParent([System.Runtime.InteropServices.In] TileEntry.TileEntryMeta a)
+		public static Borland.Delphi.ComponentClassType GetClassParent([System.Runtime.InteropServices.In] TileEntry.TileEntryMeta a)
 		{
-			Elrevia.Delphi.ComponentClassType result;
+			Borland.Delphi.ComponentClassType result;
 			
-			result = Elrevia.Delphi.TObjectHelper.ClassParent(a);
+			result = Borland.Delphi.TObjectHelper.ClassParent(a);
 			return result;
 		}
 		
-		[Elrevia.Delphi.TMethodAttribute(4u)]
+		[Borland.Delphi.TMethodAttribute(4u)]
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static System.Type GetClassInfo([System.Runtime.InteropServices.In] TileEntry.TileEntryMeta a)
 		{
 			System.Type result;
 			
-			result = Elrevia.Delphi.TObjectHelper.ClassInfo(a);
+			result = Borland.Delphi.TObjectHelper.ClassInfo(a);
 			return result;
 		}
 		
-		[Elrevia.Delphi.TMethodAttribute(4u)]
+		[Borland.Delphi.TMethodAttribute(4u)]
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public static bool InheritsFrom([System.Runtime.InteropServices.In] TileEntry.TileEntryMeta a, [System.Runtime.InteropServices.In] Elrevia.Delphi.ComponentClassType b)
+		public static bool InheritsFrom([System.Runtime.InteropServices.In] TileEntry.TileEntryMeta a, [System.Runtime.InteropServices.In] Borland.Delphi.ComponentClassType b)
 		{
 			bool result;
 			
-			result = Elrevia.Delphi.TObjectHelper.InheritsFrom(a, b);
+			result = Borland.Delphi.TObjectHelper.InheritsFrom(a, b);
 			return result;
 		}
 		
-		[Elrevia.Delphi.TMethodAttribute(4u)]
+		[Borland.Delphi.TMethodAttribute(4u)]
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static System.Reflection.MemberInfo GetMethodAddress([System.Runtime.InteropServices.In] TileEntry.TileEntryMeta a, [System.Runtime.InteropServices.In] string b)
 		{
 			System.Reflection.MemberInfo result;
 			
-			result = Elrevia.Delphi.TObjectHelper.MethodAddress(a, b);
+			result = Borland.Delphi.TObjectHelper.MethodAddress(a, b);
 			return result;
 		}
 		
-		[Elrevia.Delphi.TMethodAttribute(4u)]
+		[Borland.Delphi.TMethodAttribute(4u)]
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static string GetMethodName([System.Runtime.InteropServices.In] TileEntry.TileEntryMeta a, [System.Runtime.InteropServices.In] System.Reflection.MemberInfo b)
 		{
 			string result;
 			
-			result = Elrevia.Delphi.TObjectHelper.MethodName(a, b);
+			result = Borland.Delphi.TObjectHelper.MethodName(a, b);
 			return result;
 		}
 		
@@ -135,14 +135,14 @@ namespace TileEntries
 		{
 			object result;
 			
-			result = Elrevia.Delphi.TObjectHelper.FieldAddress(this, a);
+			result = Borland.Delphi.TObjectHelper.FieldAddress(this, a);
 			return result;
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public void Dispatch(ref object a)
 		{
-			Elrevia.Delphi.TObjectHelper.Dispatch(
+			Borland.Delphi.TObjectHelper.Dispatch(
 				this, ref a
 			);
 		}
@@ -153,7 +153,7 @@ namespace TileEntries
 		/// </summary>
 		[System.Runtime.InteropServices.ComVisible(false)]
 		[System.CLSCompliant(false)]
-		public class TileEntryMeta : Elrevia.Delphi.ComponentClassType
+		public class TileEntryMeta : Borland.Delphi.ComponentClassType
 		{
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			public TileEntryMeta()
@@ -190,7 +190,7 @@ namespace TileEntries
 		/// Origin.
 		/// </summary>
 		public int Level;
-		public Elrevia.Vcl.TPoint Origin;
+		public Borland.Vcl.TPoint Origin;
 		public LorlaRel.NDK.DRAROVEL_MemoryStream Data;
 		protected internal bool isDisposed;
 	}

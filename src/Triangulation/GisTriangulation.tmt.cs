@@ -3,12 +3,12 @@ namespace Triangulation
    using System;
    using System.Runtime.CompilerServices;
    using System.Runtime.InteropServices;
-   using system = Elrevia.Delphi.Units.System ;
+   using system = Borland.Delphi.Units.System ;
 
    using LorlaRel.NDK;
 	using LorlaRel.NDK.Units;
-	using Elrevia.Vcl;
-	using Elrevia.Delphi;
+	using Borland.Vcl;
+	using Borland.Delphi;
    using Delaunay;
    using IndexHolderModels;
    using VoronoiEdges;
@@ -1117,7 +1117,7 @@ namespace Triangulation
             }
 
             [MethodImplAttribute( MethodImplOptions.NoInlining )]
-            [TMethodAttribute( Elrevia.Delphi.TMethodKind.ClassMethod )]
+            [TMethodAttribute( Borland.Delphi.TMethodKind.ClassMethod )]
             public static string GetClassName(
                 FortuneTriangulatorClass cls
             ) {
@@ -1125,7 +1125,7 @@ namespace Triangulation
             }
 
             [MethodImplAttribute( MethodImplOptions.NoInlining )]
-            [TMethodAttribute( Elrevia.Delphi.TMethodKind.ClassMethod )]
+            [TMethodAttribute( Borland.Delphi.TMethodKind.ClassMethod )]
             public static bool IsClassNamed(
                 FortuneTriangulatorClass cls       ,
                 [In] string   ClassName
@@ -1134,7 +1134,7 @@ namespace Triangulation
             }
 
             [MethodImplAttribute( MethodImplOptions.NoInlining )]
-            [TMethodAttribute( Elrevia.Delphi.TMethodKind.ClassMethod )]
+            [TMethodAttribute( Borland.Delphi.TMethodKind.ClassMethod )]
             [return: TAliasTypeAttribute( typeof( ComponentClassType ) )]
             public static ComponentClassType GetClassParent(
                 FortuneTriangulatorClass cls
@@ -1143,7 +1143,7 @@ namespace Triangulation
             }
 
             [MethodImplAttribute( MethodImplOptions.NoInlining )]
-            [TMethodAttribute( Elrevia.Delphi.TMethodKind.ClassMethod )]
+            [TMethodAttribute( Borland.Delphi.TMethodKind.ClassMethod )]
             public static global::System.Type GetClassInfo(
                 FortuneTriangulatorClass cls
             ) {
@@ -1151,7 +1151,7 @@ namespace Triangulation
             }
 
             [MethodImplAttribute( MethodImplOptions.NoInlining )]
-            [TMethodAttribute( Elrevia.Delphi.TMethodKind.ClassMethod )]
+            [TMethodAttribute( Borland.Delphi.TMethodKind.ClassMethod )]
             public static bool InheritsFrom(
                 FortuneTriangulatorClass cls   ,
                 ComponentClassType cls2
@@ -1160,7 +1160,7 @@ namespace Triangulation
             }
 
             [MethodImplAttribute( MethodImplOptions.NoInlining )]
-            [TMethodAttribute( Elrevia.Delphi.TMethodKind.ClassMethod )]
+            [TMethodAttribute( Borland.Delphi.TMethodKind.ClassMethod )]
             public static global::System.Reflection.MemberInfo FindMethodAddress(
                 FortuneTriangulatorClass cls   ,
                 [In] string   MethodName
@@ -1169,7 +1169,7 @@ namespace Triangulation
             }
 
             [MethodImplAttribute( MethodImplOptions.NoInlining )]
-            [TMethodAttribute( Elrevia.Delphi.TMethodKind.ClassMethod )]
+            [TMethodAttribute( Borland.Delphi.TMethodKind.ClassMethod )]
             public static string GetMethodName(
                 FortuneTriangulatorClass cls   ,
                 global::System.Reflection.MemberInfo Method

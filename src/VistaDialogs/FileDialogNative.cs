@@ -9,16 +9,16 @@ namespace VistaDialogs
 	internal class FileDialogNative : FileDialogs.DialogWrapperBase
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public FileDialogNative(Elrevia.Vcl.TSaveDialog a) : base(a)
+		public FileDialogNative(Borland.Vcl.TSaveDialog a) : base(a)
 		{
 			Bootstrap.RuntimeInitializer.Initialize();
 		}
 
 		/// <summary>A save dialog with no owner, so it is not kept in a form's component list.</summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		protected internal override Elrevia.Vcl.TCustomFileDialog CreateFileDialog()
+		protected internal override Borland.Vcl.TCustomFileDialog CreateFileDialog()
 		{
-			return new Elrevia.Vcl.TFileSaveDialog(null);
+			return new Borland.Vcl.TFileSaveDialog(null);
 		}
 	}
 }

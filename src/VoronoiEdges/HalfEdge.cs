@@ -1,7 +1,7 @@
 using System;
 
 using VoronoiSites;
-using Elrevia.Delphi;
+using Borland.Delphi;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;

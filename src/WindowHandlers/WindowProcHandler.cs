@@ -2,7 +2,7 @@ using System;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using Elrevia.Vcl;
+using Borland.Vcl;
 namespace WindowHandlers
 {
 	/// <summary>
@@ -14,11 +14,11 @@ namespace WindowHandlers
 		/// Public and reassignable, so the handler can be swapped after construction. The next
 		/// message goes to the new one.
 		/// </summary>
-		public Elrevia.Vcl.TWndMethod handler;
+		public Borland.Vcl.TWndMethod handler;
 		
 		[CLSCompliant(false)]
 		[ComVisible(false)]
-		public class WindowProcHandlerClass : Elrevia.Delphi.ComponentClassType
+		public class WindowProcHandlerClass : Borland.Delphi.ComponentClassType
 		{
 			public static WindowProcHandlerClass Instance;
 			
@@ -40,7 +40,7 @@ namespace WindowHandlers
 			}
 			
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			public virtual object Create(Elrevia.Vcl.TWndMethod AHandler)
+			public virtual object Create(Borland.Vcl.TWndMethod AHandler)
 			{
 				object result = new WindowProcHandler(AHandler);
 				return result;
@@ -63,7 +63,7 @@ namespace WindowHandlers
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public WindowProcHandler(Elrevia.Vcl.TWndMethod AHandler)
+		public WindowProcHandler(Borland.Vcl.TWndMethod AHandler)
 		{
 			Bootstrap.RuntimeInitializer.Initialize();
 			// There is no null check, so a null handler fails only when the first message arrives.
@@ -73,76 +73,76 @@ namespace WindowHandlers
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void Free()
 		{
-			Elrevia.Delphi.TObjectHelper.Free(this);
+			Borland.Delphi.TObjectHelper.Free(this);
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-		public Elrevia.Delphi.ComponentClassType ClassType()
+		[return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+		public Borland.Delphi.ComponentClassType ClassType()
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassType(this);
+			return Borland.Delphi.TObjectHelper.ClassType(this);
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute(4u)]
+		[Borland.Delphi.TMethodAttribute(4u)]
 		public static string ClassName(WindowProcHandlerClass Self)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassName(Self);
+			return Borland.Delphi.TObjectHelper.ClassName(Self);
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute(4u)]
+		[Borland.Delphi.TMethodAttribute(4u)]
 		public static bool ClassNameIs(WindowProcHandlerClass Self, [In] string Name)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassNameIs(Self, Name);
+			return Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute(4u)]
-		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-		public static Elrevia.Delphi.ComponentClassType ClassParent(WindowProcHandlerClass Self)
+		[Borland.Delphi.TMethodAttribute(4u)]
+		[return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+		public static Borland.Delphi.ComponentClassType ClassParent(WindowProcHandlerClass Self)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassParent(Self);
+			return Borland.Delphi.TObjectHelper.ClassParent(Self);
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute(4u)]
+		[Borland.Delphi.TMethodAttribute(4u)]
 		public static Type ClassInfo(WindowProcHandlerClass Self)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
+			return Borland.Delphi.TObjectHelper.ClassInfo(Self);
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute(4u)]
-		public static bool InheritsFrom(WindowProcHandlerClass Self, Elrevia.Delphi.ComponentClassType AClass)
+		[Borland.Delphi.TMethodAttribute(4u)]
+		public static bool InheritsFrom(WindowProcHandlerClass Self, Borland.Delphi.ComponentClassType AClass)
 		{
-			return Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
+			return Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute(4u)]
+		[Borland.Delphi.TMethodAttribute(4u)]
 		public static MemberInfo MethodAddress(WindowProcHandlerClass Self, [In] string AName)
 		{
-			return Elrevia.Delphi.TObjectHelper.MethodAddress(Self, AName);
+			return Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute(4u)]
+		[Borland.Delphi.TMethodAttribute(4u)]
 		public static string MethodName(WindowProcHandlerClass Self, MemberInfo ACode)
 		{
-			return Elrevia.Delphi.TObjectHelper.MethodName(Self, ACode);
+			return Borland.Delphi.TObjectHelper.MethodName(Self, ACode);
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public object FieldAddress([In] string AName)
 		{
-			return Elrevia.Delphi.TObjectHelper.FieldAddress(this, AName);
+			return Borland.Delphi.TObjectHelper.FieldAddress(this, AName);
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void Dispatch(ref object Message)
 		{
-			Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Message);
+			Borland.Delphi.TObjectHelper.Dispatch(this, ref Message);
 		}
 		
 		// Class constructor
@@ -151,7 +151,7 @@ namespace WindowHandlers
 		{
 			Bootstrap.RuntimeInitializer.Initialize();
 			// WinUtils is initialised before the handler type is first used.
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.WinUtils).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.WinUtils).TypeHandle);
 		}
 	} // WindowProcHandler
 } // WindowHandlers

@@ -7,7 +7,7 @@ namespace WindowLists
 	internal class WindowListNode
 	{
 		public WindowListNode Next;
-		[Elrevia.Vcl.THandle]
+		[Borland.Vcl.THandle]
 		public System.IntPtr Window;
 	}
 }

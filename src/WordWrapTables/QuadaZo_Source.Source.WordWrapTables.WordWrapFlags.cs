@@ -1,6 +1,6 @@
 namespace WordWrapTables
 {
-using Elrevia.Vcl;
+using Borland.Vcl;
 
 [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Pack = 1, Size = 1)]
 internal struct WordWrapFlags
@@ -13,7 +13,7 @@ internal struct WordWrapFlags
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 	static WordWrapFlags()
 	{
-		System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.StdCtrls).TypeHandle);
+		System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.StdCtrls).TypeHandle);
 		Values = new ushort[]{0, 16};
 	}
 }

@@ -2,7 +2,7 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Threading;
-using Elrevia.Vcl;
+using Borland.Vcl;
 using CoreRuntime;
 using Interop;
 
@@ -50,7 +50,7 @@ namespace WorkerThreads
         [MethodImpl(MethodImplOptions.NoInlining)]
         static WorkerThread()
         {
-            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Classes).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Classes).TypeHandle);
         }
 
         [CLSCompliant(false)]

@@ -1,7 +1,7 @@
 namespace Wrappers {
-	using Elrevia.Delphi;
-	using Elrevia.Vcl;
-	using Elrevia.Vcl.Units;
+	using Borland.Delphi;
+	using Borland.Vcl;
+	using Borland.Vcl.Units;
 	using System;
 	using System.Reflection;
 	using System.Runtime.InteropServices;
@@ -41,14 +41,14 @@ namespace Wrappers {
 		
 		[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public void Free() {
-			Elrevia.Delphi.TObjectHelper.Free(this);
+			Borland.Delphi.TObjectHelper.Free(this);
 		}
 		
 		[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[return: TAliasType(typeof(ComponentClassType))]
 		public ComponentClassType GetClassType() {
-			Elrevia.Delphi.ComponentClassType a;
-			a = Elrevia.Delphi.TObjectHelper.ClassType(this);
+			Borland.Delphi.ComponentClassType a;
+			a = Borland.Delphi.TObjectHelper.ClassType(this);
 			return a;
 		}
 		
@@ -60,7 +60,7 @@ namespace Wrappers {
 		[TMethod(4u)]
 		public static string GetClassName(WindowProcMetaclass a) {
 			string b;
-			b = Elrevia.Delphi.TObjectHelper.ClassName(a);
+			b = Borland.Delphi.TObjectHelper.ClassName(a);
 			return b;
 		}
 		
@@ -68,7 +68,7 @@ namespace Wrappers {
 		[TMethod(4u)]
 		public static bool IsClassNamed(WindowProcMetaclass a, [In()] string b) {
 			bool c;
-			c = Elrevia.Delphi.TObjectHelper.ClassNameIs(a, b);
+			c = Borland.Delphi.TObjectHelper.ClassNameIs(a, b);
 			return c;
 		}
 		
@@ -77,7 +77,7 @@ namespace Wrappers {
 		[return: TAliasType(typeof(ComponentClassType))]
 		public static ComponentClassType GetClassParent(WindowProcMetaclass a) {
 			ComponentClassType b;
-			b = Elrevia.Delphi.TObjectHelper.ClassParent(a);
+			b = Borland.Delphi.TObjectHelper.ClassParent(a);
 			return b;
 		}
 		
@@ -85,7 +85,7 @@ namespace Wrappers {
 		[TMethod(4u)]
 		public static Type GetClassInfo(WindowProcMetaclass a) {
 			Type b;
-			b = Elrevia.Delphi.TObjectHelper.ClassInfo(a);
+			b = Borland.Delphi.TObjectHelper.ClassInfo(a);
 			return b;
 		}
 		
@@ -93,7 +93,7 @@ namespace Wrappers {
 		[TMethod(4u)]
 		public static bool InheritsFrom(WindowProcMetaclass a, ComponentClassType b) {
 			bool c;
-			c = Elrevia.Delphi.TObjectHelper.InheritsFrom(a, b);
+			c = Borland.Delphi.TObjectHelper.InheritsFrom(a, b);
 			return c;
 		}
 		
@@ -101,7 +101,7 @@ namespace Wrappers {
 		[TMethod(4u)]
 		public static MemberInfo GetMethodAddress(WindowProcMetaclass a, [In()] string b) {
 			MemberInfo c;
-			c = Elrevia.Delphi.TObjectHelper.MethodAddress(a, b);
+			c = Borland.Delphi.TObjectHelper.MethodAddress(a, b);
 			return c;
 		}
 		
@@ -109,20 +109,20 @@ namespace Wrappers {
 		[TMethod(4u)]
 		public static string GetMethodName(WindowProcMetaclass a, MemberInfo b) {
 			string c;
-			c = Elrevia.Delphi.TObjectHelper.MethodName(a, b);
+			c = Borland.Delphi.TObjectHelper.MethodName(a, b);
 			return c;
 		}
 		
 		[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public object GetFieldAddress([In()] string a) {
 			object b;
-			b = Elrevia.Delphi.TObjectHelper.FieldAddress(this, a);
+			b = Borland.Delphi.TObjectHelper.FieldAddress(this, a);
 			return b;
 		}
 		
 		[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public void Dispatch(ref object a) {
-			Elrevia.Delphi.TObjectHelper.Dispatch(this, ref a);
+			Borland.Delphi.TObjectHelper.Dispatch(this, ref a);
 		}
 		
 		/// <summary>
@@ -131,7 +131,7 @@ namespace Wrappers {
 		[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		static WindowProc() {
 			Bootstrap.RuntimeInitializer.Initialize();
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Controls).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Controls).TypeHandle);
 		}
 		
 		#region ClassInfo
@@ -141,7 +141,7 @@ namespace Wrappers {
 		/// </summary>
 		[System.CLSCompliant(false)]
 		[System.Runtime.InteropServices.ComVisible(false)]
-		public class WindowProcMetaclass : Elrevia.Delphi.ComponentClassType {
+		public class WindowProcMetaclass : Borland.Delphi.ComponentClassType {
 			
 			public static WindowProcMetaclass Instance;
 			

@@ -7,7 +7,7 @@ namespace XmlDocumentModels
         /// <summary>
         /// Interface references; copies share both documents.
         /// </summary>
-        public Elrevia.Vcl.IXMLDocument FirstDocument;
-        public Elrevia.Vcl.IXMLDocument SecondDocument;
+        public Borland.Vcl.IXMLDocument FirstDocument;
+        public Borland.Vcl.IXMLDocument SecondDocument;
     }
 }

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.IO;
 using System.Runtime.CompilerServices;
 using System.Xml;
-using Elrevia.Vcl;
+using Borland.Vcl;
 
 namespace XmlDocuments
 {
@@ -87,7 +87,7 @@ namespace XmlDocuments
 				catch ( Exception error )
 				{
 					object exceptionObject = error;
-					Elrevia.Delphi.Units.System.ExceptionObject = exceptionObject;
+					Borland.Delphi.Units.System.ExceptionObject = exceptionObject;
 					// A failed load releases the half-built document before the exception is
 					// rethrown, leaving the document inactive.
 					ReleaseDoc( false );

@@ -1,5 +1,5 @@
 using System;
-using Elrevia.Vcl;
+using Borland.Vcl;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 namespace XmlDocuments2
@@ -45,7 +45,7 @@ namespace XmlDocuments2
                     // The exception is recorded in the runtime's error slot before the half-built
                     // document is released and the original exception is rethrown.
                     Exception error = e;
-                    Elrevia.Delphi.Units.System.ExceptionObject = error;
+                    Borland.Delphi.Units.System.ExceptionObject = error;
                     ReleaseDoc(false);
                     throw;
                 }

@@ -7,6 +7,6 @@ namespace ZoneCallbackModels
     [StructLayout(LayoutKind.Auto)]
     internal struct ZoneCallbackHolder
     {
-        public Elrevia.Vcl.TForEachZoneProc ZoneProc;
+        public Borland.Vcl.TForEachZoneProc ZoneProc;
     }
 }

@@ -1,5 +1,5 @@
 using System.Runtime.CompilerServices;
-using Elrevia.Vcl;
+using Borland.Vcl;
 
 namespace dl
 {

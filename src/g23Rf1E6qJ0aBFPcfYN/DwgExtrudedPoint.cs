@@ -6,7 +6,7 @@ namespace g23Rf1E6qJ0aBFPcfYN
 	using System.Runtime.InteropServices ;
 	using System.Runtime.CompilerServices ;
 
-	using Elrevia.Vcl;
+	using Borland.Vcl;
 	using Strings;
 	using LorlaRel.NDK;
 	using LorlaRel.NDK.Units;

@@ -3,9 +3,9 @@ namespace g4SbaK5V8k8esMIonlj {
     using System.Reflection;
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
-    using Elrevia.Delphi;
-    using Elrevia.Vcl;
-    using Elrevia.Vcl.Units;
+    using Borland.Delphi;
+    using Borland.Vcl;
+    using Borland.Vcl.Units;
     using LorlaRel.NDK.Units;
     using Entries;
 
@@ -228,7 +228,7 @@ namespace g4SbaK5V8k8esMIonlj {
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [TMethod(Elrevia.Delphi.TMethodKind.mkClassProcedure)]
+        [TMethod(Borland.Delphi.TMethodKind.mkClassProcedure)]
         public static string GetClassName(EntryStack.StackClassRef a) {
             string r;
         
@@ -237,7 +237,7 @@ namespace g4SbaK5V8k8esMIonlj {
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [TMethod(Elrevia.Delphi.TMethodKind.mkClassProcedure)]
+        [TMethod(Borland.Delphi.TMethodKind.mkClassProcedure)]
         public static bool IsClassNamed(EntryStack.StackClassRef a, [In] string b) {
             bool r;
         
@@ -246,7 +246,7 @@ namespace g4SbaK5V8k8esMIonlj {
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [TMethod(Elrevia.Delphi.TMethodKind.mkClassProcedure)]
+        [TMethod(Borland.Delphi.TMethodKind.mkClassProcedure)]
         [return: TAliasType(typeof(ComponentClassType))]
         public static ComponentClassType GetClassParent(EntryStack.StackClassRef a) {
             ComponentClassType r;
@@ -256,7 +256,7 @@ namespace g4SbaK5V8k8esMIonlj {
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [TMethod(Elrevia.Delphi.TMethodKind.mkClassProcedure)]
+        [TMethod(Borland.Delphi.TMethodKind.mkClassProcedure)]
         public static Type GetClassInfo(EntryStack.StackClassRef a) {
             Type r;
         
@@ -265,7 +265,7 @@ namespace g4SbaK5V8k8esMIonlj {
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [TMethod(Elrevia.Delphi.TMethodKind.mkClassProcedure)]
+        [TMethod(Borland.Delphi.TMethodKind.mkClassProcedure)]
         public static bool InheritsFrom(EntryStack.StackClassRef a, ComponentClassType b) {
             bool r;
         
@@ -274,7 +274,7 @@ namespace g4SbaK5V8k8esMIonlj {
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [TMethod(Elrevia.Delphi.TMethodKind.mkClassProcedure)]
+        [TMethod(Borland.Delphi.TMethodKind.mkClassProcedure)]
         public static MemberInfo GetMethodAddress(EntryStack.StackClassRef a, [In] string b) {
             MemberInfo r;
         
@@ -283,7 +283,7 @@ namespace g4SbaK5V8k8esMIonlj {
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [TMethod(Elrevia.Delphi.TMethodKind.mkClassProcedure)]
+        [TMethod(Borland.Delphi.TMethodKind.mkClassProcedure)]
         public static string GetMethodName(EntryStack.StackClassRef a, MemberInfo b) {
             string r;
         

@@ -52,7 +52,7 @@ namespace meCgjcbGy4cjmEsG1YI
 						// Point widths of 255 and up put 8 plus the whole multiples of 256 in the
 						// width byte and the low byte in pointWidth. For example, 600 gives width
 						// 8 + 2 = 10 and pointWidth 88.
-						width = (byte) (8L + Elrevia.Delphi.Units.System.TruncToInt64(1.0 * (uint) this.pens[index].nPointWidth / 256.0));
+						width = (byte) (8L + Borland.Delphi.Units.System.TruncToInt64(1.0 * (uint) this.pens[index].nPointWidth / 256.0));
 					}
 				}
 				else
@@ -250,7 +250,7 @@ namespace meCgjcbGy4cjmEsG1YI
 				existing.DeepCopy();
 				// Fonts match on name alone, compared case-insensitively over at most 33 chars up
 				// to the first null.
-				if (Elrevia.Vcl.Units.SysUtils.CompareText(Elrevia.Delphi.Units.System.SubCharsToStringNull(existing.szFontName, 0, 33), Elrevia.Delphi.Units.System.SubCharsToStringNull(font.szFontName, 0, 33)) == 0)
+				if (Borland.Vcl.Units.SysUtils.CompareText(Borland.Delphi.Units.System.SubCharsToStringNull(existing.szFontName, 0, 33), Borland.Delphi.Units.System.SubCharsToStringNull(font.szFontName, 0, 33)) == 0)
 				{
 					found = index + 1;
 					this.fonts[index].nRefCount = this.fonts[index].nRefCount + 1;
@@ -283,76 +283,76 @@ namespace meCgjcbGy4cjmEsG1YI
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public void Free()
 		{
-			Elrevia.Delphi.TObjectHelper.Free((object) this);
+			Borland.Delphi.TObjectHelper.Free((object) this);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[return: Elrevia.Delphi.TAliasType(typeof (Elrevia.Delphi.ComponentClassType))]
-		public Elrevia.Delphi.ComponentClassType ClassType()
+		[return: Borland.Delphi.TAliasType(typeof (Borland.Delphi.ComponentClassType))]
+		public Borland.Delphi.ComponentClassType ClassType()
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassType((object) this);
+			return Borland.Delphi.TObjectHelper.ClassType((object) this);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethod(Elrevia.Delphi.TMethodKind.ClassMethod)]
+		[Borland.Delphi.TMethod(Borland.Delphi.TMethodKind.ClassMethod)]
 		public static string ClassName(TabStyleTable.TabStyleTableTypeRef typeRef)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassName(typeRef);
+			return Borland.Delphi.TObjectHelper.ClassName(typeRef);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethod(Elrevia.Delphi.TMethodKind.ClassMethod)]
+		[Borland.Delphi.TMethod(Borland.Delphi.TMethodKind.ClassMethod)]
 		public static bool ClassNameIs(TabStyleTable.TabStyleTableTypeRef typeRef, [System.Runtime.InteropServices.In]string name)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassNameIs(typeRef, name);
+			return Borland.Delphi.TObjectHelper.ClassNameIs(typeRef, name);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethod(Elrevia.Delphi.TMethodKind.ClassMethod)]
-		[return: Elrevia.Delphi.TAliasType(typeof (Elrevia.Delphi.ComponentClassType))]
-		public static Elrevia.Delphi.ComponentClassType ClassParent(TabStyleTable.TabStyleTableTypeRef typeRef)
+		[Borland.Delphi.TMethod(Borland.Delphi.TMethodKind.ClassMethod)]
+		[return: Borland.Delphi.TAliasType(typeof (Borland.Delphi.ComponentClassType))]
+		public static Borland.Delphi.ComponentClassType ClassParent(TabStyleTable.TabStyleTableTypeRef typeRef)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassParent(typeRef);
+			return Borland.Delphi.TObjectHelper.ClassParent(typeRef);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethod(Elrevia.Delphi.TMethodKind.ClassMethod)]
+		[Borland.Delphi.TMethod(Borland.Delphi.TMethodKind.ClassMethod)]
 		public static System.Type ClassInfo(TabStyleTable.TabStyleTableTypeRef typeRef)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassInfo(typeRef);
+			return Borland.Delphi.TObjectHelper.ClassInfo(typeRef);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethod(Elrevia.Delphi.TMethodKind.ClassMethod)]
-		public static bool InheritsFrom(TabStyleTable.TabStyleTableTypeRef typeRef, Elrevia.Delphi.ComponentClassType parent)
+		[Borland.Delphi.TMethod(Borland.Delphi.TMethodKind.ClassMethod)]
+		public static bool InheritsFrom(TabStyleTable.TabStyleTableTypeRef typeRef, Borland.Delphi.ComponentClassType parent)
 		{
-			return Elrevia.Delphi.TObjectHelper.InheritsFrom(typeRef, parent);
+			return Borland.Delphi.TObjectHelper.InheritsFrom(typeRef, parent);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethod(Elrevia.Delphi.TMethodKind.ClassMethod)]
+		[Borland.Delphi.TMethod(Borland.Delphi.TMethodKind.ClassMethod)]
 		public static System.Reflection.MemberInfo MethodAddress(TabStyleTable.TabStyleTableTypeRef typeRef, [System.Runtime.InteropServices.In]string name)
 		{
-			return Elrevia.Delphi.TObjectHelper.MethodAddress(typeRef, name);
+			return Borland.Delphi.TObjectHelper.MethodAddress(typeRef, name);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethod(Elrevia.Delphi.TMethodKind.ClassMethod)]
+		[Borland.Delphi.TMethod(Borland.Delphi.TMethodKind.ClassMethod)]
 		public static string MethodName(TabStyleTable.TabStyleTableTypeRef typeRef, System.Reflection.MemberInfo member)
 		{
-			return Elrevia.Delphi.TObjectHelper.MethodName(typeRef, member);
+			return Borland.Delphi.TObjectHelper.MethodName(typeRef, member);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public object FieldAddress([System.Runtime.InteropServices.In]string name)
 		{
-			return Elrevia.Delphi.TObjectHelper.FieldAddress((object) this, name);
+			return Borland.Delphi.TObjectHelper.FieldAddress((object) this, name);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public void Dispatch(ref object message)
 		{
-			Elrevia.Delphi.TObjectHelper.Dispatch((object) this, ref message);
+			Borland.Delphi.TObjectHelper.Dispatch((object) this, ref message);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -364,7 +364,7 @@ namespace meCgjcbGy4cjmEsG1YI
 
 		[System.Runtime.InteropServices.ComVisible(false)]
 		[System.CLSCompliant(false)]
-		public class TabStyleTableTypeRef : Elrevia.Delphi.ComponentClassType
+		public class TabStyleTableTypeRef : Borland.Delphi.ComponentClassType
 		{
 			public static TabStyleTable.TabStyleTableTypeRef Instance;
 

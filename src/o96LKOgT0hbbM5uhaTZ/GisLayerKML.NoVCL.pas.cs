@@ -1,8 +1,8 @@
 namespace o96LKOgT0hbbM5uhaTZ
 {
-    using Elrevia.Delphi;
-    using Elrevia.Vcl;
-    using Elrevia.Vcl.Units;
+    using Borland.Delphi;
+    using Borland.Vcl;
+    using Borland.Vcl.Units;
     using LorlaRel.NDK;
     using LorlaRel.NDK.Units;
     using System;
@@ -30,7 +30,7 @@ namespace o96LKOgT0hbbM5uhaTZ
                 gml.lastSourcePath = qualifiedName;
                 // Pos returns a value above StringFirst() - 1 only when the text occurs in the tag
                 // name, so this is a plain "contains" test. It is recomputed on every opening tag.
-                gml.useStrictFiltering = ((Elrevia.Delphi.Units.System.Pos(Strings.ResourceStrings.ResolveString(324748), qualifiedName) > (GisDefs.StringFirst() - 1)));
+                gml.useStrictFiltering = ((Borland.Delphi.Units.System.Pos(Strings.ResourceStrings.ResolveString(324748), qualifiedName) > (GisDefs.StringFirst() - 1)));
                 // mustRebuild is set at most once per parse, and extraAttributes is cleared only
                 // at that moment, so later skip-file tags leave collected attributes intact.
                 if ((!gml.mustRebuild && gml.ShouldSkipFile(localName, qualifiedName)))
@@ -181,7 +181,7 @@ namespace o96LKOgT0hbbM5uhaTZ
                     }
                 }
                 // Unlike startElement, this tests the closing tag against a different string.
-                gml.useStrictFiltering = ((Elrevia.Delphi.Units.System.Pos(Strings.ResourceStrings.ResolveString(324882), qualifiedName) > (GisDefs.StringFirst() - 1)));
+                gml.useStrictFiltering = ((Borland.Delphi.Units.System.Pos(Strings.ResourceStrings.ResolveString(324882), qualifiedName) > (GisDefs.StringFirst() - 1)));
                 if (gml.useStrictFiltering)
                 {
                     if ((gml.mustRebuild || gml.isDirty))
@@ -303,7 +303,7 @@ namespace o96LKOgT0hbbM5uhaTZ
                 // Empty or whitespace-only chunks take the else branch.
                 string text = remove_whites_fast(chars);
                 string trimmed = SysUtils.Trim(text);
-                if ((Elrevia.Delphi.Units.System.CompareStrings(trimmed, "") != 0))
+                if ((Borland.Delphi.Units.System.CompareStrings(trimmed, "") != 0))
                 {
                     // The coordinate axis is chosen by lastSourcePath, the qualified name of the
                     // most recently opened element.

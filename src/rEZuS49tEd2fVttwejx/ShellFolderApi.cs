@@ -21,33 +21,33 @@ namespace rEZuS49tEd2fVttwejx
 		internal static bool ShellLoaded;
 
 		[global::System.Runtime.InteropServices.DllImport("shell32.dll", EntryPoint = "SHBrowseForFolder", CharSet = global::System.Runtime.InteropServices.CharSet.Auto, SetLastError = true), global::System.Security.SuppressUnmanagedCodeSecurity]
-		internal static extern global::System.IntPtr SHBrowseForFolder(ref global::Elrevia.Vcl._browseinfo p0);
+		internal static extern global::System.IntPtr SHBrowseForFolder(ref global::Borland.Vcl._browseinfo p0);
 
 		/// <summary>
 		/// Returns an HRESULT. The desktop folder is written through the reference argument.
 		/// </summary>
 		[global::System.Runtime.InteropServices.DllImport("shell32.dll", EntryPoint = "SHGetDesktopFolder", CharSet = global::System.Runtime.InteropServices.CharSet.Ansi, SetLastError = true), global::System.Security.SuppressUnmanagedCodeSecurity]
-		[return: global::Elrevia.Vcl.HRESULT]
-		internal static extern int SHGetDesktopFolder(ref global::Elrevia.Vcl.IShellFolder p0);
+		[return: global::Borland.Vcl.HRESULT]
+		internal static extern int SHGetDesktopFolder(ref global::Borland.Vcl.IShellFolder p0);
 
 		[global::System.Runtime.InteropServices.DllImport("shell32.dll", EntryPoint = "SHGetMalloc", CharSet = global::System.Runtime.InteropServices.CharSet.Ansi, SetLastError = true), global::System.Security.SuppressUnmanagedCodeSecurity]
-		[return: global::Elrevia.Vcl.HRESULT]
-		internal static extern int SHGetMalloc(ref global::Elrevia.Vcl.IMalloc p0);
+		[return: global::Borland.Vcl.HRESULT]
+		internal static extern int SHGetMalloc(ref global::Borland.Vcl.IMalloc p0);
 
 		/// <summary>
 		/// Fills the buffer in the second argument from the item ID list in the first. The buffer
 		/// must be large enough for a full path.
 		/// </summary>
 		[global::System.Runtime.InteropServices.DllImport("shell32.dll", EntryPoint = "SHGetPathFromIDList", CharSet = global::System.Runtime.InteropServices.CharSet.Auto, SetLastError = true), global::System.Security.SuppressUnmanagedCodeSecurity]
-		internal static extern global::Elrevia.Delphi.LongBool SHGetPathFromIDList(global::System.IntPtr p0, global::System.IntPtr p1);
+		internal static extern global::Borland.Delphi.LongBool SHGetPathFromIDList(global::System.IntPtr p0, global::System.IntPtr p1);
 
 		/// <summary>
 		/// Must be called only when ShellLoaded is true. Otherwise the runtime may fail to bind the
 		/// export.
 		/// </summary>
 		[global::System.Runtime.InteropServices.DllImport("shell32.dll", EntryPoint = "SHCreateItemFromParsingName", CharSet = global::System.Runtime.InteropServices.CharSet.Unicode, SetLastError = true), global::System.Security.SuppressUnmanagedCodeSecurity]
-		[return: global::Elrevia.Vcl.HRESULT]
-		internal static extern int SHCreateItemFromParsingName(string p0, [global::System.Runtime.InteropServices.In()] global::Elrevia.Vcl.IBindCtx p1, [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.LPStruct)] global::System.Guid p2, [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.Interface)] out object p3);
+		[return: global::Borland.Vcl.HRESULT]
+		internal static extern int SHCreateItemFromParsingName(string p0, [global::System.Runtime.InteropServices.In()] global::Borland.Vcl.IBindCtx p1, [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.LPStruct)] global::System.Guid p2, [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.Interface)] out object p3);
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		static ShellFolderApi()
@@ -56,15 +56,15 @@ namespace rEZuS49tEd2fVttwejx
 			// initialize, in this order.
 			global::Bootstrap.RuntimeInitializer.Initialize();
 			global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::rEZuS49tEd2fVttwejx.ShellFolderApi).TypeHandle);
-			global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Elrevia.Delphi.Units.System).TypeHandle);
+			global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Borland.Delphi.Units.System).TypeHandle);
 			global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Interop.NativeMethods).TypeHandle);
 			global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::ComInterop.OleNativeMethods).TypeHandle);
 			global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::CommonControls.ClassInitializer).TypeHandle);
 			global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::ShellInterop.ShellExecuteInterop).TypeHandle);
-			global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Elrevia.Vcl.Units.Messages).TypeHandle);
+			global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Borland.Vcl.Units.Messages).TypeHandle);
 			global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::WinInet.Interop.WinInetLoader).TypeHandle);
 			global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Startup2.StartupInitializer).TypeHandle);
-			global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Elrevia.Vcl.Units.Types).TypeHandle);
+			global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Borland.Vcl.Units.Types).TypeHandle);
 			global::rEZuS49tEd2fVttwejx.ShellFolderApi.Initialize();
 		}
 
@@ -73,8 +73,8 @@ namespace rEZuS49tEd2fVttwejx
 		/// shellItem stays null.
 		/// </summary>
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[return: global::Elrevia.Vcl.HRESULT]
-		internal static int CreateShellItemFromName(string name, [global::System.Runtime.InteropServices.In()] global::Elrevia.Vcl.IBindCtx bindContext, [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.LPStruct)] global::System.Guid riid, [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.Interface)] out object shellItem)
+		[return: global::Borland.Vcl.HRESULT]
+		internal static int CreateShellItemFromName(string name, [global::System.Runtime.InteropServices.In()] global::Borland.Vcl.IBindCtx bindContext, [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.LPStruct)] global::System.Guid riid, [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.Interface)] out object shellItem)
 		{
 			int result;
 			// An out parameter must be assigned on every path, including the one where the export
@@ -93,7 +93,7 @@ namespace rEZuS49tEd2fVttwejx
 				// found and called.
 				result = -2147467263;
 				// A zero handle means the module is not loaded, so the export check is skipped.
-				if (global::Elrevia.Vcl.THandleHelper.op_GreaterThan(global::rEZuS49tEd2fVttwejx.ShellFolderApi.ShellLibraryHandle, 0L))
+				if (global::Borland.Vcl.THandleHelper.op_GreaterThan(global::rEZuS49tEd2fVttwejx.ShellFolderApi.ShellLibraryHandle, 0L))
 				{
 					// Caches whether the export exists, so later calls go straight to the direct
 					// call.

@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 using Microsoft.Win32;
-using Elrevia.Vcl;
+using Borland.Vcl;
 using LorlaRel.NDK.Units;
 namespace v2BRpKSTRBxsba3JeMQ {
 	/// <summary>
@@ -31,7 +31,7 @@ namespace v2BRpKSTRBxsba3JeMQ {
 		internal bool HasHandle() {
 			bool result;
 			bool handleValid;
-			handleValid = Elrevia.Vcl.THandleHelper.op_Inequality(this.PortHandle, -1L);
+			handleValid = Borland.Vcl.THandleHelper.op_Inequality(this.PortHandle, -1L);
 			result = handleValid;
 			return result;
 		}
@@ -40,7 +40,7 @@ namespace v2BRpKSTRBxsba3JeMQ {
 		internal void ApplyOpenState([System.Runtime.InteropServices.In]
 		bool open) {
 			int attempts;
-			Elrevia.Vcl._DCB dcb;
+			Borland.Vcl._DCB dcb;
 			string portName;
 			object[] formatArgs;
 			object closeError;
@@ -57,27 +57,27 @@ namespace v2BRpKSTRBxsba3JeMQ {
 					// Closing works by aborting into the catch block below, which closes the
 					// handle and resets it to -1.
 					if (!open) {
-						Elrevia.Vcl.Units.SysUtils.Abort();
+						Borland.Vcl.Units.SysUtils.Abort();
 					}
 					try {
-						if (Elrevia.Vcl.THandleHelper.op_Inequality(this.PortHandle, -1L)) {
+						if (Borland.Vcl.THandleHelper.op_Inequality(this.PortHandle, -1L)) {
 							Interop.NativeMethods.CloseHandle(this.PortHandle);
 						}
 					} catch (System.Exception closeException) {
 						closeError = closeException;
-						Elrevia.Delphi.Units.System.ExceptionObject = closeError;
-						Elrevia.Delphi.Units.System.ExceptionObject = null;
+						Borland.Delphi.Units.System.ExceptionObject = closeError;
+						Borland.Delphi.Units.System.ExceptionObject = null;
 					}
-					this.PortHandle = Elrevia.Vcl.THandleHelper.op_Implicit(-1);
+					this.PortHandle = Borland.Vcl.THandleHelper.op_Implicit(-1);
 					portName = Strings.ResourceStrings.ResolveString(646258);
 					formatArgs = new object[1];
 					formatArgs[0] = (object)this.PortNumberValue;
-					portName = Elrevia.Vcl.Units.SysUtils.Format(portName, formatArgs);
+					portName = Borland.Vcl.Units.SysUtils.Format(portName, formatArgs);
 					// Opens the existing device for read and write with no sharing, so a port
 					// already held by another process fails here and is retried.
 					this.PortHandle = Interop.NativeMethods.CreateFile(portName, 3221225472u, 0u, System.IntPtr.Zero, 3u, 0u, System.IntPtr.Zero);
-					if (Elrevia.Vcl.THandleHelper.op_Equality(this.PortHandle, -1L)) {
-						Elrevia.Vcl.Units.SysUtils.Abort();
+					if (Borland.Vcl.THandleHelper.op_Equality(this.PortHandle, -1L)) {
+						Borland.Vcl.Units.SysUtils.Abort();
 					}
 					Interop.NativeMethods.GetCommState(this.PortHandle, out dcb);
 					// Binary mode, no parity, one stop bit and 8 data bits.
@@ -90,27 +90,27 @@ namespace v2BRpKSTRBxsba3JeMQ {
 					dcb.ByteSize = 8;
 					// Only the received-character event is watched.
 					if ((int)Interop.NativeMethods.SetCommMask(this.PortHandle, 1u) == 0) {
-						Elrevia.Vcl.Units.SysUtils.Abort();
+						Borland.Vcl.Units.SysUtils.Abort();
 					}
 					if ((int)Interop.NativeMethods.SetCommState(this.PortHandle, ref dcb) == 0) {
-						Elrevia.Vcl.Units.SysUtils.Abort();
+						Borland.Vcl.Units.SysUtils.Abort();
 					}
 				} catch (System.Exception openException) {
 					// Any failure in the steps above closes the partly opened handle, so a retry
 					// always starts from a closed port.
 					openError = openException;
-					Elrevia.Delphi.Units.System.ExceptionObject = openError;
+					Borland.Delphi.Units.System.ExceptionObject = openError;
 					try {
-						if (Elrevia.Vcl.THandleHelper.op_Inequality(this.PortHandle, -1L)) {
+						if (Borland.Vcl.THandleHelper.op_Inequality(this.PortHandle, -1L)) {
 							Interop.NativeMethods.CloseHandle(this.PortHandle);
 						}
 					} catch (System.Exception retryCloseException) {
 						retryCloseError = retryCloseException;
-						Elrevia.Delphi.Units.System.ExceptionObject = retryCloseError;
-						Elrevia.Delphi.Units.System.ExceptionObject = null;
+						Borland.Delphi.Units.System.ExceptionObject = retryCloseError;
+						Borland.Delphi.Units.System.ExceptionObject = null;
 					}
-					this.PortHandle = Elrevia.Vcl.THandleHelper.op_Implicit(-1);
-					Elrevia.Delphi.Units.System.ExceptionObject = null;
+					this.PortHandle = Borland.Vcl.THandleHelper.op_Implicit(-1);
+					Borland.Delphi.Units.System.ExceptionObject = null;
 				}
 				System.Threading.Thread.Sleep(50);
 				attempts = attempts - 1;
@@ -197,17 +197,17 @@ namespace v2BRpKSTRBxsba3JeMQ {
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal override void Execute() {
-			Elrevia.Vcl._OVERLAPPED overlapped;
+			Borland.Vcl._OVERLAPPED overlapped;
 			overlapped = default;
 			// Manual-reset event, created in the signalled state.
-			overlapped.hEvent = Interop.NativeMethods.CreateEvent(System.IntPtr.Zero, (Elrevia.Delphi.LongBool)(-1), (Elrevia.Delphi.LongBool)(-1), (string)null);
+			overlapped.hEvent = Interop.NativeMethods.CreateEvent(System.IntPtr.Zero, (Borland.Delphi.LongBool)(-1), (Borland.Delphi.LongBool)(-1), (string)null);
 			while (true) {
 				if (Terminated) {
 					break;
 				}
 				// Polls the queue every 200 ms, and waits a further 500 ms while no port is open.
 				System.Threading.Thread.Sleep(200);
-				if (Elrevia.Vcl.THandleHelper.op_Equality(this.PortHandle, -1L)) {
+				if (Borland.Vcl.THandleHelper.op_Equality(this.PortHandle, -1L)) {
 					System.Threading.Thread.Sleep(500);
 					if (StopRequested) {
 						break;
@@ -228,7 +228,7 @@ namespace v2BRpKSTRBxsba3JeMQ {
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal void CheckInputQueue() {
-			Elrevia.Vcl._COMSTAT status;
+			Borland.Vcl._COMSTAT status;
 			bool busy;
 			busy = true;
 			status = default;
@@ -242,7 +242,7 @@ namespace v2BRpKSTRBxsba3JeMQ {
 					if ((int)Interop.NativeMethods.ClearCommError(this.PortHandle, out errors, out status) == 0) {
 						// A failed status query closes the port.
 						IsOpen = false;
-						Elrevia.Delphi.Units.System.ExceptionObject = null;
+						Borland.Delphi.Units.System.ExceptionObject = null;
 						return;
 					}
 					}
@@ -261,10 +261,10 @@ namespace v2BRpKSTRBxsba3JeMQ {
 		public SerialPortMonitor() : base(false) {
 			this.PortNumberValue = (int)1;
 			this.CurrentBaudRate = (int)4800;
-			this.PortHandle = Elrevia.Vcl.THandleHelper.op_Implicit(-1);
+			this.PortHandle = Borland.Vcl.THandleHelper.op_Implicit(-1);
 			this.IsReceiving = false;
 			// Manual-reset event, not signalled at creation.
-			this.StopEvent = Interop.NativeMethods.CreateEvent(System.IntPtr.Zero, (Elrevia.Delphi.LongBool)(-1), (Elrevia.Delphi.LongBool)0, (string)null);
+			this.StopEvent = Interop.NativeMethods.CreateEvent(System.IntPtr.Zero, (Borland.Delphi.LongBool)(-1), (Borland.Delphi.LongBool)0, (string)null);
 			this.StopRequested = false;
 		}
 		
@@ -402,7 +402,7 @@ namespace v2BRpKSTRBxsba3JeMQ {
 				base.FInstanceTypeHandle = typeof(SerialPortMonitor).TypeHandle;
 				// Registers the monitor under the generic thread factory. CreateInstance returns a
 				// monitor that is already running.
-				base.FClassParent = Elrevia.Vcl.TThread.ThreadFactory.Instance;
+				base.FClassParent = Borland.Vcl.TThread.ThreadFactory.Instance;
 			}
 			
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -104,8 +104,8 @@ namespace msxml
 			}
 		}
 
-		public Elrevia.Delphi.WordBool getFeature(string strName) { throw new NotSupportedException(); }
-		public void putFeature(string strName, Elrevia.Delphi.WordBool fValue) { throw new NotSupportedException(); }
+		public Borland.Delphi.WordBool getFeature(string strName) { throw new NotSupportedException(); }
+		public void putFeature(string strName, Borland.Delphi.WordBool fValue) { throw new NotSupportedException(); }
 		public object getProperty(string strName) { throw new NotSupportedException(); }
 		public void putProperty(string strName, object varValue) { throw new NotSupportedException(); }
 		public IVBSAXEntityResolver entityResolver { get { throw new NotSupportedException(); } set { throw new NotSupportedException(); } }

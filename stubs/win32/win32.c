@@ -145,7 +145,7 @@ BOOL PurgeComm(HANDLE hFile, DWORD dwFlags)
 	return tcflush(FD(hFile), tx && rx ? TCIOFLUSH : rx ? TCIFLUSH : TCOFLUSH) == 0;
 }
 
-/* The line settings (DCB, as Elrevia.Vcl._DCB marshals it: the bit fields packed in Flags). A
+/* The line settings (DCB, as Borland.Vcl._DCB marshals it: the bit fields packed in Flags). A
    terminal's are its termios speed, data bits, parity (0 none, 1 odd, 2 even) and stop bits (0 one,
    2 two); another file (a FIFO, a plain file) has no line: its DCB is zeros and any is accepted. */
 typedef struct {

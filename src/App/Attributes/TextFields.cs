@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
-using Elrevia.Data;
-using Elrevia.Delphi;
+using Borland.Data;
+using Borland.Delphi;
 using LorlaRel.NDK;
 
 namespace App.Attributes {

@@ -1,4 +1,4 @@
-using Elrevia.Delphi;
+using Borland.Delphi;
 using System.Runtime.InteropServices;
 
 namespace App.Bounds {
@@ -7,6 +7,6 @@ namespace App.Bounds {
 	/// </summary>
 	[StructLayout(LayoutKind.Auto)]
 	internal struct BoundsHolder {
-		public Elrevia.Vcl.TRect Rectangle;
+		public Borland.Vcl.TRect Rectangle;
 	}
 }

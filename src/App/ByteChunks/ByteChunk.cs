@@ -1,9 +1,9 @@
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System;
-using Elrevia.Vcl;
-using Elrevia.Data;
-using Elrevia.Delphi;
+using Borland.Vcl;
+using Borland.Data;
+using Borland.Delphi;
 using LorlaRel.NDK;
 
 namespace App.ByteChunks {

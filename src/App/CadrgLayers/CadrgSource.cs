@@ -1,5 +1,5 @@
 using System.Runtime.InteropServices;
-using Elrevia.Vcl;
+using Borland.Vcl;
 using LorlaRel.NDK;
 
 namespace App.CadrgLayers {
@@ -8,7 +8,7 @@ namespace App.CadrgLayers {
 	/// </summary>
 	[StructLayout(LayoutKind.Auto)]
 	internal struct CadrgSource {
-		public Elrevia.Vcl.TList Items;
+		public Borland.Vcl.TList Items;
 		public LorlaRel.NDK.DRAROVEL_FileCADRG_Sublayer Sublayer;
 		public LorlaRel.NDK.DRAROVEL_FileCADRG_Map Map;
 	}

@@ -1,9 +1,9 @@
 using System;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using Elrevia.Delphi;
-using Elrevia.Vcl.Units;
-using Elrevia.Vcl;
+using Borland.Delphi;
+using Borland.Vcl.Units;
+using Borland.Vcl;
 
 namespace App.ChildWindows
 {
@@ -23,7 +23,7 @@ namespace App.ChildWindows
     {
       // The checks short-circuit left to right, so GetWindow runs only for windows that are not
       // the owner and have no VCL control.
-      if (Window != OwnerWindow && Elrevia.Vcl.Units.Controls.FindControl(Window) == null && (IntPtr)global::Interop.NativeMethods.GetWindow(Window, System.Convert.ToUInt32(4)) == OwnerWindow)
+      if (Window != OwnerWindow && Borland.Vcl.Units.Controls.FindControl(Window) == null && (IntPtr)global::Interop.NativeMethods.GetWindow(Window, System.Convert.ToUInt32(4)) == OwnerWindow)
       {
         // SendMessage waits until the target has handled the message. Data is passed through
         // unchanged as wParam, and lParam is always zero.

@@ -1,5 +1,5 @@
 using System.Runtime.InteropServices;
-using Elrevia.Vcl;
+using Borland.Vcl;
 
 namespace App.ColorSorting {
 	/// <summary>
@@ -7,8 +7,8 @@ namespace App.ColorSorting {
 	/// </summary>
 	[StructLayout(LayoutKind.Auto)]
 	internal struct SortSettings {
-		public Elrevia.Vcl.TColorArraySortType SortType;
+		public Borland.Vcl.TColorArraySortType SortType;
 		public bool Descending;
-		public Elrevia.Vcl.TIdentMapEntry[] Entries;
+		public Borland.Vcl.TIdentMapEntry[] Entries;
 	}
 }

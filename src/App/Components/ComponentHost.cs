@@ -1,6 +1,6 @@
 using System.ComponentModel;
 using System.Runtime.InteropServices;
-using Elrevia.Delphi;
+using Borland.Delphi;
 
 namespace App.Components {
 /// <summary>
@@ -8,7 +8,7 @@ namespace App.Components {
 /// </summary>
 [StructLayout(LayoutKind.Auto)]
 internal struct ComponentHost {
-public Elrevia.Delphi.ComponentClassType Owner;
+public Borland.Delphi.ComponentClassType Owner;
 public System.ComponentModel.Component Component;
 }
 }

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 
-using Elrevia.Vcl;
+using Borland.Vcl;
 
 namespace App.Data {
 /// <summary>

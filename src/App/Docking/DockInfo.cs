@@ -1,5 +1,5 @@
 using System.Runtime.InteropServices;
-using Elrevia.Vcl;
+using Borland.Vcl;
 
 namespace App.Docking {
 	/// <summary>
@@ -7,7 +7,7 @@ namespace App.Docking {
 	/// </summary>
 	[StructLayout(LayoutKind.Auto)]
 	internal struct DockInfo {
-		public Elrevia.Vcl.TPoint Origin;
-		public Elrevia.Vcl.TDockZone DockZone;
+		public Borland.Vcl.TPoint Origin;
+		public Borland.Vcl.TDockZone DockZone;
 	}
 }

@@ -1,8 +1,8 @@
 using System;
 using System.Runtime.InteropServices;
-using Elrevia.Vcl;
-using Elrevia.Data;
-using Elrevia.Delphi;
+using Borland.Vcl;
+using Borland.Data;
+using Borland.Delphi;
 using LorlaRel.NDK;
 
 namespace App.FileEntries {

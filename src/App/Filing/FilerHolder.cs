@@ -1,6 +1,6 @@
 using System.Runtime.InteropServices;
-using Elrevia.Delphi;
-using Elrevia.Vcl;
+using Borland.Delphi;
+using Borland.Vcl;
 
 namespace App.Filing {
 	/// <summary>
@@ -8,6 +8,6 @@ namespace App.Filing {
 	/// </summary>
 	[StructLayout(LayoutKind.Auto)]
 	internal struct FilerHolder {
-		public Elrevia.Vcl.TFiler Filer;
+		public Borland.Vcl.TFiler Filer;
 	}
 }

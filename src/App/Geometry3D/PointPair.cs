@@ -1,6 +1,6 @@
 using System.Runtime.InteropServices;
-using Elrevia.Data;
-using Elrevia.Delphi;
+using Borland.Data;
+using Borland.Delphi;
 using LorlaRel.NDK;
 
 namespace App.Geometry3D {

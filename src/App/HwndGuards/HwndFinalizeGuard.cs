@@ -1,7 +1,7 @@
 using System;
-using Elrevia.Delphi;
-using Elrevia.Vcl.Units;
-using Elrevia.Vcl;
+using Borland.Delphi;
+using Borland.Vcl.Units;
+using Borland.Vcl;
 
 namespace App.HwndGuards
 {

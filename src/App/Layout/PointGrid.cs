@@ -1,6 +1,6 @@
 using System.Runtime.InteropServices;
 
-using Elrevia.Vcl;
+using Borland.Vcl;
 
 namespace App.Layout {
 /// <summary>

@@ -1,7 +1,7 @@
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using Elrevia.Vcl;
-using Elrevia.Delphi;
+using Borland.Vcl;
+using Borland.Delphi;
 
 namespace App.Layout2 {
 	/// <summary>
@@ -10,7 +10,7 @@ namespace App.Layout2 {
 	/// </summary>
 	[StructLayout(LayoutKind.Auto)]
 	internal struct ControlPosition {
-		public Elrevia.Vcl.TControl Control;
+		public Borland.Vcl.TControl Control;
 		public int Left;
 		public int Top;
 	}

@@ -2,8 +2,8 @@ namespace App.ListBoxes
 {
 	using System;
 	using System.Runtime.InteropServices;
-	using Elrevia.Vcl;
-	using Elrevia.Vcl.Units;
+	using Borland.Vcl;
+	using Borland.Vcl.Units;
 
 	/// <summary>
 	/// Item collection over a native list box. Virtual styles route reads to the owner's data
@@ -73,7 +73,7 @@ namespace App.ListBoxes
 			// and yields an empty string.
 			if (length == -1)
 			{
-				Error(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.RTLConsts), global::Strings.ResourceStrings.ResolveString(628180)), index);
+				Error(Borland.Delphi.Units.System.LoadResStringForType(typeof(Borland.Vcl.Units.RTLConsts), global::Strings.ResourceStrings.ResolveString(628180)), index);
 			}
 			if (length != 0)
 			{
@@ -105,7 +105,7 @@ namespace App.ListBoxes
 			// Indexes outside 0..Count-1 are passed to Error; virtual styles skip this check.
 			if (index < 0 || index >= Count)
 			{
-				Error(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.RTLConsts), global::Strings.ResourceStrings.ResolveString(628258)), index);
+				Error(Borland.Delphi.Units.System.LoadResStringForType(typeof(Borland.Vcl.Units.RTLConsts), global::Strings.ResourceStrings.ResolveString(628258)), index);
 			}
 			return OwnerListBox.GetItemData(index);
 		}
@@ -156,7 +156,7 @@ namespace App.ListBoxes
 				// A negative result raises EOutOfResources.
 				if (result < 0)
 				{
-					throw new EOutOfResources(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.Consts), global::Strings.ResourceStrings.ResolveString(628336)));
+					throw new EOutOfResources(Borland.Delphi.Units.System.LoadResStringForType(typeof(Borland.Vcl.Units.Consts), global::Strings.ResourceStrings.ResolveString(628336)));
 				}
 			}
 			return result;
@@ -242,7 +242,7 @@ namespace App.ListBoxes
 				}
 				if (result < 0)
 				{
-					throw new EOutOfResources(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(Elrevia.Vcl.Units.Consts), global::Strings.ResourceStrings.ResolveString(628410)));
+					throw new EOutOfResources(Borland.Delphi.Units.System.LoadResStringForType(typeof(Borland.Vcl.Units.Consts), global::Strings.ResourceStrings.ResolveString(628410)));
 				}
 			}
 		}

@@ -1,6 +1,6 @@
 using System.Runtime.InteropServices;
 using Points;
-using Elrevia.Vcl;
+using Borland.Vcl;
 
 namespace App.Lists {
 /// <summary>

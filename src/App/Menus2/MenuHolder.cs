@@ -1,7 +1,7 @@
 using System.Runtime.InteropServices;
-using Elrevia.Data;
-using Elrevia.Delphi;
-using Elrevia.Vcl;
+using Borland.Data;
+using Borland.Delphi;
+using Borland.Vcl;
 
 namespace App.Menus2 {
 	/// <summary>
@@ -9,6 +9,6 @@ namespace App.Menus2 {
 	/// </summary>
 	[StructLayout(LayoutKind.Auto)]
 	internal struct MenuHolder {
-		public Elrevia.Vcl.TMenu Menu;
+		public Borland.Vcl.TMenu Menu;
 	}
 }

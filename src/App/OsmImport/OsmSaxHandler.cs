@@ -35,7 +35,7 @@ namespace App.OsmImport
             // Once BusyShake in endElement has set this flag, start elements are ignored entirely.
             if (!ownerLayer.isParsingWithViewer)
             {
-                if ((Elrevia.Delphi.Units.System.CompareStrings(aLocalname, "node") == 0) || (Elrevia.Delphi.Units.System.CompareStrings(aLocalname, "way") == 0))
+                if ((Borland.Delphi.Units.System.CompareStrings(aLocalname, "node") == 0) || (Borland.Delphi.Units.System.CompareStrings(aLocalname, "way") == 0))
                 {
                     // Opening a node or way starts a new element. Clearing the pairs keeps tags
                     // from the previous element from leaking into this one.
@@ -47,7 +47,7 @@ namespace App.OsmImport
                 if ((ownerLayer.isReady) && (aAttr.length > 0))
                 {
                     int j;
-                    if (Elrevia.Delphi.Units.System.CompareStrings(aLocalname, "node") == 0)
+                    if (Borland.Delphi.Units.System.CompareStrings(aLocalname, "node") == 0)
                     {
                         if (true)
                         {
@@ -59,19 +59,19 @@ namespace App.OsmImport
                                 ++stop;
                                 do
                                 {
-                                    if (Elrevia.Delphi.Units.System.CompareStrings(aAttr.getLocalName(j), "lat") == 0)
+                                    if (Borland.Delphi.Units.System.CompareStrings(aAttr.getLocalName(j), "lat") == 0)
                                         ownerLayer.lastPoint.Y = LorlaRel.NDK.Units.GisDefs.DotStrToFloat(aAttr.getValue(j));
                                     else
                                     {
-                                        if (Elrevia.Delphi.Units.System.CompareStrings(aAttr.getLocalName(j), "lon") == 0)
+                                        if (Borland.Delphi.Units.System.CompareStrings(aAttr.getLocalName(j), "lon") == 0)
                                             ownerLayer.lastPoint.X = LorlaRel.NDK.Units.GisDefs.DotStrToFloat(aAttr.getValue(j));
                                         else
                                         {
                                             // pointCount holds the node's id here, which becomes
                                             // the key in tempStream. Non-numeric text makes
                                             // StrToInt raise.
-                                            if (Elrevia.Delphi.Units.System.CompareStrings(aAttr.getLocalName(j), "id") == 0)
-                                                ownerLayer.pointCount = Elrevia.Vcl.Units.SysUtils.StrToInt(aAttr.getValue(j));
+                                            if (Borland.Delphi.Units.System.CompareStrings(aAttr.getLocalName(j), "id") == 0)
+                                                ownerLayer.pointCount = Borland.Vcl.Units.SysUtils.StrToInt(aAttr.getValue(j));
                                         }
                                     }
                                 }
@@ -88,7 +88,7 @@ namespace App.OsmImport
                     }
                     else
                     {
-                        if (Elrevia.Delphi.Units.System.CompareStrings(aLocalname, "nd") == 0)
+                        if (Borland.Delphi.Units.System.CompareStrings(aLocalname, "nd") == 0)
                         {
                             if (true)
                             {
@@ -98,11 +98,11 @@ namespace App.OsmImport
                                     ++stop;
                                     do
                                     {
-                                        if (Elrevia.Delphi.Units.System.CompareStrings(aAttr.getLocalName(j), "ref") == 0)
+                                        if (Borland.Delphi.Units.System.CompareStrings(aAttr.getLocalName(j), "ref") == 0)
                                         {
                                             // If "nd" has attributes but no "ref", pointCount
                                             // keeps its previous value and is passed on as is.
-                                            ownerLayer.pointCount = Elrevia.Vcl.Units.SysUtils.StrToInt(aAttr.getValue(j)); ;
+                                            ownerLayer.pointCount = Borland.Vcl.Units.SysUtils.StrToInt(aAttr.getValue(j)); ;
                                             break;
                                         }
                                     }
@@ -114,7 +114,7 @@ namespace App.OsmImport
                         }
                         else
                         {
-                            if (Elrevia.Delphi.Units.System.CompareStrings(aLocalname, "nodenr") == 0)
+                            if (Borland.Delphi.Units.System.CompareStrings(aLocalname, "nodenr") == 0)
                             {
                                 if (true)
                                 {
@@ -124,9 +124,9 @@ namespace App.OsmImport
                                         ++stop;
                                         do
                                         {
-                                            if (Elrevia.Delphi.Units.System.CompareStrings(aAttr.getLocalName(j), "ref") == 0)
+                                            if (Borland.Delphi.Units.System.CompareStrings(aAttr.getLocalName(j), "ref") == 0)
                                             {
-                                                ownerLayer.partCount = Elrevia.Vcl.Units.SysUtils.StrToInt(aAttr.getValue(j));
+                                                ownerLayer.partCount = Borland.Vcl.Units.SysUtils.StrToInt(aAttr.getValue(j));
                                                 break;
                                             }
                                         }
@@ -144,7 +144,7 @@ namespace App.OsmImport
                             }
                             else
                             {
-                                if (Elrevia.Delphi.Units.System.CompareStrings(aLocalname, "tag") == 0)
+                                if (Borland.Delphi.Units.System.CompareStrings(aLocalname, "tag") == 0)
                                 {
                                     if (true)
                                     {
@@ -156,11 +156,11 @@ namespace App.OsmImport
                                             {
                                                 // If a tag lacks "k" or "v", the value from the
                                                 // previous tag is reused for the pair.
-                                                if (Elrevia.Delphi.Units.System.CompareStrings(aAttr.getLocalName(j), "k") == 0)
+                                                if (Borland.Delphi.Units.System.CompareStrings(aAttr.getLocalName(j), "k") == 0)
                                                     ownerLayer.pendingText = aAttr.getValue(j);
                                                 else
                                                 {
-                                                    if (Elrevia.Delphi.Units.System.CompareStrings(aAttr.getLocalName(j), "v") == 0)
+                                                    if (Borland.Delphi.Units.System.CompareStrings(aAttr.getLocalName(j), "v") == 0)
                                                         ownerLayer.pendingMessage = aAttr.getValue(j);
                                                 }
                                             }
@@ -203,7 +203,7 @@ namespace App.OsmImport
                     ownerLayer.Viewer.BusyShake(this, (int)ownerLayer.indexCounter, (int)ownerLayer.featureCounter, ref ownerLayer.isParsingWithViewer);
                 }
                 int j, i, k;
-                if (Elrevia.Delphi.Units.System.CompareStrings(aLocalname, "node") == 0)
+                if (Borland.Delphi.Units.System.CompareStrings(aLocalname, "node") == 0)
                 {
                     // A node whose tags include the key "oneway" becomes a one-point arc that
                     // carries all of the node's tags.
@@ -217,7 +217,7 @@ namespace App.OsmImport
                                 ++stop;
                                 do
                                 {
-                                    if (Elrevia.Delphi.Units.System.CompareStrings(ownerLayer.attributePairs[k][0], "oneway") == 0)
+                                    if (Borland.Delphi.Units.System.CompareStrings(ownerLayer.attributePairs[k][0], "oneway") == 0)
                                     {
                                         ownerLayer.CreateArcShape(ownerLayer.pointCount);
                                         ownerLayer.currentShape.AddPoint(ownerLayer.lastPoint);
@@ -254,7 +254,7 @@ namespace App.OsmImport
                 {
                     // Tags gathered for the way are applied when the way ends. This requires a
                     // shape to have been created by an "nd" element.
-                    if ((Elrevia.Delphi.Units.System.CompareStrings(aLocalname, "nodesArray") == 0) && (ownerLayer.currentShape != null))
+                    if ((Borland.Delphi.Units.System.CompareStrings(aLocalname, "nodesArray") == 0) && (ownerLayer.currentShape != null))
                     {
                         if (true)
                         {

@@ -1,5 +1,5 @@
 using System.Runtime.InteropServices;
-using Elrevia.Delphi;
+using Borland.Delphi;
 using LorlaRel.NDK;
 
 namespace App.Raster {

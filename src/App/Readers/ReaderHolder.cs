@@ -1,6 +1,6 @@
 using System.Runtime.InteropServices;
-using Elrevia.Delphi;
-using Elrevia.Vcl;
+using Borland.Delphi;
+using Borland.Vcl;
 
 namespace App.Readers {
 	/// <summary>
@@ -8,6 +8,6 @@ namespace App.Readers {
 	/// </summary>
 	[StructLayout(LayoutKind.Auto)]
 	internal struct ReaderHolder {
-		public Elrevia.Vcl.TFiler Reader;
+		public Borland.Vcl.TFiler Reader;
 	}
 }

@@ -1,7 +1,7 @@
 namespace App.SdeRaster
 {
     using System;
-    using Elrevia.Vcl;
+    using Borland.Vcl;
     using LorlaRel.NDK;
     using LorlaRel.NDK.Units;
     
@@ -15,7 +15,7 @@ namespace App.SdeRaster
         /// <summary>
         /// List of bands.
         /// </summary>
-        internal Elrevia.Vcl.TObjectList bandList;
+        internal Borland.Vcl.TObjectList bandList;
         
         internal int rasterNumber;
         
@@ -55,12 +55,12 @@ namespace App.SdeRaster
         /// </summary>
         internal bool tilesDone;
         
-        internal Elrevia.Vcl.TRect tileRange;
+        internal Borland.Vcl.TRect tileRange;
         
         /// <summary>
         /// The tile being read; ReadBlock uses it as the cache key.
         /// </summary>
-        internal Elrevia.Vcl.TPoint currentTile;
+        internal Borland.Vcl.TPoint currentTile;
         
         internal int currentLevel;
         
@@ -89,7 +89,7 @@ namespace App.SdeRaster
         /// Shared by all JPEG 2000 tiles and referenced by jp2Decoder, so it lives as long as the
         /// layer.
         /// </summary>
-        internal Elrevia.Vcl.TMemoryStream jp2Stream;
+        internal Borland.Vcl.TMemoryStream jp2Stream;
         
         internal LorlaRel.NDK.DRAROVEL_LayerMrSID jp2Decoder;
         
@@ -113,7 +113,7 @@ namespace App.SdeRaster
         protected internal string GetBandTableName()
         {
             string result;
-            result = Elrevia.Vcl.Units.SysUtils.Format(getCmd(13), new object[] {
+            result = Borland.Vcl.Units.SysUtils.Format(getCmd(13), new object[] {
                         this.RasterOwner,
                         this.rasterColumnId});
             return result;
@@ -123,7 +123,7 @@ namespace App.SdeRaster
         protected internal string GetBlockTableName()
         {
             string result;
-            result = Elrevia.Vcl.Units.SysUtils.Format(getCmd(14), new object[] {
+            result = Borland.Vcl.Units.SysUtils.Format(getCmd(14), new object[] {
                         this.RasterOwner,
                         this.rasterColumnId});
             return result;
@@ -133,7 +133,7 @@ namespace App.SdeRaster
         protected internal string ParseRasterSpec()
         {
             string result;
-            result = Elrevia.Vcl.Units.SysUtils.Format(getCmd(15), new object[] {
+            result = Borland.Vcl.Units.SysUtils.Format(getCmd(15), new object[] {
                         this.RasterOwner,
                         this.rasterColumnId});
             return result;
@@ -151,7 +151,7 @@ namespace App.SdeRaster
             TileData.TileBlock band;
             object o_shape;
             int current;
-            SdeDatabase.sqlQueryOpen(Elrevia.Vcl.Units.SysUtils.Format(getCmd(4), new object[] {
+            SdeDatabase.sqlQueryOpen(Borland.Vcl.Units.SysUtils.Format(getCmd(4), new object[] {
                             this.RasterTable,
                             this.BandTableName,
                             this.RasterNumber}), 0);
@@ -335,7 +335,7 @@ namespace App.SdeRaster
                 }
                 // band.Width is the key that ties a band row to its auxiliary and block rows.
                 // ReadBlock filters by the same value.
-                SdeDatabase.sqlQueryOpen(Elrevia.Vcl.Units.SysUtils.Format(getCmd(6), new object[] {
+                SdeDatabase.sqlQueryOpen(Borland.Vcl.Units.SysUtils.Format(getCmd(6), new object[] {
                                 this.AuxTableName,
                                 band.Width}), 0);
                 while (!SdeDatabase.sqlQueryEof(0))
@@ -368,15 +368,15 @@ namespace App.SdeRaster
                 // rows, the last non-null one wins.
                 if (this.rasterColumnMask == 0)
                 {
-                    SdeDatabase.sqlQueryOpen(Elrevia.Vcl.Units.SysUtils.Format(getCmd(9), new object[] {
+                    SdeDatabase.sqlQueryOpen(Borland.Vcl.Units.SysUtils.Format(getCmd(9), new object[] {
                                     this.RasterOwner,
                                     this.rasterTableName,
-                                    Elrevia.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(540156), new object[] {
+                                    Borland.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(540156), new object[] {
                                             this.rasterNumber})}), 0);
                     while (!SdeDatabase.sqlQueryEof(0))
                     {
                         o_shape = SdeDatabase.sqlQueryGetField(Strings.ResourceStrings.ResolveString(540204), 0);
-                        if (!Elrevia.Vcl.Units.Variants.VarIsNull(o_shape))
+                        if (!Borland.Vcl.Units.Variants.VarIsNull(o_shape))
                         {
                             this.FCaption = OleVariantHelper.op_Implicit(o_shape);
                         }
@@ -411,7 +411,7 @@ namespace App.SdeRaster
                     return;
                 }
 
-                SdeDatabase.sqlQueryOpen(Elrevia.Vcl.Units.SysUtils.Format(getCmd(7), new object[] {
+                SdeDatabase.sqlQueryOpen(Borland.Vcl.Units.SysUtils.Format(getCmd(7), new object[] {
                                 this.BlockTableName,
                                 cur_p.Width,
                                 level,
@@ -447,7 +447,7 @@ namespace App.SdeRaster
                             try
                             {
                                 LJpegDecoder.Scale = 1;
-                                Elrevia.Vcl.TMemoryStream LStrm = new Elrevia.Vcl.TMemoryStream();
+                                Borland.Vcl.TMemoryStream LStrm = new Borland.Vcl.TMemoryStream();
                                 try
                                 {
                                     int length1 = (baRaster == null) ? 0 : baRaster.Length;
@@ -483,12 +483,12 @@ namespace App.SdeRaster
                             break;
                         case LorlaRel.NDK.DRAROVEL_CompressionType.gisCompressionTypeLZ77:
                         {
-                            Elrevia.Vcl.TMemoryStream M = new Elrevia.Vcl.TMemoryStream();
+                            Borland.Vcl.TMemoryStream M = new Borland.Vcl.TMemoryStream();
                             int length2 = (baRaster == null) ? 0 : baRaster.Length;
                             M.Write(baRaster, this.blockHeaderSize, length2 - this.blockHeaderSize);
                             M.Position = 0L;
                             LorlaRel.NDK.TZDecompressionStream DecompressionStream = new LorlaRel.NDK.TZDecompressionStream(M);
-                            Elrevia.Vcl.TMemoryStream S1 = new Elrevia.Vcl.TMemoryStream();
+                            Borland.Vcl.TMemoryStream S1 = new Borland.Vcl.TMemoryStream();
                             try
                             {
                                 // The whole zlib stream is inflated first, and the copy length is
@@ -505,10 +505,10 @@ namespace App.SdeRaster
                                 DecompressionStream = v2 as LorlaRel.NDK.TZDecompressionStream;
                                 object v3 = S1;
                                 LorlaRel.NDK.Units.GisDefs.FreeObject(ref v3);
-                                S1 = v3 as Elrevia.Vcl.TMemoryStream;
+                                S1 = v3 as Borland.Vcl.TMemoryStream;
                                 object v4 = M;
                                 LorlaRel.NDK.Units.GisDefs.FreeObject(ref v4);
-                                M = v4 as Elrevia.Vcl.TMemoryStream;
+                                M = v4 as Borland.Vcl.TMemoryStream;
                             }
                         }
                             break;
@@ -519,7 +519,7 @@ namespace App.SdeRaster
                             // leave the decoder bound to the old one.
                             if (this.jp2Stream == null)
                             {
-                                this.jp2Stream = new Elrevia.Vcl.TMemoryStream();
+                                this.jp2Stream = new Borland.Vcl.TMemoryStream();
                             }
                             int start = this.blockHeaderSize;
                             int length3 = (baRaster == null) ? 0 : baRaster.Length;
@@ -671,7 +671,7 @@ namespace App.SdeRaster
         /// handled below.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        protected internal bool ReadColorMap(ref Elrevia.Vcl.tagBITMAPINFO B)
+        protected internal bool ReadColorMap(ref Borland.Vcl.tagBITMAPINFO B)
         {
             bool result = false;
             if (this.firstBand.Level != 0)
@@ -959,7 +959,7 @@ namespace App.SdeRaster
                 double factor = System.Math.Pow(2D, c);
                 // A tile at level L spans tileWidth * pixelSize * 2^L map units, so the range is
                 // computed with that factor.
-                this.tileRange = this.GetTileRange((int)(Elrevia.Delphi.Units.System.TruncToInt64(factor)), A);
+                this.tileRange = this.GetTileRange((int)(Borland.Delphi.Units.System.TruncToInt64(factor)), A);
                 // currentTile starts one column left of the range, so the first NextTile call,
                 // made by FirstTile, lands on the top-left tile. Callers must call FirstTile after
                 // SelectLevel.
@@ -1036,12 +1036,12 @@ namespace App.SdeRaster
         /// give 1.367 and 2.148, so Left is 1 and Right is 3.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        protected internal Elrevia.Vcl.TRect GetTileRange([System.Runtime.InteropServices.In()] int A, [System.Runtime.InteropServices.In()] LorlaRel.NDK.DRAROVEL_Extent B)
+        protected internal Borland.Vcl.TRect GetTileRange([System.Runtime.InteropServices.In()] int A, [System.Runtime.InteropServices.In()] LorlaRel.NDK.DRAROVEL_Extent B)
         {
             int ti;
             double _v;
             bool _d;
-            Elrevia.Vcl.TRect result = new Elrevia.Vcl.TRect();
+            Borland.Vcl.TRect result = new Borland.Vcl.TRect();
             LorlaRel.NDK.DRAROVEL_Extent offset_ext = new LorlaRel.NDK.DRAROVEL_Extent();
             offset_ext.XMin = (B.XMin - this.Extent.XMin);
             offset_ext.XMax = (B.XMax - this.Extent.XMin);
@@ -1066,7 +1066,7 @@ namespace App.SdeRaster
                         / A);
             // Truncation followed by the correction acts as a ceiling. 2.00000005 stays 2 because
             // its fraction is under the tolerance.
-            ti = (int)(Elrevia.Delphi.Units.System.TruncToInt64(_v));
+            ti = (int)(Borland.Delphi.Units.System.TruncToInt64(_v));
             _d = ((_v - ti) > 1E-07);
             if (_d)
             {
@@ -1086,7 +1086,7 @@ namespace App.SdeRaster
             _v = (((offset_ext.YMin / this.SdePixelSizeY) 
                         / this.sdeTileHeight) 
                         / A);
-            ti = (int)(Elrevia.Delphi.Units.System.TruncToInt64(_v));
+            ti = (int)(Borland.Delphi.Units.System.TruncToInt64(_v));
             _d = ((_v - ti) > 1E-07);
             if (_d)
             {
@@ -1174,11 +1174,11 @@ namespace App.SdeRaster
                     this.intBitCount = this.realBitCount;
                     this.intLineWidth = this.realLineWidth;
                 }
-                if (Elrevia.Delphi.Units.System.CompareStrings(this.FFileInfo, "") == 0)
+                if (Borland.Delphi.Units.System.CompareStrings(this.FFileInfo, "") == 0)
                 {
                     if (this.IsGridRaster)
                     {
-                        this.FFileInfo = Elrevia.Vcl.Units.SysUtils.Format(
+                        this.FFileInfo = Borland.Vcl.Units.SysUtils.Format(
                                 Strings.ResourceStrings.ResolveString(540240), new object[] {
                                         this.SdeRasterWidth,
                                         this.SdeRasterHeight,
@@ -1190,7 +1190,7 @@ namespace App.SdeRaster
                     }
                     else
                     {
-                        this.FFileInfo = Elrevia.Vcl.Units.SysUtils.Format(
+                        this.FFileInfo = Borland.Vcl.Units.SysUtils.Format(
                                 Strings.ResourceStrings.ResolveString(540440), new object[] {
                                         this.SdeRasterWidth,
                                         this.SdeRasterHeight,
@@ -1249,11 +1249,11 @@ namespace App.SdeRaster
             }
             catch (System.Exception E)
             {
-                if (Elrevia.Delphi.Units.System.CompareStrings(this.Path, "") == 0)
+                if (Borland.Delphi.Units.System.CompareStrings(this.Path, "") == 0)
                 {
                     throw new LorlaRel.NDK.EGIS_Exception(
                         LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_LAYERSQLERROR, 
-                        Elrevia.Vcl.Units.SysUtils.Format(
+                        Borland.Vcl.Units.SysUtils.Format(
                             Strings.ResourceStrings.ResolveString(540642), new object[] {
                                     this.rasterTableName,
                                     E.Message}), 
@@ -1263,7 +1263,7 @@ namespace App.SdeRaster
                 {
                     throw new LorlaRel.NDK.EGIS_Exception(
                         LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_LAYERSQLERROR, 
-                        Elrevia.Vcl.Units.SysUtils.Format(
+                        Borland.Vcl.Units.SysUtils.Format(
                             Strings.ResourceStrings.ResolveString(540658), new object[] {
                                     LorlaRel.NDK.Units.GisDefs.GetSafeSQLPath(this.Path),
                                     E.Message}), 
@@ -1281,7 +1281,7 @@ namespace App.SdeRaster
         protected internal override int GetRawLine(ref byte[] buffer, [System.Runtime.InteropServices.In()] int offset, [System.Runtime.InteropServices.In()] int line, [System.Runtime.InteropServices.In()] int start, 
                 [System.Runtime.InteropServices.In()] int bytes)
         {
-            Elrevia.Vcl.TColor color;
+            Borland.Vcl.TColor color;
             int col;
             int pos;
             int count;
@@ -1343,9 +1343,9 @@ namespace App.SdeRaster
                     this.gridCol[line][0] = ((float)(this.prevShadow.value));
                     this.gridCol[line][1] = ((float)(this.prevShadow.delta));
                     buffer[(offset + pos)] = ((byte)(((int)(color)) & 255));
-                    color = ((Elrevia.Vcl.TColor)(((int)(color)) >> 8));
+                    color = ((Borland.Vcl.TColor)(((int)(color)) >> 8));
                     buffer[((offset + pos) + 1)] = ((byte)(((int)(color)) & 255));
-                    color = ((Elrevia.Vcl.TColor)(((int)(color)) >> 8));
+                    color = ((Borland.Vcl.TColor)(((int)(color)) >> 8));
                     buffer[((offset + pos) + 2)] = ((byte)(((int)(color)) & 255));
                 }
                 catch (System.Exception)
@@ -1439,7 +1439,7 @@ namespace App.SdeRaster
         /// is always true, and the indices are not checked here.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        protected internal override bool ContainsPoint([System.Runtime.InteropServices.In()] Elrevia.Vcl.TPoint A, [System.Runtime.InteropServices.In()] double[] B)
+        protected internal override bool ContainsPoint([System.Runtime.InteropServices.In()] Borland.Vcl.TPoint A, [System.Runtime.InteropServices.In()] double[] B)
         {
             bool result = true;
             B[0] = this.FirstBand.SampleRows[A.Y][A.X];
@@ -1455,7 +1455,7 @@ namespace App.SdeRaster
         {
             this.FSubType |= LorlaRel.NDK.DRAROVEL_LayerSubType.gisLayerSubTypePersistent;
             
-            this.bandList = new Elrevia.Vcl.TObjectList();
+            this.bandList = new Borland.Vcl.TObjectList();
             this.useTileCache = false;
             this.tileCache = new LayerCache.EntryList(this);
         }
@@ -1475,10 +1475,10 @@ namespace App.SdeRaster
                 object v9;
                 v6 = this.bandList;
                 LorlaRel.NDK.Units.GisDefs.FreeObject(ref v6);
-                this.bandList = v6 as Elrevia.Vcl.TObjectList;
+                this.bandList = v6 as Borland.Vcl.TObjectList;
                 v7 = this.jp2Stream;
                 LorlaRel.NDK.Units.GisDefs.FreeObject(ref v7);
-                this.jp2Stream = v7 as Elrevia.Vcl.TMemoryStream;
+                this.jp2Stream = v7 as Borland.Vcl.TMemoryStream;
                 v8 = this.jp2Decoder;
                 LorlaRel.NDK.Units.GisDefs.FreeObject(ref v8);
                 this.jp2Decoder = v8 as LorlaRel.NDK.DRAROVEL_LayerMrSID;
@@ -1639,7 +1639,7 @@ namespace App.SdeRaster
         /// <param name="original_values">True if no shadow values allowed.</param>
         /// <returns>True if position was found on the layer.</returns>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public override bool Locate([System.Runtime.InteropServices.In()] LorlaRel.NDK.DRAROVEL_Point ptg, ref Elrevia.Vcl.tagRGBTRIPLE clr, ref double[] val, ref bool original_values)
+        public override bool Locate([System.Runtime.InteropServices.In()] LorlaRel.NDK.DRAROVEL_Point ptg, ref Borland.Vcl.tagRGBTRIPLE clr, ref double[] val, ref bool original_values)
         {
             bool result = false;
             LorlaRel.NDK.DRAROVEL_Extent ext;
@@ -1713,7 +1713,7 @@ namespace App.SdeRaster
         /// True if bitmap part was returned.
         /// </returns>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public override bool GetBitmapInternal([System.Runtime.InteropServices.In()] LorlaRel.NDK.DRAROVEL_Extent extent, [System.Runtime.InteropServices.In()] Elrevia.Vcl.TBitmap bmp)
+        public override bool GetBitmapInternal([System.Runtime.InteropServices.In()] LorlaRel.NDK.DRAROVEL_Extent extent, [System.Runtime.InteropServices.In()] Borland.Vcl.TBitmap bmp)
         {
             bool result = false;
             LorlaRel.NDK.DRAROVEL_Extent old_ext;

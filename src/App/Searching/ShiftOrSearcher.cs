@@ -3,9 +3,9 @@ namespace App.Searching {
     using System.Reflection;
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
-    using Elrevia.Delphi;
-    using Elrevia.Vcl;
-    using Elrevia.Vcl.Units;
+    using Borland.Delphi;
+    using Borland.Vcl;
+    using Borland.Vcl.Units;
     using LorlaRel.NDK.Units;
 
     /// <summary>
@@ -108,7 +108,7 @@ namespace App.Searching {
             // Null and empty text never match, not even "%", because the loop body never runs.
             if (!Variants.VarIsNull(_text)) {
               h = GisDefs.VarToString(_text);
-              if( Elrevia.Delphi.Units.System.CompareStrings( h , null ) != 0  )
+              if( Borland.Delphi.Units.System.CompareStrings( h , null ) != 0  )
               {
               // Masks are looked up by exact code unit, so only upper-case pattern letters can
               // match letters of the text.
@@ -163,7 +163,7 @@ namespace App.Searching {
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [TMethod(Elrevia.Delphi.TMethodKind.mkClassProcedure)]
+        [TMethod(Borland.Delphi.TMethodKind.mkClassProcedure)]
         public static string GetClassName(ShiftOrSearcher.SearcherClassRef a) {
             string r;
         
@@ -172,7 +172,7 @@ namespace App.Searching {
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [TMethod(Elrevia.Delphi.TMethodKind.mkClassProcedure)]
+        [TMethod(Borland.Delphi.TMethodKind.mkClassProcedure)]
         public static bool IsClassNamed(ShiftOrSearcher.SearcherClassRef a, [In] string b) {
             bool r;
         
@@ -181,7 +181,7 @@ namespace App.Searching {
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [TMethod(Elrevia.Delphi.TMethodKind.mkClassProcedure)]
+        [TMethod(Borland.Delphi.TMethodKind.mkClassProcedure)]
         [return: TAliasType(typeof(ComponentClassType))]
         public static ComponentClassType GetClassParent(ShiftOrSearcher.SearcherClassRef a) {
             ComponentClassType r;
@@ -191,7 +191,7 @@ namespace App.Searching {
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [TMethod(Elrevia.Delphi.TMethodKind.mkClassProcedure)]
+        [TMethod(Borland.Delphi.TMethodKind.mkClassProcedure)]
         public static Type GetClassInfo(ShiftOrSearcher.SearcherClassRef a) {
             Type r;
         
@@ -200,7 +200,7 @@ namespace App.Searching {
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [TMethod(Elrevia.Delphi.TMethodKind.mkClassProcedure)]
+        [TMethod(Borland.Delphi.TMethodKind.mkClassProcedure)]
         public static bool InheritsFrom(ShiftOrSearcher.SearcherClassRef a, ComponentClassType b) {
             bool r;
         
@@ -209,7 +209,7 @@ namespace App.Searching {
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [TMethod(Elrevia.Delphi.TMethodKind.mkClassProcedure)]
+        [TMethod(Borland.Delphi.TMethodKind.mkClassProcedure)]
         public static MemberInfo GetMethodAddress(ShiftOrSearcher.SearcherClassRef a, [In] string b) {
             MemberInfo r;
         
@@ -218,7 +218,7 @@ namespace App.Searching {
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [TMethod(Elrevia.Delphi.TMethodKind.mkClassProcedure)]
+        [TMethod(Borland.Delphi.TMethodKind.mkClassProcedure)]
         public static string GetMethodName(ShiftOrSearcher.SearcherClassRef a, MemberInfo b) {
             string r;
         

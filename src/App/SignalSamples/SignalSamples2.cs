@@ -1,5 +1,5 @@
 using System.Runtime.InteropServices;
-using Elrevia.Delphi;
+using Borland.Delphi;
 
 namespace App.SignalSamples {
 	/// <summary>

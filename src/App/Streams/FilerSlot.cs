@@ -1,5 +1,5 @@
 using System.Runtime.InteropServices;
-using Elrevia.Vcl;
+using Borland.Vcl;
 
 namespace App.Streams {
 /// <summary>

@@ -18,7 +18,7 @@ namespace App.StringLists
         /// Copying this struct copies only the reference, so every copy works on the same list.
         /// Index and IsActive are copied by value and drift apart between copies.
         /// </summary>
-        public Elrevia.Vcl.TStringList Items;
+        public Borland.Vcl.TStringList Items;
         public int Index;
         public bool IsActive;
     }
@@ -28,15 +28,15 @@ namespace App.LayerMetadata
     [StructLayout(LayoutKind.Auto)]
     internal struct FilterBuffer
     {
-        public Elrevia.Vcl.TStringList Headers;
-        public Elrevia.Vcl.TStringList Values;
+        public Borland.Vcl.TStringList Headers;
+        public Borland.Vcl.TStringList Values;
         public string Path;
         public string Title;
         public string Description;
         public string Author;
         public string Version;
         public string Copyright;
-        public Elrevia.Vcl.TStringList Tags;
+        public Borland.Vcl.TStringList Tags;
         public LorlaRel.NDK.DRAROVEL_RegistredLayer RegisteredLayer;
     }
 }
@@ -111,7 +111,7 @@ namespace App.StreamBuffers
         /// Stream and Buffer are references shared by all copies. Length is a separate int, and
         /// nothing in this struct ties it to Buffer.Length.
         /// </summary>
-        public Elrevia.Vcl.TStream Stream;
+        public Borland.Vcl.TStream Stream;
         public byte[] Buffer;
         public int Length;
     }
@@ -163,7 +163,7 @@ namespace bk
         /// line list.
         /// </summary>
         public PageCaching.PageCache Items;
-        public Elrevia.Vcl.TStrings Lines;
+        public Borland.Vcl.TStrings Lines;
     }
 }
 namespace App.IndexedSamples
@@ -182,7 +182,7 @@ namespace App.StreamHolders
     [StructLayout(LayoutKind.Auto)]
     internal struct StreamHolder
     {
-        public Elrevia.Vcl.TStream Stream;
+        public Borland.Vcl.TStream Stream;
     }
 }
 namespace App.NameValues
@@ -231,7 +231,7 @@ namespace App.FilerHolders
     [StructLayout(LayoutKind.Auto)]
     internal struct FilerHolder
     {
-        public Elrevia.Vcl.TFiler Filer;
+        public Borland.Vcl.TFiler Filer;
     }
 }
 namespace App.LabelPlacement
@@ -262,7 +262,7 @@ namespace App.PenValues
     [StructLayout(LayoutKind.Auto)]
     internal struct PenHolder
     {
-        public Elrevia.Vcl.tagLOGPEN Pen;
+        public Borland.Vcl.tagLOGPEN Pen;
     }
 }
 namespace App.PointBuffers
@@ -270,7 +270,7 @@ namespace App.PointBuffers
     [StructLayout(LayoutKind.Auto)]
     internal struct PointBuffer
     {
-        public Elrevia.Vcl.TPoint[] Points;
+        public Borland.Vcl.TPoint[] Points;
     }
 }
 namespace App.IdValues
@@ -374,7 +374,7 @@ namespace App.SymbolStates
         /// Location and Bounds are value types and are copied with the struct. Symbol and Tag stay
         /// shared references.
         /// </summary>
-        public Elrevia.Vcl.TPoint Location;
+        public Borland.Vcl.TPoint Location;
         public int Order;
         public double Angle;
     }
@@ -460,6 +460,6 @@ namespace App.ColorBounds
         /// Color and TRect are both values, so each copy carries its own colour and bounds.
         /// </summary>
         public System.Drawing.Color Color;
-        public Elrevia.Vcl.TRect Bounds;
+        public Borland.Vcl.TRect Bounds;
     }
 }

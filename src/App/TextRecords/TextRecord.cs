@@ -1,8 +1,8 @@
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using Elrevia.Data;
-using Elrevia.Delphi;
-using Elrevia.Vcl;
+using Borland.Data;
+using Borland.Delphi;
+using Borland.Vcl;
 using LorlaRel.NDK;
 
 namespace App.TextRecords {
@@ -13,10 +13,10 @@ namespace App.TextRecords {
 	[StructLayout(LayoutKind.Auto)]
 	internal struct TextRecord {
 		public string Title;
-		public Elrevia.Vcl.TStringList Lines;
-		public Elrevia.Vcl.TStringList Headers;
+		public Borland.Vcl.TStringList Lines;
+		public Borland.Vcl.TStringList Headers;
 		public int LineCount;
-		public Elrevia.Vcl.TStringList Footers;
+		public Borland.Vcl.TStringList Footers;
 		public string Caption;
 	}
 }

@@ -1,7 +1,7 @@
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using Elrevia.Vcl;
-using Elrevia.Delphi;
+using Borland.Vcl;
+using Borland.Delphi;
 using LorlaRel.NDK;
 
 namespace App.Tokens {

@@ -1,4 +1,4 @@
-using Elrevia.Delphi;
+using Borland.Delphi;
 using System.Runtime.InteropServices;
 
 namespace App.Transforms {

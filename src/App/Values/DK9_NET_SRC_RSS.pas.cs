@@ -30,31 +30,31 @@ namespace App.Values
 		/// Release goes through the Delphi object helper rather than IDisposable. Callers that
 		/// expect a using block get no cleanup from it.
 		/// </summary>
-		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] public void DestroyInstance()  => global::Elrevia.Delphi.TObjectHelper.Free(this);
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] public void DestroyInstance()  => global::Borland.Delphi.TObjectHelper.Free(this);
 
-		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] [return:global::Elrevia.Delphi.TAliasType(typeof(global::Elrevia.Delphi.ComponentClassType))] public global::Elrevia.Delphi.ComponentClassType GetClassType()  => global::Elrevia.Delphi.TObjectHelper.ClassType(this);
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] [return:global::Borland.Delphi.TAliasType(typeof(global::Borland.Delphi.ComponentClassType))] public global::Borland.Delphi.ComponentClassType GetClassType()  => global::Borland.Delphi.TObjectHelper.ClassType(this);
 
 		/// <summary>
 		/// Class-level helpers are static and take the class reference as an explicit Self. Callers
 		/// pass a ValueHolderMeta, usually Prototype, rather than an instance.
 		/// </summary>
-		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] [global::Elrevia.Delphi.TMethodAttribute(4)] public static string GetClassName(global::App.Values.ValueHolder.ValueHolderMeta Self)  => global::Elrevia.Delphi.TObjectHelper.ClassName(Self);
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] [global::Borland.Delphi.TMethodAttribute(4)] public static string GetClassName(global::App.Values.ValueHolder.ValueHolderMeta Self)  => global::Borland.Delphi.TObjectHelper.ClassName(Self);
 
-		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] [global::Elrevia.Delphi.TMethodAttribute(4)] public static bool IsClassNamed(global::App.Values.ValueHolder.ValueHolderMeta Self, string Name)  => global::Elrevia.Delphi.TObjectHelper.ClassNameIs(Self, Name);
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] [global::Borland.Delphi.TMethodAttribute(4)] public static bool IsClassNamed(global::App.Values.ValueHolder.ValueHolderMeta Self, string Name)  => global::Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
 
-		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] [global::Elrevia.Delphi.TMethodAttribute(4)] [return:global::Elrevia.Delphi.TAliasType(typeof(global::Elrevia.Delphi.ComponentClassType))] public static global::Elrevia.Delphi.ComponentClassType GetClassParent(global::App.Values.ValueHolder.ValueHolderMeta Self)  => global::Elrevia.Delphi.TObjectHelper.ClassParent(Self);
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] [global::Borland.Delphi.TMethodAttribute(4)] [return:global::Borland.Delphi.TAliasType(typeof(global::Borland.Delphi.ComponentClassType))] public static global::Borland.Delphi.ComponentClassType GetClassParent(global::App.Values.ValueHolder.ValueHolderMeta Self)  => global::Borland.Delphi.TObjectHelper.ClassParent(Self);
 
-		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] [global::Elrevia.Delphi.TMethodAttribute(4)] public static global::System.Type GetClassInfo(global::App.Values.ValueHolder.ValueHolderMeta Self)  => global::Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] [global::Borland.Delphi.TMethodAttribute(4)] public static global::System.Type GetClassInfo(global::App.Values.ValueHolder.ValueHolderMeta Self)  => global::Borland.Delphi.TObjectHelper.ClassInfo(Self);
 
-		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] [global::Elrevia.Delphi.TMethodAttribute(4)] public static bool InheritsFromClass(global::App.Values.ValueHolder.ValueHolderMeta Self, global::Elrevia.Delphi.ComponentClassType AClass)  => global::Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] [global::Borland.Delphi.TMethodAttribute(4)] public static bool InheritsFromClass(global::App.Values.ValueHolder.ValueHolderMeta Self, global::Borland.Delphi.ComponentClassType AClass)  => global::Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
 
-		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] [global::Elrevia.Delphi.TMethodAttribute(4)] public static global::System.Reflection.MemberInfo FindMethodAddress(global::App.Values.ValueHolder.ValueHolderMeta Self, string AName)  => global::Elrevia.Delphi.TObjectHelper.MethodAddress(Self, AName);
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] [global::Borland.Delphi.TMethodAttribute(4)] public static global::System.Reflection.MemberInfo FindMethodAddress(global::App.Values.ValueHolder.ValueHolderMeta Self, string AName)  => global::Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
 
-		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] [global::Elrevia.Delphi.TMethodAttribute(4)] public static string GetMethodName(global::App.Values.ValueHolder.ValueHolderMeta Self, global::System.Reflection.MemberInfo ACode)  => global::Elrevia.Delphi.TObjectHelper.MethodName(Self, ACode);
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] [global::Borland.Delphi.TMethodAttribute(4)] public static string GetMethodName(global::App.Values.ValueHolder.ValueHolderMeta Self, global::System.Reflection.MemberInfo ACode)  => global::Borland.Delphi.TObjectHelper.MethodName(Self, ACode);
 
-		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] public object FindFieldAddress(string AName)  => global::Elrevia.Delphi.TObjectHelper.FieldAddress(this, AName);
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] public object FindFieldAddress(string AName)  => global::Borland.Delphi.TObjectHelper.FieldAddress(this, AName);
 
-		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] public void DispatchMessage(ref object Message)  => global::Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Message);
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] public void DispatchMessage(ref object Message)  => global::Borland.Delphi.TObjectHelper.Dispatch(this, ref Message);
 
 		/// <summary>
 		/// The FMTBcd unit's class constructor is forced before this type is used. Its unit-level
@@ -63,10 +63,10 @@ namespace App.Values
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] static ValueHolder()
 		{
 			global::Bootstrap.RuntimeInitializer.Initialize();
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Elrevia.Vcl.Units.FMTBcd).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Borland.Vcl.Units.FMTBcd).TypeHandle);
 		}
 
-		[global::System.Runtime.InteropServices.ComVisible(false)] [global::System.CLSCompliant(false)] public class ValueHolderMeta : global::Elrevia.Delphi.ComponentClassType
+		[global::System.Runtime.InteropServices.ComVisible(false)] [global::System.CLSCompliant(false)] public class ValueHolderMeta : global::Borland.Delphi.ComponentClassType
 		{
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] public ValueHolderMeta()
 			{
@@ -106,21 +106,21 @@ namespace App.Values
 
 #pragma warning disable 1574, 1584, 1591
 
-namespace Elrevia.Vcl
+namespace Borland.Vcl
 {
 
 	/// <summary>
 	/// Derives from System.DivideByZeroException, not from EBcdException. A catch for
 	/// DivideByZeroException sees it, but a catch for EBcdException does not.
 	/// </summary>
-	[global::Elrevia.Delphi.TUnitName(@"Elrevia.Vcl.FMTBcd")] public class EBcdDivByZero : global::System.DivideByZeroException
+	[global::Borland.Delphi.TUnitName(@"Borland.Vcl.FMTBcd")] public class EBcdDivByZero : global::System.DivideByZeroException
 	{
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] static EBcdDivByZero()
 		{
 			global::Bootstrap.RuntimeInitializer.Initialize();
 			// Forces the FMTBcd unit setup first, as in every type of this unit. Raising this
 			// exception therefore also completes that setup.
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Elrevia.Vcl.Units.FMTBcd).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Borland.Vcl.Units.FMTBcd).TypeHandle);
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] public EBcdDivByZero()
@@ -142,12 +142,12 @@ namespace Elrevia.Vcl
 		/// Class reference for EBcdDivByZero. It has one CreateInstance overload for each public
 		/// constructor of the exception.
 		/// </summary>
-		[global::System.Runtime.InteropServices.ComVisible(false)] [global::System.CLSCompliant(false)] public class DivByZeroMeta : global::Elrevia.Delphi.ComponentClassType
+		[global::System.Runtime.InteropServices.ComVisible(false)] [global::System.CLSCompliant(false)] public class DivByZeroMeta : global::Borland.Delphi.ComponentClassType
 		{
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] public DivByZeroMeta()
 			{
 				global::Bootstrap.RuntimeInitializer.Initialize();
-				this.FInstanceTypeHandle = typeof(global::Elrevia.Vcl.EBcdDivByZero).TypeHandle;
+				this.FInstanceTypeHandle = typeof(global::Borland.Vcl.EBcdDivByZero).TypeHandle;
 			}
 
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] static DivByZeroMeta()
@@ -157,26 +157,26 @@ namespace Elrevia.Vcl
 				#pragma warning restore 162
 				// The prototype is created before the exception's class constructor is forced, so
 				// it already exists while that constructor runs.
-				global::Elrevia.Vcl.EBcdDivByZero.DivByZeroMeta.Prototype = new global::Elrevia.Vcl.EBcdDivByZero.DivByZeroMeta();
-				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Elrevia.Vcl.EBcdDivByZero).TypeHandle);
+				global::Borland.Vcl.EBcdDivByZero.DivByZeroMeta.Prototype = new global::Borland.Vcl.EBcdDivByZero.DivByZeroMeta();
+				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Borland.Vcl.EBcdDivByZero).TypeHandle);
 			}
 
-			public static global::Elrevia.Vcl.EBcdDivByZero.DivByZeroMeta Prototype;
+			public static global::Borland.Vcl.EBcdDivByZero.DivByZeroMeta Prototype;
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] public virtual object CreateInstance()
 			{
-				var V0Oi4b7L6 = new global::Elrevia.Vcl.EBcdDivByZero();
+				var V0Oi4b7L6 = new global::Borland.Vcl.EBcdDivByZero();
 				return V0Oi4b7L6;
 			}
 
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] public virtual object CreateInstance(string message)
 			{
-				var V0Oi4b7L6 = new global::Elrevia.Vcl.EBcdDivByZero(message);
+				var V0Oi4b7L6 = new global::Borland.Vcl.EBcdDivByZero(message);
 				return V0Oi4b7L6;
 			}
 
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] public virtual object CreateInstance(string message, global::System.Exception innerException)
 			{
-				var V0Oi4b7L6 = new global::Elrevia.Vcl.EBcdDivByZero(message, innerException);
+				var V0Oi4b7L6 = new global::Borland.Vcl.EBcdDivByZero(message, innerException);
 				return V0Oi4b7L6;
 			}
 
@@ -188,65 +188,65 @@ namespace Elrevia.Vcl
 
 #pragma warning restore 1574, 1584, 1591
 
-namespace Elrevia.Vcl
+namespace Borland.Vcl
 {
 
 	#region EBcdException
 	/// <summary>
 	/// EBcdException
 	/// </summary>
-	[global::Elrevia.Delphi.TUnitName(@"Elrevia.Vcl.FMTBcd")] public class EBcdException : global::System.Exception
+	[global::Borland.Delphi.TUnitName(@"Borland.Vcl.FMTBcd")] public class EBcdException : global::System.Exception
 	{
 		/// <summary>
 		/// Returns System.Exception, so callers cast to get an EBcdException. The exact type built
 		/// depends on the Self class reference passed in.
 		/// </summary>
-		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] [global::Elrevia.Delphi.TMethodAttribute(4)] public static global::System.Exception CreateFmt(global::Elrevia.Vcl.EBcdException.ExceptionMeta Self, string Msg, params object[] Args)  => ExceptionHelper.CreateFmt(Self, Msg, Args);
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] [global::Borland.Delphi.TMethodAttribute(4)] public static global::System.Exception CreateFmt(global::Borland.Vcl.EBcdException.ExceptionMeta Self, string Msg, params object[] Args)  => ExceptionHelper.CreateFmt(Self, Msg, Args);
 
-		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] [global::Elrevia.Delphi.TMethodAttribute(4)] public static global::System.Exception CreateHelp(global::Elrevia.Vcl.EBcdException.ExceptionMeta Self, string Msg, int AHelpContext)  => ExceptionHelper.CreateHelp(Self, Msg, AHelpContext);
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] [global::Borland.Delphi.TMethodAttribute(4)] public static global::System.Exception CreateHelp(global::Borland.Vcl.EBcdException.ExceptionMeta Self, string Msg, int AHelpContext)  => ExceptionHelper.CreateHelp(Self, Msg, AHelpContext);
 
 		/// <summary>
 		/// Args is a plain array here, not params, because the help context follows it. Callers
 		/// must build the array themselves.
 		/// </summary>
-		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] [global::Elrevia.Delphi.TMethodAttribute(4)] public static global::System.Exception CreateFmtHelp(global::Elrevia.Vcl.EBcdException.ExceptionMeta Self, string Msg, object[] Args, int AHelpContext)  => ExceptionHelper.CreateFmtHelp(Self, Msg, Args, AHelpContext);
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] [global::Borland.Delphi.TMethodAttribute(4)] public static global::System.Exception CreateFmtHelp(global::Borland.Vcl.EBcdException.ExceptionMeta Self, string Msg, object[] Args, int AHelpContext)  => ExceptionHelper.CreateFmtHelp(Self, Msg, Args, AHelpContext);
 
-		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] [global::Elrevia.Delphi.TMethodAttribute(4)] public static global::System.Exception CreateRes(global::Elrevia.Vcl.EBcdException.ExceptionMeta Self, string Msg)  => ExceptionHelper.CreateRes(Self, Msg);
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] [global::Borland.Delphi.TMethodAttribute(4)] public static global::System.Exception CreateRes(global::Borland.Vcl.EBcdException.ExceptionMeta Self, string Msg)  => ExceptionHelper.CreateRes(Self, Msg);
 
-		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] [global::Elrevia.Delphi.TMethodAttribute(4)] public static global::System.Exception CreateResFmt(global::Elrevia.Vcl.EBcdException.ExceptionMeta Self, string Msg, params object[] Args)  => ExceptionHelper.CreateResFmt(Self, Msg, Args);
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] [global::Borland.Delphi.TMethodAttribute(4)] public static global::System.Exception CreateResFmt(global::Borland.Vcl.EBcdException.ExceptionMeta Self, string Msg, params object[] Args)  => ExceptionHelper.CreateResFmt(Self, Msg, Args);
 
 		/// <summary>
 		/// Free is named as in the Delphi class model and forwards to the object helper. It is
 		/// unrelated to exception handling.
 		/// </summary>
-		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] public void Free()  => global::Elrevia.Delphi.TObjectHelper.Free(this);
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] public void Free()  => global::Borland.Delphi.TObjectHelper.Free(this);
 
-		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] [return:global::Elrevia.Delphi.TAliasType(typeof(global::Elrevia.Delphi.ComponentClassType))] public global::Elrevia.Delphi.ComponentClassType ClassType()  => global::Elrevia.Delphi.TObjectHelper.ClassType(this);
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] [return:global::Borland.Delphi.TAliasType(typeof(global::Borland.Delphi.ComponentClassType))] public global::Borland.Delphi.ComponentClassType ClassType()  => global::Borland.Delphi.TObjectHelper.ClassType(this);
 
-		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] [global::Elrevia.Delphi.TMethodAttribute(4)] public static string ClassName(global::Elrevia.Vcl.EBcdException.ExceptionMeta Self)  => global::Elrevia.Delphi.TObjectHelper.ClassName(Self);
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] [global::Borland.Delphi.TMethodAttribute(4)] public static string ClassName(global::Borland.Vcl.EBcdException.ExceptionMeta Self)  => global::Borland.Delphi.TObjectHelper.ClassName(Self);
 
-		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] [global::Elrevia.Delphi.TMethodAttribute(4)] public static bool ClassNameIs(global::Elrevia.Vcl.EBcdException.ExceptionMeta Self, string Name)  => global::Elrevia.Delphi.TObjectHelper.ClassNameIs(Self, Name);
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] [global::Borland.Delphi.TMethodAttribute(4)] public static bool ClassNameIs(global::Borland.Vcl.EBcdException.ExceptionMeta Self, string Name)  => global::Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
 
-		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] [global::Elrevia.Delphi.TMethodAttribute(4)] [return:global::Elrevia.Delphi.TAliasType(typeof(global::Elrevia.Delphi.ComponentClassType))] public static global::Elrevia.Delphi.ComponentClassType ClassParent(global::Elrevia.Vcl.EBcdException.ExceptionMeta Self)  => global::Elrevia.Delphi.TObjectHelper.ClassParent(Self);
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] [global::Borland.Delphi.TMethodAttribute(4)] [return:global::Borland.Delphi.TAliasType(typeof(global::Borland.Delphi.ComponentClassType))] public static global::Borland.Delphi.ComponentClassType ClassParent(global::Borland.Vcl.EBcdException.ExceptionMeta Self)  => global::Borland.Delphi.TObjectHelper.ClassParent(Self);
 
-		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] [global::Elrevia.Delphi.TMethodAttribute(4)] public static global::System.Type ClassInfo(global::Elrevia.Vcl.EBcdException.ExceptionMeta Self)  => global::Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] [global::Borland.Delphi.TMethodAttribute(4)] public static global::System.Type ClassInfo(global::Borland.Vcl.EBcdException.ExceptionMeta Self)  => global::Borland.Delphi.TObjectHelper.ClassInfo(Self);
 
-		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] [global::Elrevia.Delphi.TMethodAttribute(4)] public static bool InheritsFrom(global::Elrevia.Vcl.EBcdException.ExceptionMeta Self, global::Elrevia.Delphi.ComponentClassType AClass)  => global::Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] [global::Borland.Delphi.TMethodAttribute(4)] public static bool InheritsFrom(global::Borland.Vcl.EBcdException.ExceptionMeta Self, global::Borland.Delphi.ComponentClassType AClass)  => global::Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
 
-		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] [global::Elrevia.Delphi.TMethodAttribute(4)] public static global::System.Reflection.MemberInfo MethodAddress(global::Elrevia.Vcl.EBcdException.ExceptionMeta Self, string AName)  => global::Elrevia.Delphi.TObjectHelper.MethodAddress(Self, AName);
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] [global::Borland.Delphi.TMethodAttribute(4)] public static global::System.Reflection.MemberInfo MethodAddress(global::Borland.Vcl.EBcdException.ExceptionMeta Self, string AName)  => global::Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
 
-		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] [global::Elrevia.Delphi.TMethodAttribute(4)] public static string MethodName(global::Elrevia.Vcl.EBcdException.ExceptionMeta Self, global::System.Reflection.MemberInfo ACode)  => global::Elrevia.Delphi.TObjectHelper.MethodName(Self, ACode);
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] [global::Borland.Delphi.TMethodAttribute(4)] public static string MethodName(global::Borland.Vcl.EBcdException.ExceptionMeta Self, global::System.Reflection.MemberInfo ACode)  => global::Borland.Delphi.TObjectHelper.MethodName(Self, ACode);
 
-		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] public object FieldAddress(string AName)  => global::Elrevia.Delphi.TObjectHelper.FieldAddress(this, AName);
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] public object FieldAddress(string AName)  => global::Borland.Delphi.TObjectHelper.FieldAddress(this, AName);
 
-		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] public void Dispatch(ref object Message)  => global::Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Message);
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] public void Dispatch(ref object Message)  => global::Borland.Delphi.TObjectHelper.Dispatch(this, ref Message);
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] static EBcdException()
 		{
 			global::Bootstrap.RuntimeInitializer.Initialize();
 			// Throwing or catching this type first triggers the FMTBcd unit setup. A failure there
 			// surfaces as a TypeInitializationException rather than this exception.
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Elrevia.Vcl.Units.FMTBcd).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Borland.Vcl.Units.FMTBcd).TypeHandle);
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] public EBcdException()
@@ -268,12 +268,12 @@ namespace Elrevia.Vcl
 		/// OverflowMeta derives from this class reference. Changing its constructor or Prototype
 		/// therefore also affects the overflow reference.
 		/// </summary>
-		[global::System.Runtime.InteropServices.ComVisible(false)] [global::System.CLSCompliant(false)] public class ExceptionMeta : global::Elrevia.Delphi.ComponentClassType
+		[global::System.Runtime.InteropServices.ComVisible(false)] [global::System.CLSCompliant(false)] public class ExceptionMeta : global::Borland.Delphi.ComponentClassType
 		{
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] public ExceptionMeta()
 			{
 				global::Bootstrap.RuntimeInitializer.Initialize();
-				this.FInstanceTypeHandle = typeof(global::Elrevia.Vcl.EBcdException).TypeHandle;
+				this.FInstanceTypeHandle = typeof(global::Borland.Vcl.EBcdException).TypeHandle;
 			}
 
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] static ExceptionMeta()
@@ -283,26 +283,26 @@ namespace Elrevia.Vcl
 				#pragma warning restore 162
 				// Prototype is set before the exception's class constructor is forced, for the
 				// same ordering reason as the other class references.
-				global::Elrevia.Vcl.EBcdException.ExceptionMeta.Prototype = new global::Elrevia.Vcl.EBcdException.ExceptionMeta();
-				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Elrevia.Vcl.EBcdException).TypeHandle);
+				global::Borland.Vcl.EBcdException.ExceptionMeta.Prototype = new global::Borland.Vcl.EBcdException.ExceptionMeta();
+				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Borland.Vcl.EBcdException).TypeHandle);
 			}
 
-			public static global::Elrevia.Vcl.EBcdException.ExceptionMeta Prototype;
+			public static global::Borland.Vcl.EBcdException.ExceptionMeta Prototype;
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] public virtual object CreateInstance()
 			{
-				var V0Oi4b7L6 = new global::Elrevia.Vcl.EBcdException();
+				var V0Oi4b7L6 = new global::Borland.Vcl.EBcdException();
 				return V0Oi4b7L6;
 			}
 
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] public virtual object CreateInstance(string message)
 			{
-				var V0Oi4b7L6 = new global::Elrevia.Vcl.EBcdException(message);
+				var V0Oi4b7L6 = new global::Borland.Vcl.EBcdException(message);
 				return V0Oi4b7L6;
 			}
 
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] public virtual object CreateInstance(string message, global::System.Exception innerException)
 			{
-				var V0Oi4b7L6 = new global::Elrevia.Vcl.EBcdException(message, innerException);
+				var V0Oi4b7L6 = new global::Borland.Vcl.EBcdException(message, innerException);
 				return V0Oi4b7L6;
 			}
 
@@ -326,7 +326,7 @@ namespace fJrub5OjiKBj7WMlqWk
 			global::Bootstrap.RuntimeInitializer.Initialize();
 			// Unit setup runs before Separator is assigned. Separator is set only at the end of
 			// this constructor.
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Elrevia.Vcl.Units.FMTBcd).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Borland.Vcl.Units.FMTBcd).TypeHandle);
 			// readonly means this static constructor is the only place Separator can be set. The
 			// runtime runs the constructor before the first read, so readers never see the default
 			// '\0'.
@@ -337,19 +337,19 @@ namespace fJrub5OjiKBj7WMlqWk
 	}
 }
 
-namespace Elrevia.Vcl
+namespace Borland.Vcl
 {
 
 	#region EBcdOverflowException
 	/// <summary>
 	/// EBcdOverflowException
 	/// </summary>
-	[global::Elrevia.Delphi.TUnitName(@"Elrevia.Vcl.FMTBcd")] public class EBcdOverflowException : global::Elrevia.Vcl.EBcdException
+	[global::Borland.Delphi.TUnitName(@"Borland.Vcl.FMTBcd")] public class EBcdOverflowException : global::Borland.Vcl.EBcdException
 	{
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] static EBcdOverflowException()
 		{
 			global::Bootstrap.RuntimeInitializer.Initialize();
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Elrevia.Vcl.Units.FMTBcd).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Borland.Vcl.Units.FMTBcd).TypeHandle);
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] public EBcdOverflowException()
@@ -372,18 +372,18 @@ namespace Elrevia.Vcl
 		/// wherever an ExceptionMeta is expected. That includes the Self argument of CreateFmt and
 		/// the other factory helpers.
 		/// </summary>
-		[global::System.Runtime.InteropServices.ComVisible(false)] [global::System.CLSCompliant(false)] public class OverflowMeta : global::Elrevia.Vcl.EBcdException.ExceptionMeta
+		[global::System.Runtime.InteropServices.ComVisible(false)] [global::System.CLSCompliant(false)] public class OverflowMeta : global::Borland.Vcl.EBcdException.ExceptionMeta
 		{
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] public OverflowMeta()
 			{
 				global::Bootstrap.RuntimeInitializer.Initialize();
 				// The base constructor has already stored the EBcdException handle. This line
 				// overwrites it so the reference describes the overflow type.
-				this.FInstanceTypeHandle = typeof(global::Elrevia.Vcl.EBcdOverflowException).TypeHandle;
+				this.FInstanceTypeHandle = typeof(global::Borland.Vcl.EBcdOverflowException).TypeHandle;
 				// Reading ExceptionMeta.Prototype runs that class's static constructor if needed,
 				// so the parent link is never null here. It makes ClassParent and InheritsFrom see
 				// EBcdException as the parent.
-				this.FClassParent = global::Elrevia.Vcl.EBcdException.ExceptionMeta.Prototype;
+				this.FClassParent = global::Borland.Vcl.EBcdException.ExceptionMeta.Prototype;
 			}
 
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] static OverflowMeta()
@@ -394,34 +394,34 @@ namespace Elrevia.Vcl
 				// Stored as Prototype2 because the name Prototype, read through OverflowMeta,
 				// already resolves to the inherited ExceptionMeta prototype. Using Prototype here
 				// would return the parent's reference, not the overflow one.
-				global::Elrevia.Vcl.EBcdOverflowException.OverflowMeta.Prototype2 = new global::Elrevia.Vcl.EBcdOverflowException.OverflowMeta();
-				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Elrevia.Vcl.EBcdOverflowException).TypeHandle);
+				global::Borland.Vcl.EBcdOverflowException.OverflowMeta.Prototype2 = new global::Borland.Vcl.EBcdOverflowException.OverflowMeta();
+				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Borland.Vcl.EBcdOverflowException).TypeHandle);
 			}
 
 			/// <summary>
 			/// Only this field holds the overflow class reference. OverflowMeta.Prototype yields
 			/// the EBcdException reference.
 			/// </summary>
-			public static global::Elrevia.Vcl.EBcdOverflowException.OverflowMeta Prototype2;
+			public static global::Borland.Vcl.EBcdOverflowException.OverflowMeta Prototype2;
 			/// <summary>
 			/// These overloads mirror the three public constructors and build EBcdOverflowException
 			/// instances. Callers cast the returned object.
 			/// </summary>
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] public override object CreateInstance()
 			{
-				var V0Oi4b7L6 = new global::Elrevia.Vcl.EBcdOverflowException();
+				var V0Oi4b7L6 = new global::Borland.Vcl.EBcdOverflowException();
 				return V0Oi4b7L6;
 			}
 
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] public override object CreateInstance(string message)
 			{
-				var V0Oi4b7L6 = new global::Elrevia.Vcl.EBcdOverflowException(message);
+				var V0Oi4b7L6 = new global::Borland.Vcl.EBcdOverflowException(message);
 				return V0Oi4b7L6;
 			}
 
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] public override object CreateInstance(string message, global::System.Exception innerException)
 			{
-				var V0Oi4b7L6 = new global::Elrevia.Vcl.EBcdOverflowException(message, innerException);
+				var V0Oi4b7L6 = new global::Borland.Vcl.EBcdOverflowException(message, innerException);
 				return V0Oi4b7L6;
 			}
 

@@ -20,21 +20,21 @@ namespace App.Values
         public void Release()
         {
             // Frees the box through the Delphi runtime. The box must not be used after this call.
-            Elrevia.Delphi.TObjectHelper.Free(this);
+            Borland.Delphi.TObjectHelper.Free(this);
         }
     
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-        public Elrevia.Delphi.ComponentClassType GetClassType()
+        [return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+        public Borland.Delphi.ComponentClassType GetClassType()
         {
-            return Elrevia.Delphi.TObjectHelper.ClassType(this);
+            return Borland.Delphi.TObjectHelper.ClassType(this);
         }
     
         /// <summary>
         /// Class reference for IntValueBox. FInstanceTypeHandle ties it to that type, and
         /// CreateInstance returns the new box typed as object.
         /// </summary>
-        [System.CLSCompliant(false)][System.Runtime.InteropServices.ComVisible(false)]public class IntValueBoxFactory : Elrevia.Delphi.ComponentClassType
+        [System.CLSCompliant(false)][System.Runtime.InteropServices.ComVisible(false)]public class IntValueBoxFactory : Borland.Delphi.ComponentClassType
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             public IntValueBoxFactory() : base()
@@ -66,65 +66,65 @@ namespace App.Values
         /// and forward it to TObjectHelper.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethodAttribute(0x4)]
+        [Borland.Delphi.TMethodAttribute(0x4)]
         public static string GetClassName(IntValueBox.IntValueBoxFactory classRef)
         {
-            return Elrevia.Delphi.TObjectHelper.ClassName(classRef);
+            return Borland.Delphi.TObjectHelper.ClassName(classRef);
         }
     
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethodAttribute(0x4)]
+        [Borland.Delphi.TMethodAttribute(0x4)]
         public static bool IsClassNamed(IntValueBox.IntValueBoxFactory classRef, [System.Runtime.InteropServices.In] string name)
         {
-            return Elrevia.Delphi.TObjectHelper.ClassNameIs(classRef, name);
+            return Borland.Delphi.TObjectHelper.ClassNameIs(classRef, name);
         }
     
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethodAttribute(0x4)]
-        [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-        public static Elrevia.Delphi.ComponentClassType GetClassParent(IntValueBox.IntValueBoxFactory classRef)
+        [Borland.Delphi.TMethodAttribute(0x4)]
+        [return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+        public static Borland.Delphi.ComponentClassType GetClassParent(IntValueBox.IntValueBoxFactory classRef)
         {
-            return Elrevia.Delphi.TObjectHelper.ClassParent(classRef);
+            return Borland.Delphi.TObjectHelper.ClassParent(classRef);
         }
     
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethodAttribute(0x4)]
+        [Borland.Delphi.TMethodAttribute(0x4)]
         public static System.Type GetClassInfo(IntValueBox.IntValueBoxFactory classRef)
         {
-            return Elrevia.Delphi.TObjectHelper.ClassInfo(classRef);
+            return Borland.Delphi.TObjectHelper.ClassInfo(classRef);
         }
     
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethodAttribute(0x4)]
-        public static bool IsSubclassOf(IntValueBox.IntValueBoxFactory classRef, Elrevia.Delphi.ComponentClassType parentClass)
+        [Borland.Delphi.TMethodAttribute(0x4)]
+        public static bool IsSubclassOf(IntValueBox.IntValueBoxFactory classRef, Borland.Delphi.ComponentClassType parentClass)
         {
-            return Elrevia.Delphi.TObjectHelper.InheritsFrom(classRef, parentClass);
+            return Borland.Delphi.TObjectHelper.InheritsFrom(classRef, parentClass);
         }
     
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethodAttribute(0x4)]
+        [Borland.Delphi.TMethodAttribute(0x4)]
         public static System.Reflection.MemberInfo GetMethodAddress(IntValueBox.IntValueBoxFactory classRef, [System.Runtime.InteropServices.In] string name)
         {
-            return Elrevia.Delphi.TObjectHelper.MethodAddress(classRef, name);
+            return Borland.Delphi.TObjectHelper.MethodAddress(classRef, name);
         }
     
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethodAttribute(0x4)]
+        [Borland.Delphi.TMethodAttribute(0x4)]
         public static string GetMethodName(IntValueBox.IntValueBoxFactory classRef, System.Reflection.MemberInfo method)
         {
-            return Elrevia.Delphi.TObjectHelper.MethodName(classRef, method);
+            return Borland.Delphi.TObjectHelper.MethodName(classRef, method);
         }
     
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public object GetFieldAddress([System.Runtime.InteropServices.In] string name)
         {
-            return Elrevia.Delphi.TObjectHelper.FieldAddress(this, name);
+            return Borland.Delphi.TObjectHelper.FieldAddress(this, name);
         }
     
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void DispatchMessage(ref object message)
         {
-            Elrevia.Delphi.TObjectHelper.Dispatch(this, ref message);
+            Borland.Delphi.TObjectHelper.Dispatch(this, ref message);
         }
     
         /// <summary>
@@ -159,20 +159,20 @@ namespace App.Geometry2
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void Release()
         {
-            Elrevia.Delphi.TObjectHelper.Free(this);
+            Borland.Delphi.TObjectHelper.Free(this);
         }
     
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-        public Elrevia.Delphi.ComponentClassType GetClassType()
+        [return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+        public Borland.Delphi.ComponentClassType GetClassType()
         {
-            return Elrevia.Delphi.TObjectHelper.ClassType(this);
+            return Borland.Delphi.TObjectHelper.ClassType(this);
         }
     
         /// <summary>
         /// Class reference for PointBox. CreateInstance takes the point the new box will hold.
         /// </summary>
-        [System.CLSCompliant(false)][System.Runtime.InteropServices.ComVisible(false)]public class PointBoxFactory : Elrevia.Delphi.ComponentClassType
+        [System.CLSCompliant(false)][System.Runtime.InteropServices.ComVisible(false)]public class PointBoxFactory : Borland.Delphi.ComponentClassType
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             public PointBoxFactory() : base()
@@ -202,65 +202,65 @@ namespace App.Geometry2
         /// and forward it to TObjectHelper.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethodAttribute(0x4)]
+        [Borland.Delphi.TMethodAttribute(0x4)]
         public static string GetClassName(PointBox.PointBoxFactory classRef)
         {
-            return Elrevia.Delphi.TObjectHelper.ClassName(classRef);
+            return Borland.Delphi.TObjectHelper.ClassName(classRef);
         }
     
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethodAttribute(0x4)]
+        [Borland.Delphi.TMethodAttribute(0x4)]
         public static bool IsClassNamed(PointBox.PointBoxFactory classRef, [System.Runtime.InteropServices.In] string name)
         {
-            return Elrevia.Delphi.TObjectHelper.ClassNameIs(classRef, name);
+            return Borland.Delphi.TObjectHelper.ClassNameIs(classRef, name);
         }
     
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethodAttribute(0x4)]
-        [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-        public static Elrevia.Delphi.ComponentClassType GetClassParent(PointBox.PointBoxFactory classRef)
+        [Borland.Delphi.TMethodAttribute(0x4)]
+        [return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+        public static Borland.Delphi.ComponentClassType GetClassParent(PointBox.PointBoxFactory classRef)
         {
-            return Elrevia.Delphi.TObjectHelper.ClassParent(classRef);
+            return Borland.Delphi.TObjectHelper.ClassParent(classRef);
         }
     
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethodAttribute(0x4)]
+        [Borland.Delphi.TMethodAttribute(0x4)]
         public static System.Type GetClassInfo(PointBox.PointBoxFactory classRef)
         {
-            return Elrevia.Delphi.TObjectHelper.ClassInfo(classRef);
+            return Borland.Delphi.TObjectHelper.ClassInfo(classRef);
         }
     
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethodAttribute(0x4)]
-        public static bool IsSubclassOf(PointBox.PointBoxFactory classRef, Elrevia.Delphi.ComponentClassType parentClass)
+        [Borland.Delphi.TMethodAttribute(0x4)]
+        public static bool IsSubclassOf(PointBox.PointBoxFactory classRef, Borland.Delphi.ComponentClassType parentClass)
         {
-            return Elrevia.Delphi.TObjectHelper.InheritsFrom(classRef, parentClass);
+            return Borland.Delphi.TObjectHelper.InheritsFrom(classRef, parentClass);
         }
     
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethodAttribute(0x4)]
+        [Borland.Delphi.TMethodAttribute(0x4)]
         public static System.Reflection.MemberInfo GetMethodAddress(PointBox.PointBoxFactory classRef, [System.Runtime.InteropServices.In] string name)
         {
-            return Elrevia.Delphi.TObjectHelper.MethodAddress(classRef, name);
+            return Borland.Delphi.TObjectHelper.MethodAddress(classRef, name);
         }
     
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethodAttribute(0x4)]
+        [Borland.Delphi.TMethodAttribute(0x4)]
         public static string GetMethodName(PointBox.PointBoxFactory classRef, System.Reflection.MemberInfo method)
         {
-            return Elrevia.Delphi.TObjectHelper.MethodName(classRef, method);
+            return Borland.Delphi.TObjectHelper.MethodName(classRef, method);
         }
     
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public object GetFieldAddress([System.Runtime.InteropServices.In] string name)
         {
-            return Elrevia.Delphi.TObjectHelper.FieldAddress(this, name);
+            return Borland.Delphi.TObjectHelper.FieldAddress(this, name);
         }
     
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void DispatchMessage(ref object message)
         {
-            Elrevia.Delphi.TObjectHelper.Dispatch(this, ref message);
+            Borland.Delphi.TObjectHelper.Dispatch(this, ref message);
         }
     
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -293,17 +293,17 @@ namespace ZpdnTSSq14nrULoKbxl
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void Release()
         {
-            Elrevia.Delphi.TObjectHelper.Free(this);
+            Borland.Delphi.TObjectHelper.Free(this);
         }
     
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-        public Elrevia.Delphi.ComponentClassType GetClassType()
+        [return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+        public Borland.Delphi.ComponentClassType GetClassType()
         {
-            return Elrevia.Delphi.TObjectHelper.ClassType(this);
+            return Borland.Delphi.TObjectHelper.ClassType(this);
         }
     
-        [System.CLSCompliant(false)][System.Runtime.InteropServices.ComVisible(false)]public class StringRecordFactory : Elrevia.Delphi.ComponentClassType
+        [System.CLSCompliant(false)][System.Runtime.InteropServices.ComVisible(false)]public class StringRecordFactory : Borland.Delphi.ComponentClassType
         {
             public static StringRecord.StringRecordFactory Instance;
     
@@ -336,65 +336,65 @@ namespace ZpdnTSSq14nrULoKbxl
         /// and forward it to TObjectHelper.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethodAttribute(0x4)]
+        [Borland.Delphi.TMethodAttribute(0x4)]
         public static string GetClassName(StringRecord.StringRecordFactory classRef)
         {
-            return Elrevia.Delphi.TObjectHelper.ClassName(classRef);
+            return Borland.Delphi.TObjectHelper.ClassName(classRef);
         }
     
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethodAttribute(0x4)]
+        [Borland.Delphi.TMethodAttribute(0x4)]
         public static bool IsClassNamed(StringRecord.StringRecordFactory classRef, [System.Runtime.InteropServices.In] string name)
         {
-            return Elrevia.Delphi.TObjectHelper.ClassNameIs(classRef, name);
+            return Borland.Delphi.TObjectHelper.ClassNameIs(classRef, name);
         }
     
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethodAttribute(0x4)]
-        [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-        public static Elrevia.Delphi.ComponentClassType GetClassParent(StringRecord.StringRecordFactory classRef)
+        [Borland.Delphi.TMethodAttribute(0x4)]
+        [return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+        public static Borland.Delphi.ComponentClassType GetClassParent(StringRecord.StringRecordFactory classRef)
         {
-            return Elrevia.Delphi.TObjectHelper.ClassParent(classRef);
+            return Borland.Delphi.TObjectHelper.ClassParent(classRef);
         }
     
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethodAttribute(0x4)]
+        [Borland.Delphi.TMethodAttribute(0x4)]
         public static System.Type GetClassInfo(StringRecord.StringRecordFactory classRef)
         {
-            return Elrevia.Delphi.TObjectHelper.ClassInfo(classRef);
+            return Borland.Delphi.TObjectHelper.ClassInfo(classRef);
         }
     
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethodAttribute(0x4)]
-        public static bool IsSubclassOf(StringRecord.StringRecordFactory classRef, Elrevia.Delphi.ComponentClassType parentClass)
+        [Borland.Delphi.TMethodAttribute(0x4)]
+        public static bool IsSubclassOf(StringRecord.StringRecordFactory classRef, Borland.Delphi.ComponentClassType parentClass)
         {
-            return Elrevia.Delphi.TObjectHelper.InheritsFrom(classRef, parentClass);
+            return Borland.Delphi.TObjectHelper.InheritsFrom(classRef, parentClass);
         }
     
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethodAttribute(0x4)]
+        [Borland.Delphi.TMethodAttribute(0x4)]
         public static System.Reflection.MemberInfo GetMethodAddress(StringRecord.StringRecordFactory classRef, [System.Runtime.InteropServices.In] string name)
         {
-            return Elrevia.Delphi.TObjectHelper.MethodAddress(classRef, name);
+            return Borland.Delphi.TObjectHelper.MethodAddress(classRef, name);
         }
     
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethodAttribute(0x4)]
+        [Borland.Delphi.TMethodAttribute(0x4)]
         public static string GetMethodName(StringRecord.StringRecordFactory classRef, System.Reflection.MemberInfo method)
         {
-            return Elrevia.Delphi.TObjectHelper.MethodName(classRef, method);
+            return Borland.Delphi.TObjectHelper.MethodName(classRef, method);
         }
     
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public object GetFieldAddress([System.Runtime.InteropServices.In] string name)
         {
-            return Elrevia.Delphi.TObjectHelper.FieldAddress(this, name);
+            return Borland.Delphi.TObjectHelper.FieldAddress(this, name);
         }
     
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void DispatchMessage(ref object message)
         {
-            Elrevia.Delphi.TObjectHelper.Dispatch(this, ref message);
+            Borland.Delphi.TObjectHelper.Dispatch(this, ref message);
         }
     
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -418,7 +418,7 @@ namespace App.Paths
     /// item must be a PointItem, because a failed "as" cast leaves a null that the comparisons then
     /// dereference.
     /// </summary>
-    internal class PointPath : Elrevia.Vcl.TObjectList
+    internal class PointPath : Borland.Vcl.TObjectList
     {
         /// <summary>
         /// Inserts the point with its index at its sorted place, or does nothing if the first entry
@@ -492,7 +492,7 @@ namespace App.Paths
         /// entries are inserted ahead of earlier ones with the same coordinates.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public void FillValuesAtPoint([System.Runtime.InteropServices.In] LorlaRel.NDK.DRAROVEL_Point point, ref Elrevia.Vcl.TStrings values)
+        public void FillValuesAtPoint([System.Runtime.InteropServices.In] LorlaRel.NDK.DRAROVEL_Point point, ref Borland.Vcl.TStrings values)
         {
             PointModel.PointItem item = null;
             int last;
@@ -561,7 +561,7 @@ namespace App.Paths
         /// Class reference for PointPath. Its two CreateInstance overloads mirror the two
         /// constructors.
         /// </summary>
-        [System.CLSCompliant(false)][System.Runtime.InteropServices.ComVisible(false)]public class PointPathFactory : Elrevia.Vcl.TObjectList.ObjectListMetaclass
+        [System.CLSCompliant(false)][System.Runtime.InteropServices.ComVisible(false)]public class PointPathFactory : Borland.Vcl.TObjectList.ObjectListMetaclass
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             public PointPathFactory() : base()
@@ -569,7 +569,7 @@ namespace App.Paths
                 FInstanceTypeHandle = typeof(PointPath).TypeHandle;
                 // PointPath derives from TObjectList rather than directly from the base object, so
                 // unlike the other factories this one sets its parent class reference explicitly.
-                FClassParent = Elrevia.Vcl.TObjectList.ObjectListMetaclass.Instance;
+                FClassParent = Borland.Vcl.TObjectList.ObjectListMetaclass.Instance;
             }
     
             public static PointPath.PointPathFactory Instance;

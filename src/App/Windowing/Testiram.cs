@@ -1,8 +1,8 @@
 using System;
 using App.Windowing;
 using App.Topmost;
-using Elrevia.Vcl;
-using Elrevia.Vcl.Units;
+using Borland.Vcl;
+using Borland.Vcl.Units;
 using Interop;
 
 namespace App.Windowing
@@ -19,9 +19,9 @@ namespace App.Windowing
         /// <summary>
         /// Returning 0 stops enumeration; nonzero continues.
         /// </summary>
-        public Elrevia.Delphi.LongBool EnumWindowCallback([Elrevia.Vcl.THandle] IntPtr Handle, [Elrevia.Vcl.THandle] IntPtr Info)
+        public Borland.Delphi.LongBool EnumWindowCallback([Borland.Vcl.THandle] IntPtr Handle, [Borland.Vcl.THandle] IntPtr Info)
         {
-            Elrevia.Delphi.LongBool result = (Elrevia.Delphi.LongBool)(-1);
+            Borland.Delphi.LongBool result = (Borland.Delphi.LongBool)(-1);
             TApplication application = Forms.Application;
             if (application != null && NativeMethods.GetWindow(Handle, GW_OWNER) == application.Handle)
             {
@@ -36,7 +36,7 @@ namespace App.Windowing
                 // The first owned window not collected as topmost becomes active and ends the
                 // scan.
                 ActiveHandle = Handle;
-                result = (Elrevia.Delphi.LongBool)0;
+                result = (Borland.Delphi.LongBool)0;
             }
             return result;
         }
@@ -51,9 +51,9 @@ namespace App.Topmost
         /// <summary>
         /// Always returns nonzero, so every window is visited.
         /// </summary>
-        public Elrevia.Delphi.LongBool EnumWindowCallback([Elrevia.Vcl.THandle] IntPtr Handle, [Elrevia.Vcl.THandle] IntPtr Info)
+        public Borland.Delphi.LongBool EnumWindowCallback([Borland.Vcl.THandle] IntPtr Handle, [Borland.Vcl.THandle] IntPtr Info)
         {
-            Elrevia.Delphi.LongBool result = (Elrevia.Delphi.LongBool)(-1);
+            Borland.Delphi.LongBool result = (Borland.Delphi.LongBool)(-1);
             TApplication application = Forms.Application;
             IntPtr owner = NativeMethods.GetWindow(Handle, GW_OWNER);
             uint ownerProcessId;

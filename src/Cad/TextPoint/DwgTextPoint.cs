@@ -6,7 +6,7 @@ namespace Cad.TextPoint
 	using System.Runtime.InteropServices ;
 	using System.Runtime.CompilerServices ;
 
-	using Elrevia.Vcl;
+	using Borland.Vcl;
 	using Strings;
 	using LorlaRel.NDK;
 	using LorlaRel.NDK.Units;

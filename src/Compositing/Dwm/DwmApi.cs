@@ -1,6 +1,6 @@
 namespace Compositing.Dwm {
-	using Elrevia.Delphi;
-	using Elrevia.Vcl;
+	using Borland.Delphi;
+	using Borland.Vcl;
 
 	/// <summary>
 	/// Loads the composition library on first use and probes each export separately. A flag is set
@@ -29,12 +29,12 @@ namespace Compositing.Dwm {
 		static DwmApi() {
 			Bootstrap.RuntimeInitializer.Initialize();
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(DwmApi).TypeHandle);
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Interop.NativeMethods).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Gdi.MarginsLoader).TypeHandle);
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Types).TypeHandle);
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.WinUtils).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Types).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.SysUtils).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.WinUtils).TypeHandle);
 			PrepareDwm();
 		}
 
@@ -101,7 +101,7 @@ namespace Compositing.Dwm {
 			int num;
 			// Composition counts as on only from major version 6, with a successful call and a
 			// nonzero answer. Any failure reads as off.
-			if ((int)Elrevia.Vcl.Units.SysUtils.Win32MajorVersion >= 6) {
+			if ((int)Borland.Vcl.Units.SysUtils.Win32MajorVersion >= 6) {
 				if (IsCompositionEnabledSafe(out a) == 0) {
 					if ((int)a != 0)
 						num = 1;

@@ -9,8 +9,8 @@ public sealed class DBByteBuffer{
 /// it does not recurse.
 /// </summary>
 [MethodImpl(MethodImplOptions.NoInlining)]static DBByteBuffer(){global::Bootstrap.RuntimeInitializer.Initialize();System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(DBByteBuffer).TypeHandle);
-System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Elrevia.Delphi.Units.System).TypeHandle);
-System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Elrevia.Vcl.Units.SysUtils).TypeHandle);InitializeDBByteBuffer();}
+System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Borland.Delphi.Units.System).TypeHandle);
+System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Borland.Vcl.Units.SysUtils).TypeHandle);InitializeDBByteBuffer();}
 [MethodImpl(MethodImplOptions.NoInlining)]public static void InitializeDBByteBuffer(){}
 }
 }

@@ -1,5 +1,5 @@
 namespace Display.Monitoring {
-	using Elrevia.Vcl;
+	using Borland.Vcl;
 
 	/// <summary>
 	/// Wraps the multi-monitor calls. Each Safe method calls the real export when the probe found
@@ -61,9 +61,9 @@ namespace Display.Monitoring {
 			// Runs the static initializers of the listed types before PrepareStatics.
 			Bootstrap.RuntimeInitializer.Initialize();
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(MonitorApi).TypeHandle);
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Interop.NativeMethods).TypeHandle);
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Types).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Types).TypeHandle);
 			PrepareStatics();
 		}
 

@@ -4,7 +4,7 @@ namespace Gis.FilerHolders {
     using System.Runtime.InteropServices;
     using System.Runtime.CompilerServices;
 
-    using Elrevia.Vcl;
+    using Borland.Vcl;
 
     using LorlaRel.NDK;
 
@@ -17,6 +17,6 @@ namespace Gis.FilerHolders {
       /// <summary>
       /// The filer is held by reference; copies of this struct share the same filer.
       /// </summary>
-      public Elrevia.Vcl.TFiler Filer;
+      public Borland.Vcl.TFiler Filer;
     }
 }

@@ -5,7 +5,7 @@ namespace Gis.ListHolders {
     using System.Runtime.InteropServices;
     using System.Runtime.CompilerServices;
 
-    using Elrevia.Vcl;
+    using Borland.Vcl;
 
     using LorlaRel.NDK;
 
@@ -22,8 +22,8 @@ namespace Gis.ListHolders {
       /// All four lists are references, so a copy of this struct shares the same lists.
       /// </summary>
       public System.Collections.ArrayList Items;
-      public Elrevia.Vcl.TList Nodes;
-      public Elrevia.Vcl.TList Edges;
-      public Elrevia.Vcl.TList Faces;
+      public Borland.Vcl.TList Nodes;
+      public Borland.Vcl.TList Edges;
+      public Borland.Vcl.TList Faces;
     }
 }

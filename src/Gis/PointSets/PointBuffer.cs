@@ -5,7 +5,7 @@ namespace Gis.PointSets {
     using System.Runtime.InteropServices;
     using System.Runtime.CompilerServices;
 
-    using Elrevia.Vcl;
+    using Borland.Vcl;
 
     using LorlaRel.NDK;
 

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using Elrevia.Delphi;
+using Borland.Delphi;
 using LorlaRel.NDK;
 
 namespace Gis.ProjectionLists

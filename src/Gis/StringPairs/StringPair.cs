@@ -4,7 +4,7 @@ namespace Gis.StringPairs {
     using System.Runtime.InteropServices;
     using System.Runtime.CompilerServices;
 
-    using Elrevia.Vcl;
+    using Borland.Vcl;
 
     using LorlaRel.NDK;
 

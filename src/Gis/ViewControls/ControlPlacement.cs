@@ -4,7 +4,7 @@ namespace Gis.ViewControls {
     using System.Runtime.InteropServices;
     using System.Runtime.CompilerServices;
 
-    using Elrevia.Vcl;
+    using Borland.Vcl;
 
     using LorlaRel.NDK;
 
@@ -17,12 +17,12 @@ namespace Gis.ViewControls {
     /// </summary>
     [StructLayout(LayoutKind.Auto)]
     internal struct ControlPlacement {
-      public Elrevia.Vcl.TPoint Origin;
-      public Elrevia.Vcl.TPoint Offset;
+      public Borland.Vcl.TPoint Origin;
+      public Borland.Vcl.TPoint Offset;
       public bool IsVisible;
       /// <summary>
       /// The control is held by reference, so copies of this struct refer to the same control.
       /// </summary>
-      public Elrevia.Vcl.TControl Control;
+      public Borland.Vcl.TControl Control;
     }
 }

@@ -5,11 +5,11 @@ namespace Localization.Storage
 	using System.Reflection;
 	using System.Runtime.CompilerServices;
 
-	using Elrevia.Delphi;
+	using Borland.Delphi;
 
 	using LorlaRel.NDK.Units;
 
-	using Elrevia.Vcl;
+	using Borland.Vcl;
 
 	internal class LocalizationReader : System.IDisposable
 	{
@@ -44,7 +44,7 @@ namespace Localization.Storage
 				{
 					// The old file is removed first so that a run with no misses leaves no stale
 					// file behind. A second Dispose call is a no-op because of IsDisposed.
-					Elrevia.Vcl.Units.SysUtils.DeleteFile(FileName);
+					Borland.Vcl.Units.SysUtils.DeleteFile(FileName);
 					if (PendingEntries.Count > 0)
 					{
 						PendingEntries.SaveToFile(FileName);
@@ -85,14 +85,14 @@ namespace Localization.Storage
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void DestroyInstance()
 		{
-			Elrevia.Delphi.TObjectHelper.Free(this);
+			Borland.Delphi.TObjectHelper.Free(this);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[return: TAliasType(typeof(ComponentClassType))]
 		public ComponentClassType GetClassType()
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassType(this);
+			return Borland.Delphi.TObjectHelper.ClassType(this);
 		}
 
 		[CLSCompliant(false)]
@@ -129,7 +129,7 @@ namespace Localization.Storage
 		public static string GetClassName
 			(LocalizationReader.StoreClass classType)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassName(classType);
+			return Borland.Delphi.TObjectHelper.ClassName(classType);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -138,7 +138,7 @@ namespace Localization.Storage
 			(LocalizationReader.StoreClass classType,
 			string name)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassNameIs(classType, name);
+			return Borland.Delphi.TObjectHelper.ClassNameIs(classType, name);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -147,7 +147,7 @@ namespace Localization.Storage
 		public static ComponentClassType GetClassParent
 			(LocalizationReader.StoreClass classType)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassParent(classType);
+			return Borland.Delphi.TObjectHelper.ClassParent(classType);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -155,7 +155,7 @@ namespace Localization.Storage
 		public static Type GetClassInfo
 			(LocalizationReader.StoreClass classType)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassInfo(classType);
+			return Borland.Delphi.TObjectHelper.ClassInfo(classType);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -164,7 +164,7 @@ namespace Localization.Storage
 			(LocalizationReader.StoreClass classType,
 			ComponentClassType parentType)
 		{
-			return Elrevia.Delphi.TObjectHelper.InheritsFrom(classType, parentType);
+			return Borland.Delphi.TObjectHelper.InheritsFrom(classType, parentType);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -173,7 +173,7 @@ namespace Localization.Storage
 			(LocalizationReader.StoreClass classType,
 			string name)
 		{
-			return Elrevia.Delphi.TObjectHelper.MethodAddress(classType, name);
+			return Borland.Delphi.TObjectHelper.MethodAddress(classType, name);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -182,21 +182,21 @@ namespace Localization.Storage
 			(LocalizationReader.StoreClass classType,
 			MemberInfo method)
 		{
-			return Elrevia.Delphi.TObjectHelper.MethodName(classType, method);
+			return Borland.Delphi.TObjectHelper.MethodName(classType, method);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public object GetFieldAddress
 			(string name)
 		{
-			return Elrevia.Delphi.TObjectHelper.FieldAddress(this, name);
+			return Borland.Delphi.TObjectHelper.FieldAddress(this, name);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void DispatchMessage
 			(ref object message)
 		{
-			Elrevia.Delphi.TObjectHelper.Dispatch(this, ref message);
+			Borland.Delphi.TObjectHelper.Dispatch(this, ref message);
 		}
 		#endregion
 
@@ -240,7 +240,7 @@ namespace Localization.Storage
 							else
 							{
 								result +=
-									Elrevia.Delphi.Units.System.CharToString(ch);
+									Borland.Delphi.Units.System.CharToString(ch);
 							}
 							break;
 						case 1:
@@ -257,7 +257,7 @@ namespace Localization.Storage
 								result =
 									(result + Strings.ResourceStrings.ResolveString(
 										642530)) +
-									Elrevia.Delphi.Units.System.CharToString(ch);
+									Borland.Delphi.Units.System.CharToString(ch);
 								state = 0;
 							}
 							break;
@@ -303,7 +303,7 @@ namespace Localization.Storage
 					{
 						result =
 							result +
-							Elrevia.Delphi.Units.System.CharToString(
+							Borland.Delphi.Units.System.CharToString(
 								source[index - 1]);
 					}
 

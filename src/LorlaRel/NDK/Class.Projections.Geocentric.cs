@@ -6,7 +6,7 @@ namespace LorlaRel.NDK
     /// <summary>
     ///     Utility class for Geocentric coordinates.
     /// </summary>
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
     public class DRAROVEL_CSProjGeocentric : DRAROVEL_CSProjAbstract
     {
         #region .ctor
@@ -98,7 +98,7 @@ namespace LorlaRel.NDK
     ///       http://www.ngs.noaa.gov/PUBS_LIB/SurveyingHandbook/NOAA_Manual_NOS_NGS_0005.pdf
     ///     </para>
     /// </remarks>
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
     public class DRAROVEL_CSProjAlbers : DRAROVEL_CSProjAbstract
     {
 
@@ -366,7 +366,7 @@ namespace LorlaRel.NDK
     ///       http://www.ngs.noaa.gov/PUBS_LIB/SurveyingHandbook/NOAA_Manual_NOS_NGS_0005.pdf
     ///     </para>
     /// </remarks>
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
     public class DRAROVEL_CSProjLambert : DRAROVEL_CSProjAlbers
     {
 
@@ -465,7 +465,7 @@ namespace LorlaRel.NDK
     ///       http://espg.org/epsg1056.html
     ///     </para>
     /// </remarks>
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
     public class DRAROVEL_CSProjAzimuthalEquidistant : DRAROVEL_CSProjAbstract
     {
 

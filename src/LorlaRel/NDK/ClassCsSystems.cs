@@ -466,7 +466,7 @@ namespace LorlaRel.NDK
 					// This applies only when the normalised WKT starts with "WGS84". The lookup is
 					// retried on the tail of the string. The Min keeps the Substring length within
 					// the string and caps it at 8192 characters.
-					if (Elrevia.Delphi.Units.System.Pos("WGS84", upper_wkt) == LorlaRel.NDK.Units.GisDefs.StringFirst()) {
+					if (Borland.Delphi.Units.System.Pos("WGS84", upper_wkt) == LorlaRel.NDK.Units.GisDefs.StringFirst()) {
 						tail_start = LorlaRel.NDK.Units.GisDefs.StringFirst() + 1 ;
 						result = ByWKT(
 							query .Comment .Substring( tail_start, 
@@ -600,7 +600,7 @@ namespace LorlaRel.NDK
 					else {
 						upper_wkt = "";
 					};
-					if (Elrevia.Delphi.Units.System.Pos("WGS84", upper_wkt) == LorlaRel.NDK.Units.GisDefs.StringFirst()) {
+					if (Borland.Delphi.Units.System.Pos("WGS84", upper_wkt) == LorlaRel.NDK.Units.GisDefs.StringFirst()) {
 						tail_start = LorlaRel.NDK.Units.GisDefs.StringFirst() + 1 ;
 						result = ByWKT(
 							wkt .Substring( tail_start, 

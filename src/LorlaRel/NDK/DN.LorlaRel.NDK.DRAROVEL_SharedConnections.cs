@@ -1,8 +1,8 @@
 namespace LorlaRel.NDK
 {
-  using Elrevia.Data;
-  using Elrevia.Delphi;
-  using Elrevia.Vcl;
+  using Borland.Data;
+  using Borland.Delphi;
+  using Borland.Vcl;
   using ConnectionPooling;
   using System;
   using System.Runtime.InteropServices;
@@ -13,11 +13,11 @@ namespace LorlaRel.NDK
   ///   Helper class for managing ADO connections between layers.
   /// </summary>
   [TUnitName("LorlaRel.NDK.GisSharedConnections")]
-  public class DRAROVEL_SharedConnections : Elrevia.Vcl.TList
+  public class DRAROVEL_SharedConnections : Borland.Vcl.TList
   {
     [CLSCompliant(false)]
     [ComVisible(false)]
-    public class SharedConnectionsMetaclass : Elrevia.Vcl.TList.TListMetaclass
+    public class SharedConnectionsMetaclass : Borland.Vcl.TList.TListMetaclass
     {
       /// <summary>
       /// The metaclass instance exists before DRAROVEL_SharedConnections' class constructor runs.
@@ -26,7 +26,7 @@ namespace LorlaRel.NDK
       static SharedConnectionsMetaclass() { Bootstrap.RuntimeInitializer.Initialize();Instance = new SharedConnectionsMetaclass();System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(DRAROVEL_SharedConnections).TypeHandle); }
 
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-      public SharedConnectionsMetaclass() { Bootstrap.RuntimeInitializer.Initialize();FInstanceTypeHandle = typeof(DRAROVEL_SharedConnections).TypeHandle;FClassParent = Elrevia.Vcl.TList.TListMetaclass.Instance;}
+      public SharedConnectionsMetaclass() { Bootstrap.RuntimeInitializer.Initialize();FInstanceTypeHandle = typeof(DRAROVEL_SharedConnections).TypeHandle;FClassParent = Borland.Vcl.TList.TListMetaclass.Instance;}
       
       public static LorlaRel.NDK.DRAROVEL_SharedConnections.SharedConnectionsMetaclass Instance;
 
@@ -69,29 +69,29 @@ namespace LorlaRel.NDK
     ///   Connection adoConnection.
     ///   </returns>
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    public Elrevia.Vcl._Connection OpenADO([In] string @_connect_string, [In] string @_user_name, [In] string @_password, [In] System.Int32 @_options)
+    public Borland.Vcl._Connection OpenADO([In] string @_connect_string, [In] string @_user_name, [In] string @_password, [In] System.Int32 @_options)
     {
       PooledConnection shared;
       System.String key;
       System.Boolean found;
-      Elrevia.Vcl._Connection result;
+      Borland.Vcl._Connection result;
       System.String connect_string;
       // Pos is 1-based and returns 0 when the text is not found. Requiring > 1 means the path is
       // expanded only when the marker appears after the first character.
-      if (Elrevia.Delphi.Units.System.Pos(Strings.ResourceStrings.ResolveString(304318), _connect_string) > 1)
-        connect_string = ExpandDataSourcePath(Elrevia.Vcl.Units.SysUtils.Trim(_connect_string));
+      if (Borland.Delphi.Units.System.Pos(Strings.ResourceStrings.ResolveString(304318), _connect_string) > 1)
+        connect_string = ExpandDataSourcePath(Borland.Vcl.Units.SysUtils.Trim(_connect_string));
       else
-        connect_string = Elrevia.Vcl.Units.SysUtils.Trim(_connect_string);
+        connect_string = Borland.Vcl.Units.SysUtils.Trim(_connect_string);
       // One lock covers both lookup and creation. Without it, two layers asking for the same
       // string at once could each open their own link.
       LorlaRel.NDK.Units.GisSharedConnections.GetConnectionLock().Enter();
       try
       {
         result = null;
-        string trimmed = Elrevia.Vcl.Units.SysUtils.Trim(connect_string);
+        string trimmed = Borland.Vcl.Units.SysUtils.Trim(connect_string);
         // Keys are upper-cased, so connection strings that differ only in letter case share one
         // link.
-        if (Elrevia.Delphi.Units.System.CompareStrings(trimmed, null) != 0)
+        if (Borland.Delphi.Units.System.CompareStrings(trimmed, null) != 0)
           key = trimmed.ToUpper();
         else
           key = "";
@@ -99,7 +99,7 @@ namespace LorlaRel.NDK
         for (System.Int32 index = 0; index < this.Count; index++)
         {
           shared = this[index] as PooledConnection;
-          if (Elrevia.Delphi.Units.System.CompareStrings(shared.ConnectionKey, key) == 0)
+          if (Borland.Delphi.Units.System.CompareStrings(shared.ConnectionKey, key) == 0)
           {
             // A match returns the existing connection and adds one holder. The user name and
             // password of this call are then not used.
@@ -114,7 +114,7 @@ namespace LorlaRel.NDK
           shared = new PooledConnection();
           shared.ConnectionKey = key;
           shared.ReferenceCount = 1;
-          shared.AdoConnection = Elrevia.Vcl.CoConnection._Create(Elrevia.Vcl.CoConnection.ClassRefType.Instance);
+          shared.AdoConnection = Borland.Vcl.CoConnection._Create(Borland.Vcl.CoConnection.ClassRefType.Instance);
           try
           {
             // The connection opens with the possibly expanded string. The key is built from that
@@ -127,7 +127,7 @@ namespace LorlaRel.NDK
           }
           catch (System.Exception ex)
           {
-            Elrevia.Delphi.Units.System.ExceptionObject = ex;
+            Borland.Delphi.Units.System.ExceptionObject = ex;
             result = null;
             object sharedObject = shared;
             LorlaRel.NDK.Units.GisDefs.FreeObject(ref sharedObject);
@@ -145,7 +145,7 @@ namespace LorlaRel.NDK
     /// <summary>Close previously opened ADO connection.</summary>
     /// <param name="_conn">Connection adoConnection</param>
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    public void CloseADO([In] Elrevia.Vcl._Connection @_conn)
+    public void CloseADO([In] Borland.Vcl._Connection @_conn)
     {
       // When the lock no longer exists, the call does nothing and no count changes.
       if (LorlaRel.NDK.Units.GisSharedConnections.ConnectionLock != null)
@@ -155,7 +155,7 @@ namespace LorlaRel.NDK
         {
           if (_conn == null)
           {
-            Elrevia.Delphi.Units.System.ExceptionObject = null;
+            Borland.Delphi.Units.System.ExceptionObject = null;
             return;
           }
           for (System.Int32 index = 0; index < this.Count; index++)
@@ -201,11 +201,11 @@ namespace LorlaRel.NDK
     ///   Connection dbxConnection.
     ///   </returns>
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    public Elrevia.Vcl.TSQLConnection OpenDBX([In] string @_driver_name, [In] string @_get_driver_func, [In] string @_vendor_lib, [In] string @_library_name, [In] System.Boolean @_login_prompt, [In] Elrevia.Vcl.TStrings @_params)
+    public Borland.Vcl.TSQLConnection OpenDBX([In] string @_driver_name, [In] string @_get_driver_func, [In] string @_vendor_lib, [In] string @_library_name, [In] System.Boolean @_login_prompt, [In] Borland.Vcl.TStrings @_params)
     {
       // The lock is entered before the try. If Enter throws, Leave is not called.
       LorlaRel.NDK.Units.GisSharedConnections.GetConnectionLock().Enter();
-      Elrevia.Vcl.TSQLConnection result;
+      Borland.Vcl.TSQLConnection result;
       try
       {
         PooledConnection shared;
@@ -214,18 +214,18 @@ namespace LorlaRel.NDK
         result = null;
         // Every setting, including the whole parameter text, goes into the key. The same
         // parameters listed in a different order give a different key and a separate link.
-        string keySource = Elrevia.Vcl.Units.SysUtils.Trim(_driver_name)
+        string keySource = Borland.Vcl.Units.SysUtils.Trim(_driver_name)
                          + Strings.ResourceStrings.ResolveString(304360)
-                         + Elrevia.Vcl.Units.SysUtils.Trim(_get_driver_func)
+                         + Borland.Vcl.Units.SysUtils.Trim(_get_driver_func)
                          + Strings.ResourceStrings.ResolveString(304366)
-                         + Elrevia.Vcl.Units.SysUtils.Trim(_vendor_lib)
+                         + Borland.Vcl.Units.SysUtils.Trim(_vendor_lib)
                          + Strings.ResourceStrings.ResolveString(304372)
-                         + Elrevia.Vcl.Units.SysUtils.Trim(_library_name)
+                         + Borland.Vcl.Units.SysUtils.Trim(_library_name)
                          + Strings.ResourceStrings.ResolveString(304378)
-                         + Elrevia.Vcl.Units.SysUtils.BoolToStr(_login_prompt, false)
+                         + Borland.Vcl.Units.SysUtils.BoolToStr(_login_prompt, false)
                          + Strings.ResourceStrings.ResolveString(304384)
-                         + Elrevia.Vcl.Units.SysUtils.Trim(_params.Text);
-        if (Elrevia.Delphi.Units.System.CompareStrings(keySource, null) != 0)
+                         + Borland.Vcl.Units.SysUtils.Trim(_params.Text);
+        if (Borland.Delphi.Units.System.CompareStrings(keySource, null) != 0)
           key = keySource.ToUpper();
         else
           key = "";
@@ -233,7 +233,7 @@ namespace LorlaRel.NDK
         for (System.Int32 index = 0; index < this.Count; index++)
         {
           shared = this[index] as PooledConnection;
-          if (Elrevia.Delphi.Units.System.CompareStrings(shared.ConnectionKey, key) == 0)
+          if (Borland.Delphi.Units.System.CompareStrings(shared.ConnectionKey, key) == 0)
           {
             shared.ReferenceCount++;
             found = true;
@@ -247,7 +247,7 @@ namespace LorlaRel.NDK
           shared.ConnectionKey = key;
           shared.ReferenceCount = 1;
           // The connection has no owner, so only this pooled entry frees it.
-          shared.DbxConnection = new Elrevia.Vcl.TSQLConnection(null);
+          shared.DbxConnection = new Borland.Vcl.TSQLConnection(null);
           shared.DbxConnection.DriverName = _driver_name;
           shared.DbxConnection.GetDriverFunc = _get_driver_func;
           shared.DbxConnection.VendorLib = _vendor_lib;
@@ -270,7 +270,7 @@ namespace LorlaRel.NDK
           }
           catch (System.Exception ex)
           {
-            Elrevia.Delphi.Units.System.ExceptionObject = ex;
+            Borland.Delphi.Units.System.ExceptionObject = ex;
             result = null;
             object sharedObject = shared;
             LorlaRel.NDK.Units.GisDefs.FreeObject(ref sharedObject);
@@ -288,7 +288,7 @@ namespace LorlaRel.NDK
     /// <summary>Close previously opened DBX connection.</summary>
     /// <param name="_conn">Connection dbxConnection</param>
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    public void CloseDBX([In] Elrevia.Vcl.TSQLConnection @_conn)
+    public void CloseDBX([In] Borland.Vcl.TSQLConnection @_conn)
     {
       if (LorlaRel.NDK.Units.GisSharedConnections.ConnectionLock != null)
       {
@@ -297,7 +297,7 @@ namespace LorlaRel.NDK
         {
           if (_conn == null)
           {
-            Elrevia.Delphi.Units.System.ExceptionObject = null;
+            Borland.Delphi.Units.System.ExceptionObject = null;
             return;
           }
           for (System.Int32 index = 0; index < this.Count; index++)
@@ -328,7 +328,7 @@ namespace LorlaRel.NDK
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     private static string ExpandDataSourcePath(string connectString)
     {
-      Elrevia.Vcl.TStringList list = new Elrevia.Vcl.TStringList();
+      Borland.Vcl.TStringList list = new Borland.Vcl.TStringList();
       string result = null;
       DRAROVEL_Tokenizer tokenizer;
       try

@@ -4,14 +4,14 @@ using System.ComponentModel;
 using System.Data;
 using System.IO;
 using System.Windows.Forms;
-using Elrevia.Vcl;
-using Elrevia.Vcl.Units;
+using Borland.Vcl;
+using Borland.Vcl.Units;
 using LorlaRel.NDK;
 using LorlaRel.NDK.Units;
 
 namespace LorlaRel.NDK
 {
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerE00")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisLayerE00")]
 	public partial class DRAROVEL_LayerE00 : DRAROVEL_LayerVector
 	{
 		internal string fileBaseName;
@@ -600,13 +600,13 @@ namespace LorlaRel.NDK
 								// name 16 characters, width at 16, decimal at 33 unless the
 								// character at 32 matches the marker, type at 34, field number at
 								// 65.
-								fieldName = SysUtils.Trim(Elrevia.Delphi.Units.System.CopyStringPart(lineBuffer, GisDefs.StringFirst(), 16));
-								fieldWidth = SysUtils.StrToInt(Elrevia.Delphi.Units.System.CopyStringPart(lineBuffer, GisDefs.StringFirst() + 16, 3));
-								fieldType = SysUtils.StrToInt(Elrevia.Delphi.Units.System.CopyStringPart(lineBuffer, GisDefs.StringFirst() + 34, 3));
-								fieldNumber = SysUtils.StrToInt(Elrevia.Delphi.Units.System.CopyStringPart(lineBuffer, GisDefs.StringFirst() + 65, 4));
-								if (System.String.CompareOrdinal(Elrevia.Delphi.Units.System.CopyStringPart(lineBuffer, GisDefs.StringFirst() + 32, 1), Strings.ResourceStrings.ResolveString(315830)) != 0)
+								fieldName = SysUtils.Trim(Borland.Delphi.Units.System.CopyStringPart(lineBuffer, GisDefs.StringFirst(), 16));
+								fieldWidth = SysUtils.StrToInt(Borland.Delphi.Units.System.CopyStringPart(lineBuffer, GisDefs.StringFirst() + 16, 3));
+								fieldType = SysUtils.StrToInt(Borland.Delphi.Units.System.CopyStringPart(lineBuffer, GisDefs.StringFirst() + 34, 3));
+								fieldNumber = SysUtils.StrToInt(Borland.Delphi.Units.System.CopyStringPart(lineBuffer, GisDefs.StringFirst() + 65, 4));
+								if (System.String.CompareOrdinal(Borland.Delphi.Units.System.CopyStringPart(lineBuffer, GisDefs.StringFirst() + 32, 1), Strings.ResourceStrings.ResolveString(315830)) != 0)
 								{
-									fieldDecimal = SysUtils.StrToInt(Elrevia.Delphi.Units.System.CopyStringPart(lineBuffer, GisDefs.StringFirst() + 33, 1));
+									fieldDecimal = SysUtils.StrToInt(Borland.Delphi.Units.System.CopyStringPart(lineBuffer, GisDefs.StringFirst() + 33, 1));
 								}
 								else
 								{
@@ -816,7 +816,7 @@ namespace LorlaRel.NDK
 							{
 								value = Strings.ResourceStrings.ResolveString(315890);
 							}
-							value = string.Concat(new string[] { SysUtils.Trim(Elrevia.Delphi.Units.System.CopyStringPart(GisDefs.VarToString(value), GisDefs.StringFirst(), 4)), Strings.ResourceStrings.ResolveString(315910), SysUtils.Trim(Elrevia.Delphi.Units.System.CopyStringPart(GisDefs.VarToString(value), GisDefs.StringFirst() + 4, 2)), Strings.ResourceStrings.ResolveString(315916), SysUtils.Trim(Elrevia.Delphi.Units.System.CopyStringPart(GisDefs.VarToString(value), GisDefs.StringFirst() + 6, 2)) });
+							value = string.Concat(new string[] { SysUtils.Trim(Borland.Delphi.Units.System.CopyStringPart(GisDefs.VarToString(value), GisDefs.StringFirst(), 4)), Strings.ResourceStrings.ResolveString(315910), SysUtils.Trim(Borland.Delphi.Units.System.CopyStringPart(GisDefs.VarToString(value), GisDefs.StringFirst() + 4, 2)), Strings.ResourceStrings.ResolveString(315916), SysUtils.Trim(Borland.Delphi.Units.System.CopyStringPart(GisDefs.VarToString(value), GisDefs.StringFirst() + 6, 2)) });
 						}
 						catch (System.Exception)
 						{
@@ -916,14 +916,14 @@ namespace LorlaRel.NDK
 			{
 				// The suffix is the text after the first occurrence of the marker. A matching
 				// suffix fixes ShapeType, so no probing pass is made.
-				position = Elrevia.Delphi.Units.System.Pos(Strings.ResourceStrings.ResolveString(316056), _path);
+				position = Borland.Delphi.Units.System.Pos(Strings.ResourceStrings.ResolveString(316056), _path);
 				if (position == 0)
 				{
 					suffix.Name = "";
 				}
 				else
 				{
-					suffix.Name = Elrevia.Delphi.Units.System.CopyStringPart(_path, position + 1, int.MaxValue);
+					suffix.Name = Borland.Delphi.Units.System.CopyStringPart(_path, position + 1, int.MaxValue);
 				}
 			}
 			else
@@ -1032,7 +1032,7 @@ namespace LorlaRel.NDK
 									_this.fileBaseName = GisDefs.GetFileNameNoExt(upperPath);
 								} else 
 								{
-									_this.fileBaseName = GisDefs.GetFileNameNoExt(Elrevia.Delphi.Units.System.CopyStringPart(_this.lineBuffer, Elrevia.Delphi.Units.System.Pos(tokens.Author, _this.lineBuffer), 8192));
+									_this.fileBaseName = GisDefs.GetFileNameNoExt(Borland.Delphi.Units.System.CopyStringPart(_this.lineBuffer, Borland.Delphi.Units.System.Pos(tokens.Author, _this.lineBuffer), 8192));
 								}
 							}
 							if (System.String.CompareOrdinal(tokens.Name, "") != 0) {

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
-using Elrevia.Delphi ;
-using Elrevia.Vcl;
+using Borland.Delphi ;
+using Borland.Vcl;
 using System.ComponentModel;
 using System.Reflection;
 using System.Drawing;
@@ -16,7 +16,7 @@ namespace LorlaRel.NDK
   /// <summary>
   /// Lightweight unit independent bitmap class.
   /// </summary>
-  [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisDefs")]
+  [Borland.Delphi.TUnitName("LorlaRel.NDK.GisDefs")]
   public class DRAROVEL_Bitmap
   {
     internal System.Drawing.Bitmap bitmap;
@@ -164,7 +164,7 @@ namespace LorlaRel.NDK
     }
     public void Free()
     {
-        Elrevia.Delphi.TObjectHelper.Free(this);
+        Borland.Delphi.TObjectHelper.Free(this);
     }
 
     /// <summary>
@@ -173,7 +173,7 @@ namespace LorlaRel.NDK
     /// 
     [System.Runtime.InteropServices.ComVisible(false)]
     [System.CLSCompliant(false)]
-    public class BitmapMeta : Elrevia.Delphi.ComponentClassType
+    public class BitmapMeta : Borland.Delphi.ComponentClassType
     {
       public BitmapMeta()
       {
@@ -214,38 +214,38 @@ namespace LorlaRel.NDK
       }
     }
 
-    [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-      public Elrevia.Delphi.ComponentClassType ClassType()
-    { return Elrevia.Delphi.TObjectHelper.ClassType(this) ; }
+    [return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+      public Borland.Delphi.ComponentClassType ClassType()
+    { return Borland.Delphi.TObjectHelper.ClassType(this) ; }
     [TMethodAttribute(4)]
   public static string ClassName(DRAROVEL_Bitmap.BitmapMeta Self)
-  { return Elrevia.Delphi.TObjectHelper.ClassName(Self) ; }
+  { return Borland.Delphi.TObjectHelper.ClassName(Self) ; }
   [TMethodAttribute(4)]
   public static bool ClassNameIs(DRAROVEL_Bitmap.BitmapMeta Self,
     [System.Runtime.InteropServices.InAttribute]string Name)
-  { return Elrevia.Delphi.TObjectHelper.ClassNameIs(Self,Name) ; }
+  { return Borland.Delphi.TObjectHelper.ClassNameIs(Self,Name) ; }
   [TMethodAttribute(4)]
-  [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-  public static Elrevia.Delphi.ComponentClassType ClassParent(DRAROVEL_Bitmap.BitmapMeta Self)
-  { return Elrevia.Delphi.TObjectHelper.ClassParent(Self) ; }
+  [return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+  public static Borland.Delphi.ComponentClassType ClassParent(DRAROVEL_Bitmap.BitmapMeta Self)
+  { return Borland.Delphi.TObjectHelper.ClassParent(Self) ; }
   [TMethodAttribute(4)]
   public static System.Type ClassInfo(DRAROVEL_Bitmap.BitmapMeta Self)
-  { return Elrevia.Delphi.TObjectHelper.ClassInfo(Self) ; }
+  { return Borland.Delphi.TObjectHelper.ClassInfo(Self) ; }
 	[TMethodAttribute(4)]
-  public static bool InheritsFrom(DRAROVEL_Bitmap.BitmapMeta Self, Elrevia.Delphi.ComponentClassType AClass)
+  public static bool InheritsFrom(DRAROVEL_Bitmap.BitmapMeta Self, Borland.Delphi.ComponentClassType AClass)
   {
-  	return Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
+  	return Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
   }
   [TMethodAttribute(4)]
   public static System.Reflection.MemberInfo MethodAddress(DRAROVEL_Bitmap.BitmapMeta Self,[System.Runtime.InteropServices.InAttribute]string AName)
-  { return Elrevia.Delphi.TObjectHelper.MethodAddress(Self,AName) ; }
+  { return Borland.Delphi.TObjectHelper.MethodAddress(Self,AName) ; }
   [TMethodAttribute(4)]
   public static string MethodName(DRAROVEL_Bitmap.BitmapMeta Self,System.Reflection.MemberInfo ACode)
-  { return Elrevia.Delphi.TObjectHelper.MethodName(Self,ACode) ; }
+  { return Borland.Delphi.TObjectHelper.MethodName(Self,ACode) ; }
    public Object FieldAddress([System.Runtime.InteropServices.In]string AName)
-  { return Elrevia.Delphi.TObjectHelper.FieldAddress(this,AName) ; }
+  { return Borland.Delphi.TObjectHelper.FieldAddress(this,AName) ; }
 	public void Dispatch(ref object Message)
-  { Elrevia.Delphi.TObjectHelper.Dispatch(this,ref Message) ; }
+  { Borland.Delphi.TObjectHelper.Dispatch(this,ref Message) ; }
 
   static DRAROVEL_Bitmap()
   {

@@ -137,16 +137,16 @@ public class DRAROVEL_BrushPlus : DRAROVEL_Brush
 
 		   // Hatch counts from bsHorizontal: 0 gives bsHorizontal, and each step moves to the
 		   // next TBrushStyle value. The sum is cut to a byte before the cast.
-		   switch ( (Elrevia.Vcl.TBrushStyle)((byte)((int)_self.Hatch + (int)Elrevia.Vcl.TBrushStyle.bsHorizontal)) )
+		   switch ( (Borland.Vcl.TBrushStyle)((byte)((int)_self.Hatch + (int)Borland.Vcl.TBrushStyle.bsHorizontal)) )
 		   {
-				case Elrevia.Vcl.TBrushStyle.bsHorizontal : hstype = GisGDIPlusTypes.ConvertGdipHatchStyle(DRAROVEL_GdipHatchStyle.gisGdipHatchStyleHorizontal);	break ;
-				case Elrevia.Vcl.TBrushStyle.bsVertical	  : hstype = GisGDIPlusTypes.ConvertGdipHatchStyle(DRAROVEL_GdipHatchStyle.gisGdipHatchStyleVertical);	break ;
-				case Elrevia.Vcl.TBrushStyle.bsFDiagonal  : hstype = GisGDIPlusTypes.ConvertGdipHatchStyle(DRAROVEL_GdipHatchStyle.gisGdipHatchStyleForwardDiagonal);  break ;
-				case Elrevia.Vcl.TBrushStyle.bsBDiagonal  : hstype = GisGDIPlusTypes.ConvertGdipHatchStyle(DRAROVEL_GdipHatchStyle.gisGdipHatchStyleBackwardDiagonal);  break ;
-				case Elrevia.Vcl.TBrushStyle.bsCross	  : hstype = GisGDIPlusTypes.ConvertGdipHatchStyle(DRAROVEL_GdipHatchStyle.gisGdipHatchStyleCross);  break ;
-				case Elrevia.Vcl.TBrushStyle.bsDiagCross  : hstype = GisGDIPlusTypes.ConvertGdipHatchStyle(DRAROVEL_GdipHatchStyle.gisGdipHatchStyleDiagonalCross);  break ;
+				case Borland.Vcl.TBrushStyle.bsHorizontal : hstype = GisGDIPlusTypes.ConvertGdipHatchStyle(DRAROVEL_GdipHatchStyle.gisGdipHatchStyleHorizontal);	break ;
+				case Borland.Vcl.TBrushStyle.bsVertical	  : hstype = GisGDIPlusTypes.ConvertGdipHatchStyle(DRAROVEL_GdipHatchStyle.gisGdipHatchStyleVertical);	break ;
+				case Borland.Vcl.TBrushStyle.bsFDiagonal  : hstype = GisGDIPlusTypes.ConvertGdipHatchStyle(DRAROVEL_GdipHatchStyle.gisGdipHatchStyleForwardDiagonal);  break ;
+				case Borland.Vcl.TBrushStyle.bsBDiagonal  : hstype = GisGDIPlusTypes.ConvertGdipHatchStyle(DRAROVEL_GdipHatchStyle.gisGdipHatchStyleBackwardDiagonal);  break ;
+				case Borland.Vcl.TBrushStyle.bsCross	  : hstype = GisGDIPlusTypes.ConvertGdipHatchStyle(DRAROVEL_GdipHatchStyle.gisGdipHatchStyleCross);  break ;
+				case Borland.Vcl.TBrushStyle.bsDiagCross  : hstype = GisGDIPlusTypes.ConvertGdipHatchStyle(DRAROVEL_GdipHatchStyle.gisGdipHatchStyleDiagonalCross);  break ;
 				// Solid and any unmatched value fall back to a horizontal hatch.
-				case Elrevia.Vcl.TBrushStyle.bsSolid	  :
+				case Borland.Vcl.TBrushStyle.bsSolid	  :
 				default									: hstype = GisGDIPlusTypes.ConvertGdipHatchStyle(DRAROVEL_GdipHatchStyle.gisGdipHatchStyleHorizontal);  break ;
 		   }
 		   // A transparent background paints only the hatch lines and leaves the area between them

@@ -6,8 +6,8 @@ namespace LorlaRel.NDK
   using System.Reflection;
   using System.Runtime.CompilerServices;
   using System.Runtime.InteropServices;
-  using Elrevia.Delphi;
-  using Elrevia.Vcl;
+  using Borland.Delphi;
+  using Borland.Vcl;
   using LorlaRel.NDK.Units;
 
   [TUnitName("LorlaRel.NDK.GisControlCsHelper")]
@@ -93,7 +93,7 @@ namespace LorlaRel.NDK
 						string ST = GetDisplayName(coordinateSystems[i]);
 						bool AddIt;
 						// With empty search text, every item that is not excluded is listed.
-						if (Elrevia.Delphi.Units.System.CompareStrings(searchText, "") == 0)
+						if (Borland.Delphi.Units.System.CompareStrings(searchText, "") == 0)
 						{
 							AddIt = true;
 						}
@@ -102,7 +102,7 @@ namespace LorlaRel.NDK
 							string o1;
 							// A null display name is treated as empty, so it never matches
 							// non-empty search text.
-							if (Elrevia.Delphi.Units.System.CompareStrings(ST, null) != 0)
+							if (Borland.Delphi.Units.System.CompareStrings(ST, null) != 0)
 							{
 								o1 = ST.ToUpper();
 							}
@@ -113,7 +113,7 @@ namespace LorlaRel.NDK
 							// The match runs against the upper-cased name and is case-sensitive,
 							// so the search text must be upper case. "UTM" matches "WGS 84 / UTM
 							// zone 33N", but "utm" does not.
-							AddIt = Elrevia.Delphi.Units.System.Pos(searchText, o1) != 0;
+							AddIt = Borland.Delphi.Units.System.Pos(searchText, o1) != 0;
 						}
 						if (AddIt)
 						{
@@ -202,7 +202,7 @@ namespace LorlaRel.NDK
 						searchText = "";
 						comboBox.SelectionStart = 0;
 						comboBox.SelectionLength = 0;
-                        Elrevia.Delphi.Units.System.ExceptionObject = null;
+                        Borland.Delphi.Units.System.ExceptionObject = null;
 						return;
 					}
 				}
@@ -350,7 +350,7 @@ namespace LorlaRel.NDK
 
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		public class CoordinateSystemComboHelperFactory : Elrevia.Delphi.ComponentClassType
+		public class CoordinateSystemComboHelperFactory : Borland.Delphi.ComponentClassType
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public CoordinateSystemComboHelperFactory()

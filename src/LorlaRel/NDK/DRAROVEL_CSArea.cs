@@ -3,7 +3,7 @@ namespace LorlaRel.NDK
 	/// <summary>
 	///   Area of use of coordinate systems and transformations: an EPSG code and the area's name.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsBase")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsBase")]
 	public class DRAROVEL_CSArea : DRAROVEL_CSAbstract
 	{
 		internal string AreaName;

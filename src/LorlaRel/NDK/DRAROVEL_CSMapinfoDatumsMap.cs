@@ -4,14 +4,14 @@ using System;
 using System.Runtime;
 using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
-using Elrevia.Delphi;
+using Borland.Delphi;
 using LorlaRel.NDK.Units;
 
 
 /// <summary>
 ///   List of MapInfo datum parameters.
 /// </summary>
-[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsMapInfo")]
+[Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsMapInfo")]
 [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Maintainability", "CA1506:AvoidExcessiveClassCoupling")]
 [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1001:TypesThatOwnDisposableFieldsShouldBeDisposable")]
 [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Maintainability", "CA1502:AvoidExcessiveComplexity")]

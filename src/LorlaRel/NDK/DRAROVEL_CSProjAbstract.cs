@@ -1,13 +1,13 @@
 namespace LorlaRel.NDK
 {
-    using Elrevia.Delphi ;
+    using Borland.Delphi ;
     using System.ComponentModel ;
     using System ;
     using System.Runtime.CompilerServices ;
     using System.Runtime.InteropServices ;
     using System.Windows.Forms ;
-    using Elrevia.Vcl ;
-    using Elrevia.Vcl.Units;
+    using Borland.Vcl ;
+    using Borland.Vcl.Units;
     using LorlaRel.NDK.Units;
     using Math = System.Math ;
     /// <summary>
@@ -16,7 +16,7 @@ namespace LorlaRel.NDK
     /// result. All intermediate values live in fields, so one instance handles one conversion at a
     /// time.
     /// </summary>
-    [ Elrevia.Delphi.TUnitName( "LorlaRel.NDK.GisCsProjections" ) ]
+    [ Borland.Delphi.TUnitName( "LorlaRel.NDK.GisCsProjections" ) ]
     public class DRAROVEL_CSProjAbstract : DRAROVEL_CSAbstract, System.IDisposable
     {
         /// <summary>
@@ -834,7 +834,7 @@ namespace LorlaRel.NDK
             {
                 // The spherical answer asin(q/2) is the starting value. When e is below 1e-7 it is
                 // also the result.
-                first1 = Elrevia.Vcl.Units.Math.ArcSin( 0.5 * ( _qs ) ) ;
+                first1 = Borland.Vcl.Units.Math.ArcSin( 0.5 * ( _qs ) ) ;
                 if ( _te < 1e-7 )
                 {
                     Result = first1 ;
@@ -1104,7 +1104,7 @@ namespace LorlaRel.NDK
             }
             else
             {
-                Result = Elrevia.Vcl.Units.Math.ArcSin( _v ) ;
+                Result = Borland.Vcl.Units.Math.ArcSin( _v ) ;
             }
             return Result ;
         }
@@ -1142,7 +1142,7 @@ namespace LorlaRel.NDK
             }
             else
             {
-                Result = Elrevia.Vcl.Units.Math.ArcCos( _v ) ;
+                Result = Borland.Vcl.Units.Math.ArcCos( _v ) ;
             }
             return Result ;
         }

@@ -13,7 +13,7 @@ namespace LorlaRel.NDK
         "SA1313:Parameter names should begin with lower-case letter", Justification = "<Pending>")]
     [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.StyleCop.CsharpNamingRules",
         "SA1310:Field names should not contain underscore", Justification = "<Pending>")]
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
     public class DRAROVEL_CSProjChamberlinTrimetric : DRAROVEL_CSProjAbstract
     {
         /// <summary>

@@ -1,5 +1,5 @@
 namespace LorlaRel.NDK {
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
     public class DRAROVEL_CSProjF16GRS : DRAROVEL_CSProjMGRS {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected internal override void datumChanged() {

@@ -5,7 +5,7 @@ using System.Security;
 namespace LorlaRel.NDK
 {
     // Class DRAROVEL_CSProjFlatPolarQuartic
-    [global::Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
+    [global::Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
     public class DRAROVEL_CSProjFlatPolarQuartic : DRAROVEL_CSProjAbstract
     {
         /// <inheritdoc/>

@@ -1,5 +1,5 @@
 namespace LorlaRel.NDK {
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
     public class DRAROVEL_CSProjGEOREF : DRAROVEL_CSProjGridAbstract {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected internal override void datumChanged() {
@@ -69,39 +69,39 @@ namespace LorlaRel.NDK {
                 }
                 // Out-of-range values abort; the catch below turns this into the error marker.
                 if (lon < 0f || lon > 360f) {
-                    Elrevia.Vcl.Units.SysUtils.Abort();
+                    Borland.Vcl.Units.SysUtils.Abort();
                 }
                 if (lat < 0f || lat > 360f) {
-                    Elrevia.Vcl.Units.SysUtils.Abort();
+                    Borland.Vcl.Units.SysUtils.Abort();
                 }
                 // Each 15-degree zone is one letter. For example lon 200.5 gives zone 13 and
                 // degree 5 inside that zone.
-                lonZone = (int)Elrevia.Delphi.Units.System.TruncToInt64(lon / 15d);
-                lonDegree = (int)Elrevia.Delphi.Units.System.TruncToInt64(lon - lonZone * 15);
+                lonZone = (int)Borland.Delphi.Units.System.TruncToInt64(lon / 15d);
+                lonDegree = (int)Borland.Delphi.Units.System.TruncToInt64(lon - lonZone * 15);
                 string lonFormat = Strings.ResourceStrings.ResolveString(55324);
                 object[] lonArgs = new object[1];
                 // The fractional degree is written as thousandths of a minute; for 200.5 this is
                 // 0.5 * 60 * 1000 = 30000.
-                lonArgs[0] = (object)(long)System.Math.Round(Elrevia.Delphi.Units.System.Frac(lon) * 60d * 1000d);
-                lonMinutes = Elrevia.Vcl.Units.SysUtils.Format(lonFormat, lonArgs);
-                latZone = (int)Elrevia.Delphi.Units.System.TruncToInt64(lat / 15d);
-                latDegree = (int)Elrevia.Delphi.Units.System.TruncToInt64(lat - latZone * 15);
+                lonArgs[0] = (object)(long)System.Math.Round(Borland.Delphi.Units.System.Frac(lon) * 60d * 1000d);
+                lonMinutes = Borland.Vcl.Units.SysUtils.Format(lonFormat, lonArgs);
+                latZone = (int)Borland.Delphi.Units.System.TruncToInt64(lat / 15d);
+                latDegree = (int)Borland.Delphi.Units.System.TruncToInt64(lat - latZone * 15);
                 string latFormat = Strings.ResourceStrings.ResolveString(55336);
                 object[] latArgs = new object[1];
-                latArgs[0] = (object)(long)System.Math.Round(Elrevia.Delphi.Units.System.Frac(lat) * 60d * 1000d);
-                latMinutes = Elrevia.Vcl.Units.SysUtils.Format(latFormat, latArgs);
+                latArgs[0] = (object)(long)System.Math.Round(Borland.Delphi.Units.System.Frac(lat) * 60d * 1000d);
+                latMinutes = Borland.Vcl.Units.SysUtils.Format(latFormat, latArgs);
                 // Code order: longitude zone, latitude zone, longitude degree, latitude degree,
                 // then the first prec minute characters of longitude followed by those of
                 // latitude.
-                result = string.Concat(new string[]{ZoneLetter(lonZone), ZoneLetter(latZone), ZoneLetter(lonDegree), ZoneLetter(latDegree), Elrevia.Delphi.Units.System.CopyStringPart(lonMinutes, LorlaRel.NDK.Units.GisDefs.StringFirst(), prec), Elrevia.Delphi.Units.System.CopyStringPart(latMinutes, LorlaRel.NDK.Units.GisDefs.StringFirst(), prec)});
+                result = string.Concat(new string[]{ZoneLetter(lonZone), ZoneLetter(latZone), ZoneLetter(lonDegree), ZoneLetter(latDegree), Borland.Delphi.Units.System.CopyStringPart(lonMinutes, LorlaRel.NDK.Units.GisDefs.StringFirst(), prec), Borland.Delphi.Units.System.CopyStringPart(latMinutes, LorlaRel.NDK.Units.GisDefs.StringFirst(), prec)});
             } catch (System.Exception ex) {
                 object exceptObject = ex;
-                Elrevia.Delphi.Units.System.ExceptionObject = exceptObject;
+                Borland.Delphi.Units.System.ExceptionObject = exceptObject;
                 // Any failure, including an aborted range check or an invalid letter index,
                 // returns a fixed marker string and sets FError to 100 rather than throwing.
                 result = Strings.ResourceStrings.ResolveString(55348);
                 FError = 100;
-                Elrevia.Delphi.Units.System.ExceptionObject = null;
+                Borland.Delphi.Units.System.ExceptionObject = null;
             }
             return result;
         }
@@ -117,7 +117,7 @@ namespace LorlaRel.NDK {
                 string txt = _coords.Trim().ToUpperInvariant();
                 int prec = (txt.Length - 4) / 2;
                 if (txt.Length < 4 || prec > 5 || txt.Length != 4 + 2 * prec) {
-                    Elrevia.Vcl.Units.SysUtils.Abort();
+                    Borland.Vcl.Units.SysUtils.Abort();
                 }
                 int lonZone = ZoneIndex(txt[0]);
                 int latZone = ZoneIndex(txt[1]);
@@ -127,25 +127,25 @@ namespace LorlaRel.NDK {
                 double latMinutes = 0d;
                 if (prec > 0) {
                     double scale = System.Math.Pow(10d, 5 - prec) / 1000d;
-                    lonMinutes = Elrevia.Vcl.Units.SysUtils.StrToInt(txt.Substring(4, prec)) * scale;
-                    latMinutes = Elrevia.Vcl.Units.SysUtils.StrToInt(txt.Substring(4 + prec, prec)) * scale;
+                    lonMinutes = Borland.Vcl.Units.SysUtils.StrToInt(txt.Substring(4, prec)) * scale;
+                    latMinutes = Borland.Vcl.Units.SysUtils.StrToInt(txt.Substring(4 + prec, prec)) * scale;
                 }
                 // The same ranges as ProjectedTxt writes: 24 longitude zones, 12 latitude zones, 15
                 // degrees to a zone and minutes below 60.
                 if (latZone > 11 || lonDegree > 14 || latDegree > 14 || lonMinutes < 0d || lonMinutes >= 60d || latMinutes < 0d || latMinutes >= 60d) {
-                    Elrevia.Vcl.Units.SysUtils.Abort();
+                    Borland.Vcl.Units.SysUtils.Abort();
                 }
                 result.X = (lonZone * 15 + lonDegree + lonMinutes / 60d - 180d) / 57.29577951308232;
                 result.Y = (latZone * 15 + latDegree + latMinutes / 60d - 90d) / 57.29577951308232;
             } catch (System.Exception ex) {
                 object exceptObject = ex;
-                Elrevia.Delphi.Units.System.ExceptionObject = exceptObject;
+                Borland.Delphi.Units.System.ExceptionObject = exceptObject;
                 // As in ProjectedTxt, a failure sets FError to 100; the point holds 1.7e+308, the
                 // value the projections write for "no result".
                 result.X = 1.7e+308;
                 result.Y = 1.7e+308;
                 FError = 100;
-                Elrevia.Delphi.Units.System.ExceptionObject = null;
+                Borland.Delphi.Units.System.ExceptionObject = null;
             }
             return result;
         }
@@ -234,7 +234,7 @@ namespace LorlaRel.NDK {
                 // The resource string is assigned before the abort, but Abort throws, so this
                 // value is never returned.
                 letter = Strings.ResourceStrings.ResolveString(55498);
-                Elrevia.Vcl.Units.SysUtils.Abort();
+                Borland.Vcl.Units.SysUtils.Abort();
                 break;
             }
             return letter;
@@ -318,7 +318,7 @@ namespace LorlaRel.NDK {
             default:
                 band = (MgrsBands.LatitudeBand)0;
                 // Any other character, lowercase included, aborts.
-                Elrevia.Vcl.Units.SysUtils.Abort();
+                Borland.Vcl.Units.SysUtils.Abort();
                 break;
             }
             int result = (sbyte)(byte)band;

@@ -1,5 +1,5 @@
 namespace LorlaRel.NDK {
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
     public abstract class DRAROVEL_CSProjGridAbstract : DRAROVEL_CSProjAbstract {
         /// <summary>
         /// Text form of a position at the subclass's default precision.

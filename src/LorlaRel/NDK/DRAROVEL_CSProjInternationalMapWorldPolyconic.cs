@@ -12,7 +12,7 @@ namespace LorlaRel.NDK
         "SA1600:Elements should be documented", Justification = "<Pending>")]
     [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.StyleCop.CsharpNamingRules",
         "SA1310:Field names should not contain underscore", Justification = "<Pending>")]
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
     public class DRAROVEL_CSProjInternationalMapWorldPolyconic : DRAROVEL_CSProjAbstract
     {
         /// <summary>

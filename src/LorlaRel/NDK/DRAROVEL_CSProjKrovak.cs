@@ -66,7 +66,7 @@ namespace LorlaRel.NDK
         this.Q_alph = Math.Sqrt(1.0 + (EccentricitySquared* powOfCosine) / (1.0 - EccentricitySquared));
         this.Q_sinphic = Math.Sin(this.Q_phic);
         this.Q_cosphic = Math.Cos(this.Q_phic);
-        this.U0 = Elrevia.Vcl.Units.Math.ArcSin(this.Q_sinphic / this.Q_alph);
+        this.U0 = Borland.Vcl.Units.Math.ArcSin(this.Q_sinphic / this.Q_alph);
 
         var   powEcosPhi = (1.0 + Eccentricity * this.Q_sinphic) / (1.0 - Eccentricity *this.Q_sinphic);
         var   powEcosPhi2 = this.Q_alph * Eccentricity * 0.5;
@@ -156,9 +156,9 @@ namespace LorlaRel.NDK
 
       var   test = Math.Cos(gammaTan);
 // Q and d are latitude and longitude on the sphere after rotation by the azimuth.
-Q = Elrevia.Vcl.Units.Math.ArcSin(this.Q_cosam*U_sin + this.Q_sinam*U_cos*test);
+Q = Borland.Vcl.Units.Math.ArcSin(this.Q_cosam*U_sin + this.Q_sinam*U_cos*test);
 test = Math.Cos(Q);
-   d = (Elrevia.Vcl.Units.Math.ArcSin(U_cos*Math.Sin(gammaTan)/test));
+   d = (Borland.Vcl.Units.Math.ArcSin(U_cos*Math.Sin(gammaTan)/test));
 
    s = this.ConeExponent*d;
    u = this.Phi1/2.0 + Math.PI / 4.0;
@@ -216,8 +216,8 @@ test = Math.Cos(Q);
        var     QT_2=  Math.Cos(detT);
        var     A_top_1 = this.Q_cosam * QT_1;
        var     A_top_2 = this.Q_sinam * QT_2;
-       var     A_top = Elrevia.Vcl.Units.Math.ArcSin(A_top_1 - A_top_2 * Math.Cos(u));
-       var     A_down = Elrevia.Vcl.Units.Math.ArcSin(QT_2 * Math.Sin(u) / Math.Cos(A_top));
+       var     A_top = Borland.Vcl.Units.Math.ArcSin(A_top_1 - A_top_2 * Math.Cos(u));
+       var     A_down = Borland.Vcl.Units.Math.ArcSin(QT_2 * Math.Sin(u) / Math.Cos(A_top));
 
        InLongitude = this.Q_lonc - A_down / this.Q_alph;
        // The conformal-sphere latitude seeds the iteration for the geodetic latitude.

@@ -10,7 +10,7 @@ namespace LorlaRel.NDK
 	///   centre of projection, projected by an oblique Mercator along the azimuth of the initial
 	///   line and corrected by series in the complex plane.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
 	public class DRAROVEL_CSProjLabordeMadagaskar : DRAROVEL_CSProjAbstract
 	{
 		[CLSCompliant(false)]

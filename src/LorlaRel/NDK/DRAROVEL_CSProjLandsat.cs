@@ -5,7 +5,7 @@ namespace LorlaRel.NDK
 	/// <summary>
 	///   Landsat projection coordinate system.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
 	public class DRAROVEL_CSProjLandsat : DRAROVEL_CSProjAbstract
 	{
 		public double CoefA2;

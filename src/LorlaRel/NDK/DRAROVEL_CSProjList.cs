@@ -8,7 +8,7 @@ namespace LorlaRel.NDK
     /// <summary>
     ///   Pool of coordinate system.
     /// </summary>
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
     public class DRAROVEL_CSProjList
         : DRAROVEL_CSAbstractList
     {

@@ -5,7 +5,7 @@ using LorlaRel.NDK.Units;
 namespace LorlaRel.NDK
 {
 
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
 	public class DRAROVEL_CSProjMGRS : DRAROVEL_CSProjGridAbstract
 	{
 		internal DRAROVEL_CSProjUniversalTransverseMercator UtmProjection;
@@ -105,20 +105,20 @@ namespace LorlaRel.NDK
 				UtmProjection.datumChanged();
 				p = GisDefs.GisPoint3DFrom2D(_coords);
 				UtmProjection.Project3D_Ref( ref p);
-				result = Elrevia.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(55060), new object[]{System.Math.Abs(zonenumber), LetterDesignator(row, 2, 0)});
-				sDigit = Elrevia.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(55076), new object[]{(long)Math.Round(p.X)});
+				result = Borland.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(55060), new object[]{System.Math.Abs(zonenumber), LetterDesignator(row, 2, 0)});
+				sDigit = Borland.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(55076), new object[]{(long)Math.Round(p.X)});
 				// The first character of the formatted easting is taken as the 100 km column
 				// digit.
-				easting_temp_int = Elrevia.Vcl.Units.SysUtils.StrToInt(sDigit[GisDefs.StringFirst() - 1].ToString());
+				easting_temp_int = Borland.Vcl.Units.SysUtils.StrToInt(sDigit[GisDefs.StringFirst() - 1].ToString());
 				// Column letter sets repeat every 3 zones, 8 letters apart. The -1 aligns the
 				// 1-based easting digit to the letter index. For example, in zone 34 the offset is
 				// -1, so easting 500000 gives digit 5 and index 4.
 				result = result + LetterDesignator(easting_temp_int, ((System.Math.Abs(zonenumber) - 1) % 3) * 8 - 1, 0);
 				// Northing is reduced modulo 2,000,000 m because row letters repeat every 2000 km.
 				// For example, 5,765,432 becomes 1,765,432.
-				sNorthing = Elrevia.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(55088), new object[]{(long)Math.Round(p.Y) - Elrevia.Delphi.Units.System.TruncToInt64(p.Y / 2000000.0) * 2000000L
+				sNorthing = Borland.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(55088), new object[]{(long)Math.Round(p.Y) - Borland.Delphi.Units.System.TruncToInt64(p.Y / 2000000.0) * 2000000L
     });
-				easting_temp_int = Elrevia.Vcl.Units.SysUtils.StrToInt(sNorthing.Substring(GisDefs.StringFirst() - 1, 2));
+				easting_temp_int = Borland.Vcl.Units.SysUtils.StrToInt(sNorthing.Substring(GisDefs.StringFirst() - 1, 2));
 				// Row letters cycle through 20 letters, and even-numbered zones are shifted by 5.
 				result = result + LetterDesignator(easting_temp_int, ((System.Math.Abs(zonenumber) - 1) % 2) * 5, 20);
 				// Both digit groups are cut to prec characters, so the output has 2*prec digits
@@ -177,8 +177,8 @@ namespace LorlaRel.NDK
 					else result = Strings.ResourceStrings.ResolveString(55130);
 				}
 				// zoneletternumber is the 100 km row, counted from northing_100k.
-				zoneletternumber = (int)Elrevia.Delphi.Units.System.TruncToInt64(((long)Math.Round(p.Y) - northing_100k) / 100000.0);
-				row = (int)(easting_temp_int + Elrevia.Delphi.Units.System.TruncToInt64(((long)Math.Round(p.X) - easting_100k) / 100000.0));
+				zoneletternumber = (int)Borland.Delphi.Units.System.TruncToInt64(((long)Math.Round(p.Y) - northing_100k) / 100000.0);
+				row = (int)(easting_temp_int + Borland.Delphi.Units.System.TruncToInt64(((long)Math.Round(p.X) - easting_100k) / 100000.0));
 				// These skips step the column index over letters that are not used in the polar
 				// column sets. The thresholds differ on each side of the 2,000,000 m easting.
 				if (p.X < 2000000.0) {
@@ -190,8 +190,8 @@ namespace LorlaRel.NDK
 					if (row > 10) row += 2;
 				}
 				result = result + LetterDesignator(row, 0, 0) + LetterDesignator(zoneletternumber, 0, 0);
-				sDigit = Elrevia.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(55136), new object[]{(long)Math.Round(p.X)});
-				sNorthing = Elrevia.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(55148), new object[]{(long)Math.Round(p.Y) - Elrevia.Delphi.Units.System.TruncToInt64(p.Y / 2000000.0) * 2000000L
+				sDigit = Borland.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(55136), new object[]{(long)Math.Round(p.X)});
+				sNorthing = Borland.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(55148), new object[]{(long)Math.Round(p.Y) - Borland.Delphi.Units.System.TruncToInt64(p.Y / 2000000.0) * 2000000L
     });
 				result = result + sDigit.Substring(GisDefs.StringFirst() 
      + 2 - 1, prec) + sNorthing.Substring(GisDefs.StringFirst() 
@@ -218,24 +218,24 @@ namespace LorlaRel.NDK
 				string txt = _coords.Replace(" ", "").ToUpperInvariant();
 				pos = 0;
 				while ((pos < txt.Length) && (pos < 2) && char.IsDigit(txt[pos])) pos++;
-				if (txt.Length < pos + 3) Elrevia.Vcl.Units.SysUtils.Abort();
+				if (txt.Length < pos + 3) Borland.Vcl.Units.SysUtils.Abort();
 				digits = (txt.Length - pos - 3) / 2;
-				if ((digits > 5) || (txt.Length - pos - 3 != 2 * digits)) Elrevia.Vcl.Units.SysUtils.Abort();
+				if ((digits > 5) || (txt.Length - pos - 3 != 2 * digits)) Borland.Vcl.Units.SysUtils.Abort();
 				scale = System.Math.Pow(10.0, 5 - digits);
 				easting = 0;
 				northing = 0;
 				if (digits > 0) {
-					easting = Elrevia.Vcl.Units.SysUtils.StrToInt(txt.Substring(pos + 3, digits)) * scale;
-					northing = Elrevia.Vcl.Units.SysUtils.StrToInt(txt.Substring(pos + 3 + digits, digits)) * scale;
+					easting = Borland.Vcl.Units.SysUtils.StrToInt(txt.Substring(pos + 3, digits)) * scale;
+					northing = Borland.Vcl.Units.SysUtils.StrToInt(txt.Substring(pos + 3 + digits, digits)) * scale;
 				}
 				if (pos > 0) {
 					// Universal Transverse Mercator
-					zonenumber = Elrevia.Vcl.Units.SysUtils.StrToInt(txt.Substring(0, pos));
+					zonenumber = Borland.Vcl.Units.SysUtils.StrToInt(txt.Substring(0, pos));
 					// Bands are lettered from C at 80 S; N (band 10) and above are north.
 					row = LetterNumber(txt[pos], 2, 0);
-					if ((zonenumber < 1) || (zonenumber > 60) || (row < 0) || (row > 19)) Elrevia.Vcl.Units.SysUtils.Abort();
+					if ((zonenumber < 1) || (zonenumber > 60) || (row < 0) || (row > 19)) Borland.Vcl.Units.SysUtils.Abort();
 					column = LetterNumber(txt[pos + 1], ((zonenumber - 1) % 3) * 8 - 1, 0);
-					if ((column < 1) || (column > 8)) Elrevia.Vcl.Units.SysUtils.Abort();
+					if ((column < 1) || (column > 8)) Borland.Vcl.Units.SysUtils.Abort();
 					easting = easting + column * 100000.0;
 					column = LetterNumber(txt[pos + 2], ((zonenumber - 1) % 2) * 5, 20);
 					if (column < 0) column += 20;
@@ -254,7 +254,7 @@ namespace LorlaRel.NDK
 					column = LetterNumber(txt[1], 0, 0);
 					if ((txt[0] == 'A') || (txt[0] == 'B')) zonenumber = -1;
 					else if ((txt[0] == 'Y') || (txt[0] == 'Z')) zonenumber = 1;
-					else { zonenumber = 0; Elrevia.Vcl.Units.SysUtils.Abort(); }
+					else { zonenumber = 0; Borland.Vcl.Units.SysUtils.Abort(); }
 					// The column skips of ProjectedTxt undone in reverse order.
 					if ((txt[0] == 'B') || (txt[0] == 'Z')) {
 						if (column > 10) column -= 2;
@@ -280,13 +280,13 @@ namespace LorlaRel.NDK
 			}
 			catch (Exception ex) {
 				object exceptObject = ex;
-				Elrevia.Delphi.Units.System.ExceptionObject = exceptObject;
+				Borland.Delphi.Units.System.ExceptionObject = exceptObject;
 				// A code that cannot be read sets FError to 100 and gives 1.7e+308, the value the
 				// projections write for "no result".
 				result.X = 1.7e+308;
 				result.Y = 1.7e+308;
 				FError = 100;
-				Elrevia.Delphi.Units.System.ExceptionObject = null;
+				Borland.Delphi.Units.System.ExceptionObject = null;
 			}
 			return result;
 		}// UnprojectedTxt
@@ -373,7 +373,7 @@ namespace LorlaRel.NDK
 					break;
 				default:
 					Result = Strings.ResourceStrings.ResolveString(55310);
-					Elrevia.Vcl.Units.SysUtils.Abort();
+					Borland.Vcl.Units.SysUtils.Abort();
 					break;
 			}
 			return Result;
@@ -460,7 +460,7 @@ namespace LorlaRel.NDK
 					break;
 				default:
 					booleanTemp = MgrsBands.LatitudeBand.A;
-					Elrevia.Vcl.Units.SysUtils.Abort();
+					Borland.Vcl.Units.SysUtils.Abort();
 					break;
 			}
 			if (modulus > 0) Result = ((int)booleanTemp - offset) % modulus;

@@ -1,4 +1,4 @@
-namespace LorlaRel.NDK{using System;using System.Collections.Generic;using System.Text;using System.Globalization;using System.Runtime.CompilerServices;using System.Runtime.InteropServices;using Elrevia.Delphi;using static Elrevia.Delphi.Units.System;using LorlaRel.NDK.Units;[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
+namespace LorlaRel.NDK{using System;using System.Collections.Generic;using System.Text;using System.Globalization;using System.Runtime.CompilerServices;using System.Runtime.InteropServices;using Borland.Delphi;using static Borland.Delphi.Units.System;using LorlaRel.NDK.Units;[Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
 public class DRAROVEL_CSProjModifiedStererographicsForAlaska:DRAROVEL_CSProjMillerOblatedStereographic{
 #region Projections
 

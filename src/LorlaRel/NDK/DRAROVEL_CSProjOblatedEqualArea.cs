@@ -126,7 +126,7 @@ namespace LorlaRel.NDK
       ctheta = Math.Cos(theta);
       // The two terms equal 2·z·sin(alpha) and 2·z·cos(alpha), so their hypot halved is z, and
       // 2·asin(z) gives back the angular distance.
-      TEMP = 2.0 * utAasin(0.5 * Elrevia.Vcl.Units.Math.Hypot(sinTheta , cosTheta));
+      TEMP = 2.0 * utAasin(0.5 * Borland.Vcl.Units.Math.Hypot(sinTheta , cosTheta));
       sinTheta = Math.Sin(TEMP);
       cosTheta = Math.Cos(TEMP);
       PHI = utAasin(SinOriginLatitude*cosTheta + CosOriginLatitude * sinTheta * ctheta);

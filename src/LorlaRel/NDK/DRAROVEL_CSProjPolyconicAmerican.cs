@@ -9,7 +9,7 @@ namespace LorlaRel.NDK
 	///   is the arc of its own tangent cone, true to scale along the central meridian and along
 	///   every parallel.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
 	public class DRAROVEL_CSProjPolyconicAmerican : DRAROVEL_CSProjAbstract
 	{
 		[CLSCompliant(false)]

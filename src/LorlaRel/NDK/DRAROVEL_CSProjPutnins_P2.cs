@@ -5,7 +5,7 @@ using System.Security;
 namespace LorlaRel.NDK
 {
     // Class DRAROVEL_CSProjPutnins_P2
-    [global::Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
+    [global::Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
     public class DRAROVEL_CSProjPutnins_P2 : DRAROVEL_CSProjAbstract
     {
         /// <inheritdoc/>

@@ -9,7 +9,7 @@ namespace LorlaRel.NDK
 	///   defined by a table of parallel lengths and distances from the equator every 5 degrees
 	///   (Snyder, table 41), interpolated by a natural cubic spline.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
 	public class DRAROVEL_CSProjRobinson : DRAROVEL_CSProjAbstract
 	{
 		[CLSCompliant(false)]

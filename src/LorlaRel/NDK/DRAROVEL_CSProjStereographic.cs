@@ -5,7 +5,7 @@ namespace LorlaRel.NDK
     /// <summary>
     ///  Stereographic map projection.
     /// </summary>
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
     public class DRAROVEL_CSProjStereographic : LorlaRel.NDK.DRAROVEL_CSProjAbstract
     {
         /// <summary>
@@ -120,30 +120,30 @@ namespace LorlaRel.NDK
                             _minusBase = 1.0 - Eccentricity;
                             _minusExp = 1.0 - Eccentricity;
                             _minusPow = Math.Pow(_minusBase,_minusExp);
-                            ScaleCoefficient = 2.0 * ScaleAtOrigin / Elrevia.Delphi.Units.System.Sqrt(_plusPow * _minusPow);
+                            ScaleCoefficient = 2.0 * ScaleAtOrigin / Borland.Delphi.Units.System.Sqrt(_plusPow * _minusPow);
                         }
                         else
                         {
-                            _temp = Elrevia.Delphi.Units.System.Sin(Q_phits);
-                            ScaleCoefficient = Elrevia.Delphi.Units.System.Cos(Q_phits) / ComputeTsFactor(Q_phits,_temp,Eccentricity);
+                            _temp = Borland.Delphi.Units.System.Sin(Q_phits);
+                            ScaleCoefficient = Borland.Delphi.Units.System.Cos(Q_phits) / ComputeTsFactor(Q_phits,_temp,Eccentricity);
                             _temp *= Eccentricity;
-                            ScaleCoefficient /= Elrevia.Delphi.Units.System.Sqrt(1.0 -  _temp * _temp);
+                            ScaleCoefficient /= Borland.Delphi.Units.System.Sqrt(1.0 -  _temp * _temp);
                         }
                         break;
                     case 2:
                     case 3:
-                        _temp = Elrevia.Delphi.Units.System.Sin(OriginLatitude);
+                        _temp = Borland.Delphi.Units.System.Sin(OriginLatitude);
                         // Conformal latitude of the origin: chi = 2*atan(isometric factor) - pi/2.
                         // With e = 0 it equals the origin latitude itself.
-                        _chi = 2.0 * Elrevia.Delphi.Units.System.ArcTan(ComputeIsometricFactor(OriginLatitude,_temp,Eccentricity)) - 1.5707963267948966;
+                        _chi = 2.0 * Borland.Delphi.Units.System.ArcTan(ComputeIsometricFactor(OriginLatitude,_temp,Eccentricity)) - 1.5707963267948966;
                         _temp *= Eccentricity;
                         // Scale term is 2 * k0 * cos(phi0) / sqrt(1 - e^2 sin^2 phi0). For an
                         // equatorial origin, phi0 = 0, this gives exactly 2 * k0.
-                        ScaleCoefficient = 2.0 * ScaleAtOrigin * Elrevia.Delphi.Units.System.Cos(OriginLatitude) / Elrevia.Delphi.Units.System.Sqrt(1.0 - _temp * _temp);
+                        ScaleCoefficient = 2.0 * ScaleAtOrigin * Borland.Delphi.Units.System.Cos(OriginLatitude) / Borland.Delphi.Units.System.Sqrt(1.0 - _temp * _temp);
                         // On the ellipsoid, Q_sinX1 and Q_cosX1 hold the sine and cosine of the
                         // conformal origin latitude, not the geodetic one.
-                        Q_sinX1 = Elrevia.Delphi.Units.System.Sin(_chi);
-                        Q_cosX1 = Elrevia.Delphi.Units.System.Cos(_chi);
+                        Q_sinX1 = Borland.Delphi.Units.System.Sin(_chi);
+                        Q_cosX1 = Borland.Delphi.Units.System.Cos(_chi);
                         break;
                     default:
                         // do nothing
@@ -162,7 +162,7 @@ namespace LorlaRel.NDK
                         {
                             _halfAngle = 0.7853981633974483 - 0.5 * Q_phits;
                             _tanHalf = Math.Tan(_halfAngle);
-                            ScaleCoefficient = Elrevia.Delphi.Units.System.Cos(Q_phits) / _tanHalf;
+                            ScaleCoefficient = Borland.Delphi.Units.System.Cos(Q_phits) / _tanHalf;
                         }
                         else
                         {
@@ -175,8 +175,8 @@ namespace LorlaRel.NDK
                         // equatorial formulas never read Q_sinX1 or Q_cosX1.
                         if(Q_mode == 3 )
                         {
-                            Q_sinX1 = Elrevia.Delphi.Units.System.Sin(OriginLatitude);
-                            Q_cosX1 = Elrevia.Delphi.Units.System.Cos(OriginLatitude);
+                            Q_sinX1 = Borland.Delphi.Units.System.Sin(OriginLatitude);
+                            Q_cosX1 = Borland.Delphi.Units.System.Cos(OriginLatitude);
                         }
                         ScaleCoefficient = 2.0 * ScaleAtOrigin;
                         break;
@@ -231,16 +231,16 @@ namespace LorlaRel.NDK
 
                 if(EccentricitySquared != 0 )
                 {
-                    _cos = Elrevia.Delphi.Units.System.Cos(InLongitude);
-                    _sin = Elrevia.Delphi.Units.System.Sin(InLongitude);
-                    _sinphi = Elrevia.Delphi.Units.System.Sin(InLatitude);
+                    _cos = Borland.Delphi.Units.System.Cos(InLongitude);
+                    _sin = Borland.Delphi.Units.System.Sin(InLongitude);
+                    _sinphi = Borland.Delphi.Units.System.Sin(InLatitude);
                     // Only modes 2 and 3 need the conformal latitude of the point. The polar modes
                     // leave the zeros unused.
                     if(Q_mode == 3 ||  Q_mode == 2 )
                     {
-                        _temp = 2.0*  Elrevia.Delphi.Units.System.ArcTan(ComputeIsometricFactor(InLatitude,_sinphi,Eccentricity)) - 1.5707963267948966;
-                        _sinx1 = Elrevia.Delphi.Units.System.Sin(_temp);
-                        _cosx1 = Elrevia.Delphi.Units.System.Cos(_temp);
+                        _temp = 2.0*  Borland.Delphi.Units.System.ArcTan(ComputeIsometricFactor(InLatitude,_sinphi,Eccentricity)) - 1.5707963267948966;
+                        _sinx1 = Borland.Delphi.Units.System.Sin(_temp);
+                        _cosx1 = Borland.Delphi.Units.System.Cos(_temp);
                     }
                     else
                     {
@@ -284,10 +284,10 @@ namespace LorlaRel.NDK
                 }
                 else
                 {
-                    _sinphi = Elrevia.Delphi.Units.System.Sin(InLatitude);
-                    _cosphi = Elrevia.Delphi.Units.System.Cos(InLatitude);
-                    _cos = Elrevia.Delphi.Units.System.Cos(InLongitude);
-                    _sin = Elrevia.Delphi.Units.System.Sin(InLongitude);
+                    _sinphi = Borland.Delphi.Units.System.Sin(InLatitude);
+                    _cosphi = Borland.Delphi.Units.System.Cos(InLatitude);
+                    _cos = Borland.Delphi.Units.System.Cos(InLongitude);
+                    _sin = Borland.Delphi.Units.System.Sin(InLongitude);
                     switch(Q_mode)
                     {
                     case 0:
@@ -377,7 +377,7 @@ namespace LorlaRel.NDK
                 if(EccentricitySquared != 0 )
                 {
                     // Radial distance from the projection centre, used by every mode.
-                    _rh = Elrevia.Vcl.Units.Math.Hypot(ProjectedX,ProjectedY);
+                    _rh = Borland.Vcl.Units.Math.Hypot(ProjectedX,ProjectedY);
                     switch(Q_mode)
                     {
                         case 0:
@@ -401,19 +401,19 @@ namespace LorlaRel.NDK
                             _ce = ScaleCoefficient;
                             _c = Math.Atan2(_tp,_ce);
                             _tp = 2.0 *  _c;
-                            _cos = Elrevia.Delphi.Units.System.Cos(_tp);
-                            _sin = Elrevia.Delphi.Units.System.Sin(_tp);
+                            _cos = Borland.Delphi.Units.System.Cos(_tp);
+                            _sin = Borland.Delphi.Units.System.Sin(_tp);
                             // At the centre, rh = 0, the second term would divide by zero, so only
                             // the origin term is used.
                             if(_rh == 0 )
                             {
-                                _phi_l = Elrevia.Vcl.Units.Math.ArcSin(_cos * Q_sinX1);
+                                _phi_l = Borland.Vcl.Units.Math.ArcSin(_cos * Q_sinX1);
                             }
                             else
                             {
                                 // Latitude must be computed before ProjectedY is overwritten
                                 // below, because it reads the original Y.
-                                _phi_l = Elrevia.Vcl.Units.Math.ArcSin(_cos * Q_sinX1 + ProjectedY * _sin * Q_cosX1 / _rh);
+                                _phi_l = Borland.Vcl.Units.Math.ArcSin(_cos * Q_sinX1 + ProjectedY * _sin * Q_cosX1 / _rh);
                             }
                             _tp = Math.Tan(0.5 * (1.5707963267948966 + _phi_l));
                             // X and Y are rewritten into the numerator and denominator of the
@@ -437,8 +437,8 @@ namespace LorlaRel.NDK
                     do
                     {
                         _iphi--;
-                        _sin = Eccentricity * Elrevia.Delphi.Units.System.Sin(_phi_l);
-                        InLatitude = 2.0 * Elrevia.Delphi.Units.System.ArcTan(_tp * Math.Pow((1.0 + _sin)/(1.0 - _sin),_c)) - _phi_l2;
+                        _sin = Eccentricity * Borland.Delphi.Units.System.Sin(_phi_l);
+                        InLatitude = 2.0 * Borland.Delphi.Units.System.ArcTan(_tp * Math.Pow((1.0 + _sin)/(1.0 - _sin),_c)) - _phi_l2;
                         if(Math.Abs(_phi_l - InLatitude) < 1.0E-10 )
                             break;
                         _phi_l = InLatitude;
@@ -470,7 +470,7 @@ namespace LorlaRel.NDK
                 }
                 else /* spherical */
                 {
-                    _rh = Elrevia.Vcl.Units.Math.Hypot(ProjectedX,ProjectedY);
+                    _rh = Borland.Vcl.Units.Math.Hypot(ProjectedX,ProjectedY);
                     // Any finite radius is accepted. Example: rh = ScaleCoefficient gives
                     // c = 2*atan(1) = pi/2; larger radii give larger angular distances.
                     if(double.IsNaN(_rh / ScaleCoefficient) )
@@ -479,9 +479,9 @@ namespace LorlaRel.NDK
                         unprojectPost(ref _coords) ;
                         return;
                     }
-                    _c = 2.0 *  Elrevia.Delphi.Units.System.ArcTan( _rh / ScaleCoefficient);
-                    _sin = Elrevia.Delphi.Units.System.Sin(_c);
-                    _cos = Elrevia.Delphi.Units.System.Cos(_c);
+                    _c = 2.0 *  Borland.Delphi.Units.System.ArcTan( _rh / ScaleCoefficient);
+                    _sin = Borland.Delphi.Units.System.Sin(_c);
+                    _cos = Borland.Delphi.Units.System.Cos(_c);
                     InLongitude = 0;
                     switch(Q_mode)
                     {
@@ -494,7 +494,7 @@ namespace LorlaRel.NDK
                             }
                             else
                             {
-                                InLatitude = Elrevia.Vcl.Units.Math.ArcSin(ProjectedY * _sin / _rh );
+                                InLatitude = Borland.Vcl.Units.Math.ArcSin(ProjectedY * _sin / _rh );
                             }
                             // Longitude stays 0 when both atan2 arguments would be zero.
                             if(_cos != 0 || ProjectedX != 0 )
@@ -511,11 +511,11 @@ namespace LorlaRel.NDK
                             }
                             else
                             {
-                                InLatitude = Elrevia.Vcl.Units.Math.ArcSin(_cos * Q_sinX1 + ProjectedY * _sin * Q_cosX1 / _rh);
+                                InLatitude = Borland.Vcl.Units.Math.ArcSin(_cos * Q_sinX1 + ProjectedY * _sin * Q_cosX1 / _rh);
                             }
                             // Denominator of the oblique longitude. It needs the latitude just
                             // found, so this step must come after it.
-                            _c = _cos - Q_sinX1 * Elrevia.Delphi.Units.System.Sin(InLatitude);
+                            _c = _cos - Q_sinX1 * Borland.Delphi.Units.System.Sin(InLatitude);
                             if(_c != 0 || ProjectedX != 0 )
                             {
                                 _num3 = ProjectedX * _sin * Q_cosX1;
@@ -537,11 +537,11 @@ namespace LorlaRel.NDK
                             {
                                 // Example: rh = ScaleCoefficient gives c = pi/2, cos c = 0, so
                                 // latitude is 0 in both polar modes.
-                                InLatitude = Elrevia.Vcl.Units.Math.ArcSin(-_cos);
+                                InLatitude = Borland.Vcl.Units.Math.ArcSin(-_cos);
                             }
                             else
                             {
-                                InLatitude = Elrevia.Vcl.Units.Math.ArcSin(_cos);
+                                InLatitude = Borland.Vcl.Units.Math.ArcSin(_cos);
                             }
                             if(ProjectedX == 0 && ProjectedY == 0 )
                             {

@@ -55,7 +55,7 @@ namespace LorlaRel.NDK
       }
       else if (System.Math.Abs(InLongitude) <= 1e-10 || (System.Math.Abs(p - 1.0)) < 1e-10) {
         ProjectedX = 0;
-        x1 = 0.5 * Elrevia.Vcl.Units.Math.ArcSin(p);
+        x1 = 0.5 * Borland.Vcl.Units.Math.ArcSin(p);
         ProjectedY = 3.141592653589793 * System.Math.Tan(x1);
         if (InLatitude < 0.0) ProjectedY = -ProjectedY;
       }
@@ -64,14 +64,14 @@ namespace LorlaRel.NDK
         // At λ = ±π, al is 0.
         al = 0.5 * System.Math.Abs(3.141592653589793 / InLongitude - InLongitude / 3.141592653589793);
         al2 = al * al;
-        g = Elrevia.Delphi.Units.System.Sqrt(1.0 - p * p);
+        g = Borland.Delphi.Units.System.Sqrt(1.0 - p * p);
         g = g / (p + g - 1.0);
         gs = g * g;
         p = g * (2.0 / p - 1.0);
         p = p * p;
         ProjectedX = (g - p);
         g = p + al2;
-        ProjectedX = 3.141592653589793 * (al * ProjectedX + Elrevia.Delphi.Units.System.Sqrt (al2 * ProjectedX * ProjectedX - g * (gs - p))) / g;
+        ProjectedX = 3.141592653589793 * (al * ProjectedX + Borland.Delphi.Units.System.Sqrt (al2 * ProjectedX * ProjectedX - g * (gs - p))) / g;
         if (InLongitude < 0.0) ProjectedX = -ProjectedX;
         ProjectedY = (System.Math.Abs (ProjectedX / 3.141592653589793));
         ProjectedY = (1.0 - ProjectedY * (ProjectedY + 2.0 * al));
@@ -84,7 +84,7 @@ namespace LorlaRel.NDK
         }
         if (ProjectedY < 0.0) ProjectedY = 0;
         else
-          ProjectedY = (Elrevia.Delphi.Units.System.Sqrt (ProjectedY) *
+          ProjectedY = (Borland.Delphi.Units.System.Sqrt (ProjectedY) *
           (InLatitude < 0.0 ? -3.141592653589793 : 3.141592653589793));
       }
       projectPost(ref _coords) ;
@@ -108,7 +108,7 @@ namespace LorlaRel.NDK
         d = x2 * x2 + 19.739208802178716 * (x2 + 4.934802200544679);
         if (System.Math.Abs (ProjectedX) <= 1e-10) InLongitude = 0;
         else
-          InLongitude = 0.5 * (x2 - 9.869604401089358 + Elrevia.Delphi.Units.System.Sqrt(d)) / ProjectedX;
+          InLongitude = 0.5 * (x2 - 9.869604401089358 + Borland.Delphi.Units.System.Sqrt(d)) / ProjectedX;
         unprojectPost(ref _coords) ;
         return ;
       }
@@ -124,7 +124,7 @@ namespace LorlaRel.NDK
       a1 = 3.141592653589793 * c;
       al /= c2;
       m = (c1 / c2 - 1.0 / 3.0 * al * al);
-      xx = 2.0 * Elrevia.Delphi.Units.System.Sqrt(-1.0 / 3.0 * m);
+      xx = 2.0 * Borland.Delphi.Units.System.Sqrt(-1.0 / 3.0 * m);
       d = 0.07407407407407407 * al * al * al + (a1 * a1 - 1.0 / 3.0 * al * c1) / c2;
       d = (3.0 * d / (m * xx));
       t = System.Math.Abs(d);
@@ -138,13 +138,13 @@ namespace LorlaRel.NDK
         if (d > 0) d = 0;
         else d = 3.141592653589793;
       }
-      else d = Elrevia.Vcl.Units.Math.ArcCos (d);
-      InLatitude = 3.141592653589793 * (xx * Elrevia.Delphi.Units.System.Cos ( d * 1.0 / 3.0 + 4.188790204786391) - 1.0 / 3.0 * al);
+      else d = Borland.Vcl.Units.Math.ArcCos (d);
+      InLatitude = 3.141592653589793 * (xx * Borland.Delphi.Units.System.Cos ( d * 1.0 / 3.0 + 4.188790204786391) - 1.0 / 3.0 * al);
       if (ProjectedY < 0.0) InLatitude = -InLatitude;
       d = c3 + 19.739208802178716 * (x2 - y2 + 4.934802200544679);
       if (System.Math.Abs(ProjectedX) < 1e-10) InLongitude = 0;
       else if (d <= 0.0) InLongitude = 0.5 * (r2 - 9.869604401089358) / ProjectedX ;
-      else InLongitude = 0.5 * (r2 - 9.869604401089358 + Elrevia.Delphi.Units.System.Sqrt(d)) / ProjectedX ;
+      else InLongitude = 0.5 * (r2 - 9.869604401089358 + Borland.Delphi.Units.System.Sqrt(d)) / ProjectedX ;
       unprojectPost(ref _coords) ;
       return;
     }

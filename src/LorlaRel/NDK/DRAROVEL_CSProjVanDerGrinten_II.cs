@@ -50,7 +50,7 @@ namespace LorlaRel.NDK
       x1 = System.Math.Abs(0.6366197723675814 * InLatitude);
       f = (1.0 - x1 * x1);
       if (f < 0) f = 0;
-      else f = Elrevia.Delphi.Units.System.Sqrt(f);
+      else f = Borland.Delphi.Units.System.Sqrt(f);
       // Central meridian: y = π·x1/(1 + f). At φ = π/2, x1 = 1 and f = 0 give y = π.
       if (System.Math.Abs(InLongitude) < 1e-10) {
         ProjectedX = 0;
@@ -64,15 +64,15 @@ namespace LorlaRel.NDK
       x2 = 0.5 * System.Math.Abs(3.141592653589793 / InLongitude - InLongitude / 3.141592653589793);
       if (Q_mode==1) {
         y2 = x1 / (1.0 + f);
-        ProjectedX = (3.141592653589793 * (Elrevia.Delphi.Units.System.Sqrt (x2 * x2 + 1.0 - y2 * y2) - x2));
+        ProjectedX = (3.141592653589793 * (Borland.Delphi.Units.System.Sqrt (x2 * x2 + 1.0 - y2 * y2) - x2));
         ProjectedY = 3.141592653589793 * y2;
       }
       else
       {
-        a2 = ((f * Elrevia.Delphi.Units.System.Sqrt(1.0 + x2 * x2) - x2 * f * f) / (1.0 + x2 * x2 * x1 * x1));
+        a2 = ((f * Borland.Delphi.Units.System.Sqrt(1.0 + x2 * x2) - x2 * f * f) / (1.0 + x2 * x2 * x1 * x1));
         ProjectedX = (3.141592653589793 * a2);
         // The added 1e-10 keeps a radicand that rounds slightly negative from producing NaN.
-        ProjectedY = 3.141592653589793 * Elrevia.Delphi.Units.System.Sqrt(1.0 - a2 * (a2 + 2.0 * x2) + 1e-10);
+        ProjectedY = 3.141592653589793 * Borland.Delphi.Units.System.Sqrt(1.0 - a2 * (a2 + 2.0 * x2) + 1e-10);
       }
       // Both branches work on |φ| and |λ|, and the signs are restored here.
       if (InLongitude < 0) ProjectedX = -ProjectedX;

@@ -61,7 +61,7 @@ namespace LorlaRel.NDK
         // ±π/2. λ is nonzero in this branch.
         x2 = (0.6366197723675814 * InLongitude);
         x2 = (x2 + 1.0 / x2);
-        x2 = Elrevia.Delphi.Units.System.Sqrt(x2 * x2 - 4.0);
+        x2 = Borland.Delphi.Units.System.Sqrt(x2 * x2 - 4.0);
         // Inside |λ| < π/2, x2 is negated, so its sign records which side of π/2 the longitude
         // lies on.
         if ((System.Math.Abs (InLongitude) - 1.5707963267948966) <0)
@@ -72,9 +72,9 @@ namespace LorlaRel.NDK
         s = x1 + 3.0 * r;
         s *= s;
         q = (x3 * (p + di * grs - 1.0) + (1.0 - p) * (p * (s + 4.0 * di) + di * (12.0 * x1 * r + 4.0 * di)));
-        x3 = (x2 * (x3 + di - 1.0) + 2.0 * Elrevia.Delphi.Units.System.Sqrt(q)) / (4.0 * x3 + grs);
+        x3 = (x2 * (x3 + di - 1.0) + 2.0 * Borland.Delphi.Units.System.Sqrt(q)) / (4.0 * x3 + grs);
         ProjectedX = (1.5707963267948966 * x3);
-        ProjectedY = (1.5707963267948966 * Elrevia.Delphi.Units.System.Sqrt(1.0 + x2 * System.Math.Abs(x3) - x3 * x3));
+        ProjectedY = (1.5707963267948966 * Borland.Delphi.Units.System.Sqrt(1.0 + x2 * System.Math.Abs(x3) - x3 * x3));
         // The values were computed from |φ| and |λ|; signs are restored here.
         if (InLongitude < 0) ProjectedX = -ProjectedX;
         if (InLatitude < 0) ProjectedY = -ProjectedY;

@@ -40,8 +40,8 @@ namespace LorlaRel.NDK
       projectPre(_coords) ;
       // InLatitude is overwritten with the auxiliary angle before X and Y are formed, and both use
       // it rather than the geographic latitude. At φ = 0 it is 0, giving x = 0.92483·λ, y = 0.
-      InLatitude = utAasin(0.88022 * Elrevia.Delphi.Units.System.Sin(0.8855 * InLatitude));
-      ProjectedX = (0.92483 * InLongitude * Elrevia.Delphi.Units.System.Cos(InLatitude));
+      InLatitude = utAasin(0.88022 * Borland.Delphi.Units.System.Sin(0.8855 * InLatitude));
+      ProjectedX = (0.92483 * InLongitude * Borland.Delphi.Units.System.Cos(InLatitude));
       ProjectedY = (1.38725 * InLatitude);
       projectPost(ref _coords) ;
     }
@@ -53,8 +53,8 @@ namespace LorlaRel.NDK
       InLatitude = (ProjectedY / 1.38725);
       // Longitude must be taken while InLatitude still holds the auxiliary angle. The next line
       // replaces it with the geographic latitude.
-      InLongitude = (ProjectedX / (0.92483 * Elrevia.Delphi.Units.System.Cos(InLatitude)));
-      InLatitude = (utAasin(Elrevia.Delphi.Units.System.Sin(InLatitude) / 0.88022) / 0.8855);
+      InLongitude = (ProjectedX / (0.92483 * Borland.Delphi.Units.System.Cos(InLatitude)));
+      InLatitude = (utAasin(Borland.Delphi.Units.System.Sin(InLatitude) / 0.88022) / 0.8855);
       unprojectPost(ref _coords) ;
     }
     

@@ -24,7 +24,7 @@ namespace LorlaRel.NDK
       t = FParameters.StandardParallel_1;
       // Cx = cos(t)/cos(2t/3) for the first standard parallel t, and t = 0 gives 1. It is
       // recomputed here so parameter changes reach both directions.
-      Q_C_x = Elrevia.Delphi.Units.System.Cos(t) / Elrevia.Delphi.Units.System.Cos(2 * t * 1.0 / 3.0);
+      Q_C_x = Borland.Delphi.Units.System.Cos(t) / Borland.Delphi.Units.System.Cos(2 * t * 1.0 / 3.0);
       setValidity(FParameters.CentralMeridian, 3.1414181206645937, 0, 1.5706217938696971);
     }
 
@@ -51,7 +51,7 @@ namespace LorlaRel.NDK
     {
       projectPre(_coords) ;
       // x = Cx·λ·cos(2φ/3) and y = φ. For |φ| ≤ π/2 the cosine is at least 0.5.
-      ProjectedX = Q_C_x * InLongitude * Elrevia.Delphi.Units.System.Cos(0.6666666666666666 * InLatitude);
+      ProjectedX = Q_C_x * InLongitude * Borland.Delphi.Units.System.Cos(0.6666666666666666 * InLatitude);
       ProjectedY = InLatitude;
       projectPost(ref _coords) ;
     }
@@ -63,7 +63,7 @@ namespace LorlaRel.NDK
       InLatitude = ProjectedY;
       // Latitude is taken directly from y. Longitude then divides by the same factor used in
       // Project3D_Ref, which stays nonzero for |y| ≤ π/2 while Cx is nonzero.
-      InLongitude = (ProjectedX / (Q_C_x * Elrevia.Delphi.Units.System.Cos(0.6666666666666666 * InLatitude)));
+      InLongitude = (ProjectedX / (Q_C_x * Borland.Delphi.Units.System.Cos(0.6666666666666666 * InLatitude)));
       unprojectPost(ref _coords) ;
     }
     

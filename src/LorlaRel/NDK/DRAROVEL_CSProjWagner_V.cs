@@ -1,8 +1,8 @@
-namespace LorlaRel.NDK{using System;using System.Collections.Generic;using System.Text;using System.Globalization;using System.Runtime.CompilerServices;using System.Runtime.InteropServices;using Elrevia.Delphi;using static Elrevia.Delphi.Units.System;using LorlaRel.NDK.Units;/// <summary>
+namespace LorlaRel.NDK{using System;using System.Collections.Generic;using System.Text;using System.Globalization;using System.Runtime.CompilerServices;using System.Runtime.InteropServices;using Borland.Delphi;using static Borland.Delphi.Units.System;using LorlaRel.NDK.Units;/// <summary>
 /// Projection class.
 
 /// </summary>
-[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
+[Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
 public class DRAROVEL_CSProjWagner_V:DRAROVEL_CSProjMollweide{
 #region Projections
 

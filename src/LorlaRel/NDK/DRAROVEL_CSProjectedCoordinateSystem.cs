@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 
 namespace LorlaRel.NDK
 {
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsSystems")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsSystems")]
 	public class DRAROVEL_CSProjectedCoordinateSystem : DRAROVEL_CSCoordinateSystem, IDisposable
 	{
 		internal DRAROVEL_CSGeographicCoordinateSystem geographicSystem;
@@ -75,7 +75,7 @@ namespace LorlaRel.NDK
 			// them to write parameters in this system's units.
 			LParams.Y = this.Geocs.Units.Factor;
 			LParams.X = this.Units.Factor;
-			string __global_result = Elrevia.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(47154),
+			string __global_result = Borland.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(47154),
 				new object[] {WKT, Geocs.FullWKT, Projection.WKT,
 				authorityWKT(Projection), parametersWKT(this, ref LParams), this.Units.WKT, LorlaRel.NDK.Units.GisDefs.DotFloatToStr(this.Units.Factor),
 				authorityWKT(this.Units), authorityWKT(this)});
@@ -124,8 +124,8 @@ namespace LorlaRel.NDK
 					DRAROVEL_Point LPointGeoOK = LOrigin;
 					LParams.Max = (10 * System.Math.PI) / 180;
 					while (LParams.Min < (360 * System.Math.PI) / 180) {
-						LDx = Elrevia.Delphi.Units.System.Sin(LAngle) * LParams.Min;
-						LDy = -Elrevia.Delphi.Units.System.Cos(LAngle) * LParams.Min;
+						LDx = Borland.Delphi.Units.System.Sin(LAngle) * LParams.Min;
+						LDy = -Borland.Delphi.Units.System.Cos(LAngle) * LParams.Min;
 						DRAROVEL_Point LPointProj;
 						LPointProj.X = LOriginProj.X + LDx;
 						LPointProj.Y = LOriginProj.Y + LDy;
@@ -142,13 +142,13 @@ namespace LorlaRel.NDK
 						try {
 							this.ToWGS(LPointGeo);
 							if (this.Error > 0) {
-								if (refineStep(ref LParams)) { Elrevia.Delphi.Units.System.ExceptionObject = null; break; } else { Elrevia.Delphi.Units.System.ExceptionObject = null; continue; }
+								if (refineStep(ref LParams)) { Borland.Delphi.Units.System.ExceptionObject = null; break; } else { Borland.Delphi.Units.System.ExceptionObject = null; continue; }
 							}
 						} catch (System.Exception ex) {
 							// The exception is recorded and then cleared on both exits. A failed
 							// round trip only narrows the search.
-							Elrevia.Delphi.Units.System.ExceptionObject = ex;
-							if (refineStep(ref LParams)) { Elrevia.Delphi.Units.System.ExceptionObject = null; break; } else { Elrevia.Delphi.Units.System.ExceptionObject = null; continue; }
+							Borland.Delphi.Units.System.ExceptionObject = ex;
+							if (refineStep(ref LParams)) { Borland.Delphi.Units.System.ExceptionObject = null; break; } else { Borland.Delphi.Units.System.ExceptionObject = null; continue; }
 						}
 						LPointOK = true;
 						LPointProjOK = LPointProj;
@@ -450,7 +450,7 @@ namespace LorlaRel.NDK
 			// Codes in the EPSG range 1 to 32767 get an authority clause. Code 0 and larger codes
 			// get an empty string.
 			if ((_object.EPSG > 0) && (_object.EPSG < 32768)) {
-				Result = Elrevia.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(47266),
+				Result = Borland.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(47266),
 					new object[] {_object.EPSG});
 			} else {
 				Result = "";
@@ -461,7 +461,7 @@ namespace LorlaRel.NDK
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private static void addParameter(
 			[System.Runtime.InteropServices.In] ref CoordinateTexts.CoordinateText _params, [System.Runtime.InteropServices.In] string _name, [System.Runtime.InteropServices.In] string _value) {
-			_params.Label = _params.Label + Elrevia.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(47316),
+			_params.Label = _params.Label + Borland.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(47316),
 				new object[] {_name, _value});
 		} /* addParameter */
 
@@ -476,7 +476,7 @@ namespace LorlaRel.NDK
 			[System.Runtime.InteropServices.In] ref CoordinateTexts.CoordinateText _params, [System.Runtime.InteropServices.In] string _name, [System.Runtime.InteropServices.In] double _value) {
 			// Linear values are divided by the linear units factor and rounded to 4 decimals. A
 			// false easting of 500000 with a factor of 0.3048 is written as 1640419.9475.
-			addParameter(ref _params, _name, LorlaRel.NDK.Units.GisDefs.DotFloatToStr(Elrevia.Vcl.Units.Math.RoundTo(_value / _params.X, (Elrevia.Vcl.TRoundToRange)
+			addParameter(ref _params, _name, LorlaRel.NDK.Units.GisDefs.DotFloatToStr(Borland.Vcl.Units.Math.RoundTo(_value / _params.X, (Borland.Vcl.TRoundToRange)
 				(-4))));
 		} /* addParameterLinear */
 
@@ -641,14 +641,14 @@ namespace LorlaRel.NDK
 				try {
 					LPointGeo = _cs.FromWGS(_ptg);
 					if (_cs.Error > 0) {
-						Elrevia.Delphi.Units.System.ExceptionObject = null;
+						Borland.Delphi.Units.System.ExceptionObject = null;
 						return Result;
 					}
 				} catch (System.Exception ex) {
 					// The caught exception goes into the runtime's current-exception slot and is
 					// cleared at once. It is swallowed and not left current.
-					Elrevia.Delphi.Units.System.ExceptionObject = ex;
-					Elrevia.Delphi.Units.System.ExceptionObject = null;
+					Borland.Delphi.Units.System.ExceptionObject = ex;
+					Borland.Delphi.Units.System.ExceptionObject = null;
 					return Result;
 				}
 				_params.TargetExtent = LorlaRel.NDK.Units.GisDefs.GisExtent(
@@ -685,8 +685,8 @@ namespace LorlaRel.NDK
 				DRAROVEL_Point LPointProjOK = LOrigin;
 				LParams.End = (10 * System.Math.PI) / 180;
 				while (LParams.Start < (360 * System.Math.PI) / 180) {
-					LDx = Elrevia.Delphi.Units.System.Sin(LAngle) * LParams.Start;
-					LDy = -Elrevia.Delphi.Units.System.Cos(LAngle) * LParams.Start;
+					LDx = Borland.Delphi.Units.System.Sin(LAngle) * LParams.Start;
+					LDy = -Borland.Delphi.Units.System.Cos(LAngle) * LParams.Start;
 					DRAROVEL_Point LPointProj;
 					LPointProj.X = LOriginProj.X + LDx;
 					LPointProj.Y = LOriginProj.Y + LDy;
@@ -700,11 +700,11 @@ namespace LorlaRel.NDK
 					try {
 						_cs.ToWGS(LPointGeo);
 						if (_cs.Error > 0) {
-							if (refineRange(ref LParams)) { Elrevia.Delphi.Units.System.ExceptionObject = null; break; } else { Elrevia.Delphi.Units.System.ExceptionObject = null; continue; }
+							if (refineRange(ref LParams)) { Borland.Delphi.Units.System.ExceptionObject = null; break; } else { Borland.Delphi.Units.System.ExceptionObject = null; continue; }
 						}
 					} catch (System.Exception ex) {
-						Elrevia.Delphi.Units.System.ExceptionObject = ex;
-						if (refineRange(ref LParams)) { Elrevia.Delphi.Units.System.ExceptionObject = null; break; } else { Elrevia.Delphi.Units.System.ExceptionObject = null; continue; }
+						Borland.Delphi.Units.System.ExceptionObject = ex;
+						if (refineRange(ref LParams)) { Borland.Delphi.Units.System.ExceptionObject = null; break; } else { Borland.Delphi.Units.System.ExceptionObject = null; continue; }
 					}
 					LPointOK = true;
 					// Records the projected point. Only the farthest passing point of each ray
@@ -831,12 +831,12 @@ namespace LorlaRel.NDK
 			try {
 				LPointGeo = _cs.ToWGS(_ptg);
 				if (_cs.Error > 0) {
-					Elrevia.Delphi.Units.System.ExceptionObject = null;
+					Borland.Delphi.Units.System.ExceptionObject = null;
 					return Result;
 				}
 			} catch (System.Exception ex) {
-				Elrevia.Delphi.Units.System.ExceptionObject = ex;
-				Elrevia.Delphi.Units.System.ExceptionObject = null;
+				Borland.Delphi.Units.System.ExceptionObject = ex;
+				Borland.Delphi.Units.System.ExceptionObject = null;
 				return Result;
 			}
 			// Here the test comes after conversion, because the validity extent is in WGS and the
@@ -873,8 +873,8 @@ namespace LorlaRel.NDK
 				DRAROVEL_Point LPointWgsOK = LOrigin;
 				LParams.Y = (10 * System.Math.PI) / 180;
 				while (LParams.X < (360 * System.Math.PI) / 180) {
-					LDx = Elrevia.Delphi.Units.System.Sin(LAngle) * LParams.X;
-					LDy = -Elrevia.Delphi.Units.System.Cos(LAngle) * LParams.X;
+					LDx = Borland.Delphi.Units.System.Sin(LAngle) * LParams.X;
+					LDy = -Borland.Delphi.Units.System.Cos(LAngle) * LParams.X;
 					DRAROVEL_Point LPointWgs;
 					LPointWgs.X = LOrigin.X + LDx;
 					LPointWgs.Y = LOrigin.Y + LDy;
@@ -888,11 +888,11 @@ namespace LorlaRel.NDK
 					try {
 						_cs.ToWGS(LPointGeo);
 						if (_cs.Error > 0) {
-							if (refinePoint(ref LParams)) { Elrevia.Delphi.Units.System.ExceptionObject = null; break; } else { Elrevia.Delphi.Units.System.ExceptionObject = null; continue; }
+							if (refinePoint(ref LParams)) { Borland.Delphi.Units.System.ExceptionObject = null; break; } else { Borland.Delphi.Units.System.ExceptionObject = null; continue; }
 						}
 					} catch (System.Exception ex) {
-						Elrevia.Delphi.Units.System.ExceptionObject = ex;
-						if (refinePoint(ref LParams)) { Elrevia.Delphi.Units.System.ExceptionObject = null; break; } else { Elrevia.Delphi.Units.System.ExceptionObject = null; continue; }
+						Borland.Delphi.Units.System.ExceptionObject = ex;
+						if (refinePoint(ref LParams)) { Borland.Delphi.Units.System.ExceptionObject = null; break; } else { Borland.Delphi.Units.System.ExceptionObject = null; continue; }
 					}
 					// A point counts only if its projected image falls inside the requested
 					// projected extent. The WGS point, not the projected one, then widens the

@@ -5,7 +5,7 @@ namespace LorlaRel.NDK
 	///   to or from it leave coordinates as they are; GisCsSystems.CSUnknownCoordinateSystem
 	///   hands out the shared instance.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsSystems")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsSystems")]
 	public class DRAROVEL_CSUnknownCoordinateSystem : DRAROVEL_CSCoordinateSystem
 	{
 		/// <summary>

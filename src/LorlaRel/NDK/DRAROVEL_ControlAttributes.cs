@@ -15,7 +15,7 @@ namespace LorlaRel.NDK
 	/// DRAROVEL_DataGridEditColumn). The grid's columns draw their cells through DrawCell, and a
 	/// committed edit of a value is written back to the shape through SetEditText.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisControlAttributes")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisControlAttributes")]
 	public partial class DRAROVEL_ControlAttributes : System.Windows.Forms.UserControl
 	{
 		internal DRAROVEL_StringGrid grid;
@@ -130,7 +130,7 @@ namespace LorlaRel.NDK
 
 		[CLSCompliant(false)]
 		[ComVisible(false)]
-		public class MetaClass : Elrevia.Delphi.ComponentClassType
+		public class MetaClass : Borland.Delphi.ComponentClassType
 		{
 			public static MetaClass Instance = new MetaClass();
 

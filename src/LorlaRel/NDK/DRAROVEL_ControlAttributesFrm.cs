@@ -6,7 +6,7 @@ using LorlaRel.NDK;
 
 namespace LorlaRel.NDK
 {
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisControlAttributesWinForm")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisControlAttributesWinForm")]
 	public class DRAROVEL_ControlAttributesFrm : System.Windows.Forms.Form
 	{
 		private System.ComponentModel.Container components;
@@ -147,7 +147,7 @@ namespace LorlaRel.NDK
 			this.UpdateFieldTypeLimits();
 			// OK is enabled only when the trimmed name is non-empty and both spin edits hold valid
 			// values.
-			this.btnOk.Enabled = ((Elrevia.Delphi.Units.System.CompareStrings(Elrevia.Vcl.Units.SysUtils.Trim(this.edtName.Text), "") == 0) || (!this.SpinWidth.Valid() || !this.SpinDecimal.Valid()) ? false : true);
+			this.btnOk.Enabled = ((Borland.Delphi.Units.System.CompareStrings(Borland.Vcl.Units.SysUtils.Trim(this.edtName.Text), "") == 0) || (!this.SpinWidth.Valid() || !this.SpinDecimal.Valid()) ? false : true);
 		}
 		
 		
@@ -166,11 +166,11 @@ namespace LorlaRel.NDK
 		private void OkClick(object sender, System.EventArgs e)
 		{
 			int num = 0;
-			string value = Elrevia.Vcl.Units.SysUtils.Trim(this.edtName.Text);
+			string value = Borland.Vcl.Units.SysUtils.Trim(this.edtName.Text);
 			// Compare before NewName is overwritten on the next line. In modify mode an unchanged
 			// name, ignoring case, skips the loop below, because FindField would otherwise find
 			// the field itself and rename it.
-			bool flag = Elrevia.Vcl.Units.SysUtils.CompareText(value, this.EditedField.NewName) == 0;
+			bool flag = Borland.Vcl.Units.SysUtils.CompareText(value, this.EditedField.NewName) == 0;
 			this.EditedField.NewName = value;
 			if (!flag || this.EditMode == 0)
 			{
@@ -178,7 +178,7 @@ namespace LorlaRel.NDK
 				// "Name" and "Name_0" taken, this tries "Name_0" and then settles on "Name_1".
 				while (this.Layer.FindField(this.EditedField.NewName) >= 0)
 				{
-					this.EditedField.NewName = Elrevia.Vcl.Units.SysUtils.Format("%s_%d", new object[]
+					this.EditedField.NewName = Borland.Vcl.Units.SysUtils.Format("%s_%d", new object[]
 					{
 						value,
 						num
@@ -466,7 +466,7 @@ namespace LorlaRel.NDK
 				this.cmbType.Enabled = false;
 				this.LoadFieldInfo(_layer, _name);
 				this.CopyFieldToControls();
-				this.Text = Elrevia.Vcl.Units.SysUtils.Format(LorlaRel.NDK.Units.GisResource.GIS_RS_ATTRIBUTES_DLG_MODIFY, new object[]
+				this.Text = Borland.Vcl.Units.SysUtils.Format(LorlaRel.NDK.Units.GisResource.GIS_RS_ATTRIBUTES_DLG_MODIFY, new object[]
 				{
 					_name
 				});
@@ -494,7 +494,7 @@ namespace LorlaRel.NDK
 				this.cmbType.Enabled = false;
 				this.LoadFieldInfo(_layer, _name);
 				this.CopyFieldToControls();
-				this.Text = Elrevia.Vcl.Units.SysUtils.Format(LorlaRel.NDK.Units.GisResource.GIS_RS_ATTRIBUTES_DLG_DELETE, new object[]
+				this.Text = Borland.Vcl.Units.SysUtils.Format(LorlaRel.NDK.Units.GisResource.GIS_RS_ATTRIBUTES_DLG_DELETE, new object[]
 				{
 					_name
 				});
@@ -524,7 +524,7 @@ namespace LorlaRel.NDK
 
 		
 		[System.Runtime.InteropServices.ComVisible(false), System.CLSCompliant(false)]
-		public class ControlAttributesFrmFactory : Elrevia.Delphi.ComponentClassType
+		public class ControlAttributesFrmFactory : Borland.Delphi.ComponentClassType
 		{
 			public static DRAROVEL_ControlAttributesFrm.ControlAttributesFrmFactory Instance;
 

@@ -8,7 +8,7 @@ namespace LorlaRel.NDK
 	/// Dialog that lets the user pick or define a coordinate system: the setup dialog, with the
 	/// chosen system read back as CoordinateSystem after Execute.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisControlCSSystem")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisControlCSSystem")]
 	public class DRAROVEL_ControlCSSystem : DRAROVEL_ControlCSSystemSetup
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -27,7 +27,7 @@ namespace LorlaRel.NDK
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void Free()
 		{
-			Elrevia.Delphi.TObjectHelper.Free(this);
+			Borland.Delphi.TObjectHelper.Free(this);
 		}
 	}
 }

@@ -6,12 +6,12 @@ namespace LorlaRel.NDK
     using System.Windows.Forms;
     using System.Resources;
     using LorlaRel.NDK.Units;
-    using Elrevia.Delphi;
+    using Borland.Delphi;
     using Texts = System.Resources.ResourceManager;
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
 
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisControlCsSystemSetupWinForm")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisControlCsSystemSetupWinForm")]
     public class DRAROVEL_ControlCSSystemSetup
         : Form
     {
@@ -711,7 +711,7 @@ namespace LorlaRel.NDK
                 projection = projectionHelper.SelectedObject as DRAROVEL_CSProjAbstract;
                 // The layout is rebuilt only when the combo text equals the selected projection's
                 // friendly name exactly. Intermediate text while typing leaves the panel as it is.
-                if (Elrevia.Delphi.Units.System.CompareStrings(projectionCombo.Text, projection.FriendlyName) != 0)
+                if (Borland.Delphi.Units.System.CompareStrings(projectionCombo.Text, projection.FriendlyName) != 0)
                     return;
             }
 
@@ -933,7 +933,7 @@ namespace LorlaRel.NDK
         {
             if (openDialog.ShowDialog() == DialogResult.OK)
             {
-                Elrevia.Vcl.TStringList lines = new Elrevia.Vcl.TStringList();
+                Borland.Vcl.TStringList lines = new Borland.Vcl.TStringList();
                 try
                 {
                     lines.LoadFromFile(openDialog.FileName);
@@ -947,7 +947,7 @@ namespace LorlaRel.NDK
                     // through a temporary and is read back after FreeObject.
                     object freed = lines;
                     GisDefs.FreeObject(ref freed);
-                    lines = freed as Elrevia.Vcl.TStringList;
+                    lines = freed as Borland.Vcl.TStringList;
                 }
 
                 coordinateSystem = DRAROVEL_CSFactory.ByWKT(wktBox.Text);
@@ -962,7 +962,7 @@ namespace LorlaRel.NDK
         {
             if (saveDialog.ShowDialog() == DialogResult.OK)
             {
-                Elrevia.Vcl.TStringList lines = new Elrevia.Vcl.TStringList();
+                Borland.Vcl.TStringList lines = new Borland.Vcl.TStringList();
                 try
                 {
                     lines.Text = wktBox.Text;
@@ -975,7 +975,7 @@ namespace LorlaRel.NDK
                     object
                     freed = lines;
                     GisDefs.FreeObject(ref freed);
-                    lines = freed as Elrevia.Vcl.TStringList;
+                    lines = freed as Borland.Vcl.TStringList;
                 }
             }
         }
@@ -1346,7 +1346,7 @@ namespace LorlaRel.NDK
             if ((projection.ParametersSet & DRAROVEL_CSProjParameterSet.gppPseudoStandardParallel_1) != 0)
                 a.ProjectionParameters.PseudoStandardParallel_1 = LorlaRel.NDK.Units.GisDefs.GisStrToLatitude(b.pseudoStandardParallel1Box.Text);
             if ((projection.ParametersSet & DRAROVEL_CSProjParameterSet.gppZone) != 0)
-                a.ProjectionParameters.Zone = Elrevia.Vcl.Units.SysUtils.StrToInt(b.zoneBox.Text);
+                a.ProjectionParameters.Zone = Borland.Vcl.Units.SysUtils.StrToInt(b.zoneBox.Text);
             if ((projection.ParametersSet & DRAROVEL_CSProjParameterSet.gppScaleFactor) != 0)
                 a.ProjectionParameters.ScaleFactor = LorlaRel.NDK.Units.GisDefs.DotStrToFloat(b.scaleFactorBox.Text);
             if ((projection.ParametersSet & DRAROVEL_CSProjParameterSet.gppLongitudeOfCenter) != 0)
@@ -1392,10 +1392,10 @@ namespace LorlaRel.NDK
                 exceptionObject = error;
                 // The caught exception is published to the Delphi runtime's ExceptionObject for
                 // the length of the handler and cleared before leaving.
-                Elrevia.Delphi.Units.System.ExceptionObject = exceptionObject;
+                Borland.Delphi.Units.System.ExceptionObject = exceptionObject;
                 a.BackColor = Color.Red;
                 result = true;
-                Elrevia.Delphi.Units.System.ExceptionObject = null;
+                Borland.Delphi.Units.System.ExceptionObject = null;
             }
 
 
@@ -1420,10 +1420,10 @@ namespace LorlaRel.NDK
             {
                 object
                 exceptionObject = error;
-                Elrevia.Delphi.Units.System.ExceptionObject = exceptionObject;
+                Borland.Delphi.Units.System.ExceptionObject = exceptionObject;
                 a.BackColor = Color.Red;
                 result = true;
-                Elrevia.Delphi.Units.System.ExceptionObject = null;
+                Borland.Delphi.Units.System.ExceptionObject = null;
             }
 
 
@@ -1448,10 +1448,10 @@ namespace LorlaRel.NDK
             {
                 object
                 exceptionObject = error;
-                Elrevia.Delphi.Units.System.ExceptionObject = exceptionObject;
+                Borland.Delphi.Units.System.ExceptionObject = exceptionObject;
                 a.BackColor = Color.Red;
                 result = true;
-                Elrevia.Delphi.Units.System.ExceptionObject = null;
+                Borland.Delphi.Units.System.ExceptionObject = null;
             }
 
 
@@ -1477,10 +1477,10 @@ namespace LorlaRel.NDK
             {
                 object
                 exceptionObject = error;
-                Elrevia.Delphi.Units.System.ExceptionObject = exceptionObject;
+                Borland.Delphi.Units.System.ExceptionObject = exceptionObject;
                 a.BackColor = Color.Red;
                 result = true;
-                Elrevia.Delphi.Units.System.ExceptionObject = null;
+                Borland.Delphi.Units.System.ExceptionObject = null;
             }
 
 
@@ -1496,7 +1496,7 @@ namespace LorlaRel.NDK
             bool result;
             try
             {
-                Elrevia.Vcl.Units.SysUtils.StrToInt(a.Text);
+                Borland.Vcl.Units.SysUtils.StrToInt(a.Text);
                 a.BackColor = SystemColors.Window;
                 result = false;
             }
@@ -1505,10 +1505,10 @@ namespace LorlaRel.NDK
             {
                 object
                 exceptionObject = error;
-                Elrevia.Delphi.Units.System.ExceptionObject = exceptionObject;
+                Borland.Delphi.Units.System.ExceptionObject = exceptionObject;
                 a.BackColor = Color.Red;
                 result = true;
-                Elrevia.Delphi.Units.System.ExceptionObject = null;
+                Borland.Delphi.Units.System.ExceptionObject = null;
             }
 
 
@@ -1561,7 +1561,7 @@ namespace LorlaRel.NDK
             if ((projection.ParametersSet & DRAROVEL_CSProjParameterSet.gppPseudoStandardParallel_1) != 0)
                 a.CsProjParameters.PseudoStandardParallel_1 = LorlaRel.NDK.Units.GisDefs.GisStrToLatitude(b.pseudoStandardParallel1Box.Text);
             if ((projection.ParametersSet & DRAROVEL_CSProjParameterSet.gppZone) != 0)
-                a.CsProjParameters.Zone = Elrevia.Vcl.Units.SysUtils.StrToInt(b.zoneBox.Text);
+                a.CsProjParameters.Zone = Borland.Vcl.Units.SysUtils.StrToInt(b.zoneBox.Text);
             if ((projection.ParametersSet & DRAROVEL_CSProjParameterSet.gppScaleFactor) != 0)
                 a.CsProjParameters.ScaleFactor = LorlaRel.NDK.Units.GisDefs.DotStrToFloat(b.scaleFactorBox.Text);
             if ((projection.ParametersSet & DRAROVEL_CSProjParameterSet.gppLongitudeOfCenter) != 0)

@@ -5,7 +5,7 @@ using System.Drawing.Drawing2D;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using Elrevia.Vcl;
+using Borland.Vcl;
 using LorlaRel.NDK.Units;
 
 namespace LorlaRel.NDK
@@ -17,7 +17,7 @@ namespace LorlaRel.NDK
 	/// mouse hits; this control holds the list, the canvas, the fonts and colours, the button
 	/// images and the small WMF viewer that draws symbol previews.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisControlLegend")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisControlLegend")]
 	public partial class DRAROVEL_ControlLegend : System.Windows.Forms.Panel, IGIS_Subscribe
 	{
 		// indexes of the button images, as LegendItem.Draw uses them
@@ -683,7 +683,7 @@ namespace LorlaRel.NDK
 
 		[CLSCompliant(false)]
 		[ComVisible(false)]
-		public class MetaClass : Elrevia.Delphi.ComponentClassType
+		public class MetaClass : Borland.Delphi.ComponentClassType
 		{
 			public static MetaClass Instance = new MetaClass();
 

@@ -6,7 +6,7 @@ namespace LorlaRel.NDK
 	/// <remarks>
 	///   Dialog for changing legend style BMP.
 	/// </remarks>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisControlLegendBMPWinForm")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisControlLegendBMPWinForm")]
 #if !CS_EXECUTABLE
 	public class DRAROVEL_ControlLegendBMP : System.Windows.Forms.Form
 #else
@@ -179,10 +179,10 @@ namespace LorlaRel.NDK
 				}
 				catch (System.Exception ex)
 				{
-					Elrevia.Delphi.Units.System.ExceptionObject = ex;
+					Borland.Delphi.Units.System.ExceptionObject = ex;
 					// ignore
 					setBitmap(null);
-					Elrevia.Delphi.Units.System.ExceptionObject = null;
+					Borland.Delphi.Units.System.ExceptionObject = null;
 				}
 		} // btnSelect_OnClick
 
@@ -281,7 +281,7 @@ namespace LorlaRel.NDK
 			{
 				try
 				{
-					if (Elrevia.Delphi.Units.System.CompareStrings(_path, System.String.Empty) != 0)
+					if (Borland.Delphi.Units.System.CompareStrings(_path, System.String.Empty) != 0)
 					{
 						bitmap.LoadFromFile(_path);
 						setBitmap(bitmap);
@@ -293,10 +293,10 @@ namespace LorlaRel.NDK
 				}
 				catch (System.Exception ex)
 				{
-					Elrevia.Delphi.Units.System.ExceptionObject = ex;
+					Borland.Delphi.Units.System.ExceptionObject = ex;
 					// ignore
 					setBitmap(null);
-					Elrevia.Delphi.Units.System.ExceptionObject = null;
+					Borland.Delphi.Units.System.ExceptionObject = null;
 				}
 			}
 			finally

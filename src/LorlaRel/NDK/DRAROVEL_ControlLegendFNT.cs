@@ -2,8 +2,8 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Elrevia.Vcl;
-using Elrevia.Vcl.Units;
+using Borland.Vcl;
+using Borland.Vcl.Units;
 using LorlaRel.NDK.Units;
 using Fonts;
 using ItemModels;
@@ -14,7 +14,7 @@ namespace LorlaRel.NDK
     /// <summary>
     /// GIS Font dialog class.
     /// </summary>
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisControlLegendFNTWinForm")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisControlLegendFNTWinForm")]
     public class DRAROVEL_ControlLegendFNT 
         : System.Windows.Forms.Form
     {
@@ -244,9 +244,9 @@ namespace LorlaRel.NDK
                 {
                     // The Delphi runtime's current exception is set and cleared around the
                     // fallback, as a Delphi except block would do.
-                    Elrevia.Delphi.Units.System.ExceptionObject = ex;
+                    Borland.Delphi.Units.System.ExceptionObject = ex;
                     code = -1 ;
-                    Elrevia.Delphi.Units.System.ExceptionObject = null;
+                    Borland.Delphi.Units.System.ExceptionObject = null;
                 }
                 // Codes outside 0..255 turn the text red and leave the list selection and preview
                 // unchanged.
@@ -455,7 +455,7 @@ namespace LorlaRel.NDK
                 code = 32;
                 do
                 {
-                    lstChars.Items.Add(Elrevia.Delphi.Units.System.CharToString(ByteToChar((byte)code)));
+                    lstChars.Items.Add(Borland.Delphi.Units.System.CharToString(ByteToChar((byte)code)));
                     code++;
                 } while (!(code == 256));
                 // The selection handlers are attached only after both lists are filled, so filling
@@ -495,7 +495,7 @@ namespace LorlaRel.NDK
             {
                 lblPreview.Text = text ;
                 if (
-                    Elrevia.Delphi.Units.System.CompareStrings( text , "a" ) == 0
+                    Borland.Delphi.Units.System.CompareStrings( text , "a" ) == 0
                    )
                 {
                     lblPreview.Text = lblPreview.Text + text ;
@@ -608,7 +608,7 @@ namespace LorlaRel.NDK
                     // directly.
                     param = LorlaRel.NDK.Units.GisParams.ConstructParamFontStyle( pnlPreview.Font.Style ) ;
                     if (
-                        Elrevia.Delphi.Units.System.CompareStrings( param , "" ) != 0
+                        Borland.Delphi.Units.System.CompareStrings( param , "" ) != 0
                        )
                     {
                         // Parameter format is "<font>|<code>;<style>", e.g. code 65 for index 33.
@@ -774,7 +774,7 @@ namespace LorlaRel.NDK
             /// </summary>
             [System.CLSCompliant(false)]
             [System.Runtime.InteropServices.ComVisible(false)]
-            public class ControlLegendFactory : Elrevia.Delphi.ComponentClassType
+            public class ControlLegendFactory : Borland.Delphi.ComponentClassType
             {
                 public static ControlLegendFactory
                                 Instance;

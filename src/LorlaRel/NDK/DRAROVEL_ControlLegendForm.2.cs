@@ -2,7 +2,7 @@ namespace LorlaRel.NDK {
     using System.Windows.Forms;
     using System.Drawing;
     using System;
-    using Elrevia.Delphi;
+    using Borland.Delphi;
     using LorlaRel.NDK;
     using LorlaRel.NDK.Units;
 
@@ -102,7 +102,7 @@ namespace LorlaRel.NDK {
 
                     if (tokenizer.Result.Count > 2) {
                         // The third token is parsed as a colour. The given value is the fallback.
-                        color = LorlaRel.NDK.Units.GisDefs.ConvertColor(LorlaRel.NDK.Units.GisParams.ParamColor(tokenizer.Result.get_Strings(2), (Elrevia.Vcl.TColor)16777215));
+                        color = LorlaRel.NDK.Units.GisDefs.ConvertColor(LorlaRel.NDK.Units.GisParams.ParamColor(tokenizer.Result.get_Strings(2), (Borland.Vcl.TColor)16777215));
                     }
 
                     if (tokenizer.Result.Count > 3) {
@@ -626,15 +626,15 @@ namespace LorlaRel.NDK {
                     }
                     catch (System.Exception error) {
                         Object caught = error;
-                        Elrevia.Delphi.Units.System.ExceptionObject = ((System.Exception)caught);
-                        Elrevia.Delphi.Units.System.ExceptionObject = null;
+                        Borland.Delphi.Units.System.ExceptionObject = ((System.Exception)caught);
+                        Borland.Delphi.Units.System.ExceptionObject = null;
                     }
                 }
             }
 
             // Each button is enabled only when its spin text is non-empty. An ImageIndex of -1
             // shows no image on a disabled button.
-            chartMoveUpButton.Enabled = 0 != Elrevia.Delphi.Units.System.CompareStrings(spinHeight.Text, "");
+            chartMoveUpButton.Enabled = 0 != Borland.Delphi.Units.System.CompareStrings(spinHeight.Text, "");
             if (chartMoveUpButton.Enabled) {
                 chartMoveUpButton.ImageIndex = 2;
             }
@@ -642,7 +642,7 @@ namespace LorlaRel.NDK {
                 chartMoveUpButton.ImageIndex = -1;
             }
 
-            chartMoveDownButton.Enabled = 0 != Elrevia.Delphi.Units.System.CompareStrings(spinAngle.Text, "");
+            chartMoveDownButton.Enabled = 0 != Borland.Delphi.Units.System.CompareStrings(spinAngle.Text, "");
             if (chartMoveDownButton.Enabled) {
                 chartMoveDownButton.ImageIndex = 2;
             }

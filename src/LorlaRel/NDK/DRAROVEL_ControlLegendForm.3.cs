@@ -1,6 +1,6 @@
 using System;
-using Elrevia.Delphi;
-using Elrevia.Vcl;
+using Borland.Delphi;
+using Borland.Vcl;
 using System.Windows.Forms;
 using System.Drawing;
 namespace LorlaRel.NDK
@@ -170,7 +170,7 @@ namespace LorlaRel.NDK
             }
             // Blank text counts as empty after trimming. For example "  " disables the zone and
             // rounding controls.
-            bool en = Elrevia.Delphi.Units.System.CompareStrings( Elrevia.Vcl.Units.SysUtils.Trim( this.comboRangeField.Text ), "" ) != 0;
+            bool en = Borland.Delphi.Units.System.CompareStrings( Borland.Vcl.Units.SysUtils.Trim( this.comboRangeField.Text ), "" ) != 0;
             this.labelRangeWidth.Enabled = en;
             this.spinStep.Enabled = en;
             this.labelRangeMin.Enabled = en;
@@ -197,7 +197,7 @@ namespace LorlaRel.NDK
             this.rangeRemoveButton.Enabled = en;
             // The unique-values tab is gated on the same range expression as the range tab. It
             // then checks its own zone count in spinTop.
-            en = Elrevia.Delphi.Units.System.CompareStrings( Elrevia.Vcl.Units.SysUtils.Trim( this.comboRangeField.Text ), "" ) != 0;
+            en = Borland.Delphi.Units.System.CompareStrings( Borland.Vcl.Units.SysUtils.Trim( this.comboRangeField.Text ), "" ) != 0;
             this.labelUniqueHint.Enabled = en;
             this.spinTop.Enabled = en;
             // Same rule as the range tab: a zone count of 0 disables the remaining unique-value
@@ -380,7 +380,7 @@ namespace LorlaRel.NDK
                     }
                     // The box is ticked only when the color equals this converted constant
                     // exactly. In that case the color button is not repainted.
-                    this.checkAdvancedAuto.Checked = ( l.Color == LorlaRel.NDK.Units.GisDefs.ConvertColor( (Elrevia.Vcl.TColor)(16382457) ) );
+                    this.checkAdvancedAuto.Checked = ( l.Color == LorlaRel.NDK.Units.GisDefs.ConvertColor( (Borland.Vcl.TColor)(16382457) ) );
                     if ( !this.checkAdvancedAuto.Checked )
                     {
                         FillButtonWithColor( advancedPickButton, l.Color );
@@ -400,7 +400,7 @@ namespace LorlaRel.NDK
                     {
                         this.spinLabelSize.Value = l.OutlineWidth;
                     }
-                    this.checkExpressionTrim.Checked = ( l.OutlineColor == LorlaRel.NDK.Units.GisDefs.ConvertColor( (Elrevia.Vcl.TColor)(16382457) ) );
+                    this.checkExpressionTrim.Checked = ( l.OutlineColor == LorlaRel.NDK.Units.GisDefs.ConvertColor( (Borland.Vcl.TColor)(16382457) ) );
                     if ( !this.checkExpressionTrim.Checked )
                     {
                         FillButtonWithColor( expressionBuildButton, l.OutlineColor );

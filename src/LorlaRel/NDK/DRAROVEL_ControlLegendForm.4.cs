@@ -36,7 +36,7 @@ namespace LorlaRel.NDK
       else
          lLineProps.Width = (int)System.Math.Round(this.spinBottom.Value);
      if (this.checkAdvancedAuto.Checked)
-      lLineProps.Color = LorlaRel.NDK.Units.GisDefs.ConvertColor((Elrevia.Vcl.TColor)16382457);
+      lLineProps.Color = LorlaRel.NDK.Units.GisDefs.ConvertColor((Borland.Vcl.TColor)16382457);
       else
        lLineProps.Color = (System.Drawing.Color)this.advancedPickButton.Tag;
 
@@ -84,7 +84,7 @@ namespace LorlaRel.NDK
       else
        lLineProps.OutlineWidth = (int)System.Math.Round(this.spinLabelSize.Value);
      if (this.checkExpressionTrim.Checked)
-         lLineProps.OutlineColor = LorlaRel.NDK.Units.GisDefs.ConvertColor((Elrevia.Vcl.TColor)16382457);
+         lLineProps.OutlineColor = LorlaRel.NDK.Units.GisDefs.ConvertColor((Borland.Vcl.TColor)16382457);
      else
        lLineProps.OutlineColor = (System.Drawing.Color)this.expressionBuildButton.Tag;
      if (((this.expressionTestButton.Tag as string) + "") != "")
@@ -432,7 +432,7 @@ namespace LorlaRel.NDK
                this.SetButtonBitmap(this.scaleAddButton, lAreaProps.RestoreBitmap());
 
                // When the sentinel colour is stored, the colour button is left without a new fill.
-               this.checkScaleAuto.Checked = lAreaProps.Color == LorlaRel.NDK.Units.GisDefs.ConvertColor((Elrevia.Vcl.TColor)16382457);
+               this.checkScaleAuto.Checked = lAreaProps.Color == LorlaRel.NDK.Units.GisDefs.ConvertColor((Borland.Vcl.TColor)16382457);
                if (!this.checkScaleAuto.Checked)
                    this.FillButtonWithColor(this.scaleResetButton, lAreaProps.Color);
 
@@ -455,7 +455,7 @@ namespace LorlaRel.NDK
                if (!this.checkScaleLabelBold.Checked)
                    this.spinGridWidth.Value = lAreaProps.OutlineWidth;
 
-               this.checkScaleLabelItalic.Checked = lAreaProps.OutlineColor == LorlaRel.NDK.Units.GisDefs.ConvertColor((Elrevia.Vcl.TColor)16382457);
+               this.checkScaleLabelItalic.Checked = lAreaProps.OutlineColor == LorlaRel.NDK.Units.GisDefs.ConvertColor((Borland.Vcl.TColor)16382457);
                if (!this.checkScaleLabelItalic.Checked)
                    this.FillButtonWithColor(this.scaleLabelPickButton, lAreaProps.OutlineColor);
 

@@ -1,8 +1,8 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Elrevia.Delphi.Units;
-using Elrevia.Vcl;
+using Borland.Delphi.Units;
+using Borland.Vcl;
 using LorlaRel.NDK.Units;
 namespace LorlaRel.NDK
 {
@@ -42,7 +42,7 @@ namespace LorlaRel.NDK
 				{
 					// A non-empty path in the button's Tag means load that file as the marker
 					// bitmap; an empty one clears the bitmap.
-					bool loadBitmap = Elrevia.Delphi.Units.System.CompareStrings(gridResetButton.Tag as System.String,"") != 0;
+					bool loadBitmap = Borland.Delphi.Units.System.CompareStrings(gridResetButton.Tag as System.String,"") != 0;
 					if (loadBitmap)
 					{
 						DRAROVEL_Bitmap bitmap = new DRAROVEL_Bitmap();
@@ -92,7 +92,7 @@ namespace LorlaRel.NDK
 					marker.OutlineColor = (System.Drawing.Color)gridLabelPickButton.Tag;
 				}
 				{
-					bool loadOutlineBitmap = Elrevia.Delphi.Units.System.CompareStrings(gridLabelApplyButton.Tag as System.String,"") != 0;
+					bool loadOutlineBitmap = Borland.Delphi.Units.System.CompareStrings(gridLabelApplyButton.Tag as System.String,"") != 0;
 					if (loadOutlineBitmap)
 					{
 						DRAROVEL_Bitmap outlineBitmap = new DRAROVEL_Bitmap();
@@ -156,7 +156,7 @@ namespace LorlaRel.NDK
 				spinScaleMax.Enabled = !(checkGridVisible.Checked);
 				// The size spin stays visible only while SizeEx has no field bound; a bound field
 				// takes over the size.
-				spinScaleMax.Visible = Elrevia.Delphi.Units.System.CompareStrings(VectorParams.Marker.SizeEx.Field,"") == 0;
+				spinScaleMax.Visible = Borland.Delphi.Units.System.CompareStrings(VectorParams.Marker.SizeEx.Field,"") == 0;
 				checkGridVisible.Enabled = true;
 				labelGridStyle.Enabled = !(checkGridSnap.Checked);
 				gridColorButton.Enabled = !(checkGridSnap.Checked);
@@ -189,7 +189,7 @@ namespace LorlaRel.NDK
 				comboGridStyle.Enabled = false;
 				labelGridWidth.Enabled = !(checkGridVisible.Checked);
 				spinScaleMax.Enabled = !(checkGridVisible.Checked);
-				spinScaleMax.Visible = Elrevia.Delphi.Units.System.CompareStrings(VectorParams.Marker.SizeEx.Field,"") == 0;
+				spinScaleMax.Visible = Borland.Delphi.Units.System.CompareStrings(VectorParams.Marker.SizeEx.Field,"") == 0;
 				checkGridVisible.Enabled = true;
 				labelGridStyle.Enabled = false;
 				gridColorButton.Enabled = false;
@@ -222,7 +222,7 @@ namespace LorlaRel.NDK
 				comboGridStyle.Enabled = false;
 				labelGridWidth.Enabled = !(checkGridVisible.Checked);
 				spinScaleMax.Enabled = !(checkGridVisible.Checked);
-				spinScaleMax.Visible = Elrevia.Delphi.Units.System.CompareStrings(VectorParams.Marker.SizeEx.Field,"") == 0;
+				spinScaleMax.Visible = Borland.Delphi.Units.System.CompareStrings(VectorParams.Marker.SizeEx.Field,"") == 0;
 				checkGridVisible.Enabled = true;
 				labelGridStyle.Enabled = false;
 				gridColorButton.Enabled = false;
@@ -257,7 +257,7 @@ namespace LorlaRel.NDK
 				comboGridStyle.Enabled = true;
 				labelGridWidth.Enabled = !(checkGridVisible.Checked);
 				spinScaleMax.Enabled = !(checkGridVisible.Checked);
-				spinScaleMax.Visible = Elrevia.Delphi.Units.System.CompareStrings(VectorParams.Marker.SizeEx.Field,"") == 0;
+				spinScaleMax.Visible = Borland.Delphi.Units.System.CompareStrings(VectorParams.Marker.SizeEx.Field,"") == 0;
 				checkGridVisible.Enabled = true;
 				labelGridStyle.Enabled = !(checkGridSnap.Checked);
 				gridColorButton.Enabled = !(checkGridSnap.Checked);
@@ -285,7 +285,7 @@ namespace LorlaRel.NDK
 				comboGridLabelAlign.Enabled = !(hasOutlineBitmap);
 			}
 			// The smart size spin is usable only while no smart size field is chosen.
-			spinLegendHeight.Enabled = Elrevia.Delphi.Units.System.CompareStrings(comboMetaLanguage.Text,"") == 0;
+			spinLegendHeight.Enabled = Borland.Delphi.Units.System.CompareStrings(comboMetaLanguage.Text,"") == 0;
 			// Preview images follow the Enabled states set by the branches above, so this must run
 			// after them. Disabled buttons get their image cleared rather than showing stale
 			// content.

@@ -3,8 +3,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using LorlaRel.NDK.Units;
 using LorlaRel.NDK;
-using Elrevia.Delphi;
-using Elrevia.Vcl;
+using Borland.Delphi;
+using Borland.Vcl;
 
 namespace  LorlaRel.NDK
 {
@@ -35,7 +35,7 @@ namespace  LorlaRel.NDK
                       o_params__.Color                = (Color)previewRenderButton.Tag;
 
                    // A non-empty path in the Tag loads a fill bitmap; anything else clears Bitmap.
-                   if (Elrevia.Delphi.Units.System.CompareStrings(previewSaveButton.Tag as String,  "" ) != 0 )
+                   if (Borland.Delphi.Units.System.CompareStrings(previewSaveButton.Tag as String,  "" ) != 0 )
 		 {
                       // The bitmap is freed in finally even when LoadFromFile throws. The
                       // exception still leaves the method, so nothing after this point is written
@@ -135,7 +135,7 @@ namespace  LorlaRel.NDK
 
                    // Same load, free and propagate rule as the fill bitmap, applied to the
                    // outline.
-                   if (Elrevia.Delphi.Units.System.CompareStrings(exportStartButton.Tag as String,  "" ) != 0 )
+                   if (Borland.Delphi.Units.System.CompareStrings(exportStartButton.Tag as String,  "" ) != 0 )
 		 {
                       DRAROVEL_Bitmap bitmap = new DRAROVEL_Bitmap();
                       try
@@ -178,7 +178,7 @@ namespace  LorlaRel.NDK
 
                // A label counts as present when either Field or Value is non-empty. Because this
                // reads Labels and not the controls, it reflects the stored state.
-               bool hasLabel = Elrevia.Delphi.Units.System.CompareStrings(VectorParams.Labels.Field + VectorParams.Labels.Value,  "" ) != 0 ;
+               bool hasLabel = Borland.Delphi.Units.System.CompareStrings(VectorParams.Labels.Field + VectorParams.Labels.Value,  "" ) != 0 ;
                DRAROVEL_ParamsLabel labelParams = VectorParams.Labels;
                bool notFollow = DRAROVEL_LabelAlignment.gisLabelAlignmentFollow != labelParams.Alignment;
                // ActiveLayer must be a DRAROVEL_LayerVector here; the result of the cast is
@@ -226,8 +226,8 @@ namespace  LorlaRel.NDK
                 previewCopyButton.Enabled               = hasLabel;
                 // The field combo is usable only while the value text is empty, so text and field
                 // are not both edited at once.
-                labelPreviewNote.Enabled         = Elrevia.Delphi.Units.System.CompareStrings(textPreviewPath.Text,  "" ) == 0;
-                comboPreviewQuality.Enabled              = Elrevia.Delphi.Units.System.CompareStrings(textPreviewPath.Text,  "" ) == 0;
+                labelPreviewNote.Enabled         = Borland.Delphi.Units.System.CompareStrings(textPreviewPath.Text,  "" ) == 0;
+                comboPreviewQuality.Enabled              = Borland.Delphi.Units.System.CompareStrings(textPreviewPath.Text,  "" ) == 0;
                 labelPreviewCaption.Enabled                  = ( true);
                 textPreviewPath.Enabled                = ( true);
                 labelExportFormat.Enabled          = hasLabel;
@@ -245,8 +245,8 @@ namespace  LorlaRel.NDK
                 labelExportQuality.Enabled = hasLabel && VectorParams.Labels.OutlineBitmap == null;
                 comboExportSize.Enabled = hasLabel && VectorParams.Labels.OutlineBitmap == null;
                 // The smart-size spin is usable only while no size field is chosen.
-                labelPrintOrientation.Enabled      = hasLabel && (Elrevia.Delphi.Units.System.CompareStrings(comboPrintOrientation.Text,  "" ) == 0);
-                spinPreviewWidth.Enabled         = hasLabel && (Elrevia.Delphi.Units.System.CompareStrings(comboPrintOrientation.Text,  "" ) == 0);
+                labelPrintOrientation.Enabled      = hasLabel && (Borland.Delphi.Units.System.CompareStrings(comboPrintOrientation.Text,  "" ) == 0);
+                spinPreviewWidth.Enabled         = hasLabel && (Borland.Delphi.Units.System.CompareStrings(comboPrintOrientation.Text,  "" ) == 0);
                 labelPrintTitle.Enabled           = hasLabel;
                 comboPrintOrientation.Enabled              = hasLabel;
                 checkOptionTwelve.Enabled             = hasLabel;

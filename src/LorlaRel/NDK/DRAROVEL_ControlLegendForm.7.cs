@@ -3,9 +3,9 @@ namespace LorlaRel.NDK {
   using System.Windows.Forms ;
   using System.Drawing ;
   using System.Data ;
-  using Elrevia.Delphi ;
-  using Elrevia.Vcl ;
-  using Elrevia.Vcl.Units ;
+  using Borland.Delphi ;
+  using Borland.Vcl ;
+  using Borland.Vcl.Units ;
   using LorlaRel.NDK.Units ;
 
 //##########################################################################}
@@ -37,7 +37,7 @@ namespace LorlaRel.NDK {
             zone = GisDefs.DotFloatToStr(spinAboutVersion.Value)+global::Strings.ResourceStrings.ResolveString(613026)+GisDefs.DotFloatToStr(spinAboutRevision.Value)+
               global::Strings.ResourceStrings.ResolveString(613032)+GisParams.ConstructParamColor(GisDefs.ConvertColor(System.Drawing.Color.Black));
           }
-          if( Elrevia.Delphi.Units.System.CompareStrings(SysUtils.Trim(textHeaderValue.Text), "") != 0 ) {
+          if( Borland.Delphi.Units.System.CompareStrings(SysUtils.Trim(textHeaderValue.Text), "") != 0 ) {
              zone = zone + global::Strings.ResourceStrings.ResolveString(613038)+SysUtils.Trim(textHeaderValue.Text);
           }
           headerList.Items[headerList.SelectedIndex] = (System.Object)zone;
@@ -276,7 +276,7 @@ namespace LorlaRel.NDK {
           prm1.Marker.Size = 0;
           prm1.Labels.Position = DRAROVEL_LabelPositions.gisLabelPositionMiddleCenter;
           prm1.Labels.Value = prm1.Labels.Value;
-          if( Elrevia.Delphi.Units.System.CompareStrings(prm1.Labels.Value, "") != 0 || Elrevia.Delphi.Units.System.CompareStrings(prm1.Labels.Field, "") != 0 ) {
+          if( Borland.Delphi.Units.System.CompareStrings(prm1.Labels.Value, "") != 0 || Borland.Delphi.Units.System.CompareStrings(prm1.Labels.Field, "") != 0 ) {
             prm1.Labels.Value = global::Strings.ResourceStrings.ResolveString(613044);
           }
           if( prm1.Labels.Alignment == DRAROVEL_LabelAlignment.gisLabelAlignmentFollow ) {

@@ -2,8 +2,8 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Elrevia.Delphi;
-using Elrevia.Vcl;
+using Borland.Delphi;
+using Borland.Vcl;
 using LorlaRel.NDK.Units;
 
 namespace LorlaRel.NDK
@@ -222,7 +222,7 @@ namespace LorlaRel.NDK
             }
             finally
             {
-                Elrevia.Delphi.TObjectHelper.Free(frm);
+                Borland.Delphi.TObjectHelper.Free(frm);
             }
             
             return result;
@@ -289,7 +289,7 @@ namespace LorlaRel.NDK
                 }
                 finally
                 {
-                    Elrevia.Delphi.TObjectHelper.Free(v);
+                    Borland.Delphi.TObjectHelper.Free(v);
                 }
 
                 // The symbol name goes in Tag, where EditButtonSymbol reads it back to preselect
@@ -342,7 +342,7 @@ namespace LorlaRel.NDK
             }
             finally
             {
-                Elrevia.Delphi.TObjectHelper.Free(frm);
+                Borland.Delphi.TObjectHelper.Free(frm);
             }
             return result;
         }
@@ -414,7 +414,7 @@ namespace LorlaRel.NDK
         /// </param>
         internal void UpdateTextBoxTag(System.Windows.Forms.ComboBox _cb, System.Windows.Forms.TextBox _et)
         {
-            if (Elrevia.Delphi.Units.System.CompareStrings(_et.Text, _cb.Text) == 0 )
+            if (Borland.Delphi.Units.System.CompareStrings(_et.Text, _cb.Text) == 0 )
             {
                 // Tag records whether the text box differs from the combo: byte 0 when the texts
                 // compare equal, 1 when they differ.
@@ -442,12 +442,12 @@ namespace LorlaRel.NDK
             if (
                         (_et.Tag == null)
                         ||
-                        ( Elrevia.Delphi.Units.System.CompareStrings(_et.Tag.ToString(), Strings.ResourceStrings.ResolveString(613558) ) == 0)
+                        ( Borland.Delphi.Units.System.CompareStrings(_et.Tag.ToString(), Strings.ResourceStrings.ResolveString(613558) ) == 0)
                )
             {
                 _et.Text = _cb.Text;
             }
-            if (Elrevia.Delphi.Units.System.CompareStrings(_et.Text, _cb.Text) == 0)
+            if (Borland.Delphi.Units.System.CompareStrings(_et.Text, _cb.Text) == 0)
             {
                 // This stores the char '0', not a byte. Its ToString gives "0", the same as the
                 // byte 0 from UpdateTextBoxTag.
@@ -549,22 +549,22 @@ namespace LorlaRel.NDK
             // shows. With all four strings empty, the result is only the visible or hidden
             // caption.
             if (
-                        (Elrevia.Delphi.Units.System.CompareStrings(_minZ, "") != 0)
+                        (Borland.Delphi.Units.System.CompareStrings(_minZ, "") != 0)
                         ||
-                        (Elrevia.Delphi.Units.System.CompareStrings(_maxZ, "") != 0)
+                        (Borland.Delphi.Units.System.CompareStrings(_maxZ, "") != 0)
                )
             {
-                result = result + Elrevia.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(613564), new object[] { GisResource.GIS_RS_LEGEND_SEC_SCALE, _minZ, _maxZ });
+                result = result + Borland.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(613564), new object[] { GisResource.GIS_RS_LEGEND_SEC_SCALE, _minZ, _maxZ });
             }
             // The query and renderer parts are each appended only when non-empty, and always in
             // this order: scale, query, renderer.
-            if (Elrevia.Delphi.Units.System.CompareStrings(_query, "") != 0)
+            if (Borland.Delphi.Units.System.CompareStrings(_query, "") != 0)
             {
-                result = result + Elrevia.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(613594), new object[] { GisResource.GIS_RS_LEGEND_SEC_QUERY, _query });
+                result = result + Borland.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(613594), new object[] { GisResource.GIS_RS_LEGEND_SEC_QUERY, _query });
             }
-            if (Elrevia.Delphi.Units.System.CompareStrings(_renderer, "") != 0)
+            if (Borland.Delphi.Units.System.CompareStrings(_renderer, "") != 0)
             {
-                result = result + Elrevia.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(613616), new object[] { GisResource.GIS_RS_LEGEND_SEC_RENDERER, _renderer });
+                result = result + Borland.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(613616), new object[] { GisResource.GIS_RS_LEGEND_SEC_RENDERER, _renderer });
             }
             return result;
         }
@@ -638,8 +638,8 @@ namespace LorlaRel.NDK
                                          this.uniqueValuesList.Font.Style, this.uniqueValuesList.Font.Unit,
                                          this.ActiveLayer.GdiCharset, this.uniqueValuesList.Font.GdiVerticalFont);
             {
-                Elrevia.Vcl.TStringList sl = new Elrevia.Vcl.TStringList();
-                Elrevia.Vcl.TStringList slN = new Elrevia.Vcl.TStringList();
+                Borland.Vcl.TStringList sl = new Borland.Vcl.TStringList();
+                Borland.Vcl.TStringList slN = new Borland.Vcl.TStringList();
 
                 try
                 {
@@ -757,47 +757,47 @@ namespace LorlaRel.NDK
                         this.comboDetailType.Items.Add((object)sl.get_Strings(i));
                         this.comboSummaryType.Items.Add((object)sl.get_Strings(i));
                     }
-                    this.fieldButtonScale.FieldsList.Assign((Elrevia.Vcl.TStrings)slN);
-                    this.fieldButtonMeta.FieldsList.Assign((Elrevia.Vcl.TStrings)slN);
-                    this.fieldButtonSource.FieldsList.Assign((Elrevia.Vcl.TStrings)slN);
-                    this.fieldButtonWidth.FieldsList.Assign((Elrevia.Vcl.TStrings)slN);
-                    this.fieldButtonLabel.FieldsList.Assign((Elrevia.Vcl.TStrings)slN);
-                    this.fieldButtonStyle.FieldsList.Assign((Elrevia.Vcl.TStrings)slN);
-                    this.fieldButtonColor.FieldsList.Assign((Elrevia.Vcl.TStrings)slN);
-                    this.fieldButtonFont.FieldsList.Assign((Elrevia.Vcl.TStrings)slN);
-                    this.fieldButtonUnits.FieldsList.Assign((Elrevia.Vcl.TStrings)slN);
-                    this.fieldButtonFormat.FieldsList.Assign((Elrevia.Vcl.TStrings)slN);
-                    this.fieldButtonGrid.FieldsList.Assign((Elrevia.Vcl.TStrings)slN);
-                    this.fieldButtonLegend.FieldsList.Assign((Elrevia.Vcl.TStrings)slN);
-                    this.fieldButtonKey.FieldsList.Assign((Elrevia.Vcl.TStrings)slN);
-                    this.fieldButtonPreview.FieldsList.Assign((Elrevia.Vcl.TStrings)slN);
-                    this.fieldButtonExport.FieldsList.Assign((Elrevia.Vcl.TStrings)slN);
-                    this.fieldButtonPrint.FieldsList.Assign((Elrevia.Vcl.TStrings)slN);
+                    this.fieldButtonScale.FieldsList.Assign((Borland.Vcl.TStrings)slN);
+                    this.fieldButtonMeta.FieldsList.Assign((Borland.Vcl.TStrings)slN);
+                    this.fieldButtonSource.FieldsList.Assign((Borland.Vcl.TStrings)slN);
+                    this.fieldButtonWidth.FieldsList.Assign((Borland.Vcl.TStrings)slN);
+                    this.fieldButtonLabel.FieldsList.Assign((Borland.Vcl.TStrings)slN);
+                    this.fieldButtonStyle.FieldsList.Assign((Borland.Vcl.TStrings)slN);
+                    this.fieldButtonColor.FieldsList.Assign((Borland.Vcl.TStrings)slN);
+                    this.fieldButtonFont.FieldsList.Assign((Borland.Vcl.TStrings)slN);
+                    this.fieldButtonUnits.FieldsList.Assign((Borland.Vcl.TStrings)slN);
+                    this.fieldButtonFormat.FieldsList.Assign((Borland.Vcl.TStrings)slN);
+                    this.fieldButtonGrid.FieldsList.Assign((Borland.Vcl.TStrings)slN);
+                    this.fieldButtonLegend.FieldsList.Assign((Borland.Vcl.TStrings)slN);
+                    this.fieldButtonKey.FieldsList.Assign((Borland.Vcl.TStrings)slN);
+                    this.fieldButtonPreview.FieldsList.Assign((Borland.Vcl.TStrings)slN);
+                    this.fieldButtonExport.FieldsList.Assign((Borland.Vcl.TStrings)slN);
+                    this.fieldButtonPrint.FieldsList.Assign((Borland.Vcl.TStrings)slN);
                 }
                 finally
                 {
                     // Both lists are freed here, after the combos and field buttons have been
                     // filled from them.
-                    Elrevia.Delphi.TObjectHelper.Free(sl);
-                    Elrevia.Delphi.TObjectHelper.Free(slN);
+                    Borland.Delphi.TObjectHelper.Free(sl);
+                    Borland.Delphi.TObjectHelper.Free(slN);
                 }
             }
 
             if ((this.ActiveLayer is DRAROVEL_LayerVector))
             {
-                this.Text = Elrevia.Vcl.Units.SysUtils.Format(GisResource.GIS_RS_LEGEND_DLGVECTOR, new object[] { this.ActiveLayer.Caption });
+                this.Text = Borland.Vcl.Units.SysUtils.Format(GisResource.GIS_RS_LEGEND_DLGVECTOR, new object[] { this.ActiveLayer.Caption });
             }
             else
             {
                 if ((this.ActiveLayer is DRAROVEL_LayerPixel))
                 {
-                    this.Text = Elrevia.Vcl.Units.SysUtils.Format(GisResource.GIS_RS_LEGEND_DLGPIXEL, new object[] { this.ActiveLayer.Caption });
+                    this.Text = Borland.Vcl.Units.SysUtils.Format(GisResource.GIS_RS_LEGEND_DLGPIXEL, new object[] { this.ActiveLayer.Caption });
                 }
                 else
                 {
                     // Layers that are neither vector nor pixel get a generic caption, built from
                     // the resource text plus a format suffix.
-                    this.Text = Elrevia.Vcl.Units.SysUtils.Format(GisResource.GIS_RS_GENERAL_ALLPROJECT + Strings.ResourceStrings.ResolveString(613730), new object[] { this.ActiveLayer.Caption });
+                    this.Text = Borland.Vcl.Units.SysUtils.Format(GisResource.GIS_RS_GENERAL_ALLPROJECT + Strings.ResourceStrings.ResolveString(613730), new object[] { this.ActiveLayer.Caption });
                 }
             }
             // Pages are added again on every call, so only those that suit the current layer show.

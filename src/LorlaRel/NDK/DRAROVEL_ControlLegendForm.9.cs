@@ -1,13 +1,13 @@
 namespace LorlaRel.NDK
 {
   using System;
-  using Elrevia.Delphi;
+  using Borland.Delphi;
   using System.Runtime.InteropServices;
   using System.Windows.Forms;
   using System.Xml.Serialization;
   using System.Security.Permissions;
   using System.Drawing.Drawing2D;
-  using Elrevia.Vcl;
+  using Borland.Vcl;
 
   public partial class DRAROVEL_ControlLegendForm : global::System.Windows.Forms.Form
   {
@@ -39,7 +39,7 @@ namespace LorlaRel.NDK
           }
           else
           {
-            h += Elrevia.Delphi.Units.System.CharToString(a[c - i]);
+            h += Borland.Delphi.Units.System.CharToString(a[c - i]);
           }
 
           c++;
@@ -82,13 +82,13 @@ namespace LorlaRel.NDK
           // Scales below one are shown by their reciprocal, so 0.001 passes 1000 to the format.
           if (_val < 1.0)
           {
-            a = Elrevia.Vcl.Units.SysUtils.Format(global::Strings.ResourceStrings.ResolveString(613748), new object[] { 1.0 / _val });
+            a = Borland.Vcl.Units.SysUtils.Format(global::Strings.ResourceStrings.ResolveString(613748), new object[] { 1.0 / _val });
           }
           else
           {
             if (_val >= 1.0)
             {
-              a = Elrevia.Vcl.Units.SysUtils.Format(global::Strings.ResourceStrings.ResolveString(613764), new object[] { _val / 1.0 });
+              a = Borland.Vcl.Units.SysUtils.Format(global::Strings.ResourceStrings.ResolveString(613764), new object[] { _val / 1.0 });
             }
           }
         }
@@ -99,7 +99,7 @@ namespace LorlaRel.NDK
 
     [ComVisible(false)]
     [CLSCompliant(false)]
-    public class ControlLegendFormClass : global::Elrevia.Delphi.ComponentClassType
+    public class ControlLegendFormClass : global::Borland.Delphi.ComponentClassType
     {
       public static ControlLegendFormClass Instance;
 

@@ -10,7 +10,7 @@ namespace LorlaRel.NDK
     /// <summary>
     /// DRAROVEL_ControlLegend component form.
     /// </summary>
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisControlLegendWinForm")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisControlLegendWinForm")]
     public partial class DRAROVEL_ControlLegendForm : Form
     {
         private System.ComponentModel.IContainer components;

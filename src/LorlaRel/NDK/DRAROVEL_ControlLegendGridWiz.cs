@@ -12,7 +12,7 @@ namespace LorlaRel.NDK
 	/// <summary>
 	///   Form for ControlLegend grid wizard component.
 	/// </summary>
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisControlLegendGridWizWFrm")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisControlLegendGridWizWFrm")]
     public class DRAROVEL_ControlLegendGridWiz : Form
     {
         private System.ComponentModel.Container components = null;
@@ -270,9 +270,9 @@ namespace LorlaRel.NDK
             // the flag tells the ramp whether to use them. The legend step comes before the graph
             // step here.
             Layer.GenerateRamp(
-                (Elrevia.Vcl.TColor)System.Drawing.ColorTranslator.ToWin32((Color)pbMin.Tag),
-                (Elrevia.Vcl.TColor)System.Drawing.ColorTranslator.ToWin32((Color)pbAvg.Tag),
-                (Elrevia.Vcl.TColor)System.Drawing.ColorTranslator.ToWin32((Color)pbMax.Tag),
+                (Borland.Vcl.TColor)System.Drawing.ColorTranslator.ToWin32((Color)pbMin.Tag),
+                (Borland.Vcl.TColor)System.Drawing.ColorTranslator.ToWin32((Color)pbAvg.Tag),
+                (Borland.Vcl.TColor)System.Drawing.ColorTranslator.ToWin32((Color)pbMax.Tag),
                 seMinVal.Value,
                 seAvgVal.Value,
                 seMaxVal.Value,
@@ -540,7 +540,7 @@ namespace LorlaRel.NDK
         /// <summary>Frees the dialog (Delphi Free).</summary>
         public void Free()
         {
-            Elrevia.Delphi.TObjectHelper.Free(this);
+            Borland.Delphi.TObjectHelper.Free(this);
         }
 
         /// <summary>

@@ -11,7 +11,7 @@ namespace LorlaRel.NDK
 	/// Symbol dialog of the legend form: the user names a symbol (a picture, CGM or font symbol
 	/// of the symbol list) or browses for its file; OK prepares it as Symbol.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisControlLegendSYMWinForm")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisControlLegendSYMWinForm")]
 	public class DRAROVEL_ControlLegendSYM : Form
 	{
 		internal TextBox nameBox;

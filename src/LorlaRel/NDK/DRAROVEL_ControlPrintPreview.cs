@@ -14,7 +14,7 @@ namespace LorlaRel.NDK
 	/// own page printing, PrintPage handlers included) into an image of the page, which the
 	/// control shows scaled to fit, centred on a grey background.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisControlPrintPreview")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisControlPrintPreview")]
 	public partial class DRAROVEL_ControlPrintPreview : System.Windows.Forms.UserControl
 	{
 		/// <summary>Resolution of the page image, in dots per inch.</summary>
@@ -151,7 +151,7 @@ namespace LorlaRel.NDK
 
 		[CLSCompliant(false)]
 		[ComVisible(false)]
-		public class MetaClass : Elrevia.Delphi.ComponentClassType
+		public class MetaClass : Borland.Delphi.ComponentClassType
 		{
 			public static MetaClass Instance = new MetaClass();
 

@@ -14,7 +14,7 @@ namespace LorlaRel.NDK
 	/// distance. It repaints after each paint of GIS_Viewer. PrepareEvent is told the distance
 	/// before it is drawn.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisControlScale")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisControlScale")]
 	public partial class DRAROVEL_ControlScale : System.Windows.Forms.Panel, IGIS_Subscribe
 	{
 		internal DRAROVEL_Viewer viewerControl;
@@ -185,7 +185,7 @@ namespace LorlaRel.NDK
 
 		[CLSCompliant(false)]
 		[ComVisible(false)]
-		public class MetaClass : Elrevia.Delphi.ComponentClassType
+		public class MetaClass : Borland.Delphi.ComponentClassType
 		{
 			public static MetaClass Instance = new MetaClass();
 

@@ -2,7 +2,7 @@ namespace LorlaRel.NDK {
     using System;
     using System.Runtime.InteropServices;
     using LorlaRel.NDK.Units;
-    using Elrevia.Delphi;
+    using Borland.Delphi;
     
     
     /// <summary>

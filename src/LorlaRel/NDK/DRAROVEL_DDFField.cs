@@ -2,7 +2,7 @@ namespace LorlaRel.NDK {
     using System;
     using System.ComponentModel;
     using System.Reflection;
-    using Elrevia.Delphi;
+    using Borland.Delphi;
     using System.Runtime.InteropServices;
     using LorlaRel.NDK.Units;
 
@@ -10,7 +10,7 @@ namespace LorlaRel.NDK {
     /// A field of one ISO 8211 record. It stores only an offset and a length into the owning
     /// record's byte buffer, not a copy of the bytes. Offsets are relative to that buffer.
     /// </summary>
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisFile8211")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisFile8211")]
     public class DRAROVEL_DDFField
     {
         /// <summary>
@@ -56,7 +56,7 @@ namespace LorlaRel.NDK {
         /// </summary>
         [ComVisible(false)]
         [CLSCompliant(false)]
-        public class FieldMetaclass : Elrevia.Delphi.ComponentClassType
+        public class FieldMetaclass : Borland.Delphi.ComponentClassType
         {
             public static FieldMetaclass Instance = new FieldMetaclass();
 
@@ -150,7 +150,7 @@ namespace LorlaRel.NDK {
                                 // The slice starts at the current position and is clipped to the
                                 // field's remaining bytes, so the scan cannot run into the next
                                 // field.
-                                var _aptrData = (byte[])Elrevia.Delphi.Units.System.SubArray((ownerRecord ?? fieldDefn.module.record).data, typeof(byte).TypeHandle, dataOffset + offset - 0, dataLength - offset);
+                                var _aptrData = (byte[])Borland.Delphi.Units.System.SubArray((ownerRecord ?? fieldDefn.module.record).data, typeof(byte).TypeHandle, dataOffset + offset - 0, dataLength - offset);
                                 subfield.ScanFieldEnd(_aptrData, dataLength - offset, ref bytesConsumed);
                                 offset += bytesConsumed;
 
@@ -188,7 +188,7 @@ namespace LorlaRel.NDK {
             if (fieldDefn.FixedWidth > 0)
             {
                 // Any partial trailing repeat is dropped: 25 bytes of width 12 give 2.
-                return (int)Elrevia.Delphi.Units.System.TruncToInt64(1.0 * dataLength / fieldDefn.FixedWidth);
+                return (int)Borland.Delphi.Units.System.TruncToInt64(1.0 * dataLength / fieldDefn.FixedWidth);
             }
 
             offset = 0;
@@ -212,7 +212,7 @@ namespace LorlaRel.NDK {
                         }
                         else
                         {
-                            subfield.ScanFieldEnd((byte[])Elrevia.Delphi.Units.System.SubArray(_record.Data, typeof(byte).TypeHandle, dataOffset + offset - 0, Int32.MaxValue), dataLength - offset, ref bytesConsumed);
+                            subfield.ScanFieldEnd((byte[])Borland.Delphi.Units.System.SubArray(_record.Data, typeof(byte).TypeHandle, dataOffset + offset - 0, Int32.MaxValue), dataLength - offset, ref bytesConsumed);
                         }
 
                         offset += bytesConsumed;

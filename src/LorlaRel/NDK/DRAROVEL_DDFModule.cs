@@ -5,7 +5,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Text;
 
-using Elrevia.Delphi;
+using Borland.Delphi;
 
 namespace LorlaRel.NDK
 {

@@ -2,13 +2,13 @@ using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using Elrevia.Delphi;
-using Elrevia.Vcl;
+using Borland.Delphi;
+using Borland.Vcl;
 using LorlaRel.NDK;
 
 namespace LorlaRel.NDK
 {
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisFile8211")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisFile8211")]
 	public class DRAROVEL_DDFSubfieldDefn : DRAROVEL_BaseObject
 	{
 		internal DRAROVEL_DDFModule module;
@@ -176,7 +176,7 @@ namespace LorlaRel.NDK
 					else
 					{
 						binaryFormat = (DRAROVEL_DDFBinaryFormat)(byte)(formatString[LorlaRel.NDK.Units.GisDefs.StringFirst() + 1 - 1] - 48);
-						fixedWidth = Elrevia.Vcl.Units.SysUtils.StrToInt(Elrevia.Delphi.Units.System.CharToString(formatString[LorlaRel.NDK.Units.GisDefs.StringFirst() + 2 - 1]));
+						fixedWidth = Borland.Vcl.Units.SysUtils.StrToInt(Borland.Delphi.Units.System.CharToString(formatString[LorlaRel.NDK.Units.GisDefs.StringFirst() + 2 - 1]));
 						if ((((binaryFormat == DRAROVEL_DDFBinaryFormat.SInt) 
 							|| (binaryFormat == DRAROVEL_DDFBinaryFormat.UInt))))
 						{
@@ -207,7 +207,7 @@ namespace LorlaRel.NDK
 				cachedLength = width + 1;
 				cachedData = new byte[cachedLength];
 			}
-			cachedData = (byte[])Elrevia.Delphi.Units.System.SubArray(_sourceData, typeof(byte).TypeHandle, 0, width);
+			cachedData = (byte[])Borland.Delphi.Units.System.SubArray(_sourceData, typeof(byte).TypeHandle, 0, width);
 			result = cachedData;
 			return result;
 		}
@@ -224,7 +224,7 @@ namespace LorlaRel.NDK
 				case 'I':
 				case 'R':
 				case 'S':
-					result = Elrevia.Delphi.Units.System.ParseDouble(module.DDFScanString(GetStringData(_sourceData, _maxBytes, ref _consumedBytes), 0, int.MaxValue), ref i);
+					result = Borland.Delphi.Units.System.ParseDouble(module.DDFScanString(GetStringData(_sourceData, _maxBytes, ref _consumedBytes), 0, int.MaxValue), ref i);
 					break;
 				case 'B':
 				case 'b':
@@ -243,7 +243,7 @@ namespace LorlaRel.NDK
 					}
 					else
 					{
-						abyTemp1 = (byte[])Elrevia.Delphi.Units.System.SubArray(_sourceData, typeof(byte).TypeHandle, 0, fixedWidth);
+						abyTemp1 = (byte[])Borland.Delphi.Units.System.SubArray(_sourceData, typeof(byte).TypeHandle, 0, fixedWidth);
 					}
 
 					switch (binaryFormat)
@@ -321,7 +321,7 @@ namespace LorlaRel.NDK
 				case 'I':
 				case 'R':
 				case 'S':
-					result = Elrevia.Delphi.Units.System.ParseInt32(module.DDFScanString(GetStringData(_sourceData, _maxBytes, ref _consumedBytes), 0, int.MaxValue), ref i);
+					result = Borland.Delphi.Units.System.ParseInt32(module.DDFScanString(GetStringData(_sourceData, _maxBytes, ref _consumedBytes), 0, int.MaxValue), ref i);
 					break;
 				case 'B':
 				case 'b':
@@ -340,7 +340,7 @@ namespace LorlaRel.NDK
 					}
 					else
 					{
-						abyTemp2 = (byte[])Elrevia.Delphi.Units.System.SubArray(_sourceData, typeof(byte).TypeHandle, 0, fixedWidth);
+						abyTemp2 = (byte[])Borland.Delphi.Units.System.SubArray(_sourceData, typeof(byte).TypeHandle, 0, fixedWidth);
 					}
 					switch (binaryFormat)
 					{
@@ -485,8 +485,8 @@ namespace LorlaRel.NDK
 					break;
 				}
 			}
-			t1.Text = Elrevia.Delphi.Units.System.CopyStringPart(self.formatString, start, i);
-			result = Elrevia.Vcl.Units.SysUtils.StrToInt(t1.Text);
+			t1.Text = Borland.Delphi.Units.System.CopyStringPart(self.formatString, start, i);
+			result = Borland.Vcl.Units.SysUtils.StrToInt(t1.Text);
 			return result;
 		}
 		[ComVisible(false)]

@@ -4,7 +4,7 @@ using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using Elrevia.Delphi;
+using Borland.Delphi;
 using LorlaRel.NDK.Units;
 
 namespace LorlaRel.NDK
@@ -35,7 +35,7 @@ namespace LorlaRel.NDK
         protected internal EngineOptionsData options;
         protected internal DRAROVEL_MultiUser FMultiUserMode;
         protected internal bool FIsInitializedProvider;
-        protected internal Elrevia.Vcl.TGetStrProc FOnSQLExecute;
+        protected internal Borland.Vcl.TGetStrProc FOnSQLExecute;
         protected internal bool Disposed_;
 
         #endregion
@@ -46,7 +46,7 @@ namespace LorlaRel.NDK
         /// Each provider implements the whole interface below. Query calls address an open query by
         /// _cursor, and table calls address a table by _id.
         /// </summary>
-        public abstract void sqlConnect([In] Elrevia.Vcl.TStrings _sqlParameters);
+        public abstract void sqlConnect([In] Borland.Vcl.TStrings _sqlParameters);
         public abstract void sqlDisconnect();
         public abstract void sqlTransactUpdateStart();
         public abstract void sqlTransactUpdateCommit();
@@ -67,41 +67,41 @@ namespace LorlaRel.NDK
         public abstract bool sqlQueryEof([In] int _cursor);
         public abstract bool sqlTableEof([In] int _id);
         public abstract int sqlQueryGetFieldIndex([In] string _name, [In] int _cursor);
-        [return: Elrevia.Vcl.Variant]
+        [return: Borland.Vcl.Variant]
         public abstract object sqlQueryGetField([In] string _name, [In] int _cursor);
-        [return: Elrevia.Vcl.Variant]
+        [return: Borland.Vcl.Variant]
         public abstract object sqlQueryGetFieldById([In] int _id, [In] int _cursor);
-        [return: Elrevia.Vcl.Variant]
+        [return: Borland.Vcl.Variant]
         public abstract object sqlTableGetField([In] int _id, [In] string _name);
-        public abstract void sqlTableSetField([In] int _id, [In] string _name, [In] [Elrevia.Vcl.Variant] object _val, [In] int _defSize);
-        public abstract void sqlQuerySetField([In] int _id, [In] string _name, [In] [Elrevia.Vcl.Variant] object _val, [In] int _defSize);
-        [return: Elrevia.Vcl.Variant]
+        public abstract void sqlTableSetField([In] int _id, [In] string _name, [In] [Borland.Vcl.Variant] object _val, [In] int _defSize);
+        public abstract void sqlQuerySetField([In] int _id, [In] string _name, [In] [Borland.Vcl.Variant] object _val, [In] int _defSize);
+        [return: Borland.Vcl.Variant]
         public abstract object sqlGetBindedField([In] int _field, [In] bool _rebindFields, [In] int _cursor);
         public abstract void sqlQueryStructure([In] string _uidname, [In] DRAROVEL_OnLayerAddField _OnAddField);
         public abstract int sqlQueryNameGEOUID([In] string _field, [In] string _fieldEx, [In] int _cursor);
-        [return: Elrevia.Vcl.Variant]
+        [return: Borland.Vcl.Variant]
         public abstract object sqlQueryGetGEOUID([In] string _field, [In] int _cursor);
-        [return: Elrevia.Vcl.Variant]
+        [return: Borland.Vcl.Variant]
         public abstract object sqlQueryGetGEOUID([In] int _index, [In] int _cursor);
-        [return: Elrevia.Vcl.Variant]
+        [return: Borland.Vcl.Variant]
         public abstract object sqlQueryGetSHAPETYPE([In] string _field, [In] int _cursor);
-        [return: Elrevia.Vcl.Variant]
+        [return: Borland.Vcl.Variant]
         public abstract object sqlQueryGetXMIN([In] string _field, [In] int _cursor);
-        [return: Elrevia.Vcl.Variant]
+        [return: Borland.Vcl.Variant]
         public abstract object sqlQueryGetYMIN([In] string _field, [In] int _cursor);
-        [return: Elrevia.Vcl.OleVariant]
+        [return: Borland.Vcl.OleVariant]
         public abstract object sqlQueryGetGeomVAR([In] string _field, [In] string _fieldEx, [In] int _cursor, [In] bool _forceValue = false);
-        public abstract Elrevia.Vcl.TStream sqlQueryGetBlob([In] int _cursor, [In] string _name);
+        public abstract Borland.Vcl.TStream sqlQueryGetBlob([In] int _cursor, [In] string _name);
         public abstract DRAROVEL_Bytes sqlQueryGetGeomPtr([In] string _field, [In] string _fieldEx, [In] int _cursor);
         public abstract byte[] sqlQueryGetGeomPtr([In] string _field, [In] int _cursor);
-        public abstract void sqlTableSetGeometry([In] int _id, [In] string _name, [In] [Elrevia.Vcl.OleVariant] object _data, [In] Elrevia.Vcl.TMemoryStream _blob = null);
-        public abstract void sqlQuerySetGeometry([In] string _name, [In] DRAROVEL_ShapeType _shapeType, [In] [Elrevia.Vcl.Variant] object _partsBuf, [In] [Elrevia.Vcl.Variant] object _pointsBuf, [In] [Elrevia.Vcl.Variant] object _pointsZBuf, [In] [Elrevia.Vcl.Variant] object _pointsMBuf, [In] int _srid);
-        public abstract void sqlQuerySetGeometry([In] string _name, [In] [Elrevia.Vcl.OleVariant] object _data);
+        public abstract void sqlTableSetGeometry([In] int _id, [In] string _name, [In] [Borland.Vcl.OleVariant] object _data, [In] Borland.Vcl.TMemoryStream _blob = null);
+        public abstract void sqlQuerySetGeometry([In] string _name, [In] DRAROVEL_ShapeType _shapeType, [In] [Borland.Vcl.Variant] object _partsBuf, [In] [Borland.Vcl.Variant] object _pointsBuf, [In] [Borland.Vcl.Variant] object _pointsZBuf, [In] [Borland.Vcl.Variant] object _pointsMBuf, [In] int _srid);
+        public abstract void sqlQuerySetGeometry([In] string _name, [In] [Borland.Vcl.OleVariant] object _data);
         public abstract void sqlQueryUnPrepareGetGeom();
         public abstract int sqlBindField([In] string _field, [In] int _cursor);
         public abstract void sqlBuild([In] string _path, [In] DRAROVEL_Extent _extent, [In] DRAROVEL_ShapeType _type, [In] string _storage, [In] string _layerName);
         public abstract void sqlUpdateStart([In] string _table, [In] string _tableEx);
-        public abstract Elrevia.Vcl.TStringList sqlGetParams([In] int _idx);
+        public abstract Borland.Vcl.TStringList sqlGetParams([In] int _idx);
         public abstract void sqlCreateParam([In] string _name, [In] int _type, [In] int _size, [In] int _prec);
         public abstract bool sqlQueryGeometryIsText([In] int _cursor);
         public abstract void cursorOpen([In] int _cursor);
@@ -118,13 +118,13 @@ namespace LorlaRel.NDK
         {
             // Every flag is recomputed on each call, so switching dialect clears the flag of the
             // previous one. A dialect that matches none of the names leaves all seven flags false.
-            FisOracle = Elrevia.Delphi.Units.System.CompareStrings(_dialect, Strings.ResourceStrings.ResolveString(64242)) == 0;
-            FisMySql = Elrevia.Delphi.Units.System.CompareStrings(_dialect, Strings.ResourceStrings.ResolveString(64258)) == 0;
-            FisPostgreSQL = Elrevia.Delphi.Units.System.CompareStrings(_dialect, Strings.ResourceStrings.ResolveString(64272)) == 0;
-            FisMSSQL = Elrevia.Delphi.Units.System.CompareStrings(_dialect, Strings.ResourceStrings.ResolveString(64296)) == 0;
-            FisMSJET = Elrevia.Delphi.Units.System.CompareStrings(_dialect, Strings.ResourceStrings.ResolveString(64310)) == 0;
-            FisDB2 = Elrevia.Delphi.Units.System.CompareStrings(_dialect, Strings.ResourceStrings.ResolveString(64324)) == 0;
-            FisInterbase = Elrevia.Delphi.Units.System.CompareStrings(_dialect, Strings.ResourceStrings.ResolveString(64334)) == 0;
+            FisOracle = Borland.Delphi.Units.System.CompareStrings(_dialect, Strings.ResourceStrings.ResolveString(64242)) == 0;
+            FisMySql = Borland.Delphi.Units.System.CompareStrings(_dialect, Strings.ResourceStrings.ResolveString(64258)) == 0;
+            FisPostgreSQL = Borland.Delphi.Units.System.CompareStrings(_dialect, Strings.ResourceStrings.ResolveString(64272)) == 0;
+            FisMSSQL = Borland.Delphi.Units.System.CompareStrings(_dialect, Strings.ResourceStrings.ResolveString(64296)) == 0;
+            FisMSJET = Borland.Delphi.Units.System.CompareStrings(_dialect, Strings.ResourceStrings.ResolveString(64310)) == 0;
+            FisDB2 = Borland.Delphi.Units.System.CompareStrings(_dialect, Strings.ResourceStrings.ResolveString(64324)) == 0;
+            FisInterbase = Borland.Delphi.Units.System.CompareStrings(_dialect, Strings.ResourceStrings.ResolveString(64334)) == 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -151,8 +151,8 @@ namespace LorlaRel.NDK
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual void sqlInitialize(
-              [In] Elrevia.Vcl.TStrings _sqlParameters
-            , [In] Elrevia.Vcl.TStrings _sqlDialectList
+              [In] Borland.Vcl.TStrings _sqlParameters
+            , [In] Borland.Vcl.TStrings _sqlDialectList
             )
         {
             int lValueEngineOption;
@@ -176,7 +176,7 @@ namespace LorlaRel.NDK
                 // The dialect is upper-cased before the flag comparisons in setCurrentSQLDialect.
                 // ToUpper is only reached when the value compares unequal to null. Otherwise the
                 // empty string is used, which leaves every dialect flag false.
-                CurrentSQLDialect = ((Elrevia.Delphi.Units.System.CompareStrings(lDialect, null)) != 0 ? lDialect.ToUpper() : "").ToString();
+                CurrentSQLDialect = ((Borland.Delphi.Units.System.CompareStrings(lDialect, null)) != 0 ? lDialect.ToUpper() : "").ToString();
                 // gisDefault is passed as the fallback for the multi-user parameter.
                 FMultiUserMode = GisParams.ParamMultiUser(lParamMultiUserMode, DRAROVEL_MultiUser.gisDefault);
             }
@@ -228,11 +228,11 @@ namespace LorlaRel.NDK
                 // The storage name is derived from the database type only when the path gives none
                 // directly. Three known types map to fixed names, and every other type, including
                 // an empty one, gets the last default name.
-                if ((Elrevia.Delphi.Units.System.CompareStrings(lHolder.Caption, "")) == 0)
+                if ((Borland.Delphi.Units.System.CompareStrings(lHolder.Caption, "")) == 0)
                 {
                     {
                         GisDefs.GetSQLParamFromPath(_path, Strings.ResourceStrings.ResolveString(64480), ref lDBType);
-                        if ((Elrevia.Delphi.Units.System.CompareStrings(lDBType, Strings.ResourceStrings.ResolveString(64498))) == 0)
+                        if ((Borland.Delphi.Units.System.CompareStrings(lDBType, Strings.ResourceStrings.ResolveString(64498))) == 0)
                         {
                             {
                                 lHolder.Caption = Strings.ResourceStrings.ResolveString(64504);
@@ -240,7 +240,7 @@ namespace LorlaRel.NDK
                         }
                         else
                         {
-                            if ((Elrevia.Delphi.Units.System.CompareStrings(lDBType, Strings.ResourceStrings.ResolveString(64530))) == 0)
+                            if ((Borland.Delphi.Units.System.CompareStrings(lDBType, Strings.ResourceStrings.ResolveString(64530))) == 0)
                             {
                                 {
                                     lHolder.Caption = Strings.ResourceStrings.ResolveString(64536);
@@ -248,7 +248,7 @@ namespace LorlaRel.NDK
                             }
                             else
                             {
-                                if ((Elrevia.Delphi.Units.System.CompareStrings(lDBType, Strings.ResourceStrings.ResolveString(64574))) == 0)
+                                if ((Borland.Delphi.Units.System.CompareStrings(lDBType, Strings.ResourceStrings.ResolveString(64574))) == 0)
                                 {
                                     {
                                         lHolder.Caption = Strings.ResourceStrings.ResolveString(64580);
@@ -278,7 +278,7 @@ namespace LorlaRel.NDK
             bool _result;
             // CompareText ignores case, so storage names differing only in letter case still
             // match.
-            _result = Elrevia.Vcl.Units.SysUtils.CompareText(_holder.Caption, _storage) == 0;
+            _result = Borland.Vcl.Units.SysUtils.CompareText(_holder.Caption, _storage) == 0;
             return _result;
         }
 
@@ -509,7 +509,7 @@ namespace LorlaRel.NDK
         }
 
         [Browsable(false)]
-        public event Elrevia.Vcl.TGetStrProc OnSQLExecute
+        public event Borland.Vcl.TGetStrProc OnSQLExecute
         {
             // Synchronized locks on this instance, so the add, remove and the accessor methods
             // below serialize against each other.
@@ -531,17 +531,17 @@ namespace LorlaRel.NDK
         }
 
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
-        public Elrevia.Vcl.TGetStrProc get_OnSQLExecute(
+        public Borland.Vcl.TGetStrProc get_OnSQLExecute(
             )
         {
-            Elrevia.Vcl.TGetStrProc _result = default(Elrevia.Vcl.TGetStrProc);
+            Borland.Vcl.TGetStrProc _result = default(Borland.Vcl.TGetStrProc);
             _result = FOnSQLExecute;
             return _result;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public void set_OnSQLExecute(
-              Elrevia.Vcl.TGetStrProc Value
+              Borland.Vcl.TGetStrProc Value
             )
         {
             // Assigning null removes the handler.

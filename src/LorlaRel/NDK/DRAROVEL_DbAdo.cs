@@ -1,8 +1,8 @@
 using System;
-using Elrevia.Delphi;
-using Elrevia.Delphi.Units;
-using Elrevia.Vcl;
-using Elrevia.Vcl.Units;
+using Borland.Delphi;
+using Borland.Delphi.Units;
+using Borland.Vcl;
+using Borland.Vcl.Units;
 using LorlaRel.NDK.Units;
 
 namespace LorlaRel.NDK
@@ -13,7 +13,7 @@ namespace LorlaRel.NDK
     /// instead of it for PostgreSQL) and one command object that collects a single statement until
     /// it is posted.
     /// </summary>
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisDbADO")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisDbADO")]
     public class DRAROVEL_DbAdo : DRAROVEL_DbAbstract
     {
         internal _Connection Connection;
@@ -42,11 +42,11 @@ namespace LorlaRel.NDK
             {
                 if (IsPostgreSQL)
                 {
-                    Result = "E'" + escapeLiteral(Elrevia.Delphi.Units.System.CopyStringPart(_text, 1, _size)) + "'";
+                    Result = "E'" + escapeLiteral(Borland.Delphi.Units.System.CopyStringPart(_text, 1, _size)) + "'";
                 }
                 else
                 {
-                    Result = Elrevia.Delphi.Units.System.CopyStringPart(_text, 1, _size);
+                    Result = Borland.Delphi.Units.System.CopyStringPart(_text, 1, _size);
                 }
             }
             else
@@ -253,7 +253,7 @@ namespace LorlaRel.NDK
         /// </summary>
         public override void sqlQueryAppend( [System.Runtime.InteropServices.In] string _query )
         {
-            if( Elrevia.Delphi.Units.System.CompareStrings(Command.CommandText, "") == 0 )
+            if( Borland.Delphi.Units.System.CompareStrings(Command.CommandText, "") == 0 )
             {
                 Command.CommandText = _query;
                 Command.CommandType = 1; 
@@ -275,7 +275,7 @@ namespace LorlaRel.NDK
             string sqlText = _query;
             if (Cursors[_cursor].Recordset.State != 0)
             {
-                if (Elrevia.Delphi.Units.System.CompareStrings(Cursors[_cursor].LastQuery, sqlText) == 0)
+                if (Borland.Delphi.Units.System.CompareStrings(Cursors[_cursor].LastQuery, sqlText) == 0)
                 {
                     try
                     {
@@ -318,7 +318,7 @@ namespace LorlaRel.NDK
             object _val;
 
             // An empty command is skipped without raising the event.
-            if (Elrevia.Delphi.Units.System.CompareStrings(_command, "") != 0)
+            if (Borland.Delphi.Units.System.CompareStrings(_command, "") != 0)
             {
                 if (FOnSQLExecute != null)
                     FOnSQLExecute(_command);
@@ -476,7 +476,7 @@ namespace LorlaRel.NDK
             string s = null ;
             TDateTime dt ;
 
-            if (Elrevia.Delphi.Units.System.CompareStrings(_name, "") != 0)
+            if (Borland.Delphi.Units.System.CompareStrings(_name, "") != 0)
             {
                 // The string length limit for PostgreSQL is _defSize, but only for table slot 1.
                 // Other slots get -1 (no truncation). Other DBMS truncate to the column's
@@ -623,7 +623,7 @@ namespace LorlaRel.NDK
             _Parameter _param;
 
             for( I = Command.Parameters.Count - 1, i = 0; i <= I ; ++i )
-                if( ( Command.Parameters[ i ] != null ) && ( Elrevia.Delphi.Units.System.CompareStrings(Command.Parameters[ i ].Name, _name) == 0 ) )
+                if( ( Command.Parameters[ i ] != null ) && ( Borland.Delphi.Units.System.CompareStrings(Command.Parameters[ i ].Name, _name) == 0 ) )
                 {
                     Command.Parameters[ i ].Value = GisDefs.ConvertVar(_val);
                     found = true;
@@ -667,11 +667,11 @@ namespace LorlaRel.NDK
 
                     case DRAROVEL_VariantType.gisVarAnsiString:
                         // Strings are cut to _defSize characters, and -1 keeps them whole.
-                        _param = Command.CreateParameter(_name, 200, 1, _defSize, VariantHelper.op_Implicit((_defSize >= 0) ? Elrevia.Delphi.Units.System.CopyStringPart(GisDefs.VarToString(_val), 1, _defSize) : GisDefs.VarToString(_val)));
+                        _param = Command.CreateParameter(_name, 200, 1, _defSize, VariantHelper.op_Implicit((_defSize >= 0) ? Borland.Delphi.Units.System.CopyStringPart(GisDefs.VarToString(_val), 1, _defSize) : GisDefs.VarToString(_val)));
                         break;
                     
                     case DRAROVEL_VariantType.gisVarWideString:
-                        _param = Command.CreateParameter(_name, 200, 1, _defSize, VariantHelper.op_Implicit((_defSize >= 0) ? Elrevia.Delphi.Units.System.CopyStringPart(GisDefs.VarToString(_val), 1, _defSize) : GisDefs.VarToString(_val)));
+                        _param = Command.CreateParameter(_name, 200, 1, _defSize, VariantHelper.op_Implicit((_defSize >= 0) ? Borland.Delphi.Units.System.CopyStringPart(GisDefs.VarToString(_val), 1, _defSize) : GisDefs.VarToString(_val)));
                         break;
 
                     default:
@@ -903,7 +903,7 @@ namespace LorlaRel.NDK
 
             if( Cursors[ _cursor ].GeomVarField == null ) 
             {
-                if (Elrevia.Delphi.Units.System.CompareStrings(_fieldEx, "") == 0)
+                if (Borland.Delphi.Units.System.CompareStrings(_fieldEx, "") == 0)
                     Cursors[ _cursor ].GeomVarField = Cursors[ _cursor ].Recordset.Fields[ _field ];
                 else
                 {
@@ -1146,7 +1146,7 @@ namespace LorlaRel.NDK
                   "SETUP",
                   ref uri) == 1)
             {
-                if (Elrevia.Delphi.Units.System.CompareStrings(uri, "") == 0)
+                if (Borland.Delphi.Units.System.CompareStrings(uri, "") == 0)
                 {
                     string p;
                     p = GisDefs.GetPathAbsolute("", pth)  ;
@@ -1156,7 +1156,7 @@ namespace LorlaRel.NDK
                         tbl = _layerName;
                         // Without a layer name, the table name is the file name without folder and
                         // extension.
-                        if (Elrevia.Delphi.Units.System.CompareStrings(tbl, "") == 0)
+                        if (Borland.Delphi.Units.System.CompareStrings(tbl, "") == 0)
                             tbl = GisDefs.GetFileName(GisDefs.GetPathNoExt(pth));
 
                         table = GisDefs.CanonicalSQLName(tbl);
@@ -1343,7 +1343,7 @@ namespace LorlaRel.NDK
             for (I = ((Cursors[_cursor].FieldBindings == null) ? (0) : (Cursors[_cursor].FieldBindings.Length)) - 1, i = 0; i <= I; ++i)
             {
                 name = Cursors[_cursor].FieldBindings[i].FieldName;
-                if (Elrevia.Delphi.Units.System.CompareStrings(name, "") != 0)
+                if (Borland.Delphi.Units.System.CompareStrings(name, "") != 0)
                     Cursors[_cursor].FieldBindings[i].Field = Cursors[_cursor].Recordset.Fields[name];
             }
         }

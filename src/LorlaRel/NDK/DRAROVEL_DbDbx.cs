@@ -8,7 +8,7 @@ namespace LorlaRel.NDK
     /// <summary>
     ///   DbDbx database handling class.
     /// </summary>
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisDbDbx")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisDbDbx")]
     public class DRAROVEL_DbDbx 
     : 
     DRAROVEL_DbAbstract
@@ -61,7 +61,7 @@ namespace LorlaRel.NDK
             /// <summary>
             ///   For internal use only
             /// </summary>
-            public Elrevia.Vcl.TSQLQuery Query;
+            public Borland.Vcl.TSQLQuery Query;
             
             /// <summary>
             ///   For internal use only
@@ -76,27 +76,27 @@ namespace LorlaRel.NDK
             /// <summary>
             ///   For internal use only
             /// </summary>
-            public Elrevia.Vcl.TField UidField;
+            public Borland.Vcl.TField UidField;
             
             /// <summary>
             ///   For internal use only
             /// </summary>
-            public Elrevia.Vcl.TField ShapeTypeField;
+            public Borland.Vcl.TField ShapeTypeField;
             
             /// <summary>
             ///   For internal use only
             /// </summary>
-            public Elrevia.Vcl.TField XminField;
+            public Borland.Vcl.TField XminField;
             
             /// <summary>
             ///   For internal use only
             /// </summary>
-            public Elrevia.Vcl.TField YminField;
+            public Borland.Vcl.TField YminField;
             
             /// <summary>
             ///   For internal use only
             /// </summary>
-            public Elrevia.Vcl.TField GeomField;
+            public Borland.Vcl.TField GeomField;
             
             [MethodImpl(MethodImplOptions.NoInlining)]
             static CursorState()
@@ -113,7 +113,7 @@ namespace LorlaRel.NDK
                 /// <summary>
                 ///   For internal use only
                 /// </summary>
-                public Elrevia.Vcl.TField Field;
+                public Borland.Vcl.TField Field;
                 
                 /// <summary>
                 ///   For internal use only
@@ -133,9 +133,9 @@ namespace LorlaRel.NDK
         /// <summary>
         ///   For internal use only
         /// </summary>
-        internal Elrevia.Vcl.TSQLConnection SharedConnectionHandle;
+        internal Borland.Vcl.TSQLConnection SharedConnectionHandle;
 #pragma warning disable 1591
-        internal Elrevia.Vcl.TSQLConnection MainConnection;
+        internal Borland.Vcl.TSQLConnection MainConnection;
         
         /// <summary>
         ///   For internal use only
@@ -145,17 +145,17 @@ namespace LorlaRel.NDK
         /// <summary>
         ///   For internal use only
         /// </summary>
-        internal Elrevia.Vcl.TSQLQuery[] Tables;
+        internal Borland.Vcl.TSQLQuery[] Tables;
         
         /// <summary>
         ///   For internal use only
         /// </summary>
-        internal Elrevia.Vcl.TParams[] TableParams;
+        internal Borland.Vcl.TParams[] TableParams;
         
         /// <summary>
         ///   For internal use only
         /// </summary>
-        internal Elrevia.Vcl.TTransactionDesc TransactionDesc;
+        internal Borland.Vcl.TTransactionDesc TransactionDesc;
         internal byte[] GeomBuffer;
         
         /// <summary>
@@ -176,13 +176,13 @@ namespace LorlaRel.NDK
         )
         {
             int i ;
-            Elrevia.Vcl.TParam par ;
+            Borland.Vcl.TParam par ;
             TableParams[_idx].Clear(  ) ;
             for ( i = 0; i <= Tables[_idx].Fields.Count - 1; i++ )
             {
-                if ( (int)(Tables[_idx].Fields[i].DataType)==(int)(Elrevia.Vcl.TFieldType.@ftBCD) || (int)(Tables[_idx].Fields[i].DataType)==(int)(Elrevia.Vcl.TFieldType.@ftFMTBcd) )
+                if ( (int)(Tables[_idx].Fields[i].DataType)==(int)(Borland.Vcl.TFieldType.@ftBCD) || (int)(Tables[_idx].Fields[i].DataType)==(int)(Borland.Vcl.TFieldType.@ftFMTBcd) )
                  {
-                    par = ((Elrevia.Vcl.TParam)((object)TableParams[_idx].Add(  )));
+                    par = ((Borland.Vcl.TParam)((object)TableParams[_idx].Add(  )));
                     par.Name = Tables[_idx].Fields[i].FieldName ;
                     par.DataType = Tables[_idx].Fields[i].DataType ;
                     par.Size = Tables[_idx].Fields[i].DataSize ;
@@ -192,7 +192,7 @@ namespace LorlaRel.NDK
                 }
                 else
                  {
-                    ((Elrevia.Vcl.TParam)((object)TableParams[_idx].Add(  ))).AssignField( Tables[_idx].Fields[i] ) ;
+                    ((Borland.Vcl.TParam)((object)TableParams[_idx].Add(  ))).AssignField( Tables[_idx].Fields[i] ) ;
                 }
             }
         }
@@ -200,7 +200,7 @@ namespace LorlaRel.NDK
         /// <inheritdoc/>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void sqlConnect(
-             [In]  Elrevia.Vcl.TStrings _sqlParameters
+             [In]  Borland.Vcl.TStrings _sqlParameters
         )
         {
             string secmem ;
@@ -208,7 +208,7 @@ namespace LorlaRel.NDK
             bool secUserName ;
             DRAROVEL_SharedConnections sdk ;
             string host, port, user, role ;
-            Elrevia.Vcl.TStringList path ;
+            Borland.Vcl.TStringList path ;
             object TempObj1 ;
             
             if ( SharedConnection == null )
@@ -216,7 +216,7 @@ namespace LorlaRel.NDK
                 if ( ( MainConnection == null ) || ( ( MainConnection != null ) && !MainConnection.Connected ) )
                 {
                     secmem =   _sqlParameters.get_Values( Strings.ResourceStrings.ResolveString( 502890 ) ) ;
-                    path = new Elrevia.Vcl.TStringList() ;
+                    path = new Borland.Vcl.TStringList() ;
                     try
                     {
                         path.Assign( _sqlParameters ) ;
@@ -226,7 +226,7 @@ namespace LorlaRel.NDK
                         port =   _sqlParameters.get_Values( Strings.ResourceStrings.ResolveString( 502954 ) ) ;
                         user =   _sqlParameters.get_Values( Strings.ResourceStrings.ResolveString( 502984 ) ) ;
                         role =   _sqlParameters.get_Values( Strings.ResourceStrings.ResolveString( 503006 ) ) ;
-                        if ( Elrevia.Delphi.Units.System.CompareStrings( secmem, Strings.ResourceStrings.ResolveString( 503032 ) ) == 0 )
+                        if ( Borland.Delphi.Units.System.CompareStrings( secmem, Strings.ResourceStrings.ResolveString( 503032 ) ) == 0 )
                         {
                             secUserName = true ;
                         }
@@ -240,7 +240,7 @@ namespace LorlaRel.NDK
                             {
                                 secmemUpper = "";
                             }
-                            secUserName = Elrevia.Delphi.Units.System.CompareStrings( secmemUpper, Strings.ResourceStrings.ResolveString( 503038 ) ) == 0;
+                            secUserName = Borland.Delphi.Units.System.CompareStrings( secmemUpper, Strings.ResourceStrings.ResolveString( 503038 ) ) == 0;
                         }
                         MainConnection = sdk.OpenDBX( host, port, user, role, secUserName, path );
                     }
@@ -248,7 +248,7 @@ namespace LorlaRel.NDK
                     {
                         TempObj1 = path;
                         LorlaRel.NDK.Units.GisDefs.FreeObject( ref TempObj1 );
-                        path = TempObj1 as Elrevia.Vcl.TStringList;
+                        path = TempObj1 as Borland.Vcl.TStringList;
                     }
                 }
                 sqlQueryClose( (int)(0)) ;
@@ -259,9 +259,9 @@ namespace LorlaRel.NDK
             {
                 if ( !object.Equals( Cursors[0].Query.SQLConnection, SharedConnection ) )
                 {
-                    Cursors[0].Query.SQLConnection = ((Elrevia.Vcl.TSQLConnection)SharedConnection) ;
-                    Tables[0].SQLConnection = ((Elrevia.Vcl.TSQLConnection)SharedConnection) ;
-                    Tables[1].SQLConnection = ((Elrevia.Vcl.TSQLConnection)SharedConnection) ;
+                    Cursors[0].Query.SQLConnection = ((Borland.Vcl.TSQLConnection)SharedConnection) ;
+                    Tables[0].SQLConnection = ((Borland.Vcl.TSQLConnection)SharedConnection) ;
+                    Tables[1].SQLConnection = ((Borland.Vcl.TSQLConnection)SharedConnection) ;
                 }
             }
         }
@@ -294,7 +294,7 @@ namespace LorlaRel.NDK
             if ( options.UpdateTransact && ( SharedConnection == null ) )
             {
                 TransactionDesc.TransactionID = (uint)1 ;
-                TransactionDesc.IsolationLevel = Elrevia.Vcl.TTransIsolationLevel.@xilREADCOMMITTED ;
+                TransactionDesc.IsolationLevel = Borland.Vcl.TTransIsolationLevel.@xilREADCOMMITTED ;
                 MainConnection.StartTransaction(  TransactionDesc ) ;
             }
         }
@@ -318,7 +318,7 @@ namespace LorlaRel.NDK
             if ( options.RestructTransact && ( SharedConnection == null ) )
             {
                 TransactionDesc.TransactionID = (uint)1 ;
-                TransactionDesc.IsolationLevel = Elrevia.Vcl.TTransIsolationLevel.@xilREADCOMMITTED ;
+                TransactionDesc.IsolationLevel = Borland.Vcl.TTransIsolationLevel.@xilREADCOMMITTED ;
                 MainConnection.StartTransaction(  TransactionDesc ) ;
             }
         }
@@ -348,14 +348,14 @@ namespace LorlaRel.NDK
                 }
                 Cursors[_cursor].Query.Free(  ) ;
             }
-            Cursors[_cursor].Query = new Elrevia.Vcl.TSQLQuery(null) ;
+            Cursors[_cursor].Query = new Borland.Vcl.TSQLQuery(null) ;
             if ( SharedConnection == null )
             {
                 Cursors[_cursor].Query.SQLConnection = MainConnection ;
             }
             else
             {
-                Cursors[_cursor].Query.SQLConnection = ((Elrevia.Vcl.TSQLConnection)SharedConnection) ;
+                Cursors[_cursor].Query.SQLConnection = ((Borland.Vcl.TSQLConnection)SharedConnection) ;
             }
         }
         
@@ -373,14 +373,14 @@ namespace LorlaRel.NDK
                 }
                 Tables[_id].Free(  ) ;
             }
-            Tables[_id] = new Elrevia.Vcl.TSQLQuery(null) ;
+            Tables[_id] = new Borland.Vcl.TSQLQuery(null) ;
             if ( SharedConnection == null )
             {
                 Tables[_id].SQLConnection = MainConnection ;
             }
             else
             {
-                Tables[_id].SQLConnection = ((Elrevia.Vcl.TSQLConnection)SharedConnection) ;
+                Tables[_id].SQLConnection = ((Borland.Vcl.TSQLConnection)SharedConnection) ;
             }
         }
         
@@ -421,14 +421,14 @@ namespace LorlaRel.NDK
             int i ;
             string tmp ;
             tmp = _query + (string)(@" where 1 = 2") ;
-            if ( Elrevia.Delphi.Units.System.CompareStrings( Tables[_id].SQL.Text, tmp ) != 0 )
+            if ( Borland.Delphi.Units.System.CompareStrings( Tables[_id].SQL.Text, tmp ) != 0 )
             {
                 Tables[_id].Params.Clear(  ) ;
                 Tables[_id].SQL.Text = tmp ;
             }
             for ( i = 0; i <= Tables[_id].Params.Count - 1; i++ )
             {
-                Tables[_id].Params[ i].Assign(((Elrevia.Vcl.TParam)((object)TableParams[_id].ParamByName(Tables[_id].Params[ i].Name)))) ;
+                Tables[_id].Params[ i].Assign(((Borland.Vcl.TParam)((object)TableParams[_id].ParamByName(Tables[_id].Params[ i].Name)))) ;
                 Tables[_id].Params[ i].Clear(  ) ;
             }
         }
@@ -443,7 +443,7 @@ namespace LorlaRel.NDK
             int i ;
             string tmp ;
             tmp = _query + (string)(@" where 1 = 1") ;
-            if ( Elrevia.Delphi.Units.System.CompareStrings( Tables[_id].SQL.Text, tmp ) != 0 )
+            if ( Borland.Delphi.Units.System.CompareStrings( Tables[_id].SQL.Text, tmp ) != 0 )
             {
                 Tables[_id].Params.Clear(  ) ;
                 Tables[_id].SQL.Text = tmp ;
@@ -452,7 +452,7 @@ namespace LorlaRel.NDK
             {
                 for ( i = 0; i <= Tables[_id].Params.Count - 1; i++ )
                 {
-                    Tables[_id].Params[ i].Assign(((Elrevia.Vcl.TParam)((object)TableParams[_id].ParamByName(Tables[_id].Params[ i].Name)))) ;
+                    Tables[_id].Params[ i].Assign(((Borland.Vcl.TParam)((object)TableParams[_id].ParamByName(Tables[_id].Params[ i].Name)))) ;
                     Tables[_id].Params[ i].Clear(  ) ;
                 }
             }
@@ -484,7 +484,7 @@ namespace LorlaRel.NDK
             query = _query;
             if ( Cursors[_cursor].Query.Active )
             {
-                if ( Elrevia.Delphi.Units.System.CompareStrings( Cursors[_cursor].LastSql, query ) == 0 )
+                if ( Borland.Delphi.Units.System.CompareStrings( Cursors[_cursor].LastSql, query ) == 0 )
                 {
                     try
                     {
@@ -607,7 +607,7 @@ namespace LorlaRel.NDK
             result = -1;
             for ( i = 0; i <= Cursors[_cursor].Query.Fields.Count - 1; i++ )
             {
-                if ( Elrevia.Vcl.Units.SysUtils.CompareText( Cursors[_cursor].Query.Fields[i].FieldName, _name )==0 )
+                if ( Borland.Vcl.Units.SysUtils.CompareText( Cursors[_cursor].Query.Fields[i].FieldName, _name )==0 )
                  {
                     result = i ;
                     break;
@@ -618,7 +618,7 @@ namespace LorlaRel.NDK
         
         /// <inheritdoc/>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [return: Elrevia.Vcl.Variant()]
+        [return: Borland.Vcl.Variant()]
         public override object sqlQueryGetField(
              [In]  string _name, 
              [In]  int _cursor
@@ -631,14 +631,14 @@ namespace LorlaRel.NDK
             }
             catch (Exception) 
             {
-                result = Elrevia.Vcl.Units.Variants.Unassigned(  ) ;
+                result = Borland.Vcl.Units.Variants.Unassigned(  ) ;
             }
             return result;
         }
         
         /// <inheritdoc/>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [return: Elrevia.Vcl.Variant()]
+        [return: Borland.Vcl.Variant()]
         public override object sqlQueryGetFieldById(
              [In]  int _id, 
              [In]  int _cursor
@@ -651,14 +651,14 @@ namespace LorlaRel.NDK
             }
             catch (Exception) 
             {
-                result = Elrevia.Vcl.Units.Variants.Unassigned(  ) ;
+                result = Borland.Vcl.Units.Variants.Unassigned(  ) ;
             }
             return result;
         }
         
         /// <inheritdoc/>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [return: Elrevia.Vcl.Variant()]
+        [return: Borland.Vcl.Variant()]
         public override object sqlTableGetField(
              [In]  int _id, 
              [In]  string _name
@@ -674,11 +674,11 @@ namespace LorlaRel.NDK
         public override void sqlTableSetField(
              [In]  int _id, 
              [In]  string _name, 
-             [In] [Elrevia.Vcl.Variant] object _val, 
+             [In] [Borland.Vcl.Variant] object _val, 
              [In]  int _defSize
         )
         {
-            Elrevia.Vcl.TParam param ;
+            Borland.Vcl.TParam param ;
             int fsize ;
             if ( !string.IsNullOrEmpty( _name ) )
             {
@@ -694,7 +694,7 @@ namespace LorlaRel.NDK
                     {
                         try
                         {
-                            if ( (int)(param.DataType)==(int)(Elrevia.Vcl.TFieldType.@ftBoolean) )
+                            if ( (int)(param.DataType)==(int)(Borland.Vcl.TFieldType.@ftBoolean) )
                             {
                                 param.Value = _val ;
                             }
@@ -726,14 +726,14 @@ namespace LorlaRel.NDK
                     case DRAROVEL_VariantType.gisVarAnsiString:
                     case DRAROVEL_VariantType.gisVarWideString:
                     {
-                        if ( (int)(param.DataType)==(int)(Elrevia.Vcl.TFieldType.@ftOraClob) )
+                        if ( (int)(param.DataType)==(int)(Borland.Vcl.TFieldType.@ftOraClob) )
                         {
-                            param.DataType =  Elrevia.Vcl.TFieldType.@ftString;
+                            param.DataType =  Borland.Vcl.TFieldType.@ftString;
                             param.Value = CopyLeft( Convert.ToString( _val ), 4000 );
                         }
                         else
                         {
-                            if ( (int)(param.DataType)!=(int)(Elrevia.Vcl.TFieldType.@ftMemo) )
+                            if ( (int)(param.DataType)!=(int)(Borland.Vcl.TFieldType.@ftMemo) )
                             {
                                 fsize =  param.Size;
                                 param.Value = CopyLeft( Convert.ToString( _val ), fsize );
@@ -759,7 +759,7 @@ namespace LorlaRel.NDK
         public override void sqlQuerySetField(
              [In]  int _id, 
              [In]  string _name, 
-             [In] [Elrevia.Vcl.Variant] object _val, 
+             [In] [Borland.Vcl.Variant] object _val, 
              [In]  int _defSize
         )
         {
@@ -767,7 +767,7 @@ namespace LorlaRel.NDK
         
         /// <inheritdoc/>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [return: Elrevia.Vcl.Variant()]
+        [return: Borland.Vcl.Variant()]
         public override object sqlGetBindedField(
              [In]  int _field, 
              [In]  bool _rebindFields, 
@@ -775,10 +775,10 @@ namespace LorlaRel.NDK
         )
         {
             TagHolder cursorRef = default(TagHolder);
-            Elrevia.Vcl.TField field ;
+            Borland.Vcl.TField field ;
             object result;
             cursorRef.Tag = _cursor ;
-            result = Elrevia.Vcl.Units.Variants.Unassigned(  ) ;
+            result = Borland.Vcl.Units.Variants.Unassigned(  ) ;
             if ( _rebindFields )
             {
                 DRAROVEL_DbDbx.RebindFields(ref cursorRef, this) ;
@@ -808,46 +808,46 @@ namespace LorlaRel.NDK
                 tmpstr = Cursors[0].Query.FieldList[i].FieldName;
                 switch ( Cursors[0].Query.FieldList[i].DataType )
                 {
-                    case Elrevia.Vcl.TFieldType.@ftBoolean:
+                    case Borland.Vcl.TFieldType.@ftBoolean:
                     {
                         _OnAddField( _uidname, tmpstr, DRAROVEL_FieldType.gisFieldTypeBoolean, (int)(0), (int)(0), true, (int)(0)) ;
                         break;
                     }
-                    case Elrevia.Vcl.TFieldType.@ftDate:
-                    case Elrevia.Vcl.TFieldType.@ftTime:
-                    case Elrevia.Vcl.TFieldType.@ftDateTime:
-                    case Elrevia.Vcl.TFieldType.@ftTimeStamp:
+                    case Borland.Vcl.TFieldType.@ftDate:
+                    case Borland.Vcl.TFieldType.@ftTime:
+                    case Borland.Vcl.TFieldType.@ftDateTime:
+                    case Borland.Vcl.TFieldType.@ftTimeStamp:
                     {
                         _OnAddField( _uidname, tmpstr, DRAROVEL_FieldType.gisFieldTypeDate, (int)(0), (int)(0), true, (int)(0)) ;
                         break;
                     }
-                    case Elrevia.Vcl.TFieldType.@ftSmallint:
-                    case Elrevia.Vcl.TFieldType.@ftInteger:
-                    case Elrevia.Vcl.TFieldType.@ftWord:
-                    case Elrevia.Vcl.TFieldType.@ftAutoInc:
-                    case Elrevia.Vcl.TFieldType.@ftLargeint:
+                    case Borland.Vcl.TFieldType.@ftSmallint:
+                    case Borland.Vcl.TFieldType.@ftInteger:
+                    case Borland.Vcl.TFieldType.@ftWord:
+                    case Borland.Vcl.TFieldType.@ftAutoInc:
+                    case Borland.Vcl.TFieldType.@ftLargeint:
                     {
                         _OnAddField( _uidname, tmpstr, DRAROVEL_FieldType.gisFieldTypeNumber, (int)(18), (int)(0), true, (int)(0)) ;
                         break;
                     }
-                    case Elrevia.Vcl.TFieldType.@ftFloat:
-                    case Elrevia.Vcl.TFieldType.@ftCurrency:
-                    case Elrevia.Vcl.TFieldType.@ftBCD:
-                    case Elrevia.Vcl.TFieldType.@ftFMTBcd:
+                    case Borland.Vcl.TFieldType.@ftFloat:
+                    case Borland.Vcl.TFieldType.@ftCurrency:
+                    case Borland.Vcl.TFieldType.@ftBCD:
+                    case Borland.Vcl.TFieldType.@ftFMTBcd:
                     {
                         _OnAddField( _uidname, tmpstr, DRAROVEL_FieldType.gisFieldTypeNumber, (int)(20), (int)(8), true, (int)(0)) ;
                         break;
                     }
-                    case Elrevia.Vcl.TFieldType.@ftString:
-                    case Elrevia.Vcl.TFieldType.@ftFixedChar:
-                    case Elrevia.Vcl.TFieldType.@ftWideString:
+                    case Borland.Vcl.TFieldType.@ftString:
+                    case Borland.Vcl.TFieldType.@ftFixedChar:
+                    case Borland.Vcl.TFieldType.@ftWideString:
                     {
                         _OnAddField( _uidname, tmpstr, DRAROVEL_FieldType.gisFieldTypeString, (int)(Cursors[0].Query.FieldList[i].Size), (int)(0), true, (int)(0)) ;
                         break;
                     }
-                    case Elrevia.Vcl.TFieldType.@ftMemo:
-                    case Elrevia.Vcl.TFieldType.@ftFmtMemo:
-                    case Elrevia.Vcl.TFieldType.@ftOraClob:
+                    case Borland.Vcl.TFieldType.@ftMemo:
+                    case Borland.Vcl.TFieldType.@ftFmtMemo:
+                    case Borland.Vcl.TFieldType.@ftOraClob:
                     {
                         _OnAddField( _uidname, tmpstr, DRAROVEL_FieldType.gisFieldTypeString, (int)(1999), (int)(0), true, (int)(0)) ;
                         break;
@@ -865,7 +865,7 @@ namespace LorlaRel.NDK
         )
         {
             int result = default(int);
-            Elrevia.Vcl.TField fld ;
+            Borland.Vcl.TField fld ;
             result = 0;
             fld = Cursors[_cursor].Query.FindField( _field ) ;
             if ( fld != null )
@@ -885,7 +885,7 @@ namespace LorlaRel.NDK
         
         /// <inheritdoc/>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [return: Elrevia.Vcl.Variant()]
+        [return: Borland.Vcl.Variant()]
         public override object sqlQueryGetGEOUID(
              [In]  string _field, 
              [In]  int _cursor
@@ -909,7 +909,7 @@ namespace LorlaRel.NDK
         
         /// <inheritdoc/>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [return: Elrevia.Vcl.Variant()]
+        [return: Borland.Vcl.Variant()]
         public override object sqlQueryGetGEOUID(
              [In]  int _index, 
              [In]  int _cursor
@@ -933,7 +933,7 @@ namespace LorlaRel.NDK
         
         /// <inheritdoc/>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [return: Elrevia.Vcl.Variant()]
+        [return: Borland.Vcl.Variant()]
         public override object sqlQueryGetSHAPETYPE(
              [In]  string _field, 
              [In]  int _cursor
@@ -950,7 +950,7 @@ namespace LorlaRel.NDK
                 
         /// <inheritdoc/>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [return: Elrevia.Vcl.Variant()]
+        [return: Borland.Vcl.Variant()]
         public override object sqlQueryGetXMIN(
              [In]  string _field, 
              [In]  int _cursor
@@ -967,7 +967,7 @@ namespace LorlaRel.NDK
                 
         /// <inheritdoc/>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [return: Elrevia.Vcl.Variant()]
+        [return: Borland.Vcl.Variant()]
         public override object sqlQueryGetYMIN(
              [In]  string _field, 
              [In]  int _cursor
@@ -984,7 +984,7 @@ namespace LorlaRel.NDK
         
         /// <inheritdoc/>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [return: Elrevia.Vcl.OleVariant()]
+        [return: Borland.Vcl.OleVariant()]
         public override object sqlQueryGetGeomVAR(
              [In]  string _field, 
              [In]  string _fieldEx, 
@@ -994,7 +994,7 @@ namespace LorlaRel.NDK
         {
             object result;
             int i ;
-            result = Elrevia.Vcl.Units.Variants.Null(  ) ;
+            result = Borland.Vcl.Units.Variants.Null(  ) ;
             GeomVarFlag = true ;
             if ( Cursors[_cursor].GeomField == null )
             {
@@ -1008,7 +1008,7 @@ namespace LorlaRel.NDK
                 }
             }
             byte[] ary = null;
-            Elrevia.Vcl.TStream @stream = ((Elrevia.Vcl.TCustomSQLDataSet)Cursors[_cursor].Query).CreateBlobStream( Cursors[_cursor].GeomField, Elrevia.Vcl.TBlobStreamMode.bmRead ) ;
+            Borland.Vcl.TStream @stream = ((Borland.Vcl.TCustomSQLDataSet)Cursors[_cursor].Query).CreateBlobStream( Cursors[_cursor].GeomField, Borland.Vcl.TBlobStreamMode.bmRead ) ;
             try
             {
                 i = (int)(@stream.Size);
@@ -1024,23 +1024,23 @@ namespace LorlaRel.NDK
             {
                 object TempObj1 = @stream;
                 LorlaRel.NDK.Units.GisDefs.FreeObject( ref TempObj1 );
-                @stream = TempObj1 as Elrevia.Vcl.TStream;
+                @stream = TempObj1 as Borland.Vcl.TStream;
             }
             return result;
         }
         
         /// <inheritdoc/>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public override Elrevia.Vcl.TStream sqlQueryGetBlob(
+        public override Borland.Vcl.TStream sqlQueryGetBlob(
              [In]  int _cursor, 
              [In]  string _name
         )
         {
-            Elrevia.Vcl.TStream result = default(Elrevia.Vcl.TStream);
-            Elrevia.Vcl.TField fld ;
+            Borland.Vcl.TStream result = default(Borland.Vcl.TStream);
+            Borland.Vcl.TField fld ;
             fld = Cursors[_cursor].Query.FindField( _name ) ;
             
-            result = ((Elrevia.Vcl.TCustomSQLDataSet)Cursors[_cursor].Query).CreateBlobStream( fld, Elrevia.Vcl.TBlobStreamMode.bmRead ) ;
+            result = ((Borland.Vcl.TCustomSQLDataSet)Cursors[_cursor].Query).CreateBlobStream( fld, Borland.Vcl.TBlobStreamMode.bmRead ) ;
             return result;
         }
         
@@ -1066,7 +1066,7 @@ namespace LorlaRel.NDK
                     Cursors[_cursor].GeomField = Cursors[_cursor].Query.FindField(  _fieldEx );
                 }
             }
-            Elrevia.Vcl.TStream @stream = ((Elrevia.Vcl.TCustomSQLDataSet)Cursors[_cursor].Query).CreateBlobStream( Cursors[_cursor].GeomField, Elrevia.Vcl.TBlobStreamMode.bmRead ) ;
+            Borland.Vcl.TStream @stream = ((Borland.Vcl.TCustomSQLDataSet)Cursors[_cursor].Query).CreateBlobStream( Cursors[_cursor].GeomField, Borland.Vcl.TBlobStreamMode.bmRead ) ;
             try
             {
                 i = (int)(@stream.Size);
@@ -1085,7 +1085,7 @@ namespace LorlaRel.NDK
             {
                 object TempObj1 = @stream;
                 LorlaRel.NDK.Units.GisDefs.FreeObject( ref TempObj1 );
-                @stream = TempObj1 as Elrevia.Vcl.TStream;
+                @stream = TempObj1 as Borland.Vcl.TStream;
             }
             return result;
         }
@@ -1100,7 +1100,7 @@ namespace LorlaRel.NDK
             byte[] result = default(byte[]);
             result = null ;
             sqlQueryGetGeomVAR( _field, "", _cursor, false ) ;
-            if ( !Elrevia.Vcl.Units.Variants.VarIsNull( GeomVariant ) )
+            if ( !Borland.Vcl.Units.Variants.VarIsNull( GeomVariant ) )
             {
                 result = GeomVariant as byte[] ;
             }
@@ -1112,47 +1112,47 @@ namespace LorlaRel.NDK
         public override void sqlTableSetGeometry(
              [In]  int _id, 
              [In]  string _name, 
-             [In] [Elrevia.Vcl.OleVariant] object _data,
-             [In] [System.Runtime.InteropServices.DefaultParameterValue(null)] Elrevia.Vcl.TMemoryStream _blob
+             [In] [Borland.Vcl.OleVariant] object _data,
+             [In] [System.Runtime.InteropServices.DefaultParameterValue(null)] Borland.Vcl.TMemoryStream _blob
         )
         {
         int        tmpSize;
-        Elrevia.Vcl.TStream   stream ;
+        Borland.Vcl.TStream   stream ;
             if ( _blob == null )
             {
-                 stream  = new Elrevia.Vcl.TMemoryStream() ;
+                 stream  = new Borland.Vcl.TMemoryStream() ;
                 try
                 {
                      var ary =  _data as byte[];
-                     tmpSize = Elrevia.Vcl.Units.Variants.VarArrayHighBound( _data, (int)1 )+(int)(1);
+                     tmpSize = Borland.Vcl.Units.Variants.VarArrayHighBound( _data, (int)1 )+(int)(1);
                     stream.WriteBuffer( ary, tmpSize) ;
                     stream.Position = (long)(0);
                     if ( IsOracle )
                     {
-                        Tables[(int)(_id)].Params.FindParam( _name ).LoadFromStream( stream, Elrevia.Vcl.TBlobType.@ftOraBlob ) ;
+                        Tables[(int)(_id)].Params.FindParam( _name ).LoadFromStream( stream, Borland.Vcl.TBlobType.@ftOraBlob ) ;
                     }
                     else
                     {
-                        Tables[(int)(_id)].Params.FindParam( _name ).LoadFromStream( stream, Elrevia.Vcl.TBlobType.@ftBlob ) ;
+                        Tables[(int)(_id)].Params.FindParam( _name ).LoadFromStream( stream, Borland.Vcl.TBlobType.@ftBlob ) ;
                     }
                 }
                 finally
                 {
                     object TempObj1 = stream;
                     LorlaRel.NDK.Units.GisDefs.FreeObject( ref TempObj1 );
-                    stream = TempObj1 as Elrevia.Vcl.TStream;
+                    stream = TempObj1 as Borland.Vcl.TStream;
                 }
             }
             else
             {
-                stream = (Elrevia.Vcl.TStream)_blob;
+                stream = (Borland.Vcl.TStream)_blob;
                 if ( IsOracle )
                 {
-                    Tables[(int)(_id)].Params.FindParam( _name ).LoadFromStream( stream, Elrevia.Vcl.TBlobType.@ftOraBlob ) ;
+                    Tables[(int)(_id)].Params.FindParam( _name ).LoadFromStream( stream, Borland.Vcl.TBlobType.@ftOraBlob ) ;
                 }
                 else
                 {
-                    Tables[(int)(_id)].Params.FindParam( _name ).LoadFromStream( stream, Elrevia.Vcl.TBlobType.@ftBlob ) ;
+                    Tables[(int)(_id)].Params.FindParam( _name ).LoadFromStream( stream, Borland.Vcl.TBlobType.@ftBlob ) ;
                 }
             }
         }
@@ -1161,7 +1161,7 @@ namespace LorlaRel.NDK
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void sqlQuerySetGeometry(
              [In]  string _name, 
-             [In] [Elrevia.Vcl.OleVariant] object _data
+             [In] [Borland.Vcl.OleVariant] object _data
         )
         {
         }
@@ -1171,10 +1171,10 @@ namespace LorlaRel.NDK
         public override void sqlQuerySetGeometry(
              [In]  string _name, 
              [In]  DRAROVEL_ShapeType _shapeType, 
-             [In] [Elrevia.Vcl.Variant] object _partsBuf, 
-             [In] [Elrevia.Vcl.Variant] object _pointsBuf, 
-             [In] [Elrevia.Vcl.Variant] object _pointsZBuf, 
-             [In] [Elrevia.Vcl.Variant] object _pointsMBuf, 
+             [In] [Borland.Vcl.Variant] object _partsBuf, 
+             [In] [Borland.Vcl.Variant] object _pointsBuf, 
+             [In] [Borland.Vcl.Variant] object _pointsZBuf, 
+             [In] [Borland.Vcl.Variant] object _pointsMBuf, 
              [In]  int _srid
         )
         {
@@ -1196,11 +1196,11 @@ namespace LorlaRel.NDK
         {
             int result = default(int);
             int i ;
-            Elrevia.Vcl.TField fld ;
+            Borland.Vcl.TField fld ;
             result = -1;
             for ( i = 0; i <= Cursors[_cursor].Query.Fields.Count - 1; i++ )
             {
-                if ( Elrevia.Vcl.Units.SysUtils.CompareText( Cursors[_cursor].Query.Fields[i].FieldName, _field )==0 )
+                if ( Borland.Vcl.Units.SysUtils.CompareText( Cursors[_cursor].Query.Fields[i].FieldName, _field )==0 )
                  {
                     result = i ;
                     break;
@@ -1258,11 +1258,11 @@ namespace LorlaRel.NDK
         
         /// <inheritdoc/>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public override Elrevia.Vcl.TStringList sqlGetParams(
+        public override Borland.Vcl.TStringList sqlGetParams(
              [In]  int _idx
         )
         {
-            Elrevia.Vcl.TStringList result = default(Elrevia.Vcl.TStringList);
+            Borland.Vcl.TStringList result = default(Borland.Vcl.TStringList);
             result = null ;
             return result;
         }
@@ -1299,7 +1299,7 @@ namespace LorlaRel.NDK
             bool result;
             if ( Cursors[_cursor].GeomField != null )
             {
-                result =  (int)(Cursors[_cursor].GeomField.DataType) == (int)((int)(Elrevia.Vcl.TFieldType.@ftString)) ||  (int)(Cursors[_cursor].GeomField.DataType) == (int)((int)(Elrevia.Vcl.TFieldType.@ftWideString)) ||  (int)(Cursors[_cursor].GeomField.DataType) == (int)((int)(Elrevia.Vcl.TFieldType.@ftFixedChar)) ;
+                result =  (int)(Cursors[_cursor].GeomField.DataType) == (int)((int)(Borland.Vcl.TFieldType.@ftString)) ||  (int)(Cursors[_cursor].GeomField.DataType) == (int)((int)(Borland.Vcl.TFieldType.@ftWideString)) ||  (int)(Cursors[_cursor].GeomField.DataType) == (int)((int)(Borland.Vcl.TFieldType.@ftFixedChar)) ;
             }
             else
             {
@@ -1317,14 +1317,14 @@ namespace LorlaRel.NDK
             if ( ((Cursors != null)?(Cursors.Length):(0)) < _cursor + 1 )
                 Array.Resize( ref Cursors, Math.Max( _cursor + 1, 0 ) );
             Cursors[_cursor].IsOpen = true ;
-            Cursors[_cursor].Query = new Elrevia.Vcl.TSQLQuery(null) ;
+            Cursors[_cursor].Query = new Borland.Vcl.TSQLQuery(null) ;
             if ( SharedConnection == null )
             {
                 Cursors[_cursor].Query.SQLConnection = MainConnection ;
             }
             else
             {
-                Cursors[_cursor].Query.SQLConnection = ((Elrevia.Vcl.TSQLConnection)SharedConnection) ;
+                Cursors[_cursor].Query.SQLConnection = ((Borland.Vcl.TSQLConnection)SharedConnection) ;
             }
         }
         
@@ -1354,14 +1354,14 @@ namespace LorlaRel.NDK
         public DRAROVEL_DbDbx(
         )
         {
-            Tables = new Elrevia.Vcl.TSQLQuery[(2)];
-            TableParams = new Elrevia.Vcl.TParams[(2)];
+            Tables = new Borland.Vcl.TSQLQuery[(2)];
+            TableParams = new Borland.Vcl.TParams[(2)];
             MainConnection = null;
-            Tables[0] = new Elrevia.Vcl.TSQLQuery(null);
-            Tables[1] = new Elrevia.Vcl.TSQLQuery(null);
-            TableParams[0] = new Elrevia.Vcl.TParams((System.MarshalByRefObject)null);
-            TableParams[1] = new Elrevia.Vcl.TParams((System.MarshalByRefObject)null);
-            GeomVariant = Elrevia.Vcl.Units.Variants.VarArrayCreate( new int[]{ 0, 1024 }, VarTypeByte );
+            Tables[0] = new Borland.Vcl.TSQLQuery(null);
+            Tables[1] = new Borland.Vcl.TSQLQuery(null);
+            TableParams[0] = new Borland.Vcl.TParams((System.MarshalByRefObject)null);
+            TableParams[1] = new Borland.Vcl.TParams((System.MarshalByRefObject)null);
+            GeomVariant = Borland.Vcl.Units.Variants.VarArrayCreate( new int[]{ 0, 1024 }, VarTypeByte );
             cursorOpen( (int)(0)) ;
         }
         
@@ -1376,11 +1376,11 @@ namespace LorlaRel.NDK
                 sqlDisconnect(  ) ;
                 for ( i = 0; i <= 1; i++ )
                 {
-                    object _o1_;_o1_=Tables[i]; LorlaRel.NDK.Units.GisDefs.FreeObject( ref _o1_);Tables[i]=_o1_ as Elrevia.Vcl.TSQLQuery;
+                    object _o1_;_o1_=Tables[i]; LorlaRel.NDK.Units.GisDefs.FreeObject( ref _o1_);Tables[i]=_o1_ as Borland.Vcl.TSQLQuery;
                 }
                 for ( i = 0; i <= 1; i++ )
                 {
-                    object _o1_;_o1_=TableParams[i]; LorlaRel.NDK.Units.GisDefs.FreeObject( ref _o1_);TableParams[i]=_o1_ as Elrevia.Vcl.TParams;
+                    object _o1_;_o1_=TableParams[i]; LorlaRel.NDK.Units.GisDefs.FreeObject( ref _o1_);TableParams[i]=_o1_ as Borland.Vcl.TParams;
                 }
                 if ( GeomBuffer != null )
                 {
@@ -1394,17 +1394,17 @@ namespace LorlaRel.NDK
         }
 
         [System.ComponentModel.Browsable(false)]
-        public Elrevia.Vcl.TSQLConnection SharedConnection
+        public Borland.Vcl.TSQLConnection SharedConnection
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                Elrevia.Vcl.TSQLConnection result = default(Elrevia.Vcl.TSQLConnection);
+                Borland.Vcl.TSQLConnection result = default(Borland.Vcl.TSQLConnection);
                 result =  SharedConnectionHandle;
                 return result;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {
-                SharedConnectionHandle = (Elrevia.Vcl.TSQLConnection)value;
+                SharedConnectionHandle = (Borland.Vcl.TSQLConnection)value;
             }
         }
 
@@ -1441,7 +1441,7 @@ namespace LorlaRel.NDK
             double result = default(double);
             if ( _this.IsMySql )
             {
-                result = LorlaRel.NDK.Units.GisDefs.DotStrToFloat( Elrevia.Vcl.Units.SysUtils.Format( "%f", new object[] { _value} ) );
+                result = LorlaRel.NDK.Units.GisDefs.DotStrToFloat( Borland.Vcl.Units.SysUtils.Format( "%f", new object[] { _value} ) );
             }
             else
             {

@@ -5,10 +5,10 @@ using LorlaRel.NDK.Units;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Reflection;
-using Elrevia.Vcl;
+using Borland.Vcl;
 using Bootstrap;
 using Strings;
-using Elrevia.Delphi;
+using Borland.Delphi;
 #endregion
 
 #region LorlaRel.NDK
@@ -106,11 +106,11 @@ namespace LorlaRel.NDK
 		/// <summary>
 		/// Undo records.
 		/// </summary>
-		internal Elrevia.Vcl.TList undoStack;
+		internal Borland.Vcl.TList undoStack;
 		/// <summary>
 		/// Redo records.
 		/// </summary>
-		internal Elrevia.Vcl.TList redoStack;
+		internal Borland.Vcl.TList redoStack;
 		/// <summary>
 		/// Transparency value.
 		/// </summary>
@@ -343,8 +343,8 @@ namespace LorlaRel.NDK
 			TPersistentHelper.Create(this);
 
 			viewerControl = _viewer;
-			undoStack = new Elrevia.Vcl.TList();
-			redoStack = new Elrevia.Vcl.TList();
+			undoStack = new Borland.Vcl.TList();
+			redoStack = new Borland.Vcl.TList();
 
 			// These defaults match the DefaultValue attributes on SelectTolerance, SnapMargin and
 			// MinMove; keep them in step.
@@ -366,36 +366,36 @@ namespace LorlaRel.NDK
 			linesStyle = new DRAROVEL_EditorStyle();
 			var _E2Style = linesStyle;
 			_E2Style.BrushStyle = DRAROVEL_BrushStyle.gisBsSolid;
-			_E2Style.BrushColor = Units.GisDefs.ConvertColor(Units.GisDefs.GisSafeColor(unchecked((Elrevia.Vcl.TColor)0xFFFF)));
+			_E2Style.BrushColor = Units.GisDefs.ConvertColor(Units.GisDefs.GisSafeColor(unchecked((Borland.Vcl.TColor)0xFFFF)));
 			_E2Style.PenStyle = DRAROVEL_PenStyle.gisPsDot;
-			_E2Style.PenColor = Units.GisDefs.ConvertColor(Units.GisDefs.GisSafeColor(unchecked((Elrevia.Vcl.TColor)0x00000000)));
+			_E2Style.PenColor = Units.GisDefs.ConvertColor(Units.GisDefs.GisSafeColor(unchecked((Borland.Vcl.TColor)0x00000000)));
 			_E2Style.PenWidth = 1;
 
 			pointsStyle = new DRAROVEL_EditorEditingPointsStyle();
 			var _E3Style = pointsStyle;
 			_E3Style.PointsFont.Name = ResourceStrings.ResolveString(46272);
 			_E3Style.PointsFont.Size = 7;
-			_E3Style.PointsFont.Color = Units.GisDefs.ConvertColor(Units.GisDefs.GisSafeColor(unchecked((Elrevia.Vcl.TColor)0x00FFFFFF)));
+			_E3Style.PointsFont.Color = Units.GisDefs.ConvertColor(Units.GisDefs.GisSafeColor(unchecked((Borland.Vcl.TColor)0x00FFFFFF)));
 			_E3Style.ActivePoints.BrushStyle = DRAROVEL_BrushStyle.gisBsSolid;
-			_E3Style.ActivePoints.BrushColor = Units.GisDefs.ConvertColor(Units.GisDefs.GisSafeColor(unchecked((Elrevia.Vcl.TColor)0x00008000)));
+			_E3Style.ActivePoints.BrushColor = Units.GisDefs.ConvertColor(Units.GisDefs.GisSafeColor(unchecked((Borland.Vcl.TColor)0x00008000)));
 			_E3Style.ActivePoints.PenStyle = DRAROVEL_PenStyle.gisPsSolid;
-			_E3Style.ActivePoints.PenColor = Units.GisDefs.ConvertColor(Units.GisDefs.GisSafeColor(unchecked((Elrevia.Vcl.TColor)0x00000000)));
+			_E3Style.ActivePoints.PenColor = Units.GisDefs.ConvertColor(Units.GisDefs.GisSafeColor(unchecked((Borland.Vcl.TColor)0x00000000)));
 			_E3Style.InactivePoints.BrushStyle = DRAROVEL_BrushStyle.gisBsSolid;
-			_E3Style.InactivePoints.BrushColor = Units.GisDefs.ConvertColor(Units.GisDefs.GisSafeColor(unchecked((Elrevia.Vcl.TColor)0x00FF0000)));
+			_E3Style.InactivePoints.BrushColor = Units.GisDefs.ConvertColor(Units.GisDefs.GisSafeColor(unchecked((Borland.Vcl.TColor)0x00FF0000)));
 			_E3Style.InactivePoints.PenStyle = DRAROVEL_PenStyle.gisPsSolid;
-			_E3Style.InactivePoints.PenColor = Units.GisDefs.ConvertColor(Units.GisDefs.GisSafeColor(unchecked((Elrevia.Vcl.TColor)0x00000000)));
+			_E3Style.InactivePoints.PenColor = Units.GisDefs.ConvertColor(Units.GisDefs.GisSafeColor(unchecked((Borland.Vcl.TColor)0x00000000)));
 			_E3Style.SelectedPoints.BrushStyle = DRAROVEL_BrushStyle.gisBsSolid;
-			_E3Style.SelectedPoints.BrushColor = Units.GisDefs.ConvertColor(Units.GisDefs.GisSafeColor(unchecked((Elrevia.Vcl.TColor)0x000000FF)));
+			_E3Style.SelectedPoints.BrushColor = Units.GisDefs.ConvertColor(Units.GisDefs.GisSafeColor(unchecked((Borland.Vcl.TColor)0x000000FF)));
 			_E3Style.SelectedPoints.PenStyle = DRAROVEL_PenStyle.gisPsSolid;
-			_E3Style.SelectedPoints.PenColor = Units.GisDefs.ConvertColor(Units.GisDefs.GisSafeColor(unchecked((Elrevia.Vcl.TColor)0x00000000)));
+			_E3Style.SelectedPoints.PenColor = Units.GisDefs.ConvertColor(Units.GisDefs.GisSafeColor(unchecked((Borland.Vcl.TColor)0x00000000)));
 			_E3Style.Points3D.BrushStyle = DRAROVEL_BrushStyle.gisBsSolid;
-			_E3Style.Points3D.BrushColor = Units.GisDefs.ConvertColor(Units.GisDefs.GisSafeColor(unchecked((Elrevia.Vcl.TColor)0x000000FF)));
+			_E3Style.Points3D.BrushColor = Units.GisDefs.ConvertColor(Units.GisDefs.GisSafeColor(unchecked((Borland.Vcl.TColor)0x000000FF)));
 			_E3Style.Points3D.PenStyle = DRAROVEL_PenStyle.gisPsSolid;
-			_E3Style.Points3D.PenColor = Units.GisDefs.ConvertColor(Units.GisDefs.GisSafeColor(unchecked((Elrevia.Vcl.TColor)0x00008080)));
+			_E3Style.Points3D.PenColor = Units.GisDefs.ConvertColor(Units.GisDefs.GisSafeColor(unchecked((Borland.Vcl.TColor)0x00008080)));
 			_E3Style.TrackingPoints.BrushStyle = DRAROVEL_BrushStyle.gisBsSolid;
-			_E3Style.TrackingPoints.BrushColor = Units.GisDefs.ConvertColor(Units.GisDefs.GisSafeColor(unchecked((Elrevia.Vcl.TColor)0x0000FFFF)));
+			_E3Style.TrackingPoints.BrushColor = Units.GisDefs.ConvertColor(Units.GisDefs.GisSafeColor(unchecked((Borland.Vcl.TColor)0x0000FFFF)));
 			_E3Style.TrackingPoints.PenStyle = DRAROVEL_PenStyle.gisPsSolid;
-			_E3Style.TrackingPoints.PenColor = Units.GisDefs.ConvertColor(Units.GisDefs.GisSafeColor(unchecked((Elrevia.Vcl.TColor)0x00000000)));
+			_E3Style.TrackingPoints.PenColor = Units.GisDefs.ConvertColor(Units.GisDefs.GisSafeColor(unchecked((Borland.Vcl.TColor)0x00000000)));
 
 			// Starts with empty stacks, no active point and the gisEditNormal mode.
 			ResetEditState();

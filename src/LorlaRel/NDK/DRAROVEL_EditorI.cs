@@ -436,7 +436,7 @@ namespace LorlaRel.NDK
 					else
 						_viewer.InvalidateExtent((editedShape as DRAROVEL_Shape).ProjectedExtent);
 				}
-				catch (Exception ePE) { Elrevia.Delphi.Units.System.ExceptionObject = ePE; Elrevia.Delphi.Units.System.ExceptionObject = null; }
+				catch (Exception ePE) { Borland.Delphi.Units.System.ExceptionObject = ePE; Borland.Delphi.Units.System.ExceptionObject = null; }
 			}
 			finally
 			{
@@ -806,7 +806,7 @@ namespace LorlaRel.NDK
 					// A move shorter than MinMove is dropped. WasMouseBegin is already cleared, so
 					// the press ends without any change.
 					if (pointState.Action == DRAROVEL_EditorAction.gisEditorMove)
-						if (Elrevia.Delphi.Units.System.Sqrt((pointState.MouseStart.X - _point.X) * (pointState.MouseStart.X - _point.X) + (pointState.MouseStart.Y - _point.Y) * (pointState.MouseStart.Y - _point.Y)) < (viewerControl as DRAROVEL_Viewer).TwipsToPixels(minMoveValue))
+						if (Borland.Delphi.Units.System.Sqrt((pointState.MouseStart.X - _point.X) * (pointState.MouseStart.X - _point.X) + (pointState.MouseStart.Y - _point.Y) * (pointState.MouseStart.Y - _point.Y)) < (viewerControl as DRAROVEL_Viewer).TwipsToPixels(minMoveValue))
 							return;
 					// A point shape never gains vertices through Add.
 					if ((CurrentShape as DRAROVEL_Shape).ShapeType != DRAROVEL_ShapeType.gisShapeTypePoint || pointState.Action != DRAROVEL_EditorAction.gisEditorAdd)
@@ -827,7 +827,7 @@ namespace LorlaRel.NDK
 								var _vwnd = viewerControl as DRAROVEL_ViewerWnd;
 								// Moves the viewport by the offset between the previous release
 								// and this one.
-								if (_vwnd.AutoCenter && !Elrevia.Vcl.Units.Math.IsNan(dragCenter.X))
+								if (_vwnd.AutoCenter && !Borland.Vcl.Units.Math.IsNan(dragCenter.X))
 								{
 									var viewX = -(dragCenter.X - _pt2.X);
 									var viewY = dragCenter.Y - _pt2.Y;

@@ -19,7 +19,7 @@ namespace LorlaRel.NDK
 		/// <summary>Vertex the operation adds or moves to.</summary>
 		public DRAROVEL_Point3D Point;
 		/// <summary>Screen position of the mouse press that started the operation.</summary>
-		public Elrevia.Vcl.TPoint MouseStart;
+		public Borland.Vcl.TPoint MouseStart;
 		public bool MustDeleteOrMove;
 		public bool WasMouseBegin;
 	}

@@ -4,7 +4,7 @@ namespace LorlaRel.NDK
 	using System.IO;
 	using System.Runtime.InteropServices;
 
-	using Elrevia.Delphi;
+	using Borland.Delphi;
 
 	using LorlaRel.NDK.Units;
 
@@ -186,8 +186,8 @@ namespace LorlaRel.NDK
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[return: TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-		public Elrevia.Delphi.ComponentClassType ClassType()
+		[return: TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+		public Borland.Delphi.ComponentClassType ClassType()
 		{
 			return TObjectHelper.ClassType(this);
 		}
@@ -208,8 +208,8 @@ namespace LorlaRel.NDK
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[TMethodAttribute(4u)]
-		[return: TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-		public static Elrevia.Delphi.ComponentClassType ClassParent(DRAROVEL_EnvironmentInfo_Class.EnvironmentInfoMetaclass Self)
+		[return: TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+		public static Borland.Delphi.ComponentClassType ClassParent(DRAROVEL_EnvironmentInfo_Class.EnvironmentInfoMetaclass Self)
 		{
 			return TObjectHelper.ClassParent(Self);
 		}
@@ -223,7 +223,7 @@ namespace LorlaRel.NDK
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[TMethodAttribute(4u)]
-		public static bool InheritsFrom(DRAROVEL_EnvironmentInfo_Class.EnvironmentInfoMetaclass Self, Elrevia.Delphi.ComponentClassType AClass)
+		public static bool InheritsFrom(DRAROVEL_EnvironmentInfo_Class.EnvironmentInfoMetaclass Self, Borland.Delphi.ComponentClassType AClass)
 		{
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}

@@ -8,7 +8,7 @@ namespace LorlaRel.NDK
     using System ;
     using System.Runtime.CompilerServices ;
     using System.Runtime.InteropServices ;
-    using Elrevia.Delphi ;
+    using Borland.Delphi ;
     using LorlaRel.NDK ;
 
     #region DRAROVEL_FieldInfo

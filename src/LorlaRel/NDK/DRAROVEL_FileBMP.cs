@@ -1,8 +1,8 @@
 using System;
-using Elrevia.Vcl;
+using Borland.Vcl;
 using LorlaRel.NDK;
 using System.Runtime.InteropServices;
-using Elrevia.Delphi;
+using Borland.Delphi;
 using System.Runtime.CompilerServices;
 
 namespace LorlaRel.NDK
@@ -32,7 +32,7 @@ namespace LorlaRel.NDK
                 result = fileStream.Write(_buffer, _bytes);
             } catch (System.Exception e) {
                 System.Exception error = e;
-                Elrevia.Delphi.Units.System.ExceptionObject = (object)error;
+                Borland.Delphi.Units.System.ExceptionObject = (object)error;
                 throw new EGIS_Exception(LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_BADPIXELFORMAT, "", 0);
             }
             return result;

@@ -24,7 +24,7 @@ namespace LorlaRel.NDK
         internal string BasePath;
         internal DRAROVEL_FileCADRG_PathnameRec[] PathnameRecords;
         internal DRAROVEL_FileCADRG_HeaderRec Header;
-        internal Elrevia.Delphi.TDateTime[] FrameTimestamps;
+        internal Borland.Delphi.TDateTime[] FrameTimestamps;
         internal DRAROVEL_FileCADRG_Frame[] Frames;
         /// <summary>
         /// Index of currently loaded frame within CADRG map
@@ -44,12 +44,12 @@ namespace LorlaRel.NDK
         /// <summary>
         /// All achievable layers
         /// </summary>
-        public Elrevia.Vcl.TObjectList BDSubLayersList;
+        public Borland.Vcl.TObjectList BDSubLayersList;
 
         /// <summary>
         /// List of simple frames for custom load
         /// </summary>
-        public Elrevia.Vcl.TObjectList BDSimpleFramesList;
+        public Borland.Vcl.TObjectList BDSimpleFramesList;
 
         /// <summary>
         /// Map series of current CADRG
@@ -65,12 +65,12 @@ namespace LorlaRel.NDK
 
         internal void LoadIndex()
         {
-            Elrevia.Vcl.TFileStream FileStream;
+            Borland.Vcl.TFileStream FileStream;
             var Filecheck = new byte[1024];
             int TheReturn;
             long LSEEK2PHDR;
             var PhysicalLocationOfComponentIndical = new DRAROVEL_FileCADRG_ComponentLocationRec[4];
-            FileStream = new Elrevia.Vcl.TFileStream(LorlaRel.NDK.Units.GisFileCADRG.Path, Elrevia.Vcl.Units.SysUtils.fmOpenRead);
+            FileStream = new Borland.Vcl.TFileStream(LorlaRel.NDK.Units.GisFileCADRG.Path, Borland.Vcl.Units.SysUtils.fmOpenRead);
             LSEEK2PHDR = 0;
             var ComponentLocation = new DRAROVEL_FileCADRG_BoundaryLocationRec();
             var FrameLocation = new DRAROVEL_FileCADRG_FrameLocationRec();
@@ -78,9 +78,9 @@ namespace LorlaRel.NDK
             long Position2456;
             var InputedFrameFile = new byte[7];
             FileStream.ReadBuffer(InputedFrameFile, 7);
-            if (Elrevia.Delphi.Units.System.CompareStrings(Elrevia.Delphi.Units.System.BytesToStringAll(InputedFrameFile), Strings.ResourceStrings.ResolveString(386664)) == 0)
+            if (Borland.Delphi.Units.System.CompareStrings(Borland.Delphi.Units.System.BytesToStringAll(InputedFrameFile), Strings.ResourceStrings.ResolveString(386664)) == 0)
             {
-                FileStream.Seek(360L, Elrevia.Vcl.TSeekOrigin.soBeginning);
+                FileStream.Seek(360L, Borland.Vcl.TSeekOrigin.soBeginning);
                 Position123 = FileStream.Size - FileStream.Position;
                 Position2456 = Math.Min(Position123, 1024L);
                 FileStream.ReadBuffer(Filecheck, (int)Position2456);
@@ -88,26 +88,26 @@ namespace LorlaRel.NDK
                 LSEEK2PHDR = 360 + TheReturn + 11;
             }
 
-            FileStream.Seek(LSEEK2PHDR, Elrevia.Vcl.TSeekOrigin.soBeginning);
+            FileStream.Seek(LSEEK2PHDR, Borland.Vcl.TSeekOrigin.soBeginning);
             Header.Read(FileStream);
-            FileStream.Seek(4L, Elrevia.Vcl.TSeekOrigin.soCurrent);
+            FileStream.Seek(4L, Borland.Vcl.TSeekOrigin.soCurrent);
             SetEndian(Header.Endian);
             SwapUInt16(ref Header.HeaderSectionLength);
             SwapUInt32(ref Header.LocationPhysical);
 
-            FileStream.Seek(Header.LocationPhysical, Elrevia.Vcl.TSeekOrigin.soBeginning);
+            FileStream.Seek(Header.LocationPhysical, Borland.Vcl.TSeekOrigin.soBeginning);
             PhysicalLocationOfComponentIndical[0].ID = 148;
             PhysicalLocationOfComponentIndical[1].ID = 149;
             PhysicalLocationOfComponentIndical[2].ID = 150;
             PhysicalLocationOfComponentIndical[3].ID = 151;
 
             ReadComponentLocations(FileStream, ref PhysicalLocationOfComponentIndical, 4);
-            FileStream.Seek(PhysicalLocationOfComponentIndical[0].Location, Elrevia.Vcl.TSeekOrigin.soBeginning);
+            FileStream.Seek(PhysicalLocationOfComponentIndical[0].Location, Borland.Vcl.TSeekOrigin.soBeginning);
             ComponentLocation.Read(FileStream);
             SwapUInt32(ref ComponentLocation.TableOffset);
             SwapUInt16(ref ComponentLocation.NumberOfRecords);
             SwapUInt16(ref ComponentLocation.RecordLength);
-            FileStream.Seek(PhysicalLocationOfComponentIndical[1].Location, Elrevia.Vcl.TSeekOrigin.soBeginning);
+            FileStream.Seek(PhysicalLocationOfComponentIndical[1].Location, Borland.Vcl.TSeekOrigin.soBeginning);
             BoundaryRectangleRecords = new DRAROVEL_FileCADRG_BoundaryRectangleRec[Math.Max((int)ComponentLocation.NumberOfRecords, 0)];
             for (int ii = 0; ii < BoundaryRectangleRecords.Length; ii++)
                 BoundaryRectangleRecords[ii].__Initialize__();
@@ -130,15 +130,15 @@ namespace LorlaRel.NDK
                 SwapUInt32(ref BoundaryRectangleRecords[Counter].NumberOfFramesEW);
             }
 
-            if (Elrevia.Delphi.Units.System.CompareStrings(Elrevia.Delphi.Units.System.SubBytesToString(BoundaryRectangleRecords[0].ProductDataType, 0, 5), Strings.ResourceStrings.ResolveString(386708)) == 0)
+            if (Borland.Delphi.Units.System.CompareStrings(Borland.Delphi.Units.System.SubBytesToString(BoundaryRectangleRecords[0].ProductDataType, 0, 5), Strings.ResourceStrings.ResolveString(386708)) == 0)
                 this.ProductTypeCode = 0;
             else
             {
-                if (Elrevia.Delphi.Units.System.CompareStrings(Elrevia.Vcl.Units.SysUtils.Trim(Elrevia.Delphi.Units.System.SubBytesToString(BoundaryRectangleRecords[0].ProductDataType, 0, 5)), Strings.ResourceStrings.ResolveString(386722)) == 0)
+                if (Borland.Delphi.Units.System.CompareStrings(Borland.Vcl.Units.SysUtils.Trim(Borland.Delphi.Units.System.SubBytesToString(BoundaryRectangleRecords[0].ProductDataType, 0, 5)), Strings.ResourceStrings.ResolveString(386722)) == 0)
                     this.ProductTypeCode = 1;
             }
 
-            FileStream.Seek(PhysicalLocationOfComponentIndical[2].Location, Elrevia.Vcl.TSeekOrigin.soBeginning);
+            FileStream.Seek(PhysicalLocationOfComponentIndical[2].Location, Borland.Vcl.TSeekOrigin.soBeginning);
             FrameLocation.Read(FileStream);
             SwapUInt32(ref FrameLocation.TableOffset);
             SwapUInt32(ref FrameLocation.NumberOfFrameFileRecords);
@@ -148,7 +148,7 @@ namespace LorlaRel.NDK
             for (var Counter = 0; Counter <= (int)FrameLocation.NumberOfFrameFileRecords - 1; ++Counter)
                 FrameFileIndexRecords[Counter].__Initialize__();
             PathnameRecords = new DRAROVEL_FileCADRG_PathnameRec[Math.Max((int)FrameLocation.NumberOfpathNameRecords, 0)];
-            FileStream.Seek(PhysicalLocationOfComponentIndical[3].Location, Elrevia.Vcl.TSeekOrigin.soBeginning);
+            FileStream.Seek(PhysicalLocationOfComponentIndical[3].Location, Borland.Vcl.TSeekOrigin.soBeginning);
             for (var Counter = 0; Counter <= (int)FrameLocation.NumberOfFrameFileRecords - 1; ++Counter)
             {
                 FrameFileIndexRecords[Counter].Read(FileStream);
@@ -176,14 +176,14 @@ namespace LorlaRel.NDK
             if (BDSubLayersList != null)
                 BDSubLayersList.Clear();
             else
-                BDSubLayersList = new Elrevia.Vcl.TObjectList();
+                BDSubLayersList = new Borland.Vcl.TObjectList();
             if (BDSimpleFramesList != null)
                 BDSimpleFramesList.Clear();
             else
-                BDSimpleFramesList = new Elrevia.Vcl.TObjectList();
+                BDSimpleFramesList = new Borland.Vcl.TObjectList();
 
             var Source = default(App.CadrgLayers.CadrgSource);
-            Source.Items = new Elrevia.Vcl.TList();
+            Source.Items = new Borland.Vcl.TList();
             DRAROVEL_FileCADRG_SimpleFrame LastFrame;
             int SeriesId;
             int Scale;
@@ -222,7 +222,7 @@ namespace LorlaRel.NDK
 
                                 MapInfo.Scale = Current.Scale;
                                 MapInfo.ProductName = Current.ProductName;
-                                if (Elrevia.Delphi.Units.System.CompareStrings(MapInfo.ProductName, Strings.ResourceStrings.ResolveString(386732)) == 0)
+                                if (Borland.Delphi.Units.System.CompareStrings(MapInfo.ProductName, Strings.ResourceStrings.ResolveString(386732)) == 0)
                                     MapInfo.ProductNameId = 1;
                                 else
                                     MapInfo.ProductNameId = 0;
@@ -269,7 +269,7 @@ namespace LorlaRel.NDK
                 MapInfo = MapObject as DRAROVEL_FileCADRG_Map;
                 object ItemsObject = Source.Items;
                 LorlaRel.NDK.Units.GisDefs.FreeObject(ref ItemsObject);
-                Source.Items = ItemsObject as Elrevia.Vcl.TList;
+                Source.Items = ItemsObject as Borland.Vcl.TList;
             }
         }
 
@@ -284,7 +284,7 @@ namespace LorlaRel.NDK
             var ColorHeader = new DRAROVEL_FileCADRG_ColorHeaderRec();
             var ColorMapOffsetLocation = new DRAROVEL_FileCADRG_ColorMapHeaderRec();
             DRAROVEL_FileCADRG_ColorOffsetRec[] ColorOffsetRec;
-            Elrevia.Vcl.TFileStream FileStream;
+            Borland.Vcl.TFileStream FileStream;
             var Filecheck = new byte[1024];
             FrameHeader.__Initialize__();
             int TheReturn;
@@ -295,15 +295,15 @@ namespace LorlaRel.NDK
             ColorHeader.__Initialize__();
             Frames[Frame].IsFrameValid = false;
             Frames[Frame].FrameFileIndexID = _frmFileIndex;
-            byte[] FileName = Elrevia.Delphi.Units.System.SubBytes(FrameFileIndexRecords[_frmFileIndex].FrameFileName, 0, 12);
-            byte[] FolderName = Elrevia.Delphi.Units.System.StringToBytes(GetPathByOffset(FrameFileIndexRecords[_frmFileIndex].PathnameRecordOffset));
-            string FramePath = string.Concat(BasePath, Strings.ResourceStrings.ResolveString(386742), Elrevia.Delphi.Units.System.BytesToString(FolderName), Elrevia.Delphi.Units.System.BytesToString(FileName));
+            byte[] FileName = Borland.Delphi.Units.System.SubBytes(FrameFileIndexRecords[_frmFileIndex].FrameFileName, 0, 12);
+            byte[] FolderName = Borland.Delphi.Units.System.StringToBytes(GetPathByOffset(FrameFileIndexRecords[_frmFileIndex].PathnameRecordOffset));
+            string FramePath = string.Concat(BasePath, Strings.ResourceStrings.ResolveString(386742), Borland.Delphi.Units.System.BytesToString(FolderName), Borland.Delphi.Units.System.BytesToString(FileName));
             if (!LorlaRel.NDK.Units.GisDefs.SafeFileExists(FramePath))
                 return;
-            string FrameFile = string.Concat(BasePath, Strings.ResourceStrings.ResolveString(386748), Elrevia.Delphi.Units.System.BytesToString(Elrevia.Delphi.Units.System.ConcatBytes(FolderName, FileName)));
+            string FrameFile = string.Concat(BasePath, Strings.ResourceStrings.ResolveString(386748), Borland.Delphi.Units.System.BytesToString(Borland.Delphi.Units.System.ConcatBytes(FolderName, FileName)));
             if (!IsWithinBasePath(FramePath) || !IsWithinBasePath(FrameFile))
                 return;
-            FileStream = new Elrevia.Vcl.TFileStream(FrameFile, Elrevia.Vcl.Units.SysUtils.fmOpenRead);
+            FileStream = new Borland.Vcl.TFileStream(FrameFile, Borland.Vcl.Units.SysUtils.fmOpenRead);
             try
             {
                 LSEEK2PHDR = 0;
@@ -312,9 +312,9 @@ namespace LorlaRel.NDK
                 long Position2456;
                 var InputedFrameFile = new byte[7];
                 FileStream.ReadBuffer(InputedFrameFile, 7);
-                if (Elrevia.Delphi.Units.System.CompareStrings(Elrevia.Delphi.Units.System.BytesToStringAll(InputedFrameFile), Strings.ResourceStrings.ResolveString(386754)) == 0)
+                if (Borland.Delphi.Units.System.CompareStrings(Borland.Delphi.Units.System.BytesToStringAll(InputedFrameFile), Strings.ResourceStrings.ResolveString(386754)) == 0)
                 {
-                    FileStream.Seek(360L, Elrevia.Vcl.TSeekOrigin.soBeginning);
+                    FileStream.Seek(360L, Borland.Vcl.TSeekOrigin.soBeginning);
                     Position123 = FileStream.Size - FileStream.Position;
                     Position2456 = Math.Min(Position123, 1024L);
                     FileStream.ReadBuffer(Filecheck, (int)Position2456);
@@ -322,13 +322,13 @@ namespace LorlaRel.NDK
                     LSEEK2PHDR = 360 + TheReturn + 11;
                 }
 
-                FileStream.Seek(LSEEK2PHDR, Elrevia.Vcl.TSeekOrigin.soBeginning);
+                FileStream.Seek(LSEEK2PHDR, Borland.Vcl.TSeekOrigin.soBeginning);
                 FrameHeader.Read(FileStream);
                 SetEndian(FrameHeader.Endian);
                 SwapUInt16(ref FrameHeader.HeaderSectionLength);
                 SwapUInt32(ref FrameHeader.LocationPhysical);
 
-                FileStream.Seek(FrameHeader.LocationPhysical, Elrevia.Vcl.TSeekOrigin.soBeginning);
+                FileStream.Seek(FrameHeader.LocationPhysical, Borland.Vcl.TSeekOrigin.soBeginning);
                 PhysicalLocationOfComponentIndical[0].ID = 131;
                 PhysicalLocationOfComponentIndical[1].ID = 136;
                 PhysicalLocationOfComponentIndical[2].ID = 132;
@@ -341,17 +341,17 @@ namespace LorlaRel.NDK
                 PhysicalLocationOfComponentIndical[9].ID = 130;
 
                 ReadComponentLocations(FileStream, ref PhysicalLocationOfComponentIndical, 10);
-                FileStream.Seek(481L, Elrevia.Vcl.TSeekOrigin.soBeginning);
+                FileStream.Seek(481L, Borland.Vcl.TSeekOrigin.soBeginning);
                 FileStream.Read(ref BoundaryRectangleRecords[0].ProductDataType, 5);
-                if (Elrevia.Delphi.Units.System.CompareStrings(Elrevia.Delphi.Units.System.SubBytesToString(BoundaryRectangleRecords[0].ProductDataType, 0, 5), Strings.ResourceStrings.ResolveString(386798)) == 0)
+                if (Borland.Delphi.Units.System.CompareStrings(Borland.Delphi.Units.System.SubBytesToString(BoundaryRectangleRecords[0].ProductDataType, 0, 5), Strings.ResourceStrings.ResolveString(386798)) == 0)
                     this.ProductTypeCode = 0;
                 else
                 {
-                    if (Elrevia.Delphi.Units.System.CompareStrings(Elrevia.Vcl.Units.SysUtils.Trim(Elrevia.Delphi.Units.System.SubBytesToString(BoundaryRectangleRecords[0].ProductDataType, 0, 5)), Strings.ResourceStrings.ResolveString(386812)) == 0)
+                    if (Borland.Delphi.Units.System.CompareStrings(Borland.Vcl.Units.SysUtils.Trim(Borland.Delphi.Units.System.SubBytesToString(BoundaryRectangleRecords[0].ProductDataType, 0, 5)), Strings.ResourceStrings.ResolveString(386812)) == 0)
                         this.ProductTypeCode = 1;
                 }
 
-                FileStream.Seek(PhysicalLocationOfComponentIndical[9].Location, Elrevia.Vcl.TSeekOrigin.soBeginning);
+                FileStream.Seek(PhysicalLocationOfComponentIndical[9].Location, Borland.Vcl.TSeekOrigin.soBeginning);
                 Frames[Frame].Coverage.Read(FileStream);
                 SwapDouble(ref Frames[Frame].Coverage.NWUpperLeftLatitude);
                 SwapDouble(ref Frames[Frame].Coverage.NWUpperLeftLongitude);
@@ -365,15 +365,15 @@ namespace LorlaRel.NDK
                 SwapDouble(ref Frames[Frame].Coverage.EWHorizontalResolution);
                 SwapDouble(ref Frames[Frame].Coverage.LatitudeVerticalInterval);
                 SwapDouble(ref Frames[Frame].Coverage.LongitudeHorizontalInterval);
-                FileStream.Seek(PhysicalLocationOfComponentIndical[0].Location, Elrevia.Vcl.TSeekOrigin.soBeginning);
+                FileStream.Seek(PhysicalLocationOfComponentIndical[0].Location, Borland.Vcl.TSeekOrigin.soBeginning);
                 ComponentLocation.Read(FileStream);
                 SwapUInt16(ref ComponentLocation.CompressionAlgorithmId);
                 SwapUInt16(ref ComponentLocation.NumberOfCompressionLookupOffsetRecords);
                 SwapUInt16(ref ComponentLocation.NumberOfCompressionParameterOffsetRecords);
                 if (PhysicalLocationOfComponentIndical[2].Location == 0)
-                    FileStream.Seek(PhysicalLocationOfComponentIndical[0].Location + 6u, Elrevia.Vcl.TSeekOrigin.soBeginning);
+                    FileStream.Seek(PhysicalLocationOfComponentIndical[0].Location + 6u, Borland.Vcl.TSeekOrigin.soBeginning);
                 else
-                    FileStream.Seek(PhysicalLocationOfComponentIndical[2].Location, Elrevia.Vcl.TSeekOrigin.soBeginning);
+                    FileStream.Seek(PhysicalLocationOfComponentIndical[2].Location, Borland.Vcl.TSeekOrigin.soBeginning);
                 FileStream.ReadBuffer(ref ToTake, 4);
                 SwapUInt32(ref ToTake);
                 FileStream.ReadBuffer(ref LocationTableID, 2);
@@ -391,12 +391,12 @@ namespace LorlaRel.NDK
                 MaxPixelRGB = 0;
                 for (var Counter = 0; Counter <= 4 - 1; ++Counter)
                 {
-                    FileStream.Seek(PhysicalLocationOfComponentIndical[2].Location + LookupTable[Counter].LookupTableOffset, Elrevia.Vcl.TSeekOrigin.soBeginning);
+                    FileStream.Seek(PhysicalLocationOfComponentIndical[2].Location + LookupTable[Counter].LookupTableOffset, Borland.Vcl.TSeekOrigin.soBeginning);
                     FileStream.Read(ref Frames[Frame].CompressionTable, MaxPixelRGB, 16384);
                     MaxPixelRGB += 16384;
                 }
 
-                FileStream.Seek(PhysicalLocationOfComponentIndical[1].Location, Elrevia.Vcl.TSeekOrigin.soBeginning);
+                FileStream.Seek(PhysicalLocationOfComponentIndical[1].Location, Borland.Vcl.TSeekOrigin.soBeginning);
                 ImageLocation.Read(FileStream);
                 SwapUInt16(ref ImageLocation.NumberOfSpectralGroups);
                 SwapUInt16(ref ImageLocation.NumberOfSubframeTables);
@@ -420,8 +420,8 @@ namespace LorlaRel.NDK
 
                 if (!Frames[Frame].AllSubframesPresent)
                 {
-                    FileStream.Seek(PhysicalLocationOfComponentIndical[5].Location, Elrevia.Vcl.TSeekOrigin.soBeginning);
-                    FileStream.Seek(ImageLocation.SubframeMaskTableOffset, Elrevia.Vcl.TSeekOrigin.soCurrent);
+                    FileStream.Seek(PhysicalLocationOfComponentIndical[5].Location, Borland.Vcl.TSeekOrigin.soBeginning);
+                    FileStream.Seek(ImageLocation.SubframeMaskTableOffset, Borland.Vcl.TSeekOrigin.soCurrent);
                     for (var VCounter = 0; VCounter <= 5; ++VCounter)
                     {
                         for (var Counter = 0; Counter <= 5; ++Counter)
@@ -434,12 +434,12 @@ namespace LorlaRel.NDK
                     }
                 }
 
-                FileStream.Seek(PhysicalLocationOfComponentIndical[4].Location, Elrevia.Vcl.TSeekOrigin.soBeginning);
+                FileStream.Seek(PhysicalLocationOfComponentIndical[4].Location, Borland.Vcl.TSeekOrigin.soBeginning);
                 ImageDisplayParameters.Read(FileStream);
                 SwapUInt32(ref ImageDisplayParameters.NumberOfImageRows);
                 SwapUInt32(ref ImageDisplayParameters.NumberOfImageCodesPerRow);
                 if (PhysicalLocationOfComponentIndical[3].Location != 0)
-                    FileStream.Seek(PhysicalLocationOfComponentIndical[3].Location, Elrevia.Vcl.TSeekOrigin.soBeginning);
+                    FileStream.Seek(PhysicalLocationOfComponentIndical[3].Location, Borland.Vcl.TSeekOrigin.soBeginning);
                 for (var VCounter = 0; VCounter <= 5; ++VCounter)
                 {
                     for (var Counter = 0; Counter <= 5; ++Counter)
@@ -449,10 +449,10 @@ namespace LorlaRel.NDK
                     }
                 }
 
-                FileStream.Seek(PhysicalLocationOfComponentIndical[6].Location, Elrevia.Vcl.TSeekOrigin.soBeginning);
+                FileStream.Seek(PhysicalLocationOfComponentIndical[6].Location, Borland.Vcl.TSeekOrigin.soBeginning);
                 ColorHeader.Read(FileStream);
                 ColorOffsetRec = new DRAROVEL_FileCADRG_ColorOffsetRec[Math.Max((int)ColorHeader.NumberOfColorOffsetRecords, 0)];
-                FileStream.Seek(PhysicalLocationOfComponentIndical[7].Location, Elrevia.Vcl.TSeekOrigin.soBeginning);
+                FileStream.Seek(PhysicalLocationOfComponentIndical[7].Location, Borland.Vcl.TSeekOrigin.soBeginning);
                 ColorMapOffsetLocation.Read(FileStream);
                 SwapUInt32(ref ColorMapOffsetLocation.ColorMapOffsetTableOffset);
                 SwapUInt16(ref ColorMapOffsetLocation.ColorOffsetRecordLength);
@@ -467,7 +467,7 @@ namespace LorlaRel.NDK
                     if ((ColorOffsetRec[Counter].NumberOfColorRecords == 216) || (ColorOffsetRec[Counter].NumberOfColorRecords == 217))
                     {
                         Frames[Frame].NumberOfColors = (byte)ColorOffsetRec[Counter].NumberOfColorRecords;
-                        FileStream.Seek(PhysicalLocationOfComponentIndical[7].Location + ColorOffsetRec[Counter].ColorTableOffset, Elrevia.Vcl.TSeekOrigin.soBeginning);
+                        FileStream.Seek(PhysicalLocationOfComponentIndical[7].Location + ColorOffsetRec[Counter].ColorTableOffset, Borland.Vcl.TSeekOrigin.soBeginning);
                         for (var RCounter = 0; RCounter <= (int)ColorOffsetRec[Counter].NumberOfColorRecords - 1; ++RCounter)
                         {
                             if (ProductTypeCode == 1)
@@ -521,7 +521,7 @@ namespace LorlaRel.NDK
             var ColorHeader = new DRAROVEL_FileCADRG_ColorHeaderRec();
             var ColorMapOffsetLocation = new DRAROVEL_FileCADRG_ColorMapHeaderRec();
             DRAROVEL_FileCADRG_ColorOffsetRec[] ColorOffsetRec;
-            Elrevia.Vcl.TFileStream FileStream;
+            Borland.Vcl.TFileStream FileStream;
             var Filecheck = new byte[1024];
             FrameHeader.__Initialize__();
             int TheReturn;
@@ -538,15 +538,15 @@ namespace LorlaRel.NDK
             FramePath = (BDSimpleFramesList[(int)_frmFileIndex] as DRAROVEL_FileCADRG_SimpleFrame).Path;
             if (!LorlaRel.NDK.Units.GisDefs.SafeFileExists(FramePath))
                 return;
-            FileStream = new Elrevia.Vcl.TFileStream(FramePath, Elrevia.Vcl.Units.SysUtils.fmOpenRead);
+            FileStream = new Borland.Vcl.TFileStream(FramePath, Borland.Vcl.Units.SysUtils.fmOpenRead);
             LSEEK2PHDR = 0;
             long Position123;
             long Position2456;
             var InputedFrameFile = new byte[7];
             FileStream.ReadBuffer(InputedFrameFile, 7);
-            if (Elrevia.Delphi.Units.System.CompareStrings(Elrevia.Delphi.Units.System.BytesToStringAll(InputedFrameFile), Strings.ResourceStrings.ResolveString(386822)) == 0)
+            if (Borland.Delphi.Units.System.CompareStrings(Borland.Delphi.Units.System.BytesToStringAll(InputedFrameFile), Strings.ResourceStrings.ResolveString(386822)) == 0)
             {
-                FileStream.Seek(360L, Elrevia.Vcl.TSeekOrigin.soBeginning);
+                FileStream.Seek(360L, Borland.Vcl.TSeekOrigin.soBeginning);
                 Position123 = FileStream.Size - FileStream.Position;
                 Position2456 = Math.Min(Position123, 1024L);
                 FileStream.ReadBuffer(Filecheck, (int)Position2456);
@@ -554,13 +554,13 @@ namespace LorlaRel.NDK
                 LSEEK2PHDR = 360 + TheReturn + 11;
             }
 
-            FileStream.Seek(LSEEK2PHDR, Elrevia.Vcl.TSeekOrigin.soBeginning);
+            FileStream.Seek(LSEEK2PHDR, Borland.Vcl.TSeekOrigin.soBeginning);
             FrameHeader.Read(FileStream);
             SetEndian(FrameHeader.Endian);
             SwapUInt16(ref FrameHeader.HeaderSectionLength);
             SwapUInt32(ref FrameHeader.LocationPhysical);
 
-            FileStream.Seek(FrameHeader.LocationPhysical, Elrevia.Vcl.TSeekOrigin.soBeginning);
+            FileStream.Seek(FrameHeader.LocationPhysical, Borland.Vcl.TSeekOrigin.soBeginning);
             PhysicalLocationOfComponentIndical[0].ID = 131;
             PhysicalLocationOfComponentIndical[1].ID = 136;
             PhysicalLocationOfComponentIndical[2].ID = 132;
@@ -573,16 +573,16 @@ namespace LorlaRel.NDK
             PhysicalLocationOfComponentIndical[9].ID = 130;
 
             ReadComponentLocations(FileStream, ref PhysicalLocationOfComponentIndical, 10);
-            FileStream.Seek(481L, Elrevia.Vcl.TSeekOrigin.soBeginning);
+            FileStream.Seek(481L, Borland.Vcl.TSeekOrigin.soBeginning);
             FileStream.Read(ref ProductName, 5);
-            if (Elrevia.Delphi.Units.System.CompareStrings(Elrevia.Delphi.Units.System.SubBytesToString(ProductName, 0, 5), Strings.ResourceStrings.ResolveString(386866)) == 0)
+            if (Borland.Delphi.Units.System.CompareStrings(Borland.Delphi.Units.System.SubBytesToString(ProductName, 0, 5), Strings.ResourceStrings.ResolveString(386866)) == 0)
                 this.ProductTypeCode = 0;
-            else if (Elrevia.Delphi.Units.System.CompareStrings(Elrevia.Vcl.Units.SysUtils.Trim(Elrevia.Delphi.Units.System.SubBytesToString(ProductName, 0, 5)), Strings.ResourceStrings.ResolveString(386880)) == 0)
+            else if (Borland.Delphi.Units.System.CompareStrings(Borland.Vcl.Units.SysUtils.Trim(Borland.Delphi.Units.System.SubBytesToString(ProductName, 0, 5)), Strings.ResourceStrings.ResolveString(386880)) == 0)
                 this.ProductTypeCode = 1;
             else
                 this.ProductTypeCode = 1;
 
-            FileStream.Seek(PhysicalLocationOfComponentIndical[9].Location, Elrevia.Vcl.TSeekOrigin.soBeginning);
+            FileStream.Seek(PhysicalLocationOfComponentIndical[9].Location, Borland.Vcl.TSeekOrigin.soBeginning);
             Frames[Frame].Coverage.Read(FileStream);
             SwapDouble(ref Frames[Frame].Coverage.NWUpperLeftLatitude);
             SwapDouble(ref Frames[Frame].Coverage.NWUpperLeftLongitude);
@@ -596,15 +596,15 @@ namespace LorlaRel.NDK
             SwapDouble(ref Frames[Frame].Coverage.EWHorizontalResolution);
             SwapDouble(ref Frames[Frame].Coverage.LatitudeVerticalInterval);
             SwapDouble(ref Frames[Frame].Coverage.LongitudeHorizontalInterval);
-            FileStream.Seek(PhysicalLocationOfComponentIndical[0].Location, Elrevia.Vcl.TSeekOrigin.soBeginning);
+            FileStream.Seek(PhysicalLocationOfComponentIndical[0].Location, Borland.Vcl.TSeekOrigin.soBeginning);
             ComponentLocation.Read(FileStream);
             SwapUInt16(ref ComponentLocation.CompressionAlgorithmId);
             SwapUInt16(ref ComponentLocation.NumberOfCompressionLookupOffsetRecords);
             SwapUInt16(ref ComponentLocation.NumberOfCompressionParameterOffsetRecords);
             if (PhysicalLocationOfComponentIndical[2].Location == 0)
-                FileStream.Seek(PhysicalLocationOfComponentIndical[0].Location + 6u, Elrevia.Vcl.TSeekOrigin.soBeginning);
+                FileStream.Seek(PhysicalLocationOfComponentIndical[0].Location + 6u, Borland.Vcl.TSeekOrigin.soBeginning);
             else
-                FileStream.Seek(PhysicalLocationOfComponentIndical[2].Location, Elrevia.Vcl.TSeekOrigin.soBeginning);
+                FileStream.Seek(PhysicalLocationOfComponentIndical[2].Location, Borland.Vcl.TSeekOrigin.soBeginning);
             FileStream.ReadBuffer(ref ToTake, 4);
             SwapUInt32(ref ToTake);
             FileStream.ReadBuffer(ref LocationTableID, 2);
@@ -622,12 +622,12 @@ namespace LorlaRel.NDK
             MaxPixelRGB = 0;
             for (var Counter = 0; Counter <= 4 - 1; ++Counter)
             {
-                FileStream.Seek(PhysicalLocationOfComponentIndical[2].Location + LookupTable[Counter].LookupTableOffset, Elrevia.Vcl.TSeekOrigin.soBeginning);
+                FileStream.Seek(PhysicalLocationOfComponentIndical[2].Location + LookupTable[Counter].LookupTableOffset, Borland.Vcl.TSeekOrigin.soBeginning);
                 FileStream.Read(ref Frames[Frame].CompressionTable, MaxPixelRGB, 16384);
                 MaxPixelRGB += 16384;
             }
 
-            FileStream.Seek(PhysicalLocationOfComponentIndical[1].Location, Elrevia.Vcl.TSeekOrigin.soBeginning);
+            FileStream.Seek(PhysicalLocationOfComponentIndical[1].Location, Borland.Vcl.TSeekOrigin.soBeginning);
             ImageLocation.Read(FileStream);
             SwapUInt16(ref ImageLocation.NumberOfSpectralGroups);
             SwapUInt16(ref ImageLocation.NumberOfSubframeTables);
@@ -651,8 +651,8 @@ namespace LorlaRel.NDK
 
             if (!Frames[Frame].AllSubframesPresent)
             {
-                FileStream.Seek(PhysicalLocationOfComponentIndical[5].Location, Elrevia.Vcl.TSeekOrigin.soBeginning);
-                FileStream.Seek(ImageLocation.SubframeMaskTableOffset, Elrevia.Vcl.TSeekOrigin.soCurrent);
+                FileStream.Seek(PhysicalLocationOfComponentIndical[5].Location, Borland.Vcl.TSeekOrigin.soBeginning);
+                FileStream.Seek(ImageLocation.SubframeMaskTableOffset, Borland.Vcl.TSeekOrigin.soCurrent);
                 for (var VCounter = 0; VCounter <= 5; ++VCounter)
                 {
                     for (var Counter = 0; Counter <= 5; ++Counter)
@@ -665,12 +665,12 @@ namespace LorlaRel.NDK
                 }
             }
 
-            FileStream.Seek(PhysicalLocationOfComponentIndical[4].Location, Elrevia.Vcl.TSeekOrigin.soBeginning);
+            FileStream.Seek(PhysicalLocationOfComponentIndical[4].Location, Borland.Vcl.TSeekOrigin.soBeginning);
             ImageDisplayParameters.Read(FileStream);
             SwapUInt32(ref ImageDisplayParameters.NumberOfImageRows);
             SwapUInt32(ref ImageDisplayParameters.NumberOfImageCodesPerRow);
             if (PhysicalLocationOfComponentIndical[3].Location != 0)
-                FileStream.Seek(PhysicalLocationOfComponentIndical[3].Location, Elrevia.Vcl.TSeekOrigin.soBeginning);
+                FileStream.Seek(PhysicalLocationOfComponentIndical[3].Location, Borland.Vcl.TSeekOrigin.soBeginning);
             for (var VCounter = 0; VCounter <= 5; ++VCounter)
             {
                 for (var Counter = 0; Counter <= 5; ++Counter)
@@ -680,10 +680,10 @@ namespace LorlaRel.NDK
                 }
             }
 
-            FileStream.Seek(PhysicalLocationOfComponentIndical[6].Location, Elrevia.Vcl.TSeekOrigin.soBeginning);
+            FileStream.Seek(PhysicalLocationOfComponentIndical[6].Location, Borland.Vcl.TSeekOrigin.soBeginning);
             ColorHeader.Read(FileStream);
             ColorOffsetRec = new DRAROVEL_FileCADRG_ColorOffsetRec[Math.Max((int)ColorHeader.NumberOfColorOffsetRecords, 0)];
-            FileStream.Seek(PhysicalLocationOfComponentIndical[7].Location, Elrevia.Vcl.TSeekOrigin.soBeginning);
+            FileStream.Seek(PhysicalLocationOfComponentIndical[7].Location, Borland.Vcl.TSeekOrigin.soBeginning);
             ColorMapOffsetLocation.Read(FileStream);
             SwapUInt32(ref ColorMapOffsetLocation.ColorMapOffsetTableOffset);
             SwapUInt16(ref ColorMapOffsetLocation.ColorOffsetRecordLength);
@@ -698,7 +698,7 @@ namespace LorlaRel.NDK
                 if ((ColorOffsetRec[Counter].NumberOfColorRecords == 216) || (ColorOffsetRec[Counter].NumberOfColorRecords == 217))
                 {
                     Frames[Frame].NumberOfColors = (byte)ColorOffsetRec[Counter].NumberOfColorRecords;
-                    FileStream.Seek(PhysicalLocationOfComponentIndical[7].Location + ColorOffsetRec[Counter].ColorTableOffset, Elrevia.Vcl.TSeekOrigin.soBeginning);
+                    FileStream.Seek(PhysicalLocationOfComponentIndical[7].Location + ColorOffsetRec[Counter].ColorTableOffset, Borland.Vcl.TSeekOrigin.soBeginning);
                     for (var RCounter = 0; RCounter <= (int)ColorOffsetRec[Counter].NumberOfColorRecords - 1; ++RCounter)
                     {
                         if (ProductTypeCode == 1)
@@ -776,7 +776,7 @@ namespace LorlaRel.NDK
                 LoadFrame(_frmFileIndex);
             else
                 LoadSimpleFrame(_frmFileIndex);
-            FrameTimestamps[Frame] = Elrevia.Delphi.TDateTime.TheTime();
+            FrameTimestamps[Frame] = Borland.Delphi.TDateTime.TheTime();
         }
 
         private bool IsWithinBasePath(string _path)
@@ -804,7 +804,7 @@ namespace LorlaRel.NDK
             {
                 if (_offset == PathnameRecords[Counter].Offset)
                 {
-                    Result = Elrevia.Delphi.Units.System.BytesToStringAll(PathnameRecords[Counter].Path);
+                    Result = Borland.Delphi.Units.System.BytesToStringAll(PathnameRecords[Counter].Path);
                     break;
                 }
             }
@@ -845,7 +845,7 @@ namespace LorlaRel.NDK
             }
         }
 
-        internal void ReadComponentLocations(Elrevia.Vcl.TFileStream _stream, ref DRAROVEL_FileCADRG_ComponentLocationRec[] _locations, ushort _count)
+        internal void ReadComponentLocations(Borland.Vcl.TFileStream _stream, ref DRAROVEL_FileCADRG_ComponentLocationRec[] _locations, ushort _count)
         {
             ushort SectionLength = 0;
             uint TableOffset = 0;
@@ -897,7 +897,7 @@ namespace LorlaRel.NDK
         public DRAROVEL_FileCADRGDecoder(String _path)
         {
             this.Header.__Initialize__();
-            this.FrameTimestamps = new Elrevia.Delphi.TDateTime[11];
+            this.FrameTimestamps = new Borland.Delphi.TDateTime[11];
             DRAROVEL_FileCADRG_Frame[] frames__ = new DRAROVEL_FileCADRG_Frame[11];
             int i__;
             for (i__ = 0; i__ < 11; i__++)
@@ -907,13 +907,13 @@ namespace LorlaRel.NDK
             this.IsLoaded = false;
             this.SwapBytes = false;
             LorlaRel.NDK.Units.GisFileCADRG.Path = _path;
-            this.BasePath = Elrevia.Vcl.Units.SysUtils.ExtractFilePath(_path);
+            this.BasePath = Borland.Vcl.Units.SysUtils.ExtractFilePath(_path);
             this.TransparentRedComponent = 1;
             this.TransparentGreenComponent = 8;
             this.TransparentBlueComponent = 22;
             int CounterT;
-            Elrevia.Delphi.TDateTime Rtn;
-            Rtn = Elrevia.Delphi.TDateTime.TheTime();
+            Borland.Delphi.TDateTime Rtn;
+            Rtn = Borland.Delphi.TDateTime.TheTime();
             for (CounterT = 0; CounterT <= 11 - 1; ++CounterT)
             {
                 this.FrameTimestamps[CounterT] = Rtn;
@@ -931,7 +931,7 @@ namespace LorlaRel.NDK
         public DRAROVEL_FileCADRGDecoder(DRAROVEL_FileCADRG_ReadFrameEvent _ef)
         {
             this.Header.__Initialize__();
-            this.FrameTimestamps = new Elrevia.Delphi.TDateTime[11];
+            this.FrameTimestamps = new Borland.Delphi.TDateTime[11];
             DRAROVEL_FileCADRG_Frame[] frames__ = new DRAROVEL_FileCADRG_Frame[11];
             int i__;
             for (i__ = 0; i__ < 11; i__++)
@@ -946,8 +946,8 @@ namespace LorlaRel.NDK
             this.TransparentGreenComponent = 8;
             this.TransparentBlueComponent = 22;
             int CounterT;
-            Elrevia.Delphi.TDateTime Rtn;
-            Rtn = Elrevia.Delphi.TDateTime.TheTime();
+            Borland.Delphi.TDateTime Rtn;
+            Rtn = Borland.Delphi.TDateTime.TheTime();
             for (CounterT = 0; CounterT <= 11 - 1; ++CounterT)
             {
                 this.FrameTimestamps[CounterT] = Rtn;
@@ -969,8 +969,8 @@ namespace LorlaRel.NDK
                 this.IsLoaded = false;
                 this.SwapBytes = false;
                 int CounterF;
-                Elrevia.Delphi.TDateTime Rtnn;
-                Rtnn = Elrevia.Delphi.TDateTime.TheTime();
+                Borland.Delphi.TDateTime Rtnn;
+                Rtnn = Borland.Delphi.TDateTime.TheTime();
                 for (CounterF = 0; CounterF <= 11 - 1; ++CounterF)
                 {
                     this.FrameTimestamps[CounterF] = Rtnn;
@@ -1261,16 +1261,16 @@ namespace LorlaRel.NDK
         /// </summary>
         public void Free()
         {
-            Elrevia.Delphi.TObjectHelper.Free(this);
+            Borland.Delphi.TObjectHelper.Free(this);
         }
 
         /// <summary>
         /// Standard class cast operator (returns AClass(Self))
         /// </summary>
         /// <returns>class reference type</returns>
-        public Elrevia.Delphi.ComponentClassType ClassType()
+        public Borland.Delphi.ComponentClassType ClassType()
         {
-            return Elrevia.Delphi.TObjectHelper.ClassType(this);
+            return Borland.Delphi.TObjectHelper.ClassType(this);
         }
 
         /// <summary>
@@ -1278,7 +1278,7 @@ namespace LorlaRel.NDK
         /// </summary>
         public static String ClassName(DRAROVEL_FileCADRGDecoder.DecoderFactory Self)
         {
-            return Elrevia.Delphi.TObjectHelper.ClassName(Self);
+            return Borland.Delphi.TObjectHelper.ClassName(Self);
         }
 
         /// <summary>
@@ -1286,15 +1286,15 @@ namespace LorlaRel.NDK
         /// </summary>
         public static bool ClassNameIs(DRAROVEL_FileCADRGDecoder.DecoderFactory Self, String Name)
         {
-            return Elrevia.Delphi.TObjectHelper.ClassNameIs(Self, Name);
+            return Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
         }
 
         /// <summary>
         /// Returns the parent of the class.
         /// </summary>
-        public static Elrevia.Delphi.ComponentClassType ClassParent(DRAROVEL_FileCADRGDecoder.DecoderFactory Self)
+        public static Borland.Delphi.ComponentClassType ClassParent(DRAROVEL_FileCADRGDecoder.DecoderFactory Self)
         {
-            return Elrevia.Delphi.TObjectHelper.ClassParent(Self);
+            return Borland.Delphi.TObjectHelper.ClassParent(Self);
         }
 
         /// <summary>
@@ -1302,15 +1302,15 @@ namespace LorlaRel.NDK
         /// </summary>
         public static Type ClassInfo(DRAROVEL_FileCADRGDecoder.DecoderFactory Self)
         {
-            return Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
+            return Borland.Delphi.TObjectHelper.ClassInfo(Self);
         }
 
         /// <summary>
         /// Checks if Self class inherits from the given Parent class.
         /// </summary>
-        public static bool InheritsFrom(DRAROVEL_FileCADRGDecoder.DecoderFactory Self, Elrevia.Delphi.ComponentClassType AClass)
+        public static bool InheritsFrom(DRAROVEL_FileCADRGDecoder.DecoderFactory Self, Borland.Delphi.ComponentClassType AClass)
         {
-            return Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
+            return Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
         }
 
         /// <summary>
@@ -1318,7 +1318,7 @@ namespace LorlaRel.NDK
         /// </summary>
         public static System.Reflection.MemberInfo MethodAddress(DRAROVEL_FileCADRGDecoder.DecoderFactory Self, String AName)
         {
-            return Elrevia.Delphi.TObjectHelper.MethodAddress(Self, AName);
+            return Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
         }
 
         /// <summary>
@@ -1326,7 +1326,7 @@ namespace LorlaRel.NDK
         /// </summary>
         public static String MethodName(DRAROVEL_FileCADRGDecoder.DecoderFactory Self, System.Reflection.MemberInfo ACode)
         {
-            return Elrevia.Delphi.TObjectHelper.MethodName(Self, ACode);
+            return Borland.Delphi.TObjectHelper.MethodName(Self, ACode);
         }
 
         /// <summary>
@@ -1334,7 +1334,7 @@ namespace LorlaRel.NDK
         /// </summary>
         public object FieldAddress(String AName)
         {
-            return Elrevia.Delphi.TObjectHelper.FieldAddress(this, AName);
+            return Borland.Delphi.TObjectHelper.FieldAddress(this, AName);
         }
 
         /// <summary>
@@ -1342,7 +1342,7 @@ namespace LorlaRel.NDK
         /// </summary>
         public void Dispatch(ref object Message)
         {
-            Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Message);
+            Borland.Delphi.TObjectHelper.Dispatch(this, ref Message);
         }
 
         static DRAROVEL_FileCADRGDecoder()
@@ -1353,7 +1353,7 @@ namespace LorlaRel.NDK
         public DRAROVEL_FileCADRGDecoder()
         {
             this.Header.__Initialize__();
-            this.FrameTimestamps = new Elrevia.Delphi.TDateTime[11];
+            this.FrameTimestamps = new Borland.Delphi.TDateTime[11];
             DRAROVEL_FileCADRG_Frame[] frames__ = new DRAROVEL_FileCADRG_Frame[11];
             int i__;
             for (i__ = 0; i__ < 11; i__++)
@@ -1418,7 +1418,7 @@ namespace LorlaRel.NDK
 
         [System.CLSCompliant(false)]
         [System.Runtime.InteropServices.ComVisible(false)]
-        public class DecoderFactory : Elrevia.Delphi.ComponentClassType
+        public class DecoderFactory : Borland.Delphi.ComponentClassType
         {
             public static DRAROVEL_FileCADRGDecoder.DecoderFactory Instance;
 

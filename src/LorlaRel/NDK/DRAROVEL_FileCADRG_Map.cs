@@ -1,6 +1,6 @@
 using System;
 
-using Elrevia.Vcl;
+using Borland.Vcl;
 
 namespace LorlaRel.NDK
 {
@@ -8,7 +8,7 @@ namespace LorlaRel.NDK
 	/// One map of a CADRG series: product, series code and scale. A map can be switched off
 	/// (Enabled) to hide the sublayers drawn from it.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisFileCADRG")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisFileCADRG")]
 	public class DRAROVEL_FileCADRG_Map
 	{
 		public int Scale;
@@ -40,14 +40,14 @@ namespace LorlaRel.NDK
 
 		public void Free()
 		{
-			Elrevia.Delphi.TObjectHelper.Free(this);
+			Borland.Delphi.TObjectHelper.Free(this);
 		}
 	}
 
 	/// <summary>
 	/// The maps found in a CADRG product (Items, owned) and the series codes met so far.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisFileCADRG")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisFileCADRG")]
 	public class DRAROVEL_FileCADRG_MapSeries : IDisposable
 	{
 		/// <summary>Maps (DRAROVEL_FileCADRG_Map), owned by the list.</summary>
@@ -110,7 +110,7 @@ namespace LorlaRel.NDK
 
 		public void Free()
 		{
-			Elrevia.Delphi.TObjectHelper.Free(this);
+			Borland.Delphi.TObjectHelper.Free(this);
 		}
 	}
 
@@ -118,7 +118,7 @@ namespace LorlaRel.NDK
 	/// A group of adjacent frames of one map drawn as one sublayer: the corners and resolution
 	/// of the group and the range of its frames in BDSimpleFramesList.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisFileCADRG")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisFileCADRG")]
 	public class DRAROVEL_FileCADRG_Sublayer
 	{
 		public double SWLowerLeftLatitude;
@@ -137,7 +137,7 @@ namespace LorlaRel.NDK
 
 		public void Free()
 		{
-			Elrevia.Delphi.TObjectHelper.Free(this);
+			Borland.Delphi.TObjectHelper.Free(this);
 		}
 	}
 }

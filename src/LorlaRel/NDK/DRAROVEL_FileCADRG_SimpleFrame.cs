@@ -4,8 +4,8 @@ using System ;
 using System.Reflection ;
 using System.Runtime.CompilerServices ;
 using System.Runtime.InteropServices ;
-using Elrevia.Vcl ;
-using Elrevia.Delphi ;
+using Borland.Vcl ;
+using Borland.Delphi ;
 
 namespace LorlaRel.NDK
 {

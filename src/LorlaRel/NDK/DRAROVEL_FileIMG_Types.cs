@@ -1,6 +1,6 @@
 namespace LorlaRel.NDK {
     using System.Runtime.InteropServices;
-    using Elrevia.Vcl;
+    using Borland.Vcl;
 
     // Records of an ERDAS IMAGINE (HFA) file as the IMG layer reads them. All values are
     // little-endian; each Read reads the record's fixed part from the current stream position.

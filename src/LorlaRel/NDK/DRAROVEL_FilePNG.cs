@@ -7,10 +7,10 @@ namespace LorlaRel.NDK {
   /// PNG writer. Tiles drawn with Write accumulate in an in-memory bitmap, and the PNG file is
   /// written only when the object is disposed.
   /// </summary>
-  [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisFilePNG")]
+  [Borland.Delphi.TUnitName("LorlaRel.NDK.GisFilePNG")]
   public class DRAROVEL_FilePNG : DRAROVEL_FilePixel
   {
-    internal Elrevia.Vcl.TBitmap Bitmap;
+    internal Borland.Vcl.TBitmap Bitmap;
     internal System.Drawing.Imaging.ImageCodecInfo EncoderInfo;
     internal System.Drawing.Imaging.EncoderParameters EncoderParams;
     internal System.Drawing.Imaging.EncoderParameter QualityParam;
@@ -20,13 +20,13 @@ namespace LorlaRel.NDK {
     {
       base.prepareCapabilities();
       Capabilities.Add( new DRAROVEL_PixelCapabilities(
-        Elrevia.Vcl.TPixelFormat.pf8bit, false, 0,
+        Borland.Vcl.TPixelFormat.pf8bit, false, 0,
         LorlaRel.NDK.DRAROVEL_CompressionType.gisCompressionTypePNG ) );
       Capabilities.Add( new DRAROVEL_PixelCapabilities(
-        Elrevia.Vcl.TPixelFormat.pf24bit, false, 1,
+        Borland.Vcl.TPixelFormat.pf24bit, false, 1,
         LorlaRel.NDK.DRAROVEL_CompressionType.gisCompressionTypePNG ) );
       Capabilities.Add( new DRAROVEL_PixelCapabilities(
-        Elrevia.Vcl.TPixelFormat.pf1bit, false, 2,
+        Borland.Vcl.TPixelFormat.pf1bit, false, 2,
         LorlaRel.NDK.DRAROVEL_CompressionType.gisCompressionTypePNG ) );
     }
     /// <summary>
@@ -43,7 +43,7 @@ namespace LorlaRel.NDK {
       {
         for ( int index = 0; index < encoders.Length; index++ )
         {
-          if ( Elrevia.Delphi.Units.System.CompareStrings( encoders[index].MimeType, _mimeType ) == 0 )
+          if ( Borland.Delphi.Units.System.CompareStrings( encoders[index].MimeType, _mimeType ) == 0 )
           {
             result = encoders[index];
             break;
@@ -71,19 +71,19 @@ namespace LorlaRel.NDK {
       SaveOnDispose = true;
       System.Drawing.Imaging.Encoder qualityEncoder;
       int compression, clampedCompression;
-      Elrevia.Vcl.TPixelFormat pixelFormat = subFormat.PixelFormat;
+      Borland.Vcl.TPixelFormat pixelFormat = subFormat.PixelFormat;
       switch ( pixelFormat )
       {
-        case Elrevia.Vcl.TPixelFormat.pf8bit:
-          FPixelFormat = Elrevia.Vcl.TPixelFormat.pf8bit;
+        case Borland.Vcl.TPixelFormat.pf8bit:
+          FPixelFormat = Borland.Vcl.TPixelFormat.pf8bit;
           break;
-        case Elrevia.Vcl.TPixelFormat.pf1bit:
-          FPixelFormat = Elrevia.Vcl.TPixelFormat.pf1bit;
+        case Borland.Vcl.TPixelFormat.pf1bit:
+          FPixelFormat = Borland.Vcl.TPixelFormat.pf1bit;
           break;
         // Formats other than 8, 1 and 24 bit raise GIS_RS_ERR_BADPIXELFORMAT.
         default:
-          if ( pixelFormat == Elrevia.Vcl.TPixelFormat.pf24bit )
-            FPixelFormat = Elrevia.Vcl.TPixelFormat.pf24bit;
+          if ( pixelFormat == Borland.Vcl.TPixelFormat.pf24bit )
+            FPixelFormat = Borland.Vcl.TPixelFormat.pf24bit;
           else
             throw new
             EGIS_Exception(
@@ -105,7 +105,7 @@ namespace LorlaRel.NDK {
       EncoderParams.Param[0] = QualityParam;
       // The bitmap covers the full output size. Its format and dimensions are set while the canvas
       // is locked.
-      Bitmap = new Elrevia.Vcl.TBitmap();
+      Bitmap = new Borland.Vcl.TBitmap();
       Bitmap.Canvas.Lock();
       try
       {
@@ -131,7 +131,7 @@ namespace LorlaRel.NDK {
         try
         {
           if ( SaveOnDispose )
-            if ( Elrevia.Vcl.THandleHelper.op_Inequality( Bitmap.Handle, 0 ) )
+            if ( Borland.Vcl.THandleHelper.op_Inequality( Bitmap.Handle, 0 ) )
             {
               System.Drawing.Bitmap image = Bitmap.ConvertToBitmap();
               image.Save( Path, EncoderInfo, EncoderParams );
@@ -147,7 +147,7 @@ namespace LorlaRel.NDK {
           QualityParam = qualityToFree as System.Drawing.Imaging.EncoderParameter;
           object bitmapToFree = Bitmap;
           LorlaRel.NDK.Units.GisDefs.FreeObject( ref bitmapToFree );
-          Bitmap = bitmapToFree as Elrevia.Vcl.TBitmap;
+          Bitmap = bitmapToFree as Borland.Vcl.TBitmap;
           base.Dispose();
         }
         Disposed_ = true;
@@ -159,7 +159,7 @@ namespace LorlaRel.NDK {
     /// </summary>
     [MethodImpl( MethodImplOptions.NoInlining )]
     public override void Write( [In()] int _x, [In()] int _y, [In()]
-      Elrevia.Vcl.TBitmap _bmp )
+      Borland.Vcl.TBitmap _bmp )
     {
       Bitmap.Canvas.Lock();
       try { Bitmap.Canvas.Draw( _x, _y, _bmp ); }

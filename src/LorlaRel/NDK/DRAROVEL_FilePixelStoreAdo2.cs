@@ -1,9 +1,9 @@
 using System;
 using System.Runtime.InteropServices;
-using Classes = Elrevia.Vcl.Units.Classes;
-using Types = Elrevia.Vcl.Units.Types;
-using Elrevia.Vcl;
-using Elrevia.Delphi;
+using Classes = Borland.Vcl.Units.Classes;
+using Types = Borland.Vcl.Units.Types;
+using Borland.Vcl;
+using Borland.Delphi;
 
 namespace LorlaRel.NDK
 {
@@ -16,7 +16,7 @@ public partial class DRAROVEL_FilePixelStoreAdo2 : DRAROVEL_FilePixelStoreAbstra
 	/// GetCell proc see DRAROVEL_FilePixelStoreAbstract2.cellGet
 	/// </summary>
 	/// <param name="_name"></param>
-	protected internal override Elrevia.Vcl.TStream sqlQueryGetCell(string _name)
+	protected internal override Borland.Vcl.TStream sqlQueryGetCell(string _name)
 	{
 		// Cell images are read as a stream from the blob column of query slot 0, the only slot
 		// this store uses.
@@ -52,21 +52,21 @@ public partial class DRAROVEL_FilePixelStoreAdo2 : DRAROVEL_FilePixelStoreAbstra
 	/// </summary>
 	/// <param name="_name"></param>
 	/// <param name="_blob"></param>
-	protected internal override void sqlTableSetCell(string _name, Elrevia.Vcl.TMemoryStream _blob)
+	protected internal override void sqlTableSetCell(string _name, Borland.Vcl.TMemoryStream _blob)
 	{
 		Object _St;
 		// A negative size is clamped to an empty buffer.
 		int[] bounds = new int[2]; bounds[0] = 0; bounds[1] = (int)(_blob.Size);
-		_St = Elrevia.Vcl.Units.Variants.VarArrayCreate(bounds, Elrevia.Vcl.Units.Variants.varByte);
+		_St = Borland.Vcl.Units.Variants.VarArrayCreate(bounds, Borland.Vcl.Units.Variants.varByte);
 		int size = (int)(_blob.Size);
 		byte[] buf = new byte[size < 0 ? 0 : size];
 		System.Array.Copy(_blob.Memory, buf, _blob.Size);
 		// The cell bytes go to the database as a byte variant, through the same setter the vector
 		// layers use for geometry.
-		_St = Elrevia.Vcl.VariantHelper.op_Implicit(buf);
+		_St = Borland.Vcl.VariantHelper.op_Implicit(buf);
 		oGisDB.sqlTableSetGeometry(0, _name, _St, null);
 		// Drops the variant's reference to the buffer once the write call returns.
-		_St = Elrevia.Vcl.Units.Variants.Unassigned();
+		_St = Borland.Vcl.Units.Variants.Unassigned();
 	}
 
 	/// <summary>

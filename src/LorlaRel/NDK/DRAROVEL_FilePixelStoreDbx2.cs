@@ -1,8 +1,8 @@
 using System;
 using System.ComponentModel;
 
-using Elrevia.Delphi;
-using TSQLConnection = Elrevia.Vcl.TSQLConnection;
+using Borland.Delphi;
+using TSQLConnection = Borland.Vcl.TSQLConnection;
 
 namespace LorlaRel.NDK
 {
@@ -37,10 +37,10 @@ namespace LorlaRel.NDK
 
 		#region protected
 
-		protected internal override Elrevia.Vcl.TStream sqlQueryGetCell( string _name )
+		protected internal override Borland.Vcl.TStream sqlQueryGetCell( string _name )
 		{
 			// All pixel store reads and writes go through cursor 0.
-			Elrevia.Vcl.TStream result = oGisDB.sqlQueryGetBlob( 0, _name ); ;
+			Borland.Vcl.TStream result = oGisDB.sqlQueryGetBlob( 0, _name ); ;
 			return result;
 		}
 
@@ -59,10 +59,10 @@ namespace LorlaRel.NDK
 		}
 
 		protected internal override void sqlTableSetCell( string _name,
-														 Elrevia.Vcl.TMemoryStream _blob )
+														 Borland.Vcl.TMemoryStream _blob )
 		{
 			// Only the blob is written; the geometry value is passed as Unassigned.
-			oGisDB.sqlTableSetGeometry( 0, _name, Elrevia.Vcl.Units.Variants.Unassigned (), _blob ); ;
+			oGisDB.sqlTableSetGeometry( 0, _name, Borland.Vcl.Units.Variants.Unassigned (), _blob ); ;
 		}
 
 		#endregion //protected
@@ -101,7 +101,7 @@ namespace LorlaRel.NDK
 		///   map resolution in DPI</param>
 		/// <param name="_cs">
 		///   predefined coordinate system</param>
-		/// <exception cref="Elrevia.Delphi.Exception">
+		/// <exception cref="Borland.Delphi.Exception">
 		///   parameters does not match definition or data is incorrect
 		/// </exception>
 		public DRAROVEL_FilePixelStoreDbx2(
@@ -133,7 +133,7 @@ namespace LorlaRel.NDK
 		///   width in pixels</param>
 		/// <param name="_height">
 		///   height in pixels</param>
-		/// <exception cref="Elrevia.Delphi.Exception">
+		/// <exception cref="Borland.Delphi.Exception">
 		///   parameters does not match definition or data is incorrect
 		/// </exception>
 		public DRAROVEL_FilePixelStoreDbx2(

@@ -3,11 +3,11 @@ namespace LorlaRel.NDK
 	using System;
 	using System.Runtime.CompilerServices;
 	using System.Runtime.InteropServices;
-	using Elrevia.Delphi;
-	using Elrevia.Vcl;
+	using Borland.Delphi;
+	using Borland.Vcl;
 	using System.IO;
 	[TUnitName("LorlaRel.NDK.GisStreams")]
-	public class DRAROVEL_FileStream : Elrevia.Vcl.TFileStream
+	public class DRAROVEL_FileStream : Borland.Vcl.TFileStream
 	{
 		/// <summary>
 		/// Hook for subclass cleanup. It runs before the base stream is disposed, while the file is
@@ -46,7 +46,7 @@ namespace LorlaRel.NDK
 		/// The three NewInstance overloads map one-to-one onto the three constructors.
 		/// </summary>
 		[ComVisible(false), CLSCompliant(false)]
-		public class FileStreamInfo : Elrevia.Vcl.TFileStream.FileStreamFactory
+		public class FileStreamInfo : Borland.Vcl.TFileStream.FileStreamFactory
 		{
 			public static readonly new DRAROVEL_FileStream.FileStreamInfo Instance;
 			[MethodImpl(MethodImplOptions.NoInlining)]

@@ -1,10 +1,10 @@
 using System;
-using Elrevia.Vcl;
+using Borland.Vcl;
 using LorlaRel.NDK.Units;
 
 namespace LorlaRel.NDK
 {
-	[global::Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisFileTIFF")]
+	[global::Borland.Delphi.TUnitName("LorlaRel.NDK.GisFileTIFF")]
 	public class DRAROVEL_FileTIFF : global::LorlaRel.NDK.DRAROVEL_FilePixel
 	{
 		internal DRAROVEL_CompressionType compression;
@@ -16,11 +16,11 @@ namespace LorlaRel.NDK
 		internal uint ifdPosition;
 		internal uint bitsOffset;
 		internal DRAROVEL_Extent extent;
-		internal global::Elrevia.Vcl.tagPALETTEENTRY[] palette;
+		internal global::Borland.Vcl.tagPALETTEENTRY[] palette;
 		internal bool paletteWritten;
 		internal bool isTiled;
 		internal byte[] rowBuffer;
-		internal global::Elrevia.Vcl.TBitmap tileBitmap;
+		internal global::Borland.Vcl.TBitmap tileBitmap;
 		
 		protected internal global::LorlaRel.NDK.DRAROVEL_FileStream fileStream;
 		
@@ -32,7 +32,7 @@ namespace LorlaRel.NDK
 		
 		protected internal int byteRTileWidth;
 		
-		protected internal global::Elrevia.Vcl.TBitmap workBmp;
+		protected internal global::Borland.Vcl.TBitmap workBmp;
 		
 		protected internal int workIdx;
 		
@@ -129,25 +129,25 @@ namespace LorlaRel.NDK
 				byte[] output;
 				int rowInTile;
 
-				global::Elrevia.Vcl.TPixelFormat format = FPixelFormat;
+				global::Borland.Vcl.TPixelFormat format = FPixelFormat;
 				
 				switch (format)
 				{
-					case global::Elrevia.Vcl.TPixelFormat.
+					case global::Borland.Vcl.TPixelFormat.
 						pf8bit:
 					{
 						startOffset = _start;
 						break;
 					}
 					
-					case global::Elrevia.Vcl.TPixelFormat.
+					case global::Borland.Vcl.TPixelFormat.
 						pf4bit:
 					{
 						startOffset = (_start + 1) / 2;
 						break;
 					}
 					
-					case global::Elrevia.Vcl.TPixelFormat.
+					case global::Borland.Vcl.TPixelFormat.
 						pf1bit:
 					{
 						startOffset = (_start + 7) / 8;
@@ -156,7 +156,7 @@ namespace LorlaRel.NDK
 					
 					default:
 					{
-						if (format == global::Elrevia.Vcl.TPixelFormat.pf24bit)
+						if (format == global::Borland.Vcl.TPixelFormat.pf24bit)
 						{
 							startOffset = 3 * _start;
 							// 24-bit bitmap scanlines hold blue, green, red, while TIFF RGB wants
@@ -237,7 +237,7 @@ namespace LorlaRel.NDK
 			catch (global::System.Exception ex)
 			{
 				object exceptionObject = ex;
-				global::Elrevia.Delphi.Units.System.ExceptionObject = exceptionObject;
+				global::Borland.Delphi.Units.System.ExceptionObject = exceptionObject;
 				// Any failure while writing a row is rethrown as EGIS_Exception carrying Path, and
 				// the original exception is kept in ExceptionObject.
 				throw new global::LorlaRel.NDK.EGIS_Exception(global::LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEREAD, Path, 0);
@@ -252,14 +252,14 @@ namespace LorlaRel.NDK
 			base.prepareCapabilities();
 			// Subformats 0 to 3 are the four pixel formats uncompressed; 100 to 103 are the same
 			// formats with LZW.
-			Capabilities.Add(new global::LorlaRel.NDK.DRAROVEL_PixelCapabilities(global::Elrevia.Vcl.TPixelFormat.pf24bit, false, 0, global::LorlaRel.NDK.DRAROVEL_CompressionType.gisCompressionTypeNone));
-			Capabilities.Add(new global::LorlaRel.NDK.DRAROVEL_PixelCapabilities(global::Elrevia.Vcl.TPixelFormat.pf8bit, false, 1, global::LorlaRel.NDK.DRAROVEL_CompressionType.gisCompressionTypeNone));
-			Capabilities.Add(new global::LorlaRel.NDK.DRAROVEL_PixelCapabilities(global::Elrevia.Vcl.TPixelFormat.pf4bit, false, 2, global::LorlaRel.NDK.DRAROVEL_CompressionType.gisCompressionTypeNone));
-			Capabilities.Add(new global::LorlaRel.NDK.DRAROVEL_PixelCapabilities(global::Elrevia.Vcl.TPixelFormat.pf1bit, false, 3, global::LorlaRel.NDK.DRAROVEL_CompressionType.gisCompressionTypeNone));
-			Capabilities.Add(new global::LorlaRel.NDK.DRAROVEL_PixelCapabilities(global::Elrevia.Vcl.TPixelFormat.pf24bit, false, 100, global::LorlaRel.NDK.DRAROVEL_CompressionType.gisCompressionTypeLZW));
-			Capabilities.Add(new global::LorlaRel.NDK.DRAROVEL_PixelCapabilities(global::Elrevia.Vcl.TPixelFormat.pf8bit, false, 101, global::LorlaRel.NDK.DRAROVEL_CompressionType.gisCompressionTypeLZW));
-			Capabilities.Add(new global::LorlaRel.NDK.DRAROVEL_PixelCapabilities(global::Elrevia.Vcl.TPixelFormat.pf4bit, false, 102, global::LorlaRel.NDK.DRAROVEL_CompressionType.gisCompressionTypeLZW));
-			Capabilities.Add(new global::LorlaRel.NDK.DRAROVEL_PixelCapabilities(global::Elrevia.Vcl.TPixelFormat.pf1bit, false, 103, global::LorlaRel.NDK.DRAROVEL_CompressionType.gisCompressionTypeLZW));
+			Capabilities.Add(new global::LorlaRel.NDK.DRAROVEL_PixelCapabilities(global::Borland.Vcl.TPixelFormat.pf24bit, false, 0, global::LorlaRel.NDK.DRAROVEL_CompressionType.gisCompressionTypeNone));
+			Capabilities.Add(new global::LorlaRel.NDK.DRAROVEL_PixelCapabilities(global::Borland.Vcl.TPixelFormat.pf8bit, false, 1, global::LorlaRel.NDK.DRAROVEL_CompressionType.gisCompressionTypeNone));
+			Capabilities.Add(new global::LorlaRel.NDK.DRAROVEL_PixelCapabilities(global::Borland.Vcl.TPixelFormat.pf4bit, false, 2, global::LorlaRel.NDK.DRAROVEL_CompressionType.gisCompressionTypeNone));
+			Capabilities.Add(new global::LorlaRel.NDK.DRAROVEL_PixelCapabilities(global::Borland.Vcl.TPixelFormat.pf1bit, false, 3, global::LorlaRel.NDK.DRAROVEL_CompressionType.gisCompressionTypeNone));
+			Capabilities.Add(new global::LorlaRel.NDK.DRAROVEL_PixelCapabilities(global::Borland.Vcl.TPixelFormat.pf24bit, false, 100, global::LorlaRel.NDK.DRAROVEL_CompressionType.gisCompressionTypeLZW));
+			Capabilities.Add(new global::LorlaRel.NDK.DRAROVEL_PixelCapabilities(global::Borland.Vcl.TPixelFormat.pf8bit, false, 101, global::LorlaRel.NDK.DRAROVEL_CompressionType.gisCompressionTypeLZW));
+			Capabilities.Add(new global::LorlaRel.NDK.DRAROVEL_PixelCapabilities(global::Borland.Vcl.TPixelFormat.pf4bit, false, 102, global::LorlaRel.NDK.DRAROVEL_CompressionType.gisCompressionTypeLZW));
+			Capabilities.Add(new global::LorlaRel.NDK.DRAROVEL_PixelCapabilities(global::Borland.Vcl.TPixelFormat.pf1bit, false, 103, global::LorlaRel.NDK.DRAROVEL_CompressionType.gisCompressionTypeLZW));
 		}
 		
 		/// <summary>
@@ -307,11 +307,11 @@ namespace LorlaRel.NDK
 					global::LorlaRel.NDK.Units.GisFileTIFF.ActiveDecoder.Tags[tagIndex].Value = (uint)(Width);
 					tagIndex = FindTag(257);
 					global::LorlaRel.NDK.Units.GisFileTIFF.ActiveDecoder.Tags[tagIndex].Value = (uint)(Height);
-					global::Elrevia.Vcl.TPixelFormat format = FPixelFormat;
+					global::Borland.Vcl.TPixelFormat format = FPixelFormat;
 					
 					switch (format)
 					{
-						case global::Elrevia.Vcl.TPixelFormat.
+						case global::Borland.Vcl.TPixelFormat.
 							pf8bit:
 						{
 							tagIndex = FindTag(258);
@@ -327,7 +327,7 @@ namespace LorlaRel.NDK
 							break;
 						}
 						
-						case global::Elrevia.Vcl.TPixelFormat.
+						case global::Borland.Vcl.TPixelFormat.
 							pf4bit:
 						{
 							tagIndex = FindTag(258);
@@ -341,7 +341,7 @@ namespace LorlaRel.NDK
 							break;
 						}
 						
-						case global::Elrevia.Vcl.TPixelFormat.
+						case global::Borland.Vcl.TPixelFormat.
 							pf1bit:
 						{
 							tagIndex = FindTag(258);
@@ -356,7 +356,7 @@ namespace LorlaRel.NDK
 						
 						default:
 						{
-							if (format == global::Elrevia.Vcl.TPixelFormat.pf24bit)
+							if (format == global::Borland.Vcl.TPixelFormat.pf24bit)
 							{
 								tagIndex = FindTag(258);
 								// Three 24-bit samples need more values than fit in the entry
@@ -375,7 +375,7 @@ namespace LorlaRel.NDK
 						// Compression value 5 is LZW.
 						global::LorlaRel.NDK.Units.GisFileTIFF.ActiveDecoder.Tags[tagIndex].Value = 5;
 						
-						if (FPixelFormat == global::Elrevia.Vcl.TPixelFormat.pf24bit)
+						if (FPixelFormat == global::Borland.Vcl.TPixelFormat.pf24bit)
 						{
 							tags.Indices[tags.Flags] = FindTag(317);
 							tags.Flags = (ushort)(tags.Flags + 1);
@@ -544,7 +544,7 @@ namespace LorlaRel.NDK
 					// constructor wrote there.
 					terminator = 0;
 					fileStream.Write(terminator, 4);
-					fileStream.Seek(4L, global::Elrevia.Vcl.TSeekOrigin.soBeginning);
+					fileStream.Seek(4L, global::Borland.Vcl.TSeekOrigin.soBeginning);
 					fileStream.Write(ifdPosition, 4);
 				}
 			}
@@ -555,7 +555,7 @@ namespace LorlaRel.NDK
 				fileStream = streamObject as DRAROVEL_FileStream;
 				bitmapObject = tileBitmap;
 				global::LorlaRel.NDK.Units.GisDefs.FreeObject(ref bitmapObject);
-				tileBitmap = bitmapObject as global::Elrevia.Vcl.TBitmap;
+				tileBitmap = bitmapObject as global::Borland.Vcl.TBitmap;
 				
 				if (rowBuffer != null)
 				{
@@ -601,41 +601,41 @@ namespace LorlaRel.NDK
 			// written as 3000/10.
 			global::LorlaRel.NDK.Units.GisFileTIFF.TableIndex = Dpi * global::LorlaRel.NDK.Units.GisFileTIFF.ImageIndex;
 			int index;
-			global::Elrevia.Vcl.TPixelFormat format = subFormat.PixelFormat;
+			global::Borland.Vcl.TPixelFormat format = subFormat.PixelFormat;
 			
 			// An unsupported pixel format throws before the world file or the TIFF is created.
 			switch (format)
 			{
-				case global::Elrevia.Vcl.TPixelFormat.
+				case global::Borland.Vcl.TPixelFormat.
 					pf8bit:
 				{
-					FPixelFormat = global::Elrevia.Vcl.TPixelFormat.pf8bit;
+					FPixelFormat = global::Borland.Vcl.TPixelFormat.pf8bit;
 					byteLineWidth = _width;
 					break;
 				}
 				
-				case global::Elrevia.Vcl.TPixelFormat.
+				case global::Borland.Vcl.TPixelFormat.
 					pf4bit:
 				{
-					FPixelFormat = global::Elrevia.Vcl.TPixelFormat.pf4bit;
+					FPixelFormat = global::Borland.Vcl.TPixelFormat.pf4bit;
 					// Bytes per line: 101 pixels at 4-bit take 51 bytes, and at 1-bit take 13.
 					byteLineWidth = (_width + 1) / 2;
 					break;
 				}
 				
-				case global::Elrevia.Vcl.TPixelFormat.
+				case global::Borland.Vcl.TPixelFormat.
 					pf1bit:
 				{
-					FPixelFormat = global::Elrevia.Vcl.TPixelFormat.pf1bit;
+					FPixelFormat = global::Borland.Vcl.TPixelFormat.pf1bit;
 					byteLineWidth = (_width + 7) / 8;
 					break;
 				}
 				
 				default:
 				{
-					if (format == global::Elrevia.Vcl.TPixelFormat.pf24bit)
+					if (format == global::Borland.Vcl.TPixelFormat.pf24bit)
 					{
-						FPixelFormat = global::Elrevia.Vcl.TPixelFormat.pf24bit;
+						FPixelFormat = global::Borland.Vcl.TPixelFormat.pf24bit;
 						byteLineWidth = 3 * _width;
 					}
 					else
@@ -670,7 +670,7 @@ namespace LorlaRel.NDK
 				}
 				while (index != 3);
 				softwareOffset = (uint)(fileStream.Position);
-				fileStream.Write(global::Elrevia.Delphi.Units.System.BytesOf(global::Strings.ResourceStrings.ResolveString(586472)), 8);
+				fileStream.Write(global::Borland.Delphi.Units.System.BytesOf(global::Strings.ResourceStrings.ResolveString(586472)), 8);
 				// Uncompressed lines are addressed from here, and the first LZW strip also starts
 				// here.
 				dataOffset = (uint)(fileStream.Position);
@@ -678,7 +678,7 @@ namespace LorlaRel.NDK
 			catch (global::System.Exception ex)
 			{
 				object exceptionObject = ex;
-				global::Elrevia.Delphi.Units.System.ExceptionObject = exceptionObject;
+				global::Borland.Delphi.Units.System.ExceptionObject = exceptionObject;
 				throw new global::LorlaRel.NDK.EGIS_Exception(global::LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEWRITE, Path, 0);
 			}
 		}
@@ -688,7 +688,7 @@ namespace LorlaRel.NDK
 		/// tile width; writeLine receives them as the start pixel and the pixel count.
 		/// </summary>
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override void Write([global::System.Runtime.InteropServices.In()] int _x, [global::System.Runtime.InteropServices.In()] int _y, [global::System.Runtime.InteropServices.In()] global::Elrevia.Vcl.TBitmap _bmp)
+		public override void Write([global::System.Runtime.InteropServices.In()] int _x, [global::System.Runtime.InteropServices.In()] int _y, [global::System.Runtime.InteropServices.In()] global::Borland.Vcl.TBitmap _bmp)
 		{
 			global::BitmapHeader row = default(global::BitmapHeader);
 			row.Height = _x;
@@ -699,7 +699,7 @@ namespace LorlaRel.NDK
 			// canvas while it is in use.
 			if (tileBitmap == null)
 			{
-				tileBitmap = new global::Elrevia.Vcl.TBitmap();
+				tileBitmap = new global::Borland.Vcl.TBitmap();
 				tileBitmap.Canvas.Lock();
 				try
 				{
@@ -733,7 +733,7 @@ namespace LorlaRel.NDK
 			}
 			else
 			{
-				global::Elrevia.Vcl.TPixelFormat format;
+				global::Borland.Vcl.TPixelFormat format;
 				
 				// byteTileWidth is 0 only before the first tile, so the palette capture and the
 				// LZW layout run once.
@@ -742,21 +742,21 @@ namespace LorlaRel.NDK
 					format = tileBitmap.PixelFormat;
 					switch (format)
 					{
-						case global::Elrevia.Vcl.TPixelFormat.
+						case global::Borland.Vcl.TPixelFormat.
 							pf8bit:
 						{
 							byteTileWidth = tileBitmap.Width;
 							break;
 						}
 						
-						case global::Elrevia.Vcl.TPixelFormat.
+						case global::Borland.Vcl.TPixelFormat.
 							pf4bit:
 						{
 							byteTileWidth = (tileBitmap.Width + 1) / 2;
 							break;
 						}
 						
-						case global::Elrevia.Vcl.TPixelFormat.
+						case global::Borland.Vcl.TPixelFormat.
 							pf1bit:
 						{
 							byteTileWidth = (tileBitmap.Width + 7) / 8;
@@ -765,7 +765,7 @@ namespace LorlaRel.NDK
 						
 						default:
 						{
-							if (format == global::Elrevia.Vcl.TPixelFormat.pf24bit)
+							if (format == global::Borland.Vcl.TPixelFormat.pf24bit)
 							{
 								byteTileWidth = 3 * tileBitmap.Width;
 							}
@@ -778,15 +778,15 @@ namespace LorlaRel.NDK
 						}
 					}
 					
-					if (FPixelFormat == global::Elrevia.Vcl.TPixelFormat.
+					if (FPixelFormat == global::Borland.Vcl.TPixelFormat.
 						pf8bit)
 					{
 						// The palette is taken from the first tile only, and is the one written
 						// for the whole image.
 						if (!paletteWritten)
 						{
-							global::Elrevia.Vcl.tagPALETTEENTRY[] oldPalette = palette;
-							global::Elrevia.Vcl.tagPALETTEENTRY[] newPalette = new global::Elrevia.Vcl.tagPALETTEENTRY[256];
+							global::Borland.Vcl.tagPALETTEENTRY[] oldPalette = palette;
+							global::Borland.Vcl.tagPALETTEENTRY[] newPalette = new global::Borland.Vcl.tagPALETTEENTRY[256];
 							int copyCount;
 							if (oldPalette != null)
 							{
@@ -807,13 +807,13 @@ namespace LorlaRel.NDK
 					}
 					else
 					{
-						if (FPixelFormat == global::Elrevia.Vcl.TPixelFormat.
+						if (FPixelFormat == global::Borland.Vcl.TPixelFormat.
 							pf4bit)
 						{
 							if (!paletteWritten)
 							{
-								global::Elrevia.Vcl.tagPALETTEENTRY[] oldPalette = palette;
-								global::Elrevia.Vcl.tagPALETTEENTRY[] newPalette = new global::Elrevia.Vcl.tagPALETTEENTRY[16];
+								global::Borland.Vcl.tagPALETTEENTRY[] oldPalette = palette;
+								global::Borland.Vcl.tagPALETTEENTRY[] newPalette = new global::Borland.Vcl.tagPALETTEENTRY[16];
 								int copyCount;
 								if (oldPalette != null)
 								{
@@ -853,7 +853,7 @@ namespace LorlaRel.NDK
 						// so 1001 becomes 1004.
 						if (lzwRecord.tileRows == 1 && lzwRecord.tileColumns > 1)
 						{
-							workBmp = new global::Elrevia.Vcl.TBitmap();
+							workBmp = new global::Borland.Vcl.TBitmap();
 							workBmp.Canvas.Lock();
 							try
 							{
@@ -994,24 +994,24 @@ namespace LorlaRel.NDK
 				
 				// byteRTileWidth is the byte length of a clipped row; both the file write and the
 				// compressor use it.
-				global::Elrevia.Vcl.TPixelFormat tileFormat = tileBitmap.PixelFormat;
+				global::Borland.Vcl.TPixelFormat tileFormat = tileBitmap.PixelFormat;
 				switch (tileFormat)
 				{
-					case global::Elrevia.Vcl.TPixelFormat.
+					case global::Borland.Vcl.TPixelFormat.
 						pf8bit:
 					{
 						byteRTileWidth = row.Width;
 						break;
 					}
 					
-					case global::Elrevia.Vcl.TPixelFormat.
+					case global::Borland.Vcl.TPixelFormat.
 						pf4bit:
 					{
 						byteRTileWidth = (row.Width + 1) / 2;
 						break;
 					}
 					
-					case global::Elrevia.Vcl.TPixelFormat.
+					case global::Borland.Vcl.TPixelFormat.
 						pf1bit:
 					{
 						byteRTileWidth = (row.Width + 7) / 8;
@@ -1020,7 +1020,7 @@ namespace LorlaRel.NDK
 					
 					default:
 					{
-						if (tileFormat == global::Elrevia.Vcl.TPixelFormat.pf24bit)
+						if (tileFormat == global::Borland.Vcl.TPixelFormat.pf24bit)
 						{
 							byteRTileWidth = 3 * row.Width;
 						}
@@ -1623,10 +1623,10 @@ namespace LorlaRel.NDK
 			int byteCount;
 			int lastLine;
 			object bitmapObject;
-			global::Elrevia.Vcl.TPixelFormat format = tiff.tileBitmap.PixelFormat;
+			global::Borland.Vcl.TPixelFormat format = tiff.tileBitmap.PixelFormat;
 			switch (format)
 			{
-				case global::Elrevia.Vcl.TPixelFormat.
+				case global::Borland.Vcl.TPixelFormat.
 					pf8bit:
 				{
 					byteCount = row.Width;
@@ -1634,7 +1634,7 @@ namespace LorlaRel.NDK
 					break;
 				}
 				
-				case global::Elrevia.Vcl.TPixelFormat.
+				case global::Borland.Vcl.TPixelFormat.
 					pf4bit:
 				{
 					byteCount = (row.Width + 1) / 2;
@@ -1644,7 +1644,7 @@ namespace LorlaRel.NDK
 					break;
 				}
 				
-				case global::Elrevia.Vcl.TPixelFormat.
+				case global::Borland.Vcl.TPixelFormat.
 					pf1bit:
 				{
 					byteCount = (row.Width + 7) / 8;
@@ -1654,7 +1654,7 @@ namespace LorlaRel.NDK
 				
 				default:
 				{
-					if (format == global::Elrevia.Vcl.TPixelFormat.pf24bit)
+					if (format == global::Borland.Vcl.TPixelFormat.pf24bit)
 					{
 						byteCount = 3 * row.Width;
 						targetOffset = 3 * tiff.workIdx;
@@ -1703,10 +1703,10 @@ namespace LorlaRel.NDK
 			tiff.workIdx += row.Width;
 			if (tiff.workIdx == tiff.Width)
 			{
-				global::Elrevia.Vcl.TPixelFormat workFormat = tiff.tileBitmap.PixelFormat;
+				global::Borland.Vcl.TPixelFormat workFormat = tiff.tileBitmap.PixelFormat;
 				switch (workFormat)
 				{
-					case global::Elrevia.Vcl.TPixelFormat.
+					case global::Borland.Vcl.TPixelFormat.
 						pf8bit:
 					{
 						// byteRTileWidth is switched to the full row, so writeLine's swap and the
@@ -1715,14 +1715,14 @@ namespace LorlaRel.NDK
 						break;
 					}
 					
-					case global::Elrevia.Vcl.TPixelFormat.
+					case global::Borland.Vcl.TPixelFormat.
 						pf4bit:
 					{
 						tiff.byteRTileWidth = (tiff.Width + 1) / 2;
 						break;
 					}
 					
-					case global::Elrevia.Vcl.TPixelFormat.
+					case global::Borland.Vcl.TPixelFormat.
 						pf1bit:
 					{
 						tiff.byteRTileWidth = (tiff.Width + 7) / 8;
@@ -1731,7 +1731,7 @@ namespace LorlaRel.NDK
 					
 					default:
 					{
-						if (workFormat == global::Elrevia.Vcl.TPixelFormat.pf24bit)
+						if (workFormat == global::Borland.Vcl.TPixelFormat.pf24bit)
 						{
 							tiff.byteRTileWidth = 3 * tiff.Width;
 						}
@@ -1790,7 +1790,7 @@ namespace LorlaRel.NDK
 				
 				bitmapObject = tiff.workBmp;
 				global::LorlaRel.NDK.Units.GisDefs.FreeObject(ref bitmapObject);
-				tiff.workBmp = bitmapObject as global::Elrevia.Vcl.TBitmap;
+				tiff.workBmp = bitmapObject as global::Borland.Vcl.TBitmap;
 			}
 		}
 		

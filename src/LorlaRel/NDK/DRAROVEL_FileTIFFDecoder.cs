@@ -10,7 +10,7 @@ namespace LorlaRel.NDK
     /// <summary>
     /// TIFF decoder.
     /// </summary>
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisFileTIFF")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisFileTIFF")]
     public partial class DRAROVEL_FileTIFFDecoder : DRAROVEL_BaseObjectDisposable
     {
         #region Decode variables
@@ -39,8 +39,8 @@ namespace LorlaRel.NDK
         internal DRAROVEL_FileTIFFLZWDec LzwState;
 
         // JPEG and ZLIB streams
-        internal Elrevia.Vcl.TMemoryStream JpegStream;
-        internal Elrevia.Vcl.TMemoryStream ZlibStream;
+        internal Borland.Vcl.TMemoryStream JpegStream;
+        internal Borland.Vcl.TMemoryStream ZlibStream;
         internal TZDecompressionStream ZlibDecompressor;
 
         //JPEG decoder
@@ -908,7 +908,7 @@ namespace LorlaRel.NDK
 
                 object tmp2 = JpegStream;
                 LorlaRel.NDK.Units.GisDefs.FreeObject(ref tmp2);
-                JpegStream = tmp2 as Elrevia.Vcl.TMemoryStream; 
+                JpegStream = tmp2 as Borland.Vcl.TMemoryStream; 
             }
 
             if (State.Compression == DRAROVEL_CompressionType.gisCompressionTypeZLIB)
@@ -919,7 +919,7 @@ namespace LorlaRel.NDK
 
                 object tmp2 = ZlibStream;
                 LorlaRel.NDK.Units.GisDefs.FreeObject(ref tmp2);
-                ZlibStream = tmp2 as Elrevia.Vcl.TMemoryStream;
+                ZlibStream = tmp2 as Borland.Vcl.TMemoryStream;
             }
 
             base.doDestroy();
@@ -1002,12 +1002,12 @@ namespace LorlaRel.NDK
             }
             else if (State.Compression == DRAROVEL_CompressionType.gisCompressionTypeJPEG)
             {
-                JpegStream = new Elrevia.Vcl.TMemoryStream();
+                JpegStream = new Borland.Vcl.TMemoryStream();
 
                 if (State.jpegTables != null)
                 {
                     int n = State.jpegTables != null ? State.jpegTables.Length : 0;
-                    JpegStream.Seek(0, Elrevia.Vcl.TSeekOrigin.soBeginning);
+                    JpegStream.Seek(0, Borland.Vcl.TSeekOrigin.soBeginning);
                     JpegStream.Write(State.jpegTables, 0, n - 2);
                 }
                     
@@ -1016,7 +1016,7 @@ namespace LorlaRel.NDK
             }
             else if (State.Compression == DRAROVEL_CompressionType.gisCompressionTypeZLIB)
             {
-                ZlibStream = new Elrevia.Vcl.TMemoryStream(); 
+                ZlibStream = new Borland.Vcl.TMemoryStream(); 
             }
 
             State.ReadBuffer = Marshal.AllocHGlobal((int)State.ReadBufferSize);
@@ -1260,7 +1260,7 @@ namespace LorlaRel.NDK
 
             if (State.MustRead)
             {
-                ZlibStream.Seek(0, Elrevia.Vcl.TSeekOrigin.soBeginning);
+                ZlibStream.Seek(0, Borland.Vcl.TSeekOrigin.soBeginning);
                 if (ZlibDecompressor != null)
                 {
                     object tmp = ZlibDecompressor;
@@ -1270,7 +1270,7 @@ namespace LorlaRel.NDK
 
                 State.TiffStream.Position = (long)State.StripList[(int)_strip].StripOffsets;
                 ZlibStream.CopyFrom(State.TiffStream, (long)State.StripList[(int)_strip].StripByteCounts);
-                ZlibStream.Seek(0, Elrevia.Vcl.TSeekOrigin.soBeginning);
+                ZlibStream.Seek(0, Borland.Vcl.TSeekOrigin.soBeginning);
 
                 ZlibDecompressor = new TZDecompressionStream(ZlibStream); 
                 ZlibDecompressor.Position = 0;
@@ -1541,19 +1541,19 @@ namespace LorlaRel.NDK
                 if (State.jpegTables != null)
                 {
                     int n = State.jpegTables != null ? State.jpegTables.Length : 0;
-                    JpegStream.Seek(n - 2, Elrevia.Vcl.TSeekOrigin.soBeginning);
+                    JpegStream.Seek(n - 2, Borland.Vcl.TSeekOrigin.soBeginning);
 
                     State.TiffStream.Position = (long)State.StripList[(int)_strip].StripOffsets + 2;
                     JpegStream.CopyFrom(State.TiffStream, (long)State.StripList[(int)_strip].StripByteCounts - 2 );
                 }
                 else
                 {
-                    JpegStream.Seek(0, Elrevia.Vcl.TSeekOrigin.soBeginning);
+                    JpegStream.Seek(0, Borland.Vcl.TSeekOrigin.soBeginning);
                     State.TiffStream.Position = (long)State.StripList[(int)_strip].StripOffsets;
                     JpegStream.CopyFrom(State.TiffStream, (long)State.StripList[(int)_strip].StripByteCounts);
                 }
 
-                JpegStream.Seek(0, Elrevia.Vcl.TSeekOrigin.soBeginning);
+                JpegStream.Seek(0, Borland.Vcl.TSeekOrigin.soBeginning);
 
                 JpegDecoder.LoadFromStream(JpegStream); 
 

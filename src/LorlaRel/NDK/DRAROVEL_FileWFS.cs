@@ -1,7 +1,7 @@
 using System;
 
-using Elrevia.Delphi;
-using Elrevia.Vcl;
+using Borland.Delphi;
+using Borland.Vcl;
 using LorlaRel.NDK;
 using LorlaRel.NDK.Units;
 
@@ -12,7 +12,7 @@ namespace LorlaRel.NDK {
     /// <summary>
     /// Internal object for layer WFS.
     /// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisFileWFS")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisFileWFS")]
     public partial class DRAROVEL_FileWFS : LorlaRel.NDK.DRAROVEL_BaseObjectDisposable
     {
         #region Variables and properties
@@ -39,7 +39,7 @@ namespace LorlaRel.NDK {
         /// <summary>
         /// List of available layers.
         /// </summary>
-        internal Elrevia.Vcl.TObjectList layers;
+        internal Borland.Vcl.TObjectList layers;
         /// <summary>
         /// Stored get capabilities url.
         /// </summary>
@@ -55,11 +55,11 @@ namespace LorlaRel.NDK {
         /// <summary>
         /// List of layer names.
         /// </summary>
-        internal Elrevia.Vcl.TStringList allLayers;
+        internal Borland.Vcl.TStringList allLayers;
         /// <summary>
         /// List of layer titles.
         /// </summary>
-        internal Elrevia.Vcl.TStringList allLayersTitles;
+        internal Borland.Vcl.TStringList allLayersTitles;
         /// <summary>
         /// Reason of last operation.
         /// </summary>
@@ -71,7 +71,7 @@ namespace LorlaRel.NDK {
         /// <summary>
         /// Predefined layers.
         /// </summary>
-        internal Elrevia.Vcl.TStringList predefinedLayers;
+        internal Borland.Vcl.TStringList predefinedLayers;
         /// <summary>
         /// Extent passed in URL.
         /// </summary>
@@ -140,7 +140,7 @@ namespace LorlaRel.NDK {
         /// node value if exists or empty string
         /// </returns>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [return : Elrevia.Vcl.OleVariant()]
+        [return : Borland.Vcl.OleVariant()]
         protected internal object getAttributeValue(
              [System.Runtime.InteropServices.InAttribute()] IXMLNode _node,
              [System.Runtime.InteropServices.InAttribute()] string _key
@@ -148,13 +148,13 @@ namespace LorlaRel.NDK {
         {
             // This stays Unassigned, not an empty string, when the node is null or has no such
             // attribute.
-            object result = Elrevia.Vcl.Units.Variants.Unassigned();
+            object result = Borland.Vcl.Units.Variants.Unassigned();
             IXMLNode n;
 
             if (_node != null) {
               n = _node.AttributeNodes.FindNode(_key);
               if (n != null) {
-                result = Elrevia.Vcl.OleVariantHelper.op_Implicit(n.Text);
+                result = Borland.Vcl.OleVariantHelper.op_Implicit(n.Text);
               }
             }
             return result;
@@ -184,7 +184,7 @@ namespace LorlaRel.NDK {
              [System.Runtime.InteropServices.InAttribute()] string _url,
              [System.Runtime.InteropServices.InAttribute()] string _user,
              [System.Runtime.InteropServices.InAttribute()] string _pass,
-             ref Elrevia.Vcl.TStream _strm
+             ref Borland.Vcl.TStream _strm
          )
         {
             // It is recorded before the request, so it names the attempted URL even when the fetch
@@ -210,7 +210,7 @@ namespace LorlaRel.NDK {
          )
         {
             string capabilitiesurl;
-            Elrevia.Vcl.TStream client;
+            Borland.Vcl.TStream client;
             string operation;
             string s;
             bool b1 = false;
@@ -264,20 +264,20 @@ namespace LorlaRel.NDK {
 
             // An absent operation parameter falls back to a default. Any operation other than the
             // accepted one stops the load through Abort, which raises a silent exception.
-            if (0 == Elrevia.Delphi.Units.System.CompareStrings(operation, ""))
+            if (0 == Borland.Delphi.Units.System.CompareStrings(operation, ""))
               operation = Strings.ResourceStrings.ResolveString(585366);
 
-            if (0 != Elrevia.Delphi.Units.System.CompareStrings(operation, 
+            if (0 != Borland.Delphi.Units.System.CompareStrings(operation, 
                   Strings.ResourceStrings.ResolveString(585376)))
-              Elrevia.Vcl.Units.SysUtils.Abort();
+              Borland.Vcl.Units.SysUtils.Abort();
 
             string tempvar1;
-            if (0 != Elrevia.Delphi.Units.System.CompareStrings(wfsVersion, "")) tempvar1 = 
+            if (0 != Borland.Delphi.Units.System.CompareStrings(wfsVersion, "")) tempvar1 = 
                 wfsVersion;
             else tempvar1 = "";
-            if (0 != Elrevia.Delphi.Units.System.CompareStrings(tempvar1, "")) {
+            if (0 != Borland.Delphi.Units.System.CompareStrings(tempvar1, "")) {
               capabilitiesurl = formUrl(
-                Elrevia.Vcl.Units.SysUtils.Format(
+                Borland.Vcl.Units.SysUtils.Format(
                   Strings.ResourceStrings.ResolveString(585386),
                   new object[] { tempvar1, }
                 ),
@@ -288,7 +288,7 @@ namespace LorlaRel.NDK {
                 Strings.ResourceStrings.ResolveString(585482), sourcePath
               );
 
-            client = new Elrevia.Vcl.TMemoryStream();
+            client = new Borland.Vcl.TMemoryStream();
             try {
               // When _path already holds a capabilities request, it is fetched as given with its
               // parameters intact. Otherwise the URL built from sourcePath is used.
@@ -301,12 +301,12 @@ namespace LorlaRel.NDK {
                 fetchHttp(_path + "", userName, password, ref client);
               // fetchHttp takes the stream by ref, so it is checked again before loading.
               if (client != null)
-                xmlDocument.LoadFromStream(client, Elrevia.Vcl.TXMLEncodingType.
+                xmlDocument.LoadFromStream(client, Borland.Vcl.TXMLEncodingType.
                   xetUnknown);
             } finally {
               object disposableObject1 = client;
               LorlaRel.NDK.Units.GisDefs.FreeObject(ref disposableObject1);;
-                client = disposableObject1 as Elrevia.Vcl.TStream;
+                client = disposableObject1 as Borland.Vcl.TStream;
             }
             
             // lastError takes parseError, which only parse sets, and only when the layer list
@@ -324,9 +324,9 @@ namespace LorlaRel.NDK {
          )
         {
             Metadata.XmlMetadataReader fi;
-            Elrevia.Vcl.IXMLNodeList n;
-            Elrevia.Vcl.IXMLNode cias;
-            Elrevia.Vcl.IXMLNode instxns;
+            Borland.Vcl.IXMLNodeList n;
+            Borland.Vcl.IXMLNode cias;
+            Borland.Vcl.IXMLNode instxns;
 
             // Without a document element nothing is read and the layer lists stay as they were.
             cias = xmlDocument.DocumentElement;
@@ -355,33 +355,33 @@ namespace LorlaRel.NDK {
                 while (true) {
                   // Only children with the matching local name become layers; other siblings are
                   // skipped.
-                  if (0 == Elrevia.Delphi.Units.System.CompareStrings(
-                        n[Elrevia.Vcl.OleVariantHelper.op_Implicit(i)].LocalName, Strings.ResourceStrings.ResolveString(
+                  if (0 == Borland.Delphi.Units.System.CompareStrings(
+                        n[Borland.Vcl.OleVariantHelper.op_Implicit(i)].LocalName, Strings.ResourceStrings.ResolveString(
                         585662))) {
                     fi = new Metadata.XmlMetadataReader();
                     fi.Label = getElementValue(
-                      n[Elrevia.Vcl.OleVariantHelper.op_Implicit(i)], 
+                      n[Borland.Vcl.OleVariantHelper.op_Implicit(i)], 
                       Strings.ResourceStrings.ResolveString(585688)
                     );
                     fi.Path = getElementValue(
-                      n[Elrevia.Vcl.OleVariantHelper.op_Implicit(i)], 
+                      n[Borland.Vcl.OleVariantHelper.op_Implicit(i)], 
                       Strings.ResourceStrings.ResolveString(585700)
                     );
                     fi.Encoding = getElementValue(
-                      n[Elrevia.Vcl.OleVariantHelper.op_Implicit(i)], 
+                      n[Borland.Vcl.OleVariantHelper.op_Implicit(i)], 
                       Strings.ResourceStrings.ResolveString(585714)
                     );
                     // A second element is read when the first gives an empty encoding. A missing
                     // element gives "" from getElementValue.
-                    if (0 == Elrevia.Delphi.Units.System.CompareStrings(fi.Encoding, ""))
+                    if (0 == Borland.Delphi.Units.System.CompareStrings(fi.Encoding, ""))
                       fi.Encoding = getElementValue(
-                        n[Elrevia.Vcl.OleVariantHelper.op_Implicit(i)], 
+                        n[Borland.Vcl.OleVariantHelper.op_Implicit(i)], 
                         Strings.ResourceStrings.ResolveString(585738)
                       );
 
-                    fi.ReadExtent(n[Elrevia.Vcl.OleVariantHelper.op_Implicit(
+                    fi.ReadExtent(n[Borland.Vcl.OleVariantHelper.op_Implicit(
                         i)]);
-                    fi.ReadValues(n[Elrevia.Vcl.OleVariantHelper.op_Implicit(
+                    fi.ReadValues(n[Borland.Vcl.OleVariantHelper.op_Implicit(
                         i)]);
                     // layers, allLayers and allLayersTitles are appended together, so the same
                     // index refers to the same layer in all three. Keep them in step.
@@ -409,31 +409,31 @@ namespace LorlaRel.NDK {
          )
         {
             string capabilitiesurl;
-            Elrevia.Vcl.TStream client;
+            Borland.Vcl.TStream client;
 
             // The version inserted below is the one the server reported, not a version forced
             // through the source URL.
             capabilitiesurl = Strings.ResourceStrings.ResolveString(585748) + _typeName;
            
             capabilitiesurl = formUrl(
-              Elrevia.Vcl.Units.SysUtils.Format(
+              Borland.Vcl.Units.SysUtils.Format(
                 capabilitiesurl,
                 new object[]{version}
               ),
               sourcePath
             );
 
-            client = new Elrevia.Vcl.TMemoryStream();
+            client = new Borland.Vcl.TMemoryStream();
             try {
               fetchHttp(capabilitiesurl, userName, password,
                 ref client);
               if (client != null)
-                xmlDocument.LoadFromStream(client, Elrevia.Vcl.TXMLEncodingType.
+                xmlDocument.LoadFromStream(client, Borland.Vcl.TXMLEncodingType.
                   xetUnknown);
             } finally {
               object disposableObject = client;
               LorlaRel.NDK.Units.GisDefs.FreeObject(ref disposableObject);;
-                client = disposableObject as Elrevia.Vcl.TStream;
+                client = disposableObject as Borland.Vcl.TStream;
             }
         }
 
@@ -460,7 +460,7 @@ namespace LorlaRel.NDK {
 
             // A version forced through the source URL wins over the one the server reported in its
             // capabilities.
-            if (0 != Elrevia.Delphi.Units.System.CompareStrings(wfsVersion, "")) pver = 
+            if (0 != Borland.Delphi.Units.System.CompareStrings(wfsVersion, "")) pver = 
                 wfsVersion;
             else pver = Version;
 
@@ -470,7 +470,7 @@ namespace LorlaRel.NDK {
             
             capabilitiesurl =
               formUrl(
-                Elrevia.Vcl.Units.SysUtils.Format(
+                Borland.Vcl.Units.SysUtils.Format(
                 capabilitiesurl,
                 new object[] { pver}
               ),
@@ -479,25 +479,25 @@ namespace LorlaRel.NDK {
 
             // An extent given in the source URL takes precedence. When it is present, _filter is
             // ignored, including the bounding box that GetLayerData passes.
-            if (0 != Elrevia.Delphi.Units.System.CompareStrings(predefinedExtentText, "")) {
-              capabilitiesurl += Elrevia.Vcl.Units.SysUtils.Format(
+            if (0 != Borland.Delphi.Units.System.CompareStrings(predefinedExtentText, "")) {
+              capabilitiesurl += Borland.Vcl.Units.SysUtils.Format(
                 Strings.ResourceStrings.ResolveString(585978),
                 new object[] { predefinedExtentText + "", }
               );
-            } else if (0 != Elrevia.Delphi.Units.System.CompareStrings(_filter, ""))
+            } else if (0 != Borland.Delphi.Units.System.CompareStrings(_filter, ""))
               capabilitiesurl += _filter;
 
             // feature.Version holds the full URL of the last request for this layer. An identical
             // URL reuses the stored stream, rewound to the start, instead of fetching again.
-            if (0 != Elrevia.Delphi.Units.System.CompareStrings(feature.Version, 
+            if (0 != Borland.Delphi.Units.System.CompareStrings(feature.Version, 
                   capabilitiesurl)) {
               // The previous stream is freed before a new one replaces it, so a stream handed out
               // earlier for this layer is no longer usable after a request with a different URL.
               object disposableObject = feature.ResultStream;
               LorlaRel.NDK.Units.GisDefs.FreeObject(ref disposableObject);;
                 feature.ResultStream = 
-                disposableObject as Elrevia.Vcl.TStream;
-              feature.ResultStream = new Elrevia.Vcl.TMemoryStream();
+                disposableObject as Borland.Vcl.TStream;
+              feature.ResultStream = new Borland.Vcl.TMemoryStream();
               fetchHttp(capabilitiesurl, userName, password,
                 ref feature.ResultStream);
               // This is stored only after fetchHttp returns, so a request that raises leaves the
@@ -528,7 +528,7 @@ namespace LorlaRel.NDK {
           tmpString = Strings.ResourceStrings.ResolveString(585998);
           // DotFloatToStr writes a dot as the decimal separator whatever the locale. The values
           // fill the template in the order XMin, YMin, XMax, YMax; for example 10.5, 20, 11, 21.
-          result = Elrevia.Vcl.Units.SysUtils.Format(
+          result = Borland.Vcl.Units.SysUtils.Format(
             tmpString,
             new object[]
             {
@@ -564,27 +564,27 @@ namespace LorlaRel.NDK {
          string tempvar1;
           // Both the marker and the path are upper-cased, so the match ignores case. A null path
           // becomes "", which gives false. Pos is 1-based and returns 0 when not found.
-          if (0 != Elrevia.Delphi.Units.System.CompareStrings(Strings.ResourceStrings.
+          if (0 != Borland.Delphi.Units.System.CompareStrings(Strings.ResourceStrings.
                 ResolveString(586036), null)) tempvar1 = Strings.ResourceStrings.
                 ResolveString(586086).ToUpper();
           else tempvar1 = "";
           string tempvar2;
-          if (0 != Elrevia.Delphi.Units.System.CompareStrings(_path, null)) tempvar2 = 
+          if (0 != Borland.Delphi.Units.System.CompareStrings(_path, null)) tempvar2 = 
               _path.ToUpper();
           else tempvar2 = "";
-          _hasGetCap = Elrevia.Delphi.Units.System.Pos(tempvar1, tempvar2) > 0;
+          _hasGetCap = Borland.Delphi.Units.System.Pos(tempvar1, tempvar2) > 0;
 
          // The same check is made for the feature request marker.
          string tempvar3;
-          if (0 != Elrevia.Delphi.Units.System.CompareStrings(Strings.ResourceStrings.
+          if (0 != Borland.Delphi.Units.System.CompareStrings(Strings.ResourceStrings.
                 ResolveString(586136), null)) tempvar3 = Strings.ResourceStrings.
                 ResolveString(586176).ToUpper();
           else tempvar3 = "";
           string tempvar4;
-          if (0 != Elrevia.Delphi.Units.System.CompareStrings(_path, null)) tempvar4 = 
+          if (0 != Borland.Delphi.Units.System.CompareStrings(_path, null)) tempvar4 = 
               _path.ToUpper();
           else tempvar4 = "";
-          _hasGetFea = Elrevia.Delphi.Units.System.Pos(tempvar3, tempvar4) > 
+          _hasGetFea = Borland.Delphi.Units.System.Pos(tempvar3, tempvar4) > 
               0;
         }
 
@@ -603,7 +603,7 @@ namespace LorlaRel.NDK {
 
           result = LorlaRel.NDK.Units.GisDefs.GisWholeWorld();
           try {
-            if (0 != Elrevia.Delphi.Units.System.CompareStrings(predefinedExtentText, "")) {
+            if (0 != Borland.Delphi.Units.System.CompareStrings(predefinedExtentText, "")) {
               lv = new DRAROVEL_Tokenizer();
               try {
                 lv.Execute(predefinedExtentText + "", new char[]{','}, false);
@@ -687,19 +687,19 @@ namespace LorlaRel.NDK {
             object tempObj1 = layers;
             LorlaRel.NDK.Units.GisDefs.FreeObject(ref tempObj1);;
                 layers = 
-                tempObj1 as Elrevia.Vcl.TObjectList;
+                tempObj1 as Borland.Vcl.TObjectList;
             object tempObj2 = allLayers;
             LorlaRel.NDK.Units.GisDefs.FreeObject(ref tempObj2);;
                 allLayers = 
-                tempObj2 as Elrevia.Vcl.TStringList;
+                tempObj2 as Borland.Vcl.TStringList;
             object tempObj3 = allLayersTitles;
             LorlaRel.NDK.Units.GisDefs.FreeObject(ref tempObj3);;
                 allLayersTitles = 
-                tempObj3 as Elrevia.Vcl.TStringList;
+                tempObj3 as Borland.Vcl.TStringList;
             object tempObj4 = predefinedLayers;
             LorlaRel.NDK.Units.GisDefs.FreeObject(ref tempObj4);;
                 predefinedLayers = 
-                tempObj4 as Elrevia.Vcl.TStringList;
+                tempObj4 as Borland.Vcl.TStringList;
             xmlDocument = null;
             base.doDestroy();
         }
@@ -753,12 +753,12 @@ namespace LorlaRel.NDK {
         {
           // predefinedLayers must exist before Load, since getCapabilities assigns into it.
           xmlDocument = new XmlDocuments2.StreamXmlDocument((System.ComponentModel.Component)null);
-          layers = new Elrevia.Vcl.TObjectList();
-          allLayers = new Elrevia.Vcl.TStringList();
-          allLayersTitles = new Elrevia.Vcl.TStringList();
+          layers = new Borland.Vcl.TObjectList();
+          allLayers = new Borland.Vcl.TStringList();
+          allLayersTitles = new Borland.Vcl.TStringList();
           viewer = _vwr;
           layer = _layer;
-          this.predefinedLayers = new Elrevia.Vcl.TStringList();
+          this.predefinedLayers = new Borland.Vcl.TStringList();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -791,15 +791,15 @@ namespace LorlaRel.NDK {
 
           try {
           // An empty Key, or a Value without a query, leaves the pair untouched.
-          if (0 == Elrevia.Delphi.Units.System.CompareStrings(_pair.Key, "")) {
-            Elrevia.Delphi.Units.System.ExceptionObject = null;
+          if (0 == Borland.Delphi.Units.System.CompareStrings(_pair.Key, "")) {
+            Borland.Delphi.Units.System.ExceptionObject = null;
             return;
           }
 
           squery = LorlaRel.NDK.Units.GisDefs.URLGetQuery(_pair.Value);
 
-          if (0 == Elrevia.Delphi.Units.System.CompareStrings(squery, "")) {
-            Elrevia.Delphi.Units.System.ExceptionObject = null;
+          if (0 == Borland.Delphi.Units.System.CompareStrings(squery, "")) {
+            Borland.Delphi.Units.System.ExceptionObject = null;
             return;
           }
 
@@ -840,11 +840,11 @@ namespace LorlaRel.NDK {
             object disposableObject1 = paramsOrg;
             LorlaRel.NDK.Units.GisDefs.FreeObject(ref disposableObject1);;
                 paramsOrg = 
-                disposableObject1 as Elrevia.Vcl.TStringList;
+                disposableObject1 as Borland.Vcl.TStringList;
             object disposableObject2 = paramsAdd;
             LorlaRel.NDK.Units.GisDefs.FreeObject(ref disposableObject2);;
                 paramsAdd = 
-                disposableObject2 as Elrevia.Vcl.TStringList;
+                disposableObject2 as Borland.Vcl.TStringList;
           }
         }
 
@@ -875,7 +875,7 @@ namespace LorlaRel.NDK {
           mergeUrlParameters(ref pair);
 
           result = pair.Value;
-          if (0 == Elrevia.Delphi.Units.System.CompareStrings(pair.Key, ""))
+          if (0 == Borland.Delphi.Units.System.CompareStrings(pair.Key, ""))
             return result;
           if (result == null || result.IndexOf('?') < 0)
             result += "?";
@@ -937,7 +937,7 @@ namespace LorlaRel.NDK {
         /// document
         /// </returns>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public Elrevia.Vcl.TStream GetLayerData(
+        public Borland.Vcl.TStream GetLayerData(
              [System.Runtime.InteropServices.InAttribute()] string _name,
              [System.Runtime.InteropServices.InAttribute()] LorlaRel.NDK.
                 DRAROVEL_Extent _extent,
@@ -947,14 +947,14 @@ namespace LorlaRel.NDK {
           int i;
           int n;
 
-          Elrevia.Vcl.TStream result = default( Elrevia.Vcl.TStream );
+          Borland.Vcl.TStream result = default( Borland.Vcl.TStream );
 
           // The first layer whose Label equals _name is used. With no match the result is null.
           n = layers.Count - 1;
           i = 0;
           if (n >= i) {
             while (true) {
-              if (0 == Elrevia.Delphi.Units.System.CompareStrings(((layers[i]) as 
+              if (0 == Borland.Delphi.Units.System.CompareStrings(((layers[i]) as 
                   Metadata.XmlMetadataReader).Label, _name)) {
                 // _extent is converted from WGS84 to _epsg before the bounding box is formed.
                 getFeature((layers[i]) as Metadata.XmlMetadataReader,
@@ -999,7 +999,7 @@ namespace LorlaRel.NDK {
           p = 0;
           if (n >= p) {
             while (true) {
-              if (Elrevia.Delphi.Units.System.Pos(_srs, ((layers[p]) as 
+              if (Borland.Delphi.Units.System.Pos(_srs, ((layers[p]) as 
                   Metadata.XmlMetadataReader).Encoding) > 0) {
                 result = true;
               } else {
@@ -1007,7 +1007,7 @@ namespace LorlaRel.NDK {
                     Metadata.XmlMetadataReader).Values.Count - 1; tempvar1 <= 
                     tempvar2; tempvar1++) {
                   i = tempvar1;
-                  if (Elrevia.Delphi.Units.System.Pos(_srs, ((layers[p]) as 
+                  if (Borland.Delphi.Units.System.Pos(_srs, ((layers[p]) as 
                       Metadata.XmlMetadataReader).Values.
                       get_Strings(i)) > 0)
                     result = true;
@@ -1089,7 +1089,7 @@ namespace LorlaRel.NDK {
                 tk.ExecuteEx(((layers[i]) as 
                 Metadata.XmlMetadataReader).Encoding,
                   ':');
-                result = Elrevia.Vcl.Units.SysUtils.StrToIntDef(
+                result = Borland.Vcl.Units.SysUtils.StrToIntDef(
                   tk.Result.get_Strings(tk.Result.Count - 1),
                   0
                 );
@@ -1113,13 +1113,13 @@ namespace LorlaRel.NDK {
         /// Physical layer names.
         /// </summary>
         [System.ComponentModel.BrowsableAttribute(false)]
-        public Elrevia.Vcl.TStringList AllLayers
+        public Borland.Vcl.TStringList AllLayers
         {
           [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
           get 
           {
             // Returns the internal list itself, so changes to it change this object's state.
-            Elrevia.Vcl.TStringList result = allLayers;
+            Borland.Vcl.TStringList result = allLayers;
 
             return result; 
           }
@@ -1129,12 +1129,12 @@ namespace LorlaRel.NDK {
         /// Layer titles, index-aligned with AllLayers.
         /// </summary>
         [System.ComponentModel.BrowsableAttribute(false)]
-        public Elrevia.Vcl.TStringList AllLayersTitles
+        public Borland.Vcl.TStringList AllLayersTitles
         {
           [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
           get 
           {
-            Elrevia.Vcl.TStringList result = allLayersTitles;
+            Borland.Vcl.TStringList result = allLayersTitles;
 
             return result; 
           }
@@ -1160,12 +1160,12 @@ namespace LorlaRel.NDK {
         /// List of layers defined in URL.
         /// </summary>
         [System.ComponentModel.BrowsableAttribute(false)]
-        public Elrevia.Vcl.TStringList PredefinedLayers
+        public Borland.Vcl.TStringList PredefinedLayers
         {
           [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
           get 
           {
-            Elrevia.Vcl.TStringList result = predefinedLayers;
+            Borland.Vcl.TStringList result = predefinedLayers;
 
             return result; 
           }

@@ -2,15 +2,15 @@ using System;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 using System.Reflection;
-using Elrevia.Delphi;
-using Elrevia.Vcl;
+using Borland.Delphi;
+using Borland.Vcl;
 using LorlaRel.NDK.Units;
 using FileWmsCore;
 using Strings;
 
 
 namespace LorlaRel.NDK {
-    [global::Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisFileWMS")]
+    [global::Borland.Delphi.TUnitName("LorlaRel.NDK.GisFileWMS")]
 
 	public class DRAROVEL_FileWMS : global::System.IDisposable
 
@@ -22,7 +22,7 @@ namespace LorlaRel.NDK {
 		/// </summary>
 		[global::System.Runtime.InteropServices.ComVisible(false)]
 		[global::System.CLSCompliant(false)]
-		public class FileWmsClassInfo : global::Elrevia.Delphi.ComponentClassType
+		public class FileWmsClassInfo : global::Borland.Delphi.ComponentClassType
 		{
 			public static global::LorlaRel.NDK.DRAROVEL_FileWMS.FileWmsClassInfo Instance;
 
@@ -54,78 +54,78 @@ namespace LorlaRel.NDK {
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[global::Elrevia.Delphi.TMethod((uint)4)]
+		[global::Borland.Delphi.TMethod((uint)4)]
 		public static new global::System.String ClassName(
 			FileWmsClassInfo Self)
 		{
-			return global::Elrevia.Delphi.TObjectHelper.ClassName(Self);
+			return global::Borland.Delphi.TObjectHelper.ClassName(Self);
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[global::Elrevia.Delphi.TMethod((uint)4)]
+		[global::Borland.Delphi.TMethod((uint)4)]
 		public static new global::System.Boolean ClassNameIs(
 			FileWmsClassInfo Self,
 			[In] global::System.String Name)
 		{
-			return global::Elrevia.Delphi.TObjectHelper.ClassNameIs(Self, Name);
+			return global::Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[global::Elrevia.Delphi.TMethod((uint)4)]
-		[return: global::Elrevia.Delphi.TAliasType(typeof(global::Elrevia.Delphi.ComponentClassType))]
-		public static new global::Elrevia.Delphi.ComponentClassType ClassParent(
+		[global::Borland.Delphi.TMethod((uint)4)]
+		[return: global::Borland.Delphi.TAliasType(typeof(global::Borland.Delphi.ComponentClassType))]
+		public static new global::Borland.Delphi.ComponentClassType ClassParent(
 			FileWmsClassInfo Self)
 		{
-			return global::Elrevia.Delphi.TObjectHelper.ClassParent(Self);
+			return global::Borland.Delphi.TObjectHelper.ClassParent(Self);
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[global::Elrevia.Delphi.TMethod((uint)4)]
+		[global::Borland.Delphi.TMethod((uint)4)]
 		public static new global::System.Type ClassInfo(
 			FileWmsClassInfo Self)
 		{
-			return global::Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
+			return global::Borland.Delphi.TObjectHelper.ClassInfo(Self);
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[global::Elrevia.Delphi.TMethod((uint)4)]
+		[global::Borland.Delphi.TMethod((uint)4)]
 		public static new global::System.Boolean InheritsFrom(
 			FileWmsClassInfo Self,
-			global::Elrevia.Delphi.ComponentClassType AClass)
+			global::Borland.Delphi.ComponentClassType AClass)
 		{
-			return global::Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
+			return global::Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[global::Elrevia.Delphi.TMethod((uint)4)]
+		[global::Borland.Delphi.TMethod((uint)4)]
 		public static new global::System.Reflection.MemberInfo MethodAddress(
 			FileWmsClassInfo Self,
 			[In] global::System.String AName)
 		{
-			return global::Elrevia.Delphi.TObjectHelper.MethodAddress(Self, AName);
+			return global::Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[global::Elrevia.Delphi.TMethod((uint)4)]
+		[global::Borland.Delphi.TMethod((uint)4)]
 		public static new global::System.String MethodName(
 			FileWmsClassInfo Self,
 			global::System.Reflection.MemberInfo ACode)
 		{
-			return global::Elrevia.Delphi.TObjectHelper.MethodName(Self, ACode);
+			return global::Borland.Delphi.TObjectHelper.MethodName(Self, ACode);
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public new object FieldAddress(
 			[In] global::System.String AName)
 		{
-			return global::Elrevia.Delphi.TObjectHelper.FieldAddress(this, AName);
+			return global::Borland.Delphi.TObjectHelper.FieldAddress(this, AName);
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public new void Dispatch(
 			ref object Message)
 		{
-			global::Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Message);
+			global::Borland.Delphi.TObjectHelper.Dispatch(this, ref Message);
 		}
 
 		[global::System.ComponentModel.Browsable(false)]
@@ -145,7 +145,7 @@ namespace LorlaRel.NDK {
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-                  global::Elrevia.Vcl.TStrings result = getImageFormats();
+                  global::Borland.Vcl.TStrings result = getImageFormats();
 				  return result;
 			}
 		}
@@ -156,7 +156,7 @@ namespace LorlaRel.NDK {
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-                  global::Elrevia.Vcl.TStrings result = getQueryableLayers();
+                  global::Borland.Vcl.TStrings result = getQueryableLayers();
 				  return result;
 			}
 		}
@@ -167,7 +167,7 @@ namespace LorlaRel.NDK {
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-                  global::Elrevia.Vcl.TStrings result = getAllLayers();
+                  global::Borland.Vcl.TStrings result = getAllLayers();
 				  return result;
 			}
 		}
@@ -178,7 +178,7 @@ namespace LorlaRel.NDK {
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-                  global::Elrevia.Vcl.TStrings result = getAllSRS();
+                  global::Borland.Vcl.TStrings result = getAllSRS();
 				  return result;
 			}
 		}
@@ -189,7 +189,7 @@ namespace LorlaRel.NDK {
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-                  global::Elrevia.Vcl.TStrings result = getAllLayersCaptions();
+                  global::Borland.Vcl.TStrings result = getAllLayersCaptions();
 				  return result;
 			}
 		}
@@ -244,7 +244,7 @@ namespace LorlaRel.NDK {
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-                  global::Elrevia.Vcl.TStrings result = getPredefinedLayers();
+                  global::Borland.Vcl.TStrings result = getPredefinedLayers();
 				  return result;
 			}
 		}
@@ -327,7 +327,7 @@ namespace LorlaRel.NDK {
 		protected internal TStrings getQueryableLayers(
 			)
 		{
-			global::Elrevia.Vcl.TStrings result = (Backend as WmsService).Styles;
+			global::Borland.Vcl.TStrings result = (Backend as WmsService).Styles;
 			return result;
 		}
 
@@ -335,7 +335,7 @@ namespace LorlaRel.NDK {
 		protected internal TStrings getImageFormats(
 			)
 		{
-			global::Elrevia.Vcl.TStrings result = (Backend as WmsService).SupportedFormats;
+			global::Borland.Vcl.TStrings result = (Backend as WmsService).SupportedFormats;
 			return result;
 		}
 
@@ -343,7 +343,7 @@ namespace LorlaRel.NDK {
 		protected internal TStrings getAllLayers(
 			)
 		{
-			global::Elrevia.Vcl.TStrings result = (Backend as WmsService).LayerIndex;
+			global::Borland.Vcl.TStrings result = (Backend as WmsService).LayerIndex;
 			return result;
 		}
 
@@ -351,7 +351,7 @@ namespace LorlaRel.NDK {
 		protected internal TStrings getAllLayersCaptions(
 			)
 		{
-			global::Elrevia.Vcl.TStrings result = (Backend as WmsService).LayerTitles;
+			global::Borland.Vcl.TStrings result = (Backend as WmsService).LayerTitles;
 			return result;
 		}
 
@@ -359,7 +359,7 @@ namespace LorlaRel.NDK {
 		protected internal TStrings getAllSRS(
 			)
 		{
-			global::Elrevia.Vcl.TStrings result = (Backend as WmsService).AllLayerNames;
+			global::Borland.Vcl.TStrings result = (Backend as WmsService).AllLayerNames;
 			return result;
 		}
 
@@ -391,7 +391,7 @@ namespace LorlaRel.NDK {
 		protected internal TStrings getPredefinedLayers(
 			)
 		{
-			global::Elrevia.Vcl.TStrings result = (Backend as WmsService).LayerNames;
+			global::Borland.Vcl.TStrings result = (Backend as WmsService).LayerNames;
 			return result;
 		}
 
@@ -404,7 +404,7 @@ namespace LorlaRel.NDK {
 			// A non-empty DefaultTitle wins; otherwise the first entry of the root layer's SRS
 			// list is used. With no root layer the result is an empty string, but a root layer
 			// with an empty SRS list leaves the result null.
-			if (global::Elrevia.Delphi.Units.System.CompareStrings(service.DefaultTitle, "") == 0)
+			if (global::Borland.Delphi.Units.System.CompareStrings(service.DefaultTitle, "") == 0)
 			{
 				if (service.RootLayer != null)
 				{
@@ -460,7 +460,7 @@ namespace LorlaRel.NDK {
             // The flag makes repeated calls free Backend only once.
             if (! (Disposed_))
 			{
-				global::Elrevia.Delphi.TObjectHelper.Free(Backend);
+				global::Borland.Delphi.TObjectHelper.Free(Backend);
 				Disposed_ = true;
 			}
 		}
@@ -475,7 +475,7 @@ namespace LorlaRel.NDK {
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void Load(
 			[In] global::System.String _path, 
-			[In] global::Elrevia.Vcl.TStream _xml)
+			[In] global::Borland.Vcl.TStream _xml)
 		{
 			WmsService service = Backend as WmsService;
 			global::System.Boolean firstFlag = false;
@@ -503,27 +503,27 @@ namespace LorlaRel.NDK {
 			)
 		{
 			WmsService service = Backend as WmsService;
-			global::Elrevia.Delphi.TextOutput.Output.WriteWideString(ResourceStrings.ResolveString(582382), 0).WriteLn();
-			global::Elrevia.Delphi.TextOutput.Output.WriteWideString("", 0).WriteLn();
-			global::Elrevia.Delphi.TextOutput.Output.WriteWideString("", 0).WriteLn();
-			global::Elrevia.Delphi.TextOutput.Output.WriteWideString(ResourceStrings.ResolveString(582408), 0).WriteLn();
-			global::Elrevia.Delphi.TextOutput.Output.WriteWideString("", 0).WriteLn();
+			global::Borland.Delphi.TextOutput.Output.WriteWideString(ResourceStrings.ResolveString(582382), 0).WriteLn();
+			global::Borland.Delphi.TextOutput.Output.WriteWideString("", 0).WriteLn();
+			global::Borland.Delphi.TextOutput.Output.WriteWideString("", 0).WriteLn();
+			global::Borland.Delphi.TextOutput.Output.WriteWideString(ResourceStrings.ResolveString(582408), 0).WriteLn();
+			global::Borland.Delphi.TextOutput.Output.WriteWideString("", 0).WriteLn();
 			// Lists only the layers from LayerIndex that are visible under the root layer, in
 			// LayerIndex order.
 			for (global::System.Int32 i = 0; i <= service.LayerIndex.Count - 1; i++)
 			{
 				if (service.IsLayerVisible(service.RootLayer, service.LayerIndex.get_Strings(i)))
 				{
-					global::Elrevia.Delphi.TextOutput.Output.WriteWideString(service.LayerIndex.get_Strings(i), 0).WriteLn();
+					global::Borland.Delphi.TextOutput.Output.WriteWideString(service.LayerIndex.get_Strings(i), 0).WriteLn();
 				}
 			}
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public void GetHierarchy(
-			[In] global::Elrevia.Vcl.TStrings _hierarchy,
-			[In] global::Elrevia.Vcl.TStrings _layers,
-			[In] global::Elrevia.Vcl.TStrings _categories)
+			[In] global::Borland.Vcl.TStrings _hierarchy,
+			[In] global::Borland.Vcl.TStrings _layers,
+			[In] global::Borland.Vcl.TStrings _categories)
 		{
             WmsService service = Backend as WmsService;
             // The service takes the lists in the order layers, hierarchy, categories, which
@@ -541,11 +541,11 @@ namespace LorlaRel.NDK {
 			[In] TStrings _layers
 			)
 		{
-			global::Elrevia.Vcl.TStream result = null;
+			global::Borland.Vcl.TStream result = null;
 			WmsService service = Backend as WmsService;
 			global::System.String version, styles, layers, format, srs;
 			// The version value is the service's ImageFormat when set, otherwise its ServiceUrl.
-			if (global::Elrevia.Delphi.Units.System.CompareStrings(service.ImageFormat, "") != 0)
+			if (global::Borland.Delphi.Units.System.CompareStrings(service.ImageFormat, "") != 0)
 			{
 				version = service.ImageFormat;
 			}
@@ -578,7 +578,7 @@ namespace LorlaRel.NDK {
 				styles = "";
 			}
 			// A predefined format, when present, overrides the format argument.
-			if (global::Elrevia.Delphi.Units.System.CompareStrings(PredefinedFormat, "") != 0)
+			if (global::Borland.Delphi.Units.System.CompareStrings(PredefinedFormat, "") != 0)
 			{
 				format = PredefinedFormat;
 			}
@@ -588,7 +588,7 @@ namespace LorlaRel.NDK {
 			}
 			// The SRS comes from the argument, then from the SRS property, then from a fixed
 			// resource string.
-			if (global::Elrevia.Delphi.Units.System.CompareStrings(_srs, "") != 0)
+			if (global::Borland.Delphi.Units.System.CompareStrings(_srs, "") != 0)
 			{
 				srs = _srs;
 			}
@@ -596,13 +596,13 @@ namespace LorlaRel.NDK {
 			{
 				srs = SRS;
 			}
-			if (global::Elrevia.Delphi.Units.System.CompareStrings(srs, "") == 0)
+			if (global::Borland.Delphi.Units.System.CompareStrings(srs, "") == 0)
 			{
 				srs = ResourceStrings.ResolveString(582452);
 			}
 			// When the service's Layers value is set, a fixed resource string is sent in place of
 			// the styles built above.
-			if (global::Elrevia.Delphi.Units.System.CompareStrings(service.Layers, "") != 0)
+			if (global::Borland.Delphi.Units.System.CompareStrings(service.Layers, "") != 0)
 			{
 				result = service.GetMapStream(service.RequestUrl,
 					version, _extent, format, srs, _width, _height, ResourceStrings.ResolveString(582474), layers);
@@ -629,9 +629,9 @@ namespace LorlaRel.NDK {
 			[In] int _j)
 		{
 			WmsService service = Backend as WmsService;
-			global::Elrevia.Vcl.TStream result = null;
+			global::Borland.Vcl.TStream result = null;
 			global::System.String vers, styles, format, srs, infoFmt;
-			if (global::Elrevia.Delphi.Units.System.CompareStrings(service.ImageFormat, "") != 0)
+			if (global::Borland.Delphi.Units.System.CompareStrings(service.ImageFormat, "") != 0)
 			{
 				vers = service.ImageFormat;
 			}
@@ -669,7 +669,7 @@ namespace LorlaRel.NDK {
 				}
 			}
 			global::System.String layers = service.JoinLayerNames(_layers);
-			if (global::Elrevia.Delphi.Units.System.CompareStrings(PredefinedFormat, "") != 0)
+			if (global::Borland.Delphi.Units.System.CompareStrings(PredefinedFormat, "") != 0)
 			{
 				format = PredefinedFormat;
 			}
@@ -678,7 +678,7 @@ namespace LorlaRel.NDK {
 				format = _format;
 			}
 			// Same SRS fallback chain as GetMap.
-			if (global::Elrevia.Delphi.Units.System.CompareStrings(_srs, "") != 0)
+			if (global::Borland.Delphi.Units.System.CompareStrings(_srs, "") != 0)
 			{
 				srs = _srs;
 			}
@@ -686,11 +686,11 @@ namespace LorlaRel.NDK {
 			{
 				srs = SRS;
 			}
-			if (global::Elrevia.Delphi.Units.System.CompareStrings(srs, "") == 0)
+			if (global::Borland.Delphi.Units.System.CompareStrings(srs, "") == 0)
 			{
 				srs = ResourceStrings.ResolveString(582480);
 			}
-			if (global::Elrevia.Delphi.Units.System.CompareStrings(_infoFmt, "") == 0)
+			if (global::Borland.Delphi.Units.System.CompareStrings(_infoFmt, "") == 0)
 			{
 				// An empty info format falls back to the first entry of SupportedCrs, which must
 				// therefore hold at least one entry.
@@ -732,7 +732,7 @@ namespace LorlaRel.NDK {
 					{
 						try
 						{
-							if (global::Elrevia.Delphi.Units.System.CompareStrings(tokenizer.Result.get_Strings(1), ResourceStrings.ResolveString(582502)) == 0)
+							if (global::Borland.Delphi.Units.System.CompareStrings(tokenizer.Result.get_Strings(1), ResourceStrings.ResolveString(582502)) == 0)
 							{
 								cs = DRAROVEL_CSFactory.ByEPSG(4326);
 							}
@@ -741,7 +741,7 @@ namespace LorlaRel.NDK {
 								// A non-numeric code makes StrToInt raise. The catch below turns
 								// that, and any lookup failure, into the unknown system instead of
 								// letting it escape.
-								cs = DRAROVEL_CSFactory.ByEPSG(global::Elrevia.Vcl.Units.SysUtils.StrToInt(tokenizer.Result.get_Strings(1)));
+								cs = DRAROVEL_CSFactory.ByEPSG(global::Borland.Vcl.Units.SysUtils.StrToInt(tokenizer.Result.get_Strings(1)));
 							}
 						}
 						catch (global::System.Exception exc)
@@ -749,9 +749,9 @@ namespace LorlaRel.NDK {
 							// The caught exception is exposed through ExceptionObject while the
 							// fallback runs, and is cleared afterwards so it does not outlive the
 							// handler.
-							global::Elrevia.Delphi.Units.System.ExceptionObject = exc;
+							global::Borland.Delphi.Units.System.ExceptionObject = exc;
 							cs = GisCsSystems.CSUnknownCoordinateSystem();
-							global::Elrevia.Delphi.Units.System.ExceptionObject = null;
+							global::Borland.Delphi.Units.System.ExceptionObject = null;
 						}
 					}
 					else
@@ -800,15 +800,15 @@ namespace LorlaRel.NDK {
 		public void Free(
 			)
 		{
-			global::Elrevia.Delphi.TObjectHelper.Free(this);
+			global::Borland.Delphi.TObjectHelper.Free(this);
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[return: global::Elrevia.Delphi.TAliasType(typeof(global::Elrevia.Delphi.ComponentClassType))]
-		public global::Elrevia.Delphi.ComponentClassType ClassType(
+		[return: global::Borland.Delphi.TAliasType(typeof(global::Borland.Delphi.ComponentClassType))]
+		public global::Borland.Delphi.ComponentClassType ClassType(
 			)
 		{
-			return global::Elrevia.Delphi.TObjectHelper.ClassType(this);
+			return global::Borland.Delphi.TObjectHelper.ClassType(this);
 		}
 	}
 }

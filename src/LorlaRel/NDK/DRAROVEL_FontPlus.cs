@@ -3,7 +3,7 @@ namespace LorlaRel.NDK
     /// <summary>
     /// GUI (VCL) implementation for Font.
     /// </summary>
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisGDI")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisGDI")]
     public class DRAROVEL_FontPlus : DRAROVEL_Font
     {
         /// <summary>
@@ -135,22 +135,22 @@ namespace LorlaRel.NDK
             System.Drawing.FontStyle
             style = LorlaRel.NDK.Units.GisGDIPlusTypes.ConvertGdipFontStyle (
             0);
-            if ((font.Style & Elrevia.Vcl.TFontStyles.fsBold) != 0)
+            if ((font.Style & Borland.Vcl.TFontStyles.fsBold) != 0)
             {
                 style |= LorlaRel.NDK.Units.GisGDIPlusTypes.ConvertGdipFontStyle (
                 1);
             }
-            if ((font.Style & Elrevia.Vcl.TFontStyles.fsItalic) != 0)
+            if ((font.Style & Borland.Vcl.TFontStyles.fsItalic) != 0)
             {
                 style |= LorlaRel.NDK.Units.GisGDIPlusTypes.ConvertGdipFontStyle (
                 2);
             }
-            if ((font.Style & Elrevia.Vcl.TFontStyles.fsUnderline) != 0)
+            if ((font.Style & Borland.Vcl.TFontStyles.fsUnderline) != 0)
             {
                 style |= LorlaRel.NDK.Units.GisGDIPlusTypes.ConvertGdipFontStyle (
                 4);
             }
-            if ((font.Style & Elrevia.Vcl.TFontStyles.fsStrikeOut) != 0)
+            if ((font.Style & Borland.Vcl.TFontStyles.fsStrikeOut) != 0)
             {
                 style |= LorlaRel.NDK.Units.GisGDIPlusTypes.ConvertGdipFontStyle (
                 8);
@@ -185,7 +185,7 @@ namespace LorlaRel.NDK
 					 = ex;
                     // The caught exception is exposed to the Delphi runtime while the fallback
                     // runs. It is cleared again only when the retry succeeds.
-                    Elrevia.Delphi.Units.System.ExceptionObject = exceptionObject;
+                    Borland.Delphi.Units.System.ExceptionObject = exceptionObject;
                     System.Drawing.FontFamily
                     family = new System.Drawing.FontFamily (font.Name) ;
                     // If the family does support the requested style, the failure has another
@@ -203,28 +203,28 @@ namespace LorlaRel.NDK
                                 if (family.IsStyleAvailable(System.Drawing.FontStyle.Regular))
                                 {
                                     style = System.Drawing.FontStyle.Regular;
-                                    font.Style = default(Elrevia.Vcl.TFontStyles);
+                                    font.Style = default(Borland.Vcl.TFontStyles);
                                 }
                                 else
                                 {
                                     if (family.IsStyleAvailable(System.Drawing.FontStyle.Bold))
                                     {
                                         style = System.Drawing.FontStyle.Bold;
-                                        font.Style = Elrevia.Vcl.TFontStyles.fsBold;
+                                        font.Style = Borland.Vcl.TFontStyles.fsBold;
                                     }
                                     else
                                     {
                                         if (family.IsStyleAvailable(System.Drawing.FontStyle.Italic))
                                         {
                                             style = System.Drawing.FontStyle.Italic;
-                                            font.Style = Elrevia.Vcl.TFontStyles.fsItalic;
+                                            font.Style = Borland.Vcl.TFontStyles.fsItalic;
                                         }
                                         else
                                         {
                                             if (family.IsStyleAvailable(System.Drawing.FontStyle.Bold | System.Drawing.FontStyle.Italic))
                                             {
                                                 style = System.Drawing.FontStyle.Bold | System.Drawing.FontStyle.Italic;
-                                                font.Style = Elrevia.Vcl.TFontStyles.fsBold | Elrevia.Vcl.TFontStyles.fsItalic;
+                                                font.Style = Borland.Vcl.TFontStyles.fsBold | Borland.Vcl.TFontStyles.fsItalic;
                                             }
                                         }
                                     }
@@ -259,7 +259,7 @@ namespace LorlaRel.NDK
                         family = familyObject as System.Drawing.FontFamily;
                         throw;
                     }
-                    Elrevia.Delphi.Units.System.ExceptionObject = null;
+                    Borland.Delphi.Units.System.ExceptionObject = null;
                 }
             }
         }

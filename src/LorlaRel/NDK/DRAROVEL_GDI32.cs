@@ -11,7 +11,7 @@ namespace LorlaRel.NDK
 	/// does; only its constructors differ: a canvas on a Graphics takes the Graphics' visible area
 	/// as its clip.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisGDI")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisGDI")]
 	public class DRAROVEL_GDI32 : DRAROVEL_GDIPlus
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]

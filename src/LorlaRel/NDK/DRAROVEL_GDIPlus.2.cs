@@ -128,7 +128,7 @@ namespace LorlaRel.NDK
         /// point count
         /// </param>
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
-        public override void Polyline([In] Elrevia.Vcl.TPoint[] _points, [In] System.Int32 _count)
+        public override void Polyline([In] Borland.Vcl.TPoint[] _points, [In] System.Int32 _count)
         {
             System.Int32 I = 0;
             System.Drawing.Pen OldPen = null;
@@ -167,7 +167,7 @@ namespace LorlaRel.NDK
         /// point count
         /// </param>
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
-        public override void PolylineEx([In] Elrevia.Vcl.TPoint[] _points, [In] System.Int32 _part, [In] System.Int32 _count)
+        public override void PolylineEx([In] Borland.Vcl.TPoint[] _points, [In] System.Int32 _part, [In] System.Int32 _count)
         {
             System.Int32 I = 0;
             System.Drawing.Pen OldPen = null;
@@ -203,7 +203,7 @@ namespace LorlaRel.NDK
         /// part count
         /// </param>
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
-        public void PolyPolylineEx([In] Elrevia.Vcl.TPoint[] _points, [In] System.Int32[] _parts, [In] System.Int32 _count)
+        public void PolyPolylineEx([In] Borland.Vcl.TPoint[] _points, [In] System.Int32[] _parts, [In] System.Int32 _count)
         {
             System.Int32 I = 0;
             System.Int32 sRun = 0;
@@ -256,7 +256,7 @@ namespace LorlaRel.NDK
         /// part count
         /// </param>
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
-        public override void PolyPolyline([In] Elrevia.Vcl.TPoint[] _points, [In] System.Int32[] _parts, [In] System.Int32 _count)
+        public override void PolyPolyline([In] Borland.Vcl.TPoint[] _points, [In] System.Int32[] _parts, [In] System.Int32 _count)
         {
             System.Int32 I = 0;
             System.Int32 sRun = 0;
@@ -308,7 +308,7 @@ namespace LorlaRel.NDK
         /// part count
         /// </param>
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
-        public void PolyPolygonEx([In] Elrevia.Vcl.TPoint[] _points, [In] System.Int32[] _parts, [In] System.Int32 _count)
+        public void PolyPolygonEx([In] Borland.Vcl.TPoint[] _points, [In] System.Int32[] _parts, [In] System.Int32 _count)
         {
             System.Int32 I = 0;
             System.Int32 _points_count = 0;
@@ -337,7 +337,7 @@ namespace LorlaRel.NDK
         /// Draw rectangle.
         /// </summary>
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
-        public override void Rectangle([In] Elrevia.Vcl.TRect _rect)
+        public override void Rectangle([In] Borland.Vcl.TRect _rect)
         {
             Rectangle(_rect.Left, _rect.Top, _rect.Right, _rect.Bottom);
         }
@@ -381,7 +381,7 @@ namespace LorlaRel.NDK
         /// array of points
         /// </param>
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
-        public override void Polygon([In] params Elrevia.Vcl.TPoint[] _points)
+        public override void Polygon([In] params Borland.Vcl.TPoint[] _points)
         {
             Polygon(_points, (_points == null) ? 0 : _points.Length);
         }
@@ -396,7 +396,7 @@ namespace LorlaRel.NDK
         /// point count
         /// </param>
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
-        public override void Polygon([In] Elrevia.Vcl.TPoint[] _points, [In] System.Int32 _count)
+        public override void Polygon([In] Borland.Vcl.TPoint[] _points, [In] System.Int32 _count)
         {
             System.Int32 I = 0;
             System.Drawing.Pen OldPen = null;
@@ -438,7 +438,7 @@ namespace LorlaRel.NDK
         /// point count
         /// </param>
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
-        public override void PolygonEx([In] Elrevia.Vcl.TPoint[] _points, [In] System.Int32 _part, [In] System.Int32 _count)
+        public override void PolygonEx([In] Borland.Vcl.TPoint[] _points, [In] System.Int32 _part, [In] System.Int32 _count)
         {
             System.Int32 I = 0;
             System.Drawing.Pen OldPen = null;
@@ -493,8 +493,8 @@ namespace LorlaRel.NDK
             System.Int32 lStop = 0;
             // _size / 2 is integer division, so an odd size loses a pixel. For example, _size 7
             // gives a half of 3, and the box is 6 pixels wide.
-            Elrevia.Vcl.TPoint TL = Elrevia.Vcl.Units.Types.Point(_center_x - _size / 2, _center_y - _size / 2);
-            Elrevia.Vcl.TPoint BR = Elrevia.Vcl.Units.Types.Point(_center_x + _size / 2, _center_y + _size / 2);
+            Borland.Vcl.TPoint TL = Borland.Vcl.Units.Types.Point(_center_x - _size / 2, _center_y - _size / 2);
+            Borland.Vcl.TPoint BR = Borland.Vcl.Units.Types.Point(_center_x + _size / 2, _center_y + _size / 2);
             // GDI+ measures angles in degrees clockwise from the positive X axis, while _start is
             // in radians. Subtracting 90 moves zero to the top of the box. For example, _start = 0
             // gives -90, which is straight up, and _start = π/2 gives 0, which is to the right.
@@ -522,13 +522,13 @@ namespace LorlaRel.NDK
         /// Y location
         /// </param>
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
-        public override void Draw([In] System.Int32 _x, [In] System.Int32 _y, [In] System.Drawing.Rectangle _rect, [In] Elrevia.Vcl.TGraphic _graphic)
+        public override void Draw([In] System.Int32 _x, [In] System.Int32 _y, [In] System.Drawing.Rectangle _rect, [In] Borland.Vcl.TGraphic _graphic)
         {
             // This overload draws only when FMetafile is set. Otherwise the call does nothing.
             // _graphic must be a TBitmap, because its Handle is used directly.
             if (FMetafile != null)
             {
-                Elrevia.Vcl.TBitmap b = _graphic as Elrevia.Vcl.TBitmap;
+                Borland.Vcl.TBitmap b = _graphic as Borland.Vcl.TBitmap;
                 // FromHbitmap creates a separate GDI+ bitmap. That is why it is freed below, while
                 // the TBitmap is left to the caller.
                 System.Drawing.Bitmap map = System.Drawing.Image.FromHbitmap(((IntPtr)((int)(IntPtr)b.Handle)));
@@ -536,10 +536,10 @@ namespace LorlaRel.NDK
                 {
                     // In automatic mode the bottom-left pixel is used as the transparent colour.
                     // In other modes the bitmap's own TransparentColor is used.
-                    if (b.TransparentMode == Elrevia.Vcl.TTransparentMode.tmAuto)
+                    if (b.TransparentMode == Borland.Vcl.TTransparentMode.tmAuto)
                         map.MakeTransparent(LorlaRel.NDK.Units.GisDefs.ConvertColor(b.Canvas[0, b.Height - 1]));
                     else
-                        map.MakeTransparent(LorlaRel.NDK.Units.GisDefs.ConvertColor(((Elrevia.Vcl.TBitmap)_graphic).TransparentColor));
+                        map.MakeTransparent(LorlaRel.NDK.Units.GisDefs.ConvertColor(((Borland.Vcl.TBitmap)_graphic).TransparentColor));
                 }
                 // The temporary GDI+ bitmap is freed even if DrawImage throws.
                 try
@@ -601,7 +601,7 @@ namespace LorlaRel.NDK
                     {
                         g = null;
                     }
-                    Elrevia.Vcl.TBitmap b = new Elrevia.Vcl.TBitmap();
+                    Borland.Vcl.TBitmap b = new Borland.Vcl.TBitmap();
                     try
                     {
                         b.Handle = bmp.GetHbitmap();
@@ -610,7 +610,7 @@ namespace LorlaRel.NDK
                     {
                         Object A_2_d = b;
                         LorlaRel.NDK.Units.GisDefs.FreeObject(ref A_2_d);
-                        b = A_2_d as Elrevia.Vcl.TBitmap;
+                        b = A_2_d as Borland.Vcl.TBitmap;
                     }
                 }
                 finally
@@ -635,27 +635,27 @@ namespace LorlaRel.NDK
         /// Y location
         /// </param>
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
-        public override void Draw([In] System.Int32 _x, [In] System.Int32 _y, [In] Elrevia.Vcl.TGraphic _graphic)
+        public override void Draw([In] System.Int32 _x, [In] System.Int32 _y, [In] Borland.Vcl.TGraphic _graphic)
         {
-            Elrevia.Vcl.TBitmap lbmp = null;
-            Elrevia.Vcl.TMetafile lmetafile = null;
-            Elrevia.Vcl.TRect lR = new Elrevia.Vcl.TRect();
+            Borland.Vcl.TBitmap lbmp = null;
+            Borland.Vcl.TMetafile lmetafile = null;
+            Borland.Vcl.TRect lR = new Borland.Vcl.TRect();
             System.Drawing.Bitmap bmp = null;
             // The order of the checks sets the path. With FMetafile or FBitmap set, _graphic is
             // always treated as a TBitmap. An enhanced metafile is played natively only when
             // neither is set.
             if (FMetafile != null)
             {
-                lbmp = _graphic as Elrevia.Vcl.TBitmap;
+                lbmp = _graphic as Borland.Vcl.TBitmap;
                 bmp = lbmp.ConvertToBitmap();
                 // The transparency rule is the same as in the other Draw overload: the bottom-left
                 // pixel in automatic mode, otherwise TransparentColor.
                 if (lbmp.Transparent)
                 {
-                    if (lbmp.TransparentMode == Elrevia.Vcl.TTransparentMode.tmAuto)
+                    if (lbmp.TransparentMode == Borland.Vcl.TTransparentMode.tmAuto)
                         bmp.MakeTransparent(LorlaRel.NDK.Units.GisDefs.ConvertColor(lbmp.Canvas[0, lbmp.Height - 1]));
                     else
-                        bmp.MakeTransparent(LorlaRel.NDK.Units.GisDefs.ConvertColor(((Elrevia.Vcl.TBitmap)_graphic).TransparentColor));
+                        bmp.MakeTransparent(LorlaRel.NDK.Units.GisDefs.ConvertColor(((Borland.Vcl.TBitmap)_graphic).TransparentColor));
                 }
                 try
                 {
@@ -673,14 +673,14 @@ namespace LorlaRel.NDK
                 {
                     // This branch is used for a back bitmap. The same transparency and freeing
                     // steps apply.
-                    lbmp = _graphic as Elrevia.Vcl.TBitmap;
+                    lbmp = _graphic as Borland.Vcl.TBitmap;
                     bmp = lbmp.ConvertToBitmap();
                     if (lbmp.Transparent)
                     {
-                        if (lbmp.TransparentMode == Elrevia.Vcl.TTransparentMode.tmAuto)
+                        if (lbmp.TransparentMode == Borland.Vcl.TTransparentMode.tmAuto)
                             bmp.MakeTransparent(LorlaRel.NDK.Units.GisDefs.ConvertColor(lbmp.Canvas[0, lbmp.Height - 1]));
                         else
-                            bmp.MakeTransparent(LorlaRel.NDK.Units.GisDefs.ConvertColor(((Elrevia.Vcl.TBitmap)_graphic).TransparentColor));
+                            bmp.MakeTransparent(LorlaRel.NDK.Units.GisDefs.ConvertColor(((Borland.Vcl.TBitmap)_graphic).TransparentColor));
                     }
                     try
                     {
@@ -694,9 +694,9 @@ namespace LorlaRel.NDK
                     }
                 }
                 else
-                    if (_graphic is Elrevia.Vcl.TMetafile)
+                    if (_graphic is Borland.Vcl.TMetafile)
                     {
-                        lmetafile = _graphic as Elrevia.Vcl.TMetafile;
+                        lmetafile = _graphic as Borland.Vcl.TMetafile;
                         // The target rectangle keeps the metafile's own size at (_x, _y). For
                         // example, a 100 x 40 metafile at (10, 20) fills (10, 20) to (110, 60).
                         lR.Left = _x;
@@ -710,14 +710,14 @@ namespace LorlaRel.NDK
                     else
                     {
                         // Any graphic here that is not a metafile must be a TBitmap.
-                        lbmp = _graphic as Elrevia.Vcl.TBitmap;
+                        lbmp = _graphic as Borland.Vcl.TBitmap;
                         bmp = System.Drawing.Image.FromHbitmap(((IntPtr)((int)(IntPtr)lbmp.Handle)));
                         if (lbmp.Transparent)
                         {
-                            if (lbmp.TransparentMode == Elrevia.Vcl.TTransparentMode.tmAuto)
+                            if (lbmp.TransparentMode == Borland.Vcl.TTransparentMode.tmAuto)
                                 bmp.MakeTransparent(LorlaRel.NDK.Units.GisDefs.ConvertColor(lbmp.Canvas[0, lbmp.Height - 1]));
                             else
-                                bmp.MakeTransparent(LorlaRel.NDK.Units.GisDefs.ConvertColor(((Elrevia.Vcl.TBitmap)_graphic).TransparentColor));
+                                bmp.MakeTransparent(LorlaRel.NDK.Units.GisDefs.ConvertColor(((Borland.Vcl.TBitmap)_graphic).TransparentColor));
                         }
                         try
                         {
@@ -756,7 +756,7 @@ namespace LorlaRel.NDK
         /// rectangle return
         /// </param>
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
-        public override void StretchDraw([In] System.Drawing.Rectangle _rect, [In] Elrevia.Vcl.TGraphic _graphic)
+        public override void StretchDraw([In] System.Drawing.Rectangle _rect, [In] Borland.Vcl.TGraphic _graphic)
         {
             // The rectangle's right and bottom edges are passed as coordinates, not as width and
             // height.
@@ -770,7 +770,7 @@ namespace LorlaRel.NDK
         /// rectangle return
         /// </param>
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
-        public override void StretchDraw([In] Elrevia.Vcl.TRect _rect, [In] Elrevia.Vcl.TGraphic _graphic)
+        public override void StretchDraw([In] Borland.Vcl.TRect _rect, [In] Borland.Vcl.TGraphic _graphic)
         {
             // As above, Right and Bottom are edges, not sizes.
             StretchDraw(_rect.Left, _rect.Top, _rect.Right, _rect.Bottom, _graphic);
@@ -792,38 +792,38 @@ namespace LorlaRel.NDK
         /// bottom edge
         /// </param>
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
-        public override void StretchDraw([In] System.Int32 _left, [In] System.Int32 _top, [In] System.Int32 _right, [In] System.Int32 _bottom, [In] Elrevia.Vcl.TGraphic _graphic)
+        public override void StretchDraw([In] System.Int32 _left, [In] System.Int32 _top, [In] System.Int32 _right, [In] System.Int32 _bottom, [In] Borland.Vcl.TGraphic _graphic)
         {
             // The graphic is first copied into a 24-bit DIB of its own size, so a transparent
             // colour can be applied before stretching.
-            Elrevia.Vcl.TBitmap lbmp = new Elrevia.Vcl.TBitmap();
-            lbmp.HandleType = Elrevia.Vcl.TBitmapHandleType.bmDIB;
+            Borland.Vcl.TBitmap lbmp = new Borland.Vcl.TBitmap();
+            lbmp.HandleType = Borland.Vcl.TBitmapHandleType.bmDIB;
             // Metafiles take their size from GisMetafileWidth and GisMetafileHeight and are
             // stretched to fill the bitmap. Other graphics are drawn at the origin without
             // scaling.
-            if (_graphic is Elrevia.Vcl.TMetafile)
+            if (_graphic is Borland.Vcl.TMetafile)
             {
-                lbmp.Width = LorlaRel.NDK.Units.GisDefs.GisMetafileWidth((Elrevia.Vcl.TMetafile)_graphic);
-                lbmp.Height = LorlaRel.NDK.Units.GisDefs.GisMetafileHeight((Elrevia.Vcl.TMetafile)_graphic);
+                lbmp.Width = LorlaRel.NDK.Units.GisDefs.GisMetafileWidth((Borland.Vcl.TMetafile)_graphic);
+                lbmp.Height = LorlaRel.NDK.Units.GisDefs.GisMetafileHeight((Borland.Vcl.TMetafile)_graphic);
             }
             else
             {
                 lbmp.Width = _graphic.Width;
                 lbmp.Height = _graphic.Height;
             }
-            lbmp.PixelFormat = Elrevia.Vcl.TPixelFormat.pf24bit;
+            lbmp.PixelFormat = Borland.Vcl.TPixelFormat.pf24bit;
             // The temporary bitmap is first filled with the same colour value that is later set as
             // TransparentColor. That colour acts as the background key.
-            lbmp.Canvas.Brush.Color = ((Elrevia.Vcl.TColor)67606);
+            lbmp.Canvas.Brush.Color = ((Borland.Vcl.TColor)67606);
             lbmp.Canvas.FillRect(lbmp.Canvas.ClipRect);
-            if (_graphic is Elrevia.Vcl.TMetafile)
-                lbmp.Canvas.StretchDraw(Elrevia.Vcl.Units.Types.Rect(0, 0, lbmp.Width, lbmp.Height), _graphic);
+            if (_graphic is Borland.Vcl.TMetafile)
+                lbmp.Canvas.StretchDraw(Borland.Vcl.Units.Types.Rect(0, 0, lbmp.Width, lbmp.Height), _graphic);
             else
                 lbmp.Canvas.Draw(0, 0, _graphic);
             // The key colour was used for the background fill above. Marking it transparent lets
             // every pixel the graphic did not cover show through on the target. Any pixel of the
             // graphic that has the same colour also becomes transparent.
-            lbmp.TransparentColor = ((Elrevia.Vcl.TColor)67606);
+            lbmp.TransparentColor = ((Borland.Vcl.TColor)67606);
             lbmp.Transparent = true;
             // Both the canvas and the temporary bitmap are freed even if drawing fails. The inner
             // finally frees the canvas before the outer one frees the bitmap.
@@ -832,24 +832,24 @@ namespace LorlaRel.NDK
                 // A temporary VCL canvas is attached to this object's device handle so the
                 // transparent bitmap can be stretched onto the target. The canvas is freed in the
                 // finally block.
-                Elrevia.Vcl.TCanvas c = new Elrevia.Vcl.TCanvas();
+                Borland.Vcl.TCanvas c = new Borland.Vcl.TCanvas();
                 try
                 {
                     c.Handle = (IntPtr)((int)(IntPtr)this.Handle);
-                    c.StretchDraw(Elrevia.Vcl.Units.Types.Rect(_left, _top, _right, _bottom), lbmp);
+                    c.StretchDraw(Borland.Vcl.Units.Types.Rect(_left, _top, _right, _bottom), lbmp);
                 }
                 finally
                 {
                     Object A_7_d = c;
                     LorlaRel.NDK.Units.GisDefs.FreeObject(ref A_7_d);
-                    c = A_7_d as Elrevia.Vcl.TCanvas;
+                    c = A_7_d as Borland.Vcl.TCanvas;
                 }
             }
             finally
             {
                 Object A_8_d = lbmp;
                 LorlaRel.NDK.Units.GisDefs.FreeObject(ref A_8_d);
-                lbmp = A_8_d as Elrevia.Vcl.TBitmap;
+                lbmp = A_8_d as Borland.Vcl.TBitmap;
             }
         }
 
@@ -860,7 +860,7 @@ namespace LorlaRel.NDK
         /// rectangle return
         /// </param>
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
-        public override void StretchDraw([In] Elrevia.Vcl.TRect _rect, [In] Elrevia.Vcl.TGraphic _graphic, [In] System.Double _angle, [In] System.Int32 _dx, [In] System.Int32 _dy)
+        public override void StretchDraw([In] Borland.Vcl.TRect _rect, [In] Borland.Vcl.TGraphic _graphic, [In] System.Double _angle, [In] System.Int32 _dx, [In] System.Int32 _dy)
         {
             // The angle and offsets are carried in Locals, together with the canvas set below, and
             // handed to BeginRotation and EndRotation.
@@ -868,32 +868,32 @@ namespace LorlaRel.NDK
             Locals.OffsetY = _dy;
             Locals.OffsetX = _dx;
             Locals.Angle = _angle;
-            Elrevia.Vcl.TBitmap lbmp = new Elrevia.Vcl.TBitmap();
-            lbmp.HandleType = Elrevia.Vcl.TBitmapHandleType.bmDIB;
-            if (_graphic is Elrevia.Vcl.TMetafile)
+            Borland.Vcl.TBitmap lbmp = new Borland.Vcl.TBitmap();
+            lbmp.HandleType = Borland.Vcl.TBitmapHandleType.bmDIB;
+            if (_graphic is Borland.Vcl.TMetafile)
             {
-                lbmp.Width = LorlaRel.NDK.Units.GisDefs.GisMetafileWidth((Elrevia.Vcl.TMetafile)_graphic);
-                lbmp.Height = LorlaRel.NDK.Units.GisDefs.GisMetafileHeight((Elrevia.Vcl.TMetafile)_graphic);
+                lbmp.Width = LorlaRel.NDK.Units.GisDefs.GisMetafileWidth((Borland.Vcl.TMetafile)_graphic);
+                lbmp.Height = LorlaRel.NDK.Units.GisDefs.GisMetafileHeight((Borland.Vcl.TMetafile)_graphic);
             }
             else
             {
                 lbmp.Width = _graphic.Width;
                 lbmp.Height = _graphic.Height;
             }
-            lbmp.PixelFormat = Elrevia.Vcl.TPixelFormat.pf24bit;
+            lbmp.PixelFormat = Borland.Vcl.TPixelFormat.pf24bit;
             // The key-colour background and transparency work the same way as in the unrotated
             // StretchDraw above.
-            lbmp.Canvas.Brush.Color = ((Elrevia.Vcl.TColor)67606);
+            lbmp.Canvas.Brush.Color = ((Borland.Vcl.TColor)67606);
             lbmp.Canvas.FillRect(lbmp.Canvas.ClipRect);
-            if (_graphic is Elrevia.Vcl.TMetafile)
-                lbmp.Canvas.StretchDraw(Elrevia.Vcl.Units.Types.Rect(0, 0, lbmp.Width, lbmp.Height), _graphic);
+            if (_graphic is Borland.Vcl.TMetafile)
+                lbmp.Canvas.StretchDraw(Borland.Vcl.Units.Types.Rect(0, 0, lbmp.Width, lbmp.Height), _graphic);
             else
                 lbmp.Canvas.Draw(0, 0, _graphic);
-            lbmp.TransparentColor = ((Elrevia.Vcl.TColor)67606);
+            lbmp.TransparentColor = ((Borland.Vcl.TColor)67606);
             lbmp.Transparent = true;
             try
             {
-                Locals.Canvas = new Elrevia.Vcl.TCanvas();
+                Locals.Canvas = new Borland.Vcl.TCanvas();
                 try
                 {
                     // The canvas is bound to the device handle before BeginRotation, which
@@ -925,14 +925,14 @@ namespace LorlaRel.NDK
                 {
                     Object A_10_d = Locals.Canvas;
                     LorlaRel.NDK.Units.GisDefs.FreeObject(ref A_10_d);
-                    Locals.Canvas = A_10_d as Elrevia.Vcl.TCanvas;
+                    Locals.Canvas = A_10_d as Borland.Vcl.TCanvas;
                 }
             }
             finally
             {
                 Object A_11_d = lbmp;
                 LorlaRel.NDK.Units.GisDefs.FreeObject(ref A_11_d);
-                lbmp = A_11_d as Elrevia.Vcl.TBitmap;
+                lbmp = A_11_d as Borland.Vcl.TBitmap;
             }
         }
 
@@ -943,7 +943,7 @@ namespace LorlaRel.NDK
         /// rectangle return
         /// </param>
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
-        public override void StretchDrawEx([In] Elrevia.Vcl.TRect _rect, [In] Elrevia.Vcl.TGraphic _graphic, [In] System.Double _angle, [In] System.Int32 _dx, [In] System.Int32 _dy)
+        public override void StretchDrawEx([In] Borland.Vcl.TRect _rect, [In] Borland.Vcl.TGraphic _graphic, [In] System.Double _angle, [In] System.Int32 _dx, [In] System.Int32 _dy)
         {
             // This delegates directly to the rotated StretchDraw.
             StretchDraw(_rect, _graphic, _angle, _dx, _dy);
@@ -959,7 +959,7 @@ namespace LorlaRel.NDK
         /// transparent color
         /// </param>
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
-        public override void StretchDrawOnCanvas([In] Elrevia.Vcl.TRect _rect, [In] System.Object _bitmap, [In] System.Drawing.Color _color)
+        public override void StretchDrawOnCanvas([In] Borland.Vcl.TRect _rect, [In] System.Object _bitmap, [In] System.Drawing.Color _color)
         {
             // _bitmap must be a System.Drawing.Bitmap, because its size is read at once.
             System.Drawing.Bitmap bmp = _bitmap as System.Drawing.Bitmap;

@@ -4,7 +4,7 @@ using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Drawing;
 using System.ComponentModel;
-using Elrevia.Vcl;
+using Borland.Vcl;
 using System.Windows.Forms;
 using LorlaRel.NDK.Units;
 using Interop;
@@ -434,7 +434,7 @@ namespace LorlaRel.NDK
         public override void DrawZoomingFrame( [In] int _x1, [In] int _y1, [In] int _x2, [In] int _y2 )
         {
             // Only the pen mode is restored below. Pen colour and brush colour stay as set here.
-            pen.Color = GisDefs.ConvertColor((TColor)Elrevia.Vcl.Units.Graphics.ColorToRGB(FZoomingColor));
+            pen.Color = GisDefs.ConvertColor((TColor)Borland.Vcl.Units.Graphics.ColorToRGB(FZoomingColor));
 
             DRAROVEL_PenMode LastMode;
              LastMode = pen.Mode;
@@ -481,7 +481,7 @@ namespace LorlaRel.NDK
              brush.Color = GisDefs.ConvertColor((TColor)0);
              pen.Width=1;
              pen.Style=DRAROVEL_PenStyle.gisPsDot;
-             pen.Color = GisDefs.ConvertColor((TColor)Elrevia.Vcl.Units.Graphics.ColorToRGB(FZoomingColor));
+             pen.Color = GisDefs.ConvertColor((TColor)Borland.Vcl.Units.Graphics.ColorToRGB(FZoomingColor));
              LastMode = pen.Mode;
              try
              {

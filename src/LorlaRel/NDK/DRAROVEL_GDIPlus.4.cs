@@ -11,9 +11,9 @@ using sd = LorlaRel.NDK.Units.GisDefs;
 using sg = LorlaRel.NDK.Units.GisGDI;
 
 using LorlaRel.NDK.Units;
-using Elrevia.Vcl.Units;
-using Elrevia.Vcl;
-using Elrevia.Delphi;
+using Borland.Vcl.Units;
+using Borland.Vcl;
+using Borland.Delphi;
 using Interop;
 using PenStyles;
 using HandleSetModels;
@@ -35,7 +35,7 @@ public partial class DRAROVEL_GDIPlus : DRAROVEL_GDI
     {
         _logPen.Pen.lopnStyle = (byte)_canvas.pen.Style;
         _logPen.Pen.lopnWidth.X = _canvas.pen.Width;
-        _logPen.Pen.lopnColor = (uint)Elrevia.Vcl.Units.Graphics.ColorToRGB(LorlaRel.NDK.Units.GisDefs.GisSafeColor(_canvas.pen.Color));
+        _logPen.Pen.lopnColor = (uint)Borland.Vcl.Units.Graphics.ColorToRGB(LorlaRel.NDK.Units.GisDefs.GisSafeColor(_canvas.pen.Color));
     }
 
     /// <summary>
@@ -54,7 +54,7 @@ public partial class DRAROVEL_GDIPlus : DRAROVEL_GDI
     [MethodImpl(MethodImplOptions.NoInlining)]
     private static void FillLogBrush(DRAROVEL_GDIPlus _canvas, ref LogBrushHolder _logBrush)
     {_logBrush.Brush.lbStyle = (byte)_canvas.brush.Style;
-        _logBrush.Brush.lbColor = (uint)Elrevia.Vcl.Units.Graphics.ColorToRGB(LorlaRel.NDK.Units.GisDefs.GisSafeColor(_canvas.brush.Color));
+        _logBrush.Brush.lbColor = (uint)Borland.Vcl.Units.Graphics.ColorToRGB(LorlaRel.NDK.Units.GisDefs.GisSafeColor(_canvas.brush.Color));
 		_logBrush.Brush.lbHatch = System.IntPtr.Zero;
     }
 
@@ -75,7 +75,7 @@ public partial class DRAROVEL_GDIPlus : DRAROVEL_GDI
     {
         _logPen.Pen.lopnStyle = (byte)_canvas.pen.Style;
         _logPen.Pen.lopnWidth.X = _canvas.pen.Width;
-        _logPen.Pen.lopnColor = (uint)Elrevia.Vcl.Units.Graphics.ColorToRGB(LorlaRel.NDK.Units.GisDefs.GisSafeColor(_canvas.pen.Color));
+        _logPen.Pen.lopnColor = (uint)Borland.Vcl.Units.Graphics.ColorToRGB(LorlaRel.NDK.Units.GisDefs.GisSafeColor(_canvas.pen.Color));
     }
 
     /// <summary>
@@ -116,7 +116,7 @@ public partial class DRAROVEL_GDIPlus : DRAROVEL_GDI
         logPen.lopnStyle = (byte)_canvas.pen.Style;
         logPen.lopnWidth.X = _canvas.pen.Width;
         // Unlike FillLogPen, the colour goes through ConvertColor before GisSafeColor here.
-        logPen.lopnColor = (uint)Elrevia.Vcl.Units.Graphics.ColorToRGB(LorlaRel.NDK.Units.GisDefs.GisSafeColor(LorlaRel.NDK.Units.GisDefs.ConvertColor(_canvas.pen.Color)));
+        logPen.lopnColor = (uint)Borland.Vcl.Units.Graphics.ColorToRGB(LorlaRel.NDK.Units.GisDefs.GisSafeColor(LorlaRel.NDK.Units.GisDefs.ConvertColor(_canvas.pen.Color)));
         _handles.First = NativeMethods.CreatePenIndirect(ref logPen);
         // Second keeps the object replaced in the DC; First is the new pen.
         _handles.Second = NativeMethods.SelectObject(new IntPtr((int)(IntPtr)_canvas.Handle), _handles.First);
@@ -136,7 +136,7 @@ public partial class DRAROVEL_GDIPlus : DRAROVEL_GDI
     private static void FillLogBrushAlt(DRAROVEL_GDIPlus _canvas, ref BrushHolder _logBrush)
     {
         _logBrush.Brush.lbStyle = (byte)_canvas.brush.Style;
-        _logBrush.Brush.lbColor = (uint)Elrevia.Vcl.Units.Graphics.ColorToRGB(LorlaRel.NDK.Units.GisDefs.GisSafeColor(_canvas.brush.Color));
+        _logBrush.Brush.lbColor = (uint)Borland.Vcl.Units.Graphics.ColorToRGB(LorlaRel.NDK.Units.GisDefs.GisSafeColor(_canvas.brush.Color));
 		_logBrush.Brush.lbHatch = System.IntPtr.Zero;
     }
 

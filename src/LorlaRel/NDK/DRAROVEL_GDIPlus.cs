@@ -5,9 +5,9 @@ using System.Drawing.Imaging;
 using System.Drawing.Text;
 using System.Runtime.CompilerServices;
 
-using Elrevia.Delphi;
-using Elrevia.Vcl;
-using Elrevia.Vcl.Units;
+using Borland.Delphi;
+using Borland.Vcl;
+using Borland.Vcl.Units;
 using Graphics = System.Drawing.Graphics;
 using Math = System.Math;
 

@@ -6,8 +6,8 @@ using System.Windows.Forms ;
 using System.Runtime.CompilerServices ;
 using System.Runtime.InteropServices ;
 using Microsoft.Win32 ;
-using Elrevia.Vcl ;
-using Elrevia.Delphi ;
+using Borland.Vcl ;
+using Borland.Delphi ;
 using LorlaRel.NDK ;
 
 #region DRAROVEL_GetShapeGeometryEventArgs 
@@ -26,7 +26,7 @@ using LorlaRel.NDK ;
 			/// </summary>
 			[ComVisible(false)]
 			[CLSCompliant(false)]
-			public class ShapeGeometryEventArgsFactory : Elrevia.Delphi.ComponentClassType
+			public class ShapeGeometryEventArgsFactory : Borland.Delphi.ComponentClassType
 			{
 				/// <summary>
 				/// Instance.

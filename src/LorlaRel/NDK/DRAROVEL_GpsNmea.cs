@@ -15,7 +15,7 @@ namespace LorlaRel.NDK
 	///   course (degrees), number of satellites and time of the fix, and then raise Position.
 	///   Sentences from the port raise the events on the monitor's thread.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisGps")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisGps")]
 	public class DRAROVEL_GpsNmea : Component
 	{
 		private DRAROVEL_GpsNmeaEvent nmeaDataEvent;

@@ -6,7 +6,7 @@ using System.Runtime.InteropServices;
 using LorlaRel.NDK.Units;
 #region -- USINGS Delphi ---------------------------------------------------
 
-using Elrevia.Delphi;
+using Borland.Delphi;
 
 #endregion -- USINGS ---------------------------------------------------------
 
@@ -14,7 +14,7 @@ namespace LorlaRel.NDK {
 	/// <summary>
 	///   Event for OnNmeaData event.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisGps")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisGps")]
 	public class DRAROVEL_GpsNmeaEventArgs : EventArgs {
 		#region Properties
 
@@ -103,7 +103,7 @@ namespace LorlaRel.NDK {
 
 		[System.CLSCompliant(false),
 		System.Runtime.InteropServices.ComVisible(false)]
-		public class GpsNmeaEventArgsFactory : Elrevia.Delphi.ComponentClassType {
+		public class GpsNmeaEventArgsFactory : Borland.Delphi.ComponentClassType {
 			#region Singleton
 			public static GpsNmeaEventArgsFactory Instance;
 			#endregion

@@ -3,7 +3,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
 namespace LorlaRel.NDK {
-  [global::Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisDefs")]
+  [global::Borland.Delphi.TUnitName("LorlaRel.NDK.GisDefs")]
   public partial class DRAROVEL_HashList : IDisposable {
     [MethodImpl(MethodImplOptions.NoInlining)]
     static DRAROVEL_HashList() {
@@ -13,7 +13,7 @@ namespace LorlaRel.NDK {
 
     [ComVisible(false)]
     [CLSCompliant(false)]
-    public class HashListMetaclass : global::Elrevia.Delphi.ComponentClassType {
+    public class HashListMetaclass : global::Borland.Delphi.ComponentClassType {
       public static HashListMetaclass Instance;
       [MethodImpl(MethodImplOptions.NoInlining)]
       public HashListMetaclass()
@@ -48,7 +48,7 @@ namespace LorlaRel.NDK {
     protected internal bool Disposed_;
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    internal object GetData([In] [global::Elrevia.Vcl.Variant] object _item) {
+    internal object GetData([In] [global::Borland.Vcl.Variant] object _item) {
       object result;
       int a;
       int b;
@@ -61,7 +61,7 @@ namespace LorlaRel.NDK {
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    internal void SetData([In] [global::Elrevia.Vcl.Variant] object _item, [In] object a) {
+    internal void SetData([In] [global::Borland.Vcl.Variant] object _item, [In] object a) {
       int b;
       int c;
       // The setter only changes an existing entry and never adds one.
@@ -77,7 +77,7 @@ namespace LorlaRel.NDK {
         // mask of 0x3FF, and any level below 8 gives 256 buckets and a mask of 0xFF.
         double b = (double)System.Math.Max(8, a);
         double c = global::System.Math.Pow(2.0, b);
-        this.BucketCount = (int)global::Elrevia.Delphi.Units.System.TruncToInt64(c);
+        this.BucketCount = (int)global::Borland.Delphi.Units.System.TruncToInt64(c);
         LorlaRel.NDK.DRAROVEL_HashList l = this;
         LorlaRel.NDK.DRAROVEL_Hash[] n = l.Buckets;
         int e = (int)this.BucketCount;
@@ -121,12 +121,12 @@ namespace LorlaRel.NDK {
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    protected internal int HashFor([In] [global::Elrevia.Vcl.Variant] object _item) {
+    protected internal int HashFor([In] [global::Borland.Vcl.Variant] object _item) {
       int a;
       int b;
       int c;
       int e;
-      string f = global::Elrevia.Vcl.VariantHelper.op_Implicit(_item);
+      string f = global::Borland.Vcl.VariantHelper.op_Implicit(_item);
       a = (int)0;
       int h = global::LorlaRel.NDK.Units.GisDefs.StringFirst();
       b = global::LorlaRel.NDK.Units.GisDefs.StringLast(f);
@@ -155,7 +155,7 @@ namespace LorlaRel.NDK {
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    protected internal unsafe bool FindItem([In] [global::Elrevia.Vcl.Variant] object _item, out int _hash, out int _index) {
+    protected internal unsafe bool FindItem([In] [global::Borland.Vcl.Variant] object _item, out int _hash, out int _index) {
       int a;
       int b;
       bool result = false;
@@ -182,7 +182,7 @@ namespace LorlaRel.NDK {
           do {
             // Keys are matched as text through VarToString, so variants of different types with
             // the same text are equal.
-            if (global::Elrevia.Delphi.Units.System.CompareStrings(global::LorlaRel.NDK.Units.GisDefs.VarToString((*c).Items[a].Item), global::LorlaRel.NDK.Units.GisDefs.VarToString(_item)) == (int)0) {
+            if (global::Borland.Delphi.Units.System.CompareStrings(global::LorlaRel.NDK.Units.GisDefs.VarToString((*c).Items[a].Item), global::LorlaRel.NDK.Units.GisDefs.VarToString(_item)) == (int)0) {
               _index = (int)a;
               result = true;
               // The first match wins, so with FastAdding a later duplicate of a key is never
@@ -201,7 +201,7 @@ namespace LorlaRel.NDK {
     /// mask.
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
-    protected internal unsafe object AddItem([In] int _hash, [In] [global::Elrevia.Vcl.Variant] object _item, [In] object _data) {
+    protected internal unsafe object AddItem([In] int _hash, [In] [global::Borland.Vcl.Variant] object _item, [In] object _data) {
       fixed (global::LorlaRel.NDK.DRAROVEL_Hash* a = &this.Hashs[_hash]) {
         int b;
         LorlaRel.NDK.DRAROVEL_HashItem[] c = (*a).Items;
@@ -288,7 +288,7 @@ namespace LorlaRel.NDK {
             b++;
           } while (b != c);
         }
-        (*a).Items[(*a).Count - (int)1].Item = global::Elrevia.Vcl.Units.Variants.Unassigned();
+        (*a).Items[(*a).Count - (int)1].Item = global::Borland.Vcl.Units.Variants.Unassigned();
         (*a).Items[(*a).Count - (int)1].Data = null;
         (*a).Count = (*a).Count - (int)1;
         return result;
@@ -331,7 +331,7 @@ namespace LorlaRel.NDK {
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public object Add([In] [global::Elrevia.Vcl.Variant] object _item, [In] object _data) {
+    public object Add([In] [global::Borland.Vcl.Variant] object _item, [In] object _data) {
       object result;
       int a;
       if (!this.FastAddingEnabled) {
@@ -339,7 +339,7 @@ namespace LorlaRel.NDK {
         if (this.FindItem(_item, out a, out b)) {
           // Abort raises the silent EAbort exception, so a duplicate key stops the add and nothing
           // is stored.
-          global::Elrevia.Vcl.Units.SysUtils.Abort();
+          global::Borland.Vcl.Units.SysUtils.Abort();
         }
       } else {
         // With FastAdding no lookup is done, and a duplicate key is stored a second time.
@@ -350,7 +350,7 @@ namespace LorlaRel.NDK {
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public object Remove([In] [global::Elrevia.Vcl.Variant] object _item) {
+    public object Remove([In] [global::Borland.Vcl.Variant] object _item) {
       object result = null;
       int a;
       int b;
@@ -484,7 +484,7 @@ namespace LorlaRel.NDK {
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public bool Find([In] [global::Elrevia.Vcl.Variant] object _item, out object _data) {
+    public bool Find([In] [global::Borland.Vcl.Variant] object _item, out object _data) {
       bool result;
       int a;
       int b;
@@ -517,7 +517,7 @@ namespace LorlaRel.NDK {
 
     [IndexerName("Data")]
     [global::System.ComponentModel.Browsable(false)]
-    public object this[[In] [global::Elrevia.Vcl.Variant] object _item] {
+    public object this[[In] [global::Borland.Vcl.Variant] object _item] {
       [MethodImpl(MethodImplOptions.NoInlining)]
       get {
         object result = this.GetData(_item);
@@ -547,66 +547,66 @@ namespace LorlaRel.NDK {
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     public void Free() {
-      global::Elrevia.Delphi.TObjectHelper.Free(this);
+      global::Borland.Delphi.TObjectHelper.Free(this);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    [return: global::Elrevia.Delphi.TAliasType(typeof(global::Elrevia.Delphi.ComponentClassType))]
-    public global::Elrevia.Delphi.ComponentClassType ClassType() {
-      return global::Elrevia.Delphi.TObjectHelper.ClassType(this);
+    [return: global::Borland.Delphi.TAliasType(typeof(global::Borland.Delphi.ComponentClassType))]
+    public global::Borland.Delphi.ComponentClassType ClassType() {
+      return global::Borland.Delphi.TObjectHelper.ClassType(this);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    [global::Elrevia.Delphi.TMethod(4u)]
+    [global::Borland.Delphi.TMethod(4u)]
     public static string ClassName(global::LorlaRel.NDK.DRAROVEL_HashList.HashListMetaclass Self) {
-      return global::Elrevia.Delphi.TObjectHelper.ClassName(Self);
+      return global::Borland.Delphi.TObjectHelper.ClassName(Self);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    [global::Elrevia.Delphi.TMethod(4u)]
+    [global::Borland.Delphi.TMethod(4u)]
     public static bool ClassNameIs(global::LorlaRel.NDK.DRAROVEL_HashList.HashListMetaclass Self, [In] string Name) {
-      return global::Elrevia.Delphi.TObjectHelper.ClassNameIs(Self, Name);
+      return global::Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    [global::Elrevia.Delphi.TMethod(4u)]
-    [return: global::Elrevia.Delphi.TAliasType(typeof(global::Elrevia.Delphi.ComponentClassType))]
-    public static global::Elrevia.Delphi.ComponentClassType ClassParent(global::LorlaRel.NDK.DRAROVEL_HashList.HashListMetaclass Self) {
-      return global::Elrevia.Delphi.TObjectHelper.ClassParent(Self);
+    [global::Borland.Delphi.TMethod(4u)]
+    [return: global::Borland.Delphi.TAliasType(typeof(global::Borland.Delphi.ComponentClassType))]
+    public static global::Borland.Delphi.ComponentClassType ClassParent(global::LorlaRel.NDK.DRAROVEL_HashList.HashListMetaclass Self) {
+      return global::Borland.Delphi.TObjectHelper.ClassParent(Self);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    [global::Elrevia.Delphi.TMethod(4u)]
+    [global::Borland.Delphi.TMethod(4u)]
     public static System.Type ClassInfo(global::LorlaRel.NDK.DRAROVEL_HashList.HashListMetaclass Self) {
-      return global::Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
+      return global::Borland.Delphi.TObjectHelper.ClassInfo(Self);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    [global::Elrevia.Delphi.TMethod(4u)]
-    public static bool InheritsFrom(global::LorlaRel.NDK.DRAROVEL_HashList.HashListMetaclass Self, global::Elrevia.Delphi.ComponentClassType AClass) {
-      return global::Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
+    [global::Borland.Delphi.TMethod(4u)]
+    public static bool InheritsFrom(global::LorlaRel.NDK.DRAROVEL_HashList.HashListMetaclass Self, global::Borland.Delphi.ComponentClassType AClass) {
+      return global::Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    [global::Elrevia.Delphi.TMethod(4u)]
+    [global::Borland.Delphi.TMethod(4u)]
     public static global::System.Reflection.MemberInfo MethodAddress(global::LorlaRel.NDK.DRAROVEL_HashList.HashListMetaclass Self, [In] string AName) {
-      return global::Elrevia.Delphi.TObjectHelper.MethodAddress(Self, AName);
+      return global::Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    [global::Elrevia.Delphi.TMethod(4u)]
+    [global::Borland.Delphi.TMethod(4u)]
     public static string MethodName(global::LorlaRel.NDK.DRAROVEL_HashList.HashListMetaclass Self, System.Reflection.MemberInfo ACode) {
-      return global::Elrevia.Delphi.TObjectHelper.MethodName(Self, ACode);
+      return global::Borland.Delphi.TObjectHelper.MethodName(Self, ACode);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     public object FieldAddress([In] string AName) {
-      return global::Elrevia.Delphi.TObjectHelper.FieldAddress(this, AName);
+      return global::Borland.Delphi.TObjectHelper.FieldAddress(this, AName);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     public void Dispatch(ref object Message) {
-      global::Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Message);
+      global::Borland.Delphi.TObjectHelper.Dispatch(this, ref Message);
     }
 
     /// <summary>

@@ -7,10 +7,10 @@ using System.Security.Cryptography ;
 
 using LorlaRel.NDK.Units;
 
-using Elrevia.Vcl;
-using Elrevia.Delphi;
-using Elrevia.Delphi.Units;
-using Elrevia.Vcl.Units;
+using Borland.Vcl;
+using Borland.Delphi;
+using Borland.Delphi.Units;
+using Borland.Vcl.Units;
 namespace LorlaRel.NDK {
    #region Class DRAROVEL_HashStringList
 
@@ -23,7 +23,7 @@ namespace LorlaRel.NDK {
       /// </summary>
       [ComVisible(false)]
       [CLSCompliant(false)] public class
-            HashStringListClass : Elrevia.Delphi.ComponentClassType
+            HashStringListClass : Borland.Delphi.ComponentClassType
       {
          [MethodImpl( MethodImplOptions.NoInlining )]
          public  HashStringListClass()
@@ -101,7 +101,7 @@ namespace LorlaRel.NDK {
        Double pow = System.Math.Pow( 2, System.Math.Max( 8, _value ) );
 
       DRAROVEL_HashStr[] old = Buckets;
-      BucketCount = (Int32) Elrevia.Delphi.Units.System.TruncToInt64( pow );
+      BucketCount = (Int32) Borland.Delphi.Units.System.TruncToInt64( pow );
       // Items already stored are moved to the bucket chosen by the new mask.
       Buckets = new DRAROVEL_HashStr[ BucketCount ];
       BucketMask = Convert.ToUInt32(BucketCount - 1);
@@ -131,7 +131,7 @@ namespace LorlaRel.NDK {
           s = _item ?? "" ;
         }
         else {
-          if( Elrevia.Delphi.Units.System.CompareStrings( _item, null ) != 0 )
+          if( Borland.Delphi.Units.System.CompareStrings( _item, null ) != 0 )
             s = _item.ToUpper() ;
           else
             s = "" ;
@@ -163,14 +163,14 @@ namespace LorlaRel.NDK {
          {
             if( !caseSensitive )
             {
-               if( Elrevia.Vcl.Units.SysUtils.CompareText( Buckets[_hash].Items[i].Item, _item ) == 0 )
+               if( Borland.Vcl.Units.SysUtils.CompareText( Buckets[_hash].Items[i].Item, _item ) == 0 )
                {
                   _index = i;
                   result = true;
                   break;
                }
             }
-            else if( Elrevia.Delphi.Units.System.CompareStrings( Buckets[_hash].Items[i].Item, _item ) == 0 )
+            else if( Borland.Delphi.Units.System.CompareStrings( Buckets[_hash].Items[i].Item, _item ) == 0 )
             {
                _index = i;
                result = true;
@@ -473,16 +473,16 @@ namespace LorlaRel.NDK {
       [MethodImpl( MethodImplOptions.NoInlining )]
       public void  Free()
       {
-        Elrevia.Delphi.TObjectHelper.Free(this); 
+        Borland.Delphi.TObjectHelper.Free(this); 
       }
 
       
       /// <summary>Returns a reference to the type of a class.</summary>
       [MethodImpl( MethodImplOptions.NoInlining )]
-      [return: TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-      public  Elrevia.Delphi.ComponentClassType ClassType()  
+      [return: TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+      public  Borland.Delphi.ComponentClassType ClassType()  
       {
-          return Elrevia.Delphi.TObjectHelper.ClassType(this);  
+          return Borland.Delphi.TObjectHelper.ClassType(this);  
       }
 
 
@@ -492,7 +492,7 @@ namespace LorlaRel.NDK {
       [TMethodAttribute(4)]
       public static String ClassName(DRAROVEL_HashStringList.HashStringListClass  Self) 
       {
-          return Elrevia.Delphi.TObjectHelper.ClassName(Self);
+          return Borland.Delphi.TObjectHelper.ClassName(Self);
       }
 
 
@@ -503,7 +503,7 @@ namespace LorlaRel.NDK {
       [TMethodAttribute(4)]
       public static bool ClassNameIs(DRAROVEL_HashStringList.HashStringListClass  Self, [In] String Name) 
       {
-          return Elrevia.Delphi.TObjectHelper.ClassNameIs(Self, Name);
+          return Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
       }
 
 
@@ -511,10 +511,10 @@ namespace LorlaRel.NDK {
       /// <param name="Self">(i) The instance pointer.</param>
       [MethodImpl( MethodImplOptions.NoInlining )]
       [TMethodAttribute(4)]
-      [return: TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-      public static Elrevia.Delphi.ComponentClassType ClassParent(DRAROVEL_HashStringList.HashStringListClass  Self)  
+      [return: TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+      public static Borland.Delphi.ComponentClassType ClassParent(DRAROVEL_HashStringList.HashStringListClass  Self)  
       {
-          return Elrevia.Delphi.TObjectHelper.ClassParent(Self);
+          return Borland.Delphi.TObjectHelper.ClassParent(Self);
       }
 
 
@@ -524,7 +524,7 @@ namespace LorlaRel.NDK {
       [TMethodAttribute(4)]
       public static Type ClassInfo(DRAROVEL_HashStringList.HashStringListClass  Self) 
       {
-          return Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
+          return Borland.Delphi.TObjectHelper.ClassInfo(Self);
       }
 
 
@@ -534,9 +534,9 @@ namespace LorlaRel.NDK {
       [MethodImpl( MethodImplOptions.NoInlining )]
       [TMethodAttribute(4)]
       public static bool InheritsFrom(DRAROVEL_HashStringList.HashStringListClass  Self, 
-          Elrevia.Delphi.ComponentClassType AClass)  
+          Borland.Delphi.ComponentClassType AClass)  
       {
-          return Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
+          return Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
       }
       #endregion
 
@@ -547,7 +547,7 @@ namespace LorlaRel.NDK {
       [MethodImpl( MethodImplOptions.NoInlining )]
       public  Object  FieldAddress([In] String AName) 
       {
-          return Elrevia.Delphi.TObjectHelper.FieldAddress(this, AName);
+          return Borland.Delphi.TObjectHelper.FieldAddress(this, AName);
       }
 
 
@@ -560,7 +560,7 @@ namespace LorlaRel.NDK {
       public static MemberInfo  MethodAddress(DRAROVEL_HashStringList.HashStringListClass  Self, 
           [In] String AName) 
       {
-          return Elrevia.Delphi.TObjectHelper.MethodAddress(Self, AName);
+          return Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
       }
 
 
@@ -572,7 +572,7 @@ namespace LorlaRel.NDK {
       public static  String  MethodName(DRAROVEL_HashStringList.HashStringListClass  Self, 
           MemberInfo ACode) 
       {
-          return Elrevia.Delphi.TObjectHelper.MethodName(Self, ACode);
+          return Borland.Delphi.TObjectHelper.MethodName(Self, ACode);
       }
       #endregion
 
@@ -583,7 +583,7 @@ namespace LorlaRel.NDK {
       [MethodImpl( MethodImplOptions.NoInlining )]
       public  void  Dispatch(ref Object Message) 
       {
-          Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Message);
+          Borland.Delphi.TObjectHelper.Dispatch(this, ref Message);
       }
       #endregion
 

@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
-using Elrevia.Vcl;
+using Borland.Vcl;
 using App.TextBuffers;
 using App.Glyphs;
 using App.Indexing;
@@ -12,17 +12,17 @@ using ColorStyleModels;
 using Labels2;
 using LabelLayout;
 using Interop;
-using DelphiSystem = Elrevia.Delphi.Units.System;
+using DelphiSystem = Borland.Delphi.Units.System;
 using ResourceStrings = Strings.ResourceStrings;
 
 namespace LorlaRel.NDK
 {
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisHtmlLabel")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisHtmlLabel")]
 	public class DRAROVEL_HtmlLabel : IDisposable
 	{
 		[CLSCompliant(false)]
 		[ComVisible(false)]
-		public class HtmlLabelClass : Elrevia.Delphi.ComponentClassType
+		public class HtmlLabelClass : Borland.Delphi.ComponentClassType
 		{
 			public static HtmlLabelClass classInstance;
 			
@@ -828,7 +828,7 @@ namespace LorlaRel.NDK
 				// label is drawn unrotated in _rect.
 				if (_angle != 0 && canvas.SetTransformation(_angle, _rect.Left, _rect.Top))
 				{
-					area = Elrevia.Vcl.Units.Types.Rect(0, 0, _rect.Right - _rect.Left, _rect.Bottom - _rect.Top);
+					area = Borland.Vcl.Units.Types.Rect(0, 0, _rect.Right - _rect.Left, _rect.Bottom - _rect.Top);
 				}
 				try
 				{
@@ -898,66 +898,66 @@ namespace LorlaRel.NDK
 
 		public void Free()
 		{
-			Elrevia.Delphi.TObjectHelper.Free(this);
+			Borland.Delphi.TObjectHelper.Free(this);
 		}
 
-		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-		public Elrevia.Delphi.ComponentClassType ClassType()
+		[return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+		public Borland.Delphi.ComponentClassType ClassType()
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassType(this);
+			return Borland.Delphi.TObjectHelper.ClassType(this);
 		}
 
-		[Elrevia.Delphi.TMethodAttribute(4u)]
+		[Borland.Delphi.TMethodAttribute(4u)]
 		public static string ClassName(HtmlLabelClass Self)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassName(Self);
+			return Borland.Delphi.TObjectHelper.ClassName(Self);
 		}
 
-		[Elrevia.Delphi.TMethodAttribute(4u)]
+		[Borland.Delphi.TMethodAttribute(4u)]
 		public static bool ClassNameIs(HtmlLabelClass Self, string Name)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassNameIs(Self, Name);
+			return Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
 		}
 
-		[Elrevia.Delphi.TMethodAttribute(4u)]
-		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-		public static Elrevia.Delphi.ComponentClassType ClassParent(HtmlLabelClass Self)
+		[Borland.Delphi.TMethodAttribute(4u)]
+		[return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+		public static Borland.Delphi.ComponentClassType ClassParent(HtmlLabelClass Self)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassParent(Self);
+			return Borland.Delphi.TObjectHelper.ClassParent(Self);
 		}
 
-		[Elrevia.Delphi.TMethodAttribute(4u)]
+		[Borland.Delphi.TMethodAttribute(4u)]
 		public static Type ClassInfo(HtmlLabelClass Self)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
+			return Borland.Delphi.TObjectHelper.ClassInfo(Self);
 		}
 
-		[Elrevia.Delphi.TMethodAttribute(4u)]
-		public static bool InheritsFrom(HtmlLabelClass Self, Elrevia.Delphi.ComponentClassType AClass)
+		[Borland.Delphi.TMethodAttribute(4u)]
+		public static bool InheritsFrom(HtmlLabelClass Self, Borland.Delphi.ComponentClassType AClass)
 		{
-			return Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
+			return Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
 		}
 
-		[Elrevia.Delphi.TMethodAttribute(4u)]
+		[Borland.Delphi.TMethodAttribute(4u)]
 		public static System.Reflection.MemberInfo MethodAddress(HtmlLabelClass Self, string AName)
 		{
-			return Elrevia.Delphi.TObjectHelper.MethodAddress(Self, AName);
+			return Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
 		}
 
-		[Elrevia.Delphi.TMethodAttribute(4u)]
+		[Borland.Delphi.TMethodAttribute(4u)]
 		public static string MethodName(HtmlLabelClass Self, System.Reflection.MemberInfo ACode)
 		{
-			return Elrevia.Delphi.TObjectHelper.MethodName(Self, ACode);
+			return Borland.Delphi.TObjectHelper.MethodName(Self, ACode);
 		}
 
 		public object FieldAddress(string AName)
 		{
-			return Elrevia.Delphi.TObjectHelper.FieldAddress(this, AName);
+			return Borland.Delphi.TObjectHelper.FieldAddress(this, AName);
 		}
 
 		public void Dispatch(ref object Message)
 		{
-			Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Message);
+			Borland.Delphi.TObjectHelper.Dispatch(this, ref Message);
 		}
 
 		private static void RenewBuilder(ref StringBuilder a)
@@ -1064,7 +1064,7 @@ namespace LorlaRel.NDK
 			{
 				try
 				{
-					a.canvas.Font.Size = Elrevia.Vcl.Units.SysUtils.StrToInt(value);
+					a.canvas.Font.Size = Borland.Vcl.Units.SysUtils.StrToInt(value);
 				}
 				catch (Exception)
 				{
@@ -1167,7 +1167,7 @@ namespace LorlaRel.NDK
 			byte red;
 			try
 			{
-				red = (byte)Elrevia.Vcl.Units.SysUtils.StrToInt(string.Concat(ResourceStrings.ResolveString(312826), DelphiSystem.CopyStringPart(a, LorlaRel.NDK.Units.GisDefs.StringFirst() + 1, 2)));
+				red = (byte)Borland.Vcl.Units.SysUtils.StrToInt(string.Concat(ResourceStrings.ResolveString(312826), DelphiSystem.CopyStringPart(a, LorlaRel.NDK.Units.GisDefs.StringFirst() + 1, 2)));
 			}
 			catch (Exception)
 			{
@@ -1176,7 +1176,7 @@ namespace LorlaRel.NDK
 			byte green;
 			try
 			{
-				green = (byte)Elrevia.Vcl.Units.SysUtils.StrToInt(string.Concat(ResourceStrings.ResolveString(312832), DelphiSystem.CopyStringPart(a, LorlaRel.NDK.Units.GisDefs.StringFirst() + 3, 2)));
+				green = (byte)Borland.Vcl.Units.SysUtils.StrToInt(string.Concat(ResourceStrings.ResolveString(312832), DelphiSystem.CopyStringPart(a, LorlaRel.NDK.Units.GisDefs.StringFirst() + 3, 2)));
 			}
 			catch (Exception)
 			{
@@ -1185,7 +1185,7 @@ namespace LorlaRel.NDK
 			byte blue;
 			try
 			{
-				blue = (byte)Elrevia.Vcl.Units.SysUtils.StrToInt(string.Concat(ResourceStrings.ResolveString(312838), DelphiSystem.CopyStringPart(a, LorlaRel.NDK.Units.GisDefs.StringFirst() + 5, 2)));
+				blue = (byte)Borland.Vcl.Units.SysUtils.StrToInt(string.Concat(ResourceStrings.ResolveString(312838), DelphiSystem.CopyStringPart(a, LorlaRel.NDK.Units.GisDefs.StringFirst() + 5, 2)));
 			}
 			catch (Exception)
 			{

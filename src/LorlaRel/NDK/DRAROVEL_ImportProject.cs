@@ -7,7 +7,7 @@ namespace LorlaRel.NDK {
     /// reader closes the viewer before loading. Layers that fail to load are collected and raised
     /// as one error at the end.
     /// </summary>
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisImportProject")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisImportProject")]
     public class DRAROVEL_ImportProject {
         internal DRAROVEL_Viewer viewer;
 
@@ -36,7 +36,7 @@ namespace LorlaRel.NDK {
         /// null checks. ToUpper uses the current culture.
         /// </summary>
         private static string UpperOrEmpty(string text) {
-            if (Elrevia.Delphi.Units.System.CompareStrings(text, null) != 0)
+            if (Borland.Delphi.Units.System.CompareStrings(text, null) != 0)
                 return text.ToUpper();
             return "";
         }
@@ -45,7 +45,7 @@ namespace LorlaRel.NDK {
         /// True when part occurs anywhere in text, found at or after the first string index.
         /// </summary>
         private static bool HasText(string part, string text) {
-            return Elrevia.Delphi.Units.System.Pos(part, text) > GisDefs.StringFirst() - 1;
+            return Borland.Delphi.Units.System.Pos(part, text) > GisDefs.StringFirst() - 1;
         }
 
         /// <summary>
@@ -54,7 +54,7 @@ namespace LorlaRel.NDK {
         private static int ToIntOrZero(string text) {
             int result;
             try {
-                result = Elrevia.Vcl.Units.SysUtils.StrToInt(text);
+                result = Borland.Vcl.Units.SysUtils.StrToInt(text);
             }
             catch (System.Exception) {
                 result = 0;
@@ -69,7 +69,7 @@ namespace LorlaRel.NDK {
             int state;
             string token = "";
             state = 0;
-            if (Elrevia.Delphi.Units.System.CompareStrings(text, "") != 0) {
+            if (Borland.Delphi.Units.System.CompareStrings(text, "") != 0) {
                 while (position < GisDefs.StringLast(text)) {
                     position++;
                     char current = text[position - 1];
@@ -116,11 +116,11 @@ namespace LorlaRel.NDK {
                             break;
                     }
 
-                    if (kind <= 0 || Elrevia.Delphi.Units.System.CompareStrings(token, "") != 0) {
-                        if (kind > 0 && Elrevia.Delphi.Units.System.CompareStrings(token, "") != 0)
+                    if (kind <= 0 || Borland.Delphi.Units.System.CompareStrings(token, "") != 0) {
+                        if (kind > 0 && Borland.Delphi.Units.System.CompareStrings(token, "") != 0)
                             break;
                         if (kind == 0)
-                            token += Elrevia.Delphi.Units.System.CharToString(text[position - 1]);
+                            token += Borland.Delphi.Units.System.CharToString(text[position - 1]);
                     }
                 }
 
@@ -129,7 +129,7 @@ namespace LorlaRel.NDK {
                 if (state == 5)
                     position++;
                 // Only up to 8192 characters of the remainder are kept in text.
-                text = Elrevia.Delphi.Units.System.CopyStringPart(text, position, 8192);
+                text = Borland.Delphi.Units.System.CopyStringPart(text, position, 8192);
             }
 
             return token;
@@ -182,7 +182,7 @@ namespace LorlaRel.NDK {
                 red
             };
 
-            result = Elrevia.Vcl.Units.SysUtils.Format(format, args);
+            result = Borland.Vcl.Units.SysUtils.Format(format, args);
             return result;
         }
 
@@ -214,7 +214,7 @@ namespace LorlaRel.NDK {
                 job.Author = GisDefs.GetFileDir(_path);
                 // An empty path skips reading and does not close the viewer. ApplyMapInfoLayers
                 // still runs on the empty job and only resets the view extent.
-                if (Elrevia.Delphi.Units.System.CompareStrings(_path, "") != 0) {
+                if (Borland.Delphi.Units.System.CompareStrings(_path, "") != 0) {
                     viewer.Close();
                     job.Stream = new DRAROVEL_BufferedFileStream(_path, DRAROVEL_StreamMode.gisStreamRead);
                     object stream;
@@ -268,7 +268,7 @@ namespace LorlaRel.NDK {
                 // Layer failures collected in job.Comment are raised as one error, after the
                 // stream is freed and the other layers are added. Because it is thrown from a
                 // finally block, it replaces any exception already leaving the try block.
-                if (Elrevia.Delphi.Units.System.CompareStrings(job.Comment, "") != 0)
+                if (Borland.Delphi.Units.System.CompareStrings(job.Comment, "") != 0)
                     throw new EGIS_Exception(GisResource.GIS_RS_ERR_LAYERMISSED, job.Comment, 0);
             }
 
@@ -315,7 +315,7 @@ namespace LorlaRel.NDK {
 
                         }
 
-                        if (Elrevia.Delphi.Units.System.CompareStrings(names.Source, "") == 0) {
+                        if (Borland.Delphi.Units.System.CompareStrings(names.Source, "") == 0) {
                             data.Stream.Position = 0;
                             data.Index = 0;
                             while (!(data.Stream.Eof())) {
@@ -323,7 +323,7 @@ namespace LorlaRel.NDK {
                                 if (HasText(Strings.ResourceStrings.ResolveString(579352), data.Name)) {
                                     // Takes the source name from one character past where the
                                     // marker is found to the end of the line.
-                                    names.Source = Elrevia.Delphi.Units.System.CopyStringPart(data.Name, Elrevia.Delphi.Units.System.Pos(Strings.ResourceStrings.ResolveString(579368), data.Name) + 1, 8192);
+                                    names.Source = Borland.Delphi.Units.System.CopyStringPart(data.Name, Borland.Delphi.Units.System.Pos(Strings.ResourceStrings.ResolveString(579368), data.Name) + 1, 8192);
                                     break;
                                 }
 
@@ -333,7 +333,7 @@ namespace LorlaRel.NDK {
 
                         lineCount = 0;
                         finished = false;
-                        while (Elrevia.Delphi.Units.System.CompareStrings(names.Source, "") != 0) {
+                        while (Borland.Delphi.Units.System.CompareStrings(names.Source, "") != 0) {
                             data.Stream.Position = 0;
                             data.Index = 0;
                             while (!(data.Stream.Eof())) {
@@ -399,7 +399,7 @@ namespace LorlaRel.NDK {
 
             }
             finally {
-                if (Elrevia.Delphi.Units.System.CompareStrings(data.Caption, "") != 0)
+                if (Borland.Delphi.Units.System.CompareStrings(data.Caption, "") != 0)
                     throw new EGIS_Exception(GisResource.GIS_RS_ERR_LAYERMISSED, data.Caption, 0);
             }
 
@@ -411,7 +411,7 @@ namespace LorlaRel.NDK {
             int layerIndex, part;
             DRAROVEL_LayerVector vector;
             string directory;
-            Elrevia.Vcl.TIniFile ini;
+            Borland.Vcl.TIniFile ini;
             string section, value;
             string[] paths = default(string[]), layerTypes = default(string[]);
             DRAROVEL_LayerAbstract layer;
@@ -419,21 +419,21 @@ namespace LorlaRel.NDK {
             Buffers3.StringBuffer[] symbols = default(Buffers3.StringBuffer[]);
             App.Imports.StringBlock[] fonts = default(App.Imports.StringBlock[]);
             string rgb;
-            Elrevia.Vcl.TColor color;
+            Borland.Vcl.TColor color;
             string[] fontNames = default(string[]);
             string filter;
             int layerCount;
             string errors = "";
             try {
                 directory = GisDefs.GetFileDir(_path);
-                if (Elrevia.Delphi.Units.System.CompareStrings(_path, "") != 0) {
+                if (Borland.Delphi.Units.System.CompareStrings(_path, "") != 0) {
                     viewer.Close();
                     layerIndex = 1;
-                    ini = new Elrevia.Vcl.TIniFile(_path);
+                    ini = new Borland.Vcl.TIniFile(_path);
                     value = ini.ReadString(Strings.ResourceStrings.ResolveString(579410), Strings.ResourceStrings.ResolveString(579420), "");
                     // StrToInt raises on a missing or non-numeric count. One is added because
                     // layerIndex runs from 1 up to the count inclusive.
-                    layerCount = Elrevia.Vcl.Units.SysUtils.StrToInt(value) + 1;
+                    layerCount = Borland.Vcl.Units.SysUtils.StrToInt(value) + 1;
                     object holder;
                     if (layerIndex < layerCount) {
                         do {
@@ -456,14 +456,14 @@ namespace LorlaRel.NDK {
                             section = string.Concat(Strings.ResourceStrings.ResolveString(579444), System.Convert.ToString(layerIndex - 1));
                             value = ini.ReadString(section, Strings.ResourceStrings.ResolveString(579464), "");
                             filter = ini.ReadString(section, Strings.ResourceStrings.ResolveString(579476), "");
-                            if (Elrevia.Delphi.Units.System.CompareStrings(filter, Strings.ResourceStrings.ResolveString(579498)) == 0)
+                            if (Borland.Delphi.Units.System.CompareStrings(filter, Strings.ResourceStrings.ResolveString(579498)) == 0)
                                 filter = "";
                             else
                                 filter += Strings.ResourceStrings.ResolveString(579504);
                             // A section without this value ends reading early. layerIndex then
                             // counts only the layers actually read, and that bounds the creation
                             // loop below.
-                            if (Elrevia.Delphi.Units.System.CompareStrings(value, "") == 0)
+                            if (Borland.Delphi.Units.System.CompareStrings(value, "") == 0)
                                 break;
                             // The value has three caret-separated fields: the first is skipped,
                             // the second is the path and the rest is the layer type. For example,
@@ -483,13 +483,13 @@ namespace LorlaRel.NDK {
                                     break;
                                 }
 
-                                paths[layerIndex] = string.Concat(paths[layerIndex], Elrevia.Delphi.Units.System.CharToString(value[cursor.Count - 1]));
+                                paths[layerIndex] = string.Concat(paths[layerIndex], Borland.Delphi.Units.System.CharToString(value[cursor.Count - 1]));
                                 cursor.Count = cursor.Count + 1;
                             }
 
                             cursor.Count = cursor.Count + 1;
                             while (cursor.Count <= GisDefs.StringLast(value)) {
-                                layerTypes[layerIndex] = string.Concat(layerTypes[layerIndex], Elrevia.Delphi.Units.System.CharToString(value[cursor.Count - 1]));
+                                layerTypes[layerIndex] = string.Concat(layerTypes[layerIndex], Borland.Delphi.Units.System.CharToString(value[cursor.Count - 1]));
                                 cursor.Count = cursor.Count + 1;
                             }
 
@@ -502,7 +502,7 @@ namespace LorlaRel.NDK {
                                 cursor.Count = cursor.Count + 1;
                                 while (cursor.Count < GisDefs.StringLast(symbol)) {
                                     cursor.Count = cursor.Count + 1;
-                                    symbols[layerIndex].Items[part - 1] = string.Concat(symbols[layerIndex].Items[part - 1], Elrevia.Delphi.Units.System.CharToString(symbol[cursor.Count - 2]));
+                                    symbols[layerIndex].Items[part - 1] = string.Concat(symbols[layerIndex].Items[part - 1], Borland.Delphi.Units.System.CharToString(symbol[cursor.Count - 2]));
                                     if (symbol[cursor.Count - 1] == '^')
                                         break;
                                 }
@@ -512,7 +512,7 @@ namespace LorlaRel.NDK {
                             while (part != 11);
 
                             fontNames[layerIndex] = ini.ReadString(section, Strings.ResourceStrings.ResolveString(579526), "");
-                            if (Elrevia.Delphi.Units.System.CompareStrings(fontNames[layerIndex], Strings.ResourceStrings.ResolveString(579544)) == 0 || Elrevia.Delphi.Units.System.CompareStrings(fontNames[layerIndex], Strings.ResourceStrings.ResolveString(579550)) == 0) {
+                            if (Borland.Delphi.Units.System.CompareStrings(fontNames[layerIndex], Strings.ResourceStrings.ResolveString(579544)) == 0 || Borland.Delphi.Units.System.CompareStrings(fontNames[layerIndex], Strings.ResourceStrings.ResolveString(579550)) == 0) {
                                 fonts[layerIndex].FirstText = ini.ReadString(section, Strings.ResourceStrings.ResolveString(579556), "");
                                 fonts[layerIndex].SecondText = ini.ReadString(section, Strings.ResourceStrings.ResolveString(579584), "");
                                 symbol = ini.ReadString(section, Strings.ResourceStrings.ResolveString(579614), "");
@@ -527,9 +527,9 @@ namespace LorlaRel.NDK {
                                 fonts[layerIndex].SixthText = ReadCaretField(ref cursor, symbol, 1);
                                 fonts[layerIndex].EighthText = ReadCaretField(ref cursor, symbol, 1);
                                 fonts[layerIndex].NinthText = ReadCaretField(ref cursor, symbol, 1);
-                                if (Elrevia.Delphi.Units.System.CompareStrings(fonts[layerIndex].FirstText, Strings.ResourceStrings.ResolveString(579634)) == 0)
+                                if (Borland.Delphi.Units.System.CompareStrings(fonts[layerIndex].FirstText, Strings.ResourceStrings.ResolveString(579634)) == 0)
                                     fonts[layerIndex].SeventhText = ReadCaretField(ref cursor, symbol, 1);
-                                if (Elrevia.Delphi.Units.System.CompareStrings(fonts[layerIndex].FirstText, Strings.ResourceStrings.ResolveString(579640)) == 0) {
+                                if (Borland.Delphi.Units.System.CompareStrings(fonts[layerIndex].FirstText, Strings.ResourceStrings.ResolveString(579640)) == 0) {
                                     ReadCaretField(ref cursor, symbol, 1);
                                     ReadCaretField(ref cursor, symbol, 1);
                                     ReadCaretField(ref cursor, symbol, 1);
@@ -546,7 +546,7 @@ namespace LorlaRel.NDK {
 
                     holder = ini;
                     GisDefs.FreeObject(ref holder);
-                    ini = holder as Elrevia.Vcl.TIniFile;
+                    ini = holder as Borland.Vcl.TIniFile;
                     // Layers are created from the last section read back to the first.
                     cursor.Count = layerIndex - 1;
                     if (cursor.Count >= 1) {
@@ -571,39 +571,39 @@ namespace LorlaRel.NDK {
                                     // colour, Items[5] the outline colour, and Items[6] the width
                                     // or size, stored negated. Items[4] is the pattern, pen or
                                     // marker code.
-                                    if (Elrevia.Delphi.Units.System.CompareStrings(symbols[cursor.Count].Items[3], Strings.ResourceStrings.ResolveString(579652)) == 0) {
-                                        vector.Params.Area.OutlineWidth = -Elrevia.Vcl.Units.SysUtils.StrToInt(symbols[cursor.Count].Items[6]);
-                                        rgb = ColorToRgbString((uint)Elrevia.Vcl.Units.SysUtils.StrToInt(symbols[cursor.Count].Items[0]));
-                                        color = GisParams.ParamColor(rgb, Elrevia.Vcl.TColor.clRed);
+                                    if (Borland.Delphi.Units.System.CompareStrings(symbols[cursor.Count].Items[3], Strings.ResourceStrings.ResolveString(579652)) == 0) {
+                                        vector.Params.Area.OutlineWidth = -Borland.Vcl.Units.SysUtils.StrToInt(symbols[cursor.Count].Items[6]);
+                                        rgb = ColorToRgbString((uint)Borland.Vcl.Units.SysUtils.StrToInt(symbols[cursor.Count].Items[0]));
+                                        color = GisParams.ParamColor(rgb, Borland.Vcl.TColor.clRed);
                                         vector.Params.Area.Color = GisDefs.ConvertColor(color);
-                                        rgb = ColorToRgbString((uint)Elrevia.Vcl.Units.SysUtils.StrToInt(symbols[cursor.Count].Items[5]));
-                                        color = GisParams.ParamColor(rgb, Elrevia.Vcl.TColor.clRed);
+                                        rgb = ColorToRgbString((uint)Borland.Vcl.Units.SysUtils.StrToInt(symbols[cursor.Count].Items[5]));
+                                        color = GisParams.ParamColor(rgb, Borland.Vcl.TColor.clRed);
                                         vector.Params.Area.OutlineColor = GisDefs.ConvertColor(color);
                                         // The code is cast through byte, so only its low eight
                                         // bits reach the enum; 258 becomes 2. StrToInt raises on a
                                         // non-numeric field, and that stops the import.
-                                        vector.Params.Area.Pattern = (DRAROVEL_BrushStyle)(byte)Elrevia.Vcl.Units.SysUtils.StrToInt(symbols[cursor.Count].Items[4]);
+                                        vector.Params.Area.Pattern = (DRAROVEL_BrushStyle)(byte)Borland.Vcl.Units.SysUtils.StrToInt(symbols[cursor.Count].Items[4]);
                                     }
 
-                                    if (Elrevia.Delphi.Units.System.CompareStrings(symbols[cursor.Count].Items[3], Strings.ResourceStrings.ResolveString(579658)) == 0) {
-                                        vector.Params.Line.Width = -Elrevia.Vcl.Units.SysUtils.StrToInt(symbols[cursor.Count].Items[6]);
-                                        rgb = ColorToRgbString((uint)Elrevia.Vcl.Units.SysUtils.StrToInt(symbols[cursor.Count].Items[0]));
-                                        color = GisParams.ParamColor(rgb, Elrevia.Vcl.TColor.clRed);
+                                    if (Borland.Delphi.Units.System.CompareStrings(symbols[cursor.Count].Items[3], Strings.ResourceStrings.ResolveString(579658)) == 0) {
+                                        vector.Params.Line.Width = -Borland.Vcl.Units.SysUtils.StrToInt(symbols[cursor.Count].Items[6]);
+                                        rgb = ColorToRgbString((uint)Borland.Vcl.Units.SysUtils.StrToInt(symbols[cursor.Count].Items[0]));
+                                        color = GisParams.ParamColor(rgb, Borland.Vcl.TColor.clRed);
                                         vector.Params.Line.Color = GisDefs.ConvertColor(color);
-                                        rgb = ColorToRgbString((uint)Elrevia.Vcl.Units.SysUtils.StrToInt(symbols[cursor.Count].Items[5]));
-                                        color = GisParams.ParamColor(rgb, Elrevia.Vcl.TColor.clRed);
+                                        rgb = ColorToRgbString((uint)Borland.Vcl.Units.SysUtils.StrToInt(symbols[cursor.Count].Items[5]));
+                                        color = GisParams.ParamColor(rgb, Borland.Vcl.TColor.clRed);
                                         vector.Params.Line.OutlineColor = GisDefs.ConvertColor(color);
-                                        vector.Params.Line.Style = (DRAROVEL_PenStyle)(byte)Elrevia.Vcl.Units.SysUtils.StrToInt(symbols[cursor.Count].Items[4]);
+                                        vector.Params.Line.Style = (DRAROVEL_PenStyle)(byte)Borland.Vcl.Units.SysUtils.StrToInt(symbols[cursor.Count].Items[4]);
                                     }
 
-                                    if (Elrevia.Delphi.Units.System.CompareStrings(symbols[cursor.Count].Items[3], Strings.ResourceStrings.ResolveString(579664)) == 0) {
-                                        vector.Params.Marker.Size = -Elrevia.Vcl.Units.SysUtils.StrToInt(symbols[cursor.Count].Items[6]);
-                                        rgb = ColorToRgbString((uint)Elrevia.Vcl.Units.SysUtils.StrToInt(symbols[cursor.Count].Items[0]));
-                                        color = GisParams.ParamColor(rgb, Elrevia.Vcl.TColor.clRed);
+                                    if (Borland.Delphi.Units.System.CompareStrings(symbols[cursor.Count].Items[3], Strings.ResourceStrings.ResolveString(579664)) == 0) {
+                                        vector.Params.Marker.Size = -Borland.Vcl.Units.SysUtils.StrToInt(symbols[cursor.Count].Items[6]);
+                                        rgb = ColorToRgbString((uint)Borland.Vcl.Units.SysUtils.StrToInt(symbols[cursor.Count].Items[0]));
+                                        color = GisParams.ParamColor(rgb, Borland.Vcl.TColor.clRed);
                                         vector.Params.Marker.Color = GisDefs.ConvertColor(color);
                                         // Codes 0 to 3 map to circle, box, triangle and diagonal
                                         // cross. Any other code keeps the current style.
-                                        switch (Elrevia.Vcl.Units.SysUtils.StrToInt(symbols[cursor.Count].Items[4])) {
+                                        switch (Borland.Vcl.Units.SysUtils.StrToInt(symbols[cursor.Count].Items[4])) {
                                             case 0:
                                                 vector.Params.Marker.Style = DRAROVEL_MarkerStyle.gisMarkerStyleCircle;
                                                 break;
@@ -622,25 +622,25 @@ namespace LorlaRel.NDK {
                                         vector.Params.Marker.OutlineColor = System.Drawing.Color.Black;
                                     }
 
-                                    if (Elrevia.Delphi.Units.System.CompareStrings(fonts[cursor.Count].FirstText, Strings.ResourceStrings.ResolveString(579670)) == 0 || Elrevia.Delphi.Units.System.CompareStrings(fonts[cursor.Count].FirstText, Strings.ResourceStrings.ResolveString(579676)) == 0) {
+                                    if (Borland.Delphi.Units.System.CompareStrings(fonts[cursor.Count].FirstText, Strings.ResourceStrings.ResolveString(579670)) == 0 || Borland.Delphi.Units.System.CompareStrings(fonts[cursor.Count].FirstText, Strings.ResourceStrings.ResolveString(579676)) == 0) {
                                         vector.Params.Labels.AssignNameToFont(fonts[cursor.Count].ThirdText);
-                                        vector.Params.Labels.AssignSizeToFont((float)(-Elrevia.Vcl.Units.SysUtils.StrToInt(fonts[cursor.Count].FourthText)));
-                                        rgb = ColorToRgbString((uint)Elrevia.Vcl.Units.SysUtils.StrToInt(fonts[cursor.Count].SeventhText));
-                                        color = GisParams.ParamColor(rgb, Elrevia.Vcl.TColor.clRed);
+                                        vector.Params.Labels.AssignSizeToFont((float)(-Borland.Vcl.Units.SysUtils.StrToInt(fonts[cursor.Count].FourthText)));
+                                        rgb = ColorToRgbString((uint)Borland.Vcl.Units.SysUtils.StrToInt(fonts[cursor.Count].SeventhText));
+                                        color = GisParams.ParamColor(rgb, Borland.Vcl.TColor.clRed);
                                         vector.Params.Labels.FontColor = GisDefs.ConvertColor(color);
                                         vector.Params.Labels.Color = GisDefs.ConvertColor(color);
                                         vector.Params.Labels.Field = fonts[cursor.Count].SecondText;
                                         vector.Params.Labels.Pattern = DRAROVEL_BrushStyle.gisBsClear;
                                         vector.Params.Labels.OutlinePattern = DRAROVEL_BrushStyle.gisBsClear;
                                         vector.Params.Labels.OutlineStyle = DRAROVEL_PenStyle.gisPsClear;
-                                        if (Elrevia.Delphi.Units.System.CompareStrings(fonts[cursor.Count].FifthText, Strings.ResourceStrings.ResolveString(579682)) == 0) {
+                                        if (Borland.Delphi.Units.System.CompareStrings(fonts[cursor.Count].FifthText, Strings.ResourceStrings.ResolveString(579682)) == 0) {
                                             // Bold replaces the whole font style, while italic is
                                             // OR-ed into the current style. Bold must therefore be
                                             // applied before italic, or italic would be dropped.
                                             vector.Params.Labels.AssignStyleToFont(System.Drawing.FontStyle.Bold);
                                         }
 
-                                        if (Elrevia.Delphi.Units.System.CompareStrings(fonts[cursor.Count].SixthText, Strings.ResourceStrings.ResolveString(579688)) == 0) {
+                                        if (Borland.Delphi.Units.System.CompareStrings(fonts[cursor.Count].SixthText, Strings.ResourceStrings.ResolveString(579688)) == 0) {
                                             vector.Params.Labels.AssignStyleToFont(vector.Params.Labels.Font.Style | System.Drawing.FontStyle.Italic);
                                         }
 
@@ -648,11 +648,11 @@ namespace LorlaRel.NDK {
                                         // match. A non-empty EighthText then overrides the
                                         // background colour, which was set equal to the text
                                         // colour above.
-                                        if (Elrevia.Delphi.Units.System.CompareStrings(fonts[cursor.Count].NinthText, Strings.ResourceStrings.ResolveString(579694)) == 0 && Elrevia.Delphi.Units.System.CompareStrings(fonts[cursor.Count].FirstText, Strings.ResourceStrings.ResolveString(579700)) == 0) {
+                                        if (Borland.Delphi.Units.System.CompareStrings(fonts[cursor.Count].NinthText, Strings.ResourceStrings.ResolveString(579694)) == 0 && Borland.Delphi.Units.System.CompareStrings(fonts[cursor.Count].FirstText, Strings.ResourceStrings.ResolveString(579700)) == 0) {
                                             vector.Params.Labels.Pattern = DRAROVEL_BrushStyle.gisBsSolid;
-                                            if (Elrevia.Delphi.Units.System.CompareStrings(fonts[cursor.Count].EighthText, "") != 0) {
-                                                rgb = ColorToRgbString((uint)Elrevia.Vcl.Units.SysUtils.StrToInt(fonts[cursor.Count].EighthText));
-                                                color = GisParams.ParamColor(rgb, Elrevia.Vcl.TColor.clRed);
+                                            if (Borland.Delphi.Units.System.CompareStrings(fonts[cursor.Count].EighthText, "") != 0) {
+                                                rgb = ColorToRgbString((uint)Borland.Vcl.Units.SysUtils.StrToInt(fonts[cursor.Count].EighthText));
+                                                color = GisParams.ParamColor(rgb, Borland.Vcl.TColor.clRed);
                                                 vector.Params.Labels.Color = GisDefs.ConvertColor(color);
                                             }
 
@@ -688,7 +688,7 @@ namespace LorlaRel.NDK {
                 }
             }
             finally {
-                if (Elrevia.Delphi.Units.System.CompareStrings(errors, "") != 0)
+                if (Borland.Delphi.Units.System.CompareStrings(errors, "") != 0)
                     throw new EGIS_Exception(GisResource.GIS_RS_ERR_LAYERMISSED, errors, 0);
             }
 
@@ -704,7 +704,7 @@ namespace LorlaRel.NDK {
             string errors = "";
             try {
                 directory = GisDefs.GetFileDir(_path);
-                if (Elrevia.Delphi.Units.System.CompareStrings(_path, "") != 0) {
+                if (Borland.Delphi.Units.System.CompareStrings(_path, "") != 0) {
                     viewer.Close();
                     object failed, lookahead, tokenizer;
                     try {
@@ -775,7 +775,7 @@ namespace LorlaRel.NDK {
 
             }
             finally {
-                if (Elrevia.Delphi.Units.System.CompareStrings(errors, "") != 0)
+                if (Borland.Delphi.Units.System.CompareStrings(errors, "") != 0)
                     throw new EGIS_Exception(GisResource.GIS_RS_ERR_LAYERMISSED, errors, 0);
             }
 
@@ -796,13 +796,13 @@ namespace LorlaRel.NDK {
             string extension = UpperOrEmpty(GisDefs.GetFileExt(_path));
             if (!(GisDefs.SafeFileExists(_path)))
                 throw new EGIS_Exception(GisResource.GIS_RS_ERR_FILEREAD, _path, 0);
-            if (Elrevia.Delphi.Units.System.CompareStrings(extension, Strings.ResourceStrings.ResolveString(579724)) == 0)
+            if (Borland.Delphi.Units.System.CompareStrings(extension, Strings.ResourceStrings.ResolveString(579724)) == 0)
                 importMapInfo_6x(_path);
-            else if (Elrevia.Delphi.Units.System.CompareStrings(extension, Strings.ResourceStrings.ResolveString(579736)) == 0)
+            else if (Borland.Delphi.Units.System.CompareStrings(extension, Strings.ResourceStrings.ResolveString(579736)) == 0)
                 importArcView_3x(_path);
-            else if (Elrevia.Delphi.Units.System.CompareStrings(extension, Strings.ResourceStrings.ResolveString(579748)) == 0)
+            else if (Borland.Delphi.Units.System.CompareStrings(extension, Strings.ResourceStrings.ResolveString(579748)) == 0)
                 importFromArcExplorer_2x(_path);
-            else if (Elrevia.Delphi.Units.System.CompareStrings(extension, Strings.ResourceStrings.ResolveString(579760)) == 0)
+            else if (Borland.Delphi.Units.System.CompareStrings(extension, Strings.ResourceStrings.ResolveString(579760)) == 0)
                 importMapInfoX(_path);
             else
                 throw new EGIS_Exception(GisResource.GIS_RS_ERR_FILEEXTENSION, extension, 0);
@@ -813,77 +813,77 @@ namespace LorlaRel.NDK {
             bool result;
             string extension = UpperOrEmpty(GisDefs.GetFileExt(_path));
             result = false;
-            if (Elrevia.Delphi.Units.System.CompareStrings(extension, Strings.ResourceStrings.ResolveString(579772)) == 0)
+            if (Borland.Delphi.Units.System.CompareStrings(extension, Strings.ResourceStrings.ResolveString(579772)) == 0)
                 result = true;
-            else if (Elrevia.Delphi.Units.System.CompareStrings(extension, Strings.ResourceStrings.ResolveString(579784)) == 0)
+            else if (Borland.Delphi.Units.System.CompareStrings(extension, Strings.ResourceStrings.ResolveString(579784)) == 0)
                 result = true;
-            else if (Elrevia.Delphi.Units.System.CompareStrings(extension, Strings.ResourceStrings.ResolveString(579796)) == 0)
+            else if (Borland.Delphi.Units.System.CompareStrings(extension, Strings.ResourceStrings.ResolveString(579796)) == 0)
                 result = true;
-            else if (Elrevia.Delphi.Units.System.CompareStrings(extension, Strings.ResourceStrings.ResolveString(579808)) == 0)
+            else if (Borland.Delphi.Units.System.CompareStrings(extension, Strings.ResourceStrings.ResolveString(579808)) == 0)
                 result = true;
             return result;
         }
 
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void Free() {
-            Elrevia.Delphi.TObjectHelper.Free(this);
+            Borland.Delphi.TObjectHelper.Free(this);
         }
 
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public Elrevia.Delphi.ComponentClassType ClassType() {
-            return Elrevia.Delphi.TObjectHelper.ClassType(this);
+        public Borland.Delphi.ComponentClassType ClassType() {
+            return Borland.Delphi.TObjectHelper.ClassType(this);
         }
 
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethodAttribute(4u)]
+        [Borland.Delphi.TMethodAttribute(4u)]
         public static string ClassName(DRAROVEL_ImportProject.ImportProjectFactory Self) {
-            return Elrevia.Delphi.TObjectHelper.ClassName(Self);
+            return Borland.Delphi.TObjectHelper.ClassName(Self);
         }
 
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethodAttribute(4u)]
+        [Borland.Delphi.TMethodAttribute(4u)]
         public static bool ClassNameIs(DRAROVEL_ImportProject.ImportProjectFactory Self, string Name) {
-            return Elrevia.Delphi.TObjectHelper.ClassNameIs(Self, Name);
+            return Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
         }
 
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethodAttribute(4u)]
-        public static Elrevia.Delphi.ComponentClassType ClassParent(DRAROVEL_ImportProject.ImportProjectFactory Self) {
-            return Elrevia.Delphi.TObjectHelper.ClassParent(Self);
+        [Borland.Delphi.TMethodAttribute(4u)]
+        public static Borland.Delphi.ComponentClassType ClassParent(DRAROVEL_ImportProject.ImportProjectFactory Self) {
+            return Borland.Delphi.TObjectHelper.ClassParent(Self);
         }
 
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethodAttribute(4u)]
+        [Borland.Delphi.TMethodAttribute(4u)]
         public static System.Type ClassInfo(DRAROVEL_ImportProject.ImportProjectFactory Self) {
-            return Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
+            return Borland.Delphi.TObjectHelper.ClassInfo(Self);
         }
 
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethodAttribute(4u)]
-        public static bool InheritsFrom(DRAROVEL_ImportProject.ImportProjectFactory Self, Elrevia.Delphi.ComponentClassType AClass) {
-            return Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
+        [Borland.Delphi.TMethodAttribute(4u)]
+        public static bool InheritsFrom(DRAROVEL_ImportProject.ImportProjectFactory Self, Borland.Delphi.ComponentClassType AClass) {
+            return Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
         }
 
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethodAttribute(4u)]
+        [Borland.Delphi.TMethodAttribute(4u)]
         public static System.Reflection.MemberInfo MethodAddress(DRAROVEL_ImportProject.ImportProjectFactory Self, string AName) {
-            return Elrevia.Delphi.TObjectHelper.MethodAddress(Self, AName);
+            return Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
         }
 
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethodAttribute(4u)]
+        [Borland.Delphi.TMethodAttribute(4u)]
         public static string MethodName(DRAROVEL_ImportProject.ImportProjectFactory Self, System.Reflection.MemberInfo ACode) {
-            return Elrevia.Delphi.TObjectHelper.MethodName(Self, ACode);
+            return Borland.Delphi.TObjectHelper.MethodName(Self, ACode);
         }
 
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public object FieldAddress(string AName) {
-            return Elrevia.Delphi.TObjectHelper.FieldAddress(this, AName);
+            return Borland.Delphi.TObjectHelper.FieldAddress(this, AName);
         }
 
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void Dispatch(ref object Message) {
-            Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Message);
+            Borland.Delphi.TObjectHelper.Dispatch(this, ref Message);
         }
 
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -894,7 +894,7 @@ namespace LorlaRel.NDK {
         private static string ReadCaretField(ref Counters.CounterHolder cursor, string text, byte skip) {
             string result, field = default(string);
             while (cursor.Count <= GisDefs.StringLast(text)) {
-                field += Elrevia.Delphi.Units.System.CharToString(text[cursor.Count - 1]);
+                field += Borland.Delphi.Units.System.CharToString(text[cursor.Count - 1]);
                 cursor.Count = cursor.Count + 1;
                 if (text[cursor.Count - 1] == '^') {
                     cursor.Count = cursor.Count + skip;
@@ -909,7 +909,7 @@ namespace LorlaRel.NDK {
 
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private static bool IsEndMarker(string line) {
-            bool result = Elrevia.Delphi.Units.System.CompareStrings(line, Strings.ResourceStrings.ResolveString(579820)) == 0;
+            bool result = Borland.Delphi.Units.System.CompareStrings(line, Strings.ResourceStrings.ResolveString(579820)) == 0;
             return result;
         }
 
@@ -929,7 +929,7 @@ namespace LorlaRel.NDK {
             // Keys start at index 1, matching how importArcView_3x fills them, and the walk ends
             // at the first empty key.
             data.Count = 1;
-            while (Elrevia.Delphi.Units.System.CompareStrings(data.Keys[data.Count], "") != 0) {
+            while (Borland.Delphi.Units.System.CompareStrings(data.Keys[data.Count], "") != 0) {
                 ReadNextLine(ref data);
                 // A full pass without finding the current key's theme moves on to the next key.
                 if (data.Stream.Eof()) {
@@ -951,7 +951,7 @@ namespace LorlaRel.NDK {
                     // The file name follows the line tagged with the theme id plus 2; for example,
                     // id "5" looks for the tag with "7". StrToInt raises if the id read above is
                     // not a number.
-                    while (!HasText(string.Concat(Strings.ResourceStrings.ResolveString(579866), Elrevia.Vcl.Units.SysUtils.IntToStr(Elrevia.Vcl.Units.SysUtils.StrToInt(data.Options.ThemeId) + 2)), data.Name)) {
+                    while (!HasText(string.Concat(Strings.ResourceStrings.ResolveString(579866), Borland.Vcl.Units.SysUtils.IntToStr(Borland.Vcl.Units.SysUtils.StrToInt(data.Options.ThemeId) + 2)), data.Name)) {
                         ReadNextLine(ref data);
                     }
 
@@ -980,7 +980,7 @@ namespace LorlaRel.NDK {
 
                     if (HasText(Strings.ResourceStrings.ResolveString(579958), data.Name)) {
                         data.Options.ShapeType = DRAROVEL_ShapeType.gisShapeTypeArc;
-                        while (Elrevia.Delphi.Units.System.CompareStrings(data.Name, Strings.ResourceStrings.ResolveString(579994)) != 0) {
+                        while (Borland.Delphi.Units.System.CompareStrings(data.Name, Strings.ResourceStrings.ResolveString(579994)) != 0) {
                             ReadNextLine(ref data);
                             if (HasText(Strings.ResourceStrings.ResolveString(579978), data.Name)) {
                                 owner.ReadToken(ref data.Name);
@@ -994,7 +994,7 @@ namespace LorlaRel.NDK {
 
                     if (HasText(Strings.ResourceStrings.ResolveString(580000), data.Name)) {
                         data.Options.ShapeType = DRAROVEL_ShapeType.gisShapeTypePoint;
-                        while (Elrevia.Delphi.Units.System.CompareStrings(data.Name, Strings.ResourceStrings.ResolveString(580034)) != 0) {
+                        while (Borland.Delphi.Units.System.CompareStrings(data.Name, Strings.ResourceStrings.ResolveString(580034)) != 0) {
                             ReadNextLine(ref data);
                             if (HasText(Strings.ResourceStrings.ResolveString(580020), data.Name)) {
                                 owner.ReadToken(ref data.Name);
@@ -1024,17 +1024,17 @@ namespace LorlaRel.NDK {
                             // joined to a prefix and parsed by StrToInt. The result is stored back
                             // as a decimal string for ParamColor. A value StrToInt cannot parse
                             // raises.
-                            component = Elrevia.Vcl.Units.SysUtils.StrToInt(string.Concat(Strings.ResourceStrings.ResolveString(580090), Elrevia.Delphi.Units.System.CopyStringPart(data.Name, 8 + GisDefs.StringFirst(), 2)));
+                            component = Borland.Vcl.Units.SysUtils.StrToInt(string.Concat(Strings.ResourceStrings.ResolveString(580090), Borland.Delphi.Units.System.CopyStringPart(data.Name, 8 + GisDefs.StringFirst(), 2)));
                             data.Options.FillRed = System.Convert.ToString(component);
                         }
 
                         if (HasText(Strings.ResourceStrings.ResolveString(580096), data.Name)) {
-                            component = Elrevia.Vcl.Units.SysUtils.StrToInt(string.Concat(Strings.ResourceStrings.ResolveString(580116), Elrevia.Delphi.Units.System.CopyStringPart(data.Name, 10 + GisDefs.StringFirst(), 2)));
+                            component = Borland.Vcl.Units.SysUtils.StrToInt(string.Concat(Strings.ResourceStrings.ResolveString(580116), Borland.Delphi.Units.System.CopyStringPart(data.Name, 10 + GisDefs.StringFirst(), 2)));
                             data.Options.FillGreen = System.Convert.ToString(component);
                         }
 
                         if (HasText(Strings.ResourceStrings.ResolveString(580122), data.Name)) {
-                            component = Elrevia.Vcl.Units.SysUtils.StrToInt(string.Concat(Strings.ResourceStrings.ResolveString(580140), Elrevia.Delphi.Units.System.CopyStringPart(data.Name, 9 + GisDefs.StringFirst(), 2)));
+                            component = Borland.Vcl.Units.SysUtils.StrToInt(string.Concat(Strings.ResourceStrings.ResolveString(580140), Borland.Delphi.Units.System.CopyStringPart(data.Name, 9 + GisDefs.StringFirst(), 2)));
                             data.Options.FillBlue = System.Convert.ToString(component);
                         }
 
@@ -1054,17 +1054,17 @@ namespace LorlaRel.NDK {
                     if (!(IsEndMarker(data.Name)) && !HasText(Strings.ResourceStrings.ResolveString(580180), data.Name)) {
                         while (!(IsEndMarker(data.Name))) {
                             if (HasText(Strings.ResourceStrings.ResolveString(580206), data.Name)) {
-                                component = Elrevia.Vcl.Units.SysUtils.StrToInt(string.Concat(Strings.ResourceStrings.ResolveString(580222), Elrevia.Delphi.Units.System.CopyStringPart(data.Name, 8 + GisDefs.StringFirst(), 2)));
+                                component = Borland.Vcl.Units.SysUtils.StrToInt(string.Concat(Strings.ResourceStrings.ResolveString(580222), Borland.Delphi.Units.System.CopyStringPart(data.Name, 8 + GisDefs.StringFirst(), 2)));
                                 data.Options.OutlineRed = System.Convert.ToString(component);
                             }
 
                             if (HasText(Strings.ResourceStrings.ResolveString(580228), data.Name)) {
-                                component = Elrevia.Vcl.Units.SysUtils.StrToInt(string.Concat(Strings.ResourceStrings.ResolveString(580248), Elrevia.Delphi.Units.System.CopyStringPart(data.Name, 10 + GisDefs.StringFirst(), 2)));
+                                component = Borland.Vcl.Units.SysUtils.StrToInt(string.Concat(Strings.ResourceStrings.ResolveString(580248), Borland.Delphi.Units.System.CopyStringPart(data.Name, 10 + GisDefs.StringFirst(), 2)));
                                 data.Options.OutlineGreen = System.Convert.ToString(component);
                             }
 
                             if (HasText(Strings.ResourceStrings.ResolveString(580254), data.Name)) {
-                                component = Elrevia.Vcl.Units.SysUtils.StrToInt(string.Concat(Strings.ResourceStrings.ResolveString(580272), Elrevia.Delphi.Units.System.CopyStringPart(data.Name, 9 + GisDefs.StringFirst(), 2)));
+                                component = Borland.Vcl.Units.SysUtils.StrToInt(string.Concat(Strings.ResourceStrings.ResolveString(580272), Borland.Delphi.Units.System.CopyStringPart(data.Name, 9 + GisDefs.StringFirst(), 2)));
                                 data.Options.OutlineBlue = System.Convert.ToString(component);
                             }
 
@@ -1074,7 +1074,7 @@ namespace LorlaRel.NDK {
                     }
 
                     data.Path = GisDefs.GetFileExt(data.Options.FileName);
-                    if (Elrevia.Delphi.Units.System.CompareStrings(data.Path, Strings.ResourceStrings.ResolveString(580278)) == 0)
+                    if (Borland.Delphi.Units.System.CompareStrings(data.Path, Strings.ResourceStrings.ResolveString(580278)) == 0)
                         data.Options.ThemeName = "";
                     data.SourceLayer = GisRegistredLayers.GisCreateLayer("", GisDefs.GetPathAbsolute(data.Label, data.Options.FileName));
                     if (data.SourceLayer != null) {
@@ -1094,10 +1094,10 @@ namespace LorlaRel.NDK {
                     if (data.SourceLayer != null && data.SourceLayer is DRAROVEL_LayerVector) {
                         data.TargetLayer = (DRAROVEL_LayerVector)data.SourceLayer;
                         data.Hint = string.Concat(new string[] { data.Options.FillRed, Strings.ResourceStrings.ResolveString(580296), data.Options.FillGreen, Strings.ResourceStrings.ResolveString(580302), data.Options.FillBlue });
-                        data.Color = GisParams.ParamColor(data.Hint, Elrevia.Vcl.TColor.clRed);
+                        data.Color = GisParams.ParamColor(data.Hint, Borland.Vcl.TColor.clRed);
                         DRAROVEL_ShapeType shapeType = data.Options.ShapeType;
                         if (shapeType == DRAROVEL_ShapeType.gisShapeTypeArc) {
-                            if (Elrevia.Delphi.Units.System.CompareStrings(data.Options.LineWidth, "") != 0) {
+                            if (Borland.Delphi.Units.System.CompareStrings(data.Options.LineWidth, "") != 0) {
                                 // Widths strictly between 0 and 1 become -1 rather than rounding
                                 // to 0. Other widths are rounded half to even and negated: "2.6"
                                 // gives -3, "2.5" gives -2, and "0" gives 0.
@@ -1117,15 +1117,15 @@ namespace LorlaRel.NDK {
                             data.TargetLayer.Params.Marker.ShowLegend = true;
                         }
                         else if (shapeType == DRAROVEL_ShapeType.gisShapeTypePolygon) {
-                            if (Elrevia.Delphi.Units.System.CompareStrings(data.Options.FillMode, "") == 0) {
+                            if (Borland.Delphi.Units.System.CompareStrings(data.Options.FillMode, "") == 0) {
                                 data.TargetLayer.Params.Area.Pattern = DRAROVEL_BrushStyle.gisBsClear;
                             }
 
-                            if (Elrevia.Delphi.Units.System.CompareStrings(data.Options.FillMode, Strings.ResourceStrings.ResolveString(580308)) == 0) {
+                            if (Borland.Delphi.Units.System.CompareStrings(data.Options.FillMode, Strings.ResourceStrings.ResolveString(580308)) == 0) {
                                 data.TargetLayer.Params.Area.Color = GisDefs.ConvertColor(data.Color);
                             }
 
-                            if (Elrevia.Delphi.Units.System.CompareStrings(data.Options.FillMode, Strings.ResourceStrings.ResolveString(580320)) == 0) {
+                            if (Borland.Delphi.Units.System.CompareStrings(data.Options.FillMode, Strings.ResourceStrings.ResolveString(580320)) == 0) {
                                 data.TargetLayer.Params.Area.Color = GisDefs.ConvertColor(data.Color);
                                 data.TargetLayer.Params.Area.Pattern = DRAROVEL_BrushStyle.gisBsDiagCross;
                             }
@@ -1134,10 +1134,10 @@ namespace LorlaRel.NDK {
                         }
 
                         data.Hint = string.Concat(new string[] { data.Options.OutlineRed, Strings.ResourceStrings.ResolveString(580332), data.Options.OutlineGreen, Strings.ResourceStrings.ResolveString(580338), data.Options.OutlineBlue });
-                        data.Color = GisParams.ParamColor(data.Hint, Elrevia.Vcl.TColor.clRed);
+                        data.Color = GisParams.ParamColor(data.Hint, Borland.Vcl.TColor.clRed);
                         if (data.Options.ShapeType == DRAROVEL_ShapeType.gisShapeTypePolygon) {
                             data.TargetLayer.Params.Area.OutlineColor = GisDefs.ConvertColor(data.Color);
-                            if (Elrevia.Delphi.Units.System.CompareStrings(data.Options.OutlineWidth, "") != 0) {
+                            if (Borland.Delphi.Units.System.CompareStrings(data.Options.OutlineWidth, "") != 0) {
                                 if (GisDefs.DotStrToFloat(data.Options.OutlineWidth) > 0f && GisDefs.DotStrToFloat(data.Options.OutlineWidth) < 1f) {
                                     data.TargetLayer.Params.Area.OutlineWidth = -1;
                                 }
@@ -1150,7 +1150,7 @@ namespace LorlaRel.NDK {
 
                         // This applies to any shape type whenever a marker size was read. The size
                         // is rounded half to even and negated.
-                        if (Elrevia.Delphi.Units.System.CompareStrings(data.Options.MarkerSize, "") != 0) {
+                        if (Borland.Delphi.Units.System.CompareStrings(data.Options.MarkerSize, "") != 0) {
                             data.TargetLayer.Params.Marker.Style = DRAROVEL_MarkerStyle.gisMarkerStyleCircle;
                             data.TargetLayer.Params.Marker.Size = (int)(-(long)System.Math.Round(GisDefs.DotStrToFloat(data.Options.MarkerSize)));
                         }
@@ -1180,7 +1180,7 @@ namespace LorlaRel.NDK {
                 job.Url = GisDefs.GetFileExt(job.Description);
                 // A file name without an extension gets one of two extensions. Which one depends
                 // on whether a file with a third extension exists in the project folder.
-                if (Elrevia.Delphi.Units.System.CompareStrings(job.Url, "") == 0) {
+                if (Borland.Delphi.Units.System.CompareStrings(job.Url, "") == 0) {
                     if (!(GisDefs.SafeFileExists(GisDefs.GetPathAbsolute(job.Author, string.Concat(GisDefs.GetPathNoExt(job.Description), Strings.ResourceStrings.ResolveString(580344))))))
                         job.Names[index] = string.Concat(GisDefs.GetPathNoExt(job.Description), Strings.ResourceStrings.ResolveString(580356));
                     else
@@ -1205,10 +1205,10 @@ namespace LorlaRel.NDK {
                 bool done;
                 string token = owner.ReadToken(ref job.Title);
                 token = owner.ReadToken(ref job.Title);
-                while (Elrevia.Delphi.Units.System.CompareStrings(Elrevia.Vcl.Units.SysUtils.UpperCase(token), Strings.ResourceStrings.ResolveString(580442)) != 0) {
+                while (Borland.Delphi.Units.System.CompareStrings(Borland.Vcl.Units.SysUtils.UpperCase(token), Strings.ResourceStrings.ResolveString(580442)) != 0) {
                     job.Tags = ResizeArray(job.Tags, index + 1);
                     token = owner.ReadToken(ref job.Title);
-                    if (Elrevia.Delphi.Units.System.CompareStrings(token, "") != 0)
+                    if (Borland.Delphi.Units.System.CompareStrings(token, "") != 0)
                         job.Tags[index] = token;
                     else {
                         job.Title = job.Stream.ReadLine();
@@ -1241,12 +1241,12 @@ namespace LorlaRel.NDK {
                 job.Title = job.Stream.ReadLine();
                 string line = job.Title;
                 string keyword = owner.ReadToken(ref line);
-                if (Elrevia.Delphi.Units.System.CompareStrings(keyword, Strings.ResourceStrings.ResolveString(580462)) == 0) {
+                if (Borland.Delphi.Units.System.CompareStrings(keyword, Strings.ResourceStrings.ResolveString(580462)) == 0) {
                     job.Origin.X = GisDefs.DotStrToFloat(owner.ReadToken(ref line));
                     job.Origin.Y = GisDefs.DotStrToFloat(owner.ReadToken(ref line));
                 }
 
-                if (Elrevia.Delphi.Units.System.CompareStrings(keyword, Strings.ResourceStrings.ResolveString(580478)) == 0) {
+                if (Borland.Delphi.Units.System.CompareStrings(keyword, Strings.ResourceStrings.ResolveString(580478)) == 0) {
                     job.Scale = GisDefs.DotStrToFloat(owner.ReadToken(ref line));
                 }
 
@@ -1278,27 +1278,27 @@ namespace LorlaRel.NDK {
                         job.Entries = ResizeArray(job.Entries, index + 1);
                         job.Title = job.Stream.ReadLine();
                         token = owner.ReadToken(ref job.Title);
-                        if (Elrevia.Delphi.Units.System.CompareStrings(UpperOrEmpty(token), Strings.ResourceStrings.ResolveString(580542)) == 0) {
+                        if (Borland.Delphi.Units.System.CompareStrings(UpperOrEmpty(token), Strings.ResourceStrings.ResolveString(580542)) == 0) {
                             token = owner.ReadToken(ref job.Title);
                             // A layer of this kind keeps its slot in Items and Entries, but no
                             // settings are read for it.
-                            if (Elrevia.Delphi.Units.System.CompareStrings(UpperOrEmpty(token), Strings.ResourceStrings.ResolveString(580560)) == 0) {
+                            if (Borland.Delphi.Units.System.CompareStrings(UpperOrEmpty(token), Strings.ResourceStrings.ResolveString(580560)) == 0) {
                                 index++;
                                 continue;
                             }
 
-                            if (Elrevia.Delphi.Units.System.CompareStrings(UpperOrEmpty(token), Strings.ResourceStrings.ResolveString(580574)) == 0) {
+                            if (Borland.Delphi.Units.System.CompareStrings(UpperOrEmpty(token), Strings.ResourceStrings.ResolveString(580574)) == 0) {
                                 isFirstKind = true;
                             }
                             else {
-                                isFirstKind = Elrevia.Delphi.Units.System.CompareStrings(UpperOrEmpty(token), Strings.ResourceStrings.ResolveString(580582)) == 0;
+                                isFirstKind = Borland.Delphi.Units.System.CompareStrings(UpperOrEmpty(token), Strings.ResourceStrings.ResolveString(580582)) == 0;
                             }
 
                             if (isFirstKind) {
                                 isTableKind = true;
                             }
                             else {
-                                isTableKind = Elrevia.Delphi.Units.System.CompareStrings(UpperOrEmpty(token), Strings.ResourceStrings.ResolveString(580592)) == 0;
+                                isTableKind = Borland.Delphi.Units.System.CompareStrings(UpperOrEmpty(token), Strings.ResourceStrings.ResolveString(580592)) == 0;
                             }
 
                             if (isTableKind) {
@@ -1307,7 +1307,7 @@ namespace LorlaRel.NDK {
                                 job.Items[index].IsFlagB = false;
                             }
 
-                            if (Elrevia.Delphi.Units.System.CompareStrings(UpperOrEmpty(token), Strings.ResourceStrings.ResolveString(580608)) == 0) {
+                            if (Borland.Delphi.Units.System.CompareStrings(UpperOrEmpty(token), Strings.ResourceStrings.ResolveString(580608)) == 0) {
                                 job.Items[index].IsFlagA = true;
                             }
 
@@ -1315,13 +1315,13 @@ namespace LorlaRel.NDK {
 
                         job.Title = job.Stream.ReadLine();
                         token = owner.ReadToken(ref job.Title);
-                        if (Elrevia.Delphi.Units.System.CompareStrings(UpperOrEmpty(token), Strings.ResourceStrings.ResolveString(580626)) == 0) {
+                        if (Borland.Delphi.Units.System.CompareStrings(UpperOrEmpty(token), Strings.ResourceStrings.ResolveString(580626)) == 0) {
                             line = UpperOrEmpty(job.Title);
                             // Everything before the marker is cut off so the next ReadToken starts
                             // at the marker word. That word is skipped, and the three values
                             // follow it. The line is upper-cased first, so the stored values are
                             // upper-case.
-                            Elrevia.Delphi.Units.System.DeleteFromString(ref line, GisDefs.StringFirst(), Elrevia.Delphi.Units.System.Pos(Strings.ResourceStrings.ResolveString(580642), line) - 1);
+                            Borland.Delphi.Units.System.DeleteFromString(ref line, GisDefs.StringFirst(), Borland.Delphi.Units.System.Pos(Strings.ResourceStrings.ResolveString(580642), line) - 1);
                             if (HasText(Strings.ResourceStrings.ResolveString(580658), UpperOrEmpty(line))) {
                                 owner.ReadToken(ref line);
                                 job.Items[index].FileExtension = owner.ReadToken(ref line);
@@ -1330,7 +1330,7 @@ namespace LorlaRel.NDK {
                             }
 
                             line = UpperOrEmpty(job.Title);
-                            Elrevia.Delphi.Units.System.DeleteFromString(ref line, GisDefs.StringFirst(), Elrevia.Delphi.Units.System.Pos(Strings.ResourceStrings.ResolveString(580674), line) - 1);
+                            Borland.Delphi.Units.System.DeleteFromString(ref line, GisDefs.StringFirst(), Borland.Delphi.Units.System.Pos(Strings.ResourceStrings.ResolveString(580674), line) - 1);
                             if (HasText(Strings.ResourceStrings.ResolveString(580684), UpperOrEmpty(line))) {
                                 owner.ReadToken(ref line);
                                 // The first value read here goes to Slot05 and the second to
@@ -1339,7 +1339,7 @@ namespace LorlaRel.NDK {
                                 job.Items[index].Slot04 = owner.ReadToken(ref line);
                                 job.Items[index].Slot06 = owner.ReadToken(ref line);
                                 line = UpperOrEmpty(job.Title);
-                                Elrevia.Delphi.Units.System.DeleteFromString(ref line, GisDefs.StringFirst(), Elrevia.Delphi.Units.System.Pos(Strings.ResourceStrings.ResolveString(580694), line) - 1);
+                                Borland.Delphi.Units.System.DeleteFromString(ref line, GisDefs.StringFirst(), Borland.Delphi.Units.System.Pos(Strings.ResourceStrings.ResolveString(580694), line) - 1);
                                 if (HasText(Strings.ResourceStrings.ResolveString(580708), UpperOrEmpty(line))) {
                                     owner.ReadToken(ref line);
                                     job.Items[index].Slot07 = owner.ReadToken(ref line);
@@ -1350,7 +1350,7 @@ namespace LorlaRel.NDK {
                             }
 
                             line = UpperOrEmpty(job.Title);
-                            Elrevia.Delphi.Units.System.DeleteFromString(ref line, GisDefs.StringFirst(), Elrevia.Delphi.Units.System.Pos(Strings.ResourceStrings.ResolveString(580722), line) - 1);
+                            Borland.Delphi.Units.System.DeleteFromString(ref line, GisDefs.StringFirst(), Borland.Delphi.Units.System.Pos(Strings.ResourceStrings.ResolveString(580722), line) - 1);
                             if (HasText(Strings.ResourceStrings.ResolveString(580734), UpperOrEmpty(line))) {
                                 owner.ReadToken(ref line);
                                 job.Items[index].Slot11 = owner.ReadToken(ref line);
@@ -1362,13 +1362,13 @@ namespace LorlaRel.NDK {
                         }
 
                         token = owner.ReadToken(ref job.Title);
-                        if (Elrevia.Delphi.Units.System.CompareStrings(UpperOrEmpty(token), Strings.ResourceStrings.ResolveString(580746)) == 0) {
+                        if (Borland.Delphi.Units.System.CompareStrings(UpperOrEmpty(token), Strings.ResourceStrings.ResolveString(580746)) == 0) {
                             owner.ReadToken(ref job.Title);
                             job.Entries[index].FileExtension = owner.ReadToken(ref job.Title);
                             owner.ReadToken(ref job.Title);
                             job.Entries[index].Slot02 = UpperOrEmpty(owner.ReadToken(ref job.Title));
                             token = owner.ReadToken(ref job.Title);
-                            if (Elrevia.Delphi.Units.System.CompareStrings(UpperOrEmpty(token), Strings.ResourceStrings.ResolveString(580760)) != 0) {
+                            if (Borland.Delphi.Units.System.CompareStrings(UpperOrEmpty(token), Strings.ResourceStrings.ResolveString(580760)) != 0) {
                                 job.Entries[index].Slot03 = UpperOrEmpty(token);
                             }
 
@@ -1376,7 +1376,7 @@ namespace LorlaRel.NDK {
                             job.Entries[index].Slot05 = owner.ReadToken(ref job.Title);
                             job.Entries[index].Slot06 = owner.ReadToken(ref job.Title);
                             token = owner.ReadToken(ref job.Title);
-                            if (Elrevia.Delphi.Units.System.CompareStrings(UpperOrEmpty(token), Strings.ResourceStrings.ResolveString(580772)) != 0) {
+                            if (Borland.Delphi.Units.System.CompareStrings(UpperOrEmpty(token), Strings.ResourceStrings.ResolveString(580772)) != 0) {
                                 job.Entries[index].Slot08 = token;
                             }
 
@@ -1386,7 +1386,7 @@ namespace LorlaRel.NDK {
                         owner.ReadToken(ref job.Title);
                         job.Title = job.Stream.ReadLine();
                         token = owner.ReadToken(ref job.Title);
-                        if (Elrevia.Delphi.Units.System.CompareStrings(UpperOrEmpty(token), Strings.ResourceStrings.ResolveString(580794)) == 0) {
+                        if (Borland.Delphi.Units.System.CompareStrings(UpperOrEmpty(token), Strings.ResourceStrings.ResolveString(580794)) == 0) {
                             job.Entries[index].Slot10 = UpperOrEmpty(owner.ReadToken(ref job.Title));
                             owner.ReadToken(ref job.Title);
                             job.Entries[index].Slot11 = UpperOrEmpty(owner.ReadToken(ref job.Title));
@@ -1401,7 +1401,7 @@ namespace LorlaRel.NDK {
                         job.Title = job.Stream.ReadLine();
                         if (!HasText(Strings.ResourceStrings.ResolveString(580814), UpperOrEmpty(job.Title))) {
                             token = owner.ReadToken(ref job.Title);
-                            if (Elrevia.Delphi.Units.System.CompareStrings(UpperOrEmpty(token), Strings.ResourceStrings.ResolveString(580830)) == 0) {
+                            if (Borland.Delphi.Units.System.CompareStrings(UpperOrEmpty(token), Strings.ResourceStrings.ResolveString(580830)) == 0) {
                                 job.Entries[index].IsFlagB = owner.ReadToken(ref job.Title);
                             }
 
@@ -1420,7 +1420,7 @@ namespace LorlaRel.NDK {
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private static void ApplyMapInfoLayers(DRAROVEL_ImportProject owner, ref ExportJob job, int itemCount) {
             int layerIndex, index, value, last;
-            Elrevia.Vcl.TColor backColor;
+            Borland.Vcl.TColor backColor;
             DRAROVEL_LayerAbstract layer;
             DRAROVEL_LayerPixel pixelLayer;
             DRAROVEL_ParamsSectionVector parameters;
@@ -1430,7 +1430,7 @@ namespace LorlaRel.NDK {
             // file order. Empty tags are slots that ReadLayerNames grew but never filled, such as
             // the trailing one.
             for (layerIndex = (tags != null ? tags.Length : 0) - 1; layerIndex >= 0; layerIndex--) {
-                if (Elrevia.Delphi.Units.System.CompareStrings(job.Tags[layerIndex], "") == 0)
+                if (Borland.Delphi.Units.System.CompareStrings(job.Tags[layerIndex], "") == 0)
                     continue;
                 layer = null;
                 string[] paths = job.Paths;
@@ -1442,7 +1442,7 @@ namespace LorlaRel.NDK {
                         // A tag names a table by the alias stored in Paths. The file to open is
                         // the matching entry in Names, resolved against the project folder. A tag
                         // without a matching alias creates no layer.
-                        if (Elrevia.Delphi.Units.System.CompareStrings(job.Tags[layerIndex], job.Paths[index]) == 0) {
+                        if (Borland.Delphi.Units.System.CompareStrings(job.Tags[layerIndex], job.Paths[index]) == 0) {
                             layer = GisRegistredLayers.GisCreateLayer(job.Tags[layerIndex], GisDefs.GetPathAbsolute(job.Author, job.Names[index]));
                             break;
                         }
@@ -1471,7 +1471,7 @@ namespace LorlaRel.NDK {
                 // duplicate is renamed and the first keeps the plain name. For example, a second
                 // copy at index 4 becomes the tag, the separator and "4".
                 for (index = 0; index < layerIndex; index++) {
-                    if (Elrevia.Delphi.Units.System.CompareStrings(job.Tags[index], job.Tags[layerIndex]) == 0) {
+                    if (Borland.Delphi.Units.System.CompareStrings(job.Tags[index], job.Tags[layerIndex]) == 0) {
                         job.Tags[layerIndex] = string.Concat(job.Tags[layerIndex], Strings.ResourceStrings.ResolveString(580854), System.Convert.ToString(layerIndex));
                         break;
                     }
@@ -1482,12 +1482,12 @@ namespace LorlaRel.NDK {
                 // Items and Entries are filled per layer section and indexed like Tags. A layer
                 // past the last section keeps its default styling.
                 if (layerIndex < (items != null ? items.Length : 0)) {
-                    if (Elrevia.Delphi.Units.System.CompareStrings(job.Items[layerIndex].Slot13, "") != 0) {
+                    if (Borland.Delphi.Units.System.CompareStrings(job.Items[layerIndex].Slot13, "") != 0) {
                         value = ToIntOrZero(job.Items[layerIndex].Slot13);
-                        parameters.Line.Color = GisDefs.ConvertColor(GisParams.ParamColor(owner.FormatRgb(value), Elrevia.Vcl.TColor.clRed));
+                        parameters.Line.Color = GisDefs.ConvertColor(GisParams.ParamColor(owner.FormatRgb(value), Borland.Vcl.TColor.clRed));
                     }
 
-                    if (Elrevia.Delphi.Units.System.CompareStrings(job.Items[layerIndex].Slot11, "") != 0) {
+                    if (Borland.Delphi.Units.System.CompareStrings(job.Items[layerIndex].Slot11, "") != 0) {
                         value = ToIntOrZero(job.Items[layerIndex].Slot11);
                         // Values under 10 are stored negated. From 10 up they are divided by 10,
                         // rounded half to even, and stored positive. Examples: 3 gives -3, 25
@@ -1501,7 +1501,7 @@ namespace LorlaRel.NDK {
 
                     }
 
-                    if (Elrevia.Delphi.Units.System.CompareStrings(job.Items[layerIndex].Slot12, "") != 0) {
+                    if (Borland.Delphi.Units.System.CompareStrings(job.Items[layerIndex].Slot12, "") != 0) {
                         value = ToIntOrZero(job.Items[layerIndex].Slot12);
                         if (value == 3) {
                             parameters.Line.Style = DRAROVEL_PenStyle.gisPsDot;
@@ -1518,28 +1518,28 @@ namespace LorlaRel.NDK {
 
                     }
 
-                    if (Elrevia.Delphi.Units.System.CompareStrings(job.Items[layerIndex].Slot08, "") != 0) {
+                    if (Borland.Delphi.Units.System.CompareStrings(job.Items[layerIndex].Slot08, "") != 0) {
                         value = ToIntOrZero(job.Items[layerIndex].Slot08);
-                        parameters.Area.Color = GisDefs.ConvertColor(GisParams.ParamColor(owner.FormatRgb(value), Elrevia.Vcl.TColor.clRed));
+                        parameters.Area.Color = GisDefs.ConvertColor(GisParams.ParamColor(owner.FormatRgb(value), Borland.Vcl.TColor.clRed));
                     }
 
-                    if (Elrevia.Delphi.Units.System.CompareStrings(job.Items[layerIndex].Slot05, "") != 0) {
+                    if (Borland.Delphi.Units.System.CompareStrings(job.Items[layerIndex].Slot05, "") != 0) {
                         value = ToIntOrZero(job.Items[layerIndex].Slot05);
                         parameters.Area.OutlineWidth = -value;
                         // A Slot06 equal to this value turns the outline off by zeroing the width
                         // set from Slot05.
-                        if (Elrevia.Delphi.Units.System.CompareStrings(job.Items[layerIndex].Slot06, Strings.ResourceStrings.ResolveString(580860)) == 0) {
+                        if (Borland.Delphi.Units.System.CompareStrings(job.Items[layerIndex].Slot06, Strings.ResourceStrings.ResolveString(580860)) == 0) {
                             parameters.Area.OutlineWidth = 0;
                         }
 
                     }
 
-                    if (Elrevia.Delphi.Units.System.CompareStrings(job.Items[layerIndex].Slot06, "") != 0) {
+                    if (Borland.Delphi.Units.System.CompareStrings(job.Items[layerIndex].Slot06, "") != 0) {
                         value = ToIntOrZero(job.Items[layerIndex].Slot06);
-                        parameters.Area.OutlineColor = GisDefs.ConvertColor(GisParams.ParamColor(owner.FormatRgb(value), Elrevia.Vcl.TColor.clRed));
+                        parameters.Area.OutlineColor = GisDefs.ConvertColor(GisParams.ParamColor(owner.FormatRgb(value), Borland.Vcl.TColor.clRed));
                     }
 
-                    if (Elrevia.Delphi.Units.System.CompareStrings(job.Items[layerIndex].Slot07, "") != 0) {
+                    if (Borland.Delphi.Units.System.CompareStrings(job.Items[layerIndex].Slot07, "") != 0) {
                         value = ToIntOrZero(job.Items[layerIndex].Slot07);
                         // Codes 1 to 8 map to clear, solid and six hatch patterns. Other codes
                         // keep the current pattern.
@@ -1572,17 +1572,17 @@ namespace LorlaRel.NDK {
 
                     }
 
-                    if (Elrevia.Delphi.Units.System.CompareStrings(job.Items[layerIndex].Slot02, "") != 0) {
+                    if (Borland.Delphi.Units.System.CompareStrings(job.Items[layerIndex].Slot02, "") != 0) {
                         value = ToIntOrZero(job.Items[layerIndex].Slot02);
-                        job.Layer.Params.Marker.Color = GisDefs.ConvertColor(GisParams.ParamColor(owner.FormatRgb(value), Elrevia.Vcl.TColor.clRed));
+                        job.Layer.Params.Marker.Color = GisDefs.ConvertColor(GisParams.ParamColor(owner.FormatRgb(value), Borland.Vcl.TColor.clRed));
                     }
 
-                    if (Elrevia.Delphi.Units.System.CompareStrings(job.Items[layerIndex].Slot03, "") != 0) {
+                    if (Borland.Delphi.Units.System.CompareStrings(job.Items[layerIndex].Slot03, "") != 0) {
                         value = ToIntOrZero(job.Items[layerIndex].Slot03);
                         parameters.Marker.Size = -value;
                     }
 
-                    if (Elrevia.Delphi.Units.System.CompareStrings(job.Items[layerIndex].FileExtension, "") != 0) {
+                    if (Borland.Delphi.Units.System.CompareStrings(job.Items[layerIndex].FileExtension, "") != 0) {
                         value = ToIntOrZero(job.Items[layerIndex].FileExtension);
                         switch (value) {
                             case 32:
@@ -1610,31 +1610,31 @@ namespace LorlaRel.NDK {
 
                     }
 
-                    if (Elrevia.Delphi.Units.System.CompareStrings(job.Items[layerIndex].Slot10, Strings.ResourceStrings.ResolveString(580866)) == 0 || Elrevia.Delphi.Units.System.CompareStrings(job.Items[layerIndex].Slot10, Strings.ResourceStrings.ResolveString(580874)) == 0) {
-                        if (Elrevia.Delphi.Units.System.CompareStrings(job.Entries[layerIndex].Slot11, Strings.ResourceStrings.ResolveString(580890)) == 0) {
+                    if (Borland.Delphi.Units.System.CompareStrings(job.Items[layerIndex].Slot10, Strings.ResourceStrings.ResolveString(580866)) == 0 || Borland.Delphi.Units.System.CompareStrings(job.Items[layerIndex].Slot10, Strings.ResourceStrings.ResolveString(580874)) == 0) {
+                        if (Borland.Delphi.Units.System.CompareStrings(job.Entries[layerIndex].Slot11, Strings.ResourceStrings.ResolveString(580890)) == 0) {
                             // Without a Slot07, colour code 0 is used for the text, the outline
                             // and the background.
                             value = 0;
-                            if (Elrevia.Delphi.Units.System.CompareStrings(job.Entries[layerIndex].Slot07, "") != 0) {
+                            if (Borland.Delphi.Units.System.CompareStrings(job.Entries[layerIndex].Slot07, "") != 0) {
                                 value = ToIntOrZero(job.Entries[layerIndex].Slot07);
                             }
 
-                            parameters.Labels.FontColor = GisDefs.ConvertColor(GisParams.ParamColor(owner.FormatRgb(value), Elrevia.Vcl.TColor.clRed));
-                            parameters.Labels.OutlineColor = GisDefs.ConvertColor(GisParams.ParamColor(owner.FormatRgb(value), Elrevia.Vcl.TColor.clRed));
-                            parameters.Labels.Color = GisDefs.ConvertColor(GisParams.ParamColor(owner.FormatRgb(value), Elrevia.Vcl.TColor.clRed));
+                            parameters.Labels.FontColor = GisDefs.ConvertColor(GisParams.ParamColor(owner.FormatRgb(value), Borland.Vcl.TColor.clRed));
+                            parameters.Labels.OutlineColor = GisDefs.ConvertColor(GisParams.ParamColor(owner.FormatRgb(value), Borland.Vcl.TColor.clRed));
+                            parameters.Labels.Color = GisDefs.ConvertColor(GisParams.ParamColor(owner.FormatRgb(value), Borland.Vcl.TColor.clRed));
                             value = ToIntOrZero(job.Entries[layerIndex].Slot06);
                             parameters.Labels.AssignSizeToFont((float)(-value));
                             parameters.Labels.Field = job.Entries[layerIndex].Slot09;
-                            if (Elrevia.Delphi.Units.System.CompareStrings(job.Entries[layerIndex].Slot07, "") != 0) {
+                            if (Borland.Delphi.Units.System.CompareStrings(job.Entries[layerIndex].Slot07, "") != 0) {
                                 value = ToIntOrZero(job.Entries[layerIndex].Slot07);
-                                backColor = GisParams.ParamColor(owner.FormatRgb(value), Elrevia.Vcl.TColor.clRed);
+                                backColor = GisParams.ParamColor(owner.FormatRgb(value), Borland.Vcl.TColor.clRed);
                             }
                             else {
-                                backColor = Elrevia.Vcl.TColor.clBlack;
+                                backColor = Borland.Vcl.TColor.clBlack;
                             }
 
                             parameters.Labels.AssignNameToFont(job.Entries[layerIndex].Slot04);
-                            if (Elrevia.Delphi.Units.System.CompareStrings(job.Entries[layerIndex].Slot10, Strings.ResourceStrings.ResolveString(580898)) == 0) {
+                            if (Borland.Delphi.Units.System.CompareStrings(job.Entries[layerIndex].Slot10, Strings.ResourceStrings.ResolveString(580898)) == 0) {
                                 parameters.Labels.Alignment = DRAROVEL_LabelAlignment.gisLabelAlignmentFollow;
                             }
                             else {
@@ -1647,7 +1647,7 @@ namespace LorlaRel.NDK {
                             // pattern. Without Slot08, both branches clear the background and the
                             // outline.
                             if (value < 256) {
-                                if (Elrevia.Delphi.Units.System.CompareStrings(job.Entries[layerIndex].Slot08, "") != 0) {
+                                if (Borland.Delphi.Units.System.CompareStrings(job.Entries[layerIndex].Slot08, "") != 0) {
                                     parameters.Labels.Color = GisDefs.ConvertColor(backColor);
                                     parameters.Labels.OutlineStyle = DRAROVEL_PenStyle.gisPsClear;
                                 }
@@ -1686,7 +1686,7 @@ namespace LorlaRel.NDK {
 
                             }
                             else {
-                                if (Elrevia.Delphi.Units.System.CompareStrings(job.Entries[layerIndex].Slot08, "") != 0) {
+                                if (Borland.Delphi.Units.System.CompareStrings(job.Entries[layerIndex].Slot08, "") != 0) {
                                     parameters.Labels.Color = GisDefs.ConvertColor(backColor);
                                     parameters.Labels.Pattern = DRAROVEL_BrushStyle.gisBsSolid;
                                     parameters.Labels.OutlineStyle = DRAROVEL_PenStyle.gisPsClear;
@@ -1728,38 +1728,38 @@ namespace LorlaRel.NDK {
                             // Slot02 picks the row: upper, middle when empty, or lower. Slot03
                             // picks the column: left, centre when empty, or right. Any other
                             // combination keeps the current position.
-                            if (Elrevia.Delphi.Units.System.CompareStrings(job.Entries[layerIndex].Slot02, Strings.ResourceStrings.ResolveString(580906)) == 0) {
-                                if (Elrevia.Delphi.Units.System.CompareStrings(job.Entries[layerIndex].Slot03, Strings.ResourceStrings.ResolveString(580920)) == 0) {
+                            if (Borland.Delphi.Units.System.CompareStrings(job.Entries[layerIndex].Slot02, Strings.ResourceStrings.ResolveString(580906)) == 0) {
+                                if (Borland.Delphi.Units.System.CompareStrings(job.Entries[layerIndex].Slot03, Strings.ResourceStrings.ResolveString(580920)) == 0) {
                                     parameters.Labels.Position = DRAROVEL_LabelPositions.gisLabelPositionUpLeft;
                                 }
-                                else if (Elrevia.Delphi.Units.System.CompareStrings(job.Entries[layerIndex].Slot03, "") == 0) {
+                                else if (Borland.Delphi.Units.System.CompareStrings(job.Entries[layerIndex].Slot03, "") == 0) {
                                     parameters.Labels.Position = DRAROVEL_LabelPositions.gisLabelPositionUpCenter;
                                 }
-                                else if (Elrevia.Delphi.Units.System.CompareStrings(job.Entries[layerIndex].Slot03, Strings.ResourceStrings.ResolveString(580932)) == 0) {
+                                else if (Borland.Delphi.Units.System.CompareStrings(job.Entries[layerIndex].Slot03, Strings.ResourceStrings.ResolveString(580932)) == 0) {
                                     parameters.Labels.Position = DRAROVEL_LabelPositions.gisLabelPositionUpRight;
                                 }
 
                             }
-                            else if (Elrevia.Delphi.Units.System.CompareStrings(job.Entries[layerIndex].Slot02, "") == 0) {
-                                if (Elrevia.Delphi.Units.System.CompareStrings(job.Entries[layerIndex].Slot03, Strings.ResourceStrings.ResolveString(580946)) == 0) {
+                            else if (Borland.Delphi.Units.System.CompareStrings(job.Entries[layerIndex].Slot02, "") == 0) {
+                                if (Borland.Delphi.Units.System.CompareStrings(job.Entries[layerIndex].Slot03, Strings.ResourceStrings.ResolveString(580946)) == 0) {
                                     parameters.Labels.Position = DRAROVEL_LabelPositions.gisLabelPositionMiddleLeft;
                                 }
-                                else if (Elrevia.Delphi.Units.System.CompareStrings(job.Entries[layerIndex].Slot03, "") == 0) {
+                                else if (Borland.Delphi.Units.System.CompareStrings(job.Entries[layerIndex].Slot03, "") == 0) {
                                     parameters.Labels.Position = DRAROVEL_LabelPositions.gisLabelPositionMiddleCenter;
                                 }
-                                else if (Elrevia.Delphi.Units.System.CompareStrings(job.Entries[layerIndex].Slot03, Strings.ResourceStrings.ResolveString(580958)) == 0) {
+                                else if (Borland.Delphi.Units.System.CompareStrings(job.Entries[layerIndex].Slot03, Strings.ResourceStrings.ResolveString(580958)) == 0) {
                                     parameters.Labels.Position = DRAROVEL_LabelPositions.gisLabelPositionMiddleRight;
                                 }
 
                             }
-                            else if (Elrevia.Delphi.Units.System.CompareStrings(job.Entries[layerIndex].Slot02, Strings.ResourceStrings.ResolveString(580972)) == 0) {
-                                if (Elrevia.Delphi.Units.System.CompareStrings(job.Entries[layerIndex].Slot03, Strings.ResourceStrings.ResolveString(580986)) == 0) {
+                            else if (Borland.Delphi.Units.System.CompareStrings(job.Entries[layerIndex].Slot02, Strings.ResourceStrings.ResolveString(580972)) == 0) {
+                                if (Borland.Delphi.Units.System.CompareStrings(job.Entries[layerIndex].Slot03, Strings.ResourceStrings.ResolveString(580986)) == 0) {
                                     parameters.Labels.Position = DRAROVEL_LabelPositions.gisLabelPositionDownLeft;
                                 }
-                                else if (Elrevia.Delphi.Units.System.CompareStrings(job.Entries[layerIndex].Slot03, "") == 0) {
+                                else if (Borland.Delphi.Units.System.CompareStrings(job.Entries[layerIndex].Slot03, "") == 0) {
                                     parameters.Labels.Position = DRAROVEL_LabelPositions.gisLabelPositionDownCenter;
                                 }
-                                else if (Elrevia.Delphi.Units.System.CompareStrings(job.Entries[layerIndex].Slot03, Strings.ResourceStrings.ResolveString(580998)) == 0) {
+                                else if (Borland.Delphi.Units.System.CompareStrings(job.Entries[layerIndex].Slot03, Strings.ResourceStrings.ResolveString(580998)) == 0) {
                                     parameters.Labels.Position = DRAROVEL_LabelPositions.gisLabelPositionDownRight;
                                 }
 
@@ -1772,7 +1772,7 @@ namespace LorlaRel.NDK {
                 }
 
                 // Only layers that have a path are added to the viewer.
-                if (Elrevia.Delphi.Units.System.CompareStrings(job.Layer.Path, "") != 0) {
+                if (Borland.Delphi.Units.System.CompareStrings(job.Layer.Path, "") != 0) {
                     try {
                         owner.viewer.Add(job.Layer);
                     }
@@ -1834,37 +1834,37 @@ namespace LorlaRel.NDK {
                 lookahead.Execute(state.Source, separators, true);
                 if (state.Lookahead.Result.Count > 0) {
                     string key = state.Lookahead.Result.get_Strings(0);
-                    if (Elrevia.Delphi.Units.System.CompareStrings(key, Strings.ResourceStrings.ResolveString(581018)) == 0) {
+                    if (Borland.Delphi.Units.System.CompareStrings(key, Strings.ResourceStrings.ResolveString(581018)) == 0) {
                         break;
                     }
 
-                    if (Elrevia.Delphi.Units.System.CompareStrings(key, Strings.ResourceStrings.ResolveString(581034)) == 0) {
+                    if (Borland.Delphi.Units.System.CompareStrings(key, Strings.ResourceStrings.ResolveString(581034)) == 0) {
                         state.Current = state.Lookahead.Result.get_Strings(1);
                     }
-                    else if (Elrevia.Delphi.Units.System.CompareStrings(key, Strings.ResourceStrings.ResolveString(581062)) == 0) {
+                    else if (Borland.Delphi.Units.System.CompareStrings(key, Strings.ResourceStrings.ResolveString(581062)) == 0) {
                         state.Buffer = state.Lookahead.Result.get_Strings(1);
                     }
-                    else if (Elrevia.Delphi.Units.System.CompareStrings(key, Strings.ResourceStrings.ResolveString(581102)) == 0) {
+                    else if (Borland.Delphi.Units.System.CompareStrings(key, Strings.ResourceStrings.ResolveString(581102)) == 0) {
                         state.Position = ParsePoint(ref state, state.Lookahead.Result.get_Strings(1));
                     }
-                    else if (Elrevia.Delphi.Units.System.CompareStrings(key, Strings.ResourceStrings.ResolveString(581134)) == 0) {
+                    else if (Borland.Delphi.Units.System.CompareStrings(key, Strings.ResourceStrings.ResolveString(581134)) == 0) {
                         corner = ParsePoint(ref state, state.Lookahead.Result.get_Strings(1));
                         state.Bounds.XMin = corner.X;
                         state.Bounds.YMin = corner.Y;
                     }
-                    else if (Elrevia.Delphi.Units.System.CompareStrings(key, Strings.ResourceStrings.ResolveString(581180)) == 0) {
+                    else if (Borland.Delphi.Units.System.CompareStrings(key, Strings.ResourceStrings.ResolveString(581180)) == 0) {
                         corner = ParsePoint(ref state, state.Lookahead.Result.get_Strings(1));
                         state.Bounds.XMax = corner.X;
                         state.Bounds.YMax = corner.Y;
                     }
-                    else if (Elrevia.Delphi.Units.System.CompareStrings(key, Strings.ResourceStrings.ResolveString(581228)) == 0) {
+                    else if (Borland.Delphi.Units.System.CompareStrings(key, Strings.ResourceStrings.ResolveString(581228)) == 0) {
                         state.Scale = GisDefs.DotStrToFloat(state.Lookahead.Result.get_Strings(1));
                     }
-                    else if (Elrevia.Delphi.Units.System.CompareStrings(key, Strings.ResourceStrings.ResolveString(581266)) == 0) {
-                        state.Line = Elrevia.Vcl.Units.SysUtils.StrToInt(state.Lookahead.Result.get_Strings(1));
+                    else if (Borland.Delphi.Units.System.CompareStrings(key, Strings.ResourceStrings.ResolveString(581266)) == 0) {
+                        state.Line = Borland.Vcl.Units.SysUtils.StrToInt(state.Lookahead.Result.get_Strings(1));
                     }
-                    else if (Elrevia.Delphi.Units.System.CompareStrings(key, Strings.ResourceStrings.ResolveString(581300)) == 0) {
-                        state.Column = Elrevia.Vcl.Units.SysUtils.StrToInt(state.Lookahead.Result.get_Strings(1));
+                    else if (Borland.Delphi.Units.System.CompareStrings(key, Strings.ResourceStrings.ResolveString(581300)) == 0) {
+                        state.Column = Borland.Vcl.Units.SysUtils.StrToInt(state.Lookahead.Result.get_Strings(1));
                     }
 
                 }
@@ -1894,7 +1894,7 @@ namespace LorlaRel.NDK {
                     if (state.Tokenizer.Result.Count > 0) {
                         // The first path part must be the project key. The first line that does
                         // not match ends the section, and that line is consumed.
-                        if (Elrevia.Delphi.Units.System.CompareStrings(state.Tokenizer.Result.get_Strings(0), Strings.ResourceStrings.ResolveString(581336)) != 0) {
+                        if (Borland.Delphi.Units.System.CompareStrings(state.Tokenizer.Result.get_Strings(0), Strings.ResourceStrings.ResolveString(581336)) != 0) {
                             break;
                         }
 
@@ -1903,29 +1903,29 @@ namespace LorlaRel.NDK {
                         // must be contiguous. A name that reappears after another layer creates a
                         // second rule. Rules grow by one per new name, so count - 1 is always the
                         // current rule.
-                        if (Elrevia.Delphi.Units.System.CompareStrings(layerName, previousName) != 0) {
+                        if (Borland.Delphi.Units.System.CompareStrings(layerName, previousName) != 0) {
                             count++;
                             previousName = layerName;
                             state.Rules = ResizeArray(state.Rules, count);
                             state.Rules[count - 1].Name = layerName;
                         }
-                        else if (Elrevia.Delphi.Units.System.CompareStrings(state.Tokenizer.Result.get_Strings(2), Strings.ResourceStrings.ResolveString(581350)) == 0) {
+                        else if (Borland.Delphi.Units.System.CompareStrings(state.Tokenizer.Result.get_Strings(2), Strings.ResourceStrings.ResolveString(581350)) == 0) {
                             state.Rules[count - 1].Path = state.Lookahead.Result.get_Strings(1);
                         }
-                        else if (Elrevia.Delphi.Units.System.CompareStrings(state.Tokenizer.Result.get_Strings(2), Strings.ResourceStrings.ResolveString(581362)) == 0) {
+                        else if (Borland.Delphi.Units.System.CompareStrings(state.Tokenizer.Result.get_Strings(2), Strings.ResourceStrings.ResolveString(581362)) == 0) {
                             state.Rules[count - 1].Filter = state.Lookahead.Result.get_Strings(1);
                         }
-                        else if (Elrevia.Delphi.Units.System.CompareStrings(state.Tokenizer.Result.get_Strings(2), Strings.ResourceStrings.ResolveString(581388)) == 0) {
+                        else if (Borland.Delphi.Units.System.CompareStrings(state.Tokenizer.Result.get_Strings(2), Strings.ResourceStrings.ResolveString(581388)) == 0) {
                             // The layer is enabled only when the value matches one of the two
                             // accepted strings. Any other value, including an empty one, disables
                             // it.
-                            state.Rules[count - 1].Enabled = Elrevia.Delphi.Units.System.CompareStrings(state.Lookahead.Result.get_Strings(1), Strings.ResourceStrings.ResolveString(581410)) == 0 || Elrevia.Delphi.Units.System.CompareStrings(state.Lookahead.Result.get_Strings(1), Strings.ResourceStrings.ResolveString(581422)) == 0;
+                            state.Rules[count - 1].Enabled = Borland.Delphi.Units.System.CompareStrings(state.Lookahead.Result.get_Strings(1), Strings.ResourceStrings.ResolveString(581410)) == 0 || Borland.Delphi.Units.System.CompareStrings(state.Lookahead.Result.get_Strings(1), Strings.ResourceStrings.ResolveString(581422)) == 0;
                         }
-                        else if (Elrevia.Delphi.Units.System.CompareStrings(state.Tokenizer.Result.get_Strings(2), Strings.ResourceStrings.ResolveString(581428)) == 0 && state.Tokenizer.Result.Count > 3) {
-                            if (Elrevia.Delphi.Units.System.CompareStrings(state.Tokenizer.Result.get_Strings(3), Strings.ResourceStrings.ResolveString(581440)) == 0) {
+                        else if (Borland.Delphi.Units.System.CompareStrings(state.Tokenizer.Result.get_Strings(2), Strings.ResourceStrings.ResolveString(581428)) == 0 && state.Tokenizer.Result.Count > 3) {
+                            if (Borland.Delphi.Units.System.CompareStrings(state.Tokenizer.Result.get_Strings(3), Strings.ResourceStrings.ResolveString(581440)) == 0) {
                                 state.Rules[count - 1].MinScale = GisDefs.DotStrToFloat(state.Lookahead.Result.get_Strings(1));
                             }
-                            else if (Elrevia.Delphi.Units.System.CompareStrings(state.Tokenizer.Result.get_Strings(3), Strings.ResourceStrings.ResolveString(581450)) == 0) {
+                            else if (Borland.Delphi.Units.System.CompareStrings(state.Tokenizer.Result.get_Strings(3), Strings.ResourceStrings.ResolveString(581450)) == 0) {
                                 state.Rules[count - 1].MaxScale = GisDefs.DotStrToFloat(state.Lookahead.Result.get_Strings(1));
                             }
 
@@ -1953,7 +1953,7 @@ namespace LorlaRel.NDK {
                     separators[2] = '=';
                     lookahead.Execute(state.Source, separators, true);
                     if (state.Lookahead.Result.Count > 0) {
-                        if (Elrevia.Delphi.Units.System.CompareStrings(state.Lookahead.Result.get_Strings(0), Strings.ResourceStrings.ResolveString(581460)) == 0) {
+                        if (Borland.Delphi.Units.System.CompareStrings(state.Lookahead.Result.get_Strings(0), Strings.ResourceStrings.ResolveString(581460)) == 0) {
                             ReadDataset(ref state);
                         }
 
@@ -1962,7 +1962,7 @@ namespace LorlaRel.NDK {
                         // dataset section, so a project header on that same line is caught here
                         // instead of lost. ReadProject, by contrast, consumes the line that ends
                         // it, and the outer loop then reads a fresh line.
-                        if (Elrevia.Delphi.Units.System.CompareStrings(state.Lookahead.Result.get_Strings(0), Strings.ResourceStrings.ResolveString(581478)) == 0) {
+                        if (Borland.Delphi.Units.System.CompareStrings(state.Lookahead.Result.get_Strings(0), Strings.ResourceStrings.ResolveString(581478)) == 0) {
                             ReadProject(ref state);
                         }
 
@@ -1981,7 +1981,7 @@ namespace LorlaRel.NDK {
 
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
         [System.CLSCompliantAttribute(false)]
-        public class ImportProjectFactory : Elrevia.Delphi.ComponentClassType {
+        public class ImportProjectFactory : Borland.Delphi.ComponentClassType {
             public static DRAROVEL_ImportProject.ImportProjectFactory Instance;
 
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -3,10 +3,10 @@ namespace LorlaRel.NDK
 	using System;
 	using System.Runtime.InteropServices;
 
-	using Elrevia.Delphi;
-	using Elrevia.Vcl;
-	using static Elrevia.Delphi.Units.System;
-	using static Elrevia.Vcl.Units.SysUtils;
+	using Borland.Delphi;
+	using Borland.Vcl;
+	using static Borland.Delphi.Units.System;
+	using static Borland.Vcl.Units.SysUtils;
 
 	using LorlaRel.NDK.Units;
 

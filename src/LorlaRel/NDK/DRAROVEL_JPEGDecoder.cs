@@ -5,7 +5,7 @@ using System.IO;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
-using Elrevia.Vcl;
+using Borland.Vcl;
 
 namespace LorlaRel.NDK
 {
@@ -14,7 +14,7 @@ namespace LorlaRel.NDK
 	/// LoadFromStream/LoadFromFile takes the compressed data, Initialize decodes it, and
 	/// DecodeLine hands out rows as 24-bit BGR pixels, optionally reduced by Scale.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisFileJPEG")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisFileJPEG")]
 	public class DRAROVEL_JPEGDecoder : DRAROVEL_BaseObjectDisposable
 	{
 		private byte[] jpegData;
@@ -196,7 +196,7 @@ namespace LorlaRel.NDK
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void Free()
 		{
-			Elrevia.Delphi.TObjectHelper.Free(this);
+			Borland.Delphi.TObjectHelper.Free(this);
 		}
 
 		[ComVisible(false), CLSCompliant(false)]

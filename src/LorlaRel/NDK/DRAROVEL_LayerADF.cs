@@ -5,7 +5,7 @@ using System;
 /// <summary>
 ///   Grid layer reading tiled ADF raster files.
 /// </summary>
-[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerADF")]
+[Borland.Delphi.TUnitName("LorlaRel.NDK.GisLayerADF")]
 public class DRAROVEL_LayerADF : LorlaRel.NDK.DRAROVEL_LayerPixel
 {
   [System.Runtime.InteropServices.ComVisible(false)]
@@ -37,12 +37,12 @@ public class DRAROVEL_LayerADF : LorlaRel.NDK.DRAROVEL_LayerPixel
   private const System.UInt16 FILE_MODE_READ = 0;
 
   internal System.String dataFilePath;
-  internal Elrevia.Vcl.TFileStream tileIndexStream;
+  internal Borland.Vcl.TFileStream tileIndexStream;
   internal System.Int32 TileWidth;
   internal System.Int32 TileHeight;
   internal System.Int32 TilesAcross;
   internal System.Int32 HeaderReserved;
-  internal Elrevia.Vcl.TList tiles;
+  internal Borland.Vcl.TList tiles;
   internal System.UInt32 PixelType;
   internal System.Int32 CachedLine;
   internal System.Single[] LineBuffer;
@@ -65,7 +65,7 @@ public class DRAROVEL_LayerADF : LorlaRel.NDK.DRAROVEL_LayerPixel
     System.Int32 rowBytes = (width + 7) / 8;
     System.Byte[] row = new System.Byte[Math.Max(rowBytes, 0)];
     LorlaRel.NDK.DRAROVEL_FileTIFF_StripInfo64 strip = tile.StripInfos[0];
-    fileStream.Seek(strip.StripOffsets + (System.Int64)(System.UInt32)(_linenr * rowBytes), Elrevia.Vcl.TSeekOrigin.soBeginning);
+    fileStream.Seek(strip.StripOffsets + (System.Int64)(System.UInt32)(_linenr * rowBytes), Borland.Vcl.TSeekOrigin.soBeginning);
     fileStream.Read(ref row, rowBytes);
     System.Int32 byteIdx = 0;
     System.Int32 pos = _offset;
@@ -94,7 +94,7 @@ public class DRAROVEL_LayerADF : LorlaRel.NDK.DRAROVEL_LayerPixel
     System.Int32 rowBytes = (width + 1) / 2;
     System.Byte[] row = new System.Byte[Math.Max(rowBytes, 0)];
     LorlaRel.NDK.DRAROVEL_FileTIFF_StripInfo64 strip = tile.StripInfos[0];
-    fileStream.Seek(strip.StripOffsets + (System.Int64)(System.UInt32)(_linenr * rowBytes), Elrevia.Vcl.TSeekOrigin.soBeginning);
+    fileStream.Seek(strip.StripOffsets + (System.Int64)(System.UInt32)(_linenr * rowBytes), Borland.Vcl.TSeekOrigin.soBeginning);
     fileStream.Read(ref row, rowBytes);
     for (System.Int32 i = 0; i < width; i++)
     {
@@ -110,7 +110,7 @@ public class DRAROVEL_LayerADF : LorlaRel.NDK.DRAROVEL_LayerPixel
     System.Int32 width = tile.BitsPerSample;
     System.Byte[] row = new System.Byte[Math.Max(width, 0)];
     LorlaRel.NDK.DRAROVEL_FileTIFF_StripInfo64 strip = tile.StripInfos[0];
-    fileStream.Seek(strip.StripOffsets + (System.Int64)(System.UInt32)(_linenr * width), Elrevia.Vcl.TSeekOrigin.soBeginning);
+    fileStream.Seek(strip.StripOffsets + (System.Int64)(System.UInt32)(_linenr * width), Borland.Vcl.TSeekOrigin.soBeginning);
     fileStream.Read(ref row, width);
     for (System.Int32 i = 0; i < width; i++)
     {
@@ -127,7 +127,7 @@ public class DRAROVEL_LayerADF : LorlaRel.NDK.DRAROVEL_LayerPixel
     System.Int32 rowBytes = width << 1;
     System.Byte[] row = new System.Byte[Math.Max(rowBytes, 0)];
     LorlaRel.NDK.DRAROVEL_FileTIFF_StripInfo64 strip = tile.StripInfos[0];
-    fileStream.Seek(strip.StripOffsets + (System.Int64)(System.UInt32)(_linenr * rowBytes), Elrevia.Vcl.TSeekOrigin.soBeginning);
+    fileStream.Seek(strip.StripOffsets + (System.Int64)(System.UInt32)(_linenr * rowBytes), Borland.Vcl.TSeekOrigin.soBeginning);
     fileStream.Read(ref row, rowBytes);
     for (System.Int32 i = 0; i < width; i++)
     {
@@ -143,7 +143,7 @@ public class DRAROVEL_LayerADF : LorlaRel.NDK.DRAROVEL_LayerPixel
     System.Int32 rowBytes = width << 2;
     System.Byte[] row = new System.Byte[Math.Max(rowBytes, 0)];
     LorlaRel.NDK.DRAROVEL_FileTIFF_StripInfo64 strip = tile.StripInfos[0];
-    fileStream.Seek(strip.StripOffsets + (System.Int64)(System.UInt32)(_linenr * (TileWidth << 2)), Elrevia.Vcl.TSeekOrigin.soBeginning);
+    fileStream.Seek(strip.StripOffsets + (System.Int64)(System.UInt32)(_linenr * (TileWidth << 2)), Borland.Vcl.TSeekOrigin.soBeginning);
     fileStream.Read(ref row, rowBytes);
     for (System.Int32 i = 0; i < width; i++)
     {
@@ -157,7 +157,7 @@ public class DRAROVEL_LayerADF : LorlaRel.NDK.DRAROVEL_LayerPixel
     System.Int32 pos = _offset;
     System.Int32 dataSize = (System.Int32)tile.StripInfos[0].StripByteCounts;
     System.Byte[] data = new System.Byte[Math.Max(dataSize, 0)];
-    fileStream.Seek(tile.StripInfos[0].StripOffsets, Elrevia.Vcl.TSeekOrigin.soBeginning);
+    fileStream.Seek(tile.StripInfos[0].StripOffsets, Borland.Vcl.TSeekOrigin.soBeginning);
     fileStream.Read(ref data, dataSize);
     System.Int32 remaining = tile.BitsPerSample;
     System.Int32 line = 0;
@@ -183,7 +183,7 @@ public class DRAROVEL_LayerADF : LorlaRel.NDK.DRAROVEL_LayerPixel
         literalPos = readPos;
         readPos += 2 * runLength;
         if (readPos > dataSize)
-          Elrevia.Vcl.Units.SysUtils.Abort();
+          Borland.Vcl.Units.SysUtils.Abort();
         literal = true;
       }
       if (runLength > 0)
@@ -243,7 +243,7 @@ public class DRAROVEL_LayerADF : LorlaRel.NDK.DRAROVEL_LayerPixel
     System.Int32 pos = _offset;
     System.Int32 dataSize = (System.Int32)tile.StripInfos[0].StripByteCounts;
     System.Byte[] data = new System.Byte[Math.Max(dataSize, 0)];
-    fileStream.Seek(tile.StripInfos[0].StripOffsets, Elrevia.Vcl.TSeekOrigin.soBeginning);
+    fileStream.Seek(tile.StripInfos[0].StripOffsets, Borland.Vcl.TSeekOrigin.soBeginning);
     fileStream.Read(ref data, dataSize);
     System.Int32 remaining = tile.BitsPerSample;
     System.Int32 line = 0;
@@ -268,7 +268,7 @@ public class DRAROVEL_LayerADF : LorlaRel.NDK.DRAROVEL_LayerPixel
         literalPos = readPos;
         readPos += runLength;
         if (readPos > dataSize)
-          Elrevia.Vcl.Units.SysUtils.Abort();
+          Borland.Vcl.Units.SysUtils.Abort();
         literal = true;
       }
       if (runLength > 0)
@@ -324,7 +324,7 @@ public class DRAROVEL_LayerADF : LorlaRel.NDK.DRAROVEL_LayerPixel
     System.Int32 pos = _offset;
     System.Int32 dataSize = (System.Int32)tile.StripInfos[0].StripByteCounts;
     System.Byte[] data = new System.Byte[Math.Max(dataSize, 0)];
-    fileStream.Seek(tile.StripInfos[0].StripOffsets, Elrevia.Vcl.TSeekOrigin.soBeginning);
+    fileStream.Seek(tile.StripInfos[0].StripOffsets, Borland.Vcl.TSeekOrigin.soBeginning);
     fileStream.Read(ref data, dataSize);
     System.Int32 remaining = tile.BitsPerSample;
     System.Int32 line = 0;
@@ -400,7 +400,7 @@ public class DRAROVEL_LayerADF : LorlaRel.NDK.DRAROVEL_LayerPixel
     System.Int32 remaining = tile.BitsPerSample;
     System.Int32 dataSize = (System.Int32)tile.StripInfos[0].StripByteCounts;
     System.Byte[] data = new System.Byte[Math.Max(dataSize, 0)];
-    fileStream.Seek(tile.StripInfos[0].StripOffsets, Elrevia.Vcl.TSeekOrigin.soBeginning);
+    fileStream.Seek(tile.StripInfos[0].StripOffsets, Borland.Vcl.TSeekOrigin.soBeginning);
     fileStream.Read(ref data, dataSize);
     System.Int32 readPos = 0;
     System.Int32 line = 0;
@@ -526,7 +526,7 @@ public class DRAROVEL_LayerADF : LorlaRel.NDK.DRAROVEL_LayerPixel
     }
     catch (System.Exception ex)
     {
-      Elrevia.Delphi.Units.System.ExceptionObject = ex;
+      Borland.Delphi.Units.System.ExceptionObject = ex;
       throw new LorlaRel.NDK.EGIS_Exception(LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEREAD, Path, 0);
     }
   }
@@ -572,15 +572,15 @@ public class DRAROVEL_LayerADF : LorlaRel.NDK.DRAROVEL_LayerPixel
         tile.BitsPerSample = TileWidth - (tileRight - FBitWidth);
       else
         tile.BitsPerSample = TileWidth;
-      tileIndexStream.Seek((System.Int64)(100 + (_tileIdx << 3)), Elrevia.Vcl.TSeekOrigin.soBeginning);
+      tileIndexStream.Seek((System.Int64)(100 + (_tileIdx << 3)), Borland.Vcl.TSeekOrigin.soBeginning);
       tileIndexStream.Read(ref rawLong, 4);
       tile.StripInfos[0].StripOffsets = (System.Int64)(LorlaRel.NDK.Units.GisLayerPixel.SwapLongInt(rawLong) << 1);
       tileIndexStream.Read(ref rawLong, 4);
       tile.StripInfos[0].StripByteCounts = (System.Int64)(LorlaRel.NDK.Units.GisLayerPixel.SwapLongInt(rawLong) << 1);
-      fileStream.Seek(tile.StripInfos[0].StripOffsets, Elrevia.Vcl.TSeekOrigin.soBeginning);
+      fileStream.Seek(tile.StripInfos[0].StripOffsets, Borland.Vcl.TSeekOrigin.soBeginning);
       fileStream.Read(ref rawShort, 2);
       rawShort = LorlaRel.NDK.Units.GisLayerPixel.SwapSmallInt(rawShort);
-      fileStream.Seek(tile.StripInfos[0].StripOffsets + 2, Elrevia.Vcl.TSeekOrigin.soBeginning);
+      fileStream.Seek(tile.StripInfos[0].StripOffsets + 2, Borland.Vcl.TSeekOrigin.soBeginning);
       fileStream.Read(ref tile.Compression, 1);
       if (PixelType == 1)
       {
@@ -697,7 +697,7 @@ public class DRAROVEL_LayerADF : LorlaRel.NDK.DRAROVEL_LayerPixel
     try
     {
       ext = LorlaRel.NDK.Units.GisDefs.GetFileExt(Path);
-      if (Elrevia.Delphi.Units.System.CompareStrings(ext, Strings.ResourceStrings.ResolveString(373156)) == 0)
+      if (Borland.Delphi.Units.System.CompareStrings(ext, Strings.ResourceStrings.ResolveString(373156)) == 0)
       {
         dir = LorlaRel.NDK.Units.GisDefs.GetFileDir(Path);
         if (dir[LorlaRel.NDK.Units.GisDefs.StringLast(dir) - 1] != '\\')
@@ -710,7 +710,7 @@ public class DRAROVEL_LayerADF : LorlaRel.NDK.DRAROVEL_LayerPixel
         try
         {
           fileStream = new LorlaRel.NDK.DRAROVEL_BufferedFileStream(fileName, LorlaRel.NDK.DRAROVEL_StreamMode.gisStreamRead);
-          fileStream.Seek(16, Elrevia.Vcl.TSeekOrigin.soBeginning);
+          fileStream.Seek(16, Borland.Vcl.TSeekOrigin.soBeginning);
           fileStream.Read(ref cellType, 4);
           PixelType = LorlaRel.NDK.Units.GisLayerPixel.SwapLongInt(cellType);
           if (PixelType == 1)
@@ -724,17 +724,17 @@ public class DRAROVEL_LayerADF : LorlaRel.NDK.DRAROVEL_LayerPixel
             }
             else
             {
-              Elrevia.Vcl.Units.SysUtils.Abort();
+              Borland.Vcl.Units.SysUtils.Abort();
             }
 
           Params.Pixel.GridNoValue = FNoDataValue;
           redTransp[0] = true;
           greenTransp[0] = true;
           blueTransp[0] = true;
-          fileStream.Seek(256, Elrevia.Vcl.TSeekOrigin.soBeginning);
+          fileStream.Seek(256, Borland.Vcl.TSeekOrigin.soBeginning);
           scaleX = readDoubleBE();
           scaleY = -readDoubleBE();
-          fileStream.Seek(288, Elrevia.Vcl.TSeekOrigin.soBeginning);
+          fileStream.Seek(288, Borland.Vcl.TSeekOrigin.soBeginning);
           fileStream.Read(ref headerValue, 4);
           TilesAcross = (System.Int32)LorlaRel.NDK.Units.GisLayerPixel.SwapLongInt(headerValue);
           fileStream.Read(ref headerValue, 4);
@@ -749,7 +749,7 @@ public class DRAROVEL_LayerADF : LorlaRel.NDK.DRAROVEL_LayerPixel
         {
           System.Object headerStream = fileStream;
           LorlaRel.NDK.Units.GisDefs.FreeObject(ref headerStream);
-          fileStream = headerStream as Elrevia.Vcl.TStream;
+          fileStream = headerStream as Borland.Vcl.TStream;
         }
       }
       else
@@ -769,7 +769,7 @@ public class DRAROVEL_LayerADF : LorlaRel.NDK.DRAROVEL_LayerPixel
         {
           System.Object statsStream = fileStream;
           LorlaRel.NDK.Units.GisDefs.FreeObject(ref statsStream);
-          fileStream = statsStream as Elrevia.Vcl.TStream;
+          fileStream = statsStream as Borland.Vcl.TStream;
         }
       }
       else
@@ -794,16 +794,16 @@ public class DRAROVEL_LayerADF : LorlaRel.NDK.DRAROVEL_LayerPixel
           {
             System.Object boundsStream = fileStream;
             LorlaRel.NDK.Units.GisDefs.FreeObject(ref boundsStream);
-            fileStream = boundsStream as Elrevia.Vcl.TStream;
+            fileStream = boundsStream as Borland.Vcl.TStream;
           }
         }
         catch (System.Exception ex)
         {
-          Elrevia.Delphi.Units.System.ExceptionObject = ex;
+          Borland.Delphi.Units.System.ExceptionObject = ex;
           scaleX = 0;
           scaleY = 0;
           FExtent = emptyExtent;
-          Elrevia.Delphi.Units.System.ExceptionObject = null;
+          Borland.Delphi.Units.System.ExceptionObject = null;
         }
       }
       else
@@ -818,7 +818,7 @@ public class DRAROVEL_LayerADF : LorlaRel.NDK.DRAROVEL_LayerPixel
         {
           fileStream = new LorlaRel.NDK.DRAROVEL_FileStream(fileName, FILE_MODE_READ);
           tileIndexStream = new LorlaRel.NDK.DRAROVEL_FileStream(dataFilePath, FILE_MODE_READ);
-          tiles = new Elrevia.Vcl.TList();
+          tiles = new Borland.Vcl.TList();
           for (System.Int32 i = 0; i < TilesAcross; i++)
           {
             tiles.Add(new DelphiInterop4.DelphiObject());
@@ -826,8 +826,8 @@ public class DRAROVEL_LayerADF : LorlaRel.NDK.DRAROVEL_LayerPixel
         }
         catch (System.Exception ex)
         {
-          Elrevia.Delphi.Units.System.ExceptionObject = ex;
-          Elrevia.Vcl.Units.SysUtils.Abort();
+          Borland.Delphi.Units.System.ExceptionObject = ex;
+          Borland.Vcl.Units.SysUtils.Abort();
         }
       }
       else
@@ -836,7 +836,7 @@ public class DRAROVEL_LayerADF : LorlaRel.NDK.DRAROVEL_LayerPixel
       }
       realBitCount = 24;
       colorsNo = 0;
-      bitmapInfo.bmiHeader.biSize = (System.UInt32)sizeof(Elrevia.Vcl.tagBITMAPINFOHEADER);
+      bitmapInfo.bmiHeader.biSize = (System.UInt32)sizeof(Borland.Vcl.tagBITMAPINFOHEADER);
       bitmapInfo.bmiHeader.biWidth = 0;
       bitmapInfo.bmiHeader.biHeight = 0;
       bitmapInfo.bmiHeader.biPlanes = 1;
@@ -849,15 +849,15 @@ public class DRAROVEL_LayerADF : LorlaRel.NDK.DRAROVEL_LayerPixel
       bitmapInfo.bmiHeader.biClrImportant = 0;
       intBitCount = 24;
       if (scaleX == 0 || scaleY == 0)
-        Elrevia.Vcl.Units.SysUtils.Abort();
+        Borland.Vcl.Units.SysUtils.Abort();
       FBitHeight = (System.Int32)Math.Round((FExtent.YMax - FExtent.YMin) / -scaleY);
       FBitWidth = (System.Int32)Math.Round((FExtent.XMax - FExtent.XMin) / scaleX);
       realLineWidth = (FBitWidth * realBitCount + 7) / 8;
       intLineWidth = FBitWidth * 3;
       if (TileWidth <= 0 || TileHeight <= 0 || TilesAcross <= 0)
-        Elrevia.Vcl.Units.SysUtils.Abort();
+        Borland.Vcl.Units.SysUtils.Abort();
       if ((System.Int64)TilesAcross * TileWidth > System.Int32.MaxValue || (System.Int64)TilesAcross * TileWidth < FBitWidth)
-        Elrevia.Vcl.Units.SysUtils.Abort();
+        Borland.Vcl.Units.SysUtils.Abort();
       System.Int32 bufferSize = TilesAcross * TileWidth;
       System.Single[] newBuffer = new System.Single[Math.Max(bufferSize, 0)];
       if (bufferSize > 0 && LineBuffer != null)
@@ -880,7 +880,7 @@ public class DRAROVEL_LayerADF : LorlaRel.NDK.DRAROVEL_LayerPixel
       System.Object[] infoArgs = new System.Object[2];
       infoArgs[0] = FBitWidth;
       infoArgs[1] = FBitHeight;
-      FFileInfo = Elrevia.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(373314), infoArgs);
+      FFileInfo = Borland.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(373314), infoArgs);
       if (PixelType == 1)
         FFileInfo += Strings.ResourceStrings.ResolveString(373392);
       else
@@ -888,14 +888,14 @@ public class DRAROVEL_LayerADF : LorlaRel.NDK.DRAROVEL_LayerPixel
     }
     catch (System.Exception ex)
     {
-      Elrevia.Delphi.Units.System.ExceptionObject = ex;
+      Borland.Delphi.Units.System.ExceptionObject = ex;
       throw new LorlaRel.NDK.EGIS_Exception(LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEREAD, Path, 0);
     }
   }
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   protected internal override System.Int32 GetRawLine(ref System.Byte[] _buffer, [System.Runtime.InteropServices.In] System.Int32 _offset, [System.Runtime.InteropServices.In] System.Int32 _linenr, [System.Runtime.InteropServices.In] System.Int32 _start, [System.Runtime.InteropServices.In] System.Int32 _bytes)
   {
-    Elrevia.Vcl.TColor color;
+    Borland.Vcl.TColor color;
     System.Int32 last = _bytes / 3;
     if (CachedLine != _linenr)
       lineToBuffer(_linenr);
@@ -936,7 +936,7 @@ public class DRAROVEL_LayerADF : LorlaRel.NDK.DRAROVEL_LayerPixel
     return _bytes;
   }
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-  protected internal override System.Boolean ContainsPoint([System.Runtime.InteropServices.In] Elrevia.Vcl.TPoint _pt, [System.Runtime.InteropServices.In] System.Double[] _ar)
+  protected internal override System.Boolean ContainsPoint([System.Runtime.InteropServices.In] Borland.Vcl.TPoint _pt, [System.Runtime.InteropServices.In] System.Double[] _ar)
   {
     if (CachedLine != _pt.Y)
       lineToBuffer(_pt.Y);
@@ -985,7 +985,7 @@ public class DRAROVEL_LayerADF : LorlaRel.NDK.DRAROVEL_LayerPixel
       if (accumulator >= 1)
       {
         accumulator--;
-        fileStream.Seek(rowBytes * row, Elrevia.Vcl.TSeekOrigin.soBeginning);
+        fileStream.Seek(rowBytes * row, Borland.Vcl.TSeekOrigin.soBeginning);
         for (System.Int32 i = 0; i < FBitWidth; i++)
         {
           fileStream.Read(ref LineBuffer[i], 4);
@@ -1047,7 +1047,7 @@ public class DRAROVEL_LayerADF : LorlaRel.NDK.DRAROVEL_LayerPixel
     {
       fileStream = new LorlaRel.NDK.DRAROVEL_FileStream(Path, FILE_MODE_READ);
       tileIndexStream = new LorlaRel.NDK.DRAROVEL_FileStream(dataFilePath, FILE_MODE_READ);
-      tiles = new Elrevia.Vcl.TList();
+      tiles = new Borland.Vcl.TList();
       for (System.Int32 i = 0; i < TilesAcross; i++)
       {
         tiles.Add(new DelphiInterop4.DelphiObject());
@@ -1073,13 +1073,13 @@ public class DRAROVEL_LayerADF : LorlaRel.NDK.DRAROVEL_LayerPixel
       }
       System.Object tileList = tiles;
       LorlaRel.NDK.Units.GisDefs.FreeObject(ref tileList);
-      tiles = tileList as Elrevia.Vcl.TList;
+      tiles = tileList as Borland.Vcl.TList;
       System.Object indexStream = tileIndexStream;
       LorlaRel.NDK.Units.GisDefs.FreeObject(ref indexStream);
-      tileIndexStream = indexStream as Elrevia.Vcl.TFileStream;
+      tileIndexStream = indexStream as Borland.Vcl.TFileStream;
       System.Object dataStream = fileStream;
       LorlaRel.NDK.Units.GisDefs.FreeObject(ref dataStream);
-      fileStream = dataStream as Elrevia.Vcl.TStream;
+      fileStream = dataStream as Borland.Vcl.TStream;
     }
   }
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -2,12 +2,12 @@ using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 
-using Elrevia.Vcl;
+using Borland.Vcl;
 using LayerListModels;
 using LorlaRel.NDK.Units;
 
-using DelphiSystem = Elrevia.Delphi.Units.System;
-using SysUtils = Elrevia.Vcl.Units.SysUtils;
+using DelphiSystem = Borland.Delphi.Units.System;
+using SysUtils = Borland.Vcl.Units.SysUtils;
 
 namespace LorlaRel.NDK
 {

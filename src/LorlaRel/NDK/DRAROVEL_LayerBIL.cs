@@ -1,8 +1,8 @@
 using System ;
 using System.Runtime.InteropServices;
 using System.IO ;
-using Elrevia.Delphi ;
-using Elrevia.Vcl ;
+using Borland.Delphi ;
+using Borland.Vcl ;
 
 using LorlaRel.NDK ;
 using LorlaRel.NDK.Units ;
@@ -10,7 +10,7 @@ using FileStreamModels ;
 
 namespace LorlaRel.NDK
 {
-    [Elrevia.Delphi.TUnitName( "LorlaRel.NDK.GisLayerBIL" )]
+    [Borland.Delphi.TUnitName( "LorlaRel.NDK.GisLayerBIL" )]
     /// <summary>
     /// DRAROVEL_LayerBIL class for internal use only.
     /// </summary>
@@ -104,12 +104,12 @@ namespace LorlaRel.NDK
                     {
                         readHeaderLine( ref state ) ;
                         if( GisDefs.IsStringEmpty( state.Lines[ 0 ] ) ) break ;
-                        if( 0 == Elrevia.Delphi.Units.System.CompareStrings(
+                        if( 0 == Borland.Delphi.Units.System.CompareStrings(
                                    state.Lines[ 0 ],
                                    Strings.ResourceStrings.ResolveString( 392374 )
                                  ) )
                         {
-                            if( 0 == Elrevia.Delphi.Units.System.CompareStrings(
+                            if( 0 == Borland.Delphi.Units.System.CompareStrings(
                                        state.Lines[ 1 ],
                                        Strings.ResourceStrings.ResolveString( 392396 )
                                      ) )
@@ -117,48 +117,48 @@ namespace LorlaRel.NDK
                             else
                                 SwapBytes = false ;
                         }
-                        else if( 0 == Elrevia.Delphi.Units.System.CompareStrings(
+                        else if( 0 == Borland.Delphi.Units.System.CompareStrings(
                                         state.Lines[ 0 ],
                                         Strings.ResourceStrings.ResolveString( 392402 )
                                       ) )
                         {
-                            if( 0 != Elrevia.Delphi.Units.System.CompareStrings(
+                            if( 0 != Borland.Delphi.Units.System.CompareStrings(
                                        state.Lines[ 1 ],
                                        Strings.ResourceStrings.ResolveString( 392418 )
                                      ) )
                                 return Res ;
                         }
-                        else if( 0 == Elrevia.Delphi.Units.System.CompareStrings(
+                        else if( 0 == Borland.Delphi.Units.System.CompareStrings(
                                         state.Lines[ 0 ],
                                         Strings.ResourceStrings.ResolveString( 392428 )
                                       ) )
-                           ImageHeight = Elrevia.Vcl.Units.SysUtils.StrToInt( state.Lines[ 1 ] ) ;
-                        else if( 0 == Elrevia.Delphi.Units.System.CompareStrings(
+                           ImageHeight = Borland.Vcl.Units.SysUtils.StrToInt( state.Lines[ 1 ] ) ;
+                        else if( 0 == Borland.Delphi.Units.System.CompareStrings(
                                         state.Lines[ 0 ],
                                         Strings.ResourceStrings.ResolveString( 392442 )
                                       ) )
-                           ImageWidth = Elrevia.Vcl.Units.SysUtils.StrToInt( state.Lines[ 1 ] ) ;
-                        else if( 0 == Elrevia.Delphi.Units.System.CompareStrings(
+                           ImageWidth = Borland.Vcl.Units.SysUtils.StrToInt( state.Lines[ 1 ] ) ;
+                        else if( 0 == Borland.Delphi.Units.System.CompareStrings(
                                         state.Lines[ 0 ],
                                         Strings.ResourceStrings.ResolveString( 392456 )
                                       ) )
                            dValueX   =  GisDefs.DotStrToFloat( state.Lines[ 1 ] ) ;
-                        else if( 0 == Elrevia.Delphi.Units.System.CompareStrings(
+                        else if( 0 == Borland.Delphi.Units.System.CompareStrings(
                                         state.Lines[ 0 ],
                                         Strings.ResourceStrings.ResolveString( 392472 )
                                       ) )
                            dValueY   =  GisDefs.DotStrToFloat( state.Lines[ 1 ] ) ;
-                        else if( 0 == Elrevia.Delphi.Units.System.CompareStrings(
+                        else if( 0 == Borland.Delphi.Units.System.CompareStrings(
                                         state.Lines[ 0 ],
                                         Strings.ResourceStrings.ResolveString( 392488 )
                                       ) )
                            scaleX    =  GisDefs.DotStrToFloat( state.Lines[ 1 ] ) ;
-                        else if( 0 == Elrevia.Delphi.Units.System.CompareStrings(
+                        else if( 0 == Borland.Delphi.Units.System.CompareStrings(
                                         state.Lines[ 0 ],
                                         Strings.ResourceStrings.ResolveString( 392500 )
                                       ) )
                            scaleY   =  -GisDefs.DotStrToFloat( state.Lines[ 1 ] ) ;
-                        else if( 0 == Elrevia.Delphi.Units.System.CompareStrings(
+                        else if( 0 == Borland.Delphi.Units.System.CompareStrings(
                                         state.Lines[ 0 ],
                                         Strings.ResourceStrings.ResolveString( 392512 )
                                       ) )
@@ -167,31 +167,31 @@ namespace LorlaRel.NDK
                                            GisDefs.DotStrToFloat( state.Lines[ 1 ] ) ;
                            Params.Pixel.GridNoValue = FNoDataValue ;
                         }
-                        else if( 0 == Elrevia.Delphi.Units.System.CompareStrings(
+                        else if( 0 == Borland.Delphi.Units.System.CompareStrings(
                                         state.Lines[ 0 ],
                                         Strings.ResourceStrings.ResolveString( 392528 )
                                       ) )
-                           FBandsCount = Elrevia.Vcl.Units.SysUtils.StrToInt( state.Lines[ 1 ] ) ;
-                        else if( 0 == Elrevia.Delphi.Units.System.CompareStrings(
+                           FBandsCount = Borland.Vcl.Units.SysUtils.StrToInt( state.Lines[ 1 ] ) ;
+                        else if( 0 == Borland.Delphi.Units.System.CompareStrings(
                                         state.Lines[ 0 ],
                                         Strings.ResourceStrings.ResolveString( 392544 )
                                       ) )
-                           realBitCount = Elrevia.Vcl.Units.SysUtils.StrToInt( state.Lines[ 1 ] ) ;
-                        else if( 0 == Elrevia.Delphi.Units.System.CompareStrings(
+                           realBitCount = Borland.Vcl.Units.SysUtils.StrToInt( state.Lines[ 1 ] ) ;
+                        else if( 0 == Borland.Delphi.Units.System.CompareStrings(
                                         state.Lines[ 0 ],
                                         Strings.ResourceStrings.ResolveString( 392558 )
                                       ) )
-                           HeaderOffset = Elrevia.Vcl.Units.SysUtils.StrToInt( state.Lines[ 1 ] ) ;
-                        else if( 0 == Elrevia.Delphi.Units.System.CompareStrings(
+                           HeaderOffset = Borland.Vcl.Units.SysUtils.StrToInt( state.Lines[ 1 ] ) ;
+                        else if( 0 == Borland.Delphi.Units.System.CompareStrings(
                                         state.Lines[ 0 ],
                                         Strings.ResourceStrings.ResolveString( 392586 )
                                       ) )
-                           LineBytes = Elrevia.Vcl.Units.SysUtils.StrToInt( state.Lines[ 1 ] ) ;
-                        else if( 0 == Elrevia.Delphi.Units.System.CompareStrings(
+                           LineBytes = Borland.Vcl.Units.SysUtils.StrToInt( state.Lines[ 1 ] ) ;
+                        else if( 0 == Borland.Delphi.Units.System.CompareStrings(
                                         state.Lines[ 0 ],
                                         Strings.ResourceStrings.ResolveString( 392616 )
                                       ) )
-                           SkipBytes = Elrevia.Vcl.Units.SysUtils.StrToInt( state.Lines[ 1 ] ) ;
+                           SkipBytes = Borland.Vcl.Units.SysUtils.StrToInt( state.Lines[ 1 ] ) ;
                     }
                     while( !GisDefs.IsStringEmpty( state.Lines[ 0 ] ) );
                 }
@@ -323,7 +323,7 @@ namespace LorlaRel.NDK
                 else
                     sExt = "" ;
 
-                if( 0 == Elrevia.Delphi.Units.System.CompareStrings(
+                if( 0 == Borland.Delphi.Units.System.CompareStrings(
                            sExt, Strings.ResourceStrings.ResolveString( 392644 )
                          ) )
                 {
@@ -346,7 +346,7 @@ namespace LorlaRel.NDK
                         ) ;
                     }
                 }
-                else if( 0 == Elrevia.Delphi.Units.System.CompareStrings(
+                else if( 0 == Borland.Delphi.Units.System.CompareStrings(
                                 sExt, Strings.ResourceStrings.ResolveString( 392708 )
                               ) )
                 {
@@ -407,7 +407,7 @@ namespace LorlaRel.NDK
                 if( GisDefs.SafeFileExists( Path ) )
                     FAge = ( DateTime ) GisDefs.GisFileAge( Path ) ;
 
-                FFileInfo = Elrevia.Vcl.Units.SysUtils.Format(
+                FFileInfo = Borland.Vcl.Units.SysUtils.Format(
                               Strings.ResourceStrings.ResolveString( 392772 ),
                               new object[]{
                                 FBitWidth,FBitHeight,StoredBitCount,FBandsCount
@@ -1052,8 +1052,8 @@ namespace LorlaRel.NDK
                     else
                         _state.Lines[ part ] =
                           _state.Lines[ part ] +
-                          Elrevia.Delphi.Units.System.CharToString(
-                            Elrevia.Delphi.Units.System.UpCase( line[ i - 1 ] )
+                          Borland.Delphi.Units.System.CharToString(
+                            Borland.Delphi.Units.System.UpCase( line[ i - 1 ] )
                           ) ;
                 }
             }

@@ -3,7 +3,7 @@ namespace LorlaRel.NDK
     /// <summary>
     /// Pixel layer holding BT grid files.
     /// </summary>
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerBT")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisLayerBT")]
     public class DRAROVEL_LayerBT : LorlaRel.NDK.DRAROVEL_LayerPixel
     {
         internal ushort SampleFormat;
@@ -55,7 +55,7 @@ namespace LorlaRel.NDK
                 newHeader.Item.AllocateSignature();
                 DRAROVEL_Extent me = LorlaRel.NDK.Units.GisDefs.GisExtent(0, 0, 0, 0);
                 string s = LorlaRel.NDK.Units.GisDefs.GetFileExt(Path);
-                if (Elrevia.Delphi.Units.System.CompareStrings(s,
+                if (Borland.Delphi.Units.System.CompareStrings(s,
                     global::Strings.ResourceStrings.ResolveString(373494))
                     == 0) {
                     FName = LorlaRel.NDK.Units.GisDefs.GetPathNoExt(Path) +
@@ -65,7 +65,7 @@ namespace LorlaRel.NDK
                 colorsNo = 0;
                 bitmapInfo.bmiHeader.biSize =
                     (uint)System.Runtime.InteropServices.Marshal.SizeOf(
-                    typeof(Elrevia.Vcl.tagBITMAPINFOHEADER));
+                    typeof(Borland.Vcl.tagBITMAPINFOHEADER));
                 bitmapInfo.bmiHeader.biWidth = 0;
                 bitmapInfo.bmiHeader.biHeight = 0;
                 bitmapInfo.bmiHeader.biPlanes = 1;
@@ -142,7 +142,7 @@ namespace LorlaRel.NDK
                 if (LorlaRel.NDK.Units.GisDefs.SafeFileExists(Path)) {
                     FAge = (System.DateTime)LorlaRel.NDK.Units.GisDefs.GisFileAge(Path);
                 }
-                FFileInfo = Elrevia.Vcl.Units.SysUtils.Format(
+                FFileInfo = Borland.Vcl.Units.SysUtils.Format(
                     global::Strings.ResourceStrings.ResolveString(373516),
                     new object[] { (object)FBitWidth, (object)FBitHeight });
                 if (SampleFormat == 2) {
@@ -152,7 +152,7 @@ namespace LorlaRel.NDK
                 }
             } catch (System.Exception ex) {
                 object exObject = ex;
-                Elrevia.Delphi.Units.System.ExceptionObject =
+                Borland.Delphi.Units.System.ExceptionObject =
                     (System.Exception)exObject;
                 // Any failure while reading, including the checks above, surfaces as a single
                 // file-read error. The original exception is kept in ExceptionObject.
@@ -207,7 +207,7 @@ namespace LorlaRel.NDK
                 int range = _bytes / 3;
                 int pos, idx;
                 int i;
-                Elrevia.Vcl.TColor idx2rgb;
+                Borland.Vcl.TColor idx2rgb;
                 int band1byteposy = (int)(FBitHeight -
                     System.Math.Round((System.Single)(_linenr) / FileScale) - 1);
                 if (band1byteposy < 0) {
@@ -237,7 +237,7 @@ namespace LorlaRel.NDK
                         for (reducefactor = 0; reducefactor <= (FBitWidth - 1); reducefactor++) {
                             sc = sc + FileScale;
                             if (sc >= 1) {
-                                fileStream.Seek(pos, Elrevia.Vcl.TSeekOrigin.soBeginning);
+                                fileStream.Seek(pos, Borland.Vcl.TSeekOrigin.soBeginning);
                                 fileStream.Read(ref Float32Samples[i], 4);
                                 sc = sc - 1;
                                 i++;
@@ -255,7 +255,7 @@ namespace LorlaRel.NDK
                         for (reducefactor = 0; reducefactor <= (FBitWidth - 1); reducefactor++) {
                             sc = sc + FileScale;
                             if (sc >= 1) {
-                                fileStream.Seek(pos, Elrevia.Vcl.TSeekOrigin.soBeginning);
+                                fileStream.Seek(pos, Borland.Vcl.TSeekOrigin.soBeginning);
                                 fileStream.Read(ref Int16Samples[i], 2);
                                 sc = sc - 1;
                                 i++;
@@ -294,13 +294,13 @@ namespace LorlaRel.NDK
                     idx2rgb = GetColorRamp(Float32Samples[range - 1]);
                 }
                 _buffer[_offset + idx] = (byte)((int)idx2rgb & 0xff);
-                idx2rgb = (Elrevia.Vcl.TColor)((uint)idx2rgb >> 8);
+                idx2rgb = (Borland.Vcl.TColor)((uint)idx2rgb >> 8);
                 _buffer[_offset + idx + 1] = (byte)((int)idx2rgb & 0xff);
-                idx2rgb = (Elrevia.Vcl.TColor)((uint)idx2rgb >> 8);
+                idx2rgb = (Borland.Vcl.TColor)((uint)idx2rgb >> 8);
                 _buffer[_offset + idx + 2] = (byte)((int)idx2rgb & 0xff);
             } catch (System.Exception ex) {
                 object exObject = ex;
-                Elrevia.Delphi.Units.System.ExceptionObject =
+                Borland.Delphi.Units.System.ExceptionObject =
                     (System.Exception)exObject;
                 throw new LorlaRel.NDK.EGIS_Exception(
                     LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEREAD, Path, 0);
@@ -321,7 +321,7 @@ namespace LorlaRel.NDK
         ///</returns>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected internal override bool ContainsPoint(
-            Elrevia.Vcl.TPoint _pt, System.Double[] _ar)
+            Borland.Vcl.TPoint _pt, System.Double[] _ar)
         {
             bool result;
             try {
@@ -333,20 +333,20 @@ namespace LorlaRel.NDK
                     // FBitHeight 100, X 2, Y 10 gives (300 - 10 - 1) * 2 + 256 = 834.
                     pos = ((_pt.X + 1) * FBitHeight - _pt.Y - 1 << 1) + 256;
                     short tmpshort = default;
-                    fileStream.Seek(pos, Elrevia.Vcl.TSeekOrigin.soBeginning);
+                    fileStream.Seek(pos, Borland.Vcl.TSeekOrigin.soBeginning);
                     fileStream.Read(ref tmpshort, 2);
                     // Only the first band is filled, since the layer has a single band.
                     _ar[0] = tmpshort;
                 } else {
                     pos = ((_pt.X + 1) * FBitHeight - _pt.Y - 1 << 2) + 256;
                     System.Single tmpfloat = default;
-                    fileStream.Seek(pos, Elrevia.Vcl.TSeekOrigin.soBeginning);
+                    fileStream.Seek(pos, Borland.Vcl.TSeekOrigin.soBeginning);
                     fileStream.Read(ref tmpfloat, 4);
                     _ar[0] = tmpfloat;
                 }
             } catch (System.Exception ex) {
                 object exObject = ex;
-                Elrevia.Delphi.Units.System.ExceptionObject =
+                Borland.Delphi.Units.System.ExceptionObject =
                     (System.Exception)exObject;
                 throw new LorlaRel.NDK.EGIS_Exception(
                     LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEREAD, Path, 0);
@@ -408,7 +408,7 @@ namespace LorlaRel.NDK
                         for (reducefactor = 0; reducefactor <= (FBitWidth - 1); reducefactor++) {
                             sc = sc + FileScale;
                             if (sc >= 1) {
-                                fileStream.Seek(pos, Elrevia.Vcl.TSeekOrigin.soBeginning);
+                                fileStream.Seek(pos, Borland.Vcl.TSeekOrigin.soBeginning);
                                 fileStream.Read(ref Float32Samples[i], 4);
                                 sc = sc - 1;
                                 i++;
@@ -424,7 +424,7 @@ namespace LorlaRel.NDK
                         for (reducefactor = 0; reducefactor <= (FBitWidth - 1); reducefactor++) {
                             sc = sc + FileScale;
                             if (sc >= 1) {
-                                fileStream.Seek(pos, Elrevia.Vcl.TSeekOrigin.soBeginning);
+                                fileStream.Seek(pos, Borland.Vcl.TSeekOrigin.soBeginning);
                                 fileStream.Read(ref Int16Samples[i], 2);
                                 sc = sc - 1;
                                 i++;
@@ -449,7 +449,7 @@ namespace LorlaRel.NDK
                 }
             } catch (System.Exception ex) {
                 object exObject = ex;
-                Elrevia.Delphi.Units.System.ExceptionObject = (System.Exception)exObject;
+                Borland.Delphi.Units.System.ExceptionObject = (System.Exception)exObject;
                 throw new LorlaRel.NDK.EGIS_Exception(
                     LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEREAD, Path, 0);
             }
@@ -511,7 +511,7 @@ namespace LorlaRel.NDK
                 if (sc >= 1) {
                     linenr = linecount;
                     sc = sc - 1;
-                    fileStream.Seek(256 + (ii * linenr), Elrevia.Vcl.TSeekOrigin.soBeginning);
+                    fileStream.Seek(256 + (ii * linenr), Borland.Vcl.TSeekOrigin.soBeginning);
                     if (SampleFormat == 2) {
                         int reducefactor;
                         for (reducefactor = 0; reducefactor <= (FBitHeight - 1); reducefactor++) {
@@ -650,11 +650,11 @@ namespace LorlaRel.NDK
                 // The sign of the zone picks between two name formats; both receive the zone
                 // value.
                 if (_header.Item.UtmZone > 0) {
-                    name = Elrevia.Vcl.Units.SysUtils.Format(
+                    name = Borland.Vcl.Units.SysUtils.Format(
                         global::Strings.ResourceStrings.ResolveString(373662),
                         new object[] { (object)_header.Item.UtmZone });
                 } else {
-                    name = Elrevia.Vcl.Units.SysUtils.Format(
+                    name = Borland.Vcl.Units.SysUtils.Format(
                         global::Strings.ResourceStrings.ResolveString(373690),
                         new object[] { (object)_header.Item.UtmZone });
                 }

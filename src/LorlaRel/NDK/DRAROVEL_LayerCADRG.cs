@@ -4,8 +4,8 @@ using System ;
 using System.IO ;
 using System.Runtime.CompilerServices ;
 using System.Runtime.InteropServices ;
-using Elrevia.Vcl ;
-using Elrevia.Delphi ;
+using Borland.Vcl ;
+using Borland.Delphi ;
 using LorlaRel.NDK ;
 using LorlaRel.NDK.Units ;
 using CadrgRendering ;
@@ -52,8 +52,8 @@ public class
 
       for ( int i = 0 ; i <= last ; i++ ) {
         if ( Decoder.BDSubLayersList == null ) {
-          string scale = Elrevia.Vcl.Units.SysUtils.Trim(
-                           Elrevia.Delphi.Units.System.SubBytesToString(
+          string scale = Borland.Vcl.Units.SysUtils.Trim(
+                           Borland.Delphi.Units.System.SubBytesToString(
                              Decoder.BoundaryRectangleRecords[i].ScaleOrResolution, 0, 12
                            )
                          ) ;
@@ -94,7 +94,7 @@ public class
       FFileInfo = Strings.ResourceStrings.ResolveString( 386102 ) ;
     }
     catch ( Exception e ) {
-      Elrevia.Delphi.Units.System.ExceptionObject = e ;
+      Borland.Delphi.Units.System.ExceptionObject = e ;
       throw new EGIS_Exception( GisResource.GIS_RS_ERR_FILEREAD, Path, 0 ) ;
     }
   }
@@ -176,7 +176,7 @@ public class
     }
   }
 
-  public override bool Locate( DRAROVEL_Point _ptg, ref Elrevia.Vcl.tagRGBTRIPLE _rgbMapped,
+  public override bool Locate( DRAROVEL_Point _ptg, ref Borland.Vcl.tagRGBTRIPLE _rgbMapped,
                                ref double[] _nativesVals, ref bool _transparency )
   {
     bool result = false ;

@@ -13,7 +13,7 @@ namespace LorlaRel.NDK
 	/// or shape (the elements after its header that carry the complex bit) are joined into its one
 	/// shape. Deleted elements and the other element types are skipped.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerDGN")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisLayerDGN")]
 	public class DRAROVEL_LayerDGN : DRAROVEL_LayerVector
 	{
 		internal bool Is3D;
@@ -39,7 +39,7 @@ namespace LorlaRel.NDK
 		protected internal override void setUp()
 		{
 			base.setUp();
-			if (Elrevia.Delphi.Units.System.CompareStrings(Path, "") == 0)
+			if (Borland.Delphi.Units.System.CompareStrings(Path, "") == 0)
 				return;
 			byte[] b;
 			try

@@ -1,7 +1,7 @@
 using System;
 using System.Web;
 using System.Windows.Forms;
-using BorDe = Elrevia.Delphi;
+using BorDe = Borland.Delphi;
 using Math = System.Math;
 using TGGui = LorlaRel.NDK;
 using System.Runtime.InteropServices;
@@ -82,7 +82,7 @@ namespace LorlaRel.NDK
       base.setUp(  );
       if ( (this.Viewer != null) )
       {
-        this.Viewer.BusyPrepare(this, Elrevia.Vcl.Units.SysUtils.Format(LorlaRel.NDK.Units.GisResource.GIS_RS_BUSY_READ, new object[] {Name}));
+        this.Viewer.BusyPrepare(this, Borland.Vcl.Units.SysUtils.Format(LorlaRel.NDK.Units.GisResource.GIS_RS_BUSY_READ, new object[] {Name}));
       }
 
       this.DwgFile = new DRAROVEL_DWGFile(this.Path);
@@ -158,7 +158,7 @@ namespace LorlaRel.NDK
       this.Items.Clear(  );
       if ( (this.Viewer != null) )
       {
-        this.Viewer.BusyPrepare(this, Elrevia.Vcl.Units.SysUtils.Format(LorlaRel.NDK.Units.GisResource.GIS_RS_BUSY_READ, new object[] {Name}));
+        this.Viewer.BusyPrepare(this, Borland.Vcl.Units.SysUtils.Format(LorlaRel.NDK.Units.GisResource.GIS_RS_BUSY_READ, new object[] {Name}));
       }
 
       try

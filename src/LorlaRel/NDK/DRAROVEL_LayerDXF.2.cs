@@ -8,10 +8,10 @@ using System.Drawing;
 using System.IO;
 
 
-using Elrevia.Delphi.Units;
-using Elrevia.Delphi;
-using Elrevia.Vcl;
-using Elrevia.Vcl.Units;
+using Borland.Delphi.Units;
+using Borland.Delphi;
+using Borland.Vcl;
+using Borland.Vcl.Units;
 using LorlaRel.NDK;
 using LorlaRel.NDK.Units;
 
@@ -89,8 +89,8 @@ namespace LorlaRel.NDK
 			// end point.
 			if ( r + 1E-15 <  s )
 			{
-				o = LorlaRel.NDK.Units.GisDefs.GisPoint3D( b * Elrevia.Delphi.Units.System.Cos( z ) + a.X, c * Elrevia.Delphi.Units.System.Sin( z ) + a.Y, a.Z ) ;
-				p = LorlaRel.NDK.Units.GisDefs.GisPoint3D( b * Elrevia.Delphi.Units.System.Cos( z + t ) + a.X, c * Elrevia.Delphi.Units.System.Sin( z + t ) + a.Y, a.Z ) ;
+				o = LorlaRel.NDK.Units.GisDefs.GisPoint3D( b * Borland.Delphi.Units.System.Cos( z ) + a.X, c * Borland.Delphi.Units.System.Sin( z ) + a.Y, a.Z ) ;
+				p = LorlaRel.NDK.Units.GisDefs.GisPoint3D( b * Borland.Delphi.Units.System.Cos( z + t ) + a.X, c * Borland.Delphi.Units.System.Sin( z + t ) + a.Y, a.Z ) ;
 				CurrentShape.AddPoint3D( TransformPoint( o ) );
 				CurrentShape.AddPoint3D( TransformPoint( p ) );
 			}
@@ -102,8 +102,8 @@ namespace LorlaRel.NDK
 				x = r + 1E-15 - s * l;
 				y = z + ( x - i ) / 2;
 				h = y;
-				o = LorlaRel.NDK.Units.GisDefs.GisPoint3D( b * Elrevia.Delphi.Units.System.Cos( z ) + a.X, c * Elrevia.Delphi.Units.System.Sin( z ) + a.Y, a.Z ) ;
-				p = LorlaRel.NDK.Units.GisDefs.GisPoint3D( b * Elrevia.Delphi.Units.System.Cos( h + i ) + a.X, c * Elrevia.Delphi.Units.System.Sin( h + i ) + a.Y, a.Z ) ;
+				o = LorlaRel.NDK.Units.GisDefs.GisPoint3D( b * Borland.Delphi.Units.System.Cos( z ) + a.X, c * Borland.Delphi.Units.System.Sin( z ) + a.Y, a.Z ) ;
+				p = LorlaRel.NDK.Units.GisDefs.GisPoint3D( b * Borland.Delphi.Units.System.Cos( h + i ) + a.X, c * Borland.Delphi.Units.System.Sin( h + i ) + a.Y, a.Z ) ;
 				CurrentShape.AddPoint3D( TransformPoint( o ) );
 				CurrentShape.AddPoint3D( TransformPoint( p ) );
 				h = h + i;
@@ -114,8 +114,8 @@ namespace LorlaRel.NDK
 				{
 					do 
 					{
-						o = LorlaRel.NDK.Units.GisDefs.GisPoint3D( b * Elrevia.Delphi.Units.System.Cos( h ) + a.X, c * Elrevia.Delphi.Units.System.Sin( h ) + a.Y, a.Z ) ;
-						p = LorlaRel.NDK.Units.GisDefs.GisPoint3D( b * Elrevia.Delphi.Units.System.Cos( h + i ) + a.X, c * Elrevia.Delphi.Units.System.Sin( h + i ) + a.Y, a.Z ) ;
+						o = LorlaRel.NDK.Units.GisDefs.GisPoint3D( b * Borland.Delphi.Units.System.Cos( h ) + a.X, c * Borland.Delphi.Units.System.Sin( h ) + a.Y, a.Z ) ;
+						p = LorlaRel.NDK.Units.GisDefs.GisPoint3D( b * Borland.Delphi.Units.System.Cos( h + i ) + a.X, c * Borland.Delphi.Units.System.Sin( h + i ) + a.Y, a.Z ) ;
 						CurrentShape.AddPoint3D( TransformPoint( o ) );
 						CurrentShape.AddPoint3D( TransformPoint( p ) );
 						h = h + i;
@@ -123,8 +123,8 @@ namespace LorlaRel.NDK
 					}
 					while ( ! ( n == l ) );
 				}
-				o = LorlaRel.NDK.Units.GisDefs.GisPoint3D( b * Elrevia.Delphi.Units.System.Cos( h ) + a.X, c * Elrevia.Delphi.Units.System.Sin( h ) + a.Y, a.Z ) ;
-				p = LorlaRel.NDK.Units.GisDefs.GisPoint3D( b * Elrevia.Delphi.Units.System.Cos( z + t ) + a.X, c * Elrevia.Delphi.Units.System.Sin( z + t ) + a.Y, a.Z ) ;
+				o = LorlaRel.NDK.Units.GisDefs.GisPoint3D( b * Borland.Delphi.Units.System.Cos( h ) + a.X, c * Borland.Delphi.Units.System.Sin( h ) + a.Y, a.Z ) ;
+				p = LorlaRel.NDK.Units.GisDefs.GisPoint3D( b * Borland.Delphi.Units.System.Cos( z + t ) + a.X, c * Borland.Delphi.Units.System.Sin( z + t ) + a.Y, a.Z ) ;
 				CurrentShape.AddPoint3D( TransformPoint( o ) );
 				CurrentShape.AddPoint3D( TransformPoint( p ) );
 			}
@@ -164,11 +164,11 @@ namespace LorlaRel.NDK
 				l = (int) ( Interop.NativeMethods.RGB( f, h, n ) );
 				if ( Viewer != null )
 				{
-					e = (Elrevia.Vcl.TColor) ( Elrevia.Vcl.Units.Graphics.ColorToRGB( (Elrevia.Vcl.TColor ) ColorTranslator.ToWin32( Viewer.BackColor ) ) ) ;
+					e = (Borland.Vcl.TColor) ( Borland.Vcl.Units.Graphics.ColorToRGB( (Borland.Vcl.TColor ) ColorTranslator.ToWin32( Viewer.BackColor ) ) ) ;
 				}
 				else
 				{
-					e = (Elrevia.Vcl.TColor) ( 0 );
+					e = (Borland.Vcl.TColor) ( 0 );
 				}
 				// The channels are unpacked in the same red-in-low-byte order that Rgb packs, so
 				// o, p and r line up with f, h and n.
@@ -185,7 +185,7 @@ namespace LorlaRel.NDK
 				}
 				if ( CurrentShape is DRAROVEL_ShapeArc )
 				{
-					CurrentShape.Params.Line.Color = LorlaRel.NDK.Units.GisDefs.ConvertColor( (Elrevia.Vcl.TColor) l );
+					CurrentShape.Params.Line.Color = LorlaRel.NDK.Units.GisDefs.ConvertColor( (Borland.Vcl.TColor) l );
 				}
 				else
 					if ( CurrentShape is DRAROVEL_ShapePolygon )
@@ -194,27 +194,27 @@ namespace LorlaRel.NDK
 					// fill, or black when there is no viewer.
 					if ( l != 0 )
 					{
-						CurrentShape.Params.Area.OutlineColor = LorlaRel.NDK.Units.GisDefs.ConvertColor( (Elrevia.Vcl.TColor) l );
-						CurrentShape.Params.Area.Color = LorlaRel.NDK.Units.GisDefs.ConvertColor( (Elrevia.Vcl.TColor) l );
+						CurrentShape.Params.Area.OutlineColor = LorlaRel.NDK.Units.GisDefs.ConvertColor( (Borland.Vcl.TColor) l );
+						CurrentShape.Params.Area.Color = LorlaRel.NDK.Units.GisDefs.ConvertColor( (Borland.Vcl.TColor) l );
 					}
 					else
 					{
-						CurrentShape.Params.Area.OutlineColor = LorlaRel.NDK.Units.GisDefs.ConvertColor( (Elrevia.Vcl.TColor) l );
+						CurrentShape.Params.Area.OutlineColor = LorlaRel.NDK.Units.GisDefs.ConvertColor( (Borland.Vcl.TColor) l );
 						if ( Viewer != null )
 						{
 							CurrentShape.Params.Area.Color = Viewer.BackColor;
 						}
 						else
 						{
-							CurrentShape.Params.Area.Color = LorlaRel.NDK.Units.GisDefs.ConvertColor( (Elrevia.Vcl.TColor) l );
+							CurrentShape.Params.Area.Color = LorlaRel.NDK.Units.GisDefs.ConvertColor( (Borland.Vcl.TColor) l );
 						}
 					}
 				}
 				else
 				{
-					CurrentShape.Params.Marker.Color = LorlaRel.NDK.Units.GisDefs.ConvertColor( (Elrevia.Vcl.TColor) l );
-					CurrentShape.Params.Labels.Color = LorlaRel.NDK.Units.GisDefs.ConvertColor( (Elrevia.Vcl.TColor) l );
-					CurrentShape.Params.Labels.FontColor = LorlaRel.NDK.Units.GisDefs.ConvertColor( LorlaRel.NDK.Units.GisDefs.GisSafeColor( (Elrevia.Vcl.TColor) l ) );
+					CurrentShape.Params.Marker.Color = LorlaRel.NDK.Units.GisDefs.ConvertColor( (Borland.Vcl.TColor) l );
+					CurrentShape.Params.Labels.Color = LorlaRel.NDK.Units.GisDefs.ConvertColor( (Borland.Vcl.TColor) l );
+					CurrentShape.Params.Labels.FontColor = LorlaRel.NDK.Units.GisDefs.ConvertColor( LorlaRel.NDK.Units.GisDefs.GisSafeColor( (Borland.Vcl.TColor) l ) );
 				}
 				CurrentShape.Params.Line.Style = DRAROVEL_PenStyle.gisPsSolid;
 			}
@@ -385,10 +385,10 @@ namespace LorlaRel.NDK
 		internal bool IsGroupMatch([System.Runtime.InteropServices.In] int a, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue( "")] string b)
 		{
 			bool c = FormatVersion == a;
-			if ( c && Elrevia.Delphi.Units.System.CompareStrings( b, "" ) != 0 )
+			if ( c && Borland.Delphi.Units.System.CompareStrings( b, "" ) != 0 )
 			{
 				int e = 0 ;
-				if ( ! c || Elrevia.Delphi.Units.System.CompareStrings( CurrentValue, b ) != 0 )
+				if ( ! c || Borland.Delphi.Units.System.CompareStrings( CurrentValue, b ) != 0 )
 				{
 					e = 0;
 				}
@@ -430,7 +430,7 @@ namespace LorlaRel.NDK
 				c.Name = LorlaRel.NDK.Units.GisDefs.VarToString(c.Shape.GetField(Strings.ResourceStrings.ResolveString(350690)));
 				// A shape without a name field value is named after its layer's file, without the
 				// extension.
-				if ( Elrevia.Delphi.Units.System.CompareStrings( c.Name, "" ) == 0 )
+				if ( Borland.Delphi.Units.System.CompareStrings( c.Name, "" ) == 0 )
 				{
 					c.Name = LorlaRel.NDK.Units.GisDefs.GetFileNameNoExt( LorlaRel.NDK.Units.GisDefs.GetFileName( c.Shape.Layer.Name ) );
 				}
@@ -438,7 +438,7 @@ namespace LorlaRel.NDK
 				{
 					// A point with a non-empty label field value is written as text instead of as
 					// a point entity.
-					if ( Elrevia.Vcl.VariantHelper.op_Inequality( c.Shape.GetField( Strings.ResourceStrings.ResolveString(350712) ), Elrevia.Vcl.VariantHelper.op_Implicit( "" ) ) )
+					if ( Borland.Vcl.VariantHelper.op_Inequality( c.Shape.GetField( Strings.ResourceStrings.ResolveString(350712) ), Borland.Vcl.VariantHelper.op_Implicit( "" ) ) )
 					{
 						WriteText( ref c, false );
 						WriteLayerName( ref c );
@@ -607,7 +607,7 @@ namespace LorlaRel.NDK
 						while ( ! ( n == p ) );
 					}
 					// The label is written as text after all polygon parts.
-					if ( Elrevia.Vcl.VariantHelper.op_Inequality( c.Shape.GetField( c.Shape.Params.Labels.Field ), Elrevia.Vcl.VariantHelper.op_Implicit( "" ) ) )
+					if ( Borland.Vcl.VariantHelper.op_Inequality( c.Shape.GetField( c.Shape.Params.Labels.Field ), Borland.Vcl.VariantHelper.op_Implicit( "" ) ) )
 					{
 						WriteText( ref c, true );
 					}
@@ -629,7 +629,7 @@ namespace LorlaRel.NDK
 		{
 			double f = c - a;
 			double h = e - b;
-			double i = Elrevia.Delphi.Units.System.Sqrt( f * f + h * h ) ;
+			double i = Borland.Delphi.Units.System.Sqrt( f * f + h * h ) ;
 			double l ;
 			if ( i == 0 )
 			{
@@ -640,21 +640,21 @@ namespace LorlaRel.NDK
 			{
 				if ( h <  0 )
 				{
-					l = 3.141592653589793 + Elrevia.Vcl.Units.Math.ArcCos( -f / i );
+					l = 3.141592653589793 + Borland.Vcl.Units.Math.ArcCos( -f / i );
 				}
 				else
 				{
-					l = 3.141592653589793 - Elrevia.Vcl.Units.Math.ArcCos( -f / i );
+					l = 3.141592653589793 - Borland.Vcl.Units.Math.ArcCos( -f / i );
 				}
 			}
 			else
 				if ( h <  0 )
 			{
-				l = 6.283185307179586 - Elrevia.Vcl.Units.Math.ArcCos( f / i );
+				l = 6.283185307179586 - Borland.Vcl.Units.Math.ArcCos( f / i );
 			}
 			else
 			{
-				l = Elrevia.Vcl.Units.Math.ArcCos( f / i );
+				l = Borland.Vcl.Units.Math.ArcCos( f / i );
 			}
 			return l;
 		}
@@ -673,7 +673,7 @@ namespace LorlaRel.NDK
 			int e;
 			if ( SubLayers == null )
 			{
-				SubLayers = new Elrevia.Vcl.TObjectList();
+				SubLayers = new Borland.Vcl.TObjectList();
 			}
 			e = 0;
 			c = FlagsByName.Count - 1;
@@ -722,7 +722,7 @@ namespace LorlaRel.NDK
 					c ++;
 					do 
 					{
-						if ( Elrevia.Delphi.Units.System.CompareStrings(((DRAROVEL_LayerVector) SubLayers[b]).Name, a ) == 0 )
+						if ( Borland.Delphi.Units.System.CompareStrings(((DRAROVEL_LayerVector) SubLayers[b]).Name, a ) == 0 )
 						{
 							e = ((DRAROVEL_LayerVector) SubLayers[b]);
 							break;

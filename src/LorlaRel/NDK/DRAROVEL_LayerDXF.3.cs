@@ -1,5 +1,5 @@
 using System.Runtime.InteropServices;
-using Elrevia.Vcl;
+using Borland.Vcl;
 namespace LorlaRel.NDK
 {
     /// <summary>
@@ -60,7 +60,7 @@ namespace LorlaRel.NDK
             base.setUp();
             // With an empty Path nothing is read, but the file label below is still set. FAge is
             // set only when the file exists.
-            if (Elrevia.Delphi.Units.System.CompareStrings( Path, string.Empty ) != 0)
+            if (Borland.Delphi.Units.System.CompareStrings( Path, string.Empty ) != 0)
             {
                 AddDefaultFields( this );
                 DataStream = new DRAROVEL_BufferedFileStream( Path, DRAROVEL_StreamMode.gisStreamRead );
@@ -70,7 +70,7 @@ namespace LorlaRel.NDK
                 DataStream.OutCodePage = OutCodePage;
                 if (Viewer != null)
                 {
-                    Viewer.BusyPrepare( this, Elrevia.Vcl.Units.SysUtils.Format( LorlaRel.NDK.Units.GisResource.GIS_RS_BUSY_READ, new object[] { Name } ) );
+                    Viewer.BusyPrepare( this, Borland.Vcl.Units.SysUtils.Format( LorlaRel.NDK.Units.GisResource.GIS_RS_BUSY_READ, new object[] { Name } ) );
                 }
                 try
                 {
@@ -90,7 +90,7 @@ namespace LorlaRel.NDK
                     // ReadLine has consumed the first line either way. With the header mark the
                     // data resumes at byte 32. Without it the stream is rewound to 0 so the first
                     // line is parsed as ordinary group data.
-                    if (Elrevia.Delphi.Units.System.CompareStrings( DataStream.ReadLine(), Strings.ResourceStrings.ResolveString( 351860 ) ) == 0)
+                    if (Borland.Delphi.Units.System.CompareStrings( DataStream.ReadLine(), Strings.ResourceStrings.ResolveString( 351860 ) ) == 0)
                     {
                         HasHeader = true;
                         DataStream.Position = 32L;
@@ -288,7 +288,7 @@ namespace LorlaRel.NDK
                     catch (System.Exception ex)
                     {
                         System.Object exObj = ex as System.Object;
-                        Elrevia.Delphi.Units.System.ExceptionObject = exObj;
+                        Borland.Delphi.Units.System.ExceptionObject = exObj;
                         throw new EGIS_Exception( LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_TXTFILESTRUCT, Path, LineNumber );
                     }
                 }
@@ -310,19 +310,19 @@ namespace LorlaRel.NDK
                     DataStream = streamObj as DRAROVEL_BufferedStream;
                     stylesObj = StyleNames as System.Object;
                     LorlaRel.NDK.Units.GisDefs.FreeObject( ref stylesObj );
-                    StyleNames = stylesObj as Elrevia.Vcl.TStringList;
+                    StyleNames = stylesObj as Borland.Vcl.TStringList;
                     colorsObj = ColorIndexes as System.Object;
                     LorlaRel.NDK.Units.GisDefs.FreeObject( ref colorsObj );
-                    ColorIndexes = colorsObj as Elrevia.Vcl.TStringList;
+                    ColorIndexes = colorsObj as Borland.Vcl.TStringList;
                     lineStylesObj = LineStyleNames as System.Object;
                     LorlaRel.NDK.Units.GisDefs.FreeObject( ref lineStylesObj );
-                    LineStyleNames = lineStylesObj as Elrevia.Vcl.TStringList;
+                    LineStyleNames = lineStylesObj as Borland.Vcl.TStringList;
                     brushesObj = BrushStyles as System.Object;
                     LorlaRel.NDK.Units.GisDefs.FreeObject( ref brushesObj );
-                    BrushStyles = brushesObj as Elrevia.Vcl.TStringList;
+                    BrushStyles = brushesObj as Borland.Vcl.TStringList;
                     blocksObj = BlockNames as System.Object;
                     LorlaRel.NDK.Units.GisDefs.FreeObject( ref blocksObj );
-                    BlockNames = blocksObj as Elrevia.Vcl.TStringList;
+                    BlockNames = blocksObj as Borland.Vcl.TStringList;
                 }
             }
             if (LorlaRel.NDK.Units.GisDefs.SafeFileExists( Path ))
@@ -340,28 +340,28 @@ namespace LorlaRel.NDK
             // already released after loading are passed to FreeObject again as they stand.
             obj = FlagsByName as System.Object;
             LorlaRel.NDK.Units.GisDefs.FreeObject( ref obj );
-            FlagsByName = obj as Elrevia.Vcl.TStringList;
+            FlagsByName = obj as Borland.Vcl.TStringList;
             obj = PendingLines as System.Object;
             LorlaRel.NDK.Units.GisDefs.FreeObject( ref obj );
-            PendingLines = obj as Elrevia.Vcl.TStringList;
+            PendingLines = obj as Borland.Vcl.TStringList;
             obj = DataStream as System.Object;
             LorlaRel.NDK.Units.GisDefs.FreeObject( ref obj );
             DataStream = obj as DRAROVEL_BufferedStream;
             obj = StyleNames as System.Object;
             LorlaRel.NDK.Units.GisDefs.FreeObject( ref obj );
-            StyleNames = obj as Elrevia.Vcl.TStringList;
+            StyleNames = obj as Borland.Vcl.TStringList;
             obj = ColorIndexes as System.Object;
             LorlaRel.NDK.Units.GisDefs.FreeObject( ref obj );
-            ColorIndexes = obj as Elrevia.Vcl.TStringList;
+            ColorIndexes = obj as Borland.Vcl.TStringList;
             obj = LineStyleNames as System.Object;
             LorlaRel.NDK.Units.GisDefs.FreeObject( ref obj );
-            LineStyleNames = obj as Elrevia.Vcl.TStringList;
+            LineStyleNames = obj as Borland.Vcl.TStringList;
             obj = BrushStyles as System.Object;
             LorlaRel.NDK.Units.GisDefs.FreeObject( ref obj );
-            BrushStyles = obj as Elrevia.Vcl.TStringList;
+            BrushStyles = obj as Borland.Vcl.TStringList;
             obj = BlockNames as System.Object;
             LorlaRel.NDK.Units.GisDefs.FreeObject( ref obj );
-            BlockNames = obj as Elrevia.Vcl.TStringList;
+            BlockNames = obj as Borland.Vcl.TStringList;
             base.doDestroy();
         }
 
@@ -377,27 +377,27 @@ namespace LorlaRel.NDK
             FSubType |= DRAROVEL_LayerSubType.gisLayerSubTypePersistent | DRAROVEL_LayerSubType.gisLayerSubTypeExportable | DRAROVEL_LayerSubType.gisLayerSubTypeInMemory;
             // Every name list is sorted and ignores duplicates, so adding a name already present
             // is silently dropped.
-            StyleNames = new Elrevia.Vcl.TStringList();
+            StyleNames = new Borland.Vcl.TStringList();
             StyleNames.Sorted = true;
-            StyleNames.Duplicates = Elrevia.Vcl.TDuplicates.dupIgnore;
-            ColorIndexes = new Elrevia.Vcl.TStringList();
+            StyleNames.Duplicates = Borland.Vcl.TDuplicates.dupIgnore;
+            ColorIndexes = new Borland.Vcl.TStringList();
             ColorIndexes.Sorted = true;
-            ColorIndexes.Duplicates = Elrevia.Vcl.TDuplicates.dupIgnore;
-            LineStyleNames = new Elrevia.Vcl.TStringList();
+            ColorIndexes.Duplicates = Borland.Vcl.TDuplicates.dupIgnore;
+            LineStyleNames = new Borland.Vcl.TStringList();
             LineStyleNames.Sorted = true;
-            LineStyleNames.Duplicates = Elrevia.Vcl.TDuplicates.dupIgnore;
-            BrushStyles = new Elrevia.Vcl.TStringList();
+            LineStyleNames.Duplicates = Borland.Vcl.TDuplicates.dupIgnore;
+            BrushStyles = new Borland.Vcl.TStringList();
             BrushStyles.Sorted = true;
-            BrushStyles.Duplicates = Elrevia.Vcl.TDuplicates.dupIgnore;
-            BlockNames = new Elrevia.Vcl.TStringList();
+            BrushStyles.Duplicates = Borland.Vcl.TDuplicates.dupIgnore;
+            BlockNames = new Borland.Vcl.TStringList();
             BlockNames.Sorted = true;
-            BlockNames.Duplicates = Elrevia.Vcl.TDuplicates.dupIgnore;
-            FlagsByName = new Elrevia.Vcl.TStringList();
+            BlockNames.Duplicates = Borland.Vcl.TDuplicates.dupIgnore;
+            FlagsByName = new Borland.Vcl.TStringList();
             FlagsByName.Sorted = true;
-            FlagsByName.Duplicates = Elrevia.Vcl.TDuplicates.dupIgnore;
-            PendingLines = new Elrevia.Vcl.TStringList();
+            FlagsByName.Duplicates = Borland.Vcl.TDuplicates.dupIgnore;
+            PendingLines = new Borland.Vcl.TStringList();
             PendingLines.Sorted = true;
-            PendingLines.Duplicates = Elrevia.Vcl.TDuplicates.dupIgnore;
+            PendingLines.Duplicates = Borland.Vcl.TDuplicates.dupIgnore;
             ImportMode = 0;
             // By default shapes are clipped to the extent stored in the header.
             ForceExtentFlag = true;
@@ -442,14 +442,14 @@ namespace LorlaRel.NDK
                 aborted = false;
                 if (_layer.Viewer != null)
                 {
-                    _layer.Viewer.BusyPrepare( _layer, Elrevia.Vcl.Units.SysUtils.Format( LorlaRel.NDK.Units.GisResource.GIS_RS_BUSY_SAVE, new object[] { Name } ) );
+                    _layer.Viewer.BusyPrepare( _layer, Borland.Vcl.Units.SysUtils.Format( LorlaRel.NDK.Units.GisResource.GIS_RS_BUSY_SAVE, new object[] { Name } ) );
                 }
                 try
                 {
                     ImportStructure( _layer );
                     PrepareExportFieldNames( 32 );
                     // Paths are compared as absolute paths, ignoring case.
-                    sameFile = Elrevia.Vcl.Units.SysUtils.CompareText( LorlaRel.NDK.Units.GisDefs.GetPathAbsolute( string.Empty, Path ), LorlaRel.NDK.Units.GisDefs.GetPathAbsolute( string.Empty, _layer.Path ) ) == 0;
+                    sameFile = Borland.Vcl.Units.SysUtils.CompareText( LorlaRel.NDK.Units.GisDefs.GetPathAbsolute( string.Empty, Path ), LorlaRel.NDK.Units.GisDefs.GetPathAbsolute( string.Empty, _layer.Path ) ) == 0;
                     // The header extent written below is the overlap of the source layer's extent
                     // with the requested extent, not the requested extent alone.
                     extent = LorlaRel.NDK.Units.GisDefs.GisCommonExtent( _layer.Extent, _extent );
@@ -464,8 +464,8 @@ namespace LorlaRel.NDK
                     catch (System.Exception createError)
                     {
                         System.Object errorObj = createError as System.Object;
-                        Elrevia.Delphi.Units.System.ExceptionObject = errorObj;
-                        throw new EGIS_Exception( LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEWRITE, LorlaRel.NDK.Units.GisDefs.GetTemporaryName( Path ), Elrevia.Delphi.Units.System.GetLastError() );
+                        Borland.Delphi.Units.System.ExceptionObject = errorObj;
+                        throw new EGIS_Exception( LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEWRITE, LorlaRel.NDK.Units.GisDefs.GetTemporaryName( Path ), Borland.Delphi.Units.System.GetLastError() );
                     }
                     stream.WriteLine( Strings.ResourceStrings.ResolveString( 352370 ) );
                     stream.WriteLine( Strings.ResourceStrings.ResolveString( 352380 ) );
@@ -591,7 +591,7 @@ namespace LorlaRel.NDK
                             obj = stream;
                             LorlaRel.NDK.Units.GisDefs.FreeObject( ref obj );
                             stream = obj as DRAROVEL_BufferedStream;
-                            Elrevia.Vcl.Units.SysUtils.DeleteFile( LorlaRel.NDK.Units.GisDefs.GetTemporaryName( Path ) );
+                            Borland.Vcl.Units.SysUtils.DeleteFile( LorlaRel.NDK.Units.GisDefs.GetTemporaryName( Path ) );
                         }
                         else
                         {
@@ -607,20 +607,20 @@ namespace LorlaRel.NDK
                             // The swap runs in a fixed order: drop the old backup, move the
                             // current file to the backup name, then move the temporary file into
                             // place.
-                            Elrevia.Vcl.Units.SysUtils.DeleteFile( LorlaRel.NDK.Units.GisDefs.GetBackupName( Path ) );
-                            Elrevia.Vcl.Units.SysUtils.RenameFile( Path, LorlaRel.NDK.Units.GisDefs.GetBackupName( Path ) );
+                            Borland.Vcl.Units.SysUtils.DeleteFile( LorlaRel.NDK.Units.GisDefs.GetBackupName( Path ) );
+                            Borland.Vcl.Units.SysUtils.RenameFile( Path, LorlaRel.NDK.Units.GisDefs.GetBackupName( Path ) );
                             try
                             {
-                                if (!Elrevia.Vcl.Units.SysUtils.RenameFile( LorlaRel.NDK.Units.GisDefs.GetTemporaryName( Path ), Path ))
+                                if (!Borland.Vcl.Units.SysUtils.RenameFile( LorlaRel.NDK.Units.GisDefs.GetTemporaryName( Path ), Path ))
                                 {
-                                    throw new EGIS_Exception( LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEWRITE, Path, Elrevia.Delphi.Units.System.GetLastError() );
+                                    throw new EGIS_Exception( LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEWRITE, Path, Borland.Delphi.Units.System.GetLastError() );
                                 }
                             }
                             catch (System.Exception renameError)
                             {
                                 System.Object errorObj = renameError as System.Object;
-                                Elrevia.Delphi.Units.System.ExceptionObject = errorObj;
-                                Elrevia.Vcl.Units.SysUtils.RenameFile( LorlaRel.NDK.Units.GisDefs.GetBackupName( Path ), Path );
+                                Borland.Delphi.Units.System.ExceptionObject = errorObj;
+                                Borland.Vcl.Units.SysUtils.RenameFile( LorlaRel.NDK.Units.GisDefs.GetBackupName( Path ), Path );
                                 throw;
                             }
                         }
@@ -673,13 +673,13 @@ namespace LorlaRel.NDK
         /// List of layers stored in DXF.
         /// </summary>
         [System.ComponentModel.Browsable(false)]
-        public Elrevia.Vcl.TStringList Layers
+        public Borland.Vcl.TStringList Layers
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
                 // This returns the list object itself, so changes made by the caller act on the
                 // layer's own names.
-                Elrevia.Vcl.TStringList result = FlagsByName;
+                Borland.Vcl.TStringList result = FlagsByName;
                 return result;
             }
         }

@@ -2,8 +2,8 @@ namespace LorlaRel.NDK
 {
 	using System;
 
-	using Elrevia.Delphi;
-	using Elrevia.Vcl;
+	using Borland.Delphi;
+	using Borland.Vcl;
 	using LorlaRel.NDK;
 
 	public partial class DRAROVEL_LayerDXF 
@@ -40,14 +40,14 @@ namespace LorlaRel.NDK
 					tmp_ctx.Replacement = @CurrentValue ;
 					// A layer named by this fixed string is stored as DefaultLayerName before the
 					// sub-layer lookup.
-					if ( Elrevia.Delphi.Units.System.CompareStrings( tmp_ctx.Replacement, Strings.ResourceStrings.ResolveString(350172) ) == 0 ) {
+					if ( Borland.Delphi.Units.System.CompareStrings( tmp_ctx.Replacement, Strings.ResourceStrings.ResolveString(350172) ) == 0 ) {
 						tmp_ctx.Replacement = @DefaultLayerName ;
 					}
 					if ( !TestAndMarkFlag( @CurrentValue ) ) {
 						 done = true;
 					}
 				} else if ( IsGroupMatch( 62, "" ) ) {
-					tmp_ctx.Count = Elrevia.Vcl.Units.SysUtils.StrToInt( @CurrentValue );
+					tmp_ctx.Count = Borland.Vcl.Units.SysUtils.StrToInt( @CurrentValue );
 				} else if ( IsGroupMatch( 6, "" ) ) {
 					tmp_ctx.Prefix = @CurrentValue ;
 					ApplyLineStyle (@CurrentValue );
@@ -55,7 +55,7 @@ namespace LorlaRel.NDK
 					tmp_ctx.Suffix = @CurrentValue ;
 					ApplyLineWidth (@CurrentValue );
 				} else if ( IsGroupMatch( 70, "" ) ) {
-					tmp_ctx.Start = Elrevia.Vcl.Units.SysUtils.StrToInt( @CurrentValue );
+					tmp_ctx.Start = Borland.Vcl.Units.SysUtils.StrToInt( @CurrentValue );
 				} else if ( IsGroupMatch( 10, "" ) ) {
 					// CreateTextLabelShape runs on every 10 group, once per vertex, before the
 					// vertex is stored.
@@ -157,14 +157,14 @@ namespace LorlaRel.NDK
 					tmp_ctx.Name = @CurrentValue ;
 				} else if ( IsGroupMatch( 8, "" ) ) {
 					tmp_ctx.LayerName = @CurrentValue ;
-					if ( Elrevia.Delphi.Units.System.CompareStrings( tmp_ctx.LayerName, Strings.ResourceStrings.ResolveString(350188) ) == 0 ) {
+					if ( Borland.Delphi.Units.System.CompareStrings( tmp_ctx.LayerName, Strings.ResourceStrings.ResolveString(350188) ) == 0 ) {
 						tmp_ctx.LayerName = @DefaultLayerName ;
 					}
 					if ( !TestAndMarkFlag( @CurrentValue ) ) {
 						 done = true;
 					}
 				} else if ( IsGroupMatch( 62, "" ) ) {
-					tmp_ctx.Color = Elrevia.Vcl.Units.SysUtils.StrToInt( @CurrentValue );
+					tmp_ctx.Color = Borland.Vcl.Units.SysUtils.StrToInt( @CurrentValue );
 				} else if ( IsGroupMatch( 6, "" ) ) {
 					tmp_ctx.LineType = @CurrentValue ;
 					ApplyLineStyle (@CurrentValue );
@@ -243,14 +243,14 @@ namespace LorlaRel.NDK
 					tmp_ctx.Name = @CurrentValue ;
 				} else if ( IsGroupMatch( 8, "" ) ) {
 					tmp_ctx.Path = @CurrentValue ;
-					if ( Elrevia.Delphi.Units.System.CompareStrings( tmp_ctx.Path, Strings.ResourceStrings.ResolveString(350194) ) == 0 ) {
+					if ( Borland.Delphi.Units.System.CompareStrings( tmp_ctx.Path, Strings.ResourceStrings.ResolveString(350194) ) == 0 ) {
 						tmp_ctx.Path = @DefaultLayerName ;
 					}
 					if ( !TestAndMarkFlag( @CurrentValue ) ) {
 						 done = true;
 					}
 				} else if ( IsGroupMatch( 62, "" ) ) {
-					tmp_ctx.Count = Elrevia.Vcl.Units.SysUtils.StrToInt( @CurrentValue );
+					tmp_ctx.Count = Borland.Vcl.Units.SysUtils.StrToInt( @CurrentValue );
 				} else if ( IsGroupMatch( 6, "" ) ) {
 					tmp_ctx.Description = @CurrentValue ;
 					ApplyLineStyle (@CurrentValue );
@@ -272,7 +272,7 @@ namespace LorlaRel.NDK
 					if (@pathFlags > -1) {
 						AddEntityPoints (ref @tmp_ctx ,this,true);
 					}
-					pathFlags = Elrevia.Vcl.Units.SysUtils.StrToInt( @CurrentValue );
+					pathFlags = Borland.Vcl.Units.SysUtils.StrToInt( @CurrentValue );
 					// Bit value 2 of the path flags sets IsClosed; flags 7 set it, flags 5 do not.
 					// While IsClosed is true, 72 groups are ignored and Index keeps its last
 					// value, which is not reset between paths.
@@ -283,10 +283,10 @@ namespace LorlaRel.NDK
 					// Points are accepted while the count is at most this value, so a 93 of 4
 					// gives maxCount 5 and allows up to 6 X values. maxCount is not reset at a new
 					// path, and before any 93 only one point per path passes.
-					maxCount = Elrevia.Vcl.Units.SysUtils.StrToInt( @CurrentValue ) +1;
+					maxCount = Borland.Vcl.Units.SysUtils.StrToInt( @CurrentValue ) +1;
 				} else if ( IsGroupMatch( 72, "" ) ) {
 					if (!tmp_ctx.@IsClosed) {
-						tmp_ctx.@Index =Elrevia.Vcl.Units.SysUtils.StrToInt( @CurrentValue );
+						tmp_ctx.@Index =Borland.Vcl.Units.SysUtils.StrToInt( @CurrentValue );
 					}
 				} else if ( IsGroupMatch( 75, "" ) ) {
 					// Once a 75 or 98 group is seen, every later 10 and 20 group of this entity is
@@ -380,17 +380,17 @@ namespace LorlaRel.NDK
 		internal  void ParseLayerType(
 		) {
 			ReadGroupValue ();
-			if ( Elrevia.Delphi.Units.System.CompareStrings( @CurrentValue, Strings.ResourceStrings.ResolveString(350200) ) ==0) {
+			if ( Borland.Delphi.Units.System.CompareStrings( @CurrentValue, Strings.ResourceStrings.ResolveString(350200) ) ==0) {
 				@FileLabel = Strings.ResourceStrings.ResolveString(350216);
-			} else if ( Elrevia.Delphi.Units.System.CompareStrings( @CurrentValue, Strings.ResourceStrings.ResolveString(350226) ) ==0) {
+			} else if ( Borland.Delphi.Units.System.CompareStrings( @CurrentValue, Strings.ResourceStrings.ResolveString(350226) ) ==0) {
 				@FileLabel = Strings.ResourceStrings.ResolveString(350242);
-			} else if ( Elrevia.Delphi.Units.System.CompareStrings( @CurrentValue, Strings.ResourceStrings.ResolveString(350266) ) ==0) {
+			} else if ( Borland.Delphi.Units.System.CompareStrings( @CurrentValue, Strings.ResourceStrings.ResolveString(350266) ) ==0) {
 				@FileLabel = Strings.ResourceStrings.ResolveString(350282);
-			} else if ( Elrevia.Delphi.Units.System.CompareStrings( @CurrentValue, Strings.ResourceStrings.ResolveString(350292) ) ==0) {
+			} else if ( Borland.Delphi.Units.System.CompareStrings( @CurrentValue, Strings.ResourceStrings.ResolveString(350292) ) ==0) {
 				@FileLabel = Strings.ResourceStrings.ResolveString(350308);
-			} else if ( Elrevia.Delphi.Units.System.CompareStrings( @CurrentValue, Strings.ResourceStrings.ResolveString(350318) ) ==0) {
+			} else if ( Borland.Delphi.Units.System.CompareStrings( @CurrentValue, Strings.ResourceStrings.ResolveString(350318) ) ==0) {
 				@FileLabel = Strings.ResourceStrings.ResolveString(350334);
-			} else if ( Elrevia.Delphi.Units.System.CompareStrings( @CurrentValue, Strings.ResourceStrings.ResolveString(350362) ) ==0) {
+			} else if ( Borland.Delphi.Units.System.CompareStrings( @CurrentValue, Strings.ResourceStrings.ResolveString(350362) ) ==0) {
 				@FileLabel = Strings.ResourceStrings.ResolveString(350378);
 			} else {
 				@FileLabel = Strings.ResourceStrings.ResolveString(350406);
@@ -439,16 +439,16 @@ namespace LorlaRel.NDK
 						if ( IsGroupMatch( 62, "" ) ) {
 							// A blank value keeps the colour read so far, which starts at 0 for
 							// each entry, and the entry is recorded either way.
-							if ( Elrevia.Delphi.Units.System.CompareStrings(Elrevia.Vcl.Units.SysUtils.Trim(@CurrentValue),"")!=0 ) {
-								colorIndex = Elrevia.Vcl.Units.SysUtils.StrToInt( @CurrentValue );
+							if ( Borland.Delphi.Units.System.CompareStrings(Borland.Vcl.Units.SysUtils.Trim(@CurrentValue),"")!=0 ) {
+								colorIndex = Borland.Vcl.Units.SysUtils.StrToInt( @CurrentValue );
 							}
 							ColorIndexes .AddObject(@entryName ,((System.Object)((Int32)@colorIndex )));
 						}
 						if ( IsGroupMatch( 70, "" ) ) {
-							if ( Elrevia.Delphi.Units.System.CompareStrings(Elrevia.Vcl.Units.SysUtils.Trim(@CurrentValue),"")!=0 ) {
+							if ( Borland.Delphi.Units.System.CompareStrings(Borland.Vcl.Units.SysUtils.Trim(@CurrentValue),"")!=0 ) {
 								// A value of 65 or 1 stores 0 and any other number stores 1; a
 								// blank value stores the default 1.
-								if(65 - Elrevia.Vcl.Units.SysUtils.StrToInt( @CurrentValue )==0 || Elrevia.Vcl.Units.SysUtils.StrToInt( @CurrentValue )==1) {
+								if(65 - Borland.Vcl.Units.SysUtils.StrToInt( @CurrentValue )==0 || Borland.Vcl.Units.SysUtils.StrToInt( @CurrentValue )==1) {
 									flagValue = 0;
 								} else {
 									flagValue = 1;
@@ -458,7 +458,7 @@ namespace LorlaRel.NDK
 						}
 						if ( IsGroupMatch( 6, "" ) ) {
 							// Unlike 62 and 370, a blank line-style value records nothing.
-							if ( Elrevia.Delphi.Units.System.CompareStrings(Elrevia.Vcl.Units.SysUtils.Trim(@CurrentValue),"")!=0 ) {
+							if ( Borland.Delphi.Units.System.CompareStrings(Borland.Vcl.Units.SysUtils.Trim(@CurrentValue),"")!=0 ) {
 								styleName = @CurrentValue ;
 								// Find is a binary search on LineStyleNames. A style not yet
 								// listed, including one defined later in the file, leaves
@@ -470,8 +470,8 @@ namespace LorlaRel.NDK
 							}
 						}
 						if ( IsGroupMatch( 370, "" ) ) {
-							if ( Elrevia.Delphi.Units.System.CompareStrings(Elrevia.Vcl.Units.SysUtils.Trim(@CurrentValue),"")!=0 ) {
-								lineWeight = Elrevia.Vcl.Units.SysUtils.StrToInt( @CurrentValue );
+							if ( Borland.Delphi.Units.System.CompareStrings(Borland.Vcl.Units.SysUtils.Trim(@CurrentValue),"")!=0 ) {
+								lineWeight = Borland.Vcl.Units.SysUtils.StrToInt( @CurrentValue );
 							}
 							@BlockNames .AddObject(@entryName ,((System.Object)((Int32)@lineWeight )));
 						}
@@ -489,7 +489,7 @@ namespace LorlaRel.NDK
 							description = @CurrentValue ;
 						}
 						if ( IsGroupMatch( 73, "" ) ) {
-							elementCount = Elrevia.Vcl.Units.SysUtils.StrToInt( @CurrentValue );
+							elementCount = Borland.Vcl.Units.SysUtils.StrToInt( @CurrentValue );
 							System.Array.Resize( ref elements, 0 );
 						loopEnd = @elementCount -1;
 						loopStart = 0;
@@ -509,7 +509,7 @@ namespace LorlaRel.NDK
 								@elements[ k] = LorlaRel.NDK.Units.GisDefs.@DotStrToFloat(@CurrentValue);
 							}
 							@patternKind = 0;
-							if ( Elrevia.Delphi.Units.System.CompareStrings(@entryName,"")!=0 && @elementCount > 0) {
+							if ( Borland.Delphi.Units.System.CompareStrings(@entryName,"")!=0 && @elementCount > 0) {
 								tokenizer = new DRAROVEL_Tokenizer();
 								// description is not cleared between entries, so an entry with no
 								// 3 group is classified from an earlier entry's text.
@@ -518,9 +518,9 @@ namespace LorlaRel.NDK
 								// If tokenizing yields no tokens, no entry is added for this name,
 								// whereas an empty name or zero elements adds kind 0.
 								if (tokenizer.@Result.@Count >0) {
-									if (Elrevia.Delphi.Units.System.CompareStrings(tokenizer.@Result.get_Strings(0) ,Strings.ResourceStrings.ResolveString(350500) ) ==0 || Elrevia.Delphi.Units.System.CompareStrings(tokenizer.@Result.get_Strings(0) ,Strings.ResourceStrings.ResolveString(350512) ) ==0) {
+									if (Borland.Delphi.Units.System.CompareStrings(tokenizer.@Result.get_Strings(0) ,Strings.ResourceStrings.ResolveString(350500) ) ==0 || Borland.Delphi.Units.System.CompareStrings(tokenizer.@Result.get_Strings(0) ,Strings.ResourceStrings.ResolveString(350512) ) ==0) {
 										if (tokenizer.@Result.@Count >1) {
-											if (Elrevia.Delphi.Units.System.CompareStrings(tokenizer.@Result.get_Strings(1) , Strings.ResourceStrings.ResolveString(350528) ) ==0) {
+											if (Borland.Delphi.Units.System.CompareStrings(tokenizer.@Result.get_Strings(1) , Strings.ResourceStrings.ResolveString(350528) ) ==0) {
 												@patternKind = 2;
 											} else {
 												@patternKind = 1;
@@ -530,18 +530,18 @@ namespace LorlaRel.NDK
 									// These checks run in order, and each match overwrites the
 									// kind set before it, so a later block takes priority over an
 									// earlier one.
-									if (Elrevia.Delphi.Units.System.CompareStrings(Elrevia.Delphi.Units.System.CopyStringPart(tokenizer.@Result.get_Strings(0) , 1 , 1 ) , Strings.ResourceStrings.ResolveString(350538) ) ==0) {
+									if (Borland.Delphi.Units.System.CompareStrings(Borland.Delphi.Units.System.CopyStringPart(tokenizer.@Result.get_Strings(0) , 1 , 1 ) , Strings.ResourceStrings.ResolveString(350538) ) ==0) {
 										@patternKind = 2;
 									}
-									if (Elrevia.Delphi.Units.System.CompareStrings(tokenizer.@Result.get_Strings(0) ,Strings.ResourceStrings.ResolveString(350544) ) ==0 || Elrevia.Delphi.Units.System.CompareStrings(Elrevia.Delphi.Units.System.CopyStringPart(tokenizer.@Result.get_Strings(0) , 1 , 1 ) , Strings.ResourceStrings.ResolveString(350560) ) ==0) {
+									if (Borland.Delphi.Units.System.CompareStrings(tokenizer.@Result.get_Strings(0) ,Strings.ResourceStrings.ResolveString(350544) ) ==0 || Borland.Delphi.Units.System.CompareStrings(Borland.Delphi.Units.System.CopyStringPart(tokenizer.@Result.get_Strings(0) , 1 , 1 ) , Strings.ResourceStrings.ResolveString(350560) ) ==0) {
 										@patternKind = 4;
 									}
-									if (Elrevia.Delphi.Units.System.CompareStrings(tokenizer.@Result.get_Strings(0) ,Strings.ResourceStrings.ResolveString(350566) ) ==0 && tokenizer.@Result.@Count >1) {
-										if (Elrevia.Delphi.Units.System.CompareStrings(tokenizer.@Result.get_Strings(1) ,Strings.ResourceStrings.ResolveString(350576) ) ==0 || Elrevia.Delphi.Units.System.CompareStrings(tokenizer.@Result.get_Strings(1) ,Strings.ResourceStrings.ResolveString(350598) ) ==0) {
+									if (Borland.Delphi.Units.System.CompareStrings(tokenizer.@Result.get_Strings(0) ,Strings.ResourceStrings.ResolveString(350566) ) ==0 && tokenizer.@Result.@Count >1) {
+										if (Borland.Delphi.Units.System.CompareStrings(tokenizer.@Result.get_Strings(1) ,Strings.ResourceStrings.ResolveString(350576) ) ==0 || Borland.Delphi.Units.System.CompareStrings(tokenizer.@Result.get_Strings(1) ,Strings.ResourceStrings.ResolveString(350598) ) ==0) {
 											if (tokenizer.@Result.@Count >2) {
-												if (Elrevia.Delphi.Units.System.CompareStrings(tokenizer.@Result.get_Strings(2) , Strings.ResourceStrings.ResolveString(350610) ) ==0) {
+												if (Borland.Delphi.Units.System.CompareStrings(tokenizer.@Result.get_Strings(2) , Strings.ResourceStrings.ResolveString(350610) ) ==0) {
 													@patternKind = 2;
-												} else if (Elrevia.Delphi.Units.System.CompareStrings(tokenizer.@Result.get_Strings(2) , Strings.ResourceStrings.ResolveString(350620) ) ==0) {
+												} else if (Borland.Delphi.Units.System.CompareStrings(tokenizer.@Result.get_Strings(2) , Strings.ResourceStrings.ResolveString(350620) ) ==0) {
 													@patternKind = 3;
 												} else {
 													@patternKind = 1;
@@ -606,15 +606,15 @@ namespace LorlaRel.NDK
 			// times its arctangent; a bulge of 1 gives a sweep of pi, a half circle. Callers pass
 			// only a non-zero bulge, since a zero sweep would make the cosine below almost zero
 			// and the radius huge.
-			sweep =4 * Elrevia.Delphi.Units.System.ArcTan(bulge);
+			sweep =4 * Borland.Delphi.Units.System.ArcTan(bulge);
 			// The chord uses X and Y only; the end point's Z plays no part, and the centre takes
 			// the start point's Z.
 			chordSquared = (startPoint.@X - endPoint.@X) * (startPoint.@X - endPoint.@X) +(startPoint.@Y - endPoint.@Y) * (startPoint.@Y - endPoint.@Y);
-			chord = Elrevia.Delphi.Units.System.Sqrt(chordSquared);
+			chord = Borland.Delphi.Units.System.Sqrt(chordSquared);
 			radius = 1.5707963267948966 - sweep *0.5;
 			// This is half the chord over sin(sweep/2), written as the cosine of its complement;
 			// with a bulge of 1 and a chord of 2 the radius is 1.
-			radius = chord * 0.5 / Elrevia.Delphi.Units.System.Cos(radius);
+			radius = chord * 0.5 / Borland.Delphi.Units.System.Cos(radius);
 			chordAngle = ComputeAngle (startPoint.@X ,startPoint.@Y ,endPoint.@X ,endPoint.@Y);
 			if (direction == 1) {
 				// The centre lies off the chord direction by (pi/2 - sweep/2), turned one way for
@@ -625,8 +625,8 @@ namespace LorlaRel.NDK
 				centerAngle = chordAngle + ( 1.5707963267948966 -sweep *0.5 ) ;
 			}
 			DRAROVEL_Point3D center = default(DRAROVEL_Point3D);
-			center.@X = startPoint.@X + radius * Elrevia.Delphi.Units.System.Cos(centerAngle);
-			center.@Y = startPoint.@Y + radius * Elrevia.Delphi.Units.System.Sin(centerAngle);
+			center.@X = startPoint.@X + radius * Borland.Delphi.Units.System.Cos(centerAngle);
+			center.@Y = startPoint.@Y + radius * Borland.Delphi.Units.System.Sin(centerAngle);
 			center.@Z = startPoint.@Z;
 			startAngle = ComputeAngle (center.@X ,center.@Y ,startPoint.@X ,startPoint.@Y);
 			// A negative bulge turns the other way, so the sweep is passed with its sign flipped.

@@ -1,7 +1,7 @@
 using System;
 using LorlaRel.NDK;
-using Elrevia.Delphi;
-using Elrevia.Vcl;
+using Borland.Delphi;
+using Borland.Vcl;
 using ShortString = System.String;
 using Integer = System.Int32;
 namespace LorlaRel.NDK
@@ -11,7 +11,7 @@ namespace LorlaRel.NDK
   /// Layer for handling ECW files.
   /// </para>
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerECW")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisLayerECW")]
 	#pragma warning disable 1591
 	public class DRAROVEL_LayerECW : DRAROVEL_LayerPixel 
 	#pragma warning restore 1591
@@ -48,7 +48,7 @@ namespace LorlaRel.NDK
 				LorlaRel.NDK.Units.GisLayerECW.HandleAlpha = LorlaRel.NDK.Units.GisDefs.LoadLibraryWithinHinstance(Strings.ResourceStrings.ResolveString(393652));
 				if (LorlaRel.NDK.Units.GisLayerECW.HandleAlpha == IntPtr.Zero)
 				{
-					Elrevia.Vcl.Units.SysUtils.Abort();
+					Borland.Vcl.Units.SysUtils.Abort();
 				}
 				LorlaRel.NDK.Units.GisLayerECW.HandleBeta = Interop.NativeMethods.GetProcAddress(LorlaRel.NDK.Units.GisLayerECW.HandleAlpha, Strings.ResourceStrings.ResolveString(393676));
 				LorlaRel.NDK.Units.GisLayerECW.HandleEta = Interop.NativeMethods.GetProcAddress(LorlaRel.NDK.Units.GisLayerECW.HandleAlpha, Strings.ResourceStrings.ResolveString(393716));
@@ -60,37 +60,37 @@ namespace LorlaRel.NDK
 				// Any missing export aborts, and the catch reports it as a read error with code 0.
 				if (LorlaRel.NDK.Units.GisLayerECW.HandleBeta == IntPtr.Zero)
 				{
-					Elrevia.Vcl.Units.SysUtils.Abort();
+					Borland.Vcl.Units.SysUtils.Abort();
 				}
 				if (LorlaRel.NDK.Units.GisLayerECW.HandleEta == IntPtr.Zero)
 				{
-					Elrevia.Vcl.Units.SysUtils.Abort();
+					Borland.Vcl.Units.SysUtils.Abort();
 				}
 				if (LorlaRel.NDK.Units.GisLayerECW.HandleGamma == IntPtr.Zero)
 				{
-					Elrevia.Vcl.Units.SysUtils.Abort();
+					Borland.Vcl.Units.SysUtils.Abort();
 				}
 				if (LorlaRel.NDK.Units.GisLayerECW.HandleDelta == IntPtr.Zero)
 				{
-					Elrevia.Vcl.Units.SysUtils.Abort();
+					Borland.Vcl.Units.SysUtils.Abort();
 				}
 				if (LorlaRel.NDK.Units.GisLayerECW.HandleEpsilon == IntPtr.Zero)
 				{
-					Elrevia.Vcl.Units.SysUtils.Abort();
+					Borland.Vcl.Units.SysUtils.Abort();
 				}
 				if (LorlaRel.NDK.Units.GisLayerECW.HandleZeta == IntPtr.Zero)
 				{
-					Elrevia.Vcl.Units.SysUtils.Abort();
+					Borland.Vcl.Units.SysUtils.Abort();
 				}
 				if (LorlaRel.NDK.Units.GisLayerECW.HandleTheta == IntPtr.Zero)
 				{
-					Elrevia.Vcl.Units.SysUtils.Abort();
+					Borland.Vcl.Units.SysUtils.Abort();
 				}
 				LorlaRel.NDK.Units.GisLayerECW.ncsSetConfig(2, 20971520u);
 			}
 			catch (System.Exception E)
 			{
-				Elrevia.Delphi.Units.System.ExceptionObject = E;
+				Borland.Delphi.Units.System.ExceptionObject = E;
 				throw new EGIS_Exception(LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEREAD, Strings.ResourceStrings.ResolveString(393964), 0);
 			}
 		}
@@ -109,13 +109,13 @@ namespace LorlaRel.NDK
 					result = (Integer) LorlaRel.NDK.Units.GisLayerECW.ncsOpenFileView(shortPath, out FileViewHandle, null);
 					if (result != 0)
 					{
-						Elrevia.Vcl.Units.SysUtils.Abort();
+						Borland.Vcl.Units.SysUtils.Abort();
 					}
 				}
 			}
 			catch (System.Exception E)
 			{
-				Elrevia.Delphi.Units.System.ExceptionObject = E;
+				Borland.Delphi.Units.System.ExceptionObject = E;
 				throw new EGIS_Exception(LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEREAD, Path, 1);
 			}
 		}
@@ -142,7 +142,7 @@ namespace LorlaRel.NDK
 			ShortString upperPath;
 			// A null Path is treated as empty. Upper-casing makes the extension checks match
 			// upper-case resource strings.
-			if (Elrevia.Delphi.Units.System.CompareStrings(Path, null) != 0)
+			if (Borland.Delphi.Units.System.CompareStrings(Path, null) != 0)
 			{
 				upperPath = Path.ToUpper();
 			}
@@ -151,7 +151,7 @@ namespace LorlaRel.NDK
 				upperPath = "";
 			}
 			ext = LorlaRel.NDK.Units.GisDefs.GetFileExt(upperPath);
-			if (Elrevia.Delphi.Units.System.CompareStrings(ext, Strings.ResourceStrings.ResolveString(393988)) == 0)
+			if (Borland.Delphi.Units.System.CompareStrings(ext, Strings.ResourceStrings.ResolveString(393988)) == 0)
 			{
 				useCallBack = false;
 				fileType = Strings.ResourceStrings.ResolveString(394000);
@@ -163,7 +163,7 @@ namespace LorlaRel.NDK
 				fileType = Strings.ResourceStrings.ResolveString(394086);
 				fileInfoSuffix = "";
 			}
-			isFromNet = Elrevia.Delphi.Units.System.Pos(Strings.ResourceStrings.ResolveString(394164), Path) > 0;
+			isFromNet = Borland.Delphi.Units.System.Pos(Strings.ResourceStrings.ResolveString(394164), Path) > 0;
 			if (useCallBack && !isFromNet)
 			{
 				useCallBack = false;
@@ -188,12 +188,12 @@ namespace LorlaRel.NDK
 				// 3.
 				if (FileViewHandle == IntPtr.Zero)
 				{
-					Elrevia.Vcl.Units.SysUtils.Abort();
+					Borland.Vcl.Units.SysUtils.Abort();
 				}
 				LorlaRel.NDK.Units.GisLayerECW.ncsGetViewFileInfo(FileViewHandle, out infoPtr);
 				if (infoPtr == IntPtr.Zero)
 				{
-					Elrevia.Vcl.Units.SysUtils.Abort();
+					Borland.Vcl.Units.SysUtils.Abort();
 				}
 				// PtrToStructure copies the native info, so later fields are read from this
 				// managed copy.
@@ -222,9 +222,9 @@ namespace LorlaRel.NDK
 				projectionName = ViewFileInfo.szProjection;
 				if (unitsEpsg != 0)
 				{
-					if (Elrevia.Delphi.Units.System.CompareStrings(projectionName, "") != 0)
+					if (Borland.Delphi.Units.System.CompareStrings(projectionName, "") != 0)
 					{
-						if (Elrevia.Delphi.Units.System.CompareStrings(projectionName, null) != 0)
+						if (Borland.Delphi.Units.System.CompareStrings(projectionName, null) != 0)
 						{
 							upperProjection = projectionName.ToUpper();
 						}
@@ -234,7 +234,7 @@ namespace LorlaRel.NDK
 						}
 						// The upper-cased name is compared with the resolved string, which
 						// therefore has to be held in upper case to match.
-						hasProjection = Elrevia.Delphi.Units.System.CompareStrings(upperProjection, Strings.ResourceStrings.ResolveString(394174)) != 0;
+						hasProjection = Borland.Delphi.Units.System.CompareStrings(upperProjection, Strings.ResourceStrings.ResolveString(394174)) != 0;
 					}
 					else
 					{
@@ -269,7 +269,7 @@ namespace LorlaRel.NDK
 					}
 					else
 					{
-						if (Elrevia.Delphi.Units.System.CompareStrings(datum, "") != 0)
+						if (Borland.Delphi.Units.System.CompareStrings(datum, "") != 0)
 						{
 							cs = DRAROVEL_CSFactory.ByWKT(datum);
 							if (cs != null && !(cs is DRAROVEL_CSUnknownCoordinateSystem))
@@ -343,7 +343,7 @@ namespace LorlaRel.NDK
 				AlignedLineWidth = lineBytes;
 				// A positive biHeight marks a bottom-up DIB. Compression 0 is uncompressed RGB,
 				// for which biSizeImage may be 0.
-				bitmapInfo.bmiHeader.biSize = (UInt32) sizeof(Elrevia.Vcl.tagBITMAPINFOHEADER);
+				bitmapInfo.bmiHeader.biSize = (UInt32) sizeof(Borland.Vcl.tagBITMAPINFOHEADER);
 				bitmapInfo.bmiHeader.biWidth = (Int32) width;
 				bitmapInfo.bmiHeader.biHeight = (Int32) height;
 				bitmapInfo.bmiHeader.biPlanes = (UInt16) 1;
@@ -370,35 +370,35 @@ namespace LorlaRel.NDK
 				}
 				// A world file is chosen before base.setUp runs, and only for the listed
 				// extensions.
-				if (Elrevia.Delphi.Units.System.CompareStrings(ext, Strings.ResourceStrings.ResolveString(394194)) == 0)
+				if (Borland.Delphi.Units.System.CompareStrings(ext, Strings.ResourceStrings.ResolveString(394194)) == 0)
 				{
 					SetupWorldFile(this, Strings.ResourceStrings.ResolveString(394206), Strings.ResourceStrings.ResolveString(394218));
 				}
-				else if (Elrevia.Delphi.Units.System.CompareStrings(ext, Strings.ResourceStrings.ResolveString(394232)) == 0)
+				else if (Borland.Delphi.Units.System.CompareStrings(ext, Strings.ResourceStrings.ResolveString(394232)) == 0)
 				{
 					SetupWorldFile(this, Strings.ResourceStrings.ResolveString(394244), Strings.ResourceStrings.ResolveString(394256));
 				}
-				else if (Elrevia.Delphi.Units.System.CompareStrings(ext, Strings.ResourceStrings.ResolveString(394270)) == 0)
+				else if (Borland.Delphi.Units.System.CompareStrings(ext, Strings.ResourceStrings.ResolveString(394270)) == 0)
 				{
 					SetupWorldFile(this, Strings.ResourceStrings.ResolveString(394282), Strings.ResourceStrings.ResolveString(394294));
 				}
-				else if (Elrevia.Delphi.Units.System.CompareStrings(ext, Strings.ResourceStrings.ResolveString(394308)) == 0)
+				else if (Borland.Delphi.Units.System.CompareStrings(ext, Strings.ResourceStrings.ResolveString(394308)) == 0)
 				{
 					SetupWorldFile(this, Strings.ResourceStrings.ResolveString(394320), Strings.ResourceStrings.ResolveString(394332));
 				}
-				else if (Elrevia.Delphi.Units.System.CompareStrings(ext, Strings.ResourceStrings.ResolveString(394346)) == 0)
+				else if (Borland.Delphi.Units.System.CompareStrings(ext, Strings.ResourceStrings.ResolveString(394346)) == 0)
 				{
 					SetupWorldFile(this, Strings.ResourceStrings.ResolveString(394358), Strings.ResourceStrings.ResolveString(394370));
 				}
-				else if (Elrevia.Delphi.Units.System.CompareStrings(ext, Strings.ResourceStrings.ResolveString(394384)) == 0)
+				else if (Borland.Delphi.Units.System.CompareStrings(ext, Strings.ResourceStrings.ResolveString(394384)) == 0)
 				{
 					SetupWorldFile(this, Strings.ResourceStrings.ResolveString(394396), Strings.ResourceStrings.ResolveString(394408));
 				}
-				else if (Elrevia.Delphi.Units.System.CompareStrings(ext, Strings.ResourceStrings.ResolveString(394422)) == 0)
+				else if (Borland.Delphi.Units.System.CompareStrings(ext, Strings.ResourceStrings.ResolveString(394422)) == 0)
 				{
 					SetupWorldFile(this, Strings.ResourceStrings.ResolveString(394434), Strings.ResourceStrings.ResolveString(394446));
 				}
-				else if (Elrevia.Delphi.Units.System.CompareStrings(ext, Strings.ResourceStrings.ResolveString(394460)) == 0)
+				else if (Borland.Delphi.Units.System.CompareStrings(ext, Strings.ResourceStrings.ResolveString(394460)) == 0)
 				{
 					SetupWorldFile(this, Strings.ResourceStrings.ResolveString(394472), Strings.ResourceStrings.ResolveString(394484));
 				}
@@ -410,7 +410,7 @@ namespace LorlaRel.NDK
 				}
 				// The format pieces must use the arguments in this order: width, height, bit
 				// count, band count.
-				FFileInfo = Elrevia.Vcl.Units.SysUtils.Format(String.Concat(new ShortString[]{
+				FFileInfo = Borland.Vcl.Units.SysUtils.Format(String.Concat(new ShortString[]{
 						fileType,
 						Strings.ResourceStrings.ResolveString(394498),
 						Strings.ResourceStrings.ResolveString(394506),
@@ -426,7 +426,7 @@ namespace LorlaRel.NDK
 			}
 			catch (System.Exception E)
 			{
-				Elrevia.Delphi.Units.System.ExceptionObject = E;
+				Borland.Delphi.Units.System.ExceptionObject = E;
 				throw new EGIS_Exception(LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEREAD, Path, 3);
 			}
 		}
@@ -542,7 +542,7 @@ namespace LorlaRel.NDK
 		)
 		{
 			Integer bottom = 0, shift = 0, right = 0, left = 0, top = 0;
-			ViewState.LastAccess = Elrevia.Delphi.TDateTime.TheTime();
+			ViewState.LastAccess = Borland.Delphi.TDateTime.TheTime();
 			// ViewKey is reset only when the rectangle actually changes.
 			if ((((ViewState.ViewRect.Left != _viewRect.Left || ViewState.ViewRect.Top != _viewRect.Top) || ViewState.ViewRect.Right != _viewRect.Right) || ViewState.ViewRect.Bottom != _viewRect.Bottom))
 			{
@@ -587,8 +587,8 @@ namespace LorlaRel.NDK
 			ViewScaleX = (Double) ViewScale;
 			// View coordinates are converted to file coordinates by dividing by the scale and
 			// truncating. For example, scale 0.5 and top 10 give file row 20.
-			top = (Int32) (Elrevia.Delphi.Units.System.TruncToInt64((ViewTopRow / ViewScale)));
-			bottom = (Int32) (Elrevia.Delphi.Units.System.TruncToInt64((_viewRect.Bottom / ViewScale)));
+			top = (Int32) (Borland.Delphi.Units.System.TruncToInt64((ViewTopRow / ViewScale)));
+			bottom = (Int32) (Borland.Delphi.Units.System.TruncToInt64((_viewRect.Bottom / ViewScale)));
 			// A window that runs past the last row is shifted up, keeping its height, and top
 			// stops at 0. For example, FBitHeight 100 and bottom 105 give shift 6 and bottom 99.
 			if (bottom >= FBitHeight)
@@ -601,8 +601,8 @@ namespace LorlaRel.NDK
 					top = 0;
 				}
 			}
-			left = (Int32) (Elrevia.Delphi.Units.System.TruncToInt64((ViewLeftColumn / ViewScale)));
-			right = (Int32) (Elrevia.Delphi.Units.System.TruncToInt64((_viewRect.Right / ViewScale)));
+			left = (Int32) (Borland.Delphi.Units.System.TruncToInt64((ViewLeftColumn / ViewScale)));
+			right = (Int32) (Borland.Delphi.Units.System.TruncToInt64((_viewRect.Right / ViewScale)));
 			// Right is clamped to the last column without shifting left, unlike the bottom edge.
 			if (right >= FBitWidth)
 			{
@@ -757,7 +757,7 @@ namespace LorlaRel.NDK
 			ShortString firstPath = LorlaRel.NDK.Units.GisDefs.GetPathNoExt(layer.Path) + firstExt;
 			ShortString secondPath = LorlaRel.NDK.Units.GisDefs.GetPathNoExt(layer.Path) + secondExt;
 			ShortString tabPath = layer.PathTAB;
-			if (Elrevia.Delphi.Units.System.CompareStrings(layer.PathTAB, "") == 0)
+			if (Borland.Delphi.Units.System.CompareStrings(layer.PathTAB, "") == 0)
 			{
 				tabPath = LorlaRel.NDK.Units.GisDefs.GetPathNoExt(layer.Path) + Strings.ResourceStrings.ResolveString(394572);
 			}
@@ -855,7 +855,7 @@ namespace LorlaRel.NDK
 		  public Boolean IsReady; 
 		  public Boolean IsOpen; 
 		  public Boolean IsViewSet; 
-		  public Elrevia.Delphi.TDateTime LastAccess; 
+		  public Borland.Delphi.TDateTime LastAccess; 
 		  public Integer ViewKey; 
 		  public TRect ViewRect; 
 		  public Boolean IsBusy; 

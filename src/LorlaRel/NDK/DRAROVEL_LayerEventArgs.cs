@@ -4,12 +4,12 @@ using System.ComponentModel;
 using LorlaRel.NDK;
 namespace LorlaRel.NDK
 {
-    [global::Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisViewer")]
+    [global::Borland.Delphi.TUnitName("LorlaRel.NDK.GisViewer")]
     public class DRAROVEL_LayerEventArgs : System.EventArgs
     {
         [global::System.CLSCompliant(false)]
         [global::System.Runtime.InteropServices.ComVisible(false)]
-        public class LayerEventArgsFactory : global::Elrevia.Delphi.ComponentClassType
+        public class LayerEventArgsFactory : global::Borland.Delphi.ComponentClassType
         {
             /// <summary>
             /// Assigned once by the static constructor.

@@ -88,7 +88,7 @@ namespace LorlaRel.NDK
 
       if (!loader.LoadNativeLibrary(GdalDllPath)) {
         throw new EGIS_Exception(
-          Elrevia.Vcl.Units.SysUtils.Format(
+          Borland.Vcl.Units.SysUtils.Format(
             LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEMAPPING,
             new object[] { GdalDllPath, 0 }
           ),
@@ -151,7 +151,7 @@ namespace LorlaRel.NDK
         Array.Resize(ref BandThreeBuffer, size);
       }
 
-      string str_error = Elrevia.Vcl.Units.SysUtils.Format(
+      string str_error = Borland.Vcl.Units.SysUtils.Format(
         Strings.ResourceStrings.ResolveString(577462),
         new object[] {
           loader.Resource.Metadata.Name,
@@ -162,11 +162,11 @@ namespace LorlaRel.NDK
       DRAROVEL_Point topLeft = loader.Resource.Origin;
       DRAROVEL_Point bottomRight = loader.Resource.Extent;
 
-      string str_buffer = Elrevia.Vcl.Units.SysUtils.Format(
+      string str_buffer = Borland.Vcl.Units.SysUtils.Format(
         Strings.ResourceStrings.ResolveString(577506),
         new object[] { topLeft.X, topLeft.Y });
       string str_bounds = str_buffer + Strings.ResourceStrings.ResolveString(577538) +
-        Elrevia.Vcl.Units.SysUtils.Format(
+        Borland.Vcl.Units.SysUtils.Format(
           Strings.ResourceStrings.ResolveString(577546),
           new object[] { bottomRight.X, bottomRight.Y });
 
@@ -274,11 +274,11 @@ namespace LorlaRel.NDK
           FAge = (DateTime)LorlaRel.NDK.Units.GisDefs.GisFileAge(Path);
         }
 
-        FFileInfo = Elrevia.Vcl.Units.SysUtils.Format(
+        FFileInfo = Borland.Vcl.Units.SysUtils.Format(
           Strings.ResourceStrings.ResolveString(577584),
           new object[] {
             str_error,
-            Elrevia.Vcl.Units.SysUtils.Format(
+            Borland.Vcl.Units.SysUtils.Format(
               Strings.ResourceStrings.ResolveString(577624),
               new object[] { ImageWidth, ImageHeight }
             ),

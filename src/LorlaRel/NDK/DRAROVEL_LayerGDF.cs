@@ -3,16 +3,16 @@ namespace LorlaRel.NDK {
   using System.ComponentModel;
   using System.Runtime.CompilerServices;
   using System.Runtime.InteropServices;
-  using SysUtils = Elrevia.Vcl.Units.SysUtils;
-  using Variants = Elrevia.Vcl.Units.Variants;
-  using DelphiSystem = Elrevia.Delphi.Units.System;
+  using SysUtils = Borland.Vcl.Units.SysUtils;
+  using Variants = Borland.Vcl.Units.Variants;
+  using DelphiSystem = Borland.Delphi.Units.System;
   using GisDefs = LorlaRel.NDK.Units.GisDefs;
   using GisResource = LorlaRel.NDK.Units.GisResource;
 
     /// <summary>
     ///   Vector layer of type GDF.
     /// </summary>
-  [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerGDF")]
+  [Borland.Delphi.TUnitName("LorlaRel.NDK.GisLayerGDF")]
   public class DRAROVEL_LayerGDF : DRAROVEL_LayerVector {
     #region fields
       [ComVisibleAttribute( false )]
@@ -47,14 +47,14 @@ namespace LorlaRel.NDK {
           internal DRAROVEL_HashList CompositeOffsets  ;
           internal DRAROVEL_HashList ReferenceOffsets  ;
           internal DRAROVEL_HashList ObjectOffsets  ;
-          internal Elrevia.Vcl.TStringList AttributeValues  ;
-          internal Elrevia.Vcl.TStringList ShapeNames  ;
-          internal Elrevia.Vcl.TStringList KeyedLines  ;
-          internal Elrevia.Vcl.TStringList RecordsById  ;
-          internal Elrevia.Vcl.TStringList Aliases  ;
-          internal Elrevia.Vcl.TStringList Extras  ;
-          internal Elrevia.Vcl.TStringList Comments  ;
-          internal Elrevia.Vcl.TStringList FieldDefinitions  ;
+          internal Borland.Vcl.TStringList AttributeValues  ;
+          internal Borland.Vcl.TStringList ShapeNames  ;
+          internal Borland.Vcl.TStringList KeyedLines  ;
+          internal Borland.Vcl.TStringList RecordsById  ;
+          internal Borland.Vcl.TStringList Aliases  ;
+          internal Borland.Vcl.TStringList Extras  ;
+          internal Borland.Vcl.TStringList Comments  ;
+          internal Borland.Vcl.TStringList FieldDefinitions  ;
           internal object HeaderState  ;
           internal object ArcState  ;
           internal object ReservedState  ;
@@ -613,17 +613,17 @@ namespace LorlaRel.NDK {
         }
 
         internal void InitializeLists() {
-          this.Aliases=new Elrevia.Vcl.TStringList();
-          this.Extras=new Elrevia.Vcl.TStringList();
-          this.Comments=new Elrevia.Vcl.TStringList();
-          this.FieldDefinitions=new Elrevia.Vcl.TStringList();
+          this.Aliases=new Borland.Vcl.TStringList();
+          this.Extras=new Borland.Vcl.TStringList();
+          this.Comments=new Borland.Vcl.TStringList();
+          this.FieldDefinitions=new Borland.Vcl.TStringList();
           this.FieldDefinitions.Sorted=(true);
-          this.AttributeValues=new Elrevia.Vcl.TStringList();
-          this.KeyedLines=new Elrevia.Vcl.TStringList();
+          this.AttributeValues=new Borland.Vcl.TStringList();
+          this.KeyedLines=new Borland.Vcl.TStringList();
           this.KeyedLines.Sorted=(true);
-          this.ShapeNames=new Elrevia.Vcl.TStringList();
+          this.ShapeNames=new Borland.Vcl.TStringList();
           this.ShapeNames.Sorted=(true);
-          this.RecordsById=new Elrevia.Vcl.TStringList();
+          this.RecordsById=new Borland.Vcl.TStringList();
           this.RecordsById.Sorted=(true);
           this.ShapeOffsets=new DRAROVEL_HashList();
           this.ShapeOffsets.HashLevel=(16);
@@ -659,8 +659,8 @@ namespace LorlaRel.NDK {
         }
 
         internal void FreeLists() {
-          object aliases = Aliases;GisDefs.FreeObject(ref aliases);Aliases = aliases as Elrevia.Vcl.TStringList;
-          object extras = Extras;GisDefs.FreeObject(ref extras);Extras = extras as Elrevia.Vcl.TStringList;
+          object aliases = Aliases;GisDefs.FreeObject(ref aliases);Aliases = aliases as Borland.Vcl.TStringList;
+          object extras = Extras;GisDefs.FreeObject(ref extras);Extras = extras as Borland.Vcl.TStringList;
           object shapeOffsets = ShapeOffsets;GisDefs.FreeObject(ref shapeOffsets);ShapeOffsets = shapeOffsets as DRAROVEL_HashList;
           object uidMap = UidMap;GisDefs.FreeObject(ref uidMap);UidMap = uidMap as DRAROVEL_HashList;
           object referenceOffsets = ReferenceOffsets;GisDefs.FreeObject(ref referenceOffsets);ReferenceOffsets = referenceOffsets as DRAROVEL_HashList;
@@ -1171,14 +1171,14 @@ namespace LorlaRel.NDK {
             for(int index = 0, last=(FieldDefinitions.Count - 1); index <= last; index++)
               GisDefs.FreeObjectNotNil(FieldDefinitions.get_Objects(index));
           }
-          object recordsById = RecordsById;GisDefs.FreeObject(ref recordsById);RecordsById = recordsById as Elrevia.Vcl.TStringList;
-          object shapeNames = ShapeNames;GisDefs.FreeObject(ref shapeNames);ShapeNames = shapeNames as Elrevia.Vcl.TStringList;
+          object recordsById = RecordsById;GisDefs.FreeObject(ref recordsById);RecordsById = recordsById as Borland.Vcl.TStringList;
+          object shapeNames = ShapeNames;GisDefs.FreeObject(ref shapeNames);ShapeNames = shapeNames as Borland.Vcl.TStringList;
           object fileStream = FileStream;GisDefs.FreeObject(ref fileStream);FileStream = fileStream as DRAROVEL_BufferedFileStream;
           object fieldState = FieldState;GisDefs.FreeObject(ref fieldState);FieldState = fieldState;
-          object comments = Comments;GisDefs.FreeObject(ref comments);Comments = comments as Elrevia.Vcl.TStringList;
-          object fieldDefinitions = FieldDefinitions;GisDefs.FreeObject(ref fieldDefinitions);FieldDefinitions = fieldDefinitions as Elrevia.Vcl.TStringList;
-          object attributeValues = AttributeValues;GisDefs.FreeObject(ref attributeValues);AttributeValues = attributeValues as Elrevia.Vcl.TStringList;
-          object keyedLines = KeyedLines;GisDefs.FreeObject(ref keyedLines);KeyedLines = keyedLines as Elrevia.Vcl.TStringList;
+          object comments = Comments;GisDefs.FreeObject(ref comments);Comments = comments as Borland.Vcl.TStringList;
+          object fieldDefinitions = FieldDefinitions;GisDefs.FreeObject(ref fieldDefinitions);FieldDefinitions = fieldDefinitions as Borland.Vcl.TStringList;
+          object attributeValues = AttributeValues;GisDefs.FreeObject(ref attributeValues);AttributeValues = attributeValues as Borland.Vcl.TStringList;
+          object keyedLines = KeyedLines;GisDefs.FreeObject(ref keyedLines);KeyedLines = keyedLines as Borland.Vcl.TStringList;
           object pointBuffer = PointBuffer;GisDefs.FreeObject(ref pointBuffer);PointBuffer = pointBuffer as DRAROVEL_Point3DList;
           base.doDestroy();
         }
@@ -1199,7 +1199,7 @@ namespace LorlaRel.NDK {
         ///   Collection with codes.
         /// </returns>
         [Browsable(false)]
-        public Elrevia.Vcl.TStringList AttributeNames {
+        public Borland.Vcl.TStringList AttributeNames {
           get  {
             return AttributeValues;
           }

@@ -10,7 +10,7 @@ namespace LorlaRel.NDK
 	/// behaviour: size and transparency from the header bitmap, pixels loaded by Alive and
 	/// released by Dormant. GIF is registered for reading only.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerGIF")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisLayerGIF")]
 	public class DRAROVEL_LayerGIF : DRAROVEL_LayerPNG
 	{
 		[ComVisible(false)]

@@ -6,7 +6,7 @@ namespace LorlaRel.NDK
 	/// <summary>
 	///   Vector layer for processing GPX files.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerGPX")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisLayerGPX")]
 	public class DRAROVEL_LayerGPX : DRAROVEL_LayerVector
 	{
 		internal DRAROVEL_LayerGPXDataType DataTypeFlags;
@@ -59,15 +59,15 @@ namespace LorlaRel.NDK
 			// DecimalSeparator is global state, so it is restored in finally even if Format
 			// throws. Otherwise later number formatting elsewhere would keep the replaced
 			// separator.
-			oldSeparator = Elrevia.Vcl.Units.SysUtils.DecimalSeparator;
+			oldSeparator = Borland.Vcl.Units.SysUtils.DecimalSeparator;
 			try
 			{
-				Elrevia.Vcl.Units.SysUtils.DecimalSeparator = Strings.ResourceStrings.ResolveString(330164);
-				result = Elrevia.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(330170), new System.Object[] { _value });
+				Borland.Vcl.Units.SysUtils.DecimalSeparator = Strings.ResourceStrings.ResolveString(330164);
+				result = Borland.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(330170), new System.Object[] { _value });
 			}
 			finally
 			{
-				Elrevia.Vcl.Units.SysUtils.DecimalSeparator = oldSeparator;
+				Borland.Vcl.Units.SysUtils.DecimalSeparator = oldSeparator;
 			}
 
 			return result;
@@ -315,7 +315,7 @@ namespace LorlaRel.NDK
 							// A field whose value is blank after trimming writes no element. Three
 							// names are always left out, and the rest are lower-cased and used as
 							// the element name.
-							if (Elrevia.Vcl.Units.SysUtils.Trim(text) != "")
+							if (Borland.Vcl.Units.SysUtils.Trim(text) != "")
 							{
 								fieldName = LorlaRel.NDK.Units.GisDefs.CanonicalSQLName(FieldInfo(index).Name);
 								if (fieldName != Strings.ResourceStrings.ResolveString(330302)
@@ -349,15 +349,15 @@ namespace LorlaRel.NDK
 
 					StartElement(LorlaRel.NDK.Units.GisLayerGPX.GpxLayerName, LorlaRel.NDK.Units.GisLayerGPX.GpxLayerName, Strings.ResourceStrings.ResolveString(330372), attributes);
 					text = ElementName + Strings.ResourceStrings.ResolveString(330384);
-					text = Elrevia.Vcl.Units.SysUtils.Format(text, new System.Object[] { _shape.Uid });
+					text = Borland.Vcl.Units.SysUtils.Format(text, new System.Object[] { _shape.Uid });
 					(XmlDocument as DRAROVEL_XML).Writer.characters(ref text);
 					EndElement(LorlaRel.NDK.Units.GisLayerGPX.GpxLayerName, LorlaRel.NDK.Units.GisLayerGPX.GpxLayerName, Strings.ResourceStrings.ResolveString(330392));
 				}
 			}
 			catch (Exception error)
 			{
-				Elrevia.Delphi.Units.System.ExceptionObject = error;
-				Elrevia.Delphi.Units.System.ExceptionObject = null;
+				Borland.Delphi.Units.System.ExceptionObject = error;
+				Borland.Delphi.Units.System.ExceptionObject = null;
 			}
 		}
 
@@ -499,8 +499,8 @@ namespace LorlaRel.NDK
 			}
 			catch (Exception error)
 			{
-				Elrevia.Delphi.Units.System.ExceptionObject = error;
-				Elrevia.Delphi.Units.System.ExceptionObject = null;
+				Borland.Delphi.Units.System.ExceptionObject = error;
+				Borland.Delphi.Units.System.ExceptionObject = null;
 			}
 		}
 
@@ -579,8 +579,8 @@ namespace LorlaRel.NDK
 			}
 			catch (Exception error)
 			{
-				Elrevia.Delphi.Units.System.ExceptionObject = error;
-				Elrevia.Delphi.Units.System.ExceptionObject = null;
+				Borland.Delphi.Units.System.ExceptionObject = error;
+				Borland.Delphi.Units.System.ExceptionObject = null;
 			}
 		}
 
@@ -664,16 +664,16 @@ namespace LorlaRel.NDK
 				uid = (record.Shape).Uid;
 				uidText = System.Convert.ToString(uid);
 				partText = System.Convert.ToString(record.Index);
-				quotedPart = Elrevia.Vcl.Units.SysUtils.QuotedStr(partText, '\'');
+				quotedPart = Borland.Vcl.Units.SysUtils.QuotedStr(partText, '\'');
 				// The filter matches point shapes in PointLayer by the owning shape's Uid and the
 				// part index, both quoted. For Uid 12 and part 0 the values '12' and '0' are
 				// inserted.
 				found = PointLayer.FindFirst(extent, Strings.ResourceStrings.ResolveString(330636)
-					+ Elrevia.Vcl.Units.SysUtils.QuotedStr(uidText, '\'')
+					+ Borland.Vcl.Units.SysUtils.QuotedStr(uidText, '\'')
 					+ Strings.ResourceStrings.ResolveString(330656) + Strings.ResourceStrings.ResolveString(330670)
 					+ Strings.ResourceStrings.ResolveString(330690) + quotedPart + Strings.ResourceStrings.ResolveString(330696)
 					+ Strings.ResourceStrings.ResolveString(330710) + Strings.ResourceStrings.ResolveString(330730)
-					+ Elrevia.Vcl.Units.SysUtils.QuotedStr(Strings.ResourceStrings.ResolveString(330736), '\''));
+					+ Borland.Vcl.Units.SysUtils.QuotedStr(Strings.ResourceStrings.ResolveString(330736), '\''));
 				// If no stored points match, the part's own vertices are written. Otherwise only
 				// the matching stored point shapes are written, each with all of its fields.
 				if (found == null)
@@ -760,18 +760,18 @@ namespace LorlaRel.NDK
 										Strings.ResourceStrings.ResolveString(330790)));
 									if (prefix != "")
 									{
-										prefix = Elrevia.Delphi.Units.System.CopyStringPart(prefix, 1, 3);
+										prefix = Borland.Delphi.Units.System.CopyStringPart(prefix, 1, 3);
 									}
 									else if (Name != "")
 									{
-										prefix = Elrevia.Delphi.Units.System.CopyStringPart(Name, 1, 3);
+										prefix = Borland.Delphi.Units.System.CopyStringPart(Name, 1, 3);
 									}
 									else
 									{
-										prefix = Elrevia.Delphi.Units.System.CopyStringPart(
+										prefix = Borland.Delphi.Units.System.CopyStringPart(
 											LorlaRel.NDK.Units.GisDefs.GetFileName(Path), 1, 3);
 									}
-									text = Elrevia.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(330802),
+									text = Borland.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(330802),
 										new System.Object[] { prefix, ElementCounter });
 									(XmlDocument as DRAROVEL_XML).Writer.characters(ref text);
 									EndElement(LorlaRel.NDK.Units.GisLayerGPX.GpxLayerName,
@@ -854,7 +854,7 @@ namespace LorlaRel.NDK
 			streamData = default(App.ShapeValues.ShapeReference);
 			if (Viewer != null)
 			{
-				Viewer.BusyPrepare(this, Elrevia.Vcl.Units.SysUtils.Format(
+				Viewer.BusyPrepare(this, Borland.Vcl.Units.SysUtils.Format(
 					LorlaRel.NDK.Units.GisResource.GIS_RS_BUSY_READ, new System.Object[] { Name }));
 			}
 			try
@@ -900,7 +900,7 @@ namespace LorlaRel.NDK
 				}
 				catch (Exception parseError)
 				{
-					Elrevia.Delphi.Units.System.ExceptionObject = parseError;
+					Borland.Delphi.Units.System.ExceptionObject = parseError;
 					error = parseError;
 					if ((XmlDocument as DRAROVEL_XML).ErrorMessage != "")
 					{
@@ -1070,7 +1070,7 @@ namespace LorlaRel.NDK
 				aborted = false;
 				if (_layer.Viewer != null)
 				{
-					_layer.Viewer.BusyPrepare(_layer, Elrevia.Vcl.Units.SysUtils.Format(LorlaRel.NDK.Units.GisResource.GIS_RS_BUSY_SAVE, new System.Object[] { Name }));
+					_layer.Viewer.BusyPrepare(_layer, Borland.Vcl.Units.SysUtils.Format(LorlaRel.NDK.Units.GisResource.GIS_RS_BUSY_SAVE, new System.Object[] { Name }));
 				}
 
 				try
@@ -1079,7 +1079,7 @@ namespace LorlaRel.NDK
 					PrepareExportFieldNames(32);
 					// This is true when the source layer lives at the same file as this layer, as
 					// in SaveData and Build, which export the layer into itself.
-					samePath = Elrevia.Vcl.Units.SysUtils.CompareText(LorlaRel.NDK.Units.GisDefs.GetPathAbsolute("", Path),
+					samePath = Borland.Vcl.Units.SysUtils.CompareText(LorlaRel.NDK.Units.GisDefs.GetPathAbsolute("", Path),
 						 LorlaRel.NDK.Units.GisDefs.GetPathAbsolute("", _layer.Path)) == 0;
 					try
 					{
@@ -1090,10 +1090,10 @@ namespace LorlaRel.NDK
 					}
 					catch (Exception createError)
 					{
-						Elrevia.Delphi.Units.System.ExceptionObject = createError;
+						Borland.Delphi.Units.System.ExceptionObject = createError;
 						throw new EGIS_Exception(LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEWRITE,
 							LorlaRel.NDK.Units.GisDefs.GetTemporaryName(Path),
-							Elrevia.Delphi.Units.System.GetLastError());
+							Borland.Delphi.Units.System.GetLastError());
 					}
 					(XmlDocument as DRAROVEL_XML).Writer.DocumentWriter.Stream = outputStream;
 					(XmlDocument as DRAROVEL_XML).Writer.DocumentWriter.Indent = true;
@@ -1125,8 +1125,8 @@ namespace LorlaRel.NDK
 					}
 					catch (Exception headerError)
 					{
-						Elrevia.Delphi.Units.System.ExceptionObject = headerError;
-						Elrevia.Delphi.Units.System.ExceptionObject = null;
+						Borland.Delphi.Units.System.ExceptionObject = headerError;
+						Borland.Delphi.Units.System.ExceptionObject = null;
 					}
 					// This is decided from the source layer. When it lacks this field, element
 					// names come from DataTypeFlags or the caller, points are taken from the shape
@@ -1281,7 +1281,7 @@ namespace LorlaRel.NDK
 						outputStream = freedStream as DRAROVEL_FileStream;
 						if (aborted)
 						{
-							Elrevia.Vcl.Units.SysUtils.DeleteFile(LorlaRel.NDK.Units.GisDefs.GetTemporaryName(Path));
+							Borland.Vcl.Units.SysUtils.DeleteFile(LorlaRel.NDK.Units.GisDefs.GetTemporaryName(Path));
 						}
 						else
 						{
@@ -1289,21 +1289,21 @@ namespace LorlaRel.NDK
 							// takes its name. If that last rename fails, the catch below renames
 							// the backup back to Path, so the original is left in place. An older
 							// backup is deleted first so this rename has a free target.
-							Elrevia.Vcl.Units.SysUtils.DeleteFile(LorlaRel.NDK.Units.GisDefs.GetBackupName(Path));
-							Elrevia.Vcl.Units.SysUtils.RenameFile(Path, LorlaRel.NDK.Units.GisDefs.GetBackupName(Path));
+							Borland.Vcl.Units.SysUtils.DeleteFile(LorlaRel.NDK.Units.GisDefs.GetBackupName(Path));
+							Borland.Vcl.Units.SysUtils.RenameFile(Path, LorlaRel.NDK.Units.GisDefs.GetBackupName(Path));
 							try
 							{
-								if (!Elrevia.Vcl.Units.SysUtils.RenameFile(
+								if (!Borland.Vcl.Units.SysUtils.RenameFile(
 									LorlaRel.NDK.Units.GisDefs.GetTemporaryName(Path), Path))
 								{
 									throw new EGIS_Exception(LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEWRITE,
-										Path, Elrevia.Delphi.Units.System.GetLastError());
+										Path, Borland.Delphi.Units.System.GetLastError());
 								}
 							}
 							catch (Exception renameError)
 							{
-								Elrevia.Delphi.Units.System.ExceptionObject = renameError;
-								Elrevia.Vcl.Units.SysUtils.RenameFile(
+								Borland.Delphi.Units.System.ExceptionObject = renameError;
+								Borland.Vcl.Units.SysUtils.RenameFile(
 									LorlaRel.NDK.Units.GisDefs.GetBackupName(Path), Path);
 								throw;
 							}
@@ -1445,18 +1445,18 @@ namespace LorlaRel.NDK
 							Strings.ResourceStrings.ResolveString(331524)));
 						if (prefix != "")
 						{
-							prefix = Elrevia.Delphi.Units.System.CopyStringPart(prefix, 1, 3);
+							prefix = Borland.Delphi.Units.System.CopyStringPart(prefix, 1, 3);
 						}
 						else if (_layer.Name != "")
 						{
-							prefix = Elrevia.Delphi.Units.System.CopyStringPart(_layer.Name, 1, 3);
+							prefix = Borland.Delphi.Units.System.CopyStringPart(_layer.Name, 1, 3);
 						}
 						else
 						{
-							prefix = Elrevia.Delphi.Units.System.CopyStringPart(
+							prefix = Borland.Delphi.Units.System.CopyStringPart(
 								LorlaRel.NDK.Units.GisDefs.GetFileName(_layer.Path), 1, 3);
 						}
-						text = Elrevia.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(331536),
+						text = Borland.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(331536),
 							new System.Object[] { prefix, _layer.ElementCounter });
 						(_layer.XmlDocument as DRAROVEL_XML).Writer.characters(ref text);
 						_layer.EndElement(LorlaRel.NDK.Units.GisLayerGPX.GpxLayerName,
@@ -1493,7 +1493,7 @@ namespace LorlaRel.NDK
 			// The buffer spans the whole stream in one piece, indexed 0 to Size - 1. A 1000-byte
 			// stream gives bounds 0..999 and is read in a single ReadBuffer call.
 			bounds[1] = (System.Int32)(_layer.Stream.Size - 1L);
-			_data.Shape = Elrevia.Vcl.Units.Variants.VarArrayCreate(bounds, 17);
+			_data.Shape = Borland.Vcl.Units.Variants.VarArrayCreate(bounds, 17);
 			buffer = _data.Shape as System.Byte[];
 			_layer.Stream.ReadBuffer(buffer, (System.Int32)_layer.Stream.Size);
 		}

@@ -5,7 +5,7 @@ namespace LorlaRel.NDK {
   /// <summary>
   ///   Data source of a Georaster layer.
   /// </summary>
-  [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerGeoraster")]
+  [Borland.Delphi.TUnitName("LorlaRel.NDK.GisLayerGeoraster")]
   public class DRAROVEL_LayerGeoraster : DRAROVEL_LayerPixelSqlAbstract
   {
 
@@ -17,8 +17,8 @@ namespace LorlaRel.NDK {
     protected internal DRAROVEL_FileGeoraster FStore;
     internal string sqlPath;
     internal string whereFilter;
-    internal Elrevia.Vcl.TStringList sqlParameters;
-    internal Elrevia.Vcl.TStringList sqlDialect;
+    internal Borland.Vcl.TStringList sqlParameters;
+    internal Borland.Vcl.TStringList sqlDialect;
 
     /// <include file='_NDK_Examples.xml' path='NDK/LayerPixel/MWA[@name="inherited"]/*'/>
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -34,7 +34,7 @@ namespace LorlaRel.NDK {
 
          // The list is created only if absent, so an existing list is kept on a repeated setUp.
          if (SubLayers == null) {
-             SubLayers = new Elrevia.Vcl.TObjectList();
+             SubLayers = new Borland.Vcl.TObjectList();
          }
 
          // The extent starts inverted, with min at 1.7e308 and max at -1.7e308, so the first merge
@@ -57,7 +57,7 @@ namespace LorlaRel.NDK {
               layer.Caption = FStore.RasterIdList[i];
 
               // Filters the sub-layer's source to rows whose raster column equals this raster id.
-              layer.RasterFile.WhereFilter = Elrevia.Vcl.Units.SysUtils.Format(
+              layer.RasterFile.WhereFilter = Borland.Vcl.Units.SysUtils.Format(
               Strings.ResourceStrings.ResolveString(555682),
                  new object[] { FStore.ColumnName, FStore.RasterIdList[i] });
 
@@ -94,15 +94,15 @@ namespace LorlaRel.NDK {
         // Any failure is rethrown as EGIS_Exception carrying the original message. With no Path,
         // the table name identifies the source; otherwise the path passed through GetSafeSQLPath
         // does.
-        if( Elrevia.Delphi.Units.System.CompareStrings( Path, "" ) == 0 )
+        if( Borland.Delphi.Units.System.CompareStrings( Path, "" ) == 0 )
           throw new EGIS_Exception( LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_LAYERSQLERROR,
-                                    Elrevia.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(555770), 
+                                    Borland.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(555770), 
                                                         new object[] { FStore.TableName,
                                                         e.Message } ), 
                                     0 );
         else
           throw new EGIS_Exception( LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_LAYERSQLERROR,
-                                    Elrevia.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(555786), 
+                                    Borland.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(555786), 
                                                         new object[] { LorlaRel.NDK.Units.GisDefs.GetSafeSQLPath( Path ),
                                                         e.Message } ), 
                                     0 );
@@ -119,9 +119,9 @@ namespace LorlaRel.NDK {
     {
         // Only keys still empty are filled from the path, so values set earlier through the
         // SQLParameter indexer take priority.
-        if (Elrevia.Delphi.Units.System.CompareStrings(Path, "") != 0) //SqlSw file
+        if (Borland.Delphi.Units.System.CompareStrings(Path, "") != 0) //SqlSw file
            {
-             Elrevia.Vcl.TStringList lst = new Elrevia.Vcl.TStringList();
+             Borland.Vcl.TStringList lst = new Borland.Vcl.TStringList();
              try
             {
                 LorlaRel.NDK.Units.GisDefs.ReadSQLParamsFromPath(
@@ -130,7 +130,7 @@ namespace LorlaRel.NDK {
                 );
                 int _i;
                 for (_i = 0; _i <= lst.Count - 1; _i++) {
-                    if (Elrevia.Delphi.Units.System.CompareStrings(sqlParameters.get_Values(lst[_i]), "") == 0)  {
+                    if (Borland.Delphi.Units.System.CompareStrings(sqlParameters.get_Values(lst[_i]), "") == 0)  {
                         sqlParameters.set_Values(lst[_i], lst.get_Values(lst[_i]));
                     }
                 }
@@ -150,7 +150,7 @@ namespace LorlaRel.NDK {
                              );
 
         // The connect string is built from three parameters, with sqlPath passed alongside.
-        FStore.ConnectString = LorlaRel.NDK.Units.GisParams.ParamString(Elrevia.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(555818),
+        FStore.ConnectString = LorlaRel.NDK.Units.GisParams.ParamString(Borland.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(555818),
              new object[] {
               sqlParameters.get_Values(Strings.ResourceStrings.ResolveString(555838)),
               sqlParameters.get_Values(Strings.ResourceStrings.ResolveString(555860)),
@@ -196,7 +196,7 @@ namespace LorlaRel.NDK {
         // Answers are cached per layer Name and token. A non-empty cached answer is returned
         // without raising the event.
         Result = LorlaRel.NDK.Units.GisDefs.GisPasswordList().Get(Name, _token) ;
-        if (Elrevia.Delphi.Units.System.CompareStrings(Result, "") == 0) {
+        if (Borland.Delphi.Units.System.CompareStrings(Result, "") == 0) {
          // With no handler attached, the token itself is used as the answer.
          if (FOnPassword != null )
           Result = FOnPassword(this, new DRAROVEL_TemplateProducerEventArgs(_token));
@@ -264,8 +264,8 @@ namespace LorlaRel.NDK {
 
         // Both lists must exist before getSqlParameters runs, since it writes to them
         // unconditionally.
-        sqlParameters = new  Elrevia.Vcl.TStringList();
-        sqlDialect = new  Elrevia.Vcl.TStringList();
+        sqlParameters = new  Borland.Vcl.TStringList();
+        sqlDialect = new  Borland.Vcl.TStringList();
         }
     }
     
@@ -290,13 +290,13 @@ namespace LorlaRel.NDK {
         {
             object tmpObject = sqlParameters;
             LorlaRel.NDK.Units.GisDefs.FreeObject(ref tmpObject);
-            sqlParameters = tmpObject as Elrevia.Vcl.TStringList;
+            sqlParameters = tmpObject as Borland.Vcl.TStringList;
         }
      
         {
             object tmpObject = sqlDialect;
             LorlaRel.NDK.Units.GisDefs.FreeObject(ref tmpObject);
-            sqlDialect = tmpObject as Elrevia.Vcl.TStringList;
+            sqlDialect = tmpObject as Borland.Vcl.TStringList;
         }
      
         base.Dispose();
@@ -403,7 +403,7 @@ namespace LorlaRel.NDK {
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     override public bool Locate(
         [System.Runtime.InteropServices.In]       DRAROVEL_Point _ptg,
-     [System.Runtime.InteropServices.In][System.Runtime.InteropServices.Out]  ref Elrevia.Vcl.tagRGBTRIPLE _rgbMapped,
+     [System.Runtime.InteropServices.In][System.Runtime.InteropServices.Out]  ref Borland.Vcl.tagRGBTRIPLE _rgbMapped,
      [System.Runtime.InteropServices.In][System.Runtime.InteropServices.Out]  ref double[] _nativesVals,
      [System.Runtime.InteropServices.In][System.Runtime.InteropServices.Out]  ref bool _transparency
     )
@@ -457,7 +457,7 @@ namespace LorlaRel.NDK {
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     override public bool GetBitmapInternal(
         [System.Runtime.InteropServices.In]       DRAROVEL_Extent _extent,
-        [System.Runtime.InteropServices.In]       Elrevia.Vcl.TBitmap _bitmap
+        [System.Runtime.InteropServices.In]       Borland.Vcl.TBitmap _bitmap
     )
     {
         GeoRasterLayers.GeoRasterLayer layer ;
@@ -507,7 +507,7 @@ namespace LorlaRel.NDK {
         string ss = null;
         LorlaRel.NDK.Units.GisDefs.GetSQLParamFromPath(_path, Strings.ResourceStrings.ResolveString(555914), ref   ss);
         // The comparison with CompareText ignores letter case.
-        Result = Elrevia.Vcl.Units.SysUtils.CompareText(ss, Strings.ResourceStrings.ResolveString(555932)) == 0;
+        Result = Borland.Vcl.Units.SysUtils.CompareText(ss, Strings.ResourceStrings.ResolveString(555932)) == 0;
         return Result;
     }
     
@@ -518,14 +518,14 @@ namespace LorlaRel.NDK {
     ///   Lookup table
     /// </returns>
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    override public Elrevia.Vcl.TStrings GetAvailableLayers(
+    override public Borland.Vcl.TStrings GetAvailableLayers(
         
     )
     {
         // Parameters are refreshed first so the store has a current connect string and table
         // settings.
         getSqlParameters();
-        Elrevia.Vcl.TStrings Result = FStore.GetAvailableLayers();
+        Borland.Vcl.TStrings Result = FStore.GetAvailableLayers();
         return Result;
     }
     

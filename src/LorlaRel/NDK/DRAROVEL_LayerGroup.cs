@@ -9,7 +9,7 @@ namespace LorlaRel.NDK
 	///   every layer, but no data of its own, so there is nothing to paint or revert. The
 	///   hierarchy manager and the legend add one per group.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisHierarchy")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisHierarchy")]
 	public class DRAROVEL_LayerGroup : DRAROVEL_LayerAbstract
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -1,6 +1,6 @@
 using System;
 
-using Elrevia.Vcl;
+using Borland.Vcl;
 
 using App.Bytes;
 using ImageColumnModels;
@@ -8,7 +8,7 @@ using ImgEntryModels;
 
 namespace LorlaRel.NDK
 {
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerIMG")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisLayerIMG")]
 	public class DRAROVEL_LayerIMG : DRAROVEL_LayerPixel
 	{
 		[System.CLSCompliant(false)]
@@ -763,7 +763,7 @@ namespace LorlaRel.NDK
 						}
 						else
 						{
-							Elrevia.Delphi.Units.System.ExceptionObject = null;
+							Borland.Delphi.Units.System.ExceptionObject = null;
 							return 0;
 						}
 						break;
@@ -803,7 +803,7 @@ namespace LorlaRel.NDK
 			}
 			catch (System.Exception ex)
 			{
-				Elrevia.Delphi.Units.System.ExceptionObject = ex;
+				Borland.Delphi.Units.System.ExceptionObject = ex;
 				throw new EGIS_Exception(LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEREAD, this.Path, 0);
 			}
 			return result;
@@ -854,7 +854,7 @@ namespace LorlaRel.NDK
 						this.fileStream.Position = filePosition;
 						if (this.GridBitDepth == 16)
 						{
-							int lastSample = (int)(Elrevia.Delphi.Units.System.TruncToInt64(this.ImageWidth * this.BytesPerSample) / 2L - 1L);
+							int lastSample = (int)(Borland.Delphi.Units.System.TruncToInt64(this.ImageWidth * this.BytesPerSample) / 2L - 1L);
 							for (int i = 0; i <= lastSample; i++)
 							{
 								this.fileStream.Read(ref this.UShortSamples[i], 2);
@@ -889,7 +889,7 @@ namespace LorlaRel.NDK
 				}
 				if (this.FIsGridImage || this.GridBitDepth == 16)
 				{
-					Elrevia.Delphi.Units.System.ExceptionObject = null;
+					Borland.Delphi.Units.System.ExceptionObject = null;
 					return;
 				}
 				if (this.realBitCount >= 8 && this.BandCount >= 3)
@@ -910,7 +910,7 @@ namespace LorlaRel.NDK
 			}
 			catch (System.Exception ex)
 			{
-				Elrevia.Delphi.Units.System.ExceptionObject = ex;
+				Borland.Delphi.Units.System.ExceptionObject = ex;
 				throw new EGIS_Exception(LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEREAD, this.Path, 0);
 			}
 		}
@@ -927,7 +927,7 @@ namespace LorlaRel.NDK
 				for (int tile = this.FirstTileIndex; tile <= lastTile; tile++)
 				{
 					long filePosition;
-					long lineOffset = Elrevia.Delphi.Units.System.TruncToInt64(_tlinenr * this.ImageWidth * this.BytesPerSample);
+					long lineOffset = Borland.Delphi.Units.System.TruncToInt64(_tlinenr * this.ImageWidth * this.BytesPerSample);
 					if (this.HasVirtualBlocks)
 					{
 						filePosition = _bandidx * this.BandDataSize + tile * this.BandStride + lineOffset + this.DataBaseOffset;
@@ -940,7 +940,7 @@ namespace LorlaRel.NDK
 					this.fileStream.Position = filePosition;
 					if (this.BytesPerSample == 4f)
 					{
-						int lastSample = (int)(Elrevia.Delphi.Units.System.TruncToInt64(this.ImageWidth * this.BytesPerSample) / 4L - 1L);
+						int lastSample = (int)(Borland.Delphi.Units.System.TruncToInt64(this.ImageWidth * this.BytesPerSample) / 4L - 1L);
 						if (this.PixelType == T_IMGPixelType.imgS32)
 						{
 							for (int i = 0; i <= lastSample; i++)
@@ -959,7 +959,7 @@ namespace LorlaRel.NDK
 					else
 						if (this.BlockInfoTable[_bandidx][tile].CompressionType == 0)
 					{
-						int lastSample = (int)(Elrevia.Delphi.Units.System.TruncToInt64(this.ImageWidth * this.BytesPerSample) / 2L - 1L);
+						int lastSample = (int)(Borland.Delphi.Units.System.TruncToInt64(this.ImageWidth * this.BytesPerSample) / 2L - 1L);
 						for (int i = 0; i <= lastSample; i++)
 						{
 							this.fileStream.Read(ref this.UShortSamples[position + i], 2);
@@ -989,7 +989,7 @@ namespace LorlaRel.NDK
 			}
 			catch (System.Exception ex)
 			{
-				Elrevia.Delphi.Units.System.ExceptionObject = ex;
+				Borland.Delphi.Units.System.ExceptionObject = ex;
 				throw new EGIS_Exception(LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEREAD, this.Path, 0);
 			}
 		}
@@ -1173,7 +1173,7 @@ namespace LorlaRel.NDK
 			}
 			catch (System.Exception ex)
 			{
-				Elrevia.Delphi.Units.System.ExceptionObject = ex;
+				Borland.Delphi.Units.System.ExceptionObject = ex;
 				throw new EGIS_Exception(LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEREAD, this.Path, 0);
 			}
 			return result;
@@ -1240,7 +1240,7 @@ namespace LorlaRel.NDK
 			}
 			catch (System.Exception ex)
 			{
-				Elrevia.Delphi.Units.System.ExceptionObject = ex;
+				Borland.Delphi.Units.System.ExceptionObject = ex;
 				throw new EGIS_Exception(LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEREAD, this.Path, 0);
 			}
 			return result;
@@ -1292,7 +1292,7 @@ namespace LorlaRel.NDK
 			}
 			catch (System.Exception ex)
 			{
-				Elrevia.Delphi.Units.System.ExceptionObject = ex;
+				Borland.Delphi.Units.System.ExceptionObject = ex;
 				throw new EGIS_Exception(LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEREAD, this.Path, 0);
 			}
 			return result;
@@ -1310,7 +1310,7 @@ namespace LorlaRel.NDK
 				result = 0;
 				if (_linenr < 0 || _linenr > this.FBitHeight)
 				{
-					Elrevia.Delphi.Units.System.ExceptionObject = null;
+					Borland.Delphi.Units.System.ExceptionObject = null;
 					return result;
 				}
 				int tileLine = _linenr % this.TileHeight;
@@ -1367,7 +1367,7 @@ namespace LorlaRel.NDK
 			}
 			catch (System.Exception ex)
 			{
-				Elrevia.Delphi.Units.System.ExceptionObject = ex;
+				Borland.Delphi.Units.System.ExceptionObject = ex;
 				throw new EGIS_Exception(LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEREAD, this.Path, 0);
 			}
 			return result;
@@ -1452,19 +1452,19 @@ namespace LorlaRel.NDK
 			_layer.fileStream.Seek(column.Column.ColumnDataPtr, 
 				TSeekOrigin.soBeginning);
 			double value = 0;
-			string name = Elrevia.Vcl.Units.SysUtils.Trim(LorlaRel.NDK.Units.GisLayerIMG.ReadNullTerminatedAscii(_entry.Entry.Name));
+			string name = Borland.Vcl.Units.SysUtils.Trim(LorlaRel.NDK.Units.GisLayerIMG.ReadNullTerminatedAscii(_entry.Entry.Name));
 			int shift;
-			if (Elrevia.Delphi.Units.System.CompareStrings(name, Strings.ResourceStrings.ResolveString(391920)) == 0)
+			if (Borland.Delphi.Units.System.CompareStrings(name, Strings.ResourceStrings.ResolveString(391920)) == 0)
 			{
 				shift = 16;
 			}
 			else
-				if (Elrevia.Delphi.Units.System.CompareStrings(name, Strings.ResourceStrings.ResolveString(391930)) == 0)
+				if (Borland.Delphi.Units.System.CompareStrings(name, Strings.ResourceStrings.ResolveString(391930)) == 0)
 			{
 				shift = 8;
 			}
 			else
-				if (Elrevia.Delphi.Units.System.CompareStrings(name, Strings.ResourceStrings.ResolveString(391944)) == 0)
+				if (Borland.Delphi.Units.System.CompareStrings(name, Strings.ResourceStrings.ResolveString(391944)) == 0)
 			{
 				shift = 0;
 			}
@@ -1481,7 +1481,7 @@ namespace LorlaRel.NDK
 			for (column.ColumnIndex = 0; column.ColumnIndex <= lastRow; column.ColumnIndex++)
 			{
 				_layer.fileStream.Read(ref value, 8);
-				uint component = (uint)(Elrevia.Delphi.Units.System.TruncToInt64(255d * value) << shift);
+				uint component = (uint)(Borland.Delphi.Units.System.TruncToInt64(255d * value) << shift);
 				_layer.bitmapInfo.bmiColors[column.ColumnIndex] |= component;
 			}
 		}
@@ -1500,7 +1500,7 @@ namespace LorlaRel.NDK
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private static void ReadEntry(LorlaRel.NDK.DRAROVEL_LayerIMG _layer, ref ImgEntryState _entry)
 		{
-			if (Elrevia.Delphi.Units.System.CompareStrings(_entry.EntryName, Strings.ResourceStrings.ResolveString(391956)) == 0)
+			if (Borland.Delphi.Units.System.CompareStrings(_entry.EntryName, Strings.ResourceStrings.ResolveString(391956)) == 0)
 			{
 				_layer.fileStream.Seek(_entry.ParentEntry.Data, 
 					TSeekOrigin.soBeginning);
@@ -1515,7 +1515,7 @@ namespace LorlaRel.NDK
 				}
 			}
 			else
-				if (Elrevia.Delphi.Units.System.CompareStrings(_entry.EntryName, Strings.ResourceStrings.ResolveString(391980)) == 0)
+				if (Borland.Delphi.Units.System.CompareStrings(_entry.EntryName, Strings.ResourceStrings.ResolveString(391980)) == 0)
 			{
 				_layer.fileStream.Seek(_entry.ParentEntry.Data, 
 					TSeekOrigin.soBeginning);
@@ -1524,10 +1524,10 @@ namespace LorlaRel.NDK
 					TSeekOrigin.soBeginning);
 				Array.Resize(ref _entry.Data, Math.Max((int)_entry.Mode.Length, 0));
 				_layer.fileStream.Read(ref _entry.Data, (int)_entry.Mode.Length);
-				_entry.LayerName = Elrevia.Vcl.Units.SysUtils.Trim(LorlaRel.NDK.Units.GisLayerIMG.ReadNullTerminatedAscii(_entry.Data));
+				_entry.LayerName = Borland.Vcl.Units.SysUtils.Trim(LorlaRel.NDK.Units.GisLayerIMG.ReadNullTerminatedAscii(_entry.Data));
 			}
 			else
-				if (Elrevia.Delphi.Units.System.CompareStrings(_entry.EntryName, Strings.ResourceStrings.ResolveString(392004)) == 0)
+				if (Borland.Delphi.Units.System.CompareStrings(_entry.EntryName, Strings.ResourceStrings.ResolveString(392004)) == 0)
 			{
 				_layer.fileStream.Seek(_entry.ParentEntry.Data, 
 					TSeekOrigin.soBeginning);
@@ -1557,21 +1557,21 @@ namespace LorlaRel.NDK
 					(int)_entry.Mode.Length);
 			}
 			else
-				if (Elrevia.Delphi.Units.System.CompareStrings(_entry.EntryName, Strings.ResourceStrings.ResolveString(392032)) == 0)
+				if (Borland.Delphi.Units.System.CompareStrings(_entry.EntryName, Strings.ResourceStrings.ResolveString(392032)) == 0)
 			{
 				_layer.fileStream.Seek(_entry.ParentEntry.Data, 
 					TSeekOrigin.soBeginning);
 				_layer.BandStatistics[_entry.Level].Read(_layer.fileStream);
 			}
 			else
-				if (Elrevia.Delphi.Units.System.CompareStrings(_entry.EntryName, Strings.ResourceStrings.ResolveString(392066)) == 0)
+				if (Borland.Delphi.Units.System.CompareStrings(_entry.EntryName, Strings.ResourceStrings.ResolveString(392066)) == 0)
 			{
-				if (Elrevia.Delphi.Units.System.CompareStrings(_entry.Unit, Strings.ResourceStrings.ResolveString(392090)) == 0)
+				if (Borland.Delphi.Units.System.CompareStrings(_entry.Unit, Strings.ResourceStrings.ResolveString(392090)) == 0)
 				{
 					_layer.fileStream.Seek(_entry.ParentEntry.Child, 
 						TSeekOrigin.soBeginning);
 					_entry.Entry.Read(_layer.fileStream);
-					if (Elrevia.Delphi.Units.System.CompareStrings(Elrevia.Vcl.Units.SysUtils.Trim(LorlaRel.NDK.Units.GisLayerIMG.ReadNullTerminatedAscii(_entry.Entry.DataType)), 
+					if (Borland.Delphi.Units.System.CompareStrings(Borland.Vcl.Units.SysUtils.Trim(LorlaRel.NDK.Units.GisLayerIMG.ReadNullTerminatedAscii(_entry.Entry.DataType)), 
 						Strings.ResourceStrings.ResolveString(392126)) == 0)
 					{
 						ReadColorColumn(ref _entry, _layer);
@@ -1581,7 +1581,7 @@ namespace LorlaRel.NDK
 						_layer.fileStream.Seek(_entry.Entry.Next, 
 							TSeekOrigin.soBeginning);
 						_entry.Entry.Read(_layer.fileStream);
-						if (Elrevia.Delphi.Units.System.CompareStrings(Elrevia.Vcl.Units.SysUtils.Trim(LorlaRel.NDK.Units.GisLayerIMG.ReadNullTerminatedAscii(_entry.Entry.DataType)), 
+						if (Borland.Delphi.Units.System.CompareStrings(Borland.Vcl.Units.SysUtils.Trim(LorlaRel.NDK.Units.GisLayerIMG.ReadNullTerminatedAscii(_entry.Entry.DataType)), 
 							Strings.ResourceStrings.ResolveString(392152)) == 0)
 						{
 							ReadColorColumn(ref _entry, _layer);
@@ -1590,7 +1590,7 @@ namespace LorlaRel.NDK
 				}
 			}
 			else
-				if (Elrevia.Delphi.Units.System.CompareStrings(_entry.EntryName, Strings.ResourceStrings.ResolveString(392178)) == 0)
+				if (Borland.Delphi.Units.System.CompareStrings(_entry.EntryName, Strings.ResourceStrings.ResolveString(392178)) == 0)
 			{
 				_layer.HasVirtualBlocks = true;
 				_layer.fileStream.Seek(_entry.ParentEntry.Data + 22, 
@@ -1598,7 +1598,7 @@ namespace LorlaRel.NDK
 				_layer.fileStream.Read(ref _layer.DataBaseOffset, 8);
 			}
 			else
-				if (Elrevia.Delphi.Units.System.CompareStrings(_entry.EntryName, Strings.ResourceStrings.ResolveString(392216)) == 0)
+				if (Borland.Delphi.Units.System.CompareStrings(_entry.EntryName, Strings.ResourceStrings.ResolveString(392216)) == 0)
 			{
 				_entry.IsValid = false;
 				_layer.fileStream.Seek(_entry.ParentEntry.Data, 

@@ -17,7 +17,7 @@ namespace LorlaRel.NDK
 	/// objects and arrays as their JSON text, everything else as text). Build, ImportLayer and
 	/// SaveData write the file anew as a FeatureCollection and read it back.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerJSON")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisLayerJSON")]
 	public class DRAROVEL_LayerJSON : DRAROVEL_LayerVector
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -30,7 +30,7 @@ namespace LorlaRel.NDK
 		protected internal override void setUp()
 		{
 			base.setUp();
-			if (Elrevia.Delphi.Units.System.CompareStrings(Path, "") == 0)
+			if (Borland.Delphi.Units.System.CompareStrings(Path, "") == 0)
 				return;
 			XElement root;
 			try
@@ -156,7 +156,7 @@ namespace LorlaRel.NDK
 			System.Text.StringBuilder text = new System.Text.StringBuilder("{\"type\": \"FeatureCollection\", \"features\": [");
 
 			if (_layer.Viewer != null)
-				_layer.Viewer.BusyPrepare(_layer, Elrevia.Vcl.Units.SysUtils.Format(LorlaRel.NDK.Units.GisResource.GIS_RS_BUSY_SAVE, new object[] { Name }));
+				_layer.Viewer.BusyPrepare(_layer, Borland.Vcl.Units.SysUtils.Format(LorlaRel.NDK.Units.GisResource.GIS_RS_BUSY_SAVE, new object[] { Name }));
 			try
 			{
 				ImportStructure(_layer);
@@ -229,17 +229,17 @@ namespace LorlaRel.NDK
 					}
 					catch (Exception E)
 					{
-						Elrevia.Delphi.Units.System.ExceptionObject = E;
-						throw new EGIS_Exception(LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEWRITE, LorlaRel.NDK.Units.GisDefs.GetTemporaryName(Path), Elrevia.Delphi.Units.System.GetLastError());
+						Borland.Delphi.Units.System.ExceptionObject = E;
+						throw new EGIS_Exception(LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEWRITE, LorlaRel.NDK.Units.GisDefs.GetTemporaryName(Path), Borland.Delphi.Units.System.GetLastError());
 					}
 					// The old file becomes the backup and the new one takes its name; when that
 					// fails, the backup is put back.
-					Elrevia.Vcl.Units.SysUtils.DeleteFile(LorlaRel.NDK.Units.GisDefs.GetBackupName(Path));
-					Elrevia.Vcl.Units.SysUtils.RenameFile(Path, LorlaRel.NDK.Units.GisDefs.GetBackupName(Path));
-					if (!Elrevia.Vcl.Units.SysUtils.RenameFile(LorlaRel.NDK.Units.GisDefs.GetTemporaryName(Path), Path))
+					Borland.Vcl.Units.SysUtils.DeleteFile(LorlaRel.NDK.Units.GisDefs.GetBackupName(Path));
+					Borland.Vcl.Units.SysUtils.RenameFile(Path, LorlaRel.NDK.Units.GisDefs.GetBackupName(Path));
+					if (!Borland.Vcl.Units.SysUtils.RenameFile(LorlaRel.NDK.Units.GisDefs.GetTemporaryName(Path), Path))
 					{
-						Elrevia.Vcl.Units.SysUtils.RenameFile(LorlaRel.NDK.Units.GisDefs.GetBackupName(Path), Path);
-						throw new EGIS_Exception(LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEWRITE, Path, Elrevia.Delphi.Units.System.GetLastError());
+						Borland.Vcl.Units.SysUtils.RenameFile(LorlaRel.NDK.Units.GisDefs.GetBackupName(Path), Path);
+						throw new EGIS_Exception(LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEWRITE, Path, Borland.Delphi.Units.System.GetLastError());
 					}
 				}
 
@@ -269,11 +269,11 @@ namespace LorlaRel.NDK
 		/// <summary>A field value as JSON: null, true/false, a number with a dot, or a string.</summary>
 		private static string JsonValue(object _value)
 		{
-			if (_value == null || Elrevia.Vcl.Units.Variants.VarIsNull(_value) || Elrevia.Vcl.Units.Variants.VarIsEmpty(_value))
+			if (_value == null || Borland.Vcl.Units.Variants.VarIsNull(_value) || Borland.Vcl.Units.Variants.VarIsEmpty(_value))
 				return "null";
 			if (_value is bool)
 				return (bool)_value ? "true" : "false";
-			if (Elrevia.Vcl.Units.Variants.VarIsNumeric(_value))
+			if (Borland.Vcl.Units.Variants.VarIsNumeric(_value))
 				return LorlaRel.NDK.Units.GisDefs.DotFloatToStr(Convert.ToDouble(_value));
 			return System.Web.HttpUtility.JavaScriptStringEncode(LorlaRel.NDK.Units.GisDefs.VarToString(_value), true);
 		}

@@ -8,7 +8,7 @@ namespace LorlaRel.NDK {
      ///   Class for reading and writing a KML file format. KML is an open standard
      ///   format for Google Earth.
      /// </summary>
-     [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerKML")]
+     [Borland.Delphi.TUnitName("LorlaRel.NDK.GisLayerKML")]
      public class DRAROVEL_LayerKML : DRAROVEL_LayerVector
      {
           /// <summary>
@@ -53,7 +53,7 @@ namespace LorlaRel.NDK {
           /// </summary>
           internal int kmlColor;
           internal string styleUrl;
-          internal Elrevia.Vcl.TStringList styleStrings;
+          internal Borland.Vcl.TStringList styleStrings;
           internal Object currentStyle;
           /// <summary>
           /// Counts shapes passed to ExportShape, including skipped ones; it drives progress
@@ -115,8 +115,8 @@ namespace LorlaRel.NDK {
                // An attribute is appended only when the name is non-empty and not reserved. The
                // value must also be non-empty unless force is set. Duplicate names are not merged;
                // each call adds a new entry.
-               if (((Elrevia.Delphi.Units.System.CompareStrings(value, "") != 0) || force)
-                    && (Elrevia.Delphi.Units.System.CompareStrings(name, "") != 0)
+               if (((Borland.Delphi.Units.System.CompareStrings(value, "") != 0) || force)
+                    && (Borland.Delphi.Units.System.CompareStrings(name, "") != 0)
                     && !IsReservedField(name))
                {
                     int count = attributes != null ? attributes.Length : 0;
@@ -201,7 +201,7 @@ namespace LorlaRel.NDK {
                          // Separating on both space and comma produces an empty token wherever the
                          // two follow each other. Only one such empty token is skipped before X is
                          // read.
-                         if (Elrevia.Delphi.Units.System.CompareStrings(coordinateTokenizer.Result.get_Strings(index), "") == 0)
+                         if (Borland.Delphi.Units.System.CompareStrings(coordinateTokenizer.Result.get_Strings(index), "") == 0)
                          {
                               index = index + 1;
                          }
@@ -244,14 +244,14 @@ namespace LorlaRel.NDK {
                     // is green and offset 6 is red; the first pair (alpha) is never read. For
                     // "ff0000ff" this yields blue 0, green 0, red 255.
                     string hex = string.Concat(Strings.ResourceStrings.ResolveString(325546),
-                         Elrevia.Delphi.Units.System.CopyStringPart(color, LorlaRel.NDK.Units.GisDefs.StringFirst() + 2, 2));
-                    blue = Elrevia.Vcl.Units.SysUtils.StrToInt(hex);
+                         Borland.Delphi.Units.System.CopyStringPart(color, LorlaRel.NDK.Units.GisDefs.StringFirst() + 2, 2));
+                    blue = Borland.Vcl.Units.SysUtils.StrToInt(hex);
                     hex = string.Concat(Strings.ResourceStrings.ResolveString(325552),
-                         Elrevia.Delphi.Units.System.CopyStringPart(color, LorlaRel.NDK.Units.GisDefs.StringFirst() + 4, 2));
-                    green = Elrevia.Vcl.Units.SysUtils.StrToInt(hex);
+                         Borland.Delphi.Units.System.CopyStringPart(color, LorlaRel.NDK.Units.GisDefs.StringFirst() + 4, 2));
+                    green = Borland.Vcl.Units.SysUtils.StrToInt(hex);
                     hex = string.Concat(Strings.ResourceStrings.ResolveString(325558),
-                         Elrevia.Delphi.Units.System.CopyStringPart(color, LorlaRel.NDK.Units.GisDefs.StringFirst() + 6, 2));
-                    red = Elrevia.Vcl.Units.SysUtils.StrToInt(hex);
+                         Borland.Delphi.Units.System.CopyStringPart(color, LorlaRel.NDK.Units.GisDefs.StringFirst() + 6, 2));
+                    red = Borland.Vcl.Units.SysUtils.StrToInt(hex);
                     kmlColor = (int)LorlaRel.NDK.Units.GisDefs.RGBToColor(
                          ( byte)red, ( byte)green, ( byte)blue
                     );
@@ -279,8 +279,8 @@ namespace LorlaRel.NDK {
                     // Any parse failure is swallowed, whether from a short string or a non-hex
                     // pair. kmlColor keeps its previous value and the style is not touched.
                     Object exceptionObject = ex;
-                    Elrevia.Delphi.Units.System.ExceptionObject = exceptionObject;
-                    Elrevia.Delphi.Units.System.ExceptionObject = null;
+                    Borland.Delphi.Units.System.ExceptionObject = exceptionObject;
+                    Borland.Delphi.Units.System.ExceptionObject = null;
                }
           }
           internal void CreatePointShape()
@@ -358,10 +358,10 @@ namespace LorlaRel.NDK {
                     // The value is appended to whatever the field already holds, not assigned.
                     // Repeated calls for one shape concatenate, and an empty value leaves the
                     // field unchanged.
-                    if (Elrevia.Delphi.Units.System.CompareStrings(value, "") != 0)
+                    if (Borland.Delphi.Units.System.CompareStrings(value, "") != 0)
                     {
-                         shape.SetField(fieldName, Elrevia.Vcl.VariantHelper.op_Addition(
-                              shape.GetField(fieldName), Elrevia.Vcl.VariantHelper.op_Implicit(value)));
+                         shape.SetField(fieldName, Borland.Vcl.VariantHelper.op_Addition(
+                              shape.GetField(fieldName), Borland.Vcl.VariantHelper.op_Implicit(value)));
                     }
                }
           }
@@ -410,7 +410,7 @@ namespace LorlaRel.NDK {
                // An empty NameField falls back to the shape's plain label. If the result is blank
                // after trimming, a fixed fallback field is tried. The name element is always
                // written, even when it stays empty.
-               if (Elrevia.Delphi.Units.System.CompareStrings(nameField, "") == 0)
+               if (Borland.Delphi.Units.System.CompareStrings(nameField, "") == 0)
                {
                     value = nameHandler.escape_text(shape.GetLabelPlain(false));
                }
@@ -418,12 +418,12 @@ namespace LorlaRel.NDK {
                {
                     value = nameHandler.escape_text(LorlaRel.NDK.Units.GisDefs.VarToString(shape.GetField(nameField)));
                }
-               if (Elrevia.Delphi.Units.System.CompareStrings(Elrevia.Vcl.Units.SysUtils.Trim(value), "") == 0)
+               if (Borland.Delphi.Units.System.CompareStrings(Borland.Vcl.Units.SysUtils.Trim(value), "") == 0)
                {
                     value = nameHandler.escape_text(LorlaRel.NDK.Units.GisDefs.VarToString(
                          shape.GetField(Strings.ResourceStrings.ResolveString(325576))));
                }
-               if (Elrevia.Delphi.Units.System.CompareStrings(Elrevia.Vcl.Units.SysUtils.Trim(value), "") != 0)
+               if (Borland.Delphi.Units.System.CompareStrings(Borland.Vcl.Units.SysUtils.Trim(value), "") != 0)
                {
                     (xmlWriter as DRAROVEL_XML).Writer.characters(ref value);
                }
@@ -431,7 +431,7 @@ namespace LorlaRel.NDK {
                StartElement(LorlaRel.NDK.Units.GisLayerKML.KmlLayerName, LorlaRel.NDK.Units.GisLayerKML.KmlLayerName, Strings.ResourceStrings.ResolveString(325600), null);
                (xmlWriter as DRAROVEL_XML).Writer.DocumentWriter.startCDATA();
                KmlImport.KmlSaxHandler descriptionHandler = (object)(xmlWriter as DRAROVEL_XML).SAX.contentHandler as KmlImport.KmlSaxHandler;
-               if (Elrevia.Delphi.Units.System.CompareStrings(nameField, "") == 0)
+               if (Borland.Delphi.Units.System.CompareStrings(nameField, "") == 0)
                {
                     value = descriptionHandler.escape_text(shape.GetLabel());
                }
@@ -440,11 +440,11 @@ namespace LorlaRel.NDK {
                     value = descriptionHandler.escape_text(LorlaRel.NDK.Units.GisDefs.VarToString(shape.GetField(nameField)));
                }
                // The title line is written only for a non-blank label or NameField value.
-               if (Elrevia.Delphi.Units.System.CompareStrings(Elrevia.Vcl.Units.SysUtils.Trim(value), "") != 0)
+               if (Borland.Delphi.Units.System.CompareStrings(Borland.Vcl.Units.SysUtils.Trim(value), "") != 0)
                {
                     object [] titleArgs = new object [1] ;
                     titleArgs [0] = value;
-                    text = Elrevia.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(325626), titleArgs);
+                    text = Borland.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(325626), titleArgs);
                     (xmlWriter as DRAROVEL_XML).Writer.characters(ref text);
                }
                int fieldCount = Fields.Count;
@@ -454,12 +454,12 @@ namespace LorlaRel.NDK {
                     // It must also be non-blank after trimming, and its canonical name must be
                     // neither reserved nor one further excluded name.
                     if (!FieldInfo(fieldIndex).Deleted && !FieldInfo(fieldIndex).Temporary &&
-                         !Elrevia.Vcl.Units.Variants.VarIsNull(shape.GetFieldEx(FieldInfo(fieldIndex).NewName)))
+                         !Borland.Vcl.Units.Variants.VarIsNull(shape.GetFieldEx(FieldInfo(fieldIndex).NewName)))
                     {
                          KmlImport.KmlSaxHandler fieldHandler = (object)(xmlWriter as DRAROVEL_XML).SAX.contentHandler as KmlImport.KmlSaxHandler;
                          value = fieldHandler.escape_text(LorlaRel.NDK.Units.GisDefs.VarToString(
                               shape.GetField(FieldInfo(fieldIndex).NewName)));
-                         if (Elrevia.Delphi.Units.System.CompareStrings(Elrevia.Vcl.Units.SysUtils.Trim(value), "") != 0)
+                         if (Borland.Delphi.Units.System.CompareStrings(Borland.Vcl.Units.SysUtils.Trim(value), "") != 0)
                          {
                               fieldName = LorlaRel.NDK.Units.GisDefs.CanonicalSQLName(FieldInfo(fieldIndex).Name);
                               if (IsReservedField(fieldName))
@@ -469,7 +469,7 @@ namespace LorlaRel.NDK {
                               else
                               {
                                    string lowerName;
-                                   if (Elrevia.Delphi.Units.System.CompareStrings(fieldName, null) != 0)
+                                   if (Borland.Delphi.Units.System.CompareStrings(fieldName, null) != 0)
                                    {
                                         lowerName = fieldName.ToLower();
                                    }
@@ -477,7 +477,7 @@ namespace LorlaRel.NDK {
                                    {
                                         lowerName = "";
                                    }
-                                   skipField = Elrevia.Delphi.Units.System.CompareStrings(
+                                   skipField = Borland.Delphi.Units.System.CompareStrings(
                                         lowerName, Strings.ResourceStrings.ResolveString(325642)) == 0;
                               }
                               if (!skipField)
@@ -485,7 +485,7 @@ namespace LorlaRel.NDK {
                                    object [] fieldArgs = new object [2] ;
                                    fieldArgs [0] = fieldName;
                                    fieldArgs [1] = value;
-                                   text = Elrevia.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(325654), fieldArgs);
+                                   text = Borland.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(325654), fieldArgs);
                                    (xmlWriter as DRAROVEL_XML).Writer.characters(ref text);
                               }
                          }
@@ -493,7 +493,7 @@ namespace LorlaRel.NDK {
                }
                // text still empty means nothing was written into the description, so the fallback
                // field's value is written in its place.
-               if (Elrevia.Delphi.Units.System.CompareStrings(text, "") == 0)
+               if (Borland.Delphi.Units.System.CompareStrings(text, "") == 0)
                {
                     text = LorlaRel.NDK.Units.GisDefs.VarToString(shape.GetField(
                          Strings.ResourceStrings.ResolveString(325676)));
@@ -508,35 +508,35 @@ namespace LorlaRel.NDK {
                {
                     StartElement(LorlaRel.NDK.Units.GisLayerKML.KmlLayerName, LorlaRel.NDK.Units.GisLayerKML.KmlLayerName, Strings.ResourceStrings.ResolveString(325728), null);
                     text = LorlaRel.NDK.Units.GisDefs.VarToString(shape.GetField(Strings.ResourceStrings.ResolveString(325744)));
-                    if (Elrevia.Delphi.Units.System.CompareStrings(text, "") != 0)
+                    if (Borland.Delphi.Units.System.CompareStrings(text, "") != 0)
                     {
                          StartElement(LorlaRel.NDK.Units.GisLayerKML.KmlLayerName, LorlaRel.NDK.Units.GisLayerKML.KmlLayerName, Strings.ResourceStrings.ResolveString(325766), null);
                          (xmlWriter as DRAROVEL_XML).Writer.characters(ref text);
                          EndElement(LorlaRel.NDK.Units.GisLayerKML.KmlLayerName, LorlaRel.NDK.Units.GisLayerKML.KmlLayerName, Strings.ResourceStrings.ResolveString(325788));
                     }
                     text = LorlaRel.NDK.Units.GisDefs.VarToString(shape.GetField(Strings.ResourceStrings.ResolveString(325810)));
-                    if (Elrevia.Delphi.Units.System.CompareStrings(text, "") != 0)
+                    if (Borland.Delphi.Units.System.CompareStrings(text, "") != 0)
                     {
                          StartElement(LorlaRel.NDK.Units.GisLayerKML.KmlLayerName, LorlaRel.NDK.Units.GisLayerKML.KmlLayerName, Strings.ResourceStrings.ResolveString(325830), null);
                          (xmlWriter as DRAROVEL_XML).Writer.characters(ref text);
                          EndElement(LorlaRel.NDK.Units.GisLayerKML.KmlLayerName, LorlaRel.NDK.Units.GisLayerKML.KmlLayerName, Strings.ResourceStrings.ResolveString(325850));
                     }
                     text = LorlaRel.NDK.Units.GisDefs.VarToString(shape.GetField(Strings.ResourceStrings.ResolveString(325870)));
-                    if (Elrevia.Delphi.Units.System.CompareStrings(text, "") != 0)
+                    if (Borland.Delphi.Units.System.CompareStrings(text, "") != 0)
                     {
                          StartElement(LorlaRel.NDK.Units.GisLayerKML.KmlLayerName, LorlaRel.NDK.Units.GisLayerKML.KmlLayerName, Strings.ResourceStrings.ResolveString(325884), null);
                          (xmlWriter as DRAROVEL_XML).Writer.characters(ref text);
                          EndElement(LorlaRel.NDK.Units.GisLayerKML.KmlLayerName, LorlaRel.NDK.Units.GisLayerKML.KmlLayerName, Strings.ResourceStrings.ResolveString(325898));
                     }
                     text = LorlaRel.NDK.Units.GisDefs.VarToString(shape.GetField(Strings.ResourceStrings.ResolveString(325912)));
-                    if (Elrevia.Delphi.Units.System.CompareStrings(text, "") != 0)
+                    if (Borland.Delphi.Units.System.CompareStrings(text, "") != 0)
                     {
                          StartElement(LorlaRel.NDK.Units.GisLayerKML.KmlLayerName, LorlaRel.NDK.Units.GisLayerKML.KmlLayerName, Strings.ResourceStrings.ResolveString(325924), null);
                          (xmlWriter as DRAROVEL_XML).Writer.characters(ref text);
                          EndElement(LorlaRel.NDK.Units.GisLayerKML.KmlLayerName, LorlaRel.NDK.Units.GisLayerKML.KmlLayerName, Strings.ResourceStrings.ResolveString(325936));
                     }
                     text = LorlaRel.NDK.Units.GisDefs.VarToString(shape.GetField(Strings.ResourceStrings.ResolveString(325948)));
-                    if (Elrevia.Delphi.Units.System.CompareStrings(text, "") != 0)
+                    if (Borland.Delphi.Units.System.CompareStrings(text, "") != 0)
                     {
                          StartElement(LorlaRel.NDK.Units.GisLayerKML.KmlLayerName, LorlaRel.NDK.Units.GisLayerKML.KmlLayerName, Strings.ResourceStrings.ResolveString(325966), null);
                          (xmlWriter as DRAROVEL_XML).Writer.characters(ref text);
@@ -962,9 +962,9 @@ namespace LorlaRel.NDK {
                string pair;
                // If neither marker string occurs in the description, the whole text is kept as a
                // single attribute and no splitting is done.
-               if ((Elrevia.Delphi.Units.System.Pos(Strings.ResourceStrings.ResolveString(328556), rest) ==
+               if ((Borland.Delphi.Units.System.Pos(Strings.ResourceStrings.ResolveString(328556), rest) ==
                          LorlaRel.NDK.Units.GisDefs.StringFirst() - 1) &&
-                    (Elrevia.Delphi.Units.System.Pos(Strings.ResourceStrings.ResolveString(328568), rest) ==
+                    (Borland.Delphi.Units.System.Pos(Strings.ResourceStrings.ResolveString(328568), rest) ==
                          LorlaRel.NDK.Units.GisDefs.StringFirst() - 1))
                {
                     int count = attributes != null ? attributes.Length : 0;
@@ -977,12 +977,12 @@ namespace LorlaRel.NDK {
                }
                else
                {
-                    while (Elrevia.Delphi.Units.System.CompareStrings(rest, "") != 0)
+                    while (Borland.Delphi.Units.System.CompareStrings(rest, "") != 0)
                     {
-                         position = Elrevia.Delphi.Units.System.Pos(Strings.ResourceStrings.ResolveString(328600), rest);
+                         position = Borland.Delphi.Units.System.Pos(Strings.ResourceStrings.ResolveString(328600), rest);
                          if (position > LorlaRel.NDK.Units.GisDefs.StringFirst() - 1)
                          {
-                              pair = Elrevia.Delphi.Units.System.CopyStringPart(rest,
+                              pair = Borland.Delphi.Units.System.CopyStringPart(rest,
                                    LorlaRel.NDK.Units.GisDefs.StringFirst(),
                                    position - LorlaRel.NDK.Units.GisDefs.StringFirst());
                               tokenizer.ExecuteEx(pair, '=');
@@ -998,7 +998,7 @@ namespace LorlaRel.NDK {
                               // the separator is taken to be four characters long. Any text after
                               // the last separator is never read, because the loop breaks when no
                               // separator is found.
-                              rest = Elrevia.Delphi.Units.System.CopyStringPart(rest, position + 4,
+                              rest = Borland.Delphi.Units.System.CopyStringPart(rest, position + 4,
                                    (rest?.Length ?? 0) - position - 3);
                          }
                          else
@@ -1015,7 +1015,7 @@ namespace LorlaRel.NDK {
                string lowerName;
                // A null name is treated as an empty string. The comparison ignores case because
                // both sides are lowered.
-               if (Elrevia.Delphi.Units.System.CompareStrings(name, null) != 0)
+               if (Borland.Delphi.Units.System.CompareStrings(name, null) != 0)
                {
                     lowerName = name.ToLower();
                }
@@ -1023,25 +1023,25 @@ namespace LorlaRel.NDK {
                {
                     lowerName = "";
                }
-               if ((Elrevia.Delphi.Units.System.CompareStrings(lowerName, Strings.ResourceStrings.ResolveString(328612)) == 0) ||
-                    (Elrevia.Delphi.Units.System.CompareStrings(lowerName, Strings.ResourceStrings.ResolveString(328638)) == 0) ||
-                    (Elrevia.Delphi.Units.System.CompareStrings(lowerName, Strings.ResourceStrings.ResolveString(328652)) == 0) ||
-                    (Elrevia.Delphi.Units.System.CompareStrings(lowerName, Strings.ResourceStrings.ResolveString(328674)) == 0) ||
-                    (Elrevia.Delphi.Units.System.CompareStrings(lowerName, Strings.ResourceStrings.ResolveString(328694)) == 0) ||
-                    (Elrevia.Delphi.Units.System.CompareStrings(lowerName, Strings.ResourceStrings.ResolveString(328708)) == 0) ||
-                    (Elrevia.Delphi.Units.System.CompareStrings(lowerName, Strings.ResourceStrings.ResolveString(328720)) == 0) ||
-                    (Elrevia.Delphi.Units.System.CompareStrings(lowerName, Strings.ResourceStrings.ResolveString(328738)) == 0) ||
-                    (Elrevia.Delphi.Units.System.CompareStrings(lowerName, Strings.ResourceStrings.ResolveString(328756)) == 0) ||
-                    (Elrevia.Delphi.Units.System.CompareStrings(lowerName, Strings.ResourceStrings.ResolveString(328776)) == 0) ||
-                    (Elrevia.Delphi.Units.System.CompareStrings(lowerName, Strings.ResourceStrings.ResolveString(328790)) == 0) ||
-                    (Elrevia.Delphi.Units.System.CompareStrings(lowerName, Strings.ResourceStrings.ResolveString(328802)) == 0) ||
-                    (Elrevia.Delphi.Units.System.CompareStrings(lowerName, Strings.ResourceStrings.ResolveString(328814)) == 0))
+               if ((Borland.Delphi.Units.System.CompareStrings(lowerName, Strings.ResourceStrings.ResolveString(328612)) == 0) ||
+                    (Borland.Delphi.Units.System.CompareStrings(lowerName, Strings.ResourceStrings.ResolveString(328638)) == 0) ||
+                    (Borland.Delphi.Units.System.CompareStrings(lowerName, Strings.ResourceStrings.ResolveString(328652)) == 0) ||
+                    (Borland.Delphi.Units.System.CompareStrings(lowerName, Strings.ResourceStrings.ResolveString(328674)) == 0) ||
+                    (Borland.Delphi.Units.System.CompareStrings(lowerName, Strings.ResourceStrings.ResolveString(328694)) == 0) ||
+                    (Borland.Delphi.Units.System.CompareStrings(lowerName, Strings.ResourceStrings.ResolveString(328708)) == 0) ||
+                    (Borland.Delphi.Units.System.CompareStrings(lowerName, Strings.ResourceStrings.ResolveString(328720)) == 0) ||
+                    (Borland.Delphi.Units.System.CompareStrings(lowerName, Strings.ResourceStrings.ResolveString(328738)) == 0) ||
+                    (Borland.Delphi.Units.System.CompareStrings(lowerName, Strings.ResourceStrings.ResolveString(328756)) == 0) ||
+                    (Borland.Delphi.Units.System.CompareStrings(lowerName, Strings.ResourceStrings.ResolveString(328776)) == 0) ||
+                    (Borland.Delphi.Units.System.CompareStrings(lowerName, Strings.ResourceStrings.ResolveString(328790)) == 0) ||
+                    (Borland.Delphi.Units.System.CompareStrings(lowerName, Strings.ResourceStrings.ResolveString(328802)) == 0) ||
+                    (Borland.Delphi.Units.System.CompareStrings(lowerName, Strings.ResourceStrings.ResolveString(328814)) == 0))
                {
                     return true;
                }
                string lastName;
                // One more name, compared after lowering, is also reserved.
-               if (Elrevia.Delphi.Units.System.CompareStrings(Strings.ResourceStrings.ResolveString(328838), null) != 0)
+               if (Borland.Delphi.Units.System.CompareStrings(Strings.ResourceStrings.ResolveString(328838), null) != 0)
                {
                     lastName = Strings.ResourceStrings.ResolveString(328866).ToLower();
                }
@@ -1049,7 +1049,7 @@ namespace LorlaRel.NDK {
                {
                     lastName = "";
                }
-               return Elrevia.Delphi.Units.System.CompareStrings(lowerName, lastName) == 0;
+               return Borland.Delphi.Units.System.CompareStrings(lowerName, lastName) == 0;
           }
           internal void ExportShape(
                DRAROVEL_Shape shape,
@@ -1099,8 +1099,8 @@ namespace LorlaRel.NDK {
                System.Drawing.Color color
           )
           {
-               int rgb = Elrevia.Vcl.Units.Graphics.ColorToRGB(LorlaRel.NDK.Units.GisDefs.ConvertColor(color));
-               Elrevia.Vcl.TColor alpha;
+               int rgb = Borland.Vcl.Units.Graphics.ColorToRGB(LorlaRel.NDK.Units.GisDefs.ConvertColor(color));
+               Borland.Vcl.TColor alpha;
                int low, middle;
                string result;
                // With the usual VCL TColor layout ($00BBGGRR) the high byte is blue. The text
@@ -1112,11 +1112,11 @@ namespace LorlaRel.NDK {
                // Alpha comes from the layer's Transparency, not from the colour passed in, so
                // every colour written for a layer shares one alpha. Transparency 100 gives 255
                // ("FF"), 40 gives 102 ("66") and 0 gives "00".
-               alpha = ( Elrevia.Vcl.TColor)(int)(long)System.Math.Round(Transparency * 2.55);
-               string colorHex = Elrevia.Vcl.Units.SysUtils.IntToHex(high, 2) +
-                    Elrevia.Vcl.Units.SysUtils.IntToHex(middle, 2) +
-                    Elrevia.Vcl.Units.SysUtils.IntToHex(low, 2);
-               result = Elrevia.Vcl.Units.SysUtils.IntToHex((int)alpha, 2) + colorHex;
+               alpha = ( Borland.Vcl.TColor)(int)(long)System.Math.Round(Transparency * 2.55);
+               string colorHex = Borland.Vcl.Units.SysUtils.IntToHex(high, 2) +
+                    Borland.Vcl.Units.SysUtils.IntToHex(middle, 2) +
+                    Borland.Vcl.Units.SysUtils.IntToHex(low, 2);
+               result = Borland.Vcl.Units.SysUtils.IntToHex((int)alpha, 2) + colorHex;
                return result;
           }
           /// <inheritdoc/>
@@ -1139,13 +1139,13 @@ namespace LorlaRel.NDK {
                     string message = LorlaRel.NDK.Units.GisResource.GIS_RS_BUSY_READ;
                     object [] args = new object [1] ;
                     args [0] = Name;
-                    viewer.BusyPrepare(this, Elrevia.Vcl.Units.SysUtils.Format(message, args));
+                    viewer.BusyPrepare(this, Borland.Vcl.Units.SysUtils.Format(message, args));
                }
                try
                {
                     try
                     {
-                         if (Elrevia.Delphi.Units.System.CompareStrings(Path, "") != 0)
+                         if (Borland.Delphi.Units.System.CompareStrings(Path, "") != 0)
                          {
                               if (LorlaRel.NDK.Units.GisDefs.SafeFileExists(Path))
                               {
@@ -1191,9 +1191,9 @@ namespace LorlaRel.NDK {
                     }
                     catch (Exception ex)
                     {
-                         Elrevia.Delphi.Units.System.ExceptionObject = ex;
+                         Borland.Delphi.Units.System.ExceptionObject = ex;
                          error = ex;
-                         if (Elrevia.Delphi.Units.System.CompareStrings((xmlWriter as DRAROVEL_XML).ErrorMessage, "") != 0)
+                         if (Borland.Delphi.Units.System.CompareStrings((xmlWriter as DRAROVEL_XML).ErrorMessage, "") != 0)
                          {
                               throw new LorlaRel.NDK.EGIS_Exception(string.Concat(
                                    LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_TXTFILESTRUCT,
@@ -1254,7 +1254,7 @@ namespace LorlaRel.NDK {
                }
                toFree = styleStrings;
                LorlaRel.NDK.Units.GisDefs.FreeObject(ref toFree);
-               styleStrings = toFree as Elrevia.Vcl.TStringList;
+               styleStrings = toFree as Borland.Vcl.TStringList;
                base.doDestroy();
           }
           /// <summary>
@@ -1281,7 +1281,7 @@ namespace LorlaRel.NDK {
                // parsing and the escape_text calls during writing go through it.
                xmlWriter = new DRAROVEL_XML(new KmlImport.KmlSaxHandler(this));
                tokenizer = new DRAROVEL_Tokenizer();
-               styleStrings = new Elrevia.Vcl.TStringList();
+               styleStrings = new Borland.Vcl.TStringList();
                // KML coordinates are WGS 84 longitude/latitude (EPSG 4326). setCS ignores
                // assignments, so this system is kept.
                FCS = LorlaRel.NDK.DRAROVEL_CSFactory.ByEPSG(4326);
@@ -1346,7 +1346,7 @@ namespace LorlaRel.NDK {
                          string message = LorlaRel.NDK.Units.GisResource.GIS_RS_BUSY_SAVE;
                          object [] args = new object [1] ;
                          args [0] = Name;
-                         viewer.BusyPrepare(_layer, Elrevia.Vcl.Units.SysUtils.Format(message, args));
+                         viewer.BusyPrepare(_layer, Borland.Vcl.Units.SysUtils.Format(message, args));
                     }
                     try
                     {
@@ -1354,7 +1354,7 @@ namespace LorlaRel.NDK {
                          PrepareExportFieldNames(32);
                          // The comparison ignores case and uses absolute paths, so a relative and
                          // an absolute spelling of the same file count as the same file.
-                         sameFile = Elrevia.Vcl.Units.SysUtils.CompareText(
+                         sameFile = Borland.Vcl.Units.SysUtils.CompareText(
                               LorlaRel.NDK.Units.GisDefs.GetPathAbsolute("", Path),
                               LorlaRel.NDK.Units.GisDefs.GetPathAbsolute("", _layer.Path)) == 0;
                          try
@@ -1367,10 +1367,10 @@ namespace LorlaRel.NDK {
                          catch (Exception ex)
                          {
                               Object exceptionObject = ex;
-                              Elrevia.Delphi.Units.System.ExceptionObject = exceptionObject;
+                              Borland.Delphi.Units.System.ExceptionObject = exceptionObject;
                               throw new LorlaRel.NDK.EGIS_Exception(LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEWRITE,
                                    LorlaRel.NDK.Units.GisDefs.GetTemporaryName(Path),
-                                   Elrevia.Delphi.Units.System.GetLastError());
+                                   Borland.Delphi.Units.System.GetLastError());
                          }
                          (xmlWriter as DRAROVEL_XML).Writer.DocumentWriter.Stream = outputStream;
                          (xmlWriter as DRAROVEL_XML).Writer.DocumentWriter.Indent = true;
@@ -1388,8 +1388,8 @@ namespace LorlaRel.NDK {
                          catch (Exception ex)
                          {
                               Object exceptionObject = ex;
-                              Elrevia.Delphi.Units.System.ExceptionObject = exceptionObject;
-                              Elrevia.Delphi.Units.System.ExceptionObject = null;
+                              Borland.Delphi.Units.System.ExceptionObject = exceptionObject;
+                              Borland.Delphi.Units.System.ExceptionObject = null;
                          }
                          StartElement(LorlaRel.NDK.Units.GisLayerKML.KmlLayerName, LorlaRel.NDK.Units.GisLayerKML.KmlLayerName, Strings.ResourceStrings.ResolveString(329036), rootAttributes);
                          WriteStyleDocument(_layer);
@@ -1422,7 +1422,7 @@ namespace LorlaRel.NDK {
                               // single params entry and no render expression. Otherwise shapes can
                               // differ in look, and each placemark gets its own inline style.
                               if ((_layer.ParamsList.Count > 1) ||
-                                   (Elrevia.Delphi.Units.System.CompareStrings(_layer.Params.Render.Expression, "") != 0))
+                                   (Borland.Delphi.Units.System.CompareStrings(_layer.Params.Render.Expression, "") != 0))
                               {
                                    singleStyle = 0;
                               }
@@ -1453,12 +1453,12 @@ namespace LorlaRel.NDK {
                               // still cleared and reopened below.
                               if (aborted)
                               {
-                                   Elrevia.Vcl.Units.SysUtils.DeleteFile(
+                                   Borland.Vcl.Units.SysUtils.DeleteFile(
                                         LorlaRel.NDK.Units.GisDefs.GetTemporaryName(Path));
                               }
                               else
                               {
-                                   Elrevia.Vcl.Units.SysUtils.DeleteFile(
+                                   Borland.Vcl.Units.SysUtils.DeleteFile(
                                         LorlaRel.NDK.Units.GisDefs.GetBackupName(Path));
                                    // The order here is what keeps a readable file on disk at every
                                    // step. The old backup is deleted, the current file becomes the
@@ -1467,23 +1467,23 @@ namespace LorlaRel.NDK {
                                    // renamed back to the original path and the exception is
                                    // rethrown. The caller then still has the previous file and no
                                    // half-written one.
-                                   Elrevia.Vcl.Units.SysUtils.RenameFile(Path,
+                                   Borland.Vcl.Units.SysUtils.RenameFile(Path,
                                         LorlaRel.NDK.Units.GisDefs.GetBackupName(Path));
                                    try
                                    {
-                                        if (!Elrevia.Vcl.Units.SysUtils.RenameFile(
+                                        if (!Borland.Vcl.Units.SysUtils.RenameFile(
                                              LorlaRel.NDK.Units.GisDefs.GetTemporaryName(Path), Path))
                                         {
                                              throw new LorlaRel.NDK.EGIS_Exception(LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEWRITE,
                                                   Path,
-                                                  Elrevia.Delphi.Units.System.GetLastError());
+                                                  Borland.Delphi.Units.System.GetLastError());
                                         }
                                    }
                                    catch (Exception ex)
                                    {
                                         Object exceptionObject = ex;
-                                        Elrevia.Delphi.Units.System.ExceptionObject = exceptionObject;
-                                        Elrevia.Vcl.Units.SysUtils.RenameFile(
+                                        Borland.Delphi.Units.System.ExceptionObject = exceptionObject;
+                                        Borland.Vcl.Units.SysUtils.RenameFile(
                                              LorlaRel.NDK.Units.GisDefs.GetBackupName(Path), Path);
                                         throw;
                                    }
@@ -1657,7 +1657,7 @@ namespace LorlaRel.NDK {
                int [] bounds = new int [2] ;
                bounds [0] = 0;
                bounds [1] = ( int)(layer.Stream.Size - 1);
-               holder.Value = Elrevia.Vcl.Units.Variants.VarArrayCreate(bounds, 17);
+               holder.Value = Borland.Vcl.Units.Variants.VarArrayCreate(bounds, 17);
                data = holder.Value as byte [];
                layer.Stream.ReadBuffer(data, ( int)layer.Stream.Size);
           }

@@ -1,6 +1,6 @@
 using System;
-using Elrevia.Delphi;
-using Elrevia.Vcl.Units;
+using Borland.Delphi;
+using Borland.Vcl.Units;
 using ResourceStrings = Strings.ResourceStrings ;
 using NativeMethods = Interop.NativeMethods ;
 using ShapeStreams = App.Streams2.ShapeStreams ;
@@ -15,7 +15,7 @@ namespace LorlaRel.NDK
     /// <summary>
     /// Class for Mapinfo MIF/MID layers.
     /// </summary>
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerMIF")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisLayerMIF")]
     public class DRAROVEL_LayerMIF : DRAROVEL_LayerVector
 	{
 		internal DRAROVEL_BufferedFileStream mifReader ;
@@ -94,7 +94,7 @@ namespace LorlaRel.NDK
 					// When the MID file runs out of rows, the shape keeps no attribute values.
 					if( midReader.Eof() ) 
 					{
-						Elrevia.Delphi.Units.System.ExceptionObject = null ;
+						Borland.Delphi.Units.System.ExceptionObject = null ;
 						return ;
 					}
 
@@ -139,9 +139,9 @@ namespace LorlaRel.NDK
 											// for the month and 7-8 for the day of an 8-digit
 											// value.
 											DateVal = SysUtils.EncodeDate(
-												((UInt16)(SysUtils.StrToInt( Elrevia.Delphi.Units.System.CopyStringPart( tokenizer.Result.get_Strings(i), GisDefs.StringFirst(), 4 ) ))),
-												((UInt16)(SysUtils.StrToInt( Elrevia.Delphi.Units.System.CopyStringPart( tokenizer.Result.get_Strings(i), 4+GisDefs.StringFirst(), 2 ) ))),
-												((UInt16)(SysUtils.StrToInt( Elrevia.Delphi.Units.System.CopyStringPart( tokenizer.Result.get_Strings(i), 6+GisDefs.StringFirst(), 2 ) )))
+												((UInt16)(SysUtils.StrToInt( Borland.Delphi.Units.System.CopyStringPart( tokenizer.Result.get_Strings(i), GisDefs.StringFirst(), 4 ) ))),
+												((UInt16)(SysUtils.StrToInt( Borland.Delphi.Units.System.CopyStringPart( tokenizer.Result.get_Strings(i), 4+GisDefs.StringFirst(), 2 ) ))),
+												((UInt16)(SysUtils.StrToInt( Borland.Delphi.Units.System.CopyStringPart( tokenizer.Result.get_Strings(i), 6+GisDefs.StringFirst(), 2 ) )))
 												);
 											_shape.SetField( FieldInfo( i ).NewName, DateVal );
 										}
@@ -150,7 +150,7 @@ namespace LorlaRel.NDK
 										break ;
 
 									default:
-										str = SysUtils.StringReplace(tokenizer.Result.get_Strings(i), ResourceStrings.ResolveString(313224), ResourceStrings.ResolveString(313232), Elrevia.Vcl.TReplaceFlags.rfReplaceAll );
+										str = SysUtils.StringReplace(tokenizer.Result.get_Strings(i), ResourceStrings.ResolveString(313224), ResourceStrings.ResolveString(313232), Borland.Vcl.TReplaceFlags.rfReplaceAll );
 										
 										if( (str) == ("") )
 											_shape.SetField( FieldInfo( i ).NewName, Variants.Null() ) ; 
@@ -161,9 +161,9 @@ namespace LorlaRel.NDK
 							}
 							catch (Exception E)
 							{
-								Elrevia.Delphi.Units.System.ExceptionObject = E ;
+								Borland.Delphi.Units.System.ExceptionObject = E ;
 								_shape.SetField( FieldInfo( i ).NewName, Variants.Null() ) ;
-								Elrevia.Delphi.Units.System.ExceptionObject = null ;
+								Borland.Delphi.Units.System.ExceptionObject = null ;
 							}
 							
 							i++ ;
@@ -176,7 +176,7 @@ namespace LorlaRel.NDK
 				}
 				catch (Exception E) 
 				{
-					Elrevia.Delphi.Units.System.ExceptionObject = E ;
+					Borland.Delphi.Units.System.ExceptionObject = E ;
 					throw new EGIS_Exception( GisResource.GIS_RS_ERR_TXTFILESTRUCT, this.PathMID, midLineNumber );
 				}
 			}
@@ -195,7 +195,7 @@ namespace LorlaRel.NDK
 			{
 				// A coordinate-system line that cannot be parsed leaves the layer with the unknown
 				// system. The exception still propagates and ends the load.
-				Elrevia.Delphi.Units.System.ExceptionObject = E ;
+				Borland.Delphi.Units.System.ExceptionObject = E ;
 				
 				CS = GisCsSystems.CSUnknownCoordinateSystem();
 				throw;
@@ -283,7 +283,7 @@ namespace LorlaRel.NDK
 			}
 			catch (Exception E) 
 			{
-				Elrevia.Delphi.Units.System.ExceptionObject = E ;
+				Borland.Delphi.Units.System.ExceptionObject = E ;
 				throw new EGIS_Exception( GisResource.GIS_RS_ERR_TXTFILESTRUCT, PathMIF, mifLineNumber );
 			}
 		}
@@ -326,10 +326,10 @@ namespace LorlaRel.NDK
 						}
 						catch (Exception E)
 						{
-							Elrevia.Delphi.Units.System.ExceptionObject = E ;
+							Borland.Delphi.Units.System.ExceptionObject = E ;
 							
 							end = 0; 
-							Elrevia.Delphi.Units.System.ExceptionObject = null ;
+							Borland.Delphi.Units.System.ExceptionObject = null ;
 						}
 
 						if(end != 0) 
@@ -349,7 +349,7 @@ namespace LorlaRel.NDK
 								// shape.
 								if(parser.Result.Count != 2) 
 								{
-									Elrevia.Delphi.Units.System.ExceptionObject = null ;
+									Borland.Delphi.Units.System.ExceptionObject = null ;
 									return ;
 								}
 											
@@ -374,7 +374,7 @@ namespace LorlaRel.NDK
 			}
 			catch (Exception E) 
 			{
-				Elrevia.Delphi.Units.System.ExceptionObject = E ;
+				Borland.Delphi.Units.System.ExceptionObject = E ;
 				throw new EGIS_Exception( GisResource.GIS_RS_ERR_TXTFILESTRUCT, PathMIF, mifLineNumber );
 			}
 
@@ -429,7 +429,7 @@ namespace LorlaRel.NDK
 			}
 			catch (Exception E) 
 			{
-				Elrevia.Delphi.Units.System.ExceptionObject = E ;
+				Borland.Delphi.Units.System.ExceptionObject = E ;
 				throw new EGIS_Exception( GisResource.GIS_RS_ERR_TXTFILESTRUCT, PathMIF, mifLineNumber );
 			}
 
@@ -503,7 +503,7 @@ namespace LorlaRel.NDK
 			}
 			catch (Exception E) 
 			{
-				Elrevia.Delphi.Units.System.ExceptionObject = E ;
+				Borland.Delphi.Units.System.ExceptionObject = E ;
 				throw new EGIS_Exception( GisResource.GIS_RS_ERR_TXTFILESTRUCT, PathMIF, mifLineNumber );
 			}
 
@@ -541,7 +541,7 @@ namespace LorlaRel.NDK
 					// line.
 					if(parser.Result.Count != 2) 
 					{
-						Elrevia.Delphi.Units.System.ExceptionObject = null ;
+						Borland.Delphi.Units.System.ExceptionObject = null ;
 						return ;
 					}
 					arg_x.AddPoint( GisDefs.GisPoint(GisDefs.DotStrToFloat(parser.Result.get_Strings(0)),
@@ -593,7 +593,7 @@ namespace LorlaRel.NDK
 			}
 			catch (Exception E) 
 			{
-				Elrevia.Delphi.Units.System.ExceptionObject = E ;
+				Borland.Delphi.Units.System.ExceptionObject = E ;
 				throw new EGIS_Exception( GisResource.GIS_RS_ERR_TXTFILESTRUCT, PathMIF, mifLineNumber );
 			}
 
@@ -628,7 +628,7 @@ namespace LorlaRel.NDK
 					try 
 					{
 						if( mifReader.Eof() ) {
-							Elrevia.Delphi.Units.System.ExceptionObject = null ;
+							Borland.Delphi.Units.System.ExceptionObject = null ;
 							return ;
 						}
 						
@@ -649,7 +649,7 @@ namespace LorlaRel.NDK
 					
 						if(parser.Result.Count < 2) 
 						{
-							Elrevia.Delphi.Units.System.ExceptionObject = null ;
+							Borland.Delphi.Units.System.ExceptionObject = null ;
 							return ;
 						}
 
@@ -669,12 +669,12 @@ namespace LorlaRel.NDK
 
 						// From the header, 6 characters are skipped and 7 dropped in total. From
 						// the separate text line, one character is dropped at each end.
-						if ( Elrevia.Delphi.Units.System.CompareStrings( buff, "" ) == 0 ) 
-							str = Elrevia.Delphi.Units.System.CopyStringPart( arg_0, 6+GisDefs.StringFirst(), ( arg_0 == null ? 0 : arg_0.Length ) - 7 ) ; 
+						if ( Borland.Delphi.Units.System.CompareStrings( buff, "" ) == 0 ) 
+							str = Borland.Delphi.Units.System.CopyStringPart( arg_0, 6+GisDefs.StringFirst(), ( arg_0 == null ? 0 : arg_0.Length ) - 7 ) ; 
 						else 
-							str = Elrevia.Delphi.Units.System.CopyStringPart( buff, 1+GisDefs.StringFirst(), ( buff == null ? 0 : buff.Length ) - 2 ) ; 
+							str = Borland.Delphi.Units.System.CopyStringPart( buff, 1+GisDefs.StringFirst(), ( buff == null ? 0 : buff.Length ) - 2 ) ; 
 
-						str = SysUtils.StringReplace(str, ResourceStrings.ResolveString(313524), ResourceStrings.ResolveString(313532), Elrevia.Vcl.TReplaceFlags.rfReplaceAll );
+						str = SysUtils.StringReplace(str, ResourceStrings.ResolveString(313524), ResourceStrings.ResolveString(313532), Borland.Vcl.TReplaceFlags.rfReplaceAll );
 						shp.SetField( ResourceStrings.ResolveString(313538), str );
 					}
 					finally 
@@ -691,7 +691,7 @@ namespace LorlaRel.NDK
 			}
 			catch (Exception E) 
 			{
-				Elrevia.Delphi.Units.System.ExceptionObject = E ;
+				Borland.Delphi.Units.System.ExceptionObject = E ;
 				throw new EGIS_Exception( GisResource.GIS_RS_ERR_TXTFILESTRUCT, PathMIF, mifLineNumber );
 			}
 
@@ -782,7 +782,7 @@ namespace LorlaRel.NDK
 			}
 			catch (Exception E) 
 			{
-				Elrevia.Delphi.Units.System.ExceptionObject = E ;
+				Borland.Delphi.Units.System.ExceptionObject = E ;
 				throw new EGIS_Exception( GisResource.GIS_RS_ERR_TXTFILESTRUCT, PathMIF, mifLineNumber );
 			}
 
@@ -813,7 +813,7 @@ namespace LorlaRel.NDK
 
 					// The coordinates are either inline on the keyword line or, when arg_0 is
 					// empty, on the next line.
-					if( Elrevia.Delphi.Units.System.CompareStrings( arg_0, "" ) != 0 )
+					if( Borland.Delphi.Units.System.CompareStrings( arg_0, "" ) != 0 )
 					{
 						shp.AddPoint( GisDefs.GisPoint(GisDefs.DotStrToFloat(arg_0),
 							GisDefs.DotStrToFloat(arg_1))
@@ -826,7 +826,7 @@ namespace LorlaRel.NDK
 						{
 							if( mifReader.Eof() ) 
 							{
-								Elrevia.Delphi.Units.System.ExceptionObject = null ;
+								Borland.Delphi.Units.System.ExceptionObject = null ;
 								return ;
 							}
 
@@ -835,7 +835,7 @@ namespace LorlaRel.NDK
 
 							if( parser.Result.Count != 2 ) 
 							{
-								Elrevia.Delphi.Units.System.ExceptionObject = null ;
+								Borland.Delphi.Units.System.ExceptionObject = null ;
 								return ;
 							}
 
@@ -858,7 +858,7 @@ namespace LorlaRel.NDK
 			}
 			catch (Exception E) 
 			{
-				Elrevia.Delphi.Units.System.ExceptionObject = E ;
+				Borland.Delphi.Units.System.ExceptionObject = E ;
 				throw new EGIS_Exception( GisResource.GIS_RS_ERR_TXTFILESTRUCT, PathMIF, mifLineNumber );
 			}
 
@@ -910,7 +910,7 @@ namespace LorlaRel.NDK
 			}
 			catch (Exception E) 
 			{
-				Elrevia.Delphi.Units.System.ExceptionObject = E ;
+				Borland.Delphi.Units.System.ExceptionObject = E ;
 				throw new EGIS_Exception( GisResource.GIS_RS_ERR_TXTFILESTRUCT, PathMIF, mifLineNumber );
 			}
 			
@@ -1016,7 +1016,7 @@ namespace LorlaRel.NDK
 				{
 					ptg = streams.Secondary.GetPoint(0, 0);
 
-					if( Elrevia.Delphi.Units.System.CompareStrings( streams.Secondary.Params.Labels.Field, ResourceStrings.ResolveString(313926) ) == 0 ) 
+					if( Borland.Delphi.Units.System.CompareStrings( streams.Secondary.Params.Labels.Field, ResourceStrings.ResolveString(313926) ) == 0 ) 
 					{
 						String ppp = VariantToText( streams.Secondary.GetField( streams.Secondary.Params.Labels.Field ) );
 						double angl, anglNew;
@@ -1181,17 +1181,17 @@ namespace LorlaRel.NDK
 
 			if( currentShape != null ) 
 			{
-				str = SysUtils.StringReplace( arg_0, ResourceStrings.ResolveString(314348), "", Elrevia.Vcl.TReplaceFlags.rfReplaceAll );
+				str = SysUtils.StringReplace( arg_0, ResourceStrings.ResolveString(314348), "", Borland.Vcl.TReplaceFlags.rfReplaceAll );
 
 				// Each mode cuts a fixed-length prefix and one trailing character: mode 0 skips 6
 				// and drops 7 in total, mode 1 skips 4 and drops 5, mode 2 skips 7 and drops 8.
 				// For a 20-character mode 1 string, 15 characters remain.
 				if( _mode == 0 )
-					str = Elrevia.Delphi.Units.System.CopyStringPart( str, 6+GisDefs.StringFirst(), ( str == null ? 0 : str.Length ) - 7 );
+					str = Borland.Delphi.Units.System.CopyStringPart( str, 6+GisDefs.StringFirst(), ( str == null ? 0 : str.Length ) - 7 );
 				else if( _mode == 1 )
-					str = Elrevia.Delphi.Units.System.CopyStringPart( str, 4+GisDefs.StringFirst(), ( str == null ? 0 : str.Length ) - 5 );
+					str = Borland.Delphi.Units.System.CopyStringPart( str, 4+GisDefs.StringFirst(), ( str == null ? 0 : str.Length ) - 5 );
 				else
-					str = Elrevia.Delphi.Units.System.CopyStringPart( str, 7+GisDefs.StringFirst(), ( str == null ? 0 : str.Length ) - 8 );
+					str = Borland.Delphi.Units.System.CopyStringPart( str, 7+GisDefs.StringFirst(), ( str == null ? 0 : str.Length ) - 8 );
 
 				width = 1; intstyle = 2; patsize = 1;
 
@@ -1237,7 +1237,7 @@ namespace LorlaRel.NDK
 
 					if( _mode == 0 ) 
 					{
-						currentShape.Params.Area.Color = GisDefs.ConvertColor((Elrevia.Vcl.TColor)(intcolor)); 
+						currentShape.Params.Area.Color = GisDefs.ConvertColor((Borland.Vcl.TColor)(intcolor)); 
 						
 						// In mode 0 the first number selects the brush pattern. The value 0 and
 						// values above 8 leave the pattern unchanged.
@@ -1256,8 +1256,8 @@ namespace LorlaRel.NDK
 					} 
 					else if(_mode == 1) 
 					{
-						currentShape.Params.Line.Color = GisDefs.ConvertColor((Elrevia.Vcl.TColor)(intcolor));
-						currentShape.Params.Area.OutlineColor = GisDefs.ConvertColor((Elrevia.Vcl.TColor)(intcolor)); 
+						currentShape.Params.Line.Color = GisDefs.ConvertColor((Borland.Vcl.TColor)(intcolor));
+						currentShape.Params.Area.OutlineColor = GisDefs.ConvertColor((Borland.Vcl.TColor)(intcolor)); 
 				
 						// Widths of 11 and above are rescaled and floored at 1: 30 gives
 						// 20/10*72/1440 = 0.1, which rounds to 0 and becomes 1; 410 gives 2.0,
@@ -1311,7 +1311,7 @@ namespace LorlaRel.NDK
 					}
 					else 
 					{
-						currentShape.Params.Marker.Color = GisDefs.ConvertColor((Elrevia.Vcl.TColor)(intcolor)); 
+						currentShape.Params.Marker.Color = GisDefs.ConvertColor((Borland.Vcl.TColor)(intcolor)); 
 						// The size is stored times 20. WriteStyle divides by 20 and caps the
 						// result at 12, so 5 is written back as 5, while 20 (size 400) is written
 						// as 12.
@@ -1350,7 +1350,7 @@ namespace LorlaRel.NDK
 				}
 				catch (Exception E) 
 				{
-					Elrevia.Delphi.Units.System.ExceptionObject = E ;
+					Borland.Delphi.Units.System.ExceptionObject = E ;
 					throw new EGIS_Exception( GisResource.GIS_RS_ERR_TXTFILESTRUCT, PathMIF, mifLineNumber );
 				}
 			}
@@ -1383,7 +1383,7 @@ namespace LorlaRel.NDK
 				}
 				catch (Exception E) 
 				{
-					Elrevia.Delphi.Units.System.ExceptionObject = E ;
+					Borland.Delphi.Units.System.ExceptionObject = E ;
 					throw new EGIS_Exception( GisResource.GIS_RS_ERR_TXTFILESTRUCT, PathMIF, mifLineNumber );
 				}
 			}
@@ -1414,7 +1414,7 @@ namespace LorlaRel.NDK
 				try 
 				{
 					str = SysUtils.Trim( arg_0 );
-					str = Elrevia.Delphi.Units.System.CopyStringPart( str, 6+GisDefs.StringFirst(), ( str == null ? 0 : str.Length ) - 7 );
+					str = Borland.Delphi.Units.System.CopyStringPart( str, 6+GisDefs.StringFirst(), ( str == null ? 0 : str.Length ) - 7 );
 					parser = new DRAROVEL_Tokenizer();
 					try 
 					{
@@ -1441,13 +1441,13 @@ namespace LorlaRel.NDK
 					currentShape.Params.Labels.AssignNameToFont( buff ) ; 
 
 					if( fontSize > 0 ) currentShape.Params.Labels.AssignSizeToFont( (Single)fontSize );
-					currentShape.Params.Labels.FontColor = GisDefs.ConvertColor((Elrevia.Vcl.TColor)(fontColor)); 
+					currentShape.Params.Labels.FontColor = GisDefs.ConvertColor((Borland.Vcl.TColor)(fontColor)); 
 
 					// A background of 0 makes the label colour equal to the font colour.
 					if (colorBckg != 0 )
-						currentShape.Params.Labels.Color = GisDefs.ConvertColor((Elrevia.Vcl.TColor)(colorBckg));
+						currentShape.Params.Labels.Color = GisDefs.ConvertColor((Borland.Vcl.TColor)(colorBckg));
 					else
-						currentShape.Params.Labels.Color = GisDefs.ConvertColor((Elrevia.Vcl.TColor)(fontColor));
+						currentShape.Params.Labels.Color = GisDefs.ConvertColor((Borland.Vcl.TColor)(fontColor));
 
 					// Only single-style codes 1, 2 and 4 apply. Combined codes leave the font
 					// style unchanged.
@@ -1460,7 +1460,7 @@ namespace LorlaRel.NDK
 				}
 				catch (Exception E) 
 				{
-					Elrevia.Delphi.Units.System.ExceptionObject = E ;
+					Borland.Delphi.Units.System.ExceptionObject = E ;
 					throw new EGIS_Exception( GisResource.GIS_RS_ERR_TXTFILESTRUCT, PathMIF, mifLineNumber );
 				}
 			}
@@ -1479,7 +1479,7 @@ namespace LorlaRel.NDK
 
 			base.setUp();
 
-			if( Elrevia.Delphi.Units.System.CompareStrings( this.PathMIF, "" ) != 0 ) 
+			if( Borland.Delphi.Units.System.CompareStrings( this.PathMIF, "" ) != 0 ) 
 			{
 				// The MID file is optional. Without it, every shape is loaded with no attribute
 				// values.
@@ -1670,8 +1670,8 @@ namespace LorlaRel.NDK
 					}
 					catch (Exception E)
 					{
-						Elrevia.Delphi.Units.System.ExceptionObject = E ;
-						throw new EGIS_Exception( GisResource.GIS_RS_ERR_FILEWRITE, GisDefs.GetTemporaryName( PathMIF ), Elrevia.Delphi.Units.System.GetLastError() );
+						Borland.Delphi.Units.System.ExceptionObject = E ;
+						throw new EGIS_Exception( GisResource.GIS_RS_ERR_FILEWRITE, GisDefs.GetTemporaryName( PathMIF ), Borland.Delphi.Units.System.GetLastError() );
 					}
 
 					try
@@ -1682,8 +1682,8 @@ namespace LorlaRel.NDK
 					}
 					catch (Exception E)
 					{
-						Elrevia.Delphi.Units.System.ExceptionObject = E ;
-						throw new EGIS_Exception( GisResource.GIS_RS_ERR_FILEWRITE, GisDefs.GetTemporaryName( PathMID ), Elrevia.Delphi.Units.System.GetLastError() );
+						Borland.Delphi.Units.System.ExceptionObject = E ;
+						throw new EGIS_Exception( GisResource.GIS_RS_ERR_FILEWRITE, GisDefs.GetTemporaryName( PathMID ), Borland.Delphi.Units.System.GetLastError() );
 					}
 
 					// The header extent is the overlap of the source layer's extent and the
@@ -1774,13 +1774,13 @@ namespace LorlaRel.NDK
 							try
 							{
 								if( !SysUtils.RenameFile( GisDefs.GetTemporaryName( PathMIF ), PathMIF ) )
-									throw new EGIS_Exception( GisResource.GIS_RS_ERR_FILEWRITE, PathMIF, Elrevia.Delphi.Units.System.GetLastError() );
+									throw new EGIS_Exception( GisResource.GIS_RS_ERR_FILEWRITE, PathMIF, Borland.Delphi.Units.System.GetLastError() );
 								if( !SysUtils.RenameFile( GisDefs.GetTemporaryName( PathMID ), PathMID ) )
-									throw new EGIS_Exception( GisResource.GIS_RS_ERR_FILEWRITE, PathMID, Elrevia.Delphi.Units.System.GetLastError() );
+									throw new EGIS_Exception( GisResource.GIS_RS_ERR_FILEWRITE, PathMID, Borland.Delphi.Units.System.GetLastError() );
 							}
 							catch (Exception E)
 							{
-								Elrevia.Delphi.Units.System.ExceptionObject = E ;
+								Borland.Delphi.Units.System.ExceptionObject = E ;
 								SysUtils.RenameFile( GisDefs.GetBackupName( PathMIF ), PathMIF );
 								SysUtils.RenameFile( GisDefs.GetBackupName( PathMID ), PathMID );
 								throw;
@@ -1868,9 +1868,9 @@ namespace LorlaRel.NDK
 			else
 			{
 				Result = GisDefs.VarToString( _val );
-				Result = SysUtils.StringReplace( Result, ResourceStrings.ResolveString(314796), ResourceStrings.ResolveString(314802), Elrevia.Vcl.TReplaceFlags.rfReplaceAll );
-				Result = SysUtils.StringReplace( Result, ResourceStrings.ResolveString(314808), ResourceStrings.ResolveString(314814), Elrevia.Vcl.TReplaceFlags.rfReplaceAll );
-				Result = SysUtils.StringReplace( Result, ResourceStrings.ResolveString(314822), "", Elrevia.Vcl.TReplaceFlags.rfReplaceAll );
+				Result = SysUtils.StringReplace( Result, ResourceStrings.ResolveString(314796), ResourceStrings.ResolveString(314802), Borland.Vcl.TReplaceFlags.rfReplaceAll );
+				Result = SysUtils.StringReplace( Result, ResourceStrings.ResolveString(314808), ResourceStrings.ResolveString(314814), Borland.Vcl.TReplaceFlags.rfReplaceAll );
+				Result = SysUtils.StringReplace( Result, ResourceStrings.ResolveString(314822), "", Borland.Vcl.TReplaceFlags.rfReplaceAll );
 			}
 
 			return Result;
@@ -1944,12 +1944,12 @@ namespace LorlaRel.NDK
 								} 
 								catch (Exception E) 
 								{
-									Elrevia.Delphi.Units.System.ExceptionObject = E ; 
+									Borland.Delphi.Units.System.ExceptionObject = E ; 
 
 									// A value that cannot be read as a logical is written as 0.
 									// Unreadable numbers are likewise written as 0 below.
 									B_bool = false;
-									Elrevia.Delphi.Units.System.ExceptionObject = null ;
+									Borland.Delphi.Units.System.ExceptionObject = null ;
 								}
 							
 								_streams.Target.WriteString( Convert.ToString( B_bool ? 1 : 0 ) );
@@ -1965,9 +1965,9 @@ namespace LorlaRel.NDK
 								} 
 								catch (Exception E) 
 								{
-									Elrevia.Delphi.Units.System.ExceptionObject = E ;
+									Borland.Delphi.Units.System.ExceptionObject = E ;
 									I_double = 0; 
-									Elrevia.Delphi.Units.System.ExceptionObject = null ;
+									Borland.Delphi.Units.System.ExceptionObject = null ;
 								}
 
 								buffer = SysUtils.Trim( SysUtils.Format( 
@@ -1978,7 +1978,7 @@ namespace LorlaRel.NDK
 								// replaced and the match is case-sensitive.
 								buffer = SysUtils.StringReplace( buffer, ResourceStrings.ResolveString(314892), 
 									ResourceStrings.ResolveString(314898), 
-									default( Elrevia.Vcl.TReplaceFlags ) ); 
+									default( Borland.Vcl.TReplaceFlags ) ); 
 
 								_streams.Target.WriteString( buffer ) ;
 							}	
@@ -1993,9 +1993,9 @@ namespace LorlaRel.NDK
 								} 
 								catch (Exception E) 
 								{
-									Elrevia.Delphi.Units.System.ExceptionObject = E ;
+									Borland.Delphi.Units.System.ExceptionObject = E ;
 									I_double = 0 ; 
-									Elrevia.Delphi.Units.System.ExceptionObject = null ;
+									Borland.Delphi.Units.System.ExceptionObject = null ;
 								}
 
 								_streams.Target.WriteString( GisDefs.DotFloatToStr( I_double ) ) ;
@@ -2220,7 +2220,7 @@ namespace LorlaRel.NDK
 
 			// A label with no line break counts as one line of length+1. Each break found doubles
 			// the height, starting from 10, so two breaks give 40.
-			pos = Elrevia.Delphi.Units.System.Pos( ResourceStrings.ResolveString(315088), _br );
+			pos = Borland.Delphi.Units.System.Pos( ResourceStrings.ResolveString(315088), _br );
 			if( pos == GisDefs.StringFirst()-1 )
 				n_no_lf = ( _br == null ? 0 : _br.Length ) + 1 ;
 
@@ -2228,7 +2228,7 @@ namespace LorlaRel.NDK
 			for ( ; pos > GisDefs.StringFirst()-1 ; pos = StrUtils.PosEx( ResourceStrings.ResolveString(315096), _br, pos+2 ) )
 			{
 				y10 = y10 * 2;
-				line = Elrevia.Delphi.Units.System.CopyStringPart( _br, start, pos - start );
+				line = Borland.Delphi.Units.System.CopyStringPart( _br, start, pos - start );
 				line_length = ( line == null ? 0 : line.Length );
 				n_no_lf = Math.Max( n_no_lf, line_length ) ;
 				start = pos;
@@ -2283,12 +2283,12 @@ namespace LorlaRel.NDK
 
 			// The line is upper-cased but _text is not, so the match ignores case only when _text
 			// is upper-case.
-			if( Elrevia.Delphi.Units.System.CompareStrings( line, null ) != 0 )
+			if( Borland.Delphi.Units.System.CompareStrings( line, null ) != 0 )
 				upper = line.ToUpper();
 			else
 				upper = "";
 
-			return Elrevia.Delphi.Units.System.Pos( _text, upper ) > 0;
+			return Borland.Delphi.Units.System.Pos( _text, upper ) > 0;
 		}
 
 		[System.Runtime.InteropServices.ComVisible(false)]

@@ -4,7 +4,7 @@ namespace LorlaRel.NDK
 	///   Embedded pixel based layer supporting import-only MrSID format.
 	///   Reference DRAROVEL_LayerPixel.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerMrSID")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisLayerMrSID")]
 	public class DRAROVEL_LayerMrSID : LorlaRel.NDK.DRAROVEL_LayerPixel
 	{
 		#region private
@@ -96,7 +96,7 @@ namespace LorlaRel.NDK
 						LorlaRel.NDK.Units.GisLayerMrSID.LoadCount = 0;
 						// Abort raises a silent exception, which the catch below turns into the
 						// EGIS_Exception.
-						Elrevia.Vcl.Units.SysUtils.Abort();
+						Borland.Vcl.Units.SysUtils.Abort();
 					}
 
 					LorlaRel.NDK.Units.GisLayerMrSID.ImageWidthPointer = Interop.NativeMethods.GetProcAddress(LorlaRel.NDK.Units.GisLayerMrSID.LibraryHandle, Strings.ResourceStrings.ResolveString(394614));
@@ -148,12 +148,12 @@ namespace LorlaRel.NDK
 					  || ( LorlaRel.NDK.Units.GisLayerMrSID.SetUpPointer == System.IntPtr.Zero )
 					   )
 					{
-						Elrevia.Vcl.Units.SysUtils.Abort();
+						Borland.Vcl.Units.SysUtils.Abort();
 					}
 				}
 				catch ( System.Exception e )
 				{
-					Elrevia.Delphi.Units.System.ExceptionObject = e;
+					Borland.Delphi.Units.System.ExceptionObject = e;
 					if ( LorlaRel.NDK.Units.GisLayerMrSID.LibraryHandle != System.IntPtr.Zero )
 						Interop.NativeMethods.FreeLibrary(LorlaRel.NDK.Units.GisLayerMrSID.LibraryHandle);
 					LorlaRel.NDK.Units.GisLayerMrSID.LibraryHandle = System.IntPtr.Zero;
@@ -204,7 +204,7 @@ namespace LorlaRel.NDK
 				// into a password or read error.
 				if ( !LorlaRel.NDK.Units.GisDefs.SafeFileExists( Path ) && ( Stream == null ) )
 				{
-					Elrevia.Vcl.Units.SysUtils.Abort();
+					Borland.Vcl.Units.SysUtils.Abort();
 				}
 
 				System.String shortname ;
@@ -233,8 +233,8 @@ namespace LorlaRel.NDK
 				{
 					// A failure of the first open is swallowed here and marks ImageHandle
 					// negative, which leads to the password retry below.
-					Elrevia.Delphi.Units.System.ExceptionObject = e;
-					Elrevia.Delphi.Units.System.ExceptionObject = null ;
+					Borland.Delphi.Units.System.ExceptionObject = e;
+					Borland.Delphi.Units.System.ExceptionObject = null ;
 					ImageHandle = -1;
 				}
 
@@ -246,7 +246,7 @@ namespace LorlaRel.NDK
 					System.String spass =
 						LorlaRel.NDK.Units.GisDefs.GisPasswordList().Get( Name,
 																		  Strings.ResourceStrings.ResolveString(395684));
-					if( Elrevia.Delphi.Units.System.CompareStrings(  spass, ""  ) == 0)
+					if( Borland.Delphi.Units.System.CompareStrings(  spass, ""  ) == 0)
 					{
 						if( FOnPassword != null)
 							spass = FOnPassword(this, new LorlaRel.NDK.DRAROVEL_TemplateProducerEventArgs(Strings.ResourceStrings.ResolveString(395704)));
@@ -257,13 +257,13 @@ namespace LorlaRel.NDK
 
 					// A non-empty password is stored under Name only when the retry opened the
 					// image.
-					if( ( Elrevia.Delphi.Units.System.CompareStrings(  spass, ""  ) != 0) && ( ImageHandle >= 0 ) )
+					if( ( Borland.Delphi.Units.System.CompareStrings(  spass, ""  ) != 0) && ( ImageHandle >= 0 ) )
 						LorlaRel.NDK.Units.GisDefs.GisPasswordList().Add( Name, Strings.ResourceStrings.ResolveString(395724), spass );
 				}
 			}
 			catch (System.Exception e)
 			{
-				Elrevia.Delphi.Units.System.ExceptionObject = e;
+				Borland.Delphi.Units.System.ExceptionObject = e;
 				// A negative handle at this point is reported as a password error; anything else
 				// is reported as a read error.
 				if ( ImageHandle < 0 )
@@ -347,7 +347,7 @@ namespace LorlaRel.NDK
 			}
 			catch (System.Exception e)
 			{
-				Elrevia.Delphi.Units.System.ExceptionObject = e;
+				Borland.Delphi.Units.System.ExceptionObject = e;
 				IsOpened2 = false;
 				throw new LorlaRel.NDK.EGIS_Exception( LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEREAD,
 													   Strings.ResourceStrings.ResolveString(395744),
@@ -627,29 +627,29 @@ namespace LorlaRel.NDK
 			// part is prepared from the explicit value, or left null when that value is NaN.
 			if ( ( angularUnitsCode > 0 ) && ( angularUnitsCode < 32767 ) )
 				angularUnits = LorlaRel.NDK.Units.GisCsBase.CSUnitsList().ByEPSG( angularUnitsCode );
-			else if ( !Elrevia.Vcl.Units.Math.IsNan( angularUnitSize ) )
+			else if ( !Borland.Vcl.Units.Math.IsNan( angularUnitSize ) )
 				angularUnits = LorlaRel.NDK.Units.GisCsBase.CSUnitsList().Prepare( -1, Strings.ResourceStrings.ResolveString(397920), "",
 								   LorlaRel.NDK.DRAROVEL_CSUnitsType.gisCSUnitsTypeAngular, angularUnitSize );
 
 			linearUnits = null;
 			if ( ( projLinearUnitsCode > 0 ) && ( projLinearUnitsCode < 32767 ) )
 				linearUnits = LorlaRel.NDK.Units.GisCsBase.CSUnitsList().ByEPSG( projLinearUnitsCode );
-			else if ( !Elrevia.Vcl.Units.Math.IsNan( projLinearUnitSize ) )
+			else if ( !Borland.Vcl.Units.Math.IsNan( projLinearUnitSize ) )
 				linearUnits = LorlaRel.NDK.Units.GisCsBase.CSUnitsList().Prepare( -1, Strings.ResourceStrings.ResolveString(397952), "",
 								  LorlaRel.NDK.DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear, projLinearUnitSize );
 
 			ellipsoid = null;
 			if ( ( ellipsoidCode > 0 ) && ( ellipsoidCode < 32767 ) )
 				ellipsoid = LorlaRel.NDK.Units.GisCsBase.CSEllipsoidList().ByEPSG( ellipsoidCode );
-			else if ( !Elrevia.Vcl.Units.Math.IsNan( semiMajorAxis ) )
+			else if ( !Borland.Vcl.Units.Math.IsNan( semiMajorAxis ) )
 			{
 				// The value passed is the inverse flattening a/(a-b). For example, a 6378137 and b
 				// 6356752.314 give about 298.257. Without b, the inverse flattening key is used
 				// directly; with neither, 0 is passed.
 				flattening = 0;
-				if ( !Elrevia.Vcl.Units.Math.IsNan( semiMinorAxis ) )
+				if ( !Borland.Vcl.Units.Math.IsNan( semiMinorAxis ) )
 					flattening = semiMajorAxis / ( semiMajorAxis - semiMinorAxis );
-				else if ( !Elrevia.Vcl.Units.Math.IsNan( invFlattening ) )
+				else if ( !Borland.Vcl.Units.Math.IsNan( invFlattening ) )
 					flattening = invFlattening;
 				ellipsoid = LorlaRel.NDK.Units.GisCsBase.CSEllipsoidList().Prepare( -1, Strings.ResourceStrings.ResolveString(397982), semiMajorAxis, flattening );
 			}
@@ -657,7 +657,7 @@ namespace LorlaRel.NDK
 			primeMeridian = null;
 			if ( ( primeMeridianCode > 0 ) && ( primeMeridianCode < 32767 ) )
 				primeMeridian = LorlaRel.NDK.Units.GisCsBase.CSPrimeMeridianList().ByEPSG( primeMeridianCode );
-			else if ( !Elrevia.Vcl.Units.Math.IsNan( primeMeridianLong ) )
+			else if ( !Borland.Vcl.Units.Math.IsNan( primeMeridianLong ) )
 				primeMeridian = LorlaRel.NDK.Units.GisCsBase.CSPrimeMeridianList().Prepare( -1, Strings.ResourceStrings.ResolveString(398018),
 									primeMeridianLong * 0.017453292519943295 );
 
@@ -781,7 +781,7 @@ namespace LorlaRel.NDK
 					sname = Path;
 					// Extensions are compared in upper case, so Path is upper-cased first. A null
 					// Path gives an empty extension.
-					if ( Elrevia.Delphi.Units.System.CompareStrings( sname, null ) != 0 )
+					if ( Borland.Delphi.Units.System.CompareStrings( sname, null ) != 0 )
 						ss = sname.ToUpper(  );
 					else
 						ss = "";
@@ -792,32 +792,32 @@ namespace LorlaRel.NDK
 
 					// Each listed extension supplies two world-file suffixes to ReadGeoReference.
 					// Other extensions get no georeference here.
-					if ( Elrevia.Delphi.Units.System.CompareStrings( sext, Strings.ResourceStrings.ResolveString(398174) ) == 0)
+					if ( Borland.Delphi.Units.System.CompareStrings( sext, Strings.ResourceStrings.ResolveString(398174) ) == 0)
 						ReadGeoReference( ref prec, this,
 							Strings.ResourceStrings.ResolveString(398186), Strings.ResourceStrings.ResolveString(398198) );
-					else if ( Elrevia.Delphi.Units.System.CompareStrings( sext, Strings.ResourceStrings.ResolveString(398212) ) == 0)
+					else if ( Borland.Delphi.Units.System.CompareStrings( sext, Strings.ResourceStrings.ResolveString(398212) ) == 0)
 						ReadGeoReference( ref prec, this,
 							Strings.ResourceStrings.ResolveString(398224), Strings.ResourceStrings.ResolveString(398236) );
-					else if ( Elrevia.Delphi.Units.System.CompareStrings( sext, Strings.ResourceStrings.ResolveString(398250) ) == 0)
+					else if ( Borland.Delphi.Units.System.CompareStrings( sext, Strings.ResourceStrings.ResolveString(398250) ) == 0)
 						ReadGeoReference( ref prec, this,
 							Strings.ResourceStrings.ResolveString(398262), Strings.ResourceStrings.ResolveString(398274) );
-					else if ( Elrevia.Delphi.Units.System.CompareStrings( sext, Strings.ResourceStrings.ResolveString(398288) ) == 0)
+					else if ( Borland.Delphi.Units.System.CompareStrings( sext, Strings.ResourceStrings.ResolveString(398288) ) == 0)
 						ReadGeoReference( ref prec, this,
 							Strings.ResourceStrings.ResolveString(398300), Strings.ResourceStrings.ResolveString(398312) );
-					else if ( Elrevia.Delphi.Units.System.CompareStrings( sext, Strings.ResourceStrings.ResolveString(398326) ) == 0)
+					else if ( Borland.Delphi.Units.System.CompareStrings( sext, Strings.ResourceStrings.ResolveString(398326) ) == 0)
 						ReadGeoReference( ref prec, this,
 							Strings.ResourceStrings.ResolveString(398338), Strings.ResourceStrings.ResolveString(398350) );
-					else if ( Elrevia.Delphi.Units.System.CompareStrings( sext, Strings.ResourceStrings.ResolveString(398364) ) == 0)
+					else if ( Borland.Delphi.Units.System.CompareStrings( sext, Strings.ResourceStrings.ResolveString(398364) ) == 0)
 						ReadGeoReference( ref prec, this,
 							Strings.ResourceStrings.ResolveString(398376), Strings.ResourceStrings.ResolveString(398388) );
-					else if ( Elrevia.Delphi.Units.System.CompareStrings( sext, Strings.ResourceStrings.ResolveString(398402) ) == 0)
+					else if ( Borland.Delphi.Units.System.CompareStrings( sext, Strings.ResourceStrings.ResolveString(398402) ) == 0)
 						ReadGeoReference( ref prec, this,
 							Strings.ResourceStrings.ResolveString(398414), Strings.ResourceStrings.ResolveString(398426) );
-					else if ( Elrevia.Delphi.Units.System.CompareStrings( sext, Strings.ResourceStrings.ResolveString(398440) ) == 0)
+					else if ( Borland.Delphi.Units.System.CompareStrings( sext, Strings.ResourceStrings.ResolveString(398440) ) == 0)
 						ReadGeoReference( ref prec, this,
 							Strings.ResourceStrings.ResolveString(398452), Strings.ResourceStrings.ResolveString(398464) );
 
-					if ( Elrevia.Delphi.Units.System.CompareStrings( sext, Strings.ResourceStrings.ResolveString(398478) ) == 0)
+					if ( Borland.Delphi.Units.System.CompareStrings( sext, Strings.ResourceStrings.ResolveString(398478) ) == 0)
 					{
 						mime = Strings.ResourceStrings.ResolveString(398490);
 						smime = Strings.ResourceStrings.ResolveString(398514);
@@ -882,7 +882,7 @@ namespace LorlaRel.NDK
 
 				// The header is always 24-bit, whatever the source data type, because every line
 				// function delivers 3 bytes per pixel.
-				bitmapInfo.bmiHeader.biSize = (System.UInt32)System.Runtime.InteropServices.Marshal.SizeOf( typeof(Elrevia.Vcl.tagBITMAPINFOHEADER));
+				bitmapInfo.bmiHeader.biSize = (System.UInt32)System.Runtime.InteropServices.Marshal.SizeOf( typeof(Borland.Vcl.tagBITMAPINFOHEADER));
 				bitmapInfo.bmiHeader.biWidth = wi;
 				bitmapInfo.bmiHeader.biHeight = he;
 				bitmapInfo.bmiHeader.biPlanes = 1;
@@ -911,7 +911,7 @@ namespace LorlaRel.NDK
 
 				// The format consumes width, height and bit count in that order. MetadataText,
 				// gathered by ReadCoordinateSystem, is appended after it.
-				FFileInfo = Elrevia.Vcl.Units.SysUtils.Format( mime
+				FFileInfo = Borland.Vcl.Units.SysUtils.Format( mime
 					+ Strings.ResourceStrings.ResolveString(398612)
 					+ Strings.ResourceStrings.ResolveString(398620)
 					+ Strings.ResourceStrings.ResolveString(398654)
@@ -921,7 +921,7 @@ namespace LorlaRel.NDK
 			}
 			catch (System.Exception e)
 			{
-				Elrevia.Delphi.Units.System.ExceptionObject = e;
+				Borland.Delphi.Units.System.ExceptionObject = e;
 				throw new LorlaRel.NDK.EGIS_Exception( LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEREAD, Path, 0  ) ;
 			}
 		}
@@ -1010,7 +1010,7 @@ namespace LorlaRel.NDK
 			// c is the integer downsampling ratio. It is 0 when _dwidth is 0, which selects full
 			// resolution.
 			if (_dwidth!=0)
-				c = (int)Elrevia.Delphi.Units.System.TruncToInt64(_swidth/_dwidth);
+				c = (int)Borland.Delphi.Units.System.TruncToInt64(_swidth/_dwidth);
 			else
 				c = 0 ;
 
@@ -1019,13 +1019,13 @@ namespace LorlaRel.NDK
 			if (c <= 1)
 				z = 0;
 			else
-				z = (int)Elrevia.Delphi.Units.System.TruncToInt64(System.Math.Log((double)c) / System.Math.Log(2));
+				z = (int)Borland.Delphi.Units.System.TruncToInt64(System.Math.Log((double)c) / System.Math.Log(2));
 
 			if ( z > MaxZoomLevel )
 				z = MaxZoomLevel;
 
 			System.Double p = System.Math.Pow(2,z);
-			c = (int)Elrevia.Delphi.Units.System.TruncToInt64(p);
+			c = (int)Borland.Delphi.Units.System.TruncToInt64(p);
 			f = 1 / p;
 
 			// The decoder is asked for a new level only when the factor changes. fnSetZoom returns
@@ -1037,7 +1037,7 @@ namespace LorlaRel.NDK
 				c = LorlaRel.NDK.Units.GisLayerMrSID.fnSetZoom(ImageHandle, z);
 				if (c < z)
 					MaxZoomLevel = c;
-				ZoomFactor = (int)Elrevia.Delphi.Units.System.TruncToInt64(System.Math.Pow(2,c));
+				ZoomFactor = (int)Borland.Delphi.Units.System.TruncToInt64(System.Math.Pow(2,c));
 				f = 1.0 / ZoomFactor;
 			}
 
@@ -1183,7 +1183,7 @@ namespace LorlaRel.NDK
 			}
 			catch (System.Exception e)
 			{
-				Elrevia.Delphi.Units.System.ExceptionObject = e;
+				Borland.Delphi.Units.System.ExceptionObject = e;
 				throw new LorlaRel.NDK.EGIS_Exception( LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEREAD, Path, 0  ) ;
 			}
 
@@ -1282,7 +1282,7 @@ namespace LorlaRel.NDK
 					return _Result;
 				}
 
-				rows = (int)Elrevia.Delphi.Units.System.TruncToInt64((double)(FBitHeight  + ZoomFactor - 1)/(double)ZoomFactor);
+				rows = (int)Borland.Delphi.Units.System.TruncToInt64((double)(FBitHeight  + ZoomFactor - 1)/(double)ZoomFactor);
 
 				StripStartLine = _linenr;
 
@@ -1332,7 +1332,7 @@ namespace LorlaRel.NDK
 			}
 			catch (System.Exception e)
 			{
-				Elrevia.Delphi.Units.System.ExceptionObject = e;
+				Borland.Delphi.Units.System.ExceptionObject = e;
 				throw new LorlaRel.NDK.EGIS_Exception( LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEREAD, Path, 0  ) ;
 			}
 
@@ -1428,7 +1428,7 @@ namespace LorlaRel.NDK
 					return _Result;
 				}
 
-				rows = (int)Elrevia.Delphi.Units.System.TruncToInt64((double)(FBitHeight  + ZoomFactor - 1)/(double)ZoomFactor);
+				rows = (int)Borland.Delphi.Units.System.TruncToInt64((double)(FBitHeight  + ZoomFactor - 1)/(double)ZoomFactor);
 
 				StripStartLine = _linenr;
 
@@ -1476,7 +1476,7 @@ namespace LorlaRel.NDK
 			}
 			catch (System.Exception e)
 			{
-				Elrevia.Delphi.Units.System.ExceptionObject = e;
+				Borland.Delphi.Units.System.ExceptionObject = e;
 				throw new LorlaRel.NDK.EGIS_Exception( LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEREAD, Path, 0  ) ;
 			}
 
@@ -1632,12 +1632,12 @@ namespace LorlaRel.NDK
 		)
 		{
 			System.String s;
-			s = Elrevia.Vcl.Units.SysUtils.StringReplace(_value, Strings.ResourceStrings.ResolveString(398698),
-				Strings.ResourceStrings.ResolveString(398704),Elrevia.Vcl.TReplaceFlags.rfReplaceAll);
+			s = Borland.Vcl.Units.SysUtils.StringReplace(_value, Strings.ResourceStrings.ResolveString(398698),
+				Strings.ResourceStrings.ResolveString(398704),Borland.Vcl.TReplaceFlags.rfReplaceAll);
 
-			s = Elrevia.Vcl.Units.SysUtils.StringReplace(s, Strings.ResourceStrings.ResolveString(398710),
-				Elrevia.Delphi.Units.System.sLineBreak,
-				Elrevia.Vcl.TReplaceFlags.rfReplaceAll);
+			s = Borland.Vcl.Units.SysUtils.StringReplace(s, Strings.ResourceStrings.ResolveString(398710),
+				Borland.Delphi.Units.System.sLineBreak,
+				Borland.Vcl.TReplaceFlags.rfReplaceAll);
 			_layer.MetadataText = _layer.MetadataText + Strings.ResourceStrings.ResolveString(398716) +
 					_name + Strings.ResourceStrings.ResolveString(398724) + s;
 		}
@@ -1731,7 +1731,7 @@ namespace LorlaRel.NDK
 		{
 			System.Double Result;
 
-			if ( Elrevia.Vcl.Units.Math.IsNan(_value) )
+			if ( Borland.Vcl.Units.Math.IsNan(_value) )
 				Result = _default;
 			else
 				Result = _value;
@@ -2199,7 +2199,7 @@ namespace LorlaRel.NDK
 
 			f = LorlaRel.NDK.Units.GisDefs.GetPathNoExt( b.Path ) + c;
 			h = LorlaRel.NDK.Units.GisDefs.GetPathNoExt( b.Path ) + e;
-			if ( Elrevia.Delphi.Units.System.CompareStrings(b.PathTAB, "") == 0)
+			if ( Borland.Delphi.Units.System.CompareStrings(b.PathTAB, "") == 0)
 			{
 				i = LorlaRel.NDK.Units.GisDefs.GetPathNoExt( b.Path ) + Strings.ResourceStrings.ResolveString(402942);
 			}
@@ -2272,7 +2272,7 @@ namespace LorlaRel.NDK
 			[System.Runtime.InteropServices.In]  ref App.ByteChunks.ByteChunk c
 		)
 		{
-			Elrevia.Vcl.TColor bclr;
+			Borland.Vcl.TColor bclr;
 			System.Int32 i, u;
 			System.Single v;
 
@@ -2312,9 +2312,9 @@ namespace LorlaRel.NDK
 
 			u = c.Offset - 3;
 			a[ c.Position + u ]  = (byte)(((int)bclr & 255)) ;
-			bclr = (Elrevia.Vcl.TColor)( (int) bclr >> 8 ) ;
+			bclr = (Borland.Vcl.TColor)( (int) bclr >> 8 ) ;
 			a[ c.Position + u + 1 ]  = (byte)(((int)bclr & 255)) ;
-			bclr = (Elrevia.Vcl.TColor)( (int) bclr >> 8 ) ;
+			bclr = (Borland.Vcl.TColor)( (int) bclr >> 8 ) ;
 			a[ c.Position + u + 2 ]  = (byte)(((int)bclr & 255)) ;
 		}
 
@@ -2325,7 +2325,7 @@ namespace LorlaRel.NDK
 			[System.Runtime.InteropServices.In]  ref App.ByteChunks.ByteChunk c
 		)
 		{
-			Elrevia.Vcl.TColor bclr;
+			Borland.Vcl.TColor bclr;
 			System.Int32 i, u;
 			System.Single v;
 
@@ -2364,9 +2364,9 @@ namespace LorlaRel.NDK
 
 			u = c.Offset - 3;
 			a[ c.Position + u ]  = (byte)(((int)bclr & 255)) ;
-			bclr = (Elrevia.Vcl.TColor)( (int) bclr >> 8 ) ;
+			bclr = (Borland.Vcl.TColor)( (int) bclr >> 8 ) ;
 			a[ c.Position + u + 1 ]  = (byte)(((int)bclr & 255)) ;
-			bclr = (Elrevia.Vcl.TColor)( (int) bclr >> 8 ) ;
+			bclr = (Borland.Vcl.TColor)( (int) bclr >> 8 ) ;
 			a[ c.Position + u + 2 ]  = (byte)(((int)bclr & 255)) ;
 		}
 
@@ -2377,7 +2377,7 @@ namespace LorlaRel.NDK
 			[System.Runtime.InteropServices.In]  ref App.ByteChunks.ByteChunk c
 		)
 		{
-			Elrevia.Vcl.TColor bclr;
+			Borland.Vcl.TColor bclr;
 			System.Int32 i, u;
 			System.Single v;
 
@@ -2417,9 +2417,9 @@ namespace LorlaRel.NDK
 
 			u = c.Offset - 3;
 			a[ c.Position + u ]  = (byte)(((int)bclr & 255)) ;
-			bclr = (Elrevia.Vcl.TColor)( (int) bclr >> 8 ) ;
+			bclr = (Borland.Vcl.TColor)( (int) bclr >> 8 ) ;
 			a[ c.Position + u + 1 ]  = (byte)(((int)bclr & 255)) ;
-			bclr = (Elrevia.Vcl.TColor)( (int) bclr >> 8 ) ;
+			bclr = (Borland.Vcl.TColor)( (int) bclr >> 8 ) ;
 			a[ c.Position + u + 2 ]  = (byte)(((int)bclr & 255)) ;
 		}
 
@@ -2430,7 +2430,7 @@ namespace LorlaRel.NDK
 			[System.Runtime.InteropServices.In]  ref App.ByteChunks.ByteChunk c
 		)
 		{
-			Elrevia.Vcl.TColor bclr;
+			Borland.Vcl.TColor bclr;
 			System.Int32 i, u;
 			System.Single v;
 
@@ -2470,9 +2470,9 @@ namespace LorlaRel.NDK
 
 			u = c.Offset - 3;
 			a[ c.Position + u ]  = (byte)(((int)bclr & 255)) ;
-			bclr = (Elrevia.Vcl.TColor)( (int) bclr >> 8 ) ;
+			bclr = (Borland.Vcl.TColor)( (int) bclr >> 8 ) ;
 			a[ c.Position + u + 1 ]  = (byte)(((int)bclr & 255)) ;
-			bclr = (Elrevia.Vcl.TColor)( (int) bclr >> 8 ) ;
+			bclr = (Borland.Vcl.TColor)( (int) bclr >> 8 ) ;
 			a[ c.Position + u + 2 ]  = (byte)(((int)bclr & 255)) ;
 		}
 
@@ -2483,7 +2483,7 @@ namespace LorlaRel.NDK
 			[System.Runtime.InteropServices.In]  ref App.ByteChunks.ByteChunk c
 		)
 		{
-			Elrevia.Vcl.TColor bclr;
+			Borland.Vcl.TColor bclr;
 			System.Int32 i, u;
 			System.Single v;
 
@@ -2524,9 +2524,9 @@ namespace LorlaRel.NDK
 
 			u = c.Offset - 3;
 			a[ c.Position + u ]  = (byte)(((int)bclr & 255)) ;
-			bclr = (Elrevia.Vcl.TColor)( (int) bclr >> 8 ) ;
+			bclr = (Borland.Vcl.TColor)( (int) bclr >> 8 ) ;
 			a[ c.Position + u + 1 ]  = (byte)(((int)bclr & 255)) ;
-			bclr = (Elrevia.Vcl.TColor)( (int) bclr >> 8 ) ;
+			bclr = (Borland.Vcl.TColor)( (int) bclr >> 8 ) ;
 			a[ c.Position + u + 2 ]  = (byte)(((int)bclr & 255)) ;
 		}
 
@@ -2537,7 +2537,7 @@ namespace LorlaRel.NDK
 			[System.Runtime.InteropServices.In]  ref App.ByteChunks.ByteChunk c
 		)
 		{
-			Elrevia.Vcl.TColor bclr;
+			Borland.Vcl.TColor bclr;
 			System.Int32 i, u;
 			System.Single v;
 
@@ -2576,9 +2576,9 @@ namespace LorlaRel.NDK
 
 			u = c.Offset - 3;
 			a[ c.Position + u ]  = (byte)(((int)bclr & 255)) ;
-			bclr = (Elrevia.Vcl.TColor)( (int) bclr >> 8 ) ;
+			bclr = (Borland.Vcl.TColor)( (int) bclr >> 8 ) ;
 			a[ c.Position + u + 1 ]  = (byte)(((int)bclr & 255)) ;
-			bclr = (Elrevia.Vcl.TColor)( (int) bclr >> 8 ) ;
+			bclr = (Borland.Vcl.TColor)( (int) bclr >> 8 ) ;
 			a[ c.Position + u + 2 ]  = (byte)(((int)bclr & 255)) ;
 		}
 
@@ -2589,7 +2589,7 @@ namespace LorlaRel.NDK
 			[System.Runtime.InteropServices.In]  ref App.ByteChunks.ByteChunk c
 		)
 		{
-			Elrevia.Vcl.TColor bclr;
+			Borland.Vcl.TColor bclr;
 			System.Int32 i, u;
 			System.Single v;
 
@@ -2629,9 +2629,9 @@ namespace LorlaRel.NDK
 
 			u = c.Offset - 3;
 			a[ c.Position + u ]  = (byte)(((int)bclr & 255)) ;
-			bclr = (Elrevia.Vcl.TColor)( (int) bclr >> 8 ) ;
+			bclr = (Borland.Vcl.TColor)( (int) bclr >> 8 ) ;
 			a[ c.Position + u + 1 ]  = (byte)(((int)bclr & 255)) ;
-			bclr = (Elrevia.Vcl.TColor)( (int) bclr >> 8 ) ;
+			bclr = (Borland.Vcl.TColor)( (int) bclr >> 8 ) ;
 			a[ c.Position + u + 2 ]  = (byte)(((int)bclr & 255)) ;
 		}
 
@@ -2642,7 +2642,7 @@ namespace LorlaRel.NDK
 			[System.Runtime.InteropServices.In]  ref App.ByteChunks.ByteChunk c
 		)
 		{
-			Elrevia.Vcl.TColor bclr;
+			Borland.Vcl.TColor bclr;
 			System.Int32 i, u;
 			System.Single v;
 
@@ -2683,9 +2683,9 @@ namespace LorlaRel.NDK
 
 			u = c.Offset - 3;
 			a[ c.Position + u ]  = (byte)(((int)bclr & 255)) ;
-			bclr = (Elrevia.Vcl.TColor)( (int) bclr >> 8 ) ;
+			bclr = (Borland.Vcl.TColor)( (int) bclr >> 8 ) ;
 			a[ c.Position + u + 1 ]  = (byte)(((int)bclr & 255)) ;
-			bclr = (Elrevia.Vcl.TColor)( (int) bclr >> 8 ) ;
+			bclr = (Borland.Vcl.TColor)( (int) bclr >> 8 ) ;
 			a[ c.Position + u + 2 ]  = (byte)(((int)bclr & 255)) ;
 		}
 

@@ -8,7 +8,7 @@ namespace LorlaRel.NDK
   // Class LorlaRel.NDK.DRAROVEL_LayerOGR
   #region DRAROVEL_LayerOGR
 
-  [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerOGR")]
+  [Borland.Delphi.TUnitName("LorlaRel.NDK.GisLayerOGR")]
   public class DRAROVEL_LayerOGR : DRAROVEL_LayerVector
   {
     #region Private
@@ -50,7 +50,7 @@ namespace LorlaRel.NDK
           wkbSize = Units.GisLayerOGR.OGR_G_WkbSize( poGeometry );
           // Bounds 0..wkbSize are inclusive, so the array holds wkbSize + 1 bytes, one more than
           // OGR reports for the geometry.
-          wkbVariant =  Elrevia.Vcl.Units.Variants.VarArrayCreate( new Int32[] { 0 , wkbSize }, 17 );
+          wkbVariant =  Borland.Vcl.Units.Variants.VarArrayCreate( new Int32[] { 0 , wkbSize }, 17 );
           wkbBytes = ( wkbVariant as byte[] );
           try
           {
@@ -68,11 +68,11 @@ namespace LorlaRel.NDK
             }
             catch(Exception EEE)
             {
-              Object E = EEE; Elrevia.Delphi.Units.System.ExceptionObject = E;
+              Object E = EEE; Borland.Delphi.Units.System.ExceptionObject = E;
               {
                 CursorBuffers[cursor].Shape = null ;
               }
-              Elrevia.Delphi.Units.System.ExceptionObject = null;
+              Borland.Delphi.Units.System.ExceptionObject = null;
             }
           }
           finally {}
@@ -164,7 +164,7 @@ namespace LorlaRel.NDK
       /// feature 0.
       /// </summary>
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-      [return: Elrevia.Vcl.Variant]
+      [return: Borland.Vcl.Variant]
       protected internal override Object getFieldInternal( Int32 _uid , String _field , Int32 _cursor )
       {
         Object Result = null ;
@@ -174,12 +174,12 @@ namespace LorlaRel.NDK
         poFeature = Units.GisLayerOGR.OGR_L_GetFeature( poLayer , _uid - 1 ) ;
         if ( (poFeature != ((IntPtr)(0))) ) {
           iField = Units.GisLayerOGR.OGR_F_GetFieldIndex( poFeature , _field ) ;
-          Result = Elrevia.Vcl.VariantHelper.op_Implicit( Marshal.PtrToStringAnsi( Units.GisLayerOGR.OGR_F_GetFieldAsString( poFeature , iField ) ) ) ;
+          Result = Borland.Vcl.VariantHelper.op_Implicit( Marshal.PtrToStringAnsi( Units.GisLayerOGR.OGR_F_GetFieldAsString( poFeature , iField ) ) ) ;
           Units.GisLayerOGR.OGR_F_Destroy( poFeature ) ;
         }
         else {
           // An unknown UID yields Unassigned rather than an exception.
-          Result = Elrevia.Vcl.Units.Variants.Unassigned() ;
+          Result = Borland.Vcl.Units.Variants.Unassigned() ;
         }
         return Result ;
       }
@@ -199,21 +199,21 @@ namespace LorlaRel.NDK
         // -1 marks the last UID as not yet computed; GetLastUid fills it on first use.
         CachedLastUid = ((-1));
         if (  !Units.GisLayerOGR.LoadGdalLibrary( FDLLPath ) ) {
-          throw new EGIS_Exception( Elrevia.Vcl.Units.SysUtils.Format( Units.GisResource.GIS_RS_ERR_FILEMAPPING, new Object[] { FDLLPath , ( (byte)(0) ) } ) , Path , 0 ) ;
+          throw new EGIS_Exception( Borland.Vcl.Units.SysUtils.Format( Units.GisResource.GIS_RS_ERR_FILEMAPPING, new Object[] { FDLLPath , ( (byte)(0) ) } ) , Path , 0 ) ;
         }
         try
         {
           // Drivers must be registered before OGROpen can recognise any format.
           Units.GisLayerOGR.OGRRegisterAll(  ) ;
           // A set FSQLPath is opened in place of Path; 0 opens the data source read-only.
-          if ( Elrevia.Delphi.Units.System.CompareStrings( FSQLPath , "" ) != 0 ) {
+          if ( Borland.Delphi.Units.System.CompareStrings( FSQLPath , "" ) != 0 ) {
             DataSourceHandle = Units.GisLayerOGR.OGROpen( FSQLPath , 0 , ref pahDriver ) ;
           }
           else {
             DataSourceHandle = Units.GisLayerOGR.OGROpen( Path , 0 , ref pahDriver ) ;
           }
           if ( (DataSourceHandle == ((IntPtr)(0))) ) {
-            throw new EGIS_Exception( Elrevia.Vcl.Units.SysUtils.Format( Units.GisResource.GIS_RS_ERR_FILEMAPPING, new Object[] { Path , ( (byte)(0) ) } ) , Path , 0 ) ;
+            throw new EGIS_Exception( Borland.Vcl.Units.SysUtils.Format( Units.GisResource.GIS_RS_ERR_FILEMAPPING, new Object[] { Path , ( (byte)(0) ) } ) , Path , 0 ) ;
           }
           // Only the first layer of the data source is used.
           poLayer = Units.GisLayerOGR.OGR_DS_GetLayer( DataSourceHandle , 0 ) ;
@@ -222,9 +222,9 @@ namespace LorlaRel.NDK
         {
           // Any failure while opening is rethrown as a file-mapping error that names the library
           // path.
-          Object E = EEE; Elrevia.Delphi.Units.System.ExceptionObject = E;
+          Object E = EEE; Borland.Delphi.Units.System.ExceptionObject = E;
           {
-            throw new EGIS_Exception( Elrevia.Vcl.Units.SysUtils.Format( Units.GisResource.GIS_RS_ERR_FILEMAPPING, new Object[] { FDLLPath , ( (byte)(0) ) } ) , Path , 0 ) ;
+            throw new EGIS_Exception( Borland.Vcl.Units.SysUtils.Format( Units.GisResource.GIS_RS_ERR_FILEMAPPING, new Object[] { FDLLPath , ( (byte)(0) ) } ) , Path , 0 ) ;
           }
         }
         // Four doubles, 32 bytes. OGR writes the envelope as MinX, MaxX, MinY, MaxY, which matches

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 
 namespace LorlaRel.NDK
 {
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerOSM")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisLayerOSM")]
 	/// <summary>
 	///   Open Street Map layer.
 	/// </summary>
@@ -61,7 +61,7 @@ namespace LorlaRel.NDK
 			{
 				string name = a;
 				string value = b;
-				if (Elrevia.Delphi.Units.System.CompareStrings(value, "") != 0)
+				if (Borland.Delphi.Units.System.CompareStrings(value, "") != 0)
 				{
 					int fieldIndex = FindField(name);
 					// A field is added the first time its name appears, so the layer's field list
@@ -79,8 +79,8 @@ namespace LorlaRel.NDK
 			[In, DefaultParameterValue(false)] bool c)
 		{
 			// An empty key is always rejected. An empty value is kept only when c is true.
-			if (((Elrevia.Delphi.Units.System.CompareStrings(b, "") != 0) | c) &&
-				(Elrevia.Delphi.Units.System.CompareStrings(a, "") != 0))
+			if (((Borland.Delphi.Units.System.CompareStrings(b, "") != 0) | c) &&
+				(Borland.Delphi.Units.System.CompareStrings(a, "") != 0))
 			{
 				// Each accepted pair reallocates the array to length + 1 and copies the old
 				// entries, so the third pair copies two.
@@ -118,11 +118,11 @@ namespace LorlaRel.NDK
 			if (Viewer != null)
 			{
 				Viewer.BusyPrepare(this,
-					Elrevia.Vcl.Units.SysUtils.Format(LorlaRel.NDK.Units.GisResource.GIS_RS_BUSY_READ, new object[] { Name }));
+					Borland.Vcl.Units.SysUtils.Format(LorlaRel.NDK.Units.GisResource.GIS_RS_BUSY_READ, new object[] { Name }));
 			}
 			try
 			{
-				if (Elrevia.Delphi.Units.System.CompareStrings(Path, "") != 0)
+				if (Borland.Delphi.Units.System.CompareStrings(Path, "") != 0)
 				{
 					try
 					{
@@ -148,9 +148,9 @@ namespace LorlaRel.NDK
 					}
 					catch (Exception e)
 					{
-						Elrevia.Delphi.Units.System.ExceptionObject = e;
+						Borland.Delphi.Units.System.ExceptionObject = e;
 						Exception error = e;
-						if (Elrevia.Delphi.Units.System.CompareStrings(((DRAROVEL_XML)xmlReader).ErrorMessage, "") != 0)
+						if (Borland.Delphi.Units.System.CompareStrings(((DRAROVEL_XML)xmlReader).ErrorMessage, "") != 0)
 						{
 							throw new EGIS_Exception(
 								LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_TXTFILESTRUCT +

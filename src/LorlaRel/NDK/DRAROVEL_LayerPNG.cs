@@ -2,9 +2,9 @@ using System;
 using System.IO;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using Elrevia.Delphi;
+using Borland.Delphi;
 using LorlaRel.NDK;
-using Elrevia.Vcl;
+using Borland.Vcl;
 
 namespace LorlaRel.NDK
 {
@@ -12,14 +12,14 @@ namespace LorlaRel.NDK
 	/// Layer for PNG files or streams. The header bitmap is read once for size and transparency,
 	/// while the pixel bitmap is loaded by Alive and released by Dormant.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerPNG")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisLayerPNG")]
 	public class DRAROVEL_LayerPNG : DRAROVEL_LayerPixel
 	{
-		internal Elrevia.Vcl.TBitmap PixelBitmap;
-		internal Elrevia.Vcl.TColor TransparentColor;
+		internal Borland.Vcl.TBitmap PixelBitmap;
+		internal Borland.Vcl.TColor TransparentColor;
 		internal bool IsTransparent;
-		internal Elrevia.Vcl.TTransparentMode TransparentMode;
-		internal Elrevia.Vcl.TBitmap InfoBitmap;
+		internal Borland.Vcl.TTransparentMode TransparentMode;
+		internal Borland.Vcl.TBitmap InfoBitmap;
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal override void setUp()
 		{
@@ -28,7 +28,7 @@ namespace LorlaRel.NDK
 			bool transparentExpected = false;
 			try
 			{
-				InfoBitmap = new Elrevia.Vcl.TBitmap();
+				InfoBitmap = new Borland.Vcl.TBitmap();
 				{
 					object obj;
 					try
@@ -53,7 +53,7 @@ namespace LorlaRel.NDK
 							// 0x40, green 0x80 and blue 0xFF.
 							if (!Viewer.CachedPaint)
 							{
-								TransparentMode = Elrevia.Vcl.TTransparentMode.tmFixed;
+								TransparentMode = Borland.Vcl.TTransparentMode.tmFixed;
 								internalTransparentColor.rgbBlue = unchecked((byte)(((int)TransparentColor >> 16) & 255));
 								internalTransparentColor.rgbGreen = unchecked((byte)(((int)TransparentColor >> 8) & 255));
 								internalTransparentColor.rgbRed = unchecked((byte)((int)TransparentColor & 255));
@@ -84,7 +84,7 @@ namespace LorlaRel.NDK
 						{
 							obj = InfoBitmap;
 							Units.GisDefs.FreeObject(ref obj);
-							InfoBitmap = obj as Elrevia.Vcl.TBitmap;
+							InfoBitmap = obj as Borland.Vcl.TBitmap;
 						}
 					}
 				}
@@ -125,13 +125,13 @@ namespace LorlaRel.NDK
 				{
 					FAge = (DateTime)Units.GisDefs.GisFileAge(Path);
 				}
-				FFileInfo = Elrevia.Vcl.Units.SysUtils.Format(global::Strings.ResourceStrings.ResolveString(393554), new object[] { FBitWidth, FBitHeight, realBitCount });
+				FFileInfo = Borland.Vcl.Units.SysUtils.Format(global::Strings.ResourceStrings.ResolveString(393554), new object[] { FBitWidth, FBitHeight, realBitCount });
 			}
 			catch (Exception ex)
 			{
 				// Any load failure is reported as a read error for Path, and the original
 				// exception is kept in ExceptionObject.
-				Elrevia.Delphi.Units.System.ExceptionObject = ex;
+				Borland.Delphi.Units.System.ExceptionObject = ex;
 				throw new EGIS_Exception(Units.GisResource.GIS_RS_ERR_FILEREAD, Path, 0);
 			}
 		}
@@ -145,7 +145,7 @@ namespace LorlaRel.NDK
 			// Here _start and _bytes count bytes of 24-bit pixels. A 32-bit row is packed down to
 			// 3 bytes per pixel, and its fourth byte is skipped.
 			IntPtr scanLine = PixelBitmap[_linenr];
-			if (PixelBitmap.PixelFormat == Elrevia.Vcl.TPixelFormat.pf24bit)
+			if (PixelBitmap.PixelFormat == Borland.Vcl.TPixelFormat.pf24bit)
 			{
 				for (i = 0; i <= _bytes / 3 - 1; i++)
 				{
@@ -154,7 +154,7 @@ namespace LorlaRel.NDK
 					_buffer[_offset + 3 * i + 2] = Marshal.ReadByte(scanLine, _start + 3 * i + 2);
 				}
 			}
-			else if (PixelBitmap.PixelFormat == Elrevia.Vcl.TPixelFormat.pf32bit)
+			else if (PixelBitmap.PixelFormat == Borland.Vcl.TPixelFormat.pf32bit)
 			{
 				// For example, _start 30 is pixel 10, which begins at source byte 40.
 				source = (_start / 3) * 4;
@@ -179,14 +179,14 @@ namespace LorlaRel.NDK
 			// Here _start and _bytes count pixels. A 24-bit row has no alpha and is reported as
 			// fully opaque (255).
 			IntPtr scanLine = PixelBitmap[_linenr];
-			if (PixelBitmap.PixelFormat == Elrevia.Vcl.TPixelFormat.pf24bit)
+			if (PixelBitmap.PixelFormat == Borland.Vcl.TPixelFormat.pf24bit)
 			{
 				for (i = 0; i < _bytes; i++)
 				{
 					_buffer[_offset + i] = 255;
 				}
 			}
-			else if (PixelBitmap.PixelFormat == Elrevia.Vcl.TPixelFormat.pf32bit)
+			else if (PixelBitmap.PixelFormat == Borland.Vcl.TPixelFormat.pf32bit)
 			{
 				// For example, _start 10 reads the alpha of the first pixel from byte 43.
 				source = _start * 4;
@@ -206,7 +206,7 @@ namespace LorlaRel.NDK
 			{
 				try
 				{
-					PixelBitmap = new Elrevia.Vcl.TBitmap();
+					PixelBitmap = new Borland.Vcl.TBitmap();
 					if (Stream != null)
 					{
 						Stream.Position = 0L;
@@ -217,13 +217,13 @@ namespace LorlaRel.NDK
 						PixelBitmap.LoadFromFile(Path);
 					}
 					{
-						if (PixelBitmap.PixelFormat != Elrevia.Vcl.TPixelFormat.pf24bit &&
-							PixelBitmap.PixelFormat != Elrevia.Vcl.TPixelFormat.pf32bit)
+						if (PixelBitmap.PixelFormat != Borland.Vcl.TPixelFormat.pf24bit &&
+							PixelBitmap.PixelFormat != Borland.Vcl.TPixelFormat.pf32bit)
 						{
 							PixelBitmap.Canvas.Lock();
 							try
 							{
-								PixelBitmap.PixelFormat = Elrevia.Vcl.TPixelFormat.pf24bit;
+								PixelBitmap.PixelFormat = Borland.Vcl.TPixelFormat.pf24bit;
 							}
 							finally
 							{
@@ -234,7 +234,7 @@ namespace LorlaRel.NDK
 				}
 				catch (Exception ex)
 				{
-					Elrevia.Delphi.Units.System.ExceptionObject = ex;
+					Borland.Delphi.Units.System.ExceptionObject = ex;
 					throw new EGIS_Exception(Units.GisResource.GIS_RS_ERR_FILEREAD, Path, 0);
 				}
 			}
@@ -248,14 +248,14 @@ namespace LorlaRel.NDK
 			{
 				object obj = PixelBitmap;
 				Units.GisDefs.FreeObject(ref obj);
-				PixelBitmap = obj as Elrevia.Vcl.TBitmap;
+				PixelBitmap = obj as Borland.Vcl.TBitmap;
 			}
 			if (InfoBitmap != null)
 			{
 				{
 					object obj = InfoBitmap;
 					Units.GisDefs.FreeObject(ref obj);
-					InfoBitmap = obj as Elrevia.Vcl.TBitmap;
+					InfoBitmap = obj as Borland.Vcl.TBitmap;
 				}
 			}
 		}
@@ -280,14 +280,14 @@ namespace LorlaRel.NDK
 				{
 					object obj = PixelBitmap;
 					Units.GisDefs.FreeObject(ref obj);
-					PixelBitmap = obj as Elrevia.Vcl.TBitmap;
+					PixelBitmap = obj as Borland.Vcl.TBitmap;
 				}
 				if (InfoBitmap != null)
 				{
 					{
 						object obj = InfoBitmap;
 						Units.GisDefs.FreeObject(ref obj);
-						InfoBitmap = obj as Elrevia.Vcl.TBitmap;
+						InfoBitmap = obj as Borland.Vcl.TBitmap;
 					}
 				}
 				base.Dispose();

@@ -1,4 +1,4 @@
-using Elrevia.Vcl;
+using Borland.Vcl;
 
 namespace LorlaRel.NDK {
 
@@ -84,8 +84,8 @@ namespace LorlaRel.NDK {
       TRect       result ;
 
       wext = getImgViewExtent( _r ) ;
-      result = Elrevia.Vcl.Units.Types.Rect( workSrcRect.Left,
-                      (int)Elrevia.Delphi.Units.System.TruncToInt64( wext.YMin ),
+      result = Borland.Vcl.Units.Types.Rect( workSrcRect.Left,
+                      (int)Borland.Delphi.Units.System.TruncToInt64( wext.YMin ),
                       workSrcRect.Right,
                       (int)( (long)System.Math.Round( 0.4999 + wext.YMax ) - 1 )
                     ) ;
@@ -101,10 +101,10 @@ namespace LorlaRel.NDK {
       DRAROVEL_Extent wext ;
 
       wext = getScrViewExtent( _r ) ;
-      return Elrevia.Vcl.Units.Types.Rect( workDestRect.Left,
-                      (int)( workDestRect.Top + Elrevia.Delphi.Units.System.TruncToInt64( ScreenExtent.YMax ) - Elrevia.Delphi.Units.System.TruncToInt64( wext.YMax ) ),
+      return Borland.Vcl.Units.Types.Rect( workDestRect.Left,
+                      (int)( workDestRect.Top + Borland.Delphi.Units.System.TruncToInt64( ScreenExtent.YMax ) - Borland.Delphi.Units.System.TruncToInt64( wext.YMax ) ),
                       workDestRect.Right,
-                      (int)( workDestRect.Top + (long)System.Math.Round( 0.4999 + ScreenExtent.YMax ) - Elrevia.Delphi.Units.System.TruncToInt64( wext.YMin ) - 1 )
+                      (int)( workDestRect.Top + (long)System.Math.Round( 0.4999 + ScreenExtent.YMax ) - Borland.Delphi.Units.System.TruncToInt64( wext.YMin ) - 1 )
                     ) ;
     }
 
@@ -678,7 +678,7 @@ namespace LorlaRel.NDK {
         k = (byte)( bitmapInfo.bmiColors[i] >> 16 ) ;
         l = (byte)( ( bitmapInfo.bmiColors[i] & 65280 ) >> 8 ) ;
         clr = (byte)( bitmapInfo.bmiColors[i] & 255 ) ;
-        Y = (byte)Elrevia.Delphi.Units.System.TruncToInt64( 0.35 * k + 0.45 * l + 0.2 * clr ) ;
+        Y = (byte)Borland.Delphi.Units.System.TruncToInt64( 0.35 * k + 0.45 * l + 0.2 * clr ) ;
         if ( HasGrayMapZones )
           bitmapInfo.bmiColors[i] = Interop.NativeMethods.MakeRgbQuad( GrayMapTable[Y].rgbtBlue,
                                                                       GrayMapTable[Y].rgbtGreen,

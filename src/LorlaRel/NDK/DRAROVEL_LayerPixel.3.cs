@@ -4,10 +4,10 @@ namespace LorlaRel.NDK {
     using System.Runtime.CompilerServices ;
     using System.Runtime.InteropServices ;
 
-    using Elrevia.Vcl;
-    using Elrevia.Vcl.Units ;
+    using Borland.Vcl;
+    using Borland.Vcl.Units ;
     using Math = System.Math;
-    using Elrevia.Delphi ;
+    using Borland.Delphi ;
     using App.Views2 ;
     using Rendering ;
     using Interop ;
@@ -103,7 +103,7 @@ namespace LorlaRel.NDK {
                     zoomx = 1;
                 else
                     zoomx = _zoom;
-                resy = (int)(Elrevia.Delphi.Units.System.TruncToInt64(baseCellHeight * zoomx));
+                resy = (int)(Borland.Delphi.Units.System.TruncToInt64(baseCellHeight * zoomx));
             }
             if (resy > baseCellHeight)
                 resy = baseCellHeight;
@@ -116,7 +116,7 @@ namespace LorlaRel.NDK {
             i = FCellHeight;
             zoomx = setFileScale(resy, baseCellHeight);
             byte[] linebuf  = null ;
-            TRect bitmapView = Types.Rect((int)(0), (int)(0), ((int)(Elrevia.Delphi.Units.System.TruncToInt64((baseCellWidth - 1)*zoomx))), ((int)(Elrevia.Delphi.Units.System.TruncToInt64((baseCellHeight - 1)*zoomx)))) ;
+            TRect bitmapView = Types.Rect((int)(0), (int)(0), ((int)(Borland.Delphi.Units.System.TruncToInt64((baseCellWidth - 1)*zoomx))), ((int)(Borland.Delphi.Units.System.TruncToInt64((baseCellHeight - 1)*zoomx)))) ;
 
             setFileView( bitmapView ) ;
 
@@ -151,10 +151,10 @@ namespace LorlaRel.NDK {
             while (p < resy) {
                 if (i >= baseCellHeight) {
                     // n counts source rows at full size, so it is scaled by zoomx before the read.
-                    resetShadow( Params.Pixel.GridShadow, ((int)(Elrevia.Delphi.Units.System.TruncToInt64(n*zoomx))));
-                    getLineFunc( ref linebuf, 0, (int)(Elrevia.Delphi.Units.System.TruncToInt64(n * zoomx)),
-                        0, (int)(Elrevia.Delphi.Units.System.TruncToInt64(intLineWidth * zoomx)) ) ;
-                    prepRGBHist( linebuf, (int)(Elrevia.Delphi.Units.System.TruncToInt64(intLineWidth * zoomx))) ;
+                    resetShadow( Params.Pixel.GridShadow, ((int)(Borland.Delphi.Units.System.TruncToInt64(n*zoomx))));
+                    getLineFunc( ref linebuf, 0, (int)(Borland.Delphi.Units.System.TruncToInt64(n * zoomx)),
+                        0, (int)(Borland.Delphi.Units.System.TruncToInt64(intLineWidth * zoomx)) ) ;
+                    prepRGBHist( linebuf, (int)(Borland.Delphi.Units.System.TruncToInt64(intLineWidth * zoomx))) ;
                     i = i - baseCellHeight;
                     p = p+1 ;
                 }
@@ -412,9 +412,9 @@ namespace LorlaRel.NDK {
                 do {
                     // Each channel is the gray level times its weight. Level 200 gives red 70,
                     // green 90, blue 40.
-                    s[i].rgbRed = (byte)(Elrevia.Delphi.Units.System.TruncToInt64(0.35 * i));
-                    s[i].rgbGreen = (byte)(Elrevia.Delphi.Units.System.TruncToInt64(0.45 * i));
-                    s[i].rgbBlue = (byte)(Elrevia.Delphi.Units.System.TruncToInt64(0.2 * i));
+                    s[i].rgbRed = (byte)(Borland.Delphi.Units.System.TruncToInt64(0.35 * i));
+                    s[i].rgbGreen = (byte)(Borland.Delphi.Units.System.TruncToInt64(0.45 * i));
+                    s[i].rgbBlue = (byte)(Borland.Delphi.Units.System.TruncToInt64(0.2 * i));
                     i = i + 1;
                 } while (!(i == w));
             }
@@ -465,7 +465,7 @@ namespace LorlaRel.NDK {
             if (Viewer.InIncrementalPaint)
                 if (!IncrementalPaint)
                     return result;
-            Viewer.Canvas.Brush.Color = LorlaRel.NDK.Units.GisDefs.ConvertColor((Elrevia.Vcl.TColor)32896);
+            Viewer.Canvas.Brush.Color = LorlaRel.NDK.Units.GisDefs.ConvertColor((Borland.Vcl.TColor)32896);
             Viewer.Canvas.Brush.Style = DRAROVEL_BrushStyle.gisBsSolid ;
             ext1 = _extent;
             if (!LorlaRel.NDK.Units.GisDefs.GisIsCommonExtent(ext1, FProjectedExtent))
@@ -559,7 +559,7 @@ namespace LorlaRel.NDK {
             // When enlarging horizontally, Rotation holds the fractional-cell offset in screen
             // pixels; it is subtracted from the drawing x. XMin 10.4 with az 5 shifts 2 pixels.
             if (az > 1)
-                imgView.Rotation = (imgView.VisibleExtent.XMin - Elrevia.Delphi.Units.System.TruncToInt64(imgView.VisibleExtent.XMin)) * az;
+                imgView.Rotation = (imgView.VisibleExtent.XMin - Borland.Delphi.Units.System.TruncToInt64(imgView.VisibleExtent.XMin)) * az;
             else
                 imgView.Rotation = 0;
             imgView.Scale = 0;
@@ -586,9 +586,9 @@ namespace LorlaRel.NDK {
                     imgView.ClipExtent = getImgViewExtent(i);
                     if (ax >= 1) {
                         // The vertical counterpart of Rotation, subtracted from the drawing y.
-                        imgView.Scale = (imgView.ClipExtent.YMin - Elrevia.Delphi.Units.System.TruncToInt64(imgView.ClipExtent.YMin)) * ax;
+                        imgView.Scale = (imgView.ClipExtent.YMin - Borland.Delphi.Units.System.TruncToInt64(imgView.ClipExtent.YMin)) * ax;
                         imgView.PaddingRect = Types.Rect(imgView.PaddingRect.Left,
-                                (int)(Elrevia.Delphi.Units.System.TruncToInt64(LorlaRel.NDK.Units.GisDefs.GisDMin(System.Math.Abs(imgView.ClipExtent.YMin), 
+                                (int)(Borland.Delphi.Units.System.TruncToInt64(LorlaRel.NDK.Units.GisDefs.GisDMin(System.Math.Abs(imgView.ClipExtent.YMin), 
                                System.Math.Abs(imgView.ClipExtent.YMax)))), imgView.PaddingRect.Right,
                                imgView.PaddingRect.Bottom);
                         imgView.Height = imgView.PaddingRect.Bottom - imgView.PaddingRect.Top + 1;

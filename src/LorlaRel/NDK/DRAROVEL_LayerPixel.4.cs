@@ -4,8 +4,8 @@ namespace LorlaRel.NDK
 	using System.Drawing;
 	using System.Drawing.Imaging;
 	using System.Runtime.InteropServices;
-	using Elrevia.Vcl;
-	using Elrevia.Vcl.Units;
+	using Borland.Vcl;
+	using Borland.Vcl.Units;
 	using LorlaRel.NDK.Units;
 	using System.Runtime.CompilerServices;
 	using Strings;
@@ -189,25 +189,25 @@ namespace LorlaRel.NDK
 					// rows (destY). Example: 1000 cells over width 200 with 50 units cut on the
 					// left gives destX 250.
 					if ((trgExtent.XMin < imgOutExtent.XMin)) {
-						destX = (int)(destX + Elrevia.Delphi.Units.System.TruncToInt64(FCellWidth * ((imgOutExtent.XMin - trgExtent.XMin) / trgWidth)));
+						destX = (int)(destX + Borland.Delphi.Units.System.TruncToInt64(FCellWidth * ((imgOutExtent.XMin - trgExtent.XMin) / trgWidth)));
 						imgExtent.XMin = imgExtent.XMin + FCellWidth * ((imgOutExtent.XMin - trgExtent.XMin) / trgWidth);
 						trgExtent.XMin = imgOutExtent.XMin;
 					}
 
 					if ((trgExtent.YMin < imgOutExtent.YMin)) {
-						destY2 = (int)(destY2 - Elrevia.Delphi.Units.System.TruncToInt64(FCellHeight * ((imgOutExtent.YMin - trgExtent.YMin) / trgHeight)));
+						destY2 = (int)(destY2 - Borland.Delphi.Units.System.TruncToInt64(FCellHeight * ((imgOutExtent.YMin - trgExtent.YMin) / trgHeight)));
 						imgExtent.YMax = imgExtent.YMax - FCellHeight * ((imgOutExtent.YMin - trgExtent.YMin) / trgHeight);
 						trgExtent.YMin = imgOutExtent.YMin;
 					}
 
 					if ((trgExtent.XMax > imgOutExtent.XMax)) {
-						destX2 = (int)(destX2 - Elrevia.Delphi.Units.System.TruncToInt64(FCellWidth * ((trgExtent.XMax - imgOutExtent.XMax) / trgWidth)));
+						destX2 = (int)(destX2 - Borland.Delphi.Units.System.TruncToInt64(FCellWidth * ((trgExtent.XMax - imgOutExtent.XMax) / trgWidth)));
 						imgExtent.XMax = imgExtent.XMax - FCellWidth * ((trgExtent.XMax - imgOutExtent.XMax) / trgWidth);
 						trgExtent.XMax = imgOutExtent.XMax;
 					}
 
 					if ((trgExtent.YMax > imgOutExtent.YMax)) {
-						destY = (int)(destY + Elrevia.Delphi.Units.System.TruncToInt64(FCellHeight * ((trgExtent.YMax - imgOutExtent.YMax) / trgHeight)));
+						destY = (int)(destY + Borland.Delphi.Units.System.TruncToInt64(FCellHeight * ((trgExtent.YMax - imgOutExtent.YMax) / trgHeight)));
 						imgExtent.YMin = imgExtent.YMin + FCellHeight * ((trgExtent.YMax - imgOutExtent.YMax) / trgHeight);
 						trgExtent.YMax = imgOutExtent.YMax;
 					}
@@ -221,7 +221,7 @@ namespace LorlaRel.NDK
 					cellRect = GisDefs.ConvertRectEx(destX, destY, destX2, destY2);
 					iRect = (Viewer.MapToScreenRect(trgExtent));
 					srcRect = cellRect;
-					scrRect = Elrevia.Vcl.Units.Types.Rect(iRect.Left, iRect.Top, iRect.Right, iRect.Bottom);
+					scrRect = Borland.Vcl.Units.Types.Rect(iRect.Left, iRect.Top, iRect.Right, iRect.Bottom);
 					destWidth = (srcRect.Right - srcRect.Left);
 					// A zero width is raised to 1 so the strip still has a column.
 					if ((destWidth == 0))
@@ -305,7 +305,7 @@ namespace LorlaRel.NDK
 					// When enlarging, the fractional part of the first visible image column is
 					// turned into a screen offset so partial pixels line up.
 					if ((srcRtoD > 1)) {
-						renderXOffset = (imgExtent.XMin - Elrevia.Delphi.Units.System.TruncToInt64(imgExtent.XMin)) * srcRtoD;
+						renderXOffset = (imgExtent.XMin - Borland.Delphi.Units.System.TruncToInt64(imgExtent.XMin)) * srcRtoD;
 					} else
 						renderXOffset = 0;
 					renderYOffset = 0;
@@ -314,8 +314,8 @@ namespace LorlaRel.NDK
 						srcRect = getImgViewRect(pageNr);
 						imgExtent = getImgViewExtent(pageNr);
 						if ((imgODHgt >= 1)) {
-							renderYOffset = (imgExtent.YMin - Elrevia.Delphi.Units.System.TruncToInt64(imgExtent.YMin)) * imgODHgt;
-							srcRect = GisDefs.ConvertRectEx(srcRect.Left, (int)(Elrevia.Delphi.Units.System.TruncToInt64(GisDefs.GisDMin(System.Math.Abs(imgExtent.YMin), System.Math.Abs(imgExtent.YMax)))), srcRect.Right, srcRect.Bottom);
+							renderYOffset = (imgExtent.YMin - Borland.Delphi.Units.System.TruncToInt64(imgExtent.YMin)) * imgODHgt;
+							srcRect = GisDefs.ConvertRectEx(srcRect.Left, (int)(Borland.Delphi.Units.System.TruncToInt64(GisDefs.GisDMin(System.Math.Abs(imgExtent.YMin), System.Math.Abs(imgExtent.YMax)))), srcRect.Right, srcRect.Bottom);
 							srcHeight = srcRect.Bottom - srcRect.Top + 1;
 							destHeight = (int)(long)(System.Math.Round(srcHeight * imgODHgt));
 							if ((srcRtoD < 1)) {
@@ -430,7 +430,7 @@ namespace LorlaRel.NDK
 				}
 
 			// Inclusive bounds covering the whole image.
-			workSrcRect = Elrevia.Vcl.Units.Types.Rect(0, 0, FCellWidth - 1, FCellHeight - 1);
+			workSrcRect = Borland.Vcl.Units.Types.Rect(0, 0, FCellWidth - 1, FCellHeight - 1);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)] protected internal override void setUp(){
 			base.setUp();
@@ -521,12 +521,12 @@ namespace LorlaRel.NDK
 			if (FIsGridImage) {
 				setGridImage(true);
 				if (GisDefs.IsStringEmpty(FFileInfo)) {
-					FFileInfo = Elrevia.Vcl.Units.SysUtils.Format(ResourceStrings.ResolveString(58308), new object[] {(object)FBitWidth, (object)FBitHeight});
+					FFileInfo = Borland.Vcl.Units.SysUtils.Format(ResourceStrings.ResolveString(58308), new object[] {(object)FBitWidth, (object)FBitHeight});
 				}
 
 			} else {
 				if (GisDefs.IsStringEmpty(FFileInfo)) {
-					FFileInfo = Elrevia.Vcl.Units.SysUtils.Format(ResourceStrings.ResolveString(58378), new object[] {(object)FBitWidth, (object)FBitHeight});
+					FFileInfo = Borland.Vcl.Units.SysUtils.Format(ResourceStrings.ResolveString(58378), new object[] {(object)FBitWidth, (object)FBitHeight});
 				}
 
 			}

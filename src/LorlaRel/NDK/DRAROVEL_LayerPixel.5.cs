@@ -4,14 +4,14 @@ namespace LorlaRel.NDK
     using System.Runtime.InteropServices ;
     using System.Runtime.CompilerServices;
 
-    using Elrevia.Vcl;
-    using Elrevia.Vcl.Units;
+    using Borland.Vcl;
+    using Borland.Vcl.Units;
     using Math = System.Math;
     using LorlaRel.NDK;
     using LorlaRel.NDK.Units;
     using App.Files;
     using Rendering;
-    using static Elrevia.Delphi.Units.System;
+    using static Borland.Delphi.Units.System;
     using static LorlaRel.NDK.Units.GisDefs;
 
     public partial class DRAROVEL_LayerPixel : DRAROVEL_LayerAbstract
@@ -157,7 +157,7 @@ namespace LorlaRel.NDK
             /// <summary>
             /// source rectangle
             /// </summary>
-            [In] Elrevia.Vcl.TRect _viewRect
+            [In] Borland.Vcl.TRect _viewRect
         )
         {
         }
@@ -222,7 +222,7 @@ namespace LorlaRel.NDK
             [In] int _bytes
         )
         {
-            Elrevia.Vcl.TColor colorPixel;
+            Borland.Vcl.TColor colorPixel;
             int cols;
             int ndx;
             float value;
@@ -474,7 +474,7 @@ namespace LorlaRel.NDK
         ) {
             int includedBytes ;
             int rest ,b,i,maxi,up ;
-            Elrevia.Vcl.TColor colorPixel ;
+            Borland.Vcl.TColor colorPixel ;
 
             includedBytes = 0 ;
 
@@ -554,9 +554,9 @@ namespace LorlaRel.NDK
                         // The last column is written by shifting the colour one byte at a time,
                         // low byte first.
                         _buffer[ _offset+b ] = unchecked((byte)(((uint)(colorPixel) & 0xFF))) ;
-                        colorPixel = (Elrevia.Vcl.TColor)(((uint)(colorPixel) >> 8)) ;
+                        colorPixel = (Borland.Vcl.TColor)(((uint)(colorPixel) >> 8)) ;
                         _buffer[ _offset+b+1 ] = unchecked((byte)(((uint)(colorPixel) & 0xFF)));
-                        colorPixel = (Elrevia.Vcl.TColor)(((uint)(colorPixel) >> 8)) ;
+                        colorPixel = (Borland.Vcl.TColor)(((uint)(colorPixel) >> 8)) ;
                         _buffer[ _offset+b+2 ] = unchecked((byte)(((uint)(colorPixel) & 0xFF)));
                     }
                 }
@@ -740,7 +740,7 @@ namespace LorlaRel.NDK
             /// <summary>
             /// target bitmap
             /// </summary>
-            [In] Elrevia.Vcl.TBitmap _bitmap
+            [In] Borland.Vcl.TBitmap _bitmap
         )
         {
             int _iowidth, _ioheight ;
@@ -1037,7 +1037,7 @@ namespace LorlaRel.NDK
             /// <summary>
             /// source bitmap
             /// </summary>
-            [In] Elrevia.Vcl.TBitmap _bmp,
+            [In] Borland.Vcl.TBitmap _bmp,
             /// <summary>
             /// source extent
             /// </summary>
@@ -1052,7 +1052,7 @@ namespace LorlaRel.NDK
             ref int _ioheight
         )
         {
-            Elrevia.Vcl.TBitmap fBitmap ;
+            Borland.Vcl.TBitmap fBitmap ;
             object transfObj ;
 
             RasterReprojector transf = new RasterReprojector( this ) ;

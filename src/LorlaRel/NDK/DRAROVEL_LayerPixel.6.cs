@@ -1,9 +1,9 @@
 namespace LorlaRel.NDK {
     using System;
-    using Elrevia.Delphi;
+    using Borland.Delphi;
     using LorlaRel.NDK.Units;
-    using Elrevia.Vcl;
-    using Elrevia.Vcl.Units;
+    using Borland.Vcl;
+    using Borland.Vcl.Units;
 
 
     public partial class DRAROVEL_LayerPixel : DRAROVEL_LayerAbstract {
@@ -63,7 +63,7 @@ namespace LorlaRel.NDK {
                     p = 0;
                     // The extent starts inside the layer here. s is the first source column, and
                     // cy is the part of that column left of the extent, measured in grid columns.
-                    s = (int)Elrevia.Delphi.Units.System.TruncToInt64((_extent.XMin - FExtent.XMin) / y);
+                    s = (int)Borland.Delphi.Units.System.TruncToInt64((_extent.XMin - FExtent.XMin) / y);
                     cy = ((_extent.XMin - FExtent.XMin) / y - s) * ch;
                 } else {
                     n.XMin = FExtent.XMin;
@@ -86,7 +86,7 @@ namespace LorlaRel.NDK {
                 if (_extent.YMax <= FExtent.YMax) {
                     n.YMax = _extent.YMax;
                     o = 0;
-                    r = (int)Elrevia.Delphi.Units.System.TruncToInt64((FExtent.YMax - _extent.YMax) / z);
+                    r = (int)Borland.Delphi.Units.System.TruncToInt64((FExtent.YMax - _extent.YMax) / z);
                     dc = ((FExtent.YMax - _extent.YMax) / z - r) * ci;
                 } else {
                     n.YMax = FExtent.YMax;
@@ -114,7 +114,7 @@ namespace LorlaRel.NDK {
                 n.YMin -= FExtent.YMax;
                 n.YMax -= FExtent.YMax;
                 bc = (int)System.Math.Round((n.XMax - n.XMin) / cb);
-                w = (int)(Elrevia.Delphi.Units.System.TruncToInt64(n.XMax / y) - Elrevia.Delphi.Units.System.TruncToInt64(n.XMin / y));
+                w = (int)(Borland.Delphi.Units.System.TruncToInt64(n.XMax / y) - Borland.Delphi.Units.System.TruncToInt64(n.XMin / y));
                 if (w == 0) {
                     w++;
                 }
@@ -164,7 +164,7 @@ namespace LorlaRel.NDK {
                     // With at most one grid row per source row, the accumulator starts above one
                     // plus the fractional carry from start row r. The first source row is
                     // therefore always read.
-                    cx = 1 + ci * r - Elrevia.Delphi.Units.System.TruncToInt64(ci * r);
+                    cx = 1 + ci * r - Borland.Delphi.Units.System.TruncToInt64(ci * r);
                 }
                 x = r;
                 c = o;
@@ -200,7 +200,7 @@ namespace LorlaRel.NDK {
                 }
                 h = pt;
                 // Source window in file cells: columns s to s + bc - 1 and rows r to r + by - 1.
-                partSrcRect = Elrevia.Vcl.Units.Types.Rect(s, r, s + bc - 1, r + by - 1);
+                partSrcRect = Borland.Vcl.Units.Types.Rect(s, r, s + bc - 1, r + by - 1);
                 setFileView(partSrcRect);
                 // Stops the read of w columns from running past the right edge of the file.
                 if (s + w > baseCellWidth) {
@@ -210,7 +210,7 @@ namespace LorlaRel.NDK {
                     cp = ch - cy;
                 }
                 else {
-                    cp = 1 + ch * s - Elrevia.Delphi.Units.System.TruncToInt64(ch * s);
+                    cp = 1 + ch * s - Borland.Delphi.Units.System.TruncToInt64(ch * s);
                 }
                 // extZoom lengthens the row only at full resolution, because a reduced scale has
                 // already changed w.
@@ -620,7 +620,7 @@ namespace LorlaRel.NDK {
         /// _ptg. Returns false when the point lies outside the extent or the cell range.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public virtual bool Locate([System.Runtime.InteropServices.In] DRAROVEL_Point _ptg, ref Elrevia.Vcl.tagRGBTRIPLE _rgbMapped, ref double[] _nativesVals, ref bool _transparency) {
+        public virtual bool Locate([System.Runtime.InteropServices.In] DRAROVEL_Point _ptg, ref Borland.Vcl.tagRGBTRIPLE _rgbMapped, ref double[] _nativesVals, ref bool _transparency) {
             byte[] f = null;
             bool h = false, i = false;
             int a;
@@ -638,8 +638,8 @@ namespace LorlaRel.NDK {
             // -2 and Y 90 give row 5.
             e.X = e.X / scaleX;
             e.Y = e.Y / scaleY;
-            c.X = (int)Elrevia.Delphi.Units.System.TruncToInt64(e.X);
-            c.Y = (int)Elrevia.Delphi.Units.System.TruncToInt64(e.Y);
+            c.X = (int)Borland.Delphi.Units.System.TruncToInt64(e.X);
+            c.Y = (int)Borland.Delphi.Units.System.TruncToInt64(e.Y);
             if (c.Y < 0 || c.Y >= FCellHeight || c.X < 0 || c.X >= FCellWidth) {
                 return b;
             }
@@ -668,7 +668,7 @@ namespace LorlaRel.NDK {
             f = dy;
             try {
                 resetShadow(false);
-                partSrcRect = Elrevia.Vcl.Units.Types.Rect(0, c.Y, FCellWidth - 1, c.Y);
+                partSrcRect = Borland.Vcl.Units.Types.Rect(0, c.Y, FCellWidth - 1, c.Y);
                 setFileView(partSrcRect);
                 l = true;
                 while (l) {
@@ -696,7 +696,7 @@ namespace LorlaRel.NDK {
                     hi = hm;
                     if (!ContainsPoint(c, _nativesVals)) {
                         _nativesVals = null;
-                        Elrevia.Delphi.Units.System.ExceptionObject = null;
+                        Borland.Delphi.Units.System.ExceptionObject = null;
                         return b;
                     }
                 } else {
@@ -717,7 +717,7 @@ namespace LorlaRel.NDK {
                     if (is48BitsPerPixel) {
                         if (!ContainsPoint(c, _nativesVals)) {
                             _nativesVals = null;
-                            Elrevia.Delphi.Units.System.ExceptionObject = null;
+                            Borland.Delphi.Units.System.ExceptionObject = null;
                             return b;
                         }
                     }
@@ -818,10 +818,10 @@ namespace LorlaRel.NDK {
             h.XMax *= i;
             h.YMin *= i;
             h.YMax *= i;
-            n = (int)Elrevia.Delphi.Units.System.TruncToInt64(System.Math.Abs(h.XMin));
-            p = (int)Elrevia.Delphi.Units.System.TruncToInt64(System.Math.Ceiling(System.Math.Abs(h.XMax)) - 1);
-            o = (int)Elrevia.Delphi.Units.System.TruncToInt64(System.Math.Abs(h.YMax));
-            r = (int)Elrevia.Delphi.Units.System.TruncToInt64(System.Math.Ceiling(System.Math.Abs(h.YMin)) - 1);
+            n = (int)Borland.Delphi.Units.System.TruncToInt64(System.Math.Abs(h.XMin));
+            p = (int)Borland.Delphi.Units.System.TruncToInt64(System.Math.Ceiling(System.Math.Abs(h.XMax)) - 1);
+            o = (int)Borland.Delphi.Units.System.TruncToInt64(System.Math.Abs(h.YMax));
+            r = (int)Borland.Delphi.Units.System.TruncToInt64(System.Math.Ceiling(System.Math.Abs(h.YMin)) - 1);
             // Clamps the window to the last pixel of the file.
             if (p >= FBitWidth) {
                 p = FBitWidth - 1;
@@ -829,7 +829,7 @@ namespace LorlaRel.NDK {
             if (r >= FBitHeight) {
                 r = FBitHeight - 1;
             }
-            l = Elrevia.Vcl.Units.Types.Rect(n, o, p, r);
+            l = Borland.Vcl.Units.Types.Rect(n, o, p, r);
             c = 0;
             e = l.Top;
             int x;

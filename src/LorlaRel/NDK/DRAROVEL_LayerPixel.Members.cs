@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 
-using Elrevia.Vcl;
+using Borland.Vcl;
 using LorlaRel.NDK.Units;
 
 namespace LorlaRel.NDK

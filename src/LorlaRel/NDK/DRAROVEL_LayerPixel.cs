@@ -1,7 +1,7 @@
 namespace LorlaRel.NDK
 {
-  using Elrevia.Delphi;
-  using Elrevia.Vcl;
+  using Borland.Delphi;
+  using Borland.Vcl;
   using System;
   using LorlaRel.NDK;
 
@@ -12,7 +12,7 @@ namespace LorlaRel.NDK
   /// <summary>
   ///  Pixel layer.
   /// </summary>
-  [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerPixel")]
+  [Borland.Delphi.TUnitName("LorlaRel.NDK.GisLayerPixel")]
   public partial class DRAROVEL_LayerPixel : DRAROVEL_LayerAbstract
   {
     internal int ChannelCount;
@@ -1113,8 +1113,8 @@ namespace LorlaRel.NDK
           for ( i = _dstidx; i <= bfidx; i++ )
           {
             data.Scale = ( i / si) - (_dstidx / si) ;
-            data.Rows = (int)(Elrevia.Delphi.Units.System.TruncToInt64(data.Scale) - 1) ;
-            data.Columns = (int)(Elrevia.Delphi.Units.System.TruncToInt64(data.Scale) + 1);
+            data.Rows = (int)(Borland.Delphi.Units.System.TruncToInt64(data.Scale) - 1) ;
+            data.Columns = (int)(Borland.Delphi.Units.System.TruncToInt64(data.Scale) + 1);
             ComputeWeights(ref data);
             _dstbuffer[i] = InterpolateValue(this, ref data);
           }

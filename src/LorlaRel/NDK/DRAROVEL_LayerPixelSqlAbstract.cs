@@ -6,8 +6,8 @@ using System;
 using System.Runtime.InteropServices;
 using System.Web.UI;
 
-using Elrevia.Delphi;
-using Elrevia.Vcl;
+using Borland.Delphi;
+using Borland.Vcl;
 
 namespace LorlaRel.NDK
 {

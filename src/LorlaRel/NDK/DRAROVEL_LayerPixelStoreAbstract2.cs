@@ -8,8 +8,8 @@ using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Web.UI;
 
-using Elrevia.Delphi;
-using Elrevia.Vcl;
+using Borland.Delphi;
+using Borland.Vcl;
 using LorlaRel.NDK.Units;
 
 namespace LorlaRel.NDK
@@ -123,13 +123,13 @@ namespace LorlaRel.NDK
 						intLineWidth = FBitWidth * 3;
 
 						if(String.IsNullOrEmpty( FFileInfo ))
-							FFileInfo = Elrevia.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(58308), new object[] { FBitWidth, FBitHeight } );
+							FFileInfo = Borland.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(58308), new object[] { FBitWidth, FBitHeight } );
 						FBandsCount = 1;
 					}
 					else
 					{
 						if(String.IsNullOrEmpty( FFileInfo ))
-							FFileInfo = Elrevia.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(58378), new object[] { FBitWidth, FBitHeight } );
+							FFileInfo = Borland.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(58378), new object[] { FBitWidth, FBitHeight } );
 					}
 
 					// Base preparation runs first, and the coordinate system and Extent are set
@@ -149,9 +149,9 @@ namespace LorlaRel.NDK
 					// A store with no path is reported by its table name instead.
 					if( String.IsNullOrEmpty( Path ) )
 						throw new EGIS_Exception( GisResource.GIS_RS_ERR_LAYERSQLERROR,
-												  Elrevia.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(510684), new object[] { FStore.Table, ex.Message } ), 0 );
+												  Borland.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(510684), new object[] { FStore.Table, ex.Message } ), 0 );
 					throw new EGIS_Exception( GisResource.GIS_RS_ERR_LAYERSQLERROR,
-											  Elrevia.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(510700), new object[] { GisDefs.GetSafeSQLPath( Path ), ex.Message } )
+											  Borland.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(510700), new object[] { GisDefs.GetSafeSQLPath( Path ), ex.Message } )
 											 ,0
 											);
 				}
@@ -509,7 +509,7 @@ namespace LorlaRel.NDK
 
 		/// <inheritdoc/>
 		override public Boolean Locate(DRAROVEL_Point              _ptg        ,
-									   ref Elrevia.Vcl.tagRGBTRIPLE       _rgbMapped  ,
+									   ref Borland.Vcl.tagRGBTRIPLE       _rgbMapped  ,
 									   ref double[]             _nativesVals,
 									   ref bool                 _transparency
 									  )

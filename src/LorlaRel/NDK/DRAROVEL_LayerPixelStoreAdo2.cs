@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Runtime.InteropServices;
 using System.Web.UI;
 
-using Elrevia.Delphi;
+using Borland.Delphi;
 using LorlaRel.NDK;
 
 namespace LorlaRel.NDK

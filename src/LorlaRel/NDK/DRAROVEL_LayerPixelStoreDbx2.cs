@@ -5,16 +5,16 @@ namespace LorlaRel.NDK
     using System.Runtime.InteropServices;
     using LorlaRel.NDK;
 
-    using Elrevia.Vcl;
-    using Elrevia.Delphi;
+    using Borland.Vcl;
+    using Borland.Delphi;
 
-    using unit2 = Elrevia.Delphi.Units;
+    using unit2 = Borland.Delphi.Units;
     using unit3 = LorlaRel.NDK.Units;
 
     /// <summary>
     ///   Dbx Class.       
     /// </summary>
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerPixelStoreDbx2")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisLayerPixelStoreDbx2")]
     public class DRAROVEL_LayerPixelStoreDbx2:
         LorlaRel.NDK.DRAROVEL_LayerPixelStoreAbstract2
     {

@@ -8,8 +8,8 @@ using System.Runtime.CompilerServices ;
 using System.Runtime.InteropServices ;
 using System.Drawing.Imaging ;
 using Microsoft.Win32 ;
-using Elrevia.Vcl ;
-using Elrevia.Delphi ;
+using Borland.Vcl ;
+using Borland.Delphi ;
 using LorlaRel.NDK ;
 using LorlaRel.NDK.Units ;
 
@@ -203,7 +203,7 @@ using LorlaRel.NDK.Units ;
 			catch( Exception e )
 			{
 				// The original exception is kept here before it is replaced by the wrapped one.
-				Elrevia.Delphi.Units.System.ExceptionObject = e ;
+				Borland.Delphi.Units.System.ExceptionObject = e ;
 				throw new EGIS_Exception( GisResource.GIS_RS_ERR_FILEREAD,
 										  Path, 0 ) ;
 			}
@@ -233,7 +233,7 @@ using LorlaRel.NDK.Units ;
 			}
 			catch( Exception e )
 			{
-				Elrevia.Delphi.Units.System.ExceptionObject = e ;
+				Borland.Delphi.Units.System.ExceptionObject = e ;
 				throw new EGIS_Exception( GisResource.GIS_RS_ERR_FILEREAD,
 										  Path, 0 ) ;
 			}
@@ -255,7 +255,7 @@ using LorlaRel.NDK.Units ;
 			}
 			catch( Exception e )
 			{
-				Elrevia.Delphi.Units.System.ExceptionObject = e ;
+				Borland.Delphi.Units.System.ExceptionObject = e ;
 				throw new EGIS_Exception( GisResource.GIS_RS_ERR_FILEREAD,
 										  Path, 0 ) ;
 			}
@@ -280,7 +280,7 @@ using LorlaRel.NDK.Units ;
 				if ( _linenr < 0 ||
 					 _linenr > FBitHeight )
 				{
-					Elrevia.Delphi.Units.System.ExceptionObject = null;
+					Borland.Delphi.Units.System.ExceptionObject = null;
 				}
 				else if ( onGetNativeLineHandler != null )
 					result = onGetNativeLineHandler( ref _buffer, _linenr, _startIdx, _count ) ;
@@ -288,7 +288,7 @@ using LorlaRel.NDK.Units ;
 			}
 			catch( Exception e )
 			{
-				Elrevia.Delphi.Units.System.ExceptionObject = e ;
+				Borland.Delphi.Units.System.ExceptionObject = e ;
 				throw new EGIS_Exception( GisResource.GIS_RS_ERR_FILEREAD,
 										  Path, 0 ) ;
 			}

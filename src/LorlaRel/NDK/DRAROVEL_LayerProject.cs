@@ -1,8 +1,8 @@
 using LorlaRel.NDK.Units;
-using Elrevia.Delphi;
+using Borland.Delphi;
 using Exception = System.Exception;
 
-using Elrevia.Vcl;
+using Borland.Vcl;
 namespace LorlaRel.NDK
 {
 	/// <summary>
@@ -12,11 +12,11 @@ namespace LorlaRel.NDK
 	/// </para>
 	/// <seealso cref="LorlaRel.NDK.DRAROVEL_LayerProject"/>.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisViewer")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisViewer")]
 	public class DRAROVEL_LayerProject : DRAROVEL_LayerAbstract
 	{
-		internal Elrevia.Vcl.TObjectList layerItems;
-		internal Elrevia.Vcl.TStrings hierarchyStrings;
+		internal Borland.Vcl.TObjectList layerItems;
+		internal Borland.Vcl.TStrings hierarchyStrings;
 		internal DRAROVEL_IniProject iniProject;
 		#region Private protected
 		/// <summary>
@@ -42,7 +42,7 @@ namespace LorlaRel.NDK
 				try {
 					// The ini project is built only when the file extension matches the project
 					// extension, compared case-insensitively. Otherwise no sub-layers are loaded.
-					if ( Elrevia.Vcl.Units.SysUtils.CompareText( GisDefs.GetFileExt( Path ), Strings.ResourceStrings.ResolveString( 587066 ) ) == 0 ) {
+					if ( Borland.Vcl.Units.SysUtils.CompareText( GisDefs.GetFileExt( Path ), Strings.ResourceStrings.ResolveString( 587066 ) ) == 0 ) {
 						iniProject = new DRAROVEL_IniProject( null, Path );
 						ReadConfig();
 					}
@@ -171,7 +171,7 @@ namespace LorlaRel.NDK
 			
 			if ( ParentLayer != null ) {
 				_parentLayer = ParentLayer;
-				Elrevia.Vcl.TStringList _list = new Elrevia.Vcl.TStringList();
+				Borland.Vcl.TStringList _list = new Borland.Vcl.TStringList();
 				try {
 					if ( _parentLayer != null ) {
 						// Parent names are collected from the nearest parent up to the root, then
@@ -193,7 +193,7 @@ namespace LorlaRel.NDK
 				finally {
 					object obj = _list;
 					GisDefs.FreeObject( ref obj );
-					_list = obj as Elrevia.Vcl.TStringList;
+					_list = obj as Borland.Vcl.TStringList;
 				}
 			}
 			else {
@@ -223,7 +223,7 @@ namespace LorlaRel.NDK
 			// A path equal to the viewer's project name or to any ancestor's path is rejected, so
 			// a project cannot be added beneath itself.
 			if ( Viewer != null ) {
-				if ( Elrevia.Delphi.Units.System.CompareStrings( _path, Viewer.ProjectName ) == 0 ) {
+				if ( Borland.Delphi.Units.System.CompareStrings( _path, Viewer.ProjectName ) == 0 ) {
 					return false;
 				}
 			}
@@ -232,7 +232,7 @@ namespace LorlaRel.NDK
 			if ( layerAbstract != null ) {
 				do 
 				{
-					if ( Elrevia.Delphi.Units.System.CompareStrings( _path, layerAbstract.Path ) == 0 ) {
+					if ( Borland.Delphi.Units.System.CompareStrings( _path, layerAbstract.Path ) == 0 ) {
 						result = false;
 						
 						break;
@@ -284,9 +284,9 @@ namespace LorlaRel.NDK
 						la.Dormant();
 					}
 				}
-				else if ( Elrevia.Delphi.Units.System.CompareStrings(
-							DRAROVEL_BaseObject.ClassName( Elrevia.Delphi.Units.System.GetObjectClassInfo( la ) as DRAROVEL_LayerAbstract.LayerAbstractClassInfo ),
-							DRAROVEL_BaseObject.ClassName( Elrevia.Delphi.Units.System.GetObjectClassInfo( _layer ) as DRAROVEL_LayerAbstract.LayerAbstractClassInfo )
+				else if ( Borland.Delphi.Units.System.CompareStrings(
+							DRAROVEL_BaseObject.ClassName( Borland.Delphi.Units.System.GetObjectClassInfo( la ) as DRAROVEL_LayerAbstract.LayerAbstractClassInfo ),
+							DRAROVEL_BaseObject.ClassName( Borland.Delphi.Units.System.GetObjectClassInfo( _layer ) as DRAROVEL_LayerAbstract.LayerAbstractClassInfo )
 						  ) == 0 ) {
 					la.Dormant();
 				}
@@ -337,10 +337,10 @@ namespace LorlaRel.NDK
 			// written for 1 is cut off and the base is formatted again with 2.
 			while ( Get( result ) != null ) {
 				if ( i > 0 ) {
-					suffix = Elrevia.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString( 587448 ), new object[] { i } );
+					suffix = Borland.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString( 587448 ), new object[] { i } );
 					// Cutting by suffix length assumes that, for the same number, the name format
 					// writes a tail exactly as long as the suffix format's output.
-					baseName = Elrevia.Delphi.Units.System.CopyStringPart(
+					baseName = Borland.Delphi.Units.System.CopyStringPart(
 								 result,
 								 1,
 								 ( result == null ? 0 : result.Length ) - ( suffix == null ? 0 : suffix.Length )
@@ -350,7 +350,7 @@ namespace LorlaRel.NDK
 					baseName = result;
 				}
 				
-				result = Elrevia.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString( 587462 ), new object[] { baseName, i + 1 } );
+				result = Borland.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString( 587462 ), new object[] { baseName, i + 1 } );
 				i++;
 			}
 			
@@ -367,8 +367,8 @@ namespace LorlaRel.NDK
 		{
 			ParamsList.SetUp( new DRAROVEL_ParamsSectionVector() );
 			// The list owns its layers, so freeing it in Dispose frees every sub-layer too.
-			layerItems = new Elrevia.Vcl.TObjectList( true );
-			hierarchyStrings = new Elrevia.Vcl.TStringList();
+			layerItems = new Borland.Vcl.TObjectList( true );
+			hierarchyStrings = new Borland.Vcl.TStringList();
 			
 			Path = "";
 			Name = "";
@@ -388,11 +388,11 @@ namespace LorlaRel.NDK
 				
 				obj = layerItems;
 				GisDefs.FreeObject( ref obj );
-				layerItems = obj as Elrevia.Vcl.TObjectList;
+				layerItems = obj as Borland.Vcl.TObjectList;
 				
 				obj = hierarchyStrings;
 				GisDefs.FreeObject( ref obj );
-				hierarchyStrings = obj as Elrevia.Vcl.TStrings;
+				hierarchyStrings = obj as Borland.Vcl.TStrings;
 				
 				obj = iniProject;
 				GisDefs.FreeObject( ref obj );
@@ -910,7 +910,7 @@ namespace LorlaRel.NDK
 					layerName = GisDefs.GetFileNameNoExt( _layer.Path );
 				}
 				else {
-					Elrevia.Vcl.TStringList _list = new Elrevia.Vcl.TStringList();
+					Borland.Vcl.TStringList _list = new Borland.Vcl.TStringList();
 					try {
 						GisDefs.ReadSQLParamsFromPath( _layer.Path, _list );
 						layerName = _list.get_Values( Strings.ResourceStrings.ResolveString( 587428 ) );
@@ -918,12 +918,12 @@ namespace LorlaRel.NDK
 					finally {
 						object obj = _list;
 						GisDefs.FreeObject( ref obj );
-						_list = obj as Elrevia.Vcl.TStringList;
+						_list = obj as Borland.Vcl.TStringList;
 					}
 					
 					if ( GisDefs.IsStringEmpty(layerName) ) {
 						layerName = GisDefs.GetFileNameNoExt( _layer.Path );
-						if ( Elrevia.Delphi.Units.System.CompareStrings( layerName, _layer.Path ) == 0 ) {
+						if ( Borland.Delphi.Units.System.CompareStrings( layerName, _layer.Path ) == 0 ) {
 							// unable to get the path name also
 							layerName = "";
 						}
@@ -999,7 +999,7 @@ namespace LorlaRel.NDK
 			// Only the first layer with a matching name is freed, and only a persistent one marks
 			// the project modified.
 			for ( i = 0 , i_finish = Items.Count - 1; i <= i_finish; i++ ) {
-				if ( Elrevia.Delphi.Units.System.CompareStrings( ( Items[ i ] as DRAROVEL_LayerAbstract ).Name, _name ) == 0 ) {
+				if ( Borland.Delphi.Units.System.CompareStrings( ( Items[ i ] as DRAROVEL_LayerAbstract ).Name, _name ) == 0 ) {
 					DRAROVEL_LayerAbstract layer = Items[ i ] as DRAROVEL_LayerAbstract;
 					
 					if ( layer.IsPersistent ) {
@@ -1035,7 +1035,7 @@ namespace LorlaRel.NDK
 				i_finish;
 			
 			for ( i = 0 , i_finish = Items.Count - 1; i <= i_finish; i++ ) {
-				if ( Elrevia.Vcl.Units.SysUtils.CompareText( ( Items[ i ] as DRAROVEL_LayerAbstract ).Name, _name ) == 0 ) {
+				if ( Borland.Vcl.Units.SysUtils.CompareText( ( Items[ i ] as DRAROVEL_LayerAbstract ).Name, _name ) == 0 ) {
 					return Items[ i ] as DRAROVEL_LayerAbstract;
 				}
 			}
@@ -1191,7 +1191,7 @@ namespace LorlaRel.NDK
 		/// List of layers added to this class.
 		/// </summary>
 		[System.ComponentModel.Browsable(false)]
-		public Elrevia.Vcl.TObjectList Items {
+		public Borland.Vcl.TObjectList Items {
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
@@ -1204,7 +1204,7 @@ namespace LorlaRel.NDK
 		/// List of lines representing layer hierarchy
 		/// </summary>
 		[System.ComponentModel.Browsable(false)]
-		public Elrevia.Vcl.TStrings Hierarchy {
+		public Borland.Vcl.TStrings Hierarchy {
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{

@@ -1,12 +1,12 @@
-using Elrevia.Delphi;
-using Elrevia.Delphi.Units;
+using Borland.Delphi;
+using Borland.Delphi.Units;
 using System;
 using System.IO;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 using System.Resources;
 using System.Runtime.CompilerServices;
-using Elrevia.Vcl;
+using Borland.Vcl;
 using LorlaRel.NDK;
 using LorlaRel.NDK.Units;
 using App.SdeRaster;
@@ -20,7 +20,7 @@ namespace LorlaRel.NDK
 	<remarks>
 	  Allows reading of SDE data and access to it.
 	</remarks>*/
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerSDERaster")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisLayerSDERaster")]
 	public class DRAROVEL_LayerSDERaster : DRAROVEL_LayerPixelSqlAbstract
 	{
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -34,7 +34,7 @@ namespace LorlaRel.NDK
 				prepareRasters();
 				if ( (SubLayers) == (null) )
 				{
-					SubLayers = new Elrevia.Vcl.TObjectList();
+					SubLayers = new Borland.Vcl.TObjectList();
 				}
 
 				FExtent.XMin = 1.7e+308;
@@ -49,7 +49,7 @@ namespace LorlaRel.NDK
 						lay.Path = Path;
 						lay.Name = Name + "." + RasterNames.getStrings( i);
 						lay.Caption = RasterNames.getStrings( i);
-						lay.rasterNumber = Elrevia.Vcl.Units.SysUtils.StrToInt( RasterNames.getStrings( i));
+						lay.rasterNumber = Borland.Vcl.Units.SysUtils.StrToInt( RasterNames.getStrings( i));
 						lay.SdeDatabase = SdeDatabase;
 						lay.FSQLParameters.Assign( FSQLParameters);
 						lay.Params.Assign(Params);
@@ -60,7 +60,7 @@ namespace LorlaRel.NDK
 					}
 					catch (Exception __Exception)
 					{
-						Elrevia.Delphi.Units.System.ExceptionObject = __Exception;
+						Borland.Delphi.Units.System.ExceptionObject = __Exception;
 						{
 							object layObj = lay;
 							LorlaRel.NDK.Units.GisDefs.FreeObject(ref layObj);
@@ -75,15 +75,15 @@ namespace LorlaRel.NDK
 			}
 			catch (Exception __Exception)
 			{
-				Elrevia.Delphi.Units.System.ExceptionObject = __Exception;
+				Borland.Delphi.Units.System.ExceptionObject = __Exception;
 				Exception E = __Exception;
-				if ( Elrevia.Delphi.Units.System.CompareStrings( Path, "") == 0 )
+				if ( Borland.Delphi.Units.System.CompareStrings( Path, "") == 0 )
 				{
-					throw new EGIS_Exception( LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_LAYERSQLERROR, Elrevia.Vcl.Units.SysUtils.Format( "Open error: %s", new object[] { "", E.Message}), 0);
+					throw new EGIS_Exception( LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_LAYERSQLERROR, Borland.Vcl.Units.SysUtils.Format( "Open error: %s", new object[] { "", E.Message}), 0);
 				}
 				else
 				{
-					throw new EGIS_Exception( LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_LAYERSQLERROR, Elrevia.Vcl.Units.SysUtils.Format( "Open error: %s (%s)", new object[] { LorlaRel.NDK.Units.GisDefs.GetSafeSQLPath( Path), E.Message}), 0);
+					throw new EGIS_Exception( LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_LAYERSQLERROR, Borland.Vcl.Units.SysUtils.Format( "Open error: %s (%s)", new object[] { LorlaRel.NDK.Units.GisDefs.GetSafeSQLPath( Path), E.Message}), 0);
 				}
 			}
 		}
@@ -98,20 +98,20 @@ namespace LorlaRel.NDK
 		protected internal void macroConnect()
 		{
 			int i;
-			Elrevia.Vcl.TStringList lstParams;
+			Borland.Vcl.TStringList lstParams;
 			string name;
 			string dialect;
 			string parameter_tmp;
-			if ( Elrevia.Delphi.Units.System.CompareStrings( Path, "") != 0 )
+			if ( Borland.Delphi.Units.System.CompareStrings( Path, "") != 0 )
 			{
-				lstParams = new Elrevia.Vcl.TStringList();
+				lstParams = new Borland.Vcl.TStringList();
 				try 
 				{
 					LorlaRel.NDK.Units.GisDefs.ReadSQLParamsFromPath(Path, lstParams);
 					for (i = 0; i <= lstParams.Count - 1; i++)
 					{
 						name = lstParams.getStrings( i);
-						if ( Elrevia.Delphi.Units.System.CompareStrings( FSQLParameters.getValues( name), "") == 0 )
+						if ( Borland.Delphi.Units.System.CompareStrings( FSQLParameters.getValues( name), "") == 0 )
 						{
 							FSQLParameters.setValues( name, lstParams.getValues( name));
 						}
@@ -130,7 +130,7 @@ namespace LorlaRel.NDK
 			}
 
 			parameter_tmp = FSQLParameters.getValues( "DIALECT");
-			if ( Elrevia.Delphi.Units.System.CompareStrings( parameter_tmp, null) != 0 )
+			if ( Borland.Delphi.Units.System.CompareStrings( parameter_tmp, null) != 0 )
 			{
 				dialect = parameter_tmp.ToUpper();
 			}
@@ -148,7 +148,7 @@ namespace LorlaRel.NDK
 			}
 
 			string alpha_currdir = "";
-			if ( Elrevia.Delphi.Units.System.CompareStrings( Path, "") != 0 )
+			if ( Borland.Delphi.Units.System.CompareStrings( Path, "") != 0 )
 			{
 				parameter_tmp = LorlaRel.NDK.Units.GisDefs.GetFilePath(LorlaRel.NDK.Units.GisDefs.GetPathAbsolute("", Path));
 			}
@@ -157,17 +157,17 @@ namespace LorlaRel.NDK
 				parameter_tmp = "";
 			}
 
-			if ( Elrevia.Delphi.Units.System.CompareStrings( parameter_tmp, "") != 0 && System.IO.Directory.Exists(parameter_tmp) )
+			if ( Borland.Delphi.Units.System.CompareStrings( parameter_tmp, "") != 0 && System.IO.Directory.Exists(parameter_tmp) )
 			{
-				Elrevia.Delphi.Units.System.GetCurrentDirString( 0, ref alpha_currdir);
-				Elrevia.Delphi.Units.System.ChDir(parameter_tmp);
+				Borland.Delphi.Units.System.GetCurrentDirString( 0, ref alpha_currdir);
+				Borland.Delphi.Units.System.ChDir(parameter_tmp);
 			}
 
 			try 
 			{
 				SdeDatabase.sqlConnect( FSQLParameters);
 				parameter_tmp = FSQLParameters.getValues( "USERNAME");
-				if ( Elrevia.Delphi.Units.System.CompareStrings( parameter_tmp, null) != 0 )
+				if ( Borland.Delphi.Units.System.CompareStrings( parameter_tmp, null) != 0 )
 				{
 					name = parameter_tmp.ToUpper();
 				}
@@ -176,11 +176,11 @@ namespace LorlaRel.NDK
 					name = "";
 				}
 
-				if ( Elrevia.Delphi.Units.System.CompareStrings( name, "") == 0 )
+				if ( Borland.Delphi.Units.System.CompareStrings( name, "") == 0 )
 				{
 					if ( SdeDatabase.IsMSSQL )
 					{
-						SdeDatabase.sqlQueryOpen(Elrevia.Vcl.Units.SysUtils.Format("select top 1 * from ALL_ALL_TABLES where OWNER='%s'", new object[] { "SDE"}), 0);
+						SdeDatabase.sqlQueryOpen(Borland.Vcl.Units.SysUtils.Format("select top 1 * from ALL_ALL_TABLES where OWNER='%s'", new object[] { "SDE"}), 0);
 						if ( SdeDatabase.sqlQueryEof( 0) )
 						{
 							UpdateDialectEntry( "UPPER", "");
@@ -204,25 +204,25 @@ namespace LorlaRel.NDK
 				ParseRasterSpec();
 				try 
 				{
-					if ( Elrevia.Delphi.Units.System.CompareStrings( RasterFilter, "") == 0 )
+					if ( Borland.Delphi.Units.System.CompareStrings( RasterFilter, "") == 0 )
 					{
-						SdeDatabase.sqlQueryOpen(Elrevia.Vcl.Units.SysUtils.Format(getCmd( 2), new object[] { RasterFilter, quoteLiteral( RasterOwner), quoteLiteral( RasterDataset)}), 0);
+						SdeDatabase.sqlQueryOpen(Borland.Vcl.Units.SysUtils.Format(getCmd( 2), new object[] { RasterFilter, quoteLiteral( RasterOwner), quoteLiteral( RasterDataset)}), 0);
 					}
 					else
 					{
-						SdeDatabase.sqlQueryOpen(Elrevia.Vcl.Units.SysUtils.Format(getCmd( 2), new object[] { Elrevia.Vcl.Units.SysUtils.Format(getCmd( 10), new object[] { RasterFilter}), quoteLiteral( RasterOwner), quoteLiteral( RasterDataset)}), 0);
+						SdeDatabase.sqlQueryOpen(Borland.Vcl.Units.SysUtils.Format(getCmd( 2), new object[] { Borland.Vcl.Units.SysUtils.Format(getCmd( 10), new object[] { RasterFilter}), quoteLiteral( RasterOwner), quoteLiteral( RasterDataset)}), 0);
 					}
 
 					if ( !SdeDatabase.sqlQueryEof( 0) )
 					{
-						rasterColumn = Elrevia.Vcl.VariantHelper.op_Implicit(SdeDatabase.sqlQueryGetField("COLUMN_NAME", 0));
-						rasterTableName = Elrevia.Vcl.VariantHelper.op_Implicit(SdeDatabase.sqlQueryGetField("TABLE_NAME", 0));
-						rasterColumnId = Elrevia.Vcl.VariantHelper.op_Implicit(SdeDatabase.sqlQueryGetField("COLUMN_ID", 0));
-						rasterColumnMask = Elrevia.Vcl.VariantHelper.op_Implicit(SdeDatabase.sqlQueryGetField("COLUMN_TYPE", 0));
+						rasterColumn = Borland.Vcl.VariantHelper.op_Implicit(SdeDatabase.sqlQueryGetField("COLUMN_NAME", 0));
+						rasterTableName = Borland.Vcl.VariantHelper.op_Implicit(SdeDatabase.sqlQueryGetField("TABLE_NAME", 0));
+						rasterColumnId = Borland.Vcl.VariantHelper.op_Implicit(SdeDatabase.sqlQueryGetField("COLUMN_ID", 0));
+						rasterColumnMask = Borland.Vcl.VariantHelper.op_Implicit(SdeDatabase.sqlQueryGetField("COLUMN_TYPE", 0));
 						object srid_tmp = (object)SdeDatabase.sqlQueryGetField("SRID", 0);
-						if ( !Elrevia.Vcl.Units.Variants.VarIsNull(srid_tmp) )
+						if ( !Borland.Vcl.Units.Variants.VarIsNull(srid_tmp) )
 						{
-							rasterSrid = (System.Int32)Elrevia.Vcl.OleVariantHelper.op_Implicit(srid_tmp);
+							rasterSrid = (System.Int32)Borland.Vcl.OleVariantHelper.op_Implicit(srid_tmp);
 						}
 						else
 						{
@@ -234,23 +234,23 @@ namespace LorlaRel.NDK
 				}
 				catch (Exception __Exception)
 				{
-					Elrevia.Delphi.Units.System.ExceptionObject = __Exception;
+					Borland.Delphi.Units.System.ExceptionObject = __Exception;
 					Exception E = __Exception;
-					if ( Elrevia.Delphi.Units.System.CompareStrings( Path, "") == 0 )
+					if ( Borland.Delphi.Units.System.CompareStrings( Path, "") == 0 )
 					{
-						throw new EGIS_Exception( LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_LAYERSQLERROR, Elrevia.Vcl.Units.SysUtils.Format( "Query: %s (%s)", new object[] { RasterSpec, E.Message}), 0);
+						throw new EGIS_Exception( LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_LAYERSQLERROR, Borland.Vcl.Units.SysUtils.Format( "Query: %s (%s)", new object[] { RasterSpec, E.Message}), 0);
 					}
 					else
 					{
-						throw new EGIS_Exception( LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_LAYERSQLERROR, Elrevia.Vcl.Units.SysUtils.Format( "Query: %s (%s)", new object[] { LorlaRel.NDK.Units.GisDefs.GetSafeSQLPath( Path), E.Message}), 0);
+						throw new EGIS_Exception( LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_LAYERSQLERROR, Borland.Vcl.Units.SysUtils.Format( "Query: %s (%s)", new object[] { LorlaRel.NDK.Units.GisDefs.GetSafeSQLPath( Path), E.Message}), 0);
 					}
 				}
 			}
 			finally
 			{
-				if ( Elrevia.Delphi.Units.System.CompareStrings( alpha_currdir, "") != 0 )
+				if ( Borland.Delphi.Units.System.CompareStrings( alpha_currdir, "") != 0 )
 				{
-					Elrevia.Delphi.Units.System.ChDir(alpha_currdir);
+					Borland.Delphi.Units.System.ChDir(alpha_currdir);
 				}
 			}
 		}
@@ -268,10 +268,10 @@ namespace LorlaRel.NDK
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal void prepareRasters()
 		{
-			SdeDatabase.sqlQueryOpen(Elrevia.Vcl.Units.SysUtils.Format("select * from \"%s\"", new object[] { RasterTable}), 0);
+			SdeDatabase.sqlQueryOpen(Borland.Vcl.Units.SysUtils.Format("select * from \"%s\"", new object[] { RasterTable}), 0);
 			while ( !SdeDatabase.sqlQueryEof( 0) )
 			{
-				RasterNames.Add(Elrevia.Vcl.VariantHelper.op_Implicit(SdeDatabase.sqlQueryGetField("RASTER_ID", 0)));
+				RasterNames.Add(Borland.Vcl.VariantHelper.op_Implicit(SdeDatabase.sqlQueryGetField("RASTER_ID", 0)));
 				SdeDatabase.sqlQueryMoveNext( 0);
 			}
 
@@ -315,7 +315,7 @@ namespace LorlaRel.NDK
 		{
 			string value;
 			value = LorlaRel.NDK.Units.GisDefs.GisPasswordList().Get(Name, _token);
-			if ( Elrevia.Delphi.Units.System.CompareStrings( value, "") == 0 )
+			if ( Borland.Delphi.Units.System.CompareStrings( value, "") == 0 )
 			{
 				if ( FOnPassword != null )
 				{
@@ -351,10 +351,10 @@ namespace LorlaRel.NDK
 		{
 			string retwkt;
 			retwkt = "";
-			SdeDatabase.sqlQueryOpen(Elrevia.Vcl.Units.SysUtils.Format(getCmd( 7), new object[] { _id}), 0);
+			SdeDatabase.sqlQueryOpen(Borland.Vcl.Units.SysUtils.Format(getCmd( 7), new object[] { _id}), 0);
 			if ( !SdeDatabase.sqlQueryEof( 0) )
 			{
-				retwkt = Elrevia.Vcl.VariantHelper.op_Implicit(SdeDatabase.sqlQueryGetField("SRTEXT", 0));
+				retwkt = Borland.Vcl.VariantHelper.op_Implicit(SdeDatabase.sqlQueryGetField("SRTEXT", 0));
 			}
 
 			return retwkt;
@@ -372,12 +372,12 @@ namespace LorlaRel.NDK
 		protected internal string getRasterTable()
 		{
 			string result;
-			result = Elrevia.Vcl.Units.SysUtils.Format(getCmd( 12), new object[] { RasterOwner, rasterColumnId});
+			result = Borland.Vcl.Units.SysUtils.Format(getCmd( 12), new object[] { RasterOwner, rasterColumnId});
 			return result;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		protected internal bool getBitmapInternal2(DRAROVEL_Extent _extent, Elrevia.Vcl.TBitmap _bitmap)
+		protected internal bool getBitmapInternal2(DRAROVEL_Extent _extent, Borland.Vcl.TBitmap _bitmap)
 		{
 			bool result;
 			result = base.GetBitmapInternal( _extent, _bitmap);
@@ -399,7 +399,7 @@ namespace LorlaRel.NDK
 			i = FSQLDialectList.IndexOfName( _name);
 			if ( i != -1 )
 			{
-				if ( Elrevia.Delphi.Units.System.CompareStrings( _name, _value) != 0 )
+				if ( Borland.Delphi.Units.System.CompareStrings( _name, _value) != 0 )
 				{
 					FSQLDialectList.setStrings( i, _name + "=" + _value);
 				}
@@ -408,7 +408,7 @@ namespace LorlaRel.NDK
 					FSQLDialectList.Delete(i);
 				}
 			}
-			else if ( Elrevia.Delphi.Units.System.CompareStrings( _name, _value) != 0 )
+			else if ( Borland.Delphi.Units.System.CompareStrings( _name, _value) != 0 )
 			{
 				FSQLDialectList.Add(_name + "=" + _value);
 			}
@@ -417,13 +417,13 @@ namespace LorlaRel.NDK
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		internal void ApplyDialectOptions(string _keys, string _options)
 		{
-			Elrevia.Vcl.TStrings users;
+			Borland.Vcl.TStrings users;
 			DRAROVEL_Tokenizer tok;
 			int i;
 			users = null;
-			if ( Elrevia.Delphi.Units.System.CompareStrings( _keys, "") != 0 )
+			if ( Borland.Delphi.Units.System.CompareStrings( _keys, "") != 0 )
 			{
-				users = new Elrevia.Vcl.TStringList();
+				users = new Borland.Vcl.TStringList();
 				users.Text = _keys;
 			}
 
@@ -432,7 +432,7 @@ namespace LorlaRel.NDK
 			{
 				tok.Result.Text = _options;
 				tok.ExecuteEx(_options, ';', ' ');
-				if ( Elrevia.Delphi.Units.System.CompareStrings( _keys, "") != 0 )
+				if ( Borland.Delphi.Units.System.CompareStrings( _keys, "") != 0 )
 				{
 					for (i = tok.Result.Count - 1; i >= 0; i--)
 					{
@@ -458,7 +458,7 @@ namespace LorlaRel.NDK
 				{
 					object usersObj = users;
 					LorlaRel.NDK.Units.GisDefs.FreeObject(ref usersObj);
-					users = usersObj as Elrevia.Vcl.TStrings;
+					users = usersObj as Borland.Vcl.TStrings;
 				}
 			}
 		}
@@ -471,7 +471,7 @@ namespace LorlaRel.NDK
 			try 
 			{
 				lst.ExecuteEx(RasterSpec, ';', ' ');
-				if ( (lst.Result.Count == 0) || ( Elrevia.Delphi.Units.System.CompareStrings( lst.Result.getStrings( 0), "") == 0) )
+				if ( (lst.Result.Count == 0) || ( Borland.Delphi.Units.System.CompareStrings( lst.Result.getStrings( 0), "") == 0) )
 				{
 					throw new EGIS_Exception( LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_BADPARAM, "DB Table", 0);
 				}
@@ -506,10 +506,10 @@ namespace LorlaRel.NDK
 				base( )
 		{
 			FSubType |= DRAROVEL_LayerSubType.gisLayerSubTypePersistent;
-			FSQLParameters = new Elrevia.Vcl.TStringList();
-			FSQLDialectList = new Elrevia.Vcl.TStringList();
-			RasterNames = new Elrevia.Vcl.TStringList();
-			FSQLCommands = new Elrevia.Vcl.TStringList();
+			FSQLParameters = new Borland.Vcl.TStringList();
+			FSQLDialectList = new Borland.Vcl.TStringList();
+			RasterNames = new Borland.Vcl.TStringList();
+			FSQLCommands = new Borland.Vcl.TStringList();
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -520,25 +520,25 @@ namespace LorlaRel.NDK
 				{
 					object parametersObj = FSQLParameters;
 					LorlaRel.NDK.Units.GisDefs.FreeObject(ref parametersObj);
-					FSQLParameters = parametersObj as Elrevia.Vcl.TStringList;
+					FSQLParameters = parametersObj as Borland.Vcl.TStringList;
 				}
 
 				{
 					object dialectObj = FSQLDialectList;
 					LorlaRel.NDK.Units.GisDefs.FreeObject(ref dialectObj);
-					FSQLDialectList = dialectObj as Elrevia.Vcl.TStringList;
+					FSQLDialectList = dialectObj as Borland.Vcl.TStringList;
 				}
 
 				{
 					object commandsObj = FSQLCommands;
 					LorlaRel.NDK.Units.GisDefs.FreeObject(ref commandsObj);
-					FSQLCommands = commandsObj as Elrevia.Vcl.TStringList;
+					FSQLCommands = commandsObj as Borland.Vcl.TStringList;
 				}
 
 				{
 					object namesObj = RasterNames;
 					LorlaRel.NDK.Units.GisDefs.FreeObject(ref namesObj);
-					RasterNames = namesObj as Elrevia.Vcl.TStrings;
+					RasterNames = namesObj as Borland.Vcl.TStrings;
 				}
 
 				base.Dispose();
@@ -590,7 +590,7 @@ namespace LorlaRel.NDK
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override bool Locate(DRAROVEL_Point _ptg, ref Elrevia.Vcl.tagRGBTRIPLE _rgbMapped, ref double[] _nativesVals, ref bool _transparency)
+		public override bool Locate(DRAROVEL_Point _ptg, ref Borland.Vcl.tagRGBTRIPLE _rgbMapped, ref double[] _nativesVals, ref bool _transparency)
 		{
 			bool result;
 			RasterSubLayer layerraster;
@@ -616,7 +616,7 @@ namespace LorlaRel.NDK
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override bool GetBitmapInternal(DRAROVEL_Extent _extent, Elrevia.Vcl.TBitmap _bitmap)
+		public override bool GetBitmapInternal(DRAROVEL_Extent _extent, Borland.Vcl.TBitmap _bitmap)
 		{
 			RasterSubLayer layerraster;
 			int i;
@@ -635,10 +635,10 @@ namespace LorlaRel.NDK
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override Elrevia.Vcl.TStrings GetAvailableLayers()
+		public override Borland.Vcl.TStrings GetAvailableLayers()
 		{
-			Elrevia.Vcl.TStrings result;
-			result = new Elrevia.Vcl.TStringList();
+			Borland.Vcl.TStrings result;
+			result = new Borland.Vcl.TStringList();
 			try 
 			{
 				try 
@@ -647,7 +647,7 @@ namespace LorlaRel.NDK
 					SdeDatabase.sqlQueryOpen(getCmd( 3), 0);
 					while ( !SdeDatabase.sqlQueryEof( 0) )
 					{
-						result.AddObject(Elrevia.Vcl.VariantHelper.op_Implicit(SdeDatabase.sqlQueryGetField("TABLE_NAME", 0)) + " (" + Elrevia.Vcl.VariantHelper.op_Implicit(SdeDatabase.sqlQueryGetField("DATABASE_NAME", 0)) + ".SDE." + Elrevia.Vcl.VariantHelper.op_Implicit(SdeDatabase.sqlQueryGetField("COLUMN_NAME", 0)) + ")", (object)((System.Byte)0));
+						result.AddObject(Borland.Vcl.VariantHelper.op_Implicit(SdeDatabase.sqlQueryGetField("TABLE_NAME", 0)) + " (" + Borland.Vcl.VariantHelper.op_Implicit(SdeDatabase.sqlQueryGetField("DATABASE_NAME", 0)) + ".SDE." + Borland.Vcl.VariantHelper.op_Implicit(SdeDatabase.sqlQueryGetField("COLUMN_NAME", 0)) + ")", (object)((System.Byte)0));
 						SdeDatabase.sqlQueryMoveNext(0);
 					}
 
@@ -660,8 +660,8 @@ namespace LorlaRel.NDK
 			}
 			catch (Exception __Exception)
 			{
-				Elrevia.Delphi.Units.System.ExceptionObject = __Exception;
-				Elrevia.Delphi.Units.System.ExceptionObject = null;
+				Borland.Delphi.Units.System.ExceptionObject = __Exception;
+				Borland.Delphi.Units.System.ExceptionObject = null;
 			}
 
 			return result;
@@ -710,11 +710,11 @@ namespace LorlaRel.NDK
 		internal string RasterFilter;
 		internal string RasterOwner;
 		internal string RasterDataset;
-		internal Elrevia.Vcl.TStrings RasterNames = null;
+		internal Borland.Vcl.TStrings RasterNames = null;
 		protected internal DRAROVEL_DbAbstract SdeDatabase = null;
-		protected internal Elrevia.Vcl.TStringList FSQLParameters = null;
-		protected internal Elrevia.Vcl.TStringList FSQLDialectList = null;
-		protected internal Elrevia.Vcl.TStringList FSQLCommands = null;
+		protected internal Borland.Vcl.TStringList FSQLParameters = null;
+		protected internal Borland.Vcl.TStringList FSQLDialectList = null;
+		protected internal Borland.Vcl.TStringList FSQLCommands = null;
 		protected internal string rasterColumn;
 		protected internal string rasterTableName;
 		protected internal int rasterColumnId;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using Elrevia.Vcl;
+using Borland.Vcl;
 
 namespace LorlaRel.NDK
 {
@@ -15,7 +15,7 @@ namespace LorlaRel.NDK
 	/// Build, ImportLayer and SaveData write the .shp, .shx and .dbf anew (one shape type per
 	/// file) and read them back.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerSHP")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisLayerSHP")]
 	public class DRAROVEL_LayerSHP : DRAROVEL_LayerVector
 	{
 		/// <summary>Shape type code of the main file header (1 point, 3 polyline, 5 polygon, 8 multipoint, +10 Z, +20 M).</summary>
@@ -31,7 +31,7 @@ namespace LorlaRel.NDK
 		protected internal override void setUp()
 		{
 			base.setUp();
-			if (Elrevia.Delphi.Units.System.CompareStrings(Path, "") == 0)
+			if (Borland.Delphi.Units.System.CompareStrings(Path, "") == 0)
 				return;
 			byte[] shp;
 			try
@@ -52,7 +52,7 @@ namespace LorlaRel.NDK
 					AddFieldInternal(table.Fields[i].Name, table.Fields[i].Type, table.Fields[i].Width, table.Fields[i].Decimals);
 
 			if (Viewer != null)
-				Viewer.BusyPrepare(this, Elrevia.Vcl.Units.SysUtils.Format(LorlaRel.NDK.Units.GisResource.GIS_RS_BUSY_READ, new object[] { Name }));
+				Viewer.BusyPrepare(this, Borland.Vcl.Units.SysUtils.Format(LorlaRel.NDK.Units.GisResource.GIS_RS_BUSY_READ, new object[] { Name }));
 			try
 			{
 				int pos = 100;
@@ -259,7 +259,7 @@ namespace LorlaRel.NDK
 			object obj;
 
 			if (_layer.Viewer != null)
-				_layer.Viewer.BusyPrepare(_layer, Elrevia.Vcl.Units.SysUtils.Format(LorlaRel.NDK.Units.GisResource.GIS_RS_BUSY_SAVE, new object[] { Name }));
+				_layer.Viewer.BusyPrepare(_layer, Borland.Vcl.Units.SysUtils.Format(LorlaRel.NDK.Units.GisResource.GIS_RS_BUSY_SAVE, new object[] { Name }));
 			try
 			{
 				ImportStructure(_layer);
@@ -272,8 +272,8 @@ namespace LorlaRel.NDK
 				}
 				catch (Exception E)
 				{
-					Elrevia.Delphi.Units.System.ExceptionObject = E;
-					throw new EGIS_Exception(LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEWRITE, LorlaRel.NDK.Units.GisDefs.GetTemporaryName(paths[2]), Elrevia.Delphi.Units.System.GetLastError());
+					Borland.Delphi.Units.System.ExceptionObject = E;
+					throw new EGIS_Exception(LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEWRITE, LorlaRel.NDK.Units.GisDefs.GetTemporaryName(paths[2]), Borland.Delphi.Units.System.GetLastError());
 				}
 				try
 				{
@@ -347,7 +347,7 @@ namespace LorlaRel.NDK
 
 				if (abort)
 				{
-					Elrevia.Vcl.Units.SysUtils.DeleteFile(LorlaRel.NDK.Units.GisDefs.GetTemporaryName(paths[2]));
+					Borland.Vcl.Units.SysUtils.DeleteFile(LorlaRel.NDK.Units.GisDefs.GetTemporaryName(paths[2]));
 				}
 				else
 				{
@@ -360,20 +360,20 @@ namespace LorlaRel.NDK
 					// rename fails, the backups are put back.
 					foreach (string path in paths)
 					{
-						Elrevia.Vcl.Units.SysUtils.DeleteFile(LorlaRel.NDK.Units.GisDefs.GetBackupName(path));
-						Elrevia.Vcl.Units.SysUtils.RenameFile(path, LorlaRel.NDK.Units.GisDefs.GetBackupName(path));
+						Borland.Vcl.Units.SysUtils.DeleteFile(LorlaRel.NDK.Units.GisDefs.GetBackupName(path));
+						Borland.Vcl.Units.SysUtils.RenameFile(path, LorlaRel.NDK.Units.GisDefs.GetBackupName(path));
 					}
 					try
 					{
 						foreach (string path in paths)
-							if (!Elrevia.Vcl.Units.SysUtils.RenameFile(LorlaRel.NDK.Units.GisDefs.GetTemporaryName(path), path))
-								throw new EGIS_Exception(LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEWRITE, path, Elrevia.Delphi.Units.System.GetLastError());
+							if (!Borland.Vcl.Units.SysUtils.RenameFile(LorlaRel.NDK.Units.GisDefs.GetTemporaryName(path), path))
+								throw new EGIS_Exception(LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEWRITE, path, Borland.Delphi.Units.System.GetLastError());
 					}
 					catch (Exception E)
 					{
-						Elrevia.Delphi.Units.System.ExceptionObject = E;
+						Borland.Delphi.Units.System.ExceptionObject = E;
 						foreach (string path in paths)
-							Elrevia.Vcl.Units.SysUtils.RenameFile(LorlaRel.NDK.Units.GisDefs.GetBackupName(path), path);
+							Borland.Vcl.Units.SysUtils.RenameFile(LorlaRel.NDK.Units.GisDefs.GetBackupName(path), path);
 						throw;
 					}
 				}

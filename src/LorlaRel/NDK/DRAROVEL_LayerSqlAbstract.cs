@@ -2,17 +2,17 @@ using System;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using System.ComponentModel;
-using Elrevia.Delphi;
-using Elrevia.Delphi.Units;
-using Elrevia.Vcl;
-using Elrevia.Vcl.Units;
+using Borland.Delphi;
+using Borland.Delphi.Units;
+using Borland.Vcl;
+using Borland.Vcl.Units;
 using LorlaRel.NDK.Units;
 
 namespace LorlaRel.NDK {
 	/// <summary>
 	/// Class for all SQL based vector layers.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerSql")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisLayerSql")]
 	public abstract class DRAROVEL_LayerSqlAbstract : DRAROVEL_LayerVectorSqlAbstract 
    {
 
@@ -95,7 +95,7 @@ namespace LorlaRel.NDK {
 		/// <returns>
       ///   GEOUID
       ///   </returns>
-		[return: Elrevia.Vcl.Variant]
+		[return: Borland.Vcl.Variant]
 		protected internal abstract object sqlQueryGetGEOUID( [In] int _cursor); 
       /// <summary>
       ///   Post record.
@@ -155,7 +155,7 @@ namespace LorlaRel.NDK {
       ///   </returns>
 		protected internal override string getViewFeatures() {
 			string result;
-			if (Elrevia.Delphi.Units.System.CompareStrings(FViewFeatures, "") != 0) {
+			if (Borland.Delphi.Units.System.CompareStrings(FViewFeatures, "") != 0) {
 				result = FViewFeatures;
 			}
 			else {
@@ -523,7 +523,7 @@ namespace LorlaRel.NDK {
 			_params.Clear();
 			// Geometry table parameters come from a fixed command; attribute table parameters are
 			// the uid plus each stored field.
-			if (Elrevia.Delphi.Units.System.CompareStrings(_table, TableGeometry) == 0) {
+			if (Borland.Delphi.Units.System.CompareStrings(_table, TableGeometry) == 0) {
 				_params.Text = getCmd(61);
 			}
 			else {
@@ -561,7 +561,7 @@ namespace LorlaRel.NDK {
 			string sEmpty = default (string);
 			// The geometry table uses fixed field and value lists; Oracle also gets an extra
 			// trailing clause in the statement.
-			if (Elrevia.Delphi.Units.System.CompareStrings(_table, TableGeometry) == 0) {
+			if (Borland.Delphi.Units.System.CompareStrings(_table, TableGeometry) == 0) {
 				sField = getCmd(32);
 				sValue = getCmd(33);
 				if (oGisDB.IsOracle) {
@@ -576,11 +576,11 @@ namespace LorlaRel.NDK {
 				stop = Fields.Count - 1;
 				if (i <= stop) do {
 					if (!FieldInfo(i).Deleted && !FieldInfo(i).FileFormat && !FieldInfo(i).Temporary) {
-						if (Elrevia.Delphi.Units.System.CompareStrings(sField, "") != 0) {
+						if (Borland.Delphi.Units.System.CompareStrings(sField, "") != 0) {
 							sField += Strings.ResourceStrings.ResolveString(410906);
 						}
 						sField += FieldInfo(i).ExportName;
-						if (Elrevia.Delphi.Units.System.CompareStrings(sValue, "") != 0) {
+						if (Borland.Delphi.Units.System.CompareStrings(sValue, "") != 0) {
 							sValue += Strings.ResourceStrings.ResolveString(410912);
 						}
 						sValue += Strings.ResourceStrings.ResolveString(410918) + FieldInfo(i).ExportName;
@@ -617,11 +617,11 @@ namespace LorlaRel.NDK {
 			i = 0;
 			stop = _params.Count - 1;
 			if (i <= stop) do {
-				if (Elrevia.Delphi.Units.System.CompareStrings(sField, "") != 0) {
+				if (Borland.Delphi.Units.System.CompareStrings(sField, "") != 0) {
 					sField += Strings.ResourceStrings.ResolveString(410924);
 				}
 				sField += _params[i];
-				if (Elrevia.Delphi.Units.System.CompareStrings(sValue, "") != 0) {
+				if (Borland.Delphi.Units.System.CompareStrings(sValue, "") != 0) {
 					sValue += Strings.ResourceStrings.ResolveString(410930);
 				}
 				sValue += _params.get_ValueFromIndex(i);
@@ -651,7 +651,7 @@ namespace LorlaRel.NDK {
 			string sCmd;
 			string sField = "";
 			string sEmpty;
-			if (Elrevia.Delphi.Units.System.CompareStrings(_table, TableGeometry) == 0) {
+			if (Borland.Delphi.Units.System.CompareStrings(_table, TableGeometry) == 0) {
 				sField = getCmd(27);
 				if (oGisDB.IsOracle) {
 					sEmpty = getCmd(36);
@@ -665,7 +665,7 @@ namespace LorlaRel.NDK {
 				stop = Fields.Count - 1;
 				if (i <= stop) do {
 					if (!FieldInfo(i).Deleted && !FieldInfo(i).FileFormat && !FieldInfo(i).Temporary) {
-						if (Elrevia.Delphi.Units.System.CompareStrings(sField, "") != 0) {
+						if (Borland.Delphi.Units.System.CompareStrings(sField, "") != 0) {
 							sField += Strings.ResourceStrings.ResolveString(410936);
 						}
 						sField += FieldInfo(i).ExportName + Strings.ResourceStrings.ResolveString(410942) + FieldInfo(i).ExportName;
@@ -705,7 +705,7 @@ namespace LorlaRel.NDK {
 				// File-format fields, such as the uid, are not written in the SET list; unknown
 				// names are kept, since FieldInfo gives null for them.
 				if (!(fld == null ? false : fld.FileFormat == true)) {
-					if (Elrevia.Delphi.Units.System.CompareStrings(sField, "") != 0) {
+					if (Borland.Delphi.Units.System.CompareStrings(sField, "") != 0) {
 						sField += Strings.ResourceStrings.ResolveString(410950);
 					}
 					sField += _params[i] + Strings.ResourceStrings.ResolveString(410956) + _params.get_ValueFromIndex(i);
@@ -734,7 +734,7 @@ namespace LorlaRel.NDK {
 		protected internal string prepareSelectCommand( [In] string _table,  [In] string _filter) {
 			string result;
 			string sCmd;
-			if (Elrevia.Delphi.Units.System.CompareStrings(_filter, "") != 0) {
+			if (Borland.Delphi.Units.System.CompareStrings(_filter, "") != 0) {
 				sCmd = SysUtils.Format(getCmd(17), new object[] {_table + "", _filter + ""});
 			}
 			else {
@@ -823,7 +823,7 @@ namespace LorlaRel.NDK {
 			catch (System.Exception e) {
 				// With no path, the error names the table; otherwise it names a cleaned form of
 				// the path.
-				if (Elrevia.Delphi.Units.System.CompareStrings(Path, "") == 0) {
+				if (Borland.Delphi.Units.System.CompareStrings(Path, "") == 0) {
 					throw new EGIS_Exception(LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_LAYERSQLERROR, SysUtils.Format(Strings.ResourceStrings.ResolveString(410962), new object[] {Table, e.Message}), 0);
 				}
 				else {
@@ -1062,7 +1062,7 @@ namespace LorlaRel.NDK {
 									catch (System.Exception) {
 										// On failure the column is retried under the cut name plus
 										// a counter 0..255; after attempt 255 the error is raised.
-										tmp = SysUtils.Format(Strings.ResourceStrings.ResolveString(410994), new object[] {Elrevia.Delphi.Units.System.CopyStringPart(tmp, 1, p - 2), j});
+										tmp = SysUtils.Format(Strings.ResourceStrings.ResolveString(410994), new object[] {Borland.Delphi.Units.System.CopyStringPart(tmp, 1, p - 2), j});
 										if (j == 255) {
 											throw;
 										}
@@ -1078,7 +1078,7 @@ namespace LorlaRel.NDK {
 								fld.Decimal = fld.NewDecimal;
 							}
 							else {
-								if (Elrevia.Delphi.Units.System.CompareStrings(fld.NewName, fld.Name) != 0) {
+								if (Borland.Delphi.Units.System.CompareStrings(fld.NewName, fld.Name) != 0) {
 									fld.NewName = fld.Name;
 									fld.ExportName = fld.Name;
 								}
@@ -1146,7 +1146,7 @@ namespace LorlaRel.NDK {
 		/// <param name="_val">
       ///   value to be set
       ///   </param>
-		protected internal virtual void macroTableSetField( [In] int _id,  [In] string _name,  [In] [Elrevia.Vcl.Variant] object _val) {
+		protected internal virtual void macroTableSetField( [In] int _id,  [In] string _name,  [In] [Borland.Vcl.Variant] object _val) {
 			int fldid;
 			if (!IsReadOnly) {
 				try {
@@ -1284,7 +1284,7 @@ namespace LorlaRel.NDK {
 								}
 								// A random pause of 0..9 ms spreads out competing writers before
 								// the last uid is re-read from the table.
-								Interop.NativeMethods.Sleep( (uint) Elrevia.Delphi.Units.System.Random(10));
+								Interop.NativeMethods.Sleep( (uint) Borland.Delphi.Units.System.Random(10));
 								lastUid = GetLastUid();
 							}
 							else {
@@ -1298,7 +1298,7 @@ namespace LorlaRel.NDK {
 				}
 				// Attributes are written only when the layer reads from its own attribute table;
 				// with a separate view set, no attribute row is touched.
-				if (Elrevia.Delphi.Units.System.CompareStrings(ViewFeatures, TableFeatures) == 0) {
+				if (Borland.Delphi.Units.System.CompareStrings(ViewFeatures, TableFeatures) == 0) {
 					// Imported and new shapes get a fresh attribute row; existing shapes are
 					// opened by uid for update.
 					if (_import || _shp.IsNewShape) {
@@ -1439,7 +1439,7 @@ namespace LorlaRel.NDK {
 								if (tries <= 0) {
 									throw;
 								}
-								Interop.NativeMethods.Sleep( (uint) Elrevia.Delphi.Units.System.Random(10));
+								Interop.NativeMethods.Sleep( (uint) Borland.Delphi.Units.System.Random(10));
 								lastUid = GetLastUid();
 							}
 							else {
@@ -1524,7 +1524,7 @@ namespace LorlaRel.NDK {
 		/// <returns>
       ///   field value or Unassigned if not found
       ///   </returns>
-		[return: Elrevia.Vcl.Variant]
+		[return: Borland.Vcl.Variant]
 		protected internal override object getFieldInternal( [In] int _uid,  [In] string _field,  [In] int _cursor) {
 			object result;
 			macroFetchRecord(_uid, _cursor);
@@ -1532,7 +1532,7 @@ namespace LorlaRel.NDK {
 				try {
 					// The uid column name is ambiguous in the joined query, so it is read by its
 					// table-qualified name.
-					if (Elrevia.Delphi.Units.System.CompareStrings(_field, getCmdGEOUID(0)) == 0) {
+					if (Borland.Delphi.Units.System.CompareStrings(_field, getCmdGEOUID(0)) == 0) {
 						result = oGisDB.sqlQueryGetField(getCmdGEOUID(1), _cursor);
 					}
 					else {
@@ -1717,7 +1717,7 @@ namespace LorlaRel.NDK {
 				cursorSql[_cursor].HasSqlTokens = LorlaRel.NDK.Units.GisDefs.TestSQLTokens(sql_query, Strings.ResourceStrings.ResolveString(411126));
 				// When there is no join key, or it names the uid column, results are ordered by
 				// the qualified uid; otherwise by the join key.
-				if (cursorSql[_cursor].IsUidSearch || Elrevia.Delphi.Units.System.CompareStrings(JoinPrimary, "") == 0 || SysUtils.CompareText(JoinPrimary, Strings.ResourceStrings.ResolveString(411216)) == 0 || SysUtils.CompareText(JoinPrimary, getCmdGEOUID(0)) == 0 || SysUtils.CompareText(JoinPrimary, getCmdGEOUID(1)) == 0) {
+				if (cursorSql[_cursor].IsUidSearch || Borland.Delphi.Units.System.CompareStrings(JoinPrimary, "") == 0 || SysUtils.CompareText(JoinPrimary, Strings.ResourceStrings.ResolveString(411216)) == 0 || SysUtils.CompareText(JoinPrimary, getCmdGEOUID(0)) == 0 || SysUtils.CompareText(JoinPrimary, getCmdGEOUID(1)) == 0) {
 					bakJoinExtra = Strings.ResourceStrings.ResolveString(411234) + getCmdGEOUID(1);
 				}
 				else {
@@ -1737,7 +1737,7 @@ namespace LorlaRel.NDK {
 				}
 				if (LorlaRel.NDK.Units.GisDefs.GisIsWholeWorld(cursorState[_cursor].RawExtent) || !short_query) {
 					// whole world or a large part of it
-					if (Elrevia.Delphi.Units.System.CompareStrings(sql_query, "") == 0 || cursorSql[_cursor].HasSqlTokens) {
+					if (Borland.Delphi.Units.System.CompareStrings(sql_query, "") == 0 || cursorSql[_cursor].HasSqlTokens) {
 						oGisDB.sqlQueryOpen(SysUtils.Format(getCmd(21) + bakJoinExtra, new object[] {ViewFeatures, TableGeometry}), _cursor);
 					}
 					else {
@@ -1749,7 +1749,7 @@ namespace LorlaRel.NDK {
 					// finite.
 					saveExtent = LorlaRel.NDK.Units.GisDefs.GisCommonExtent(cursorState[_cursor].Extent, LorlaRel.NDK.Units.GisDefs.GisExtent(-1.0e+37, -1.0e+37, 1.0e+37, 1.0e+37));
 					// extent limited query
-					if (Elrevia.Delphi.Units.System.CompareStrings(sql_query, "") == 0 || cursorSql[_cursor].HasSqlTokens) {
+					if (Borland.Delphi.Units.System.CompareStrings(sql_query, "") == 0 || cursorSql[_cursor].HasSqlTokens) {
 						oGisDB.sqlQueryOpen(SysUtils.Format(getCmd(19) + bakJoinExtra, new object[] {ViewFeatures, TableGeometry, LorlaRel.NDK.Units.GisDefs.DotFloatToStr(saveExtent.XMin), LorlaRel.NDK.Units.GisDefs.DotFloatToStr(saveExtent.XMax), LorlaRel.NDK.Units.GisDefs.DotFloatToStr(saveExtent.YMin), LorlaRel.NDK.Units.GisDefs.DotFloatToStr(saveExtent.YMax)
 							}), _cursor);
 					}
@@ -1892,7 +1892,7 @@ namespace LorlaRel.NDK {
 			DRAROVEL_LayerSqlAbstract tmp;
 			base.Build(_path, _extent, _type, _dim);
 			if (!IsReadOnly) {
-				if (Elrevia.Delphi.Units.System.CompareStrings(_path, "") != 0) {
+				if (Borland.Delphi.Units.System.CompareStrings(_path, "") != 0) {
 					// A fresh instance of the same class connects to the given path so this
 					// layer's own connection and state are left alone.
 					tmp = System.Activator.CreateInstance( GetType()) as DRAROVEL_LayerSqlAbstract;

@@ -2,10 +2,10 @@ namespace LorlaRel.NDK
 {
     using System;
     using LorlaRel.NDK;
-    using Elrevia.Delphi;
-    using Elrevia.Vcl;
+    using Borland.Delphi;
+    using Borland.Vcl;
 
-    [global::Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerSqlAdo")]
+    [global::Borland.Delphi.TUnitName("LorlaRel.NDK.GisLayerSqlAdo")]
     public class DRAROVEL_LayerSqlAdo : DRAROVEL_LayerSqlAbstract
     {
         internal bool isAppending;
@@ -22,7 +22,7 @@ namespace LorlaRel.NDK
                 a.ExportToVAR(ref _shp);
                 shapeData = _shp;
                 int lowBound = 0;
-                highBound = Elrevia.Vcl.Units.Variants.VarArrayHighBound(shapeData, 1) ;
+                highBound = Borland.Vcl.Units.Variants.VarArrayHighBound(shapeData, 1) ;
                 index = lowBound;
                 if (highBound >= index)
                 {
@@ -31,19 +31,19 @@ namespace LorlaRel.NDK
                     highBound = highBound + 1;
                     do
                     {
-                        hex = hex + Elrevia.Vcl.Units.SysUtils.IntToHex(Convert.ToInt32(((global::System.Array)shapeData).GetValue(index)), 2);
+                        hex = hex + Borland.Vcl.Units.SysUtils.IntToHex(Convert.ToInt32(((global::System.Array)shapeData).GetValue(index)), 2);
                         index = index + 1;
                     }
                     while (index != highBound);
                 }
-                shapeData = Elrevia.Vcl.Units.Variants.Unassigned();
+                shapeData = Borland.Vcl.Units.Variants.Unassigned();
             }
             catch (global::System.Exception e)
             {
-                Elrevia.Delphi.Units.System.ExceptionObject = e;
+                Borland.Delphi.Units.System.ExceptionObject = e;
                 hex = "";
-                shapeData = Elrevia.Vcl.Units.Variants.Unassigned();
-                Elrevia.Delphi.Units.System.ExceptionObject = null;
+                shapeData = Borland.Vcl.Units.Variants.Unassigned();
+                Borland.Delphi.Units.System.ExceptionObject = null;
             }
             return hex;
         }
@@ -101,7 +101,7 @@ namespace LorlaRel.NDK
         {
         // The geometry goes in as command text built from the hex string. If the export failed,
         // the empty string is put into the format.
-        oGisDB.sqlTableSetGeometry(_id, _name, Elrevia.Vcl.Units.SysUtils.Format(getCmdGEOMETRY_DECODE(), new object[] { ExportShapeAsHex(_shp) }), null);
+        oGisDB.sqlTableSetGeometry(_id, _name, Borland.Vcl.Units.SysUtils.Format(getCmdGEOMETRY_DECODE(), new object[] { ExportShapeAsHex(_shp) }), null);
             }
             else
             {
@@ -109,7 +109,7 @@ namespace LorlaRel.NDK
                 geometry = exported;
                 oGisDB.sqlTableSetGeometry(_id, _name, geometry, null);
                 // Releases the exported array once the database call has returned.
-                geometry = Elrevia.Vcl.Units.Variants.Unassigned();
+                geometry = Borland.Vcl.Units.Variants.Unassigned();
         }
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -171,7 +171,7 @@ namespace LorlaRel.NDK
             LorlaRel.NDK.DRAROVEL_Shape location_shp;
             bool _reload;
             // Returns Unassigned when _shape is not a DRAROVEL_Shape.
-            object Result = Elrevia.Vcl.Units.Variants.Unassigned();
+            object Result = Borland.Vcl.Units.Variants.Unassigned();
             location_shp = _shape as LorlaRel.NDK.DRAROVEL_Shape;
             if( location_shp != null ){
         // For an editable shape whose record can be fetched, the bound fields are refreshed first

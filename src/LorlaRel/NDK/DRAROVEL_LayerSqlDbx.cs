@@ -3,10 +3,10 @@ using System.ComponentModel;
 using System.Drawing.Design;
 using System.Collections;
 using System.Runtime.InteropServices;
-using Classes = Elrevia.Vcl.Units.Classes;
-using Types = Elrevia.Vcl.Units.Types;
-using Elrevia.Vcl;
-using Elrevia.Delphi;
+using Classes = Borland.Vcl.Units.Classes;
+using Types = Borland.Vcl.Units.Types;
+using Borland.Vcl;
+using Borland.Delphi;
 
 namespace LorlaRel.NDK
 {
@@ -19,7 +19,7 @@ public class DRAROVEL_LayerSqlDbx : DRAROVEL_LayerSqlAbstract
 	/// Setter for SharedConnection
 	/// </summary>
 	/// <param name="_obj"></param>
-	protected internal void setSharedConnection(Elrevia.Vcl.TSQLConnection _obj)
+	protected internal void setSharedConnection(Borland.Vcl.TSQLConnection _obj)
 	{
 		( oGisDB as DRAROVEL_DbDbx ).SharedConnection = _obj;
 	}
@@ -27,7 +27,7 @@ public class DRAROVEL_LayerSqlDbx : DRAROVEL_LayerSqlAbstract
 	/// <summary>
 	/// Getter for SharedConnection
 	/// </summary>
-	protected internal Elrevia.Vcl.TSQLConnection getSharedConnection()
+	protected internal Borland.Vcl.TSQLConnection getSharedConnection()
 	{
 		// The constructor always puts a DRAROVEL_DbDbx into oGisDB, which this cast relies on.
 		return ( oGisDB as DRAROVEL_DbDbx ).SharedConnection;
@@ -124,7 +124,7 @@ public class DRAROVEL_LayerSqlDbx : DRAROVEL_LayerSqlAbstract
 		oGisDB.sqlTableOpenWrite(_id, prepareUpdateCommand(_table, _uidCol));
 		// After the update command is opened, the uid column is set to _uidVal so the write
 		// targets that record.
-		oGisDB.sqlTableSetField(_id, _uidCol, Elrevia.Vcl.VariantHelper.op_Implicit(_uidVal) , 1);
+		oGisDB.sqlTableSetField(_id, _uidCol, Borland.Vcl.VariantHelper.op_Implicit(_uidVal) , 1);
 	}
 
 	/// <summary>
@@ -182,7 +182,7 @@ public class DRAROVEL_LayerSqlDbx : DRAROVEL_LayerSqlAbstract
 	protected internal override System.Object getBindedFieldInternal(System.Object _shape, int _field, int _cursor)
 	{
 		// A null or non-shape argument returns Unassigned.
-		System.Object result =  Elrevia.Vcl.Units.Variants.Unassigned();
+		System.Object result =  Borland.Vcl.Units.Variants.Unassigned();
 		DRAROVEL_Shape shp; bool q;
 		shp = _shape as DRAROVEL_Shape;
 		if ( shp != null )
@@ -243,7 +243,7 @@ public class DRAROVEL_LayerSqlDbx : DRAROVEL_LayerSqlAbstract
 	/// Database connection. If assigned it will overwrite , USERNAME and PASSWORD parameters.
 	/// </summary>
 	[BrowsableAttribute(false)]
-	public Elrevia.Vcl.TSQLConnection SharedConnection
+	public Borland.Vcl.TSQLConnection SharedConnection
 	{
 		get
 		{

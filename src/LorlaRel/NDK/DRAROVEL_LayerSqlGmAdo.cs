@@ -1,7 +1,7 @@
 namespace LorlaRel.NDK
 {
 	using System;
-	using Elrevia.Delphi;
+	using Borland.Delphi;
 	using LorlaRel.NDK.Units;
 	
 	#pragma warning disable 1591
@@ -10,7 +10,7 @@ namespace LorlaRel.NDK
 	/// SQL geometry layer reached through ADO. Each instance owns its oGisDB connection object: it
 	/// is created in the constructor and freed in doDestroy.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerSqlGmAdo")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisLayerSqlGmAdo")]
 	public class DRAROVEL_LayerSqlGmAdo : DRAROVEL_LayerSqlGmAbstract
 	{
 		[System.Runtime.InteropServices.ComVisible(false)]
@@ -64,20 +64,20 @@ namespace LorlaRel.NDK
 			
 			try
 			{
-				if (!Elrevia.Vcl.Units.Variants.VarIsNull(geo) && !Elrevia.Vcl.Units.Variants.VarIsEmpty(geo))
+				if (!Borland.Vcl.Units.Variants.VarIsNull(geo) && !Borland.Vcl.Units.Variants.VarIsEmpty(geo))
 					shp = GisGeometryFactory.GisCreateShapeFromGDO(geo,null,null,false,0,this);
 				else
 					shp = null;
 			}
 			catch (Exception e)
 			{
-				Elrevia.Delphi.Units.System.ExceptionObject = e;
+				Borland.Delphi.Units.System.ExceptionObject = e;
 				object shpt;shpt = shp;
 				
 				GisDefs.FreeObject(ref shpt );
 				
 				shp = shpt as DRAROVEL_Shape;
-				Elrevia.Delphi.Units.System.ExceptionObject = null;
+				Borland.Delphi.Units.System.ExceptionObject = null;
 			}
 			
 			if (shp != null)
@@ -148,7 +148,7 @@ namespace LorlaRel.NDK
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[return: Elrevia.Vcl.Variant]
+		[return: Borland.Vcl.Variant]
 		protected internal override object sqlQueryGetGEOUID(int _cursor)
 		{
 			return oGisDB.sqlQueryGetGEOUID(sqlQueryNameGEOUID(_cursor),_cursor);
@@ -190,7 +190,7 @@ namespace LorlaRel.NDK
 			oGisDB.sqlTableSetGeometry(_id,_name,val,null);
 			
 			// Resetting to Unassigned releases the exported value once it has been written.
-			val = Elrevia.Vcl.Units.Variants.Unassigned();
+			val = Borland.Vcl.Units.Variants.Unassigned();
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -200,10 +200,10 @@ namespace LorlaRel.NDK
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[return: Elrevia.Vcl.Variant]
+		[return: Borland.Vcl.Variant]
 		protected internal override object getBindedFieldInternal(object _shape, int _field, int _cursor)
 		{
-			object result = Elrevia.Vcl.Units.Variants.Unassigned();
+			object result = Borland.Vcl.Units.Variants.Unassigned();
 			
 			DRAROVEL_Shape shp;shp = _shape as DRAROVEL_Shape;
 			

@@ -6,16 +6,16 @@ namespace LorlaRel.NDK
     using System.Runtime.InteropServices;
     using LorlaRel.NDK;
 
-    using Elrevia.Vcl;
-    using Elrevia.Delphi;
+    using Borland.Vcl;
+    using Borland.Delphi;
 
-    using unit2 = Elrevia.Delphi.Units;
+    using unit2 = Borland.Delphi.Units;
     using unit3 = LorlaRel.NDK.Units;
 
     /// <summary>
     ///   Dbx specific extension.       
     /// </summary>
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerSqlGmDbx")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisLayerSqlGmDbx")]
     public class DRAROVEL_LayerSqlGmDbx:
         LorlaRel.NDK.DRAROVEL_LayerSqlGmAbstract
     {
@@ -28,7 +28,7 @@ namespace LorlaRel.NDK
         ///</param>
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal void setSharedConnection (
-            [In] Elrevia.Vcl.TSQLConnection _obj
+            [In] Borland.Vcl.TSQLConnection _obj
         )
 		{ 
 		  (oGisDB as DRAROVEL_DbDbx).SharedConnection = _obj    ;
@@ -42,11 +42,11 @@ namespace LorlaRel.NDK
         ///   TSQLConnection connection object or nil if not assigned
         /// </returns>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected internal Elrevia.Vcl.TSQLConnection getSharedConnection (
+        protected internal Borland.Vcl.TSQLConnection getSharedConnection (
         
         )
 		{
-		  { Elrevia.Vcl.TSQLConnection goRET_ = (oGisDB as DRAROVEL_DbDbx).SharedConnection ;return goRET_;}  
+		  { Borland.Vcl.TSQLConnection goRET_ = (oGisDB as DRAROVEL_DbDbx).SharedConnection ;return goRET_;}  
 		}
 
         /// <summary>
@@ -253,7 +253,7 @@ namespace LorlaRel.NDK
 
           oGisDB.sqlTableOpenWrite(_id,cmd);
           oGisDB.sqlTableSetField(_id,_uidCol,
-                                  Elrevia.Vcl.VariantHelper.op_Implicit(_uidVal)              ,
+                                  Borland.Vcl.VariantHelper.op_Implicit(_uidVal)              ,
                                   1);
         }
 
@@ -289,7 +289,7 @@ namespace LorlaRel.NDK
         ///   unique shape ID
         /// </returns>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [return: Elrevia.Vcl.Variant]
+        [return: Borland.Vcl.Variant]
         protected internal override object sqlQueryGetGEOUID (
               [In] int _cursor
         )
@@ -379,7 +379,7 @@ namespace LorlaRel.NDK
         ///   if _shape is not a valid
         /// </returns>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [return: Elrevia.Vcl.Variant]
+        [return: Borland.Vcl.Variant]
         protected internal override object getBindedFieldInternal (
               [In] object _shape,
               [In] int _field,
@@ -391,7 +391,7 @@ namespace LorlaRel.NDK
           object res ; 
           bool fetch ;
 
-          res = Elrevia.Vcl.Units.Variants.Unassigned();
+          res = Borland.Vcl.Units.Variants.Unassigned();
           shp = (_shape as DRAROVEL_Shape);
           
           if (shp != null)
@@ -484,12 +484,12 @@ namespace LorlaRel.NDK
         ///   gisException if shared connection object is already set
         ///</value>
         [Browsable(false)]        
-        public Elrevia.Vcl.TSQLConnection SharedConnection
+        public Borland.Vcl.TSQLConnection SharedConnection
         {
           [MethodImpl(MethodImplOptions.NoInlining)]
           get 
           {
-            { Elrevia.Vcl.TSQLConnection goRET_ = getSharedConnection();return goRET_;}
+            { Borland.Vcl.TSQLConnection goRET_ = getSharedConnection();return goRET_;}
            
           }
           [MethodImpl(MethodImplOptions.NoInlining)]

@@ -2,8 +2,8 @@ using System;
 
 using LorlaRel.NDK;
 
-using Elrevia.Delphi;
-using TSQLQuery = Elrevia.Vcl.TSQLQuery;
+using Borland.Delphi;
+using TSQLQuery = Borland.Vcl.TSQLQuery;
 
 namespace LorlaRel.NDK
 {
@@ -53,10 +53,10 @@ namespace LorlaRel.NDK
 				// Parse errors are swallowed. ExceptionObject is set only while the handler runs
 				// and is cleared before it ends.
 				object exObj = ex;
-				Elrevia.Delphi.Units.System.ExceptionObject = exObj;
+				Borland.Delphi.Units.System.ExceptionObject = exObj;
 
 				cursorSql[_cursor].CurrentShape = null; ;
-				Elrevia.Delphi.Units.System.ExceptionObject = null;
+				Borland.Delphi.Units.System.ExceptionObject = null;
 			}
 			if (cursorSql[_cursor].CurrentShape != null)
 			{
@@ -126,7 +126,7 @@ namespace LorlaRel.NDK
 			return result;
 		}
 
-		[return: Elrevia.Vcl.Variant]
+		[return: Borland.Vcl.Variant]
 		protected internal override object sqlQueryGetGEOUID( int _cursor )
 		{
 			if (fixGEOUID < 0)
@@ -174,10 +174,10 @@ namespace LorlaRel.NDK
 															 DRAROVEL_Shape _shp )
 		{
 			int i;
-			object parts = Elrevia.Vcl.Units.Variants.Unassigned ();
-			object points = Elrevia.Vcl.Units.Variants.Unassigned ();
-			object pointsZ = Elrevia.Vcl.Units.Variants.Unassigned ();
-			object pointsM = Elrevia.Vcl.Units.Variants.Unassigned ();
+			object parts = Borland.Vcl.Units.Variants.Unassigned ();
+			object points = Borland.Vcl.Units.Variants.Unassigned ();
+			object pointsZ = Borland.Vcl.Units.Variants.Unassigned ();
+			object pointsM = Borland.Vcl.Units.Variants.Unassigned ();
 			DRAROVEL_Shape shp;
 			byte[] buf;
 			bool fixedShape = default( bool );
@@ -188,10 +188,10 @@ namespace LorlaRel.NDK
 
 			try
 			{
-				parts = Elrevia.Vcl.Units.Variants.Unassigned(); ;
-				points = Elrevia.Vcl.Units.Variants.Unassigned(); ;
-				pointsZ = Elrevia.Vcl.Units.Variants.Unassigned(); ;
-				pointsM = Elrevia.Vcl.Units.Variants.Unassigned(); ;
+				parts = Borland.Vcl.Units.Variants.Unassigned(); ;
+				points = Borland.Vcl.Units.Variants.Unassigned(); ;
+				pointsZ = Borland.Vcl.Units.Variants.Unassigned(); ;
+				pointsM = Borland.Vcl.Units.Variants.Unassigned(); ;
 
 				// Each array stays Unassigned when its size is zero or its buffer is null.
 				i = shp.PartsSize;
@@ -203,7 +203,7 @@ namespace LorlaRel.NDK
 						0, i
 					};
 
-					parts = Elrevia.Vcl.Units.Variants.VarArrayCreate( partsBounds, 17 );
+					parts = Borland.Vcl.Units.Variants.VarArrayCreate( partsBounds, 17 );
 
 					buf = ( byte[] ) parts;
 					LorlaRel.NDK.Units.GisDefs.GisCopyMemory( shp.Parts, 0, buf, 0, i );
@@ -218,7 +218,7 @@ namespace LorlaRel.NDK
 						0, i
 					};
 
-					points = Elrevia.Vcl.Units.Variants.VarArrayCreate( pointsBounds, 17 );
+					points = Borland.Vcl.Units.Variants.VarArrayCreate( pointsBounds, 17 );
 					buf = ( byte[] ) points;
 					LorlaRel.NDK.Units.GisDefs.GisCopyMemory( shp.Points, 0, buf, 0, i );
 				}
@@ -238,7 +238,7 @@ namespace LorlaRel.NDK
 								0, 8
 							};
 
-							pointsZ = Elrevia.Vcl.Units.Variants.VarArrayCreate( pointZBounds, 17 );
+							pointsZ = Borland.Vcl.Units.Variants.VarArrayCreate( pointZBounds, 17 );
 							buf = ( byte[] ) pointsZ;
 							LorlaRel.NDK.Units.GisDefs.GisCopyMemory( shp.Points, 16, buf, 0, 8 );
 						}
@@ -253,7 +253,7 @@ namespace LorlaRel.NDK
 									0, i
 								};
 
-								pointsZ = Elrevia.Vcl.Units.Variants.VarArrayCreate( pointsZBounds, 17 );
+								pointsZ = Borland.Vcl.Units.Variants.VarArrayCreate( pointsZBounds, 17 );
 								buf = ( byte[] ) pointsZ;
 								LorlaRel.NDK.Units.GisDefs.GisCopyMemory( shp.PointsZ, 0, buf, 0, i );
 							}
@@ -276,7 +276,7 @@ namespace LorlaRel.NDK
 								0, 8
 							};
 
-							pointsM = Elrevia.Vcl.Units.Variants.VarArrayCreate( pointMBounds, 17 );
+							pointsM = Borland.Vcl.Units.Variants.VarArrayCreate( pointMBounds, 17 );
 							buf = ( byte[] ) pointsM;
 							LorlaRel.NDK.Units.GisDefs.GisCopyMemory( shp.Points, 24, buf, 0, 8 );
 						}
@@ -291,7 +291,7 @@ namespace LorlaRel.NDK
 									0, i
 								};
 
-								pointsM = Elrevia.Vcl.Units.Variants.VarArrayCreate( pointsMBounds, 17 );
+								pointsM = Borland.Vcl.Units.Variants.VarArrayCreate( pointsMBounds, 17 );
 								buf = ( byte[] ) pointsM;
 								LorlaRel.NDK.Units.GisDefs.GisCopyMemory( shp.PointsM, 0, buf, 0, i );
 							}
@@ -308,7 +308,7 @@ namespace LorlaRel.NDK
 											points, 
 											pointsZ, 
 											pointsM, 
-											Elrevia.Vcl.Units.SysUtils.StrToInt( SridId ) );
+											Borland.Vcl.Units.SysUtils.StrToInt( SridId ) );
 			}
 			finally
 			{
@@ -328,7 +328,7 @@ namespace LorlaRel.NDK
 			return result;
 		}
 
-		[return: Elrevia.Vcl.Variant]
+		[return: Borland.Vcl.Variant]
 		protected internal override object getBindedFieldInternal( object _shape,
 																   int _field,
 																   int _cursor )
@@ -337,7 +337,7 @@ namespace LorlaRel.NDK
 			// Returns Unassigned when _shape is not a DRAROVEL_Shape.
 			DRAROVEL_Shape lsh;
 			bool lshs;
-			object result = Elrevia.Vcl.Units.Variants.Unassigned();
+			object result = Borland.Vcl.Units.Variants.Unassigned();
 			lsh = _shape as DRAROVEL_Shape;
 			if (lsh != null)
 			{

@@ -3,12 +3,12 @@ namespace LorlaRel.NDK {
 	using System.ComponentModel;
 	using System.Runtime.CompilerServices;
 	using System.Runtime.InteropServices;
-	using Elrevia.Vcl;
+	using Borland.Vcl;
 	using LorlaRel.NDK;
 	/// <summary>
 	///   Basic abstract class for all proper OGIS layers.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerSqlOgis")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisLayerSqlOgis")]
 	public abstract class DRAROVEL_LayerSqlOgisAbstract : DRAROVEL_LayerVectorSqlAbstract
 		 {
 		/// <summary>
@@ -119,7 +119,7 @@ namespace LorlaRel.NDK {
 			[In] int _cursor
 		);
 
-		[return: Elrevia.Vcl.Variant]
+		[return: Borland.Vcl.Variant]
 		protected internal abstract object sqlQueryGetGEOUID(
 			[In] int _cursor
 		);
@@ -162,9 +162,9 @@ namespace LorlaRel.NDK {
 		)
 		{
 			string result;
-				if (( Elrevia.Delphi.Units.System.CompareStrings( strSchema, "" ) != 0 ) && ( !oGisDB.IsMSJET ))
+				if (( Borland.Delphi.Units.System.CompareStrings( strSchema, "" ) != 0 ) && ( !oGisDB.IsMSJET ))
 				{
-					result = Elrevia.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(411764), new object[] { strSchema, nameTableGeometry } );
+					result = Borland.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(411764), new object[] { strSchema, nameTableGeometry } );
 					return result;
 				}
 				else
@@ -180,9 +180,9 @@ namespace LorlaRel.NDK {
 		)
 		{
 			string result;
-				if (( Elrevia.Delphi.Units.System.CompareStrings( strSchema, "" ) != 0 ) && ( !oGisDB.IsMSJET ))
+				if (( Borland.Delphi.Units.System.CompareStrings( strSchema, "" ) != 0 ) && ( !oGisDB.IsMSJET ))
 				{
-					result = Elrevia.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(411778), new object[] { strSchema, nameTableFeatures } );
+					result = Borland.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(411778), new object[] { strSchema, nameTableFeatures } );
 					return result;
 				}
 				else
@@ -198,7 +198,7 @@ namespace LorlaRel.NDK {
 		)
 		{
 			string result;
-				if (( Elrevia.Delphi.Units.System.CompareStrings( FViewFeatures, "" ) != 0 ))
+				if (( Borland.Delphi.Units.System.CompareStrings( FViewFeatures, "" ) != 0 ))
 				{
 					result = FViewFeatures;
 					return result;
@@ -221,7 +221,7 @@ namespace LorlaRel.NDK {
 		)
 		{
 			{
-			this.oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( this.getCmd(97), new object[] { this.strName, this.TableGeometry, LorlaRel.NDK.Units.GisDefs.DotFloatToStr( this.Extent.XMin ), LorlaRel.NDK.Units.GisDefs.DotFloatToStr( this.Extent.XMax ), LorlaRel.NDK.Units.GisDefs.DotFloatToStr( this.Extent.YMin ), LorlaRel.NDK.Units.GisDefs.DotFloatToStr( this.Extent.YMax ) } ) );
+			this.oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( this.getCmd(97), new object[] { this.strName, this.TableGeometry, LorlaRel.NDK.Units.GisDefs.DotFloatToStr( this.Extent.XMin ), LorlaRel.NDK.Units.GisDefs.DotFloatToStr( this.Extent.XMax ), LorlaRel.NDK.Units.GisDefs.DotFloatToStr( this.Extent.YMin ), LorlaRel.NDK.Units.GisDefs.DotFloatToStr( this.Extent.YMax ) } ) );
 			}
 		}
 
@@ -660,7 +660,7 @@ namespace LorlaRel.NDK {
 				string cmd;
 				string val;
 				string geo;
-				if (( Elrevia.Delphi.Units.System.CompareStrings( nameColumnGeometry, "" ) == 0 ))
+				if (( Borland.Delphi.Units.System.CompareStrings( nameColumnGeometry, "" ) == 0 ))
 				{
 					geo = getCmd(83);
 					cmd = (Strings.ResourceStrings.ResolveString(425980) + geo);
@@ -671,7 +671,7 @@ namespace LorlaRel.NDK {
 					cmd = (Strings.ResourceStrings.ResolveString(425986) + nameColumnGeometry);
 				}
 
-				if (( Elrevia.Delphi.Units.System.CompareStrings( _table, TableGeometry ) == 0 ))
+				if (( Borland.Delphi.Units.System.CompareStrings( _table, TableGeometry ) == 0 ))
 				{
 					if (isBlob)
 					{
@@ -722,13 +722,13 @@ namespace LorlaRel.NDK {
 							// with one.
 							if (( !FieldInfo(fld).Deleted ) && ( !FieldInfo(fld).Temporary ) && ( !FieldInfo(fld).FileFormat ))
 							{
-								if (( Elrevia.Delphi.Units.System.CompareStrings( geo, "" ) != 0 ))
+								if (( Borland.Delphi.Units.System.CompareStrings( geo, "" ) != 0 ))
 								{
 									geo += ( Strings.ResourceStrings.ResolveString(425992) );
 								}
 
 								geo += ( FieldInfo(fld).ExportName );
-								if (( Elrevia.Delphi.Units.System.CompareStrings( cmd, "" ) != 0 ))
+								if (( Borland.Delphi.Units.System.CompareStrings( cmd, "" ) != 0 ))
 								{
 									cmd += ( Strings.ResourceStrings.ResolveString(425998) );
 								}
@@ -744,7 +744,7 @@ namespace LorlaRel.NDK {
 					val = "";
 				}
 
-				result = Elrevia.Vcl.Units.SysUtils.Format( getCmd(54), new object[] { _table, geo, cmd, val } );
+				result = Borland.Vcl.Units.SysUtils.Format( getCmd(54), new object[] { _table, geo, cmd, val } );
 				return result;
 			}
 
@@ -762,7 +762,7 @@ namespace LorlaRel.NDK {
 				string cmdU;
 				string val;
 				cmdU = "";
-				if (( Elrevia.Delphi.Units.System.CompareStrings( _table, TableGeometry ) == 0 ))
+				if (( Borland.Delphi.Units.System.CompareStrings( _table, TableGeometry ) == 0 ))
 				{
 					if (isBlob)
 					{
@@ -800,7 +800,7 @@ namespace LorlaRel.NDK {
 						{
 							if (( !FieldInfo(fld).Deleted ) && ( !FieldInfo(fld).FileFormat ) && ( !FieldInfo(fld).Temporary ))
 							{
-								if (( Elrevia.Delphi.Units.System.CompareStrings( cmdU, "" ) != 0 ))
+								if (( Borland.Delphi.Units.System.CompareStrings( cmdU, "" ) != 0 ))
 								{
 									cmdU += ( Strings.ResourceStrings.ResolveString(426010) );
 								}
@@ -816,7 +816,7 @@ namespace LorlaRel.NDK {
 					val = "";
 				}
 
-				result = Elrevia.Vcl.Units.SysUtils.Format( getCmd(43), new object[] { _table, cmdU, _column, _column, val } );
+				result = Borland.Vcl.Units.SysUtils.Format( getCmd(43), new object[] { _table, cmdU, _column, _column, val } );
 				return result;
 			}
 
@@ -827,14 +827,14 @@ namespace LorlaRel.NDK {
 		)
 		{
 			string result;
-				if (( Elrevia.Delphi.Units.System.CompareStrings( _filter, "" ) != 0 ))
+				if (( Borland.Delphi.Units.System.CompareStrings( _filter, "" ) != 0 ))
 				{
-					result = Elrevia.Vcl.Units.SysUtils.Format( getCmd(24), new object[] { _table, _filter } );
+					result = Borland.Vcl.Units.SysUtils.Format( getCmd(24), new object[] { _table, _filter } );
 					return result;
 				}
 				else
 				{
-					result = Elrevia.Vcl.Units.SysUtils.Format( getCmd(23), new object[] { _table } );
+					result = Borland.Vcl.Units.SysUtils.Format( getCmd(23), new object[] { _table } );
 					return result;
 				}
 
@@ -846,14 +846,14 @@ namespace LorlaRel.NDK {
 		)
 		{
 			string result;
-				if (( Elrevia.Delphi.Units.System.CompareStrings( nameColumnGeometry, "" ) == 0 ))
+				if (( Borland.Delphi.Units.System.CompareStrings( nameColumnGeometry, "" ) == 0 ))
 				{
-					result = Elrevia.Vcl.Units.SysUtils.Format( getCmd(64), new object[] { getCmd(83), _uid } );
+					result = Borland.Vcl.Units.SysUtils.Format( getCmd(64), new object[] { getCmd(83), _uid } );
 					return result;
 				}
 				else
 				{
-					result = Elrevia.Vcl.Units.SysUtils.Format( getCmd(64), new object[] { nameColumnGeometry, _uid } );
+					result = Borland.Vcl.Units.SysUtils.Format( getCmd(64), new object[] { nameColumnGeometry, _uid } );
 					return result;
 				}
 
@@ -894,26 +894,26 @@ namespace LorlaRel.NDK {
 				qt += ( getCmd(10) );
 				schema += ( getCmd(11) );
 				name += ( getCmd(12) );
-				if (( Elrevia.Delphi.Units.System.CompareStrings( _catalog, "" ) == 0 ))
+				if (( Borland.Delphi.Units.System.CompareStrings( _catalog, "" ) == 0 ))
 				{
-					catalog = Elrevia.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(426054), new object[] { qt, qt } );
+					catalog = Borland.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(426054), new object[] { qt, qt } );
 				}
 				else
 				{
-					catalog = Elrevia.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(426110), new object[] { qt, _catalog } );
+					catalog = Borland.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(426110), new object[] { qt, _catalog } );
 				}
 
-				if (( Elrevia.Delphi.Units.System.CompareStrings( _schema, "" ) == 0 ))
+				if (( Borland.Delphi.Units.System.CompareStrings( _schema, "" ) == 0 ))
 				{
-					schema = Elrevia.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(426132), new object[] { schema, schema } );
+					schema = Borland.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(426132), new object[] { schema, schema } );
 				}
 				else
 				{
-					schema = Elrevia.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(426188), new object[] { schema, _schema } );
+					schema = Borland.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(426188), new object[] { schema, _schema } );
 				}
 
-				name = Elrevia.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(426210), new object[] { name, _name } );
-				cmd = Elrevia.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(426232), new object[] { catalog, schema, name } );
+				name = Borland.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(426210), new object[] { name, _name } );
+				cmd = Borland.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(426232), new object[] { catalog, schema, name } );
 				result = cmd;
 				return result;
 			}
@@ -948,23 +948,23 @@ namespace LorlaRel.NDK {
 			}
 			catch (Exception e)
 			{
-				if (Elrevia.Delphi.Units.System.CompareStrings( Path, "" ) == 0)
+				if (Borland.Delphi.Units.System.CompareStrings( Path, "" ) == 0)
 				{
-					throw new LorlaRel.NDK.EGIS_Exception( LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_LAYERSQLERROR, Elrevia.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(426286), new object[] { Table, e.Message } ), 0 );
+					throw new LorlaRel.NDK.EGIS_Exception( LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_LAYERSQLERROR, Borland.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(426286), new object[] { Table, e.Message } ), 0 );
 				}
 
-				throw new LorlaRel.NDK.EGIS_Exception( LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_LAYERSQLERROR, Elrevia.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(426302), new object[] { LorlaRel.NDK.Units.GisDefs.GetSafeSQLPath( Path ), e.Message } ), 0 );
+				throw new LorlaRel.NDK.EGIS_Exception( LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_LAYERSQLERROR, Borland.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(426302), new object[] { LorlaRel.NDK.Units.GisDefs.GetSafeSQLPath( Path ), e.Message } ), 0 );
 			}
 
 			try
 			{
-				sqlQueryOpen( Elrevia.Vcl.Units.SysUtils.Format( getCmd(8), new object[] { getCmdSRSTable(), prepareMasterQuery( strCatalog, strSchema, strName, true ) } ), 0 );
+				sqlQueryOpen( Borland.Vcl.Units.SysUtils.Format( getCmd(8), new object[] { getCmdSRSTable(), prepareMasterQuery( strCatalog, strSchema, strName, true ) } ), 0 );
 				if (!oGisDB.sqlQueryEof( 0 ))
 				{
 					nameColumnGeometry = LorlaRel.NDK.Units.GisDefs.VarToString( oGisDB.sqlQueryGetField( getCmd(78), 0 ) );
 					// A non-empty geometry column name is stored in FSQLParameters, and the
 					// command list is rebuilt after that change.
-					if (( Elrevia.Delphi.Units.System.CompareStrings( nameColumnGeometry, "" ) != 0 ))
+					if (( Borland.Delphi.Units.System.CompareStrings( nameColumnGeometry, "" ) != 0 ))
 					{
 						FSQLParameters.set_Values( Strings.ResourceStrings.ResolveString(426268), nameColumnGeometry );
 						prepareCommandList(
@@ -1059,7 +1059,7 @@ namespace LorlaRel.NDK {
 					try
 					{
 						oGisDB.sqlExec(
-							Elrevia.Vcl.Units.SysUtils.Format( getCmd(1), new object[] { getCmdSRSTable() } ) );
+							Borland.Vcl.Units.SysUtils.Format( getCmd(1), new object[] { getCmdSRSTable() } ) );
 					}
 					catch (Exception)
 					{
@@ -1123,7 +1123,7 @@ namespace LorlaRel.NDK {
 				}
 
 				oGisDB.sqlExec(
-					Elrevia.Vcl.Units.SysUtils.Format(
+					Borland.Vcl.Units.SysUtils.Format(
 						getCmd( 39 ),
 						new object[] {
 						shtype,
@@ -1164,14 +1164,14 @@ namespace LorlaRel.NDK {
 						if (isBlob)
 						{
 							{
-							oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd(2), new object[] { strName } ) );
+							oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd(2), new object[] { strName } ) );
 							}
 
 						}
 						else if (isWkt)
 						{
 							{
-							oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd(3), new object[] { strName } ) );
+							oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd(3), new object[] { strName } ) );
 							}
 
 							dim = 2;
@@ -1179,7 +1179,7 @@ namespace LorlaRel.NDK {
 						else if (isKatmai)
 						{
 							{
-							oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd(4), new object[] { strName } ) );
+							oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd(4), new object[] { strName } ) );
 							}
 
 							dim = 3;
@@ -1190,7 +1190,7 @@ namespace LorlaRel.NDK {
 						try
 						{
 							{
-							oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd(90), new object[] { strName, strName } ) );
+							oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd(90), new object[] { strName, strName } ) );
 							}
 
 						}
@@ -1202,19 +1202,19 @@ namespace LorlaRel.NDK {
 						if (!isKatmai)
 						{
 							{
-							oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd(91), new object[] { strName, strName } ) );
+							oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd(91), new object[] { strName, strName } ) );
 							}
 
 							{
-							oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd(92), new object[] { strName, strName } ) );
+							oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd(92), new object[] { strName, strName } ) );
 							}
 
 							{
-							oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd(93), new object[] { strName, strName } ) );
+							oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd(93), new object[] { strName, strName } ) );
 							}
 
 							{
-							oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd(94), new object[] { strName, strName } ) );
+							oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd(94), new object[] { strName, strName } ) );
 							}
 
 						}
@@ -1224,11 +1224,11 @@ namespace LorlaRel.NDK {
 					else
 					{
 						{
-						oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd(5), new object[] { strName } ) );
+						oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd(5), new object[] { strName } ) );
 						}
 
 						{
-						oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd(95), new object[] { strName, strName } ) );
+						oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd(95), new object[] { strName, strName } ) );
 						}
 
 						dim = 0;
@@ -1236,13 +1236,13 @@ namespace LorlaRel.NDK {
 					}
 
 					{
-					oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd(6), new object[] { ( strName + getCmd(88) ) } ) );
+					oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd(6), new object[] { ( strName + getCmd(88) ) } ) );
 					}
 
 					try
 					{
 						{
-						oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd(90), new object[] { ( strName + getCmd(88) ), ( strName + getCmd(88) ) } ) );
+						oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd(90), new object[] { ( strName + getCmd(88) ), ( strName + getCmd(88) ) } ) );
 						}
 
 					}
@@ -1282,7 +1282,7 @@ namespace LorlaRel.NDK {
 						epsg = CS.EPSG;
 						string epsgText;
 						epsgText = System.Convert.ToString( epsg );
-						sqlQueryOpen( Elrevia.Vcl.Units.SysUtils.Format( val, new object[] { srsTable, ( Strings.ResourceStrings.ResolveString(426318) + epsgText ) } ), 0 );
+						sqlQueryOpen( Borland.Vcl.Units.SysUtils.Format( val, new object[] { srsTable, ( Strings.ResourceStrings.ResolveString(426318) + epsgText ) } ), 0 );
 						// An existing row for the EPSG code is reused. Otherwise the new id is the
 						// stored maximum plus one (4 gives 5, and a failed read gives 1), and a
 						// row with CS.FullWKT is added.
@@ -1296,7 +1296,7 @@ namespace LorlaRel.NDK {
 						else
 						{
 							{
-							sqlQueryOpen( Elrevia.Vcl.Units.SysUtils.Format( getCmd(36), new object[] { getCmdSRSTable() } ), 0 );
+							sqlQueryOpen( Borland.Vcl.Units.SysUtils.Format( getCmd(36), new object[] { getCmdSRSTable() } ), 0 );
 							}
 
 							try
@@ -1313,13 +1313,13 @@ namespace LorlaRel.NDK {
 
 							SridId ++;
 							{
-							oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd(45), new object[] { getCmdSRSTable(), SridId, ( Strings.ResourceStrings.ResolveString(426374) ), CS.EPSG, CS.FullWKT } ) );
+							oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd(45), new object[] { getCmdSRSTable(), SridId, ( Strings.ResourceStrings.ResolveString(426374) ), CS.EPSG, CS.FullWKT } ) );
 							}
 
 						}
 
 						{
-						oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd(44), new object[] { strCatalog, strSchema, ( strName + getCmd(88) ), getCmd(83), strCatalog, strSchema, strName, dim, shtype, 2, use2d, SridId } ) );
+						oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd(44), new object[] { strCatalog, strSchema, ( strName + getCmd(88) ), getCmd(83), strCatalog, strSchema, strName, dim, shtype, 2, use2d, SridId } ) );
 						}
 
 					}
@@ -1375,7 +1375,7 @@ namespace LorlaRel.NDK {
 				{
 					// Maximum export name length comes from the command list. It is 16 when that
 					// entry is not an integer.
-					tmp = Elrevia.Vcl.Units.SysUtils.StrToInt( getCmd(67) );
+					tmp = Borland.Vcl.Units.SysUtils.StrToInt( getCmd(67) );
 				}
 				catch (Exception)
 				{
@@ -1406,7 +1406,7 @@ namespace LorlaRel.NDK {
 								{
 									try
 									{
-										oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd(56), new object[] { TableFeatures, name } ) );
+										oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd(56), new object[] { TableFeatures, name } ) );
 									}
 									catch (Exception)
 									{
@@ -1428,13 +1428,13 @@ namespace LorlaRel.NDK {
 											switch ( inf.FieldType )
 											{
 											    case DRAROVEL_FieldType.gisFieldTypeString: 
-											        oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd(57), new object[] { TableFeatures, name, inf.NewWidth } ) );
+											        oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd(57), new object[] { TableFeatures, name, inf.NewWidth } ) );
 											        break;
 											    case DRAROVEL_FieldType.gisFieldTypeDate: 
-											        oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd(59), new object[] { TableFeatures, name } ) );
+											        oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd(59), new object[] { TableFeatures, name } ) );
 											        break;
 											    case DRAROVEL_FieldType.gisFieldTypeBoolean: 
-											        oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd(60), new object[] { TableFeatures, name } ) );
+											        oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd(60), new object[] { TableFeatures, name } ) );
 											        break;
 											    case DRAROVEL_FieldType.gisFieldTypeNumber: 
 											        if (inf.NewDecimal == 0)
@@ -1444,22 +1444,22 @@ namespace LorlaRel.NDK {
 											            // command.
 											            if (inf.Width <= 9)
 											            {
-											                oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd(61), new object[] { TableFeatures, name } ) );
+											                oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd(61), new object[] { TableFeatures, name } ) );
 											            }
 											            else
 											            {
-											                oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd(62), new object[] { TableFeatures, name } ) );
+											                oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd(62), new object[] { TableFeatures, name } ) );
 											            }
 
 											        }
 											        else
 											        {
-											            oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd(63), new object[] { TableFeatures, name } ) );
+											            oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd(63), new object[] { TableFeatures, name } ) );
 											        }
 
 											        break;
 											    case DRAROVEL_FieldType.gisFieldTypeFloat: 
-											        oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd(63), new object[] { TableFeatures, name } ) );
+											        oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd(63), new object[] { TableFeatures, name } ) );
 											        break;
 											    default:
 											        throw new LorlaRel.NDK.EGIS_Exception( LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_WRONGFIELD, "", 0 );
@@ -1468,7 +1468,7 @@ namespace LorlaRel.NDK {
 										}
 										catch (Exception)
 										{
-											name = Elrevia.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(426386), new object[] { Elrevia.Delphi.Units.System.CopyStringPart( name, 1, extend - 2 ), suffix } );
+											name = Borland.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(426386), new object[] { Borland.Delphi.Units.System.CopyStringPart( name, 1, extend - 2 ), suffix } );
 											if (suffix == 255) throw;
 										}
 
@@ -1485,7 +1485,7 @@ namespace LorlaRel.NDK {
 								{
 									// Renames of saved fields are not carried to the database:
 									// NewName is reset to Name.
-									if (( Elrevia.Delphi.Units.System.CompareStrings( inf.NewName, inf.Name ) != 0 ))
+									if (( Borland.Delphi.Units.System.CompareStrings( inf.NewName, inf.Name ) != 0 ))
 									{
 										inf.NewName = inf.Name;
 										inf.ExportName = inf.Name;
@@ -1498,7 +1498,7 @@ namespace LorlaRel.NDK {
 									{
 										try
 										{
-											oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd(58), new object[] { TableFeatures, name, inf.NewWidth } ) );
+											oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd(58), new object[] { TableFeatures, name, inf.NewWidth } ) );
 										}
 										catch (Exception)
 										{
@@ -1544,7 +1544,7 @@ namespace LorlaRel.NDK {
 				{
 					try
 					{
-						sqlQueryOpen( Elrevia.Vcl.Units.SysUtils.Format( getCmd(8), new object[] { getCmdSRSTable(), prepareMasterQuery( strCatalog, strSchema, strName, true ) } ), 0 );
+						sqlQueryOpen( Borland.Vcl.Units.SysUtils.Format( getCmd(8), new object[] { getCmdSRSTable(), prepareMasterQuery( strCatalog, strSchema, strName, true ) } ), 0 );
 						if (!oGisDB.sqlQueryEof( 0 ))
 						{
 							nameTableGeometry = LorlaRel.NDK.Units.GisDefs.VarToString( oGisDB.sqlQueryGetField( getCmd(79), 0 ) );
@@ -1561,9 +1561,9 @@ namespace LorlaRel.NDK {
 
 					try
 					{
-						if (( Elrevia.Delphi.Units.System.CompareStrings( nameTableGeometry, "" ) != 0 ))
+						if (( Borland.Delphi.Units.System.CompareStrings( nameTableGeometry, "" ) != 0 ))
 						{
-							oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd(7), new object[] { TableGeometry } ) );
+							oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd(7), new object[] { TableGeometry } ) );
 						}
 
 					}
@@ -1573,9 +1573,9 @@ namespace LorlaRel.NDK {
 
 					try
 					{
-						if (( Elrevia.Delphi.Units.System.CompareStrings( nameTableFeatures, "" ) != 0 ))
+						if (( Borland.Delphi.Units.System.CompareStrings( nameTableFeatures, "" ) != 0 ))
 						{
-							oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd(7), new object[] { TableFeatures } ) );
+							oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd(7), new object[] { TableFeatures } ) );
 						}
 
 					}
@@ -1585,7 +1585,7 @@ namespace LorlaRel.NDK {
 
 					try
 					{
-						oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd(38), new object[] { prepareMasterQuery( strCatalog, strSchema, strName, false ) } ) );
+						oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd(38), new object[] { prepareMasterQuery( strCatalog, strSchema, strName, false ) } ) );
 					}
 					catch (Exception)
 					{
@@ -1611,7 +1611,7 @@ namespace LorlaRel.NDK {
 		protected internal virtual void macroTableSetField(
 			[In] int _id,
 			[In] string _name,
-			[In, Elrevia.Vcl.Variant] object _val
+			[In, Borland.Vcl.Variant] object _val
 		)
 		{
 			int fld;
@@ -1655,7 +1655,7 @@ namespace LorlaRel.NDK {
 		protected internal virtual void macroQuerySetField(
 			[In] int _id,
 			[In] string _name,
-			[In, Elrevia.Vcl.Variant] object _val
+			[In, Borland.Vcl.Variant] object _val
 		)
 		{
 			int fld;
@@ -1716,7 +1716,7 @@ namespace LorlaRel.NDK {
 				_decimal,
 				_saved,
 				_binary );
-			if (( Elrevia.Vcl.Units.SysUtils.CompareText( _name, _uidname ) == 0 ) && ( Fields.Count > 0 ))
+			if (( Borland.Vcl.Units.SysUtils.CompareText( _name, _uidname ) == 0 ) && ( Fields.Count > 0 ))
 			{
 				i = Fields.Count - 1;
 				FieldInfo(i).FileFormat = true;
@@ -1737,7 +1737,7 @@ namespace LorlaRel.NDK {
 		{
 			Fields.Clear(
 			);
-			sqlQueryOpen( Elrevia.Vcl.Units.SysUtils.Format( getCmd(24), new object[] { TableFeatures, Elrevia.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(426402), new object[] { getCmdGEOUID(0) } ) } ), 0 );
+			sqlQueryOpen( Borland.Vcl.Units.SysUtils.Format( getCmd(24), new object[] { TableFeatures, Borland.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(426402), new object[] { getCmdGEOUID(0) } ) } ), 0 );
 			oGisDB.sqlQueryStructure(
 				nameColumnGeometry,
 				new LorlaRel.NDK.DRAROVEL_OnLayerAddField( macroAddField )
@@ -1759,7 +1759,7 @@ namespace LorlaRel.NDK {
 			{
 				try
 				{
-					oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd(37), new object[] { TableGeometry, nameColumnGeometry, _uid } ) );
+					oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd(37), new object[] { TableGeometry, nameColumnGeometry, _uid } ) );
 				}
 				catch (Exception)
 				{
@@ -1767,7 +1767,7 @@ namespace LorlaRel.NDK {
 
 				try
 				{
-					oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd(37), new object[] { TableFeatures, nameColumnGeometry, _uid } ) );
+					oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd(37), new object[] { TableFeatures, nameColumnGeometry, _uid } ) );
 				}
 				catch (Exception)
 				{
@@ -1855,7 +1855,7 @@ namespace LorlaRel.NDK {
 
 								if (( isKatmai ))
 								{
-									if (( Elrevia.Delphi.Units.System.CompareStrings( nameColumnGeometry, "" ) == 0 ))
+									if (( Borland.Delphi.Units.System.CompareStrings( nameColumnGeometry, "" ) == 0 ))
 									{
 										macroQuerySetField( 0, getCmd(83), attempt );
 									}
@@ -1865,7 +1865,7 @@ namespace LorlaRel.NDK {
 									}
 
 								}
-								else if (( Elrevia.Delphi.Units.System.CompareStrings( nameColumnGeometry, "" ) == 0 ))
+								else if (( Borland.Delphi.Units.System.CompareStrings( nameColumnGeometry, "" ) == 0 ))
 								{
 									macroTableSetField( 0, getCmd(83), attempt );
 								}
@@ -1886,7 +1886,7 @@ namespace LorlaRel.NDK {
 								if (( MultiUserMode == LorlaRel.NDK.DRAROVEL_MultiUser.gisSingleUser ) && ( _shp.IsNewShape ))
 								{
 									sqlTableAppend( 0, TableGeometry );
-									if (( Elrevia.Delphi.Units.System.CompareStrings( nameColumnGeometry, "" ) == 0 ))
+									if (( Borland.Delphi.Units.System.CompareStrings( nameColumnGeometry, "" ) == 0 ))
 									{
 										macroTableSetField( 0, getCmd(83), attempt );
 									}
@@ -2003,7 +2003,7 @@ namespace LorlaRel.NDK {
 									throw;
 								}
 
-								Interop.NativeMethods.Sleep( (uint)Elrevia.Delphi.Units.System.Random( 10 ) );
+								Interop.NativeMethods.Sleep( (uint)Borland.Delphi.Units.System.Random( 10 ) );
 								lastUid = GetLastUid(
 									);
 							}
@@ -2027,12 +2027,12 @@ namespace LorlaRel.NDK {
 				// getViewFeatures returns TableFeatures exactly when FViewFeatures is empty.
 				// ImportLayer and MergeLayer clear ViewFeatures before writing, which makes this
 				// branch run.
-				if (Elrevia.Delphi.Units.System.CompareStrings( ViewFeatures, TableFeatures ) == 0)
+				if (Borland.Delphi.Units.System.CompareStrings( ViewFeatures, TableFeatures ) == 0)
 				{
 					if (( _import ) || ( _shp.IsNewShape ))
 					{
 						sqlTableAppend( 1, TableFeatures );
-						if (( Elrevia.Delphi.Units.System.CompareStrings( nameColumnGeometry, "" ) == 0 ))
+						if (( Borland.Delphi.Units.System.CompareStrings( nameColumnGeometry, "" ) == 0 ))
 						{
 							macroTableSetField( 1, getCmd(83), attempt );
 						}
@@ -2073,7 +2073,7 @@ namespace LorlaRel.NDK {
 								    case DRAROVEL_FieldType.gisFieldTypeString: 
 								        // A null string value is passed on unchanged so the column
 								        // stays null. Any other value is converted to text first.
-								        if (( Elrevia.Vcl.Units.Variants.VarIsNull( flVal ) ))
+								        if (( Borland.Vcl.Units.Variants.VarIsNull( flVal ) ))
 								        {
 								            macroTableSetField( 1, inf.NewName, flVal );
 								        }
@@ -2124,13 +2124,13 @@ namespace LorlaRel.NDK {
 		{
 			object val;
 			int result;
-				sqlQueryOpen( Elrevia.Vcl.Units.SysUtils.Format( getCmd(13), new object[] { TableGeometry } ), 0 );
+				sqlQueryOpen( Borland.Vcl.Units.SysUtils.Format( getCmd(13), new object[] { TableGeometry } ), 0 );
 				try
 				{
 					try
 					{
 						val = oGisDB.sqlQueryGetField( getCmd(14), 0 );
-						if (( Elrevia.Vcl.Units.Variants.VarIsNull( val ) ))
+						if (( Borland.Vcl.Units.Variants.VarIsNull( val ) ))
 						{
 							result = 0;
 						}
@@ -2233,7 +2233,7 @@ namespace LorlaRel.NDK {
 										throw;
 									}
 
-									Interop.NativeMethods.Sleep( (uint)Elrevia.Delphi.Units.System.Random( 10 ) );
+									Interop.NativeMethods.Sleep( (uint)Borland.Delphi.Units.System.Random( 10 ) );
 									lastUid = GetLastUid(
 										);
 								}
@@ -2308,7 +2308,7 @@ namespace LorlaRel.NDK {
 					}
 
 					{
-					sqlQueryOpen( Elrevia.Vcl.Units.SysUtils.Format( getCmd(25), new object[] { ViewFeatures, TableGeometry, nameColumnGeometry, _uid, nameColumnGeometry, nameColumnGeometry } ), _cursor );
+					sqlQueryOpen( Borland.Vcl.Units.SysUtils.Format( getCmd(25), new object[] { ViewFeatures, TableGeometry, nameColumnGeometry, _uid, nameColumnGeometry, nameColumnGeometry } ), _cursor );
 					}
 
 				}
@@ -2325,18 +2325,18 @@ namespace LorlaRel.NDK {
 		protected internal void parseConfigLayerName(
 		)
 		{
-			if (( Elrevia.Delphi.Units.System.CompareStrings( FSQLParameters.get_Values( Strings.ResourceStrings.ResolveString(426414) ), "" ) != 0 ))
+			if (( Borland.Delphi.Units.System.CompareStrings( FSQLParameters.get_Values( Strings.ResourceStrings.ResolveString(426414) ), "" ) != 0 ))
 			{
-				isBlob = !( ( ( ( ( Elrevia.Vcl.Units.SysUtils.CompareText( FSQLParameters.get_Values( Strings.ResourceStrings.ResolveString(426432) ), Strings.ResourceStrings.ResolveString(426450) ) == 0 ) ) || ( ( Elrevia.Vcl.Units.SysUtils.CompareText( FSQLParameters.get_Values( Strings.ResourceStrings.ResolveString(426488) ), Strings.ResourceStrings.ResolveString(426506) ) == 0 ) ) || ( ( Elrevia.Vcl.Units.SysUtils.CompareText( FSQLParameters.get_Values( Strings.ResourceStrings.ResolveString(426546) ), Strings.ResourceStrings.ResolveString(426564) ) == 0 ) ) ) || ( ( Elrevia.Vcl.Units.SysUtils.CompareText( FSQLParameters.get_Values( Strings.ResourceStrings.ResolveString(426588) ), Strings.ResourceStrings.ResolveString(426606) ) == 0 ) ) ) );
-				isWkt = Elrevia.Vcl.Units.SysUtils.CompareText( FSQLParameters.get_Values( Strings.ResourceStrings.ResolveString(426636) ), Strings.ResourceStrings.ResolveString(426654) ) == 0;
-				isKatmai = Elrevia.Vcl.Units.SysUtils.CompareText( FSQLParameters.get_Values( Strings.ResourceStrings.ResolveString(426678) ), Strings.ResourceStrings.ResolveString(426696) ) == 0;
-				isSRSshort = ( ( Elrevia.Vcl.Units.SysUtils.CompareText( FSQLParameters.get_Values( Strings.ResourceStrings.ResolveString(426726) ), Strings.ResourceStrings.ResolveString(426744) ) == 0 ) || ( Elrevia.Vcl.Units.SysUtils.CompareText( FSQLParameters.get_Values( Strings.ResourceStrings.ResolveString(426772) ), Strings.ResourceStrings.ResolveString(426790) ) == 0 ) );
+				isBlob = !( ( ( ( ( Borland.Vcl.Units.SysUtils.CompareText( FSQLParameters.get_Values( Strings.ResourceStrings.ResolveString(426432) ), Strings.ResourceStrings.ResolveString(426450) ) == 0 ) ) || ( ( Borland.Vcl.Units.SysUtils.CompareText( FSQLParameters.get_Values( Strings.ResourceStrings.ResolveString(426488) ), Strings.ResourceStrings.ResolveString(426506) ) == 0 ) ) || ( ( Borland.Vcl.Units.SysUtils.CompareText( FSQLParameters.get_Values( Strings.ResourceStrings.ResolveString(426546) ), Strings.ResourceStrings.ResolveString(426564) ) == 0 ) ) ) || ( ( Borland.Vcl.Units.SysUtils.CompareText( FSQLParameters.get_Values( Strings.ResourceStrings.ResolveString(426588) ), Strings.ResourceStrings.ResolveString(426606) ) == 0 ) ) ) );
+				isWkt = Borland.Vcl.Units.SysUtils.CompareText( FSQLParameters.get_Values( Strings.ResourceStrings.ResolveString(426636) ), Strings.ResourceStrings.ResolveString(426654) ) == 0;
+				isKatmai = Borland.Vcl.Units.SysUtils.CompareText( FSQLParameters.get_Values( Strings.ResourceStrings.ResolveString(426678) ), Strings.ResourceStrings.ResolveString(426696) ) == 0;
+				isSRSshort = ( ( Borland.Vcl.Units.SysUtils.CompareText( FSQLParameters.get_Values( Strings.ResourceStrings.ResolveString(426726) ), Strings.ResourceStrings.ResolveString(426744) ) == 0 ) || ( Borland.Vcl.Units.SysUtils.CompareText( FSQLParameters.get_Values( Strings.ResourceStrings.ResolveString(426772) ), Strings.ResourceStrings.ResolveString(426790) ) == 0 ) );
 			}
 			else
 			{
 				// Without the first setting only isBlob and isSRSshort are set. isWkt and isKatmai
 				// keep their current values.
-				isBlob = Elrevia.Delphi.Units.System.CompareStrings( FSQLParameters.get_Values( Strings.ResourceStrings.ResolveString(426830) ), Strings.ResourceStrings.ResolveString(426848) ) == 0;
+				isBlob = Borland.Delphi.Units.System.CompareStrings( FSQLParameters.get_Values( Strings.ResourceStrings.ResolveString(426830) ), Strings.ResourceStrings.ResolveString(426848) ) == 0;
 				isSRSshort = false;
 			}
 
@@ -2344,7 +2344,7 @@ namespace LorlaRel.NDK {
 			try
 			{
 				tokenizer.ExecuteEx( Table, ';', ' ' );
-				if (( (tokenizer.Result.Count == 0) || ( Elrevia.Delphi.Units.System.CompareStrings( tokenizer.Result.get_Strings( 0 ), "" ) == 0 ) ))
+				if (( (tokenizer.Result.Count == 0) || ( Borland.Delphi.Units.System.CompareStrings( tokenizer.Result.get_Strings( 0 ), "" ) == 0 ) ))
 				{
 					throw new LorlaRel.NDK.EGIS_Exception( LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_BADPARAM, Strings.ResourceStrings.ResolveString(426854), 0 );
 				}
@@ -2383,7 +2383,7 @@ namespace LorlaRel.NDK {
 		/// instead of an exception.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[return: Elrevia.Vcl.Variant]
+		[return: Borland.Vcl.Variant]
 		protected internal override object getFieldInternal(
 			[In] int _uid,
 			[In] string _field,
@@ -2396,7 +2396,7 @@ namespace LorlaRel.NDK {
 				{
 					try
 					{
-						if (Elrevia.Delphi.Units.System.CompareStrings( _field, getCmdGEOUID(0) ) == 0)
+						if (Borland.Delphi.Units.System.CompareStrings( _field, getCmdGEOUID(0) ) == 0)
 						{
 							result = oGisDB.sqlQueryGetField( getCmdGEOUID(1), _cursor );
 						}
@@ -2408,14 +2408,14 @@ namespace LorlaRel.NDK {
 					}
 					catch (Exception)
 					{
-						result = Elrevia.Vcl.Units.Variants.Unassigned(
+						result = Borland.Vcl.Units.Variants.Unassigned(
 							);
 					}
 
 				}
 				else
 				{
-					result = Elrevia.Vcl.Units.Variants.Unassigned(
+					result = Borland.Vcl.Units.Variants.Unassigned(
 						);
 				}
 
@@ -2440,7 +2440,7 @@ namespace LorlaRel.NDK {
 			this.macroConnect(
 				 );
 			this.MultiUserMode = this.oGisDB.MultiUserMode;
-			this.sqlQueryOpen( Elrevia.Vcl.Units.SysUtils.Format( this.getCmd(8), new object[] { this.getCmdSRSTable(), this.prepareMasterQuery( this.strCatalog, this.strSchema, this.strName, true ) } ), 0 );
+			this.sqlQueryOpen( Borland.Vcl.Units.SysUtils.Format( this.getCmd(8), new object[] { this.getCmdSRSTable(), this.prepareMasterQuery( this.strCatalog, this.strSchema, this.strName, true ) } ), 0 );
 			if (this.oGisDB.sqlQueryEof( 0 ))
 			{
 				this.oGisDB.sqlQueryClose( 0 );
@@ -2507,7 +2507,7 @@ namespace LorlaRel.NDK {
 			this.valueMaxPPR = LorlaRel.NDK.Units.GisDefs.VarToInt32( this.oGisDB.sqlQueryGetField( this.getCmd(82), 0 ) );
 			object cs;
 			cs = this.oGisDB.sqlQueryGetField( this.getCmd(71), 0 );
-			if (!Elrevia.Vcl.Units.Variants.VarIsNull( cs ) && !Elrevia.Vcl.Units.Variants.VarIsEmpty( cs ))
+			if (!Borland.Vcl.Units.Variants.VarIsNull( cs ) && !Borland.Vcl.Units.Variants.VarIsEmpty( cs ))
 			{
 				this.SetCSByWKT( LorlaRel.NDK.Units.GisDefs.VarToString( cs ) );
 			}
@@ -2519,13 +2519,13 @@ namespace LorlaRel.NDK {
 				try
 				{
 					var ext = default(LorlaRel.NDK.DRAROVEL_Extent);
-					this.sqlQueryOpen( Elrevia.Vcl.Units.SysUtils.Format( this.getCmd(15), new object[] { this.TableGeometry } ), 0 );
+					this.sqlQueryOpen( Borland.Vcl.Units.SysUtils.Format( this.getCmd(15), new object[] { this.TableGeometry } ), 0 );
 					try
 					{
 						cs = this.oGisDB.sqlQueryGetField( this.getCmd(16), 0 );
-						if (( Elrevia.Vcl.Units.Variants.VarIsNull( cs ) ) || ( Elrevia.Vcl.Units.Variants.VarIsEmpty( cs ) ))
+						if (( Borland.Vcl.Units.Variants.VarIsNull( cs ) ) || ( Borland.Vcl.Units.Variants.VarIsEmpty( cs ) ))
 						{
-							Elrevia.Vcl.Units.SysUtils.Abort(
+							Borland.Vcl.Units.SysUtils.Abort(
 								);
 						}
 
@@ -2536,13 +2536,13 @@ namespace LorlaRel.NDK {
 						this.oGisDB.sqlQueryClose( 0 );
 					}
 
-					this.sqlQueryOpen( Elrevia.Vcl.Units.SysUtils.Format( this.getCmd(19), new object[] { this.TableGeometry } ), 0 );
+					this.sqlQueryOpen( Borland.Vcl.Units.SysUtils.Format( this.getCmd(19), new object[] { this.TableGeometry } ), 0 );
 					try
 					{
 						cs = this.oGisDB.sqlQueryGetField( this.getCmd(20), 0 );
-						if (( Elrevia.Vcl.Units.Variants.VarIsNull( cs ) ) || ( Elrevia.Vcl.Units.Variants.VarIsEmpty( cs ) ))
+						if (( Borland.Vcl.Units.Variants.VarIsNull( cs ) ) || ( Borland.Vcl.Units.Variants.VarIsEmpty( cs ) ))
 						{
-							Elrevia.Vcl.Units.SysUtils.Abort(
+							Borland.Vcl.Units.SysUtils.Abort(
 								);
 						}
 
@@ -2553,13 +2553,13 @@ namespace LorlaRel.NDK {
 						this.oGisDB.sqlQueryClose( 0 );
 					}
 
-					this.sqlQueryOpen( Elrevia.Vcl.Units.SysUtils.Format( this.getCmd(17), new object[] { this.TableGeometry } ), 0 );
+					this.sqlQueryOpen( Borland.Vcl.Units.SysUtils.Format( this.getCmd(17), new object[] { this.TableGeometry } ), 0 );
 					try
 					{
 						cs = this.oGisDB.sqlQueryGetField( this.getCmd(18), 0 );
-						if (( Elrevia.Vcl.Units.Variants.VarIsNull( cs ) ) || ( Elrevia.Vcl.Units.Variants.VarIsEmpty( cs ) ))
+						if (( Borland.Vcl.Units.Variants.VarIsNull( cs ) ) || ( Borland.Vcl.Units.Variants.VarIsEmpty( cs ) ))
 						{
-							Elrevia.Vcl.Units.SysUtils.Abort(
+							Borland.Vcl.Units.SysUtils.Abort(
 								);
 						}
 
@@ -2570,13 +2570,13 @@ namespace LorlaRel.NDK {
 						this.oGisDB.sqlQueryClose( 0 );
 					}
 
-					this.sqlQueryOpen( Elrevia.Vcl.Units.SysUtils.Format( this.getCmd(21), new object[] { this.TableGeometry } ), 0 );
+					this.sqlQueryOpen( Borland.Vcl.Units.SysUtils.Format( this.getCmd(21), new object[] { this.TableGeometry } ), 0 );
 					try
 					{
 						cs = this.oGisDB.sqlQueryGetField( this.getCmd(22), 0 );
-						if (( Elrevia.Vcl.Units.Variants.VarIsNull( cs ) ) || ( Elrevia.Vcl.Units.Variants.VarIsEmpty( cs ) ))
+						if (( Borland.Vcl.Units.Variants.VarIsNull( cs ) ) || ( Borland.Vcl.Units.Variants.VarIsEmpty( cs ) ))
 						{
-							Elrevia.Vcl.Units.SysUtils.Abort(
+							Borland.Vcl.Units.SysUtils.Abort(
 								);
 						}
 
@@ -2756,7 +2756,7 @@ namespace LorlaRel.NDK {
 				// JoinPrimary that is set and is neither the resource name compared here nor
 				// either uid form; then JoinPrimary is used. During a GetShape search IsSearching
 				// forces the uid expression.
-				if (( cursorSql[_cursor].IsSearching ) || ( Elrevia.Delphi.Units.System.CompareStrings( JoinPrimary, "" ) == 0 ) || ( Elrevia.Vcl.Units.SysUtils.CompareText( JoinPrimary, Strings.ResourceStrings.ResolveString(427258) ) == 0 ) || ( Elrevia.Vcl.Units.SysUtils.CompareText( JoinPrimary, getCmdGEOUID( 0 ) ) == 0 ) || ( Elrevia.Vcl.Units.SysUtils.CompareText( JoinPrimary, getCmdGEOUID( 1 ) ) == 0 ))
+				if (( cursorSql[_cursor].IsSearching ) || ( Borland.Delphi.Units.System.CompareStrings( JoinPrimary, "" ) == 0 ) || ( Borland.Vcl.Units.SysUtils.CompareText( JoinPrimary, Strings.ResourceStrings.ResolveString(427258) ) == 0 ) || ( Borland.Vcl.Units.SysUtils.CompareText( JoinPrimary, getCmdGEOUID( 0 ) ) == 0 ) || ( Borland.Vcl.Units.SysUtils.CompareText( JoinPrimary, getCmdGEOUID( 1 ) ) == 0 ))
 				{
 					GEOUID = getCmdGEOUID( 1 );
 				}
@@ -2769,33 +2769,33 @@ namespace LorlaRel.NDK {
 				// commands 34 and 35 in both branches, so its query never carries the extent.
 				if (LorlaRel.NDK.Units.GisDefs.GisIsWholeWorld( cursorState[_cursor].RawExtent ))
 				{
-					if (( Elrevia.Delphi.Units.System.CompareStrings( cmd, "" ) == 0 ) || ( cursorSql[_cursor].HasMacroTokens ))
+					if (( Borland.Delphi.Units.System.CompareStrings( cmd, "" ) == 0 ) || ( cursorSql[_cursor].HasMacroTokens ))
 					{
 						if (( isBlob ) || ( isWkt ))
 						{
-							sqlQueryOpen( Elrevia.Vcl.Units.SysUtils.Format( getCmd(30), new object[] { ViewFeatures, TableGeometry, nameColumnGeometry, nameColumnGeometry, GEOUID } ), _cursor );
+							sqlQueryOpen( Borland.Vcl.Units.SysUtils.Format( getCmd(30), new object[] { ViewFeatures, TableGeometry, nameColumnGeometry, nameColumnGeometry, GEOUID } ), _cursor );
 						}
 						else if (isKatmai)
 						{
-							sqlQueryOpen( Elrevia.Vcl.Units.SysUtils.Format( getCmd(31), new object[] { ViewFeatures, TableGeometry, nameColumnGeometry, nameColumnGeometry, GEOUID } ), _cursor );
+							sqlQueryOpen( Borland.Vcl.Units.SysUtils.Format( getCmd(31), new object[] { ViewFeatures, TableGeometry, nameColumnGeometry, nameColumnGeometry, GEOUID } ), _cursor );
 						}
 						else
 						{
-							sqlQueryOpen( Elrevia.Vcl.Units.SysUtils.Format( getCmd(34), new object[] { ViewFeatures, TableGeometry, nameColumnGeometry, nameColumnGeometry, nameColumnGeometry } ), _cursor );
+							sqlQueryOpen( Borland.Vcl.Units.SysUtils.Format( getCmd(34), new object[] { ViewFeatures, TableGeometry, nameColumnGeometry, nameColumnGeometry, nameColumnGeometry } ), _cursor );
 						}
 
 					}
 					else if (( isBlob ) || ( isWkt ))
 					{
-						sqlQueryOpen( Elrevia.Vcl.Units.SysUtils.Format( getCmd(32), new object[] { ViewFeatures, TableGeometry, nameColumnGeometry, nameColumnGeometry, cmd, GEOUID } ), _cursor );
+						sqlQueryOpen( Borland.Vcl.Units.SysUtils.Format( getCmd(32), new object[] { ViewFeatures, TableGeometry, nameColumnGeometry, nameColumnGeometry, cmd, GEOUID } ), _cursor );
 					}
 					else if (isKatmai)
 					{
-						sqlQueryOpen( Elrevia.Vcl.Units.SysUtils.Format( getCmd(33), new object[] { ViewFeatures, TableGeometry, nameColumnGeometry, nameColumnGeometry, cmd, GEOUID } ), _cursor );
+						sqlQueryOpen( Borland.Vcl.Units.SysUtils.Format( getCmd(33), new object[] { ViewFeatures, TableGeometry, nameColumnGeometry, nameColumnGeometry, cmd, GEOUID } ), _cursor );
 					}
 					else
 					{
-						sqlQueryOpen( Elrevia.Vcl.Units.SysUtils.Format( getCmd(35), new object[] { ViewFeatures, TableGeometry, nameColumnGeometry, nameColumnGeometry, cmd, nameColumnGeometry } ), _cursor );
+						sqlQueryOpen( Borland.Vcl.Units.SysUtils.Format( getCmd(35), new object[] { ViewFeatures, TableGeometry, nameColumnGeometry, nameColumnGeometry, cmd, nameColumnGeometry } ), _cursor );
 					}
 
 				}
@@ -2804,35 +2804,35 @@ namespace LorlaRel.NDK {
 					// The search extent is clipped to ±1e37 before it is formatted; an XMax of
 					// 1e40, for example, is sent as 1e37.
 					srcExt = LorlaRel.NDK.Units.GisDefs.GisCommonExtent( cursorState[_cursor].Extent, LorlaRel.NDK.Units.GisDefs.GisExtent( -1e+37, -1e+37, 1e+37, 1e+37 ) );
-					if (( Elrevia.Delphi.Units.System.CompareStrings( cmd, "" ) == 0 ) || ( cursorSql[_cursor].HasMacroTokens ))
+					if (( Borland.Delphi.Units.System.CompareStrings( cmd, "" ) == 0 ) || ( cursorSql[_cursor].HasMacroTokens ))
 					{
 						if (( isBlob ) || ( isWkt ))
 						{
-							sqlQueryOpen( Elrevia.Vcl.Units.SysUtils.Format( getCmd(26), new object[] { ViewFeatures, TableGeometry, LorlaRel.NDK.Units.GisDefs.DotFloatToStr( srcExt.XMin ), LorlaRel.NDK.Units.GisDefs.DotFloatToStr( srcExt.XMax ), LorlaRel.NDK.Units.GisDefs.DotFloatToStr( srcExt.YMin ), LorlaRel.NDK.Units.GisDefs.DotFloatToStr( srcExt.YMax ), nameColumnGeometry, nameColumnGeometry, GEOUID } ), _cursor );
+							sqlQueryOpen( Borland.Vcl.Units.SysUtils.Format( getCmd(26), new object[] { ViewFeatures, TableGeometry, LorlaRel.NDK.Units.GisDefs.DotFloatToStr( srcExt.XMin ), LorlaRel.NDK.Units.GisDefs.DotFloatToStr( srcExt.XMax ), LorlaRel.NDK.Units.GisDefs.DotFloatToStr( srcExt.YMin ), LorlaRel.NDK.Units.GisDefs.DotFloatToStr( srcExt.YMax ), nameColumnGeometry, nameColumnGeometry, GEOUID } ), _cursor );
 						}
 						else if (isKatmai)
 						{
 							// Katmai takes the extent as five coordinate pairs: (XMin, YMin),
 							// (XMax, YMin), (XMax, YMax), (XMin, YMax) and (XMin, YMin) again.
-							sqlQueryOpen( Elrevia.Vcl.Units.SysUtils.Format( getCmd(27), new object[] { ViewFeatures, TableGeometry, LorlaRel.NDK.Units.GisDefs.DotFloatToStr( srcExt.XMin ), LorlaRel.NDK.Units.GisDefs.DotFloatToStr( srcExt.YMin ), LorlaRel.NDK.Units.GisDefs.DotFloatToStr( srcExt.XMax ), LorlaRel.NDK.Units.GisDefs.DotFloatToStr( srcExt.YMin ), LorlaRel.NDK.Units.GisDefs.DotFloatToStr( srcExt.XMax ), LorlaRel.NDK.Units.GisDefs.DotFloatToStr( srcExt.YMax ), LorlaRel.NDK.Units.GisDefs.DotFloatToStr( srcExt.XMin ), LorlaRel.NDK.Units.GisDefs.DotFloatToStr( srcExt.YMax ), LorlaRel.NDK.Units.GisDefs.DotFloatToStr( srcExt.XMin ), LorlaRel.NDK.Units.GisDefs.DotFloatToStr( srcExt.YMin ), nameColumnGeometry, nameColumnGeometry, GEOUID } ), _cursor );
+							sqlQueryOpen( Borland.Vcl.Units.SysUtils.Format( getCmd(27), new object[] { ViewFeatures, TableGeometry, LorlaRel.NDK.Units.GisDefs.DotFloatToStr( srcExt.XMin ), LorlaRel.NDK.Units.GisDefs.DotFloatToStr( srcExt.YMin ), LorlaRel.NDK.Units.GisDefs.DotFloatToStr( srcExt.XMax ), LorlaRel.NDK.Units.GisDefs.DotFloatToStr( srcExt.YMin ), LorlaRel.NDK.Units.GisDefs.DotFloatToStr( srcExt.XMax ), LorlaRel.NDK.Units.GisDefs.DotFloatToStr( srcExt.YMax ), LorlaRel.NDK.Units.GisDefs.DotFloatToStr( srcExt.XMin ), LorlaRel.NDK.Units.GisDefs.DotFloatToStr( srcExt.YMax ), LorlaRel.NDK.Units.GisDefs.DotFloatToStr( srcExt.XMin ), LorlaRel.NDK.Units.GisDefs.DotFloatToStr( srcExt.YMin ), nameColumnGeometry, nameColumnGeometry, GEOUID } ), _cursor );
 						}
 						else
 						{
-							sqlQueryOpen( Elrevia.Vcl.Units.SysUtils.Format( getCmd(34), new object[] { ViewFeatures, TableGeometry, nameColumnGeometry, nameColumnGeometry, nameColumnGeometry } ), _cursor );
+							sqlQueryOpen( Borland.Vcl.Units.SysUtils.Format( getCmd(34), new object[] { ViewFeatures, TableGeometry, nameColumnGeometry, nameColumnGeometry, nameColumnGeometry } ), _cursor );
 						}
 
 					}
 					else if (( isBlob ) || ( isWkt ))
 					{
-						sqlQueryOpen( Elrevia.Vcl.Units.SysUtils.Format( getCmd(28), new object[] { ViewFeatures, TableGeometry, cmd, LorlaRel.NDK.Units.GisDefs.DotFloatToStr( srcExt.XMin ), LorlaRel.NDK.Units.GisDefs.DotFloatToStr( srcExt.XMax ), LorlaRel.NDK.Units.GisDefs.DotFloatToStr( srcExt.YMin ), LorlaRel.NDK.Units.GisDefs.DotFloatToStr( srcExt.YMax ), nameColumnGeometry, nameColumnGeometry, GEOUID } ), _cursor );
+						sqlQueryOpen( Borland.Vcl.Units.SysUtils.Format( getCmd(28), new object[] { ViewFeatures, TableGeometry, cmd, LorlaRel.NDK.Units.GisDefs.DotFloatToStr( srcExt.XMin ), LorlaRel.NDK.Units.GisDefs.DotFloatToStr( srcExt.XMax ), LorlaRel.NDK.Units.GisDefs.DotFloatToStr( srcExt.YMin ), LorlaRel.NDK.Units.GisDefs.DotFloatToStr( srcExt.YMax ), nameColumnGeometry, nameColumnGeometry, GEOUID } ), _cursor );
 					}
 					else if (isKatmai)
 					{
-						sqlQueryOpen( Elrevia.Vcl.Units.SysUtils.Format( getCmd(29), new object[] { ViewFeatures, TableGeometry, cmd, LorlaRel.NDK.Units.GisDefs.DotFloatToStr( srcExt.XMin ), LorlaRel.NDK.Units.GisDefs.DotFloatToStr( srcExt.YMin ), LorlaRel.NDK.Units.GisDefs.DotFloatToStr( srcExt.XMax ), LorlaRel.NDK.Units.GisDefs.DotFloatToStr( srcExt.YMin ), LorlaRel.NDK.Units.GisDefs.DotFloatToStr( srcExt.XMax ), LorlaRel.NDK.Units.GisDefs.DotFloatToStr( srcExt.YMax ), LorlaRel.NDK.Units.GisDefs.DotFloatToStr( srcExt.XMin ), LorlaRel.NDK.Units.GisDefs.DotFloatToStr( srcExt.YMax ), LorlaRel.NDK.Units.GisDefs.DotFloatToStr( srcExt.XMin ), LorlaRel.NDK.Units.GisDefs.DotFloatToStr( srcExt.YMin ), nameColumnGeometry, nameColumnGeometry, GEOUID } ), _cursor );
+						sqlQueryOpen( Borland.Vcl.Units.SysUtils.Format( getCmd(29), new object[] { ViewFeatures, TableGeometry, cmd, LorlaRel.NDK.Units.GisDefs.DotFloatToStr( srcExt.XMin ), LorlaRel.NDK.Units.GisDefs.DotFloatToStr( srcExt.YMin ), LorlaRel.NDK.Units.GisDefs.DotFloatToStr( srcExt.XMax ), LorlaRel.NDK.Units.GisDefs.DotFloatToStr( srcExt.YMin ), LorlaRel.NDK.Units.GisDefs.DotFloatToStr( srcExt.XMax ), LorlaRel.NDK.Units.GisDefs.DotFloatToStr( srcExt.YMax ), LorlaRel.NDK.Units.GisDefs.DotFloatToStr( srcExt.XMin ), LorlaRel.NDK.Units.GisDefs.DotFloatToStr( srcExt.YMax ), LorlaRel.NDK.Units.GisDefs.DotFloatToStr( srcExt.XMin ), LorlaRel.NDK.Units.GisDefs.DotFloatToStr( srcExt.YMin ), nameColumnGeometry, nameColumnGeometry, GEOUID } ), _cursor );
 					}
 					else
 					{
-						sqlQueryOpen( Elrevia.Vcl.Units.SysUtils.Format( getCmd(35), new object[] { ViewFeatures, TableGeometry, nameColumnGeometry, nameColumnGeometry, cmd, nameColumnGeometry } ), _cursor );
+						sqlQueryOpen( Borland.Vcl.Units.SysUtils.Format( getCmd(35), new object[] { ViewFeatures, TableGeometry, nameColumnGeometry, nameColumnGeometry, cmd, nameColumnGeometry } ), _cursor );
 					}
 
 				}
@@ -3022,7 +3022,7 @@ namespace LorlaRel.NDK {
 
 			if (( !IsReadOnly ))
 			{
-				if (( Elrevia.Delphi.Units.System.CompareStrings( _path, "" ) != 0 ))
+				if (( Borland.Delphi.Units.System.CompareStrings( _path, "" ) != 0 ))
 				{
 					var dstConn = System.Activator.CreateInstance( GetType() ) as LorlaRel.NDK.DRAROVEL_LayerSqlOgisAbstract;
 					dstConn.FSQLParameters.Assign(
@@ -3136,7 +3136,7 @@ namespace LorlaRel.NDK {
 				Extent = _layer.Extent;
 				if (_layer.Viewer != null)
 				{
-					_layer.Viewer.BusyPrepare( _layer, Elrevia.Vcl.Units.SysUtils.Format( LorlaRel.NDK.Units.GisResource.GIS_RS_BUSY_SAVE, new object[] { Name } ) );
+					_layer.Viewer.BusyPrepare( _layer, Borland.Vcl.Units.SysUtils.Format( LorlaRel.NDK.Units.GisResource.GIS_RS_BUSY_SAVE, new object[] { Name } ) );
 				}
 
 				// The view is saved here for reopening. It is cleared below so macroShapeUpdate
@@ -3192,7 +3192,7 @@ namespace LorlaRel.NDK {
 					var fieldMaxLen = default(int);
 					try
 					{
-						fieldMaxLen = Elrevia.Vcl.Units.SysUtils.StrToInt( getCmd(67) );
+						fieldMaxLen = Borland.Vcl.Units.SysUtils.StrToInt( getCmd(67) );
 					}
 					catch (Exception)
 					{
@@ -3429,7 +3429,7 @@ namespace LorlaRel.NDK {
 				shapeType = _type;
 				if (_layer.Viewer != null)
 				{
-					_layer.Viewer.BusyPrepare( _layer, Elrevia.Vcl.Units.SysUtils.Format( LorlaRel.NDK.Units.GisResource.GIS_RS_BUSY_SAVE, new object[] { Name } ) );
+					_layer.Viewer.BusyPrepare( _layer, Borland.Vcl.Units.SysUtils.Format( LorlaRel.NDK.Units.GisResource.GIS_RS_BUSY_SAVE, new object[] { Name } ) );
 				}
 
 				if (AssignedEventBusy(
@@ -3447,7 +3447,7 @@ namespace LorlaRel.NDK {
 				{
 					try
 					{
-						fieldMaxLen = Elrevia.Vcl.Units.SysUtils.StrToInt( getCmd(67) );
+						fieldMaxLen = Borland.Vcl.Units.SysUtils.StrToInt( getCmd(67) );
 					}
 					catch (Exception)
 					{
@@ -3626,14 +3626,14 @@ namespace LorlaRel.NDK {
 		/// Stored codes are first mapped as in setUp, so unknown codes are listed as point. An
 		/// error keeps the entries read so far.
 		/// </summary>
-		public override Elrevia.Vcl.TStrings GetAvailableLayers(
+		public override Borland.Vcl.TStrings GetAvailableLayers(
 		)
 		{
-			Elrevia.Vcl.TStrings result;
+			Borland.Vcl.TStrings result;
 				var shtype = default(int);
 				DRAROVEL_ShapeType mshtype;
 				string layer;
-				result = new Elrevia.Vcl.TStringList();
+				result = new Borland.Vcl.TStringList();
 				try
 				{
 					macroConnect(
@@ -3642,7 +3642,7 @@ namespace LorlaRel.NDK {
 					{
 						try
 						{
-							sqlQueryOpen( Elrevia.Vcl.Units.SysUtils.Format( getCmd(8), new object[] { getCmdSRSTable(), prepareMasterQuery( strCatalog, strSchema, strName, true ) } ), 0 );
+							sqlQueryOpen( Borland.Vcl.Units.SysUtils.Format( getCmd(8), new object[] { getCmdSRSTable(), prepareMasterQuery( strCatalog, strSchema, strName, true ) } ), 0 );
 							oGisDB.sqlQueryOpen(getCmd(9), 0);
 							while (!oGisDB.sqlQueryEof( 0 ))
 							{
@@ -3763,7 +3763,7 @@ namespace LorlaRel.NDK {
 								_cursor,
 								false,
 								LorlaRel.NDK.Units.GisDefs.GisWholeWorld(),
-								Elrevia.Vcl.Units.SysUtils.Format( getCmd(65), new object[] { getCmdGEOUID(1), _uid, getCmdGEOUID(1), ( _uid + 500 ) } ),
+								Borland.Vcl.Units.SysUtils.Format( getCmd(65), new object[] { getCmdGEOUID(1), _uid, getCmdGEOUID(1), ( _uid + 500 ) } ),
 								null,
 								"",
 								true );
@@ -3882,7 +3882,7 @@ namespace LorlaRel.NDK {
 				aborted = false;
 				if (Viewer != null)
 				{
-					Viewer.BusyPrepare( this, Elrevia.Vcl.Units.SysUtils.Format( LorlaRel.NDK.Units.GisResource.GIS_RS_BUSY_SAVE, new object[] { Name } ) );
+					Viewer.BusyPrepare( this, Borland.Vcl.Units.SysUtils.Format( LorlaRel.NDK.Units.GisResource.GIS_RS_BUSY_SAVE, new object[] { Name } ) );
 				}
 
 				try

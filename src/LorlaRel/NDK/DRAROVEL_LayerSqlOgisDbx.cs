@@ -1,13 +1,13 @@
 using System;
-using Elrevia.Vcl;
-using Elrevia.Vcl.Units;
-using Elrevia.Delphi;
-using Elrevia.Delphi.Units;
+using Borland.Vcl;
+using Borland.Vcl.Units;
+using Borland.Delphi;
+using Borland.Delphi.Units;
 using LorlaRel.NDK.Units;
 
 namespace LorlaRel.NDK
 {
-	[global::Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerSqlOgisDbx")]
+	[global::Borland.Delphi.TUnitName("LorlaRel.NDK.GisLayerSqlOgisDbx")]
 	public class DRAROVEL_LayerSqlOgisDbx : DRAROVEL_LayerSqlOgisAbstract
 	{
 		/// <summary>
@@ -56,7 +56,7 @@ namespace LorlaRel.NDK
 
 		#region Internal Methods
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		protected internal void  setSharedConnection([global::System.Runtime.InteropServices.In] Elrevia.Vcl.TSQLConnection _obj)
+		protected internal void  setSharedConnection([global::System.Runtime.InteropServices.In] Borland.Vcl.TSQLConnection _obj)
 		{
 			// The cast requires oGisDB to be a DRAROVEL_DbDbx, which the constructor creates.
 			DRAROVEL_DbDbx tmp_oGisDB_1=(DRAROVEL_DbDbx)this.oGisDB;
@@ -64,9 +64,9 @@ namespace LorlaRel.NDK
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		protected internal Elrevia.Vcl.TSQLConnection getSharedConnection()
+		protected internal Borland.Vcl.TSQLConnection getSharedConnection()
 		{
-			Elrevia.Vcl.TSQLConnection Result;
+			Borland.Vcl.TSQLConnection Result;
 			
 			DRAROVEL_DbDbx tmp_oGisDB_1=(DRAROVEL_DbDbx)this.oGisDB;
 			Result = tmp_oGisDB_1.SharedConnection;
@@ -107,9 +107,9 @@ namespace LorlaRel.NDK
 				catch (System.Exception E)
 				{
 					Exception tmp_E_1=E;
-					Elrevia.Delphi.Units.System.ExceptionObject = tmp_E_1;
+					Borland.Delphi.Units.System.ExceptionObject = tmp_E_1;
 					this.cursorSql[_cursor].CurrentShape = null;
-					Elrevia.Delphi.Units.System.ExceptionObject = null;
+					Borland.Delphi.Units.System.ExceptionObject = null;
 				}
 				
 				bIsEmpty = this.cursorSql[_cursor].CurrentShape == null;
@@ -120,14 +120,14 @@ namespace LorlaRel.NDK
 				try
 				{
 					// A WKT parse failure is swallowed in the same way as the WKB branch.
-					this.cursorSql[_cursor].CurrentShape = LorlaRel.NDK.Units.GisGeometryFactory.GisCreateShapeFromWKT(Elrevia.Vcl.OleVariantHelper.op_Implicit(GeometryValue), (LorlaRel.NDK.DRAROVEL_Shape)null, (LorlaRel.NDK.DRAROVEL_Bytes)null, false, 0, (LorlaRel.NDK.DRAROVEL_LayerVector)null);
+					this.cursorSql[_cursor].CurrentShape = LorlaRel.NDK.Units.GisGeometryFactory.GisCreateShapeFromWKT(Borland.Vcl.OleVariantHelper.op_Implicit(GeometryValue), (LorlaRel.NDK.DRAROVEL_Shape)null, (LorlaRel.NDK.DRAROVEL_Bytes)null, false, 0, (LorlaRel.NDK.DRAROVEL_LayerVector)null);
 				}
 				catch (System.Exception E)
 				{
 					Exception tmp_E_3=E;
-					Elrevia.Delphi.Units.System.ExceptionObject = tmp_E_3;
+					Borland.Delphi.Units.System.ExceptionObject = tmp_E_3;
 					this.cursorSql[_cursor].CurrentShape = null;
-					Elrevia.Delphi.Units.System.ExceptionObject = null;
+					Borland.Delphi.Units.System.ExceptionObject = null;
 				}
 				
 				bIsEmpty = this.cursorSql[_cursor].CurrentShape == null;
@@ -144,7 +144,7 @@ namespace LorlaRel.NDK
 				if (this.CoordFieldIndex >= 0)
 				{
 					
-					System.Int32 geom_type = Elrevia.Vcl.Units.SysUtils.StrToInt(Elrevia.Vcl.VariantHelper.op_Implicit(this.oGisDB.sqlQueryGetField(Strings.ResourceStrings.ResolveString(503168), _cursor)));
+					System.Int32 geom_type = Borland.Vcl.Units.SysUtils.StrToInt(Borland.Vcl.VariantHelper.op_Implicit(this.oGisDB.sqlQueryGetField(Strings.ResourceStrings.ResolveString(503168), _cursor)));
 					switch (geom_type)
 					{
 							
@@ -194,7 +194,7 @@ namespace LorlaRel.NDK
 					// shape is read.
 					this.cursorSql[_cursor].CurrentShape.Lock(LorlaRel.NDK.DRAROVEL_Lock.gisLockInternal);
 					
-					System.Int32 last_geou = Elrevia.Vcl.VariantHelper.op_Implicit(this.oGisDB.sqlQueryGetField(this.sqlQueryNameGEOUID(_cursor), _cursor));
+					System.Int32 last_geou = Borland.Vcl.VariantHelper.op_Implicit(this.oGisDB.sqlQueryGetField(this.sqlQueryNameGEOUID(_cursor), _cursor));
 					j = last_geou;
 					k = 0;
 					// Rows with the same GEOUID make up one shape, so this loop consumes them all.
@@ -202,7 +202,7 @@ namespace LorlaRel.NDK
 					// callers must not advance again.
 					while (!this.oGisDB.sqlQueryEof(_cursor) && j == last_geou)
 					{
-						l = Elrevia.Vcl.VariantHelper.op_Implicit(this.oGisDB.sqlQueryGetField(Strings.ResourceStrings.ResolveString(503182), _cursor));
+						l = Borland.Vcl.VariantHelper.op_Implicit(this.oGisDB.sqlQueryGetField(Strings.ResourceStrings.ResolveString(503182), _cursor));
 						// A new part opens whenever the row's part number differs from the
 						// previous row's. Because k starts at 0, the first row opens a part unless
 						// its part number is 0.
@@ -220,9 +220,9 @@ namespace LorlaRel.NDK
 							
 							System.Object X = this.oGisDB.sqlQueryGetFieldById(this.CoordFieldIndex + i, _cursor);
 							System.Object Y = this.oGisDB.sqlQueryGetFieldById(this.CoordFieldIndex + i + 1, _cursor);
-							if (!Elrevia.Vcl.Units.Variants.VarIsNull(X) && !Elrevia.Vcl.Units.Variants.VarIsNull(Y))
+							if (!Borland.Vcl.Units.Variants.VarIsNull(X) && !Borland.Vcl.Units.Variants.VarIsNull(Y))
 							{
-								this.cursorSql[_cursor].CurrentShape.AddPoint(LorlaRel.NDK.Units.GisDefs.GisPoint(Elrevia.Vcl.VariantHelper.op_Implicit(X), Elrevia.Vcl.VariantHelper.op_Implicit(Y)));
+								this.cursorSql[_cursor].CurrentShape.AddPoint(LorlaRel.NDK.Units.GisDefs.GisPoint(Borland.Vcl.VariantHelper.op_Implicit(X), Borland.Vcl.VariantHelper.op_Implicit(Y)));
 							}
 							else
 							{
@@ -232,7 +232,7 @@ namespace LorlaRel.NDK
 						this.oGisDB.sqlQueryMoveNext(_cursor);
 						if (!this.oGisDB.sqlQueryEof(_cursor))
 						{
-							j = Elrevia.Vcl.VariantHelper.op_Implicit(this.oGisDB.sqlQueryGetField(this.sqlQueryNameGEOUID(_cursor), _cursor));
+							j = Borland.Vcl.VariantHelper.op_Implicit(this.oGisDB.sqlQueryGetField(this.sqlQueryNameGEOUID(_cursor), _cursor));
 						}
 					}
 					this.cursorSql[_cursor].CurrentShape.Unlock();
@@ -309,7 +309,7 @@ namespace LorlaRel.NDK
 			sqlPath = this.prepareUpdateCommand(_table, _uidCol);
 			this.oGisDB.sqlTableOpenWrite(_id, sqlPath);
 			// Writes the uid value into the row just opened for update.
-			this.oGisDB.sqlTableSetField(_id, _uidCol, Elrevia.Vcl.VariantHelper.op_Implicit(_uidVal), 1);
+			this.oGisDB.sqlTableSetField(_id, _uidCol, Borland.Vcl.VariantHelper.op_Implicit(_uidVal), 1);
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -329,7 +329,7 @@ namespace LorlaRel.NDK
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[return: Elrevia.Vcl.Variant]
+		[return: Borland.Vcl.Variant]
 		protected internal override  System.Object sqlQueryGetGEOUID([global::System.Runtime.InteropServices.In] System.Int32 _cursor)
 		{
 			System.Object Result;
@@ -362,7 +362,7 @@ namespace LorlaRel.NDK
 				{
 					System.String wkt = _shp.ExportToWKT();
 					// The string length is passed as the field size, and a null WKT gives 0.
-					this.oGisDB.sqlTableSetField(_id, _name, Elrevia.Vcl.VariantHelper.op_Implicit(wkt), wkt == null ? 0 : wkt.Length);
+					this.oGisDB.sqlTableSetField(_id, _name, Borland.Vcl.VariantHelper.op_Implicit(wkt), wkt == null ? 0 : wkt.Length);
 				}
 				else
 				{
@@ -370,7 +370,7 @@ namespace LorlaRel.NDK
 					System.Int32 z1 = 0;
 					// n is read once from the current table row and then written into every
 					// coordinate row of this shape.
-					System.Int32 n = Elrevia.Vcl.VariantHelper.op_Implicit(this.oGisDB.sqlTableGetField(_id, Strings.ResourceStrings.ResolveString(503194)));
+					System.Int32 n = Borland.Vcl.VariantHelper.op_Implicit(this.oGisDB.sqlTableGetField(_id, Strings.ResourceStrings.ResolveString(503194)));
 					
 					System.Int32 tmp_j_4=1;
 					System.Int32 tmp_UpTo_4=_shp.GetNumParts();
@@ -395,8 +395,8 @@ namespace LorlaRel.NDK
 									z1 = z1 + 1;
 									
 									LorlaRel.NDK.DRAROVEL_Point ptg = _shp.GetPoint(k - 1, i - 1);
-									this.oGisDB.sqlTableSetField(_id, Strings.ResourceStrings.ResolveString(503204), Elrevia.Vcl.VariantHelper.op_Implicit(n), 1);
-									this.oGisDB.sqlTableSetField(_id, Strings.ResourceStrings.ResolveString(503214), Elrevia.Vcl.VariantHelper.op_Implicit(k), 1);
+									this.oGisDB.sqlTableSetField(_id, Strings.ResourceStrings.ResolveString(503204), Borland.Vcl.VariantHelper.op_Implicit(n), 1);
+									this.oGisDB.sqlTableSetField(_id, Strings.ResourceStrings.ResolveString(503214), Borland.Vcl.VariantHelper.op_Implicit(k), 1);
 									z = 0;
 									
 									// Codes 1 to 3 match the ones sqlQueryGetGeometry reads back,
@@ -420,8 +420,8 @@ namespace LorlaRel.NDK
 									{
 										z = 3;
 									}
-									this.oGisDB.sqlTableSetField(_id, Strings.ResourceStrings.ResolveString(503226), Elrevia.Vcl.VariantHelper.op_Implicit(z), 1);
-									this.oGisDB.sqlTableSetField(_id, Strings.ResourceStrings.ResolveString(503240), Elrevia.Vcl.VariantHelper.op_Implicit(l), 1);
+									this.oGisDB.sqlTableSetField(_id, Strings.ResourceStrings.ResolveString(503226), Borland.Vcl.VariantHelper.op_Implicit(z), 1);
+									this.oGisDB.sqlTableSetField(_id, Strings.ResourceStrings.ResolveString(503240), Borland.Vcl.VariantHelper.op_Implicit(l), 1);
 									// i - (i / 16 << 4) is i mod 16 for positive i. Points 1 to 15
 									// of each row go to the suffixed columns 1 to 15, and every
 									// 16th point goes to the unsuffixed columns. With 20 points,
@@ -429,15 +429,15 @@ namespace LorlaRel.NDK
 									// 1 to 4 on the next row.
 									if (i - (i / 16 << 4) == 0)
 									{
-										this.oGisDB.sqlTableSetField(_id, Strings.ResourceStrings.ResolveString(503250), Elrevia.Vcl.VariantHelper.op_Implicit(ptg.X), 1);
-										this.oGisDB.sqlTableSetField(_id, Strings.ResourceStrings.ResolveString(503260), Elrevia.Vcl.VariantHelper.op_Implicit(ptg.Y), 1);
+										this.oGisDB.sqlTableSetField(_id, Strings.ResourceStrings.ResolveString(503250), Borland.Vcl.VariantHelper.op_Implicit(ptg.X), 1);
+										this.oGisDB.sqlTableSetField(_id, Strings.ResourceStrings.ResolveString(503260), Borland.Vcl.VariantHelper.op_Implicit(ptg.Y), 1);
 									}
 									else
 									{
 										
 										System.Int32 tmp_str_3_1 = i - (i / 16 << 4);
-										this.oGisDB.sqlTableSetField(_id, Strings.ResourceStrings.ResolveString(503270) + System.Convert.ToString(tmp_str_3_1), Elrevia.Vcl.VariantHelper.op_Implicit(ptg.X), 1);
-										this.oGisDB.sqlTableSetField(_id, Strings.ResourceStrings.ResolveString(503276) + System.Convert.ToString(tmp_str_3_1), Elrevia.Vcl.VariantHelper.op_Implicit(ptg.Y), 1);
+										this.oGisDB.sqlTableSetField(_id, Strings.ResourceStrings.ResolveString(503270) + System.Convert.ToString(tmp_str_3_1), Borland.Vcl.VariantHelper.op_Implicit(ptg.X), 1);
+										this.oGisDB.sqlTableSetField(_id, Strings.ResourceStrings.ResolveString(503276) + System.Convert.ToString(tmp_str_3_1), Borland.Vcl.VariantHelper.op_Implicit(ptg.Y), 1);
 									}
 									// A row is posted after every 16th point of a part. A new row
 									// is appended only while z1, which counts points across all
@@ -483,11 +483,11 @@ namespace LorlaRel.NDK
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[return: Elrevia.Vcl.Variant]
+		[return: Borland.Vcl.Variant]
 		protected internal override  System.Object getBindedFieldInternal([global::System.Runtime.InteropServices.In] System.Object _shape, [global::System.Runtime.InteropServices.In] System.Int32 _field, [global::System.Runtime.InteropServices.In] System.Int32 _cursor)
 		{
 			// Stays Unassigned when _shape is not a DRAROVEL_Shape.
-			System.Object Result = Elrevia.Vcl.Units.Variants.Unassigned();
+			System.Object Result = Borland.Vcl.Units.Variants.Unassigned();
 			
 			LorlaRel.NDK.DRAROVEL_Shape s = _shape as DRAROVEL_Shape;
 			if (s != null)
@@ -550,11 +550,11 @@ namespace LorlaRel.NDK
 		}
 		
 		[global::System.ComponentModel.Browsable(false)]
-		public Elrevia.Vcl.TSQLConnection SharedConnection
+		public Borland.Vcl.TSQLConnection SharedConnection
 		{
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get{ 
-				Elrevia.Vcl.TSQLConnection Result;
+				Borland.Vcl.TSQLConnection Result;
 				
 				Result = this.getSharedConnection();
 				return Result;

@@ -6,16 +6,16 @@ namespace LorlaRel.NDK
     using System.Runtime.InteropServices;
     using LorlaRel.NDK;
 
-    using Elrevia.Vcl;
-    using Elrevia.Delphi;
+    using Borland.Vcl;
+    using Borland.Delphi;
 
-    using unit2 = Elrevia.Delphi.Units;
+    using unit2 = Borland.Delphi.Units;
     using unit3 = LorlaRel.NDK.Units;
 
     /// <summary>
     ///   Dbx specific extension.       
     /// </summary>
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerSqlPgdbDbx")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisLayerSqlPgdbDbx")]
     public class DRAROVEL_LayerSqlPgdbDbx:
         LorlaRel.NDK.DRAROVEL_LayerSqlPgdbAbstract
     {
@@ -34,7 +34,7 @@ namespace LorlaRel.NDK
         ///</param>
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal void setSharedConnection (
-            [In] Elrevia.Vcl.TSQLConnection _obj
+            [In] Borland.Vcl.TSQLConnection _obj
         )
 		{ 
 		  (oGisDB as DRAROVEL_DbDbx).SharedConnection = _obj;
@@ -48,11 +48,11 @@ namespace LorlaRel.NDK
         ///   TSQLConnection connection object or nil if not assigned
         /// </returns>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected internal Elrevia.Vcl.TSQLConnection getSharedConnection (
+        protected internal Borland.Vcl.TSQLConnection getSharedConnection (
         
         )
 		{
-		  { Elrevia.Vcl.TSQLConnection goRET_ = (oGisDB as DRAROVEL_DbDbx).SharedConnection;return goRET_;}  
+		  { Borland.Vcl.TSQLConnection goRET_ = (oGisDB as DRAROVEL_DbDbx).SharedConnection;return goRET_;}  
 		}
 
         /// <summary>
@@ -217,7 +217,7 @@ namespace LorlaRel.NDK
           oGisDB.sqlTableOpenWrite(_id,prepareUpdateCommand(_table,_uidCol))
               ;
           oGisDB.sqlTableSetField(_id,_uidCol,
-                                  Elrevia.Vcl.VariantHelper.op_Implicit(_uidVal)              ,
+                                  Borland.Vcl.VariantHelper.op_Implicit(_uidVal)              ,
                                   1);
         }
 
@@ -249,7 +249,7 @@ namespace LorlaRel.NDK
           object predefinedArgument_1;
 
           int[] _highs = new int[2]{0, _shp.GeometrySize + 4}; 
-          gdoA = Elrevia.Vcl.Units.Variants.VarArrayCreate(_highs,17)
+          gdoA = Borland.Vcl.Units.Variants.VarArrayCreate(_highs,17)
                    ;
           // convert _type
           switch ( (byte)(_shp.ShapeType))
@@ -306,7 +306,7 @@ namespace LorlaRel.NDK
             System.Array.Copy(_shp.Parts ,0,pd,4    ,s);
             System.Array.Copy(_shp.Points,0,pd,s + 4,n);
 
-            gdoA = Elrevia.Vcl.OleVariantHelper.op_Implicit(pd);
+            gdoA = Borland.Vcl.OleVariantHelper.op_Implicit(pd);
           }
           else
           {
@@ -324,11 +324,11 @@ namespace LorlaRel.NDK
             }          
             System.Array.Copy(_shp.Points,0,pd,4,n);
 
-            gdoA = Elrevia.Vcl.OleVariantHelper.op_Implicit(pd);
+            gdoA = Borland.Vcl.OleVariantHelper.op_Implicit(pd);
           }
           oGisDB.sqlTableSetGeometry(_id,_name,gdoA,null);
           // Drops this method's reference to the byte array once the driver has been given it.
-          gdoA = Elrevia.Vcl.Units.Variants.Unassigned();
+          gdoA = Borland.Vcl.Units.Variants.Unassigned();
         }
 
         /// <summary>
@@ -378,7 +378,7 @@ namespace LorlaRel.NDK
         ///   unique shape ID
         /// </returns>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [return: Elrevia.Vcl.OleVariant]
+        [return: Borland.Vcl.OleVariant]
         protected internal override object sqlQueryGetGEOUID (
               [In] int _cursor
         )
@@ -426,7 +426,7 @@ namespace LorlaRel.NDK
         ///   if _shape is not a valid
         /// </returns>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [return: Elrevia.Vcl.Variant]
+        [return: Borland.Vcl.Variant]
         protected internal override object getBindedFieldInternal (
               [In] object _shape,
               [In] int _field,
@@ -438,7 +438,7 @@ namespace LorlaRel.NDK
           bool fetch ;
 
           // Returns Unassigned when _shape is null or not a DRAROVEL_Shape.
-          res = Elrevia.Vcl.Units.Variants.Unassigned();
+          res = Borland.Vcl.Units.Variants.Unassigned();
           shp = (_shape as DRAROVEL_Shape);
           
           if (shp != null)
@@ -532,12 +532,12 @@ namespace LorlaRel.NDK
         ///   gisException if shared connection object is already set
         ///</value>
         [Browsable(false)]        
-        public Elrevia.Vcl.TSQLConnection SharedConnection
+        public Borland.Vcl.TSQLConnection SharedConnection
         {
           [MethodImpl(MethodImplOptions.NoInlining)]
           get 
           {
-            { Elrevia.Vcl.TSQLConnection goRET_ = getSharedConnection();return goRET_;}
+            { Borland.Vcl.TSQLConnection goRET_ = getSharedConnection();return goRET_;}
            
           }
           [MethodImpl(MethodImplOptions.NoInlining)]

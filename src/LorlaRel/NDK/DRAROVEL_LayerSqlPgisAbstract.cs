@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 
-using Elrevia.Vcl;
+using Borland.Vcl;
 
 using System.Runtime.InteropServices;
 
@@ -9,7 +9,7 @@ using System.Reflection;
 
 namespace LorlaRel.NDK
 {
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerSqlPgis")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisLayerSqlPgis")]
 	public abstract class DRAROVEL_LayerSqlPgisAbstract : DRAROVEL_LayerVectorSqlAbstract
 	{
 		#region Consts and local variables
@@ -130,7 +130,7 @@ namespace LorlaRel.NDK
 		protected internal string nameColumnGeometry ;
 		protected internal string geometryFieldCast ;
 		protected internal bool isDe9iOnServerSide ;
-		protected internal Elrevia.Vcl.TFormatSettings formatSettings ;
+		protected internal Borland.Vcl.TFormatSettings formatSettings ;
 		protected internal string nameTable ;
 		protected internal int srId ;
 		protected internal string columnsNames ;
@@ -187,7 +187,7 @@ namespace LorlaRel.NDK
 		/// <returns>
 		/// UID geometry
 		/// </returns>
-		[return: Elrevia.Vcl.OleVariant]
+		[return: Borland.Vcl.OleVariant]
 		internal protected abstract object sqlQueryGetGEOUID(
 																															[System.Runtime.InteropServices.In]                                                     
 											 int _cursor
@@ -312,7 +312,7 @@ namespace LorlaRel.NDK
 		internal protected override string getTable()
 		{
 			string result ;
-			if ( Elrevia.Delphi.Units.System.CompareStrings( strSchema , "" ) != 0 )
+			if ( Borland.Delphi.Units.System.CompareStrings( strSchema , "" ) != 0 )
 			{
 				result = strSchema + Strings.ResourceStrings.ResolveString( 512872 ) + strName;
 			}
@@ -336,7 +336,7 @@ namespace LorlaRel.NDK
 		internal protected override string getViewFeatures()
 		{
 			string result ;
-			if ( Elrevia.Delphi.Units.System.CompareStrings( FViewFeatures , "" ) != 0 )
+			if ( Borland.Delphi.Units.System.CompareStrings( FViewFeatures , "" ) != 0 )
 			{
 				result = FViewFeatures;
 			}
@@ -364,7 +364,7 @@ namespace LorlaRel.NDK
 		{
 			hourglassShake() ;
 
-			int uid = Elrevia.Vcl.OleVariantHelper.op_Implicit(sqlQueryGetGEOUID(_cursor)) ;
+			int uid = Borland.Vcl.OleVariantHelper.op_Implicit(sqlQueryGetGEOUID(_cursor)) ;
 
 			DRAROVEL_ShapeType shpType = DRAROVEL_ShapeType.gisShapeTypeUnknown ;
 
@@ -390,7 +390,7 @@ namespace LorlaRel.NDK
 		/// array of bytes holding WKB
 		/// </returns>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[return: Elrevia.Vcl.OleVariant]
+		[return: Borland.Vcl.OleVariant]
 		internal protected object  exportToWkbHex(
 														[System.Runtime.InteropServices.In]                         
 														DRAROVEL_Shape _shp,
@@ -399,7 +399,7 @@ namespace LorlaRel.NDK
 													)
 		{
 			object data = null ;
-			object result = Elrevia.Vcl.Units.Variants.Unassigned() ;
+			object result = Borland.Vcl.Units.Variants.Unassigned() ;
 
 			try
 			{
@@ -409,13 +409,13 @@ namespace LorlaRel.NDK
 				if ( !_toHex )
 				{
 					result = wkb;
-					Elrevia.Delphi.Units.System.ExceptionObject = null;
+					Borland.Delphi.Units.System.ExceptionObject = null;
 				}
 				else
 				{                    
 					int first = 0;
 					int i;
-					stop = Elrevia.Vcl.Units.Variants.VarArrayHighBound(wkb, 1);
+					stop = Borland.Vcl.Units.Variants.VarArrayHighBound(wkb, 1);
 					i = first;
 					if (stop >= i)
 					{
@@ -425,8 +425,8 @@ namespace LorlaRel.NDK
 							string hex;
 							int[] indices = new int[1];
 							indices[0] = i;
-							hex = Elrevia.Vcl.Units.SysUtils.IntToHex(Elrevia.Vcl.OleVariantHelper.op_Implicit(Elrevia.Vcl.OleVariantHelper.get_Items(wkb, indices)), 2);
-							result = Elrevia.Vcl.OleVariantHelper.op_Implicit( string.Concat( Elrevia.Vcl.OleVariantHelper.op_Implicit( result ), hex ) ) ;
+							hex = Borland.Vcl.Units.SysUtils.IntToHex(Borland.Vcl.OleVariantHelper.op_Implicit(Borland.Vcl.OleVariantHelper.get_Items(wkb, indices)), 2);
+							result = Borland.Vcl.OleVariantHelper.op_Implicit( string.Concat( Borland.Vcl.OleVariantHelper.op_Implicit( result ), hex ) ) ;
 							i = i + 1;
 						}
 						while ( i != stop );
@@ -437,9 +437,9 @@ namespace LorlaRel.NDK
 					
 			catch ( Exception exp )
 			{
-				Elrevia.Delphi.Units.System.ExceptionObject = exp;
-				result = Elrevia.Vcl.Units.Variants.Unassigned();
-				Elrevia.Delphi.Units.System.ExceptionObject = null;
+				Borland.Delphi.Units.System.ExceptionObject = exp;
+				result = Borland.Vcl.Units.Variants.Unassigned();
+				Borland.Delphi.Units.System.ExceptionObject = null;
 			}
 
 			return result;
@@ -460,10 +460,10 @@ namespace LorlaRel.NDK
 		/// converted WKB line 
 		/// </returns>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[return: Elrevia.Vcl.OleVariant]
+		[return: Borland.Vcl.OleVariant]
 		internal protected virtual object  readGeometry(
 															 [System.Runtime.InteropServices.In]                            
-															 [Elrevia.Vcl.OleVariant]						object _data,
+															 [Borland.Vcl.OleVariant]						object _data,
 															 [System.Runtime.InteropServices.In]                            
 															 bool _isText
 														)
@@ -472,14 +472,14 @@ namespace LorlaRel.NDK
 
 			if ( _isText )
 			{
-				result = Elrevia.Vcl.Units.Variants.Unassigned() ;
+				result = Borland.Vcl.Units.Variants.Unassigned() ;
 
 				try
 				{
 					int len ;
 					byte[] wkb ;
 					byte[] data ;
-					string text = Elrevia.Vcl.OleVariantHelper.op_Implicit( _data ) ;
+					string text = Borland.Vcl.OleVariantHelper.op_Implicit( _data ) ;
 					int textLength ;
 					if ( text == null )
 					{
@@ -494,17 +494,17 @@ namespace LorlaRel.NDK
 					int[] bounds = new int[2];
 					bounds[0] = 0;
 					bounds[1] = len;
-					result = Elrevia.Vcl.Units.Variants.VarArrayCreate(bounds, 17) ;
+					result = Borland.Vcl.Units.Variants.VarArrayCreate(bounds, 17) ;
 					wkb = result as byte[] ;
 					data = System.Text.Encoding.ASCII.GetBytes( text ?? "" );
-					Elrevia.Vcl.Units.Classes.HexToBin( data, 0, wkb, 0, len);
+					Borland.Vcl.Units.Classes.HexToBin( data, 0, wkb, 0, len);
 				}
 					
 				catch ( Exception exp )
 				{
-					Elrevia.Delphi.Units.System.ExceptionObject = exp;
-					result = Elrevia.Vcl.Units.Variants.Unassigned();
-					Elrevia.Delphi.Units.System.ExceptionObject = null;
+					Borland.Delphi.Units.System.ExceptionObject = exp;
+					result = Borland.Vcl.Units.Variants.Unassigned();
+					Borland.Delphi.Units.System.ExceptionObject = null;
 				}
 			}
 			else
@@ -530,7 +530,7 @@ namespace LorlaRel.NDK
 		/// returns PostGIS geometry column value
 		/// </returns>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[return: Elrevia.Vcl.OleVariant]
+		[return: Borland.Vcl.OleVariant]
 		internal protected object  writeGeometry(
 														[System.Runtime.InteropServices.In]                         
 														DRAROVEL_Shape _shp,
@@ -724,7 +724,7 @@ namespace LorlaRel.NDK
 														   [System.Runtime.InteropServices.In]                            
 														   string _table,
 														   [System.Runtime.InteropServices.In]                            
-														   Elrevia.Vcl.TStrings _params
+														   Borland.Vcl.TStrings _params
 													   )
 		{
 			_params.Clear();
@@ -785,12 +785,12 @@ namespace LorlaRel.NDK
 						&& ( !FieldInfo( i ).FileFormat )
 						&& ( !FieldInfo( i ).Temporary ) )
 					{
-						if ( Elrevia.Delphi.Units.System.CompareStrings( columnNames , "" ) != 0 )
+						if ( Borland.Delphi.Units.System.CompareStrings( columnNames , "" ) != 0 )
 						{
 							columnNames = columnNames + Strings.ResourceStrings.ResolveString( 521722 );
 						}
 						columnNames = columnNames + FieldInfo( i ).ExportName;
-						if ( Elrevia.Delphi.Units.System.CompareStrings( values , "" ) != 0 )
+						if ( Borland.Delphi.Units.System.CompareStrings( values , "" ) != 0 )
 						{
 							values = values + Strings.ResourceStrings.ResolveString( 521728 );
 						}
@@ -802,7 +802,7 @@ namespace LorlaRel.NDK
 
 			}
 
-			result = Elrevia.Vcl.Units.SysUtils.Format( getCmd( 38 ), new object[] {_table, columnNames, values} );
+			result = Borland.Vcl.Units.SysUtils.Format( getCmd( 38 ), new object[] {_table, columnNames, values} );
 
 			return result;
 		} // prepareAppendCommand
@@ -826,7 +826,7 @@ namespace LorlaRel.NDK
 															   [System.Runtime.InteropServices.In]                            
 															   string _table,
 															   [System.Runtime.InteropServices.In]                            
-															   Elrevia.Vcl.TStrings _params
+															   Borland.Vcl.TStrings _params
 														   )
 		{
 			int i, stop;
@@ -842,12 +842,12 @@ namespace LorlaRel.NDK
 				stop = stop + 1;
 				do
 				{
-					if ( Elrevia.Delphi.Units.System.CompareStrings( columnNames , "" ) != 0 )
+					if ( Borland.Delphi.Units.System.CompareStrings( columnNames , "" ) != 0 )
 					{
 						columnNames = columnNames + Strings.ResourceStrings.ResolveString( 521740 );
 					}
 					columnNames = columnNames + _params[i];
-					if ( Elrevia.Delphi.Units.System.CompareStrings( values , "" ) != 0 )
+					if ( Borland.Delphi.Units.System.CompareStrings( values , "" ) != 0 )
 					{
 						values = values + Strings.ResourceStrings.ResolveString( 521746 );
 					}
@@ -858,7 +858,7 @@ namespace LorlaRel.NDK
 
 			}
 
-			result = Elrevia.Vcl.Units.SysUtils.Format( getCmd( 38 ), new object[] {_table, columnNames, values} );
+			result = Borland.Vcl.Units.SysUtils.Format( getCmd( 38 ), new object[] {_table, columnNames, values} );
 
 			return result;
 		} // prepareAppendCommandEx
@@ -901,7 +901,7 @@ namespace LorlaRel.NDK
 						&& ( !FieldInfo( i ).FileFormat )
 						&& ( !FieldInfo( i ).Temporary ) )
 					{
-						if ( Elrevia.Delphi.Units.System.CompareStrings( columnValues , "" ) != 0 )
+						if ( Borland.Delphi.Units.System.CompareStrings( columnValues , "" ) != 0 )
 						{
 							columnValues = columnValues + Strings.ResourceStrings.ResolveString( 521752 );
 						}
@@ -913,7 +913,7 @@ namespace LorlaRel.NDK
 
 			}
 
-			result = Elrevia.Vcl.Units.SysUtils.Format( getCmd( 34 ), new object[] {_table, columnValues, _column, _column} );
+			result = Borland.Vcl.Units.SysUtils.Format( getCmd( 34 ), new object[] {_table, columnValues, _column, _column} );
 
 			return result;
 		} // prepareUpdateCommand
@@ -937,7 +937,7 @@ namespace LorlaRel.NDK
 															   [System.Runtime.InteropServices.In]                            
 															   string _table,
 															   [System.Runtime.InteropServices.In]                            
-															   Elrevia.Vcl.TStrings _params
+															   Borland.Vcl.TStrings _params
 														   )
 		{
 			int i;
@@ -957,7 +957,7 @@ namespace LorlaRel.NDK
 					fi = FieldInfo( FindField( _params[i] ) ) ;
 					if ( !( fi != null && fi.FileFormat == true ) )
 					{
-						if ( Elrevia.Delphi.Units.System.CompareStrings( columnValues , "" ) != 0 )
+						if ( Borland.Delphi.Units.System.CompareStrings( columnValues , "" ) != 0 )
 						{
 							columnValues = columnValues + Strings.ResourceStrings.ResolveString( 521766 );
 						}
@@ -969,7 +969,7 @@ namespace LorlaRel.NDK
 
 			}
 
-			result = Elrevia.Vcl.Units.SysUtils.Format( getCmd( 33 ), new object[] {_table, columnValues, getCmdGEOUID(0), _params.get_Values(getCmdGEOUID(0))} );
+			result = Borland.Vcl.Units.SysUtils.Format( getCmd( 33 ), new object[] {_table, columnValues, getCmdGEOUID(0), _params.get_Values(getCmdGEOUID(0))} );
 
 			return result;
 		} // prepareUpdateCommandEx
@@ -997,13 +997,13 @@ namespace LorlaRel.NDK
 														)
 		{
 			string result ;
-			if ( Elrevia.Delphi.Units.System.CompareStrings( _filter , "" ) != 0 )
+			if ( Borland.Delphi.Units.System.CompareStrings( _filter , "" ) != 0 )
 			{
-				result = Elrevia.Vcl.Units.SysUtils.Format( getCmd( 16 ), new object[] {prepareColumnsNames(), _table, _filter} );
+				result = Borland.Vcl.Units.SysUtils.Format( getCmd( 16 ), new object[] {prepareColumnsNames(), _table, _filter} );
 			}
 			else
 			{
-				result = Elrevia.Vcl.Units.SysUtils.Format( getCmd( 15 ), new object[] {prepareColumnsNames(), _table} );
+				result = Borland.Vcl.Units.SysUtils.Format( getCmd( 15 ), new object[] {prepareColumnsNames(), _table} );
 			}
 
 			return result;
@@ -1027,13 +1027,13 @@ namespace LorlaRel.NDK
 													)
 		{
 			string result ;
-			if ( Elrevia.Delphi.Units.System.CompareStrings( nameColumnGID , "" ) == 0 )
+			if ( Borland.Delphi.Units.System.CompareStrings( nameColumnGID , "" ) == 0 )
 			{
-				result = Elrevia.Vcl.Units.SysUtils.Format( getCmd( 48 ), new object[] {getCmd( 63 ), _uid} );
+				result = Borland.Vcl.Units.SysUtils.Format( getCmd( 48 ), new object[] {getCmd( 63 ), _uid} );
 			}
 			else
 			{
-				result = Elrevia.Vcl.Units.SysUtils.Format( getCmd( 48 ), new object[] {nameColumnGID, _uid} );
+				result = Borland.Vcl.Units.SysUtils.Format( getCmd( 48 ), new object[] {nameColumnGID, _uid} );
 			}
 
 			return result;
@@ -1051,9 +1051,9 @@ namespace LorlaRel.NDK
 		internal protected  string prepareColumnsNames()
 		{
 			string result ;
-			if ( Elrevia.Delphi.Units.System.CompareStrings( columnsNames , "" ) == 0 )
+			if ( Borland.Delphi.Units.System.CompareStrings( columnsNames , "" ) == 0 )
 			{
-				oGisDB.sqlQueryOpen( Elrevia.Vcl.Units.SysUtils.Format( getCmd( 18 ), new object[] {strSchema, strName} ), 0 );
+				oGisDB.sqlQueryOpen( Borland.Vcl.Units.SysUtils.Format( getCmd( 18 ), new object[] {strSchema, strName} ), 0 );
 				try
 				{
 					columnsNames = "";
@@ -1061,12 +1061,12 @@ namespace LorlaRel.NDK
 					{
 						while ( !oGisDB.sqlQueryEof( 0 ) )
 						{
-							columnsNames = Elrevia.Vcl.VariantHelper.op_Implicit( Elrevia.Vcl.VariantHelper.op_Addition( Elrevia.Vcl.VariantHelper.op_Implicit( columnsNames ), oGisDB.sqlQueryGetField( getCmd( 56 ), 0 ) ) );
+							columnsNames = Borland.Vcl.VariantHelper.op_Implicit( Borland.Vcl.VariantHelper.op_Addition( Borland.Vcl.VariantHelper.op_Implicit( columnsNames ), oGisDB.sqlQueryGetField( getCmd( 56 ), 0 ) ) );
 							oGisDB.sqlQueryMoveNext( 0 );
 							
 							if ( !oGisDB.sqlQueryEof( 0 ) )
 							{
-								if ( Elrevia.Delphi.Units.System.CompareStrings( columnsNames , "" ) != 0 )
+								if ( Borland.Delphi.Units.System.CompareStrings( columnsNames , "" ) != 0 )
 								{
 									columnsNames = columnsNames + Strings.ResourceStrings.ResolveString( 521778 );
 								}
@@ -1076,14 +1076,14 @@ namespace LorlaRel.NDK
 						
 					catch ( Exception e )
 					{
-						Elrevia.Delphi.Units.System.ExceptionObject = e;
+						Borland.Delphi.Units.System.ExceptionObject = e;
 						columnsNames = getCmd( 63 );
-						Elrevia.Delphi.Units.System.ExceptionObject = null;
+						Borland.Delphi.Units.System.ExceptionObject = null;
 					}
 				}
 				finally
 				{
-					if ( Elrevia.Delphi.Units.System.CompareStrings( columnsNames , "" ) == 0 )
+					if ( Borland.Delphi.Units.System.CompareStrings( columnsNames , "" ) == 0 )
 					{
 						columnsNames = getCmd( 63 );
 					}
@@ -1106,7 +1106,7 @@ namespace LorlaRel.NDK
 			initializeConnect( true );
 
 			geometryFieldCast = FSQLParameters.get_Values( Strings.ResourceStrings.ResolveString( 521784 ) ) == null ? "" : FSQLParameters.get_Values( Strings.ResourceStrings.ResolveString( 521784 ) ).ToUpper();
-			isDe9iOnServerSide = Elrevia.Delphi.Units.System.CompareStrings( FSQLParameters.get_Values( Strings.ResourceStrings.ResolveString( 521822 ) ) == null ? "" : FSQLParameters.get_Values( Strings.ResourceStrings.ResolveString( 521822 ) ).ToUpper() , Strings.ResourceStrings.ResolveString( 521868 ) == null ? "" : Strings.ResourceStrings.ResolveString( 521884 ).ToUpper() ) == 0;
+			isDe9iOnServerSide = Borland.Delphi.Units.System.CompareStrings( FSQLParameters.get_Values( Strings.ResourceStrings.ResolveString( 521822 ) ) == null ? "" : FSQLParameters.get_Values( Strings.ResourceStrings.ResolveString( 521822 ) ).ToUpper() , Strings.ResourceStrings.ResolveString( 521868 ) == null ? "" : Strings.ResourceStrings.ResolveString( 521884 ).ToUpper() ) == 0;
 
 			if ( !oGisDB.IsPostgreSQL )
 			{
@@ -1121,7 +1121,7 @@ namespace LorlaRel.NDK
 			srId = -1;
 
 			string path ;
-			if ( Elrevia.Delphi.Units.System.CompareStrings( Path , "" ) != 0 )
+			if ( Borland.Delphi.Units.System.CompareStrings( Path , "" ) != 0 )
 			{
 				path = LorlaRel.NDK.Units.GisDefs.GetFilePath( LorlaRel.NDK.Units.GisDefs.GetPathAbsolute( "", Path ) ) ;
 			}
@@ -1130,10 +1130,10 @@ namespace LorlaRel.NDK
 				path = "";
 			}
 			string curDir = "";
-			if ( Elrevia.Delphi.Units.System.CompareStrings( path , "" ) != 0 && System.IO.Directory.Exists( path ) )
+			if ( Borland.Delphi.Units.System.CompareStrings( path , "" ) != 0 && System.IO.Directory.Exists( path ) )
 			{
-				Elrevia.Delphi.Units.System.GetCurrentDirString( 0, ref curDir );
-				Elrevia.Delphi.Units.System.ChDir(path);
+				Borland.Delphi.Units.System.GetCurrentDirString( 0, ref curDir );
+				Borland.Delphi.Units.System.ChDir(path);
 			}
 
 			try
@@ -1143,38 +1143,38 @@ namespace LorlaRel.NDK
 					sqlConnect() ;
 					try
 					{
-						oGisDB.sqlQueryOpen( Elrevia.Vcl.Units.SysUtils.Format( getCmd( 7 ), new object[] {strCatalog, strSchema, strName} ), 0 );
+						oGisDB.sqlQueryOpen( Borland.Vcl.Units.SysUtils.Format( getCmd( 7 ), new object[] {strCatalog, strSchema, strName} ), 0 );
 						if ( !oGisDB.sqlQueryEof( 0 ) )
 						{
-							nameColumnGeometry = Elrevia.Vcl.VariantHelper.op_Implicit( oGisDB.sqlQueryGetField( getCmd( 60 ), 0 ) );
-							nameTable = Elrevia.Vcl.VariantHelper.op_Implicit( oGisDB.sqlQueryGetField( getCmd( 61 ), 0 ) );
-							srId = Elrevia.Vcl.VariantHelper.op_Implicit( oGisDB.sqlQueryGetField( getCmd( 68 ), 0 ) );
+							nameColumnGeometry = Borland.Vcl.VariantHelper.op_Implicit( oGisDB.sqlQueryGetField( getCmd( 60 ), 0 ) );
+							nameTable = Borland.Vcl.VariantHelper.op_Implicit( oGisDB.sqlQueryGetField( getCmd( 61 ), 0 ) );
+							srId = Borland.Vcl.VariantHelper.op_Implicit( oGisDB.sqlQueryGetField( getCmd( 68 ), 0 ) );
 						}
 						oGisDB.sqlQueryClose( 0 ) ;
 					}
 						
 					catch ( Exception err )
 					{
-						Elrevia.Delphi.Units.System.ExceptionObject = err;
-						Elrevia.Delphi.Units.System.ExceptionObject = null;
+						Borland.Delphi.Units.System.ExceptionObject = err;
+						Borland.Delphi.Units.System.ExceptionObject = null;
 					}
 					updateDialectList( Strings.ResourceStrings.ResolveString( 521916 ), nameColumnGeometry ) ;
 
-					if ( Elrevia.Delphi.Units.System.CompareStrings( geometryFieldCast , Strings.ResourceStrings.ResolveString( 521926 ) == null ? "" : Strings.ResourceStrings.ResolveString( 521942 ).ToUpper() ) == 0 )
+					if ( Borland.Delphi.Units.System.CompareStrings( geometryFieldCast , Strings.ResourceStrings.ResolveString( 521926 ) == null ? "" : Strings.ResourceStrings.ResolveString( 521942 ).ToUpper() ) == 0 )
 					{
 						updateDialectList( Strings.ResourceStrings.ResolveString( 521958 ), Strings.ResourceStrings.ResolveString( 521978 ) );
 						updateDialectList( Strings.ResourceStrings.ResolveString( 521998 ), "" );
 					}
-					else if ( Elrevia.Delphi.Units.System.CompareStrings( geometryFieldCast , Strings.ResourceStrings.ResolveString( 522028 ) == null ? "" : Strings.ResourceStrings.ResolveString( 522040 ).ToUpper() ) == 0 )
+					else if ( Borland.Delphi.Units.System.CompareStrings( geometryFieldCast , Strings.ResourceStrings.ResolveString( 522028 ) == null ? "" : Strings.ResourceStrings.ResolveString( 522040 ).ToUpper() ) == 0 )
 					{
 						updateDialectList( Strings.ResourceStrings.ResolveString( 522052 ), Strings.ResourceStrings.ResolveString( 522072 ) );
 						updateDialectList( Strings.ResourceStrings.ResolveString( 522088 ), "" );
 					}
-					else if ( Elrevia.Delphi.Units.System.CompareStrings( geometryFieldCast , Strings.ResourceStrings.ResolveString( 522118 ) == null ? "" : Strings.ResourceStrings.ResolveString( 522130 ).ToUpper() ) == 0 )
+					else if ( Borland.Delphi.Units.System.CompareStrings( geometryFieldCast , Strings.ResourceStrings.ResolveString( 522118 ) == null ? "" : Strings.ResourceStrings.ResolveString( 522130 ).ToUpper() ) == 0 )
 					{
 						updateDialectList( Strings.ResourceStrings.ResolveString( 522142 ), Strings.ResourceStrings.ResolveString( 522162 ) );
 						updateDialectList( Strings.ResourceStrings.ResolveString( 522174 ), Strings.ResourceStrings.ResolveString( 522204 ) );
-						Elrevia.Vcl.Units.SysUtils.GetLocaleFormatSettings( Elrevia.Vcl.Units.SysUtils.SysLocale.DefaultLCID, ref formatSettings );
+						Borland.Vcl.Units.SysUtils.GetLocaleFormatSettings( Borland.Vcl.Units.SysUtils.SysLocale.DefaultLCID, ref formatSettings );
 					}
 					else
 					{
@@ -1188,23 +1188,23 @@ namespace LorlaRel.NDK
 				catch ( Exception exp )
 				{
 					Exception err;
-					Elrevia.Delphi.Units.System.ExceptionObject = exp;
+					Borland.Delphi.Units.System.ExceptionObject = exp;
 					err = exp;
-					if ( Elrevia.Delphi.Units.System.CompareStrings( Path , "" ) == 0 )
+					if ( Borland.Delphi.Units.System.CompareStrings( Path , "" ) == 0 )
 					{
-						throw new EGIS_Exception( LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_LAYERSQLERROR, Elrevia.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString( 522292 ), new object[] {Table, err.Message} ), 0 );
+						throw new EGIS_Exception( LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_LAYERSQLERROR, Borland.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString( 522292 ), new object[] {Table, err.Message} ), 0 );
 					}
 					else
 					{
-						throw new EGIS_Exception( LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_LAYERSQLERROR, Elrevia.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString( 522308 ), new object[] {LorlaRel.NDK.Units.GisDefs.GetSafeSQLPath( Path ), err.Message} ), 0 );
+						throw new EGIS_Exception( LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_LAYERSQLERROR, Borland.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString( 522308 ), new object[] {LorlaRel.NDK.Units.GisDefs.GetSafeSQLPath( Path ), err.Message} ), 0 );
 					}
 				}
 			}
 			finally
 			{
-				if ( Elrevia.Delphi.Units.System.CompareStrings( curDir , "" ) != 0 )
+				if ( Borland.Delphi.Units.System.CompareStrings( curDir , "" ) != 0 )
 				{
-					Elrevia.Delphi.Units.System.ChDir(curDir);
+					Borland.Delphi.Units.System.ChDir(curDir);
 				}
 			}
 		} // macroConnect
@@ -1263,8 +1263,8 @@ namespace LorlaRel.NDK
 				}
 				catch (Exception exp)
 				{
-					Elrevia.Delphi.Units.System.ExceptionObject = exp;
-					Elrevia.Delphi.Units.System.ExceptionObject = null;
+					Borland.Delphi.Units.System.ExceptionObject = exp;
+					Borland.Delphi.Units.System.ExceptionObject = null;
 				}
 
 				try
@@ -1273,8 +1273,8 @@ namespace LorlaRel.NDK
 				}
 				catch (Exception exp)
 				{
-					Elrevia.Delphi.Units.System.ExceptionObject = exp;
-					Elrevia.Delphi.Units.System.ExceptionObject = null;
+					Borland.Delphi.Units.System.ExceptionObject = exp;
+					Borland.Delphi.Units.System.ExceptionObject = null;
 				}
 			}
 			finally
@@ -1334,17 +1334,17 @@ namespace LorlaRel.NDK
 					break;
 			}
 			
-			oGisDB.sqlExec(Elrevia.Vcl.Units.SysUtils.Format(getCmd(29), new object[]{sT, strCatalog, strSchema, strName}));
+			oGisDB.sqlExec(Borland.Vcl.Units.SysUtils.Format(getCmd(29), new object[]{sT, strCatalog, strSchema, strName}));
 
 			try
 			{
-				oGisDB.sqlExec(Elrevia.Vcl.Units.SysUtils.Format(getCmd(30), new object[]{strName, nameColumnGeometry}));
-				oGisDB.sqlExec(Elrevia.Vcl.Units.SysUtils.Format(getCmd(31), new object[]{Table, ""}));
+				oGisDB.sqlExec(Borland.Vcl.Units.SysUtils.Format(getCmd(30), new object[]{strName, nameColumnGeometry}));
+				oGisDB.sqlExec(Borland.Vcl.Units.SysUtils.Format(getCmd(31), new object[]{Table, ""}));
 			}
 			catch (Exception exp)
 			{
-				Elrevia.Delphi.Units.System.ExceptionObject = exp;
-				Elrevia.Delphi.Units.System.ExceptionObject = null;
+				Borland.Delphi.Units.System.ExceptionObject = exp;
+				Borland.Delphi.Units.System.ExceptionObject = null;
 			}
 		} // macroMasterUpdate
 
@@ -1373,7 +1373,7 @@ namespace LorlaRel.NDK
 			oGisDB.sqlTransactRestructStart();
 			try
 			{
-				oGisDB.sqlExec(Elrevia.Vcl.Units.SysUtils.Format(getCmd(2), new object[]{strSchema, strName, strName}));
+				oGisDB.sqlExec(Borland.Vcl.Units.SysUtils.Format(getCmd(2), new object[]{strSchema, strName, strName}));
 
 				string T;
 				switch (_type)
@@ -1398,14 +1398,14 @@ namespace LorlaRel.NDK
 				int nD = 2;
 				try
 				{
-					oGisDB.sqlQueryOpen(Elrevia.Vcl.Units.SysUtils.Format(getCmd(17), new object[] {(object)getCmd(59), Strings.ResourceStrings.ResolveString(522564), (object)(CS.EPSG)}), 0);
+					oGisDB.sqlQueryOpen(Borland.Vcl.Units.SysUtils.Format(getCmd(17), new object[] {(object)getCmd(59), Strings.ResourceStrings.ResolveString(522564), (object)(CS.EPSG)}), 0);
 					if (!oGisDB.sqlQueryEof(0))
-						srId = Elrevia.Vcl.VariantHelper.op_Implicit(oGisDB.sqlQueryGetField(Strings.ResourceStrings.ResolveString(522586), 0));
+						srId = Borland.Vcl.VariantHelper.op_Implicit(oGisDB.sqlQueryGetField(Strings.ResourceStrings.ResolveString(522586), 0));
 				}
 				catch (Exception exp)
 				{
-					Elrevia.Delphi.Units.System.ExceptionObject = exp;
-					Elrevia.Delphi.Units.System.ExceptionObject = null;
+					Borland.Delphi.Units.System.ExceptionObject = exp;
+					Borland.Delphi.Units.System.ExceptionObject = null;
 				}
 
 				try
@@ -1414,20 +1414,20 @@ namespace LorlaRel.NDK
 					string fname = getCmd(64);
 					int cs = srId;
 					string scs = System.Convert.ToString(cs);
-					string parms = Elrevia.Vcl.Units.SysUtils.Format(parmsFormat, new object[]{strSchema, strName, fname, scs, T, (object)(nD)});
+					string parms = Borland.Vcl.Units.SysUtils.Format(parmsFormat, new object[]{strSchema, strName, fname, scs, T, (object)(nD)});
 					
 					oGisDB.sqlExec(parms);
 				}
 				catch (Exception exp)
 				{
-					Elrevia.Delphi.Units.System.ExceptionObject = exp;
+					Borland.Delphi.Units.System.ExceptionObject = exp;
 					macroMasterUpdate(_extent, _type, "");
-					Elrevia.Delphi.Units.System.ExceptionObject = null;
+					Borland.Delphi.Units.System.ExceptionObject = null;
 				}
 
 				try
 				{
-					oGisDB.sqlExec(Elrevia.Vcl.Units.SysUtils.Format(getCmd(5), new object[] {
+					oGisDB.sqlExec(Borland.Vcl.Units.SysUtils.Format(getCmd(5), new object[] {
 												strName,
 												nameColumnGeometry,
 												getTable(),
@@ -1436,8 +1436,8 @@ namespace LorlaRel.NDK
 				}
 				catch (Exception exp)
 				{
-					Elrevia.Delphi.Units.System.ExceptionObject = exp;
-					Elrevia.Delphi.Units.System.ExceptionObject = null;
+					Borland.Delphi.Units.System.ExceptionObject = exp;
+					Borland.Delphi.Units.System.ExceptionObject = null;
 				}
 			}
 			finally
@@ -1473,19 +1473,19 @@ namespace LorlaRel.NDK
 
 			try
 			{
-				nameLength = Elrevia.Vcl.Units.SysUtils.StrToInt( getCmd( 50 ) );
+				nameLength = Borland.Vcl.Units.SysUtils.StrToInt( getCmd( 50 ) );
 			}
 			catch ( Exception exp )
 			{
-				Elrevia.Delphi.Units.System.ExceptionObject = exp;
+				Borland.Delphi.Units.System.ExceptionObject = exp;
 				nameLength = 16 ;
-				Elrevia.Delphi.Units.System.ExceptionObject = null ;
+				Borland.Delphi.Units.System.ExceptionObject = null ;
 			}
 			int maxLength = nameLength ;
 			_layer.PrepareExportFieldNames( maxLength, ( !object.Equals( this, _layer ) ) ) ;
 
 			string tableName;
-			if (Elrevia.Delphi.Units.System.CompareStrings(nameTable, "") == 0)
+			if (Borland.Delphi.Units.System.CompareStrings(nameTable, "") == 0)
 				tableName = strName;
 			else
 				tableName = nameTable;
@@ -1511,12 +1511,12 @@ namespace LorlaRel.NDK
 							{
 								try
 								{
-									oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd( 39 ), new object[] {tableName, fn} ) );
+									oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd( 39 ), new object[] {tableName, fn} ) );
 								}
 								catch ( Exception exp )
 								{
-									Elrevia.Delphi.Units.System.ExceptionObject = exp;
-									Elrevia.Delphi.Units.System.ExceptionObject = null;
+									Borland.Delphi.Units.System.ExceptionObject = exp;
+									Borland.Delphi.Units.System.ExceptionObject = null;
 								}
 							}
 							else if (!fi.Saved || !object.Equals(_layer, this))
@@ -1530,46 +1530,46 @@ namespace LorlaRel.NDK
 										switch (fi.FieldType)
 										{
 											case DRAROVEL_FieldType.gisFieldTypeString:
-												oGisDB.sqlExec(Elrevia.Vcl.Units.SysUtils.Format(getCmd(40), new object[] {tableName, fn, (object)fi.NewWidth}));
+												oGisDB.sqlExec(Borland.Vcl.Units.SysUtils.Format(getCmd(40), new object[] {tableName, fn, (object)fi.NewWidth}));
 												break;
 											case DRAROVEL_FieldType.gisFieldTypeDate:
-												oGisDB.sqlExec(Elrevia.Vcl.Units.SysUtils.Format(getCmd(42), new object[] {tableName, fn}));
+												oGisDB.sqlExec(Borland.Vcl.Units.SysUtils.Format(getCmd(42), new object[] {tableName, fn}));
 												break;
 											case DRAROVEL_FieldType.gisFieldTypeBoolean:
-												oGisDB.sqlExec(Elrevia.Vcl.Units.SysUtils.Format(getCmd(43), new object[] {tableName, fn}));
+												oGisDB.sqlExec(Borland.Vcl.Units.SysUtils.Format(getCmd(43), new object[] {tableName, fn}));
 												break;
 
 											case DRAROVEL_FieldType.gisFieldTypeNumber:
 												if (fi.NewDecimal == 0)
 														if (fi.Width <= 9 )
-															oGisDB.sqlExec(Elrevia.Vcl.Units.SysUtils.Format(getCmd(44), new object[] {tableName, fn}));
+															oGisDB.sqlExec(Borland.Vcl.Units.SysUtils.Format(getCmd(44), new object[] {tableName, fn}));
 														else
-															oGisDB.sqlExec(Elrevia.Vcl.Units.SysUtils.Format(getCmd(45), new object[] {tableName, fn}));
+															oGisDB.sqlExec(Borland.Vcl.Units.SysUtils.Format(getCmd(45), new object[] {tableName, fn}));
 												else
-													oGisDB.sqlExec(Elrevia.Vcl.Units.SysUtils.Format(getCmd(46), new object[] {tableName, fn}));
+													oGisDB.sqlExec(Borland.Vcl.Units.SysUtils.Format(getCmd(46), new object[] {tableName, fn}));
 												break;
 
 											case DRAROVEL_FieldType.gisFieldTypeFloat:
-												oGisDB.sqlExec(Elrevia.Vcl.Units.SysUtils.Format(getCmd(46), new object[] {tableName, fn}));
+												oGisDB.sqlExec(Borland.Vcl.Units.SysUtils.Format(getCmd(46), new object[] {tableName, fn}));
 												break;
 
 											default:
 
 												throw new EGIS_Exception( LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_WRONGFIELD, "", 0 ) ;
 										}
-										Elrevia.Delphi.Units.System.ExceptionObject = null;
+										Borland.Delphi.Units.System.ExceptionObject = null;
 										break;
 									}
 
 									catch ( Exception err )
 									{
-										Elrevia.Delphi.Units.System.ExceptionObject = err;
-										fn = Elrevia.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString( 522598 ), new object[] {Elrevia.Delphi.Units.System.CopyStringPart(fn, 1, fw - 2), (object)j} ) ;
+										Borland.Delphi.Units.System.ExceptionObject = err;
+										fn = Borland.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString( 522598 ), new object[] {Borland.Delphi.Units.System.CopyStringPart(fn, 1, fw - 2), (object)j} ) ;
 										if ( j == 255 )
 										{
 											throw;
 										}
-										Elrevia.Delphi.Units.System.ExceptionObject = null;
+										Borland.Delphi.Units.System.ExceptionObject = null;
 									}
 									j = j + 1;
 								}
@@ -1582,7 +1582,7 @@ namespace LorlaRel.NDK
 							}
 							else
 							{
-								if ( Elrevia.Delphi.Units.System.CompareStrings( fi.NewName , fi.Name ) != 0 )
+								if ( Borland.Delphi.Units.System.CompareStrings( fi.NewName , fi.Name ) != 0 )
 								{
 									fi.NewName = fi.Name;
 									fi.ExportName = fi.Name;
@@ -1594,13 +1594,13 @@ namespace LorlaRel.NDK
 									{
 										try
 										{
-											oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd( 41 ), new object[] {tableName, fn, (object)fi.NewWidth} ) );
+											oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd( 41 ), new object[] {tableName, fn, (object)fi.NewWidth} ) );
 										}
 										catch ( Exception err )
 										{
-											Elrevia.Delphi.Units.System.ExceptionObject = err;
+											Borland.Delphi.Units.System.ExceptionObject = err;
 											fi.NewWidth = fi.Width;
-											Elrevia.Delphi.Units.System.ExceptionObject = null;
+											Borland.Delphi.Units.System.ExceptionObject = null;
 										}
 									}
 								}
@@ -1634,44 +1634,44 @@ namespace LorlaRel.NDK
 			{
 				try
 				{
-					oGisDB.sqlQueryOpen(Elrevia.Vcl.Units.SysUtils.Format(getCmd(7), new object[] {strCatalog, strSchema, strName}), 0);
+					oGisDB.sqlQueryOpen(Borland.Vcl.Units.SysUtils.Format(getCmd(7), new object[] {strCatalog, strSchema, strName}), 0);
 					if (!oGisDB.sqlQueryEof(0))
 					{
-						nameTable = Elrevia.Vcl.VariantHelper.op_Implicit(oGisDB.sqlQueryGetField(getCmd(61), 0));
-						nameColumnGeometry = Elrevia.Vcl.VariantHelper.op_Implicit(oGisDB.sqlQueryGetField(getCmd(60), 0));
+						nameTable = Borland.Vcl.VariantHelper.op_Implicit(oGisDB.sqlQueryGetField(getCmd(61), 0));
+						nameColumnGeometry = Borland.Vcl.VariantHelper.op_Implicit(oGisDB.sqlQueryGetField(getCmd(60), 0));
 					}
 					oGisDB.sqlQueryClose(0);
 				}
 				catch (Exception exp)
 				{
-					Elrevia.Delphi.Units.System.ExceptionObject = exp;
+					Borland.Delphi.Units.System.ExceptionObject = exp;
 					nameTable = "";
-					Elrevia.Delphi.Units.System.ExceptionObject = null;
+					Borland.Delphi.Units.System.ExceptionObject = null;
 				}
 
 				try
 				{
-					oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd( 4 ), new object[] {strSchema, strName, nameColumnGeometry} ) );
+					oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd( 4 ), new object[] {strSchema, strName, nameColumnGeometry} ) );
 				}
 				catch (Exception exp)
 				{
-					Elrevia.Delphi.Units.System.ExceptionObject = exp;
+					Borland.Delphi.Units.System.ExceptionObject = exp;
 
-					oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd( 28 ), new object[] {strCatalog, strSchema, strName} ) );
-					Elrevia.Delphi.Units.System.ExceptionObject = null;
+					oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd( 28 ), new object[] {strCatalog, strSchema, strName} ) );
+					Borland.Delphi.Units.System.ExceptionObject = null;
 				}
 
 				try
 				{
-					if (Elrevia.Delphi.Units.System.CompareStrings(nameTable,"") != 0)
+					if (Borland.Delphi.Units.System.CompareStrings(nameTable,"") != 0)
 					{
-						oGisDB.sqlExec(Elrevia.Vcl.Units.SysUtils.Format(getCmd(6), new object[] {strSchema, strName}));
+						oGisDB.sqlExec(Borland.Vcl.Units.SysUtils.Format(getCmd(6), new object[] {strSchema, strName}));
 					}
 				}
 				catch (Exception exp)
 				{
-					Elrevia.Delphi.Units.System.ExceptionObject = exp;
-					Elrevia.Delphi.Units.System.ExceptionObject = null;
+					Borland.Delphi.Units.System.ExceptionObject = exp;
+					Borland.Delphi.Units.System.ExceptionObject = null;
 				}
 			}
 			finally
@@ -1701,7 +1701,7 @@ namespace LorlaRel.NDK
 																 [System.Runtime.InteropServices.In]                            
 																 string _name,
 																 [System.Runtime.InteropServices.In]                            
-																 [Elrevia.Vcl.OleVariant]					object _val
+																 [Borland.Vcl.OleVariant]					object _val
 															 )
 		{
 			if (IsReadOnly)
@@ -1718,8 +1718,8 @@ namespace LorlaRel.NDK
 			}
 			catch (Exception exp)
 			{
-				Elrevia.Delphi.Units.System.ExceptionObject = exp;
-				Elrevia.Delphi.Units.System.ExceptionObject = null;
+				Borland.Delphi.Units.System.ExceptionObject = exp;
+				Borland.Delphi.Units.System.ExceptionObject = null;
 			}
 		} // macroTableSetField
 
@@ -1742,12 +1742,12 @@ namespace LorlaRel.NDK
 
 			try
 			{
-				oGisDB.sqlExec(Elrevia.Vcl.Units.SysUtils.Format(getCmd(27), new object[] {Table, nameColumnGID, (object)_uid}));
+				oGisDB.sqlExec(Borland.Vcl.Units.SysUtils.Format(getCmd(27), new object[] {Table, nameColumnGID, (object)_uid}));
 			}
 			catch (Exception exp)
 			{
-				Elrevia.Delphi.Units.System.ExceptionObject = exp;
-				Elrevia.Delphi.Units.System.ExceptionObject = null;
+				Borland.Delphi.Units.System.ExceptionObject = exp;
+				Borland.Delphi.Units.System.ExceptionObject = null;
 			}
 		} // macroShapeDelete
 
@@ -1796,13 +1796,13 @@ namespace LorlaRel.NDK
 							sqlTableOpenWrite(0, strName, nameColumnGID, uid) ;
 						}
 
-						if ( Elrevia.Delphi.Units.System.CompareStrings( nameColumnGID , "" ) == 0 )
+						if ( Borland.Delphi.Units.System.CompareStrings( nameColumnGID , "" ) == 0 )
 						{
-							macroTableSetField(0, getCmd(63), Elrevia.Vcl.OleVariantHelper.op_Implicit(uid));
+							macroTableSetField(0, getCmd(63), Borland.Vcl.OleVariantHelper.op_Implicit(uid));
 						}
 						else
 						{
-							macroTableSetField(0, nameColumnGID, Elrevia.Vcl.OleVariantHelper.op_Implicit(uid));
+							macroTableSetField(0, nameColumnGID, Borland.Vcl.OleVariantHelper.op_Implicit(uid));
 						}
 
 						// geometry
@@ -1831,14 +1831,14 @@ namespace LorlaRel.NDK
                                     switch ( fi.FieldType )
 									{
 										case DRAROVEL_FieldType.gisFieldTypeString:
-											if ( Elrevia.Vcl.Units.Variants.VarIsNull( value ) )
+											if ( Borland.Vcl.Units.Variants.VarIsNull( value ) )
 											{
 												macroTableSetField( 0, in_fi.NewName, value );
 											}
 											else
 											{
-													string text = Elrevia.Vcl.OleVariantHelper.op_Implicit( value ) ;
-													macroTableSetField( 0, in_fi.NewName, Elrevia.Vcl.OleVariantHelper.op_Implicit( text ) );
+													string text = Borland.Vcl.OleVariantHelper.op_Implicit( value ) ;
+													macroTableSetField( 0, in_fi.NewName, Borland.Vcl.OleVariantHelper.op_Implicit( text ) );
 											}
 											break;
 
@@ -1874,16 +1874,16 @@ namespace LorlaRel.NDK
 					catch ( Exception exp )
 					{
 						Exception tmp;
-						Elrevia.Delphi.Units.System.ExceptionObject = exp;
+						Borland.Delphi.Units.System.ExceptionObject = exp;
 						tmp = exp;
 						j = j - 1;
 						if ( j <= 0 )
 						{
 							throw;
 						}
-						Interop.NativeMethods.Sleep( (uint)Elrevia.Delphi.Units.System.Random( 10 ) );
+						Interop.NativeMethods.Sleep( (uint)Borland.Delphi.Units.System.Random( 10 ) );
 						lastUid = GetLastUid();
-						Elrevia.Delphi.Units.System.ExceptionObject = null;
+						Borland.Delphi.Units.System.ExceptionObject = null;
 					}
 				}
 				while ( j > 0 );
@@ -1907,19 +1907,19 @@ namespace LorlaRel.NDK
 		internal protected virtual int macroUidLast()
 		{
 			int result ;
-			oGisDB.sqlQueryOpen( Elrevia.Vcl.Units.SysUtils.Format( getCmd( 10 ), new object[] {Table} ), 0 );
+			oGisDB.sqlQueryOpen( Borland.Vcl.Units.SysUtils.Format( getCmd( 10 ), new object[] {Table} ), 0 );
 			try
 			{
 				try
 				{
-					result = Elrevia.Vcl.VariantHelper.op_Implicit( oGisDB.sqlQueryGetField( getCmd( 63 ), 0 ) );
+					result = Borland.Vcl.VariantHelper.op_Implicit( oGisDB.sqlQueryGetField( getCmd( 63 ), 0 ) );
 				}
 					
 				catch ( Exception err )
 				{
-					Elrevia.Delphi.Units.System.ExceptionObject = err;
+					Borland.Delphi.Units.System.ExceptionObject = err;
 					result = 0;
-					Elrevia.Delphi.Units.System.ExceptionObject = null;
+					Borland.Delphi.Units.System.ExceptionObject = null;
 				}
 			}
 			finally
@@ -1970,7 +1970,7 @@ namespace LorlaRel.NDK
 			try
 			{
 				lastAssigned = -1;
-				int nameLength = Elrevia.Vcl.Units.SysUtils.StrToInt( getCmd( 50 ) );
+				int nameLength = Borland.Vcl.Units.SysUtils.StrToInt( getCmd( 50 ) );
 				PrepareExportFieldNames( nameLength );
 				j = 999;
 				do
@@ -1990,13 +1990,13 @@ namespace LorlaRel.NDK
 						{
 							sqlTableAppend( 0, Table ) ;
 						}
-						if ( Elrevia.Delphi.Units.System.CompareStrings( nameColumnGID , "" ) == 0 )
+						if ( Borland.Delphi.Units.System.CompareStrings( nameColumnGID , "" ) == 0 )
 						{
-							macroTableSetField(0, getCmd(63), Elrevia.Vcl.OleVariantHelper.op_Implicit(lastAssigned));
+							macroTableSetField(0, getCmd(63), Borland.Vcl.OleVariantHelper.op_Implicit(lastAssigned));
 						}
 						else
 						{
-							macroTableSetField(0, nameColumnGID, Elrevia.Vcl.OleVariantHelper.op_Implicit(lastAssigned));
+							macroTableSetField(0, nameColumnGID, Borland.Vcl.OleVariantHelper.op_Implicit(lastAssigned));
 						}
 
 						int first = 0;
@@ -2010,7 +2010,7 @@ namespace LorlaRel.NDK
 								fi = FieldInfo( i );
 								if ( !fi.Deleted && !fi.FileFormat && !fi.Temporary )
 								{
-									macroTableSetField(0, fi.NewName, Elrevia.Vcl.Units.Variants.Unassigned() );
+									macroTableSetField(0, fi.NewName, Borland.Vcl.Units.Variants.Unassigned() );
 								}
 								i = i + 1;
 							}
@@ -2024,15 +2024,15 @@ namespace LorlaRel.NDK
 						
 					catch ( Exception exp )
 					{
-						Elrevia.Delphi.Units.System.ExceptionObject = exp;
+						Borland.Delphi.Units.System.ExceptionObject = exp;
 						j = j - 1;
 						if ( j <= 0 )
 						{
 							throw;
 						}
-						Interop.NativeMethods.Sleep( (uint)Elrevia.Delphi.Units.System.Random( 10 ) );
+						Interop.NativeMethods.Sleep( (uint)Borland.Delphi.Units.System.Random( 10 ) );
 						lastUid = GetLastUid();
-						Elrevia.Delphi.Units.System.ExceptionObject = null;
+						Borland.Delphi.Units.System.ExceptionObject = null;
 					}
 				}
 				while ( j > 0 );
@@ -2058,7 +2058,7 @@ namespace LorlaRel.NDK
 			i = FSQLDialectList.IndexOfName( _name );
 			if ( i != -1 )
 			{
-				if ( Elrevia.Delphi.Units.System.CompareStrings( _name , _value ) != 0 )
+				if ( Borland.Delphi.Units.System.CompareStrings( _name , _value ) != 0 )
 				{
 					FSQLDialectList.set_Strings( i, _name + Strings.ResourceStrings.ResolveString( 522614 ) + _value );
 				}
@@ -2067,7 +2067,7 @@ namespace LorlaRel.NDK
 					FSQLDialectList.Delete( i );
 				}
 			}
-			else if ( Elrevia.Delphi.Units.System.CompareStrings( _name , _value ) != 0 )
+			else if ( Borland.Delphi.Units.System.CompareStrings( _name , _value ) != 0 )
 			{
 				FSQLDialectList.Add( _name + Strings.ResourceStrings.ResolveString( 522620 ) + _value );
 			}
@@ -2082,7 +2082,7 @@ namespace LorlaRel.NDK
 				t_.ExecuteEx( TableConfig, ';', ' ' ) ;
 
 				// get layer name parameters
-				if ( t_.Result.Count == 0 || Elrevia.Delphi.Units.System.CompareStrings( t_.Result.get_Strings( 0 ) , "" ) == 0 )
+				if ( t_.Result.Count == 0 || Borland.Delphi.Units.System.CompareStrings( t_.Result.get_Strings( 0 ) , "" ) == 0 )
 				{
 					throw new EGIS_Exception( LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_BADPARAM, Strings.ResourceStrings.ResolveString( 522626 ), 0 ) ;
 				}
@@ -2100,7 +2100,7 @@ namespace LorlaRel.NDK
 						break;
 				}
 
-				if ( Elrevia.Delphi.Units.System.CompareStrings( strSchema , "" ) == 0 )
+				if ( Borland.Delphi.Units.System.CompareStrings( strSchema , "" ) == 0 )
 				{
 					strSchema = Strings.ResourceStrings.ResolveString( 522640 );
 				}
@@ -2132,7 +2132,7 @@ namespace LorlaRel.NDK
 		{
 			AddFieldInternal( _name, _type, _width, _decimal, _saved, _binary ) ;
 			
-			if ( Elrevia.Vcl.Units.SysUtils.CompareText( _name, _uidname ) == 0
+			if ( Borland.Vcl.Units.SysUtils.CompareText( _name, _uidname ) == 0
 				&& Fields.Count > 0 )
 			{
 				DRAROVEL_FieldInfo fi = FieldInfo( Fields.Count - 1 ) ;
@@ -2170,7 +2170,7 @@ namespace LorlaRel.NDK
 			need = true;
 			if ( !oGisDB.sqlQueryEof( _cursor ) )
 			{
-				if ( Elrevia.Vcl.OleVariantHelper.op_Equality( sqlQueryGetGEOUID( _cursor ), Elrevia.Vcl.OleVariantHelper.op_Implicit( _uid ) ) )
+				if ( Borland.Vcl.OleVariantHelper.op_Equality( sqlQueryGetGEOUID( _cursor ), Borland.Vcl.OleVariantHelper.op_Implicit( _uid ) ) )
 				{
 					need = false;
 				}
@@ -2178,7 +2178,7 @@ namespace LorlaRel.NDK
 			if ( need )
 			{
 				oGisDB.sqlQueryClose( _cursor );
-				oGisDB.sqlQueryOpen( Elrevia.Vcl.Units.SysUtils.Format( getCmd( 17 ), new object[] {Table, nameColumnGID, (object)_uid} ), _cursor );
+				oGisDB.sqlQueryOpen( Borland.Vcl.Units.SysUtils.Format( getCmd( 17 ), new object[] {Table, nameColumnGID, (object)_uid} ), _cursor );
 			}
 
 			result = need;
@@ -2187,7 +2187,7 @@ namespace LorlaRel.NDK
 		} // macroFetchRecord
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[return: Elrevia.Vcl.Variant]
+		[return: Borland.Vcl.Variant]
 		internal protected override object getFieldInternal(
 																 [System.Runtime.InteropServices.In]                            
 																 int _uid,
@@ -2209,14 +2209,14 @@ namespace LorlaRel.NDK
 					
 				catch ( Exception E )
 				{
-					Elrevia.Delphi.Units.System.ExceptionObject = E;
-					result = Elrevia.Vcl.Units.Variants.Unassigned();
-					Elrevia.Delphi.Units.System.ExceptionObject = null;
+					Borland.Delphi.Units.System.ExceptionObject = E;
+					result = Borland.Vcl.Units.Variants.Unassigned();
+					Borland.Delphi.Units.System.ExceptionObject = null;
 				}
 			}
 			else
 			{
-				result = Elrevia.Vcl.Units.Variants.Unassigned();
+				result = Borland.Vcl.Units.Variants.Unassigned();
 			}
 
 			return result;
@@ -2235,13 +2235,13 @@ namespace LorlaRel.NDK
 			base.setUp();
 			macroConnect();
 
-			oGisDB.sqlQueryOpen(Elrevia.Vcl.Units.SysUtils.Format(getCmd(7), new object[] {strCatalog, strSchema, strName}), 0);
+			oGisDB.sqlQueryOpen(Borland.Vcl.Units.SysUtils.Format(getCmd(7), new object[] {strCatalog, strSchema, strName}), 0);
 			object value ;
 			if ( oGisDB.sqlQueryEof( 0 ) )
 			{
 				 oGisDB.sqlQueryClose( 0 ) ;
 
-				oGisDB.sqlQueryOpen( Elrevia.Vcl.Units.SysUtils.Format( getCmd( 8 ), new object[] {strCatalog, strSchema, strName} ), 0 ) ;
+				oGisDB.sqlQueryOpen( Borland.Vcl.Units.SysUtils.Format( getCmd( 8 ), new object[] {strCatalog, strSchema, strName} ), 0 ) ;
 				if ( oGisDB.sqlQueryEof( 0 ) )
 				{
 					oGisDB.sqlQueryClose( 0 );
@@ -2249,34 +2249,34 @@ namespace LorlaRel.NDK
 				}
 			}
 			
-			if ( Elrevia.Vcl.VariantHelper.op_Inequality( oGisDB.sqlQueryGetField( getCmd( 70 ), 0 ), Elrevia.Vcl.VariantHelper.op_Implicit( (sbyte)( 2 ) ) ) )
+			if ( Borland.Vcl.VariantHelper.op_Inequality( oGisDB.sqlQueryGetField( getCmd( 70 ), 0 ), Borland.Vcl.VariantHelper.op_Implicit( (sbyte)( 2 ) ) ) )
 			{
 				throw new EGIS_Exception( Strings.ResourceStrings.ResolveString( 522656 ), "", 0 ) ;
 			}
 
 			try
 			{
-				string typeName = Elrevia.Vcl.VariantHelper.op_Implicit( oGisDB.sqlQueryGetField( getCmd( 57 ), 0 ) );
+				string typeName = Borland.Vcl.VariantHelper.op_Implicit( oGisDB.sqlQueryGetField( getCmd( 57 ), 0 ) );
 
 				string wt_;
 				wt_ = typeName == null ? "" : typeName.ToUpper();
-				if ( Elrevia.Delphi.Units.System.CompareStrings( wt_ , Strings.ResourceStrings.ResolveString( 522726 ) ) == 0 )
+				if ( Borland.Delphi.Units.System.CompareStrings( wt_ , Strings.ResourceStrings.ResolveString( 522726 ) ) == 0 )
 				{
 					DefaultShapeType = DRAROVEL_ShapeType.gisShapeTypePoint;
 				}
-				else if ( Elrevia.Delphi.Units.System.CompareStrings( wt_ , Strings.ResourceStrings.ResolveString( 522746 ) ) == 0 )
+				else if ( Borland.Delphi.Units.System.CompareStrings( wt_ , Strings.ResourceStrings.ResolveString( 522746 ) ) == 0 )
 				{
 					DefaultShapeType = DRAROVEL_ShapeType.gisShapeTypePoint;
 				}
-				else if ( Elrevia.Delphi.Units.System.CompareStrings( wt_ , Strings.ResourceStrings.ResolveString( 522760 ) ) == 0 )
+				else if ( Borland.Delphi.Units.System.CompareStrings( wt_ , Strings.ResourceStrings.ResolveString( 522760 ) ) == 0 )
 				{
 					DefaultShapeType = DRAROVEL_ShapeType.gisShapeTypeMultiPoint;
 				}
-				else if ( Elrevia.Delphi.Units.System.CompareStrings( wt_ , Strings.ResourceStrings.ResolveString( 522784 ) ) == 0 || Elrevia.Delphi.Units.System.CompareStrings( wt_ , Strings.ResourceStrings.ResolveString( 522808 ) ) == 0 )
+				else if ( Borland.Delphi.Units.System.CompareStrings( wt_ , Strings.ResourceStrings.ResolveString( 522784 ) ) == 0 || Borland.Delphi.Units.System.CompareStrings( wt_ , Strings.ResourceStrings.ResolveString( 522808 ) ) == 0 )
 				{
 					DefaultShapeType = DRAROVEL_ShapeType.gisShapeTypeArc;
 				}
-				else if ( Elrevia.Delphi.Units.System.CompareStrings( wt_ , Strings.ResourceStrings.ResolveString( 522842 ) ) == 0 || Elrevia.Delphi.Units.System.CompareStrings( wt_ , Strings.ResourceStrings.ResolveString( 522860 ) ) == 0 )
+				else if ( Borland.Delphi.Units.System.CompareStrings( wt_ , Strings.ResourceStrings.ResolveString( 522842 ) ) == 0 || Borland.Delphi.Units.System.CompareStrings( wt_ , Strings.ResourceStrings.ResolveString( 522860 ) ) == 0 )
 				{
 					DefaultShapeType = DRAROVEL_ShapeType.gisShapeTypePolygon;
 				}
@@ -2288,19 +2288,19 @@ namespace LorlaRel.NDK
 				
 			catch ( Exception exp )
 			{
-				Elrevia.Delphi.Units.System.ExceptionObject = exp;
+				Borland.Delphi.Units.System.ExceptionObject = exp;
 				DefaultShapeType = DRAROVEL_ShapeType.gisShapeTypePoint ;
-				Elrevia.Delphi.Units.System.ExceptionObject = null;
+				Borland.Delphi.Units.System.ExceptionObject = null;
 			}
 
 			nameColumnGID = getCmd(63);
-			nameColumnGeometry = Elrevia.Vcl.VariantHelper.op_Implicit( oGisDB.sqlQueryGetField( getCmd( 60 ), 0 ) );
-			nameTable = Elrevia.Vcl.VariantHelper.op_Implicit( oGisDB.sqlQueryGetField( getCmd( 61 ), 0 ) );
-			srId = Elrevia.Vcl.VariantHelper.op_Implicit( oGisDB.sqlQueryGetField( getCmd( 68 ), 0 ) );
+			nameColumnGeometry = Borland.Vcl.VariantHelper.op_Implicit( oGisDB.sqlQueryGetField( getCmd( 60 ), 0 ) );
+			nameTable = Borland.Vcl.VariantHelper.op_Implicit( oGisDB.sqlQueryGetField( getCmd( 61 ), 0 ) );
+			srId = Borland.Vcl.VariantHelper.op_Implicit( oGisDB.sqlQueryGetField( getCmd( 68 ), 0 ) );
 
 			value = oGisDB.sqlQueryGetField(getCmd(69), 0);
-			if (!Elrevia.Vcl.Units.Variants.VarIsNull(value) && !Elrevia.Vcl.Units.Variants.VarIsEmpty(value))
-				SetCSByWKT(Elrevia.Vcl.VariantHelper.op_Implicit(value));
+			if (!Borland.Vcl.Units.Variants.VarIsNull(value) && !Borland.Vcl.Units.Variants.VarIsEmpty(value))
+				SetCSByWKT(Borland.Vcl.VariantHelper.op_Implicit(value));
 
 			updateDialectList(Strings.ResourceStrings.ResolveString(522888 ), nameColumnGeometry);
 			prepareCommandList();
@@ -2309,40 +2309,40 @@ namespace LorlaRel.NDK
 
 			try
 			{
-				oGisDB.sqlQueryOpen(Elrevia.Vcl.Units.SysUtils.Format(getCmd(11), new object[] {nameColumnGeometry, Table}), 0);
+				oGisDB.sqlQueryOpen(Borland.Vcl.Units.SysUtils.Format(getCmd(11), new object[] {nameColumnGeometry, Table}), 0);
 				try
 				{
-					extent.XMin = Elrevia.Vcl.VariantHelper.op_Implicit(oGisDB.sqlQueryGetField(getCmd(52), 0));
+					extent.XMin = Borland.Vcl.VariantHelper.op_Implicit(oGisDB.sqlQueryGetField(getCmd(52), 0));
 				}
 				finally
 				{
 					oGisDB.sqlQueryClose(0);
 				}
 
-				oGisDB.sqlQueryOpen(Elrevia.Vcl.Units.SysUtils.Format(getCmd(13), new object[] {nameColumnGeometry, Table}), 0);
+				oGisDB.sqlQueryOpen(Borland.Vcl.Units.SysUtils.Format(getCmd(13), new object[] {nameColumnGeometry, Table}), 0);
 				try
 				{
-					extent.XMax = Elrevia.Vcl.VariantHelper.op_Implicit(oGisDB.sqlQueryGetField(getCmd(53), 0));
+					extent.XMax = Borland.Vcl.VariantHelper.op_Implicit(oGisDB.sqlQueryGetField(getCmd(53), 0));
 				}
 				finally
 				{
 					oGisDB.sqlQueryClose(0);
 				}
 
-				oGisDB.sqlQueryOpen(Elrevia.Vcl.Units.SysUtils.Format(getCmd(12), new object[] {nameColumnGeometry, Table}), 0);
+				oGisDB.sqlQueryOpen(Borland.Vcl.Units.SysUtils.Format(getCmd(12), new object[] {nameColumnGeometry, Table}), 0);
 				try
 				{
-					extent.YMin = Elrevia.Vcl.VariantHelper.op_Implicit(oGisDB.sqlQueryGetField(getCmd(54), 0));
+					extent.YMin = Borland.Vcl.VariantHelper.op_Implicit(oGisDB.sqlQueryGetField(getCmd(54), 0));
 				}
 				finally
 				{
 					oGisDB.sqlQueryClose(0);
 				}
 
-				oGisDB.sqlQueryOpen(Elrevia.Vcl.Units.SysUtils.Format(getCmd(14), new object[] {nameColumnGeometry, Table}), 0);
+				oGisDB.sqlQueryOpen(Borland.Vcl.Units.SysUtils.Format(getCmd(14), new object[] {nameColumnGeometry, Table}), 0);
 				try
 				{
-					extent.YMax = Elrevia.Vcl.VariantHelper.op_Implicit(oGisDB.sqlQueryGetField(getCmd(55), 0));
+					extent.YMax = Borland.Vcl.VariantHelper.op_Implicit(oGisDB.sqlQueryGetField(getCmd(55), 0));
 				}
 				finally
 				{
@@ -2354,12 +2354,12 @@ namespace LorlaRel.NDK
 				
 			catch ( Exception exp )
 			{
-				Elrevia.Delphi.Units.System.ExceptionObject = exp;
+				Borland.Delphi.Units.System.ExceptionObject = exp;
 				Extent = LorlaRel.NDK.Units.GisDefs.GisNoWorld();
-				Elrevia.Delphi.Units.System.ExceptionObject = null;
+				Borland.Delphi.Units.System.ExceptionObject = null;
 			}
 
-			oGisDB.sqlQueryOpen(Elrevia.Vcl.Units.SysUtils.Format(getCmd(16), new object[] {prepareColumnsNames(), Table, Elrevia.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(522898), new object[] {getCmdGEOUID(0)})}), 0);
+			oGisDB.sqlQueryOpen(Borland.Vcl.Units.SysUtils.Format(getCmd(16), new object[] {prepareColumnsNames(), Table, Borland.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(522898), new object[] {getCmdGEOUID(0)})}), 0);
 
 			// prepare field list for append
 			oGisDB.sqlQueryStructure(nameColumnGID, new DRAROVEL_OnLayerAddField(macroAddField));
@@ -2514,16 +2514,16 @@ namespace LorlaRel.NDK
 				cursorSql[_cursor].Candidate = null;
 
 				string uidColName;
-				if (cursorSql[_cursor].IsSearchingUid || Elrevia.Delphi.Units.System.CompareStrings(JoinPrimary,"") == 0 || Elrevia.Vcl.Units.SysUtils.CompareText(JoinPrimary, Strings.ResourceStrings.ResolveString(523092)) == 0 ||  Elrevia.Vcl.Units.SysUtils.CompareText(JoinPrimary, getCmdGEOUID(0)) == 0 || Elrevia.Vcl.Units.SysUtils.CompareText(JoinPrimary, getCmdGEOUID(1)) == 0 )
+				if (cursorSql[_cursor].IsSearchingUid || Borland.Delphi.Units.System.CompareStrings(JoinPrimary,"") == 0 || Borland.Vcl.Units.SysUtils.CompareText(JoinPrimary, Strings.ResourceStrings.ResolveString(523092)) == 0 ||  Borland.Vcl.Units.SysUtils.CompareText(JoinPrimary, getCmdGEOUID(0)) == 0 || Borland.Vcl.Units.SysUtils.CompareText(JoinPrimary, getCmdGEOUID(1)) == 0 )
 					uidColName = getCmdGEOUID(0);
 				else
 					uidColName = JoinPrimary;
 				
 				string nextCandGeom, nextCandDe9i;
 				int j, padCount;
-				if (isDe9iOnServerSide && _shape != null && Elrevia.Delphi.Units.System.CompareStrings(_de9i, "") != 0)
+				if (isDe9iOnServerSide && _shape != null && Borland.Delphi.Units.System.CompareStrings(_de9i, "") != 0)
 				{
-					nextCandGeom = Elrevia.Vcl.OleVariantHelper.op_Implicit(writeGeometry(_shape, true));
+					nextCandGeom = Borland.Vcl.OleVariantHelper.op_Implicit(writeGeometry(_shape, true));
 					nextCandDe9i = _de9i;
 
 					padCount = 9 - ( ( _de9i == null ) ? 0 : _de9i.Length );
@@ -2544,23 +2544,23 @@ namespace LorlaRel.NDK
 				
 				if (LorlaRel.NDK.Units.GisDefs.GisIsWholeWorld(cursorState[_cursor].RawExtent))
 				{
-					if ( Elrevia.Delphi.Units.System.CompareStrings( flt , "" ) == 0 || cursorSql[_cursor].HasSqlTokens )
+					if ( Borland.Delphi.Units.System.CompareStrings( flt , "" ) == 0 || cursorSql[_cursor].HasSqlTokens )
 					{
 						memGID = 0;
 
-						if (Elrevia.Delphi.Units.System.CompareStrings(nextCandGeom,"") != 0 && Elrevia.Delphi.Units.System.CompareStrings(nextCandDe9i,"") != 0)
+						if (Borland.Delphi.Units.System.CompareStrings(nextCandGeom,"") != 0 && Borland.Delphi.Units.System.CompareStrings(nextCandDe9i,"") != 0)
 						{
-							oGisDB.sqlQueryOpen(Elrevia.Vcl.Units.SysUtils.Format(getCmd(24), new object[] {
+							oGisDB.sqlQueryOpen(Borland.Vcl.Units.SysUtils.Format(getCmd(24), new object[] {
 																		columnsNames,
 																		Table,
-																		Elrevia.Vcl.Units.SysUtils.Format(getCmd(66), new object[] {nextCandGeom}),
+																		Borland.Vcl.Units.SysUtils.Format(getCmd(66), new object[] {nextCandGeom}),
 																		nextCandDe9i,
 																		nameColumnGID
 																	 }), _cursor);
 						}
 						else
 						{
-							oGisDB.sqlQueryOpen(Elrevia.Vcl.Units.SysUtils.Format(getCmd(23), new object[] {
+							oGisDB.sqlQueryOpen(Borland.Vcl.Units.SysUtils.Format(getCmd(23), new object[] {
 																		columnsNames,
 																		Table,
 																		nameColumnGID
@@ -2571,20 +2571,20 @@ namespace LorlaRel.NDK
 					{
 						memGID = 0;
 
-						if (Elrevia.Delphi.Units.System.CompareStrings(nextCandGeom,"") != 0 && Elrevia.Delphi.Units.System.CompareStrings(nextCandDe9i,"") != 0)
+						if (Borland.Delphi.Units.System.CompareStrings(nextCandGeom,"") != 0 && Borland.Delphi.Units.System.CompareStrings(nextCandDe9i,"") != 0)
 						{
-							oGisDB.sqlQueryOpen(Elrevia.Vcl.Units.SysUtils.Format(getCmd(26), new object[] {
+							oGisDB.sqlQueryOpen(Borland.Vcl.Units.SysUtils.Format(getCmd(26), new object[] {
 																		columnsNames,
 																		Table,
 																		flt,
-																		Elrevia.Vcl.Units.SysUtils.Format(getCmd(66), new object[] {nextCandGeom}),
+																		Borland.Vcl.Units.SysUtils.Format(getCmd(66), new object[] {nextCandGeom}),
 																		nextCandDe9i,
 																		uidColName
 																	 }), _cursor);
 						}
 						else
 						{
-							oGisDB.sqlQueryOpen(Elrevia.Vcl.Units.SysUtils.Format(getCmd(25), new object[] {
+							oGisDB.sqlQueryOpen(Borland.Vcl.Units.SysUtils.Format(getCmd(25), new object[] {
 																		columnsNames,
 																		Table,
 																		flt,
@@ -2597,30 +2597,30 @@ namespace LorlaRel.NDK
 				{
 					DRAROVEL_Extent secExtent = LorlaRel.NDK.Units.GisDefs.GisCommonExtent(cursorState[_cursor].Extent, LorlaRel.NDK.Units.GisDefs.GisExtent(-1e+37, -1e+37, 1e+37, 1e+37));
 
-		if ( Elrevia.Delphi.Units.System.CompareStrings( flt , "" ) == 0 || cursorSql[_cursor].HasSqlTokens )
+		if ( Borland.Delphi.Units.System.CompareStrings( flt , "" ) == 0 || cursorSql[_cursor].HasSqlTokens )
 		{
 					memGID = 0;
 
-					if ( Elrevia.Delphi.Units.System.CompareStrings( nextCandGeom , "" ) != 0 && Elrevia.Delphi.Units.System.CompareStrings( nextCandDe9i , "" ) != 0 )
+					if ( Borland.Delphi.Units.System.CompareStrings( nextCandGeom , "" ) != 0 && Borland.Delphi.Units.System.CompareStrings( nextCandDe9i , "" ) != 0 )
 					{
-						oGisDB.sqlQueryOpen( Elrevia.Vcl.Units.SysUtils.Format( getCmd( 20 ), new object[] {columnsNames, Table, LorlaRel.NDK.Units.GisDefs.DotFloatToStr(secExtent.XMin), LorlaRel.NDK.Units.GisDefs.DotFloatToStr(secExtent.YMin), LorlaRel.NDK.Units.GisDefs.DotFloatToStr(secExtent.XMax), LorlaRel.NDK.Units.GisDefs.DotFloatToStr(secExtent.YMax), (object)srId, Elrevia.Vcl.Units.SysUtils.Format( getCmd( 66 ), new object[] {nextCandGeom}), nextCandDe9i, nameColumnGID} ), _cursor );
+						oGisDB.sqlQueryOpen( Borland.Vcl.Units.SysUtils.Format( getCmd( 20 ), new object[] {columnsNames, Table, LorlaRel.NDK.Units.GisDefs.DotFloatToStr(secExtent.XMin), LorlaRel.NDK.Units.GisDefs.DotFloatToStr(secExtent.YMin), LorlaRel.NDK.Units.GisDefs.DotFloatToStr(secExtent.XMax), LorlaRel.NDK.Units.GisDefs.DotFloatToStr(secExtent.YMax), (object)srId, Borland.Vcl.Units.SysUtils.Format( getCmd( 66 ), new object[] {nextCandGeom}), nextCandDe9i, nameColumnGID} ), _cursor );
 					}
 					else
 					{
-						oGisDB.sqlQueryOpen( Elrevia.Vcl.Units.SysUtils.Format( getCmd( 19 ), new object[] {columnsNames, Table, LorlaRel.NDK.Units.GisDefs.DotFloatToStr(secExtent.XMin), LorlaRel.NDK.Units.GisDefs.DotFloatToStr(secExtent.YMin), LorlaRel.NDK.Units.GisDefs.DotFloatToStr(secExtent.XMax), LorlaRel.NDK.Units.GisDefs.DotFloatToStr(secExtent.YMax), (object)srId, nameColumnGID} ), _cursor );
+						oGisDB.sqlQueryOpen( Borland.Vcl.Units.SysUtils.Format( getCmd( 19 ), new object[] {columnsNames, Table, LorlaRel.NDK.Units.GisDefs.DotFloatToStr(secExtent.XMin), LorlaRel.NDK.Units.GisDefs.DotFloatToStr(secExtent.YMin), LorlaRel.NDK.Units.GisDefs.DotFloatToStr(secExtent.XMax), LorlaRel.NDK.Units.GisDefs.DotFloatToStr(secExtent.YMax), (object)srId, nameColumnGID} ), _cursor );
 					}
 		}
 		else
 		{
 					memGID = 0;
 
-					if ( Elrevia.Delphi.Units.System.CompareStrings( nextCandGeom , "" ) != 0 && Elrevia.Delphi.Units.System.CompareStrings( nextCandDe9i , "" ) != 0 )
+					if ( Borland.Delphi.Units.System.CompareStrings( nextCandGeom , "" ) != 0 && Borland.Delphi.Units.System.CompareStrings( nextCandDe9i , "" ) != 0 )
 					{
-						oGisDB.sqlQueryOpen( Elrevia.Vcl.Units.SysUtils.Format( getCmd( 22 ), new object[] {columnsNames, Table, flt, LorlaRel.NDK.Units.GisDefs.DotFloatToStr(secExtent.XMin), LorlaRel.NDK.Units.GisDefs.DotFloatToStr(secExtent.YMin), LorlaRel.NDK.Units.GisDefs.DotFloatToStr(secExtent.XMax), LorlaRel.NDK.Units.GisDefs.DotFloatToStr(secExtent.YMax), (object)srId, Elrevia.Vcl.Units.SysUtils.Format( getCmd( 66 ), new object[] {nextCandGeom}), nextCandDe9i, uidColName} ), _cursor );
+						oGisDB.sqlQueryOpen( Borland.Vcl.Units.SysUtils.Format( getCmd( 22 ), new object[] {columnsNames, Table, flt, LorlaRel.NDK.Units.GisDefs.DotFloatToStr(secExtent.XMin), LorlaRel.NDK.Units.GisDefs.DotFloatToStr(secExtent.YMin), LorlaRel.NDK.Units.GisDefs.DotFloatToStr(secExtent.XMax), LorlaRel.NDK.Units.GisDefs.DotFloatToStr(secExtent.YMax), (object)srId, Borland.Vcl.Units.SysUtils.Format( getCmd( 66 ), new object[] {nextCandGeom}), nextCandDe9i, uidColName} ), _cursor );
 					}
 					else
 					{
-						oGisDB.sqlQueryOpen( Elrevia.Vcl.Units.SysUtils.Format( getCmd( 21 ), new object[] {columnsNames, Table, flt, LorlaRel.NDK.Units.GisDefs.DotFloatToStr(secExtent.XMin), LorlaRel.NDK.Units.GisDefs.DotFloatToStr(secExtent.YMin), LorlaRel.NDK.Units.GisDefs.DotFloatToStr(secExtent.XMax), LorlaRel.NDK.Units.GisDefs.DotFloatToStr(secExtent.YMax), (object)srId, uidColName} ), _cursor ) ;
+						oGisDB.sqlQueryOpen( Borland.Vcl.Units.SysUtils.Format( getCmd( 21 ), new object[] {columnsNames, Table, flt, LorlaRel.NDK.Units.GisDefs.DotFloatToStr(secExtent.XMin), LorlaRel.NDK.Units.GisDefs.DotFloatToStr(secExtent.YMin), LorlaRel.NDK.Units.GisDefs.DotFloatToStr(secExtent.XMax), LorlaRel.NDK.Units.GisDefs.DotFloatToStr(secExtent.YMax), (object)srId, uidColName} ), _cursor ) ;
 					}
 		}
 				}
@@ -2631,9 +2631,9 @@ namespace LorlaRel.NDK
 				
 			catch ( Exception E )
 			{
-				Elrevia.Delphi.Units.System.ExceptionObject = E;
+				Borland.Delphi.Units.System.ExceptionObject = E;
 				cursorSql[_cursor].IsEof = true;
-				Elrevia.Delphi.Units.System.ExceptionObject = null;
+				Borland.Delphi.Units.System.ExceptionObject = null;
 			}
 		} // cursorFirst
 
@@ -2677,7 +2677,7 @@ namespace LorlaRel.NDK
 						if ( cursorSql[_cursor].Candidate == null )
 						{
 							cursorSql[_cursor].IsEof = true;
-							Elrevia.Delphi.Units.System.ExceptionObject = null;
+							Borland.Delphi.Units.System.ExceptionObject = null;
 							return;
 						}
 					}
@@ -2711,7 +2711,7 @@ namespace LorlaRel.NDK
 								continue;
 							}
 						}
-						Elrevia.Delphi.Units.System.ExceptionObject = null;
+						Borland.Delphi.Units.System.ExceptionObject = null;
 						return;
 					}
 				}
@@ -2719,9 +2719,9 @@ namespace LorlaRel.NDK
 				
 			catch ( Exception E )
 			{
-				Elrevia.Delphi.Units.System.ExceptionObject = E;
+				Borland.Delphi.Units.System.ExceptionObject = E;
 				cursorSql[_cursor].IsEof = true;
-				Elrevia.Delphi.Units.System.ExceptionObject = null;
+				Borland.Delphi.Units.System.ExceptionObject = null;
 			}
 		} // cursorNext
 
@@ -2825,7 +2825,7 @@ namespace LorlaRel.NDK
 			if (IsReadOnly)
 				return;
 
-			if ( Elrevia.Delphi.Units.System.CompareStrings( _path , "" ) != 0 )
+			if ( Borland.Delphi.Units.System.CompareStrings( _path , "" ) != 0 )
 			{
 				LorlaRel.NDK.DRAROVEL_LayerSqlPgisAbstract.PgisClassInfo classInfo = (object)this.ClassType() as DRAROVEL_LayerSqlPgisAbstract.PgisClassInfo ;
 				DRAROVEL_LayerSqlPgisAbstract tmp = classInfo != null ? classInfo.CreateInstance() as DRAROVEL_LayerSqlPgisAbstract : null ;
@@ -2845,8 +2845,8 @@ namespace LorlaRel.NDK
 						}
 						catch (Exception exp)
 						{
-							Elrevia.Delphi.Units.System.ExceptionObject = exp;
-							Elrevia.Delphi.Units.System.ExceptionObject = null;
+							Borland.Delphi.Units.System.ExceptionObject = exp;
+							Borland.Delphi.Units.System.ExceptionObject = null;
 						}
 
 						try
@@ -2855,8 +2855,8 @@ namespace LorlaRel.NDK
 						}
 						catch (Exception exp)
 						{
-							Elrevia.Delphi.Units.System.ExceptionObject = exp;
-							Elrevia.Delphi.Units.System.ExceptionObject = null;
+							Borland.Delphi.Units.System.ExceptionObject = exp;
+							Borland.Delphi.Units.System.ExceptionObject = null;
 						}
 						tmp.macroTableCreate(_extent, _type);
 					}
@@ -2883,8 +2883,8 @@ namespace LorlaRel.NDK
 					}
 					catch (Exception exp)
 					{
-						Elrevia.Delphi.Units.System.ExceptionObject = exp;
-						Elrevia.Delphi.Units.System.ExceptionObject = null;
+						Borland.Delphi.Units.System.ExceptionObject = exp;
+						Borland.Delphi.Units.System.ExceptionObject = null;
 					}
 					macroTableCreate( _extent, _type );
 				}
@@ -2932,7 +2932,7 @@ namespace LorlaRel.NDK
 			isFirst = true;
 
 			if (_layer.Viewer != null)
-				_layer.Viewer.BusyPrepare(_layer, Elrevia.Vcl.Units.SysUtils.Format(LorlaRel.NDK.Units.GisResource.GIS_RS_BUSY_SAVE, new object[] {Name}));
+				_layer.Viewer.BusyPrepare(_layer, Borland.Vcl.Units.SysUtils.Format(LorlaRel.NDK.Units.GisResource.GIS_RS_BUSY_SAVE, new object[] {Name}));
 
 			if (AssignedEventBusy())
 				FireEventBusy(_layer, new DRAROVEL_BusyEventArgs(-1, -1, busy));
@@ -2950,8 +2950,8 @@ namespace LorlaRel.NDK
 				}
 				catch (Exception exp)
 				{
-					Elrevia.Delphi.Units.System.ExceptionObject = exp;
-					Elrevia.Delphi.Units.System.ExceptionObject = null;
+					Borland.Delphi.Units.System.ExceptionObject = exp;
+					Borland.Delphi.Units.System.ExceptionObject = null;
 				}
 
 				// we must disable FViewFeatures before any query to avoid geometry prefetching
@@ -2971,13 +2971,13 @@ namespace LorlaRel.NDK
 
 				try
 				{
-					maxLength = Elrevia.Vcl.Units.SysUtils.StrToInt( getCmd( 50 ) );
+					maxLength = Borland.Vcl.Units.SysUtils.StrToInt( getCmd( 50 ) );
 				}
 				catch (Exception exp)
 				{
-					Elrevia.Delphi.Units.System.ExceptionObject = exp;
+					Borland.Delphi.Units.System.ExceptionObject = exp;
 					maxLength = 16;
-					Elrevia.Delphi.Units.System.ExceptionObject = null;
+					Borland.Delphi.Units.System.ExceptionObject = null;
 				}
 				PrepareExportFieldNames(maxLength);
 
@@ -3062,8 +3062,8 @@ namespace LorlaRel.NDK
 				}
 				catch (Exception exp)
 				{
-					Elrevia.Delphi.Units.System.ExceptionObject = exp;
-					Elrevia.Delphi.Units.System.ExceptionObject = null;
+					Borland.Delphi.Units.System.ExceptionObject = exp;
+					Borland.Delphi.Units.System.ExceptionObject = null;
 				}
 
 				ViewFeatures = currMarkEnabled;
@@ -3121,7 +3121,7 @@ namespace LorlaRel.NDK
 			newType = _type;
 
 			if (_layer.Viewer != null)
-				_layer.Viewer.BusyPrepare(_layer, Elrevia.Vcl.Units.SysUtils.Format(LorlaRel.NDK.Units.GisResource.GIS_RS_BUSY_SAVE, new object[] {Name}));
+				_layer.Viewer.BusyPrepare(_layer, Borland.Vcl.Units.SysUtils.Format(LorlaRel.NDK.Units.GisResource.GIS_RS_BUSY_SAVE, new object[] {Name}));
 
 			if (AssignedEventBusy())
 				FireEventBusy(_layer, new DRAROVEL_BusyEventArgs(-1, -1, busy));
@@ -3130,13 +3130,13 @@ namespace LorlaRel.NDK
 			{
 				try
 				{
-					res = Elrevia.Vcl.Units.SysUtils.StrToInt(getCmd(50));
+					res = Borland.Vcl.Units.SysUtils.StrToInt(getCmd(50));
 				}
 				catch (Exception exp)
 				{
-					Elrevia.Delphi.Units.System.ExceptionObject = exp;
+					Borland.Delphi.Units.System.ExceptionObject = exp;
 					res = 16;
-					Elrevia.Delphi.Units.System.ExceptionObject = null;
+					Borland.Delphi.Units.System.ExceptionObject = null;
 				}
 				// we must disable MarkEnabled before any query to avoid geometry prefetching
 				ViewFeatures = ""; //only for the first sql request
@@ -3229,12 +3229,12 @@ namespace LorlaRel.NDK
 		} // MergeLayer
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override Elrevia.Vcl.TStrings GetAvailableLayers()
+		public override Borland.Vcl.TStrings GetAvailableLayers()
 		{
 			DRAROVEL_ShapeType sT ;
 			int stt ;
 
-			Elrevia.Vcl.TStrings result = new Elrevia.Vcl.TStringList() ;
+			Borland.Vcl.TStrings result = new Borland.Vcl.TStringList() ;
 
 			try
 			{
@@ -3248,25 +3248,25 @@ namespace LorlaRel.NDK
 						{
 							string st, nm;
 
-							string cN = Elrevia.Vcl.VariantHelper.op_Implicit(oGisDB.sqlQueryGetFieldById(0, 0));
-							string sN = Elrevia.Vcl.VariantHelper.op_Implicit(oGisDB.sqlQueryGetFieldById(2, 0));
-							string n = Elrevia.Vcl.VariantHelper.op_Implicit(oGisDB.sqlQueryGetFieldById(1, 0));
+							string cN = Borland.Vcl.VariantHelper.op_Implicit(oGisDB.sqlQueryGetFieldById(0, 0));
+							string sN = Borland.Vcl.VariantHelper.op_Implicit(oGisDB.sqlQueryGetFieldById(2, 0));
+							string n = Borland.Vcl.VariantHelper.op_Implicit(oGisDB.sqlQueryGetFieldById(1, 0));
 							
 							nm = string.Concat(cN, Strings.ResourceStrings.ResolveString(523116), n);
 
 							if (!LorlaRel.NDK.Units.GisDefs.IsStringEmpty(sN))
 								nm = string.Concat(nm, Strings.ResourceStrings.ResolveString(523122), sN);
 
-							st = Elrevia.Vcl.VariantHelper.op_Implicit(oGisDB.sqlQueryGetFieldById(3, 0));
-							if (Elrevia.Delphi.Units.System.CompareStrings(st, Strings.ResourceStrings.ResolveString(523128)) == 0)
+							st = Borland.Vcl.VariantHelper.op_Implicit(oGisDB.sqlQueryGetFieldById(3, 0));
+							if (Borland.Delphi.Units.System.CompareStrings(st, Strings.ResourceStrings.ResolveString(523128)) == 0)
 								sT = DRAROVEL_ShapeType.gisShapeTypePoint;
-							else if (Elrevia.Delphi.Units.System.CompareStrings(st, Strings.ResourceStrings.ResolveString(523148)) == 0)
+							else if (Borland.Delphi.Units.System.CompareStrings(st, Strings.ResourceStrings.ResolveString(523148)) == 0)
 								sT = DRAROVEL_ShapeType.gisShapeTypePoint;
-							else if (Elrevia.Delphi.Units.System.CompareStrings(st, Strings.ResourceStrings.ResolveString(523162)) == 0)
+							else if (Borland.Delphi.Units.System.CompareStrings(st, Strings.ResourceStrings.ResolveString(523162)) == 0)
 								sT = DRAROVEL_ShapeType.gisShapeTypeMultiPoint;
-							else if (Elrevia.Delphi.Units.System.CompareStrings(st, Strings.ResourceStrings.ResolveString(523186)) == 0 || Elrevia.Delphi.Units.System.CompareStrings(st, Strings.ResourceStrings.ResolveString(523210)) == 0)
+							else if (Borland.Delphi.Units.System.CompareStrings(st, Strings.ResourceStrings.ResolveString(523186)) == 0 || Borland.Delphi.Units.System.CompareStrings(st, Strings.ResourceStrings.ResolveString(523210)) == 0)
 								sT = DRAROVEL_ShapeType.gisShapeTypeArc;
-							else if (Elrevia.Delphi.Units.System.CompareStrings(st, Strings.ResourceStrings.ResolveString(523244)) == 0 || Elrevia.Delphi.Units.System.CompareStrings(st, Strings.ResourceStrings.ResolveString(523262)) == 0)
+							else if (Borland.Delphi.Units.System.CompareStrings(st, Strings.ResourceStrings.ResolveString(523244)) == 0 || Borland.Delphi.Units.System.CompareStrings(st, Strings.ResourceStrings.ResolveString(523262)) == 0)
 								sT = DRAROVEL_ShapeType.gisShapeTypePolygon;
 							else
 								sT = DRAROVEL_ShapeType.gisShapeTypePoint;
@@ -3304,8 +3304,8 @@ namespace LorlaRel.NDK
 						
 					catch ( Exception E )
 					{
-						Elrevia.Delphi.Units.System.ExceptionObject = E;
-						Elrevia.Delphi.Units.System.ExceptionObject = null;
+						Borland.Delphi.Units.System.ExceptionObject = E;
+						Borland.Delphi.Units.System.ExceptionObject = null;
 					}
 				}
 				finally
@@ -3318,9 +3318,9 @@ namespace LorlaRel.NDK
 			catch ( Exception exp )
 			{
 				Exception E;
-				Elrevia.Delphi.Units.System.ExceptionObject = exp;
+				Borland.Delphi.Units.System.ExceptionObject = exp;
 				E = exp;
-				Elrevia.Delphi.Units.System.ExceptionObject = null;
+				Borland.Delphi.Units.System.ExceptionObject = null;
 				// do nothing
 			}
 
@@ -3362,7 +3362,7 @@ namespace LorlaRel.NDK
 						cursorSql[_cursor].IsSearchingUid = true;
 						try
 						{
-							cursorFirst( _cursor, false, LorlaRel.NDK.Units.GisDefs.GisWholeWorld(), Elrevia.Vcl.Units.SysUtils.Format( getCmd( 49 ), new object[] {getCmdGEOUID(0), (object)_uid, getCmdGEOUID(0), (object)((_uid + 500))} ), (DRAROVEL_Shape)null, "", true ) ;
+							cursorFirst( _cursor, false, LorlaRel.NDK.Units.GisDefs.GisWholeWorld(), Borland.Vcl.Units.SysUtils.Format( getCmd( 49 ), new object[] {getCmdGEOUID(0), (object)_uid, getCmdGEOUID(0), (object)((_uid + 500))} ), (DRAROVEL_Shape)null, "", true ) ;
 						}
 						finally
 						{
@@ -3421,7 +3421,7 @@ namespace LorlaRel.NDK
 			bool busy = false;
 
 			if (Viewer != null)
-				Viewer.BusyPrepare(this, Elrevia.Vcl.Units.SysUtils.Format(LorlaRel.NDK.Units.GisResource.GIS_RS_BUSY_SAVE, new object[] {Name}));
+				Viewer.BusyPrepare(this, Borland.Vcl.Units.SysUtils.Format(LorlaRel.NDK.Units.GisResource.GIS_RS_BUSY_SAVE, new object[] {Name}));
 
 			try
 			{

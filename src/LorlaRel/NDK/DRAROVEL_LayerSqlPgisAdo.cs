@@ -1,13 +1,13 @@
 using System;
-using Elrevia.Delphi;
-using Elrevia.Vcl;
+using Borland.Delphi;
+using Borland.Vcl;
 using LorlaRel.NDK.Units;
 namespace LorlaRel.NDK {
 
 /// <summary>
 ///   Plugin layer for Pgis connection using ADO.
 /// </summary>
-[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerSqlPgisAdo")]
+[Borland.Delphi.TUnitName("LorlaRel.NDK.GisLayerSqlPgisAdo")]
 public class DRAROVEL_LayerSqlPgisAdo : DRAROVEL_LayerSqlPgisAbstract {
    #region DRAROVEL_LayerSqlPgisAdo - inner classes
    #region DRAROVEL_LayerSqlPgisAdo.AdoLayerFactory
@@ -87,9 +87,9 @@ public class DRAROVEL_LayerSqlPgisAdo : DRAROVEL_LayerSqlPgisAbstract {
       catch ( Exception ex)
       {
         object exceptionObj = ex;
-        Elrevia.Delphi.Units.System.ExceptionObject = exceptionObj;
+        Borland.Delphi.Units.System.ExceptionObject = exceptionObj;
         cursorSql[_cursor].Candidate = null;
-        Elrevia.Delphi.Units.System.ExceptionObject = null;
+        Borland.Delphi.Units.System.ExceptionObject = null;
       }
       // Each shape kind is copied into the cursor's own reusable shape of that kind, tagged with
       // the uid and this layer. The parsed temporary is then freed. As a result, Candidate
@@ -164,7 +164,7 @@ public class DRAROVEL_LayerSqlPgisAdo : DRAROVEL_LayerSqlPgisAbstract {
    } // sqlQueryNameGEOUID
 
    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-   [return:Elrevia.Vcl.OleVariant]
+   [return:Borland.Vcl.OleVariant]
    protected internal override
             object sqlQueryGetGEOUID(
                [System.Runtime.InteropServices.In] int _cursor
@@ -216,7 +216,7 @@ public class DRAROVEL_LayerSqlPgisAdo : DRAROVEL_LayerSqlPgisAbstract {
             ) {
       // The cast format takes two arguments in this order: the geometry written as text, then the
       // layer's srId.
-      oGisDB.sqlTableSetGeometry( _id, _name, Elrevia.Vcl.OleVariantHelper.op_Implicit( Elrevia.Vcl.Units.SysUtils.Format( getCmdGEOMETRY_CAST(), new object[] { writeGeometry(_shp, true), srId } ) ), null );
+      oGisDB.sqlTableSetGeometry( _id, _name, Borland.Vcl.OleVariantHelper.op_Implicit( Borland.Vcl.Units.SysUtils.Format( getCmdGEOMETRY_CAST(), new object[] { writeGeometry(_shp, true), srId } ) ), null );
    } // sqlTableSetGeometry
 
    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -229,7 +229,7 @@ public class DRAROVEL_LayerSqlPgisAdo : DRAROVEL_LayerSqlPgisAbstract {
    } // bindFieldInternal
 
    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-   [return:Elrevia.Vcl.Variant]
+   [return:Borland.Vcl.Variant]
    protected internal override
             object getBindedFieldInternal(
                [System.Runtime.InteropServices.In] object _shape ,
@@ -239,7 +239,7 @@ public class DRAROVEL_LayerSqlPgisAdo : DRAROVEL_LayerSqlPgisAbstract {
       DRAROVEL_Shape shp ;
       bool tposition;
       // Unassigned is returned when _shape is null or is not a DRAROVEL_Shape.
-      object result = Elrevia.Vcl.Units.Variants.Unassigned();
+      object result = Borland.Vcl.Units.Variants.Unassigned();
       shp = _shape as DRAROVEL_Shape;
       if ( shp != null ) {
         if ( ( shp.IsEditable ) &&

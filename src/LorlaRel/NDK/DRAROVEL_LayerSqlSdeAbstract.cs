@@ -8,20 +8,20 @@ using System.IO ;
 using System.Text ;
 namespace LorlaRel.NDK
 {
-  using SYSUTILS = Elrevia.Vcl.Units.SysUtils ;
-  using DELPHISYSTEM = Elrevia.Delphi.Units.System ;
+  using SYSUTILS = Borland.Vcl.Units.SysUtils ;
+  using DELPHISYSTEM = Borland.Delphi.Units.System ;
   using RESSTRINGS = global::Strings.ResourceStrings ;
   
   using GISRESOURCE = LorlaRel.NDK.Units.GisResource ;
   using GISDEFS = LorlaRel.NDK.Units.GisDefs ;
-  using VARUTILS = Elrevia.Vcl.Units.Variants ;
+  using VARUTILS = Borland.Vcl.Units.Variants ;
   using GISTOPOLOGY = LorlaRel.NDK.Units.GisTopology ;
-  using VCLGRAPHICS = Elrevia.Vcl.Units.Graphics ;
+  using VCLGRAPHICS = Borland.Vcl.Units.Graphics ;
 
   /// <summary>
   /// Abstract class for SDE layer abstraction.
   /// </summary>
-  [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerSqlSde")]
+  [Borland.Delphi.TUnitName("LorlaRel.NDK.GisLayerSqlSde")]
 
   public abstract class DRAROVEL_LayerSqlSdeAbstract : DRAROVEL_LayerVectorSqlAbstract
   {
@@ -122,7 +122,7 @@ namespace LorlaRel.NDK
     /// <returns>
     /// SQL query
     /// </returns>
-    [return: Elrevia.Vcl.OleVariant]protected internal abstract object sqlQueryGetGEOUID( [System.Runtime.InteropServices.In] int _cursor
+    [return: Borland.Vcl.OleVariant]protected internal abstract object sqlQueryGetGEOUID( [System.Runtime.InteropServices.In] int _cursor
                                      ) ;
 
     /// <summary>
@@ -134,7 +134,7 @@ namespace LorlaRel.NDK
     /// <returns>
     /// SQL query
     /// </returns>
-    [return: Elrevia.Vcl.OleVariant]protected internal abstract object sqlQueryGetNUMOFPTS( [System.Runtime.InteropServices.In] int _cursor
+    [return: Borland.Vcl.OleVariant]protected internal abstract object sqlQueryGetNUMOFPTS( [System.Runtime.InteropServices.In] int _cursor
                                       ) ;
     
     /// <summary>
@@ -334,14 +334,14 @@ namespace LorlaRel.NDK
       DRAROVEL_ShapeType shapeType ;
        int uid ;
        int points ;
-      uid = Elrevia.Vcl.OleVariantHelper.op_Implicit(sqlQueryGetGEOUID( _cursor ) ) ;
+      uid = Borland.Vcl.OleVariantHelper.op_Implicit(sqlQueryGetGEOUID( _cursor ) ) ;
       // The shape type comes from the layer default decoded at open, not from the row.
       shapeType = DefaultShapeType ;
       // A point always has one coordinate pair, so the count column is not read for points.
       if( shapeType == DRAROVEL_ShapeType.gisShapeTypePoint )
         points = 1 ;
       else
-        points = Elrevia.Vcl.OleVariantHelper.op_Implicit(sqlQueryGetNUMOFPTS( _cursor ) ) ;
+        points = Borland.Vcl.OleVariantHelper.op_Implicit(sqlQueryGetNUMOFPTS( _cursor ) ) ;
       sqlQueryGetGeometry( uid , shapeType , points , _cursor ) ;
       // getEdited returns the edited version of the shape when one exists.
       cursorSql[_cursor].CurrentShape = getEdited( cursorSql[_cursor].CurrentShape ) ;
@@ -729,10 +729,10 @@ namespace LorlaRel.NDK
           // that case.
           if( ! ( oGisDB.sqlQueryEof(0) )  ) {
             nameColumnGeoUid = getCmd( 65 ) ;
-            nameColumnFeaUid = Elrevia.Vcl.VariantHelper.op_Implicit(oGisDB.sqlQueryGetField( getCmd( 56 ) , 0)) ;
+            nameColumnFeaUid = Borland.Vcl.VariantHelper.op_Implicit(oGisDB.sqlQueryGetField( getCmd( 56 ) , 0)) ;
             nameColumnGeometry = getCmd( 66 ) ;
-            nameTableGeometry = Elrevia.Vcl.VariantHelper.op_Implicit(oGisDB.sqlQueryGetField( getCmd( 59 ) , 0)) ;
-            nameTableFeatures = Elrevia.Vcl.VariantHelper.op_Implicit(oGisDB.sqlQueryGetField( getCmd( 60 ) , 0)) ;
+            nameTableGeometry = Borland.Vcl.VariantHelper.op_Implicit(oGisDB.sqlQueryGetField( getCmd( 59 ) , 0)) ;
+            nameTableFeatures = Borland.Vcl.VariantHelper.op_Implicit(oGisDB.sqlQueryGetField( getCmd( 60 ) , 0)) ;
             }
           oGisDB.sqlQueryClose(0) ;
           if( DELPHISYSTEM.CompareStrings( ( strCatalog ), ( "" ) ) == 0 ) {
@@ -998,7 +998,7 @@ namespace LorlaRel.NDK
       }
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
-    protected internal virtual void macroTableSetField( [System.Runtime.InteropServices.In] int _id, [System.Runtime.InteropServices.In] string _name, [System.Runtime.InteropServices.In] [Elrevia.Vcl.OleVariant] object _val
+    protected internal virtual void macroTableSetField( [System.Runtime.InteropServices.In] int _id, [System.Runtime.InteropServices.In] string _name, [System.Runtime.InteropServices.In] [Borland.Vcl.OleVariant] object _val
                                                       ) {
       if( ! ( IsReadOnly )  ) {
         int index ;
@@ -1082,8 +1082,8 @@ namespace LorlaRel.NDK
                     if( VARUTILS.VarIsNull( value ) )
                       macroTableSetField( 1 , field.NewName , value) ;
                     else {
-                      text = Elrevia.Vcl.OleVariantHelper.op_Implicit(value);
-                      macroTableSetField( 1 , field.NewName , Elrevia.Vcl.OleVariantHelper.op_Implicit(text)) ;
+                      text = Borland.Vcl.OleVariantHelper.op_Implicit(value);
+                      macroTableSetField( 1 , field.NewName , Borland.Vcl.OleVariantHelper.op_Implicit(text)) ;
                       }
                     }
                   else if( fieldType == DRAROVEL_FieldType.gisFieldTypeNumber ) {
@@ -1125,7 +1125,7 @@ namespace LorlaRel.NDK
       // Returns 0 when the uid field cannot be read.
       try {
         try {
-          Result = Elrevia.Vcl.VariantHelper.op_Implicit(oGisDB.sqlQueryGetField( getCmd( 65 ) , 0)) ;
+          Result = Borland.Vcl.VariantHelper.op_Implicit(oGisDB.sqlQueryGetField( getCmd( 65 ) , 0)) ;
           }
         catch( System.Exception ) {
           Result = 0;
@@ -1151,9 +1151,9 @@ namespace LorlaRel.NDK
     protected internal void updateDialectListWithSynonyms( [System.Runtime.InteropServices.In] string _allowable, [System.Runtime.InteropServices.In] string _synonyms ) {
       int index ;
       DRAROVEL_Tokenizer lCollector;
-      Elrevia.Vcl.TStrings allowable = default( Elrevia.Vcl.TStrings ) ;
+      Borland.Vcl.TStrings allowable = default( Borland.Vcl.TStrings ) ;
       if( DELPHISYSTEM.CompareStrings( ( _allowable ), ( "" ) ) != 0 ) {
-        allowable = new Elrevia.Vcl.TStringList(  ) ;
+        allowable = new Borland.Vcl.TStringList(  ) ;
         allowable.Text = _allowable ;
         }
       lCollector = new DRAROVEL_Tokenizer(  ) ;
@@ -1180,7 +1180,7 @@ namespace LorlaRel.NDK
         lCollector = collectorObj as DRAROVEL_Tokenizer ;
         Object allowableObj = allowable;
         GISDEFS.FreeObject( ref allowableObj) ;
-        allowable = allowableObj as Elrevia.Vcl.TStrings ;
+        allowable = allowableObj as Borland.Vcl.TStrings ;
         }
       }
 
@@ -1261,7 +1261,7 @@ namespace LorlaRel.NDK
     /// the 8-byte header, Brush the address of byte 8, and Shape the shape being filled.
     /// </summary>
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
-    protected internal DRAROVEL_Shape createFromSCB( [System.Runtime.InteropServices.In] [Elrevia.Vcl.OleVariant] object _scb, [System.Runtime.InteropServices.In] DRAROVEL_ShapeType _type, [System.Runtime.InteropServices.In] int _points, [System.Runtime.InteropServices.In] int _uid) {
+    protected internal DRAROVEL_Shape createFromSCB( [System.Runtime.InteropServices.In] [Borland.Vcl.OleVariant] object _scb, [System.Runtime.InteropServices.In] DRAROVEL_ShapeType _type, [System.Runtime.InteropServices.In] int _points, [System.Runtime.InteropServices.In] int _uid) {
       PenRecords.PenRecord record ;
       DRAROVEL_Shape Result = default( DRAROVEL_Shape ) ;
       record.Style = _points ;
@@ -1367,7 +1367,7 @@ namespace LorlaRel.NDK
     protected internal virtual bool macroFetchRecord( [System.Runtime.InteropServices.In] int _uid, [System.Runtime.InteropServices.In] int _cursor) {
       bool reopen ;
       reopen = true ;
-      if( ( ! ( oGisDB.sqlQueryEof(_cursor) ) ) && ( Elrevia.Vcl.OleVariantHelper.op_Equality(sqlQueryGetGEOUID( _cursor) , Elrevia.Vcl.OleVariantHelper.op_Implicit(_uid)) ) ) {
+      if( ( ! ( oGisDB.sqlQueryEof(_cursor) ) ) && ( Borland.Vcl.OleVariantHelper.op_Equality(sqlQueryGetGEOUID( _cursor) , Borland.Vcl.OleVariantHelper.op_Implicit(_uid)) ) ) {
         reopen = false ;
         }
       if( reopen ) {
@@ -1380,7 +1380,7 @@ namespace LorlaRel.NDK
     }
     
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
-    [return: Elrevia.Vcl.Variant]
+    [return: Borland.Vcl.Variant]
     protected internal override object getFieldInternal( [System.Runtime.InteropServices.In] int _uid, [System.Runtime.InteropServices.In] string _field, [System.Runtime.InteropServices.In] int _cursor) {
       // Returns Unassigned when no row matches or when reading the field fails.
       macroFetchRecord( _uid , _cursor) ;
@@ -1434,17 +1434,17 @@ namespace LorlaRel.NDK
         oGisDB.sqlQueryClose(0) ;
         throw new EGIS_Exception( GISRESOURCE.GIS_RS_ERR_LAYERNOEXIST , Table , 0) ;
         }
-      falseX = Elrevia.Vcl.VariantHelper.op_Implicit(oGisDB.sqlQueryGetField( getCmd( 74 ) , 0)) ;
-      falseY = Elrevia.Vcl.VariantHelper.op_Implicit(oGisDB.sqlQueryGetField( getCmd( 75 ) , 0)) ;
-      falseZ = Elrevia.Vcl.VariantHelper.op_Implicit(oGisDB.sqlQueryGetField( getCmd( 76 ) , 0)) ;
-      falseM = Elrevia.Vcl.VariantHelper.op_Implicit(oGisDB.sqlQueryGetField( getCmd( 77 ) , 0)) ;
-      scaleXY = Elrevia.Vcl.VariantHelper.op_Implicit(oGisDB.sqlQueryGetField( getCmd( 78 ) , 0)) ;
-      scaleZ = Elrevia.Vcl.VariantHelper.op_Implicit(oGisDB.sqlQueryGetField( getCmd( 79 ) , 0)) ;
-      scaleM = Elrevia.Vcl.VariantHelper.op_Implicit(oGisDB.sqlQueryGetField( getCmd( 80 ) , 0)) ;
+      falseX = Borland.Vcl.VariantHelper.op_Implicit(oGisDB.sqlQueryGetField( getCmd( 74 ) , 0)) ;
+      falseY = Borland.Vcl.VariantHelper.op_Implicit(oGisDB.sqlQueryGetField( getCmd( 75 ) , 0)) ;
+      falseZ = Borland.Vcl.VariantHelper.op_Implicit(oGisDB.sqlQueryGetField( getCmd( 76 ) , 0)) ;
+      falseM = Borland.Vcl.VariantHelper.op_Implicit(oGisDB.sqlQueryGetField( getCmd( 77 ) , 0)) ;
+      scaleXY = Borland.Vcl.VariantHelper.op_Implicit(oGisDB.sqlQueryGetField( getCmd( 78 ) , 0)) ;
+      scaleZ = Borland.Vcl.VariantHelper.op_Implicit(oGisDB.sqlQueryGetField( getCmd( 79 ) , 0)) ;
+      scaleM = Borland.Vcl.VariantHelper.op_Implicit(oGisDB.sqlQueryGetField( getCmd( 80 ) , 0)) ;
       wkt = oGisDB.sqlQueryGetField( getCmd( 81 ) , 0 ) ;
       // Null or empty coordinate system text leaves the current system unchanged.
       if( ( ! ( VARUTILS.VarIsNull( wkt ) ) ) && ( ! ( VARUTILS.VarIsEmpty( wkt ) ) ) )
-        SetCSByWKT( Elrevia.Vcl.VariantHelper.op_Implicit(wkt)) ;
+        SetCSByWKT( Borland.Vcl.VariantHelper.op_Implicit(wkt)) ;
       if( DELPHISYSTEM.CompareStrings( ( strCatalog ), ( "" ) ) == 0 ) {
         object [] args ;
         args = new object [] { strCatalog , strSchema , strName } ;
@@ -1457,7 +1457,7 @@ namespace LorlaRel.NDK
         }
       try {
         try {
-          eflags = Elrevia.Vcl.VariantHelper.op_Implicit(oGisDB.sqlQueryGetField( getCmd( 70 ) , 0)) ;
+          eflags = Borland.Vcl.VariantHelper.op_Implicit(oGisDB.sqlQueryGetField( getCmd( 70 ) , 0)) ;
           // Shape type flags: 2 with 262144 means multipoint, 2 alone point, 4 arc, 16 polygon,
           // and anything else falls back to point. The multipoint test comes first because a
           // multipoint also carries bit 2. GetAvailableLayers decodes the same bits.
@@ -1501,9 +1501,9 @@ namespace LorlaRel.NDK
           storageType = 16777216;
           }
         try {
-          idxGridSize1 = Elrevia.Vcl.VariantHelper.op_Implicit(oGisDB.sqlQueryGetField( getCmd( 71 ) , 0)) ;
-          idxGridSize2 = Elrevia.Vcl.VariantHelper.op_Implicit(oGisDB.sqlQueryGetField( getCmd( 72 ) , 0)) ;
-          idxGridSize3 = Elrevia.Vcl.VariantHelper.op_Implicit(oGisDB.sqlQueryGetField( getCmd( 73 ) , 0)) ;
+          idxGridSize1 = Borland.Vcl.VariantHelper.op_Implicit(oGisDB.sqlQueryGetField( getCmd( 71 ) , 0)) ;
+          idxGridSize2 = Borland.Vcl.VariantHelper.op_Implicit(oGisDB.sqlQueryGetField( getCmd( 72 ) , 0)) ;
+          idxGridSize3 = Borland.Vcl.VariantHelper.op_Implicit(oGisDB.sqlQueryGetField( getCmd( 73 ) , 0)) ;
           }
         catch( System.Exception ) {
           // Zero grid sizes make cursorFirst skip the spatial index.
@@ -1512,10 +1512,10 @@ namespace LorlaRel.NDK
           idxGridSize3 = 0;
           }
         try {
-          extent.XMin = Elrevia.Vcl.VariantHelper.op_Implicit(oGisDB.sqlQueryGetField( getCmd( 52 ) , 0)) ;
-          extent.XMax = Elrevia.Vcl.VariantHelper.op_Implicit(oGisDB.sqlQueryGetField( getCmd( 53 ) , 0)) ;
-          extent.YMin = Elrevia.Vcl.VariantHelper.op_Implicit(oGisDB.sqlQueryGetField( getCmd( 54 ) , 0)) ;
-          extent.YMax = Elrevia.Vcl.VariantHelper.op_Implicit(oGisDB.sqlQueryGetField( getCmd( 55 ) , 0)) ;
+          extent.XMin = Borland.Vcl.VariantHelper.op_Implicit(oGisDB.sqlQueryGetField( getCmd( 52 ) , 0)) ;
+          extent.XMax = Borland.Vcl.VariantHelper.op_Implicit(oGisDB.sqlQueryGetField( getCmd( 53 ) , 0)) ;
+          extent.YMin = Borland.Vcl.VariantHelper.op_Implicit(oGisDB.sqlQueryGetField( getCmd( 54 ) , 0)) ;
+          extent.YMax = Borland.Vcl.VariantHelper.op_Implicit(oGisDB.sqlQueryGetField( getCmd( 55 ) , 0)) ;
           Extent = extent;
           }
         catch( System.Exception ) {
@@ -1542,16 +1542,16 @@ namespace LorlaRel.NDK
           // system text, if present, replaces the one set from the first row.
           if( ! ( oGisDB.sqlQueryEof(0) )  ) {
             isSecondarySrid = true ;
-            falseX2 = Elrevia.Vcl.VariantHelper.op_Implicit(oGisDB.sqlQueryGetField( getCmd( 74 ) , 0)) ;
-            falseY2 = Elrevia.Vcl.VariantHelper.op_Implicit(oGisDB.sqlQueryGetField( getCmd( 75 ) , 0)) ;
-            falseZ2 = Elrevia.Vcl.VariantHelper.op_Implicit(oGisDB.sqlQueryGetField( getCmd( 76 ) , 0)) ;
-            falseM2 = Elrevia.Vcl.VariantHelper.op_Implicit(oGisDB.sqlQueryGetField( getCmd( 77 ) , 0)) ;
-            scaleXY2 = Elrevia.Vcl.VariantHelper.op_Implicit(oGisDB.sqlQueryGetField( getCmd( 78 ) , 0)) ;
-            scaleZ2 = Elrevia.Vcl.VariantHelper.op_Implicit(oGisDB.sqlQueryGetField( getCmd( 79 ) , 0)) ;
-            scaleM2 = Elrevia.Vcl.VariantHelper.op_Implicit(oGisDB.sqlQueryGetField( getCmd( 80 ) , 0)) ;
+            falseX2 = Borland.Vcl.VariantHelper.op_Implicit(oGisDB.sqlQueryGetField( getCmd( 74 ) , 0)) ;
+            falseY2 = Borland.Vcl.VariantHelper.op_Implicit(oGisDB.sqlQueryGetField( getCmd( 75 ) , 0)) ;
+            falseZ2 = Borland.Vcl.VariantHelper.op_Implicit(oGisDB.sqlQueryGetField( getCmd( 76 ) , 0)) ;
+            falseM2 = Borland.Vcl.VariantHelper.op_Implicit(oGisDB.sqlQueryGetField( getCmd( 77 ) , 0)) ;
+            scaleXY2 = Borland.Vcl.VariantHelper.op_Implicit(oGisDB.sqlQueryGetField( getCmd( 78 ) , 0)) ;
+            scaleZ2 = Borland.Vcl.VariantHelper.op_Implicit(oGisDB.sqlQueryGetField( getCmd( 79 ) , 0)) ;
+            scaleM2 = Borland.Vcl.VariantHelper.op_Implicit(oGisDB.sqlQueryGetField( getCmd( 80 ) , 0)) ;
             wkt = oGisDB.sqlQueryGetField( getCmd( 81 ) , 0 ) ;
             if( ( ! ( VARUTILS.VarIsNull( wkt ) ) ) && ( ! ( VARUTILS.VarIsEmpty( wkt ) ) ) )
-              SetCSByWKT( Elrevia.Vcl.VariantHelper.op_Implicit(wkt)) ;
+              SetCSByWKT( Borland.Vcl.VariantHelper.op_Implicit(wkt)) ;
             }
           else
             isSecondarySrid = false ;
@@ -1858,9 +1858,9 @@ namespace LorlaRel.NDK
       }
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
-    public override Elrevia.Vcl.TStrings GetAvailableLayers(  )
+    public override Borland.Vcl.TStrings GetAvailableLayers(  )
     {
-      Elrevia.Vcl.TStrings Result = default( Elrevia.Vcl.TStrings ) ;
+      Borland.Vcl.TStrings Result = default( Borland.Vcl.TStrings ) ;
       int flags;
       DRAROVEL_ShapeType shapeType;
       int kind;
@@ -1868,22 +1868,22 @@ namespace LorlaRel.NDK
       // parseConfigLayerName splits. The object attached to each name is a kind code from 1 to 4
       // for the decoded shape type. Errors stop the listing, and the names collected so far are
       // returned.
-      Result = new Elrevia.Vcl.TStringList(  ) ;
+      Result = new Borland.Vcl.TStringList(  ) ;
       try {
         macroConnect(  ) ;
         try {
           oGisDB.sqlQueryOpen( getCmd( 9 ) , 0) ;
           while ( ! oGisDB.sqlQueryEof(0) ) {
             String layerName;
-            layerName = Elrevia.Vcl.VariantHelper.op_Implicit(
-                          Elrevia.Vcl.VariantHelper.op_Addition(
-                            Elrevia.Vcl.VariantHelper.op_Addition(
-                              Elrevia.Vcl.VariantHelper.op_Addition(
-                                Elrevia.Vcl.VariantHelper.op_Addition( oGisDB.sqlQueryGetFieldById( 0, 0) , Elrevia.Vcl.VariantHelper.op_Implicit( ';' ) ) ,
+            layerName = Borland.Vcl.VariantHelper.op_Implicit(
+                          Borland.Vcl.VariantHelper.op_Addition(
+                            Borland.Vcl.VariantHelper.op_Addition(
+                              Borland.Vcl.VariantHelper.op_Addition(
+                                Borland.Vcl.VariantHelper.op_Addition( oGisDB.sqlQueryGetFieldById( 0, 0) , Borland.Vcl.VariantHelper.op_Implicit( ';' ) ) ,
                                 oGisDB.sqlQueryGetFieldById( 2, 0) ) ,
-                              Elrevia.Vcl.VariantHelper.op_Implicit( ';' ) ) ,
+                              Borland.Vcl.VariantHelper.op_Implicit( ';' ) ) ,
                             oGisDB.sqlQueryGetFieldById( 1, 0) ) );
-            flags = Elrevia.Vcl.VariantHelper.op_Implicit(oGisDB.sqlQueryGetFieldById( 3, 0)) ;
+            flags = Borland.Vcl.VariantHelper.op_Implicit(oGisDB.sqlQueryGetFieldById( 3, 0)) ;
             if( ( ( flags & (int)2) == (int)2 ) && ( ( flags & (int)262144) == (int)262144 ) )
               shapeType = DRAROVEL_ShapeType.gisShapeTypeMultiPoint;
             else if( ( ( flags & (int)2) == (int)2 ) )

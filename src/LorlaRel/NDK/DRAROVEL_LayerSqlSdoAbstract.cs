@@ -4,16 +4,16 @@ namespace LorlaRel.NDK
     using System.ComponentModel ;
     using System.Runtime.CompilerServices ;
     using System.Runtime.InteropServices ;
-    using Elrevia.Vcl ;
-    using Elrevia.Delphi ;
-    using Elrevia.Delphi.Units ;
+    using Borland.Vcl ;
+    using Borland.Delphi ;
+    using Borland.Delphi.Units ;
     using LorlaRel.NDK.Units ;
-    using Elrevia.Vcl.Units ;
+    using Borland.Vcl.Units ;
 
     /// <summary>
     ///   Oracle SQL Server layer using spatial index.
     /// </summary>
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerSqlSdo")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisLayerSqlSdo")]
     public abstract class DRAROVEL_LayerSqlSdoAbstract : DRAROVEL_LayerVectorSqlAbstract
     {
         #region InternalField
@@ -237,7 +237,7 @@ namespace LorlaRel.NDK
             internal void LoadParameters(
             )
             {
-                Elrevia.Vcl.TStringList lst  ;
+                Borland.Vcl.TStringList lst  ;
                 int  lv   ;
                 int  iv_  ;
                 string i4s  ;
@@ -245,7 +245,7 @@ namespace LorlaRel.NDK
                 initializeSDO() ;
                 // With an empty Path no parameter file is read, and only the values already set
                 // are used.
-                if ( Elrevia.Delphi.Units.System.CompareStrings( Path, "" ) != 0 )
+                if ( Borland.Delphi.Units.System.CompareStrings( Path, "" ) != 0 )
                 {
                     lst  = new TStringList() ;
                     try 
@@ -267,7 +267,7 @@ namespace LorlaRel.NDK
                                 // fills keys whose current value is empty. Build relies on this:
                                 // the parameters it copies into the temporary layer override those
                                 // read from the new path.
-                                if ( Elrevia.Delphi.Units.System.CompareStrings( FSQLParameters.get_Values( i4s ), "" ) == 0 )
+                                if ( Borland.Delphi.Units.System.CompareStrings( FSQLParameters.get_Values( i4s ), "" ) == 0 )
                                 {
                                     FSQLParameters.set_Values( i4s, lst.get_Values( i4s ) ) ;
                                 }
@@ -290,7 +290,7 @@ namespace LorlaRel.NDK
                     FSQLParameters.get_Values( Strings.ResourceStrings.ResolveString(575076)), Name
                 ) ;
                 i4s = tableName ;
-                tableName = Elrevia.Delphi.Units.System.CompareStrings( i4s, null ) != 0 ? i4s.ToUpper() : "";
+                tableName = Borland.Delphi.Units.System.CompareStrings( i4s, null ) != 0 ? i4s.ToUpper() : "";
                 geometryColumn = GisParams.ParamString(
                     FSQLParameters.get_Values( Strings.ResourceStrings.ResolveString(575090)), ""
                 ) ;
@@ -325,14 +325,14 @@ namespace LorlaRel.NDK
 
                 // Built from three parameter values through a resource format string, and later
                 // passed to sqlConnect and sqlDisconnect.
-                connectionString = Elrevia.Vcl.Units.SysUtils.Format(
+                connectionString = Borland.Vcl.Units.SysUtils.Format(
                     Strings.ResourceStrings.ResolveString(575304),
                     new object [] { FSQLParameters.get_Values( Strings.ResourceStrings.ResolveString(575324)),
                     FSQLParameters.get_Values( Strings.ResourceStrings.ResolveString(575346)), FSQLParameters.get_Values( Strings.ResourceStrings.ResolveString(575366))} 
                 ) ;
                 // An explicit schema name wins. Otherwise the owner comes from another connection
                 // parameter.
-                if ( Elrevia.Delphi.Units.System.CompareStrings( schemaName, "" ) != 0 )
+                if ( Borland.Delphi.Units.System.CompareStrings( schemaName, "" ) != 0 )
                 {
                     FOwner = schemaName ;
                 }
@@ -362,10 +362,10 @@ namespace LorlaRel.NDK
                                              _cursor,
                                              0
                                          )
-                         && ( Elrevia.Vcl.OleVariantHelper.op_Equality(sqlGetDynasetFieldVal(
+                         && ( Borland.Vcl.OleVariantHelper.op_Equality(sqlGetDynasetFieldVal(
                                              IndexColumn,
                                              _cursor
-                                         ), Elrevia.Vcl.OleVariantHelper.op_Implicit(_uid)) )
+                                         ), Borland.Vcl.OleVariantHelper.op_Implicit(_uid)) )
                     )
                     {
                         result =  false ;
@@ -421,7 +421,7 @@ namespace LorlaRel.NDK
                 }
                 // A geometry column given in the parameters wins. The database is asked for one
                 // only when none was given.
-                if ( Elrevia.Delphi.Units.System.CompareStrings( geometryColumn, "" ) == 0 )
+                if ( Borland.Delphi.Units.System.CompareStrings( geometryColumn, "" ) == 0 )
                 {                    
                     geometryColumn = macroGetGeometryColumn() ;
                 }
@@ -433,7 +433,7 @@ namespace LorlaRel.NDK
                 // Any failure in connecting, reading metadata or building the structure is
                 // rethrown as EGIS_Exception. The message carries the table name and the
                 // provider's last error text.
-                throw new EGIS_Exception(GisResource.GIS_RS_ERR_LAYERSQLERROR,Elrevia.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(575408), new object [] {tableName, getLastErrorMsg()}), 0) ;
+                throw new EGIS_Exception(GisResource.GIS_RS_ERR_LAYERSQLERROR,Borland.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(575408), new object [] {tableName, getLastErrorMsg()}), 0) ;
             }
 
             // The dimension and SRID stored in the database replace the values read from the
@@ -497,11 +497,11 @@ namespace LorlaRel.NDK
                  } catch (Exception ex) {
                     // A field that cannot be read, for example an unknown name, also yields
                     // Unassigned.
-                    return Elrevia.Vcl.Units.Variants.Unassigned()  ;
+                    return Borland.Vcl.Units.Variants.Unassigned()  ;
                  }
                 
             } else {
-                return Elrevia.Vcl.Units.Variants.Unassigned()  ;
+                return Borland.Vcl.Units.Variants.Unassigned()  ;
             }
 
         } // getFieldInternal
@@ -841,7 +841,7 @@ namespace LorlaRel.NDK
                 // With a path, a new instance of the same concrete type, which needs a public
                 // parameterless constructor, works against the target named by _path. This layer's
                 // parameters are copied in first and override those read from the path.
-                if ( Elrevia.Delphi.Units.System.CompareStrings( _path, "" ) != 0 )
+                if ( Borland.Delphi.Units.System.CompareStrings( _path, "" ) != 0 )
                 {
                     DRAROVEL_LayerSqlSdoAbstract tmp_lyr = Activator.CreateInstance( GetType()) as DRAROVEL_LayerSqlSdoAbstract ;
                     try 
@@ -948,11 +948,11 @@ namespace LorlaRel.NDK
                 string dyntbl  ;
                 // prepare name
                 string scma1 = tableName;
-                string nm_ = Elrevia.Delphi.Units.System.CompareStrings( scma1, null ) != 0 ? scma1.ToUpper() : "";
+                string nm_ = Borland.Delphi.Units.System.CompareStrings( scma1, null ) != 0 ? scma1.ToUpper() : "";
 
                 // prepare geometry name
                 string ngm_geo = geometryColumn;
-                string gtns1_ = Elrevia.Delphi.Units.System.CompareStrings( ngm_geo, null ) != 0 ? ngm_geo.ToUpper() : "";
+                string gtns1_ = Borland.Delphi.Units.System.CompareStrings( ngm_geo, null ) != 0 ? ngm_geo.ToUpper() : "";
 
                 // save view features
                 string lbl_gc = FViewFeatures;
@@ -964,7 +964,7 @@ namespace LorlaRel.NDK
                 abort = false ;
                 if ( _layer.Viewer != null )
                 {
-                   _layer.Viewer.BusyPrepare( _layer, Elrevia.Vcl.Units.SysUtils.Format(
+                   _layer.Viewer.BusyPrepare( _layer, Borland.Vcl.Units.SysUtils.Format(
                         GisResource.GIS_RS_BUSY_SAVE,
                         new object [] { Name} 
                     ) ) ;
@@ -1168,7 +1168,7 @@ namespace LorlaRel.NDK
                              _cursor                             ,
                              false               ,
                              _extent,
-                             Elrevia.Vcl.Units.SysUtils.Format(
+                             Borland.Vcl.Units.SysUtils.Format(
                                   Strings.ResourceStrings.ResolveString(575492),
                                   new object [] { IndexColumn, _uid, IndexColumn, _uid + 500 }
                              )               ,
@@ -1246,14 +1246,14 @@ namespace LorlaRel.NDK
                     }
                     catch (Exception ex) {
                         if(ok) {
-                            Elrevia.Delphi.Units.System.ExceptionObject = null;
+                            Borland.Delphi.Units.System.ExceptionObject = null;
                             break;
                         } else {
                             num_retr--;
                             if ( num_retr <=0 )
                                 throw ;
                             // Waits a random 0 to 9 ms between attempts.
-                            wait_time = (uint )Elrevia.Delphi.Units.System.Random(10) ;
+                            wait_time = (uint )Borland.Delphi.Units.System.Random(10) ;
                             global::System.Threading.Thread.Sleep(
                                  (int)(wait_time)
                             ) ;

@@ -2,8 +2,8 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
-using Elrevia.Vcl;
-using Elrevia.Vcl.Units;
+using Borland.Vcl;
+using Borland.Vcl.Units;
 using LorlaRel.NDK.Units;
 
 namespace LorlaRel.NDK
@@ -930,13 +930,13 @@ _
 
 							if( !string.IsNullOrEmpty( columnsNames ) )
 							{
-								if( Elrevia.Delphi.Units.System.CopyStringPart( columnsNames, columnsNames.Length, 1 ) != @"[" )
+								if( Borland.Delphi.Units.System.CopyStringPart( columnsNames, columnsNames.Length, 1 ) != @"[" )
 									columnsNames =columnsNames + @"],[" ;
 							}
 						}
 					}
 
-					if( Elrevia.Delphi.Units.System.CopyStringPart( columnsNames, columnsNames?.Length ?? 0, 1 ) != @"[" )
+					if( Borland.Delphi.Units.System.CopyStringPart( columnsNames, columnsNames?.Length ?? 0, 1 ) != @"[" )
 						columnsNames = columnsNames + @"],[";
 
 					columnsNames = columnsNames + getCmd( 84 );
@@ -968,7 +968,7 @@ _
 
 			if( !string.IsNullOrEmpty( result ) )
 			{
-				result = Elrevia.Delphi.Units.System.CopyStringPart( result, 2, result.Length-2 );
+				result = Borland.Delphi.Units.System.CopyStringPart( result, 2, result.Length-2 );
 				result = SysUtils.StringReplace( 
 								result,
 								@"-",
@@ -1552,7 +1552,7 @@ _
 										}
 										catch ( Exception )
 										{
-											fldname = SysUtils.Format( @" A_{0}_{1}", new object[] { Elrevia.Delphi.Units.System.CopyStringPart( fldname, 1, c-2 ), j } );
+											fldname = SysUtils.Format( @" A_{0}_{1}", new object[] { Borland.Delphi.Units.System.CopyStringPart( fldname, 1, c-2 ), j } );
 											if ( j == 255 )
 												throw ;
 										}
@@ -2047,7 +2047,7 @@ _
 									throw;
 								}
 
-								Interop.NativeMethods.Sleep( ( uint ) Elrevia.Delphi.Units.System.Random( 10 ) ) ;
+								Interop.NativeMethods.Sleep( ( uint ) Borland.Delphi.Units.System.Random( 10 ) ) ;
 								lastUid = GetLastUid();
 							}
 							else
@@ -2182,7 +2182,7 @@ _
 								{
 									throw;
 								}
-								Interop.NativeMethods.Sleep( ( uint ) Elrevia.Delphi.Units.System.Random( 10 ) ) ;
+								Interop.NativeMethods.Sleep( ( uint ) Borland.Delphi.Units.System.Random( 10 ) ) ;
 								lastUid = GetLastUid();
 							}
 							else
@@ -3746,7 +3746,7 @@ _
         static private double adjustBound([In] string _value, [In] int _direction)
         {
             double result;
-            int e = (_value?.Length ?? 0) - Elrevia.Delphi.Units.System.Pos(@".", _value);
+            int e = (_value?.Length ?? 0) - Borland.Delphi.Units.System.Pos(@".", _value);
             if (_direction == 1)
                 result = SysUtils.StrToFloat(_value) + System.Math.Pow(10, -e);
             else
@@ -3768,7 +3768,7 @@ _
                 do
                 {
                     if (c[b - 1] == '\'')
-                        Elrevia.Delphi.Units.System.InsertString(@"'", ref c, b);
+                        Borland.Delphi.Units.System.InsertString(@"'", ref c, b);
                     b--;
                 }
                 while (b != 0);

@@ -5,14 +5,14 @@ namespace LorlaRel.NDK {
   /// <summary>
   ///   Class for access SqlSw layers using DbExpress driver.
   /// </summary>
-  [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerSqlSwDbx")]
+  [Borland.Delphi.TUnitName("LorlaRel.NDK.GisLayerSqlSwDbx")]
   public class DRAROVEL_LayerSqlSwDbx : DRAROVEL_LayerSqlSwAbstract
   {
 
       /// <include file='_NDK_Examples.xml' path='NDK/SqlSwDbx/MWA[@name="SharedConnection"]/*'/>
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       protected internal void setSharedConnection(
-        [System.Runtime.InteropServices.In]       Elrevia.Vcl.TSQLConnection _obj   
+        [System.Runtime.InteropServices.In]       Borland.Vcl.TSQLConnection _obj   
       )
     {
         ((DRAROVEL_DbDbx)oGisDB).SharedConnection = _obj;
@@ -20,10 +20,10 @@ namespace LorlaRel.NDK {
 
     /// <include file='_NDK_Examples.xml' path='NDK/SqlSwDbx/MWA[@name="SharedConnection"]/*'/>
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    protected internal Elrevia.Vcl.TSQLConnection getSharedConnection(
+    protected internal Borland.Vcl.TSQLConnection getSharedConnection(
     )
     {
-        Elrevia.Vcl.TSQLConnection result;
+        Borland.Vcl.TSQLConnection result;
         result = ((DRAROVEL_DbDbx)oGisDB).SharedConnection;
         return result;
     }
@@ -236,7 +236,7 @@ DRAROVEL_DimensionType.gisDimensionType2D                ) ;
     ///   GEOUIS value
     /// </returns>
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    [return: Elrevia.Vcl.Variant]
+    [return: Borland.Vcl.Variant]
     protected internal override object sqlQueryGetGEOUID(
         [System.Runtime.InteropServices.In]       int _cursor
     )
@@ -276,7 +276,7 @@ DRAROVEL_DimensionType.gisDimensionType2D                ) ;
         oGisDB.sqlTableSetGeometry(_id, _name, obj, null);
         // Resetting the variant to Unassigned drops this method's reference to the WKB data once
         // it has been handed to the database.
-        obj = Elrevia.Vcl.Units.Variants.Unassigned();
+        obj = Borland.Vcl.Units.Variants.Unassigned();
     }
     
     /// <summary>
@@ -334,7 +334,7 @@ DRAROVEL_DimensionType.gisDimensionType2D                ) ;
     ///   Attribute value
     /// </returns>
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    [return: Elrevia.Vcl.Variant]
+    [return: Borland.Vcl.Variant]
     protected internal override object getBindedFieldInternal(
         [System.Runtime.InteropServices.In]       object _shape,
         [System.Runtime.InteropServices.In]       int _field,
@@ -342,7 +342,7 @@ DRAROVEL_DimensionType.gisDimensionType2D                ) ;
     )
     {
         // Input that is not a DRAROVEL_Shape returns Unassigned.
-        object        Result = Elrevia.Vcl.Units.Variants.Unassigned();
+        object        Result = Borland.Vcl.Units.Variants.Unassigned();
         DRAROVEL_Shape  shp;
         bool    reszta;
         shp = _shape as DRAROVEL_Shape;
@@ -420,10 +420,10 @@ DRAROVEL_DimensionType.gisDimensionType2D                ) ;
     ///   component or form.
     /// </summary>
     [System.ComponentModel.Browsable(false)]
-        public Elrevia.Vcl.TSQLConnection SharedConnection {
+        public Borland.Vcl.TSQLConnection SharedConnection {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         get {
-           Elrevia.Vcl.TSQLConnection Result =  getSharedConnection();
+           Borland.Vcl.TSQLConnection Result =  getSharedConnection();
            return Result;
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -20,7 +20,7 @@ namespace LorlaRel.NDK
 {
 	#region Dependencies
 
-	using _TUnitName_ = Elrevia.Delphi.TUnitNameAttribute;
+	using _TUnitName_ = Borland.Delphi.TUnitNameAttribute;
 	#endregion
 
 	/// <summary>
@@ -42,7 +42,7 @@ namespace LorlaRel.NDK
 		internal int
 			lastUid            ;
 
-		internal global::Elrevia.Vcl.TStrings
+		internal global::Borland.Vcl.TStrings
 			ConnectionStrings  ;
 
 		internal DRAROVEL_LayerTAB.CursorState[]
@@ -676,8 +676,8 @@ namespace LorlaRel.NDK
 						// -0.785.
 						Cursors[_cursor].PointShape.Params.Labels.Rotate =
 								   -(rotation * 0.017453292519943295);
-						Cursors[_cursor].PointShape.Params.Labels.Color = LorlaRel.NDK.Units.GisDefs.ConvertColor((Elrevia.Vcl.TColor)backColor);
-						Cursors[_cursor].PointShape.Params.Labels.FontColor = LorlaRel.NDK.Units.GisDefs.ConvertColor((Elrevia.Vcl.TColor)foreColor) ;
+						Cursors[_cursor].PointShape.Params.Labels.Color = LorlaRel.NDK.Units.GisDefs.ConvertColor((Borland.Vcl.TColor)backColor);
+						Cursors[_cursor].PointShape.Params.Labels.FontColor = LorlaRel.NDK.Units.GisDefs.ConvertColor((Borland.Vcl.TColor)foreColor) ;
 						Cursors[_cursor].PointShape.Params.Labels.Allocator=true;
 						Cursors[_cursor].PointShape.Params.Labels.Alignment =  DRAROVEL_LabelAlignment.gisLabelAlignmentLeftJustify;
 						Cursors[_cursor].PointShape.Params.Labels.Position = 
@@ -993,7 +993,7 @@ namespace LorlaRel.NDK
 					// ApplyShapeParams runs afterwards with penId 0. If symbolId is within the
 					// symbol table, that colour replaces this one.
 					Cursors[_cursor].PointShape.Params.Marker.Color =
-						LorlaRel.NDK.Units.GisDefs.ConvertColor((Elrevia.Vcl.TColor)foreColor) ;
+						LorlaRel.NDK.Units.GisDefs.ConvertColor((Borland.Vcl.TColor)foreColor) ;
 					Cursors[_cursor].CurrentShape = Cursors[_cursor].PointShape;
 					break ;
 				}
@@ -1286,7 +1286,7 @@ namespace LorlaRel.NDK
 								(MapFile.TabPenDef == null ? 0 : MapFile.TabPenDef.Length)
 							) {
 								lineParams = Cursors[_cursor].CurrentShape.Params.Line;
-								lineParams.Color = LorlaRel.NDK.Units.GisDefs.ConvertColor( (Elrevia.Vcl.TColor)MapFile.TabPenDef[_pen-1].rgbColor
+								lineParams.Color = LorlaRel.NDK.Units.GisDefs.ConvertColor( (Borland.Vcl.TColor)MapFile.TabPenDef[_pen-1].rgbColor
 																	   );
 								lineParams.Width = ComputeLineWidth(
 											MapFile.TabPenDef[_pen-1]) ;
@@ -1354,7 +1354,7 @@ namespace LorlaRel.NDK
 								areaParams = Cursors[_cursor].CurrentShape.
 										Params.Area;
 								areaParams.Color = LorlaRel.NDK.Units.GisDefs.ConvertColor(
-									(Elrevia.Vcl.TColor)MapFile.TabBrushDef[_brush-1].rgbFGColor) ;
+									(Borland.Vcl.TColor)MapFile.TabBrushDef[_brush-1].rgbFGColor) ;
 
 								// Pattern 0 and unlisted patterns keep the current pattern.
 								switch (MapFile.TabBrushDef[_brush-1].nFillPattern) {
@@ -1403,7 +1403,7 @@ namespace LorlaRel.NDK
 								) {
 									areaParams.OutlineColor =
 										LorlaRel.NDK.Units.GisDefs.ConvertColor(
-											(Elrevia.Vcl.TColor)MapFile.TabPenDef[_pen-1].rgbColor) ;
+											(Borland.Vcl.TColor)MapFile.TabPenDef[_pen-1].rgbColor) ;
 									areaParams.OutlineWidth =
 										ComputeLineWidth(
 											MapFile.TabPenDef[_pen-1]) ;
@@ -1411,7 +1411,7 @@ namespace LorlaRel.NDK
 								else
 								{
 									areaParams.OutlineColor =
-										LorlaRel.NDK.Units.GisDefs.ConvertColor((Elrevia.Vcl.TColor)0) ;
+										LorlaRel.NDK.Units.GisDefs.ConvertColor((Borland.Vcl.TColor)0) ;
 									areaParams.OutlineWidth = 1 ;
 								}
 						}
@@ -1427,19 +1427,19 @@ namespace LorlaRel.NDK
 								) {
 									areaParams.OutlineColor =
 										LorlaRel.NDK.Units.GisDefs.ConvertColor(
-											(Elrevia.Vcl.TColor)MapFile.TabPenDef[_pen-1].rgbColor) ;
+											(Borland.Vcl.TColor)MapFile.TabPenDef[_pen-1].rgbColor) ;
 								}
 								else
 								{
 									areaParams.OutlineColor =
-										LorlaRel.NDK.Units.GisDefs.ConvertColor((Elrevia.Vcl.TColor)0) ;
+										LorlaRel.NDK.Units.GisDefs.ConvertColor((Borland.Vcl.TColor)0) ;
 									areaParams.OutlineWidth = 1 ;
 								}
 							}
 							else
 							{
 								areaParams.OutlineColor =
-									LorlaRel.NDK.Units.GisDefs.ConvertColor((Elrevia.Vcl.TColor)0) ;
+									LorlaRel.NDK.Units.GisDefs.ConvertColor((Borland.Vcl.TColor)0) ;
 								areaParams.OutlineWidth = 1 ;
 							}
 						}
@@ -1457,14 +1457,14 @@ namespace LorlaRel.NDK
 								_pen
 							)) {
 								markerParams.Color = LorlaRel.NDK.Units.GisDefs.ConvertColor(
-									(Elrevia.Vcl.TColor)MapFile.TabPenDef[_pen-1].rgbColor) ;
+									(Borland.Vcl.TColor)MapFile.TabPenDef[_pen-1].rgbColor) ;
 						}
 						else
 						{
 							if ((_symbol >= 1) &&
 								(_symbol <= (MapFile.TabSymbolDef == null ? 0 : MapFile.TabSymbolDef.Length))
 							) {
-								markerParams.Color = LorlaRel.NDK.Units.GisDefs.ConvertColor( (Elrevia.Vcl.TColor)MapFile.TabSymbolDef[_symbol-1].rgbColor
+								markerParams.Color = LorlaRel.NDK.Units.GisDefs.ConvertColor( (Borland.Vcl.TColor)MapFile.TabSymbolDef[_symbol-1].rgbColor
 													   );
 								Cursors[_cursor].CurrentShape.
 									SetField( "",
@@ -1565,7 +1565,7 @@ namespace LorlaRel.NDK
 			// A field whose name was not changed from the database name is marked as a hidden,
 			// read-only file-format field. Fields.Count > 0 guards the lookup of the field just
 			// added.
-			if ( Elrevia.Vcl.Units.SysUtils.CompareText( _name , _original
+			if ( Borland.Vcl.Units.SysUtils.CompareText( _name , _original
 														) == 0 &&
 					Fields.Count > 0
 			) {
@@ -1712,7 +1712,7 @@ namespace LorlaRel.NDK
 
 		/// <inheritdoc/>
 		[MethodImpl(MethodImplOptions.NoInlining)]   
-		[return: Elrevia.Vcl.Variant]
+		[return: Borland.Vcl.Variant]
 		protected internal override 
 			object getFieldInternal(
 				[In]
@@ -1750,17 +1750,17 @@ namespace LorlaRel.NDK
 						// These reserved names are never looked up in the table and always return
 						// Unassigned. A failing lookup also returns Unassigned instead of
 						// throwing.
-						if ( Elrevia.Vcl.Units.SysUtils.
+						if ( Borland.Vcl.Units.SysUtils.
 									CompareText(
 										"$$CMD$$" ,
 										_field
 									) !=0
-								&& Elrevia.Vcl.Units.SysUtils.
+								&& Borland.Vcl.Units.SysUtils.
 									CompareText(
 										"$$ID$$" ,
 										_field
 									) !=0
-								&& Elrevia.Vcl.Units.SysUtils.
+								&& Borland.Vcl.Units.SysUtils.
 									CompareText(
 										"$$LAYER$$" ,
 										_field
@@ -1774,21 +1774,21 @@ namespace LorlaRel.NDK
 						}
 						else
 						{
-							Result = Elrevia.Vcl.Units.Variants.Unassigned();
+							Result = Borland.Vcl.Units.Variants.Unassigned();
 						}
 					}
 					catch(Exception) {
-						Result = Elrevia.Vcl.Units.Variants.Unassigned();
+						Result = Borland.Vcl.Units.Variants.Unassigned();
 					}                                                          ;
 				}
 				else
 				{
-					Result = Elrevia.Vcl.Units.Variants.Unassigned();
+					Result = Borland.Vcl.Units.Variants.Unassigned();
 				}
 			}
 			else
 			{
-				Result = Elrevia.Vcl.Units.Variants.Unassigned();
+				Result = Borland.Vcl.Units.Variants.Unassigned();
 			}
 			return Result ;
 			#endregion Body
@@ -1796,7 +1796,7 @@ namespace LorlaRel.NDK
 
 		/// <inheritdoc/>
 		[MethodImpl(MethodImplOptions.NoInlining)]   
-		[return: Elrevia.Vcl.Variant]
+		[return: Borland.Vcl.Variant]
 		protected internal override 
 			object getBindedFieldInternal(
 				[In]
@@ -1840,22 +1840,22 @@ namespace LorlaRel.NDK
 										);
 						}
 						catch(Exception) {
-							Result = Elrevia.Vcl.Units.Variants.Unassigned();
+							Result = Borland.Vcl.Units.Variants.Unassigned();
 						}                                                          ;
 					}
 					else
 					{
-						Result = Elrevia.Vcl.Units.Variants.Unassigned();
+						Result = Borland.Vcl.Units.Variants.Unassigned();
 					}
 				}
 				else
 				{
-					Result = Elrevia.Vcl.Units.Variants.Unassigned();
+					Result = Borland.Vcl.Units.Variants.Unassigned();
 				}
 			}
 			else
 			{
-				Result = Elrevia.Vcl.Units.Variants.Unassigned();
+				Result = Borland.Vcl.Units.Variants.Unassigned();
 			}
 			return Result ;
 			#endregion Body
@@ -2433,7 +2433,7 @@ namespace LorlaRel.NDK
 
 			obj = ConnectionStrings;
 			LorlaRel.NDK.Units.GisDefs.FreeObject( ref obj );
-			ConnectionStrings = obj as global::Elrevia.Vcl.TStrings ;
+			ConnectionStrings = obj as global::Borland.Vcl.TStrings ;
 
 			base.doDestroy(  ) ;
 
@@ -2671,7 +2671,7 @@ namespace LorlaRel.NDK
 					);
 
 			// Paths are compared as absolute paths, ignoring case.
-			sameFile = Elrevia.Vcl.Units.SysUtils.CompareText(
+			sameFile = Borland.Vcl.Units.SysUtils.CompareText(
 					LorlaRel.NDK.Units.GisDefs.GetPathAbsolute( "" , Path ) ,
 					LorlaRel.NDK.Units.GisDefs.GetPathAbsolute( "" , _layer.Path )
 				) == 0 ;
@@ -2929,7 +2929,7 @@ namespace LorlaRel.NDK
 						DRAROVEL_LayerSubType.gisLayerSubTypeExportable ;
 			MapFile = null;
 			DbfFile = null;
-			ConnectionStrings = new global::Elrevia.Vcl.TStringList(  ) ;
+			ConnectionStrings = new global::Borland.Vcl.TStringList(  ) ;
 			#endregion Body
 		}
 

@@ -1,6 +1,6 @@
 using System;
 using LorlaRel.NDK.Units;
-using Elrevia.Vcl;
+using Borland.Vcl;
 using StringListGroups;
 using Tiger.AttributeLayers;
 using Tiger.IndexLayers;
@@ -13,7 +13,7 @@ namespace LorlaRel.NDK
 	///<summary>
 	///	Support for TIGER format.
 	///</summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerTiger")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisLayerTiger")]
 	public class DRAROVEL_LayerTiger : LorlaRel.NDK.DRAROVEL_LayerVector
 	{
 		public LorlaRel.NDK.DRAROVEL_ShapeType ShapeType ;
@@ -103,7 +103,7 @@ namespace LorlaRel.NDK
 				stream = freed as LorlaRel.NDK.DRAROVEL_BufferedFileStream ;
 			}
 			else
-				throw new LorlaRel.NDK.EGIS_Exception( LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEMAPPING , fileName , Elrevia.Delphi.Units.System.GetLastError() );
+				throw new LorlaRel.NDK.EGIS_Exception( LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEMAPPING , fileName , Borland.Delphi.Units.System.GetLastError() );
 
 			fileName = LorlaRel.NDK.Units.GisDefs.GetPathNoExt( this.Path ) + @".RT4" ;
 			
@@ -116,7 +116,7 @@ namespace LorlaRel.NDK
 				stream = freed as LorlaRel.NDK.DRAROVEL_BufferedFileStream ;
 			}
 			else
-				throw new LorlaRel.NDK.EGIS_Exception( LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEMAPPING , fileName , Elrevia.Delphi.Units.System.GetLastError() );
+				throw new LorlaRel.NDK.EGIS_Exception( LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEMAPPING , fileName , Borland.Delphi.Units.System.GetLastError() );
 
 			fileName = LorlaRel.NDK.Units.GisDefs.GetPathNoExt( this.Path ) + @".RT5" ;
 
@@ -129,7 +129,7 @@ namespace LorlaRel.NDK
 				stream = freed as LorlaRel.NDK.DRAROVEL_BufferedFileStream ;
 			}
 			else
-				throw new LorlaRel.NDK.EGIS_Exception( LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEMAPPING , fileName , Elrevia.Delphi.Units.System.GetLastError() );
+				throw new LorlaRel.NDK.EGIS_Exception( LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEMAPPING , fileName , Borland.Delphi.Units.System.GetLastError() );
 
 			fileName = LorlaRel.NDK.Units.GisDefs.GetPathNoExt( this.Path ) + @".RT6" ;
 
@@ -142,11 +142,11 @@ namespace LorlaRel.NDK
 				stream = freed as LorlaRel.NDK.DRAROVEL_BufferedFileStream ;
 			}
 			else
-				throw new LorlaRel.NDK.EGIS_Exception( LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEMAPPING , fileName , Elrevia.Delphi.Units.System.GetLastError() );
+				throw new LorlaRel.NDK.EGIS_Exception( LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEMAPPING , fileName , Borland.Delphi.Units.System.GetLastError() );
 
 			if ( Viewer != null )
 				Viewer.BusyPrepare( 
-					this , Elrevia.Vcl.Units.SysUtils.Format( 
+					this , Borland.Vcl.Units.SysUtils.Format( 
 						LorlaRel.NDK.Units.GisResource.GIS_RS_BUSY_READ  , new System.Object[]{ Name }
 					 ) 
 				) ;
@@ -159,9 +159,9 @@ namespace LorlaRel.NDK
 				// name to its index range, and TertiaryList maps an RT1 record id to its shape.
 				// The finally block below frees the objects of the first two.
 				lists = new StringListGroup();
-				lists.TertiaryList = new Elrevia.Vcl.TStringList() ;
-				lists.SecondaryList = new Elrevia.Vcl.TStringList() ;
-				lists.PrimaryList = new Elrevia.Vcl.TStringList() ;
+				lists.TertiaryList = new Borland.Vcl.TStringList() ;
+				lists.SecondaryList = new Borland.Vcl.TStringList() ;
+				lists.PrimaryList = new Borland.Vcl.TStringList() ;
 				lists.SecondaryList.Sorted = true ;
 				lists.PrimaryList.Sorted = true ;
 				
@@ -184,7 +184,7 @@ namespace LorlaRel.NDK
 							lineNo ++ ;
 
 							// Only RT3 lines with a non-empty Comment and Flag 'P' are kept.
-							if ( (Elrevia.Delphi.Units.System.CompareStrings(  attribute.Comment , "" ) != 0 && attribute.Flag=='P') )
+							if ( (Borland.Delphi.Units.System.CompareStrings(  attribute.Comment , "" ) != 0 && attribute.Flag=='P') )
 							{
 								attributeCopy = new TigerAttributeLayer();
 								attributeCopy.Label = attribute.Label ;
@@ -199,7 +199,7 @@ namespace LorlaRel.NDK
 									// A duplicate comment replaces the stored entry when its label
 									// is empty or sorts after the stored label. Otherwise the new
 									// copy is freed, so each comment owns exactly one object.
-									if (  ( (Elrevia.Delphi.Units.System.CompareStrings(  attributeCopy.Label , "" ) == 0 ) ||  ( (Elrevia.Delphi.Units.System.CompareStrings(  label , attributeCopy.Label ) < 0 ) ) ) )
+									if (  ( (Borland.Delphi.Units.System.CompareStrings(  attributeCopy.Label , "" ) == 0 ) ||  ( (Borland.Delphi.Units.System.CompareStrings(  label , attributeCopy.Label ) < 0 ) ) ) )
 									{
 										LorlaRel.NDK.Units.GisDefs.FreeObjectNotNil( ((TigerAttributeLayer)(lists.SecondaryList.get_Objects( idx))) ) ;
 										lists.SecondaryList.set_Objects( idx , attributeCopy ) ;
@@ -438,7 +438,7 @@ namespace LorlaRel.NDK
 					// are not freed.
 					freed = lists.TertiaryList ;
 					LorlaRel.NDK.Units.GisDefs.FreeObject( ref freed ) ;
-					lists.TertiaryList = freed as Elrevia.Vcl.TStringList ;
+					lists.TertiaryList = freed as Borland.Vcl.TStringList ;
 					
 					for (idx=0;idx<=lists.SecondaryList.Count-1;++idx)
 					{
@@ -448,7 +448,7 @@ namespace LorlaRel.NDK
 							
 					freed = lists.SecondaryList ;
 					LorlaRel.NDK.Units.GisDefs.FreeObject( ref freed ) ;
-					lists.SecondaryList = freed as Elrevia.Vcl.TStringList ;
+					lists.SecondaryList = freed as Borland.Vcl.TStringList ;
 					
 					for (idx=0;idx<=lists.PrimaryList.Count-1;++idx)
 					{
@@ -458,7 +458,7 @@ namespace LorlaRel.NDK
 							
 					freed = lists.PrimaryList ;
 					LorlaRel.NDK.Units.GisDefs.FreeObject( ref freed ) ;
-					lists.PrimaryList = freed as Elrevia.Vcl.TStringList ;
+					lists.PrimaryList = freed as Borland.Vcl.TStringList ;
 				}
 
 				if ( LorlaRel.NDK.Units.GisDefs.SafeFileExists( this.Path ) )

@@ -28,9 +28,9 @@ namespace LorlaRel.NDK
 			item.Name = _name;
 			item.Path = _path;
 			object old;
-			if (items.Find(Elrevia.Vcl.VariantHelper.op_Implicit(_id), out old))
-				items.Remove(Elrevia.Vcl.VariantHelper.op_Implicit(_id));
-			items.Add(Elrevia.Vcl.VariantHelper.op_Implicit(_id), item);
+			if (items.Find(Borland.Vcl.VariantHelper.op_Implicit(_id), out old))
+				items.Remove(Borland.Vcl.VariantHelper.op_Implicit(_id));
+			items.Add(Borland.Vcl.VariantHelper.op_Implicit(_id), item);
 		}
 
 		/// <summary>

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 
-using Elrevia.Delphi;
+using Borland.Delphi;
 using LorlaRel.NDK.Units;
 
 namespace LorlaRel.NDK

@@ -1,8 +1,8 @@
 using System;
 using System.Runtime.InteropServices;
 
-using Elrevia.Delphi;
-using Elrevia.Vcl;
+using Borland.Delphi;
+using Borland.Vcl;
 using LorlaRel.NDK.Units;
 
 namespace LorlaRel.NDK
@@ -49,7 +49,7 @@ namespace LorlaRel.NDK
 				Enabled = true;
 				LastUid = -1;
 				PrimaryIndex = -1;
-				LastKey = Elrevia.Vcl.Units.Variants.Unassigned();
+				LastKey = Borland.Vcl.Units.Variants.Unassigned();
 				Restart = true;
 				RowIndex = 0;
 				DBField = null;
@@ -316,12 +316,12 @@ namespace LorlaRel.NDK
 		/// <summary>
 		/// Value of the attribute _name of the shape _uid; Unassigned when there is no such shape.
 		/// </summary>
-		[return: Elrevia.Vcl.Variant]
+		[return: Borland.Vcl.Variant]
 		public object GetField(int _uid, string _name)
 		{
 			DRAROVEL_Shape shape = GetShape(_uid, 0);
 			if (shape == null)
-				return Elrevia.Vcl.Units.Variants.Unassigned();
+				return Borland.Vcl.Units.Variants.Unassigned();
 			return shape.GetField(_name);
 		}
 
@@ -329,10 +329,10 @@ namespace LorlaRel.NDK
 		/// Value of the column _field of the shape _uid as the stored data holds it. A plain vector
 		/// layer stores no values apart from the shapes, so it has none: Unassigned.
 		/// </summary>
-		[return: Elrevia.Vcl.Variant]
+		[return: Borland.Vcl.Variant]
 		protected internal virtual object getFieldInternal(int _uid, string _field, int _cursor)
 		{
-			return Elrevia.Vcl.Units.Variants.Unassigned();
+			return Borland.Vcl.Units.Variants.Unassigned();
 		}
 
 		/// <summary>
@@ -358,13 +358,13 @@ namespace LorlaRel.NDK
 		/// <summary>
 		/// Value of the field bound by bindField as _field for the shape _shape.
 		/// </summary>
-		[return: Elrevia.Vcl.Variant]
+		[return: Borland.Vcl.Variant]
 		public object getBindedField(object _shape, int _field, int _cursor)
 		{
 			return getBindedFieldInternal(_shape, _field, _cursor);
 		}
 
-		[return: Elrevia.Vcl.Variant]
+		[return: Borland.Vcl.Variant]
 		protected internal virtual object getBindedFieldInternal(object _shape, int _field, int _cursor)
 		{
 			DRAROVEL_Shape shape = _shape as DRAROVEL_Shape;
@@ -376,7 +376,7 @@ namespace LorlaRel.NDK
 				if ((k >= 0) && (k < boundNames.Count))
 					return shape.GetField(boundNames.get_Strings(k));
 			}
-			return Elrevia.Vcl.Units.Variants.Unassigned();
+			return Borland.Vcl.Units.Variants.Unassigned();
 		}
 
 		#endregion fields

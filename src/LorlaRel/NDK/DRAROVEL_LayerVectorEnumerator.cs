@@ -2,7 +2,7 @@
 
 namespace LorlaRel.NDK
 {
-    using Elrevia.Delphi;
+    using Borland.Delphi;
     using System;
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;

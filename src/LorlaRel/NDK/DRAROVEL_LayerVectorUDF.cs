@@ -2,8 +2,8 @@ using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using Elrevia.Delphi;
-using Elrevia.Vcl;
+using Borland.Delphi;
+using Borland.Vcl;
 #pragma warning disable 109, 1591
 
 namespace LorlaRel.NDK
@@ -11,7 +11,7 @@ namespace LorlaRel.NDK
 	/// <summary>
 	/// UDF Vector layer object.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerVectorUDF")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisLayerVectorUDF")]
 	public class DRAROVEL_LayerVectorUDF : DRAROVEL_LayerVector
 	{
 			#region Nested types
@@ -212,7 +212,7 @@ namespace LorlaRel.NDK
 		/// return field value in the shape for a given field and cursor id
 		/// </returns>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[return: Elrevia.Vcl.Variant]
+		[return: Borland.Vcl.Variant]
 		protected internal override object getFieldInternal([In] int _uid, [In] System.String _field, [In] int _cursor)
 		{
 			object result;
@@ -236,7 +236,7 @@ namespace LorlaRel.NDK
 				return result;
 			}
 			
-			result = Elrevia.Vcl.Units.Variants.Unassigned();
+			result = Borland.Vcl.Units.Variants.Unassigned();
 			return result;
 		}
             #endregion
@@ -307,7 +307,7 @@ namespace LorlaRel.NDK
 						}
 						else
 						{
-							_value = Elrevia.Vcl.Units.Variants.Unassigned();
+							_value = Borland.Vcl.Units.Variants.Unassigned();
 						}
 						
 						cursorUdf[0].currentShape.SetField( ((DRAROVEL_FieldInfo)Fields[ i]).Name, 

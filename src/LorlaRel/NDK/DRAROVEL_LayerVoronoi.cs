@@ -1,7 +1,7 @@
 namespace LorlaRel.NDK {
 	using System;
 	using System.Runtime.CompilerServices;
-	using Elrevia.Vcl;
+	using Borland.Vcl;
 	using LorlaRel.NDK.Units;
 	using App.Selections;
 	using App.Geometry3D;
@@ -44,9 +44,9 @@ namespace LorlaRel.NDK {
 			int siteIndex;
 			bool firstSide;
 			bool lastSide;
-			Elrevia.Vcl.TList forward = new Elrevia.Vcl.TList();
-			Elrevia.Vcl.TList backward = new Elrevia.Vcl.TList();
-			Elrevia.Vcl.TList combined = new Elrevia.Vcl.TList();
+			Borland.Vcl.TList forward = new Borland.Vcl.TList();
+			Borland.Vcl.TList backward = new Borland.Vcl.TList();
+			Borland.Vcl.TList combined = new Borland.Vcl.TList();
 			state.Polygon = null;
 			SiteIndex = 0;
 			bool reachedBorder;
@@ -59,9 +59,9 @@ namespace LorlaRel.NDK {
 						siteIndex = triangulator.Sites[0].SiteIndex;
 						state.Min = triangulator.Layer.GetShape(siteIndex).GetPoint3D(0, 0);
 						state.Polygon.CopyFields(triangulator.Layer.GetShape(siteIndex));
-						state.Polygon.SetField(Strings.ResourceStrings.ResolveString(647134), Elrevia.Vcl.VariantHelper.op_Implicit(siteIndex));
-						state.Polygon.SetField(Strings.ResourceStrings.ResolveString(647156), Elrevia.Vcl.VariantHelper.op_Implicit(state.Min.X));
-						state.Polygon.SetField(Strings.ResourceStrings.ResolveString(647178), Elrevia.Vcl.VariantHelper.op_Implicit(state.Min.Y));
+						state.Polygon.SetField(Strings.ResourceStrings.ResolveString(647134), Borland.Vcl.VariantHelper.op_Implicit(siteIndex));
+						state.Polygon.SetField(Strings.ResourceStrings.ResolveString(647156), Borland.Vcl.VariantHelper.op_Implicit(state.Min.X));
+						state.Polygon.SetField(Strings.ResourceStrings.ResolveString(647178), Borland.Vcl.VariantHelper.op_Implicit(state.Min.Y));
 						// The site coordinates are written to the fields before state.Min is
 						// overwritten with extent corners. With no bisectors there is a single
 						// site, and its cell is the whole extent.
@@ -288,9 +288,9 @@ namespace LorlaRel.NDK {
 				// Attributes are set after the geometry because state.End is only final here. The
 				// same shape object is then reset and reused for the next cell.
 				state.Polygon.CopyFields(triangulator.Layer.GetShape(state.End.SiteIndex));
-				state.Polygon.SetField(Strings.ResourceStrings.ResolveString(647200), Elrevia.Vcl.VariantHelper.op_Implicit(state.End.SiteIndex));
-				state.Polygon.SetField(Strings.ResourceStrings.ResolveString(647222), Elrevia.Vcl.VariantHelper.op_Implicit(state.End.Location.X));
-				state.Polygon.SetField(Strings.ResourceStrings.ResolveString(647244), Elrevia.Vcl.VariantHelper.op_Implicit(state.End.Location.Y));
+				state.Polygon.SetField(Strings.ResourceStrings.ResolveString(647200), Borland.Vcl.VariantHelper.op_Implicit(state.End.SiteIndex));
+				state.Polygon.SetField(Strings.ResourceStrings.ResolveString(647222), Borland.Vcl.VariantHelper.op_Implicit(state.End.Location.X));
+				state.Polygon.SetField(Strings.ResourceStrings.ResolveString(647244), Borland.Vcl.VariantHelper.op_Implicit(state.End.Location.Y));
 				state.Polygon.Unlock();
 				state.Polygon.AddToLayer();
 				state.Polygon.Reset();
@@ -303,13 +303,13 @@ namespace LorlaRel.NDK {
 			state.Polygon = freed as DRAROVEL_ShapePolygon;
 			freed = combined;
 			GisDefs.FreeObject(ref freed);
-			combined = freed as Elrevia.Vcl.TList;
+			combined = freed as Borland.Vcl.TList;
 			freed = backward;
 			GisDefs.FreeObject(ref freed);
-			backward = freed as Elrevia.Vcl.TList;
+			backward = freed as Borland.Vcl.TList;
 			freed = forward;
 			GisDefs.FreeObject(ref freed);
-			forward = freed as Elrevia.Vcl.TList;
+			forward = freed as Borland.Vcl.TList;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -452,7 +452,7 @@ namespace LorlaRel.NDK {
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private static void AddPolygonPoints(DRAROVEL_LayerVoronoi layer, ref SelectionState state, Elrevia.Vcl.TList bisectors, bool reversed) {
+		private static void AddPolygonPoints(DRAROVEL_LayerVoronoi layer, ref SelectionState state, Borland.Vcl.TList bisectors, bool reversed) {
 			PointPair corner = default(PointPair);
 			VoronoiSites.Site vertex;
 			VoronoiGeometry.Bisector first = bisectors[0] as VoronoiGeometry.Bisector;

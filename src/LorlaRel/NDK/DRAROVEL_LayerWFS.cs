@@ -1,15 +1,15 @@
 using System;
 using System.Windows.Forms;
-using Elrevia.Vcl;
-using Elrevia.Delphi;
+using Borland.Vcl;
+using Borland.Delphi;
 using LorlaRel.NDK.Units;
 namespace LorlaRel.NDK
 {
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerWFS")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisLayerWFS")]
 	public class DRAROVEL_LayerWFS : DRAROVEL_LayerVector
 	{
-		internal Elrevia.Vcl.TStringList useLayerList;
-		internal Elrevia.Vcl.TStringList foundLayerList;
+		internal Borland.Vcl.TStringList useLayerList;
+		internal Borland.Vcl.TStringList foundLayerList;
 		internal DRAROVEL_FileWFS wfsFile;
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal override void setUp()
@@ -25,7 +25,7 @@ namespace LorlaRel.NDK
 			}
 			catch(System.Exception excpt)
 			{
-				Elrevia.Delphi.Units.System.ExceptionObject=excpt;
+				Borland.Delphi.Units.System.ExceptionObject=excpt;
 				throw new EGIS_Exception(LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_SERVER_WRONGURL,Path,0);
 			}
 			if(wfsFile.PredefinedLayers.Count>0)
@@ -34,7 +34,7 @@ namespace LorlaRel.NDK
 			}
 			// Checked after the predefined selection is copied, so a reported service error still
 			// aborts the open even when a selection was applied.
-			if(Elrevia.Delphi.Units.System.CompareStrings(wfsFile.Error,"")!=0)
+			if(Borland.Delphi.Units.System.CompareStrings(wfsFile.Error,"")!=0)
 			{
 				throw new EGIS_Exception(LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_SERVER_ERROR,wfsFile.Error,0);
 			}
@@ -44,13 +44,13 @@ namespace LorlaRel.NDK
 			}
 			catch(System.Exception excpt)
 			{
-				Elrevia.Delphi.Units.System.ExceptionObject=excpt;
+				Borland.Delphi.Units.System.ExceptionObject=excpt;
 				throw new EGIS_Exception(LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_SERVER_ERROR,excpt.Message,0);
 			}
 			IncrementalPaint=false;
 			if(SubLayers==null)
 			{
-				SubLayers=new Elrevia.Vcl.TObjectList();
+				SubLayers=new Borland.Vcl.TObjectList();
 			}
 			// A non-empty selection creates sublayers only for the listed names; names the service
 			// does not offer are silently dropped, and matched sublayers keep their default Active
@@ -122,7 +122,7 @@ namespace LorlaRel.NDK
 			LorlaRel.NDK.Units.GisDefs.FreeObject(ref tmp_3);object tmp_4=wfsFile;
 			// The freed references are written back so the fields hold whatever FreeObject leaves
 			// before the base destroy runs.
-			LorlaRel.NDK.Units.GisDefs.FreeObject(ref tmp_4);wfsFile=tmp_4 as DRAROVEL_FileWFS;useLayerList=tmp_2 as Elrevia.Vcl.TStringList;foundLayerList=tmp_3 as Elrevia.Vcl.TStringList;base.doDestroy();
+			LorlaRel.NDK.Units.GisDefs.FreeObject(ref tmp_4);wfsFile=tmp_4 as DRAROVEL_FileWFS;useLayerList=tmp_2 as Borland.Vcl.TStringList;foundLayerList=tmp_3 as Borland.Vcl.TStringList;base.doDestroy();
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -131,7 +131,7 @@ namespace LorlaRel.NDK
 			Bootstrap.RuntimeInitializer.Initialize();
 			// Both lists exist from construction, so UseLayers can be filled before the layer is
 			// opened.
-			FSubType|=DRAROVEL_LayerSubType.gisLayerSubTypePersistent;useLayerList=new Elrevia.Vcl.TStringList();foundLayerList=new Elrevia.Vcl.TStringList();
+			FSubType|=DRAROVEL_LayerSubType.gisLayerSubTypePersistent;useLayerList=new Borland.Vcl.TStringList();foundLayerList=new Borland.Vcl.TStringList();
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -178,7 +178,7 @@ namespace LorlaRel.NDK
 				System.String kfi;
 				// A missing parameter is treated as empty, so the comparison below fails instead
 				// of throwing.
-				if(Elrevia.Delphi.Units.System.CompareStrings(gsh,null)!=0)
+				if(Borland.Delphi.Units.System.CompareStrings(gsh,null)!=0)
 				{
 					kfi = gsh.ToUpper();
 				}
@@ -187,7 +187,7 @@ namespace LorlaRel.NDK
 				}
 				// Recognition needs the base check and the URL parameter to match
 				// case-insensitively, since the value is upper-cased first.
-				result=Elrevia.Delphi.Units.System.CompareStrings(kfi,Strings.ResourceStrings.ResolveString(585228))==0;
+				result=Borland.Delphi.Units.System.CompareStrings(kfi,Strings.ResourceStrings.ResolveString(585228))==0;
 			}
 			else{
 				result=false;
@@ -196,14 +196,14 @@ namespace LorlaRel.NDK
 		}
 		
 		[System.ComponentModel.Browsable(false)]
-		public Elrevia.Vcl.TStringList UseLayers{
+		public Borland.Vcl.TStringList UseLayers{
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]get{
 			return useLayerList;
 		}
 		}
 		
 		[System.ComponentModel.Browsable(false)]
-		public Elrevia.Vcl.TStringList FoundLayers{
+		public Borland.Vcl.TStringList FoundLayers{
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]get{
 			return foundLayerList;
 		}

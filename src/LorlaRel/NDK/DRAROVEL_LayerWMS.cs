@@ -2,22 +2,22 @@ namespace LorlaRel.NDK
 {
 	using System ;
 	using System.ComponentModel ;
-	using Elrevia.Delphi;
-	using Elrevia.Vcl;
+	using Borland.Delphi;
+	using Borland.Vcl;
 
 	using LorlaRel.NDK;
 
-	[Elrevia.Delphi.TUnitName( "LorlaRel.NDK.GisLayerWMS" )]
+	[Borland.Delphi.TUnitName( "LorlaRel.NDK.GisLayerWMS" )]
 	public class DRAROVEL_LayerWMS
 		: DRAROVEL_LayerPixel
 	{
-		internal Elrevia.Vcl.TStringList selectedLayers;
-		internal Elrevia.Vcl.TStringList layerNames;
-		internal Elrevia.Vcl.TStringList srsNames;
-		internal Elrevia.Vcl.TStringList imageFormatNames;
+		internal Borland.Vcl.TStringList selectedLayers;
+		internal Borland.Vcl.TStringList layerNames;
+		internal Borland.Vcl.TStringList srsNames;
+		internal Borland.Vcl.TStringList imageFormatNames;
 		internal LorlaRel.NDK.DRAROVEL_FileWMS wmsFile;
 		internal int forcedEpsg;
-		internal Elrevia.Vcl.TStream mapStream;
+		internal Borland.Vcl.TStream mapStream;
 		internal LorlaRel.NDK.DRAROVEL_LayerPixel rasterLayer;
 		internal string imageFormat;
 
@@ -28,10 +28,10 @@ namespace LorlaRel.NDK
 			// The persistent subtype flag is added to the flags already set by the base
 			// constructor.
 			FSubType 			|= DRAROVEL_LayerSubType.gisLayerSubTypePersistent ;
-			selectedLayers 		= new Elrevia.Vcl.TStringList() ;
-			layerNames 			= new Elrevia.Vcl.TStringList() ;
-			srsNames 			= new Elrevia.Vcl.TStringList() ;
-			imageFormatNames 	= new Elrevia.Vcl.TStringList() ;
+			selectedLayers 		= new Borland.Vcl.TStringList() ;
+			layerNames 			= new Borland.Vcl.TStringList() ;
+			srsNames 			= new Borland.Vcl.TStringList() ;
+			imageFormatNames 	= new Borland.Vcl.TStringList() ;
 			forcedEpsg 			= 0 ;
 		}
 		#endregion Create
@@ -45,13 +45,13 @@ namespace LorlaRel.NDK
 		internal void DisposeControls()
 		{
 			object obj0 = this.rasterLayer; LorlaRel.NDK.Units.GisDefs.FreeObject( ref obj0 ); this.rasterLayer = obj0 as LorlaRel.NDK.DRAROVEL_LayerPixel; 
-			object obj1 = this.mapStream; LorlaRel.NDK.Units.GisDefs.FreeObject( ref obj1 ); this.mapStream = obj1 as Elrevia.Vcl.TStream; 
-			object obj2 = this.selectedLayers; LorlaRel.NDK.Units.GisDefs.FreeObject( ref obj2 ); this.selectedLayers = obj2 as Elrevia.Vcl.TStringList; 
-			object obj3 = this.layerNames; LorlaRel.NDK.Units.GisDefs.FreeObject( ref obj3 ); this.layerNames = obj3 as Elrevia.Vcl.TStringList; 
-			object obj4 = this.imageFormatNames; LorlaRel.NDK.Units.GisDefs.FreeObject( ref obj4 ); this.imageFormatNames = obj4 as Elrevia.Vcl.TStringList; 
-			object obj5 = this.srsNames; LorlaRel.NDK.Units.GisDefs.FreeObject( ref obj5 ); this.srsNames = obj5 as Elrevia.Vcl.TStringList; 
+			object obj1 = this.mapStream; LorlaRel.NDK.Units.GisDefs.FreeObject( ref obj1 ); this.mapStream = obj1 as Borland.Vcl.TStream; 
+			object obj2 = this.selectedLayers; LorlaRel.NDK.Units.GisDefs.FreeObject( ref obj2 ); this.selectedLayers = obj2 as Borland.Vcl.TStringList; 
+			object obj3 = this.layerNames; LorlaRel.NDK.Units.GisDefs.FreeObject( ref obj3 ); this.layerNames = obj3 as Borland.Vcl.TStringList; 
+			object obj4 = this.imageFormatNames; LorlaRel.NDK.Units.GisDefs.FreeObject( ref obj4 ); this.imageFormatNames = obj4 as Borland.Vcl.TStringList; 
+			object obj5 = this.srsNames; LorlaRel.NDK.Units.GisDefs.FreeObject( ref obj5 ); this.srsNames = obj5 as Borland.Vcl.TStringList; 
 			object obj6 = this.wmsFile; LorlaRel.NDK.Units.GisDefs.FreeObject( ref obj6 ); this.wmsFile = obj6 as LorlaRel.NDK.DRAROVEL_FileWMS; 
-			object obj7 = this.FSubLayers; LorlaRel.NDK.Units.GisDefs.FreeObject( ref obj7 ); this.FSubLayers = obj7 as Elrevia.Vcl.TObjectList;
+			object obj7 = this.FSubLayers; LorlaRel.NDK.Units.GisDefs.FreeObject( ref obj7 ); this.FSubLayers = obj7 as Borland.Vcl.TObjectList;
 		}
 		#endregion
 
@@ -128,11 +128,11 @@ namespace LorlaRel.NDK
 					buf 						= new byte[ System.Math.Max( 0, (int)( mapStream.Size ) ) ];
 					mapStream.Read( ref buf, 0, (int)( mapStream.Size ) );
 					
-					result 						= Elrevia.Delphi.Units.System.BytesToStringAll( buf ) ;
+					result 						= Borland.Delphi.Units.System.BytesToStringAll( buf ) ;
 				}
 				finally
 				{
-					object tmpObj1 = mapStream; LorlaRel.NDK.Units.GisDefs.FreeObject( ref tmpObj1 ); mapStream = tmpObj1 as Elrevia.Vcl.TStream;	
+					object tmpObj1 = mapStream; LorlaRel.NDK.Units.GisDefs.FreeObject( ref tmpObj1 ); mapStream = tmpObj1 as Borland.Vcl.TStream;	
 				}
 			}
 
@@ -172,7 +172,7 @@ namespace LorlaRel.NDK
 
 		#region GetBitmapInternal
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override bool GetBitmapInternal( DRAROVEL_Extent _extent, Elrevia.Vcl.TBitmap _bitmap )
+		public override bool GetBitmapInternal( DRAROVEL_Extent _extent, Borland.Vcl.TBitmap _bitmap )
 		{
 			// Returns false until a draw has produced a raster layer.
 			if ( rasterLayer != null )
@@ -226,7 +226,7 @@ namespace LorlaRel.NDK
 
 			LorlaRel.NDK.DRAROVEL_Extent ve;
 
-			Elrevia.Vcl.TStringList list;
+			Borland.Vcl.TStringList list;
 
 			#region building layers list
 			// layerNames backs FoundLayers. It is rebuilt from the active sublayers on each draw,
@@ -324,9 +324,9 @@ namespace LorlaRel.NDK
 						mapStream.Position		= 1 					;
 						mapStream.Read( ref v, 1 ) 					;
 
-						if ( v == '<' ) Elrevia.Vcl.Units.SysUtils.Abort() 				;
+						if ( v == '<' ) Borland.Vcl.Units.SysUtils.Abort() 				;
 
-						if ( v == '?' ) Elrevia.Vcl.Units.SysUtils.Abort() 				;
+						if ( v == '?' ) Borland.Vcl.Units.SysUtils.Abort() 				;
 
 						object tmpObj4 = rasterLayer; LorlaRel.NDK.Units.GisDefs.FreeObject( ref tmpObj4 ); rasterLayer = tmpObj4 as LorlaRel.NDK.DRAROVEL_LayerPixel;
 						
@@ -365,7 +365,7 @@ namespace LorlaRel.NDK
 						// Rewinds to 0 so the whole reply, including the byte already read, is
 						// loaded as text into the error message.
 						mapStream.Position 			= 0 				;
-						list		= new Elrevia.Vcl.TStringList()			;
+						list		= new Borland.Vcl.TStringList()			;
 						try
 						{
 							list.LoadFromStream( mapStream ) 				;
@@ -375,7 +375,7 @@ namespace LorlaRel.NDK
 							Active 						= false 			;
 
 
-							throw new  LorlaRel.NDK.EGIS_Exception(  Elrevia.Vcl.Units.SysUtils.Format( LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_SERVER_ERROR, new System.Object[] {list.Text} ), Path, 0 )
+							throw new  LorlaRel.NDK.EGIS_Exception(  Borland.Vcl.Units.SysUtils.Format( LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_SERVER_ERROR, new System.Object[] {list.Text} ), Path, 0 )
 
 							;
 						}
@@ -388,7 +388,7 @@ namespace LorlaRel.NDK
 				finally
 				{
 					// mapStream is released whether decoding succeeded or failed.
-					object tmpObj10 = mapStream; LorlaRel.NDK.Units.GisDefs.FreeObject( ref tmpObj10 ); mapStream = tmpObj10 as Elrevia.Vcl.TStream;
+					object tmpObj10 = mapStream; LorlaRel.NDK.Units.GisDefs.FreeObject( ref tmpObj10 ); mapStream = tmpObj10 as Borland.Vcl.TStream;
 				}
 			}
 			
@@ -431,7 +431,7 @@ namespace LorlaRel.NDK
 			try {
 				wmsFile.Load( Path, null );
 			} catch (  System.Exception ez ) {
-				throw new  LorlaRel.NDK.EGIS_Exception(  Elrevia.Vcl.Units.SysUtils.Format( LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_SERVER_WRONGURL, new System.Object[] {Path} ) + ". " + Elrevia.Vcl.Units.SysUtils.Format( LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_SERVER_ERROR, new System.Object[] {ez.Message} ), Path, 0 )
+				throw new  LorlaRel.NDK.EGIS_Exception(  Borland.Vcl.Units.SysUtils.Format( LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_SERVER_WRONGURL, new System.Object[] {Path} ) + ". " + Borland.Vcl.Units.SysUtils.Format( LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_SERVER_ERROR, new System.Object[] {ez.Message} ), Path, 0 )
 
 				;
 			}
@@ -479,7 +479,7 @@ namespace LorlaRel.NDK
 
 			// A predefined format overrides the choice from the list. The prefixes tested here are
 			// "JPEG" and "TIF", not "JPG" and "TIFF".
-			if ( Elrevia.Delphi.Units.System.CompareStrings( wmsFile.PredefinedFormat, "" ) != 0 )
+			if ( Borland.Delphi.Units.System.CompareStrings( wmsFile.PredefinedFormat, "" ) != 0 )
 			{
 				if ( posIgnoreCase( "PNG", wmsFile.PredefinedFormat ) == 1 )
 					imageFormat 						= "image/png"						;
@@ -501,7 +501,7 @@ namespace LorlaRel.NDK
 			#region Error
 			// A service error is raised only after format and layer choices are made, and before
 			// the base load runs.
-			if ( Elrevia.Delphi.Units.System.CompareStrings( wmsFile.Error, "" ) != 0 )
+			if ( Borland.Delphi.Units.System.CompareStrings( wmsFile.Error, "" ) != 0 )
 			{
 				throw new  LorlaRel.NDK.EGIS_Exception(  LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_SERVER_ERROR, wmsFile.Error, 0 )
 
@@ -544,7 +544,7 @@ namespace LorlaRel.NDK
 					{
 						try
 						{
-							FCS 						= DRAROVEL_CSFactory.ByEPSG( Elrevia.Vcl.Units.SysUtils.StrToInt( tok.Result[1] ) )	;
+							FCS 						= DRAROVEL_CSFactory.ByEPSG( Borland.Vcl.Units.SysUtils.StrToInt( tok.Result[1] ) )	;
 						}
 						catch ( System.Exception )
 						{
@@ -579,7 +579,7 @@ namespace LorlaRel.NDK
 
 			#region sublayers
 			if ( SubLayers == null )
-				SubLayers 					= new Elrevia.Vcl.TObjectList()		;
+				SubLayers 					= new Borland.Vcl.TObjectList()		;
 
 			// Sublayers follow the server's order, not the UseLayers order. Names the server does
 			// not offer are dropped.
@@ -690,7 +690,7 @@ namespace LorlaRel.NDK
 		///   The list of layers defined by the end user.
 		/// </summary>
 		[Browsable(false)]
-		public Elrevia.Vcl.TStringList UseLayers
+		public Borland.Vcl.TStringList UseLayers
 		{
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
@@ -721,7 +721,7 @@ namespace LorlaRel.NDK
 		///   List of found layers.
 		/// </summary>
 		[Browsable(false)]
-		public Elrevia.Vcl.TStringList FoundLayers
+		public Borland.Vcl.TStringList FoundLayers
 		{
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
@@ -734,7 +734,7 @@ namespace LorlaRel.NDK
 		///   List of found SRS.
 		/// </summary>
 		[Browsable(false)]
-		public Elrevia.Vcl.TStringList FoundSRS
+		public Borland.Vcl.TStringList FoundSRS
 		{
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
@@ -747,7 +747,7 @@ namespace LorlaRel.NDK
 		///   List of found image formats.
 		/// </summary>
 		[Browsable(false)]
-		public Elrevia.Vcl.TStringList FoundImageFormats
+		public Borland.Vcl.TStringList FoundImageFormats
 		{
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
@@ -774,10 +774,10 @@ namespace LorlaRel.NDK
 
 			// Null inputs are compared as empty strings. The result is Pos's 1-based index, or 0
 			// when not found.
-			string substr = ( Elrevia.Delphi.Units.System.CompareStrings( _substr, null ) != 0 ) ? _substr.ToUpper() : "" ;
-			string text   = ( Elrevia.Delphi.Units.System.CompareStrings( _text, null ) != 0 ) ? _text.ToUpper() : "" ;
+			string substr = ( Borland.Delphi.Units.System.CompareStrings( _substr, null ) != 0 ) ? _substr.ToUpper() : "" ;
+			string text   = ( Borland.Delphi.Units.System.CompareStrings( _text, null ) != 0 ) ? _text.ToUpper() : "" ;
 
-			result 					= Elrevia.Delphi.Units.System.Pos( substr, text );
+			result 					= Borland.Delphi.Units.System.Pos( substr, text );
 
 			return result;
 		}

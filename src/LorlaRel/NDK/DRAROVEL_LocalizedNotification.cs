@@ -4,8 +4,8 @@ namespace LorlaRel.NDK
 	using System.Reflection;
 	using System.Runtime.CompilerServices;
 	using System.Runtime.InteropServices;
-	using Elrevia.Delphi;
-	using Elrevia.Vcl;
+	using Borland.Delphi;
+	using Borland.Vcl;
 	using LorlaRel.NDK.Units;
 	using DelphiInteropShims;
 
@@ -138,7 +138,7 @@ namespace LorlaRel.NDK
 
 		[CLSCompliant(false)]
 		[ComVisible(false)]
-		public class LocalizedNotificationFactory : Elrevia.Delphi.ComponentClassType
+		public class LocalizedNotificationFactory : Borland.Delphi.ComponentClassType
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public LocalizedNotificationFactory()

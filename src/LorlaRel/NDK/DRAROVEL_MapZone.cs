@@ -33,7 +33,7 @@ namespace LorlaRel.NDK
 	{
 		public double MinVal;
 		public double MaxVal;
-		public Elrevia.Vcl.TColor Color;
+		public Borland.Vcl.TColor Color;
 		public string Legend;
 	}
 }

@@ -3,10 +3,10 @@ namespace LorlaRel.NDK
 	using System;
 	using System.Runtime.CompilerServices;
 	using System.Runtime.InteropServices;
-	using Elrevia.Delphi;
-	using Elrevia.Vcl;
+	using Borland.Delphi;
+	using Borland.Vcl;
 	[TUnitName("LorlaRel.NDK.GisStreams")]
-	public class DRAROVEL_MemoryStream : Elrevia.Vcl.TMemoryStream, IDisposable
+	public class DRAROVEL_MemoryStream : Borland.Vcl.TMemoryStream, IDisposable
 	{
 		protected internal bool Disposed_;
 		/// <summary>
@@ -28,14 +28,14 @@ namespace LorlaRel.NDK
 			}
 		}
 		[ComVisible(false), CLSCompliant(false)]
-		public class MemoryStreamInfo : Elrevia.Vcl.TMemoryStream.MemoryStreamFactory
+		public class MemoryStreamInfo : Borland.Vcl.TMemoryStream.MemoryStreamFactory
 		{
 			public static readonly new DRAROVEL_MemoryStream.MemoryStreamInfo Instance;
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public MemoryStreamInfo()
 			{
 				base.FInstanceTypeHandle = typeof(LorlaRel.NDK.DRAROVEL_MemoryStream).TypeHandle;
-				base.FClassParent = Elrevia.Vcl.TMemoryStream.MemoryStreamFactory.Instance;
+				base.FClassParent = Borland.Vcl.TMemoryStream.MemoryStreamFactory.Instance;
 			}
 			static MemoryStreamInfo()
 			{

@@ -3,7 +3,7 @@ using LorlaRel.NDK.Units;
 using CoordinateSystems;
 
 namespace LorlaRel.NDK {
-[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsFactory")]
+[Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsFactory")]
 public class DRAROVEL_CSFactory
 {
   public static DRAROVEL_CSCoordinateSystem ByWKT (
@@ -15,25 +15,25 @@ public class DRAROVEL_CSFactory
     string wkt;
     object obj;
     try {
-      wkt = Elrevia.Vcl.Units.SysUtils.Trim(_wkt);
+      wkt = Borland.Vcl.Units.SysUtils.Trim(_wkt);
       if (GisDefs.IsStringEmpty(_wkt)) {
         result = GisCsSystems.CSUnknownCoordinateSystem();
       } else {
         string upper;
-        if (Elrevia.Delphi.Units.System.CompareStrings(wkt, null) != 0) {
+        if (Borland.Delphi.Units.System.CompareStrings(wkt, null) != 0) {
           upper = wkt.ToUpper();
         } else {
           upper = "";
         }
         // Only text that starts with this resource prefix is tried as a bare registry code. The
         // code is read from the up to eight characters that follow the first five.
-        if (Elrevia.Delphi.Units.System.Pos(global::Strings.ResourceStrings.ResolveString(60362), upper) == GisDefs.StringFirst()) {
+        if (Borland.Delphi.Units.System.Pos(global::Strings.ResourceStrings.ResolveString(60362), upper) == GisDefs.StringFirst()) {
           try {
-            code = Elrevia.Vcl.Units.SysUtils.StrToInt(Elrevia.Delphi.Units.System.CopyStringPart(wkt, GisDefs.StringFirst() + 5, 8));
+            code = Borland.Vcl.Units.SysUtils.StrToInt(Borland.Delphi.Units.System.CopyStringPart(wkt, GisDefs.StringFirst() + 5, 8));
             result = ByEPSG(code);
           } catch (Exception e) {
-            Elrevia.Delphi.Units.System.ExceptionObject = e;
-            Elrevia.Delphi.Units.System.ExceptionObject = null;
+            Borland.Delphi.Units.System.ExceptionObject = e;
+            Borland.Delphi.Units.System.ExceptionObject = null;
           }
         }
         // Projected systems are tried before geographic ones, so a definition that matches both
@@ -94,7 +94,7 @@ public class DRAROVEL_CSFactory
   ) {
     // A missing file yields the unknown system, not an exception.
     DRAROVEL_CSCoordinateSystem result = GisCsSystems.CSUnknownCoordinateSystem();
-    Elrevia.Vcl.TStringList lines = new Elrevia.Vcl.TStringList();
+    Borland.Vcl.TStringList lines = new Borland.Vcl.TStringList();
     try {
       if (GisDefs.SafeFileExists(_path)) {
         lines.LoadFromFile(_path);
@@ -105,74 +105,74 @@ public class DRAROVEL_CSFactory
     } finally {
       object obj = lines;
       GisDefs.FreeObject(ref obj);
-      lines = obj as Elrevia.Vcl.TStringList;
+      lines = obj as Borland.Vcl.TStringList;
     }
     return result;
   }
 
   public void Free () {
-    Elrevia.Delphi.TObjectHelper.Free(this);
+    Borland.Delphi.TObjectHelper.Free(this);
   }
 
-  [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-  public Elrevia.Delphi.ComponentClassType ClassType () {
-    return Elrevia.Delphi.TObjectHelper.ClassType(this);
+  [return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+  public Borland.Delphi.ComponentClassType ClassType () {
+    return Borland.Delphi.TObjectHelper.ClassType(this);
   }
 
-  [Elrevia.Delphi.TMethodAttribute(4u)]
+  [Borland.Delphi.TMethodAttribute(4u)]
   public static string ClassName (DRAROVEL_CSFactory.FactoryClass Self) {
-    return Elrevia.Delphi.TObjectHelper.ClassName(Self);
+    return Borland.Delphi.TObjectHelper.ClassName(Self);
   }
 
-  [Elrevia.Delphi.TMethodAttribute(4u)]
+  [Borland.Delphi.TMethodAttribute(4u)]
   public static bool ClassNameIs (
     DRAROVEL_CSFactory.FactoryClass Self,
     [System.Runtime.InteropServices.In] string Name
   ) {
-    return Elrevia.Delphi.TObjectHelper.ClassNameIs(Self, Name);
+    return Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
   }
 
-  [Elrevia.Delphi.TMethodAttribute(4u)]
-  [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-  public static Elrevia.Delphi.ComponentClassType ClassParent (DRAROVEL_CSFactory.FactoryClass Self) {
-    return Elrevia.Delphi.TObjectHelper.ClassParent(Self);
+  [Borland.Delphi.TMethodAttribute(4u)]
+  [return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+  public static Borland.Delphi.ComponentClassType ClassParent (DRAROVEL_CSFactory.FactoryClass Self) {
+    return Borland.Delphi.TObjectHelper.ClassParent(Self);
   }
 
-  [Elrevia.Delphi.TMethodAttribute(4u)]
+  [Borland.Delphi.TMethodAttribute(4u)]
   public static System.Type ClassInfo (DRAROVEL_CSFactory.FactoryClass Self) {
-    return Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
+    return Borland.Delphi.TObjectHelper.ClassInfo(Self);
   }
 
-  [Elrevia.Delphi.TMethodAttribute(4u)]
+  [Borland.Delphi.TMethodAttribute(4u)]
   public static bool InheritsFrom (
     DRAROVEL_CSFactory.FactoryClass Self,
-    Elrevia.Delphi.ComponentClassType AClass
+    Borland.Delphi.ComponentClassType AClass
   ) {
-    return Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
+    return Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
   }
 
-  [Elrevia.Delphi.TMethodAttribute(4u)]
+  [Borland.Delphi.TMethodAttribute(4u)]
   public static System.Reflection.MemberInfo MethodAddress (
     DRAROVEL_CSFactory.FactoryClass Self,
     [System.Runtime.InteropServices.In] string AName
   ) {
-    return Elrevia.Delphi.TObjectHelper.MethodAddress(Self, AName);
+    return Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
   }
 
-  [Elrevia.Delphi.TMethodAttribute(4u)]
+  [Borland.Delphi.TMethodAttribute(4u)]
   public static string MethodName (
     DRAROVEL_CSFactory.FactoryClass Self,
     System.Reflection.MemberInfo ACode
   ) {
-    return Elrevia.Delphi.TObjectHelper.MethodName(Self, ACode);
+    return Borland.Delphi.TObjectHelper.MethodName(Self, ACode);
   }
 
   public object FieldAddress ([System.Runtime.InteropServices.In] string AName) {
-    return Elrevia.Delphi.TObjectHelper.FieldAddress(this, AName);
+    return Borland.Delphi.TObjectHelper.FieldAddress(this, AName);
   }
 
   public void Dispatch (ref object Message) {
-    Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Message);
+    Borland.Delphi.TObjectHelper.Dispatch(this, ref Message);
   }
 
   static DRAROVEL_CSFactory () {
@@ -185,7 +185,7 @@ public class DRAROVEL_CSFactory
 
   [CLSCompliant(false)]
   [System.Runtime.InteropServices.ComVisible(false)]
-  public class FactoryClass : Elrevia.Delphi.ComponentClassType
+  public class FactoryClass : Borland.Delphi.ComponentClassType
   {
     public static DRAROVEL_CSFactory.FactoryClass Instance;
 

@@ -16,7 +16,7 @@ namespace LorlaRel.NDK
     /// <summary>
     /// Class for polygons parameters.
     /// </summary>
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisParams")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisParams")]
     public class DRAROVEL_ParamsArea : DRAROVEL_ParamsFeature
     {
         #region fields declarations
@@ -104,7 +104,7 @@ namespace LorlaRel.NDK
 
                     // Strings are compared through CompareStrings rather than by reference, so
                     // assigning an equal string with a different identity does not call Touch.
-                    if ( Elrevia.Delphi.Units.System.CompareStrings( params_.outlineStyleExBacking, _value ) != 0 )
+                    if ( Borland.Delphi.Units.System.CompareStrings( params_.outlineStyleExBacking, _value ) != 0 )
                     {
                         params_.outlineStyleExBacking = _value;
                         params_.Touch(  );
@@ -244,7 +244,7 @@ namespace LorlaRel.NDK
             // area. Changing one changes which keys get written, and what a missing key means on
             // load.
             SmartSizeValue = -1;
-            ColorValue = LorlaRel.NDK.Units.GisDefs.ConvertColor( LorlaRel.NDK.Units.GisDefs.GisSafeColor( Elrevia.Vcl.TColor.clGray ) );
+            ColorValue = LorlaRel.NDK.Units.GisDefs.ConvertColor( LorlaRel.NDK.Units.GisDefs.GisSafeColor( Borland.Vcl.TColor.clGray ) );
             // The colour and rotation fields are created with this object as owner.
             ColorExParams = new DRAROVEL_ParamsField( this ) ;
             BitmapStore = null ;
@@ -259,7 +259,7 @@ namespace LorlaRel.NDK
             outlineStyleExBacking = "" ;
             OutlineWidthValue = 1 ;
 
-            OutlineColorValue = LorlaRel.NDK.Units.GisDefs.ConvertColor( LorlaRel.NDK.Units.GisDefs.GisSafeColor( Elrevia.Vcl.TColor.clBlack ) );
+            OutlineColorValue = LorlaRel.NDK.Units.GisDefs.ConvertColor( LorlaRel.NDK.Units.GisDefs.GisSafeColor( Borland.Vcl.TColor.clBlack ) );
             OutlineColorParams = new DRAROVEL_ParamsField( this ) ;
             OutlineBitmapStore = null ;
             OutlinePatternStyle = DRAROVEL_BrushStyle.gisBsSolid ;

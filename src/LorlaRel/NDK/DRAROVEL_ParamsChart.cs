@@ -2,7 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 
 namespace LorlaRel.NDK {
-  [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisParams")]
+  [Borland.Delphi.TUnitName("LorlaRel.NDK.GisParams")]
   public partial class DRAROVEL_ParamsChart : DRAROVEL_ParamsFeature
     {
     internal DRAROVEL_ChartStyle styleValue;
@@ -53,7 +53,7 @@ namespace LorlaRel.NDK {
       bool valid = false;
       // Parsing runs only when the text differs from the current Values string, so setting the
       // same text does not call Touch.
-      if ((Elrevia.Delphi.Units.System.CompareStrings(entry.ChartParams.Values, _value) != 0)) 
+      if ((Borland.Delphi.Units.System.CompareStrings(entry.ChartParams.Values, _value) != 0)) 
       {
         entry.Index = 0;
         entry.Title = "";
@@ -71,7 +71,7 @@ namespace LorlaRel.NDK {
           }
           else
           {
-            entry.Title += Elrevia.Delphi.Units.System.CharToString(c);
+            entry.Title += Borland.Delphi.Units.System.CharToString(c);
           }
           ++i;
         } while (i <= last);
@@ -140,7 +140,7 @@ namespace LorlaRel.NDK {
       global::IndexedText part = default(global::IndexedText);
       DRAROVEL_ParamsChart chart = prepareParams() as DRAROVEL_ParamsChart;
       bool valid = false;
-      if (Elrevia.Delphi.Units.System.CompareStrings(chart.legendValue, _value) != 0)
+      if (Borland.Delphi.Units.System.CompareStrings(chart.legendValue, _value) != 0)
       {
         part.Index = 0;
         part.Text = "";
@@ -148,7 +148,7 @@ namespace LorlaRel.NDK {
         string text = _value ?? "";
         for (int i = 0; i < text.Length; i++)
         {
-          part.Text += Elrevia.Delphi.Units.System.CharToString(text[i]);
+          part.Text += Borland.Delphi.Units.System.CharToString(text[i]);
           if (text[i] == ':')
           {
             valid |= AddLegendPart(ref part, chart);

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using Elrevia.Delphi;
+using Borland.Delphi;
 using LorlaRel.NDK;
 using LorlaRel.NDK.Units;
 
@@ -13,7 +13,7 @@ namespace LorlaRel.NDK
     /// <summary>
     ///   Feature parameters.
     /// </summary>
-    [Elrevia.Delphi.TUnitName( "LorlaRel.NDK.GisParams" )]
+    [Borland.Delphi.TUnitName( "LorlaRel.NDK.GisParams" )]
     [System.Diagnostics.CodeAnalysis.SuppressMessage( "Microsoft.Maintainability", "CA1506" )]
     public class DRAROVEL_ParamsFeature : DRAROVEL_ParamsVector, IDisposable {
 
@@ -66,7 +66,7 @@ namespace LorlaRel.NDK
 
            // A nonzero comparison result means the names differ; only then are the name replaced
            // and Touch raised.
-           if (Elrevia.Delphi.Units.System.CompareStrings(paramsToSave.SmartSizeFieldName, _value)!=0) {
+           if (Borland.Delphi.Units.System.CompareStrings(paramsToSave.SmartSizeFieldName, _value)!=0) {
               paramsToSave.SmartSizeFieldName = _value;
               paramsToSave.Touch();
            }
@@ -345,8 +345,8 @@ namespace LorlaRel.NDK
            // The Disposed_ flag makes repeated calls do nothing, so nothing below is freed twice.
            if( !Disposed_ ) {
               // The null checks are needed because the getters return null when no store is set.
-              if ( Bitmap != null ) Elrevia.Delphi.TObjectHelper.Free(Bitmap);
-              if (OutlineBitmap != null) Elrevia.Delphi.TObjectHelper.Free(OutlineBitmap);
+              if ( Bitmap != null ) Borland.Delphi.TObjectHelper.Free(Bitmap);
+              if (OutlineBitmap != null) Borland.Delphi.TObjectHelper.Free(OutlineBitmap);
               // Each field is set to whatever FreeObject leaves in the reference, so later reads
               // see that result instead of the freed object.
               object colorParams = ColorExParams ;

@@ -1,10 +1,10 @@
 namespace LorlaRel.NDK {
 	using System;
 	using LorlaRel.NDK.Units;
-	using Elrevia.Delphi;
-	using Elrevia.Vcl;
+	using Borland.Delphi;
+	using Borland.Vcl;
 
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisParams")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisParams")]
 	public class DRAROVEL_ParamsLine : DRAROVEL_ParamsFeature {
 
 		internal DRAROVEL_PenStyle  penStyle;
@@ -86,7 +86,7 @@ namespace LorlaRel.NDK {
 			var target = (this.prepareParams() as DRAROVEL_ParamsLine);
 			// CompareStrings returning zero counts as equal, so an unchanged string does not call
 			// Touch.
-			if (Elrevia.Delphi.Units.System.CompareStrings(target.outlineStyleText, _value) != 0) {
+			if (Borland.Delphi.Units.System.CompareStrings(target.outlineStyleText, _value) != 0) {
 				target.outlineStyleText = _value;
 				target.Touch();
 			};
@@ -173,7 +173,7 @@ namespace LorlaRel.NDK {
 			this.penStyle = DRAROVEL_PenStyle.gisPsSolid;
 			this.widthValue = 1;
 			// Black goes through GisSafeColor and then ConvertColor before it is stored.
-			this.ColorValue = LorlaRel.NDK.Units.GisDefs.ConvertColor(LorlaRel.NDK.Units.GisDefs.GisSafeColor((Elrevia.Vcl.TColor)0));
+			this.ColorValue = LorlaRel.NDK.Units.GisDefs.ConvertColor(LorlaRel.NDK.Units.GisDefs.GisSafeColor((Borland.Vcl.TColor)0));
 			// Each field object receives this instance at creation.
 			this.ColorExParams = new DRAROVEL_ParamsField(this);
 			this.widthFields = new DRAROVEL_ParamsField(this);
@@ -186,7 +186,7 @@ namespace LorlaRel.NDK {
 			this.OutlineStyleValue = DRAROVEL_PenStyle.gisPsSolid;
 			this.outlineStyleText = "";
 			this.OutlineWidthValue = 0;
-			this.OutlineColorValue = LorlaRel.NDK.Units.GisDefs.ConvertColor(LorlaRel.NDK.Units.GisDefs.GisSafeColor((Elrevia.Vcl.TColor)0));
+			this.OutlineColorValue = LorlaRel.NDK.Units.GisDefs.ConvertColor(LorlaRel.NDK.Units.GisDefs.GisSafeColor((Borland.Vcl.TColor)0));
 			this.OutlineColorParams = new DRAROVEL_ParamsField(this);
 			this.OutlineBitmapStore = null;
 			this.OutlinePatternStyle = DRAROVEL_BrushStyle.gisBsSolid;

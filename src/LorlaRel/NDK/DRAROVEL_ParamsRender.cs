@@ -16,7 +16,7 @@ namespace LorlaRel.NDK
 	/// Rendering settings of a map layer. Edits are redirected by prepareParams, and the owned
 	/// queries are released by Dispose.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisParams")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisParams")]
 	public class DRAROVEL_ParamsRender : DRAROVEL_ParamsVector, IDisposable
 	{
 		/// <summary>
@@ -28,7 +28,7 @@ namespace LorlaRel.NDK
 		/// <summary>
 		/// Holds one entry per chart segment, in text order. An entry may be null.
 		/// </summary>
-		internal Elrevia.Vcl.TList ChartQueries;
+		internal Borland.Vcl.TList ChartQueries;
 		internal double MinValueStore;
 		internal double MaxValueStore;
 		internal int ZonesStore;
@@ -36,15 +36,15 @@ namespace LorlaRel.NDK
 		internal double MaxValueExStore;
 		internal int ZonesExStore;
 		internal int SizeDefaultStore;
-		internal Elrevia.Vcl.TColor ColorDefaultStore;
+		internal Borland.Vcl.TColor ColorDefaultStore;
 		internal int StartSizeStore;
 		internal int EndSizeStore;
-		internal Elrevia.Vcl.TColor StartColorStore;
-		internal Elrevia.Vcl.TColor EndColorStore;
+		internal Borland.Vcl.TColor StartColorStore;
+		internal Borland.Vcl.TColor EndColorStore;
 		internal int StartSizeExStore;
 		internal int EndSizeExStore;
-		internal Elrevia.Vcl.TColor StartColorExStore;
-		internal Elrevia.Vcl.TColor EndColorExStore;
+		internal Borland.Vcl.TColor StartColorExStore;
+		internal Borland.Vcl.TColor EndColorExStore;
 		internal int RoundStore;
 
 		[CLSCompliant(false)]
@@ -99,7 +99,7 @@ namespace LorlaRel.NDK
 			if ( v.ExpressionQuery!=null ) {
 				// A changed text always frees the old query first. An empty new text leaves no
 				// query, so getExpression returns "" afterwards.
-				if ( Elrevia.Delphi.Units.System.CompareStrings( _value, v.ExpressionQuery.Query ) != 0 ) {
+				if ( Borland.Delphi.Units.System.CompareStrings( _value, v.ExpressionQuery.Query ) != 0 ) {
 					object o = v.ExpressionQuery;
 					LorlaRel.NDK.Units.GisDefs.FreeObject( ref o );
 					v.ExpressionQuery = o as DRAROVEL_SqlQuery;
@@ -129,7 +129,7 @@ namespace LorlaRel.NDK
 		[MethodImpl(MethodImplOptions.NoInlining)]		private static bool AddChartQuery( ref Queries.QueryRecord  a,  DRAROVEL_ParamsRender _params )
 		{
 			bool result;
-			Elrevia.Vcl.TList v = _params.ChartQueries ;
+			Borland.Vcl.TList v = _params.ChartQueries ;
 			a.Query = null;
 			try
 			{
@@ -181,7 +181,7 @@ namespace LorlaRel.NDK
 			
 			// The change test uses the stored text, not the parsed queries. Old queries are freed
 			// before parsing, so the list is never shared between texts.
-			if ( Elrevia.Delphi.Units.System.CompareStrings( v.ChartText, _value ) != 0 )
+			if ( Borland.Delphi.Units.System.CompareStrings( v.ChartText, _value ) != 0 )
 				 {
 				if ( v.ChartQueries!=null ) {
 					for ( int xb = 0, tmp_xb218 = v.ChartQueries.Count - 1; xb <= tmp_xb218; xb++ )
@@ -193,12 +193,12 @@ namespace LorlaRel.NDK
 					}
 					object o = v.ChartQueries;
 					LorlaRel.NDK.Units.GisDefs.FreeObject( ref o );
-					v.ChartQueries = o as Elrevia.Vcl.TList;
+					v.ChartQueries = o as Borland.Vcl.TList;
 				}
 				bool z = false;
 				if ( !LorlaRel.NDK.Units.GisDefs.IsStringEmpty(_value) )
 					 {
-					v.ChartQueries = new Elrevia.Vcl.TList();
+					v.ChartQueries = new Borland.Vcl.TList();
 					a.Sql = "";
 					for ( int xb = LorlaRel.NDK.Units.GisDefs.StringFirst(), tmp_xb219 = LorlaRel.NDK.Units.GisDefs.StringLast(_value); xb <= tmp_xb219; xb++ )
 					{
@@ -323,7 +323,7 @@ namespace LorlaRel.NDK
 		[MethodImpl(MethodImplOptions.NoInlining)]		protected internal void setColorDefault( Color _value ) {
 			DRAROVEL_ParamsRender _self = prepareParams() as DRAROVEL_ParamsRender;
 			
-			Elrevia.Vcl.TColor col = LorlaRel.NDK.Units.GisDefs.ConvertColor( _value );
+			Borland.Vcl.TColor col = LorlaRel.NDK.Units.GisDefs.ConvertColor( _value );
 			if ( _self.ColorDefaultStore!=col )
 				 {
 				_self.ColorDefaultStore = col;
@@ -362,7 +362,7 @@ namespace LorlaRel.NDK
 		[MethodImpl(MethodImplOptions.NoInlining)]		protected internal void setStartColor( Color _value ) {
 			DRAROVEL_ParamsRender _self = prepareParams() as DRAROVEL_ParamsRender;
 			
-			Elrevia.Vcl.TColor col = LorlaRel.NDK.Units.GisDefs.ConvertColor( _value );
+			Borland.Vcl.TColor col = LorlaRel.NDK.Units.GisDefs.ConvertColor( _value );
 			if ( _self.StartColorStore!=col )
 				 {
 				_self.StartColorStore = col;
@@ -379,7 +379,7 @@ namespace LorlaRel.NDK
 		[MethodImpl(MethodImplOptions.NoInlining)]		protected internal void setEndColor( Color _value ) {
 			DRAROVEL_ParamsRender _self = prepareParams() as DRAROVEL_ParamsRender;
 			
-			Elrevia.Vcl.TColor col = LorlaRel.NDK.Units.GisDefs.ConvertColor( _value );
+			Borland.Vcl.TColor col = LorlaRel.NDK.Units.GisDefs.ConvertColor( _value );
 			if ( _self.EndColorStore!=col )
 				 {
 				_self.EndColorStore = col;
@@ -418,7 +418,7 @@ namespace LorlaRel.NDK
 		[MethodImpl(MethodImplOptions.NoInlining)]		protected internal void setStartColorEx( Color _value ) {
 			DRAROVEL_ParamsRender _self = prepareParams() as DRAROVEL_ParamsRender;
 			
-			Elrevia.Vcl.TColor col = LorlaRel.NDK.Units.GisDefs.ConvertColor( _value );
+			Borland.Vcl.TColor col = LorlaRel.NDK.Units.GisDefs.ConvertColor( _value );
 			if ( _self.StartColorExStore!=col )
 				 {
 				_self.StartColorExStore = col;
@@ -435,7 +435,7 @@ namespace LorlaRel.NDK
 		[MethodImpl(MethodImplOptions.NoInlining)]		protected internal void setEndColorEx( Color _value ) {
 			DRAROVEL_ParamsRender _self = prepareParams() as DRAROVEL_ParamsRender;
 			
-			Elrevia.Vcl.TColor col = LorlaRel.NDK.Units.GisDefs.ConvertColor( _value );
+			Borland.Vcl.TColor col = LorlaRel.NDK.Units.GisDefs.ConvertColor( _value );
 			if ( _self.EndColorExStore!=col )
 				 {
 				_self.EndColorExStore = col;
@@ -649,17 +649,17 @@ namespace LorlaRel.NDK
 			SizeDefaultStore = -268435455;
 			// TColor packs red in the low byte, then green, then blue, with a zero top byte. For
 			// example, 0 | (128 << 8) | (0 << 16) gives 0x008000, green 128.
-			ColorDefaultStore = (Elrevia.Vcl.TColor)(249 | (249 << 8) | (249 << 16) | (0 << 24));
+			ColorDefaultStore = (Borland.Vcl.TColor)(249 | (249 << 8) | (249 << 16) | (0 << 24));
 			StartSizeStore = 1;
 			EndSizeStore = 480;
 			SizeDefaultStore = 120;
-			StartColorStore = LorlaRel.NDK.Units.GisDefs.GisSafeColor((Elrevia.Vcl.TColor)(255 | (255 << 8) | (255 << 16) | (0 << 24)));
-			EndColorStore = LorlaRel.NDK.Units.GisDefs.GisSafeColor((Elrevia.Vcl.TColor)(0 | (128 << 8) | (0 << 16) | (0 << 24)));
-			ColorDefaultStore = LorlaRel.NDK.Units.GisDefs.GisSafeColor((Elrevia.Vcl.TColor)(0 | (0 << 8) | (128 << 16) | (0 << 24)));
+			StartColorStore = LorlaRel.NDK.Units.GisDefs.GisSafeColor((Borland.Vcl.TColor)(255 | (255 << 8) | (255 << 16) | (0 << 24)));
+			EndColorStore = LorlaRel.NDK.Units.GisDefs.GisSafeColor((Borland.Vcl.TColor)(0 | (128 << 8) | (0 << 16) | (0 << 24)));
+			ColorDefaultStore = LorlaRel.NDK.Units.GisDefs.GisSafeColor((Borland.Vcl.TColor)(0 | (0 << 8) | (128 << 16) | (0 << 24)));
 			StartSizeExStore = 1;
 			EndSizeExStore = 480;
-			StartColorExStore = LorlaRel.NDK.Units.GisDefs.GisSafeColor((Elrevia.Vcl.TColor)(255 | (0 << 8) | (0 << 16) | (0 << 24)));
-			EndColorExStore = LorlaRel.NDK.Units.GisDefs.GisSafeColor((Elrevia.Vcl.TColor)(255 | (255 << 8) | (255 << 16) | (0 << 24)));
+			StartColorExStore = LorlaRel.NDK.Units.GisDefs.GisSafeColor((Borland.Vcl.TColor)(255 | (0 << 8) | (0 << 16) | (0 << 24)));
+			EndColorExStore = LorlaRel.NDK.Units.GisDefs.GisSafeColor((Borland.Vcl.TColor)(255 | (255 << 8) | (255 << 16) | (0 << 24)));
 			RoundStore = 0;
 		}
 		
@@ -682,7 +682,7 @@ namespace LorlaRel.NDK
 				}
 				object o_list = ChartQueries;
 				LorlaRel.NDK.Units.GisDefs.FreeObject( ref o_list );
-				ChartQueries = o_list as Elrevia.Vcl.TList;
+				ChartQueries = o_list as Borland.Vcl.TList;
 				object o_expr = ExpressionQuery;
 				LorlaRel.NDK.Units.GisDefs.FreeObject( ref o_expr );
 				ExpressionQuery = o_expr as DRAROVEL_SqlQuery;
@@ -790,10 +790,10 @@ namespace LorlaRel.NDK
 		/// Returns the live list owned by this object. setChart and Dispose free it together with
 		/// its queries.
 		/// </summary>
-		[Browsable(false)]		public Elrevia.Vcl.TList ChartObj {
+		[Browsable(false)]		public Borland.Vcl.TList ChartObj {
 			
 			[MethodImpl(MethodImplOptions.NoInlining)]			get {
-				Elrevia.Vcl.TList result = ChartQueries;
+				Borland.Vcl.TList result = ChartQueries;
 				return result;
 			}
 		}

@@ -11,7 +11,7 @@ namespace LorlaRel.NDK
 	/// <summary>
 	///   Section dedicated to pixel layer.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisParams")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisParams")]
 	public class DRAROVEL_ParamsSectionPixel : DRAROVEL_ParamsSection, IDisposable {
 		
 		#region public

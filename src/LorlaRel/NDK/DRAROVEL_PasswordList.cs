@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Elrevia.Delphi;
+using Borland.Delphi;
 
 namespace LorlaRel.NDK
 {

@@ -2,9 +2,9 @@ using System;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using Elrevia.Vcl;
-using Elrevia.Delphi;
-using Elrevia.Delphi.Units;
+using Borland.Vcl;
+using Borland.Delphi;
+using Borland.Delphi.Units;
 using LorlaRel.NDK.Units;
 
 namespace LorlaRel.NDK
@@ -12,13 +12,13 @@ namespace LorlaRel.NDK
   /// <summary>
   ///   Pixel capabilities for the format wrapper.
   /// </summary>
-  [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisDefs")]
+  [Borland.Delphi.TUnitName("LorlaRel.NDK.GisDefs")]
   public class DRAROVEL_PixelCapabilities
   {
     /// <summary>
     ///   Pixel format;
     /// </summary>
-	internal Elrevia.Vcl.TPixelFormat pixelFormat;
+	internal Borland.Vcl.TPixelFormat pixelFormat;
     /// <summary>
     ///   True if grayscale.
     /// </summary>
@@ -53,14 +53,14 @@ namespace LorlaRel.NDK
     ///   Pixel format.
     /// </summary>
     [System.ComponentModel.Browsable(false)]
-		public Elrevia.Vcl.TPixelFormat PixelFormat
+		public Borland.Vcl.TPixelFormat PixelFormat
 	{
 		// The class exposes getters only, so the four capabilities are fixed once the constructor
 		// has run; a different combination needs a new instance or CreateCopy.
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			Elrevia.Vcl.TPixelFormat a = pixelFormat;
+			Borland.Vcl.TPixelFormat a = pixelFormat;
 			return a;
 		}
 	}
@@ -141,7 +141,7 @@ namespace LorlaRel.NDK
     ///   compression
     /// </param>
     [MethodImpl(MethodImplOptions.NoInlining)]
-		public DRAROVEL_PixelCapabilities([System.Runtime.InteropServices.In] Elrevia.Vcl.TPixelFormat _pixelformat, [System.Runtime.InteropServices.In] bool _grayscale, [System.Runtime.InteropServices.In] int _subformat, [System.Runtime.InteropServices.In] DRAROVEL_CompressionType _compression)
+		public DRAROVEL_PixelCapabilities([System.Runtime.InteropServices.In] Borland.Vcl.TPixelFormat _pixelformat, [System.Runtime.InteropServices.In] bool _grayscale, [System.Runtime.InteropServices.In] int _subformat, [System.Runtime.InteropServices.In] DRAROVEL_CompressionType _compression)
 	{
 		// Runs the runtime initializer before any field is assigned, so no instance is set up
 		// ahead of it.
@@ -180,8 +180,8 @@ namespace LorlaRel.NDK
 		TObjectHelper.Free(this);
 	}
     [MethodImpl(MethodImplOptions.NoInlining)]
-		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-		public Elrevia.Delphi.ComponentClassType ClassType()
+		[return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+		public Borland.Delphi.ComponentClassType ClassType()
 	{
 		return TObjectHelper.ClassType(this);
 	}
@@ -190,44 +190,44 @@ namespace LorlaRel.NDK
     /// called with PixelCapabilitiesClass.PixelCapabilitiesInstance before any object exists.
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute(4u)]
+		[Borland.Delphi.TMethodAttribute(4u)]
     public static string ClassName(DRAROVEL_PixelCapabilities.PixelCapabilitiesClass Self)
 	{
 		return TObjectHelper.ClassName(Self);
 	}
     [MethodImpl(MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute(4u)]
+		[Borland.Delphi.TMethodAttribute(4u)]
     public static bool ClassNameIs(DRAROVEL_PixelCapabilities.PixelCapabilitiesClass Self, [System.Runtime.InteropServices.In] string Name)
 	{
 		return TObjectHelper.ClassNameIs(Self, Name);
 	}
     [MethodImpl(MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute(4u)]
-		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-	public static Elrevia.Delphi.ComponentClassType ClassParent(DRAROVEL_PixelCapabilities.PixelCapabilitiesClass Self)
+		[Borland.Delphi.TMethodAttribute(4u)]
+		[return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+	public static Borland.Delphi.ComponentClassType ClassParent(DRAROVEL_PixelCapabilities.PixelCapabilitiesClass Self)
 	{
 		return TObjectHelper.ClassParent(Self);
 	}
     [MethodImpl(MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute(4u)]
+		[Borland.Delphi.TMethodAttribute(4u)]
 	public static System.Type ClassInfo(DRAROVEL_PixelCapabilities.PixelCapabilitiesClass Self)
 	{
 		return TObjectHelper.ClassInfo(Self);
 	}
     [MethodImpl(MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute(4u)]
-    public static bool InheritsFrom(DRAROVEL_PixelCapabilities.PixelCapabilitiesClass Self, Elrevia.Delphi.ComponentClassType AClass)
+		[Borland.Delphi.TMethodAttribute(4u)]
+    public static bool InheritsFrom(DRAROVEL_PixelCapabilities.PixelCapabilitiesClass Self, Borland.Delphi.ComponentClassType AClass)
 	{
 		return TObjectHelper.InheritsFrom(Self, AClass);
 	}
     [MethodImpl(MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute(4u)]
+		[Borland.Delphi.TMethodAttribute(4u)]
     public static System.Reflection.MemberInfo MethodAddress(DRAROVEL_PixelCapabilities.PixelCapabilitiesClass Self, [System.Runtime.InteropServices.In] string AName)
 	{
 		return TObjectHelper.MethodAddress(Self, AName);
 	}
     [MethodImpl(MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute(4u)]
+		[Borland.Delphi.TMethodAttribute(4u)]
     public static string MethodName(DRAROVEL_PixelCapabilities.PixelCapabilitiesClass Self, System.Reflection.MemberInfo ACode)
 	{
 		return TObjectHelper.MethodName(Self, ACode);
@@ -258,7 +258,7 @@ namespace LorlaRel.NDK
     /// </summary>
     [CLSCompliant(false)]
 	[ComVisible(false)]
-    public class PixelCapabilitiesClass : Elrevia.Delphi.ComponentClassType
+    public class PixelCapabilitiesClass : Borland.Delphi.ComponentClassType
   {
     /// <summary>
     /// Shared metaclass, assigned once by the static constructor below.
@@ -282,7 +282,7 @@ namespace LorlaRel.NDK
 		RuntimeHelpers.RunClassConstructor(typeof(DRAROVEL_PixelCapabilities).TypeHandle);
 	}
     [MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual object CreateInstance([System.Runtime.InteropServices.In] Elrevia.Vcl.TPixelFormat _pixelformat, [System.Runtime.InteropServices.In] bool _grayscale, [System.Runtime.InteropServices.In] int _subformat, [System.Runtime.InteropServices.In] DRAROVEL_CompressionType _compression)
+		public virtual object CreateInstance([System.Runtime.InteropServices.In] Borland.Vcl.TPixelFormat _pixelformat, [System.Runtime.InteropServices.In] bool _grayscale, [System.Runtime.InteropServices.In] int _subformat, [System.Runtime.InteropServices.In] DRAROVEL_CompressionType _compression)
 	{
 		// Lets code that holds only the metaclass build an instance; the result is typed as
 		// object, so callers must cast it.

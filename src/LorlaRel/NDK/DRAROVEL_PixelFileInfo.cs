@@ -1,8 +1,8 @@
 namespace LorlaRel.NDK
 {
-	using Elrevia.Delphi;
-	using Elrevia.Vcl;
-   using Elrevia.Vcl.Units;
+	using Borland.Delphi;
+	using Borland.Vcl;
+   using Borland.Vcl.Units;
 	using System;
 	using System.Reflection;
    using System.Runtime.CompilerServices;
@@ -24,7 +24,7 @@ namespace LorlaRel.NDK
 		/// </summary>
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		public class PixelFileInfoClass : Elrevia.Delphi.ComponentClassType
+		public class PixelFileInfoClass : Borland.Delphi.ComponentClassType
 		{
 			#region static
 			/// <summary>

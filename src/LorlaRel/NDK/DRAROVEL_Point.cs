@@ -54,7 +54,7 @@ namespace LorlaRel.NDK
             Y = _y;
         }
 
-        public int Read(Elrevia.Vcl.TStream _stream)
+        public int Read(Borland.Vcl.TStream _stream)
         {
             int Result;
             // X is read before Y, 8 bytes each; the result is the total bytes read, 16 when both

@@ -5,17 +5,17 @@ namespace LorlaRel.NDK
     using System.Drawing ;
     using System.Runtime.InteropServices ;
     using System.Reflection ;
-    using Elrevia.Delphi ;
+    using Borland.Delphi ;
     using LorlaRel.NDK ;
 
-    using Elrevia.Vcl ;
+    using Borland.Vcl ;
 
     /// <summary>
     /// Wraps a PrintDocument and caches its device metrics in pixels, with twips views derived from
     /// them. Device caps are read through one shared handle that comes either from an assigned
     /// canvas or from a printer measurement graphics.
     /// </summary>
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisPrinters")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisPrinters")]
     public class DRAROVEL_Printer  : System.IDisposable
     {
         #region Nested Types
@@ -25,7 +25,7 @@ namespace LorlaRel.NDK
         /// </summary>
                     [System.Runtime.InteropServices.ComVisible( false )]
                     [CLSCompliant( false )]
-        public class PrinterClass : Elrevia.Delphi.ComponentClassType
+        public class PrinterClass : Borland.Delphi.ComponentClassType
         {
 
                         /// <summary>
@@ -237,8 +237,8 @@ namespace LorlaRel.NDK
             prepared = AcquireDeviceContext() ;
             try
             {
-                CachedDpiX = Interop.NativeMethods.GetDeviceCaps( Elrevia.Vcl.THandleHelper.op_Implicit( (int)( DeviceContext ) ), 88 ) ;
-                CachedDpiY = Interop.NativeMethods.GetDeviceCaps( Elrevia.Vcl.THandleHelper.op_Implicit( (int)( DeviceContext ) ), 90 ) ;
+                CachedDpiX = Interop.NativeMethods.GetDeviceCaps( Borland.Vcl.THandleHelper.op_Implicit( (int)( DeviceContext ) ), 88 ) ;
+                CachedDpiY = Interop.NativeMethods.GetDeviceCaps( Borland.Vcl.THandleHelper.op_Implicit( (int)( DeviceContext ) ), 90 ) ;
                 // The printer dpi pair is read from the same caps as the device dpi pair, so after
                 // loading the two pairs are equal.
                 CachedPrinterDpiX = CachedDpiX ;
@@ -246,9 +246,9 @@ namespace LorlaRel.NDK
                 // PageHeight and PageWidth use the caps that ComputePrintArea reads as vertRes and
                 // horzRes, which is the printable extent. PageSize uses the physicalWidth and
                 // physicalHeight caps, so it is the whole sheet and can be larger.
-                CachedPageHeight = Interop.NativeMethods.GetDeviceCaps( Elrevia.Vcl.THandleHelper.op_Implicit( (int)( DeviceContext ) ), 10 ) ;
-                CachedPageWidth = Interop.NativeMethods.GetDeviceCaps( Elrevia.Vcl.THandleHelper.op_Implicit( (int)( DeviceContext ) ), 8 ) ;
-                CachedPageSize = new System.Drawing.Size( Interop.NativeMethods.GetDeviceCaps( Elrevia.Vcl.THandleHelper.op_Implicit( (int)( DeviceContext ) ), 110 ), Interop.NativeMethods.GetDeviceCaps( Elrevia.Vcl.THandleHelper.op_Implicit( (int)( DeviceContext ) ), 111 ) ) ;
+                CachedPageHeight = Interop.NativeMethods.GetDeviceCaps( Borland.Vcl.THandleHelper.op_Implicit( (int)( DeviceContext ) ), 10 ) ;
+                CachedPageWidth = Interop.NativeMethods.GetDeviceCaps( Borland.Vcl.THandleHelper.op_Implicit( (int)( DeviceContext ) ), 8 ) ;
+                CachedPageSize = new System.Drawing.Size( Interop.NativeMethods.GetDeviceCaps( Borland.Vcl.THandleHelper.op_Implicit( (int)( DeviceContext ) ), 110 ), Interop.NativeMethods.GetDeviceCaps( Borland.Vcl.THandleHelper.op_Implicit( (int)( DeviceContext ) ), 111 ) ) ;
                 ComputePrintArea() ;
             }
             finally
@@ -267,15 +267,15 @@ namespace LorlaRel.NDK
             // device caps without acquiring one. The callers in this class wrap it in
             // Acquire/ReleaseDeviceContext.
             int offsetX, offsetY, logPixelsY ;
-            int physicalWidth = Interop.NativeMethods.GetDeviceCaps( Elrevia.Vcl.THandleHelper.op_Implicit( (int)( DeviceContext ) ), 110 ) ;
+            int physicalWidth = Interop.NativeMethods.GetDeviceCaps( Borland.Vcl.THandleHelper.op_Implicit( (int)( DeviceContext ) ), 110 ) ;
             int rightOffset, bottomOffset, left, top, right, bottom ;
-            int physicalHeight = Interop.NativeMethods.GetDeviceCaps( Elrevia.Vcl.THandleHelper.op_Implicit( (int)( DeviceContext ) ), 111 ) ;
-            offsetX = Interop.NativeMethods.GetDeviceCaps( Elrevia.Vcl.THandleHelper.op_Implicit( (int)( DeviceContext ) ), 112 ) ;
-            offsetY = Interop.NativeMethods.GetDeviceCaps( Elrevia.Vcl.THandleHelper.op_Implicit( (int)( DeviceContext ) ), 113 ) ;
-            int horzRes = Interop.NativeMethods.GetDeviceCaps( Elrevia.Vcl.THandleHelper.op_Implicit( (int)( DeviceContext ) ), 8 ) ;
-            int vertRes = Interop.NativeMethods.GetDeviceCaps( Elrevia.Vcl.THandleHelper.op_Implicit( (int)( DeviceContext ) ), 10 ) ;
-            int logPixelsX = Interop.NativeMethods.GetDeviceCaps( Elrevia.Vcl.THandleHelper.op_Implicit( (int)( DeviceContext ) ), 88 ) ;
-            logPixelsY = Interop.NativeMethods.GetDeviceCaps( Elrevia.Vcl.THandleHelper.op_Implicit( (int)( DeviceContext ) ), 90 ) ;
+            int physicalHeight = Interop.NativeMethods.GetDeviceCaps( Borland.Vcl.THandleHelper.op_Implicit( (int)( DeviceContext ) ), 111 ) ;
+            offsetX = Interop.NativeMethods.GetDeviceCaps( Borland.Vcl.THandleHelper.op_Implicit( (int)( DeviceContext ) ), 112 ) ;
+            offsetY = Interop.NativeMethods.GetDeviceCaps( Borland.Vcl.THandleHelper.op_Implicit( (int)( DeviceContext ) ), 113 ) ;
+            int horzRes = Interop.NativeMethods.GetDeviceCaps( Borland.Vcl.THandleHelper.op_Implicit( (int)( DeviceContext ) ), 8 ) ;
+            int vertRes = Interop.NativeMethods.GetDeviceCaps( Borland.Vcl.THandleHelper.op_Implicit( (int)( DeviceContext ) ), 10 ) ;
+            int logPixelsX = Interop.NativeMethods.GetDeviceCaps( Borland.Vcl.THandleHelper.op_Implicit( (int)( DeviceContext ) ), 88 ) ;
+            logPixelsY = Interop.NativeMethods.GetDeviceCaps( Borland.Vcl.THandleHelper.op_Implicit( (int)( DeviceContext ) ), 90 ) ;
             // With OriginAtMargins, each side uses the larger of the hardware unprintable offset
             // and the page margin. Margins are in hundredths of an inch, so they are scaled by the
             // resolution and divided by 100.
@@ -330,7 +330,7 @@ namespace LorlaRel.NDK
                 prepared = AcquireDeviceContext() ;
                 try
                 {
-                    CachedDpiX = Interop.NativeMethods.GetDeviceCaps( Elrevia.Vcl.THandleHelper.op_Implicit( (int)( DeviceContext ) ), 88 ) ;
+                    CachedDpiX = Interop.NativeMethods.GetDeviceCaps( Borland.Vcl.THandleHelper.op_Implicit( (int)( DeviceContext ) ), 88 ) ;
                 }
                 finally
                 {
@@ -356,7 +356,7 @@ namespace LorlaRel.NDK
                 prepared = AcquireDeviceContext() ;
                 try
                 {
-                    CachedDpiY = Interop.NativeMethods.GetDeviceCaps( Elrevia.Vcl.THandleHelper.op_Implicit( (int)( DeviceContext ) ), 90 ) ;
+                    CachedDpiY = Interop.NativeMethods.GetDeviceCaps( Borland.Vcl.THandleHelper.op_Implicit( (int)( DeviceContext ) ), 90 ) ;
                 }
                 finally
                 {
@@ -382,7 +382,7 @@ namespace LorlaRel.NDK
                 prepared = AcquireDeviceContext() ;
                 try
                 {
-                    CachedPrinterDpiX = Interop.NativeMethods.GetDeviceCaps( Elrevia.Vcl.THandleHelper.op_Implicit( (int)( DeviceContext ) ), 88 ) ;
+                    CachedPrinterDpiX = Interop.NativeMethods.GetDeviceCaps( Borland.Vcl.THandleHelper.op_Implicit( (int)( DeviceContext ) ), 88 ) ;
                 }
                 finally
                 {
@@ -408,7 +408,7 @@ namespace LorlaRel.NDK
                 prepared = AcquireDeviceContext() ;
                 try
                 {
-                    CachedPrinterDpiY = Interop.NativeMethods.GetDeviceCaps( Elrevia.Vcl.THandleHelper.op_Implicit( (int)( DeviceContext ) ), 90 ) ;
+                    CachedPrinterDpiY = Interop.NativeMethods.GetDeviceCaps( Borland.Vcl.THandleHelper.op_Implicit( (int)( DeviceContext ) ), 90 ) ;
                 }
                 finally
                 {
@@ -434,7 +434,7 @@ namespace LorlaRel.NDK
                 prepared = AcquireDeviceContext() ;
                 try
                 {
-                    CachedPageHeight = Interop.NativeMethods.GetDeviceCaps( Elrevia.Vcl.THandleHelper.op_Implicit( (int)( DeviceContext ) ), 10 ) ;
+                    CachedPageHeight = Interop.NativeMethods.GetDeviceCaps( Borland.Vcl.THandleHelper.op_Implicit( (int)( DeviceContext ) ), 10 ) ;
                 }
                 finally
                 {
@@ -472,7 +472,7 @@ namespace LorlaRel.NDK
                 prepared = AcquireDeviceContext() ;
                 try
                 {
-                    CachedPageWidth = Interop.NativeMethods.GetDeviceCaps( Elrevia.Vcl.THandleHelper.op_Implicit( (int)( DeviceContext ) ), 8 ) ;
+                    CachedPageWidth = Interop.NativeMethods.GetDeviceCaps( Borland.Vcl.THandleHelper.op_Implicit( (int)( DeviceContext ) ), 8 ) ;
                 }
                 finally
                 {
@@ -512,7 +512,7 @@ namespace LorlaRel.NDK
                 prepared = AcquireDeviceContext() ;
                 try
                 {
-                    CachedPageSize = new System.Drawing.Size( Interop.NativeMethods.GetDeviceCaps( Elrevia.Vcl.THandleHelper.op_Implicit( (int)( DeviceContext ) ), 110 ), Interop.NativeMethods.GetDeviceCaps( Elrevia.Vcl.THandleHelper.op_Implicit( (int)( DeviceContext ) ), 111 ) ) ;
+                    CachedPageSize = new System.Drawing.Size( Interop.NativeMethods.GetDeviceCaps( Borland.Vcl.THandleHelper.op_Implicit( (int)( DeviceContext ) ), 110 ), Interop.NativeMethods.GetDeviceCaps( Borland.Vcl.THandleHelper.op_Implicit( (int)( DeviceContext ) ), 111 ) ) ;
                 }
                 finally
                 {
@@ -742,7 +742,7 @@ namespace LorlaRel.NDK
                 limit = limit + 1 ;
                 do
                 {
-                    if ( Elrevia.Delphi.Units.System.CompareStrings( (string)( settings.PrinterName ), (string)( System.Drawing.Printing.PrinterSettings.InstalledPrinters[index] ) ) == 0 )
+                    if ( Borland.Delphi.Units.System.CompareStrings( (string)( settings.PrinterName ), (string)( System.Drawing.Printing.PrinterSettings.InstalledPrinters[index] ) ) == 0 )
                     {
                         Result = index ;
                         break ;
@@ -957,7 +957,7 @@ namespace LorlaRel.NDK
                     {
                         // The twips length is multiplied by the horizontal resolution, which uses
                         // the same caps index that ComputePrintArea reads as logPixelsX.
-                        scaled = _size * Interop.NativeMethods.GetDeviceCaps( Elrevia.Vcl.THandleHelper.op_Implicit( (int)( DeviceContext ) ), 88 ) ;
+                        scaled = _size * Interop.NativeMethods.GetDeviceCaps( Borland.Vcl.THandleHelper.op_Implicit( (int)( DeviceContext ) ), 88 ) ;
                     }
                     finally
                     {
@@ -1014,7 +1014,7 @@ namespace LorlaRel.NDK
                     {
                         // The vertical counterpart of TwipsToX, using the caps index that
                         // ComputePrintArea reads as logPixelsY.
-                        scaled = _size * Interop.NativeMethods.GetDeviceCaps( Elrevia.Vcl.THandleHelper.op_Implicit( (int)( DeviceContext ) ), 90 ) ;
+                        scaled = _size * Interop.NativeMethods.GetDeviceCaps( Borland.Vcl.THandleHelper.op_Implicit( (int)( DeviceContext ) ), 90 ) ;
                     }
                     finally
                     {
@@ -1389,7 +1389,7 @@ namespace LorlaRel.NDK
                 [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void Free()
         {
-            Elrevia.Delphi.TObjectHelper.Free( this );
+            Borland.Delphi.TObjectHelper.Free( this );
         }
 
         /// <summary>
@@ -1398,10 +1398,10 @@ namespace LorlaRel.NDK
         /// <returns>
         /// TClass</returns>
                 [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-                [return: Elrevia.Delphi.TAliasType(typeof( Elrevia.Delphi.ComponentClassType ))]
-        public Elrevia.Delphi.ComponentClassType ClassType()
+                [return: Borland.Delphi.TAliasType(typeof( Borland.Delphi.ComponentClassType ))]
+        public Borland.Delphi.ComponentClassType ClassType()
         {
-            return Elrevia.Delphi.TObjectHelper.ClassType( this );
+            return Borland.Delphi.TObjectHelper.ClassType( this );
         }
 
         /// <summary>
@@ -1412,12 +1412,12 @@ namespace LorlaRel.NDK
         /// <returns>
         /// name of the class</returns>
                 [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-                [Elrevia.Delphi.TMethodAttribute((uint)( 4u ))]
+                [Borland.Delphi.TMethodAttribute((uint)( 4u ))]
         public static string ClassName(
           LorlaRel.NDK.DRAROVEL_Printer.PrinterClass Self
         )
         {
-            return Elrevia.Delphi.TObjectHelper.ClassName( Self );
+            return Borland.Delphi.TObjectHelper.ClassName( Self );
         }
 
         /// <summary>
@@ -1430,13 +1430,13 @@ namespace LorlaRel.NDK
         /// <returns>
         /// true if class name matches</returns>
                 [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-                [Elrevia.Delphi.TMethodAttribute((uint)( 4u ))]
+                [Borland.Delphi.TMethodAttribute((uint)( 4u ))]
         public static bool ClassNameIs(
           LorlaRel.NDK.DRAROVEL_Printer.PrinterClass Self,
           [System.Runtime.InteropServices.In ]string Name
         )
         {
-            return Elrevia.Delphi.TObjectHelper.ClassNameIs( Self, Name );
+            return Borland.Delphi.TObjectHelper.ClassNameIs( Self, Name );
         }
 
         /// <summary>
@@ -1445,13 +1445,13 @@ namespace LorlaRel.NDK
         /// <returns>
         /// TClass</returns>
                 [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-                [Elrevia.Delphi.TMethodAttribute((uint)( 4u ))]
-                [return: Elrevia.Delphi.TAliasType(typeof( Elrevia.Delphi.ComponentClassType ))]
-        public static Elrevia.Delphi.ComponentClassType ClassParent(
+                [Borland.Delphi.TMethodAttribute((uint)( 4u ))]
+                [return: Borland.Delphi.TAliasType(typeof( Borland.Delphi.ComponentClassType ))]
+        public static Borland.Delphi.ComponentClassType ClassParent(
           LorlaRel.NDK.DRAROVEL_Printer.PrinterClass Self
         )
         {
-            return Elrevia.Delphi.TObjectHelper.ClassParent( Self );
+            return Borland.Delphi.TObjectHelper.ClassParent( Self );
         }
 
         /// <summary>
@@ -1460,12 +1460,12 @@ namespace LorlaRel.NDK
         /// <returns>
         /// TypeInfo</returns>
                 [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-                [Elrevia.Delphi.TMethodAttribute((uint)( 4u ))]
+                [Borland.Delphi.TMethodAttribute((uint)( 4u ))]
         public static System.Type ClassInfo(
           LorlaRel.NDK.DRAROVEL_Printer.PrinterClass Self
         )
         {
-            return Elrevia.Delphi.TObjectHelper.ClassInfo( Self );
+            return Borland.Delphi.TObjectHelper.ClassInfo( Self );
         }
 
         /// <summary>
@@ -1476,13 +1476,13 @@ namespace LorlaRel.NDK
         /// <returns>
         /// true if AClass is an ancestor of instance class</returns>
                 [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-                [Elrevia.Delphi.TMethodAttribute((uint)( 4u ))]
+                [Borland.Delphi.TMethodAttribute((uint)( 4u ))]
         public static bool InheritsFrom(
           LorlaRel.NDK.DRAROVEL_Printer.PrinterClass Self,
-          Elrevia.Delphi.ComponentClassType AClass
+          Borland.Delphi.ComponentClassType AClass
         )
         {
-            return Elrevia.Delphi.TObjectHelper.InheritsFrom( Self, AClass );
+            return Borland.Delphi.TObjectHelper.InheritsFrom( Self, AClass );
         }
 
         /// <summary>
@@ -1493,13 +1493,13 @@ namespace LorlaRel.NDK
         /// <returns>
         /// address of the AName method</returns>
                 [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-                [Elrevia.Delphi.TMethodAttribute((uint)( 4u ))]
+                [Borland.Delphi.TMethodAttribute((uint)( 4u ))]
         public static System.Reflection.MemberInfo MethodAddress(
           LorlaRel.NDK.DRAROVEL_Printer.PrinterClass Self,
           [System.Runtime.InteropServices.In ]string AName
         )
         {
-            return Elrevia.Delphi.TObjectHelper.MethodAddress( Self, AName );
+            return Borland.Delphi.TObjectHelper.MethodAddress( Self, AName );
         }
 
         /// <summary>
@@ -1510,13 +1510,13 @@ namespace LorlaRel.NDK
         /// <returns>
         /// method name</returns>
                 [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-                [Elrevia.Delphi.TMethodAttribute((uint)( 4u ))]
+                [Borland.Delphi.TMethodAttribute((uint)( 4u ))]
         public static string MethodName(
           LorlaRel.NDK.DRAROVEL_Printer.PrinterClass Self,
           System.Reflection.MemberInfo ACode
         )
         {
-            return Elrevia.Delphi.TObjectHelper.MethodName( Self, ACode );
+            return Borland.Delphi.TObjectHelper.MethodName( Self, ACode );
         }
 
         /// <summary>
@@ -1531,7 +1531,7 @@ namespace LorlaRel.NDK
                 [System.Runtime.InteropServices.In ]string AName
         )
         {
-            return Elrevia.Delphi.TObjectHelper.FieldAddress( this, AName );
+            return Borland.Delphi.TObjectHelper.FieldAddress( this, AName );
         }
 
         /// <summary>
@@ -1542,7 +1542,7 @@ namespace LorlaRel.NDK
           ref object Message
         )
         {
-            Elrevia.Delphi.TObjectHelper.Dispatch( this, ref Message );
+            Borland.Delphi.TObjectHelper.Dispatch( this, ref Message );
         }
 
         /// <summary>

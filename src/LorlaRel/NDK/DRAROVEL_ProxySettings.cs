@@ -1,7 +1,7 @@
 using System;
 using System.Web;
 using System.Windows.Forms;
-using BorDe = Elrevia.Delphi;
+using BorDe = Borland.Delphi;
 using Math = System.Math;
 using TGNdk = LorlaRel.NDK;
 using System.Runtime.InteropServices;

@@ -2,14 +2,14 @@ using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using Elrevia.Vcl;
+using Borland.Vcl;
 
 namespace LorlaRel.NDK
 {
 	/// <summary>
 	///   R-Tree index class.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisRTree")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisRTree")]
 	public class DRAROVEL_RTree : System.IDisposable
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -67,7 +67,7 @@ namespace LorlaRel.NDK
 				{
 					/// new file
 					stream = new DRAROVEL_FileStream(filePath, fmCreate);
-					fileAge = (DateTime)Elrevia.Delphi.TDateTime.Now();
+					fileAge = (DateTime)Borland.Delphi.TDateTime.Now();
 					FormatFile();
 					readOnly = false;
 				}
@@ -84,7 +84,7 @@ namespace LorlaRel.NDK
 				}
 				catch (Exception)
 				{
-					fileAge = (DateTime)Elrevia.Delphi.TDateTime.Now();
+					fileAge = (DateTime)Borland.Delphi.TDateTime.Now();
 					FormatFile();
 					readOnly = false;
 					ReadHeader();
@@ -181,7 +181,7 @@ namespace LorlaRel.NDK
 				catch (Exception)
 				{
 				}
-				Elrevia.Vcl.Units.SysUtils.Abort();
+				Borland.Vcl.Units.SysUtils.Abort();
 			}
 			// An uncommitted header means an interrupted write. The file is emptied and Abort
 			// raises the silent exception that Open catches to format a fresh index.
@@ -196,7 +196,7 @@ namespace LorlaRel.NDK
 				{
 					throw new EGIS_Exception(LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEWRITE, Path, 0);
 				}
-				Elrevia.Vcl.Units.SysUtils.Abort();
+				Borland.Vcl.Units.SysUtils.Abort();
 			}
 		}
 
@@ -680,7 +680,7 @@ namespace LorlaRel.NDK
 				FreeObject(ref stream);
 				ReleaseCursors();
 				// If the file cannot be deleted, the path is cleared and Open continues in memory.
-				if ((LorlaRel.NDK.Units.GisDefs.SafeFileExists(filePath)) && (!Elrevia.Vcl.Units.SysUtils.DeleteFile(filePath)))
+				if ((LorlaRel.NDK.Units.GisDefs.SafeFileExists(filePath)) && (!Borland.Vcl.Units.SysUtils.DeleteFile(filePath)))
 				{
 					filePath = "";
 				}
@@ -851,86 +851,86 @@ namespace LorlaRel.NDK
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void Free()
 		{
-			Elrevia.Delphi.TObjectHelper.Free(this);
+			Borland.Delphi.TObjectHelper.Free(this);
 		}
 		
 		/// <inheritdoc/>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-		public Elrevia.Delphi.ComponentClassType ClassType()
+		[return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+		public Borland.Delphi.ComponentClassType ClassType()
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassType(this);
+			return Borland.Delphi.TObjectHelper.ClassType(this);
 		}
 			
 		/// <inheritdoc/>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute(4)]
+		[Borland.Delphi.TMethodAttribute(4)]
 		public static string ClassName(DRAROVEL_RTree.RTreeFactory Self)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassName(Self);
+			return Borland.Delphi.TObjectHelper.ClassName(Self);
 		}
 		
 		/// <inheritdoc/>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute(4)]
+		[Borland.Delphi.TMethodAttribute(4)]
 		public static bool ClassNameIs(DRAROVEL_RTree.RTreeFactory Self, [In] string Name)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassNameIs(Self, Name);
+			return Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
 		}
 		
 		/// <inheritdoc/>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute(4)]
-		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-		public static Elrevia.Delphi.ComponentClassType ClassParent(DRAROVEL_RTree.RTreeFactory Self)
+		[Borland.Delphi.TMethodAttribute(4)]
+		[return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+		public static Borland.Delphi.ComponentClassType ClassParent(DRAROVEL_RTree.RTreeFactory Self)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassParent(Self);
+			return Borland.Delphi.TObjectHelper.ClassParent(Self);
 		}
 		
 		/// <inheritdoc/>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute(4)]
+		[Borland.Delphi.TMethodAttribute(4)]
 		public static Type ClassInfo(DRAROVEL_RTree.RTreeFactory Self)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
+			return Borland.Delphi.TObjectHelper.ClassInfo(Self);
 		}
 		
 		/// <inheritdoc/>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute(4)]
-		public static bool InheritsFrom(DRAROVEL_RTree.RTreeFactory Self, Elrevia.Delphi.ComponentClassType AClass)
+		[Borland.Delphi.TMethodAttribute(4)]
+		public static bool InheritsFrom(DRAROVEL_RTree.RTreeFactory Self, Borland.Delphi.ComponentClassType AClass)
 		{
-			return Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
+			return Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
 		}
 		
 		/// <inheritdoc/>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute(4)]
+		[Borland.Delphi.TMethodAttribute(4)]
 		public static System.Reflection.MemberInfo MethodAddress(DRAROVEL_RTree.RTreeFactory Self, [In] string AName)
 		{
-			return Elrevia.Delphi.TObjectHelper.MethodAddress(Self, AName);
+			return Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
 		}
 		
 		/// <inheritdoc/>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute(4)]
+		[Borland.Delphi.TMethodAttribute(4)]
 		public static string MethodName(DRAROVEL_RTree.RTreeFactory Self, System.Reflection.MemberInfo ACode)
 		{
-			return Elrevia.Delphi.TObjectHelper.MethodName(Self, ACode);
+			return Borland.Delphi.TObjectHelper.MethodName(Self, ACode);
 		}
 		
 		/// <inheritdoc/>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public object FieldAddress([In] string AName)
 		{
-			return Elrevia.Delphi.TObjectHelper.FieldAddress(this, AName);
+			return Borland.Delphi.TObjectHelper.FieldAddress(this, AName);
 		}
 			
 		/// <inheritdoc/>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void Dispatch(ref object Message)
 		{
-			Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Message);
+			Borland.Delphi.TObjectHelper.Dispatch(this, ref Message);
 		}
 	
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -972,7 +972,7 @@ namespace LorlaRel.NDK
 
 		[CLSCompliant(false)]
 		[ComVisible(false)]
-		public class RTreeFactory : Elrevia.Delphi.ComponentClassType
+		public class RTreeFactory : Borland.Delphi.ComponentClassType
 		{
 			public static DRAROVEL_RTree.RTreeFactory Default;
 

@@ -6,7 +6,7 @@ namespace LorlaRel.NDK
 	/// One entry of the layer registry (GisRegistredLayers.lstRegisteredLayers): a layer driver,
 	/// the class that creates its layers and what it supports.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisRegistredLayers")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisRegistredLayers")]
 	public class DRAROVEL_RegistredLayer
 	{
 		/// <summary>Driver name; also the suffix that selects the driver in a layer path.</summary>

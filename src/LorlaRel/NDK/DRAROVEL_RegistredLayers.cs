@@ -2,14 +2,14 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices ;
 
-using Elrevia.Delphi;
+using Borland.Delphi;
 using LorlaRel.NDK;
 using LorlaRel.NDK.Units;
 
 
 namespace LorlaRel.NDK
 {
-  [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisRegistredLayers")]
+  [Borland.Delphi.TUnitName("LorlaRel.NDK.GisRegistredLayers")]
   public class DRAROVEL_RegistredLayers
   {
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -29,7 +29,7 @@ namespace LorlaRel.NDK
       // Server paths are taken whole. Only other paths are searched for a driver suffix.
       if ( ! GisDefs.IsServerPath( _path ) ) {
         lv_31 =
-          Elrevia.Delphi.Units.System.Pos( Strings.ResourceStrings.ResolveString( 581494)
+          Borland.Delphi.Units.System.Pos( Strings.ResourceStrings.ResolveString( 581494)
           , _path) ;
         // Pos returns a value below StringFirst when the separator is absent, and then the whole
         // path is the file path.
@@ -41,9 +41,9 @@ namespace LorlaRel.NDK
         {
           // The separator is taken as one character. With 1-based positions, "roads.shp<sep>DRV"
           // has the separator at 10, giving "roads.shp" here and "DRV" below.
-          lv_32 = Elrevia.Delphi.Units.System.CopyStringPart( _path  , GisDefs.StringFirst() , (lv_31 - 1)) ;
+          lv_32 = Borland.Delphi.Units.System.CopyStringPart( _path  , GisDefs.StringFirst() , (lv_31 - 1)) ;
           // Int32.MaxValue copies the rest of the string.
-          lv_URL = Elrevia.Delphi.Units.System.CopyStringPart( _path  , lv_31 + 1, System.Int32.MaxValue ) ;
+          lv_URL = Borland.Delphi.Units.System.CopyStringPart( _path  , lv_31 + 1, System.Int32.MaxValue ) ;
         }
       }
       else
@@ -68,7 +68,7 @@ namespace LorlaRel.NDK
           lv_last1 ++;
           do {
             // Driver names are compared case-insensitively against the suffix.
-            if ( Elrevia.Vcl.Units.SysUtils.CompareText( ( GisRegistredLayers.lstRegisteredLayers[ lv_2 ] as DRAROVEL_RegistredLayer ).DriverName , lv_URL ) == 0 )
+            if ( Borland.Vcl.Units.SysUtils.CompareText( ( GisRegistredLayers.lstRegisteredLayers[ lv_2 ] as DRAROVEL_RegistredLayer ).DriverName , lv_URL ) == 0 )
             {
               // Each candidate is a fresh instance. PreRecognize decides whether it accepts the
               // file, and a rejected instance is freed before the next one is tried.
@@ -131,7 +131,7 @@ namespace LorlaRel.NDK
                 // A rejected descriptor file whose driver passed back a referenced file name is
                 // retried as that referenced file.
                 if ( ( IsFileExt(ref lv_FileExt ,  Strings.ResourceStrings.ResolveString( 581500)
-                ) ) && ( Elrevia.Delphi.Units.System.CompareStrings( ltmp , "") != 0 ) )
+                ) ) && ( Borland.Delphi.Units.System.CompareStrings( ltmp , "") != 0 ) )
                 {
                   // lv_33 keeps the descriptor path. From here on lv_32 and the extension belong
                   // to the referenced file, so the final Path names the referenced file.
@@ -259,8 +259,8 @@ namespace LorlaRel.NDK
     ///   Retrieves the run-time type information for an object.
     /// </summary>
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    [return: TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-    public Elrevia.Delphi.ComponentClassType ClassType()
+    [return: TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+    public Borland.Delphi.ComponentClassType ClassType()
     {
       return TObjectHelper.ClassType(this);
     }
@@ -300,8 +300,8 @@ namespace LorlaRel.NDK
     /// </summary>
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     [TMethod(TMethodKind.mkClassFunction)]
-    [return: TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-    public static Elrevia.Delphi.ComponentClassType ClassParent(RegistredLayersClass Self)
+    [return: TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+    public static Borland.Delphi.ComponentClassType ClassParent(RegistredLayersClass Self)
     {
       return TObjectHelper.ClassParent(Self);
     }
@@ -329,7 +329,7 @@ namespace LorlaRel.NDK
       /// <summary>
       ///   The object type to test whether the object belongs to.
       /// </summary>
-      Elrevia.Delphi.ComponentClassType AClass
+      Borland.Delphi.ComponentClassType AClass
     )
     {
       return TObjectHelper.InheritsFrom(Self , AClass ) ;
@@ -406,7 +406,7 @@ namespace LorlaRel.NDK
 
     // Nested Types
 
-    [System.CLSCompliant(false)][System.Runtime.InteropServices.ComVisible(false)]    public class RegistredLayersClass : Elrevia.Delphi.ComponentClassType
+    [System.CLSCompliant(false)][System.Runtime.InteropServices.ComVisible(false)]    public class RegistredLayersClass : Borland.Delphi.ComponentClassType
     {
       public static DRAROVEL_RegistredLayers.RegistredLayersClass Instance;
       
@@ -448,7 +448,7 @@ namespace LorlaRel.NDK
     {
       bool result;
       // Whole-name equality, ignoring case.
-      result = ( Elrevia.Vcl.Units.SysUtils.CompareText(a.Name , b) == 0 );
+      result = ( Borland.Vcl.Units.SysUtils.CompareText(a.Name , b) == 0 );
       return result;
     }
     
@@ -460,7 +460,7 @@ namespace LorlaRel.NDK
       bool result;
       string ltmp;
       // A null path is treated as empty and never matches.
-      if ( Elrevia.Delphi.Units.System.CompareStrings( a , null) != 0 ) {
+      if ( Borland.Delphi.Units.System.CompareStrings( a , null) != 0 ) {
         ltmp = a.ToLower() ;
       }
       else
@@ -470,7 +470,7 @@ namespace LorlaRel.NDK
 
       // Pos is 1-based, so 1 means the path starts with the prefix. The path is lowercased first,
       // so only lowercase resource prefixes can match.
-      if ( Elrevia.Delphi.Units.System.Pos( Strings.ResourceStrings.ResolveString( 581512)
+      if ( Borland.Delphi.Units.System.Pos( Strings.ResourceStrings.ResolveString( 581512)
       , ltmp) == 1 )
       {
         result = true;
@@ -478,7 +478,7 @@ namespace LorlaRel.NDK
       else
       {
         string ltmp2;
-        if ( Elrevia.Delphi.Units.System.CompareStrings( a , null) != 0 ) {
+        if ( Borland.Delphi.Units.System.CompareStrings( a , null) != 0 ) {
           ltmp2 = a.ToLower() ;
         }
         else
@@ -486,7 +486,7 @@ namespace LorlaRel.NDK
           ltmp2 = "";
         }
 
-        result = Elrevia.Delphi.Units.System.Pos( Strings.ResourceStrings.ResolveString( 581530)
+        result = Borland.Delphi.Units.System.Pos( Strings.ResourceStrings.ResolveString( 581530)
         , ltmp2) == 1;
       }
 
@@ -518,7 +518,7 @@ namespace LorlaRel.NDK
           lv_last ++;
           do {
             // A token equal to this resource string matches every extension.
-            if ( ( Elrevia.Vcl.Units.SysUtils.CompareText(a.Name  , lv_3.Result.get_Strings(lv_1) ) == 0 ) || (Elrevia.Vcl.Units.SysUtils.CompareText(  Strings.ResourceStrings.ResolveString( 581550)
+            if ( ( Borland.Vcl.Units.SysUtils.CompareText(a.Name  , lv_3.Result.get_Strings(lv_1) ) == 0 ) || (Borland.Vcl.Units.SysUtils.CompareText(  Strings.ResourceStrings.ResolveString( 581550)
             , lv_3.Result.get_Strings(lv_1) ) == 0) )
             {
               lv_2 = 1;

@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 
-using Elrevia.Delphi;
-using Elrevia.Vcl;
+using Borland.Delphi;
+using Borland.Vcl;
 
 namespace LorlaRel.NDK
 {

@@ -1,9 +1,9 @@
 namespace LorlaRel.NDK
 {
     using System;
-    using Elrevia.Delphi;
+    using Borland.Delphi;
 
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisFileSDTS")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisFileSDTS")]
     public class DRAROVEL_SDTS_CATDEntry
     {
       /// <summary>
@@ -24,65 +24,65 @@ namespace LorlaRel.NDK
 
       public void Free()
       {
-        Elrevia.Delphi.TObjectHelper.Free(this);
+        Borland.Delphi.TObjectHelper.Free(this);
       }
 
-      [return: Elrevia.Delphi.TAliasType(typeof(ComponentClassType))]
+      [return: Borland.Delphi.TAliasType(typeof(ComponentClassType))]
       public ComponentClassType ClassType()
       {
-        return Elrevia.Delphi.TObjectHelper.ClassType(this);
+        return Borland.Delphi.TObjectHelper.ClassType(this);
       }
 
       /// <summary>
       /// Class-level helpers take the class reference as an explicit Self, so they need no entry
       /// object.
       /// </summary>
-      [Elrevia.Delphi.TMethodAttribute(4u)]
+      [Borland.Delphi.TMethodAttribute(4u)]
       public static string ClassName(DRAROVEL_SDTS_CATDEntry.EntryMetaclass Self)
       {
-        return Elrevia.Delphi.TObjectHelper.ClassName(Self);
+        return Borland.Delphi.TObjectHelper.ClassName(Self);
       }
 
-      [Elrevia.Delphi.TMethodAttribute(4u)]
+      [Borland.Delphi.TMethodAttribute(4u)]
       public static bool ClassNameIs(DRAROVEL_SDTS_CATDEntry.EntryMetaclass Self, [System.Runtime.InteropServices.In] string Name)
       {
-        return Elrevia.Delphi.TObjectHelper.ClassNameIs(Self, Name);
+        return Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
       }
 
-      [Elrevia.Delphi.TMethodAttribute(4u)]
-      [return: Elrevia.Delphi.TAliasType(typeof(ComponentClassType))]
+      [Borland.Delphi.TMethodAttribute(4u)]
+      [return: Borland.Delphi.TAliasType(typeof(ComponentClassType))]
       public static ComponentClassType ClassParent(DRAROVEL_SDTS_CATDEntry.EntryMetaclass Self)
       {
-        return Elrevia.Delphi.TObjectHelper.ClassParent(Self);
+        return Borland.Delphi.TObjectHelper.ClassParent(Self);
       }
 
-      [Elrevia.Delphi.TMethodAttribute(4u)]
+      [Borland.Delphi.TMethodAttribute(4u)]
       public static System.Type ClassInfo(DRAROVEL_SDTS_CATDEntry.EntryMetaclass Self)
       {
-        return Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
+        return Borland.Delphi.TObjectHelper.ClassInfo(Self);
       }
 
-      [Elrevia.Delphi.TMethodAttribute(4u)]
+      [Borland.Delphi.TMethodAttribute(4u)]
       public static bool InheritsFrom(DRAROVEL_SDTS_CATDEntry.EntryMetaclass Self, ComponentClassType AClass)
       {
-        return Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
+        return Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
       }
 
-      [Elrevia.Delphi.TMethodAttribute(4u)]
+      [Borland.Delphi.TMethodAttribute(4u)]
       public static System.Reflection.MemberInfo MethodAddress(DRAROVEL_SDTS_CATDEntry.EntryMetaclass Self, [System.Runtime.InteropServices.In] string AName)
       {
-        return Elrevia.Delphi.TObjectHelper.MethodAddress(Self, AName);
+        return Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
       }
 
-      [Elrevia.Delphi.TMethodAttribute(4u)]
+      [Borland.Delphi.TMethodAttribute(4u)]
       public static string MethodName(DRAROVEL_SDTS_CATDEntry.EntryMetaclass Self, System.Reflection.MemberInfo ACode)
       {
-        return Elrevia.Delphi.TObjectHelper.MethodName(Self, ACode);
+        return Borland.Delphi.TObjectHelper.MethodName(Self, ACode);
       }
 
       public object FieldAddress([System.Runtime.InteropServices.In] string AName)
       {
-        return Elrevia.Delphi.TObjectHelper.FieldAddress(this, AName);
+        return Borland.Delphi.TObjectHelper.FieldAddress(this, AName);
       }
 
       /// <summary>
@@ -90,7 +90,7 @@ namespace LorlaRel.NDK
       /// </summary>
       public void Dispatch(ref object Message)
       {
-        Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Message);
+        Borland.Delphi.TObjectHelper.Dispatch(this, ref Message);
       }
 
       [System.CLSCompliant(false)]

@@ -368,8 +368,8 @@ namespace LorlaRel.NDK
             if ( !GisDefs.IsStringEmpty ( pL_.Value ) )
             {
                 arg_ = pL_.Value ;
-                if ( Elrevia.Delphi.Units.System.CompareStrings(
-                       Elrevia.Delphi.Units.System.CopyStringPart( arg_, GisDefs.StringFirst(), 1 ),
+                if ( Borland.Delphi.Units.System.CompareStrings(
+                       Borland.Delphi.Units.System.CopyStringPart( arg_, GisDefs.StringFirst(), 1 ),
                        Strings.ResourceStrings.ResolveString( 34414 ) ) != 0 )
                 {
                     label_ = arg_ ;
@@ -408,15 +408,15 @@ namespace LorlaRel.NDK
                         case 0: if ( c_ == ':' ) x_ = 1 ;
                                 else {
                                         field_ = GetFieldEx( arg_ );
-                                        if ( Elrevia.Vcl.Units.Variants.VarIsNull( field_ ) )
+                                        if ( Borland.Vcl.Units.Variants.VarIsNull( field_ ) )
                                             buffers_.Suffix.Length = 0 ;
-                                        else if ( Elrevia.Vcl.Units.Variants.VarIsEmpty( field_ ) )
+                                        else if ( Borland.Vcl.Units.Variants.VarIsEmpty( field_ ) )
                                             buffers_.Suffix.Length = 0 ;
                                         else {
                                             buffers_.Suffix.Length = 0 ;
-                                            buffers_.Suffix.Append( Elrevia.Vcl.VariantHelper.ToString( field_ ) ) ;
+                                            buffers_.Suffix.Append( Borland.Vcl.VariantHelper.ToString( field_ ) ) ;
                                         }
-                                        Elrevia.Delphi.Units.System.ExceptionObject = null ;
+                                        Borland.Delphi.Units.System.ExceptionObject = null ;
                                         stop_ = true ;
                                      }
                                 break;
@@ -536,8 +536,8 @@ namespace LorlaRel.NDK
             else
             {
                 state_.Text = pL_.Value ;
-                if ( Elrevia.Delphi.Units.System.CompareStrings(
-                       Elrevia.Delphi.Units.System.CopyStringPart( state_.Text, GisDefs.StringFirst(), 1 ),
+                if ( Borland.Delphi.Units.System.CompareStrings(
+                       Borland.Delphi.Units.System.CopyStringPart( state_.Text, GisDefs.StringFirst(), 1 ),
                        Strings.ResourceStrings.ResolveString( 34420 ) ) == 0 )
                 {
                     label_ = getLabelOld() ;
@@ -602,8 +602,8 @@ namespace LorlaRel.NDK
                                             // around it stays. Braces never reach the label, and a
                                             // literal '{' cannot be written.
                                             field_ = GetFieldEx( name_.ToString() ) ;
-                                            if ( !Elrevia.Vcl.Units.Variants.VarIsNull( field_ ) &&
-                                                 !Elrevia.Vcl.Units.Variants.VarIsEmpty( field_ ) )
+                                            if ( !Borland.Vcl.Units.Variants.VarIsNull( field_ ) &&
+                                                 !Borland.Vcl.Units.Variants.VarIsEmpty( field_ ) )
                                               buf_.Append( DRAROVEL_StringFormat.Format( format_.ToString(), field_ ) ) ;
                                             format_.Length = 0 ;
                                             name_.Length   = 0 ;
@@ -645,7 +645,7 @@ namespace LorlaRel.NDK
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected internal void drawMarker(
             [System.Runtime.InteropServices.In] int32    _size,
-            [System.Runtime.InteropServices.In] Elrevia.Vcl.TPoint _pt
+            [System.Runtime.InteropServices.In] Borland.Vcl.TPoint _pt
         )
         {
             drawMarker( _size, _pt, false ) ;
@@ -666,7 +666,7 @@ namespace LorlaRel.NDK
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected internal void drawMarker(
             [System.Runtime.InteropServices.In] int32    _size,
-            [System.Runtime.InteropServices.In] Elrevia.Vcl.TPoint _pt,
+            [System.Runtime.InteropServices.In] Borland.Vcl.TPoint _pt,
             [System.Runtime.InteropServices.In] bool     _asselected
         )
         {
@@ -692,7 +692,7 @@ namespace LorlaRel.NDK
                         // each side, with integer division. Example: size 10 and width 4 put the
                         // frame from X-7 to X+7.
                         w = Viewer.TwipsToPixels( ( oViewer ).SelectionWidth )  ;
-                        Elrevia.Vcl.TRect rect_ = GisDefs.ConvertRectEx(
+                        Borland.Vcl.TRect rect_ = GisDefs.ConvertRectEx(
                                             marker_.Location.X - ( marker_.Order / 2 ) - ( w / 2 ),
                                             marker_.Location.Y - ( marker_.Order / 2 ) - ( w / 2 ),
                                             marker_.Location.X + ( marker_.Order / 2 ) + ( w / 2 ),
@@ -978,18 +978,18 @@ namespace LorlaRel.NDK
             wsize_ = Viewer.TwipsToPixels( -3 ) ;
             oViewer.Canvas.Font.Name = Strings.ResourceStrings.ResolveString( 34486 ) ;
             oViewer.Canvas.Font.Size = 7 ;
-            oViewer.Canvas.Font.Color = GisDefs.ConvertColor( GisDefs.GisSafeColor( ( Elrevia.Vcl.TColor )16777215));
+            oViewer.Canvas.Font.Color = GisDefs.ConvertColor( GisDefs.GisSafeColor( ( Borland.Vcl.TColor )16777215));
             f3_ = oViewer.Zoom;
             // Abort raises an exception, so a non-positive zoom ends the drawing before any point
             // is projected.
             if ( f3_ <= 0 )
-                Elrevia.Vcl.Units.SysUtils.Abort();
+                Borland.Vcl.Units.SysUtils.Abort();
 
             System.Drawing.Point point_ = oViewer.ViewportOffset ;
-            Elrevia.Vcl.TPoint shift_ = oViewer.PrintShiftPt ;
+            Borland.Vcl.TPoint shift_ = oViewer.PrintShiftPt ;
             x_ = ( point_.X + shift_.X) ;
             System.Drawing.Point point2_ = oViewer.ViewportOffset ;
-            Elrevia.Vcl.TPoint shift2_ = oViewer.PrintShiftPt ;
+            Borland.Vcl.TPoint shift2_ = oViewer.PrintShiftPt ;
             y_ = ( point2_.Y + shift2_.Y) ;
             // Map to screen: px = trunc((X - Extent.XMin - Viewport.X) * Zoom) + ViewportOffset.X
             // + PrintShiftPt.X. Y is flipped against Extent.YMax. Example: XMin 100, Viewport.X 0,
@@ -1024,8 +1024,8 @@ namespace LorlaRel.NDK
                                        ( Y_ > ext_.YMax ) )
                                    )
                                     continue;
-                                px_ = ( int32 )( Elrevia.Delphi.Units.System.TruncToInt64( ( X_ + f_ ) * f3_ ) + x_ ) ;
-                                py_ = ( int32 )( Elrevia.Delphi.Units.System.TruncToInt64( ( -Y_ + f2_ ) * f3_ ) + y_ ) ;
+                                px_ = ( int32 )( Borland.Delphi.Units.System.TruncToInt64( ( X_ + f_ ) * f3_ ) + x_ ) ;
+                                py_ = ( int32 )( Borland.Delphi.Units.System.TruncToInt64( ( -Y_ + f2_ ) * f3_ ) + y_ ) ;
 
                                 // The editor's current part uses the active style; every other
                                 // part uses the inactive one.
@@ -1076,20 +1076,20 @@ namespace LorlaRel.NDK
                                         // The background colour separates non-zero Z (beyond
                                         // 1e-15) from zero Z.
                                         if ( Math.Abs( pt_.Z ) > 1.0e-15 )
-                                            oViewer.Canvas.Brush.Color = GisDefs.ConvertColor( ( Elrevia.Vcl.TColor )32896);
+                                            oViewer.Canvas.Brush.Color = GisDefs.ConvertColor( ( Borland.Vcl.TColor )32896);
                                         else
-                                            oViewer.Canvas.Brush.Color = GisDefs.ConvertColor( ( Elrevia.Vcl.TColor )255);
+                                            oViewer.Canvas.Brush.Color = GisDefs.ConvertColor( ( Borland.Vcl.TColor )255);
 
                                         // The Z text is placed up and left of the point, its right
                                         // edge 2 * wsize_ left of px.
                                         wwsize_ = oViewer.Canvas.TextWidth(
-                                            Elrevia.Vcl.Units.SysUtils.Format(
+                                            Borland.Vcl.Units.SysUtils.Format(
                                                 Strings.ResourceStrings.ResolveString( 34500 ),
                                                 new object[] { pt_.Z } ) );
                                         oViewer.Canvas.TextOut(
                                             ( px_ - ( wsize_ << 1 ) - wwsize_) ,
                                             ( py_ - ( wsize_ << 1 ) ) ,
-                                            Elrevia.Vcl.Units.SysUtils.Format(
+                                            Borland.Vcl.Units.SysUtils.Format(
                                                 Strings.ResourceStrings.ResolveString( 34512 ),
                                                 new object[] { pt_.Z } ) );
 
@@ -1126,8 +1126,8 @@ namespace LorlaRel.NDK
                     ( Y_ <= ext_.YMax )
                 )
                 {
-                    px_ = ( int32 )( Elrevia.Delphi.Units.System.TruncToInt64( ( X_ + f_ ) * f3_ ) + x_ ) ;
-                    py_ = ( int32 )( Elrevia.Delphi.Units.System.TruncToInt64( ( -Y_ + f2_ ) * f3_ ) + y_ ) ;
+                    px_ = ( int32 )( Borland.Delphi.Units.System.TruncToInt64( ( X_ + f_ ) * f3_ ) + x_ ) ;
+                    py_ = ( int32 )( Borland.Delphi.Units.System.TruncToInt64( ( -Y_ + f2_ ) * f3_ ) + y_ ) ;
                     oViewer.Canvas.Ellipse(
                         px_ - wsize_,
                         py_ - wsize_,
@@ -1257,7 +1257,7 @@ namespace LorlaRel.NDK
                      }
                  }
 
-                 oViewer.DrawBuf[ _cur_size ] = Elrevia.Vcl.TPoint.Create( pt_.X, pt_.Y ) ;
+                 oViewer.DrawBuf[ _cur_size ] = Borland.Vcl.TPoint.Create( pt_.X, pt_.Y ) ;
                  _cur_size++ ;
              }
              return true ;

@@ -15,8 +15,8 @@ namespace LorlaRel.NDK
 	using System.Xml.Serialization;
 	using LorlaRel.NDK;
 	using LorlaRel.NDK.Units;
-	using Elrevia.Delphi;
-	using Elrevia.Vcl;
+	using Borland.Delphi;
+	using Borland.Vcl;
 	using App.Shapes;
 	using FieldNames;
 
@@ -381,7 +381,7 @@ namespace LorlaRel.NDK
 
 			// A non-positive zoom cannot map to pixels, so Abort ends the call with an exception.
 			if (scale <= 0)
-				Elrevia.Vcl.Units.SysUtils.Abort( ) ;
+				Borland.Vcl.Units.SysUtils.Abort( ) ;
 	
 			// Screen x = trunc((x - XMin - Viewport.X) * zoom) + shift. Y is flipped. For example,
 			// XMin=100, Viewport.X=0, zoom=2, x=105 and shiftX=10 give 20.
@@ -400,8 +400,8 @@ namespace LorlaRel.NDK
 					if ((shpx < vext.XMin) || (shpx > vext.XMax) || (shpy < vext.YMin) 
 						|| (shpy > vext.YMax))
 						continue ;
-					stepX = 	(int)Elrevia.Delphi.Units.System.TruncToInt64( ( ( shpx+X0 )*scale ) )+shiftX ;
-					stepY = 	(int)Elrevia.Delphi.Units.System.TruncToInt64( ( ( -shpy+Y0 )*scale ) )+shiftY ;
+					stepX = 	(int)Borland.Delphi.Units.System.TruncToInt64( ( ( shpx+X0 )*scale ) )+shiftX ;
+					stepY = 	(int)Borland.Delphi.Units.System.TruncToInt64( ( ( -shpy+Y0 )*scale ) )+shiftY ;
 
 					// Distance is measured in Manhattan terms from the last drawn marker, not the
 					// last vertex. With size 3, vertices within 6 px of it are skipped.
@@ -466,7 +466,7 @@ namespace LorlaRel.NDK
 
 			state.Zoom = state.Viewer.Zoom ;
 			if (state.Zoom <= 0)
-				Elrevia.Vcl.Units.SysUtils.Abort( ) ;
+				Borland.Vcl.Units.SysUtils.Abort( ) ;
 
 			// These state fields hold the pixel shift and origin of the screen transform under the
 			// names Priority, Layer, Height and Spacing.
@@ -541,8 +541,8 @@ namespace LorlaRel.NDK
 
 			// Same map-to-pixel transform as DrawTrackingPoints, with state.Offset holding x and
 			// state.Rotation holding y.
-			state.Offset = (int)( Elrevia.Delphi.Units.System.TruncToInt64((ptg.X + state.Height) * state.Zoom) + state.Priority) ;
-			state.Rotation = (int)( Elrevia.Delphi.Units.System.TruncToInt64((-ptg.Y + state.Spacing) * state.Zoom) + state.Layer) ;
+			state.Offset = (int)( Borland.Delphi.Units.System.TruncToInt64((ptg.X + state.Height) * state.Zoom) + state.Priority) ;
+			state.Rotation = (int)( Borland.Delphi.Units.System.TruncToInt64((-ptg.Y + state.Spacing) * state.Zoom) + state.Layer) ;
 
 			// *** Set the properties for a drawing ***
 			var labelFont = state.Viewer.Canvas.Font;
@@ -591,8 +591,8 @@ namespace LorlaRel.NDK
 			// restored.
 			if (state.Distance != 0)
 			{
-				state.Scale = Elrevia.Delphi.Units.System.Sin(state.Distance);
-				state.Padding = Elrevia.Delphi.Units.System.Cos(state.Distance);
+				state.Scale = Borland.Delphi.Units.System.Sin(state.Distance);
+				state.Padding = Borland.Delphi.Units.System.Cos(state.Distance);
 				state.Viewer.Canvas.SetTransformation(state.Distance, state.Offset, state.Rotation);
 			}
 			
@@ -753,15 +753,15 @@ namespace LorlaRel.NDK
 
 			      var scale2 = tmpViewer.Zoom;
 			      if ( scale2 <= 0)
-				      Elrevia.Vcl.Units.SysUtils.Abort() ;
+				      Borland.Vcl.Units.SysUtils.Abort() ;
 	
 			      shiftX = tmpViewer.ViewportOffset.X + tmpViewer.PrintShiftPt.X;
 			      shiftY = tmpViewer.ViewportOffset.Y + tmpViewer.PrintShiftPt.Y;
 			      X0 = -tmpViewer.Extent.XMin-tmpViewer.Viewport.X;
 			      Y0 = tmpViewer.Extent.YMax-tmpViewer.Viewport.Y;
 
-			      ptx = (int)( Elrevia.Delphi.Units.System.TruncToInt64((ptg.X + X0)*scale2) + shiftX ) ;
-			      pty = (int)( Elrevia.Delphi.Units.System.TruncToInt64((-ptg.Y + Y0)*scale2) + shiftY ) ;
+			      ptx = (int)( Borland.Delphi.Units.System.TruncToInt64((ptg.X + X0)*scale2) + shiftX ) ;
+			      pty = (int)( Borland.Delphi.Units.System.TruncToInt64((-ptg.Y + Y0)*scale2) + shiftY ) ;
 
 			      pt2Draw.X  = ptx ;
 			      pt2Draw.Y  = pty ;
@@ -777,7 +777,7 @@ namespace LorlaRel.NDK
 
 		/// <inheritdoc/>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[return: Elrevia.Vcl.Variant]
+		[return: Borland.Vcl.Variant]
 		public virtual object GetField(
 			string _name
 		)
@@ -786,7 +786,7 @@ namespace LorlaRel.NDK
             res = GetFieldEx(_name);
 			// A null or empty value becomes the default for the field type when the field exists.
 			// For an unknown name it becomes Unassigned.
-			if ( Elrevia.Vcl.Units.Variants.VarIsNull( res ) || Elrevia.Vcl.Units.Variants.VarIsEmpty( res ) )
+			if ( Borland.Vcl.Units.Variants.VarIsNull( res ) || Borland.Vcl.Units.Variants.VarIsEmpty( res ) )
 			{
 				int index;
 				index = Layer.FindField( _name);
@@ -797,7 +797,7 @@ namespace LorlaRel.NDK
 						res = GisDefs.GisDefaultField( fi.FieldType );
 				}
 				else
-					res = Elrevia.Vcl.Units.Variants.Unassigned();
+					res = Borland.Vcl.Units.Variants.Unassigned();
 			}
 
 			return res;
@@ -805,7 +805,7 @@ namespace LorlaRel.NDK
 					       
 		/// <inheritdoc/>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[return: Elrevia.Vcl.Variant]
+		[return: Borland.Vcl.Variant]
 		public virtual object GetFieldEx(
 			string _name
 		)
@@ -816,7 +816,7 @@ namespace LorlaRel.NDK
 
 			_holder.Name = _name;
 
-			object result = Elrevia.Vcl.Units.Variants.Unassigned();
+			object result = Borland.Vcl.Units.Variants.Unassigned();
 
 			if (Layer == null)
 				throw new EGIS_Exception( GisResource.GIS_RS_ERR_FIELDNOEXIST, _holder.Name, 0 );
@@ -894,7 +894,7 @@ namespace LorlaRel.NDK
 								// The first schema row whose name column matches is used.
 								for (col = 0; col < schema.Rows.Count; ++col)
 								{
-									if (Elrevia.Delphi.Units.System.CompareStrings(
+									if (Borland.Delphi.Units.System.CompareStrings(
 										schema.Rows[col][global::Strings.ResourceStrings.ResolveString( 34656 )].ToString(),
 										_str) == 0)
 										break;
@@ -943,7 +943,7 @@ namespace LorlaRel.NDK
 					if (_index >= 0 && _index < mappedFields.Count)
 					{
 						result = mappedFields[_index];
-						if (!Elrevia.Vcl.Units.Variants.VarIsEmpty(result))
+						if (!Borland.Vcl.Units.Variants.VarIsEmpty(result))
 							return result;
 					}
 
@@ -963,7 +963,7 @@ namespace LorlaRel.NDK
 					catch (Exception)
 					{
 						// error converting values
-						result = Elrevia.Vcl.Units.Variants.Unassigned();
+						result = Borland.Vcl.Units.Variants.Unassigned();
 					}
 				}
 			}

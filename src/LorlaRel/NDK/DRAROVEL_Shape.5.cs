@@ -3,8 +3,8 @@ namespace LorlaRel.NDK
     using System;
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
-    using Elrevia.Delphi;
-    using Elrevia.Delphi.Units;
+    using Borland.Delphi;
+    using Borland.Delphi.Units;
 
 
     public abstract partial class DRAROVEL_Shape : DRAROVEL_ShapeAbstract
@@ -1388,7 +1388,7 @@ namespace LorlaRel.NDK
 
                 // Geometry is copied only when the parsed shape has the same class as this shape.
                 // For example, WKT describing a polygon imported into an arc leaves the arc empty.
-                if (DRAROVEL_BaseObject.ClassName(Elrevia.Delphi.Units.System.GetObjectClassInfo(shape) as DRAROVEL_Shape.ShapeClassRef) == DRAROVEL_BaseObject.ClassName(Elrevia.Delphi.Units.System.GetObjectClassInfo(this) as DRAROVEL_Shape.ShapeClassRef))
+                if (DRAROVEL_BaseObject.ClassName(Borland.Delphi.Units.System.GetObjectClassInfo(shape) as DRAROVEL_Shape.ShapeClassRef) == DRAROVEL_BaseObject.ClassName(Borland.Delphi.Units.System.GetObjectClassInfo(this) as DRAROVEL_Shape.ShapeClassRef))
                 {
                     int p = 0;
                     loopCount = shape.GetNumParts() - 1;
@@ -1460,7 +1460,7 @@ namespace LorlaRel.NDK
                     return;
                 }
 
-                if (DRAROVEL_BaseObject.ClassName(Elrevia.Delphi.Units.System.GetObjectClassInfo(shape) as DRAROVEL_Shape.ShapeClassRef) == DRAROVEL_BaseObject.ClassName(Elrevia.Delphi.Units.System.GetObjectClassInfo(this) as DRAROVEL_Shape.ShapeClassRef))
+                if (DRAROVEL_BaseObject.ClassName(Borland.Delphi.Units.System.GetObjectClassInfo(shape) as DRAROVEL_Shape.ShapeClassRef) == DRAROVEL_BaseObject.ClassName(Borland.Delphi.Units.System.GetObjectClassInfo(this) as DRAROVEL_Shape.ShapeClassRef))
                 {
                     int p = 0;
                     loopCount = shape.GetNumParts() - 1;
@@ -1533,7 +1533,7 @@ namespace LorlaRel.NDK
                     return;
                 }
 
-                if (DRAROVEL_BaseObject.ClassName(Elrevia.Delphi.Units.System.GetObjectClassInfo(shape) as DRAROVEL_Shape.ShapeClassRef) == DRAROVEL_BaseObject.ClassName(Elrevia.Delphi.Units.System.GetObjectClassInfo(this) as DRAROVEL_Shape.ShapeClassRef))
+                if (DRAROVEL_BaseObject.ClassName(Borland.Delphi.Units.System.GetObjectClassInfo(shape) as DRAROVEL_Shape.ShapeClassRef) == DRAROVEL_BaseObject.ClassName(Borland.Delphi.Units.System.GetObjectClassInfo(this) as DRAROVEL_Shape.ShapeClassRef))
                 {
                     int p = 0;
                     loopCount = shape.GetNumParts() - 1;

@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
-using Elrevia.Vcl;
+using Borland.Vcl;
 using LorlaRel.NDK.Units;
 
 namespace LorlaRel.NDK

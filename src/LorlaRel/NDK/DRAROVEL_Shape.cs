@@ -4,7 +4,7 @@ using LorlaRel.NDK.Units;
 
 namespace LorlaRel.NDK
 {
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerVector")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisLayerVector")]
 	public abstract partial class DRAROVEL_Shape
 			: DRAROVEL_ShapeAbstract
 	{

@@ -8,7 +8,7 @@ namespace LorlaRel.NDK
     /// <summary>
     /// Multiline polyline shape.
     /// </summary>
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerVector")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisLayerVector")]
     public partial class DRAROVEL_ShapeArc : 
     DRAROVEL_Shape
     {
@@ -24,16 +24,16 @@ int result_;
             // When a field is named, its value overrides prm.SmartSize.
             if(!GisDefs.IsStringEmpty(prm.SmartSizeField)) {
                 try {
-                    result_ = Elrevia.Vcl.Units.SysUtils.StrToInt(GisDefs.VarToString(GetField(prm.SmartSizeField)));
+                    result_ = Borland.Vcl.Units.SysUtils.StrToInt(GisDefs.VarToString(GetField(prm.SmartSizeField)));
                 }
                 catch (Exception exc){
-                    Elrevia.Delphi.Units.System.ExceptionObject = exc;
+                    Borland.Delphi.Units.System.ExceptionObject = exc;
                     // A field value that cannot be parsed as an integer gives 0.
                     result_ = 0;
                 }
                 finally{
                     // The exception object is cleared whether or not parsing failed.
-                    Elrevia.Delphi.Units.System.ExceptionObject = null;
+                    Borland.Delphi.Units.System.ExceptionObject = null;
                 }
             }
             else {

@@ -6,7 +6,7 @@ namespace LorlaRel.NDK
 	/// <summary>
 	///   Class representing custom callback event.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerVector")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisLayerVector")]
 	public class DRAROVEL_ShapeEventArgs : System.EventArgs
 	{
 		/// <summary>
@@ -40,7 +40,7 @@ namespace LorlaRel.NDK
 
 		[CLSCompliant(false)]
 		[System.Runtime.InteropServices.ComVisible(false)]
-		public class ShapeEventArgsMetaClass : Elrevia.Delphi.ComponentClassType
+		public class ShapeEventArgsMetaClass : Borland.Delphi.ComponentClassType
 		{
 			public static DRAROVEL_ShapeEventArgs.ShapeEventArgsMetaClass Instance;
 

@@ -4,8 +4,8 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using System.IO;
 using Strings;
-using Elrevia.Delphi;
-using Elrevia.Vcl.Units;
+using Borland.Delphi;
+using Borland.Vcl.Units;
 using LorlaRel.NDK.Units;
 using System.Drawing;
 using System.Web;
@@ -670,8 +670,8 @@ namespace LorlaRel.NDK
         for (ii = 0; ii <= trnc.GetNumPoints() - 1; ii++)
         {
           trnc.GetPointEx( 0, ii, ref x, ref y );
-          xx = (int)(Elrevia.Delphi.Units.System.TruncToInt64((x + hs)*zm) + xpos);
-          yy = (int)(Elrevia.Delphi.Units.System.TruncToInt64((-y + vs)*zm) + ypos);
+          xx = (int)(Borland.Delphi.Units.System.TruncToInt64((x + hs)*zm) + xpos);
+          yy = (int)(Borland.Delphi.Units.System.TruncToInt64((-y + vs)*zm) + ypos);
           prms.Symbol.Draw(xx,yy);
 
           if ( IsSelected )
@@ -679,8 +679,8 @@ namespace LorlaRel.NDK
             // The selection marker is placed at point 0. x and y are reused here but read again at
             // the top of the next pass.
             GetPointEx( 0, 0, ref x, ref y );
-            xx = (int)(Elrevia.Delphi.Units.System.TruncToInt64((x + hs)*zm) + xpos);
-            yy = (int)(Elrevia.Delphi.Units.System.TruncToInt64((-y + vs)*zm) + ypos);
+            xx = (int)(Borland.Delphi.Units.System.TruncToInt64((x + hs)*zm) + xpos);
+            yy = (int)(Borland.Delphi.Units.System.TruncToInt64((-y + vs)*zm) + ypos);
             mrk_size = vwr.TwipsToPixels(GisParams.GetParamSize(this, prms.Size, prms.SizeEx));
             drawMarker(mrk_size, Types.Point(xx,yy), true);
           }
@@ -712,8 +712,8 @@ namespace LorlaRel.NDK
         for (ii = 0; ii <= trnc.GetNumPoints() - 1; ii++)
         {
           trnc.GetPointEx( 0, ii, ref x, ref y );
-          xx = (int)(Elrevia.Delphi.Units.System.TruncToInt64((x + hs)*zm) + xpos);
-          yy = (int)(Elrevia.Delphi.Units.System.TruncToInt64((-y + vs)*zm) + ypos);
+          xx = (int)(Borland.Delphi.Units.System.TruncToInt64((x + hs)*zm) + xpos);
+          yy = (int)(Borland.Delphi.Units.System.TruncToInt64((-y + vs)*zm) + ypos);
           drawMarker(mrk_size, Types.Point(xx,yy));
         }
       }

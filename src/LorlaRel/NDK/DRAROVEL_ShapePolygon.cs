@@ -35,7 +35,7 @@ namespace LorlaRel.NDK
 			{
 				try
 				{
-					return Elrevia.Vcl.Units.SysUtils.StrToInt( GisDefs.VarToString( GetField( prms.SmartSizeField ) ) ) ;
+					return Borland.Vcl.Units.SysUtils.StrToInt( GisDefs.VarToString( GetField( prms.SmartSizeField ) ) ) ;
 				}
 				catch ( Exception )
 				{
@@ -732,10 +732,10 @@ namespace LorlaRel.NDK
 				_vars.Layer = 8 ;
 				_vars.Index = (int)Math.Round(
 					_vars.Scale -
-					Elrevia.Delphi.Units.System.Int( _vars.Scale / _vars.Depth ) * _vars.Depth ) ;
+					Borland.Delphi.Units.System.Int( _vars.Scale / _vars.Depth ) * _vars.Depth ) ;
 				_vars.Count = (int)Math.Round(
 					_vars.Offset -
-					Elrevia.Delphi.Units.System.Int( _vars.Offset / _vars.Layer ) * _vars.Layer ) ;
+					Borland.Delphi.Units.System.Int( _vars.Offset / _vars.Layer ) * _vars.Layer ) ;
 				if ( _vars.Scale < 0 )
 					_vars.Index = _vars.Index - _vars.Depth ;
 				if ( _vars.Offset < 0 )
@@ -752,10 +752,10 @@ namespace LorlaRel.NDK
 				_vars.Layer = _vars.Area.OutlineBitmap.Height ;
 				_vars.Index = (int)Math.Round(
 					_vars.Scale -
-					Elrevia.Delphi.Units.System.Int( _vars.Scale / _vars.Depth ) * _vars.Depth ) ;
-				_vars.Count = (int)Elrevia.Delphi.Units.System.TruncToInt64(
+					Borland.Delphi.Units.System.Int( _vars.Scale / _vars.Depth ) * _vars.Depth ) ;
+				_vars.Count = (int)Borland.Delphi.Units.System.TruncToInt64(
 					_vars.Offset -
-					Elrevia.Delphi.Units.System.Int( _vars.Offset / _vars.Layer ) * _vars.Layer ) ;
+					Borland.Delphi.Units.System.Int( _vars.Offset / _vars.Layer ) * _vars.Layer ) ;
 				if ( _vars.Scale < 0 )
 					_vars.Index = _vars.Index - _vars.Depth ;
 				if ( _vars.Offset < 0 )
@@ -1034,14 +1034,14 @@ namespace LorlaRel.NDK
 			}
 
 			_vars.Level = viewer.PartsBuf[ _vars.Columns ] + 2 * degenerated ;
-			_vars.Points = new Elrevia.Vcl.TPoint[ _vars.Level ] ;
+			_vars.Points = new Borland.Vcl.TPoint[ _vars.Level ] ;
 
 			for ( i = 0 ; i <= _vars.Level - 1 ; i++ )
 			{
 				if ( ( degenerated == 1 ) && ( i == 0 ) )
 				{
 					_vars.Points[ i ] =
-						Elrevia.Vcl.Units.Types.Point(
+						Borland.Vcl.Units.Types.Point(
 							Math.Max( 0, viewer.DrawBuf[ _vars.Rows ].X ),
 							Math.Max( 0, viewer.DrawBuf[ _vars.Rows ].Y - 1 ) ) ;
 				}
@@ -1049,7 +1049,7 @@ namespace LorlaRel.NDK
 				if ( ( degenerated == 1 ) && ( i == _vars.Level - 1 ) )
 				{
 					_vars.Points[ i ] =
-						Elrevia.Vcl.Units.Types.Point(
+						Borland.Vcl.Units.Types.Point(
 							Math.Min( viewer.DrawBuf[ _vars.Rows ].X + 1,
 							          viewer.DrawBuf[ _vars.Rows ].X + 1 ),
 							Math.Min( viewer.DrawBuf[ _vars.Rows ].Y + 1,
@@ -1116,7 +1116,7 @@ namespace LorlaRel.NDK
 		/// </returns>
 		[ MethodImpl( MethodImplOptions.NoInlining ) ]
 		public override DRAROVEL_Point PrepareContour(
-			[In]Elrevia.Vcl.TBitmap _bmp,
+			[In]Borland.Vcl.TBitmap _bmp,
 			[In]int _margin
 		)
 		{
@@ -1125,7 +1125,7 @@ namespace LorlaRel.NDK
 			// (0,0) without drawing when the extent has no width or no height. Example: bitmap
 			// width 200, margin 10 and an extent 90 wide give 2 px per unit.
 			global::ArcParams vars = new global::ArcParams() ;
-			Elrevia.Vcl.TPoint[] points ;
+			Borland.Vcl.TPoint[] points ;
 			int[] parts ;
 			int i, j, pc, partNo ;
 			int cntAdd ;
@@ -1150,7 +1150,7 @@ namespace LorlaRel.NDK
 
 			pc = 0 ;
 			partNo = 0 ;
-			points = new Elrevia.Vcl.TPoint[ Math.Max( 0, GetNumPoints() ) ] ;
+			points = new Borland.Vcl.TPoint[ Math.Max( 0, GetNumPoints() ) ] ;
 			// partNo counts every part, so parts has one entry per part, with 0 for an empty part.
 			parts = new int[ Math.Max( 0, GetNumParts() ) ] ;
 
@@ -1168,11 +1168,11 @@ namespace LorlaRel.NDK
 				}
 				partNo++ ;
 			}
-			_bmp.Canvas.Pen.Color = Elrevia.Vcl.TColor.clSilver ;
+			_bmp.Canvas.Pen.Color = Borland.Vcl.TColor.clSilver ;
 			_bmp.Canvas.Pen.Width = 3 ;
-			_bmp.Canvas.Pen.Style = Elrevia.Vcl.TPenStyle.psSolid ;
-			_bmp.Canvas.Brush.Color = Elrevia.Vcl.TColor.clBlack ;
-			_bmp.Canvas.Brush.Style = Elrevia.Vcl.TBrushStyle.bsSolid ;
+			_bmp.Canvas.Pen.Style = Borland.Vcl.TPenStyle.psSolid ;
+			_bmp.Canvas.Brush.Color = Borland.Vcl.TColor.clBlack ;
+			_bmp.Canvas.Brush.Style = Borland.Vcl.TBrushStyle.bsSolid ;
 			Interop.NativeMethods.PolyPolygon( _bmp.Canvas.Handle, points, parts, partNo ) ;
 
 			return result ;
@@ -1182,7 +1182,7 @@ namespace LorlaRel.NDK
 		private static void mapToBitmap(
 			[In]ref global::ArcParams _vars,
 			[In]DRAROVEL_Point _ptg,
-			ref Elrevia.Vcl.TPoint _pt
+			ref Borland.Vcl.TPoint _pt
 		)
 		{
 			// The extent minimum maps to pixel _margin on both axes. Y is not flipped, so a larger
@@ -1208,7 +1208,7 @@ namespace LorlaRel.NDK
 		/// </param>
 		[ MethodImpl( MethodImplOptions.NoInlining ) ]
 		public void BuildFromEdges(
-			[In]Elrevia.Vcl.TList _edges,
+			[In]Borland.Vcl.TList _edges,
 			[In]double _tolerance
 		)
 		{
@@ -1230,11 +1230,11 @@ namespace LorlaRel.NDK
 			{
 				Reset() ;
 
-				if ( Elrevia.Delphi.Units.System.CompareStrings(
+				if ( Borland.Delphi.Units.System.CompareStrings(
 				       DRAROVEL_BaseObject.ClassName(
-				         Elrevia.Delphi.Units.System.GetObjectClassInfo( built ) as DRAROVEL_Shape.ShapeClassRef ),
+				         Borland.Delphi.Units.System.GetObjectClassInfo( built ) as DRAROVEL_Shape.ShapeClassRef ),
 				       DRAROVEL_BaseObject.ClassName(
-				         Elrevia.Delphi.Units.System.GetObjectClassInfo( this ) as DRAROVEL_ShapePolygon.ShapePolygonFactory )
+				         Borland.Delphi.Units.System.GetObjectClassInfo( this ) as DRAROVEL_ShapePolygon.ShapePolygonFactory )
 				     ) == 0 )
 				{
 					for ( i = 0 ; i <= built.GetNumParts() - 1 ; i++ )
@@ -1756,7 +1756,7 @@ namespace LorlaRel.NDK
 			double sizeX, sizeY ;
 			DRAROVEL_Extent ext ;
 			System.Drawing.Rectangle clip ;
-			Elrevia.Vcl.TRect rect ;
+			Borland.Vcl.TRect rect ;
 
 			// A null truncated shape means there is nothing to draw.
 			DRAROVEL_Shape shp = getTruncatedShape( 1 ) ;
@@ -1776,7 +1776,7 @@ namespace LorlaRel.NDK
 				{
 					// DrawBuf, PartsBuf and HolesBuf are resized to this shape's counts, keeping
 					// old content up to the new length. prepareDrawBuf then fills them.
-					Elrevia.Vcl.TPoint[] tmpBuf = new Elrevia.Vcl.TPoint[ points < 0 ? 0 : points ] ;
+					Borland.Vcl.TPoint[] tmpBuf = new Borland.Vcl.TPoint[ points < 0 ? 0 : points ] ;
 					if ( viewer.DrawBuf != null )
 						Array.Copy( viewer.DrawBuf, tmpBuf, Math.Min( tmpBuf.Length, viewer.DrawBuf.Length ) ) ;
 					viewer.DrawBuf = tmpBuf ;
@@ -1801,7 +1801,7 @@ namespace LorlaRel.NDK
 				vars.Margin = viewer.Zoom ;
 				// Abort raises an exception, so a zero or negative zoom stops drawing while
 				// finally still cleans up.
-				if ( vars.Margin <= 0 ) Elrevia.Vcl.Units.SysUtils.Abort() ;
+				if ( vars.Margin <= 0 ) Borland.Vcl.Units.SysUtils.Abort() ;
 
 				// With these values, a map X becomes (x + Padding) * Margin + Rows, which equals
 				// (x - Extent.XMin - Viewport.X) * Zoom + offset. Y is flipped through Step.
@@ -1840,10 +1840,10 @@ namespace LorlaRel.NDK
 					// orgX and orgY are the screen start modulo the tile size. They serve as left
 					// and top when the shape begins off screen, so the tiles stay aligned to the
 					// shape's own corner. Example: screenX -37 with a 16 px tile gives orgX -5.
-					orgX = (int)Elrevia.Delphi.Units.System.TruncToInt64(
-						screenX - Elrevia.Delphi.Units.System.Int( screenX / tileW ) * tileW ) ;
+					orgX = (int)Borland.Delphi.Units.System.TruncToInt64(
+						screenX - Borland.Delphi.Units.System.Int( screenX / tileW ) * tileW ) ;
 					orgY = (int)Math.Round(
-						screenY - Elrevia.Delphi.Units.System.Int( screenY / tileH ) * tileH ) ;
+						screenY - Borland.Delphi.Units.System.Int( screenY / tileH ) * tileH ) ;
 					vars.Scale  = ( ext.XMin + vars.Padding ) * vars.Margin + vars.Rows ;
 					vars.Offset = ( -ext.YMax + vars.Step ) * vars.Margin + vars.Columns ;
 					screenRight  = ( ext.XMax + vars.Padding ) * vars.Margin + vars.Rows ;
@@ -1915,10 +1915,10 @@ namespace LorlaRel.NDK
 						vars.Layer = 8 ;
 						vars.Index = (int)Math.Round(
 							vars.Scale -
-							Elrevia.Delphi.Units.System.Int( vars.Scale / vars.Depth ) * vars.Depth ) ;
-						vars.Count = (int)Elrevia.Delphi.Units.System.TruncToInt64(
+							Borland.Delphi.Units.System.Int( vars.Scale / vars.Depth ) * vars.Depth ) ;
+						vars.Count = (int)Borland.Delphi.Units.System.TruncToInt64(
 							vars.Offset -
-							Elrevia.Delphi.Units.System.Int( vars.Offset / vars.Layer ) * vars.Layer ) ;
+							Borland.Delphi.Units.System.Int( vars.Offset / vars.Layer ) * vars.Layer ) ;
 						if ( vars.Scale < 0 )
 							vars.Index = vars.Index - vars.Depth ;
 						if ( vars.Offset < 0 )
@@ -1929,10 +1929,10 @@ namespace LorlaRel.NDK
 						tileH = 8 ;
 						screenX = ( ext.XMin + vars.Padding ) * vars.Margin + vars.Rows ;
 						screenY = ( -ext.YMax + vars.Step ) * vars.Margin + vars.Columns ;
-						orgX = (int)Elrevia.Delphi.Units.System.TruncToInt64(
-							screenX - Elrevia.Delphi.Units.System.Int( screenX / tileW ) * tileW ) ;
+						orgX = (int)Borland.Delphi.Units.System.TruncToInt64(
+							screenX - Borland.Delphi.Units.System.Int( screenX / tileW ) * tileW ) ;
 						orgY = (int)Math.Round(
-							screenY - Elrevia.Delphi.Units.System.Int( screenY / tileH ) * tileH ) ;
+							screenY - Borland.Delphi.Units.System.Int( screenY / tileH ) * tileH ) ;
 						vars.Scale  = ( ext.XMin + vars.Padding ) * vars.Margin + vars.Rows ;
 						vars.Offset = ( -ext.YMax + vars.Step ) * vars.Margin + vars.Columns ;
 						screenRight  = ( ext.XMax + vars.Padding ) * vars.Margin + vars.Rows ;
@@ -1954,11 +1954,11 @@ namespace LorlaRel.NDK
 						// 1 is GDI's TRANSPARENT background mode, so the gaps in the hatch keep
 						// what is already drawn. The previous mode is restored after.
 						bkMode = viewer.Canvas.SetBkMode( 1 ) ;
-						Elrevia.Vcl.TPoint[] corners = new Elrevia.Vcl.TPoint[ 4 ] ;
-						corners[ 0 ] = Elrevia.Vcl.Units.Types.Point( rect.Left , rect.Bottom ) ;
-						corners[ 1 ] = Elrevia.Vcl.Units.Types.Point( rect.Left , rect.Top    ) ;
-						corners[ 2 ] = Elrevia.Vcl.Units.Types.Point( rect.Right, rect.Top    ) ;
-						corners[ 3 ] = Elrevia.Vcl.Units.Types.Point( rect.Right, rect.Bottom ) ;
+						Borland.Vcl.TPoint[] corners = new Borland.Vcl.TPoint[ 4 ] ;
+						corners[ 0 ] = Borland.Vcl.Units.Types.Point( rect.Left , rect.Bottom ) ;
+						corners[ 1 ] = Borland.Vcl.Units.Types.Point( rect.Left , rect.Top    ) ;
+						corners[ 2 ] = Borland.Vcl.Units.Types.Point( rect.Right, rect.Top    ) ;
+						corners[ 3 ] = Borland.Vcl.Units.Types.Point( rect.Right, rect.Bottom ) ;
 						viewer.Canvas.Polygon( corners ) ;
 						viewer.Canvas.SetBkMode( bkMode ) ;
 						viewer.Canvas.SetClip( vars.Frame ) ;
@@ -2003,10 +2003,10 @@ namespace LorlaRel.NDK
 						// zero step would never advance the loops.
 						if ( vars.Area.SymbolSize != 0 && tileW > 0 && tileH > 0 )
 						{
-							orgX = (int)Elrevia.Delphi.Units.System.TruncToInt64(
-								screenX - Elrevia.Delphi.Units.System.Int( screenX / tileW ) * tileW ) ;
-							orgY = (int)Elrevia.Delphi.Units.System.TruncToInt64(
-								screenY - Elrevia.Delphi.Units.System.Int( screenY / tileH ) * tileH ) ;
+							orgX = (int)Borland.Delphi.Units.System.TruncToInt64(
+								screenX - Borland.Delphi.Units.System.Int( screenX / tileW ) * tileW ) ;
+							orgY = (int)Borland.Delphi.Units.System.TruncToInt64(
+								screenY - Borland.Delphi.Units.System.Int( screenY / tileH ) * tileH ) ;
 							vars.Scale  = ( ext.XMin + vars.Padding ) * vars.Margin + vars.Rows ;
 							vars.Offset = ( -ext.YMax + vars.Step ) * vars.Margin + vars.Columns ;
 							screenRight  = ( ext.XMax + vars.Padding ) * vars.Margin + vars.Rows ;
@@ -2142,7 +2142,7 @@ namespace LorlaRel.NDK
 						sizeY = ext.YMax - ext.YMin ;
 						screenX = Math.Max( sizeX, sizeY ) * viewer.Zoom / 10d ;
 						screenY = Math.Min( (double)( selWidth / 4 ), screenX ) ;
-						lastpart = (int)Elrevia.Delphi.Units.System.TruncToInt64( Math.Max( 2d, screenY ) ) ;
+						lastpart = (int)Borland.Delphi.Units.System.TruncToInt64( Math.Max( 2d, screenY ) ) ;
 					}
 					else
 					{

@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Globalization;
 using System.Windows.Forms;
-using Elrevia.Delphi;
+using Borland.Delphi;
 
 namespace LorlaRel.NDK
 {

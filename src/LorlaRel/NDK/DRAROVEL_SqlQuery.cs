@@ -4,9 +4,9 @@ using System.Drawing.Design;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using Elrevia.Delphi;
-using Elrevia.Vcl;
-using Elrevia.Vcl.Units;
+using Borland.Delphi;
+using Borland.Vcl;
+using Borland.Vcl.Units;
 
 using LorlaRel.NDK.Units;
 
@@ -53,7 +53,7 @@ namespace LorlaRel.NDK {
         public int Prepare([In()] string _query) {
             // Only replaced when the text differs. The new text is stored before the engine runs,
             // so after a failed Prepare the Query property still returns the rejected text.
-            if (Elrevia.Delphi.Units.System.CompareStrings(this.queryText, _query) != 0) {
+            if (Borland.Delphi.Units.System.CompareStrings(this.queryText, _query) != 0) {
                 this.queryText = _query;
             }
             try {
@@ -64,7 +64,7 @@ namespace LorlaRel.NDK {
                 object ex = e;
                 // Records the exception in the Delphi runtime before wrapping it, so any engine
                 // failure reaches the caller as an EGIS_Exception carrying the query text.
-                Elrevia.Delphi.Units.System.ExceptionObject = ex;
+                Borland.Delphi.Units.System.ExceptionObject = ex;
                 throw new EGIS_Exception(GisResource.GIS_RS_ERR_SQLQUERY, this.queryText, (int)(0));
             }
         }
@@ -81,7 +81,7 @@ namespace LorlaRel.NDK {
                 return (object)(((SqlQueryEvaluator.WhereClauseEvaluator)(this.engine)).Evaluate(_field_fun, _bind_fun, _field_bind_fun, _shape, _cursor));
             } catch (Exception e) {
                 object ex = e;
-                Elrevia.Delphi.Units.System.ExceptionObject = ex;
+                Borland.Delphi.Units.System.ExceptionObject = ex;
                 throw new EGIS_Exception(GisResource.GIS_RS_ERR_SQLQUERY, this.queryText, (int)(0));
             }
         }
@@ -104,11 +104,11 @@ namespace LorlaRel.NDK {
                 }
             } catch (Exception e) {
                 object ex = e;
-                Elrevia.Delphi.Units.System.ExceptionObject = ex;
+                Borland.Delphi.Units.System.ExceptionObject = ex;
                 Result = (bool)(_default);
                 // The exception is swallowed here, so the runtime's exception object is cleared to
                 // avoid leaving it pointing at a handled error.
-                Elrevia.Delphi.Units.System.ExceptionObject = null;
+                Borland.Delphi.Units.System.ExceptionObject = null;
             }
             return Result;
         }
@@ -129,10 +129,10 @@ namespace LorlaRel.NDK {
                 }
             } catch (Exception e) {
                 object ex = e;
-                Elrevia.Delphi.Units.System.ExceptionObject = ex;
+                Borland.Delphi.Units.System.ExceptionObject = ex;
                 Result = (double)(_default);
                 // Clears the recorded exception because it is handled here and not rethrown.
-                Elrevia.Delphi.Units.System.ExceptionObject = null;
+                Borland.Delphi.Units.System.ExceptionObject = null;
             }
             return Result;
         }

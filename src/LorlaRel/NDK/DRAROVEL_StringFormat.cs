@@ -6,7 +6,7 @@ namespace LorlaRel.NDK {
    using CharBuffers;
    using MixedValues;
 
-   [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisStringFormat")]
+   [Borland.Delphi.TUnitName("LorlaRel.NDK.GisStringFormat")]
    public class DRAROVEL_StringFormat {
       /// <summary>
       /// Variant type codes as returned by VarType.
@@ -31,7 +31,7 @@ namespace LorlaRel.NDK {
          RuntimeHelpers.RunClassConstructor(typeof(LorlaRel.NDK.Units.GisStringFormat).TypeHandle);
       }
 
-      internal static string FormatVariant([In] string _format, [In] [Elrevia.Vcl.Variant] object _value) {
+      internal static string FormatVariant([In] string _format, [In] [Borland.Vcl.Variant] object _value) {
          // The record keeps the original value in Value, and SplitValue later reads its type from
          // there.
          MixedValueRecord values = default(MixedValueRecord);
@@ -52,16 +52,16 @@ namespace LorlaRel.NDK {
       /// <returns>
       /// <para>text representing value using pattern</para>
       /// </returns>
-      internal static string FormatDateTime([In] string _format, [In] Elrevia.Delphi.TDateTime _value) {
+      internal static string FormatDateTime([In] string _format, [In] Borland.Delphi.TDateTime _value) {
          DateTimeRecord state = default(DateTimeRecord);
          state.Timestamp = _value;
          state.Name = "";
          // DecodeDate fills year, month and day in that order, so from here on Month holds the
          // year, Day the month and Hour the day of month. The Append helpers rely on this mapping.
-         Elrevia.Vcl.Units.SysUtils.DecodeDate(state.Timestamp, ref state.Month, ref state.Day, ref state.Hour);
+         Borland.Vcl.Units.SysUtils.DecodeDate(state.Timestamp, ref state.Month, ref state.Day, ref state.Hour);
          // Likewise DecodeTime fills hour, minute, second and millisecond, so Minute holds the
          // hour, Second the minute, Millisecond the second and Year the milliseconds.
-         Elrevia.Vcl.Units.SysUtils.DecodeTime(state.Timestamp, ref state.Minute, ref state.Second, ref state.Millisecond, ref state.Year);
+         Borland.Vcl.Units.SysUtils.DecodeTime(state.Timestamp, ref state.Minute, ref state.Second, ref state.Millisecond, ref state.Year);
          state.Offset = 0;
          state.Id = 0;
          int length = _format?.Length ?? 0;
@@ -84,7 +84,7 @@ namespace LorlaRel.NDK {
                SwitchToken(ref state, 0);
                // There is no quoting: every character that is not a token letter is copied as is,
                // and a token letter can never appear literally in the output.
-               state.Name = state.Name + Elrevia.Delphi.Units.System.CharToString(_format[position - 1]);
+               state.Name = state.Name + Borland.Delphi.Units.System.CharToString(_format[position - 1]);
                break;
             }
          }
@@ -191,11 +191,11 @@ namespace LorlaRel.NDK {
                // Shifts the 1-based start to the base reported by StringFirst.
                start = start + LorlaRel.NDK.Units.GisDefs.StringFirst() - 1;
                if (toUpper)
-                  result = Elrevia.Vcl.Units.SysUtils.WideUpperCase(Elrevia.Delphi.Units.System.CopyStringPart(_value, start, count));
+                  result = Borland.Vcl.Units.SysUtils.WideUpperCase(Borland.Delphi.Units.System.CopyStringPart(_value, start, count));
                else if (toLower)
-                  result = Elrevia.Vcl.Units.SysUtils.WideLowerCase(Elrevia.Delphi.Units.System.CopyStringPart(_value, start, count));
+                  result = Borland.Vcl.Units.SysUtils.WideLowerCase(Borland.Delphi.Units.System.CopyStringPart(_value, start, count));
                else
-                  result = Elrevia.Delphi.Units.System.CopyStringPart(_value, start, count);
+                  result = Borland.Delphi.Units.System.CopyStringPart(_value, start, count);
             }
          }
          return result;
@@ -230,15 +230,15 @@ namespace LorlaRel.NDK {
             }
          }
          if (_value)
-            return Elrevia.Delphi.Units.System.CopyStringPart(_format, firstStart, firstLength);
-         return Elrevia.Delphi.Units.System.CopyStringPart(_format, secondStart, secondLength);
+            return Borland.Delphi.Units.System.CopyStringPart(_format, firstStart, firstLength);
+         return Borland.Delphi.Units.System.CopyStringPart(_format, secondStart, secondLength);
       }
 
-      public static string Format([In] string _format, [In] [Elrevia.Vcl.Variant] object _value) {
+      public static string Format([In] string _format, [In] [Borland.Vcl.Variant] object _value) {
          string result = null;
          try {
             // An empty pattern falls back to the plain text conversion of the value.
-            if (Elrevia.Delphi.Units.System.CompareStrings(_format, "") == 0) {
+            if (Borland.Delphi.Units.System.CompareStrings(_format, "") == 0) {
                result = LorlaRel.NDK.Units.GisDefs.GetVariantAsString(_value);
             } else {
                // Value types not listed below leave result null.
@@ -260,7 +260,7 @@ namespace LorlaRel.NDK {
                   result = FormatVariant(_format, Convert.ToDouble(_value));
                   break;
                case DRAROVEL_VariantType.gisVarDateTime:
-                  Elrevia.Delphi.TDateTime dateValue = Convert.ToDateTime(_value);
+                  Borland.Delphi.TDateTime dateValue = Convert.ToDateTime(_value);
                   result = FormatDateTime(_format, dateValue);
                   break;
                case DRAROVEL_VariantType.gisVarBoolean:
@@ -274,9 +274,9 @@ namespace LorlaRel.NDK {
             }
          } catch (Exception ex) {
             // Any failure while formatting returns a fixed resource text instead of propagating.
-            Elrevia.Delphi.Units.System.ExceptionObject = ex;
+            Borland.Delphi.Units.System.ExceptionObject = ex;
             result = global::Strings.ResourceStrings.ResolveString(311956);
-            Elrevia.Delphi.Units.System.ExceptionObject = null;
+            Borland.Delphi.Units.System.ExceptionObject = null;
          }
          return result;
       }
@@ -285,56 +285,56 @@ namespace LorlaRel.NDK {
       /// These TObject-style members only delegate to TObjectHelper.
       /// </summary>
       public void Free() {
-         Elrevia.Delphi.TObjectHelper.Free(this);
+         Borland.Delphi.TObjectHelper.Free(this);
       }
 
-      [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-      public Elrevia.Delphi.ComponentClassType ClassType() {
-         return Elrevia.Delphi.TObjectHelper.ClassType(this);
+      [return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+      public Borland.Delphi.ComponentClassType ClassType() {
+         return Borland.Delphi.TObjectHelper.ClassType(this);
       }
 
-      [Elrevia.Delphi.TMethodAttribute(4u)]
+      [Borland.Delphi.TMethodAttribute(4u)]
       public static string ClassName(DRAROVEL_StringFormat.StringFormatClass Self) {
-         return Elrevia.Delphi.TObjectHelper.ClassName(Self);
+         return Borland.Delphi.TObjectHelper.ClassName(Self);
       }
 
-      [Elrevia.Delphi.TMethodAttribute(4u)]
+      [Borland.Delphi.TMethodAttribute(4u)]
       public static bool ClassNameIs(DRAROVEL_StringFormat.StringFormatClass Self, [In] string Name) {
-         return Elrevia.Delphi.TObjectHelper.ClassNameIs(Self, Name);
+         return Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
       }
 
-      [Elrevia.Delphi.TMethodAttribute(4u)]
-      [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-      public static Elrevia.Delphi.ComponentClassType ClassParent(DRAROVEL_StringFormat.StringFormatClass Self) {
-         return Elrevia.Delphi.TObjectHelper.ClassParent(Self);
+      [Borland.Delphi.TMethodAttribute(4u)]
+      [return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+      public static Borland.Delphi.ComponentClassType ClassParent(DRAROVEL_StringFormat.StringFormatClass Self) {
+         return Borland.Delphi.TObjectHelper.ClassParent(Self);
       }
 
-      [Elrevia.Delphi.TMethodAttribute(4u)]
+      [Borland.Delphi.TMethodAttribute(4u)]
       public static Type ClassInfo(DRAROVEL_StringFormat.StringFormatClass Self) {
-         return Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
+         return Borland.Delphi.TObjectHelper.ClassInfo(Self);
       }
 
-      [Elrevia.Delphi.TMethodAttribute(4u)]
-      public static bool InheritsFrom(DRAROVEL_StringFormat.StringFormatClass Self, Elrevia.Delphi.ComponentClassType AClass) {
-         return Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
+      [Borland.Delphi.TMethodAttribute(4u)]
+      public static bool InheritsFrom(DRAROVEL_StringFormat.StringFormatClass Self, Borland.Delphi.ComponentClassType AClass) {
+         return Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
       }
 
-      [Elrevia.Delphi.TMethodAttribute(4u)]
+      [Borland.Delphi.TMethodAttribute(4u)]
       public static System.Reflection.MemberInfo MethodAddress(DRAROVEL_StringFormat.StringFormatClass Self, [In] string AName) {
-         return Elrevia.Delphi.TObjectHelper.MethodAddress(Self, AName);
+         return Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
       }
 
-      [Elrevia.Delphi.TMethodAttribute(4u)]
+      [Borland.Delphi.TMethodAttribute(4u)]
       public static string MethodName(DRAROVEL_StringFormat.StringFormatClass Self, System.Reflection.MemberInfo ACode) {
-         return Elrevia.Delphi.TObjectHelper.MethodName(Self, ACode);
+         return Borland.Delphi.TObjectHelper.MethodName(Self, ACode);
       }
 
       public object FieldAddress([In] string AName) {
-         return Elrevia.Delphi.TObjectHelper.FieldAddress(this, AName);
+         return Borland.Delphi.TObjectHelper.FieldAddress(this, AName);
       }
 
       public void Dispatch(ref object Message) {
-         Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Message);
+         Borland.Delphi.TObjectHelper.Dispatch(this, ref Message);
       }
 
       /// <summary>
@@ -373,20 +373,20 @@ namespace LorlaRel.NDK {
          }
       }
 
-      private static void SplitValue([In] ref MixedValueRecord values, [In] [Elrevia.Vcl.Variant] object _custom_value) {
+      private static void SplitValue([In] ref MixedValueRecord values, [In] [Borland.Vcl.Variant] object _custom_value) {
          // Rounds to as many decimals as the mask has placeholders after the separator; End 2
          // turns 3.14159 into 3.14.
-         values.Ratio = Elrevia.Vcl.Units.Math.RoundTo(Convert.ToDouble(_custom_value), (Elrevia.Vcl.TRoundToRange)(-values.End));
+         values.Ratio = Borland.Vcl.Units.Math.RoundTo(Convert.ToDouble(_custom_value), (Borland.Vcl.TRoundToRange)(-values.End));
          string text;
          // Tests the type of the original value kept in values.Value, not _custom_value, so a
          // negative section's Math.Abs result is still formatted with decimals whenever the caller
          // passed a double.
-         if (Elrevia.Vcl.Units.Variants.VarType(values.Value) == VarDouble) {
+         if (Borland.Vcl.Units.Variants.VarType(values.Value) == VarDouble) {
             string pattern = global::Strings.ResourceStrings.ResolveString(311966);
-            text = Elrevia.Vcl.Units.SysUtils.Format(pattern, new object[] { values.Ratio });
+            text = Borland.Vcl.Units.SysUtils.Format(pattern, new object[] { values.Ratio });
          } else {
             double rounded = Math.Round(Convert.ToDouble(_custom_value));
-            text = Elrevia.Vcl.Units.SysUtils.FloatToStrF(rounded, Elrevia.Vcl.TFloatFormat.ffGeneral, 15, 0)
+            text = Borland.Vcl.Units.SysUtils.FloatToStrF(rounded, Borland.Vcl.TFloatFormat.ffGeneral, 15, 0)
                + global::Strings.ResourceStrings.ResolveString(311980);
          }
          int signPosition = 0;
@@ -410,16 +410,16 @@ namespace LorlaRel.NDK {
             values.Separator = '\0';
          // Prefix is the integer digits between sign and separator; Suffix keeps at most End
          // fractional digits.
-         values.Prefix = Elrevia.Delphi.Units.System.CopyStringPart(text, signPosition + 1, separatorPosition - signPosition - 1);
-         values.Suffix = Elrevia.Delphi.Units.System.CopyStringPart(text, separatorPosition + 1, Math.Min(1024, values.End));
-         values.IsEnabled = Elrevia.Delphi.Units.System.CompareStrings(values.Prefix, global::Strings.ResourceStrings.ResolveString(312020)) != 0;
+         values.Prefix = Borland.Delphi.Units.System.CopyStringPart(text, signPosition + 1, separatorPosition - signPosition - 1);
+         values.Suffix = Borland.Delphi.Units.System.CopyStringPart(text, separatorPosition + 1, Math.Min(1024, values.End));
+         values.IsEnabled = Borland.Delphi.Units.System.CompareStrings(values.Prefix, global::Strings.ResourceStrings.ResolveString(312020)) != 0;
       }
 
       /// <summary>
       /// Builds the text right to left: the mask is walked from its last character, digits are
       /// taken from the end of Suffix and then of Prefix, and the buffer is reversed at the end.
       /// </summary>
-      private static string FormatCustomNumber([In] ref MixedValueRecord values, [In] string pattern, [In] [Elrevia.Vcl.Variant] object _custom_value) {
+      private static string FormatCustomNumber([In] ref MixedValueRecord values, [In] string pattern, [In] [Borland.Vcl.Variant] object _custom_value) {
          ParsePattern(ref values, pattern);
          SplitValue(ref values, _custom_value);
          CharBufferRecord buffer = default(CharBufferRecord);
@@ -538,7 +538,7 @@ namespace LorlaRel.NDK {
       /// nothing but digits, such as "F3" or "X8". Anything else, "F3x" included, clears kind and
       /// is treated as a custom mask.
       /// </summary>
-      private static string FormatNumber([In] ref MixedValueRecord values, [In] string pattern, [Elrevia.Vcl.Variant] object _value) {
+      private static string FormatNumber([In] ref MixedValueRecord values, [In] string pattern, [Borland.Vcl.Variant] object _value) {
          string result = null;
          ObjectHolder holder = default(ObjectHolder);
          holder.Value = _value;
@@ -665,22 +665,22 @@ namespace LorlaRel.NDK {
             // the mask has to supply any sign.
             if (thirdSection < 1024) {
                if (Convert.ToDouble(holder.Value) > 0)
-                  result = FormatCustomNumber(ref values, Elrevia.Delphi.Units.System.CopyStringPart(pattern, 1, secondSection - 2), holder.Value);
+                  result = FormatCustomNumber(ref values, Borland.Delphi.Units.System.CopyStringPart(pattern, 1, secondSection - 2), holder.Value);
                else if (Convert.ToDouble(holder.Value) < 0)
-                  result = FormatCustomNumber(ref values, Elrevia.Delphi.Units.System.CopyStringPart(pattern, secondSection, thirdSection - secondSection - 1), Math.Abs(Convert.ToDouble(holder.Value)));
+                  result = FormatCustomNumber(ref values, Borland.Delphi.Units.System.CopyStringPart(pattern, secondSection, thirdSection - secondSection - 1), Math.Abs(Convert.ToDouble(holder.Value)));
                else
-                  result = FormatCustomNumber(ref values, Elrevia.Delphi.Units.System.CopyStringPart(pattern, thirdSection, 1024), (sbyte)0);
+                  result = FormatCustomNumber(ref values, Borland.Delphi.Units.System.CopyStringPart(pattern, thirdSection, 1024), (sbyte)0);
             } else if (secondSection < 1024) {
                // With two sections zero takes the first mask.
                if (Convert.ToDouble(holder.Value) >= 0)
-                  result = FormatCustomNumber(ref values, Elrevia.Delphi.Units.System.CopyStringPart(pattern, 1, secondSection - 2), holder.Value);
+                  result = FormatCustomNumber(ref values, Borland.Delphi.Units.System.CopyStringPart(pattern, 1, secondSection - 2), holder.Value);
                else
-                  result = FormatCustomNumber(ref values, Elrevia.Delphi.Units.System.CopyStringPart(pattern, secondSection, 1024), Math.Abs(Convert.ToDouble(holder.Value)));
+                  result = FormatCustomNumber(ref values, Borland.Delphi.Units.System.CopyStringPart(pattern, secondSection, 1024), Math.Abs(Convert.ToDouble(holder.Value)));
             } else
                result = FormatCustomNumber(ref values, pattern, holder.Value);
             break;
          case 1:
-            result = Elrevia.Vcl.Units.SysUtils.FloatToStrF(Convert.ToDouble(holder.Value), Elrevia.Vcl.TFloatFormat.ffCurrency, 100, digits);
+            result = Borland.Vcl.Units.SysUtils.FloatToStrF(Convert.ToDouble(holder.Value), Borland.Vcl.TFloatFormat.ffCurrency, 100, digits);
             break;
          case 2:
             number = Convert.ToInt64(holder.Value);
@@ -692,8 +692,8 @@ namespace LorlaRel.NDK {
             if (digits > absoluteLength) {
                // IntToHex(0, digits) yields digits zeros used as padding; -42 with "D5" gives the
                // resource prefix, "000" and "42".
-               string zeros = Elrevia.Vcl.Units.SysUtils.IntToHex(0, digits);
-               string padding = Elrevia.Delphi.Units.System.CopyStringPart(zeros, 1, digits - absoluteLength);
+               string zeros = Borland.Vcl.Units.SysUtils.IntToHex(0, digits);
+               string padding = Borland.Delphi.Units.System.CopyStringPart(zeros, 1, digits - absoluteLength);
                if (Convert.ToDouble(holder.Value) < 0)
                   result = global::Strings.ResourceStrings.ResolveString(312026) + padding + absolute;
                else
@@ -703,15 +703,15 @@ namespace LorlaRel.NDK {
          case 3:
             // Precision is digits + 1 significant digits, so "E2" shows three, with at least three
             // exponent digits.
-            text = Elrevia.Vcl.Units.SysUtils.FloatToStrF(Convert.ToDouble(holder.Value), Elrevia.Vcl.TFloatFormat.ffExponent, digits + 1, 3);
+            text = Borland.Vcl.Units.SysUtils.FloatToStrF(Convert.ToDouble(holder.Value), Borland.Vcl.TFloatFormat.ffExponent, digits + 1, 3);
             result = string.IsNullOrEmpty(text) ? "" : text.ToUpper();
             break;
          case 4:
-            text = Elrevia.Vcl.Units.SysUtils.FloatToStrF(Convert.ToDouble(holder.Value), Elrevia.Vcl.TFloatFormat.ffExponent, digits + 1, 3);
+            text = Borland.Vcl.Units.SysUtils.FloatToStrF(Convert.ToDouble(holder.Value), Borland.Vcl.TFloatFormat.ffExponent, digits + 1, 3);
             result = string.IsNullOrEmpty(text) ? "" : text.ToLower();
             break;
          case 5:
-            result = Elrevia.Vcl.Units.SysUtils.FloatToStrF(Convert.ToDouble(holder.Value), Elrevia.Vcl.TFloatFormat.ffFixed, 100, digits);
+            result = Borland.Vcl.Units.SysUtils.FloatToStrF(Convert.ToDouble(holder.Value), Borland.Vcl.TFloatFormat.ffFixed, 100, digits);
             break;
          case 6:
             if (IsIntegerType(ref holder)) {
@@ -720,11 +720,11 @@ namespace LorlaRel.NDK {
                // Integers print exactly unless their text, sign included, is longer than digits;
                // then the general float form is used.
                if ((result?.Length ?? 0) > digits) {
-                  text = Elrevia.Vcl.Units.SysUtils.FloatToStrF((double)number, Elrevia.Vcl.TFloatFormat.ffGeneral, digits, 3);
+                  text = Borland.Vcl.Units.SysUtils.FloatToStrF((double)number, Borland.Vcl.TFloatFormat.ffGeneral, digits, 3);
                   result = string.IsNullOrEmpty(text) ? "" : text.ToUpper();
                }
             } else {
-               text = Elrevia.Vcl.Units.SysUtils.FloatToStrF(Convert.ToDouble(holder.Value), Elrevia.Vcl.TFloatFormat.ffGeneral, digits, 3);
+               text = Borland.Vcl.Units.SysUtils.FloatToStrF(Convert.ToDouble(holder.Value), Borland.Vcl.TFloatFormat.ffGeneral, digits, 3);
                result = string.IsNullOrEmpty(text) ? "" : text.ToUpper();
             }
             break;
@@ -733,33 +733,33 @@ namespace LorlaRel.NDK {
                number = Convert.ToInt64(holder.Value);
                result = Convert.ToString(number);
                if ((result?.Length ?? 0) > digits) {
-                  text = Elrevia.Vcl.Units.SysUtils.FloatToStrF((double)number, Elrevia.Vcl.TFloatFormat.ffGeneral, digits, 3);
+                  text = Borland.Vcl.Units.SysUtils.FloatToStrF((double)number, Borland.Vcl.TFloatFormat.ffGeneral, digits, 3);
                   result = string.IsNullOrEmpty(text) ? "" : text.ToLower();
                }
             } else {
-               text = Elrevia.Vcl.Units.SysUtils.FloatToStrF(Convert.ToDouble(holder.Value), Elrevia.Vcl.TFloatFormat.ffGeneral, digits, 3);
+               text = Borland.Vcl.Units.SysUtils.FloatToStrF(Convert.ToDouble(holder.Value), Borland.Vcl.TFloatFormat.ffGeneral, digits, 3);
                result = string.IsNullOrEmpty(text) ? "" : text.ToLower();
             }
             break;
          case 8:
-            result = Elrevia.Vcl.Units.SysUtils.FloatToStrF(Convert.ToDouble(holder.Value), Elrevia.Vcl.TFloatFormat.ffNumber, 100, digits);
+            result = Borland.Vcl.Units.SysUtils.FloatToStrF(Convert.ToDouble(holder.Value), Borland.Vcl.TFloatFormat.ffNumber, 100, digits);
             break;
          case 9:
             // Scales by 100 before formatting.
-            result = Elrevia.Vcl.Units.SysUtils.FloatToStrF(Convert.ToDouble(holder.Value) * 100, Elrevia.Vcl.TFloatFormat.ffNumber, 100, digits);
+            result = Borland.Vcl.Units.SysUtils.FloatToStrF(Convert.ToDouble(holder.Value) * 100, Borland.Vcl.TFloatFormat.ffNumber, 100, digits);
             break;
          case 10:
             // digits is ignored here; 15 significant digits are always used.
-            result = Elrevia.Vcl.Units.SysUtils.FloatToStrF(Convert.ToDouble(holder.Value), Elrevia.Vcl.TFloatFormat.ffGeneral, 15, 0);
+            result = Borland.Vcl.Units.SysUtils.FloatToStrF(Convert.ToDouble(holder.Value), Borland.Vcl.TFloatFormat.ffGeneral, 15, 0);
             break;
          case 11:
             number = Convert.ToInt64(holder.Value);
-            text = Elrevia.Vcl.Units.SysUtils.IntToHex(number, digits);
+            text = Borland.Vcl.Units.SysUtils.IntToHex(number, digits);
             result = string.IsNullOrEmpty(text) ? "" : text.ToUpper();
             break;
          case 12:
             number = Convert.ToInt64(holder.Value);
-            text = Elrevia.Vcl.Units.SysUtils.IntToHex(number, digits);
+            text = Borland.Vcl.Units.SysUtils.IntToHex(number, digits);
             result = string.IsNullOrEmpty(text) ? "" : text.ToLower();
             break;
          }
@@ -767,7 +767,7 @@ namespace LorlaRel.NDK {
       }
 
       private static int GetTypeDigits([In] ref ObjectHolder holder) {
-         int varType = Elrevia.Vcl.Units.Variants.VarType(holder.Value);
+         int varType = Borland.Vcl.Units.Variants.VarType(holder.Value);
          switch (varType) {
          case VarWord: return 5;
          case VarLongWord: return 10;
@@ -786,7 +786,7 @@ namespace LorlaRel.NDK {
       }
 
       private static bool IsIntegerType([In] ref ObjectHolder holder) {
-         int varType = Elrevia.Vcl.Units.Variants.VarType(holder.Value);
+         int varType = Borland.Vcl.Units.Variants.VarType(holder.Value);
          switch (varType) {
          case VarWord:
          case VarLongWord:
@@ -812,7 +812,7 @@ namespace LorlaRel.NDK {
          case 3: pattern = global::Strings.ResourceStrings.ResolveString(312046); break;
          default: pattern = global::Strings.ResourceStrings.ResolveString(312056); break;
          }
-         Elrevia.Vcl.Units.SysUtils.DateTimeToString(ref text, pattern, state.Timestamp);
+         Borland.Vcl.Units.SysUtils.DateTimeToString(ref text, pattern, state.Timestamp);
          state.Name = state.Name + text;
       }
 
@@ -821,17 +821,17 @@ namespace LorlaRel.NDK {
          // to three digits and followed by a resource string are kept.
          string text = state.Year.ToString("000") + global::Strings.ResourceStrings.ResolveString(312068);
          int count = state.Id >= 1 && state.Id <= 6 ? state.Id : 7;
-         state.Name = state.Name + Elrevia.Delphi.Units.System.CopyStringPart(text, 1, count);
+         state.Name = state.Name + Borland.Delphi.Units.System.CopyStringPart(text, 1, count);
       }
 
       private static void AppendFractionDecoded([In] ref DateTimeRecord state) {
          // Decodes again into the same shifted fields. Only the millisecond digits are used, so
          // the output can be shorter than Id.
-         Elrevia.Vcl.Units.SysUtils.DecodeDate(state.Timestamp, ref state.Month, ref state.Day, ref state.Hour);
-         Elrevia.Vcl.Units.SysUtils.DecodeTime(state.Timestamp, ref state.Minute, ref state.Second, ref state.Millisecond, ref state.Year);
+         Borland.Vcl.Units.SysUtils.DecodeDate(state.Timestamp, ref state.Month, ref state.Day, ref state.Hour);
+         Borland.Vcl.Units.SysUtils.DecodeTime(state.Timestamp, ref state.Minute, ref state.Second, ref state.Millisecond, ref state.Year);
          string text = Convert.ToString(state.Year);
          int count = state.Id >= 1 && state.Id <= 6 ? state.Id : 7;
-         state.Name = state.Name + Elrevia.Delphi.Units.System.CopyStringPart(text, 1, count);
+         state.Name = state.Name + Borland.Delphi.Units.System.CopyStringPart(text, 1, count);
       }
 
       private static void AppendHour12([In] ref DateTimeRecord state) {
@@ -872,7 +872,7 @@ namespace LorlaRel.NDK {
             pattern = global::Strings.ResourceStrings.ResolveString(312098);
          else
             pattern = global::Strings.ResourceStrings.ResolveString(312104);
-         Elrevia.Vcl.Units.SysUtils.DateTimeToString(ref text, pattern, state.Timestamp);
+         Borland.Vcl.Units.SysUtils.DateTimeToString(ref text, pattern, state.Timestamp);
          state.Name = state.Name + text;
       }
 
@@ -885,7 +885,7 @@ namespace LorlaRel.NDK {
          case 3: pattern = global::Strings.ResourceStrings.ResolveString(312126); break;
          default: pattern = global::Strings.ResourceStrings.ResolveString(312136); break;
          }
-         Elrevia.Vcl.Units.SysUtils.DateTimeToString(ref text, pattern, state.Timestamp);
+         Borland.Vcl.Units.SysUtils.DateTimeToString(ref text, pattern, state.Timestamp);
          state.Name = state.Name + text;
       }
 
@@ -896,16 +896,16 @@ namespace LorlaRel.NDK {
             pattern = global::Strings.ResourceStrings.ResolveString(312148);
          else
             pattern = global::Strings.ResourceStrings.ResolveString(312154);
-         Elrevia.Vcl.Units.SysUtils.DateTimeToString(ref text, pattern, state.Timestamp);
+         Borland.Vcl.Units.SysUtils.DateTimeToString(ref text, pattern, state.Timestamp);
          state.Name = state.Name + text;
       }
 
       private static void AppendTimeMarker([In] ref DateTimeRecord state) {
          string text = null;
-         Elrevia.Vcl.Units.SysUtils.DateTimeToString(ref text, global::Strings.ResourceStrings.ResolveString(312162), state.Timestamp);
+         Borland.Vcl.Units.SysUtils.DateTimeToString(ref text, global::Strings.ResourceStrings.ResolveString(312162), state.Timestamp);
          // A single 't' keeps only the first character of the marker.
          if (state.Id == 1)
-            state.Name = state.Name + Elrevia.Delphi.Units.System.CopyStringPart(text, 1, 1);
+            state.Name = state.Name + Borland.Delphi.Units.System.CopyStringPart(text, 1, 1);
          else
             state.Name = state.Name + text;
       }
@@ -917,13 +917,13 @@ namespace LorlaRel.NDK {
                state.Name = state.Name + Convert.ToString(state.Month);
             } else {
                string text = null;
-               Elrevia.Vcl.Units.SysUtils.DateTimeToString(ref text, global::Strings.ResourceStrings.ResolveString(312174), state.Timestamp);
+               Borland.Vcl.Units.SysUtils.DateTimeToString(ref text, global::Strings.ResourceStrings.ResolveString(312174), state.Timestamp);
                state.Name = state.Name + text;
             }
          } else {
             string text = global::Strings.ResourceStrings.ResolveString(312180) + Convert.ToString(state.Month);
             // Keeps the last Id characters of the padded year, so "yy" keeps two.
-            state.Name = state.Name + Elrevia.Delphi.Units.System.CopyStringPart(text, (text?.Length ?? 0) - state.Id + 1, 1024);
+            state.Name = state.Name + Borland.Delphi.Units.System.CopyStringPart(text, (text?.Length ?? 0) - state.Id + 1, 1024);
          }
       }
 
@@ -955,7 +955,7 @@ namespace LorlaRel.NDK {
 
       [CLSCompliant(false)]
       [ComVisible(false)]
-      public class StringFormatClass : Elrevia.Delphi.ComponentClassType {
+      public class StringFormatClass : Borland.Delphi.ComponentClassType {
          public static DRAROVEL_StringFormat.StringFormatClass SharedInstance;
 
          public StringFormatClass() {

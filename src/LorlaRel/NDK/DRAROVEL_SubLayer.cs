@@ -6,7 +6,7 @@ namespace LorlaRel.NDK {
     ///   Class representing a sublayer. Adapter for the DRAROVEL_LayerAbstract.
     /// </summary>
 #endif
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisSubLayer")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisSubLayer")]
     public class DRAROVEL_SubLayer : DRAROVEL_LayerAbstract {
         #region Propeties
 
@@ -40,10 +40,10 @@ namespace LorlaRel.NDK {
         #region Stream
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        override protected internal Elrevia.Vcl.TStream getStream(
+        override protected internal Borland.Vcl.TStream getStream(
         )
         {
-            Elrevia.Vcl.TStream _result ;
+            Borland.Vcl.TStream _result ;
             if ( ParentLayer != null )
                _result = ParentLayer.Stream;
             else
@@ -53,7 +53,7 @@ namespace LorlaRel.NDK {
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         override protected internal void setStream(
-                      [System.Runtime.InteropServices.In] Elrevia.Vcl.TStream _value
+                      [System.Runtime.InteropServices.In] Borland.Vcl.TStream _value
         )
         {
             if ( ParentLayer != null ) 
@@ -767,17 +767,17 @@ namespace LorlaRel.NDK {
         #region SubLayers
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        override protected internal Elrevia.Vcl.TObjectList getSubLayers(
+        override protected internal Borland.Vcl.TObjectList getSubLayers(
         )
         {
-            Elrevia.Vcl.TObjectList _result ;
+            Borland.Vcl.TObjectList _result ;
             _result = base.getSubLayers();
             return _result;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         override protected internal void setSubLayers(
-                      [System.Runtime.InteropServices.In] Elrevia.Vcl.TObjectList _value
+                      [System.Runtime.InteropServices.In] Borland.Vcl.TObjectList _value
         )
         {
             base.setSubLayers( _value );

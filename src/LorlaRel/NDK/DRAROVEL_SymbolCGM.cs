@@ -5,8 +5,8 @@ namespace LorlaRel.NDK
 	using System.IO;
 	using System.Runtime.CompilerServices;
 	using System.Runtime.InteropServices;
-	using Elrevia.Delphi;
-	using Elrevia.Vcl;
+	using Borland.Delphi;
+	using Borland.Vcl;
 
 	/// <summary>
 	/// Vector symbol read from a binary CGM (Computer Graphics Metafile, ISO 8632-3). The symbol

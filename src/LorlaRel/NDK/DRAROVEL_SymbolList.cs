@@ -1,10 +1,10 @@
 using System;
 using System.Security;
 using System.Runtime.InteropServices;
-using Elrevia.Delphi;
-using Elrevia.Delphi.Units;
-using Elrevia.Vcl;
-using Elrevia.Vcl.Units;
+using Borland.Delphi;
+using Borland.Delphi.Units;
+using Borland.Vcl;
+using Borland.Vcl.Units;
 using LorlaRel.NDK;
 using LorlaRel.NDK.Units;
 namespace LorlaRel.NDK
@@ -13,10 +13,10 @@ namespace LorlaRel.NDK
     /// Cache of symbols keyed by name. The list owns every symbol it holds: Clear and Dispose free
     /// them, and ClearCache drops only their cached data.
     /// </summary>
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisSymbol")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisSymbol")]
     public class DRAROVEL_SymbolList : System.IDisposable
     {
-        internal Elrevia.Vcl.TStringList Symbols;
+        internal Borland.Vcl.TStringList Symbols;
         protected internal bool Disposed_;
         /// <summary>
         /// <para>
@@ -26,7 +26,7 @@ namespace LorlaRel.NDK
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public DRAROVEL_SymbolList()
         {
-            Symbols = new Elrevia.Vcl.TStringList();
+            Symbols = new Borland.Vcl.TStringList();
             // Find works only on a sorted list, and Prepare relies on it for lookups. Keeping the
             // list sorted also means the stored order is by key, not by insertion.
             Symbols.Sorted = true;
@@ -139,10 +139,10 @@ namespace LorlaRel.NDK
                 string fileExt = LorlaRel.NDK.Units.GisDefs.GetFileExt(_name);
                 // A null extension becomes "". Upper-casing makes the later extension comparison
                 // case-insensitive.
-                string ext = Elrevia.Delphi.Units.System.CompareStrings(fileExt, null) != 0 ? fileExt.ToUpper() : "";
+                string ext = Borland.Delphi.Units.System.CompareStrings(fileExt, null) != 0 ? fileExt.ToUpper() : "";
                 // Names containing "{" are used as the key verbatim, with no path resolution or
                 // case change.
-                if (Elrevia.Delphi.Units.System.Pos("{", _name) > 0)
+                if (Borland.Delphi.Units.System.Pos("{", _name) > 0)
                 {
                     path = _name;
                 }
@@ -157,7 +157,7 @@ namespace LorlaRel.NDK
                     // File names are resolved with an empty base and upper-cased. This way,
                     // spellings differing only in case share one cache entry.
                     string absolutePath = LorlaRel.NDK.Units.GisDefs.GetPathAbsolute("", _name);
-                    path = Elrevia.Delphi.Units.System.CompareStrings(absolutePath, null) != 0 ? absolutePath.ToUpper() : "";
+                    path = Borland.Delphi.Units.System.CompareStrings(absolutePath, null) != 0 ? absolutePath.ToUpper() : "";
                 }
                 // On a hit, pos is the index of the stored symbol. On a miss it is not used.
                 if (Symbols.Find(path, ref pos))
@@ -168,7 +168,7 @@ namespace LorlaRel.NDK
                 {
                     try
                     {
-                        if (Elrevia.Delphi.Units.System.Pos("style://", path) > 0)
+                        if (Borland.Delphi.Units.System.Pos("style://", path) > 0)
                         {
                             symb = new LorlaRel.NDK.DRAROVEL_SymbolLine(path);
                         }
@@ -183,7 +183,7 @@ namespace LorlaRel.NDK
                             {
                                 // Only the extension held in resource string 36868 selects
                                 // DRAROVEL_SymbolCGM. Every other extension becomes a picture.
-                                if (Elrevia.Delphi.Units.System.CompareStrings(ext, Strings.ResourceStrings.ResolveString(36868)) == 0)
+                                if (Borland.Delphi.Units.System.CompareStrings(ext, Strings.ResourceStrings.ResolveString(36868)) == 0)
                                 {
                                     if ((_stream != null))
                                     {
@@ -210,8 +210,8 @@ namespace LorlaRel.NDK
                                 // A failed vector or picture constructor leaves symb null. The
                                 // exception is stored in ExceptionObject, cleared at once, and
                                 // dropped.
-                                Elrevia.Delphi.Units.System.ExceptionObject = innerEx;
-                                Elrevia.Delphi.Units.System.ExceptionObject = null;
+                                Borland.Delphi.Units.System.ExceptionObject = innerEx;
+                                Borland.Delphi.Units.System.ExceptionObject = null;
                             }
                         }
                         // Only successfully created symbols are added, so failures are never
@@ -227,8 +227,8 @@ namespace LorlaRel.NDK
                     {
                         // Failures in the line or font constructors end here, and the method then
                         // returns null.
-                        Elrevia.Delphi.Units.System.ExceptionObject = ex;
-                        Elrevia.Delphi.Units.System.ExceptionObject = null;
+                        Borland.Delphi.Units.System.ExceptionObject = ex;
+                        Borland.Delphi.Units.System.ExceptionObject = null;
                     }
                 }
             }
@@ -246,7 +246,7 @@ namespace LorlaRel.NDK
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void Free()
         {
-            Elrevia.Delphi.TObjectHelper.Free(this);
+            Borland.Delphi.TObjectHelper.Free(this);
         }
 
         /// <summary>
@@ -257,10 +257,10 @@ namespace LorlaRel.NDK
         /// Class helper object for this instance
         /// </returns>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-        public Elrevia.Delphi.ComponentClassType ClassType()
+        [return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+        public Borland.Delphi.ComponentClassType ClassType()
         {
-            return Elrevia.Delphi.TObjectHelper.ClassType(this);
+            return Borland.Delphi.TObjectHelper.ClassType(this);
         }
 
         /// <summary>
@@ -269,10 +269,10 @@ namespace LorlaRel.NDK
         /// <param name="Self">class helper for this class type</param>
         /// <returns>name of the class type as it appears in metadata</returns>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethodAttribute(4U)]
+        [Borland.Delphi.TMethodAttribute(4U)]
         public static string ClassName(DRAROVEL_SymbolList.SymbolListMeta Self)
         {
-            return Elrevia.Delphi.TObjectHelper.ClassName(Self);
+            return Borland.Delphi.TObjectHelper.ClassName(Self);
         }
 
         /// <summary>
@@ -282,10 +282,10 @@ namespace LorlaRel.NDK
         /// <param name="Name">name to compare to</param>
         /// <returns> <c>true</c> if class name is the same as <c>Name</c> (case ignored), <c>false</c> otherwise</returns>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethodAttribute(4U)]
+        [Borland.Delphi.TMethodAttribute(4U)]
         public static bool ClassNameIs(DRAROVEL_SymbolList.SymbolListMeta Self, [System.Runtime.InteropServices.In] string Name)
         {
-            return Elrevia.Delphi.TObjectHelper.ClassNameIs(Self, Name);
+            return Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
         }
 
         /// <summary>
@@ -294,11 +294,11 @@ namespace LorlaRel.NDK
         /// <param name="Self">class helper for this class type</param>
         /// <returns>parent class</returns>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethodAttribute(4U)]
-        [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-        public static Elrevia.Delphi.ComponentClassType ClassParent(DRAROVEL_SymbolList.SymbolListMeta Self)
+        [Borland.Delphi.TMethodAttribute(4U)]
+        [return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+        public static Borland.Delphi.ComponentClassType ClassParent(DRAROVEL_SymbolList.SymbolListMeta Self)
         {
-            return Elrevia.Delphi.TObjectHelper.ClassParent(Self);
+            return Borland.Delphi.TObjectHelper.ClassParent(Self);
         }
 
         /// <summary>
@@ -307,10 +307,10 @@ namespace LorlaRel.NDK
         /// <param name="Self">class helper for this class type</param>
         /// <returns>.NET class type for this instance</returns>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethodAttribute(4U)]
+        [Borland.Delphi.TMethodAttribute(4U)]
         public static System.Type ClassInfo(DRAROVEL_SymbolList.SymbolListMeta Self)
         {
-            return Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
+            return Borland.Delphi.TObjectHelper.ClassInfo(Self);
         }
 
         /// <summary>
@@ -320,10 +320,10 @@ namespace LorlaRel.NDK
         /// <param name="AClass">class to compare with</param>
         /// <returns> <c>true</c> if this instance is derived from the class specified, <c>false</c> otherwise</returns>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethodAttribute(4U)]
-        public static bool InheritsFrom(DRAROVEL_SymbolList.SymbolListMeta Self, Elrevia.Delphi.ComponentClassType AClass)
+        [Borland.Delphi.TMethodAttribute(4U)]
+        public static bool InheritsFrom(DRAROVEL_SymbolList.SymbolListMeta Self, Borland.Delphi.ComponentClassType AClass)
         {
-            return Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
+            return Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
         }
 
         /// <summary>
@@ -333,10 +333,10 @@ namespace LorlaRel.NDK
         /// <param name="AName">name of the method to search for</param>
         /// <returns>MethodInfo object representing the method under specified name; <c>null</c> if not found</returns>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethodAttribute(4U)]
+        [Borland.Delphi.TMethodAttribute(4U)]
         public static System.Reflection.MemberInfo MethodAddress(DRAROVEL_SymbolList.SymbolListMeta Self, [System.Runtime.InteropServices.In] string AName)
         {
-            return Elrevia.Delphi.TObjectHelper.MethodAddress(Self, AName);
+            return Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
         }
 
         /// <summary>
@@ -346,10 +346,10 @@ namespace LorlaRel.NDK
         /// <param name="ACode">MethodInfo, representing the method, name of which is to be found</param>
         /// <returns>method name</returns>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethodAttribute(4U)]
+        [Borland.Delphi.TMethodAttribute(4U)]
         public static string MethodName(DRAROVEL_SymbolList.SymbolListMeta Self, System.Reflection.MemberInfo ACode)
         {
-            return Elrevia.Delphi.TObjectHelper.MethodName(Self, ACode);
+            return Borland.Delphi.TObjectHelper.MethodName(Self, ACode);
         }
 
         /// <summary>
@@ -360,7 +360,7 @@ namespace LorlaRel.NDK
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public object FieldAddress([System.Runtime.InteropServices.In] string AName)
         {
-            return Elrevia.Delphi.TObjectHelper.FieldAddress(this, AName);
+            return Borland.Delphi.TObjectHelper.FieldAddress(this, AName);
         }
 
         /// <summary>
@@ -375,7 +375,7 @@ namespace LorlaRel.NDK
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void Dispatch(ref object Message)
         {
-            Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Message);
+            Borland.Delphi.TObjectHelper.Dispatch(this, ref Message);
         }
 
         #endregion
@@ -394,7 +394,7 @@ namespace LorlaRel.NDK
         /// </summary>
         [ComVisible(false)]
         [CLSCompliant(false)]
-        public class SymbolListMeta : Elrevia.Delphi.ComponentClassType
+        public class SymbolListMeta : Borland.Delphi.ComponentClassType
         {
             public static DRAROVEL_SymbolList.SymbolListMeta DefaultInstance;
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -14,7 +14,7 @@ namespace LorlaRel.NDK
 		public DRAROVEL_SymbolPicture([In] string _name) : base(_name)
 		{
 			FileBased = true;
-			Picture = new Elrevia.Vcl.TPicture();
+			Picture = new Borland.Vcl.TPicture();
 			Picture.LoadFromFile(_name);
 			ScaleBase = Math.Max(Picture.Width, Picture.Height);
 		}
@@ -26,8 +26,8 @@ namespace LorlaRel.NDK
 		public DRAROVEL_SymbolPicture([In] string _name, [In] System.IO.Stream _stream) : base(_name)
 		{
 			FileBased = true;
-			Picture = new Elrevia.Vcl.TPicture();
-			Elrevia.Vcl.TMemoryStream ms = new Elrevia.Vcl.TMemoryStream();
+			Picture = new Borland.Vcl.TPicture();
+			Borland.Vcl.TMemoryStream ms = new Borland.Vcl.TMemoryStream();
 			try
 			{
 				byte[] buf = new byte[65536];

@@ -1,7 +1,7 @@
 namespace LorlaRel.NDK
 {
-	using Elrevia.Delphi;
-	using Elrevia.Vcl;
+	using Borland.Delphi;
+	using Borland.Vcl;
 	using System;
 	using System.IO;
 	using System.Runtime.CompilerServices;
@@ -9,7 +9,7 @@ namespace LorlaRel.NDK
 	[TUnitName("LorlaRel.NDK.GisSymbol")]
 	public partial class DRAROVEL_SymbolPicture : DRAROVEL_SymbolAbstract, IDisposable
 	{
-		internal Elrevia.Vcl.TPicture Picture;
+		internal Borland.Vcl.TPicture Picture;
 		protected internal bool Disposed_;
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal override int getRealWidth()
@@ -36,7 +36,7 @@ namespace LorlaRel.NDK
 				// possibly changed reference is copied back.
 				object o = this.Picture;
 				LorlaRel.NDK.Units.GisDefs.FreeObject(ref o);
-				this.Picture = o as Elrevia.Vcl.TPicture;
+				this.Picture = o as Borland.Vcl.TPicture;
 				this.Disposed_ = true;
 			}
 		}
@@ -51,7 +51,7 @@ namespace LorlaRel.NDK
 				int lY;
 				// Box centred on (_x, _y) and shifted by LabelOffset. Width / 2 is integer
 				// division, so with _x = 100 and Width 33 the box spans 84 to 116.
-				Elrevia.Vcl.TRect DestRect = LorlaRel.NDK.Units.GisDefs.ConvertRectEx(_x - this.Width / 2 + this.LabelOffset.X, _y - this.Height / 2 + this.LabelOffset.Y, _x + this.Width / 2 + this.LabelOffset.X, _y + this.Height / 2 + this.LabelOffset.Y);
+				Borland.Vcl.TRect DestRect = LorlaRel.NDK.Units.GisDefs.ConvertRectEx(_x - this.Width / 2 + this.LabelOffset.X, _y - this.Height / 2 + this.LabelOffset.Y, _x + this.Width / 2 + this.LabelOffset.X, _y + this.Height / 2 + this.LabelOffset.Y);
 				// How far rotation moves (_x, _y). For example, at 90° the point (10, 0) gives lX
 				// = -10 and lY = 10, and these are passed negated.
 				lX = (int)(long)System.Math.Round(this.CosAngle * _x - this.SinAngle * _y - _x);

@@ -3,7 +3,7 @@ namespace LorlaRel.NDK
     /// <summary>
     ///   Prints a page laid out by a print template.
     /// </summary>
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisTemplatePrint")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisTemplatePrint")]
     public class DRAROVEL_TemplatePrint : System.IDisposable
     {
         /// <summary>
@@ -15,7 +15,7 @@ namespace LorlaRel.NDK
         private const int TextAlignCenter = 6;
 
         internal string templatePath;
-        internal Elrevia.Vcl.TStream templateStream;
+        internal Borland.Vcl.TStream templateStream;
         internal string templateText;
         internal DRAROVEL_Viewer[] viewers;
         internal DRAROVEL_Extent[] viewerExtents;
@@ -24,15 +24,15 @@ namespace LorlaRel.NDK
         internal DRAROVEL_ControlScale[] scaleControls;
         internal string[] texts;
         internal DRAROVEL_Viewer viewer;
-        internal Elrevia.Vcl.TMemIniFile iniFile;
+        internal Borland.Vcl.TMemIniFile iniFile;
         internal bool textsLoaded;
         protected internal bool Disposed_;
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal void LoadTemplateFile([System.Runtime.InteropServices.In]string path)
         {
-            Elrevia.Vcl.TStringList lines;
-            lines = new Elrevia.Vcl.TStringList();
+            Borland.Vcl.TStringList lines;
+            lines = new Borland.Vcl.TStringList();
             try
             {
                 lines.LoadFromFile(path);
@@ -47,10 +47,10 @@ namespace LorlaRel.NDK
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal void LoadTemplateFromStream([System.Runtime.InteropServices.In]Elrevia.Vcl.TStream stream)
+        internal void LoadTemplateFromStream([System.Runtime.InteropServices.In]Borland.Vcl.TStream stream)
         {
-            Elrevia.Vcl.TStringList lines;
-            lines = new Elrevia.Vcl.TStringList();
+            Borland.Vcl.TStringList lines;
+            lines = new Borland.Vcl.TStringList();
             try
             {
                 lines.LoadFromStream(stream);
@@ -68,7 +68,7 @@ namespace LorlaRel.NDK
         internal void SetTemplateText([System.Runtime.InteropServices.In]string value)
         {
             object ini;
-            Elrevia.Vcl.TStringList lines;
+            Borland.Vcl.TStringList lines;
 
             // Forces captions to be reloaded from the new template on next access.
             textsLoaded = false;
@@ -79,14 +79,14 @@ namespace LorlaRel.NDK
 
             ini = iniFile;
             LorlaRel.NDK.Units.GisDefs.FreeObject(ref ini);
-            iniFile = ini as Elrevia.Vcl.TMemIniFile;
+            iniFile = ini as Borland.Vcl.TMemIniFile;
 
             templateStream = null;
 
             // Ini content comes only from the lines passed to SetStrings below.
-            iniFile = new Elrevia.Vcl.TMemIniFile("");
+            iniFile = new Borland.Vcl.TMemIniFile("");
 
-            lines = new Elrevia.Vcl.TStringList();
+            lines = new Borland.Vcl.TStringList();
             try
             {
                 lines.Text = value;
@@ -317,8 +317,8 @@ namespace LorlaRel.NDK
                     {
                         for (int i = 1; i < 1000; i++)
                         {
-                            entry = iniFile.ReadString(Strings.ResourceStrings.ResolveString(646434), Elrevia.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(646482), new object[] { i }), "");
-                            if (Elrevia.Delphi.Units.System.CompareStrings(entry, "") == 0)
+                            entry = iniFile.ReadString(Strings.ResourceStrings.ResolveString(646434), Borland.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(646482), new object[] { i }), "");
+                            if (Borland.Delphi.Units.System.CompareStrings(entry, "") == 0)
                                 break;
                             line.Tokenizer.ExecuteEx(entry);
                             if (i >= (texts?.Length ?? 0))
@@ -400,7 +400,7 @@ namespace LorlaRel.NDK
             double value, result;
             int state;
 
-            param = Elrevia.Vcl.Units.SysUtils.Trim(GetParam(ref record, index));
+            param = Borland.Vcl.Units.SysUtils.Trim(GetParam(ref record, index));
 
             relative = false;
 
@@ -421,26 +421,26 @@ namespace LorlaRel.NDK
                         else
                         {
                             state = 1;
-                            number = Elrevia.Delphi.Units.System.CharToString(ch);
+                            number = Borland.Delphi.Units.System.CharToString(ch);
                         }
                         break;
                     case 1:
                         if (ch == ' ' || ch == '+' || ch == '-' || ch == '.' || (ch >= '0' && ch <= '9'))
                         {
-                            number += Elrevia.Delphi.Units.System.CharToString(ch);
+                            number += Borland.Delphi.Units.System.CharToString(ch);
                         }
                         else
                         {
                             state = 2;
-                            unit.Identifier = Elrevia.Delphi.Units.System.CharToString(ch);
+                            unit.Identifier = Borland.Delphi.Units.System.CharToString(ch);
                         }
                         break;
                     case 2:
-                        unit.Identifier += Elrevia.Delphi.Units.System.CharToString(ch);
+                        unit.Identifier += Borland.Delphi.Units.System.CharToString(ch);
                         break;
                 }
             }
-            number = Elrevia.Vcl.Units.SysUtils.Trim(number);
+            number = Borland.Vcl.Units.SysUtils.Trim(number);
 
             try
             {
@@ -494,7 +494,7 @@ namespace LorlaRel.NDK
 
         private static bool UnitIs([System.Runtime.InteropServices.In]ref IdentifierModels.IdentifierHolder unit, [System.Runtime.InteropServices.In]string name)
         {
-            return Elrevia.Vcl.Units.SysUtils.CompareText(name, unit.Identifier) == 0;
+            return Borland.Vcl.Units.SysUtils.CompareText(name, unit.Identifier) == 0;
         }
 
         /// <summary>
@@ -598,7 +598,7 @@ namespace LorlaRel.NDK
 
         private static System.Drawing.Rectangle ReadRect([System.Runtime.InteropServices.In]ref PrinterData.PrinterRecord record)
         {
-            Elrevia.Vcl.TRect rect = default(Elrevia.Vcl.TRect);
+            Borland.Vcl.TRect rect = default(Borland.Vcl.TRect);
 
             // Parameters 1 to 4 of every entry are left, top, right and bottom.
             rect.Left = ToPageX(ref record, 1);
@@ -622,12 +622,12 @@ namespace LorlaRel.NDK
         {
             string line;
             bool result;
-            Elrevia.Vcl.TColor color;
+            Borland.Vcl.TColor color;
             System.Drawing.Rectangle rect;
 
-            line = template.iniFile.ReadString(Strings.ResourceStrings.ResolveString(646530), Elrevia.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(646578), new object[] { index }), "");
+            line = template.iniFile.ReadString(Strings.ResourceStrings.ResolveString(646530), Borland.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(646578), new object[] { index }), "");
 
-            if (Elrevia.Delphi.Units.System.CompareStrings(line, "") == 0)
+            if (Borland.Delphi.Units.System.CompareStrings(line, "") == 0)
             {
                 result = false;
             }
@@ -639,7 +639,7 @@ namespace LorlaRel.NDK
 
                 rect = ReadRect(ref record);
 
-                color = LorlaRel.NDK.Units.GisParams.ParamColor(GetParam(ref record, 5), (Elrevia.Vcl.TColor)0xC0C0C0);
+                color = LorlaRel.NDK.Units.GisParams.ParamColor(GetParam(ref record, 5), (Borland.Vcl.TColor)0xC0C0C0);
 
                 record.Gdi.Brush.Reset();
                 record.Gdi.Brush.Style = DRAROVEL_BrushStyle.gisBsSolid;
@@ -659,9 +659,9 @@ namespace LorlaRel.NDK
             System.Drawing.Rectangle rect;
             double scale;
 
-            line = template.iniFile.ReadString(Strings.ResourceStrings.ResolveString(646592), Elrevia.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(646640), new object[] { index }), "");
+            line = template.iniFile.ReadString(Strings.ResourceStrings.ResolveString(646592), Borland.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(646640), new object[] { index }), "");
 
-            if (Elrevia.Delphi.Units.System.CompareStrings(line, "") == 0)
+            if (Borland.Delphi.Units.System.CompareStrings(line, "") == 0)
             {
                 result = false;
             }
@@ -695,9 +695,9 @@ namespace LorlaRel.NDK
             bool result;
             System.Drawing.Rectangle rect;
 
-            line = template.iniFile.ReadString(Strings.ResourceStrings.ResolveString(646654), Elrevia.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(646702), new object[] { index }), "");
+            line = template.iniFile.ReadString(Strings.ResourceStrings.ResolveString(646654), Borland.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(646702), new object[] { index }), "");
 
-            if (Elrevia.Delphi.Units.System.CompareStrings(line, "") == 0)
+            if (Borland.Delphi.Units.System.CompareStrings(line, "") == 0)
             {
                 result = false;
             }
@@ -724,9 +724,9 @@ namespace LorlaRel.NDK
             bool result;
             System.Drawing.Rectangle rect;
 
-            line = template.iniFile.ReadString(Strings.ResourceStrings.ResolveString(646722), Elrevia.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(646770), new object[] { index }), "");
+            line = template.iniFile.ReadString(Strings.ResourceStrings.ResolveString(646722), Borland.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(646770), new object[] { index }), "");
 
-            if (Elrevia.Delphi.Units.System.CompareStrings(line, "") == 0)
+            if (Borland.Delphi.Units.System.CompareStrings(line, "") == 0)
             {
                 result = false;
             }
@@ -765,11 +765,11 @@ namespace LorlaRel.NDK
             bool result;
             System.Drawing.Rectangle rect;
             string path;
-            Elrevia.Vcl.TPicture picture;
+            Borland.Vcl.TPicture picture;
 
-            line = template.iniFile.ReadString(Strings.ResourceStrings.ResolveString(646788), Elrevia.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(646836), new object[] { index }), "");
+            line = template.iniFile.ReadString(Strings.ResourceStrings.ResolveString(646788), Borland.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(646836), new object[] { index }), "");
 
-            if (Elrevia.Delphi.Units.System.CompareStrings(line, "") == 0)
+            if (Borland.Delphi.Units.System.CompareStrings(line, "") == 0)
             {
                 result = false;
             }
@@ -785,7 +785,7 @@ namespace LorlaRel.NDK
                 // A relative picture path is resolved against the folder of the template file.
                 path = LorlaRel.NDK.Units.GisDefs.GetPathAbsolute(LorlaRel.NDK.Units.GisDefs.GetFilePath(LorlaRel.NDK.Units.GisDefs.GetPathAbsolute("", template.TemplatePath)), path);
 
-                picture = new Elrevia.Vcl.TPicture();
+                picture = new Borland.Vcl.TPicture();
                 try
                 {
                     try
@@ -797,7 +797,7 @@ namespace LorlaRel.NDK
                     {
                         record.Gdi.Brush.Reset();
                         record.Gdi.Brush.Style = DRAROVEL_BrushStyle.gisBsSolid;
-                        record.Gdi.Brush.Color = LorlaRel.NDK.Units.GisDefs.ConvertColor((Elrevia.Vcl.TColor)0x808080);
+                        record.Gdi.Brush.Color = LorlaRel.NDK.Units.GisDefs.ConvertColor((Borland.Vcl.TColor)0x808080);
                         record.Gdi.Pen.Reset();
                         record.Gdi.Pen.Width = 0;
                         record.Gdi.FillRect(rect);
@@ -817,17 +817,17 @@ namespace LorlaRel.NDK
             string line;
             bool result;
             System.Drawing.Rectangle rect;
-            Elrevia.Vcl.TColor color;
+            Borland.Vcl.TColor color;
             string fontName;
             int fontSize;
             System.Drawing.FontStyle fontStyle;
-            Elrevia.Vcl.TFontCharset charset;
+            Borland.Vcl.TFontCharset charset;
             DRAROVEL_LabelAlignment alignment;
-            Elrevia.Vcl.TPoint origin;
+            Borland.Vcl.TPoint origin;
 
-            line = template.iniFile.ReadString(Strings.ResourceStrings.ResolveString(646858), Elrevia.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(646906), new object[] { index }), "");
+            line = template.iniFile.ReadString(Strings.ResourceStrings.ResolveString(646858), Borland.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(646906), new object[] { index }), "");
 
-            if (Elrevia.Delphi.Units.System.CompareStrings(line, "") == 0)
+            if (Borland.Delphi.Units.System.CompareStrings(line, "") == 0)
             {
                 result = false;
             }
@@ -840,13 +840,13 @@ namespace LorlaRel.NDK
                 rect = ReadRect(ref record);
 
                 alignment = LorlaRel.NDK.Units.GisParams.ParamAlignment(GetParam(ref record, 5), DRAROVEL_LabelAlignment.gisLabelAlignmentLeftJustify);
-                color = LorlaRel.NDK.Units.GisParams.ParamColor(GetParam(ref record, 6), (Elrevia.Vcl.TColor)0);
+                color = LorlaRel.NDK.Units.GisParams.ParamColor(GetParam(ref record, 6), (Borland.Vcl.TColor)0);
                 fontName = LorlaRel.NDK.Units.GisParams.ParamString(GetParam(ref record, 7), Strings.ResourceStrings.ResolveString(646922));
                 fontSize = LorlaRel.NDK.Units.GisParams.ParamInteger(GetParam(ref record, 8), 14);
                 fontStyle = LorlaRel.NDK.Units.GisParams.ParamFontStyle(GetParam(ref record, 9), System.Drawing.FontStyle.Regular);
                 // The charset default comes from the viewer given at construction. doPrintPage is
                 // attached only when that viewer is non-null.
-                charset = LorlaRel.NDK.Units.GisParams.ParamFontCharset(GetParam(ref record, 10), (Elrevia.Vcl.TFontCharset)template.viewer.GdiCharset);
+                charset = LorlaRel.NDK.Units.GisParams.ParamFontCharset(GetParam(ref record, 10), (Borland.Vcl.TFontCharset)template.viewer.GdiCharset);
 
                 record.Gdi.Brush.Reset();
                 record.Gdi.Brush.Style = DRAROVEL_BrushStyle.gisBsClear;
@@ -858,15 +858,15 @@ namespace LorlaRel.NDK
                 // counterpart, so one entry's style does not carry into the next.
                 record.Gdi.Font.Style = 0;
                 if ((fontStyle & System.Drawing.FontStyle.Bold) == System.Drawing.FontStyle.Bold)
-                    record.Gdi.Font.Style = record.Gdi.Font.Style | Elrevia.Vcl.TFontStyles.fsBold;
+                    record.Gdi.Font.Style = record.Gdi.Font.Style | Borland.Vcl.TFontStyles.fsBold;
                 if ((fontStyle & System.Drawing.FontStyle.Italic) == System.Drawing.FontStyle.Italic)
-                    record.Gdi.Font.Style = record.Gdi.Font.Style | Elrevia.Vcl.TFontStyles.fsItalic;
+                    record.Gdi.Font.Style = record.Gdi.Font.Style | Borland.Vcl.TFontStyles.fsItalic;
                 if ((fontStyle & System.Drawing.FontStyle.Underline) ==
                     System.Drawing.FontStyle.Underline)
-                    record.Gdi.Font.Style = record.Gdi.Font.Style | Elrevia.Vcl.TFontStyles.fsUnderline;
+                    record.Gdi.Font.Style = record.Gdi.Font.Style | Borland.Vcl.TFontStyles.fsUnderline;
                 if ((fontStyle & System.Drawing.FontStyle.Strikeout) ==
                     System.Drawing.FontStyle.Strikeout)
-                    record.Gdi.Font.Style = record.Gdi.Font.Style | Elrevia.Vcl.TFontStyles.fsStrikeOut;
+                    record.Gdi.Font.Style = record.Gdi.Font.Style | Borland.Vcl.TFontStyles.fsStrikeOut;
                 record.Gdi.Font.GdiCharset = (byte)charset;
 
                 // Text hangs from the rectangle's top. The X origin follows the alignment: left
@@ -891,7 +891,7 @@ namespace LorlaRel.NDK
 
                 // An empty caption draws nothing, but the entry still counts, so later text
                 // entries print.
-                if (Elrevia.Delphi.Units.System.CompareStrings(template.get_Text(index), "") != 0)
+                if (Borland.Delphi.Units.System.CompareStrings(template.get_Text(index), "") != 0)
                 {
                     record.Gdi.TextRect(rect, origin.X, origin.Y, template.get_Text(
                       index));
@@ -906,11 +906,11 @@ namespace LorlaRel.NDK
             string line;
             bool result;
             System.Drawing.Rectangle rect;
-            Elrevia.Vcl.TColor color, width;
+            Borland.Vcl.TColor color, width;
 
-            line = template.iniFile.ReadString(Strings.ResourceStrings.ResolveString(646936), Elrevia.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(646984), new object[] { index }), "");
+            line = template.iniFile.ReadString(Strings.ResourceStrings.ResolveString(646936), Borland.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(646984), new object[] { index }), "");
 
-            if (Elrevia.Delphi.Units.System.CompareStrings(line, "") == 0)
+            if (Borland.Delphi.Units.System.CompareStrings(line, "") == 0)
             {
                 result = false;
             }
@@ -922,11 +922,11 @@ namespace LorlaRel.NDK
 
                 rect = ReadRect(ref record);
 
-                color = LorlaRel.NDK.Units.GisParams.ParamColor(GetParam(ref record, 5), (Elrevia.Vcl.TColor)0);
+                color = LorlaRel.NDK.Units.GisParams.ParamColor(GetParam(ref record, 5), (Borland.Vcl.TColor)0);
 
                 // Parameter 6 is the pen thickness in template units, converted to device pixels
                 // and never below 1.
-                width = (Elrevia.Vcl.TColor)ToPenWidth(ref record, 6);
+                width = (Borland.Vcl.TColor)ToPenWidth(ref record, 6);
 
                 record.Gdi.Brush.Reset();
                 // A clear brush means only the outline is drawn over what earlier passes printed.
@@ -1049,7 +1049,7 @@ namespace LorlaRel.NDK
                 object ini;
                 ini = iniFile;
                 LorlaRel.NDK.Units.GisDefs.FreeObject(ref ini);
-                iniFile = ini as Elrevia.Vcl.TMemIniFile;
+                iniFile = ini as Borland.Vcl.TMemIniFile;
                 Disposed_ = true;
             }
         }
@@ -1104,12 +1104,12 @@ namespace LorlaRel.NDK
         ///   Stream containing template.
         /// </summary>
         [System.ComponentModel.Browsable(false)]
-        public Elrevia.Vcl.TStream TemplateStream
+        public Borland.Vcl.TStream TemplateStream
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                Elrevia.Vcl.TStream Result = templateStream;
+                Borland.Vcl.TStream Result = templateStream;
 
                 return Result;
             }
@@ -1322,76 +1322,76 @@ namespace LorlaRel.NDK
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void Free()
         {
-            Elrevia.Delphi.TObjectHelper.Free(this);
+            Borland.Delphi.TObjectHelper.Free(this);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-        public Elrevia.Delphi.ComponentClassType ClassType()
+        [return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+        public Borland.Delphi.ComponentClassType ClassType()
         {
-            return Elrevia.Delphi.TObjectHelper.ClassType(this);
+            return Borland.Delphi.TObjectHelper.ClassType(this);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethodAttribute( 4)]
+        [Borland.Delphi.TMethodAttribute( 4)]
         public static string ClassName(TemplatePrintClass Self)
         {
-            return Elrevia.Delphi.TObjectHelper.ClassName(Self);
+            return Borland.Delphi.TObjectHelper.ClassName(Self);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethodAttribute( 4)]
+        [Borland.Delphi.TMethodAttribute( 4)]
         public static bool ClassNameIs(TemplatePrintClass Self, [System.Runtime.InteropServices.In]string Name)
         {
-            return Elrevia.Delphi.TObjectHelper.ClassNameIs(Self, Name);
+            return Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethodAttribute( 4)]
-        [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-        public static Elrevia.Delphi.ComponentClassType ClassParent(TemplatePrintClass Self)
+        [Borland.Delphi.TMethodAttribute( 4)]
+        [return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+        public static Borland.Delphi.ComponentClassType ClassParent(TemplatePrintClass Self)
         {
-            return Elrevia.Delphi.TObjectHelper.ClassParent(Self);
+            return Borland.Delphi.TObjectHelper.ClassParent(Self);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethodAttribute( 4)]
+        [Borland.Delphi.TMethodAttribute( 4)]
         public static System.Type ClassInfo(TemplatePrintClass Self)
         {
-            return Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
+            return Borland.Delphi.TObjectHelper.ClassInfo(Self);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethodAttribute( 4)]
-        public static bool InheritsFrom(TemplatePrintClass Self, Elrevia.Delphi.ComponentClassType AClass)
+        [Borland.Delphi.TMethodAttribute( 4)]
+        public static bool InheritsFrom(TemplatePrintClass Self, Borland.Delphi.ComponentClassType AClass)
         {
-            return Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
+            return Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethodAttribute( 4)]
+        [Borland.Delphi.TMethodAttribute( 4)]
         public static System.Reflection.MemberInfo MethodAddress(TemplatePrintClass Self, [System.Runtime.InteropServices.In]string AName)
         {
-            return Elrevia.Delphi.TObjectHelper.MethodAddress(Self, AName);
+            return Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethodAttribute( 4)]
+        [Borland.Delphi.TMethodAttribute( 4)]
         public static string MethodName(TemplatePrintClass Self, System.Reflection.MemberInfo ACode)
         {
-            return Elrevia.Delphi.TObjectHelper.MethodName(Self, ACode);
+            return Borland.Delphi.TObjectHelper.MethodName(Self, ACode);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public object FieldAddress([System.Runtime.InteropServices.In]string AName)
         {
-            return Elrevia.Delphi.TObjectHelper.FieldAddress(this, AName);
+            return Borland.Delphi.TObjectHelper.FieldAddress(this, AName);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void Dispatch(ref object Message)
         {
-            Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Message);
+            Borland.Delphi.TObjectHelper.Dispatch(this, ref Message);
         }
 
         /// <summary>
@@ -1399,7 +1399,7 @@ namespace LorlaRel.NDK
         /// </summary>
         [System.CLSCompliant(false)]
         [System.Runtime.InteropServices.ComVisible(false)]
-        public class TemplatePrintClass : Elrevia.Delphi.ComponentClassType
+        public class TemplatePrintClass : Borland.Delphi.ComponentClassType
         {
             /// <summary>
             /// A single shared class-type instance, created by the static constructor.

@@ -3,7 +3,7 @@ namespace LorlaRel.NDK
     /// <summary>
     /// Arguments for handling Template file
     /// </summary>
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisDefs")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisDefs")]
     public class DRAROVEL_TemplateProducerEventArgs : System.EventArgs
     {
         /// <summary>
@@ -57,7 +57,7 @@ namespace LorlaRel.NDK
         
         [System.CLSCompliant(false)]
         [System.Runtime.InteropServices.ComVisible(false)]
-        public class TemplateProducerEventArgsFactory : Elrevia.Delphi.ComponentClassType
+        public class TemplateProducerEventArgsFactory : Borland.Delphi.ComponentClassType
         {
             /// <summary>
             /// Class info.

@@ -2,7 +2,7 @@ using System ;
 using System.Windows.Forms ;
 using System.Xml.Serialization ;
 using System.ComponentModel ;
-using Elrevia.Delphi ;
+using Borland.Delphi ;
 using LorlaRel.NDK;
 using LorlaRel.NDK.Units;
 

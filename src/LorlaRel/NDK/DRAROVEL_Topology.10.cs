@@ -1,6 +1,6 @@
 using System;
 using LorlaRel.NDK.Units;
-using Elrevia.Vcl;
+using Borland.Vcl;
 using App.Links;
 using ArcShapes;
 using Collections;

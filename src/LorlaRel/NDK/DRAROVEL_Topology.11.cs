@@ -28,7 +28,7 @@ namespace LorlaRel.NDK
 					{
 						// Abort raises an exception, so an empty cached copy lands in the catch
 						// block and the method returns false.
-						Elrevia.Vcl.Units.SysUtils.Abort();
+						Borland.Vcl.Units.SysUtils.Abort();
 					}
 				}
 				else
@@ -68,7 +68,7 @@ namespace LorlaRel.NDK
 								topology.CachedShape = null;
 								topology.CachedTopology = null;
 							}
-							Elrevia.Delphi.Units.System.ExceptionObject = null;
+							Borland.Delphi.Units.System.ExceptionObject = null;
 							return disposeSourceMesh;
 						}
 						// Rebuilds from a node arc made from the source. The node arc is freed
@@ -91,7 +91,7 @@ namespace LorlaRel.NDK
 					topology.OperandB = topology.CachedTopology;
 					if ((topology.CachedTopology as Shape).PointCount == 0)
 					{
-						Elrevia.Vcl.Units.SysUtils.Abort();
+						Borland.Vcl.Units.SysUtils.Abort();
 					}
 				}
 				else
@@ -120,7 +120,7 @@ namespace LorlaRel.NDK
 								topology.CachedShape = null;
 								topology.CachedTopology = null;
 							}
-							Elrevia.Delphi.Units.System.ExceptionObject = null;
+							Borland.Delphi.Units.System.ExceptionObject = null;
 							return disposeSourceMesh;
 						}
 						state.BackPolygon = topology.CreateNodePolygon(state.Polygon);
@@ -144,7 +144,7 @@ namespace LorlaRel.NDK
 			catch (System.Exception e)
 			{
 				object exceptionObject = e;
-				Elrevia.Delphi.Units.System.ExceptionObject = exceptionObject;
+				Borland.Delphi.Units.System.ExceptionObject = exceptionObject;
 				// Only operands with IsClosed false are freed. IsClosed true marks the shape held
 				// in CachedTopology, which has to outlive the failure. The method then returns
 				// false.
@@ -161,7 +161,7 @@ namespace LorlaRel.NDK
 					topology.OperandB = obj_REF_5;
 				}
 				disposeSourceMesh = false;
-				Elrevia.Delphi.Units.System.ExceptionObject = null;
+				Borland.Delphi.Units.System.ExceptionObject = null;
 			}
 			return disposeSourceMesh;
 		}
@@ -439,7 +439,7 @@ namespace LorlaRel.NDK
 					topology.OperandA = topology.CachedTopology;
 					if ((topology.CachedTopology as Shape).PointCount == 0)
 					{
-						Elrevia.Vcl.Units.SysUtils.Abort();
+						Borland.Vcl.Units.SysUtils.Abort();
 					}
 				}
 				else
@@ -472,7 +472,7 @@ namespace LorlaRel.NDK
 								topology.CachedShape = null;
 								topology.CachedTopology = null;
 							}
-							Elrevia.Delphi.Units.System.ExceptionObject = null;
+							Borland.Delphi.Units.System.ExceptionObject = null;
 							return disposeSourceMesh;
 						}
 						state.MidArc = topology.CreateNodeArc(state.StartArc);
@@ -493,7 +493,7 @@ namespace LorlaRel.NDK
 					topology.OperandB = topology.CachedTopology;
 					if ((topology.CachedTopology as Shape).PointCount == 0)
 					{
-						Elrevia.Vcl.Units.SysUtils.Abort();
+						Borland.Vcl.Units.SysUtils.Abort();
 					}
 				}
 				else
@@ -522,7 +522,7 @@ namespace LorlaRel.NDK
 								topology.CachedShape = null;
 								topology.CachedTopology = null;
 							}
-							Elrevia.Delphi.Units.System.ExceptionObject = null;
+							Borland.Delphi.Units.System.ExceptionObject = null;
 							return disposeSourceMesh;
 						}
 						// MidArc is reused for the second node arc; the first one was freed above.
@@ -546,7 +546,7 @@ namespace LorlaRel.NDK
 			catch (System.Exception e)
 			{
 				object exceptionObject = e;
-				Elrevia.Delphi.Units.System.ExceptionObject = exceptionObject;
+				Borland.Delphi.Units.System.ExceptionObject = exceptionObject;
 				if ((topology.OperandA != null) && (!(topology.OperandA as Shape).IsClosed))
 				{
 					object obj_REF_10 = topology.OperandA;
@@ -560,7 +560,7 @@ namespace LorlaRel.NDK
 					topology.OperandB = obj_REF_11;
 				}
 				disposeSourceMesh = false;
-				Elrevia.Delphi.Units.System.ExceptionObject = null;
+				Borland.Delphi.Units.System.ExceptionObject = null;
 			}
 			return disposeSourceMesh;
 		}

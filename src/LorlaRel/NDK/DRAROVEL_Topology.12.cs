@@ -6,7 +6,7 @@ namespace LorlaRel.NDK
 	{
 		[System.CLSCompliant(false)]
 		[System.Runtime.InteropServices.ComVisible(false)]
-		public class TopologyClass : Elrevia.Delphi.ComponentClassType
+		public class TopologyClass : Borland.Delphi.ComponentClassType
 		{
 			#region Static Fields
 

@@ -1,6 +1,6 @@
 using System;
 using LorlaRel.NDK.Units;
-using Elrevia.Vcl;
+using Borland.Vcl;
 
 namespace LorlaRel.NDK
 {
@@ -226,7 +226,7 @@ namespace LorlaRel.NDK
 		internal bool FindNextArc( ref object vertex, ref int direction )
 		{
 			Points.ColumnInfo node = vertex as Points.ColumnInfo;
-			Elrevia.Vcl.TList group = node.Items;
+			Borland.Vcl.TList group = node.Items;
 			int count = group.Count;
 			int index;
 			if ( direction == 0 )
@@ -287,7 +287,7 @@ namespace LorlaRel.NDK
 		/// record, Next for an outgoing one.
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		internal void ComputeArcAngles( [System.Runtime.InteropServices.In]	Elrevia.Vcl.TList records )
+		internal void ComputeArcAngles( [System.Runtime.InteropServices.In]	Borland.Vcl.TList records )
 		{
 			int count = records.Count;
 			for ( int index = 0; index < count; index++ )
@@ -342,7 +342,7 @@ namespace LorlaRel.NDK
 		{
 			if ( Edges == null )
 			{
-				Edges = new Elrevia.Vcl.TList();
+				Edges = new Borland.Vcl.TList();
 				// Created once and shared by both BuildEdges calls. It is sized for all points of
 				// both operands.
 				Edges.Capacity = (OperandA as Collections.Shape).PointCount + (OperandB as Collections.Shape).PointCount;
@@ -564,7 +564,7 @@ namespace LorlaRel.NDK
 		/// Frees the records last to first, then the list itself.
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		internal void ReleaseArcs([System.Runtime.InteropServices.In]	Elrevia.Vcl.TList records)
+		internal void ReleaseArcs([System.Runtime.InteropServices.In]	Borland.Vcl.TList records)
 		{
 			for ( int index = records.Count - 1; index >= 0; index-- )
 			{

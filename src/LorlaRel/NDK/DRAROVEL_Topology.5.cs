@@ -5,7 +5,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Security.Permissions;
 
-using Elrevia.Vcl;
+using Borland.Vcl;
 
 using LorlaRel.NDK;
 
@@ -238,7 +238,7 @@ namespace LorlaRel.NDK
                     OperandB = null ;
                     if ( ( CachedTopology as Collections.Shape ).PointCount == 0 )
                     {
-                        Elrevia.Vcl.Units.SysUtils.Abort() ;
+                        Borland.Vcl.Units.SysUtils.Abort() ;
                     }
                 }
                 else
@@ -277,7 +277,7 @@ namespace LorlaRel.NDK
                                 CachedShape = null ;
                                 CachedTopology = null ;
                             }
-                            Elrevia.Delphi.Units.System.ExceptionObject = null ;
+                            Borland.Delphi.Units.System.ExceptionObject = null ;
                             return result ;
                         }
                         // OperandA is rebuilt from a node polygon created from shape. The node is
@@ -301,7 +301,7 @@ namespace LorlaRel.NDK
             {
                 // ExceptionObject holds the exception only while OperandA is released, and is then
                 // cleared. A closed, cached topology survives the failure.
-                Elrevia.Delphi.Units.System.ExceptionObject = exception ;
+                Borland.Delphi.Units.System.ExceptionObject = exception ;
                 if ( ( OperandA != null ) && !( OperandA as Collections.Shape ).IsClosed )
                 {
                     System.Object freed = OperandA ;
@@ -309,7 +309,7 @@ namespace LorlaRel.NDK
                     OperandA = freed ;
                 }
                 result = false ;
-                Elrevia.Delphi.Units.System.ExceptionObject = null ;
+                Borland.Delphi.Units.System.ExceptionObject = null ;
             }
             if ( result )
             {
@@ -483,7 +483,7 @@ namespace LorlaRel.NDK
                     // false and keeps the closed cached object.
                     if ( ( CachedTopology as Collections.Shape ).PointCount == 0 )
                     {
-                        Elrevia.Vcl.Units.SysUtils.Abort() ;
+                        Borland.Vcl.Units.SysUtils.Abort() ;
                     }
                 }
                 else
@@ -516,7 +516,7 @@ namespace LorlaRel.NDK
                                 CachedShape = null ;
                                 CachedTopology = null ;
                             }
-                            Elrevia.Delphi.Units.System.ExceptionObject = null ;
+                            Borland.Delphi.Units.System.ExceptionObject = null ;
                             return result ;
                         }
                         // The node arc is released right after OperandA is built from it, so
@@ -535,7 +535,7 @@ namespace LorlaRel.NDK
             }
             catch ( System.Exception exception )
             {
-                Elrevia.Delphi.Units.System.ExceptionObject = exception ;
+                Borland.Delphi.Units.System.ExceptionObject = exception ;
                 if ( ( OperandA != null ) && !( OperandA as Collections.Shape ).IsClosed )
                 {
                     System.Object freed = OperandA ;
@@ -543,7 +543,7 @@ namespace LorlaRel.NDK
                     OperandA = freed ;
                 }
                 result = false ;
-                Elrevia.Delphi.Units.System.ExceptionObject = null ;
+                Borland.Delphi.Units.System.ExceptionObject = null ;
             }
             if ( result )
             {

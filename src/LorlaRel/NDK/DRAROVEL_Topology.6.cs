@@ -1,6 +1,6 @@
 using System;
 using System.Collections;
-using Elrevia.Vcl;
+using Borland.Vcl;
 using LorlaRel.NDK.Units;
 using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;

@@ -48,7 +48,7 @@ namespace LorlaRel.NDK
 						result = _shp.CreateCopy();
 					else
 						result = _shp;
-					Elrevia.Delphi.Units.System.ExceptionObject = null;
+					Borland.Delphi.Units.System.ExceptionObject = null;
 					return result;
 				}
 				L = 0;

@@ -2,7 +2,7 @@ namespace LorlaRel.NDK
 {
     using System;
     using System.Runtime.InteropServices;
-    using Elrevia.Vcl;
+    using Borland.Vcl;
     using LorlaRel.NDK;
 
     public partial class DRAROVEL_Topology : System.IDisposable
@@ -25,18 +25,18 @@ namespace LorlaRel.NDK
             {
                 int pairs, lastIndex;
                 global::Collections.Shape first, second, merged, odd;
-                Elrevia.Vcl.TList swap;
+                Borland.Vcl.TList swap;
                 DRAROVEL_Shape combined, other, oddShape, copy;
                 bool busy = false;
                 int levels, steps, startCounter, total, levelStart, lastCounter;
-                Elrevia.Vcl.TList polygons;
+                Borland.Vcl.TList polygons;
                 object obj;
                 double itemCount = holder.Items.Count;
                 // levels is floor(log2(count)); for example 10 items give log2 10 ≈ 3.32, so 3. It
                 // is 0 only when a single item remains, and then no pair is merged, so the
                 // steps/levels divisions are never reached.
                 double levelCount = System.Math.Log(itemCount)/System.Math.Log(2);
-                levels = (int)(Elrevia.Delphi.Units.System.TruncToInt64(levelCount));
+                levels = (int)(Borland.Delphi.Units.System.TruncToInt64(levelCount));
                 steps = 0;
                 startCounter = ProcessedPoints;
                 lastCounter = StartIndex;
@@ -69,7 +69,7 @@ namespace LorlaRel.NDK
                 // hold only polygons.
                 if((holder.Items[0] as DRAROVEL_Shape).ShapeType==DRAROVEL_ShapeType.gisShapeTypePolygon)
                 {
-                    polygons=new Elrevia.Vcl.TList();
+                    polygons=new Borland.Vcl.TList();
                     lastIndex=holder.Items.Count-1;
                     for(index = 0; index <= lastIndex; index++)
                     {
@@ -84,7 +84,7 @@ namespace LorlaRel.NDK
                     {
                         obj=polygons;
                         Units.GisDefs.FreeObject(ref obj);
-                        polygons=obj as Elrevia.Vcl.TList;
+                        polygons=obj as Borland.Vcl.TList;
                     }
                     else
                     {
@@ -94,13 +94,13 @@ namespace LorlaRel.NDK
                         SourceOther=null;
                         FindLargestShape(ref holder,this);
                         UpdateTolerance();
-                        holder.Nodes = new Elrevia.Vcl.TList();
+                        holder.Nodes = new Borland.Vcl.TList();
                         // With 8 or more polygons, every two pair results are merged again at
                         // once, so the first pass already reduces groups of four into
                         // holder.Edges.
                         if( polygons.Count >= 8 )
                         {
-                            holder.Edges = new Elrevia.Vcl.TList();
+                            holder.Edges = new Borland.Vcl.TList();
                         }
                         else
                         {
@@ -179,7 +179,7 @@ namespace LorlaRel.NDK
                             holder.Nodes.Clear();
                             obj=holder.Nodes;
                             Units.GisDefs.FreeObject(ref obj);
-                            holder.Nodes=obj as Elrevia.Vcl.TList;
+                            holder.Nodes=obj as Borland.Vcl.TList;
                             holder.Nodes = holder.Edges;
                             holder.Edges = null;
                         }
@@ -193,7 +193,7 @@ namespace LorlaRel.NDK
                         // Each round unites neighbours into Faces, carries an odd last node over,
                         // and swaps the lists. For example, 5 nodes go to 3, then 2, then 1. If
                         // every union returns null, Faces ends empty and the result is null.
-                        holder.Faces = new Elrevia.Vcl.TList();
+                        holder.Faces = new Borland.Vcl.TList();
                         while(true)
                         {
                             if( (holder.Nodes.Count & 1) == 1 )
@@ -209,7 +209,7 @@ namespace LorlaRel.NDK
                                 double nodeLevels = System.Math.Log(nodeCount)/System.Math.Log(2);
                                 // levels is recomputed for this level's node count, so the
                                 // progress step fits the shrinking list.
-                                levels = (int)(Elrevia.Delphi.Units.System.TruncToInt64(nodeLevels));
+                                levels = (int)(Borland.Delphi.Units.System.TruncToInt64(nodeLevels));
                             }
                             levelStart = ProcessedPoints;
                             for(index = 0; index < pairs; index++)
@@ -265,7 +265,7 @@ namespace LorlaRel.NDK
                         }
                         obj=holder.Nodes;
                         Units.GisDefs.FreeObject(ref obj);
-                        holder.Nodes=obj as Elrevia.Vcl.TList;
+                        holder.Nodes=obj as Borland.Vcl.TList;
                         if(IsPrepared)
                         {
                             if( lastCounter == 0 )
@@ -301,17 +301,17 @@ namespace LorlaRel.NDK
                         }
                         obj=holder.Faces;
                         Units.GisDefs.FreeObject(ref obj);
-                        holder.Faces=obj as Elrevia.Vcl.TList;
+                        holder.Faces=obj as Borland.Vcl.TList;
                         obj=polygons;
                         Units.GisDefs.FreeObject(ref obj);
-                        polygons=obj as Elrevia.Vcl.TList;
+                        polygons=obj as Borland.Vcl.TList;
                     }
                 }
                 else
                 {
                     // Other shape types are copied first, so the unions work on copies and never
                     // on the caller's shapes. Progress here is independent of IsPrepared.
-                    holder.Nodes = new Elrevia.Vcl.TList();
+                    holder.Nodes = new Borland.Vcl.TList();
                     IsPrepared=false;
                     lastIndex=holder.Items.Count-1;
                     for(index = 0; index <= lastIndex; index++)
@@ -320,7 +320,7 @@ namespace LorlaRel.NDK
                         if( copy != null )
                             holder.Nodes.Add(copy);
                     }
-                    holder.Faces = new Elrevia.Vcl.TList();
+                    holder.Faces = new Borland.Vcl.TList();
                     while(true)
                     {
                         if( (holder.Nodes.Count & 1) == 1 )
@@ -370,7 +370,7 @@ namespace LorlaRel.NDK
                     }
                     obj=holder.Nodes;
                     Units.GisDefs.FreeObject(ref obj);
-                    holder.Nodes=obj as Elrevia.Vcl.TList;
+                    holder.Nodes=obj as Borland.Vcl.TList;
                     if(busy)
                     {
                         FOnBusy.Invoke(this, new DRAROVEL_BusyEventArgs(-1, -1, IsAborted));
@@ -382,7 +382,7 @@ namespace LorlaRel.NDK
                     }
                     obj=holder.Faces;
                     Units.GisDefs.FreeObject(ref obj);
-                    holder.Faces=obj as Elrevia.Vcl.TList;
+                    holder.Faces=obj as Borland.Vcl.TList;
                 }
             }
             return result;

@@ -9,7 +9,7 @@ namespace LorlaRel.NDK {
     /// <summary>
     ///   The mechanism of topology mapping.
     /// </summary>
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisTopology")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisTopology")]
     public partial class DRAROVEL_Topology : IDisposable {
 
         #region private inheritable fields
@@ -32,9 +32,9 @@ namespace LorlaRel.NDK {
         ;internal object                   CachedTopology
         ;internal object                   MergedRing
         ;internal DRAROVEL_TopologyCombineType CombineType
-        ;internal Elrevia.Vcl.TList                 CurrentGroup
-        ;internal Elrevia.Vcl.TList                 Groups
-        ;internal Elrevia.Vcl.TList                 Edges
+        ;internal Borland.Vcl.TList                 CurrentGroup
+        ;internal Borland.Vcl.TList                 Groups
+        ;internal Borland.Vcl.TList                 Edges
         ;internal double                   OffsetScale
         ;internal double                   SnapDistance
         ;internal int                      LinkCount
@@ -435,16 +435,16 @@ namespace LorlaRel.NDK {
         /// </summary>
         /// <param name="a">shape point</param>
         /// <returns>Result.</returns>
-        internal Elrevia.Vcl.TList FindOrAddNodeGroup(
+        internal Borland.Vcl.TList FindOrAddNodeGroup(
           object a
         )
         {
-          Elrevia.Vcl.TList b ;
+          Borland.Vcl.TList b ;
           int e;
           // a must be a Points.ColumnInfo, because its StartPoint is read directly.
           Points.ColumnInfo f ;
            
-          Elrevia.Vcl.TList h ;
+          Borland.Vcl.TList h ;
             Ordering.NodeRecord        i ;
 
            h = null;
@@ -452,7 +452,7 @@ namespace LorlaRel.NDK {
           {
             for( e = 0 ; e <= Groups.Count - 1 ; e++ )
             {
-              b = ( Groups[e] as Elrevia.Vcl.TList ) ;
+              b = ( Groups[e] as Borland.Vcl.TList ) ;
               i = ( b[0] as Ordering.NodeRecord ) ;
               f = i.Session ;
 
@@ -471,7 +471,7 @@ namespace LorlaRel.NDK {
           {
             // The new group is added to Groups empty. Because b[0] is read for every group, it
             // must receive an item before the next call.
-            h = new Elrevia.Vcl.TList() ;
+            h = new Borland.Vcl.TList() ;
             Groups.Add( h ) ;
           }
 

@@ -8,8 +8,8 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 
-using Elrevia.Delphi;
-using Elrevia.Vcl;
+using Borland.Delphi;
+using Borland.Vcl;
 
 using LorlaRel.NDK;
 using LorlaRel.NDK.Units;
@@ -788,7 +788,7 @@ namespace LorlaRel.NDK
 		/// Returns a Variant boxed as object whose content depends on the field type.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[return: Elrevia.Vcl.Variant]
+		[return: Borland.Vcl.Variant]
 		public static object GisDefaultField(
 			DRAROVEL_FieldType _type
 		)
@@ -832,11 +832,11 @@ namespace LorlaRel.NDK
 			ref int     _sign
 		)
 		{
-			Elrevia.Vcl.TValueSign sign;
+			Borland.Vcl.TValueSign sign;
 			// The int sign is narrowed to sbyte before it becomes a TValueSign, because _sign is
 			// ref and the caller's value goes in as well as out. The cast is unchecked, so 255
 			// arrives as -1 and 256 arrives as 0.
-			sign = (Elrevia.Vcl.TValueSign)(sbyte)_sign;
+			sign = (Borland.Vcl.TValueSign)(sbyte)_sign;
 			GisDefs.GisDecodeLatitude(_val, ref _deg, ref _min, ref _sec, ref _frac, ref sign);
 			// Writes the sign back through an sbyte cast, so the caller always gets a value in
 			// -128..127, in practice the TValueSign value set by GisDefs.
@@ -855,8 +855,8 @@ namespace LorlaRel.NDK
 			[In] int    _prec
 		)
 		{
-			Elrevia.Vcl.TValueSign sign;
-			sign = (Elrevia.Vcl.TValueSign)(sbyte)_sign;
+			Borland.Vcl.TValueSign sign;
+			sign = (Borland.Vcl.TValueSign)(sbyte)_sign;
 			// Same sign round trip as the overload without a precision; _prec is passed to GisDefs
 			// unchanged.
 			GisDefs.GisDecodeLatitude(_val, ref _deg, ref _min, ref _sec, ref _frac, ref sign, _prec);
@@ -874,8 +874,8 @@ namespace LorlaRel.NDK
 			ref int     _sign
 		)
 		{
-			Elrevia.Vcl.TValueSign sign;
-			sign = (Elrevia.Vcl.TValueSign)(sbyte)_sign;
+			Borland.Vcl.TValueSign sign;
+			sign = (Borland.Vcl.TValueSign)(sbyte)_sign;
 			// Same sbyte narrowing of _sign as for latitude, in both directions.
 			GisDefs.GisDecodeLongitude(_val, ref _deg, ref _min, ref _sec, ref _frac, ref sign);
 			_sign = (sbyte)sign;
@@ -893,8 +893,8 @@ namespace LorlaRel.NDK
 			[In] int    _prec
 		)
 		{
-			Elrevia.Vcl.TValueSign sign;
-			sign = (Elrevia.Vcl.TValueSign)(sbyte)_sign;
+			Borland.Vcl.TValueSign sign;
+			sign = (Borland.Vcl.TValueSign)(sbyte)_sign;
 			// Same sign round trip as the longitude overload without a precision; _prec is passed
 			// through unchanged.
 			GisDefs.GisDecodeLongitude(_val, ref _deg, ref _min, ref _sec, ref _frac, ref sign, _prec);
@@ -966,7 +966,7 @@ namespace LorlaRel.NDK
 			double result;
 			// The int sign is narrowed to sbyte before it becomes a TValueSign, so 255 is treated
 			// as -1.
-			result = GisDefs.GisEncodeLatitude(_deg, _min, _sec, (Elrevia.Vcl.TValueSign)(sbyte)_sign);
+			result = GisDefs.GisEncodeLatitude(_deg, _min, _sec, (Borland.Vcl.TValueSign)(sbyte)_sign);
 			return result;
 		}
 
@@ -1033,7 +1033,7 @@ namespace LorlaRel.NDK
 		{
 			double result;
 			// Same sbyte narrowing of _sign as for latitude.
-			result = GisDefs.GisEncodeLongitude(_deg, _min, _sec, (Elrevia.Vcl.TValueSign)(sbyte)_sign);
+			result = GisDefs.GisEncodeLongitude(_deg, _min, _sec, (Borland.Vcl.TValueSign)(sbyte)_sign);
 			return result;
 		}
 
@@ -1157,7 +1157,7 @@ namespace LorlaRel.NDK
 			// _name, copied from the position after GisDefs.StringFirst(), so the leading
 			// character of _name is not part of the match.
 			className = Strings.ResourceStrings.ResolveString(642164) +
-			            Elrevia.Delphi.Units.System.CopyStringPart(_name, GisDefs.StringFirst() + 1, 255);
+			            Borland.Delphi.Units.System.CopyStringPart(_name, GisDefs.StringFirst() + 1, 255);
 			// A null _interface skips the walk and the method returns false.
 			instance = _interface;
 			if (instance != null)
@@ -1199,7 +1199,7 @@ namespace LorlaRel.NDK
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static DRAROVEL_Shape GisCreateShapeFromWKB(
-			[Elrevia.Vcl.Variant] object _wkb
+			[Borland.Vcl.Variant] object _wkb
 		)
 		{
 			DRAROVEL_Shape result;
@@ -1210,7 +1210,7 @@ namespace LorlaRel.NDK
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static DRAROVEL_Shape GisCreateShapeFromGDO(
-			[Elrevia.Vcl.Variant] object _gdo
+			[Borland.Vcl.Variant] object _gdo
 		)
 		{
 			DRAROVEL_Shape result;
@@ -1319,7 +1319,7 @@ namespace LorlaRel.NDK
 		)
 		{
 			System.Drawing.Color result;
-			result = GisDefs.ConvertColor((Elrevia.Vcl.TColor)16382457);
+			result = GisDefs.ConvertColor((Borland.Vcl.TColor)16382457);
 			return result;
 		}
 
@@ -1786,7 +1786,7 @@ namespace LorlaRel.NDK
 			byte result;
 			// Charset values pass through TFontCharset and back to byte, so any value outside
 			// 0..255 would be cut to its low byte by the outer cast.
-			result = (byte)GisParams.ParamFontCharset(_value, (Elrevia.Vcl.TFontCharset)_default);
+			result = (byte)GisParams.ParamFontCharset(_value, (Borland.Vcl.TFontCharset)_default);
 			return result;
 		}
 
@@ -1798,7 +1798,7 @@ namespace LorlaRel.NDK
 		{
 			string result;
 			// The byte is widened to TFontCharset for GisParams; no range check is done here.
-			result = GisParams.ConstructParamFontCharset((Elrevia.Vcl.TFontCharset)_value);
+			result = GisParams.ConstructParamFontCharset((Borland.Vcl.TFontCharset)_value);
 			return result;
 		}
 
@@ -2018,7 +2018,7 @@ namespace LorlaRel.NDK
 			System.Drawing.Color result;
 			// The reverse reinterpretation: 0xFFFFFFFF becomes int -1 before the TColor cast, so
 			// colors round-trip bit for bit with the other overload.
-			result = GisDefs.ConvertColor((Elrevia.Vcl.TColor)(int)_color);
+			result = GisDefs.ConvertColor((Borland.Vcl.TColor)(int)_color);
 			return result;
 		}
 

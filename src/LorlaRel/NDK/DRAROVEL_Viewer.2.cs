@@ -1,8 +1,8 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Elrevia.Delphi;
-using Elrevia.Vcl;
+using Borland.Delphi;
+using Borland.Vcl;
 namespace LorlaRel.NDK
 {
     /// <summary>
@@ -282,7 +282,7 @@ namespace LorlaRel.NDK
                 try {
                    // Any colour other than white fills the selection with that colour. White
                    // switches to the pattern fill, and if there is no pattern nothing is filled.
-                   if (SelectionColor != LorlaRel.NDK.Units.GisDefs.ConvertColor( Elrevia.Vcl.TColor.clWhite )
+                   if (SelectionColor != LorlaRel.NDK.Units.GisDefs.ConvertColor( Borland.Vcl.TColor.clWhite )
                      )
                      Canvas.FillSelection(SelectionColor);
                    else if ( SelectionPattern != null )
@@ -303,8 +303,8 @@ namespace LorlaRel.NDK
                      // panning. Example: org.X = 103.4 with a width of 8 gives 103.4 - 12*8 = 7.4,
                      // truncated to 7. Int truncates toward zero, so org.X = -13 gives -13 -
                      // (-1*8) = -5. Y uses rounding instead of truncation.
-                     shift.X = (int)( Elrevia.Delphi.Units.System.TruncToInt64( org.X - Elrevia.Delphi.Units.System.Int( org.X / cnv.X ) * cnv.X ) ) ;
-                     shift.Y = (int)(long)( Math.Round( org.Y - Elrevia.Delphi.Units.System.Int( org.Y / cnv.Y ) * cnv.Y ) );
+                     shift.X = (int)( Borland.Delphi.Units.System.TruncToInt64( org.X - Borland.Delphi.Units.System.Int( org.X / cnv.X ) * cnv.X ) ) ;
+                     shift.Y = (int)(long)( Math.Round( org.Y - Borland.Delphi.Units.System.Int( org.Y / cnv.Y ) * cnv.Y ) );
 
                      rect = LorlaRel.NDK.Units.GisDefs.ConvertRectEx( shift.X, shift.Y,
                                                 ClientWidth, ClientHeight
@@ -317,7 +317,7 @@ namespace LorlaRel.NDK
               } else if (Canvas.DrawSelectionEx()) {
                   ltr = LockTransparent(SelectionTransparency, 0);
                   try {
-                    if (SelectionColor != LorlaRel.NDK.Units.GisDefs.ConvertColor( Elrevia.Vcl.TColor.clWhite )
+                    if (SelectionColor != LorlaRel.NDK.Units.GisDefs.ConvertColor( Borland.Vcl.TColor.clWhite )
                       )
                       Canvas.FillSelection(SelectionColor);
                     else if ( SelectionPattern != null )
@@ -333,8 +333,8 @@ namespace LorlaRel.NDK
                                            VisibleExtent.YMax
                                        )
                         );
-                      shift.X = (int)( Elrevia.Delphi.Units.System.TruncToInt64( org.X - Elrevia.Delphi.Units.System.Int( org.X / cnv.X ) * cnv.X ) ) ;
-                      shift.Y = (int)(long)( Math.Round( org.Y - Elrevia.Delphi.Units.System.Int( org.Y / cnv.Y ) * cnv.Y ) );
+                      shift.X = (int)( Borland.Delphi.Units.System.TruncToInt64( org.X - Borland.Delphi.Units.System.Int( org.X / cnv.X ) * cnv.X ) ) ;
+                      shift.Y = (int)(long)( Math.Round( org.Y - Borland.Delphi.Units.System.Int( org.Y / cnv.Y ) * cnv.Y ) );
 
                       rect = LorlaRel.NDK.Units.GisDefs.ConvertRectEx( shift.X, shift.Y,
                                                  ClientWidth, ClientHeight
@@ -660,7 +660,7 @@ namespace LorlaRel.NDK
             try {
                 // printSize is the target size in pixels. Example: Left 10 and Right 210 give a
                 // width of 200.
-                printSize = Elrevia.Vcl.Units.Types.Point( _rect.Right - _rect.Left,
+                printSize = Borland.Vcl.Units.Types.Point( _rect.Right - _rect.Left,
                                              _rect.Bottom - _rect.Top
                                              );
                 VisibleExtent = _extent;
@@ -672,7 +672,7 @@ namespace LorlaRel.NDK
                 // Labels registered on screen must not block label placement on the target.
                 LabelsReg.Reset();
                 // printShift moves drawing to the rect's top-left corner on the target.
-                printShift = Elrevia.Vcl.Units.Types.Point(_rect.Left, _rect.Top);
+                printShift = Borland.Vcl.Units.Types.Point(_rect.Left, _rect.Top);
                 PaintClipped(this, _rect);
                 _scale = ScaleAsFloat;
             }
@@ -910,7 +910,7 @@ namespace LorlaRel.NDK
                             ;
               }
               try {
-                BusyPrepare( this, Elrevia.Vcl.Units.SysUtils.Format( LorlaRel.NDK.Units.GisResource.GIS_RS_BUSY_EXPORT, new object[] { LorlaRel.NDK.Units.GisDefs.GetFileName( _path ) } ) ) ;
+                BusyPrepare( this, Borland.Vcl.Units.SysUtils.Format( LorlaRel.NDK.Units.GisResource.GIS_RS_BUSY_EXPORT, new object[] { LorlaRel.NDK.Units.GisDefs.GetFileName( _path ) } ) ) ;
                 if ( BigImage != null )
                 {
                   // Busy progress from the file is forwarded to the viewer's busy event only

@@ -51,9 +51,9 @@ namespace LorlaRel.NDK
      ){
       bool rRet;
       Control hwndTmp;
-      Elrevia.Vcl.TRect rectanglePar;
-      Elrevia.Vcl.TRect rectangleChild;
-      Elrevia.Vcl.TRect rectangleOut;
+      Borland.Vcl.TRect rectanglePar;
+      Borland.Vcl.TRect rectangleChild;
+      Borland.Vcl.TRect rectangleOut;
 
 
       rRet = false;
@@ -61,10 +61,10 @@ namespace LorlaRel.NDK
       rectanglePar = GetWindowRect(Control.FromHandle(_hwnd));
       // Check if window is extended with any part, beyond of
       //  working screen area.
-      Elrevia.Vcl.Units.Types.UnionRect( out rectangleOut, rectanglePar, GetWorkingArea(_g) );
+      Borland.Vcl.Units.Types.UnionRect( out rectangleOut, rectanglePar, GetWorkingArea(_g) );
       // The union equals the working area only when the window lies wholly inside it. Any
       // difference means some part is off screen.
-      if ( !Elrevia.Vcl.Units.Types.EqualRect( rectangleOut, GetWorkingArea(_g) ) )
+      if ( !Borland.Vcl.Units.Types.EqualRect( rectangleOut, GetWorkingArea(_g) ) )
       {
         rRet = true;
       }
@@ -80,8 +80,8 @@ namespace LorlaRel.NDK
           {
             rectangleChild = GetWindowRect(hwndTmp);
             // Check if owned windows intersect with Owner rectangle
-            Elrevia.Vcl.Units.Types.IntersectRect( out rectangleOut, rectangleChild, rectanglePar );
-            if ( !Elrevia.Vcl.Units.Types.IsRectEmpty( rectangleOut ) )
+            Borland.Vcl.Units.Types.IntersectRect( out rectangleOut, rectangleChild, rectanglePar );
+            if ( !Borland.Vcl.Units.Types.IsRectEmpty( rectangleOut ) )
             {
               rRet = true;
               break;
@@ -99,13 +99,13 @@ namespace LorlaRel.NDK
     /// <summary>
     /// The window's bounds in screen coordinates (what Win32 GetWindowRect gives).
     /// </summary>
-    private static Elrevia.Vcl.TRect GetWindowRect(
+    private static Borland.Vcl.TRect GetWindowRect(
       Control _ctl
      ){
       System.Drawing.Rectangle r;
 
       r = (_ctl.Parent == null) ? _ctl.Bounds : _ctl.Parent.RectangleToScreen(_ctl.Bounds);
-      return Elrevia.Vcl.Units.Types.Rect(r.Left, r.Top, r.Right, r.Bottom);
+      return Borland.Vcl.Units.Types.Rect(r.Left, r.Top, r.Right, r.Bottom);
     }
 
     /// <summary>
@@ -128,10 +128,10 @@ namespace LorlaRel.NDK
     /// Rectangle.Right and Bottom are Left+Width and Top+Height, so the copied TRect keeps the same
     /// exclusive right and bottom edges.
     /// </summary>
-    private static Elrevia.Vcl.TRect GetWorkingArea(
+    private static Borland.Vcl.TRect GetWorkingArea(
       DRAROVEL_Viewer _g
      ){
-      Elrevia.Vcl.TRect rRet;
+      Borland.Vcl.TRect rRet;
       System.Drawing.Rectangle desktopArea;
 
       desktopArea = Screen.GetWorkingArea(_g);
@@ -151,7 +151,7 @@ namespace LorlaRel.NDK
       DRAROVEL_Viewer _g
      ){
       bool rRet;
-      Elrevia.Vcl.tagMSG msg;
+      Borland.Vcl.tagMSG msg;
 
 
       rRet = false;
@@ -198,7 +198,7 @@ namespace LorlaRel.NDK
         // Canvas resolves through Device, so Device is switched to DeviceOld for the copy and
         // restored straight after.
         _g.Device = _g.DeviceOld;
-        _g.Canvas.CopyRect(Elrevia.Vcl.Units.Types.Rect(rect.Left, rect.Top, rect.Right, rect.Bottom), _g.GhostCanvas, Elrevia.Vcl.Units.Types.Rect(rect.Left, rect.Top, rect.Right, rect.Bottom), false);
+        _g.Canvas.CopyRect(Borland.Vcl.Units.Types.Rect(rect.Left, rect.Top, rect.Right, rect.Bottom), _g.GhostCanvas, Borland.Vcl.Units.Types.Rect(rect.Left, rect.Top, rect.Right, rect.Bottom), false);
         _g.Device = device;
       }
     }
@@ -225,7 +225,7 @@ namespace LorlaRel.NDK
       if (_rs.Index > w)  _rs.Index  = (int)Math.Round(_rs.Index  * _rs.Opacity);
       if (_rs.Count > h)  _rs.Count  = (int)Math.Round(_rs.Count  * _rs.Opacity);
 
-      i = (int) Elrevia.Delphi.Units.System.TruncToInt64( 1.0*w / _rs.Index );
+      i = (int) Borland.Delphi.Units.System.TruncToInt64( 1.0*w / _rs.Index );
       mod = Math.Abs( w - i * _rs.Index );
       // A short last tile under 300 px is avoided by using i+1 even tiles. Example: w=1000 and
       // Index=450 give i=2 and mod=100, so Index=max(300, round(1000/3+1))=334, and 3 tiles cover
@@ -234,7 +234,7 @@ namespace LorlaRel.NDK
         if (mod < 300)
           _rs.Index  = Math.Max( 300, (int) Math.Round( 1.0*w / (i+1) + 1 ) );
 
-      i = (int) Elrevia.Delphi.Units.System.TruncToInt64( 1.0*h / _rs.Count );
+      i = (int) Borland.Delphi.Units.System.TruncToInt64( 1.0*h / _rs.Count );
       mod = Math.Abs( h - i * _rs.Count );
       if (mod > 0)
         if (mod < 300)
@@ -259,7 +259,7 @@ namespace LorlaRel.NDK
       UInt32 size = 0;
       UInt32 size1 = 0;
 
-      Elrevia.Vcl.Units.Graphics.GetDIBSizes( (IntPtr)_g.GhostCanvas.GetHBitmap(), ref size, ref size1 ) ;
+      Borland.Vcl.Units.Graphics.GetDIBSizes( (IntPtr)_g.GhostCanvas.GetHBitmap(), ref size, ref size1 ) ;
       // size is the header size reported by GetDIBSizes and size1 the pixel-data size. info holds
       // the header and is freed in the outer finally.
       info = System.Runtime.InteropServices.Marshal.AllocHGlobal( (int)size );
@@ -282,7 +282,7 @@ namespace LorlaRel.NDK
 
       try
       {
-        Elrevia.Vcl.Units.Graphics.GetDIB( (IntPtr)_g.GhostCanvas.GetHBitmap(), IntPtr.Zero, info, ref bitsRet) ;
+        Borland.Vcl.Units.Graphics.GetDIB( (IntPtr)_g.GhostCanvas.GetHBitmap(), IntPtr.Zero, info, ref bitsRet) ;
         // The print clip is reset in finally, so a failed StretchDIBits does not leave it set.
         _g.ActiveDeviceCanvas.SetPrintGhostClip();
         try
@@ -371,9 +371,9 @@ namespace LorlaRel.NDK
             layer.Dormant();
           }
         }
-        else if ((Elrevia.Delphi.Units.System.CompareStrings(
-                    DRAROVEL_BaseObject.ClassName(Elrevia.Delphi.Units.System.GetObjectClassInfo(layer) as DRAROVEL_LayerAbstract.LayerAbstractClassInfo)
-                    , DRAROVEL_BaseObject.ClassName(Elrevia.Delphi.Units.System.GetObjectClassInfo(_layer) as DRAROVEL_LayerAbstract.LayerAbstractClassInfo)
+        else if ((Borland.Delphi.Units.System.CompareStrings(
+                    DRAROVEL_BaseObject.ClassName(Borland.Delphi.Units.System.GetObjectClassInfo(layer) as DRAROVEL_LayerAbstract.LayerAbstractClassInfo)
+                    , DRAROVEL_BaseObject.ClassName(Borland.Delphi.Units.System.GetObjectClassInfo(_layer) as DRAROVEL_LayerAbstract.LayerAbstractClassInfo)
                  ) == 0))
         {
           layer.Dormant();
@@ -410,7 +410,7 @@ namespace LorlaRel.NDK
 
     private static void DrawCenteredText(
       DRAROVEL_Viewer _g,
-      Elrevia.Vcl.TRect _rect,
+      Borland.Vcl.TRect _rect,
       string _text
      ){
       int x, y;
@@ -463,7 +463,7 @@ namespace LorlaRel.NDK
      ){
       // CompareText is case-insensitive, so "Roads" matches "ROADS".
       return
-        Elrevia.Vcl.Units.SysUtils.CompareText( _viewer.Text, _value ) == 0;
+        Borland.Vcl.Units.SysUtils.CompareText( _viewer.Text, _value ) == 0;
     }
 
     private static bool ExtentNameMatches(
@@ -471,7 +471,7 @@ namespace LorlaRel.NDK
       string _value
      ){
       return
-        Elrevia.Vcl.Units.SysUtils.CompareText( _viewer.Text, _value ) == 0;
+        Borland.Vcl.Units.SysUtils.CompareText( _viewer.Text, _value ) == 0;
     }
 
     /// <summary>
@@ -585,7 +585,7 @@ namespace LorlaRel.NDK
       string _value
      ){
       return
-        Elrevia.Vcl.Units.SysUtils.CompareText( _viewer.Text, _value ) == 0;
+        Borland.Vcl.Units.SysUtils.CompareText( _viewer.Text, _value ) == 0;
     }
 
     /// <summary>

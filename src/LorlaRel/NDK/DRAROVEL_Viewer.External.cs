@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
-using Elrevia.Vcl;
+using Borland.Vcl;
 
 using App.TextValues;
 using LorlaRel.NDK.Units;
@@ -108,7 +108,7 @@ namespace LorlaRel.NDK
 
 			try
 			{				
-				BusyPrepare(this, Elrevia.Vcl.Units.SysUtils.Format(
+				BusyPrepare(this, Borland.Vcl.Units.SysUtils.Format(
 					GisResource.GIS_RS_BUSY_EXPORT,
 					new Object[]{GisDefs.GetFileName(_path)}));
 				
@@ -302,7 +302,7 @@ namespace LorlaRel.NDK
 			int i;
 			DRAROVEL_IniProject ini,  // local project.ini
 				ptemp;   // current project.ini
-			Elrevia.Vcl.TStringList lst;
+			Borland.Vcl.TStringList lst;
 			bool ok;
 			DRAROVEL_LayerAbstract lay;
 
@@ -316,7 +316,7 @@ namespace LorlaRel.NDK
 					try
 					{
 						// obtain strings from old project
-						lst = new Elrevia.Vcl.TStringList();
+						lst = new Borland.Vcl.TStringList();
 						try
 						{
 							// Strings from the current project are copied first, so entries that
@@ -328,7 +328,7 @@ namespace LorlaRel.NDK
 						finally
 						{
 							{
-								Object TmpObj = lst; GisDefs.FreeObject(ref TmpObj); lst = TmpObj as Elrevia.Vcl.TStringList;
+								Object TmpObj = lst; GisDefs.FreeObject(ref TmpObj); lst = TmpObj as Borland.Vcl.TStringList;
 							}
 						}
 
@@ -424,7 +424,7 @@ namespace LorlaRel.NDK
 			int i;
 			DRAROVEL_IniProject ini,  // Local Project.INI
 				ptemp;   // Active Project.ini
-			Elrevia.Vcl.TStringList lst;
+			Borland.Vcl.TStringList lst;
 			DRAROVEL_LayerAbstract lay;
 		   
 			iUponSave++;
@@ -435,7 +435,7 @@ namespace LorlaRel.NDK
 				ini = _ini_file;
 
 				// Obtain strings from Old Project
-				lst = new Elrevia.Vcl.TStringList();
+				lst = new Borland.Vcl.TStringList();
 				try
 				{
 					if (ProjectFile != null)
@@ -445,7 +445,7 @@ namespace LorlaRel.NDK
 				finally
 				{
 					{
-						Object TmpObj = lst; GisDefs.FreeObject(ref TmpObj); lst = TmpObj as Elrevia.Vcl.TStringList;
+						Object TmpObj = lst; GisDefs.FreeObject(ref TmpObj); lst = TmpObj as Borland.Vcl.TStringList;
 					}
 				}
 
@@ -770,7 +770,7 @@ namespace LorlaRel.NDK
 				if(IsEmpty || FullPaint)
 					Canvas.InvalidateRect(Handle, true);
 				else
-					Canvas.InvalidateRect(Handle, Elrevia.Vcl.Units.Types.Rect(rct.Left - 50, rct.Top - 50,
+					Canvas.InvalidateRect(Handle, Borland.Vcl.Units.Types.Rect(rct.Left - 50, rct.Top - 50,
 						rct.Right + 50, rct.Bottom + 50), true);
 			}
 
@@ -972,10 +972,10 @@ namespace LorlaRel.NDK
 			{
 				// TruncToInt64 truncates toward zero before the cast to int. For example, XMin
 				// 100, viewport 0, scale 2 and x=110 give 20 plus the origin shifts.
-				result.X = (int)(Elrevia.Delphi.Units.System.TruncToInt64(
+				result.X = (int)(Borland.Delphi.Units.System.TruncToInt64(
 					(_ptg.X - currentExtent.XMin - CurrentViewport.X) *
 					ZoomScale) + screenOrigin.X + printShift.X);
-				result.Y = (int)(Elrevia.Delphi.Units.System.TruncToInt64(
+				result.Y = (int)(Borland.Delphi.Units.System.TruncToInt64(
 					(currentExtent.YMax - _ptg.Y - CurrentViewport.Y) *
 					ZoomScale) + screenOrigin.Y + printShift.Y);
 			}

@@ -8,9 +8,9 @@ namespace LorlaRel.NDK {
 			DefaultTitle = Strings.ResourceStrings.ResolveString(31576);
 			Device = global::LorlaRel.NDK.DRAROVEL_Device.gisDeviceWindow;
 			SavedDevice = global::LorlaRel.NDK.DRAROVEL_Device.gisDeviceUnknown;
-			lstSubscribers = new Elrevia.Vcl.TInterfaceList();
+			lstSubscribers = new Borland.Vcl.TInterfaceList();
 			GhostPaintCount = 0;
-			BusyStates = new Elrevia.Vcl.TStringList();
+			BusyStates = new Borland.Vcl.TStringList();
 			Hierarchy3 = new DRAROVEL_HierarchyManager();
 			Hierarchy3.Viewer = this;
 			MultiUserModeValue = global::LorlaRel.NDK.DRAROVEL_MultiUser.gisDefault;
@@ -23,7 +23,7 @@ namespace LorlaRel.NDK {
 			DeferredState.CachedPaintState = false;
 			MinimumPaintActive = false;
 			CurrentDrawMode = global::LorlaRel.NDK.DRAROVEL_DrawMode.gisDrawAll;
-			itemList = new Elrevia.Vcl.TObjectList(false);
+			itemList = new Borland.Vcl.TObjectList(false);
 			LabelsReg = new DRAROVEL_LabelsArea(this);
 			BigImage = null;
 			Editor2 = new DRAROVEL_Editor(this);
@@ -37,7 +37,7 @@ namespace LorlaRel.NDK {
 			IsFrozen = false;
 			BackColorValue = System.Drawing.Color.White;
 			// int.MaxValue marks that no colour has been saved yet. Close tests for it.
-			oldColor = (Elrevia.Vcl.TColor)int.MaxValue;
+			oldColor = (Borland.Vcl.TColor)int.MaxValue;
 			RotationAngle = 0d;
 			CodePage = 0;
 			OutCodePage = 0;
@@ -79,14 +79,14 @@ namespace LorlaRel.NDK {
 
 				oObj = lstSubscribers;
 				GisDefs.FreeObject(ref oObj);
-				lstSubscribers = oObj as Elrevia.Vcl.TInterfaceList;
+				lstSubscribers = oObj as Borland.Vcl.TInterfaceList;
 			}
 
 			this.Close();
 
 			oObj = BusyStates;
 			GisDefs.FreeObject(ref oObj);
-			BusyStates = oObj as Elrevia.Vcl.TStringList;
+			BusyStates = oObj as Borland.Vcl.TStringList;
 
 			oObj = Hierarchy3;
 			GisDefs.FreeObject(ref oObj);
@@ -132,13 +132,13 @@ namespace LorlaRel.NDK {
 				// itemList does not own its items, so each one is freed here, last to first,
 				// before the list itself.
 				for (i = itemList.Count - 1; i >= 0; i--) {
-					Elrevia.Delphi.TObjectHelper.Free(itemList[i]);
+					Borland.Delphi.TObjectHelper.Free(itemList[i]);
 				}
 			}
 
 			oObj = itemList;
 			GisDefs.FreeObject(ref oObj);
-			itemList = oObj as Elrevia.Vcl.TObjectList;
+			itemList = oObj as Borland.Vcl.TObjectList;
 
 			oObj = LabelsReg;
 			GisDefs.FreeObject(ref oObj);
@@ -341,10 +341,10 @@ namespace LorlaRel.NDK {
 			if(GisDefs.IsStringEmpty(_text)) {
 				BusyStates.AddObject(GisResource.GIS_RS_BUSY_DEFAULT, 0);
 			}
-			else if(Elrevia.Delphi.Units.System.CompareStrings(_text, @"[LockBounds") == 0) {
+			else if(Borland.Delphi.Units.System.CompareStrings(_text, @"[LockBounds") == 0) {
 				BusyStates.AddObject("", 1);
 			}
-			else if(Elrevia.Delphi.Units.System.CompareStrings(_text, @"[DontPaint") == 0) {
+			else if(Borland.Delphi.Units.System.CompareStrings(_text, @"[DontPaint") == 0) {
 				BusyStates.AddObject("", 2);
 			}
 			else {
@@ -419,7 +419,7 @@ namespace LorlaRel.NDK {
 			try {
 				// Unlike OpenEx, an empty path here returns without closing the current project.
 				if(GisDefs.IsStringEmpty(_path)) {
-					Elrevia.Delphi.Units.System.ExceptionObject = null;
+					Borland.Delphi.Units.System.ExceptionObject = null;
 					return;
 				}	// if path empty then leave
 				global::LorlaRel.NDK.DRAROVEL_ImportProject ip = new global::LorlaRel.NDK.DRAROVEL_ImportProject(this);
@@ -429,7 +429,7 @@ namespace LorlaRel.NDK {
 						// it.
 						OpenEx(null, @"", _strict);
 						ip.Import(_path);
-						Elrevia.Delphi.Units.System.ExceptionObject = null;
+						Borland.Delphi.Units.System.ExceptionObject = null;
 						return;
 					}	// if GIS ImportProject support then import project and leave
 				}
@@ -439,7 +439,7 @@ namespace LorlaRel.NDK {
 					ip = oTmp as global::LorlaRel.NDK.DRAROVEL_ImportProject;
 				}
 				// Extension match is case-insensitive. Anything else opens as a single layer.
-				if(Elrevia.Vcl.Units.SysUtils.CompareText(GisDefs.GetFileExt(_path), @".ttkproj") == 0) {
+				if(Borland.Vcl.Units.SysUtils.CompareText(GisDefs.GetFileExt(_path), @".ttkproj") == 0) {
 					OpenEx(new DRAROVEL_IniProject(null, _path), _path, _strict);
 				}
 				else {
@@ -477,7 +477,7 @@ namespace LorlaRel.NDK {
 				oldColor = GisDefs.ConvertColor(this.BackColor);
 
 				if(GisDefs.IsStringEmpty(_path)) {
-					Elrevia.Delphi.Units.System.ExceptionObject = null;
+					Borland.Delphi.Units.System.ExceptionObject = null;
 					return;
 				}	// if path empty then leave
 
@@ -491,7 +491,7 @@ namespace LorlaRel.NDK {
 				if(_iniFile != null) {
 					activeIniProject = _iniFile;
 
-					BusyPrepare(this, Elrevia.Vcl.Units.SysUtils.Format(GisResource.GIS_RS_BUSY_OPEN,
+					BusyPrepare(this, Borland.Vcl.Units.SysUtils.Format(GisResource.GIS_RS_BUSY_OPEN,
 													new object[] { GisDefs.GetFileNameNoExt(_path) }));
 					busy = true;
 					BusyShake(this, 1, 100, ref state);
@@ -512,7 +512,7 @@ namespace LorlaRel.NDK {
 									try {
 										Add(layer);
 									} catch(global::System.Exception _ex) {
-										Elrevia.Delphi.Units.System.ExceptionObject = _ex;
+										Borland.Delphi.Units.System.ExceptionObject = _ex;
 										global::System.Exception e;
 										e = _ex;
 										{
@@ -524,14 +524,14 @@ namespace LorlaRel.NDK {
 										// message is collected and raised once from the finally
 										// block, after the other layers are loaded.
 										pth = pth + @"\n" + e.Message;
-										Elrevia.Delphi.Units.System.ExceptionObject = null;
+										Borland.Delphi.Units.System.ExceptionObject = null;
 										continue;
 									}
 									layer_dir = layer.ConfigName;
 									layer.ConfigName = GisDefs.GetPathAbsolute(pth_layer_dir, activeIniProject.get_PrjLayerConfig(i));
 									// The layer config is reread only when the project names a
 									// different config from the one the layer already loaded.
-									if(Elrevia.Delphi.Units.System.CompareStrings(layer.ConfigName, layer_dir) != 0) {
+									if(Borland.Delphi.Units.System.CompareStrings(layer.ConfigName, layer_dir) != 0) {
 										layer.ReadConfig();
 									}
 								}
@@ -574,7 +574,7 @@ namespace LorlaRel.NDK {
 							FullExtent();
 						}
 						catch(global::System.Exception _ex) {
-							Elrevia.Delphi.Units.System.ExceptionObject = _ex;
+							Borland.Delphi.Units.System.ExceptionObject = _ex;
 							object oTmp = layer;
 							GisDefs.FreeObject(ref oTmp);
 							layer = oTmp as global::LorlaRel.NDK.DRAROVEL_LayerAbstract;
@@ -615,7 +615,7 @@ namespace LorlaRel.NDK {
 			}
 
 			// restore previous custom color if any set
-			if(this.oldColor != (Elrevia.Vcl.TColor)int.MaxValue) {
+			if(this.oldColor != (Borland.Vcl.TColor)int.MaxValue) {
 				this.BackColor = GisDefs.ConvertColor(this.oldColor);
 			}
 

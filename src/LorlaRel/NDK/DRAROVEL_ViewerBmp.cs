@@ -9,7 +9,7 @@ namespace LorlaRel.NDK
 	/// <summary>
 	/// Viewer that draws off screen into a bitmap of its own (Bitmap), e.g. for symbol previews.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisViewerBmp")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisViewerBmp")]
 	public class DRAROVEL_ViewerBmp : DRAROVEL_Viewer
 	{
 		static DRAROVEL_ViewerBmp()

@@ -10,7 +10,7 @@ namespace LorlaRel.NDK
 	/// Viewer shown in a window: it paints the map whenever the window is painted and repaints it
 	/// when resized. The left mouse button works by Mode.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisViewerWnd")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisViewerWnd")]
 	public class DRAROVEL_ViewerWnd : DRAROVEL_Viewer
 	{
 		internal bool autoCenter;

@@ -1,10 +1,10 @@
 using System;
-using Elrevia.Delphi;
-using Elrevia.Vcl;
+using Borland.Delphi;
+using Borland.Vcl;
 using System.Windows.Forms;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using Bv = Elrevia.Vcl;
+using Bv = Borland.Vcl;
 using ItemStacks;
 namespace LorlaRel.NDK
 {

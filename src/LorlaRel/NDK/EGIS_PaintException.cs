@@ -1,5 +1,5 @@
 using System;
-using Elrevia.Delphi;
+using Borland.Delphi;
 
 namespace LorlaRel.NDK
 {

@@ -5,7 +5,7 @@ namespace LorlaRel.NDK
 	/// <summary>
 	/// Raised by TZCompressionStream for a Read and for any Seek other than a position query.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisZLibNet")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisZLibNet")]
 	public class EZCompressionError : LorlaRel.NDK.EZLibError
 	{
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

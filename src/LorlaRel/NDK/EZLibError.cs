@@ -7,7 +7,7 @@ namespace LorlaRel.NDK
 	/// <summary>
 	/// Base of the errors raised by the zlib streams (TZCompressionStream, TZDecompressionStream).
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisZLibNet")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisZLibNet")]
 	public class EZLibError : Exception
 	{
 		public EZLibError()
@@ -23,7 +23,7 @@ namespace LorlaRel.NDK
 		}
 
 		[ComVisible(false), CLSCompliant(false)]
-		public class LibErrorMetaclass : Elrevia.Delphi.ComponentClassType
+		public class LibErrorMetaclass : Borland.Delphi.ComponentClassType
 		{
 			public static LibErrorMetaclass Instance;
 
@@ -48,7 +48,7 @@ namespace LorlaRel.NDK
 	/// Raised by TZDecompressionStream for a Write, for a Seek it cannot do and for compressed
 	/// data that does not decode.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisZLibNet")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisZLibNet")]
 	public class EZDecompressionError : EZLibError
 	{
 		public EZDecompressionError()

@@ -239,7 +239,7 @@ namespace LorlaRel.NDK
       /// <inheritdoc/>
       [MethodImpl( MethodImplOptions.NoInlining )]
       public override void sqlConnect(
-        [In] Elrevia.Vcl.TStrings _sqlParameters
+        [In] Borland.Vcl.TStrings _sqlParameters
       )
       {
         string resAdoName ;
@@ -544,7 +544,7 @@ namespace LorlaRel.NDK
           // When not ready, the result is an Unassigned variant instead of null, matching what a
           // failed read yields.
           if ( IsReady() == false ) {
-            res = Elrevia.Vcl.Units.Variants.Unassigned() ;
+            res = Borland.Vcl.Units.Variants.Unassigned() ;
             return res;
           }
 
@@ -555,7 +555,7 @@ namespace LorlaRel.NDK
         }
         catch( Exception )
         {
-          res = Elrevia.Vcl.Units.Variants.Unassigned() ;
+          res = Borland.Vcl.Units.Variants.Unassigned() ;
         }
 
         return res ;
@@ -574,7 +574,7 @@ namespace LorlaRel.NDK
 
         try {
           if ( IsReady() == false ) {
-            res = Elrevia.Vcl.Units.Variants.Unassigned() ;
+            res = Borland.Vcl.Units.Variants.Unassigned() ;
             return res ;
           }
 
@@ -584,7 +584,7 @@ namespace LorlaRel.NDK
         }
         catch( Exception )
         {
-          res = Elrevia.Vcl.Units.Variants.Unassigned() ;
+          res = Borland.Vcl.Units.Variants.Unassigned() ;
         }
 
         return res ;
@@ -598,7 +598,7 @@ namespace LorlaRel.NDK
         [In] String _name
       )
       {
-        return Elrevia.Vcl.Units.Variants.Null() ;
+        return Borland.Vcl.Units.Variants.Null() ;
       }
 
       /// <inheritdoc/>
@@ -630,14 +630,14 @@ namespace LorlaRel.NDK
         switch( GisDefs.GetVariantType(_val) ) {
           case DRAROVEL_VariantType.gisVarNothing:
             // An empty value is passed as Unassigned so that the helper receives no value.
-            GisDbAdoNet.SqlUpdateSetParamValue( DbHandle, _name, Elrevia.Vcl.Units.Variants.Unassigned()) ;
+            GisDbAdoNet.SqlUpdateSetParamValue( DbHandle, _name, Borland.Vcl.Units.Variants.Unassigned()) ;
             break ;
           default:
             // Signed and unsigned bytes (which GetVariantType reports as integers) are widened
             // with VarAsType to variant type code 8 before being passed on; every other type goes
             // through unchanged.
             if( ( _val is SByte ) || ( _val is Byte ) )
-              GisDbAdoNet.SqlUpdateSetParamValue( DbHandle, _name, Elrevia.Vcl.Units.Variants.VarAsType(_val, 8)) ;
+              GisDbAdoNet.SqlUpdateSetParamValue( DbHandle, _name, Borland.Vcl.Units.Variants.VarAsType(_val, 8)) ;
             else
               GisDbAdoNet.SqlUpdateSetParamValue( DbHandle, _name, _val) ;
             break ;
@@ -738,7 +738,7 @@ namespace LorlaRel.NDK
         {
           // On failure the uid is reported as -1 held as a signed byte, which callers can tell
           // apart from a real uid.
-          res = Elrevia.Vcl.VariantHelper.op_Implicit( (SByte)(-1) ) ;
+          res = Borland.Vcl.VariantHelper.op_Implicit( (SByte)(-1) ) ;
         }
 
         return res ;
@@ -764,7 +764,7 @@ namespace LorlaRel.NDK
         }
         catch( Exception )
         {
-          res = Elrevia.Vcl.VariantHelper.op_Implicit( (SByte)(-1) ) ;
+          res = Borland.Vcl.VariantHelper.op_Implicit( (SByte)(-1) ) ;
         }
 
         return res ;
@@ -778,7 +778,7 @@ namespace LorlaRel.NDK
         [In] Int32   _cursor
       )
       {
-        return Elrevia.Vcl.Units.Variants.Null() ;
+        return Borland.Vcl.Units.Variants.Null() ;
       }
 
       /// <inheritdoc/>
@@ -788,7 +788,7 @@ namespace LorlaRel.NDK
         [In] Int32   _cursor
       )
       {
-        return Elrevia.Vcl.Units.Variants.Null() ;
+        return Borland.Vcl.Units.Variants.Null() ;
       }
 
       /// <inheritdoc/>
@@ -798,7 +798,7 @@ namespace LorlaRel.NDK
         [In] Int32   _cursor
       )
       {
-        return Elrevia.Vcl.Units.Variants.Null() ;
+        return Borland.Vcl.Units.Variants.Null() ;
       }
 
       /// <inheritdoc/>
@@ -810,12 +810,12 @@ namespace LorlaRel.NDK
         [In][Optional][DefaultParameterValue(false)] Boolean _forceValue
       )
       {
-        return Elrevia.Vcl.Units.Variants.Null() ;
+        return Borland.Vcl.Units.Variants.Null() ;
       }
 
       /// <inheritdoc/>
       [MethodImpl( MethodImplOptions.NoInlining )]
-      public override Elrevia.Vcl.TStream  sqlQueryGetBlob(
+      public override Borland.Vcl.TStream  sqlQueryGetBlob(
         [In] Int32   _cursor,
         [In] String  _name
       )
@@ -870,7 +870,7 @@ namespace LorlaRel.NDK
         [In] Int32                         _id,
         [In] String                        _name,
         [In] Object                        _data,
-        [In][Optional][DefaultParameterValue(null)] Elrevia.Vcl.TMemoryStream _blob
+        [In][Optional][DefaultParameterValue(null)] Borland.Vcl.TMemoryStream _blob
       )
       {
       }
@@ -938,7 +938,7 @@ namespace LorlaRel.NDK
 
       /// <inheritdoc/>
       [MethodImpl( MethodImplOptions.NoInlining )]
-      public override Elrevia.Vcl.TStringList sqlGetParams  (
+      public override Borland.Vcl.TStringList sqlGetParams  (
         [In] Int32  _idx
       )
       {

@@ -7,7 +7,7 @@ namespace LorlaRel.NDK
 	#region DRAROVEL_CSUnitsList
 
 	
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsBase")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsBase")]
 	public class DRAROVEL_CSUnitsList : DRAROVEL_CSAbstractList
 	{
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -448,7 +448,7 @@ namespace LorlaRel.NDK
 	#region DRAROVEL_CSUnits
 
 	
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsBase")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsBase")]
 	public class DRAROVEL_CSUnits : DRAROVEL_CSAbstract
 	{
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -509,11 +509,11 @@ namespace LorlaRel.NDK
 
 			// An empty format or an areal unit uses the bare symbol; otherwise the symbol is put
 			// into _format, for example a superscript-2 wrapper for areas.
-			if (Elrevia.Delphi.Units.System.CompareStrings(_format, "" ) == 0  || u.UnitsType == DRAROVEL_CSUnitsType.gisCSUnitsTypeAreal) {
+			if (Borland.Delphi.Units.System.CompareStrings(_format, "" ) == 0  || u.UnitsType == DRAROVEL_CSUnitsType.gisCSUnitsTypeAreal) {
 				__symbol = u.Symbol;
 			}
 			else {
-				__symbol = Elrevia.Vcl.Units.SysUtils.Format(_format, new System.Object[] { u.Symbol});
+				__symbol = Borland.Vcl.Units.SysUtils.Format(_format, new System.Object[] { u.Symbol});
 			}
 
 			// The format is chosen by size, with thresholds at 1000, 100, 1, 0.01 and 0.0001. Zero
@@ -521,33 +521,33 @@ namespace LorlaRel.NDK
 			if (_prec) {
 				if (_val >= 1000.0) {
 					__format = Strings.ResourceStrings.ResolveString(48650);
-					dtv = Elrevia.Vcl.Units.SysUtils.Format(__format, new System.Object[] { _val, __symbol});
+					dtv = Borland.Vcl.Units.SysUtils.Format(__format, new System.Object[] { _val, __symbol});
 
 				}
 				else if (_val >= 100.0) {
 					__format = Strings.ResourceStrings.ResolveString(48668);
-					dtv = Elrevia.Vcl.Units.SysUtils.Format(__format, new System.Object[] { _val, __symbol});
+					dtv = Borland.Vcl.Units.SysUtils.Format(__format, new System.Object[] { _val, __symbol});
 				}
 				else if (_val >= 1.0) {
 					__format = Strings.ResourceStrings.ResolveString(48686);
-					dtv = Elrevia.Vcl.Units.SysUtils.Format(__format, new System.Object[] { _val, __symbol});
+					dtv = Borland.Vcl.Units.SysUtils.Format(__format, new System.Object[] { _val, __symbol});
 				}
 				else if (_val >= 0.01) {
 					__format = Strings.ResourceStrings.ResolveString(48704);
-					dtv = Elrevia.Vcl.Units.SysUtils.Format(__format, new System.Object[] { _val, __symbol});
+					dtv = Borland.Vcl.Units.SysUtils.Format(__format, new System.Object[] { _val, __symbol});
 				}
 				else if (_val >= 0.0001) {
 					__format = Strings.ResourceStrings.ResolveString(48722);
-					dtv = Elrevia.Vcl.Units.SysUtils.Format(__format, new System.Object[] { _val, __symbol});
+					dtv = Borland.Vcl.Units.SysUtils.Format(__format, new System.Object[] { _val, __symbol});
 				}
 				else {
 					__format = Strings.ResourceStrings.ResolveString(48740);
-					dtv = Elrevia.Vcl.Units.SysUtils.Format(__format, new System.Object[] { _val, __symbol});
+					dtv = Borland.Vcl.Units.SysUtils.Format(__format, new System.Object[] { _val, __symbol});
 				}
 			}
 			else {
 				__format = Strings.ResourceStrings.ResolveString(48758);
-				dtv = Elrevia.Vcl.Units.SysUtils.Format(__format, new System.Object[] { _val, __symbol});
+				dtv = Borland.Vcl.Units.SysUtils.Format(__format, new System.Object[] { _val, __symbol});
 			}
 			
 			return dtv;
@@ -596,8 +596,8 @@ namespace LorlaRel.NDK
 			// Without a symbol, the symbol is made from the WKT with every occurrence of one
 			// resource string replaced by another.
 			if (LorlaRel.NDK.Units.GisDefs.IsStringEmpty(_symbol)) {
-				SymbolText = Elrevia.Vcl.Units.SysUtils.StringReplace(
-					_wkt, Strings.ResourceStrings.ResolveString(48772), Strings.ResourceStrings.ResolveString(48778), Elrevia.Vcl.TReplaceFlags.rfReplaceAll);
+				SymbolText = Borland.Vcl.Units.SysUtils.StringReplace(
+					_wkt, Strings.ResourceStrings.ResolveString(48772), Strings.ResourceStrings.ResolveString(48778), Borland.Vcl.TReplaceFlags.rfReplaceAll);
 			}
 			else {
 				SymbolText = _symbol;
@@ -830,11 +830,11 @@ namespace LorlaRel.NDK
 			// Angles pick no subunit; the value is shown in this unit with its own symbol.
 			if (_prec )
             {
-				result = Elrevia.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(48784), new System.Object[] { _value, Symbol});
+				result = Borland.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(48784), new System.Object[] { _value, Symbol});
 			}
 			else
             {
-				result = Elrevia.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(48802), new System.Object[] { _value, Symbol});
+				result = Borland.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(48802), new System.Object[] { _value, Symbol});
 			}
 
 			return result;

@@ -11,14 +11,14 @@ namespace LorlaRel.NDK
 			/// Marker colour: a table entry equal to this is drawn with a clear brush instead of a
 			/// solid fill.
 			/// </summary>
-			private const Elrevia.Vcl.TColor ClearColor = (Elrevia.Vcl.TColor)67606;
+			private const Borland.Vcl.TColor ClearColor = (Borland.Vcl.TColor)67606;
 
-			public static Elrevia.Vcl.TColor[] ChartColorTable ;
+			public static Borland.Vcl.TColor[] ChartColorTable ;
 	/// <summary>
 	/// Indexed by value position minus 2. At most positions 2 to 10 are charted, so the table must
 	/// keep at least nine colours.
 	/// </summary>
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]static GisChart(){ChartColorTable= new Elrevia.Vcl.TColor []{(Elrevia.Vcl.TColor)((ulong)0xff), (Elrevia.Vcl.TColor)((ulong)0xff00), (Elrevia.Vcl.TColor)((ulong)0xff0000), (Elrevia.Vcl.TColor)((ulong)0xff00ff), (Elrevia.Vcl.TColor)((ulong)0xffff00), (Elrevia.Vcl.TColor)((ulong)0x8000), (Elrevia.Vcl.TColor)((ulong)0xffffff), (Elrevia.Vcl.TColor)((ulong)0x0), ClearColor};
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]static GisChart(){ChartColorTable= new Borland.Vcl.TColor []{(Borland.Vcl.TColor)((ulong)0xff), (Borland.Vcl.TColor)((ulong)0xff00), (Borland.Vcl.TColor)((ulong)0xff0000), (Borland.Vcl.TColor)((ulong)0xff00ff), (Borland.Vcl.TColor)((ulong)0xffff00), (Borland.Vcl.TColor)((ulong)0x8000), (Borland.Vcl.TColor)((ulong)0xffffff), (Borland.Vcl.TColor)((ulong)0x0), ClearColor};
 InitializeCharts();}
 			/// <summary>
 			/// Draws the slice for Coefficients[index] as its share of the positive total held in
@@ -26,7 +26,7 @@ InitializeCharts();}
 			/// </summary>
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]internal static void DrawPieSlice([System.Runtime.InteropServices.In]ref GdiDrawModels.GdiDrawState state,[System.Runtime.InteropServices.In]int index){
 double angle;
-Elrevia.Vcl.TPoint point;
+Borland.Vcl.TPoint point;
 if ( !( state. Opacity != 0.0 && state. Coefficients[  index ] > 0.0 ) ) {
  return ;
 }
@@ -35,7 +35,7 @@ angle = ( state. Offset + state. Coefficients[  index ] / state. Opacity * 2 * M
 // The last slice ends on the exact start point rather than a rounded one, so the pie closes
 // without a gap.
 if ( index != state. Mode ) {
-point = Elrevia.Vcl.Units.Types.Point( (int)(( state. StartPoint.X + (long)System.Math.Round( state. Gap * System.Math.Cos( angle ) ) )), (int)(( state. StartPoint.Y + (long)System.Math.Round( state. Gap * System.Math.Sin( angle ) ) )) );
+point = Borland.Vcl.Units.Types.Point( (int)(( state. StartPoint.X + (long)System.Math.Round( state. Gap * System.Math.Cos( angle ) ) )), (int)(( state. StartPoint.Y + (long)System.Math.Round( state. Gap * System.Math.Sin( angle ) ) )) );
 } else {
 point = state. EndPoint;
 }
@@ -62,14 +62,14 @@ left = state. EndPoint.X + column * ( state. Width + state. Height );
 right = left + state. Width;
 bottom = state. EndPoint.Y;
 top = bottom - length;
-state. Gdi.Polygon( new Elrevia.Vcl.TPoint[]{
-Elrevia.Vcl.Units.Types.Point( left, top )
+state. Gdi.Polygon( new Borland.Vcl.TPoint[]{
+Borland.Vcl.Units.Types.Point( left, top )
 ,
-Elrevia.Vcl.Units.Types.Point( right, top )
+Borland.Vcl.Units.Types.Point( right, top )
 ,
-Elrevia.Vcl.Units.Types.Point( right, bottom )
+Borland.Vcl.Units.Types.Point( right, bottom )
 ,
-Elrevia.Vcl.Units.Types.Point( left, bottom )
+Borland.Vcl.Units.Types.Point( left, bottom )
 } );
 }
 
@@ -77,7 +77,7 @@ Elrevia.Vcl.Units.Types.Point( left, bottom )
 			/// _values[0] and _values[1] seed the bar scale minimum and maximum, and only values
 			/// from position 2 are charted. Values of 8.5e+307 or more count as missing.
 			/// </summary>
-			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]public static void DrawChart([System.Runtime.InteropServices.In]DRAROVEL_GDI _canvas,[System.Runtime.InteropServices.In]Elrevia.Vcl.TPoint _center,[System.Runtime.InteropServices.In]int _size,[System.Runtime.InteropServices.In]DRAROVEL_ChartStyle _style,[System.Runtime.InteropServices.In   ] params double[] _values){
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]public static void DrawChart([System.Runtime.InteropServices.In]DRAROVEL_GDI _canvas,[System.Runtime.InteropServices.In]Borland.Vcl.TPoint _center,[System.Runtime.InteropServices.In]int _size,[System.Runtime.InteropServices.In]DRAROVEL_ChartStyle _style,[System.Runtime.InteropServices.In   ] params double[] _values){
 GdiDrawModels.GdiDrawState state=new GdiDrawModels.GdiDrawState(); state.Coefficients = _values; state.Gap = _size; state.StartPoint = _center; state.Gdi = _canvas;
 int column;
 int count;

@@ -5,7 +5,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Runtime.InteropServices;
 
-using Elrevia.Delphi;
+using Borland.Delphi;
 using LorlaRel.NDK;
 
 public class DRAROVEL_PaintShapeEventArgs : EventArgs, IDisposable 

@@ -6,7 +6,7 @@ using System.Drawing;
 using System.Reflection;
 using System.Runtime.InteropServices;
 
-using Elrevia.Delphi;
+using Borland.Delphi;
 using LorlaRel.NDK;
 
 public class DRAROVEL_ControlFieldFactor : System.Windows.Forms.Form
@@ -306,7 +306,7 @@ public class DRAROVEL_ControlFieldFactor : System.Windows.Forms.Form
           unt = cmbUnits.Items[ i ] as CoordinateSystemUnits.CsUnitEntry ;
           if ( (unt != null)
                && (unt.Units != null)
-               && Elrevia.Vcl.Units.Math.SameValue( unt.Units.Factor, spnFactor.Value, 1e-10 )
+               && Borland.Vcl.Units.Math.SameValue( unt.Units.Factor, spnFactor.Value, 1e-10 )
                && ( unt.Units.EPSG < id) ) 
           {
             id = unt.Units.EPSG ;
@@ -398,11 +398,11 @@ public class DRAROVEL_ControlFieldFactor : System.Windows.Forms.Form
         {
           // Underscores in the WKT name are shown as spaces.
           item = new CoordinateSystemUnits.CsUnitEntry( unit,
-                   Elrevia.Vcl.Units.SysUtils.StringReplace(
+                   Borland.Vcl.Units.SysUtils.StringReplace(
                      unit.WKT,
                      "_",
                      " ",
-                     Elrevia.Vcl.TReplaceFlags.rfReplaceAll
+                     Borland.Vcl.TReplaceFlags.rfReplaceAll
                    )
                  ) ;
           cmbUnits.Items.Add( item ) ;
@@ -429,7 +429,7 @@ public class DRAROVEL_ControlFieldFactor : System.Windows.Forms.Form
     }
   }
 
-  public void FillFields( [System.Runtime.InteropServices.In] Elrevia.Vcl.TStrings _list )
+  public void FillFields( [System.Runtime.InteropServices.In] Borland.Vcl.TStrings _list )
   {
 	  int i;
 	  int i_;
@@ -498,7 +498,7 @@ namespace CoordinateSystemUnits { // section of internal definitions
   using System.Reflection;
   using System.Runtime.InteropServices;
 
-  using Elrevia.Delphi;
+  using Borland.Delphi;
 
   /*.$REGION 'Region types CoordinateSystemUnits.CsUnitEntry'*/
   internal class CsUnitEntry 

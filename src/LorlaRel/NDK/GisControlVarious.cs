@@ -1,6 +1,6 @@
 using System;
-using Elrevia.Vcl;
-using Elrevia.Delphi;
+using Borland.Vcl;
+using Borland.Delphi;
 
 
 
@@ -12,7 +12,7 @@ namespace LorlaRel.NDK
 	/// and that Parent is a DRAROVEL_ControlAttributes. A missing column or another parent type ends in
 	/// an exception.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisControlVarious")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisControlVarious")]
 	[global::System.ComponentModel.ToolboxItem(false)]
 	public class DRAROVEL_StringGrid : System.Windows.Forms.DataGrid
 	{
@@ -104,7 +104,7 @@ namespace LorlaRel.NDK
 			if (_e.Delta > 0)
 				Interop.NativeMethods.SendMessage(this.Handle, 277u, IntPtr.Zero, IntPtr.Zero);
 			else
-				Interop.NativeMethods.SendMessage(this.Handle, 277u, Elrevia.Vcl.THandleHelper.op_Implicit((byte)1), IntPtr.Zero);
+				Interop.NativeMethods.SendMessage(this.Handle, 277u, Borland.Vcl.THandleHelper.op_Implicit((byte)1), IntPtr.Zero);
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -119,7 +119,7 @@ namespace LorlaRel.NDK
 
 		[global::System.Runtime.InteropServices.ComVisible(false)]
 		[global::System.CLSCompliant(false)]
-		public class StringGridMetaclass : Elrevia.Delphi.ComponentClassType
+		public class StringGridMetaclass : Borland.Delphi.ComponentClassType
 		{
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			public StringGridMetaclass()
@@ -181,7 +181,7 @@ namespace LorlaRel.NDK
 	/// call just records the row in EditRow. Painting and saving are handed to the parent
 	/// DRAROVEL_ControlAttributes with column index 1.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisControlVarious")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisControlVarious")]
 	[global::System.ComponentModel.ToolboxItem(false)]
 	public class DRAROVEL_DataGridEditColumn : System.Windows.Forms.DataGridTextBoxColumn
 	{
@@ -360,7 +360,7 @@ namespace LorlaRel.NDK
 
 		[global::System.Runtime.InteropServices.ComVisible(false)]
 		[global::System.CLSCompliant(false)]
-		public class DataGridEditColumnMetaclass : Elrevia.Delphi.ComponentClassType
+		public class DataGridEditColumnMetaclass : Borland.Delphi.ComponentClassType
 		{
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			public DataGridEditColumnMetaclass()
@@ -402,7 +402,7 @@ namespace LorlaRel.NDK
 	/// opens here. Cells are drawn by the parent with column index 0 and the last argument always
 	/// false.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisControlVarious")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisControlVarious")]
 	[global::System.ComponentModel.ToolboxItem(false)]
 	public class DRAROVEL_DataGridROnlyColumn : System.Windows.Forms.DataGridColumnStyle
 	{
@@ -484,7 +484,7 @@ namespace LorlaRel.NDK
 
 		[global::System.Runtime.InteropServices.ComVisible(false)]
 		[global::System.CLSCompliant(false)]
-		public class ReadOnlyColumnMetaclass : Elrevia.Delphi.ComponentClassType
+		public class ReadOnlyColumnMetaclass : Borland.Delphi.ComponentClassType
 		{
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			public ReadOnlyColumnMetaclass()

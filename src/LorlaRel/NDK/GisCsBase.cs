@@ -1,9 +1,9 @@
 using System;
-using Elrevia.Delphi;
+using Borland.Delphi;
 namespace LorlaRel.NDK
 {
 	#region DRAROVEL_CSTransformGeographicalOffsets
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsBase")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsBase")]
 	public class DRAROVEL_CSTransformGeographicalOffsets : DRAROVEL_CSTransformAbstract
 	{
 		#region GeographicalOffsetsFactory
@@ -117,7 +117,7 @@ namespace LorlaRel.NDK
 	#endregion DRAROVEL_CSTransformGeographicalOffsets
 
 	#region DRAROVEL_CSTransformMolodenskiBadekas
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsBase")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsBase")]
 	public class DRAROVEL_CSTransformMolodenskiBadekas : DRAROVEL_CSTransformAbstract
 	{
 		#region MolodenskiBadekasFactory

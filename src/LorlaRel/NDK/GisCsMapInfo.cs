@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using Elrevia.Vcl;
-using Elrevia.Delphi;
-using Elrevia.Delphi.Units;
+using Borland.Vcl;
+using Borland.Delphi;
+using Borland.Delphi.Units;
 using LorlaRel.NDK;
 
 namespace LorlaRel.NDK
@@ -12,7 +12,7 @@ namespace LorlaRel.NDK
   /// <summary>
   ///   List with mapping between projections.
   /// </summary>
-  [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsMapInfo")]
+  [Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsMapInfo")]
   public class DRAROVEL_CSMapinfoProjectionsMap : DRAROVEL_CSAbstractList
   {
     #region Public methods
@@ -117,7 +117,7 @@ namespace LorlaRel.NDK
   /// <summary>
   ///   List with mapping between Units2 and map unit.
   /// </summary>
-  [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsMapInfo")]
+  [Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsMapInfo")]
   public class DRAROVEL_CSMapinfoUnits2Map : DRAROVEL_CSAbstractList
   {
     #region Public methods

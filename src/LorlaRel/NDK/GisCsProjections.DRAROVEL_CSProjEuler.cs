@@ -21,7 +21,7 @@ namespace LorlaRel.NDK
     /// <summary>
     ///   Euler projection.
     /// </summary>
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
     public class DRAROVEL_CSProjEuler : DRAROVEL_CSProjAbstract
    
     {
@@ -280,7 +280,7 @@ namespace LorlaRel.NDK
                     xx = ProjectedX;
                     yy = ProjectedY;
                     temp =
-                   (double)(Elrevia.Vcl.Units.Math.Hypot(xx, yy));
+                   (double)(Borland.Vcl.Units.Math.Hypot(xx, yy));
                 }
                 if (ConeConstant < 0) {
                     temp = -temp;

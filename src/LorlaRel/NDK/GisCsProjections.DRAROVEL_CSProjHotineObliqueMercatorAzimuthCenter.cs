@@ -10,7 +10,7 @@ using LorlaRel.NDK;
     /// Hotine oblique Mercator by centre and azimuth. All projecting is delegated to the inner
     /// Projection, which datumChanged rebuilds every time it runs.
     /// </summary>
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
     public class DRAROVEL_CSProjHotineObliqueMercatorAzimuthCenter
        : DRAROVEL_CSProjAbstract
     {

@@ -21,7 +21,7 @@ namespace LorlaRel.NDK
     /// <summary>
     ///   Hotine Oblique Mercator projection with natural origin (Azimuth).
     /// </summary>
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
     public class DRAROVEL_CSProjHotineObliqueMercatorAzimuthNaturalOrigin : DRAROVEL_CSProjHotineObliqueMercatorAzimuthCenter
    
     {

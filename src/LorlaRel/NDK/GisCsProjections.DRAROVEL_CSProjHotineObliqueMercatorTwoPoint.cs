@@ -11,7 +11,7 @@ using LorlaRel.NDK.Units;
     /// UseAzimuthCenter is true, the same formulas run from a centre point and azimuth instead.
     /// datumChanged derives every constant that the per-point methods read.
     /// </summary>
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
     public class DRAROVEL_CSProjHotineObliqueMercatorTwoPoint
        : DRAROVEL_CSProjAbstract
     {

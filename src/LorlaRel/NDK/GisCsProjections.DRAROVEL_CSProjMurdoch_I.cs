@@ -21,7 +21,7 @@ namespace LorlaRel.NDK
     /// <summary>
     ///   Murdoch I projection.
     /// </summary>
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
     public class DRAROVEL_CSProjMurdoch_I : DRAROVEL_CSProjEuler
    
     {

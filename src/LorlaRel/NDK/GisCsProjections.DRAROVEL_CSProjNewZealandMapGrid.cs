@@ -11,7 +11,7 @@ using LorlaRel.NDK;
     /// and pairs it with longitude as one complex number. That number then goes through a complex
     /// polynomial. The inverse solves the same polynomial by Newton iteration.
     /// </summary>
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
     public class DRAROVEL_CSProjNewZealandMapGrid
        : DRAROVEL_CSProjAbstract
     {

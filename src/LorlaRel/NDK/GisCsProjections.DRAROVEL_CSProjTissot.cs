@@ -21,7 +21,7 @@ namespace LorlaRel.NDK
     /// <summary>
     ///   Tissot projection.
     /// </summary>
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
     public class DRAROVEL_CSProjTissot : DRAROVEL_CSProjEuler
    
     {

@@ -5,15 +5,15 @@ namespace LorlaRel.NDK
 	using System.Runtime.CompilerServices;
 	using System.Runtime.InteropServices;
 	using DK = LorlaRel.NDK;
-	using Elrevia.Delphi;
-	using Elrevia.Vcl;
+	using Borland.Delphi;
+	using Borland.Vcl;
 
 	#region DRAROVEL_CSProjCassini
 
 	/// <summary>
 	///   Coordinate transformation Cassini.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
 	public class DRAROVEL_CSProjCassini : DRAROVEL_CSProjAbstract
 	{
 
@@ -294,7 +294,7 @@ namespace LorlaRel.NDK
 	/// <summary>
 	///   Coordinate transformation Central Cylindrical.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
 	public class DRAROVEL_CSProjCentralCylindrical : DRAROVEL_CSProjAbstract
 	{
 		#region create/free/dispose/virtual
@@ -439,7 +439,7 @@ namespace LorlaRel.NDK
 	/// <summary>
 	///   Coordinate transformation Equal Area Cylindrical.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
 	public class DRAROVEL_CSProjEqualAreaCylindrical : DRAROVEL_CSProjAbstract
 	{
 
@@ -659,7 +659,7 @@ namespace LorlaRel.NDK
 	/// <summary>
 	///   Coordinate transformation Behrmann.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
 	public class DRAROVEL_CSProjBehrmann : DRAROVEL_CSProjEqualAreaCylindrical
 	{
 
@@ -774,7 +774,7 @@ namespace LorlaRel.NDK
 	/// <summary>
 	///   Coordinate transformation Gall Orthographic.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
 	public class DRAROVEL_CSProjGallOrthographic : DRAROVEL_CSProjEqualAreaCylindrical
 	{
 
@@ -881,7 +881,7 @@ namespace LorlaRel.NDK
 	/// <summary>
 	///   Coordinate transformation Eckert_I.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
 	public class DRAROVEL_CSProjEckert_I : DRAROVEL_CSProjAbstract
 	{
 		#region create/free/dispose/virtual

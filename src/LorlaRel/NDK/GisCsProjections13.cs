@@ -4,12 +4,12 @@ namespace LorlaRel.NDK
     using System;
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
-    using Elrevia.Delphi;
+    using Borland.Delphi;
 
     /// <summary>
     ///  Kavraisky_V projection.
     /// </summary>
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
     public class DRAROVEL_CSProjKavraisky_V : DRAROVEL_CSProjAbstract
     {
 
@@ -68,12 +68,12 @@ namespace LorlaRel.NDK
         {
             projectPre(_coords);
 
-            ProjectedX = CoefficientX * InLongitude * Elrevia.Delphi.Units.System.Cos(InLatitude);
+            ProjectedX = CoefficientX * InLongitude * Borland.Delphi.Units.System.Cos(InLatitude);
             ProjectedY = CoefficientY;
 
             InLatitude *= CoefficientP;
 
-            var c = Elrevia.Delphi.Units.System.Cos(InLatitude);
+            var c = Borland.Delphi.Units.System.Cos(InLatitude);
             if (Q_tan_mode > 0)
             {
                 ProjectedX *= c * c;
@@ -84,7 +84,7 @@ namespace LorlaRel.NDK
             else
             {
                 ProjectedX /= c;
-                ProjectedY *= Elrevia.Delphi.Units.System.Sin(InLatitude);
+                ProjectedY *= Borland.Delphi.Units.System.Sin(InLatitude);
             }
 
             projectPost(ref _coords);
@@ -100,14 +100,14 @@ namespace LorlaRel.NDK
             ProjectedY /= CoefficientY;
 
             if (Q_tan_mode > 0)
-                InLatitude = Elrevia.Delphi.Units.System.ArcTan(ProjectedY);
+                InLatitude = Borland.Delphi.Units.System.ArcTan(ProjectedY);
             else
                 InLatitude = utAasin(ProjectedY);
 
-            var c = Elrevia.Delphi.Units.System.Cos(InLatitude);
+            var c = Borland.Delphi.Units.System.Cos(InLatitude);
             InLatitude /= CoefficientP;
 
-            InLongitude = ProjectedX / (CoefficientX * Elrevia.Delphi.Units.System.Cos(InLatitude));
+            InLongitude = ProjectedX / (CoefficientX * Borland.Delphi.Units.System.Cos(InLatitude));
             if (Q_tan_mode > 0)
                 InLongitude /= c * c;
             else
@@ -148,7 +148,7 @@ namespace LorlaRel.NDK
     /// <summary>
     ///  Quartic_Authalic projection.
     /// </summary>
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
     public class DRAROVEL_CSProjQuarticAuthalic : DRAROVEL_CSProjKavraisky_V
     {
 
@@ -215,7 +215,7 @@ namespace LorlaRel.NDK
     /// <summary>
     ///  Flat_Polar_Sine_1 projection.
     /// </summary>
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
     public class DRAROVEL_CSProjFlatPolarSine1 : DRAROVEL_CSProjKavraisky_V
     {
 
@@ -282,7 +282,7 @@ namespace LorlaRel.NDK
     /// <summary>
     ///  Foucaut_Pseudocylindrical projection.
     /// </summary>
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
     public class DRAROVEL_CSProjFoucautPseudocylindrical : DRAROVEL_CSProjKavraisky_V
     {
 
@@ -349,7 +349,7 @@ namespace LorlaRel.NDK
     /// <summary>
     ///  Transverse_Central_Cylindrical projection.
     /// </summary>
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
     public class DRAROVEL_CSProjTransverseCentralCylindrical : DRAROVEL_CSProjAbstract
     {
 
@@ -388,7 +388,7 @@ namespace LorlaRel.NDK
         {
             projectPre(_coords);
 
-            var b = Elrevia.Delphi.Units.System.Cos(InLatitude) * Elrevia.Delphi.Units.System.Sin(InLongitude);
+            var b = Borland.Delphi.Units.System.Cos(InLatitude) * Borland.Delphi.Units.System.Sin(InLongitude);
             var b_ = 1.0 - b * b;
             if (b_ < 1e-10)
             {
@@ -397,11 +397,11 @@ namespace LorlaRel.NDK
                 return;
             }
 
-            ProjectedX = b / Elrevia.Delphi.Units.System.Sqrt(b_);
+            ProjectedX = b / Borland.Delphi.Units.System.Sqrt(b_);
 
             var t = InLatitude;
             var tn = Math.Tan(t);
-            var c = Elrevia.Delphi.Units.System.Cos(InLongitude);
+            var c = Borland.Delphi.Units.System.Cos(InLongitude);
             var xy_y_ = Math.Atan2(tn, c);
             ProjectedY = xy_y_;
 
@@ -440,7 +440,7 @@ namespace LorlaRel.NDK
     /// <summary>
     ///  Transverse_Cylindrical_Equal_Area projection.
     /// </summary>
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
     public class DRAROVEL_CSProjTransverseCylindricalEqualArea : DRAROVEL_CSProjAbstract
     {
 
@@ -487,11 +487,11 @@ namespace LorlaRel.NDK
         {
             projectPre(_coords);
 
-            ProjectedX = InverseScale * Elrevia.Delphi.Units.System.Cos(InLatitude) * Elrevia.Delphi.Units.System.Sin(InLongitude);
+            ProjectedX = InverseScale * Borland.Delphi.Units.System.Cos(InLatitude) * Borland.Delphi.Units.System.Sin(InLongitude);
 
             var t = InLatitude;
             var tn = Math.Tan(t);
-            var c = Elrevia.Delphi.Units.System.Cos(InLongitude);
+            var c = Borland.Delphi.Units.System.Cos(InLongitude);
             var xy_y_ = Math.Atan2(tn, c);
             ProjectedY = ScaleAtOrigin * (xy_y_ - OriginLatitude);
 
@@ -508,10 +508,10 @@ namespace LorlaRel.NDK
             ProjectedY = ProjectedY * InverseScale + OriginLatitude;
             ProjectedX *= ScaleAtOrigin;
 
-            var b = Elrevia.Delphi.Units.System.Sqrt(1.0 - ProjectedX * ProjectedX);
-            InLatitude = Elrevia.Vcl.Units.Math.ArcSin(b * Elrevia.Delphi.Units.System.Sin(ProjectedY));
+            var b = Borland.Delphi.Units.System.Sqrt(1.0 - ProjectedX * ProjectedX);
+            InLatitude = Borland.Vcl.Units.Math.ArcSin(b * Borland.Delphi.Units.System.Sin(ProjectedY));
             var c = ProjectedX;
-            var d = b * Elrevia.Delphi.Units.System.Cos(ProjectedY);
+            var d = b * Borland.Delphi.Units.System.Cos(ProjectedY);
             var lp_lam_ = Math.Atan2(c, d);
             InLongitude = lp_lam_;
 
@@ -550,7 +550,7 @@ namespace LorlaRel.NDK
     /// <summary>
     ///  Urmaev_V projection.
     /// </summary>
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
     public class DRAROVEL_CSProjUrmaev_V : DRAROVEL_CSProjAbstract
     {
 
@@ -599,8 +599,8 @@ namespace LorlaRel.NDK
             ShapeN = 0.8;
             OneThird = 0.3333333333333333;
             var c = 0.5;
-            var b = ShapeN * Elrevia.Delphi.Units.System.Sin(c);
-            ScaleM = Elrevia.Delphi.Units.System.Cos(c) / Elrevia.Delphi.Units.System.Sqrt(1.0 - b * b);
+            var b = ShapeN * Borland.Delphi.Units.System.Sin(c);
+            ScaleM = Borland.Delphi.Units.System.Cos(c) / Borland.Delphi.Units.System.Sqrt(1.0 - b * b);
             InverseMN = 1.0 / (ScaleM * ShapeN);
             datumChanged();
         }
@@ -612,10 +612,10 @@ namespace LorlaRel.NDK
         {
             projectPre(_coords);
 
-            InLatitude = utAasin(ShapeN * Elrevia.Delphi.Units.System.Sin(InLatitude));
+            InLatitude = utAasin(ShapeN * Borland.Delphi.Units.System.Sin(InLatitude));
             var b = InLatitude;
 
-            ProjectedX = ScaleM * InLongitude * Elrevia.Delphi.Units.System.Cos(InLatitude);
+            ProjectedX = ScaleM * InLongitude * Borland.Delphi.Units.System.Cos(InLatitude);
             b *= b;
             ProjectedY = InLatitude * (1.0 + b * OneThird) * InverseMN;
 

@@ -6,7 +6,7 @@ namespace LorlaRel.NDK {
 	/// <summary>
 			/// Class representing custom projection Mercator 1SP spherical.
 			/// </summary>
-			[Elrevia.Delphi.TUnitName( "LorlaRel.NDK.GisCsProjections" )]
+			[Borland.Delphi.TUnitName( "LorlaRel.NDK.GisCsProjections" )]
 			public class DRAROVEL_CSProjMercator_1SP_Spherical :
 				DRAROVEL_CSProjMercator
 			{
@@ -150,7 +150,7 @@ namespace LorlaRel.NDK {
 	/// <summary>
 			/// Class representing custom projection Miller Cylindrical.
 			/// </summary>
-			[Elrevia.Delphi.TUnitName( "LorlaRel.NDK.GisCsProjections" )]
+			[Borland.Delphi.TUnitName( "LorlaRel.NDK.GisCsProjections" )]
 			public class DRAROVEL_CSProjMillerCylindrical :
 				DRAROVEL_CSProjAbstract
 			{
@@ -241,7 +241,7 @@ namespace LorlaRel.NDK {
 					InLongitude = ProjectedX;
 					// Exact inverse of the forward formula: lat = 2.5 * (atan(exp(0.8 * Y)) -
 					// pi/4). At Y = 0 this is 2.5 * (pi/4 - pi/4) = 0.
-					InLatitude = 2.5 * ( Elrevia.Delphi.Units.System.ArcTan( Elrevia.Delphi.Units.System.Exp( 0.8 * ProjectedY ) ) - 0.7853981633974483 
+					InLatitude = 2.5 * ( Borland.Delphi.Units.System.ArcTan( Borland.Delphi.Units.System.Exp( 0.8 * ProjectedY ) ) - 0.7853981633974483 
 						);
 					unprojectPost( ref _coords ) ;
 				} 
@@ -321,7 +321,7 @@ namespace LorlaRel.NDK {
 	/// <summary>
 			/// Class representing custom projection Miller Oblated Stereographic.
 			/// </summary>
-			[Elrevia.Delphi.TUnitName( "LorlaRel.NDK.GisCsProjections" )]
+			[Borland.Delphi.TUnitName( "LorlaRel.NDK.GisCsProjections" )]
 			public class DRAROVEL_CSProjMillerOblatedStereographic :
 				DRAROVEL_CSProjAbstract
 			{
@@ -357,9 +357,9 @@ namespace LorlaRel.NDK {
 					// pi/2.
 					if ( EccentricitySquared != 0 )
 					{
-						ts = Eccentricity * Elrevia.Delphi.Units.System.Sin(OriginLatitude 
+						ts = Eccentricity * Borland.Delphi.Units.System.Sin(OriginLatitude 
 							);
-						ts = ( 2 * Elrevia.Delphi.Units.System.ArcTan( 
+						ts = ( 2 * Borland.Delphi.Units.System.ArcTan( 
 								Math.Tan( ( 1.5707963267948966 + OriginLatitude ) * 0.5 ) * Math.Pow( ( 1 - ts ) / ( 1.0 + ts )
 									, Eccentricity * 0.5 ) ) - 1.5707963267948966 );
 					}
@@ -371,8 +371,8 @@ namespace LorlaRel.NDK {
 					} 
 					// Q_schio and Q_cchio are cached here for Project3D_Ref and Unproject3D_Ref. A
 					// latitude of origin of 0 gives Q_schio = 0 and Q_cchio = 1.
-					Q_schio = Elrevia.Delphi.Units.System.Sin(ts);
-					Q_cchio = Elrevia.Delphi.Units.System.Cos(ts);
+					Q_schio = Borland.Delphi.Units.System.Sin(ts);
+					Q_cchio = Borland.Delphi.Units.System.Cos(ts);
 					setValidity( FParameters.CentralMeridian , 1.5706217938696971 , FParameters.LatitudeOfOrigin
 						 , 1.5706217938696971 , -1.5706217938696971 , 1.5706217938696971 );
 				} // datumChanged
@@ -446,21 +446,21 @@ namespace LorlaRel.NDK {
 				{
 					
 					projectPre( _coords ) ;
-					var _sinlam = Elrevia.Delphi.Units.System.Sin(InLongitude);
+					var _sinlam = Borland.Delphi.Units.System.Sin(InLongitude);
 					double _yc;
-					_yc = Elrevia.Delphi.Units.System.Cos(InLongitude);
-					var _esinphi = Eccentricity * Elrevia.Delphi.Units.System.Sin(InLatitude);
+					_yc = Borland.Delphi.Units.System.Cos(InLongitude);
+					var _esinphi = Eccentricity * Borland.Delphi.Units.System.Sin(InLatitude);
 					double _R,_cosc,_sinphi;
 					DRAROVEL_Complex xy_c = new DRAROVEL_Complex();
 					// Same conformal-latitude formula as in datumChanged(). When Eccentricity is 0
 					// the power term is 1 and _chi equals InLatitude.
-					var _chi = ( 2 * Elrevia.Delphi.Units.System.ArcTan( 
+					var _chi = ( 2 * Borland.Delphi.Units.System.ArcTan( 
 							Math.Tan( ( 1.5707963267948966 + InLatitude ) * 0.5 ) * Math.Pow( ( 1 - _esinphi ) / ( 1 + _esinphi )
 								, Eccentricity * 0.5 ) ) - 1.5707963267948966 );
 					// Despite their names, _sinphi and _cosc hold the sine and cosine of the
 					// conformal latitude _chi, not of InLatitude.
-					_sinphi = Elrevia.Delphi.Units.System.Sin(_chi);
-					_cosc = Elrevia.Delphi.Units.System.Cos(_chi);
+					_sinphi = Borland.Delphi.Units.System.Sin(_chi);
+					_cosc = Borland.Delphi.Units.System.Cos(_chi);
 					// Spherical stereographic scale. At the origin (chi = chio, longitude 0) the
 					// denominator is 1 + sin^2 + cos^2 = 2, so _R = 1 and x = y = 0. At the point
 					// opposite the origin the denominator becomes 0.
@@ -529,12 +529,12 @@ namespace LorlaRel.NDK {
 					// taken.
 					if ( i != 0 )
 					{
-						rho = Elrevia.Vcl.Units.Math.Hypot( z.Real , z.Imaginary ) ;
+						rho = Borland.Vcl.Units.Math.Hypot( z.Real , z.Imaginary ) ;
 						// Inverse of the forward scale. rho = 2 * tan(c / 2), so c = 2 * atan(rho
 						// / 2). At rho = 0, c = 0.
-						rh = 2.0 * Elrevia.Delphi.Units.System.ArcTan( 0.5 * rho );
-						sinz = Elrevia.Delphi.Units.System.Sin(rh);
-						cosz = Elrevia.Delphi.Units.System.Cos(rh);
+						rh = 2.0 * Borland.Delphi.Units.System.ArcTan( 0.5 * rho );
+						sinz = Borland.Delphi.Units.System.Sin(rh);
+						cosz = Borland.Delphi.Units.System.Cos(rh);
 						// In the early return just below this value is kept. Otherwise it is
 						// overwritten by the Atan2 result further down.
 						InLongitude = CentralLongitude ;
@@ -560,8 +560,8 @@ namespace LorlaRel.NDK {
 						do
 						{
 							i--;
-							esinphi = Eccentricity * Elrevia.Delphi.Units.System.Sin(rh);
-							dif = ( 2 * Elrevia.Delphi.Units.System.ArcTan( 
+							esinphi = Eccentricity * Borland.Delphi.Units.System.Sin(rh);
+							dif = ( 2 * Borland.Delphi.Units.System.ArcTan( 
 									Math.Tan( ( 1.5707963267948966 + temp ) * 0.5 ) * Math.Pow( ( 1 + esinphi ) / ( 1 - esinphi )
 										, Eccentricity * 0.5 ) ) - 1.5707963267948966 - rh );
 							rh = rh + dif ;
@@ -662,7 +662,7 @@ namespace LorlaRel.NDK {
 	/// <summary>
 			/// Class representing custom projection Lee Oblated Stereographic.
 			/// </summary>
-			[Elrevia.Delphi.TUnitName( "LorlaRel.NDK.GisCsProjections" )]
+			[Borland.Delphi.TUnitName( "LorlaRel.NDK.GisCsProjections" )]
 			public class DRAROVEL_CSProjLeeOblatedStereographic :
 				DRAROVEL_CSProjMillerOblatedStereographic
 			{
@@ -813,7 +813,7 @@ namespace LorlaRel.NDK {
 			/// Class representing custom projection Gauss-Schreiber Rectus Oblique
 			/// (Swiss Oblique Mercator).
 			/// </summary>
-			[Elrevia.Delphi.TUnitName( "LorlaRel.NDK.GisCsProjections" )]
+			[Borland.Delphi.TUnitName( "LorlaRel.NDK.GisCsProjections" )]
 			public class DRAROVEL_CSProjGS48 :
 				DRAROVEL_CSProjMillerOblatedStereographic
 			{
@@ -839,8 +839,8 @@ namespace LorlaRel.NDK {
 					// eccentricity. With zero eccentricity the conformal latitude equals
 					// OriginLatitude, so they are recomputed from it directly.
 					_tmp = OriginLatitude;
-					Q_schio = Elrevia.Delphi.Units.System.Sin(_tmp);
-					Q_cchio = Elrevia.Delphi.Units.System.Cos(_tmp);
+					Q_schio = Borland.Delphi.Units.System.Sin(_tmp);
+					Q_cchio = Borland.Delphi.Units.System.Cos(_tmp);
 					setValidity( FParameters.CentralMeridian , 0.7852236304722489 , FParameters.LatitudeOfOrigin
 						 , 0.7852236304722489 ) ;
 				} // datumChanged

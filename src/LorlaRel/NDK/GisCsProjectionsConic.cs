@@ -4,7 +4,7 @@ namespace LorlaRel.NDK
     /// <summary>
     /// Murdoch II map projection
     /// </summary>
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
     public class DRAROVEL_CSProjMurdoch_II : LorlaRel.NDK.DRAROVEL_CSProjEuler
     {
         /// <summary>
@@ -151,7 +151,7 @@ namespace LorlaRel.NDK
     /// <summary>
     /// Murdoch III map projection
     /// </summary>
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
     public class DRAROVEL_CSProjMurdoch_III : LorlaRel.NDK.DRAROVEL_CSProjEuler
     {
         /// <summary>
@@ -275,7 +275,7 @@ namespace LorlaRel.NDK
     /// <summary>
     /// Vitkovsky I map projection
     /// </summary>
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
     public class DRAROVEL_CSProjVitkovsky_I : LorlaRel.NDK.DRAROVEL_CSProjEuler
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -397,7 +397,7 @@ namespace LorlaRel.NDK
     /// <summary>
     /// Perspective conic map projection
     /// </summary>
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
     public class DRAROVEL_CSProjPerspectiveConic : LorlaRel.NDK.DRAROVEL_CSProjEuler
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -5,9 +5,9 @@ namespace LorlaRel.NDK
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
     
-    using Elrevia.Delphi;
+    using Borland.Delphi;
     
-    using Elrevia.Vcl;
+    using Borland.Vcl;
     
     using LorlaRel.NDK.Units;
 
@@ -326,7 +326,7 @@ namespace LorlaRel.NDK
                 currShape = null;
                 if(Layer == null)
                 {
-                    global::Elrevia.Delphi.Units.System.ExceptionObject = null;
+                    global::Borland.Delphi.Units.System.ExceptionObject = null;
                     return;
                 }
                 BeginLoadData();
@@ -614,7 +614,7 @@ namespace LorlaRel.NDK
                     uid = GetCurrentUid();
                     // The uid column is answered from the record list without touching the shape.
                     // CompareText matches the name regardless of case.
-                    if(global::Elrevia.Vcl.Units.SysUtils.CompareText(name, "GisUid") == 0)
+                    if(global::Borland.Vcl.Units.SysUtils.CompareText(name, "GisUid") == 0)
                     {
                         result = uid;
                     }
@@ -626,12 +626,12 @@ namespace LorlaRel.NDK
                         }
 
                         value = currShape.GetFieldEx(name);
-                        if(value != null && !global::Elrevia.Vcl.Units.Variants.VarIsNull(value))
+                        if(value != null && !global::Borland.Vcl.Units.Variants.VarIsNull(value))
                         {
                             if(object.Equals(type, typeof(string)))
                             {
                                 
-                                string str = global::Elrevia.Vcl.Units.Variants.VarToStr(value);
+                                string str = global::Borland.Vcl.Units.Variants.VarToStr(value);
                                 
                                 
                                 result = str;
@@ -666,7 +666,7 @@ namespace LorlaRel.NDK
                                             // Long, double and decimal values are parsed from the
                                             // variant's text. Text that is not a number makes
                                             // Parse throw a FormatException.
-                                            long longValue = long.Parse(global::Elrevia.Vcl.Units.Variants.VarToStr(value));
+                                            long longValue = long.Parse(global::Borland.Vcl.Units.Variants.VarToStr(value));
                                             
                                             
                                             result = longValue;
@@ -677,7 +677,7 @@ namespace LorlaRel.NDK
                                             if(object.Equals(type, typeof(double)))
                                             {
                                                 
-                                                double doubleValue = double.Parse(global::Elrevia.Vcl.Units.Variants.VarToStr(value));
+                                                double doubleValue = double.Parse(global::Borland.Vcl.Units.Variants.VarToStr(value));
                                                 
                                                 
                                                 result = doubleValue;
@@ -688,7 +688,7 @@ namespace LorlaRel.NDK
                                                 if(object.Equals(type, typeof(decimal)))
                                                 {
                                                     
-                                                    decimal decimalValue = decimal.Parse(global::Elrevia.Vcl.Units.Variants.VarToStr(value));
+                                                    decimal decimalValue = decimal.Parse(global::Borland.Vcl.Units.Variants.VarToStr(value));
                                                     
                                                     
                                                     result = decimalValue;
@@ -710,7 +710,7 @@ namespace LorlaRel.NDK
                                                         if(object.Equals(type, typeof(DateTime)))
                                                         {
                                                             
-                                                            System.DateTime dateValue = (System.DateTime)global::Elrevia.Vcl.Units.SysUtils.StrToDateTime(global::Elrevia.Vcl.Units.Variants.VarToStr(value));
+                                                            System.DateTime dateValue = (System.DateTime)global::Borland.Vcl.Units.SysUtils.StrToDateTime(global::Borland.Vcl.Units.Variants.VarToStr(value));
                                                             
                                                             
                                                             result = dateValue;
@@ -760,11 +760,11 @@ namespace LorlaRel.NDK
                         
                         // Changes to the uid, visibility and deletion columns are never written to
                         // the shape.
-                        if(global::Elrevia.Delphi.Units.System.CompareStrings(column.ColumnName, "GisUID") != 0)
+                        if(global::Borland.Delphi.Units.System.CompareStrings(column.ColumnName, "GisUID") != 0)
                         {
-                            if(global::Elrevia.Delphi.Units.System.CompareStrings(column.ColumnName, "GisVisible") != 0)
+                            if(global::Borland.Delphi.Units.System.CompareStrings(column.ColumnName, "GisVisible") != 0)
                             {
-                                if(global::Elrevia.Delphi.Units.System.CompareStrings(column.ColumnName, "GisDeleted") != 0)
+                                if(global::Borland.Delphi.Units.System.CompareStrings(column.ColumnName, "GisDeleted") != 0)
                                 {
                                     // Uses the GisUID column when BuildColumns added it, that is,
                                     // while internal fields are enabled. Otherwise the uid comes
@@ -862,7 +862,7 @@ namespace LorlaRel.NDK
                                                                     if(object.Equals(column.DataType, typeof(DateTime)))
                                                                     {
                                                                         
-                                                                        Elrevia.Delphi.TDateTime dateValue = (Elrevia.Delphi.TDateTime)(System.DateTime)proposed;
+                                                                        Borland.Delphi.TDateTime dateValue = (Borland.Delphi.TDateTime)(System.DateTime)proposed;
                                                                         
                                                                         currShape.SetField(column.ColumnName, dateValue);
                                                                         
@@ -994,7 +994,7 @@ namespace LorlaRel.NDK
                                             
                                             // A null or DBNull proposal clears the field to a
                                             // variant Null.
-                                            currShape.SetField(column.ColumnName, global::Elrevia.Vcl.Units.Variants.Null());
+                                            currShape.SetField(column.ColumnName, global::Borland.Vcl.Units.Variants.Null());
                                             
                                             
                                         }
@@ -1016,7 +1016,7 @@ namespace LorlaRel.NDK
                                         // then cleared and the exception is not rethrown.
                                         object exObject = ex;
                                         
-                                        global::Elrevia.Delphi.Units.System.ExceptionObject = exObject;
+                                        global::Borland.Delphi.Units.System.ExceptionObject = exObject;
                                         
                                         if(row.RowState != System.Data.DataRowState.Detached)
                                         {
@@ -1025,7 +1025,7 @@ namespace LorlaRel.NDK
                                             row.RejectChanges();
                                         }
                                         
-                                        global::Elrevia.Delphi.Units.System.ExceptionObject = null;
+                                        global::Borland.Delphi.Units.System.ExceptionObject = null;
                                         
                                     }
                                 }
@@ -1036,7 +1036,7 @@ namespace LorlaRel.NDK
             }
         }
         
-        protected internal  Elrevia.Vcl.TObjectList lstRecords;
+        protected internal  Borland.Vcl.TObjectList lstRecords;
         protected internal  int currRecord;
         protected internal  DRAROVEL_Shape currShape;
 
@@ -1058,7 +1058,7 @@ namespace LorlaRel.NDK
         {
             // The list is created with ownership enabled, so it owns the uid holders added by
             // LoadRecords.
-            lstRecords = new Elrevia.Vcl.TObjectList(true);
+            lstRecords = new Borland.Vcl.TObjectList(true);
             this.Loading = false;
             this.InternalFieldsEnabled = true;
         }
@@ -1073,7 +1073,7 @@ namespace LorlaRel.NDK
                 Close();
                 object records = lstRecords;
                 LorlaRel.NDK.Units.GisDefs.FreeObject(ref records);
-                lstRecords = records as Elrevia.Vcl.TObjectList;
+                lstRecords = records as Borland.Vcl.TObjectList;
                 base.Dispose();
                 this.Disposed_ = true;
             }

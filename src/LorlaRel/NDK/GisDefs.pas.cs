@@ -3,7 +3,7 @@ namespace LorlaRel.NDK
         using System.Runtime.CompilerServices;
         using System.Runtime.InteropServices;
 
-    [global::Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisDefs")]
+    [global::Borland.Delphi.TUnitName("LorlaRel.NDK.GisDefs")]
         
     public class DRAROVEL_StackInteger : global::LorlaRel.NDK.DRAROVEL_Stack
         {
@@ -91,9 +91,9 @@ namespace LorlaRel.NDK
     /// <summary>
     /// Stack over TList: Push appends, and Top and Pop use the last item, so index 0 is the bottom.
     /// </summary>
-    [global::Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisDefs")]
+    [global::Borland.Delphi.TUnitName("LorlaRel.NDK.GisDefs")]
         
-    public class DRAROVEL_Stack : global::Elrevia.Vcl.TList
+    public class DRAROVEL_Stack : global::Borland.Vcl.TList
         {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override  void Dispose(  )
@@ -187,14 +187,14 @@ namespace LorlaRel.NDK
         
         [System.CLSCompliant(false)]
         [global::System.Runtime.InteropServices.ComVisible(false)]
-        public  class StackClass :  global::Elrevia.Vcl.TList.TListMetaclass
+        public  class StackClass :  global::Borland.Vcl.TList.TListMetaclass
         {
             public static StackClass SharedInstance;
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public StackClass() {
                 this.FInstanceTypeHandle = typeof(LorlaRel.NDK.DRAROVEL_Stack).TypeHandle;
-                this.FClassParent = global::Elrevia.Vcl.TList.TListMetaclass.Instance;
+                this.FClassParent = global::Borland.Vcl.TList.TListMetaclass.Instance;
             }
         
             [MethodImpl(MethodImplOptions.NoInlining)]

@@ -13,7 +13,7 @@ namespace LorlaRel.NDK
     /// <summary>
     ///   List of Ellipsoids.
     /// </summary>
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsBase")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsBase")]
     public class DRAROVEL_CSEllipsoidList
         : DRAROVEL_CSAbstractList
     {
@@ -425,7 +425,7 @@ namespace LorlaRel.NDK
     /// <summary>
     ///   Ellipsoid definition.
     /// </summary>
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsBase")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsBase")]
     public class DRAROVEL_CSEllipsoid
         : DRAROVEL_CSAbstract
     {
@@ -515,9 +515,9 @@ namespace LorlaRel.NDK
                 // sp holds X² + Y² only until the square root is taken; after that it is reused as
                 // a sine.
                 sp = _coords.X * _coords.X + _coords.Y * _coords.Y ;
-                p  = Elrevia.Delphi.Units.System.Sqrt( sp ) ;
+                p  = Borland.Delphi.Units.System.Sqrt( sp ) ;
                 dval = _coords.Z * 1.0026 ;
-                h = Elrevia.Delphi.Units.System.Sqrt( dval * dval + sp ) ;
+                h = Borland.Delphi.Units.System.Sqrt( dval * dval + sp ) ;
                 // cp and sp start as the cosine and sine of an estimate built from Z scaled by a
                 // fixed factor. The next step refines them once into the sine and cosine of the
                 // latitude.
@@ -525,10 +525,10 @@ namespace LorlaRel.NDK
                 sp = p / h ;
                 zval = _coords.Z + SemiMinor * SecondEccentricitySquaredValue * ( cp * cp * cp ) ;
                 ps = p - SemiMajor * EccentricitySquaredValue * ( sp * sp * sp ) ;
-                tmp = Elrevia.Delphi.Units.System.Sqrt( zval * zval + ps * ps ) ;
+                tmp = Borland.Delphi.Units.System.Sqrt( zval * zval + ps * ps ) ;
                 sp = zval / tmp ;
                 cp = ps / tmp ;
-                odd = SemiMajor / Elrevia.Delphi.Units.System.Sqrt( 1.0 - EccentricitySquaredValue * sp * sp ) ;
+                odd = SemiMajor / Borland.Delphi.Units.System.Sqrt( 1.0 - EccentricitySquaredValue * sp * sp ) ;
                 // Height divides by cos(latitude) while its magnitude is at least the threshold.
                 // Nearer the poles cos approaches 0, so the form dividing by sin(latitude) is
                 // used. Example: on the axis with Z = SemiMinor, this gives odd = a²/b and height
@@ -541,7 +541,7 @@ namespace LorlaRel.NDK
                     _coords.Z = _coords.Z / sp + odd * ( EccentricitySquaredValue - 1.0 ) ;
 
                 if( !pHut )
-                    _coords.Y = Elrevia.Delphi.Units.System.ArcTan( sp / cp );
+                    _coords.Y = Borland.Delphi.Units.System.ArcTan( sp / cp );
                 else
                     _coords.Y = poleLat;
 
@@ -577,15 +577,15 @@ namespace LorlaRel.NDK
                    Sy = _coords.X - 2.0 * Math.PI ;
                 else Sy = _coords.X ;
 
-                Ct = Elrevia.Delphi.Units.System.Sin( _coords.Y );
-                Net = Elrevia.Delphi.Units.System.Cos( _coords.Y );
+                Ct = Borland.Delphi.Units.System.Sin( _coords.Y );
+                Net = Borland.Delphi.Units.System.Cos( _coords.Y );
 
                 // This is the prime-vertical radius of curvature. Example: latitude 0, longitude 0
                 // and height 0 give (SemiMajor, 0, 0). Latitude π/2 gives Z = D1·(1 − e²) =
                 // SemiMajor·√(1 − e²) = SemiMinor.
-                D1 = SemiMajor / Elrevia.Delphi.Units.System.Sqrt( 1.0 - EccentricitySquaredValue * ( Ct * Ct ) ) ;
-                _coords.X = ( D1 + _coords.Z ) * Net * Elrevia.Delphi.Units.System.Cos( Sy );
-                _coords.Y = ( D1 + _coords.Z ) * Net * Elrevia.Delphi.Units.System.Sin( Sy );
+                D1 = SemiMajor / Borland.Delphi.Units.System.Sqrt( 1.0 - EccentricitySquaredValue * ( Ct * Ct ) ) ;
+                _coords.X = ( D1 + _coords.Z ) * Net * Borland.Delphi.Units.System.Cos( Sy );
+                _coords.Y = ( D1 + _coords.Z ) * Net * Borland.Delphi.Units.System.Sin( Sy );
                 _coords.Z = ( D1 * ( 1.0 - EccentricitySquaredValue ) + _coords.Z ) * Ct;
           }
 
@@ -644,7 +644,7 @@ namespace LorlaRel.NDK
             SemiMinorSquaredValue   = SemiMinor * SemiMinor ;
             // Needs a nonzero semi-major axis; with 0 this is 0/0 and e² becomes NaN.
             EccentricitySquaredValue     = ( SemiMajorSquaredValue - SemiMinorSquaredValue ) / SemiMajorSquaredValue ;
-            EccentricityRootValue   = Elrevia.Delphi.Units.System.Sqrt( EccentricitySquaredValue ) ;
+            EccentricityRootValue   = Borland.Delphi.Units.System.Sqrt( EccentricitySquaredValue ) ;
             // b² is 0 when the semi-major axis is 0 or the inverse flattening is exactly 1 (f =
             // 1), where e'² would divide by zero.
             if( SemiMinorSquaredValue != 0.0 )
@@ -652,7 +652,7 @@ namespace LorlaRel.NDK
             else
                SecondEccentricitySquaredValue = 0.0 ;
 
-            SecondEccentricityRootValue = Elrevia.Delphi.Units.System.Sqrt( SecondEccentricitySquaredValue ) ;
+            SecondEccentricityRootValue = Borland.Delphi.Units.System.Sqrt( SecondEccentricitySquaredValue ) ;
     }
 
         /// <summary>
@@ -721,13 +721,13 @@ namespace LorlaRel.NDK
             // Inputs are in radians, with X as longitude and Y as latitude. Each latitude is
             // turned into geocentric latitude through tan ψ = (b²/a²)·tan φ.
             phi1 = System.Math.Tan( _ptg_a.Y );
-            phi1 = Elrevia.Delphi.Units.System.ArcTan( ( SemiMinorSquaredValue / SemiMajorSquaredValue ) * phi1 );
+            phi1 = Borland.Delphi.Units.System.ArcTan( ( SemiMinorSquaredValue / SemiMajorSquaredValue ) * phi1 );
             phi2 = System.Math.Tan( _ptg_b.Y );
-            phi2 = Elrevia.Delphi.Units.System.ArcTan( ( SemiMinorSquaredValue / SemiMajorSquaredValue ) * phi2 );
+            phi2 = Borland.Delphi.Units.System.ArcTan( ( SemiMinorSquaredValue / SemiMajorSquaredValue ) * phi2 );
 
-            cos_theta  = Elrevia.Delphi.Units.System.Sin( phi1 ) * Elrevia.Delphi.Units.System.Sin( phi2 ) +
-                         Elrevia.Delphi.Units.System.Cos( phi1 ) * Elrevia.Delphi.Units.System.Cos( phi2 ) *
-                         Elrevia.Delphi.Units.System.Cos( _ptg_b.X - _ptg_a.X ) ;
+            cos_theta  = Borland.Delphi.Units.System.Sin( phi1 ) * Borland.Delphi.Units.System.Sin( phi2 ) +
+                         Borland.Delphi.Units.System.Cos( phi1 ) * Borland.Delphi.Units.System.Cos( phi2 ) *
+                         Borland.Delphi.Units.System.Cos( _ptg_b.X - _ptg_a.X ) ;
 
             // Rounding can push the cosine slightly outside [-1, 1], where ArcCos has no real
             // result.
@@ -737,7 +737,7 @@ namespace LorlaRel.NDK
               if( cos_theta < -1.0 )
               cos_theta = -1.0 ;
 
-            z    = Elrevia.Vcl.Units.Math.ArcCos( cos_theta );
+            z    = Borland.Vcl.Units.Math.ArcCos( cos_theta );
 
             // Orders the latitudes so phi1 ≤ phi2. The central angle z is already computed and
             // does not depend on the order.
@@ -747,8 +747,8 @@ namespace LorlaRel.NDK
                phi1 = tmp ;
             }
 
-            num     = Elrevia.Delphi.Units.System.Sin( phi1 ) * Elrevia.Delphi.Units.System.Sin( z );
-            den     = ( Elrevia.Delphi.Units.System.Sin( phi2 ) - Elrevia.Delphi.Units.System.Sin( phi1 ) * Elrevia.Delphi.Units.System.Cos( z ) );
+            num     = Borland.Delphi.Units.System.Sin( phi1 ) * Borland.Delphi.Units.System.Sin( z );
+            den     = ( Borland.Delphi.Units.System.Sin( phi2 ) - Borland.Delphi.Units.System.Sin( phi1 ) * Borland.Delphi.Units.System.Cos( z ) );
             z1    = System.Math.Atan2( num, den );
             sdelta = z1 + z;
             // For coincident points num and den are both 0, so z1 and z are 0 and sin(sdelta)
@@ -757,19 +757,19 @@ namespace LorlaRel.NDK
             if( System.Math.Abs( sdelta ) < 1e-10 ){
                 a_s     = _ptg_a.X - _ptg_b.X;
                 b_s     = _ptg_a.Y - _ptg_b.Y;
-                sin_theta = Elrevia.Delphi.Units.System.Sqrt( ( a_s * a_s ) + ( b_s * b_s ) );
+                sin_theta = Borland.Delphi.Units.System.Sqrt( ( a_s * a_s ) + ( b_s * b_s ) );
                 sin_theta *= SemiMajor;
             }
             else{
-                tmp = Elrevia.Delphi.Units.System.Sin( phi2 ) / Elrevia.Delphi.Units.System.Sin( sdelta );
+                tmp = Borland.Delphi.Units.System.Sin( phi2 ) / Borland.Delphi.Units.System.Sin( sdelta );
                 // With flattening 0 both series reduce to SemiMajor times their angle, so the
                 // distance is SemiMajor·z. E.g. 6378137 and z = π/2 give about 10018754.17.
                 sdeltatmp = Flattering * tmp * tmp;
                 result   = SemiMajor * ( z1 - sdeltatmp * ( z1 ) / 4.0 +
-                                        sdeltatmp * Elrevia.Delphi.Units.System.Sin( 2.0 * z1 ) / 8.0 ) ;
+                                        sdeltatmp * Borland.Delphi.Units.System.Sin( 2.0 * z1 ) / 8.0 ) ;
 
                 sin_theta = SemiMajor * ( sdelta - sdeltatmp * ( sdelta ) / 4.0 +
-                                          sdeltatmp * Elrevia.Delphi.Units.System.Sin( 2.0 * sdelta ) / 8.0 ) - result ;
+                                          sdeltatmp * Borland.Delphi.Units.System.Sin( 2.0 * sdelta ) / 8.0 ) - result ;
             }
 
             // The result is in the units of SemiMajor.

@@ -12,22 +12,22 @@ namespace LorlaRel.NDK
 
 	using System;
 
-	using Elrevia.Delphi;
+	using Borland.Delphi;
 
-	using Elrevia.Delphi.Units;
+	using Borland.Delphi.Units;
 
-	using Elrevia.Vcl;
+	using Borland.Vcl;
 
-	using Elrevia.Vcl.Units;
+	using Borland.Vcl.Units;
 
 	using LorlaRel.NDK.Units;
 
-	[global::Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisFileDWG")]
+	[global::Borland.Delphi.TUnitName("LorlaRel.NDK.GisFileDWG")]
 	public class T_DWG_ByteUtils
 	{
 		[global::System.CLSCompliant(false)]
 		[global::System.Runtime.InteropServices.ComVisible(false)]
-		public class DwgByteUtilsClass : global::Elrevia.Delphi.ComponentClassType
+		public class DwgByteUtilsClass : global::Borland.Delphi.ComponentClassType
 		{
 			public static global::LorlaRel.NDK.T_DWG_ByteUtils.DwgByteUtilsClass Instance;
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -62,7 +62,7 @@ namespace LorlaRel.NDK
 			else
 			{
 				_data.bits = (byte)(bitPos % 8);
-				_data.offset = (uint)global::Elrevia.Delphi.Units.System.TruncToInt64(_data.offset + bitPos / 8d);
+				_data.offset = (uint)global::Borland.Delphi.Units.System.TruncToInt64(_data.offset + bitPos / 8d);
 			}
 		}
 
@@ -410,7 +410,7 @@ namespace LorlaRel.NDK
 					bytes[length] = 0;
 				}
 
-				result = global::Elrevia.Vcl.Units.SysUtils.Trim(global::LorlaRel.NDK.Units.GisDefs.ConvertAnsiString(bytes));
+				result = global::Borland.Vcl.Units.SysUtils.Trim(global::LorlaRel.NDK.Units.GisDefs.ConvertAnsiString(bytes));
 			}
 
 			return result;
@@ -505,76 +505,76 @@ namespace LorlaRel.NDK
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public void Free()
 		{
-			global::Elrevia.Delphi.TObjectHelper.Free(this);
+			global::Borland.Delphi.TObjectHelper.Free(this);
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[return: global::Elrevia.Delphi.TAliasType(typeof(global::Elrevia.Delphi.ComponentClassType))]
-		public global::Elrevia.Delphi.ComponentClassType ClassType()
+		[return: global::Borland.Delphi.TAliasType(typeof(global::Borland.Delphi.ComponentClassType))]
+		public global::Borland.Delphi.ComponentClassType ClassType()
 		{
-			return global::Elrevia.Delphi.TObjectHelper.ClassType(this);
+			return global::Borland.Delphi.TObjectHelper.ClassType(this);
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[global::Elrevia.Delphi.TMethodAttribute(4u)]
+		[global::Borland.Delphi.TMethodAttribute(4u)]
 		public static string ClassName(global::LorlaRel.NDK.T_DWG_ByteUtils.DwgByteUtilsClass Self)
 		{
-			return global::Elrevia.Delphi.TObjectHelper.ClassName(Self);
+			return global::Borland.Delphi.TObjectHelper.ClassName(Self);
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[global::Elrevia.Delphi.TMethodAttribute(4u)]
+		[global::Borland.Delphi.TMethodAttribute(4u)]
 		public static bool ClassNameIs(global::LorlaRel.NDK.T_DWG_ByteUtils.DwgByteUtilsClass Self, [global::System.Runtime.InteropServices.In] string Name)
 		{
-			return global::Elrevia.Delphi.TObjectHelper.ClassNameIs(Self, Name);
+			return global::Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[global::Elrevia.Delphi.TMethodAttribute(4u)]
-		[return: global::Elrevia.Delphi.TAliasType(typeof(global::Elrevia.Delphi.ComponentClassType))]
-		public static global::Elrevia.Delphi.ComponentClassType ClassParent(global::LorlaRel.NDK.T_DWG_ByteUtils.DwgByteUtilsClass Self)
+		[global::Borland.Delphi.TMethodAttribute(4u)]
+		[return: global::Borland.Delphi.TAliasType(typeof(global::Borland.Delphi.ComponentClassType))]
+		public static global::Borland.Delphi.ComponentClassType ClassParent(global::LorlaRel.NDK.T_DWG_ByteUtils.DwgByteUtilsClass Self)
 		{
-			return global::Elrevia.Delphi.TObjectHelper.ClassParent(Self);
+			return global::Borland.Delphi.TObjectHelper.ClassParent(Self);
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[global::Elrevia.Delphi.TMethodAttribute(4u)]
+		[global::Borland.Delphi.TMethodAttribute(4u)]
 		public static global::System.Type ClassInfo(global::LorlaRel.NDK.T_DWG_ByteUtils.DwgByteUtilsClass Self)
 		{
-			return global::Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
+			return global::Borland.Delphi.TObjectHelper.ClassInfo(Self);
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[global::Elrevia.Delphi.TMethodAttribute(4u)]
-		public static bool InheritsFrom(global::LorlaRel.NDK.T_DWG_ByteUtils.DwgByteUtilsClass Self, global::Elrevia.Delphi.ComponentClassType AClass)
+		[global::Borland.Delphi.TMethodAttribute(4u)]
+		public static bool InheritsFrom(global::LorlaRel.NDK.T_DWG_ByteUtils.DwgByteUtilsClass Self, global::Borland.Delphi.ComponentClassType AClass)
 		{
-			return global::Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
+			return global::Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[global::Elrevia.Delphi.TMethodAttribute(4u)]
+		[global::Borland.Delphi.TMethodAttribute(4u)]
 		public static global::System.Reflection.MemberInfo MethodAddress(global::LorlaRel.NDK.T_DWG_ByteUtils.DwgByteUtilsClass Self, [global::System.Runtime.InteropServices.In] string AName)
 		{
-			return global::Elrevia.Delphi.TObjectHelper.MethodAddress(Self, AName);
+			return global::Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[global::Elrevia.Delphi.TMethodAttribute(4u)]
+		[global::Borland.Delphi.TMethodAttribute(4u)]
 		public static string MethodName(global::LorlaRel.NDK.T_DWG_ByteUtils.DwgByteUtilsClass Self, global::System.Reflection.MemberInfo ACode)
 		{
-			return global::Elrevia.Delphi.TObjectHelper.MethodName(Self, ACode);
+			return global::Borland.Delphi.TObjectHelper.MethodName(Self, ACode);
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public object FieldAddress([global::System.Runtime.InteropServices.In] string AName)
 		{
-			return global::Elrevia.Delphi.TObjectHelper.FieldAddress(this, AName);
+			return global::Borland.Delphi.TObjectHelper.FieldAddress(this, AName);
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public void Dispatch(ref object Message)
 		{
-			global::Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Message);
+			global::Borland.Delphi.TObjectHelper.Dispatch(this, ref Message);
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -684,13 +684,13 @@ namespace LorlaRel.NDK
 
 	using System;
 
-	using Elrevia.Delphi;
+	using Borland.Delphi;
 
-	using Elrevia.Vcl;
+	using Borland.Vcl;
 
 	using LorlaRel.NDK.Units;
 
-	[global::Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisFileDWG")]
+	[global::Borland.Delphi.TUnitName("LorlaRel.NDK.GisFileDWG")]
 	public class T_DWG_Vertex_Manager : DRAROVEL_BaseObjectDisposable
 	{
 		[global::System.CLSCompliant(false)]
@@ -720,20 +720,20 @@ namespace LorlaRel.NDK
 			}
 		}
 
-		internal global::Elrevia.Vcl.TList Vertices;
+		internal global::Borland.Vcl.TList Vertices;
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal override void doDestroy()
 		{
 			object list = Vertices;
 			global::LorlaRel.NDK.Units.GisDefs.FreeObject(ref list);
-			Vertices = list as global::Elrevia.Vcl.TList;
+			Vertices = list as global::Borland.Vcl.TList;
 			base.doDestroy();
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public T_DWG_Vertex_Manager()
 		{
-			Vertices = new global::Elrevia.Vcl.TList();
+			Vertices = new global::Borland.Vcl.TList();
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

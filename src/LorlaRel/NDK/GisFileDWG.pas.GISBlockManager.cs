@@ -5,10 +5,10 @@ using System.Windows.Forms;
 
 namespace LorlaRel.NDK
 {
-	[global::Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisFileDWG")]
+	[global::Borland.Delphi.TUnitName("LorlaRel.NDK.GisFileDWG")]
 	public class T_DWG_Block_Manager : DRAROVEL_BaseObjectDisposable
 	{
-		internal global::Elrevia.Vcl.TList Blocks;
+		internal global::Borland.Vcl.TList Blocks;
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal int getBlocksCount()
@@ -24,7 +24,7 @@ namespace LorlaRel.NDK
 			object listRef = Blocks;
 			
 				LorlaRel.NDK.Units.GisDefs.FreeObject(ref listRef);
-			Blocks = listRef as global::Elrevia.Vcl.TList;
+			Blocks = listRef as global::Borland.Vcl.TList;
 			
 			base.doDestroy();
 		}
@@ -32,7 +32,7 @@ namespace LorlaRel.NDK
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public T_DWG_Block_Manager()
 		{
-			Blocks = new global::Elrevia.Vcl.TList();
+			Blocks = new global::Borland.Vcl.TList();
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -53,7 +53,7 @@ namespace LorlaRel.NDK
 					lastIndex = Blocks.Count - 1;
 					for (i  = 0 ; i  <= lastIndex ; i ++)
 					{
-						if (global::Elrevia.Delphi.Units.System.CompareStrings((Blocks [i ] as global::DwgBlocks.BlockObject).Name, _name) == 0)
+						if (global::Borland.Delphi.Units.System.CompareStrings((Blocks [i ] as global::DwgBlocks.BlockObject).Name, _name) == 0)
 						{
 							_result = Blocks [i ] as global::DwgBlocks.BlockObject;
 							break;

@@ -5,10 +5,10 @@ using System.Windows.Forms;
 
 namespace LorlaRel.NDK
 {
-	[global::Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisFileDWG")]
+	[global::Borland.Delphi.TUnitName("LorlaRel.NDK.GisFileDWG")]
 	public class T_DWG_Layout_Manager : DRAROVEL_BaseObjectDisposable
 	{
-		internal global::Elrevia.Vcl.TList Layouts;
+		internal global::Borland.Vcl.TList Layouts;
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal int getLayoutsCount()
@@ -24,7 +24,7 @@ namespace LorlaRel.NDK
 			object listRef = Layouts;
 			
 				LorlaRel.NDK.Units.GisDefs.FreeObject(ref listRef);
-			Layouts = listRef as global::Elrevia.Vcl.TList;
+			Layouts = listRef as global::Borland.Vcl.TList;
 			
 			base.doDestroy();
 		}
@@ -32,7 +32,7 @@ namespace LorlaRel.NDK
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public T_DWG_Layout_Manager()
 		{
-			Layouts = new global::Elrevia.Vcl.TList();
+			Layouts = new global::Borland.Vcl.TList();
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -54,7 +54,7 @@ namespace LorlaRel.NDK
 					lastIndex = Layouts.Count - 1;
 					for (i  = 0 ; i  <= lastIndex ; i ++)
 					{
-						if (global::Elrevia.Delphi.Units.System.CompareStrings((Layouts [i ] as global::DwgLayouts.LayoutObject).Name, _name) == 0)
+						if (global::Borland.Delphi.Units.System.CompareStrings((Layouts [i ] as global::DwgLayouts.LayoutObject).Name, _name) == 0)
 						{
 							_result = Layouts [i ] as global::DwgLayouts.LayoutObject;
 							_idx = i ;

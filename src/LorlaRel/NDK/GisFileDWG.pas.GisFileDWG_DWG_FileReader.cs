@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 namespace LorlaRel.NDK
 {
-	[global::Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisFileDWG")]
+	[global::Borland.Delphi.TUnitName("LorlaRel.NDK.GisFileDWG")]
 	public abstract class T_DWG_FileReader : T_DWG_ByteUtils
 	{
 		

@@ -4,11 +4,11 @@ namespace LorlaRel.NDK {
   using System.Web;
   using System.Xml.Serialization;
   using System.Runtime.InteropServices;
-  using Elrevia.Vcl;
+  using Borland.Vcl;
   using LorlaRel.NDK;
   using LorlaRel.NDK.Units;
 
-  [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisFileJPEG")]
+  [Borland.Delphi.TUnitName("LorlaRel.NDK.GisFileJPEG")]
   public class DRAROVEL_FileJPEG : DRAROVEL_FilePixel {
     internal TBitmap                                      Bitmap        ;
     internal System.Drawing.Imaging.ImageCodecInfo        CodecInfo     ;
@@ -123,13 +123,13 @@ namespace LorlaRel.NDK {
     ){
       base.prepareCapabilities() ;
       // Capabilities: 24-bit colour and 8-bit, both with JPEG compression.
-      Capabilities.Add( new DRAROVEL_PixelCapabilities( Elrevia.Vcl.TPixelFormat.pf24bit,
+      Capabilities.Add( new DRAROVEL_PixelCapabilities( Borland.Vcl.TPixelFormat.pf24bit,
                                                     false,
                                                     0,
                                                     DRAROVEL_CompressionType.gisCompressionTypeJPEG
                                                   )
                       ) ;
-      Capabilities.Add( new DRAROVEL_PixelCapabilities( Elrevia.Vcl.TPixelFormat.pf8bit, 
+      Capabilities.Add( new DRAROVEL_PixelCapabilities( Borland.Vcl.TPixelFormat.pf8bit, 
                                                     true,
                                                     1,
                                                     DRAROVEL_CompressionType.gisCompressionTypeJPEG
@@ -156,7 +156,7 @@ namespace LorlaRel.NDK {
       // The first encoder whose MIME type compares equal wins, and null is returned when none
       // match.
       for ( j = 0 ; j <= encoders.Length-1 ; j++ )
-        if ( Elrevia.Delphi.Units.System.CompareStrings( encoders[j].MimeType,
+        if ( Borland.Delphi.Units.System.CompareStrings( encoders[j].MimeType,
                                                          _mimeType
                                                        ) == 0
            ) {
@@ -222,8 +222,8 @@ namespace LorlaRel.NDK {
       // Only 8-bit and 24-bit formats are accepted, the same two listed in prepareCapabilities;
       // any other format throws before any file is written.
       switch ( subFormat.PixelFormat ) {
-        case Elrevia.Vcl.TPixelFormat.pf8bit  : FPixelFormat = Elrevia.Vcl.TPixelFormat.pf8bit  ; break ;
-        case Elrevia.Vcl.TPixelFormat.pf24bit : FPixelFormat = Elrevia.Vcl.TPixelFormat.pf24bit ; break ;
+        case Borland.Vcl.TPixelFormat.pf8bit  : FPixelFormat = Borland.Vcl.TPixelFormat.pf8bit  ; break ;
+        case Borland.Vcl.TPixelFormat.pf24bit : FPixelFormat = Borland.Vcl.TPixelFormat.pf24bit ; break ;
         default : throw new EGIS_Exception( LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_BADPIXELFORMAT,
                                             "", 0
                                           ) ;
@@ -312,7 +312,7 @@ namespace LorlaRel.NDK {
           // The JPEG is encoded and written to disk only here, so the file exists only after
           // Dispose. IsValid is tested first, which keeps writers from the shorter constructors,
           // whose Bitmap is null, from touching Bitmap.Handle.
-          if ( IsValid && Elrevia.Vcl.THandleHelper.op_Inequality( Bitmap.Handle, 0L ) ) {
+          if ( IsValid && Borland.Vcl.THandleHelper.op_Inequality( Bitmap.Handle, 0L ) ) {
             // Grayscale conversion is applied once to the finished mosaic, just before encoding.
             if ( subFormat.GrayScale )
               LorlaRel.NDK.Units.GisFileJPEG.MakeGray( Bitmap ) ;
@@ -373,7 +373,7 @@ namespace LorlaRel.NDK {
 
   #region DRAROVEL_FileFLT
 
-  [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisFileFLT")]
+  [Borland.Delphi.TUnitName("LorlaRel.NDK.GisFileFLT")]
   public class DRAROVEL_FileFLT : LorlaRel.NDK.DRAROVEL_FilePixel {
     protected internal TFileStream fileStream ;
 
@@ -488,7 +488,7 @@ namespace LorlaRel.NDK {
     ){ 
       base.prepareCapabilities() ;
       // A single custom-format entry with no compression, since cells are raw floats.
-      Capabilities.Add( new DRAROVEL_PixelCapabilities( Elrevia.Vcl.TPixelFormat.pfCustom, 
+      Capabilities.Add( new DRAROVEL_PixelCapabilities( Borland.Vcl.TPixelFormat.pfCustom, 
                                                     false, 
                                                     0,
                                                     DRAROVEL_CompressionType.gisCompressionTypeNone
@@ -566,7 +566,7 @@ namespace LorlaRel.NDK {
       no_data         = 32768.0  ;
       hdr             = new TStringList() ;
       try {
-        hdr.Text = Elrevia.Vcl.Units.SysUtils.Format( 
+        hdr.Text = Borland.Vcl.Units.SysUtils.Format( 
                      Strings.ResourceStrings.ResolveString(586562),
                      new Object[] { _width                              ,
                                     _height                             ,
@@ -704,7 +704,7 @@ namespace LorlaRel.NDK {
 
   #region DRAROVEL_FileGRD
 
-  [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisFileGRD")]
+  [Borland.Delphi.TUnitName("LorlaRel.NDK.GisFileGRD")]
   public partial class DRAROVEL_FileGRD : DRAROVEL_FilePixel {
     protected internal TFileStream fileStream ;
     protected internal Int32       headerSize ;
@@ -814,7 +814,7 @@ namespace LorlaRel.NDK {
     ){ 
       base.prepareCapabilities() ;
       // A single custom-format entry with no compression, since cells are formatted text.
-      Capabilities.Add( new DRAROVEL_PixelCapabilities( Elrevia.Vcl.TPixelFormat.pfCustom, 
+      Capabilities.Add( new DRAROVEL_PixelCapabilities( Borland.Vcl.TPixelFormat.pfCustom, 
                                                     false, 
                                                     0,
                                                     DRAROVEL_CompressionType.gisCompressionTypeNone
@@ -923,7 +923,7 @@ namespace LorlaRel.NDK {
         Int32 l ;
         Int32 px ;
         Int32 py ;
-        Elrevia.Delphi.AnsiString
+        Borland.Delphi.AnsiString
               line ;
         Byte[] s1 ;
 
@@ -940,27 +940,27 @@ namespace LorlaRel.NDK {
           // arrive in any order and still land in place.
           fileStream.Position = ComputeOffset( _x, _y+j ) ;
           for( i = 0 ; i <= px-1 ; i++ ) {
-            line.Data = Elrevia.Delphi.Units.System.StringToBytes( Elrevia.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(587038),
+            line.Data = Borland.Delphi.Units.System.StringToBytes( Borland.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(587038),
                                                                                                        new Object[] { _grd[j][i] }
                                                                                                      )
                                                                  ) ;
             // The test uses the absolute column _x+i, not the tile column. Only the tile that
             // reaches the raster's right edge writes the longer end-of-row cell.
             if ( _x + i == FWidth  - 1 ) {
-              line.Data = Elrevia.Delphi.Units.System.StringToBytes( Elrevia.Delphi.Units.System.BytesToString( line.Data) +
+              line.Data = Borland.Delphi.Units.System.StringToBytes( Borland.Delphi.Units.System.BytesToString( line.Data) +
                                                                      Strings.ResourceStrings.ResolveString(587052)
                                                                    ) ;
               l = 10 ;
             }
             else {
-              line.Data = Elrevia.Delphi.Units.System.StringToBytes( Elrevia.Delphi.Units.System.BytesToString( line.Data ) +
+              line.Data = Borland.Delphi.Units.System.StringToBytes( Borland.Delphi.Units.System.BytesToString( line.Data ) +
                                                                      Strings.ResourceStrings.ResolveString(587060)
                                                                    ) ;
               l = 9 ;
             }
             // ASCII gives one byte per character, so the byte count matches the character count
             // the widths assume.
-            s1 = System.Text.Encoding.ASCII.GetBytes( Elrevia.Delphi.Units.System.BytesToString( line.Data ) ) ;
+            s1 = System.Text.Encoding.ASCII.GetBytes( Borland.Delphi.Units.System.BytesToString( line.Data ) ) ;
             // Exactly l bytes go out per cell, 10 for a row's last column and 9 otherwise. This
             // fixed width is what lets ComputeOffset seek straight to any cell, so the formatted
             // value plus its separator must fill that width.

@@ -36,7 +36,7 @@ bool found;
 if ( item != null ) {
 // Search can stop on a member with another name, and key and val are filled from it anyway. Only
 // the result says whether _key matched exactly.
-found = Elrevia.Delphi.Units.System.CompareStrings( _iter.Iter.CurrentObj.Name, _key ) == 0;
+found = Borland.Delphi.Units.System.CompareStrings( _iter.Iter.CurrentObj.Name, _key ) == 0;
 _iter.key = _iter.Iter.CurrentObj.Name ;
 _iter.val = _iter.Iter.CurrentObj.Value ;
 } else {

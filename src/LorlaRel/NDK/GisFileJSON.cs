@@ -4,8 +4,8 @@ using System.Collections.Generic ;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.ComponentModel;
-using Elrevia.Delphi;
-using Elrevia.Vcl;
+using Borland.Delphi;
+using Borland.Vcl;
 using LorlaRel.NDK;
 using LorlaRel.NDK.Units;
 
@@ -14,7 +14,7 @@ namespace LorlaRel.NDK
 /// <summary>
 ///   Json object.
 /// </summary>
-[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisFileJSON")]
+[Borland.Delphi.TUnitName("LorlaRel.NDK.GisFileJSON")]
 public class DRAROVEL_JSONObject
     : DRAROVEL_BaseObjectDisposable
 {
@@ -267,7 +267,7 @@ public class DRAROVEL_JSONObject
               return ( values.BooleanValue ? (1) : (0) );
         case DRAROVEL_JSONType.gisGeoJSONTypeString:
               {
-                int a = Elrevia.Delphi.Units.System.ParseInt32( values.StringValue, ref ordValue );
+                int a = Borland.Delphi.Units.System.ParseInt32( values.StringValue, ref ordValue );
                 // Only a zero code from the parser accepts the parsed value. Any other code yields
                 // 0 rather than a partial number.
                 if(ordValue == 0 ) {
@@ -301,7 +301,7 @@ public class DRAROVEL_JSONObject
               return ( values.BooleanValue ? (1) : (0) );
         case DRAROVEL_JSONType.gisGeoJSONTypeString:
               {
-                double a = Elrevia.Delphi.Units.System.ParseDouble( values.StringValue, ref ordValue );
+                double a = Borland.Delphi.Units.System.ParseDouble( values.StringValue, ref ordValue );
                 if(ordValue == 0 ) {
                   return a;
                 } else {
@@ -493,7 +493,7 @@ public class DRAROVEL_JSONObject
 /// <summary>
 ///   List of Json objects.
 /// </summary>
-[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisFileJSON")]
+[Borland.Delphi.TUnitName("LorlaRel.NDK.GisFileJSON")]
 public class DRAROVEL_JSONList
     : DRAROVEL_BaseObjectDisposable
 {

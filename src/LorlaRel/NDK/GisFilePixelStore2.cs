@@ -1,4 +1,4 @@
-using Elrevia.Delphi;
+using Borland.Delphi;
 namespace LorlaRel.NDK
 {
 	using System;
@@ -10,7 +10,7 @@ namespace LorlaRel.NDK
 	using System.Runtime.CompilerServices;
 
 	using LorlaRel.NDK;
-	using Elrevia.Vcl;
+	using Borland.Vcl;
 	using System.Drawing.Imaging;
 	using LorlaRel.NDK.Units;
 	#region DRAROVEL_GridClass
@@ -163,7 +163,7 @@ namespace LorlaRel.NDK
 		///   binary stream in GRID format
 		/// </param>
 		[MethodImpl(MethodImplOptions.NoInlining)]// NOSONAR
-		public void LoadFromStream(  Elrevia.Vcl.TStream _stream)
+		public void LoadFromStream(  Borland.Vcl.TStream _stream)
 		{
 			uint version = 0;
 			ushort w = 0;
@@ -191,7 +191,7 @@ namespace LorlaRel.NDK
 		///   binary stream in GRID format
 		/// </param>
 		[MethodImpl(MethodImplOptions.NoInlining)]// NOSONAR
-		public void SaveToStream(  Elrevia.Vcl.TStream _stream)
+		public void SaveToStream(  Borland.Vcl.TStream _stream)
 		{
 			// This order must stay the same as in LoadFromStream. Width and height are stored as
 			// 16-bit values, so only sizes up to 65535 can be written back unchanged.
@@ -239,7 +239,7 @@ namespace LorlaRel.NDK
 		///   source rectangle
 		/// </param>
 		[MethodImpl(MethodImplOptions.NoInlining)]// NOSONAR
-		public void CopyRect(  Elrevia.Vcl.TRect _dest , float[][] _grid , TRect _source )
+		public void CopyRect(  Borland.Vcl.TRect _dest , float[][] _grid , TRect _source )
 		{
 			int x = 0 ;
 			int y = 0 ;
@@ -576,7 +576,7 @@ namespace LorlaRel.NDK
 		///   Bitmap.
 		/// </summary>
 		[Browsable(false)]
-		public Elrevia.Vcl.TBitmap Bitmap
+		public Borland.Vcl.TBitmap Bitmap
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]// NOSONAR
 			get { return CellBitmap; }
@@ -848,7 +848,7 @@ namespace LorlaRel.NDK
 
 		#region Fields
 		#region _private_
-		internal Elrevia.Vcl.TBitmap CellBitmap;
+		internal Borland.Vcl.TBitmap CellBitmap;
 		internal DRAROVEL_GridClass CellGrid;
 		internal DRAROVEL_Extent CellExtent;
 		internal DRAROVEL_MemoryStream CellStream;

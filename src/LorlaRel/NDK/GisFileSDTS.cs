@@ -4,8 +4,8 @@ namespace LorlaRel.NDK
 
 	using System;
 	using System.Runtime.InteropServices;
-	using Elrevia.Delphi;
-	using Elrevia.Vcl;
+	using Borland.Delphi;
+	using Borland.Vcl;
 	using LorlaRel.NDK.Units;
 
 	#endregion
@@ -61,13 +61,13 @@ namespace LorlaRel.NDK
 			bool result=false;
 			if( this.CatdFile.Read(BuildCatalogName(_filename)) )
 			{
-				if( Elrevia.Delphi.Units.System.CompareStrings(this.CatdFile.GetModuleFilePath(Strings.ResourceStrings.ResolveString(374634)),"") == 0 )
+				if( Borland.Delphi.Units.System.CompareStrings(this.CatdFile.GetModuleFilePath(Strings.ResourceStrings.ResolveString(374634)),"") == 0 )
 				{
 					throw( new System.Exception(Strings.ResourceStrings.ResolveString(374646)) ) ;
 				}
 				if( this.IrefFile.Read(this.CatdFile.GetModuleFilePath(Strings.ResourceStrings.ResolveString(374722))) )
 				{
-					if( Elrevia.Delphi.Units.System.CompareStrings(this.CatdFile.GetModuleFilePath(Strings.ResourceStrings.ResolveString(374734)),"") == 0 )
+					if( Borland.Delphi.Units.System.CompareStrings(this.CatdFile.GetModuleFilePath(Strings.ResourceStrings.ResolveString(374734)),"") == 0 )
 					{
 						throw( new System.Exception(Strings.ResourceStrings.ResolveString(374746)) ) ;
 					}
@@ -130,7 +130,7 @@ namespace LorlaRel.NDK
 			int result=-1;
 			for( int i=0; i<this.ActiveLayers; i++ )
 			{
-				if( Elrevia.Delphi.Units.System.CompareStrings(_pszModule,this.CatdFile.GetEntryModule(this.LayerEntryIndexes[i])) == 0 )
+				if( Borland.Delphi.Units.System.CompareStrings(_pszModule,this.CatdFile.GetEntryModule(this.LayerEntryIndexes[i])) == 0 )
 				{
 					result=i;
 					break ;
@@ -529,7 +529,7 @@ namespace LorlaRel.NDK
 			string path = LorlaRel.NDK.Units.GisDefs.GetFilePath(_filename);
 			string name = LorlaRel.NDK.Units.GisDefs.GetFileName(_filename);
 			string ext = LorlaRel.NDK.Units.GisDefs.GetFileExt(_filename);
-			string result = path + Elrevia.Delphi.Units.System.CopyStringPart(name,LorlaRel.NDK.Units.GisDefs.StringFirst(),4) + Strings.ResourceStrings.ResolveString(374910) + ext;
+			string result = path + Borland.Delphi.Units.System.CopyStringPart(name,LorlaRel.NDK.Units.GisDefs.StringFirst(),4) + Strings.ResourceStrings.ResolveString(374910) + ext;
 			return result;
 		}
 		internal DRAROVEL_SDTS_CATD CatdFile;
@@ -565,8 +565,8 @@ namespace LorlaRel.NDK
 
 	using System;
 	using System.Runtime.InteropServices;
-	using Elrevia.Delphi;
-	using Elrevia.Vcl;
+	using Borland.Delphi;
+	using Borland.Vcl;
 	using LorlaRel.NDK.Units;
 
 	#endregion
@@ -630,7 +630,7 @@ namespace LorlaRel.NDK
 				record=module.ReadRecord();
 				while( record!=null )
 				{
-					if( Elrevia.Delphi.Units.System.CompareStrings(record.GetStringSubfield(Strings.ResourceStrings.ResolveString(374934),0,Strings.ResourceStrings.ResolveString(374946),0),"") != 0 )
+					if( Borland.Delphi.Units.System.CompareStrings(record.GetStringSubfield(Strings.ResourceStrings.ResolveString(374934),0,Strings.ResourceStrings.ResolveString(374946),0),"") != 0 )
 					{
 						entry=new DRAROVEL_SDTS_CATDEntry();
 						entry.sModule=record.GetStringSubfield(Strings.ResourceStrings.ResolveString(374958),0,Strings.ResourceStrings.ResolveString(374970),0);
@@ -668,7 +668,7 @@ namespace LorlaRel.NDK
 			string result="";
 			for( int i=0; i<this.entryTotal; i++ )
 			{
-				if( Elrevia.Delphi.Units.System.CompareStrings(this.Entries[i].sModule,_pszModule) == 0 )
+				if( Borland.Delphi.Units.System.CompareStrings(this.Entries[i].sModule,_pszModule) == 0 )
 				{
 					result=this.Entries[i].sFullPath;
 					break ;
@@ -824,7 +824,7 @@ namespace LorlaRel.NDK
 		}
 		private static bool MatchesPrefix( [In] string _text, [In] string _prefix, [In] int _count )
 		{
-			bool result=Elrevia.Vcl.Units.SysUtils.CompareText(Elrevia.Delphi.Units.System.CopyStringPart(_text,LorlaRel.NDK.Units.GisDefs.StringFirst(),_count),_prefix) == 0;
+			bool result=Borland.Vcl.Units.SysUtils.CompareText(Borland.Delphi.Units.System.CopyStringPart(_text,LorlaRel.NDK.Units.GisDefs.StringFirst(),_count),_prefix) == 0;
 			return result;
 		}
 	}

@@ -1,11 +1,11 @@
 using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using Elrevia.Delphi;
+using Borland.Delphi;
 using LorlaRel.NDK;
 using LorlaRel.NDK.Units;
 using System.Reflection;
-using Elrevia.Vcl;
+using Borland.Vcl;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
@@ -25,8 +25,8 @@ namespace LorlaRel.NDK
         internal System.Drawing.Color FontColor;
         internal System.Int32 PixelHeight;
         internal System.Int32 OrientationAngle;
-        internal Elrevia.Vcl.TFontStyles StyleFlags;
-        internal Elrevia.Vcl.TFontPitch PitchKind;
+        internal Borland.Vcl.TFontStyles StyleFlags;
+        internal Borland.Vcl.TFontPitch PitchKind;
         internal System.Int32 DotsPerInch;
         internal System.Boolean IsDirty;
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -42,8 +42,8 @@ namespace LorlaRel.NDK
             // PixelHeight is -11.
             PixelHeight = -Interop.NativeMethods.MulDiv(8, DotsPerInch, 72);
             OrientationAngle = 0;
-            StyleFlags = Elrevia.Vcl.TFontStyles.fsBold;
-            PitchKind = Elrevia.Vcl.TFontPitch.fpDefault;
+            StyleFlags = Borland.Vcl.TFontStyles.fsBold;
+            PitchKind = Borland.Vcl.TFontPitch.fpDefault;
             // Construction leaves the font unchanged. Only later changes raise IsDirty.
             IsDirty = false;
         }
@@ -53,7 +53,7 @@ namespace LorlaRel.NDK
         {
             // An empty name is ignored and the current one kept. IsDirty is raised only when
             // CompareStrings reports a difference.
-            if ( ! GisDefs.IsStringEmpty(_name) && Elrevia.Delphi.Units.System.CompareStrings(FontName, _name) != 0)
+            if ( ! GisDefs.IsStringEmpty(_name) && Borland.Delphi.Units.System.CompareStrings(FontName, _name) != 0)
             {
                 FontName = _name;
                 IsDirty = true;
@@ -113,7 +113,7 @@ namespace LorlaRel.NDK
         /// new style
         /// </param>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected internal void setStyle([In] Elrevia.Vcl.TFontStyles _style)
+        protected internal void setStyle([In] Borland.Vcl.TFontStyles _style)
         {
             if (StyleFlags != _style)
             {
@@ -128,7 +128,7 @@ namespace LorlaRel.NDK
         /// new pitch
         /// </param>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected internal void setPitch([In] Elrevia.Vcl.TFontPitch _pitch)
+        protected internal void setPitch([In] Borland.Vcl.TFontPitch _pitch)
         {
             if (PitchKind != _pitch)
             {
@@ -214,8 +214,8 @@ namespace LorlaRel.NDK
             GdiCharsetValue = 1;
             FontColor = System.Drawing.Color.Black;
             OrientationAngle = 0;
-            StyleFlags = Elrevia.Vcl.TFontStyles.fsBold;
-            PitchKind = Elrevia.Vcl.TFontPitch.fpDefault;
+            StyleFlags = Borland.Vcl.TFontStyles.fsBold;
+            PitchKind = Borland.Vcl.TFontPitch.fpDefault;
             IsDirty = true;
         }
 
@@ -263,23 +263,23 @@ namespace LorlaRel.NDK
                     GdiCharset = _font.GdiCharSet;
                     // Pitch and orientation have no counterpart in System.Drawing.Font, so they
                     // are reset. The colour is kept.
-                    Pitch = Elrevia.Vcl.TFontPitch.fpDefault;
+                    Pitch = Borland.Vcl.TFontPitch.fpDefault;
                     // Style is cleared before the flags are added because its setter replaces the
                     // whole set. Passing through the empty set raises IsDirty whenever the old
                     // style was not empty, even if the final flags equal it.
                     Style = 0;
 
                     if (_font.Bold)
-                        Style |= Elrevia.Vcl.TFontStyles.fsBold;
+                        Style |= Borland.Vcl.TFontStyles.fsBold;
 
                     if (_font.Italic)
-                        Style |= Elrevia.Vcl.TFontStyles.fsItalic;
+                        Style |= Borland.Vcl.TFontStyles.fsItalic;
 
                     if (_font.Strikeout)
-                        Style |= Elrevia.Vcl.TFontStyles.fsStrikeOut;
+                        Style |= Borland.Vcl.TFontStyles.fsStrikeOut;
                     
                     if (_font.Underline)
-                        Style |= Elrevia.Vcl.TFontStyles.fsUnderline;
+                        Style |= Borland.Vcl.TFontStyles.fsUnderline;
 
                     Orientation = 0;
                 }
@@ -384,12 +384,12 @@ namespace LorlaRel.NDK
         /// Font style.
         /// </summary>
         [System.ComponentModel.Browsable(false)]
-        public Elrevia.Vcl.TFontStyles Style
+        public Borland.Vcl.TFontStyles Style
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                Elrevia.Vcl.TFontStyles _result = StyleFlags;
+                Borland.Vcl.TFontStyles _result = StyleFlags;
                 return _result;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -403,12 +403,12 @@ namespace LorlaRel.NDK
         /// Font pitch.
         /// </summary>
         [System.ComponentModel.Browsable(false)]
-        public Elrevia.Vcl.TFontPitch Pitch
+        public Borland.Vcl.TFontPitch Pitch
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                Elrevia.Vcl.TFontPitch _result = PitchKind;
+                Borland.Vcl.TFontPitch _result = PitchKind;
                 return _result;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -700,7 +700,7 @@ namespace LorlaRel.NDK
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void LoadFromStream([In] Elrevia.Vcl.TStream _stream)
+        public void LoadFromStream([In] Borland.Vcl.TStream _stream)
         {
             PostCanvas();
             System.Object f = (MetafileObject);
@@ -726,7 +726,7 @@ namespace LorlaRel.NDK
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void SaveToStream([In] Elrevia.Vcl.TStream _stream)
+        public void SaveToStream([In] Borland.Vcl.TStream _stream)
         {
             if (MetafileObject != null)
             {

@@ -8,8 +8,8 @@ using LorlaRel.NDK;
 using LorlaRel.NDK.Units;
 using System.Windows.Forms;
 
-using Elrevia.Vcl ;
-using Elrevia.Delphi ;
+using Borland.Vcl ;
+using Borland.Delphi ;
 
 namespace LorlaRel.NDK
 {
@@ -130,7 +130,7 @@ namespace LorlaRel.NDK
 		/// The VclBitmap property reads through this method, not FVclBitmap, so the two need not
 		/// hold the same bitmap.
 		/// </summary>
-		protected internal abstract Elrevia.Vcl.TBitmap getVclBitmap();
+		protected internal abstract Borland.Vcl.TBitmap getVclBitmap();
 		/// <summary>
 		/// Backs the read-only BitmapSelection property.
 		/// </summary>
@@ -1617,7 +1617,7 @@ namespace LorlaRel.NDK
 		/// <summary>
 		/// Get bitmap.
 		/// </summary>
-		public abstract Elrevia.Vcl.TBitmap GetBitmap();
+		public abstract Borland.Vcl.TBitmap GetBitmap();
 
 		/// <summary>
 		/// Release bitmap.
@@ -1625,17 +1625,17 @@ namespace LorlaRel.NDK
 		/// <param name="_bitmap">
 		/// bitmap to be released
 		/// </param>
-		public abstract void ReleaseBitmap(Elrevia.Vcl.TBitmap _bitmap);
+		public abstract void ReleaseBitmap(Borland.Vcl.TBitmap _bitmap);
 
 		/// <summary>
 		/// Create selection canvas
 		/// </summary>
-		public abstract Elrevia.Vcl.TBitmap StartBitmapEdition();
+		public abstract Borland.Vcl.TBitmap StartBitmapEdition();
 
 		/// <summary>
 		/// Release and restore selection canvas
 		/// </summary>
-		public abstract void SaveBitmap(Elrevia.Vcl.TBitmap _bitmap);
+		public abstract void SaveBitmap(Borland.Vcl.TBitmap _bitmap);
 
 		/// <summary>
 		/// Return HBITMAP of transparent layer.
@@ -1822,7 +1822,7 @@ namespace LorlaRel.NDK
 		}
 
 		[Browsable(false)]
-		public Elrevia.Vcl.TBitmap VclBitmap
+		public Borland.Vcl.TBitmap VclBitmap
 		{
 			// Goes through getVclBitmap, so it may return a different bitmap than the one Dispose
 			// releases from FVclBitmap.
@@ -1878,7 +1878,7 @@ namespace LorlaRel.NDK
 		/// </summary>
 		[CLSCompliant(false)]
 		[ComVisible(false)]
-		public class GdiMetaclass : Elrevia.Delphi.ComponentClassType
+		public class GdiMetaclass : Borland.Delphi.ComponentClassType
 		{
 			public static GdiMetaclass MetaclassInstance;
 

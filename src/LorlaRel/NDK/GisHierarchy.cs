@@ -2,8 +2,8 @@ using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 
-using Elrevia.Vcl;
-using Elrevia.Vcl.Units;
+using Borland.Vcl;
+using Borland.Vcl.Units;
 using CharTokens;
 using LorlaRel.NDK.Units;
 
@@ -58,13 +58,13 @@ namespace LorlaRel.NDK
                {
                   // Positions are 1-based, so the copy starts just after the opening quote and
                   // takes Length - 2 characters, dropping both quotes.
-                  s = Elrevia.Delphi.Units.System.CopyStringPart(s, GisDefs.StringFirst() + 1, (s != null ? s.Length : 0) - 2);
+                  s = Borland.Delphi.Units.System.CopyStringPart(s, GisDefs.StringFirst() + 1, (s != null ? s.Length : 0) - 2);
                   s = SysUtils.StringReplace(s, "''", "'", TReplaceFlags.rfReplaceAll);
                }
                else
                if (s[GisDefs.StringFirst() - 1] == '"')
                {
-                  s = Elrevia.Delphi.Units.System.CopyStringPart(s, GisDefs.StringFirst() + 1, (s != null ? s.Length : 0) - 2);
+                  s = Borland.Delphi.Units.System.CopyStringPart(s, GisDefs.StringFirst() + 1, (s != null ? s.Length : 0) - 2);
                   s = SysUtils.StringReplace(s, "\"\"", "\"", TReplaceFlags.rfReplaceAll);
                }
             }
@@ -158,7 +158,7 @@ namespace LorlaRel.NDK
       /// </summary>
       public void Free()
       {
-         Elrevia.Delphi.TObjectHelper.Free(this);
+         Borland.Delphi.TObjectHelper.Free(this);
       }
 
       /// <summary>
@@ -242,7 +242,7 @@ namespace LorlaRel.NDK
                {
                   TokenList.Add(
                      UnquoteToken(
-                        Elrevia.Delphi.Units.System.CopyStringPart(s, pos, delimCnt)
+                        Borland.Delphi.Units.System.CopyStringPart(s, pos, delimCnt)
                      ));
                }
 
@@ -263,7 +263,7 @@ namespace LorlaRel.NDK
          {
             TokenList.Add(
                UnquoteToken(
-                  Elrevia.Delphi.Units.System.CopyStringPart(s, pos, delimCnt)
+                  Borland.Delphi.Units.System.CopyStringPart(s, pos, delimCnt)
                ));
          }
       }
@@ -315,9 +315,9 @@ namespace LorlaRel.NDK
          token.Text = _str;
          TokenList.Clear();
          Position = 0;
-         QuoteText = Elrevia.Delphi.Units.System.CharToString(_quote);
-         DoubledQuote = Elrevia.Delphi.Units.System.CharToString(_quote) +
-                        Elrevia.Delphi.Units.System.CharToString(_quote);
+         QuoteText = Borland.Delphi.Units.System.CharToString(_quote);
+         DoubledQuote = Borland.Delphi.Units.System.CharToString(_quote) +
+                        Borland.Delphi.Units.System.CharToString(_quote);
          token.Start = GisDefs.StringFirst();
          token.End = GisDefs.StringLast(token.Text);
          skipBlanks(ref token);
@@ -349,9 +349,9 @@ namespace LorlaRel.NDK
                // Only fields holding a doubled quote pass through UnquoteToken, which also trims
                // them. Other quoted fields keep their blanks.
                if (doubled)
-                  item = UnquoteToken(Elrevia.Delphi.Units.System.CopyStringPart(token.Text, first, token.Start - first));
+                  item = UnquoteToken(Borland.Delphi.Units.System.CopyStringPart(token.Text, first, token.Start - first));
                else
-                  item = Elrevia.Delphi.Units.System.CopyStringPart(token.Text, first, token.Start - first);
+                  item = Borland.Delphi.Units.System.CopyStringPart(token.Text, first, token.Start - first);
                token.Start++;
             }
             else
@@ -361,7 +361,7 @@ namespace LorlaRel.NDK
                   token.Start++;
                // Trailing blanks are dropped, so ab  ,c gives ab. Leading blanks were skipped
                // before.
-               item = Elrevia.Delphi.Units.System.CopyStringPart(token.Text, first, findTokenEnd(ref token, first) - first);
+               item = Borland.Delphi.Units.System.CopyStringPart(token.Text, first, findTokenEnd(ref token, first) - first);
             }
             TokenList.Add(item);
             skipBlanks(ref token);
@@ -496,7 +496,7 @@ namespace LorlaRel.NDK
          DRAROVEL_HierarchyGroup result = null;
          for (int i = 0; i < groupList.Count; i++)
          {
-            if (Elrevia.Delphi.Units.System.CompareStrings((groupList[i] as DRAROVEL_HierarchyGroup).FName, _name) == 0)
+            if (Borland.Delphi.Units.System.CompareStrings((groupList[i] as DRAROVEL_HierarchyGroup).FName, _name) == 0)
                result = groupList[i] as DRAROVEL_HierarchyGroup;
             else
                result = (groupList[i] as DRAROVEL_HierarchyGroup).findGroup(_name);
@@ -636,7 +636,7 @@ namespace LorlaRel.NDK
                // The first direct child with the name is deleted and ends the loop. Children
                // before it are searched recursively first, so more than one group with that name
                // may go. A nested deletion flags only the group that changed.
-               if (Elrevia.Delphi.Units.System.CompareStrings(gr.Name, _name) == 0)
+               if (Borland.Delphi.Units.System.CompareStrings(gr.Name, _name) == 0)
                {
                   groupList.Delete(i);
                   object obj = gr;

@@ -7,8 +7,8 @@ using System.Xml.Serialization;
 using sf = System.Reflection.Emit;
 using sc = System.ComponentModel;
 using scg = System.Collections.Generic;
-using Elrevia.Vcl;
-using Elrevia.Delphi;
+using Borland.Vcl;
+using Borland.Delphi;
 using LorlaRel.NDK;
 using App.FlagValues;
 using App.TextHolders;
@@ -23,7 +23,7 @@ namespace LorlaRel.NDK
 		using sw = System.Windows.Forms;
 		using sd = System.Drawing;
 
-		[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisHierarchy")]
+		[Borland.Delphi.TUnitName("LorlaRel.NDK.GisHierarchy")]
 		public class DRAROVEL_HierarchyManager
 		    : DRAROVEL_ThreadClass
 		{
@@ -54,10 +54,10 @@ namespace LorlaRel.NDK
 		
 		
 		#region ivars
-			internal Elrevia.Vcl.TList groups;
+			internal Borland.Vcl.TList groups;
 			internal object viewer;
 			internal bool modified;
-			internal Elrevia.Vcl.TObjectList layerItems;
+			internal Borland.Vcl.TObjectList layerItems;
 		#endregion ivars
 		#region Private
 
@@ -131,7 +131,7 @@ namespace LorlaRel.NDK
 
 				for ( i = 0, last = groups.Count - 1 ; i <= last ; i++ )
 				{
-					if ( Elrevia.Delphi.Units.System.CompareStrings( ( groups[i] as DRAROVEL_HierarchyGroup ).FName, _name ) == 0 )
+					if ( Borland.Delphi.Units.System.CompareStrings( ( groups[i] as DRAROVEL_HierarchyGroup ).FName, _name ) == 0 )
 					{
 						group = groups[i] as DRAROVEL_HierarchyGroup;
 					}
@@ -283,11 +283,11 @@ namespace LorlaRel.NDK
 		    
 			{
 				
-				groups  = new Elrevia.Vcl.TList(  );
+				groups  = new Borland.Vcl.TList(  );
 				
 				modified  = false;
 				
-				layerItems  = new Elrevia.Vcl.TObjectList(  );
+				layerItems  = new Borland.Vcl.TObjectList(  );
 				
 			}
 
@@ -317,14 +317,14 @@ namespace LorlaRel.NDK
 					Object o;
 					o = groups;
 					LorlaRel.NDK.Units.GisDefs.FreeObject( ref o );
-					groups = o as Elrevia.Vcl.TList;
+					groups = o as Borland.Vcl.TList;
 				}
 				
 				{
 					Object o;
 					o = layerItems;
 					LorlaRel.NDK.Units.GisDefs.FreeObject( ref o );
-					layerItems = o as Elrevia.Vcl.TObjectList;
+					layerItems = o as Borland.Vcl.TObjectList;
 				}
 				
 				
@@ -341,7 +341,7 @@ namespace LorlaRel.NDK
 		
 		
 
-		    // Elrevia.Delphi.System.T_GIS_HierarchyGroup CreateGroup( const _name);
+		    // Borland.Delphi.System.T_GIS_HierarchyGroup CreateGroup( const _name);
 		#if GIS_XNET
 		    /// <summary>
 		    /// Create new group or return reference to existing one.
@@ -451,7 +451,7 @@ namespace LorlaRel.NDK
 				{
 					 DRAROVEL_HierarchyGroup group = groups[i] as DRAROVEL_HierarchyGroup;
 					
-					if ( Elrevia.Delphi.Units.System.CompareStrings( group.Name, _name ) == 0 )
+					if ( Borland.Delphi.Units.System.CompareStrings( group.Name, _name ) == 0 )
 					{
 						groups.Delete( i );
 
@@ -804,9 +804,9 @@ namespace LorlaRel.NDK
 		public void 
 		    ParseHierarchy( string _hierarchy )
 		{
-			Elrevia.Vcl.TStrings lines;
+			Borland.Vcl.TStrings lines;
 			
-			lines = new Elrevia.Vcl.TStringList(  );
+			lines = new Borland.Vcl.TStringList(  );
 			
 			try
 			{
@@ -819,7 +819,7 @@ namespace LorlaRel.NDK
 				Object o;
 				o = lines;
 				LorlaRel.NDK.Units.GisDefs.FreeObject( ref o );
-				lines = o as Elrevia.Vcl.TStrings;
+				lines = o as Borland.Vcl.TStrings;
 			}
 		}
 		
@@ -835,7 +835,7 @@ namespace LorlaRel.NDK
 		    /// </param>
 		#endif
 		public void 
-		    ParseHierarchy( Elrevia.Vcl.TStrings _hierarchy )
+		    ParseHierarchy( Borland.Vcl.TStrings _hierarchy )
 		{
 			
 			LockThread();
@@ -903,7 +903,7 @@ namespace LorlaRel.NDK
 					{
 						done = true;
 
-						text.Value = text.Value + Elrevia.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString( 33962 )
+						text.Value = text.Value + Borland.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString( 33962 )
 
 						, new object[] { path, GetLayerNames( group ) }
 						) + Strings.ResourceStrings.ResolveString( 33976 );
@@ -944,12 +944,12 @@ namespace LorlaRel.NDK
 
 				for ( i = 0, last = layerItems.Count - 1 ; i <= last ; i++ )
 				{
-					w =  w + Elrevia.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString( 33984 )
+					w =  w + Borland.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString( 33984 )
 
 					, new object[] { Strings.ResourceStrings.ResolveString( 34000 ), i + 1 }
 					) + Strings.ResourceStrings.ResolveString( 34032 );
 
-					w =  w + Elrevia.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString( 34040 )
+					w =  w + Borland.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString( 34040 )
 
 					, new object[] { Strings.ResourceStrings.ResolveString( 34054 ), ( layerItems[i] as DRAROVEL_LayerAbstract ).Name }
 					) + Strings.ResourceStrings.ResolveString( 34066 );
@@ -1064,11 +1064,11 @@ namespace LorlaRel.NDK
 			/// </summary>
 		// GIS_ObjectList FLayers;
 		[System.ComponentModel.Browsable(false)]
-		public Elrevia.Vcl.TObjectList Layers
+		public Borland.Vcl.TObjectList Layers
 		{
 			get
 				{
-					Elrevia.Vcl.TObjectList result = layerItems;
+					Borland.Vcl.TObjectList result = layerItems;
 					return result;
 				}
 		}
@@ -1154,11 +1154,11 @@ namespace LorlaRel.NDK
 			{
 				int i;
 
-				i = Elrevia.Delphi.Units.System.Pos( Strings.ResourceStrings.ResolveString( 34074 ), _line );
+				i = Borland.Delphi.Units.System.Pos( Strings.ResourceStrings.ResolveString( 34074 ), _line );
 				if (  i > 0  )
 				{
-					_entry.Name = Elrevia.Vcl.Units.SysUtils.TrimRight( Elrevia.Delphi.Units.System.CopyStringPart( _line, 1, i - 1 ));
-					_entry.Alias = Elrevia.Vcl.Units.SysUtils.TrimLeft( Elrevia.Delphi.Units.System.CopyStringPart( _line, i + 1, int.MaxValue ));
+					_entry.Name = Borland.Vcl.Units.SysUtils.TrimRight( Borland.Delphi.Units.System.CopyStringPart( _line, 1, i - 1 ));
+					_entry.Alias = Borland.Vcl.Units.SysUtils.TrimLeft( Borland.Delphi.Units.System.CopyStringPart( _line, i + 1, int.MaxValue ));
 				}
 				bool result = i > 0;
 				return result;
@@ -1196,7 +1196,7 @@ namespace LorlaRel.NDK
 				{
 					_done = true;
 
-					_text.Value = _text.Value + Elrevia.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString( 34086 )
+					_text.Value = _text.Value + Borland.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString( 34086 )
 
 					, new object[] { _path, GetLayerNames( _group ) }
 					) + Strings.ResourceStrings.ResolveString( 34100 );
@@ -1216,7 +1216,7 @@ namespace LorlaRel.NDK
 					{
 						_done = true;
 
-						_text.Value = _text.Value + Elrevia.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString( 34114 )
+						_text.Value = _text.Value + Borland.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString( 34114 )
 
 						, new object[] { childPath, GetLayerNames( child ) }
 						) + Strings.ResourceStrings.ResolveString( 34128 );
@@ -1250,7 +1250,7 @@ namespace LorlaRel.NDK
 				
 				for ( i = 0, h = _object.layerItems.Count - 1 ; i <= h ; i++ )
 				{
-					if ( Elrevia.Delphi.Units.System.CompareStrings( (_object.layerItems[i] as DRAROVEL_LayerGroup).Name, _group.Name ) == 0 )
+					if ( Borland.Delphi.Units.System.CompareStrings( (_object.layerItems[i] as DRAROVEL_LayerGroup).Name, _group.Name ) == 0 )
 					{
 						found = true;
 

@@ -3,7 +3,7 @@ namespace LorlaRel.NDK
     /// <summary>
     ///   Wrapper around ini file to provide per layer setup.
     /// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisIni")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisIni")]
     public class DRAROVEL_Ini : System.IDisposable
     {
         /// <summary>
@@ -118,8 +118,8 @@ namespace LorlaRel.NDK
 					// The exception is stored in the runtime's current-exception slot and cleared
 					// at once. An unsupported code page is thus swallowed, and the setter reports
 					// no error.
-					Elrevia.Delphi.Units.System.ExceptionObject = ex;
-					Elrevia.Delphi.Units.System.ExceptionObject = null;
+					Borland.Delphi.Units.System.ExceptionObject = ex;
+					Borland.Delphi.Units.System.ExceptionObject = null;
                 }
 			}
 		}
@@ -145,8 +145,8 @@ namespace LorlaRel.NDK
 				}
 				catch (System.Exception ex)
                 {
-					Elrevia.Delphi.Units.System.ExceptionObject = ex;
-					Elrevia.Delphi.Units.System.ExceptionObject = null;
+					Borland.Delphi.Units.System.ExceptionObject = ex;
+					Borland.Delphi.Units.System.ExceptionObject = null;
                 }
 			}
 		}
@@ -184,7 +184,7 @@ namespace LorlaRel.NDK
                         break;
                     }
                     // The first matching entry wins when names repeat.
-                    if (Elrevia.Delphi.Units.System.CompareStrings(name, layerName) == 0)
+                    if (Borland.Delphi.Units.System.CompareStrings(name, layerName) == 0)
                     {
                         result = index;
                         break;
@@ -216,7 +216,7 @@ namespace LorlaRel.NDK
                     {
                         break;
                     }
-                    if (Elrevia.Delphi.Units.System.CompareStrings(name, layerName) == 0)
+                    if (Borland.Delphi.Units.System.CompareStrings(name, layerName) == 0)
                     {
                         result = index;
                         break;
@@ -250,7 +250,7 @@ namespace LorlaRel.NDK
                     {
                         break;
                     }
-                    if (Elrevia.Delphi.Units.System.CompareStrings(name, layerName) == 0)
+                    if (Borland.Delphi.Units.System.CompareStrings(name, layerName) == 0)
                     {
                         result = index;
                         break;
@@ -410,10 +410,10 @@ namespace LorlaRel.NDK
             {
                 // A value equal to this fixed marker is returned as it is, without any path
                 // resolution.
-                if (Elrevia.Delphi.Units.System.CompareStrings(_path, Strings.ResourceStrings.ResolveString(35688)) == 0)
+                if (Borland.Delphi.Units.System.CompareStrings(_path, Strings.ResourceStrings.ResolveString(35688)) == 0)
                 {
                     result = _path;
-                    Elrevia.Delphi.Units.System.ExceptionObject = null;
+                    Borland.Delphi.Units.System.ExceptionObject = null;
                 }
                 else
                 {
@@ -422,10 +422,10 @@ namespace LorlaRel.NDK
                     // Only the part before this delimiter is tested for existence. A value
                     // carrying extra text after the delimiter still resolves when its file part
                     // exists.
-                    int pos = Elrevia.Delphi.Units.System.Pos(Strings.ResourceStrings.ResolveString(35698), result);
+                    int pos = Borland.Delphi.Units.System.Pos(Strings.ResourceStrings.ResolveString(35698), result);
                     if (pos >= LorlaRel.NDK.Units.GisDefs.StringFirst())
                     {
-                        checkPath = Elrevia.Delphi.Units.System.CopyStringPart(result, LorlaRel.NDK.Units.GisDefs.StringFirst(), pos - LorlaRel.NDK.Units.GisDefs.StringFirst());
+                        checkPath = Borland.Delphi.Units.System.CopyStringPart(result, LorlaRel.NDK.Units.GisDefs.StringFirst(), pos - LorlaRel.NDK.Units.GisDefs.StringFirst());
                     }
                     else
                     {
@@ -442,11 +442,11 @@ namespace LorlaRel.NDK
             }
             catch (System.Exception ex)
             {
-				Elrevia.Delphi.Units.System.ExceptionObject = ex;
+				Borland.Delphi.Units.System.ExceptionObject = ex;
                 // Any failure while resolving also falls back to the stored value instead of
                 // raising.
                 result = _path;
-				Elrevia.Delphi.Units.System.ExceptionObject = null;
+				Borland.Delphi.Units.System.ExceptionObject = null;
             }
             return result;
         }
@@ -556,7 +556,7 @@ namespace LorlaRel.NDK
                 }
                 else
                 {
-                    Elrevia.Vcl.TStringList keys = new Elrevia.Vcl.TStringList();
+                    Borland.Vcl.TStringList keys = new Borland.Vcl.TStringList();
                     try
                     {
                         for (int section = 0; section < 1000000; section++)
@@ -585,7 +585,7 @@ namespace LorlaRel.NDK
                         // ReadSection throws.
                         object obj = keys;
                         LorlaRel.NDK.Units.GisDefs.FreeObject(ref obj);
-                        keys = obj as Elrevia.Vcl.TStringList;
+                        keys = obj as Borland.Vcl.TStringList;
                     }
                 }
             }
@@ -628,7 +628,7 @@ namespace LorlaRel.NDK
 				{
 					IniFile.WriteString(Section, _name, LorlaRel.NDK.Units.GisParams.ConstructParamString(_value));
 				}
-				else if (Elrevia.Delphi.Units.System.CompareStrings(_value, _default) != 0)
+				else if (Borland.Delphi.Units.System.CompareStrings(_value, _default) != 0)
 				{
 					IniFile.WriteString(Section, _name, LorlaRel.NDK.Units.GisParams.ConstructParamString(_value));
 				}
@@ -754,7 +754,7 @@ namespace LorlaRel.NDK
             // still get saved.
             if (!MustSave)
             {
-                Elrevia.Vcl.TStringList content = new Elrevia.Vcl.TStringList();
+                Borland.Vcl.TStringList content = new Borland.Vcl.TStringList();
                 try
                 {
                     IniObj.GetStrings(content);
@@ -766,7 +766,7 @@ namespace LorlaRel.NDK
                 {
                     object obj = content;
                     LorlaRel.NDK.Units.GisDefs.FreeObject(ref obj);
-                    content = obj as Elrevia.Vcl.TStringList;
+                    content = obj as Borland.Vcl.TStringList;
                 }
             }
             else
@@ -786,14 +786,14 @@ namespace LorlaRel.NDK
             // text was empty. In all these cases mustSave is left as it is.
             if (!LorlaRel.NDK.Units.GisDefs.IsStringEmpty(lockedContent))
             {
-                Elrevia.Vcl.TStringList content = new Elrevia.Vcl.TStringList();
+                Borland.Vcl.TStringList content = new Borland.Vcl.TStringList();
                 try
                 {
                     IniObj.GetStrings(content);
                     // Identical text means every write since Lock was undone or had no effect, so
                     // no save is needed. Only the flag changes; the in-memory content is not
                     // rolled back.
-                    if (Elrevia.Delphi.Units.System.CompareStrings(lockedContent, content.Text) == 0)
+                    if (Borland.Delphi.Units.System.CompareStrings(lockedContent, content.Text) == 0)
                     {
                         mustSave = false;
                     }
@@ -802,7 +802,7 @@ namespace LorlaRel.NDK
                 {
                     object obj = content;
                     LorlaRel.NDK.Units.GisDefs.FreeObject(ref obj);
-                    content = obj as Elrevia.Vcl.TStringList;
+                    content = obj as Borland.Vcl.TStringList;
                 }
             }
             // The snapshot is always dropped, so each Lock pairs with exactly one Unlock.
@@ -822,7 +822,7 @@ namespace LorlaRel.NDK
             // The class name of this instance is compared with that of DRAROVEL_Ini itself. A plain
             // DRAROVEL_Ini ignores _layer and always works on layer 0, the bare prefix section.
             // Subclasses look the layer up by name.
-            if (Elrevia.Delphi.Units.System.CompareStrings(ClassName(Elrevia.Delphi.Units.System.GetObjectClassInfo(this) as DRAROVEL_Ini.IniClassReference), ClassName(DRAROVEL_Ini.IniClassReference.Prototype)) == 0)
+            if (Borland.Delphi.Units.System.CompareStrings(ClassName(Borland.Delphi.Units.System.GetObjectClassInfo(this) as DRAROVEL_Ini.IniClassReference), ClassName(DRAROVEL_Ini.IniClassReference.Prototype)) == 0)
             {
                 layerNo = FindLayerNo(null);
                 CountSections(true);
@@ -848,7 +848,7 @@ namespace LorlaRel.NDK
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public void SetSubLayer([System.Runtime.InteropServices.In] object _layer)
         {
-            if (Elrevia.Delphi.Units.System.CompareStrings(ClassName(Elrevia.Delphi.Units.System.GetObjectClassInfo(this) as DRAROVEL_Ini.IniClassReference), ClassName(DRAROVEL_Ini.IniClassReference.Prototype)) == 0)
+            if (Borland.Delphi.Units.System.CompareStrings(ClassName(Borland.Delphi.Units.System.GetObjectClassInfo(this) as DRAROVEL_Ini.IniClassReference), ClassName(DRAROVEL_Ini.IniClassReference.Prototype)) == 0)
             {
                 // The sublayer is looked up under the current layerNo, so call SetLayer for the
                 // parent first.
@@ -897,7 +897,7 @@ namespace LorlaRel.NDK
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public void SetGroup([System.Runtime.InteropServices.In] object _layer)
         {
-            if (Elrevia.Delphi.Units.System.CompareStrings(ClassName(Elrevia.Delphi.Units.System.GetObjectClassInfo(this) as DRAROVEL_Ini.IniClassReference), ClassName(DRAROVEL_Ini.IniClassReference.Prototype)) == 0)
+            if (Borland.Delphi.Units.System.CompareStrings(ClassName(Borland.Delphi.Units.System.GetObjectClassInfo(this) as DRAROVEL_Ini.IniClassReference), ClassName(DRAROVEL_Ini.IniClassReference.Prototype)) == 0)
             {
                 // The group number is kept in layerNo. After SetGroup, layer-based methods such as
                 // SetSection and ClearSections treat the group number as a layer number.
@@ -995,7 +995,7 @@ namespace LorlaRel.NDK
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public void ClearSections()
         {
-            Elrevia.Vcl.TStringList keys = new Elrevia.Vcl.TStringList();
+            Borland.Vcl.TStringList keys = new Borland.Vcl.TStringList();
             try
             {
                 // Erasing starts at section 1, so the layer's first section is kept and only
@@ -1018,7 +1018,7 @@ namespace LorlaRel.NDK
             {
                 object obj = keys;
                 LorlaRel.NDK.Units.GisDefs.FreeObject(ref obj);
-                keys = obj as Elrevia.Vcl.TStringList;
+                keys = obj as Borland.Vcl.TStringList;
             }
         }
 
@@ -1033,7 +1033,7 @@ namespace LorlaRel.NDK
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public void ClearSubSections()
         {
-            Elrevia.Vcl.TStringList keys = new Elrevia.Vcl.TStringList();
+            Borland.Vcl.TStringList keys = new Borland.Vcl.TStringList();
             try
             {
                 // Erasing starts at section 1, so the sublayer's first section with its name key
@@ -1055,7 +1055,7 @@ namespace LorlaRel.NDK
             {
                 object obj = keys;
                 LorlaRel.NDK.Units.GisDefs.FreeObject(ref obj);
-                keys = obj as Elrevia.Vcl.TStringList;
+                keys = obj as Borland.Vcl.TStringList;
             }
         }
 
@@ -1070,7 +1070,7 @@ namespace LorlaRel.NDK
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public void ClearGroups()
         {
-            Elrevia.Vcl.TStringList keys = new Elrevia.Vcl.TStringList();
+            Borland.Vcl.TStringList keys = new Borland.Vcl.TStringList();
             try
             {
                 // Erasing starts at section 1, so the group's first section is kept. It stops at
@@ -1091,7 +1091,7 @@ namespace LorlaRel.NDK
             {
                 object obj = keys;
                 LorlaRel.NDK.Units.GisDefs.FreeObject(ref obj);
-                keys = obj as Elrevia.Vcl.TStringList;
+                keys = obj as Borland.Vcl.TStringList;
             }
         }
 	
@@ -1368,11 +1368,11 @@ namespace LorlaRel.NDK
         ///   value for the parameter
         /// </returns>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public Elrevia.Vcl.TFontCharset ReadFontCharset([System.Runtime.InteropServices.In] string _name, [System.Runtime.InteropServices.In] Elrevia.Vcl.TFontCharset _default)
+		public Borland.Vcl.TFontCharset ReadFontCharset([System.Runtime.InteropServices.In] string _name, [System.Runtime.InteropServices.In] Borland.Vcl.TFontCharset _default)
         {
             if (!ValueExists(_name))
                 return _default;
-            Elrevia.Vcl.TFontCharset result = LorlaRel.NDK.Units.GisParams.ParamFontCharset(ReadRawValue(_name), _default);
+            Borland.Vcl.TFontCharset result = LorlaRel.NDK.Units.GisParams.ParamFontCharset(ReadRawValue(_name), _default);
             return result;
         }
 
@@ -1389,7 +1389,7 @@ namespace LorlaRel.NDK
         ///   default value; not to write if same as value
         /// </param>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public void WriteFontCharset([System.Runtime.InteropServices.In] string _name, [System.Runtime.InteropServices.In] Elrevia.Vcl.TFontCharset _value, [System.Runtime.InteropServices.In] Elrevia.Vcl.TFontCharset _default)
+		public void WriteFontCharset([System.Runtime.InteropServices.In] string _name, [System.Runtime.InteropServices.In] Borland.Vcl.TFontCharset _value, [System.Runtime.InteropServices.In] Borland.Vcl.TFontCharset _default)
         {
             WriteRawValue(_name, LorlaRel.NDK.Units.GisParams.ConstructParamFontCharset(_value), LorlaRel.NDK.Units.GisParams.ConstructParamFontCharset(_default));
         }
@@ -1755,7 +1755,7 @@ namespace LorlaRel.NDK
 			string value = ReadRawValue(_name);
 			// Conversion is skipped for empty values, for a value equal to a fixed marker, and
 			// when both code pages are equal. The encodings are used only on this path.
-			if (!LorlaRel.NDK.Units.GisDefs.IsStringEmpty(value) && Elrevia.Delphi.Units.System.CompareStrings(value, Strings.ResourceStrings.ResolveString(35736)) != 0 && SysCodePage != GisCodePage)
+			if (!LorlaRel.NDK.Units.GisDefs.IsStringEmpty(value) && Borland.Delphi.Units.System.CompareStrings(value, Strings.ResourceStrings.ResolveString(35736)) != 0 && SysCodePage != GisCodePage)
 			{
 				// Text read under the system code page is turned back into bytes with that page
 				// and decoded with the GIS page. The byte values are kept; only their character
@@ -1803,7 +1803,7 @@ namespace LorlaRel.NDK
         ///   list to be filled with zone definitions
         /// </param>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public void ReadZone([System.Runtime.InteropServices.In] string _name, [System.Runtime.InteropServices.In] Elrevia.Vcl.TStringList _list)
+		public void ReadZone([System.Runtime.InteropServices.In] string _name, [System.Runtime.InteropServices.In] Borland.Vcl.TStringList _list)
         {
             string firstFormat = Strings.ResourceStrings.ResolveString(35746);
             object[] firstArgs = new object[2];
@@ -1811,7 +1811,7 @@ namespace LorlaRel.NDK
             firstArgs[1] = 1;
             // The first zone key is probed first. When it is missing there is no zone list,
             // and _list is left untouched with whatever the caller put in it.
-            if (ValueExists(Elrevia.Vcl.Units.SysUtils.Format(firstFormat, firstArgs)))
+            if (ValueExists(Borland.Vcl.Units.SysUtils.Format(firstFormat, firstArgs)))
             {
                 // Otherwise, existing entries are replaced by those read from the file.
                 _list.Clear();
@@ -1823,7 +1823,7 @@ namespace LorlaRel.NDK
                     object[] args = new object[2];
                     args[0] = _name;
                     args[1] = zoneNo;
-                    string key = Elrevia.Vcl.Units.SysUtils.Format(keyFormat, args);
+                    string key = Borland.Vcl.Units.SysUtils.Format(keyFormat, args);
                     if (!ValueExists(key))
                     {
                         break;
@@ -1846,9 +1846,9 @@ namespace LorlaRel.NDK
         ///   default value
         /// </param>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public void WriteZone([System.Runtime.InteropServices.In] string _name, [System.Runtime.InteropServices.In] Elrevia.Vcl.TStringList _list, [System.Runtime.InteropServices.In] Elrevia.Vcl.TStringList _default)
+		public void WriteZone([System.Runtime.InteropServices.In] string _name, [System.Runtime.InteropServices.In] Borland.Vcl.TStringList _list, [System.Runtime.InteropServices.In] Borland.Vcl.TStringList _default)
         {
-            Elrevia.Vcl.TStringList keys = new Elrevia.Vcl.TStringList();
+            Borland.Vcl.TStringList keys = new Borland.Vcl.TStringList();
             try
             {
                 // All keys of the active section are listed first, so old zone keys can be removed
@@ -1859,7 +1859,7 @@ namespace LorlaRel.NDK
                 {
                     string keyName = keys[keyNo];
                     string key;
-                    if (Elrevia.Delphi.Units.System.CompareStrings(keyName, null) != 0)
+                    if (Borland.Delphi.Units.System.CompareStrings(keyName, null) != 0)
                     {
                         // Key names are upper-cased and compared with upper-cased prefixes, so the
                         // match ignores letter case.
@@ -1877,9 +1877,9 @@ namespace LorlaRel.NDK
                         object[] args = new object[2];
                         args[0] = _name;
                         args[1] = zoneNo;
-                        string prefix = Elrevia.Vcl.Units.SysUtils.Format(keyFormat, args);
+                        string prefix = Borland.Vcl.Units.SysUtils.Format(keyFormat, args);
                         string upperPrefix;
-                        if (Elrevia.Delphi.Units.System.CompareStrings(prefix, null) != 0)
+                        if (Borland.Delphi.Units.System.CompareStrings(prefix, null) != 0)
                         {
                             upperPrefix = prefix.ToUpper();
                         }
@@ -1889,7 +1889,7 @@ namespace LorlaRel.NDK
                         }
                         // Pos returning StringFirst means the prefix sits at the very start of the
                         // key.
-                        if (Elrevia.Delphi.Units.System.Pos(upperPrefix, key) == LorlaRel.NDK.Units.GisDefs.StringFirst())
+                        if (Borland.Delphi.Units.System.Pos(upperPrefix, key) == LorlaRel.NDK.Units.GisDefs.StringFirst())
                         {
                             // Deleting keys here does not set mustSave. Only the writes below do,
                             // so an empty list that only removes keys leaves the flag unchanged.
@@ -1902,7 +1902,7 @@ namespace LorlaRel.NDK
             {
                 object obj = keys;
                 LorlaRel.NDK.Units.GisDefs.FreeObject(ref obj);
-                keys = obj as Elrevia.Vcl.TStringList;
+                keys = obj as Borland.Vcl.TStringList;
             }
             // Entries are numbered from 1 in list order. The first empty entry ends the list and
             // later entries are not written, matching ReadZone stopping at the first missing zone.
@@ -1918,7 +1918,7 @@ namespace LorlaRel.NDK
                 args[1] = zoneNo;
                 // Each entry goes through WriteRawValue, so it needs an active section and sets
                 // mustSave.
-                WriteRawValue(Elrevia.Vcl.Units.SysUtils.Format(keyFormat, args), LorlaRel.NDK.Units.GisParams.ConstructParamString(_list.get_Strings(zoneNo - 1)), LorlaRel.NDK.Units.GisParams.ConstructParamString(""));
+                WriteRawValue(Borland.Vcl.Units.SysUtils.Format(keyFormat, args), LorlaRel.NDK.Units.GisParams.ConstructParamString(_list.get_Strings(zoneNo - 1)), LorlaRel.NDK.Units.GisParams.ConstructParamString(""));
             }
         }
 	
@@ -2080,71 +2080,71 @@ namespace LorlaRel.NDK
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public void Free()
 		{
-			Elrevia.Delphi.TObjectHelper.Free(this);
+			Borland.Delphi.TObjectHelper.Free(this);
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-		public Elrevia.Delphi.ComponentClassType ClassType()
+		[return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+		public Borland.Delphi.ComponentClassType ClassType()
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassType(this);
+			return Borland.Delphi.TObjectHelper.ClassType(this);
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute(4u)]
+		[Borland.Delphi.TMethodAttribute(4u)]
 		public static string ClassName( DRAROVEL_Ini.IniClassReference Self ) {
 			// SetLayer, SetSubLayer and SetGroup use this to compare exact class names, so a
 			// subclass never matches DRAROVEL_Ini even though it inherits from it.
-			return Elrevia.Delphi.TObjectHelper.ClassName(Self);
+			return Borland.Delphi.TObjectHelper.ClassName(Self);
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute(4u)]
+		[Borland.Delphi.TMethodAttribute(4u)]
 		public static bool ClassNameIs( DRAROVEL_Ini.IniClassReference Self, [System.Runtime.InteropServices.In] string Name ) {
-			return Elrevia.Delphi.TObjectHelper.ClassNameIs(Self, Name);
+			return Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute(4u)]
-		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-		public static Elrevia.Delphi.ComponentClassType ClassParent( DRAROVEL_Ini.IniClassReference Self ) {
-			return Elrevia.Delphi.TObjectHelper.ClassParent(Self);
+		[Borland.Delphi.TMethodAttribute(4u)]
+		[return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+		public static Borland.Delphi.ComponentClassType ClassParent( DRAROVEL_Ini.IniClassReference Self ) {
+			return Borland.Delphi.TObjectHelper.ClassParent(Self);
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute(4u)]
+		[Borland.Delphi.TMethodAttribute(4u)]
 		public static System.Type ClassInfo( DRAROVEL_Ini.IniClassReference Self ) {
-			return Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
+			return Borland.Delphi.TObjectHelper.ClassInfo(Self);
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute(4u)]
-		public static bool InheritsFrom( DRAROVEL_Ini.IniClassReference Self, Elrevia.Delphi.ComponentClassType AClass ) {
-			return Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
+		[Borland.Delphi.TMethodAttribute(4u)]
+		public static bool InheritsFrom( DRAROVEL_Ini.IniClassReference Self, Borland.Delphi.ComponentClassType AClass ) {
+			return Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute(4u)]
+		[Borland.Delphi.TMethodAttribute(4u)]
 		public static System.Reflection.MemberInfo MethodAddress( DRAROVEL_Ini.IniClassReference Self, [System.Runtime.InteropServices.In] string AName ) {
-			return Elrevia.Delphi.TObjectHelper.MethodAddress(Self, AName);
+			return Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute(4u)]
+		[Borland.Delphi.TMethodAttribute(4u)]
 		public static string MethodName( DRAROVEL_Ini.IniClassReference Self, System.Reflection.MemberInfo ACode ) {
-			return Elrevia.Delphi.TObjectHelper.MethodName(Self, ACode);
+			return Borland.Delphi.TObjectHelper.MethodName(Self, ACode);
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public object FieldAddress( [System.Runtime.InteropServices.In] string AName )
 		{
-			return Elrevia.Delphi.TObjectHelper.FieldAddress(this, AName);
+			return Borland.Delphi.TObjectHelper.FieldAddress(this, AName);
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public void Dispatch( ref object Message )
 		{
-			Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Message);
+			Borland.Delphi.TObjectHelper.Dispatch(this, ref Message);
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -2159,7 +2159,7 @@ namespace LorlaRel.NDK
         /// </summary>
 		[System.CLSCompliant(false)]
 		[System.Runtime.InteropServices.ComVisible(false)]
-		public class IniClassReference : Elrevia.Delphi.ComponentClassType
+		public class IniClassReference : Borland.Delphi.ComponentClassType
 		{
 			/// <summary>
 			/// Prototype stands for DRAROVEL_Ini itself. Its class name is the reference that tells a

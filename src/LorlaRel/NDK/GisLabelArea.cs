@@ -2,8 +2,8 @@ using System;
 using System.ComponentModel;
 using System.Reflection;
 using System.Runtime.InteropServices;
-using Elrevia.Delphi;
-using Elrevia.Vcl;
+using Borland.Delphi;
+using Borland.Vcl;
 using LorlaRel.NDK.Units;
 
 namespace LorlaRel.NDK {
@@ -162,56 +162,56 @@ namespace LorlaRel.NDK {
 
     /// <summary>Backward Delphi compatibility method. Should not be used.</summary>
     public void Free() {
-      Elrevia.Delphi.TObjectHelper.Free(this);
+      Borland.Delphi.TObjectHelper.Free(this);
     }
 
     /// <summary>Backward Delphi compatibility method. Should not be used.</summary>
     public ComponentClassType ClassType() {
-      return Elrevia.Delphi.TObjectHelper.ClassType(this);
+      return Borland.Delphi.TObjectHelper.ClassType(this);
     }
 
     /// <summary>Backward Delphi compatibility method. Should not be used.</summary>
     public static string ClassName(LabelsAreaMetaclass Self) {
-      return Elrevia.Delphi.TObjectHelper.ClassName(Self);
+      return Borland.Delphi.TObjectHelper.ClassName(Self);
     }
 
     /// <summary>Backward Delphi compatibility method. Should not be used.</summary>
     public static bool ClassNameIs(LabelsAreaMetaclass Self, string Name) {
-      return Elrevia.Delphi.TObjectHelper.ClassNameIs(Self, Name);
+      return Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
     }
 
     /// <summary>Backward Delphi compatibility method. Should not be used.</summary>
     public static ComponentClassType ClassParent(LabelsAreaMetaclass Self) {
-      return Elrevia.Delphi.TObjectHelper.ClassParent(Self);
+      return Borland.Delphi.TObjectHelper.ClassParent(Self);
     }
 
     /// <summary>Backward Delphi compatibility method. Should not be used.</summary>
     public static Type ClassInfo(LabelsAreaMetaclass Self) {
-      return Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
+      return Borland.Delphi.TObjectHelper.ClassInfo(Self);
     }
 
     /// <summary>Backward Delphi compatibility method. Should not be used.</summary>
     public static bool InheritsFrom(LabelsAreaMetaclass Self, ComponentClassType AClass) {
-      return Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
+      return Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
     }
 
     /// <summary>Backward Delphi compatibility method. Should not be used.</summary>
     public static MemberInfo MethodAddress(LabelsAreaMetaclass Self, string AName) {
-      return Elrevia.Delphi.TObjectHelper.MethodAddress(Self, AName);
+      return Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
     }
 
     /// <summary>Backward Delphi compatibility method. Should not be used.</summary>
     public static string MethodName(LabelsAreaMetaclass Self, MemberInfo ACode) {
-      return Elrevia.Delphi.TObjectHelper.MethodName(Self, ACode);
+      return Borland.Delphi.TObjectHelper.MethodName(Self, ACode);
     }
 
     /// <summary>Backward Delphi compatibility method. Should not be used.</summary>
     public object FieldAddress(string AName) {
-      return Elrevia.Delphi.TObjectHelper.FieldAddress(this, AName);
+      return Borland.Delphi.TObjectHelper.FieldAddress(this, AName);
     }
 
     public void Dispatch(ref object Message) {
-      Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Message);
+      Borland.Delphi.TObjectHelper.Dispatch(this, ref Message);
     }
 
     [CLSCompliant(false)]

@@ -2,8 +2,8 @@ using LorlaRel.NDK.Units;
 using System;
 using System.Collections;
 
-using Elrevia.Vcl;
-using Elrevia.Vcl.Units;
+using Borland.Vcl;
+using Borland.Vcl.Units;
 using LorlaRel.NDK;
 using App.LabelPlacement;
 
@@ -39,7 +39,7 @@ namespace LorlaRel.NDK {
 					CurrentShape.SetField(Strings.ResourceStrings.ResolveString(349652), VariantHelper.op_Implicit(CurrentValue));
 				else if (IsGroupMatch(8, "")) {
 					lyr = CurrentValue;
-					if (Elrevia.Delphi.Units.System.CompareStrings(lyr, Strings.ResourceStrings.ResolveString(349676)) == 0)
+					if (Borland.Delphi.Units.System.CompareStrings(lyr, Strings.ResourceStrings.ResolveString(349676)) == 0)
 						lyr = this.DefaultLayerName;
 					CurrentShape.SetField(Strings.ResourceStrings.ResolveString(349682), VariantHelper.op_Implicit(lyr));
 					CurrentShape.IsHidden = (IsHiddenLayer(lyr));
@@ -103,7 +103,7 @@ namespace LorlaRel.NDK {
 					CurrentShape.SetField(Strings.ResourceStrings.ResolveString(349786), VariantHelper.op_Implicit(CurrentValue));
 				else if (IsGroupMatch(8, "")) {
 					lyr = CurrentValue;
-					if (Elrevia.Delphi.Units.System.CompareStrings(lyr, Strings.ResourceStrings.ResolveString(349810)) == 0)
+					if (Borland.Delphi.Units.System.CompareStrings(lyr, Strings.ResourceStrings.ResolveString(349810)) == 0)
 						lyr = this.DefaultLayerName;
 					CurrentShape.SetField(Strings.ResourceStrings.ResolveString(349816), VariantHelper.op_Implicit(lyr));
 					CurrentShape.IsHidden = (IsHiddenLayer(lyr));
@@ -189,7 +189,7 @@ namespace LorlaRel.NDK {
 					CurrentShape.SetField(Strings.ResourceStrings.ResolveString(350050), VariantHelper.op_Implicit(CurrentValue));
 				else if (IsGroupMatch(8, "")) {
 					lyr = CurrentValue;
-					if (Elrevia.Delphi.Units.System.CompareStrings(lyr, Strings.ResourceStrings.ResolveString(350074)) == 0)
+					if (Borland.Delphi.Units.System.CompareStrings(lyr, Strings.ResourceStrings.ResolveString(350074)) == 0)
 						lyr = this.DefaultLayerName;
 					CurrentShape.SetField(Strings.ResourceStrings.ResolveString(350080), VariantHelper.op_Implicit(lyr));
 					CurrentShape.IsHidden = (IsHiddenLayer(lyr));
@@ -297,7 +297,7 @@ namespace LorlaRel.NDK {
 
 				else if (IsGroupMatch(8, "")) {
 					p.Text = CurrentValue;
-					if (Elrevia.Delphi.Units.System.CompareStrings(p.Text, Strings.ResourceStrings.ResolveString(350124)) == 0)
+					if (Borland.Delphi.Units.System.CompareStrings(p.Text, Strings.ResourceStrings.ResolveString(350124)) == 0)
 						p.Text = this.DefaultLayerName;
 					if (!(TestAndMarkFlag(CurrentValue)))
 						eoDo = true;        

@@ -5,16 +5,16 @@ namespace LorlaRel.NDK
 	using System.Reflection;
 	using System.Runtime.InteropServices;
 
-	using Elrevia.Vcl;
-	using Elrevia.Delphi;
+	using Borland.Vcl;
+	using Borland.Delphi;
 	using LorlaRel.NDK;
 	using LorlaRel.NDK.Units;
 
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerE00")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisLayerE00")]
 	public class Unit_GisLayerE00
 	{
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute(4)]
+		[Borland.Delphi.TMethodAttribute(4)]
 		public static void  SelfRegisterLayer(Unit_GisLayerE00.LayerMetaclass Self)
 		{
 			// Registers the E00 reader as a binary vector format that supports reading only. The
@@ -30,14 +30,14 @@ namespace LorlaRel.NDK
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[return: Elrevia.Delphi.TAliasType(typeof(ComponentClassType))]
+		[return: Borland.Delphi.TAliasType(typeof(ComponentClassType))]
 		public ComponentClassType ClassType()
 		{
 			return TObjectHelper.ClassType(this);
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute(4)]
+		[Borland.Delphi.TMethodAttribute(4)]
 		public static string  ClassName(Unit_GisLayerE00.LayerMetaclass Self)
 		{
 			// These static class methods take the metaclass as Self and forward to TObjectHelper,
@@ -46,43 +46,43 @@ namespace LorlaRel.NDK
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute(4)]
+		[Borland.Delphi.TMethodAttribute(4)]
 		public static bool ClassNameIs(Unit_GisLayerE00.LayerMetaclass Self, [System.Runtime.InteropServices.In] string Name)
 		{
 			return TObjectHelper.ClassNameIs(Self, Name);
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute(4)]
-		[return: Elrevia.Delphi.TAliasType(typeof(ComponentClassType))]
+		[Borland.Delphi.TMethodAttribute(4)]
+		[return: Borland.Delphi.TAliasType(typeof(ComponentClassType))]
 		public static ComponentClassType ClassParent(Unit_GisLayerE00.LayerMetaclass Self)
 		{
 			return TObjectHelper.ClassParent(Self);
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute(4)]
+		[Borland.Delphi.TMethodAttribute(4)]
 		public static System.Type ClassInfo(Unit_GisLayerE00.LayerMetaclass Self)
 		{
 			return TObjectHelper.ClassInfo(Self);
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute(4)]
+		[Borland.Delphi.TMethodAttribute(4)]
 		public static bool InheritsFrom(Unit_GisLayerE00.LayerMetaclass Self, ComponentClassType AClass)
 		{
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute(4)]
+		[Borland.Delphi.TMethodAttribute(4)]
 		public static MemberInfo MethodAddress(Unit_GisLayerE00.LayerMetaclass Self, [System.Runtime.InteropServices.In] string AName)
 		{
 			return TObjectHelper.MethodAddress(Self, AName);
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute(4)]
+		[Borland.Delphi.TMethodAttribute(4)]
 		public static string  MethodName(Unit_GisLayerE00.LayerMetaclass Self, MemberInfo ACode)
 		{
 			return TObjectHelper.MethodName(Self, ACode);

@@ -4,7 +4,7 @@
 
 using System;
 using System.Runtime.CompilerServices;
-using Elrevia.Delphi;
+using Borland.Delphi;
 using LorlaRel.NDK.Units;
 
 #endregion
@@ -16,7 +16,7 @@ namespace LorlaRel.NDK
 	/// <summary>
 	///   Unit's global class.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerJPG")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisLayerJPG")]
 	public class Unit_GisLayerJPG
 	{
 		/// <summary>
@@ -24,7 +24,7 @@ namespace LorlaRel.NDK
 		/// </summary>
 		[System.CLSCompliant(false)]
 		[System.Runtime.InteropServices.ComVisible(false)]
-		public class UnitClassRef : Elrevia.Delphi.ComponentClassType
+		public class UnitClassRef : Borland.Delphi.ComponentClassType
 		{
 			/// <summary>
 			///   Unit class internal instance.
@@ -64,7 +64,7 @@ namespace LorlaRel.NDK
 		///   Self-registration.
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute(4u)]
+		[Borland.Delphi.TMethodAttribute(4u)]
 		public static void SelfRegisterLayer(Unit_GisLayerJPG.UnitClassRef Self)
 		{
 			// The first registration allows open, export and create and passes true. The second
@@ -76,83 +76,83 @@ namespace LorlaRel.NDK
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public void Free()
 		{
-			Elrevia.Delphi.TObjectHelper.Free(this);
+			Borland.Delphi.TObjectHelper.Free(this);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-		public Elrevia.Delphi.ComponentClassType ClassType()
+		[return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+		public Borland.Delphi.ComponentClassType ClassType()
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassType(this);
+			return Borland.Delphi.TObjectHelper.ClassType(this);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute(4u)]
+		[Borland.Delphi.TMethodAttribute(4u)]
 		public static string ClassName(Unit_GisLayerJPG.UnitClassRef
 			Self)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassName(Self);
+			return Borland.Delphi.TObjectHelper.ClassName(Self);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute(4u)]
+		[Borland.Delphi.TMethodAttribute(4u)]
 		public static bool ClassNameIs(Unit_GisLayerJPG.UnitClassRef Self, [System.Runtime.InteropServices.In]
 			string Name)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassNameIs(Self, Name);
+			return Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute(4u)]
-		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-		public static Elrevia.Delphi.ComponentClassType ClassParent(Unit_GisLayerJPG.UnitClassRef Self)
+		[Borland.Delphi.TMethodAttribute(4u)]
+		[return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+		public static Borland.Delphi.ComponentClassType ClassParent(Unit_GisLayerJPG.UnitClassRef Self)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassParent(Self);
+			return Borland.Delphi.TObjectHelper.ClassParent(Self);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute(4u)]
+		[Borland.Delphi.TMethodAttribute(4u)]
 		public static System.Type ClassInfo(Unit_GisLayerJPG.UnitClassRef
 			Self)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
+			return Borland.Delphi.TObjectHelper.ClassInfo(Self);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute(4u)]
+		[Borland.Delphi.TMethodAttribute(4u)]
 		public static bool InheritsFrom(Unit_GisLayerJPG.UnitClassRef
-			Self, Elrevia.Delphi.ComponentClassType AClass)
+			Self, Borland.Delphi.ComponentClassType AClass)
 		{
-			return Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
+			return Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute(4u)]
+		[Borland.Delphi.TMethodAttribute(4u)]
 		public static System.Reflection.MemberInfo MethodAddress(Unit_GisLayerJPG.UnitClassRef Self, [System.Runtime.InteropServices.In]
 			string AName)
 		{
-			return Elrevia.Delphi.TObjectHelper.MethodAddress(Self, AName);
+			return Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute(4u)]
+		[Borland.Delphi.TMethodAttribute(4u)]
 		public static string MethodName(Unit_GisLayerJPG.UnitClassRef Self, System.Reflection.MemberInfo
 			ACode)
 		{
-			return Elrevia.Delphi.TObjectHelper.MethodName(Self, ACode);
+			return Borland.Delphi.TObjectHelper.MethodName(Self, ACode);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public object FieldAddress([System.Runtime.InteropServices.In]
 			string AName)
 		{
-			return Elrevia.Delphi.TObjectHelper.FieldAddress(this, AName);
+			return Borland.Delphi.TObjectHelper.FieldAddress(this, AName);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public void Dispatch(ref object Message)
 		{
-			Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Message);
+			Borland.Delphi.TObjectHelper.Dispatch(this, ref Message);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -176,7 +176,7 @@ namespace LorlaRel.NDK
 	/// <summary>
 	///   Displays JPEG images.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerJPG")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisLayerJPG")]
 	public class DRAROVEL_LayerJPG : DRAROVEL_LayerPixel
 	{
 		#region public
@@ -321,14 +321,14 @@ namespace LorlaRel.NDK
 					FAge = GisDefs.GisFileAge(Path);
 
 				// The summary text is built from the final width, height and bit count.
-				FFileInfo = Elrevia.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(393168), new System.Object[] {FBitWidth, FBitHeight, realBitCount});
+				FFileInfo = Borland.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(393168), new System.Object[] {FBitWidth, FBitHeight, realBitCount});
 			}
 			catch (System.Exception ex)
 			{
 				// Every failure in this block is rethrown as a read error carrying code, including
 				// the bad-format exception thrown above. The original exception is kept in
 				// ExceptionObject.
-				Elrevia.Delphi.Units.System.ExceptionObject = ex;
+				Borland.Delphi.Units.System.ExceptionObject = ex;
 				throw new LorlaRel.NDK.EGIS_Exception(LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEREAD, Path, code);
 			}
 		}

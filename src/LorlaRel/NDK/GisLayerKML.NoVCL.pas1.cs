@@ -1,8 +1,8 @@
 namespace LorlaRel.NDK
 {
-    using Elrevia.Delphi;
-    using Elrevia.Vcl;
-    using Elrevia.Vcl.Units;
+    using Borland.Delphi;
+    using Borland.Vcl;
+    using Borland.Vcl.Units;
     using LorlaRel.NDK.Units;
     using System;
     using System.Runtime.InteropServices;

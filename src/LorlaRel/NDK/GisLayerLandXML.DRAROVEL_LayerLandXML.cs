@@ -6,8 +6,8 @@ namespace LorlaRel.NDK
 	using System.Runtime.InteropServices;
 	using System.Web.UI;
 	using System.Windows.Forms;
-	using Elrevia.Delphi;
-	using Elrevia.Vcl;
+	using Borland.Delphi;
+	using Borland.Vcl;
 
 	[TUnitName("LorlaRel.NDK.GisLayerLandXML")]
 	public class DRAROVEL_LayerLandXML : DRAROVEL_LayerVector
@@ -50,7 +50,7 @@ namespace LorlaRel.NDK
 
 			if (Viewer != null)
 			{
-				Viewer.BusyPrepare(this, Elrevia.Vcl.Units.SysUtils.Format(
+				Viewer.BusyPrepare(this, Borland.Vcl.Units.SysUtils.Format(
 					Units.GisResource.GIS_RS_BUSY_READ,
 					new object[]{Name}));
 			}

@@ -10,7 +10,7 @@ namespace LorlaRel.NDK
 	{
 		[dw.Runtime.InteropServices.ComVisible(false)]
 		[dw.CLSCompliant(false)]
-		public class GisLayerS57ClassRef : Elrevia.Delphi.ComponentClassType
+		public class GisLayerS57ClassRef : Borland.Delphi.ComponentClassType
 		{
 			public static GisLayerS57ClassRef Instance;
 
@@ -36,62 +36,62 @@ namespace LorlaRel.NDK
 
 		public void Free()
 		{
-			Elrevia.Delphi.TObjectHelper.Free(this);
+			Borland.Delphi.TObjectHelper.Free(this);
 		}
 
-		public Elrevia.Delphi.ComponentClassType ClassType()
+		public Borland.Delphi.ComponentClassType ClassType()
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassType(this);
+			return Borland.Delphi.TObjectHelper.ClassType(this);
 		}
 
 		// Returns the class name of Self
 		public static string ClassName(GisLayerS57ClassRef Self)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassName(Self);
+			return Borland.Delphi.TObjectHelper.ClassName(Self);
 		}
 
 		// Verifies whether Name is the class name of Self
 		public static bool ClassNameIs(GisLayerS57ClassRef Self, string Name)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassNameIs(Self, Name);
+			return Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
 		}
 
 		// Returns the class parent of Self
-		public static Elrevia.Delphi.ComponentClassType ClassParent(GisLayerS57ClassRef Self)
+		public static Borland.Delphi.ComponentClassType ClassParent(GisLayerS57ClassRef Self)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassParent(Self);
+			return Borland.Delphi.TObjectHelper.ClassParent(Self);
 		}
 
 		// Retrieves the type info of Self
 		public static dw.Type ClassInfo(GisLayerS57ClassRef Self)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
+			return Borland.Delphi.TObjectHelper.ClassInfo(Self);
 		}
 
 		// Tests whether Self is or inherits from AClass
-		public static bool InheritsFrom(GisLayerS57ClassRef Self, Elrevia.Delphi.ComponentClassType AClass)
+		public static bool InheritsFrom(GisLayerS57ClassRef Self, Borland.Delphi.ComponentClassType AClass)
 		{
-			return Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
+			return Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
 		}
 
 		public static dw.Reflection.MemberInfo MethodAddress(GisLayerS57ClassRef Self, string AName)
 		{
-			return Elrevia.Delphi.TObjectHelper.MethodAddress(Self, AName);
+			return Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
 		}
 
 		public static string MethodName(GisLayerS57ClassRef Self, dw.Reflection.MemberInfo ACode)
 		{
-			return Elrevia.Delphi.TObjectHelper.MethodName(Self, ACode);
+			return Borland.Delphi.TObjectHelper.MethodName(Self, ACode);
 		}
 
 		public object FieldAddress(string AName)
 		{
-			return Elrevia.Delphi.TObjectHelper.FieldAddress(this, AName);
+			return Borland.Delphi.TObjectHelper.FieldAddress(this, AName);
 		}
 
 		public void Dispatch(ref object Message)
 		{
-			Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Message);
+			Borland.Delphi.TObjectHelper.Dispatch(this, ref Message);
 		}
 
 		static Unit_GisLayerS57()
@@ -153,13 +153,13 @@ namespace LorlaRel.NDK
 			string layerName;
 			if(SubLayers == null)
 			{
-				SubLayers = new Elrevia.Vcl.TObjectList();
+				SubLayers = new Borland.Vcl.TObjectList();
 			}
 			layerName = name;
 			for(int index = 0; index < SubLayers.Count; index++)
 			{
 				// A duplicate name keeps the existing sublayer, and the new caption is dropped.
-				if(Elrevia.Delphi.Units.System.CompareStrings(( SubLayers[index] as DRAROVEL_LayerVector ).Name, layerName) == 0)
+				if(Borland.Delphi.Units.System.CompareStrings(( SubLayers[index] as DRAROVEL_LayerVector ).Name, layerName) == 0)
 				{
 					return;
 				}
@@ -182,8 +182,8 @@ namespace LorlaRel.NDK
 			subLayer.ParentLayer = this;
 			if(UseS57Draw)
 			{
-				subLayer.Params.Area.OutlineColor = LorlaRel.NDK.Units.GisDefs.ConvertColor((Elrevia.Vcl.TColor)0x808080);
-				subLayer.Params.Labels.Color = LorlaRel.NDK.Units.GisDefs.ConvertColor((Elrevia.Vcl.TColor)0);
+				subLayer.Params.Area.OutlineColor = LorlaRel.NDK.Units.GisDefs.ConvertColor((Borland.Vcl.TColor)0x808080);
+				subLayer.Params.Labels.Color = LorlaRel.NDK.Units.GisDefs.ConvertColor((Borland.Vcl.TColor)0);
 			}
 			subLayer.Params.Labels.Field = Strings.ResourceStrings.ResolveString(371990);
 		} // AddSubLayer
@@ -197,7 +197,7 @@ namespace LorlaRel.NDK
 			{
 				for(int index = 0; index < SubLayers.Count; index++)
 				{
-					if(Elrevia.Delphi.Units.System.CompareStrings(( SubLayers[index] as DRAROVEL_SubLayerVector ).Name, name) == 0)
+					if(Borland.Delphi.Units.System.CompareStrings(( SubLayers[index] as DRAROVEL_SubLayerVector ).Name, name) == 0)
 					{
 						result = ( SubLayers[index] as DRAROVEL_LayerVector );
 						break;
@@ -211,7 +211,7 @@ namespace LorlaRel.NDK
 		internal void BuildPolygonGeometry()
 		{
 			DRAROVEL_Shape polygon;
-			Elrevia.Vcl.TObjectList edges;
+			Borland.Vcl.TObjectList edges;
 			DRAROVEL_ShapeArc edge;
 			// This undoes the projection lock taken in CreateNewShape. It runs for every shape
 			// type, so it must stay outside the polygon check.
@@ -219,7 +219,7 @@ namespace LorlaRel.NDK
 			if(CurrentShape.ShapeType == DRAROVEL_ShapeType.gisShapeTypePolygon)
 			{
 				// The list owns the edges, so freeing it below also frees every arc added to it.
-				edges = new Elrevia.Vcl.TObjectList(true);
+				edges = new Borland.Vcl.TObjectList(true);
 				try
 				{
 					for(int part = 0; part < CurrentShape.GetNumParts(); part++)
@@ -399,8 +399,8 @@ namespace LorlaRel.NDK
 				( S57File as DRAROVEL_FileS57 ).LayerName = LayerName;
 				if(UseS57Draw)
 				{
-					Params.Area.OutlineColor = LorlaRel.NDK.Units.GisDefs.ConvertColor((Elrevia.Vcl.TColor)0x808080);
-					Params.Labels.Color = LorlaRel.NDK.Units.GisDefs.ConvertColor((Elrevia.Vcl.TColor)0);
+					Params.Area.OutlineColor = LorlaRel.NDK.Units.GisDefs.ConvertColor((Borland.Vcl.TColor)0x808080);
+					Params.Labels.Color = LorlaRel.NDK.Units.GisDefs.ConvertColor((Borland.Vcl.TColor)0);
 				}
 				Params.Labels.Field = Strings.ResourceStrings.ResolveString(372094);
 				// Coordinates are stored as WGS 84.
@@ -421,7 +421,7 @@ namespace LorlaRel.NDK
 				}
 				catch(dw.Exception ex)
 				{
-					Elrevia.Delphi.Units.System.ExceptionObject = ex;
+					Borland.Delphi.Units.System.ExceptionObject = ex;
 					throw new EGIS_Exception(nt.GIS_RS_ERR_FILEBADFORMAT, Path, 0);
 				}
 				// The file age is set only when the path names an existing file.

@@ -1,8 +1,8 @@
 using System;
 using System.Runtime.InteropServices;
 
-using Elrevia.Vcl;
-using Elrevia.Delphi;
+using Borland.Vcl;
+using Borland.Delphi;
 
 namespace LorlaRel.NDK
 {
@@ -10,13 +10,13 @@ namespace LorlaRel.NDK
 	
 	
 	
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerSDTS")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisLayerSDTS")]
 	public class Unit_GisLayerSDTS
 	{
 		/// <summary>
 		/// SelfRegisterLayer.
 		/// </summary>
-		[Elrevia.Delphi.TMethodAttribute(4)]
+		[Borland.Delphi.TMethodAttribute(4)]
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static void SelfRegisterLayer(Unit_GisLayerSDTS.SdtsLayerUnitClass Self)
 		{
@@ -32,88 +32,88 @@ namespace LorlaRel.NDK
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public void Free()
 		{
-			Elrevia.Delphi.TObjectHelper.Free(this);
+			Borland.Delphi.TObjectHelper.Free(this);
 		}
 		
 		/// <summary>
 		/// Provide ClassType access on instances.
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-		public Elrevia.Delphi.ComponentClassType ClassType()
+		[return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+		public Borland.Delphi.ComponentClassType ClassType()
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassType(this);
+			return Borland.Delphi.TObjectHelper.ClassType(this);
 		}
 		
 		/// <summary>
 		/// ClassName.
 		/// </summary>
-		[Elrevia.Delphi.TMethodAttribute(4)]
+		[Borland.Delphi.TMethodAttribute(4)]
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static System.String ClassName(Unit_GisLayerSDTS.SdtsLayerUnitClass Self)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassName(Self);
+			return Borland.Delphi.TObjectHelper.ClassName(Self);
 		}
 		
 		/// <summary>
 		/// ClassNameIs.
 		/// </summary>
-		[Elrevia.Delphi.TMethodAttribute(4)]
+		[Borland.Delphi.TMethodAttribute(4)]
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static System.Boolean ClassNameIs(Unit_GisLayerSDTS.SdtsLayerUnitClass Self, [In] System.String Name)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassNameIs(Self, Name);
+			return Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
 		}
 		
 		/// <summary>
 		/// ClassParent.
 		/// </summary>
-		[Elrevia.Delphi.TMethodAttribute(4)]
-		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
+		[Borland.Delphi.TMethodAttribute(4)]
+		[return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public static Elrevia.Delphi.ComponentClassType ClassParent(Unit_GisLayerSDTS.SdtsLayerUnitClass Self)
+		public static Borland.Delphi.ComponentClassType ClassParent(Unit_GisLayerSDTS.SdtsLayerUnitClass Self)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassParent(Self);
+			return Borland.Delphi.TObjectHelper.ClassParent(Self);
 		}
 		
 		/// <summary>
 		/// ClassInfo.
 		/// </summary>
-		[Elrevia.Delphi.TMethodAttribute(4)]
+		[Borland.Delphi.TMethodAttribute(4)]
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static System.Type ClassInfo(Unit_GisLayerSDTS.SdtsLayerUnitClass Self)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
+			return Borland.Delphi.TObjectHelper.ClassInfo(Self);
 		}
 		
 		/// <summary>
 		/// InheritsFrom.
 		/// </summary>
-		[Elrevia.Delphi.TMethodAttribute(4)]
+		[Borland.Delphi.TMethodAttribute(4)]
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public static System.Boolean InheritsFrom(Unit_GisLayerSDTS.SdtsLayerUnitClass Self, Elrevia.Delphi.ComponentClassType AClass)
+		public static System.Boolean InheritsFrom(Unit_GisLayerSDTS.SdtsLayerUnitClass Self, Borland.Delphi.ComponentClassType AClass)
 		{
-			return Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
+			return Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
 		}
 		
 		/// <summary>
 		/// MethodAddress.
 		/// </summary>
-		[Elrevia.Delphi.TMethodAttribute(4)]
+		[Borland.Delphi.TMethodAttribute(4)]
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static System.Reflection.MemberInfo MethodAddress(Unit_GisLayerSDTS.SdtsLayerUnitClass Self, [In] System.String AName)
 		{
-			return Elrevia.Delphi.TObjectHelper.MethodAddress(Self, AName);
+			return Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
 		}
 		
 		/// <summary>
 		/// MethodName.
 		/// </summary>
-		[Elrevia.Delphi.TMethodAttribute(4)]
+		[Borland.Delphi.TMethodAttribute(4)]
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static System.String MethodName(Unit_GisLayerSDTS.SdtsLayerUnitClass Self, System.Reflection.MemberInfo ACode)
 		{
-			return Elrevia.Delphi.TObjectHelper.MethodName(Self, ACode);
+			return Borland.Delphi.TObjectHelper.MethodName(Self, ACode);
 		}
 		
 		/// <summary>
@@ -122,7 +122,7 @@ namespace LorlaRel.NDK
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public object FieldAddress([In] System.String AName)
 		{
-			return Elrevia.Delphi.TObjectHelper.FieldAddress(this, AName);
+			return Borland.Delphi.TObjectHelper.FieldAddress(this, AName);
 		}
 		
 		/// <summary>
@@ -131,7 +131,7 @@ namespace LorlaRel.NDK
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public void Dispatch(ref System.Object Message)
 		{
-			Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Message);
+			Borland.Delphi.TObjectHelper.Dispatch(this, ref Message);
 		}
 		
 		static Unit_GisLayerSDTS()
@@ -147,7 +147,7 @@ namespace LorlaRel.NDK
 		
 		[System.Runtime.InteropServices.ComVisible(false)]
 		[System.CLSCompliant(false)]
-		public class SdtsLayerUnitClass : Elrevia.Delphi.ComponentClassType
+		public class SdtsLayerUnitClass : Borland.Delphi.ComponentClassType
 		{
 			public static Unit_GisLayerSDTS.SdtsLayerUnitClass Instance;
 			
@@ -182,7 +182,7 @@ namespace LorlaRel.NDK
 		}
 	}
 	
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerSDTS")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisLayerSDTS")]
 	public class DRAROVEL_LayerSDTS_TVP : LorlaRel.NDK.DRAROVEL_LayerVector
 	{
 		/// <summary>
@@ -208,16 +208,16 @@ namespace LorlaRel.NDK
 			
 			// Datum codes not listed here take the same coordinate system as "X", so an unknown or
 			// empty code never leaves coSystem unassigned.
-			if (Elrevia.Delphi.Units.System.CompareStrings(xref.sDatum, "1") == 0)
+			if (Borland.Delphi.Units.System.CompareStrings(xref.sDatum, "1") == 0)
 			 coSystem = GisCsSystems.CSGeographicCoordinateSystemList().ByEPSG(4609);
 			else
-			 if (Elrevia.Delphi.Units.System.CompareStrings(xref.sDatum, "6") == 0)
+			 if (Borland.Delphi.Units.System.CompareStrings(xref.sDatum, "6") == 0)
 			  coSystem = GisCsSystems.CSGeographicCoordinateSystemList().ByEPSG(4269);
 			 else
-			  if (Elrevia.Delphi.Units.System.CompareStrings(xref.sDatum, "W") == 0)
+			  if (Borland.Delphi.Units.System.CompareStrings(xref.sDatum, "W") == 0)
 			   coSystem = GisCsSystems.CSGeographicCoordinateSystemList().ByEPSG(4322);
 			  else
-			   if (Elrevia.Delphi.Units.System.CompareStrings(xref.sDatum, "X") == 0)
+			   if (Borland.Delphi.Units.System.CompareStrings(xref.sDatum, "X") == 0)
 			    coSystem = GisCsSystems.CSGeographicCoordinateSystemList().ByEPSG(4326);
 			   else
 			    coSystem = GisCsSystems.CSGeographicCoordinateSystemList().ByEPSG(4326);
@@ -225,7 +225,7 @@ namespace LorlaRel.NDK
 			// "1" builds a projected system whose parameters come from the zone in xref.nZone. "G"
 			// uses the geographic datum alone. Any other value gives an unknown coordinate system,
 			// and the points are still loaded.
-			if (Elrevia.Delphi.Units.System.CompareStrings(xref.sSystemName, "1") == 0)
+			if (Borland.Delphi.Units.System.CompareStrings(xref.sSystemName, "1") == 0)
 			{
 				DRAROVEL_CSAbstract unit;
 				DRAROVEL_CSAbstract method;
@@ -242,7 +242,7 @@ namespace LorlaRel.NDK
 														 method.EPSG, pars);
 			}
 			else
-			 if (Elrevia.Delphi.Units.System.CompareStrings(xref.sSystemName, "G") == 0)
+			 if (Borland.Delphi.Units.System.CompareStrings(xref.sSystemName, "G") == 0)
 			   CS = GisCsSystems.CSGeographicCoordinateSystemList().ByEPSG(coSystem.EPSG);
 			 else
 			  CS = GisCsSystems.CSUnknownCoordinateSystem();
@@ -285,7 +285,7 @@ namespace LorlaRel.NDK
 							// Every referenced attribute module adds its fields to the layer
 							// schema. After the loop, poAttrReader holds the last module found,
 							// and only that one supplies values.
-							Elrevia.Vcl.TStrings module_refs = oReader.ScanModuleReferences("*");
+							Borland.Vcl.TStrings module_refs = oReader.ScanModuleReferences("*");
 							
 							try
 							{
@@ -315,7 +315,7 @@ namespace LorlaRel.NDK
 								// reassigned from whatever it leaves behind.
 								System.Object _3 = module_refs;
 								LorlaRel.NDK.Units.GisDefs.FreeObject(ref _3);
-								module_refs = _3 as Elrevia.Vcl.TStrings;
+								module_refs = _3 as Borland.Vcl.TStrings;
 							}
 						}
 					}
@@ -620,7 +620,7 @@ namespace LorlaRel.NDK
 									// The subfield's bytes are cut from the whole record starting
 									// at the offset GetSubfieldData returns. nw is filled by that
 									// call and then passed as the length to the Get*Data readers.
-									pachFieldData = (System.Byte[])(Elrevia.Delphi.Units.System.SubArray(poAttr.poWholeRecord.Data, typeof(System.Byte).TypeHandle, poATTR.GetSubfieldData(desc, ref nw, fc), Int32.MaxValue));
+									pachFieldData = (System.Byte[])(Borland.Delphi.Units.System.SubArray(poAttr.poWholeRecord.Data, typeof(System.Byte).TypeHandle, poATTR.GetSubfieldData(desc, ref nw, fc), Int32.MaxValue));
 									switch (desc.DataType)
 									{
 										case DRAROVEL_DDFDataType.DDFInt:
@@ -713,7 +713,7 @@ namespace LorlaRel.NDK
 				// The original exception is kept in ExceptionObject, and callers see only a
 				// file-read error naming Path.
 				Object ex_ = ex;
-				Elrevia.Delphi.Units.System.ExceptionObject = ex_;
+				Borland.Delphi.Units.System.ExceptionObject = ex_;
 				
 				throw new EGIS_Exception(GisResource.GIS_RS_ERR_FILEREAD, Path, 0);
 			}

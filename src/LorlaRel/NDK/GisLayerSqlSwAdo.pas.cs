@@ -3,8 +3,8 @@ namespace LorlaRel.NDK
     #pragma warning disable 1591
 
     using System;
-    using Elrevia.Delphi;
-    using Elrevia.Vcl;
+    using Borland.Delphi;
+    using Borland.Vcl;
     using LorlaRel.NDK;
     using LorlaRel.NDK.Units;
 
@@ -13,7 +13,7 @@ namespace LorlaRel.NDK
     /// <summary>
     ///   ADO.NET database layer files inplementation.
     /// </summary>
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerSqlSwAdo")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisLayerSqlSwAdo")]
     public class DRAROVEL_LayerSqlSwAdo : LorlaRel.NDK.DRAROVEL_LayerSqlSwAbstract
     {
         #region LayerSqlSwAdoFactory
@@ -193,7 +193,7 @@ namespace LorlaRel.NDK
         /// <returns>
         ///   value in field
         /// </returns>
-        [return: Elrevia.Vcl.Variant]
+        [return: Borland.Vcl.Variant]
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         override protected internal object sqlQueryGetGEOUID(
                /* Integer */ [System.Runtime.InteropServices.In] int _cursor
@@ -318,7 +318,7 @@ namespace LorlaRel.NDK
         /// <returns>
         ///   value of field
         /// </returns>
-        [return: Elrevia.Vcl.Variant]
+        [return: Borland.Vcl.Variant]
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         override protected internal object getBindedFieldInternal(
                /* DRAROVEL_ObjectIdentifier */ [System.Runtime.InteropServices.In] object _shape, 
@@ -331,7 +331,7 @@ namespace LorlaRel.NDK
             bool forceShape = default(bool);
             // Start as Unassigned, so a null argument, or anything that is not a DRAROVEL_Shape,
             // returns Unassigned rather than null.
-            result = Elrevia.Vcl.Units.Variants.Unassigned();
+            result = Borland.Vcl.Units.Variants.Unassigned();
             shp = _shape as DRAROVEL_Shape;
             if (shp != null)
             {// shape is not Null

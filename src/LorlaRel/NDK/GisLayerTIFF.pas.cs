@@ -4,7 +4,7 @@ namespace LorlaRel.NDK {
 	/// <summary>
 	/// Layer for TIFF/GeoTIFF raster pixel file format.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerTIFF")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisLayerTIFF")]
 	public partial class DRAROVEL_LayerTIFF : DRAROVEL_LayerPixel {
 		internal ushort ByteOrderMark;
 		internal ushort TiffVersion;
@@ -201,7 +201,7 @@ namespace LorlaRel.NDK {
 			double accumulated = 0 ;
 			int count = 3 * ImageWidth ;
 			float[] values = new float [ System.Math.Max ( count , 0 ) ] ;
-			for ( int row = 0 ; row < Elrevia.Delphi.Units.System.TruncToInt64 ( ImageHeight * step ) ; row ++ ) {
+			for ( int row = 0 ; row < Borland.Delphi.Units.System.TruncToInt64 ( ImageHeight * step ) ; row ++ ) {
 				accumulated += step ;
 				if ( accumulated >= 1 ) {
 					accumulated -- ;
@@ -276,7 +276,7 @@ namespace LorlaRel.NDK {
 			FCellHeight = 0 ;
 			object stream = fileStream ;
 			LorlaRel.NDK.Units.GisDefs.FreeObject ( ref stream ) ;
-			fileStream = stream as Elrevia.Vcl.TStream ;
+			fileStream = stream as Borland.Vcl.TStream ;
 		}
 
 		internal unsafe int CountPages ( ) {
@@ -480,7 +480,7 @@ namespace LorlaRel.NDK {
 			}
 			else {
 				if ( CompressionType == DRAROVEL_CompressionType.gisCompressionTypeJPEG ) {
-					DecimationFactor = Decoders [0].JpegScale ( ( int ) Elrevia.Delphi.Units.System.TruncToInt64 ( _swidth / _dwidth ) ) ;
+					DecimationFactor = Decoders [0].JpegScale ( ( int ) Borland.Delphi.Units.System.TruncToInt64 ( _swidth / _dwidth ) ) ;
 					OverviewScale = 1d / DecimationFactor ;
 				}
 				else {
@@ -887,26 +887,26 @@ namespace LorlaRel.NDK {
 				if ( ( angularUnitsCode > 0 ) && ( angularUnitsCode < 32767 ) ) {
 					angularUnits = LorlaRel.NDK.Units.GisCsBase.CSUnitsList ().ByEPSG ( angularUnitsCode ) ;
 				}
-				else if ( !Elrevia.Vcl.Units.Math.IsNan ( angularUnitSize ) ) {
+				else if ( !Borland.Vcl.Units.Math.IsNan ( angularUnitSize ) ) {
 					angularUnits = LorlaRel.NDK.Units.GisCsBase.CSUnitsList ().Prepare ( -1 , Strings.ResourceStrings.ResolveString ( 389938 ) , "" , DRAROVEL_CSUnitsType.gisCSUnitsTypeAngular , angularUnitSize ) ;
 				}
 				DRAROVEL_CSUnits linearUnits = null ;
 				if ( ( linearUnitsCode > 0 ) && ( linearUnitsCode < 32767 ) ) {
 					linearUnits = LorlaRel.NDK.Units.GisCsBase.CSUnitsList ().ByEPSG ( linearUnitsCode ) ;
 				}
-				else if ( !Elrevia.Vcl.Units.Math.IsNan ( linearUnitSize ) ) {
+				else if ( !Borland.Vcl.Units.Math.IsNan ( linearUnitSize ) ) {
 					linearUnits = LorlaRel.NDK.Units.GisCsBase.CSUnitsList ().Prepare ( -1 , Strings.ResourceStrings.ResolveString ( 389970 ) , "" , DRAROVEL_CSUnitsType.gisCSUnitsTypeLinear , linearUnitSize ) ;
 				}
 				DRAROVEL_CSEllipsoid ellipsoid = null ;
 				if ( ( ellipsoidCode > 0 ) && ( ellipsoidCode < 32767 ) ) {
 					ellipsoid = LorlaRel.NDK.Units.GisCsBase.CSEllipsoidList ().ByEPSG ( ellipsoidCode ) ;
 				}
-				else if ( !Elrevia.Vcl.Units.Math.IsNan ( semiMajorAxis ) ) {
+				else if ( !Borland.Vcl.Units.Math.IsNan ( semiMajorAxis ) ) {
 					double flattening = 0 ;
-					if ( !Elrevia.Vcl.Units.Math.IsNan ( semiMinorAxis ) ) {
+					if ( !Borland.Vcl.Units.Math.IsNan ( semiMinorAxis ) ) {
 						flattening = semiMajorAxis / ( semiMajorAxis - semiMinorAxis ) ;
 					}
-					else if ( !Elrevia.Vcl.Units.Math.IsNan ( inverseFlattening ) ) {
+					else if ( !Borland.Vcl.Units.Math.IsNan ( inverseFlattening ) ) {
 						flattening = inverseFlattening ;
 					}
 					ellipsoid = LorlaRel.NDK.Units.GisCsBase.CSEllipsoidList ().Prepare ( -1 , Strings.ResourceStrings.ResolveString ( 390000 ) , semiMajorAxis , flattening ) ;
@@ -915,7 +915,7 @@ namespace LorlaRel.NDK {
 				if ( ( primeMeridianCode > 0 ) && ( primeMeridianCode < 32767 ) ) {
 					primeMeridian = LorlaRel.NDK.Units.GisCsBase.CSPrimeMeridianList ().ByEPSG ( primeMeridianCode ) ;
 				}
-				else if ( !Elrevia.Vcl.Units.Math.IsNan ( primeMeridianLongitude ) ) {
+				else if ( !Borland.Vcl.Units.Math.IsNan ( primeMeridianLongitude ) ) {
 					primeMeridian = LorlaRel.NDK.Units.GisCsBase.CSPrimeMeridianList ().Prepare ( -1 , Strings.ResourceStrings.ResolveString ( 390036 ) , primeMeridianLongitude * 0.017453292519943295 ) ;
 				}
 				DRAROVEL_CSDatum datum = null ;
@@ -1135,10 +1135,10 @@ namespace LorlaRel.NDK {
 					}
 					if ( ExtraSamplesCount > 0 ) {
 						UnpackExtraSamples ( ref _buffer , this , ref header ) ;
-						Elrevia.Delphi.Units.System.ExceptionObject = null ;
+						Borland.Delphi.Units.System.ExceptionObject = null ;
 					}
 					else if ( ( realBitCount != 24 ) || IsLazyLoad ) {
-						Elrevia.Delphi.Units.System.ExceptionObject = null ;
+						Borland.Delphi.Units.System.ExceptionObject = null ;
 					}
 					else {
 						header.Width = header.Height / 3 ;
@@ -1157,7 +1157,7 @@ namespace LorlaRel.NDK {
 					}
 				}
 				catch ( Exception ex ) {
-					Elrevia.Delphi.Units.System.ExceptionObject = ex ;
+					Borland.Delphi.Units.System.ExceptionObject = ex ;
 					throw new EGIS_Exception ( LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEREAD , Path , 0 ) ;
 				}
 			}
@@ -1280,7 +1280,7 @@ namespace LorlaRel.NDK {
 					else {
 						value = ( ushort ) ( planes [2][index + 1] << 8 | planes [2][index] ) ;
 					}
-					value = ( ushort ) Elrevia.Delphi.Units.System.TruncToInt64 ( value / ValueDivisor ) ;
+					value = ( ushort ) Borland.Delphi.Units.System.TruncToInt64 ( value / ValueDivisor ) ;
 					if ( value >= 255 ) {
 						_buffer [_offset + pos] = 255 ;
 					}
@@ -1294,7 +1294,7 @@ namespace LorlaRel.NDK {
 					else {
 						value = ( ushort ) ( planes [1][index + 1] << 8 | planes [1][index] ) ;
 					}
-					value = ( ushort ) Elrevia.Delphi.Units.System.TruncToInt64 ( value / ValueDivisor ) ;
+					value = ( ushort ) Borland.Delphi.Units.System.TruncToInt64 ( value / ValueDivisor ) ;
 					if ( value >= 255 ) {
 						_buffer [_offset + pos] = 255 ;
 					}
@@ -1308,7 +1308,7 @@ namespace LorlaRel.NDK {
 					else {
 						value = ( ushort ) ( planes [0][index + 1] << 8 | planes [0][index] ) ;
 					}
-					value = ( ushort ) Elrevia.Delphi.Units.System.TruncToInt64 ( value / ValueDivisor ) ;
+					value = ( ushort ) Borland.Delphi.Units.System.TruncToInt64 ( value / ValueDivisor ) ;
 					if ( value >= 255 ) {
 						_buffer [_offset + pos] = 255 ;
 					}
@@ -1334,7 +1334,7 @@ namespace LorlaRel.NDK {
 
 		protected internal override int getGridLine ( ref byte[] _buffer, [System.Runtime.InteropServices.In] int _offset, [System.Runtime.InteropServices.In] int _linenr, [System.Runtime.InteropServices.In] int _start, [System.Runtime.InteropServices.In] int _bytes ) {
 			int pos ;
-			Elrevia.Vcl.TColor color ;
+			Borland.Vcl.TColor color ;
 			int result ;
 			try {
 				int count = _bytes / 3 ;
@@ -1376,9 +1376,9 @@ namespace LorlaRel.NDK {
 						color = GetColorRamp ( FloatSamples [count - 1] ) ;
 					}
 					_buffer [_offset + pos] = ( byte ) ( ( int ) color & 255 ) ;
-					color = ( Elrevia.Vcl.TColor ) ( ( int ) color >> 8 ) ;
+					color = ( Borland.Vcl.TColor ) ( ( int ) color >> 8 ) ;
 					_buffer [_offset + pos + 1] = ( byte ) ( ( int ) color & 255 ) ;
-					color = ( Elrevia.Vcl.TColor ) ( ( int ) color >> 8 ) ;
+					color = ( Borland.Vcl.TColor ) ( ( int ) color >> 8 ) ;
 					_buffer [_offset + pos + 2] = ( byte ) ( ( int ) color & 255 ) ;
 				}
 				else if ( IsInt16Grid ) {
@@ -1403,9 +1403,9 @@ namespace LorlaRel.NDK {
 						color = GetColorRamp ( Int16Samples [count - 1] ) ;
 					}
 					_buffer [_offset + pos] = ( byte ) ( ( int ) color & 255 ) ;
-					color = ( Elrevia.Vcl.TColor ) ( ( int ) color >> 8 ) ;
+					color = ( Borland.Vcl.TColor ) ( ( int ) color >> 8 ) ;
 					_buffer [_offset + pos + 1] = ( byte ) ( ( int ) color & 255 ) ;
-					color = ( Elrevia.Vcl.TColor ) ( ( int ) color >> 8 ) ;
+					color = ( Borland.Vcl.TColor ) ( ( int ) color >> 8 ) ;
 					_buffer [_offset + pos + 2] = ( byte ) ( ( int ) color & 255 ) ;
 				}
 				else {
@@ -1430,14 +1430,14 @@ namespace LorlaRel.NDK {
 						color = GetColorRamp ( Uint16Samples [count - 1] ) ;
 					}
 					_buffer [_offset + pos] = ( byte ) ( ( int ) color & 255 ) ;
-					color = ( Elrevia.Vcl.TColor ) ( ( int ) color >> 8 ) ;
+					color = ( Borland.Vcl.TColor ) ( ( int ) color >> 8 ) ;
 					_buffer [_offset + pos + 1] = ( byte ) ( ( int ) color & 255 ) ;
-					color = ( Elrevia.Vcl.TColor ) ( ( int ) color >> 8 ) ;
+					color = ( Borland.Vcl.TColor ) ( ( int ) color >> 8 ) ;
 					_buffer [_offset + pos + 2] = ( byte ) ( ( int ) color & 255 ) ;
 				}
 			}
 			catch ( Exception ex ) {
-				Elrevia.Delphi.Units.System.ExceptionObject = ex ;
+				Borland.Delphi.Units.System.ExceptionObject = ex ;
 				throw new EGIS_Exception ( LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEREAD , Path , 0 ) ;
 			}
 			return result ;
@@ -1445,7 +1445,7 @@ namespace LorlaRel.NDK {
 
 		protected internal int getGridLine48 ( ref byte[] _buffer, [System.Runtime.InteropServices.In] int _offset, [System.Runtime.InteropServices.In] int _linenr, [System.Runtime.InteropServices.In] int _start, [System.Runtime.InteropServices.In] int _bytes ) {
 			int pos ;
-			Elrevia.Vcl.TColor color ;
+			Borland.Vcl.TColor color ;
 			ushort value ;
 			int result ;
 			ushort[] samples ;
@@ -1531,13 +1531,13 @@ namespace LorlaRel.NDK {
 					color = GetColorRamp ( value ) ;
 				}
 				_buffer [_offset + pos] = ( byte ) ( ( int ) color & 255 ) ;
-				color = ( Elrevia.Vcl.TColor ) ( ( int ) color >> 8 ) ;
+				color = ( Borland.Vcl.TColor ) ( ( int ) color >> 8 ) ;
 				_buffer [_offset + pos + 1] = ( byte ) ( ( int ) color & 255 ) ;
-				color = ( Elrevia.Vcl.TColor ) ( ( int ) color >> 8 ) ;
+				color = ( Borland.Vcl.TColor ) ( ( int ) color >> 8 ) ;
 				_buffer [_offset + pos + 2] = ( byte ) ( ( int ) color & 255 ) ;
 			}
 			catch ( Exception ex ) {
-				Elrevia.Delphi.Units.System.ExceptionObject = ex ;
+				Borland.Delphi.Units.System.ExceptionObject = ex ;
 				throw new EGIS_Exception ( LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEREAD , Path , 0 ) ;
 			}
 			return result ;
@@ -1564,7 +1564,7 @@ namespace LorlaRel.NDK {
 			double step = 1d * ImageHeight / linesCount ;
 			float[] values = null ;
 			for ( int lineIdx = 0 ; lineIdx <= linesCount - 1 ; lineIdx ++ ) {
-				int line = ( int ) Elrevia.Delphi.Units.System.TruncToInt64 ( lineIdx * step ) ;
+				int line = ( int ) Borland.Delphi.Units.System.TruncToInt64 ( lineIdx * step ) ;
 				GetGridValues ( ref values , line , 0 , ImageWidth ) ;
 				if ( FloatSamples != null ) {
 					for ( int idx = 0 ; idx <= ImageWidth - 1 ; idx ++ ) {
@@ -1609,7 +1609,7 @@ namespace LorlaRel.NDK {
 			}
 		}
 
-		protected internal override bool ContainsPoint ( [System.Runtime.InteropServices.In] Elrevia.Vcl.TPoint _pt, [System.Runtime.InteropServices.In] double[] _ar ) {
+		protected internal override bool ContainsPoint ( [System.Runtime.InteropServices.In] Borland.Vcl.TPoint _pt, [System.Runtime.InteropServices.In] double[] _ar ) {
 			bool result = true ;
 			ushort[] samples = new ushort[3] ;
 			float[] values = null ;
@@ -1662,7 +1662,7 @@ namespace LorlaRel.NDK {
 					}
 				}
 				catch ( Exception ex ) {
-					Elrevia.Delphi.Units.System.ExceptionObject = ex ;
+					Borland.Delphi.Units.System.ExceptionObject = ex ;
 					throw new EGIS_Exception ( LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEREAD , Path , 0 ) ;
 				}
 			}
@@ -1821,7 +1821,7 @@ namespace LorlaRel.NDK {
 				}
 			}
 			catch ( Exception ex ) {
-				Elrevia.Delphi.Units.System.ExceptionObject = ex ;
+				Borland.Delphi.Units.System.ExceptionObject = ex ;
 				throw new EGIS_Exception ( LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEREAD , Path , 0 ) ;
 			}
 			return result ;
@@ -1883,7 +1883,7 @@ namespace LorlaRel.NDK {
 				}
 			}
 			catch ( Exception ex ) {
-				Elrevia.Delphi.Units.System.ExceptionObject = ex ;
+				Borland.Delphi.Units.System.ExceptionObject = ex ;
 				throw new EGIS_Exception ( LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEREAD , Path , 0 ) ;
 			}
 			return result ;
@@ -1945,7 +1945,7 @@ namespace LorlaRel.NDK {
 			}
 			object stream = fileStream ;
 			LorlaRel.NDK.Units.GisDefs.FreeObject ( ref stream ) ;
-			fileStream = stream as Elrevia.Vcl.TStream ;
+			fileStream = stream as Borland.Vcl.TStream ;
 			base.Dormant () ;
 		}
 
@@ -1987,7 +1987,7 @@ namespace LorlaRel.NDK {
 		}
 
 		private static string GetAsciiKey ( [System.Runtime.InteropServices.In] ref App.SignalSamples.SignalSamples2 _keys ) {
-			string value = Elrevia.Delphi.Units.System.CopyStringPart ( _keys.Label , ( int ) _keys.Indices [_keys.SampleCount + 3] + 1 , ( int ) _keys.Indices [_keys.SampleCount + 2] - 1 ) ;
+			string value = Borland.Delphi.Units.System.CopyStringPart ( _keys.Label , ( int ) _keys.Indices [_keys.SampleCount + 3] + 1 , ( int ) _keys.Indices [_keys.SampleCount + 2] - 1 ) ;
 			return value ;
 		}
 
@@ -2000,8 +2000,8 @@ namespace LorlaRel.NDK {
 		}
 
 		private static void AppendStringInfo ( [System.Runtime.InteropServices.In] DRAROVEL_LayerTIFF _layer, [System.Runtime.InteropServices.In] string _name, [System.Runtime.InteropServices.In] string _value ) {
-			string text = Elrevia.Vcl.Units.SysUtils.StringReplace ( _value , Strings.ResourceStrings.ResolveString ( 390202 ) , Strings.ResourceStrings.ResolveString ( 390208 ) , Elrevia.Vcl.TReplaceFlags.rfReplaceAll ) ;
-			text = Elrevia.Vcl.Units.SysUtils.StringReplace ( text , Strings.ResourceStrings.ResolveString ( 390214 ) , "" , Elrevia.Vcl.TReplaceFlags.rfReplaceAll ) ;
+			string text = Borland.Vcl.Units.SysUtils.StringReplace ( _value , Strings.ResourceStrings.ResolveString ( 390202 ) , Strings.ResourceStrings.ResolveString ( 390208 ) , Borland.Vcl.TReplaceFlags.rfReplaceAll ) ;
+			text = Borland.Vcl.Units.SysUtils.StringReplace ( text , Strings.ResourceStrings.ResolveString ( 390214 ) , "" , Borland.Vcl.TReplaceFlags.rfReplaceAll ) ;
 			_layer.FFileInfoGeoTIFF = _layer.FFileInfoGeoTIFF + Strings.ResourceStrings.ResolveString ( 390220 ) + _name + Strings.ResourceStrings.ResolveString ( 390228 ) + text ;
 		}
 
@@ -2015,7 +2015,7 @@ namespace LorlaRel.NDK {
 
 		private static double ValueOrDefault ( [System.Runtime.InteropServices.In] double _value, [System.Runtime.InteropServices.In] double _default ) {
 			double result ;
-			if ( Elrevia.Vcl.Units.Math.IsNan ( _value ) ) {
+			if ( Borland.Vcl.Units.Math.IsNan ( _value ) ) {
 				result = _default ;
 			}
 			else {
@@ -2314,8 +2314,8 @@ namespace LorlaRel.NDK {
 			if ( projection >= 0 ) {
 				string citation = _keys.Units ;
 				if ( ( citation != null ? citation.Length : 0 ) > 5 ) {
-					name = Elrevia.Vcl.Units.SysUtils.StringReplace ( _keys.Units , Strings.ResourceStrings.ResolveString ( 391432 ) , Strings.ResourceStrings.ResolveString ( 391438 ) , Elrevia.Vcl.TReplaceFlags.rfReplaceAll ) ;
-					name = Elrevia.Vcl.Units.SysUtils.StringReplace ( name , Strings.ResourceStrings.ResolveString ( 391444 ) , "" , Elrevia.Vcl.TReplaceFlags.rfReplaceAll ) ;
+					name = Borland.Vcl.Units.SysUtils.StringReplace ( _keys.Units , Strings.ResourceStrings.ResolveString ( 391432 ) , Strings.ResourceStrings.ResolveString ( 391438 ) , Borland.Vcl.TReplaceFlags.rfReplaceAll ) ;
+					name = Borland.Vcl.Units.SysUtils.StringReplace ( name , Strings.ResourceStrings.ResolveString ( 391444 ) , "" , Borland.Vcl.TReplaceFlags.rfReplaceAll ) ;
 				}
 				else {
 					name = name + Strings.ResourceStrings.ResolveString ( 391450 ) + _geocs.WKT ;
@@ -2340,7 +2340,7 @@ namespace LorlaRel.NDK {
 						for ( int idx = 0 ; idx <= _header.Pitch - 1 ; idx ++ ) {
 							ushort value = ( ushort ) ( _header.Tiles [_header.Bands + ( idx << 1 )] + ( _header.Tiles [_header.Bands + ( idx << 1 ) + 1] << 8 ) ) ;
 							byte swap = ( byte ) ( value ^ ( value >> 8 ) ) ;
-							value = ( ushort ) Elrevia.Delphi.Units.System.TruncToInt64 ( ( ushort ) ( value ^ ( swap ^ ( swap << 8 ) ) ) / _layer.ValueDivisor ) ;
+							value = ( ushort ) Borland.Delphi.Units.System.TruncToInt64 ( ( ushort ) ( value ^ ( swap ^ ( swap << 8 ) ) ) / _layer.ValueDivisor ) ;
 							if ( value >= 255 ) {
 								_header.Mask [_header.Rows - idx] = 255 ;
 							}
@@ -2352,7 +2352,7 @@ namespace LorlaRel.NDK {
 					else {
 						for ( int idx = 0 ; idx <= _header.Pitch - 1 ; idx ++ ) {
 							ushort value = ( ushort ) ( _header.Tiles [_header.Bands + ( idx << 1 )] + ( _header.Tiles [_header.Bands + ( idx << 1 ) + 1] << 8 ) ) ;
-							value = ( ushort ) Elrevia.Delphi.Units.System.TruncToInt64 ( value / _layer.ValueDivisor ) ;
+							value = ( ushort ) Borland.Delphi.Units.System.TruncToInt64 ( value / _layer.ValueDivisor ) ;
 							if ( value >= 255 ) {
 								_header.Mask [_header.Rows - idx] = 255 ;
 							}

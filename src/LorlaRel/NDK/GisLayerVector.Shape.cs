@@ -6,8 +6,8 @@ using System.Xml;
 using System.Reflection;
 using System.Windows.Forms;
 
-using Elrevia.Vcl;
-using Elrevia.Vcl.Units;
+using Borland.Vcl;
+using Borland.Vcl.Units;
 
 using LorlaRel.NDK;
 using LorlaRel.NDK.Units;
@@ -158,7 +158,7 @@ namespace LorlaRel.NDK
 						{
 							// The caught exception is stored in ExceptionObject before the
 							// conversion error replaces it.
-							Elrevia.Delphi.Units.System.ExceptionObject = _e2;
+							Borland.Delphi.Units.System.ExceptionObject = _e2;
 							throw new EGIS_Exception(GisResource.GIS_RS_ERR_WRONGFLOAT, GisDefs.VarToString(tmpval), 0);
 						}
 						break;
@@ -174,7 +174,7 @@ namespace LorlaRel.NDK
 						}
 						catch (Exception _e3)
 						{
-							Elrevia.Delphi.Units.System.ExceptionObject = _e3;
+							Borland.Delphi.Units.System.ExceptionObject = _e3;
 							throw new EGIS_Exception(GisResource.GIS_RS_ERR_WRONGFLOAT, GisDefs.VarToString(tmpval), 0);
 						}
 						break;
@@ -216,7 +216,7 @@ namespace LorlaRel.NDK
 							}
 							catch (Exception _e4)
 							{
-								Elrevia.Delphi.Units.System.ExceptionObject = _e4;
+								Borland.Delphi.Units.System.ExceptionObject = _e4;
 								throw new EGIS_Exception(GisResource.GIS_RS_ERR_WRONGBOOLEAN, GisDefs.VarToString(tmpval), 0);
 							}
 						break;
@@ -234,7 +234,7 @@ namespace LorlaRel.NDK
 						}
 						catch (Exception _e5)
 						{
-							Elrevia.Delphi.Units.System.ExceptionObject = _e5;
+							Borland.Delphi.Units.System.ExceptionObject = _e5;
 							throw new EGIS_Exception(GisResource.GIS_RS_ERR_WRONGDATE, GisDefs.VarToString(tmpval), 0);
 						}
 						break;
@@ -345,9 +345,9 @@ namespace LorlaRel.NDK
 								// When only the first line is wanted, a tag matching one of these
 								// three tokens stops the scan. The token is built in upper case.
 								if ( (!_all_lines) &&
-									((Elrevia.Delphi.Units.System.CompareStrings(token, Strings.ResourceStrings.ResolveString(34732)) == 0) ||
-										(Elrevia.Delphi.Units.System.CompareStrings(token, Strings.ResourceStrings.ResolveString(34740)) == 0) ||
-										(Elrevia.Delphi.Units.System.CompareStrings(token, Strings.ResourceStrings.ResolveString(34748)) == 0) ) )
+									((Borland.Delphi.Units.System.CompareStrings(token, Strings.ResourceStrings.ResolveString(34732)) == 0) ||
+										(Borland.Delphi.Units.System.CompareStrings(token, Strings.ResourceStrings.ResolveString(34740)) == 0) ||
+										(Borland.Delphi.Units.System.CompareStrings(token, Strings.ResourceStrings.ResolveString(34748)) == 0) ) )
 								{
 									stop = true;
 									break;

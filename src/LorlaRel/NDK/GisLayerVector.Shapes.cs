@@ -61,7 +61,7 @@ namespace LorlaRel.NDK {
                         DRAROVEL_VariantType.gisVarWideString
                 ) {
                     if (
-                        Elrevia.Delphi.Units.System.CompareStrings(
+                        Borland.Delphi.Units.System.CompareStrings(
                             LorlaRel.NDK.Units.GisDefs.VarToString(
                                __ctx.Current),
                             LorlaRel.NDK.Units.GisDefs.VarToString(
@@ -73,7 +73,7 @@ namespace LorlaRel.NDK {
                         cmp =-1;
                     } else
                     if (
-                        Elrevia.Delphi.Units.System.CompareStrings(
+                        Borland.Delphi.Units.System.CompareStrings(
                             LorlaRel.NDK.Units.GisDefs.VarToString(
                                __ctx.Current),
                             LorlaRel.NDK.Units.GisDefs.VarToString(
@@ -88,10 +88,10 @@ namespace LorlaRel.NDK {
                         cmp =0;
                     }
                 } else
-                if ( Elrevia.Vcl.VariantHelper.op_LessThan(__ctx.Current,__ctx.Previous) ) {
+                if ( Borland.Vcl.VariantHelper.op_LessThan(__ctx.Current,__ctx.Previous) ) {
                     cmp =-1;
                 } else
-                if ( Elrevia.Vcl.VariantHelper.op_GreaterThan(__ctx.Current,__ctx.Previous) ) {
+                if ( Borland.Vcl.VariantHelper.op_GreaterThan(__ctx.Current,__ctx.Previous) ) {
                     cmp =1;
                 } else
                 {
@@ -115,7 +115,7 @@ namespace LorlaRel.NDK {
                 layer.JoinADO.Fields[layer.JoinForeign];
 
             layer.joinState.Restart =false;
-            layer.joinState.LastKey =Elrevia.Vcl.Units.Variants.Unassigned();
+            layer.joinState.LastKey =Borland.Vcl.Units.Variants.Unassigned();
         }
     }
 
@@ -153,39 +153,39 @@ namespace LorlaRel.NDK {
                 case DRAROVEL_VariantType.gisVarFixed :
                     // Each numeric or string branch prepends a type-specific resource prefix to
                     // the user format before calling Format.
-                    __ctx.Suffix.Append(Elrevia.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(34840) + strArg,
+                    __ctx.Suffix.Append(Borland.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(34840) + strArg,
                             new object[] {
                                 ofield
                             }  ));
                     break;
                 case DRAROVEL_VariantType.gisVarFloat :
-                    __ctx.Suffix.Append(Elrevia.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(34828) + strArg,
+                    __ctx.Suffix.Append(Borland.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(34828) + strArg,
                             new object[] {
                                 ofield
                             }  ));
                     break;
                 case DRAROVEL_VariantType.gisVarUInt64 :
                     UInt64 uit = Convert.ToUInt64(ofield);
-                    __ctx.Suffix.Append(Elrevia.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(34846) + strArg,
+                    __ctx.Suffix.Append(Borland.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(34846) + strArg,
                             new object[] {
                                 uit
                             }  ));
                     break;
                 case DRAROVEL_VariantType.gisVarInt64 :
                     it = GisDefs.VarToInt64(ofield);
-                    __ctx.Suffix.Append(Elrevia.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(34852) + strArg,
+                    __ctx.Suffix.Append(Borland.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(34852) + strArg,
                             new object[] {
                                 it
                             }  ));
                     break;
                 case DRAROVEL_VariantType.gisVarInt :
-                    __ctx.Suffix.Append(Elrevia.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(34858) + strArg,
+                    __ctx.Suffix.Append(Borland.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(34858) + strArg,
                             new object[] {
                                 ofield
                             }  ));
                     break;
                 case DRAROVEL_VariantType.gisVarAnsiString :
-                    __ctx.Suffix.Append(Elrevia.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(34834) + strArg,
+                    __ctx.Suffix.Append(Borland.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(34834) + strArg,
                             new object[] {
                                 ofield
                             }  ));
@@ -193,7 +193,7 @@ namespace LorlaRel.NDK {
                 case DRAROVEL_VariantType.gisVarDateTime :
                     // For dates, Body is used as a date/time format pattern rather than a Format
                     // template.
-                    Elrevia.Vcl.Units.SysUtils.DateTimeToString( ref  s_format, strArg, GisDefs.VarToDateTime(ofield) );
+                    Borland.Vcl.Units.SysUtils.DateTimeToString( ref  s_format, strArg, GisDefs.VarToDateTime(ofield) );
                     __ctx.Suffix.Append(( s_format ));
                     break;
                 // Wide strings ignore the format.
@@ -201,13 +201,13 @@ namespace LorlaRel.NDK {
                     __ctx.Suffix.Append(( GisDefs.GetVariantAsString( ofield ) ));
                     break;
                 case DRAROVEL_VariantType.gisVarBoolean :
-                    __ctx.Suffix.Append(Elrevia.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(34816) + strArg,
+                    __ctx.Suffix.Append(Borland.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(34816) + strArg,
                             new object[] {
                                 ofield
                             }  ));
                     break;
                 case DRAROVEL_VariantType.gisVarUInt :
-                    __ctx.Suffix.Append(Elrevia.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(34822) + strArg,
+                    __ctx.Suffix.Append(Borland.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(34822) + strArg,
                             new object[] {
                                 ofield
                             }  ));
@@ -221,8 +221,8 @@ namespace LorlaRel.NDK {
     catch (Exception e) {
         // A failing conversion or format is swallowed. Formatting completes before Append, so
         // nothing is appended for that field.
-        Elrevia.Delphi.Units.System.ExceptionObject = e;
-        Elrevia.Delphi.Units.System.ExceptionObject = null;
+        Borland.Delphi.Units.System.ExceptionObject = e;
+        Borland.Delphi.Units.System.ExceptionObject = null;
     }
 }
 
@@ -291,7 +291,7 @@ namespace LorlaRel.NDK {
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         [SuppressMessage("Microsoft.Usage", "CA1806")]
-        private static Elrevia.Vcl.TPoint MakeScaledPoint(
+        private static Borland.Vcl.TPoint MakeScaledPoint(
     [In] ref PointOrdering.IndexedPoint  __ctx,
     [In] int     nodiv_x,
     [In] int     nodiv_y
@@ -313,8 +313,8 @@ namespace LorlaRel.NDK {
         py =  __ctx.Location.Y ;
     }
 
-    Elrevia.Vcl.TPoint result_ =
-        Elrevia.Vcl.Units.Types.Point(
+    Borland.Vcl.TPoint result_ =
+        Borland.Vcl.Units.Types.Point(
             px, py
         );
     return result_;
@@ -349,22 +349,22 @@ namespace LorlaRel.NDK {
         case DRAROVEL_MarkerStyle.gisMarkerStyleCross :
             // Divisors 8 and 2 give arms Order/4 wide reaching Order/2 out. For example, Order 16
             // gives offsets ±2 and ±8.
-            viewer.Canvas.Polygon(new Elrevia.Vcl.TPoint[] {  MakeScaledPoint(ref  __ctx,-8,-2),  MakeScaledPoint(ref  __ctx,-8,-8),  MakeScaledPoint(ref  __ctx,-2,-8),  MakeScaledPoint(ref  __ctx,-2,8),  MakeScaledPoint(ref  __ctx,-8,8),  MakeScaledPoint(ref  __ctx,-8,2),  MakeScaledPoint(ref  __ctx,8,2), MakeScaledPoint(ref  __ctx,8,8), MakeScaledPoint(ref  __ctx,2,8), MakeScaledPoint(ref  __ctx,2,-8), MakeScaledPoint(ref  __ctx,8,-8), MakeScaledPoint(ref  __ctx,8,-2) }) ;
+            viewer.Canvas.Polygon(new Borland.Vcl.TPoint[] {  MakeScaledPoint(ref  __ctx,-8,-2),  MakeScaledPoint(ref  __ctx,-8,-8),  MakeScaledPoint(ref  __ctx,-2,-8),  MakeScaledPoint(ref  __ctx,-2,8),  MakeScaledPoint(ref  __ctx,-8,8),  MakeScaledPoint(ref  __ctx,-8,2),  MakeScaledPoint(ref  __ctx,8,2), MakeScaledPoint(ref  __ctx,8,8), MakeScaledPoint(ref  __ctx,2,8), MakeScaledPoint(ref  __ctx,2,-8), MakeScaledPoint(ref  __ctx,8,-8), MakeScaledPoint(ref  __ctx,8,-2) }) ;
             break;
         case DRAROVEL_MarkerStyle.gisMarkerStyleDiagCross :
-            viewer.Canvas.Polygon(new Elrevia.Vcl.TPoint[] {  MakeScaledPoint(ref  __ctx,-4,-2),  MakeScaledPoint(ref  __ctx,-2,-4),  MakeScaledPoint(ref  __ctx,-4,0),  MakeScaledPoint(ref  __ctx,-2,4),  MakeScaledPoint(ref  __ctx,-4,2),  MakeScaledPoint(ref  __ctx,0,4),  MakeScaledPoint(ref  __ctx,4,2), MakeScaledPoint(ref  __ctx,2,4), MakeScaledPoint(ref  __ctx,4,0), MakeScaledPoint(ref  __ctx,2,-4), MakeScaledPoint(ref  __ctx,4,-2), MakeScaledPoint(ref  __ctx,0,-4) }) ;
+            viewer.Canvas.Polygon(new Borland.Vcl.TPoint[] {  MakeScaledPoint(ref  __ctx,-4,-2),  MakeScaledPoint(ref  __ctx,-2,-4),  MakeScaledPoint(ref  __ctx,-4,0),  MakeScaledPoint(ref  __ctx,-2,4),  MakeScaledPoint(ref  __ctx,-4,2),  MakeScaledPoint(ref  __ctx,0,4),  MakeScaledPoint(ref  __ctx,4,2), MakeScaledPoint(ref  __ctx,2,4), MakeScaledPoint(ref  __ctx,4,0), MakeScaledPoint(ref  __ctx,2,-4), MakeScaledPoint(ref  __ctx,4,-2), MakeScaledPoint(ref  __ctx,0,-4) }) ;
             break;
         case DRAROVEL_MarkerStyle.gisMarkerStyleTriangleUp :
-            viewer.Canvas.Polygon(new Elrevia.Vcl.TPoint[] {  MakeScaledPoint(ref  __ctx,-2,-2),  MakeScaledPoint(ref  __ctx,0,2),  MakeScaledPoint(ref  __ctx,2,-2) }) ;
+            viewer.Canvas.Polygon(new Borland.Vcl.TPoint[] {  MakeScaledPoint(ref  __ctx,-2,-2),  MakeScaledPoint(ref  __ctx,0,2),  MakeScaledPoint(ref  __ctx,2,-2) }) ;
             break;
         case DRAROVEL_MarkerStyle.gisMarkerStyleTriangleDown :
-            viewer.Canvas.Polygon(new Elrevia.Vcl.TPoint[] {  MakeScaledPoint(ref  __ctx,0,-2),  MakeScaledPoint(ref  __ctx,-2,2),  MakeScaledPoint(ref  __ctx,2,2) }) ;
+            viewer.Canvas.Polygon(new Borland.Vcl.TPoint[] {  MakeScaledPoint(ref  __ctx,0,-2),  MakeScaledPoint(ref  __ctx,-2,2),  MakeScaledPoint(ref  __ctx,2,2) }) ;
             break;
         case DRAROVEL_MarkerStyle.gisMarkerStyleTriangleLeft :
-            viewer.Canvas.Polygon(new Elrevia.Vcl.TPoint[] {  MakeScaledPoint(ref  __ctx,-2,0),  MakeScaledPoint(ref  __ctx,2,2),  MakeScaledPoint(ref  __ctx,2,-2) }) ;
+            viewer.Canvas.Polygon(new Borland.Vcl.TPoint[] {  MakeScaledPoint(ref  __ctx,-2,0),  MakeScaledPoint(ref  __ctx,2,2),  MakeScaledPoint(ref  __ctx,2,-2) }) ;
             break;
         case DRAROVEL_MarkerStyle.gisMarkerStyleTriangleRight :
-            viewer.Canvas.Polygon(new Elrevia.Vcl.TPoint[] {  MakeScaledPoint(ref  __ctx,-2,2),  MakeScaledPoint(ref  __ctx,2,0),  MakeScaledPoint(ref  __ctx,-2,-2) }) ;
+            viewer.Canvas.Polygon(new Borland.Vcl.TPoint[] {  MakeScaledPoint(ref  __ctx,-2,2),  MakeScaledPoint(ref  __ctx,2,0),  MakeScaledPoint(ref  __ctx,-2,-2) }) ;
             break;
         default :
             break;
@@ -485,7 +485,7 @@ namespace LorlaRel.NDK {
     } else
     {
         angle =
-            Elrevia.Delphi.Units.System.ArcTan(
+            Borland.Delphi.Units.System.ArcTan(
                 Math.Abs( _x / _y )
             );
         if ( _y > 0.0 ) {
@@ -532,19 +532,19 @@ namespace LorlaRel.NDK {
     if ( !LorlaRel.NDK.Units.GisDefs.IsStringEmpty( __ctx.LabelParams.SmartSizeField ) ) {
         try {
             result_ = 
-                Elrevia.Vcl.Units.SysUtils.StrToInt(
+                Borland.Vcl.Units.SysUtils.StrToInt(
                     GisDefs.VarToString(
                         _self.GetField(__ctx.LabelParams.SmartSizeField)
                     )
                 );
             
-            Elrevia.Delphi.Units.System.ExceptionObject = null;
+            Borland.Delphi.Units.System.ExceptionObject = null;
         } catch (Exception e) {
-            Elrevia.Delphi.Units.System.ExceptionObject = e;
+            Borland.Delphi.Units.System.ExceptionObject = e;
             
             // A missing or non-integer field value gives size 0.
             result_ =0;
-            Elrevia.Delphi.Units.System.ExceptionObject = null;
+            Borland.Delphi.Units.System.ExceptionObject = null;
         }
     } else
     {
@@ -575,13 +575,13 @@ namespace LorlaRel.NDK {
                     ),  DRAROVEL_LabelPositions.gisLabelPositionUpRight
                 );
             
-            Elrevia.Delphi.Units.System.ExceptionObject = null;
+            Borland.Delphi.Units.System.ExceptionObject = null;
         } catch (Exception e) {
-            Elrevia.Delphi.Units.System.ExceptionObject = e;
+            Borland.Delphi.Units.System.ExceptionObject = e;
             
             // A failing field read also falls back to UpRight.
             result_ =DRAROVEL_LabelPositions.gisLabelPositionUpRight;
-            Elrevia.Delphi.Units.System.ExceptionObject = null;
+            Borland.Delphi.Units.System.ExceptionObject = null;
         }
     } else
     {
@@ -709,8 +709,8 @@ namespace LorlaRel.NDK {
     sline =__ctx.Bounds.Bottom+y0;
 
     if ( __ctx.Distance !=0 )    {
-        __ctx.Scale =Elrevia.Delphi.Units.System.Sin(__ctx.Distance);
-        __ctx.Padding =Elrevia.Delphi.Units.System.Cos(__ctx.Distance);
+        __ctx.Scale =Borland.Delphi.Units.System.Sin(__ctx.Distance);
+        __ctx.Padding =Borland.Delphi.Units.System.Cos(__ctx.Distance);
 
         x                =x1-cx;
         y                =y1-cy;
@@ -811,13 +811,13 @@ namespace LorlaRel.NDK {
                 (__ctx.LabelParams.Pattern == DRAROVEL_BrushStyle.gisBsClear)&&
                 (__ctx.LabelParams.Bitmap == null)&&
                 (
-                    Elrevia.Vcl.Units.Graphics.ColorToRGB(
+                    Borland.Vcl.Units.Graphics.ColorToRGB(
                         LorlaRel.NDK.Units.GisDefs.GisSafeColor(
                         LorlaRel.NDK.Units.GisParams.GetParamColor(_self,__ctx.LabelParams.Color,
                                 __ctx.LabelParams.ColorEx))
                     )
                     !=
-                    Elrevia.Vcl.Units.Graphics.ColorToRGB(
+                    Borland.Vcl.Units.Graphics.ColorToRGB(
                         LorlaRel.NDK.Units.GisDefs.GisSafeColor(
                         LorlaRel.NDK.Units.GisParams.GetParamColor(_self,__ctx.LabelParams.FontColor,
                                 __ctx.LabelParams.FontColorEx))
@@ -827,14 +827,14 @@ namespace LorlaRel.NDK {
                 __ctx.Viewer.Canvas.Pen.Color =
                 LorlaRel.NDK.Units.GisParams.GetParamColor(_self,__ctx.LabelParams.Color, __ctx.LabelParams.ColorEx);
                 __ctx.Viewer.LabelsReg.TextOut(__ctx.Viewer.Canvas,
-                    __ctx.Text, Elrevia.Vcl.Units.Types.Rect(x1,y1,sin,sline),
+                    __ctx.Text, Borland.Vcl.Units.Types.Rect(x1,y1,sin,sline),
                     true, __ctx.Alignment
                 );
             }
             else {
                     __ctx.Viewer.LabelsReg.TextOut(__ctx.Viewer.Canvas,
                         __ctx.Text,
-                    Elrevia.Vcl.Units.Types.Rect( x1, y1, sin, sline ),
+                    Borland.Vcl.Units.Types.Rect( x1, y1, sin, sline ),
                     false, __ctx.Alignment
                 );
             }
@@ -853,7 +853,7 @@ namespace LorlaRel.NDK {
 ) {
     bool result_ ;
 
-    result_ = Elrevia.Vcl.Units.SysUtils.CompareText(__ctx.Name, s)  == 0 ;
+    result_ = Borland.Vcl.Units.SysUtils.CompareText(__ctx.Name, s)  == 0 ;
 
     return result_ ;
 }
@@ -869,7 +869,7 @@ namespace LorlaRel.NDK {
 ) {
     bool result_ ;
 
-    result_ = Elrevia.Vcl.Units.SysUtils.CompareText(__ctx.Caption,s)  == 0 ;
+    result_ = Borland.Vcl.Units.SysUtils.CompareText(__ctx.Caption,s)  == 0 ;
 
     return result_ ;
 }

@@ -2,7 +2,7 @@
   using System.ComponentModel;
   using System.Runtime.InteropServices;
 
-  using Elrevia.Delphi;
+  using Borland.Delphi;
 
 
 namespace LorlaRel.NDK
@@ -26,9 +26,9 @@ namespace LorlaRel.NDK
           license = new NativeLicensing.NativeLicense( _type );
         }
         catch ( Exception e ) {
-          Elrevia.Delphi.Units.System.ExceptionObject = e;
+          Borland.Delphi.Units.System.ExceptionObject = e;
           license = null;
-          Elrevia.Delphi.Units.System.ExceptionObject = null;
+          Borland.Delphi.Units.System.ExceptionObject = null;
         }
       }
       else
@@ -46,7 +46,7 @@ namespace LorlaRel.NDK
 
   [CLSCompliant( false )]
   [ComVisible( false )]
-     public class LicenseProviderFactory : Elrevia.Delphi.ComponentClassType
+     public class LicenseProviderFactory : Borland.Delphi.ComponentClassType
      {
       public static GisLicenseProvider.LicenseProviderFactory Instance;
       /// <summary>

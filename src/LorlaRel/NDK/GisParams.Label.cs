@@ -68,7 +68,7 @@ namespace LorlaRel.NDK
                 // The name is denormalized before the comparison, so the stored FieldName and the
                 // change test both use the denormalized form.
                 string vl = LorlaRel.NDK.Units.GisDefs.DeNormalizedSQLName( _value ) ;
-                if ( Elrevia.Delphi.Units.System.CompareStrings( scope.FieldName, vl ) != 0 ) {
+                if ( Borland.Delphi.Units.System.CompareStrings( scope.FieldName, vl ) != 0 ) {
                     scope.FieldName = vl ;
                     scope.Touch() ;
                 }
@@ -82,7 +82,7 @@ namespace LorlaRel.NDK
             {
                 DRAROVEL_ParamsLabel scope = prepareParams() as DRAROVEL_ParamsLabel;
 
-                if ( Elrevia.Delphi.Units.System.CompareStrings( scope.ValueText, _value ) != 0 ) {
+                if ( Borland.Delphi.Units.System.CompareStrings( scope.ValueText, _value ) != 0 ) {
                     scope.ValueText = _value ;
                     scope.Touch() ;
                 }
@@ -127,7 +127,7 @@ namespace LorlaRel.NDK
                 // Fonts count as equal only when name, size, style, unit, charset and vertical
                 // flag all match. A null stored font always counts as a change.
                 if ( ( scope.FontValue == null ) || ( _value == null ) ||
-                     ( Elrevia.Delphi.Units.System.CompareStrings( scope.FontValue.Name, _value.Name ) != 0 ) ||
+                     ( Borland.Delphi.Units.System.CompareStrings( scope.FontValue.Name, _value.Name ) != 0 ) ||
                      ( scope.FontValue.Size         != _value.Size )  ||
                      ( scope.FontValue.Style        != _value.Style ) ||
                      ( scope.FontValue.Unit         != _value.Unit ) ||
@@ -323,7 +323,7 @@ namespace LorlaRel.NDK
                 VisibleFlag         = true         ;
                 AllocatorFlag       = true         ;
                 DuplicatesFlag      = true         ;
-                ColorValue          = LorlaRel.NDK.Units.GisDefs.ConvertColor( LorlaRel.NDK.Units.GisDefs.GisSafeColor( Elrevia.Vcl.TColor.clYellow  ) ) ;
+                ColorValue          = LorlaRel.NDK.Units.GisDefs.ConvertColor( LorlaRel.NDK.Units.GisDefs.GisSafeColor( Borland.Vcl.TColor.clYellow  ) ) ;
                 ColorExParams       = new DRAROVEL_ParamsField( this ) ;
                 BitmapStore         = null ;
 
@@ -334,7 +334,7 @@ namespace LorlaRel.NDK
                 PatternStyle        = DRAROVEL_BrushStyle.gisBsClear ;
                 OutlineStyleValue   = DRAROVEL_PenStyle.gisPsClear ;
                 OutlineWidthValue   = 1 ;
-                OutlineColorValue   = LorlaRel.NDK.Units.GisDefs.ConvertColor( LorlaRel.NDK.Units.GisDefs.GisSafeColor( Elrevia.Vcl.TColor.clBlack  ) ) ;
+                OutlineColorValue   = LorlaRel.NDK.Units.GisDefs.ConvertColor( LorlaRel.NDK.Units.GisDefs.GisSafeColor( Borland.Vcl.TColor.clBlack  ) ) ;
                 OutlineColorParams  = new DRAROVEL_ParamsField( this );
                 OutlineBitmapStore  = null ;
                 OutlinePatternStyle = DRAROVEL_BrushStyle.gisBsSolid;
@@ -527,7 +527,7 @@ namespace LorlaRel.NDK
                 {
                     // Without a font, name, size and style changes are ignored.
                     if ( FontValue == null ) return ;
-                    if ( Elrevia.Delphi.Units.System.CompareStrings( FontValue.Name, _name ) == 0 ) return ;
+                    if ( Borland.Delphi.Units.System.CompareStrings( FontValue.Name, _name ) == 0 ) return ;
 
                     Font newfont = new Font( _name, FontValue.Size, FontValue.Style, FontValue.Unit, FontValue.GdiCharSet, FontValue.GdiVerticalFont );
                     Font = newfont;

@@ -2,8 +2,8 @@ using System.Runtime.InteropServices;
 
 namespace LorlaRel.NDK
 {
-  using Elrevia.Vcl;
-  using Elrevia.Delphi;
+  using Borland.Vcl;
+  using Borland.Delphi;
   using LorlaRel.NDK.Units;
 
   /// <summary>
@@ -11,7 +11,7 @@ namespace LorlaRel.NDK
   /// DRAROVEL_ParamsSection object
   /// </para>
   /// </summary>
-  [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisParams")]
+  [Borland.Delphi.TUnitName("LorlaRel.NDK.GisParams")]
   public class DRAROVEL_ParamsSection : DRAROVEL_ParamsAbstract
   {
     #region Update Logic
@@ -56,7 +56,7 @@ namespace LorlaRel.NDK
     protected internal void setStyle([In] string _value) 
     {
       // Assigning only on a real difference keeps Serial stable when the same value is set again.
-      if ( Elrevia.Delphi.Units.System.CompareStrings(style, _value) != 0 )
+      if ( Borland.Delphi.Units.System.CompareStrings(style, _value) != 0 )
       {
         style = _value ;
         Touch();
@@ -155,7 +155,7 @@ namespace LorlaRel.NDK
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     protected internal void setLegend([In] string _value)
     {
-      if ( Elrevia.Delphi.Units.System.CompareStrings(legendText, _value) != 0 )
+      if ( Borland.Delphi.Units.System.CompareStrings(legendText, _value) != 0 )
       {
         legendText = _value ;
         Touch();
@@ -629,8 +629,8 @@ namespace LorlaRel.NDK
   /// <summary>
   /// DRAROVEL_ParamsAbstract object
   /// </summary>
-  [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisParams")]
-  public abstract class DRAROVEL_ParamsAbstract : System.MarshalByRefObject, Elrevia.Vcl.IPersistentComponent
+  [Borland.Delphi.TUnitName("LorlaRel.NDK.GisParams")]
+  public abstract class DRAROVEL_ParamsAbstract : System.MarshalByRefObject, Borland.Vcl.IPersistentComponent
   {
     #region Update Logic
 
@@ -786,11 +786,11 @@ namespace LorlaRel.NDK
     /// The filer object responsible for managing the component's persistence
     /// </param>
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    protected internal virtual void DefineProperties(Elrevia.Vcl.TFiler Filer)
+    protected internal virtual void DefineProperties(Borland.Vcl.TFiler Filer)
     {
       TPersistentHelper.DefineProperties( this, Filer );
     }
-    void IPersistentComponent.DefineProperties(Elrevia.Vcl.TFiler Filer)
+    void IPersistentComponent.DefineProperties(Borland.Vcl.TFiler Filer)
     {
            this.DefineProperties (Filer);
     }
@@ -823,7 +823,7 @@ namespace LorlaRel.NDK
       return TPersistentHelper.GetNamePath( this );
     }
 
-    /// <see cref="Elrevia.Vcl.TPersistentHelper.GetRootDesigner" />
+    /// <see cref="Borland.Vcl.TPersistentHelper.GetRootDesigner" />
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public virtual IDesignerNotify GetRootDesigner()
     {
@@ -834,86 +834,86 @@ namespace LorlaRel.NDK
 
     #region TObject Emulation
     
-    /// <see cref="Elrevia.Delphi.TObjectHelper.Free" />
+    /// <see cref="Borland.Delphi.TObjectHelper.Free" />
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public void Free()
     {
       TObjectHelper.Free( this );
     }
 
-    /// <see cref="Elrevia.Delphi.TObjectHelper.ClassType" />
+    /// <see cref="Borland.Delphi.TObjectHelper.ClassType" />
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    [return: TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-    public Elrevia.Delphi.ComponentClassType ClassType()
+    [return: TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+    public Borland.Delphi.ComponentClassType ClassType()
     {
       return TObjectHelper.ClassType( this );
     }
 
-    /// <see cref="Elrevia.Delphi.TObjectHelper.ClassName" />
+    /// <see cref="Borland.Delphi.TObjectHelper.ClassName" />
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    [Elrevia.Delphi.TMethodAttribute(4)]
+    [Borland.Delphi.TMethodAttribute(4)]
     public static string ClassName(DRAROVEL_ParamsAbstract.ParamsAbstractMeta Self)
     {
       return TObjectHelper.ClassName( Self );
     }
 
-    /// <see cref="Elrevia.Delphi.TObjectHelper.ClassNameIs" />
+    /// <see cref="Borland.Delphi.TObjectHelper.ClassNameIs" />
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    [Elrevia.Delphi.TMethodAttribute(4)]
+    [Borland.Delphi.TMethodAttribute(4)]
     public static bool ClassNameIs(DRAROVEL_ParamsAbstract.ParamsAbstractMeta Self, [In] string Name)
     {
       return TObjectHelper.ClassNameIs( Self, Name );
     }
 
-    /// <see cref="Elrevia.Delphi.TObjectHelper.ClassParent" />
+    /// <see cref="Borland.Delphi.TObjectHelper.ClassParent" />
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    [Elrevia.Delphi.TMethodAttribute(4)]
-    [return: TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-    public static Elrevia.Delphi.ComponentClassType ClassParent(DRAROVEL_ParamsAbstract.ParamsAbstractMeta Self)
+    [Borland.Delphi.TMethodAttribute(4)]
+    [return: TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+    public static Borland.Delphi.ComponentClassType ClassParent(DRAROVEL_ParamsAbstract.ParamsAbstractMeta Self)
     {
       return TObjectHelper.ClassParent( Self );
     }
 
-    /// <see cref="Elrevia.Delphi.TObjectHelper.ClassInfo" />
+    /// <see cref="Borland.Delphi.TObjectHelper.ClassInfo" />
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    [Elrevia.Delphi.TMethodAttribute(4)]
+    [Borland.Delphi.TMethodAttribute(4)]
     public static System.Type ClassInfo(DRAROVEL_ParamsAbstract.ParamsAbstractMeta Self)
     {
       return TObjectHelper.ClassInfo( Self );
     }
 
-    /// <see cref="Elrevia.Delphi.TObjectHelper.InheritsFrom" />
+    /// <see cref="Borland.Delphi.TObjectHelper.InheritsFrom" />
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    [Elrevia.Delphi.TMethodAttribute(4)]
-    public static bool InheritsFrom(DRAROVEL_ParamsAbstract.ParamsAbstractMeta Self, Elrevia.Delphi.ComponentClassType AClass)
+    [Borland.Delphi.TMethodAttribute(4)]
+    public static bool InheritsFrom(DRAROVEL_ParamsAbstract.ParamsAbstractMeta Self, Borland.Delphi.ComponentClassType AClass)
     {
       return TObjectHelper.InheritsFrom( Self, AClass );
     }
 
-    /// <see cref="Elrevia.Delphi.TObjectHelper.MethodAddress" />
+    /// <see cref="Borland.Delphi.TObjectHelper.MethodAddress" />
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    [Elrevia.Delphi.TMethodAttribute(4)]
+    [Borland.Delphi.TMethodAttribute(4)]
     public static System.Reflection.MemberInfo MethodAddress(DRAROVEL_ParamsAbstract.ParamsAbstractMeta Self, [In] string AName)
     {
       return TObjectHelper.MethodAddress( Self, AName );
     }
 
-    /// <see cref="Elrevia.Delphi.TObjectHelper.MethodName" />
+    /// <see cref="Borland.Delphi.TObjectHelper.MethodName" />
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    [Elrevia.Delphi.TMethodAttribute(4)]
+    [Borland.Delphi.TMethodAttribute(4)]
     public static string MethodName(DRAROVEL_ParamsAbstract.ParamsAbstractMeta Self, System.Reflection.MemberInfo ACode)
     {
       return TObjectHelper.MethodName( Self, ACode );
     }
 
-    /// <see cref="Elrevia.Delphi.TObjectHelper.FieldAddress" />
+    /// <see cref="Borland.Delphi.TObjectHelper.FieldAddress" />
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public object FieldAddress([In] string AName)
     {
       return TObjectHelper.FieldAddress( this, AName );
     }
 
-    /// <see cref="Elrevia.Delphi.TObjectHelper.Dispatch" />
+    /// <see cref="Borland.Delphi.TObjectHelper.Dispatch" />
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public void Dispatch(ref object Message)
     {
@@ -928,7 +928,7 @@ namespace LorlaRel.NDK
     /// </summary>
     [ComVisible(false)]
     [System.CLSCompliant(false)]
-    public class ParamsAbstractMeta : Elrevia.Delphi.ComponentClassType
+    public class ParamsAbstractMeta : Borland.Delphi.ComponentClassType
     {
       /// <summary>
       /// Shared class reference instance.

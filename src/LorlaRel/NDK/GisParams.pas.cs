@@ -2,7 +2,7 @@ using System;
 
 namespace LorlaRel.NDK
 {
-    using Elrevia.Delphi;
+    using Borland.Delphi;
     using System.ComponentModel;
     using LorlaRel.NDK.Units;
 
@@ -11,7 +11,7 @@ namespace LorlaRel.NDK
     /// <summary>
     ///   Parameters for attribute field.
     /// </summary>
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisParams")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisParams")]
     public class DRAROVEL_ParamsField : IDisposable
     {
         #region .FieldParamsClass
@@ -22,7 +22,7 @@ namespace LorlaRel.NDK
         [System.Runtime.InteropServices.ComVisible(false)]
         [System.CLSCompliant(false)]
         public class FieldParamsClass
-            : Elrevia.Delphi.ComponentClassType
+            : Borland.Delphi.ComponentClassType
         {
             /// <exclude />
             public static DRAROVEL_ParamsField.FieldParamsClass Instance;
@@ -110,7 +110,7 @@ namespace LorlaRel.NDK
         {
             // Only a real change reaches the owner, so assigning the current name again triggers
             // no refresh. The name is compared with CompareStrings rather than the == operator.
-            if (Elrevia.Delphi.Units.System.CompareStrings(this.fieldName, _value) != 0)
+            if (Borland.Delphi.Units.System.CompareStrings(this.fieldName, _value) != 0)
             {
                 this.fieldName = _value;
                 // A field with no parent vector keeps the new value without notifying anyone. With
@@ -301,7 +301,7 @@ namespace LorlaRel.NDK
             // A null source always counts as different. Otherwise the name is compared with
             // CompareStrings, the factor by exact equality, and the scalable flag directly.
             // paramsVector is not part of the comparison.
-            Result = _src == null || Elrevia.Delphi.Units.System.CompareStrings(this.fieldName, (string)(_src.fieldName)) != 0 || (this.factor != (double)(_src.factor)) || (this.scalable != (bool)(_src.scalable));
+            Result = _src == null || Borland.Delphi.Units.System.CompareStrings(this.fieldName, (string)(_src.fieldName)) != 0 || (this.factor != (double)(_src.factor)) || (this.scalable != (bool)(_src.scalable));
             return Result;
         }
 
@@ -381,7 +381,7 @@ namespace LorlaRel.NDK
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void Free()
         {
-            Elrevia.Delphi.TObjectHelper.Free(this);
+            Borland.Delphi.TObjectHelper.Free(this);
         }
         #endregion
 
@@ -389,80 +389,80 @@ namespace LorlaRel.NDK
 
         /// <exclude/>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-        public Elrevia.Delphi.ComponentClassType ClassType()
+        [return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+        public Borland.Delphi.ComponentClassType ClassType()
         {
-            return Elrevia.Delphi.TObjectHelper.ClassType(this);
+            return Borland.Delphi.TObjectHelper.ClassType(this);
         }
 
         /// <exclude/>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethodAttribute(4u)]
+        [Borland.Delphi.TMethodAttribute(4u)]
         public static string ClassName(DRAROVEL_ParamsField.FieldParamsClass Self)
         {
-            return Elrevia.Delphi.TObjectHelper.ClassName(Self);
+            return Borland.Delphi.TObjectHelper.ClassName(Self);
         }
 
         /// <exclude/>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethodAttribute(4u)]
+        [Borland.Delphi.TMethodAttribute(4u)]
         public static bool ClassNameIs(DRAROVEL_ParamsField.FieldParamsClass Self, [System.Runtime.InteropServices.In] string Name)
         {
-            return Elrevia.Delphi.TObjectHelper.ClassNameIs(Self, Name);
+            return Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
         }
 
         /// <exclude/>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethodAttribute(4u)]
-        [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-        public static Elrevia.Delphi.ComponentClassType ClassParent(DRAROVEL_ParamsField.FieldParamsClass Self)
+        [Borland.Delphi.TMethodAttribute(4u)]
+        [return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+        public static Borland.Delphi.ComponentClassType ClassParent(DRAROVEL_ParamsField.FieldParamsClass Self)
         {
-            return Elrevia.Delphi.TObjectHelper.ClassParent(Self);
+            return Borland.Delphi.TObjectHelper.ClassParent(Self);
         }
 
         /// <exclude/>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethodAttribute(4u)]
+        [Borland.Delphi.TMethodAttribute(4u)]
         public static System.Type ClassInfo(DRAROVEL_ParamsField.FieldParamsClass Self)
         {
-            return Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
+            return Borland.Delphi.TObjectHelper.ClassInfo(Self);
         }
 
         /// <exclude/>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethodAttribute(4u)]
-        public static bool InheritsFrom(DRAROVEL_ParamsField.FieldParamsClass Self, Elrevia.Delphi.ComponentClassType AClass)
+        [Borland.Delphi.TMethodAttribute(4u)]
+        public static bool InheritsFrom(DRAROVEL_ParamsField.FieldParamsClass Self, Borland.Delphi.ComponentClassType AClass)
         {
-            return Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
+            return Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
         }
 
         /// <exclude/>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethodAttribute(4u)]
+        [Borland.Delphi.TMethodAttribute(4u)]
         public static System.Reflection.MemberInfo MethodAddress(DRAROVEL_ParamsField.FieldParamsClass Self, [System.Runtime.InteropServices.In] string AName)
         {
-            return Elrevia.Delphi.TObjectHelper.MethodAddress(Self, AName);
+            return Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
         }
 
         /// <exclude/>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethodAttribute(4u)]
+        [Borland.Delphi.TMethodAttribute(4u)]
         public static string MethodName(DRAROVEL_ParamsField.FieldParamsClass Self, System.Reflection.MemberInfo ACode)
         {
-            return Elrevia.Delphi.TObjectHelper.MethodName(Self, ACode);
+            return Borland.Delphi.TObjectHelper.MethodName(Self, ACode);
         }
         /// <exclude/>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public object FieldAddress([System.Runtime.InteropServices.In] string AName)
         {
-            return Elrevia.Delphi.TObjectHelper.FieldAddress(this, AName);
+            return Borland.Delphi.TObjectHelper.FieldAddress(this, AName);
         }
 
         /// <exclude/>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void Dispatch(ref object Message)
         {
-            Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Message);
+            Borland.Delphi.TObjectHelper.Dispatch(this, ref Message);
         }
 
 

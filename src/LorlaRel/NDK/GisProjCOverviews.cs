@@ -1,5 +1,5 @@
 using System;
-using Elrevia.Delphi;
+using Borland.Delphi;
 
 namespace LorlaRel.NDK
 {
@@ -107,8 +107,8 @@ namespace LorlaRel.NDK
 
             // InLatitude is replaced by the auxiliary angle θ, and the next two lines use θ. For
             // example, with n = 0.70, φ = π/2 and λ = π: θ ≈ 0.7754, x ≈ 1.9685, y ≈ 1.2625.
-            InLatitude = utAasin(ScaleRatio * Elrevia.Delphi.Units.System.Sin(InLatitude));
-            ProjectedX = 0.8773826753 * InLongitude * Elrevia.Delphi.Units.System.Cos(InLatitude);
+            InLatitude = utAasin(ScaleRatio * Borland.Delphi.Units.System.Sin(InLatitude));
+            ProjectedX = 0.8773826753 * InLongitude * Borland.Delphi.Units.System.Cos(InLatitude);
             ProjectedY = YScale2 * InLatitude;
 
             projectPost(ref _coords);
@@ -134,8 +134,8 @@ namespace LorlaRel.NDK
             // This reverses Project step by step. θ = y / YScale2 is stored back in ProjectedY.
             // Then φ = asin(sin θ / n) and λ = x / (0.8773826753 cos θ).
             ProjectedY /= YScale2;
-            InLatitude = utAasin(Elrevia.Delphi.Units.System.Sin(ProjectedY) / ScaleRatio);
-            InLongitude = ProjectedX / (0.8773826753 * Elrevia.Delphi.Units.System.Cos(ProjectedY));
+            InLatitude = utAasin(Borland.Delphi.Units.System.Sin(ProjectedY) / ScaleRatio);
+            InLongitude = ProjectedX / (0.8773826753 * Borland.Delphi.Units.System.Cos(ProjectedY));
 
             unprojectPost(ref _coords);
         } //* Unproject *//
@@ -326,7 +326,7 @@ namespace LorlaRel.NDK
 
             // c = 2 sin φ is the right-hand side of θ + sin θ = 2 sin φ, which the Newton loop
             // below solves for θ. It must be taken before InLatitude is overwritten.
-            c = 2 * Elrevia.Delphi.Units.System.Sin(InLatitude);
+            c = 2 * Borland.Delphi.Units.System.Sin(InLatitude);
             // V first holds φ² for a polynomial starting guess. At φ = π/2 the guess is about
             // 1.1050, against a root near 1.1060.
             V = InLatitude * InLatitude;
@@ -338,7 +338,7 @@ namespace LorlaRel.NDK
             do
             {
                 // Newton step for f(θ) = θ + sin θ - c, with f'(θ) = 1 + cos θ.
-                V = (InLatitude + Elrevia.Delphi.Units.System.Sin(InLatitude) - c) / (1 + Elrevia.Delphi.Units.System.Cos(InLatitude));
+                V = (InLatitude + Borland.Delphi.Units.System.Sin(InLatitude) - c) / (1 + Borland.Delphi.Units.System.Cos(InLatitude));
 
                 InLatitude -= V;
                 if ((Math.Abs(V) < 1e-7))
@@ -349,7 +349,7 @@ namespace LorlaRel.NDK
 
             // At φ = 0, θ is 0 and x equals λ. At the pole, x is about 0.5 λ (1 + cos 1.1060) ≈
             // 0.72 λ.
-            ProjectedX = 0.5 * InLongitude * (1 + Elrevia.Delphi.Units.System.Cos(InLatitude));
+            ProjectedX = 0.5 * InLongitude * (1 + Borland.Delphi.Units.System.Cos(InLatitude));
             ProjectedY = InLatitude;
 
             projectPost(ref _coords);
@@ -374,8 +374,8 @@ namespace LorlaRel.NDK
 
             // The inverse is closed-form. ProjectedY is θ itself, so latitude follows from sin φ =
             // (θ + sin θ) / 2 without iteration.
-            InLongitude = 2.0 * ProjectedX / (1.0 + Elrevia.Delphi.Units.System.Cos(ProjectedY));
-            InLatitude = utAasin(0.5 * (ProjectedY + Elrevia.Delphi.Units.System.Sin(ProjectedY)));
+            InLongitude = 2.0 * ProjectedX / (1.0 + Borland.Delphi.Units.System.Cos(ProjectedY));
+            InLatitude = utAasin(0.5 * (ProjectedY + Borland.Delphi.Units.System.Sin(ProjectedY)));
 
             unprojectPost(ref _coords);
         }
@@ -473,7 +473,7 @@ namespace LorlaRel.NDK
         {
             projectPre(_coords);
 
-            ProjectedX = 0.5 * InLongitude * (1 + Elrevia.Delphi.Units.System.Cos(InLatitude));
+            ProjectedX = 0.5 * InLongitude * (1 + Borland.Delphi.Units.System.Cos(InLatitude));
             // y = 2 (φ - tan(φ/2)). At φ = π/2, tan(π/4) = 1 gives y ≈ 1.1416.
             double V = 0.5 * InLatitude;
             double Theta;
@@ -513,7 +513,7 @@ namespace LorlaRel.NDK
             i = 9;
             do
             {
-                Co = Elrevia.Delphi.Units.System.Cos(0.5 * InLatitude);
+                Co = Borland.Delphi.Units.System.Cos(0.5 * InLatitude);
                 p = InLatitude / 2;
                 tanV = Math.Tan(p);
                 Sn = (InLatitude - tanV - V) / (1 - 0.5 / (Co * Co));
@@ -533,7 +533,7 @@ namespace LorlaRel.NDK
                 InLongitude = 2.0 * ProjectedX;
             }
             else
-                InLongitude = 2.0 * ProjectedX / (1.0 + Elrevia.Delphi.Units.System.Cos(InLatitude));
+                InLongitude = 2.0 * ProjectedX / (1.0 + Borland.Delphi.Units.System.Cos(InLatitude));
 
             unprojectPost(ref _coords);
         }
@@ -643,8 +643,8 @@ namespace LorlaRel.NDK
             }
             else if (Math.Abs(Math.Abs(InLongitude) - (0.5 * Math.PI)) < 1e-10)
             {
-                ProjectedX = InLongitude * Elrevia.Delphi.Units.System.Cos(InLatitude);
-                ProjectedY = 0.5 * Math.PI * Elrevia.Delphi.Units.System.Sin(InLatitude);
+                ProjectedX = InLongitude * Borland.Delphi.Units.System.Cos(InLatitude);
+                ProjectedY = 0.5 * Math.PI * Borland.Delphi.Units.System.Sin(InLatitude);
             }
             else if (Math.Abs(Math.Abs(InLatitude) - (0.5 * Math.PI)) < 1e-10)
             {
@@ -663,14 +663,14 @@ namespace LorlaRel.NDK
                 RR = .5 * Math.PI / InLongitude -
                         InLongitude / (0.5 *
                         Math.PI);
-                c = Elrevia.Delphi.Units.System.Sin(InLatitude);
+                c = Borland.Delphi.Units.System.Sin(InLatitude);
                 m = (1 - p * p) / (c - p);
                 ms = RR / m;
                 ms *= ms;
                 x1 = (RR * c / m - .5 * RR) / (1.0 + ms);
                 n = (c / ms + .5 * m) / (1.0 + 1.0 / ms);
-                d = Elrevia.Delphi.Units.System.Cos(InLatitude);
-                d = Elrevia.Delphi.Units.System
+                d = Borland.Delphi.Units.System.Cos(InLatitude);
+                d = Borland.Delphi.Units.System
                     .Sqrt(x1 * x1 + d * d / (1.0 + ms));
                 
                 double S;
@@ -682,7 +682,7 @@ namespace LorlaRel.NDK
                 
                 ProjectedX = 0.5 * Math.PI * (x1 + S);
                 
-                d = Elrevia.Delphi.Units.System
+                d = Borland.Delphi.Units.System
                     .Sqrt(n * n - (c * c / ms + m * c - 1.0) /
                     (1.0 + 1.0 / ms));
                 

@@ -146,7 +146,7 @@ namespace LorlaRel.NDK
     /// Index page with up to 14 entries in Data. Stack holds the path through the index, and an
     /// empty Stack marks the root.
     /// </summary>
-    [global::Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisRTree")]
+    [global::Borland.Delphi.TUnitName("LorlaRel.NDK.GisRTree")]
         
     public class DRAROVEL_RTreePage : global::System.IDisposable
         {
@@ -600,76 +600,76 @@ namespace LorlaRel.NDK
         [MethodImpl(MethodImplOptions.NoInlining)]
         public  void Free(  )
         {
-            global::Elrevia.Delphi.TObjectHelper.Free(this);
+            global::Borland.Delphi.TObjectHelper.Free(this);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [return:global::Elrevia.Delphi.TAliasType(typeof(global::Elrevia.Delphi.ComponentClassType))]
-        public  global::Elrevia.Delphi.ComponentClassType ClassType(  )
+        [return:global::Borland.Delphi.TAliasType(typeof(global::Borland.Delphi.ComponentClassType))]
+        public  global::Borland.Delphi.ComponentClassType ClassType(  )
         {
-            return global::Elrevia.Delphi.TObjectHelper.ClassType(this);
+            return global::Borland.Delphi.TObjectHelper.ClassType(this);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [global::Elrevia.Delphi.TMethodAttribute(4)]
+        [global::Borland.Delphi.TMethodAttribute(4)]
         public static string ClassName( global::LorlaRel.NDK.DRAROVEL_RTreePage.RTreePageClass Self )
         {
-            return global::Elrevia.Delphi.TObjectHelper.ClassName(Self);
+            return global::Borland.Delphi.TObjectHelper.ClassName(Self);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [global::Elrevia.Delphi.TMethodAttribute(4)]
+        [global::Borland.Delphi.TMethodAttribute(4)]
         public static bool ClassNameIs( global::LorlaRel.NDK.DRAROVEL_RTreePage.RTreePageClass Self, [In]string Name )
         {
-            return global::Elrevia.Delphi.TObjectHelper.ClassNameIs(Self,Name);
+            return global::Borland.Delphi.TObjectHelper.ClassNameIs(Self,Name);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [global::Elrevia.Delphi.TMethodAttribute(4)]
-        [return:global::Elrevia.Delphi.TAliasType(typeof(global::Elrevia.Delphi.ComponentClassType))]
-        public static global::Elrevia.Delphi.ComponentClassType ClassParent( global::LorlaRel.NDK.DRAROVEL_RTreePage.RTreePageClass Self )
+        [global::Borland.Delphi.TMethodAttribute(4)]
+        [return:global::Borland.Delphi.TAliasType(typeof(global::Borland.Delphi.ComponentClassType))]
+        public static global::Borland.Delphi.ComponentClassType ClassParent( global::LorlaRel.NDK.DRAROVEL_RTreePage.RTreePageClass Self )
         {
-            return global::Elrevia.Delphi.TObjectHelper.ClassParent(Self);
+            return global::Borland.Delphi.TObjectHelper.ClassParent(Self);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [global::Elrevia.Delphi.TMethodAttribute(4)]
+        [global::Borland.Delphi.TMethodAttribute(4)]
         public static global::System.Type ClassInfo( global::LorlaRel.NDK.DRAROVEL_RTreePage.RTreePageClass Self )
         {
-            return global::Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
+            return global::Borland.Delphi.TObjectHelper.ClassInfo(Self);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [global::Elrevia.Delphi.TMethodAttribute(4)]
-        public static bool InheritsFrom( global::LorlaRel.NDK.DRAROVEL_RTreePage.RTreePageClass Self, global::Elrevia.Delphi.ComponentClassType AClass )
+        [global::Borland.Delphi.TMethodAttribute(4)]
+        public static bool InheritsFrom( global::LorlaRel.NDK.DRAROVEL_RTreePage.RTreePageClass Self, global::Borland.Delphi.ComponentClassType AClass )
         {
-            return global::Elrevia.Delphi.TObjectHelper.InheritsFrom(Self,AClass);
+            return global::Borland.Delphi.TObjectHelper.InheritsFrom(Self,AClass);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [global::Elrevia.Delphi.TMethodAttribute(4)]
+        [global::Borland.Delphi.TMethodAttribute(4)]
         public static global::System.Reflection.MemberInfo MethodAddress( global::LorlaRel.NDK.DRAROVEL_RTreePage.RTreePageClass Self, [In]string AName )
         {
-            return global::Elrevia.Delphi.TObjectHelper.MethodAddress(Self,AName);
+            return global::Borland.Delphi.TObjectHelper.MethodAddress(Self,AName);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [global::Elrevia.Delphi.TMethodAttribute(4)]
+        [global::Borland.Delphi.TMethodAttribute(4)]
         public static string MethodName( global::LorlaRel.NDK.DRAROVEL_RTreePage.RTreePageClass Self, global::System.Reflection.MemberInfo ACode )
         {
-            return global::Elrevia.Delphi.TObjectHelper.MethodName(Self,ACode);
+            return global::Borland.Delphi.TObjectHelper.MethodName(Self,ACode);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public  object FieldAddress( [In]string AName )
         {
-            return global::Elrevia.Delphi.TObjectHelper.FieldAddress(this,AName);
+            return global::Borland.Delphi.TObjectHelper.FieldAddress(this,AName);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public  void Dispatch( ref object Message )
         {
-            global::Elrevia.Delphi.TObjectHelper.Dispatch(this,ref Message);
+            global::Borland.Delphi.TObjectHelper.Dispatch(this,ref Message);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -681,7 +681,7 @@ namespace LorlaRel.NDK
         
         [System.CLSCompliant(false)]
         [global::System.Runtime.InteropServices.ComVisible(false)]
-        public  class RTreePageClass :  global::Elrevia.Delphi.ComponentClassType
+        public  class RTreePageClass :  global::Borland.Delphi.ComponentClassType
         {
             public static RTreePageClass SharedInstance;
 
@@ -716,7 +716,7 @@ namespace LorlaRel.NDK
             public global::LorlaRel.NDK.DRAROVEL_RTreeItem[] Entries;
             
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public  int Read( [In]global::Elrevia.Vcl.TStream _stream )
+        public  int Read( [In]global::Borland.Vcl.TStream _stream )
         {
                 int result = default( int );
                 
@@ -744,7 +744,7 @@ namespace LorlaRel.NDK
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public  int Write( [In]global::Elrevia.Vcl.TStream _stream )
+        public  int Write( [In]global::Borland.Vcl.TStream _stream )
         {
                 int result = default( int );
                 

@@ -9,7 +9,7 @@ using LorlaRel.NDK.Units;
 
 namespace LorlaRel.NDK
 {
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisFileSDTS")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisFileSDTS")]
     public class DRAROVEL_SDTSModId : DRAROVEL_BaseObject
     {
         #region Fields
@@ -179,7 +179,7 @@ namespace LorlaRel.NDK
         #endregion // Metadata
     }
 
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisFileSDTS")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisFileSDTS")]
     public class DRAROVEL_SDTSFeature : DRAROVEL_BaseObjectDisposable
     {
 

@@ -12,14 +12,14 @@ namespace LorlaRel.NDK
 	/// Records are appended to a disk file. An in-memory list of (id, offset) entries is sorted on
 	/// demand and binary-searched.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisStreams")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisStreams")]
 	/// <summary>
 	///   Temporary file stream for long lists. Fastest search on UID.
 	/// </summary>
 	public class DRAROVEL_TemporaryFileStream : DRAROVEL_BaseObjectDisposable
 	{
 		internal DRAROVEL_BufferedFileStream bufferedStream;
-		internal Elrevia.Vcl.TList featureIndex;
+		internal Borland.Vcl.TList featureIndex;
 		internal bool indexSorted;
 		internal byte[] pointBuffer2D;
 		internal byte[] point3DBuffer;
@@ -31,13 +31,13 @@ namespace LorlaRel.NDK
 			Clear();
 
 			String fileName;
-			Object list = featureIndex; LorlaRel.NDK.Units.GisDefs.FreeObject(ref list); featureIndex = list as Elrevia.Vcl.TList;
+			Object list = featureIndex; LorlaRel.NDK.Units.GisDefs.FreeObject(ref list); featureIndex = list as Borland.Vcl.TList;
 			// The file name is read before the stream is freed, because the stream object is gone
 			// afterwards. The file is deleted only after the stream is freed and its handle
 			// closed.
 			fileName = bufferedStream.fileName;
 			Object stream = bufferedStream; LorlaRel.NDK.Units.GisDefs.FreeObject(ref stream); bufferedStream = stream as DRAROVEL_BufferedFileStream;
-			Elrevia.Vcl.Units.SysUtils.DeleteFile(fileName);
+			Borland.Vcl.Units.SysUtils.DeleteFile(fileName);
 
 			pointBuffer2D = null;
 			point3DBuffer = null;
@@ -59,7 +59,7 @@ namespace LorlaRel.NDK
 				DRAROVEL_StreamMode.gisStreamCreate);
 			bufferedStream.FlushBuffer();
 
-			featureIndex = new Elrevia.Vcl.TList();
+			featureIndex = new Borland.Vcl.TList();
 			indexSorted = false;
 
 			// Scratch buffers are sized once and reused by every point add and get, so one
@@ -167,7 +167,7 @@ namespace LorlaRel.NDK
 		{
 			// Orders by id through CompareSortKeys, which the binary search in GetFeature relies
 			// on.
-			featureIndex.Sort(new Elrevia.Vcl.TListSortCompare(LorlaRel.NDK.Units.GisStreams.CompareSortKeys));
+			featureIndex.Sort(new Borland.Vcl.TListSortCompare(LorlaRel.NDK.Units.GisStreams.CompareSortKeys));
 			indexSorted = true;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -242,83 +242,83 @@ namespace FeatureIndex
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Free()
         {
-            Elrevia.Delphi.TObjectHelper.Free(this);
+            Borland.Delphi.TObjectHelper.Free(this);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public Elrevia.Delphi.ComponentClassType GetClassType()
+        public Borland.Delphi.ComponentClassType GetClassType()
         {
-            Elrevia.Delphi.ComponentClassType result = Elrevia.Delphi.TObjectHelper.ClassType(this);
+            Borland.Delphi.ComponentClassType result = Borland.Delphi.TObjectHelper.ClassType(this);
             return result;
         }
 
-        [Elrevia.Delphi.TMethodAttribute(0x4)]
+        [Borland.Delphi.TMethodAttribute(0x4)]
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static String ClassNameOf(FeatureIndexEntryClass a)
         {
-            String result = Elrevia.Delphi.TObjectHelper.ClassName(a);
+            String result = Borland.Delphi.TObjectHelper.ClassName(a);
             return result;
         }
 
-        [Elrevia.Delphi.TMethodAttribute(0x4)]
+        [Borland.Delphi.TMethodAttribute(0x4)]
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool IsClassNamed(FeatureIndexEntryClass a, [In]String b)
         {
-            bool result = Elrevia.Delphi.TObjectHelper.ClassNameIs(a, b);
+            bool result = Borland.Delphi.TObjectHelper.ClassNameIs(a, b);
             return result;
         }
 
-        [Elrevia.Delphi.TMethodAttribute(0x4)]
+        [Borland.Delphi.TMethodAttribute(0x4)]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static Elrevia.Delphi.ComponentClassType ClassParentOf(FeatureIndexEntryClass a)
+        public static Borland.Delphi.ComponentClassType ClassParentOf(FeatureIndexEntryClass a)
         {
-            Elrevia.Delphi.ComponentClassType result = Elrevia.Delphi.TObjectHelper.ClassParent(a);
+            Borland.Delphi.ComponentClassType result = Borland.Delphi.TObjectHelper.ClassParent(a);
             return result;
         }
 
-        [Elrevia.Delphi.TMethodAttribute(0x4)]
+        [Borland.Delphi.TMethodAttribute(0x4)]
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static Type ClassInfoOf(FeatureIndexEntryClass a)
         {
-            Type result = Elrevia.Delphi.TObjectHelper.ClassInfo(a);
+            Type result = Borland.Delphi.TObjectHelper.ClassInfo(a);
             return result;
         }
 
-        [Elrevia.Delphi.TMethodAttribute(0x4)]
+        [Borland.Delphi.TMethodAttribute(0x4)]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static bool InheritsFromClass(FeatureIndexEntryClass a, Elrevia.Delphi.ComponentClassType b)
+        public static bool InheritsFromClass(FeatureIndexEntryClass a, Borland.Delphi.ComponentClassType b)
         {
-            bool result = Elrevia.Delphi.TObjectHelper.InheritsFrom(a, b);
+            bool result = Borland.Delphi.TObjectHelper.InheritsFrom(a, b);
             return result;
         }
 
-        [Elrevia.Delphi.TMethodAttribute(0x4)]
+        [Borland.Delphi.TMethodAttribute(0x4)]
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static System.Reflection.MemberInfo MethodAddressOf(FeatureIndexEntryClass a, [In]String b)
         {
-            System.Reflection.MemberInfo result = Elrevia.Delphi.TObjectHelper.MethodAddress(a, b);
+            System.Reflection.MemberInfo result = Borland.Delphi.TObjectHelper.MethodAddress(a, b);
             return result;
         }
 
-        [Elrevia.Delphi.TMethodAttribute(0x4)]
+        [Borland.Delphi.TMethodAttribute(0x4)]
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static String MethodNameOf(FeatureIndexEntryClass a, System.Reflection.MemberInfo b)
         {
-            String result = Elrevia.Delphi.TObjectHelper.MethodName(a, b);
+            String result = Borland.Delphi.TObjectHelper.MethodName(a, b);
             return result;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Object GetFieldAddress([In]String a)
         {
-            Object result = Elrevia.Delphi.TObjectHelper.FieldAddress(this, a);
+            Object result = Borland.Delphi.TObjectHelper.FieldAddress(this, a);
             return result;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void DispatchMessage(ref Object a)
         {
-            Elrevia.Delphi.TObjectHelper.Dispatch(this, ref a);
+            Borland.Delphi.TObjectHelper.Dispatch(this, ref a);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         static SortKeyItem()
@@ -334,7 +334,7 @@ namespace FeatureIndex
         }
 
         [CLSCompliant(false), ComVisible(false)]
-        public class FeatureIndexEntryClass : Elrevia.Delphi.ComponentClassType
+        public class FeatureIndexEntryClass : Borland.Delphi.ComponentClassType
         {
             public static SortKeyItem.FeatureIndexEntryClass Instance;
 

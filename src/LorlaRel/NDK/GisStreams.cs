@@ -9,7 +9,7 @@ namespace LorlaRel.NDK
     /// first use. The unread part of readBuffer runs from bufferReadIndex to bufferValidCount, and
     /// pending output is the first pendingWriteCount bytes of writeBuffer.
     /// </summary>
-    [Elrevia.Delphi.TUnitName( "LorlaRel.NDK.GisStreams" )]
+    [Borland.Delphi.TUnitName( "LorlaRel.NDK.GisStreams" )]
     public class DRAROVEL_BufferedStream : 
         DRAROVEL_Stream
     {   
@@ -40,7 +40,7 @@ namespace LorlaRel.NDK
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(DRAROVEL_BufferedStream).TypeHandle);
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            public virtual Object Create(                 Elrevia.Vcl.TStream _stream, DRAROVEL_ReadWriteEvent _onread, DRAROVEL_ReadWriteEvent _onwrite)
+            public virtual Object Create(                 Borland.Vcl.TStream _stream, DRAROVEL_ReadWriteEvent _onread, DRAROVEL_ReadWriteEvent _onwrite)
             {
                 Object result;
                 result = new LorlaRel.NDK.DRAROVEL_BufferedStream(
@@ -48,7 +48,7 @@ namespace LorlaRel.NDK
                 return result;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            public virtual Object Create(                 Elrevia.Vcl.TStream _stream)
+            public virtual Object Create(                 Borland.Vcl.TStream _stream)
             {
                 Object result;
                 result = new LorlaRel.NDK.DRAROVEL_BufferedStream(
@@ -76,7 +76,7 @@ namespace LorlaRel.NDK
             }
         }
 
-        internal Elrevia.Vcl.TStream innerStream;
+        internal Borland.Vcl.TStream innerStream;
         internal long logicalPosition;
         internal long streamLength;
         internal string readEventTag;
@@ -162,7 +162,7 @@ namespace LorlaRel.NDK
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected internal void setPosition(                 [System.Runtime.InteropServices.In]       long _value )
         {
-            Seek(_value , Elrevia.Vcl.TSeekOrigin.soBeginning);
+            Seek(_value , Borland.Vcl.TSeekOrigin.soBeginning);
             bufferPosition = (int)_value   ;
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -175,7 +175,7 @@ namespace LorlaRel.NDK
         /// constructor leaves them null.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        protected internal void doCreate(                 [System.Runtime.InteropServices.In]       Elrevia.Vcl.TStream _stream,
+        protected internal void doCreate(                 [System.Runtime.InteropServices.In]       Borland.Vcl.TStream _stream,
                                          [System.Runtime.InteropServices.In][System.Runtime.InteropServices.DefaultParameterValue(null)]                DRAROVEL_ReadWriteEvent _onread,
                                          [System.Runtime.InteropServices.In][System.Runtime.InteropServices.DefaultParameterValue(null)]                DRAROVEL_ReadWriteEvent _onwrite)
         {
@@ -205,7 +205,7 @@ namespace LorlaRel.NDK
             base.doDestroy();
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public DRAROVEL_BufferedStream(                 [System.Runtime.InteropServices.In]       Elrevia.Vcl.TStream _stream,
+        public DRAROVEL_BufferedStream(                 [System.Runtime.InteropServices.In]       Borland.Vcl.TStream _stream,
                                    [System.Runtime.InteropServices.In]       DRAROVEL_ReadWriteEvent _onread,
                                    [System.Runtime.InteropServices.In]       DRAROVEL_ReadWriteEvent _onwrite) : 
                 base(_onread  , _onwrite)
@@ -214,7 +214,7 @@ namespace LorlaRel.NDK
             doCreate(_stream  , _onread  , _onwrite  );
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public DRAROVEL_BufferedStream([System.Runtime.InteropServices.In]       Elrevia.Vcl.TStream _stream)
+        public DRAROVEL_BufferedStream([System.Runtime.InteropServices.In]       Borland.Vcl.TStream _stream)
         {
             Bootstrap.RuntimeInitializer.Initialize() ;
             doCreate(_stream  , null , null  );
@@ -374,20 +374,20 @@ namespace LorlaRel.NDK
             return result;
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public override long Seek([System.Runtime.InteropServices.In]       long    _offset , Elrevia.Vcl.TSeekOrigin _origin )
+        public override long Seek([System.Runtime.InteropServices.In]       long    _offset , Borland.Vcl.TSeekOrigin _origin )
         {
             long result = 0 , target ;
             switch ( _origin )
             {
-                case Elrevia.Vcl.TSeekOrigin.soBeginning:
+                case Borland.Vcl.TSeekOrigin.soBeginning:
                     target = _offset;
                     break;
 
-                case Elrevia.Vcl.TSeekOrigin.soCurrent:
+                case Borland.Vcl.TSeekOrigin.soCurrent:
                     target = Position + _offset;
                     break;
 
-                case Elrevia.Vcl.TSeekOrigin.soEnd:
+                case Borland.Vcl.TSeekOrigin.soEnd:
                     // A positive _offset counts back from Size. Size 1000 with _offset 10 gives
                     // 990.
                     target = Size - _offset;
@@ -506,7 +506,7 @@ namespace LorlaRel.NDK
     /// Base for streams that convert text through a code page. dataBuffer is a 16384-byte scratch
     /// area for ReadLine and ReadToken, which caps line and token length.
     /// </summary>
-    [Elrevia.Delphi.TUnitName( "LorlaRel.NDK.GisStreams" )]
+    [Borland.Delphi.TUnitName( "LorlaRel.NDK.GisStreams" )]
     public abstract class DRAROVEL_Stream : 
         DRAROVEL_BaseStream
     {   
@@ -580,9 +580,9 @@ namespace LorlaRel.NDK
                     object error = e;
                     // The caught exception is exposed as the current exception only while the
                     // fallback encoding is created, then cleared.
-                    Elrevia.Delphi.Units.System.ExceptionObject = error;
+                    Borland.Delphi.Units.System.ExceptionObject = error;
                     encoding = System.Text.Encoding.GetEncoding(LorlaRel.NDK.Units.GisDefs.GisSystemCodePage());
-                    Elrevia.Delphi.Units.System.ExceptionObject = null ;
+                    Borland.Delphi.Units.System.ExceptionObject = null ;
                 }
                 // Set even after a fallback, so an unsupported CodePage is not retried on every
                 // call until CodePage changes again.
@@ -662,7 +662,7 @@ namespace LorlaRel.NDK
             EnsureEncoding() ;
             if ( length > 0 )
             {
-                result = encoding.GetString((byte[])(object)Elrevia.Delphi.Units.System.SubArray( dataBuffer , typeof(byte).TypeHandle , 0 , length ));
+                result = encoding.GetString((byte[])(object)Borland.Delphi.Units.System.SubArray( dataBuffer , typeof(byte).TypeHandle , 0 , length ));
             }
             else 
             {   result = "" ;
@@ -711,7 +711,7 @@ namespace LorlaRel.NDK
             EnsureEncoding() ;
             if ( length > 0 )
             {
-                result = encoding.GetString((byte[])(object)Elrevia.Delphi.Units.System.SubArray( dataBuffer , typeof(byte).TypeHandle , 0 , length ));
+                result = encoding.GetString((byte[])(object)Borland.Delphi.Units.System.SubArray( dataBuffer , typeof(byte).TypeHandle , 0 , length ));
             }
             else 
             {   result = "" ;
@@ -759,7 +759,7 @@ namespace LorlaRel.NDK
             EnsureEncoding() ;
             if ( result > 0 )
             {
-                _buf = encoding.GetString((byte[])(object)Elrevia.Delphi.Units.System.SubArray( bytes , typeof(byte).TypeHandle , 0 , result ));
+                _buf = encoding.GetString((byte[])(object)Borland.Delphi.Units.System.SubArray( bytes , typeof(byte).TypeHandle , 0 , result ));
             }
             else 
             {   _buf = "" ;

@@ -1,15 +1,15 @@
 using System;
 using System.Security;
 using System.Runtime.InteropServices;
-using Elrevia.Delphi;
-using Elrevia.Delphi.Units;
-using Elrevia.Vcl;
-using Elrevia.Vcl.Units;
+using Borland.Delphi;
+using Borland.Delphi.Units;
+using Borland.Vcl;
+using Borland.Vcl.Units;
 using LorlaRel.NDK;
 using LorlaRel.NDK.Units;
 namespace LorlaRel.NDK
 {
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisSymbol")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisSymbol")]
     public partial class DRAROVEL_SymbolLine : LorlaRel.NDK.DRAROVEL_SymbolAbstract, System.IDisposable
     {
         internal int[] Values;
@@ -74,13 +74,13 @@ namespace LorlaRel.NDK
                 System.Array.Resize(ref _symbol.Values, count + 1);
                 try
                 {
-                    _symbol.Values[count] = Elrevia.Vcl.Units.SysUtils.StrToInt(_value);
+                    _symbol.Values[count] = Borland.Vcl.Units.SysUtils.StrToInt(_value);
                 }
                 catch (System.Exception ex)
                 {
-                    Elrevia.Delphi.Units.System.ExceptionObject = ex;
+                    Borland.Delphi.Units.System.ExceptionObject = ex;
                     _symbol.Values[count] = 0;
-                    Elrevia.Delphi.Units.System.ExceptionObject = null;
+                    Borland.Delphi.Units.System.ExceptionObject = null;
                 }
                 // a zero entry is not kept
                 if (_symbol.Values[count] == 0)

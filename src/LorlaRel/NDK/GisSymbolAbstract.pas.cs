@@ -2,8 +2,8 @@ using System;
 using System.ComponentModel;
 using System.Reflection;
 
-using Elrevia.Delphi;
-using Elrevia.Vcl;
+using Borland.Delphi;
+using Borland.Vcl;
 using LorlaRel.NDK;
  
 namespace LorlaRel.NDK
@@ -11,7 +11,7 @@ namespace LorlaRel.NDK
 	/// <summary>
 	///   All symbols must inherit from this class.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisSymbol")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisSymbol")]
 	public abstract class DRAROVEL_SymbolAbstract
 	{
 		/// <summary>
@@ -87,11 +87,11 @@ namespace LorlaRel.NDK
 		/// <summary>
 		///   Symbol colors
 		/// </summary>
-		internal Elrevia.Vcl.TColor Color1;
+		internal Borland.Vcl.TColor Color1;
 		/// <summary>
 		///   Symbol colors
 		/// </summary>
-		internal Elrevia.Vcl.TColor Color2;
+		internal Borland.Vcl.TColor Color2;
 		/// <summary>
 		///   Symbol angle of rotation.
 		/// </summary>
@@ -105,7 +105,7 @@ namespace LorlaRel.NDK
 		/// This is the pixel offset from the symbol position to the label anchor, already rotated
 		/// with the symbol.
 		/// </summary>
-		internal Elrevia.Vcl.TPoint LabelOffset;
+		internal Borland.Vcl.TPoint LabelOffset;
 
 		/// <summary>
 		///   Prepare internal dimensions.
@@ -187,9 +187,9 @@ namespace LorlaRel.NDK
 		/// Rotates the point by RadianAngle about the origin and then scales it to pixels. It
 		/// relies on SinAngle and CosAngle from prepareRotate.
 		/// </summary>
-		protected internal Elrevia.Vcl.TPoint scaleAndRotate(Elrevia.Vcl.TPoint _pt)
+		protected internal Borland.Vcl.TPoint scaleAndRotate(Borland.Vcl.TPoint _pt)
 		{
-			Elrevia.Vcl.TPoint result;
+			Borland.Vcl.TPoint result;
 			result.X = toPixel((double)(((double)(_pt.X * CosAngle) - (double)(_pt.Y * SinAngle))));
 			result.Y = toPixel((double)(((double)(_pt.X * SinAngle) + (double)(_pt.Y * CosAngle))));
 			return result;
@@ -291,23 +291,23 @@ namespace LorlaRel.NDK
 			AutoCenterFlag = _value;
 		}
 
-		protected internal Elrevia.Vcl.TColor realizeColor1(Elrevia.Vcl.TColor _color)
+		protected internal Borland.Vcl.TColor realizeColor1(Borland.Vcl.TColor _color)
 		{
-			Elrevia.Vcl.TColor result;
+			Borland.Vcl.TColor result;
 			// When Color1 holds exactly this value, the caller's color is used instead of the
 			// stored one.
-			if (Color1 != (Elrevia.Vcl.TColor)(16382457))
+			if (Color1 != (Borland.Vcl.TColor)(16382457))
 				 result = Color1;
 			else
 				 result = _color;
 			return result;
 		}
 
-		protected internal Elrevia.Vcl.TColor realizeColor2(Elrevia.Vcl.TColor _color)
+		protected internal Borland.Vcl.TColor realizeColor2(Borland.Vcl.TColor _color)
 		{
-			Elrevia.Vcl.TColor result;
+			Borland.Vcl.TColor result;
 			// This uses the same sentinel rule as realizeColor1, applied to Color2.
-			if (Color2 != (Elrevia.Vcl.TColor)(16382457))
+			if (Color2 != (Borland.Vcl.TColor)(16382457))
 				 result = Color2;
 			else
 				 result = _color;
@@ -323,8 +323,8 @@ namespace LorlaRel.NDK
 				 RadianAngle = _angle;
 			else
 				 RadianAngle = _angle + ViewerRotation;
-			SinAngle = Elrevia.Delphi.Units.System.Sin(RadianAngle);
-			CosAngle = Elrevia.Delphi.Units.System.Cos(RadianAngle);
+			SinAngle = Borland.Delphi.Units.System.Sin(RadianAngle);
+			CosAngle = Borland.Delphi.Units.System.Cos(RadianAngle);
 			// setPosition overwrites LabelOffset, so it must run before the offset is rotated by
 			// the same angle as the symbol. For example, an offset of (10,0) at π/2 becomes
 			// (0,10).
@@ -527,73 +527,73 @@ namespace LorlaRel.NDK
 
 		public void Free()
 		{
-			Elrevia.Delphi.TObjectHelper.Free(this);
+			Borland.Delphi.TObjectHelper.Free(this);
 		}
 
-		public Elrevia.Delphi.ComponentClassType ClassType()
+		public Borland.Delphi.ComponentClassType ClassType()
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassType(this);
+			return Borland.Delphi.TObjectHelper.ClassType(this);
 		}
 
 		public static String ClassName(ClassReference Self)
 		{
 			string result = default(string);
-			result = Elrevia.Delphi.TObjectHelper.ClassName(Self);
+			result = Borland.Delphi.TObjectHelper.ClassName(Self);
 			return result;
 		}
 
 		public static bool ClassNameIs(ClassReference Self, string Name)
 		{
 			bool result = default(bool);
-			result = Elrevia.Delphi.TObjectHelper.ClassNameIs(Self, Name);
+			result = Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
 			return result;
 		}
 
-		public static Elrevia.Delphi.ComponentClassType ClassParent(ClassReference Self)
+		public static Borland.Delphi.ComponentClassType ClassParent(ClassReference Self)
 		{
-			Elrevia.Delphi.ComponentClassType result = default(Elrevia.Delphi.ComponentClassType);
-			result = Elrevia.Delphi.TObjectHelper.ClassParent(Self);
+			Borland.Delphi.ComponentClassType result = default(Borland.Delphi.ComponentClassType);
+			result = Borland.Delphi.TObjectHelper.ClassParent(Self);
 			return result;
 		}
 
 		public static Type ClassInfo(ClassReference Self)
 		{
 			Type result = default(Type);
-			result = Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
+			result = Borland.Delphi.TObjectHelper.ClassInfo(Self);
 			return result;
 		}
 
-		public static bool InheritsFrom(ClassReference Self, Elrevia.Delphi.ComponentClassType AClass)
+		public static bool InheritsFrom(ClassReference Self, Borland.Delphi.ComponentClassType AClass)
 		{
 			bool result = default(bool);
-			result = Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
+			result = Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
 			return result;
 		}
 
 		public static MemberInfo MethodAddress(ClassReference Self, string AName)
 		{
 			MemberInfo result = default(MemberInfo);
-			result = Elrevia.Delphi.TObjectHelper.MethodAddress(Self, AName);
+			result = Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
 			return result;
 		}
 
 		public static string MethodName(ClassReference Self, MemberInfo ACode)
 		{
 			String result = default(String);
-			result = Elrevia.Delphi.TObjectHelper.MethodName(Self, ACode);
+			result = Borland.Delphi.TObjectHelper.MethodName(Self, ACode);
 			return result;
 		}
 
 		public object FieldAddress(string AName)
 		{
 			object result = default(object);
-			result = Elrevia.Delphi.TObjectHelper.FieldAddress(this, AName);
+			result = Borland.Delphi.TObjectHelper.FieldAddress(this, AName);
 			return result;
 		}
 
 		public void Dispatch(ref object Message)
 		{
-			Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Message);
+			Borland.Delphi.TObjectHelper.Dispatch(this, ref Message);
 		}
 
 		static DRAROVEL_SymbolAbstract()
@@ -603,7 +603,7 @@ namespace LorlaRel.NDK
 		}
 
 		[CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
-		public class ClassReference : Elrevia.Delphi.ComponentClassType
+		public class ClassReference : Borland.Delphi.ComponentClassType
 		{
 			public static ClassReference Instance;
 			public ClassReference()

@@ -3,7 +3,7 @@ namespace LorlaRel.NDK
     /// <summary>
     /// Event arguments class for PrintingBegin.
     /// </summary>
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisViewer")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisViewer")]
     public class DRAROVEL_PrintEventArgs : System.EventArgs
     {
         /// <summary>
@@ -61,7 +61,7 @@ namespace LorlaRel.NDK
         /// </summary>
         [System.CLSCompliant(false)]
         [System.Runtime.InteropServices.ComVisible(false)]
-        public class PrintEventArgsFactory : Elrevia.Delphi.ComponentClassType
+        public class PrintEventArgsFactory : Borland.Delphi.ComponentClassType
         {
             /// <summary>
             /// Class info.
@@ -104,7 +104,7 @@ namespace LorlaRel.NDK
     /// <summary>
     /// Event arguments class for PrintingPage.
     /// </summary>
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisViewer")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisViewer")]
     public class DRAROVEL_PrintPageEventArgs : System.EventArgs
     {
         /// <summary>
@@ -211,7 +211,7 @@ namespace LorlaRel.NDK
         
         [System.CLSCompliant(false)]
         [System.Runtime.InteropServices.ComVisible(false)]
-        public class PrintPageEventArgsFactory : Elrevia.Delphi.ComponentClassType
+        public class PrintPageEventArgsFactory : Borland.Delphi.ComponentClassType
         {
             /// <summary>
             /// Class info.
@@ -276,9 +276,9 @@ namespace ObjectInterop
         /// Current Extent.
         /// </summary>
         public LorlaRel.NDK.DRAROVEL_Extent extent;
-        public Elrevia.Vcl.TPoint offset;
+        public Borland.Vcl.TPoint offset;
         public int dimension;
-        public Elrevia.Vcl.TBitmap bitmap;
+        public Borland.Vcl.TBitmap bitmap;
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void Destroy (
@@ -286,15 +286,15 @@ namespace ObjectInterop
         {
             // Destroy is the Delphi name for release; it forwards to TObjectHelper.Free on this
             // instance.
-            Elrevia.Delphi.TObjectHelper.Free(this);
+            Borland.Delphi.TObjectHelper.Free(this);
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-        public Elrevia.Delphi.ComponentClassType GetClassType (
+        [return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+        public Borland.Delphi.ComponentClassType GetClassType (
         )
         {
-            return Elrevia.Delphi.TObjectHelper.ClassType(this);
+            return Borland.Delphi.TObjectHelper.ClassType(this);
         }
         
         /// <summary>
@@ -302,56 +302,56 @@ namespace ObjectInterop
         /// instance, matching Delphi class methods.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethodAttribute(4u)]
+        [Borland.Delphi.TMethodAttribute(4u)]
         public static string GetClassName (
 			DelphiObject.DelphiObjectFactory classType
         )
         {
-            return Elrevia.Delphi.TObjectHelper.ClassName(classType);
+            return Borland.Delphi.TObjectHelper.ClassName(classType);
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethodAttribute(4u)]
+        [Borland.Delphi.TMethodAttribute(4u)]
         public static bool ClassNameIs (
 			DelphiObject.DelphiObjectFactory classType,
             [System.Runtime.InteropServices.In] 
 			string name
         )
         {
-            return Elrevia.Delphi.TObjectHelper.ClassNameIs(classType, name);
+            return Borland.Delphi.TObjectHelper.ClassNameIs(classType, name);
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethodAttribute(4u)]
-        [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-        public static Elrevia.Delphi.ComponentClassType GetClassParent (
+        [Borland.Delphi.TMethodAttribute(4u)]
+        [return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+        public static Borland.Delphi.ComponentClassType GetClassParent (
 			DelphiObject.DelphiObjectFactory classType
         )
         {
-            return Elrevia.Delphi.TObjectHelper.ClassParent(classType);
+            return Borland.Delphi.TObjectHelper.ClassParent(classType);
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethodAttribute(4u)]
+        [Borland.Delphi.TMethodAttribute(4u)]
         public static System.Type GetClassInfo (
 			DelphiObject.DelphiObjectFactory classType
         )
         {
-            return Elrevia.Delphi.TObjectHelper.ClassInfo(classType);
+            return Borland.Delphi.TObjectHelper.ClassInfo(classType);
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethodAttribute(4u)]
+        [Borland.Delphi.TMethodAttribute(4u)]
         public static bool InheritsFrom (
 			DelphiObject.DelphiObjectFactory classType,
-			Elrevia.Delphi.ComponentClassType parentType
+			Borland.Delphi.ComponentClassType parentType
         )
         {
-            return Elrevia.Delphi.TObjectHelper.InheritsFrom(classType, parentType);
+            return Borland.Delphi.TObjectHelper.InheritsFrom(classType, parentType);
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethodAttribute(4u)]
+        [Borland.Delphi.TMethodAttribute(4u)]
         public static System.Reflection.MemberInfo GetMethodAddress (
 			DelphiObject.DelphiObjectFactory classType,
             [System.Runtime.InteropServices.In] 
@@ -360,17 +360,17 @@ namespace ObjectInterop
         {
             // Returns a reflection MemberInfo, not a code pointer; GetMethodName maps such a
             // member back to its name.
-            return Elrevia.Delphi.TObjectHelper.MethodAddress(classType, name);
+            return Borland.Delphi.TObjectHelper.MethodAddress(classType, name);
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethodAttribute(4u)]
+        [Borland.Delphi.TMethodAttribute(4u)]
         public static string GetMethodName (
 			DelphiObject.DelphiObjectFactory classType,
 			System.Reflection.MemberInfo method
         )
         {
-            return Elrevia.Delphi.TObjectHelper.MethodName(classType, method);
+            return Borland.Delphi.TObjectHelper.MethodName(classType, method);
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -379,7 +379,7 @@ namespace ObjectInterop
 			string name
         )
         {
-            return Elrevia.Delphi.TObjectHelper.FieldAddress(this, name);
+            return Borland.Delphi.TObjectHelper.FieldAddress(this, name);
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -389,7 +389,7 @@ namespace ObjectInterop
         {
             // The message is passed by ref, so the handler may replace it and the caller sees the
             // replacement.
-            Elrevia.Delphi.TObjectHelper.Dispatch(this, ref message);
+            Borland.Delphi.TObjectHelper.Dispatch(this, ref message);
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -414,7 +414,7 @@ namespace ObjectInterop
         /// </summary>
         [System.CLSCompliant(false)]
         [System.Runtime.InteropServices.ComVisible(false)]
-        public class DelphiObjectFactory : Elrevia.Delphi.ComponentClassType
+        public class DelphiObjectFactory : Borland.Delphi.ComponentClassType
         {
             /// <summary>
             /// Class info.

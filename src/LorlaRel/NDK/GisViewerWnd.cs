@@ -2,7 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
 using System.Reflection;
-using Elrevia.Delphi;
+using Borland.Delphi;
 
 namespace LorlaRel.NDK
 {
@@ -15,20 +15,20 @@ namespace LorlaRel.NDK
     public class TWMMouse : System.Object
     {
         #region TClassHelper
-        [TMethod(Elrevia.Delphi.TMethodKind.ClassMethod)]
+        [TMethod(Borland.Delphi.TMethodKind.ClassMethod)]
         public static string ClassName(MouseFactory Self) { return TObjectHelper.ClassName(Self); }
-        [TMethod(Elrevia.Delphi.TMethodKind.ClassMethod)]
+        [TMethod(Borland.Delphi.TMethodKind.ClassMethod)]
         public static bool ClassNameIs(MouseFactory Self, [In] String Name) { return TObjectHelper.ClassNameIs(Self, Name); }
         [return: TAliasType(typeof(ComponentClassType))]
-        [TMethod(Elrevia.Delphi.TMethodKind.ClassMethod)]
+        [TMethod(Borland.Delphi.TMethodKind.ClassMethod)]
         public static ComponentClassType ClassParent(MouseFactory Self) { return TObjectHelper.ClassParent(Self); }
-        [TMethod(Elrevia.Delphi.TMethodKind.ClassMethod)]
+        [TMethod(Borland.Delphi.TMethodKind.ClassMethod)]
         public static System.Type ClassInfo(MouseFactory Self) { return TObjectHelper.ClassInfo(Self); }
-        [TMethod(Elrevia.Delphi.TMethodKind.ClassMethod)]
+        [TMethod(Borland.Delphi.TMethodKind.ClassMethod)]
         public static bool InheritsFrom(MouseFactory Self, ComponentClassType AClass) { return TObjectHelper.InheritsFrom(Self, AClass); }
-        [TMethod(Elrevia.Delphi.TMethodKind.ClassMethod)]
+        [TMethod(Borland.Delphi.TMethodKind.ClassMethod)]
         public static MemberInfo MethodAddress(MouseFactory Self, [In] string AName) { return TObjectHelper.MethodAddress(Self, AName); }
-        [TMethod(Elrevia.Delphi.TMethodKind.ClassMethod)]
+        [TMethod(Borland.Delphi.TMethodKind.ClassMethod)]
         public static string MethodName(MouseFactory Self, MemberInfo ACode) { return TObjectHelper.MethodName(Self, ACode); }
         public object FieldAddress([In] String AName) { return TObjectHelper.FieldAddress(this, AName); }
 
@@ -92,20 +92,20 @@ namespace LorlaRel.NDK
     public class TWMMouseMove : System.Object
     {
         #region TClassHelper
-        [TMethod(Elrevia.Delphi.TMethodKind.ClassMethod)]
+        [TMethod(Borland.Delphi.TMethodKind.ClassMethod)]
         public static string ClassName(MouseMoveFactory Self) { return TObjectHelper.ClassName(Self); }
-        [TMethod(Elrevia.Delphi.TMethodKind.ClassMethod)]
+        [TMethod(Borland.Delphi.TMethodKind.ClassMethod)]
         public static bool ClassNameIs(MouseMoveFactory Self, [In] String Name) { return TObjectHelper.ClassNameIs(Self, Name); }
         [return: TAliasType(typeof(ComponentClassType))]
-        [TMethod(Elrevia.Delphi.TMethodKind.ClassMethod)]
+        [TMethod(Borland.Delphi.TMethodKind.ClassMethod)]
         public static ComponentClassType ClassParent(MouseMoveFactory Self) { return TObjectHelper.ClassParent(Self); }
-        [TMethod(Elrevia.Delphi.TMethodKind.ClassMethod)]
+        [TMethod(Borland.Delphi.TMethodKind.ClassMethod)]
         public static System.Type ClassInfo(MouseMoveFactory Self) { return TObjectHelper.ClassInfo(Self); }
-        [TMethod(Elrevia.Delphi.TMethodKind.ClassMethod)]
+        [TMethod(Borland.Delphi.TMethodKind.ClassMethod)]
         public static bool InheritsFrom(MouseMoveFactory Self, ComponentClassType AClass) { return TObjectHelper.InheritsFrom(Self, AClass); }
-        [TMethod(Elrevia.Delphi.TMethodKind.ClassMethod)]
+        [TMethod(Borland.Delphi.TMethodKind.ClassMethod)]
         public static MemberInfo MethodAddress(MouseMoveFactory Self, [In] string AName) { return TObjectHelper.MethodAddress(Self, AName); }
-        [TMethod(Elrevia.Delphi.TMethodKind.ClassMethod)]
+        [TMethod(Borland.Delphi.TMethodKind.ClassMethod)]
         public static string MethodName(MouseMoveFactory Self, MemberInfo ACode) { return TObjectHelper.MethodName(Self, ACode); }
         public object FieldAddress([In] String AName) { return TObjectHelper.FieldAddress(this, AName); }
 

@@ -1,13 +1,13 @@
 using System;
-using Elrevia.Vcl;
-using Elrevia.Delphi;
+using Borland.Vcl;
+using Borland.Delphi;
 
 namespace LorlaRel.NDK
 {
 	/// <summary>
 	///   List of aliases and their values with thread safe access.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisDefs")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisDefs")]
 	public class DRAROVEL_AliasList : DRAROVEL_ThreadClass
 	{
 		/// <summary>
@@ -76,7 +76,7 @@ namespace LorlaRel.NDK
 					string key;
 					// The same normalisation as Get; both must stay identical or stored aliases
 					// stop being found.
-					if (Elrevia.Delphi.Units.System.CompareStrings(_alias, null) != 0)
+					if (Borland.Delphi.Units.System.CompareStrings(_alias, null) != 0)
 						key = _alias.ToUpper();
 					else
 						key = "";
@@ -101,7 +101,7 @@ namespace LorlaRel.NDK
 			try
 			{
 			string key;
-			if (Elrevia.Delphi.Units.System.CompareStrings(_alias, null) != 0)
+			if (Borland.Delphi.Units.System.CompareStrings(_alias, null) != 0)
 				key = _alias.ToUpper();
 			else
 				key = "";
@@ -289,7 +289,7 @@ namespace LorlaRel.NDK
 	 /// Each unique thread is equiped with own private data stored internally
 	 /// within this object. 
 	 /// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisDefs")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisDefs")]
 	public class DRAROVEL_ThreadStorage
 		: System.IDisposable
 	{
@@ -338,66 +338,66 @@ namespace LorlaRel.NDK
 		///   Destroy this object.
 		///   Should be called prior to destructor.
 		/// </summary>
-		public void Free()	{ Elrevia.Delphi.TObjectHelper.Free(this); }
+		public void Free()	{ Borland.Delphi.TObjectHelper.Free(this); }
 
 		/// <summary>
 		///   Get class TypeHandle.
 		/// </summary>
-		[return: Elrevia.Delphi.TAliasType(typeof(ComponentClassType))]
-		public ComponentClassType ClassType()	{ return Elrevia.Delphi.TObjectHelper.ClassType(this); }
+		[return: Borland.Delphi.TAliasType(typeof(ComponentClassType))]
+		public ComponentClassType ClassType()	{ return Borland.Delphi.TObjectHelper.ClassType(this); }
 
 		/// <summary>
 		///   Get class name.
 		/// </summary>
-		[Elrevia.Delphi.TMethod(4u)]
-		public static string ClassName(ThreadStorageFactory Self)	{ return Elrevia.Delphi.TObjectHelper.ClassName(Self); }
+		[Borland.Delphi.TMethod(4u)]
+		public static string ClassName(ThreadStorageFactory Self)	{ return Borland.Delphi.TObjectHelper.ClassName(Self); }
 
 		/// <summary>
 		///   Check if class is of particular class type or inherits from it.
 		/// </summary>
-		[Elrevia.Delphi.TMethod(4u)]
-public static bool ClassNameIs(ThreadStorageFactory Self, string Name)	{ return Elrevia.Delphi.TObjectHelper.ClassNameIs(Self, Name); }
+		[Borland.Delphi.TMethod(4u)]
+public static bool ClassNameIs(ThreadStorageFactory Self, string Name)	{ return Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name); }
 
 		/// <summary>
 		///   Get class parent TypeHandle.
 		/// </summary>
-		[Elrevia.Delphi.TMethod(4u)]
-		[return: Elrevia.Delphi.TAliasType(typeof(ComponentClassType))]
-		public static ComponentClassType ClassParent(ThreadStorageFactory Self)	{ return Elrevia.Delphi.TObjectHelper.ClassParent(Self); }
+		[Borland.Delphi.TMethod(4u)]
+		[return: Borland.Delphi.TAliasType(typeof(ComponentClassType))]
+		public static ComponentClassType ClassParent(ThreadStorageFactory Self)	{ return Borland.Delphi.TObjectHelper.ClassParent(Self); }
 
 		/// <summary>
 		///   Get class Type.
 		/// </summary>
-		[Elrevia.Delphi.TMethod(4u)]
-		public static System.Type ClassInfo(ThreadStorageFactory Self)	{ return Elrevia.Delphi.TObjectHelper.ClassInfo(Self); }
+		[Borland.Delphi.TMethod(4u)]
+		public static System.Type ClassInfo(ThreadStorageFactory Self)	{ return Borland.Delphi.TObjectHelper.ClassInfo(Self); }
 
 		/// <summary>
 		///   Query if this object is a instance-of the specified Class.
 		/// </summary>
-		[Elrevia.Delphi.TMethod(4u)]
-		public static bool InheritsFrom(ThreadStorageFactory Self, ComponentClassType AClass)	{ return Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass); }
+		[Borland.Delphi.TMethod(4u)]
+		public static bool InheritsFrom(ThreadStorageFactory Self, ComponentClassType AClass)	{ return Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass); }
 
 		/// <summary>
 		///   Get method address.
 		/// </summary>
-		[Elrevia.Delphi.TMethod(4u)]
-		public static System.Reflection.MemberInfo MethodAddress(ThreadStorageFactory Self, string AName)	{ return Elrevia.Delphi.TObjectHelper.MethodAddress(Self, AName); }
+		[Borland.Delphi.TMethod(4u)]
+		public static System.Reflection.MemberInfo MethodAddress(ThreadStorageFactory Self, string AName)	{ return Borland.Delphi.TObjectHelper.MethodAddress(Self, AName); }
 
 		/// <summary>
 		///   Get method name.
 		/// </summary>
-		[Elrevia.Delphi.TMethod(4u)]
-		public static string MethodName(ThreadStorageFactory Self, System.Reflection.MemberInfo ACode)	{ return Elrevia.Delphi.TObjectHelper.MethodName(Self, ACode); }
+		[Borland.Delphi.TMethod(4u)]
+		public static string MethodName(ThreadStorageFactory Self, System.Reflection.MemberInfo ACode)	{ return Borland.Delphi.TObjectHelper.MethodName(Self, ACode); }
 
 		/// <summary>
 		///   Get field pointer.
 		/// </summary>
-		public object FieldAddress(string AName)	{ return Elrevia.Delphi.TObjectHelper.FieldAddress(this, AName);  }
+		public object FieldAddress(string AName)	{ return Borland.Delphi.TObjectHelper.FieldAddress(this, AName);  }
 
 		/// <summary>
 		///   Dispatch the instance-message to appropriate message-method.
 		/// </summary>
-		public void Dispatch(ref object Message)	{ Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Message);  }
+		public void Dispatch(ref object Message)	{ Borland.Delphi.TObjectHelper.Dispatch(this, ref Message);  }
 
 		static DRAROVEL_ThreadStorage()
 		{
@@ -406,7 +406,7 @@ public static bool ClassNameIs(ThreadStorageFactory Self, string Name)	{ return 
 
 		[System.CLSCompliant(false)]
 		[System.Runtime.InteropServices.ComVisible(false)]
-		public class ThreadStorageFactory : Elrevia.Delphi.ComponentClassType
+		public class ThreadStorageFactory : Borland.Delphi.ComponentClassType
 		{
 			public static ThreadStorageFactory Instance;
 			public ThreadStorageFactory()

@@ -4,9 +4,9 @@ namespace LorlaRel.NDK
 	using System.Runtime.CompilerServices;
 	using System.Runtime.InteropServices;
 	
-	using Elrevia.Delphi;
+	using Borland.Delphi;
 	
-	using Elrevia.Vcl;
+	using Borland.Vcl;
 	
 	using LorlaRel.NDK;
 	/// <summary>
@@ -76,19 +76,19 @@ namespace LorlaRel.NDK
 			// e*sin(lat) and in the e/2 exponents.
 			Eccentricity2 = _eccentricity;
 			
-			sLat	= Elrevia.Delphi.Units.System.Sin(_latitude);
-			cosLat	= Elrevia.Delphi.Units.System.Cos(_latitude);
+			sLat	= Borland.Delphi.Units.System.Sin(_latitude);
+			cosLat	= Borland.Delphi.Units.System.Cos(_latitude);
 			cosLat	*= cosLat;
 			
 			// Radius of the conformal sphere; no semi-major axis factor is applied here.
-			_valR	= Elrevia.Delphi.Units.System.Sqrt(1 - ess2) / (1 - ess2 * sLat * sLat);
+			_valR	= Borland.Delphi.Units.System.Sqrt(1 - ess2) / (1 - ess2 * sLat * sLat);
 
 			// Conformal exponent n = sqrt(1 + e^2 cos^4(lat0) / (1 - e^2)). It is at least 1 and
 			// equals 1 when e = 0.
-			ConformalExponent	= Elrevia.Delphi.Units.System.Sqrt(1 + ess2 * cosLat * cosLat / (1 - ess2));
+			ConformalExponent	= Borland.Delphi.Units.System.Sqrt(1 + ess2 * cosLat * cosLat / (1 - ess2));
 
 			// Conformal latitude of the origin, chi0 = asin(sin(lat0) / n).
-			_valChi	= Elrevia.Vcl.Units.Math.ArcSin(sLat / ConformalExponent);
+			_valChi	= Borland.Vcl.Units.Math.ArcSin(sLat / ConformalExponent);
 
 			// Exponent n*e/2 for the eccentricity factor in the forward conversion.
 			Q_en_ratexp = 0.5 * ConformalExponent * _eccentricity ;
@@ -123,7 +123,7 @@ namespace LorlaRel.NDK
 
 			// Both uses of _lat, in val2 and in the sine, read the ellipsoidal latitude; it is
 			// replaced only when this whole expression has been evaluated.
-			_lat	= 2 * Elrevia.Delphi.Units.System.ArcTan(ConformalConstantK * val3 * EccentricPowerRatio(Eccentricity2 * Elrevia.Delphi.Units.System.Sin(_lat), Q_en_ratexp)) - Math.PI/2;
+			_lat	= 2 * Borland.Delphi.Units.System.ArcTan(ConformalConstantK * val3 * EccentricPowerRatio(Eccentricity2 * Borland.Delphi.Units.System.Sin(_lat), Q_en_ratexp)) - Math.PI/2;
 			// Longitude is stretched by n on the conformal sphere; FromConformalSphere divides it
 			// back.
 			_theLon	= ConformalExponent * _theLon;
@@ -146,8 +146,8 @@ namespace LorlaRel.NDK
 			ComputeConformalConstants(Eccentricity, OriginLatitude, ref Q_phic0, ref Q_r);
 
 			// for ellipsoids , see project and unproject
-			Q_sinc0 = Elrevia.Delphi.Units.System.Sin(Q_phic0);
-			Q_cosc0 = Elrevia.Delphi.Units.System.Cos(Q_phic0);
+			Q_sinc0 = Borland.Delphi.Units.System.Sin(Q_phic0);
+			Q_cosc0 = Borland.Delphi.Units.System.Cos(Q_phic0);
 			// Stored as 2R because both the forward and inverse formulas use the diameter.
 			SphereDiameter	= 2 * Q_r;
 
@@ -206,13 +206,13 @@ namespace LorlaRel.NDK
 			// angles.
 			ToConformalSphere(ref InLongitude, ref InLatitude);
 			
-			sinc	= Elrevia.Delphi.Units.System.Sin(InLatitude);
-			cosc	= Elrevia.Delphi.Units.System.Cos(InLatitude);
-			cosl	= Elrevia.Delphi.Units.System.Cos(InLongitude);
+			sinc	= Borland.Delphi.Units.System.Sin(InLatitude);
+			cosc	= Borland.Delphi.Units.System.Cos(InLatitude);
+			cosl	= Borland.Delphi.Units.System.Cos(InLongitude);
 			// The denominator reaches zero only at the point opposite the origin.
 			k = ScaleAtOrigin * SphereDiameter / (1 + Q_sinc0 * sinc + Q_cosc0 * cosc * cosl);
 
-			ProjectedX	= k * cosc * Elrevia.Delphi.Units.System.Sin(InLongitude);
+			ProjectedX	= k * cosc * Borland.Delphi.Units.System.Sin(InLongitude);
 			ProjectedY	= k * (Q_cosc0 * sinc - Q_sinc0 * cosc * cosl);
 
 			projectPost(ref _coords) ;
@@ -236,7 +236,7 @@ namespace LorlaRel.NDK
 			ProjectedX = ProjectedX / ScaleAtOrigin ;
 			ProjectedY = ProjectedY / ScaleAtOrigin ;
 			
-			rho		= Elrevia.Vcl.Units.Math.Hypot(ProjectedX, ProjectedY);
+			rho		= Borland.Vcl.Units.Math.Hypot(ProjectedX, ProjectedY);
 			
 			// At rho = 0 the point is the origin. This branch avoids dividing by rho and returns
 			// chi0 with zero longitude.
@@ -244,9 +244,9 @@ namespace LorlaRel.NDK
 			{
 				// c is the angular distance from the origin on the conformal sphere.
 				c		= 2 * Math.Atan2(rho, SphereDiameter) ;
-				sinc	= Elrevia.Delphi.Units.System.Sin(c);
-				cosc	= Elrevia.Delphi.Units.System.Cos(c);
-				InLatitude	= Elrevia.Vcl.Units.Math.ArcSin(cosc * Q_sinc0 + ProjectedY * sinc * Q_cosc0 / rho);
+				sinc	= Borland.Delphi.Units.System.Sin(c);
+				cosc	= Borland.Delphi.Units.System.Cos(c);
+				InLatitude	= Borland.Vcl.Units.Math.ArcSin(cosc * Q_sinc0 + ProjectedY * sinc * Q_cosc0 / rho);
 				double f1, f2, f3;
 				f1 = ProjectedX * sinc ;
 				f2 = rho * Q_cosc0 * cosc - ProjectedY * Q_sinc0 * sinc ;
@@ -314,7 +314,7 @@ namespace LorlaRel.NDK
 										// Fixed-point step lat = 2 atan(val * ((1 - e sin lat) /
 										// (1 + e sin lat))^(-e/2)) - pi/2. With e = 0 the first
 										// step returns the input, so it converges at once.
-										ts = 2 * Elrevia.Delphi.Units.System.ArcTan(val*PowerRatio(_ptr.Eccentricity2*Elrevia.Delphi.Units.System.Sin(tmp),-0.5* _ptr.Eccentricity2)) - Math.PI / 2;
+										ts = 2 * Borland.Delphi.Units.System.ArcTan(val*PowerRatio(_ptr.Eccentricity2*Borland.Delphi.Units.System.Sin(tmp),-0.5* _ptr.Eccentricity2)) - Math.PI / 2;
 								
 									// A break leaves i above zero, even on the twentieth pass,
 									// because the decrement comes after the test.

@@ -4,9 +4,9 @@ namespace LorlaRel.NDK
 	using System.Runtime.CompilerServices;
 	using System.Runtime.InteropServices;
 	
-	using Elrevia.Delphi;
+	using Borland.Delphi;
 	
-	using Elrevia.Vcl;
+	using Borland.Vcl;
 	
 	using LorlaRel.NDK;
 	/// <summary>
@@ -54,8 +54,8 @@ namespace LorlaRel.NDK
 			{
 			  Q_mode = MODE_OBLIQUE ;
 			  // Set only in oblique mode; only the oblique branches read them.
-			  Q_sinph0 = Elrevia.Delphi.Units.System.Sin(OriginLatitude);	
-			  Q_cosph0 = Elrevia.Delphi.Units.System.Cos(OriginLatitude);	
+			  Q_sinph0 = Borland.Delphi.Units.System.Sin(OriginLatitude);	
+			  Q_cosph0 = Borland.Delphi.Units.System.Cos(OriginLatitude);	
 			}
 			else
 			  Q_mode = MODE_EQUATOR ;
@@ -111,8 +111,8 @@ namespace LorlaRel.NDK
 			
 			projectPre( _coords );
     
-			cosphi				=  Elrevia.Delphi.Units.System.Cos(InLatitude);
-			coslam				=  Elrevia.Delphi.Units.System.Cos(InLongitude);
+			cosphi				=  Borland.Delphi.Units.System.Cos(InLatitude);
+			coslam				=  Borland.Delphi.Units.System.Cos(InLongitude);
 			
 			switch (Q_mode)
 			{
@@ -126,7 +126,7 @@ namespace LorlaRel.NDK
 				  projectPost( ref _coords );
 				  return;
 				}
-			    ProjectedY = Elrevia.Delphi.Units.System.Sin(InLatitude);
+			    ProjectedY = Borland.Delphi.Units.System.Sin(InLatitude);
      
 				break;
 			  case MODE_NORTH_POLE:
@@ -147,7 +147,7 @@ namespace LorlaRel.NDK
      
 				break;
 			  case MODE_OBLIQUE:
-			    tmp =  Elrevia.Delphi.Units.System.Sin(InLatitude);
+			    tmp =  Borland.Delphi.Units.System.Sin(InLatitude);
 			    // This sum is the cosine of the angular distance from the origin; a negative value
 			    // means the far hemisphere.
 			    if ((Q_sinph0 * tmp + Q_cosph0 * cosphi * coslam) <  -1e-10)
@@ -162,7 +162,7 @@ namespace LorlaRel.NDK
 			}
 			
 			// x has the same form in every mode.
-			ProjectedX = cosphi * Elrevia.Delphi.Units.System.Sin(InLongitude) ;
+			ProjectedX = cosphi * Borland.Delphi.Units.System.Sin(InLongitude) ;
 			projectPost(ref _coords) ;
 		}
 
@@ -182,7 +182,7 @@ namespace LorlaRel.NDK
 			
 			// On the unit sphere the distance from the centre equals the sine of the angular
 			// distance z.
-			rh		= Elrevia.Vcl.Units.Math.Hypot(ProjectedX, ProjectedY);
+			rh		= Borland.Vcl.Units.Math.Hypot(ProjectedX, ProjectedY);
 			sinz	= rh;
 			// Values up to 1 + 1e-10 are taken as lying on the rim and clamped to 1. Anything
 			// larger is outside the disc and gives error 100.
@@ -198,7 +198,7 @@ namespace LorlaRel.NDK
 			}
 
 			// cos z is never negative, so results always lie on the visible hemisphere.
-			cosz	= Elrevia.Delphi.Units.System.Sqrt(1 - sinz * sinz);
+			cosz	= Borland.Delphi.Units.System.Sqrt(1 - sinz * sinz);
 			
 			// The centre maps to the origin; this also avoids dividing by rh below.
 			if (Math.Abs(rh)  <= 1e-10)
@@ -214,10 +214,10 @@ namespace LorlaRel.NDK
 					// Mirrors the sign flip of y made in the forward north-pole case.
 					ProjectedY			= -ProjectedY;
 					// acos(sin z) = pi/2 - z, the latitude measured down from the north pole.
-					InLatitude			= Elrevia.Vcl.Units.Math.ArcCos(sinz);
+					InLatitude			= Borland.Vcl.Units.Math.ArcCos(sinz);
 				  break;
 				case MODE_SOUTH_POLE:
-					InLatitude			= -(Elrevia.Vcl.Units.Math.ArcCos(sinz));
+					InLatitude			= -(Borland.Vcl.Units.Math.ArcCos(sinz));
 				  break;
 				case MODE_OBLIQUE:
 				case MODE_EQUATOR:
@@ -245,7 +245,7 @@ namespace LorlaRel.NDK
 								InLatitude = (Math.PI/2) ;
 					}
 					else 
-							InLatitude			= Elrevia.Vcl.Units.Math.ArcSin(InLatitude);
+							InLatitude			= Borland.Vcl.Units.Math.ArcSin(InLatitude);
 				  break;
 			  }
 

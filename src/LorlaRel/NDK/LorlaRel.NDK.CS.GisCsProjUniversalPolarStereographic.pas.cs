@@ -4,9 +4,9 @@ namespace LorlaRel.NDK
 	using System.Runtime.CompilerServices;
 	using System.Runtime.InteropServices;
 	
-	using Elrevia.Delphi;
+	using Borland.Delphi;
 	
-	using Elrevia.Vcl;
+	using Borland.Vcl;
 	
 	using LorlaRel.NDK;
 	/// <summary>

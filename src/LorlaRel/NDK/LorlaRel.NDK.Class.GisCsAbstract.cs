@@ -13,7 +13,7 @@ namespace LorlaRel.NDK
 	/// Abstract class for all transformation methods.
 	/// </para>
 	/// </summary>
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsBase")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsBase")]
     public abstract class DRAROVEL_CSTransformAbstract : DRAROVEL_CSAbstract
 	{
 

@@ -12,7 +12,7 @@ namespace LorlaRel.NDK
 /// <summary>
 /// Class for internal Coordinate Systems and Transformations management.
 /// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsBase")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsBase")]
 	public class DRAROVEL_CSTransformList  : DRAROVEL_CSAbstractList
 	{
 

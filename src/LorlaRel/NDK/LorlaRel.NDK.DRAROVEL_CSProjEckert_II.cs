@@ -10,7 +10,7 @@ namespace LorlaRel.NDK
 	/// <summary>
 	///   Eckert II projection.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
 	public class DRAROVEL_CSProjEckert_II : DRAROVEL_CSProjAbstract
 	{
 		/*#region EckertIIFactory */
@@ -111,7 +111,7 @@ namespace LorlaRel.NDK
 
 			// This is a temporary term, sqrt(4 - 3·sin|lat|), between 1 and 2: 2 at the equator, 1
 			// at a pole. X must be taken from it before ProjectedY is overwritten.
-			ProjectedY = Elrevia.Delphi.Units.System.Sqrt( 4 - 3 * Elrevia.Delphi.Units.System.Sin( Math.Abs( InLatitude ) ) );
+			ProjectedY = Borland.Delphi.Units.System.Sqrt( 4 - 3 * Borland.Delphi.Units.System.Sin( Math.Abs( InLatitude ) ) );
 			ProjectedX = 0.46065886596178063  * InLongitude * ProjectedY;
 			// Example: lat 0 gives Y = 1.447·(2 - 2) = 0 and X = 0.921·lon. At a pole it gives Y =
 			// 1.447 and X = 0.461·lon.
@@ -157,7 +157,7 @@ namespace LorlaRel.NDK
 				}
 			}
 			else {
-				InLatitude = Elrevia.Vcl.Units.Math.ArcSin( InLatitude );
+				InLatitude = Borland.Vcl.Units.Math.ArcSin( InLatitude );
 			}
 			// Only |ProjectedY| was inverted, so the sign comes back from ProjectedY.
 			if( ProjectedY < 0 ) {

@@ -11,7 +11,7 @@ namespace LorlaRel.NDK
 	/// <summary>
 	///   Eckert III projection.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
 	public class DRAROVEL_CSProjEckert_III : DRAROVEL_CSProjAbstract
 	{
 		/*#region --- Protected / Internal section ---------------------------*/

@@ -10,7 +10,7 @@ namespace LorlaRel.NDK
 	/// <summary>
 	///   Eckert IV projection.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
 	public class DRAROVEL_CSProjEckert_IV : DRAROVEL_CSProjAbstract
 	{
 		/*#region EckertIVFactory */
@@ -106,7 +106,7 @@ namespace LorlaRel.NDK
 
 			// P is the right side of the equation solved below for an auxiliary angle θ. From the
 			// next step on, InLatitude holds θ, not latitude.
-			P = 3.5707963267948966 * Elrevia.Delphi.Units.System.Sin( InLatitude );
+			P = 3.5707963267948966 * Borland.Delphi.Units.System.Sin( InLatitude );
 			c = InLatitude * InLatitude;
 			// This polynomial gives the start value for θ.
 			InLatitude *= 0.895168 + c * (0.0218849 + c * 0.00826809);
@@ -115,8 +115,8 @@ namespace LorlaRel.NDK
 			i = 6;
 			do {
 				i--;
-				c = Elrevia.Delphi.Units.System.Cos( InLatitude );
-				S = Elrevia.Delphi.Units.System.Sin( InLatitude );
+				c = Borland.Delphi.Units.System.Cos( InLatitude );
+				S = Borland.Delphi.Units.System.Sin( InLatitude );
 				// This is a Newton step for θ + sinθ·(cosθ + 2) = P, and the denominator is its
 				// derivative. It tends to 0 near θ = ±1.5708 (c = 0, S = 1), where convergence
 				// slows. A NaN step never passes the test, so the loop then runs until i is 0.
@@ -138,8 +138,8 @@ namespace LorlaRel.NDK
 			else {
 				// Example: lat 0 converges on the first pass with θ = 0, giving X = 0.844·lon and
 				// Y = 0.
-				ProjectedX = 0.4222382003157712   * InLongitude * (1.0 + Elrevia.Delphi.Units.System.Cos( InLatitude ));
-				ProjectedY = 1.3265004281770023   * Elrevia.Delphi.Units.System.Sin( InLatitude );
+				ProjectedX = 0.4222382003157712   * InLongitude * (1.0 + Borland.Delphi.Units.System.Cos( InLatitude ));
+				ProjectedY = 1.3265004281770023   * Borland.Delphi.Units.System.Sin( InLatitude );
 			}
 
 			projectPost( ref _coords );
@@ -157,12 +157,12 @@ namespace LorlaRel.NDK
 
 			// InLatitude holds θ here, and cos θ must be taken before latitude overwrites it.
 			InLatitude = utAasin( ProjectedY / 1.3265004281770023   );
-			double c = Elrevia.Delphi.Units.System.Cos( InLatitude );
+			double c = Borland.Delphi.Units.System.Cos( InLatitude );
 			// For θ within ±1.5708 the divisor 1 + c lies between 1 and 2.
 			InLongitude = ProjectedX / (0.4222382003157712   * (1 + c));
 			// The constant here must match the one used for P in the forward step, or round trips
 			// drift.
-			InLatitude = utAasin( (InLatitude + Elrevia.Delphi.Units.System.Sin( InLatitude ) * (c + 2)) / 3.5707963267948966   );
+			InLatitude = utAasin( (InLatitude + Borland.Delphi.Units.System.Sin( InLatitude ) * (c + 2)) / 3.5707963267948966   );
 
 			unprojectPost( ref _coords );
 	}

@@ -10,7 +10,7 @@ namespace LorlaRel.NDK
 	/// <summary>
 	///   Eckert V projection.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
 	public class DRAROVEL_CSProjEckert_V : DRAROVEL_CSProjAbstract
 	{
 		/*#region EckertVFactory */
@@ -102,7 +102,7 @@ namespace LorlaRel.NDK
 			projectPre( _coords );
 			// The X factor runs from 2 at the equator to 1 at the poles. That gives X = 0.882·lon
 			// at lat 0 and 0.441·lon at |lat| 1.5708.
-			ProjectedX = 0.44101277172455148   * (1 + Elrevia.Delphi.Units.System.Cos( InLatitude )) * InLongitude;
+			ProjectedX = 0.44101277172455148   * (1 + Borland.Delphi.Units.System.Cos( InLatitude )) * InLongitude;
 			// Y is linear in latitude, so the inverse needs no iteration.
 			ProjectedY = 2 * 0.44101277172455148   * InLatitude;
 
@@ -124,7 +124,7 @@ namespace LorlaRel.NDK
 			InLatitude = 1.133754013619113 * ProjectedY;
 			// 2.267508027238226 is 1 / 0.44101277172455148. Latitude is recovered first because
 			// the divisor needs it, and 1 + cos(lat) is at least 1 for |lat| up to 1.5708.
-			InLongitude = 2.267508027238226 * ProjectedX / (1 + Elrevia.Delphi.Units.System.Cos( InLatitude ));
+			InLongitude = 2.267508027238226 * ProjectedX / (1 + Borland.Delphi.Units.System.Cos( InLatitude ));
 
 			unprojectPost( ref _coords );
 	}

@@ -10,7 +10,7 @@ namespace LorlaRel.NDK
 	/// <summary>
 	///   Kavraisky VII projection.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
 	public class DRAROVEL_CSProjKavraisky_VII : DRAROVEL_CSProjEckert_III
 	{
 		/*#region KavraiskyVIIFactory */

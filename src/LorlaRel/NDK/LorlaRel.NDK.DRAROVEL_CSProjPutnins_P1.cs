@@ -12,7 +12,7 @@ namespace LorlaRel.NDK
 	/// <summary>
 	///   Putnins P'1 projection.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
 	public class DRAROVEL_CSProjPutnins_P1 : DRAROVEL_CSProjEckert_III
 	{
 		/*#region PutninsP1Factory */

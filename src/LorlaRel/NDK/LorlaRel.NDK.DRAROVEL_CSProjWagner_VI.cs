@@ -10,7 +10,7 @@ namespace LorlaRel.NDK
 	/// <summary>
 	///   Wagner VI projection.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
 	public class DRAROVEL_CSProjWagner_VI : DRAROVEL_CSProjEckert_III
 	{
 		/*#region WagnerVIFactory */

@@ -7,7 +7,7 @@ namespace LorlaRel.NDK
 	/// <summary>
 	///   Layers for Oracle SDO
 	/// </summary>
-	[global::Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerSqlSdoOci")]
+	[global::Borland.Delphi.TUnitName("LorlaRel.NDK.GisLayerSqlSdoOci")]
 	public class DRAROVEL_LayerSqlSdoOci : LorlaRel.NDK.DRAROVEL_LayerSqlSdoAbstract
 	{
 		internal IntPtr libraryHandle;
@@ -178,7 +178,7 @@ namespace LorlaRel.NDK
 			catch (Exception obj)
 			{
 				object obj2 = (object) obj;
-				global::Elrevia.Delphi.Units.System.ExceptionObject = obj2;
+				global::Borland.Delphi.Units.System.ExceptionObject = obj2;
 				throw new LorlaRel.NDK.EGIS_Exception(LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEREAD,
 					global::Strings.ResourceStrings.ResolveString(565438), 0);
 			}
@@ -205,7 +205,7 @@ namespace LorlaRel.NDK
 			}
 			else
 			{
-				long num = global::Elrevia.Vcl.OleVariantHelper.op_Implicit(
+				long num = global::Borland.Vcl.OleVariantHelper.op_Implicit(
 					this.sqlGetDynasetFieldVal( this.IndexColumn, a ) );
 				result = (int)num;
 			}
@@ -379,72 +379,72 @@ namespace LorlaRel.NDK
 		internal string MapIndexParam( [In] string a )
 		{
 			string result;
-			if (global::Elrevia.Delphi.Units.System.CompareStrings( a,
+			if (global::Borland.Delphi.Units.System.CompareStrings( a,
 				global::Strings.ResourceStrings.ResolveString(565466) ) == 0)
 			{
 				result = global::Strings.ResourceStrings.ResolveString(565486);
 			}
-			else if (global::Elrevia.Delphi.Units.System.CompareStrings( a,
+			else if (global::Borland.Delphi.Units.System.CompareStrings( a,
 				global::Strings.ResourceStrings.ResolveString(565500) ) == 0)
 			{
 				result = global::Strings.ResourceStrings.ResolveString(565514);
 			}
-			else if (global::Elrevia.Delphi.Units.System.CompareStrings( a,
+			else if (global::Borland.Delphi.Units.System.CompareStrings( a,
 				global::Strings.ResourceStrings.ResolveString(565534) ) == 0)
 			{
 				result = global::Strings.ResourceStrings.ResolveString(565540);
 			}
-			else if (global::Elrevia.Delphi.Units.System.CompareStrings( a,
+			else if (global::Borland.Delphi.Units.System.CompareStrings( a,
 				global::Strings.ResourceStrings.ResolveString(565566) ) == 0)
 			{
 				result = global::Strings.ResourceStrings.ResolveString(565574);
 			}
-			else if (global::Elrevia.Delphi.Units.System.CompareStrings( a,
+			else if (global::Borland.Delphi.Units.System.CompareStrings( a,
 				global::Strings.ResourceStrings.ResolveString(565616) ) == 0)
 			{
 				result = global::Strings.ResourceStrings.ResolveString(565628);
 			}
-			else if (global::Elrevia.Delphi.Units.System.CompareStrings( a,
+			else if (global::Borland.Delphi.Units.System.CompareStrings( a,
 				global::Strings.ResourceStrings.ResolveString(565670) ) == 0)
 			{
 				result = global::Strings.ResourceStrings.ResolveString(565684);
 			}
-			else if (global::Elrevia.Delphi.Units.System.CompareStrings( a,
+			else if (global::Borland.Delphi.Units.System.CompareStrings( a,
 				global::Strings.ResourceStrings.ResolveString(565726) ) == 0)
 			{
 				result = global::Strings.ResourceStrings.ResolveString(565742);
 			}
-			else if (global::Elrevia.Delphi.Units.System.CompareStrings( a,
+			else if (global::Borland.Delphi.Units.System.CompareStrings( a,
 				global::Strings.ResourceStrings.ResolveString(565758) ) == 0)
 			{
 				result = global::Strings.ResourceStrings.ResolveString(565778);
 			}
-			else if (global::Elrevia.Delphi.Units.System.CompareStrings( a,
+			else if (global::Borland.Delphi.Units.System.CompareStrings( a,
 				global::Strings.ResourceStrings.ResolveString(565798) ) == 0)
 			{
 				result = global::Strings.ResourceStrings.ResolveString(565816);
 			}
-			else if (global::Elrevia.Delphi.Units.System.CompareStrings( a,
+			else if (global::Borland.Delphi.Units.System.CompareStrings( a,
 				global::Strings.ResourceStrings.ResolveString(565856) ) == 0)
 			{
 				result = global::Strings.ResourceStrings.ResolveString(565868);
 			}
-			else if (global::Elrevia.Delphi.Units.System.CompareStrings( a,
+			else if (global::Borland.Delphi.Units.System.CompareStrings( a,
 				global::Strings.ResourceStrings.ResolveString(565908) ) == 0)
 			{
 				result = global::Strings.ResourceStrings.ResolveString(565922);
 			}
-			else if (global::Elrevia.Delphi.Units.System.CompareStrings( a,
+			else if (global::Borland.Delphi.Units.System.CompareStrings( a,
 				global::Strings.ResourceStrings.ResolveString(565936) ) == 0)
 			{
 				result = global::Strings.ResourceStrings.ResolveString(565946);
 			}
-			else if (global::Elrevia.Delphi.Units.System.CompareStrings( a,
+			else if (global::Borland.Delphi.Units.System.CompareStrings( a,
 				global::Strings.ResourceStrings.ResolveString(565972) ) == 0)
 			{
 				result = global::Strings.ResourceStrings.ResolveString(565978);
 			}
-			else if (global::Elrevia.Delphi.Units.System.CompareStrings( a,
+			else if (global::Borland.Delphi.Units.System.CompareStrings( a,
 				global::Strings.ResourceStrings.ResolveString(566004) ) == 0)
 			{
 				result = global::Strings.ResourceStrings.ResolveString(566026);
@@ -458,11 +458,11 @@ namespace LorlaRel.NDK
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		internal void CreateParam( [In] string a,
-			[In] global::Elrevia.Vcl.TFieldType b )
+			[In] global::Borland.Vcl.TFieldType b )
 		{
 			LorlaRel.NDK.Units.GisLayerSqlSdoOci.SqlCreateParam(
-				this.connectionHandle, global::Elrevia.Delphi.Units.System.BytesToString(
-					global::Elrevia.Delphi.Units.System.StringToBytes( a ) ), b );
+				this.connectionHandle, global::Borland.Delphi.Units.System.BytesToString(
+					global::Borland.Delphi.Units.System.StringToBytes( a ) ), b );
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -556,8 +556,8 @@ namespace LorlaRel.NDK
 		internal void RunRawSql( [In] string a, [In] int b, [In] int c )
 		{
 			LorlaRel.NDK.Units.GisLayerSqlSdoOci.SqlExec(
-				this.connectionHandle, global::Elrevia.Delphi.Units.System.BytesToString(
-									global::Elrevia.Delphi.Units.System.StringToBytes( a ) ), b,
+				this.connectionHandle, global::Borland.Delphi.Units.System.BytesToString(
+									global::Borland.Delphi.Units.System.StringToBytes( a ) ), b,
 				c );
 		}
 
@@ -580,9 +580,9 @@ namespace LorlaRel.NDK
 				catch (Exception obj)
 				{
 					object obj2 = (object) obj;
-					global::Elrevia.Delphi.Units.System.ExceptionObject = obj2;
+					global::Borland.Delphi.Units.System.ExceptionObject = obj2;
 					result = global::Strings.ResourceStrings.ResolveString(566064);
-					global::Elrevia.Delphi.Units.System.ExceptionObject = null;
+					global::Borland.Delphi.Units.System.ExceptionObject = null;
 				}
 			}
 			return result;
@@ -594,19 +594,19 @@ namespace LorlaRel.NDK
 		{
 			int result =
 				LorlaRel.NDK.Units.GisLayerSqlSdoOci.SqlBindField(
-					this.connectionHandle, global::Elrevia.Delphi.Units.System.BytesToString(
-										global::Elrevia.Delphi.Units.System.StringToBytes( _field ) ), _cursor );
+					this.connectionHandle, global::Borland.Delphi.Units.System.BytesToString(
+										global::Borland.Delphi.Units.System.StringToBytes( _field ) ), _cursor );
 			return result;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[return: global::Elrevia.Vcl.Variant]
+		[return: global::Borland.Vcl.Variant]
 		protected internal override object getBindedFieldInternal(
 			[In] object _shape, [In] int _field,
 			[In] int _cursor )
 		{
 			LorlaRel.NDK.DRAROVEL_Shape drarovel_Shape = _shape as LorlaRel.NDK.DRAROVEL_Shape;
-			object obj = global::Elrevia.Vcl.Units.Variants.Unassigned();
+			object obj = global::Borland.Vcl.Units.Variants.Unassigned();
 			object value = default(object);
 			if (drarovel_Shape != null)
 			{
@@ -650,8 +650,8 @@ namespace LorlaRel.NDK
 		{
 			bool result =
 				LorlaRel.NDK.Units.GisLayerSqlSdoOci.MacroGetSdoGeometry(
-					this.connectionHandle, global::Elrevia.Delphi.Units.System.BytesToString(
-										global::Elrevia.Delphi.Units.System.StringToBytes(
+					this.connectionHandle, global::Borland.Delphi.Units.System.BytesToString(
+										global::Borland.Delphi.Units.System.StringToBytes(
 											this.GeometryColumn ) ),
 					global::Strings.ResourceStrings.ResolveString(566076),
 					global::Strings.ResourceStrings.ResolveString(566098),
@@ -665,7 +665,7 @@ namespace LorlaRel.NDK
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal override void macroGetSDOGeomMetadata()
 		{
-			if (global::Elrevia.Delphi.Units.System.CompareStrings( this.GeometryColumn, "" ) == 0)
+			if (global::Borland.Delphi.Units.System.CompareStrings( this.GeometryColumn, "" ) == 0)
 			{
 				FindGeometryColumn( this );
 			}
@@ -676,7 +676,7 @@ namespace LorlaRel.NDK
 			array[1] = this.GeometryColumn;
 			array[2] = this.FOwner;
 			drarovel_LayerSqlSdoOci.TryExecuteSql(
-				global::Elrevia.Vcl.Units.SysUtils.Format( text, array ), 0 );
+				global::Borland.Vcl.Units.SysUtils.Format( text, array ), 0 );
 			if (!this.sqlDynasetEof( 0, 0 ))
 			{
 				ReadGeomMetadata( this );
@@ -725,19 +725,19 @@ namespace LorlaRel.NDK
 				object[] array = new object[1];
 				array[0] = num;
 				drarovel_LayerSqlSdoOci.TryExecuteSql(
-					global::Elrevia.Vcl.Units.SysUtils.Format( text, array ), 0 );
+					global::Borland.Vcl.Units.SysUtils.Format( text, array ), 0 );
 				object obj =
 					this.sqlGetDynasetFieldVal( global::Strings.ResourceStrings.ResolveString(566604), 0 );
-				if (!global::Elrevia.Vcl.Units.Variants.VarIsNull( obj ) && !global::Elrevia.Vcl.Units.Variants.VarIsEmpty( obj ))
+				if (!global::Borland.Vcl.Units.Variants.VarIsNull( obj ) && !global::Borland.Vcl.Units.Variants.VarIsEmpty( obj ))
 				{
-					this.SetCSByWKT( global::Elrevia.Vcl.VariantHelper.op_Implicit( obj ) );
+					this.SetCSByWKT( global::Borland.Vcl.VariantHelper.op_Implicit( obj ) );
 				}
 			}
 			catch (Exception obj2)
 			{
 				object obj3 = (object) obj2;
-				global::Elrevia.Delphi.Units.System.ExceptionObject = obj3;
-				global::Elrevia.Delphi.Units.System.ExceptionObject = null;
+				global::Borland.Delphi.Units.System.ExceptionObject = obj3;
+				global::Borland.Delphi.Units.System.ExceptionObject = null;
 			}
 			return num;
 		}
@@ -762,11 +762,11 @@ namespace LorlaRel.NDK
 				object[] array = new object[1];
 				array[0] = this.TableName;
 				drarovel_LayerSqlSdoOci.TryExecuteSql(
-					global::Elrevia.Vcl.Units.SysUtils.Format( text2, array ), 0 );
+					global::Borland.Vcl.Units.SysUtils.Format( text2, array ), 0 );
 				if (!this.sqlDynasetEof( 0, 0 ))
 				{
 					text =
-						global::Elrevia.Vcl.OleVariantHelper.op_Implicit(
+						global::Borland.Vcl.OleVariantHelper.op_Implicit(
 							this.sqlGetDynasetFieldVal(
 								global::Strings.ResourceStrings.ResolveString(566738), 0 ) );
 				}
@@ -774,8 +774,8 @@ namespace LorlaRel.NDK
 			catch (Exception obj)
 			{
 				object obj2 = (object) obj;
-				global::Elrevia.Delphi.Units.System.ExceptionObject = obj2;
-				global::Elrevia.Delphi.Units.System.ExceptionObject = null;
+				global::Borland.Delphi.Units.System.ExceptionObject = obj2;
+				global::Borland.Delphi.Units.System.ExceptionObject = null;
 			}
 			return text;
 		}
@@ -792,7 +792,7 @@ namespace LorlaRel.NDK
 				array[0] = global::Strings.ResourceStrings.ResolveString(566828);
 				array[1] = this.TableName;
 				drarovel_LayerSqlSdoOci.TryExecuteSql(
-					global::Elrevia.Vcl.Units.SysUtils.Format( text, array ), 0 );
+					global::Borland.Vcl.Units.SysUtils.Format( text, array ), 0 );
 			}
 			else
 			{
@@ -802,28 +802,28 @@ namespace LorlaRel.NDK
 				array[0] = this.IndexColumn;
 				array[1] = this.TableName;
 				drarovel_LayerSqlSdoOci2.TryExecuteSql(
-					global::Elrevia.Vcl.Units.SysUtils.Format( text, array ), 0 );
+					global::Borland.Vcl.Units.SysUtils.Format( text, array ), 0 );
 			}
 			try
 			{
 				object obj =
 					this.sqlGetDynasetFieldVal(
 							global::Strings.ResourceStrings.ResolveString(566908), 0 );
-				if (global::Elrevia.Vcl.Units.Variants.VarIsNull( obj ))
+				if (global::Borland.Vcl.Units.Variants.VarIsNull( obj ))
 				{
 					result = 0;
 				}
 				else
 				{
-					result = global::Elrevia.Vcl.VariantHelper.op_Implicit( obj );
+					result = global::Borland.Vcl.VariantHelper.op_Implicit( obj );
 				}
 			}
 			catch (Exception obj2)
 			{
 				object obj3 = (object) obj2;
-				global::Elrevia.Delphi.Units.System.ExceptionObject = obj3;
+				global::Borland.Delphi.Units.System.ExceptionObject = obj3;
 				result = 0;
-				global::Elrevia.Delphi.Units.System.ExceptionObject = null;
+				global::Borland.Delphi.Units.System.ExceptionObject = null;
 			}
 			finally
 			{
@@ -841,14 +841,14 @@ namespace LorlaRel.NDK
 		{
 			string text = default(string);
 			int attrbyte = default(int);
-			if (global::Elrevia.Delphi.Units.System.CompareStrings( this.ViewFeatures, "" ) == 0)
+			if (global::Borland.Delphi.Units.System.CompareStrings( this.ViewFeatures, "" ) == 0)
 			{
 				LorlaRel.NDK.DRAROVEL_LayerSqlSdoOci drarovel_LayerSqlSdoOci = this;
 				string text2 = global::Strings.ResourceStrings.ResolveString(566926);
 				object[] array = new object[1];
 				array[0] = this.TableName;
 				drarovel_LayerSqlSdoOci.TryExecuteSql(
-					global::Elrevia.Vcl.Units.SysUtils.Format( text2, array ), 0 );
+					global::Borland.Vcl.Units.SysUtils.Format( text2, array ), 0 );
 			}
 			else
 			{
@@ -860,7 +860,7 @@ namespace LorlaRel.NDK
 				array[2] = this.IndexColumn;
 				array[3] = this.IndexColumn;
 				drarovel_LayerSqlSdoOci2.TryExecuteSql(
-					global::Elrevia.Vcl.Units.SysUtils.Format( text2, array ), 0 );
+					global::Borland.Vcl.Units.SysUtils.Format( text2, array ), 0 );
 			}
 			int tables =
 				LorlaRel.NDK.Units.GisLayerSqlSdoOci.SqlGetFieldList(
@@ -875,9 +875,9 @@ namespace LorlaRel.NDK
 				{
 					LorlaRel.NDK.Units.GisLayerSqlSdoOci.SqlGetFieldName(
 						this.connectionHandle, num3, ref text, 0 );
-					if (global::Elrevia.Delphi.Units.System.Pos( this.GeometryColumn + global::Strings.ResourceStrings.ResolveString(567114), text ) <=
-						0 && global::Elrevia.Vcl.Units.SysUtils.CompareText( text, global::Strings.ResourceStrings.ResolveString(567120) ) != 0 &&
-						global::Elrevia.Vcl.Units.SysUtils.CompareText( text, global::Strings.ResourceStrings.ResolveString(567130) ) != 0)
+					if (global::Borland.Delphi.Units.System.Pos( this.GeometryColumn + global::Strings.ResourceStrings.ResolveString(567114), text ) <=
+						0 && global::Borland.Vcl.Units.SysUtils.CompareText( text, global::Strings.ResourceStrings.ResolveString(567120) ) != 0 &&
+						global::Borland.Vcl.Units.SysUtils.CompareText( text, global::Strings.ResourceStrings.ResolveString(567130) ) != 0)
 					{
 						switch (LorlaRel.NDK.Units.GisLayerSqlSdoOci.SqlGetFieldType(
 							this.connectionHandle, num3, ref attrbyte, 0 ))
@@ -980,8 +980,8 @@ namespace LorlaRel.NDK
 					catch (Exception obj)
 					{
 						object obj2 = (object) obj;
-						global::Elrevia.Delphi.Units.System.ExceptionObject = obj2;
-						global::Elrevia.Delphi.Units.System.ExceptionObject = null;
+						global::Borland.Delphi.Units.System.ExceptionObject = obj2;
+						global::Borland.Delphi.Units.System.ExceptionObject = null;
 					}
 				}
 				finally
@@ -1018,7 +1018,7 @@ namespace LorlaRel.NDK
 			array[2] = this.Dimension;
 			array[3] = this.GetSridText();
 			array[4] = bounds;
-			string sql = global::Elrevia.Vcl.Units.SysUtils.Format( text, array );
+			string sql = global::Borland.Vcl.Units.SysUtils.Format( text, array );
 			bool result = false;
 			try
 			{
@@ -1029,8 +1029,8 @@ namespace LorlaRel.NDK
 			catch (Exception obj)
 			{
 				object obj2 = (object) obj;
-				global::Elrevia.Delphi.Units.System.ExceptionObject = obj2;
-				global::Elrevia.Delphi.Units.System.ExceptionObject = null;
+				global::Borland.Delphi.Units.System.ExceptionObject = obj2;
+				global::Borland.Delphi.Units.System.ExceptionObject = null;
 			}
 			return result;
 		}
@@ -1047,7 +1047,7 @@ namespace LorlaRel.NDK
 				array[1] = this.TableName;
 				array[2] = this.GeometryColumn;
 				drarovel_LayerSqlSdoOci.RunRawSql(
-					global::Elrevia.Vcl.Units.SysUtils.Format( format, array ), 0, 0 );
+					global::Borland.Vcl.Units.SysUtils.Format( format, array ), 0, 0 );
 			}
 			else
 			{
@@ -1059,14 +1059,14 @@ namespace LorlaRel.NDK
 					object[] array = new object[1];
 					array[0] = this.TableName;
 					drarovel_LayerSqlSdoOci2.RunRawSql(
-						global::Elrevia.Vcl.Units.SysUtils.Format( text, array ), 0, 0 );
+						global::Borland.Vcl.Units.SysUtils.Format( text, array ), 0, 0 );
 				}
 				catch (Exception obj)
 				{
 					object obj2 = (object) obj;
-					global::Elrevia.Delphi.Units.System.ExceptionObject = obj2;
+					global::Borland.Delphi.Units.System.ExceptionObject = obj2;
 					this.macroCreateSpatialIndex( true );
-					global::Elrevia.Delphi.Units.System.ExceptionObject = null;
+					global::Borland.Delphi.Units.System.ExceptionObject = null;
 				}
 			}
 		}
@@ -1078,7 +1078,7 @@ namespace LorlaRel.NDK
 			LorlaRel.NDK.Units.GisLayerSqlSdoOci.GetLastErrorMessage(
 				this.connectionHandle, ref text );
 			string result =
-				global::Elrevia.Vcl.Units.SysUtils.Trim( text );
+				global::Borland.Vcl.Units.SysUtils.Trim( text );
 			return result;
 		}
 
@@ -1086,9 +1086,9 @@ namespace LorlaRel.NDK
 		protected internal override bool isEmptyIndexColumn()
 		{
 			int num;
-			if (global::Elrevia.Delphi.Units.System.CompareStrings( this.IndexColumn, "" ) != 0 &&
-				global::Elrevia.Vcl.Units.SysUtils.CompareText( this.IndexColumn, global::Strings.ResourceStrings.ResolveString( 567728 ) ) != 0 &&
-				global::Elrevia.Vcl.Units.SysUtils.CompareText( this.IndexColumn, global::Strings.ResourceStrings.ResolveString( 567738 ) ) != 0 &&
+			if (global::Borland.Delphi.Units.System.CompareStrings( this.IndexColumn, "" ) != 0 &&
+				global::Borland.Vcl.Units.SysUtils.CompareText( this.IndexColumn, global::Strings.ResourceStrings.ResolveString( 567728 ) ) != 0 &&
+				global::Borland.Vcl.Units.SysUtils.CompareText( this.IndexColumn, global::Strings.ResourceStrings.ResolveString( 567738 ) ) != 0 &&
 				!this.IsReadOnly)
 			{
 				num = 0;
@@ -1108,13 +1108,13 @@ namespace LorlaRel.NDK
 			{
 				if (!this.LoadOciLibrary())
 				{
-					global::Elrevia.Vcl.Units.SysUtils.Abort();
+					global::Borland.Vcl.Units.SysUtils.Abort();
 				}
 			}
 			catch (Exception obj)
 			{
 				object obj2 = (object) obj;
-				global::Elrevia.Delphi.Units.System.ExceptionObject = obj2;
+				global::Borland.Delphi.Units.System.ExceptionObject = obj2;
 				throw new LorlaRel.NDK.EGIS_Exception(
 					LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEREAD,
 					global::Strings.ResourceStrings.ResolveString( 567754 ), 0 );
@@ -1128,7 +1128,7 @@ namespace LorlaRel.NDK
 			try
 			{
 				this.connectionHandle = LorlaRel.NDK.Units.GisLayerSqlSdoOci.InitializeLibrary(
-					global::Elrevia.Delphi.Units.System.BytesToString( global::Elrevia.Delphi.Units.System.StringToBytes(
+					global::Borland.Delphi.Units.System.BytesToString( global::Borland.Delphi.Units.System.StringToBytes(
 														   LorlaRel.NDK.Units.GisDefs.GisKeyList()
 																	 .Get(
 																		 global::Strings.ResourceStrings.ResolveString( 567810 ),
@@ -1136,7 +1136,7 @@ namespace LorlaRel.NDK
 			}
 			catch (Exception obj)
 			{
-				global::Elrevia.Delphi.Units.System.ExceptionObject = obj;
+				global::Borland.Delphi.Units.System.ExceptionObject = obj;
 				Exception ex = obj;
 				throw new LorlaRel.NDK.EGIS_Exception(
 					LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_LAYERSQLERROR,
@@ -1145,14 +1145,14 @@ namespace LorlaRel.NDK
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[return: global::Elrevia.Vcl.OleVariant]
+		[return: global::Borland.Vcl.OleVariant]
 		protected internal override object sqlGetDynasetFieldVal(
 			[In] string _name, [In] int _cursor )
 		{
 			object obj = default(object);
 			LorlaRel.NDK.Units.GisLayerSqlSdoOci.SqlGetDynasetFieldValue(
-				this.connectionHandle, global::Elrevia.Delphi.Units.System.BytesToString(
-									global::Elrevia.Delphi.Units.System.StringToBytes( _name ) ), ref obj,
+				this.connectionHandle, global::Borland.Delphi.Units.System.BytesToString(
+									global::Borland.Delphi.Units.System.StringToBytes( _name ) ), ref obj,
 				_cursor );
 			return obj;
 		}
@@ -1160,9 +1160,9 @@ namespace LorlaRel.NDK
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal override void sqlDisconnect( [In] string _connectStr ) =>
 			LorlaRel.NDK.Units.GisLayerSqlSdoOci.SqlDisconnect(
-				this.connectionHandle, global::Elrevia.Delphi.Units.System.BytesToString(
-									global::Elrevia.Delphi.Units.System.StringToBytes( _connectStr ) ),
-				global::Elrevia.Delphi.Units.System.BytesToString( global::Elrevia.Delphi.Units.System.StringToBytes(
+				this.connectionHandle, global::Borland.Delphi.Units.System.BytesToString(
+									global::Borland.Delphi.Units.System.StringToBytes( _connectStr ) ),
+				global::Borland.Delphi.Units.System.BytesToString( global::Borland.Delphi.Units.System.StringToBytes(
 													   this.SchemaName)));
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -1170,9 +1170,9 @@ namespace LorlaRel.NDK
 		{
 			bool result =
 				LorlaRel.NDK.Units.GisLayerSqlSdoOci.SqlConnect(
-					this.connectionHandle, global::Elrevia.Delphi.Units.System.BytesToString(
-										global::Elrevia.Delphi.Units.System.StringToBytes( _connectStr ) ),
-					global::Elrevia.Delphi.Units.System.BytesToString( global::Elrevia.Delphi.Units.System.StringToBytes(
+					this.connectionHandle, global::Borland.Delphi.Units.System.BytesToString(
+										global::Borland.Delphi.Units.System.StringToBytes( _connectStr ) ),
+					global::Borland.Delphi.Units.System.BytesToString( global::Borland.Delphi.Units.System.StringToBytes(
 														   this.SchemaName)))==1;
 			return result;
 		}
@@ -1211,7 +1211,7 @@ namespace LorlaRel.NDK
 				LorlaRel.NDK.Units.GisDefs.TestSQLTokens(
 					text, global::Strings.ResourceStrings.ResolveString(567850));
 			string text2 = this.MapIndexParam( _de9i );
-			if (context.Shape != null && global::Elrevia.Delphi.Units.System.CompareStrings(
+			if (context.Shape != null && global::Borland.Delphi.Units.System.CompareStrings(
 				text2, "" ) != 0 && this.IsSpatialIndex)
 			{
 				string text3 = global::Strings.ResourceStrings.ResolveString(567940);
@@ -1223,8 +1223,8 @@ namespace LorlaRel.NDK
 				array[4] = BuildElemInfoClause( ref context );
 				array[5] = BuildOrdinatesClause( ref context );
 				array[6] = text2;
-				sql = global::Elrevia.Vcl.Units.SysUtils.Format( text3, array );
-				if (global::Elrevia.Delphi.Units.System.CompareStrings( _query, "" ) == 0)
+				sql = global::Borland.Vcl.Units.SysUtils.Format( text3, array );
+				if (global::Borland.Delphi.Units.System.CompareStrings( _query, "" ) == 0)
 				{
 					text = sql;
 				}
@@ -1237,17 +1237,17 @@ namespace LorlaRel.NDK
 			if (LorlaRel.NDK.Units.GisDefs.GisIsWholeWorld( _rawExtent ) ||
 				!this.IsSpatialIndex)
 			{
-				if (global::Elrevia.Delphi.Units.System.CompareStrings( text, "" ) == 0 ||
+				if (global::Borland.Delphi.Units.System.CompareStrings( text, "" ) == 0 ||
 					this.cursorSql[_cursor].isForced)
 				{
-					if (global::Elrevia.Delphi.Units.System.CompareStrings( this.ViewFeatures, "" ) == 0)
+					if (global::Borland.Delphi.Units.System.CompareStrings( this.ViewFeatures, "" ) == 0)
 					{
 						string sql2 =
 							global::Strings.ResourceStrings.ResolveString(568136);
 						object[] array2 = new object[1];
 						array2[0] = this.TableName;
 						sql =
-							global::Elrevia.Vcl.Units.SysUtils.Format( sql2, array2 );
+							global::Borland.Vcl.Units.SysUtils.Format( sql2, array2 );
 					}
 					else
 					{
@@ -1259,7 +1259,7 @@ namespace LorlaRel.NDK
 						array3[2] = this.IndexColumn;
 						array3[3] = this.IndexColumn;
 						sql =
-							global::Elrevia.Vcl.Units.SysUtils.Format( sql3, array3 );
+							global::Borland.Vcl.Units.SysUtils.Format( sql3, array3 );
 					}
 				}
 				else if (this.isEmptyIndexColumn())
@@ -1269,16 +1269,16 @@ namespace LorlaRel.NDK
 					object[] array4 = new object[2];
 					array4[0] = this.TableName;
 					array4[1] = text;
-					sql = global::Elrevia.Vcl.Units.SysUtils.Format( sql4, array4 );
+					sql = global::Borland.Vcl.Units.SysUtils.Format( sql4, array4 );
 				}
-				else if (global::Elrevia.Delphi.Units.System.CompareStrings( this.ViewFeatures, "" ) == 0)
+				else if (global::Borland.Delphi.Units.System.CompareStrings( this.ViewFeatures, "" ) == 0)
 				{
 					string sql5 =
 						global::Strings.ResourceStrings.ResolveString(568452);
 					object[] array5 = new object[2];
 					array5[0] = this.TableName;
 					array5[1] = text;
-					sql = global::Elrevia.Vcl.Units.SysUtils.Format( sql5, array5 );
+					sql = global::Borland.Vcl.Units.SysUtils.Format( sql5, array5 );
 				}
 				else
 				{
@@ -1290,7 +1290,7 @@ namespace LorlaRel.NDK
 					array6[2] = text;
 					array6[3] = this.IndexColumn;
 					array6[4] = this.IndexColumn;
-					sql = global::Elrevia.Vcl.Units.SysUtils.Format( sql6, array6 );
+					sql = global::Borland.Vcl.Units.SysUtils.Format( sql6, array6 );
 				}
 			}
 			else
@@ -1299,10 +1299,10 @@ namespace LorlaRel.NDK
 					LorlaRel.NDK.Units.GisDefs.GisCommonExtent(
 						_scope, LorlaRel.NDK.Units.GisDefs.GisExtent(
 							-1E+37, -1E+37, 1E+37, 1E+37 ) );
-				if (global::Elrevia.Delphi.Units.System.CompareStrings( text, "" ) == 0 ||
+				if (global::Borland.Delphi.Units.System.CompareStrings( text, "" ) == 0 ||
 					this.cursorSql[_cursor].isForced )
 				{
-					if (global::Elrevia.Delphi.Units.System.CompareStrings( this.ViewFeatures, "" ) == 0)
+					if (global::Borland.Delphi.Units.System.CompareStrings( this.ViewFeatures, "" ) == 0)
 					{
 						string sql7 =
 							global::Strings.ResourceStrings.ResolveString(568674);
@@ -1315,7 +1315,7 @@ namespace LorlaRel.NDK
 							BuildExtentClause(
 								ref context, this,
 								context.Extent );
-						sql = global::Elrevia.Vcl.Units.SysUtils.Format( sql7, array7 );
+						sql = global::Borland.Vcl.Units.SysUtils.Format( sql7, array7 );
 					}
 					else
 					{
@@ -1333,7 +1333,7 @@ namespace LorlaRel.NDK
 								context.Extent );
 						array8[6] = this.IndexColumn;
 						array8[7] = this.IndexColumn;
-						sql = global::Elrevia.Vcl.Units.SysUtils.Format( sql8, array8 );
+						sql = global::Borland.Vcl.Units.SysUtils.Format( sql8, array8 );
 					}
 				}
 				else if (this.isEmptyIndexColumn())
@@ -1350,9 +1350,9 @@ namespace LorlaRel.NDK
 							ref context, this,
 							context.Extent );
 					array9[5] = text;
-					sql = global::Elrevia.Vcl.Units.SysUtils.Format( sql9, array9 );
+					sql = global::Borland.Vcl.Units.SysUtils.Format( sql9, array9 );
 				}
-				else if (global::Elrevia.Delphi.Units.System.CompareStrings( this.ViewFeatures, "" ) == 0)
+				else if (global::Borland.Delphi.Units.System.CompareStrings( this.ViewFeatures, "" ) == 0)
 				{
 					string sql10 =
 						global::Strings.ResourceStrings.ResolveString(569894);
@@ -1366,7 +1366,7 @@ namespace LorlaRel.NDK
 						BuildExtentClause(
 							ref context, this,
 							context.Extent );
-					sql = global::Elrevia.Vcl.Units.SysUtils.Format( sql10, array10 );
+					sql = global::Borland.Vcl.Units.SysUtils.Format( sql10, array10 );
 				}
 				else
 				{
@@ -1385,7 +1385,7 @@ namespace LorlaRel.NDK
 							context.Extent );
 					array11[7] = this.IndexColumn;
 					array11[8] = this.IndexColumn;
-					sql = global::Elrevia.Vcl.Units.SysUtils.Format( sql11, array11 );
+					sql = global::Borland.Vcl.Units.SysUtils.Format( sql11, array11 );
 				}
 			}
 			if (this.cursorSql[_cursor].isLocating ||
@@ -1410,7 +1410,7 @@ namespace LorlaRel.NDK
 			array[0] = this.TableName;
 			array[1] = this.GeometryColumn;
 			drarovel_LayerSqlSdoOci.RunRawSql(
-				global::Elrevia.Vcl.Units.SysUtils.Format( text, array ), 1, 0 );
+				global::Borland.Vcl.Units.SysUtils.Format( text, array ), 1, 0 );
 			if (!this.sqlDynasetEof( 0, 1 ))
 			{
 				LorlaRel.NDK.DRAROVEL_LayerSqlSdoOci drarovel_LayerSqlSdoOci2 = this;
@@ -1432,7 +1432,7 @@ namespace LorlaRel.NDK
 				array2[7] = this.TableName;
 				array2[8] = this.GeometryColumn;
 				drarovel_LayerSqlSdoOci2.RunRawSql(
-					global::Elrevia.Vcl.Units.SysUtils.Format( text, array2 ), 1, 0 );
+					global::Borland.Vcl.Units.SysUtils.Format( text, array2 ), 1, 0 );
 			}
 			else
 			{
@@ -1455,15 +1455,15 @@ namespace LorlaRel.NDK
 					LorlaRel.NDK.Units.GisDefs.DotFloatToStr( 0.005 );
 				array3[8] = this.GetSridText();
 				drarovel_LayerSqlSdoOci3.RunRawSql(
-					global::Elrevia.Vcl.Units.SysUtils.Format( text, array3 ), 1, 0 );
+					global::Borland.Vcl.Units.SysUtils.Format( text, array3 ), 1, 0 );
 			}
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal override void sqlPrepare( [In] string _sql ) =>
 			LorlaRel.NDK.Units.GisLayerSqlSdoOci.SqlPrepare(
-				this.connectionHandle, global::Elrevia.Delphi.Units.System.BytesToString(
-									global::Elrevia.Delphi.Units.System.StringToBytes( _sql ) ) );
+				this.connectionHandle, global::Borland.Delphi.Units.System.BytesToString(
+									global::Borland.Delphi.Units.System.StringToBytes( _sql ) ) );
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal override string macroBuildTable(
@@ -1478,7 +1478,7 @@ namespace LorlaRel.NDK
 				this.IndexColumn = global::Strings.ResourceStrings.ResolveString(571822);
 				this[global::Strings.ResourceStrings.ResolveString(571832)] = this.IndexColumn;
 			}
-			if (global::Elrevia.Delphi.Units.System.CompareStrings( this.GeometryColumn, "" ) == 0)
+			if (global::Borland.Delphi.Units.System.CompareStrings( this.GeometryColumn, "" ) == 0)
 			{
 				this.GeometryColumn = global::Strings.ResourceStrings.ResolveString(571858);
 				this[global::Strings.ResourceStrings.ResolveString(571878)] =
@@ -1496,7 +1496,7 @@ namespace LorlaRel.NDK
 				{
 					DRAROVEL_FieldInfo drarovel_FieldInfo = _layer.FieldInfo( num3 );
 					string text = drarovel_FieldInfo.ExportName;
-					if (global::Elrevia.Vcl.Units.SysUtils.CompareText( text, this.IndexColumn ) == 0)
+					if (global::Borland.Vcl.Units.SysUtils.CompareText( text, this.IndexColumn ) == 0)
 					{
 						parts.PostalCode = "";
 					}
@@ -1504,14 +1504,14 @@ namespace LorlaRel.NDK
 				}
 				while (num3 != num2 );
 			}
-			if (global::Elrevia.Delphi.Units.System.CompareStrings( parts.PostalCode, "" ) != 0 )
+			if (global::Borland.Delphi.Units.System.CompareStrings( parts.PostalCode, "" ) != 0 )
 			{
 				this.CreateParam( this.IndexColumn,
-					global::Elrevia.Vcl.TFieldType.ftInteger );
+					global::Borland.Vcl.TFieldType.ftInteger );
 				AppendColumnName( ref parts, this.IndexColumn );
 				AppendValueParam( ref parts, this.IndexColumn );
 			}
-			if (global::Elrevia.Delphi.Units.System.CompareStrings( this.ViewFeatures, "" ) == 0)
+			if (global::Borland.Delphi.Units.System.CompareStrings( this.ViewFeatures, "" ) == 0)
 			{
 				int num4 = 0;
 				int num5 = _layer.Fields.Count - 1;
@@ -1545,21 +1545,21 @@ namespace LorlaRel.NDK
 										global::Strings.ResourceStrings.ResolveString(571926 ),
 										drarovel_FieldInfo2.NewWidth, false );
 									this.CreateParam( text2,
-										global::Elrevia.Vcl.TFieldType.ftString );
+										global::Borland.Vcl.TFieldType.ftString );
 									break;
 								case LorlaRel.NDK.DRAROVEL_FieldType.gisFieldTypeDate:
 									AppendColumnDefinition( ref parts, text2,
 										global::Strings.ResourceStrings.ResolveString(571946),
 										-1, false );
 									this.CreateParam( text2,
-										global::Elrevia.Vcl.TFieldType.ftDate );
+										global::Borland.Vcl.TFieldType.ftDate );
 									break;
 								case LorlaRel.NDK.DRAROVEL_FieldType.gisFieldTypeBoolean:
 									AppendColumnDefinition( ref parts, text2,
 										global::Strings.ResourceStrings.ResolveString(571958),
 										1, false );
 									this.CreateParam( text2,
-										global::Elrevia.Vcl.TFieldType.ftBoolean );
+										global::Borland.Vcl.TFieldType.ftBoolean );
 									break;
 								case LorlaRel.NDK.DRAROVEL_FieldType.gisFieldTypeNumber:
 									if (drarovel_FieldInfo2.NewDecimal == 0)
@@ -1568,7 +1568,7 @@ namespace LorlaRel.NDK
 											global::Strings.ResourceStrings.ResolveString(571978),
 											drarovel_FieldInfo2.NewWidth, false );
 										this.CreateParam( text2,
-											global::Elrevia.Vcl.TFieldType.ftInteger );
+											global::Borland.Vcl.TFieldType.ftInteger );
 									}
 									else
 									{
@@ -1576,7 +1576,7 @@ namespace LorlaRel.NDK
 											global::Strings.ResourceStrings.ResolveString(571994),
 											-1, false );
 										this.CreateParam( text2,
-											global::Elrevia.Vcl.TFieldType.ftFloat );
+											global::Borland.Vcl.TFieldType.ftFloat );
 									}
 									break;
 								case LorlaRel.NDK.DRAROVEL_FieldType.gisFieldTypeFloat:
@@ -1584,33 +1584,33 @@ namespace LorlaRel.NDK
 										global::Strings.ResourceStrings.ResolveString(572008),
 										-1, false );
 									this.CreateParam( text2,
-										global::Elrevia.Vcl.TFieldType.ftFloat );
+										global::Borland.Vcl.TFieldType.ftFloat );
 									break;
 								default:
 									throw new LorlaRel.NDK.EGIS_Exception(
 										LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_WRONGFIELD, "", 0 );
 								}
-								global::Elrevia.Delphi.Units.System.ExceptionObject = null;
+								global::Borland.Delphi.Units.System.ExceptionObject = null;
 								break;
 							}
 							catch (Exception obj)
 							{
 								object obj2 = (object) obj;
-								global::Elrevia.Delphi.Units.System.ExceptionObject = obj2;
+								global::Borland.Delphi.Units.System.ExceptionObject = obj2;
 								string format =
 									global::Strings.ResourceStrings.ResolveString(572022);
 								object[] array = new object[2];
 								array[0] =
-									global::Elrevia.Delphi.Units.System.CopyStringPart( text2, 1,
+									global::Borland.Delphi.Units.System.CopyStringPart( text2, 1,
 										num9 - 2 );
 								array[1] = num10;
 								text2 =
-									global::Elrevia.Vcl.Units.SysUtils.Format( format, array );
+									global::Borland.Vcl.Units.SysUtils.Format( format, array );
 								if (num10 == 255)
 								{
 									throw;
 								}
-								global::Elrevia.Delphi.Units.System.ExceptionObject = null;
+								global::Borland.Delphi.Units.System.ExceptionObject = null;
 							}
 							num10++;
 						}
@@ -1635,22 +1635,22 @@ namespace LorlaRel.NDK
 			string text3 = parts.Street;
 			int num11 = 1;
 			string text4 = parts.Street;
-			parts.Street = global::Elrevia.Delphi.Units.System.CopyStringPart( text3, num11,
+			parts.Street = global::Borland.Delphi.Units.System.CopyStringPart( text3, num11,
 				(text4?.Length ?? 0) - 1 );
 			string text5 = parts.Region;
 			int num12 = 1;
 			string text6 = parts.Region;
-			parts.Region = global::Elrevia.Delphi.Units.System.CopyStringPart( text5, num12,
+			parts.Region = global::Borland.Delphi.Units.System.CopyStringPart( text5, num12,
 				(text6?.Length ?? 0) - 1 );
 			string text7 = parts.PostalCode;
 			int num13 = 1;
 			string text8 = parts.PostalCode;
-			parts.PostalCode = global::Elrevia.Delphi.Units.System.CopyStringPart( text7, num13,
+			parts.PostalCode = global::Borland.Delphi.Units.System.CopyStringPart( text7, num13,
 				(text8?.Length ?? 0) - 1 );
 			string text9 = parts.City;
 			int num14 = 1;
 			string text10 = parts.City;
-			parts.City = global::Elrevia.Delphi.Units.System.CopyStringPart( text9, num14,
+			parts.City = global::Borland.Delphi.Units.System.CopyStringPart( text9, num14,
 				(text10?.Length ?? 0) - 1 );
 			string text11;
 			if (_insert)
@@ -1661,7 +1661,7 @@ namespace LorlaRel.NDK
 				array[1] = parts.Region;
 				array[2] = parts.Street;
 				text11 =
-					global::Elrevia.Vcl.Units.SysUtils.Format( text2, array );
+					global::Borland.Vcl.Units.SysUtils.Format( text2, array );
 			}
 			else
 			{
@@ -1671,7 +1671,7 @@ namespace LorlaRel.NDK
 				array2[1] = parts.City;
 				array2[2] = _filter;
 				text11 =
-					global::Elrevia.Vcl.Units.SysUtils.Format( text2, array2 );
+					global::Borland.Vcl.Units.SysUtils.Format( text2, array2 );
 			}
 			string text12 =
 				global::Strings.ResourceStrings.ResolveString(572206);
@@ -1679,7 +1679,7 @@ namespace LorlaRel.NDK
 			array3[0] = _table_name;
 			array3[1] = parts.PostalCode;
 			parts.PostalCode =
-				global::Elrevia.Vcl.Units.SysUtils.Format( text12, array3 );
+				global::Borland.Vcl.Units.SysUtils.Format( text12, array3 );
 			if (_build)
 			{
 				this.RunRawSql( parts.PostalCode, 0, 0 );
@@ -1850,12 +1850,12 @@ namespace LorlaRel.NDK
 					{
 						LorlaRel.NDK.Units.GisLayerSqlSdoOci.SqlGetFieldName(
 							this.connectionHandle, num4, ref text, _cursor );
-						if (global::Elrevia.Delphi.Units.System.Pos(
+						if (global::Borland.Delphi.Units.System.Pos(
 							string.Concat( this.GeometryColumn, global::Strings.ResourceStrings.ResolveString( 572586 ) ),
 							text ) <= 0 &&
-							global::Elrevia.Vcl.Units.SysUtils.CompareText(
+							global::Borland.Vcl.Units.SysUtils.CompareText(
 							text, global::Strings.ResourceStrings.ResolveString( 572592 ) ) != 0 &&
-							global::Elrevia.Vcl.Units.SysUtils.CompareText(
+							global::Borland.Vcl.Units.SysUtils.CompareText(
 							text, global::Strings.ResourceStrings.ResolveString( 572602 ) ) != 0)
 						{
 							_currShp.SetField( text,
@@ -1885,13 +1885,13 @@ namespace LorlaRel.NDK
 			obj[0] = this.TableName;
 			obj[1] = this.GeometryColumn;
 			drarovel_LayerSqlSdoOci.RunRawSql(
-				global::Elrevia.Vcl.Units.SysUtils.Format( text, obj ), 0, 0 );
+				global::Borland.Vcl.Units.SysUtils.Format( text, obj ), 0, 0 );
 			LorlaRel.NDK.DRAROVEL_LayerSqlSdoOci drarovel_LayerSqlSdoOci2 = this;
 			text = global::Strings.ResourceStrings.ResolveString(572860);
 			object[] obj2 = new object[1];
 			obj2[0] = this.TableName;
 			drarovel_LayerSqlSdoOci2.RunRawSql(
-				global::Elrevia.Vcl.Units.SysUtils.Format( text, obj2 ), 0, 0 );
+				global::Borland.Vcl.Units.SysUtils.Format( text, obj2 ), 0, 0 );
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -1899,7 +1899,7 @@ namespace LorlaRel.NDK
 		{
 			try
 			{
-				if (global::Elrevia.Delphi.Units.System.CompareStrings( this.IndexColumn, "" ) != 0)
+				if (global::Borland.Delphi.Units.System.CompareStrings( this.IndexColumn, "" ) != 0)
 				{
 					LorlaRel.NDK.DRAROVEL_LayerSqlSdoOci drarovel_LayerSqlSdoOci = this;
 					string text =
@@ -1909,14 +1909,14 @@ namespace LorlaRel.NDK
 					array[1] = this.IndexColumn;
 					array[2] = _uid;
 					drarovel_LayerSqlSdoOci.RunRawSql(
-						global::Elrevia.Vcl.Units.SysUtils.Format( text, array ), 0, 0 );
+						global::Borland.Vcl.Units.SysUtils.Format( text, array ), 0, 0 );
 				}
 			}
 			catch (Exception obj)
 			{
 				object obj2 = (object) obj;
-				global::Elrevia.Delphi.Units.System.ExceptionObject = obj2;
-				global::Elrevia.Delphi.Units.System.ExceptionObject = null;
+				global::Borland.Delphi.Units.System.ExceptionObject = obj2;
+				global::Borland.Delphi.Units.System.ExceptionObject = null;
 			}
 		}
 
@@ -1953,13 +1953,13 @@ namespace LorlaRel.NDK
 								array[0] = this.TableName;
 								array[1] = text;
 								drarovel_LayerSqlSdoOci.RunRawSql(
-									global::Elrevia.Vcl.Units.SysUtils.Format( text2, array ), 0, 0 );
+									global::Borland.Vcl.Units.SysUtils.Format( text2, array ), 0, 0 );
 							}
 							catch (Exception obj)
 							{
 								object obj2 = (object) obj;
-								global::Elrevia.Delphi.Units.System.ExceptionObject = obj2;
-								global::Elrevia.Delphi.Units.System.ExceptionObject = null;
+								global::Borland.Delphi.Units.System.ExceptionObject = obj2;
+								global::Borland.Delphi.Units.System.ExceptionObject = null;
 							}
 						}
 						else if (!drarovel_FieldInfo.Saved ||
@@ -1991,7 +1991,7 @@ namespace LorlaRel.NDK
 											global::Strings.ResourceStrings.ResolveString( 573138 );
 										array[3] = drarovel_FieldInfo.NewWidth;
 										drarovel_LayerSqlSdoOci3.RunRawSql(
-											global::Elrevia.Vcl.Units.SysUtils.Format( format, array ), 0,
+											global::Borland.Vcl.Units.SysUtils.Format( format, array ), 0,
 											0 );
 										break;
 									case LorlaRel.NDK.DRAROVEL_FieldType.gisFieldTypeDate:
@@ -2004,7 +2004,7 @@ namespace LorlaRel.NDK
 										array2[2] =
 											global::Strings.ResourceStrings.ResolveString( 573214 );
 										drarovel_LayerSqlSdoOci2.RunRawSql(
-											global::Elrevia.Vcl.Units.SysUtils.Format( text2, array2 ),
+											global::Borland.Vcl.Units.SysUtils.Format( text2, array2 ),
 											0, 0 );
 										break;
 									case LorlaRel.NDK.DRAROVEL_FieldType.gisFieldTypeBoolean:
@@ -2018,7 +2018,7 @@ namespace LorlaRel.NDK
 											global::Strings.ResourceStrings.ResolveString( 573290 );
 										array2[3] = 1;
 										drarovel_LayerSqlSdoOci2.RunRawSql(
-											global::Elrevia.Vcl.Units.SysUtils.Format( text2, array2 ),
+											global::Borland.Vcl.Units.SysUtils.Format( text2, array2 ),
 											0, 0 );
 										break;
 									case LorlaRel.NDK.DRAROVEL_FieldType.gisFieldTypeNumber:
@@ -2038,7 +2038,7 @@ namespace LorlaRel.NDK
 												global::Strings.ResourceStrings.ResolveString(573370);
 											array2[3] = drarovel_FieldInfo.NewWidth;
 											drarovel_LayerSqlSdoOci2.RunRawSql(
-												global::Elrevia.Vcl.Units.SysUtils.Format( text2, array2 ),
+												global::Borland.Vcl.Units.SysUtils.Format( text2, array2 ),
 												0, 0 );
 										}
 										else
@@ -2052,7 +2052,7 @@ namespace LorlaRel.NDK
 											array2[2] =
 												global::Strings.ResourceStrings.ResolveString(573442);
 											drarovel_LayerSqlSdoOci2.RunRawSql(
-												global::Elrevia.Vcl.Units.SysUtils.Format( text2, array2 ),
+												global::Borland.Vcl.Units.SysUtils.Format( text2, array2 ),
 												0, 0 );
 										}
 										break;
@@ -2066,33 +2066,33 @@ namespace LorlaRel.NDK
 										array2[2] =
 											global::Strings.ResourceStrings.ResolveString( 573512 );
 										drarovel_LayerSqlSdoOci2.RunRawSql(
-											global::Elrevia.Vcl.Units.SysUtils.Format( text2, array2 ),
+											global::Borland.Vcl.Units.SysUtils.Format( text2, array2 ),
 											0, 0 );
 										break;
 									default:
 										throw new LorlaRel.NDK.EGIS_Exception(
 											LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_WRONGFIELD, "", 0 );
 									}
-									global::Elrevia.Delphi.Units.System.ExceptionObject = null;
+									global::Borland.Delphi.Units.System.ExceptionObject = null;
 									break;
 								}
 								catch (Exception obj3)
 								{
 									object obj4 = (object) obj3;
-									global::Elrevia.Delphi.Units.System.ExceptionObject = obj4;
+									global::Borland.Delphi.Units.System.ExceptionObject = obj4;
 									format =
 										global::Strings.ResourceStrings.ResolveString(573526);
 									array = new object[2];
 									array[0] =
-										global::Elrevia.Delphi.Units.System.CopyStringPart( text, 1, num7 - 2 );
+										global::Borland.Delphi.Units.System.CopyStringPart( text, 1, num7 - 2 );
 									array[1] = num8;
 									text =
-										global::Elrevia.Vcl.Units.SysUtils.Format( format, array );
+										global::Borland.Vcl.Units.SysUtils.Format( format, array );
 									if (num8 == 255)
 									{
 										throw;
 									}
-									global::Elrevia.Delphi.Units.System.ExceptionObject = null;
+									global::Borland.Delphi.Units.System.ExceptionObject = null;
 								}
 								num8++;
 							}
@@ -2105,7 +2105,7 @@ namespace LorlaRel.NDK
 						}
 						else
 						{
-							if (global::Elrevia.Delphi.Units.System.CompareStrings(
+							if (global::Borland.Delphi.Units.System.CompareStrings(
 								drarovel_FieldInfo.NewName, drarovel_FieldInfo.Name ) != 0)
 							{
 								drarovel_FieldInfo.NewName = drarovel_FieldInfo.Name;
@@ -2127,15 +2127,15 @@ namespace LorlaRel.NDK
 										global::Strings.ResourceStrings.ResolveString( 573616 );
 									array[3] = drarovel_FieldInfo.NewWidth;
 									drarovel_LayerSqlSdoOci.RunRawSql(
-										global::Elrevia.Vcl.Units.SysUtils.Format( text2, array ), 0,
+										global::Borland.Vcl.Units.SysUtils.Format( text2, array ), 0,
 										0 );
 								}
 								catch (Exception obj3)
 								{
 									object obj4 = (object) obj3;
-									global::Elrevia.Delphi.Units.System.ExceptionObject = obj4;
+									global::Borland.Delphi.Units.System.ExceptionObject = obj4;
 									drarovel_FieldInfo.NewWidth = drarovel_FieldInfo.Width;
-									global::Elrevia.Delphi.Units.System.ExceptionObject = null;
+									global::Borland.Delphi.Units.System.ExceptionObject = null;
 								}
 							}
 						}
@@ -2159,7 +2159,7 @@ namespace LorlaRel.NDK
 				array[1] = global::Strings.ResourceStrings.ResolveString( 573782 ) +
 					Convert.ToString( _uid );
 				drarovel_LayerSqlSdoOci.TryExecuteSql(
-					global::Elrevia.Vcl.Units.SysUtils.Format( text, array ), 0 );
+					global::Borland.Vcl.Units.SysUtils.Format( text, array ), 0 );
 			}
 			else
 			{
@@ -2171,7 +2171,7 @@ namespace LorlaRel.NDK
 				array2[1] = this.IndexColumn;
 				array2[2] = _uid;
 				drarovel_LayerSqlSdoOci2.TryExecuteSql(
-					global::Elrevia.Vcl.Units.SysUtils.Format( text, array2 ), 0 );
+					global::Borland.Vcl.Units.SysUtils.Format( text, array2 ), 0 );
 			}
 		}
 
@@ -2195,7 +2195,7 @@ namespace LorlaRel.NDK
 				array[1] = lastErrorMsg;
 				throw new LorlaRel.NDK.EGIS_Exception(
 					gis_RS_ERR_LAYERSQLERROR,
-					global::Elrevia.Vcl.Units.SysUtils.Format( format , array ), 0 );
+					global::Borland.Vcl.Units.SysUtils.Format( format , array ), 0 );
 			}
 		}
 
@@ -2208,7 +2208,7 @@ namespace LorlaRel.NDK
 			array[0] = this.TableName;
 			array[1] = this.IndexColumn;
 			array[2] = global::Strings.ResourceStrings.ResolveString(573884) + this.IndexColumn;
-			string sql = global::Elrevia.Vcl.Units.SysUtils.Format( text, array );
+			string sql = global::Borland.Vcl.Units.SysUtils.Format( text, array );
 			this.sqlPrepare( sql );
 		}
 
@@ -2230,7 +2230,7 @@ namespace LorlaRel.NDK
 			object[] obj = new object[2];
 			obj[0] = this.IndexColumn;
 			obj[1] = _uid;
-			string text = global::Elrevia.Vcl.Units.SysUtils.Format( format, obj );
+			string text = global::Borland.Vcl.Units.SysUtils.Format( format, obj );
 			LorlaRel.NDK.DRAROVEL_LayerSqlSdoOci drarovel_LayerSqlSdoOci = this;
 			string text2 =
 				global::Strings.ResourceStrings.ResolveString(573904);
@@ -2238,7 +2238,7 @@ namespace LorlaRel.NDK
 			obj2[0] = this.TableName;
 			obj2[1] = text;
 			drarovel_LayerSqlSdoOci.TryExecuteSql(
-				global::Elrevia.Vcl.Units.SysUtils.Format( text2, obj2 ), _cursor );
+				global::Borland.Vcl.Units.SysUtils.Format( text2, obj2 ), _cursor );
 			this.FetchCursorRow( _cursor );
 		}
 
@@ -2276,7 +2276,7 @@ namespace LorlaRel.NDK
 			}
 			catch (Exception obj)
 			{
-				global::Elrevia.Delphi.Units.System.ExceptionObject = obj;
+				global::Borland.Delphi.Units.System.ExceptionObject = obj;
 				Exception ex = obj;
 				throw new LorlaRel.NDK.EGIS_Exception(
 					LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_SQLQUERY, ex.Message, 0);
@@ -2286,9 +2286,9 @@ namespace LorlaRel.NDK
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override global::Elrevia.Vcl.TStrings GetAvailableLayers()
+		public override global::Borland.Vcl.TStrings GetAvailableLayers()
 		{
-			global::Elrevia.Vcl.TStrings tstrings = null;
+			global::Borland.Vcl.TStrings tstrings = null;
 			try
 			{
 				tstrings = base.GetAvailableLayers();
@@ -2302,7 +2302,7 @@ namespace LorlaRel.NDK
 					while (!this.sqlDynasetEof( 0, 0 ))
 					{
 						string text2 =
-							global::Elrevia.Vcl.OleVariantHelper.op_Implicit(
+							global::Borland.Vcl.OleVariantHelper.op_Implicit(
 								this.sqlGetDynasetFieldVal(
 									global::Strings.ResourceStrings.ResolveString( 574064 ),
 									0 ) );
@@ -2314,8 +2314,8 @@ namespace LorlaRel.NDK
 				catch (Exception obj2)
 				{
 					object obj3 = (object) obj2;
-					global::Elrevia.Delphi.Units.System.ExceptionObject = obj3;
-					global::Elrevia.Delphi.Units.System.ExceptionObject = null;
+					global::Borland.Delphi.Units.System.ExceptionObject = obj3;
+					global::Borland.Delphi.Units.System.ExceptionObject = null;
 				}
 				finally
 				{
@@ -2326,8 +2326,8 @@ namespace LorlaRel.NDK
 			catch (Exception obj4)
 			{
 				object obj5 = (object) obj4;
-				global::Elrevia.Delphi.Units.System.ExceptionObject = obj5;
-				global::Elrevia.Delphi.Units.System.ExceptionObject = null;
+				global::Borland.Delphi.Units.System.ExceptionObject = obj5;
+				global::Borland.Delphi.Units.System.ExceptionObject = null;
 			}
 			return tstrings;
 		}
@@ -2339,7 +2339,7 @@ namespace LorlaRel.NDK
 			LorlaRel.NDK.Units.GisDefs.GetSQLParamFromPath(
 				_path, global::Strings.ResourceStrings.ResolveString( 574088 ),
 				ref text );
-			bool result = global::Elrevia.Vcl.Units.SysUtils.CompareText(
+			bool result = global::Borland.Vcl.Units.SysUtils.CompareText(
 							  text, global::Strings.ResourceStrings.ResolveString( 574106 ))==0;
 			return result;
 		}
@@ -2357,7 +2357,7 @@ namespace LorlaRel.NDK
 			b = global::Interop.NativeMethods.GetProcAddress( a.libraryHandle, c );
 			if (b == IntPtr.Zero)
 			{
-				global::Elrevia.Vcl.Units.SysUtils.Abort();
+				global::Borland.Vcl.Units.SysUtils.Abort();
 			}
 		}
 
@@ -2371,11 +2371,11 @@ namespace LorlaRel.NDK
 			array[0] = a.TableName;
 			array[1] = a.FOwner;
 			drarovel_LayerSqlSdoOci.TryExecuteSql(
-				global::Elrevia.Vcl.Units.SysUtils.Format( format, array ),0 );
+				global::Borland.Vcl.Units.SysUtils.Format( format, array ),0 );
 			if (!a.sqlDynasetEof( 0, 0 ))
 			{
 				a.GeometryColumn =
-					global::Elrevia.Vcl.OleVariantHelper.op_Implicit(
+					global::Borland.Vcl.OleVariantHelper.op_Implicit(
 						a.sqlGetDynasetFieldVal(
 							global::Strings.ResourceStrings.ResolveString( 574366 ), 0 ) );
 			}
@@ -2510,21 +2510,21 @@ namespace LorlaRel.NDK
 			double num = a.X - b.X;
 			double num2 = num * num;
 			double num3 = a.Y - b.Y;
-			double num4 = global::Elrevia.Delphi.Units.System.Sqrt(
+			double num4 = global::Borland.Delphi.Units.System.Sqrt(
 				num2 + num3 * num3);
 			double num5 = b.X - c.X;
 			double num6 = num5 * num5;
 			double num7 = b.Y - c.Y;
-			double num8 = global::Elrevia.Delphi.Units.System.Sqrt(
+			double num8 = global::Borland.Delphi.Units.System.Sqrt(
 				num6 + num7 * num7);
 			double num9 = c.X - a.X;
 			double num10 = num9 * num9;
 			double num11 = c.Y - a.Y;
-			double num12 = global::Elrevia.Delphi.Units.System.Sqrt(
+			double num12 = global::Borland.Delphi.Units.System.Sqrt(
 				num10 + num11 * num11);
 			double num13 = (num4 + num8 + num12) / 2.0;
 			double result = num4 * num8 * num12 / (4.0 *
-				global::Elrevia.Delphi.Units.System.Sqrt( num13 * (num13 - num4) * (num13 - num8) *
+				global::Borland.Delphi.Units.System.Sqrt( num13 * (num13 - num4) * (num13 - num8) *
 					(num13 - num12) ));
 			return result;
 		}
@@ -2775,7 +2775,7 @@ namespace LorlaRel.NDK
 						num4 += 1;
 						do
 						{
-							text = global::Elrevia.Vcl.Units.SysUtils.Format(
+							text = global::Borland.Vcl.Units.SysUtils.Format(
 								global::Strings.ResourceStrings.ResolveString(574794),
 								new object[3]
 								{
@@ -2807,7 +2807,7 @@ namespace LorlaRel.NDK
 				text = text.Substring(0, num2);
 			}
 			text =
-				global::Elrevia.Vcl.Units.SysUtils.Format(
+				global::Borland.Vcl.Units.SysUtils.Format(
 					global::Strings.ResourceStrings.ResolveString( 574814 ),
 					new object[1] {text});
 			return text;
@@ -2821,7 +2821,7 @@ namespace LorlaRel.NDK
 			if (b.Dimension == 2)
 			{
 				result =
-					global::Elrevia.Vcl.Units.SysUtils.Format(
+					global::Borland.Vcl.Units.SysUtils.Format(
 						global::Strings.ResourceStrings.ResolveString( 574874 ),
 						new object[4]
 						{
@@ -2838,7 +2838,7 @@ namespace LorlaRel.NDK
 			else
 			{
 				result =
-					global::Elrevia.Vcl.Units.SysUtils.Format(
+					global::Borland.Vcl.Units.SysUtils.Format(
 						global::Strings.ResourceStrings.ResolveString( 574900 ),
 						new object[6]
 						{
@@ -2901,7 +2901,7 @@ namespace LorlaRel.NDK
 				array[3] = e;
 				array[4] = text;
 				ptr.PostalCode =
-					global::Elrevia.Vcl.Units.SysUtils.Format( format, array );
+					global::Borland.Vcl.Units.SysUtils.Format( format, array );
 			}
 			else
 			{
@@ -2914,7 +2914,7 @@ namespace LorlaRel.NDK
 				array[2] = c;
 				array[3] = text;
 				ptr2.PostalCode =
-					global::Elrevia.Vcl.Units.SysUtils.Format( format, array );
+					global::Borland.Vcl.Units.SysUtils.Format( format, array );
 			}
 		}
 

@@ -23,7 +23,7 @@ namespace LorlaRel.NDK
    *   Preview Printer implementation.
    * </summary>
    */
-  [Elrevia.Delphi.TUnitName( "LorlaRel.NDK.GisPrinters" )]
+  [Borland.Delphi.TUnitName( "LorlaRel.NDK.GisPrinters" )]
   public class DRAROVEL_PrinterPreview : DRAROVEL_Printer
   {
     #region internal methods

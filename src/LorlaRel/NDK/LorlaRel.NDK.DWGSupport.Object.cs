@@ -7,7 +7,7 @@ namespace LorlaRel.NDK
 	  /// <summary>
       /// Internal.
       /// </summary>
-	  [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisFileDWG")]
+	  [Borland.Delphi.TUnitName("LorlaRel.NDK.GisFileDWG")]
 	  public class T_DWG_Object : T_DWG_TransformManager
     {
 	      #region internal declarations
@@ -337,7 +337,7 @@ namespace LorlaRel.NDK
       virtual public void BuildShape( [System.Runtime.InteropServices.In] object _sender, [System.Runtime.InteropServices.In] LorlaRel.NDK.DRAROVEL_Shape _shp ) {
         _shp.IsHidden = invisible != 0;
         // The stored handle is taken from this object itself.
-        _shp.SetField( global::Strings.ResourceStrings.ResolveString(380080), Elrevia.Vcl.VariantHelper.op_Implicit(handle) ) ;
+        _shp.SetField( global::Strings.ResourceStrings.ResolveString(380080), Borland.Vcl.VariantHelper.op_Implicit(handle) ) ;
 
       }
 

@@ -7,7 +7,7 @@ namespace LorlaRel.NDK
 	  /// <summary>
       /// Internal.
       /// </summary>
-	  [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisFileDWG")]
+	  [Borland.Delphi.TUnitName("LorlaRel.NDK.GisFileDWG")]
 	  public class T_DWG_TransformManager : T_DWG_ByteUtils
     {
 	      #region internal declarations
@@ -61,7 +61,7 @@ namespace LorlaRel.NDK
                 // Near the Z axis, the X axis direction comes from world Y crossed with the
                 // normal, within the XZ plane. A normal of (0,0,1) gives an X direction of
                 // (1,0,0).
-                ae = Elrevia.Delphi.Units.System.Sqrt((az * az) + (ax * ax)) ;
+                ae = Borland.Delphi.Units.System.Sqrt((az * az) + (ax * ax)) ;
                 px = az / ae;
                 py = 0;
                 pz = - (ax / ae);
@@ -72,7 +72,7 @@ namespace LorlaRel.NDK
                 // Otherwise, the X axis direction comes from world Z crossed with the normal, so
                 // it lies in the XY plane. If X, Y and Z are all zero, ae is 0 and the division
                 // yields NaN.
-                ae = Elrevia.Delphi.Units.System.Sqrt((ay * ay) + (ax * ax)) ;
+                ae = Borland.Delphi.Units.System.Sqrt((ay * ay) + (ax * ax)) ;
                 px = - (ay / ae);
                 py = ax / ae;
                 pz = 0;
@@ -86,7 +86,7 @@ namespace LorlaRel.NDK
             wy = (az * px) - (ax * pz);
             wz = (ax * py) - (ay * px);
 
-            ae = Elrevia.Delphi.Units.System.Sqrt((wx * wx) + (wy * wy) + (wz * wz)) ;
+            ae = Borland.Delphi.Units.System.Sqrt((wx * wx) + (wy * wy) + (wz * wz)) ;
             wx = wx / ae;
             wy = wy / ae;
             wz = wz / ae;
@@ -122,8 +122,8 @@ namespace LorlaRel.NDK
             // 2 and rotation π/2 give the insertion point plus (0,2).
             c.X = _ptg.X - _bPoint.X;
             c.Y = _ptg.Y - _bPoint.Y;
-            x = _iPoint.X + (c.X * _scale.X * Elrevia.Delphi.Units.System.Cos(_rotation)) + (c.Y * _scale.Y * - (1) * Elrevia.Delphi.Units.System.Sin(_rotation));
-            y = _iPoint.Y + (c.X * _scale.X * Elrevia.Delphi.Units.System.Sin(_rotation)) + (c.Y * _scale.Y * Elrevia.Delphi.Units.System.Cos(_rotation));
+            x = _iPoint.X + (c.X * _scale.X * Borland.Delphi.Units.System.Cos(_rotation)) + (c.Y * _scale.Y * - (1) * Borland.Delphi.Units.System.Sin(_rotation));
+            y = _iPoint.Y + (c.X * _scale.X * Borland.Delphi.Units.System.Sin(_rotation)) + (c.Y * _scale.Y * Borland.Delphi.Units.System.Cos(_rotation));
             // Z is only scaled. It ignores the base point and the insertion point's Z.
             z = _ptg.Z * _scale.Z;
             r = LorlaRel.NDK.Units.GisDefs.GisPoint3D(x, y, z);
@@ -176,13 +176,13 @@ namespace LorlaRel.NDK
 
         // The integer degrees set the loop range. The exact fractional start and end points are
         // added separately, so the shape starts and ends precisely on them.
-        sa = (int) Elrevia.Delphi.Units.System.TruncToInt64(_sa);
-        ea = (int) Elrevia.Delphi.Units.System.TruncToInt64(_ea);
+        sa = (int) Borland.Delphi.Units.System.TruncToInt64(_sa);
+        ea = (int) Borland.Delphi.Units.System.TruncToInt64(_ea);
         // When the start exceeds the end, the arc wraps through 0/360 and is drawn in two runs.
         // For example, 350 to 10 gives 351..359, then 1..10.
         if  (_sa <= _ea) {
           ia = _sa;
-          np = LorlaRel.NDK.Units.GisDefs.GisPoint3D(_c.X + (_r * Elrevia.Delphi.Units.System.Cos(ia * Math.PI / 180)), _c.Y + (_r * Elrevia.Delphi.Units.System.Sin(ia * Math.PI / 180)), 0);
+          np = LorlaRel.NDK.Units.GisDefs.GisPoint3D(_c.X + (_r * Borland.Delphi.Units.System.Cos(ia * Math.PI / 180)), _c.Y + (_r * Borland.Delphi.Units.System.Sin(ia * Math.PI / 180)), 0);
           _shape.AddPoint3D( np ) ;
           {
             int ia__ = 1;
@@ -196,7 +196,7 @@ namespace LorlaRel.NDK
                 int i = i_;
                 {
                   ia = i + sa;
-                  np = LorlaRel.NDK.Units.GisDefs.GisPoint3D(_c.X + (_r * Elrevia.Delphi.Units.System.Cos(ia * Math.PI / 180)), _c.Y + (_r * Elrevia.Delphi.Units.System.Sin(ia * Math.PI / 180)), 0);
+                  np = LorlaRel.NDK.Units.GisDefs.GisPoint3D(_c.X + (_r * Borland.Delphi.Units.System.Cos(ia * Math.PI / 180)), _c.Y + (_r * Borland.Delphi.Units.System.Sin(ia * Math.PI / 180)), 0);
                   _shape.AddPoint3D( np ) ;
                 }
                 i_++ ;
@@ -204,12 +204,12 @@ namespace LorlaRel.NDK
             }
           }
           ia = _ea;
-          np = LorlaRel.NDK.Units.GisDefs.GisPoint3D(_c.X + (_r * Elrevia.Delphi.Units.System.Cos(ia * Math.PI / 180)), _c.Y + (_r * Elrevia.Delphi.Units.System.Sin(ia * Math.PI / 180)), 0);
+          np = LorlaRel.NDK.Units.GisDefs.GisPoint3D(_c.X + (_r * Borland.Delphi.Units.System.Cos(ia * Math.PI / 180)), _c.Y + (_r * Borland.Delphi.Units.System.Sin(ia * Math.PI / 180)), 0);
           _shape.AddPoint3D( np ) ;
         }
         else {
           ia = _sa;
-          np = LorlaRel.NDK.Units.GisDefs.GisPoint3D(_c.X + (_r * Elrevia.Delphi.Units.System.Cos(ia * Math.PI / 180)), _c.Y + (_r * Elrevia.Delphi.Units.System.Sin(ia * Math.PI / 180)), 0);
+          np = LorlaRel.NDK.Units.GisDefs.GisPoint3D(_c.X + (_r * Borland.Delphi.Units.System.Cos(ia * Math.PI / 180)), _c.Y + (_r * Borland.Delphi.Units.System.Sin(ia * Math.PI / 180)), 0);
           _shape.AddPoint3D( np ) ;
           {
             int ia__ = 1;
@@ -222,7 +222,7 @@ namespace LorlaRel.NDK
                 int i = i_;
                 {
                   ia = i + sa;
-                  np = LorlaRel.NDK.Units.GisDefs.GisPoint3D(_c.X + (_r * Elrevia.Delphi.Units.System.Cos(ia * Math.PI / 180)), _c.Y + (_r * Elrevia.Delphi.Units.System.Sin(ia * Math.PI / 180)), 0);
+                  np = LorlaRel.NDK.Units.GisDefs.GisPoint3D(_c.X + (_r * Borland.Delphi.Units.System.Cos(ia * Math.PI / 180)), _c.Y + (_r * Borland.Delphi.Units.System.Sin(ia * Math.PI / 180)), 0);
                   _shape.AddPoint3D( np ) ;
                 }
                 i_++ ;
@@ -242,7 +242,7 @@ namespace LorlaRel.NDK
                 int i = i_;
                 {
                   ia = i - ( - (sa)+ 360);
-                  np = LorlaRel.NDK.Units.GisDefs.GisPoint3D(_c.X + (_r * Elrevia.Delphi.Units.System.Cos(ia * Math.PI / 180)), _c.Y + (_r * Elrevia.Delphi.Units.System.Sin(ia * Math.PI / 180)), 0);
+                  np = LorlaRel.NDK.Units.GisDefs.GisPoint3D(_c.X + (_r * Borland.Delphi.Units.System.Cos(ia * Math.PI / 180)), _c.Y + (_r * Borland.Delphi.Units.System.Sin(ia * Math.PI / 180)), 0);
                   _shape.AddPoint3D( np ) ;
                 }
                 i_++ ;
@@ -250,7 +250,7 @@ namespace LorlaRel.NDK
             }
           }
           ia = _ea;
-          np = LorlaRel.NDK.Units.GisDefs.GisPoint3D(_c.X + (_r * Elrevia.Delphi.Units.System.Cos(ia * Math.PI / 180)), _c.Y + (_r * Elrevia.Delphi.Units.System.Sin(ia * Math.PI / 180)), 0);
+          np = LorlaRel.NDK.Units.GisDefs.GisPoint3D(_c.X + (_r * Borland.Delphi.Units.System.Cos(ia * Math.PI / 180)), _c.Y + (_r * Borland.Delphi.Units.System.Sin(ia * Math.PI / 180)), 0);
           _shape.AddPoint3D( np ) ;
         }
       }
@@ -303,21 +303,21 @@ namespace LorlaRel.NDK
         // b is the minor semi-axis, and t is the eccentricity. For example, a = 2 and ratio 0.5
         // give b = 1 and t = √0.75 ≈ 0.866. A ratio above 1 makes the square root NaN.
         b = a * _axisRatio;
-        t = Elrevia.Delphi.Units.System.Sqrt(1 - (Math.Pow(b, 2) / Math.Pow(a, 2)));
-        sa = (int) Elrevia.Delphi.Units.System.TruncToInt64(_initAngle);
-        ea = (int) Elrevia.Delphi.Units.System.TruncToInt64(_endAngle);
+        t = Borland.Delphi.Units.System.Sqrt(1 - (Math.Pow(b, 2) / Math.Pow(a, 2)));
+        sa = (int) Borland.Delphi.Units.System.TruncToInt64(_initAngle);
+        ea = (int) Borland.Delphi.Units.System.TruncToInt64(_endAngle);
         if  (_initAngle <= _endAngle) {
           ia = _initAngle;
-          X = Elrevia.Delphi.Units.System.Cos(ia * Math.PI / 180);
+          X = Borland.Delphi.Units.System.Cos(ia * Math.PI / 180);
           x = Math.Pow(X, 2);
           // This is the polar radius at angle ia from the center: b divided by √(1 − t²cos²). At
           // 0° it equals a, and at 90° it equals b.
-          y = b / Elrevia.Delphi.Units.System.Sqrt(1 - (Math.Pow(t, 2) * x ));
-          r = y * Elrevia.Delphi.Units.System.Cos(ia * Math.PI / 180);
-          l = y * Elrevia.Delphi.Units.System.Sin(ia * Math.PI / 180);
+          y = b / Borland.Delphi.Units.System.Sqrt(1 - (Math.Pow(t, 2) * x ));
+          r = y * Borland.Delphi.Units.System.Cos(ia * Math.PI / 180);
+          l = y * Borland.Delphi.Units.System.Sin(ia * Math.PI / 180);
           // Rotates the local point by the major axis angle.
-          if_ = r * Elrevia.Delphi.Units.System.Cos(rotation) - (l * Elrevia.Delphi.Units.System.Sin(rotation));
-          es = r * Elrevia.Delphi.Units.System.Sin(rotation) + (l * Elrevia.Delphi.Units.System.Cos(rotation));
+          if_ = r * Borland.Delphi.Units.System.Cos(rotation) - (l * Borland.Delphi.Units.System.Sin(rotation));
+          es = r * Borland.Delphi.Units.System.Sin(rotation) + (l * Borland.Delphi.Units.System.Cos(rotation));
           np = LorlaRel.NDK.Units.GisDefs.GisPoint3D(_center.X + if_, _center.Y + es, 0);
           _shape.AddPoint3D( np ) ;
           {
@@ -332,13 +332,13 @@ namespace LorlaRel.NDK
                 int i = i_;
                 {
                   ia = sa + i;
-                  X = Elrevia.Delphi.Units.System.Cos(ia * Math.PI / 180);
+                  X = Borland.Delphi.Units.System.Cos(ia * Math.PI / 180);
                   x = Math.Pow(X, 2);
-                  y = b / Elrevia.Delphi.Units.System.Sqrt(1 - (Math.Pow(t, 2) * x ));
-                  r = y * Elrevia.Delphi.Units.System.Cos(ia * Math.PI / 180);
-                  l = y * Elrevia.Delphi.Units.System.Sin(ia * Math.PI / 180);
-                  if_ = r * Elrevia.Delphi.Units.System.Cos(rotation) - (l * Elrevia.Delphi.Units.System.Sin(rotation));
-                  es = r * Elrevia.Delphi.Units.System.Sin(rotation) + (l * Elrevia.Delphi.Units.System.Cos(rotation));
+                  y = b / Borland.Delphi.Units.System.Sqrt(1 - (Math.Pow(t, 2) * x ));
+                  r = y * Borland.Delphi.Units.System.Cos(ia * Math.PI / 180);
+                  l = y * Borland.Delphi.Units.System.Sin(ia * Math.PI / 180);
+                  if_ = r * Borland.Delphi.Units.System.Cos(rotation) - (l * Borland.Delphi.Units.System.Sin(rotation));
+                  es = r * Borland.Delphi.Units.System.Sin(rotation) + (l * Borland.Delphi.Units.System.Cos(rotation));
                   np = LorlaRel.NDK.Units.GisDefs.GisPoint3D(_center.X + if_, _center.Y + es, 0);
                   _shape.AddPoint3D( np ) ;
                 }
@@ -347,25 +347,25 @@ namespace LorlaRel.NDK
             }
           }
           ia = _endAngle;
-          X = Elrevia.Delphi.Units.System.Cos(ia * Math.PI / 180);
+          X = Borland.Delphi.Units.System.Cos(ia * Math.PI / 180);
           x = Math.Pow(X, 2);
-          y = b / Elrevia.Delphi.Units.System.Sqrt(1 - (Math.Pow(t, 2) * x ));
-          r = y * Elrevia.Delphi.Units.System.Cos(ia * Math.PI / 180);
-          l = y * Elrevia.Delphi.Units.System.Sin(ia * Math.PI / 180);
-          if_ = r * Elrevia.Delphi.Units.System.Cos(rotation) - (l * Elrevia.Delphi.Units.System.Sin(rotation));
-          es = r * Elrevia.Delphi.Units.System.Sin(rotation) + (l * Elrevia.Delphi.Units.System.Cos(rotation));
+          y = b / Borland.Delphi.Units.System.Sqrt(1 - (Math.Pow(t, 2) * x ));
+          r = y * Borland.Delphi.Units.System.Cos(ia * Math.PI / 180);
+          l = y * Borland.Delphi.Units.System.Sin(ia * Math.PI / 180);
+          if_ = r * Borland.Delphi.Units.System.Cos(rotation) - (l * Borland.Delphi.Units.System.Sin(rotation));
+          es = r * Borland.Delphi.Units.System.Sin(rotation) + (l * Borland.Delphi.Units.System.Cos(rotation));
           np = LorlaRel.NDK.Units.GisDefs.GisPoint3D(_center.X + if_, _center.Y + es, 0);
           _shape.AddPoint3D( np ) ;
         }
         else {
           ia = _initAngle;
-          X = Elrevia.Delphi.Units.System.Cos(ia * Math.PI / 180);
+          X = Borland.Delphi.Units.System.Cos(ia * Math.PI / 180);
           x = Math.Pow(X, 2);
-          y = b / Elrevia.Delphi.Units.System.Sqrt(1 - (Math.Pow(t, 2) * x ));
-          r = y * Elrevia.Delphi.Units.System.Cos(ia * Math.PI / 180);
-          l = y * Elrevia.Delphi.Units.System.Sin(ia * Math.PI / 180);
-          if_ = r * Elrevia.Delphi.Units.System.Cos(rotation) - (l * Elrevia.Delphi.Units.System.Sin(rotation));
-          es = r * Elrevia.Delphi.Units.System.Sin(rotation) + (l * Elrevia.Delphi.Units.System.Cos(rotation));
+          y = b / Borland.Delphi.Units.System.Sqrt(1 - (Math.Pow(t, 2) * x ));
+          r = y * Borland.Delphi.Units.System.Cos(ia * Math.PI / 180);
+          l = y * Borland.Delphi.Units.System.Sin(ia * Math.PI / 180);
+          if_ = r * Borland.Delphi.Units.System.Cos(rotation) - (l * Borland.Delphi.Units.System.Sin(rotation));
+          es = r * Borland.Delphi.Units.System.Sin(rotation) + (l * Borland.Delphi.Units.System.Cos(rotation));
           np = LorlaRel.NDK.Units.GisDefs.GisPoint3D(_center.X + if_, _center.Y + es, 0);
           _shape.AddPoint3D( np ) ;
           {
@@ -379,13 +379,13 @@ namespace LorlaRel.NDK
                 int i = i_;
                 {
                   ia = sa + i;
-                  X = Elrevia.Delphi.Units.System.Cos(ia * Math.PI / 180);
+                  X = Borland.Delphi.Units.System.Cos(ia * Math.PI / 180);
                   x = Math.Pow(X, 2);
-                  y = b / Elrevia.Delphi.Units.System.Sqrt(1 - (Math.Pow(t, 2) * x ));
-                  r = y * Elrevia.Delphi.Units.System.Cos(ia * Math.PI / 180);
-                  l = y * Elrevia.Delphi.Units.System.Sin(ia * Math.PI / 180);
-                  if_ = r * Elrevia.Delphi.Units.System.Cos(rotation) - (l * Elrevia.Delphi.Units.System.Sin(rotation));
-                  es = r * Elrevia.Delphi.Units.System.Sin(rotation) + (l * Elrevia.Delphi.Units.System.Cos(rotation));
+                  y = b / Borland.Delphi.Units.System.Sqrt(1 - (Math.Pow(t, 2) * x ));
+                  r = y * Borland.Delphi.Units.System.Cos(ia * Math.PI / 180);
+                  l = y * Borland.Delphi.Units.System.Sin(ia * Math.PI / 180);
+                  if_ = r * Borland.Delphi.Units.System.Cos(rotation) - (l * Borland.Delphi.Units.System.Sin(rotation));
+                  es = r * Borland.Delphi.Units.System.Sin(rotation) + (l * Borland.Delphi.Units.System.Cos(rotation));
                   np = LorlaRel.NDK.Units.GisDefs.GisPoint3D(_center.X + if_, _center.Y + es, 0);
                   _shape.AddPoint3D( np ) ;
                 }
@@ -403,13 +403,13 @@ namespace LorlaRel.NDK
                 int i = i_;
                 {
                   ia = i - ( - (sa)+ 360);
-                  X = Elrevia.Delphi.Units.System.Cos(ia * Math.PI / 180);
+                  X = Borland.Delphi.Units.System.Cos(ia * Math.PI / 180);
                   x = Math.Pow(X, 2);
-                  y = b / Elrevia.Delphi.Units.System.Sqrt(1 - (Math.Pow(t, 2) * x ));
-                  r = y * Elrevia.Delphi.Units.System.Cos(ia * Math.PI / 180);
-                  l = y * Elrevia.Delphi.Units.System.Sin(ia * Math.PI / 180);
-                  if_ = r * Elrevia.Delphi.Units.System.Cos(rotation) - (l * Elrevia.Delphi.Units.System.Sin(rotation));
-                  es = r * Elrevia.Delphi.Units.System.Sin(rotation) + (l * Elrevia.Delphi.Units.System.Cos(rotation));
+                  y = b / Borland.Delphi.Units.System.Sqrt(1 - (Math.Pow(t, 2) * x ));
+                  r = y * Borland.Delphi.Units.System.Cos(ia * Math.PI / 180);
+                  l = y * Borland.Delphi.Units.System.Sin(ia * Math.PI / 180);
+                  if_ = r * Borland.Delphi.Units.System.Cos(rotation) - (l * Borland.Delphi.Units.System.Sin(rotation));
+                  es = r * Borland.Delphi.Units.System.Sin(rotation) + (l * Borland.Delphi.Units.System.Cos(rotation));
                   np = LorlaRel.NDK.Units.GisDefs.GisPoint3D(_center.X + if_, _center.Y + es, 0);
                   _shape.AddPoint3D( np ) ;
                 }
@@ -418,13 +418,13 @@ namespace LorlaRel.NDK
             }
           }
           ia = _endAngle;
-          X = Elrevia.Delphi.Units.System.Cos(ia * Math.PI / 180);
+          X = Borland.Delphi.Units.System.Cos(ia * Math.PI / 180);
           x = Math.Pow(X, 2);
-          y = b / Elrevia.Delphi.Units.System.Sqrt(1 - (Math.Pow(t, 2) * x ));
-          r = y * Elrevia.Delphi.Units.System.Cos(ia * Math.PI / 180);
-          l = y * Elrevia.Delphi.Units.System.Sin(ia * Math.PI / 180);
-          if_ = r * Elrevia.Delphi.Units.System.Cos(rotation) - (l * Elrevia.Delphi.Units.System.Sin(rotation));
-          es = r * Elrevia.Delphi.Units.System.Sin(rotation) + (l * Elrevia.Delphi.Units.System.Cos(rotation));
+          y = b / Borland.Delphi.Units.System.Sqrt(1 - (Math.Pow(t, 2) * x ));
+          r = y * Borland.Delphi.Units.System.Cos(ia * Math.PI / 180);
+          l = y * Borland.Delphi.Units.System.Sin(ia * Math.PI / 180);
+          if_ = r * Borland.Delphi.Units.System.Cos(rotation) - (l * Borland.Delphi.Units.System.Sin(rotation));
+          es = r * Borland.Delphi.Units.System.Sin(rotation) + (l * Borland.Delphi.Units.System.Cos(rotation));
           np = LorlaRel.NDK.Units.GisDefs.GisPoint3D(_center.X + if_, _center.Y + es, 0);
           _shape.AddPoint3D( np ) ;
         }

@@ -2,11 +2,11 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Xml.Serialization;
-using Elrevia.Delphi;
+using Borland.Delphi;
 
 #pragma warning disable 1591
 namespace LorlaRel.NDK{
-[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
+[Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
 public class DRAROVEL_CSProjPutnins_P4p : DRAROVEL_CSProjAbstract
 {
     [ComVisible(false)]
@@ -77,13 +77,13 @@ public class DRAROVEL_CSProjPutnins_P4p : DRAROVEL_CSProjAbstract
     {
         projectPre(_coords);
         // φ' is the auxiliary angle.
-        InLatitude = utAasin(0.883883476 * Elrevia.Delphi.Units.System.Sin(InLatitude));
+        InLatitude = utAasin(0.883883476 * Borland.Delphi.Units.System.Sin(InLatitude));
         // x takes cos of the full φ' before latitude is divided by 3. Swapping these lines changes
         // the result.
-        ProjectedX = CoeffX * InLongitude * Elrevia.Delphi.Units.System.Cos(InLatitude);
+        ProjectedX = CoeffX * InLongitude * Borland.Delphi.Units.System.Cos(InLatitude);
         InLatitude /= 3;
-        ProjectedX /= Elrevia.Delphi.Units.System.Cos(InLatitude);
-        ProjectedY = CoeffY * Elrevia.Delphi.Units.System.Sin(InLatitude);
+        ProjectedX /= Borland.Delphi.Units.System.Cos(InLatitude);
+        ProjectedY = CoeffY * Borland.Delphi.Units.System.Sin(InLatitude);
         projectPost(ref _coords);
     }
     
@@ -93,19 +93,19 @@ public class DRAROVEL_CSProjPutnins_P4p : DRAROVEL_CSProjAbstract
         unprojectPre(_coords);
         // y/CoeffY gives sin(φ'/3).
         InLatitude = utAasin(ProjectedY / CoeffY);
-        InLongitude = ProjectedX * Elrevia.Delphi.Units.System.Cos(InLatitude) / CoeffX;
+        InLongitude = ProjectedX * Borland.Delphi.Units.System.Cos(InLatitude) / CoeffX;
         // These steps undo the forward ones in reverse order: first φ'/3 back to φ', then the
         // cos(φ') factor.
         InLatitude *= 3;
-        InLongitude /= Elrevia.Delphi.Units.System.Cos(InLatitude);
+        InLongitude /= Borland.Delphi.Units.System.Cos(InLatitude);
         // 1.13137085 is the reciprocal of 0.883883476 in the forward step (their product is
         // 1.0000000).
-        InLatitude = utAasin(1.13137085 * Elrevia.Delphi.Units.System.Sin(InLatitude));
+        InLatitude = utAasin(1.13137085 * Borland.Delphi.Units.System.Sin(InLatitude));
         unprojectPost(ref _coords);
     }
 }
 
-[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
+[Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
 public class DRAROVEL_CSProjWerenskiold_I : DRAROVEL_CSProjPutnins_P4p
 {
     [ComVisible(false)]
@@ -160,7 +160,7 @@ public class DRAROVEL_CSProjWerenskiold_I : DRAROVEL_CSProjPutnins_P4p
     }
 }
 
-[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
+[Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
 public class DRAROVEL_CSProjPutnins_P5 : DRAROVEL_CSProjAbstract
 {
     [ComVisible(false)]
@@ -223,7 +223,7 @@ public class DRAROVEL_CSProjPutnins_P5 : DRAROVEL_CSProjAbstract
     public override void  Project3D_Ref(ref DRAROVEL_Point3D _coords)
     {
         projectPre(_coords);
-        ProjectedX = 1.01346 * InLongitude * (ShapeA - ShapeB * Elrevia.Delphi.Units.System.Sqrt(1 + 1.2158542 * InLatitude * InLatitude));
+        ProjectedX = 1.01346 * InLongitude * (ShapeA - ShapeB * Borland.Delphi.Units.System.Sqrt(1 + 1.2158542 * InLatitude * InLatitude));
         ProjectedY = 1.01346 * InLatitude;
         projectPost(ref _coords);
     }
@@ -234,12 +234,12 @@ public class DRAROVEL_CSProjPutnins_P5 : DRAROVEL_CSProjAbstract
         unprojectPre(_coords);
         InLatitude = ProjectedY / 1.01346;
         // The latitude must be known before this division. At the P5 pole the divisor is 0.
-        InLongitude = ProjectedX / (1.01346 * (ShapeA - ShapeB * Elrevia.Delphi.Units.System.Sqrt(1 + 1.2158542 * InLatitude * InLatitude)));
+        InLongitude = ProjectedX / (1.01346 * (ShapeA - ShapeB * Borland.Delphi.Units.System.Sqrt(1 + 1.2158542 * InLatitude * InLatitude)));
         unprojectPost(ref _coords);
     }
 }
 
-[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
+[Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
 public class DRAROVEL_CSProjPutnins_P5p : DRAROVEL_CSProjPutnins_P5
 {
     [ComVisible(false)]
@@ -294,7 +294,7 @@ public class DRAROVEL_CSProjPutnins_P5p : DRAROVEL_CSProjPutnins_P5
     }
 }
 
-[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
+[Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
 public class DRAROVEL_CSProjPutnins_P6 : DRAROVEL_CSProjAbstract
 {
     [ComVisible(false)]
@@ -367,7 +367,7 @@ public class DRAROVEL_CSProjPutnins_P6 : DRAROVEL_CSProjAbstract
                f, fder, c;
         int i;
         
-        f = ShapeB * Elrevia.Delphi.Units.System.Sin(InLatitude);
+        f = ShapeB * Borland.Delphi.Units.System.Sin(InLatitude);
         // Start value. 1.10265779·π/2 = 1.7320508, so the start is exact at the poles.
         InLatitude *= 1.10265779;
         i = 10;
@@ -395,7 +395,7 @@ public class DRAROVEL_CSProjPutnins_P6 : DRAROVEL_CSProjAbstract
         }
         // For P6 the factor is 2 − 1 = 1 at the equator and 2 − 2 = 0 at t = √3, so the pole is a
         // point.
-        ProjectedX = CoeffX * InLongitude * (ShapeD - Elrevia.Delphi.Units.System.Sqrt(1 + InLatitude * InLatitude));
+        ProjectedX = CoeffX * InLongitude * (ShapeD - Borland.Delphi.Units.System.Sqrt(1 + InLatitude * InLatitude));
         ProjectedY = CoeffY * InLatitude;
         projectPost(ref _coords);
     }
@@ -413,7 +413,7 @@ public class DRAROVEL_CSProjPutnins_P6 : DRAROVEL_CSProjAbstract
     }
 }
 
-[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
+[Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
 public class DRAROVEL_CSProjPutnins_P6p : DRAROVEL_CSProjPutnins_P6
 {
     [ComVisible(false)]
@@ -472,7 +472,7 @@ public class DRAROVEL_CSProjPutnins_P6p : DRAROVEL_CSProjPutnins_P6
     }
 }
 
-[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
+[Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
 public class DRAROVEL_CSProjRectangularPolyconic : DRAROVEL_CSProjAbstract
 {
     [ComVisible(false)]
@@ -514,7 +514,7 @@ public class DRAROVEL_CSProjRectangularPolyconic : DRAROVEL_CSProjAbstract
         base.datumChanged();
         StandardLatitude = FParameters.StandardParallel_1;
         // With φ1 = π/4: FactorB = 0.35355 and FactorA = 1.41421 (= 1/sin φ1).
-        FactorB = (0.5) * Elrevia.Delphi.Units.System.Sin(StandardLatitude);
+        FactorB = (0.5) * Borland.Delphi.Units.System.Sin(StandardLatitude);
         // When φ1 = 0 this divides by zero. Project3D_Ref does not read FactorA unless
         // StandardLatitude != 0.
         FactorA = (0.5) / FactorB;
@@ -566,9 +566,9 @@ public class DRAROVEL_CSProjRectangularPolyconic : DRAROVEL_CSProjAbstract
             // Holds cot φ for the next two lines.
             ProjectedY = 1 / tanphi;
             // θ = 2·atan(a·sin φ). x = cot φ·sin θ and y = φ − φ0 + cot φ·(1 − cos θ).
-            temp = 2.0 * Elrevia.Delphi.Units.System.ArcTan(a * Elrevia.Delphi.Units.System.Sin(InLatitude));
-            ProjectedX = Elrevia.Delphi.Units.System.Sin(temp) * ProjectedY;
-            ProjectedY = InLatitude - OriginLatitude + (1.0 - Elrevia.Delphi.Units.System.Cos(temp)) * ProjectedY;
+            temp = 2.0 * Borland.Delphi.Units.System.ArcTan(a * Borland.Delphi.Units.System.Sin(InLatitude));
+            ProjectedX = Borland.Delphi.Units.System.Sin(temp) * ProjectedY;
+            ProjectedY = InLatitude - OriginLatitude + (1.0 - Borland.Delphi.Units.System.Cos(temp)) * ProjectedY;
         }
         projectPost(ref _coords);
     }

@@ -1,8 +1,8 @@
 using System;
 using System.Text;
 using System.Xml.Schema;
-using DelphiSystem = Elrevia.Delphi.Units.System;
-using SysUtils = Elrevia.Vcl.Units.SysUtils;
+using DelphiSystem = Borland.Delphi.Units.System;
+using SysUtils = Borland.Vcl.Units.SysUtils;
 using GisDefs = LorlaRel.NDK.Units.GisDefs;
 using GisResource = LorlaRel.NDK.Units.GisResource;
 using GisLayerGML = LorlaRel.NDK.Units.GisLayerGML;
@@ -31,10 +31,10 @@ namespace LorlaRel.NDK
       internal bool useLongCoord;
       internal bool useOldStyleCoord;
       internal bool saveFields;
-      internal Elrevia.Vcl.TStrings importedFields;
-      internal Elrevia.Vcl.TStrings ignoredNames;
+      internal Borland.Vcl.TStrings importedFields;
+      internal Borland.Vcl.TStrings ignoredNames;
       internal TOnAfterAddingMember afterAddingMemberHandler;
-      internal Elrevia.Vcl.TStrings afterAddingMemberFilter;
+      internal Borland.Vcl.TStrings afterAddingMemberFilter;
       internal bool mustRebuild;
       internal bool keepCache;
       internal bool isDirty;
@@ -708,7 +708,7 @@ namespace LorlaRel.NDK
                }
             }
 
-            Elrevia.Delphi.AnsiString ansiText = default(Elrevia.Delphi.AnsiString);
+            Borland.Delphi.AnsiString ansiText = default(Borland.Delphi.AnsiString);
             ansiText.Data = DelphiSystem.StringToBytes(SysUtils.Format(ResourceStrings.ResolveString(319502), new object[] { fieldsText }));
             Encoding unicode = Encoding.Unicode;
             Encoding utf8 = Encoding.UTF8;
@@ -1184,11 +1184,11 @@ namespace LorlaRel.NDK
 
          obj = importedFields;
          GisDefs.FreeObject(ref obj);
-         importedFields = obj as Elrevia.Vcl.TStrings;
+         importedFields = obj as Borland.Vcl.TStrings;
 
          obj = ignoredNames;
          GisDefs.FreeObject(ref obj);
-         ignoredNames = obj as Elrevia.Vcl.TStrings;
+         ignoredNames = obj as Borland.Vcl.TStrings;
 
          base.doDestroy();
       }
@@ -1213,9 +1213,9 @@ namespace LorlaRel.NDK
          isFirstLine = true;
          coordinateDimension = 2;
 
-         importedFields = new Elrevia.Vcl.TStringList();
+         importedFields = new Borland.Vcl.TStringList();
          pendingPoints = new DRAROVEL_Point3DList();
-         ignoredNames = new Elrevia.Vcl.TStringList();
+         ignoredNames = new Borland.Vcl.TStringList();
 
          xmlContext = new DRAROVEL_XML(new o96LKOgT0hbbM5uhaTZ.KmlSaxHandler(this));
       }
@@ -1531,7 +1531,7 @@ namespace LorlaRel.NDK
       }
 
       [System.ComponentModel.Browsable(false)]
-      public Elrevia.Vcl.TStrings AfterAddingMemberFilter
+      public Borland.Vcl.TStrings AfterAddingMemberFilter
       {
          get { return afterAddingMemberFilter; }
          set { afterAddingMemberFilter = value; }
@@ -1684,7 +1684,7 @@ namespace LorlaRel.NDK
       private static void LoadStreamData(DRAROVEL_LayerGML _layer, ref ObjectWrapperModels.ObjectWrapper _data)
       {
          int[] bounds = new int[] { 0, (int)(_layer.Stream.Size - 1L) };
-         _data.Value = Elrevia.Vcl.Units.Variants.VarArrayCreate(bounds, VarByte);
+         _data.Value = Borland.Vcl.Units.Variants.VarArrayCreate(bounds, VarByte);
          byte[] buffer = _data.Value as byte[];
          _layer.Stream.ReadBuffer(buffer, (int)_layer.Stream.Size);
       }

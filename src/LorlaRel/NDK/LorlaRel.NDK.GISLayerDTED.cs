@@ -1,7 +1,7 @@
 using System ;
 namespace LorlaRel.NDK
 {
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerDTED")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisLayerDTED")]
 	public class DRAROVEL_LayerDTED : DRAROVEL_LayerPixel
 	{
 		internal int ColumnStride;
@@ -46,12 +46,12 @@ namespace LorlaRel.NDK
 			DtedHeaders.DtedHeader header ;
 			header = new DtedHeaders.DtedHeader (  ) ;
 			header.InitArrays (  ) ;
-			Elrevia.Delphi.AnsiChar[] digits ;
+			Borland.Delphi.AnsiChar[] digits ;
 			DRAROVEL_Extent extent ;
 			FltLayerFormat.FltFileBuffers buffers ;
 			buffers = new FltLayerFormat.FltFileBuffers (  ) ;
 			buffers.Allocate (  ) ;
-			digits = new Elrevia.Delphi.AnsiChar[3] ;
+			digits = new Borland.Delphi.AnsiChar[3] ;
 			// -32767 marks no data. prepareMinMaxZ ignores samples at or below it, and grids
 			// report it through GridNoValue.
 			FNoDataValue = -32767f ;
@@ -66,7 +66,7 @@ namespace LorlaRel.NDK
 				colorsNo = 0 ;
 				Scale = 1.0  ;
 				PreviousScale = 1.0  ;
-				bitmapInfo.bmiHeader.biSize = (uint)sizeof(Elrevia.Vcl.tagBITMAPINFOHEADER);
+				bitmapInfo.bmiHeader.biSize = (uint)sizeof(Borland.Vcl.tagBITMAPINFOHEADER);
 				bitmapInfo.bmiHeader.biWidth = 0 ;
 				bitmapInfo.bmiHeader.biHeight = 0 ;
 				bitmapInfo.bmiHeader.biPlanes = 1 ;
@@ -78,28 +78,28 @@ namespace LorlaRel.NDK
 				bitmapInfo.bmiHeader.biClrUsed = 0 ;
 				bitmapInfo.bmiHeader.biClrImportant = 0 ;
 				intBitCount = 24 ;
-				fileStream = new Elrevia.Vcl.TFileStream ( Path , 0 ) ;
+				fileStream = new Borland.Vcl.TFileStream ( Path , 0 ) ;
 				header.ReadFrom ( fileStream ) ;
 				// This record must start with "UHL" and the one read into buffers.Section01 (the DSI
 				// record) with "DSI". Abort raises a silent exception, which the catch below turns
 				// into a file-read error.
-				if ( Elrevia.Delphi.Units.System.CompareStrings ( Elrevia.Delphi.Units.System.SubBytesToStringNull ( header.Signature , 0 , 3 ) , "UHL" ) != 0 )
+				if ( Borland.Delphi.Units.System.CompareStrings ( Borland.Delphi.Units.System.SubBytesToStringNull ( header.Signature , 0 , 3 ) , "UHL" ) != 0 )
 				{
-					Elrevia.Vcl.Units.SysUtils.Abort (  ) ;
+					Borland.Vcl.Units.SysUtils.Abort (  ) ;
 				}
 				
 				// This reads straight on from where header.ReadFrom stopped in the same stream, so
 				// the two reads must stay in this order.
 				buffers.ReadFrom ( fileStream ) ;
-				if ( Elrevia.Delphi.Units.System.CompareStrings ( Elrevia.Delphi.Units.System.SubBytesToStringNull ( buffers.Section01 , 0 , 3 ) , "DSI" ) != 0 )
+				if ( Borland.Delphi.Units.System.CompareStrings ( Borland.Delphi.Units.System.SubBytesToStringNull ( buffers.Section01 , 0 , 3 ) , "DSI" ) != 0 )
 				{
-					Elrevia.Vcl.Units.SysUtils.Abort (  ) ;
+					Borland.Vcl.Units.SysUtils.Abort (  ) ;
 				}
 				
 				// LongitudeCount gives the number of columns (the width), and LatitudeCount gives
 				// the number of rows.
-				FBitWidth = (int)(Math.Round ( LorlaRel.NDK.Units.GisDefs.DotStrToFloat ( Elrevia.Delphi.Units.System.SubBytesToStringNull ( header.LongitudeCount , 0 , 4 ) ) ) );
-				FBitHeight = (int)(Math.Round ( LorlaRel.NDK.Units.GisDefs.DotStrToFloat ( Elrevia.Delphi.Units.System.SubBytesToStringNull ( header.LatitudeCount , 0 , 4 ) ) ) );
+				FBitWidth = (int)(Math.Round ( LorlaRel.NDK.Units.GisDefs.DotStrToFloat ( Borland.Delphi.Units.System.SubBytesToStringNull ( header.LongitudeCount , 0 , 4 ) ) ) );
+				FBitHeight = (int)(Math.Round ( LorlaRel.NDK.Units.GisDefs.DotStrToFloat ( Borland.Delphi.Units.System.SubBytesToStringNull ( header.LatitudeCount , 0 , 4 ) ) ) );
 				// Each column record is 8 leading bytes, then 2 bytes per row, then 4 trailing
 				// bytes. Example: 1201 rows give 8 + 2402 + 4 = 2414 bytes.
 				ColumnStride = 8 + ( FBitHeight << 1 ) + 4 ;
@@ -114,7 +114,7 @@ namespace LorlaRel.NDK
 					int copyLength ;
 					double degrees ;
 					double minutes ;
-					Elrevia.Vcl.TValueSign sign ;
+					Borland.Vcl.TValueSign sign ;
 					layer = this ;
 					// LineBuffer is resized to FBitWidth, keeping old entries up to the new
 					// length. A row read at Scale 1 fills exactly this many.
@@ -151,73 +151,73 @@ namespace LorlaRel.NDK
 						// for seconds and a hemisphere letter. Minutes and seconds are parsed as
 						// '0' plus two digits so the same 3-character buffer serves. Example:
 						// "0163000E" gives 16 degrees 30 minutes 0 seconds, east.
-						digits [ index ] = (Elrevia.Delphi.AnsiChar)header.OriginLongitude [ index ] ;
+						digits [ index ] = (Borland.Delphi.AnsiChar)header.OriginLongitude [ index ] ;
 						index ++ ;
 					}
 					while ( ! ( index == 3 ) ) ;
-					degrees = LorlaRel.NDK.Units.GisDefs.DotStrToFloat ( Elrevia.Delphi.Units.System.SubBytesToStringNull ( digits , 0 , 3 ) ) ;
-					digits [ 0 ] = (Elrevia.Delphi.AnsiChar)48 ;
+					degrees = LorlaRel.NDK.Units.GisDefs.DotStrToFloat ( Borland.Delphi.Units.System.SubBytesToStringNull ( digits , 0 , 3 ) ) ;
+					digits [ 0 ] = (Borland.Delphi.AnsiChar)48 ;
 					index = 0 ;
 					do
 					{
-						digits [ index + 1 ] = (Elrevia.Delphi.AnsiChar)header.OriginLongitude [ index + 3 ] ;
+						digits [ index + 1 ] = (Borland.Delphi.AnsiChar)header.OriginLongitude [ index + 3 ] ;
 						index ++ ;
 					}
 					while ( ! ( index == 2 ) ) ;
-					minutes = LorlaRel.NDK.Units.GisDefs.DotStrToFloat ( Elrevia.Delphi.Units.System.SubBytesToStringNull ( digits , 0 , 3 ) ) ;
+					minutes = LorlaRel.NDK.Units.GisDefs.DotStrToFloat ( Borland.Delphi.Units.System.SubBytesToStringNull ( digits , 0 , 3 ) ) ;
 					index = 0 ;
 					do
 					{
-						digits [ index + 1 ] = (Elrevia.Delphi.AnsiChar)header.OriginLongitude [ index + 5 ] ;
+						digits [ index + 1 ] = (Borland.Delphi.AnsiChar)header.OriginLongitude [ index + 5 ] ;
 						index ++ ;
 					}
 					while ( ! ( index == 2 ) ) ;
-					seconds = LorlaRel.NDK.Units.GisDefs.DotStrToFloat ( Elrevia.Delphi.Units.System.SubBytesToStringNull ( digits , 0 , 3 ) ) ;
+					seconds = LorlaRel.NDK.Units.GisDefs.DotStrToFloat ( Borland.Delphi.Units.System.SubBytesToStringNull ( digits , 0 , 3 ) ) ;
 					// 87 is 'W', and west longitudes get a negative sign. Any other letter counts
 					// as east.
 					if ( header.OriginLongitude [ 7 ] == 87 )
 					{
-						sign = Elrevia.Vcl.TValueSign.MinValue ;
+						sign = Borland.Vcl.TValueSign.MinValue ;
 					}
 					else
 					{
-						sign = Elrevia.Vcl.TValueSign.MaxValue ;
+						sign = Borland.Vcl.TValueSign.MaxValue ;
 					}
 					
 					extent.XMin = LorlaRel.NDK.Units.GisDefs.GisEncodeLongitude ( degrees , minutes , seconds , sign ) ;
 					index = 0 ;
 					do
 					{
-						digits [ index ] = (Elrevia.Delphi.AnsiChar)header.OriginLatitude [ index ] ;
+						digits [ index ] = (Borland.Delphi.AnsiChar)header.OriginLatitude [ index ] ;
 						index ++ ;
 					}
 					while ( ! ( index == 3 ) ) ;
-					degrees = LorlaRel.NDK.Units.GisDefs.DotStrToFloat ( Elrevia.Delphi.Units.System.SubBytesToStringNull ( digits , 0 , 3 ) ) ;
-					digits [ 0 ] = (Elrevia.Delphi.AnsiChar)48 ;
+					degrees = LorlaRel.NDK.Units.GisDefs.DotStrToFloat ( Borland.Delphi.Units.System.SubBytesToStringNull ( digits , 0 , 3 ) ) ;
+					digits [ 0 ] = (Borland.Delphi.AnsiChar)48 ;
 					index = 0 ;
 					do
 					{
-						digits [ index + 1 ] = (Elrevia.Delphi.AnsiChar)header.OriginLatitude [ index + 3 ] ;
+						digits [ index + 1 ] = (Borland.Delphi.AnsiChar)header.OriginLatitude [ index + 3 ] ;
 						index ++ ;
 					}
 					while ( ! ( index == 2 ) ) ;
-					minutes = LorlaRel.NDK.Units.GisDefs.DotStrToFloat ( Elrevia.Delphi.Units.System.SubBytesToStringNull ( digits , 0 , 3 ) ) ;
+					minutes = LorlaRel.NDK.Units.GisDefs.DotStrToFloat ( Borland.Delphi.Units.System.SubBytesToStringNull ( digits , 0 , 3 ) ) ;
 					index = 0 ;
 					do
 					{
-						digits [ index + 1 ] = (Elrevia.Delphi.AnsiChar)header.OriginLatitude [ index + 5 ] ;
+						digits [ index + 1 ] = (Borland.Delphi.AnsiChar)header.OriginLatitude [ index + 5 ] ;
 						index ++ ;
 					}
 					while ( ! ( index == 2 ) ) ;
-					seconds = LorlaRel.NDK.Units.GisDefs.DotStrToFloat ( Elrevia.Delphi.Units.System.SubBytesToStringNull ( digits , 0 , 3 ) ) ;
+					seconds = LorlaRel.NDK.Units.GisDefs.DotStrToFloat ( Borland.Delphi.Units.System.SubBytesToStringNull ( digits , 0 , 3 ) ) ;
 					// 83 is 'S', and south latitudes get a negative sign.
 					if ( header.OriginLatitude [ 7 ] == 83 )
 					{
-						sign = Elrevia.Vcl.TValueSign.MinValue ;
+						sign = Borland.Vcl.TValueSign.MinValue ;
 					}
 					else
 					{
-						sign = Elrevia.Vcl.TValueSign.MaxValue ;
+						sign = Borland.Vcl.TValueSign.MaxValue ;
 					}
 					
 					extent.YMin = LorlaRel.NDK.Units.GisDefs.GisEncodeLatitude ( degrees , minutes , seconds , sign ) ;
@@ -225,9 +225,9 @@ namespace LorlaRel.NDK
 				
 				// The interval fields are in tenths of an arc second. Example: "0030" gives 3.0
 				// seconds per cell.
-				seconds = LorlaRel.NDK.Units.GisDefs.DotStrToFloat ( Elrevia.Delphi.Units.System.SubBytesToStringNull ( header.LongitudeInterval , 0 , 4 ) ) / 10.0  ;
+				seconds = LorlaRel.NDK.Units.GisDefs.DotStrToFloat ( Borland.Delphi.Units.System.SubBytesToStringNull ( header.LongitudeInterval , 0 , 4 ) ) / 10.0  ;
 				cellWidth = LorlaRel.NDK.Units.GisDefs.GisEncodeLongitude ( 0.0  , 0.0  , seconds ) ;
-				seconds = LorlaRel.NDK.Units.GisDefs.DotStrToFloat ( Elrevia.Delphi.Units.System.SubBytesToStringNull ( header.LatitudeInterval , 0 , 4 ) ) / 10.0  ;
+				seconds = LorlaRel.NDK.Units.GisDefs.DotStrToFloat ( Borland.Delphi.Units.System.SubBytesToStringNull ( header.LatitudeInterval , 0 , 4 ) ) / 10.0  ;
 				cellHeight = LorlaRel.NDK.Units.GisDefs.GisEncodeLatitude ( 0.0  , 0.0  , seconds ) ;
 				scaleX = cellWidth ;
 				// scaleY is negative because rows run top-down while latitude grows northwards, so
@@ -262,12 +262,12 @@ namespace LorlaRel.NDK
 				
 				setExtent ( extent ) ;
 				// Only these two level strings set CS, and any other value leaves it unchanged.
-				if ( Elrevia.Delphi.Units.System.CompareStrings ( Elrevia.Delphi.Units.System.SubBytesToStringNull ( buffers.Section21 , 0 , 5 ) , "DTED0" ) == 0 )
+				if ( Borland.Delphi.Units.System.CompareStrings ( Borland.Delphi.Units.System.SubBytesToStringNull ( buffers.Section21 , 0 , 5 ) , "DTED0" ) == 0 )
 				{
 					// EPSG 4326 is WGS 84 and 4322 is WGS 72.
 					CS = LorlaRel.NDK.Units.GisCsSystems.CSGeographicCoordinateSystemList (  ) . ByEPSG ( 4326 ) ;
 				}
-				else if ( Elrevia.Delphi.Units.System.CompareStrings ( Elrevia.Delphi.Units.System.SubBytesToStringNull ( buffers.Section21 , 0 , 5 ) , "DTED1" ) == 0 )
+				else if ( Borland.Delphi.Units.System.CompareStrings ( Borland.Delphi.Units.System.SubBytesToStringNull ( buffers.Section21 , 0 , 5 ) , "DTED1" ) == 0 )
 				{
 					CS = LorlaRel.NDK.Units.GisCsSystems.CSGeographicCoordinateSystemList (  ) . ByEPSG ( 4322 ) ;
 				}
@@ -292,7 +292,7 @@ namespace LorlaRel.NDK
 					args = new object[2] ;
 					args [ 0 ] = FBitWidth ;
 					args [ 1 ] = FBitHeight ;
-					layer . FFileInfo = Elrevia.Vcl.Units.SysUtils.Format ( format , args ) ;
+					layer . FFileInfo = Borland.Vcl.Units.SysUtils.Format ( format , args ) ;
 				}
 				
 			}
@@ -300,7 +300,7 @@ namespace LorlaRel.NDK
 			{
 				object exceptionObject ;
 				exceptionObject = ex ;
-				Elrevia.Delphi.Units.System.ExceptionObject = exceptionObject ;
+				Borland.Delphi.Units.System.ExceptionObject = exceptionObject ;
 				// Any failure while opening, Abort included, is reported as a file-read error for
 				// Path, and the caught exception is kept in ExceptionObject.
 				throw new EGIS_Exception ( LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEREAD , Path , 0 ) ;
@@ -336,7 +336,7 @@ namespace LorlaRel.NDK
 		protected internal override int GetRawLine ( ref byte[] _buffer , [System.Runtime.InteropServices.In] int _offset , [System.Runtime.InteropServices.In] int _linenr , [System.Runtime.InteropServices.In] int _start , [System.Runtime.InteropServices.In] int _bytes )
 		{
 			int position ;
-			Elrevia.Vcl.TColor color ;
+			Borland.Vcl.TColor color ;
 			int pixel ;
 			int lastPixel ;
 			int result ;
@@ -385,7 +385,7 @@ namespace LorlaRel.NDK
 							step += Scale ;
 							if ( step >= 1 )
 							{
-								fileStream.Seek ( position , Elrevia.Vcl.TSeekOrigin.soBeginning ) ;
+								fileStream.Seek ( position , Borland.Vcl.TSeekOrigin.soBeginning ) ;
 								fileStream.Read ( ref LineBuffer [ count ] , 2 ) ;
 								step -- ;
 								count ++ ;
@@ -424,16 +424,16 @@ namespace LorlaRel.NDK
 				
 				color = GetColorRamp ( LineBuffer [ first + pixels - 1 ] ) ;
 				_buffer [ _offset + position ] = (byte)( (int)color & 255 ) ;
-				color = (Elrevia.Vcl.TColor)( (int)color >> 8 ) ;
+				color = (Borland.Vcl.TColor)( (int)color >> 8 ) ;
 				_buffer [ _offset + position + 1 ] = (byte)( (int)color & 255 ) ;
-				color = (Elrevia.Vcl.TColor)( (int)color >> 8 ) ;
+				color = (Borland.Vcl.TColor)( (int)color >> 8 ) ;
 				_buffer [ _offset + position + 2 ] = (byte)( (int)color & 255 ) ;
 			}
 			catch ( Exception ex )
 			{
 				object exceptionObject ;
 				exceptionObject = ex ;
-				Elrevia.Delphi.Units.System.ExceptionObject = exceptionObject ;
+				Borland.Delphi.Units.System.ExceptionObject = exceptionObject ;
 				throw new EGIS_Exception ( LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEREAD , Path , 0 ) ;
 			}
 			
@@ -441,7 +441,7 @@ namespace LorlaRel.NDK
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		protected internal override bool ContainsPoint ( [System.Runtime.InteropServices.In] Elrevia.Vcl.TPoint _pt , [System.Runtime.InteropServices.In] double[] _ar )
+		protected internal override bool ContainsPoint ( [System.Runtime.InteropServices.In] Borland.Vcl.TPoint _pt , [System.Runtime.InteropServices.In] double[] _ar )
 		{
 			short value ;
 			bool negative ;
@@ -457,7 +457,7 @@ namespace LorlaRel.NDK
 				// + 8 byte start, plus X whole column records. Example: FBitHeight 1201,
 				// ColumnStride 2414 and point (2, 0) give 2400 + 3436 + 4828 = 10664.
 				position = ( FBitHeight - _pt.Y - 1 << 1 ) + 3428 + 8 + _pt.X * ColumnStride ;
-				fileStream.Seek ( position , Elrevia.Vcl.TSeekOrigin.soBeginning ) ;
+				fileStream.Seek ( position , Borland.Vcl.TSeekOrigin.soBeginning ) ;
 				fileStream.Read ( ref raw , 2 ) ;
 				// Read as a little-endian short, the low byte is the first byte in the file. Its
 				// top bit marks a negative value, and the other 15 bits are the magnitude, high
@@ -488,7 +488,7 @@ namespace LorlaRel.NDK
 			{
 				object exceptionObject ;
 				exceptionObject = ex ;
-				Elrevia.Delphi.Units.System.ExceptionObject = exceptionObject ;
+				Borland.Delphi.Units.System.ExceptionObject = exceptionObject ;
 				throw new EGIS_Exception ( LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEREAD , Path , 0 ) ;
 			}
 			
@@ -532,7 +532,7 @@ namespace LorlaRel.NDK
 							step += Scale ;
 							if ( step >= 1 )
 							{
-								fileStream.Seek ( position , Elrevia.Vcl.TSeekOrigin.soBeginning ) ;
+								fileStream.Seek ( position , Borland.Vcl.TSeekOrigin.soBeginning ) ;
 								fileStream.Read ( ref LineBuffer [ count ] , 2 ) ;
 								step -- ;
 								count ++ ;
@@ -570,7 +570,7 @@ namespace LorlaRel.NDK
 			{
 				object exceptionObject ;
 				exceptionObject = ex ;
-				Elrevia.Delphi.Units.System.ExceptionObject = exceptionObject ;
+				Borland.Delphi.Units.System.ExceptionObject = exceptionObject ;
 				throw new EGIS_Exception ( LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEREAD , Path , 0 ) ;
 			}
 			
@@ -659,7 +659,7 @@ namespace LorlaRel.NDK
 						step -- ;
 						// A column record is contiguous, so one seek and FBitHeight sequential
 						// 2-byte reads fetch the whole column.
-						fileStream.Seek ( column * ColumnStride + 3428 + 8 , Elrevia.Vcl.TSeekOrigin.soBeginning ) ;
+						fileStream.Seek ( column * ColumnStride + 3428 + 8 , Borland.Vcl.TSeekOrigin.soBeginning ) ;
 						lastIndex = FBitHeight - 1 ;
 						index = 0 ;
 						if ( index <= lastIndex )
@@ -821,7 +821,7 @@ namespace DtedHeaders
 		public byte MultipleAccuracy;
 		public byte[] Reserved;
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public int ReadFrom ( Elrevia.Vcl.TStream _stream )
+		public int ReadFrom ( Borland.Vcl.TStream _stream )
 		{
 			int _result;
 			// Returns the total bytes read, which is 80 for a full record and fewer at end of

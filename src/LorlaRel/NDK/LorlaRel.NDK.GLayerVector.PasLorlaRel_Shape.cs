@@ -5,9 +5,9 @@ using System.Data;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using Elrevia.Vcl;
-using Elrevia.Delphi;
-using Elrevia.Vcl.Units;
+using Borland.Vcl;
+using Borland.Delphi;
+using Borland.Vcl.Units;
 using LorlaRel.NDK;
 using LorlaRel.NDK.Units;
 
@@ -31,8 +31,8 @@ namespace LorlaRel.NDK
 			tf_sync = true ;
 			o = default( DataReaders.DataReaderCache ) ;
 			o.IsOpen = true ;
-			o.Current = Elrevia.Vcl.Units.Variants.Unassigned( ) ;
-			o.Previous = Elrevia.Vcl.Units.Variants.Unassigned( ) ;
+			o.Current = Borland.Vcl.Units.Variants.Unassigned( ) ;
+			o.Previous = Borland.Vcl.Units.Variants.Unassigned( ) ;
 			o.Ordinal = 0 ;
 			oL_layer = Layer ;
 			// The result is cached per shape Uid. A repeat call for the same Uid returns true
@@ -71,13 +71,13 @@ namespace LorlaRel.NDK
 							switch ( LorlaRel.NDK.Units.GisDefs.GetVariantType( oL_layer.joinState.LastKey ) )
 							{
 								case DRAROVEL_VariantType.gisVarWideString :
-									syncJoin_i = Elrevia.Delphi.Units.System.CompareStrings( LorlaRel.NDK.Units.GisDefs.VarToString( oL_layer.joinState.LastKey ) , LorlaRel.NDK.Units.GisDefs.VarToString( o.Previous ) ) ;
+									syncJoin_i = Borland.Delphi.Units.System.CompareStrings( LorlaRel.NDK.Units.GisDefs.VarToString( oL_layer.joinState.LastKey ) , LorlaRel.NDK.Units.GisDefs.VarToString( o.Previous ) ) ;
 									break ;
 								default :
-									if ( Elrevia.Vcl.VariantHelper.op_LessThan( oL_layer.joinState.LastKey , o.Previous ) )
+									if ( Borland.Vcl.VariantHelper.op_LessThan( oL_layer.joinState.LastKey , o.Previous ) )
 										syncJoin_i = -1 ;
 									else
-										if ( Elrevia.Vcl.VariantHelper.op_GreaterThan( oL_layer.joinState.LastKey , o.Previous ) )
+										if ( Borland.Vcl.VariantHelper.op_GreaterThan( oL_layer.joinState.LastKey , o.Previous ) )
 											syncJoin_i = 1 ;
 									else
 										syncJoin_i = 0 ;
@@ -99,13 +99,13 @@ namespace LorlaRel.NDK
 								switch ( LorlaRel.NDK.Units.GisDefs.GetVariantType( o.Current ) )
 								{
 									case DRAROVEL_VariantType.gisVarWideString :
-										syncJoin_i = Elrevia.Delphi.Units.System.CompareStrings( LorlaRel.NDK.Units.GisDefs.VarToString( o.Current ) , LorlaRel.NDK.Units.GisDefs.VarToString( o.Previous ) ) ;
+										syncJoin_i = Borland.Delphi.Units.System.CompareStrings( LorlaRel.NDK.Units.GisDefs.VarToString( o.Current ) , LorlaRel.NDK.Units.GisDefs.VarToString( o.Previous ) ) ;
 										break ;
 									default :
-										if ( Elrevia.Vcl.VariantHelper.op_LessThan( o.Current , o.Previous ) )
+										if ( Borland.Vcl.VariantHelper.op_LessThan( o.Current , o.Previous ) )
 											syncJoin_i = -1 ;
 										else
-											if ( Elrevia.Vcl.VariantHelper.op_GreaterThan( o.Current , o.Previous ) )
+											if ( Borland.Vcl.VariantHelper.op_GreaterThan( o.Current , o.Previous ) )
 												syncJoin_i = 1 ;
 										else
 											syncJoin_i = 0 ;
@@ -124,13 +124,13 @@ namespace LorlaRel.NDK
 								switch ( LorlaRel.NDK.Units.GisDefs.GetVariantType( o.Current ) )
 								{
 									case DRAROVEL_VariantType.gisVarWideString :
-										syncJoin_i = Elrevia.Delphi.Units.System.CompareStrings( LorlaRel.NDK.Units.GisDefs.VarToString( o.Current ) , LorlaRel.NDK.Units.GisDefs.VarToString( o.Previous ) ) ;
+										syncJoin_i = Borland.Delphi.Units.System.CompareStrings( LorlaRel.NDK.Units.GisDefs.VarToString( o.Current ) , LorlaRel.NDK.Units.GisDefs.VarToString( o.Previous ) ) ;
 										break ;
 									default :
-										if ( Elrevia.Vcl.VariantHelper.op_LessThan( o.Current , o.Previous ) )
+										if ( Borland.Vcl.VariantHelper.op_LessThan( o.Current , o.Previous ) )
 											syncJoin_i = -1 ;
 										else
-											if ( Elrevia.Vcl.VariantHelper.op_GreaterThan( o.Current , o.Previous ) )
+											if ( Borland.Vcl.VariantHelper.op_GreaterThan( o.Current , o.Previous ) )
 												syncJoin_i = 1 ;
 										else
 											syncJoin_i = 0 ;
@@ -143,17 +143,17 @@ namespace LorlaRel.NDK
 							{
 								tf_sync = false ;
 								oL_layer.joinState.LastUid = -1 ;
-								Elrevia.Delphi.Units.System.ExceptionObject = null ;
+								Borland.Delphi.Units.System.ExceptionObject = null ;
 								return tf_sync ;
 							}
 						}
 						catch ( Exception tf_catchVariable )
 						{
 							object tmpexcept = tf_catchVariable ;
-							Elrevia.Delphi.Units.System.ExceptionObject = tmpexcept ;
+							Borland.Delphi.Units.System.ExceptionObject = tmpexcept ;
 							tf_sync = false ;
 							oL_layer.joinState.Enabled = false ;
-							Elrevia.Delphi.Units.System.ExceptionObject = null ;
+							Borland.Delphi.Units.System.ExceptionObject = null ;
 						}
 					}
 					if ( !syncJoin_v && ( Layer.JoinNET != null ) )
@@ -176,7 +176,7 @@ namespace LorlaRel.NDK
 										syncJoin_i = syncJoin_i + 1 ;
 										do
 										{
-											if ( Elrevia.Delphi.Units.System.CompareStrings( System.Convert.ToString( o.Reader.GetSchemaTable( ).Rows[ syncJoin_h ][ Strings.ResourceStrings.ResolveString(34390) ] ) , oL_layer.JoinForeign ) == 0 )
+											if ( Borland.Delphi.Units.System.CompareStrings( System.Convert.ToString( o.Reader.GetSchemaTable( ).Rows[ syncJoin_h ][ Strings.ResourceStrings.ResolveString(34390) ] ) , oL_layer.JoinForeign ) == 0 )
 											{
 												oL_layer.joinState.SchemaRow = o.Reader.GetSchemaTable( ).Rows[ syncJoin_h ] ;
 												break ;
@@ -193,13 +193,13 @@ namespace LorlaRel.NDK
 								switch ( LorlaRel.NDK.Units.GisDefs.GetVariantType( oL_layer.joinState.LastKey ) )
 								{
 									case DRAROVEL_VariantType.gisVarWideString :
-										syncJoin_i = Elrevia.Delphi.Units.System.CompareStrings( LorlaRel.NDK.Units.GisDefs.VarToString( oL_layer.joinState.LastKey ) , LorlaRel.NDK.Units.GisDefs.VarToString( o.Previous ) ) ;
+										syncJoin_i = Borland.Delphi.Units.System.CompareStrings( LorlaRel.NDK.Units.GisDefs.VarToString( oL_layer.joinState.LastKey ) , LorlaRel.NDK.Units.GisDefs.VarToString( o.Previous ) ) ;
 										break ;
 									default :
-										if ( Elrevia.Vcl.VariantHelper.op_LessThan( oL_layer.joinState.LastKey , o.Previous ) )
+										if ( Borland.Vcl.VariantHelper.op_LessThan( oL_layer.joinState.LastKey , o.Previous ) )
 											syncJoin_i = -1 ;
 										else
-											if ( Elrevia.Vcl.VariantHelper.op_GreaterThan( oL_layer.joinState.LastKey , o.Previous ) )
+											if ( Borland.Vcl.VariantHelper.op_GreaterThan( oL_layer.joinState.LastKey , o.Previous ) )
 												syncJoin_i = 1 ;
 										else
 											syncJoin_i = 0 ;
@@ -216,13 +216,13 @@ namespace LorlaRel.NDK
 									switch ( LorlaRel.NDK.Units.GisDefs.GetVariantType( o.Current ) )
 									{
 										case DRAROVEL_VariantType.gisVarWideString :
-											syncJoin_i = Elrevia.Delphi.Units.System.CompareStrings( LorlaRel.NDK.Units.GisDefs.VarToString( o.Current ) , LorlaRel.NDK.Units.GisDefs.VarToString( o.Previous ) ) ;
+											syncJoin_i = Borland.Delphi.Units.System.CompareStrings( LorlaRel.NDK.Units.GisDefs.VarToString( o.Current ) , LorlaRel.NDK.Units.GisDefs.VarToString( o.Previous ) ) ;
 											break ;
 										default :
-											if ( Elrevia.Vcl.VariantHelper.op_LessThan( o.Current , o.Previous ) )
+											if ( Borland.Vcl.VariantHelper.op_LessThan( o.Current , o.Previous ) )
 												syncJoin_i = -1 ;
 											else
-												if ( Elrevia.Vcl.VariantHelper.op_GreaterThan( o.Current , o.Previous ) )
+												if ( Borland.Vcl.VariantHelper.op_GreaterThan( o.Current , o.Previous ) )
 													syncJoin_i = 1 ;
 											else
 												syncJoin_i = 0 ;
@@ -239,13 +239,13 @@ namespace LorlaRel.NDK
 									switch ( LorlaRel.NDK.Units.GisDefs.GetVariantType( o.Current ) )
 									{
 										case DRAROVEL_VariantType.gisVarWideString :
-											syncJoin_i = Elrevia.Delphi.Units.System.CompareStrings( LorlaRel.NDK.Units.GisDefs.VarToString( o.Current ) , LorlaRel.NDK.Units.GisDefs.VarToString( o.Previous ) ) ;
+											syncJoin_i = Borland.Delphi.Units.System.CompareStrings( LorlaRel.NDK.Units.GisDefs.VarToString( o.Current ) , LorlaRel.NDK.Units.GisDefs.VarToString( o.Previous ) ) ;
 											break ;
 										default :
-											if ( Elrevia.Vcl.VariantHelper.op_LessThan( o.Current , o.Previous ) )
+											if ( Borland.Vcl.VariantHelper.op_LessThan( o.Current , o.Previous ) )
 												syncJoin_i = -1 ;
 											else
-												if ( Elrevia.Vcl.VariantHelper.op_GreaterThan( o.Current , o.Previous ) )
+												if ( Borland.Vcl.VariantHelper.op_GreaterThan( o.Current , o.Previous ) )
 													syncJoin_i = 1 ;
 											else
 												syncJoin_i = 0 ;
@@ -256,17 +256,17 @@ namespace LorlaRel.NDK
 								{
 									tf_sync = false ;
 									oL_layer.joinState.LastUid = -1 ;
-									Elrevia.Delphi.Units.System.ExceptionObject = null ;
+									Borland.Delphi.Units.System.ExceptionObject = null ;
 									return tf_sync ;
 								}
 							}
 							catch ( Exception tf_catchVariable )
 							{
 								object tmpexcept = tf_catchVariable ;
-								Elrevia.Delphi.Units.System.ExceptionObject = tmpexcept ;
+								Borland.Delphi.Units.System.ExceptionObject = tmpexcept ;
 								tf_sync = false ;
 								oL_layer.joinState.Enabled = false ;
-								Elrevia.Delphi.Units.System.ExceptionObject = null ;
+								Borland.Delphi.Units.System.ExceptionObject = null ;
 							}
 						}
 						else
@@ -288,13 +288,13 @@ namespace LorlaRel.NDK
 								switch ( LorlaRel.NDK.Units.GisDefs.GetVariantType( oL_layer.joinState.LastKey ) )
 								{
 									case DRAROVEL_VariantType.gisVarWideString :
-										syncJoin_i = Elrevia.Delphi.Units.System.CompareStrings( LorlaRel.NDK.Units.GisDefs.VarToString( oL_layer.joinState.LastKey ) , LorlaRel.NDK.Units.GisDefs.VarToString( o.Previous ) ) ;
+										syncJoin_i = Borland.Delphi.Units.System.CompareStrings( LorlaRel.NDK.Units.GisDefs.VarToString( oL_layer.joinState.LastKey ) , LorlaRel.NDK.Units.GisDefs.VarToString( o.Previous ) ) ;
 										break ;
 									default :
-										if ( Elrevia.Vcl.VariantHelper.op_LessThan( oL_layer.joinState.LastKey , o.Previous ) )
+										if ( Borland.Vcl.VariantHelper.op_LessThan( oL_layer.joinState.LastKey , o.Previous ) )
 											syncJoin_i = -1 ;
 										else
-											if ( Elrevia.Vcl.VariantHelper.op_GreaterThan( oL_layer.joinState.LastKey , o.Previous ) )
+											if ( Borland.Vcl.VariantHelper.op_GreaterThan( oL_layer.joinState.LastKey , o.Previous ) )
 												syncJoin_i = 1 ;
 										else
 											syncJoin_i = 0 ;
@@ -311,13 +311,13 @@ namespace LorlaRel.NDK
 									switch ( LorlaRel.NDK.Units.GisDefs.GetVariantType( o.Current ) )
 									{
 										case DRAROVEL_VariantType.gisVarWideString :
-											syncJoin_i = Elrevia.Delphi.Units.System.CompareStrings( LorlaRel.NDK.Units.GisDefs.VarToString( o.Current ) , LorlaRel.NDK.Units.GisDefs.VarToString( o.Previous ) ) ;
+											syncJoin_i = Borland.Delphi.Units.System.CompareStrings( LorlaRel.NDK.Units.GisDefs.VarToString( o.Current ) , LorlaRel.NDK.Units.GisDefs.VarToString( o.Previous ) ) ;
 											break ;
 										default :
-											if ( Elrevia.Vcl.VariantHelper.op_LessThan( o.Current , o.Previous ) )
+											if ( Borland.Vcl.VariantHelper.op_LessThan( o.Current , o.Previous ) )
 												syncJoin_i = -1 ;
 											else
-												if ( Elrevia.Vcl.VariantHelper.op_GreaterThan( o.Current , o.Previous ) )
+												if ( Borland.Vcl.VariantHelper.op_GreaterThan( o.Current , o.Previous ) )
 													syncJoin_i = 1 ;
 											else
 												syncJoin_i = 0 ;
@@ -334,13 +334,13 @@ namespace LorlaRel.NDK
 									switch ( LorlaRel.NDK.Units.GisDefs.GetVariantType( o.Current ) )
 									{
 										case DRAROVEL_VariantType.gisVarWideString :
-											syncJoin_i = Elrevia.Delphi.Units.System.CompareStrings( LorlaRel.NDK.Units.GisDefs.VarToString( o.Current ) , LorlaRel.NDK.Units.GisDefs.VarToString( o.Previous ) ) ;
+											syncJoin_i = Borland.Delphi.Units.System.CompareStrings( LorlaRel.NDK.Units.GisDefs.VarToString( o.Current ) , LorlaRel.NDK.Units.GisDefs.VarToString( o.Previous ) ) ;
 											break ;
 										default :
-											if ( Elrevia.Vcl.VariantHelper.op_LessThan( o.Current , o.Previous ) )
+											if ( Borland.Vcl.VariantHelper.op_LessThan( o.Current , o.Previous ) )
 												syncJoin_i = -1 ;
 											else
-												if ( Elrevia.Vcl.VariantHelper.op_GreaterThan( o.Current , o.Previous ) )
+												if ( Borland.Vcl.VariantHelper.op_GreaterThan( o.Current , o.Previous ) )
 													syncJoin_i = 1 ;
 											else
 												syncJoin_i = 0 ;
@@ -351,17 +351,17 @@ namespace LorlaRel.NDK
 								{
 									tf_sync = false ;
 									oL_layer.joinState.LastUid = -1 ;
-									Elrevia.Delphi.Units.System.ExceptionObject = null ;
+									Borland.Delphi.Units.System.ExceptionObject = null ;
 									return tf_sync ;
 								}
 							}
 							catch ( Exception tf_catchVariable )
 							{
 								object tmpexcept = tf_catchVariable ;
-								Elrevia.Delphi.Units.System.ExceptionObject = tmpexcept ;
+								Borland.Delphi.Units.System.ExceptionObject = tmpexcept ;
 								tf_sync = false ;
 								oL_layer.joinState.Enabled = false ;
-								Elrevia.Delphi.Units.System.ExceptionObject = null ;
+								Borland.Delphi.Units.System.ExceptionObject = null ;
 							}
 						}
 					}
@@ -373,7 +373,7 @@ namespace LorlaRel.NDK
 							// The recordset field is resolved once by name and then read at each
 							// recordset position.
 							if ( oL_layer.joinState.ADOField == null )
-								oL_layer.joinState.ADOField = oL_layer.JoinADO.Fields[ Elrevia.Vcl.OleVariantHelper.op_Implicit( oL_layer.JoinForeign ) ] ;
+								oL_layer.joinState.ADOField = oL_layer.JoinADO.Fields[ Borland.Vcl.OleVariantHelper.op_Implicit( oL_layer.JoinForeign ) ] ;
 							if ( oL_layer.joinState.PrimaryIndex < 0 )
 								oL_layer.joinState.PrimaryIndex = oL_layer.bindField( oL_layer.JoinPrimary , 0 ) ;
 							o.Previous = oL_layer.getBindedField( this , oL_layer.joinState.PrimaryIndex , 0 ) ;
@@ -382,13 +382,13 @@ namespace LorlaRel.NDK
 							switch ( LorlaRel.NDK.Units.GisDefs.GetVariantType( oL_layer.joinState.LastKey ) )
 							{
 								case DRAROVEL_VariantType.gisVarWideString :
-									syncJoin_i = Elrevia.Delphi.Units.System.CompareStrings( LorlaRel.NDK.Units.GisDefs.VarToString( oL_layer.joinState.LastKey ) , LorlaRel.NDK.Units.GisDefs.VarToString( o.Previous ) ) ;
+									syncJoin_i = Borland.Delphi.Units.System.CompareStrings( LorlaRel.NDK.Units.GisDefs.VarToString( oL_layer.joinState.LastKey ) , LorlaRel.NDK.Units.GisDefs.VarToString( o.Previous ) ) ;
 									break ;
 								default :
-									if ( Elrevia.Vcl.VariantHelper.op_LessThan( oL_layer.joinState.LastKey , o.Previous ) )
+									if ( Borland.Vcl.VariantHelper.op_LessThan( oL_layer.joinState.LastKey , o.Previous ) )
 										syncJoin_i = -1 ;
 									else
-										if ( Elrevia.Vcl.VariantHelper.op_GreaterThan( oL_layer.joinState.LastKey , o.Previous ) )
+										if ( Borland.Vcl.VariantHelper.op_GreaterThan( oL_layer.joinState.LastKey , o.Previous ) )
 											syncJoin_i = 1 ;
 									else
 										syncJoin_i = 0 ;
@@ -403,13 +403,13 @@ namespace LorlaRel.NDK
 								switch ( LorlaRel.NDK.Units.GisDefs.GetVariantType( o.Current ) )
 								{
 									case DRAROVEL_VariantType.gisVarWideString :
-										syncJoin_i = Elrevia.Delphi.Units.System.CompareStrings( LorlaRel.NDK.Units.GisDefs.VarToString( o.Current ) , LorlaRel.NDK.Units.GisDefs.VarToString( o.Previous ) ) ;
+										syncJoin_i = Borland.Delphi.Units.System.CompareStrings( LorlaRel.NDK.Units.GisDefs.VarToString( o.Current ) , LorlaRel.NDK.Units.GisDefs.VarToString( o.Previous ) ) ;
 										break ;
 									default :
-										if ( Elrevia.Vcl.VariantHelper.op_LessThan( o.Current , o.Previous ) )
+										if ( Borland.Vcl.VariantHelper.op_LessThan( o.Current , o.Previous ) )
 											syncJoin_i = -1 ;
 										else
-											if ( Elrevia.Vcl.VariantHelper.op_GreaterThan( o.Current , o.Previous ) )
+											if ( Borland.Vcl.VariantHelper.op_GreaterThan( o.Current , o.Previous ) )
 												syncJoin_i = 1 ;
 										else
 											syncJoin_i = 0 ;
@@ -426,13 +426,13 @@ namespace LorlaRel.NDK
 								switch ( LorlaRel.NDK.Units.GisDefs.GetVariantType( o.Current ) )
 								{
 									case DRAROVEL_VariantType.gisVarWideString :
-										syncJoin_i = Elrevia.Delphi.Units.System.CompareStrings( LorlaRel.NDK.Units.GisDefs.VarToString( o.Current ) , LorlaRel.NDK.Units.GisDefs.VarToString( o.Previous ) ) ;
+										syncJoin_i = Borland.Delphi.Units.System.CompareStrings( LorlaRel.NDK.Units.GisDefs.VarToString( o.Current ) , LorlaRel.NDK.Units.GisDefs.VarToString( o.Previous ) ) ;
 										break ;
 									default :
-										if ( Elrevia.Vcl.VariantHelper.op_LessThan( o.Current , o.Previous ) )
+										if ( Borland.Vcl.VariantHelper.op_LessThan( o.Current , o.Previous ) )
 											syncJoin_i = -1 ;
 										else
-											if ( Elrevia.Vcl.VariantHelper.op_GreaterThan( o.Current , o.Previous ) )
+											if ( Borland.Vcl.VariantHelper.op_GreaterThan( o.Current , o.Previous ) )
 												syncJoin_i = 1 ;
 										else
 											syncJoin_i = 0 ;
@@ -443,17 +443,17 @@ namespace LorlaRel.NDK
 							{
 								tf_sync = false ;
 								oL_layer.joinState.LastUid = -1 ;
-								Elrevia.Delphi.Units.System.ExceptionObject = null ;
+								Borland.Delphi.Units.System.ExceptionObject = null ;
 								return tf_sync ;
 							}
 						}
 						catch ( Exception tf_catchVariable )
 						{
 							object tmpexcept = tf_catchVariable ;
-							Elrevia.Delphi.Units.System.ExceptionObject = tmpexcept ;
+							Borland.Delphi.Units.System.ExceptionObject = tmpexcept ;
 							tf_sync = false ;
 							oL_layer.joinState.Enabled = false ;
-							Elrevia.Delphi.Units.System.ExceptionObject = null ;
+							Borland.Delphi.Units.System.ExceptionObject = null ;
 						}
 					}
 					// With no source attached, the join is turned off and the table row position

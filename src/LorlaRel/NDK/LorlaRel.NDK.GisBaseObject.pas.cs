@@ -41,7 +41,7 @@ namespace LorlaRel.NDK
 	public class DRAROVEL_BaseObject : System.IDisposable
 	{
 		[CLSCompliant(false), ComVisible(false)]
-		public class BaseObjectClassInfo : Elrevia.Delphi.ComponentClassType
+		public class BaseObjectClassInfo : Borland.Delphi.ComponentClassType
 		{
 			public static BaseObjectClassInfo BaseObjectClassInstance;
 			static BaseObjectClassInfo()
@@ -100,57 +100,57 @@ namespace LorlaRel.NDK
 		}
 		public void Free()
 		{
-			Elrevia.Delphi.TObjectHelper.Free(this);
+			Borland.Delphi.TObjectHelper.Free(this);
 		}
 
-		public Elrevia.Delphi.ComponentClassType ClassType()
+		public Borland.Delphi.ComponentClassType ClassType()
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassType(this);
+			return Borland.Delphi.TObjectHelper.ClassType(this);
 		}
 
 		public static string ClassName(DRAROVEL_BaseObject.BaseObjectClassInfo Self)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassName(Self);
+			return Borland.Delphi.TObjectHelper.ClassName(Self);
 		}
 
 		public static bool ClassNameIs(DRAROVEL_BaseObject.BaseObjectClassInfo Self, string Name)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassNameIs(Self, Name);
+			return Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
 		}
 
-		public static Elrevia.Delphi.ComponentClassType ClassParent(DRAROVEL_BaseObject.BaseObjectClassInfo Self)
+		public static Borland.Delphi.ComponentClassType ClassParent(DRAROVEL_BaseObject.BaseObjectClassInfo Self)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassParent(Self);
+			return Borland.Delphi.TObjectHelper.ClassParent(Self);
 		}
 
 		public static System.Type ClassInfo(DRAROVEL_BaseObject.BaseObjectClassInfo Self)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
+			return Borland.Delphi.TObjectHelper.ClassInfo(Self);
 		}
 
-		public static bool InheritsFrom(DRAROVEL_BaseObject.BaseObjectClassInfo Self, Elrevia.Delphi.ComponentClassType AClass)
+		public static bool InheritsFrom(DRAROVEL_BaseObject.BaseObjectClassInfo Self, Borland.Delphi.ComponentClassType AClass)
 		{
-			return Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
+			return Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
 		}
 
 		public static System.Reflection.MemberInfo MethodAddress(DRAROVEL_BaseObject.BaseObjectClassInfo Self, string AName)
 		{
-			return Elrevia.Delphi.TObjectHelper.MethodAddress(Self, AName);
+			return Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
 		}
 
 		public static string MethodName(DRAROVEL_BaseObject.BaseObjectClassInfo Self, System.Reflection.MemberInfo ACode)
 		{
-			return Elrevia.Delphi.TObjectHelper.MethodName(Self, ACode);
+			return Borland.Delphi.TObjectHelper.MethodName(Self, ACode);
 		}
 
 		public object FieldAddress(string AName)
 		{
-			return Elrevia.Delphi.TObjectHelper.FieldAddress(this, AName);
+			return Borland.Delphi.TObjectHelper.FieldAddress(this, AName);
 		}
 
 		public void Dispatch(ref object Message)
 		{
-			Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Message);
+			Borland.Delphi.TObjectHelper.Dispatch(this, ref Message);
 		}
 		[global::System.ComponentModel.Browsable(false)]
 		public long Serial

@@ -4,8 +4,8 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Text;
-using Elrevia.Delphi.Units;
-using Elrevia.Delphi;
+using Borland.Delphi.Units;
+using Borland.Delphi;
 using LorlaRel.NDK.Units;
 #endregion
 
@@ -389,7 +389,7 @@ namespace LorlaRel.NDK
 		public void Free (
 		)
 		{
-			Elrevia.Delphi.TObjectHelper.Free( this );
+			Borland.Delphi.TObjectHelper.Free( this );
 		}
 
 		/// <summary>
@@ -407,7 +407,7 @@ namespace LorlaRel.NDK
 		public ComponentClassType ClassType (
 		)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassType( this );
+			return Borland.Delphi.TObjectHelper.ClassType( this );
 		}
 
 		/// <summary>
@@ -426,7 +426,7 @@ namespace LorlaRel.NDK
 			BytesClass Self
 		)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassName( Self );
+			return Borland.Delphi.TObjectHelper.ClassName( Self );
 		}
 
 		/// <summary>
@@ -451,7 +451,7 @@ namespace LorlaRel.NDK
 			[In] string Name
 		)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassNameIs( Self, Name );
+			return Borland.Delphi.TObjectHelper.ClassNameIs( Self, Name );
 		}
 
 		/// <summary>
@@ -471,7 +471,7 @@ namespace LorlaRel.NDK
 			BytesClass Self
 		)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassParent( Self );
+			return Borland.Delphi.TObjectHelper.ClassParent( Self );
 		}
 
 		/// <summary>
@@ -490,7 +490,7 @@ namespace LorlaRel.NDK
 			BytesClass Self
 		)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassInfo( Self );
+			return Borland.Delphi.TObjectHelper.ClassInfo( Self );
 		}
 
 		/// <summary>
@@ -515,7 +515,7 @@ namespace LorlaRel.NDK
 			ComponentClassType AClass
 		)
 		{
-			return Elrevia.Delphi.TObjectHelper.InheritsFrom( Self, AClass );
+			return Borland.Delphi.TObjectHelper.InheritsFrom( Self, AClass );
 		}
 
 		/// <summary>
@@ -540,7 +540,7 @@ namespace LorlaRel.NDK
 			[In] string AName
 		)
 		{
-			return Elrevia.Delphi.TObjectHelper.MethodAddress( Self, AName );
+			return Borland.Delphi.TObjectHelper.MethodAddress( Self, AName );
 		}
 
 		/// <summary>
@@ -565,7 +565,7 @@ namespace LorlaRel.NDK
 			System.Reflection.MemberInfo ACode
 		)
 		{
-			return Elrevia.Delphi.TObjectHelper.MethodName( Self, ACode );
+			return Borland.Delphi.TObjectHelper.MethodName( Self, ACode );
 		}
 
 		/// <summary>
@@ -588,7 +588,7 @@ namespace LorlaRel.NDK
 			[In] string AName
 		)
 		{
-			return Elrevia.Delphi.TObjectHelper.FieldAddress( this, AName );
+			return Borland.Delphi.TObjectHelper.FieldAddress( this, AName );
 		}
 
 		/// <summary>
@@ -606,7 +606,7 @@ namespace LorlaRel.NDK
 			ref Object Message
 		)
 		{
-			Elrevia.Delphi.TObjectHelper.Dispatch( this, ref Message );
+			Borland.Delphi.TObjectHelper.Dispatch( this, ref Message );
 		}
 
 		/// <summary>
@@ -665,7 +665,7 @@ namespace LorlaRel.NDK
 		#region Nested Classes
 		[System.CLSCompliant(false)]
 		[System.Runtime.InteropServices.ComVisible(false)]
-		public class BytesClass : Elrevia.Delphi.ComponentClassType {
+		public class BytesClass : Borland.Delphi.ComponentClassType {
 			public static BytesClass ClassInstance = new BytesClass()
 			;
 			[MethodImpl(MethodImplOptions.NoInlining)]

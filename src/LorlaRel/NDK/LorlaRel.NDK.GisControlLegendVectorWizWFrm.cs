@@ -6,14 +6,14 @@ namespace LorlaRel.NDK
 	using System.Runtime.CompilerServices;
 	using System.Runtime.InteropServices;
 	using System.Windows.Forms;
-	using Elrevia.Vcl;
-	using Elrevia.Vcl.Units;
+	using Borland.Vcl;
+	using Borland.Vcl.Units;
 	using LorlaRel.NDK.Units;
 	using App.StringLists;
 
 	#region DRAROVEL_ControlLegendVectorWiz
 
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisControlLegendVectorWizWFrm")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisControlLegendVectorWizWFrm")]
 
 	/// <summary>
 	///   Form for the legend vector rendering wizard.
@@ -435,9 +435,9 @@ namespace LorlaRel.NDK
                         }
 
 						lp = System.Math.Max(1, (iSel * 250) / uniqueValues.Count);
-						col = System.Drawing.ColorTranslator.FromWin32((Elrevia.Delphi.Units.System.Random(255) << 16) +
-						                                               (Elrevia.Delphi.Units.System.Random(255) << 8) +
-						                                               Elrevia.Delphi.Units.System.Random(255));
+						col = System.Drawing.ColorTranslator.FromWin32((Borland.Delphi.Units.System.Random(255) << 16) +
+						                                               (Borland.Delphi.Units.System.Random(255) << 8) +
+						                                               Borland.Delphi.Units.System.Random(255));
 
 						if ( chkMarker.Checked )
 						{
@@ -474,7 +474,7 @@ namespace LorlaRel.NDK
 							attr.Area.ShowLegend = true;
 						}
 						attr.Legend = System.Convert.ToString(uniqueValues[iSel]) ;
-						if ( Elrevia.Delphi.Units.System.CompareStrings(attr.Query, "") != 0 && Elrevia.Delphi.Units.System.CompareStrings(sQueryNew, "") != 0 )
+						if ( Borland.Delphi.Units.System.CompareStrings(attr.Query, "") != 0 && Borland.Delphi.Units.System.CompareStrings(sQueryNew, "") != 0 )
 							attr.Query = SysUtils.Format(GisResource.GIS_RS_LEGEND_WIZARD_MERGEQUETY, new object[] { attr.Query, sQueryNew }) ;
 						else
 							attr.Query = sQueryNew;
@@ -654,7 +654,7 @@ namespace LorlaRel.NDK
         {
             switch (wizType) {
                 case 0:
-                    btnNext.Enabled = Elrevia.Delphi.Units.System.CompareStrings(cmbFormula.Text.Trim(), "") != 0;
+                    btnNext.Enabled = Borland.Delphi.Units.System.CompareStrings(cmbFormula.Text.Trim(), "") != 0;
                     break;
                 case 1:
                     bool flag = chkRangeValue.Enabled;
@@ -919,7 +919,7 @@ namespace LorlaRel.NDK
 		/// <summary>Frees the dialog (Delphi Free).</summary>
 		public void Free()
 		{
-			Elrevia.Delphi.TObjectHelper.Free(this);
+			Borland.Delphi.TObjectHelper.Free(this);
 		}
 
 		/// <summary>
@@ -1020,7 +1020,7 @@ namespace LorlaRel.NDK
 
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-        public class WizardFactory : Elrevia.Delphi.ComponentClassType
+        public class WizardFactory : Borland.Delphi.ComponentClassType
 		{
 			public static WizardFactory Instance;
 

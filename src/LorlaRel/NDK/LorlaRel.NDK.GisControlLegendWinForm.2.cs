@@ -39,7 +39,7 @@ namespace LorlaRel.NDK
 					// This converted 0xF9F9F9 colour is written when the box is checked.
 					// ReadMarkerParams checks the box by comparing a colour with the same
 					// converted value, so both sides must use the same constant.
-					area.Color = LorlaRel.NDK.Units.GisDefs.ConvertColor((Elrevia.Vcl.TColor)0xF9F9F9);
+					area.Color = LorlaRel.NDK.Units.GisDefs.ConvertColor((Borland.Vcl.TColor)0xF9F9F9);
 				}
 				else
 				{
@@ -49,7 +49,7 @@ namespace LorlaRel.NDK
 				}
 				// A non-empty path in the button's Tag means a bitmap is loaded from that file.
 				// Otherwise the area bitmap is cleared.
-				if (Elrevia.Delphi.Units.System.CompareStrings(scaleAddButton.Tag as string, "") != 0)
+				if (Borland.Delphi.Units.System.CompareStrings(scaleAddButton.Tag as string, "") != 0)
 				{
 					bitmap = new DRAROVEL_Bitmap();
 					// The temporary bitmap is freed in finally even when loading throws. The
@@ -102,7 +102,7 @@ namespace LorlaRel.NDK
 				{
 					// This is the same converted colour as the fill default, and it is checked
 					// back the same way when reading.
-					area.OutlineColor = LorlaRel.NDK.Units.GisDefs.ConvertColor((Elrevia.Vcl.TColor)0xF9F9F9);
+					area.OutlineColor = LorlaRel.NDK.Units.GisDefs.ConvertColor((Borland.Vcl.TColor)0xF9F9F9);
 				}
 				else
 				{
@@ -110,7 +110,7 @@ namespace LorlaRel.NDK
 				}
 				// The outline bitmap follows the same rule: a non-empty Tag path loads the file,
 				// and an empty path clears it.
-				if (Elrevia.Delphi.Units.System.CompareStrings(scaleLabelApplyButton.Tag as string, "") != 0)
+				if (Borland.Delphi.Units.System.CompareStrings(scaleLabelApplyButton.Tag as string, "") != 0)
 				{
 					bitmap = new DRAROVEL_Bitmap();
 					try
@@ -480,7 +480,7 @@ namespace LorlaRel.NDK
 			}
 			
 			// The smart size value can be edited only while no smart size field is named.
-			spinScaleMin.Enabled = Elrevia.Delphi.Units.System.CompareStrings(comboTickStyle.Text, "") == 0;
+			spinScaleMin.Enabled = Borland.Delphi.Units.System.CompareStrings(comboTickStyle.Text, "") == 0;
 			// These calls run last so that they see the fully updated area style.
 			UpdateLayerStyle(sender);
 			
@@ -600,7 +600,7 @@ namespace LorlaRel.NDK
 					
 					// Equality with the converted default colour sets the checkbox. The colour
 					// button is painted only for any other colour.
-					checkGridSnap.Checked = marker.Color == LorlaRel.NDK.Units.GisDefs.ConvertColor((Elrevia.Vcl.TColor)0xF9F9F9);
+					checkGridSnap.Checked = marker.Color == LorlaRel.NDK.Units.GisDefs.ConvertColor((Borland.Vcl.TColor)0xF9F9F9);
 					if (!checkGridSnap.Checked)
 					{
 						FillButtonWithColor(gridColorButton, marker.Color);
@@ -623,7 +623,7 @@ namespace LorlaRel.NDK
 						spinLegendWidth.Value = marker.OutlineWidth;
 					}
 					
-					checkGridLabelItalic.Checked = marker.OutlineColor == LorlaRel.NDK.Units.GisDefs.ConvertColor((Elrevia.Vcl.TColor)0xF9F9F9);
+					checkGridLabelItalic.Checked = marker.OutlineColor == LorlaRel.NDK.Units.GisDefs.ConvertColor((Borland.Vcl.TColor)0xF9F9F9);
 					if (!checkGridLabelItalic.Checked)
 					{
 						FillButtonWithColor(gridLabelPickButton, marker.OutlineColor);

@@ -21,17 +21,17 @@ namespace LorlaRel.NDK
 					/// <para>This control displays print preview of the map. Also offers basic printiong utilies.</para>
 					/// </summary>
 		#endregion
-		[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisControlPrintPreview")]
+		[Borland.Delphi.TUnitName("LorlaRel.NDK.GisControlPrintPreview")]
 		public class DRAROVEL_ControlPrintPreviewSimple :
 			System.ComponentModel.Component,
 			IDisposable,
-			Elrevia.Vcl.IVclComponent,
-			Elrevia.Vcl.IPersistentComponent
+			Borland.Vcl.IVclComponent,
+			Borland.Vcl.IPersistentComponent
 		{
 			#region structures
 			[CLSCompliant(false)]
 			[ComVisible(false)]
-			public class ControlClassFactory : Elrevia.Delphi.ComponentClassType
+			public class ControlClassFactory : Borland.Delphi.ComponentClassType
 			{
 				public static ControlClassFactory Instance;
 
@@ -58,7 +58,7 @@ namespace LorlaRel.NDK
 
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				protected internal virtual void UpdateRegistry( bool Register, string ClassID, string ProgID ) =>
-				   Elrevia.Vcl.TComponentHelper.UpdateRegistry( this, Register, ClassID, ProgID );
+				   Borland.Vcl.TComponentHelper.UpdateRegistry( this, Register, ClassID, ProgID );
 
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				public virtual object CreateInstance( System.ComponentModel.Component _AOwner_ ) {return new DRAROVEL_ControlPrintPreviewSimple(_AOwner_) ;	}}
@@ -254,11 +254,11 @@ namespace LorlaRel.NDK
 						// old viewer would keep notifying this component after it is no longer
 						// used. Nothing is registered in design mode.
 						if( !DesignMode && ( gisViewer != null ) )
-							Elrevia.Vcl.TComponentHelper.RemoveFreeNotification( gisViewer, this );
+							Borland.Vcl.TComponentHelper.RemoveFreeNotification( gisViewer, this );
 						gisViewer = viewer;
 						// Null is accepted and only clears the registration.
 						if( !DesignMode && ( gisViewer != null ) )
-							Elrevia.Vcl.TComponentHelper.FreeNotification( gisViewer, this );
+							Borland.Vcl.TComponentHelper.FreeNotification( gisViewer, this );
 					}
 				}
 
@@ -343,7 +343,7 @@ namespace LorlaRel.NDK
 			[MethodImpl(MethodImplOptions.NoInlining)]
 				public DRAROVEL_ControlPrintPreviewSimple(System.ComponentModel.Component _AOwner_ ) : this()
 				{
-					Elrevia.Vcl.TComponentHelper.Create(this, _AOwner_);
+					Borland.Vcl.TComponentHelper.Create(this, _AOwner_);
 				}
 			#endregion constructors
 
@@ -517,36 +517,36 @@ namespace LorlaRel.NDK
 			/// instance, so it behaves like a VCL component for naming, streaming and ownership.
 			/// </summary>
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			[return: Elrevia.Vcl.TComponentName]
+			[return: Borland.Vcl.TComponentName]
 			protected internal string GetName()
 			{
-				return Elrevia.Vcl.TComponentHelper.GetName(this);
+				return Borland.Vcl.TComponentHelper.GetName(this);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			[return: Elrevia.Vcl.TComponentName]
+			[return: Borland.Vcl.TComponentName]
 			public string get_Name()
 			{
 				return GetName();
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			protected internal virtual void SetName([Elrevia.Vcl.TComponentName] string NewName)
+			protected internal virtual void SetName([Borland.Vcl.TComponentName] string NewName)
 			{
-				Elrevia.Vcl.TComponentHelper.SetName(this, NewName);
+				Borland.Vcl.TComponentHelper.SetName(this, NewName);
 			}
 
 			/// <summary>
 			/// Explicit interface members route to the virtual methods, so a subclass override is
 			/// used even when VCL calls through the interface.
 			/// </summary>
-			void Elrevia.Vcl.IVclComponent.SetName(string NewName)
+			void Borland.Vcl.IVclComponent.SetName(string NewName)
 			{
 				this.SetName(NewName);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			public void set_Name([Elrevia.Vcl.TComponentName] string NewName)
+			public void set_Name([Borland.Vcl.TComponentName] string NewName)
 			{
 				SetName(NewName);
 			}
@@ -554,17 +554,17 @@ namespace LorlaRel.NDK
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public bool stored_Name()
 			{
-				return Elrevia.Vcl.TComponentHelper.stored_Name(this);
+				return Borland.Vcl.TComponentHelper.stored_Name(this);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			[return: Elrevia.Vcl.Variant]
+			[return: Borland.Vcl.Variant]
 			protected internal object GetTag()
 			{
-				return Elrevia.Vcl.TComponentHelper.GetTag(this);
+				return Borland.Vcl.TComponentHelper.GetTag(this);
 			}
 
-			[Elrevia.Vcl.Variant]
+			[Borland.Vcl.Variant]
 			[Browsable( true)]
 			public object Tag
 			{
@@ -575,35 +575,35 @@ namespace LorlaRel.NDK
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			protected internal void SetTag([Elrevia.Vcl.Variant] object Value)
+			protected internal void SetTag([Borland.Vcl.Variant] object Value)
 			{
-				Elrevia.Vcl.TComponentHelper.SetTag(this, Value);
+				Borland.Vcl.TComponentHelper.SetTag(this, Value);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			protected internal void ChangeName([Elrevia.Vcl.TComponentName] string NewName)
+			protected internal void ChangeName([Borland.Vcl.TComponentName] string NewName)
 			{
-				Elrevia.Vcl.TComponentHelper.ChangeName(this, NewName);
+				Borland.Vcl.TComponentHelper.ChangeName(this, NewName);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			protected internal virtual void DefineProperties(Elrevia.Vcl.TFiler Filer)
+			protected internal virtual void DefineProperties(Borland.Vcl.TFiler Filer)
 			{
-				Elrevia.Vcl.TComponentHelper.DefineProperties(this, Filer);
+				Borland.Vcl.TComponentHelper.DefineProperties(this, Filer);
 			}
 
-			void Elrevia.Vcl.IPersistentComponent.DefineProperties(Elrevia.Vcl.TFiler Filer)
+			void Borland.Vcl.IPersistentComponent.DefineProperties(Borland.Vcl.TFiler Filer)
 			{
 				this.DefineProperties(Filer);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			protected internal virtual void GetChildren(Elrevia.Vcl.TGetChildProc Proc, System.ComponentModel.Component Root)
+			protected internal virtual void GetChildren(Borland.Vcl.TGetChildProc Proc, System.ComponentModel.Component Root)
 			{
-				Elrevia.Vcl.TComponentHelper.GetChildren(this, Proc, Root);
+				Borland.Vcl.TComponentHelper.GetChildren(this, Proc, Root);
 			}
 
-			void Elrevia.Vcl.IVclComponent.GetChildren(Elrevia.Vcl.TGetChildProc Proc, System.ComponentModel.Component Root)
+			void Borland.Vcl.IVclComponent.GetChildren(Borland.Vcl.TGetChildProc Proc, System.ComponentModel.Component Root)
 			{
 				this.GetChildren(Proc, Root);
 			}
@@ -611,10 +611,10 @@ namespace LorlaRel.NDK
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			protected internal virtual System.ComponentModel.Component GetChildOwner()
 			{
-				return Elrevia.Vcl.TComponentHelper.GetChildOwner(this);
+				return Borland.Vcl.TComponentHelper.GetChildOwner(this);
 			}
 
-			System.ComponentModel.Component Elrevia.Vcl.IVclComponent.GetChildOwner()
+			System.ComponentModel.Component Borland.Vcl.IVclComponent.GetChildOwner()
 			{
 				return this.GetChildOwner();
 			}
@@ -622,10 +622,10 @@ namespace LorlaRel.NDK
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			protected internal virtual System.ComponentModel.Component GetChildParent()
 			{
-				return Elrevia.Vcl.TComponentHelper.GetChildParent(this);
+				return Borland.Vcl.TComponentHelper.GetChildParent(this);
 			}
 
-			System.ComponentModel.Component Elrevia.Vcl.IVclComponent.GetChildParent()
+			System.ComponentModel.Component Borland.Vcl.IVclComponent.GetChildParent()
 			{
 				return this.GetChildParent();
 			}
@@ -633,44 +633,44 @@ namespace LorlaRel.NDK
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			protected internal virtual MarshalByRefObject GetOwner()
 			{
-				return Elrevia.Vcl.TComponentHelper.GetOwner(this);
+				return Borland.Vcl.TComponentHelper.GetOwner(this);
 			}
 
-			MarshalByRefObject Elrevia.Vcl.IPersistentComponent.GetOwner()
+			MarshalByRefObject Borland.Vcl.IPersistentComponent.GetOwner()
 			{
 				return this.GetOwner();
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			protected internal Elrevia.Vcl.TComponentSite GetSiteObject()
+			protected internal Borland.Vcl.TComponentSite GetSiteObject()
 			{
-				return Elrevia.Vcl.TComponentHelper.GetSiteObject(this);
+				return Borland.Vcl.TComponentHelper.GetSiteObject(this);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			protected internal void HandleDisposed(object Sender, EventArgs Args)
 			{
-				Elrevia.Vcl.TComponentHelper.HandleDisposed(this, Sender, Args);
+				Borland.Vcl.TComponentHelper.HandleDisposed(this, Sender, Args);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			protected internal virtual void Loaded()
 			{
-				Elrevia.Vcl.TComponentHelper.Loaded(this);
+				Borland.Vcl.TComponentHelper.Loaded(this);
 			}
 
-			void Elrevia.Vcl.IVclComponent.Loaded()
+			void Borland.Vcl.IVclComponent.Loaded()
 			{
 				this.Loaded();
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			protected internal virtual void Notification(System.ComponentModel.Component AComponent, Elrevia.Vcl.TOperation Operation)
+			protected internal virtual void Notification(System.ComponentModel.Component AComponent, Borland.Vcl.TOperation Operation)
 			{
-				Elrevia.Vcl.TComponentHelper.Notification(this, AComponent, Operation);
+				Borland.Vcl.TComponentHelper.Notification(this, AComponent, Operation);
 			}
 
-			void Elrevia.Vcl.IVclComponent.Notification(System.ComponentModel.Component AComponent, Elrevia.Vcl.TOperation Operation)
+			void Borland.Vcl.IVclComponent.Notification(System.ComponentModel.Component AComponent, Borland.Vcl.TOperation Operation)
 			{
 				this.Notification(AComponent, Operation);
 			}
@@ -678,21 +678,21 @@ namespace LorlaRel.NDK
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			protected internal virtual void PaletteCreated()
 			{
-				Elrevia.Vcl.TComponentHelper.PaletteCreated(this);
+				Borland.Vcl.TComponentHelper.PaletteCreated(this);
 			}
 
-			void Elrevia.Vcl.IVclComponent.PaletteCreated()
+			void Borland.Vcl.IVclComponent.PaletteCreated()
 			{
 				this.PaletteCreated();
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			protected internal virtual void ReadState(Elrevia.Vcl.TReader Reader)
+			protected internal virtual void ReadState(Borland.Vcl.TReader Reader)
 			{
-				Elrevia.Vcl.TComponentHelper.ReadState(this, Reader);
+				Borland.Vcl.TComponentHelper.ReadState(this, Reader);
 			}
 
-			void Elrevia.Vcl.IVclComponent.ReadState(Elrevia.Vcl.TReader Reader)
+			void Borland.Vcl.IVclComponent.ReadState(Borland.Vcl.TReader Reader)
 			{
 				this.ReadState(Reader);
 			}
@@ -700,34 +700,34 @@ namespace LorlaRel.NDK
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			protected internal void SetAncestor(bool Value)
 			{
-				Elrevia.Vcl.TComponentHelper.SetAncestor(this, Value);
+				Borland.Vcl.TComponentHelper.SetAncestor(this, Value);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			protected internal void SetDesigning(bool Value, bool SetChildren = true)
 			{
-				Elrevia.Vcl.TComponentHelper.SetDesigning(this, Value, SetChildren);
+				Borland.Vcl.TComponentHelper.SetDesigning(this, Value, SetChildren);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			protected internal void SetInline(bool Value)
 			{
-				Elrevia.Vcl.TComponentHelper.SetInline(this, Value);
+				Borland.Vcl.TComponentHelper.SetInline(this, Value);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			protected internal void SetDesignInstance(bool Value)
 			{
-				Elrevia.Vcl.TComponentHelper.SetDesignInstance(this, Value);
+				Borland.Vcl.TComponentHelper.SetDesignInstance(this, Value);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			protected internal virtual void SetChildOrder(System.ComponentModel.Component Child, int Order)
 			{
-				Elrevia.Vcl.TComponentHelper.SetChildOrder(this, Child, Order);
+				Borland.Vcl.TComponentHelper.SetChildOrder(this, Child, Order);
 			}
 
-			void Elrevia.Vcl.IVclComponent.SetChildOrder(System.ComponentModel.Component Child, int Order)
+			void Borland.Vcl.IVclComponent.SetChildOrder(System.ComponentModel.Component Child, int Order)
 			{
 				this.SetChildOrder(Child, Order);
 			}
@@ -735,10 +735,10 @@ namespace LorlaRel.NDK
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			protected internal virtual void Updating()
 			{
-				Elrevia.Vcl.TComponentHelper.Updating(this);
+				Borland.Vcl.TComponentHelper.Updating(this);
 			}
 
-			void Elrevia.Vcl.IVclComponent.Updating()
+			void Borland.Vcl.IVclComponent.Updating()
 			{
 				this.Updating();
 			}
@@ -746,10 +746,10 @@ namespace LorlaRel.NDK
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			protected internal virtual void Updated()
 			{
-				Elrevia.Vcl.TComponentHelper.Updated(this);
+				Borland.Vcl.TComponentHelper.Updated(this);
 			}
 
-			void Elrevia.Vcl.IVclComponent.Updated()
+			void Borland.Vcl.IVclComponent.Updated()
 			{
 				this.Updated();
 			}
@@ -757,10 +757,10 @@ namespace LorlaRel.NDK
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			protected internal virtual void ValidateRename(System.ComponentModel.Component AComponent, string CurName, string NewName)
 			{
-				Elrevia.Vcl.TComponentHelper.ValidateRename(this, AComponent, CurName, NewName);
+				Borland.Vcl.TComponentHelper.ValidateRename(this, AComponent, CurName, NewName);
 			}
 
-			void Elrevia.Vcl.IVclComponent.ValidateRename(System.ComponentModel.Component AComponent, string CurName, string NewName)
+			void Borland.Vcl.IVclComponent.ValidateRename(System.ComponentModel.Component AComponent, string CurName, string NewName)
 			{
 				this.ValidateRename(AComponent, CurName, NewName);
 			}
@@ -768,10 +768,10 @@ namespace LorlaRel.NDK
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			protected internal virtual void ValidateContainer(System.ComponentModel.Component AComponent)
 			{
-				Elrevia.Vcl.TComponentHelper.ValidateContainer(this, AComponent);
+				Borland.Vcl.TComponentHelper.ValidateContainer(this, AComponent);
 			}
 
-			void Elrevia.Vcl.IVclComponent.ValidateContainer(System.ComponentModel.Component AComponent)
+			void Borland.Vcl.IVclComponent.ValidateContainer(System.ComponentModel.Component AComponent)
 			{
 				this.ValidateContainer(AComponent);
 			}
@@ -779,21 +779,21 @@ namespace LorlaRel.NDK
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			protected internal virtual void ValidateInsert(System.ComponentModel.Component AComponent)
 			{
-				Elrevia.Vcl.TComponentHelper.ValidateInsert(this, AComponent);
+				Borland.Vcl.TComponentHelper.ValidateInsert(this, AComponent);
 			}
 
-			void Elrevia.Vcl.IVclComponent.ValidateInsert(System.ComponentModel.Component AComponent)
+			void Borland.Vcl.IVclComponent.ValidateInsert(System.ComponentModel.Component AComponent)
 			{
 				this.ValidateInsert(AComponent);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			protected internal virtual void WriteState(Elrevia.Vcl.TWriter Writer)
+			protected internal virtual void WriteState(Borland.Vcl.TWriter Writer)
 			{
-				Elrevia.Vcl.TComponentHelper.WriteState(this, Writer);
+				Borland.Vcl.TComponentHelper.WriteState(this, Writer);
 			}
 
-			void Elrevia.Vcl.IVclComponent.WriteState(Elrevia.Vcl.TWriter Writer)
+			void Borland.Vcl.IVclComponent.WriteState(Borland.Vcl.TWriter Writer)
 			{
 				this.WriteState(Writer);
 			}
@@ -801,124 +801,124 @@ namespace LorlaRel.NDK
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public void DestroyComponents()
 			{
-				Elrevia.Vcl.TComponentHelper.DestroyComponents(this);
+				Borland.Vcl.TComponentHelper.DestroyComponents(this);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public void Destroying()
 			{
-				Elrevia.Vcl.TComponentHelper.Destroying(this);
+				Borland.Vcl.TComponentHelper.Destroying(this);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			public virtual bool ExecuteAction(Elrevia.Vcl.TBasicAction Action)
+			public virtual bool ExecuteAction(Borland.Vcl.TBasicAction Action)
 			{
-				return Elrevia.Vcl.TComponentHelper.ExecuteAction(this, Action);
+				return Borland.Vcl.TComponentHelper.ExecuteAction(this, Action);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public System.ComponentModel.Component FindComponent(string AName)
 			{
-				return Elrevia.Vcl.TComponentHelper.FindComponent(this, AName);
+				return Borland.Vcl.TComponentHelper.FindComponent(this, AName);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public void FreeNotification(System.ComponentModel.Component AComponent)
 			{
-				Elrevia.Vcl.TComponentHelper.FreeNotification(this, AComponent);
+				Borland.Vcl.TComponentHelper.FreeNotification(this, AComponent);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public void RemoveFreeNotification(System.ComponentModel.Component AComponent)
 			{
-				Elrevia.Vcl.TComponentHelper.RemoveFreeNotification(this, AComponent);
+				Borland.Vcl.TComponentHelper.RemoveFreeNotification(this, AComponent);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			public Elrevia.Vcl.TComponentEnumerator GetEnumerator()
+			public Borland.Vcl.TComponentEnumerator GetEnumerator()
 			{
-				return Elrevia.Vcl.TComponentHelper.GetEnumerator(this);
+				return Borland.Vcl.TComponentHelper.GetEnumerator(this);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public virtual System.ComponentModel.Component GetParentComponent()
 			{
-				return Elrevia.Vcl.TComponentHelper.GetParentComponent(this);
+				return Borland.Vcl.TComponentHelper.GetParentComponent(this);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public virtual string GetNamePath()
 			{
-				return Elrevia.Vcl.TComponentHelper.GetNamePath(this);
+				return Borland.Vcl.TComponentHelper.GetNamePath(this);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public virtual bool HasParent()
 			{
-				return Elrevia.Vcl.TComponentHelper.HasParent(this);
+				return Borland.Vcl.TComponentHelper.HasParent(this);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public void InsertComponent(System.ComponentModel.Component AComponent)
 			{
-				Elrevia.Vcl.TComponentHelper.InsertComponent(this, AComponent);
+				Borland.Vcl.TComponentHelper.InsertComponent(this, AComponent);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public void RemoveComponent(System.ComponentModel.Component AComponent)
 			{
-				Elrevia.Vcl.TComponentHelper.RemoveComponent(this, AComponent);
+				Borland.Vcl.TComponentHelper.RemoveComponent(this, AComponent);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public virtual void SetParentComponent(System.ComponentModel.Component Value)
 			{
-				Elrevia.Vcl.TComponentHelper.SetParentComponent(this, Value);
+				Borland.Vcl.TComponentHelper.SetParentComponent(this, Value);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public void SetSubComponent(bool IsSubComponent)
 			{
-				Elrevia.Vcl.TComponentHelper.SetSubComponent(this, IsSubComponent);
+				Borland.Vcl.TComponentHelper.SetSubComponent(this, IsSubComponent);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			public virtual bool UpdateAction(Elrevia.Vcl.TBasicAction Action)
+			public virtual bool UpdateAction(Borland.Vcl.TBasicAction Action)
 			{
-				return Elrevia.Vcl.TComponentHelper.UpdateAction(this, Action);
+				return Borland.Vcl.TComponentHelper.UpdateAction(this, Action);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			public bool IsImplementorOf([Elrevia.Delphi.IInterface] object I)
+			public bool IsImplementorOf([Borland.Delphi.IInterface] object I)
 			{
-				return Elrevia.Vcl.TComponentHelper.IsImplementorOf(this, I);
+				return Borland.Vcl.TComponentHelper.IsImplementorOf(this, I);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			public bool ReferenceInterface([Elrevia.Delphi.IInterface] object I, Elrevia.Vcl.TOperation Operation)
+			public bool ReferenceInterface([Borland.Delphi.IInterface] object I, Borland.Vcl.TOperation Operation)
 			{
-				return Elrevia.Vcl.TComponentHelper.ReferenceInterface(this, I, Operation);
+				return Borland.Vcl.TComponentHelper.ReferenceInterface(this, I, Operation);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public static void ChangeComponentName(System.ComponentModel.Component Instance, string NewName)
 			{
-				Elrevia.Vcl.TComponentHelper.ChangeComponentName(Instance, NewName);
+				Borland.Vcl.TComponentHelper.ChangeComponentName(Instance, NewName);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public static void SetComponentParent(System.ComponentModel.Component Instance, System.ComponentModel.Component Parent)
 			{
-				Elrevia.Vcl.TComponentHelper.SetComponentParent(Instance, Parent);
+				Borland.Vcl.TComponentHelper.SetComponentParent(Instance, Parent);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			protected internal virtual void AssignTo(MarshalByRefObject Dest)
 			{
-				Elrevia.Vcl.TPersistentHelper.AssignTo(this, Dest);
+				Borland.Vcl.TPersistentHelper.AssignTo(this, Dest);
 			}
 
-			void Elrevia.Vcl.IPersistentComponent.AssignTo(MarshalByRefObject Dest)
+			void Borland.Vcl.IPersistentComponent.AssignTo(MarshalByRefObject Dest)
 			{
 				this.AssignTo(Dest);
 			}
@@ -926,13 +926,13 @@ namespace LorlaRel.NDK
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public virtual void Assign(MarshalByRefObject Source)
 			{
-				Elrevia.Vcl.TPersistentHelper.Assign(this, Source);
+				Borland.Vcl.TPersistentHelper.Assign(this, Source);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			public virtual Elrevia.Vcl.IDesignerNotify GetRootDesigner()
+			public virtual Borland.Vcl.IDesignerNotify GetRootDesigner()
 			{
-				return Elrevia.Vcl.TPersistentHelper.GetRootDesigner(this);
+				return Borland.Vcl.TPersistentHelper.GetRootDesigner(this);
 			}
 
 			/// <summary>
@@ -942,14 +942,14 @@ namespace LorlaRel.NDK
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public void Free()
 			{
-				Elrevia.Delphi.TObjectHelper.Free(this);
+				Borland.Delphi.TObjectHelper.Free(this);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-			public Elrevia.Delphi.ComponentClassType ClassType()
+			[return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+			public Borland.Delphi.ComponentClassType ClassType()
 			{
-				return Elrevia.Delphi.TObjectHelper.ClassType(this);
+				return Borland.Delphi.TObjectHelper.ClassType(this);
 			}
 
 			/// <summary>
@@ -957,65 +957,65 @@ namespace LorlaRel.NDK
 			/// an instance.
 			/// </summary>
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			[Elrevia.Delphi.TMethodAttribute(4u)]
+			[Borland.Delphi.TMethodAttribute(4u)]
 			public static string ClassName(ControlClassFactory Self)
 			{
-				return Elrevia.Delphi.TObjectHelper.ClassName(Self);
+				return Borland.Delphi.TObjectHelper.ClassName(Self);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			[Elrevia.Delphi.TMethodAttribute(4u)]
+			[Borland.Delphi.TMethodAttribute(4u)]
 			public static bool ClassNameIs(ControlClassFactory Self, string Name)
 			{
-				return Elrevia.Delphi.TObjectHelper.ClassNameIs(Self, Name);
+				return Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			[Elrevia.Delphi.TMethodAttribute(4u)]
-			[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-			public static Elrevia.Delphi.ComponentClassType ClassParent(ControlClassFactory Self)
+			[Borland.Delphi.TMethodAttribute(4u)]
+			[return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+			public static Borland.Delphi.ComponentClassType ClassParent(ControlClassFactory Self)
 			{
-				return Elrevia.Delphi.TObjectHelper.ClassParent(Self);
+				return Borland.Delphi.TObjectHelper.ClassParent(Self);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			[Elrevia.Delphi.TMethodAttribute(4u)]
+			[Borland.Delphi.TMethodAttribute(4u)]
 			public static Type ClassInfo(ControlClassFactory Self)
 			{
-				return Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
+				return Borland.Delphi.TObjectHelper.ClassInfo(Self);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			[Elrevia.Delphi.TMethodAttribute(4u)]
-			public static bool InheritsFrom(ControlClassFactory Self, Elrevia.Delphi.ComponentClassType AClass)
+			[Borland.Delphi.TMethodAttribute(4u)]
+			public static bool InheritsFrom(ControlClassFactory Self, Borland.Delphi.ComponentClassType AClass)
 			{
-				return Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
+				return Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			[Elrevia.Delphi.TMethodAttribute(4u)]
+			[Borland.Delphi.TMethodAttribute(4u)]
 			public static MemberInfo MethodAddress(ControlClassFactory Self, string AName)
 			{
-				return Elrevia.Delphi.TObjectHelper.MethodAddress(Self, AName);
+				return Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			[Elrevia.Delphi.TMethodAttribute(4u)]
+			[Borland.Delphi.TMethodAttribute(4u)]
 			public static string MethodName(ControlClassFactory Self, MemberInfo ACode)
 			{
-				return Elrevia.Delphi.TObjectHelper.MethodName(Self, ACode);
+				return Borland.Delphi.TObjectHelper.MethodName(Self, ACode);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public object FieldAddress(string AName)
 			{
-				return Elrevia.Delphi.TObjectHelper.FieldAddress(this, AName);
+				return Borland.Delphi.TObjectHelper.FieldAddress(this, AName);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public void Dispatch(ref object Message)
 			{
-				Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Message);
+				Borland.Delphi.TObjectHelper.Dispatch(this, ref Message);
 			}
 
 			#endregion component

@@ -6,15 +6,15 @@ namespace LorlaRel.NDK
     using LorlaRel.NDK;
     using LorlaRel.NDK.Units;
     using System;
-    using Elrevia.Delphi;
-    using Elrevia.Vcl;
+    using Borland.Delphi;
+    using Borland.Vcl;
     using System.Runtime.InteropServices;
 
 
     /// <summary>
     /// Pop-up selection button. Must be used together with another TextBox component.
     /// </summary>
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisControlVarious")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisControlVarious")]
     [ToolboxItem(false)]
 	public class DRAROVEL_FieldButton : System.Windows.Forms.Button, System.IDisposable
 	{
@@ -44,7 +44,7 @@ namespace LorlaRel.NDK
 				editorPanel.Parent = this;
 				editorPanel.Visible = false;
 				fieldParams = new DRAROVEL_ParamsField(null);
-				fieldNames = new Elrevia.Vcl.TStringList();
+				fieldNames = new Borland.Vcl.TStringList();
 				isDestroying = false;
 			}
 		}
@@ -54,7 +54,7 @@ namespace LorlaRel.NDK
 		internal System.EventHandler commitHandler;
 		internal System.Windows.Forms.Control linkedControl;
 		internal DRAROVEL_ParamsField fieldParams;
-		internal Elrevia.Vcl.TStrings fieldNames;
+		internal Borland.Vcl.TStrings fieldNames;
 		internal DRAROVEL_HelpEvent helpHandler;
 		internal DRAROVEL_CSUnitsType unitsType;
 		internal bool isNative;
@@ -71,7 +71,7 @@ namespace LorlaRel.NDK
 			fieldParams = __tmp0 as DRAROVEL_ParamsField;
 			object __tmp1 = (object)fieldNames;
 			GisDefs.FreeObject( ref __tmp1 );
-			fieldNames = __tmp1 as Elrevia.Vcl.TStrings;
+			fieldNames = __tmp1 as Borland.Vcl.TStrings;
 			if (FieldControl != null)
 			{
 				// Goes through setFieldControl, which clears linkedControl and hides the panel.
@@ -146,7 +146,7 @@ namespace LorlaRel.NDK
 			finally
 			{
 				// The form is freed even if filling or showing it throws.
-				Elrevia.Delphi.TObjectHelper.Free( form );
+				Borland.Delphi.TObjectHelper.Free( form );
 			}
 		}
 
@@ -173,7 +173,7 @@ namespace LorlaRel.NDK
 
 		[CLSCompliant(false)]
 		[ComVisible(false)]
-		public class FieldButtonFactory : Elrevia.Delphi.ComponentClassType
+		public class FieldButtonFactory : Borland.Delphi.ComponentClassType
 		{
 			static FieldButtonFactory()
 			{
@@ -280,11 +280,11 @@ namespace LorlaRel.NDK
 			}
 			isNative = _native;
 			// The caption shows the field name. linkedControl must be set before this call.
-			captionLabel.Text = Elrevia.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(614538), new object[]{ _field.Field } );
+			captionLabel.Text = Borland.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(614538), new object[]{ _field.Field } );
 			// A field name that differs from the resource string shows the caption panel in place
 			// of the linked control. Otherwise the control is shown again and the panel returns to
 			// the button.
-			if (Elrevia.Delphi.Units.System.CompareStrings(_field.Field,Strings.ResourceStrings.ResolveString(614560))!=0)
+			if (Borland.Delphi.Units.System.CompareStrings(_field.Field,Strings.ResourceStrings.ResolveString(614560))!=0)
 			{
 				editorPanel.Parent = Parent;
 				editorPanel.Visible = true;
@@ -319,12 +319,12 @@ namespace LorlaRel.NDK
         /// List of available fields.
         /// </summary>
 		[Browsable(false)]
-		public Elrevia.Vcl.TStrings FieldsList
+		public Borland.Vcl.TStrings FieldsList
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				Elrevia.Vcl.TStrings result = fieldNames;
+				Borland.Vcl.TStrings result = fieldNames;
 				return result;
 			}
 		}

@@ -12,7 +12,7 @@ namespace LorlaRel.NDK
 	/// Shifts a point by three constant offsets between the Ellipsoid call and the outputEpsg call.
 	/// There is no rotation or scale.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsBase")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsBase")]
 
 
 
@@ -125,7 +125,7 @@ protected internal		override void RefFromWGS3D ( ref DRAROVEL_Point3D
 	/// differs from DRAROVEL_CSTransformCoordinateFrameRotation only in the signs of the off-diagonal
 	/// entries.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsBase")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsBase")]
 
 
 
@@ -266,7 +266,7 @@ protected internal		override void RefFromWGS3D ( ref DRAROVEL_Point3D
 	/// Same as DRAROVEL_CSTransformPositionVector7Params except that every off-diagonal sign of
 	/// RotationMatrix is flipped. For the same parameters this reverses the direction of rotation.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsBase")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsBase")]
 
 
 
@@ -396,7 +396,7 @@ protected internal		override void RefFromWGS3D ( ref DRAROVEL_Point3D
 	/// Adds offsets straight to the point with no Ellipsoid or outputEpsg calls. The offsets must
 	/// therefore be in the same units as the point's X, Y and Z at this stage.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsBase")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsBase")]
 
 
 

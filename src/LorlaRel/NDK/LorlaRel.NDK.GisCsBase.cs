@@ -7,7 +7,7 @@
                 /// Root of the coordinate-system classes. It holds the EPSG code, master EPSG code,
                 /// WKT text and an optional custom description, and builds display names from them.
                 /// </summary>
-                [Elrevia.Delphi.TUnitName(@"LorlaRel.NDK.GisCsBase")]
+                [Borland.Delphi.TUnitName(@"LorlaRel.NDK.GisCsBase")]
                 public class DRAROVEL_CSAbstract
                 {
                     /// <summary>
@@ -16,7 +16,7 @@
                     /// </summary>
                     [System.CLSCompliant(false)]
                     [System.Runtime.InteropServices.ComVisible(false)]
-                    public class AbstractFactory : Elrevia.Delphi.ComponentClassType
+                    public class AbstractFactory : Borland.Delphi.ComponentClassType
                     {
                         public static LorlaRel.NDK.DRAROVEL_CSAbstract.AbstractFactory Instance;
                         
@@ -73,7 +73,7 @@
                     protected internal virtual string getDescription()
                     {
                         string result = default(string);
-                        result = Elrevia.Vcl.Units.SysUtils.StringReplace(this.WKT, global::Strings.ResourceStrings.ResolveString(34214), global::Strings.ResourceStrings.ResolveString(34220), Elrevia.Vcl.TReplaceFlags.rfReplaceAll);
+                        result = Borland.Vcl.Units.SysUtils.StringReplace(this.WKT, global::Strings.ResourceStrings.ResolveString(34214), global::Strings.ResourceStrings.ResolveString(34220), Borland.Vcl.TReplaceFlags.rfReplaceAll);
                         return result;
                     }
                     
@@ -86,22 +86,22 @@
                     protected internal virtual string getFriendlyName()
                     {
                         string result = default(string);
-                        string c = Elrevia.Vcl.Units.SysUtils.StringReplace(this.WKT, global::Strings.ResourceStrings.ResolveString(34226), global::Strings.ResourceStrings.ResolveString(34232), Elrevia.Vcl.TReplaceFlags.rfReplaceAll);
+                        string c = Borland.Vcl.Units.SysUtils.StringReplace(this.WKT, global::Strings.ResourceStrings.ResolveString(34226), global::Strings.ResourceStrings.ResolveString(34232), Borland.Vcl.TReplaceFlags.rfReplaceAll);
                         if (this.MasterEPSG > 0)
                         {
-                            result = Elrevia.Vcl.Units.SysUtils.Format(global::Strings.ResourceStrings.ResolveString(34238), new object[]
+                            result = Borland.Vcl.Units.SysUtils.Format(global::Strings.ResourceStrings.ResolveString(34238), new object[]
                                         {c, this.MasterEPSG});
                         }
                         else
                         {
                             if (this.EPSG < 7000000)
                             {
-                                result = Elrevia.Vcl.Units.SysUtils.Format(global::Strings.ResourceStrings.ResolveString(34270), new object[]
+                                result = Borland.Vcl.Units.SysUtils.Format(global::Strings.ResourceStrings.ResolveString(34270), new object[]
                                             {c, this.EPSG});
                             }
                             else
                             {
-                                result = Elrevia.Vcl.Units.SysUtils.Format(global::Strings.ResourceStrings.ResolveString(34300), new object[]
+                                result = Borland.Vcl.Units.SysUtils.Format(global::Strings.ResourceStrings.ResolveString(34300), new object[]
                                             {c});
                             }
                             
@@ -238,15 +238,15 @@
                     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
                     public void Free()
                     {
-                        Elrevia.Delphi.TObjectHelper.Free(this);
+                        Borland.Delphi.TObjectHelper.Free(this);
                     }
                     
                     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-                    [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-                    public Elrevia.Delphi.ComponentClassType ClassType()
+                    [return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+                    public Borland.Delphi.ComponentClassType ClassType()
                     {
-                        Elrevia.Delphi.ComponentClassType result = default(Elrevia.Delphi.ComponentClassType);
-                        result = Elrevia.Delphi.TObjectHelper.ClassType(this);
+                        Borland.Delphi.ComponentClassType result = default(Borland.Delphi.ComponentClassType);
+                        result = Borland.Delphi.TObjectHelper.ClassType(this);
                         return result;
                     }
                     
@@ -255,66 +255,66 @@
                     /// rather than an instance, and forward to TObjectHelper.
                     /// </summary>
                     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-                    [Elrevia.Delphi.TMethodAttribute(4)]
+                    [Borland.Delphi.TMethodAttribute(4)]
                     public static string ClassName(DRAROVEL_CSAbstract.AbstractFactory Self)
                     {
                         string result = default(string);
-                        result = Elrevia.Delphi.TObjectHelper.ClassName(Self);
+                        result = Borland.Delphi.TObjectHelper.ClassName(Self);
                         return result;
                     }
                     
                     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-                    [Elrevia.Delphi.TMethodAttribute(4)]
+                    [Borland.Delphi.TMethodAttribute(4)]
                     public static bool ClassNameIs(DRAROVEL_CSAbstract.AbstractFactory Self, [System.Runtime.InteropServices.In()] string Name)
                     {
                         bool result = default(bool);
-                        result = Elrevia.Delphi.TObjectHelper.ClassNameIs(Self, Name);
+                        result = Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
                         return result;
                     }
                     
                     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-                    [Elrevia.Delphi.TMethodAttribute(4)]
-                    [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-                    public static Elrevia.Delphi.ComponentClassType ClassParent(DRAROVEL_CSAbstract.AbstractFactory Self)
+                    [Borland.Delphi.TMethodAttribute(4)]
+                    [return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+                    public static Borland.Delphi.ComponentClassType ClassParent(DRAROVEL_CSAbstract.AbstractFactory Self)
                     {
-                        Elrevia.Delphi.ComponentClassType result = default(Elrevia.Delphi.ComponentClassType);
-                        result = Elrevia.Delphi.TObjectHelper.ClassParent(Self);
+                        Borland.Delphi.ComponentClassType result = default(Borland.Delphi.ComponentClassType);
+                        result = Borland.Delphi.TObjectHelper.ClassParent(Self);
                         return result;
                     }
                     
                     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-                    [Elrevia.Delphi.TMethodAttribute(4)]
+                    [Borland.Delphi.TMethodAttribute(4)]
                     public static System.Type ClassInfo(DRAROVEL_CSAbstract.AbstractFactory Self)
                     {
                         System.Type result = default(System.Type);
-                        result = Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
+                        result = Borland.Delphi.TObjectHelper.ClassInfo(Self);
                         return result;
                     }
                     
                     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-                    [Elrevia.Delphi.TMethodAttribute(4)]
-                    public static bool InheritsFrom(DRAROVEL_CSAbstract.AbstractFactory Self, Elrevia.Delphi.ComponentClassType AClass)
+                    [Borland.Delphi.TMethodAttribute(4)]
+                    public static bool InheritsFrom(DRAROVEL_CSAbstract.AbstractFactory Self, Borland.Delphi.ComponentClassType AClass)
                     {
                         bool result = default(bool);
-                        result = Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
+                        result = Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
                         return result;
                     }
                     
                     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-                    [Elrevia.Delphi.TMethodAttribute(4)]
+                    [Borland.Delphi.TMethodAttribute(4)]
                     public static System.Reflection.MemberInfo MethodAddress(DRAROVEL_CSAbstract.AbstractFactory Self, [System.Runtime.InteropServices.In()] string AName)
                     {
                         System.Reflection.MemberInfo result = default(System.Reflection.MemberInfo);
-                        result = Elrevia.Delphi.TObjectHelper.MethodAddress(Self, AName);
+                        result = Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
                         return result;
                     }
                     
                     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-                    [Elrevia.Delphi.TMethodAttribute(4)]
+                    [Borland.Delphi.TMethodAttribute(4)]
                     public static string MethodName(DRAROVEL_CSAbstract.AbstractFactory Self, System.Reflection.MemberInfo ACode)
                     {
                         string result = default(string);
-                        result = Elrevia.Delphi.TObjectHelper.MethodName(Self, ACode);
+                        result = Borland.Delphi.TObjectHelper.MethodName(Self, ACode);
                         return result;
                     }
                     
@@ -322,14 +322,14 @@
                     public object FieldAddress([System.Runtime.InteropServices.In()] string AName)
                     {
                         object result = default(object);
-                        result = Elrevia.Delphi.TObjectHelper.FieldAddress(this, AName);
+                        result = Borland.Delphi.TObjectHelper.FieldAddress(this, AName);
                         return result;
                     }
                     
                     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
                     public void Dispatch(ref object Message)
                     {
-                        Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Message);
+                        Borland.Delphi.TObjectHelper.Dispatch(this, ref Message);
                     }
                     
                     /// <summary>

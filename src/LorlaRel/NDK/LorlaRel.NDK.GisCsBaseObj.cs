@@ -5,7 +5,7 @@ namespace LorlaRel.NDK
 
 	#region Namespace
 
-	using VCL = Elrevia.Vcl ;
+	using VCL = Borland.Vcl ;
 	#endregion
 
 	/// <summary>
@@ -13,7 +13,7 @@ namespace LorlaRel.NDK
 	/// </summary>
 	public abstract partial class DRAROVEL_CSAbstractList : DRAROVEL_ThreadClass
 	{
-		internal Elrevia.Vcl.TObjectList Items ;
+		internal Borland.Vcl.TObjectList Items ;
 		internal int SortState ;
 
 		/// <summary>
@@ -120,7 +120,7 @@ namespace LorlaRel.NDK
 		public DRAROVEL_CSAbstractList (
 			) : base ()
 		{
-			Items = new Elrevia.Vcl.TObjectList() ;
+			Items = new Borland.Vcl.TObjectList() ;
 
 			SortState = 0 ;
 
@@ -344,7 +344,7 @@ namespace LorlaRel.NDK
 				// current (1 for code, 2 for text), so alternating the two lookup kinds re-sorts
 				// every time.
 				if ( SortState != 1 ) {
-					Items.Sort( new Elrevia.Vcl.TListSortCompare( NDK.Units.GisCsBase.CompareByEpsg ) ) ;
+					Items.Sort( new Borland.Vcl.TListSortCompare( NDK.Units.GisCsBase.CompareByEpsg ) ) ;
 					SortState = 1 ;
 				}
 
@@ -407,7 +407,7 @@ namespace LorlaRel.NDK
 			try
 			{
 				if ( SortState != 2 ) {
-					Items.Sort( new Elrevia.Vcl.TListSortCompare( NDK.Units.GisCsBase.CompareByWkt ) ) ;
+					Items.Sort( new Borland.Vcl.TListSortCompare( NDK.Units.GisCsBase.CompareByWkt ) ) ;
 					SortState = 2 ;
 				}
 

@@ -1,7 +1,7 @@
 namespace LorlaRel.NDK
 {
 	using System ;
-	using Elrevia.Delphi ;
+	using Borland.Delphi ;
 	using System.Runtime.CompilerServices ;
 	using System.Runtime.InteropServices ;
 	using Bootstrap;

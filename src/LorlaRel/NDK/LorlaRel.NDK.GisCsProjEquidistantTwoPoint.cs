@@ -4,7 +4,7 @@ using System.Runtime.Versioning;
 
 namespace LorlaRel.NDK
 {
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
     public class DRAROVEL_CSProjEquidistantTwoPoint : LorlaRel.NDK.DRAROVEL_CSProjAbstract
     {
         protected internal double CosPoint1;
@@ -191,8 +191,8 @@ namespace LorlaRel.NDK
 
             // HalfDistance is used as a plane offset here. c1 and c2 are the cosines of the
             // distances to the control points at x = -d/2 and x = +d/2.
-            c1 = System.Math.Cos(Elrevia.Vcl.Units.Math.Hypot(ProjectedY, ProjectedX + HalfDistance));
-            c2 = System.Math.Cos(Elrevia.Vcl.Units.Math.Hypot(ProjectedY, ProjectedX - HalfDistance));
+            c1 = System.Math.Cos(Borland.Vcl.Units.Math.Hypot(ProjectedY, ProjectedX + HalfDistance));
+            c2 = System.Math.Cos(Borland.Vcl.Units.Math.Hypot(ProjectedY, ProjectedX - HalfDistance));
             s = c1 + c2;
             c1 -= c2;
             {
@@ -204,7 +204,7 @@ namespace LorlaRel.NDK
             InLongitude = -t;
 
             // Acos gives only the magnitude, so the sign is taken from ProjectedY.
-            InLatitude = utAacos(Elrevia.Vcl.Units.Math.Hypot(TanHalfDistance * s, c1) * ReciprocalSinHalfDistance);
+            InLatitude = utAacos(Borland.Vcl.Units.Math.Hypot(TanHalfDistance * s, c1) * ReciprocalSinHalfDistance);
             if (ProjectedY < 0) InLatitude = -InLatitude;
             sinphi = System.Math.Sin(InLatitude);
             cosphi = System.Math.Cos(InLatitude);

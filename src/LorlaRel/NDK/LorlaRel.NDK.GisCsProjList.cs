@@ -2,7 +2,7 @@ namespace LorlaRel.NDK
 {
 	#region Namespace
 
-	using VCL = Elrevia.Vcl ;
+	using VCL = Borland.Vcl ;
 	using NDK = LorlaRel.NDK ;
 
 	using LorlaRel.NDK.Units;

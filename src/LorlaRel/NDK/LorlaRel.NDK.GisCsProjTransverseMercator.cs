@@ -7,7 +7,7 @@ namespace LorlaRel.NDK
     /// Transverse Mercator. The same code serves an ellipsoid and a sphere, and datumChanged
     /// decides what the shared fields mean for each.
     /// </summary>
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
     public class DRAROVEL_CSProjTransverseMercator : LorlaRel.NDK.DRAROVEL_CSProjAbstract
     {
         protected internal double EccentricitySquaredSecond;
@@ -260,7 +260,7 @@ namespace LorlaRel.NDK
 
 namespace LorlaRel.NDK
 {
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
     public class DRAROVEL_CSProjUniversalTransverseMercator : DRAROVEL_CSProjTransverseMercator
     {
         [global::System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

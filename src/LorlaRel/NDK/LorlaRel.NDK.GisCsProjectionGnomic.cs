@@ -5,15 +5,15 @@ namespace LorlaRel.NDK {
 
 	using LorlaRel.NDK;
 
-	using Elrevia.Delphi;
-	using Elrevia.Vcl;
+	using Borland.Delphi;
+	using Borland.Vcl;
 
 	using LorlaRel.NDK.Units;
 
 	/// <summary>
 	/// Gnomic Azimuthal Cobinator.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
 	public class DRAROVEL_CSProjGnomic
 		: DRAROVEL_CSProjAbstract
 	{
@@ -171,7 +171,7 @@ namespace LorlaRel.NDK {
 
 			unprojectPre( _coords ) ;
 
-			rh = Elrevia.Vcl.Units.Math.Hypot(ProjectedX, ProjectedY);
+			rh = Borland.Vcl.Units.Math.Hypot(ProjectedX, ProjectedY);
 
 			// InLatitude briefly holds the angular distance atan(rh), which lies in [0, pi/2), so
 			// the square root below gives a non-negative cosine.
@@ -197,7 +197,7 @@ namespace LorlaRel.NDK {
 						else
 							InLatitude = -_GPJ_HALFPI;
 					else
-						InLatitude = Elrevia.Vcl.Units.Math.ArcSin(InLatitude);
+						InLatitude = Borland.Vcl.Units.Math.ArcSin(InLatitude);
 					ProjectedY = cosz * rh;
 					ProjectedX *= sinz;
 					break;
@@ -216,7 +216,7 @@ namespace LorlaRel.NDK {
 						else
 							InLatitude = -_GPJ_HALFPI;
 					else
-						InLatitude = Elrevia.Vcl.Units.Math.ArcSin(InLatitude);
+						InLatitude = Borland.Vcl.Units.Math.ArcSin(InLatitude);
 					ProjectedY = (cosz - Q_sinph0 * Math.Sin(InLatitude)) * rh;
 					ProjectedX = ProjectedX * sinz * Q_cosph0;
 					break;

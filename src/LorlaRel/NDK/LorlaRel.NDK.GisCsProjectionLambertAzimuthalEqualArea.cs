@@ -3,15 +3,15 @@ namespace LorlaRel.NDK {
 	using System.Runtime.CompilerServices;
 	using System.Windows.Forms;
 
-	using Elrevia.Delphi;
-	using Elrevia.Vcl;
+	using Borland.Delphi;
+	using Borland.Vcl;
 
 	using LorlaRel.NDK.Units;
 
 	/// <summary>
 	/// Lambert Azimuthal Equal Area Projection.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
 	public class DRAROVEL_CSProjLambertAzimuthalEqualArea
 		: DRAROVEL_CSProjAbstract
 	{
@@ -320,7 +320,7 @@ namespace LorlaRel.NDK {
 						// measured.
 						ProjectedX /= ScaleDenominator;
 						ProjectedY *= ScaleDenominator;
-						rh = Elrevia.Vcl.Units.Math.Hypot(ProjectedX, ProjectedY);
+						rh = Borland.Vcl.Units.Math.Hypot(ProjectedX, ProjectedY);
 						if (rh < 1e-10) {
 							InLongitude = 0;
 							InLatitude = OriginLatitude;
@@ -338,7 +338,7 @@ namespace LorlaRel.NDK {
 						}
 						// sinz first holds the angular distance, then is replaced by its cosine
 						// and then its sine, so the order of these three lines matters.
-						sinz = 2 * Elrevia.Vcl.Units.Math.ArcSin(.5 * rh / RadiusQ);
+						sinz = 2 * Borland.Vcl.Units.Math.ArcSin(.5 * rh / RadiusQ);
 						cosz = Math.Cos(sinz);
 						sinz = Math.Sin(sinz);
 						ProjectedX *= sinz;
@@ -388,9 +388,9 @@ namespace LorlaRel.NDK {
 				InLongitude = _result;
 				// The authalic latitude is turned back into geodetic latitude using the
 				// coefficients from datumChanged.
-				InLatitude = utAuthlat(Elrevia.Vcl.Units.Math.ArcSin(q), AuthalicCoefficients);
+				InLatitude = utAuthlat(Borland.Vcl.Units.Math.ArcSin(q), AuthalicCoefficients);
 			} else  {
-				rh = Elrevia.Vcl.Units.Math.Hypot(ProjectedX, ProjectedY);
+				rh = Borland.Vcl.Units.Math.Hypot(ProjectedX, ProjectedY);
 				InLatitude = rh * .5;
 
 				// On the sphere, a radius above 2 lies outside the projection disc and is rejected
@@ -402,7 +402,7 @@ namespace LorlaRel.NDK {
 				}
 				// InLatitude holds the angular distance for now. Example: rh 1.4142 gives 2 *
 				// asin(0.7071) = pi/2.
-				InLatitude = 2 * Elrevia.Vcl.Units.Math.ArcSin(InLatitude);
+				InLatitude = 2 * Borland.Vcl.Units.Math.ArcSin(InLatitude);
 				if (Q_mode == OBLIQ || Q_mode == EQUIT)
 				{
 					sinz = Math.Sin(InLatitude);
@@ -414,7 +414,7 @@ namespace LorlaRel.NDK {
 					if (System.Math.Abs(rh) <= 1e-10)
 						InLatitude = 0;
 					else
-						InLatitude = Elrevia.Vcl.Units.Math.ArcSin(ProjectedY * sinz / rh);
+						InLatitude = Borland.Vcl.Units.Math.ArcSin(ProjectedY * sinz / rh);
 					ProjectedX *= sinz;
 					ProjectedY = cosz * rh;
 					break;
@@ -422,7 +422,7 @@ namespace LorlaRel.NDK {
 					if (System.Math.Abs(rh) <= 1e-10)
 						InLatitude = OriginLatitude;
 					else
-						InLatitude = Elrevia.Vcl.Units.Math.ArcSin(cosz * Q_sinph0 + ProjectedY * sinz * Q_cosph0 / rh);
+						InLatitude = Borland.Vcl.Units.Math.ArcSin(cosz * Q_sinph0 + ProjectedY * sinz * Q_cosph0 / rh);
 					ProjectedX = ProjectedX * sinz * Q_cosph0;
 					ProjectedY = (cosz - Math.Sin(InLatitude) * Q_sinph0) * rh;
 					break;

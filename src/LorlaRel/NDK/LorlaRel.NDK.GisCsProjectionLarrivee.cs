@@ -3,15 +3,15 @@ namespace LorlaRel.NDK {
 	using System.Runtime.CompilerServices;
 	using System.Windows.Forms;
 
-	using Elrevia.Delphi;
-	using Elrevia.Vcl;
+	using Borland.Delphi;
+	using Borland.Vcl;
 
 	using LorlaRel.NDK.Units;
 
 	/// <summary>
 	/// Miscellaneous projections.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
 	public class DRAROVEL_CSProjLarrivee
 		: DRAROVEL_CSProjAbstract
 	{

@@ -13,7 +13,7 @@ namespace LorlaRel.NDK
 	/// <summary> 
 	///   Concrete class for the Airy projection.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
 	public class DRAROVEL_CSProjAiry	: DRAROVEL_CSProjAbstract
 	{
 		/// <summary>
@@ -97,7 +97,7 @@ namespace LorlaRel.NDK
 					Q_Cb = -0.5 ;
 				else {
 					Q_Cb =  1.0/Math.Tan( lat ) ;
-					Q_Cb = Q_Cb * Q_Cb * Elrevia.Delphi.Units.System.Ln( Elrevia.Delphi.Units.System.Cos( lat ) ) ;
+					Q_Cb = Q_Cb * Q_Cb * Borland.Delphi.Units.System.Ln( Borland.Delphi.Units.System.Cos( lat ) ) ;
 				}
 				// The aspect is chosen once here: 0 is north polar, 1 south polar, 2 equatorial
 				// and 3 oblique. Q_sinph0 and Q_cosph0 are set only in mode 3 and read only in
@@ -117,8 +117,8 @@ namespace LorlaRel.NDK
 					Q_mode = 2 ;
 				else {
 					Q_mode = 3 ;
-					Q_sinph0 = Elrevia.Delphi.Units.System.Sin( OriginLatitude ) ;
-					Q_cosph0 = Elrevia.Delphi.Units.System.Cos( OriginLatitude ) ;
+					Q_sinph0 = Borland.Delphi.Units.System.Sin( OriginLatitude ) ;
+					Q_cosph0 = Borland.Delphi.Units.System.Cos( OriginLatitude ) ;
 				}
 			 
 		}
@@ -134,8 +134,8 @@ namespace LorlaRel.NDK
 		) {
 			 projectPre( _coords ) ;
 			 double t, z ;
-				double sinlam = Elrevia.Delphi.Units.System.Sin( InLongitude ) ;
-				double coslam = Elrevia.Delphi.Units.System.Cos( InLongitude ) ;
+				double sinlam = Borland.Delphi.Units.System.Sin( InLongitude ) ;
+				double coslam = Borland.Delphi.Units.System.Cos( InLongitude ) ;
 				switch( Q_mode ) {
 					case 0:
 					case 1:
@@ -155,7 +155,7 @@ namespace LorlaRel.NDK
 							double n = InLatitude ;
 							double Tan = System.Math.Tan( n ) ;
 							z = Tan ;
-							t = - 2.0 * ( Elrevia.Delphi.Units.System.Ln( Elrevia.Delphi.Units.System.Cos( InLatitude ) ) / z + z * Q_Cb );
+							t = - 2.0 * ( Borland.Delphi.Units.System.Ln( Borland.Delphi.Units.System.Cos( InLatitude ) ) / z + z * Q_Cb );
 							ProjectedX = t * sinlam ;
 							ProjectedY = t * coslam ;
 							// Only the north polar aspect flips the sign of Y.
@@ -166,8 +166,8 @@ namespace LorlaRel.NDK
 					break  ;
 					case 2:
 					case 3: {
-						double sinph = Elrevia.Delphi.Units.System.Sin( InLatitude ) ;
-						double cosph = Elrevia.Delphi.Units.System.Cos( InLatitude );
+						double sinph = Borland.Delphi.Units.System.Sin( InLatitude ) ;
+						double cosph = Borland.Delphi.Units.System.Cos( InLatitude );
 						t = cosph * coslam ;
 						if( Q_mode == 3 ) 
 							t = Q_sinph0 * sinph + Q_cosph0 * t ;
@@ -183,7 +183,7 @@ namespace LorlaRel.NDK
 						// value there is 0.5 - Q_Cb.
 						if( Math.Abs( omt ) > 1e-07 ) {
 							double cosz = 0.5 * ( 1.0 + t ) ;
-							z = - Elrevia.Delphi.Units.System.Ln( cosz ) / omt - Q_Cb / cosz ;
+							z = - Borland.Delphi.Units.System.Ln( cosz ) / omt - Q_Cb / cosz ;
 						}
 						else z = 0.5 - Q_Cb;
 						ProjectedX = z * cosph * sinlam ;

@@ -13,7 +13,7 @@ namespace LorlaRel.NDK
 	/// <summary> 
 	///   Concrete class for the Aitof projection.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
 	public class DRAROVEL_CSProjAitof	: DRAROVEL_CSProjAbstract
 	{
 		/// <summary>
@@ -81,15 +81,15 @@ namespace LorlaRel.NDK
 			double b = 0.5 * InLongitude ;
 			// c is the angular distance of the point from the centre, using half the longitude.
 			// Example: lat 0 and lon pi give b = pi/2, so c = pi/2.
-			c = Elrevia.Vcl.Units.Math.ArcCos( Elrevia.Delphi.Units.System.Cos( InLatitude ) *
-				Elrevia.Delphi.Units.System.Cos( b ));
+			c = Borland.Vcl.Units.Math.ArcCos( Borland.Delphi.Units.System.Cos( InLatitude ) *
+				Borland.Delphi.Units.System.Cos( b ));
 			// At the centre c is 0 and 1/sin(c) is undefined, so the origin is used as the limit.
 			if( c != 0.0 ) {
 				// ProjectedY first holds 1/sin(c) so both outputs can share it. It is then scaled
 				// into the real Y.
-				ProjectedY = 1.0 / Elrevia.Delphi.Units.System.Sin( c ) ;
-				ProjectedX = 2.0 * c * Elrevia.Delphi.Units.System.Cos( InLatitude ) * Elrevia.Delphi.Units.System.Sin( b ) * ProjectedY ;
-				ProjectedY *= c * Elrevia.Delphi.Units.System.Sin( InLatitude ) ;
+				ProjectedY = 1.0 / Borland.Delphi.Units.System.Sin( c ) ;
+				ProjectedX = 2.0 * c * Borland.Delphi.Units.System.Cos( InLatitude ) * Borland.Delphi.Units.System.Sin( b ) * ProjectedY ;
+				ProjectedY *= c * Borland.Delphi.Units.System.Sin( InLatitude ) ;
 			} else  ProjectedX = ProjectedY = 0.0;
 			// Any nonzero mode averages the Aitoff result with a plain latitude/longitude grid
 			// whose X is scaled by Q_cosphi1.

@@ -13,7 +13,7 @@ namespace LorlaRel.NDK
 	/// <summary> 
 	///   Concrete class for the August Epicycloidal projection.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
 	public class DRAROVEL_CSProjAugust	: DRAROVEL_CSProjAbstract
 	{
 		/// <summary>
@@ -70,13 +70,13 @@ namespace LorlaRel.NDK
 			double l = 0.5 * InLatitude;
 			double Tan = System.Math.Tan(l);
 			t = Tan;
-			c1 = Elrevia.Delphi.Units.System.Sqrt( 1.0 - t * t );
+			c1 = Borland.Delphi.Units.System.Sqrt( 1.0 - t * t );
 			// Longitude is halved in place, so everything after this line sees the half value.
 			InLongitude *= 0.5 ;
 			// For longitudes in [-pi, pi] the half-angle cosine is not negative, so c is at least
 			// 1 and the divisions are defined.
-			c = 1.0 + c1 * Elrevia.Delphi.Units.System.Cos( InLongitude );
-			x1 = Elrevia.Delphi.Units.System.Sin( InLongitude ) * c1 / c ;
+			c = 1.0 + c1 * Borland.Delphi.Units.System.Cos( InLongitude );
+			x1 = Borland.Delphi.Units.System.Sin( InLongitude ) * c1 / c ;
 			y1 = t / c;
 			x12 = x1 * x1 ;
 			y12 = y1 * y1 ;

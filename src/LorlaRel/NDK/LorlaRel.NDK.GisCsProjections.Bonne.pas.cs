@@ -13,7 +13,7 @@ namespace LorlaRel.NDK
 	/// <summary> 
 	///   Concrete class for the Bonne projection.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
 	public class DRAROVEL_CSProjBonne	: DRAROVEL_CSProjAbstract
 	{
 		/// <summary>
@@ -83,10 +83,10 @@ namespace LorlaRel.NDK
 				 Q_en = utEnfn( EccentricitySquared );
 				 // Q_am1 holds sin(phi1) only until the meridian arc is computed. It then becomes
 				 // cos / (sqrt(1 - e² sin²) * sin), the scaled cotangent of phi1.
-				 Q_am1 = Elrevia.Delphi.Units.System.Sin( Q_phi1 ) ;
-				 double t = Elrevia.Delphi.Units.System.Cos( Q_phi1 );
+				 Q_am1 = Borland.Delphi.Units.System.Sin( Q_phi1 ) ;
+				 double t = Borland.Delphi.Units.System.Cos( Q_phi1 );
 				 Q_m1 = MeridianArcLength( Q_phi1, Q_am1, t, Q_en );
-				 Q_am1 = t / ( Elrevia.Delphi.Units.System.Sqrt( 1.0 - EccentricitySquared * Q_am1 * Q_am1 ) * Q_am1 );
+				 Q_am1 = t / ( Borland.Delphi.Units.System.Sqrt( 1.0 - EccentricitySquared * Q_am1 * Q_am1 ) * Q_am1 );
 			  }
 			  else if( Math.Abs( Q_phi1 ) + 1e-10 >= 1.5707963267948966 )
 				 Q_cphi1 = 0;
@@ -112,22 +112,22 @@ namespace LorlaRel.NDK
 			 projectPre( _coords ) ;
 			 double a, rh ;
 			 if( EccentricitySquared != 0.0 ) {
-				a = Elrevia.Delphi.Units.System.Sin( InLatitude ) ;
-				double t = Elrevia.Delphi.Units.System.Cos( InLatitude ) ;
+				a = Borland.Delphi.Units.System.Sin( InLatitude ) ;
+				double t = Borland.Delphi.Units.System.Cos( InLatitude ) ;
 				// rh is the radius from the cone apex: the apex radius plus the arc to phi1, minus
 				// the arc to the point.
 				rh = Q_am1 + Q_m1 - MeridianArcLength( InLatitude, a, t, Q_en );
-				a = t * InLongitude / ( rh * Elrevia.Delphi.Units.System.Sqrt( 1.0 - EccentricitySquared * a * a ));
-				ProjectedX = rh * Elrevia.Delphi.Units.System.Sin( a );
-				ProjectedY = Q_am1 - rh * Elrevia.Delphi.Units.System.Cos( a );
+				a = t * InLongitude / ( rh * Borland.Delphi.Units.System.Sqrt( 1.0 - EccentricitySquared * a * a ));
+				ProjectedX = rh * Borland.Delphi.Units.System.Sin( a );
+				ProjectedY = Q_am1 - rh * Borland.Delphi.Units.System.Cos( a );
 			 }
 			 else {
 				rh = Q_cphi1 + Q_phi1 - InLatitude ;
 				// This guards the division by rh for points at the apex.
 				if( Math.Abs( rh ) > 1e-10 ) {
-				   a = InLongitude * Elrevia.Delphi.Units.System.Cos( InLatitude ) / rh;
-				   ProjectedX = rh * Elrevia.Delphi.Units.System.Sin( a );
-				   ProjectedY = Q_cphi1 - rh * Elrevia.Delphi.Units.System.Cos( a );
+				   a = InLongitude * Borland.Delphi.Units.System.Cos( InLatitude ) / rh;
+				   ProjectedX = rh * Borland.Delphi.Units.System.Sin( a );
+				   ProjectedY = Q_cphi1 - rh * Borland.Delphi.Units.System.Cos( a );
 				}
 				 else ProjectedX = ProjectedY = 0.0;
 			 }
@@ -150,12 +150,12 @@ namespace LorlaRel.NDK
 			 if( EccentricitySquared != 0.0 ) {
 				// Y is measured from the apex before the radius is taken.
 				ProjectedY = Q_am1 - ProjectedY;
-				rh = global::Elrevia.Vcl.Units.Math.Hypot( ProjectedX, ProjectedY );
+				rh = global::Borland.Vcl.Units.Math.Hypot( ProjectedX, ProjectedY );
 				InLatitude = utInv_mlfn( Q_am1 + Q_m1 - rh, EccentricitySquared, Q_en );
 				// s holds |lat| for the range test and is then reused for sin(lat).
 				double s = Math.Abs( InLatitude );
 				if( s < 1.5707963267948966 ) {
-				   s = Elrevia.Delphi.Units.System.Sin( InLatitude );
+				   s = Borland.Delphi.Units.System.Sin( InLatitude );
 				   {
 					  double P0 = ProjectedX;
 					  double P1 = ProjectedY;
@@ -165,7 +165,7 @@ namespace LorlaRel.NDK
 					   Result =  System.Math.Atan2( P0 , P1 );
 					  double temp = Result;
 					  InLongitude = rh * temp *
-						Elrevia.Delphi.Units.System.Sqrt( 1.0 - EccentricitySquared * s * s ) / Elrevia.Delphi.Units.System.Cos( InLatitude );
+						Borland.Delphi.Units.System.Sqrt( 1.0 - EccentricitySquared * s * s ) / Borland.Delphi.Units.System.Cos( InLatitude );
 				   }
 				}
 				 else if( Math.Abs( s - 1.5707963267948966 ) <= 1e-10 )
@@ -179,7 +179,7 @@ namespace LorlaRel.NDK
 				} 
 			 } else {
 				ProjectedY = Q_cphi1 - ProjectedY;
-				rh = global::Elrevia.Vcl.Units.Math.Hypot( ProjectedX, ProjectedY );
+				rh = global::Borland.Vcl.Units.Math.Hypot( ProjectedX, ProjectedY );
 				InLatitude = Q_cphi1 + Q_phi1 - rh ;
 				// A radius that gives a latitude past a pole fails with error 100.
 				if( Math.Abs( InLatitude ) > 1.5707963267948966 ) {
@@ -197,7 +197,7 @@ namespace LorlaRel.NDK
 				    Result =  System.Math.Atan2( P0 , P1 );
 				   double temp = Result;
 				   InLongitude = rh * temp / 
-					 Elrevia.Delphi.Units.System.Cos( InLatitude );
+					 Borland.Delphi.Units.System.Cos( InLatitude );
 				}
 			 }
 			 unprojectPost( ref _coords ) ;

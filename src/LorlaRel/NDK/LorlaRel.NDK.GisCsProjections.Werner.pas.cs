@@ -13,7 +13,7 @@ namespace LorlaRel.NDK
 	/// <summary> 
 	///   Concrete class for the Werner projection.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
 	public class DRAROVEL_CSProjWerner	: DRAROVEL_CSProjBonne
 	{
 		/// <summary>

@@ -1,16 +1,16 @@
 namespace LorlaRel.NDK {
     using System.Runtime.CompilerServices;
-    using Elrevia.Delphi;
+    using Borland.Delphi;
     using System;
     using LorlaRel.NDK.Units;
-    using Elrevia.Vcl.Units;
+    using Borland.Vcl.Units;
     using System.Runtime.InteropServices;
     
     
     /// <summary>
     ///   <para>Lambert Conformal Conic projection (2SP).</para>
     /// </summary>
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
     public class DRAROVEL_CSProjLambertConformalConic : LorlaRel.NDK.DRAROVEL_CSProjAbstract {
         
         /// <summary>
@@ -74,7 +74,7 @@ namespace LorlaRel.NDK {
                     double ts1;
                     double ts2;
                     if( EccentricitySquared != 0 ) {
-                            Eccentricity = Elrevia.Delphi.Units.System.Sqrt(EccentricitySquared);
+                            Eccentricity = Borland.Delphi.Units.System.Sqrt(EccentricitySquared);
                             m1 = ComputeMsFactor(sinphi, cosphi, EccentricitySquared);
                             ml1 = ComputeTsFactor(Q_phi1, sinphi, Eccentricity);
                             if( secant ) {
@@ -84,9 +84,9 @@ namespace LorlaRel.NDK {
                                     // where m and t are the ComputeMsFactor and ComputeTsFactor
                                     // values at the two parallels. For a tangent cone n keeps
                                     // sin(phi1).
-                                    Q_n = Elrevia.Delphi.Units.System.Ln((m1 / ComputeMsFactor(sinphi, System.Math.Cos(Q_phi2), 
+                                    Q_n = Borland.Delphi.Units.System.Ln((m1 / ComputeMsFactor(sinphi, System.Math.Cos(Q_phi2), 
                                         EccentricitySquared)));
-                                    Q_n = (Q_n / Elrevia.Delphi.Units.System.Ln((ml1 / ComputeTsFactor(Q_phi2, sinphi, 
+                                    Q_n = (Q_n / Borland.Delphi.Units.System.Ln((ml1 / ComputeTsFactor(Q_phi2, sinphi, 
                                         Eccentricity))));
                                 }
                             // Q_c = m1 * t1^(-n) / n is the constant shared by the forward and
@@ -101,7 +101,7 @@ namespace LorlaRel.NDK {
                                     Q_rho0 = 0;
                                 }
                             else {
-                                    ml2 = ComputeTsFactor(OriginLatitude, Elrevia.Delphi.Units.System.Sin(OriginLatitude), Eccentricity);
+                                    ml2 = ComputeTsFactor(OriginLatitude, Borland.Delphi.Units.System.Sin(OriginLatitude), Eccentricity);
                                     e = Q_n;
                                     double sh_e = System.Math.Pow(ml2, e);
                                     Q_rho0 = (Q_rho0 * sh_e);
@@ -116,8 +116,8 @@ namespace LorlaRel.NDK {
                                     ts2 = System.Math.Tan(ts1);
                                     ts0 = (0.7853981633974483 + (0.5 * Q_phi1));
                                     ts1 = System.Math.Tan(ts0);
-                                    Q_n = ((Elrevia.Delphi.Units.System.Ln((cosphi / Elrevia.Delphi.Units.System.Cos(Q_phi2))) / 
-                                        Elrevia.Delphi.Units.System.Ln((ts2 / ts1))));
+                                    Q_n = ((Borland.Delphi.Units.System.Ln((cosphi / Borland.Delphi.Units.System.Cos(Q_phi2))) / 
+                                        Borland.Delphi.Units.System.Ln((ts2 / ts1))));
                                 }
                             ts0 = (0.7853981633974483 + (0.5 * Q_phi1));
                             ts1 = System.Math.Tan(ts0);
@@ -211,7 +211,7 @@ namespace LorlaRel.NDK {
                     if( EccentricitySquared != 0 ) {
                         // Ellipsoid: rho = c * t^n, with t from ComputeTsFactor at the input
                         // latitude.
-                        ph_es_or_es = ComputeTsFactor(InLatitude, Elrevia.Delphi.Units.System.Sin(InLatitude), Eccentricity);
+                        ph_es_or_es = ComputeTsFactor(InLatitude, Borland.Delphi.Units.System.Sin(InLatitude), Eccentricity);
                         ph_es_or_es_OP_9DC4DC3D = Q_n;
                         ph_es_or_es_OP_4D6FD6B9 = System.Math.Pow(ph_es_or_es, ph_es_or_es_OP_9DC4DC3D);
                         Q_rho = Q_c * ph_es_or_es_OP_4D6FD6B9;
@@ -230,10 +230,10 @@ namespace LorlaRel.NDK {
             // InLongitude is overwritten with the cone angle theta = n * λ, so later code sees the
             // angle and not the longitude. For example, n 0.5 and λ 0.2 give theta 0.1.
             InLongitude = (InLongitude * Q_n);
-            ProjectedX = (ScaleAtOrigin * (Q_rho * Elrevia.Delphi.Units.System.Sin(InLongitude)));
+            ProjectedX = (ScaleAtOrigin * (Q_rho * Borland.Delphi.Units.System.Sin(InLongitude)));
             // y is measured from the origin radius Q_rho0, so the origin latitude on the central
             // meridian maps to y = 0 before projectPost runs.
-            ProjectedY = (ScaleAtOrigin * (Q_rho0 - (Q_rho * Elrevia.Delphi.Units.System.Cos(InLongitude))));
+            ProjectedY = (ScaleAtOrigin * (Q_rho0 - (Q_rho * Borland.Delphi.Units.System.Cos(InLongitude))));
             this.projectPost(ref _coords);
         }
         
@@ -251,7 +251,7 @@ namespace LorlaRel.NDK {
             ProjectedX = (ProjectedX / ScaleAtOrigin);
             ProjectedY = (ProjectedY / ScaleAtOrigin);
             ProjectedY = (Q_rho0 - ProjectedY);
-            Q_rho = Elrevia.Vcl.Units.Math.Hypot(ProjectedX, ProjectedY);
+            Q_rho = Borland.Vcl.Units.Math.Hypot(ProjectedX, ProjectedY);
             if( Q_rho != 0 ) {
                     // For a negative n, rho and both coordinates are negated so that rho carries
                     // the sign of n and Atan2 returns the same angle the forward transform used.
@@ -287,7 +287,7 @@ namespace LorlaRel.NDK {
                             phi_temp_OP_136319DA = (1 / Q_n);
                             double phi_temp_OP_6C223EFC;
                             phi_temp_OP_6C223EFC = System.Math.Pow(phi_temp, phi_temp_OP_136319DA);
-                            InLatitude = (2 * Elrevia.Delphi.Units.System.ArcTan(phi_temp_OP_6C223EFC) - 
+                            InLatitude = (2 * Borland.Delphi.Units.System.ArcTan(phi_temp_OP_6C223EFC) - 
                                 1.5707963267948966);
                         }
                     double lam_temp;
@@ -361,7 +361,7 @@ namespace LorlaRel.NDK {
     /// <summary>
     ///   <para>Lambert Conformal Conic projection (1SP).</para>
     /// </summary>
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
     public class DRAROVEL_CSProjLambertConformalConic_1SP : LorlaRel.NDK.DRAROVEL_CSProjLambertConformalConic {
         
         /// <summary>
@@ -468,7 +468,7 @@ namespace LorlaRel.NDK {
     /// <summary>
     ///   <para>Loximuthal</para>
     /// </summary>
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
     public class DRAROVEL_CSProjLoximuthal : LorlaRel.NDK.DRAROVEL_CSProjAbstract {
         
         /// <summary>
@@ -493,7 +493,7 @@ namespace LorlaRel.NDK {
         protected internal override void datumChanged() {
             base.datumChanged();
             Q_phi1 = FParameters.StandardParallel_1;
-            Q_cosphi1 = Elrevia.Delphi.Units.System.Cos(Q_phi1);
+            Q_cosphi1 = Borland.Delphi.Units.System.Cos(Q_phi1);
             // A standard parallel at a pole makes the cosine near 0 and sets error 101. In that
             // case Q_tanphi1 and the validity range keep their previous values.
             if( Q_cosphi1 < 1e-007 ) {
@@ -568,7 +568,7 @@ namespace LorlaRel.NDK {
                             sh_Tan_or_Tan = System.Math.Tan(sh_Tan_or_Tan);
                             // Example with phi1 = 0: Q_tanphi1 is 1, and at φ = π/6 ln(tan(π/3)) =
                             // 0.5493, so x = λ * 0.5236 / 0.5493 ≈ 0.953 λ.
-                            ProjectedX = ((InLongitude * ProjectedY / Elrevia.Delphi.Units.System.Ln((sh_Tan_or_Tan / 
+                            ProjectedX = ((InLongitude * ProjectedY / Borland.Delphi.Units.System.Ln((sh_Tan_or_Tan / 
                                 Q_tanphi1))));
                         }
                 }
@@ -602,7 +602,7 @@ namespace LorlaRel.NDK {
                             sh_Tan_or_Tan = System.Math.Tan(sh_Tan_or_Tan);
                             // λ = x * ln(ratio) / y inverts the forward formula, and this branch
                             // only runs with y nonzero.
-                            InLongitude = ((ProjectedX * Elrevia.Delphi.Units.System.Ln((sh_Tan_or_Tan / 
+                            InLongitude = ((ProjectedX * Borland.Delphi.Units.System.Ln((sh_Tan_or_Tan / 
                                 Q_tanphi1)) / ProjectedY));
                         }
                 }
@@ -650,7 +650,7 @@ namespace LorlaRel.NDK {
     /// <summary>
     ///   <para>Mercator projection.</para>
     /// </summary>
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
     public class DRAROVEL_CSProjMercator : LorlaRel.NDK.DRAROVEL_CSProjAbstract {
         
         /// <summary>
@@ -706,7 +706,7 @@ namespace LorlaRel.NDK {
                         FEllipsoid = LorlaRel.NDK.Units.GisCsBase.CSEllipsoidList().Prepare(-1, "", a, flatt);
                         SemiMajorAxis = Ellipsoid.SemiMajor;
                         EccentricitySquared = Ellipsoid.EcntrMajor;
-                        Eccentricity = Elrevia.Delphi.Units.System.Sqrt(EccentricitySquared);
+                        Eccentricity = Borland.Delphi.Units.System.Sqrt(EccentricitySquared);
                         ReciprocalSemiMajorAxis = (1 / SemiMajorAxis);
                         // P_one_es and P_rone_es are updated only when e² exceeds 1e-7, so for a
                         // near-sphere they keep their previous values.
@@ -724,11 +724,11 @@ namespace LorlaRel.NDK {
                 if( EccentricitySquared != 0 ) {
                     // k0 is ComputeMsFactor at phi1 on the ellipsoid and cos phi1 on the sphere.
                     // For example, phi1 = π/3 gives 0.5 on the sphere, halving x and y.
-                    ScaleAtOrigin = ComputeMsFactor(Elrevia.Delphi.Units.System.Sin(sat), Elrevia.Delphi.Units.System.Cos(sat), 
+                    ScaleAtOrigin = ComputeMsFactor(Borland.Delphi.Units.System.Sin(sat), Borland.Delphi.Units.System.Cos(sat), 
                         EccentricitySquared);
                 }
                 else {
-                    ScaleAtOrigin = Elrevia.Delphi.Units.System.Cos(sat);
+                    ScaleAtOrigin = Borland.Delphi.Units.System.Cos(sat);
                 }
             }
             setValidity(FParameters.CentralMeridian, 3.1414181206645937, 0, 1.4833553312699808);
@@ -785,7 +785,7 @@ namespace LorlaRel.NDK {
                     }
                 ProjectedX = (ScaleAtOrigin * InLongitude);
                 // y = -k ln(t), with t from ComputeTsFactor.
-                ProjectedY = ((-ScaleAtOrigin * Elrevia.Delphi.Units.System.Ln(ComputeTsFactor(InLatitude, Elrevia.Delphi.Units.System.Sin(
+                ProjectedY = ((-ScaleAtOrigin * Borland.Delphi.Units.System.Ln(ComputeTsFactor(InLatitude, Borland.Delphi.Units.System.Sin(
                         InLatitude), Eccentricity))));
             }
             else {
@@ -802,7 +802,7 @@ namespace LorlaRel.NDK {
                 aux = (0.7853981633974483 + (0.5 * InLatitude));
                 sh_Tan_or_Tan = System.Math.Tan(aux);
                 // y = k ln tan(π/4 + φ/2). For example, φ = 0 gives tan(π/4) = 1 and y = 0.
-                ProjectedY = (ScaleAtOrigin * Elrevia.Delphi.Units.System.Ln(sh_Tan_or_Tan));
+                ProjectedY = (ScaleAtOrigin * Borland.Delphi.Units.System.Ln(sh_Tan_or_Tan));
             }
             this.projectPost(ref _coords);
         }
@@ -821,7 +821,7 @@ namespace LorlaRel.NDK {
                     // t = exp(-y / k) inverts y = -k ln t.
                     sh_Exp_1 = -ProjectedY;
                     sh_Exp_1 = (sh_Exp_1 / ScaleAtOrigin);
-                    sh_Exp_1 = Elrevia.Delphi.Units.System.Exp(sh_Exp_1);
+                    sh_Exp_1 = Borland.Delphi.Units.System.Exp(sh_Exp_1);
                     InLatitude = LatitudeFromTs(sh_Exp_1, Eccentricity);
                     // The 1.7e+308 failure value from LatitudeFromTs is reported as error 100.
                     if( (InLatitude == 1.7e+308) ) {
@@ -836,8 +836,8 @@ namespace LorlaRel.NDK {
                     double sh_Exp_2;
                     sh_Exp_1 = -ProjectedY;
                     sh_Exp_1 = (sh_Exp_1 / ScaleAtOrigin);
-                    sh_Exp_2 = Elrevia.Delphi.Units.System.Exp(sh_Exp_1);
-                    sh_Exp_2 = Elrevia.Delphi.Units.System.ArcTan(sh_Exp_2);
+                    sh_Exp_2 = Borland.Delphi.Units.System.Exp(sh_Exp_1);
+                    sh_Exp_2 = Borland.Delphi.Units.System.ArcTan(sh_Exp_2);
                     // φ = π/2 - 2 atan(exp(-y / k)). For example, y = 0 gives atan(1) = π/4 and φ
                     // = 0.
                     InLatitude = ((1.5707963267948966 - (2 * sh_Exp_2)));
@@ -886,7 +886,7 @@ namespace LorlaRel.NDK {
     /// <summary>
     ///   <para>Mercator projection (1SP).</para>
     /// </summary>
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
     public class DRAROVEL_CSProjMercator_1SP : LorlaRel.NDK.DRAROVEL_CSProjMercator {
         
         /// <summary>

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using Elrevia.Delphi;
+using Borland.Delphi;
 using LorlaRel.NDK.Units;
 
 namespace LorlaRel.NDK
@@ -10,7 +10,7 @@ namespace LorlaRel.NDK
 	/// <summary>
     /// Class containing all predefined projected coordinate systems (2195).
     /// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsSystems")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsSystems")]
 	public class DRAROVEL_CSProjectedCoordinateSystemList : DRAROVEL_CSAbstractList
 	{
 		/*static constructor*/static DRAROVEL_CSProjectedCoordinateSystemList()
@@ -138,7 +138,7 @@ namespace LorlaRel.NDK
 				if(prj == null)
 				{
 					// Guards against a null name, which is treated as an empty string.
-					if(Elrevia.Delphi.Units.System.CompareStrings(state.Name, null) != 0)
+					if(Borland.Delphi.Units.System.CompareStrings(state.Name, null) != 0)
 						upper = state.Name.ToUpper();
 					else
 						upper = "";
@@ -146,8 +146,8 @@ namespace LorlaRel.NDK
 					// Tried only when the upper-cased text begins with AUTHORITY["EPSG"," and no
 					// earlier lookup hit; the retry skips the first four characters and takes at
 					// most 8192 of the rest.
-					if(Elrevia.Delphi.Units.System.Pos("AUTHORITY[\"EPSG\",\"", upper) == LorlaRel.NDK.Units.GisDefs.StringFirst())
-					    prj = ByWKT(Elrevia.Delphi.Units.System.CopyStringPart(state.Name, LorlaRel.NDK.Units.GisDefs.StringFirst()+4, 8192));
+					if(Borland.Delphi.Units.System.Pos("AUTHORITY[\"EPSG\",\"", upper) == LorlaRel.NDK.Units.GisDefs.StringFirst())
+					    prj = ByWKT(Borland.Delphi.Units.System.CopyStringPart(state.Name, LorlaRel.NDK.Units.GisDefs.StringFirst()+4, 8192));
 				}
 
 				if(prj != null)

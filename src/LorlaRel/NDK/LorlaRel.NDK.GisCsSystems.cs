@@ -9,7 +9,7 @@
                 /// steps do nothing, so every conversion returns its input until a subclass
                 /// overrides ToWGS3D_Ref and FromWGS3D_Ref.
                 /// </summary>
-                [Elrevia.Delphi.TUnitName(@"LorlaRel.NDK.GisCsSystems")]
+                [Borland.Delphi.TUnitName(@"LorlaRel.NDK.GisCsSystems")]
                 public class DRAROVEL_CSCoordinateSystem : DRAROVEL_CSAbstract
                 {
                     /// <summary>
@@ -113,10 +113,10 @@
                                         // The level rises before MakeIndent, so the content after
                                         // '[' sits one step deeper.
                                         indent.Counter = indent.Counter + 1;
-                                        result = result + Elrevia.Delphi.Units.System.CharToString(c) + global::Strings.ResourceStrings.ResolveString(34182) + @DRAROVEL_CSCoordinateSystem.MakeIndent(ref indent);
+                                        result = result + Borland.Delphi.Units.System.CharToString(c) + global::Strings.ResourceStrings.ResolveString(34182) + @DRAROVEL_CSCoordinateSystem.MakeIndent(ref indent);
                                         break;
                                     case ',':
-                                        result = result + Elrevia.Delphi.Units.System.CharToString(c) + global::Strings.ResourceStrings.ResolveString(34190) + @DRAROVEL_CSCoordinateSystem.MakeIndent(ref indent);
+                                        result = result + Borland.Delphi.Units.System.CharToString(c) + global::Strings.ResourceStrings.ResolveString(34190) + @DRAROVEL_CSCoordinateSystem.MakeIndent(ref indent);
                                         break;
                                     case ']':
                                         // The level drops before MakeIndent, so the ']' lines up
@@ -124,10 +124,10 @@
                                         // drive the level negative, and MakeIndent then adds
                                         // nothing.
                                         indent.Counter = indent.Counter - 1;
-                                        result = result + global::Strings.ResourceStrings.ResolveString(34198) + @DRAROVEL_CSCoordinateSystem.MakeIndent(ref indent) + Elrevia.Delphi.Units.System.CharToString(c);
+                                        result = result + global::Strings.ResourceStrings.ResolveString(34198) + @DRAROVEL_CSCoordinateSystem.MakeIndent(ref indent) + Borland.Delphi.Units.System.CharToString(c);
                                         break;
                                     default:
-                                        result += Elrevia.Delphi.Units.System.CharToString(c);
+                                        result += Borland.Delphi.Units.System.CharToString(c);
                                         break;
                                 }
                             }
@@ -550,7 +550,7 @@
                     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
                     public void SaveAsWKTFile([System.Runtime.InteropServices.In()] string _path)
                     {
-                        Elrevia.Vcl.TStringList strt = new Elrevia.Vcl.TStringList();
+                        Borland.Vcl.TStringList strt = new Borland.Vcl.TStringList();
                         try
                         {
                             strt.Text = this.FullWKT;
@@ -560,7 +560,7 @@
                         {
                             object __temp_obj_0 = strt;
                             global::LorlaRel.NDK.Units.GisDefs.FreeObject(ref __temp_obj_0);
-                            strt = __temp_obj_0 as Elrevia.Vcl.TStringList;
+                            strt = __temp_obj_0 as Borland.Vcl.TStringList;
                         }
                         
                     }
@@ -571,7 +571,7 @@
                     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
                     public void SaveAsPrettyWKTFile([System.Runtime.InteropServices.In()] string _path)
                     {
-                        Elrevia.Vcl.TStringList strt = new Elrevia.Vcl.TStringList();
+                        Borland.Vcl.TStringList strt = new Borland.Vcl.TStringList();
                         try
                         {
                             strt.Text = this.PrettyWKT;
@@ -581,7 +581,7 @@
                         {
                             object __temp_obj_1 = strt;
                             global::LorlaRel.NDK.Units.GisDefs.FreeObject(ref __temp_obj_1);
-                            strt = __temp_obj_1 as Elrevia.Vcl.TStringList;
+                            strt = __temp_obj_1 as Borland.Vcl.TStringList;
                         }
                         
                     }

@@ -4,7 +4,7 @@ namespace LorlaRel.NDK
 
 	#region Namespace
 
-	using VCL = Elrevia.Vcl ;
+	using VCL = Borland.Vcl ;
 
 	using LorlaRel.NDK.Units;
 	#endregion
@@ -117,15 +117,15 @@ namespace LorlaRel.NDK
                 {
                     string l_upper ;
 
-                    if ( Elrevia.Delphi.Units.System.CompareStrings( T.Label, null ) != 0 )
+                    if ( Borland.Delphi.Units.System.CompareStrings( T.Label, null ) != 0 )
                         l_upper = T.Label.ToUpper() ;
                     else
                         l_upper = "" ;
 
                     // Third try: when the upper-cased text starts with a resource marker, the text
                     // from the fifth character on (at most 8192 characters) is looked up again.
-                    if ( Elrevia.Delphi.Units.System.Pos( Strings.ResourceStrings.ResolveString( 48034 ), l_upper ) == NDK.Units.GisDefs.StringFirst() )
-                        result = ByWKT( Elrevia.Delphi.Units.System.CopyStringPart( T.Label, NDK.Units.GisDefs.StringFirst()+4, 8192 ) ) as DRAROVEL_CSGeographicCoordinateSystem ;
+                    if ( Borland.Delphi.Units.System.Pos( Strings.ResourceStrings.ResolveString( 48034 ), l_upper ) == NDK.Units.GisDefs.StringFirst() )
+                        result = ByWKT( Borland.Delphi.Units.System.CopyStringPart( T.Label, NDK.Units.GisDefs.StringFirst()+4, 8192 ) ) as DRAROVEL_CSGeographicCoordinateSystem ;
                 }
 
                 // A hit only ends the search when its datum, prime meridian and units codes all

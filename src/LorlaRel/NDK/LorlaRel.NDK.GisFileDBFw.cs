@@ -3,16 +3,16 @@ using System.Text;
 using System.Runtime.CompilerServices;
 
 using LorlaRel.NDK;
-using Variants = Elrevia.Vcl.Units.Variants;
-using SysUtils = Elrevia.Vcl.Units.SysUtils;
-using DelphiSystem = Elrevia.Delphi.Units.System;
+using Variants = Borland.Vcl.Units.Variants;
+using SysUtils = Borland.Vcl.Units.SysUtils;
+using DelphiSystem = Borland.Delphi.Units.System;
 
 namespace LorlaRel.NDK
 {
 	/// <summary>
 	///   DBF controller.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName( "LorlaRel.NDK.GisFileDBF" )]
+	[Borland.Delphi.TUnitName( "LorlaRel.NDK.GisFileDBF" )]
 	public  class DRAROVEL_FileDBF : DRAROVEL_BufferedFileStream
 	{
 		internal DRAROVEL_LayerVector layer;
@@ -45,7 +45,7 @@ namespace LorlaRel.NDK
 			// reading gets no byte appended.
 			if ( ( isCreating  && ( !isAppending  ) ) || ( ( isCreating  == false ) && ( isAppending   ) ) ) 
 			{
-				( ( DRAROVEL_BufferedStream ) this ).Seek(  0 , Elrevia.Vcl.TSeekOrigin.soEnd) ;
+				( ( DRAROVEL_BufferedStream ) this ).Seek(  0 , Borland.Vcl.TSeekOrigin.soEnd) ;
 				byte eofMarker = 0x1A;
 				WriteBuffer( eofMarker , 1 ) ;
 			}
@@ -168,13 +168,13 @@ namespace LorlaRel.NDK
 			ushort year = 0;
 			ushort month = 0;
 			ushort day = 0;
-			SysUtils.DecodeDate( Elrevia.Delphi.TDateTime.Now(), ref year, ref month, ref day );
+			SysUtils.DecodeDate( Borland.Delphi.TDateTime.Now(), ref year, ref month, ref day );
 			(header as FileHeaders.FileHeader).Flags = (byte) ( year - 1900 );
 			(header as FileHeaders.FileHeader).Reserved = (byte) month;
 			(header as FileHeaders.FileHeader).Status = (byte) day;
 			// Rewrites the header in place at offset 0, so it can be called again once the record
 			// count, Width and Height change.
-			Seek(  0 , Elrevia.Vcl.TSeekOrigin.soBeginning) ;
+			Seek(  0 , Borland.Vcl.TSeekOrigin.soBeginning) ;
 			FileHeaders.FileHeader fileHeader = header as FileHeaders.FileHeader;
 			WriteBuffer( fileHeader.Version, 1);
 			WriteBuffer( fileHeader.Flags, 1);
@@ -357,7 +357,7 @@ namespace LorlaRel.NDK
 			try
 			{
 				SysUtils.DecimalSeparator = Strings.ResourceStrings.ResolveString( 62996 );
-				_file.Seek(  0 , Elrevia.Vcl.TSeekOrigin.soEnd) ;
+				_file.Seek(  0 , Borland.Vcl.TSeekOrigin.soEnd) ;
 				int recordCount = ( header as FileHeaders.FileHeader ).RecordCount;
 				for ( int recordNo = 0; recordNo < recordCount; recordNo++ ) 
 				{
@@ -619,7 +619,7 @@ namespace LorlaRel.NDK
 		///   field value
 		/// </returns>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[return: Elrevia.Vcl.Variant]
+		[return: Borland.Vcl.Variant]
 		public Object GetField( int _uid ,  String _field ,  int _id ) 
 		{
 			string text = "";
@@ -698,7 +698,7 @@ namespace LorlaRel.NDK
 						// hence the seek to position + 1. A field at offset 10 in the record above
 						// is read from 159 + 10 + 1 = 170.
 						position = position + fieldOffsets[ index ];
-						( ( DRAROVEL_BufferedStream ) this ).Seek(  position + 1 , Elrevia.Vcl.TSeekOrigin.soBeginning) ;
+						( ( DRAROVEL_BufferedStream ) this ).Seek(  position + 1 , Borland.Vcl.TSeekOrigin.soBeginning) ;
 						// The buffer is zeroed before each read so no bytes of an earlier, wider
 						// field remain past the new field's width.
 						int bufferLength = fieldBuffer != null ? fieldBuffer.Length : 0;
@@ -920,7 +920,7 @@ namespace LorlaRel.NDK
 			try
 			{
 				SysUtils.DecimalSeparator = Strings.ResourceStrings.ResolveString( 63040 );
-				( ( DRAROVEL_BufferedStream ) this ).Seek(  0 , Elrevia.Vcl.TSeekOrigin.soEnd) ;
+				( ( DRAROVEL_BufferedStream ) this ).Seek(  0 , Borland.Vcl.TSeekOrigin.soEnd) ;
 				// Leading record byte. The record count is incremented only after all fields are
 				// written.
 				WriteStringCnt (Strings.ResourceStrings.ResolveString( 63046 ) ,  1 ) ;
@@ -974,7 +974,7 @@ namespace LorlaRel.NDK
 		///   Binary size. If 0 - text mode
 		/// </param>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public void WriteRecord( DRAROVEL_Stream _file ,  [Elrevia.Vcl.Variant] Object _value ,  DRAROVEL_FieldType _type ,  int _size ,  int _decimal ,  int _binary ) 
+		public void WriteRecord( DRAROVEL_Stream _file ,  [Borland.Vcl.Variant] Object _value ,  DRAROVEL_FieldType _type ,  int _size ,  int _decimal ,  int _binary ) 
 		{
 			byte[] bytes;
 			byte[] source;
@@ -1265,7 +1265,7 @@ namespace LorlaRel.NDK
 				}
 				case DRAROVEL_FieldType.gisFieldTypeDate: 
 				{
-					Elrevia.Delphi.TDateTime dateValue;
+					Borland.Delphi.TDateTime dateValue;
 					if ( _binary == 0 ) 
 					{
 						try
@@ -1301,7 +1301,7 @@ namespace LorlaRel.NDK
 						bytes[ 3 ] = 0;
 						if ( Variants.VarIsNull(value) == false ) 
 						{
-							SysUtils.DecodeDate( (Elrevia.Delphi.TDateTime) value , ref year , ref month , ref day ) ;
+							SysUtils.DecodeDate( (Borland.Delphi.TDateTime) value , ref year , ref month , ref day ) ;
 							bytes[ 0 ] = (byte) ( year & 0x00FF );
 							bytes[ 1 ] = (byte) ( ( year & 0xFF00 ) >> 8 );
 							bytes[ 2 ] = (byte) ( month & 0x00FF );

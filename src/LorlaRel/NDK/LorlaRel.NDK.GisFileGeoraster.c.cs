@@ -1,5 +1,5 @@
-using Elrevia.Delphi;
-using Elrevia.Vcl;
+using Borland.Delphi;
+using Borland.Vcl;
 using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
@@ -171,8 +171,8 @@ namespace LorlaRel.NDK
 		/// These members pass straight through to TObjectHelper.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[return: TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-		public Elrevia.Delphi.ComponentClassType ClassType()
+		[return: TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+		public Borland.Delphi.ComponentClassType ClassType()
 		{
 			return TObjectHelper.ClassType(this);
 		}
@@ -195,8 +195,8 @@ namespace LorlaRel.NDK
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[TMethodAttribute(4u)]
-		[return: TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-		public static Elrevia.Delphi.ComponentClassType ClassParent(GeorasterBandClass Self)
+		[return: TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+		public static Borland.Delphi.ComponentClassType ClassParent(GeorasterBandClass Self)
 		{
 			return TObjectHelper.ClassParent(Self);
 		}
@@ -211,7 +211,7 @@ namespace LorlaRel.NDK
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[TMethodAttribute(4u)]
-		public static bool InheritsFrom(GeorasterBandClass Self, Elrevia.Delphi.ComponentClassType AClass)
+		public static bool InheritsFrom(GeorasterBandClass Self, Borland.Delphi.ComponentClassType AClass)
 		{
 			bool result = TObjectHelper.InheritsFrom(Self, AClass);
 			return result;
@@ -265,7 +265,7 @@ namespace LorlaRel.NDK
 		/// </summary>
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		public class GeorasterBandClass : Elrevia.Delphi.ComponentClassType
+		public class GeorasterBandClass : Borland.Delphi.ComponentClassType
 		{
 			public static GeorasterBandClass Instance;
 

@@ -20,13 +20,13 @@ namespace LorlaRel.NDK
         internal int pyramidWidth;
         internal int pyramidHeight;
         internal bool endOfFile;
-        internal Elrevia.Vcl.TRect tileRect;
-        internal Elrevia.Vcl.TPoint currentTile;
+        internal Borland.Vcl.TRect tileRect;
+        internal Borland.Vcl.TPoint currentTile;
         internal int currentLevel;
         internal byte[] pixelBuffer;
         internal int bufferSize;
         internal int blockBytes;
-        internal Elrevia.Vcl.TObjectList bands;
+        internal Borland.Vcl.TObjectList bands;
         internal bool hasListener;
         internal object listener;
         internal string connectString;
@@ -44,7 +44,7 @@ namespace LorlaRel.NDK
         internal DRAROVEL_GeorasterBand bandBlue;
         internal bool isGrid;
         internal DRAROVEL_FileGeoraster.RasterHeader header;
-        internal Elrevia.Vcl.TStrings rasterIds;
+        internal Borland.Vcl.TStrings rasterIds;
         protected internal bool Disposed_;
 
         internal bool OpenLibrary()
@@ -105,7 +105,7 @@ namespace LorlaRel.NDK
             DRAROVEL_Extent Result;
             string sql;
             string whereQ;
-            if (Elrevia.Delphi.Units.System.CompareStrings(whereFilter, "") != 0)
+            if (Borland.Delphi.Units.System.CompareStrings(whereFilter, "") != 0)
             {
                 whereQ = ResourceStrings.ResolveString(556640) + whereFilter;
             }
@@ -113,14 +113,14 @@ namespace LorlaRel.NDK
             {
                 whereQ = "";
             }
-            sql = Elrevia.Vcl.Units.SysUtils.Format(ResourceStrings.ResolveString(556656), new object[]{ columnName,
+            sql = Borland.Vcl.Units.SysUtils.Format(ResourceStrings.ResolveString(556656), new object[]{ columnName,
                 (byte)0, (byte)0, columnName,
                 header.Rows, header.Columns, tableName,
                 whereQ });
             try
             {
                 LorlaRel.NDK.Units.GisFileGeoraster.MacroCursorOpen(rasterHandle, 1);
-                LorlaRel.NDK.Units.GisFileGeoraster.SqlExec(rasterHandle, Elrevia.Delphi.Units.System.BytesToString(Elrevia.Delphi.Units.System.StringToBytes(sql)), 0, 1);
+                LorlaRel.NDK.Units.GisFileGeoraster.SqlExec(rasterHandle, Borland.Delphi.Units.System.BytesToString(Borland.Delphi.Units.System.StringToBytes(sql)), 0, 1);
                 LorlaRel.NDK.Units.GisFileGeoraster.MacroGetSDOGeometry(rasterHandle, ResourceStrings.ResolveString(556956), ResourceStrings.ResolveString(556968), ResourceStrings.ResolveString(556990), ResourceStrings.ResolveString(557010), ResourceStrings.ResolveString(557032), ResourceStrings.ResolveString(557038), ResourceStrings.ResolveString(557068), 1);
                 Result.XMin = LorlaRel.NDK.Units.GisFileGeoraster.MacroGetPOINTCoordinate(rasterHandle, ResourceStrings.ResolveString(557098));
                 Result.YMax = LorlaRel.NDK.Units.GisFileGeoraster.MacroGetPOINTCoordinate(rasterHandle, ResourceStrings.ResolveString(557104));
@@ -146,7 +146,7 @@ namespace LorlaRel.NDK
             if (pixelBuffer != null)
                 System.Array.Copy(pixelBuffer, resized, System.Math.Min(pixelBuffer.Length, resized.Length));
             pixelBuffer = resized;
-            if (Elrevia.Delphi.Units.System.CompareStrings(header.CellDepth2, ResourceStrings.ResolveString(557264)) == 0)
+            if (Borland.Delphi.Units.System.CompareStrings(header.CellDepth2, ResourceStrings.ResolveString(557264)) == 0)
             {
                 for (n = i - 1; n >= 0; n -= 2)
                 {
@@ -155,7 +155,7 @@ namespace LorlaRel.NDK
                     pixelBuffer[n] = (byte)((pixelBuffer[q] & 15) >> 3);
                 }
             }
-            else if (Elrevia.Delphi.Units.System.CompareStrings(header.CellDepth2, ResourceStrings.ResolveString(557276)) == 0)
+            else if (Borland.Delphi.Units.System.CompareStrings(header.CellDepth2, ResourceStrings.ResolveString(557276)) == 0)
             {
                 for (n = i - 3; n >= 0; n -= 4)
                 {
@@ -166,7 +166,7 @@ namespace LorlaRel.NDK
                     pixelBuffer[n] = (byte)((pixelBuffer[q] & 3) >> 1);
                 }
             }
-            else if (Elrevia.Delphi.Units.System.CompareStrings(header.CellDepth2, ResourceStrings.ResolveString(557288)) == 0)
+            else if (Borland.Delphi.Units.System.CompareStrings(header.CellDepth2, ResourceStrings.ResolveString(557288)) == 0)
             {
                 for (n = i; n >= 0; n--)
                 {
@@ -186,10 +186,10 @@ namespace LorlaRel.NDK
             try
             {
                 decoder.Scale = 1;
-                Elrevia.Vcl.TMemoryStream mstream = new Elrevia.Vcl.TMemoryStream();
+                Borland.Vcl.TMemoryStream mstream = new Borland.Vcl.TMemoryStream();
                 try
                 {
-                    if (Elrevia.Delphi.Units.System.CompareStrings(header.CompressionName, ResourceStrings.ResolveString(557300)) == 0)
+                    if (Borland.Delphi.Units.System.CompareStrings(header.CompressionName, ResourceStrings.ResolveString(557300)) == 0)
                     {
                         mstream.Write(pixelBuffer, _size);
                         mstream.Position = 0L;
@@ -236,11 +236,11 @@ namespace LorlaRel.NDK
         internal void InflateBlock(int _size)
         {
             TZDecompressionStream zStream;
-            Elrevia.Vcl.TMemoryStream mstream = new Elrevia.Vcl.TMemoryStream();
+            Borland.Vcl.TMemoryStream mstream = new Borland.Vcl.TMemoryStream();
             mstream.Write(pixelBuffer, _size);
             mstream.Position = 0L;
             zStream = new TZDecompressionStream(mstream);
-            Elrevia.Vcl.TMemoryStream bobOut = new Elrevia.Vcl.TMemoryStream();
+            Borland.Vcl.TMemoryStream bobOut = new Borland.Vcl.TMemoryStream();
             try
             {
                 bobOut.CopyFrom(zStream, 0L);
@@ -254,10 +254,10 @@ namespace LorlaRel.NDK
                 zStream = zObj as TZDecompressionStream;
                 object outObj = bobOut;
                 LorlaRel.NDK.Units.GisDefs.FreeObject(ref outObj);
-                bobOut = outObj as Elrevia.Vcl.TMemoryStream;
+                bobOut = outObj as Borland.Vcl.TMemoryStream;
                 object inObj = mstream;
                 LorlaRel.NDK.Units.GisDefs.FreeObject(ref inObj);
-                mstream = inObj as Elrevia.Vcl.TMemoryStream;
+                mstream = inObj as Borland.Vcl.TMemoryStream;
             }
         }
 
@@ -268,10 +268,10 @@ namespace LorlaRel.NDK
                 pyramidWidth = header.FullWidth;
                 pyramidHeight = header.FullHeight;
                 double scale = System.Math.Pow(2, (double)_level);
-                int levelRows = (int)Elrevia.Delphi.Units.System.TruncToInt64(header.Rows / scale);
-                int levelColumns = (int)Elrevia.Delphi.Units.System.TruncToInt64(header.Columns / scale);
-                int rowLimit = (int)Elrevia.Delphi.Units.System.TruncToInt64(header.TileColumns / 2d);
-                int columnLimit = (int)Elrevia.Delphi.Units.System.TruncToInt64(header.TileRows / 2d);
+                int levelRows = (int)Borland.Delphi.Units.System.TruncToInt64(header.Rows / scale);
+                int levelColumns = (int)Borland.Delphi.Units.System.TruncToInt64(header.Columns / scale);
+                int rowLimit = (int)Borland.Delphi.Units.System.TruncToInt64(header.TileColumns / 2d);
+                int columnLimit = (int)Borland.Delphi.Units.System.TruncToInt64(header.TileRows / 2d);
                 if (levelRows <= rowLimit && levelColumns <= columnLimit)
                 {
                     blockWidth = levelColumns;
@@ -322,10 +322,10 @@ namespace LorlaRel.NDK
                 if (cachedTileIndex != tileIndex)
                 {
                     cachedTileIndex = tileIndex;
-                    string sql = Elrevia.Vcl.Units.SysUtils.Format(ResourceStrings.ResolveString(557316), new object[]{ rasterDataTable,
-                        selectedBand, _level, Elrevia.Delphi.Units.System.TruncToInt64((double)(_band - 1) / (double)header.BytesPerSample),
+                    string sql = Borland.Vcl.Units.SysUtils.Format(ResourceStrings.ResolveString(557316), new object[]{ rasterDataTable,
+                        selectedBand, _level, Borland.Delphi.Units.System.TruncToInt64((double)(_band - 1) / (double)header.BytesPerSample),
                         _tileY, _tileX });
-                    LorlaRel.NDK.Units.GisFileGeoraster.SqlExec(rasterHandle, Elrevia.Delphi.Units.System.BytesToString(Elrevia.Delphi.Units.System.StringToBytes(sql)), 0, 0);
+                    LorlaRel.NDK.Units.GisFileGeoraster.SqlExec(rasterHandle, Borland.Delphi.Units.System.BytesToString(Borland.Delphi.Units.System.StringToBytes(sql)), 0, 0);
                     LorlaRel.NDK.Units.GisFileGeoraster.SqlDynasetMoveFirst(rasterHandle, 0);
                     if (LorlaRel.NDK.Units.GisFileGeoraster.SqlDynasetEof(rasterHandle, 0, 0) == 1)
                     {
@@ -339,22 +339,22 @@ namespace LorlaRel.NDK
                     }
                     if (decodeOnRead)
                     {
-                        if (Elrevia.Delphi.Units.System.CompareStrings(header.CompressionName, ResourceStrings.ResolveString(557614)) == 0 || Elrevia.Delphi.Units.System.CompareStrings(header.CompressionName, ResourceStrings.ResolveString(557630)) == 0)
+                        if (Borland.Delphi.Units.System.CompareStrings(header.CompressionName, ResourceStrings.ResolveString(557614)) == 0 || Borland.Delphi.Units.System.CompareStrings(header.CompressionName, ResourceStrings.ResolveString(557630)) == 0)
                         {
                             DecodeJpegBlock((int)segSize);
                         }
-                        else if (Elrevia.Delphi.Units.System.CompareStrings(header.CompressionName, ResourceStrings.ResolveString(557646)) == 0)
+                        else if (Borland.Delphi.Units.System.CompareStrings(header.CompressionName, ResourceStrings.ResolveString(557646)) == 0)
                         {
                             InflateBlock((int)segSize);
                         }
-                        if (Elrevia.Delphi.Units.System.CompareStrings(header.CellDepth2, ResourceStrings.ResolveString(557664)) == 0 || Elrevia.Delphi.Units.System.CompareStrings(header.CellDepth2, ResourceStrings.ResolveString(557676)) == 0 || Elrevia.Delphi.Units.System.CompareStrings(header.CellDepth2, ResourceStrings.ResolveString(557688)) == 0)
+                        if (Borland.Delphi.Units.System.CompareStrings(header.CellDepth2, ResourceStrings.ResolveString(557664)) == 0 || Borland.Delphi.Units.System.CompareStrings(header.CellDepth2, ResourceStrings.ResolveString(557676)) == 0 || Borland.Delphi.Units.System.CompareStrings(header.CellDepth2, ResourceStrings.ResolveString(557688)) == 0)
                         {
                             UnpackBits();
                         }
                     }
                 }
                 int offset = (_band - 1) % header.BytesPerSample;
-                if (Elrevia.Delphi.Units.System.CompareStrings(header.Interleave, ResourceStrings.ResolveString(557700)) == 0)
+                if (Borland.Delphi.Units.System.CompareStrings(header.Interleave, ResourceStrings.ResolveString(557700)) == 0)
                 {
                     offset = offset * blockBytes;
                     System.Buffer.BlockCopy(pixelBuffer, offset, this[_band - 1].Buffer, 0, blockBytes);
@@ -363,7 +363,7 @@ namespace LorlaRel.NDK
                 {
                     int step = header.BytesPerSample * samplesPerPixel;
                     int chunk = samplesPerPixel;
-                    if (Elrevia.Delphi.Units.System.CompareStrings(header.Interleave, ResourceStrings.ResolveString(557710)) == 0)
+                    if (Borland.Delphi.Units.System.CompareStrings(header.Interleave, ResourceStrings.ResolveString(557710)) == 0)
                     {
                         offset = offset * blockWidth;
                         step = step * blockWidth;
@@ -417,12 +417,12 @@ namespace LorlaRel.NDK
             }
         }
 
-        internal Elrevia.Vcl.TRect TileRectForExtent(int _zoom, DRAROVEL_Extent _extent)
+        internal Borland.Vcl.TRect TileRectForExtent(int _zoom, DRAROVEL_Extent _extent)
         {
             int i;
             double e;
             bool f;
-            Elrevia.Vcl.TRect Result;
+            Borland.Vcl.TRect Result;
             DRAROVEL_Extent Ext;
             Ext.XMin = _extent.XMin - Extent.XMin;
             Ext.XMax = _extent.XMax - Extent.XMin;
@@ -437,7 +437,7 @@ namespace LorlaRel.NDK
             }
             Result.Left = i;
             e = Ext.XMax / PixelSizeX / blockWidth / _zoom;
-            i = (int)(Elrevia.Delphi.Units.System.TruncToInt64(e));
+            i = (int)(Borland.Delphi.Units.System.TruncToInt64(e));
             f = e - i > 1E-07;
             if (f)
             {
@@ -453,7 +453,7 @@ namespace LorlaRel.NDK
             }
             Result.Top = i;
             e = Ext.YMin / PixelSizeY / blockHeight / _zoom;
-            i = (int)(Elrevia.Delphi.Units.System.TruncToInt64(e));
+            i = (int)(Borland.Delphi.Units.System.TruncToInt64(e));
             f = e - i > 1E-07;
             if (f)
             {
@@ -486,7 +486,7 @@ namespace LorlaRel.NDK
             isGrid = false;
             hasListener = true;
             listener = new GeorasterCache.GeorasterCellList(this);
-            rasterIds = new Elrevia.Vcl.TStringList();
+            rasterIds = new Borland.Vcl.TStringList();
 
             header.Rows = 0;
             header.Columns = 0;
@@ -501,7 +501,7 @@ namespace LorlaRel.NDK
             header.Interleave = ResourceStrings.ResolveString(559326);
             header.ProjectionCode = -1;
             header.PyramidLevels = 0;
-            bands = new Elrevia.Vcl.TObjectList();
+            bands = new Borland.Vcl.TObjectList();
             bandRed = null;
             bandGreen = null;
             bandBlue = null;
@@ -519,17 +519,17 @@ namespace LorlaRel.NDK
             {
                 object bandsObj = bands;
                 LorlaRel.NDK.Units.GisDefs.FreeObject(ref bandsObj);
-                bands = bandsObj as Elrevia.Vcl.TObjectList;
+                bands = bandsObj as Borland.Vcl.TObjectList;
                 object listenerObj = listener;
                 LorlaRel.NDK.Units.GisDefs.FreeObject(ref listenerObj);
                 listener = listenerObj;
                 object idsObj = rasterIds;
                 LorlaRel.NDK.Units.GisDefs.FreeObject(ref idsObj);
-                rasterIds = idsObj as Elrevia.Vcl.TStrings;
+                rasterIds = idsObj as Borland.Vcl.TStrings;
 
                 if (rasterHandle != IntPtr.Zero)
                 {
-                    LorlaRel.NDK.Units.GisFileGeoraster.SqlDisconnect(rasterHandle, Elrevia.Delphi.Units.System.BytesToString(Elrevia.Delphi.Units.System.StringToBytes(ConnectString)), "");
+                    LorlaRel.NDK.Units.GisFileGeoraster.SqlDisconnect(rasterHandle, Borland.Delphi.Units.System.BytesToString(Borland.Delphi.Units.System.StringToBytes(ConnectString)), "");
                     LorlaRel.NDK.Units.GisFileGeoraster.Finalize(rasterHandle);
                     rasterHandle = IntPtr.Zero;
                 }
@@ -551,7 +551,7 @@ namespace LorlaRel.NDK
             try
             {
                 if (!OpenLibrary())
-                    Elrevia.Vcl.Units.SysUtils.Abort();
+                    Borland.Vcl.Units.SysUtils.Abort();
             }
             catch (Exception)
             {
@@ -562,7 +562,7 @@ namespace LorlaRel.NDK
 
             try
             {
-                rasterHandle = LorlaRel.NDK.Units.GisFileGeoraster.Initialize(Elrevia.Delphi.Units.System.BytesToString(Elrevia.Delphi.Units.System.StringToBytes(
+                rasterHandle = LorlaRel.NDK.Units.GisFileGeoraster.Initialize(Borland.Delphi.Units.System.BytesToString(Borland.Delphi.Units.System.StringToBytes(
                     LorlaRel.NDK.Units.GisDefs.GisKeyList().Get(ResourceStrings.ResolveString(560550), ResourceStrings.ResolveString(560560)))));
             }
             catch (Exception e)
@@ -572,32 +572,32 @@ namespace LorlaRel.NDK
 
             try
             {
-                LorlaRel.NDK.Units.GisFileGeoraster.SqlConnect(rasterHandle, Elrevia.Delphi.Units.System.BytesToString(Elrevia.Delphi.Units.System.StringToBytes(connectString)), "");
+                LorlaRel.NDK.Units.GisFileGeoraster.SqlConnect(rasterHandle, Borland.Delphi.Units.System.BytesToString(Borland.Delphi.Units.System.StringToBytes(connectString)), "");
             }
             catch (Exception)
             {
                 throw new EGIS_Exception(LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_LAYERSQLERROR,
-                    Elrevia.Vcl.Units.SysUtils.Format(ResourceStrings.ResolveString(560572), new object[]{ tableName, GetRasterSourceName() }), 0);
+                    Borland.Vcl.Units.SysUtils.Format(ResourceStrings.ResolveString(560572), new object[]{ tableName, GetRasterSourceName() }), 0);
             }
 
             LorlaRel.NDK.Units.GisFileGeoraster.SqlExec(rasterHandle,
-                Elrevia.Delphi.Units.System.BytesToString(Elrevia.Delphi.Units.System.StringToBytes(
-                    string.Concat(ResourceStrings.ResolveString(560588), Elrevia.Vcl.Units.SysUtils.Format(ResourceStrings.ResolveString(560696), new object[]{ tableName })))), 0, 0);
+                Borland.Delphi.Units.System.BytesToString(Borland.Delphi.Units.System.StringToBytes(
+                    string.Concat(ResourceStrings.ResolveString(560588), Borland.Vcl.Units.SysUtils.Format(ResourceStrings.ResolveString(560696), new object[]{ tableName })))), 0, 0);
             LorlaRel.NDK.Units.GisFileGeoraster.SqlGetDynasetFieldVal(rasterHandle, ResourceStrings.ResolveString(560744), ref value, 0);
             if (LorlaRel.NDK.Units.GisFileGeoraster.SqlDynasetEof(rasterHandle, 0, 0) == 1)
                 throw new EGIS_Exception(LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_LAYERNOEXIST,
-                    Elrevia.Vcl.Units.SysUtils.Format(ResourceStrings.ResolveString(560770), new object[]{ tableName, whereFilter }), 0);
+                    Borland.Vcl.Units.SysUtils.Format(ResourceStrings.ResolveString(560770), new object[]{ tableName, whereFilter }), 0);
 
             columnName = System.Convert.ToString(value);
 
-            if (Elrevia.Delphi.Units.System.CompareStrings(whereFilter, "") != 0)
+            if (Borland.Delphi.Units.System.CompareStrings(whereFilter, "") != 0)
                 whereQ = string.Concat(ResourceStrings.ResolveString(560788), whereFilter);
             else
                 whereQ = "";
 
             LorlaRel.NDK.Units.GisFileGeoraster.SqlExec(rasterHandle,
-                Elrevia.Delphi.Units.System.BytesToString(Elrevia.Delphi.Units.System.StringToBytes(
-                    Elrevia.Vcl.Units.SysUtils.Format(ResourceStrings.ResolveString(560806), new object[]{ columnName, tableName, whereQ }))), 0, 0);
+                Borland.Delphi.Units.System.BytesToString(Borland.Delphi.Units.System.StringToBytes(
+                    Borland.Vcl.Units.SysUtils.Format(ResourceStrings.ResolveString(560806), new object[]{ columnName, tableName, whereQ }))), 0, 0);
 
             while (LorlaRel.NDK.Units.GisFileGeoraster.SqlDynasetEof(rasterHandle, 0, 0) == 0)
             {
@@ -672,12 +672,12 @@ namespace LorlaRel.NDK
             string result;
 
             LorlaRel.NDK.Units.GisFileGeoraster.SqlExec(rasterHandle,
-                Elrevia.Delphi.Units.System.BytesToString(Elrevia.Delphi.Units.System.StringToBytes(
-                    Elrevia.Vcl.Units.SysUtils.Format(ResourceStrings.ResolveString(560914), new object[]{ header.ProjectionCode }))), 0, 0);
+                Borland.Delphi.Units.System.BytesToString(Borland.Delphi.Units.System.StringToBytes(
+                    Borland.Vcl.Units.SysUtils.Format(ResourceStrings.ResolveString(560914), new object[]{ header.ProjectionCode }))), 0, 0);
 
             LorlaRel.NDK.Units.GisFileGeoraster.SqlGetDynasetFieldVal(rasterHandle, ResourceStrings.ResolveString(561080), ref value, 0);
 
-            if (!Elrevia.Vcl.Units.Variants.VarIsNull(value) && !Elrevia.Vcl.Units.Variants.VarIsEmpty(value))
+            if (!Borland.Vcl.Units.Variants.VarIsNull(value) && !Borland.Vcl.Units.Variants.VarIsEmpty(value))
             {
                 result = System.Convert.ToString(value);
             }
@@ -746,7 +746,7 @@ namespace LorlaRel.NDK
             double b = currentLevel;
             double l = System.Math.Pow(2, b);
 
-            tileRect = TileRectForExtent((int)Elrevia.Delphi.Units.System.TruncToInt64(l), _extent);
+            tileRect = TileRectForExtent((int)Borland.Delphi.Units.System.TruncToInt64(l), _extent);
 
             currentTile = tileRect.TopLeft;
             --currentTile.X;
@@ -756,7 +756,7 @@ namespace LorlaRel.NDK
         /// <summary>
         ///   Assign the indexed color map to the local color map.
         /// </summary>
-        public bool FillColorMap(ref Elrevia.Vcl.tagBITMAPINFO _colors)
+        public bool FillColorMap(ref Borland.Vcl.tagBITMAPINFO _colors)
         {
             int i;
 
@@ -786,7 +786,7 @@ namespace LorlaRel.NDK
             try
             {
                 LorlaRel.NDK.Units.GisFileGeoraster.SqlExec(
-                    rasterHandle, Elrevia.Delphi.Units.System.BytesToString(Elrevia.Delphi.Units.System.StringToBytes(_sql)), 1, 0);
+                    rasterHandle, Borland.Delphi.Units.System.BytesToString(Borland.Delphi.Units.System.StringToBytes(_sql)), 1, 0);
             }
             catch (Exception ex)
             {
@@ -804,20 +804,20 @@ namespace LorlaRel.NDK
         /// <returns>
         /// List containing all of the available layers.
         /// </returns>
-        public Elrevia.Vcl.TStrings GetAvailableLayers()
+        public Borland.Vcl.TStrings GetAvailableLayers()
         {
             int layerIndex;
             object value = null;
             string name;
 
-            Elrevia.Vcl.TStrings result = new Elrevia.Vcl.TStringList();
+            Borland.Vcl.TStrings result = new Borland.Vcl.TStringList();
 
             try
             {
                 try
                 {
                     if (!OpenLibrary())
-                        Elrevia.Vcl.Units.SysUtils.Abort();
+                        Borland.Vcl.Units.SysUtils.Abort();
                 }
                 catch (Exception)
                 {
@@ -826,7 +826,7 @@ namespace LorlaRel.NDK
 
                 try
                 {
-                    rasterHandle = LorlaRel.NDK.Units.GisFileGeoraster.Initialize(Elrevia.Delphi.Units.System.BytesToString(Elrevia.Delphi.Units.System.StringToBytes(
+                    rasterHandle = LorlaRel.NDK.Units.GisFileGeoraster.Initialize(Borland.Delphi.Units.System.BytesToString(Borland.Delphi.Units.System.StringToBytes(
                         LorlaRel.NDK.Units.GisDefs.GisKeyList().Get(ResourceStrings.ResolveString(561124), ResourceStrings.ResolveString(561134)))));
                 }
                 catch (Exception e)
@@ -834,7 +834,7 @@ namespace LorlaRel.NDK
                     throw new EGIS_Exception(LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_LAYERSQLERROR, e.Message, 0);
                 }
 
-                LorlaRel.NDK.Units.GisFileGeoraster.SqlConnect(rasterHandle, Elrevia.Delphi.Units.System.BytesToString(Elrevia.Delphi.Units.System.StringToBytes(ConnectString)), "");
+                LorlaRel.NDK.Units.GisFileGeoraster.SqlConnect(rasterHandle, Borland.Delphi.Units.System.BytesToString(Borland.Delphi.Units.System.StringToBytes(ConnectString)), "");
 
                 try
                 {
@@ -860,7 +860,7 @@ namespace LorlaRel.NDK
                     LorlaRel.NDK.Units.GisFileGeoraster.SqlCloseDynaset(rasterHandle, 0);
 
                     LorlaRel.NDK.Units.GisFileGeoraster.SqlDisconnect(
-                        rasterHandle, Elrevia.Delphi.Units.System.BytesToString(Elrevia.Delphi.Units.System.StringToBytes(ConnectString)), "");
+                        rasterHandle, Borland.Delphi.Units.System.BytesToString(Borland.Delphi.Units.System.StringToBytes(ConnectString)), "");
                 }
             }
             catch (Exception)
@@ -933,7 +933,7 @@ namespace LorlaRel.NDK
         }
 
         [Browsable(false)]
-        public Elrevia.Vcl.TStrings RasterIdList
+        public Borland.Vcl.TStrings RasterIdList
         {
             get { return rasterIds; }
         }
@@ -1040,17 +1040,17 @@ namespace LorlaRel.NDK
             _proc = global::Interop.NativeMethods.GetProcAddress(_owner.libraryHandle, _name);
             if (_proc == IntPtr.Zero)
             {
-                Elrevia.Vcl.Units.SysUtils.Abort();
+                Borland.Vcl.Units.SysUtils.Abort();
             }
         }
 
-        [return: Elrevia.Vcl.OleVariant()]
-        private static object GetChildText(Elrevia.Vcl.IXMLNode aNode, string child)
+        [return: Borland.Vcl.OleVariant()]
+        private static object GetChildText(Borland.Vcl.IXMLNode aNode, string child)
         {
-            object Result = Elrevia.Vcl.Units.Variants.Unassigned();
+            object Result = Borland.Vcl.Units.Variants.Unassigned();
             if (aNode != null)
             {
-                Elrevia.Vcl.IXMLNode node = aNode.ChildNodes.FindNode(child);
+                Borland.Vcl.IXMLNode node = aNode.ChildNodes.FindNode(child);
                 if (node != null)
                 {
                     Result = node.Text;
@@ -1059,13 +1059,13 @@ namespace LorlaRel.NDK
             return Result;
         }
 
-        [return: Elrevia.Vcl.OleVariant()]
-        private static object GetAttributeText(Elrevia.Vcl.IXMLNode aNode, string child)
+        [return: Borland.Vcl.OleVariant()]
+        private static object GetAttributeText(Borland.Vcl.IXMLNode aNode, string child)
         {
-            object Result = Elrevia.Vcl.Units.Variants.Unassigned();
+            object Result = Borland.Vcl.Units.Variants.Unassigned();
             if (aNode != null)
             {
-                Elrevia.Vcl.IXMLNode Child = aNode.AttributeNodes.FindNode(child);
+                Borland.Vcl.IXMLNode Child = aNode.AttributeNodes.FindNode(child);
                 if (Child != null)
                 {
                     Result = Child.Text;
@@ -1085,7 +1085,7 @@ namespace LorlaRel.NDK
 
         private static int ComputeTileIndex(int _band, int _tileX, int _tileY, int _bytesPerSample, int _width, int _height)
         {
-            int Result = (int)(Elrevia.Delphi.Units.System.TruncToInt64((double)(_band - 1) / (double)_bytesPerSample) * _width * _height) + _tileY * _width + _tileX;
+            int Result = (int)(Borland.Delphi.Units.System.TruncToInt64((double)(_band - 1) / (double)_bytesPerSample) * _width * _height) + _tileY * _width + _tileX;
             return Result;
         }
 
@@ -1107,7 +1107,7 @@ namespace LorlaRel.NDK
 
         [CLSCompliant(false)]
         [ComVisible(false)]
-        public class RasterFileClass : Elrevia.Delphi.ComponentClassType
+        public class RasterFileClass : Borland.Delphi.ComponentClassType
         {
             public static DRAROVEL_FileGeoraster.RasterFileClass Instance;
 
@@ -1160,7 +1160,7 @@ namespace LorlaRel.NDK
             internal struct ColorEntry
             {
                 public int Value;
-                public Elrevia.Vcl.tagRGBQUAD Color;
+                public Borland.Vcl.tagRGBQUAD Color;
             }
 
             [StructLayout(LayoutKind.Sequential, Pack = 8)]

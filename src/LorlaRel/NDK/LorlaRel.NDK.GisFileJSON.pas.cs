@@ -15,7 +15,7 @@ namespace LorlaRel.NDK
 		internal int NumberKind;
 		internal int LiteralIndex;
 		internal int CharPosition;
-		internal Elrevia.Delphi.AnsiChar QuoteChar;
+		internal Borland.Delphi.AnsiChar QuoteChar;
 		internal DRAROVEL_JSONToken[] Levels;
 		internal DRAROVEL_JSONProgress ProgressHandler;
 
@@ -279,13 +279,13 @@ namespace LorlaRel.NDK
 						case 'r':
 						case 't':
 							if ( ch == 'b' )
-								_t.Writer.Append((Elrevia.Delphi.AnsiChar)'\b', 1);
+								_t.Writer.Append((Borland.Delphi.AnsiChar)'\b', 1);
 							else if ( ch == 'n' )
-								_t.Writer.Append((Elrevia.Delphi.AnsiChar)'\n', 1);
+								_t.Writer.Append((Borland.Delphi.AnsiChar)'\n', 1);
 							else if ( ch == 'r' )
-								_t.Writer.Append((Elrevia.Delphi.AnsiChar)'\r', 1);
+								_t.Writer.Append((Borland.Delphi.AnsiChar)'\r', 1);
 							else if ( ch == 't' )
-								_t.Writer.Append((Elrevia.Delphi.AnsiChar)'\t', 1);
+								_t.Writer.Append((Borland.Delphi.AnsiChar)'\t', 1);
 							_t.Levels[_t.Depth].curState = _t.Levels[_t.Depth].lastState;
 							break;
 						default:
@@ -348,7 +348,7 @@ namespace LorlaRel.NDK
 						if ( _t.NumberKind == 0 )
 						{
 							int valInt;
-							valInt = Elrevia.Delphi.Units.System.ParseInt32(_t.Writer.Buf, ref code);
+							valInt = Borland.Delphi.Units.System.ParseInt32(_t.Writer.Buf, ref code);
 							if ( code != 0 )
 								_t.NumberKind = 1;
 							else
@@ -357,7 +357,7 @@ namespace LorlaRel.NDK
 						if ( _t.NumberKind != 0 )
 						{
 							double valDouble;
-							valDouble = Elrevia.Delphi.Units.System.ParseDouble(_t.Writer.Buf, ref code);
+							valDouble = Borland.Delphi.Units.System.ParseDouble(_t.Writer.Buf, ref code);
 							_t.Levels[_t.Depth].currentObj = new DRAROVEL_JSONObject(valDouble);
 						}
 						_t.Levels[_t.Depth].lastState = DRAROVEL_JSONTokenerState.tsFinish;
@@ -541,7 +541,7 @@ namespace LorlaRel.NDK
 
 					// Each byte is one character, so a multi-byte sequence reaches the state
 					// machine as several characters.
-					vars1.Character = (Elrevia.Delphi.AnsiChar)_str[i];
+					vars1.Character = (Borland.Delphi.AnsiChar)_str[i];
 					_state_machine(
 						ref vars1,
 						this

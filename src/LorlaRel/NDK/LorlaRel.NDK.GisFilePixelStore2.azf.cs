@@ -4,8 +4,8 @@ namespace LorlaRel.NDK {
   using System.Drawing.Imaging;
   using System.Runtime.CompilerServices;
   using System.Runtime.InteropServices;
-  using Elrevia.Delphi;
-  using Elrevia.Vcl;
+  using Borland.Delphi;
+  using Borland.Vcl;
 using TObject = System.Object;
 using TComponent = System.ComponentModel.Component;
 using TException = System.Exception;

@@ -5,8 +5,8 @@ namespace LorlaRel.NDK {
   using System.Drawing.Imaging ;
   using System.Runtime.CompilerServices ;
   using System.Runtime.InteropServices ;
-  using Elrevia.Delphi ;
-  using Elrevia.Vcl ;
+  using Borland.Delphi ;
+  using Borland.Vcl ;
   using LorlaRel.NDK.Units ;
   using TObject = System.Object ;
   using TComponent = System.ComponentModel.Component ;
@@ -337,7 +337,7 @@ namespace LorlaRel.NDK {
       {
         result = 1 ;
       }
-      else if( Elrevia.Vcl.Units.SysUtils.CompareText( pararms,
+      else if( Borland.Vcl.Units.SysUtils.CompareText( pararms,
                  Strings.ResourceStrings.ResolveString( 499198 )
                 ) == 0
              )
@@ -349,7 +349,7 @@ namespace LorlaRel.NDK {
           Strings.ResourceStrings.ResolveString( 499224 ),
           ref pararms
         ) ;
-        if ( Elrevia.Delphi.Units.System.CompareStrings(pararms, "") !=0 )
+        if ( Borland.Delphi.Units.System.CompareStrings(pararms, "") !=0 )
         {
           result = 1 ;
         }
@@ -384,14 +384,14 @@ namespace LorlaRel.NDK {
 
       // An empty filter selects command 13, which takes only the table. Otherwise command 14 takes
       // the table and the filter.
-      if( Elrevia.Delphi.Units.System.CompareStrings(_filter, "") !=0 )
+      if( Borland.Delphi.Units.System.CompareStrings(_filter, "") !=0 )
       {
-        result = Elrevia.Vcl.Units.SysUtils.Format( getCmd(14), new object[] {_table,
+        result = Borland.Vcl.Units.SysUtils.Format( getCmd(14), new object[] {_table,
                                                           _filter} ) ;
       }
       else
       {
-        result = Elrevia.Vcl.Units.SysUtils.Format( getCmd( 13 ), new object[] {_table} ) ;
+        result = Borland.Vcl.Units.SysUtils.Format( getCmd( 13 ), new object[] {_table} ) ;
       }
       return result ;
     }
@@ -424,7 +424,7 @@ namespace LorlaRel.NDK {
 
       // Arguments are passed as level, row, column, so the command template must use its
       // placeholders in that order.
-      result = Elrevia.Vcl.Units.SysUtils.Format( cmd, new object[] {_level,
+      result = Borland.Vcl.Units.SysUtils.Format( cmd, new object[] {_level,
                                                 _row,
                                                 _col} ) ;
       return result ;
@@ -460,7 +460,7 @@ namespace LorlaRel.NDK {
       {
         changeQuota = "" ;
       }
-      result = Elrevia.Vcl.Units.SysUtils.Format( getCmd( 17 ),
+      result = Borland.Vcl.Units.SysUtils.Format( getCmd( 17 ),
                  new object[] {_table,
                                columns,
                                id,
@@ -500,7 +500,7 @@ namespace LorlaRel.NDK {
         changeQuota = "" ;
       }
 
-      result = Elrevia.Vcl.Units.SysUtils.Format( getCmd( 20 ),
+      result = Borland.Vcl.Units.SysUtils.Format( getCmd( 20 ),
                  new object[] {_table,
                                columns,
                                _filter} ) ;
@@ -563,7 +563,7 @@ namespace LorlaRel.NDK {
               CellBitmap.Height = CellSize ;
               CellBitmap.Canvas.Brush.Color = FColor ;
               CellBitmap.Canvas.Brush.Style = TBrushStyle.bsSolid ;
-              CellBitmap.Canvas.FillRect( Elrevia.Vcl.Units.Types.Rect( 0, 0,
+              CellBitmap.Canvas.FillRect( Borland.Vcl.Units.Types.Rect( 0, 0,
                                          CellSize, CellSize )
                                        ) ;
             }
@@ -588,7 +588,7 @@ namespace LorlaRel.NDK {
                     CellBitmap.Height = CellSize ;
                     CellBitmap.Canvas.Brush.Color = FColor ;
                     CellBitmap.Canvas.Brush.Style = TBrushStyle.bsSolid ;
-                    CellBitmap.Canvas.FillRect( Elrevia.Vcl.Units.Types.Rect( 0,
+                    CellBitmap.Canvas.FillRect( Borland.Vcl.Units.Types.Rect( 0,
                                                0, CellSize, CellSize )
                                              ) ;
                   }
@@ -830,7 +830,7 @@ namespace LorlaRel.NDK {
       // With the same numbers, _extent.XMax 1100 gives f 2.148. Truncation gives 2 and the excess
       // lifts Right to 3, so columns 0, 1 and 2 are covered.
       f = ext.XMax / PixelSize / CellSize / _level ;
-      i = (int)Elrevia.Delphi.Units.System.TruncToInt64( f ) ;
+      i = (int)Borland.Delphi.Units.System.TruncToInt64( f ) ;
       go = ( f - i ) > ( 1.0e-7 ) ;
       if (go)
       {
@@ -848,7 +848,7 @@ namespace LorlaRel.NDK {
       result.Top = i ;
 
       f = ext.YMin / PixelSize / CellSize / _level ;
-      i = (int)Elrevia.Delphi.Units.System.TruncToInt64( f ) ;
+      i = (int)Borland.Delphi.Units.System.TruncToInt64( f ) ;
       go = ( f - i ) > ( 1.0e-7 ) ;
       if (go)
       {
@@ -871,7 +871,7 @@ namespace LorlaRel.NDK {
       if( ScaleLevel > Level )
       {
         FLevel = ScaleLevel ;
-        oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd( 9 ), new object[] {Level,
+        oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd( 9 ), new object[] {Level,
                                                                   Table} )
                       ) ;
       }
@@ -916,7 +916,7 @@ namespace LorlaRel.NDK {
       string obj ;
       // Passwords are cached under Name, or under Table when Name is empty, each paired with its
       // token.
-      if( Elrevia.Delphi.Units.System.CompareStrings(Name, "") !=0 )
+      if( Borland.Delphi.Units.System.CompareStrings(Name, "") !=0 )
       {
         obj = Name ;
       }
@@ -930,7 +930,7 @@ namespace LorlaRel.NDK {
       // The Password event is raised only when the cached value is empty. Without a handler, the
       // token itself is the answer. The answer is added to the global list, so a non-empty one is
       // not requested again for the same object and token.
-      if ( Elrevia.Delphi.Units.System.CompareStrings(result, "") ==0 )
+      if ( Borland.Delphi.Units.System.CompareStrings(result, "") ==0 )
       {
         if( FOnPassword != null )
         {
@@ -1318,7 +1318,7 @@ namespace LorlaRel.NDK {
             name = list.get_Names( i____ ) ;
             // Values from the path fill only parameters that are still empty, so values set
             // through SQLParameter take precedence.
-            if ( Elrevia.Delphi.Units.System.CompareStrings(FSQLParameters.get_Values(name), "") == 0)
+            if ( Borland.Delphi.Units.System.CompareStrings(FSQLParameters.get_Values(name), "") == 0)
             {
               FSQLParameters.set_Values( name, list.get_Values(name) ) ;
             }
@@ -1341,7 +1341,7 @@ namespace LorlaRel.NDK {
       pass = FSQLParameters.get_Values(Strings.ResourceStrings.ResolveString( 502366 )) ;
       string cc;
       // A missing value is treated as an empty dialect name rather than calling ToUpper on null.
-      if (Elrevia.Delphi.Units.System.CompareStrings(pass, null)!=0)
+      if (Borland.Delphi.Units.System.CompareStrings(pass, null)!=0)
       {
       cc = pass.ToUpper();
       }
@@ -1446,33 +1446,33 @@ namespace LorlaRel.NDK {
         oGisDB.sqlTransactRestructStart() ;
         try
         {
-          oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd( 1 ),
+          oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd( 1 ),
                                    new object[] {Table}
                                            )
                         ) ;
-          oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd( 4 ),
+          oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd( 4 ),
                                    new object[] {Table,
                                                  Table}
                                                )
                         ) ;
-          oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd( 5 ),
+          oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd( 5 ),
                                    new object[] {Table,
                                                  Table}
                                                )
                         ) ;
-          oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd( 6 ),
+          oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd( 6 ),
                                    new object[] {Table,
                                                  Table}
                                                )
                         ) ;
-          oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd( 7 ),
+          oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd( 7 ),
                                    new object[] {Table,
                                                  Table}
                                                )
                         ) ;
           // Floats go through DotFloatToStr so the SQL text always has a dot decimal separator,
           // whatever the locale. The type is passed as a byte and the initial level as 1.
-          oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd( 8 ),
+          oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd( 8 ),
                                    new object[] {Table,
                                                  GisDefs.DotFloatToStr(
                                                    _extent.XMin
@@ -1519,27 +1519,27 @@ namespace LorlaRel.NDK {
           // stop removal of the master row or the commit.
           try
           {
-            oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd( 2 ),
+            oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd( 2 ),
                                      new object[] {Table}
                                              )
                           ) ;
           }
           catch( TException Ex_ ) {
             object Ex = Ex_ ;
-            Elrevia.Delphi.Units.System.ExceptionObject = Ex ;
-            Elrevia.Delphi.Units.System.ExceptionObject = null ;
+            Borland.Delphi.Units.System.ExceptionObject = Ex ;
+            Borland.Delphi.Units.System.ExceptionObject = null ;
           }
           try
           {
-            oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd( 12 ),
+            oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd( 12 ),
                                      new object[] {Table}
                                              )
                           ) ;
           }
           catch( TException Ex__ ) {
             object Ex_ = Ex__ ;
-            Elrevia.Delphi.Units.System.ExceptionObject = Ex_ ;
-            Elrevia.Delphi.Units.System.ExceptionObject = null ;
+            Borland.Delphi.Units.System.ExceptionObject = Ex_ ;
+            Borland.Delphi.Units.System.ExceptionObject = null ;
           }
         }
         finally {
@@ -1672,7 +1672,7 @@ namespace LorlaRel.NDK {
     )
     {
       macroConnect() ;
-      oGisDB.sqlQueryOpen( Elrevia.Vcl.Units.SysUtils.Format( getCmd( 10 ),
+      oGisDB.sqlQueryOpen( Borland.Vcl.Units.SysUtils.Format( getCmd( 10 ),
                                          new object[] {Table}
                                          ),
                         0
@@ -1696,7 +1696,7 @@ namespace LorlaRel.NDK {
 
           object cValue = oGisDB.sqlQueryGetField( getCmd( 32 ), 0 );
           // A null or empty coordinate system column keeps the WKT already set.
-          if ( ! ( Elrevia.Vcl.Units.Variants.VarIsNull ( cValue ) || Elrevia.Vcl.Units.Variants.VarIsEmpty( cValue ) ) )
+          if ( ! ( Borland.Vcl.Units.Variants.VarIsNull ( cValue ) || Borland.Vcl.Units.Variants.VarIsEmpty( cValue ) ) )
           {
 
             FWKT = Convert.ToString( cValue ) ;
@@ -1870,8 +1870,8 @@ namespace LorlaRel.NDK {
             }
             catch( TException exp_ ) {
               object exp = exp_ ;
-              Elrevia.Delphi.Units.System.ExceptionObject = exp ;
-              Elrevia.Delphi.Units.System.ExceptionObject = null ;
+              Borland.Delphi.Units.System.ExceptionObject = exp ;
+              Borland.Delphi.Units.System.ExceptionObject = null ;
             }
           }
           else
@@ -2219,7 +2219,7 @@ namespace LorlaRel.NDK {
               modified = false ;
               while ( ! Eof() )
               {
-                src = Elrevia.Vcl.Units.Types.Rect ( 0, 0, CellSize,
+                src = Borland.Vcl.Units.Types.Rect ( 0, 0, CellSize,
                                                      CellSize ) ;
                 scope = src ;
 
@@ -2314,11 +2314,11 @@ namespace LorlaRel.NDK {
               {
                 if( FIsGrid )
                 {
-                  scope = Elrevia.Vcl.Units.Types.Rect( 0, 0,
+                  scope = Borland.Vcl.Units.Types.Rect( 0, 0,
                                                     CurrentCell().Grid.Width,
                                                     CurrentCell().Grid.Height
                                                   ) ;
-                  scp = Elrevia.Vcl.Units.Types.Rect( 0, 0, tmpSGrid.Width,
+                  scp = Borland.Vcl.Units.Types.Rect( 0, 0, tmpSGrid.Width,
                                                       tmpSGrid.Height
                                                     ) ;
 
@@ -2327,11 +2327,11 @@ namespace LorlaRel.NDK {
                 }
                 else
                 {
-                  scope = Elrevia.Vcl.Units.Types.Rect( 0, 0,
+                  scope = Borland.Vcl.Units.Types.Rect( 0, 0,
                                                     CurrentCell().Bitmap.Width,
                                                     CurrentCell().Bitmap.Height
                                                   ) ;
-                  scp = Elrevia.Vcl.Units.Types.Rect( 0, 0, tmpBmp.Width,
+                  scp = Borland.Vcl.Units.Types.Rect( 0, 0, tmpBmp.Width,
                                                       tmpBmp.Height
                                                     ) ;
                   Interop.NativeMethods.SetStretchBltMode( 
@@ -2404,8 +2404,8 @@ namespace LorlaRel.NDK {
           }
           catch( TException Ex_ ) {
             object Ex = Ex_ ;
-            Elrevia.Delphi.Units.System.ExceptionObject = Ex ;
-            Elrevia.Delphi.Units.System.ExceptionObject = null ;
+            Borland.Delphi.Units.System.ExceptionObject = Ex ;
+            Borland.Delphi.Units.System.ExceptionObject = null ;
           }
         }
         finally {
@@ -2415,8 +2415,8 @@ namespace LorlaRel.NDK {
       }
       catch(TException Ex__ ) {
         object Ex_ = Ex__ ;
-        Elrevia.Delphi.Units.System.ExceptionObject = Ex_ ;
-        Elrevia.Delphi.Units.System.ExceptionObject = null ;
+        Borland.Delphi.Units.System.ExceptionObject = Ex_ ;
+        Borland.Delphi.Units.System.ExceptionObject = null ;
       }
       return result ;
     }
@@ -2575,11 +2575,11 @@ namespace LorlaRel.NDK {
     ///   Cache pixel size.
     /// </summary>
     [Browsable(false)]
-    [Elrevia.Delphi.Extended]
+    [Borland.Delphi.Extended]
     public double PixelSize
     {
       [MethodImpl(MethodImplOptions.NoInlining)]
-      [return: Elrevia.Delphi.Extended]
+      [return: Borland.Delphi.Extended]
       get {
         double result ;
         result = FPixelSize ;
@@ -2763,7 +2763,7 @@ namespace LorlaRel.NDK {
       // With a path, a separate instance of the same runtime type creates the tables there and is
       // freed afterwards. It shares the SQL parameters and the execute hook. The runtime type
       // therefore needs a public parameterless constructor.
-      if( Elrevia.Delphi.Units.System.CompareStrings( _record.Name, "" ) != 0 )
+      if( Borland.Delphi.Units.System.CompareStrings( _record.Name, "" ) != 0 )
       {
         store = Activator.CreateInstance( _store.GetType() )
                   as DRAROVEL_FilePixelStoreAbstract2 ;
@@ -2783,8 +2783,8 @@ namespace LorlaRel.NDK {
             }
             catch( TException Ex_ ) {
               object Ex = Ex_ ;
-              Elrevia.Delphi.Units.System.ExceptionObject = Ex ;
-              Elrevia.Delphi.Units.System.ExceptionObject = null ;
+              Borland.Delphi.Units.System.ExceptionObject = Ex ;
+              Borland.Delphi.Units.System.ExceptionObject = null ;
             }
             try
             {
@@ -2792,8 +2792,8 @@ namespace LorlaRel.NDK {
             }
             catch( TException Ex__ ) {
               object Ex_ = Ex__ ;
-              Elrevia.Delphi.Units.System.ExceptionObject = Ex_ ;
-              Elrevia.Delphi.Units.System.ExceptionObject = null ;
+              Borland.Delphi.Units.System.ExceptionObject = Ex_ ;
+              Borland.Delphi.Units.System.ExceptionObject = null ;
             }
             // The compression stored here is at least 1.
             store.macroTableCreate( _record.Bounds, _type,
@@ -2824,8 +2824,8 @@ namespace LorlaRel.NDK {
           }
           catch( TException Ex_ ) {
             object Ex = Ex_ ;
-            Elrevia.Delphi.Units.System.ExceptionObject = Ex ;
-            Elrevia.Delphi.Units.System.ExceptionObject = null ;
+            Borland.Delphi.Units.System.ExceptionObject = Ex ;
+            Borland.Delphi.Units.System.ExceptionObject = null ;
           }
           _store.macroTableCreate( _record.Bounds, _type, _record.Index,
                                    _store.FPixelSize, _wkt
@@ -2858,7 +2858,7 @@ namespace LorlaRel.NDK {
       for( i = 0 ; i < count ; i++ )
       {
         // Returns the first installed encoder whose MIME type matches, or null when none does.
-        if( Elrevia.Delphi.Units.System.CompareStrings( encoders[i].MimeType,
+        if( Borland.Delphi.Units.System.CompareStrings( encoders[i].MimeType,
                                                         _mimeType ) == 0 )
         {
           result = encoders[i] ;

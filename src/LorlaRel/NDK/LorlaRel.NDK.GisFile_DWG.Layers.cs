@@ -2,10 +2,10 @@
 
 namespace LorlaRel.NDK
 {
-	using Elrevia.Vcl;
+	using Borland.Vcl;
 
 	#region Layer Manager
-	[Elrevia.Delphi.TUnitName( "LorlaRel.NDK.GisFileDWG" )]
+	[Borland.Delphi.TUnitName( "LorlaRel.NDK.GisFileDWG" )]
 	public class T_DWG_Layer_Manager : DRAROVEL_BaseObjectDisposable {
 		internal TList Layers;
 

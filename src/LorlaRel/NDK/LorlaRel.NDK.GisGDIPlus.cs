@@ -7,8 +7,8 @@ using System.Drawing.Printing;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using Elrevia.Delphi;
-using Elrevia.Vcl;
+using Borland.Delphi;
+using Borland.Vcl;
 using LorlaRel.NDK.Units;
 
 namespace LorlaRel.NDK
@@ -447,7 +447,7 @@ namespace LorlaRel.NDK
 				// with no area leaves the selection unchanged, and its region is freed in finally.
 				if (bounds.Left == bounds.Right && bounds.Top == bounds.Bottom)
 				{
-					global::Elrevia.Delphi.Units.System.ExceptionObject = null;
+					global::Borland.Delphi.Units.System.ExceptionObject = null;
 					return;
 				}
 				// The first path region becomes the selection itself. pathRegion is set to null so
@@ -491,11 +491,11 @@ namespace LorlaRel.NDK
 			// through ExtCreatePen.
 			if ((uint)penBrush.style == 1u || canvas.pen.Width == 0)
 			{
-				handles.First = global::Elrevia.Vcl.THandleHelper.op_Implicit(global::Interop.NativeMethods.CreatePen(5, 1, 0u));
+				handles.First = global::Borland.Vcl.THandleHelper.op_Implicit(global::Interop.NativeMethods.CreatePen(5, 1, 0u));
 			}
 			else if ((uint)penBrush.style == 0u && (byte)canvas.pen.Style == 0 && canvas.pen.Width == 1)
 			{
-				handles.First = global::Elrevia.Vcl.THandleHelper.op_Implicit(global::Interop.NativeMethods.CreatePen(0, 1, (uint)(int)LorlaRel.NDK.Units.GisDefs.GisSafeColor(penBrush.color)));
+				handles.First = global::Borland.Vcl.THandleHelper.op_Implicit(global::Interop.NativeMethods.CreatePen(0, 1, (uint)(int)LorlaRel.NDK.Units.GisDefs.GisSafeColor(penBrush.color)));
 			}
 			else
 			{
@@ -503,14 +503,14 @@ namespace LorlaRel.NDK
 				logBrush.lbColor = (uint)(int)LorlaRel.NDK.Units.GisDefs.GisSafeColor(LorlaRel.NDK.Units.GisDefs.ConvertColor(penBrush.color));
 				logBrush.lbStyle = penBrush.style;
 				logBrush.lbHatch = penBrush.hatch;
-				handles.First = global::Elrevia.Vcl.THandleHelper.op_Implicit(global::Interop.NativeMethods.ExtCreatePen((uint)penStyle, (uint)canvas.pen.Width, ref logBrush, 0u, IntPtr.Zero));
+				handles.First = global::Borland.Vcl.THandleHelper.op_Implicit(global::Interop.NativeMethods.ExtCreatePen((uint)penStyle, (uint)canvas.pen.Width, ref logBrush, 0u, IntPtr.Zero));
 			}
 			// Second keeps the object that was selected before, so the caller can select it back
 			// and delete First.
-			handles.Second = global::Elrevia.Vcl.THandleHelper.op_Implicit(global::Interop.NativeMethods.SelectObject(global::Elrevia.Vcl.THandleHelper.op_Implicit((int)(IntPtr)canvas.Handle), handles.First));
+			handles.Second = global::Borland.Vcl.THandleHelper.op_Implicit(global::Interop.NativeMethods.SelectObject(global::Borland.Vcl.THandleHelper.op_Implicit((int)(IntPtr)canvas.Handle), handles.First));
 			// The raster operation is looked up by pen mode. The mode must be a valid index into
 			// PermutationTable.
-			global::Interop.NativeMethods.SetROP2(global::Elrevia.Vcl.THandleHelper.op_Implicit((int)(IntPtr)canvas.Handle), LorlaRel.NDK.Units.GisGDI.PermutationTable[(int)canvas.pen.Mode]);
+			global::Interop.NativeMethods.SetROP2(global::Borland.Vcl.THandleHelper.op_Implicit((int)(IntPtr)canvas.Handle), LorlaRel.NDK.Units.GisGDI.PermutationTable[(int)canvas.pen.Mode]);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -520,8 +520,8 @@ namespace LorlaRel.NDK
 			LorlaRel.NDK.DRAROVEL_GDIPlus.FillLogBrush(canvas, ref holder);
 			// Third is the new brush and Fourth is the brush that was selected before, kept so the
 			// caller can restore it.
-			handles.Third = global::Elrevia.Vcl.THandleHelper.op_Implicit(global::Interop.NativeMethods.CreateBrushIndirect(ref holder.Brush));
-			handles.Fourth = global::Elrevia.Vcl.THandleHelper.op_Implicit(global::Interop.NativeMethods.SelectObject(global::Elrevia.Vcl.THandleHelper.op_Implicit((int)(IntPtr)canvas.Handle), handles.Third));
+			handles.Third = global::Borland.Vcl.THandleHelper.op_Implicit(global::Interop.NativeMethods.CreateBrushIndirect(ref holder.Brush));
+			handles.Fourth = global::Borland.Vcl.THandleHelper.op_Implicit(global::Interop.NativeMethods.SelectObject(global::Borland.Vcl.THandleHelper.op_Implicit((int)(IntPtr)canvas.Handle), handles.Third));
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -530,7 +530,7 @@ namespace LorlaRel.NDK
 			holder.Brush.lbStyle = (byte)canvas.brush.Style;
 			// GisSafeColor is applied first, and ColorToRGB then resolves the result to a plain
 			// RGB value for the native brush.
-			holder.Brush.lbColor = (uint)global::Elrevia.Vcl.Units.Graphics.ColorToRGB(LorlaRel.NDK.Units.GisDefs.GisSafeColor(canvas.brush.Color));
+			holder.Brush.lbColor = (uint)global::Borland.Vcl.Units.Graphics.ColorToRGB(LorlaRel.NDK.Units.GisDefs.GisSafeColor(canvas.brush.Color));
 			// The hatch is always zero, so brush styles that need a hatch index get the first one.
 			holder.Brush.lbHatch = IntPtr.Zero;
 		}
@@ -540,9 +540,9 @@ namespace LorlaRel.NDK
 		{
 			global::PenStyles.PenStyleHolder holder = default(global::PenStyles.PenStyleHolder);
 			LorlaRel.NDK.DRAROVEL_GDIPlus.FillLogPen(canvas, ref holder);
-			handles.First = global::Elrevia.Vcl.THandleHelper.op_Implicit(global::Interop.NativeMethods.CreatePenIndirect(ref holder.Pen));
-			handles.Second = global::Elrevia.Vcl.THandleHelper.op_Implicit(global::Interop.NativeMethods.SelectObject(global::Elrevia.Vcl.THandleHelper.op_Implicit((int)(IntPtr)canvas.Handle), handles.First));
-			global::Interop.NativeMethods.SetROP2(global::Elrevia.Vcl.THandleHelper.op_Implicit((int)(IntPtr)canvas.Handle), LorlaRel.NDK.Units.GisGDI.PermutationTable[(int)canvas.pen.Mode]);
+			handles.First = global::Borland.Vcl.THandleHelper.op_Implicit(global::Interop.NativeMethods.CreatePenIndirect(ref holder.Pen));
+			handles.Second = global::Borland.Vcl.THandleHelper.op_Implicit(global::Interop.NativeMethods.SelectObject(global::Borland.Vcl.THandleHelper.op_Implicit((int)(IntPtr)canvas.Handle), handles.First));
+			global::Interop.NativeMethods.SetROP2(global::Borland.Vcl.THandleHelper.op_Implicit((int)(IntPtr)canvas.Handle), LorlaRel.NDK.Units.GisGDI.PermutationTable[(int)canvas.pen.Mode]);
 		}
 	}
 }

@@ -2,7 +2,7 @@ namespace LorlaRel.NDK {
 
   using System;
   using System.ComponentModel;
-  using Elrevia.Vcl;
+  using Borland.Vcl;
   using LorlaRel.NDK.Units;
   using App.Values;
   using ZpdnTSSq14nrULoKbxl;
@@ -16,8 +16,8 @@ namespace LorlaRel.NDK {
   using IndexPairs;
   using Ratios;
   using Indexing;
-  using SysUtils = Elrevia.Vcl.Units.SysUtils;
-  using DelphiSystem = Elrevia.Delphi.Units.System;
+  using SysUtils = Borland.Vcl.Units.SysUtils;
+  using DelphiSystem = Borland.Delphi.Units.System;
   using ResourceStrings = global::Strings.ResourceStrings;
 
   /// <summary>
@@ -536,7 +536,7 @@ namespace LorlaRel.NDK {
       bool   _done   = false ;
       bool   _digit ;
       int    _e ;
-      Elrevia.Delphi.AnsiChar _ch ;
+      Borland.Delphi.AnsiChar _ch ;
 
       // The number must follow the street. Leading digits stay in the name, and digits are taken
       // only after the first space that follows a non-digit. 'Main St 12' gives 'Main St' and 12,
@@ -544,7 +544,7 @@ namespace LorlaRel.NDK {
       // St' gives no number at all. Characters are tested by their low byte.
       for( _e = GisDefs.StringFirst() ; _e <= GisDefs.StringLast( _addr ) && !_done ; _e++ )
       {
-        _ch = (Elrevia.Delphi.AnsiChar)(byte)_addr[ _e - 1 ] ;
+        _ch = (Borland.Delphi.AnsiChar)(byte)_addr[ _e - 1 ] ;
         _digit = (byte)_ch >= 48 && (byte)_ch < 58 ;
         switch( _state )
         {
@@ -555,7 +555,7 @@ namespace LorlaRel.NDK {
             break ;
           case 1 :
             _name += DelphiSystem.AnsiCharToString( _ch ) ;
-            if( _ch == (Elrevia.Delphi.AnsiChar)32 )
+            if( _ch == (Borland.Delphi.AnsiChar)32 )
               _state = 2 ;
             break ;
           case 2 :

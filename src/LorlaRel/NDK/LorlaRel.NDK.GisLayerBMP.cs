@@ -1,10 +1,10 @@
-using Elrevia.Vcl;
+using Borland.Vcl;
 using System.Reflection;
 
 #pragma warning disable 1591, 0162, 0219, 0219, 0414, 0419
 
 
-using Elrevia.Delphi;
+using Borland.Delphi;
 using App.Bitmaps;
 
 namespace LorlaRel.NDK
@@ -13,11 +13,11 @@ namespace LorlaRel.NDK
   /// Unit class for the BMP layer. Its static members take the shared GisLayerBmpUnitClass as Self
   /// and forward to TObjectHelper.
   /// </summary>
-  [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerBMP")]
+  [Borland.Delphi.TUnitName("LorlaRel.NDK.GisLayerBMP")]
   public class Unit_GisLayerBMP
   {
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    [Elrevia.Delphi.TMethodAttribute(4)]
+    [Borland.Delphi.TMethodAttribute(4)]
     public static void SelfRegisterLayer(Unit_GisLayerBMP.GisLayerBmpUnitClass Self)
     {
       // Registers the BMP factory for "*.bmp" as a pixel layer with read, write and create
@@ -39,50 +39,50 @@ namespace LorlaRel.NDK
       TObjectHelper.Free(this);
     }
 
-    [return:Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-    public Elrevia.Delphi.ComponentClassType ClassType()
+    [return:Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+    public Borland.Delphi.ComponentClassType ClassType()
     {
       return TObjectHelper.ClassType(this);
     }
 
-    [Elrevia.Delphi.TMethodAttribute(4)]
+    [Borland.Delphi.TMethodAttribute(4)]
     public static string ClassName(Unit_GisLayerBMP.GisLayerBmpUnitClass Self)
     {
       return TObjectHelper.ClassName(Self);
     }
 
-    [Elrevia.Delphi.TMethodAttribute(4)]
+    [Borland.Delphi.TMethodAttribute(4)]
     public static bool ClassNameIs(Unit_GisLayerBMP.GisLayerBmpUnitClass Self, [System.Runtime.InteropServices.In] string Name)
     {
       return TObjectHelper.ClassNameIs(Self, Name);
     }
 
-    [Elrevia.Delphi.TMethodAttribute(4)]
-    [return:Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-    public static Elrevia.Delphi.ComponentClassType ClassParent(Unit_GisLayerBMP.GisLayerBmpUnitClass Self)
+    [Borland.Delphi.TMethodAttribute(4)]
+    [return:Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+    public static Borland.Delphi.ComponentClassType ClassParent(Unit_GisLayerBMP.GisLayerBmpUnitClass Self)
     {
       return TObjectHelper.ClassParent(Self);
     }
 
-    [Elrevia.Delphi.TMethodAttribute(4)]
+    [Borland.Delphi.TMethodAttribute(4)]
     public static System.Type ClassInfo(Unit_GisLayerBMP.GisLayerBmpUnitClass Self)
     {
       return TObjectHelper.ClassInfo(Self);
     }
 
-    [Elrevia.Delphi.TMethodAttribute(4)]
-    public static bool InheritsFrom(Unit_GisLayerBMP.GisLayerBmpUnitClass Self, Elrevia.Delphi.ComponentClassType AClass)
+    [Borland.Delphi.TMethodAttribute(4)]
+    public static bool InheritsFrom(Unit_GisLayerBMP.GisLayerBmpUnitClass Self, Borland.Delphi.ComponentClassType AClass)
     {
       return TObjectHelper.InheritsFrom(Self, AClass);
     }
 
-    [Elrevia.Delphi.TMethodAttribute(4)]
+    [Borland.Delphi.TMethodAttribute(4)]
     public static System.Reflection.MemberInfo MethodAddress(Unit_GisLayerBMP.GisLayerBmpUnitClass Self, [System.Runtime.InteropServices.In] string AName)
     {
       return TObjectHelper.MethodAddress(Self, AName);
     }
 
-    [Elrevia.Delphi.TMethodAttribute(4)]
+    [Borland.Delphi.TMethodAttribute(4)]
     public static string MethodName(Unit_GisLayerBMP.GisLayerBmpUnitClass Self, System.Reflection.MemberInfo ACode)
     {
       return TObjectHelper.MethodName(Self, ACode);
@@ -113,7 +113,7 @@ namespace LorlaRel.NDK
 
     [System.CLSCompliant(false)]
     [System.Runtime.InteropServices.ComVisible(false)]
-    public class GisLayerBmpUnitClass : Elrevia.Delphi.ComponentClassType
+    public class GisLayerBmpUnitClass : Borland.Delphi.ComponentClassType
     {
       public static Unit_GisLayerBMP.GisLayerBmpUnitClass SharedInstance;
 
@@ -146,7 +146,7 @@ namespace LorlaRel.NDK
   /// Pixel layer that reads single scan lines from a bitmap file and turns 32-bit and 16-bit pixels
   /// into 3-byte RGB.
   /// </summary>
-  [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerBMP")]
+  [Borland.Delphi.TUnitName("LorlaRel.NDK.GisLayerBMP")]
   public class DRAROVEL_LayerBMP : DRAROVEL_LayerPixel
   {
     /// <summary>
@@ -273,7 +273,7 @@ namespace LorlaRel.NDK
           rawLine.Planes = bitsOffset + startOffset + _linenr * realLineWidth;
         }
 
-        fileStream.Seek(rawLine.Planes, Elrevia.Vcl.TSeekOrigin.soBeginning);
+        fileStream.Seek(rawLine.Planes, Borland.Vcl.TSeekOrigin.soBeginning);
         result = fileStream.Read(ref rawLine.Bits, rawLine.ImageSize, rawLine.Height);
 
         // Conversion must come after the read. It writes into _buffer starting at the offset kept
@@ -295,7 +295,7 @@ namespace LorlaRel.NDK
         // Any failure in seek, read or conversion is rethrown as a file-read error that names
         // Path. The caught exception is kept in ExceptionObject.
         object exceptionObject = exception;
-        Elrevia.Delphi.Units.System.ExceptionObject = exceptionObject;
+        Borland.Delphi.Units.System.ExceptionObject = exceptionObject;
 
         throw new EGIS_Exception(LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEREAD, Path, 0);
       }
@@ -336,7 +336,7 @@ namespace LorlaRel.NDK
             (bitmapInfo.bmiHeader.biCompression != 0 && bitmapInfo.bmiHeader.biCompression != 3))
           throw new EGIS_Exception(LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEBADFORMAT, Path, 0);
         // the colour table follows the info header, the masks its first 40 bytes
-        fileStream.Seek(14 + (bitCount > 8 ? 40 : (int)bitmapInfo.bmiHeader.biSize), Elrevia.Vcl.TSeekOrigin.soBeginning);
+        fileStream.Seek(14 + (bitCount > 8 ? 40 : (int)bitmapInfo.bmiHeader.biSize), Borland.Vcl.TSeekOrigin.soBeginning);
         colorsNo = bitCount > 8 ? 0 : bitmapInfo.bmiHeader.biClrUsed != 0 ? (int)bitmapInfo.bmiHeader.biClrUsed : 1 << bitCount;
         for (int i = 0; i < colorsNo; i++)
           fileStream.Read(ref bitmapInfo.bmiColors[i]);
@@ -377,7 +377,7 @@ namespace LorlaRel.NDK
       }
       catch (System.Exception exception)
       {
-        Elrevia.Delphi.Units.System.ExceptionObject = exception;
+        Borland.Delphi.Units.System.ExceptionObject = exception;
         throw new EGIS_Exception(LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEREAD, Path, 0);
       }
     }

@@ -4,10 +4,10 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Text;
 
-using Elrevia.Delphi;
+using Borland.Delphi;
 
-using Elrevia.Vcl;
-using Elrevia.Vcl.Units;
+using Borland.Vcl;
+using Borland.Vcl.Units;
 
 using LorlaRel.NDK;
 using LorlaRel.NDK.Units;
@@ -84,9 +84,9 @@ public class DRAROVEL_LayerCSV: DRAROVEL_LayerVector
                                                     // exception while the handler runs and is cleared
                                                     // afterwards. A failed parse is an expected outcome
                                                     // here, not an error.
-                                                    Elrevia.Delphi.Units.System.ExceptionObject = DelphiException ;
+                                                    Borland.Delphi.Units.System.ExceptionObject = DelphiException ;
                                                     FieldTypes[index] = DRAROVEL_FieldType.gisFieldTypeFloat ;
-                                                    Elrevia.Delphi.Units.System.ExceptionObject = null ;
+                                                    Borland.Delphi.Units.System.ExceptionObject = null ;
                                                 }
                                         }
                                     if( FieldTypes[index] == DRAROVEL_FieldType.gisFieldTypeFloat )
@@ -99,9 +99,9 @@ public class DRAROVEL_LayerCSV: DRAROVEL_LayerVector
                                                 }
                                                 catch( System.Exception DelphiException )
                                                 {
-                                                    Elrevia.Delphi.Units.System.ExceptionObject = DelphiException ;
+                                                    Borland.Delphi.Units.System.ExceptionObject = DelphiException ;
                                                     FieldTypes[index] = DRAROVEL_FieldType.gisFieldTypeString ;
-                                                    Elrevia.Delphi.Units.System.ExceptionObject = null ;
+                                                    Borland.Delphi.Units.System.ExceptionObject = null ;
                                                 }
                                         }
                                 }
@@ -117,7 +117,7 @@ public class DRAROVEL_LayerCSV: DRAROVEL_LayerVector
             }
             catch( System.Exception DelphiException )
             {
-                Elrevia.Delphi.Units.System.ExceptionObject = DelphiException ;
+                Borland.Delphi.Units.System.ExceptionObject = DelphiException ;
                 // Every failure in this row, including the tokenizer, is reported as one
                 // file-structure error carrying Path and the current LineNumber.
                 throw new EGIS_Exception(
@@ -183,7 +183,7 @@ public class DRAROVEL_LayerCSV: DRAROVEL_LayerVector
                                             // field.
                                             if( fieldInfo.FileFormat )
                                                 {
-                                                    if( Elrevia.Delphi.Units.System.CompareStrings(
+                                                    if( Borland.Delphi.Units.System.CompareStrings(
                                                           fieldInfo.NewName , Strings.ResourceStrings.ResolveString(
                                                                 315216
                                                           )
@@ -195,7 +195,7 @@ public class DRAROVEL_LayerCSV: DRAROVEL_LayerVector
                                                             coordCount ++ ;
                                                             continue ;
                                                         }
-                                                    if( Elrevia.Delphi.Units.System.CompareStrings(
+                                                    if( Borland.Delphi.Units.System.CompareStrings(
                                                           fieldInfo.NewName , Strings.ResourceStrings.ResolveString(
                                                                 315222
                                                           )
@@ -207,7 +207,7 @@ public class DRAROVEL_LayerCSV: DRAROVEL_LayerVector
                                                             coordCount ++ ;
                                                             continue ;
                                                         }
-                                                    if( Elrevia.Delphi.Units.System.CompareStrings(
+                                                    if( Borland.Delphi.Units.System.CompareStrings(
                                                           fieldInfo.NewName , Strings.ResourceStrings.ResolveString(
                                                                 315228
                                                           )
@@ -219,7 +219,7 @@ public class DRAROVEL_LayerCSV: DRAROVEL_LayerVector
                                                             coordCount ++ ;
                                                             continue ;
                                                         }
-                                                    if( Elrevia.Delphi.Units.System.CompareStrings(
+                                                    if( Borland.Delphi.Units.System.CompareStrings(
                                                           fieldInfo.NewName , Strings.ResourceStrings.ResolveString(
                                                                 315238
                                                           )
@@ -276,7 +276,7 @@ public class DRAROVEL_LayerCSV: DRAROVEL_LayerVector
             }
             catch( System.Exception DelphiException )
             {
-                Elrevia.Delphi.Units.System.ExceptionObject = DelphiException ;
+                Borland.Delphi.Units.System.ExceptionObject = DelphiException ;
                 throw new EGIS_Exception(
                       GisResource.GIS_RS_ERR_TXTFILESTRUCT ,
                       Path ,
@@ -415,7 +415,7 @@ public class DRAROVEL_LayerCSV: DRAROVEL_LayerVector
             ) ;
             // The file is read only when Path is set. Two passes run in order: ScanFieldTypes
             // fixes Delimiter and FieldTypes, which LoadShapes needs to build fields and shapes.
-            if( Elrevia.Delphi.Units.System.CompareStrings(
+            if( Borland.Delphi.Units.System.CompareStrings(
                   Path , ""
             ) != 0 )
                 {
@@ -734,7 +734,7 @@ public class DRAROVEL_LayerCSV: DRAROVEL_LayerVector
                             }
                             catch( System.Exception DelphiException )
                             {
-                                Elrevia.Delphi.Units.System.ExceptionObject = DelphiException ;
+                                Borland.Delphi.Units.System.ExceptionObject = DelphiException ;
                                 // A failure to create the temporary file is reported against the
                                 // temporary name with the system error code.
                                 throw new EGIS_Exception(
@@ -742,7 +742,7 @@ public class DRAROVEL_LayerCSV: DRAROVEL_LayerVector
                                       GisDefs.GetTemporaryName(
                                             Path
                                       ) ,
-                                      Elrevia.Delphi.Units.System.GetLastError()
+                                      Borland.Delphi.Units.System.GetLastError()
                                 ) ;
                             }
                             // The header is written before any row. It and every row skip the same
@@ -832,7 +832,7 @@ public class DRAROVEL_LayerCSV: DRAROVEL_LayerVector
                             }
                             catch( System.Exception DelphiException )
                             {
-                                Elrevia.Delphi.Units.System.ExceptionObject = DelphiException ;
+                                Borland.Delphi.Units.System.ExceptionObject = DelphiException ;
                                 // A failed export is treated like an abort, so the partial
                                 // temporary file never replaces Path.
                                 aborted = true ;
@@ -886,13 +886,13 @@ public class DRAROVEL_LayerCSV: DRAROVEL_LayerVector
                                                     throw new EGIS_Exception(
                                                           GisResource.GIS_RS_ERR_FILEWRITE ,
                                                           Path ,
-                                                          Elrevia.Delphi.Units.System.GetLastError()
+                                                          Borland.Delphi.Units.System.GetLastError()
                                                     ) ;
                                             }
                                     }
                                     catch( System.Exception DelphiException )
                                     {
-                                        Elrevia.Delphi.Units.System.ExceptionObject = DelphiException ;
+                                        Borland.Delphi.Units.System.ExceptionObject = DelphiException ;
                                         // If the temporary file cannot take Path's place, the
                                         // backup is moved back before the exception is rethrown,
                                         // so Path keeps its previous content.
@@ -1049,7 +1049,7 @@ public class DRAROVEL_LayerCSV: DRAROVEL_LayerVector
                             // The two coordinate columns are matched by Name and always written
                             // from the centroid in record.Point. Every other column is matched by
                             // NewName and read from the source shape.
-                            if( Elrevia.Delphi.Units.System.CompareStrings(
+                            if( Borland.Delphi.Units.System.CompareStrings(
                                   fieldInfo.Name , Strings.ResourceStrings.ResolveString(
                                         315386
                                   )
@@ -1061,7 +1061,7 @@ public class DRAROVEL_LayerCSV: DRAROVEL_LayerVector
                                           )
                                     ) ;
                                 }
-                            else if( Elrevia.Delphi.Units.System.CompareStrings(
+                            else if( Borland.Delphi.Units.System.CompareStrings(
                                   fieldInfo.Name , Strings.ResourceStrings.ResolveString(
                                         315392
                                   )
@@ -1101,9 +1101,9 @@ public class DRAROVEL_LayerCSV: DRAROVEL_LayerVector
                                                     }
                                                     catch( System.Exception DelphiException )
                                                     {
-                                                        Elrevia.Delphi.Units.System.ExceptionObject = DelphiException ;
+                                                        Borland.Delphi.Units.System.ExceptionObject = DelphiException ;
                                                         text = "" ;
-                                                        Elrevia.Delphi.Units.System.ExceptionObject = null ;
+                                                        Borland.Delphi.Units.System.ExceptionObject = null ;
                                                     }
                                                 builder = new System.Text.StringBuilder( text ) ;
                                                 try
@@ -1164,9 +1164,9 @@ public class DRAROVEL_LayerCSV: DRAROVEL_LayerVector
                                                             }
                                                             catch( System.Exception DelphiException )
                                                             {
-                                                                Elrevia.Delphi.Units.System.ExceptionObject = DelphiException ;
+                                                                Borland.Delphi.Units.System.ExceptionObject = DelphiException ;
                                                                 numberValue = 0 ;
-                                                                Elrevia.Delphi.Units.System.ExceptionObject = null ;
+                                                                Borland.Delphi.Units.System.ExceptionObject = null ;
                                                             }
                                                         // The number is formatted with the field's NewWidth
                                                         // and NewDecimal, and padding is trimmed.
@@ -1208,9 +1208,9 @@ public class DRAROVEL_LayerCSV: DRAROVEL_LayerVector
                                                             }
                                                             catch( System.Exception DelphiException )
                                                             {
-                                                                Elrevia.Delphi.Units.System.ExceptionObject = DelphiException ;
+                                                                Borland.Delphi.Units.System.ExceptionObject = DelphiException ;
                                                                 numberValue = 0 ;
-                                                                Elrevia.Delphi.Units.System.ExceptionObject = null ;
+                                                                Borland.Delphi.Units.System.ExceptionObject = null ;
                                                             }
                                                         record.Stream.WriteString(
                                                               GisDefs.DotFloatToStr(
@@ -1230,9 +1230,9 @@ public class DRAROVEL_LayerCSV: DRAROVEL_LayerVector
                                                             }
                                                             catch( System.Exception DelphiException )
                                                             {
-                                                                Elrevia.Delphi.Units.System.ExceptionObject = DelphiException ;
+                                                                Borland.Delphi.Units.System.ExceptionObject = DelphiException ;
                                                                 boolValue = false ;
-                                                                Elrevia.Delphi.Units.System.ExceptionObject = null ;
+                                                                Borland.Delphi.Units.System.ExceptionObject = null ;
                                                             }
                                                         // Booleans are written as 1 or 0 using invariant
                                                         // culture.
@@ -1356,7 +1356,7 @@ public class DRAROVEL_LayerCSV: DRAROVEL_LayerVector
                                                     break ;
                                             }
                                     }
-                                    if( Elrevia.Delphi.Units.System.CompareStrings(
+                                    if( Borland.Delphi.Units.System.CompareStrings(
                                           line , ""
                                     ) != 0 )
                                         {
@@ -1472,7 +1472,7 @@ public class DRAROVEL_LayerCSV: DRAROVEL_LayerVector
                                                     break ;
                                             }
                                     }
-                                    if( Elrevia.Delphi.Units.System.CompareStrings(
+                                    if( Borland.Delphi.Units.System.CompareStrings(
                                           line , ""
                                     ) != 0 )
                                         {

@@ -3,14 +3,14 @@ using System.ComponentModel;
 using System.IO;
 using System.Runtime.InteropServices;
 using io = System.IO;
-using Elrevia.Vcl;
-using Elrevia.Delphi;
-using SysUtils = Elrevia.Vcl.Units.SysUtils;
+using Borland.Vcl;
+using Borland.Delphi;
+using SysUtils = Borland.Vcl.Units.SysUtils;
 using ResourceStrings = Strings.ResourceStrings;
 
 namespace LorlaRel.NDK
 {
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerDLG")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisLayerDLG")]
 	public partial class DRAROVEL_LayerDLG :
 		DRAROVEL_LayerVector
 	{
@@ -64,24 +64,24 @@ namespace LorlaRel.NDK
 					ReadDataLine (out line);
 				}
 				if (!ReadDataLine (out line)) {
-					Elrevia.Delphi.Units.System.ExceptionObject = null;
+					Borland.Delphi.Units.System.ExceptionObject = null;
 					return;
 				}
 				// The counts line is fixed-width: a 20-character name, then 6-character point,
 				// text and line counts starting at positions 25, 41 and 57.
-				headerName = SysUtils.Trim(Elrevia.Delphi.Units.System.CopyStringPart(line, 1, 20));
-				PointCount = SysUtils.StrToInt(Elrevia.Delphi.Units.System.CopyStringPart(line, 25, 6));
-				TextCount = SysUtils.StrToInt(Elrevia.Delphi.Units.System.CopyStringPart(line, 41, 6));
-				LineCount = SysUtils.StrToInt(Elrevia.Delphi.Units.System.CopyStringPart(line, 57, 6));
+				headerName = SysUtils.Trim(Borland.Delphi.Units.System.CopyStringPart(line, 1, 20));
+				PointCount = SysUtils.StrToInt(Borland.Delphi.Units.System.CopyStringPart(line, 25, 6));
+				TextCount = SysUtils.StrToInt(Borland.Delphi.Units.System.CopyStringPart(line, 41, 6));
+				LineCount = SysUtils.StrToInt(Borland.Delphi.Units.System.CopyStringPart(line, 57, 6));
 			}
 			catch (System.Exception ex) {
-				Elrevia.Delphi.Units.System.ExceptionObject = ex;
+				Borland.Delphi.Units.System.ExceptionObject = ex;
 				// A counts line that does not parse leaves all three counts at zero, so the record
 				// loops read nothing and the layer opens empty.
 				PointCount = 0;
 				TextCount = 0;
 				LineCount = 0;
-				Elrevia.Delphi.Units.System.ExceptionObject = null;
+				Borland.Delphi.Units.System.ExceptionObject = null;
 			}
 		}
 		
@@ -129,7 +129,7 @@ namespace LorlaRel.NDK
 			while (index < tokenizer.Result.Count - 1) {
 				// A blank first token leaves its field unset, while the fields that follow are
 				// still written.
-				if (Elrevia.Delphi.Units.System.CompareStrings(SysUtils.Trim(tokenizer.Result[index]), "") != 0) {
+				if (Borland.Delphi.Units.System.CompareStrings(SysUtils.Trim(tokenizer.Result[index]), "") != 0) {
 					currentShape.SetField(ResourceStrings.ResolveString(345860), VariantHelper.op_Implicit(Math.Abs(SysUtils.StrToInt(tokenizer.Result[index]))));
 				}
 				if ((index + 1) < tokenizer.Result.Count) {
@@ -176,7 +176,7 @@ namespace LorlaRel.NDK
 								// At end of file the shape keeps the points read so far, and
 								// loading stops without an error.
 								if (!ReadDataLine(out line)) {
-									Elrevia.Delphi.Units.System.ExceptionObject = null;
+									Borland.Delphi.Units.System.ExceptionObject = null;
 									return;
 								}
 								tokenizer.ExecuteEx(line, ' ');
@@ -204,7 +204,7 @@ namespace LorlaRel.NDK
 				}
 			}
 			catch (System.Exception ex) {
-				Elrevia.Delphi.Units.System.ExceptionObject = ex;
+				Borland.Delphi.Units.System.ExceptionObject = ex;
 				throw new EGIS_Exception(LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_TXTFILESTRUCT, Path, lineNumber);
 			}
 		}
@@ -224,7 +224,7 @@ namespace LorlaRel.NDK
 				}
 			}
 			catch (System.Exception ex) {
-				Elrevia.Delphi.Units.System.ExceptionObject = ex;
+				Borland.Delphi.Units.System.ExceptionObject = ex;
 				throw new EGIS_Exception(LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_TXTFILESTRUCT, Path, lineNumber);
 			}
 			// The first shape loaded sets the layer's starting extent.
@@ -330,11 +330,11 @@ namespace LorlaRel.NDK
 					// Areas, nodes and lines each have their own counter. A counter advances only
 					// after the shape's attribute line is written, so each kind is numbered 1, 2,
 					// 3 in write order.
-					if (Elrevia.Delphi.Units.System.CompareStrings(recordType, ResourceStrings.ResolveString(347490)) == 0) {
+					if (Borland.Delphi.Units.System.CompareStrings(recordType, ResourceStrings.ResolveString(347490)) == 0) {
 						recordId = areaId;
 					}
 					else {
-						if (Elrevia.Delphi.Units.System.CompareStrings(recordType, ResourceStrings.ResolveString(347496)) == 0) {
+						if (Borland.Delphi.Units.System.CompareStrings(recordType, ResourceStrings.ResolveString(347496)) == 0) {
 							recordId = nodeId;
 						}
 						else {
@@ -399,11 +399,11 @@ namespace LorlaRel.NDK
 					attributes[5] = shape.GetField(ResourceStrings.ResolveString(347878));
 					string attributeLine = SysUtils.Format(attributeFormat, attributes);
 					WriteRecordLine(ref holder, attributeLine, new object[0]);
-					if (Elrevia.Delphi.Units.System.CompareStrings(recordType, ResourceStrings.ResolveString(347902)) == 0) {
+					if (Borland.Delphi.Units.System.CompareStrings(recordType, ResourceStrings.ResolveString(347902)) == 0) {
 						areaId++;
 					}
 					else {
-						if (Elrevia.Delphi.Units.System.CompareStrings(recordType, ResourceStrings.ResolveString(347908)) == 0) {
+						if (Borland.Delphi.Units.System.CompareStrings(recordType, ResourceStrings.ResolveString(347908)) == 0) {
 							nodeId++;
 						}
 						else {
@@ -453,7 +453,7 @@ namespace LorlaRel.NDK
 		protected internal override void setUp ()
 		{
 			base.setUp();
-			if (Elrevia.Delphi.Units.System.CompareStrings(Path, "") != 0) {
+			if (Borland.Delphi.Units.System.CompareStrings(Path, "") != 0) {
 				dataStream = new DRAROVEL_BufferedFileStream(Path, DRAROVEL_StreamMode.gisStreamRead);
 				TokenizerModels.TokenizerHolder tokens;
 				int count;
@@ -461,13 +461,13 @@ namespace LorlaRel.NDK
 				{
 					string extension = LorlaRel.NDK.Units.GisDefs.GetFileExt(Path);
 					string upperExtension;
-					if (Elrevia.Delphi.Units.System.CompareStrings(extension, null) != 0) {
+					if (Borland.Delphi.Units.System.CompareStrings(extension, null) != 0) {
 						upperExtension = extension.ToUpper();
 					}
 					else {
 						upperExtension = "";
 					}
-					IsAlternateFormat = Elrevia.Delphi.Units.System.CompareStrings(upperExtension, ResourceStrings.ResolveString(347914)) == 0;
+					IsAlternateFormat = Borland.Delphi.Units.System.CompareStrings(upperExtension, ResourceStrings.ResolveString(347914)) == 0;
 				}
 				// Fields are added before any record is read, because the readers set values on
 				// them by name.
@@ -492,7 +492,7 @@ namespace LorlaRel.NDK
 					// so it must follow that shape in the file.
 					while (count < (PointCount + TextCount)) {
 						if (!ReadDataLine(out line)) {
-							Elrevia.Delphi.Units.System.ExceptionObject = null;
+							Borland.Delphi.Units.System.ExceptionObject = null;
 							return;
 						}
 						tokens.Tokenizer.ExecuteEx(line, ' ');
@@ -512,7 +512,7 @@ namespace LorlaRel.NDK
 					count = 0;
 					while (count < LineCount) {
 						if (!ReadDataLine(out line)) {
-							Elrevia.Delphi.Units.System.ExceptionObject = null;
+							Borland.Delphi.Units.System.ExceptionObject = null;
 							return;
 						}
 						tokens.Tokenizer.ExecuteEx(line, ' ');
@@ -627,7 +627,7 @@ namespace LorlaRel.NDK
 													// their type field equals this value, and as points
 													// otherwise. Arcs count as lines, and other shape
 													// types are counted under none of them.
-													if (Elrevia.Delphi.Units.System.CompareStrings(recordType, ResourceStrings.ResolveString(348274)) == 0) {
+													if (Borland.Delphi.Units.System.CompareStrings(recordType, ResourceStrings.ResolveString(348274)) == 0) {
 														TextCount++;
 													}
 													else {
@@ -674,8 +674,8 @@ namespace LorlaRel.NDK
 						outputStream.OutCodePage = OutCodePage;
 					}
 					catch (System.Exception ex) {
-						Elrevia.Delphi.Units.System.ExceptionObject = ex;
-						throw new EGIS_Exception(LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEWRITE, LorlaRel.NDK.Units.GisDefs.GetTemporaryName(Path), Elrevia.Delphi.Units.System.GetLastError());
+						Borland.Delphi.Units.System.ExceptionObject = ex;
+						throw new EGIS_Exception(LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEWRITE, LorlaRel.NDK.Units.GisDefs.GetTemporaryName(Path), Borland.Delphi.Units.System.GetLastError());
 					}
 					try {
 						WriteHeader(outputStream, _layer, PointCount, TextCount, LineCount);
@@ -738,11 +738,11 @@ namespace LorlaRel.NDK
 							SysUtils.RenameFile(Path, LorlaRel.NDK.Units.GisDefs.GetBackupName(Path));
 							try {
 								if (!SysUtils.RenameFile(LorlaRel.NDK.Units.GisDefs.GetTemporaryName(Path), Path)) {
-									throw new EGIS_Exception(LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEWRITE, Path, Elrevia.Delphi.Units.System.GetLastError());
+									throw new EGIS_Exception(LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEWRITE, Path, Borland.Delphi.Units.System.GetLastError());
 								}
 							}
 							catch (System.Exception ex) {
-								Elrevia.Delphi.Units.System.ExceptionObject = ex;
+								Borland.Delphi.Units.System.ExceptionObject = ex;
 								// If the final rename fails, the backup is moved back into place
 								// before the error propagates, so the path still holds the
 								// previous data.

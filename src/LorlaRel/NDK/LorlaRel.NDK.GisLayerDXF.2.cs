@@ -4,7 +4,7 @@ namespace LorlaRel.NDK
     using System.Drawing;
     using System.Drawing.Imaging;
     using System.IO;
-    using Elrevia.Vcl;
+    using Borland.Vcl;
     using LorlaRel.NDK;
 	using LorlaRel.NDK;
 	/// <summary>
@@ -101,7 +101,7 @@ namespace LorlaRel.NDK
 				// distances 1.5, 0.5, 0.5 and 1.5, with weights 0.0208, 0.4792, 0.4792 and 0.0208,
 				// which sum to 1.
 				knot = (float)((spline.Count - 1) * position + 1);
-				first = (int)Elrevia.Delphi.Units.System.TruncToInt64(knot - 1);
+				first = (int)Borland.Delphi.Units.System.TruncToInt64(knot - 1);
 				if (first < 0)
 				{
 					first = 0;
@@ -140,12 +140,12 @@ namespace LorlaRel.NDK
 			layer.CurrentShape.Lock(DRAROVEL_Lock.gisLockProjection);
 			layer.CurrentShape.AddPart();
 			{
-				layer.CurrentShape.SetField( Strings.ResourceStrings.ResolveString(352904), Elrevia.Vcl.VariantHelper.op_Implicit(entity.Name));
-				layer.CurrentShape.SetField( Strings.ResourceStrings.ResolveString(352928), Elrevia.Vcl.VariantHelper.op_Implicit(Strings.ResourceStrings.ResolveString(352948)));
-				layer.CurrentShape.SetField( Strings.ResourceStrings.ResolveString(352968), Elrevia.Vcl.VariantHelper.op_Implicit(entity.LayerName));
+				layer.CurrentShape.SetField( Strings.ResourceStrings.ResolveString(352904), Borland.Vcl.VariantHelper.op_Implicit(entity.Name));
+				layer.CurrentShape.SetField( Strings.ResourceStrings.ResolveString(352928), Borland.Vcl.VariantHelper.op_Implicit(Strings.ResourceStrings.ResolveString(352948)));
+				layer.CurrentShape.SetField( Strings.ResourceStrings.ResolveString(352968), Borland.Vcl.VariantHelper.op_Implicit(entity.LayerName));
 				layer.CurrentShape.IsHidden = layer.IsHiddenLayer(layer.CurrentValue);
-				layer.CurrentShape.SetField( Strings.ResourceStrings.ResolveString(352990), Elrevia.Vcl.VariantHelper.op_Implicit(entity.Distance));
-				layer.CurrentShape.SetField( Strings.ResourceStrings.ResolveString(353020), Elrevia.Vcl.VariantHelper.op_Implicit(entity.Color));
+				layer.CurrentShape.SetField( Strings.ResourceStrings.ResolveString(352990), Borland.Vcl.VariantHelper.op_Implicit(entity.Distance));
+				layer.CurrentShape.SetField( Strings.ResourceStrings.ResolveString(353020), Borland.Vcl.VariantHelper.op_Implicit(entity.Color));
 				// A non-zero colour number wins. Zero means the colour is resolved from the string
 				// instead.
 				if (entity.Color != 0)
@@ -156,16 +156,16 @@ namespace LorlaRel.NDK
 				{
 					layer.ApplyColor( entity.LayerName, 0);
 				}
-				if (Elrevia.Delphi.Units.System.CompareStrings(entity.LineType, "") != 0)
+				if (Borland.Delphi.Units.System.CompareStrings(entity.LineType, "") != 0)
 				{
 					layer.ApplyLineStyle( entity.LineType);
 				}
 				// The width text must be an integer string, because StrToInt raises otherwise.
 				// ApplyLineWidth has already run by then.
-				if (Elrevia.Delphi.Units.System.CompareStrings(entity.Code, "") != 0)
+				if (Borland.Delphi.Units.System.CompareStrings(entity.Code, "") != 0)
 				{
 					layer.ApplyLineWidth( entity.Code);
-					layer.CurrentShape.SetField( Strings.ResourceStrings.ResolveString(353042), Elrevia.Vcl.VariantHelper.op_Implicit(Elrevia.Vcl.Units.SysUtils.StrToInt(entity.Code)));
+					layer.CurrentShape.SetField( Strings.ResourceStrings.ResolveString(353042), Borland.Vcl.VariantHelper.op_Implicit(Borland.Vcl.Units.SysUtils.StrToInt(entity.Code)));
 				}
 			}
 		} // method end
@@ -177,12 +177,12 @@ namespace LorlaRel.NDK
 		{
 			layer.CurrentShape = layer.CreateShape(shapeType, DRAROVEL_DimensionType.gisDimensionTypeZ);
 			layer.CurrentShape.Lock(DRAROVEL_Lock.gisLockProjection);
-			layer.CurrentShape.SetField( Strings.ResourceStrings.ResolveString(353066), Elrevia.Vcl.VariantHelper.op_Implicit(profile.Name));
-			layer.CurrentShape.SetField( Strings.ResourceStrings.ResolveString(353090), Elrevia.Vcl.VariantHelper.op_Implicit(Strings.ResourceStrings.ResolveString(353110)));
-			layer.CurrentShape.SetField( Strings.ResourceStrings.ResolveString(353124), Elrevia.Vcl.VariantHelper.op_Implicit(profile.Path));
+			layer.CurrentShape.SetField( Strings.ResourceStrings.ResolveString(353066), Borland.Vcl.VariantHelper.op_Implicit(profile.Name));
+			layer.CurrentShape.SetField( Strings.ResourceStrings.ResolveString(353090), Borland.Vcl.VariantHelper.op_Implicit(Strings.ResourceStrings.ResolveString(353110)));
+			layer.CurrentShape.SetField( Strings.ResourceStrings.ResolveString(353124), Borland.Vcl.VariantHelper.op_Implicit(profile.Path));
 			layer.CurrentShape.IsHidden = layer.IsHiddenLayer(layer.CurrentValue);
-			layer.CurrentShape.SetField( Strings.ResourceStrings.ResolveString(353146), Elrevia.Vcl.VariantHelper.op_Implicit(profile.Distance));
-			layer.CurrentShape.SetField( Strings.ResourceStrings.ResolveString(353176), Elrevia.Vcl.VariantHelper.op_Implicit(profile.Count));
+			layer.CurrentShape.SetField( Strings.ResourceStrings.ResolveString(353146), Borland.Vcl.VariantHelper.op_Implicit(profile.Distance));
+			layer.CurrentShape.SetField( Strings.ResourceStrings.ResolveString(353176), Borland.Vcl.VariantHelper.op_Implicit(profile.Count));
 			if (profile.Count != 0)
 			{
 				layer.ApplyColor( "", profile.Count);
@@ -191,14 +191,14 @@ namespace LorlaRel.NDK
 			{
 				layer.ApplyColor( profile.Path, 0);
 			}
-			if (Elrevia.Delphi.Units.System.CompareStrings(profile.Description, "") != 0)
+			if (Borland.Delphi.Units.System.CompareStrings(profile.Description, "") != 0)
 			{
 				layer.ApplyLineStyle( profile.Description);
 			}
-			if (Elrevia.Delphi.Units.System.CompareStrings(profile.Code, "") != 0)
+			if (Borland.Delphi.Units.System.CompareStrings(profile.Code, "") != 0)
 			{
 				layer.ApplyLineWidth( profile.Code);
-				layer.CurrentShape.SetField( Strings.ResourceStrings.ResolveString(353198), Elrevia.Vcl.VariantHelper.op_Implicit(Elrevia.Vcl.Units.SysUtils.StrToInt(profile.Code)));
+				layer.CurrentShape.SetField( Strings.ResourceStrings.ResolveString(353198), Borland.Vcl.VariantHelper.op_Implicit(Borland.Vcl.Units.SysUtils.StrToInt(profile.Code)));
 			}
 		} // method end
 		 private static void AddEntityPoints( ref App.Profiles.ProfileRecord profile, in DRAROVEL_LayerDXF layer, [global::System.Runtime.InteropServices.DefaultParameterValue(true)] in bool newPart )
@@ -309,14 +309,14 @@ namespace LorlaRel.NDK
 		{
 			int position;
 			string text;
-			if (Elrevia.Delphi.Units.System.Pos( Strings.ResourceStrings.ResolveString(353222), layer.CurrentValue) > 0)
+			if (Borland.Delphi.Units.System.Pos( Strings.ResourceStrings.ResolveString(353222), layer.CurrentValue) > 0)
 			{
-				text = Elrevia.Vcl.Units.SysUtils.StringReplace(  layer.CurrentValue,  Strings.ResourceStrings.ResolveString(353228),  Strings.ResourceStrings.ResolveString(353236), TReplaceFlags.rfReplaceAll );
-				text = Elrevia.Vcl.Units.SysUtils.StringReplace(  text,  Strings.ResourceStrings.ResolveString(353242),  "", TReplaceFlags.rfReplaceAll );
-				position = Elrevia.Delphi.Units.System.Pos( Strings.ResourceStrings.ResolveString(353248), text);
+				text = Borland.Vcl.Units.SysUtils.StringReplace(  layer.CurrentValue,  Strings.ResourceStrings.ResolveString(353228),  Strings.ResourceStrings.ResolveString(353236), TReplaceFlags.rfReplaceAll );
+				text = Borland.Vcl.Units.SysUtils.StringReplace(  text,  Strings.ResourceStrings.ResolveString(353242),  "", TReplaceFlags.rfReplaceAll );
+				position = Borland.Delphi.Units.System.Pos( Strings.ResourceStrings.ResolveString(353248), text);
 				if (position > 0)
 				{
-					text = Elrevia.Delphi.Units.System.CopyStringPart(text,  position + 1, ((text != null)?((text.Length)):((0))) - position);
+					text = Borland.Delphi.Units.System.CopyStringPart(text,  position + 1, ((text != null)?((text.Length)):((0))) - position);
 				}
 			}
 			else
@@ -415,12 +415,12 @@ namespace LorlaRel.NDK
 					layer.CurrentShape = layer.CreateShape(DRAROVEL_ShapeType.gisShapeTypeArc, DRAROVEL_DimensionType.gisDimensionTypeZ);
 				}
 				layer.CurrentShape.Lock(DRAROVEL_Lock.gisLockProjection);
-				layer.CurrentShape.SetField( Strings.ResourceStrings.ResolveString(353254), Elrevia.Vcl.VariantHelper.op_Implicit(placement.Name));
-				layer.CurrentShape.SetField( Strings.ResourceStrings.ResolveString(353278), Elrevia.Vcl.VariantHelper.op_Implicit(Strings.ResourceStrings.ResolveString(353298)));
-				layer.CurrentShape.SetField( Strings.ResourceStrings.ResolveString(353318), Elrevia.Vcl.VariantHelper.op_Implicit(placement.Text));
+				layer.CurrentShape.SetField( Strings.ResourceStrings.ResolveString(353254), Borland.Vcl.VariantHelper.op_Implicit(placement.Name));
+				layer.CurrentShape.SetField( Strings.ResourceStrings.ResolveString(353278), Borland.Vcl.VariantHelper.op_Implicit(Strings.ResourceStrings.ResolveString(353298)));
+				layer.CurrentShape.SetField( Strings.ResourceStrings.ResolveString(353318), Borland.Vcl.VariantHelper.op_Implicit(placement.Text));
 				layer.CurrentShape.IsHidden = layer.IsHiddenLayer(layer.CurrentValue);
-				layer.CurrentShape.SetField( Strings.ResourceStrings.ResolveString(353340), Elrevia.Vcl.VariantHelper.op_Implicit(placement.Angle));
-				layer.CurrentShape.SetField( Strings.ResourceStrings.ResolveString(353370), Elrevia.Vcl.VariantHelper.op_Implicit(placement.Priority));
+				layer.CurrentShape.SetField( Strings.ResourceStrings.ResolveString(353340), Borland.Vcl.VariantHelper.op_Implicit(placement.Angle));
+				layer.CurrentShape.SetField( Strings.ResourceStrings.ResolveString(353370), Borland.Vcl.VariantHelper.op_Implicit(placement.Priority));
 				if (placement.Priority != 0)
 				{
 					layer.ApplyColor( "", placement.Priority);
@@ -429,14 +429,14 @@ namespace LorlaRel.NDK
 				{
 					layer.ApplyColor( placement.Text, 0);
 				}
-				if (Elrevia.Delphi.Units.System.CompareStrings(placement.FontName, "") != 0)
+				if (Borland.Delphi.Units.System.CompareStrings(placement.FontName, "") != 0)
 				{
 					layer.ApplyLineStyle( placement.FontName);
 				}
-				if (Elrevia.Delphi.Units.System.CompareStrings(placement.FontStyle, "") != 0)
+				if (Borland.Delphi.Units.System.CompareStrings(placement.FontStyle, "") != 0)
 				{
 					layer.ApplyLineWidth( placement.FontStyle);
-					layer.CurrentShape.SetField( Strings.ResourceStrings.ResolveString(353392), Elrevia.Vcl.VariantHelper.op_Implicit(Elrevia.Vcl.Units.SysUtils.StrToInt(placement.FontStyle)));
+					layer.CurrentShape.SetField( Strings.ResourceStrings.ResolveString(353392), Borland.Vcl.VariantHelper.op_Implicit(Borland.Vcl.Units.SysUtils.StrToInt(placement.FontStyle)));
 				}
 			}
 		} // method end
@@ -460,12 +460,12 @@ namespace LorlaRel.NDK
 				entry.End = 0;
 				layer.CurrentShape.Lock(DRAROVEL_Lock.gisLockProjection);
 				layer.CurrentShape.AddPart();
-				layer.CurrentShape.SetField( Strings.ResourceStrings.ResolveString(353416), Elrevia.Vcl.VariantHelper.op_Implicit(entry.Pattern));
-				layer.CurrentShape.SetField( Strings.ResourceStrings.ResolveString(353440), Elrevia.Vcl.VariantHelper.op_Implicit(Strings.ResourceStrings.ResolveString(353460)));
-				layer.CurrentShape.SetField( Strings.ResourceStrings.ResolveString(353484), Elrevia.Vcl.VariantHelper.op_Implicit(entry.Replacement));
+				layer.CurrentShape.SetField( Strings.ResourceStrings.ResolveString(353416), Borland.Vcl.VariantHelper.op_Implicit(entry.Pattern));
+				layer.CurrentShape.SetField( Strings.ResourceStrings.ResolveString(353440), Borland.Vcl.VariantHelper.op_Implicit(Strings.ResourceStrings.ResolveString(353460)));
+				layer.CurrentShape.SetField( Strings.ResourceStrings.ResolveString(353484), Borland.Vcl.VariantHelper.op_Implicit(entry.Replacement));
 				layer.CurrentShape.IsHidden = layer.IsHiddenLayer(layer.CurrentValue);
-				layer.CurrentShape.SetField( Strings.ResourceStrings.ResolveString(353506), Elrevia.Vcl.VariantHelper.op_Implicit(entry.Weight));
-				layer.CurrentShape.SetField( Strings.ResourceStrings.ResolveString(353536), Elrevia.Vcl.VariantHelper.op_Implicit(entry.Count));
+				layer.CurrentShape.SetField( Strings.ResourceStrings.ResolveString(353506), Borland.Vcl.VariantHelper.op_Implicit(entry.Weight));
+				layer.CurrentShape.SetField( Strings.ResourceStrings.ResolveString(353536), Borland.Vcl.VariantHelper.op_Implicit(entry.Count));
 				if (entry.Count != 0)
 				{
 					layer.ApplyColor( "", entry.Count);
@@ -474,14 +474,14 @@ namespace LorlaRel.NDK
 				{
 					layer.ApplyColor( entry.Replacement, 0);
 				}
-				if (Elrevia.Delphi.Units.System.CompareStrings(entry.Prefix, "") != 0)
+				if (Borland.Delphi.Units.System.CompareStrings(entry.Prefix, "") != 0)
 				{
 					layer.ApplyLineStyle( entry.Prefix);
 				}
-				if (Elrevia.Delphi.Units.System.CompareStrings(entry.Suffix, "") != 0)
+				if (Borland.Delphi.Units.System.CompareStrings(entry.Suffix, "") != 0)
 				{
 					layer.ApplyLineWidth( entry.Suffix);
-					layer.CurrentShape.SetField( Strings.ResourceStrings.ResolveString(353558), Elrevia.Vcl.VariantHelper.op_Implicit(Elrevia.Vcl.Units.SysUtils.StrToInt(entry.Suffix)));
+					layer.CurrentShape.SetField( Strings.ResourceStrings.ResolveString(353558), Borland.Vcl.VariantHelper.op_Implicit(Borland.Vcl.Units.SysUtils.StrToInt(entry.Suffix)));
 				}
 			}
 		} // method end
@@ -491,7 +491,7 @@ namespace LorlaRel.NDK
 		 /// </summary>
 		 private static double FloatModulo( in double value, in double divisor )
 		{
-			int quotient = (int)Elrevia.Delphi.Units.System.TruncToInt64(value / divisor);
+			int quotient = (int)Borland.Delphi.Units.System.TruncToInt64(value / divisor);
 			double remainder = value - divisor * quotient;
 			return remainder;
 		} // method end
@@ -501,7 +501,7 @@ namespace LorlaRel.NDK
 		 /// </summary>
 		 private static string ReadTrimmedLine( in DRAROVEL_LayerDXF layer )
 		{
-			string line = Elrevia.Vcl.Units.SysUtils.TrimRight(layer.DataStream.ReadLine());
+			string line = Borland.Vcl.Units.SysUtils.TrimRight(layer.DataStream.ReadLine());
 			++layer.LineNumber;
 			layer.AtEnd = layer.DataStream.Position >= layer.DataStream.Size;
 			return line;
@@ -514,7 +514,7 @@ namespace LorlaRel.NDK
 			int code;
 			try
 			{
-					code = Elrevia.Vcl.Units.SysUtils.StrToInt(ReadTrimmedLine(  layer));
+					code = Borland.Vcl.Units.SysUtils.StrToInt(ReadTrimmedLine(  layer));
 			}
 			catch (Exception)
 			{
@@ -529,7 +529,7 @@ namespace LorlaRel.NDK
 		 private static double ParseTypedValue( ref App.IdValues.IdHolder holder, in string text )
 		{
 			double result = 0;
-			if (Elrevia.Delphi.Units.System.CompareStrings(text, "") == 0)
+			if (Borland.Delphi.Units.System.CompareStrings(text, "") == 0)
 			{
 				return result;
 			}
@@ -539,11 +539,11 @@ namespace LorlaRel.NDK
 			}
 			if (holder.Id < 5)
 			{
-				result = Elrevia.Vcl.Units.SysUtils.StrToInt(text);
+				result = Borland.Vcl.Units.SysUtils.StrToInt(text);
 			}
 			else
 			{
-				result = Elrevia.Vcl.Units.SysUtils.StrToFloat(text);
+				result = Borland.Vcl.Units.SysUtils.StrToFloat(text);
 			}
 			return result;
 		} // method end
@@ -578,7 +578,7 @@ namespace LorlaRel.NDK
 			text = LorlaRel.NDK.Units.GisDefs.ConvertAnsiString(buffer, count, layer.CodePage, layer.OutCodePage);
 			// In format version 1 an empty string is skipped, and the next zero-terminated string
 			// is read instead.
-			if ((layer.FormatVersion == 1) && (Elrevia.Delphi.Units.System.CompareStrings(text, "") == 0))
+			if ((layer.FormatVersion == 1) && (Borland.Delphi.Units.System.CompareStrings(text, "") == 0))
 			{
 				text = ReadStringValue( ref holder,  layer);
 			}
@@ -592,7 +592,7 @@ namespace LorlaRel.NDK
 			string text;
 			byte[] buffer = new byte[ 0 + 8];
 			layer.DataStream.Read(ref buffer, 8);
-			text = Elrevia.Delphi.Units.System.BytesToString(Elrevia.Delphi.Units.System.CopyBytesPart(Elrevia.Delphi.Units.System.SubBytes(buffer, 0, 8), LorlaRel.NDK.Units.GisDefs.StringFirst(), 8));
+			text = Borland.Delphi.Units.System.BytesToString(Borland.Delphi.Units.System.CopyBytesPart(Borland.Delphi.Units.System.SubBytes(buffer, 0, 8), LorlaRel.NDK.Units.GisDefs.StringFirst(), 8));
 			// 8 falls inside ParseTypedValue's float range 5..8.
 			holder.Id = 8;
 			++layer.LineNumber;
@@ -610,7 +610,7 @@ namespace LorlaRel.NDK
 			{
 				layer.DataStream.Read(ref buffer, 2);
 			}
-			value = Elrevia.Vcl.VariantHelper.op_Implicit(System.Convert.ToString( (short)(buffer[0] | (buffer[1] << 8))));
+			value = Borland.Vcl.VariantHelper.op_Implicit(System.Convert.ToString( (short)(buffer[0] | (buffer[1] << 8))));
 			layer.LineNumber = layer.LineNumber + 1;
 			layer.AtEnd = layer.DataStream.Position >= layer.DataStream.Size;
 			return value;

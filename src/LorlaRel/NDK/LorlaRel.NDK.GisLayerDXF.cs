@@ -7,7 +7,7 @@ using LorlaRel.NDK;
 using sd = System.Drawing;
 using System.Drawing.Imaging;
 using LorlaRel.NDK.Units;
-using SysUtils = Elrevia.Vcl.Units.SysUtils;
+using SysUtils = Borland.Vcl.Units.SysUtils;
 
 namespace LorlaRel.NDK
 {

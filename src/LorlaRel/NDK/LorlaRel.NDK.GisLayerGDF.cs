@@ -5,12 +5,12 @@ namespace LorlaRel.NDK {
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
     
-    using Elrevia.Delphi; 
+    using Borland.Delphi; 
     
     /// <summary>
     /// Ties this class to the unit name the runtime uses for unit lookup.
     /// </summary>
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerGDF")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisLayerGDF")]
     public class Unit_GisLayerGDF {
         [MethodImpl(MethodImplOptions.NoInlining)]
         [TMethod(4u)]

@@ -1,13 +1,13 @@
 using System;
-using Elrevia.Delphi;
-using Elrevia.Vcl;
+using Borland.Delphi;
+using Borland.Vcl;
 using LorlaRel.NDK.Units;
 
 namespace LorlaRel.NDK {
   /// <summary>
   ///   Grid Surfer layer.
   /// </summary>
-  [Elrevia.Delphi.TUnitName( "LorlaRel.NDK.GisLayerGRD" )]
+  [Borland.Delphi.TUnitName( "LorlaRel.NDK.GisLayerGRD" )]
   public class DRAROVEL_LayerGRD : DRAROVEL_LayerPixel {
     protected internal float[][] arGrid ;
     protected internal string fileName ;
@@ -43,23 +43,23 @@ namespace LorlaRel.NDK {
       object oPtr;
       try {
         if ( Viewer != null )
-          Viewer.BusyPrepare( this , Elrevia.Vcl.Units.SysUtils.Format( 
+          Viewer.BusyPrepare( this , Borland.Vcl.Units.SysUtils.Format( 
                               LorlaRel.NDK.Units.GisResource.GIS_RS_BUSY_READ ,
                               new object[] { Name }) ) ;
         try {
 
           s = GisDefs.GetFileExt( Path ) ;
-          if ( Elrevia.Delphi.Units.System.CompareStrings( s , null ) != 0 ) s = s.ToUpper( ) ;
+          if ( Borland.Delphi.Units.System.CompareStrings( s , null ) != 0 ) s = s.ToUpper( ) ;
           else                 s = "" ;
 
           
-          if ( Elrevia.Delphi.Units.System.CompareStrings(
+          if ( Borland.Delphi.Units.System.CompareStrings(
                                      s ,
                                      Strings.ResourceStrings.ResolveString( 358682 ) ) == 0
-             || Elrevia.Delphi.Units.System.CompareStrings(
+             || Borland.Delphi.Units.System.CompareStrings(
                                      s , 
                                      Strings.ResourceStrings.ResolveString( 358694 ) ) == 0
-             || Elrevia.Delphi.Units.System.CompareStrings(
+             || Borland.Delphi.Units.System.CompareStrings(
                                      s , 
                                      Strings.ResourceStrings.ResolveString( 358706 ) ) == 0
            ) 
@@ -92,7 +92,7 @@ namespace LorlaRel.NDK {
           realBitCount = 24 ;
           colorsNo = 0 ;
           bitmapInfo.bmiHeader.biSize = ( uint )System.Runtime.InteropServices.Marshal.SizeOf(
-                                       typeof( Elrevia.Vcl.tagBITMAPINFOHEADER ) ) ;
+                                       typeof( Borland.Vcl.tagBITMAPINFOHEADER ) ) ;
           bitmapInfo.bmiHeader.biWidth = 0 ;
           bitmapInfo.bmiHeader.biHeight = 0 ;
           bitmapInfo.bmiHeader.biPlanes = 1 ;
@@ -119,7 +119,7 @@ namespace LorlaRel.NDK {
             FAge = (DateTime)GisDefs.GisFileAge( Path );
 
           if ( isBinary ) {
-            FFileInfo = Elrevia.Vcl.Units.SysUtils.Format(
+            FFileInfo = Borland.Vcl.Units.SysUtils.Format(
                         Strings.ResourceStrings.ResolveString( 358718 ) ,
                         new object []
                         { 
@@ -128,7 +128,7 @@ namespace LorlaRel.NDK {
                           (object)FBitHeight }) ;
           }
           else if ( reversedRowOrder ) {
-            FFileInfo = Elrevia.Vcl.Units.SysUtils.Format( 
+            FFileInfo = Borland.Vcl.Units.SysUtils.Format( 
                         Strings.ResourceStrings.ResolveString( 358826 ) ,
                         new object [] {
                         (object)FBitWidth ,
@@ -136,7 +136,7 @@ namespace LorlaRel.NDK {
           }
           else {
             FFileInfo =
-               Elrevia.Vcl.Units.SysUtils.Format( 
+               Borland.Vcl.Units.SysUtils.Format( 
                  Strings.ResourceStrings.ResolveString( 358940 ) ,
                  new object [] {
                  (object)FBitWidth , 
@@ -252,15 +252,15 @@ namespace LorlaRel.NDK {
       else {
         do { // read headers
           nextToken(  ) ;
-          if ( Elrevia.Delphi.Units.System.CompareStrings(
+          if ( Borland.Delphi.Units.System.CompareStrings(
                                 fileToken , ""
                                ) == 0 ) break ;
 
           if ( isToken( this, Strings.ResourceStrings.ResolveString( 359026 ) ) )
-            FBitWidth = Elrevia.Vcl.Units.SysUtils.StrToInt( nextToken(  ) ) ;
+            FBitWidth = Borland.Vcl.Units.SysUtils.StrToInt( nextToken(  ) ) ;
 
           else if ( isToken( this, Strings.ResourceStrings.ResolveString( 359040 ) ) )
-            FBitHeight = Elrevia.Vcl.Units.SysUtils.StrToInt( nextToken(  ) ) ;
+            FBitHeight = Borland.Vcl.Units.SysUtils.StrToInt( nextToken(  ) ) ;
 
           else if ( isToken( this, Strings.ResourceStrings.ResolveString( 359054 ) ) ) 
             ext.XMin = GisDefs.DotStrToFloat( nextToken(  ) ) ;
@@ -303,9 +303,9 @@ namespace LorlaRel.NDK {
           }
           else if ( isToken( this, Strings.ResourceStrings.ResolveString( 359256 ) ) ) {
             reversedRowOrder = true ;
-            FBitWidth  = Elrevia.Vcl.Units.SysUtils.StrToInt(
+            FBitWidth  = Borland.Vcl.Units.SysUtils.StrToInt(
                               nextToken(  ) ) ;
-            FBitHeight = Elrevia.Vcl.Units.SysUtils.StrToInt(
+            FBitHeight = Borland.Vcl.Units.SysUtils.StrToInt(
                               nextToken(  ) ) ;
             ext.XMin = GisDefs.DotStrToFloat(
                               nextToken(  ) ) ;
@@ -334,7 +334,7 @@ namespace LorlaRel.NDK {
           }
 
         }
-        while( Elrevia.Delphi.Units.System.CompareStrings(
+        while( Borland.Delphi.Units.System.CompareStrings(
                                 fileToken , ""
                                ) != 0 ) ;
       }
@@ -493,7 +493,7 @@ namespace LorlaRel.NDK {
             }
           }
           else {
-            if ( Elrevia.Delphi.Units.System.CompareStrings(
+            if ( Borland.Delphi.Units.System.CompareStrings(
                   fileToken , ""
                  ) == 0 )  return ;
 
@@ -533,7 +533,7 @@ namespace LorlaRel.NDK {
                                            [System.Runtime.InteropServices.In]  int _start,
                                            [System.Runtime.InteropServices.In]  int _bytes
                                           ) {
-      Elrevia.Vcl.TColor color =0;
+      Borland.Vcl.TColor color =0;
       int idx, bLen=0, stop=0, i=0, wd=0;
       try {
         wd = _bytes;
@@ -571,9 +571,9 @@ namespace LorlaRel.NDK {
                      );
 
         _buffer[ _offset + idx ] = ( byte )( ( int )color & 0x000000FF ) ;
-        color = ( Elrevia.Vcl.TColor )( ( int )color >> 8 ) ;
+        color = ( Borland.Vcl.TColor )( ( int )color >> 8 ) ;
         _buffer[ _offset + idx + 1 ] = ( byte )( ( int )color & 0x000000FF ) ;
-        color = ( Elrevia.Vcl.TColor )( ( int )color >> 8 ) ;
+        color = ( Borland.Vcl.TColor )( ( int )color >> 8 ) ;
         _buffer[ _offset + idx + 2 ] = ( byte )( ( int )color & 0x000000FF ) ;
       } catch ( System.Exception ex ) {
         throw new EGIS_Exception( LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEREAD ,
@@ -732,7 +732,7 @@ namespace LorlaRel.NDK {
    {
       bool result;
       result = 
-            Elrevia.Vcl.Units.SysUtils.CompareText(
+            Borland.Vcl.Units.SysUtils.CompareText(
                a.fileToken, b) == 0;
       return result;
    }

@@ -1,10 +1,10 @@
-using Elrevia.Vcl;
+using Borland.Vcl;
 using System.Reflection;
 
 #pragma warning disable 1591, 0162, 0219, 0219, 0414, 0419
 
 
-using Elrevia.Delphi;
+using Borland.Delphi;
 
 namespace LorlaRel.NDK
 {
@@ -12,11 +12,11 @@ namespace LorlaRel.NDK
   /// Unit class for the JSON layer. Its static members take the shared GisLayerJsonUnitClass as
   /// Self and forward to TObjectHelper.
   /// </summary>
-  [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerJSON")]
+  [Borland.Delphi.TUnitName("LorlaRel.NDK.GisLayerJSON")]
   public class Unit_GisLayerJSON
   {
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    [Elrevia.Delphi.TMethodAttribute(4)]
+    [Borland.Delphi.TMethodAttribute(4)]
     public static void SelfRegisterLayer(Unit_GisLayerJSON.GisLayerJsonUnitClass Self)
     {
       // Registers the JSON factory for "*.json" as a vector layer with read, write and create
@@ -38,50 +38,50 @@ namespace LorlaRel.NDK
       TObjectHelper.Free(this);
     }
 
-    [return:Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-    public Elrevia.Delphi.ComponentClassType ClassType()
+    [return:Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+    public Borland.Delphi.ComponentClassType ClassType()
     {
       return TObjectHelper.ClassType(this);
     }
 
-    [Elrevia.Delphi.TMethodAttribute(4)]
+    [Borland.Delphi.TMethodAttribute(4)]
     public static string ClassName(Unit_GisLayerJSON.GisLayerJsonUnitClass Self)
     {
       return TObjectHelper.ClassName(Self);
     }
 
-    [Elrevia.Delphi.TMethodAttribute(4)]
+    [Borland.Delphi.TMethodAttribute(4)]
     public static bool ClassNameIs(Unit_GisLayerJSON.GisLayerJsonUnitClass Self, [System.Runtime.InteropServices.In] string Name)
     {
       return TObjectHelper.ClassNameIs(Self, Name);
     }
 
-    [Elrevia.Delphi.TMethodAttribute(4)]
-    [return:Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-    public static Elrevia.Delphi.ComponentClassType ClassParent(Unit_GisLayerJSON.GisLayerJsonUnitClass Self)
+    [Borland.Delphi.TMethodAttribute(4)]
+    [return:Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+    public static Borland.Delphi.ComponentClassType ClassParent(Unit_GisLayerJSON.GisLayerJsonUnitClass Self)
     {
       return TObjectHelper.ClassParent(Self);
     }
 
-    [Elrevia.Delphi.TMethodAttribute(4)]
+    [Borland.Delphi.TMethodAttribute(4)]
     public static System.Type ClassInfo(Unit_GisLayerJSON.GisLayerJsonUnitClass Self)
     {
       return TObjectHelper.ClassInfo(Self);
     }
 
-    [Elrevia.Delphi.TMethodAttribute(4)]
-    public static bool InheritsFrom(Unit_GisLayerJSON.GisLayerJsonUnitClass Self, Elrevia.Delphi.ComponentClassType AClass)
+    [Borland.Delphi.TMethodAttribute(4)]
+    public static bool InheritsFrom(Unit_GisLayerJSON.GisLayerJsonUnitClass Self, Borland.Delphi.ComponentClassType AClass)
     {
       return TObjectHelper.InheritsFrom(Self, AClass);
     }
 
-    [Elrevia.Delphi.TMethodAttribute(4)]
+    [Borland.Delphi.TMethodAttribute(4)]
     public static System.Reflection.MemberInfo MethodAddress(Unit_GisLayerJSON.GisLayerJsonUnitClass Self, [System.Runtime.InteropServices.In] string AName)
     {
       return TObjectHelper.MethodAddress(Self, AName);
     }
 
-    [Elrevia.Delphi.TMethodAttribute(4)]
+    [Borland.Delphi.TMethodAttribute(4)]
     public static string MethodName(Unit_GisLayerJSON.GisLayerJsonUnitClass Self, System.Reflection.MemberInfo ACode)
     {
       return TObjectHelper.MethodName(Self, ACode);
@@ -116,7 +116,7 @@ namespace LorlaRel.NDK
     /// </summary>
     [System.CLSCompliant(false)]
     [System.Runtime.InteropServices.ComVisible(false)]
-    public class GisLayerJsonUnitClass : Elrevia.Delphi.ComponentClassType
+    public class GisLayerJsonUnitClass : Borland.Delphi.ComponentClassType
     {
       public static Unit_GisLayerJSON.GisLayerJsonUnitClass SharedInstance;
 

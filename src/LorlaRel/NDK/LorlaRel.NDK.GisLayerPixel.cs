@@ -400,11 +400,11 @@ namespace LorlaRel.NDK
             int level = value + brightness * 255 / 100;
             if (level < 128)
             {
-                level = (int)Elrevia.Delphi.Units.System.TruncToInt64(level - Math.Abs(128 - level) * (1d * contrast) / 100d);
+                level = (int)Borland.Delphi.Units.System.TruncToInt64(level - Math.Abs(128 - level) * (1d * contrast) / 100d);
             }
             else
             {
-                level = (int)Elrevia.Delphi.Units.System.TruncToInt64(level + Math.Abs(128 - level) * (1d * contrast) / 100d);
+                level = (int)Borland.Delphi.Units.System.TruncToInt64(level + Math.Abs(128 - level) * (1d * contrast) / 100d);
             }
             byte result;
             // Negative levels map to 1, a level of exactly 0 stays 0, and levels above 255 map to
@@ -429,7 +429,7 @@ namespace LorlaRel.NDK
         /// channel gets its own brightness, and all three share one contrast.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static void AdjustPalette([In, Out] ref Elrevia.Vcl.tagRGBTRIPLE[] palette, [In] int red, [In] int green, [In] int blue, [In] int contrast)
+        private static void AdjustPalette([In, Out] ref Borland.Vcl.tagRGBTRIPLE[] palette, [In] int red, [In] int green, [In] int blue, [In] int contrast)
         {
             int index = 0;
             do
@@ -452,7 +452,7 @@ namespace LorlaRel.NDK
             int srcX, col;
             byte alpha;
             int bytesPerPixel;
-            Elrevia.Vcl.TBitmap bitmap = layer.Viewer.Canvas.StartBitmapEdition();
+            Borland.Vcl.TBitmap bitmap = layer.Viewer.Canvas.StartBitmapEdition();
             try
             {
                 IntPtr line;
@@ -478,7 +478,7 @@ namespace LorlaRel.NDK
                     scaleY = 1d;
                 }
                 // Any pixel format other than pf24bit is treated as 4 bytes per pixel.
-                if (bitmap.PixelFormat == Elrevia.Vcl.TPixelFormat.pf24bit)
+                if (bitmap.PixelFormat == Borland.Vcl.TPixelFormat.pf24bit)
                 {
                     bytesPerPixel = 3;
                 }
@@ -547,7 +547,7 @@ namespace LorlaRel.NDK
                         // Source rows are read bottom up. Example: with scale 1, Top 100 and no
                         // skip or Scale, row 0 reads source row 99. The result is clamped to 0
                         // through Height - 1.
-                        srcY = (int)Elrevia.Delphi.Units.System.TruncToInt64((view.Top - row - 1 - skipTop - view.Scale) * scaleY);
+                        srcY = (int)Borland.Delphi.Units.System.TruncToInt64((view.Top - row - 1 - skipTop - view.Scale) * scaleY);
                         if (srcY >= view.Height)
                         {
                             srcY = view.Height - 1;
@@ -569,7 +569,7 @@ namespace LorlaRel.NDK
                             colEnd++;
                             do
                             {
-                                srcX = (int)Elrevia.Delphi.Units.System.TruncToInt64((col + view.Rotation + skipLeft) * scaleX);
+                                srcX = (int)Borland.Delphi.Units.System.TruncToInt64((col + view.Rotation + skipLeft) * scaleX);
                                 // A column past the source width ends the row, and the rest of
                                 // that bitmap row keeps its content.
                                 if (srcX >= view.Left)
@@ -645,7 +645,7 @@ namespace LorlaRel.NDK
             view.VisibleExtent.XMax = view.FullExtent.XMax * layer.extZoom;
             view.VisibleExtent.YMin = view.FullExtent.YMin * layer.extZoom;
             view.VisibleExtent.YMax = view.FullExtent.YMax * layer.extZoom;
-            view.OffsetX = (int)Elrevia.Delphi.Units.System.TruncToInt64(view.VisibleExtent.XMin);
+            view.OffsetX = (int)Borland.Delphi.Units.System.TruncToInt64(view.VisibleExtent.XMin);
             // Round(x + 0.4999) - 1 gives the last cell before an exclusive right edge: 99.2 gives
             // 99 and 99.0 gives 98. The result is then capped at the last column.
             view.OffsetY = ((int)Math.Round(view.VisibleExtent.XMax + 0.4999) - 1);
@@ -653,7 +653,7 @@ namespace LorlaRel.NDK
             {
                 view.OffsetY = layer.FCellWidth - 1;
             }
-            view.Zoom = (int)Elrevia.Delphi.Units.System.TruncToInt64(view.VisibleExtent.YMin);
+            view.Zoom = (int)Borland.Delphi.Units.System.TruncToInt64(view.VisibleExtent.YMin);
             view.Dpi = ((int)Math.Round(view.VisibleExtent.YMax + 0.4999) - 1);
             if (view.Dpi >= layer.FCellHeight)
             {
@@ -661,9 +661,9 @@ namespace LorlaRel.NDK
             }
             // OffsetX, Zoom, OffsetY and Dpi serve as the left, top, right and bottom of the
             // window.
-            view.WindowRect = Elrevia.Vcl.Units.Types.Rect(view.OffsetX, view.Zoom, view.OffsetY, view.Dpi);
+            view.WindowRect = Borland.Vcl.Units.Types.Rect(view.OffsetX, view.Zoom, view.OffsetY, view.Dpi);
             layer.workSrcRect = view.WindowRect;
-            layer.workDestRect = Elrevia.Vcl.Units.Types.Rect(view.ScreenRect.Left, view.ScreenRect.Top, view.ScreenRect.Right, view.ScreenRect.Bottom);
+            layer.workDestRect = Borland.Vcl.Units.Types.Rect(view.ScreenRect.Left, view.ScreenRect.Top, view.ScreenRect.Right, view.ScreenRect.Bottom);
             layer.CellExtent = view.VisibleExtent;
             layer.ScreenExtent = view.ViewExtent;
             layer.calcRowsNr();
@@ -702,7 +702,7 @@ namespace LorlaRel.NDK
         private static double ReadDoubleFromLine([In, Out] ref App.Files.FileHolder file)
         {
             // Reads exactly one line and trims surrounding whitespace before parsing.
-            double value = LorlaRel.NDK.Units.GisDefs.DotStrToFloat(Elrevia.Vcl.Units.SysUtils.Trim(file.Stream.ReadLine()));
+            double value = LorlaRel.NDK.Units.GisDefs.DotStrToFloat(Borland.Vcl.Units.SysUtils.Trim(file.Stream.ReadLine()));
             return value;
         }
 
@@ -710,9 +710,9 @@ namespace LorlaRel.NDK
         /// Keeps hue and saturation and replaces lightness; the current lightness is ignored.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static Elrevia.Vcl.TColor SetLightness([In] Elrevia.Vcl.TColor color, [In] double lightness)
+        private static Borland.Vcl.TColor SetLightness([In] Borland.Vcl.TColor color, [In] double lightness)
         {
-            Elrevia.Vcl.TColor result;
+            Borland.Vcl.TColor result;
             double hue = default(double), saturation = default(double), currentLightness = default(double);
             LorlaRel.NDK.Units.GisDefs.ColorToHSL(color, ref hue, ref saturation, ref currentLightness);
             result = LorlaRel.NDK.Units.GisDefs.GisSafeColor(LorlaRel.NDK.Units.GisDefs.HSLToColor(hue, saturation, lightness));
@@ -720,9 +720,9 @@ namespace LorlaRel.NDK
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static Elrevia.Vcl.TColor ScaleLightness([In] Elrevia.Vcl.TColor color, [In] double factor)
+        private static Borland.Vcl.TColor ScaleLightness([In] Borland.Vcl.TColor color, [In] double factor)
         {
-            Elrevia.Vcl.TColor result;
+            Borland.Vcl.TColor result;
             double hue = default(double), saturation = default(double), lightness = default(double);
             LorlaRel.NDK.Units.GisDefs.ColorToHSL(color, ref hue, ref saturation, ref lightness);
             // Only the lower bound is clamped here: negative products become 0.
@@ -735,10 +735,10 @@ namespace LorlaRel.NDK
         /// reads and updates layer.prevShadow.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static Elrevia.Vcl.TColor ComputeShadowColor([In] DRAROVEL_LayerPixel layer, [In, Out] ref App.Scales.ScaleHolder height, [In] Elrevia.Vcl.TColor color)
+        private static Borland.Vcl.TColor ComputeShadowColor([In] DRAROVEL_LayerPixel layer, [In, Out] ref App.Scales.ScaleHolder height, [In] Borland.Vcl.TColor color)
         {
             double slope;
-            Elrevia.Vcl.TColor result = color;
+            Borland.Vcl.TColor result = color;
             if (height.Factor != layer.FNoDataValue)
             {
                 // With no previous sample, slope is 0 and delta keeps its value.
@@ -896,7 +896,7 @@ namespace LorlaRel.NDK
         {
             // Math.Round rounds midpoints to even. Example: Steps 2 with 0.125 gives 12.5, then
             // 12, then 0.12, while 3.14159 gives 3.14.
-            double factor = (Elrevia.Vcl.Units.Math.IntPower(10d, parameters.Steps));
+            double factor = (Borland.Vcl.Units.Math.IntPower(10d, parameters.Steps));
             double result = ((long)Math.Round(value * factor) / factor);
             return result;
         }

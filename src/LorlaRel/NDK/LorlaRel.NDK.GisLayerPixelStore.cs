@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
-using Elrevia.Vcl;
+using Borland.Vcl;
 using LorlaRel.NDK.Units;
 
 namespace LorlaRel.NDK
@@ -415,7 +415,7 @@ namespace LorlaRel.NDK
 
     public override bool Locate (
       [In] DRAROVEL_Point  _ptg     ,
-      ref Elrevia.Vcl.tagRGBTRIPLE _rgbMapped ,
+      ref Borland.Vcl.tagRGBTRIPLE _rgbMapped ,
       ref double[] _nativesVals     ,
       ref bool _transparency
     )

@@ -4,7 +4,7 @@ namespace LorlaRel.NDK
 {
 	#region LorlaRel.NDK.DRAROVEL_LayerSDERasterAdo (class)
 
-	[global::Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerSDERasterAdo")]
+	[global::Borland.Delphi.TUnitName("LorlaRel.NDK.GisLayerSDERasterAdo")]
 	public  class DRAROVEL_LayerSDERasterAdo : LorlaRel.NDK.DRAROVEL_LayerSDERaster
 	{
 		#region LorlaRel.NDK.DRAROVEL_LayerSDERasterAdo.Create

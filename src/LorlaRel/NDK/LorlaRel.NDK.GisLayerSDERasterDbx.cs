@@ -1,13 +1,13 @@
 namespace LorlaRel.NDK
 {
 	using System;
-	using Elrevia.Delphi;
+	using Borland.Delphi;
 	using LorlaRel.NDK;
 	using LorlaRel.NDK.Units;
 	using System.Runtime.CompilerServices;
 	using Strings;
 	using System.Runtime.InteropServices;
-	using Elrevia.Vcl;
+	using Borland.Vcl;
 
 	/// <summary>
 	/// ArcSDE raster layer. It owns the DRAROVEL_DbDbx assigned to SdeDatabase in the constructor.

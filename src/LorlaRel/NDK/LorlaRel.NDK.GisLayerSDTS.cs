@@ -1,13 +1,13 @@
 using System;
 
 using System.IO;
-using Elrevia.Delphi;
-using Elrevia.Vcl;
+using Borland.Delphi;
+using Borland.Vcl;
 using LorlaRel.NDK;
 
 namespace LorlaRel.NDK
 {
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerSDTS")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisLayerSDTS")]
 	public class DRAROVEL_LayerSDTS_RPE : DRAROVEL_LayerPixel
 	{
 		protected internal DRAROVEL_SDTSTransfer oTransfer;
@@ -60,7 +60,7 @@ namespace LorlaRel.NDK
 				string mt = RasterReader.Units;
 				DRAROVEL_CSAbstract au = LorlaRel.NDK.Units.GisCsBase.CSUnitsList().ByEPSG(9001);
 				g4.Zone = x.nZone;
-				CS = LorlaRel.NDK.Units.GisCsSystems.CSProjectedCoordinateSystemList().Prepare(-1, Elrevia.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(376866), new object[] { x.nZone }), dr.EPSG, au.EPSG, o4.EPSG, g4);
+				CS = LorlaRel.NDK.Units.GisCsSystems.CSProjectedCoordinateSystemList().Prepare(-1, Borland.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(376866), new object[] { x.nZone }), dr.EPSG, au.EPSG, o4.EPSG, g4);
 			}
 			else
 			{
@@ -127,7 +127,7 @@ namespace LorlaRel.NDK
 				{
 					FAge = LorlaRel.NDK.Units.GisDefs.GisFileAge(Path);
 				}
-				FFileInfo = Elrevia.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(376890), new object[] { FBitWidth, FBitHeight });
+				FFileInfo = Borland.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(376890), new object[] { FBitWidth, FBitHeight });
 			}
 			catch (Exception)
 			{

@@ -12,11 +12,11 @@ namespace LorlaRel.NDK
   using LorlaRel.NDK.Units;
   using LorlaRel.Sys.Dao;
 
-  using Elrevia.Vcl;
-  using Elrevia.Vcl.Units;
+  using Borland.Vcl;
+  using Borland.Vcl.Units;
 
   using Strings;
-  using DelphiSystem = Elrevia.Delphi.Units.System;
+  using DelphiSystem = Borland.Delphi.Units.System;
 
 
 
@@ -158,7 +158,7 @@ namespace LorlaRel.NDK
       /// <param name="_cursor"> index of cursor whose current record will be loaded</param>
       /// <returns> 32bit UID column</returns>
       /// </summary>
-      [return: Elrevia.Vcl.Variant]
+      [return: Borland.Vcl.Variant]
       protected internal abstract object sqlQueryGetGEOUID
         (
          [In] int _cursor
@@ -616,7 +616,7 @@ namespace LorlaRel.NDK
       )
       {
         DRAROVEL_Tokenizer tokenizer ;
-        Elrevia.Vcl.TRegistry reg;
+        Borland.Vcl.TRegistry reg;
         string tmpVer, tmpEngine ;
         object tmpObj ;
 
@@ -686,7 +686,7 @@ namespace LorlaRel.NDK
             if ( DelphiSystem.CompareStrings( dataSource, "" ) == 0 ) {
               dataSource = tokenizer.Result.get_Values( "INST_NAME" ) ;
               if ( DelphiSystem.CompareStrings( dataSource, "" ) != 0 ) {
-                reg = new Elrevia.Vcl.TRegistry(  ) ;
+                reg = new Borland.Vcl.TRegistry(  ) ;
                 try {
                   // INST_NAME is looked up under two registry roots in turn. The second key is
                   // formatted with the result of the first read, and when both keys open, the
@@ -708,7 +708,7 @@ namespace LorlaRel.NDK
                 finally {
                   tmpObj = reg ;
                   GisDefs.FreeObject( ref tmpObj ) ;
-                  reg = tmpObj as Elrevia.Vcl.TRegistry ;
+                  reg = tmpObj as Borland.Vcl.TRegistry ;
                 }
               }
               else {
@@ -1623,7 +1623,7 @@ namespace LorlaRel.NDK
       protected internal virtual void macroTableSetField(
         [In] int _id ,
         [In] string _name ,
-        [In][Elrevia.Vcl.Variant] object _val
+        [In][Borland.Vcl.Variant] object _val
       )
       {
         if (  ! IsReadOnly ) {
@@ -1672,10 +1672,10 @@ namespace LorlaRel.NDK
                                          ) ) ;
 
         DRAROVEL_FieldInfo info;
-        Elrevia.Vcl.TStringList tmpSL;
+        Borland.Vcl.TStringList tmpSL;
         int tmpIndex = 0;
 
-        tmpSL = new Elrevia.Vcl.TStringList(  ) ;
+        tmpSL = new Borland.Vcl.TStringList(  ) ;
         try {
           // Columns listed in slot 110 (SQL Server) or 111 (Jet) become hidden, read-only and
           // FileFormat. prepareUpdateCommand and macroShapeUpdate skip them.
@@ -1706,7 +1706,7 @@ namespace LorlaRel.NDK
         finally {
             object _object = tmpSL;
             GisDefs.FreeObject( ref _object );
-            tmpSL = _object as Elrevia.Vcl.TStringList;
+            tmpSL = _object as Borland.Vcl.TStringList;
         }
 
         oGisDB.sqlQueryClose( 0 ) ;
@@ -2252,7 +2252,7 @@ namespace LorlaRel.NDK
       /// <param name="_cursor"> </param>
       /// </summary>
       [MethodImpl(MethodImplOptions.NoInlining)]
-      [return: Elrevia.Vcl.Variant]
+      [return: Borland.Vcl.Variant]
       protected internal override object getFieldInternal(
         [In] int _uid ,
         [In] string _field ,
@@ -3520,13 +3520,13 @@ namespace LorlaRel.NDK
       /// List of layers
       /// </returns>
       [MethodImpl(MethodImplOptions.NoInlining)]
-      public override Elrevia.Vcl.TStrings GetAvailableLayers(
+      public override Borland.Vcl.TStrings GetAvailableLayers(
       )
       {
         int tmpType;
         DRAROVEL_ShapeType shapeType;
 
-        var Result = new Elrevia.Vcl.TStringList (  ) ;
+        var Result = new Borland.Vcl.TStringList (  ) ;
 
         try {
           macroConnect(  ) ;

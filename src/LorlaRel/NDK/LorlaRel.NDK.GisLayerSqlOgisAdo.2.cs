@@ -10,7 +10,7 @@ namespace LorlaRel.NDK
     ///   LayerSQL for ADO providers.
     ///   </para>
     /// </summary>
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerSqlOgisAdo")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisLayerSqlOgisAdo")]
     public class DRAROVEL_LayerSqlOgisAdo : DRAROVEL_LayerSqlOgisAbstract
     {
         internal object GeometryVariant;
@@ -52,10 +52,10 @@ namespace LorlaRel.NDK
                     }
                     catch (Exception E)
                     {
-                        Elrevia.Delphi.Units.System.ExceptionObject = E;
+                        Borland.Delphi.Units.System.ExceptionObject = E;
                         this.cursorSql[_cursor].CurrentShape = null;
                         
-                        Elrevia.Delphi.Units.System.ExceptionObject = null;
+                        Borland.Delphi.Units.System.ExceptionObject = null;
                     }
                 }
                 
@@ -71,10 +71,10 @@ namespace LorlaRel.NDK
                 }
                 catch (Exception E)
                 {
-                    Elrevia.Delphi.Units.System.ExceptionObject = E;
+                    Borland.Delphi.Units.System.ExceptionObject = E;
                     this.cursorSql[_cursor].CurrentShape = null;
                     
-                    Elrevia.Delphi.Units.System.ExceptionObject = null;
+                    Borland.Delphi.Units.System.ExceptionObject = null;
                 }
                 
             }
@@ -94,7 +94,7 @@ namespace LorlaRel.NDK
                         return;
                     }
                     
-                    int dim = Elrevia.Vcl.Units.SysUtils.StrToInt(LorlaRel.NDK.Units.GisDefs.VarToString(this.oGisDB.sqlQueryGetField("DIMENSION", _cursor)));
+                    int dim = Borland.Vcl.Units.SysUtils.StrToInt(LorlaRel.NDK.Units.GisDefs.VarToString(this.oGisDB.sqlQueryGetField("DIMENSION", _cursor)));
                     
                     switch (dim)
                     {
@@ -161,7 +161,7 @@ namespace LorlaRel.NDK
                             
                             // The first null X or Y ends the row, so a row may hold fewer than
                             // valueMaxPPR points.
-                            if (!Elrevia.Vcl.Units.Variants.VarIsNull(CurXvt) && !Elrevia.Vcl.Units.Variants.VarIsNull(CurYvt))
+                            if (!Borland.Vcl.Units.Variants.VarIsNull(CurXvt) && !Borland.Vcl.Units.Variants.VarIsNull(CurYvt))
                             {
                                 this.cursorSql[_cursor].CurrentShape.AddPoint(LorlaRel.NDK.Units.GisDefs.GisPoint(LorlaRel.NDK.Units.GisDefs.VarToDouble(CurXvt), LorlaRel.NDK.Units.GisDefs.VarToDouble(CurYvt)));
                             }
@@ -280,7 +280,7 @@ namespace LorlaRel.NDK
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [return:Elrevia.Vcl.Variant]
+        [return:Borland.Vcl.Variant]
         protected internal override object sqlQueryGetGEOUID(
             [In] int _cursor
         )
@@ -357,7 +357,7 @@ namespace LorlaRel.NDK
             {
                 string vtGeomWKT = _shp.ExportToWKT();
                 // The length is passed with the text, and a null string gives length 0.
-                this.oGisDB.sqlTableSetField(_id, _name, Elrevia.Vcl.VariantHelper.op_Implicit(vtGeomWKT), vtGeomWKT == null ? 0 : vtGeomWKT.Length);
+                this.oGisDB.sqlTableSetField(_id, _name, Borland.Vcl.VariantHelper.op_Implicit(vtGeomWKT), vtGeomWKT == null ? 0 : vtGeomWKT.Length);
             }
             else
             {
@@ -377,8 +377,8 @@ namespace LorlaRel.NDK
                         totalNoOfPoints = totalNoOfPoints + 1;
                         DRAROVEL_Point hCurPoint = _shp.GetPoint(j - 1, k - 1);
                         
-                        this.oGisDB.sqlTableSetField(_id, "GEO_ID", Elrevia.Vcl.VariantHelper.op_Implicit(coordValue), 1);
-                        this.oGisDB.sqlTableSetField(_id, "PART_ID", Elrevia.Vcl.VariantHelper.op_Implicit(j), 1);
+                        this.oGisDB.sqlTableSetField(_id, "GEO_ID", Borland.Vcl.VariantHelper.op_Implicit(coordValue), 1);
+                        this.oGisDB.sqlTableSetField(_id, "PART_ID", Borland.Vcl.VariantHelper.op_Implicit(j), 1);
                         type = 0;
                         {
                             DRAROVEL_ShapeType so = _shp.ShapeType;
@@ -405,19 +405,19 @@ namespace LorlaRel.NDK
                             }
                         }
                         
-                        this.oGisDB.sqlTableSetField(_id, "DIMENSION", Elrevia.Vcl.VariantHelper.op_Implicit(type), 1);
-                        this.oGisDB.sqlTableSetField(_id, "NO_OF_PPR", Elrevia.Vcl.VariantHelper.op_Implicit(i), 1);
+                        this.oGisDB.sqlTableSetField(_id, "DIMENSION", Borland.Vcl.VariantHelper.op_Implicit(type), 1);
+                        this.oGisDB.sqlTableSetField(_id, "NO_OF_PPR", Borland.Vcl.VariantHelper.op_Implicit(i), 1);
                         // The column suffix is k modulo 16, and a remainder of 0 is written to
                         // X_16/Y_16. For example, k = 5 writes X_5/Y_5 and k = 18 writes X_2/Y_2.
                         if (k - (k / 16 << 4) == 0)
                         {
-                            this.oGisDB.sqlTableSetField(_id, "X_16", Elrevia.Vcl.VariantHelper.op_Implicit(hCurPoint.X), 1);
-                            this.oGisDB.sqlTableSetField(_id, "Y_16", Elrevia.Vcl.VariantHelper.op_Implicit(hCurPoint.Y), 1);
+                            this.oGisDB.sqlTableSetField(_id, "X_16", Borland.Vcl.VariantHelper.op_Implicit(hCurPoint.X), 1);
+                            this.oGisDB.sqlTableSetField(_id, "Y_16", Borland.Vcl.VariantHelper.op_Implicit(hCurPoint.Y), 1);
                         }
                         else
                         {
-                            this.oGisDB.sqlTableSetField(_id, string.Concat("X_", Convert.ToString(k - (k / 16 << 4))), Elrevia.Vcl.VariantHelper.op_Implicit(hCurPoint.X), 1);
-                            this.oGisDB.sqlTableSetField(_id, string.Concat("Y_", Convert.ToString(k - (k / 16 << 4))), Elrevia.Vcl.VariantHelper.op_Implicit(hCurPoint.Y), 1);
+                            this.oGisDB.sqlTableSetField(_id, string.Concat("X_", Convert.ToString(k - (k / 16 << 4))), Borland.Vcl.VariantHelper.op_Implicit(hCurPoint.X), 1);
+                            this.oGisDB.sqlTableSetField(_id, string.Concat("Y_", Convert.ToString(k - (k / 16 << 4))), Borland.Vcl.VariantHelper.op_Implicit(hCurPoint.Y), 1);
                         }
                         
                         // Rows are posted only after every 16th point of a part. A new row is
@@ -451,14 +451,14 @@ namespace LorlaRel.NDK
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [return:Elrevia.Vcl.Variant]
+        [return:Borland.Vcl.Variant]
         protected internal override object getBindedFieldInternal(
             [In] object _shape,
             [In] int _field,
             [In] int _cursor
         )
         {
-            object Result = Elrevia.Vcl.Units.Variants.Unassigned();
+            object Result = Borland.Vcl.Units.Variants.Unassigned();
             // A null or non-shape argument returns Unassigned.
             DRAROVEL_Shape shp = _shape as DRAROVEL_Shape;
             
@@ -604,7 +604,7 @@ namespace LorlaRel.NDK
     
     namespace Units
     {
-        [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerSqlOgisAdo")]
+        [Borland.Delphi.TUnitName("LorlaRel.NDK.GisLayerSqlOgisAdo")]
         public partial class GisLayerSqlOgisAdo
         {
         }

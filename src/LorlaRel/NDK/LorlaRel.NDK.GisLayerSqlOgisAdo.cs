@@ -3,7 +3,7 @@ namespace LorlaRel.NDK
     using System;
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
-    using Elrevia.Delphi;
+    using Borland.Delphi;
     using LorlaRel.NDK.Units;
 
     #region Unit_GisLayerSqlOgisAdo

@@ -8,7 +8,7 @@ namespace LorlaRel.NDK
     /// and layer settings live in the metadata tables made by macroMasterCreate. Subclasses supply
     /// geometry reading and writing through the abstract sql methods.
     /// </summary>
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerSqlPgdb")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisLayerSqlPgdb")]
     public abstract class DRAROVEL_LayerSqlPgdbAbstract : DRAROVEL_LayerVectorSqlAbstract
     {
       #region public/protected fields
@@ -138,7 +138,7 @@ namespace LorlaRel.NDK
       /// <param name="_cursor">
       ///   cursor number
       /// </param>
-      [return: Elrevia.Vcl.OleVariant]
+      [return: Borland.Vcl.OleVariant]
       protected internal abstract object sqlQueryGetGEOUID([System.Runtime.InteropServices.In] int _cursor);
 
       /// <summary>
@@ -208,7 +208,7 @@ namespace LorlaRel.NDK
 
         // An empty FViewFeatures means the plain table. ImportLayer clears it, so imports work on
         // Table itself.
-        if ( Elrevia.Delphi.Units.System.CompareStrings( FViewFeatures, "" ) != 0 )
+        if ( Borland.Delphi.Units.System.CompareStrings( FViewFeatures, "" ) != 0 )
         {
           result = FViewFeatures;
         }
@@ -479,12 +479,12 @@ namespace LorlaRel.NDK
 
         // The index table uses a fixed column list. The feature table uses a list per shape type
         // plus every stored field. For any other table both lists stay null.
-        if ( Elrevia.Delphi.Units.System.CompareStrings( _table, nameTableIndex ) == 0 )
+        if ( Borland.Delphi.Units.System.CompareStrings( _table, nameTableIndex ) == 0 )
         {
           defShape = getCmd( 77 );
           values = getCmd( 78 );
         }
-        else if ( Elrevia.Delphi.Units.System.CompareStrings( _table, Table ) == 0 )
+        else if ( Borland.Delphi.Units.System.CompareStrings( _table, Table ) == 0 )
         {
           if ( _type == DRAROVEL_ShapeType.gisShapeTypeArc )
           {
@@ -515,13 +515,13 @@ namespace LorlaRel.NDK
               {
                 // Separators go only between entries, so a field following an empty fixed list
                 // gets none.
-                if ( Elrevia.Delphi.Units.System.CompareStrings( defShape, "" ) != 0 )
+                if ( Borland.Delphi.Units.System.CompareStrings( defShape, "" ) != 0 )
                 {
                   defShape = defShape + Strings.ResourceStrings.ResolveString( 493328 );
                 }
 
                 defShape = defShape + FieldInfo( i ).ExportName;
-                if ( Elrevia.Delphi.Units.System.CompareStrings( values, "" ) != 0 )
+                if ( Borland.Delphi.Units.System.CompareStrings( values, "" ) != 0 )
                 {
                   values = values + Strings.ResourceStrings.ResolveString( 493334 );
                 }
@@ -536,7 +536,7 @@ namespace LorlaRel.NDK
         }
 
         // getCmd(80) takes the table, the column list and the value list, in that order.
-        result = Elrevia.Vcl.Units.SysUtils.Format( getCmd( 80 ), new object[] { _table, defShape, values } );
+        result = Borland.Vcl.Units.SysUtils.Format( getCmd( 80 ), new object[] { _table, defShape, values } );
 
         return result;
       }
@@ -561,7 +561,7 @@ namespace LorlaRel.NDK
 
         // The feature table uses the fixed getCmd(61) list. Any other table lists each stored
         // field by ExportName.
-        if ( Elrevia.Delphi.Units.System.CompareStrings( _table, Table ) == 0 )
+        if ( Borland.Delphi.Units.System.CompareStrings( _table, Table ) == 0 )
         {
           values = getCmd( 61 );
         }
@@ -576,7 +576,7 @@ namespace LorlaRel.NDK
             {
               if ( !FieldInfo( i ).Deleted && !FieldInfo( i ).FileFormat && !FieldInfo( i ).Temporary )
               {
-                if ( Elrevia.Delphi.Units.System.CompareStrings( values, "" ) != 0 )
+                if ( Borland.Delphi.Units.System.CompareStrings( values, "" ) != 0 )
                 {
                   values = values + Strings.ResourceStrings.ResolveString( 493346 );
                 }
@@ -589,7 +589,7 @@ namespace LorlaRel.NDK
         }
 
         // _column is passed twice, filling the last two arguments of getCmd(62).
-        result = Elrevia.Vcl.Units.SysUtils.Format( getCmd( 62 ), new object[] { _table, values, _column, _column } );
+        result = Borland.Vcl.Units.SysUtils.Format( getCmd( 62 ), new object[] { _table, values, _column, _column } );
         return result;
       }
 
@@ -608,13 +608,13 @@ namespace LorlaRel.NDK
         string result;
 
         // Without a filter, getCmd(44) takes only the table.
-        if ( Elrevia.Delphi.Units.System.CompareStrings( _filter, "" ) != 0 )
+        if ( Borland.Delphi.Units.System.CompareStrings( _filter, "" ) != 0 )
         {
-          result = Elrevia.Vcl.Units.SysUtils.Format( getCmd( 45 ), new object[] { _table, _filter } );
+          result = Borland.Vcl.Units.SysUtils.Format( getCmd( 45 ), new object[] { _table, _filter } );
         }
         else
         {
-          result = Elrevia.Vcl.Units.SysUtils.Format( getCmd( 44 ), new object[] { _table } );
+          result = Borland.Vcl.Units.SysUtils.Format( getCmd( 44 ), new object[] { _table } );
         }
 
         return result;
@@ -634,23 +634,23 @@ namespace LorlaRel.NDK
       {
         string result;
 
-        if ( Elrevia.Delphi.Units.System.CompareStrings( _table, Table ) == 0 )
+        if ( Borland.Delphi.Units.System.CompareStrings( _table, Table ) == 0 )
         {
           // An empty nameColumnUID falls back to the default uid column from getCmd(107).
-          if ( Elrevia.Delphi.Units.System.CompareStrings( nameColumnUID, "" ) == 0 )
+          if ( Borland.Delphi.Units.System.CompareStrings( nameColumnUID, "" ) == 0 )
           {
-            result = Elrevia.Vcl.Units.SysUtils.Format( getCmd( 89 ), new object[] { getCmd( 107 ), _uid } );
+            result = Borland.Vcl.Units.SysUtils.Format( getCmd( 89 ), new object[] { getCmd( 107 ), _uid } );
           }
           else
           {
-            result = Elrevia.Vcl.Units.SysUtils.Format( getCmd( 89 ), new object[] { nameColumnUID, _uid } );
+            result = Borland.Vcl.Units.SysUtils.Format( getCmd( 89 ), new object[] { nameColumnUID, _uid } );
           }
 
         }
-        else if ( Elrevia.Delphi.Units.System.CompareStrings( _table, nameTableIndex ) == 0 )
+        else if ( Borland.Delphi.Units.System.CompareStrings( _table, nameTableIndex ) == 0 )
         {
           // Index rows are filtered by the getCmd(108) uid column.
-          result = Elrevia.Vcl.Units.SysUtils.Format( getCmd( 89 ), new object[] { getCmd( 108 ), _uid } );
+          result = Borland.Vcl.Units.SysUtils.Format( getCmd( 89 ), new object[] { getCmd( 108 ), _uid } );
         }
         else
         {
@@ -686,7 +686,7 @@ namespace LorlaRel.NDK
         // With a path, the process working directory is switched to the file's folder for the
         // connection and restored in finally, so relative names in the parameters resolve against
         // that folder. If the folder does not exist, the directory is left unchanged.
-        if ( Elrevia.Delphi.Units.System.CompareStrings( Path, "" ) != 0 )
+        if ( Borland.Delphi.Units.System.CompareStrings( Path, "" ) != 0 )
         {
           cdir = LorlaRel.NDK.Units.GisDefs.GetFilePath( LorlaRel.NDK.Units.GisDefs.GetPathAbsolute( "", Path ) );
         }
@@ -696,10 +696,10 @@ namespace LorlaRel.NDK
         }
 
         odir = "";
-        if ( Elrevia.Delphi.Units.System.CompareStrings( cdir, "" ) != 0 && System.IO.Directory.Exists( cdir ) )
+        if ( Borland.Delphi.Units.System.CompareStrings( cdir, "" ) != 0 && System.IO.Directory.Exists( cdir ) )
         {
-          Elrevia.Delphi.Units.System.GetCurrentDirString( 0, ref odir );
-          Elrevia.Delphi.Units.System.ChDir( cdir );
+          Borland.Delphi.Units.System.GetCurrentDirString( 0, ref odir );
+          Borland.Delphi.Units.System.ChDir( cdir );
         }
 
         try
@@ -712,7 +712,7 @@ namespace LorlaRel.NDK
               // Reads the geometry column name from metadata. Errors are swallowed, because Build
               // connects before macroMasterCreate has made the metadata tables. An empty result is
               // filled by the default below.
-              oGisDB.sqlQueryOpen( Elrevia.Vcl.Units.SysUtils.Format( getCmd( 37 ), new object[] { Table } ), 0 );
+              oGisDB.sqlQueryOpen( Borland.Vcl.Units.SysUtils.Format( getCmd( 37 ), new object[] { Table } ), 0 );
               if ( !oGisDB.sqlQueryEof( 0 ) )
               {
                 nameColumnGeometry = LorlaRel.NDK.Units.GisDefs.VarToString( oGisDB.sqlQueryGetField( getCmd( 105 ), 0 ) );
@@ -722,12 +722,12 @@ namespace LorlaRel.NDK
             catch ( System.Exception exce )
             {
               ex = exce;
-              Elrevia.Delphi.Units.System.ExceptionObject = ex;
+              Borland.Delphi.Units.System.ExceptionObject = ex;
               oGisDB.sqlQueryClose( 0 );
-              Elrevia.Delphi.Units.System.ExceptionObject = null;
+              Borland.Delphi.Units.System.ExceptionObject = null;
             }
             // An empty name falls back to the default geometry column.
-            if ( Elrevia.Delphi.Units.System.CompareStrings( nameColumnGeometry, "" ) == 0 )
+            if ( Borland.Delphi.Units.System.CompareStrings( nameColumnGeometry, "" ) == 0 )
             {
               nameColumnGeometry = getCmd( 112 );
             }
@@ -736,7 +736,7 @@ namespace LorlaRel.NDK
             updateDialectList( Strings.ResourceStrings.ResolveString( 493390 ), nameColumnGeometry );
             try
             {
-              oGisDB.sqlQueryOpen( Elrevia.Vcl.Units.SysUtils.Format( getCmd( 40 ), new object[] { Table, nameColumnGeometry } ), 0 );
+              oGisDB.sqlQueryOpen( Borland.Vcl.Units.SysUtils.Format( getCmd( 40 ), new object[] { Table, nameColumnGeometry } ), 0 );
               if ( !oGisDB.sqlQueryEof( 0 ) )
               {
                 nameColumnUID = LorlaRel.NDK.Units.GisDefs.VarToString( oGisDB.sqlQueryGetField( getCmd( 106 ), 0 ) );
@@ -746,12 +746,12 @@ namespace LorlaRel.NDK
             catch ( System.Exception exception )
             {
               ex = exception;
-              Elrevia.Delphi.Units.System.ExceptionObject = ex;
+              Borland.Delphi.Units.System.ExceptionObject = ex;
               oGisDB.sqlQueryClose( 0 );
-              Elrevia.Delphi.Units.System.ExceptionObject = null;
+              Borland.Delphi.Units.System.ExceptionObject = null;
             }
             // An empty uid column name falls back to getCmd(107).
-            if ( Elrevia.Delphi.Units.System.CompareStrings( nameColumnUID, "" ) == 0 )
+            if ( Borland.Delphi.Units.System.CompareStrings( nameColumnUID, "" ) == 0 )
             {
               nameColumnUID = getCmd( 107 );
             }
@@ -760,28 +760,28 @@ namespace LorlaRel.NDK
             prepareCommandList();
             // The index table name is derived from Table and the geometry column, so it must come
             // after nameColumnGeometry is settled.
-            nameTableIndex = Elrevia.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString( 493430 ), new object[] { Table, nameColumnGeometry, getCmd( 110 ) } );
+            nameTableIndex = Borland.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString( 493430 ), new object[] { Table, nameColumnGeometry, getCmd( 110 ) } );
           }
           catch ( System.Exception exceptionline )
           {
-            Elrevia.Delphi.Units.System.ExceptionObject = exceptionline;
+            Borland.Delphi.Units.System.ExceptionObject = exceptionline;
             ex = exceptionline;
             // Any failure is rethrown as a single layer error. It names Table when there is no
             // path, and the prepared path otherwise.
-            if ( Elrevia.Delphi.Units.System.CompareStrings( Path, "" ) == 0 )
+            if ( Borland.Delphi.Units.System.CompareStrings( Path, "" ) == 0 )
               throw new EGIS_Exception( LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_LAYERSQLERROR,
-                Elrevia.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString( 493450 ), new object[] { Table, ex.Message } ), 0 );
+                Borland.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString( 493450 ), new object[] { Table, ex.Message } ), 0 );
             else
               throw new EGIS_Exception( LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_LAYERSQLERROR,
-                Elrevia.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString( 493466 ), new object[] { LorlaRel.NDK.Units.GisDefs.GetSafeSQLPath( Path ), ex.Message } ), 0 );
+                Borland.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString( 493466 ), new object[] { LorlaRel.NDK.Units.GisDefs.GetSafeSQLPath( Path ), ex.Message } ), 0 );
           }
         }
         finally
         {
           // odir is non-empty only when the directory was changed above.
-          if ( Elrevia.Delphi.Units.System.CompareStrings( odir, "" ) != 0 )
+          if ( Borland.Delphi.Units.System.CompareStrings( odir, "" ) != 0 )
           {
-            Elrevia.Delphi.Units.System.ChDir( odir );
+            Borland.Delphi.Units.System.ChDir( odir );
           }
         }
 
@@ -837,7 +837,7 @@ namespace LorlaRel.NDK
             try
             {
               oGisDB.sqlExec( getCmd( 0 ) );
-              oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd( 127 ), new object[] {
+              oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd( 127 ), new object[] {
                 Strings.ResourceStrings.ResolveString( 493482 ),
                 Strings.ResourceStrings.ResolveString( 493498 ),
                 Strings.ResourceStrings.ResolveString( 493532 ) } ) );
@@ -845,13 +845,13 @@ namespace LorlaRel.NDK
             catch ( System.Exception exce )
             {
               ex = exce;
-              Elrevia.Delphi.Units.System.ExceptionObject = ex;
-              Elrevia.Delphi.Units.System.ExceptionObject = null;
+              Borland.Delphi.Units.System.ExceptionObject = ex;
+              Borland.Delphi.Units.System.ExceptionObject = null;
             }
             try
             {
               oGisDB.sqlExec( getCmd( 1 ) );
-              oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd( 127 ), new object[] {
+              oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd( 127 ), new object[] {
                 Strings.ResourceStrings.ResolveString( 493540 ),
                 Strings.ResourceStrings.ResolveString( 493586 ),
                 Strings.ResourceStrings.ResolveString( 493616 ) } ) );
@@ -859,13 +859,13 @@ namespace LorlaRel.NDK
             catch ( System.Exception excepti )
             {
               ex = excepti;
-              Elrevia.Delphi.Units.System.ExceptionObject = ex;
-              Elrevia.Delphi.Units.System.ExceptionObject = null;
+              Borland.Delphi.Units.System.ExceptionObject = ex;
+              Borland.Delphi.Units.System.ExceptionObject = null;
             }
             try
             {
               oGisDB.sqlExec( getCmd( 2 ) );
-              oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd( 127 ), new object[] {
+              oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd( 127 ), new object[] {
                 Strings.ResourceStrings.ResolveString( 493632 ),
                 Strings.ResourceStrings.ResolveString( 493666 ),
                 Strings.ResourceStrings.ResolveString( 493702 ) } ) );
@@ -873,13 +873,13 @@ namespace LorlaRel.NDK
             catch ( System.Exception exceptio )
             {
               ex = exceptio;
-              Elrevia.Delphi.Units.System.ExceptionObject = ex;
-              Elrevia.Delphi.Units.System.ExceptionObject = null;
+              Borland.Delphi.Units.System.ExceptionObject = ex;
+              Borland.Delphi.Units.System.ExceptionObject = null;
             }
             try
             {
               oGisDB.sqlExec( getCmd( 3 ) );
-              oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd( 126 ), new object[] {
+              oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd( 126 ), new object[] {
                 Strings.ResourceStrings.ResolveString( 493722 ),
                 Strings.ResourceStrings.ResolveString( 493750 ),
                 Strings.ResourceStrings.ResolveString( 493788 ) } ) );
@@ -887,13 +887,13 @@ namespace LorlaRel.NDK
             catch ( System.Exception exce )
             {
               ex = exce;
-              Elrevia.Delphi.Units.System.ExceptionObject = ex;
-              Elrevia.Delphi.Units.System.ExceptionObject = null;
+              Borland.Delphi.Units.System.ExceptionObject = ex;
+              Borland.Delphi.Units.System.ExceptionObject = null;
             }
             try
             {
               oGisDB.sqlExec( getCmd( 4 ) );
-              oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd( 126 ), new object[] {
+              oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd( 126 ), new object[] {
                 Strings.ResourceStrings.ResolveString( 493804 ),
                 Strings.ResourceStrings.ResolveString( 493838 ),
                 Strings.ResourceStrings.ResolveString( 493876 ) } ) );
@@ -901,17 +901,17 @@ namespace LorlaRel.NDK
             catch ( System.Exception excep )
             {
               ex = excep;
-              Elrevia.Delphi.Units.System.ExceptionObject = ex;
-              Elrevia.Delphi.Units.System.ExceptionObject = null;
+              Borland.Delphi.Units.System.ExceptionObject = ex;
+              Borland.Delphi.Units.System.ExceptionObject = null;
             }
             try
             {
               oGisDB.sqlExec( getCmd( 5 ) );
-              oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd( 129 ), new object[] {
+              oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd( 129 ), new object[] {
                 Strings.ResourceStrings.ResolveString( 493894 ),
                 Strings.ResourceStrings.ResolveString( 493922 ),
                 Strings.ResourceStrings.ResolveString( 493948 ) } ) );
-              oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd( 127 ), new object[] {
+              oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd( 127 ), new object[] {
                 Strings.ResourceStrings.ResolveString( 493984 ),
                 Strings.ResourceStrings.ResolveString( 494000 ),
                 Strings.ResourceStrings.ResolveString( 494026 ) } ) );
@@ -919,13 +919,13 @@ namespace LorlaRel.NDK
             catch ( System.Exception excepti )
             {
               ex = excepti;
-              Elrevia.Delphi.Units.System.ExceptionObject = ex;
-              Elrevia.Delphi.Units.System.ExceptionObject = null;
+              Borland.Delphi.Units.System.ExceptionObject = ex;
+              Borland.Delphi.Units.System.ExceptionObject = null;
             }
             try
             {
               oGisDB.sqlExec( getCmd( 6 ) );
-              oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd( 127 ), new object[] {
+              oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd( 127 ), new object[] {
                 Strings.ResourceStrings.ResolveString( 494034 ),
                 Strings.ResourceStrings.ResolveString( 494078 ),
                 Strings.ResourceStrings.ResolveString( 494116 ) } ) );
@@ -933,21 +933,21 @@ namespace LorlaRel.NDK
             catch ( System.Exception except )
             {
               ex = except;
-              Elrevia.Delphi.Units.System.ExceptionObject = ex;
-              Elrevia.Delphi.Units.System.ExceptionObject = null;
+              Borland.Delphi.Units.System.ExceptionObject = ex;
+              Borland.Delphi.Units.System.ExceptionObject = null;
             }
             try
             {
               oGisDB.sqlExec( getCmd( 7 ) );
-              oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd( 127 ), new object[] {
+              oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd( 127 ), new object[] {
                 Strings.ResourceStrings.ResolveString( 494132 ),
                 Strings.ResourceStrings.ResolveString( 494170 ),
                 Strings.ResourceStrings.ResolveString( 494202 ) } ) );
-              oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd( 127 ), new object[] {
+              oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd( 127 ), new object[] {
                 Strings.ResourceStrings.ResolveString( 494216 ),
                 Strings.ResourceStrings.ResolveString( 494252 ),
                 Strings.ResourceStrings.ResolveString( 494284 ) } ) );
-              oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd( 127 ), new object[] {
+              oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd( 127 ), new object[] {
                 Strings.ResourceStrings.ResolveString( 494296 ),
                 Strings.ResourceStrings.ResolveString( 494312 ),
                 Strings.ResourceStrings.ResolveString( 494344 ) } ) );
@@ -955,21 +955,21 @@ namespace LorlaRel.NDK
             catch ( System.Exception except )
             {
               ex = except;
-              Elrevia.Delphi.Units.System.ExceptionObject = ex;
-              Elrevia.Delphi.Units.System.ExceptionObject = null;
+              Borland.Delphi.Units.System.ExceptionObject = ex;
+              Borland.Delphi.Units.System.ExceptionObject = null;
             }
             try
             {
               oGisDB.sqlExec( getCmd( 8 ) );
-              oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd( 128 ), new object[] {
+              oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd( 128 ), new object[] {
                 Strings.ResourceStrings.ResolveString( 494352 ),
                 Strings.ResourceStrings.ResolveString( 494410 ),
                 Strings.ResourceStrings.ResolveString( 494450 ) } ) );
-              oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd( 128 ), new object[] {
+              oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd( 128 ), new object[] {
                 Strings.ResourceStrings.ResolveString( 494480 ),
                 Strings.ResourceStrings.ResolveString( 494526 ),
                 Strings.ResourceStrings.ResolveString( 494566 ) } ) );
-              oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd( 127 ), new object[] {
+              oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd( 127 ), new object[] {
                 Strings.ResourceStrings.ResolveString( 494584 ),
                 Strings.ResourceStrings.ResolveString( 494642 ),
                 Strings.ResourceStrings.ResolveString( 494682 ) } ) );
@@ -977,21 +977,21 @@ namespace LorlaRel.NDK
             catch ( System.Exception excepti )
             {
               ex = excepti;
-              Elrevia.Delphi.Units.System.ExceptionObject = ex;
-              Elrevia.Delphi.Units.System.ExceptionObject = null;
+              Borland.Delphi.Units.System.ExceptionObject = ex;
+              Borland.Delphi.Units.System.ExceptionObject = null;
             }
             try
             {
               oGisDB.sqlExec( getCmd( 9 ) );
-              oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd( 127 ), new object[] {
+              oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd( 127 ), new object[] {
                 Strings.ResourceStrings.ResolveString( 494712 ),
                 Strings.ResourceStrings.ResolveString( 494728 ),
                 Strings.ResourceStrings.ResolveString( 494768 ) } ) );
-              oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd( 129 ), new object[] {
+              oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd( 129 ), new object[] {
                 Strings.ResourceStrings.ResolveString( 494776 ),
                 Strings.ResourceStrings.ResolveString( 494820 ),
                 Strings.ResourceStrings.ResolveString( 494860 ) } ) );
-              oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd( 126 ), new object[] {
+              oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd( 126 ), new object[] {
                 Strings.ResourceStrings.ResolveString( 494910 ),
                 Strings.ResourceStrings.ResolveString( 494954 ),
                 Strings.ResourceStrings.ResolveString( 494994 ) } ) );
@@ -999,17 +999,17 @@ namespace LorlaRel.NDK
             catch ( System.Exception except )
             {
               ex = except;
-              Elrevia.Delphi.Units.System.ExceptionObject = ex;
-              Elrevia.Delphi.Units.System.ExceptionObject = null;
+              Borland.Delphi.Units.System.ExceptionObject = ex;
+              Borland.Delphi.Units.System.ExceptionObject = null;
             }
             try
             {
               oGisDB.sqlExec( getCmd( 10 ) );
-              oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd( 126 ), new object[] {
+              oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd( 126 ), new object[] {
                 Strings.ResourceStrings.ResolveString( 495006 ),
                 Strings.ResourceStrings.ResolveString( 495046 ),
                 Strings.ResourceStrings.ResolveString( 495076 ) } ) );
-              oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd( 126 ), new object[] {
+              oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd( 126 ), new object[] {
                 Strings.ResourceStrings.ResolveString( 495094 ),
                 Strings.ResourceStrings.ResolveString( 495138 ),
                 Strings.ResourceStrings.ResolveString( 495168 ) } ) );
@@ -1017,17 +1017,17 @@ namespace LorlaRel.NDK
             catch ( System.Exception excepti )
             {
               ex = excepti;
-              Elrevia.Delphi.Units.System.ExceptionObject = ex;
-              Elrevia.Delphi.Units.System.ExceptionObject = null;
+              Borland.Delphi.Units.System.ExceptionObject = ex;
+              Borland.Delphi.Units.System.ExceptionObject = null;
             }
             try
             {
               oGisDB.sqlExec( getCmd( 11 ) );
-              oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd( 126 ), new object[] {
+              oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd( 126 ), new object[] {
                   Strings.ResourceStrings.ResolveString( 495190 ),
                   Strings.ResourceStrings.ResolveString( 495214 ),
                   Strings.ResourceStrings.ResolveString( 495248 ) } ) );
-              oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd( 126 ), new object[] {
+              oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd( 126 ), new object[] {
                   Strings.ResourceStrings.ResolveString( 495260 ),
                   Strings.ResourceStrings.ResolveString( 495294 ),
                   Strings.ResourceStrings.ResolveString( 495328 ) } ) );
@@ -1035,13 +1035,13 @@ namespace LorlaRel.NDK
             catch ( System.Exception excepti )
             {
               ex = excepti;
-              Elrevia.Delphi.Units.System.ExceptionObject = ex;
-              Elrevia.Delphi.Units.System.ExceptionObject = null;
+              Borland.Delphi.Units.System.ExceptionObject = ex;
+              Borland.Delphi.Units.System.ExceptionObject = null;
             }
             try
             {
               oGisDB.sqlExec( getCmd( 12 ) );
-              oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd( 127 ), new object[] {
+              oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd( 127 ), new object[] {
                 Strings.ResourceStrings.ResolveString( 495350 ),
                 Strings.ResourceStrings.ResolveString( 495390 ),
                 Strings.ResourceStrings.ResolveString( 495424 ) } ) );
@@ -1049,17 +1049,17 @@ namespace LorlaRel.NDK
             catch ( System.Exception excepti )
             {
               ex = excepti;
-              Elrevia.Delphi.Units.System.ExceptionObject = ex;
-              Elrevia.Delphi.Units.System.ExceptionObject = null;
+              Borland.Delphi.Units.System.ExceptionObject = ex;
+              Borland.Delphi.Units.System.ExceptionObject = null;
             }
             try
             {
               oGisDB.sqlExec( getCmd( 13 ) );
-              oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd( 129 ), new object[] {
+              oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd( 129 ), new object[] {
                 Strings.ResourceStrings.ResolveString( 495440 ),
                 Strings.ResourceStrings.ResolveString( 495456 ),
                 Strings.ResourceStrings.ResolveString( 495490 ) } ) );
-              oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd( 127 ), new object[] {
+              oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd( 127 ), new object[] {
                 Strings.ResourceStrings.ResolveString( 495540 ),
                 Strings.ResourceStrings.ResolveString( 495556 ),
                 Strings.ResourceStrings.ResolveString( 495590 ) } ) );
@@ -1067,25 +1067,25 @@ namespace LorlaRel.NDK
             catch ( System.Exception excepti )
             {
               ex = excepti;
-              Elrevia.Delphi.Units.System.ExceptionObject = ex;
-              Elrevia.Delphi.Units.System.ExceptionObject = null;
+              Borland.Delphi.Units.System.ExceptionObject = ex;
+              Borland.Delphi.Units.System.ExceptionObject = null;
             }
             try
             {
               oGisDB.sqlExec( getCmd( 14 ) );
-              oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd( 127 ), new object[] {
+              oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd( 127 ), new object[] {
                 Strings.ResourceStrings.ResolveString( 495598 ),
                 Strings.ResourceStrings.ResolveString( 495614 ),
                 Strings.ResourceStrings.ResolveString( 495652 ) } ) );
-              oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd( 128 ), new object[] {
+              oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd( 128 ), new object[] {
                 Strings.ResourceStrings.ResolveString( 495660 ),
                 Strings.ResourceStrings.ResolveString( 495708 ),
                 Strings.ResourceStrings.ResolveString( 495746 ) } ) );
-              oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd( 128 ), new object[] {
+              oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd( 128 ), new object[] {
                 Strings.ResourceStrings.ResolveString( 495768 ),
                 Strings.ResourceStrings.ResolveString( 495816 ),
                 Strings.ResourceStrings.ResolveString( 495854 ) } ) );
-              oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd( 129 ), new object[] {
+              oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd( 129 ), new object[] {
                 Strings.ResourceStrings.ResolveString( 495876 ),
                 Strings.ResourceStrings.ResolveString( 495914 ),
                 Strings.ResourceStrings.ResolveString( 495952 ) } ) );
@@ -1093,13 +1093,13 @@ namespace LorlaRel.NDK
             catch ( System.Exception excepti )
             {
               ex = excepti;
-              Elrevia.Delphi.Units.System.ExceptionObject = ex;
-              Elrevia.Delphi.Units.System.ExceptionObject = null;
+              Borland.Delphi.Units.System.ExceptionObject = ex;
+              Borland.Delphi.Units.System.ExceptionObject = null;
             }
             try
             {
               oGisDB.sqlExec( getCmd( 15 ) );
-              oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd( 127 ), new object[] {
+              oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd( 127 ), new object[] {
                 Strings.ResourceStrings.ResolveString( 496002 ),
                 Strings.ResourceStrings.ResolveString( 496036 ),
                 Strings.ResourceStrings.ResolveString( 496072 ) } ) );
@@ -1107,13 +1107,13 @@ namespace LorlaRel.NDK
             catch ( System.Exception excepti )
             {
               ex = excepti;
-              Elrevia.Delphi.Units.System.ExceptionObject = ex;
-              Elrevia.Delphi.Units.System.ExceptionObject = null;
+              Borland.Delphi.Units.System.ExceptionObject = ex;
+              Borland.Delphi.Units.System.ExceptionObject = null;
             }
             try
             {
               oGisDB.sqlExec( getCmd( 16 ) );
-              oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd( 127 ), new object[] {
+              oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd( 127 ), new object[] {
                 Strings.ResourceStrings.ResolveString( 496092 ),
                 Strings.ResourceStrings.ResolveString( 496152 ),
                 Strings.ResourceStrings.ResolveString( 496192 ) } ) );
@@ -1121,17 +1121,17 @@ namespace LorlaRel.NDK
             catch ( System.Exception excepti )
             {
               ex = excepti;
-              Elrevia.Delphi.Units.System.ExceptionObject = ex;
-              Elrevia.Delphi.Units.System.ExceptionObject = null;
+              Borland.Delphi.Units.System.ExceptionObject = ex;
+              Borland.Delphi.Units.System.ExceptionObject = null;
             }
             try
             {
               oGisDB.sqlExec( getCmd( 17 ) );
-              oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd( 127 ), new object[] {
+              oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd( 127 ), new object[] {
                 Strings.ResourceStrings.ResolveString( 496222 ),
                 Strings.ResourceStrings.ResolveString( 496238 ),
                 Strings.ResourceStrings.ResolveString( 496270 ) } ) );
-              oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd( 129 ), new object[] {
+              oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd( 129 ), new object[] {
                 Strings.ResourceStrings.ResolveString( 496278 ),
                 Strings.ResourceStrings.ResolveString( 496316 ),
                 Strings.ResourceStrings.ResolveString( 496348 ) } ) );
@@ -1139,8 +1139,8 @@ namespace LorlaRel.NDK
             catch ( System.Exception excepti )
             {
               ex = excepti;
-              Elrevia.Delphi.Units.System.ExceptionObject = ex;
-              Elrevia.Delphi.Units.System.ExceptionObject = null;
+              Borland.Delphi.Units.System.ExceptionObject = ex;
+              Borland.Delphi.Units.System.ExceptionObject = null;
             }
             try
             {
@@ -1150,13 +1150,13 @@ namespace LorlaRel.NDK
             catch ( System.Exception excepti )
             {
               ex = excepti;
-              Elrevia.Delphi.Units.System.ExceptionObject = ex;
-              Elrevia.Delphi.Units.System.ExceptionObject = null;
+              Borland.Delphi.Units.System.ExceptionObject = ex;
+              Borland.Delphi.Units.System.ExceptionObject = null;
             }
             try
             {
               oGisDB.sqlExec( getCmd( 18 ) );
-              oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd( 127 ), new object[] {
+              oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd( 127 ), new object[] {
                 Strings.ResourceStrings.ResolveString( 496398 ),
                 Strings.ResourceStrings.ResolveString( 496450 ),
                 Strings.ResourceStrings.ResolveString( 496478 ) } ) );
@@ -1164,17 +1164,17 @@ namespace LorlaRel.NDK
             catch ( System.Exception excepti )
             {
               ex = excepti;
-              Elrevia.Delphi.Units.System.ExceptionObject = ex;
-              Elrevia.Delphi.Units.System.ExceptionObject = null;
+              Borland.Delphi.Units.System.ExceptionObject = ex;
+              Borland.Delphi.Units.System.ExceptionObject = null;
             }
             try
             {
               oGisDB.sqlExec( getCmd( 20 ) );
-              oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd( 127 ), new object[] {
+              oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd( 127 ), new object[] {
                 Strings.ResourceStrings.ResolveString( 496494 ),
                 Strings.ResourceStrings.ResolveString( 496510 ),
                 Strings.ResourceStrings.ResolveString( 496552 ) } ) );
-              oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd( 126 ), new object[] {
+              oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd( 126 ), new object[] {
                 Strings.ResourceStrings.ResolveString( 496560 ),
                 Strings.ResourceStrings.ResolveString( 496588 ),
                 Strings.ResourceStrings.ResolveString( 496630 ) } ) );
@@ -1182,17 +1182,17 @@ namespace LorlaRel.NDK
             catch ( System.Exception excepti )
             {
               ex = excepti;
-              Elrevia.Delphi.Units.System.ExceptionObject = ex;
-              Elrevia.Delphi.Units.System.ExceptionObject = null;
+              Borland.Delphi.Units.System.ExceptionObject = ex;
+              Borland.Delphi.Units.System.ExceptionObject = null;
             }
             try
             {
               oGisDB.sqlExec( getCmd( 21 ) );
-              oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd( 127 ), new object[] {
+              oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd( 127 ), new object[] {
                 Strings.ResourceStrings.ResolveString( 496652 ),
                 Strings.ResourceStrings.ResolveString( 496668 ),
                 Strings.ResourceStrings.ResolveString( 496696 ) } ) );
-              oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd( 127 ), new object[] {
+              oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd( 127 ), new object[] {
                 Strings.ResourceStrings.ResolveString( 496704 ),
                 Strings.ResourceStrings.ResolveString( 496736 ),
                 Strings.ResourceStrings.ResolveString( 496764 ) } ) );
@@ -1200,13 +1200,13 @@ namespace LorlaRel.NDK
             catch ( System.Exception excepti )
             {
               ex = excepti;
-              Elrevia.Delphi.Units.System.ExceptionObject = ex;
-              Elrevia.Delphi.Units.System.ExceptionObject = null;
+              Borland.Delphi.Units.System.ExceptionObject = ex;
+              Borland.Delphi.Units.System.ExceptionObject = null;
             }
             try
             {
               oGisDB.sqlExec( getCmd( 22 ) );
-              oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd( 126 ), new object[] {
+              oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd( 126 ), new object[] {
                 Strings.ResourceStrings.ResolveString( 496776 ),
                 Strings.ResourceStrings.ResolveString( 496800 ),
                 Strings.ResourceStrings.ResolveString( 496834 ) } ) );
@@ -1214,13 +1214,13 @@ namespace LorlaRel.NDK
             catch ( System.Exception excepti )
             {
               ex = excepti;
-              Elrevia.Delphi.Units.System.ExceptionObject = ex;
-              Elrevia.Delphi.Units.System.ExceptionObject = null;
+              Borland.Delphi.Units.System.ExceptionObject = ex;
+              Borland.Delphi.Units.System.ExceptionObject = null;
             }
             try
             {
               oGisDB.sqlExec( getCmd( 23 ) );
-              oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd( 127 ), new object[] {
+              oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd( 127 ), new object[] {
                 Strings.ResourceStrings.ResolveString( 496846 ),
                 Strings.ResourceStrings.ResolveString( 496882 ),
                 Strings.ResourceStrings.ResolveString( 496920 ) } ) );
@@ -1228,17 +1228,17 @@ namespace LorlaRel.NDK
             catch ( System.Exception excepti )
             {
               ex = excepti;
-              Elrevia.Delphi.Units.System.ExceptionObject = ex;
-              Elrevia.Delphi.Units.System.ExceptionObject = null;
+              Borland.Delphi.Units.System.ExceptionObject = ex;
+              Borland.Delphi.Units.System.ExceptionObject = null;
             }
             try
             {
               oGisDB.sqlExec( getCmd( 24 ) );
-              oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd( 127 ), new object[] {
+              oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd( 127 ), new object[] {
                 Strings.ResourceStrings.ResolveString( 496940 ),
                 Strings.ResourceStrings.ResolveString( 496956 ),
                 Strings.ResourceStrings.ResolveString( 496984 ) } ) );
-              oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd( 126 ), new object[] {
+              oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd( 126 ), new object[] {
                 Strings.ResourceStrings.ResolveString( 496992 ),
                 Strings.ResourceStrings.ResolveString( 497032 ),
                 Strings.ResourceStrings.ResolveString( 497060 ) } ) );
@@ -1246,17 +1246,17 @@ namespace LorlaRel.NDK
             catch ( System.Exception excepti )
             {
               ex = excepti;
-              Elrevia.Delphi.Units.System.ExceptionObject = ex;
-              Elrevia.Delphi.Units.System.ExceptionObject = null;
+              Borland.Delphi.Units.System.ExceptionObject = ex;
+              Borland.Delphi.Units.System.ExceptionObject = null;
             }
             try
             {
               oGisDB.sqlExec( getCmd( 25 ) );
-              oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd( 127 ), new object[] {
+              oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd( 127 ), new object[] {
                 Strings.ResourceStrings.ResolveString( 497078 ),
                 Strings.ResourceStrings.ResolveString( 497094 ),
                 Strings.ResourceStrings.ResolveString( 497124 ) } ) );
-              oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd( 127 ), new object[] {
+              oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd( 127 ), new object[] {
                 Strings.ResourceStrings.ResolveString( 497132 ),
                 Strings.ResourceStrings.ResolveString( 497166 ),
                 Strings.ResourceStrings.ResolveString( 497196 ) } ) );
@@ -1264,17 +1264,17 @@ namespace LorlaRel.NDK
             catch ( System.Exception excepti )
             {
               ex = excepti;
-              Elrevia.Delphi.Units.System.ExceptionObject = ex;
-              Elrevia.Delphi.Units.System.ExceptionObject = null;
+              Borland.Delphi.Units.System.ExceptionObject = ex;
+              Borland.Delphi.Units.System.ExceptionObject = null;
             }
             try
             {
               oGisDB.sqlExec( getCmd( 26 ) );
-              oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd( 127 ), new object[] {
+              oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd( 127 ), new object[] {
                 Strings.ResourceStrings.ResolveString( 497208 ),
                 Strings.ResourceStrings.ResolveString( 497256 ),
                 Strings.ResourceStrings.ResolveString( 497290 ) } ) );
-              oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd( 126 ), new object[] {
+              oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd( 126 ), new object[] {
                 Strings.ResourceStrings.ResolveString( 497308 ),
                 Strings.ResourceStrings.ResolveString( 497362 ),
                 Strings.ResourceStrings.ResolveString( 497396 ) } ) );
@@ -1282,25 +1282,25 @@ namespace LorlaRel.NDK
             catch ( System.Exception excepti )
             {
               ex = excepti;
-              Elrevia.Delphi.Units.System.ExceptionObject = ex;
-              Elrevia.Delphi.Units.System.ExceptionObject = null;
+              Borland.Delphi.Units.System.ExceptionObject = ex;
+              Borland.Delphi.Units.System.ExceptionObject = null;
             }
             try
             {
               oGisDB.sqlExec( getCmd( 28 ) );
-              oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd( 127 ), new object[] {
+              oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd( 127 ), new object[] {
                 Strings.ResourceStrings.ResolveString( 497420 ),
                 Strings.ResourceStrings.ResolveString( 497436 ),
                 Strings.ResourceStrings.ResolveString( 497468 ) } ) );
-              oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd( 126 ), new object[] {
+              oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd( 126 ), new object[] {
                 Strings.ResourceStrings.ResolveString( 497476 ),
                 Strings.ResourceStrings.ResolveString( 497518 ),
                 Strings.ResourceStrings.ResolveString( 497550 ) } ) );
-              oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd( 127 ), new object[] {
+              oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd( 127 ), new object[] {
                 Strings.ResourceStrings.ResolveString( 497572 ),
                 Strings.ResourceStrings.ResolveString( 497600 ),
                 Strings.ResourceStrings.ResolveString( 497632 ) } ) );
-              oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd( 127 ), new object[] {
+              oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd( 127 ), new object[] {
                 Strings.ResourceStrings.ResolveString( 497640 ),
                 Strings.ResourceStrings.ResolveString( 497672 ),
                 Strings.ResourceStrings.ResolveString( 497704 ) } ) );
@@ -1308,17 +1308,17 @@ namespace LorlaRel.NDK
             catch ( System.Exception excepti )
             {
               ex = excepti;
-              Elrevia.Delphi.Units.System.ExceptionObject = ex;
-              Elrevia.Delphi.Units.System.ExceptionObject = null;
+              Borland.Delphi.Units.System.ExceptionObject = ex;
+              Borland.Delphi.Units.System.ExceptionObject = null;
             }
             try
             {
               oGisDB.sqlExec( getCmd( 27 ) );
-              oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd( 127 ), new object[] {
+              oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd( 127 ), new object[] {
                 Strings.ResourceStrings.ResolveString( 497716 ),
                 Strings.ResourceStrings.ResolveString( 497756 ),
                 Strings.ResourceStrings.ResolveString( 497786 ) } ) );
-              oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd( 127 ), new object[] {
+              oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd( 127 ), new object[] {
                 Strings.ResourceStrings.ResolveString( 497806 ),
                 Strings.ResourceStrings.ResolveString( 497850 ),
                 Strings.ResourceStrings.ResolveString( 497880 ) } ) );
@@ -1326,17 +1326,17 @@ namespace LorlaRel.NDK
             catch ( System.Exception excepti )
             {
               ex = excepti;
-              Elrevia.Delphi.Units.System.ExceptionObject = ex;
-              Elrevia.Delphi.Units.System.ExceptionObject = null;
+              Borland.Delphi.Units.System.ExceptionObject = ex;
+              Borland.Delphi.Units.System.ExceptionObject = null;
             }
             try
             {
               oGisDB.sqlExec( getCmd( 29 ) );
-              oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd( 127 ), new object[] {
+              oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd( 127 ), new object[] {
                 Strings.ResourceStrings.ResolveString( 497896 ),
                 Strings.ResourceStrings.ResolveString( 497912 ),
                 Strings.ResourceStrings.ResolveString( 497948 ) } ) );
-              oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd( 129 ), new object[] {
+              oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd( 129 ), new object[] {
                 Strings.ResourceStrings.ResolveString( 497956 ),
                 Strings.ResourceStrings.ResolveString( 497996 ),
                 Strings.ResourceStrings.ResolveString( 498032 ) } ) );
@@ -1344,13 +1344,13 @@ namespace LorlaRel.NDK
             catch ( System.Exception excepti )
             {
               ex = excepti;
-              Elrevia.Delphi.Units.System.ExceptionObject = ex;
-              Elrevia.Delphi.Units.System.ExceptionObject = null;
+              Borland.Delphi.Units.System.ExceptionObject = ex;
+              Borland.Delphi.Units.System.ExceptionObject = null;
             }
             try
             {
               oGisDB.sqlExec( getCmd( 30 ) );
-              oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd( 127 ), new object[] {
+              oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd( 127 ), new object[] {
                 Strings.ResourceStrings.ResolveString( 498106 ),
                 Strings.ResourceStrings.ResolveString( 498122 ),
                 Strings.ResourceStrings.ResolveString( 498154 ) } ) );
@@ -1358,8 +1358,8 @@ namespace LorlaRel.NDK
             catch ( System.Exception excepti )
             {
               ex = excepti;
-              Elrevia.Delphi.Units.System.ExceptionObject = ex;
-              Elrevia.Delphi.Units.System.ExceptionObject = null;
+              Borland.Delphi.Units.System.ExceptionObject = ex;
+              Borland.Delphi.Units.System.ExceptionObject = null;
             }
           }
           finally
@@ -1397,7 +1397,7 @@ namespace LorlaRel.NDK
         if (!IsReadOnly)
         {
           // ORs the bit for _type into SupportedShapes, keeping the types that were already there.
-          SupportedShapes = (DRAROVEL_ShapeSet)(byte)((byte)SupportedShapes | (byte)Elrevia.Delphi.Units.System.ShiftSetBits( (uint)(1 << (byte)_type), 1, 0, 1, 0 ));
+          SupportedShapes = (DRAROVEL_ShapeSet)(byte)((byte)SupportedShapes | (byte)Borland.Delphi.Units.System.ShiftSetBits( (uint)(1 << (byte)_type), 1, 0, 1, 0 ));
           DefaultShapeType = _type;
           // Query 0 and both table slots are closed first, because the count query and the rebuild
           // below reuse them.
@@ -1410,13 +1410,13 @@ namespace LorlaRel.NDK
           {
             // Counts the records of Table. A failed read of the count gives 0, which skips the
             // rebuild below.
-            oGisDB.sqlQueryOpen( Elrevia.Vcl.Units.SysUtils.Format( getCmd( 43 ), new object[] { Table } ), 0 );
+            oGisDB.sqlQueryOpen( Borland.Vcl.Units.SysUtils.Format( getCmd( 43 ), new object[] { Table } ), 0 );
             try { val = LorlaRel.NDK.Units.GisDefs.VarToInt32( oGisDB.sqlQueryGetField( getCmd( 111 ), 0 ) ); }
             catch ( System.Exception exception )
             {
-              Elrevia.Delphi.Units.System.ExceptionObject = exception;
+              Borland.Delphi.Units.System.ExceptionObject = exception;
               val = 0;
-              Elrevia.Delphi.Units.System.ExceptionObject = null;
+              Borland.Delphi.Units.System.ExceptionObject = null;
             }
           }
           finally
@@ -1435,7 +1435,7 @@ namespace LorlaRel.NDK
               // Example: a 1000 x 500 extent with 50 records gives sqrt(500000 / 50) = 100. The
               // val > 0 test keeps a zero count out of the division. An extent with zero width or
               // height gives 0, which the next test rejects, so no rebuild happens.
-              grid = Elrevia.Delphi.Units.System.Sqrt( ( _extent.XMax - _extent.XMin ) * ( _extent.YMax - _extent.YMin ) / val );
+              grid = Borland.Delphi.Units.System.Sqrt( ( _extent.XMax - _extent.XMin ) * ( _extent.YMax - _extent.YMin ) / val );
               if ( grid > 0.0 )
               {
                 busyAll = 0;
@@ -1450,7 +1450,7 @@ namespace LorlaRel.NDK
                   cursorSql[0].IsUpdating = true;
                   // Runs getCmd(53) on nameTableIndex before the loop appends a fresh row for
                   // every live shape, computed with the new grid.
-                  oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd( 53 ), new object[] { nameTableIndex } ) );
+                  oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd( 53 ), new object[] { nameTableIndex } ) );
                   // Walks every record with no filter. Deleted shapes are skipped by the test
                   // inside the loop.
                   cursorFirst( 0, false, LorlaRel.NDK.Units.GisDefs.GisWholeWorld(),
@@ -1502,11 +1502,11 @@ namespace LorlaRel.NDK
 
                         // The cells are already whole numbers, so TruncToInt64 changes only the
                         // stored type, not the value.
-                        macroTableSetField( 1, getCmd( 108 ), Elrevia.Vcl.OleVariantHelper.op_Implicit( cursorShape( 0 ).Uid ) );
-                        macroTableSetField( 1, getCmd( 93 ), Elrevia.Vcl.OleVariantHelper.op_Implicit( Elrevia.Delphi.Units.System.TruncToInt64( ebox.XMin ) ) );
-                        macroTableSetField( 1, getCmd( 94 ), Elrevia.Vcl.OleVariantHelper.op_Implicit( Elrevia.Delphi.Units.System.TruncToInt64( ebox.XMax ) ) );
-                        macroTableSetField( 1, getCmd( 95 ), Elrevia.Vcl.OleVariantHelper.op_Implicit( Elrevia.Delphi.Units.System.TruncToInt64( ebox.YMin ) ) );
-                        macroTableSetField( 1, getCmd( 96 ), Elrevia.Vcl.OleVariantHelper.op_Implicit( Elrevia.Delphi.Units.System.TruncToInt64( ebox.YMax ) ) );
+                        macroTableSetField( 1, getCmd( 108 ), Borland.Vcl.OleVariantHelper.op_Implicit( cursorShape( 0 ).Uid ) );
+                        macroTableSetField( 1, getCmd( 93 ), Borland.Vcl.OleVariantHelper.op_Implicit( Borland.Delphi.Units.System.TruncToInt64( ebox.XMin ) ) );
+                        macroTableSetField( 1, getCmd( 94 ), Borland.Vcl.OleVariantHelper.op_Implicit( Borland.Delphi.Units.System.TruncToInt64( ebox.XMax ) ) );
+                        macroTableSetField( 1, getCmd( 95 ), Borland.Vcl.OleVariantHelper.op_Implicit( Borland.Delphi.Units.System.TruncToInt64( ebox.YMin ) ) );
+                        macroTableSetField( 1, getCmd( 96 ), Borland.Vcl.OleVariantHelper.op_Implicit( Borland.Delphi.Units.System.TruncToInt64( ebox.YMax ) ) );
 
                         oGisDB.sqlTablePost( 1 );
                       }
@@ -1520,7 +1520,7 @@ namespace LorlaRel.NDK
                           Viewer.BusyShake( this, cursorShape( 0 ).Uid, busyThis, ref busyBreak );
                           if ( busyBreak )
                           {
-                            Elrevia.Delphi.Units.System.ExceptionObject = null;
+                            Borland.Delphi.Units.System.ExceptionObject = null;
                             break;
                           }
                         }
@@ -1558,7 +1558,7 @@ namespace LorlaRel.NDK
           {
             // A failed metadata update is swallowed. The layer keeps its in-memory extent and grid
             // values.
-            oGisDB.sqlExec( Elrevia.Vcl.Units.SysUtils.Format( getCmd( 60 ), new object[] {
+            oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd( 60 ), new object[] {
               shapeType,
               LorlaRel.NDK.Units.GisDefs.DotFloatToStr( _extent.XMin ),
               LorlaRel.NDK.Units.GisDefs.DotFloatToStr( _extent.YMin ),
@@ -1572,8 +1572,8 @@ namespace LorlaRel.NDK
           }
           catch ( System.Exception ex )
           {
-            Elrevia.Delphi.Units.System.ExceptionObject = ex;
-            Elrevia.Delphi.Units.System.ExceptionObject = null;
+            Borland.Delphi.Units.System.ExceptionObject = ex;
+            Borland.Delphi.Units.System.ExceptionObject = null;
           }
         }
       }
@@ -1607,65 +1607,65 @@ namespace LorlaRel.NDK
             {
               if (_type == DRAROVEL_ShapeType.gisShapeTypePoint)
               {
-                oGisDB.sqlExec(Elrevia.Vcl.Units.SysUtils.Format(getCmd(31), new object[] { Table }));
+                oGisDB.sqlExec(Borland.Vcl.Units.SysUtils.Format(getCmd(31), new object[] { Table }));
                 shapeType = 1;
               }
               else if (_type == DRAROVEL_ShapeType.gisShapeTypeMultiPoint)
               {
-                oGisDB.sqlExec(Elrevia.Vcl.Units.SysUtils.Format(getCmd(31), new object[] { Table }));
+                oGisDB.sqlExec(Borland.Vcl.Units.SysUtils.Format(getCmd(31), new object[] { Table }));
                 shapeType = 2;
               }
               else if (_type == DRAROVEL_ShapeType.gisShapeTypeArc)
               {
-                oGisDB.sqlExec(Elrevia.Vcl.Units.SysUtils.Format(getCmd(32), new object[] { Table }));
+                oGisDB.sqlExec(Borland.Vcl.Units.SysUtils.Format(getCmd(32), new object[] { Table }));
                 shapeType = 3;
               }
               else if (_type == DRAROVEL_ShapeType.gisShapeTypePolygon)
               {
-                oGisDB.sqlExec(Elrevia.Vcl.Units.SysUtils.Format(getCmd(33), new object[] { Table }));
+                oGisDB.sqlExec(Borland.Vcl.Units.SysUtils.Format(getCmd(33), new object[] { Table }));
                 shapeType = 4;
               }
               else
               {
-                oGisDB.sqlExec(Elrevia.Vcl.Units.SysUtils.Format(getCmd(31), new object[] { Table }));
+                oGisDB.sqlExec(Borland.Vcl.Units.SysUtils.Format(getCmd(31), new object[] { Table }));
               }
             }
             catch (System.Exception exception)
             {
               ex = exception;
-              Elrevia.Delphi.Units.System.ExceptionObject = ex;
-              Elrevia.Delphi.Units.System.ExceptionObject = null;
+              Borland.Delphi.Units.System.ExceptionObject = ex;
+              Borland.Delphi.Units.System.ExceptionObject = null;
             }
             // Creates nameTableIndex and runs five getCmd(126) statements on it. Failures are
             // ignored as above.
             try
             {
-              oGisDB.sqlExec(Elrevia.Vcl.Units.SysUtils.Format(getCmd(34), new object[] { nameTableIndex }));
-              oGisDB.sqlExec(Elrevia.Vcl.Units.SysUtils.Format(getCmd(126), new object[] {
+              oGisDB.sqlExec(Borland.Vcl.Units.SysUtils.Format(getCmd(34), new object[] { nameTableIndex }));
+              oGisDB.sqlExec(Borland.Vcl.Units.SysUtils.Format(getCmd(126), new object[] {
               Strings.ResourceStrings.ResolveString(498162), nameTableIndex, Strings.ResourceStrings.ResolveString(498208)
               }));
 
-              oGisDB.sqlExec(Elrevia.Vcl.Units.SysUtils.Format(getCmd(126), new object[] {
+              oGisDB.sqlExec(Borland.Vcl.Units.SysUtils.Format(getCmd(126), new object[] {
               Strings.ResourceStrings.ResolveString(498242), nameTableIndex, Strings.ResourceStrings.ResolveString(498268)
               }));
 
-              oGisDB.sqlExec(Elrevia.Vcl.Units.SysUtils.Format(getCmd(126), new object[] {
+              oGisDB.sqlExec(Borland.Vcl.Units.SysUtils.Format(getCmd(126), new object[] {
               Strings.ResourceStrings.ResolveString(498282), nameTableIndex, Strings.ResourceStrings.ResolveString(498308)
               }));
 
-              oGisDB.sqlExec(Elrevia.Vcl.Units.SysUtils.Format(getCmd(126), new object[] {
+              oGisDB.sqlExec(Borland.Vcl.Units.SysUtils.Format(getCmd(126), new object[] {
               Strings.ResourceStrings.ResolveString(498322), nameTableIndex, Strings.ResourceStrings.ResolveString(498348)
               }));
 
-              oGisDB.sqlExec(Elrevia.Vcl.Units.SysUtils.Format(getCmd(126), new object[] {
+              oGisDB.sqlExec(Borland.Vcl.Units.SysUtils.Format(getCmd(126), new object[] {
               Strings.ResourceStrings.ResolveString(498362), nameTableIndex, Strings.ResourceStrings.ResolveString(498388)
               }));
             }
             catch (System.Exception exceptionb)
             {
               ex = exceptionb;
-              Elrevia.Delphi.Units.System.ExceptionObject = ex;
-              Elrevia.Delphi.Units.System.ExceptionObject = null;
+              Borland.Delphi.Units.System.ExceptionObject = ex;
+              Borland.Delphi.Units.System.ExceptionObject = null;
             }
           }
           finally
@@ -1691,12 +1691,12 @@ namespace LorlaRel.NDK
             scaleM = 1.0;
             // A named dataset that already has a spatial reference lends its srId, and no new
             // reference is written.
-            if (Elrevia.Delphi.Units.System.CompareStrings(nameDataset, "") != 0)
+            if (Borland.Delphi.Units.System.CompareStrings(nameDataset, "") != 0)
             {
               restore = true;
               try
               {
-                oGisDB.sqlQueryOpen(Elrevia.Vcl.Units.SysUtils.Format(getCmd(36), new object[] { nameDataset }), 0);
+                oGisDB.sqlQueryOpen(Borland.Vcl.Units.SysUtils.Format(getCmd(36), new object[] { nameDataset }), 0);
                 if (!oGisDB.sqlQueryEof(0))
                 {
                   restore = false;
@@ -1734,14 +1734,14 @@ namespace LorlaRel.NDK
                 try
                 {
                   sqlTableAppend(0, Strings.ResourceStrings.ResolveString(498482), _type);
-                  macroTableSetField(0, getCmd(118), Elrevia.Vcl.OleVariantHelper.op_Implicit(cs));
-                  macroTableSetField(0, getCmd(119), Elrevia.Vcl.OleVariantHelper.op_Implicit(LorlaRel.NDK.Units.GisDefs.DotFloatToStr(falseX)));
-                  macroTableSetField(0, getCmd(120), Elrevia.Vcl.OleVariantHelper.op_Implicit(LorlaRel.NDK.Units.GisDefs.DotFloatToStr(falseY)));
-                  macroTableSetField(0, getCmd(123), Elrevia.Vcl.OleVariantHelper.op_Implicit(LorlaRel.NDK.Units.GisDefs.DotFloatToStr(scaleXY)));
-                  macroTableSetField(0, getCmd(121), Elrevia.Vcl.OleVariantHelper.op_Implicit(LorlaRel.NDK.Units.GisDefs.DotFloatToStr(falseZ)));
-                  macroTableSetField(0, getCmd(124), Elrevia.Vcl.OleVariantHelper.op_Implicit(LorlaRel.NDK.Units.GisDefs.DotFloatToStr(scaleZ)));
-                  macroTableSetField(0, getCmd(122), Elrevia.Vcl.OleVariantHelper.op_Implicit(LorlaRel.NDK.Units.GisDefs.DotFloatToStr(falseM)));
-                  macroTableSetField(0, getCmd(125), Elrevia.Vcl.OleVariantHelper.op_Implicit(LorlaRel.NDK.Units.GisDefs.DotFloatToStr(scaleM)));
+                  macroTableSetField(0, getCmd(118), Borland.Vcl.OleVariantHelper.op_Implicit(cs));
+                  macroTableSetField(0, getCmd(119), Borland.Vcl.OleVariantHelper.op_Implicit(LorlaRel.NDK.Units.GisDefs.DotFloatToStr(falseX)));
+                  macroTableSetField(0, getCmd(120), Borland.Vcl.OleVariantHelper.op_Implicit(LorlaRel.NDK.Units.GisDefs.DotFloatToStr(falseY)));
+                  macroTableSetField(0, getCmd(123), Borland.Vcl.OleVariantHelper.op_Implicit(LorlaRel.NDK.Units.GisDefs.DotFloatToStr(scaleXY)));
+                  macroTableSetField(0, getCmd(121), Borland.Vcl.OleVariantHelper.op_Implicit(LorlaRel.NDK.Units.GisDefs.DotFloatToStr(falseZ)));
+                  macroTableSetField(0, getCmd(124), Borland.Vcl.OleVariantHelper.op_Implicit(LorlaRel.NDK.Units.GisDefs.DotFloatToStr(scaleZ)));
+                  macroTableSetField(0, getCmd(122), Borland.Vcl.OleVariantHelper.op_Implicit(LorlaRel.NDK.Units.GisDefs.DotFloatToStr(falseM)));
+                  macroTableSetField(0, getCmd(125), Borland.Vcl.OleVariantHelper.op_Implicit(LorlaRel.NDK.Units.GisDefs.DotFloatToStr(scaleM)));
                   oGisDB.sqlTablePost(0);
                   srId = LorlaRel.NDK.Units.GisDefs.VarToInt32(oGisDB.sqlTableGetField(0, getCmd(116)));
                   oGisDB.sqlTableClose(0);
@@ -1749,8 +1749,8 @@ namespace LorlaRel.NDK
                 catch (System.Exception exc)
                 {
                   ex = exc;
-                  Elrevia.Delphi.Units.System.ExceptionObject = ex;
-                  oGisDB.sqlExec(Elrevia.Vcl.Units.SysUtils.Format(getCmd(63), new object[] {
+                  Borland.Delphi.Units.System.ExceptionObject = ex;
+                  oGisDB.sqlExec(Borland.Vcl.Units.SysUtils.Format(getCmd(63), new object[] {
                     cs,
                    LorlaRel.NDK.Units.GisDefs.DotFloatToStr(falseX),
                    LorlaRel.NDK.Units.GisDefs.DotFloatToStr(falseY),
@@ -1770,9 +1770,9 @@ namespace LorlaRel.NDK
                     catch (System.Exception excep)
                     {
                       ex = excep;
-                      Elrevia.Delphi.Units.System.ExceptionObject = ex;
+                      Borland.Delphi.Units.System.ExceptionObject = ex;
                       srId = 0;
-                      Elrevia.Delphi.Units.System.ExceptionObject = null;
+                      Borland.Delphi.Units.System.ExceptionObject = null;
                     }
                   }
                   finally
@@ -1780,25 +1780,25 @@ namespace LorlaRel.NDK
                     oGisDB.sqlQueryClose(0);
                   }
 
-                  Elrevia.Delphi.Units.System.ExceptionObject = null;
+                  Borland.Delphi.Units.System.ExceptionObject = null;
                 }
               }
               catch (System.Exception exceptio)
               {
                 ex = exceptio;
-                Elrevia.Delphi.Units.System.ExceptionObject = ex;
+                Borland.Delphi.Units.System.ExceptionObject = ex;
                 srId = 0;
                 oGisDB.sqlTableClose(0);
-                Elrevia.Delphi.Units.System.ExceptionObject = null;
+                Borland.Delphi.Units.System.ExceptionObject = null;
               }
             }
 
             // Without a dataset the table is registered on its own. With one, it is registered
             // under the dataset, whose reference is updated only when the reference was created
             // here.
-            if (Elrevia.Delphi.Units.System.CompareStrings(nameDataset, "") == 0)
+            if (Borland.Delphi.Units.System.CompareStrings(nameDataset, "") == 0)
             {
-              oGisDB.sqlExec(Elrevia.Vcl.Units.SysUtils.Format(getCmd(65), new object[] { Table, Strings.ResourceStrings.ResolveString(498516), Strings.ResourceStrings.ResolveString(498596) }));
+              oGisDB.sqlExec(Borland.Vcl.Units.SysUtils.Format(getCmd(65), new object[] { Table, Strings.ResourceStrings.ResolveString(498516), Strings.ResourceStrings.ResolveString(498596) }));
             }
             else
             {
@@ -1806,25 +1806,25 @@ namespace LorlaRel.NDK
               {
                 try
                 {
-                  oGisDB.sqlExec(Elrevia.Vcl.Units.SysUtils.Format(getCmd(64), new object[] { nameDataset, srId }));
+                  oGisDB.sqlExec(Borland.Vcl.Units.SysUtils.Format(getCmd(64), new object[] { nameDataset, srId }));
                 }
                 catch (System.Exception except)
                 {
                   ex = except;
-                  Elrevia.Delphi.Units.System.ExceptionObject = ex;
-                  Elrevia.Delphi.Units.System.ExceptionObject = null;
+                  Borland.Delphi.Units.System.ExceptionObject = ex;
+                  Borland.Delphi.Units.System.ExceptionObject = null;
                 }
               }
-              oGisDB.sqlExec(Elrevia.Vcl.Units.SysUtils.Format(getCmd(66), new object[] { Table, Strings.ResourceStrings.ResolveString(498608), nameDataset }));
+              oGisDB.sqlExec(Borland.Vcl.Units.SysUtils.Format(getCmd(66), new object[] { Table, Strings.ResourceStrings.ResolveString(498608), nameDataset }));
             }
 
-            oGisDB.sqlExec(Elrevia.Vcl.Units.SysUtils.Format(getCmd(67), new object[] { 1, shapeType, getCmd(112), Table }));
+            oGisDB.sqlExec(Borland.Vcl.Units.SysUtils.Format(getCmd(67), new object[] { 1, shapeType, getCmd(112), Table }));
             // getCmd(69) also writes the Z and M ranges. If it fails, getCmd(68) writes the same
             // row without them.
             try
             {
               oGisDB.sqlExec
-              (Elrevia.Vcl.Units.SysUtils.Format(getCmd(69), new object[] { Table, getCmd(112), shapeType,
+              (Borland.Vcl.Units.SysUtils.Format(getCmd(69), new object[] { Table, getCmd(112), shapeType,
                  LorlaRel.NDK.Units.GisDefs.DotFloatToStr(_extent.XMin),
                  LorlaRel.NDK.Units.GisDefs.DotFloatToStr(_extent.YMin),
                  LorlaRel.NDK.Units.GisDefs.DotFloatToStr(_extent.XMax),
@@ -1842,8 +1842,8 @@ namespace LorlaRel.NDK
             catch (System.Exception executeException)
             {
               ex = executeException;
-              Elrevia.Delphi.Units.System.ExceptionObject = ex;
-              oGisDB.sqlExec(Elrevia.Vcl.Units.SysUtils.Format(getCmd(68), new object[] { Table, getCmd(112), shapeType,
+              Borland.Delphi.Units.System.ExceptionObject = ex;
+              oGisDB.sqlExec(Borland.Vcl.Units.SysUtils.Format(getCmd(68), new object[] { Table, getCmd(112), shapeType,
                  LorlaRel.NDK.Units.GisDefs.DotFloatToStr(_extent.XMin),
                  LorlaRel.NDK.Units.GisDefs.DotFloatToStr(_extent.YMin),
                  LorlaRel.NDK.Units.GisDefs.DotFloatToStr(_extent.XMax),
@@ -1853,45 +1853,45 @@ namespace LorlaRel.NDK
                  LorlaRel.NDK.Units.GisDefs.DotFloatToStr(idxGridSize),
                  srId, hasElevation ? 1 : 0, hasMeasure ? 1 : 0
                  }));
-              Elrevia.Delphi.Units.System.ExceptionObject = null;
+              Borland.Delphi.Units.System.ExceptionObject = null;
             }
           }
           catch (System.Exception except)
           {
             ex = except;
-            Elrevia.Delphi.Units.System.ExceptionObject = ex;
+            Borland.Delphi.Units.System.ExceptionObject = ex;
             // If any registration step above throws, macroMasterUpdate is called with the same
             // extent and type.
             macroMasterUpdate(_extent, _type, "");
-            Elrevia.Delphi.Units.System.ExceptionObject = null;
+            Borland.Delphi.Units.System.ExceptionObject = null;
           }
 
           // Registers the uid and geometry columns, then the length column for arcs and polygons
           // and the area column for polygons, matching what macroShapeUpdate writes.
           try
           {
-            oGisDB.sqlExec(Elrevia.Vcl.Units.SysUtils.Format(getCmd(70), new object[] {
+            oGisDB.sqlExec(Borland.Vcl.Units.SysUtils.Format(getCmd(70), new object[] {
                  getCmd(107), getCmd(107), getCmd(107), 1, 0, 0, Table }));
-            oGisDB.sqlExec(Elrevia.Vcl.Units.SysUtils.Format(getCmd(70), new object[] {
+            oGisDB.sqlExec(Borland.Vcl.Units.SysUtils.Format(getCmd(70), new object[] {
                  getCmd(112), getCmd(112), getCmd(112), 1, 0, 1, Table }));
 
             if (_type == DRAROVEL_ShapeType.gisShapeTypeArc || _type == DRAROVEL_ShapeType.gisShapeTypePolygon)
             {
-              oGisDB.sqlExec(Elrevia.Vcl.Units.SysUtils.Format(getCmd(70), new object[] {
+              oGisDB.sqlExec(Borland.Vcl.Units.SysUtils.Format(getCmd(70), new object[] {
                  getCmd(113), getCmd(113), getCmd(113), 1, 0, 0, Table }));
             }
 
             if (_type == DRAROVEL_ShapeType.gisShapeTypePolygon)
             {
-              oGisDB.sqlExec(Elrevia.Vcl.Units.SysUtils.Format(getCmd(70), new object[] {
+              oGisDB.sqlExec(Borland.Vcl.Units.SysUtils.Format(getCmd(70), new object[] {
                getCmd(114), getCmd(114), getCmd(114), 1, 0, 0, Table }));
             }
           }
           catch (System.Exception exeption)
           {
             ex = exeption;
-            Elrevia.Delphi.Units.System.ExceptionObject = ex;
-            Elrevia.Delphi.Units.System.ExceptionObject = null;
+            Borland.Delphi.Units.System.ExceptionObject = ex;
+            Borland.Delphi.Units.System.ExceptionObject = null;
           }
         }
       }
@@ -1920,13 +1920,13 @@ namespace LorlaRel.NDK
           oGisDB.sqlTableClose(0);
           // The maximum field name width comes from getCmd(91). A missing or non-numeric value
           // gives 16.
-          try { maxWidth = Elrevia.Vcl.Units.SysUtils.StrToInt(getCmd(91)); }
+          try { maxWidth = Borland.Vcl.Units.SysUtils.StrToInt(getCmd(91)); }
           catch (System.Exception exception)
           {
             ex = exception;
-            Elrevia.Delphi.Units.System.ExceptionObject = ex;
+            Borland.Delphi.Units.System.ExceptionObject = ex;
             maxWidth = 16;
-            Elrevia.Delphi.Units.System.ExceptionObject = null;
+            Borland.Delphi.Units.System.ExceptionObject = null;
           }
           // Export names are shortened to maxWidth. The second argument is true when the fields
           // come from another layer.
@@ -1952,12 +1952,12 @@ namespace LorlaRel.NDK
                 {
                   if (fi.Deleted)
                   {
-                    try { oGisDB.sqlExec(Elrevia.Vcl.Units.SysUtils.Format(getCmd(81), new object[] { n, fieldName })); }
+                    try { oGisDB.sqlExec(Borland.Vcl.Units.SysUtils.Format(getCmd(81), new object[] { n, fieldName })); }
                     catch (System.Exception excep)
                     {
                       ex = excep;
-                      Elrevia.Delphi.Units.System.ExceptionObject = ex;
-                      Elrevia.Delphi.Units.System.ExceptionObject = null;
+                      Borland.Delphi.Units.System.ExceptionObject = ex;
+                      Borland.Delphi.Units.System.ExceptionObject = null;
                     }
                     // The field metadata is removed even when dropping the column failed.
                     deleteFieldInfo(this, fieldName);
@@ -1970,7 +1970,7 @@ namespace LorlaRel.NDK
                     if (fi.Saved && object.Equals(_layer, this))
                     {
                       // change outname
-                      if (Elrevia.Delphi.Units.System.CompareStrings(fi.NewName, fi.Name) != 0)
+                      if (Borland.Delphi.Units.System.CompareStrings(fi.NewName, fi.Name) != 0)
                       {
                         fi.NewName = fi.Name;
                         fi.ExportName = fi.Name;
@@ -1979,14 +1979,14 @@ namespace LorlaRel.NDK
                       {
                         try
                         {
-                          oGisDB.sqlExec(Elrevia.Vcl.Units.SysUtils.Format(getCmd(83), new object[] { n, fieldName, fi.NewWidth }));
+                          oGisDB.sqlExec(Borland.Vcl.Units.SysUtils.Format(getCmd(83), new object[] { n, fieldName, fi.NewWidth }));
                         }
                         catch (System.Exception exce)
                         {
                           ex = exce;
-                          Elrevia.Delphi.Units.System.ExceptionObject = ex;
+                          Borland.Delphi.Units.System.ExceptionObject = ex;
                           fi.NewWidth = fi.Width;
-                          Elrevia.Delphi.Units.System.ExceptionObject = null;
+                          Borland.Delphi.Units.System.ExceptionObject = null;
                         }
                       }
                     }
@@ -2003,15 +2003,15 @@ namespace LorlaRel.NDK
                           switch (fi.FieldType)
                           {
                             case DRAROVEL_FieldType.gisFieldTypeString:
-                              oGisDB.sqlExec(Elrevia.Vcl.Units.SysUtils.Format(getCmd(82), new object[] { n, fieldName, fi.NewWidth }));
+                              oGisDB.sqlExec(Borland.Vcl.Units.SysUtils.Format(getCmd(82), new object[] { n, fieldName, fi.NewWidth }));
                               registerFieldInfo(this, fieldName, fi.FieldType);
                               break;
                             case DRAROVEL_FieldType.gisFieldTypeDate:
-                              oGisDB.sqlExec(Elrevia.Vcl.Units.SysUtils.Format(getCmd(84), new object[] { n, fieldName }));
+                              oGisDB.sqlExec(Borland.Vcl.Units.SysUtils.Format(getCmd(84), new object[] { n, fieldName }));
                               registerFieldInfo(this, fieldName, fi.FieldType);
                               break;
                             case DRAROVEL_FieldType.gisFieldTypeBoolean:
-                              oGisDB.sqlExec(Elrevia.Vcl.Units.SysUtils.Format(getCmd(85), new object[] { n, fieldName }));
+                              oGisDB.sqlExec(Borland.Vcl.Units.SysUtils.Format(getCmd(85), new object[] { n, fieldName }));
                               registerFieldInfo(this, fieldName, fi.FieldType);
                               break;
                             case DRAROVEL_FieldType.gisFieldTypeNumber:
@@ -2019,36 +2019,36 @@ namespace LorlaRel.NDK
                               // decimals it uses getCmd(87) and is registered as Float.
                               if (fi.NewDecimal == 0)
                               {
-                                oGisDB.sqlExec(Elrevia.Vcl.Units.SysUtils.Format(getCmd(86), new object[] { n, fieldName }));
+                                oGisDB.sqlExec(Borland.Vcl.Units.SysUtils.Format(getCmd(86), new object[] { n, fieldName }));
                                 registerFieldInfo(this, fieldName, DRAROVEL_FieldType.gisFieldTypeNumber);
                               }
                               else
                               {
-                                oGisDB.sqlExec(Elrevia.Vcl.Units.SysUtils.Format(getCmd(87), new object[] { n, fieldName }));
+                                oGisDB.sqlExec(Borland.Vcl.Units.SysUtils.Format(getCmd(87), new object[] { n, fieldName }));
                                 registerFieldInfo(this, fieldName, DRAROVEL_FieldType.gisFieldTypeFloat);
                               }
                               break;
                             case DRAROVEL_FieldType.gisFieldTypeFloat:
-                              oGisDB.sqlExec(Elrevia.Vcl.Units.SysUtils.Format(getCmd(87), new object[] { n, fieldName }));
+                              oGisDB.sqlExec(Borland.Vcl.Units.SysUtils.Format(getCmd(87), new object[] { n, fieldName }));
                               registerFieldInfo(this, fieldName, fi.FieldType);
                               break;
                             default:
                               throw new EGIS_Exception(LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_WRONGFIELD, "", 0);
                           }
-                          Elrevia.Delphi.Units.System.ExceptionObject = null;
+                          Borland.Delphi.Units.System.ExceptionObject = null;
                           break;
                         }
                         catch (System.Exception excepti)
                         {
                           ex = excepti;
-                          Elrevia.Delphi.Units.System.ExceptionObject = ex;
-                          fieldName = Elrevia.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(498688), new object[] {
-                            Elrevia.Delphi.Units.System.CopyStringPart(fieldName, 1, nameWidth - 2), attempt });
+                          Borland.Delphi.Units.System.ExceptionObject = ex;
+                          fieldName = Borland.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(498688), new object[] {
+                            Borland.Delphi.Units.System.CopyStringPart(fieldName, 1, nameWidth - 2), attempt });
                           if (attempt == 255)
                           {
                             throw;
                           }
-                          Elrevia.Delphi.Units.System.ExceptionObject = null;
+                          Borland.Delphi.Units.System.ExceptionObject = null;
                         }
                         attempt++;
                       }
@@ -2091,61 +2091,61 @@ namespace LorlaRel.NDK
           oGisDB.sqlTransactRestructStart();
           try
           {
-            try { oGisDB.sqlExec(Elrevia.Vcl.Units.SysUtils.Format(getCmd(55), new object[] { Table })); }
+            try { oGisDB.sqlExec(Borland.Vcl.Units.SysUtils.Format(getCmd(55), new object[] { Table })); }
             catch (System.Exception excepti)
             {
               ex = excepti;
-              Elrevia.Delphi.Units.System.ExceptionObject = ex;
+              Borland.Delphi.Units.System.ExceptionObject = ex;
               // do not check
-              Elrevia.Delphi.Units.System.ExceptionObject = null;
+              Borland.Delphi.Units.System.ExceptionObject = null;
             }
-            try { oGisDB.sqlExec(Elrevia.Vcl.Units.SysUtils.Format(getCmd(56), new object[] { Table })); }
+            try { oGisDB.sqlExec(Borland.Vcl.Units.SysUtils.Format(getCmd(56), new object[] { Table })); }
             catch (System.Exception excepti)
             {
               ex = excepti;
-              Elrevia.Delphi.Units.System.ExceptionObject = ex;
+              Borland.Delphi.Units.System.ExceptionObject = ex;
               // do not check
-              Elrevia.Delphi.Units.System.ExceptionObject = null;
+              Borland.Delphi.Units.System.ExceptionObject = null;
             }
-            try { oGisDB.sqlExec(Elrevia.Vcl.Units.SysUtils.Format(getCmd(57), new object[] { Table })); }
+            try { oGisDB.sqlExec(Borland.Vcl.Units.SysUtils.Format(getCmd(57), new object[] { Table })); }
             catch (System.Exception excepti)
             {
               ex = excepti;
-              Elrevia.Delphi.Units.System.ExceptionObject = ex;
+              Borland.Delphi.Units.System.ExceptionObject = ex;
               // do not check
-              Elrevia.Delphi.Units.System.ExceptionObject = null;
+              Borland.Delphi.Units.System.ExceptionObject = null;
             }
-            try { oGisDB.sqlExec(Elrevia.Vcl.Units.SysUtils.Format(getCmd(58), new object[] { Table })); }
+            try { oGisDB.sqlExec(Borland.Vcl.Units.SysUtils.Format(getCmd(58), new object[] { Table })); }
             catch (System.Exception excepti)
             {
               ex = excepti;
-              Elrevia.Delphi.Units.System.ExceptionObject = ex;
+              Borland.Delphi.Units.System.ExceptionObject = ex;
               // do not check
-              Elrevia.Delphi.Units.System.ExceptionObject = null;
+              Borland.Delphi.Units.System.ExceptionObject = null;
             }
-            try { oGisDB.sqlExec(Elrevia.Vcl.Units.SysUtils.Format(getCmd(59), new object[] { Table })); }
+            try { oGisDB.sqlExec(Borland.Vcl.Units.SysUtils.Format(getCmd(59), new object[] { Table })); }
             catch (System.Exception excepti)
             {
               ex = excepti;
-              Elrevia.Delphi.Units.System.ExceptionObject = ex;
+              Borland.Delphi.Units.System.ExceptionObject = ex;
               // do not check
-              Elrevia.Delphi.Units.System.ExceptionObject = null;
+              Borland.Delphi.Units.System.ExceptionObject = null;
             }
-            try { oGisDB.sqlExec(Elrevia.Vcl.Units.SysUtils.Format(getCmd(35), new object[] { Table })); }
+            try { oGisDB.sqlExec(Borland.Vcl.Units.SysUtils.Format(getCmd(35), new object[] { Table })); }
             catch (System.Exception except)
             {
               ex = except;
-              Elrevia.Delphi.Units.System.ExceptionObject = ex;
+              Borland.Delphi.Units.System.ExceptionObject = ex;
               // do not check
-              Elrevia.Delphi.Units.System.ExceptionObject = null;
+              Borland.Delphi.Units.System.ExceptionObject = null;
             }
-            try { oGisDB.sqlExec(Elrevia.Vcl.Units.SysUtils.Format(getCmd(35), new object[] { nameTableIndex })); }
+            try { oGisDB.sqlExec(Borland.Vcl.Units.SysUtils.Format(getCmd(35), new object[] { nameTableIndex })); }
             catch (System.Exception except)
             {
               ex = except;
-              Elrevia.Delphi.Units.System.ExceptionObject = ex;
+              Borland.Delphi.Units.System.ExceptionObject = ex;
               // do not check
-              Elrevia.Delphi.Units.System.ExceptionObject = null;
+              Borland.Delphi.Units.System.ExceptionObject = null;
             }
           }
           finally
@@ -2168,7 +2168,7 @@ namespace LorlaRel.NDK
       ///   value
       /// </param>
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-      protected internal virtual void macroTableSetField([System.Runtime.InteropServices.In] int _id, [System.Runtime.InteropServices.In] string _name, [System.Runtime.InteropServices.In, Elrevia.Vcl.OleVariant] object _val)
+      protected internal virtual void macroTableSetField([System.Runtime.InteropServices.In] int _id, [System.Runtime.InteropServices.In] string _name, [System.Runtime.InteropServices.In, Borland.Vcl.OleVariant] object _val)
       {
         System.Exception ex;
         int fld;
@@ -2193,9 +2193,9 @@ namespace LorlaRel.NDK
           {
             // Write errors are swallowed, and the value is then simply not set.
             ex = exception;
-            Elrevia.Delphi.Units.System.ExceptionObject = ex;
+            Borland.Delphi.Units.System.ExceptionObject = ex;
             // do not error
-            Elrevia.Delphi.Units.System.ExceptionObject = null;
+            Borland.Delphi.Units.System.ExceptionObject = null;
           }
         }
       }
@@ -2216,23 +2216,23 @@ namespace LorlaRel.NDK
           // one is ignored.
           try
           {
-            oGisDB.sqlExec(Elrevia.Vcl.Units.SysUtils.Format(getCmd(52), new object[] { Table, nameColumnUID, _uid }));
+            oGisDB.sqlExec(Borland.Vcl.Units.SysUtils.Format(getCmd(52), new object[] { Table, nameColumnUID, _uid }));
           }
           catch (System.Exception exc)
           {
             ex = exc;
-            Elrevia.Delphi.Units.System.ExceptionObject = ex;
-            Elrevia.Delphi.Units.System.ExceptionObject = null;
+            Borland.Delphi.Units.System.ExceptionObject = ex;
+            Borland.Delphi.Units.System.ExceptionObject = null;
           }
           try
           {
-            oGisDB.sqlExec(Elrevia.Vcl.Units.SysUtils.Format(getCmd(52), new object[] { nameTableIndex, getCmd(108), _uid }));
+            oGisDB.sqlExec(Borland.Vcl.Units.SysUtils.Format(getCmd(52), new object[] { nameTableIndex, getCmd(108), _uid }));
           }
           catch (System.Exception exceptio)
           {
             ex = exceptio;
-            Elrevia.Delphi.Units.System.ExceptionObject = ex;
-            Elrevia.Delphi.Units.System.ExceptionObject = null;
+            Borland.Delphi.Units.System.ExceptionObject = ex;
+            Borland.Delphi.Units.System.ExceptionObject = null;
           }
         }
       }
@@ -2288,13 +2288,13 @@ namespace LorlaRel.NDK
                   {
                     sqlTableAppend(0, Table, _shp.ShapeType);
                   }
-                  if (Elrevia.Delphi.Units.System.CompareStrings(nameColumnUID, "") == 0)
+                  if (Borland.Delphi.Units.System.CompareStrings(nameColumnUID, "") == 0)
                   {
-                    macroTableSetField(0, getCmd(107), Elrevia.Vcl.OleVariantHelper.op_Implicit(uid));
+                    macroTableSetField(0, getCmd(107), Borland.Vcl.OleVariantHelper.op_Implicit(uid));
                   }
                   else
                   {
-                    macroTableSetField(0, nameColumnUID, Elrevia.Vcl.OleVariantHelper.op_Implicit(uid));
+                    macroTableSetField(0, nameColumnUID, Borland.Vcl.OleVariantHelper.op_Implicit(uid));
                   }
                 }
                 else
@@ -2334,14 +2334,14 @@ namespace LorlaRel.NDK
                         case DRAROVEL_FieldType.gisFieldTypeString:
                           // A null string value is passed through unchanged so the column stays
                           // null. Any other value is converted to a string first.
-                          if (Elrevia.Vcl.Units.Variants.VarIsNull(val))
+                          if (Borland.Vcl.Units.Variants.VarIsNull(val))
                           {
                             macroTableSetField(0, fi.NewName, val);
                           }
                           else
                           {
                             str = LorlaRel.NDK.Units.GisDefs.VarToString(val);
-                            macroTableSetField(0, fi.NewName, Elrevia.Vcl.OleVariantHelper.op_Implicit(str));
+                            macroTableSetField(0, fi.NewName, Borland.Vcl.OleVariantHelper.op_Implicit(str));
                           }
                           break;
                         case DRAROVEL_FieldType.gisFieldTypeNumber:
@@ -2364,10 +2364,10 @@ namespace LorlaRel.NDK
                 // Length is stored for arcs and polygons, and area only for polygons. These are
                 // the getCmd(113) and getCmd(114) columns registered by macroTableCreate.
                 if (_shp.ShapeType == DRAROVEL_ShapeType.gisShapeTypeArc || _shp.ShapeType == DRAROVEL_ShapeType.gisShapeTypePolygon)
-                    macroTableSetField(0, getCmd(113), Elrevia.Vcl.OleVariantHelper.op_Implicit(_shp.Length()));
+                    macroTableSetField(0, getCmd(113), Borland.Vcl.OleVariantHelper.op_Implicit(_shp.Length()));
 
                 if (_shp.ShapeType == DRAROVEL_ShapeType.gisShapeTypePolygon)
-                    macroTableSetField(0, getCmd(114), Elrevia.Vcl.OleVariantHelper.op_Implicit(_shp.Area()));
+                    macroTableSetField(0, getCmd(114), Borland.Vcl.OleVariantHelper.op_Implicit(_shp.Area()));
 
                 oGisDB.sqlTablePost(0);
                 iter = 0;
@@ -2375,7 +2375,7 @@ namespace LorlaRel.NDK
               catch (System.Exception excepti)
               {
                 ex = excepti;
-                Elrevia.Delphi.Units.System.ExceptionObject = ex;
+                Borland.Delphi.Units.System.ExceptionObject = ex;
                 iter = iter - 1;
                 if (iter <= 0)
                 {
@@ -2385,9 +2385,9 @@ namespace LorlaRel.NDK
                 {
                   // Random(10) waits 0 to 9 ms before the next attempt. lastUid is re-read so the
                   // next uid starts after whatever the table holds now.
-                  Interop.NativeMethods.Sleep((uint)Elrevia.Delphi.Units.System.Random(10));
+                  Interop.NativeMethods.Sleep((uint)Borland.Delphi.Units.System.Random(10));
                   lastUid = GetLastUid();
-                  Elrevia.Delphi.Units.System.ExceptionObject = null;
+                  Borland.Delphi.Units.System.ExceptionObject = null;
                 }
               }
             }
@@ -2409,7 +2409,7 @@ namespace LorlaRel.NDK
             if (_import || _shp.IsNewShape)
             {
               sqlTableAppend(1, nameTableIndex, _shp.ShapeType);
-              macroTableSetField(1, getCmd(108), Elrevia.Vcl.OleVariantHelper.op_Implicit(uid));
+              macroTableSetField(1, getCmd(108), Borland.Vcl.OleVariantHelper.op_Implicit(uid));
             }
             else
             {
@@ -2454,25 +2454,25 @@ namespace LorlaRel.NDK
                 ebox.YMax = _temp_indexIntValue;
               };
 
-              macroTableSetField(1, getCmd(93), Elrevia.Vcl.OleVariantHelper.op_Implicit(ebox.XMin));
-              macroTableSetField(1, getCmd(94), Elrevia.Vcl.OleVariantHelper.op_Implicit(ebox.XMax));
-              macroTableSetField(1, getCmd(95), Elrevia.Vcl.OleVariantHelper.op_Implicit(ebox.YMin));
-              macroTableSetField(1, getCmd(96), Elrevia.Vcl.OleVariantHelper.op_Implicit(ebox.YMax));
+              macroTableSetField(1, getCmd(93), Borland.Vcl.OleVariantHelper.op_Implicit(ebox.XMin));
+              macroTableSetField(1, getCmd(94), Borland.Vcl.OleVariantHelper.op_Implicit(ebox.XMax));
+              macroTableSetField(1, getCmd(95), Borland.Vcl.OleVariantHelper.op_Implicit(ebox.YMin));
+              macroTableSetField(1, getCmd(96), Borland.Vcl.OleVariantHelper.op_Implicit(ebox.YMax));
             }
             else
             {
-              macroTableSetField(1, getCmd(93), Elrevia.Vcl.OleVariantHelper.op_Implicit(0));
-              macroTableSetField(1, getCmd(94), Elrevia.Vcl.OleVariantHelper.op_Implicit(0));
-              macroTableSetField(1, getCmd(95), Elrevia.Vcl.OleVariantHelper.op_Implicit(0));
-              macroTableSetField(1, getCmd(96), Elrevia.Vcl.OleVariantHelper.op_Implicit(0));
+              macroTableSetField(1, getCmd(93), Borland.Vcl.OleVariantHelper.op_Implicit(0));
+              macroTableSetField(1, getCmd(94), Borland.Vcl.OleVariantHelper.op_Implicit(0));
+              macroTableSetField(1, getCmd(95), Borland.Vcl.OleVariantHelper.op_Implicit(0));
+              macroTableSetField(1, getCmd(96), Borland.Vcl.OleVariantHelper.op_Implicit(0));
             }
             oGisDB.sqlTablePost(1);
           }
           catch (System.Exception exceptio)
           {
             ex = exceptio;
-            Elrevia.Delphi.Units.System.ExceptionObject = ex;
-            Elrevia.Delphi.Units.System.ExceptionObject = null;
+            Borland.Delphi.Units.System.ExceptionObject = ex;
+            Borland.Delphi.Units.System.ExceptionObject = null;
           }
         }
       }
@@ -2484,16 +2484,16 @@ namespace LorlaRel.NDK
       protected internal virtual int macroUidLast()
       {
         int result;
-        oGisDB.sqlQueryOpen(Elrevia.Vcl.Units.SysUtils.Format(getCmd(41), new object[] { Table }), 0);
+        oGisDB.sqlQueryOpen(Borland.Vcl.Units.SysUtils.Format(getCmd(41), new object[] { Table }), 0);
         try
         {
           // A failed read of the maximum gives 0, so macroUidNew then returns 1.
           try { result = LorlaRel.NDK.Units.GisDefs.VarToInt32(oGisDB.sqlQueryGetField(getCmd(111), 0)); }
           catch (System.Exception exceptio)
           {
-            Elrevia.Delphi.Units.System.ExceptionObject = exceptio;
+            Borland.Delphi.Units.System.ExceptionObject = exceptio;
             result = 0;
-            Elrevia.Delphi.Units.System.ExceptionObject = null;
+            Borland.Delphi.Units.System.ExceptionObject = null;
           }
         }
         finally
@@ -2559,13 +2559,13 @@ namespace LorlaRel.NDK
                   sqlTableAppend(0, Table, DRAROVEL_ShapeType.gisShapeTypeUnknown);
                 }
 
-                if (Elrevia.Delphi.Units.System.CompareStrings(nameColumnUID, "") == 0)
+                if (Borland.Delphi.Units.System.CompareStrings(nameColumnUID, "") == 0)
                 {
-                  macroTableSetField(0, getCmd(107), Elrevia.Vcl.OleVariantHelper.op_Implicit(uid));
+                  macroTableSetField(0, getCmd(107), Borland.Vcl.OleVariantHelper.op_Implicit(uid));
                 }
                 else
                 {
-                  macroTableSetField(0, nameColumnUID, Elrevia.Vcl.OleVariantHelper.op_Implicit(uid));
+                  macroTableSetField(0, nameColumnUID, Borland.Vcl.OleVariantHelper.op_Implicit(uid));
                 }
 
                 oGisDB.sqlTablePost(0);
@@ -2574,7 +2574,7 @@ namespace LorlaRel.NDK
               catch (System.Exception exception)
               {
                 ex = exception;
-                Elrevia.Delphi.Units.System.ExceptionObject = ex;
+                Borland.Delphi.Units.System.ExceptionObject = ex;
                 iter = iter - 1;
                 if (iter <= 0)
                 {
@@ -2582,11 +2582,11 @@ namespace LorlaRel.NDK
                 }
                 else
                 {
-                  Interop.NativeMethods.Sleep((uint)Elrevia.Delphi.Units.System.Random(10));
+                  Interop.NativeMethods.Sleep((uint)Borland.Delphi.Units.System.Random(10));
                   // Refreshes the cached lastUid used by imports. The uid tried next here is still
                   // uid + 1.
                   lastUid = GetLastUid();
-                  Elrevia.Delphi.Units.System.ExceptionObject = null;
+                  Borland.Delphi.Units.System.ExceptionObject = null;
                 }
               }
             }
@@ -2639,7 +2639,7 @@ namespace LorlaRel.NDK
         // The uid column is matched ignoring case, and it is the last field just added. FileFormat
         // keeps it out of the append and update field lists, and macroTableSetField then writes it
         // by raw column name.
-        if (Elrevia.Vcl.Units.SysUtils.CompareText(_name, _uidname) == 0 && Fields.Count > 0)
+        if (Borland.Vcl.Units.SysUtils.CompareText(_name, _uidname) == 0 && Fields.Count > 0)
         {
           DRAROVEL_FieldInfo fi = FieldInfo(Fields.Count - 1);
           fi.FileFormat = true;
@@ -2668,7 +2668,7 @@ namespace LorlaRel.NDK
         i = FSQLDialectList.IndexOfName(_name);
         if (i != -1)
         {
-          if (Elrevia.Delphi.Units.System.CompareStrings(_name, _value) != 0)
+          if (Borland.Delphi.Units.System.CompareStrings(_name, _value) != 0)
           {
             FSQLDialectList.set_Strings(i, _name + Strings.ResourceStrings.ResolveString(498704) + _value );
           }
@@ -2677,7 +2677,7 @@ namespace LorlaRel.NDK
             FSQLDialectList.Delete(i);
           }
         }
-        else if (Elrevia.Delphi.Units.System.CompareStrings(_name, _value) != 0)
+        else if (Borland.Delphi.Units.System.CompareStrings(_name, _value) != 0)
         {
           FSQLDialectList.Add(_name + Strings.ResourceStrings.ResolveString(498710) + _value );
         }
@@ -2709,7 +2709,7 @@ namespace LorlaRel.NDK
         if (idip)
         {
           oGisDB.sqlQueryClose( _cursor );
-          oGisDB.sqlQueryOpen( Elrevia.Vcl.Units.SysUtils.Format( getCmd( 46 ), new object[] {
+          oGisDB.sqlQueryOpen( Borland.Vcl.Units.SysUtils.Format( getCmd( 46 ), new object[] {
             ViewFeatures, nameColumnUID, _uid } ), _cursor );
         }
         result = idip;
@@ -2731,7 +2731,7 @@ namespace LorlaRel.NDK
           // alone clears the dataset.
           tkz.ExecuteEx( nameLayer, ';', ' ' );
           // An empty parameter, or an empty first part, is rejected with a bad-parameter error.
-          if ( tkz.Result.Count == 0 || Elrevia.Delphi.Units.System.CompareStrings( tkz.Result.get_Strings( 0 ), "" ) == 0 )
+          if ( tkz.Result.Count == 0 || Borland.Delphi.Units.System.CompareStrings( tkz.Result.get_Strings( 0 ), "" ) == 0 )
             throw new EGIS_Exception( LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_BADPARAM, Strings.ResourceStrings.ResolveString( 498716 ), 0 );
 
           // With three or more parts neither case runs, and currTable and nameDataset keep their
@@ -2774,7 +2774,7 @@ namespace LorlaRel.NDK
       ///   a cursor number
       /// </param>
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-      [return: Elrevia.Vcl.Variant]
+      [return: Borland.Vcl.Variant]
       protected internal override object getFieldInternal([System.Runtime.InteropServices.In] int _uid, [System.Runtime.InteropServices.In] string _field, [System.Runtime.InteropServices.In] int _cursor)
       {
         object result;
@@ -2790,14 +2790,14 @@ namespace LorlaRel.NDK
           {
             System.Exception ex;
             ex = exc;
-            Elrevia.Delphi.Units.System.ExceptionObject = ex;
-            result = Elrevia.Vcl.Units.Variants.Unassigned();
-            Elrevia.Delphi.Units.System.ExceptionObject = null;
+            Borland.Delphi.Units.System.ExceptionObject = ex;
+            result = Borland.Vcl.Units.Variants.Unassigned();
+            Borland.Delphi.Units.System.ExceptionObject = null;
           }
         }
         else
         {
-          result = Elrevia.Vcl.Units.Variants.Unassigned();
+          result = Borland.Vcl.Units.Variants.Unassigned();
         }
         return result;
       }
@@ -2815,7 +2815,7 @@ namespace LorlaRel.NDK
         macroConnect();
         // Reads the layer's metadata row. No row means the layer does not exist, and the query is
         // closed before throwing.
-        oGisDB.sqlQueryOpen(Elrevia.Vcl.Units.SysUtils.Format(getCmd(38), new object[] { Table }), 0);
+        oGisDB.sqlQueryOpen(Borland.Vcl.Units.SysUtils.Format(getCmd(38), new object[] { Table }), 0);
         if (oGisDB.sqlQueryEof(0))
         {
           oGisDB.sqlQueryClose(0);
@@ -2827,7 +2827,7 @@ namespace LorlaRel.NDK
         {
           // Codes 1 to 4 match those written by macroTableCreate. Any other code, or a failed
           // read, gives Unknown.
-          shapeType = Elrevia.Vcl.VariantHelper.op_Implicit(oGisDB.sqlQueryGetField(getCmd(104), 0));
+          shapeType = Borland.Vcl.VariantHelper.op_Implicit(oGisDB.sqlQueryGetField(getCmd(104), 0));
           switch (shapeType)
           {
             case 1: DefaultShapeType = DRAROVEL_ShapeType.gisShapeTypePoint; break;
@@ -2841,9 +2841,9 @@ namespace LorlaRel.NDK
         {
           System.Exception ex;
           ex = exe;
-          Elrevia.Delphi.Units.System.ExceptionObject = ex;
+          Borland.Delphi.Units.System.ExceptionObject = ex;
           DefaultShapeType = DRAROVEL_ShapeType.gisShapeTypeUnknown;
-          Elrevia.Delphi.Units.System.ExceptionObject = null;
+          Borland.Delphi.Units.System.ExceptionObject = null;
         }
 
         // Each value is read on its own, so one missing column resets only that value: srId to 0,
@@ -2853,9 +2853,9 @@ namespace LorlaRel.NDK
         {
           System.Exception ex;
           ex = exceptio;
-          Elrevia.Delphi.Units.System.ExceptionObject = ex;
+          Borland.Delphi.Units.System.ExceptionObject = ex;
           srId = 0;
-          Elrevia.Delphi.Units.System.ExceptionObject = null;
+          Borland.Delphi.Units.System.ExceptionObject = null;
         }
         try
         {
@@ -2865,9 +2865,9 @@ namespace LorlaRel.NDK
         {
           System.Exception ex;
           ex = exce;
-          Elrevia.Delphi.Units.System.ExceptionObject = ex;
+          Borland.Delphi.Units.System.ExceptionObject = ex;
           falseX = 0.0;
-          Elrevia.Delphi.Units.System.ExceptionObject = null;
+          Borland.Delphi.Units.System.ExceptionObject = null;
         }
         try
         {
@@ -2877,9 +2877,9 @@ namespace LorlaRel.NDK
         {
           System.Exception ex;
           ex = excep;
-          Elrevia.Delphi.Units.System.ExceptionObject = ex;
+          Borland.Delphi.Units.System.ExceptionObject = ex;
           falseY = 0.0;
-          Elrevia.Delphi.Units.System.ExceptionObject = null;
+          Borland.Delphi.Units.System.ExceptionObject = null;
         }
         try
         {
@@ -2889,9 +2889,9 @@ namespace LorlaRel.NDK
         {
           System.Exception ex;
           ex = except;
-          Elrevia.Delphi.Units.System.ExceptionObject = ex;
+          Borland.Delphi.Units.System.ExceptionObject = ex;
           falseZ = 0.0;
-          Elrevia.Delphi.Units.System.ExceptionObject = null;
+          Borland.Delphi.Units.System.ExceptionObject = null;
         }
         try
         {
@@ -2901,9 +2901,9 @@ namespace LorlaRel.NDK
         {
           System.Exception ex;
           ex = excepti;
-          Elrevia.Delphi.Units.System.ExceptionObject = ex;
+          Borland.Delphi.Units.System.ExceptionObject = ex;
           falseM = 0.0;
-          Elrevia.Delphi.Units.System.ExceptionObject = null;
+          Borland.Delphi.Units.System.ExceptionObject = null;
         }
         try
         {
@@ -2913,9 +2913,9 @@ namespace LorlaRel.NDK
         {
           System.Exception ex;
           ex = excep;
-          Elrevia.Delphi.Units.System.ExceptionObject = ex;
+          Borland.Delphi.Units.System.ExceptionObject = ex;
           scaleXY = 1.0;
-          Elrevia.Delphi.Units.System.ExceptionObject = null;
+          Borland.Delphi.Units.System.ExceptionObject = null;
         }
         try
         {
@@ -2925,9 +2925,9 @@ namespace LorlaRel.NDK
         {
           System.Exception ex;
           ex = exce;
-          Elrevia.Delphi.Units.System.ExceptionObject = ex;
+          Borland.Delphi.Units.System.ExceptionObject = ex;
           scaleZ = 1.0;
-          Elrevia.Delphi.Units.System.ExceptionObject = null;
+          Borland.Delphi.Units.System.ExceptionObject = null;
         }
         try
         {
@@ -2937,9 +2937,9 @@ namespace LorlaRel.NDK
         {
           System.Exception ex;
           ex = exce;
-          Elrevia.Delphi.Units.System.ExceptionObject = ex;
+          Borland.Delphi.Units.System.ExceptionObject = ex;
           scaleM = 1.0;
-          Elrevia.Delphi.Units.System.ExceptionObject = null;
+          Borland.Delphi.Units.System.ExceptionObject = null;
         }
 
         try
@@ -2955,9 +2955,9 @@ namespace LorlaRel.NDK
         {
           System.Exception ex;
           ex = exception9;
-          Elrevia.Delphi.Units.System.ExceptionObject = ex;
+          Borland.Delphi.Units.System.ExceptionObject = ex;
           Extent = LorlaRel.NDK.Units.GisDefs.GisNoWorld();
-          Elrevia.Delphi.Units.System.ExceptionObject = null;
+          Borland.Delphi.Units.System.ExceptionObject = null;
         }
 
         try
@@ -2971,17 +2971,17 @@ namespace LorlaRel.NDK
         {
           System.Exception ex;
           ex = excepti;
-          Elrevia.Delphi.Units.System.ExceptionObject = ex;
+          Borland.Delphi.Units.System.ExceptionObject = ex;
           idxOriginX = 0.0;
           idxOriginY = 0.0;
           idxGridSize = 0.0;
-          Elrevia.Delphi.Units.System.ExceptionObject = null;
+          Borland.Delphi.Units.System.ExceptionObject = null;
         }
 
         val = oGisDB.sqlQueryGetField(Strings.ResourceStrings.ResolveString(498730), 0);
         // A non-zero Z flag sets the Z dimension. A failed range read leaves ZLow and ZHigh
         // unchanged.
-        if (!Elrevia.Vcl.Units.Variants.VarIsNull(val) && !Elrevia.Vcl.Units.Variants.VarIsEmpty(val) && LorlaRel.NDK.Units.GisDefs.VarToInt32(val) != 0)
+        if (!Borland.Vcl.Units.Variants.VarIsNull(val) && !Borland.Vcl.Units.Variants.VarIsEmpty(val) && LorlaRel.NDK.Units.GisDefs.VarToInt32(val) != 0)
         {
           DefaultDimension = DRAROVEL_DimensionType.gisDimensionTypeZ;
           hasElevation = true;
@@ -2994,13 +2994,13 @@ namespace LorlaRel.NDK
           {
             System.Exception ex;
             ex = exception4;
-            Elrevia.Delphi.Units.System.ExceptionObject = ex;
-            Elrevia.Delphi.Units.System.ExceptionObject = null;
+            Borland.Delphi.Units.System.ExceptionObject = ex;
+            Borland.Delphi.Units.System.ExceptionObject = null;
           }
         }
         val = oGisDB.sqlQueryGetField(Strings.ResourceStrings.ResolveString(498768), 0);
         // An M flag sets ZM even when the Z flag was not set, replacing a Z dimension set above.
-        if (!Elrevia.Vcl.Units.Variants.VarIsNull(val) && !Elrevia.Vcl.Units.Variants.VarIsEmpty(val) && LorlaRel.NDK.Units.GisDefs.VarToInt32(val) != 0)
+        if (!Borland.Vcl.Units.Variants.VarIsNull(val) && !Borland.Vcl.Units.Variants.VarIsEmpty(val) && LorlaRel.NDK.Units.GisDefs.VarToInt32(val) != 0)
         {
           DefaultDimension = DRAROVEL_DimensionType.gisDimensionTypeZM;
           hasMeasure = true;
@@ -3013,14 +3013,14 @@ namespace LorlaRel.NDK
           {
             System.Exception ex;
             ex = execp;
-            Elrevia.Delphi.Units.System.ExceptionObject = ex;
-            Elrevia.Delphi.Units.System.ExceptionObject = null;
+            Borland.Delphi.Units.System.ExceptionObject = ex;
+            Borland.Delphi.Units.System.ExceptionObject = null;
           }
         }
         // A stored WKT sets the layer's coordinate system. A null or empty value keeps the current
         // one.
         val = oGisDB.sqlQueryGetField(getCmd(118), 0);
-        if (!Elrevia.Vcl.Units.Variants.VarIsNull(val) && !Elrevia.Vcl.Units.Variants.VarIsEmpty(val))
+        if (!Borland.Vcl.Units.Variants.VarIsNull(val) && !Borland.Vcl.Units.Variants.VarIsEmpty(val))
         {
           SetCSByWKT(LorlaRel.NDK.Units.GisDefs.VarToString(val));
         }
@@ -3031,16 +3031,16 @@ namespace LorlaRel.NDK
         {
           // The record count is kept in idxCount, which macroMasterUpdate compares against to
           // decide on an index rebuild.
-          oGisDB.sqlQueryOpen(Elrevia.Vcl.Units.SysUtils.Format(getCmd(43), new object[] { Table }), 0);
+          oGisDB.sqlQueryOpen(Borland.Vcl.Units.SysUtils.Format(getCmd(43), new object[] { Table }), 0);
           idxCount = LorlaRel.NDK.Units.GisDefs.VarToInt32(oGisDB.sqlQueryGetField(getCmd(111), 0));
         }
         catch (System.Exception excepti)
         {
           System.Exception ex;
           ex = excepti;
-          Elrevia.Delphi.Units.System.ExceptionObject = ex;
+          Borland.Delphi.Units.System.ExceptionObject = ex;
           idxCount = 0;
-          Elrevia.Delphi.Units.System.ExceptionObject = null;
+          Borland.Delphi.Units.System.ExceptionObject = null;
         }
         finally
         {
@@ -3049,7 +3049,7 @@ namespace LorlaRel.NDK
 
         // This query is opened only to read the column layout. sqlQueryStructure calls
         // macroAddField for each column, and that flags the uid column.
-        oGisDB.sqlQueryOpen(Elrevia.Vcl.Units.SysUtils.Format(getCmd(45), new object[] { Table, Elrevia.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(498806), new object[] { nameColumnUID }) }), 0);
+        oGisDB.sqlQueryOpen(Borland.Vcl.Units.SysUtils.Format(getCmd(45), new object[] { Table, Borland.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(498806), new object[] { nameColumnUID }) }), 0);
 
         oGisDB.sqlQueryStructure(nameColumnUID, new DRAROVEL_OnLayerAddField(macroAddField));
         oGisDB.sqlQueryClose(0);
@@ -3220,7 +3220,7 @@ namespace LorlaRel.NDK
 
           // Joins use the GEOUID expression unless JoinPrimary names some other column. Uid
           // searches started by GetShape always use the GEOUID expression.
-          if (cursorSql[_cursor].IsUidSearch || Elrevia.Delphi.Units.System.CompareStrings( JoinPrimary , "" ) == 0 || Elrevia.Vcl.Units.SysUtils.CompareText( JoinPrimary , Strings.ResourceStrings.ResolveString( 498996 ) ) == 0 || Elrevia.Vcl.Units.SysUtils.CompareText( JoinPrimary , getCmdGEOUID( 0 ) ) == 0 || Elrevia.Vcl.Units.SysUtils.CompareText( JoinPrimary , getCmdGEOUID( 1 ) ) == 0 )
+          if (cursorSql[_cursor].IsUidSearch || Borland.Delphi.Units.System.CompareStrings( JoinPrimary , "" ) == 0 || Borland.Vcl.Units.SysUtils.CompareText( JoinPrimary , Strings.ResourceStrings.ResolveString( 498996 ) ) == 0 || Borland.Vcl.Units.SysUtils.CompareText( JoinPrimary , getCmdGEOUID( 0 ) ) == 0 || Borland.Vcl.Units.SysUtils.CompareText( JoinPrimary , getCmdGEOUID( 1 ) ) == 0 )
           {
             cuid = getCmdGEOUID(1);
           }
@@ -3233,24 +3233,24 @@ namespace LorlaRel.NDK
           // Otherwise rows are limited to the index cells that overlap the extent.
           if ((LorlaRel.NDK.Units.GisDefs.GisIsWholeWorld(cursorState[_cursor].RawExtent) || idxGridSize <= 0.0))
           {
-            if (Elrevia.Delphi.Units.System.CompareStrings(query, "") == 0 || cursorSql[_cursor].HasCustomSql)
+            if (Borland.Delphi.Units.System.CompareStrings(query, "") == 0 || cursorSql[_cursor].HasCustomSql)
             {
               memGID = 0;
               // During an index rebuild the index table is left out of the query, because it is
               // being emptied and refilled.
               if (cursorSql[_cursor].IsUpdating)
               {
-                oGisDB.sqlQueryOpen(Elrevia.Vcl.Units.SysUtils.Format(getCmd(49), new object[] { ViewFeatures }), _cursor);
+                oGisDB.sqlQueryOpen(Borland.Vcl.Units.SysUtils.Format(getCmd(49), new object[] { ViewFeatures }), _cursor);
               }
               else
               {
-                oGisDB.sqlQueryOpen(Elrevia.Vcl.Units.SysUtils.Format(getCmd(50), new object[] { ViewFeatures, nameTableIndex, cuid }), _cursor);
+                oGisDB.sqlQueryOpen(Borland.Vcl.Units.SysUtils.Format(getCmd(50), new object[] { ViewFeatures, nameTableIndex, cuid }), _cursor);
               }
             }
             else
             {
               memGID = 0;
-              oGisDB.sqlQueryOpen(Elrevia.Vcl.Units.SysUtils.Format(getCmd(51), new object[] { ViewFeatures, nameTableIndex, query, cuid }), _cursor);
+              oGisDB.sqlQueryOpen(Borland.Vcl.Units.SysUtils.Format(getCmd(51), new object[] { ViewFeatures, nameTableIndex, query, cuid }), _cursor);
            }
           }
           else
@@ -3290,19 +3290,19 @@ namespace LorlaRel.NDK
 
             // A plain filter goes into the SQL together with the cell range. A custom SQL filter
             // is left to isInScope in cursorNext.
-            if (Elrevia.Delphi.Units.System.CompareStrings(query, "") != 0 && !cursorSql[_cursor].HasCustomSql)
+            if (Borland.Delphi.Units.System.CompareStrings(query, "") != 0 && !cursorSql[_cursor].HasCustomSql)
             {
               memGID = 0;
-              oGisDB.sqlQueryOpen(Elrevia.Vcl.Units.SysUtils.Format(getCmd(48), new object[] { ViewFeatures, nameTableIndex, query,
-                Elrevia.Delphi.Units.System.TruncToInt64(ebox.XMin), Elrevia.Delphi.Units.System.TruncToInt64(ebox.XMax),
-                Elrevia.Delphi.Units.System.TruncToInt64(ebox.YMin), Elrevia.Delphi.Units.System.TruncToInt64(ebox.YMax), cuid }), _cursor);
+              oGisDB.sqlQueryOpen(Borland.Vcl.Units.SysUtils.Format(getCmd(48), new object[] { ViewFeatures, nameTableIndex, query,
+                Borland.Delphi.Units.System.TruncToInt64(ebox.XMin), Borland.Delphi.Units.System.TruncToInt64(ebox.XMax),
+                Borland.Delphi.Units.System.TruncToInt64(ebox.YMin), Borland.Delphi.Units.System.TruncToInt64(ebox.YMax), cuid }), _cursor);
             }
             else
             {
               memGID = 0;
-              oGisDB.sqlQueryOpen(Elrevia.Vcl.Units.SysUtils.Format(getCmd(47), new object[] { ViewFeatures, nameTableIndex,
-                Elrevia.Delphi.Units.System.TruncToInt64(ebox.XMin), Elrevia.Delphi.Units.System.TruncToInt64(ebox.XMax),
-                Elrevia.Delphi.Units.System.TruncToInt64(ebox.YMin), Elrevia.Delphi.Units.System.TruncToInt64(ebox.YMax) }), _cursor);
+              oGisDB.sqlQueryOpen(Borland.Vcl.Units.SysUtils.Format(getCmd(47), new object[] { ViewFeatures, nameTableIndex,
+                Borland.Delphi.Units.System.TruncToInt64(ebox.XMin), Borland.Delphi.Units.System.TruncToInt64(ebox.XMax),
+                Borland.Delphi.Units.System.TruncToInt64(ebox.YMin), Borland.Delphi.Units.System.TruncToInt64(ebox.YMax) }), _cursor);
             }
           }
           cursorSql[_cursor].AtEnd = false;
@@ -3314,10 +3314,10 @@ namespace LorlaRel.NDK
         catch (System.Exception exce)
         {
           ex = exce;
-          Elrevia.Delphi.Units.System.ExceptionObject = ex;
+          Borland.Delphi.Units.System.ExceptionObject = ex;
           // Any failure while opening the query yields an empty cursor rather than an exception.
           cursorSql[_cursor].AtEnd = true;
-          Elrevia.Delphi.Units.System.ExceptionObject = null;
+          Borland.Delphi.Units.System.ExceptionObject = null;
         }
       }
 
@@ -3368,7 +3368,7 @@ namespace LorlaRel.NDK
               if (cursorSql[_cursor].CurrentShape == null)
               {
                 cursorSql[_cursor].AtEnd = true;
-                Elrevia.Delphi.Units.System.ExceptionObject = null;
+                Borland.Delphi.Units.System.ExceptionObject = null;
                 return;
               }
             }
@@ -3385,7 +3385,7 @@ namespace LorlaRel.NDK
                     && cursorState[_cursor].Shape == null && (Viewer == null || !Viewer.InPaint || cursorSql[_cursor].CurrentShape.SmartSize == 0))
                 || (isInScope(cursorSql[_cursor].CurrentShape, _cursor))))
             {
-              Elrevia.Delphi.Units.System.ExceptionObject = null;
+              Borland.Delphi.Units.System.ExceptionObject = null;
               return;
             }
           }
@@ -3393,11 +3393,11 @@ namespace LorlaRel.NDK
         catch (System.Exception excepti)
         {
           ex = excepti;
-          Elrevia.Delphi.Units.System.ExceptionObject = ex;
+          Borland.Delphi.Units.System.ExceptionObject = ex;
 
           // An error ends the cursor quietly instead of reaching the caller.
           cursorSql[_cursor].AtEnd = true;
-          Elrevia.Delphi.Units.System.ExceptionObject = null;
+          Borland.Delphi.Units.System.ExceptionObject = null;
         }
 
       }
@@ -3476,7 +3476,7 @@ namespace LorlaRel.NDK
         {
           // With a path, a temporary instance of the same type does the work against that path, so
           // this layer's own connection and settings are not touched.
-          if (Elrevia.Delphi.Units.System.CompareStrings(_path, "") != 0)
+          if (Borland.Delphi.Units.System.CompareStrings(_path, "") != 0)
           {
             tmpLayer = System.Activator.CreateInstance(GetType()) as DRAROVEL_LayerSqlPgdbAbstract;
             tmpLayer.FSQLParameters.Assign(FSQLParameters);
@@ -3495,14 +3495,14 @@ namespace LorlaRel.NDK
                 try { tmpLayer.macroMasterCreate(); }
                 catch (System.Exception ex)
                 {
-                  Elrevia.Delphi.Units.System.ExceptionObject = ex;
-                  Elrevia.Delphi.Units.System.ExceptionObject = null;
+                  Borland.Delphi.Units.System.ExceptionObject = ex;
+                  Borland.Delphi.Units.System.ExceptionObject = null;
                 }
                 try { tmpLayer.macroTableDrop(); }
                 catch (System.Exception exception)
                 {
-                  Elrevia.Delphi.Units.System.ExceptionObject = exception;
-                  Elrevia.Delphi.Units.System.ExceptionObject = null;
+                  Borland.Delphi.Units.System.ExceptionObject = exception;
+                  Borland.Delphi.Units.System.ExceptionObject = null;
                 }
                 tmpLayer.macroTableCreate( _extent, _type );
               }
@@ -3531,8 +3531,8 @@ namespace LorlaRel.NDK
               {
                 System.Exception ex;
                 ex = exc;
-                Elrevia.Delphi.Units.System.ExceptionObject = ex;
-                Elrevia.Delphi.Units.System.ExceptionObject = null;
+                Borland.Delphi.Units.System.ExceptionObject = ex;
+                Borland.Delphi.Units.System.ExceptionObject = null;
               }
               macroTableCreate( _extent, _type );
             }
@@ -3586,7 +3586,7 @@ namespace LorlaRel.NDK
 
           if (_layer.Viewer != null)
           {
-            _layer.Viewer.BusyPrepare(_layer, Elrevia.Vcl.Units.SysUtils.Format(LorlaRel.NDK.Units.GisResource.GIS_RS_BUSY_SAVE, new object[] { Name }));
+            _layer.Viewer.BusyPrepare(_layer, Borland.Vcl.Units.SysUtils.Format(LorlaRel.NDK.Units.GisResource.GIS_RS_BUSY_SAVE, new object[] { Name }));
           }
           if (AssignedEventBusy())
           {
@@ -3611,8 +3611,8 @@ namespace LorlaRel.NDK
             {
               System.Exception ex;
               ex = exce;
-              Elrevia.Delphi.Units.System.ExceptionObject = ex;
-              Elrevia.Delphi.Units.System.ExceptionObject = null;
+              Borland.Delphi.Units.System.ExceptionObject = ex;
+              Borland.Delphi.Units.System.ExceptionObject = null;
             }
             ViewFeatures = "";
 
@@ -3624,14 +3624,14 @@ namespace LorlaRel.NDK
             // macroTableAlter.
             Fields.Clear();
             ImportStructure(_layer);
-            try { maxWidth = Elrevia.Vcl.Units.SysUtils.StrToInt(getCmd(91)); }
+            try { maxWidth = Borland.Vcl.Units.SysUtils.StrToInt(getCmd(91)); }
             catch (System.Exception exception)
             {
               System.Exception ex;
               ex = exception;
-              Elrevia.Delphi.Units.System.ExceptionObject = ex;
+              Borland.Delphi.Units.System.ExceptionObject = ex;
               maxWidth = 16;
-              Elrevia.Delphi.Units.System.ExceptionObject = null;
+              Borland.Delphi.Units.System.ExceptionObject = null;
             }
             PrepareExportFieldNames(maxWidth);
             macroTableAlter(this);
@@ -3734,8 +3734,8 @@ namespace LorlaRel.NDK
             {
               System.Exception ex;
               ex = exceptio;
-              Elrevia.Delphi.Units.System.ExceptionObject = ex;
-              Elrevia.Delphi.Units.System.ExceptionObject = null;
+              Borland.Delphi.Units.System.ExceptionObject = ex;
+              Borland.Delphi.Units.System.ExceptionObject = null;
             }
             ViewFeatures = fi;
 
@@ -3794,7 +3794,7 @@ namespace LorlaRel.NDK
 
           if (_layer.Viewer != null)
           {
-            _layer.Viewer.BusyPrepare(_layer, Elrevia.Vcl.Units.SysUtils.Format(LorlaRel.NDK.Units.GisResource.GIS_RS_BUSY_SAVE, new object[] { Name }));
+            _layer.Viewer.BusyPrepare(_layer, Borland.Vcl.Units.SysUtils.Format(LorlaRel.NDK.Units.GisResource.GIS_RS_BUSY_SAVE, new object[] { Name }));
           }
           if (AssignedEventBusy())
           {
@@ -3803,14 +3803,14 @@ namespace LorlaRel.NDK
 
           try
           {
-            try { maxWidth = Elrevia.Vcl.Units.SysUtils.StrToInt(getCmd(91)); }
+            try { maxWidth = Borland.Vcl.Units.SysUtils.StrToInt(getCmd(91)); }
             catch (System.Exception exce)
             {
               System.Exception ex;
               ex = exce;
-              Elrevia.Delphi.Units.System.ExceptionObject = ex;
+              Borland.Delphi.Units.System.ExceptionObject = ex;
               maxWidth = 16;
-              Elrevia.Delphi.Units.System.ExceptionObject = null;
+              Borland.Delphi.Units.System.ExceptionObject = null;
             }
             PrepareExportFieldNames(maxWidth);
             _layer.PrepareExportFieldNames(maxWidth, !object.Equals(this, _layer));
@@ -3918,15 +3918,15 @@ namespace LorlaRel.NDK
 
       /// <inheritdoc />
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-      public override Elrevia.Vcl.TStrings GetAvailableLayers()
+      public override Borland.Vcl.TStrings GetAvailableLayers()
       {
-        Elrevia.Vcl.TStrings result;
+        Borland.Vcl.TStrings result;
         int i;
         DRAROVEL_ShapeType gtype;
-        Elrevia.Vcl.TStrings tmp;
+        Borland.Vcl.TStrings tmp;
         string nam;
 
-        tmp = new Elrevia.Vcl.TStringList();
+        tmp = new Borland.Vcl.TStringList();
         try
         {
           macroConnect();
@@ -3971,8 +3971,8 @@ namespace LorlaRel.NDK
             {
               System.Exception ex;
               ex = exceptio;
-              Elrevia.Delphi.Units.System.ExceptionObject = ex;
-              Elrevia.Delphi.Units.System.ExceptionObject = null;
+              Borland.Delphi.Units.System.ExceptionObject = ex;
+              Borland.Delphi.Units.System.ExceptionObject = null;
             }
           }
           finally
@@ -3985,8 +3985,8 @@ namespace LorlaRel.NDK
         {
           System.Exception ex;
           ex = except;
-          Elrevia.Delphi.Units.System.ExceptionObject = ex;
-          Elrevia.Delphi.Units.System.ExceptionObject = null;
+          Borland.Delphi.Units.System.ExceptionObject = ex;
+          Borland.Delphi.Units.System.ExceptionObject = null;
         }
 
         result = tmp;
@@ -4038,7 +4038,7 @@ namespace LorlaRel.NDK
                 // Reopens the cursor on a uid window from _uid to _uid + 500, for example 1200 to
                 // 1700. A later lookup of a nearby uid can then be found by the forward scan
                 // without a new query.
-                cursorFirst(_cursor, false, rbox, Elrevia.Vcl.Units.SysUtils.Format(getCmd(90), new object[] { getCmdGEOUID(0), _uid, getCmdGEOUID(0), _uid + 500 }), (DRAROVEL_Shape)null, "", true);
+                cursorFirst(_cursor, false, rbox, Borland.Vcl.Units.SysUtils.Format(getCmd(90), new object[] { getCmdGEOUID(0), _uid, getCmdGEOUID(0), _uid + 500 }), (DRAROVEL_Shape)null, "", true);
               }
               finally
               {
@@ -4110,7 +4110,7 @@ namespace LorlaRel.NDK
 
           if (Viewer != null)
           {
-            Viewer.BusyPrepare(this, Elrevia.Vcl.Units.SysUtils.Format(LorlaRel.NDK.Units.GisResource.GIS_RS_BUSY_SAVE, new object[] { Name }));
+            Viewer.BusyPrepare(this, Borland.Vcl.Units.SysUtils.Format(LorlaRel.NDK.Units.GisResource.GIS_RS_BUSY_SAVE, new object[] { Name }));
           }
 
           try
@@ -4267,7 +4267,7 @@ namespace LorlaRel.NDK
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     private static void deleteFieldInfo([System.Runtime.InteropServices.In] DRAROVEL_LayerSqlPgdbAbstract _layer, [System.Runtime.InteropServices.In] string _name)
     {
-      _layer.oGisDB.sqlExec(Elrevia.Vcl.Units.SysUtils.Format(_layer.getCmd(54), new object[] { _name, _layer.Table }));
+      _layer.oGisDB.sqlExec(Borland.Vcl.Units.SysUtils.Format(_layer.getCmd(54), new object[] { _name, _layer.Table }));
     }
     /// <summary>
     ///   Register the field metadata of a new column.
@@ -4284,7 +4284,7 @@ namespace LorlaRel.NDK
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     private static void registerFieldInfo([System.Runtime.InteropServices.In] DRAROVEL_LayerSqlPgdbAbstract _layer, [System.Runtime.InteropServices.In] string _name, [System.Runtime.InteropServices.In] DRAROVEL_FieldType _type)
     {
-      _layer.oGisDB.sqlExec(Elrevia.Vcl.Units.SysUtils.Format(_layer.getCmd(70), new object[]
+      _layer.oGisDB.sqlExec(Borland.Vcl.Units.SysUtils.Format(_layer.getCmd(70), new object[]
     {
       _name,
       _name,

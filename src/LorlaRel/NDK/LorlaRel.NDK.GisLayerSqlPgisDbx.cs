@@ -2,14 +2,14 @@ namespace LorlaRel.NDK
 {
 	using System;
 	using System.ComponentModel;
-	using Elrevia.Delphi;
+	using Borland.Delphi;
 	using LorlaRel.NDK;
 	using LorlaRel.NDK.Units;
 	using System.Runtime.CompilerServices;
 	using Strings;
-	using Elrevia.Vcl.Units;
+	using Borland.Vcl.Units;
 	using System.Runtime.InteropServices;
-	using Elrevia.Vcl;
+	using Borland.Vcl;
 
 	/// <summary>
 	/// PostGIS vector layer. Every query, edit and write goes through the DRAROVEL_DbDbx that the
@@ -43,7 +43,7 @@ namespace LorlaRel.NDK
 			String local_1;
 			// Delphi compares null as an empty string. If that resource string is empty, the
 			// comparison value falls back to empty.
-			if( Elrevia.Delphi.Units.System.CompareStrings( Strings.ResourceStrings.ResolveString(555426), null ) != 0 ) {
+			if( Borland.Delphi.Units.System.CompareStrings( Strings.ResourceStrings.ResolveString(555426), null ) != 0 ) {
 				local_1 = ( (string)( Strings.ResourceStrings.ResolveString(555438) ) ).ToUpper();
 			}
 			else {
@@ -52,7 +52,7 @@ namespace LorlaRel.NDK
 			// When the current cast matches, the dialect entries and the cast are replaced.
 			// prepareCommandList has to run after those changes so the SQL commands are rebuilt
 			// from the new values.
-			if( Elrevia.Delphi.Units.System.CompareStrings( geometryFieldCast, local_1 ) == 0 ) {
+			if( Borland.Delphi.Units.System.CompareStrings( geometryFieldCast, local_1 ) == 0 ) {
 				updateDialectList( Strings.ResourceStrings.ResolveString(555450), Strings.ResourceStrings.ResolveString(555470) );
 				updateDialectList( Strings.ResourceStrings.ResolveString(555490), "" );
 				geometryFieldCast = Strings.ResourceStrings.ResolveString(555520);
@@ -81,9 +81,9 @@ namespace LorlaRel.NDK
 			catch( Exception Ethandle )
 			{
 				Exception E = Ethandle;
-				Elrevia.Delphi.Units.System.ExceptionObject = E;
+				Borland.Delphi.Units.System.ExceptionObject = E;
 				cursorSql[_cursor].Candidate = null;
-				Elrevia.Delphi.Units.System.ExceptionObject = null;
+				Borland.Delphi.Units.System.ExceptionObject = null;
 			}
 			if( cursorSql[_cursor].Candidate != null ) {
 				// Recreate copies the parsed shape into the cursor's reusable object for that

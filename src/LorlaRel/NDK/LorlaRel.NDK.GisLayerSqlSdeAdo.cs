@@ -1,16 +1,16 @@
 using LorlaRel.NDK.Units ;
-using Elrevia.Delphi ;
+using Borland.Delphi ;
 using System ;
 using System.Runtime.InteropServices ;
-using Elrevia.Vcl.Units ;
-using Elrevia.Vcl;
+using Borland.Vcl.Units ;
+using Borland.Vcl;
 
 namespace LorlaRel.NDK
 {
     /// <summary>
     ///   External database layer via ADO.
     /// </summary>
-	[Elrevia.Delphi.TUnitName( "LorlaRel.NDK.GisLayerSqlSdeAdo" )]
+	[Borland.Delphi.TUnitName( "LorlaRel.NDK.GisLayerSqlSdeAdo" )]
 public class DRAROVEL_LayerSqlSdeAdo : DRAROVEL_LayerSqlSdeAbstract
 {
     #pragma warning disable 1591
@@ -31,7 +31,7 @@ public class DRAROVEL_LayerSqlSdeAdo : DRAROVEL_LayerSqlSdeAbstract
        return result;
     }
 
-    [return: Elrevia.Vcl.OleVariant]
+    [return: Borland.Vcl.OleVariant]
     protected internal override object sqlQueryGetGEOUID( [In]int _cursor )
     {
        object
@@ -41,7 +41,7 @@ public class DRAROVEL_LayerSqlSdeAdo : DRAROVEL_LayerSqlSdeAbstract
        return result;
     }
 
-    [return: Elrevia.Vcl.OleVariant]
+    [return: Borland.Vcl.OleVariant]
     protected internal override object sqlQueryGetNUMOFPTS( [In]int _cursor )
     {
        object
@@ -81,11 +81,11 @@ public class DRAROVEL_LayerSqlSdeAdo : DRAROVEL_LayerSqlSdeAbstract
        }
        catch ( Exception ex )
        {
-         Elrevia.Delphi.Units.System.ExceptionObject = ex;
+         Borland.Delphi.Units.System.ExceptionObject = ex;
          tmp = cursorSql[_cursor].CurrentShape ;
          GisDefs.FreeObject( ref tmp ) ;
          cursorSql[_cursor].CurrentShape = tmp as DRAROVEL_Shape ;
-         Elrevia.Delphi.Units.System.ExceptionObject = null;
+         Borland.Delphi.Units.System.ExceptionObject = null;
        }
 
        if ( cursorSql[_cursor].CurrentShape != null )
@@ -199,7 +199,7 @@ public class DRAROVEL_LayerSqlSdeAdo : DRAROVEL_LayerSqlSdeAbstract
        return result;
     }
 
-    [return: Elrevia.Vcl.Variant]
+    [return: Borland.Vcl.Variant]
     protected internal override object getBindedFieldInternal( [In]object _shape, [In]int _field, [In]int _cursor )
     {
        object

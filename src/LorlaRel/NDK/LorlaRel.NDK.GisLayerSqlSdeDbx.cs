@@ -2,14 +2,14 @@ namespace LorlaRel.NDK
 {
 	using System;
 	using System.ComponentModel;
-	using Elrevia.Delphi;
+	using Borland.Delphi;
 	using LorlaRel.NDK;
 	using LorlaRel.NDK.Units;
 	using System.Runtime.CompilerServices;
-	using Elrevia.Vcl.Units;
+	using Borland.Vcl.Units;
 	using Strings;
 	using System.Runtime.InteropServices;
-	using Elrevia.Vcl;
+	using Borland.Vcl;
 
 	/// <summary>
 	/// ArcSDE vector layer using a DRAROVEL_DbDbx that the constructor creates and this layer owns.
@@ -60,11 +60,11 @@ namespace LorlaRel.NDK
 			catch( Exception Ethandle )
 			{
 				Exception E = Ethandle;
-				Elrevia.Delphi.Units.System.ExceptionObject = E;
+				Borland.Delphi.Units.System.ExceptionObject = E;
 				Object local3 = cursorSql[_cursor].CurrentShape;
 				GisDefs.FreeObject(ref local3);
 				cursorSql[_cursor].CurrentShape = local3 as DRAROVEL_Shape;				
-				Elrevia.Delphi.Units.System.ExceptionObject = null;
+				Borland.Delphi.Units.System.ExceptionObject = null;
 			}
 			if( cursorSql[_cursor].CurrentShape != null ) {
 				// The parsed shape is copied into the cursor's reusable object of the same type

@@ -1,14 +1,14 @@
 #pragma warning disable 1591
 using System;
 using LorlaRel.NDK;
-using Elrevia.Delphi;
+using Borland.Delphi;
 
 namespace LorlaRel.NDK
 {
 	/// <summary>
 	///   Layer for TIFF files.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerTIFF")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisLayerTIFF")]
 	public class Unit_GisLayerTIFF
 	{
 		/// <summary>
@@ -16,7 +16,7 @@ namespace LorlaRel.NDK
 		/// is passed to a class method.
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute((ushort)(4))]
+		[Borland.Delphi.TMethodAttribute((ushort)(4))]
 		public static void SelfRegisterLayer(
 			LorlaRel.NDK.Unit_GisLayerTIFF.GisLayerTiffClassType Self
 		)
@@ -50,7 +50,7 @@ namespace LorlaRel.NDK
 		/// Class Type.
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[return: Elrevia.Delphi.TAliasType(typeof(ComponentClassType))]
+		[return: Borland.Delphi.TAliasType(typeof(ComponentClassType))]
 		public ComponentClassType ClassType(
 			)
 		{
@@ -61,7 +61,7 @@ namespace LorlaRel.NDK
 		/// Class Name.
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute((ushort)(4))]
+		[Borland.Delphi.TMethodAttribute((ushort)(4))]
 		public static string ClassName(
 			LorlaRel.NDK.Unit_GisLayerTIFF.GisLayerTiffClassType Self)
 		{
@@ -72,7 +72,7 @@ namespace LorlaRel.NDK
 		/// Is Class similar to.
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute((ushort)(4))]
+		[Borland.Delphi.TMethodAttribute((ushort)(4))]
 		public static bool ClassNameIs(
 			LorlaRel.NDK.Unit_GisLayerTIFF.GisLayerTiffClassType Self, 
 			[
@@ -87,8 +87,8 @@ namespace LorlaRel.NDK
 		/// Class Parent.
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute((ushort)(4))]
-		[return: Elrevia.Delphi.TAliasType(typeof(ComponentClassType))]
+		[Borland.Delphi.TMethodAttribute((ushort)(4))]
+		[return: Borland.Delphi.TAliasType(typeof(ComponentClassType))]
 		public static ComponentClassType ClassParent(
 			LorlaRel.NDK.Unit_GisLayerTIFF.GisLayerTiffClassType Self
 		)
@@ -100,7 +100,7 @@ namespace LorlaRel.NDK
 		/// Class Info.
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute((ushort)(4))]
+		[Borland.Delphi.TMethodAttribute((ushort)(4))]
 		public static global::System.Type ClassInfo(
 			LorlaRel.NDK.Unit_GisLayerTIFF.GisLayerTiffClassType Self
 		)
@@ -112,7 +112,7 @@ namespace LorlaRel.NDK
 		/// Inherits From Class.
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute((ushort)(4))]
+		[Borland.Delphi.TMethodAttribute((ushort)(4))]
 		public static bool InheritsFrom(
 			LorlaRel.NDK.Unit_GisLayerTIFF.GisLayerTiffClassType Self, 
 			ComponentClassType AClass
@@ -125,7 +125,7 @@ namespace LorlaRel.NDK
 		/// Method Address.
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute((ushort)(4))]
+		[Borland.Delphi.TMethodAttribute((ushort)(4))]
 		public static global::System.Reflection.MemberInfo MethodAddress(
 			LorlaRel.NDK.Unit_GisLayerTIFF.GisLayerTiffClassType Self, 
 			[
@@ -140,7 +140,7 @@ namespace LorlaRel.NDK
 		/// Method Name.
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute((ushort)(4))]
+		[Borland.Delphi.TMethodAttribute((ushort)(4))]
 		public static string MethodName(
 			LorlaRel.NDK.Unit_GisLayerTIFF.GisLayerTiffClassType Self, 
 			System.Reflection.MemberInfo ACode
@@ -189,7 +189,7 @@ namespace LorlaRel.NDK
 		[System.Runtime.InteropServices.ComVisible(false)]
 		[System.CLSCompliant(false)]
 		public class GisLayerTiffClassType
-			: Elrevia.Delphi.ComponentClassType
+			: Borland.Delphi.ComponentClassType
 		{
 			/// <summary>
 			/// The one shared class-type object, created by the static constructor below.

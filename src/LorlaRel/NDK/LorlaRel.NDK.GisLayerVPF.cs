@@ -2,8 +2,8 @@ using System ;
 using System.Runtime.CompilerServices ;
 using System.Runtime.InteropServices ;
 using System.Text ;
-using Elrevia.Vcl ;
-using Elrevia.Vcl.Units ;
+using Borland.Vcl ;
+using Borland.Vcl.Units ;
 using LorlaRel.NDK.Units ;
 using DelphiInterop5 ;
 using ExtentRecords2 ;
@@ -22,7 +22,7 @@ namespace LorlaRel.NDK
     ///     A subclass of DRAROVEL_LayerVector
     ///   </para>
     /// </summary>
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerVPF")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisLayerVPF")]
     public partial class DRAROVEL_LayerVPF : DRAROVEL_LayerVector
     {
         internal DRAROVEL_LayerVPF.CursorState[] Cursors;
@@ -32,14 +32,14 @@ namespace LorlaRel.NDK
         internal object HeaderTable;
         internal object AttributeTable;
         internal object LayoutInfo;
-        internal Elrevia.Vcl.TObjectList ValueDescriptions;
+        internal Borland.Vcl.TObjectList ValueDescriptions;
         internal int CurrentTileId;
         internal int CurrentIndex;
         internal bool HasReadPart;
         internal bool Modified;
         internal int LastUidCache;
         internal bool SeekPending;
-        internal Elrevia.Vcl.TObjectList TileRecords;
+        internal Borland.Vcl.TObjectList TileRecords;
 
         /// <summary>
         /// State of a single cursor.
@@ -107,8 +107,8 @@ namespace LorlaRel.NDK
         public DRAROVEL_LayerVPF()
         {
             FSubType |= DRAROVEL_LayerSubType.gisLayerSubTypePersistent;
-            TileRecords = new Elrevia.Vcl.TObjectList(true);
-            ValueDescriptions = new Elrevia.Vcl.TObjectList(true);
+            TileRecords = new Borland.Vcl.TObjectList(true);
+            ValueDescriptions = new Borland.Vcl.TObjectList(true);
             LayerHeader = new PointLayer();
             HeaderTable = new PointLayer();
             AttributeTable = new PointLayer();
@@ -269,7 +269,7 @@ namespace LorlaRel.NDK
                             case 'C':
                             case 'Z':
                                 ReadInt32(store.Stream, out count, ref position);
-                                if (Elrevia.Delphi.Units.System.CompareStrings(layer.Fields[i].Alias, "UTIL") == 0)
+                                if (Borland.Delphi.Units.System.CompareStrings(layer.Fields[i].Alias, "UTIL") == 0)
                                 {
                                     for (int k = 0; k < count; k++)
                                     {
@@ -349,7 +349,7 @@ namespace LorlaRel.NDK
                             {
                                 case 'I':
                                     ReadInt32(store.Stream, out value, ref position);
-                                    if (Elrevia.Delphi.Units.System.CompareStrings(layer.Fields[i].Name, "UNI_ID") == 0)
+                                    if (Borland.Delphi.Units.System.CompareStrings(layer.Fields[i].Name, "UNI_ID") == 0)
                                         currentId = value;
                                 break;
 
@@ -431,12 +431,12 @@ namespace LorlaRel.NDK
                                             ReadInt32(store.Stream, out value, ref position);
                                         break;
                                     }
-                                    if (Elrevia.Delphi.Units.System.CompareStrings(layer.Fields[i].Name, "UTIL_ID") == 0)
+                                    if (Borland.Delphi.Units.System.CompareStrings(layer.Fields[i].Name, "UTIL_ID") == 0)
                                         currentId = value;
                                 break;
 
                                 case 'T':
-                                    if (Elrevia.Delphi.Units.System.CompareStrings(layer.Fields[i].Alias, "UTIL") != 0)
+                                    if (Borland.Delphi.Units.System.CompareStrings(layer.Fields[i].Alias, "UTIL") != 0)
                                         ReadString(store.Stream, out text,
                                             SysUtils.StrToInt(layer.Fields[i].Alias), ref position);
                                     else
@@ -468,7 +468,7 @@ namespace LorlaRel.NDK
             stream.Position = 0;
             ReadInt32(stream, out layer.Header.Code, ref position);
             ReadString(stream, out layer.Header.Title, 1, ref position);
-            if (Elrevia.Delphi.Units.System.CompareStrings(layer.Header.Title, "B") == 0)
+            if (Borland.Delphi.Units.System.CompareStrings(layer.Header.Title, "B") == 0)
                 layer.Header.Title = "T";
             else
                 stream.Position = stream.Position + 1;
@@ -550,7 +550,7 @@ namespace LorlaRel.NDK
 
             string fileName = GisDefs.GetFileName(Path);
 
-            string upperName = (Elrevia.Delphi.Units.System.CompareStrings(fileName, null) != 0)
+            string upperName = (Borland.Delphi.Units.System.CompareStrings(fileName, null) != 0)
                 ? fileName.ToUpper() : "";
 
             do
@@ -576,7 +576,7 @@ namespace LorlaRel.NDK
                         break;
 
                         case 'T':
-                            if (Elrevia.Delphi.Units.System.CompareStrings(table.Fields[i].Alias, "B") != 0)
+                            if (Borland.Delphi.Units.System.CompareStrings(table.Fields[i].Alias, "B") != 0)
                                 ReadString(stream, out text, SysUtils.StrToInt(table.Fields[i].Alias),
                                     ref position);
                             else
@@ -586,18 +586,18 @@ namespace LorlaRel.NDK
                                     ReadString(stream, out text, length, ref position);
                             }
 
-                            upperText = (Elrevia.Delphi.Units.System.CompareStrings(text, null) != 0)
+                            upperText = (Borland.Delphi.Units.System.CompareStrings(text, null) != 0)
                                    ? text.ToUpper() : "";
 
                             table.Fields[i].DefaultValue = VariantHelper.op_Implicit(SysUtils.Trim(upperText));
 
-                            if (Elrevia.Delphi.Units.System.CompareStrings(table.Fields[i].Name, "FACC") == 0)
+                            if (Borland.Delphi.Units.System.CompareStrings(table.Fields[i].Name, "FACC") == 0)
                                 keyField = i;
                         break;
                     }
                 } /* for */
 
-                if (Elrevia.Delphi.Units.System.CompareStrings(
+                if (Borland.Delphi.Units.System.CompareStrings(
                         GisDefs.VarToString(table.Fields[keyField].DefaultValue), upperName) == 0)
                 {
                     var record = new NameRecord();
@@ -605,17 +605,17 @@ namespace LorlaRel.NDK
                     {
                         for (int i = 0; i < fieldCount; i++)
                         {
-                            if (Elrevia.Delphi.Units.System.CompareStrings(table.Fields[i].Name, "VALUE") == 0)
+                            if (Borland.Delphi.Units.System.CompareStrings(table.Fields[i].Name, "VALUE") == 0)
                             {
                                 record.Key = GisDefs.VarToString(table.Fields[i].DefaultValue);
                                 record.Tag = table.Fields[i].Alias;
-                                record.Suffix = Elrevia.Delphi.Units.System.CharToString(table.Fields[i].Kind);
+                                record.Suffix = Borland.Delphi.Units.System.CharToString(table.Fields[i].Kind);
                             }
                             else
-                            if (Elrevia.Delphi.Units.System.CompareStrings(table.Fields[i].Name, "TABLE_DESCRIPTION") == 0)
+                            if (Borland.Delphi.Units.System.CompareStrings(table.Fields[i].Name, "TABLE_DESCRIPTION") == 0)
                                 record.Value = GisDefs.VarToString(table.Fields[i].DefaultValue);
                             else
-                            if (Elrevia.Delphi.Units.System.CompareStrings(table.Fields[i].Name, "LABEL_ATTRIBUTES") == 0)
+                            if (Borland.Delphi.Units.System.CompareStrings(table.Fields[i].Name, "LABEL_ATTRIBUTES") == 0)
                                 record.Prefix = GisDefs.VarToString(table.Fields[i].DefaultValue);
                         } /* for */
                     }
@@ -648,7 +648,7 @@ namespace LorlaRel.NDK
             int fieldCount = table.Fields == null ? 0 : table.Fields.Length;
             for (int i = 0; i < fieldCount; i++)
             {
-                if (Elrevia.Delphi.Units.System.CompareStrings(table.Fields[i].Name, "TEXT_ID") == 0)
+                if (Borland.Delphi.Units.System.CompareStrings(table.Fields[i].Name, "TEXT_ID") == 0)
                 {
                     labelField = i;
                     break;
@@ -672,7 +672,7 @@ namespace LorlaRel.NDK
                         case 'T':
                             ReadString(stream, out text,
                                 SysUtils.StrToInt(table.Fields[i].Alias), ref position);
-                            upperText = (Elrevia.Delphi.Units.System.CompareStrings(text, null) != 0)
+                            upperText = (Borland.Delphi.Units.System.CompareStrings(text, null) != 0)
                                 ? text.ToUpper() : "";
 
                             table.Fields[i].DefaultValue = VariantHelper.op_Implicit(SysUtils.Trim(upperText));
@@ -725,8 +725,8 @@ namespace LorlaRel.NDK
                     tk.Execute(tkns.Result.get_Strings(i), new char[] { ',' });
                     if (tk.Result.Count != 0)
                     {
-                        separator = Elrevia.Delphi.Units.System.Pos("=", tk.Result.get_Strings(0));
-                        layer.Fields[i].Name = Elrevia.Delphi.Units.System.CopyStringPart(
+                        separator = Borland.Delphi.Units.System.Pos("=", tk.Result.get_Strings(0));
+                        layer.Fields[i].Name = Borland.Delphi.Units.System.CopyStringPart(
                             tk.Result.get_Strings(0),
                             GisDefs.StringFirst(),
                             separator - GisDefs.StringFirst());
@@ -794,28 +794,28 @@ namespace LorlaRel.NDK
         /// Fills the list of feature groups to be read, based on the file extension.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal void FillFileTypes([In] Elrevia.Vcl.TStrings list)
+        internal void FillFileTypes([In] Borland.Vcl.TStrings list)
         {
             string extension;
             string fileExt = GisDefs.GetFileExt(Path);
-            extension = (Elrevia.Delphi.Units.System.CompareStrings(fileExt, null) != 0)
+            extension = (Borland.Delphi.Units.System.CompareStrings(fileExt, null) != 0)
                 ? fileExt.ToUpper() : "";
 
-            if (Elrevia.Delphi.Units.System.CompareStrings(extension, "PFG") == 0)
+            if (Borland.Delphi.Units.System.CompareStrings(extension, "PFG") == 0)
             {
                 list.AddObject("Point Feature Group", VariantHelper.op_Implicit((sbyte)0));
                 (LayerHeader as PointLayer).Index = 0;
                 SupportedShapes = DRAROVEL_ShapeSet.gisShapeTypePoint;
             }
             else
-            if (Elrevia.Delphi.Units.System.CompareStrings(extension, "LFG") == 0)
+            if (Borland.Delphi.Units.System.CompareStrings(extension, "LFG") == 0)
             {
                 list.AddObject("Line Feature Group", VariantHelper.op_Implicit((sbyte)1));
                 (LayerHeader as PointLayer).Index = 1;
                 SupportedShapes = DRAROVEL_ShapeSet.gisShapeTypeArc;
             }
             else
-            if (Elrevia.Delphi.Units.System.CompareStrings(extension, "AFG") == 0)
+            if (Borland.Delphi.Units.System.CompareStrings(extension, "AFG") == 0)
             {
                 list.AddObject("Area Feature Group", VariantHelper.op_Implicit((sbyte)2));
                 list.AddObject("Face Feature Group", VariantHelper.op_Implicit((sbyte)3));
@@ -823,7 +823,7 @@ namespace LorlaRel.NDK
                 (LayerHeader as PointLayer).Index = 2;
             }
             else
-            if (Elrevia.Delphi.Units.System.CompareStrings(extension, "SFG") == 0)
+            if (Borland.Delphi.Units.System.CompareStrings(extension, "SFG") == 0)
             {
                 list.AddObject("Entity Node Feature Group", VariantHelper.op_Implicit((sbyte)5));
                 (LayerHeader as PointLayer).Index = 3;
@@ -875,7 +875,7 @@ namespace LorlaRel.NDK
         internal void SetAttributeField
         (
             [In] string name,
-            [In] [Elrevia.Vcl.Variant] object _val,
+            [In] [Borland.Vcl.Variant] object _val,
             [In] DRAROVEL_FieldType type,
             [In] int cursor
         )
@@ -895,10 +895,10 @@ namespace LorlaRel.NDK
 
                 for (int i = 0; i < ValueDescriptions.Count; i++)
                 {
-                    string upperName = (Elrevia.Delphi.Units.System.CompareStrings(name, null) != 0)
+                    string upperName = (Borland.Delphi.Units.System.CompareStrings(name, null) != 0)
                         ? name.ToUpper() : "";
 
-                    if (Elrevia.Delphi.Units.System.CompareStrings(
+                    if (Borland.Delphi.Units.System.CompareStrings(
                             (ValueDescriptions[i] as NameRecord).Value, upperName) == 0)
                     {
                         AddFieldIfMissing(this, name,
@@ -910,12 +910,12 @@ namespace LorlaRel.NDK
 
                 if (!found)
                     AddFieldIfMissing(this, name,
-                        ParseFieldType(Elrevia.Delphi.Units.System.CharToString(kind)),
+                        ParseFieldType(Borland.Delphi.Units.System.CharToString(kind)),
                         ParseFieldWidth(width));
             }
             else
                 AddFieldIfMissing(this, name,
-                    ParseFieldType(Elrevia.Delphi.Units.System.CharToString(kind)),
+                    ParseFieldType(Borland.Delphi.Units.System.CharToString(kind)),
                     ParseFieldWidth(width));
         } // EnsureField
 
@@ -924,11 +924,11 @@ namespace LorlaRel.NDK
         /// replacing a coded value by its description.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [return: Elrevia.Vcl.Variant]
+        [return: Borland.Vcl.Variant]
         internal object ResolveAttribute
         (
             [In] string name,
-            [In] [Elrevia.Vcl.Variant] object _val,
+            [In] [Borland.Vcl.Variant] object _val,
             [In] char kind,
             [In] int cursor,
             [In] [DefaultParameterValue(true)] bool assign
@@ -962,17 +962,17 @@ namespace LorlaRel.NDK
             {
                 for (int i = 0; i < ValueDescriptions.Count; i++)
                 {
-                    string upperName = (Elrevia.Delphi.Units.System.CompareStrings(name, null) != 0)
+                    string upperName = (Borland.Delphi.Units.System.CompareStrings(name, null) != 0)
                         ? name.ToUpper() : "";
 
-                    if (Elrevia.Delphi.Units.System.CompareStrings(
+                    if (Borland.Delphi.Units.System.CompareStrings(
                             (ValueDescriptions[i] as NameRecord).Value, upperName) == 0)
                     {
                         string valueText = GisDefs.VarToString(_val);
-                        string upperValue = (Elrevia.Delphi.Units.System.CompareStrings(valueText, null) != 0)
+                        string upperValue = (Borland.Delphi.Units.System.CompareStrings(valueText, null) != 0)
                             ? valueText.ToUpper() : "";
 
-                        if (Elrevia.Delphi.Units.System.CompareStrings(
+                        if (Borland.Delphi.Units.System.CompareStrings(
                                 (ValueDescriptions[i] as NameRecord).Prefix, upperValue) == 0)
                         {
                             found = true;
@@ -1063,8 +1063,8 @@ namespace LorlaRel.NDK
             var header = (PointLayer)LayerHeader;
             Modified = false;
 
-            if (!Elrevia.Delphi.Units.System.SetContains(
-                    Elrevia.Delphi.Units.System.MakeRangeSet(0, TileRecords.Count, 32), CurrentIndex, 32))
+            if (!Borland.Delphi.Units.System.SetContains(
+                    Borland.Delphi.Units.System.MakeRangeSet(0, TileRecords.Count, 32), CurrentIndex, 32))
             {
                 Cursors[cursor].ShapeIndex += 1;
                 return;
@@ -1153,9 +1153,9 @@ namespace LorlaRel.NDK
                             for (int i = 0; i < fieldCount; i++)
                             {
                                 string fieldName = layer.Fields[i].Name;
-                                string upperName = (Elrevia.Delphi.Units.System.CompareStrings(fieldName, null) != 0)
+                                string upperName = (Borland.Delphi.Units.System.CompareStrings(fieldName, null) != 0)
                                     ? fieldName.ToUpper() : "";
-                                if (Elrevia.Delphi.Units.System.CompareStrings(upperName, "LABEL_DESCRIPTION") == 0)
+                                if (Borland.Delphi.Units.System.CompareStrings(upperName, "LABEL_DESCRIPTION") == 0)
                                     SetAttributeField(layer.Fields[i].Name, layer.Fields[i].DefaultValue,
                                         DRAROVEL_FieldType.gisFieldTypeString, cursor);
                             }
@@ -1383,7 +1383,7 @@ namespace LorlaRel.NDK
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal void LoadHeaderFile()
         {
-            string fileName = Elrevia.Delphi.Units.System.CopyStringPart(Path, 1,
+            string fileName = Borland.Delphi.Units.System.CopyStringPart(Path, 1,
                 (Path == null ? 0 : Path.Length) - 2) + ".HTT";
 
             if (GisDefs.SafeFileExists(fileName))
@@ -1485,22 +1485,22 @@ namespace LorlaRel.NDK
         internal void DetectFileKind()
         {
             string fileExt = GisDefs.GetFileExt(Path);
-            string extension = (Elrevia.Delphi.Units.System.CompareStrings(fileExt, null) != 0)
+            string extension = (Borland.Delphi.Units.System.CompareStrings(fileExt, null) != 0)
                 ? fileExt.ToUpper() : "";
 
-            if (Elrevia.Delphi.Units.System.CompareStrings(extension, "PFG") == 0)
+            if (Borland.Delphi.Units.System.CompareStrings(extension, "PFG") == 0)
                 (LayerHeader as PointLayer).Index = 0;
             else
-            if (Elrevia.Delphi.Units.System.CompareStrings(extension, "LFG") == 0)
+            if (Borland.Delphi.Units.System.CompareStrings(extension, "LFG") == 0)
                 (LayerHeader as PointLayer).Index = 1;
             else
             {
-                string upperExtension = (Elrevia.Delphi.Units.System.CompareStrings(extension, null) != 0)
+                string upperExtension = (Borland.Delphi.Units.System.CompareStrings(extension, null) != 0)
                     ? extension.ToUpper() : "";
-                if (Elrevia.Delphi.Units.System.CompareStrings(upperExtension, "AFG") == 0)
+                if (Borland.Delphi.Units.System.CompareStrings(upperExtension, "AFG") == 0)
                     (LayerHeader as PointLayer).Index = 2;
                 else
-                if (Elrevia.Delphi.Units.System.CompareStrings(extension, "SFG") == 0)
+                if (Borland.Delphi.Units.System.CompareStrings(extension, "SFG") == 0)
                     (LayerHeader as PointLayer).Index = 3;
             }
         } // DetectFileKind
@@ -1517,7 +1517,7 @@ namespace LorlaRel.NDK
             string label;
             string basePath = GisDefs.GetPathAbsolute("", GisDefs.GetFilePath(Path));
 
-            Elrevia.Vcl.TStrings fileTypes = new Elrevia.Vcl.TStringList();
+            Borland.Vcl.TStrings fileTypes = new Borland.Vcl.TStringList();
 
             try
             {
@@ -1532,7 +1532,7 @@ namespace LorlaRel.NDK
                     for (int fileIndex = 0; fileIndex < fileTypes.Count; fileIndex++)
                     {
                         label = (LayoutInfo as LayerList).Items[tileIndex].Label;
-                        if (Elrevia.Delphi.Units.System.CompareStrings(label, "") == 0)
+                        if (Borland.Delphi.Units.System.CompareStrings(label, "") == 0)
                             fileName = basePath + fileTypes.get_Strings(fileIndex);
                         else
                             fileName = basePath + label + @"\" + fileTypes.get_Strings(fileIndex);
@@ -1565,7 +1565,7 @@ namespace LorlaRel.NDK
             {
                 object obj = fileTypes;
                 GisDefs.FreeObject(ref obj);
-                fileTypes = obj as Elrevia.Vcl.TStrings;
+                fileTypes = obj as Borland.Vcl.TStrings;
             }
         } // LoadTileFiles
 
@@ -1850,7 +1850,7 @@ namespace LorlaRel.NDK
             AttributeTable = obj;
             obj = ValueDescriptions;
             GisDefs.FreeObject(ref obj);
-            ValueDescriptions = obj as Elrevia.Vcl.TObjectList;
+            ValueDescriptions = obj as Borland.Vcl.TObjectList;
             obj = LayerHeader;
             GisDefs.FreeObject(ref obj);
             LayerHeader = obj;
@@ -1859,7 +1859,7 @@ namespace LorlaRel.NDK
             ReadTable = obj;
             obj = TileRecords;
             GisDefs.FreeObject(ref obj);
-            TileRecords = obj as Elrevia.Vcl.TObjectList;
+            TileRecords = obj as Borland.Vcl.TObjectList;
             obj = LayoutInfo;
             GisDefs.FreeObject(ref obj);
             LayoutInfo = obj;
@@ -1992,15 +1992,15 @@ namespace LorlaRel.NDK
         ///   Field value
         /// </returns>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [return: Elrevia.Vcl.Variant]
+        [return: Borland.Vcl.Variant]
         protected internal override object getFieldInternal([In] int _uid, [In] string _field,
             [In] [DefaultParameterValue(0)] int _cursor)
         {
             PointLayer table;
-            if (Elrevia.Delphi.Units.System.CompareStrings(_field,
+            if (Borland.Delphi.Units.System.CompareStrings(_field,
                     global::Strings.ResourceStrings.ResolveString(357944)) == 0
-                && Elrevia.Delphi.Units.System.SetContains(
-                    Elrevia.Delphi.Units.System.MakeRangeSet(0, TileRecords.Count, 32), CurrentIndex, 32))
+                && Borland.Delphi.Units.System.SetContains(
+                    Borland.Delphi.Units.System.MakeRangeSet(0, TileRecords.Count, 32), CurrentIndex, 32))
                 table = (TileRecords[CurrentIndex] as FileStore).Layer as PointLayer;
             else
                 table = (PointLayer)LayerHeader;
@@ -2011,13 +2011,13 @@ namespace LorlaRel.NDK
             {
                 string fieldName = table.Fields[i].Name;
 
-                string upperName = (Elrevia.Delphi.Units.System.CompareStrings(fieldName, null) != 0)
+                string upperName = (Borland.Delphi.Units.System.CompareStrings(fieldName, null) != 0)
                     ? fieldName.ToUpper() : "";
 
-                string upperField = (Elrevia.Delphi.Units.System.CompareStrings(_field, null) != 0)
+                string upperField = (Borland.Delphi.Units.System.CompareStrings(_field, null) != 0)
                     ? _field.ToUpper() : "";
 
-                if (Elrevia.Delphi.Units.System.CompareStrings(upperName, upperField) == 0)
+                if (Borland.Delphi.Units.System.CompareStrings(upperName, upperField) == 0)
                     result = ResolveAttribute(table.Fields[i].Name, table.Fields[i].DefaultValue,
                         table.Fields[i].Kind, _cursor, false);
             } // for
@@ -2057,18 +2057,18 @@ namespace LorlaRel.NDK
         private static DRAROVEL_FieldType ParseFieldType([In] string text)
         {
             DRAROVEL_FieldType result;
-            if (Elrevia.Delphi.Units.System.CompareStrings(text, "SMALLINT") == 0
-                || Elrevia.Delphi.Units.System.CompareStrings(text, "INT") == 0
-                || Elrevia.Delphi.Units.System.CompareStrings(text, "UNIQUE-ID") == 0)
+            if (Borland.Delphi.Units.System.CompareStrings(text, "SMALLINT") == 0
+                || Borland.Delphi.Units.System.CompareStrings(text, "INT") == 0
+                || Borland.Delphi.Units.System.CompareStrings(text, "UNIQUE-ID") == 0)
                 result = DRAROVEL_FieldType.gisFieldTypeNumber;
             else
-            if (Elrevia.Delphi.Units.System.CompareStrings(text, "LSTRING") == 0)
+            if (Borland.Delphi.Units.System.CompareStrings(text, "LSTRING") == 0)
                 result = DRAROVEL_FieldType.gisFieldTypeString;
             else
-            if (Elrevia.Delphi.Units.System.CompareStrings(text, "DOUBLE") == 0)
+            if (Borland.Delphi.Units.System.CompareStrings(text, "DOUBLE") == 0)
                 result = DRAROVEL_FieldType.gisFieldTypeFloat;
             else
-            if (Elrevia.Delphi.Units.System.CompareStrings(text, "DATETIME") == 0)
+            if (Borland.Delphi.Units.System.CompareStrings(text, "DATETIME") == 0)
                 result = DRAROVEL_FieldType.gisFieldTypeDate;
             else
                 result = DRAROVEL_FieldType.gisFieldTypeString;
@@ -2083,7 +2083,7 @@ namespace LorlaRel.NDK
         private static int ParseFieldWidth([In] string text)
         {
             int result;
-            if (Elrevia.Delphi.Units.System.CompareStrings(text, "VALUE") != 0)
+            if (Borland.Delphi.Units.System.CompareStrings(text, "VALUE") != 0)
                 result = SysUtils.StrToInt(text);
             else
                 result = 255;

@@ -4,7 +4,7 @@ namespace LorlaRel.NDK
    using System.Runtime.CompilerServices;
    using System.Runtime.InteropServices;
 
-   using Elrevia.Vcl;
+   using Borland.Vcl;
    using LorlaRel.NDK.Units;
 
    public abstract partial class DRAROVEL_Shape : DRAROVEL_ShapeAbstract
@@ -69,7 +69,7 @@ namespace LorlaRel.NDK
      private static double Length2D(/*const*/ DRAROVEL_Point point)
      {
          double result;
-         result = Elrevia.Delphi.Units.System.Sqrt(SquaredLength2D(point));
+         result = Borland.Delphi.Units.System.Sqrt(SquaredLength2D(point));
          return result;
      }
 
@@ -77,7 +77,7 @@ namespace LorlaRel.NDK
      private static double Length3D(/*const*/ DRAROVEL_Point3D point)
      {
          double result;
-         result = Elrevia.Delphi.Units.System.Sqrt(SquaredLength3D(point));
+         result = Borland.Delphi.Units.System.Sqrt(SquaredLength3D(point));
          return result;
      }
 
@@ -385,7 +385,7 @@ namespace LorlaRel.NDK
      {
          int quotient;
          double result;
-         quotient = (int)Elrevia.Delphi.Units.System.TruncToInt64(dividend / divisor);
+         quotient = (int)Borland.Delphi.Units.System.TruncToInt64(dividend / divisor);
          result = dividend - divisor * quotient;
          return result;
      }

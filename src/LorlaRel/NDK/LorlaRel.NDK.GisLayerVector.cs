@@ -8,9 +8,9 @@ namespace LorlaRel.NDK
   using System.Xml.Serialization;
   using System.Data;
   using EncodingEx = System.Text.Encoding;
-  using Elrevia.Vcl;
+  using Borland.Vcl;
   using System.Drawing;
-  using Elrevia.Delphi;
+  using Borland.Delphi;
   using LorlaRel.NDK.Units;
   using App.Spans;
   using DataReaders;
@@ -59,12 +59,12 @@ namespace LorlaRel.NDK
                        );
         }
         else if (
-          Elrevia.Delphi.Units.System.CompareStrings(
+          Borland.Delphi.Units.System.CompareStrings(
               DRAROVEL_BaseObject.ClassName(
-                                        Elrevia.Delphi.Units.System.GetObjectClassInfo( geometry ) as DRAROVEL_Shape.ShapeClassRef
+                                        Borland.Delphi.Units.System.GetObjectClassInfo( geometry ) as DRAROVEL_Shape.ShapeClassRef
                                         ),
               DRAROVEL_BaseObject.ClassName(
-                                        Elrevia.Delphi.Units.System.GetObjectClassInfo( this ) as DRAROVEL_Shape.ShapeClassRef
+                                        Borland.Delphi.Units.System.GetObjectClassInfo( this ) as DRAROVEL_Shape.ShapeClassRef
                                         )
                         ) == 0
         )
@@ -102,7 +102,7 @@ namespace LorlaRel.NDK
     /// <param name="_bmp">Bitmap object as a canvas.</param>
     /// <param name="_margin">Additional margin (pixels to draw outside) in pixels.</param>
     /// <returns>Position of the bitmap.</returns>
-    public virtual DRAROVEL_Point PrepareContour(Elrevia.Vcl.TBitmap _bmp, int _margin
+    public virtual DRAROVEL_Point PrepareContour(Borland.Vcl.TBitmap _bmp, int _margin
     )
     {
       // The base version draws nothing into _bmp, ignores _margin and returns a default point.
@@ -270,9 +270,9 @@ namespace LorlaRel.NDK
         );
         }
 
-        sin_rot = Elrevia.Delphi.Units.System.Sin( -_rotation
+        sin_rot = Borland.Delphi.Units.System.Sin( -_rotation
                                );
-        cos_rot = Elrevia.Delphi.Units.System.Cos( -_rotation
+        cos_rot = Borland.Delphi.Units.System.Cos( -_rotation
                                );
         a = _start;
         dif = _stop - _start;
@@ -309,8 +309,8 @@ namespace LorlaRel.NDK
           // Y is the negated rotated y offset. With rotation 0, angle 0 gives (center.X + A,
           // center.Y) and angle π/2 gives (center.X, center.Y − B). Growing angles therefore run
           // clockwise in a Y-up system.
-          p.Y = -_radiusB * Elrevia.Delphi.Units.System.Sin( a ) * cos_rot + _radiusA * Elrevia.Delphi.Units.System.Cos( a ) * sin_rot + _center.Y;
-          p.X = _radiusA * Elrevia.Delphi.Units.System.Cos( a ) * cos_rot + _radiusB * Elrevia.Delphi.Units.System.Sin( a ) * sin_rot + _center.X;
+          p.Y = -_radiusB * Borland.Delphi.Units.System.Sin( a ) * cos_rot + _radiusA * Borland.Delphi.Units.System.Cos( a ) * sin_rot + _center.Y;
+          p.X = _radiusA * Borland.Delphi.Units.System.Cos( a ) * cos_rot + _radiusB * Borland.Delphi.Units.System.Sin( a ) * sin_rot + _center.X;
           // Z is always 0; the center's Z is not used.
           p.Z = 0;
           this.AddPoint3D( p );
@@ -745,17 +745,17 @@ namespace LorlaRel.NDK
     /// <param name="_b">Second field.</param>
     /// <returns>-1, 0, 1</returns>
     private static int CompareVariants(
-                               [Elrevia.Vcl.Variant] Object _a,
-                               [Elrevia.Vcl.Variant] Object _b
+                               [Borland.Vcl.Variant] Object _a,
+                               [Borland.Vcl.Variant] Object _b
                              )
     {
       // Only _a's type picks the mode. When _a is a wide string, _b is converted to text as well,
       // so numbers then compare as text: "10" sorts before "9".
       if ( GisDefs.GetVariantType( _a ) == DRAROVEL_VariantType.gisVarWideString )
       {
-        if ( Elrevia.Delphi.Units.System.CompareStrings( GisDefs.VarToString( _a ), GisDefs.VarToString( _b ) ) < 0 )
+        if ( Borland.Delphi.Units.System.CompareStrings( GisDefs.VarToString( _a ), GisDefs.VarToString( _b ) ) < 0 )
           return -1;
-        else if ( Elrevia.Delphi.Units.System.CompareStrings( GisDefs.VarToString( _a ), GisDefs.VarToString( _b ) ) > 0 )
+        else if ( Borland.Delphi.Units.System.CompareStrings( GisDefs.VarToString( _a ), GisDefs.VarToString( _b ) ) > 0 )
           return 1;
         else
           return 0;
@@ -763,9 +763,9 @@ namespace LorlaRel.NDK
       else
       {
         // Values that are neither less nor greater, including equal ones, give 0.
-        if ( Elrevia.Vcl.VariantHelper.op_LessThan( _a, _b ) )
+        if ( Borland.Vcl.VariantHelper.op_LessThan( _a, _b ) )
           return -1;
-        else if ( Elrevia.Vcl.VariantHelper.op_GreaterThan( _a, _b ) )
+        else if ( Borland.Vcl.VariantHelper.op_GreaterThan( _a, _b ) )
           return 1;
         else
           return 0;
@@ -828,7 +828,7 @@ namespace LorlaRel.NDK
                          );
           lv.joinState.DBField = lv.JoinDB.FieldByName( lv.JoinForeign );
           lv.joinState.Restart = false;
-          lv.joinState.LastKey = Elrevia.Vcl.Units.Variants.Unassigned(
+          lv.joinState.LastKey = Borland.Vcl.Units.Variants.Unassigned(
                          );
         }
       }
@@ -964,7 +964,7 @@ namespace LorlaRel.NDK
             lv.joinState.Column = _first.Table.Columns[lv.JoinForeign];
           }
           lv.joinState.Restart = false;
-          lv.joinState.LastKey = Elrevia.Vcl.Units.Variants.Unassigned(
+          lv.joinState.LastKey = Borland.Vcl.Units.Variants.Unassigned(
                          );
         }
       }

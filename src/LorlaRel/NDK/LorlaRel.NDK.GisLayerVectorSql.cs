@@ -4,9 +4,9 @@ namespace LorlaRel.NDK
     using System.ComponentModel;
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
-    using Elrevia.Delphi;
-    using Elrevia.Delphi.Units;
-    using Elrevia.Vcl;
+    using Borland.Delphi;
+    using Borland.Delphi.Units;
+    using Borland.Vcl;
     using LorlaRel.NDK.Units;
 
     #region DRAROVEL_LayerVectorSqlAbstract
@@ -165,7 +165,7 @@ namespace LorlaRel.NDK
             pass = LorlaRel.NDK.Units.GisDefs.GisPasswordList().Get(Name, _token);
             // An empty cached value counts as not asked yet, so an empty answer is asked for again
             // on the next call. Entries are keyed by layer Name and token.
-            if (Elrevia.Delphi.Units.System.CompareStrings(pass, "") == 0) // if empty // check again if never asked yet
+            if (Borland.Delphi.Units.System.CompareStrings(pass, "") == 0) // if empty // check again if never asked yet
             {
                 // Without an OnPassword handler the token itself becomes the password. Either
                 // result is cached so the user is asked at most once per layer and token.
@@ -303,7 +303,7 @@ namespace LorlaRel.NDK
                 for (i = 0; i <= (list.Count) - 1; i++)
                 {
                     s = list.get_Names(i);
-                    if (Elrevia.Delphi.Units.System.CompareStrings(FSQLParameters.get_Values(s), "") == 0)
+                    if (Borland.Delphi.Units.System.CompareStrings(FSQLParameters.get_Values(s), "") == 0)
                         FSQLParameters.set_Values(s, list.get_Values(s));
                 }
             }
@@ -325,7 +325,7 @@ namespace LorlaRel.NDK
             s = FSQLParameters.get_Values("SQL_DIALECT");
             // The dialect name is upper-cased before lookup; a missing value is looked up as an
             // empty name.
-            if (Elrevia.Delphi.Units.System.CompareStrings(s, null) != 0)
+            if (Borland.Delphi.Units.System.CompareStrings(s, null) != 0)
                 s = s.ToUpper();
             else
                 s = "";
@@ -439,7 +439,7 @@ namespace LorlaRel.NDK
             }
             catch (EGIS_Exception error)
             {
-                Elrevia.Delphi.Units.System.ExceptionObject = error;
+                Borland.Delphi.Units.System.ExceptionObject = error;
                 throw new EGIS_Exception(GisResource.GIS_RS_ERR_SQLQUERY, error.Message, 0);
             }
 

@@ -10,7 +10,7 @@ namespace LorlaRel.NDK
   /// to a GetLayerExtent event.
   /// </para>
   /// </summary>
-  [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerVectorUDF")]
+  [Borland.Delphi.TUnitName("LorlaRel.NDK.GisLayerVectorUDF")]
   public class DRAROVEL_GetLayerExtentEventArgs : System.EventArgs
   {
     /// <summary>
@@ -58,7 +58,7 @@ namespace LorlaRel.NDK
     /// </summary>
     [System.Runtime.InteropServices.ComVisible(false)]
     [System.CLSCompliant(false)]
-    public class GetLayerExtentEventArgsFactory : Elrevia.Delphi.ComponentClassType
+    public class GetLayerExtentEventArgsFactory : Borland.Delphi.ComponentClassType
     {
       public static DRAROVEL_GetLayerExtentEventArgs.GetLayerExtentEventArgsFactory Instance;
       public GetLayerExtentEventArgsFactory()
@@ -96,7 +96,7 @@ namespace LorlaRel.NDK
   /// a GetShapeField event.
   /// </para>
   /// </summary>
-  [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerVectorUDF")]
+  [Borland.Delphi.TUnitName("LorlaRel.NDK.GisLayerVectorUDF")]
   public class DRAROVEL_GetShapeFieldEventArgs : System.EventArgs
   {
     internal string field;
@@ -114,7 +114,7 @@ namespace LorlaRel.NDK
       cursor = _cursor;
       // Starts as Unassigned rather than null, so the caller can tell a handler that never
       // answered apart from one that set a value explicitly.
-      this.value = Elrevia.Vcl.Units.Variants.Unassigned();
+      this.value = Borland.Vcl.Units.Variants.Unassigned();
     }
 
     /// <summary>
@@ -168,10 +168,10 @@ namespace LorlaRel.NDK
     /// </para>
     /// </summary>
     [System.ComponentModel.Browsable(false)]
-    [Elrevia.Vcl.Variant()]
+    [Borland.Vcl.Variant()]
     public object Value
     {
-      [return: Elrevia.Vcl.Variant()]
+      [return: Borland.Vcl.Variant()]
       get
       {
         var result = this.value;
@@ -180,7 +180,7 @@ namespace LorlaRel.NDK
 
       // The setter is the handler's only way to return the field value. Field, Uid and Cursor are
       // read-only inputs.
-      [param: Elrevia.Vcl.Variant()]
+      [param: Borland.Vcl.Variant()]
       set
       {
         this.value = value;
@@ -197,7 +197,7 @@ namespace LorlaRel.NDK
     /// </summary>
     [System.Runtime.InteropServices.ComVisible(false)]
     [System.CLSCompliant(false)]
-    public class GetShapeFieldEventArgsFactory : Elrevia.Delphi.ComponentClassType
+    public class GetShapeFieldEventArgsFactory : Borland.Delphi.ComponentClassType
     {
       public static DRAROVEL_GetShapeFieldEventArgs.GetShapeFieldEventArgsFactory Instance;
       public GetShapeFieldEventArgsFactory()
@@ -228,7 +228,7 @@ namespace LorlaRel.NDK
   /// to a MoveFirst and QueryFirst events.
   /// </para>
   /// </summary>
-  [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerVectorUDF")]
+  [Borland.Delphi.TUnitName("LorlaRel.NDK.GisLayerVectorUDF")]
   public class DRAROVEL_LayerMoveFirstEventArgs : System.EventArgs
   {
     internal int cursor;
@@ -354,7 +354,7 @@ namespace LorlaRel.NDK
     /// </summary>
     [System.Runtime.InteropServices.ComVisible(false)]
     [System.CLSCompliant(false)]
-    public class LayerMoveFirstEventArgsFactory : Elrevia.Delphi.ComponentClassType
+    public class LayerMoveFirstEventArgsFactory : Borland.Delphi.ComponentClassType
     {
       public static DRAROVEL_LayerMoveFirstEventArgs.LayerMoveFirstEventArgsFactory Instance;
       public LayerMoveFirstEventArgsFactory()
@@ -392,7 +392,7 @@ namespace LorlaRel.NDK
   /// a MoveNext and QueryNext events.
   /// </para>
   /// </summary>
-  [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerVectorUDF")]
+  [Borland.Delphi.TUnitName("LorlaRel.NDK.GisLayerVectorUDF")]
   public class DRAROVEL_LayerMoveNextEventArgs : System.EventArgs
   {
     internal int cursor;
@@ -430,7 +430,7 @@ namespace LorlaRel.NDK
     /// </summary>
     [System.Runtime.InteropServices.ComVisible(false)]
     [System.CLSCompliant(false)]
-    public class LayerMoveNextEventArgsFactory : Elrevia.Delphi.ComponentClassType
+    public class LayerMoveNextEventArgsFactory : Borland.Delphi.ComponentClassType
     {
       public static DRAROVEL_LayerMoveNextEventArgs.LayerMoveNextEventArgsFactory Instance;
       public LayerMoveNextEventArgsFactory()
@@ -461,7 +461,7 @@ namespace LorlaRel.NDK
   /// event.
   /// </para>
   /// </summary>
-  [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerVectorUDF")]
+  [Borland.Delphi.TUnitName("LorlaRel.NDK.GisLayerVectorUDF")]
   public class DRAROVEL_LayerEofEventArgs : System.EventArgs
   {
     internal int cursor;
@@ -525,7 +525,7 @@ namespace LorlaRel.NDK
     /// </summary>
     [System.Runtime.InteropServices.ComVisible(false)]
     [System.CLSCompliant(false)]
-    public class LayerEofEventArgsFactory : Elrevia.Delphi.ComponentClassType
+    public class LayerEofEventArgsFactory : Borland.Delphi.ComponentClassType
     {
       public static DRAROVEL_LayerEofEventArgs.LayerEofEventArgsFactory Instance;
       public LayerEofEventArgsFactory()
@@ -556,7 +556,7 @@ namespace LorlaRel.NDK
   /// a GetShape event.
   /// </para>
   /// </summary>
-  [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerVectorUDF")]
+  [Borland.Delphi.TUnitName("LorlaRel.NDK.GisLayerVectorUDF")]
   public class DRAROVEL_GetShapeObjectEventArgs : System.EventArgs
   {
     internal int uid;
@@ -637,7 +637,7 @@ namespace LorlaRel.NDK
     /// </summary>
     [System.Runtime.InteropServices.ComVisible(false)]
     [System.CLSCompliant(false)]
-    public class GetShapeObjectEventArgsFactory : Elrevia.Delphi.ComponentClassType
+    public class GetShapeObjectEventArgsFactory : Borland.Delphi.ComponentClassType
     {
       public static DRAROVEL_GetShapeObjectEventArgs.GetShapeObjectEventArgsFactory Instance;
       public GetShapeObjectEventArgsFactory()
@@ -668,7 +668,7 @@ namespace LorlaRel.NDK
   /// parameter to a GetLastShapeUid event.
   /// </para>
   /// </summary>
-  [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerVectorUDF")]
+  [Borland.Delphi.TUnitName("LorlaRel.NDK.GisLayerVectorUDF")]
   public class DRAROVEL_GetLayerLastShapeUidEventArgs : System.EventArgs
   {
     internal int uid;
@@ -711,7 +711,7 @@ namespace LorlaRel.NDK
     /// </summary>
     [System.Runtime.InteropServices.ComVisible(false)]
     [System.CLSCompliant(false)]
-    public class GetLayerLastShapeUidEventArgsFactory : Elrevia.Delphi.ComponentClassType
+    public class GetLayerLastShapeUidEventArgsFactory : Borland.Delphi.ComponentClassType
     {
       public static DRAROVEL_GetLayerLastShapeUidEventArgs.GetLayerLastShapeUidEventArgsFactory Instance;
       public GetLayerLastShapeUidEventArgsFactory()

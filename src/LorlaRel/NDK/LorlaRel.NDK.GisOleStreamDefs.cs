@@ -1,5 +1,5 @@
-using Elrevia.Delphi;
-using Elrevia.Vcl;
+using Borland.Delphi;
+using Borland.Vcl;
 using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
@@ -11,7 +11,7 @@ namespace LorlaRel.NDK
 	/// Adapts a COM IStream to the VCL TStream interface. Counts and positions come back through
 	/// small unmanaged buffers that the COM calls fill in.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisDefs")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisDefs")]
 	public class DRAROVEL_OleStream : TStream
 	{
 		internal IStream Stream;

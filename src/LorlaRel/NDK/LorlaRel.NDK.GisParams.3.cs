@@ -6,7 +6,7 @@ using LorlaRel.NDK.Units;
 
 using System;
 namespace LorlaRel.NDK {
-  [global::Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisParams")]
+  [global::Borland.Delphi.TUnitName("LorlaRel.NDK.GisParams")]
   public class DRAROVEL_ParamsPixel : DRAROVEL_ParamsSpecific, global::System.IDisposable {
     internal int page;
     internal int redBand;
@@ -24,13 +24,13 @@ namespace LorlaRel.NDK {
     internal bool grayScale;
     internal bool histogram;
     internal string histogramPath;
-    internal Elrevia.Vcl.TStringList transparentZones;
-    internal Elrevia.Vcl.TStringList grayMapZones;
-    internal Elrevia.Vcl.TStringList redMapZones;
-    internal Elrevia.Vcl.TStringList greenMapZones;
-    internal Elrevia.Vcl.TStringList blueMapZones;
-    internal Elrevia.Vcl.TStringList fullRGBMapZones;
-    internal Elrevia.Vcl.TStringList altitudeMapZones;
+    internal Borland.Vcl.TStringList transparentZones;
+    internal Borland.Vcl.TStringList grayMapZones;
+    internal Borland.Vcl.TStringList redMapZones;
+    internal Borland.Vcl.TStringList greenMapZones;
+    internal Borland.Vcl.TStringList blueMapZones;
+    internal Borland.Vcl.TStringList fullRGBMapZones;
+    internal Borland.Vcl.TStringList altitudeMapZones;
     
     /// <summary>
     /// Negative pages are stored as 0. The early return compares the raw input, not the clamped
@@ -222,7 +222,7 @@ namespace LorlaRel.NDK {
     /// section.
     /// </summary>
     protected internal void setHistogramPath(string _value) {
-      if (global::Elrevia.Delphi.Units.System.CompareStrings(histogramPath, _value) == 0) return;
+      if (global::Borland.Delphi.Units.System.CompareStrings(histogramPath, _value) == 0) return;
       histogramPath = @_value;
       Touch();
     }
@@ -292,20 +292,20 @@ namespace LorlaRel.NDK {
       contrast = 0;
       // Every list is created before any OnChange handler is attached. Each list gets its own
       // handler, so edits can be routed to the right notification.
-      transparentZones = new Elrevia.Vcl.TStringList();
-      grayMapZones = new Elrevia.Vcl.TStringList();
-      redMapZones = new Elrevia.Vcl.TStringList();
-      greenMapZones = new Elrevia.Vcl.TStringList();
-      blueMapZones = new Elrevia.Vcl.TStringList();
-      fullRGBMapZones = new Elrevia.Vcl.TStringList();
-      altitudeMapZones = new Elrevia.Vcl.TStringList();
-      transparentZones.set_OnChange(new Elrevia.Vcl.TNotifyEvent(doTransparentZonesChange));
-      grayMapZones.set_OnChange(new Elrevia.Vcl.TNotifyEvent(doGrayMapZonesChange));
-      redMapZones.set_OnChange(new Elrevia.Vcl.TNotifyEvent(doRedMapZonesChange));
-      greenMapZones.set_OnChange(new Elrevia.Vcl.TNotifyEvent(doGreeenMapZonesChange));
-      blueMapZones.set_OnChange(new Elrevia.Vcl.TNotifyEvent(doBlueMapZonesChange));
-      fullRGBMapZones.set_OnChange(new Elrevia.Vcl.TNotifyEvent(doFullRGBMapZonesChange));
-      altitudeMapZones.set_OnChange(new Elrevia.Vcl.TNotifyEvent(doAltitudMapZonesChange));
+      transparentZones = new Borland.Vcl.TStringList();
+      grayMapZones = new Borland.Vcl.TStringList();
+      redMapZones = new Borland.Vcl.TStringList();
+      greenMapZones = new Borland.Vcl.TStringList();
+      blueMapZones = new Borland.Vcl.TStringList();
+      fullRGBMapZones = new Borland.Vcl.TStringList();
+      altitudeMapZones = new Borland.Vcl.TStringList();
+      transparentZones.set_OnChange(new Borland.Vcl.TNotifyEvent(doTransparentZonesChange));
+      grayMapZones.set_OnChange(new Borland.Vcl.TNotifyEvent(doGrayMapZonesChange));
+      redMapZones.set_OnChange(new Borland.Vcl.TNotifyEvent(doRedMapZonesChange));
+      greenMapZones.set_OnChange(new Borland.Vcl.TNotifyEvent(doGreeenMapZonesChange));
+      blueMapZones.set_OnChange(new Borland.Vcl.TNotifyEvent(doBlueMapZonesChange));
+      fullRGBMapZones.set_OnChange(new Borland.Vcl.TNotifyEvent(doFullRGBMapZonesChange));
+      altitudeMapZones.set_OnChange(new Borland.Vcl.TNotifyEvent(doAltitudMapZonesChange));
     }
     
     protected internal bool Disposed_;
@@ -319,37 +319,37 @@ namespace LorlaRel.NDK {
         {
           object obj = fullRGBMapZones;
           LorlaRel.NDK.Units.GisDefs.FreeObject(ref obj);
-          fullRGBMapZones = (obj) as Elrevia.Vcl.TStringList;
+          fullRGBMapZones = (obj) as Borland.Vcl.TStringList;
         }
         {
           object obj = blueMapZones;
           LorlaRel.NDK.Units.GisDefs.FreeObject(ref obj);
-          blueMapZones = (obj) as Elrevia.Vcl.TStringList;
+          blueMapZones = (obj) as Borland.Vcl.TStringList;
         }
         {
           object obj = greenMapZones;
           LorlaRel.NDK.Units.GisDefs.FreeObject(ref obj);
-          greenMapZones = (obj) as Elrevia.Vcl.TStringList;
+          greenMapZones = (obj) as Borland.Vcl.TStringList;
         }
         {
           object obj = redMapZones;
           LorlaRel.NDK.Units.GisDefs.FreeObject(ref obj);
-          redMapZones = (obj) as Elrevia.Vcl.TStringList;
+          redMapZones = (obj) as Borland.Vcl.TStringList;
         }
         {
           object obj = grayMapZones;
           LorlaRel.NDK.Units.GisDefs.FreeObject(ref obj);
-          grayMapZones = (obj) as Elrevia.Vcl.TStringList;
+          grayMapZones = (obj) as Borland.Vcl.TStringList;
         }
         {
           object obj = transparentZones;
           LorlaRel.NDK.Units.GisDefs.FreeObject(ref obj);
-          transparentZones = (obj) as Elrevia.Vcl.TStringList;
+          transparentZones = (obj) as Borland.Vcl.TStringList;
         }
         {
           object obj = altitudeMapZones;
           LorlaRel.NDK.Units.GisDefs.FreeObject(ref obj);
-          altitudeMapZones = (obj) as Elrevia.Vcl.TStringList;
+          altitudeMapZones = (obj) as Borland.Vcl.TStringList;
         }
         // Set only after all seven lists have been handed to FreeObject.
         Disposed_ = true;
@@ -642,43 +642,43 @@ namespace LorlaRel.NDK {
     /// below.
     /// </summary>
     [global::System.ComponentModel.Browsable(false)]
-    public global::Elrevia.Vcl.TStringList TransparentZones { get {
+    public global::Borland.Vcl.TStringList TransparentZones { get {
       return transparentZones;
     }
     }
 
     [global::System.ComponentModel.Browsable(false)]
-    public global::Elrevia.Vcl.TStringList GrayMapZones { get {
+    public global::Borland.Vcl.TStringList GrayMapZones { get {
       return grayMapZones;
     }
     }
 
     [global::System.ComponentModel.Browsable(false)]
-    public global::Elrevia.Vcl.TStringList RedMapZones { get {
+    public global::Borland.Vcl.TStringList RedMapZones { get {
       return redMapZones;
     }
     }
 
     [global::System.ComponentModel.Browsable(false)]
-    public global::Elrevia.Vcl.TStringList GreenMapZones { get {
+    public global::Borland.Vcl.TStringList GreenMapZones { get {
       return greenMapZones;
     }
     }
 
     [global::System.ComponentModel.Browsable(false)]
-    public global::Elrevia.Vcl.TStringList BlueMapZones { get {
+    public global::Borland.Vcl.TStringList BlueMapZones { get {
       return blueMapZones;
     }
     }
 
     [global::System.ComponentModel.Browsable(false)]
-    public global::Elrevia.Vcl.TStringList FullRGBMapZones { get {
+    public global::Borland.Vcl.TStringList FullRGBMapZones { get {
       return fullRGBMapZones;
     }
     }
 
     [global::System.ComponentModel.Browsable(false)]
-    public global::Elrevia.Vcl.TStringList AltitudeMapZones { get {
+    public global::Borland.Vcl.TStringList AltitudeMapZones { get {
       return altitudeMapZones;
     }
     }

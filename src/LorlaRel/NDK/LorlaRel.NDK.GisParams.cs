@@ -2,7 +2,7 @@ using System;
 
 namespace LorlaRel.NDK
 {
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisParams")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisParams")]
     public class DRAROVEL_ParamsList : System.IDisposable
     {
         /// <summary>
@@ -10,7 +10,7 @@ namespace LorlaRel.NDK
         /// </summary>
         [System.CLSCompliant(false)]
         [System.Runtime.InteropServices.ComVisible(false)]
-        public class ParamsListMeta : Elrevia.Delphi.ComponentClassType
+        public class ParamsListMeta : Borland.Delphi.ComponentClassType
         {
             public static ParamsListMeta Default;
 
@@ -42,7 +42,7 @@ namespace LorlaRel.NDK
         internal int SelectedIndex;
         internal object LayerOwner;
         internal DRAROVEL_ParamsSection SelectedSection;
-        internal Elrevia.Vcl.TList Sections;
+        internal Borland.Vcl.TList Sections;
         protected internal bool Disposed_;
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -55,7 +55,7 @@ namespace LorlaRel.NDK
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected internal void setSelected([System.Runtime.InteropServices.In]int _idx)
         {
-            if (!Elrevia.Delphi.Units.System.SetContains(Elrevia.Delphi.Units.System.MakeRangeSet(0, Sections.Count, 32), ~ _idx, 32)
+            if (!Borland.Delphi.Units.System.SetContains(Borland.Delphi.Units.System.MakeRangeSet(0, Sections.Count, 32), ~ _idx, 32)
             )
             {
                 SelectedIndex = _idx;
@@ -85,7 +85,7 @@ namespace LorlaRel.NDK
             // The list starts with no sections, so SelectedSection stays null. Add, LoadFromIni
             // and the indexer need SetUp to have added the default section first.
             SelectedIndex = 0;
-            Sections = new Elrevia.Vcl.TList();
+            Sections = new Borland.Vcl.TList();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -134,7 +134,7 @@ namespace LorlaRel.NDK
 
                 object t = Sections;
                 LorlaRel.NDK.Units.GisDefs.FreeObject(ref t);
-                Sections = t as Elrevia.Vcl.TList;
+                Sections = t as Borland.Vcl.TList;
                 Disposed_ = true;
             }
         }
@@ -248,7 +248,7 @@ namespace LorlaRel.NDK
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public void LoadFromStrings([System.Runtime.InteropServices.In]Elrevia.Vcl.TStrings _str)
+        public void LoadFromStrings([System.Runtime.InteropServices.In]Borland.Vcl.TStrings _str)
         {
             int c, d;
             bool f;
@@ -258,7 +258,7 @@ namespace LorlaRel.NDK
             {
                 // Header line formatted from resource strings. The lines are parsed as belonging
                 // to that section.
-                b = Elrevia.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(35280), new System.Object[] { Strings.ResourceStrings.ResolveString(35292)
+                b = Borland.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(35280), new System.Object[] { Strings.ResourceStrings.ResolveString(35292)
                 }
                 );
                 f = false;
@@ -273,7 +273,7 @@ namespace LorlaRel.NDK
                         {
                             // The first matching line ends the search. Matching lines further down
                             // are not examined.
-                            if (Elrevia.Vcl.Units.SysUtils.CompareText(Elrevia.Vcl.Units.SysUtils.Trim(_str.get_Strings(d)), b) == 0)
+                            if (Borland.Vcl.Units.SysUtils.CompareText(Borland.Vcl.Units.SysUtils.Trim(_str.get_Strings(d)), b) == 0)
                             {
                                 f = true;
                                 break;
@@ -311,7 +311,7 @@ namespace LorlaRel.NDK
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public virtual void SaveToStrings([System.Runtime.InteropServices.In]Elrevia.Vcl.TStrings _str)
+        public virtual void SaveToStrings([System.Runtime.InteropServices.In]Borland.Vcl.TStrings _str)
         {
             DRAROVEL_Ini b = new DRAROVEL_Ini(null, "");
             try
@@ -632,69 +632,69 @@ namespace LorlaRel.NDK
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void Free()
         {
-            Elrevia.Delphi.TObjectHelper.Free(this);
+            Borland.Delphi.TObjectHelper.Free(this);
         }
 
-        [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
+        [return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public Elrevia.Delphi.ComponentClassType ClassType()
+        public Borland.Delphi.ComponentClassType ClassType()
         {
-            return Elrevia.Delphi.TObjectHelper.ClassType(this);
+            return Borland.Delphi.TObjectHelper.ClassType(this);
         }
 
-        [Elrevia.Delphi.TMethod(Elrevia.Delphi.MethodKind.TClassMethod), System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        [Borland.Delphi.TMethod(Borland.Delphi.MethodKind.TClassMethod), System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static string ClassName(ParamsListMeta Self)
         {
-            return Elrevia.Delphi.TObjectHelper.ClassName(Self);
+            return Borland.Delphi.TObjectHelper.ClassName(Self);
         }
 
-        [Elrevia.Delphi.TMethod(Elrevia.Delphi.MethodKind.TClassMethod), System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        [Borland.Delphi.TMethod(Borland.Delphi.MethodKind.TClassMethod), System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static bool ClassNameIs(ParamsListMeta Self, [System.Runtime.InteropServices.In]string Name)
         {
-            return Elrevia.Delphi.TObjectHelper.ClassNameIs(Self, Name);
+            return Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
         }
 
-        [Elrevia.Delphi.TMethod(Elrevia.Delphi.MethodKind.TClassMethod), System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-        public static Elrevia.Delphi.ComponentClassType ClassParent(ParamsListMeta Self)
+        [Borland.Delphi.TMethod(Borland.Delphi.MethodKind.TClassMethod), System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        [return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+        public static Borland.Delphi.ComponentClassType ClassParent(ParamsListMeta Self)
         {
-            return Elrevia.Delphi.TObjectHelper.ClassParent(Self);
+            return Borland.Delphi.TObjectHelper.ClassParent(Self);
         }
 
-        [Elrevia.Delphi.TMethod(Elrevia.Delphi.MethodKind.TClassMethod), System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        [Borland.Delphi.TMethod(Borland.Delphi.MethodKind.TClassMethod), System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static System.Type ClassInfo(ParamsListMeta Self)
         {
-            return Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
+            return Borland.Delphi.TObjectHelper.ClassInfo(Self);
         }
 
-        [Elrevia.Delphi.TMethod(Elrevia.Delphi.MethodKind.TClassMethod), System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static bool InheritsFrom(ParamsListMeta Self, Elrevia.Delphi.ComponentClassType AClass)
+        [Borland.Delphi.TMethod(Borland.Delphi.MethodKind.TClassMethod), System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public static bool InheritsFrom(ParamsListMeta Self, Borland.Delphi.ComponentClassType AClass)
         {
-            return Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
+            return Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
         }
 
-        [Elrevia.Delphi.TMethod(Elrevia.Delphi.MethodKind.TClassMethod), System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        [Borland.Delphi.TMethod(Borland.Delphi.MethodKind.TClassMethod), System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static System.Reflection.MemberInfo MethodAddress(ParamsListMeta Self, [System.Runtime.InteropServices.In]string AName)
         {
-            return Elrevia.Delphi.TObjectHelper.MethodAddress(Self, AName);
+            return Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
         }
 
-        [Elrevia.Delphi.TMethod(Elrevia.Delphi.MethodKind.TClassMethod), System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        [Borland.Delphi.TMethod(Borland.Delphi.MethodKind.TClassMethod), System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static string MethodName(ParamsListMeta Self, System.Reflection.MemberInfo ACode)
         {
-            return Elrevia.Delphi.TObjectHelper.MethodName(Self, ACode);
+            return Borland.Delphi.TObjectHelper.MethodName(Self, ACode);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public object FieldAddress([System.Runtime.InteropServices.In]string AName)
         {
-            return Elrevia.Delphi.TObjectHelper.FieldAddress(this, AName);
+            return Borland.Delphi.TObjectHelper.FieldAddress(this, AName);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void Dispatch(ref object Message)
         {
-            Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Message);
+            Borland.Delphi.TObjectHelper.Dispatch(this, ref Message);
         }
     }
 }

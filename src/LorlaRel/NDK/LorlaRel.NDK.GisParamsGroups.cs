@@ -4,8 +4,8 @@ using System.Drawing.Drawing2D;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.ComponentModel;
-using Elrevia.Delphi.Units;
-using Elrevia.Delphi;
+using Borland.Delphi.Units;
+using Borland.Delphi;
 using LorlaRel.NDK.Units;
 #endregion
 
@@ -56,7 +56,7 @@ namespace LorlaRel.NDK
 		)
 		{
 			// Setting an equal query is a no-op, which avoids re-preparing it.
-			if ((sqlQuery == null) || Elrevia.Delphi.Units.System.CompareStrings(sqlQuery.Query, _value) != 0) {
+			if ((sqlQuery == null) || Borland.Delphi.Units.System.CompareStrings(sqlQuery.Query, _value) != 0) {
 				
 				object obj = sqlQuery;
 				LorlaRel.NDK.Units.GisDefs.FreeObject(ref obj);

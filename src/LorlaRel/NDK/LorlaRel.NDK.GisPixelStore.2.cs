@@ -1,7 +1,7 @@
 using System;
 
-using Elrevia.Delphi;
-using Elrevia.Vcl;
+using Borland.Delphi;
+using Borland.Vcl;
 
 
 #pragma warning disable 1591
@@ -10,19 +10,19 @@ using LorlaRel.NDK.Units;
 
 namespace LorlaRel.NDK
 {
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisPixelStore")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisPixelStore")]
 	public class DRAROVEL_PixelStoreCell : System.IDisposable
 	{
-		internal Elrevia.Vcl.TBitmap cachedBitmap;
+		internal Borland.Vcl.TBitmap cachedBitmap;
 		internal DRAROVEL_Extent cachedExtent;
-		internal Elrevia.Vcl.TMemoryStream dataStream;
+		internal Borland.Vcl.TMemoryStream dataStream;
 		internal double progressValue;
 		protected internal bool Disposed_;
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public DRAROVEL_PixelStoreCell() : base()
 		{
 			// The cell owns this stream from construction onward, and Dispose frees it.
-			this.dataStream = new Elrevia.Vcl.TMemoryStream();
+			this.dataStream = new Borland.Vcl.TMemoryStream();
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -39,18 +39,18 @@ namespace LorlaRel.NDK
 				// leaves there is written back to the field.
 				_E_tmp1 = this.dataStream;
 				LorlaRel.NDK.Units.GisDefs.FreeObject(ref _E_tmp1);
-				this.dataStream = _E_tmp1 as Elrevia.Vcl.TMemoryStream;
+				this.dataStream = _E_tmp1 as Borland.Vcl.TMemoryStream;
 				Disposed_ = true;
 			}
 		}
 
 		[System.ComponentModel.Browsable(false)]
-		public Elrevia.Vcl.TBitmap Bitmap
+		public Borland.Vcl.TBitmap Bitmap
 		{
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				Elrevia.Vcl.TBitmap _V_Result;
+				Borland.Vcl.TBitmap _V_Result;
             
             
 				_V_Result = this.cachedBitmap;
@@ -73,12 +73,12 @@ namespace LorlaRel.NDK
 		}
 
 		[System.ComponentModel.Browsable(false)]
-		public Elrevia.Vcl.TMemoryStream Stream
+		public Borland.Vcl.TMemoryStream Stream
 		{
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				Elrevia.Vcl.TMemoryStream _V_Result;
+				Borland.Vcl.TMemoryStream _V_Result;
             
             
 				_V_Result = this.dataStream;
@@ -103,76 +103,76 @@ namespace LorlaRel.NDK
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public void Free()
 		{
-			Elrevia.Delphi.TObjectHelper.Free(this);
+			Borland.Delphi.TObjectHelper.Free(this);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-		public Elrevia.Delphi.ComponentClassType ClassType()
+		[return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+		public Borland.Delphi.ComponentClassType ClassType()
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassType(this);
+			return Borland.Delphi.TObjectHelper.ClassType(this);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute(4u)]
+		[Borland.Delphi.TMethodAttribute(4u)]
 		public static string ClassName(DRAROVEL_PixelStoreCell.PixelStoreCellClass Self)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassName(Self);
+			return Borland.Delphi.TObjectHelper.ClassName(Self);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute(4u)]
+		[Borland.Delphi.TMethodAttribute(4u)]
 		public static bool ClassNameIs(DRAROVEL_PixelStoreCell.PixelStoreCellClass Self, [System.Runtime.InteropServices.In] string Name)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassNameIs(Self, Name);
+			return Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute(4u)]
-		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-		public static Elrevia.Delphi.ComponentClassType ClassParent(DRAROVEL_PixelStoreCell.PixelStoreCellClass Self)
+		[Borland.Delphi.TMethodAttribute(4u)]
+		[return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+		public static Borland.Delphi.ComponentClassType ClassParent(DRAROVEL_PixelStoreCell.PixelStoreCellClass Self)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassParent(Self);
+			return Borland.Delphi.TObjectHelper.ClassParent(Self);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute(4u)]
+		[Borland.Delphi.TMethodAttribute(4u)]
 		public static System.Type ClassInfo(DRAROVEL_PixelStoreCell.PixelStoreCellClass Self)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
+			return Borland.Delphi.TObjectHelper.ClassInfo(Self);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute(4u)]
-		public static bool InheritsFrom(DRAROVEL_PixelStoreCell.PixelStoreCellClass Self, Elrevia.Delphi.ComponentClassType AClass)
+		[Borland.Delphi.TMethodAttribute(4u)]
+		public static bool InheritsFrom(DRAROVEL_PixelStoreCell.PixelStoreCellClass Self, Borland.Delphi.ComponentClassType AClass)
 		{
-			return Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
+			return Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute(4u)]
+		[Borland.Delphi.TMethodAttribute(4u)]
 		public static System.Reflection.MemberInfo MethodAddress(DRAROVEL_PixelStoreCell.PixelStoreCellClass Self, [System.Runtime.InteropServices.In] string AName)
 		{
-			return Elrevia.Delphi.TObjectHelper.MethodAddress(Self, AName);
+			return Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute(4u)]
+		[Borland.Delphi.TMethodAttribute(4u)]
 		public static string MethodName(DRAROVEL_PixelStoreCell.PixelStoreCellClass Self, System.Reflection.MemberInfo ACode)
 		{
-			return Elrevia.Delphi.TObjectHelper.MethodName(Self, ACode);
+			return Borland.Delphi.TObjectHelper.MethodName(Self, ACode);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public System.Object FieldAddress([System.Runtime.InteropServices.In] string AName)
 		{
-			return Elrevia.Delphi.TObjectHelper.FieldAddress(this, AName);
+			return Borland.Delphi.TObjectHelper.FieldAddress(this, AName);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public void Dispatch(ref System.Object Message)
 		{
-			Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Message);
+			Borland.Delphi.TObjectHelper.Dispatch(this, ref Message);
 		}
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -185,7 +185,7 @@ namespace LorlaRel.NDK
 
         [System.CLSCompliant(false)]
 		[System.Runtime.InteropServices.ComVisible(false)]
-		public class PixelStoreCellClass : Elrevia.Delphi.ComponentClassType
+		public class PixelStoreCellClass : Borland.Delphi.ComponentClassType
 		{
 			public static LorlaRel.NDK.DRAROVEL_PixelStoreCell.PixelStoreCellClass Instance;
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -222,7 +222,7 @@ namespace App.Caching.Lists
 	/// Most-recently-used cache of encoded bitmaps for one pixel store. Index 0 is the most recent
 	/// entry and the last index is the next to be evicted.
 	/// </summary>
-	internal class RecentBitmapList : Elrevia.Vcl.TList
+	internal class RecentBitmapList : Borland.Vcl.TList
 	{
 		internal int capacity;
 		internal LorlaRel.NDK.DRAROVEL_PixelStore pixelStore;
@@ -318,7 +318,7 @@ namespace App.Caching.Lists
 		/// On a miss it returns false and leaves the bitmap untouched.
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public bool TryRestore([System.Runtime.InteropServices.In] int key, [System.Runtime.InteropServices.In] Elrevia.Vcl.TPoint location)
+		public bool TryRestore([System.Runtime.InteropServices.In] int key, [System.Runtime.InteropServices.In] Borland.Vcl.TPoint location)
 		{
 			bool found;
 			App.Caching.Entries.CachedBitmapEntry entry;
@@ -334,7 +334,7 @@ namespace App.Caching.Lists
 					// The previous bitmap object is freed and replaced rather than reloaded in
 					// place.
 					this.pixelStore.bitmap.Free();
-					this.pixelStore.bitmap = new Elrevia.Vcl.TBitmap();
+					this.pixelStore.bitmap = new Borland.Vcl.TBitmap();
 					// SaveToStream left this stream positioned at its end, so it must be rewound
 					// or LoadFromStream would find no data.
 					entry.Data.Position = 0;
@@ -354,7 +354,7 @@ namespace App.Caching.Lists
 		/// inserted at the head.
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public bool AddOrUpdate([System.Runtime.InteropServices.In] int key, [System.Runtime.InteropServices.In] Elrevia.Vcl.TPoint location)
+		public bool AddOrUpdate([System.Runtime.InteropServices.In] int key, [System.Runtime.InteropServices.In] Borland.Vcl.TPoint location)
 		{
 			bool found;
 			App.Anchors.AnchorPoint anchor;
@@ -443,14 +443,14 @@ namespace App.Caching.Lists
 
         [System.CLSCompliant(false)]
 		[System.Runtime.InteropServices.ComVisible(false)]
-		public class RecentBitmapListClass : Elrevia.Vcl.TList.TListMetaclass
+		public class RecentBitmapListClass : Borland.Vcl.TList.TListMetaclass
 		{
 			public static App.Caching.Lists.RecentBitmapList.RecentBitmapListClass Instance443;
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			public RecentBitmapListClass() : base()
 			{
 				this.FInstanceTypeHandle = typeof(RecentBitmapList).TypeHandle;
-				this.FClassParent = Elrevia.Vcl.TList.TListMetaclass.Instance;
+				this.FClassParent = Borland.Vcl.TList.TListMetaclass.Instance;
 			}
 
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -483,13 +483,13 @@ namespace App.Caching.Entries
 	internal class CachedBitmapEntry : System.IDisposable
 	{
 		public int Key;
-		public Elrevia.Vcl.TPoint Location;
-		public Elrevia.Vcl.TMemoryStream Data;
+		public Borland.Vcl.TPoint Location;
+		public Borland.Vcl.TMemoryStream Data;
 		protected internal bool Disposed;
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public CachedBitmapEntry() : base()
 		{
-			this.Data = new Elrevia.Vcl.TMemoryStream();
+			this.Data = new Borland.Vcl.TMemoryStream();
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -506,76 +506,76 @@ namespace App.Caching.Entries
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public void Release()
 		{
-			Elrevia.Delphi.TObjectHelper.Free(this);
+			Borland.Delphi.TObjectHelper.Free(this);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-		public Elrevia.Delphi.ComponentClassType GetClassType()
+		[return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+		public Borland.Delphi.ComponentClassType GetClassType()
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassType(this);
+			return Borland.Delphi.TObjectHelper.ClassType(this);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute(4u)]
+		[Borland.Delphi.TMethodAttribute(4u)]
 		public static string GetClassName(App.Caching.Entries.CachedBitmapEntry.CachedBitmapEntryClass classRef)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassName(classRef);
+			return Borland.Delphi.TObjectHelper.ClassName(classRef);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute(4u)]
+		[Borland.Delphi.TMethodAttribute(4u)]
 		public static bool IsClassNamed(App.Caching.Entries.CachedBitmapEntry.CachedBitmapEntryClass classRef, [System.Runtime.InteropServices.In] string name)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassNameIs(classRef, name);
+			return Borland.Delphi.TObjectHelper.ClassNameIs(classRef, name);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute(4u)]
-		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-		public static Elrevia.Delphi.ComponentClassType GetClassParent(App.Caching.Entries.CachedBitmapEntry.CachedBitmapEntryClass classRef)
+		[Borland.Delphi.TMethodAttribute(4u)]
+		[return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+		public static Borland.Delphi.ComponentClassType GetClassParent(App.Caching.Entries.CachedBitmapEntry.CachedBitmapEntryClass classRef)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassParent(classRef);
+			return Borland.Delphi.TObjectHelper.ClassParent(classRef);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute(4u)]
+		[Borland.Delphi.TMethodAttribute(4u)]
 		public static System.Type GetClassInfo(App.Caching.Entries.CachedBitmapEntry.CachedBitmapEntryClass classRef)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassInfo(classRef);
+			return Borland.Delphi.TObjectHelper.ClassInfo(classRef);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute(4u)]
-		public static bool InheritsFromClass(App.Caching.Entries.CachedBitmapEntry.CachedBitmapEntryClass classRef, Elrevia.Delphi.ComponentClassType parentClass)
+		[Borland.Delphi.TMethodAttribute(4u)]
+		public static bool InheritsFromClass(App.Caching.Entries.CachedBitmapEntry.CachedBitmapEntryClass classRef, Borland.Delphi.ComponentClassType parentClass)
 		{
-			return Elrevia.Delphi.TObjectHelper.InheritsFrom(classRef, parentClass);
+			return Borland.Delphi.TObjectHelper.InheritsFrom(classRef, parentClass);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute(4u)]
+		[Borland.Delphi.TMethodAttribute(4u)]
 		public static System.Reflection.MemberInfo GetMethodAddress(App.Caching.Entries.CachedBitmapEntry.CachedBitmapEntryClass classRef, [System.Runtime.InteropServices.In] string name)
 		{
-			return Elrevia.Delphi.TObjectHelper.MethodAddress(classRef, name);
+			return Borland.Delphi.TObjectHelper.MethodAddress(classRef, name);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute(4u)]
+		[Borland.Delphi.TMethodAttribute(4u)]
 		public static string GetMethodName(App.Caching.Entries.CachedBitmapEntry.CachedBitmapEntryClass classRef, System.Reflection.MemberInfo code)
 		{
-			return Elrevia.Delphi.TObjectHelper.MethodName(classRef, code);
+			return Borland.Delphi.TObjectHelper.MethodName(classRef, code);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public System.Object GetFieldAddress([System.Runtime.InteropServices.In] string name)
 		{
-			return Elrevia.Delphi.TObjectHelper.FieldAddress(this, name);
+			return Borland.Delphi.TObjectHelper.FieldAddress(this, name);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public void DispatchMessage(ref System.Object message)
 		{
-			Elrevia.Delphi.TObjectHelper.Dispatch(this, ref message);
+			Borland.Delphi.TObjectHelper.Dispatch(this, ref message);
 		}
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -587,7 +587,7 @@ namespace App.Caching.Entries
 
         [System.Runtime.InteropServices.ComVisible(false)]
 		[System.CLSCompliant(false)]
-		public class CachedBitmapEntryClass : Elrevia.Delphi.ComponentClassType
+		public class CachedBitmapEntryClass : Borland.Delphi.ComponentClassType
 		{
 			public static App.Caching.Entries.CachedBitmapEntry.CachedBitmapEntryClass Instance;
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -621,10 +621,10 @@ namespace App.Data.Recordsets
 	/// <summary>
 	/// Read-only stream over one named field of the recordset's current row, fetched in chunks.
 	/// </summary>
-	internal class RecordsetStream : Elrevia.Vcl.TStream
+	internal class RecordsetStream : Borland.Vcl.TStream
 	{
 		internal string fieldName;
-		internal Elrevia.Vcl._Recordset recordset;
+		internal Borland.Vcl._Recordset recordset;
 		internal int position;
 		/// <summary>
 		/// Size changes are ignored because this stream is read-only.
@@ -635,7 +635,7 @@ namespace App.Data.Recordsets
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public RecordsetStream([System.Runtime.InteropServices.In] Elrevia.Vcl._Recordset source, [System.Runtime.InteropServices.In] string field) : base()
+		public RecordsetStream([System.Runtime.InteropServices.In] Borland.Vcl._Recordset source, [System.Runtime.InteropServices.In] string field) : base()
 		{
 			this.fieldName = field;
 			this.recordset = source;
@@ -651,7 +651,7 @@ namespace App.Data.Recordsets
 			// GetChunk returns the next piece of the field on each call, so every Read continues
 			// from where the previous one stopped. Neither the offset argument nor the tracked
 			// position steers which bytes come back.
-			chunk = this.recordset.Fields[Elrevia.Vcl.OleVariantHelper.op_Implicit(this.fieldName)].GetChunk(count);
+			chunk = this.recordset.Fields[Borland.Vcl.OleVariantHelper.op_Implicit(this.fieldName)].GetChunk(count);
 			bytes = chunk as byte[];
 			result = 0;
 			// A result that is not a byte array reads as zero bytes, which callers treat as the
@@ -681,29 +681,29 @@ namespace App.Data.Recordsets
 		/// Only the tracked position is updated and returned; the chunk reader is not moved.
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override long Seek([System.Runtime.InteropServices.In] long offset, Elrevia.Vcl.TSeekOrigin origin)
+		public override long Seek([System.Runtime.InteropServices.In] long offset, Borland.Vcl.TSeekOrigin origin)
 		{
 			long result;
 			switch (origin)
 			{
-				case Elrevia.Vcl.TSeekOrigin.soBeginning:
+				case Borland.Vcl.TSeekOrigin.soBeginning:
 				{
 					this.position = (int) offset;
 					break;
 				}
 				
-				case Elrevia.Vcl.TSeekOrigin.soCurrent:
+				case Borland.Vcl.TSeekOrigin.soCurrent:
 				{
 					this.position = this.position + (int) offset;
 					break;
 				}
 				
-				case Elrevia.Vcl.TSeekOrigin.soEnd:
+				case Borland.Vcl.TSeekOrigin.soEnd:
 				{
 					// Counts back from the field's actual size: an ActualSize of 1000 and an
 					// offset of 10 give position 990, so a positive offset moves backward from the
 					// end.
-					this.position = (int) (this.recordset.Fields[Elrevia.Vcl.OleVariantHelper.op_Implicit(this.fieldName)].ActualSize - offset);
+					this.position = (int) (this.recordset.Fields[Borland.Vcl.OleVariantHelper.op_Implicit(this.fieldName)].ActualSize - offset);
 					break;
 				}
 				
@@ -722,7 +722,7 @@ namespace App.Data.Recordsets
 
         [System.CLSCompliant(false)]
 		[System.Runtime.InteropServices.ComVisible(false)]
-		public class RecordsetStreamClass : Elrevia.Vcl.TStream.StreamMetaclass
+		public class RecordsetStreamClass : Borland.Vcl.TStream.StreamMetaclass
 		{
 
 			public static App.Data.Recordsets.RecordsetStream.RecordsetStreamClass Instance460;
@@ -730,7 +730,7 @@ namespace App.Data.Recordsets
 			public RecordsetStreamClass() : base()
 			{
 				this.FInstanceTypeHandle = typeof(RecordsetStream).TypeHandle;
-				this.FClassParent = Elrevia.Vcl.TStream.StreamMetaclass.Instance;
+				this.FClassParent = Borland.Vcl.TStream.StreamMetaclass.Instance;
 			}
             
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -741,7 +741,7 @@ namespace App.Data.Recordsets
 			}
 			
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			public virtual System.Object NewInstance([System.Runtime.InteropServices.In] Elrevia.Vcl._Recordset source, [System.Runtime.InteropServices.In] string field)
+			public virtual System.Object NewInstance([System.Runtime.InteropServices.In] Borland.Vcl._Recordset source, [System.Runtime.InteropServices.In] string field)
 			{
 				System.Object _V_Result;
 				_V_Result = new App.Data.Recordsets.RecordsetStream(source, field);

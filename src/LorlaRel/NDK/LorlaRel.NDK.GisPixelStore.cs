@@ -1,12 +1,12 @@
 namespace LorlaRel.NDK { 
 using System;using System.ComponentModel;using System.Runtime.CompilerServices;using System.Runtime.InteropServices;using App.Data.Recordsets;using App.Caching.Lists;
 
-[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisPixelStore")]
+[Borland.Delphi.TUnitName("LorlaRel.NDK.GisPixelStore")]
 public class DRAROVEL_PixelStore :System.IDisposable {
 #region DRAROVEL_PixelStore
 
 [CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
-public class PixelStoreMetaclass: Elrevia.Delphi.ComponentClassType {
+public class PixelStoreMetaclass: Borland.Delphi.ComponentClassType {
 /// <summary>
 /// Created by the static constructor, which also runs the class constructor of DRAROVEL_PixelStore.
 /// </summary>
@@ -50,34 +50,34 @@ protected internal DRAROVEL_BusyEvent FOnBusy;
 /// Holds a RecentBitmapList; every use casts it back with as.
 /// </summary>
 internal object cellEventSink;
-internal Elrevia.Vcl._Connection connection;
-internal Elrevia.Vcl._Recordset recordset;
+internal Borland.Vcl._Connection connection;
+internal Borland.Vcl._Recordset recordset;
 /// <summary>
 /// This object is handed to callers through Cell(), and its content is replaced on every LoadCell.
 /// </summary>
-internal Elrevia.Vcl.TBitmap bitmap;
+internal Borland.Vcl.TBitmap bitmap;
 /// <summary>
 /// Decode target for stored type 1, reused across tiles and freed in Dispose.
 /// </summary>
-internal Elrevia.Vcl.TBitmap tileBitmapMode1;
+internal Borland.Vcl.TBitmap tileBitmapMode1;
 /// <summary>
 /// Decode target for stored type 2, reused across tiles and freed in Dispose.
 /// </summary>
-internal Elrevia.Vcl.TBitmap tileBitmapMode2;
+internal Borland.Vcl.TBitmap tileBitmapMode2;
 internal DRAROVEL_PixelStoreCell cell;
 /// <summary>
 /// This is the cell index range of the current scope. Progress in Cell() counts the cells done row
 /// by row from Top. For Left 0, Right 3, Top 2, Bottom 0 at X 1, Y 1, it is (4*1 + 2) / (4*3) =
 /// 0.5.
 /// </summary>
-internal Elrevia.Vcl.TRect cellRange;
+internal Borland.Vcl.TRect cellRange;
 /// <summary>
 /// This is the current cell, in the same index space as cellRange. Cell() turns it into world
 /// coordinates: XMin = X * CellWidth * PixelWidth * factor + CardinalPoint.X, and XMax is one cell
 /// further. For example, X 3 with CellWidth 256, PixelWidth 0.5 and factor 2 spans 768 to 1024 plus
 /// the offset.
 /// </summary>
-internal Elrevia.Vcl.TPoint cellPosition;
+internal Borland.Vcl.TPoint cellPosition;
 /// <summary>
 /// This is the tile level used in the query, the cache key and the cell extent. Only SetScopeEx
 /// sets it.
@@ -94,14 +94,14 @@ protected internal bool Disposed_;
 /// checked first. The recordset is closed before the connection it uses.
 /// </summary>
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-internal void CloseRecordsets(){ {if(this.recordset.State!=Elrevia.Vcl.Units.ADOInt.adStateClosed)this.recordset.Close();if(this.connection.State!=Elrevia.Vcl.Units.ADOInt.adStateClosed)this.connection.Close();}}
+internal void CloseRecordsets(){ {if(this.recordset.State!=Borland.Vcl.Units.ADOInt.adStateClosed)this.recordset.Close();if(this.connection.State!=Borland.Vcl.Units.ADOInt.adStateClosed)this.connection.Close();}}
 /// <summary>
 /// Loads the tile at (factor, cellPosition) into bitmap, then serializes bitmap into the cell
 /// stream. When RecentBitmapList.TryRestore reports a hit, no query is run and only the current
 /// bitmap is saved to the stream.
 /// </summary>
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-internal void LoadCell(){if((this.cellEventSink as RecentBitmapList).TryRestore(factor,cellPosition)){ {Cell().Stream.Clear();this.bitmap.SaveToStream((Elrevia.Vcl.TStream)Cell().Stream);}}else{ RecordsetStream stream;Elrevia.Vcl.TMemoryStream buffer;Elrevia.Vcl.TBitmap tile;string sql;object[]args=new object[3];args[0]=(object)( factor);args[1]=(object)( this.cellPosition.X);args[2]=(object)( this.cellPosition.Y);sql=Elrevia.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(403178),args);this.recordset.Open(Elrevia.Vcl.OleVariantHelper.op_Implicit( sql),connection,Elrevia.Vcl.Units.ADOInt.adOpenForwardOnly,Elrevia.Vcl.Units.ADOInt.adLockOptimistic,0);try{
+internal void LoadCell(){if((this.cellEventSink as RecentBitmapList).TryRestore(factor,cellPosition)){ {Cell().Stream.Clear();this.bitmap.SaveToStream((Borland.Vcl.TStream)Cell().Stream);}}else{ RecordsetStream stream;Borland.Vcl.TMemoryStream buffer;Borland.Vcl.TBitmap tile;string sql;object[]args=new object[3];args[0]=(object)( factor);args[1]=(object)( this.cellPosition.X);args[2]=(object)( this.cellPosition.Y);sql=Borland.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(403178),args);this.recordset.Open(Borland.Vcl.OleVariantHelper.op_Implicit( sql),connection,Borland.Vcl.Units.ADOInt.adOpenForwardOnly,Borland.Vcl.Units.ADOInt.adLockOptimistic,0);try{
 // The canvas stays locked while the bitmap is resized, filled or drawn. The recordset is closed in
 // the outer finally so the next cell can reopen it. With no row, the cell is white at CellWidth x
 // CellHeight with Modified false. A row with an empty blob is also white, but Modified is true and
@@ -109,13 +109,13 @@ internal void LoadCell(){if((this.cellEventSink as RecentBitmapList).TryRestore(
 // and 2 decode into their own reused bitmap, created on first use, and are then drawn onto bitmap
 // at 24 bits per pixel and at the tile's size. Any other stored type leaves bitmap as it was. The
 // cell stream is cleared before saving so it holds only this tile.
-this.bitmap.Canvas.Lock();try{if( (short)this.recordset.EOF==0){stream=new RecordsetStream(this.recordset,Strings.ResourceStrings.ResolveString(403354));try{if(stream.Size==0){this.bitmap.Width=this.CellWidth;this.bitmap.Height=this.CellHeight;this.bitmap.Canvas.Brush.Color=Elrevia.Vcl.Units.Graphics.clWhite;this.bitmap.Canvas.Brush.Style=Elrevia.Vcl.TBrushStyle.bsSolid;this.bitmap.Canvas.FillRect(Elrevia.Vcl.Units.Types.Rect(0,0,CellWidth,CellHeight));}else{ int storedType=Elrevia.Vcl.VariantHelper.op_Implicit(LorlaRel.NDK.Units.GisDefs.ConvertVar(this.recordset.Fields[Elrevia.Vcl.OleVariantHelper.op_Implicit(Strings.ResourceStrings.ResolveString(403364))].Value));switch( storedType){case 0:buffer=new Elrevia.Vcl.TMemoryStream();try{ {buffer.CopyFrom(stream,stream.Size);buffer.Position=0;this.bitmap.LoadFromStream((Elrevia.Vcl.TStream)buffer);(this.cellEventSink as RecentBitmapList).AddOrUpdate(this.factor,this.cellPosition);}}finally{buffer.Free();}break;case 1:buffer=new Elrevia.Vcl.TMemoryStream();try{ {buffer.CopyFrom(stream,stream.Size);buffer.Position=0;if(this.tileBitmapMode1==null)this.tileBitmapMode1=new Elrevia.Vcl.TBitmap();this.tileBitmapMode1.LoadFromStream((Elrevia.Vcl.TStream)buffer);tile=new Elrevia.Vcl.TBitmap();tile.Canvas.Lock();try{ {this.bitmap.PixelFormat=Elrevia.Vcl.TPixelFormat.pf24bit;this.bitmap.Width=this.tileBitmapMode1.Width;this.bitmap.Height=this.tileBitmapMode1.Height;this.bitmap.PixelFormat=Elrevia.Vcl.TPixelFormat.pf24bit;tile.Assign((System.MarshalByRefObject)this.tileBitmapMode1);this.bitmap.Canvas.Draw(0,0,tile);}}finally{tile.Canvas.Unlock();tile.Free();}(this.cellEventSink as RecentBitmapList).AddOrUpdate(this.factor,this.cellPosition);}}finally{buffer.Free();}break;case 2:buffer=new Elrevia.Vcl.TMemoryStream();try{ {buffer.CopyFrom(stream,stream.Size);buffer.Position=0;if(this.tileBitmapMode2==null)this.tileBitmapMode2=new Elrevia.Vcl.TBitmap();this.tileBitmapMode2.LoadFromStream((Elrevia.Vcl.TStream)buffer);tile=new Elrevia.Vcl.TBitmap();tile.Canvas.Lock();try{ {this.bitmap.PixelFormat=Elrevia.Vcl.TPixelFormat.pf24bit;this.bitmap.Width=this.tileBitmapMode2.Width;this.bitmap.Height=this.tileBitmapMode2.Height;this.bitmap.PixelFormat=Elrevia.Vcl.TPixelFormat.pf24bit;tile.Assign((System.MarshalByRefObject)this.tileBitmapMode2);this.bitmap.Canvas.Draw(0,0,tile);}}finally{tile.Canvas.Unlock();tile.Free();}(this.cellEventSink as RecentBitmapList).AddOrUpdate(this.factor,this.cellPosition);}}finally{buffer.Free();}break;}}}finally{stream.Free();bitmap.Modified=true;}}else{ {this.bitmap.Width=this.CellWidth;this.bitmap.Height=this.CellHeight;this.bitmap.Canvas.Brush.Color=Elrevia.Vcl.Units.Graphics.clWhite;this.bitmap.Canvas.Brush.Style=Elrevia.Vcl.TBrushStyle.bsSolid;this.bitmap.Canvas.FillRect(Elrevia.Vcl.Units.Types.Rect(0,0,this.CellWidth,this.CellHeight));this.bitmap.Modified=false;(this.cellEventSink as RecentBitmapList).AddOrUpdate(this.factor,this.cellPosition);}}Cell().Stream.Clear();this.bitmap.SaveToStream((Elrevia.Vcl.TStream)Cell().Stream);}finally{bitmap.Canvas.Unlock();}}finally{recordset.Close();}}}
+this.bitmap.Canvas.Lock();try{if( (short)this.recordset.EOF==0){stream=new RecordsetStream(this.recordset,Strings.ResourceStrings.ResolveString(403354));try{if(stream.Size==0){this.bitmap.Width=this.CellWidth;this.bitmap.Height=this.CellHeight;this.bitmap.Canvas.Brush.Color=Borland.Vcl.Units.Graphics.clWhite;this.bitmap.Canvas.Brush.Style=Borland.Vcl.TBrushStyle.bsSolid;this.bitmap.Canvas.FillRect(Borland.Vcl.Units.Types.Rect(0,0,CellWidth,CellHeight));}else{ int storedType=Borland.Vcl.VariantHelper.op_Implicit(LorlaRel.NDK.Units.GisDefs.ConvertVar(this.recordset.Fields[Borland.Vcl.OleVariantHelper.op_Implicit(Strings.ResourceStrings.ResolveString(403364))].Value));switch( storedType){case 0:buffer=new Borland.Vcl.TMemoryStream();try{ {buffer.CopyFrom(stream,stream.Size);buffer.Position=0;this.bitmap.LoadFromStream((Borland.Vcl.TStream)buffer);(this.cellEventSink as RecentBitmapList).AddOrUpdate(this.factor,this.cellPosition);}}finally{buffer.Free();}break;case 1:buffer=new Borland.Vcl.TMemoryStream();try{ {buffer.CopyFrom(stream,stream.Size);buffer.Position=0;if(this.tileBitmapMode1==null)this.tileBitmapMode1=new Borland.Vcl.TBitmap();this.tileBitmapMode1.LoadFromStream((Borland.Vcl.TStream)buffer);tile=new Borland.Vcl.TBitmap();tile.Canvas.Lock();try{ {this.bitmap.PixelFormat=Borland.Vcl.TPixelFormat.pf24bit;this.bitmap.Width=this.tileBitmapMode1.Width;this.bitmap.Height=this.tileBitmapMode1.Height;this.bitmap.PixelFormat=Borland.Vcl.TPixelFormat.pf24bit;tile.Assign((System.MarshalByRefObject)this.tileBitmapMode1);this.bitmap.Canvas.Draw(0,0,tile);}}finally{tile.Canvas.Unlock();tile.Free();}(this.cellEventSink as RecentBitmapList).AddOrUpdate(this.factor,this.cellPosition);}}finally{buffer.Free();}break;case 2:buffer=new Borland.Vcl.TMemoryStream();try{ {buffer.CopyFrom(stream,stream.Size);buffer.Position=0;if(this.tileBitmapMode2==null)this.tileBitmapMode2=new Borland.Vcl.TBitmap();this.tileBitmapMode2.LoadFromStream((Borland.Vcl.TStream)buffer);tile=new Borland.Vcl.TBitmap();tile.Canvas.Lock();try{ {this.bitmap.PixelFormat=Borland.Vcl.TPixelFormat.pf24bit;this.bitmap.Width=this.tileBitmapMode2.Width;this.bitmap.Height=this.tileBitmapMode2.Height;this.bitmap.PixelFormat=Borland.Vcl.TPixelFormat.pf24bit;tile.Assign((System.MarshalByRefObject)this.tileBitmapMode2);this.bitmap.Canvas.Draw(0,0,tile);}}finally{tile.Canvas.Unlock();tile.Free();}(this.cellEventSink as RecentBitmapList).AddOrUpdate(this.factor,this.cellPosition);}}finally{buffer.Free();}break;}}}finally{stream.Free();bitmap.Modified=true;}}else{ {this.bitmap.Width=this.CellWidth;this.bitmap.Height=this.CellHeight;this.bitmap.Canvas.Brush.Color=Borland.Vcl.Units.Graphics.clWhite;this.bitmap.Canvas.Brush.Style=Borland.Vcl.TBrushStyle.bsSolid;this.bitmap.Canvas.FillRect(Borland.Vcl.Units.Types.Rect(0,0,this.CellWidth,this.CellHeight));this.bitmap.Modified=false;(this.cellEventSink as RecentBitmapList).AddOrUpdate(this.factor,this.cellPosition);}}Cell().Stream.Clear();this.bitmap.SaveToStream((Borland.Vcl.TStream)Cell().Stream);}finally{bitmap.Canvas.Unlock();}}finally{recordset.Close();}}}
 /// <summary>
 /// Uses Top minus Bottom because rows are numbered upward from YMin. Example: Left 3, Right 5,
 /// Bottom 2 and Top 4 give 3 by 3 cells.
 /// </summary>
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-internal Elrevia.Vcl.TPoint ComputeScopeInCells() {Elrevia.Vcl.TPoint result=default(Elrevia.Vcl.TPoint);result.X =cellRange.Right -cellRange.Left +1; result.Y =cellRange.Top -cellRange.Bottom +1; return result;}
+internal Borland.Vcl.TPoint ComputeScopeInCells() {Borland.Vcl.TPoint result=default(Borland.Vcl.TPoint);result.X =cellRange.Right -cellRange.Left +1; result.Y =cellRange.Top -cellRange.Bottom +1; return result;}
 
 
 /// <summary>
@@ -127,7 +127,7 @@ internal Elrevia.Vcl.TPoint ComputeScopeInCells() {Elrevia.Vcl.TPoint result=def
 /// comes from YMin and Top from YMax, so Top is the larger row index.
 /// </summary>
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-internal Elrevia.Vcl.TRect ExtentToCellRange([System.Runtime.InteropServices.In] int scaleFactor ,[System.Runtime.InteropServices.In] DRAROVEL_Extent worldExtent){int index;Elrevia.Vcl.TRect range;DRAROVEL_Extent shifted;shifted.XMin=worldExtent.XMin-this.CardinalPoint .X;shifted.XMax=worldExtent.XMax-this.CardinalPoint .X;shifted.YMin=worldExtent.YMin-this.CardinalPoint .Y;shifted.YMax=worldExtent.YMax-this.CardinalPoint .Y;index=(int)Elrevia.Delphi.Units.System.TruncToInt64(shifted.XMin/PixelWidth/CellWidth/scaleFactor);if(index>=0)range.Left=(int)( index);else range.Left=(int)( index-1);index=(int)Elrevia.Delphi.Units.System.TruncToInt64(shifted.XMax/PixelWidth/CellWidth/scaleFactor);if(index>=0)range.Right=(int)( index);else range.Right=(int)( index-1);index=(int)Elrevia.Delphi.Units.System.TruncToInt64(shifted.YMin/PixelHeight/CellHeight/scaleFactor);if(index>=0)range.Bottom=(int)( index);else range.Bottom=(int)( index-1);index=(int)Elrevia.Delphi.Units.System.TruncToInt64(shifted.YMax/PixelHeight/CellHeight/scaleFactor);if(index>=0)range.Top=(int)( index);else range.Top=(int)( index-1);return range;}
+internal Borland.Vcl.TRect ExtentToCellRange([System.Runtime.InteropServices.In] int scaleFactor ,[System.Runtime.InteropServices.In] DRAROVEL_Extent worldExtent){int index;Borland.Vcl.TRect range;DRAROVEL_Extent shifted;shifted.XMin=worldExtent.XMin-this.CardinalPoint .X;shifted.XMax=worldExtent.XMax-this.CardinalPoint .X;shifted.YMin=worldExtent.YMin-this.CardinalPoint .Y;shifted.YMax=worldExtent.YMax-this.CardinalPoint .Y;index=(int)Borland.Delphi.Units.System.TruncToInt64(shifted.XMin/PixelWidth/CellWidth/scaleFactor);if(index>=0)range.Left=(int)( index);else range.Left=(int)( index-1);index=(int)Borland.Delphi.Units.System.TruncToInt64(shifted.XMax/PixelWidth/CellWidth/scaleFactor);if(index>=0)range.Right=(int)( index);else range.Right=(int)( index-1);index=(int)Borland.Delphi.Units.System.TruncToInt64(shifted.YMin/PixelHeight/CellHeight/scaleFactor);if(index>=0)range.Bottom=(int)( index);else range.Bottom=(int)( index-1);index=(int)Borland.Delphi.Units.System.TruncToInt64(shifted.YMax/PixelHeight/CellHeight/scaleFactor);if(index>=0)range.Top=(int)( index);else range.Top=(int)( index-1);return range;}
 
 
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -144,7 +144,7 @@ public  DRAROVEL_PixelStore() {
        // decode bitmaps for types 1 and 2 start null and are created in LoadCell on first use. The
        // cache list is constructed with this store.
        eof=true; cellMode=false; 
-       {bitmap = new Elrevia.Vcl.TBitmap(); bitmap.HandleType=Elrevia.Vcl.TBitmapHandleType.bmDDB; bitmap.PixelFormat=Elrevia.Vcl.TPixelFormat.pf24bit; tileBitmapMode1 = null; tileBitmapMode2 = null;cell = new DRAROVEL_PixelStoreCell();connection=Elrevia.Vcl.CoConnection._Create(Elrevia.Vcl.CoConnection.ClassRefType.Instance);recordset=Elrevia.Vcl.CoRecordset._Create(Elrevia.Vcl.CoRecordset.CoRecordsetClass.Instance);cellEventSink=new RecentBitmapList(this);}
+       {bitmap = new Borland.Vcl.TBitmap(); bitmap.HandleType=Borland.Vcl.TBitmapHandleType.bmDDB; bitmap.PixelFormat=Borland.Vcl.TPixelFormat.pf24bit; tileBitmapMode1 = null; tileBitmapMode2 = null;cell = new DRAROVEL_PixelStoreCell();connection=Borland.Vcl.CoConnection._Create(Borland.Vcl.CoConnection.ClassRefType.Instance);recordset=Borland.Vcl.CoRecordset._Create(Borland.Vcl.CoRecordset.CoRecordsetClass.Instance);cellEventSink=new RecentBitmapList(this);}
     }
 
 /// <summary>
@@ -154,7 +154,7 @@ public  DRAROVEL_PixelStore() {
 public virtual void Dispose(){
 // Runs once; Disposed_ makes later calls do nothing. Recordsets are closed before any object is
 // freed. FreeObject takes each reference by ref, and the result is written back to its field.
-if(!Disposed_){ {CloseRecordsets();recordset=null;connection=null;object bitmapObject=bitmap;LorlaRel.NDK.Units.GisDefs.FreeObject(ref bitmapObject);bitmap=(bitmapObject as Elrevia.Vcl.TBitmap);object mode1Object=tileBitmapMode1;LorlaRel.NDK.Units.GisDefs.FreeObject(ref mode1Object);tileBitmapMode1=(mode1Object as Elrevia.Vcl.TBitmap);object mode2Object=tileBitmapMode2;LorlaRel.NDK.Units.GisDefs.FreeObject(ref mode2Object);tileBitmapMode2=(mode2Object as Elrevia.Vcl.TBitmap);object cellObject=cell;LorlaRel.NDK.Units.GisDefs.FreeObject(ref cellObject);cell=(cellObject as DRAROVEL_PixelStoreCell);object listObject=cellEventSink as RecentBitmapList;LorlaRel.NDK.Units.GisDefs.FreeObject(ref listObject);Disposed_=true;}}
+if(!Disposed_){ {CloseRecordsets();recordset=null;connection=null;object bitmapObject=bitmap;LorlaRel.NDK.Units.GisDefs.FreeObject(ref bitmapObject);bitmap=(bitmapObject as Borland.Vcl.TBitmap);object mode1Object=tileBitmapMode1;LorlaRel.NDK.Units.GisDefs.FreeObject(ref mode1Object);tileBitmapMode1=(mode1Object as Borland.Vcl.TBitmap);object mode2Object=tileBitmapMode2;LorlaRel.NDK.Units.GisDefs.FreeObject(ref mode2Object);tileBitmapMode2=(mode2Object as Borland.Vcl.TBitmap);object cellObject=cell;LorlaRel.NDK.Units.GisDefs.FreeObject(ref cellObject);cell=(cellObject as DRAROVEL_PixelStoreCell);object listObject=cellEventSink as RecentBitmapList;LorlaRel.NDK.Units.GisDefs.FreeObject(ref listObject);Disposed_=true;}}
 }
 /// <summary>
 /// Open an existing PixelStore.
@@ -165,7 +165,7 @@ public void Open(){
 // GetDequotedStr with a double quote, becomes the connection string. The metadata query must
 // return a row or an error is raised, and only the first row is read. CardinalPoint is not loaded
 // here; it changes only through its setter.
-CloseRecordsets();connection.Open(LorlaRel.NDK.Units.GisDefs.GetDequotedStr(this.Path,'"'),"","",0);Elrevia.Vcl._Recordset info=Elrevia.Vcl.CoRecordset._Create(Elrevia.Vcl.CoRecordset.CoRecordsetClass.Instance);info.Open(Elrevia.Vcl.OleVariantHelper.op_Implicit( Strings.ResourceStrings.ResolveString(403382)),connection,Elrevia.Vcl.Units.ADOInt.adOpenForwardOnly,Elrevia.Vcl.Units.ADOInt.adLockOptimistic,0);try{ {if((short)info.EOF!=0)throw new EGIS_Exception(Strings.ResourceStrings.ResolveString(403446),"",0);extent.XMin=Elrevia.Vcl.VariantHelper.op_Implicit(LorlaRel.NDK.Units.GisDefs.ConvertVar(info.Fields[Elrevia.Vcl.OleVariantHelper.op_Implicit(Strings.ResourceStrings.ResolveString(403468))].Value));extent.XMax=Elrevia.Vcl.VariantHelper.op_Implicit(LorlaRel.NDK.Units.GisDefs.ConvertVar(info.Fields[Elrevia.Vcl.OleVariantHelper.op_Implicit(Strings.ResourceStrings.ResolveString(403480))].Value));extent.YMin=Elrevia.Vcl.VariantHelper.op_Implicit(LorlaRel.NDK.Units.GisDefs.ConvertVar(info.Fields[Elrevia.Vcl.OleVariantHelper.op_Implicit(Strings.ResourceStrings.ResolveString(403492))].Value));extent.YMax=Elrevia.Vcl.VariantHelper.op_Implicit(LorlaRel.NDK.Units.GisDefs.ConvertVar(info.Fields[Elrevia.Vcl.OleVariantHelper.op_Implicit(Strings.ResourceStrings.ResolveString(403504))].Value));cellWidth=Elrevia.Vcl.VariantHelper.op_Implicit(LorlaRel.NDK.Units.GisDefs.ConvertVar(info.Fields[Elrevia.Vcl.OleVariantHelper.op_Implicit(Strings.ResourceStrings.ResolveString(403516))].Value));cellHeight=Elrevia.Vcl.VariantHelper.op_Implicit(LorlaRel.NDK.Units.GisDefs.ConvertVar(info.Fields[Elrevia.Vcl.OleVariantHelper.op_Implicit(Strings.ResourceStrings.ResolveString(403538))].Value));pixelWidth=Elrevia.Vcl.VariantHelper.op_Implicit(LorlaRel.NDK.Units.GisDefs.ConvertVar(info.Fields[Elrevia.Vcl.OleVariantHelper.op_Implicit(Strings.ResourceStrings.ResolveString(403562))].Value));pixelHeight=Elrevia.Vcl.VariantHelper.op_Implicit(LorlaRel.NDK.Units.GisDefs.ConvertVar(info.Fields[Elrevia.Vcl.OleVariantHelper.op_Implicit(Strings.ResourceStrings.ResolveString(403586))].Value));compression=Elrevia.Vcl.VariantHelper.op_Implicit(LorlaRel.NDK.Units.GisDefs.ConvertVar(info.Fields[Elrevia.Vcl.OleVariantHelper.op_Implicit(Strings.ResourceStrings.ResolveString(403612))].Value));imageType=Elrevia.Vcl.VariantHelper.op_Implicit(LorlaRel.NDK.Units.GisDefs.ConvertVar(info.Fields[Elrevia.Vcl.OleVariantHelper.op_Implicit(Strings.ResourceStrings.ResolveString(403632))].Value));maxFactor=Elrevia.Vcl.VariantHelper.op_Implicit(LorlaRel.NDK.Units.GisDefs.ConvertVar(info.Fields[Elrevia.Vcl.OleVariantHelper.op_Implicit(Strings.ResourceStrings.ResolveString(403650))].Value));}}finally{info.Close();info=null;}
+CloseRecordsets();connection.Open(LorlaRel.NDK.Units.GisDefs.GetDequotedStr(this.Path,'"'),"","",0);Borland.Vcl._Recordset info=Borland.Vcl.CoRecordset._Create(Borland.Vcl.CoRecordset.CoRecordsetClass.Instance);info.Open(Borland.Vcl.OleVariantHelper.op_Implicit( Strings.ResourceStrings.ResolveString(403382)),connection,Borland.Vcl.Units.ADOInt.adOpenForwardOnly,Borland.Vcl.Units.ADOInt.adLockOptimistic,0);try{ {if((short)info.EOF!=0)throw new EGIS_Exception(Strings.ResourceStrings.ResolveString(403446),"",0);extent.XMin=Borland.Vcl.VariantHelper.op_Implicit(LorlaRel.NDK.Units.GisDefs.ConvertVar(info.Fields[Borland.Vcl.OleVariantHelper.op_Implicit(Strings.ResourceStrings.ResolveString(403468))].Value));extent.XMax=Borland.Vcl.VariantHelper.op_Implicit(LorlaRel.NDK.Units.GisDefs.ConvertVar(info.Fields[Borland.Vcl.OleVariantHelper.op_Implicit(Strings.ResourceStrings.ResolveString(403480))].Value));extent.YMin=Borland.Vcl.VariantHelper.op_Implicit(LorlaRel.NDK.Units.GisDefs.ConvertVar(info.Fields[Borland.Vcl.OleVariantHelper.op_Implicit(Strings.ResourceStrings.ResolveString(403492))].Value));extent.YMax=Borland.Vcl.VariantHelper.op_Implicit(LorlaRel.NDK.Units.GisDefs.ConvertVar(info.Fields[Borland.Vcl.OleVariantHelper.op_Implicit(Strings.ResourceStrings.ResolveString(403504))].Value));cellWidth=Borland.Vcl.VariantHelper.op_Implicit(LorlaRel.NDK.Units.GisDefs.ConvertVar(info.Fields[Borland.Vcl.OleVariantHelper.op_Implicit(Strings.ResourceStrings.ResolveString(403516))].Value));cellHeight=Borland.Vcl.VariantHelper.op_Implicit(LorlaRel.NDK.Units.GisDefs.ConvertVar(info.Fields[Borland.Vcl.OleVariantHelper.op_Implicit(Strings.ResourceStrings.ResolveString(403538))].Value));pixelWidth=Borland.Vcl.VariantHelper.op_Implicit(LorlaRel.NDK.Units.GisDefs.ConvertVar(info.Fields[Borland.Vcl.OleVariantHelper.op_Implicit(Strings.ResourceStrings.ResolveString(403562))].Value));pixelHeight=Borland.Vcl.VariantHelper.op_Implicit(LorlaRel.NDK.Units.GisDefs.ConvertVar(info.Fields[Borland.Vcl.OleVariantHelper.op_Implicit(Strings.ResourceStrings.ResolveString(403586))].Value));compression=Borland.Vcl.VariantHelper.op_Implicit(LorlaRel.NDK.Units.GisDefs.ConvertVar(info.Fields[Borland.Vcl.OleVariantHelper.op_Implicit(Strings.ResourceStrings.ResolveString(403612))].Value));imageType=Borland.Vcl.VariantHelper.op_Implicit(LorlaRel.NDK.Units.GisDefs.ConvertVar(info.Fields[Borland.Vcl.OleVariantHelper.op_Implicit(Strings.ResourceStrings.ResolveString(403632))].Value));maxFactor=Borland.Vcl.VariantHelper.op_Implicit(LorlaRel.NDK.Units.GisDefs.ConvertVar(info.Fields[Borland.Vcl.OleVariantHelper.op_Implicit(Strings.ResourceStrings.ResolveString(403650))].Value));}}finally{info.Close();info=null;}
          
     }
 
@@ -183,7 +183,7 @@ public void Initialize([System.Runtime.InteropServices.In] double _pixelWidth,[S
 // Needs the connection opened by Open. A missing metadata row raises before anything changes. The
 // in-memory pixel size is replaced before the fields are assigned. The recordset is closed in
 // finally only if it is still open.
-recordset.Open(Elrevia.Vcl.OleVariantHelper.op_Implicit( Strings.ResourceStrings.ResolveString(403672)),connection,Elrevia.Vcl.Units.ADOInt.adOpenForwardOnly,Elrevia.Vcl.Units.ADOInt.adLockOptimistic,0);try{ {if((short)recordset.EOF!=0)throw new EGIS_Exception(Strings.ResourceStrings.ResolveString(403736),"",0);pixelWidth=_pixelWidth;pixelHeight=_pixelHeight;recordset.Fields[Elrevia.Vcl.OleVariantHelper.op_Implicit(Strings.ResourceStrings.ResolveString(403770))].Value=LorlaRel.NDK.Units.GisDefs.ConvertVar(Elrevia.Vcl.VariantHelper.op_Implicit(PixelWidth));recordset.Fields[Elrevia.Vcl.OleVariantHelper.op_Implicit(Strings.ResourceStrings.ResolveString(403794))].Value=LorlaRel.NDK.Units.GisDefs.ConvertVar(Elrevia.Vcl.VariantHelper.op_Implicit(PixelHeight));}}finally{if(recordset.State!=Elrevia.Vcl.Units.ADOInt.adStateClosed)recordset.Close();}
+recordset.Open(Borland.Vcl.OleVariantHelper.op_Implicit( Strings.ResourceStrings.ResolveString(403672)),connection,Borland.Vcl.Units.ADOInt.adOpenForwardOnly,Borland.Vcl.Units.ADOInt.adLockOptimistic,0);try{ {if((short)recordset.EOF!=0)throw new EGIS_Exception(Strings.ResourceStrings.ResolveString(403736),"",0);pixelWidth=_pixelWidth;pixelHeight=_pixelHeight;recordset.Fields[Borland.Vcl.OleVariantHelper.op_Implicit(Strings.ResourceStrings.ResolveString(403770))].Value=LorlaRel.NDK.Units.GisDefs.ConvertVar(Borland.Vcl.VariantHelper.op_Implicit(PixelWidth));recordset.Fields[Borland.Vcl.OleVariantHelper.op_Implicit(Strings.ResourceStrings.ResolveString(403794))].Value=LorlaRel.NDK.Units.GisDefs.ConvertVar(Borland.Vcl.VariantHelper.op_Implicit(PixelHeight));}}finally{if(recordset.State!=Borland.Vcl.Units.ADOInt.adStateClosed)recordset.Close();}
     }
 
 /// <summary>
@@ -223,7 +223,7 @@ public void SetScopeEx([System.Runtime.InteropServices.In] DRAROVEL_Extent _exte
 // A MaxFactor that is not a power of two halves unevenly, as in 12, 6, 3, 1. A zoom of zero makes
 // the limit infinite and keeps the starting factor. The position is then put one column left of
 // TopLeft, so the first MoveNext lands on the top-left cell.
-double scaledZoom=_zoom;eof=true;if(!LorlaRel.NDK.Units.GisDefs.GisIsEmptyExtent( _extent)  ){ if( CellMode  ){ factor=1;cellRange=ExtentToCellRange(factor,_extent);}else{ if(_strict){ factor=MaxFactor;double width=PixelWidth;double height=PixelHeight;double pixelSize=(double)System.Math.Max(width,height);scaledZoom*=pixelSize;}else{ factor=(int)( MaxFactor<<1);}while(factor>1){ if(factor<=1/scaledZoom)break; factor/=2;}cellRange=ExtentToCellRange(factor,_extent);}cellPosition=this.cellRange.TopLeft ;{ref Elrevia.Vcl.TPoint position=ref cellPosition;position.X--;}eof=false;}
+double scaledZoom=_zoom;eof=true;if(!LorlaRel.NDK.Units.GisDefs.GisIsEmptyExtent( _extent)  ){ if( CellMode  ){ factor=1;cellRange=ExtentToCellRange(factor,_extent);}else{ if(_strict){ factor=MaxFactor;double width=PixelWidth;double height=PixelHeight;double pixelSize=(double)System.Math.Max(width,height);scaledZoom*=pixelSize;}else{ factor=(int)( MaxFactor<<1);}while(factor>1){ if(factor<=1/scaledZoom)break; factor/=2;}cellRange=ExtentToCellRange(factor,_extent);}cellPosition=this.cellRange.TopLeft ;{ref Borland.Vcl.TPoint position=ref cellPosition;position.X--;}eof=false;}
     }
 
 /// <summary>
@@ -256,7 +256,7 @@ MoveNext();
 /// </summary>
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 public void MoveNext(){
-{{ref Elrevia.Vcl.TPoint position=ref cellPosition;position.X++;}if(cellPosition.X>cellRange.Right ){ cellPosition.X=cellRange.Left ;{ref Elrevia.Vcl.TPoint position=ref cellPosition;position.Y--;}}if(cellPosition.Y<cellRange.Bottom ){ eof=true;}if(!this.Eof()){ LoadCell();}}
+{{ref Borland.Vcl.TPoint position=ref cellPosition;position.X++;}if(cellPosition.X>cellRange.Right ){ cellPosition.X=cellRange.Left ;{ref Borland.Vcl.TPoint position=ref cellPosition;position.Y--;}}if(cellPosition.Y<cellRange.Bottom ){ eof=true;}if(!this.Eof()){ LoadCell();}}
     }
 
 /// <summary>
@@ -288,7 +288,7 @@ throw new EGIS_Exception(LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_UNIMPLEMENTED
 /// extent of _bmp
 /// </param>
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-public void AddCell([System.Runtime.InteropServices.In] Elrevia.Vcl.TBitmap _bmp,[System.Runtime.InteropServices.In] DRAROVEL_Extent _extent){
+public void AddCell([System.Runtime.InteropServices.In] Borland.Vcl.TBitmap _bmp,[System.Runtime.InteropServices.In] DRAROVEL_Extent _extent){
 throw new EGIS_Exception(LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_UNIMPLEMENTED,"",0);
         
     }
@@ -407,10 +407,10 @@ get{ int result=cellHeight;return result;}
 /// Pixel width (of original image).
 /// </summary>
 [Browsable(false)]
-[Elrevia.Delphi.Extended]
+[Borland.Delphi.Extended]
 public double PixelWidth {
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-[return: Elrevia.Delphi.Extended]
+[return: Borland.Delphi.Extended]
 get{ double result=pixelWidth;return result;}
 }
 
@@ -418,10 +418,10 @@ get{ double result=pixelWidth;return result;}
 /// Pixel height (of original image).
 /// </summary>
 [Browsable(false)]
-[Elrevia.Delphi.Extended]
+[Borland.Delphi.Extended]
 public double PixelHeight {
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-[return: Elrevia.Delphi.Extended]
+[return: Borland.Delphi.Extended]
 get{ double result=pixelHeight;return result;}
 }
 
@@ -456,10 +456,10 @@ get{ int result=maxFactor;return result;}
 /// Scope in cells.
 /// </summary>
 [Browsable(false)]
-public Elrevia.Vcl.TPoint ScopeInCells {
+public Borland.Vcl.TPoint ScopeInCells {
 // Computed from the current cell range on every read.
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-get{ Elrevia.Vcl.TPoint result=ComputeScopeInCells();return result;}
+get{ Borland.Vcl.TPoint result=ComputeScopeInCells();return result;}
 }
 
 /// <summary>
@@ -508,86 +508,86 @@ cellMode=value;
     [MethodImpl( MethodImplOptions.NoInlining )]
     public void Free()
     {
-      Elrevia.Delphi.TObjectHelper.Free( this );
+      Borland.Delphi.TObjectHelper.Free( this );
     }
 
     /// <inheritdoc />
     [MethodImpl( MethodImplOptions.NoInlining )]
-    [return: Elrevia.Delphi.TAliasType( typeof( Elrevia.Delphi.ComponentClassType ) )]
-    public Elrevia.Delphi.ComponentClassType ClassType()
+    [return: Borland.Delphi.TAliasType( typeof( Borland.Delphi.ComponentClassType ) )]
+    public Borland.Delphi.ComponentClassType ClassType()
     {
-      return Elrevia.Delphi.TObjectHelper.ClassType( this );
+      return Borland.Delphi.TObjectHelper.ClassType( this );
     }
 
     /// <inheritdoc />
-    [Elrevia.Delphi.TMethodAttribute( 4u )]
+    [Borland.Delphi.TMethodAttribute( 4u )]
     [MethodImpl( MethodImplOptions.NoInlining )]
     public static string ClassName( PixelStoreMetaclass Self )
     {
-      return Elrevia.Delphi.TObjectHelper.ClassName( Self );
+      return Borland.Delphi.TObjectHelper.ClassName( Self );
     }
 
     /// <inheritdoc />
-    [Elrevia.Delphi.TMethodAttribute( 4u )]
+    [Borland.Delphi.TMethodAttribute( 4u )]
     [MethodImpl( MethodImplOptions.NoInlining )]
     public static bool ClassNameIs( PixelStoreMetaclass Self, [In] string Name )
     {
-      return Elrevia.Delphi.TObjectHelper.ClassNameIs( Self, Name );
+      return Borland.Delphi.TObjectHelper.ClassNameIs( Self, Name );
     }
 
     /// <inheritdoc />
-    [Elrevia.Delphi.TMethodAttribute( 4u )]
+    [Borland.Delphi.TMethodAttribute( 4u )]
     [MethodImpl( MethodImplOptions.NoInlining )]
-    [return: Elrevia.Delphi.TAliasType( typeof( Elrevia.Delphi.ComponentClassType ) )]
-    public static Elrevia.Delphi.ComponentClassType ClassParent( PixelStoreMetaclass Self )
+    [return: Borland.Delphi.TAliasType( typeof( Borland.Delphi.ComponentClassType ) )]
+    public static Borland.Delphi.ComponentClassType ClassParent( PixelStoreMetaclass Self )
     {
-      return Elrevia.Delphi.TObjectHelper.ClassParent( Self );
+      return Borland.Delphi.TObjectHelper.ClassParent( Self );
     }
 
     /// <inheritdoc />
-    [Elrevia.Delphi.TMethodAttribute( 4u )]
+    [Borland.Delphi.TMethodAttribute( 4u )]
     [MethodImpl( MethodImplOptions.NoInlining )]
     public static Type ClassInfo( PixelStoreMetaclass Self )
     {
-      return Elrevia.Delphi.TObjectHelper.ClassInfo( Self );
+      return Borland.Delphi.TObjectHelper.ClassInfo( Self );
     }
 
     /// <inheritdoc />
-    [Elrevia.Delphi.TMethodAttribute( 4u )]
+    [Borland.Delphi.TMethodAttribute( 4u )]
     [MethodImpl( MethodImplOptions.NoInlining )]
-    public static bool InheritsFrom( PixelStoreMetaclass Self, Elrevia.Delphi.ComponentClassType AClass )
+    public static bool InheritsFrom( PixelStoreMetaclass Self, Borland.Delphi.ComponentClassType AClass )
     {
-      return Elrevia.Delphi.TObjectHelper.InheritsFrom( Self, AClass );
+      return Borland.Delphi.TObjectHelper.InheritsFrom( Self, AClass );
     }
 
     /// <inheritdoc />
-    [Elrevia.Delphi.TMethodAttribute( 4u )]
+    [Borland.Delphi.TMethodAttribute( 4u )]
     [MethodImpl( MethodImplOptions.NoInlining )]
     public static System.Reflection.MemberInfo MethodAddress( PixelStoreMetaclass Self, [In] string AName )
     {
-      return Elrevia.Delphi.TObjectHelper.MethodAddress( Self, AName );
+      return Borland.Delphi.TObjectHelper.MethodAddress( Self, AName );
     }
 
     /// <inheritdoc />
-    [Elrevia.Delphi.TMethodAttribute( 4u )]
+    [Borland.Delphi.TMethodAttribute( 4u )]
     [MethodImpl( MethodImplOptions.NoInlining )]
     public static string MethodName( PixelStoreMetaclass Self, System.Reflection.MemberInfo ACode )
     {
-      return Elrevia.Delphi.TObjectHelper.MethodName( Self, ACode );
+      return Borland.Delphi.TObjectHelper.MethodName( Self, ACode );
     }
 
     /// <inheritdoc />
     [MethodImpl( MethodImplOptions.NoInlining )]
     public Object FieldAddress( [In] string AName )
     {
-      return Elrevia.Delphi.TObjectHelper.FieldAddress( this, AName );
+      return Borland.Delphi.TObjectHelper.FieldAddress( this, AName );
     }
 
     /// <inheritdoc />
     [MethodImpl( MethodImplOptions.NoInlining )]
     public void Dispatch( ref object Message )
     {
-      Elrevia.Delphi.TObjectHelper.Dispatch( this, ref Message );
+      Borland.Delphi.TObjectHelper.Dispatch( this, ref Message );
     }
 
     [MethodImpl( MethodImplOptions.NoInlining )]

@@ -3,14 +3,14 @@ namespace LorlaRel.NDK {
     using System.Windows.Forms;
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
-    using Elrevia.Vcl;
-    using Elrevia.Delphi;
+    using Borland.Vcl;
+    using Borland.Delphi;
     
     /// <summary>
     /// Spherical bipolar oblique conic with two projection poles. Each point is projected from the
     /// pole on whose side its azimuth falls, and the planar result can then be rotated (Q_noskew).
     /// </summary>
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
     public class DRAROVEL_CSProjBipolarConic : DRAROVEL_CSProjAbstract {
         /// <summary>
         /// When true, both directions apply a fixed rotation. Unproject3D_Ref removes it first, so
@@ -57,11 +57,11 @@ namespace LorlaRel.NDK {
             int secondPole;
             double halfTangent;
             double powerTangent;
-            cosPhi = Elrevia.Delphi.Units.System.Cos(InLatitude);
-            sinPhi = Elrevia.Delphi.Units.System.Sin(InLatitude);
+            cosPhi = Borland.Delphi.Units.System.Cos(InLatitude);
+            sinPhi = Borland.Delphi.Units.System.Sin(InLatitude);
             deltaLam = -0.34894976726250682 - InLongitude;
-            cosDeltaLam = Elrevia.Delphi.Units.System.Cos(deltaLam);
-            deltaLam = Elrevia.Delphi.Units.System.Sin(deltaLam);
+            cosDeltaLam = Borland.Delphi.Units.System.Cos(deltaLam);
+            deltaLam = Borland.Delphi.Units.System.Sin(deltaLam);
             // Within 1e-10 of a pole the tangent is undefined. Azimuth is fixed at π (south) or 0
             // (north), and tanPhi gets a sentinel near the double maximum, which is tested further
             // down.
@@ -88,8 +88,8 @@ namespace LorlaRel.NDK {
             }
             if (secondPole > 0) {
                 deltaLam = InLongitude + 1.9198621771937625;
-                cosDeltaLam = Elrevia.Delphi.Units.System.Cos(deltaLam);
-                deltaLam = Elrevia.Delphi.Units.System.Sin(deltaLam);
+                cosDeltaLam = Borland.Delphi.Units.System.Cos(deltaLam);
+                deltaLam = Borland.Delphi.Units.System.Sin(deltaLam);
                 zenith = -0.34202014332566871 * sinPhi + 0.93969262078590842 * cosPhi * cosDeltaLam;
                 // Any cosine outside [-1, 1] is reported as error 100 and the call returns.
                 if (Math.Abs(zenith) > 1) {
@@ -108,7 +108,7 @@ namespace LorlaRel.NDK {
                     }
                 }
                 else {
-                    zenith = Elrevia.Vcl.Units.Math.ArcCos(zenith);
+                    zenith = Borland.Vcl.Units.Math.ArcCos(zenith);
                 }
                 // Keeps the polar azimuth set above; recomputing it from the sentinel tangent
                 // would lose it.
@@ -138,7 +138,7 @@ namespace LorlaRel.NDK {
                     }
                 }
                 else {
-                    zenith = Elrevia.Vcl.Units.Math.ArcCos(zenith);
+                    zenith = Borland.Vcl.Units.Math.ArcCos(zenith);
                 }
                 poleAzimuth = 1.8226184385618593;
                 ProjectedY = -1.2070912152156872;
@@ -178,25 +178,25 @@ namespace LorlaRel.NDK {
                         }
                     }
                     else {
-                        alpha = Elrevia.Vcl.Units.Math.ArcCos(alpha);
+                        alpha = Borland.Vcl.Units.Math.ArcCos(alpha);
                     }
                     term = 0.63055844881274688 * (poleAzimuth - azimuth);
                     // The radius is corrected only inside the angular limit alpha; outside it the
                     // plain conic radius is kept.
                     if (Math.Abs(term) < alpha) {
                         if (secondPole == 0) {
-                            radius = radius / Elrevia.Delphi.Units.System.Cos(alpha - term);
+                            radius = radius / Borland.Delphi.Units.System.Cos(alpha - term);
                         }
                         else {
-                            radius = radius / Elrevia.Delphi.Units.System.Cos(alpha + term);
+                            radius = radius / Borland.Delphi.Units.System.Cos(alpha + term);
                         }
                     }
-                    ProjectedX = radius * Elrevia.Delphi.Units.System.Sin(term);
+                    ProjectedX = radius * Borland.Delphi.Units.System.Sin(term);
                     if (secondPole != 0) {
-                        ProjectedY  =  ProjectedY - radius * Elrevia.Delphi.Units.System.Cos(term);
+                        ProjectedY  =  ProjectedY - radius * Borland.Delphi.Units.System.Cos(term);
                     }
                     else {
-                        ProjectedY  =  ProjectedY + radius * Elrevia.Delphi.Units.System.Cos(term);
+                        ProjectedY  =  ProjectedY + radius * Borland.Delphi.Units.System.Cos(term);
                     }
                     // The two factors form a sine/cosine pair (their squares sum to 1), so this
                     // rotation keeps distances. Unproject3D_Ref applies the transposed matrix.
@@ -253,7 +253,7 @@ namespace LorlaRel.NDK {
                 cosPole = 0.70710678118654757;
                 poleAzimuth = 1.8226184385618593;
             }
-            rho = Elrevia.Vcl.Units.Math.Hypot(ProjectedX, ProjectedY);
+            rho = Borland.Vcl.Units.Math.Hypot(ProjectedX, ProjectedY);
             savedRho = rho;
             previousRho = rho;
             int iterations;
@@ -273,7 +273,7 @@ namespace LorlaRel.NDK {
                 do {
                     // Inverts radius = 1.8972474256746104 · tan(z/2)^0.63055844881274688;
                     // 1.585895806935677 is the reciprocal exponent.
-                    zenith = 2 * Elrevia.Delphi.Units.System.ArcTan(Math.Pow(rho / 1.8972474256746104, 1.585895806935677));
+                    zenith = 2 * Borland.Delphi.Units.System.ArcTan(Math.Pow(rho / 1.8972474256746104, 1.585895806935677));
                     if (1.8151424220741028 - zenith < 0) {
                         FError = 100;
                         unprojectPost(ref _coords);
@@ -288,13 +288,13 @@ namespace LorlaRel.NDK {
                         powerHalfZenith = Math.Pow(tanHalfZenith, 0.63055844881274688);
                         tanHalfRest = Math.Tan(0.5 * (1.8151424220741028 - zenith));
                         powerHalfRest = Math.Pow(tanHalfRest, 0.63055844881274688);
-                        limit = Elrevia.Vcl.Units.Math.ArcCos((powerHalfZenith + powerHalfRest) / 1.27246578267089);
+                        limit = Borland.Vcl.Units.Math.ArcCos((powerHalfZenith + powerHalfRest) / 1.27246578267089);
                         if (absAngle < limit) {
                             if (secondPole == 0) {
-                                rho = savedRho * Elrevia.Delphi.Units.System.Cos(limit - angle);
+                                rho = savedRho * Borland.Delphi.Units.System.Cos(limit - angle);
                             }
                             else {
-                                rho = savedRho * Elrevia.Delphi.Units.System.Cos(limit + angle);
+                                rho = savedRho * Borland.Delphi.Units.System.Cos(limit + angle);
                             }
                         }
                         // Stops once the radius changes by less than 1e-7.
@@ -317,17 +317,17 @@ namespace LorlaRel.NDK {
                 // Turns the cone angle back into an azimuth around the chosen pole.
                 angle = poleAzimuth - angle / 0.63055844881274688;
                 // A latitude sine above 1 cannot be inverted, so error 100 is reported.
-                if (sinPole * Elrevia.Delphi.Units.System.Cos(zenith) + cosPole * Elrevia.Delphi.Units.System.Sin(zenith) * Elrevia.Delphi.Units.System.Cos(angle) > 1) {
+                if (sinPole * Borland.Delphi.Units.System.Cos(zenith) + cosPole * Borland.Delphi.Units.System.Sin(zenith) * Borland.Delphi.Units.System.Cos(angle) > 1) {
                     FError = 100;
                     unprojectPost(ref _coords);
                 }
                 else {
-                    InLatitude = Elrevia.Vcl.Units.Math.ArcSin(sinPole * Elrevia.Delphi.Units.System.Cos(zenith) + cosPole * Elrevia.Delphi.Units.System.Sin(zenith) * Elrevia.Delphi.Units.System.Cos(angle));
+                    InLatitude = Borland.Vcl.Units.Math.ArcSin(sinPole * Borland.Delphi.Units.System.Cos(zenith) + cosPole * Borland.Delphi.Units.System.Sin(zenith) * Borland.Delphi.Units.System.Cos(angle));
                     double sinAngle;
                     double denominator;
                     double longitude;
-                    sinAngle = Elrevia.Delphi.Units.System.Sin(angle);
-                    denominator = cosPole / Math.Tan(zenith) - sinPole * Elrevia.Delphi.Units.System.Cos(angle);
+                    sinAngle = Borland.Delphi.Units.System.Sin(angle);
+                    denominator = cosPole / Math.Tan(zenith) - sinPole * Borland.Delphi.Units.System.Cos(angle);
                     longitude = Math.Atan2(sinAngle, denominator);
                     InLongitude = longitude;
                     // Reverses the per-pole longitude offsets applied in Project3D_Ref.

@@ -3,10 +3,10 @@ namespace LorlaRel.NDK {
     using System.Windows.Forms;
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
-    using Elrevia.Vcl;
-    using Elrevia.Delphi;
+    using Borland.Vcl;
+    using Borland.Delphi;
     
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
     public class DRAROVEL_CSProjBoggsEumorphic : DRAROVEL_CSProjAbstract {
         
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -42,12 +42,12 @@ namespace LorlaRel.NDK {
             }
             else {
                 double target;
-                target = Elrevia.Delphi.Units.System.Sin(theta) * 3.1415926535897931;
+                target = Borland.Delphi.Units.System.Sin(theta) * 3.1415926535897931;
                 // Newton iteration for theta + sin(theta) = π·sin(latitude): at most 21 steps,
                 // stopping once a step is under 1e-7.
                 counter = -21;
                 do {
-                    delta = (theta + Elrevia.Delphi.Units.System.Sin(theta) - target) / (1 + Elrevia.Delphi.Units.System.Cos(theta));
+                    delta = (theta + Borland.Delphi.Units.System.Sin(theta) - target) / (1 + Borland.Delphi.Units.System.Cos(theta));
                     theta = theta - delta;
                     if (Math.Abs(delta) < 1e-07) {
                         break;
@@ -58,9 +58,9 @@ namespace LorlaRel.NDK {
                 theta = theta * 0.5;
                 // Example: latitude 0 gives theta 0, so X = 2.00276·λ / 2.11072 ≈ 0.94885·λ and Y
                 // = 0.
-                ProjectedX = 2.00276 * InLongitude / (1 / Elrevia.Delphi.Units.System.Cos(InLatitude) + 1.11072 / Elrevia.Delphi.Units.System.Cos(theta));
+                ProjectedX = 2.00276 * InLongitude / (1 / Borland.Delphi.Units.System.Cos(InLatitude) + 1.11072 / Borland.Delphi.Units.System.Cos(theta));
             }
-            ProjectedY = 0.49931 * (InLatitude + 1.4142135623730951 * Elrevia.Delphi.Units.System.Sin(theta));
+            ProjectedY = 0.49931 * (InLatitude + 1.4142135623730951 * Borland.Delphi.Units.System.Sin(theta));
             projectPost(ref _coords);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -3,10 +3,10 @@ namespace LorlaRel.NDK {
     using System.Windows.Forms;
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
-    using Elrevia.Vcl;
-    using Elrevia.Delphi;
+    using Borland.Vcl;
+    using Borland.Delphi;
     
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
     public class DRAROVEL_CSProjCollignon : DRAROVEL_CSProjAbstract {
         
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -30,7 +30,7 @@ namespace LorlaRel.NDK {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void Project3D_Ref(ref DRAROVEL_Point3D _coords) {
             projectPre(_coords);
-            ProjectedY = 1 - Elrevia.Delphi.Units.System.Sin(InLatitude);
+            ProjectedY = 1 - Borland.Delphi.Units.System.Sin(InLatitude);
             // Rounding can push sin(latitude) past 1 at the north pole, so the value is clamped to
             // 0 before the square root.
             if (ProjectedY <= 0) {
@@ -54,7 +54,7 @@ namespace LorlaRel.NDK {
             InLatitude = ProjectedY / 1.772453850905516 - 1;
             InLatitude = 1 - InLatitude * InLatitude;
             if (Math.Abs(InLatitude) < 1) {
-                InLatitude = Elrevia.Vcl.Units.Math.ArcSin(InLatitude);
+                InLatitude = Borland.Vcl.Units.Math.ArcSin(InLatitude);
             }
             else {
                 // Values up to 1e-10 past ±1 snap to ±90°; anything further out is error 100.
@@ -72,7 +72,7 @@ namespace LorlaRel.NDK {
                     }
                 }
             }
-            InLongitude = 1 - Elrevia.Delphi.Units.System.Sin(InLatitude);
+            InLongitude = 1 - Borland.Delphi.Units.System.Sin(InLatitude);
             // At the north pole s is 0 and longitude is undefined, so it is set to 0.
             if (InLongitude <= 0) {
                 InLongitude = 0;

@@ -3,10 +3,10 @@ namespace LorlaRel.NDK {
     using System.Windows.Forms;
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
-    using Elrevia.Vcl;
-    using Elrevia.Delphi;
+    using Borland.Vcl;
+    using Borland.Delphi;
     
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
     public class DRAROVEL_CSProjCrasterParabolic : DRAROVEL_CSProjAbstract {
         
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -34,8 +34,8 @@ namespace LorlaRel.NDK {
             InLatitude = InLatitude * 0.33333333333333331;
             // Examples: latitude 0 gives X = 0.977205·λ and Y = 0. At ±90° the factor 2·cos(60°) -
             // 1 is 0, so X = 0 and Y ≈ ±1.535.
-            ProjectedX = 0.97720502380583982 * InLongitude * (2 * Elrevia.Delphi.Units.System.Cos(InLatitude + InLatitude) - 1);
-            ProjectedY = 3.0699801238394655 * Elrevia.Delphi.Units.System.Sin(InLatitude);
+            ProjectedX = 0.97720502380583982 * InLongitude * (2 * Borland.Delphi.Units.System.Cos(InLatitude + InLatitude) - 1);
+            ProjectedY = 3.0699801238394655 * Borland.Delphi.Units.System.Sin(InLatitude);
             projectPost(ref _coords);
         }
         
@@ -44,9 +44,9 @@ namespace LorlaRel.NDK {
             unprojectPre(_coords);
             // 0.32573500793527993 and 1.0233267079464885 are the reciprocals of the forward Y and
             // X factors. The ArcSin argument must stay within [-1, 1].
-            InLatitude = 3 * Elrevia.Vcl.Units.Math.ArcSin(ProjectedY * 0.32573500793527993);
+            InLatitude = 3 * Borland.Vcl.Units.Math.ArcSin(ProjectedY * 0.32573500793527993);
             // The divisor is 0 at ±90°, where longitude cannot be recovered.
-            InLongitude = ProjectedX * 1.0233267079464885 / (2 * Elrevia.Delphi.Units.System.Cos((InLatitude + InLatitude) * 0.33333333333333331) - 1);
+            InLongitude = ProjectedX * 1.0233267079464885 / (2 * Borland.Delphi.Units.System.Cos((InLatitude + InLatitude) * 0.33333333333333331) - 1);
             unprojectPost(ref _coords);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -3,10 +3,10 @@ namespace LorlaRel.NDK {
     using System.Windows.Forms;
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
-    using Elrevia.Vcl;
-    using Elrevia.Delphi;
+    using Borland.Vcl;
+    using Borland.Delphi;
     
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisCsProjections")]
     public class DRAROVEL_CSProjFahey : DRAROVEL_CSProjAbstract {
         
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -44,7 +44,7 @@ namespace LorlaRel.NDK {
                 root = 0;
             }
             else {
-                root = Elrevia.Delphi.Units.System.Sqrt(root);
+                root = Borland.Delphi.Units.System.Sqrt(root);
             }
             // Examples: latitude 0 gives X = 0.819152·λ and Y = 0; the north pole gives X = 0 and
             // Y = 1.819152.
@@ -57,7 +57,7 @@ namespace LorlaRel.NDK {
             unprojectPre(_coords);
             // Dividing by 1.819152 recovers t = tan(latitude/2).
             ProjectedY = ProjectedY / 1.819152;
-            InLatitude = 2 * Elrevia.Delphi.Units.System.ArcTan(ProjectedY);
+            InLatitude = 2 * Borland.Delphi.Units.System.ArcTan(ProjectedY);
             ProjectedY = 1 - ProjectedY * ProjectedY;
             // Near the poles (1 - t² under 1e-7) longitude is undefined, so it is set to 0 instead
             // of dividing by almost 0.
@@ -65,7 +65,7 @@ namespace LorlaRel.NDK {
                 InLongitude = 0;
             }
             else {
-                InLongitude = ProjectedX / (0.819152 * Elrevia.Delphi.Units.System.Sqrt(ProjectedY));
+                InLongitude = ProjectedX / (0.819152 * Borland.Delphi.Units.System.Sqrt(ProjectedY));
             }
             unprojectPost(ref _coords);
         }

@@ -4,8 +4,8 @@ using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
 using System.Runtime.Versioning;
-using Elrevia.Delphi.Units;
-using Elrevia.Delphi;
+using Borland.Delphi.Units;
+using Borland.Delphi;
 using LorlaRel.NDK.Units;
 #endregion
 

@@ -7,8 +7,8 @@ namespace LorlaRel.NDK
     using System.Resources;
     using System.ComponentModel;
     using LorlaRel.NDK.Units;
-    using Elrevia.Delphi;
-    using Elrevia.Vcl;
+    using Borland.Delphi;
+    using Borland.Vcl;
     
     /// <summary>
     /// Class  containing complex shape object.
@@ -16,10 +16,10 @@ namespace LorlaRel.NDK
     /// <remarks>
     /// Implementation of shape class.
     /// </remarks>
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerVector")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisLayerVector")]
     public class DRAROVEL_ShapeComplex : LorlaRel.NDK.DRAROVEL_Shape
     {
-        internal Elrevia.Vcl.TObjectList ChildShapes;
+        internal Borland.Vcl.TObjectList ChildShapes;
         [MethodImpl(MethodImplOptions.NoInlining)]        
         /// <summary>
         /// Get number of shapes.
@@ -160,7 +160,7 @@ namespace LorlaRel.NDK
         {
             // The list is created after the base constructor has run. The shape type is set
             // afterwards so that the complex type is the one that remains.
-            ChildShapes = new Elrevia.Vcl.TObjectList( );
+            ChildShapes = new Borland.Vcl.TObjectList( );
             FShapeType = LorlaRel.NDK.DRAROVEL_ShapeType.gisShapeTypeComplex;
         }
         
@@ -226,7 +226,7 @@ namespace LorlaRel.NDK
                 LorlaRel.NDK.Units.GisDefs.FreeObject(ref list);
                 // FreeObject takes the list by reference as an object. The cast copies back
                 // whatever it leaves, so ChildShapes holds that value afterwards.
-                ChildShapes = list as Elrevia.Vcl.TObjectList;
+                ChildShapes = list as Borland.Vcl.TObjectList;
                 base.Dispose();
                 Disposed_ = true ;
             }

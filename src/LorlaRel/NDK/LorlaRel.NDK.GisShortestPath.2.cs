@@ -38,7 +38,7 @@ namespace LorlaRel.NDK
 	/// Ways may be oriented or not.
 	/// </para>
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisShortestPath")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisShortestPath")]
 	public class DRAROVEL_ShortestPath : DRAROVEL_BaseObjectDisposable
 	{
 
@@ -79,7 +79,7 @@ namespace LorlaRel.NDK
 			this.Viewer = _viewer;
 			// The default of 4 gives CompassBlock 8 sectors of 45 degrees.
 			CompassBlockCount = 4;
-			Links = new Elrevia.Vcl.TObjectList();
+			Links = new Borland.Vcl.TObjectList();
 			StartNode = null;
 			StopNode = null;
 			this.RoadNameField = "Name";
@@ -96,7 +96,7 @@ namespace LorlaRel.NDK
 			object o1;
 			o1 = this.Links;
 			LorlaRel.NDK.Units.GisDefs.FreeObject(ref o1);
-			this.Links = o1 as Elrevia.Vcl.TObjectList;
+			this.Links = o1 as Borland.Vcl.TObjectList;
 			ReleaseData();
 		}
 		#region Private declarations
@@ -162,11 +162,11 @@ namespace LorlaRel.NDK
 			object o2;
 			o2 = this.Nodes;
 			LorlaRel.NDK.Units.GisDefs.FreeObject(ref o2);
-			this.Nodes = o2 as Elrevia.Vcl.TObjectList;
+			this.Nodes = o2 as Borland.Vcl.TObjectList;
 			object o3;
 			o3 = this.Edges;
 			LorlaRel.NDK.Units.GisDefs.FreeObject(ref o3);
-			this.Edges = o3 as Elrevia.Vcl.TObjectList;
+			this.Edges = o3 as Borland.Vcl.TObjectList;
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -249,7 +249,7 @@ namespace LorlaRel.NDK
 			double minWeight;
 			int minIdx;
 			double cost, weight;
-			Elrevia.Vcl.TObjectList queue;
+			Borland.Vcl.TObjectList queue;
 			ClearLinks();
 			if ((this.StartNode == null) || (this.StopNode == null))
 			{
@@ -265,7 +265,7 @@ namespace LorlaRel.NDK
 				LorlaRel.NDK.Units.GisShortestPath.ResetPathFlags(Edges[_idx] as ShapeLookup.ObjectTypeHelper);
 			}
 			// The queue does not own its items, so freeing it at the end leaves the nodes alive.
-			queue = new Elrevia.Vcl.TObjectList(false);
+			queue = new Borland.Vcl.TObjectList(false);
 			queue.Add(StartNode);
 			(StartNode as Caching2.ShapeBuffer).Weight = 0.0;
 			(StartNode as Caching2.ShapeBuffer).Path = Caching2.NodeState.Open;
@@ -359,7 +359,7 @@ namespace LorlaRel.NDK
 			object o1;
 			o1 = queue;
 			LorlaRel.NDK.Units.GisDefs.FreeObject(ref o1);
-			queue = o1 as Elrevia.Vcl.TObjectList;
+			queue = o1 as Borland.Vcl.TObjectList;
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -379,7 +379,7 @@ namespace LorlaRel.NDK
 			{
 				if ((this.StartNode == null) || (this.StopNode == null))
 				{
-					Elrevia.Delphi.Units.System.ExceptionObject = null;
+					Borland.Delphi.Units.System.ExceptionObject = null;
 					return;
 				}
 				// All edges are cleared first, so that only the edges of the current route end up
@@ -410,7 +410,7 @@ namespace LorlaRel.NDK
 					// A stop node without a parent was never reached, so no route is built.
 					if (edge == null)
 					{
-						Elrevia.Delphi.Units.System.ExceptionObject = null;
+						Borland.Delphi.Units.System.ExceptionObject = null;
 						return;
 					}
 					edge.IsVisible = true;
@@ -501,7 +501,7 @@ namespace LorlaRel.NDK
 					shape.costModifiedValue = shape.Cost * CostModifierValues[((int)(edge.Flags))];
 					if ((arc.TagInternal != 2))
 					{
-						if ((Elrevia.Delphi.Units.System.CompareStrings(RoadLengthField, "") != 0))
+						if ((Borland.Delphi.Units.System.CompareStrings(RoadLengthField, "") != 0))
 						{
 							shape.lengthValue = LorlaRel.NDK.Units.GisDefs.VarToDouble(arc.GetField(RoadLengthField));
 						}
@@ -607,15 +607,15 @@ namespace LorlaRel.NDK
 		
 		internal double[] CostModifierValues;
 		
-		internal Elrevia.Vcl.TObjectList Links;
+		internal Borland.Vcl.TObjectList Links;
 		
 		internal DRAROVEL_Viewer Viewer;
 		
-		internal Elrevia.Vcl.TObjectList Nodes;
+		internal Borland.Vcl.TObjectList Nodes;
 		
 		internal DRAROVEL_RTree SpatialIndex;
 		
-		internal Elrevia.Vcl.TObjectList Edges;
+		internal Borland.Vcl.TObjectList Edges;
 		
 		internal int NodeCounter;
 		
@@ -645,8 +645,8 @@ namespace LorlaRel.NDK
 			if (Layer != null)
 			{
 				SpatialIndex = new DRAROVEL_RTree("");
-				Nodes = new Elrevia.Vcl.TObjectList();
-				Edges = new Elrevia.Vcl.TObjectList();
+				Nodes = new Borland.Vcl.TObjectList();
+				Edges = new Borland.Vcl.TObjectList();
 				if ((Viewer != null))
 				{
 					Viewer.BusyPrepare(this, LorlaRel.NDK.Units.GisResource.GIS_RS_BUSY_ROUTE_BUILD);
@@ -788,11 +788,11 @@ namespace LorlaRel.NDK
 			}
 			if (Nodes == null)
 			{
-				Nodes = new Elrevia.Vcl.TObjectList();
+				Nodes = new Borland.Vcl.TObjectList();
 			}
 			if (Edges == null)
 			{
-				Edges = new Elrevia.Vcl.TObjectList();
+				Edges = new Borland.Vcl.TObjectList();
 			}
 			edge = new ShapeLookup.ObjectTypeHelper();
 			Edges.Add(edge);
@@ -806,9 +806,9 @@ namespace LorlaRel.NDK
 			}
 			catch (System.Exception _e1_)
 			{
-				Elrevia.Delphi.Units.System.ExceptionObject = _e1_;
+				Borland.Delphi.Units.System.ExceptionObject = _e1_;
 				startId = 0;
-				Elrevia.Delphi.Units.System.ExceptionObject = null;
+				Borland.Delphi.Units.System.ExceptionObject = null;
 			}
 			// The end point is the last vertex of the last part, so a multi-part arc becomes one
 			// link.
@@ -819,9 +819,9 @@ namespace LorlaRel.NDK
 			}
 			catch (System.Exception _e2_)
 			{
-				Elrevia.Delphi.Units.System.ExceptionObject = _e2_;
+				Borland.Delphi.Units.System.ExceptionObject = _e2_;
 				stopId = 0;
-				Elrevia.Delphi.Units.System.ExceptionObject = null;
+				Borland.Delphi.Units.System.ExceptionObject = null;
 			}
 			_shp.Unlock();
 			node = GetNodeAt(ptStart, startId) as Caching2.ShapeBuffer;
@@ -830,7 +830,7 @@ namespace LorlaRel.NDK
 			node = GetNodeAt(ptStop, stopId) as Caching2.ShapeBuffer;
 			edge.EndShape = node;
 			node.Items.Add(edge);
-			if ((Elrevia.Delphi.Units.System.CompareStrings(RoadLengthField, "") != 0))
+			if ((Borland.Delphi.Units.System.CompareStrings(RoadLengthField, "") != 0))
 			{
 				cost = LorlaRel.NDK.Units.GisDefs.VarToDouble(_shp.GetField(RoadLengthField));
 			}

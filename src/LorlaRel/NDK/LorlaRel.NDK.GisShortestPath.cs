@@ -8,7 +8,7 @@ namespace LorlaRel.NDK
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
 
-    using Elrevia.Delphi;
+    using Borland.Delphi;
 
     using LorlaRel.NDK;
     using LorlaRel.NDK.Units;
@@ -103,7 +103,7 @@ namespace LorlaRel.NDK
             /// </summary>
             [CLSCompliant(false)]
             [ComVisible(false)]
-            public class LinkCostEventArgsFactory : Elrevia.Delphi.ComponentClassType
+            public class LinkCostEventArgsFactory : Borland.Delphi.ComponentClassType
             {
                 /// <summary>
                 /// Shared metaclass, set once by the static constructor below.
@@ -220,7 +220,7 @@ namespace LorlaRel.NDK
 
             [CLSCompliant(false)]
             [ComVisible(false)]
-            public class LinkTypeEventArgsFactory : Elrevia.Delphi.ComponentClassType
+            public class LinkTypeEventArgsFactory : Borland.Delphi.ComponentClassType
             {
                 public static DRAROVEL_LinkTypeEventArgs.LinkTypeEventArgsFactory Instance;
                 #region Constructors
@@ -381,7 +381,7 @@ namespace LorlaRel.NDK
             /// class name
             /// </returns>
             [MethodImpl(MethodImplOptions.NoInlining)]
-            [TMethod(Elrevia.Delphi.TMethodKind.ClassMethod)]
+            [TMethod(Borland.Delphi.TMethodKind.ClassMethod)]
             public static string ClassName(DRAROVEL_ShortestPathLink.ShortestPathLinkFactory Self)
             {
                 // These class-level helpers take the metaclass, not a link. Pass
@@ -405,7 +405,7 @@ namespace LorlaRel.NDK
             /// Case insensitive.
             /// </remarks>
             [MethodImpl(MethodImplOptions.NoInlining)]
-            [TMethod(Elrevia.Delphi.TMethodKind.ClassMethod)]
+            [TMethod(Borland.Delphi.TMethodKind.ClassMethod)]
             public static bool ClassNameIs(DRAROVEL_ShortestPathLink.ShortestPathLinkFactory Self, [In] string Name)
             {
                 return TObjectHelper.ClassNameIs(Self, Name);
@@ -423,7 +423,7 @@ namespace LorlaRel.NDK
             /// If called on an instance, returns the class parent of the instance.
             /// </remarks>
             [MethodImpl(MethodImplOptions.NoInlining)]
-            [TMethod(Elrevia.Delphi.TMethodKind.ClassMethod)]
+            [TMethod(Borland.Delphi.TMethodKind.ClassMethod)]
             [return: TAliasType(typeof(ComponentClassType))]
             public static ComponentClassType ClassParent(DRAROVEL_ShortestPathLink.ShortestPathLinkFactory Self)
             {
@@ -439,7 +439,7 @@ namespace LorlaRel.NDK
             ///   </para>
             /// </returns>
             [MethodImpl(MethodImplOptions.NoInlining)]
-            [TMethod(Elrevia.Delphi.TMethodKind.ClassMethod)]
+            [TMethod(Borland.Delphi.TMethodKind.ClassMethod)]
             public static Type ClassInfo(DRAROVEL_ShortestPathLink.ShortestPathLinkFactory Self)
             {
                 return TObjectHelper.ClassInfo(Self);
@@ -457,7 +457,7 @@ namespace LorlaRel.NDK
             ///   </para>
             /// </returns>
             [MethodImpl(MethodImplOptions.NoInlining)]
-            [TMethod(Elrevia.Delphi.TMethodKind.ClassMethod)]
+            [TMethod(Borland.Delphi.TMethodKind.ClassMethod)]
             public static bool InheritsFrom(DRAROVEL_ShortestPathLink.ShortestPathLinkFactory Self, ComponentClassType AClass)
             {
                 return TObjectHelper.InheritsFrom(Self, AClass);
@@ -476,7 +476,7 @@ namespace LorlaRel.NDK
             ///   </para>
             /// </returns>
             [MethodImpl(MethodImplOptions.NoInlining)]
-            [TMethod(Elrevia.Delphi.TMethodKind.ClassMethod)]
+            [TMethod(Borland.Delphi.TMethodKind.ClassMethod)]
             public static MemberInfo MethodAddress(DRAROVEL_ShortestPathLink.ShortestPathLinkFactory Self, [In] string AName)
             {
                 return TObjectHelper.MethodAddress(Self, AName);
@@ -495,7 +495,7 @@ namespace LorlaRel.NDK
             ///   </para>
             /// </returns>
             [MethodImpl(MethodImplOptions.NoInlining)]
-            [TMethod(Elrevia.Delphi.TMethodKind.ClassMethod)]
+            [TMethod(Borland.Delphi.TMethodKind.ClassMethod)]
             public static string MethodName(DRAROVEL_ShortestPathLink.ShortestPathLinkFactory Self, MemberInfo ACode)
             {
                 return TObjectHelper.MethodName(Self, ACode);
@@ -555,7 +555,7 @@ namespace LorlaRel.NDK
 
             [CLSCompliant(false)]
             [ComVisible(false)]
-            public class ShortestPathLinkFactory : Elrevia.Delphi.ComponentClassType
+            public class ShortestPathLinkFactory : Borland.Delphi.ComponentClassType
             {
                 public static DRAROVEL_ShortestPathLink.ShortestPathLinkFactory Instance;
                 #region Constructors

@@ -5,7 +5,7 @@ namespace LorlaRel.NDK
   using System.Runtime.InteropServices;
 
   using LorlaRel.NDK.Units;
-  using Elrevia.Vcl;
+  using Borland.Vcl;
 
     /// <summary>
     /// Buffered stream over a file it opens itself in doCreate. The opened inner stream is freed in
@@ -32,7 +32,7 @@ namespace LorlaRel.NDK
 
             // Stores the caught exception as the runtime's current exception object before the
             // replacement error is raised.
-            object __NativeException = ( object )_e; Elrevia.Delphi.Units.System.ExceptionObject = __NativeException;
+            object __NativeException = ( object )_e; Borland.Delphi.Units.System.ExceptionObject = __NativeException;
 
           // Every failure to open surfaces as EStreamError, with the file name as the format
           // argument.

@@ -16,8 +16,8 @@ namespace LorlaRel.NDK
     using System.Web;
     using System.Text;
 
-    using Elrevia.Delphi;
-    using Elrevia.Vcl;
+    using Borland.Delphi;
+    using Borland.Vcl;
     using LorlaRel.NDK;
     using LorlaRel.NDK.Units;
 
@@ -57,7 +57,7 @@ namespace LorlaRel.NDK
 						// Converts pixels to twips, then twips to points at 1440 twips and 72
 						// points per inch. If 20 pixels give 300 twips, 300 * 72 / 1440 = 15
 						// points; integer division truncates.
-						int _s = (Viewer as DRAROVEL_Viewer).PixelsToTwips( (int)global::Elrevia.Delphi.Units.System.TruncToInt64( SizeInPixels ) ) *
+						int _s = (Viewer as DRAROVEL_Viewer).PixelsToTwips( (int)global::Borland.Delphi.Units.System.TruncToInt64( SizeInPixels ) ) *
 								 72 / 1440;
 						// Any non-zero size is kept at no less than 2 points.
 						int _size = Math.Max( 2, _s ) ;
@@ -81,7 +81,7 @@ namespace LorlaRel.NDK
 					}
 					return
 						sw == 0            ? 0
-						: Canvas != null ? Canvas.TextWidth( global::Elrevia.Delphi.Units.System.CharToString(symbolChar) )
+						: Canvas != null ? Canvas.TextWidth( global::Borland.Delphi.Units.System.CharToString(symbolChar) )
 											: 1 ;
 				}
 
@@ -100,7 +100,7 @@ namespace LorlaRel.NDK
 					}
 					return
 						sw == 0            ? 0
-						: Canvas != null ? Canvas.TextHeight( global::Elrevia.Delphi.Units.System.CharToString(symbolChar) )
+						: Canvas != null ? Canvas.TextHeight( global::Borland.Delphi.Units.System.CharToString(symbolChar) )
 											: 1 ; 
 				}
 
@@ -169,7 +169,7 @@ namespace LorlaRel.NDK
 						} else {
 							try {
 								// If the code does not parse, symbolChar keeps its previous value.
-								symbolChar = CharFromCode( global::Elrevia.Vcl.Units.SysUtils.StrToInt( tok.Result[1] ) ) ;
+								symbolChar = CharFromCode( global::Borland.Vcl.Units.SysUtils.StrToInt( tok.Result[1] ) ) ;
 							} catch ( Exception ) {
 							}
 						}
@@ -251,7 +251,7 @@ namespace LorlaRel.NDK
 						DRAROVEL_GDI canvas = Canvas;
 						int x = lx;
 						int x2 = ly;
-						string s = global::Elrevia.Delphi.Units.System.CharToString(symbolChar);
+						string s = global::Borland.Delphi.Units.System.CharToString(symbolChar);
 						// Each ring k draws four shifted copies, and eight on a DC device.
 						for ( int k = 1; k <= c; k++ ) {
 							canvas.TextOut( x - k, x2, s );
@@ -268,7 +268,7 @@ namespace LorlaRel.NDK
 					}
 					// The main glyph is drawn last so it sits on top of the halo.
 					Canvas.Font.Color = GisDefs.ConvertColor( Color1 ) ;
-					Canvas.TextOut( lx, ly, global::Elrevia.Delphi.Units.System.CharToString(symbolChar) ) ;
+					Canvas.TextOut( lx, ly, global::Borland.Delphi.Units.System.CharToString(symbolChar) ) ;
 					// Restores the alignment saved before drawing.
 					Canvas.SetTextAlign( prevalign ) ;
 				}

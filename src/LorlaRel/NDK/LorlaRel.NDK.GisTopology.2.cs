@@ -3,7 +3,7 @@ namespace LorlaRel.NDK
 	using GisDefs = LorlaRel.NDK.Units.GisDefs;
 	using GisLayerVector = LorlaRel.NDK.Units.GisLayerVector;
 	using GisTopologyUnit = LorlaRel.NDK.Units.GisTopology;
-	using DelphiSystem = Elrevia.Delphi.Units.System;
+	using DelphiSystem = Borland.Delphi.Units.System;
 
 	/// <summary>
 	///   Class implementing topology control.
@@ -357,7 +357,7 @@ namespace LorlaRel.NDK
       DRAROVEL_ShapeArc candidate, found;
       bool result = false;
 	  _idx = -1;
-	  Elrevia.Vcl.TList     candidates ;
+	  Borland.Vcl.TList     candidates ;
 	  DRAROVEL_Point ptArc, ptCandidate;
 	  int idx, candidateSize, arcSize, candidateParts, arcParts;
       DRAROVEL_Extent extent;
@@ -370,7 +370,7 @@ namespace LorlaRel.NDK
       else
         extent = _arc.ProjectedExtent;
 
-      candidates = new Elrevia.Vcl.TList (  );
+      candidates = new Borland.Vcl.TList (  );
 
       for (idx = 0; idx <= ( _shplist.Count - 1 ); idx++)
 	  {
@@ -477,8 +477,8 @@ namespace LorlaRel.NDK
 	  DRAROVEL_Line segment = default(DRAROVEL_Line);
 	  DRAROVEL_ShapeArc candidate, work;
 	  int partIdx, otherPart, shpIdx, otherSize, partSize, otherParts, numParts;
-	  Elrevia.Vcl.TList   candidates;
-	  Elrevia.Vcl.TList[] nodes = new Elrevia.Vcl.TList[2] ;
+	  Borland.Vcl.TList   candidates;
+	  Borland.Vcl.TList[] nodes = new Borland.Vcl.TList[2] ;
 	  PackedRecords.PointRecord node = default(PackedRecords.PointRecord);
       DRAROVEL_Extent candidateExtent, arcExtent;
 	  bool changed;
@@ -498,9 +498,9 @@ namespace LorlaRel.NDK
 
       changed = false;
       numParts = _arc.GetNumParts(   );
-      candidates = new Elrevia.Vcl.TList (  );
-      nodes[0] = new Elrevia.Vcl.TList (  );
-      nodes[1] = new Elrevia.Vcl.TList (  );
+      candidates = new Borland.Vcl.TList (  );
+      nodes[0] = new Borland.Vcl.TList (  );
+      nodes[1] = new Borland.Vcl.TList (  );
 
       for (shpIdx = 0; shpIdx <= ( _shplist.Count - 1 ); shpIdx++)
 	  {
@@ -774,7 +774,7 @@ namespace LorlaRel.NDK
       DRAROVEL_Line edge;
 	  DRAROVEL_Line other = default(DRAROVEL_Line);
 	  ObjectModel4.ObjectBase node;
-      Elrevia.Vcl.TList     candidates;
+      Borland.Vcl.TList     candidates;
       DRAROVEL_ShapeArc result;
       DRAROVEL_Shape shp;
       bool split;
@@ -791,7 +791,7 @@ namespace LorlaRel.NDK
 	  UpdateTolerance(  );
       DRAROVEL_Extent arcExtent, shpExtent;
 
-      candidates = new Elrevia.Vcl.TList (  );
+      candidates = new Borland.Vcl.TList (  );
       split = false;
 
       result = null;
@@ -826,7 +826,7 @@ namespace LorlaRel.NDK
       }
 
       numParts = state.Arc.GetNumParts(  );
-      state.Arcs = new Elrevia.Vcl.TList (  );
+      state.Arcs = new Borland.Vcl.TList (  );
       for (partIdx = 0; partIdx <= ( numParts - 1 ); partIdx++ )
 	  {
         partSize = state.Arc.GetPartSize( partIdx );

@@ -473,7 +473,7 @@ namespace LorlaRel.NDK {
       else {
         shpsmall = _shpB ;
         shplarge = _shpA ;
-        if ( Elrevia.Delphi.Units.System.CompareStrings( _de9im, LastDe9im ) != 0 ) {
+        if ( Borland.Delphi.Units.System.CompareStrings( _de9im, LastDe9im ) != 0 ) {
           LastDe9im = _de9im ;
           TransposedDe9im = TransposeDe9im( _de9im ) ;
         }

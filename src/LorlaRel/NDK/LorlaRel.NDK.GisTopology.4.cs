@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using Elrevia.Delphi;
-using Elrevia.Vcl;
+using Borland.Delphi;
+using Borland.Vcl;
 namespace LorlaRel.NDK
 {
   /// <summary>
@@ -181,14 +181,14 @@ namespace LorlaRel.NDK
         // Each group's arcs are released before the group list itself is freed.
         for (int i = topology.Groups.Count - 1; i >= 0; i--)
         {
-          topology.CurrentGroup = topology.Groups[i] as Elrevia.Vcl.TList;
+          topology.CurrentGroup = topology.Groups[i] as Borland.Vcl.TList;
           topology.ReleaseArcs(topology.CurrentGroup);
         }
         // FreeObject takes an object by reference, so the resulting reference is stored back into
         // the typed field.
         object groups = topology.Groups;
         LorlaRel.NDK.Units.GisDefs.FreeObject(ref groups);
-        topology.Groups = groups as Elrevia.Vcl.TList;
+        topology.Groups = groups as Borland.Vcl.TList;
       }
 
       private static void FreeEdgeLinks(DRAROVEL_Topology topology)
@@ -200,7 +200,7 @@ namespace LorlaRel.NDK
         }
         object edges = topology.Edges;
         LorlaRel.NDK.Units.GisDefs.FreeObject(ref edges);
-        topology.Edges = edges as Elrevia.Vcl.TList;
+        topology.Edges = edges as Borland.Vcl.TList;
       }
 
       private static void CopyShapePartsToBuilder(ref App.ShapeHolders.ShapeHolder holder, DRAROVEL_Shape shape)

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
-using Elrevia.Delphi;
-using Elrevia.Vcl;
+using Borland.Delphi;
+using Borland.Vcl;
 using LorlaRel.NDK;
 using LorlaRel.NDK.Units;
 
@@ -32,7 +32,7 @@ namespace LorlaRel.NDK
             // Edges takes back whatever reference FreeObject leaves in the ref argument.
             System.Object list = topology.Edges;
             GisDefs.FreeObject(ref list);
-            topology.Edges = list as Elrevia.Vcl.TList;
+            topology.Edges = list as Borland.Vcl.TList;
         }
 
 
@@ -130,7 +130,7 @@ namespace LorlaRel.NDK
 
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private static void ClearAndFree(Elrevia.Vcl.TList list)
+        private static void ClearAndFree(Borland.Vcl.TList list)
         {
             int count = list.Count - ((list.Count)&(1));
             int i = (count-1);
@@ -181,7 +181,7 @@ namespace LorlaRel.NDK
 
                 freed = holder.Nodes;
                 GisDefs.FreeObject(ref freed);
-                holder.Nodes = freed as Elrevia.Vcl.TList;
+                holder.Nodes = freed as Borland.Vcl.TList;
              }
 
             if (holder.Edges != null)
@@ -201,7 +201,7 @@ namespace LorlaRel.NDK
 
                 freed = holder.Edges;
                 GisDefs.FreeObject(ref freed);
-                holder.Edges = freed as Elrevia.Vcl.TList;
+                holder.Edges = freed as Borland.Vcl.TList;
              }
 
             if (holder.Faces != null)
@@ -221,7 +221,7 @@ namespace LorlaRel.NDK
 
                 freed = holder.Faces;
                 GisDefs.FreeObject(ref freed);
-                holder.Faces = freed as Elrevia.Vcl.TList;
+                holder.Faces = freed as Borland.Vcl.TList;
              }
 
             topology.IsPrepared = false;
@@ -635,7 +635,7 @@ namespace LorlaRel.NDK
                     topology.OperandA = topology.CachedTopology;
                     if ((topology.CachedTopology as Collections.Shape).PointCount == 0)
                          {
-                        Elrevia.Vcl.Units.SysUtils.Abort();
+                        Borland.Vcl.Units.SysUtils.Abort();
                      }
 
                  }
@@ -677,7 +677,7 @@ namespace LorlaRel.NDK
                                 topology.CachedTopology = null;
                              }
 
-                            Elrevia.Delphi.Units.System.ExceptionObject = null;
+                            Borland.Delphi.Units.System.ExceptionObject = null;
                             return result;
                          }
 
@@ -702,7 +702,7 @@ namespace LorlaRel.NDK
                     topology.OperandB = topology.CachedTopology;
                     if ((topology.CachedTopology as Collections.Shape).PointCount == 0)
                          {
-                        Elrevia.Vcl.Units.SysUtils.Abort();
+                        Borland.Vcl.Units.SysUtils.Abort();
                      }
 
                  }
@@ -734,7 +734,7 @@ namespace LorlaRel.NDK
                                 topology.CachedTopology = null;
                              }
 
-                            Elrevia.Delphi.Units.System.ExceptionObject = null;
+                            Borland.Delphi.Units.System.ExceptionObject = null;
                             return result;
                          }
 
@@ -761,7 +761,7 @@ namespace LorlaRel.NDK
              }
             catch(System.Exception exception)
                  {
-                Elrevia.Delphi.Units.System.ExceptionObject = exception;
+                Borland.Delphi.Units.System.ExceptionObject = exception;
                 // Only operands not owned by the cache (IsClosed false) are freed here.
                 if (topology.OperandA != null && !((topology.OperandA as Collections.Shape).IsClosed))
                      {
@@ -778,7 +778,7 @@ namespace LorlaRel.NDK
                  }
 
                 result = (false);
-                Elrevia.Delphi.Units.System.ExceptionObject = null;
+                Borland.Delphi.Units.System.ExceptionObject = null;
              }
 
             return result;

@@ -1,10 +1,10 @@
 namespace LorlaRel.NDK
 {
     using System;
-    using Elrevia.Delphi;
+    using Borland.Delphi;
     using System.Drawing;
     using System.Windows.Forms;
-    using Elrevia.Vcl;
+    using Borland.Vcl;
     using Collections;
     using Points;
     using Geometry;
@@ -79,7 +79,7 @@ namespace LorlaRel.NDK
 
             result = new Shape();
             this.CombineType = combineType;
-            this.Groups = new Elrevia.Vcl.TList();
+            this.Groups = new Borland.Vcl.TList();
             this.BuildNodeGroups(this.OperandA);
             this.BuildNodeGroups(this.OperandB);
             {
@@ -98,7 +98,7 @@ namespace LorlaRel.NDK
                     {
                         // Every group is linked before any group is sorted. Sorting then works on
                         // groups that are already complete.
-                        this.ComputeArcAngles(this.Groups[index] as Elrevia.Vcl.TList);
+                        this.ComputeArcAngles(this.Groups[index] as Borland.Vcl.TList);
                         index++;
                     }
                     while (index != lastIndex);
@@ -118,7 +118,7 @@ namespace LorlaRel.NDK
                     lastGroup++;
                     do
                     {
-                        (this.Groups[index] as Elrevia.Vcl.TList).Sort(new Elrevia.Vcl.TListSortCompare(Units.GisTopology.CompareByOrderKey));
+                        (this.Groups[index] as Borland.Vcl.TList).Sort(new Borland.Vcl.TListSortCompare(Units.GisTopology.CompareByOrderKey));
                         index++;
                     }
                     while (index != lastGroup);
@@ -225,7 +225,7 @@ namespace LorlaRel.NDK
             {
                 do
                 {
-                    this.CurrentGroup = this.Groups[groupIndex] as Elrevia.Vcl.TList;
+                    this.CurrentGroup = this.Groups[groupIndex] as Borland.Vcl.TList;
                     this.ReleaseArcs(this.CurrentGroup);
                     groupIndex--;
                 }
@@ -237,7 +237,7 @@ namespace LorlaRel.NDK
 
                 groupsObject = this.Groups;
                 Units.GisDefs.FreeObject(ref groupsObject);
-                this.Groups = groupsObject as Elrevia.Vcl.TList;
+                this.Groups = groupsObject as Borland.Vcl.TList;
             }
 
             (this.MergedRing as Shape).Clear();
@@ -279,7 +279,7 @@ namespace LorlaRel.NDK
                 (result as Shape).isClipping = true;
                 (result as Shape).tolerance = (this.OperandA as Shape).tolerance;
                 (result as Shape).snapTolerance = (this.OperandA as Shape).snapTolerance;
-                (result as Shape).rings.Sort(new Elrevia.Vcl.TListSortCompare(Units.GisTopology.CompareByAbsoluteValue));
+                (result as Shape).rings.Sort(new Borland.Vcl.TListSortCompare(Units.GisTopology.CompareByAbsoluteValue));
                 // The rings are sorted before any reorientation, which happens only when Normalize
                 // is set.
                 if (this.Normalize)
@@ -515,7 +515,7 @@ namespace LorlaRel.NDK
 
                 edgesObject = this.Edges;
                 Units.GisDefs.FreeObject(ref edgesObject);
-                this.Edges = edgesObject as Elrevia.Vcl.TList;
+                this.Edges = edgesObject as Borland.Vcl.TList;
             }
 
             // An empty result is freed and null is returned in its place. Only a kept result is
@@ -718,7 +718,7 @@ namespace LorlaRel.NDK
             this.OperandB = second;
             this.CombineType = combineType;
             this.NodeIntersectingLines();
-            lists.Targets = new Elrevia.Vcl.TList();
+            lists.Targets = new Borland.Vcl.TList();
             // The capacity is set ahead to the total edge count of both operands, so adding the
             // edges does not regrow the list.
             lists.Targets.Capacity = (this.OperandA as Shape).CountEdges() + (this.OperandB as Shape).CountEdges();
@@ -972,7 +972,7 @@ namespace LorlaRel.NDK
 
                 targetsObject = lists.Targets;
                 Units.GisDefs.FreeObject(ref targetsObject);
-                lists.Targets = targetsObject as Elrevia.Vcl.TList;
+                lists.Targets = targetsObject as Borland.Vcl.TList;
             }
 
             // An empty combined shape is freed, and result stays null.

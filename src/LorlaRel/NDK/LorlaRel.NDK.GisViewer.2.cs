@@ -8,8 +8,8 @@ namespace LorlaRel.NDK {
     using System.Runtime.InteropServices;
 
 
-    using Elrevia.Vcl;
-    using Elrevia.Delphi;
+    using Borland.Vcl;
+    using Borland.Delphi;
     using LorlaRel.NDK.Units;
 
     #region Delphi type declaration (Interface)
@@ -103,7 +103,7 @@ namespace LorlaRel.NDK {
                     if (GisDefs.IsStringEmpty(name))
                     {
                       name = GisDefs.GetServerName(_layer.Path);
-                      if (Elrevia.Delphi.Units.System.CompareStrings(name, _layer.Path) == 0)
+                      if (Borland.Delphi.Units.System.CompareStrings(name, _layer.Path) == 0)
                           name = "";
                     }
 
@@ -234,7 +234,7 @@ namespace LorlaRel.NDK {
             for( int index = 0; index < Items.Count; index++ ) {
                 // Matching is case-insensitive and returns the first hit. The result is null when
                 // Items is empty or nothing matches.
-                if( Elrevia.Vcl.Units.SysUtils.CompareText( (Items[index] as DRAROVEL_LayerAbstract).Name, _name ) == 0 )
+                if( Borland.Vcl.Units.SysUtils.CompareText( (Items[index] as DRAROVEL_LayerAbstract).Name, _name ) == 0 )
                 {
                     retValue = Items[index] as DRAROVEL_LayerAbstract;
                     break;
@@ -262,7 +262,7 @@ namespace LorlaRel.NDK {
         {
 
             for( int index = 0; index < Items.Count; index++ ) {
-                if (Elrevia.Delphi.Units.System.CompareStrings((Items[index] as DRAROVEL_LayerAbstract).Name, _name) == 0)
+                if (Borland.Delphi.Units.System.CompareStrings((Items[index] as DRAROVEL_LayerAbstract).Name, _name) == 0)
                 {
                     DRAROVEL_LayerAbstract layer = Items[index] as DRAROVEL_LayerAbstract;
 
@@ -767,7 +767,7 @@ namespace LorlaRel.NDK {
                             if( DrawPending ) {
                                 // print in tiles
                                 if( ( Device == DRAROVEL_Device.gisDeviceGhost ) && ( DeviceOld == DRAROVEL_Device.gisDeviceDC ) ) {
-                                    printShift = Elrevia.Vcl.Units.Types.Point( 0, 0 );
+                                    printShift = Borland.Vcl.Units.Types.Point( 0, 0 );
 
                                     BusyPrepare(  this, GisResource.GIS_RS_BUSY_PAINT ) ;
 
@@ -970,7 +970,7 @@ namespace LorlaRel.NDK {
 
                                     Device = DeviceOld;
 
-                                    var windowRect = Elrevia.Vcl.Units.Types.Rect(clipRect.Left, clipRect.Top, clipRect.Right, clipRect.Bottom);
+                                    var windowRect = Borland.Vcl.Units.Types.Rect(clipRect.Left, clipRect.Top, clipRect.Right, clipRect.Bottom);
                                     // The cached ghost image is copied to the real canvas only
                                     // after Device is back to DeviceOld.
                                     Canvas.CopyRect( windowRect, GhostCanvas, windowRect, true );
@@ -991,7 +991,7 @@ namespace LorlaRel.NDK {
                             // On failure, the ghost device is cleaned for window painting, the
                             // device and paint state are reset, and the exception is rethrown.
                             // FOnAfterPaint is then not raised.
-                            Elrevia.Delphi.Units.System.ExceptionObject = exception;
+                            Borland.Delphi.Units.System.ExceptionObject = exception;
                             if( ( ( DeviceOld != DRAROVEL_Device.gisDeviceDC ) && ( DeviceOld != DRAROVEL_Device.gisDeviceBigImage ) ) && ( Device == DRAROVEL_Device.gisDeviceGhost ) )
                                 Canvas.CleanGhostDevice();
 

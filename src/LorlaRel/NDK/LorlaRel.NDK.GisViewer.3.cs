@@ -7,8 +7,8 @@ namespace LorlaRel.NDK
     using System.Runtime.InteropServices;
     using System.Windows.Forms;
     using LorlaRel.NDK;
-    using Elrevia.Vcl;
-    using Elrevia.Vcl.Units;
+    using Borland.Vcl;
+    using Borland.Vcl.Units;
     using LorlaRel.NDK.Units;
     using Math = System.Math;
     

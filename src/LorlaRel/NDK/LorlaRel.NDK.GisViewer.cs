@@ -6,8 +6,8 @@ namespace LorlaRel.NDK
 
   using LorlaRel.NDK.Units;
 
-  using TRect = Elrevia.Vcl.TRect;
-  using TBitmap = Elrevia.Vcl.TBitmap;
+  using TRect = Borland.Vcl.TRect;
+  using TBitmap = Borland.Vcl.TBitmap;
 
 /// <summary>
 ///   Viewer component. 
@@ -245,10 +245,10 @@ protected internal virtual void setRotationAngle(
 
   // Rotation uses the negated angle and unrotation the plain angle, so applying both returns the
   // input. At an angle of pi/2, rotateSin is -1 and rotateCos is 0.
-  rotateSin = Elrevia.Delphi.Units.System.Sin( -RotationAngleValue ) ;
-      rotateCos = Elrevia.Delphi.Units.System.Cos( -RotationAngleValue ) ;
-      unrotateSin = Elrevia.Delphi.Units.System.Sin( RotationAngleValue ) ;
-      unrotateCos = Elrevia.Delphi.Units.System.Cos( RotationAngleValue ) ;
+  rotateSin = Borland.Delphi.Units.System.Sin( -RotationAngleValue ) ;
+      rotateCos = Borland.Delphi.Units.System.Cos( -RotationAngleValue ) ;
+      unrotateSin = Borland.Delphi.Units.System.Sin( RotationAngleValue ) ;
+      unrotateCos = Borland.Delphi.Units.System.Cos( RotationAngleValue ) ;
       RecalcExtent(
       ) ;
 }
@@ -674,20 +674,20 @@ internal string MakeUniqueName(
   while( Get( rt ) != null ) {
     String stext ;
     if( t > 0 ) {
-      String sfx = Elrevia.Vcl.Units.SysUtils.Format(
+      String sfx = Borland.Vcl.Units.SysUtils.Format(
                      global::Strings.ResourceStrings.ResolveString( 31544 ),
                      new System.Object[] { t }
                    ) ;
       // From the second pass on, as many trailing characters as the suffix for t has are cut off
       // before reformatting with t + 1.
-      stext = Elrevia.Delphi.Units.System.CopyStringPart(
+      stext = Borland.Delphi.Units.System.CopyStringPart(
                 rt, 1, ( rt == null ? 0 : rt.Length ) - ( sfx == null ? 0 : sfx.Length )
               ) ; 
     }
     else {
       stext = rt ;
     }
-    rt = Elrevia.Vcl.Units.SysUtils.Format(
+    rt = Borland.Vcl.Units.SysUtils.Format(
                          global::Strings.ResourceStrings.ResolveString( 31558 ),
                          new System.Object[] {stext, t + 1}) ;
     ++t;
@@ -869,7 +869,7 @@ internal virtual int getBusyState(
         try {
           // The client clip area is filled with the back color before the ghost bitmap is
           // stretched over it.
-          drawBitmap.Canvas.FillRect(Elrevia.Vcl.Units.Types.Rect(
+          drawBitmap.Canvas.FillRect(Borland.Vcl.Units.Types.Rect(
               this.Canvas.ClipRect.Left,
               this.Canvas.ClipRect.Top,
               this.Canvas.ClipRect.Right,

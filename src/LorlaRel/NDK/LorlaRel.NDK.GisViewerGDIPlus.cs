@@ -1,6 +1,6 @@
 namespace LorlaRel.NDK {
   using System;
-  using Elrevia.Vcl;
+  using Borland.Vcl;
 
   public partial class DRAROVEL_GDIPlus : DRAROVEL_GDI {
 
@@ -764,7 +764,7 @@ namespace LorlaRel.NDK {
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public override void DrawText(
       [global::System.Runtime.InteropServices.In] string _txt,
-      ref Elrevia.Vcl.TRect _rect,
+      ref Borland.Vcl.TRect _rect,
       [global::System.Runtime.InteropServices.In] int _align,
       [global::System.Runtime.InteropServices.In] double _angle,
       [global::System.Runtime.InteropServices.In] bool _shadow,
@@ -791,7 +791,7 @@ namespace LorlaRel.NDK {
           }
           // The right edge is widened by one before drawing. Because _rect is passed by ref, the
           // caller sees the widened rectangle.
-          _rect = Elrevia.Vcl.Units.Types.Rect( _rect.Left, _rect.Top, _rect.Right + 1, _rect.Bottom ) ;
+          _rect = Borland.Vcl.Units.Types.Rect( _rect.Left, _rect.Top, _rect.Right + 1, _rect.Bottom ) ;
           label_local.Draw( _rect, _angle, off, LorlaRel.NDK.Units.GisDefs.ConvertColor( Pen.Color ) ) ;
         }
         else {
@@ -814,7 +814,7 @@ namespace LorlaRel.NDK {
                                  ) {
       System.Drawing.Brush brush_local   ;
       System.Drawing.Pen pen_local       ;
-      Elrevia.Vcl.TRect rct_actual_Rct   ;
+      Borland.Vcl.TRect rct_actual_Rct   ;
     
       // The outline is drawn in the brush colour at width 1, so the fill and the frame share one
       // colour.
@@ -830,7 +830,7 @@ namespace LorlaRel.NDK {
       pen_local = pen.SelectPen();
       // Right and bottom are pulled in by one because ConvertRect takes inclusive edges, so a
       // 0..10 rectangle becomes 0..9.
-      rct_actual_Rct = Elrevia.Vcl.Units.Types.Rect( _rect.Left, _rect.Top, _rect.Right - 1,  _rect.Bottom - 1 );
+      rct_actual_Rct = Borland.Vcl.Units.Types.Rect( _rect.Left, _rect.Top, _rect.Right - 1,  _rect.Bottom - 1 );
 
       if ( brush_local != null ) {
         Graphics.FillRectangle( brush_local, LorlaRel.NDK.Units.GisDefs.ConvertRect( rct_actual_Rct.Left, rct_actual_Rct.Top, rct_actual_Rct.Right, rct_actual_Rct.Bottom ) ) ;
@@ -859,13 +859,13 @@ namespace LorlaRel.NDK {
     public override void FrameRect( [global::System.Runtime.InteropServices.In] System.Drawing.Rectangle _rect
                                   ) {
       System.Drawing.Pen pen_loacal   ;
-      Elrevia.Vcl.TRect rct_actual_Rct;
+      Borland.Vcl.TRect rct_actual_Rct;
 
       pen.Color = brush.Color;
       pen_loacal = pen.SelectPen() ;
       if ( pen_loacal  != null ) {
         // The edges are inclusive, as in FillRect, so right and bottom move in by one.
-        rct_actual_Rct = Elrevia.Vcl.Units.Types.Rect( _rect.Left, _rect.Top, _rect.Right - 1,  _rect.Bottom - 1 );
+        rct_actual_Rct = Borland.Vcl.Units.Types.Rect( _rect.Left, _rect.Top, _rect.Right - 1,  _rect.Bottom - 1 );
         Graphics.DrawRectangle( pen_loacal , LorlaRel.NDK.Units.GisDefs.ConvertRect( rct_actual_Rct.Left, rct_actual_Rct.Top, rct_actual_Rct.Right, rct_actual_Rct.Bottom ) ) ;
       }
     }

@@ -3,17 +3,17 @@ namespace LorlaRel.NDK
     using System;
     using System.ComponentModel;
     using System.Runtime.CompilerServices;
-    using Elrevia.Delphi;
+    using Borland.Delphi;
     using LorlaRel.NDK;
     using LorlaRel.NDK.Units;
-    using Elrevia.Vcl;
+    using Borland.Vcl;
     using System.Runtime.InteropServices;
 
 
     /// <summary>
     /// WMF viewer component.
     /// </summary>
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisViewerWMF")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisViewerWMF")]
 	public partial class DRAROVEL_ViewerWMF : DRAROVEL_Viewer 
 	{
         static DRAROVEL_ViewerWMF()
@@ -68,7 +68,7 @@ namespace LorlaRel.NDK
 
         /// <summary>
         /// Use instance to call "Create" on an object implementing
-        /// "Elrevia.Delphi.IInstance".
+        /// "Borland.Delphi.IInstance".
         /// </summary>
 		[CLSCompliant(false)]
 		[ComVisible(false)]
@@ -329,12 +329,12 @@ namespace LorlaRel.NDK
 				// The offset is trunc(Viewport.X * Zoom) modulo the tile width, so tiles scroll
 				// with the map. Example: 1000.7 with a 64 px tile gives 1000 - 960 = 40. Int64
 				// division truncates toward zero, so a negative remainder is moved up by one tile.
-				ofsx = (int)( Elrevia.Delphi.Units.System.TruncToInt64( Viewport.X * Zoom ) - 
-					Elrevia.Delphi.Units.System.TruncToInt64( Viewport.X * Zoom ) / TilePicture.Width * TilePicture.Width );
+				ofsx = (int)( Borland.Delphi.Units.System.TruncToInt64( Viewport.X * Zoom ) - 
+					Borland.Delphi.Units.System.TruncToInt64( Viewport.X * Zoom ) / TilePicture.Width * TilePicture.Width );
 				if (ofsx < 0) ofsx = ofsx + TilePicture.Width;
 
-				ofsy = (int)( Elrevia.Delphi.Units.System.TruncToInt64( Viewport.Y * Zoom ) - 
-					Elrevia.Delphi.Units.System.TruncToInt64( Viewport.Y * Zoom ) / TilePicture.Height * TilePicture.Height );
+				ofsy = (int)( Borland.Delphi.Units.System.TruncToInt64( Viewport.Y * Zoom ) - 
+					Borland.Delphi.Units.System.TruncToInt64( Viewport.Y * Zoom ) / TilePicture.Height * TilePicture.Height );
 				if (ofsy < 0) ofsy = ofsy + TilePicture.Height;
 
 				g = Metafile.Canvas;

@@ -1,7 +1,7 @@
 namespace LorlaRel.NDK {
 	using System;
 	using System.Runtime.InteropServices;
-	using Elrevia.Delphi;
+	using Borland.Delphi;
 
 	[TUnitName("LorlaRel.NDK.GisXML")]
 	public class T_SAXDocumentWriter : T_SAXCustomDocumentWriter

@@ -1,5 +1,5 @@
-using Elrevia.Delphi;
-using Elrevia.Vcl;
+using Borland.Delphi;
+using Borland.Vcl;
 
 namespace LorlaRel.NDK
 {
@@ -7,9 +7,9 @@ namespace LorlaRel.NDK
 	///   Reads and write windows initialization files.
 	///   Used for store system or user settings.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisIniFiles")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisIniFiles")]
 	public class DRAROVEL_IniFile
-		: Elrevia.Vcl.TCustomIniFile, System.IDisposable
+		: Borland.Vcl.TCustomIniFile, System.IDisposable
 	{
 		/// <summary>
 		/// Maps the upper-cased section name to that section's key list. sectionNames keeps the
@@ -19,7 +19,7 @@ namespace LorlaRel.NDK
 		internal string fileName2;
 		internal string lastSectionName;
 		internal DRAROVEL_HashStringList lastSection;
-		internal Elrevia.Vcl.TStrings sectionNames;
+		internal Borland.Vcl.TStrings sectionNames;
 		internal bool loaded;
 		/// <summary>
 		/// Disposing flag.
@@ -36,7 +36,7 @@ namespace LorlaRel.NDK
 			try
 			{
 				string key;
-				if (Elrevia.Delphi.Units.System.CompareStrings(_section, null) != 0)
+				if (Borland.Delphi.Units.System.CompareStrings(_section, null) != 0)
 					key = _section.ToUpper();
 				else
 					key = "";
@@ -48,7 +48,7 @@ namespace LorlaRel.NDK
 			catch (System.Exception ex)
 			{
 				object e = ex;
-				Elrevia.Delphi.Units.System.ExceptionObject = e;
+				Borland.Delphi.Units.System.ExceptionObject = e;
 				// If registration fails, the new list is freed and the exception rethrown, so no
 				// half-added section is left behind.
 				obj = result;
@@ -117,7 +117,7 @@ namespace LorlaRel.NDK
 				sections = obj as DRAROVEL_HashList;
 				object names = sectionNames;
 				LorlaRel.NDK.Units.GisDefs.FreeObject(ref names);
-				sectionNames = names as Elrevia.Vcl.TStrings;
+				sectionNames = names as Borland.Vcl.TStrings;
 				Disposed_ = true;
 			}
 		}
@@ -179,7 +179,7 @@ namespace LorlaRel.NDK
 		{
 			object node;
 			string str;
-			if (Elrevia.Delphi.Units.System.CompareStrings(_section, null) != 0)
+			if (Borland.Delphi.Units.System.CompareStrings(_section, null) != 0)
 				str = _section.ToUpper();
 			else
 				str = "";
@@ -200,7 +200,7 @@ namespace LorlaRel.NDK
 			object node;
 			object o;
 			string str;
-			if (Elrevia.Delphi.Units.System.CompareStrings(_section, null) != 0)
+			if (Borland.Delphi.Units.System.CompareStrings(_section, null) != 0)
 				str = _section.ToUpper();
 			else
 				str = "";
@@ -212,7 +212,7 @@ namespace LorlaRel.NDK
 				LorlaRel.NDK.Units.GisDefs.FreeObject(ref o);
 				node = o;
 				string sectionKey;
-				if (Elrevia.Delphi.Units.System.CompareStrings(_section, null) != 0)
+				if (Borland.Delphi.Units.System.CompareStrings(_section, null) != 0)
 					sectionKey = _section.ToUpper();
 				else
 					sectionKey = "";
@@ -239,7 +239,7 @@ namespace LorlaRel.NDK
 			bool result;
 			object node;
 			string str;
-			if (Elrevia.Delphi.Units.System.CompareStrings(_section, null) != 0)
+			if (Borland.Delphi.Units.System.CompareStrings(_section, null) != 0)
 				str = _section.ToUpper();
 			else
 				str = "";
@@ -253,7 +253,7 @@ namespace LorlaRel.NDK
 		/// <param name="_strings">
 		///   List to be filled.
 		/// </param>
-		public override void ReadSections(Elrevia.Vcl.TStrings _strings)
+		public override void ReadSections(Borland.Vcl.TStrings _strings)
 		{
 			_strings.AddStrings(sectionNames);
 		}
@@ -281,9 +281,9 @@ namespace LorlaRel.NDK
 			string str;
 			// The last section found is cached, so repeated reads from one section skip the hash
 			// lookup. A missing section returns the default and leaves the cache unchanged.
-			if (Elrevia.Delphi.Units.System.CompareStrings(lastSectionName, _section) != 0 || lastSection == null)
+			if (Borland.Delphi.Units.System.CompareStrings(lastSectionName, _section) != 0 || lastSection == null)
 			{
-				if (Elrevia.Delphi.Units.System.CompareStrings(_section, null) != 0)
+				if (Borland.Delphi.Units.System.CompareStrings(_section, null) != 0)
 					str = _section.ToUpper();
 				else
 					str = "";
@@ -317,7 +317,7 @@ namespace LorlaRel.NDK
 			object node;
 			string value;
 			string tmp2;
-			if (Elrevia.Delphi.Units.System.CompareStrings(_section, null) != 0)
+			if (Borland.Delphi.Units.System.CompareStrings(_section, null) != 0)
 				tmp2 = _section.ToUpper();
 			else
 				tmp2 = "";
@@ -337,7 +337,7 @@ namespace LorlaRel.NDK
 		internal DRAROVEL_HashStringList FindSection(string _section)
 		{
 			object node;
-			string key = (Elrevia.Delphi.Units.System.CompareStrings(_section, null) != 0) ? _section.ToUpper() : "";
+			string key = (Borland.Delphi.Units.System.CompareStrings(_section, null) != 0) ? _section.ToUpper() : "";
 			if (sections.Find(VariantHelper.op_Implicit(key), out node))
 				return node as DRAROVEL_HashStringList;
 			return null;
@@ -346,7 +346,7 @@ namespace LorlaRel.NDK
 		/// <summary>
 		///   Fills a list with the identifiers of a section. A missing section adds nothing.
 		/// </summary>
-		public override void ReadSection(string _section, Elrevia.Vcl.TStrings _strings)
+		public override void ReadSection(string _section, Borland.Vcl.TStrings _strings)
 		{
 			DRAROVEL_HashStringList node = FindSection(_section);
 			if (node == null)
@@ -362,7 +362,7 @@ namespace LorlaRel.NDK
 		///   Fills a list with the "identifier=value" lines of a section. A missing section adds
 		///   nothing.
 		/// </summary>
-		public override void ReadSectionValues(string _section, Elrevia.Vcl.TStrings _strings)
+		public override void ReadSectionValues(string _section, Borland.Vcl.TStrings _strings)
 		{
 			DRAROVEL_HashStringList node = FindSection(_section);
 			if (node == null)
@@ -382,7 +382,7 @@ namespace LorlaRel.NDK
 		/// <param name="_list">
 		///   List to be filled; it is cleared first.
 		/// </param>
-		public void GetStrings(Elrevia.Vcl.TStrings _list)
+		public void GetStrings(Borland.Vcl.TStrings _list)
 		{
 			_list.Clear();
 			for (int i = 0; i < sectionNames.Count; i++)
@@ -401,7 +401,7 @@ namespace LorlaRel.NDK
 		/// <param name="_list">
 		///   List to be read.
 		/// </param>
-		public void SetStrings(Elrevia.Vcl.TStrings _list)
+		public void SetStrings(Borland.Vcl.TStrings _list)
 		{
 			// The cache is reset before Clear because Clear releases the section it points to.
 			lastSectionName = "";
@@ -418,7 +418,7 @@ namespace LorlaRel.NDK
 				last = last + 1;
 				do
 				{
-					string line = Elrevia.Vcl.Units.SysUtils.Trim(_list.get_Strings(i));
+					string line = Borland.Vcl.Units.SysUtils.Trim(_list.get_Strings(i));
 					// Lines are trimmed first; blank lines and lines starting with ';' are
 					// skipped.
 					if (!LorlaRel.NDK.Units.GisDefs.IsStringEmpty(line) && 
@@ -430,7 +430,7 @@ namespace LorlaRel.NDK
 						if (line[LorlaRel.NDK.Units.GisDefs.StringFirst() - 1] == '[' && 
 							line[LorlaRel.NDK.Units.GisDefs.StringLast(line) - 1] == ']')
 						{
-							Elrevia.Delphi.Units.System.DeleteFromString(ref line, 
+							Borland.Delphi.Units.System.DeleteFromString(ref line, 
 								LorlaRel.NDK.Units.GisDefs.StringFirst(), 1);
 							int newLength = ((line != null) ? line.Length : 0) - 1;
 							line = (line != null) ? line : string.Empty;
@@ -438,18 +438,18 @@ namespace LorlaRel.NDK
 								line = line.PadRight(newLength);
 							else
                                 line = line.Substring(0, newLength);
-                            secNode = AddSection(Elrevia.Vcl.Units.SysUtils.Trim(line));
+                            secNode = AddSection(Borland.Vcl.Units.SysUtils.Trim(line));
 						}
 						else if (secNode != null)
 						{
 							// The split is at the first separator, so later separators stay in the
 							// value. The key is right-trimmed, the value left-trimmed, and lines
 							// with no separator are ignored.
-							pos = Elrevia.Delphi.Units.System.Pos(Strings.ResourceStrings.ResolveString(35814), line);
+							pos = Borland.Delphi.Units.System.Pos(Strings.ResourceStrings.ResolveString(35814), line);
 							if (pos >= LorlaRel.NDK.Units.GisDefs.StringFirst())
-								secNode.Add(Elrevia.Vcl.Units.SysUtils.TrimRight(Elrevia.Delphi.Units.System.CopyStringPart(line, 
+								secNode.Add(Borland.Vcl.Units.SysUtils.TrimRight(Borland.Delphi.Units.System.CopyStringPart(line, 
 									LorlaRel.NDK.Units.GisDefs.StringFirst(), pos - LorlaRel.NDK.Units.GisDefs.StringFirst())), 
-									Elrevia.Vcl.Units.SysUtils.TrimLeft(Elrevia.Delphi.Units.System.CopyStringPart(line, 
+									Borland.Vcl.Units.SysUtils.TrimLeft(Borland.Delphi.Units.System.CopyStringPart(line, 
 									pos + 1, int.MaxValue)));
 						}
 					}
@@ -471,13 +471,13 @@ namespace LorlaRel.NDK
 		}
 		[System.CLSCompliant(false)]
 		[System.Runtime.InteropServices.ComVisible(false)]
-		public class IniFileFactory : Elrevia.Vcl.TCustomIniFile.CustomIniFileClass
+		public class IniFileFactory : Borland.Vcl.TCustomIniFile.CustomIniFileClass
 		{
 			public static IniFileFactory Instance381;
 			public IniFileFactory()
 			{
 				FInstanceTypeHandle = typeof(DRAROVEL_IniFile).TypeHandle;
-				FClassParent = Elrevia.Vcl.TCustomIniFile.CustomIniFileClass.Instance;
+				FClassParent = Borland.Vcl.TCustomIniFile.CustomIniFileClass.Instance;
 			}
 
 			static IniFileFactory()

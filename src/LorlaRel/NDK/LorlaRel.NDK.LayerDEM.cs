@@ -50,9 +50,9 @@ public partial class DRAROVEL_LayerDEM : DRAROVEL_LayerPixel
 				units = GisCsBase.CSUnitsList().ByEPSG( UnitsEpsg ) ;
 				// A negative zone takes a different name format.
 				if ( UtmZone >= 0 )
-					name = Elrevia.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString( 377016 ), new object[] { UtmZone, units.WKT } ) ;
+					name = Borland.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString( 377016 ), new object[] { UtmZone, units.WKT } ) ;
 				else
-					name = Elrevia.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString( 377050 ), new object[] { UtmZone, units.WKT } ) ;
+					name = Borland.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString( 377050 ), new object[] { UtmZone, units.WKT } ) ;
 				CS = GisCsSystems.CSProjectedCoordinateSystemList().Prepare(
 					-1,
 					name,
@@ -63,7 +63,7 @@ public partial class DRAROVEL_LayerDEM : DRAROVEL_LayerPixel
 			}
 			else {
 				units = GisCsBase.CSUnitsList().ByEPSG( UnitsEpsg ) ;
-				name = Elrevia.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString( 377084 ), new object[] { gcs.WKT, units.WKT } ) ;
+				name = Borland.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString( 377084 ), new object[] { gcs.WKT, units.WKT } ) ;
 				CS = GisCsSystems.CSGeographicCoordinateSystemList().Prepare (
 					-1,
 					name,
@@ -83,7 +83,7 @@ public partial class DRAROVEL_LayerDEM : DRAROVEL_LayerPixel
 		/// </summary>
 		protected internal void setHdrInfo() {
 			byte[] raw = new byte[1024];
-			fileStream.Seek(0, Elrevia.Vcl.TSeekOrigin.soBeginning);
+			fileStream.Seek(0, Borland.Vcl.TSeekOrigin.soBeginning);
 			int count = fileStream.Read(ref raw, 1024);
 			if (count < 864)
 				throw new EGIS_Exception(GisResource.GIS_RS_ERR_FILEBADFORMAT, Path, 0);
@@ -167,14 +167,14 @@ public partial class DRAROVEL_LayerDEM : DRAROVEL_LayerPixel
 				string extUpper = string.IsNullOrEmpty(ext) ? "" : ext.ToUpper() ;
 				// The extension is upper-cased first, and a missing extension compares as an empty
 				// string.
-				if ( Elrevia.Delphi.Units.System.CompareStrings( extUpper, Strings.ResourceStrings.ResolveString( 377098 ) ) == 0 ) {
+				if ( Borland.Delphi.Units.System.CompareStrings( extUpper, Strings.ResourceStrings.ResolveString( 377098 ) ) == 0 ) {
 					CellsRemaining = Path ;
 				}
 				// The header is read only when CellsRemaining names an existing file; otherwise
 				// the extent stays zero.
 				if  (  GisDefs.SafeFileExists ( CellsRemaining )  )  {
 					try {
-						fileStream = new Elrevia.Vcl.TFileStream( Path, 0 ); 
+						fileStream = new Borland.Vcl.TFileStream( Path, 0 ); 
 						setHdrInfo () ;
 					}
 					catch ( Exception )  {
@@ -187,7 +187,7 @@ public partial class DRAROVEL_LayerDEM : DRAROVEL_LayerPixel
 				}
 				realBitCount = 24 ;
 				colorsNo = 0 ;
-				bitmapInfo.bmiHeader.biSize = (uint)sizeof(Elrevia.Vcl.tagBITMAPINFOHEADER) ;
+				bitmapInfo.bmiHeader.biSize = (uint)sizeof(Borland.Vcl.tagBITMAPINFOHEADER) ;
 				bitmapInfo.bmiHeader.biWidth = 0 ;
 				bitmapInfo.bmiHeader.biHeight = 0 ;
 				bitmapInfo.bmiHeader.biPlanes = 1 ;
@@ -236,7 +236,7 @@ public partial class DRAROVEL_LayerDEM : DRAROVEL_LayerPixel
 				blueTransp[ 0 ] = true ;
 				base.setUp() ;
 				if ( GisDefs.SafeFileExists ( Path) )  FAge = (DateTime)GisDefs.GisFileAge (Path ) ; 
-				FFileInfo = Elrevia.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString( 377110 ), new object[] { FBitWidth,
+				FFileInfo = Borland.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString( 377110 ), new object[] { FBitWidth,
 					FBitHeight } );
 			}
 		}
@@ -267,7 +267,7 @@ public partial class DRAROVEL_LayerDEM : DRAROVEL_LayerPixel
 				Array.Resize( ref GridData2[ f ], Math.Max( FBitWidth, 0 ) ) ;
 			p.Payload = new byte[(1024)];
 			// Data follows a fixed 894-byte header, and Size tracks the bytes not yet read.
-			fileStream.Seek (894, Elrevia.Vcl.TSeekOrigin.soBeginning);
+			fileStream.Seek (894, Borland.Vcl.TSeekOrigin.soBeginning);
 			p.Right = 0;
 			p.Size = fileStream.Size - 894;
 			p.IsCompressed = true;
@@ -288,7 +288,7 @@ public partial class DRAROVEL_LayerDEM : DRAROVEL_LayerPixel
 				// FindFirstLine skipped bytes before the record start, so step back over the bytes
 				// it kept and read again; the buffer then begins at the record start.
 				if (p.Version < pixelCnt) {
-				  fileStream.Seek (-p.Version, Elrevia.Vcl.TSeekOrigin.soCurrent);
+				  fileStream.Seek (-p.Version, Borland.Vcl.TSeekOrigin.soCurrent);
 					if (p.Size >= 1024)
 						p.Version = 1024;
 					else
@@ -355,7 +355,7 @@ public partial class DRAROVEL_LayerDEM : DRAROVEL_LayerPixel
 								p.Version = (int )(p.Size);
 							p.Size -= p.Version;
 							if (bRN)
-								fileStream.Seek (-whileCnt, Elrevia.Vcl.TSeekOrigin.soCurrent);
+								fileStream.Seek (-whileCnt, Borland.Vcl.TSeekOrigin.soCurrent);
 							fileStream.Read( ref p.Payload, p.Version );
 							il = 0;
 						}
@@ -366,7 +366,7 @@ public partial class DRAROVEL_LayerDEM : DRAROVEL_LayerPixel
 				// After a line break, rewind over the unused buffer tail and give it back to Size,
 				// so the next column reads on from the last field used.
 				if (bRN) {
-				  fileStream.Seek (il - p.Version, Elrevia.Vcl.TSeekOrigin.soCurrent);
+				  fileStream.Seek (il - p.Version, Borland.Vcl.TSeekOrigin.soCurrent);
 					p.Size += p.Version - il;
 				}
 				// Keep this column's second header field for the ordering check on the next
@@ -399,7 +399,7 @@ public partial class DRAROVEL_LayerDEM : DRAROVEL_LayerPixel
 		/// lane length to be retrieved
 		/// </param>
 		protected internal override int GetRawLine(ref byte[] _buffer, int _offset, int _linenr, int _start, int _bytes) {
-		Elrevia.Vcl.TColor color ;
+		Borland.Vcl.TColor color ;
 		int IX, L, l3, i1;
 		
 		try {
@@ -437,9 +437,9 @@ public partial class DRAROVEL_LayerDEM : DRAROVEL_LayerPixel
 				color = GetColorRamp ( GridData2[ i1][ l3 + L - 1] ) ;
 			// Colour bytes go out low byte first.
 			_buffer[ _offset + IX] = (byte )( (int)color & 255 ) ;
-			color  = (Elrevia.Vcl.TColor) ( (int)color >> 8 ) ;
+			color  = (Borland.Vcl.TColor) ( (int)color >> 8 ) ;
 			_buffer[ _offset + IX + 1] = (byte )( (int)color & 255) ;
-			color = (Elrevia.Vcl.TColor) ( (int)color >> 8 ) ;
+			color = (Borland.Vcl.TColor) ( (int)color >> 8 ) ;
 			_buffer[ _offset + IX + 2] = (byte )( (int)color & 255 ) ;
 	
 		}
@@ -456,7 +456,7 @@ public partial class DRAROVEL_LayerDEM : DRAROVEL_LayerPixel
 		/// <param name="_pt">pixel coordinates</param>
 		/// <param name="_ar">values acquired from pixel</param>
 		/// <returns>true if not NoData, false if data is NoData.</returns>
-		protected internal override bool ContainsPoint ( Elrevia.Vcl.TPoint _pt, double[] _ar ) {
+		protected internal override bool ContainsPoint ( Borland.Vcl.TPoint _pt, double[] _ar ) {
 		bool bRN ;
 
 		try {
@@ -524,9 +524,9 @@ public partial class DRAROVEL_LayerDEM : DRAROVEL_LayerPixel
 			for ( int f = 1, Lb = _length; f <= Lb; f++ ) {
 				// Same 'D' to 'E' substitution as ReadField.
 				if (a.Content[_offset] == 68)
-					Elrevia.Delphi.Units.System.SetCharAt(ref a.FileName, f - 1, 'E');
+					Borland.Delphi.Units.System.SetCharAt(ref a.FileName, f - 1, 'E');
 				else
-					Elrevia.Delphi.Units.System.SetCharAt(ref a.FileName, f - 1, (char)(a.Content[_offset]));
+					Borland.Delphi.Units.System.SetCharAt(ref a.FileName, f - 1, (char)(a.Content[_offset]));
 
 				_offset++ ;
 			}
@@ -600,9 +600,9 @@ public partial class DRAROVEL_LayerDEM : DRAROVEL_LayerPixel
 				// 'D' becomes 'E' so exponents written with D parse as floating point. IsValid
 				// stays true only if no byte other than a space or 'D' occurs.
 				if (a.Payload[_offset] == 68)
-					Elrevia.Delphi.Units.System.SetCharAt(ref a.Path, f - 1, 'E');
+					Borland.Delphi.Units.System.SetCharAt(ref a.Path, f - 1, 'E');
 				else {
-					Elrevia.Delphi.Units.System.SetCharAt(ref a.Path, f - 1, (char)(a.Payload[_offset]));
+					Borland.Delphi.Units.System.SetCharAt(ref a.Path, f - 1, (char)(a.Payload[_offset]));
 					if  ( a.Payload[_offset] != 32 )
 						a.IsValid = false ;
 				}
@@ -619,17 +619,17 @@ public partial class DRAROVEL_LayerDEM : DRAROVEL_LayerPixel
 		bRN = true ;
 		ReadField ( ref a, 0, 6 ) ;
 		// The first two fields are 1-based in the file and stored 0-based.
-		a.Left = Elrevia.Vcl.Units.SysUtils.StrToInt( a.Path ) - 1 ;
+		a.Left = Borland.Vcl.Units.SysUtils.StrToInt( a.Path ) - 1 ;
 		ReadField ( ref a, 6, 6 ) ;
-		a.Top = Elrevia.Vcl.Units.SysUtils.StrToInt( a.Path ) - 1 ;
+		a.Top = Borland.Vcl.Units.SysUtils.StrToInt( a.Path ) - 1 ;
 		// When this check fails the remaining header fields are not read.
 		if ( a.Top < a.Right )
 			bRN = false ;
 		else {
 			ReadField ( ref a, 12, 6 ) ;
-			a.Bottom = Elrevia.Vcl.Units.SysUtils.StrToInt( a.Path );
+			a.Bottom = Borland.Vcl.Units.SysUtils.StrToInt( a.Path );
 			ReadField ( ref a, 18, 6 ) ;
-			a.Depth = Elrevia.Vcl.Units.SysUtils.StrToInt( a.Path );
+			a.Depth = Borland.Vcl.Units.SysUtils.StrToInt( a.Path );
 			ReadField ( ref a, 24, 24 ) ;
 			a.Weight = GisDefs.DotStrToFloat( a.Path ) ;
 			ReadField ( ref a, 48, 24 ) ;

@@ -1,8 +1,8 @@
 using System;
-using Elrevia.Delphi;
-using Elrevia.Delphi.Units;
-using Elrevia.Vcl;
-using Elrevia.Vcl.Units;
+using Borland.Delphi;
+using Borland.Delphi.Units;
+using Borland.Vcl;
+using Borland.Vcl.Units;
 using LorlaRel.NDK;
 #pragma warning disable 169, 219, 414, 649
 namespace LorlaRel.NDK {
@@ -13,11 +13,11 @@ namespace LorlaRel.NDK {
 	* 	DXF layer to store vector data.
 	* </summary>
 	*/ 
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerDXF")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisLayerDXF")]
 	public partial class DRAROVEL_LayerDXF : LorlaRel.NDK.DRAROVEL_LayerVector {
-		internal Elrevia.Vcl.TStringList PendingLines;
+		internal Borland.Vcl.TStringList PendingLines;
 		internal bool ForceExtentFlag ;
-		internal Elrevia.Vcl.TStringList FlagsByName;
+		internal Borland.Vcl.TStringList FlagsByName;
 		internal LorlaRel.NDK.DRAROVEL_BufferedStream DataStream;
 		internal bool HasHeader ;
 		internal bool AtEnd ;
@@ -28,11 +28,11 @@ namespace LorlaRel.NDK {
 		internal int FormatVersion ;
 		internal string CurrentValue;
 		internal LorlaRel.NDK.DRAROVEL_Shape CurrentShape;
-		internal Elrevia.Vcl.TStringList StyleNames;
-		internal Elrevia.Vcl.TStringList LineStyleNames;
-		internal Elrevia.Vcl.TStringList BrushStyles;
-		internal Elrevia.Vcl.TStringList BlockNames;
-		internal Elrevia.Vcl.TStringList ColorIndexes;
+		internal Borland.Vcl.TStringList StyleNames;
+		internal Borland.Vcl.TStringList LineStyleNames;
+		internal Borland.Vcl.TStringList BrushStyles;
+		internal Borland.Vcl.TStringList BlockNames;
+		internal Borland.Vcl.TStringList ColorIndexes;
 		internal double[,] ExtentMatrix;
 		internal double[,] TransformMatrix;
 		internal int ImportMode ;
@@ -51,7 +51,7 @@ namespace LorlaRel.NDK {
 				return false;
 			}
 			foreach( string open in openInsertBlocks ) {
-				if( Elrevia.Delphi.Units.System.CompareStrings( open, name ) == 0 ) {
+				if( Borland.Delphi.Units.System.CompareStrings( open, name ) == 0 ) {
 					return true;
 				}
 			}
@@ -268,7 +268,7 @@ namespace LorlaRel.NDK {
 				baseFound = false;
 				ReadGroupValue();
 				if( IsGroupMatch(8, "") && !TestAndMarkFlag( CurrentValue ) ) {
-					Elrevia.Delphi.Units.System.ExceptionObject = null ;
+					Borland.Delphi.Units.System.ExceptionObject = null ;
 					return ;
 				}
 				position = (int)(DataStream.Position);
@@ -326,7 +326,7 @@ namespace LorlaRel.NDK {
 				// A block is expanded only when it is not its parent, is not already open further
 				// up the chain, and has been indexed. This stops self-referencing or cyclic blocks
 				// from recursing without end.
-				if( Elrevia.Delphi.Units.System.CompareStrings( blockName, parentBlock ) != 0 && !IsOpenInsertBlock( blockName ) && StyleNames.Find( blockName, ref blockIndex ) ) {
+				if( Borland.Delphi.Units.System.CompareStrings( blockName, parentBlock ) != 0 && !IsOpenInsertBlock( blockName ) && StyleNames.Find( blockName, ref blockIndex ) ) {
 					blockPosition = (int)(StyleNames.get_Objects( blockIndex ));
 					if( openInsertBlocks == null ) {
 						openInsertBlocks = new System.Collections.Generic.List<string>();
@@ -484,8 +484,8 @@ namespace LorlaRel.NDK {
 							catch( Exception ex ) {
 								// A failure for one pair is discarded, and reading continues with
 								// the next group.
-								Elrevia.Delphi.Units.System.ExceptionObject = ex ;
-								Elrevia.Delphi.Units.System.ExceptionObject = null ;
+								Borland.Delphi.Units.System.ExceptionObject = ex ;
+								Borland.Delphi.Units.System.ExceptionObject = null ;
 							}
 						}
 					} finally {
@@ -523,7 +523,7 @@ namespace LorlaRel.NDK {
 					}
 					else if( IsGroupMatch(8, "") ) {
 						layerName = CurrentValue;
-						if( ( Elrevia.Delphi.Units.System.CompareStrings( layerName, "" ) == 0 ) ) {
+						if( ( Borland.Delphi.Units.System.CompareStrings( layerName, "" ) == 0 ) ) {
 							// An entity with an empty layer name takes the layer of the enclosing
 							// insert.
 							layerName = DefaultLayerName;
@@ -533,8 +533,8 @@ namespace LorlaRel.NDK {
 						ApplyColor( layerName, 0 );
 					}
 					else if( IsGroupMatch(62, "") ) {
-						CurrentShape.SetField( Strings.ResourceStrings.ResolveString( 348744 ), Elrevia.Vcl.Units.SysUtils.StrToInt( CurrentValue ) );
-						ApplyColor( "", Elrevia.Vcl.Units.SysUtils.StrToInt( CurrentValue ) );
+						CurrentShape.SetField( Strings.ResourceStrings.ResolveString( 348744 ), Borland.Vcl.Units.SysUtils.StrToInt( CurrentValue ) );
+						ApplyColor( "", Borland.Vcl.Units.SysUtils.StrToInt( CurrentValue ) );
 					}
 					else if( IsGroupMatch(10, "") ) {
 						corner1.X = LorlaRel.NDK.Units.GisDefs.DotStrToFloat( CurrentValue );

@@ -9,11 +9,11 @@ namespace LorlaRel.NDK
   /// <summary>
   ///   Class to manage tabular data (attributes) from the MapInfo Tab file source.
   /// </summary>
-  [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisFileTAB")]
+  [Borland.Delphi.TUnitName("LorlaRel.NDK.GisFileTAB")]
   public class DRAROVEL_FileTAB : DRAROVEL_BaseObjectDisposable
   {
-    internal Elrevia.Vcl.TStringList SourceLines;
-    internal Elrevia.Vcl.TStringList BufferLines;
+    internal Borland.Vcl.TStringList SourceLines;
+    internal Borland.Vcl.TStringList BufferLines;
     internal Int32 LineNumber;
     internal String FileName;
     internal Int32 RecognizedType;
@@ -48,7 +48,7 @@ namespace LorlaRel.NDK
       catch (Exception ex)
       {
         // Leaves the layer with the unknown CS rather than the previous one, then rethrows.
-        Elrevia.Delphi.Units.System.ExceptionObject = ex;
+        Borland.Delphi.Units.System.ExceptionObject = ex;
         _layer.CS = Units.GisCsSystems.CSUnknownCoordinateSystem();
         throw;
       }
@@ -106,20 +106,20 @@ namespace LorlaRel.NDK
       DRAROVEL_FieldInfo fld;
       Int32 i;
       Int32 cnt;
-      Elrevia.Vcl.TStringList fst = new Elrevia.Vcl.TStringList();
+      Borland.Vcl.TStringList fst = new Borland.Vcl.TStringList();
       String fldName;
 
 
       try
       {
         fst.Add(ResourceStrings.ResolveString(61798));
-        fst.Add(Elrevia.Vcl.Units.SysUtils.Format(ResourceStrings.ResolveString(61814),
+        fst.Add(Borland.Vcl.Units.SysUtils.Format(ResourceStrings.ResolveString(61814),
                 new Object[] { (UInt16)300 }));
-        fst.Add(Elrevia.Vcl.Units.SysUtils.Format(ResourceStrings.ResolveString(61840),
+        fst.Add(Borland.Vcl.Units.SysUtils.Format(ResourceStrings.ResolveString(61840),
                 new Object[] { ResourceStrings.ResolveString(61866) }));
         fst.Add("");
         fst.Add(ResourceStrings.ResolveString(61884));
-        fst.Add(Elrevia.Vcl.Units.SysUtils.Format(ResourceStrings.ResolveString(61920),
+        fst.Add(Borland.Vcl.Units.SysUtils.Format(ResourceStrings.ResolveString(61920),
                 new Object[] { ResourceStrings.ResolveString(61954),
                                ResourceStrings.ResolveString(61966),
                                ResourceStrings.ResolveString(61982),
@@ -128,7 +128,7 @@ namespace LorlaRel.NDK
         // The count line comes before the field lines and must equal how many the loop below
         // emits.
         cnt = prepareTABFields(_layer);
-        fst.Add(Elrevia.Vcl.Units.SysUtils.Format(ResourceStrings.ResolveString(62018),
+        fst.Add(Borland.Vcl.Units.SysUtils.Format(ResourceStrings.ResolveString(62018),
                         new Object[] { ResourceStrings.ResolveString(62034), cnt }));
 
         for (i = 0; i <= _layer.Fields.Count - 1; i++)
@@ -137,10 +137,10 @@ namespace LorlaRel.NDK
           if ((fld.Temporary) || (fld.FDeleted))
             continue;
 
-          fldName = Elrevia.Vcl.Units.SysUtils.StringReplace( fld.NewName,
+          fldName = Borland.Vcl.Units.SysUtils.StringReplace( fld.NewName,
                                                        ResourceStrings.ResolveString(62052),
                                                        ResourceStrings.ResolveString(62058),
-                                                       Elrevia.Vcl.TReplaceFlags.rfReplaceAll
+                                                       Borland.Vcl.TReplaceFlags.rfReplaceAll
                                                      );
 
           fst.Add(ResourceStrings.ResolveString(62064) +
@@ -159,7 +159,7 @@ namespace LorlaRel.NDK
         // Object local.
         Object TempObj2 = fst;
         LorlaRel.NDK.Units.GisDefs.FreeObject(ref TempObj2);
-        fst = TempObj2 as Elrevia.Vcl.TStringList;
+        fst = TempObj2 as Borland.Vcl.TStringList;
       }
     }
 
@@ -198,7 +198,7 @@ namespace LorlaRel.NDK
           try
           {
             for (int index = 0; index < SourceLines.Count; index++)
-              SourceLines.set_Strings(index, Elrevia.Vcl.Units.SysUtils.Trim(SourceLines.get_Strings(index)));
+              SourceLines.set_Strings(index, Borland.Vcl.Units.SysUtils.Trim(SourceLines.get_Strings(index)));
 
 
             // read strings until struct begins
@@ -207,10 +207,10 @@ namespace LorlaRel.NDK
             {
               locals.Source = SourceLines.get_Strings(0);
 
-              key = (Elrevia.Delphi.Units.System.CompareStrings(ResourceStrings.ResolveString(62090), null) != 0
+              key = (Borland.Delphi.Units.System.CompareStrings(ResourceStrings.ResolveString(62090), null) != 0
                       ? ResourceStrings.ResolveString(62108).ToUpper()
                       : "") + ResourceStrings.ResolveString(62126);
-              if (Elrevia.Delphi.Units.System.Pos(key, upperText(locals.Source)) ==
+              if (Borland.Delphi.Units.System.Pos(key, upperText(locals.Source)) ==
                   LorlaRel.NDK.Units.GisDefs.StringFirst())
               {
                 break;
@@ -220,10 +220,10 @@ namespace LorlaRel.NDK
               // This test runs on the line just deleted. A line that matches it is consumed and
               // never reaches the header loop, while a line that matches the first key above stays
               // in SourceLines.
-              key = Elrevia.Delphi.Units.System.CompareStrings(ResourceStrings.ResolveString(62132), null) != 0
+              key = Borland.Delphi.Units.System.CompareStrings(ResourceStrings.ResolveString(62132), null) != 0
                       ? ResourceStrings.ResolveString(62168).ToUpper()
                       : "";
-              if (Elrevia.Delphi.Units.System.Pos(key, upperText(locals.Source)) ==
+              if (Borland.Delphi.Units.System.Pos(key, upperText(locals.Source)) ==
                   LorlaRel.NDK.Units.GisDefs.StringFirst())
               {
                 break;
@@ -238,20 +238,20 @@ namespace LorlaRel.NDK
               // Position counts the lines consumed so far and is reported on errors.
               locals.Position = locals.Position + 1;
 
-              key = Elrevia.Delphi.Units.System.CompareStrings(ResourceStrings.ResolveString(62204), null) != 0
+              key = Borland.Delphi.Units.System.CompareStrings(ResourceStrings.ResolveString(62204), null) != 0
                       ? ResourceStrings.ResolveString(62216).ToUpper()
                       : "";
-              if (Elrevia.Delphi.Units.System.Pos(key, upperText(locals.Source)) ==
+              if (Borland.Delphi.Units.System.Pos(key, upperText(locals.Source)) ==
                   LorlaRel.NDK.Units.GisDefs.StringFirst())
               {
                 readFilePath(this, ref locals, locals.Source);
               }
               else
               {
-                key = Elrevia.Delphi.Units.System.CompareStrings(ResourceStrings.ResolveString(62228), null) != 0
+                key = Borland.Delphi.Units.System.CompareStrings(ResourceStrings.ResolveString(62228), null) != 0
                         ? ResourceStrings.ResolveString(62240).ToUpper()
                         : "";
-                if (Elrevia.Delphi.Units.System.Pos(key, upperText(locals.Source)) ==
+                if (Borland.Delphi.Units.System.Pos(key, upperText(locals.Source)) ==
                     LorlaRel.NDK.Units.GisDefs.StringFirst())
                 {
                   parseCharset(ref locals, this, locals.Source);
@@ -269,10 +269,10 @@ namespace LorlaRel.NDK
                 }
                 else
                 {
-                  key = Elrevia.Delphi.Units.System.CompareStrings(ResourceStrings.ResolveString(62252), null) != 0
+                  key = Borland.Delphi.Units.System.CompareStrings(ResourceStrings.ResolveString(62252), null) != 0
                           ? ResourceStrings.ResolveString(62270).ToUpper()
                           : "";
-                  if (Elrevia.Delphi.Units.System.Pos(key, upperText(locals.Source)) ==
+                  if (Borland.Delphi.Units.System.Pos(key, upperText(locals.Source)) ==
                       LorlaRel.NDK.Units.GisDefs.StringFirst())
                   {
                     // Put back so readCountedStructure reads its count from this same line.
@@ -281,10 +281,10 @@ namespace LorlaRel.NDK
                   }
                   else
                   {
-                    key = Elrevia.Delphi.Units.System.CompareStrings(ResourceStrings.ResolveString(62288), null) != 0
+                    key = Borland.Delphi.Units.System.CompareStrings(ResourceStrings.ResolveString(62288), null) != 0
                             ? ResourceStrings.ResolveString(62308).ToUpper()
                             : "";
-                    if (Elrevia.Delphi.Units.System.Pos(key, upperText(locals.Source)) ==
+                    if (Borland.Delphi.Units.System.Pos(key, upperText(locals.Source)) ==
                         LorlaRel.NDK.Units.GisDefs.StringFirst())
                     {
                       setCoordSys(this, locals.Source);
@@ -296,7 +296,7 @@ namespace LorlaRel.NDK
           }
           catch (Exception ex)
           {
-            Elrevia.Delphi.Units.System.ExceptionObject = ex;
+            Borland.Delphi.Units.System.ExceptionObject = ex;
             // Any parse failure is rethrown as a structure error with the file name and Position.
             throw new EGIS_Exception(LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_TXTFILESTRUCT, FileName, locals.Position);
           }
@@ -420,7 +420,7 @@ namespace LorlaRel.NDK
         }
         catch (Exception ex)
         {
-          Elrevia.Delphi.Units.System.ExceptionObject = ex;
+          Borland.Delphi.Units.System.ExceptionObject = ex;
           // cnt is LineNumber plus the buffered lines consumed so far.
           throw new EGIS_Exception(LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_TXTFILESTRUCT, FileName, cnt);
         }
@@ -485,7 +485,7 @@ namespace LorlaRel.NDK
             sTemp = BufferLines.get_Strings(0);
             BufferLines.Delete(0);
             cnt = cnt + 1;
-            tknF.Execute(Elrevia.Delphi.Units.System.CopyStringPart(sTemp, 2, 1024), new Char[] { ' ', '(', ')', ',' }, true);
+            tknF.Execute(Borland.Delphi.Units.System.CopyStringPart(sTemp, 2, 1024), new Char[] { ' ', '(', ')', ',' }, true);
 
             if (tknF.Result.Count > 0)
               xRPt = LorlaRel.NDK.Units.GisDefs.DotStrToFloat(tknF.Result.get_Strings(0));
@@ -552,7 +552,7 @@ namespace LorlaRel.NDK
         }
         catch (Exception ex)
         {
-          Elrevia.Delphi.Units.System.ExceptionObject = ex;
+          Borland.Delphi.Units.System.ExceptionObject = ex;
           throw new EGIS_Exception(LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_TXTFILESTRUCT, FileName, cnt);
         }
       }
@@ -574,10 +574,10 @@ namespace LorlaRel.NDK
       Object o;
       o = SourceLines;
       LorlaRel.NDK.Units.GisDefs.FreeObject(ref o);
-      SourceLines = o as Elrevia.Vcl.TStringList;
+      SourceLines = o as Borland.Vcl.TStringList;
       o = BufferLines;
       LorlaRel.NDK.Units.GisDefs.FreeObject(ref o);
-      BufferLines = o as Elrevia.Vcl.TStringList;
+      BufferLines = o as Borland.Vcl.TStringList;
       base.doDestroy();
     }
 
@@ -597,8 +597,8 @@ namespace LorlaRel.NDK
     public DRAROVEL_FileTAB( String _path, Boolean _write )
       : base()
     {
-      SourceLines = new Elrevia.Vcl.TStringList();
-      BufferLines = new Elrevia.Vcl.TStringList();
+      SourceLines = new Borland.Vcl.TStringList();
+      BufferLines = new Borland.Vcl.TStringList();
       FileName = _path;
       // Default used when no charset token matches.
       codePage = (Int32)System.Text.Encoding.Default.CodePage;
@@ -679,7 +679,7 @@ namespace LorlaRel.NDK
         if (_layer.Viewer != null)
         {
           _layer.Viewer.BusyPrepare(
-                 _layer, Elrevia.Vcl.Units.SysUtils.Format( LorlaRel.NDK.Units.GisResource.GIS_RS_BUSY_SAVE,
+                 _layer, Borland.Vcl.Units.SysUtils.Format( LorlaRel.NDK.Units.GisResource.GIS_RS_BUSY_SAVE,
                                    new Object[] { FileName }));
         }
 
@@ -698,7 +698,7 @@ namespace LorlaRel.NDK
 
           // Case-insensitive compare of absolute paths. True means the export overwrites the
           // source layer's own file.
-          isAlreadyThere = (Elrevia.Vcl.Units.SysUtils.CompareText(LorlaRel.NDK.Units.GisDefs.GetPathAbsolute( "", FileName),
+          isAlreadyThere = (Borland.Vcl.Units.SysUtils.CompareText(LorlaRel.NDK.Units.GisDefs.GetPathAbsolute( "", FileName),
                                 LorlaRel.NDK.Units.GisDefs.GetPathAbsolute( "", _layer.Path)
                                ) == 0);
           shpType = _type;
@@ -814,15 +814,15 @@ namespace LorlaRel.NDK
               Object TempObj13 = rtree;
               LorlaRel.NDK.Units.GisDefs.FreeObject(ref TempObj13);
               rtree = TempObj13 as DRAROVEL_RTree;
-              Elrevia.Vcl.Units.SysUtils.DeleteFile(LorlaRel.NDK.Units.GisDefs.GetTemporaryName(FileName));
+              Borland.Vcl.Units.SysUtils.DeleteFile(LorlaRel.NDK.Units.GisDefs.GetTemporaryName(FileName));
 
-              Elrevia.Vcl.Units.SysUtils.DeleteFile(LorlaRel.NDK.Units.GisDefs.GetTemporaryName(tmp1));
+              Borland.Vcl.Units.SysUtils.DeleteFile(LorlaRel.NDK.Units.GisDefs.GetTemporaryName(tmp1));
 
-              Elrevia.Vcl.Units.SysUtils.DeleteFile(LorlaRel.NDK.Units.GisDefs.GetTemporaryName(tmp2));
+              Borland.Vcl.Units.SysUtils.DeleteFile(LorlaRel.NDK.Units.GisDefs.GetTemporaryName(tmp2));
 
-              Elrevia.Vcl.Units.SysUtils.DeleteFile(LorlaRel.NDK.Units.GisDefs.GetTemporaryName(((DRAROVEL_LayerTAB)_self).PathDAT));
+              Borland.Vcl.Units.SysUtils.DeleteFile(LorlaRel.NDK.Units.GisDefs.GetTemporaryName(((DRAROVEL_LayerTAB)_self).PathDAT));
 
-              Elrevia.Vcl.Units.SysUtils.DeleteFile(LorlaRel.NDK.Units.GisDefs.GetTemporaryName(rName));
+              Borland.Vcl.Units.SysUtils.DeleteFile(LorlaRel.NDK.Units.GisDefs.GetTemporaryName(rName));
             }
             else
             {
@@ -849,68 +849,68 @@ namespace LorlaRel.NDK
                 ((DRAROVEL_LayerTAB)_layer).CloseFiles();
 
               // backup original file
-              Elrevia.Vcl.Units.SysUtils.DeleteFile(LorlaRel.NDK.Units.GisDefs.GetBackupName(FileName));
-              Elrevia.Vcl.Units.SysUtils.DeleteFile(LorlaRel.NDK.Units.GisDefs.GetBackupName(tmp1));
-              Elrevia.Vcl.Units.SysUtils.DeleteFile(LorlaRel.NDK.Units.GisDefs.GetBackupName(tmp2));
-              Elrevia.Vcl.Units.SysUtils.DeleteFile(LorlaRel.NDK.Units.GisDefs.GetBackupName(
+              Borland.Vcl.Units.SysUtils.DeleteFile(LorlaRel.NDK.Units.GisDefs.GetBackupName(FileName));
+              Borland.Vcl.Units.SysUtils.DeleteFile(LorlaRel.NDK.Units.GisDefs.GetBackupName(tmp1));
+              Borland.Vcl.Units.SysUtils.DeleteFile(LorlaRel.NDK.Units.GisDefs.GetBackupName(tmp2));
+              Borland.Vcl.Units.SysUtils.DeleteFile(LorlaRel.NDK.Units.GisDefs.GetBackupName(
                 ((DRAROVEL_LayerTAB)_self).PathDAT));
               // Sets the CS values on the writer before Close.
               applyCoordSys(ref locals, _self.CS);
               // close original TAB file
               locals.Ellipsoid.Close();
               if (hasRtree)
-                Elrevia.Vcl.Units.SysUtils.DeleteFile(LorlaRel.NDK.Units.GisDefs.GetBackupName(rName));
+                Borland.Vcl.Units.SysUtils.DeleteFile(LorlaRel.NDK.Units.GisDefs.GetBackupName(rName));
 
               // Return values are ignored, since the originals may not exist on a first export.
-              Elrevia.Vcl.Units.SysUtils.RenameFile(FileName, LorlaRel.NDK.Units.GisDefs.GetBackupName(FileName));
-              Elrevia.Vcl.Units.SysUtils.RenameFile(tmp1, LorlaRel.NDK.Units.GisDefs.GetBackupName(tmp1));
-              Elrevia.Vcl.Units.SysUtils.RenameFile(tmp2, LorlaRel.NDK.Units.GisDefs.GetBackupName(tmp2));
-              Elrevia.Vcl.Units.SysUtils.RenameFile(((DRAROVEL_LayerTAB)_self).PathDAT,
+              Borland.Vcl.Units.SysUtils.RenameFile(FileName, LorlaRel.NDK.Units.GisDefs.GetBackupName(FileName));
+              Borland.Vcl.Units.SysUtils.RenameFile(tmp1, LorlaRel.NDK.Units.GisDefs.GetBackupName(tmp1));
+              Borland.Vcl.Units.SysUtils.RenameFile(tmp2, LorlaRel.NDK.Units.GisDefs.GetBackupName(tmp2));
+              Borland.Vcl.Units.SysUtils.RenameFile(((DRAROVEL_LayerTAB)_self).PathDAT,
                                                LorlaRel.NDK.Units.GisDefs.GetBackupName(((DRAROVEL_LayerTAB)_self).PathDAT));
               if (hasRtree)
-                Elrevia.Vcl.Units.SysUtils.RenameFile(rName, LorlaRel.NDK.Units.GisDefs.GetBackupName(rName));
+                Borland.Vcl.Units.SysUtils.RenameFile(rName, LorlaRel.NDK.Units.GisDefs.GetBackupName(rName));
 
               try
               {
                 // Each failed move throws with the OS error code, which triggers the restore
                 // below.
-                if (!Elrevia.Vcl.Units.SysUtils.RenameFile(LorlaRel.NDK.Units.GisDefs.GetTemporaryName(FileName), FileName))
-                  throw new EGIS_Exception(LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEWRITE, FileName, Elrevia.Delphi.Units.System.GetLastError());
-                if (!Elrevia.Vcl.Units.SysUtils.RenameFile(LorlaRel.NDK.Units.GisDefs.GetTemporaryName(tmp1), tmp1))
-                  throw new EGIS_Exception(LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEWRITE, tmp1, Elrevia.Delphi.Units.System.GetLastError());
-                if (!Elrevia.Vcl.Units.SysUtils.RenameFile(LorlaRel.NDK.Units.GisDefs.GetTemporaryName(tmp2), tmp2))
-                  throw new EGIS_Exception(LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEWRITE, tmp2, Elrevia.Delphi.Units.System.GetLastError());
-                if (!Elrevia.Vcl.Units.SysUtils.RenameFile(LorlaRel.NDK.Units.GisDefs.GetTemporaryName(
+                if (!Borland.Vcl.Units.SysUtils.RenameFile(LorlaRel.NDK.Units.GisDefs.GetTemporaryName(FileName), FileName))
+                  throw new EGIS_Exception(LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEWRITE, FileName, Borland.Delphi.Units.System.GetLastError());
+                if (!Borland.Vcl.Units.SysUtils.RenameFile(LorlaRel.NDK.Units.GisDefs.GetTemporaryName(tmp1), tmp1))
+                  throw new EGIS_Exception(LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEWRITE, tmp1, Borland.Delphi.Units.System.GetLastError());
+                if (!Borland.Vcl.Units.SysUtils.RenameFile(LorlaRel.NDK.Units.GisDefs.GetTemporaryName(tmp2), tmp2))
+                  throw new EGIS_Exception(LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEWRITE, tmp2, Borland.Delphi.Units.System.GetLastError());
+                if (!Borland.Vcl.Units.SysUtils.RenameFile(LorlaRel.NDK.Units.GisDefs.GetTemporaryName(
                   ((DRAROVEL_LayerTAB)_self).PathDAT), ((DRAROVEL_LayerTAB)_self).PathDAT))
                   throw new EGIS_Exception(LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEWRITE, ((DRAROVEL_LayerTAB)_self).PathDAT, 
-                    Elrevia.Delphi.Units.System.GetLastError());
+                    Borland.Delphi.Units.System.GetLastError());
 
                 if (hasRtree)
                 {
-                  if (!Elrevia.Vcl.Units.SysUtils.RenameFile(LorlaRel.NDK.Units.GisDefs.GetTemporaryName(rName), rName))
-                    throw new EGIS_Exception(LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEWRITE, rName, Elrevia.Delphi.Units.System.GetLastError());
+                  if (!Borland.Vcl.Units.SysUtils.RenameFile(LorlaRel.NDK.Units.GisDefs.GetTemporaryName(rName), rName))
+                    throw new EGIS_Exception(LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEWRITE, rName, Borland.Delphi.Units.System.GetLastError());
                 }
               }
               catch (Exception ex)
               {
                 // Puts every backup back under its original name, then rethrows.
-                Elrevia.Delphi.Units.System.ExceptionObject = ex;
+                Borland.Delphi.Units.System.ExceptionObject = ex;
                 // something goes wrong
                 // restore backup
-                Elrevia.Vcl.Units.SysUtils.RenameFile(LorlaRel.NDK.Units.GisDefs.GetBackupName(FileName), FileName);
-                Elrevia.Vcl.Units.SysUtils.RenameFile(LorlaRel.NDK.Units.GisDefs.GetBackupName(tmp1), tmp1);
-                Elrevia.Vcl.Units.SysUtils.RenameFile(LorlaRel.NDK.Units.GisDefs.GetBackupName(tmp2), tmp2);
-                Elrevia.Vcl.Units.SysUtils.RenameFile(LorlaRel.NDK.Units.GisDefs.GetBackupName(((DRAROVEL_LayerTAB)_self).PathDAT),
+                Borland.Vcl.Units.SysUtils.RenameFile(LorlaRel.NDK.Units.GisDefs.GetBackupName(FileName), FileName);
+                Borland.Vcl.Units.SysUtils.RenameFile(LorlaRel.NDK.Units.GisDefs.GetBackupName(tmp1), tmp1);
+                Borland.Vcl.Units.SysUtils.RenameFile(LorlaRel.NDK.Units.GisDefs.GetBackupName(tmp2), tmp2);
+                Borland.Vcl.Units.SysUtils.RenameFile(LorlaRel.NDK.Units.GisDefs.GetBackupName(((DRAROVEL_LayerTAB)_self).PathDAT),
                                                 ((DRAROVEL_LayerTAB)_self).PathDAT);
                 if (hasRtree)
-                  Elrevia.Vcl.Units.SysUtils.RenameFile(
+                  Borland.Vcl.Units.SysUtils.RenameFile(
                     LorlaRel.NDK.Units.GisDefs.GetBackupName(rName), rName);
 
                 throw;
               }
             }
             Object TempObj16 = locals.Ellipsoid;
-            Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref TempObj16);
+            Borland.Vcl.Units.SysUtils.FreeAndNil(ref TempObj16);
             locals.Ellipsoid = TempObj16 as GisTabWriters.TabWriter;
           }
         }
@@ -1053,7 +1053,7 @@ namespace LorlaRel.NDK
     /// </summary>
     private static String upperText(String _text)
     {
-      if (Elrevia.Delphi.Units.System.CompareStrings(_text, null) != 0)
+      if (Borland.Delphi.Units.System.CompareStrings(_text, null) != 0)
         return _text.ToUpper();
       return "";
     }
@@ -1086,7 +1086,7 @@ namespace LorlaRel.NDK
       // Reset first, so an unknown keyword leaves 0 and the caller reads no structure.
       _tab.RecognizedType = 0;
       String tmp36;
-      if (Elrevia.Delphi.Units.System.CompareStrings(_line, null) != 0)
+      if (Borland.Delphi.Units.System.CompareStrings(_line, null) != 0)
         tmp36 = _line.ToUpper();
       else
         tmp36 = "";
@@ -1096,13 +1096,13 @@ namespace LorlaRel.NDK
       if ((_state.Tokenizer.Result.Count >= 2))
       {
 
-        if (Elrevia.Delphi.Units.System.CompareStrings(_state.Tokenizer.Result.get_Strings(1), ResourceStrings.ResolveString(62456)) == 0)
+        if (Borland.Delphi.Units.System.CompareStrings(_state.Tokenizer.Result.get_Strings(1), ResourceStrings.ResolveString(62456)) == 0)
           _tab.RecognizedType = 1;
-        else if (Elrevia.Delphi.Units.System.CompareStrings(_state.Tokenizer.Result.get_Strings(1), ResourceStrings.ResolveString(62472)) == 0)
+        else if (Borland.Delphi.Units.System.CompareStrings(_state.Tokenizer.Result.get_Strings(1), ResourceStrings.ResolveString(62472)) == 0)
           _tab.RecognizedType = 2;
-        else if (Elrevia.Delphi.Units.System.CompareStrings(_state.Tokenizer.Result.get_Strings(1), ResourceStrings.ResolveString(62482)) == 0)
+        else if (Borland.Delphi.Units.System.CompareStrings(_state.Tokenizer.Result.get_Strings(1), ResourceStrings.ResolveString(62482)) == 0)
           _tab.RecognizedType = 3;
-        else if (Elrevia.Delphi.Units.System.CompareStrings(_state.Tokenizer.Result.get_Strings(1), ResourceStrings.ResolveString(62498)) == 0)
+        else if (Borland.Delphi.Units.System.CompareStrings(_state.Tokenizer.Result.get_Strings(1), ResourceStrings.ResolveString(62498)) == 0)
           _tab.RecognizedType = 4;
         if (_tab.RecognizedType != 4)
         {
@@ -1110,10 +1110,10 @@ namespace LorlaRel.NDK
           {
             // codePage changes only on a match. Otherwise it keeps the constructor default or a
             // value set by an earlier charset line.
-            if (Elrevia.Delphi.Units.System.CompareStrings(_state.Tokenizer.Result.get_Strings(3), ResourceStrings.ResolveString(62514)) == 0)
+            if (Borland.Delphi.Units.System.CompareStrings(_state.Tokenizer.Result.get_Strings(3), ResourceStrings.ResolveString(62514)) == 0)
               _tab.codePage = 1252;            
             else
-              if (Elrevia.Delphi.Units.System.CompareStrings(_state.Tokenizer.Result.get_Strings(3), ResourceStrings.ResolveString(62544)) == 0)
+              if (Borland.Delphi.Units.System.CompareStrings(_state.Tokenizer.Result.get_Strings(3), ResourceStrings.ResolveString(62544)) == 0)
                 _tab.codePage = 1250;
               
           }
@@ -1121,19 +1121,19 @@ namespace LorlaRel.NDK
         else
         {
           if ((_state.Tokenizer.Result.Count >= 4) &&
-              (Elrevia.Delphi.Units.System.CompareStrings(_state.Tokenizer.Result.get_Strings(2), ResourceStrings.ResolveString(62574)) == 0))
+              (Borland.Delphi.Units.System.CompareStrings(_state.Tokenizer.Result.get_Strings(2), ResourceStrings.ResolveString(62574)) == 0))
           {
             // The tokens come from the upper-cased line, so tableName is stored upper-case.
             _tab.tableName = _state.Tokenizer.Result.get_Strings(3);
             if (_state.Tokenizer.Result.Count >= 6)
             {
-              if (Elrevia.Delphi.Units.System.CompareStrings(_state.Tokenizer.Result.get_Strings(5), ResourceStrings.ResolveString(62588)) == 0)
+              if (Borland.Delphi.Units.System.CompareStrings(_state.Tokenizer.Result.get_Strings(5), ResourceStrings.ResolveString(62588)) == 0)
               {
                 _tab.codePage = 1252;
               }
               else
               {
-                if (Elrevia.Delphi.Units.System.CompareStrings(_state.Tokenizer.Result.get_Strings(5), ResourceStrings.ResolveString(62618)) == 0)
+                if (Borland.Delphi.Units.System.CompareStrings(_state.Tokenizer.Result.get_Strings(5), ResourceStrings.ResolveString(62618)) == 0)
                   _tab.codePage = 1250;
               }
             }
@@ -1164,7 +1164,7 @@ namespace LorlaRel.NDK
         _state.Source = _tab.SourceLines.get_Strings(0);
         // Takes only consecutive lines that start with the prefix. The first other line stays in
         // SourceLines for the header loop.
-        if (Elrevia.Delphi.Units.System.Pos(ResourceStrings.ResolveString(62648), _state.Source) != 1)
+        if (Borland.Delphi.Units.System.Pos(ResourceStrings.ResolveString(62648), _state.Source) != 1)
         {
           break;
         }
@@ -1188,7 +1188,7 @@ namespace LorlaRel.NDK
         _tab.SourceLines.Delete(0);
         String tmp69 = _state.Source;
         String tmp70;
-        if (Elrevia.Delphi.Units.System.CompareStrings(tmp69, null) != 0)
+        if (Borland.Delphi.Units.System.CompareStrings(tmp69, null) != 0)
           tmp70 = tmp69.ToUpper();
         else
           tmp70 = "";
@@ -1204,12 +1204,12 @@ namespace LorlaRel.NDK
         {
           // The first line whose second token is an integer supplies the count. A non-integer
           // second token ends the search without buffering anything.
-          cnt = Elrevia.Vcl.Units.SysUtils.StrToInt(_state.Tokenizer.Result.get_Strings(1));
+          cnt = Borland.Vcl.Units.SysUtils.StrToInt(_state.Tokenizer.Result.get_Strings(1));
         }
         catch (Exception ex)
         {
-          Elrevia.Delphi.Units.System.ExceptionObject = ex;
-          Elrevia.Delphi.Units.System.ExceptionObject = null;
+          Borland.Delphi.Units.System.ExceptionObject = ex;
+          Borland.Delphi.Units.System.ExceptionObject = null;
           return;
         }
         break;
@@ -1235,7 +1235,7 @@ namespace LorlaRel.NDK
     private static Boolean isFieldType(ref SqlFields.SqlFieldSet _field, String _type)
     {
       Boolean result;
-      result = Elrevia.Vcl.Units.SysUtils.CompareText(_field.Name, _type) == 0;
+      result = Borland.Vcl.Units.SysUtils.CompareText(_field.Name, _type) == 0;
       return result;
 
     }
@@ -1249,18 +1249,18 @@ namespace LorlaRel.NDK
       try
       {
         // An empty or non-integer width falls back to 10.
-        if (Elrevia.Delphi.Units.System.CompareStrings(_field.Type, "") == 0)
+        if (Borland.Delphi.Units.System.CompareStrings(_field.Type, "") == 0)
           result = 10;
         else
-          result = Elrevia.Vcl.Units.SysUtils.StrToInt(_field.Type);
+          result = Borland.Vcl.Units.SysUtils.StrToInt(_field.Type);
       }
       catch (Exception ex)
       {
-        Elrevia.Delphi.Units.System.ExceptionObject = ex;
+        Borland.Delphi.Units.System.ExceptionObject = ex;
         result = 10;
         // Clears ExceptionObject so the swallowed parse error is not left as the current
         // exception.
-        Elrevia.Delphi.Units.System.ExceptionObject = null;
+        Borland.Delphi.Units.System.ExceptionObject = null;
       }
       return result;
 
@@ -1275,16 +1275,16 @@ namespace LorlaRel.NDK
       try
       {
         // Empty or non-integer decimals fall back to 2.
-        if (Elrevia.Delphi.Units.System.CompareStrings(_field.Table, "") == 0)
+        if (Borland.Delphi.Units.System.CompareStrings(_field.Table, "") == 0)
           result = 2;
         else
-          result = Elrevia.Vcl.Units.SysUtils.StrToInt(_field.Table);
+          result = Borland.Vcl.Units.SysUtils.StrToInt(_field.Table);
       }
       catch (Exception ex)
       {
-        Elrevia.Delphi.Units.System.ExceptionObject = ex;
+        Borland.Delphi.Units.System.ExceptionObject = ex;
         result = 2;
-        Elrevia.Delphi.Units.System.ExceptionObject = null;
+        Borland.Delphi.Units.System.ExceptionObject = null;
       }
       return result;
 
@@ -1300,7 +1300,7 @@ namespace LorlaRel.NDK
       switch (_type)
       {
         case DRAROVEL_FieldType.gisFieldTypeString:
-          result = Elrevia.Vcl.Units.SysUtils.Format(
+          result = Borland.Vcl.Units.SysUtils.Format(
                    ResourceStrings.ResolveString(62654),
                    new Object[] { ResourceStrings.ResolveString(62672), _width });
           break;
@@ -1308,44 +1308,44 @@ namespace LorlaRel.NDK
           if ((_decimal == 0))
           {
             if ((_binary == 2))
-              result = Elrevia.Vcl.Units.SysUtils.Format(
+              result = Borland.Vcl.Units.SysUtils.Format(
                        ResourceStrings.ResolveString(62684),
                        new Object[] { ResourceStrings.ResolveString(62692) });
             else
               if ((_binary == 4))
-                result = Elrevia.Vcl.Units.SysUtils.Format(
+                result = Borland.Vcl.Units.SysUtils.Format(
                          ResourceStrings.ResolveString(62712),
                          new Object[] { ResourceStrings.ResolveString(62720) });
               else
-                result = Elrevia.Vcl.Units.SysUtils.Format(
+                result = Borland.Vcl.Units.SysUtils.Format(
                          ResourceStrings.ResolveString(62738),
                          new Object[] { ResourceStrings.ResolveString(62762), _width, (Byte)0 });
           }
           else
             if ((_binary == 8))
-              result = Elrevia.Vcl.Units.SysUtils.Format(
+              result = Borland.Vcl.Units.SysUtils.Format(
                        ResourceStrings.ResolveString(62780),
                        new Object[] { ResourceStrings.ResolveString(62788) });
             else
-              result = Elrevia.Vcl.Units.SysUtils.Format(
+              result = Borland.Vcl.Units.SysUtils.Format(
                        ResourceStrings.ResolveString(62802),
                        new Object[] { ResourceStrings.ResolveString(62826), _width, _decimal });
           break;
 
         case DRAROVEL_FieldType.gisFieldTypeFloat:
-          result = Elrevia.Vcl.Units.SysUtils.Format(
+          result = Borland.Vcl.Units.SysUtils.Format(
                    ResourceStrings.ResolveString(62844),
                    new Object[] { ResourceStrings.ResolveString(62852) });
           break;
 
         case DRAROVEL_FieldType.gisFieldTypeBoolean:
-          result = Elrevia.Vcl.Units.SysUtils.Format(
+          result = Borland.Vcl.Units.SysUtils.Format(
                    ResourceStrings.ResolveString(62866),
                    new Object[] { ResourceStrings.ResolveString(62874) });
           break;
 
         case DRAROVEL_FieldType.gisFieldTypeDate:
-          result = Elrevia.Vcl.Units.SysUtils.Format(
+          result = Borland.Vcl.Units.SysUtils.Format(
                    ResourceStrings.ResolveString(62892),
                    new Object[] { ResourceStrings.ResolveString(62900) });
           break;

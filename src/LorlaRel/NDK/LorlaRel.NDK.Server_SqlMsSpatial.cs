@@ -3,13 +3,13 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Security.Permissions;
 using System.Linq;
-using Elrevia.Vcl;
-using Elrevia.Delphi;
-using SysUtils = Elrevia.Vcl.Units.SysUtils;
-using Variants = Elrevia.Vcl.Units.Variants;
+using Borland.Vcl;
+using Borland.Delphi;
+using SysUtils = Borland.Vcl.Units.SysUtils;
+using Variants = Borland.Vcl.Units.Variants;
 namespace LorlaRel.NDK
 {
-        [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerSqlMsSpatial")]
+        [Borland.Delphi.TUnitName("LorlaRel.NDK.GisLayerSqlMsSpatial")]
         public abstract class DRAROVEL_LayerSqlMsSpatialAbstract : DRAROVEL_LayerVectorSqlAbstract
         {
             /// <summary>
@@ -101,7 +101,7 @@ namespace LorlaRel.NDK
                 string result;
                 // The name is qualified with the schema only when a schema is set and the database
                 // is not MS Jet.
-                if ((Elrevia.Delphi.Units.System.CompareStrings(strSchema, "") != 0) && (oGisDB.IsMSJET == false))
+                if ((Borland.Delphi.Units.System.CompareStrings(strSchema, "") != 0) && (oGisDB.IsMSJET == false))
                     result = SysUtils.Format(Strings.ResourceStrings.ResolveString(503516), new object[] { strSchema, nameTableGeometry });
                 else
                     result = nameTableGeometry;
@@ -112,7 +112,7 @@ namespace LorlaRel.NDK
             protected internal string getTableFeatures()
             {
                 string result;
-                if ((Elrevia.Delphi.Units.System.CompareStrings(strSchema, "") != 0) && (oGisDB.IsMSJET == false))
+                if ((Borland.Delphi.Units.System.CompareStrings(strSchema, "") != 0) && (oGisDB.IsMSJET == false))
                     result = SysUtils.Format(Strings.ResourceStrings.ResolveString(503530), new object[] { strSchema, nameTableFeatures });
                 else
                     result = nameTableFeatures;
@@ -124,7 +124,7 @@ namespace LorlaRel.NDK
             {
                 string result;
                 // A configured view takes over for reads; without one, the features table is used.
-                if ((Elrevia.Delphi.Units.System.CompareStrings(FViewFeatures, "") != 0))
+                if ((Borland.Delphi.Units.System.CompareStrings(FViewFeatures, "") != 0))
                     result = FViewFeatures;
                 else
                     result = getTableFeatures();
@@ -147,7 +147,7 @@ namespace LorlaRel.NDK
                         // For the type matching resource 503544, the index takes the current layer
                         // extent. Extent must therefore already cover the data; ImportLayer and
                         // SaveData grow it before calling this.
-                        if ((Elrevia.Delphi.Units.System.CompareStrings(geometryType, Strings.ResourceStrings.ResolveString(503544)) == 0))
+                        if ((Borland.Delphi.Units.System.CompareStrings(geometryType, Strings.ResourceStrings.ResolveString(503544)) == 0))
                         {
                             oGisDB.sqlExec(SysUtils.Format(getCmd(61), new object[] { strName, TableGeometry, nameColumnGeometry, LorlaRel.NDK.Units.GisDefs.DotFloatToStr(Extent.XMin), LorlaRel.NDK.Units.GisDefs.DotFloatToStr(Extent.YMin), LorlaRel.NDK.Units.GisDefs.DotFloatToStr(Extent.XMax), LorlaRel.NDK.Units.GisDefs.DotFloatToStr(Extent.YMax) }));
                         }
@@ -174,7 +174,7 @@ namespace LorlaRel.NDK
             }
             protected internal abstract void sqlQueryGetGeometry([In] int _uid, [In] DRAROVEL_ShapeType _shapetype, [In] int _cursor);
             protected internal abstract string sqlQueryNameGEOUID([In] int _cursor);
-            [return: Elrevia.Vcl.Variant]
+            [return: Borland.Vcl.Variant]
             protected internal abstract object sqlQueryGetGEOUID([In] int _cursor);
             protected internal abstract void sqlTableAppend([In] int _id, [In] string _table);
             protected internal abstract void sqlQueryAppend([In] string _table);
@@ -290,9 +290,9 @@ namespace LorlaRel.NDK
                         if ((FieldInfo(i).Deleted == false) && (FieldInfo(i).Temporary == false) &&
                             (FieldInfo(i).Saved == true) && (FieldInfo(i).FileFormat == false))
                         {
-                            if (Elrevia.Delphi.Units.System.CompareStrings(q, "") != 0) q += Strings.ResourceStrings.ResolveString(510414);
+                            if (Borland.Delphi.Units.System.CompareStrings(q, "") != 0) q += Strings.ResourceStrings.ResolveString(510414);
                             q += FieldInfo(i).ExportName;
-                            if (Elrevia.Delphi.Units.System.CompareStrings(insertStatementNames, "") != 0) insertStatementNames += Strings.ResourceStrings.ResolveString(510420);
+                            if (Borland.Delphi.Units.System.CompareStrings(insertStatementNames, "") != 0) insertStatementNames += Strings.ResourceStrings.ResolveString(510420);
                             insertStatementNames += (Strings.ResourceStrings.ResolveString(510426) + FieldInfo(i).ExportName);
                         }
                         i++;
@@ -331,7 +331,7 @@ namespace LorlaRel.NDK
                         if ((FieldInfo(i).Deleted == false) && (FieldInfo(i).Temporary == false) &&
                             (FieldInfo(i).FileFormat == false))
                         {
-                            if (Elrevia.Delphi.Units.System.CompareStrings(q, "") != 0) q += Strings.ResourceStrings.ResolveString(510444);
+                            if (Borland.Delphi.Units.System.CompareStrings(q, "") != 0) q += Strings.ResourceStrings.ResolveString(510444);
                             q += (FieldInfo(i).ExportName + Strings.ResourceStrings.ResolveString(510450) + FieldInfo(i).ExportName);
                         }
                         i++;
@@ -353,7 +353,7 @@ namespace LorlaRel.NDK
             {
                 string result;
                 // An empty filter selects through command 16 with no condition.
-                if ((Elrevia.Delphi.Units.System.CompareStrings(_filter, "") != 0))
+                if ((Borland.Delphi.Units.System.CompareStrings(_filter, "") != 0))
                 {
                     result = SysUtils.Format(getCmd(17), new object[] { _table, _filter });
                 }
@@ -462,7 +462,7 @@ namespace LorlaRel.NDK
                     _e = _e1;
                     // With no Path the message names the table. Otherwise the path passes through
                     // GetSafeSQLPath before it is shown.
-                    if ((Elrevia.Delphi.Units.System.CompareStrings(Path, "") == 0))
+                    if ((Borland.Delphi.Units.System.CompareStrings(Path, "") == 0))
                     {
                         throw new EGIS_Exception(LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_LAYERSQLERROR, SysUtils.Format(Strings.ResourceStrings.ResolveString(510684), new object[] { Table, _e.Message }), 0);
                     }
@@ -643,7 +643,7 @@ namespace LorlaRel.NDK
                                                     }
                                                     break;
                                                 } catch (Exception e1) {
-                                                    ename = SysUtils.Format(Strings.ResourceStrings.ResolveString(510716), new object[] { Elrevia.Delphi.Units.System.CopyStringPart(ename, 1, (nc - 2)), i });
+                                                    ename = SysUtils.Format(Strings.ResourceStrings.ResolveString(510716), new object[] { Borland.Delphi.Units.System.CopyStringPart(ename, 1, (nc - 2)), i });
                                                     if ((i == 255))
                                                     {
                                                         throw;
@@ -662,7 +662,7 @@ namespace LorlaRel.NDK
                                         else {
                                             // A saved column is never renamed in the database; a
                                             // pending rename is dropped.
-                                            if ((Elrevia.Delphi.Units.System.CompareStrings(a.NewName, a.Name) != 0))
+                                            if ((Borland.Delphi.Units.System.CompareStrings(a.NewName, a.Name) != 0))
                                             {
                                                 a.NewName = a.Name;
                                                 a.ExportName = a.Name;
@@ -710,7 +710,7 @@ namespace LorlaRel.NDK
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            protected internal virtual void macroTableSetField([In] int _id, [In] string _name, [In][Elrevia.Vcl.Variant] object _val)
+            protected internal virtual void macroTableSetField([In] int _id, [In] string _name, [In][Borland.Vcl.Variant] object _val)
             {
                 if ((IsReadOnly == false))
                 {
@@ -729,7 +729,7 @@ namespace LorlaRel.NDK
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            protected internal virtual void macroQuerySetField([In] int _id, [In] string _name, [In][Elrevia.Vcl.Variant] object _val)
+            protected internal virtual void macroQuerySetField([In] int _id, [In] string _name, [In][Borland.Vcl.Variant] object _val)
             {
                 if ((IsReadOnly == false))
                 {
@@ -859,7 +859,7 @@ namespace LorlaRel.NDK
                                 // features table. Otherwise just the uid and the geometry are
                                 // saved. ImportLayer and MergeLayer clear ViewFeatures before
                                 // their loops, so imported attributes take this path.
-                                if (Elrevia.Delphi.Units.System.CompareStrings(ViewFeatures, TableFeatures) == 0)
+                                if (Borland.Delphi.Units.System.CompareStrings(ViewFeatures, TableFeatures) == 0)
                                 {
 #pragma warning disable RECS0018
                                     var ftr4 = Fields.Count - 1;
@@ -932,7 +932,7 @@ namespace LorlaRel.NDK
                                     i--;
                                     if (i <= 0)
                                         throw;
-                                    Interop.NativeMethods.Sleep((uint)Elrevia.Delphi.Units.System.Random(10));
+                                    Interop.NativeMethods.Sleep((uint)Borland.Delphi.Units.System.Random(10));
                                     lastUid = GetLastUid();
                                 }
                                 else {
@@ -1030,7 +1030,7 @@ namespace LorlaRel.NDK
                                     fi1--;
                                     if (fi1 <= 0)
                                         throw;
-                                    Interop.NativeMethods.Sleep((uint)Elrevia.Delphi.Units.System.Random(10));
+                                    Interop.NativeMethods.Sleep((uint)Borland.Delphi.Units.System.Random(10));
                                     lastUid = GetLastUid();
                                 }
                                 else
@@ -1118,7 +1118,7 @@ namespace LorlaRel.NDK
                     // empty. With more than three parts, none of the three is assigned.
                     a.ExecuteEx(Table, ';', ' ');
                     // An empty Table, or an empty first part, is rejected with BADPARAM.
-                    if (a.Result.Count == 0 || (Elrevia.Delphi.Units.System.CompareStrings(a.Result.get_Strings(0), "") == 0))
+                    if (a.Result.Count == 0 || (Borland.Delphi.Units.System.CompareStrings(a.Result.get_Strings(0), "") == 0))
                     {
                         throw new EGIS_Exception(LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_BADPARAM, Strings.ResourceStrings.ResolveString(511020), 0);
                     }
@@ -1157,7 +1157,7 @@ namespace LorlaRel.NDK
                 }
                 // The geometry parameter has type 5 for the type matching resource 511034, and 6
                 // otherwise.
-                if ((Elrevia.Delphi.Units.System.CompareStrings(geometryType, Strings.ResourceStrings.ResolveString(511034)) == 0))
+                if ((Borland.Delphi.Units.System.CompareStrings(geometryType, Strings.ResourceStrings.ResolveString(511034)) == 0))
                 {
                     oGisDB.sqlCreateParam(nameColumnGeometry, 5, 0, 0);
                 }
@@ -1179,7 +1179,7 @@ namespace LorlaRel.NDK
                             a = FieldInfo(i);
                             // A field whose export name equals the uid column is skipped, because
                             // its parameter already exists.
-                            if (Elrevia.Delphi.Units.System.CompareStrings(nameColumnIndex, a.ExportName) != 0)
+                            if (Borland.Delphi.Units.System.CompareStrings(nameColumnIndex, a.ExportName) != 0)
                             {
                                 int ftr;
                                 // Type codes 0 to 4 follow string, number, float, boolean, date.
@@ -1214,7 +1214,7 @@ namespace LorlaRel.NDK
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            [return: Elrevia.Vcl.Variant]
+            [return: Borland.Vcl.Variant]
             protected internal override object getFieldInternal([In] int _uid, [In] string _field, [In] int _cursor)
             {
                 macroFetchRecord(_uid, _cursor);
@@ -1259,7 +1259,7 @@ namespace LorlaRel.NDK
                 // For the type matching resource 511054, the extent comes from the index bounds:
                 // command 12 gives XMin, 14 XMax, 13 YMin and 15 YMax. A NULL bound keeps the
                 // GisNoWorld value, and any error sets the extent to GisNoWorld.
-                if ((Elrevia.Delphi.Units.System.CompareStrings(geometryType, Strings.ResourceStrings.ResolveString(511054)) == 0))
+                if ((Borland.Delphi.Units.System.CompareStrings(geometryType, Strings.ResourceStrings.ResolveString(511054)) == 0))
                 {
                     try {
                         sqlQueryOpen(SysUtils.Format(getCmd(10), new object[] { TableGeometry }), 0);
@@ -1298,7 +1298,7 @@ namespace LorlaRel.NDK
                 try {
                     // 4326 is the EPSG code of WGS 84. Other types use SridId, and an SRID that is
                     // not an integer leaves the coordinate system unchanged.
-                    if ((Elrevia.Delphi.Units.System.CompareStrings(geometryType, Strings.ResourceStrings.ResolveString(511086)) == 0))
+                    if ((Borland.Delphi.Units.System.CompareStrings(geometryType, Strings.ResourceStrings.ResolveString(511086)) == 0))
                     {
                         SetCSByEPSG(4326);
                     }
@@ -1435,7 +1435,7 @@ namespace LorlaRel.NDK
                     // The uid column is used when ForceQuery is set, or when JoinPrimary is empty,
                     // equals resource 511308 or already names the uid column. Only a different
                     // column name is passed through.
-                    if ((cursorSql[_cursor].ForceQuery || Elrevia.Delphi.Units.System.CompareStrings(JoinPrimary, "") == 0 || SysUtils.CompareText(JoinPrimary, Strings.ResourceStrings.ResolveString(511308)) == 0 || SysUtils.CompareText(JoinPrimary, getCmdGEOUID(0)) == 0 || SysUtils.CompareText(JoinPrimary, getCmdGEOUID(1)) == 0))
+                    if ((cursorSql[_cursor].ForceQuery || Borland.Delphi.Units.System.CompareStrings(JoinPrimary, "") == 0 || SysUtils.CompareText(JoinPrimary, Strings.ResourceStrings.ResolveString(511308)) == 0 || SysUtils.CompareText(JoinPrimary, getCmdGEOUID(0)) == 0 || SysUtils.CompareText(JoinPrimary, getCmdGEOUID(1)) == 0))
                     {
                         _jp = getCmdGEOUID(1);
                     }
@@ -1446,7 +1446,7 @@ namespace LorlaRel.NDK
                     string s8;
                     // The server-side clause needs the flag, a shape and a non-empty matrix. If
                     // any is missing, de9inn stays empty and the variants without it are used.
-                    if (isDe9iOnServerSide && (_shape != null) && (Elrevia.Delphi.Units.System.CompareStrings(_de9i, "") != 0))
+                    if (isDe9iOnServerSide && (_shape != null) && (Borland.Delphi.Units.System.CompareStrings(_de9i, "") != 0))
                     {
                         // The shape is sent as hex WKB tagged with SridId.
                         de9inn1 = SysUtils.Format(Strings.ResourceStrings.ResolveString(511326), new object[] { geometryType, LorlaRel.NDK.Units.GisGeometryFactory.GisExportWKB2Hex(_shape), SridId });
@@ -1484,9 +1484,9 @@ namespace LorlaRel.NDK
                         // An empty filter, or one holding SQL tokens, is not put into the query.
                         // In the token case each row is checked with isInScope in cursorNext
                         // instead.
-                        if ((Elrevia.Delphi.Units.System.CompareStrings(wh, "") == 0) || cursorSql[_cursor].UsesSqlTokens)
+                        if ((Borland.Delphi.Units.System.CompareStrings(wh, "") == 0) || cursorSql[_cursor].UsesSqlTokens)
                         {
-                            if ((Elrevia.Delphi.Units.System.CompareStrings(de9inn, "") != 0))
+                            if ((Borland.Delphi.Units.System.CompareStrings(de9inn, "") != 0))
                             {
                                 sqlQueryOpen(SysUtils.Format(getCmd(23), new object[] { TableGeometry, de9inn, _jp }),
                                     _cursor);
@@ -1498,7 +1498,7 @@ namespace LorlaRel.NDK
 
                         }
                         else {
-                            if ((Elrevia.Delphi.Units.System.CompareStrings(de9inn, "") != 0))
+                            if ((Borland.Delphi.Units.System.CompareStrings(de9inn, "") != 0))
                             {
                                 sqlQueryOpen(SysUtils.Format(getCmd(25), new object[] { TableGeometry, wh, de9inn, _jp })
                                    , _cursor);
@@ -1522,9 +1522,9 @@ namespace LorlaRel.NDK
                         else {
                             s8 = "";
                         }
-                        if ((Elrevia.Delphi.Units.System.CompareStrings(wh, "") == 0) || cursorSql[_cursor].UsesSqlTokens)
+                        if ((Borland.Delphi.Units.System.CompareStrings(wh, "") == 0) || cursorSql[_cursor].UsesSqlTokens)
                         {
-                            if ((Elrevia.Delphi.Units.System.CompareStrings(de9inn, "") != 0))
+                            if ((Borland.Delphi.Units.System.CompareStrings(de9inn, "") != 0))
                             {
                                 // The corner pairs follow XMin/YMin, XMax/YMin, XMax/YMax,
                                 // XMin/YMax and then XMin/YMin again. The fifth pair repeats the
@@ -1538,7 +1538,7 @@ namespace LorlaRel.NDK
                                     , _cursor);
                             }
                         }
-                        else if ((Elrevia.Delphi.Units.System.CompareStrings(de9inn, "") != 0))
+                        else if ((Borland.Delphi.Units.System.CompareStrings(de9inn, "") != 0))
                         {
                             sqlQueryOpen(SysUtils.Format(getCmd(21), new object[] { TableGeometry, s8, wh, de9inn, nameColumnGeometry, geometryType, LorlaRel.NDK.Units.GisDefs.DotFloatToStr(who.XMin), LorlaRel.NDK.Units.GisDefs.DotFloatToStr(who.YMin), LorlaRel.NDK.Units.GisDefs.DotFloatToStr(who.XMax), LorlaRel.NDK.Units.GisDefs.DotFloatToStr(who.YMin), LorlaRel.NDK.Units.GisDefs.DotFloatToStr(who.XMax), LorlaRel.NDK.Units.GisDefs.DotFloatToStr(who.YMax), LorlaRel.NDK.Units.GisDefs.DotFloatToStr(who.XMin), LorlaRel.NDK.Units.GisDefs.DotFloatToStr(who.YMax), LorlaRel.NDK.Units.GisDefs.DotFloatToStr(who.XMin), LorlaRel.NDK.Units.GisDefs.DotFloatToStr(who.YMin), SridId, _jp })
                                 , _cursor);
@@ -1642,7 +1642,7 @@ namespace LorlaRel.NDK
                 base.Build(_path, _extent, _type, _dim);
                 if ((IsReadOnly == false))
                 {
-                    if ((Elrevia.Delphi.Units.System.CompareStrings(_path, "") != 0))
+                    if ((Borland.Delphi.Units.System.CompareStrings(_path, "") != 0))
                     {
                         // A separate instance of the same concrete type, with copied parameters,
                         // builds the table at _path, leaving this layer's connection untouched. It
@@ -1980,9 +1980,9 @@ namespace LorlaRel.NDK
 
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            public override Elrevia.Vcl.TStrings GetAvailableLayers()
+            public override Borland.Vcl.TStrings GetAvailableLayers()
             {
-                Elrevia.Vcl.TStrings result = new Elrevia.Vcl.TStringList();
+                Borland.Vcl.TStrings result = new Borland.Vcl.TStringList();
                 // Errors are swallowed, so the list holds whatever names were read, possibly none.
                 // Each name carries a zero byte as its object.
                 try {

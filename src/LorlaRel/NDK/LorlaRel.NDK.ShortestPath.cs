@@ -1,7 +1,7 @@
 using System;
 namespace LorlaRel.NDK
 {
-    [global::Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisShortestPath")]
+    [global::Borland.Delphi.TUnitName("LorlaRel.NDK.GisShortestPath")]
     public class DRAROVEL_LinkEventArgs : EventArgs
     {
         internal DRAROVEL_ShapeArc linkShape;
@@ -62,7 +62,7 @@ namespace LorlaRel.NDK
 
         [global::System.CLSCompliant(false)]
         [global::System.Runtime.InteropServices.ComVisible(false)]
-        public class LinkEventArgsFactory : global::Elrevia.Delphi.ComponentClassType
+        public class LinkEventArgsFactory : global::Borland.Delphi.ComponentClassType
         {
             public static DRAROVEL_LinkEventArgs.LinkEventArgsFactory Instance;
 

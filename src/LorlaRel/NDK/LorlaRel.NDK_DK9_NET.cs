@@ -1,11 +1,11 @@
 using System;
 using System.Runtime.InteropServices;
-using Elrevia.Vcl;
-using Elrevia.Delphi;
+using Borland.Vcl;
+using Borland.Delphi;
 namespace LorlaRel.NDK
 {
-   [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisEditor")]
-   public class DRAROVEL_EditorStyle : System.MarshalByRefObject, Elrevia.Vcl.IPersistentComponent
+   [Borland.Delphi.TUnitName("LorlaRel.NDK.GisEditor")]
+   public class DRAROVEL_EditorStyle : System.MarshalByRefObject, Borland.Vcl.IPersistentComponent
    {
       /// <summary>
       /// The fields are plain storage. The setters write them with no check and no change
@@ -95,117 +95,117 @@ namespace LorlaRel.NDK
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       protected internal virtual void AssignTo(System.MarshalByRefObject Dest)
       {
-         Elrevia.Vcl.TPersistentHelper.AssignTo(this,Dest);
+         Borland.Vcl.TPersistentHelper.AssignTo(this,Dest);
       }
       /// <summary>
       /// Each explicit interface member forwards to its virtual method, so a subclass override is
       /// still reached when the call comes through IPersistentComponent.
       /// </summary>
-      void Elrevia.Vcl.IPersistentComponent.AssignTo(System.MarshalByRefObject Dest)
+      void Borland.Vcl.IPersistentComponent.AssignTo(System.MarshalByRefObject Dest)
       {
          this.AssignTo(Dest);
       }
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-      protected internal virtual void DefineProperties(Elrevia.Vcl.TFiler Filer)
+      protected internal virtual void DefineProperties(Borland.Vcl.TFiler Filer)
       {
-         Elrevia.Vcl.TPersistentHelper.DefineProperties(this,Filer);
+         Borland.Vcl.TPersistentHelper.DefineProperties(this,Filer);
       }
-      void Elrevia.Vcl.IPersistentComponent.DefineProperties(Elrevia.Vcl.TFiler Filer)
+      void Borland.Vcl.IPersistentComponent.DefineProperties(Borland.Vcl.TFiler Filer)
       {
          this.DefineProperties(Filer);
       }
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       protected internal virtual System.MarshalByRefObject GetOwner()
       {
-         return Elrevia.Vcl.TPersistentHelper.GetOwner(this);
+         return Borland.Vcl.TPersistentHelper.GetOwner(this);
       }
-      System.MarshalByRefObject Elrevia.Vcl.IPersistentComponent.GetOwner()
+      System.MarshalByRefObject Borland.Vcl.IPersistentComponent.GetOwner()
       {
          return this.GetOwner();
       }
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       public DRAROVEL_EditorStyle()
       {
-         Elrevia.Vcl.TPersistentHelper.Create(this);
+         Borland.Vcl.TPersistentHelper.Create(this);
       }
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       public virtual void Assign(System.MarshalByRefObject Source)
       {
-         Elrevia.Vcl.TPersistentHelper.Assign(this,Source);
+         Borland.Vcl.TPersistentHelper.Assign(this,Source);
       }
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       public virtual string GetNamePath()
       {
-         return Elrevia.Vcl.TPersistentHelper.GetNamePath(this);
+         return Borland.Vcl.TPersistentHelper.GetNamePath(this);
       }
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-      public virtual Elrevia.Vcl.IDesignerNotify GetRootDesigner()
+      public virtual Borland.Vcl.IDesignerNotify GetRootDesigner()
       {
-         return Elrevia.Vcl.TPersistentHelper.GetRootDesigner(this);
+         return Borland.Vcl.TPersistentHelper.GetRootDesigner(this);
       }
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       public void Free()
       {
-         Elrevia.Delphi.TObjectHelper.Free(this);
+         Borland.Delphi.TObjectHelper.Free(this);
       }
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-      [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-      public Elrevia.Delphi.ComponentClassType ClassType()
+      [return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+      public Borland.Delphi.ComponentClassType ClassType()
       {
-         return Elrevia.Delphi.TObjectHelper.ClassType(this);
+         return Borland.Delphi.TObjectHelper.ClassType(this);
       }
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-      [Elrevia.Delphi.TMethodAttribute(4)]
+      [Borland.Delphi.TMethodAttribute(4)]
       public static string ClassName(DRAROVEL_EditorStyle.EditorStyleMeta Self)
       {
-         return Elrevia.Delphi.TObjectHelper.ClassName(Self);
+         return Borland.Delphi.TObjectHelper.ClassName(Self);
       }
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-      [Elrevia.Delphi.TMethodAttribute(4)]
+      [Borland.Delphi.TMethodAttribute(4)]
       public static bool ClassNameIs(DRAROVEL_EditorStyle.EditorStyleMeta Self, [System.Runtime.InteropServices.In() ] string Name)
       {
-         return Elrevia.Delphi.TObjectHelper.ClassNameIs(Self,Name);
+         return Borland.Delphi.TObjectHelper.ClassNameIs(Self,Name);
       }
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-      [Elrevia.Delphi.TMethodAttribute(4)]
-      [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-      public static Elrevia.Delphi.ComponentClassType ClassParent(DRAROVEL_EditorStyle.EditorStyleMeta Self)
+      [Borland.Delphi.TMethodAttribute(4)]
+      [return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+      public static Borland.Delphi.ComponentClassType ClassParent(DRAROVEL_EditorStyle.EditorStyleMeta Self)
       {
-         return Elrevia.Delphi.TObjectHelper.ClassParent(Self);
+         return Borland.Delphi.TObjectHelper.ClassParent(Self);
       }
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-      [Elrevia.Delphi.TMethodAttribute(4)]
+      [Borland.Delphi.TMethodAttribute(4)]
       public static System.Type ClassInfo(DRAROVEL_EditorStyle.EditorStyleMeta Self)
       {
-         return Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
+         return Borland.Delphi.TObjectHelper.ClassInfo(Self);
       }
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-      [Elrevia.Delphi.TMethodAttribute(4)]
-      public static bool InheritsFrom(DRAROVEL_EditorStyle.EditorStyleMeta Self, Elrevia.Delphi.ComponentClassType AClass)
+      [Borland.Delphi.TMethodAttribute(4)]
+      public static bool InheritsFrom(DRAROVEL_EditorStyle.EditorStyleMeta Self, Borland.Delphi.ComponentClassType AClass)
       {
-         return Elrevia.Delphi.TObjectHelper.InheritsFrom(Self,AClass);
+         return Borland.Delphi.TObjectHelper.InheritsFrom(Self,AClass);
       }
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-      [Elrevia.Delphi.TMethodAttribute(4)]
+      [Borland.Delphi.TMethodAttribute(4)]
       public static System.Reflection.MemberInfo MethodAddress(DRAROVEL_EditorStyle.EditorStyleMeta Self, [System.Runtime.InteropServices.In() ] string AName)
       {
-         return Elrevia.Delphi.TObjectHelper.MethodAddress(Self,AName);
+         return Borland.Delphi.TObjectHelper.MethodAddress(Self,AName);
       }
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-      [Elrevia.Delphi.TMethodAttribute(4)]
+      [Borland.Delphi.TMethodAttribute(4)]
       public static string MethodName(DRAROVEL_EditorStyle.EditorStyleMeta Self, System.Reflection.MemberInfo ACode)
       {
-         return Elrevia.Delphi.TObjectHelper.MethodName(Self,ACode);
+         return Borland.Delphi.TObjectHelper.MethodName(Self,ACode);
       }
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       public object FieldAddress([System.Runtime.InteropServices.In() ] string AName)
       {
-         return Elrevia.Delphi.TObjectHelper.FieldAddress(this,AName);
+         return Borland.Delphi.TObjectHelper.FieldAddress(this,AName);
       }
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       public void Dispatch(ref object Message)
       {
-         Elrevia.Delphi.TObjectHelper.Dispatch(this,ref Message);
+         Borland.Delphi.TObjectHelper.Dispatch(this,ref Message);
       }
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       static DRAROVEL_EditorStyle()
@@ -216,7 +216,7 @@ namespace LorlaRel.NDK
       }
       [System.Runtime.InteropServices.ComVisible(false)]
       [System.CLSCompliant(false)]
-      public class EditorStyleMeta : Elrevia.Delphi.ComponentClassType
+      public class EditorStyleMeta : Borland.Delphi.ComponentClassType
       {
          /// <summary>
          /// The one shared metaclass object, created by the static constructor below. The static
@@ -252,8 +252,8 @@ namespace LorlaRel.NDK
    /// Owns five point styles and the label font. All six are created in the constructor and freed
    /// together in Dispose.
    /// </summary>
-   [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisEditor")]
-   public class DRAROVEL_EditorEditingPointsStyle : System.MarshalByRefObject, System.IDisposable, Elrevia.Vcl.IPersistentComponent
+   [Borland.Delphi.TUnitName("LorlaRel.NDK.GisEditor")]
+   public class DRAROVEL_EditorEditingPointsStyle : System.MarshalByRefObject, System.IDisposable, Borland.Vcl.IPersistentComponent
    {
       internal DRAROVEL_Font pointsFont;
       internal LorlaRel.NDK.DRAROVEL_EditorStyle activePoints;
@@ -271,7 +271,7 @@ namespace LorlaRel.NDK
       {
          // The constructor fills every style field and the font, so each getter returns an object
          // until a setter stores something else.
-         Elrevia.Vcl.TPersistentHelper.Create(this);
+         Borland.Vcl.TPersistentHelper.Create(this);
          this.activePoints=new LorlaRel.NDK.DRAROVEL_EditorStyle();
          this.inactivePoints=new LorlaRel.NDK.DRAROVEL_EditorStyle();
          this.selectedPoints=new LorlaRel.NDK.DRAROVEL_EditorStyle();
@@ -398,111 +398,111 @@ namespace LorlaRel.NDK
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       protected internal virtual void AssignTo(System.MarshalByRefObject Dest)
       {
-         Elrevia.Vcl.TPersistentHelper.AssignTo(this,Dest);
+         Borland.Vcl.TPersistentHelper.AssignTo(this,Dest);
       }
       /// <summary>
       /// Forwards to the virtual method so subclass overrides are honoured through the interface.
       /// </summary>
-      void Elrevia.Vcl.IPersistentComponent.AssignTo(System.MarshalByRefObject Dest)
+      void Borland.Vcl.IPersistentComponent.AssignTo(System.MarshalByRefObject Dest)
       {
          this.AssignTo(Dest);
       }
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-      protected internal virtual void DefineProperties(Elrevia.Vcl.TFiler Filer)
+      protected internal virtual void DefineProperties(Borland.Vcl.TFiler Filer)
       {
-         Elrevia.Vcl.TPersistentHelper.DefineProperties(this,Filer);
+         Borland.Vcl.TPersistentHelper.DefineProperties(this,Filer);
       }
-      void Elrevia.Vcl.IPersistentComponent.DefineProperties(Elrevia.Vcl.TFiler Filer)
+      void Borland.Vcl.IPersistentComponent.DefineProperties(Borland.Vcl.TFiler Filer)
       {
          this.DefineProperties(Filer);
       }
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       protected internal virtual System.MarshalByRefObject GetOwner()
       {
-         return Elrevia.Vcl.TPersistentHelper.GetOwner(this);
+         return Borland.Vcl.TPersistentHelper.GetOwner(this);
       }
-      System.MarshalByRefObject Elrevia.Vcl.IPersistentComponent.GetOwner()
+      System.MarshalByRefObject Borland.Vcl.IPersistentComponent.GetOwner()
       {
          return this.GetOwner();
       }
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       public virtual void Assign(System.MarshalByRefObject Source)
       {
-         Elrevia.Vcl.TPersistentHelper.Assign(this,Source);
+         Borland.Vcl.TPersistentHelper.Assign(this,Source);
       }
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       public virtual string GetNamePath()
       {
-         return Elrevia.Vcl.TPersistentHelper.GetNamePath(this);
+         return Borland.Vcl.TPersistentHelper.GetNamePath(this);
       }
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-      public virtual Elrevia.Vcl.IDesignerNotify GetRootDesigner()
+      public virtual Borland.Vcl.IDesignerNotify GetRootDesigner()
       {
-         return Elrevia.Vcl.TPersistentHelper.GetRootDesigner(this);
+         return Borland.Vcl.TPersistentHelper.GetRootDesigner(this);
       }
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       public void Free()
       {
-         Elrevia.Delphi.TObjectHelper.Free(this);
+         Borland.Delphi.TObjectHelper.Free(this);
       }
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-      [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-      public Elrevia.Delphi.ComponentClassType ClassType()
+      [return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+      public Borland.Delphi.ComponentClassType ClassType()
       {
-         return Elrevia.Delphi.TObjectHelper.ClassType(this);
+         return Borland.Delphi.TObjectHelper.ClassType(this);
       }
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-      [Elrevia.Delphi.TMethodAttribute(4)]
+      [Borland.Delphi.TMethodAttribute(4)]
       public static string ClassName(DRAROVEL_EditorEditingPointsStyle.EditingPointsStyleMeta Self)
       {
-         return Elrevia.Delphi.TObjectHelper.ClassName(Self);
+         return Borland.Delphi.TObjectHelper.ClassName(Self);
       }
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-      [Elrevia.Delphi.TMethodAttribute(4)]
+      [Borland.Delphi.TMethodAttribute(4)]
       public static bool ClassNameIs(DRAROVEL_EditorEditingPointsStyle.EditingPointsStyleMeta Self, [System.Runtime.InteropServices.In() ] string Name)
       {
-         return Elrevia.Delphi.TObjectHelper.ClassNameIs(Self,Name);
+         return Borland.Delphi.TObjectHelper.ClassNameIs(Self,Name);
       }
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-      [Elrevia.Delphi.TMethodAttribute(4)]
-      [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-      public static Elrevia.Delphi.ComponentClassType ClassParent(DRAROVEL_EditorEditingPointsStyle.EditingPointsStyleMeta Self)
+      [Borland.Delphi.TMethodAttribute(4)]
+      [return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+      public static Borland.Delphi.ComponentClassType ClassParent(DRAROVEL_EditorEditingPointsStyle.EditingPointsStyleMeta Self)
       {
-         return Elrevia.Delphi.TObjectHelper.ClassParent(Self);
+         return Borland.Delphi.TObjectHelper.ClassParent(Self);
       }
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-      [Elrevia.Delphi.TMethodAttribute(4)]
+      [Borland.Delphi.TMethodAttribute(4)]
       public static System.Type ClassInfo(DRAROVEL_EditorEditingPointsStyle.EditingPointsStyleMeta Self)
       {
-         return Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
+         return Borland.Delphi.TObjectHelper.ClassInfo(Self);
       }
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-      [Elrevia.Delphi.TMethodAttribute(4)]
-      public static bool InheritsFrom(DRAROVEL_EditorEditingPointsStyle.EditingPointsStyleMeta Self, Elrevia.Delphi.ComponentClassType AClass)
+      [Borland.Delphi.TMethodAttribute(4)]
+      public static bool InheritsFrom(DRAROVEL_EditorEditingPointsStyle.EditingPointsStyleMeta Self, Borland.Delphi.ComponentClassType AClass)
       {
-         return Elrevia.Delphi.TObjectHelper.InheritsFrom(Self,AClass);
+         return Borland.Delphi.TObjectHelper.InheritsFrom(Self,AClass);
       }
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-      [Elrevia.Delphi.TMethodAttribute(4)]
+      [Borland.Delphi.TMethodAttribute(4)]
       public static System.Reflection.MemberInfo MethodAddress(DRAROVEL_EditorEditingPointsStyle.EditingPointsStyleMeta Self, [System.Runtime.InteropServices.In() ] string AName)
       {
-         return Elrevia.Delphi.TObjectHelper.MethodAddress(Self,AName);
+         return Borland.Delphi.TObjectHelper.MethodAddress(Self,AName);
       }
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-      [Elrevia.Delphi.TMethodAttribute(4)]
+      [Borland.Delphi.TMethodAttribute(4)]
       public static string MethodName(DRAROVEL_EditorEditingPointsStyle.EditingPointsStyleMeta Self, System.Reflection.MemberInfo ACode)
       {
-         return Elrevia.Delphi.TObjectHelper.MethodName(Self,ACode);
+         return Borland.Delphi.TObjectHelper.MethodName(Self,ACode);
       }
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       public object FieldAddress([System.Runtime.InteropServices.In() ] string AName)
       {
-         return Elrevia.Delphi.TObjectHelper.FieldAddress(this,AName);
+         return Borland.Delphi.TObjectHelper.FieldAddress(this,AName);
       }
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       public void Dispatch(ref object Message)
       {
-         Elrevia.Delphi.TObjectHelper.Dispatch(this,ref Message);
+         Borland.Delphi.TObjectHelper.Dispatch(this,ref Message);
       }
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       static DRAROVEL_EditorEditingPointsStyle()
@@ -513,7 +513,7 @@ namespace LorlaRel.NDK
       }
       [System.Runtime.InteropServices.ComVisible(false)]
       [System.CLSCompliant(false)]
-      public class EditingPointsStyleMeta : Elrevia.Delphi.ComponentClassType
+      public class EditingPointsStyleMeta : Borland.Delphi.ComponentClassType
       {
          public static DRAROVEL_EditorEditingPointsStyle.EditingPointsStyleMeta Instance;
          [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -539,7 +539,7 @@ namespace LorlaRel.NDK
          }
       }
    }
-   [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisDefs")]
+   [Borland.Delphi.TUnitName("LorlaRel.NDK.GisDefs")]
    public class DRAROVEL_BusyEventArgs : System.EventArgs
    {
       internal int startPosition;
@@ -614,7 +614,7 @@ namespace LorlaRel.NDK
       }
       [System.Runtime.InteropServices.ComVisible(false)]
       [System.CLSCompliant(false)]
-      public class BusyEventArgsMeta : Elrevia.Delphi.ComponentClassType
+      public class BusyEventArgsMeta : Borland.Delphi.ComponentClassType
       {
          public static DRAROVEL_BusyEventArgs.BusyEventArgsMeta Instance;
          [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

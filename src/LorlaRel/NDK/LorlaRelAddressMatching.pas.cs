@@ -4,12 +4,12 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using LorlaRel.NDK;
 namespace LorlaRel.NDK {
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisAddressMatching")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisAddressMatching")]
 	public class DRAROVEL_AddressMatching : DRAROVEL_BaseObjectDisposable {
 		#region internal variables
-			internal Elrevia.Vcl.TMemIniFile formulaIni ;
-			internal Elrevia.Vcl.TList formulas ;
-			internal Elrevia.Vcl.TList groups ;
+			internal Borland.Vcl.TMemIniFile formulaIni ;
+			internal Borland.Vcl.TList formulas ;
+			internal Borland.Vcl.TList groups ;
 			internal string formulaDescription ;
 		#endregion
 		#region internal methods
@@ -23,7 +23,7 @@ namespace LorlaRel.NDK {
 				bool isValueList = false;
 				System.Text.RegularExpressions.Regex regex;
 				int position = default( int );
-				Elrevia.Vcl.TStrings values;
+				Borland.Vcl.TStrings values;
 				string name, value;
 				try
 				{
@@ -44,7 +44,7 @@ namespace LorlaRel.NDK {
 					}
 				}
 				catch (System.Exception ex){
-					Elrevia.Delphi.Units.System.ExceptionObject = ex;
+					Borland.Delphi.Units.System.ExceptionObject = ex;
 					throw;
 				}
 				if ( isValueList ) {
@@ -72,7 +72,7 @@ namespace LorlaRel.NDK {
 								// Takes everything after the name and one separator character. For
 								// a 9-character line with a 2-character name, it copies 6
 								// characters starting at position 4.
-								value = Elrevia.Delphi.Units.System.CopyStringPart( line, nameLength + 2, ( ( line != null ) ? line.Length : 0 ) - nameLength - 1 );
+								value = Borland.Delphi.Units.System.CopyStringPart( line, nameLength + 2, ( ( line != null ) ? line.Length : 0 ) - nameLength - 1 );
 								// A line counts only if its value is one of the key's names. Its
 								// name then becomes an alias that is appended to the key.
 								if ( state.Items.Index.Names.Find( value, ref position ) ) {
@@ -81,11 +81,11 @@ namespace LorlaRel.NDK {
 									// line order.
 									if ( state.Items.Index.Groups.Find( name, ref position ) ) {
 										(
-											state.Items.Index.Groups.get_Objects( position ) as Elrevia.Vcl.TStringList
+											state.Items.Index.Groups.get_Objects( position ) as Borland.Vcl.TStringList
 										).Add( value );
 									}
 									else {
-										values = new Elrevia.Vcl.TStringList(  );
+										values = new Borland.Vcl.TStringList(  );
 										values.Add( value );
 										state.Items.Index.Groups.AddObject( name, values );
 									}
@@ -99,7 +99,7 @@ namespace LorlaRel.NDK {
 						}
 					}
 					catch (System.Exception ex){
-						Elrevia.Delphi.Units.System.ExceptionObject = ex;
+						Borland.Delphi.Units.System.ExceptionObject = ex;
 						throw;
 					}
 				}
@@ -117,7 +117,7 @@ namespace LorlaRel.NDK {
 				int groupIndex, position, mode;
 				string literal, trimmed, groupName = default( string );
 				// An empty formula text adds nothing.
-				if ( Elrevia.Delphi.Units.System.CompareStrings( formulaText, "" ) != 0 ) {
+				if ( Borland.Delphi.Units.System.CompareStrings( formulaText, "" ) != 0 ) {
 					formula = new AddressFormulas.Formula(  );
 					formula.Source = formulaText;
 					mode = 0;
@@ -131,12 +131,12 @@ namespace LorlaRel.NDK {
 								// While the pattern still equals this resolved string, a pending
 								// literal loses its leading whitespace without adding anything for
 								// it. Only trailing whitespace adds a piece.
-								if ( Elrevia.Delphi.Units.System.CompareStrings( formula.Pattern, global::Strings.ResourceStrings.ResolveString( 642818 ) ) == 0 ) {
-									if ( Elrevia.Delphi.Units.System.CompareStrings( literal, "" ) != 0 ) {
-										literal = Elrevia.Vcl.Units.SysUtils.TrimLeft( literal );
-										trimmed = Elrevia.Vcl.Units.SysUtils.TrimRight( literal );
+								if ( Borland.Delphi.Units.System.CompareStrings( formula.Pattern, global::Strings.ResourceStrings.ResolveString( 642818 ) ) == 0 ) {
+									if ( Borland.Delphi.Units.System.CompareStrings( literal, "" ) != 0 ) {
+										literal = Borland.Vcl.Units.SysUtils.TrimLeft( literal );
+										trimmed = Borland.Vcl.Units.SysUtils.TrimRight( literal );
 										formula.Pattern = string.Concat(  formula.Pattern, trimmed );
-										if ( Elrevia.Delphi.Units.System.CompareStrings( trimmed, literal ) != 0 ) {
+										if ( Borland.Delphi.Units.System.CompareStrings( trimmed, literal ) != 0 ) {
 											formula.Pattern = string.Concat(  formula.Pattern, global::Strings.ResourceStrings.ResolveString( 642824 ) );
 										}
 									}
@@ -145,15 +145,15 @@ namespace LorlaRel.NDK {
 									// Leading and trailing whitespace of the literal each add
 									// their own resolved piece around the trimmed text. An empty
 									// literal adds a different piece, below.
-									if ( Elrevia.Delphi.Units.System.CompareStrings( literal, "" ) != 0 ) {
-										trimmed = Elrevia.Vcl.Units.SysUtils.TrimLeft( literal );
-										if ( Elrevia.Delphi.Units.System.CompareStrings( trimmed, literal ) != 0 ) {
+									if ( Borland.Delphi.Units.System.CompareStrings( literal, "" ) != 0 ) {
+										trimmed = Borland.Vcl.Units.SysUtils.TrimLeft( literal );
+										if ( Borland.Delphi.Units.System.CompareStrings( trimmed, literal ) != 0 ) {
 											formula.Pattern = string.Concat(  formula.Pattern, global::Strings.ResourceStrings.ResolveString( 642834 ) );
 										}
 										literal = trimmed;
-										trimmed = Elrevia.Vcl.Units.SysUtils.TrimRight( literal );
+										trimmed = Borland.Vcl.Units.SysUtils.TrimRight( literal );
 										formula.Pattern = string.Concat(  formula.Pattern, trimmed );
-										if ( Elrevia.Delphi.Units.System.CompareStrings( trimmed, literal ) != 0 ) {
+										if ( Borland.Delphi.Units.System.CompareStrings( trimmed, literal ) != 0 ) {
 											formula.Pattern = string.Concat(  formula.Pattern, global::Strings.ResourceStrings.ResolveString( 642844 ) );
 										}
 									}
@@ -176,7 +176,7 @@ namespace LorlaRel.NDK {
 								// formula share one PageIndex, so its INI section is read only
 								// once.
 								for ( ; groupIndex < groups.Count; groupIndex++) {
-									if ( Elrevia.Delphi.Units.System.CompareStrings( ( groups[ groupIndex] as PageIndexing.PageIndex ).Title, groupName ) == 0 ) {
+									if ( Borland.Delphi.Units.System.CompareStrings( ( groups[ groupIndex] as PageIndexing.PageIndex ).Title, groupName ) == 0 ) {
 										state.Items.Index = ( groups[ groupIndex] as PageIndexing.PageIndex );
 										break;
 									}
@@ -188,7 +188,7 @@ namespace LorlaRel.NDK {
 									state.Items.Index = group;
 									// Lines exist only while a new group loads and are freed right
 									// after.
-									state.Lines = new Elrevia.Vcl.TStringList(  );
+									state.Lines = new Borland.Vcl.TStringList(  );
 									formulaIni.ReadSectionValues( group.Title, state.Lines );
 									if ( state.Lines.Count > 0 ) {
 										try
@@ -200,9 +200,9 @@ namespace LorlaRel.NDK {
 											state.Lines.Delete( state.Lines.IndexOfName( global::Strings.ResourceStrings.ResolveString( 642880 ) ) );
 										}
 										catch (System.Exception ex){
-											Elrevia.Delphi.Units.System.ExceptionObject = ex;
+											Borland.Delphi.Units.System.ExceptionObject = ex;
 											group.Key = global::Strings.ResourceStrings.ResolveString( 642896 );
-											Elrevia.Delphi.Units.System.ExceptionObject = null;
+											Borland.Delphi.Units.System.ExceptionObject = null;
 										}
 									}
 									if ( state.Lines.Count > 0 ) {
@@ -211,7 +211,7 @@ namespace LorlaRel.NDK {
 									{
 										object linesObject = state.Lines;
 										LorlaRel.NDK.Units.GisDefs.FreeObject( ref linesObject );
-										state.Lines = linesObject as Elrevia.Vcl.TStrings;
+										state.Lines = linesObject as Borland.Vcl.TStrings;
 									}
 								}
 								// The group's key text goes into the regex as is, so every alias
@@ -230,24 +230,24 @@ namespace LorlaRel.NDK {
 								if ( mode == 0 ) {
 									// Literal text reaches the pattern unescaped, so regex syntax
 									// in a formula acts as syntax.
-									literal += Elrevia.Delphi.Units.System.CharToString( formula.Source[ position - 1] );
+									literal += Borland.Delphi.Units.System.CharToString( formula.Source[ position - 1] );
 								}
 								else if ( mode == 2 ) {
-									groupName += Elrevia.Delphi.Units.System.CharToString( formula.Source[ position - 1] );
+									groupName += Borland.Delphi.Units.System.CharToString( formula.Source[ position - 1] );
 								}
 								position++;
 							}
 						}
 					}
-					if ( Elrevia.Delphi.Units.System.CompareStrings( literal, "" ) != 0 ) {
-						trimmed = Elrevia.Vcl.Units.SysUtils.TrimLeft( literal );
-						if ( Elrevia.Delphi.Units.System.CompareStrings( trimmed, literal ) != 0 ) {
+					if ( Borland.Delphi.Units.System.CompareStrings( literal, "" ) != 0 ) {
+						trimmed = Borland.Vcl.Units.SysUtils.TrimLeft( literal );
+						if ( Borland.Delphi.Units.System.CompareStrings( trimmed, literal ) != 0 ) {
 							formula.Pattern = string.Concat(  formula.Pattern, global::Strings.ResourceStrings.ResolveString( 642918 ) );
 						}
 						literal = trimmed;
-						trimmed = Elrevia.Vcl.Units.SysUtils.TrimRight( literal );
+						trimmed = Borland.Vcl.Units.SysUtils.TrimRight( literal );
 						formula.Pattern = string.Concat(  formula.Pattern, trimmed );
-						if ( Elrevia.Delphi.Units.System.CompareStrings( trimmed, literal ) != 0 ) {
+						if ( Borland.Delphi.Units.System.CompareStrings( trimmed, literal ) != 0 ) {
 							formula.Pattern = string.Concat(  formula.Pattern, global::Strings.ResourceStrings.ResolveString( 642928 ) );
 						}
 					}
@@ -267,7 +267,7 @@ namespace LorlaRel.NDK {
 				int readIndex, separatorCount, writeIndex;
 				// Trim runs first, so leading and trailing whitespace is gone before runs are
 				// collapsed. Null or empty input yields an empty string.
-				string text = Elrevia.Vcl.Units.SysUtils.Trim( input );
+				string text = Borland.Vcl.Units.SysUtils.Trim( input );
 				readIndex = 1;
 				writeIndex = 1;
 				separatorCount = 0;
@@ -276,13 +276,13 @@ namespace LorlaRel.NDK {
 					// A space or any of three resolved characters counts as a separator. A run of
 					// them that ends the text never reaches the replacement branch and is kept as
 					// it is.
-					if ( current == ' ' || Elrevia.Delphi.Units.System.CompareStrings( Elrevia.Delphi.Units.System.CharToString( current ), global::Strings.ResourceStrings.ResolveString( 642944 ) ) == 0 || Elrevia.Delphi.Units.System.CompareStrings( Elrevia.Delphi.Units.System.CharToString( current ), global::Strings.ResourceStrings.ResolveString( 642952 ) ) == 0 || Elrevia.Delphi.Units.System.CompareStrings( Elrevia.Delphi.Units.System.CharToString( current ), global::Strings.ResourceStrings.ResolveString( 642960 ) ) == 0 ) {
+					if ( current == ' ' || Borland.Delphi.Units.System.CompareStrings( Borland.Delphi.Units.System.CharToString( current ), global::Strings.ResourceStrings.ResolveString( 642944 ) ) == 0 || Borland.Delphi.Units.System.CompareStrings( Borland.Delphi.Units.System.CharToString( current ), global::Strings.ResourceStrings.ResolveString( 642952 ) ) == 0 || Borland.Delphi.Units.System.CompareStrings( Borland.Delphi.Units.System.CharToString( current ), global::Strings.ResourceStrings.ResolveString( 642960 ) ) == 0 ) {
 						separatorCount++;
 					}
 					else {
 						if ( separatorCount > 0 ) {
-							Elrevia.Delphi.Units.System.DeleteFromString( ref text, writeIndex, separatorCount );
-							Elrevia.Delphi.Units.System.InsertString( global::Strings.ResourceStrings.ResolveString( 642968 ), ref text, writeIndex );
+							Borland.Delphi.Units.System.DeleteFromString( ref text, writeIndex, separatorCount );
+							Borland.Delphi.Units.System.InsertString( global::Strings.ResourceStrings.ResolveString( 642968 ), ref text, writeIndex );
 							// Index arithmetic, worked for spaces only: in "a   b" the run of 3
 							// sits at 2..4; the run is deleted, one separator is inserted at 2,
 							// giving "a?b", and readIndex moves from 5 to 3. This assumes the
@@ -327,7 +327,7 @@ namespace LorlaRel.NDK {
 							// empty value. An index past the last group gives an empty value in
 							// .NET, which ends the loop. Later parts keep the empty name set by
 							// ResetPartValues.
-							for ( partIndex = 0; Elrevia.Delphi.Units.System.CompareStrings( match.Groups[ partIndex + 1].Value, "" ) != 0; partIndex++) {
+							for ( partIndex = 0; Borland.Delphi.Units.System.CompareStrings( match.Groups[ partIndex + 1].Value, "" ) != 0; partIndex++) {
 								value = match.Groups[ partIndex + 1].Value;
 								part = formula.Parts[ partIndex] as PageCaching.PageCache;
 								// Parts whose index has alias lists get translated. Other parts
@@ -341,13 +341,13 @@ namespace LorlaRel.NDK {
 									// separator. The non-empty test relies on Name starting empty,
 									// or holding the capture when the capture is itself a name.
 									if ( part.Index.Groups.Find( value, ref position ) ) {
-										int lastValue = ( part.Index.Groups.get_Objects( position ) as Elrevia.Vcl.TStringList ).Count - 1;
+										int lastValue = ( part.Index.Groups.get_Objects( position ) as Borland.Vcl.TStringList ).Count - 1;
 										for ( int valueIndex = 0; valueIndex <= lastValue; valueIndex++ ) {
-											if ( Elrevia.Delphi.Units.System.CompareStrings( part.Name, "" ) != 0 ) {
+											if ( Borland.Delphi.Units.System.CompareStrings( part.Name, "" ) != 0 ) {
 												part.Name = string.Concat(  part.Name, global::Strings.ResourceStrings.ResolveString( 642974 ) );
 											}
 											part.Name = string.Concat(  part.Name, (
-												part.Index.Groups.get_Objects( position ) as Elrevia.Vcl.TStringList
+												part.Index.Groups.get_Objects( position ) as Borland.Vcl.TStringList
 											).get_Strings( valueIndex ) );
 											matched = true;
 										}
@@ -367,7 +367,7 @@ namespace LorlaRel.NDK {
 					}
 				}
 				catch (System.Exception ex){
-					Elrevia.Delphi.Units.System.ExceptionObject = ex;
+					Borland.Delphi.Units.System.ExceptionObject = ex;
 					throw;
 				}
 				return matched;
@@ -407,7 +407,7 @@ namespace LorlaRel.NDK {
 					}
 					formulasObject = formulas;
 					LorlaRel.NDK.Units.GisDefs.FreeObject( ref formulasObject );
-					formulas = formulasObject as Elrevia.Vcl.TList;
+					formulas = formulasObject as Borland.Vcl.TList;
 				}
 				object groupsObject;
 				if ( groups != null ) {
@@ -417,11 +417,11 @@ namespace LorlaRel.NDK {
 					}
 					groupsObject = groups;
 					LorlaRel.NDK.Units.GisDefs.FreeObject( ref groupsObject );
-					groups = groupsObject as Elrevia.Vcl.TList;
+					groups = groupsObject as Borland.Vcl.TList;
 				}
 				object iniObject = formulaIni;
 				LorlaRel.NDK.Units.GisDefs.FreeObject( ref iniObject );
-				formulaIni = iniObject as Elrevia.Vcl.TMemIniFile;
+				formulaIni = iniObject as Borland.Vcl.TMemIniFile;
 			}
 		#endregion
 		#region constructors
@@ -430,9 +430,9 @@ namespace LorlaRel.NDK {
 			]
 			public DRAROVEL_AddressMatching(  )
 			{
-				formulas = new Elrevia.Vcl.TList(  );
-				groups = new Elrevia.Vcl.TList(  );
-				formulaIni = new Elrevia.Vcl.TMemIniFile( "" );
+				formulas = new Borland.Vcl.TList(  );
+				groups = new Borland.Vcl.TList(  );
+				formulaIni = new Borland.Vcl.TMemIniFile( "" );
 			}
 		#endregion
 		#region public
@@ -441,7 +441,7 @@ namespace LorlaRel.NDK {
 			]
 			public int Match(
 				[System.Runtime.InteropServices.In]string _str,
-				ref Elrevia.Vcl.TObjectList _results
+				ref Borland.Vcl.TObjectList _results
 			)
 			{
 				PageCaching.PageCache part;
@@ -453,7 +453,7 @@ namespace LorlaRel.NDK {
 					// they must be cleared before matching.
 					ResetPartValues(  );
 					if ( _results == null ) {
-						_results = new Elrevia.Vcl.TObjectList(  );
+						_results = new Borland.Vcl.TObjectList(  );
 					}
 					else {
 						_results.Clear(  );
@@ -462,9 +462,9 @@ namespace LorlaRel.NDK {
 					// Walks formulas last to first, so results come out in reverse load order.
 					for ( int formulaIndex = formulas.Count - 1; formulaIndex >= 0; formulaIndex-- ) {
 						if ( TryMatchFormula( input, formulaIndex ) ) {
-							Elrevia.Vcl.TStrings values;
+							Borland.Vcl.TStrings values;
 							AddressFormulas.Formula formula = formulas[ formulaIndex] as AddressFormulas.Formula;
-							values = new Elrevia.Vcl.TStringList(  );
+							values = new Borland.Vcl.TStringList(  );
 							int lastPart = formula.Parts.Count - 1;
 							for ( int partIndex = 0; partIndex <= lastPart; partIndex++ ) {
 								part = formula.Parts[ partIndex] as PageCaching.PageCache;
@@ -554,13 +554,13 @@ namespace LorlaRel.NDK {
 		)
 		{
 			// An empty value changes nothing, and the loaded formulas stay.
-			if ( Elrevia.Delphi.Units.System.CompareStrings( _value, "" ) != 0 ) {
+			if ( Borland.Delphi.Units.System.CompareStrings( _value, "" ) != 0 ) {
 				try
 				{
 					// Old formulas are cleared first. On any failure they are cleared again, so no
 					// half-loaded set remains. Other exceptions are rethrown as EGIS_Exception.
 					ClearFormulas(  );
-					Elrevia.Vcl.TStrings lines = new Elrevia.Vcl.TStringList(  );
+					Borland.Vcl.TStrings lines = new Borland.Vcl.TStringList(  );
 					try
 					{
 						lines.Text = _value;
@@ -570,16 +570,16 @@ namespace LorlaRel.NDK {
 					finally {
 						object linesObject = lines;
 						LorlaRel.NDK.Units.GisDefs.FreeObject( ref linesObject );
-						lines = linesObject as Elrevia.Vcl.TStrings;
+						lines = linesObject as Borland.Vcl.TStrings;
 					}
 				}
 				catch (EGIS_Exception ex){
-					Elrevia.Delphi.Units.System.ExceptionObject = ex;
+					Borland.Delphi.Units.System.ExceptionObject = ex;
 					ClearFormulas(  );
 					throw;
 				}
 				catch (System.Exception ex){
-					Elrevia.Delphi.Units.System.ExceptionObject = ex;
+					Borland.Delphi.Units.System.ExceptionObject = ex;
 					ClearFormulas(  );
 					throw new EGIS_Exception( LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEREAD, global::Strings.ResourceStrings.ResolveString( 642550 ), 0 );
 				}
@@ -590,7 +590,7 @@ namespace LorlaRel.NDK {
 		protected internal string getFormulas(
 		)
 		{
-			Elrevia.Vcl.TStrings lines = new Elrevia.Vcl.TStringList(  );
+			Borland.Vcl.TStrings lines = new Borland.Vcl.TStringList(  );
 			formulaIni.GetStrings( lines );
 			string text = lines.Text;
 			return text;
@@ -623,7 +623,7 @@ namespace LorlaRel.NDK {
 		)
 		{
 			formulaDescription = formulaIni.ReadString( global::Strings.ResourceStrings.ResolveString( 642586 ), global::Strings.ResourceStrings.ResolveString( 642608 ), global::Strings.ResourceStrings.ResolveString( 642624 ) );
-			Elrevia.Vcl.TStrings formulaNames = new Elrevia.Vcl.TStringList(  );
+			Borland.Vcl.TStrings formulaNames = new Borland.Vcl.TStringList(  );
 			formulaIni.ReadSection( global::Strings.ResourceStrings.ResolveString( 642758 ), formulaNames );
 			int lastName = formulaNames.Count - 1;
 			// Formulas are parsed in section order, and that order decides result order in Match.
@@ -644,14 +644,14 @@ namespace AddressFormulas {
 	/// </summary>
 	internal class Formula : LorlaRel.NDK.DRAROVEL_BaseObjectDisposable {
 		public string Source ;
-		public Elrevia.Vcl.TList Parts ;
+		public Borland.Vcl.TList Parts ;
 		public string Pattern ;
 		[
 			System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)
 		]
 		public Formula(  )
 		{
-			Parts = new Elrevia.Vcl.TList(  );
+			Parts = new Borland.Vcl.TList(  );
 		}
 
 		[
@@ -666,7 +666,7 @@ namespace AddressFormulas {
 				}
 				object partsObject = Parts;
 				LorlaRel.NDK.Units.GisDefs.FreeObject( ref partsObject );
-				Parts = partsObject as Elrevia.Vcl.TList;
+				Parts = partsObject as Borland.Vcl.TList;
 			}
 		}
 

@@ -11,7 +11,7 @@ namespace LorlaRel.NDK
     /// <summary>
 	/// Specyfic SDTS object.
 	/// </summary>
-	[ Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisFileSDTS") ] 
+	[ Borland.Delphi.TUnitName("LorlaRel.NDK.GisFileSDTS") ] 
     public class DRAROVEL_SDTSRasterReader : DRAROVEL_BaseObjectDisposable
     {
         #region private

@@ -1,6 +1,6 @@
 using System;
 
-using _Rtl  = Elrevia.Vcl.Units;
+using _Rtl  = Borland.Vcl.Units;
 
 namespace LorlaRel.NDK
 {
@@ -25,10 +25,10 @@ namespace LorlaRel.NDK
 			///   source graphic
 			/// </param>
 			[global::System.Runtime.CompilerServices.MethodImpl( global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
-			public override void StretchDrawSimple( global::System.Drawing.Rectangle _rect, global::Elrevia.Vcl.TGraphic _graphic)
+			public override void StretchDrawSimple( global::System.Drawing.Rectangle _rect, global::Borland.Vcl.TGraphic _graphic)
 			{
-				global::Elrevia.Vcl.TCanvas cvs;
-				cvs= new Elrevia.Vcl.TCanvas() ;
+				global::Borland.Vcl.TCanvas cvs;
+				cvs= new Borland.Vcl.TCanvas() ;
 				try
 				{
 					// The temporary TCanvas borrows this canvas's handle. finally frees it even if
@@ -41,7 +41,7 @@ namespace LorlaRel.NDK
 				{
 					object objCvs = cvs;
 					global::LorlaRel.NDK.Units.GisDefs.FreeObject( ref objCvs );
-					cvs = objCvs as global::Elrevia.Vcl.TCanvas;
+					cvs = objCvs as global::Borland.Vcl.TCanvas;
 				}
 			}
 
@@ -184,8 +184,8 @@ namespace LorlaRel.NDK
 				holder.Picture = _image ;
 				// The DPI scale is truncated to a whole number. 96 and 120 DPI both give 1, and
 				// 192 DPI gives 2, so a 32x32 image steps by 64 at 192 DPI.
-				cw = (int)( holder.Picture.Width * Elrevia.Delphi.Units.System.TruncToInt64(Font.PixelsPerInch / 96.0));
-				ch = (int)( holder.Picture.Height * Elrevia.Delphi.Units.System.TruncToInt64(Font.PixelsPerInch / 96.0));
+				cw = (int)( holder.Picture.Width * Borland.Delphi.Units.System.TruncToInt64(Font.PixelsPerInch / 96.0));
+				ch = (int)( holder.Picture.Height * Borland.Delphi.Units.System.TruncToInt64(Font.PixelsPerInch / 96.0));
 				savedClip = null ;
 				// The clip and HDC handling applies only when drawing to the screen, not into a
 				// metafile or bitmap. The test in finally must stay the same so the clip is
@@ -262,19 +262,19 @@ namespace LorlaRel.NDK
 			/// <summary>
 			/// The pen position that MoveTo sets and LineTo and LineToEx draw from and move on.
 			/// </summary>
-			internal global::Elrevia.Vcl.TPoint penPosition;
+			internal global::Borland.Vcl.TPoint penPosition;
 
 			[global::System.Runtime.CompilerServices.MethodImpl( global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
 			public override void MoveTo( int _x, int _y)
 			{
-				penPosition = global::Elrevia.Vcl.Units.Types.Point( _x, _y ) ;
+				penPosition = global::Borland.Vcl.Units.Types.Point( _x, _y ) ;
 			}
 
 			[global::System.Runtime.CompilerServices.MethodImpl( global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
 			public override void LineTo( int _x, int _y)
 			{
 				global::System.Drawing.Pen pen ;
-				global::Elrevia.Vcl.TPoint oldp;
+				global::Borland.Vcl.TPoint oldp;
 
 				// The line starts at the pen position. The MoveTo call below then moves the position
 				// to the line's end so the next call continues from there. The position advances
@@ -291,7 +291,7 @@ namespace LorlaRel.NDK
 			public override void LineToEx( int _x, int _y)
 			{
 				global::System.Drawing.Pen pen ;
-				global::Elrevia.Vcl.TPoint oldp;
+				global::Borland.Vcl.TPoint oldp;
 
 				// Reads the start point the same way as LineTo; only the pen selection differs.
 				oldp = penPosition ;
@@ -308,7 +308,7 @@ namespace LorlaRel.NDK
 			/// call throws.
 			/// </summary>
 			[global::System.Runtime.CompilerServices.MethodImpl( global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
-			public override void CopyRect( global::Elrevia.Vcl.TRect _dest, global::LorlaRel.NDK.DRAROVEL_GDI _canvas, global::Elrevia.Vcl.TRect _src, bool _free)
+			public override void CopyRect( global::Borland.Vcl.TRect _dest, global::LorlaRel.NDK.DRAROVEL_GDI _canvas, global::Borland.Vcl.TRect _src, bool _free)
 			{
 				(_canvas as DRAROVEL_GDIPlus).CopyRectangle( _dest, Graphics, _src, _free ) ;
 			}
@@ -317,7 +317,7 @@ namespace LorlaRel.NDK
 			public override void InitSelection(global::System.Drawing.Color _color, global::System.Drawing.Bitmap _pattern,
 							bool _selectionOutlineOnly)
 			{
-				global::Elrevia.Vcl.TRect t;
+				global::Borland.Vcl.TRect t;
 
 				global::System.Drawing.Rectangle t2 = global::System.Drawing.Rectangle.Ceiling(CanvasGraphics.ClipBounds);
 
@@ -330,9 +330,9 @@ namespace LorlaRel.NDK
 				// before FinishSelection.
 				SelectionState.IsSolid = false;
 				// A white selection colour is drawn as yellow and marked not cached.
-				if (_color == GisDefs.ConvertColor(global::Elrevia.Vcl.TColor.clWhite))
+				if (_color == GisDefs.ConvertColor(global::Borland.Vcl.TColor.clWhite))
 				{
-					SelectionState.Color = GisDefs.ConvertColor(global::Elrevia.Vcl.TColor.clYellow);
+					SelectionState.Color = GisDefs.ConvertColor(global::Borland.Vcl.TColor.clYellow);
 					SelectionState.IsCached = false;
 				}
 				else
@@ -500,7 +500,7 @@ namespace LorlaRel.NDK
 			}
 
 			[global::System.Runtime.CompilerServices.MethodImpl( global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
-			[return: global::Elrevia.Vcl.THandle]
+			[return: global::Borland.Vcl.THandle]
 			public global::System.IntPtr CreateRectRgn( int _x1, int _y1, int _x2, int _y2)
 			{
 				global::System.IntPtr res;
@@ -661,7 +661,7 @@ namespace LorlaRel.NDK
 							// finally frees the marker path and puts the original back.
 							origpath = CurrentPath ;
 							CurrentPath = null;
-							global::Elrevia.Vcl.TPoint[] ptsTmp = new global::Elrevia.Vcl.TPoint[5];  
+							global::Borland.Vcl.TPoint[] ptsTmp = new global::Borland.Vcl.TPoint[5];  
 							try
 							{
 								BeginPath();
@@ -753,7 +753,7 @@ namespace LorlaRel.NDK
 			}
 
 			[global::System.Runtime.CompilerServices.MethodImpl( global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
-			public override void DrawSelectionRectangle(  global::Elrevia.Vcl.TRect _rect, global::System.Drawing.Color _color, bool _selectionOutlineOnly)
+			public override void DrawSelectionRectangle(  global::Borland.Vcl.TRect _rect, global::System.Drawing.Color _color, bool _selectionOutlineOnly)
 			{
 				global::ColorRectModels.ColorRect colorRect = new global::ColorRectModels.ColorRect() ;
 				colorRect.Color = _color;
@@ -764,20 +764,20 @@ namespace LorlaRel.NDK
 			}
 
 			[global::System.Runtime.CompilerServices.MethodImpl( global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
-			public override void DrawSelectionPolylineEx( global::Elrevia.Vcl.TPoint[] _points, int _part, int _count, int _width)
+			public override void DrawSelectionPolylineEx( global::Borland.Vcl.TPoint[] _points, int _part, int _count, int _width)
 			{
 				DrawPolyline( this , _points, _part, _count) ;
 			}
 
 
 			[global::System.Runtime.CompilerServices.MethodImpl( global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
-			public override void DrawSelectionPolylineEx( global::Elrevia.Vcl.TPoint[] _points, int _part, int _count, int _outlinewidth, bool _markselected)
+			public override void DrawSelectionPolylineEx( global::Borland.Vcl.TPoint[] _points, int _part, int _count, int _outlinewidth, bool _markselected)
 			{
 				DrawPolylineLayer( this , _points, _part, _count) ;
 			}
 
 			[global::System.Runtime.CompilerServices.MethodImpl( global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
-			public override void DrawSelectionPolygonEx( global::Elrevia.Vcl.TPoint[] _points, int _part, int _count, int _winding, bool _markselected)
+			public override void DrawSelectionPolygonEx( global::Borland.Vcl.TPoint[] _points, int _part, int _count, int _winding, bool _markselected)
 			{
 				if (_markselected)
 					DrawPolygonFilled( this , _points, _part, _count) ;
@@ -847,7 +847,7 @@ namespace LorlaRel.NDK
 			}
 
 			[global::System.Runtime.CompilerServices.MethodImpl( global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
-			public override void DrawPolygonWithRegions( global::Elrevia.Vcl.TPoint[] _points, int _part, int _count, int _winding)
+			public override void DrawPolygonWithRegions( global::Borland.Vcl.TPoint[] _points, int _part, int _count, int _winding)
 			{
 				// Shapes with fewer than three points produce no region.
 				if (_count >= 3)
@@ -860,7 +860,7 @@ namespace LorlaRel.NDK
 			}
 
 			[global::System.Runtime.CompilerServices.MethodImpl( global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
-			public override bool InvalidateRect( global::System.IntPtr _handle, global::Elrevia.Vcl.TRect _rect, bool _erase)
+			public override bool InvalidateRect( global::System.IntPtr _handle, global::Borland.Vcl.TRect _rect, bool _erase)
 			{
 				bool res;
 				// The window is invalidated through Windows Forms (user32 is not available on

@@ -7,8 +7,8 @@ using System.Text;
 using System.Windows.Forms;
 using System.Xml;
 using Microsoft.Win32;
-using Elrevia.Delphi;
-using Elrevia.Vcl;
+using Borland.Delphi;
+using Borland.Vcl;
 
 namespace LorlaRel.NDK
 {
@@ -16,14 +16,14 @@ namespace LorlaRel.NDK
 	/// List of 3D points with measure values. Each point is held in its own PointWrapper, so every
 	/// item in the underlying object list must be a PointWrapper for the indexer to work.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisDefs")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisDefs")]
 	public class DRAROVEL_Point3DList
 		: TObjectList
 	{
 		[ComVisible(false)]
 		[CLSCompliant(false)]
 		public class PointListClass
-			: Elrevia.Vcl.TObjectList.ObjectListMetaclass
+			: Borland.Vcl.TObjectList.ObjectListMetaclass
 		{
 			public static DRAROVEL_Point3DList.PointListClass instance;
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -34,7 +34,7 @@ namespace LorlaRel.NDK
 				FInstanceTypeHandle = typeof(DRAROVEL_Point3DList).TypeHandle;
 				// Links this metaclass to the TObjectList metaclass so that walking the
 				// class-parent chain reaches the base list class.
-				FClassParent = Elrevia.Vcl.TObjectList.ObjectListMetaclass.Instance;
+				FClassParent = Borland.Vcl.TObjectList.ObjectListMetaclass.Instance;
 			}
 			
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -175,7 +175,7 @@ namespace PointWrappers
 		[ComVisible(false)]
 		[CLSCompliant(false)]
 		public class PointWrapperClass
-			: Elrevia.Delphi.ComponentClassType
+			: Borland.Delphi.ComponentClassType
 		{
 			public static PointWrapper.PointWrapperClass instance;
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -229,13 +229,13 @@ namespace PointWrappers
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-		public Elrevia.Delphi.ComponentClassType GetClassType()
+		[return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+		public Borland.Delphi.ComponentClassType GetClassType()
 		{
 			return TObjectHelper.ClassType(this);
 		}
 		
-		[Elrevia.Delphi.TMethod(4u)]
+		[Borland.Delphi.TMethod(4u)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static string ClassName(PointWrapper.PointWrapperClass self)
 		{
@@ -244,7 +244,7 @@ namespace PointWrappers
 			return result;
 		}
 		
-		[Elrevia.Delphi.TMethod(4u)]
+		[Borland.Delphi.TMethod(4u)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static bool ClassNameIs(PointWrapper.PointWrapperClass self, [In] string name)
 		{
@@ -253,17 +253,17 @@ namespace PointWrappers
 			return result;
 		}
 		
-		[Elrevia.Delphi.TMethod(4u)]
-		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
+		[Borland.Delphi.TMethod(4u)]
+		[return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static Elrevia.Delphi.ComponentClassType ClassParent(PointWrapper.PointWrapperClass self)
+		public static Borland.Delphi.ComponentClassType ClassParent(PointWrapper.PointWrapperClass self)
 		{
-			Elrevia.Delphi.ComponentClassType result = default(Elrevia.Delphi.ComponentClassType);
+			Borland.Delphi.ComponentClassType result = default(Borland.Delphi.ComponentClassType);
 			result = TObjectHelper.ClassParent(self);
 			return result;
 		}
 		
-		[Elrevia.Delphi.TMethod(4u)]
+		[Borland.Delphi.TMethod(4u)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static System.Type ClassInfo(PointWrapper.PointWrapperClass self)
 		{
@@ -272,16 +272,16 @@ namespace PointWrappers
 			return result;
 		}
 		
-		[Elrevia.Delphi.TMethod(4u)]
+		[Borland.Delphi.TMethod(4u)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static bool InheritsFrom(PointWrapper.PointWrapperClass self, Elrevia.Delphi.ComponentClassType ancestor)
+		public static bool InheritsFrom(PointWrapper.PointWrapperClass self, Borland.Delphi.ComponentClassType ancestor)
 		{
 			bool result = default(bool);
 			result = TObjectHelper.InheritsFrom(self, ancestor);
 			return result;
 		}
 		
-		[Elrevia.Delphi.TMethod(4u)]
+		[Borland.Delphi.TMethod(4u)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static System.Reflection.MemberInfo MethodAddress(PointWrapper.PointWrapperClass self, [In] string name)
 		{
@@ -290,7 +290,7 @@ namespace PointWrappers
 			return result;
 		}
 		
-		[Elrevia.Delphi.TMethod(4u)]
+		[Borland.Delphi.TMethod(4u)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static string MethodName(PointWrapper.PointWrapperClass self, System.Reflection.MemberInfo code)
 		{
@@ -328,13 +328,13 @@ namespace LorlaRel.Sys.Xml
 	/// COM factory for SAX attribute objects. The class ID is read from the resource string table
 	/// rather than written inline.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.Sys.Xml.Int")]
+	[Borland.Delphi.TUnitName("LorlaRel.Sys.Xml.Int")]
 	public class CoSAXAttributes
 	{
 		[ComVisible(false)]
 		[CLSCompliant(false)]
 		public class CoSAXAttributesClass
-			: Elrevia.Delphi.ComponentClassType
+			: Borland.Delphi.ComponentClassType
 		{
 			public static CoSAXAttributes.CoSAXAttributesClass instance;
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -362,7 +362,7 @@ namespace LorlaRel.Sys.Xml
 			}
 		}
 		
-		[Elrevia.Delphi.TMethod(4u)]
+		[Borland.Delphi.TMethod(4u)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static IMXAttributes _Create(CoSAXAttributes.CoSAXAttributesClass Self)
 		{
@@ -370,18 +370,18 @@ namespace LorlaRel.Sys.Xml
 			// The Guid constructor throws FormatException if the resolved string is not a GUID.
 			// The cast throws InvalidCastException if the created object does not expose
 			// IMXAttributes.
-			result = (IMXAttributes)Elrevia.Vcl.Units.ComObj.CreateComObject(new Guid(Strings.ResourceStrings.ResolveString(323546)));
+			result = (IMXAttributes)Borland.Vcl.Units.ComObj.CreateComObject(new Guid(Strings.ResourceStrings.ResolveString(323546)));
 			return result;
 		}
 
-		[Elrevia.Delphi.TMethod(4u)]
+		[Borland.Delphi.TMethod(4u)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static IMXAttributes CreateRemote(CoSAXAttributes.CoSAXAttributesClass Self, [In] string MachineName)
 		{
 			IMXAttributes result = default(IMXAttributes);
 			// Same as _Create, but the object is created on MachineName. This uses its own
 			// resource ID, so the two lookups are kept separately.
-			result = (IMXAttributes)Elrevia.Vcl.Units.ComObj.CreateRemoteComObject(MachineName, new Guid(Strings.ResourceStrings.ResolveString(323626)));
+			result = (IMXAttributes)Borland.Vcl.Units.ComObj.CreateRemoteComObject(MachineName, new Guid(Strings.ResourceStrings.ResolveString(323626)));
 			return result;
 		}
 		
@@ -391,38 +391,38 @@ namespace LorlaRel.Sys.Xml
 			TObjectHelper.Free(this);
 		}
 		
-		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
+		[return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public Elrevia.Delphi.ComponentClassType ClassType()
+		public Borland.Delphi.ComponentClassType ClassType()
 		{
 			return TObjectHelper.ClassType(this);
 		}
 		
-		[Elrevia.Delphi.TMethod(4u)]
+		[Borland.Delphi.TMethod(4u)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static string ClassName(CoSAXAttributes.CoSAXAttributesClass Self)
 		{
 			return TObjectHelper.ClassName(Self);
 		}
 		
-		[Elrevia.Delphi.TMethod(4u)]
+		[Borland.Delphi.TMethod(4u)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static bool ClassNameIs(CoSAXAttributes.CoSAXAttributesClass Self, [In] string Name)
 		{
 			return TObjectHelper.ClassNameIs(Self, Name);
 		}
 		
-		[Elrevia.Delphi.TMethod(4u)]
-		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
+		[Borland.Delphi.TMethod(4u)]
+		[return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static Elrevia.Delphi.ComponentClassType ClassParent(CoSAXAttributes.CoSAXAttributesClass Self)
+		public static Borland.Delphi.ComponentClassType ClassParent(CoSAXAttributes.CoSAXAttributesClass Self)
 		{
-			Elrevia.Delphi.ComponentClassType result = default(Elrevia.Delphi.ComponentClassType);
+			Borland.Delphi.ComponentClassType result = default(Borland.Delphi.ComponentClassType);
 			result = TObjectHelper.ClassParent(Self);
 			return result;
 		}
 		
-		[Elrevia.Delphi.TMethod(4u)]
+		[Borland.Delphi.TMethod(4u)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static System.Type ClassInfo(CoSAXAttributes.CoSAXAttributesClass Self)
 		{
@@ -431,16 +431,16 @@ namespace LorlaRel.Sys.Xml
 			return result;
 		}
 		
-		[Elrevia.Delphi.TMethod(4u)]
+		[Borland.Delphi.TMethod(4u)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static bool InheritsFrom(CoSAXAttributes.CoSAXAttributesClass Self, Elrevia.Delphi.ComponentClassType AClass)
+		public static bool InheritsFrom(CoSAXAttributes.CoSAXAttributesClass Self, Borland.Delphi.ComponentClassType AClass)
 		{
 			bool result = default(bool);
 			result = TObjectHelper.InheritsFrom(Self, AClass);
 			return result;
 		}
 		
-		[Elrevia.Delphi.TMethod(4u)]
+		[Borland.Delphi.TMethod(4u)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static System.Reflection.MemberInfo MethodAddress(CoSAXAttributes.CoSAXAttributesClass Self, [In] string AName)
 		{
@@ -449,7 +449,7 @@ namespace LorlaRel.Sys.Xml
 			return result;
 		}
 		
-		[Elrevia.Delphi.TMethod(4u)]
+		[Borland.Delphi.TMethod(4u)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static string MethodName(CoSAXAttributes.CoSAXAttributesClass Self, System.Reflection.MemberInfo ACode)
 		{
@@ -495,14 +495,14 @@ namespace LorlaRel.NDK
 	/// Pairs a SAX reader with a content writer and a document writer. ErrorMessage and ErrorLine
 	/// are read from unit-level fields of GisXML, not from this instance.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisXML")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisXML")]
 	public class DRAROVEL_XML
 		: System.IDisposable
 	{
 		[ComVisible(false)]
 		[CLSCompliant(false)]
 		public class DRAROVEL_XMLClass
-			: Elrevia.Delphi.ComponentClassType
+			: Borland.Delphi.ComponentClassType
 		{
 			public static DRAROVEL_XML.DRAROVEL_XMLClass instance;
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -669,38 +669,38 @@ namespace LorlaRel.NDK
 			TObjectHelper.Free(this);
 		}
 		
-		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
+		[return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public Elrevia.Delphi.ComponentClassType ClassType()
+		public Borland.Delphi.ComponentClassType ClassType()
 		{
 			return TObjectHelper.ClassType(this);
 		}
 		
-		[Elrevia.Delphi.TMethod(4u)]
+		[Borland.Delphi.TMethod(4u)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static string ClassName(DRAROVEL_XML.DRAROVEL_XMLClass Self)
 		{
 			return TObjectHelper.ClassName(Self);
 		}
 		
-		[Elrevia.Delphi.TMethod(4u)]
+		[Borland.Delphi.TMethod(4u)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static bool ClassNameIs(DRAROVEL_XML.DRAROVEL_XMLClass Self, [In] string Name)
 		{
 			return TObjectHelper.ClassNameIs(Self, Name);
 		}
 		
-		[Elrevia.Delphi.TMethod(4u)]
-		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
+		[Borland.Delphi.TMethod(4u)]
+		[return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static Elrevia.Delphi.ComponentClassType ClassParent(DRAROVEL_XML.DRAROVEL_XMLClass Self)
+		public static Borland.Delphi.ComponentClassType ClassParent(DRAROVEL_XML.DRAROVEL_XMLClass Self)
 		{
-			Elrevia.Delphi.ComponentClassType result = default(Elrevia.Delphi.ComponentClassType);
+			Borland.Delphi.ComponentClassType result = default(Borland.Delphi.ComponentClassType);
 			result = TObjectHelper.ClassParent(Self);
 			return result;
 		}
 		
-		[Elrevia.Delphi.TMethod(4u)]
+		[Borland.Delphi.TMethod(4u)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static System.Type ClassInfo(DRAROVEL_XML.DRAROVEL_XMLClass Self)
 		{
@@ -709,16 +709,16 @@ namespace LorlaRel.NDK
 			return result;
 		}
 		
-		[Elrevia.Delphi.TMethod(4u)]
+		[Borland.Delphi.TMethod(4u)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static bool InheritsFrom(DRAROVEL_XML.DRAROVEL_XMLClass Self, Elrevia.Delphi.ComponentClassType AClass)
+		public static bool InheritsFrom(DRAROVEL_XML.DRAROVEL_XMLClass Self, Borland.Delphi.ComponentClassType AClass)
 		{
 			bool result = default(bool);
 			result = TObjectHelper.InheritsFrom(Self, AClass);
 			return result;
 		}
 		
-		[Elrevia.Delphi.TMethod(4u)]
+		[Borland.Delphi.TMethod(4u)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static System.Reflection.MemberInfo MethodAddress(DRAROVEL_XML.DRAROVEL_XMLClass Self, [In] string AName)
 		{
@@ -727,7 +727,7 @@ namespace LorlaRel.NDK
 			return result;
 		}
 		
-		[Elrevia.Delphi.TMethod(4u)]
+		[Borland.Delphi.TMethod(4u)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static string MethodName(DRAROVEL_XML.DRAROVEL_XMLClass Self, System.Reflection.MemberInfo ACode)
 		{

@@ -2,7 +2,7 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
-using Elrevia.Vcl;
+using Borland.Vcl;
 
 namespace LorlaRel.NDK
 {
@@ -10,7 +10,7 @@ namespace LorlaRel.NDK
 	/// Base of the zlib streams: the stream the compressed data is written to or read from
 	/// (source), its position (sourcePosition), the zlib state and a 64 KiB work buffer.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisZLibNet")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisZLibNet")]
 	public abstract class TCustomZStream : TStream, IDisposable
 	{
 		/// <summary>Stream holding the compressed data.</summary>

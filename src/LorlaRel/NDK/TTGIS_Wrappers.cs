@@ -17,19 +17,19 @@ namespace LorlaRel.NDK
         #region internal functions
         private static void updatePen(DRAROVEL_Pen32 _pen)
         {
-            Elrevia.Vcl.tagLOGPEN lp = default(Elrevia.Vcl.tagLOGPEN);
+            Borland.Vcl.tagLOGPEN lp = default(Borland.Vcl.tagLOGPEN);
             lp.lopnStyle = (uint)_pen.Style;
             // GDI reads only the X part of this width; Y stays zero.
             lp.lopnWidth.X = _pen.Width;
             // ColorToRGB turns VCL system colour values into plain RGB before GDI sees them.
-            lp.lopnColor = (uint)Elrevia.Vcl.Units.Graphics.ColorToRGB(
+            lp.lopnColor = (uint)Borland.Vcl.Units.Graphics.ColorToRGB(
                 LorlaRel.NDK.Units.GisDefs.GisSafeColor(_pen.Color));
             _pen.PenHandle = NativeMethods.CreatePenIndirect(ref lp);
         }
 
         private static void updatePenEx(DRAROVEL_Pen32 _pen, ref ShapeIdModels.ShapeIdHolder _style)
         {
-            Elrevia.Vcl.tagLOGBRUSH lb = default(Elrevia.Vcl.tagLOGBRUSH);
+            Borland.Vcl.tagLOGBRUSH lb = default(Borland.Vcl.tagLOGBRUSH);
             uint[] spe = null;
 
             // Only when the low three style bits are all set is a dash array passed; otherwise
@@ -41,7 +41,7 @@ namespace LorlaRel.NDK
                 spe[1] = 5;
             }
 
-            lb.lbColor = (uint)Elrevia.Vcl.Units.Graphics.ColorToRGB(
+            lb.lbColor = (uint)Borland.Vcl.Units.Graphics.ColorToRGB(
                 LorlaRel.NDK.Units.GisDefs.GisSafeColor(
                     LorlaRel.NDK.Units.GisDefs.ConvertColor(_pen.LogBrush.color)));
             lb.lbStyle = _pen.LogBrush.style;
@@ -199,9 +199,9 @@ namespace LorlaRel.NDK
         #region internal functions
         private static void updateBrush(DRAROVEL_Brush32 _brush)
         {
-            Elrevia.Vcl.tagLOGBRUSH lb = default(Elrevia.Vcl.tagLOGBRUSH);
+            Borland.Vcl.tagLOGBRUSH lb = default(Borland.Vcl.tagLOGBRUSH);
             lb.lbStyle = (uint)_brush.Style;
-            lb.lbColor = (uint)Elrevia.Vcl.Units.Graphics.ColorToRGB(
+            lb.lbColor = (uint)Borland.Vcl.Units.Graphics.ColorToRGB(
                 LorlaRel.NDK.Units.GisDefs.ConvertColor(_brush.Color));
             lb.lbHatch = (IntPtr)(int)_brush.Hatch;
             // Cleared first so a non-pattern brush never keeps the previous bitmap handle; the
@@ -323,7 +323,7 @@ namespace LorlaRel.NDK
         #region internal
         internal IntPtr FontHandle;
 
-        internal Elrevia.Vcl.TStringList CharsetNames;
+        internal Borland.Vcl.TStringList CharsetNames;
 
         #region internal functions
         /// <summary>
@@ -344,7 +344,7 @@ namespace LorlaRel.NDK
         /// <returns>
         ///   0 if fail;
         /// </returns>
-        protected internal int enum_fonts(ref Elrevia.Vcl.tagLOGFONT _lf, ref Elrevia.Vcl.tagTEXTMETRIC _tm, uint _font_type, IntPtr _data)
+        protected internal int enum_fonts(ref Borland.Vcl.tagLOGFONT _lf, ref Borland.Vcl.tagTEXTMETRIC _tm, uint _font_type, IntPtr _data)
         {
             CharsetNames.Add(_lf.lfCharSet.ToString());
             // A nonzero return keeps EnumFonts going, so every charset of the face is collected.
@@ -359,19 +359,19 @@ namespace LorlaRel.NDK
             // baseline.
             _pair.Font.lfEscapement = _font.OrientationAngle;
             _pair.Font.lfOrientation = _font.OrientationAngle;
-            if ((_font.Style & Elrevia.Vcl.TFontStyles.fsBold) != 0)
+            if ((_font.Style & Borland.Vcl.TFontStyles.fsBold) != 0)
                 _pair.Font.lfWeight = 700;
             else
                 _pair.Font.lfWeight = 400;
-            _pair.Font.lfItalic = (byte)((_font.Style & Elrevia.Vcl.TFontStyles.fsItalic) != 0 ? 1 : 0);
-            _pair.Font.lfUnderline = (byte)((_font.Style & Elrevia.Vcl.TFontStyles.fsUnderline) != 0 ? 1 : 0);
-            _pair.Font.lfStrikeOut = (byte)((_font.Style & Elrevia.Vcl.TFontStyles.fsStrikeOut) != 0 ? 1 : 0);
+            _pair.Font.lfItalic = (byte)((_font.Style & Borland.Vcl.TFontStyles.fsItalic) != 0 ? 1 : 0);
+            _pair.Font.lfUnderline = (byte)((_font.Style & Borland.Vcl.TFontStyles.fsUnderline) != 0 ? 1 : 0);
+            _pair.Font.lfStrikeOut = (byte)((_font.Style & Borland.Vcl.TFontStyles.fsStrikeOut) != 0 ? 1 : 0);
             _pair.Font.lfCharSet = _font.GdiCharset;
 
             // A name equal, ignoring case, to resource string 312194 is replaced by the VCL
             // default font's face name.
-            if (Elrevia.Vcl.Units.SysUtils.CompareText(_font.Name, global::Strings.ResourceStrings.ResolveString(312194)) == 0)
-                _pair.Font.lfFaceName = Elrevia.Vcl.Units.Graphics.DefFontData.Name;
+            if (Borland.Vcl.Units.SysUtils.CompareText(_font.Name, global::Strings.ResourceStrings.ResolveString(312194)) == 0)
+                _pair.Font.lfFaceName = Borland.Vcl.Units.Graphics.DefFontData.Name;
             else
                 _pair.Font.lfFaceName = _font.Name;
 
@@ -385,10 +385,10 @@ namespace LorlaRel.NDK
 
             switch (_font.Pitch)
             {
-                case Elrevia.Vcl.TFontPitch.fpVariable:
+                case Borland.Vcl.TFontPitch.fpVariable:
                     _pair.Font.lfPitchAndFamily = 2;
                     break;
-                case Elrevia.Vcl.TFontPitch.fpFixed:
+                case Borland.Vcl.TFontPitch.fpFixed:
                     _pair.Font.lfPitchAndFamily = 1;
                     break;
                 default:
@@ -396,7 +396,7 @@ namespace LorlaRel.NDK
                     break;
             }
 
-            _font.CharsetNames = new Elrevia.Vcl.TStringList();
+            _font.CharsetNames = new Borland.Vcl.TStringList();
             try
             {
                 _font.CharsetNames.BeginUpdate();
@@ -404,7 +404,7 @@ namespace LorlaRel.NDK
                 // the face is not installed the list stays empty, and the charset below falls back
                 // to 1.
                 NativeMethods.EnumFonts(_pair.Handle, _pair.Font.lfFaceName,
-                    new Elrevia.Vcl.TFNOldFontEnumProc(_font.enum_fonts), 0);
+                    new Borland.Vcl.TFNOldFontEnumProc(_font.enum_fonts), 0);
                 _font.CharsetNames.EndUpdate();
 
                 bool found = false;
@@ -412,7 +412,7 @@ namespace LorlaRel.NDK
                 {
                     // Both sides are the decimal text of a byte, so the strings match exactly when
                     // the charset values are equal.
-                    if (Elrevia.Delphi.Units.System.CompareStrings(_font.CharsetNames.get_Strings(i),
+                    if (Borland.Delphi.Units.System.CompareStrings(_font.CharsetNames.get_Strings(i),
                             Convert.ToString(_pair.Font.lfCharSet)) == 0)
                     {
                         found = true;
@@ -430,7 +430,7 @@ namespace LorlaRel.NDK
                 // object, so the result is written back to the field.
                 object list = _font.CharsetNames;
                 LorlaRel.NDK.Units.GisDefs.FreeObject(ref list);
-                _font.CharsetNames = list as Elrevia.Vcl.TStringList;
+                _font.CharsetNames = list as Borland.Vcl.TStringList;
             }
         }
 
@@ -510,7 +510,7 @@ namespace LorlaRel.NDK
             {
                 NativeMethods.SelectObject((IntPtr)(int)pair.Handle, FontHandle);
                 NativeMethods.SetTextColor((IntPtr)(int)pair.Handle,
-                    (uint)Elrevia.Vcl.Units.Graphics.ColorToRGB(LorlaRel.NDK.Units.GisDefs.GisSafeColor(Color)));
+                    (uint)Borland.Vcl.Units.Graphics.ColorToRGB(LorlaRel.NDK.Units.GisDefs.GisSafeColor(Color)));
                 // Deleted only after the new font is selected into the DC, as GDI requires.
                 if (tfont != IntPtr.Zero) NativeMethods.DeleteObject(tfont);
             }
@@ -556,7 +556,7 @@ namespace LorlaRel.NDK
 
 }
 
-namespace Elrevia.Vcl
+namespace Borland.Vcl
 {
     #region Structures
     /// <summary>

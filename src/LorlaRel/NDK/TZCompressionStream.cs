@@ -6,14 +6,14 @@ namespace LorlaRel.NDK
 	/// Write-only deflate stream: compressed bytes go to the destination held in source. They are
 	/// written in 64 KiB chunks, plus a final partial chunk when the stream is destroyed.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisZLibNet")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisZLibNet")]
 	public class TZCompressionStream : TCustomZStream
 	{
 		/// <summary>
 		/// Re-declared so handlers attach to the base event; add and remove are synchronized.
 		/// </summary>
 		[System.ComponentModel.Browsable(false)]
-		public new event Elrevia.Vcl.TNotifyEvent OnProgress
+		public new event Borland.Vcl.TNotifyEvent OnProgress
 		{
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 			add
@@ -28,16 +28,16 @@ namespace LorlaRel.NDK
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-		public new Elrevia.Vcl.TNotifyEvent get_OnProgress()
+		public new Borland.Vcl.TNotifyEvent get_OnProgress()
 		{
-			Elrevia.Vcl.TNotifyEvent result;
+			Borland.Vcl.TNotifyEvent result;
 			
 			result = base.get_OnProgress();
 			return result;
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-		public new void set_OnProgress(Elrevia.Vcl.TNotifyEvent Value)
+		public new void set_OnProgress(Borland.Vcl.TNotifyEvent Value)
 		{
 			base.set_OnProgress(
 				Value
@@ -49,7 +49,7 @@ namespace LorlaRel.NDK
 		/// class. The level is mapped through CompressionLevels by its byte value.
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public TZCompressionStream([System.Runtime.InteropServices.In] Elrevia.Vcl.TStream _dest, [System.Runtime.InteropServices.DefaultParameterValue(TZCompressionLevel.zcDefault)] TZCompressionLevel _level) : base(_dest)
+		public TZCompressionStream([System.Runtime.InteropServices.In] Borland.Vcl.TStream _dest, [System.Runtime.InteropServices.DefaultParameterValue(TZCompressionLevel.zcDefault)] TZCompressionLevel _level) : base(_dest)
 		{
 			zStream = new zlib.ZStream();
 			zStream.next_out = inputBuffer;
@@ -108,9 +108,9 @@ namespace LorlaRel.NDK
 		public override int Read(ref byte[] _buffer, int _offset, int _count)
 		{
 			throw new LorlaRel.NDK.EZCompressionError(
-				Elrevia.Delphi.Units.System.LoadResStringForType(typeof(LorlaRel.NDK.Units.GisZLibNet), Strings.ResourceStrings.ResolveString(502464)) + 
+				Borland.Delphi.Units.System.LoadResStringForType(typeof(LorlaRel.NDK.Units.GisZLibNet), Strings.ResourceStrings.ResolveString(502464)) + 
 					Strings.ResourceStrings.ResolveString(502534) + 
-				Elrevia.Delphi.Units.System.LoadResStringForType(typeof(LorlaRel.NDK.Units.GisZLibNet), Strings.ResourceStrings.ResolveString(502540))
+				Borland.Delphi.Units.System.LoadResStringForType(typeof(LorlaRel.NDK.Units.GisZLibNet), Strings.ResourceStrings.ResolveString(502540))
 			); 
 		}
 		
@@ -152,18 +152,18 @@ namespace LorlaRel.NDK
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override long Seek([System.Runtime.InteropServices.In] long _offset, Elrevia.Vcl.TSeekOrigin _origin)
+		public override long Seek([System.Runtime.InteropServices.In] long _offset, Borland.Vcl.TSeekOrigin _origin)
 		{
 			long result;
 			
 			// Only a position query is allowed. It returns total_in, the uncompressed bytes
 			// consumed, not the bytes written to the destination.
-			if ((_offset == 0) && (_origin == Elrevia.Vcl.TSeekOrigin.soCurrent)) {
+			if ((_offset == 0) && (_origin == Borland.Vcl.TSeekOrigin.soCurrent)) {
 				result = zStream.total_in;
 			}
 			else {
 				throw new LorlaRel.NDK.EZCompressionError(
-					Elrevia.Delphi.Units.System.LoadResStringForType(typeof(LorlaRel.NDK.Units.GisZLibNet), Strings.ResourceStrings.ResolveString(502618))
+					Borland.Delphi.Units.System.LoadResStringForType(typeof(LorlaRel.NDK.Units.GisZLibNet), Strings.ResourceStrings.ResolveString(502618))
 				); 
 			}
 			return result;
@@ -187,7 +187,7 @@ namespace LorlaRel.NDK
 			}
 			
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			public virtual object CreateInstance([System.Runtime.InteropServices.In] Elrevia.Vcl.TStream _dest, [System.Runtime.InteropServices.DefaultParameterValue(TZCompressionLevel.zcDefault)] TZCompressionLevel _level)
+			public virtual object CreateInstance([System.Runtime.InteropServices.In] Borland.Vcl.TStream _dest, [System.Runtime.InteropServices.DefaultParameterValue(TZCompressionLevel.zcDefault)] TZCompressionLevel _level)
 			{
 				object result;
 				

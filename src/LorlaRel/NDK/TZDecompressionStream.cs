@@ -2,7 +2,7 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
-using Elrevia.Vcl;
+using Borland.Vcl;
 
 namespace LorlaRel.NDK
 {
@@ -11,7 +11,7 @@ namespace LorlaRel.NDK
 	/// starting at the position source had when this stream was created. Compressed bytes are
 	/// fetched in 64 KiB chunks.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisZLibNet")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisZLibNet")]
 	public class TZDecompressionStream : TCustomZStream
 	{
 		/// <summary>Position of the start of the compressed data in source.</summary>
@@ -83,7 +83,7 @@ namespace LorlaRel.NDK
 		/// </summary>
 		public override int Write([In] byte[] _buffer, [In] int _offset, [In] int _count)
 		{
-			throw new EZDecompressionError(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(LorlaRel.NDK.Units.GisZLibNet), LorlaRel.NDK.Units.GisZLibNet.SZInvalidWrite));
+			throw new EZDecompressionError(Borland.Delphi.Units.System.LoadResStringForType(typeof(LorlaRel.NDK.Units.GisZLibNet), LorlaRel.NDK.Units.GisZLibNet.SZInvalidWrite));
 		}
 
 		/// <summary>
@@ -111,7 +111,7 @@ namespace LorlaRel.NDK
 			}
 
 			if (target < 0)
-				throw new EZDecompressionError(Elrevia.Delphi.Units.System.LoadResStringForType(typeof(LorlaRel.NDK.Units.GisZLibNet), LorlaRel.NDK.Units.GisZLibNet.SZInvalid));
+				throw new EZDecompressionError(Borland.Delphi.Units.System.LoadResStringForType(typeof(LorlaRel.NDK.Units.GisZLibNet), LorlaRel.NDK.Units.GisZLibNet.SZInvalid));
 
 			if (target < zStream.total_out)
 			{

@@ -1,12 +1,12 @@
 namespace LorlaRel.NDK
 {
 	using System;
-	using Elrevia.Delphi;
-	using Elrevia.Vcl;
+	using Borland.Delphi;
+	using Borland.Vcl;
 	using LorlaRel.NDK.Units;
 	using ResourceStrings = Strings.ResourceStrings;
 
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisFileDWG")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisFileDWG")]
 	public class T_DWG_FileReaderV15 : T_DWG_FileReader
 	{
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -757,11 +757,11 @@ namespace LorlaRel.NDK
 				catch(Exception ex)
 				{
 					System.Object exceptionObject = ex;
-					Elrevia.Delphi.Units.System.ExceptionObject = exceptionObject;
+					Borland.Delphi.Units.System.ExceptionObject = exceptionObject;
 					object objRef = obj;
 					GisDefs.FreeObject(ref objRef);
 					obj = objRef as T_DWG_Object;
-					Elrevia.Delphi.Units.System.ExceptionObject = null;
+					Borland.Delphi.Units.System.ExceptionObject = null;
 				}
 			}
 			finally
@@ -914,7 +914,7 @@ namespace LorlaRel.NDK
 				{
 					limit++;
 					do {
-						if(dwgFile.classes[index].classNum == otype && Elrevia.Delphi.Units.System.CompareStrings(dwgFile.classes[index].dxfClassName, ResourceStrings.ResolveString(385426)) == 0)
+						if(dwgFile.classes[index].classNum == otype && Borland.Delphi.Units.System.CompareStrings(dwgFile.classes[index].dxfClassName, ResourceStrings.ResolveString(385426)) == 0)
 						{
 							result = new DwgLayouts.LayoutObject(false);
 						} // if

@@ -8,7 +8,7 @@ namespace LorlaRel.NDK
 	/// SAX content handler through which DRAROVEL_XML writes a document: every event is passed on
 	/// to the linked DocumentWriter, which produces the text.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisXML")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisXML")]
 	public class T_SAXContentWriter : LorlaRel.Sys.Xml.IVBSAXContentHandler
 	{
 		internal T_SAXDocumentWriter documentWriter;
@@ -93,7 +93,7 @@ namespace LorlaRel.NDK
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void Free()
 		{
-			Elrevia.Delphi.TObjectHelper.Free(this);
+			Borland.Delphi.TObjectHelper.Free(this);
 		}
 	}
 }

@@ -1,7 +1,7 @@
-using Elrevia.Delphi;
-using Elrevia.Delphi.Units;
-using Elrevia.Vcl;
-using Elrevia.Vcl.Units;
+using Borland.Delphi;
+using Borland.Delphi.Units;
+using Borland.Vcl;
+using Borland.Vcl.Units;
 using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
@@ -11,7 +11,7 @@ using LorlaRel.NDK.Units;
 
 namespace LorlaRel.NDK
 {
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisXML")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisXML")]
 	public class T_SAXCustomDocumentWriter : Sys.Xml.IVBSAXDeclHandler, Sys.Xml.IVBSAXContentHandler, Sys.Xml.IVBSAXDTDHandler, IDisposable, Sys.Xml.IVBSAXLexicalHandler
 	{
 		internal bool emptyShortForm;
@@ -81,7 +81,7 @@ namespace LorlaRel.NDK
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal void SetFilename([In][TFileName] string _value)
 		{
-			if (Elrevia.Delphi.Units.System.CompareStrings(filePath, _value) != 0)
+			if (Borland.Delphi.Units.System.CompareStrings(filePath, _value) != 0)
 			{
 				filePath = _value;
 				// A new name makes the next startDocument open a file rather than use the current
@@ -179,10 +179,10 @@ namespace LorlaRel.NDK
 			string result;
 			// With a public id, the system id is added only if it is non-empty. With no public id,
 			// the system form is written even when the system id is empty.
-			if (Elrevia.Delphi.Units.System.CompareStrings(_publicid, "") != 0)
+			if (Borland.Delphi.Units.System.CompareStrings(_publicid, "") != 0)
 			{
 				result = Strings.ResourceStrings.ResolveString(324018) + _publicid + Strings.ResourceStrings.ResolveString(324038);
-				if (Elrevia.Delphi.Units.System.CompareStrings(_systemid, "") != 0)
+				if (Borland.Delphi.Units.System.CompareStrings(_systemid, "") != 0)
 				{
 					result = result + Strings.ResourceStrings.ResolveString(324044) + _systemid + Strings.ResourceStrings.ResolveString(324052);
 				}
@@ -236,7 +236,7 @@ namespace LorlaRel.NDK
 				GisDefs.FreeObject(ref obj);
 				outputStream = (obj as TStream);
 			}
-			if (Elrevia.Delphi.Units.System.CompareStrings(filePath, "") != 0)
+			if (Borland.Delphi.Units.System.CompareStrings(filePath, "") != 0)
 			{
 				outputStream = new DRAROVEL_FileStream(filePath, 65535);
 			}

@@ -6,7 +6,7 @@ namespace LorlaRel.NDK
 	using System.Windows.Forms;
 	using System.Runtime.CompilerServices;
 	using System.Runtime.InteropServices;
-	using Elrevia.Delphi;
+	using Borland.Delphi;
 	using LorlaRel.Sys.Xml;
 
 	/// <summary>

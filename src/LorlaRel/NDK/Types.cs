@@ -98,7 +98,7 @@ namespace LorlaRel.NDK {
 	/// The handler sets _continue once per item, and the out parameter means it must always assign
 	/// it before returning.
 	/// </summary>
-	public delegate void DRAROVEL_HashProc(object _info, [Elrevia.Vcl.Variant] object _item, object _data, out bool _continue);
+	public delegate void DRAROVEL_HashProc(object _info, [Borland.Vcl.Variant] object _item, object _data, out bool _continue);
 
 	/// <summary>
 	/// As with DRAROVEL_HashProc, _continue must be assigned on every call because it is an out
@@ -217,7 +217,7 @@ namespace LorlaRel.NDK {
 	/// This is a set type; each flag is a single bit, so WPT and TRK together are 1 | 4 = 5.
 	/// </summary>
 	[Serializable]
-	[Elrevia.Delphi.TSetElementType(typeof(DRAROVEL_LayerGPXDataType2))]
+	[Borland.Delphi.TSetElementType(typeof(DRAROVEL_LayerGPXDataType2))]
 	[Flags]
 	public enum DRAROVEL_LayerGPXDataType : byte {
 		gisLayerGPXDataTypeWPT = 1,
@@ -249,7 +249,7 @@ namespace LorlaRel.NDK {
 	/// </summary>
 	[Serializable]
 	[Flags]
-	[Elrevia.Delphi.TSetElementType(typeof(DRAROVEL_LayerSaveOptions))]
+	[Borland.Delphi.TSetElementType(typeof(DRAROVEL_LayerSaveOptions))]
 	public enum DRAROVEL_LayerSaveOptionsSet : byte {
 		gisParamsAsAttributes = 1,
 		gisParamsWithShape = 2,
@@ -262,7 +262,7 @@ namespace LorlaRel.NDK {
 	/// This is a set type; each subtype is a single bit, so the flags can be combined with OR.
 	/// </summary>
 	[Serializable]
-	[Elrevia.Delphi.TSetElementType(typeof(DRAROVEL_LayerSubType2))]
+	[Borland.Delphi.TSetElementType(typeof(DRAROVEL_LayerSubType2))]
 	[Flags]
 	public enum DRAROVEL_LayerSubType : byte {
 		gisLayerSubTypePersistent = 1,
@@ -311,7 +311,7 @@ namespace LorlaRel.NDK {
 
 	public delegate int DRAROVEL_OnGetNativeLineEvent(ref float[] _buffer, int _linenr, int _startIdx, int _count);
 
-	public delegate bool DRAROVEL_OnGetNativeValueEvent(Elrevia.Vcl.TPoint _pt, double[] _ar);
+	public delegate bool DRAROVEL_OnGetNativeValueEvent(Borland.Vcl.TPoint _pt, double[] _ar);
 
 	public delegate void DRAROVEL_OnLayerAddField(string _uidname, string _name, DRAROVEL_FieldType _type, int _width, int _decimal, bool _saved, int _binary);
 
@@ -408,7 +408,7 @@ namespace LorlaRel.NDK {
 	/// </summary>
 	[Serializable]
 	[Flags]
-	[Elrevia.Delphi.TSetElementType(typeof(DRAROVEL_RegisteredOperationType))]
+	[Borland.Delphi.TSetElementType(typeof(DRAROVEL_RegisteredOperationType))]
 	public enum DRAROVEL_RegisteredOperations : byte {
 		gisRegisteredOperationTypeRead = 1,
 		gisRegisteredOperationTypeWrite = 2,
@@ -435,7 +435,7 @@ namespace LorlaRel.NDK {
 	/// would not fit in this byte.
 	/// </summary>
 	[Serializable]
-	[Elrevia.Delphi.TSetElementType(typeof(DRAROVEL_ShapeType))]
+	[Borland.Delphi.TSetElementType(typeof(DRAROVEL_ShapeType))]
 	[Flags]
 	public enum DRAROVEL_ShapeSet : byte {
 		gisShapeTypeUnknown = 1,
@@ -483,10 +483,10 @@ namespace LorlaRel.NDK {
 	/// <summary>
 	/// The result is a Variant, so a handler may return any field value type.
 	/// </summary>
-	[return: Elrevia.Vcl.Variant]
+	[return: Borland.Vcl.Variant]
 	public delegate object DRAROVEL_SqlQueryFieldBindFun(object _shape, int _field, int _cursor);
 
-	[return: Elrevia.Vcl.Variant]
+	[return: Borland.Vcl.Variant]
 	public delegate object DRAROVEL_SqlQueryFieldFun(int _uid, string _field);
 
 	public enum DRAROVEL_StreamMode : byte {

@@ -1,7 +1,7 @@
 namespace LorlaRel.NDK {
     using System;
     using System.Reflection;
-    using Elrevia.Delphi;
+    using Borland.Delphi;
     using System.Runtime.InteropServices;
     using LorlaRel.NDK.Units;
 
@@ -9,7 +9,7 @@ namespace LorlaRel.NDK {
     /// Unit holder for the ADF grid format. It only adds the format to the library's registry of
     /// layer types.
     /// </summary>
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerADF")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisLayerADF")]
     public class Unit_GisLayerADF
     {
         /// <remarks>
@@ -115,7 +115,7 @@ namespace LorlaRel.NDK {
         /// </summary>
         [ComVisible(false)]
         [CLSCompliant(false)]
-        public class LayerMetaclass : Elrevia.Delphi.ComponentClassType
+        public class LayerMetaclass : Borland.Delphi.ComponentClassType
         {
             public static LayerMetaclass Instance = new LayerMetaclass();
 

@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using Elrevia.Delphi;
+using Borland.Delphi;
 namespace LorlaRel.NDK
 {
 [TUnitName("LorlaRel.NDK.GisLayerCSV")]
@@ -43,66 +43,66 @@ namespace LorlaRel.NDK
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public void Free()
         {
-            Elrevia.Delphi.TObjectHelper.Free(this);
+            Borland.Delphi.TObjectHelper.Free(this);
         }
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         [return: TAliasType(typeof(ComponentClassType))]
         public ComponentClassType ClassType()
         {
-            return Elrevia.Delphi.TObjectHelper.ClassType(this);
+            return Borland.Delphi.TObjectHelper.ClassType(this);
         }
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         [TMethodAttribute(4)]
         public static string ClassName(UnitMetaclass Self)
         {
-            return Elrevia.Delphi.TObjectHelper.ClassName(Self);
+            return Borland.Delphi.TObjectHelper.ClassName(Self);
         }
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         [TMethodAttribute(4)]
         public static bool ClassNameIs(UnitMetaclass Self, [In]string Name)
         {
-            return Elrevia.Delphi.TObjectHelper.ClassNameIs(Self, Name);
+            return Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
         }
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         [TMethodAttribute(4)]
         [return: TAliasType(typeof(ComponentClassType))]
         public static ComponentClassType ClassParent(UnitMetaclass Self)
         {
-            return Elrevia.Delphi.TObjectHelper.ClassParent(Self);
+            return Borland.Delphi.TObjectHelper.ClassParent(Self);
         }
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         [TMethodAttribute(4)]
         public static System.Type ClassInfo(UnitMetaclass Self)
         {
-            return Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
+            return Borland.Delphi.TObjectHelper.ClassInfo(Self);
         }
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         [TMethodAttribute(4)]
         public static bool InheritsFrom(UnitMetaclass Self, ComponentClassType AClass)
         {
-            return Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
+            return Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
         }
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         [TMethodAttribute(4)]
         public static System.Reflection.MemberInfo MethodAddress(UnitMetaclass Self, [In]string AName)
         {
-            return Elrevia.Delphi.TObjectHelper.MethodAddress(Self, AName);
+            return Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
         }
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         [TMethodAttribute(4)]
         public static string MethodName(UnitMetaclass Self, System.Reflection.MemberInfo ACode)
         {
-            return Elrevia.Delphi.TObjectHelper.MethodName(Self, ACode);
+            return Borland.Delphi.TObjectHelper.MethodName(Self, ACode);
         }
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public object FieldAddress([In]string AName)
         {
-            return Elrevia.Delphi.TObjectHelper.FieldAddress(this, AName);
+            return Borland.Delphi.TObjectHelper.FieldAddress(this, AName);
         }
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public void Dispatch(ref object Message)
         {
-            Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Message);
+            Borland.Delphi.TObjectHelper.Dispatch(this, ref Message);
         }
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         static Unit_GisLayerCSV()

@@ -3,7 +3,7 @@ using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
 using Microsoft.Win32;
-using Elrevia.Delphi;
+using Borland.Delphi;
 using LorlaRel.NDK;
 namespace LorlaRel.NDK
 {
@@ -11,11 +11,11 @@ namespace LorlaRel.NDK
     /// Names the unit this class stands for. It matches the Units.GisLayerDGN type whose class
     /// constructor the static constructor runs.
     /// </summary>
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerDGN")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisLayerDGN")]
     public class Unit_GisLayerDGN
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethodAttribute(4u)]
+        [Borland.Delphi.TMethodAttribute(4u)]
         public static void SelfRegisterLayer(Unit_GisLayerDGN.UnitClassRef Self)
         {
             // Registers the format as a local, read-only vector layer. The three strings are
@@ -33,15 +33,15 @@ namespace LorlaRel.NDK
         /// <summary>Returns the object type. Same as typeof(TMyClass).
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-        public Elrevia.Delphi.ComponentClassType ClassType()
+        [return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+        public Borland.Delphi.ComponentClassType ClassType()
         {
-            return Elrevia.Delphi.TObjectHelper.ClassType(this);
+            return Borland.Delphi.TObjectHelper.ClassType(this);
         }
         /// <summary>Returns the object name (not a full namespace).
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethodAttribute(4u)]
+        [Borland.Delphi.TMethodAttribute(4u)]
         public static string ClassName(Unit_GisLayerDGN.UnitClassRef Self)
         {
             return TObjectHelper.ClassName(Self);
@@ -49,7 +49,7 @@ namespace LorlaRel.NDK
         /// <summary>Checks the object name.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethodAttribute(4u)]
+        [Borland.Delphi.TMethodAttribute(4u)]
         public static bool ClassNameIs(Unit_GisLayerDGN.UnitClassRef Self, [System.Runtime.InteropServices.In()] string Name)
         {
             return TObjectHelper.ClassNameIs(Self, Name);
@@ -57,16 +57,16 @@ namespace LorlaRel.NDK
         /// <summary>Returns object parent.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethodAttribute(4u)]
-        [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-        public static Elrevia.Delphi.ComponentClassType ClassParent(Unit_GisLayerDGN.UnitClassRef Self)
+        [Borland.Delphi.TMethodAttribute(4u)]
+        [return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+        public static Borland.Delphi.ComponentClassType ClassParent(Unit_GisLayerDGN.UnitClassRef Self)
         {
             return TObjectHelper.ClassParent(Self);
         }
         /// <summary>Returns runtime class information.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethodAttribute(4u)]
+        [Borland.Delphi.TMethodAttribute(4u)]
         public static System.Type ClassInfo(Unit_GisLayerDGN.UnitClassRef Self)
         {
             return TObjectHelper.ClassInfo(Self);
@@ -74,15 +74,15 @@ namespace LorlaRel.NDK
         /// <summary>Checks class inheritance.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethodAttribute(4u)]
-        public static bool InheritsFrom(Unit_GisLayerDGN.UnitClassRef Self, Elrevia.Delphi.ComponentClassType AClass)
+        [Borland.Delphi.TMethodAttribute(4u)]
+        public static bool InheritsFrom(Unit_GisLayerDGN.UnitClassRef Self, Borland.Delphi.ComponentClassType AClass)
         {
             return TObjectHelper.InheritsFrom(Self, AClass);
         }
         /// <summary>Returns a fully qualified procedure/function handle.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethodAttribute(4u)]
+        [Borland.Delphi.TMethodAttribute(4u)]
         public static MemberInfo MethodAddress(Unit_GisLayerDGN.UnitClassRef Self, [System.Runtime.InteropServices.In()] string AName)
         {
             return TObjectHelper.MethodAddress(Self, AName);
@@ -90,7 +90,7 @@ namespace LorlaRel.NDK
         /// <summary>Returns a method name as a string.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [Elrevia.Delphi.TMethodAttribute(4u)]
+        [Borland.Delphi.TMethodAttribute(4u)]
         public static string MethodName(Unit_GisLayerDGN.UnitClassRef Self, MemberInfo ACode)
         {
             return TObjectHelper.MethodName(Self, ACode);
@@ -126,7 +126,7 @@ namespace LorlaRel.NDK
         }
         [System.CLSCompliant(false)]
         [System.Runtime.InteropServices.ComVisible(false)]
-        public class UnitClassRef : Elrevia.Delphi.ComponentClassType
+        public class UnitClassRef : Borland.Delphi.ComponentClassType
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             public UnitClassRef()

@@ -1,18 +1,18 @@
 namespace LorlaRel.NDK
 {
  using System;
- using Elrevia.Delphi;
+ using Borland.Delphi;
  using System.Reflection;
  using System.Runtime.InteropServices;
  using System.Runtime.CompilerServices;
  using System.Windows.Forms;
 
- [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerDLG")]
+ [Borland.Delphi.TUnitName("LorlaRel.NDK.GisLayerDLG")]
  public class Unit_GisLayerDLG
  {
   [ComVisible(false)]
   [CLSCompliant(false)]
-  public class LayerClassRef : Elrevia.Delphi.ComponentClassType
+  public class LayerClassRef : Borland.Delphi.ComponentClassType
   {
    public static LayerClassRef Instance;
 
@@ -46,7 +46,7 @@ namespace LorlaRel.NDK
   }
 
   [MethodImpl(MethodImplOptions.NoInlining)]
-  [TMethod(Elrevia.Delphi.TMethodKind.ClassMethod)]
+  [TMethod(Borland.Delphi.TMethodKind.ClassMethod)]
   public static void SelfRegisterLayer(Unit_GisLayerDLG.LayerClassRef Self)
   {
    // Registers DRAROVEL_LayerDLG through its shared ClassInfo2 instance, with all operations allowed
@@ -63,7 +63,7 @@ namespace LorlaRel.NDK
   }
 
   [MethodImpl(MethodImplOptions.NoInlining)]
-  [return:TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
+  [return:TAliasType(typeof(Borland.Delphi.ComponentClassType))]
   public ComponentClassType ClassType()
   {
    // ClassType works on an instance, while the class helpers below take the class reference as
@@ -72,50 +72,50 @@ namespace LorlaRel.NDK
   }
 
   [MethodImpl(MethodImplOptions.NoInlining)]
-  [TMethod(Elrevia.Delphi.TMethodKind.ClassMethod)]
+  [TMethod(Borland.Delphi.TMethodKind.ClassMethod)]
   public static string ClassName(Unit_GisLayerDLG.LayerClassRef Self)
   {
    return TObjectHelper.ClassName(Self);
   }
 
   [MethodImpl(MethodImplOptions.NoInlining)]
-  [TMethod(Elrevia.Delphi.TMethodKind.ClassMethod)]
+  [TMethod(Borland.Delphi.TMethodKind.ClassMethod)]
   public static bool ClassNameIs(Unit_GisLayerDLG.LayerClassRef Self, [In]string Name)
   {
    return TObjectHelper.ClassNameIs(Self, Name);
   }
 
   [MethodImpl(MethodImplOptions.NoInlining)]
-  [TMethod(Elrevia.Delphi.TMethodKind.ClassMethod)]
-  [return:TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
+  [TMethod(Borland.Delphi.TMethodKind.ClassMethod)]
+  [return:TAliasType(typeof(Borland.Delphi.ComponentClassType))]
   public static ComponentClassType ClassParent(Unit_GisLayerDLG.LayerClassRef Self)
   {
    return TObjectHelper.ClassParent(Self);
   }
 
   [MethodImpl(MethodImplOptions.NoInlining)]
-  [TMethod(Elrevia.Delphi.TMethodKind.ClassMethod)]
+  [TMethod(Borland.Delphi.TMethodKind.ClassMethod)]
   public static Type ClassInfo(Unit_GisLayerDLG.LayerClassRef Self)
   {
    return TObjectHelper.ClassInfo(Self);
   }
 
   [MethodImpl(MethodImplOptions.NoInlining)]
-  [TMethod(Elrevia.Delphi.TMethodKind.ClassMethod)]
-  public static bool InheritsFrom(Unit_GisLayerDLG.LayerClassRef Self, [TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]ComponentClassType AClass)
+  [TMethod(Borland.Delphi.TMethodKind.ClassMethod)]
+  public static bool InheritsFrom(Unit_GisLayerDLG.LayerClassRef Self, [TAliasType(typeof(Borland.Delphi.ComponentClassType))]ComponentClassType AClass)
   {
    return TObjectHelper.InheritsFrom(Self, AClass);
   }
 
   [MethodImpl(MethodImplOptions.NoInlining)]
-  [TMethod(Elrevia.Delphi.TMethodKind.ClassMethod)]
+  [TMethod(Borland.Delphi.TMethodKind.ClassMethod)]
   public static MemberInfo MethodAddress(Unit_GisLayerDLG.LayerClassRef Self, [In]string AName)
   {
    return TObjectHelper.MethodAddress(Self, AName);
   }
 
   [MethodImpl(MethodImplOptions.NoInlining)]
-  [TMethod(Elrevia.Delphi.TMethodKind.ClassMethod)]
+  [TMethod(Borland.Delphi.TMethodKind.ClassMethod)]
   public static string MethodName(Unit_GisLayerDLG.LayerClassRef Self, MemberInfo ACode)
   {
    return TObjectHelper.MethodName(Self, ACode);

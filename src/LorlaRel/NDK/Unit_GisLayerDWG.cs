@@ -1,8 +1,8 @@
 using System;
 using System.Web;
 using System.Windows.Forms;
-using BorDe = Elrevia.Delphi;
-using BorEH = Elrevia.Vcl;
+using BorDe = Borland.Delphi;
+using BorEH = Borland.Vcl;
 using Math = System.Math;
 using TGGui = LorlaRel.NDK;
 using System.Runtime.InteropServices;

@@ -3,11 +3,11 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Reflection;
 using System.IO;
-using Elrevia.Delphi;
+using Borland.Delphi;
 using LorlaRel.NDK;
 
 namespace LorlaRel.NDK {
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerGPX")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisLayerGPX")]
 	public class Unit_GisLayerGPX
 	{
 		

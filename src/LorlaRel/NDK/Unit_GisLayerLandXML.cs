@@ -5,7 +5,7 @@ namespace LorlaRel.NDK
 	using System.Runtime.InteropServices;
 	using System.Web.UI;
 	using System.Windows.Forms;
-	using Elrevia.Delphi;
+	using Borland.Delphi;
 
 	[TUnitName("LorlaRel.NDK.GisLayerLandXML")]
 	public class Unit_GisLayerLandXML

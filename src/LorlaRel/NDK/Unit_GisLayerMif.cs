@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 
-using Elrevia.Delphi;
+using Borland.Delphi;
 
 namespace LorlaRel.NDK
 {

@@ -2,7 +2,7 @@ namespace LorlaRel.NDK
 {
 	using System.Runtime.InteropServices;
 	using LorlaRel.NDK.Units;
-	using Elrevia.Delphi;
+	using Borland.Delphi;
 	[TUnitName(@"LorlaRel.NDK.GisLayerOSM")]
 	public class Unit_GisLayerOSM
 	{

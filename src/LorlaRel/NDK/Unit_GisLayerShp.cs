@@ -1,4 +1,4 @@
-using Elrevia.Delphi;
+using Borland.Delphi;
 using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;

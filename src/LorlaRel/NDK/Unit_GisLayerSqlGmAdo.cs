@@ -1,7 +1,7 @@
 namespace LorlaRel.NDK
 {
 	using System;
-	using Elrevia.Delphi;
+	using Borland.Delphi;
 	using LorlaRel.NDK.Units;
 	
 	#pragma warning disable 1591
@@ -10,7 +10,7 @@ namespace LorlaRel.NDK
 	/// Wrapper type for the GisLayerSqlGmAdo unit. The TUnitName attribute ties it to that unit
 	/// name, so unit-level lookups resolve here.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerSqlGmAdo")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisLayerSqlGmAdo")]
 	public class Unit_GisLayerSqlGmAdo
 	{
 		/// <summary>
@@ -57,7 +57,7 @@ namespace LorlaRel.NDK
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute(4u)]
+		[Borland.Delphi.TMethodAttribute(4u)]
 		public static void SelfRegisterLayer(LayerSqlGmAdoUnitClass Self)
 		{
 			// Registers the ADO layer class as an SQL vector format that supports read, write and
@@ -82,49 +82,49 @@ namespace LorlaRel.NDK
 		/// TObjectHelper. They add no logic of their own.
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute(4u)]
+		[Borland.Delphi.TMethodAttribute(4u)]
 		public static string ClassName(LayerSqlGmAdoUnitClass Self)
 		{
 			return TObjectHelper.ClassName(Self);
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute(4u)]
+		[Borland.Delphi.TMethodAttribute(4u)]
 		public static bool ClassNameIs(LayerSqlGmAdoUnitClass Self, string Name)
 		{
 			return TObjectHelper.ClassNameIs(Self,Name);
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute(4u)]
+		[Borland.Delphi.TMethodAttribute(4u)]
 		public static ComponentClassType ClassParent(LayerSqlGmAdoUnitClass Self)
 		{
 			return TObjectHelper.ClassParent(Self);
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute(4u)]
+		[Borland.Delphi.TMethodAttribute(4u)]
 		public static Type ClassInfo(LayerSqlGmAdoUnitClass Self)
 		{
 			return TObjectHelper.ClassInfo(Self);
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute(4u)]
+		[Borland.Delphi.TMethodAttribute(4u)]
 		public static bool InheritsFrom(LayerSqlGmAdoUnitClass Self, ComponentClassType AClass)
 		{
 			return TObjectHelper.InheritsFrom(Self,AClass);
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute(4u)]
+		[Borland.Delphi.TMethodAttribute(4u)]
 		public static System.Reflection.MemberInfo MethodAddress(LayerSqlGmAdoUnitClass Self, string AName)
 		{
 			return TObjectHelper.MethodAddress(Self,AName);
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[Elrevia.Delphi.TMethodAttribute(4u)]
+		[Borland.Delphi.TMethodAttribute(4u)]
 		public static string MethodName(LayerSqlGmAdoUnitClass Self, System.Reflection.MemberInfo ACode)
 		{
 			return TObjectHelper.MethodName(Self,ACode);

@@ -4,8 +4,8 @@ namespace LorlaRel.NDK
 	using System.Reflection;
 	using System.Runtime.CompilerServices;
 	using System.Runtime.InteropServices;
-	using Elrevia.Delphi;
-	using Elrevia.Vcl;
+	using Borland.Delphi;
+	using Borland.Vcl;
 	using LorlaRel.NDK.Units;
 
 	[TUnitName("LorlaRel.NDK.GisLayerTAB")]
@@ -32,7 +32,7 @@ namespace LorlaRel.NDK
 
 		[CLSCompliant(false)]
 		[ComVisible(false)]
-		public class LayerTabRegistrationFactory : Elrevia.Delphi.ComponentClassType
+		public class LayerTabRegistrationFactory : Borland.Delphi.ComponentClassType
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public LayerTabRegistrationFactory()

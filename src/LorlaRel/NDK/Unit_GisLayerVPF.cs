@@ -2,12 +2,12 @@ using System;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
-using Elrevia.Delphi;
+using Borland.Delphi;
 using LorlaRel.NDK;
 using LorlaRel.NDK.Units;
 namespace LorlaRel.NDK
 {
-    [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerVPF")]
+    [Borland.Delphi.TUnitName("LorlaRel.NDK.GisLayerVPF")]
 	public class Unit_GisLayerVPF
 	{
 		[CLSCompliant(false), ComVisible(false)]

@@ -6,7 +6,7 @@ namespace LorlaRel.NDK
 	using System.Runtime.InteropServices;
 	using System.Runtime.CompilerServices;
 
-	using Elrevia.Delphi ;
+	using Borland.Delphi ;
 
 	using LorlaRel.NDK.Units;
 	using LorlaRel.NDK;

@@ -7,7 +7,7 @@ namespace LorlaRel.NDK
 	/// <summary>
 	///   Create point shape.
 	/// </summary>
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerVector")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisLayerVector")]
 	public class DRAROVEL_ShapePoint : DRAROVEL_Shape
 	{
 		/// <summary>
@@ -39,7 +39,7 @@ namespace LorlaRel.NDK
 			try
 			{
 				// A missing or non-numeric field value gives size 0 instead of an exception.
-				result = Elrevia.Vcl.Units.SysUtils.StrToInt(LorlaRel.NDK.Units.GisDefs.VarToString(GetField(pm.SmartSizeField)));
+				result = Borland.Vcl.Units.SysUtils.StrToInt(LorlaRel.NDK.Units.GisDefs.VarToString(GetField(pm.SmartSizeField)));
 			}
 			catch (Exception)
 			{
@@ -634,7 +634,7 @@ namespace LorlaRel.NDK
 			{
 				// A zero or negative zoom cannot map world units to pixels, so drawing is aborted
 				// by the silent abort exception instead of producing garbage coordinates.
-				Elrevia.Vcl.Units.SysUtils.Abort();
+				Borland.Vcl.Units.SysUtils.Abort();
 			}
 			int xw = v.ViewportOffset.X + v.PrintShiftPt.X;
 			int yw = v.ViewportOffset.Y + v.PrintShiftPt.Y;
@@ -663,7 +663,7 @@ namespace LorlaRel.NDK
 				{
 					getScreenPoint(this, x_tp, y_tp, zf, xw, yw, out x, out y);
 					size = v.TwipsToPixels(LorlaRel.NDK.Units.GisParams.GetParamSize(this, pm.Size, pm.SizeEx));
-					drawMarker(size, Elrevia.Vcl.Units.Types.Point(x, y), true);
+					drawMarker(size, Borland.Vcl.Units.Types.Point(x, y), true);
 				}
 			}
 			else
@@ -699,7 +699,7 @@ namespace LorlaRel.NDK
 					pm.Bitmap, pm.Pattern);
 				v.Canvas.SetOutlinePen(LorlaRel.NDK.Units.GisParams.GetParamColor(this, pm.OutlineColor, pm.OutlineColorEx),
 					pm.OutlineStyle, pm.OutlineBitmap, pm.OutlinePattern, v.TwipsToPixels(pm.OutlineWidth));
-				drawMarker(size, Elrevia.Vcl.Units.Types.Point(x, y));
+				drawMarker(size, Borland.Vcl.Units.Types.Point(x, y));
 			}
 		}
 
@@ -730,8 +730,8 @@ namespace LorlaRel.NDK
 			// Example: px 105.7, extent XMin 100, viewport X 0, zoom 2 gives (105.7 - 100) * 2 =
 			// 11.4, so x is 11 plus the offset. Y is negated because screen rows grow downward:
 			// YMax 500, py 480 gives (500 - 480) * 2 = 40.
-			_x = (int)(Elrevia.Delphi.Units.System.TruncToInt64((px + _xTranslate) * _zoom) + _xOffset);
-			_y = (int)(Elrevia.Delphi.Units.System.TruncToInt64((-py + _yTranslate) * _zoom) + _yOffset);
+			_x = (int)(Borland.Delphi.Units.System.TruncToInt64((px + _xTranslate) * _zoom) + _xOffset);
+			_y = (int)(Borland.Delphi.Units.System.TruncToInt64((-py + _yTranslate) * _zoom) + _yOffset);
 		}
 
 		public override void DrawEditingPoints()
@@ -793,7 +793,7 @@ namespace LorlaRel.NDK
 			x = _center.X - pt.X;
 			x = x * x;
 			y = _center.Y - pt.Y;
-			d = Elrevia.Delphi.Units.System.Sqrt(x + y * y);
+			d = Borland.Delphi.Units.System.Sqrt(x + y * y);
 			// The boundary counts as inside: a distance equal to the range returns true. The
 			// inside type has no effect for a single location.
 			if (d > _range)

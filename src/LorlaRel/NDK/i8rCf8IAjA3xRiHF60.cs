@@ -7,7 +7,7 @@ namespace LorlaRel.NDK {
   /// Working state for TIFF LZW compression and tiled output. It only holds fields; it has no logic
   /// of its own beyond allocating the tables.
   /// </summary>
-  [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisFileTIFF")]
+  [Borland.Delphi.TUnitName("LorlaRel.NDK.GisFileTIFF")]
   public class DRAROVEL_FileTIFFLZWCompRecord
   {
     public int inPos;
@@ -61,41 +61,41 @@ namespace LorlaRel.NDK {
     public uint[] tileBytes;
     public bool finishTile;
     [MethodImpl( MethodImplOptions.NoInlining )]
-    public void Free() { Elrevia.Delphi.TObjectHelper.Free( this ); }
+    public void Free() { Borland.Delphi.TObjectHelper.Free( this ); }
     [MethodImpl( MethodImplOptions.NoInlining )]
-    [return: Elrevia.Delphi.TAliasType( typeof(Elrevia.Delphi.ComponentClassType) )]
-    public Elrevia.Delphi.ComponentClassType ClassType() { return Elrevia.Delphi.TObjectHelper.ClassType( this ); }
-    [MethodImpl( MethodImplOptions.NoInlining ), Elrevia.Delphi.TMethodAttribute( 4 )]
+    [return: Borland.Delphi.TAliasType( typeof(Borland.Delphi.ComponentClassType) )]
+    public Borland.Delphi.ComponentClassType ClassType() { return Borland.Delphi.TObjectHelper.ClassType( this ); }
+    [MethodImpl( MethodImplOptions.NoInlining ), Borland.Delphi.TMethodAttribute( 4 )]
     public static string ClassName(
-      LzwRecordClass Self ) { return Elrevia.Delphi.TObjectHelper.ClassName( Self ); }
-    [MethodImpl( MethodImplOptions.NoInlining ), Elrevia.Delphi.TMethodAttribute( 4 )]
+      LzwRecordClass Self ) { return Borland.Delphi.TObjectHelper.ClassName( Self ); }
+    [MethodImpl( MethodImplOptions.NoInlining ), Borland.Delphi.TMethodAttribute( 4 )]
     public static bool ClassNameIs(
-      LzwRecordClass Self, [In()] string Name ) { return Elrevia.Delphi.TObjectHelper.ClassNameIs( Self, Name ); }
-    [MethodImpl( MethodImplOptions.NoInlining ), Elrevia.Delphi.TMethodAttribute( 4 )]
-    [return: Elrevia.Delphi.TAliasType( typeof(Elrevia.Delphi.ComponentClassType) )]
-    public static Elrevia.Delphi.ComponentClassType ClassParent(
-      LzwRecordClass Self ) { return Elrevia.Delphi.TObjectHelper.ClassParent( Self ); }
-    [MethodImpl( MethodImplOptions.NoInlining ), Elrevia.Delphi.TMethodAttribute( 4 )]
+      LzwRecordClass Self, [In()] string Name ) { return Borland.Delphi.TObjectHelper.ClassNameIs( Self, Name ); }
+    [MethodImpl( MethodImplOptions.NoInlining ), Borland.Delphi.TMethodAttribute( 4 )]
+    [return: Borland.Delphi.TAliasType( typeof(Borland.Delphi.ComponentClassType) )]
+    public static Borland.Delphi.ComponentClassType ClassParent(
+      LzwRecordClass Self ) { return Borland.Delphi.TObjectHelper.ClassParent( Self ); }
+    [MethodImpl( MethodImplOptions.NoInlining ), Borland.Delphi.TMethodAttribute( 4 )]
     public static System.Type ClassInfo(
-      LzwRecordClass Self ) { return Elrevia.Delphi.TObjectHelper.ClassInfo( Self ); }
-    [MethodImpl( MethodImplOptions.NoInlining ), Elrevia.Delphi.TMethodAttribute( 4 )]
+      LzwRecordClass Self ) { return Borland.Delphi.TObjectHelper.ClassInfo( Self ); }
+    [MethodImpl( MethodImplOptions.NoInlining ), Borland.Delphi.TMethodAttribute( 4 )]
     public static bool InheritsFrom(
       LzwRecordClass Self,
-      Elrevia.Delphi.ComponentClassType AClass ) { return Elrevia.Delphi.TObjectHelper.InheritsFrom( Self, AClass ); }
-    [MethodImpl( MethodImplOptions.NoInlining ), Elrevia.Delphi.TMethodAttribute( 4 )]
+      Borland.Delphi.ComponentClassType AClass ) { return Borland.Delphi.TObjectHelper.InheritsFrom( Self, AClass ); }
+    [MethodImpl( MethodImplOptions.NoInlining ), Borland.Delphi.TMethodAttribute( 4 )]
     public static System.Reflection.MemberInfo MethodAddress(
-      LzwRecordClass Self, [In()] string AName ) { return Elrevia.Delphi.TObjectHelper.MethodAddress(
+      LzwRecordClass Self, [In()] string AName ) { return Borland.Delphi.TObjectHelper.MethodAddress(
       Self, AName ); }
-    [MethodImpl( MethodImplOptions.NoInlining ), Elrevia.Delphi.TMethodAttribute( 4 )]
+    [MethodImpl( MethodImplOptions.NoInlining ), Borland.Delphi.TMethodAttribute( 4 )]
     public static string MethodName(
       LzwRecordClass Self,
-      System.Reflection.MemberInfo ACode ) { return Elrevia.Delphi.TObjectHelper.MethodName( Self, ACode ); }
+      System.Reflection.MemberInfo ACode ) { return Borland.Delphi.TObjectHelper.MethodName( Self, ACode ); }
     [MethodImpl( MethodImplOptions.NoInlining )]
-    public object FieldAddress( [In()] string AName ) { return Elrevia.Delphi.TObjectHelper.FieldAddress(
+    public object FieldAddress( [In()] string AName ) { return Borland.Delphi.TObjectHelper.FieldAddress(
       this, AName ); }
     [MethodImpl( MethodImplOptions.NoInlining )]
     public void Dispatch( ref object Message )
-    { Elrevia.Delphi.TObjectHelper.Dispatch( this, ref Message ); }
+    { Borland.Delphi.TObjectHelper.Dispatch( this, ref Message ); }
     /// <summary>
     /// Runs the GisFileTIFF unit initializer before this type is first used, so unit-level state
     /// exists before any record is created.
@@ -122,7 +122,7 @@ namespace LorlaRel.NDK {
     /// allocated.
     /// </summary>
     [ComVisible( false ), System.CLSCompliant( false )]
-    public class LzwRecordClass : Elrevia.Delphi.ComponentClassType
+    public class LzwRecordClass : Borland.Delphi.ComponentClassType
     {
       public static DRAROVEL_FileTIFFLZWCompRecord.LzwRecordClass Instance;
       [MethodImpl( MethodImplOptions.NoInlining )]
@@ -286,46 +286,46 @@ namespace TiffTags
       Tags[23].Value = 0u;
     }
     [MethodImpl( MethodImplOptions.NoInlining )]
-    public void ReleaseSelf() { Elrevia.Delphi.TObjectHelper.Free( this ); }
+    public void ReleaseSelf() { Borland.Delphi.TObjectHelper.Free( this ); }
     [MethodImpl( MethodImplOptions.NoInlining )]
-    [return: Elrevia.Delphi.TAliasType( typeof(Elrevia.Delphi.ComponentClassType) )]
-    public Elrevia.Delphi.ComponentClassType GetClassType()
-    { return Elrevia.Delphi.TObjectHelper.ClassType( this ); }
-    [MethodImpl( MethodImplOptions.NoInlining ), Elrevia.Delphi.TMethodAttribute( 4 )]
+    [return: Borland.Delphi.TAliasType( typeof(Borland.Delphi.ComponentClassType) )]
+    public Borland.Delphi.ComponentClassType GetClassType()
+    { return Borland.Delphi.TObjectHelper.ClassType( this ); }
+    [MethodImpl( MethodImplOptions.NoInlining ), Borland.Delphi.TMethodAttribute( 4 )]
     public static string GetClassName(
       TiffTagTableClass classRef
-      ) { return Elrevia.Delphi.TObjectHelper.ClassName( classRef ); }
-    [MethodImpl( MethodImplOptions.NoInlining ), Elrevia.Delphi.TMethodAttribute( 4 )]
+      ) { return Borland.Delphi.TObjectHelper.ClassName( classRef ); }
+    [MethodImpl( MethodImplOptions.NoInlining ), Borland.Delphi.TMethodAttribute( 4 )]
     public static bool ClassNameIs(
       TiffTagTableClass classRef,
-      [In()] string name ) { return Elrevia.Delphi.TObjectHelper.ClassNameIs( classRef, name ); }
-    [MethodImpl( MethodImplOptions.NoInlining ), Elrevia.Delphi.TMethodAttribute( 4 )]
-    [return: Elrevia.Delphi.TAliasType( typeof(Elrevia.Delphi.ComponentClassType) )]
-    public static Elrevia.Delphi.ComponentClassType GetClassParent(
+      [In()] string name ) { return Borland.Delphi.TObjectHelper.ClassNameIs( classRef, name ); }
+    [MethodImpl( MethodImplOptions.NoInlining ), Borland.Delphi.TMethodAttribute( 4 )]
+    [return: Borland.Delphi.TAliasType( typeof(Borland.Delphi.ComponentClassType) )]
+    public static Borland.Delphi.ComponentClassType GetClassParent(
       TiffTagTableClass classRef
-      ) { return Elrevia.Delphi.TObjectHelper.ClassParent( classRef ); }
-    [MethodImpl( MethodImplOptions.NoInlining ), Elrevia.Delphi.TMethodAttribute( 4 )]
+      ) { return Borland.Delphi.TObjectHelper.ClassParent( classRef ); }
+    [MethodImpl( MethodImplOptions.NoInlining ), Borland.Delphi.TMethodAttribute( 4 )]
     public static System.Type GetClassInfo(
       TiffTagTableClass classRef
-      ) { return Elrevia.Delphi.TObjectHelper.ClassInfo( classRef ); }
-    [MethodImpl( MethodImplOptions.NoInlining ), Elrevia.Delphi.TMethodAttribute( 4 )]
+      ) { return Borland.Delphi.TObjectHelper.ClassInfo( classRef ); }
+    [MethodImpl( MethodImplOptions.NoInlining ), Borland.Delphi.TMethodAttribute( 4 )]
     public static bool InheritsFromClass(
       TiffTagTableClass classRef,
-      Elrevia.Delphi.ComponentClassType ancestor ) { return Elrevia.Delphi.TObjectHelper.InheritsFrom( classRef, ancestor ); }
-    [MethodImpl( MethodImplOptions.NoInlining ), Elrevia.Delphi.TMethodAttribute( 4 )]
+      Borland.Delphi.ComponentClassType ancestor ) { return Borland.Delphi.TObjectHelper.InheritsFrom( classRef, ancestor ); }
+    [MethodImpl( MethodImplOptions.NoInlining ), Borland.Delphi.TMethodAttribute( 4 )]
     public static System.Reflection.MemberInfo GetMethodAddress(
       TiffTagTableClass classRef,
-      [In()] string name ) { return Elrevia.Delphi.TObjectHelper.MethodAddress( classRef, name ); }
-    [MethodImpl( MethodImplOptions.NoInlining ), Elrevia.Delphi.TMethodAttribute( 4 )]
+      [In()] string name ) { return Borland.Delphi.TObjectHelper.MethodAddress( classRef, name ); }
+    [MethodImpl( MethodImplOptions.NoInlining ), Borland.Delphi.TMethodAttribute( 4 )]
     public static string GetMethodName(
       TiffTagTableClass classRef,
-      System.Reflection.MemberInfo code ) { return Elrevia.Delphi.TObjectHelper.MethodName( classRef, code ); }
+      System.Reflection.MemberInfo code ) { return Borland.Delphi.TObjectHelper.MethodName( classRef, code ); }
     [MethodImpl( MethodImplOptions.NoInlining )]
     public object GetFieldAddress( [In()] string name )
-    { return Elrevia.Delphi.TObjectHelper.FieldAddress( this, name ); }
+    { return Borland.Delphi.TObjectHelper.FieldAddress( this, name ); }
     [MethodImpl( MethodImplOptions.NoInlining )]
     public void DispatchMessage( ref object message )
-    { Elrevia.Delphi.TObjectHelper.Dispatch( this, ref message ); }
+    { Borland.Delphi.TObjectHelper.Dispatch( this, ref message ); }
     [MethodImpl( MethodImplOptions.NoInlining )]
     static TiffTagTable()
     {
@@ -333,7 +333,7 @@ namespace TiffTags
       LorlaRel.NDK.Units.GisFileTIFF).TypeHandle );
     }
     [ComVisible( false ), System.CLSCompliant( false )]
-    public class TiffTagTableClass : Elrevia.Delphi.ComponentClassType
+    public class TiffTagTableClass : Borland.Delphi.ComponentClassType
     {
       public static TiffTagTable.TiffTagTableClass Instance;
       [MethodImpl( MethodImplOptions.NoInlining )]

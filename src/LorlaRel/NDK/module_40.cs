@@ -1,6 +1,6 @@
 using System;
 using System.Drawing;
-using Elrevia.Delphi;
+using Borland.Delphi;
 
 namespace LorlaRel.NDK
 {

@@ -2,11 +2,11 @@ using System;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using Elrevia.Vcl;
+using Borland.Vcl;
 
 namespace LorlaRel.NDK {
-  [Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisDefs")]
-  public class DRAROVEL_VariantList : Elrevia.Vcl.TObjectList
+  [Borland.Delphi.TUnitName("LorlaRel.NDK.GisDefs")]
+  public class DRAROVEL_VariantList : Borland.Vcl.TObjectList
     {
     [return: Variant]
     protected internal object getItem( [In] int _index)
@@ -69,7 +69,7 @@ namespace LorlaRel.NDK {
     public void Sort()
     {
       // The compare routine receives the VariantItem wrappers, not the raw values.
-      base.Sort( new Elrevia.Vcl.TListSortCompare(LorlaRel.NDK.Units.GisDefs.CompareVariantItems));
+      base.Sort( new Borland.Vcl.TListSortCompare(LorlaRel.NDK.Units.GisDefs.CompareVariantItems));
     }
     
     /// <summary>
@@ -112,7 +112,7 @@ namespace LorlaRel.NDK {
 
     [System.CLSCompliant(false)]
     [ComVisible(false)]
-    public class VariantListTypeInfo : Elrevia.Vcl.TObjectList.ObjectListMetaclass
+    public class VariantListTypeInfo : Borland.Vcl.TObjectList.ObjectListMetaclass
     {
       /// <summary>
       /// A single shared type-info instance whose parent is the object list type info, which links
@@ -122,7 +122,7 @@ namespace LorlaRel.NDK {
       public  VariantListTypeInfo()
       {
         FInstanceTypeHandle = typeof(DRAROVEL_VariantList).TypeHandle;
-        FClassParent = Elrevia.Vcl.TObjectList.ObjectListMetaclass.Instance;
+        FClassParent = Borland.Vcl.TObjectList.ObjectListMetaclass.Instance;
       }
       
       public virtual Object CreateInstance()
@@ -160,71 +160,71 @@ namespace VariantItems
     /// </summary>
     public void Free()
     {
-      Elrevia.Delphi.TObjectHelper.Free(this);
+      Borland.Delphi.TObjectHelper.Free(this);
     }
     
-    [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-    public Elrevia.Delphi.ComponentClassType GetClassType()
+    [return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+    public Borland.Delphi.ComponentClassType GetClassType()
     {
-      return Elrevia.Delphi.TObjectHelper.ClassType(this);
+      return Borland.Delphi.TObjectHelper.ClassType(this);
     }
     
-    [Elrevia.Delphi.TMethodAttribute(4)]
+    [Borland.Delphi.TMethodAttribute(4)]
     public static string GetClassName(VariantItemTypeInfo a)
     {
-      return Elrevia.Delphi.TObjectHelper.ClassName(a);
+      return Borland.Delphi.TObjectHelper.ClassName(a);
     }
     
-    [Elrevia.Delphi.TMethodAttribute(4)]
+    [Borland.Delphi.TMethodAttribute(4)]
     public static bool ClassNameIs(VariantItemTypeInfo a, [In] string _name)
     {
-      return Elrevia.Delphi.TObjectHelper.ClassNameIs(a, _name);
+      return Borland.Delphi.TObjectHelper.ClassNameIs(a, _name);
     }
     
-    [Elrevia.Delphi.TMethodAttribute(4)]
-    [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
-    public static Elrevia.Delphi.ComponentClassType GetClassParent(VariantItemTypeInfo a)
+    [Borland.Delphi.TMethodAttribute(4)]
+    [return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
+    public static Borland.Delphi.ComponentClassType GetClassParent(VariantItemTypeInfo a)
     {
-      return Elrevia.Delphi.TObjectHelper.ClassParent(a);
+      return Borland.Delphi.TObjectHelper.ClassParent(a);
     }
     
-    [Elrevia.Delphi.TMethodAttribute(4)]
+    [Borland.Delphi.TMethodAttribute(4)]
     public static  Type GetClassInfo(VariantItemTypeInfo a)
     {
-      return Elrevia.Delphi.TObjectHelper.ClassInfo(a);
+      return Borland.Delphi.TObjectHelper.ClassInfo(a);
     }
     
-    [Elrevia.Delphi.TMethodAttribute(4)]
-    public static bool InheritsFrom(VariantItemTypeInfo a, Elrevia.Delphi.ComponentClassType CL)
+    [Borland.Delphi.TMethodAttribute(4)]
+    public static bool InheritsFrom(VariantItemTypeInfo a, Borland.Delphi.ComponentClassType CL)
     {
-      return Elrevia.Delphi.TObjectHelper.InheritsFrom(a, CL);
+      return Borland.Delphi.TObjectHelper.InheritsFrom(a, CL);
     }
     
-    [Elrevia.Delphi.TMethodAttribute(4)]
+    [Borland.Delphi.TMethodAttribute(4)]
     public static MemberInfo GetMethodAddress(VariantItemTypeInfo a, [In] string _methodName)
     {
-      return Elrevia.Delphi.TObjectHelper.MethodAddress(a, _methodName);
+      return Borland.Delphi.TObjectHelper.MethodAddress(a, _methodName);
     }
     
-    [Elrevia.Delphi.TMethodAttribute(4)]
+    [Borland.Delphi.TMethodAttribute(4)]
     public static string GetMethodName(VariantItemTypeInfo a, MemberInfo AAddress)
     {
-      return Elrevia.Delphi.TObjectHelper.MethodName(a, AAddress);
+      return Borland.Delphi.TObjectHelper.MethodName(a, AAddress);
     }
     
     public Object GetFieldAddress([In] string _fieldName)
     {
-      return Elrevia.Delphi.TObjectHelper.FieldAddress(this, _fieldName);
+      return Borland.Delphi.TObjectHelper.FieldAddress(this, _fieldName);
     }
     
     public void Dispatch(ref Object aMessage)
     {
-      Elrevia.Delphi.TObjectHelper.Dispatch(this, ref aMessage);
+      Borland.Delphi.TObjectHelper.Dispatch(this, ref aMessage);
     }
 
     [System.CLSCompliant(false)]
     [ComVisible(false)]
-    public class VariantItemTypeInfo : Elrevia.Delphi.ComponentClassType
+    public class VariantItemTypeInfo : Borland.Delphi.ComponentClassType
     {
       public static VariantItemTypeInfo Instance  =  new VariantItemTypeInfo();
       /// <summary>
@@ -243,9 +243,9 @@ namespace VariantItems
   }
 } // namespace
 
-namespace Elrevia.Vcl
+namespace Borland.Vcl
 {
-  using Elrevia.Delphi;
+  using Borland.Delphi;
 
   /// <summary>
   /// Represents the System.UInt32 standard type.

@@ -1,8 +1,8 @@
 using System.Drawing;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
-using Elrevia.Delphi;
-using Elrevia.Vcl;
+using Borland.Delphi;
+using Borland.Vcl;
 namespace Native.Defaults
 {
   [StructLayout(LayoutKind.Sequential, Size = 1, Pack = 1)]
@@ -15,7 +15,7 @@ namespace Native.Defaults
     {
       // The Forms unit is initialized first. The three values are fixed once and shared by every
       // reader of Values.
-      System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Forms ).TypeHandle);
+      System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Forms ).TypeHandle);
       Values = new int[3]{1, 6, 3};
     }
     

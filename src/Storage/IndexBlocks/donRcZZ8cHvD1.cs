@@ -167,7 +167,7 @@ namespace Storage.PointBlocks
       protected internal ObjectPool.BlockPool Source;
       protected internal int SubBlockOffset;
       protected internal int BytesWritten;
-      protected internal Elrevia.Vcl.TPoint LastPoint;
+      protected internal Borland.Vcl.TPoint LastPoint;
       protected internal int BlockMinX;
       protected internal int BlockMinY;
       protected internal int BlockMaxX;
@@ -219,12 +219,12 @@ namespace Storage.PointBlocks
          BlockMaxY = -1000000000;
       }
 
-      public void SetLastPoint(Elrevia.Vcl.TPoint point)
+      public void SetLastPoint(Borland.Vcl.TPoint point)
       {
          LastPoint = point;
       }
 
-      public void AddPoint(Elrevia.Vcl.TPoint point, bool compressed = false)
+      public void AddPoint(Borland.Vcl.TPoint point, bool compressed = false)
       {
          if( !compressed )
          {
@@ -310,8 +310,8 @@ namespace Storage.PointBlocks
                }
                
                WriteInt16((short)records[index].Count);
-               AddPoint(Elrevia.Vcl.Units.Types.Point(records[index].Extent.XMin, records[index].Extent.YMin), compressed);
-               AddPoint(Elrevia.Vcl.Units.Types.Point(records[index].Extent.XMax, records[index].Extent.YMax), compressed);
+               AddPoint(Borland.Vcl.Units.Types.Point(records[index].Extent.XMin, records[index].Extent.YMin), compressed);
+               AddPoint(Borland.Vcl.Units.Types.Point(records[index].Extent.XMax, records[index].Extent.YMax), compressed);
                WriteInt32(records[index].Level);
                index++;
             }
@@ -488,8 +488,8 @@ namespace Storage.IndexedStreams
             // Entries are 1-based and 4 bytes wide, so index 3 goes at offset 8. The chunk number
             // is the byte offset divided by Granularity. With Granularity 512, index 129 is in
             // chunk 1, and a HighestIndex of 100 is in chunk 0.
-            int lastBlock=(int)Elrevia.Delphi.Units.System.TruncToInt64( (HighestIndex - 1) * 4.0/Granularity );
-            int block=(int)Elrevia.Delphi.Units.System.TruncToInt64( (index - 1) * 4.0/Granularity );
+            int lastBlock=(int)Borland.Delphi.Units.System.TruncToInt64( (HighestIndex - 1) * 4.0/Granularity );
+            int block=(int)Borland.Delphi.Units.System.TruncToInt64( (index - 1) * 4.0/Granularity );
             // The seek's second argument is true only when the target chunk is at or before the
             // chunk of the highest index written so far.
             if( HighestIndex>0 && block <= lastBlock )

@@ -56,7 +56,7 @@ namespace Tiger.AttributeLayers
 					Symbol = ReadString(5);
 					Status = ReadChar();
 					// Reference always holds exactly one character, stored as a string.
-					Reference = Elrevia.Delphi.Units.System.CharToString(ReadChar());
+					Reference = Borland.Delphi.Units.System.CharToString(ReadChar());
 					Remarks = ReadString(60);
 					break;
 			}

@@ -1,6 +1,6 @@
 using System;
-using Elrevia.Delphi;
-using Elrevia.Vcl;
+using Borland.Delphi;
+using Borland.Vcl;
 using System.Runtime.InteropServices;
 namespace Vcl.ComErrors {
     /// <summary>
@@ -11,14 +11,14 @@ namespace Vcl.ComErrors {
         static ComException() {
             // Forces the WinUtils unit's class constructor to run before any ComException member
             // is used.
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.WinUtils).TypeHandle);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.WinUtils).TypeHandle);
         }
 
         /// <summary>
         /// The HRESULT, message and kind are passed unchanged to the VclException constructor.
         /// </summary>
-        [Elrevia.Delphi.TIdentifier("CreateHResult")]
-        public ComException([Elrevia.Vcl.HRESULT] int AResult, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue("")] string message, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue(default(Vcl.Exceptions.VclException.ErrorKind))] Vcl.Exceptions.VclException.ErrorKind kind)
+        [Borland.Delphi.TIdentifier("CreateHResult")]
+        public ComException([Borland.Vcl.HRESULT] int AResult, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue("")] string message, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue(default(Vcl.Exceptions.VclException.ErrorKind))] Vcl.Exceptions.VclException.ErrorKind kind)
             : base(AResult, message, kind) {
 
         }
@@ -62,7 +62,7 @@ namespace Vcl.ComErrors {
             /// </summary>
             public static new ComException.ComExceptionMeta Instance;
 
-            public virtual object CreateHResult([Elrevia.Vcl.HRESULT] int AResult, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue("")] string message, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue(default(Vcl.Exceptions.VclException.ErrorKind))] Vcl.Exceptions.VclException.ErrorKind kind) {
+            public virtual object CreateHResult([Borland.Vcl.HRESULT] int AResult, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue("")] string message, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue(default(Vcl.Exceptions.VclException.ErrorKind))] Vcl.Exceptions.VclException.ErrorKind kind) {
                 return new ComException(AResult, message, kind);
             }
 

@@ -1,6 +1,6 @@
 using System;
-using Elrevia.Delphi;
-using Elrevia.Vcl;
+using Borland.Delphi;
+using Borland.Vcl;
 using System.Runtime.InteropServices;
 using System.ComponentModel;
 namespace Vcl.Exceptions {
@@ -224,7 +224,7 @@ namespace Vcl.Exceptions {
         static VclException() {
             // Forces the WinUtils unit's class constructor to run before any VclException member
             // is used, so that unit's initialization is already done first.
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.WinUtils).TypeHandle);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.WinUtils).TypeHandle);
         }
 
         /// <summary>Initializes a new instance of the <see cref="VclException">VclException</see> class.</summary>
@@ -276,7 +276,7 @@ namespace Vcl.Exceptions {
         /// </summary>
         [System.Runtime.InteropServices.ComVisible(false)]
         [CLSCompliant(false)]
-        public class VclExceptionMeta : Elrevia.Delphi.ComponentClassType {
+        public class VclExceptionMeta : Borland.Delphi.ComponentClassType {
             public static VclException.VclExceptionMeta Instance;
 
             public VclExceptionMeta() {
@@ -295,7 +295,7 @@ namespace Vcl.Exceptions {
             /// <summary>
             /// Returns object, so callers cast to VclException to read ComErrorCode.
             /// </summary>
-            public virtual object CreateHResult([Elrevia.Vcl.HRESULT] int AResult, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue("")] string message, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue(default(VclException.ErrorKind))] VclException.ErrorKind kind) {
+            public virtual object CreateHResult([Borland.Vcl.HRESULT] int AResult, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue("")] string message, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue(default(VclException.ErrorKind))] VclException.ErrorKind kind) {
                 return new VclException(AResult, message, kind);
             }
 

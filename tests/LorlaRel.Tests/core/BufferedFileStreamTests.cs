@@ -1,6 +1,6 @@
 using System;
 using System.IO;
-using Elrevia.Vcl;
+using Borland.Vcl;
 using LorlaRel.NDK;
 using Xunit;
 

@@ -32,10 +32,10 @@ namespace LorlaRel.Tests
 		{
 			DRAROVEL_JSONWriter w = new DRAROVEL_JSONWriter();
 			foreach (char c in "true and much more text than the first buffer holds")
-				w.Append((Elrevia.Delphi.AnsiChar)c, 1);
+				w.Append((Borland.Delphi.AnsiChar)c, 1);
 			Assert.Equal("true and much more text than the first buffer holds", w.Buf);
 			w.Clear();
-			w.Append((Elrevia.Delphi.AnsiChar)'x', 3);
+			w.Append((Borland.Delphi.AnsiChar)'x', 3);
 			Assert.Equal("xxx", w.Buf);
 		}
 	}

@@ -1,6 +1,6 @@
 using System;
-using Elrevia.Data;
-using Elrevia.Delphi;
+using Borland.Data;
+using Borland.Delphi;
 using Xunit;
 
 namespace LorlaRel.Tests

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Text;
-using Elrevia.Data;
-using Elrevia.Delphi;
+using Borland.Data;
+using Borland.Delphi;
 using Xunit;
 
 namespace LorlaRel.Tests

@@ -1,7 +1,7 @@
 using System;
 using System.IO;
-using Elrevia.Data;
-using Elrevia.Vcl;
+using Borland.Data;
+using Borland.Vcl;
 using Xunit;
 
 namespace LorlaRel.Tests

@@ -1,6 +1,6 @@
 using System.Text;
-using Elrevia.Data;
-using Elrevia.Vcl;
+using Borland.Data;
+using Borland.Vcl;
 using Xunit;
 
 namespace LorlaRel.Tests

@@ -1,4 +1,4 @@
-using Elrevia.Delphi;
+using Borland.Delphi;
 using Xunit;
 
 namespace LorlaRel.Tests

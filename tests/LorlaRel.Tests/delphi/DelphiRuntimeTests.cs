@@ -1,6 +1,6 @@
 using System;
 using System.IO;
-using Elrevia.Delphi;
+using Borland.Delphi;
 using Xunit;
 
 namespace LorlaRel.Tests
@@ -91,7 +91,7 @@ namespace LorlaRel.Tests
 		public void ClassOfASubclassWithoutItsOwnReferenceHasTheParentsReferenceAsParent()
 		{
 			ComponentClassType parent = TObjectHelper.ClassType(new EFileNotFound("x"));
-			ComponentClassType cls = Elrevia.Delphi.Units.System.GetObjectClassInfo(new DelphiFileNotFoundSub());
+			ComponentClassType cls = Borland.Delphi.Units.System.GetObjectClassInfo(new DelphiFileNotFoundSub());
 			Assert.IsAssignableFrom<EFileNotFound.EFileNotFoundFactory>(cls);
 			Assert.Equal(typeof(DelphiFileNotFoundSub), cls.InstanceType());
 			Assert.Same(parent, cls.ClassParent());
@@ -103,7 +103,7 @@ namespace LorlaRel.Tests
 		{
 			StringWriter writer = new StringWriter();
 			Text output = new Text();
-			output.Mode = Elrevia.Delphi.Units.System.fmOutput;
+			output.Mode = Borland.Delphi.Units.System.fmOutput;
 			output.Writer = writer;
 			output.WriteInteger(42, 5).WriteBoolean(true, 0).WriteWideString("x", 3);
 			output.WriteLn();
@@ -111,24 +111,24 @@ namespace LorlaRel.Tests
 			Assert.Equal("   42TRUE  x" + writer.NewLine + " FALSE", writer.ToString());
 
 			Text input = new Text();
-			input.Mode = Elrevia.Delphi.Units.System.fmInput;
+			input.Mode = Borland.Delphi.Units.System.fmInput;
 			input.Reader = new StringReader("  -17 123456789012 abc\r\nrest");
 			Assert.Equal(-17, input.ReadInteger());
 			Assert.Equal(123456789012L, input.ReadInt64());
-			Assert.Equal(0, Elrevia.Delphi.Units.System.IOResult());
+			Assert.Equal(0, Borland.Delphi.Units.System.IOResult());
 			Assert.Equal(0, input.ReadInteger());
-			Assert.Equal(106, Elrevia.Delphi.Units.System.IOResult());
+			Assert.Equal(106, Borland.Delphi.Units.System.IOResult());
 		}
 
 		[Fact]
 		public void TextReadsAShortStringCutToTheMaximumLength()
 		{
 			Text input = new Text();
-			input.Mode = Elrevia.Delphi.Units.System.fmInput;
+			input.Mode = Borland.Delphi.Units.System.fmInput;
 			input.Reader = new StringReader("abcdef\r\n");
 			ShortString s = input.ReadShortString(4);
 			Assert.Equal(4, s.Data[0]);
-			Assert.Equal("abcd", Elrevia.Delphi.Units.System.ShortStringToString(s.Data));
+			Assert.Equal("abcd", Borland.Delphi.Units.System.ShortStringToString(s.Data));
 		}
 
 		[Fact]
@@ -144,15 +144,15 @@ namespace LorlaRel.Tests
 		[Fact]
 		public void RoundGoesHalfwayValuesToTheEvenInteger()
 		{
-			Assert.Equal(2L, Elrevia.Delphi.Units.System.Round(2.5));
-			Assert.Equal(4L, Elrevia.Delphi.Units.System.Round(3.5));
-			Assert.Equal(-3L, Elrevia.Delphi.Units.System.Round(-2.6));
+			Assert.Equal(2L, Borland.Delphi.Units.System.Round(2.5));
+			Assert.Equal(4L, Borland.Delphi.Units.System.Round(3.5));
+			Assert.Equal(-3L, Borland.Delphi.Units.System.Round(-2.6));
 		}
 
 		[Fact]
 		public void AssertionFailureKeepsItsMessageFileAndLine()
 		{
-			EAssertionFailed e = Assert.Throws<EAssertionFailed>(() => Elrevia.Delphi.Units.System.RaiseAssertionFailed("m", "f.pas", 7));
+			EAssertionFailed e = Assert.Throws<EAssertionFailed>(() => Borland.Delphi.Units.System.RaiseAssertionFailed("m", "f.pas", 7));
 			Assert.Equal("m", e.ShortMessage);
 			Assert.Equal("f.pas", e.Filename);
 			Assert.Equal(7, e.LineNumber);

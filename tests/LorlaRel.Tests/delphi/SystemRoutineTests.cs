@@ -1,5 +1,5 @@
 using Xunit;
-using DelphiSystem = Elrevia.Delphi.Units.System;
+using DelphiSystem = Borland.Delphi.Units.System;
 
 namespace LorlaRel.Tests
 {

@@ -1,8 +1,8 @@
 using System;
 using System.IO;
-using Elrevia.Delphi;
+using Borland.Delphi;
 using Xunit;
-using DelphiSystem = Elrevia.Delphi.Units.System;
+using DelphiSystem = Borland.Delphi.Units.System;
 
 namespace LorlaRel.Tests
 {

@@ -17,16 +17,16 @@ namespace LorlaRel.Tests
 				ini.WriteString("Main", "Colour", "red");
 				ini.WriteString("Extra", "Size", "12");
 
-				Elrevia.Vcl.TStringList values = new Elrevia.Vcl.TStringList();
+				Borland.Vcl.TStringList values = new Borland.Vcl.TStringList();
 				ini.ReadSectionValues("main", values);
 				Assert.Equal(1, values.Count);
 				Assert.Equal("Colour=red", values.get_Strings(0));
 
-				Elrevia.Vcl.TStringList keys = new Elrevia.Vcl.TStringList();
+				Borland.Vcl.TStringList keys = new Borland.Vcl.TStringList();
 				ini.ReadSection("Extra", keys);
 				Assert.Equal("Size", keys.get_Strings(0));
 
-				Elrevia.Vcl.TStringList all = new Elrevia.Vcl.TStringList();
+				Borland.Vcl.TStringList all = new Borland.Vcl.TStringList();
 				ini.GetStrings(all);
 				Assert.Equal(new[] { "[Main]", "Colour=red", "", "[Extra]", "Size=12" },
 					new[] { all.get_Strings(0), all.get_Strings(1), all.get_Strings(2), all.get_Strings(3), all.get_Strings(4) });

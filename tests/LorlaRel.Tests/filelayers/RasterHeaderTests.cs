@@ -86,7 +86,7 @@ namespace LorlaRel.Tests
 
 			DRAROVEL_LayerDEM layer = new DRAROVEL_LayerDEM();
 			layer.Path = path;
-			layer.fileStream = new Elrevia.Vcl.TFileStream(path, 0);
+			layer.fileStream = new Borland.Vcl.TFileStream(path, 0);
 			try
 			{
 				layer.setHdrInfo();

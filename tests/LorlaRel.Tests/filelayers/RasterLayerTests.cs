@@ -245,7 +245,7 @@ namespace LorlaRel.Tests
 			layer.Path = BtGrid();
 			layer.UseConfig = false;
 			viewer.Add(layer);
-			Elrevia.Vcl.tagRGBTRIPLE rgb = default(Elrevia.Vcl.tagRGBTRIPLE);
+			Borland.Vcl.tagRGBTRIPLE rgb = default(Borland.Vcl.tagRGBTRIPLE);
 			double[] vals = null;
 			bool transparent = false;
 
@@ -293,7 +293,7 @@ namespace LorlaRel.Tests
 			Assert.Equal(3, layer.BitWidth);
 			Assert.Equal(16.5, layer.Extent.XMin, 9);
 			Assert.Equal(45.025, layer.Extent.YMax, 9);
-			Elrevia.Vcl.tagRGBTRIPLE rgb = default(Elrevia.Vcl.tagRGBTRIPLE);
+			Borland.Vcl.tagRGBTRIPLE rgb = default(Borland.Vcl.tagRGBTRIPLE);
 			double[] vals = null;
 			bool transparent = false;
 			// the middle column's northern post

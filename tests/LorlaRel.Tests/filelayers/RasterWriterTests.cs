@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
-using Elrevia.Vcl;
+using Borland.Vcl;
 using LorlaRel.NDK;
 using LorlaRel.NDK.Units;
 using Xunit;

@@ -119,7 +119,7 @@ namespace LorlaRel.Tests
 			DRAROVEL_LayerSHP saved = Reopen<DRAROVEL_LayerSHP>(shp.Path);
 			Assert.Equal(42, Convert.ToInt32(saved.GetShape(1).GetFieldEx("NUM2")));
 			object unset = saved.GetShape(2).GetFieldEx("NUM2");
-			Assert.True(Elrevia.Vcl.Units.Variants.VarIsNull(unset) || Elrevia.Vcl.Units.Variants.VarIsEmpty(unset));
+			Assert.True(Borland.Vcl.Units.Variants.VarIsNull(unset) || Borland.Vcl.Units.Variants.VarIsEmpty(unset));
 		}
 
 		[Fact]

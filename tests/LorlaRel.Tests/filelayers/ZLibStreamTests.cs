@@ -28,7 +28,7 @@ namespace LorlaRel.Tests
 			byte[] data = new byte[2000000];
 			for (int i = 0; i < data.Length; i++)
 				data[i] = (byte)(i % 3000 < 1000 ? rnd.Next(256) : 'a' + i % 23);
-			Elrevia.Vcl.TMemoryStream packed = new Elrevia.Vcl.TMemoryStream();
+			Borland.Vcl.TMemoryStream packed = new Borland.Vcl.TMemoryStream();
 			TZCompressionStream writer = new TZCompressionStream(packed, TZCompressionLevel.zcDefault);
 			for (int off = 0; off < data.Length; off += 300000)
 				writer.Write(data, off, Math.Min(300000, data.Length - off));
@@ -39,7 +39,7 @@ namespace LorlaRel.Tests
 			TZDecompressionStream reader = new TZDecompressionStream(packed);
 			Assert.Equal(data, readAll(reader, data.Length));
 			// a seek back starts again from the beginning of the data
-			reader.Seek(1000, Elrevia.Vcl.TSeekOrigin.soBeginning);
+			reader.Seek(1000, Borland.Vcl.TSeekOrigin.soBeginning);
 			byte[] part = new byte[10];
 			Assert.Equal(10, reader.Read(ref part, 0, 10));
 			Assert.Equal(new ArraySegment<byte>(data, 1000, 10), part);
@@ -49,7 +49,7 @@ namespace LorlaRel.Tests
 		[Fact]
 		public void DataThatIsNotZlibIsReported()
 		{
-			Elrevia.Vcl.TMemoryStream source = new Elrevia.Vcl.TMemoryStream();
+			Borland.Vcl.TMemoryStream source = new Borland.Vcl.TMemoryStream();
 			byte[] junk = new byte[100];
 			for (int i = 0; i < junk.Length; i++)
 				junk[i] = (byte)(i * 37);

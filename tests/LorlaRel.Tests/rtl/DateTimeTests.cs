@@ -1,5 +1,5 @@
-using Elrevia.Delphi;
-using Elrevia.Vcl.Units;
+using Borland.Delphi;
+using Borland.Vcl.Units;
 using Xunit;
 
 namespace LorlaRel.Tests

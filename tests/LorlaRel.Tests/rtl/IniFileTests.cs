@@ -1,5 +1,5 @@
 using System.IO;
-using Elrevia.Vcl;
+using Borland.Vcl;
 using Xunit;
 
 namespace LorlaRel.Tests

@@ -1,6 +1,6 @@
 using System.Text;
-using Elrevia.Vcl;
-using Elrevia.Vcl.Units;
+using Borland.Vcl;
+using Borland.Vcl.Units;
 using Xunit;
 
 namespace LorlaRel.Tests

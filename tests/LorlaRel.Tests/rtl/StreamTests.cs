@@ -1,6 +1,6 @@
 using System.IO;
 using System.Text;
-using Elrevia.Vcl;
+using Borland.Vcl;
 using Xunit;
 
 namespace LorlaRel.Tests

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using Elrevia.Vcl;
+using Borland.Vcl;
 using Xunit;
 
 namespace LorlaRel.Tests

@@ -1,5 +1,5 @@
-using Elrevia.Delphi;
-using Elrevia.Vcl;
+using Borland.Delphi;
+using Borland.Vcl;
 using Xunit;
 
 namespace LorlaRel.Tests
@@ -90,7 +90,7 @@ namespace LorlaRel.Tests
 		[Fact]
 		public void CurrencyInNumberFormatKeepsItsDecimals()
 		{
-			Assert.Equal("1,234.50", Elrevia.Vcl.Units.SysUtils.CurrToStrF((Currency)1234.5, TFloatFormat.ffNumber, 2, System.Globalization.CultureInfo.InvariantCulture));
+			Assert.Equal("1,234.50", Borland.Vcl.Units.SysUtils.CurrToStrF((Currency)1234.5, TFloatFormat.ffNumber, 2, System.Globalization.CultureInfo.InvariantCulture));
 		}
 	}
 }

@@ -1,4 +1,4 @@
-using Elrevia.Vcl;
+using Borland.Vcl;
 using Xunit;
 
 namespace LorlaRel.Tests
@@ -32,7 +32,7 @@ namespace LorlaRel.Tests
 			TMemoryStream stream = new TMemoryStream();
 			stream.Write(text, 0, text.Length);
 			stream.Position = 0;
-			Assert.Equal(TXMLEncodingType.xetUTF_16LE, Elrevia.Vcl.Units.XmlDoc.DetectCharEncoding(stream));
+			Assert.Equal(TXMLEncodingType.xetUTF_16LE, Borland.Vcl.Units.XmlDoc.DetectCharEncoding(stream));
 		}
 	}
 }

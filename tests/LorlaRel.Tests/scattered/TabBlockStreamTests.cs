@@ -57,7 +57,7 @@ namespace LorlaRel.Tests
 				map.UpdateExtent(ref extent);
 
 				// The extent fills -1e9..1e9, so its centre is the origin.
-				Elrevia.Vcl.TPoint centre = map.ToPixelPoint(GisDefs.GisPoint(50, 50), false);
+				Borland.Vcl.TPoint centre = map.ToPixelPoint(GisDefs.GisPoint(50, 50), false);
 				Assert.Equal(0, centre.X);
 				Assert.Equal(0, centre.Y);
 				DRAROVEL_Point back = map.ToGisPoint(map.ToPixelPoint(GisDefs.GisPoint(12.5, 80), false));

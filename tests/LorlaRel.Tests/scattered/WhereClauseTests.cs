@@ -54,7 +54,7 @@ namespace LorlaRel.Tests
 		[Fact]
 		public void IsNullTestsANullField()
 		{
-			object nullValue = Elrevia.Vcl.Units.Variants.Null();
+			object nullValue = Borland.Vcl.Units.Variants.Null();
 			Assert.True(Test("NAME IS NULL", 0, nullValue, 0));
 			Assert.False(Test("NAME IS NOT NULL", 0, nullValue, 0));
 			Assert.True(Test("NAME IS NOT NULL", 0, "a", 0));

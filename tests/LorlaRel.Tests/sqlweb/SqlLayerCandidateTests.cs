@@ -1,4 +1,4 @@
-using Elrevia.Vcl;
+using Borland.Vcl;
 using LorlaRel.NDK;
 using LorlaRel.NDK.Units;
 using Xunit;

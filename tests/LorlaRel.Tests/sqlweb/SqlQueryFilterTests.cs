@@ -13,7 +13,7 @@ namespace LorlaRel.Tests
 				case "AREA": return 12.5;
 				case "NAME": return "Alpha";
 				case "CODE": return 7;
-				default: return Elrevia.Vcl.Units.Variants.Null();
+				default: return Borland.Vcl.Units.Variants.Null();
 			}
 		}
 

@@ -1,5 +1,5 @@
 using System.Text;
-using Elrevia.Vcl;
+using Borland.Vcl;
 using LorlaRel.NDK;
 using Xunit;
 

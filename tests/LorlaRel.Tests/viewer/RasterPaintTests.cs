@@ -149,7 +149,7 @@ namespace LorlaRel.Tests
 			Assert.Equal(Color.Red.ToArgb(), At(viewer, 0.5, 1.5).ToArgb());
 			Assert.Equal(Color.Lime.ToArgb(), At(viewer, 1.5, 1.5).ToArgb());
 			Assert.Equal(Color.Blue.ToArgb(), At(viewer, 2.5, 1.5).ToArgb());
-			Elrevia.Vcl.tagRGBTRIPLE rgb = default(Elrevia.Vcl.tagRGBTRIPLE);
+			Borland.Vcl.tagRGBTRIPLE rgb = default(Borland.Vcl.tagRGBTRIPLE);
 			double[] vals = null;
 			bool transparent = false;
 			Assert.True(layer.Locate(GisDefs.GisPoint(2.5, 1.5), ref rgb, ref vals, ref transparent));

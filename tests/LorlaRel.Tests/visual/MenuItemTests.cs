@@ -1,4 +1,4 @@
-using Elrevia.Vcl;
+using Borland.Vcl;
 using Xunit;
 
 namespace LorlaRel.Tests

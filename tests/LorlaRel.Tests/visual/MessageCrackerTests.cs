@@ -1,5 +1,5 @@
 using System;
-using Elrevia.Vcl;
+using Borland.Vcl;
 using Xunit;
 
 namespace LorlaRel.Tests
@@ -27,8 +27,8 @@ namespace LorlaRel.Tests
 
 			mouse.Result = new IntPtr(1);
 			Assert.Equal(new IntPtr(1), message.Result);
-			Assert.Same(message, Elrevia.Vcl.Units.Messages.UnwrapMessage(mouse));
-			Assert.Same(message, Elrevia.Vcl.Units.Messages.UnwrapMessage(message));
+			Assert.Same(message, Borland.Vcl.Units.Messages.UnwrapMessage(mouse));
+			Assert.Same(message, Borland.Vcl.Units.Messages.UnwrapMessage(message));
 		}
 
 		[Fact]

@@ -1,4 +1,4 @@
-using Elrevia.Vcl;
+using Borland.Vcl;
 using Xunit;
 
 namespace LorlaRel.Tests
@@ -24,7 +24,7 @@ namespace LorlaRel.Tests
 			info.bstrDescription = "Access denied";
 			info.scode = unchecked((int)0x80070005);
 
-			EOleException e = Assert.Throws<EOleException>(() => Elrevia.Vcl.Units.ComObj.DispatchInvokeError(unchecked((int)0x80020009), info));
+			EOleException e = Assert.Throws<EOleException>(() => Borland.Vcl.Units.ComObj.DispatchInvokeError(unchecked((int)0x80020009), info));
 			Assert.Equal(unchecked((int)0x80070005), e.ErrorCode);
 		}
 	}

@@ -1,5 +1,5 @@
 using System;
-using Elrevia.Vcl;
+using Borland.Vcl;
 using System.Runtime.InteropServices;
 using System.Text;
 using LorlaRel.NDK;

@@ -28,7 +28,7 @@ namespace Gis.Tab.MultiPoints {
       RegionRecords.RegionRecord region;
       int index, lastIndex;
       Storage.PointBlocks.PointBoundsBlock block;
-      Elrevia.Vcl.TPoint pixel, firstPixel = default(Elrevia.Vcl.TPoint);
+      Borland.Vcl.TPoint pixel, firstPixel = default(Borland.Vcl.TPoint);
       LorlaRel.NDK.DRAROVEL_ShapeMultiPoint multiPoint;
       LorlaRel.NDK.DRAROVEL_Point point;
 

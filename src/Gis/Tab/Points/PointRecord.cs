@@ -20,7 +20,7 @@ namespace Gis.Tab.Points {
     {
       PointRecords.PointRecord pointRecord;
       LorlaRel.NDK.DRAROVEL_ShapePoint pointShape;
-      var pixel = (Elrevia.Vcl.TPoint)(default(Elrevia.Vcl.TPoint));
+      var pixel = (Borland.Vcl.TPoint)(default(Borland.Vcl.TPoint));
       var point = (LorlaRel.NDK.DRAROVEL_Point)(default(LorlaRel.NDK.DRAROVEL_Point));
 
       pointRecord = (PointRecords.PointRecord)(record);

@@ -90,10 +90,10 @@ namespace Gis.Tab.Records {
       StyleRecords.StyleRecord style;
       Storage.PointBlocks.PointBoundsBlock block;
       int labelLength, labelOffset;
-      Elrevia.Vcl.TPoint anchor;
+      Borland.Vcl.TPoint anchor;
       Geometry4.BoundingBox bounds = default(Geometry4.BoundingBox);
       LorlaRel.NDK.DRAROVEL_Extent extent;
-      Elrevia.Vcl.TPoint pixel, screen;
+      Borland.Vcl.TPoint pixel, screen;
       uint fillBits0;
       byte fillByte0;
       uint fillBits1;
@@ -312,10 +312,10 @@ namespace Gis.Tab.Records {
       origin = Shape.GetPoint(0,0);
       originX=origin.X;
       originY=origin.Y;
-      sinAngle = Elrevia.Delphi.Units.System.Sin( Math.PI * ( Angle / 180.0 ) ) ;
-      cosAngle = Elrevia.Delphi.Units.System.Cos( Math.PI * ( Angle / 180.0 ) ) ;
+      sinAngle = Borland.Delphi.Units.System.Sin( Math.PI * ( Angle / 180.0 ) ) ;
+      cosAngle = Borland.Delphi.Units.System.Cos( Math.PI * ( Angle / 180.0 ) ) ;
 
-      Elrevia.Vcl.TPoint pixel;
+      Borland.Vcl.TPoint pixel;
 
       // A zero Width is estimated as 0.6 of Height per label byte and then kept. For example,
       // Height 10 with 5 bytes gives Width 30. An empty label leaves Width at zero.

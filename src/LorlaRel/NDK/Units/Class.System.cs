@@ -1,20 +1,20 @@
 using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using Elrevia.Delphi.Units;
+using Borland.Delphi.Units;
 using LorlaRel.Sys.Adox;
-using Elrevia.Vcl.Units;
+using Borland.Vcl.Units;
 
 namespace LorlaRel.NDK.Units
 {
     public sealed partial class GisDefs
     {
         [MethodImplAttribute( MethodImplOptions.NoInlining )]
-        internal static Elrevia.Delphi.TDateTime GetToday(
+        internal static Borland.Delphi.TDateTime GetToday(
         )
         {
             // Date keeps only the local date, with the time set to midnight.
-            Elrevia.Delphi.TDateTime Result = System.DateTime.Now.Date;
+            Borland.Delphi.TDateTime Result = System.DateTime.Now.Date;
             return Result;
         }
 
@@ -48,7 +48,7 @@ namespace LorlaRel.NDK.Units
                   ref a
                );
                  macroName +=
-                  Elrevia.Delphi.Units.System.CharToString(
+                  Borland.Delphi.Units.System.CharToString(
                      ch
                   );
                 if ( !IsAtEnd(
@@ -64,7 +64,7 @@ namespace LorlaRel.NDK.Units
       
             System.Object[] args  = default(System.Object[]);
             string format ;
-            if ( Elrevia.Delphi.Units.System.CompareStrings(
+            if ( Borland.Delphi.Units.System.CompareStrings(
                macroName,  Strings.ResourceStrings.ResolveString(
                1021708
             )
@@ -129,11 +129,11 @@ namespace LorlaRel.NDK.Units
                         ref a,
                         DRAROVEL_StringFormat.Format(
                            format,
-                           Elrevia.Vcl.VariantHelper.op_Implicit(
-                           Elrevia.Vcl.Units.SysUtils.EncodeDate(
-                           (System.UInt16)Elrevia.Vcl.VariantHelper.op_Implicit(args[0]),
-                           (System.UInt16)Elrevia.Vcl.VariantHelper.op_Implicit(args[1]),
-                           (System.UInt16)Elrevia.Vcl.VariantHelper.op_Implicit(args[2])
+                           Borland.Vcl.VariantHelper.op_Implicit(
+                           Borland.Vcl.Units.SysUtils.EncodeDate(
+                           (System.UInt16)Borland.Vcl.VariantHelper.op_Implicit(args[0]),
+                           (System.UInt16)Borland.Vcl.VariantHelper.op_Implicit(args[1]),
+                           (System.UInt16)Borland.Vcl.VariantHelper.op_Implicit(args[2])
                         )
                         )
                         )
@@ -142,12 +142,12 @@ namespace LorlaRel.NDK.Units
                     {
                          // An invalid date, or a value that does not convert, is swallowed here.
                          // The macro then adds no text and parsing goes on.
-                         Elrevia.Delphi.Units.System.ExceptionObject = null;
+                         Borland.Delphi.Units.System.ExceptionObject = null;
                     }
                 }
             }
             else
-            if ( Elrevia.Delphi.Units.System.CompareStrings(
+            if ( Borland.Delphi.Units.System.CompareStrings(
                macroName,  Strings.ResourceStrings.ResolveString(
                1021758
             )
@@ -172,7 +172,7 @@ namespace LorlaRel.NDK.Units
                   ref a,
                   DRAROVEL_StringFormat.Format(
                      format,
-                      Elrevia.Vcl.VariantHelper.op_Implicit(
+                      Borland.Vcl.VariantHelper.op_Implicit(
                      GetToday()
                   )
                   )
@@ -182,7 +182,7 @@ namespace LorlaRel.NDK.Units
             {
                     // An unknown macro name raises the silent EAbort exception through Abort.
                     // Callers must expect it.
-                    Elrevia.Vcl.Units.SysUtils.Abort();
+                    Borland.Vcl.Units.SysUtils.Abort();
             }
         }
 
@@ -199,7 +199,7 @@ namespace LorlaRel.NDK.Units
       
              AppendText(
                ref a,
-               Elrevia.Delphi.Units.System.CharToString(
+               Borland.Delphi.Units.System.CharToString(
                ReadChar(
                   ref a
                )
@@ -215,7 +215,7 @@ namespace LorlaRel.NDK.Units
                );
                  AppendText(
                   ref a,
-                  Elrevia.Delphi.Units.System.CharToString(
+                  Borland.Delphi.Units.System.CharToString(
                      ch
                   )
                );
@@ -226,7 +226,7 @@ namespace LorlaRel.NDK.Units
                     if ( !IsAtEnd( ref a ) && PeekChar( ref a ) == '\'' )
                         AppendText(
                            ref a,
-                           Elrevia.Delphi.Units.System.CharToString(
+                           Borland.Delphi.Units.System.CharToString(
                               ReadChar(
                                  ref a
                               )
@@ -247,7 +247,7 @@ namespace LorlaRel.NDK.Units
         {
              AppendText(
                ref a,
-               Elrevia.Delphi.Units.System.CharToString(
+               Borland.Delphi.Units.System.CharToString(
                ReadChar(
                   ref a
                )
@@ -317,7 +317,7 @@ namespace LorlaRel.NDK.Units
         )
         {
              DiscardText(
-            Elrevia.Delphi.Units.System.CharToString(
+            Borland.Delphi.Units.System.CharToString(
                NextChar(
                   ref a
                )
@@ -332,7 +332,7 @@ namespace LorlaRel.NDK.Units
         )
         {
              DiscardText(
-            Elrevia.Delphi.Units.System.CharToString(
+            Borland.Delphi.Units.System.CharToString(
                NextChar(
                   ref a
                )
@@ -348,7 +348,7 @@ namespace LorlaRel.NDK.Units
                   ref a
                );
                DiscardText(
-                  Elrevia.Delphi.Units.System.CharToString(
+                  Borland.Delphi.Units.System.CharToString(
                      ch
                   )
                );
@@ -359,7 +359,7 @@ namespace LorlaRel.NDK.Units
                 {
                     if ( !IsAtEnd( ref a ) && PeekPrevChar( ref a ) == '\'' )
                         DiscardText(
-                           Elrevia.Delphi.Units.System.CharToString(
+                           Borland.Delphi.Units.System.CharToString(
                               NextChar(
                                  ref a
                               )
@@ -379,7 +379,7 @@ namespace LorlaRel.NDK.Units
         )
         {
              DiscardText(
-            Elrevia.Delphi.Units.System.CharToString(
+            Borland.Delphi.Units.System.CharToString(
                NextChar(
                   ref a
                )
@@ -484,7 +484,7 @@ namespace LorlaRel.NDK.Units
             if ( _name[StringFirst() - 1] == '[' &&
                  _name[StringLast(_name) - 1] == ']' )
                 return Result;
-            if ( Elrevia.Delphi.Units.System.CompareStrings( CanonicalSQLName( _name ), _name ) != 0 )
+            if ( Borland.Delphi.Units.System.CompareStrings( CanonicalSQLName( _name ), _name ) != 0 )
                 Result = "[" + _name + "]";
             return Result;
         }
@@ -515,7 +515,7 @@ namespace LorlaRel.NDK.Units
             {
                 // For "[Roads]" (7 characters), this copies 5 characters starting at the second
                 // one, giving "Roads". For "[]", the result is empty.
-                Result = Elrevia.Delphi.Units.System.CopyStringPart(
+                Result = Borland.Delphi.Units.System.CopyStringPart(
                   _name,
                   StringFirst() + 1,
                   StringLast(_name) - 2
@@ -547,11 +547,11 @@ namespace LorlaRel.NDK.Units
         )
         {
             string Result = "";
-            Elrevia.Vcl.TStringList lst = new Elrevia.Vcl.TStringList();
+            Borland.Vcl.TStringList lst = new Borland.Vcl.TStringList();
             try
             {
                 try {
-                    string exePath = Elrevia.Delphi.Units.System.ParamStr(
+                    string exePath = Borland.Delphi.Units.System.ParamStr(
                      0
                   );
                   string exeDir = System.IO.Path.GetDirectoryName(exePath);
@@ -586,7 +586,7 @@ namespace LorlaRel.NDK.Units
                 } catch (System.Exception )
                 {
                     /* should ignore protected/absent file */
-                         Elrevia.Delphi.Units.System.ExceptionObject = null;
+                         Borland.Delphi.Units.System.ExceptionObject = null;
                 }
                  // If loading failed or neither file exists, lst is still empty, so the result is
                  // "".
@@ -595,7 +595,7 @@ namespace LorlaRel.NDK.Units
             finally
             {
                   System.Object obj = lst;FreeObject(ref obj);
-            lst = obj as Elrevia.Vcl.TStringList;
+            lst = obj as Borland.Vcl.TStringList;
             }
             return Result;
         }
@@ -624,7 +624,7 @@ namespace LorlaRel.NDK.Units
          string _content
         )
         {
-            Elrevia.Vcl.TStringList lst;
+            Borland.Vcl.TStringList lst;
             string path = GetPathCommonFiles() + Strings.ResourceStrings.ResolveString(
                1021860
             ) + _subdir + Strings.ResourceStrings.ResolveString(
@@ -635,7 +635,7 @@ namespace LorlaRel.NDK.Units
             // GetCommonFilesItem then returns "" for it in both cases.
             if (!IsStringEmpty(_content))
             {
-                lst = new Elrevia.Vcl.TStringList();
+                lst = new Borland.Vcl.TStringList();
                 try
                 {
                     lst.Text = _content;
@@ -646,12 +646,12 @@ namespace LorlaRel.NDK.Units
                 finally
                 {
                     object obj = lst;FreeObject(ref obj);
-                lst = obj as Elrevia.Vcl.TStringList;
+                lst = obj as Borland.Vcl.TStringList;
                 }
             }
             else
             {
-                Elrevia.Vcl.Units.SysUtils.DeleteFile(
+                Borland.Vcl.Units.SysUtils.DeleteFile(
                   path
                );
             }
@@ -666,7 +666,7 @@ namespace LorlaRel.NDK.Units
         )
         {
             // CompareText ignores case, so dialect names match case-insensitively.
-            bool Result = Elrevia.Vcl.Units.SysUtils.CompareText(
+            bool Result = Borland.Vcl.Units.SysUtils.CompareText(
                a.Title,
                b
             ) == 0;
@@ -861,7 +861,7 @@ namespace LorlaRel.NDK.Units
            [In]
          string _path,
            [In]
-         Elrevia.Vcl.TStrings _lst
+         Borland.Vcl.TStrings _lst
         )
         {
             int Result = ReadSQLParamsFromPath(
@@ -880,7 +880,7 @@ namespace LorlaRel.NDK.Units
          string b
         )
         {
-            bool Result = Elrevia.Vcl.Units.SysUtils.CompareText(
+            bool Result = Borland.Vcl.Units.SysUtils.CompareText(
                a.Text,
                b
             ) == 0;
@@ -914,7 +914,7 @@ namespace LorlaRel.NDK.Units
            [In]
          string _path,
            [In]
-         Elrevia.Vcl.TStrings _lst,
+         Borland.Vcl.TStrings _lst,
            [In]
          bool _nofile
         )
@@ -923,7 +923,7 @@ namespace LorlaRel.NDK.Units
             App.Text3.TextHolder
             );
             int Result, i, count;
-            Elrevia.Vcl.TIniFile iniFile;
+            Borland.Vcl.TIniFile iniFile;
             
          // Aliases are resolved before the path is parsed, so an alias can stand for a full
          // connection string.
@@ -932,7 +932,7 @@ namespace LorlaRel.NDK.Units
             );
       
             Result = 0;
-            Elrevia.Vcl.TStringList lst = new Elrevia.Vcl.TStringList();
+            Borland.Vcl.TStringList lst = new Borland.Vcl.TStringList();
             try
             {
                  lst.Text = GisParams.ParamString(
@@ -944,7 +944,7 @@ namespace LorlaRel.NDK.Units
                 // own parameters and no file is read. The mode is 1 or 2 depending on which
                 // further key is present. If neither further key is present, it stays 0.
                 if (!IsStringEmpty(
-                   Elrevia.Vcl.Units.SysUtils.Trim(
+                   Borland.Vcl.Units.SysUtils.Trim(
                      lst.get_Values(
                         Strings.ResourceStrings.ResolveString(
                         1027788
@@ -954,7 +954,7 @@ namespace LorlaRel.NDK.Units
                   ))
                 {
                     if (!IsStringEmpty(
-                      Elrevia.Vcl.Units.SysUtils.Trim(
+                      Borland.Vcl.Units.SysUtils.Trim(
                         lst.get_Values(
                            Strings.ResourceStrings.ResolveString(
                            1027806
@@ -967,7 +967,7 @@ namespace LorlaRel.NDK.Units
                      }
                     else
                     if (!IsStringEmpty(
-                      Elrevia.Vcl.Units.SysUtils.Trim(
+                      Borland.Vcl.Units.SysUtils.Trim(
                         lst.get_Values(
                            Strings.ResourceStrings.ResolveString(
                            1027816
@@ -1005,7 +1005,7 @@ namespace LorlaRel.NDK.Units
                            path
                         ))
                         {
-                         iniFile = new Elrevia.Vcl.TIniFile(
+                         iniFile = new Borland.Vcl.TIniFile(
                               GetPathAbsolute(
                                         "",
                                         path
@@ -1023,10 +1023,10 @@ namespace LorlaRel.NDK.Units
                             finally
                             {
                                   System.Object obj = iniFile;FreeObject(ref obj);
-                            iniFile = obj as Elrevia.Vcl.TIniFile;
+                            iniFile = obj as Borland.Vcl.TIniFile;
                             }
                             if (!IsStringEmpty(
-                              Elrevia.Vcl.Units.SysUtils.Trim(
+                              Borland.Vcl.Units.SysUtils.Trim(
                                 lst.get_Values(
                                    Strings.ResourceStrings.ResolveString(
                                         1027904
@@ -1039,7 +1039,7 @@ namespace LorlaRel.NDK.Units
                              }
                             else
                             if (!IsStringEmpty(
-                              Elrevia.Vcl.Units.SysUtils.Trim(
+                              Borland.Vcl.Units.SysUtils.Trim(
                                 lst.get_Values(
                                    Strings.ResourceStrings.ResolveString(
                                         1027914
@@ -1093,7 +1093,7 @@ namespace LorlaRel.NDK.Units
             finally
             {
                   System.Object obj = lst;FreeObject(ref obj);
-            lst = obj as Elrevia.Vcl.TStringList;
+            lst = obj as Borland.Vcl.TStringList;
             }
             return Result;
         }
@@ -1112,19 +1112,19 @@ namespace LorlaRel.NDK.Units
         )
         {
             int Result;
-            Elrevia.Vcl.TStringList prms;
+            Borland.Vcl.TStringList prms;
          string path = GisAliasList().Resolve(
                _path
             );
       
-            prms = new Elrevia.Vcl.TStringList();
+            prms = new Borland.Vcl.TStringList();
             try
             {
                  Result = ReadSQLParamsFromPath(
                      path,
                      prms
                   );
-                 _value = Elrevia.Vcl.Units.SysUtils.Trim(
+                 _value = Borland.Vcl.Units.SysUtils.Trim(
              prms.get_Values(
                   _name
                )
@@ -1133,7 +1133,7 @@ namespace LorlaRel.NDK.Units
             finally
             {
                   System.Object obj = prms;FreeObject(ref obj);
-            prms = obj as Elrevia.Vcl.TStringList;
+            prms = obj as Borland.Vcl.TStringList;
             }
             return Result;
         }
@@ -1164,7 +1164,7 @@ namespace LorlaRel.NDK.Units
                 try
                 {
                     catalog.Create(
-                              Elrevia.Vcl.Units.SysUtils.Format(
+                              Borland.Vcl.Units.SysUtils.Format(
                                     Strings.ResourceStrings.ResolveString(
                                      1027938
                                   ),
@@ -1181,7 +1181,7 @@ namespace LorlaRel.NDK.Units
                 }
             }
             // The returned string is built from the file name alone, not the full resolved path.
-            Result = Elrevia.Vcl.Units.SysUtils.Format(
+            Result = Borland.Vcl.Units.SysUtils.Format(
                   Strings.ResourceStrings.ResolveString(
                      1028084
                   ),
@@ -1214,7 +1214,7 @@ namespace LorlaRel.NDK.Units
         {
             string Result;
             string prefix, upperName;
-            if (Elrevia.Delphi.Units.System.CompareStrings(
+            if (Borland.Delphi.Units.System.CompareStrings(
                Strings.ResourceStrings.ResolveString(
                1028196
             ),
@@ -1230,7 +1230,7 @@ namespace LorlaRel.NDK.Units
                 // NULL to string are done as empty string
                 prefix = "";
             }
-            if (Elrevia.Delphi.Units.System.CompareStrings(
+            if (Borland.Delphi.Units.System.CompareStrings(
                _name,
                null
             ) != 0)
@@ -1244,14 +1244,14 @@ namespace LorlaRel.NDK.Units
             }
             // Both sides are upper-cased first, so the prefix is matched without regard to case,
             // and only at the very start of the name.
-            if ( Elrevia.Delphi.Units.System.Pos(
+            if ( Borland.Delphi.Units.System.Pos(
             prefix, upperName ) == StringFirst()
          )
             {
                 // The cut always drops exactly three characters, so the prefix must be three
                 // characters long. At most 1024 characters are kept. For a 7-character name,
                 // characters 4 to 7 remain.
-                Result = Elrevia.Delphi.Units.System.CopyStringPart(
+                Result = Borland.Delphi.Units.System.CopyStringPart(
                   _name,
                   StringFirst() + 3,
                   1024
@@ -1271,12 +1271,12 @@ namespace LorlaRel.NDK.Units
             System.Int32 PosQuery;
             
             // Pos is 1-based and returns 0 when the separator is absent.
-            PosQuery = Elrevia.Delphi.Units.System.Pos(Strings.ResourceStrings.ResolveString(1028216), _url);
+            PosQuery = Borland.Delphi.Units.System.Pos(Strings.ResourceStrings.ResolveString(1028216), _url);
             // The cut length equals the separator's 1-based position, so the returned path keeps
             // the separator at its end. For a separator at position 10, the first 10 characters
             // come back. If there is no separator, the whole URL is returned.
             if (PosQuery > 0)        
-                return Elrevia.Delphi.Units.System.CopyStringPart(_url, 1, PosQuery);
+                return Borland.Delphi.Units.System.CopyStringPart(_url, 1, PosQuery);
             else
                 return _url;
         }
@@ -1291,28 +1291,28 @@ namespace LorlaRel.NDK.Units
         {
             System.Int32 PosQuery;
             
-            PosQuery = Elrevia.Delphi.Units.System.Pos(Strings.ResourceStrings.ResolveString(1028222), _url);
+            PosQuery = Borland.Delphi.Units.System.Pos(Strings.ResourceStrings.ResolveString(1028222), _url);
             // The query starts after the separator and is capped at 16384 characters. With no
             // separator, the result is "".
             if (PosQuery > 0)        
-                return Elrevia.Delphi.Units.System.CopyStringPart(_url, PosQuery + 1, 16384);
+                return Borland.Delphi.Units.System.CopyStringPart(_url, PosQuery + 1, 16384);
             else
                 return "";
         }
 
         //--------------------------------------------------------------
         [MethodImplAttribute( MethodImplOptions.NoInlining )]
-        public static Elrevia.Vcl.TStringList URLGetParameters(
+        public static Borland.Vcl.TStringList URLGetParameters(
             [In]
          string _url
         )
         {
-            Elrevia.Vcl.TStringList retList;
+            Borland.Vcl.TStringList retList;
             System.String sQuery;
             
             
             sQuery = URLGetQuery(_url);
-            retList = new Elrevia.Vcl.TStringList();
+            retList = new Borland.Vcl.TStringList();
             var lst = new DRAROVEL_Tokenizer();
             try
             {
@@ -1339,7 +1339,7 @@ namespace LorlaRel.NDK.Units
             System.Int32 i, j, IndexOfParam;
             System.String sPath;
             System.String Result;
-            Elrevia.Vcl.TStringList lstParams = null;
+            Borland.Vcl.TStringList lstParams = null;
             
             try
             {
@@ -1380,7 +1380,7 @@ namespace LorlaRel.NDK.Units
             {
                   System.Object obj = lstParams;
                   FreeObject(ref obj);
-                  lstParams = obj as Elrevia.Vcl.TStringList;
+                  lstParams = obj as Borland.Vcl.TStringList;
             }
             return Result;
         }
@@ -1390,7 +1390,7 @@ namespace LorlaRel.NDK.Units
         public static System.Boolean URLTestParameter( [In]System.String _url, [In]System.String _param )
         {
             System.Boolean Result;
-            Elrevia.Vcl.TStringList lstParams = null;
+            Borland.Vcl.TStringList lstParams = null;
             try
             {
                 lstParams = URLGetParameters(_url);
@@ -1402,7 +1402,7 @@ namespace LorlaRel.NDK.Units
             {
                   System.Object obj = lstParams;
                   FreeObject(ref obj);
-                  lstParams = obj as Elrevia.Vcl.TStringList;
+                  lstParams = obj as Borland.Vcl.TStringList;
             }
             return Result;
         }
@@ -1433,9 +1433,9 @@ namespace LorlaRel.NDK.Units
                             // The two characters after '%' are read through StrToInt with a
                             // resolved prefix and appended as one character. The loop index then
                             // skips those two characters.
-                            sb.Append( (Char)Elrevia.Vcl.Units.SysUtils.StrToInt(
-                                    Strings.ResourceStrings.ResolveString(1028234) + Elrevia.Delphi.Units.System.CharToString(_encodedStr[i + 1 - 1]) +
-                                    Elrevia.Delphi.Units.System.CharToString(_encodedStr[i + 2 - 1])));
+                            sb.Append( (Char)Borland.Vcl.Units.SysUtils.StrToInt(
+                                    Strings.ResourceStrings.ResolveString(1028234) + Borland.Delphi.Units.System.CharToString(_encodedStr[i + 1 - 1]) +
+                                    Borland.Delphi.Units.System.CharToString(_encodedStr[i + 2 - 1])));
                         i = i + 2;
                     }
                     else if (_encodedStr[i - 1] == '+')
@@ -1461,7 +1461,7 @@ namespace LorlaRel.NDK.Units
         public static System.String URLGetParameterValue( [In]System.String _url, [In]System.String _param )
         {
             System.String Result;
-            Elrevia.Vcl.TStringList lstParams = null;
+            Borland.Vcl.TStringList lstParams = null;
             try
             {
                 lstParams = URLGetParameters(_url);
@@ -1472,7 +1472,7 @@ namespace LorlaRel.NDK.Units
             {
                   System.Object obj = lstParams;
                   FreeObject(ref obj);
-                  lstParams = obj as Elrevia.Vcl.TStringList;
+                  lstParams = obj as Borland.Vcl.TStringList;
             }
             return Result;
         }
@@ -1507,7 +1507,7 @@ namespace LorlaRel.NDK.Units
          string _pass,
            [In]
          DRAROVEL_BusyEvent _onBusy,
-            ref Elrevia.Vcl.TStream _strm
+            ref Borland.Vcl.TStream _strm
         )
         {
             DRAROVEL_BusyEventArgs busyArgs;
@@ -1515,7 +1515,7 @@ namespace LorlaRel.NDK.Units
             byte[] buf = new byte[4097];
             System.IO.Stream response = null;
             System.Net.WebRequest req = null;
-            Elrevia.Delphi.WordBool repeat;
+            Borland.Delphi.WordBool repeat;
             AsyncWebRequests.WebFetchThread context = null;
             System.Uri uri = new Uri(_url);
             req = System.Net.WebRequest.CreateDefault(uri);
@@ -1571,7 +1571,7 @@ namespace LorlaRel.NDK.Units
                             // its ref parameter.
                             object strmObj = _strm;
                             FreeObject(ref strmObj);
-                            _strm = strmObj as Elrevia.Vcl.TStream;
+                            _strm = strmObj as Borland.Vcl.TStream;
                             return;
                         }
                     }
@@ -1582,7 +1582,7 @@ namespace LorlaRel.NDK.Units
                     response = context.Response.GetResponseStream();
                 // repeat is set to true, so the read loop ends only when Read returns 0 or on
                 // abort.
-                repeat = Elrevia.Delphi.WordBool.MaxValue;
+                repeat = Borland.Delphi.WordBool.MaxValue;
             }
             finally
             {
@@ -1609,7 +1609,7 @@ namespace LorlaRel.NDK.Units
                         {
                             object strmObj = _strm;
                             FreeObject(ref strmObj);
-                            _strm = strmObj as Elrevia.Vcl.TStream;
+                            _strm = strmObj as Borland.Vcl.TStream;
                             return;
                         }
                     }

@@ -5,7 +5,7 @@ namespace LorlaRel.NDK.Units
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
     using System.Text;
-    using Elrevia.Vcl.Units;
+    using Borland.Vcl.Units;
     /// <summary>
     /// Utility class for GisGeometryFactory.
     /// </summary>

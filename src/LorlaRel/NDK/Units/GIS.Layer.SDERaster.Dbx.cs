@@ -24,7 +24,7 @@ namespace LorlaRel.NDK.Units // unit GisLayerSDERasterDbx
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(GisLayerSDERasterDbx).TypeHandle);
 			// This list is shorter than the one for the vector SQL formats. Only these units are
 			// forced to initialize before registration.
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(GisLayerSDERaster).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(GisRegistredLayers).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(GisDbDbx).TypeHandle);

@@ -9,8 +9,8 @@ namespace LorlaRel.NDK.Units
     using System.Windows.Forms;
     using System.Security.Cryptography;
 
-    using Elrevia.Delphi.Units;
-    using Elrevia.Vcl.Units;
+    using Borland.Delphi.Units;
+    using Borland.Vcl.Units;
     /// <summary>
     /// Unit wrapper for the print preview form; forces its dependencies to initialize first.
     /// </summary>
@@ -22,7 +22,7 @@ namespace LorlaRel.NDK.Units
             // Runtime bootstrap must come before the dependent units.
             Bootstrap.RuntimeInitializer.Initialize();
             global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(GisControlPrintPreviewWFrm).TypeHandle);
-            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
             global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(GisDefs).TypeHandle);
             global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(GisViewer).TypeHandle);
             // Print preview is initialized before this form unit completes, and that unit lists

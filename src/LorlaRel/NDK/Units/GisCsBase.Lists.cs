@@ -110,7 +110,7 @@ public sealed partial class GisCsBase
   [MethodImpl( MethodImplOptions.NoInlining )]
   internal static void Warmup()
   {
-    Elrevia.Delphi.Units.System.AddFinalizeHandler( new Elrevia.Delphi._FinalizeHandler( Finalization ) ) ;
+    Borland.Delphi.Units.System.AddFinalizeHandler( new Borland.Delphi._FinalizeHandler( Finalization ) ) ;
   }
 
   /// <summary>

@@ -1,8 +1,8 @@
 namespace LorlaRel.NDK.Units {
     using System;
-    using Elrevia.Delphi;
-    using Elrevia.Vcl;
-    using Elrevia.Vcl.Units;
+    using Borland.Delphi;
+    using Borland.Vcl;
+    using Borland.Vcl.Units;
 
 
     public sealed class GisCsMapInfo {
@@ -34,14 +34,14 @@ namespace LorlaRel.NDK.Units {
             // InitializeStatics, so their statics are ready when the first map is built.
             Bootstrap.RuntimeInitializer.Initialize();
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(LorlaRel.NDK.Units.GisCsMapInfo).TypeHandle);
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(GisDefs).TypeHandle);
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(LorlaRel.NDK.Units.GisCsBase).TypeHandle);
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(LorlaRel.NDK.Units.GisCsSystems).TypeHandle);
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(LorlaRel.NDK.Units.GisCsProjections).TypeHandle);
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Math).TypeHandle);
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Classes).TypeHandle);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Math).TypeHandle);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.SysUtils).TypeHandle);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Classes).TypeHandle);
             LorlaRel.NDK.Units.GisCsMapInfo.InitializeStatics();
         }
 
@@ -166,22 +166,22 @@ namespace LorlaRel.NDK.Units {
                     if (abs != null) {
                         // Map entries keep the product's numeric id in their WKT text, so it is
                         // parsed back with StrToInt; non-numeric text there would raise.
-                        _projId = Elrevia.Vcl.Units.SysUtils.StrToInt(abs.WKT);
+                        _projId = Borland.Vcl.Units.SysUtils.StrToInt(abs.WKT);
                     }
                     abs = LorlaRel.NDK.Units.GisCsMapInfo.CSMapinfoUnits2Map().ByEPSG(shortUnits);
                     if (abs != null) {
-                        _unitsId = Elrevia.Vcl.Units.SysUtils.StrToInt(abs.WKT);
+                        _unitsId = Borland.Vcl.Units.SysUtils.StrToInt(abs.WKT);
                     }
                     // A datum found in the map gives a datum id; otherwise only the ellipsoid id
                     // is filled and the datum id stays 0.
                     abs = LorlaRel.NDK.Units.GisCsMapInfo.CSMapinfoDatumsMap().ByEPSG(id);
                     if (abs != null) {
-                        _datumId = Elrevia.Vcl.Units.SysUtils.StrToInt(abs.WKT);
+                        _datumId = Borland.Vcl.Units.SysUtils.StrToInt(abs.WKT);
                     }
                     else {
                         abs = LorlaRel.NDK.Units.GisCsMapInfo.CSMapinfoEllipsoidMap().ByEPSG(geocs.Datum.Ellipsoid.EPSG);
                         if (abs != null) {
-                            _ellipsoidId = Elrevia.Vcl.Units.SysUtils.StrToInt(abs.WKT);
+                            _ellipsoidId = Borland.Vcl.Units.SysUtils.StrToInt(abs.WKT);
                         }
                     }
                     // _paramsEx is always eight long on return. Only the first seven slots are
@@ -296,12 +296,12 @@ namespace LorlaRel.NDK.Units {
                     _projId = 1;
                     abs = LorlaRel.NDK.Units.GisCsMapInfo.CSMapinfoDatumsMap().ByEPSG(id);
                     if (abs != null) {
-                        _datumId = Elrevia.Vcl.Units.SysUtils.StrToInt(abs.WKT);
+                        _datumId = Borland.Vcl.Units.SysUtils.StrToInt(abs.WKT);
                     }
                     else {
                         abs = LorlaRel.NDK.Units.GisCsMapInfo.CSMapinfoEllipsoidMap().ByEPSG(geocs.Datum.Ellipsoid.EPSG);
                         if (abs != null) {
-                            _ellipsoidId = Elrevia.Vcl.Units.SysUtils.StrToInt(abs.WKT);
+                            _ellipsoidId = Borland.Vcl.Units.SysUtils.StrToInt(abs.WKT);
                         }
                     }
                     ResizeArray(ref _paramsEx, 8);
@@ -363,7 +363,7 @@ namespace LorlaRel.NDK.Units {
                     if (projId == 1){
                         // Geographic clauses carry only projection and datum ids, so the joined
                         // parameter text is dropped.
-                        str = Elrevia.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(752648), new object[]{projId, datumId});
+                        str = Borland.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(752648), new object[]{projId, datumId});
                         fnd = true;
                     }
                     else if (projId > 1){
@@ -376,15 +376,15 @@ namespace LorlaRel.NDK.Units {
                             abs = LorlaRel.NDK.Units.GisCsMapInfo.CSMapinfoUnitsMap().ByEPSG(prj);
                             if (abs != null) {
                                 units = abs.WKT;
-                                str = Elrevia.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(752718), new object[]{projId, datumId, units, str});
+                                str = Borland.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(752718), new object[]{projId, datumId, units, str});
                                 fnd = true;
                             }
                         }
                     }
                 }
                 catch (System.Exception ex){
-                    Elrevia.Delphi.Units.System.ExceptionObject = ex;
-                    Elrevia.Delphi.Units.System.ExceptionObject = null;
+                    Borland.Delphi.Units.System.ExceptionObject = ex;
+                    Borland.Delphi.Units.System.ExceptionObject = null;
                 }
                 // When the system cannot be expressed, the fixed fallback clause from the
                 // resources is returned instead of an empty string.
@@ -422,7 +422,7 @@ namespace LorlaRel.NDK.Units {
             // A token matches only when it exists and is not the resource keyword; the parameter
             // loops use this to stop at the end of the token list or at the keyword that closes
             // the numeric run.
-            if ((_index >= _tokens.Tokenizer.Result.Count) || (Elrevia.Delphi.Units.System.CompareStrings(_tokens.Tokenizer.Result.get_Strings(_index), Strings.ResourceStrings.ResolveString(752868)) == 0)) {
+            if ((_index >= _tokens.Tokenizer.Result.Count) || (Borland.Delphi.Units.System.CompareStrings(_tokens.Tokenizer.Result.get_Strings(_index), Strings.ResourceStrings.ResolveString(752868)) == 0)) {
                 c = 0;
             }
             else {
@@ -456,27 +456,27 @@ namespace LorlaRel.NDK.Units {
                         // A null or empty input is tokenized as an empty string, giving zero
                         // tokens and leaving the result as the unknown system. Input is
                         // upper-cased first so the keyword comparisons below are case-insensitive.
-                        a.Tokenizer.Execute(Elrevia.Delphi.Units.System.CompareStrings(_projection, null) != 0 ? _projection.ToUpper() : "", new char[]{' ', '\u0009', '(', ')', ','}, true);
+                        a.Tokenizer.Execute(Borland.Delphi.Units.System.CompareStrings(_projection, null) != 0 ? _projection.ToUpper() : "", new char[]{' ', '\u0009', '(', ')', ','}, true);
                         if (a.Tokenizer.Result.Count == 0) {
-                            Elrevia.Delphi.Units.System.ExceptionObject = null;
+                            Borland.Delphi.Units.System.ExceptionObject = null;
                         }
                         else {
                             unt = Strings.ResourceStrings.ResolveString(752884);
                             cnt = 6;
-                            if (Elrevia.Delphi.Units.System.CompareStrings(a.Tokenizer.Result.get_Strings(0), Strings.ResourceStrings.ResolveString(752892)) == 0){
+                            if (Borland.Delphi.Units.System.CompareStrings(a.Tokenizer.Result.get_Strings(0), Strings.ResourceStrings.ResolveString(752892)) == 0){
                                 // Tokens 1 and 2 are indexed without checking Count, so a
                                 // single-token clause whose first token matches will fail here.
-                                if ((Elrevia.Delphi.Units.System.CompareStrings(a.Tokenizer.Result.get_Strings(1), Strings.ResourceStrings.ResolveString(752912)) == 0) && (Elrevia.Delphi.Units.System.CompareStrings(a.Tokenizer.Result.get_Strings(2), Strings.ResourceStrings.ResolveString(752926)) == 0)){
+                                if ((Borland.Delphi.Units.System.CompareStrings(a.Tokenizer.Result.get_Strings(1), Strings.ResourceStrings.ResolveString(752912)) == 0) && (Borland.Delphi.Units.System.CompareStrings(a.Tokenizer.Result.get_Strings(2), Strings.ResourceStrings.ResolveString(752926)) == 0)){
                                     prjid = a.Tokenizer.Result.get_Strings(3);
                                     dtmid = a.Tokenizer.Result.get_Strings(4);
                                     ell = "";
-                                    if ((Elrevia.Delphi.Units.System.CompareStrings(prjid, Strings.ResourceStrings.ResolveString(752950)) != 0) && (Elrevia.Delphi.Units.System.CompareStrings(dtmid, Strings.ResourceStrings.ResolveString(752956)) != 0) && (Elrevia.Delphi.Units.System.CompareStrings(dtmid, Strings.ResourceStrings.ResolveString(752966)) != 0)){
+                                    if ((Borland.Delphi.Units.System.CompareStrings(prjid, Strings.ResourceStrings.ResolveString(752950)) != 0) && (Borland.Delphi.Units.System.CompareStrings(dtmid, Strings.ResourceStrings.ResolveString(752956)) != 0) && (Borland.Delphi.Units.System.CompareStrings(dtmid, Strings.ResourceStrings.ResolveString(752966)) != 0)){
                                         if (a.Tokenizer.Result.Count > 5) {
                                             ell = a.Tokenizer.Result.get_Strings(5);
                                         }
                                     }
                                     else{
-                                        if (Elrevia.Delphi.Units.System.CompareStrings(dtmid, Strings.ResourceStrings.ResolveString(752978)) == 0){
+                                        if (Borland.Delphi.Units.System.CompareStrings(dtmid, Strings.ResourceStrings.ResolveString(752978)) == 0){
                                             // The ellipsoid token sits after the eight shift
                                             // values, at index 14, and is read only when the
                                             // clause is long enough to hold it.
@@ -500,7 +500,7 @@ namespace LorlaRel.NDK.Units {
                                             }
                                         }
                                         else {
-                                            if (Elrevia.Delphi.Units.System.CompareStrings(dtmid, Strings.ResourceStrings.ResolveString(752990)) == 0){
+                                            if (Borland.Delphi.Units.System.CompareStrings(dtmid, Strings.ResourceStrings.ResolveString(752990)) == 0){
                                                 // In this shorter datum form the ellipsoid token is
                                                 // read from index 9, only when that many tokens
                                                 // exist.
@@ -526,10 +526,10 @@ namespace LorlaRel.NDK.Units {
                                     }
                                 }
                                 else {
-                                    if (Elrevia.Delphi.Units.System.CompareStrings(a.Tokenizer.Result.get_Strings(1), Strings.ResourceStrings.ResolveString(753000)) == 0){
+                                    if (Borland.Delphi.Units.System.CompareStrings(a.Tokenizer.Result.get_Strings(1), Strings.ResourceStrings.ResolveString(753000)) == 0){
                                         prjid = Strings.ResourceStrings.ResolveString(753020);
                                         dtmid = Strings.ResourceStrings.ResolveString(753026);
-                                        if (Elrevia.Delphi.Units.System.CompareStrings(a.Tokenizer.Result.get_Strings(2), Strings.ResourceStrings.ResolveString(753032)) == 0) {
+                                        if (Borland.Delphi.Units.System.CompareStrings(a.Tokenizer.Result.get_Strings(2), Strings.ResourceStrings.ResolveString(753032)) == 0) {
                                             ell = a.Tokenizer.Result.get_Strings(3);
                                         }
                                         cnt = 4;
@@ -539,7 +539,7 @@ namespace LorlaRel.NDK.Units {
                             else {
                                 if (a.Tokenizer.Result.Count > 0){
                                     // Token 1 is read without checking that Count is above 1.
-                                    if ((Elrevia.Delphi.Units.System.CompareStrings(a.Tokenizer.Result.get_Strings(1), Strings.ResourceStrings.ResolveString(753046)) == 0) || (Elrevia.Delphi.Units.System.CompareStrings(a.Tokenizer.Result.get_Strings(1), Strings.ResourceStrings.ResolveString(753058)) == 0)){
+                                    if ((Borland.Delphi.Units.System.CompareStrings(a.Tokenizer.Result.get_Strings(1), Strings.ResourceStrings.ResolveString(753046)) == 0) || (Borland.Delphi.Units.System.CompareStrings(a.Tokenizer.Result.get_Strings(1), Strings.ResourceStrings.ResolveString(753058)) == 0)){
                                         prjid = a.Tokenizer.Result.get_Strings(0);
                                         dtmid = a.Tokenizer.Result.get_Strings(1);
                                         unt = a.Tokenizer.Result.get_Strings(2);
@@ -589,8 +589,8 @@ namespace LorlaRel.NDK.Units {
                                 }
                             }
                             catch (System.Exception ex){
-                                Elrevia.Delphi.Units.System.ExceptionObject = ex;
-                                Elrevia.Delphi.Units.System.ExceptionObject = null;
+                                Borland.Delphi.Units.System.ExceptionObject = ex;
+                                Borland.Delphi.Units.System.ExceptionObject = null;
                             }
                             // The six positional arguments are ordered projection, datum,
                             // ellipsoid, units; the overload declares ellipsoid third and units
@@ -598,7 +598,7 @@ namespace LorlaRel.NDK.Units {
                             // ell where units text is read as string. StrToInt raises if prjid,
                             // dtmid or unt is null or not numeric, which happens when no branch
                             // above assigned them.
-                            result = LorlaRel.NDK.Units.GisCsMapInfo.GisMapinfoBuildCs(Elrevia.Vcl.Units.SysUtils.StrToInt(prjid), Elrevia.Vcl.Units.SysUtils.StrToInt(dtmid), Elrevia.Vcl.Units.SysUtils.StrToInt(unt), ell, _params, _paramsEx);
+                            result = LorlaRel.NDK.Units.GisCsMapInfo.GisMapinfoBuildCs(Borland.Vcl.Units.SysUtils.StrToInt(prjid), Borland.Vcl.Units.SysUtils.StrToInt(dtmid), Borland.Vcl.Units.SysUtils.StrToInt(unt), ell, _params, _paramsEx);
                         }
                     }
                     finally {
@@ -841,7 +841,7 @@ namespace LorlaRel.NDK.Units {
                     }
                     // The projected system name is built from the projection text and the
                     // geographic system text, with both looked up by their codes.
-                    result = LorlaRel.NDK.Units.GisCsSystems.CSProjectedCoordinateSystemList().Prepare(-1, Elrevia.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(753088), new object[]{LorlaRel.NDK.Units.GisCsProjections.CSProjList().ByEPSG(res.EPSG).WKT, LorlaRel.NDK.Units.GisCsSystems.CSGeographicCoordinateSystemList().ByEPSG(datum.EPSG).WKT}), datum.EPSG, fact.EPSG, res.EPSG, prjpar);
+                    result = LorlaRel.NDK.Units.GisCsSystems.CSProjectedCoordinateSystemList().Prepare(-1, Borland.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(753088), new object[]{LorlaRel.NDK.Units.GisCsProjections.CSProjList().ByEPSG(res.EPSG).WKT, LorlaRel.NDK.Units.GisCsSystems.CSGeographicCoordinateSystemList().ByEPSG(datum.EPSG).WKT}), datum.EPSG, fact.EPSG, res.EPSG, prjpar);
                 }
                 else {
                     result = LorlaRel.NDK.Units.GisCsSystems.CSUnknownCoordinateSystem();

@@ -1,9 +1,9 @@
 namespace LorlaRel.NDK.Units
 {
-    using Elrevia.Delphi;
-    using Elrevia.Delphi.Units;
-    using Elrevia.Vcl;
-    using Elrevia.Vcl.Units;
+    using Borland.Delphi;
+    using Borland.Delphi.Units;
+    using Borland.Vcl;
+    using Borland.Vcl.Units;
 
     public sealed class GisCsProjections
     {
@@ -234,10 +234,10 @@ namespace LorlaRel.NDK.Units
 }
 namespace LorlaRel.NDK.Units
 {
-    using Elrevia.Delphi;
-    using Elrevia.Delphi.Units;
-    using Elrevia.Vcl;
-    using Elrevia.Vcl.Units;
+    using Borland.Delphi;
+    using Borland.Delphi.Units;
+    using Borland.Vcl;
+    using Borland.Vcl.Units;
 
     public sealed class GisCsFactory
     {

@@ -49,7 +49,7 @@ namespace LorlaRel.NDK.Units
         [MethodImpl( MethodImplOptions.NoInlining )]
         internal static void EnsureInitialized()
         {
-            Elrevia.Delphi.Units.System.AddFinalizeHandler( new Elrevia.Delphi._FinalizeHandler( Finalization ) ) ;
+            Borland.Delphi.Units.System.AddFinalizeHandler( new Borland.Delphi._FinalizeHandler( Finalization ) ) ;
         }
 
         /// <summary>

@@ -1,8 +1,8 @@
 namespace LorlaRel.NDK.Units
 {
     using System;
-    using Elrevia.Delphi;
-    using Elrevia.Vcl;
+    using Borland.Delphi;
+    using Borland.Vcl;
     using System.Diagnostics.CodeAnalysis;
     using System.Drawing.Imaging;
     using System.Security;

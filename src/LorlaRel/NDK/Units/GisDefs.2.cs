@@ -19,7 +19,7 @@ namespace LorlaRel.NDK.Units {
 		// \param _destCP   destination code page
 		// \return          converted value
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		[return: Elrevia.Vcl.Variant]
+		[return: Borland.Vcl.Variant]
 		public static object ConvertNETFieldCP(
 			System.Data.DataRow _source,
 			System.Data.DataColumn _field,
@@ -31,7 +31,7 @@ namespace LorlaRel.NDK.Units {
 			// the current culture. A DBNull in a value-type column yields a null value instead.
 			string str = _source[_field].ToString() ;
 			if( _source.IsNull( _field ) && _field.DataType.IsValueType ) {
-				return Elrevia.Vcl.Units.Variants.Null() ;
+				return Borland.Vcl.Units.Variants.Null() ;
 			}
 
 			if( object.Equals( _field.DataType, Type.GetType( Strings.ResourceStrings.ResolveString( 1021216 ) ) ) ) {
@@ -79,7 +79,7 @@ namespace LorlaRel.NDK.Units {
 		// \param _destCP   destination code page
 		// \return          always null
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		[return: Elrevia.Vcl.Variant]
+		[return: Borland.Vcl.Variant]
 		public static object ConvertNETFieldCP(
 			System.Data.IDataReader _source,
 			System.Data.DataRow _field,
@@ -98,17 +98,17 @@ namespace LorlaRel.NDK.Units {
 		// \param _destCP   destination code page
 		// \return          converted value
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		[return: Elrevia.Vcl.Variant]
+		[return: Borland.Vcl.Variant]
 		public static object ConvertADOFieldCP(
-			Elrevia.Vcl.Field _source,
+			Borland.Vcl.Field _source,
 			int _sourceCP,
 			int _destCP
 		) {
 			object result;
 			object val = ConvertVar( _source.Value ) ;
 
-			if( Elrevia.Vcl.Units.Variants.VarIsNull( val ) ) {
-				result = Elrevia.Vcl.Units.Variants.Null() ;
+			if( Borland.Vcl.Units.Variants.VarIsNull( val ) ) {
+				result = Borland.Vcl.Units.Variants.Null() ;
 			} else {
 				result = val ;
 			}
@@ -124,24 +124,24 @@ namespace LorlaRel.NDK.Units {
 		// \param _destCP   destination code page
 		// \return          converted value
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		[return: Elrevia.Vcl.Variant]
+		[return: Borland.Vcl.Variant]
 		public static object ConvertDBFieldCP(
-			Elrevia.Vcl.TField _source,
+			Borland.Vcl.TField _source,
 			int _sourceCP,
 			int _destCP
 		) {
 			object result;
 
-			if( Elrevia.Vcl.Units.Variants.VarIsNull( _source.Value ) ) {
-				result = Elrevia.Vcl.Units.Variants.Null() ;
+			if( Borland.Vcl.Units.Variants.VarIsNull( _source.Value ) ) {
+				result = Borland.Vcl.Units.Variants.Null() ;
 			} else {
-				Elrevia.Vcl.TFieldType fieldtype = _source.DataType ;
-				if( ( fieldtype == Elrevia.Vcl.TFieldType.ftBCD ) || ( fieldtype == Elrevia.Vcl.TFieldType.ftFMTBcd ) ) {
+				Borland.Vcl.TFieldType fieldtype = _source.DataType ;
+				if( ( fieldtype == Borland.Vcl.TFieldType.ftBCD ) || ( fieldtype == Borland.Vcl.TFieldType.ftFMTBcd ) ) {
 					// A BCD value with scale 0 is returned as an integer. If that conversion
 					// throws, it falls back to a float, as scaled values do.
-					if( Elrevia.Vcl.Units.FMTBcd.BcdScale( _source.AsBCD ) == 0 ) {
+					if( Borland.Vcl.Units.FMTBcd.BcdScale( _source.AsBCD ) == 0 ) {
 						try {
-							result = Elrevia.Vcl.Units.FMTBcd.BcdToInteger( _source.AsBCD, false ) ;
+							result = Borland.Vcl.Units.FMTBcd.BcdToInteger( _source.AsBCD, false ) ;
 						} catch( System.Exception ) {
 							result = _source.AsFloat ;
 						}
@@ -154,14 +154,14 @@ namespace LorlaRel.NDK.Units {
 						case DRAROVEL_VariantType.gisVarAnsiString : {
 							// A null seen here yields an empty string, unlike the Null returned
 							// when the field value itself is null.
-							if( !Elrevia.Vcl.Units.Variants.VarIsNull( val ) ) {
+							if( !Borland.Vcl.Units.Variants.VarIsNull( val ) ) {
 								// Code page conversion runs only when the two pages differ. Both
 								// paths trim trailing blanks.
 								if( _sourceCP != _destCP ) {
-									Elrevia.Delphi.AnsiString converted = ConvertStr2StrCP( VarToString( val ), _sourceCP, _destCP ) ;
-									result = Elrevia.Vcl.Units.SysUtils.TrimRight( Elrevia.Delphi.Units.System.BytesToString( converted.Data ) ) ;
+									Borland.Delphi.AnsiString converted = ConvertStr2StrCP( VarToString( val ), _sourceCP, _destCP ) ;
+									result = Borland.Vcl.Units.SysUtils.TrimRight( Borland.Delphi.Units.System.BytesToString( converted.Data ) ) ;
 								} else {
-									result = Elrevia.Vcl.Units.SysUtils.TrimRight( VarToString( val ) ) ;
+									result = Borland.Vcl.Units.SysUtils.TrimRight( VarToString( val ) ) ;
 								}
 							} else {
 								result = "" ;
@@ -171,7 +171,7 @@ namespace LorlaRel.NDK.Units {
 						// Wide strings are returned as they are, without trimming or code page
 						// conversion.
 						case DRAROVEL_VariantType.gisVarWideString : {
-							if( !Elrevia.Vcl.Units.Variants.VarIsNull( val ) ) {
+							if( !Borland.Vcl.Units.Variants.VarIsNull( val ) ) {
 								result = val ;
 							} else {
 								result = "" ;
@@ -218,7 +218,7 @@ namespace LorlaRel.NDK.Units {
 
 		// Convert variant to boolean.
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		public static bool VarToBoolean( [Elrevia.Vcl.Variant] object _val ) {
+		public static bool VarToBoolean( [Borland.Vcl.Variant] object _val ) {
 			bool result = Convert.ToBoolean( _val ) ;
 
 			return result;
@@ -226,15 +226,15 @@ namespace LorlaRel.NDK.Units {
 
 		// Convert variant to currency.
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		public static Elrevia.Delphi.Currency VarToDecimal( [Elrevia.Vcl.Variant] object _val ) {
-			Elrevia.Delphi.Currency result = Convert.ToDecimal( _val ) ;
+		public static Borland.Delphi.Currency VarToDecimal( [Borland.Vcl.Variant] object _val ) {
+			Borland.Delphi.Currency result = Convert.ToDecimal( _val ) ;
 
 			return result;
 		} // VarToDecimal
 
 		// Convert variant to byte.
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		public static byte VarToByte( [Elrevia.Vcl.Variant] object _val ) {
+		public static byte VarToByte( [Borland.Vcl.Variant] object _val ) {
 			byte result = Convert.ToByte( _val ) ;
 
 			return result;
@@ -242,7 +242,7 @@ namespace LorlaRel.NDK.Units {
 
 		// Convert variant to unsigned 16-bit integer.
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		public static ushort VarToUInt16( [Elrevia.Vcl.Variant] object _val ) {
+		public static ushort VarToUInt16( [Borland.Vcl.Variant] object _val ) {
 			ushort result = Convert.ToUInt16( _val ) ;
 
 			return result;
@@ -250,7 +250,7 @@ namespace LorlaRel.NDK.Units {
 
 		// Convert variant to unsigned 32-bit integer.
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		public static uint VarToUInt32( [Elrevia.Vcl.Variant] object _val ) {
+		public static uint VarToUInt32( [Borland.Vcl.Variant] object _val ) {
 			uint result = Convert.ToUInt32( _val ) ;
 
 			return result;
@@ -258,7 +258,7 @@ namespace LorlaRel.NDK.Units {
 
 		// Convert variant to 64-bit integer.
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		public static long VarToUInt64( [Elrevia.Vcl.Variant] object _val ) {
+		public static long VarToUInt64( [Borland.Vcl.Variant] object _val ) {
 			long result = Convert.ToInt64( _val ) ;
 
 			return result;
@@ -266,7 +266,7 @@ namespace LorlaRel.NDK.Units {
 
 		// Convert variant to signed byte.
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		public static sbyte VarToSByte( [Elrevia.Vcl.Variant] object _val ) {
+		public static sbyte VarToSByte( [Borland.Vcl.Variant] object _val ) {
 			sbyte result = Convert.ToSByte( _val ) ;
 
 			return result;
@@ -274,7 +274,7 @@ namespace LorlaRel.NDK.Units {
 
 		// Convert variant to 16-bit integer.
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		public static short VarToInt16( [Elrevia.Vcl.Variant] object _val ) {
+		public static short VarToInt16( [Borland.Vcl.Variant] object _val ) {
 			short result = Convert.ToInt16( _val ) ;
 
 			return result;
@@ -282,7 +282,7 @@ namespace LorlaRel.NDK.Units {
 
 		// Convert variant to 32-bit integer.
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		public static int VarToInt32( [Elrevia.Vcl.Variant] object _val ) {
+		public static int VarToInt32( [Borland.Vcl.Variant] object _val ) {
 			int result = Convert.ToInt32( _val ) ;
 
 			return result;
@@ -290,7 +290,7 @@ namespace LorlaRel.NDK.Units {
 
 		// Convert variant to 64-bit integer.
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		public static long VarToInt64( [Elrevia.Vcl.Variant] object _val ) {
+		public static long VarToInt64( [Borland.Vcl.Variant] object _val ) {
 			long result = Convert.ToInt64( _val ) ;
 
 			return result;
@@ -298,7 +298,7 @@ namespace LorlaRel.NDK.Units {
 
 		// Convert variant to single.
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		public static float VarToSingle( [Elrevia.Vcl.Variant] object _val ) {
+		public static float VarToSingle( [Borland.Vcl.Variant] object _val ) {
 			float result = Convert.ToSingle( _val ) ;
 
 			return result;
@@ -306,7 +306,7 @@ namespace LorlaRel.NDK.Units {
 
 		// Convert variant to double.
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		public static double VarToDouble( [Elrevia.Vcl.Variant] object _val ) {
+		public static double VarToDouble( [Borland.Vcl.Variant] object _val ) {
 			double result = Convert.ToDouble( _val ) ;
 
 			return result;
@@ -314,7 +314,7 @@ namespace LorlaRel.NDK.Units {
 
 		// Convert variant to character string.
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		public static string VarToChar( [Elrevia.Vcl.Variant] object _val ) {
+		public static string VarToChar( [Borland.Vcl.Variant] object _val ) {
 			string result = Convert.ToString( _val ) ;
 
 			return result;
@@ -322,7 +322,7 @@ namespace LorlaRel.NDK.Units {
 
 		// Convert variant to string.
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		public static string VarToString( [Elrevia.Vcl.Variant] object _val ) {
+		public static string VarToString( [Borland.Vcl.Variant] object _val ) {
 			string result = Convert.ToString( _val ) ;
 
 			return result;
@@ -330,8 +330,8 @@ namespace LorlaRel.NDK.Units {
 
 		// Convert variant to date time.
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		public static Elrevia.Delphi.TDateTime VarToDateTime( [Elrevia.Vcl.Variant] object _val ) {
-			Elrevia.Delphi.TDateTime result = Convert.ToDateTime( _val ) ;
+		public static Borland.Delphi.TDateTime VarToDateTime( [Borland.Vcl.Variant] object _val ) {
+			Borland.Delphi.TDateTime result = Convert.ToDateTime( _val ) ;
 
 			return result;
 		} // VarToDateTime
@@ -343,17 +343,17 @@ namespace LorlaRel.NDK.Units {
 		// \return      True if equal
 		[MethodImpl( MethodImplOptions.NoInlining )]
 		public static bool VarEqual(
-			[Elrevia.Vcl.Variant] object _val1,
-			[Elrevia.Vcl.Variant] object _val2
+			[Borland.Vcl.Variant] object _val1,
+			[Borland.Vcl.Variant] object _val2
 		) {
 			bool result;
 
 			// The string comparison applies only when both sides are strings. A string compared
 			// with a number goes through VarSameValue.
 			if( IsVariantString( _val1 ) && IsVariantString( _val2 ) ) {
-				result = Elrevia.Delphi.Units.System.CompareStrings( VarToString( _val1 ), VarToString( _val2 ) ) == 0 ;
+				result = Borland.Delphi.Units.System.CompareStrings( VarToString( _val1 ), VarToString( _val2 ) ) == 0 ;
 			} else {
-				result = Elrevia.Vcl.Units.Variants.VarSameValue( _val1, _val2 ) ;
+				result = Borland.Vcl.Units.Variants.VarSameValue( _val1, _val2 ) ;
 			}
 
 			return result;
@@ -367,80 +367,80 @@ namespace LorlaRel.NDK.Units {
 		// \param _subsize size
 		[MethodImpl( MethodImplOptions.NoInlining )]
 		public static void JoinFieldInfo(
-			Elrevia.Vcl.TField _source,
-			ref Elrevia.Vcl.TFieldType _subtype,
+			Borland.Vcl.TField _source,
+			ref Borland.Vcl.TFieldType _subtype,
 			ref int _subsize
 		) {
-			_subtype = Elrevia.Vcl.TFieldType.ftUnknown ;
+			_subtype = Borland.Vcl.TFieldType.ftUnknown ;
 			_subsize = 0 ;
 
 			switch( _source.DataType ) {
-				case Elrevia.Vcl.TFieldType.ftBoolean : {
-					_subtype = Elrevia.Vcl.TFieldType.ftBoolean ;
+				case Borland.Vcl.TFieldType.ftBoolean : {
+					_subtype = Borland.Vcl.TFieldType.ftBoolean ;
 					_subsize = 0 ;
 					break ;
 				}
-				case Elrevia.Vcl.TFieldType.ftDate      :
-				case Elrevia.Vcl.TFieldType.ftTime      :
-				case Elrevia.Vcl.TFieldType.ftDateTime  :
-				case Elrevia.Vcl.TFieldType.ftTimeStamp : {
-					_subtype = Elrevia.Vcl.TFieldType.ftDateTime ;
+				case Borland.Vcl.TFieldType.ftDate      :
+				case Borland.Vcl.TFieldType.ftTime      :
+				case Borland.Vcl.TFieldType.ftDateTime  :
+				case Borland.Vcl.TFieldType.ftTimeStamp : {
+					_subtype = Borland.Vcl.TFieldType.ftDateTime ;
 					_subsize = 0 ;
 					break ;
 				}
-				case Elrevia.Vcl.TFieldType.ftWord : {
-					_subtype = Elrevia.Vcl.TFieldType.ftWord ;
+				case Borland.Vcl.TFieldType.ftWord : {
+					_subtype = Borland.Vcl.TFieldType.ftWord ;
 					_subsize = 0 ;
 					break ;
 				}
-				case Elrevia.Vcl.TFieldType.ftSmallint :
-				case Elrevia.Vcl.TFieldType.ftInteger  :
+				case Borland.Vcl.TFieldType.ftSmallint :
+				case Borland.Vcl.TFieldType.ftInteger  :
 				// Small, 32-bit and 64-bit integers, and auto-increment below, are all folded into
 				// ftInteger.
-				case Elrevia.Vcl.TFieldType.ftLargeint : {
-					_subtype = Elrevia.Vcl.TFieldType.ftInteger ;
+				case Borland.Vcl.TFieldType.ftLargeint : {
+					_subtype = Borland.Vcl.TFieldType.ftInteger ;
 					_subsize = 0 ;
 					break ;
 				}
-				case Elrevia.Vcl.TFieldType.ftAutoInc : {
-					_subtype = Elrevia.Vcl.TFieldType.ftInteger ;
+				case Borland.Vcl.TFieldType.ftAutoInc : {
+					_subtype = Borland.Vcl.TFieldType.ftInteger ;
 					_subsize = 0 ;
 					break ;
 				}
-				case Elrevia.Vcl.TFieldType.ftFloat    :
-				case Elrevia.Vcl.TFieldType.ftCurrency :
-				case Elrevia.Vcl.TFieldType.ftBCD      :
-				case Elrevia.Vcl.TFieldType.ftFMTBcd   : {
-					_subtype = Elrevia.Vcl.TFieldType.ftFloat ;
+				case Borland.Vcl.TFieldType.ftFloat    :
+				case Borland.Vcl.TFieldType.ftCurrency :
+				case Borland.Vcl.TFieldType.ftBCD      :
+				case Borland.Vcl.TFieldType.ftFMTBcd   : {
+					_subtype = Borland.Vcl.TFieldType.ftFloat ;
 					_subsize = 0 ;
 					break ;
 				}
-				case Elrevia.Vcl.TFieldType.ftString     :
-				case Elrevia.Vcl.TFieldType.ftFixedChar  :
-				case Elrevia.Vcl.TFieldType.ftWideString : {
-					_subtype = Elrevia.Vcl.TFieldType.ftString ;
+				case Borland.Vcl.TFieldType.ftString     :
+				case Borland.Vcl.TFieldType.ftFixedChar  :
+				case Borland.Vcl.TFieldType.ftWideString : {
+					_subtype = Borland.Vcl.TFieldType.ftString ;
 					// Only string types carry a size, the declared size of the source field. Every
 					// other supported type reports 0.
 					_subsize = _source.Size ;
 					break ;
 				}
 				// Memo types are reported as unsupported even though they hold text.
-				case Elrevia.Vcl.TFieldType.ftMemo    :
-				case Elrevia.Vcl.TFieldType.ftFmtMemo :
-				case Elrevia.Vcl.TFieldType.ftOraClob : {
-					_subtype = Elrevia.Vcl.TFieldType.ftUnknown ;
+				case Borland.Vcl.TFieldType.ftMemo    :
+				case Borland.Vcl.TFieldType.ftFmtMemo :
+				case Borland.Vcl.TFieldType.ftOraClob : {
+					_subtype = Borland.Vcl.TFieldType.ftUnknown ;
 					_subsize = 0 ;
 					break ;
 				}
 				// Variant fields are stored as strings of fixed size 50.
-				case Elrevia.Vcl.TFieldType.ftVariant : {
-					_subtype = Elrevia.Vcl.TFieldType.ftString ;
+				case Borland.Vcl.TFieldType.ftVariant : {
+					_subtype = Borland.Vcl.TFieldType.ftString ;
 					_subsize = 50 ;
 					break ;
 				}
-				case Elrevia.Vcl.TFieldType.ftUnknown :
+				case Borland.Vcl.TFieldType.ftUnknown :
 				default                               : {
-					_subtype = Elrevia.Vcl.TFieldType.ftUnknown ;
+					_subtype = Borland.Vcl.TFieldType.ftUnknown ;
 					_subsize = 0 ;
 					break ;
 				}
@@ -453,15 +453,15 @@ namespace LorlaRel.NDK.Units {
 		// \param _source source
 		// \return         supported or not
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		public static bool JoinFieldInfo( Elrevia.Vcl.TField _source ) {
+		public static bool JoinFieldInfo( Borland.Vcl.TField _source ) {
 			bool result;
-			Elrevia.Vcl.TFieldType _subtype = default( Elrevia.Vcl.TFieldType ) ;
+			Borland.Vcl.TFieldType _subtype = default( Borland.Vcl.TFieldType ) ;
 			int _subsize = 0 ;
 
 			JoinFieldInfo( _source, ref _subtype, ref _subsize ) ;
 			// This relies on ftUnknown being the default TFieldType value, so any field mapped to
 			// ftUnknown reports as unsupported.
-			result = _subtype != default( Elrevia.Vcl.TFieldType ) ;
+			result = _subtype != default( Borland.Vcl.TFieldType ) ;
 			return result;
 		} // JoinFieldInfo
 
@@ -492,8 +492,8 @@ namespace LorlaRel.NDK.Units {
 		// \param _subsize size
 		[MethodImpl( MethodImplOptions.NoInlining )]
 		public static void JoinFieldInfo(
-			Elrevia.Vcl.Field _source,
-			ref Elrevia.Vcl.TFieldType _subtype,
+			Borland.Vcl.Field _source,
+			ref Borland.Vcl.TFieldType _subtype,
 			ref int _subsize
 		) {
 			// These are the numeric ADO DataTypeEnum codes compared against Type_.
@@ -522,7 +522,7 @@ namespace LorlaRel.NDK.Units {
 
 			switch( _source.Type_ ) {
 				case adBoolean      : {
-					_subtype = Elrevia.Vcl.TFieldType.ftBoolean ;
+					_subtype = Borland.Vcl.TFieldType.ftBoolean ;
 					_subsize = 0 ;
 					break ;
 				}
@@ -530,7 +530,7 @@ namespace LorlaRel.NDK.Units {
 				case adDBDate       :
 				case adDBTime       :
 				case adDBTimeStamp  : {
-					_subtype = Elrevia.Vcl.TFieldType.ftDateTime ;
+					_subtype = Borland.Vcl.TFieldType.ftDateTime ;
 					_subsize = 0 ;
 					break ;
 				}
@@ -540,7 +540,7 @@ namespace LorlaRel.NDK.Units {
 				case adTinyInt          :
 				case adUnsignedTinyInt  :
 				case adUnsignedSmallInt : {
-					_subtype = Elrevia.Vcl.TFieldType.ftSmallint ;
+					_subtype = Borland.Vcl.TFieldType.ftSmallint ;
 					_subsize = 0 ;
 					break ;
 				}
@@ -549,7 +549,7 @@ namespace LorlaRel.NDK.Units {
 				case adUnsignedInt    :
 				case adBigInt         :
 				case adUnsignedBigInt : {
-					_subtype = Elrevia.Vcl.TFieldType.ftInteger ;
+					_subtype = Borland.Vcl.TFieldType.ftInteger ;
 					_subsize = 0 ;
 					break ;
 				}
@@ -558,7 +558,7 @@ namespace LorlaRel.NDK.Units {
 				case adCurrency     :
 				case adDecimal      :
 				case adNumeric      : {
-					_subtype = Elrevia.Vcl.TFieldType.ftFloat ;
+					_subtype = Borland.Vcl.TFieldType.ftFloat ;
 					_subsize = 0 ;
 					break ;
 				}
@@ -566,12 +566,12 @@ namespace LorlaRel.NDK.Units {
 				case adWChar        :
 				case adVarChar      :
 				case adVarWChar     : {
-					_subtype = Elrevia.Vcl.TFieldType.ftString ;
+					_subtype = Borland.Vcl.TFieldType.ftString ;
 					_subsize = _source.DefinedSize ;
 					break ;
 				}
 				default             : {
-					_subtype = Elrevia.Vcl.TFieldType.ftUnknown ;
+					_subtype = Borland.Vcl.TFieldType.ftUnknown ;
 					_subsize = 0 ;
 					break ;
 				}
@@ -584,14 +584,14 @@ namespace LorlaRel.NDK.Units {
 		// \param _source source
 		// \return         supported or not
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		public static bool JoinFieldInfo( Elrevia.Vcl.Field _source ) {
+		public static bool JoinFieldInfo( Borland.Vcl.Field _source ) {
 			bool result;
-			Elrevia.Vcl.TFieldType _subtype = default( Elrevia.Vcl.TFieldType ) ;
+			Borland.Vcl.TFieldType _subtype = default( Borland.Vcl.TFieldType ) ;
 			int _subsize = 0 ;
 
 			JoinFieldInfo( _source, ref _subtype, ref _subsize ) ;
 			// The same default check as the TField overload: ftUnknown means unsupported.
-			result = _subtype != default( Elrevia.Vcl.TFieldType ) ;
+			result = _subtype != default( Borland.Vcl.TFieldType ) ;
 			return result;
 		} // JoinFieldInfo
 
@@ -625,7 +625,7 @@ namespace LorlaRel.NDK.Units {
 
 			// Trimming comes before the quote check, so blanks outside the quotes are dropped and
 			// blanks inside them are kept.
-			result = Elrevia.Vcl.Units.SysUtils.Trim( _str ) ;
+			result = Borland.Vcl.Units.SysUtils.Trim( _str ) ;
 			if( IsStringEmpty( result ) ) {
 				return result ;
 			} else {
@@ -636,7 +636,7 @@ namespace LorlaRel.NDK.Units {
 				if( !( ( result[( StringFirst() - 1 )] == _quote ) &&  ( result[( StringLast( result ) - 1 )] == _quote ) ) ) {
 					return result ;
 				} else {
-					result = Elrevia.Delphi.Units.System.CopyStringPart( result, ( StringFirst() + 1 ),  ( result?.Length ?? 0 ) - 2 ) ;
+					result = Borland.Delphi.Units.System.CopyStringPart( result, ( StringFirst() + 1 ),  ( result?.Length ?? 0 ) - 2 ) ;
 				}
 			}
 
@@ -658,7 +658,7 @@ namespace LorlaRel.NDK.Units {
 		[MethodImpl( MethodImplOptions.NoInlining )]
 		public static string TemplateProducer(
 			string _text,
-			Elrevia.Vcl.TStringList _tokenlist,
+			Borland.Vcl.TStringList _tokenlist,
 			TTemplateProducerCallBack _callback,
 			bool _leavetoken
 		) {
@@ -676,10 +676,10 @@ namespace LorlaRel.NDK.Units {
 				switch( state ) {
 					case COUNTING : {
 						if( ch == '<' ) {
-							buf = Elrevia.Delphi.Units.System.CharToString( ch ) ;
+							buf = Borland.Delphi.Units.System.CharToString( ch ) ;
 							state = MAYBE_STARTED ;
 						} else {
-							result += Elrevia.Delphi.Units.System.CharToString( ch ) ;
+							result += Borland.Delphi.Units.System.CharToString( ch ) ;
 						}
 						break ;
 					}
@@ -691,7 +691,7 @@ namespace LorlaRel.NDK.Units {
 							// A '<' not followed by '#' is copied out together with that next
 							// character, so text containing '<' outside a tag passes through
 							// unchanged.
-							buf += Elrevia.Delphi.Units.System.CharToString( ch ) ;
+							buf += Borland.Delphi.Units.System.CharToString( ch ) ;
 							state = COUNTING ;
 							result += buf ;
 							buf = "" ;
@@ -700,10 +700,10 @@ namespace LorlaRel.NDK.Units {
 					}
 					case STARTED : {
 						if( ch == '#' ) {
-							buf += Elrevia.Delphi.Units.System.CharToString( ch ) ;
+							buf += Borland.Delphi.Units.System.CharToString( ch ) ;
 							state = MAYBE_STOPPED ;
 						} else {
-							buf += Elrevia.Delphi.Units.System.CharToString( ch ) ;
+							buf += Borland.Delphi.Units.System.CharToString( ch ) ;
 						}
 						break ;
 					}
@@ -711,7 +711,7 @@ namespace LorlaRel.NDK.Units {
 						// In a run of '#' before '>', only the last one is dropped, so "<#a##>"
 						// yields the key "a#".
 						if( ch == '#' ) {
-							buf += Elrevia.Delphi.Units.System.CharToString( ch ) ;
+							buf += Borland.Delphi.Units.System.CharToString( ch ) ;
 							state = MAYBE_STOPPED ;
 						} else {
 							if( ch == '>' ) {
@@ -734,7 +734,7 @@ namespace LorlaRel.NDK.Units {
 										result += _tokenlist.get_ValueFromIndex( i3 ) ;
 									} else {
 										if( _leavetoken ) {
-											result += Elrevia.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString( 1021692 /* "<%s>" */  ), new object[] { buf} ) ;
+											result += Borland.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString( 1021692 /* "<%s>" */  ), new object[] { buf} ) ;
 										} else {
 											// Without _leavetoken an unknown key is written as its
 											// bare name, with no markers around it.
@@ -749,7 +749,7 @@ namespace LorlaRel.NDK.Units {
 							} else {
 								// A '#' not followed by '>' stays in the key, so "<#a#b#>" looks
 								// up "a#b".
-								buf += Elrevia.Delphi.Units.System.CharToString( ch ) ;
+								buf += Borland.Delphi.Units.System.CharToString( ch ) ;
 								state = STARTED ;
 							}
 						}
@@ -772,18 +772,18 @@ namespace LorlaRel.NDK.Units {
 		[MethodImpl( MethodImplOptions.NoInlining )]
 		internal static char ReadChar(ref App.TextBuilding.TextBuilderState a) { var result = PeekChar( ref a ) ; ++( a.Length ); return result; } 
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		internal static void CopyNextChar(ref App.TextBuilding.TextBuilderState a) { AppendText(ref a, Elrevia.Delphi.Units.System.CharToString( ReadChar( ref a ) )) ; } 
+		internal static void CopyNextChar(ref App.TextBuilding.TextBuilderState a) { AppendText(ref a, Borland.Delphi.Units.System.CharToString( ReadChar( ref a ) )) ; } 
 		// Internal function
 		[MethodImpl( MethodImplOptions.NoInlining )]
 		internal static void ReadQuotedLiteral(ref App.TextBuilding.TextBuilderState a) { 
 			// The opening character is copied unconditionally. The loop then copies up to and
 			// including a closing quote, or up to the end of the text.
-			AppendText(ref a, Elrevia.Delphi.Units.System.CharToString( ReadChar( ref a ) )) ; 
-			while(!(IsAtEnd( ref a ) ) ) { char ch = ReadChar( ref a ) ; AppendText(ref a, Elrevia.Delphi.Units.System.CharToString( ch )) ; 
+			AppendText(ref a, Borland.Delphi.Units.System.CharToString( ReadChar( ref a ) )) ; 
+			while(!(IsAtEnd( ref a ) ) ) { char ch = ReadChar( ref a ) ; AppendText(ref a, Borland.Delphi.Units.System.CharToString( ch )) ; 
               if( ch == '\'' ) { if( IsAtEnd( ref a ) || ( PeekChar( ref a ) != '\'' ) ) { break;} CopyNextChar( ref a ) ; } } } 
 		// Internal function
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		internal static void CopyNextCharOnce(ref App.TextBuilding.TextBuilderState a) { AppendText(ref a, Elrevia.Delphi.Units.System.CharToString( ReadChar( ref a ) )) ; } 
+		internal static void CopyNextCharOnce(ref App.TextBuilding.TextBuilderState a) { AppendText(ref a, Borland.Delphi.Units.System.CharToString( ReadChar( ref a ) )) ; } 
 		// Internal function
 		[MethodImpl( MethodImplOptions.NoInlining )]
 		internal static void AppendText(ref StringHolders.StringBuilderState a, 
@@ -796,7 +796,7 @@ namespace LorlaRel.NDK.Units {
 		internal static char ReadChar(ref StringHolders.StringBuilderState a) { var result = PeekChar( ref a ) ; ++( a.Length ); return result; } 
 		// Internal function
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		internal static void CopyNextChar(ref StringHolders.StringBuilderState a) { AppendText(ref a, Elrevia.Delphi.Units.System.CharToString( ReadChar( ref a ) )) ; } 
+		internal static void CopyNextChar(ref StringHolders.StringBuilderState a) { AppendText(ref a, Borland.Delphi.Units.System.CharToString( ReadChar( ref a ) )) ; } 
 		// Internal function
 		[MethodImpl( MethodImplOptions.NoInlining )]
 		internal static void ParseArguments(ref StringHolders.StringBuilderState a, ref object[] b) { 
@@ -805,7 +805,7 @@ namespace LorlaRel.NDK.Units {
 			// The argument list must open with '('. Otherwise the parse is abandoned through
 			// Abort.
 			if( ch != '(' ) {
-				Elrevia.Vcl.Units.SysUtils.Abort() ;
+				Borland.Vcl.Units.SysUtils.Abort() ;
 			}
 			string s = "" ;
 			while (!(IsAtEnd( ref a ) ) ) {
@@ -813,7 +813,7 @@ namespace LorlaRel.NDK.Units {
               ch = ReadChar( ref a ) ;
 		      // Collection stops once the next character is ')', which is consumed and not added
 		      // to s. The first such ')' ends the list, even inside nested parentheses.
-		      s += Elrevia.Delphi.Units.System.CharToString( ch ); if( !(IsAtEnd( ref a ) ) ) { if( PeekChar( ref a ) == ')' ) { ReadChar( ref a ) ; break;} }
+		      s += Borland.Delphi.Units.System.CharToString( ch ); if( !(IsAtEnd( ref a ) ) ) { if( PeekChar( ref a ) == ')' ) { ReadChar( ref a ) ; break;} }
             }
 
 			DRAROVEL_Tokenizer tokenizer = null;
@@ -828,7 +828,7 @@ namespace LorlaRel.NDK.Units {
 			  i = 0 ;
 			  for( int i_end__ = tokenizer.Result.Count - 1 ; i <= i_end__; i=i+1 ) {
 			    // Each argument is trimmed of surrounding blanks and stored as a string.
-			    b[i] = Elrevia.Vcl.Units.SysUtils.Trim( tokenizer.Result[i] ) ; 
+			    b[i] = Borland.Vcl.Units.SysUtils.Trim( tokenizer.Result[i] ) ; 
 	      } }
 	      finally {
 		    object tmpObject;

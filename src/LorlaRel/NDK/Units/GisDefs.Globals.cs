@@ -2,7 +2,7 @@ namespace LorlaRel.NDK.Units {
 using System;
 using System.Globalization;
 using System.Runtime.InteropServices;
-using Elrevia.Vcl;
+using Borland.Vcl;
 using LorlaRel.NDK;
 
 /// <summary>

@@ -45,14 +45,14 @@ namespace LorlaRel.NDK.Units
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static string ExpandSQLMacros(
             [In] string _sql,
-            [In] Elrevia.Vcl.TStringList _list
+            [In] Borland.Vcl.TStringList _list
         )
         {
             StringHolders.StringBuilderState a = default(StringHolders.StringBuilderState);
             a.Text = _sql;
             a.Length = StringFirst();
             a.Buffer = new System.Text.StringBuilder();
-            a.Lines = _list ?? new Elrevia.Vcl.TStringList();
+            a.Lines = _list ?? new Borland.Vcl.TStringList();
             a.Separator = SQL_MACRO_MARKER;
 
             while (!IsAtEnd(ref a))
@@ -69,7 +69,7 @@ namespace LorlaRel.NDK.Units
                     while (!IsAtEnd(ref a))
                     {
                         ch = ReadChar(ref a);
-                        AppendText(ref a, Elrevia.Delphi.Units.System.CharToString(ch));
+                        AppendText(ref a, Borland.Delphi.Units.System.CharToString(ch));
                         if (ch == SQL_TOKEN_CLOSE)
                             break;
                     }

@@ -10,10 +10,10 @@ namespace LorlaRel.NDK.Units {
 	using System.Windows.Forms;
 	using System.Text;
 	using System.Data;
-	using Elrevia.Delphi;
-	using Elrevia.Vcl;
-	using Elrevia.Vcl.Units;
-	using static Elrevia.Delphi.Units.System;
+	using Borland.Delphi;
+	using Borland.Vcl;
+	using Borland.Vcl.Units;
+	using static Borland.Delphi.Units.System;
 	using ResourceStrings = global::Strings.ResourceStrings;
 	using NativeMethods = global::Interop.NativeMethods;
 
@@ -1102,7 +1102,7 @@ public static bool SafeFileExists(
         {
             // ColorToRGB runs first so that system-color TColor values become concrete RGB before
             // FromWin32 reads them.
-            TColor tmp = (TColor)Elrevia.Vcl.Units.Graphics.ColorToRGB(_color);
+            TColor tmp = (TColor)Borland.Vcl.Units.Graphics.ColorToRGB(_color);
             Color result = ColorTranslator.FromWin32((int)tmp);
             return result;
         }

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
-using Elrevia.Vcl;
+using Borland.Vcl;
 using LorlaRel.NDK;
 /// <summary>
 /// Utility functions.
@@ -99,7 +99,7 @@ public sealed partial class GisDefs {
     [In] DRAROVEL_Point _lineB
 ) {
         // Same formula as GisPoint2Point. From (0,0) to (3,4) the length is 5.
-        double RESULT = Elrevia.Delphi.Units.System.Sqrt( ( _lineA.X - _lineB.X ) * ( _lineA.X - _lineB.X ) + ( _lineA.Y - _lineB.Y ) * ( _lineA.Y - _lineB.Y ) ) ;
+        double RESULT = Borland.Delphi.Units.System.Sqrt( ( _lineA.X - _lineB.X ) * ( _lineA.X - _lineB.X ) + ( _lineA.Y - _lineB.Y ) * ( _lineA.Y - _lineB.Y ) ) ;
 
         return RESULT ;
     }
@@ -123,7 +123,7 @@ public sealed partial class GisDefs {
     [In] DRAROVEL_Point _ptg1,
     [In] DRAROVEL_Point _ptg2
 ) {
-        double RESULT = Elrevia.Delphi.Units.System.Sqrt( ( _ptg1.X - _ptg2.X ) * ( _ptg1.X - _ptg2.X ) + ( _ptg1.Y - _ptg2.Y ) * ( _ptg1.Y - _ptg2.Y ) ) ;
+        double RESULT = Borland.Delphi.Units.System.Sqrt( ( _ptg1.X - _ptg2.X ) * ( _ptg1.X - _ptg2.X ) + ( _ptg1.Y - _ptg2.Y ) * ( _ptg1.Y - _ptg2.Y ) ) ;
 
         return RESULT ;
     }
@@ -148,7 +148,7 @@ public sealed partial class GisDefs {
     [In] DRAROVEL_Point3D _ptg2
 ) {
         // From (0,0,0) to (1,2,2) the distance is 3.
-        double RESULT = Elrevia.Delphi.Units.System.Sqrt( ( _ptg1.X - _ptg2.X ) * ( _ptg1.X - _ptg2.X ) + ( _ptg1.Y - _ptg2.Y ) * ( _ptg1.Y - _ptg2.Y ) + ( _ptg1.Z - _ptg2.Z ) * ( _ptg1.Z - _ptg2.Z ) ) ;
+        double RESULT = Borland.Delphi.Units.System.Sqrt( ( _ptg1.X - _ptg2.X ) * ( _ptg1.X - _ptg2.X ) + ( _ptg1.Y - _ptg2.Y ) * ( _ptg1.Y - _ptg2.Y ) + ( _ptg1.Z - _ptg2.Z ) * ( _ptg1.Z - _ptg2.Z ) ) ;
 
         return RESULT ;
     }
@@ -183,7 +183,7 @@ public sealed partial class GisDefs {
         // A zero-length segment would make len2 zero in the division below, so it is measured as a
         // plain point distance.
         if ( ( _lineA.X == _lineB.X ) && ( _lineA.Y == _lineB.Y ) ) {
-            RESULT = Elrevia.Delphi.Units.System.Sqrt( ( _lineA.X - _ptg.X ) * ( _lineA.X - _ptg.X ) + ( _lineA.Y - _ptg.Y ) * ( _lineA.Y - _ptg.Y ) ) ;
+            RESULT = Borland.Delphi.Units.System.Sqrt( ( _lineA.X - _ptg.X ) * ( _lineA.X - _ptg.X ) + ( _lineA.Y - _ptg.Y ) * ( _lineA.Y - _ptg.Y ) ) ;
         }
         else {
             len2 = ( _lineB.X - _lineA.X ) * ( _lineB.X - _lineA.X )
@@ -201,17 +201,17 @@ public sealed partial class GisDefs {
                 // In the example above: |-30| / 100 · 10 = 3.
                 RESULT = System.Math.Abs(
                     ( ( _lineA.Y - _ptg.Y ) * ( _lineB.X - _lineA.X )
-                        - ( _lineA.X - _ptg.X ) * ( _lineB.Y - _lineA.Y ) ) / len2 * Elrevia.Delphi.Units.System.Sqrt( len2 )
+                        - ( _lineA.X - _ptg.X ) * ( _lineB.Y - _lineA.Y ) ) / len2 * Borland.Delphi.Units.System.Sqrt( len2 )
                 ) ;
             }
             else if ( u < 0 ) {
                 // The projection falls before A, so A is the nearest point. P(-4,3) gives u = -0.4
                 // and a distance of 5.
-                RESULT = Elrevia.Delphi.Units.System.Sqrt(  ( _lineA.X - _ptg.X ) * ( _lineA.X - _ptg.X )
+                RESULT = Borland.Delphi.Units.System.Sqrt(  ( _lineA.X - _ptg.X ) * ( _lineA.X - _ptg.X )
                                                             + ( _lineA.Y - _ptg.Y ) * ( _lineA.Y - _ptg.Y ) ) ;
             }
             else {
-                RESULT = Elrevia.Delphi.Units.System.Sqrt(  ( _lineB.X - _ptg.X ) * ( _lineB.X - _ptg.X )
+                RESULT = Borland.Delphi.Units.System.Sqrt(  ( _lineB.X - _ptg.X ) * ( _lineB.X - _ptg.X )
                                                             + ( _lineB.Y - _ptg.Y ) * ( _lineB.Y - _ptg.Y ) ) ;
             }
         }
@@ -248,7 +248,7 @@ public sealed partial class GisDefs {
         double dist ;
 
         if ( ( _lineA.X == _lineB.X ) && ( _lineA.Y == _lineB.Y ) ) {
-            RESULT = Elrevia.Delphi.Units.System.Sqrt( ( _lineA.X - _ptg.X ) * ( _lineA.X - _ptg.X ) + ( _lineA.Y - _ptg.Y ) * ( _lineA.Y - _ptg.Y ) ) ;
+            RESULT = Borland.Delphi.Units.System.Sqrt( ( _lineA.X - _ptg.X ) * ( _lineA.X - _ptg.X ) + ( _lineA.Y - _ptg.Y ) * ( _lineA.Y - _ptg.Y ) ) ;
         }
         else {
             len2 = ( _lineB.X - _lineA.X ) * ( _lineB.X - _lineA.X )
@@ -263,11 +263,11 @@ public sealed partial class GisDefs {
 
                 RESULT = System.Math.Abs(
                     ( ( _lineA.Y - _ptg.Y ) * ( _lineB.X - _lineA.X )
-                        - ( _lineA.X - _ptg.X ) * ( _lineB.Y - _lineA.Y ) ) / len2 * Elrevia.Delphi.Units.System.Sqrt( len2 )
+                        - ( _lineA.X - _ptg.X ) * ( _lineB.Y - _lineA.Y ) ) / len2 * Borland.Delphi.Units.System.Sqrt( len2 )
                 ) ;
             }
             else if ( u < 0 ) {
-                dist = Elrevia.Delphi.Units.System.Sqrt(  ( _lineA.X - _ptg.X ) * ( _lineA.X - _ptg.X )
+                dist = Borland.Delphi.Units.System.Sqrt(  ( _lineA.X - _ptg.X ) * ( _lineA.X - _ptg.X )
                                                             + ( _lineA.Y - _ptg.Y ) * ( _lineA.Y - _ptg.Y ) ) ;
 
                 // Outside the segment, the endpoint distance is inflated by |u|/10000 of how far
@@ -277,7 +277,7 @@ public sealed partial class GisDefs {
                 RESULT = dist * ( 1 + ( System.Math.Abs( u ) / 10000.0 ) ) ;
             }
             else {
-                dist = Elrevia.Delphi.Units.System.Sqrt(  ( _lineB.X - _ptg.X ) * ( _lineB.X - _ptg.X )
+                dist = Borland.Delphi.Units.System.Sqrt(  ( _lineB.X - _ptg.X ) * ( _lineB.X - _ptg.X )
                                                             + ( _lineB.Y - _ptg.Y ) * ( _lineB.Y - _ptg.Y ) ) ;
 
                 // Same inflation measured past B, using u - 1.
@@ -476,11 +476,11 @@ public sealed partial class GisDefs {
                     r.Y = _lineA.Y + u * ( _lineB.Y - _lineA.Y ) ;
                 }
                 else {
-                    d1 = Elrevia.Delphi.Units.System.Sqrt(
+                    d1 = Borland.Delphi.Units.System.Sqrt(
                         ( _lineA.X - _ptg.X ) * ( _lineA.X - _ptg.X )
                         + ( _lineA.Y - _ptg.Y ) * ( _lineA.Y - _ptg.Y )
                     ) ;
-                    d2 = Elrevia.Delphi.Units.System.Sqrt(
+                    d2 = Borland.Delphi.Units.System.Sqrt(
                         ( _lineB.X - _ptg.X ) * ( _lineB.X - _ptg.X )
                         + ( _lineB.Y - _ptg.Y ) * ( _lineB.Y - _ptg.Y )
                     ) ;
@@ -739,8 +739,8 @@ public sealed partial class GisDefs {
         double py ;
         DRAROVEL_Point RESULT ;
 
-        sin_a = Elrevia.Delphi.Units.System.Sin( _angle ) ;
-        cos_a = Elrevia.Delphi.Units.System.Cos( _angle ) ;
+        sin_a = Borland.Delphi.Units.System.Sin( _angle ) ;
+        cos_a = Borland.Delphi.Units.System.Cos( _angle ) ;
         px = _ptg.X - _ref.X ;
         py = _ptg.Y - _ref.Y ;
 
@@ -877,11 +877,11 @@ public sealed partial class GisDefs {
         // Radius R = abc / (4·area), with the area from Heron's formula on the semi-perimeter p. A
         // 3-4-5 triangle gives p = 6, area = sqrt(6·3·2·1) = 6 and R = 60/24 = 2.5. Collinear
         // vertices give zero area in the divisor.
-        dist1 =  Elrevia.Delphi.Units.System.Sqrt( ( a.FirstVertex.X - a.SecondVertex.X ) * ( a.FirstVertex.X - a.SecondVertex.X ) + ( a.FirstVertex.Y - a.SecondVertex.Y ) * ( a.FirstVertex.Y - a.SecondVertex.Y ) ) ;
-        dist2 =  Elrevia.Delphi.Units.System.Sqrt( ( a.SecondVertex.X - a.ThirdVertex.X ) * ( a.SecondVertex.X - a.ThirdVertex.X ) + ( a.SecondVertex.Y - a.ThirdVertex.Y ) * ( a.SecondVertex.Y - a.ThirdVertex.Y ) ) ;
-        dist3 =  Elrevia.Delphi.Units.System.Sqrt( ( a.ThirdVertex.X - a.FirstVertex.X ) * ( a.ThirdVertex.X - a.FirstVertex.X ) + ( a.ThirdVertex.Y - a.FirstVertex.Y ) * ( a.ThirdVertex.Y - a.FirstVertex.Y ) ) ;
+        dist1 =  Borland.Delphi.Units.System.Sqrt( ( a.FirstVertex.X - a.SecondVertex.X ) * ( a.FirstVertex.X - a.SecondVertex.X ) + ( a.FirstVertex.Y - a.SecondVertex.Y ) * ( a.FirstVertex.Y - a.SecondVertex.Y ) ) ;
+        dist2 =  Borland.Delphi.Units.System.Sqrt( ( a.SecondVertex.X - a.ThirdVertex.X ) * ( a.SecondVertex.X - a.ThirdVertex.X ) + ( a.SecondVertex.Y - a.ThirdVertex.Y ) * ( a.SecondVertex.Y - a.ThirdVertex.Y ) ) ;
+        dist3 =  Borland.Delphi.Units.System.Sqrt( ( a.ThirdVertex.X - a.FirstVertex.X ) * ( a.ThirdVertex.X - a.FirstVertex.X ) + ( a.ThirdVertex.Y - a.FirstVertex.Y ) * ( a.ThirdVertex.Y - a.FirstVertex.Y ) ) ;
         p =  ( dist1 + dist2 + dist3 ) / 2 ;
-        RESULT =  ( dist1 * dist2 * dist3 ) / ( 4 *  Elrevia.Delphi.Units.System.Sqrt(  p * (  p - dist1 ) * (  p - dist2 ) * (  p - dist3 ) ) ) ;
+        RESULT =  ( dist1 * dist2 * dist3 ) / ( 4 *  Borland.Delphi.Units.System.Sqrt(  p * (  p - dist1 ) * (  p - dist2 ) * (  p - dist3 ) ) ) ;
 
         return RESULT ;
     }
@@ -1011,7 +1011,7 @@ public sealed partial class GisDefs {
 /// For DRAROVEL_FieldType.gisFieldTypeDate it returns 31/12/1899.
 /// </remarks>
 [MethodImpl(MethodImplOptions.NoInlining)]
-[return: Elrevia.Vcl.Variant]
+[return: Borland.Vcl.Variant]
  static public object GisDefaultField(
     [In] DRAROVEL_FieldType _type
 ) {
@@ -1039,12 +1039,12 @@ public sealed partial class GisDefs {
             case DRAROVEL_FieldType.gisFieldTypeDate: {
                 // EncodeDate gives a TDateTime one day after its zero point, so this default is
                 // 1.0, not 0.
-                RESULT = Elrevia.Vcl.Units.SysUtils.EncodeDate( 1899, 12, 31 ) ;
+                RESULT = Borland.Vcl.Units.SysUtils.EncodeDate( 1899, 12, 31 ) ;
                 break ;
             }
             default: {
                 // Unknown field types get a Variants Null value, not a null reference.
-                RESULT = Elrevia.Vcl.Units.Variants.Null() ;
+                RESULT = Borland.Vcl.Units.Variants.Null() ;
                 break ;
             }
         }
@@ -1117,10 +1117,10 @@ public sealed partial class GisDefs {
 /// </returns>
 [MethodImpl(MethodImplOptions.NoInlining)]
  static public string GisSamplesDataDir() {
-    Elrevia.Vcl.TIniFile ConfigFile ;
+    Borland.Vcl.TIniFile ConfigFile ;
     string RESULT ;
     // The ini file name, section, key and appended suffix all come from resource strings.
-    ConfigFile = new Elrevia.Vcl.TIniFile( Strings.ResourceStrings.ResolveString(1020140) )  ;
+    ConfigFile = new Borland.Vcl.TIniFile( Strings.ResourceStrings.ResolveString(1020140) )  ;
     try {
         // A missing key reads as "", so the result is then just the suffix.
         RESULT = ConfigFile.ReadString(  Strings.ResourceStrings.ResolveString(1020168) ,  Strings.ResourceStrings.ResolveString(1020188) ,  "" ) + Strings.ResourceStrings.ResolveString(1020206) ;
@@ -1235,7 +1235,7 @@ public sealed partial class GisDefs {
         // degrees formatted to 15 significant digits.
         if ( ( val < -TWOPI ) || ( val > TWOPI ) ) {
             throw new EGIS_Exception( GisResource.GIS_RS_ERR_COORDINATE_INVALID ,
-                Elrevia.Vcl.Units.SysUtils.FloatToStrF( val * ( 180 / System.Math.PI ) , TFloatFormat.ffGeneral , 15 , 0 ) , 0 ) ;
+                Borland.Vcl.Units.SysUtils.FloatToStrF( val * ( 180 / System.Math.PI ) , TFloatFormat.ffGeneral , 15 , 0 ) , 0 ) ;
         }
 
         // The sign is kept apart from the parts because _deg comes from the absolute value. For
@@ -1269,15 +1269,15 @@ public sealed partial class GisDefs {
         // below 60 before the carry.
         _deg = System.Convert.ToInt32( System.Math.Floor( val ) ) ;
 
-        val = Elrevia.Delphi.Units.System.Frac( val ) * 60 ;
+        val = Borland.Delphi.Units.System.Frac( val ) * 60 ;
         _min = System.Convert.ToInt32( System.Math.Floor( val ) ) ;
 
-        val = Elrevia.Delphi.Units.System.Frac( val ) * 60 ;
+        val = Borland.Delphi.Units.System.Frac( val ) * 60 ;
         _sec = System.Convert.ToInt32( System.Math.Floor( val ) ) ;
 
         // At precision 2, a seconds value of 12.345 leaves 0.345 here, scaled to 34.5 and rounded
         // to 34 or 35 by Math.Round.
-        val = Elrevia.Delphi.Units.System.Frac( val ) * Elrevia.Vcl.Units.Math.IntPower( 10 , power10 ) ;
+        val = Borland.Delphi.Units.System.Frac( val ) * Borland.Vcl.Units.Math.IntPower( 10 , power10 ) ;
         {
             _frac = (int)( System.Math.Round( val ) ) ;
         }
@@ -1390,7 +1390,7 @@ public sealed partial class GisDefs {
         // value in degrees.
         if ( ( _val < -HALFPI ) || ( _val > HALFPI ) ) {
             throw new EGIS_Exception( GisResource.GIS_RS_ERR_COORDINATE_INVALID ,
-                Elrevia.Vcl.Units.SysUtils.FloatToStrF( _val * ( 180 / System.Math.PI ) , TFloatFormat.ffGeneral , 15 , 0 ) , 0 ) ;
+                Borland.Vcl.Units.SysUtils.FloatToStrF( _val * ( 180 / System.Math.PI ) , TFloatFormat.ffGeneral , 15 , 0 ) , 0 ) ;
         }
 
         GisDecodeAngle( _val, ref _deg, ref _min, ref _sec, ref _frac, ref _sign, _prec ) ;
@@ -1490,7 +1490,7 @@ public sealed partial class GisDefs {
         // convert Longitude in E or W
         if ( val > TWOPI ) {
             throw new EGIS_Exception( GisResource.GIS_RS_ERR_COORDINATE_INVALID ,
-                Elrevia.Vcl.Units.SysUtils.FloatToStrF( val * ( 180 / System.Math.PI ) , TFloatFormat.ffGeneral , 15 , 0 ) , 0 ) ;
+                Borland.Vcl.Units.SysUtils.FloatToStrF( val * ( 180 / System.Math.PI ) , TFloatFormat.ffGeneral , 15 , 0 ) , 0 ) ;
         }
 
         // Longitudes in (π, 2π] are moved into (-π, 0], so 270 degrees decodes as -90. Only values
@@ -1503,7 +1503,7 @@ public sealed partial class GisDefs {
         // Anything still outside ±π, that is, input below -π, raises EGIS_Exception.
         if ( ( val < -System.Math.PI ) || ( val > System.Math.PI ) ) {
             throw new EGIS_Exception( GisResource.GIS_RS_ERR_COORDINATE_INVALID ,
-                Elrevia.Vcl.Units.SysUtils.FloatToStrF( val * ( 180 / System.Math.PI ) , TFloatFormat.ffGeneral , 15 , 0 ) , 0 ) ;
+                Borland.Vcl.Units.SysUtils.FloatToStrF( val * ( 180 / System.Math.PI ) , TFloatFormat.ffGeneral , 15 , 0 ) , 0 ) ;
         }
 
         GisDecodeAngle( val, ref _deg, ref _min, ref _sec, ref _frac, ref _sign, _prec ) ;

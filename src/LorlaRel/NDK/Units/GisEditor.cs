@@ -2,9 +2,9 @@ using System;
 using System.Drawing;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using Elrevia.Vcl;
+using Borland.Vcl;
 
-using Elrevia.Delphi;
+using Borland.Delphi;
 using Interop;
 
 namespace LorlaRel.NDK.Units
@@ -20,14 +20,14 @@ public sealed class GisEditor
 	{   Bootstrap.RuntimeInitializer.Initialize();
 		// No-op self reference while this constructor is already running.
 		RuntimeHelpers.RunClassConstructor(typeof(GisEditor).TypeHandle);
-		RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
-		RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Classes).TypeHandle);
+		RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
+		RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Classes).TypeHandle);
 		RuntimeHelpers.RunClassConstructor(typeof(Interop.NativeMethods).TypeHandle);
-		RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Graphics).TypeHandle);
-		RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Types).TypeHandle);
+		RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Graphics).TypeHandle);
+		RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Types).TypeHandle);
 		RuntimeHelpers.RunClassConstructor(typeof(LorlaRel.NDK.Units.GisGDI).TypeHandle);
 		RuntimeHelpers.RunClassConstructor(typeof(LorlaRel.NDK.Units.GisDefs).TypeHandle);
-		RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Math).TypeHandle);
+		RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Math).TypeHandle);
 		RuntimeHelpers.RunClassConstructor(typeof(LorlaRel.NDK.Units.GisResource).TypeHandle);
 		// Viewer and viewer window come before the vector layer and topology units, so editing
 		// support is set up on an initialized view.

@@ -75,9 +75,9 @@ namespace LorlaRel.NDK.Units
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static bool SkipToCandidate([In] ref CodeRecord _chk, ref int _pos)
 		{
-			while ((_chk.Value > 0) && ((_chk.Kind == 1) ^ Elrevia.Delphi.Units.System.SetContains(ByteSetTable, _chk.Payload[_pos], 32)))
+			while ((_chk.Value > 0) && ((_chk.Kind == 1) ^ Borland.Delphi.Units.System.SetContains(ByteSetTable, _chk.Payload[_pos], 32)))
 			{ _pos = (_pos + _chk.Kind); _chk.Value  = (_chk.Value - 1); };
-			while ((_chk.Value > 0) && ((_chk.Kind == -1) ^ Elrevia.Delphi.Units.System.SetContains(ByteSetTable, _chk.Payload[_pos], 32)))
+			while ((_chk.Value > 0) && ((_chk.Kind == -1) ^ Borland.Delphi.Units.System.SetContains(ByteSetTable, _chk.Payload[_pos], 32)))
 			{ _pos = (_pos + _chk.Kind); _chk.Value  = (_chk.Value - 1); };
 			
 			bool result = (_chk.Value > 0);
@@ -194,7 +194,7 @@ namespace LorlaRel.NDK.Units
 								// separator or the match ends at the buffer end.
 								if ( ( (_options & ChecksumMode.ccoWord) == 0) ||
 								   (pos + i >= _buflen) ||       //end of records
-								   Elrevia.Delphi.Units.System.SetContains(ByteSetTable, chk_rec.Payload[pos + i], 32) )
+								   Borland.Delphi.Units.System.SetContains(ByteSetTable, chk_rec.Payload[pos + i], 32) )
 								return pos;
 								// A word-mode match without a following separator resumes the
 								// search one position further on.
@@ -216,7 +216,7 @@ namespace LorlaRel.NDK.Units
 		/// Tells whether _left is earlier than, equal to or later than _right.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static CompareResult.Relation CompareDateTime(Elrevia.Delphi.TDateTime _left, Elrevia.Delphi.TDateTime _right)
+		internal static CompareResult.Relation CompareDateTime(Borland.Delphi.TDateTime _left, Borland.Delphi.TDateTime _right)
 		{
 			if (_left < _right)
 				return CompareResult.Relation.LessThan;

@@ -785,17 +785,17 @@ namespace LorlaRel.NDK.Units
          palette[ 255, 2 ] = 255;
          ColorIndexPalette = palette;
          // run unit initialization section
-         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof( Elrevia.Delphi.Units.System ).TypeHandle );
+         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof( Borland.Delphi.Units.System ).TypeHandle );
          System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof( Interop.NativeMethods ).TypeHandle );
-         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof( Elrevia.Vcl.Units.SysUtils ).TypeHandle );
-         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof( Elrevia.Vcl.Units.Contnrs ).TypeHandle );
-         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof( Elrevia.Vcl.Units.Classes ).TypeHandle );
-         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof( Elrevia.Vcl.Units.Variants ).TypeHandle );
+         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof( Borland.Vcl.Units.SysUtils ).TypeHandle );
+         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof( Borland.Vcl.Units.Contnrs ).TypeHandle );
+         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof( Borland.Vcl.Units.Classes ).TypeHandle );
+         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof( Borland.Vcl.Units.Variants ).TypeHandle );
          System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof( GisBaseObject ).TypeHandle );
          System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof( GisDefs ).TypeHandle );
          System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof( GisLayerVector ).TypeHandle );
-         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof( Elrevia.Vcl.Units.Math ).TypeHandle );
-         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof( Elrevia.Vcl.Units.Graphics ).TypeHandle );
+         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof( Borland.Vcl.Units.Math ).TypeHandle );
+         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof( Borland.Vcl.Units.Graphics ).TypeHandle );
          System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof( GisStreams ).TypeHandle );
          System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof( GisResource ).TypeHandle );
          System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof( GisViewer ).TypeHandle );

@@ -14,7 +14,7 @@ public sealed class GisGDIPlusTypes
 	static GisGDIPlusTypes()
 	{
 		RuntimeHelpers.RunClassConstructor(typeof(GisGDIPlusTypes).TypeHandle);
-		RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
+		RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
 	}
 
 	public static HatchStyle ConvertGdipHatchStyle(DRAROVEL_GdipHatchStyle _style)

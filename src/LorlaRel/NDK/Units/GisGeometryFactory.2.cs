@@ -2,8 +2,8 @@ namespace LorlaRel.NDK.Units
 {
     using System;
     using System.Runtime.CompilerServices;
-    using Elrevia.Vcl;
-    using Elrevia.Vcl.Units;
+    using Borland.Vcl;
+    using Borland.Vcl.Units;
     using LorlaRel.NDK;
     using ShapeRecords;
     using Gis.LayerVectorData;
@@ -24,7 +24,7 @@ namespace LorlaRel.NDK.Units
             // groups read their body with ReadPart, the next three with ReadParts, then
             // ReadGeometryBody, and the last group recurses over member shapes. A new keyword
             // needs its own branch with the matching reader and dimension.
-            if (Elrevia.Delphi.Units.System.CompareStrings(_fields.Description, Strings.ResourceStrings.ResolveString(753118)) == 0) {
+            if (Borland.Delphi.Units.System.CompareStrings(_fields.Description, Strings.ResourceStrings.ResolveString(753118)) == 0) {
                 result = new DRAROVEL_ShapePoint(_fields.Shape, _fields.Payload, _fields.HasData, 
                     _fields.Count, _fields.Layer);
                 // The shape is locked internally while parts and points are added, and unlocked
@@ -32,73 +32,73 @@ namespace LorlaRel.NDK.Units
                 result.Lock(DRAROVEL_Lock.gisLockInternal);
                 ReadPart(ref _fields, result);
                 result.Unlock();
-            } else if (Elrevia.Delphi.Units.System.CompareStrings(_fields.Description, Strings.ResourceStrings.ResolveString(753132)) == 0) {
+            } else if (Borland.Delphi.Units.System.CompareStrings(_fields.Description, Strings.ResourceStrings.ResolveString(753132)) == 0) {
                 result = new DRAROVEL_ShapePoint(_fields.Shape, _fields.Payload, _fields.HasData, 
                     _fields.Count, _fields.Layer, DRAROVEL_DimensionType.gisDimensionTypeZ);
                 result.Lock(DRAROVEL_Lock.gisLockInternal);
                 ReadPart(ref _fields, result);
                 result.Unlock();
-            } else if (Elrevia.Delphi.Units.System.CompareStrings(_fields.Description, Strings.ResourceStrings.ResolveString(753148)) == 0) {
+            } else if (Borland.Delphi.Units.System.CompareStrings(_fields.Description, Strings.ResourceStrings.ResolveString(753148)) == 0) {
                 result = new DRAROVEL_ShapePoint(_fields.Shape, _fields.Payload, _fields.HasData, 
                     _fields.Count, _fields.Layer, DRAROVEL_DimensionType.gisDimensionTypeM);
                 result.Lock(DRAROVEL_Lock.gisLockInternal);
                 ReadPart(ref _fields, result);
                 result.Unlock();
-            } else if (Elrevia.Delphi.Units.System.CompareStrings(_fields.Description, Strings.ResourceStrings.ResolveString(753164)) == 0) {
+            } else if (Borland.Delphi.Units.System.CompareStrings(_fields.Description, Strings.ResourceStrings.ResolveString(753164)) == 0) {
                 result = new DRAROVEL_ShapePoint(_fields.Shape, _fields.Payload, _fields.HasData, 
                     _fields.Count, _fields.Layer, DRAROVEL_DimensionType.gisDimensionTypeZM);
                 result.Lock(DRAROVEL_Lock.gisLockInternal);
                 ReadPart(ref _fields, result);
                 result.Unlock();
-            } else if (Elrevia.Delphi.Units.System.CompareStrings(_fields.Description, Strings.ResourceStrings.ResolveString(753182)) == 0) {
+            } else if (Borland.Delphi.Units.System.CompareStrings(_fields.Description, Strings.ResourceStrings.ResolveString(753182)) == 0) {
                 result = new DRAROVEL_ShapeMultiPoint(_fields.Shape, _fields.Payload, _fields.HasData, 
                     _fields.Count, _fields.Layer);
                 result.Lock(DRAROVEL_Lock.gisLockInternal);
                 ReadPart(ref _fields, result);
                 result.Unlock();
-            } else if (Elrevia.Delphi.Units.System.CompareStrings(_fields.Description, Strings.ResourceStrings.ResolveString(753206)) == 0) {
+            } else if (Borland.Delphi.Units.System.CompareStrings(_fields.Description, Strings.ResourceStrings.ResolveString(753206)) == 0) {
                 result = new DRAROVEL_ShapeMultiPoint(_fields.Shape, _fields.Payload, _fields.HasData, 
                     _fields.Count, _fields.Layer, DRAROVEL_DimensionType.gisDimensionTypeZ);
                 result.Lock(DRAROVEL_Lock.gisLockInternal);
                 ReadPart(ref _fields, result);
                 result.Unlock();
-            } else if (Elrevia.Delphi.Units.System.CompareStrings(_fields.Description, Strings.ResourceStrings.ResolveString(753232)) == 0) {
+            } else if (Borland.Delphi.Units.System.CompareStrings(_fields.Description, Strings.ResourceStrings.ResolveString(753232)) == 0) {
                 result = new DRAROVEL_ShapeMultiPoint(_fields.Shape, _fields.Payload, _fields.HasData, 
                     _fields.Count, _fields.Layer, DRAROVEL_DimensionType.gisDimensionTypeM);
                 result.Lock(DRAROVEL_Lock.gisLockInternal);
                 ReadPart(ref _fields, result);
                 result.Unlock();
-            } else if (Elrevia.Delphi.Units.System.CompareStrings(_fields.Description, Strings.ResourceStrings.ResolveString(753258)) == 0) {
+            } else if (Borland.Delphi.Units.System.CompareStrings(_fields.Description, Strings.ResourceStrings.ResolveString(753258)) == 0) {
                 result = new DRAROVEL_ShapeMultiPoint(_fields.Shape, _fields.Payload, _fields.HasData, 
                     _fields.Count, _fields.Layer, DRAROVEL_DimensionType.gisDimensionTypeZM);
                 result.Lock(DRAROVEL_Lock.gisLockInternal);
                 ReadPart(ref _fields, result);
                 result.Unlock();
-            } else if (Elrevia.Delphi.Units.System.CompareStrings(_fields.Description, Strings.ResourceStrings.ResolveString(753286)) == 0) {
+            } else if (Borland.Delphi.Units.System.CompareStrings(_fields.Description, Strings.ResourceStrings.ResolveString(753286)) == 0) {
                 result = new DRAROVEL_ShapeArc(_fields.Shape, _fields.Payload, _fields.HasData, 
                     _fields.Count, _fields.Layer);
                 result.Lock(DRAROVEL_Lock.gisLockInternal);
                 ReadPart(ref _fields, result);
                 result.Unlock();
-            } else if (Elrevia.Delphi.Units.System.CompareStrings(_fields.Description, Strings.ResourceStrings.ResolveString(753310)) == 0) {
+            } else if (Borland.Delphi.Units.System.CompareStrings(_fields.Description, Strings.ResourceStrings.ResolveString(753310)) == 0) {
                 result = new DRAROVEL_ShapeArc(_fields.Shape, _fields.Payload, _fields.HasData, 
                     _fields.Count, _fields.Layer, DRAROVEL_DimensionType.gisDimensionTypeZ);
                 result.Lock(DRAROVEL_Lock.gisLockInternal);
                 ReadPart(ref _fields, result);
                 result.Unlock();
-            } else if (Elrevia.Delphi.Units.System.CompareStrings(_fields.Description, Strings.ResourceStrings.ResolveString(753336)) == 0) {
+            } else if (Borland.Delphi.Units.System.CompareStrings(_fields.Description, Strings.ResourceStrings.ResolveString(753336)) == 0) {
                 result = new DRAROVEL_ShapeArc(_fields.Shape, _fields.Payload, _fields.HasData, 
                     _fields.Count, _fields.Layer, DRAROVEL_DimensionType.gisDimensionTypeM);
                 result.Lock(DRAROVEL_Lock.gisLockInternal);
                 ReadPart(ref _fields, result);
                 result.Unlock();
-            } else if (Elrevia.Delphi.Units.System.CompareStrings(_fields.Description, Strings.ResourceStrings.ResolveString(753362)) == 0) {
+            } else if (Borland.Delphi.Units.System.CompareStrings(_fields.Description, Strings.ResourceStrings.ResolveString(753362)) == 0) {
                 result = new DRAROVEL_ShapeArc(_fields.Shape, _fields.Payload, _fields.HasData, 
                     _fields.Count, _fields.Layer, DRAROVEL_DimensionType.gisDimensionTypeZM);
                 result.Lock(DRAROVEL_Lock.gisLockInternal);
                 ReadPart(ref _fields, result);
                 result.Unlock();
-            } else if (Elrevia.Delphi.Units.System.CompareStrings(_fields.Description, Strings.ResourceStrings.ResolveString(753390)) == 0) {
+            } else if (Borland.Delphi.Units.System.CompareStrings(_fields.Description, Strings.ResourceStrings.ResolveString(753390)) == 0) {
                 // Same shape class as the group above, but the body is read with ReadParts, so
                 // this keyword can carry several parts.
                 result = new DRAROVEL_ShapeArc(_fields.Shape, _fields.Payload, _fields.HasData, 
@@ -106,49 +106,49 @@ namespace LorlaRel.NDK.Units
                 result.Lock(DRAROVEL_Lock.gisLockInternal);
                 ReadParts(ref _fields, result);
                 result.Unlock();
-            } else if (Elrevia.Delphi.Units.System.CompareStrings(_fields.Description, Strings.ResourceStrings.ResolveString(753424)) == 0) {
+            } else if (Borland.Delphi.Units.System.CompareStrings(_fields.Description, Strings.ResourceStrings.ResolveString(753424)) == 0) {
                 result = new DRAROVEL_ShapeArc(_fields.Shape, _fields.Payload, _fields.HasData, 
                     _fields.Count, _fields.Layer, DRAROVEL_DimensionType.gisDimensionTypeZ);
                 result.Lock(DRAROVEL_Lock.gisLockInternal);
                 ReadParts(ref _fields, result);
                 result.Unlock();
-            } else if (Elrevia.Delphi.Units.System.CompareStrings(_fields.Description, Strings.ResourceStrings.ResolveString(753460)) == 0) {
+            } else if (Borland.Delphi.Units.System.CompareStrings(_fields.Description, Strings.ResourceStrings.ResolveString(753460)) == 0) {
                 result = new DRAROVEL_ShapeArc(_fields.Shape, _fields.Payload, _fields.HasData, 
                     _fields.Count, _fields.Layer, DRAROVEL_DimensionType.gisDimensionTypeM);
                 result.Lock(DRAROVEL_Lock.gisLockInternal);
                 ReadParts(ref _fields, result);
                 result.Unlock();
-            } else if (Elrevia.Delphi.Units.System.CompareStrings(_fields.Description, Strings.ResourceStrings.ResolveString(753496)) == 0) {
+            } else if (Borland.Delphi.Units.System.CompareStrings(_fields.Description, Strings.ResourceStrings.ResolveString(753496)) == 0) {
                 result = new DRAROVEL_ShapeArc(_fields.Shape, _fields.Payload, _fields.HasData, 
                     _fields.Count, _fields.Layer, DRAROVEL_DimensionType.gisDimensionTypeZM);
                 result.Lock(DRAROVEL_Lock.gisLockInternal);
                 ReadParts(ref _fields, result);
                 result.Unlock();
-            } else if (Elrevia.Delphi.Units.System.CompareStrings(_fields.Description, Strings.ResourceStrings.ResolveString(753534)) == 0) {
+            } else if (Borland.Delphi.Units.System.CompareStrings(_fields.Description, Strings.ResourceStrings.ResolveString(753534)) == 0) {
                 result = new DRAROVEL_ShapePolygon(_fields.Shape, _fields.Payload, _fields.HasData, 
                     _fields.Count, _fields.Layer);
                 result.Lock(DRAROVEL_Lock.gisLockInternal);
                 ReadParts(ref _fields, result);
                 result.Unlock();
-            } else if (Elrevia.Delphi.Units.System.CompareStrings(_fields.Description, Strings.ResourceStrings.ResolveString(753552)) == 0) {
+            } else if (Borland.Delphi.Units.System.CompareStrings(_fields.Description, Strings.ResourceStrings.ResolveString(753552)) == 0) {
                 result = new DRAROVEL_ShapePolygon(_fields.Shape, _fields.Payload, _fields.HasData, 
                     _fields.Count, _fields.Layer, DRAROVEL_DimensionType.gisDimensionTypeZ);
                 result.Lock(DRAROVEL_Lock.gisLockInternal);
                 ReadParts(ref _fields, result);
                 result.Unlock();
-            } else if (Elrevia.Delphi.Units.System.CompareStrings(_fields.Description, Strings.ResourceStrings.ResolveString(753572)) == 0) {
+            } else if (Borland.Delphi.Units.System.CompareStrings(_fields.Description, Strings.ResourceStrings.ResolveString(753572)) == 0) {
                 result = new DRAROVEL_ShapePolygon(_fields.Shape, _fields.Payload, _fields.HasData, 
                     _fields.Count, _fields.Layer, DRAROVEL_DimensionType.gisDimensionTypeM);
                 result.Lock(DRAROVEL_Lock.gisLockInternal);
                 ReadParts(ref _fields, result);
                 result.Unlock();
-            } else if (Elrevia.Delphi.Units.System.CompareStrings(_fields.Description, Strings.ResourceStrings.ResolveString(753592)) == 0) {
+            } else if (Borland.Delphi.Units.System.CompareStrings(_fields.Description, Strings.ResourceStrings.ResolveString(753592)) == 0) {
                 result = new DRAROVEL_ShapePolygon(_fields.Shape, _fields.Payload, _fields.HasData, 
                     _fields.Count, _fields.Layer, DRAROVEL_DimensionType.gisDimensionTypeZM);
                 result.Lock(DRAROVEL_Lock.gisLockInternal);
                 ReadParts(ref _fields, result);
                 result.Unlock();
-            } else if (Elrevia.Delphi.Units.System.CompareStrings(_fields.Description, Strings.ResourceStrings.ResolveString(753614)) == 0) {
+            } else if (Borland.Delphi.Units.System.CompareStrings(_fields.Description, Strings.ResourceStrings.ResolveString(753614)) == 0) {
                 // Same shape class as the group above, but the body goes through ReadGeometryBody
                 // instead of ReadParts.
                 result = new DRAROVEL_ShapePolygon(_fields.Shape, _fields.Payload, _fields.HasData, 
@@ -156,25 +156,25 @@ namespace LorlaRel.NDK.Units
                 result.Lock(DRAROVEL_Lock.gisLockInternal);
                 ReadGeometryBody(ref _fields, result);
                 result.Unlock();
-            } else if (Elrevia.Delphi.Units.System.CompareStrings(_fields.Description, Strings.ResourceStrings.ResolveString(753642)) == 0) {
+            } else if (Borland.Delphi.Units.System.CompareStrings(_fields.Description, Strings.ResourceStrings.ResolveString(753642)) == 0) {
                 result = new DRAROVEL_ShapePolygon(_fields.Shape, _fields.Payload, _fields.HasData, 
                     _fields.Count, _fields.Layer, DRAROVEL_DimensionType.gisDimensionTypeZ);
                 result.Lock(DRAROVEL_Lock.gisLockInternal);
                 ReadGeometryBody(ref _fields, result);
                 result.Unlock();
-            } else if (Elrevia.Delphi.Units.System.CompareStrings(_fields.Description, Strings.ResourceStrings.ResolveString(753672)) == 0) {
+            } else if (Borland.Delphi.Units.System.CompareStrings(_fields.Description, Strings.ResourceStrings.ResolveString(753672)) == 0) {
                 result = new DRAROVEL_ShapePolygon(_fields.Shape, _fields.Payload, _fields.HasData, 
                     _fields.Count, _fields.Layer, DRAROVEL_DimensionType.gisDimensionTypeM);
                 result.Lock(DRAROVEL_Lock.gisLockInternal);
                 ReadGeometryBody(ref _fields, result);
                 result.Unlock();
-            } else if (Elrevia.Delphi.Units.System.CompareStrings(_fields.Description, Strings.ResourceStrings.ResolveString(753702)) == 0) {
+            } else if (Borland.Delphi.Units.System.CompareStrings(_fields.Description, Strings.ResourceStrings.ResolveString(753702)) == 0) {
                 result = new DRAROVEL_ShapePolygon(_fields.Shape, _fields.Payload, _fields.HasData, 
                     _fields.Count, _fields.Layer, DRAROVEL_DimensionType.gisDimensionTypeZM);
                 result.Lock(DRAROVEL_Lock.gisLockInternal);
                 ReadGeometryBody(ref _fields, result);
                 result.Unlock();
-            } else if (Elrevia.Delphi.Units.System.CompareStrings(_fields.Description, Strings.ResourceStrings.ResolveString(753734)) == 0) {
+            } else if (Borland.Delphi.Units.System.CompareStrings(_fields.Description, Strings.ResourceStrings.ResolveString(753734)) == 0) {
                 result = new DRAROVEL_ShapeComplex(_fields.Shape, _fields.Payload, _fields.HasData, 
                     _fields.Count, _fields.Layer);
                 result.Lock(DRAROVEL_Lock.gisLockInternal);
@@ -200,7 +200,7 @@ namespace LorlaRel.NDK.Units
                     while (_fields.FirstIndex < _fields.SecondIndex);
                 }
                 result.Unlock();
-            } else if (Elrevia.Delphi.Units.System.CompareStrings(_fields.Description, Strings.ResourceStrings.ResolveString(753774)) == 0) {
+            } else if (Borland.Delphi.Units.System.CompareStrings(_fields.Description, Strings.ResourceStrings.ResolveString(753774)) == 0) {
                 result = new DRAROVEL_ShapeComplex(_fields.Shape, _fields.Payload, _fields.HasData, 
                     _fields.Count, _fields.Layer, DRAROVEL_DimensionType.gisDimensionTypeZ);
                 result.Lock(DRAROVEL_Lock.gisLockInternal);
@@ -220,7 +220,7 @@ namespace LorlaRel.NDK.Units
                     while (_fields.FirstIndex < _fields.SecondIndex);
                 }
                 result.Unlock();
-            } else if (Elrevia.Delphi.Units.System.CompareStrings(_fields.Description, Strings.ResourceStrings.ResolveString(753816)) == 0) {
+            } else if (Borland.Delphi.Units.System.CompareStrings(_fields.Description, Strings.ResourceStrings.ResolveString(753816)) == 0) {
                 result = new DRAROVEL_ShapeComplex(_fields.Shape, _fields.Payload, _fields.HasData, 
                     _fields.Count, _fields.Layer, DRAROVEL_DimensionType.gisDimensionTypeM);
                 result.Lock(DRAROVEL_Lock.gisLockInternal);
@@ -240,7 +240,7 @@ namespace LorlaRel.NDK.Units
                     while (_fields.FirstIndex < _fields.SecondIndex);
                 }
                 result.Unlock();
-            } else if (Elrevia.Delphi.Units.System.CompareStrings(_fields.Description, Strings.ResourceStrings.ResolveString(753858)) == 0) {
+            } else if (Borland.Delphi.Units.System.CompareStrings(_fields.Description, Strings.ResourceStrings.ResolveString(753858)) == 0) {
                 result = new DRAROVEL_ShapeComplex(_fields.Shape, _fields.Payload, _fields.HasData, 
                     _fields.Count, _fields.Layer, DRAROVEL_DimensionType.gisDimensionTypeZM);
                 result.Lock(DRAROVEL_Lock.gisLockInternal);
@@ -362,9 +362,9 @@ namespace LorlaRel.NDK.Units
                 // Any failure while parsing is absorbed and turns into a null result. The
                 // exception object is published and cleared again so that no failure state stays
                 // behind.
-                Elrevia.Delphi.Units.System.ExceptionObject = e;
+                Borland.Delphi.Units.System.ExceptionObject = e;
                 result = null;
-                Elrevia.Delphi.Units.System.ExceptionObject = null;
+                Borland.Delphi.Units.System.ExceptionObject = null;
             } finally { object obj = (object)dummy_shape;
                LorlaRel.NDK.Units.GisDefs.FreeObject(ref obj ); dummy_shape = obj as DRAROVEL_ShapePoint; }
             return result;

@@ -69,7 +69,7 @@ namespace LorlaRel.NDK.Units
                     switch( _shp.Dimension )
                     {
                         default                                    : DRAROVEL_Point ptg2   = _shp.GetPoint( 0, i );
-                                                      result += Elrevia.Vcl.Units.SysUtils.Format( "%s %s"                 , 
+                                                      result += Borland.Vcl.Units.SysUtils.Format( "%s %s"                 , 
                                                                                                  new object[] 
                                                                                                         { 
                                                                                                         GisDefs.DotFloatToStr( ptg2.X ),
@@ -78,7 +78,7 @@ namespace LorlaRel.NDK.Units
                                                                ) ;
                                                       break ;
                         case DRAROVEL_DimensionType.gisDimensionTypeZ  : DRAROVEL_Point3D ptg3   = _shp.GetPoint3D( 0, i );
-                                                      result += Elrevia.Vcl.Units.SysUtils.Format( "%s %s %s"              ,
+                                                      result += Borland.Vcl.Units.SysUtils.Format( "%s %s %s"              ,
                                                                                                  new object[]  
                                                                                                         {
                                                                                                         GisDefs.DotFloatToStr( ptg3.X ),
@@ -89,7 +89,7 @@ namespace LorlaRel.NDK.Units
                                                       break ;
                         // For M shapes the third number is the measure, not Z.
                         case DRAROVEL_DimensionType.gisDimensionTypeM  : DRAROVEL_Point3D ptg4   = _shp.GetPoint3D( 0, i );
-                                                      result += Elrevia.Vcl.Units.SysUtils.Format( "%s %s %s"              ,
+                                                      result += Borland.Vcl.Units.SysUtils.Format( "%s %s %s"              ,
                                                                                                  new object[]  
                                                                                                         {
                                                                                                         GisDefs.DotFloatToStr( ptg4.X ),
@@ -99,7 +99,7 @@ namespace LorlaRel.NDK.Units
                                                                ) ;
                                                       break ;
                         case DRAROVEL_DimensionType.gisDimensionTypeZM : DRAROVEL_Point3D ptg5   = _shp.GetPoint3D( 0, i );
-                                                      result += Elrevia.Vcl.Units.SysUtils.Format( "%s %s %s %s"           ,
+                                                      result += Borland.Vcl.Units.SysUtils.Format( "%s %s %s %s"           ,
                                                                                                  new object[]  
                                                                                                         {
                                                                                                         GisDefs.DotFloatToStr( ptg5.X ),
@@ -165,7 +165,7 @@ namespace LorlaRel.NDK.Units
   
             // VarArrayCreate bounds are inclusive, so the array holds gsize + 1 bytes. The next
             // line relies on the result being readable as byte[].
-            _var = Elrevia.Vcl.Units.Variants.VarArrayCreate( new int[] { 0, gsize },
+            _var = Borland.Vcl.Units.Variants.VarArrayCreate( new int[] { 0, gsize },
                                                               17
                                                             ) ;
             varValue = _var as byte[] ;
@@ -302,7 +302,7 @@ namespace LorlaRel.NDK.Units
 
             // The upper bound tmp_size - 1 yields exactly 40 elements, because the bounds are
             // inclusive.
-            _gdo = Elrevia.Vcl.Units.Variants.VarArrayCreate( new int[] { 0, (int)(tmp_size-1) } ,
+            _gdo = Borland.Vcl.Units.Variants.VarArrayCreate( new int[] { 0, (int)(tmp_size-1) } ,
                                                               17
                                                             ) ;
             byte[] _gdo_bytes = _gdo as byte[] ;
@@ -418,7 +418,7 @@ namespace LorlaRel.NDK.Units
             {
             
                 ptg      = _shp.GetPoint( 0, 0 ) ;
-                result  = Elrevia.Vcl.Units.SysUtils.Format( "<gml:Point> "                     +
+                result  = Borland.Vcl.Units.SysUtils.Format( "<gml:Point> "                     +
                                                            "<gml:coordinates cs=\",\" ts=\" \">(%s,%s)</gml:coordinates>" +
                                                            "</gml:Point>"                         ,
                                                            new object[] 
@@ -480,7 +480,7 @@ namespace LorlaRel.NDK.Units
             }
 
             // With inclusive bounds, an upper bound of buf_size - 1 gives exactly buf_size bytes.
-            _wkb = Elrevia.Vcl.Units.Variants.VarArrayCreate( new int[] { 0, (int)(buf_size - 1) },
+            _wkb = Borland.Vcl.Units.Variants.VarArrayCreate( new int[] { 0, (int)(buf_size - 1) },
                                                               17
                                                             ) ;
             _wkb_bytes = _wkb as byte[] ;
@@ -636,7 +636,7 @@ namespace LorlaRel.NDK.Units
             if ( _shp.Dimension == DRAROVEL_DimensionType.gisDimensionTypeM  ) 
                 gsize = gsize + _shp.PointsMSize  ;
   
-            _var = Elrevia.Vcl.Units.Variants.VarArrayCreate( new int[] { 0, gsize },
+            _var = Borland.Vcl.Units.Variants.VarArrayCreate( new int[] { 0, gsize },
                                                               17
                                                             ) ;
             varValue = _var as byte[] ;
@@ -741,7 +741,7 @@ namespace LorlaRel.NDK.Units
                     {
                         default:
                             ptg = _shp.GetPoint(0, 0);
-                            result = Elrevia.Vcl.Units.SysUtils.Format("POINT (%s %s)",
+                            result = Borland.Vcl.Units.SysUtils.Format("POINT (%s %s)",
                                                                        new object[] 
                                                                          { 
                                                                          GisDefs.DotFloatToStr( ptg.X ),
@@ -751,7 +751,7 @@ namespace LorlaRel.NDK.Units
                             break;
                         case DRAROVEL_DimensionType.gisDimensionTypeZ:
                             ptg3 = _shp.GetPoint3D(0, 0);
-                            result = Elrevia.Vcl.Units.SysUtils.Format("POINT (%s %s %s)",
+                            result = Borland.Vcl.Units.SysUtils.Format("POINT (%s %s %s)",
                                                                       new object[]  
                                                                         {
                                                                         GisDefs.DotFloatToStr( ptg3.X ),
@@ -762,7 +762,7 @@ namespace LorlaRel.NDK.Units
                             break;
                         case DRAROVEL_DimensionType.gisDimensionTypeM:
                             ptg3 = _shp.GetPoint3D(0, 0);
-                            result = Elrevia.Vcl.Units.SysUtils.Format("POINT (%s %s %s)",
+                            result = Borland.Vcl.Units.SysUtils.Format("POINT (%s %s %s)",
                                                                       new object[]  
                                                                         {
                                                                         GisDefs.DotFloatToStr( ptg3.X ),
@@ -773,7 +773,7 @@ namespace LorlaRel.NDK.Units
                             break;
                         case DRAROVEL_DimensionType.gisDimensionTypeZM:
                             ptg3 = _shp.GetPoint3D(0, 0);
-                            result = Elrevia.Vcl.Units.SysUtils.Format("POINT (%s %s %s %s)",
+                            result = Borland.Vcl.Units.SysUtils.Format("POINT (%s %s %s %s)",
                                                                       new object[]  
                                                                         {
                                                                         GisDefs.DotFloatToStr( ptg3.X ),
@@ -829,7 +829,7 @@ namespace LorlaRel.NDK.Units
                 switch (_shp.Dimension)
                 {
                     default:
-                        result = Elrevia.Vcl.Units.SysUtils.Format("\"type\": \"Point\", \"coordinates\": [%s, %s]",
+                        result = Borland.Vcl.Units.SysUtils.Format("\"type\": \"Point\", \"coordinates\": [%s, %s]",
                                                    new object[] 
                                                                  { 
                                                                  GisDefs.DotFloatToStr( ptg.X ),
@@ -838,7 +838,7 @@ namespace LorlaRel.NDK.Units
                                                   );
                         break;
                     case DRAROVEL_DimensionType.gisDimensionTypeZ:
-                        result = Elrevia.Vcl.Units.SysUtils.Format("\"type\": \"Point\", \"coordinates\": [%s, %s, %s]",
+                        result = Borland.Vcl.Units.SysUtils.Format("\"type\": \"Point\", \"coordinates\": [%s, %s, %s]",
                                                   new object[]  
                                                                 {
                                                                 GisDefs.DotFloatToStr( ptg.X ),
@@ -849,7 +849,7 @@ namespace LorlaRel.NDK.Units
                         break;
                     case DRAROVEL_DimensionType.gisDimensionTypeM:
                         // M shapes put the measure third, where Z stands for Z shapes.
-                        result = Elrevia.Vcl.Units.SysUtils.Format("\"type\": \"Point\", \"coordinates\": [%s, %s, %s]",
+                        result = Borland.Vcl.Units.SysUtils.Format("\"type\": \"Point\", \"coordinates\": [%s, %s, %s]",
                                                   new object[]  
                                                                 {
                                                                 GisDefs.DotFloatToStr( ptg.X ),
@@ -859,7 +859,7 @@ namespace LorlaRel.NDK.Units
                                                   );
                         break;
                     case DRAROVEL_DimensionType.gisDimensionTypeZM:
-                        result = Elrevia.Vcl.Units.SysUtils.Format("\"type\": \"Point\", \"coordinates\": [%s, %s, %s, %s]",
+                        result = Borland.Vcl.Units.SysUtils.Format("\"type\": \"Point\", \"coordinates\": [%s, %s, %s, %s]",
                                                   new object[]  
                                                                 {
                                                                 GisDefs.DotFloatToStr( ptg.X ),

@@ -51,7 +51,7 @@ namespace LorlaRel.NDK.Units
 
                 if (data.Flags == 0)
                 {
-                    _gdo = Elrevia.Vcl.Units.Variants.VarArrayCreate(new int[] { 0, 0 }, 17);
+                    _gdo = Borland.Vcl.Units.Variants.VarArrayCreate(new int[] { 0, 0 }, 17);
                     return;
                 }
 
@@ -65,7 +65,7 @@ namespace LorlaRel.NDK.Units
 
                     // The bounds are inclusive, so 0..totalsize-1 gives exactly totalsize bytes.
                     // The writes that follow must fill the array exactly.
-                    _gdo = Elrevia.Vcl.Units.Variants.VarArrayCreate(new int[] { 0, (int)(totalsize - 1) }, 17);
+                    _gdo = Borland.Vcl.Units.Variants.VarArrayCreate(new int[] { 0, (int)(totalsize - 1) }, 17);
                     byte[] b = _gdo as byte[];
                     int idx = 0;
 
@@ -109,7 +109,7 @@ namespace LorlaRel.NDK.Units
                     // the writes below will not land at the positions that were sized.
                     ComputeTotalSize(ref data, ref totalsize, ref exteriorpartno);
 
-                    _gdo = Elrevia.Vcl.Units.Variants.VarArrayCreate(new int[] { 0, (int)(totalsize - 1) }, 17);
+                    _gdo = Borland.Vcl.Units.Variants.VarArrayCreate(new int[] { 0, (int)(totalsize - 1) }, 17);
                     byte[] b = _gdo as byte[];
                     int idx = 0;
 
@@ -351,7 +351,7 @@ namespace LorlaRel.NDK.Units
                         p = _shp.GetPoint(st, j);
                         // Coordinates are formatted with DotFloatToStr so that a dot is always the
                         // decimal separator, whatever the locale. Only X and Y are written.
-                        sb.Append(Elrevia.Vcl.Units.SysUtils.Format(ResourceStrings.ResolveString(756598),
+                        sb.Append(Borland.Vcl.Units.SysUtils.Format(ResourceStrings.ResolveString(756598),
                                                                     new object[] {
                                                                     GisDefs.DotFloatToStr(p.X),
                                                                     GisDefs.DotFloatToStr(p.Y)
@@ -597,7 +597,7 @@ namespace LorlaRel.NDK.Units
             for (i = 0; i <= (int)(_data.PartCount - 1); i++)
                 _data.TotalSize = _data.TotalSize + GetPartByteSize(ref _data, i);
 
-           _out = Elrevia.Vcl.Units.Variants.VarArrayCreate(new int[] { 0, (int)(_data.TotalSize - 1) },
+           _out = Borland.Vcl.Units.Variants.VarArrayCreate(new int[] { 0, (int)(_data.TotalSize - 1) },
                                                              17);
 
             _data.Buffer = _out as byte[];

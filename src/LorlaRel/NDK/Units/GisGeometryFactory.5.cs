@@ -10,7 +10,7 @@ namespace LorlaRel.NDK.Units
 	using System.Data.Odbc;
 	using G = System.Drawing;
 	using D = System.Drawing.Design;
-	using Elrevia.Vcl;
+	using Borland.Vcl;
 	using Array = System.Array;
 
 	/// <summary>
@@ -65,7 +65,7 @@ namespace LorlaRel.NDK.Units
 				}
 
 				// VarArrayCreate bounds are inclusive, so 0..size-1 gives exactly size bytes.
-				_wkb = Elrevia.Vcl.Units.Variants.VarArrayCreate (
+				_wkb = Borland.Vcl.Units.Variants.VarArrayCreate (
 					new int[]{ 0, (int)(p.TotalSize-1) }, VarByteType
 				)  ;
 
@@ -193,7 +193,7 @@ namespace LorlaRel.NDK.Units
 				}
 
 				// Bounds 0..len are inclusive, so the array holds len + 1 bytes.
-				_var = Elrevia.Vcl.Units.Variants.VarArrayCreate (
+				_var = Borland.Vcl.Units.Variants.VarArrayCreate (
 					new int[]{ 0, len }, VarByteType
 				)  ;
 
@@ -360,16 +360,16 @@ namespace LorlaRel.NDK.Units
 
 			switch ( p.fShape.Dimension ) {
 				case DRAROVEL_DimensionType.gisDimensionTypeZ :
-					result = Elrevia.Vcl.Units.SysUtils.Format( _s, new object[] { 'Z' } );
+					result = Borland.Vcl.Units.SysUtils.Format( _s, new object[] { 'Z' } );
 					break;
 				case DRAROVEL_DimensionType.gisDimensionTypeM :
-					result = Elrevia.Vcl.Units.SysUtils.Format( _s, new object[] { 'M' } );
+					result = Borland.Vcl.Units.SysUtils.Format( _s, new object[] { 'M' } );
 					break;
 				case DRAROVEL_DimensionType.gisDimensionTypeZM :
-					result = Elrevia.Vcl.Units.SysUtils.Format( _s, new object[] { Strings.ResourceStrings.ResolveString(756840) } );
+					result = Borland.Vcl.Units.SysUtils.Format( _s, new object[] { Strings.ResourceStrings.ResolveString(756840) } );
 					break;
 				default :
-					result = Elrevia.Vcl.Units.SysUtils.Format( _s, new object[] { "" } );
+					result = Borland.Vcl.Units.SysUtils.Format( _s, new object[] { "" } );
 					break;
 			}
 
@@ -390,7 +390,7 @@ namespace LorlaRel.NDK.Units
 			switch ( p.fShape.Dimension ) {
 				case DRAROVEL_DimensionType.gisDimensionTypeZ :
 					pt3 = p.fShape.GetPoint3D ( (int)_p, (int)_pt ) ;
-					p.sb.Append( Elrevia.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(756862),
+					p.sb.Append( Borland.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(756862),
 						new object[] {
 							GisDefs.DotFloatToStr( pt3.X ),
 							GisDefs.DotFloatToStr( pt3.Y ),
@@ -398,7 +398,7 @@ namespace LorlaRel.NDK.Units
 					break;
 				case DRAROVEL_DimensionType.gisDimensionTypeM :
 					pt3 = p.fShape.GetPoint3D ( (int)_p, (int)_pt ) ;
-					p.sb.Append( Elrevia.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(756882),
+					p.sb.Append( Borland.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(756882),
 						new object[] {
 							GisDefs.DotFloatToStr( pt3.X ),
 							GisDefs.DotFloatToStr( pt3.Y ),
@@ -406,7 +406,7 @@ namespace LorlaRel.NDK.Units
 					break;
 				case DRAROVEL_DimensionType.gisDimensionTypeZM :
 					pt3 = p.fShape.GetPoint3D ( (int)_p, (int)_pt ) ;
-					p.sb.Append( Elrevia.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(756902),
+					p.sb.Append( Borland.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(756902),
 						new object[] {
 							GisDefs.DotFloatToStr( pt3.X ),
 							GisDefs.DotFloatToStr( pt3.Y ),
@@ -415,7 +415,7 @@ namespace LorlaRel.NDK.Units
 					break;
 				default :
 					pt = p.fShape.GetPoint ( (int)_p, (int)_pt ) ;
-					p.sb.Append( Elrevia.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(756848),
+					p.sb.Append( Borland.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(756848),
 						new object[] { GisDefs.DotFloatToStr( pt.X ), GisDefs.DotFloatToStr( pt.Y ) } ) ) ;
 					break;
 			}
@@ -609,28 +609,28 @@ namespace LorlaRel.NDK.Units
 
 						switch ( _shp.Dimension ) {
 							default:
-								s = s + Elrevia.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(757042),
+								s = s + Borland.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(757042),
 										new object[]{
 												GisDefs.DotFloatToStr( pt3.X ), GisDefs.DotFloatToStr( pt3.Y )
 											}
 									);
 							break;
 							case DRAROVEL_DimensionType.gisDimensionTypeZ:
-								s = s + Elrevia.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(757060),
+								s = s + Borland.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(757060),
 										new object[]{
 												GisDefs.DotFloatToStr( pt3.X ), GisDefs.DotFloatToStr( pt3.Y ), GisDefs.DotFloatToStr( pt3.Z )
 											}
 									);
 							break;
 							case DRAROVEL_DimensionType.gisDimensionTypeM:
-								s = s + Elrevia.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(757084),
+								s = s + Borland.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(757084),
 										new object[]{
 												GisDefs.DotFloatToStr( pt3.X ), GisDefs.DotFloatToStr( pt3.Y ), GisDefs.DotFloatToStr( pt3.M )
 											}
 									);
 							break;
 							case DRAROVEL_DimensionType.gisDimensionTypeZM:
-								s = s + Elrevia.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(757108),
+								s = s + Borland.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(757108),
 										new object[]{
 												GisDefs.DotFloatToStr( pt3.X ), GisDefs.DotFloatToStr( pt3.Y ), GisDefs.DotFloatToStr( pt3.Z ), GisDefs.DotFloatToStr( pt3.M )
 											}
@@ -656,12 +656,12 @@ namespace LorlaRel.NDK.Units
 				}
 
 				if ( i > 0 ) {
-					result = Elrevia.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(757178),
+					result = Borland.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(757178),
 						new object[] { all }
 						);
 				}
 				else {
-					result = Elrevia.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(757266),
+					result = Borland.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(757266),
 						new object[] { all }
 						);
 				}
@@ -693,16 +693,16 @@ namespace LorlaRel.NDK.Units
 						result = Strings.ResourceStrings.ResolveString(757344);
 						switch ( _shp.Dimension ) {
 							case DRAROVEL_DimensionType.gisDimensionTypeZ :
-								result = Elrevia.Vcl.Units.SysUtils.Format( result, new object[] { 'Z' } );
+								result = Borland.Vcl.Units.SysUtils.Format( result, new object[] { 'Z' } );
 								break;
 							case DRAROVEL_DimensionType.gisDimensionTypeM :
-								result = Elrevia.Vcl.Units.SysUtils.Format( result, new object[] { 'M' } );
+								result = Borland.Vcl.Units.SysUtils.Format( result, new object[] { 'M' } );
 								break;
 							case DRAROVEL_DimensionType.gisDimensionTypeZM :
-								result = Elrevia.Vcl.Units.SysUtils.Format( result, new object[] { Strings.ResourceStrings.ResolveString(757390) } );
+								result = Borland.Vcl.Units.SysUtils.Format( result, new object[] { Strings.ResourceStrings.ResolveString(757390) } );
 								break;
 							default :
-								result = Elrevia.Vcl.Units.SysUtils.Format( result, new object[] { "" } );
+								result = Borland.Vcl.Units.SysUtils.Format( result, new object[] { "" } );
 								break;
 						}
 

@@ -236,7 +236,7 @@ namespace LorlaRel.NDK.Units {
                 bytes = new byte[length];
             }
             Buffer.BlockCopy(record.Data, record.Index, bytes, 0, length);
-            return Elrevia.Delphi.Units.System.BytesToStringAll(bytes);
+            return Borland.Delphi.Units.System.BytesToStringAll(bytes);
         }
 
         internal static void ReadPointRecord(ref ShapeFileRecord record)
@@ -326,14 +326,14 @@ namespace LorlaRel.NDK.Units {
 
             double deltaX = end.X - start.X;
             double deltaY = end.Y - start.Y;
-            double chord = Elrevia.Delphi.Units.System.Sqrt(deltaX * deltaX + deltaY * deltaY);
+            double chord = Borland.Delphi.Units.System.Sqrt(deltaX * deltaX + deltaY * deltaY);
 
             DRAROVEL_Point3D middle = default(DRAROVEL_Point3D);
             middle.X = (start.X + end.X) / 2d;
             middle.Y = (start.Y + end.Y) / 2d;
 
             double halfChord = chord / 2d;
-            double distance = Elrevia.Delphi.Units.System.Sqrt(Math.Abs(radius * radius - halfChord * halfChord));
+            double distance = Borland.Delphi.Units.System.Sqrt(Math.Abs(radius * radius - halfChord * halfChord));
 
             DRAROVEL_Point3D centerA = default(DRAROVEL_Point3D);
             centerA.X = middle.X + distance * (start.Y - end.Y) / chord;

@@ -1,8 +1,8 @@
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using Elrevia.Vcl;
+using Borland.Vcl;
 
-using Elrevia.Delphi;
+using Borland.Delphi;
 
 namespace LorlaRel.NDK.Units
 {
@@ -26,11 +26,11 @@ public sealed class GisHierarchy
 	static GisHierarchy()
 	{   Bootstrap.RuntimeInitializer.Initialize();
 		RuntimeHelpers.RunClassConstructor(typeof(GisHierarchy).TypeHandle);
-		RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
-		RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Classes).TypeHandle);
-		RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Contnrs).TypeHandle);
+		RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
+		RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Classes).TypeHandle);
+		RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Contnrs).TypeHandle);
 		RuntimeHelpers.RunClassConstructor(typeof(LorlaRel.NDK.Units.GisDefs).TypeHandle);
-		RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
+		RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.SysUtils).TypeHandle);
 		RuntimeHelpers.RunClassConstructor(typeof(LorlaRel.NDK.Units.GisResource).TypeHandle);
 		// The viewer must be initialized before this unit's types; the viewer in turn lists this
 		// unit, and the runtime breaks that cycle by not re-entering a running constructor.

@@ -1,9 +1,9 @@
 using System.Drawing;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using Elrevia.Vcl;
+using Borland.Vcl;
 
-using Elrevia.Delphi;
+using Borland.Delphi;
 using Interop;
 
 namespace LorlaRel.NDK.Units
@@ -20,13 +20,13 @@ public sealed class GisImportProject
 		// Running this type's own class constructor from inside it is a no-op while the runtime is
 		// already in it, so the call only matters if the body is ever moved elsewhere.
 		RuntimeHelpers.RunClassConstructor(typeof(GisImportProject).TypeHandle);
-		RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
-		RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
-		RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Classes).TypeHandle);
+		RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
+		RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.SysUtils).TypeHandle);
+		RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Classes).TypeHandle);
 		RuntimeHelpers.RunClassConstructor(typeof(Interop.NativeMethods).TypeHandle);
-		RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Messages).TypeHandle);
-		RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.IniFiles).TypeHandle);
-		RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Graphics).TypeHandle);
+		RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Messages).TypeHandle);
+		RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.IniFiles).TypeHandle);
+		RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Graphics).TypeHandle);
 		// The dependency list runs before InitializeImportProjectTypes, so anything that method
 		// adds can rely on defs, params, resources, the viewer and the layer registry already
 		// existing.

@@ -1,6 +1,6 @@
 namespace LorlaRel.NDK.Units {
-    using Elrevia.Delphi;
-    using Elrevia.Vcl.Units;
+    using Borland.Delphi;
+    using Borland.Vcl.Units;
 
     /// <summary>
     ///   LayerDLG - DRAROVEL_LayerDLG implementation.
@@ -17,10 +17,10 @@ namespace LorlaRel.NDK.Units {
             // Initializes the dependencies, ending with the layer registry, before this unit
             // registers itself.
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(GisLayerDLG).TypeHandle);
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Classes).TypeHandle);
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Variants).TypeHandle);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.SysUtils).TypeHandle);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Classes).TypeHandle);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Variants).TypeHandle);
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(GisDefs).TypeHandle);
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(GisResource).TypeHandle);
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(GisViewer).TypeHandle);
@@ -29,7 +29,7 @@ namespace LorlaRel.NDK.Units {
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(GisRegistredLayers).TypeHandle);
             // Registered before RegisterDlgLayer, so cleanup is hooked even if registration fails
             // partway.
-            Elrevia.Delphi.Units.System.AddFinalizeHandler(
+            Borland.Delphi.Units.System.AddFinalizeHandler(
               new _FinalizeHandler(Finalization));
             RegisterDlgLayer();
         }

@@ -10,11 +10,11 @@ namespace LorlaRel.NDK.Units
          Bootstrap.RuntimeInitializer.Initialize();
          // run unit initialization section
          System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof( GisLayerDWG ).TypeHandle );
-         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof( Elrevia.Delphi.Units.System ).TypeHandle );
+         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof( Borland.Delphi.Units.System ).TypeHandle );
          System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof( Interop.NativeMethods ).TypeHandle );
-         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof( Elrevia.Vcl.Units.SysUtils ).TypeHandle );
-         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof( Elrevia.Vcl.Units.Classes ).TypeHandle );
-         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof( Elrevia.Vcl.Units.Variants ).TypeHandle );
+         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof( Borland.Vcl.Units.SysUtils ).TypeHandle );
+         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof( Borland.Vcl.Units.Classes ).TypeHandle );
+         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof( Borland.Vcl.Units.Variants ).TypeHandle );
          System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof( GisDefs ).TypeHandle );
          System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof( GisResource ).TypeHandle );
          System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof( GisViewer ).TypeHandle );

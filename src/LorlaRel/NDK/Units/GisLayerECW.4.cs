@@ -8,7 +8,7 @@ namespace LorlaRel.NDK.Units
     using System.Runtime.CompilerServices ;
     using System.Runtime.InteropServices ;
     using System.Security ;
-    using Elrevia.Delphi ;
+    using Borland.Delphi ;
     using LorlaRel.NDK ;
     using Gis.CoordinateLists ;
     using Gis.ProjectionLists ;
@@ -58,7 +58,7 @@ namespace LorlaRel.NDK.Units
             // ViewState fields are not touched on that path.
             ncsGetViewInfo( _fileView, out ptrOut ) ;
             if (ptrOut == IntPtr.Zero)
-                Elrevia.Vcl.Units.SysUtils.Abort();
+                Borland.Vcl.Units.SysUtils.Abort();
             viewInfo =
                 (DRAROVEL_LayerECW_NCSFileViewSetInfo)
                     Marshal.PtrToStructure(ptrOut, typeof(DRAROVEL_LayerECW_NCSFileViewSetInfo));
@@ -253,12 +253,12 @@ namespace LorlaRel.NDK.Units
         {
             Bootstrap.RuntimeInitializer.Initialize();
                 RuntimeHelpers.RunClassConstructor( typeof( GisLayerMrSID ).TypeHandle );
-            RuntimeHelpers.RunClassConstructor( typeof( Elrevia.Delphi.Units.System ).TypeHandle ) ;
+            RuntimeHelpers.RunClassConstructor( typeof( Borland.Delphi.Units.System ).TypeHandle ) ;
             RuntimeHelpers.RunClassConstructor( typeof( Interop.NativeMethods ).TypeHandle ) ;
-            RuntimeHelpers.RunClassConstructor( typeof( Elrevia.Vcl.Units.Graphics ).TypeHandle ) ;
-            RuntimeHelpers.RunClassConstructor( typeof( Elrevia.Vcl.Units.SysUtils ).TypeHandle ) ;
-            RuntimeHelpers.RunClassConstructor( typeof( Elrevia.Vcl.Units.Classes ).TypeHandle ) ;
-            RuntimeHelpers.RunClassConstructor( typeof( Elrevia.Vcl.Units.Math ).TypeHandle ) ;
+            RuntimeHelpers.RunClassConstructor( typeof( Borland.Vcl.Units.Graphics ).TypeHandle ) ;
+            RuntimeHelpers.RunClassConstructor( typeof( Borland.Vcl.Units.SysUtils ).TypeHandle ) ;
+            RuntimeHelpers.RunClassConstructor( typeof( Borland.Vcl.Units.Classes ).TypeHandle ) ;
+            RuntimeHelpers.RunClassConstructor( typeof( Borland.Vcl.Units.Math ).TypeHandle ) ;
             RuntimeHelpers.RunClassConstructor( typeof( GisDefs ).TypeHandle ) ;
             RuntimeHelpers.RunClassConstructor( typeof( GisResource ).TypeHandle ) ;
             RuntimeHelpers.RunClassConstructor( typeof( GisViewer ).TypeHandle ) ;
@@ -589,15 +589,15 @@ namespace LorlaRel.NDK.Units
         {
             Bootstrap.RuntimeInitializer.Initialize();
                 RuntimeHelpers.RunClassConstructor( typeof( GisPixelStore ).TypeHandle );
-            RuntimeHelpers.RunClassConstructor( typeof( Elrevia.Delphi.Units.System ).TypeHandle ) ;
-            RuntimeHelpers.RunClassConstructor( typeof( Elrevia.Vcl.Units.Classes ).TypeHandle ) ;
+            RuntimeHelpers.RunClassConstructor( typeof( Borland.Delphi.Units.System ).TypeHandle ) ;
+            RuntimeHelpers.RunClassConstructor( typeof( Borland.Vcl.Units.Classes ).TypeHandle ) ;
             RuntimeHelpers.RunClassConstructor( typeof( Interop.NativeMethods ).TypeHandle ) ;
-            RuntimeHelpers.RunClassConstructor( typeof( Elrevia.Vcl.Units.Graphics ).TypeHandle ) ;
-            RuntimeHelpers.RunClassConstructor( typeof( Elrevia.Vcl.Units.SysUtils ).TypeHandle ) ;
-            RuntimeHelpers.RunClassConstructor( typeof( Elrevia.Vcl.Units.Types ).TypeHandle ) ;
-            RuntimeHelpers.RunClassConstructor( typeof( Elrevia.Vcl.Units.Math ).TypeHandle ) ;
-            RuntimeHelpers.RunClassConstructor( typeof( Elrevia.Vcl.Units.Variants ).TypeHandle ) ;
-            RuntimeHelpers.RunClassConstructor( typeof( Elrevia.Vcl.Units.ADOInt ).TypeHandle ) ;
+            RuntimeHelpers.RunClassConstructor( typeof( Borland.Vcl.Units.Graphics ).TypeHandle ) ;
+            RuntimeHelpers.RunClassConstructor( typeof( Borland.Vcl.Units.SysUtils ).TypeHandle ) ;
+            RuntimeHelpers.RunClassConstructor( typeof( Borland.Vcl.Units.Types ).TypeHandle ) ;
+            RuntimeHelpers.RunClassConstructor( typeof( Borland.Vcl.Units.Math ).TypeHandle ) ;
+            RuntimeHelpers.RunClassConstructor( typeof( Borland.Vcl.Units.Variants ).TypeHandle ) ;
+            RuntimeHelpers.RunClassConstructor( typeof( Borland.Vcl.Units.ADOInt ).TypeHandle ) ;
             RuntimeHelpers.RunClassConstructor( typeof( GisDefs ).TypeHandle ) ;
             RuntimeHelpers.RunClassConstructor( typeof( GisResource ).TypeHandle ) ;
             RuntimeHelpers.RunClassConstructor( typeof( ComInterop.OleNativeMethods ).TypeHandle ) ;
@@ -641,12 +641,12 @@ namespace LorlaRel.NDK.Units
         {
             Bootstrap.RuntimeInitializer.Initialize();
                 RuntimeHelpers.RunClassConstructor( typeof( GisLayerPixelStore ).TypeHandle );
-            RuntimeHelpers.RunClassConstructor( typeof( Elrevia.Delphi.Units.System ).TypeHandle ) ;
-            RuntimeHelpers.RunClassConstructor( typeof( Elrevia.Vcl.Units.SysUtils ).TypeHandle ) ;
-            RuntimeHelpers.RunClassConstructor( typeof( Elrevia.Vcl.Units.Classes ).TypeHandle ) ;
+            RuntimeHelpers.RunClassConstructor( typeof( Borland.Delphi.Units.System ).TypeHandle ) ;
+            RuntimeHelpers.RunClassConstructor( typeof( Borland.Vcl.Units.SysUtils ).TypeHandle ) ;
+            RuntimeHelpers.RunClassConstructor( typeof( Borland.Vcl.Units.Classes ).TypeHandle ) ;
             RuntimeHelpers.RunClassConstructor( typeof( Interop.NativeMethods ).TypeHandle ) ;
-            RuntimeHelpers.RunClassConstructor( typeof( Elrevia.Vcl.Units.Graphics ).TypeHandle ) ;
-            RuntimeHelpers.RunClassConstructor( typeof( Elrevia.Vcl.Units.IniFiles ).TypeHandle ) ;
+            RuntimeHelpers.RunClassConstructor( typeof( Borland.Vcl.Units.Graphics ).TypeHandle ) ;
+            RuntimeHelpers.RunClassConstructor( typeof( Borland.Vcl.Units.IniFiles ).TypeHandle ) ;
             RuntimeHelpers.RunClassConstructor( typeof( GisDefs ).TypeHandle ) ;
             RuntimeHelpers.RunClassConstructor( typeof( GisResource ).TypeHandle ) ;
             RuntimeHelpers.RunClassConstructor( typeof( GisViewer ).TypeHandle ) ;

@@ -3,8 +3,8 @@ namespace LorlaRel.NDK.Units {
     using System.Runtime.CompilerServices ;
     using System.Runtime.InteropServices ;
     using System.Security ;
-    using Elrevia.Vcl ;
-    using Elrevia.Delphi ;
+    using Borland.Vcl ;
+    using Borland.Delphi ;
     using Gis.CoordinateLists ;
     using Gis.ProjectionLists ;
 
@@ -84,16 +84,16 @@ namespace LorlaRel.NDK.Units {
 			RuntimeHelpers.RunClassConstructor( typeof( GisLayerECW ).TypeHandle );
 			InitCounter = 0;
 			LoadState = 0;
-			RuntimeHelpers.RunClassConstructor( typeof( Elrevia.Delphi.Units.System ).TypeHandle );
+			RuntimeHelpers.RunClassConstructor( typeof( Borland.Delphi.Units.System ).TypeHandle );
 			RuntimeHelpers.RunClassConstructor( typeof( Interop.NativeMethods ).TypeHandle );
-			RuntimeHelpers.RunClassConstructor( typeof( Elrevia.Vcl.Units.SysUtils ).TypeHandle );
-			RuntimeHelpers.RunClassConstructor( typeof( Elrevia.Vcl.Units.Classes ).TypeHandle );
+			RuntimeHelpers.RunClassConstructor( typeof( Borland.Vcl.Units.SysUtils ).TypeHandle );
+			RuntimeHelpers.RunClassConstructor( typeof( Borland.Vcl.Units.Classes ).TypeHandle );
 			RuntimeHelpers.RunClassConstructor( typeof( LorlaRel.NDK.Units.GisDefs ).TypeHandle );
 			RuntimeHelpers.RunClassConstructor( typeof( LorlaRel.NDK.Units.GisResource ).TypeHandle );
 			RuntimeHelpers.RunClassConstructor( typeof( LorlaRel.NDK.Units.GisViewer ).TypeHandle );
 			RuntimeHelpers.RunClassConstructor( typeof( LorlaRel.NDK.Units.GisLayerPixel ).TypeHandle );
-			RuntimeHelpers.RunClassConstructor( typeof( Elrevia.Vcl.Units.Types ).TypeHandle );
-			RuntimeHelpers.RunClassConstructor( typeof( Elrevia.Vcl.Units.Math ).TypeHandle );
+			RuntimeHelpers.RunClassConstructor( typeof( Borland.Vcl.Units.Types ).TypeHandle );
+			RuntimeHelpers.RunClassConstructor( typeof( Borland.Vcl.Units.Math ).TypeHandle );
 			RuntimeHelpers.RunClassConstructor( typeof( LorlaRel.NDK.Units.GisRegistredLayers ).TypeHandle );
 			RuntimeHelpers.RunClassConstructor( typeof( LorlaRel.NDK.Units.GisCsBase ).TypeHandle );
 			RuntimeHelpers.RunClassConstructor( typeof( LorlaRel.NDK.Units.GisCsProjections ).TypeHandle );
@@ -102,7 +102,7 @@ namespace LorlaRel.NDK.Units {
 			RuntimeHelpers.RunClassConstructor( typeof( LorlaRel.NDK.Units.GisBaseObject ).TypeHandle );
 			// Registers Finalization to be called at shutdown before UnitInitialization runs, so
 			// teardown is registered even if initialization throws partway.
-			Elrevia.Delphi.Units.System.AddFinalizeHandler( new _FinalizeHandler( Finalization ) );
+			Borland.Delphi.Units.System.AddFinalizeHandler( new _FinalizeHandler( Finalization ) );
 			UnitInitialization();
 		}
 	}

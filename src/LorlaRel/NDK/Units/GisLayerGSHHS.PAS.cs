@@ -3,7 +3,7 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using System.Drawing.Imaging;
 using System.Runtime.CompilerServices;
-using Elrevia.Vcl;
+using Borland.Vcl;
 
 namespace LorlaRel.NDK.Units
 {
@@ -19,17 +19,17 @@ namespace LorlaRel.NDK.Units
 			// units exist when it runs.
 			Bootstrap.RuntimeInitializer.Initialize();
 			RuntimeHelpers.RunClassConstructor(typeof(GisLayerGSHHS).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Interop.NativeMethods).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Classes).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Variants).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.SysUtils).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Classes).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Variants).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(GisDefs).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(GisStreams).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(GisResource).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(GisViewer).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(GisLayerVector).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Graphics).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Graphics).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(GisRegistredLayers).TypeHandle);
 			RegisterGshhsLayer();
 		}

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using System.Drawing.Imaging;
 using System.Runtime.CompilerServices;
 using System.Drawing.Text;
-using Elrevia.Vcl;
+using Borland.Vcl;
 
 namespace LorlaRel.NDK.Units
 {
@@ -20,21 +20,21 @@ namespace LorlaRel.NDK.Units
 			// before RegisterLandXmlLayer runs, which is why it is called last.
 			Bootstrap.RuntimeInitializer.Initialize();
 			RuntimeHelpers.RunClassConstructor(typeof(GisLayerLandXML).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Interop.NativeMethods).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Classes).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Variants).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.SysUtils).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Classes).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Variants).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(GisLayerVector).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(GisDefs).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Graphics).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Contnrs).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Graphics).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Contnrs).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(GisViewer).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(GisResource).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(GisRegistredLayers).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(GisStreams).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.XmlDoc).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.XmlIntf).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.XmlDoc).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.XmlIntf).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(GisParams).TypeHandle);
 			RegisterLandXmlLayer();
 		}

@@ -2,10 +2,10 @@ using System;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 using System.Security;
-using Elrevia.Delphi;
-using Elrevia.Delphi.Units;
-using Elrevia.Vcl;
-using Elrevia.Vcl.Units;
+using Borland.Delphi;
+using Borland.Delphi.Units;
+using Borland.Vcl;
+using Borland.Vcl.Units;
 using Interop;
 using System.Runtime.CompilerServices;
 using Strings;
@@ -168,7 +168,7 @@ namespace LorlaRel.NDK.Units
             // The library always starts out unloaded; nothing is loaded until LoadGdalLibrary is
             // called with a path.
             GisLayerOGR.IsLibraryLoaded = false;
-            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(SysUtils).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(NativeMethods).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Variants).TypeHandle);

@@ -130,10 +130,10 @@ namespace LorlaRel.NDK.Units
 		/// caller gets depends on the column's database type.
 		/// </summary>
 		[DllImport("ttkSDO9A.dll", EntryPoint = "_sqlGetDynasetFieldVal", CallingConvention = CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity]
-		internal extern static void  SqlGetDynasetFieldValue(System.IntPtr  p0, string  p1, [Elrevia.Vcl.OleVariant()] ref object  _val, System.Int32  p3);
+		internal extern static void  SqlGetDynasetFieldValue(System.IntPtr  p0, string  p1, [Borland.Vcl.OleVariant()] ref object  _val, System.Int32  p3);
 
 		[DllImport("ttkSDO9A.dll", EntryPoint = "_sqlCreateParam", CallingConvention = CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity]
-		internal extern static void  SqlCreateParam(System.IntPtr  p0, string  p1, Elrevia.Vcl.TFieldType  p2);
+		internal extern static void  SqlCreateParam(System.IntPtr  p0, string  p1, Borland.Vcl.TFieldType  p2);
 
 		[DllImport("ttkSDO9A.dll", EntryPoint = "_sqlCloseDynaset", CallingConvention = CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity]
 		internal extern static void  SqlCloseDynaset(System.IntPtr  p0, System.Int32  p1);
@@ -226,7 +226,7 @@ namespace LorlaRel.NDK.Units
 		/// onto a variant type the native side accepts for that column.
 		/// </summary>
 		[DllImport("ttkSDO9A.dll", EntryPoint = "_sqlSetInsertParamValue", CallingConvention = CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity]
-		internal extern static void  SqlSetInsertParamValue(System.IntPtr  p0, System.Int32  p1, [Elrevia.Vcl.OleVariant()] object  _val);
+		internal extern static void  SqlSetInsertParamValue(System.IntPtr  p0, System.Int32  p1, [Borland.Vcl.OleVariant()] object  _val);
 
 		/// <summary>
 		/// The Alloc, Append and Set calls build the geometry object in native memory before
@@ -258,7 +258,7 @@ namespace LorlaRel.NDK.Units
 		internal extern static void  SqlInsertExecute(System.IntPtr  p0);
 
 		[DllImport("ttkSDO9A.dll", EntryPoint = "_sqlGetOraObjectType", CallingConvention = CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity]
-		internal extern static Elrevia.Vcl.TFieldType  SqlGetOraObjectType(System.IntPtr  p0);
+		internal extern static Borland.Vcl.TFieldType  SqlGetOraObjectType(System.IntPtr  p0);
 
 		[DllImport("ttkSDO9A.dll", EntryPoint = "_sqlBindField", CallingConvention = CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity]
 		internal extern static System.Int32  SqlBindField(System.IntPtr  p0, string  p1, System.Int32  p2);
@@ -268,7 +268,7 @@ namespace LorlaRel.NDK.Units
 		/// be called before any value is read through this call.
 		/// </summary>
 		[DllImport("ttkSDO9A.dll", EntryPoint = "_sqlGetBindedField", CallingConvention = CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity]
-		internal extern static void  SqlGetBindedField(System.IntPtr  p0, System.Int32  p1, System.Int32  p2, [Elrevia.Vcl.OleVariant()] ref object  _value, System.Int32  p4);
+		internal extern static void  SqlGetBindedField(System.IntPtr  p0, System.Int32  p1, System.Int32  p2, [Borland.Vcl.OleVariant()] ref object  _value, System.Int32  p4);
 
 		[DllImport("ttkSDO9A.dll", EntryPoint = "_macroSetCodePage", CallingConvention = CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity]
 		internal extern static void  MacroSetCodePage(System.IntPtr  p0, System.Int32  p1, System.Int32  p2);
@@ -301,16 +301,16 @@ namespace LorlaRel.NDK.Units
 			// The forced constructors run each dependency unit's setup in this fixed order before
 			// registration, so the registry and shared definitions exist when RegisterSqlSdoLayer
 			// runs.
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Interop.NativeMethods).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Classes).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Variants).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.SysUtils).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Classes).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Variants).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(GisLayerSqlSdo).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(GisDefs).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(GisLayerVector).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Db).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Math).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Db).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Math).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(GisViewer).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(GisResource).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(GisTopology).TypeHandle);

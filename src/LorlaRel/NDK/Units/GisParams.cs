@@ -1,6 +1,6 @@
 using System;
-using Elrevia.Vcl;
-using Elrevia.Vcl.Units;
+using Borland.Vcl;
+using Borland.Vcl.Units;
 
 namespace LorlaRel.NDK.Units
 {
@@ -35,7 +35,7 @@ namespace LorlaRel.NDK.Units
          // A value that contains "alignment" anywhere, case-insensitively, is taken as the bare
          // type name and yields the default. The same applies to the prefix check in every decoder
          // below.
-         if ( Elrevia.Delphi.Units.System.CompareStrings( _value, "alignment" ) == 0 ) {
+         if ( Borland.Delphi.Units.System.CompareStrings( _value, "alignment" ) == 0 ) {
             return _default ;
          }
 
@@ -118,7 +118,7 @@ namespace LorlaRel.NDK.Units
 
          // When the value contains the type word, the method returns a new wrapper around the
          // default's image, or null when there is no default, so the caller gets its own object.
-         if ( Elrevia.Delphi.Units.System.CompareStrings( _value, "bitmap" ) == 0 ) {
+         if ( Borland.Delphi.Units.System.CompareStrings( _value, "bitmap" ) == 0 ) {
             return GisParams.BitmapFromHolder( _default ) ;
          }
 
@@ -162,7 +162,7 @@ namespace LorlaRel.NDK.Units
       ///   </para>
       /// </returns>
       public static bool ParamBoolean(  string _value,  bool _default ) {
-         if ( Elrevia.Delphi.Units.System.CompareStrings( _value, "boolean" ) == 0 ) {
+         if ( Borland.Delphi.Units.System.CompareStrings( _value, "boolean" ) == 0 ) {
             return _default ;
          }
 
@@ -238,7 +238,7 @@ namespace LorlaRel.NDK.Units
       ///   </para>
       /// </returns>
       public static DRAROVEL_MultiUser ParamMultiUser(  string _value,  DRAROVEL_MultiUser _default ) {
-         if ( Elrevia.Delphi.Units.System.CompareStrings( _value, "multi-user" ) == 0 ) {
+         if ( Borland.Delphi.Units.System.CompareStrings( _value, "multi-user" ) == 0 ) {
             return _default ;
          }
 
@@ -309,7 +309,7 @@ namespace LorlaRel.NDK.Units
 
          #endregion Local declarations
 
-         if ( Elrevia.Delphi.Units.System.CompareStrings( _value, "color" ) == 0 ) {
+         if ( Borland.Delphi.Units.System.CompareStrings( _value, "color" ) == 0 ) {
             return _default ;
          }
 
@@ -469,7 +469,7 @@ namespace LorlaRel.NDK.Units
       ///   </para>
       /// </returns>
       public static DRAROVEL_ChartStyle ParamChart(  string _value,  DRAROVEL_ChartStyle _default ) {
-         if ( Elrevia.Delphi.Units.System.CompareStrings( _value, "chart" ) == 0 ) {
+         if ( Borland.Delphi.Units.System.CompareStrings( _value, "chart" ) == 0 ) {
             return _default ;
          }
 
@@ -527,7 +527,7 @@ namespace LorlaRel.NDK.Units
       ///   </para>
       /// </returns>
       public static DRAROVEL_LayerDormantMode ParamDormant(  string _value,  DRAROVEL_LayerDormantMode _default ) {
-         if ( Elrevia.Delphi.Units.System.CompareStrings( _value, "dormant" ) == 0 ) {
+         if ( Borland.Delphi.Units.System.CompareStrings( _value, "dormant" ) == 0 ) {
             return _default ;
          }
 
@@ -599,7 +599,7 @@ namespace LorlaRel.NDK.Units
 
          #endregion Local declarations
 
-         if ( Elrevia.Delphi.Units.System.CompareStrings( _value, "fontstyle" ) == 0 ) {
+         if ( Borland.Delphi.Units.System.CompareStrings( _value, "fontstyle" ) == 0 ) {
             return _default ;
          }
 
@@ -910,7 +910,7 @@ namespace LorlaRel.NDK.Units
       ///   </para>
       /// </returns>
       public static int ParamInteger(  string _value,  int _default ) {
-         if ( Elrevia.Delphi.Units.System.CompareStrings( _value, "integer" ) == 0 ) {
+         if ( Borland.Delphi.Units.System.CompareStrings( _value, "integer" ) == 0 ) {
             return _default ;
          }
 
@@ -974,7 +974,7 @@ namespace LorlaRel.NDK.Units
       ///   </para>
       /// </returns>
       public static DRAROVEL_MarkerStyle ParamMarker(  string _value,  DRAROVEL_MarkerStyle _default ) {
-         if ( Elrevia.Delphi.Units.System.CompareStrings( _value, "marker" ) == 0 ) {
+         if ( Borland.Delphi.Units.System.CompareStrings( _value, "marker" ) == 0 ) {
             return _default ;
          }
 
@@ -1062,7 +1062,7 @@ namespace LorlaRel.NDK.Units
       ///   </para>
       /// </returns>
       public static DRAROVEL_BrushStyle ParamPattern(  string _value,  DRAROVEL_BrushStyle _default ) {
-         if ( Elrevia.Delphi.Units.System.CompareStrings( _value, "pattern" ) == 0 ) {
+         if ( Borland.Delphi.Units.System.CompareStrings( _value, "pattern" ) == 0 ) {
             return _default ;
          }
 
@@ -1150,7 +1150,7 @@ namespace LorlaRel.NDK.Units
       ///   </para>
       /// </returns>
       public static DRAROVEL_SymbolAbstract ParamSymbol(  string _value,  DRAROVEL_SymbolAbstract _default ) {
-         if ( Elrevia.Delphi.Units.System.CompareStrings( _value, "overlay" ) == 0 ) {
+         if ( Borland.Delphi.Units.System.CompareStrings( _value, "overlay" ) == 0 ) {
             return _default ;
          }
          // Any value that does not contain "overlay" is handed to the symbol list to prepare, and
@@ -1179,7 +1179,7 @@ namespace LorlaRel.NDK.Units
       ///   </para>
       /// </returns>
       public static DRAROVEL_PenStyle ParamPen(  string _value,  DRAROVEL_PenStyle _default ) {
-         if ( Elrevia.Delphi.Units.System.CompareStrings( _value, "pen" ) == 0 ) {
+         if ( Borland.Delphi.Units.System.CompareStrings( _value, "pen" ) == 0 ) {
             return _default ;
          }
 
@@ -1259,7 +1259,7 @@ namespace LorlaRel.NDK.Units
       ///   </para>
       /// </returns>
       public static double ParamFloat(  string _value,  double _default ) {
-         if ( Elrevia.Delphi.Units.System.CompareStrings( _value, "float" ) == 0 ) {
+         if ( Borland.Delphi.Units.System.CompareStrings( _value, "float" ) == 0 ) {
             return _default ;
          }
 
@@ -1327,7 +1327,7 @@ namespace LorlaRel.NDK.Units
 
          #endregion Local declarations
 
-         if ( Elrevia.Delphi.Units.System.CompareStrings( _value, "string" ) == 0 ) {
+         if ( Borland.Delphi.Units.System.CompareStrings( _value, "string" ) == 0 ) {
             return _default ;
          }
 
@@ -1498,7 +1498,7 @@ namespace LorlaRel.NDK.Units
 
          #endregion Local declarations
 
-         if ( Elrevia.Delphi.Units.System.CompareStrings( _value, "position" ) == 0 ) {
+         if ( Borland.Delphi.Units.System.CompareStrings( _value, "position" ) == 0 ) {
             return _default ;
          }
 
@@ -1798,7 +1798,7 @@ namespace LorlaRel.NDK.Units
             // A value without ':' is parsed as a single integer color, and a parse failure drops
             // through to the component parser. A value with ':' skips this branch and goes
             // straight to the component parser.
-            if ( Elrevia.Delphi.Units.System.Pos( ":", _value ) <= 0 ) {
+            if ( Borland.Delphi.Units.System.Pos( ":", _value ) <= 0 ) {
                color = (TColor)SysUtils.StrToInt( SysUtils.Trim( _value ) ) ;
                // A value with bits set in its top byte and a low 24 bits of exactly 13 is replaced
                // by the AliceBlue constant before the system-color translation runs. Any other

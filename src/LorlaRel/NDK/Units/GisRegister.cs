@@ -9,8 +9,8 @@ namespace LorlaRel.NDK.Units
     using System.Windows.Forms;
     using System.Security.Cryptography;
 
-    using Elrevia.Delphi.Units;
-    using Elrevia.Vcl.Units;
+    using Borland.Delphi.Units;
+    using Borland.Vcl.Units;
     /// <summary>
     /// Registers the toolkit controls for design time; its static constructor first initializes
     /// every control unit it registers.
@@ -23,8 +23,8 @@ namespace LorlaRel.NDK.Units
             // Runtime bootstrap comes before every control unit.
             Bootstrap.RuntimeInitializer.Initialize();
             global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(GisRegister).TypeHandle);
-            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
-            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Classes).TypeHandle);
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Classes).TypeHandle);
             global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(GisControlVarious).TypeHandle);
             global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(GisControlLegend).TypeHandle);
             // The scale unit's constructor also creates its shared thread object and registers its
@@ -48,57 +48,57 @@ namespace LorlaRel.NDK.Units
             // Each resource identifier selects one palette page name; the identifiers step by 20
             // from 1098692 to 1098832, one per control.
             string text = Strings.ResourceStrings.ResolveString(1098692);
-            Elrevia.Delphi.ComponentClassType[] newComps = new Elrevia.Delphi.ComponentClassType[]
+            Borland.Delphi.ComponentClassType[] newComps = new Borland.Delphi.ComponentClassType[]
             {
           LorlaRel.NDK.DRAROVEL_SpinEdit.MetaClass.Instance,
             };
             // One call per control, so each control can go on its own page; two equal names put
             // both controls on the same page.
-            Elrevia.Vcl.Units.Classes.RegisterComponents(text, newComps);
+            Borland.Vcl.Units.Classes.RegisterComponents(text, newComps);
             string text2 = Strings.ResourceStrings.ResolveString(1098712);
-            Elrevia.Delphi.ComponentClassType[] newComps2 = new Elrevia.Delphi.ComponentClassType[]
+            Borland.Delphi.ComponentClassType[] newComps2 = new Borland.Delphi.ComponentClassType[]
             {
           new LorlaRel.NDK.DRAROVEL_FieldButton.FieldButtonFactory(),
             };
-            Elrevia.Vcl.Units.Classes.RegisterComponents(text2, newComps2);
+            Borland.Vcl.Units.Classes.RegisterComponents(text2, newComps2);
             string text3 = Strings.ResourceStrings.ResolveString(1098732);
-            Elrevia.Delphi.ComponentClassType[] newComps3 = new Elrevia.Delphi.ComponentClassType[]
+            Borland.Delphi.ComponentClassType[] newComps3 = new Borland.Delphi.ComponentClassType[]
             {
           LorlaRel.NDK.DRAROVEL_ViewerWnd.MetaClass.Instance,
             };
-            Elrevia.Vcl.Units.Classes.RegisterComponents(text3, newComps3);
+            Borland.Vcl.Units.Classes.RegisterComponents(text3, newComps3);
             string text4 = Strings.ResourceStrings.ResolveString(1098752);
-            Elrevia.Delphi.ComponentClassType[] newComps4 = new Elrevia.Delphi.ComponentClassType[]
+            Borland.Delphi.ComponentClassType[] newComps4 = new Borland.Delphi.ComponentClassType[]
             {
           LorlaRel.NDK.DRAROVEL_ControlLegend.MetaClass.Instance,
             };
-            Elrevia.Vcl.Units.Classes.RegisterComponents(text4, newComps4);
+            Borland.Vcl.Units.Classes.RegisterComponents(text4, newComps4);
             string text5 = Strings.ResourceStrings.ResolveString(1098772);
-            Elrevia.Delphi.ComponentClassType[] newComps5 = new Elrevia.Delphi.ComponentClassType[]
+            Borland.Delphi.ComponentClassType[] newComps5 = new Borland.Delphi.ComponentClassType[]
             {
           LorlaRel.NDK.DRAROVEL_ControlScale.MetaClass.Instance,
             };
-            Elrevia.Vcl.Units.Classes.RegisterComponents(text5, newComps5);
+            Borland.Vcl.Units.Classes.RegisterComponents(text5, newComps5);
             string text6 = Strings.ResourceStrings.ResolveString(1098792);
-            Elrevia.Delphi.ComponentClassType[] newComps6 = new Elrevia.Delphi.ComponentClassType[]
+            Borland.Delphi.ComponentClassType[] newComps6 = new Borland.Delphi.ComponentClassType[]
             {
           LorlaRel.NDK.DRAROVEL_ControlPrintPreview.MetaClass.Instance,
             };
-            Elrevia.Vcl.Units.Classes.RegisterComponents(text6, newComps6);
+            Borland.Vcl.Units.Classes.RegisterComponents(text6, newComps6);
             string text7 = Strings.ResourceStrings.ResolveString(1098812);
-            Elrevia.Delphi.ComponentClassType[] newComps7 = new Elrevia.Delphi.ComponentClassType[]
+            Borland.Delphi.ComponentClassType[] newComps7 = new Borland.Delphi.ComponentClassType[]
             {
           LorlaRel.NDK.DRAROVEL_ControlPrintPreviewSimple.ControlClassFactory.Instance,
             };
-            Elrevia.Vcl.Units.Classes.RegisterComponents(text7, newComps7);
+            Borland.Vcl.Units.Classes.RegisterComponents(text7, newComps7);
             string text8 = Strings.ResourceStrings.ResolveString(1098832);
-            Elrevia.Delphi.ComponentClassType[] newComps8 = new Elrevia.Delphi.ComponentClassType[]
+            Borland.Delphi.ComponentClassType[] newComps8 = new Borland.Delphi.ComponentClassType[]
             {
           LorlaRel.NDK.DRAROVEL_ControlAttributes.MetaClass.Instance,
             };
             // Attributes control is registered last; the order of these calls is the order of
             // registration.
-            Elrevia.Vcl.Units.Classes.RegisterComponents(text8, newComps8);
+            Borland.Vcl.Units.Classes.RegisterComponents(text8, newComps8);
         }
         /// <summary>
         /// Left empty; all the work happens in the static constructor before this is called.

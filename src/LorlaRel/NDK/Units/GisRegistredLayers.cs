@@ -1,10 +1,10 @@
 namespace LorlaRel.NDK.Units
 {
 	using System;
-	using Elrevia.Delphi.Units;
-	using Elrevia.Delphi;
-	using Elrevia.Vcl;
-	using Elrevia.Vcl.Units;
+	using Borland.Delphi.Units;
+	using Borland.Delphi;
+	using Borland.Vcl;
+	using Borland.Vcl.Units;
 	using LorlaRel.NDK;
 	using LorlaRel.NDK.Units;
 	using System.Runtime.CompilerServices;
@@ -27,7 +27,7 @@ namespace LorlaRel.NDK.Units
 		/// <summary-ma>
 		/// Zero-base list of all registered layers.
 		/// </summary-ma>
-		public static Elrevia.Vcl.TObjectList lstRegisteredLayers;
+		public static Borland.Vcl.TObjectList lstRegisteredLayers;
 
 		/// <summary>
 		/// Forces the class constructors of the runtime units and every layer driver class to run
@@ -38,10 +38,10 @@ namespace LorlaRel.NDK.Units
 		static GisRegistredLayers()
 		{
 			Bootstrap.RuntimeInitializer.Initialize();
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Classes).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Contnrs).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.SysUtils).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Classes).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Contnrs).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(GisViewer).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(GisDefs).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(GisResource).TypeHandle);
@@ -110,7 +110,7 @@ namespace LorlaRel.NDK.Units
 			RuntimeHelpers.RunClassConstructor(typeof(GisLayerGSHHS).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(GisLayerGDAL).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(GisLayerOGR).TypeHandle);
-			Elrevia.Delphi.Units.System.AddFinalizeHandler( new Elrevia.Delphi._FinalizeHandler( Finalization ) );
+			Borland.Delphi.Units.System.AddFinalizeHandler( new Borland.Delphi._FinalizeHandler( Finalization ) );
 			RunInitialization();
 		}
 		
@@ -170,9 +170,9 @@ namespace LorlaRel.NDK.Units
 		internal static void AppendPath ( [In] ref String _list, [In] String _item ) {
 		// Empty items and one reserved item are skipped, so they never produce an empty or
 		// unwanted entry in a list.
-		if ( ( Elrevia.Delphi.Units.System.CompareStrings( _item, GisDefs.STRING_EMPTY ) != 0 ) && ( Elrevia.Delphi.Units.System.CompareStrings( _item, Strings.ResourceStrings.ResolveString(802674) ) != 0 ) ) {
+		if ( ( Borland.Delphi.Units.System.CompareStrings( _item, GisDefs.STRING_EMPTY ) != 0 ) && ( Borland.Delphi.Units.System.CompareStrings( _item, Strings.ResourceStrings.ResolveString(802674) ) != 0 ) ) {
 			// The separator goes only between items, so the first item goes in on its own.
-			if ( Elrevia.Delphi.Units.System.CompareStrings(_list, GisDefs.STRING_EMPTY) == 0 ) {
+			if ( Borland.Delphi.Units.System.CompareStrings(_list, GisDefs.STRING_EMPTY) == 0 ) {
 				_list = _item;
 			}
 			else {
@@ -192,28 +192,28 @@ namespace LorlaRel.NDK.Units
 		int last, idx;
 		DRAROVEL_Tokenizer tokenizer;
 		String lower, upper;
-		Elrevia.Vcl.TStringList filters;
-		if ( Elrevia.Delphi.Units.System.CompareStrings(_extensions, null) != 0 ) {
+		Borland.Vcl.TStringList filters;
+		if ( Borland.Delphi.Units.System.CompareStrings(_extensions, null) != 0 ) {
 			lower = _extensions.ToLower();
 		}
 		else {
 			lower = "";
 		}
-		if ( Elrevia.Delphi.Units.System.CompareStrings(_extensions, null) != 0 ) {
+		if ( Borland.Delphi.Units.System.CompareStrings(_extensions, null) != 0 ) {
 			upper = _extensions.ToUpper();
 		}
 		else {
 			upper = "";
 		}
-		filters = _buf.Filters; filters.Add( Elrevia.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(802690), new object[] { _info, lower, upper } ) );
+		filters = _buf.Filters; filters.Add( Borland.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(802690), new object[] { _info, lower, upper } ) );
 		tokenizer = new DRAROVEL_Tokenizer();
 		try {
 			string upperText;
 			DRAROVEL_Tokenizer tkn;
 			string text;
-			Elrevia.Vcl.TStringList formats;
+			Borland.Vcl.TStringList formats;
 			string fmt;
-			if ( Elrevia.Delphi.Units.System.CompareStrings(_extensions, null) != 0 ) {
+			if ( Borland.Delphi.Units.System.CompareStrings(_extensions, null) != 0 ) {
 				upperText = _extensions.ToUpper();
 			}
 			else {
@@ -228,7 +228,7 @@ namespace LorlaRel.NDK.Units
 				do {
 					// Each format line uses the upper-case token without its first character,
 					// limited to 255 characters, followed by the driver description.
-					formats = _buf.FormatList; fmt = Strings.ResourceStrings.ResolveString(802716); formats.Add( Elrevia.Vcl.Units.SysUtils.Format( fmt, new object[] { Elrevia.Delphi.Units.System.CopyStringPart( tokenizer.Result.get_Strings(idx), GisDefs.StringFirst() + 1, 255 ), _info } ) );
+					formats = _buf.FormatList; fmt = Strings.ResourceStrings.ResolveString(802716); formats.Add( Borland.Vcl.Units.SysUtils.Format( fmt, new object[] { Borland.Delphi.Units.System.CopyStringPart( tokenizer.Result.get_Strings(idx), GisDefs.StringFirst() + 1, 255 ), _info } ) );
 					idx++;
 				} while (idx != last);
 			}
@@ -330,9 +330,9 @@ namespace LorlaRel.NDK.Units
 			String res;
 			FileFilters.FilterBuffer buf = default( FileFilters.FilterBuffer );
 			buf.ProjectExtensions = ""; buf.VectorExtensions = ""; buf.PixelExtensions = ""; buf.GridExtensions = ""; buf.AllExtensions = ""; buf.CommonExtensions = "";
-			buf.Filters = new Elrevia.Vcl.TStringList();
-			buf.FormatList = new Elrevia.Vcl.TStringList();
-			buf.DriverNames = new Elrevia.Vcl.TStringList();
+			buf.Filters = new Borland.Vcl.TStringList();
+			buf.FormatList = new Borland.Vcl.TStringList();
+			buf.DriverNames = new Borland.Vcl.TStringList();
 
 			// The list is sorted while driver entries are added, so they come out in text order
 			// and not in registration order.
@@ -364,45 +364,45 @@ namespace LorlaRel.NDK.Units
 					// order is the reverse of the code: common files first, then all files,
 					// project, vector, grid and pixel, then the sorted driver entries.
 					if ( ( ( _mode & DRAROVEL_FileTypes.gisFileTypeAll ) != 0 ) || ( ( _mode & DRAROVEL_FileTypes.gisFileTypePixel ) != 0 ) ) {
-						Elrevia.Vcl.TStringList list; int pos;
+						Borland.Vcl.TStringList list; int pos;
 						list = buf.Filters; pos = 0;
-						list.Insert( pos, Elrevia.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(803070), new object[] { GisResource.GIS_RS_GENERAL_ALLPIXEL, buf.PixelExtensions } ) );
+						list.Insert( pos, Borland.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(803070), new object[] { GisResource.GIS_RS_GENERAL_ALLPIXEL, buf.PixelExtensions } ) );
 					}
 					if ( ( ( _mode & DRAROVEL_FileTypes.gisFileTypeAll ) != 0 ) || ( ( _mode & DRAROVEL_FileTypes.gisFileTypeGrid ) != 0 ) ) {
-						Elrevia.Vcl.TStringList list; int pos;
+						Borland.Vcl.TStringList list; int pos;
 						list = buf.Filters; pos = 0;
-						list.Insert( pos, Elrevia.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(803086), new object[] { GisResource.GIS_RS_GENERAL_ALLGRID, buf.GridExtensions } ) );
+						list.Insert( pos, Borland.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(803086), new object[] { GisResource.GIS_RS_GENERAL_ALLGRID, buf.GridExtensions } ) );
 					}
 					if ( ( ( _mode & DRAROVEL_FileTypes.gisFileTypeAll ) != 0 ) || ( ( _mode & DRAROVEL_FileTypes.gisFileTypeVector ) != 0 ) ) {
-						Elrevia.Vcl.TStringList list; int pos;
+						Borland.Vcl.TStringList list; int pos;
 						list = buf.Filters; pos = 0;
-						list.Insert( pos, Elrevia.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(803102), new object[] { GisResource.GIS_RS_GENERAL_ALLVECTOR, buf.VectorExtensions } ) );
+						list.Insert( pos, Borland.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(803102), new object[] { GisResource.GIS_RS_GENERAL_ALLVECTOR, buf.VectorExtensions } ) );
 					}
 					if ( ( ( _mode & DRAROVEL_FileTypes.gisFileTypeAll ) != 0 ) || ( ( _mode & DRAROVEL_FileTypes.gisFileTypeProject ) != 0 ) ) {
-						Elrevia.Vcl.TStringList list; int pos;
+						Borland.Vcl.TStringList list; int pos;
 						list = buf.Filters; pos = 0;
-						list.Insert( pos, Elrevia.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(803118), new object[] { GisResource.GIS_RS_GENERAL_ALLPROJECT, buf.ProjectExtensions } ) );
+						list.Insert( pos, Borland.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(803118), new object[] { GisResource.GIS_RS_GENERAL_ALLPROJECT, buf.ProjectExtensions } ) );
 					}
-					Elrevia.Vcl.TStringList allList; int allPos;
+					Borland.Vcl.TStringList allList; int allPos;
 					allList = buf.Filters; allPos = 0;
-					allList.Insert( allPos, Elrevia.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(803134), new object[] { GisResource.GIS_RS_GENERAL_ALLFILES, Strings.ResourceStrings.ResolveString(803160), Strings.ResourceStrings.ResolveString(803170) } ) );
+					allList.Insert( allPos, Borland.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(803134), new object[] { GisResource.GIS_RS_GENERAL_ALLFILES, Strings.ResourceStrings.ResolveString(803160), Strings.ResourceStrings.ResolveString(803170) } ) );
 
 					{
-						String lower, upper; Elrevia.Vcl.TStringList list; int pos;
-						if ( Elrevia.Delphi.Units.System.CompareStrings(buf.CommonExtensions, null) != 0 ) {
+						String lower, upper; Borland.Vcl.TStringList list; int pos;
+						if ( Borland.Delphi.Units.System.CompareStrings(buf.CommonExtensions, null) != 0 ) {
 							lower = buf.CommonExtensions.ToLower();
 						}
 						else {
 							lower = "";
 						}
-						if ( Elrevia.Delphi.Units.System.CompareStrings(buf.CommonExtensions, null) != 0 ) {
+						if ( Borland.Delphi.Units.System.CompareStrings(buf.CommonExtensions, null) != 0 ) {
 							upper = buf.CommonExtensions.ToUpper();
 						}
 						else {
 							upper = "";
 						}
 						list = buf.Filters; pos = 0;
-						list.Insert( pos, Elrevia.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(803180), new object[] { GisResource.GIS_RS_GENERAL_COMMONFILES, lower, upper } ) );
+						list.Insert( pos, Borland.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(803180), new object[] { GisResource.GIS_RS_GENERAL_COMMONFILES, lower, upper } ) );
 					}
 				}
 				else {
@@ -449,7 +449,7 @@ namespace LorlaRel.NDK.Units
 							if ( ch == '\n' || ch == '\r') {
 							}
 							else {
-								outText += Elrevia.Delphi.Units.System.CharToString(text[idx - 1]);
+								outText += Borland.Delphi.Units.System.CharToString(text[idx - 1]);
 							}
 							idx++;
 						} while (idx != last);
@@ -457,12 +457,12 @@ namespace LorlaRel.NDK.Units
 				}
 				// Removes the last character of the joined text, which is the trailing separator
 				// after the final entry. An empty result is left unchanged.
-				if ( Elrevia.Delphi.Units.System.CompareStrings(outText, GisDefs.STRING_EMPTY) != 0 ) {
+				if ( Borland.Delphi.Units.System.CompareStrings(outText, GisDefs.STRING_EMPTY) != 0 ) {
 					outText = outText.Remove( outText.Length - 1, 1);
 				}
-				filtersObj = buf.Filters; GisDefs.FreeObject( ref filtersObj ); buf.Filters = filtersObj as Elrevia.Vcl.TStringList;
-				formatsObj = buf.FormatList; GisDefs.FreeObject( ref formatsObj ); buf.FormatList = formatsObj as Elrevia.Vcl.TStringList;
-				driversObj = buf.DriverNames; GisDefs.FreeObject( ref driversObj ); buf.DriverNames = driversObj as Elrevia.Vcl.TStringList;
+				filtersObj = buf.Filters; GisDefs.FreeObject( ref filtersObj ); buf.Filters = filtersObj as Borland.Vcl.TStringList;
+				formatsObj = buf.FormatList; GisDefs.FreeObject( ref formatsObj ); buf.FormatList = formatsObj as Borland.Vcl.TStringList;
+				driversObj = buf.DriverNames; GisDefs.FreeObject( ref driversObj ); buf.DriverNames = driversObj as Borland.Vcl.TStringList;
 				res = outText;
 			}
 			return res;
@@ -488,13 +488,13 @@ namespace LorlaRel.NDK.Units
 				res = 1;
 			}
 			else {
-				res = Elrevia.Vcl.Units.SysUtils.CompareText((_left as DRAROVEL_RegistredLayer).Extensions, (_right as DRAROVEL_RegistredLayer).Extensions);
+				res = Borland.Vcl.Units.SysUtils.CompareText((_left as DRAROVEL_RegistredLayer).Extensions, (_right as DRAROVEL_RegistredLayer).Extensions);
 			}
 			return res;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static void RegisterLayer     ( [In] String _driverName, [In] String _driverInfo, [In] [Elrevia.Delphi.TAliasType(typeof (DRAROVEL_LayerAbstract.LayerAbstractClassInfo))] DRAROVEL_LayerAbstract.LayerAbstractClassInfo _class, [In] String _extensions, [In] DRAROVEL_RegisteredLayerType _layerType, [In] DRAROVEL_RegisteredFormatType _formatType, [In] DRAROVEL_RegisteredOperations _operations ) {
+		public static void RegisterLayer     ( [In] String _driverName, [In] String _driverInfo, [In] [Borland.Delphi.TAliasType(typeof (DRAROVEL_LayerAbstract.LayerAbstractClassInfo))] DRAROVEL_LayerAbstract.LayerAbstractClassInfo _class, [In] String _extensions, [In] DRAROVEL_RegisteredLayerType _layerType, [In] DRAROVEL_RegisteredFormatType _formatType, [In] DRAROVEL_RegisteredOperations _operations ) {
 			// This uses the default priority of 100, the same value as GIS_DEFAULT_LAYER_PRIORITY,
 			// and the driver is not marked Common.
 			RegisterLayer			 //overload
@@ -503,7 +503,7 @@ namespace LorlaRel.NDK.Units
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static void RegisterLayer     ( [In] String _driverName, [In] String _driverInfo, [In] [Elrevia.Delphi.TAliasType(typeof (DRAROVEL_LayerAbstract.LayerAbstractClassInfo))] DRAROVEL_LayerAbstract.LayerAbstractClassInfo _class, [In] String _extensions, [In] DRAROVEL_RegisteredLayerType _layerType, [In] DRAROVEL_RegisteredFormatType _formatType, [In] DRAROVEL_RegisteredOperations _operations, [In] Boolean _common ) {
+		public static void RegisterLayer     ( [In] String _driverName, [In] String _driverInfo, [In] [Borland.Delphi.TAliasType(typeof (DRAROVEL_LayerAbstract.LayerAbstractClassInfo))] DRAROVEL_LayerAbstract.LayerAbstractClassInfo _class, [In] String _extensions, [In] DRAROVEL_RegisteredLayerType _layerType, [In] DRAROVEL_RegisteredFormatType _formatType, [In] DRAROVEL_RegisteredOperations _operations, [In] Boolean _common ) {
 			// This uses the default priority of 100, the same value as GIS_DEFAULT_LAYER_PRIORITY.
 			RegisterLayer			 //overload
 				( _driverName, _driverInfo, _class, _extensions, _layerType, _formatType, _operations, 100, _common
@@ -511,7 +511,7 @@ namespace LorlaRel.NDK.Units
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static void RegisterLayer     ( [In] String _driverName, [In] String _driverInfo, [In] [Elrevia.Delphi.TAliasType(typeof (DRAROVEL_LayerAbstract.LayerAbstractClassInfo))] DRAROVEL_LayerAbstract.LayerAbstractClassInfo _class, [In] String _extensions, [In] DRAROVEL_RegisteredLayerType _layerType, [In] DRAROVEL_RegisteredFormatType _formatType, [In] DRAROVEL_RegisteredOperations _operations, [In] Int32 _priority, [In] Boolean _common ) {
+		public static void RegisterLayer     ( [In] String _driverName, [In] String _driverInfo, [In] [Borland.Delphi.TAliasType(typeof (DRAROVEL_LayerAbstract.LayerAbstractClassInfo))] DRAROVEL_LayerAbstract.LayerAbstractClassInfo _class, [In] String _extensions, [In] DRAROVEL_RegisteredLayerType _layerType, [In] DRAROVEL_RegisteredFormatType _formatType, [In] DRAROVEL_RegisteredOperations _operations, [In] Int32 _priority, [In] Boolean _common ) {
 			DRAROVEL_RegistredLayer layer;
 			// No check is made for duplicate driver names or extensions. Each call adds a new
 			// entry.
@@ -519,7 +519,7 @@ namespace LorlaRel.NDK.Units
 				// The list is created on first registration, which lets drivers register before or
 				// after this class's own initialization. The TObjectList owns its entries and
 				// frees them when they are removed or cleared.
-				lstRegisteredLayers = new Elrevia.Vcl.TObjectList(true);
+				lstRegisteredLayers = new Borland.Vcl.TObjectList(true);
 			}
 			layer = new DRAROVEL_RegistredLayer();
 			layer.DriverName = _driverName;
@@ -543,7 +543,7 @@ namespace LorlaRel.NDK.Units
 				lstRegisteredLayers.Clear();
 				{
 					Object obj;
-					obj = lstRegisteredLayers; GisDefs.FreeObject( ref obj ); lstRegisteredLayers = obj as Elrevia.Vcl.TObjectList;
+					obj = lstRegisteredLayers; GisDefs.FreeObject( ref obj ); lstRegisteredLayers = obj as Borland.Vcl.TObjectList;
 				}
 			}
 		}
@@ -562,7 +562,7 @@ namespace LorlaRel.NDK.Units
 						layer = lstRegisteredLayers[idx] as DRAROVEL_RegistredLayer;
 						// Every registration with this driver name is changed, not just the first
 						// one.
-						if ( layer != null && Elrevia.Delphi.Units.System.CompareStrings(layer.DriverName, _driverName ) == 0 ) {
+						if ( layer != null && Borland.Delphi.Units.System.CompareStrings(layer.DriverName, _driverName ) == 0 ) {
 							layer.Priority = _priority;
 						}
 						idx++;

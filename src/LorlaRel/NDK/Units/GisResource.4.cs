@@ -1,7 +1,7 @@
 namespace LorlaRel.NDK.Units
 {
-    using Elrevia.Delphi.Units;
-    using Elrevia.Vcl.Units;
+    using Borland.Delphi.Units;
+    using Borland.Vcl.Units;
     using Localization.Storage;
 
     public sealed partial class GisResource
@@ -33,7 +33,7 @@ namespace LorlaRel.NDK.Units
         public static void GisLocalizedStringsFromString([global::System.Runtime.InteropServices.In] string _localization,
                                                           [global::System.Runtime.InteropServices.In] string _errpath)
         {
-            Elrevia.Vcl.TStringList sl = new Elrevia.Vcl.TStringList();
+            Borland.Vcl.TStringList sl = new Borland.Vcl.TStringList();
             try
             {
                 sl.Text = _localization;
@@ -69,8 +69,8 @@ namespace LorlaRel.NDK.Units
         {
             // Created outside the try block, so a failure in this constructor leaves nothing to
             // free.
-            Elrevia.Vcl.TMemIniFile ini = new Elrevia.Vcl.TMemIniFile(_path);
-            Elrevia.Vcl.TStringList sl = new Elrevia.Vcl.TStringList();
+            Borland.Vcl.TMemIniFile ini = new Borland.Vcl.TMemIniFile(_path);
+            Borland.Vcl.TStringList sl = new Borland.Vcl.TStringList();
             try
             {
                 ini.ReadSectionValues(_language, sl);
@@ -100,14 +100,14 @@ namespace LorlaRel.NDK.Units
         /// charset when that parameter gives none.
         /// </summary>
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static Elrevia.Vcl.TFontCharset GisLocalizedCharset()
+        public static Borland.Vcl.TFontCharset GisLocalizedCharset()
         {
 
-            Elrevia.Vcl.TFontCharset Result;
+            Borland.Vcl.TFontCharset Result;
             Result =
               GisParams.ParamFontCharset(
                 GisResource.GIS_RS_CHARSET,
-                Elrevia.Vcl.TFontCharset.DEFAULT_CHARSET);
+                Borland.Vcl.TFontCharset.DEFAULT_CHARSET);
             return Result;
         }
 

@@ -1,9 +1,9 @@
 using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using Elrevia.Delphi;
-using Elrevia.Vcl;
-using Elrevia.Vcl.Units;
+using Borland.Delphi;
+using Borland.Vcl;
+using Borland.Vcl.Units;
 using App.SymbolStates;
 using ViewportModels;
 
@@ -50,9 +50,9 @@ namespace LorlaRel.NDK.Units
 				{
 					result = 2;
 					first.X = segmentStart.X;
-					first.Y = (int)(long)System.Math.Round((-quadB - Elrevia.Delphi.Units.System.Sqrt(discriminant)) / (2 * quadA));
+					first.Y = (int)(long)System.Math.Round((-quadB - Borland.Delphi.Units.System.Sqrt(discriminant)) / (2 * quadA));
 					second.X = segmentStart.X;
-					second.Y = (int)(long)System.Math.Round((-quadB + Elrevia.Delphi.Units.System.Sqrt(discriminant)) / (2 * quadA));
+					second.Y = (int)(long)System.Math.Round((-quadB + Borland.Delphi.Units.System.Sqrt(discriminant)) / (2 * quadA));
 				}
 			}
 			else
@@ -74,10 +74,10 @@ namespace LorlaRel.NDK.Units
 				else if (discriminant > 0)
 				{
 					result = 2;
-					root = (-quadB - Elrevia.Delphi.Units.System.Sqrt(discriminant)) / (2 * quadA);
+					root = (-quadB - Borland.Delphi.Units.System.Sqrt(discriminant)) / (2 * quadA);
 					first.Y = (int)(long)System.Math.Round(slope * root + intercept);
 					first.X = (int)(long)System.Math.Round(root);
-					root = (-quadB + Elrevia.Delphi.Units.System.Sqrt(discriminant)) / (2 * quadA);
+					root = (-quadB + Borland.Delphi.Units.System.Sqrt(discriminant)) / (2 * quadA);
 					second.Y = (int)(long)System.Math.Round(slope * root + intercept);
 					second.X = (int)(long)System.Math.Round(root);
 				}
@@ -90,7 +90,7 @@ namespace LorlaRel.NDK.Units
 
 			if (result > 0)
 			{
-				lengthSquared = System.Math.Pow(1 * Elrevia.Delphi.Units.System.Int(segmentEnd.X - segmentStart.X), 2) + System.Math.Pow(1 * Elrevia.Delphi.Units.System.Int(segmentEnd.Y - segmentStart.Y), 2);
+				lengthSquared = System.Math.Pow(1 * Borland.Delphi.Units.System.Int(segmentEnd.X - segmentStart.X), 2) + System.Math.Pow(1 * Borland.Delphi.Units.System.Int(segmentEnd.Y - segmentStart.Y), 2);
 				if (lengthSquared > 0)
 				{
 					// The ratio places the hit on the segment: (first - start)·(end - start) /
@@ -98,19 +98,19 @@ namespace LorlaRel.NDK.Units
 					// extended line, so it is dropped and second moves into first. Example:
 					// segment (0,0)-(10,0), centre (0,0), radius 4 gives (-4,0) at -0.4 and (4,0)
 					// at 0.4, so the result is 1 with first = (4,0).
-					ratio = 1 * (Elrevia.Delphi.Units.System.Int(segmentStart.Y - first.Y) * Elrevia.Delphi.Units.System.Int(segmentStart.Y - segmentEnd.Y) - Elrevia.Delphi.Units.System.Int(segmentStart.X - first.X) * Elrevia.Delphi.Units.System.Int(segmentEnd.X - segmentStart.X)) / lengthSquared;
+					ratio = 1 * (Borland.Delphi.Units.System.Int(segmentStart.Y - first.Y) * Borland.Delphi.Units.System.Int(segmentStart.Y - segmentEnd.Y) - Borland.Delphi.Units.System.Int(segmentStart.X - first.X) * Borland.Delphi.Units.System.Int(segmentEnd.X - segmentStart.X)) / lengthSquared;
 					if (ratio < 0 | ratio > 1)
 					{
 						result = result - 1;
 						first = second;
-						ratio = 1 * (Elrevia.Delphi.Units.System.Int(segmentStart.Y - first.Y) * Elrevia.Delphi.Units.System.Int(segmentStart.Y - segmentEnd.Y) - Elrevia.Delphi.Units.System.Int(segmentStart.X - first.X) * Elrevia.Delphi.Units.System.Int(segmentEnd.X - segmentStart.X)) / lengthSquared;
+						ratio = 1 * (Borland.Delphi.Units.System.Int(segmentStart.Y - first.Y) * Borland.Delphi.Units.System.Int(segmentStart.Y - segmentEnd.Y) - Borland.Delphi.Units.System.Int(segmentStart.X - first.X) * Borland.Delphi.Units.System.Int(segmentEnd.X - segmentStart.X)) / lengthSquared;
 						if (ratio < 0 | ratio > 1)
 							result = result - 1;
 					}
 
 					if (result == 2)
 					{
-						ratio = 1 * (Elrevia.Delphi.Units.System.Int(segmentStart.Y - second.Y) * Elrevia.Delphi.Units.System.Int(segmentStart.Y - segmentEnd.Y) - Elrevia.Delphi.Units.System.Int(segmentStart.X - second.X) * Elrevia.Delphi.Units.System.Int(segmentEnd.X - segmentStart.X)) / lengthSquared;
+						ratio = 1 * (Borland.Delphi.Units.System.Int(segmentStart.Y - second.Y) * Borland.Delphi.Units.System.Int(segmentStart.Y - segmentEnd.Y) - Borland.Delphi.Units.System.Int(segmentStart.X - second.X) * Borland.Delphi.Units.System.Int(segmentEnd.X - segmentStart.X)) / lengthSquared;
 						if (ratio < 0 | ratio > 1)
 							result = result - 1;
 					}
@@ -179,9 +179,9 @@ namespace LorlaRel.NDK.Units
 					// location is skipped and nothing is emitted.
 					if (found <= 0)
 					{
-						double deltaX = 1d * Elrevia.Delphi.Units.System.Int(current.X - state.Location.X);
-						double deltaY = 1d * Elrevia.Delphi.Units.System.Int(current.Y - state.Location.Y);
-						if (Elrevia.Delphi.Units.System.Sqrt(deltaX * deltaX + deltaY * deltaY) <= state.Angle)
+						double deltaX = 1d * Borland.Delphi.Units.System.Int(current.X - state.Location.X);
+						double deltaY = 1d * Borland.Delphi.Units.System.Int(current.Y - state.Location.Y);
+						if (Borland.Delphi.Units.System.Sqrt(deltaX * deltaX + deltaY * deltaY) <= state.Angle)
 						{
 							previous = current;
 							state.State = state.State + 1;
@@ -192,16 +192,16 @@ namespace LorlaRel.NDK.Units
 					state.Location = first;
 					AddVertex(ref state, state.Index, state.Location);
 					state.Index = state.Index + 1;
-					double offsetX = 1d * Elrevia.Delphi.Units.System.Int(current.X - state.Location.X);
-					double offsetY = 1d * Elrevia.Delphi.Units.System.Int(current.Y - state.Location.Y);
-					distance = Elrevia.Delphi.Units.System.Sqrt(offsetX * offsetX + offsetY * offsetY);
+					double offsetX = 1d * Borland.Delphi.Units.System.Int(current.X - state.Location.X);
+					double offsetY = 1d * Borland.Delphi.Units.System.Int(current.Y - state.Location.Y);
+					distance = Borland.Delphi.Units.System.Sqrt(offsetX * offsetX + offsetY * offsetY);
 					if (state.Angle < distance)
 					{
 						// Jumps ahead by the largest whole multiple of Spacing that fits before
 						// the current point and emits one vertex there. DrawSymbolAlongPath fills
 						// the gap. Example: with Spacing 10 and 35 px left, the vertex lands 30 px
 						// on.
-						found = IntersectSegmentCircle(state.Location, current, state.Location, Elrevia.Delphi.Units.System.TruncToInt64(distance / state.Angle) * state.Angle, ref first, ref second);
+						found = IntersectSegmentCircle(state.Location, current, state.Location, Borland.Delphi.Units.System.TruncToInt64(distance / state.Angle) * state.Angle, ref first, ref second);
 						// No hit at the whole-multiple radius ends the walk early. The last buffer
 						// point is still appended below.
 						if (found == 0)
@@ -254,7 +254,7 @@ namespace LorlaRel.NDK.Units
 				state.Symbol.prepareRotate(heading - rotation, false);
 				double squaredY = System.Math.Pow(GisSymbol.vertices[segment + 1].Y - GisSymbol.vertices[segment].Y, 2);
 				double squaredX = System.Math.Pow(GisSymbol.vertices[segment + 1].X - GisSymbol.vertices[segment].X, 2);
-				double length = Elrevia.Delphi.Units.System.Sqrt(squaredY + squaredX);
+				double length = Borland.Delphi.Units.System.Sqrt(squaredY + squaredX);
 				double stepX = System.Math.Cos(heading) * state.Angle;
 				double stepY = System.Math.Sin(heading) * state.Angle;
 				state.State = 0;
@@ -263,8 +263,8 @@ namespace LorlaRel.NDK.Units
 				// 20.
 				while (length >= state.Angle - 1)
 				{
-					state.Priority = (int)(Elrevia.Delphi.Units.System.TruncToInt64(state.State * stepX) + GisSymbol.vertices[segment].X);
-					state.Width = (int)(Elrevia.Delphi.Units.System.TruncToInt64(state.State * stepY) + GisSymbol.vertices[segment].Y);
+					state.Priority = (int)(Borland.Delphi.Units.System.TruncToInt64(state.State * stepX) + GisSymbol.vertices[segment].X);
+					state.Width = (int)(Borland.Delphi.Units.System.TruncToInt64(state.State * stepY) + GisSymbol.vertices[segment].Y);
 					if (IsInsideClipRect(ref state))
 					{
 						// The symbol's own angle is added to the segment heading, and the viewer
@@ -319,7 +319,7 @@ namespace LorlaRel.NDK.Units
 				view.ViewCenter.Y = view.ParentViewer.DrawBuf[view.ViewWidth + 1].Y;
 				double squaredX = System.Math.Pow(view.ViewOrigin.X - view.ViewCenter.X, 2);
 				double squaredY = System.Math.Pow(view.ViewOrigin.Y - view.ViewCenter.Y, 2);
-				segmentLength = Elrevia.Delphi.Units.System.Sqrt(squaredX + squaredY);
+				segmentLength = Borland.Delphi.Units.System.Sqrt(squaredX + squaredY);
 				// A zero-length segment fails this test for any non-negative remaining distance,
 				// so it is passed without dividing by zero.
 				if (remaining < segmentLength)
@@ -435,13 +435,13 @@ namespace LorlaRel.NDK.Units
 		{
 			RuntimeHelpers.RunClassConstructor(typeof(GisSymbol).TypeHandle);
 			// Dependency units are initialized before this unit's own setup.
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Classes).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Math).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Graphics).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.IniFiles).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Types).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.SysUtils).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Classes).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Math).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Graphics).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.IniFiles).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Types).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(GisGDI).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(GisDefs).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(GisStreams).TypeHandle);
@@ -449,7 +449,7 @@ namespace LorlaRel.NDK.Units
 			RuntimeHelpers.RunClassConstructor(typeof(GisViewer).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(GisParams).TypeHandle);
 			// Finalization frees the shared list when unit finalization runs.
-			Elrevia.Delphi.Units.System.AddFinalizeHandler(new _FinalizeHandler(GisSymbol.Finalization));
+			Borland.Delphi.Units.System.AddFinalizeHandler(new _FinalizeHandler(GisSymbol.Finalization));
 			ResetSymbolListInstance();
 		}
 	}

@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using Elrevia.Delphi;
+using Borland.Delphi;
 
 namespace LorlaRel.NDK.Units {
    using ShortInt = sbyte;

@@ -7,7 +7,7 @@ using LorlaRel.NDK.Units ;
 
 using System.Xml.Serialization ;
 
-using Elrevia.Vcl ;
+using Borland.Vcl ;
 using Gis.LayerVectorData ;
 using LayerRecords ;
 
@@ -554,7 +554,7 @@ using LayerRecords ;
         try
         {
           // A null variant returns null without calling the converter.
-          if ( Elrevia.Vcl.Units.Variants.VarIsNull( _gdo ) )
+          if ( Borland.Vcl.Units.Variants.VarIsNull( _gdo ) )
             lcResult = null;
           else
             lcResult = lcShp.CreateFromGDO( _gdo ) ;
@@ -563,9 +563,9 @@ using LayerRecords ;
         {
           // Any exception during conversion yields null instead of propagating. Delphi's exception
           // object is set only while the handler runs.
-          Elrevia.Delphi.Units.System.ExceptionObject = E ;
+          Borland.Delphi.Units.System.ExceptionObject = E ;
           lcResult = null;
-          Elrevia.Delphi.Units.System.ExceptionObject = null ;
+          Borland.Delphi.Units.System.ExceptionObject = null ;
         }
 
       }
@@ -613,9 +613,9 @@ using LayerRecords ;
         }
         catch (System.Exception E)
         {
-          Elrevia.Delphi.Units.System.ExceptionObject = E ;
+          Borland.Delphi.Units.System.ExceptionObject = E ;
           lcResult = null;
-          Elrevia.Delphi.Units.System.ExceptionObject = null ;
+          Borland.Delphi.Units.System.ExceptionObject = null ;
         }
       }
       finally
@@ -720,7 +720,7 @@ using LayerRecords ;
       int lpos,i,lresult ;
       byte[] lcResult = null ;
 
-      lpos = Elrevia.Delphi.Units.System.Pos( Strings.ResourceStrings.ResolveString(753902), _base64 );
+      lpos = Borland.Delphi.Units.System.Pos( Strings.ResourceStrings.ResolveString(753902), _base64 );
 
       if ( lpos > 0 )
         lresult = ( _base64.Length ) - lpos;

@@ -8,8 +8,8 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Drawing.Text;
 
-using Elrevia.Vcl;
-using Elrevia.Delphi;
+using Borland.Vcl;
+using Borland.Delphi;
 using LorlaRel.NDK;
 
 namespace LorlaRel.NDK.Units
@@ -47,7 +47,7 @@ namespace LorlaRel.NDK.Units
 		/// </param>
 		/// <returns>New shape or null if the shape is empty</returns>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static DRAROVEL_Shape GisCreateShapeFromGDO( [In] [Elrevia.Vcl.OleVariant] object _gdo, [In] DRAROVEL_Shape _source, [In] DRAROVEL_Bytes _ptr, [In] bool _mapped, [In] int _uid, [In] DRAROVEL_LayerVector _layer )
+		public static DRAROVEL_Shape GisCreateShapeFromGDO( [In] [Borland.Vcl.OleVariant] object _gdo, [In] DRAROVEL_Shape _source, [In] DRAROVEL_Bytes _ptr, [In] bool _mapped, [In] int _uid, [In] DRAROVEL_LayerVector _layer )
 		{
 			App.ShapeRecords.ShapeFileRecord gdoRecord = default;
 			gdoRecord.Layer = _layer;
@@ -191,9 +191,9 @@ namespace LorlaRel.NDK.Units
 			catch( Exception exception )
 			{
 				object TObj_ = exception;
-				Elrevia.Delphi.Units.System.ExceptionObject = TObj_;
+				Borland.Delphi.Units.System.ExceptionObject = TObj_;
 				result = default;
-				Elrevia.Delphi.Units.System.ExceptionObject = null;
+				Borland.Delphi.Units.System.ExceptionObject = null;
 			}
 			finally
 			{
@@ -243,9 +243,9 @@ namespace LorlaRel.NDK.Units
 					if (c != '\t' && c != '\n' && c != '\r' && c != ' ' && c != '(')
 					{
 						string upper;
-						if (Elrevia.Delphi.Units.System.CompareStrings(Elrevia.Delphi.Units.System.CharToString(current), null) != 0)
+						if (Borland.Delphi.Units.System.CompareStrings(Borland.Delphi.Units.System.CharToString(current), null) != 0)
 						{
-							upper = Elrevia.Delphi.Units.System.CharToString(current).ToUpper();
+							upper = Borland.Delphi.Units.System.CharToString(current).ToUpper();
 						}
 						else
 						{
@@ -271,7 +271,7 @@ namespace LorlaRel.NDK.Units
 			// Abort raises the silent abort exception, which unwinds the whole parse.
 			if (a.Title[a.FirstIndex - 1] != '(')
 			{
-				Elrevia.Vcl.Units.SysUtils.Abort();
+				Borland.Vcl.Units.SysUtils.Abort();
 			}
 			a.FirstIndex = a.FirstIndex + 1;
 			SkipWhitespace(ref a ) ;
@@ -291,7 +291,7 @@ namespace LorlaRel.NDK.Units
 					// for the caller to check.
 					if (c != '\t' && c != '\n' && c != '\r' && c != ' ' && c != ')' && c != ',')
 					{
-						token += Elrevia.Delphi.Units.System.CharToString(current);
+						token += Borland.Delphi.Units.System.CharToString(current);
 						a.FirstIndex = a.FirstIndex + 1;
 					}
 					else

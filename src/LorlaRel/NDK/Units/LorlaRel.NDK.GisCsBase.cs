@@ -3,8 +3,8 @@ namespace LorlaRel.NDK.Units {
     using System.Collections.Generic          ;
     using System.Runtime.InteropServices      ;
     using System.Runtime.CompilerServices     ;
-    using Elrevia.Vcl                         ;
-    using Elrevia.Vcl.Units                   ;
+    using Borland.Vcl                         ;
+    using Borland.Vcl.Units                   ;
     using LorlaRel.NDK;
     using App.Datums;
 
@@ -22,12 +22,12 @@ public sealed partial class GisCsBase
     lastCustomId = 7000000 ;
       // Forces the static constructors of these units to run in this order, so their state is set
       // up before Warmup runs last.
-      RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System ).TypeHandle);
-      RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Classes ).TypeHandle);
-        RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils ).TypeHandle);
-        RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Math ).TypeHandle);
+      RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System ).TypeHandle);
+      RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Classes ).TypeHandle);
+        RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.SysUtils ).TypeHandle);
+        RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Math ).TypeHandle);
         RuntimeHelpers.RunClassConstructor(typeof(GisResource ).TypeHandle);
-        RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Contnrs ).TypeHandle);
+        RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Contnrs ).TypeHandle);
         RuntimeHelpers.RunClassConstructor(typeof(GisDefs ).TypeHandle);
 Warmup();
 }

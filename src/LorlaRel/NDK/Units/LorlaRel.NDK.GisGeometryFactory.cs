@@ -114,7 +114,7 @@ namespace LorlaRel.NDK.Units
 
                 // The array is cast to byte[] next. acumSize must equal exactly what the writes
                 // below emit.
-                _wkb = Elrevia.Vcl.Units.Variants.VarArrayCreate(
+                _wkb = Borland.Vcl.Units.Variants.VarArrayCreate(
                            new int[] { 0, ( int )( acumSize - 1 ) },
                            17
                        ) ;
@@ -207,7 +207,7 @@ namespace LorlaRel.NDK.Units
                                ) ;
                 }
 
-                _gdo = Elrevia.Vcl.Units.Variants.VarArrayCreate(
+                _gdo = Borland.Vcl.Units.Variants.VarArrayCreate(
                            new int[] { 0, ( int )( acumSize - 1 ) },
                            17
                        ) ;
@@ -275,7 +275,7 @@ namespace LorlaRel.NDK.Units
                 }
             }
 
-            res = Elrevia.Vcl.Units.SysUtils.Format(
+            res = Borland.Vcl.Units.SysUtils.Format(
                 Strings.ResourceStrings.ResolveString( 757562 ),
                 new object[] { tmp }
             ) ;
@@ -503,7 +503,7 @@ namespace LorlaRel.NDK.Units
         /// exactly once. Null or empty _edges returns null.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static DRAROVEL_Shape GisBuildPolygonFromEdges ( [In]       Elrevia.Vcl.TList _edges    ,
+        public static DRAROVEL_Shape GisBuildPolygonFromEdges ( [In]       Borland.Vcl.TList _edges    ,
                                                             [In]       double            _tolerance,
                                                             [In]       DRAROVEL_Shape        _source   ,
                                                             [In]       DRAROVEL_Bytes        _ptr      ,

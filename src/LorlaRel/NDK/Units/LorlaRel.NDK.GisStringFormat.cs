@@ -15,10 +15,10 @@ namespace LorlaRel.NDK.Units
             // Running this type's own constructor from inside it does not recurse, because the
             // runtime treats it as already in progress.
             RuntimeHelpers.RunClassConstructor(typeof(GisStringFormat).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Variants).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Math).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Variants).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.SysUtils).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Math).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(GisDefs).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(GisResource).TypeHandle);
             EmptyInitializer() ;

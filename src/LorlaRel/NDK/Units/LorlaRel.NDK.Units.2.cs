@@ -1,10 +1,10 @@
 using System;
 using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
-using Elrevia.Vcl;
-using Elrevia.Vcl.Units;
-using Elrevia.Delphi;
-using Elrevia.Delphi.Units;
+using Borland.Vcl;
+using Borland.Vcl.Units;
+using Borland.Delphi;
+using Borland.Delphi.Units;
 using LorlaRel.NDK.Units;
 using App.Ranges;
 using Interop;
@@ -25,7 +25,7 @@ namespace LorlaRel.NDK.Units
 
 			// Rewrite only when a forced R-tree path is set and the given file does not exist. The
 			// four replacements run in order, each on the output of the one before.
-			if ((Elrevia.Delphi.Units.System.CompareStrings( ForcedRTreePath , "" ) != 0) && (! GisDefs.SafeFileExists( result ))) {
+			if ((Borland.Delphi.Units.System.CompareStrings( ForcedRTreePath , "" ) != 0) && (! GisDefs.SafeFileExists( result ))) {
 
 				result = _path ;
 
@@ -397,7 +397,7 @@ namespace LorlaRel.NDK.Units
 		{
 			// GetLastError is per thread and overwritten by later API calls, so call this straight
 			// after the failing call.
-			int err = Elrevia.Delphi.Units.System.GetLastError();
+			int err = Borland.Delphi.Units.System.GetLastError();
 
 			String result = SysUtils.Format( ResourceStrings.ResolveString(1028290) ,
 				new Object[] { SysUtils.SysErrorMessage(err) , err }
@@ -435,7 +435,7 @@ namespace LorlaRel.NDK.Units
 
 					// The first parse failed, so switch to the other separator pair, chosen by the
 					// one just tried, and parse again. A second failure throws from StrToFloat.
-					if (Elrevia.Delphi.Units.System.CompareStrings( SysUtils.DecimalSeparator , ResourceStrings.ResolveString(1028320) ) == 0) {
+					if (Borland.Delphi.Units.System.CompareStrings( SysUtils.DecimalSeparator , ResourceStrings.ResolveString(1028320) ) == 0) {
 
 						SysUtils.DecimalSeparator = ResourceStrings.ResolveString(1028326) ;
 						SysUtils.ThousandSeparator = ResourceStrings.ResolveString(1028332) ;
@@ -635,7 +635,7 @@ namespace LorlaRel.NDK.Units
 		)
 		{
 			// The set is a 32-byte bitmap, one bit for each of the 256 byte values.
-			bool result = Elrevia.Delphi.Units.System.SetContains( _set , (byte)_c, 32 ) ;
+			bool result = Borland.Delphi.Units.System.SetContains( _set , (byte)_c, 32 ) ;
 
 			return result ;
 		}
@@ -650,7 +650,7 @@ namespace LorlaRel.NDK.Units
 
 			// Chars above 255 are rejected before the byte cast; otherwise U+0141 would be
 			// truncated to 0x41 and tested as that.
-			result = (_c < 256) && Elrevia.Delphi.Units.System.SetContains( _set , (byte  )_c , 32 ) ;
+			result = (_c < 256) && Borland.Delphi.Units.System.SetContains( _set , (byte  )_c , 32 ) ;
 
 			return result ;
 		}

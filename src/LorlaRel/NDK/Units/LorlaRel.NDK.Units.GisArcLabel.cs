@@ -19,12 +19,12 @@ namespace LorlaRel.NDK.Units {
 			// Forces initialization of the units that label drawing depends on, including
 			// GisLayerVector and GisLabelsArea.
 			RuntimeHelpers.RunClassConstructor(typeof( GisArcLabel).TypeHandle );
-			RuntimeHelpers.RunClassConstructor(typeof( Elrevia.Delphi.Units.System).TypeHandle );
+			RuntimeHelpers.RunClassConstructor(typeof( Borland.Delphi.Units.System).TypeHandle );
 			RuntimeHelpers.RunClassConstructor(typeof( Interop.NativeMethods).TypeHandle );
-			RuntimeHelpers.RunClassConstructor(typeof( Elrevia.Vcl.Units.Graphics).TypeHandle );
-			RuntimeHelpers.RunClassConstructor(typeof( Elrevia.Vcl.Units.Math).TypeHandle );
-			RuntimeHelpers.RunClassConstructor(typeof( Elrevia.Vcl.Units.Variants).TypeHandle );
-			RuntimeHelpers.RunClassConstructor(typeof( Elrevia.Vcl.Units.Types).TypeHandle );
+			RuntimeHelpers.RunClassConstructor(typeof( Borland.Vcl.Units.Graphics).TypeHandle );
+			RuntimeHelpers.RunClassConstructor(typeof( Borland.Vcl.Units.Math).TypeHandle );
+			RuntimeHelpers.RunClassConstructor(typeof( Borland.Vcl.Units.Variants).TypeHandle );
+			RuntimeHelpers.RunClassConstructor(typeof( Borland.Vcl.Units.Types).TypeHandle );
 			RuntimeHelpers.RunClassConstructor(typeof( GisDefs).TypeHandle );
 			RuntimeHelpers.RunClassConstructor(typeof( GisViewer).TypeHandle );
 			RuntimeHelpers.RunClassConstructor(typeof( GisLayerVector).TypeHandle );

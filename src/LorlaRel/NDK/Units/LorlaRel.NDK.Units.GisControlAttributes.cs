@@ -17,20 +17,20 @@ namespace LorlaRel.NDK.Units {
 			// Forces initialization of dependencies, including the Windows Forms attributes unit
 			// and the database units Db and ADOInt.
 			RuntimeHelpers.RunClassConstructor(typeof( GisControlAttributes).TypeHandle );
-			RuntimeHelpers.RunClassConstructor(typeof( Elrevia.Delphi.Units.System).TypeHandle );
+			RuntimeHelpers.RunClassConstructor(typeof( Borland.Delphi.Units.System).TypeHandle );
 			RuntimeHelpers.RunClassConstructor(typeof( Interop.NativeMethods).TypeHandle );
-			RuntimeHelpers.RunClassConstructor(typeof( Elrevia.Vcl.Units.SysUtils).TypeHandle );
-			RuntimeHelpers.RunClassConstructor(typeof( Elrevia.Vcl.Units.Variants).TypeHandle );
-			RuntimeHelpers.RunClassConstructor(typeof( Elrevia.Vcl.Units.Types).TypeHandle );
+			RuntimeHelpers.RunClassConstructor(typeof( Borland.Vcl.Units.SysUtils).TypeHandle );
+			RuntimeHelpers.RunClassConstructor(typeof( Borland.Vcl.Units.Variants).TypeHandle );
+			RuntimeHelpers.RunClassConstructor(typeof( Borland.Vcl.Units.Types).TypeHandle );
 			RuntimeHelpers.RunClassConstructor(typeof( GisResource).TypeHandle );
 			RuntimeHelpers.RunClassConstructor(typeof( GisDefs).TypeHandle );
 			RuntimeHelpers.RunClassConstructor(typeof( GisLayerVector).TypeHandle );
 			RuntimeHelpers.RunClassConstructor(typeof( GisControlVarious).TypeHandle );
 			RuntimeHelpers.RunClassConstructor(typeof( GisControlAttributesWinForm).TypeHandle );
 			RuntimeHelpers.RunClassConstructor(typeof( GisViewer).TypeHandle );
-			RuntimeHelpers.RunClassConstructor(typeof( Elrevia.Vcl.Units.Classes).TypeHandle );
-			RuntimeHelpers.RunClassConstructor(typeof( Elrevia.Vcl.Units.Db).TypeHandle );
-			RuntimeHelpers.RunClassConstructor(typeof( Elrevia.Vcl.Units.ADOInt).TypeHandle );
+			RuntimeHelpers.RunClassConstructor(typeof( Borland.Vcl.Units.Classes).TypeHandle );
+			RuntimeHelpers.RunClassConstructor(typeof( Borland.Vcl.Units.Db).TypeHandle );
+			RuntimeHelpers.RunClassConstructor(typeof( Borland.Vcl.Units.ADOInt).TypeHandle );
 
 			// Currently empty; runs after every dependency has been initialized.
 			InitAttributesStatics();

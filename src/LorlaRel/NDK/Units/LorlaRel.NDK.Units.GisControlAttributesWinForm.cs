@@ -17,8 +17,8 @@ namespace LorlaRel.NDK.Units {
 			// Forces initialization of dependencies, including GisLayerVector and
 			// GisControlVarious.
 			RuntimeHelpers.RunClassConstructor(typeof( GisControlAttributesWinForm).TypeHandle );
-			RuntimeHelpers.RunClassConstructor(typeof( Elrevia.Delphi.Units.System).TypeHandle );
-			RuntimeHelpers.RunClassConstructor(typeof( Elrevia.Vcl.Units.SysUtils).TypeHandle );
+			RuntimeHelpers.RunClassConstructor(typeof( Borland.Delphi.Units.System).TypeHandle );
+			RuntimeHelpers.RunClassConstructor(typeof( Borland.Vcl.Units.SysUtils).TypeHandle );
 			RuntimeHelpers.RunClassConstructor(typeof( GisDefs).TypeHandle );
 			RuntimeHelpers.RunClassConstructor(typeof( GisLayerVector).TypeHandle );
 			RuntimeHelpers.RunClassConstructor(typeof( GisControlVarious).TypeHandle );

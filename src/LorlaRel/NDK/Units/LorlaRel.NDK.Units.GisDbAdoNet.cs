@@ -3,9 +3,9 @@ namespace LorlaRel.NDK.Units {
 using System;
 
 using Interop;
-using Elrevia.Vcl.Units;
-using Elrevia.Vcl.Units;
-using Elrevia.Vcl.Units;
+using Borland.Vcl.Units;
+using Borland.Vcl.Units;
+using Borland.Vcl.Units;
 using LorlaRel.NDK.Units;
 using LorlaRel.NDK.Units;
 using LorlaRel.NDK.Units;
@@ -404,7 +404,7 @@ public sealed class GisDbAdoNet {
      IntPtr p0,
      String p1,
      int p2,
-     [Elrevia.Vcl.OleVariant] ref object _val
+     [Borland.Vcl.OleVariant] ref object _val
   );
 
   /// <summary>
@@ -445,7 +445,7 @@ public sealed class GisDbAdoNet {
      IntPtr p0,
      int p1,
      int p2,
-     [Elrevia.Vcl.Variant] ref object _val
+     [Borland.Vcl.Variant] ref object _val
   );
 
   /// <summary>
@@ -598,7 +598,7 @@ public sealed class GisDbAdoNet {
   internal static extern void SqlUpdateSetParamValue(
      IntPtr p0,
      String p1,
-     [Elrevia.Vcl.Variant] object _value
+     [Borland.Vcl.Variant] object _value
   );
 
   /// <summary>
@@ -634,10 +634,10 @@ public sealed class GisDbAdoNet {
      IntPtr p0,
      String p1,
      int p2,
-     [Elrevia.Vcl.Variant] object _partsBuf,
-     [Elrevia.Vcl.Variant] object _pointsBuf,
-     [Elrevia.Vcl.Variant] object _pointsZBuf,
-     [Elrevia.Vcl.Variant] object _pointsMBuf,
+     [Borland.Vcl.Variant] object _partsBuf,
+     [Borland.Vcl.Variant] object _pointsBuf,
+     [Borland.Vcl.Variant] object _pointsZBuf,
+     [Borland.Vcl.Variant] object _pointsMBuf,
      int p7
   );
 
@@ -665,11 +665,11 @@ static GisDbAdoNet() {
    Bootstrap.RuntimeInitializer.Initialize();
    // A self-call is a no-op while this type initializer is already running.
    System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(GisDbAdoNet).TypeHandle);
-   System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
+   System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
    System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Interop.NativeMethods).TypeHandle);
-   System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Classes).TypeHandle);
-   System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
-   System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Variants).TypeHandle);
+   System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Classes).TypeHandle);
+   System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.SysUtils).TypeHandle);
+   System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Variants).TypeHandle);
    System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(GisDefs).TypeHandle);
    System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(GisDb).TypeHandle);
    System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(GisResource).TypeHandle);

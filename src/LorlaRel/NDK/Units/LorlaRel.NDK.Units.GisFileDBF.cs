@@ -17,13 +17,13 @@ namespace LorlaRel.NDK.Units {
 			// Forces the static constructors of dependencies such as GisLayerVector and GisStreams
 			// before this unit is used.
 			RuntimeHelpers.RunClassConstructor(typeof( GisFileDBF).TypeHandle );
-			RuntimeHelpers.RunClassConstructor(typeof( Elrevia.Delphi.Units.System).TypeHandle );
-			RuntimeHelpers.RunClassConstructor(typeof( Elrevia.Vcl.Units.SysUtils).TypeHandle );
-			RuntimeHelpers.RunClassConstructor(typeof( Elrevia.Vcl.Units.Classes).TypeHandle );
-			RuntimeHelpers.RunClassConstructor(typeof( Elrevia.Vcl.Units.Math).TypeHandle );
+			RuntimeHelpers.RunClassConstructor(typeof( Borland.Delphi.Units.System).TypeHandle );
+			RuntimeHelpers.RunClassConstructor(typeof( Borland.Vcl.Units.SysUtils).TypeHandle );
+			RuntimeHelpers.RunClassConstructor(typeof( Borland.Vcl.Units.Classes).TypeHandle );
+			RuntimeHelpers.RunClassConstructor(typeof( Borland.Vcl.Units.Math).TypeHandle );
 			RuntimeHelpers.RunClassConstructor(typeof( Interop.NativeMethods).TypeHandle );
-			RuntimeHelpers.RunClassConstructor(typeof( Elrevia.Vcl.Units.WinUtils).TypeHandle );
-			RuntimeHelpers.RunClassConstructor(typeof( Elrevia.Vcl.Units.Variants).TypeHandle );
+			RuntimeHelpers.RunClassConstructor(typeof( Borland.Vcl.Units.WinUtils).TypeHandle );
+			RuntimeHelpers.RunClassConstructor(typeof( Borland.Vcl.Units.Variants).TypeHandle );
 			RuntimeHelpers.RunClassConstructor(typeof( GisResource).TypeHandle );
 			RuntimeHelpers.RunClassConstructor(typeof( GisDefs).TypeHandle );
 			RuntimeHelpers.RunClassConstructor(typeof( GisViewer).TypeHandle );

@@ -2,8 +2,8 @@ using System;
 using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
 
-using Elrevia.Delphi;
-using Elrevia.Vcl.Units;
+using Borland.Delphi;
+using Borland.Vcl.Units;
 
 using GdiPlus = System.Drawing;
 
@@ -26,14 +26,14 @@ namespace LorlaRel.NDK.Units
         	// The mask table is filled before the dependency initializers, so it is set whatever
         	// they read.
         	bitMasks = new int[16]{0, -1, -3, -7, -15, -31, -63, -127, -255, -511, -1023, -2047, -4095, -8191, -16383, -32767};
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Interop.NativeMethods).TypeHandle);
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Graphics).TypeHandle);
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Messages).TypeHandle);
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Classes).TypeHandle);
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Math).TypeHandle);
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Contnrs).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Graphics).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Messages).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.SysUtils).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Classes).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Math).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Contnrs).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(LorlaRel.NDK.Units.GisBaseObject).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(LorlaRel.NDK.Units.GisDefs).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(LorlaRel.NDK.Units.GisFilePixel).TypeHandle);
@@ -68,7 +68,7 @@ namespace LorlaRel.NDK.Units
         /// first three bytes of each pixel.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        static public void MakeGray(Elrevia.Vcl.TBitmap _bitmap)
+        static public void MakeGray(Borland.Vcl.TBitmap _bitmap)
         {
 			int i;
 			int y, x;
@@ -85,18 +85,18 @@ namespace LorlaRel.NDK.Units
 				{
 					// The weights add to 1.0, so the result stays within 0..255; for example 100,
 					// 200 and 50 give 35 + 90 + 10 = 135.
-					k = (byte)Elrevia.Delphi.Units.System.Round(0.35 * (uint)System.Runtime.InteropServices.Marshal.ReadByte(p, x + 0) + 0.45 * (uint)System.Runtime.InteropServices.Marshal.ReadByte(p, x + 1) + 0.2 * (uint)System.Runtime.InteropServices.Marshal.ReadByte(p, x + 2));
+					k = (byte)Borland.Delphi.Units.System.Round(0.35 * (uint)System.Runtime.InteropServices.Marshal.ReadByte(p, x + 0) + 0.45 * (uint)System.Runtime.InteropServices.Marshal.ReadByte(p, x + 1) + 0.2 * (uint)System.Runtime.InteropServices.Marshal.ReadByte(p, x + 2));
 					System.Runtime.InteropServices.Marshal.WriteByte(p, x + 0, k);
 					System.Runtime.InteropServices.Marshal.WriteByte(p, x + 1, k);
 					System.Runtime.InteropServices.Marshal.WriteByte(p, x + 2, k);
 					// Stride is 3 for 24-bit and 4 for 32-bit; in 32-bit the fourth byte is left
 					// as is, and with any other format x stays 0 so the same first pixel is
 					// rewritten.
-					if ((_bitmap.PixelFormat == Elrevia.Vcl.TPixelFormat.pf24bit))
+					if ((_bitmap.PixelFormat == Borland.Vcl.TPixelFormat.pf24bit))
 					{
 						x = x + 3;
 					}
-					else if ((_bitmap.PixelFormat == Elrevia.Vcl.TPixelFormat.pf32bit))
+					else if ((_bitmap.PixelFormat == Borland.Vcl.TPixelFormat.pf32bit))
 					{
 						x = x + 4;
 					}

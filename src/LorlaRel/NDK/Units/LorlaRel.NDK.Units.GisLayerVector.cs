@@ -27,18 +27,18 @@ namespace LorlaRel.NDK.Units {
 			// unit already being initialized on this thread is skipped by the runtime rather than
 			// run twice.
 			RuntimeHelpers.RunClassConstructor(typeof( GisLayerVector).TypeHandle );
-			RuntimeHelpers.RunClassConstructor(typeof( Elrevia.Delphi.Units.System).TypeHandle );
-			RuntimeHelpers.RunClassConstructor(typeof( Elrevia.Vcl.Units.Classes).TypeHandle );
-			RuntimeHelpers.RunClassConstructor(typeof( Elrevia.Vcl.Units.Contnrs).TypeHandle );
-			RuntimeHelpers.RunClassConstructor(typeof( Elrevia.Vcl.Units.SysUtils).TypeHandle );
-			RuntimeHelpers.RunClassConstructor(typeof( Elrevia.Vcl.Units.Math).TypeHandle );
+			RuntimeHelpers.RunClassConstructor(typeof( Borland.Delphi.Units.System).TypeHandle );
+			RuntimeHelpers.RunClassConstructor(typeof( Borland.Vcl.Units.Classes).TypeHandle );
+			RuntimeHelpers.RunClassConstructor(typeof( Borland.Vcl.Units.Contnrs).TypeHandle );
+			RuntimeHelpers.RunClassConstructor(typeof( Borland.Vcl.Units.SysUtils).TypeHandle );
+			RuntimeHelpers.RunClassConstructor(typeof( Borland.Vcl.Units.Math).TypeHandle );
 			RuntimeHelpers.RunClassConstructor(typeof( Interop.NativeMethods).TypeHandle );
-			RuntimeHelpers.RunClassConstructor(typeof( Elrevia.Vcl.Units.Graphics).TypeHandle );
-			RuntimeHelpers.RunClassConstructor(typeof( Elrevia.Vcl.Units.WinUtils).TypeHandle );
-			RuntimeHelpers.RunClassConstructor(typeof( Elrevia.Vcl.Units.Variants).TypeHandle );
-			RuntimeHelpers.RunClassConstructor(typeof( Elrevia.Vcl.Units.ADOInt).TypeHandle );
-			RuntimeHelpers.RunClassConstructor(typeof( Elrevia.Vcl.Units.Db).TypeHandle );
-			RuntimeHelpers.RunClassConstructor(typeof( Elrevia.Vcl.Units.Types).TypeHandle );
+			RuntimeHelpers.RunClassConstructor(typeof( Borland.Vcl.Units.Graphics).TypeHandle );
+			RuntimeHelpers.RunClassConstructor(typeof( Borland.Vcl.Units.WinUtils).TypeHandle );
+			RuntimeHelpers.RunClassConstructor(typeof( Borland.Vcl.Units.Variants).TypeHandle );
+			RuntimeHelpers.RunClassConstructor(typeof( Borland.Vcl.Units.ADOInt).TypeHandle );
+			RuntimeHelpers.RunClassConstructor(typeof( Borland.Vcl.Units.Db).TypeHandle );
+			RuntimeHelpers.RunClassConstructor(typeof( Borland.Vcl.Units.Types).TypeHandle );
 			RuntimeHelpers.RunClassConstructor(typeof( GisDefs).TypeHandle );
 			RuntimeHelpers.RunClassConstructor(typeof( GisViewer).TypeHandle );
 			RuntimeHelpers.RunClassConstructor(typeof( GisEditor).TypeHandle );
@@ -299,11 +299,11 @@ namespace LorlaRel.NDK.Units {
 			// 32768, otherwise 2^27 = 134217728.
 			if( ( Interop.NativeMethods.GetVersion() & 255u ) < 4u ) {
 				GisLayerVector.PrecisionLimit
-				    = (int)System.Math.Round( Elrevia.Vcl.Units.Math.Power( 2.0, 15.0) ) ;
+				    = (int)System.Math.Round( Borland.Vcl.Units.Math.Power( 2.0, 15.0) ) ;
 
 			} else {
 				GisLayerVector.PrecisionLimit
-				    = (int)System.Math.Round( Elrevia.Vcl.Units.Math.Power( 2.0, 27.0) ) ;
+				    = (int)System.Math.Round( Borland.Vcl.Units.Math.Power( 2.0, 27.0) ) ;
 
 			}
 		}
@@ -323,22 +323,22 @@ namespace LorlaRel.NDK.Units {
 			else if( a < 1 ) {
 				// Decimal places fall as magnitude grows. Examples: 0.123456789 gives 0.12346,
 				// 12.34567 gives 12.346, 12345.6 gives 12346.
-				v = Elrevia.Vcl.Units.Math.RoundTo( a, (Elrevia.Vcl.TRoundToRange)(-5) ) ;
+				v = Borland.Vcl.Units.Math.RoundTo( a, (Borland.Vcl.TRoundToRange)(-5) ) ;
 			}
 			else if( a < 10 ) {
-				v = Elrevia.Vcl.Units.Math.RoundTo( a, (Elrevia.Vcl.TRoundToRange)(-4) ) ;
+				v = Borland.Vcl.Units.Math.RoundTo( a, (Borland.Vcl.TRoundToRange)(-4) ) ;
 			}
 			else if( a < 100 ) {
-				v = Elrevia.Vcl.Units.Math.RoundTo( a, (Elrevia.Vcl.TRoundToRange)(-3) ) ;
+				v = Borland.Vcl.Units.Math.RoundTo( a, (Borland.Vcl.TRoundToRange)(-3) ) ;
 			}
 			else if( a < 1000 ) {
-				v = Elrevia.Vcl.Units.Math.RoundTo( a, (Elrevia.Vcl.TRoundToRange)(-2) ) ;
+				v = Borland.Vcl.Units.Math.RoundTo( a, (Borland.Vcl.TRoundToRange)(-2) ) ;
 			}
 			else if( a < 10000 ) {
-				v = Elrevia.Vcl.Units.Math.RoundTo( a, (Elrevia.Vcl.TRoundToRange)(-1) ) ;
+				v = Borland.Vcl.Units.Math.RoundTo( a, (Borland.Vcl.TRoundToRange)(-1) ) ;
 			}
 			else {
-				v = Elrevia.Vcl.Units.Math.RoundTo( a, (Elrevia.Vcl.TRoundToRange)0 ) ;
+				v = Borland.Vcl.Units.Math.RoundTo( a, (Borland.Vcl.TRoundToRange)0 ) ;
 			}
 			return v ;
 		}

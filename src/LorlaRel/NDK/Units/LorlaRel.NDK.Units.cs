@@ -2,8 +2,8 @@ namespace LorlaRel.NDK.Units {
 
     using System;
     using System.Text;
-    using Elrevia.Vcl;
-    using Elrevia.Vcl.Units;
+    using Borland.Vcl;
+    using Borland.Vcl.Units;
     using System.Runtime.InteropServices;
     using System.Runtime.CompilerServices;
 
@@ -32,7 +32,7 @@ public sealed partial class GisDefs
     {
         double result;
         // The default sign is positive, so a negative result comes only from a negative _deg.
-        result = GisEncodeAngle(_deg, _min, _sec, (Elrevia.Vcl.TValueSign)( (sbyte)(1) ));
+        result = GisEncodeAngle(_deg, _min, _sec, (Borland.Vcl.TValueSign)( (sbyte)(1) ));
         return result;
     }
 
@@ -67,13 +67,13 @@ public sealed partial class GisDefs
         TValueSign sign;
         // calculate directional sign
         if ( _deg < 0 ) {
-            sign = Elrevia.Vcl.TValueSign.MinValue;
+            sign = Borland.Vcl.TValueSign.MinValue;
         } else {
             sign = _sign;
         }
         // A zero sign is treated as positive, so the result is never forced to zero.
         if ( (sbyte)(sign) == 0 ) {
-            sign = Elrevia.Vcl.TValueSign.MaxValue;
+            sign = Borland.Vcl.TValueSign.MaxValue;
         }
         // The signs of _min and _sec are ignored, so a negative value below one degree needs a
         // negative _sign, because -0 is not below 0. Example: 10°30'36" gives 10 + 0.5 + 0.01 =
@@ -116,7 +116,7 @@ public sealed partial class GisDefs
         double result;
         // Minutes and seconds default to 0 and the sign to positive. Range checks are the same as
         // in the full overload.
-        result = GisEncodeLatitude(_deg, 0, 0, (Elrevia.Vcl.TValueSign)( (sbyte)(1) ));
+        result = GisEncodeLatitude(_deg, 0, 0, (Borland.Vcl.TValueSign)( (sbyte)(1) ));
         return result;
     }
 
@@ -138,7 +138,7 @@ public sealed partial class GisDefs
     )
     {
         double result;
-        result = GisEncodeLatitude(_deg, _min, 0, (Elrevia.Vcl.TValueSign)( (sbyte)(1) ));
+        result = GisEncodeLatitude(_deg, _min, 0, (Borland.Vcl.TValueSign)( (sbyte)(1) ));
         return result;
     }
 
@@ -163,7 +163,7 @@ public sealed partial class GisDefs
     )
     {
         double result;
-        result = GisEncodeLatitude(_deg, _min, _sec, (Elrevia.Vcl.TValueSign)( (sbyte)(1) ));
+        result = GisEncodeLatitude(_deg, _min, _sec, (Borland.Vcl.TValueSign)( (sbyte)(1) ));
         return result;
     }
 
@@ -221,7 +221,7 @@ public sealed partial class GisDefs
         double result;
         // Minutes and seconds default to 0 and the sign to positive. Inputs from 180° to 360° are
         // wrapped to negative longitudes.
-        result = GisEncodeLongitude(_deg, 0, 0, (Elrevia.Vcl.TValueSign)( (sbyte)(1) ));
+        result = GisEncodeLongitude(_deg, 0, 0, (Borland.Vcl.TValueSign)( (sbyte)(1) ));
         return result;
     }
 
@@ -243,7 +243,7 @@ public sealed partial class GisDefs
     )
     {
         double result;
-        result = GisEncodeLongitude(_deg, _min, 0, (Elrevia.Vcl.TValueSign)( (sbyte)(1) ));
+        result = GisEncodeLongitude(_deg, _min, 0, (Borland.Vcl.TValueSign)( (sbyte)(1) ));
         return result;
     }
 
@@ -268,7 +268,7 @@ public sealed partial class GisDefs
     )
     {
         double result;
-        result = GisEncodeLongitude(_deg, _min, _sec, (Elrevia.Vcl.TValueSign)( (sbyte)(1) ));
+        result = GisEncodeLongitude(_deg, _min, _sec, (Borland.Vcl.TValueSign)( (sbyte)(1) ));
         return result;
     }
 
@@ -820,17 +820,17 @@ public sealed partial class GisDefs
         char d = '\0';
         try {
             GisParseAngle(_txt, ref deg, ref min, ref sec, ref d);
-            sign = Elrevia.Vcl.TValueSign.MaxValue;
+            sign = Borland.Vcl.TValueSign.MaxValue;
             switch (d) {
             case ' ':
             case '+':
             {
-                sign = Elrevia.Vcl.TValueSign.MaxValue;
+                sign = Borland.Vcl.TValueSign.MaxValue;
                 break;
             }
             case '-':
             {
-                sign = Elrevia.Vcl.TValueSign.MinValue;
+                sign = Borland.Vcl.TValueSign.MinValue;
                 break;
             }
             default:
@@ -844,7 +844,7 @@ public sealed partial class GisDefs
             // Every failure, whether an abort, a parse error or a range error, is rethrown as
             // EGIS_Exception that carries the original text. ExceptionObject is set first so the
             // original exception stays reachable.
-            Elrevia.Delphi.Units.System.ExceptionObject = ex;
+            Borland.Delphi.Units.System.ExceptionObject = ex;
             throw new EGIS_Exception(GisResource.GIS_RS_ERR_COORDINATE_INVALID, _txt, 0);
         }
         return result;
@@ -870,7 +870,7 @@ public sealed partial class GisDefs
         char d = '\0';
         try {
             GisParseAngle(_txt, ref deg, ref min, ref sec, ref d);
-            sign = Elrevia.Vcl.TValueSign.MaxValue;
+            sign = Borland.Vcl.TValueSign.MaxValue;
             switch (d) {
             case ' ':
             case '+':
@@ -878,13 +878,13 @@ public sealed partial class GisDefs
             // beside blank, '+' and '-'.
             case 'N':
             {
-                sign = Elrevia.Vcl.TValueSign.MaxValue;
+                sign = Borland.Vcl.TValueSign.MaxValue;
                 break;
             }
             case '-':
             case 'S':
             {
-                sign = Elrevia.Vcl.TValueSign.MinValue;
+                sign = Borland.Vcl.TValueSign.MinValue;
                 break;
             }
             default:
@@ -895,7 +895,7 @@ public sealed partial class GisDefs
             }
             result = GisEncodeLatitude(deg, min, sec, sign);
         } catch (Exception ex) {
-            Elrevia.Delphi.Units.System.ExceptionObject = ex;
+            Borland.Delphi.Units.System.ExceptionObject = ex;
             throw new EGIS_Exception(GisResource.GIS_RS_ERR_COORDINATE_INVALID, _txt, 0);
         }
         return result;
@@ -921,20 +921,20 @@ public sealed partial class GisDefs
         TValueSign sign;
         try {
             GisParseAngle(_txt, ref deg, ref min, ref sec, ref d);
-            sign = Elrevia.Vcl.TValueSign.MaxValue;
+            sign = Borland.Vcl.TValueSign.MaxValue;
             switch (d) {
             case ' ':
             case '+':
             // Only upper-case E and W are accepted beside blank, '+' and '-'.
             case 'E':
             {
-                sign = Elrevia.Vcl.TValueSign.MaxValue;
+                sign = Borland.Vcl.TValueSign.MaxValue;
                 break;
             }
             case '-':
             case 'W':
             {
-                sign = Elrevia.Vcl.TValueSign.MinValue;
+                sign = Borland.Vcl.TValueSign.MinValue;
                 break;
             }
             default:
@@ -945,7 +945,7 @@ public sealed partial class GisDefs
             }
             result = GisEncodeLongitude(deg, min, sec, sign);
         } catch (Exception ex) {
-            Elrevia.Delphi.Units.System.ExceptionObject = ex;
+            Borland.Delphi.Units.System.ExceptionObject = ex;
             throw new EGIS_Exception(GisResource.GIS_RS_ERR_COORDINATE_INVALID, _txt, 0);
         }
         return result;
@@ -1144,20 +1144,20 @@ public sealed partial class GisDefs
             args[1] = _number;
             result = SysUtils.Format(_format, args);
         } catch (Exception ex) {
-            Elrevia.Delphi.Units.System.ExceptionObject = ex;
+            Borland.Delphi.Units.System.ExceptionObject = ex;
             try {
                 object[] args = new object[2];
                 args[0] = _number;
                 args[1] = _text;
                 result = SysUtils.Format(_format, args);
             } catch (Exception ex2) {
-                Elrevia.Delphi.Units.System.ExceptionObject = ex2;
+                Borland.Delphi.Units.System.ExceptionObject = ex2;
                 result = _format;
                 // ExceptionObject is cleared once the failure has been handled, so no stale
                 // exception is left behind.
-                Elrevia.Delphi.Units.System.ExceptionObject = null;
+                Borland.Delphi.Units.System.ExceptionObject = null;
             }
-            Elrevia.Delphi.Units.System.ExceptionObject = null;
+            Borland.Delphi.Units.System.ExceptionObject = null;
         }
         return result;
     }
@@ -1276,7 +1276,7 @@ public sealed partial class GisDefs
         // A null or empty path becomes a lone separator. Only DirSep counts as already ending the
         // path.
         if ( IsStringEmpty(_path) || _path[StringLast(_path) - 1] != DRAROVEL_EnvironmentInfo.DirSep ) {
-            result = result + Elrevia.Delphi.Units.System.CharToString(DRAROVEL_EnvironmentInfo.DirSep);
+            result = result + Borland.Delphi.Units.System.CharToString(DRAROVEL_EnvironmentInfo.DirSep);
         }
         return result;
     }
@@ -1308,7 +1308,7 @@ public sealed partial class GisDefs
             // The cut is made by length, keeping path length minus extension length characters
             // from the start. For example, a 17-character path with a 4-character extension keeps
             // its first 13.
-            result = Elrevia.Delphi.Units.System.CopyStringPart(path, StringFirst(), (path?.Length ?? 0) - ((ext != null) ? ext.Length : 0));
+            result = Borland.Delphi.Units.System.CopyStringPart(path, StringFirst(), (path?.Length ?? 0) - ((ext != null) ? ext.Length : 0));
         }
         return result;
     }
@@ -1376,7 +1376,7 @@ public sealed partial class GisDefs
             if ( len == 0 ) {
                 len = 8192;
             }
-            result = Elrevia.Delphi.Units.System.CopyStringPart(_path, start, len);
+            result = Borland.Delphi.Units.System.CopyStringPart(_path, start, len);
         }
         return result;
     }
@@ -1417,8 +1417,8 @@ public sealed partial class GisDefs
         r = GisAliasList().Resolve(_path);
         // A resolved path that contains either of these resource markers, or that is an embedded
         // SQL path, is returned as resolved and is never made relative.
-        if ( Elrevia.Delphi.Units.System.Pos(Strings.ResourceStrings.ResolveString(1020824), r) >= StringFirst() ||
-             Elrevia.Delphi.Units.System.Pos(Strings.ResourceStrings.ResolveString(1020834), r) >= StringFirst() ||
+        if ( Borland.Delphi.Units.System.Pos(Strings.ResourceStrings.ResolveString(1020824), r) >= StringFirst() ||
+             Borland.Delphi.Units.System.Pos(Strings.ResourceStrings.ResolveString(1020834), r) >= StringFirst() ||
              IsEmbeddedSQLPath(r) ) {
             result = r;
         } else {
@@ -1454,17 +1454,17 @@ public sealed partial class GisDefs
                         string baseChar, dirChar;
                         // On Windows each pair of characters is compared upper-cased, so C:\Data
                         // and c:\data match. Either slash counts as a separator.
-                        if ( Elrevia.Delphi.Units.System.CompareStrings(Elrevia.Delphi.Units.System.CharToString(ch), null) != 0 ) {
-                            baseChar = Elrevia.Delphi.Units.System.CharToString(ch).ToUpper();
+                        if ( Borland.Delphi.Units.System.CompareStrings(Borland.Delphi.Units.System.CharToString(ch), null) != 0 ) {
+                            baseChar = Borland.Delphi.Units.System.CharToString(ch).ToUpper();
                         } else {
                             baseChar = "";
                         }
-                        if ( Elrevia.Delphi.Units.System.CompareStrings(Elrevia.Delphi.Units.System.CharToString(dir[i - 1]), null) != 0 ) {
-                            dirChar = Elrevia.Delphi.Units.System.CharToString(dir[i - 1]).ToUpper();
+                        if ( Borland.Delphi.Units.System.CompareStrings(Borland.Delphi.Units.System.CharToString(dir[i - 1]), null) != 0 ) {
+                            dirChar = Borland.Delphi.Units.System.CharToString(dir[i - 1]).ToUpper();
                         } else {
                             dirChar = "";
                         }
-                        if ( Elrevia.Delphi.Units.System.CompareStrings(baseChar, dirChar) != 0 ) {
+                        if ( Borland.Delphi.Units.System.CompareStrings(baseChar, dirChar) != 0 ) {
                             break;
                         }
                         // sepPos moves only on a separator, so a partly matching name such as ab
@@ -1502,7 +1502,7 @@ public sealed partial class GisDefs
             }
             // 8192 serves as "to the end of the string". The kept part starts just after the last
             // shared separator.
-            result = Elrevia.Delphi.Units.System.CopyStringPart(dir, sepPos + 1, 8192);
+            result = Borland.Delphi.Units.System.CopyStringPart(dir, sepPos + 1, 8192);
             // Each separator left in the base after the common part adds one prefix. For example,
             // base C:\a\b\c\ and target C:\a\x share C:\a\, which leaves b\ and c\, so two
             // prefixes go before x.

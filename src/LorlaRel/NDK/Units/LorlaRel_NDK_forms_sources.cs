@@ -1,7 +1,7 @@
 namespace LorlaRel.NDK.Units {
 	using System.Runtime.CompilerServices;
 	using System.Windows.Forms;
-	using Elrevia.Delphi;
+	using Borland.Delphi;
 	
 	/// <summary>
 	/// Forces the units used by the field-factor dialog to initialize before InitializeFieldFactor
@@ -21,16 +21,16 @@ namespace LorlaRel.NDK.Units {
 			// Initialize method at the end sees every listed unit initialized, except members of a
 			// cycle.
 			RuntimeHelpers.RunClassConstructor(typeof(GisControlFieldFactorWinForm).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Classes).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Classes).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.SysUtils).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(GisDefs).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(GisCsBase).TypeHandle);
 			// GisControlVarious also names this class in its own initializer. When the CLR meets
 			// such a cycle on the same thread it returns at once, so whichever class starts first
 			// may see the other one not yet fully initialized.
 			RuntimeHelpers.RunClassConstructor(typeof(GisControlVarious).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Math).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Math).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(GisResource).TypeHandle);
 			InitializeFieldFactor();
 		}
@@ -63,11 +63,11 @@ namespace LorlaRel.NDK.Units {
 	static GisControlVarious()
 	{
 			RuntimeHelpers.RunClassConstructor(typeof(GisControlVarious).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Interop.NativeMethods).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Messages).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Classes).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Messages).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Classes).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.SysUtils).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(GisDefs).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(GisCsBase).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(GisParams).TypeHandle);
@@ -162,10 +162,10 @@ namespace LorlaRel.NDK.Units {
 		static GisControlLegendFNTWinForm()
 		{
 			RuntimeHelpers.RunClassConstructor(typeof(GisControlLegendFNTWinForm).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Interop.NativeMethods).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Contnrs).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.SysUtils).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Contnrs).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(GisDefs).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(GisSymbol).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(GisResource).TypeHandle);
@@ -192,7 +192,7 @@ namespace LorlaRel.NDK.Units {
 		static GisControlLegendSYMWinForm()
 		{
 			RuntimeHelpers.RunClassConstructor(typeof(GisControlLegendSYMWinForm).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(GisDefs).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(GisLayerVector).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(GisSymbol).TypeHandle);
@@ -223,7 +223,7 @@ namespace LorlaRel.NDK.Units {
 		static GisControlLegendBMPWinForm()
 		{
 			RuntimeHelpers.RunClassConstructor(typeof(GisControlLegendBMPWinForm).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(GisDefs).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(GisResource).TypeHandle);
 			InitializeLegendBmp();
@@ -249,10 +249,10 @@ namespace LorlaRel.NDK.Units {
 		static GisControlLegendVectorWizWFrm()
 		{
 			RuntimeHelpers.RunClassConstructor(typeof(GisControlLegendVectorWizWFrm).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Classes).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Variants).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Classes).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.SysUtils).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Variants).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(GisDefs).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(GisResource).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(GisSqlQuery).TypeHandle);
@@ -261,8 +261,8 @@ namespace LorlaRel.NDK.Units {
 			RuntimeHelpers.RunClassConstructor(typeof(GisControlVarious).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(GisControlLegendWinForm).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(GisViewer).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Db).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.ADOInt).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Db).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.ADOInt).TypeHandle);
 			InitializeLegendVectorWiz();
 		}
 	
@@ -286,8 +286,8 @@ namespace LorlaRel.NDK.Units {
 		static GisControlLegendGridWizWFrm()
 		{
 			RuntimeHelpers.RunClassConstructor(typeof(GisControlLegendGridWizWFrm).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.SysUtils).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(GisDefs).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(GisResource).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(GisSqlQuery).TypeHandle);
@@ -295,7 +295,7 @@ namespace LorlaRel.NDK.Units {
 			RuntimeHelpers.RunClassConstructor(typeof(GisParams).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(GisControlVarious).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(GisControlLegendWinForm).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Graphics).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Graphics).TypeHandle);
 			InitializeLegendGridWiz();
 		}
 				[MethodImpl(MethodImplOptions.NoInlining)]
@@ -318,9 +318,9 @@ namespace LorlaRel.NDK.Units {
         static GisControlCsHelper()
 		{
 			RuntimeHelpers.RunClassConstructor(typeof(GisControlCsHelper).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Classes).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Classes).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.SysUtils).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(GisDefs).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(GisCsBase).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(GisCsProjections).TypeHandle);
@@ -347,10 +347,10 @@ namespace LorlaRel.NDK.Units {
         static GisControlCsSystemSetupWinForm()
 		{
 			RuntimeHelpers.RunClassConstructor(typeof(GisControlCsSystemSetupWinForm).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Classes).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Math).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.SysUtils).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Classes).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Math).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(GisDefs).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(GisControlCsHelper).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(GisCsSystems).TypeHandle);
@@ -380,7 +380,7 @@ namespace LorlaRel.NDK.Units {
 		static GisControlCSSystemWinForm()
 		{
 			RuntimeHelpers.RunClassConstructor(typeof(GisControlCSSystemWinForm).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(GisDefs).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(GisControlCsHelper).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(GisCsSystems).TypeHandle);
@@ -412,11 +412,11 @@ namespace LorlaRel.NDK.Units {
 		static GisControlLegendWinForm()
 		{
 			RuntimeHelpers.RunClassConstructor(typeof(GisControlLegendWinForm).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Classes).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Math).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Graphics).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Classes).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.SysUtils).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Math).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Graphics).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(GisDefs).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(GisViewer).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(GisViewerWnd).TypeHandle);
@@ -438,8 +438,8 @@ namespace LorlaRel.NDK.Units {
 			RuntimeHelpers.RunClassConstructor(typeof(GisControlLegendGridWizWFrm).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(GisControlCSSystemWinForm).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(GisCsBase).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Db).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.ADOInt).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Db).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.ADOInt).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(GisLabelsArea).TypeHandle);
 			InitializeLegendForm();
 		}
@@ -529,15 +529,15 @@ namespace LorlaRel.NDK.Units {
 		static GisControlLegend()
 		{
 			RuntimeHelpers.RunClassConstructor(typeof(GisControlLegend).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Interop.NativeMethods).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Graphics).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Classes).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Messages).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Math).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.WinUtils).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Types).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Graphics).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Classes).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Messages).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Math).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.SysUtils).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.WinUtils).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Types).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(GisBaseObject).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(GisDefs).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(GisViewer).TypeHandle);
@@ -549,12 +549,12 @@ namespace LorlaRel.NDK.Units {
 			RuntimeHelpers.RunClassConstructor(typeof(GisPrinters).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(GisControlLegendWinForm).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(GisResource).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Contnrs).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Contnrs).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(GisHierarchy).TypeHandle);
 			// The handler is registered before the object is created. If CreateThreadObject
 			// throws, Finalization still runs, and ThreadObject is still null when passed to
 			// FreeObject.
-			Elrevia.Delphi.Units.System.AddFinalizeHandler(new _FinalizeHandler(Finalization));
+			Borland.Delphi.Units.System.AddFinalizeHandler(new _FinalizeHandler(Finalization));
 			CreateThreadObject();
 		}		
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -18,7 +18,7 @@ public sealed class GisLayerSDERasterAdo
         // Running this class's own static constructor from inside it is a no-op on the same
         // thread, so there is no recursion.
         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor( typeof( LorlaRel.NDK.Units.GisLayerSDERasterAdo ).TypeHandle );
-        System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor( typeof( Elrevia.Delphi.Units.System ).TypeHandle );
+        System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor( typeof( Borland.Delphi.Units.System ).TypeHandle );
         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor( typeof( LorlaRel.NDK.Units.GisLayerSDERaster ).TypeHandle );
         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor( typeof( LorlaRel.NDK.Units.GisRegistredLayers ).TypeHandle );
         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor( typeof( LorlaRel.NDK.Units.GisDbADO ).TypeHandle );

@@ -1,9 +1,9 @@
 namespace LorlaRel.NDK.Units
 {
 	using System;
-	using Elrevia.Vcl;
-	using Elrevia.Delphi;
-	using Elrevia.Vcl.Units;
+	using Borland.Vcl;
+	using Borland.Delphi;
+	using Borland.Vcl.Units;
 	using LorlaRel.NDK.Units;
 	using LorlaRel.NDK;
 
@@ -151,17 +151,17 @@ namespace LorlaRel.NDK.Units
 			// returns immediately. The later calls force the dependencies to initialize in this
 			// order before this type does its own setup.
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(LorlaRel.NDK.Units.GisBaseObject).TypeHandle);
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Interop.NativeMethods).TypeHandle);
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.SysUtils).TypeHandle);
 			// The handler is registered before the session starts, so the libraries and Session
 			// are released at shutdown.
-			Elrevia.Delphi.Units.System.AddFinalizeHandler( new Elrevia.Delphi._FinalizeHandler( Finalization));
+			Borland.Delphi.Units.System.AddFinalizeHandler( new Borland.Delphi._FinalizeHandler( Finalization));
 			InitializeSession();
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[return: Elrevia.Vcl.THandle]
+		[return: Borland.Vcl.THandle]
 		internal static System.IntPtr GetMainHandle()
 		{
 			System.IntPtr Result = default;
@@ -191,7 +191,7 @@ namespace LorlaRel.NDK.Units
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[return: Elrevia.Vcl.THandle]
+		[return: Borland.Vcl.THandle]
 		internal static System.IntPtr GetSecondaryHandle()
 		{
 			System.IntPtr Result = default;
@@ -250,12 +250,12 @@ namespace LorlaRel.NDK.Units
 		}
 	};
 }
-namespace Elrevia.Vcl.Units
+namespace Borland.Vcl.Units
 {
 	using System;
-	using Elrevia.Vcl;
-	using Elrevia.Delphi;
-	using Elrevia.Vcl.Units;
+	using Borland.Vcl;
+	using Borland.Delphi;
+	using Borland.Vcl.Units;
 	using LorlaRel.NDK.Units;
 	using LorlaRel.NDK;
 
@@ -268,15 +268,15 @@ namespace Elrevia.Vcl.Units
 		static IniFiles()
 		{
 			global::Bootstrap.RuntimeInitializer.Initialize();
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.IniFiles).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.IniFiles).TypeHandle);
 			// The markers are filled before the dependency constructors run, so they are already
 			// set when those constructors execute.
 			IniMarkers = new String[2] { global::Strings.ResourceStrings.ResolveString( 660526), global::Strings.ResourceStrings.ResolveString( 660532)};
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Classes).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.SysUtils).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Classes).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Interop.NativeMethods).TypeHandle);
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.RTLConsts).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.RTLConsts).TypeHandle);
 			InitializeIniFiles();
 		}
 
@@ -296,12 +296,12 @@ namespace Elrevia.Vcl.Units
 	}
 	#endregion
 }
-namespace Elrevia.Vcl.Units
+namespace Borland.Vcl.Units
 {
 	using System;
-	using Elrevia.Vcl;
-	using Elrevia.Delphi;
-	using Elrevia.Vcl.Units;
+	using Borland.Vcl;
+	using Borland.Delphi;
+	using Borland.Vcl.Units;
 	using LorlaRel.NDK.Units;
 	using LorlaRel.NDK;
 
@@ -313,13 +313,13 @@ namespace Elrevia.Vcl.Units
 		static Contnrs()
 		{
 			global::Bootstrap.RuntimeInitializer.Initialize();
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Contnrs).TypeHandle);
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Classes).TypeHandle);
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Math).TypeHandle);
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.RTLConsts).TypeHandle);
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Variants).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Contnrs).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.SysUtils).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Classes).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Math).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.RTLConsts).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Variants).TypeHandle);
 			InitializeContainers();
 		}
 
@@ -366,12 +366,12 @@ namespace Elrevia.Vcl.Units
 	}
 	#endregion
 }
-namespace Elrevia.Vcl.Units
+namespace Borland.Vcl.Units
 {
 	using System;
-	using Elrevia.Vcl;
-	using Elrevia.Delphi;
-	using Elrevia.Vcl.Units;
+	using Borland.Vcl;
+	using Borland.Delphi;
+	using Borland.Vcl.Units;
 	using LorlaRel.NDK.Units;
 	using LorlaRel.NDK;
 
@@ -395,11 +395,11 @@ namespace Elrevia.Vcl.Units
 		static SyncObjs()
 		{
 			global::Bootstrap.RuntimeInitializer.Initialize();
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SyncObjs).TypeHandle);
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.SyncObjs).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Interop.NativeMethods).TypeHandle);
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Classes).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.SysUtils).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Classes).TypeHandle);
 			InitializeSyncObjs();
 		}
 
@@ -484,7 +484,7 @@ namespace Elrevia.Vcl.Units
 				// This path runs when the thread has no helper window, so it waits without
 				// pumping. Bit 1 of _par1 becomes the wait-all flag and bit 2 becomes the
 				// alertable flag.
-				I = global::Interop.NativeMethods.WaitForMultipleObjectsEx( _par3, _par4, (Elrevia.Delphi.LongBool)(((_par1 & 1) != 0) ? -1 : 0), _par2, (Elrevia.Delphi.LongBool)(((_par1 & 2) != 0) ? -1 : 0));
+				I = global::Interop.NativeMethods.WaitForMultipleObjectsEx( _par3, _par4, (Borland.Delphi.LongBool)(((_par1 & 1) != 0) ? -1 : 0), _par2, (Borland.Delphi.LongBool)(((_par1 & 2) != 0) ? -1 : 0));
 			}
 			// An I/O completion or APC wake and a timeout each map to their own failure HRESULT.
 			// Any other result counts as success, and the handle index goes back through _par5.
@@ -572,12 +572,12 @@ namespace Elrevia.Vcl.Units
 	}
 	#endregion
 }
-namespace Elrevia.Vcl.Units
+namespace Borland.Vcl.Units
 {
 	using System;
-	using Elrevia.Vcl;
-	using Elrevia.Delphi;
-	using Elrevia.Vcl.Units;
+	using Borland.Vcl;
+	using Borland.Delphi;
+	using Borland.Vcl.Units;
 	using LorlaRel.NDK.Units;
 	using LorlaRel.NDK;
 
@@ -590,16 +590,16 @@ namespace Elrevia.Vcl.Units
 		static Registry()
 		{
 			global::Bootstrap.RuntimeInitializer.Initialize();
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Registry).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Registry).TypeHandle);
 			// The key paths are filled before the dependency constructors run, including the one
 			// for IniFiles.
 			RegistryKeyPaths = new String[2] { global::Strings.ResourceStrings.ResolveString( 660658), global::Strings.ResourceStrings.ResolveString( 660664)};
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Interop.NativeMethods).TypeHandle);
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Classes).TypeHandle);
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.IniFiles).TypeHandle);
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.RTLConsts).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Classes).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.SysUtils).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.IniFiles).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.RTLConsts).TypeHandle);
 			InitializeRegistry();
 		}
 
@@ -610,7 +610,7 @@ namespace Elrevia.Vcl.Units
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		internal static void ThrowInvalidKey([System.Runtime.InteropServices.In] String _par1)
 		{
-			throw ERegistryException.CreateFmt( ERegistryException.RegistryExceptionMeta.Prototype, Elrevia.Delphi.Units.System.LoadResStringForType( typeof(Elrevia.Vcl.Units.RTLConsts), global::Strings.ResourceStrings.ResolveString( 660670)), new Object[] {  _par1});
+			throw ERegistryException.CreateFmt( ERegistryException.RegistryExceptionMeta.Prototype, Borland.Delphi.Units.System.LoadResStringForType( typeof(Borland.Vcl.Units.RTLConsts), global::Strings.ResourceStrings.ResolveString( 660670)), new Object[] {  _par1});
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -620,7 +620,7 @@ namespace Elrevia.Vcl.Units
 			// An empty path counts as relative, and the empty check short-circuits before _par1[0]
 			// is read. Otherwise a path is absolute only when it starts with a backslash. For
 			// example, "Software\A" is relative and "\Software\A" is absolute.
-			Result = (Elrevia.Delphi.Units.System.CompareStrings( _par1, "") == 0) || (_par1[0] != '\\');
+			Result = (Borland.Delphi.Units.System.CompareStrings( _par1, "") == 0) || (_par1[0] != '\\');
 			return Result;
 		}
 

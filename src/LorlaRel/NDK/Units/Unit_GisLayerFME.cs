@@ -3,11 +3,11 @@ namespace LorlaRel.NDK.Units {
     using System.Runtime;
     using System.Windows.Forms;
     using System.Runtime.CompilerServices;
-    using Elrevia.Vcl;
-    using Elrevia.Vcl.Units;
-    using Elrevia.Delphi;
+    using Borland.Vcl;
+    using Borland.Vcl.Units;
+    using Borland.Delphi;
 
-    using Elrevia.Delphi.Units;
+    using Borland.Delphi.Units;
     using LorlaRel.Sys.FME.Units;
     
     public sealed class GisLayerFME {
@@ -18,10 +18,10 @@ namespace LorlaRel.NDK.Units {
         [MethodImpl(MethodImplOptions.NoInlining)] static GisLayerFME() {
             Bootstrap.RuntimeInitializer.Initialize();
             RuntimeHelpers.RunClassConstructor(typeof(GisLayerFME).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.SysUtils).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Interop.NativeMethods).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Variants).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Variants).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(GisDefs).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(GisViewer).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(GisLayerVector).TypeHandle);
@@ -29,12 +29,12 @@ namespace LorlaRel.NDK.Units {
             // FmeComGuids is initialized here so its GUID fields are assigned before the layer
             // registration that follows.
             RuntimeHelpers.RunClassConstructor(typeof(FmeComGuids).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.ComObj).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Math).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.ComObj).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Math).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(GisRegistredLayers).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(GisParams).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(GisBaseObject).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Classes).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Classes).TypeHandle);
             // Registration comes after every dependency above has been initialized, including
             // GisRegistredLayers.
             RegisterFmeLayer();
@@ -60,10 +60,10 @@ namespace LorlaRel.NDK.Units {
         [MethodImpl(MethodImplOptions.NoInlining)] static GisLayerBMP() {
             Bootstrap.RuntimeInitializer.Initialize();
             RuntimeHelpers.RunClassConstructor(typeof(GisLayerBMP).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Interop.NativeMethods).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Classes).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.SysUtils).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Classes).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(GisDefs).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(GisResource).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(GisViewer).TypeHandle);
@@ -90,12 +90,12 @@ namespace LorlaRel.NDK.Units {
         [MethodImpl(MethodImplOptions.NoInlining)] static GisLayerJSON() {
             Bootstrap.RuntimeInitializer.Initialize();
             RuntimeHelpers.RunClassConstructor(typeof(GisLayerJSON).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Interop.NativeMethods).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(WinInet.Interop.WinInetLoader).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Classes).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Variants).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.SysUtils).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Classes).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Variants).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(GisDefs).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(GisStreams).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(GisResource).TypeHandle);

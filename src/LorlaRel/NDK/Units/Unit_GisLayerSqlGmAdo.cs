@@ -3,13 +3,13 @@ namespace LorlaRel.NDK.Units {
 
 using System ;
 using System.Runtime.CompilerServices ;
-using Elrevia.Vcl ;
+using Borland.Vcl ;
 using System.Windows.Forms ;
 using LorlaRel.NDK ;
-using Elrevia.Vcl.Units; 
+using Borland.Vcl.Units; 
 
-using Elrevia.Delphi ;
-using Elrevia.Delphi.Units ;
+using Borland.Delphi ;
+using Borland.Delphi.Units ;
 using LorlaRel.Sys.Dao.Units ; 
 
 #endregion
@@ -30,11 +30,11 @@ static GisLayerSqlGm()
 	// This runs first, for the same reason as in DaoLibrary: the units initialized below rely on
 	// it.
 	Bootstrap.RuntimeInitializer.Initialize() ;
-	RuntimeHelpers.RunClassConstructor( typeof( Elrevia.Delphi.Units.System ).TypeHandle ) ;
-	RuntimeHelpers.RunClassConstructor( typeof( Elrevia.Vcl.Units.Classes ).TypeHandle ) ;
-	RuntimeHelpers.RunClassConstructor( typeof( Elrevia.Vcl.Units.SysUtils ).TypeHandle ) ;
-	RuntimeHelpers.RunClassConstructor( typeof( Elrevia.Vcl.Units.Math ).TypeHandle ) ;
-	RuntimeHelpers.RunClassConstructor( typeof( Elrevia.Vcl.Units.Variants ).TypeHandle ) ;
+	RuntimeHelpers.RunClassConstructor( typeof( Borland.Delphi.Units.System ).TypeHandle ) ;
+	RuntimeHelpers.RunClassConstructor( typeof( Borland.Vcl.Units.Classes ).TypeHandle ) ;
+	RuntimeHelpers.RunClassConstructor( typeof( Borland.Vcl.Units.SysUtils ).TypeHandle ) ;
+	RuntimeHelpers.RunClassConstructor( typeof( Borland.Vcl.Units.Math ).TypeHandle ) ;
+	RuntimeHelpers.RunClassConstructor( typeof( Borland.Vcl.Units.Variants ).TypeHandle ) ;
 	// This runs the DaoLibrary static constructor, so all DAO Guids are parsed before the GIS
 	// units that follow. A malformed DAO resource string therefore also stops this class from
 	// initializing.
@@ -46,7 +46,7 @@ static GisLayerSqlGm()
 	RuntimeHelpers.RunClassConstructor( typeof( GisLayerVector ).TypeHandle ) ;
 	RuntimeHelpers.RunClassConstructor( typeof( GisLayerVectorSql ).TypeHandle ) ;
 	RuntimeHelpers.RunClassConstructor( typeof( Interop.NativeMethods ).TypeHandle ) ;
-	RuntimeHelpers.RunClassConstructor( typeof( Elrevia.Vcl.Units.Registry ).TypeHandle ) ;
+	RuntimeHelpers.RunClassConstructor( typeof( Borland.Vcl.Units.Registry ).TypeHandle ) ;
 	RuntimeHelpers.RunClassConstructor( typeof( GisResource ).TypeHandle ) ;
 	RuntimeHelpers.RunClassConstructor( typeof( GisDb ).TypeHandle ) ;
 	// Empty method. Calling it from outside only makes the runtime run this static constructor.
@@ -78,11 +78,11 @@ static GisLayerSqlGmAdo()
 {
 	// This runs first, before the dependency chain and before the registration at the end.
 	Bootstrap.RuntimeInitializer.Initialize() ;
-	RuntimeHelpers.RunClassConstructor( typeof( Elrevia.Delphi.Units.System ).TypeHandle ) ;
-	RuntimeHelpers.RunClassConstructor( typeof( Elrevia.Vcl.Units.Classes ).TypeHandle ) ;
-	RuntimeHelpers.RunClassConstructor( typeof( Elrevia.Vcl.Units.SysUtils ).TypeHandle ) ;
+	RuntimeHelpers.RunClassConstructor( typeof( Borland.Delphi.Units.System ).TypeHandle ) ;
+	RuntimeHelpers.RunClassConstructor( typeof( Borland.Vcl.Units.Classes ).TypeHandle ) ;
+	RuntimeHelpers.RunClassConstructor( typeof( Borland.Vcl.Units.SysUtils ).TypeHandle ) ;
 	RuntimeHelpers.RunClassConstructor( typeof( Interop.NativeMethods ).TypeHandle ) ;
-	RuntimeHelpers.RunClassConstructor( typeof( Elrevia.Vcl.Units.Variants ).TypeHandle ) ;
+	RuntimeHelpers.RunClassConstructor( typeof( Borland.Vcl.Units.Variants ).TypeHandle ) ;
 	RuntimeHelpers.RunClassConstructor( typeof( GisUtils ).TypeHandle ) ;
 	RuntimeHelpers.RunClassConstructor( typeof( GisDefs ).TypeHandle ) ;
 	RuntimeHelpers.RunClassConstructor( typeof( GisLayerVector ).TypeHandle ) ;

@@ -10,41 +10,41 @@ namespace LorlaRel.Sys.Adox {
 	[Guid("0000061D-0000-0010-8000-00AA006D2EA4")]
 	public interface Columns : _Collection {
 		[Browsable(false)]
-		_Column this[[Elrevia.Vcl.OleVariant] object Item] { get; }
+		_Column this[[Borland.Vcl.OleVariant] object Item] { get; }
 		/// <summary>
 		/// Type_ is a raw OLE enum value passed as uint, so the caller supplies the numeric code
 		/// directly.
 		/// </summary>
-		void Append([Elrevia.Vcl.OleVariant] object Item, [Elrevia.Vcl.TOleEnum] uint Type_, int DefinedSize);
-		void Delete([Elrevia.Vcl.OleVariant] object Item);
+		void Append([Borland.Vcl.OleVariant] object Item, [Borland.Vcl.TOleEnum] uint Type_, int DefinedSize);
+		void Delete([Borland.Vcl.OleVariant] object Item);
 	}
 
 	[Guid("00000617-0000-0010-8000-00AA006D2EA4")]
 	public interface Groups : _Collection {
 		[Browsable(false)]
-		_Group this[[Elrevia.Vcl.OleVariant] object Item] { get; }
-		void Append([Elrevia.Vcl.OleVariant] object Item);
-		void Delete([Elrevia.Vcl.OleVariant] object Item);
+		_Group this[[Borland.Vcl.OleVariant] object Item] { get; }
+		void Append([Borland.Vcl.OleVariant] object Item);
+		void Delete([Borland.Vcl.OleVariant] object Item);
 	}
 
 	[Guid("00000620-0000-0010-8000-00AA006D2EA4")]
 	public interface Indexes : _Collection {
 		[Browsable(false)]
-		_Index this[[Elrevia.Vcl.OleVariant] object Item] { get; }
-		void Append([Elrevia.Vcl.OleVariant] object Item, [Elrevia.Vcl.OleVariant] object Columns);
-		void Delete([Elrevia.Vcl.OleVariant] object Item);
+		_Index this[[Borland.Vcl.OleVariant] object Item] { get; }
+		void Append([Borland.Vcl.OleVariant] object Item, [Borland.Vcl.OleVariant] object Columns);
+		void Delete([Borland.Vcl.OleVariant] object Item);
 	}
 
 	[Guid("00000623-0000-0010-8000-00AA006D2EA4")]
 	public interface Keys : _Collection {
 		[Browsable(false)]
-		_Key this[[Elrevia.Vcl.OleVariant] object Item] { get; }
+		_Key this[[Borland.Vcl.OleVariant] object Item] { get; }
 		/// <summary>
 		/// Column, RelatedTable and RelatedColumn describe the key's link to another table; Type_
 		/// is a raw OLE enum code.
 		/// </summary>
-		void Append([Elrevia.Vcl.OleVariant] object Item, [Elrevia.Vcl.TOleEnum] uint Type_, [Elrevia.Vcl.OleVariant] object Column, [In] string RelatedTable, [In] string RelatedColumn);
-		void Delete([Elrevia.Vcl.OleVariant] object Item);
+		void Append([Borland.Vcl.OleVariant] object Item, [Borland.Vcl.TOleEnum] uint Type_, [Borland.Vcl.OleVariant] object Column, [In] string RelatedTable, [In] string RelatedColumn);
+		void Delete([Borland.Vcl.OleVariant] object Item);
 	}
 
 	/// <summary>
@@ -55,29 +55,29 @@ namespace LorlaRel.Sys.Adox {
 	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
 	[Guid("00000625-0000-0010-8000-00AA006D2EA4")]
 	public interface Procedure_ {
-		[return: Elrevia.Vcl.OleVariant]
+		[return: Borland.Vcl.OleVariant]
 		object get_Command();
-		void set_Command([Elrevia.Vcl.OleVariant] object pVar);
+		void set_Command([Borland.Vcl.OleVariant] object pVar);
 		/// <summary>
 		/// _Set_Command assigns an IDispatch reference, while set_Command assigns a Variant value;
 		/// the two are separate slots.
 		/// </summary>
-		void _Set_Command([In] Elrevia.Vcl.IDispatch pVar);
+		void _Set_Command([In] Borland.Vcl.IDispatch pVar);
 
 		[Browsable(false)]
 		string Name { get; }
 
 		[Browsable(false)]
-		[Elrevia.Vcl.OleVariant]
+		[Borland.Vcl.OleVariant]
 		object DateCreated {
-			[return: Elrevia.Vcl.OleVariant]
+			[return: Borland.Vcl.OleVariant]
 			get;
 		}
 
-		[Elrevia.Vcl.OleVariant]
+		[Borland.Vcl.OleVariant]
 		[Browsable(false)]
 		object DateModified {
-			[return: Elrevia.Vcl.OleVariant]
+			[return: Borland.Vcl.OleVariant]
 			get;
 		}
 	}
@@ -85,18 +85,18 @@ namespace LorlaRel.Sys.Adox {
 	[Guid("00000626-0000-0010-8000-00AA006D2EA4")]
 	public interface Procedures : _Collection {
 		[Browsable(false)]
-		Procedure_ this[[Elrevia.Vcl.OleVariant] object Item] { get; }
+		Procedure_ this[[Borland.Vcl.OleVariant] object Item] { get; }
 		/// <summary>
 		/// Command is passed as IDispatch, unlike Procedure_.set_Command, which takes a Variant.
 		/// </summary>
-		void Append([In] string Name, [In] Elrevia.Vcl.IDispatch Command);
-		void Delete([Elrevia.Vcl.OleVariant] object Item);
+		void Append([In] string Name, [In] Borland.Vcl.IDispatch Command);
+		void Delete([Borland.Vcl.OleVariant] object Item);
 	}
 
 	[Guid("00000504-0000-0010-8000-00AA006D2EA4")]
 	public interface Properties : _Collection {
 		[Browsable(false)]
-		Property_ this[[Elrevia.Vcl.OleVariant] object Item] { get; }
+		Property_ this[[Borland.Vcl.OleVariant] object Item] { get; }
 	}
 
 	/// <summary>
@@ -107,12 +107,12 @@ namespace LorlaRel.Sys.Adox {
 	[Guid("00000503-0000-0010-8000-00AA006D2EA4")]
 	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
 	public interface Property_ {
-		[Elrevia.Vcl.OleVariant]
+		[Borland.Vcl.OleVariant]
 		[Browsable(false)]
 		object Value {
-			[return: Elrevia.Vcl.OleVariant]
+			[return: Borland.Vcl.OleVariant]
 			get;
-			[param: Elrevia.Vcl.OleVariant]
+			[param: Borland.Vcl.OleVariant]
 			set;
 		}
 
@@ -120,9 +120,9 @@ namespace LorlaRel.Sys.Adox {
 		string Name { get; }
 
 		[Browsable(false)]
-		[Elrevia.Vcl.TOleEnum]
+		[Borland.Vcl.TOleEnum]
 		uint type_ {
-			[return: Elrevia.Vcl.TOleEnum]
+			[return: Borland.Vcl.TOleEnum]
 			get;
 		}
 
@@ -133,17 +133,17 @@ namespace LorlaRel.Sys.Adox {
 	[Guid("00000611-0000-0010-8000-00AA006D2EA4")]
 	public interface Tables : _Collection {
 		[Browsable(false)]
-		_Table this[[Elrevia.Vcl.OleVariant] object Item] { get; }
-		void Append([Elrevia.Vcl.OleVariant] object Item);
-		void Delete([Elrevia.Vcl.OleVariant] object Item);
+		_Table this[[Borland.Vcl.OleVariant] object Item] { get; }
+		void Append([Borland.Vcl.OleVariant] object Item);
+		void Delete([Borland.Vcl.OleVariant] object Item);
 	}
 
 	[Guid("0000061A-0000-0010-8000-00AA006D2EA4")]
 	public interface Users : _Collection {
 		[Browsable(false)]
-		_User this[[Elrevia.Vcl.OleVariant] object Item] { get; }
-		void Append([Elrevia.Vcl.OleVariant] object Item, [In] string Password);
-		void Delete([Elrevia.Vcl.OleVariant] object Item);
+		_User this[[Borland.Vcl.OleVariant] object Item] { get; }
+		void Append([Borland.Vcl.OleVariant] object Item, [In] string Password);
+		void Delete([Borland.Vcl.OleVariant] object Item);
 	}
 
 	/// <summary>
@@ -154,25 +154,25 @@ namespace LorlaRel.Sys.Adox {
 	[Guid("00000613-0000-0010-8000-00AA006D2EA4")]
 	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
 	public interface View {
-		[return: Elrevia.Vcl.OleVariant]
+		[return: Borland.Vcl.OleVariant]
 		object Get_Command();
-		void Set_Command([Elrevia.Vcl.OleVariant] object pVal);
-		void _Set_Command([In] Elrevia.Vcl.IDispatch pVal);
+		void Set_Command([Borland.Vcl.OleVariant] object pVal);
+		void _Set_Command([In] Borland.Vcl.IDispatch pVal);
 
 		[Browsable(false)]
 		string Name { get; }
 
-		[Elrevia.Vcl.OleVariant]
+		[Borland.Vcl.OleVariant]
 		[Browsable(false)]
 		object DateCreated {
-			[return: Elrevia.Vcl.OleVariant]
+			[return: Borland.Vcl.OleVariant]
 			get;
 		}
 
-		[Elrevia.Vcl.OleVariant]
+		[Borland.Vcl.OleVariant]
 		[Browsable(false)]
 		object DateModified {
-			[return: Elrevia.Vcl.OleVariant]
+			[return: Borland.Vcl.OleVariant]
 			get;
 		}
 	}
@@ -180,9 +180,9 @@ namespace LorlaRel.Sys.Adox {
 	[Guid("00000614-0000-0010-8000-00AA006D2EA4")]
 	public interface Views : _Collection {
 		[Browsable(false)]
-		View this[[Elrevia.Vcl.OleVariant] object Item] { get; }
-		void Append([In] string Name, [In] Elrevia.Vcl.IDispatch Command);
-		void Delete([Elrevia.Vcl.OleVariant] object Item);
+		View this[[Borland.Vcl.OleVariant] object Item] { get; }
+		void Append([In] string Name, [In] Borland.Vcl.IDispatch Command);
+		void Delete([Borland.Vcl.OleVariant] object Item);
 	}
 
 	/// <summary>
@@ -196,10 +196,10 @@ namespace LorlaRel.Sys.Adox {
 		[Browsable(false)]
 		Tables Tables { get; }
 
-		[return: Elrevia.Vcl.OleVariant]
+		[return: Borland.Vcl.OleVariant]
 		object Get_ActiveConnection();
-		void Set_ActiveConnection([Elrevia.Vcl.OleVariant] object pVal);
-		void _Set_ActiveConnection([In] Elrevia.Vcl.IDispatch pVal);
+		void Set_ActiveConnection([Borland.Vcl.OleVariant] object pVal);
+		void _Set_ActiveConnection([In] Borland.Vcl.IDispatch pVal);
 
 		[Browsable(false)]
 		Procedures Procedures { get; }
@@ -216,10 +216,10 @@ namespace LorlaRel.Sys.Adox {
 		/// <summary>
 		/// The connect string names the catalog to create; the result comes back as a Variant.
 		/// </summary>
-		[return: Elrevia.Vcl.OleVariant]
+		[return: Borland.Vcl.OleVariant]
 		object Create([In] string ConnectString);
-		string GetObjectOwner([In] string ObjectName, [Elrevia.Vcl.TOleEnum] uint ObjectType, [Elrevia.Vcl.OleVariant] object ObjectTypeId);
-		void SetObjectOwner([In] string ObjectName, [Elrevia.Vcl.TOleEnum] uint ObjectType, [In] string UserName, [Elrevia.Vcl.OleVariant] object ObjectTypeId);
+		string GetObjectOwner([In] string ObjectName, [Borland.Vcl.TOleEnum] uint ObjectType, [Borland.Vcl.OleVariant] object ObjectTypeId);
+		void SetObjectOwner([In] string ObjectName, [Borland.Vcl.TOleEnum] uint ObjectType, [In] string UserName, [Borland.Vcl.OleVariant] object ObjectTypeId);
 	}
 
 	/// <summary>
@@ -251,12 +251,12 @@ namespace LorlaRel.Sys.Adox {
 			set;
 		}
 
-		[Elrevia.Vcl.TOleEnum]
+		[Borland.Vcl.TOleEnum]
 		[Browsable(false)]
 		uint Attributes {
-			[return: Elrevia.Vcl.TOleEnum]
+			[return: Borland.Vcl.TOleEnum]
 			get;
-			[param: Elrevia.Vcl.TOleEnum]
+			[param: Borland.Vcl.TOleEnum]
 			set;
 		}
 
@@ -276,21 +276,21 @@ namespace LorlaRel.Sys.Adox {
 			set;
 		}
 
-		[Elrevia.Vcl.TOleEnum]
+		[Borland.Vcl.TOleEnum]
 		[Browsable(false)]
 		uint SortOrder {
-			[return: Elrevia.Vcl.TOleEnum]
+			[return: Borland.Vcl.TOleEnum]
 			get;
-			[param: Elrevia.Vcl.TOleEnum]
+			[param: Borland.Vcl.TOleEnum]
 			set;
 		}
 
 		[Browsable(false)]
-		[Elrevia.Vcl.TOleEnum]
+		[Borland.Vcl.TOleEnum]
 		uint type_ {
-			[return: Elrevia.Vcl.TOleEnum]
+			[return: Borland.Vcl.TOleEnum]
 			get;
-			[param: Elrevia.Vcl.TOleEnum]
+			[param: Borland.Vcl.TOleEnum]
 			set;
 		}
 
@@ -340,12 +340,12 @@ namespace LorlaRel.Sys.Adox {
 			set;
 		}
 
-		[return: Elrevia.Vcl.TOleEnum]
-		uint GetPermissions([Elrevia.Vcl.OleVariant] object Name, [Elrevia.Vcl.TOleEnum] uint ObjectType, [Elrevia.Vcl.OleVariant] object ObjectTypeId);
+		[return: Borland.Vcl.TOleEnum]
+		uint GetPermissions([Borland.Vcl.OleVariant] object Name, [Borland.Vcl.TOleEnum] uint ObjectType, [Borland.Vcl.OleVariant] object ObjectTypeId);
 		/// <summary>
 		/// Action, Rights and Inherit are raw OLE enum codes passed as uint.
 		/// </summary>
-		void SetPermissions([Elrevia.Vcl.OleVariant] object Name, [Elrevia.Vcl.TOleEnum] uint ObjectType, [Elrevia.Vcl.TOleEnum] uint Action, [Elrevia.Vcl.TOleEnum] uint Rights, [Elrevia.Vcl.TOleEnum] uint Inherit, [Elrevia.Vcl.OleVariant] object ObjectTypeId);
+		void SetPermissions([Borland.Vcl.OleVariant] object Name, [Borland.Vcl.TOleEnum] uint ObjectType, [Borland.Vcl.TOleEnum] uint Action, [Borland.Vcl.TOleEnum] uint Rights, [Borland.Vcl.TOleEnum] uint Inherit, [Borland.Vcl.OleVariant] object ObjectTypeId);
 
 		[Browsable(false)]
 		Users Users { get; }

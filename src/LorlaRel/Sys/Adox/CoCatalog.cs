@@ -6,18 +6,18 @@ namespace LorlaRel.Sys.Adox {
 	/// Creator of the ADOX Catalog COM object (class AdoxConstants.CLASS_Catalog). The COM server
 	/// is needed at run time; where it is not installed, creating the object raises.
 	/// </summary>
-	[global::Elrevia.Delphi.TUnitName("LorlaRel.Sys.Adox.ADOX")]
+	[global::Borland.Delphi.TUnitName("LorlaRel.Sys.Adox.ADOX")]
 	public class CoCatalog
 	{
 		/// <summary>
 		/// Creates a Catalog object.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[global::Elrevia.Delphi.TMethodAttribute(global::Elrevia.Delphi.TMethodKind.mkClassProcedure)]
+		[global::Borland.Delphi.TMethodAttribute(global::Borland.Delphi.TMethodKind.mkClassProcedure)]
 		public static _Catalog _Create(CoCatalog.ClassRefType
 		 /* static invocation class for CoCatalog */ Self)
 		{
-			_Catalog _result = (_Catalog)global::Elrevia.Vcl.Units.ComObj.CreateComObject(
+			_Catalog _result = (_Catalog)global::Borland.Vcl.Units.ComObj.CreateComObject(
 				new System.Guid(LorlaRel.Sys.Adox.Units.AdoxConstants.CLASS_Catalog));
 			return _result;
 		}
@@ -26,18 +26,18 @@ namespace LorlaRel.Sys.Adox {
 		/// Creates a Catalog object on the host MachineName.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[global::Elrevia.Delphi.TMethodAttribute(global::Elrevia.Delphi.TMethodKind.mkClassProcedure)]
+		[global::Borland.Delphi.TMethodAttribute(global::Borland.Delphi.TMethodKind.mkClassProcedure)]
 		public static _Catalog CreateRemote(CoCatalog.ClassRefType
 		 /* static invocation class for CoCatalog */ Self, string MachineName)
 		{
-			_Catalog _result = (_Catalog)global::Elrevia.Vcl.Units.ComObj.CreateRemoteComObject(MachineName,
+			_Catalog _result = (_Catalog)global::Borland.Vcl.Units.ComObj.CreateRemoteComObject(MachineName,
 				new System.Guid(LorlaRel.Sys.Adox.Units.AdoxConstants.CLASS_Catalog));
 			return _result;
 		}
 
 		[System.Runtime.InteropServices.ComVisible(false)]
 		[CLSCompliant(false)]
-		public class ClassRefType : global::Elrevia.Delphi.ComponentClassType
+		public class ClassRefType : global::Borland.Delphi.ComponentClassType
 		{
 			public static CoCatalog.ClassRefType Instance;
 

@@ -1,15 +1,15 @@
 namespace LorlaRel.Sys.Dao {
 	using System ;
 	using System.Runtime.InteropServices ;
-	using Elrevia.Delphi ;
-	using Elrevia.Vcl ;
-	[Elrevia.Delphi.TUnitName("LorlaRel.Sys.Dao.Int")]
+	using Borland.Delphi ;
+	using Borland.Vcl ;
+	[Borland.Delphi.TUnitName("LorlaRel.Sys.Dao.Int")]
 	public  class CoDBEngine
 	{
 		[TMethodAttribute(4u)]
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static  _DBEngine _Create(CoDBEngine.DBEngineClass Self) {
-		    _DBEngine Result = (_DBEngine)Elrevia.Vcl.Units.ComObj.CreateComObject(new System.Guid(Strings.ResourceStrings.ResolveString(468186)));
+		    _DBEngine Result = (_DBEngine)Borland.Vcl.Units.ComObj.CreateComObject(new System.Guid(Strings.ResourceStrings.ResolveString(468186)));
 		    return Result;
 		}
 		
@@ -17,7 +17,7 @@ namespace LorlaRel.Sys.Dao {
 		[TMethodAttribute(4u)]
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static  _DBEngine CreateRemote(CoDBEngine.DBEngineClass Self,  [In] string MachineName) {
-		    _DBEngine Result = (_DBEngine)Elrevia.Vcl.Units.ComObj.CreateRemoteComObject(MachineName, new System.Guid(Strings.ResourceStrings.ResolveString(468266)));
+		    _DBEngine Result = (_DBEngine)Borland.Vcl.Units.ComObj.CreateRemoteComObject(MachineName, new System.Guid(Strings.ResourceStrings.ResolveString(468266)));
 		    return Result;
 		}
 		
@@ -30,7 +30,7 @@ namespace LorlaRel.Sys.Dao {
 		    TObjectHelper.Free(this);
 		}
 		
-		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
+		[return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public  ComponentClassType ClassType() {
 		    return TObjectHelper.ClassType(this);
@@ -50,7 +50,7 @@ namespace LorlaRel.Sys.Dao {
 		}
 		
 		[TMethodAttribute(4u)]
-		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
+		[return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static  ComponentClassType ClassParent(CoDBEngine.DBEngineClass Self) {
 		    return TObjectHelper.ClassParent(Self);
@@ -136,11 +136,11 @@ namespace LorlaRel.Sys.Dao {
 namespace LorlaRel.NDK {
 	using System ;
 	using System.Runtime.InteropServices ;
-	using Elrevia.Delphi ;
-	using Elrevia.Vcl ;
+	using Borland.Delphi ;
+	using Borland.Vcl ;
 	using LorlaRel.NDK ;
 	using LorlaRel.Sys.Dao ;
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerSqlPgdbAdo")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisLayerSqlPgdbAdo")]
 	public  class Unit_GisLayerSqlPgdbAdo
 	{
 		/// <summary>
@@ -161,7 +161,7 @@ namespace LorlaRel.NDK {
 		    TObjectHelper.Free(this);
 		}
 		
-		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
+		[return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public  ComponentClassType ClassType() {
 		    return TObjectHelper.ClassType(this);
@@ -181,7 +181,7 @@ namespace LorlaRel.NDK {
 		}
 		
 		[TMethodAttribute(4u)]
-		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ComponentClassType))]
+		[return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static  ComponentClassType ClassParent(Unit_GisLayerSqlPgdbAdo.UnitClass Self) {
 		    return TObjectHelper.ClassParent(Self);
@@ -259,7 +259,7 @@ namespace LorlaRel.NDK {
 		
 	}
 	
-	[Elrevia.Delphi.TUnitName("LorlaRel.NDK.GisLayerSqlPgdbAdo")]
+	[Borland.Delphi.TUnitName("LorlaRel.NDK.GisLayerSqlPgdbAdo")]
 	public class DRAROVEL_LayerSqlPgdbAdo : DRAROVEL_LayerSqlPgdbAbstract {
 		[System.CLSCompliant(false)]
 		[System.Runtime.InteropServices.ComVisible(false)]
@@ -358,7 +358,7 @@ namespace LorlaRel.NDK {
 		    rest[1] = _shp.GeometrySize + 4;
 		    // The variant array is sized for the whole record: GeometrySize bytes of shape data
 		    // plus a 4-byte type prefix.
-		    oShp = ((object)Elrevia.Vcl.Units.Variants.VarArrayCreate(rest, 17));
+		    oShp = ((object)Borland.Vcl.Units.Variants.VarArrayCreate(rest, 17));
 		    // Numeric code written as the record's leading Int32. Shape types not listed here are
 		    // stored with code 0.
 		    switch (_shp.ShapeType) {
@@ -408,7 +408,7 @@ namespace LorlaRel.NDK {
 		        oShp = ((object)oShpByte);
 		    }
 		    oGisDB.sqlTableSetGeometry(_id, _name, oShp, null);
-		    oShp = Elrevia.Vcl.Units.Variants.Unassigned();
+		    oShp = Borland.Vcl.Units.Variants.Unassigned();
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -424,7 +424,7 @@ namespace LorlaRel.NDK {
 		    return Result;
 		}
 		
-		[return: Elrevia.Vcl.OleVariant]
+		[return: Borland.Vcl.OleVariant]
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal override  object sqlQueryGetGEOUID( [In] int _cursor) {
 		    object Result = ((object)oGisDB.sqlQueryGetGEOUID(sqlQueryNameGEOUID(_cursor), _cursor));
@@ -437,13 +437,13 @@ namespace LorlaRel.NDK {
 		    return Result;
 		}
 		
-		[return: Elrevia.Vcl.Variant]
+		[return: Borland.Vcl.Variant]
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal override  object getBindedFieldInternal( [In] object _shape,  [In] int _field,  [In] int _cursor) {
 		    object Result;
 		    DRAROVEL_Shape shp;
 		    bool shp_eq_old;
-		    Result = Elrevia.Vcl.Units.Variants.Unassigned();
+		    Result = Borland.Vcl.Units.Variants.Unassigned();
 		    shp = _shape as DRAROVEL_Shape;
 		    // Anything that is not a DRAROVEL_Shape, including null, yields Unassigned.
 		    if (shp != null) {

@@ -19,7 +19,7 @@ namespace LorlaRel.Sys.Dao
             [In] string Name,
             [In] string UserName,
             [In] string Password,
-            [Elrevia.Vcl.OleVariant()] object UseType);
+            [Borland.Vcl.OleVariant()] object UseType);
     }
 
     /// <summary>
@@ -32,9 +32,9 @@ namespace LorlaRel.Sys.Dao
     {
         Database OpenDatabase(
             [In] string Name,
-            [Elrevia.Vcl.OleVariant()] object Options,
-            [Elrevia.Vcl.OleVariant()] object ReadOnly,
-            [Elrevia.Vcl.OleVariant()] object Connect);
+            [Borland.Vcl.OleVariant()] object Options,
+            [Borland.Vcl.OleVariant()] object ReadOnly,
+            [Borland.Vcl.OleVariant()] object Connect);
 
         void Close();
     }
@@ -64,7 +64,7 @@ namespace LorlaRel.Sys.Dao
     public interface TableDefs
     {
         [DispId(0)]
-        _TableDef this[[Elrevia.Vcl.OleVariant()] object Item]
+        _TableDef this[[Borland.Vcl.OleVariant()] object Item]
         {
             get;
         }
@@ -79,7 +79,7 @@ namespace LorlaRel.Sys.Dao
     public interface Fields
     {
         [DispId(0)]
-        _Field this[[Elrevia.Vcl.OleVariant()] object Item]
+        _Field this[[Borland.Vcl.OleVariant()] object Item]
         {
             get;
         }
@@ -100,10 +100,10 @@ namespace LorlaRel.Sys.Dao
         }
 
         Property_ CreateProperty(
-            [Elrevia.Vcl.OleVariant()] object Name,
-            [Elrevia.Vcl.OleVariant()] object Type_,
-            [Elrevia.Vcl.OleVariant()] object Value,
-            [Elrevia.Vcl.OleVariant()] object DDL);
+            [Borland.Vcl.OleVariant()] object Name,
+            [Borland.Vcl.OleVariant()] object Type_,
+            [Borland.Vcl.OleVariant()] object Value,
+            [Borland.Vcl.OleVariant()] object DDL);
     }
 
     /// <summary>

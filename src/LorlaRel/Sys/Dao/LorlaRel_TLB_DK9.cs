@@ -2,9 +2,9 @@ using System;
 using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
 using System.ComponentModel;
-using Elrevia;
-using Elrevia.Vcl;
-using Elrevia.Delphi;
+using Borland;
+using Borland.Vcl;
+using Borland.Delphi;
 
 #pragma warning disable 108        // new keyword hiding
 
@@ -50,18 +50,18 @@ namespace LorlaRel.Sys.Dao
     	/// Dates come back as an object boxing a VARIANT, so callers must convert them themselves.
     	/// </summary>
     	[Browsable(false)]
-    	[Elrevia.Vcl.OleVariant()]
+    	[Borland.Vcl.OleVariant()]
     	object DateCreated
         {
-            [return: Elrevia.Vcl.OleVariant()]
+            [return: Borland.Vcl.OleVariant()]
             get;
         }
 
     	[Browsable(false)]
-    	[Elrevia.Vcl.OleVariant()]
+    	[Borland.Vcl.OleVariant()]
     	object LastUpdated
         {
-            [return: Elrevia.Vcl.OleVariant()]
+            [return: Borland.Vcl.OleVariant()]
             get;
         }
 
@@ -130,8 +130,8 @@ namespace LorlaRel.Sys.Dao
     	/// default instead of a number.
     	/// </summary>
     	Recordset OpenRecordset(
-    		[Elrevia.Vcl.OleVariant()] object Type_,
-    		[Elrevia.Vcl.OleVariant()] object Options);
+    		[Borland.Vcl.OleVariant()] object Type_,
+    		[Borland.Vcl.OleVariant()] object Options);
 
     	void RefreshLink();
 
@@ -140,18 +140,18 @@ namespace LorlaRel.Sys.Dao
     	/// later before the field is appended.
     	/// </summary>
     	_Field CreateField(
-    		[Elrevia.Vcl.OleVariant()] object Name,
-    		[Elrevia.Vcl.OleVariant()] object Type_,
-    		[Elrevia.Vcl.OleVariant()] object Size);
+    		[Borland.Vcl.OleVariant()] object Name,
+    		[Borland.Vcl.OleVariant()] object Type_,
+    		[Borland.Vcl.OleVariant()] object Size);
 
     	_Index CreateIndex(
-    		[Elrevia.Vcl.OleVariant()] object Name);
+    		[Borland.Vcl.OleVariant()] object Name);
 
     	Property_ CreateProperty(
-    		[Elrevia.Vcl.OleVariant()] object Name,
-    		[Elrevia.Vcl.OleVariant()] object Type_,
-    		[Elrevia.Vcl.OleVariant()] object Value,
-    		[Elrevia.Vcl.OleVariant()] object DDL);
+    		[Borland.Vcl.OleVariant()] object Name,
+    		[Borland.Vcl.OleVariant()] object Type_,
+    		[Borland.Vcl.OleVariant()] object Value,
+    		[Borland.Vcl.OleVariant()] object DDL);
 
     	/// <summary>
     	/// Read-only here. The interface declares no setter, so assigning to it does not compile.
@@ -163,14 +163,14 @@ namespace LorlaRel.Sys.Dao
         }
 
         /// <summary>Returns or sets the replica filter expression for a Replica object</summary>
-    	[Elrevia.Vcl.OleVariant()]
+    	[Borland.Vcl.OleVariant()]
     	[Browsable(false)]
     	object ReplicaFilter
         {
-            [return: Elrevia.Vcl.OleVariant()]
+            [return: Borland.Vcl.OleVariant()]
             get;
 
-            [param: Elrevia.Vcl.OleVariant()]
+            [param: Borland.Vcl.OleVariant()]
             set;
         }
     }
@@ -228,8 +228,8 @@ namespace LorlaRel.Sys.Dao
     		[In] string bstrNew);
 
     	_Group CreateGroup(
-    		[Elrevia.Vcl.OleVariant()] object Name,
-    		[Elrevia.Vcl.OleVariant()] object PID);
+    		[Borland.Vcl.OleVariant()] object Name,
+    		[Borland.Vcl.OleVariant()] object PID);
     }
 }
 
@@ -569,25 +569,25 @@ namespace LorlaRel.Sys.FME
         /// Each array is passed as a VARIANT, so x, y and z are supplied as separate parallel
         /// arrays, one value per vertex.
         /// </summary>
-        void addCoordinates([Elrevia.Vcl.OleVariant()] object xCoords,
-            [Elrevia.Vcl.OleVariant()] object yCoords,
-            [Elrevia.Vcl.OleVariant()] object zCoords);
+        void addCoordinates([Borland.Vcl.OleVariant()] object xCoords,
+            [Borland.Vcl.OleVariant()] object yCoords,
+            [Borland.Vcl.OleVariant()] object zCoords);
 
-        void addReal32Coordinates([Elrevia.Vcl.OleVariant()] object xCoordinates,
-            [Elrevia.Vcl.OleVariant()] object yCoordinates,
-            [Elrevia.Vcl.OleVariant()] object zCoordinates);
+        void addReal32Coordinates([Borland.Vcl.OleVariant()] object xCoordinates,
+            [Borland.Vcl.OleVariant()] object yCoordinates,
+            [Borland.Vcl.OleVariant()] object zCoordinates);
 
         /// <summary>
         /// The VARIANTs are passed by ref so the server can fill them with coordinate arrays.
         /// Callers read them after the call.
         /// </summary>
-        void getAllCoordinates([Elrevia.Vcl.OleVariant()] ref object xCoordinates,
-            [Elrevia.Vcl.OleVariant()] ref object yCoordinates,
-            [Elrevia.Vcl.OleVariant()] ref object zCoordinates);
+        void getAllCoordinates([Borland.Vcl.OleVariant()] ref object xCoordinates,
+            [Borland.Vcl.OleVariant()] ref object yCoordinates,
+            [Borland.Vcl.OleVariant()] ref object zCoordinates);
 
-        void getAllCoordinatesReal32([Elrevia.Vcl.OleVariant()] ref object xCoordinates,
-            [Elrevia.Vcl.OleVariant()] ref object yCoordinates,
-            [Elrevia.Vcl.OleVariant()] ref object zCoordinates);
+        void getAllCoordinatesReal32([Borland.Vcl.OleVariant()] ref object xCoordinates,
+            [Borland.Vcl.OleVariant()] ref object yCoordinates,
+            [Borland.Vcl.OleVariant()] ref object zCoordinates);
     }
 
     [Guid("BB8665A1-54CE-11D3-8482-00104B222BDB")]
@@ -738,51 +738,51 @@ namespace LorlaRel.Sys.FME
         /// Whole coordinate arrays for the current part come back as VARIANTs, in double and Real32
         /// forms.
         /// </summary>
-        [Elrevia.Vcl.OleVariant()]
+        [Borland.Vcl.OleVariant()]
         [Browsable(false)]
         object xCoords
         {
-            [return: Elrevia.Vcl.OleVariant()]
+            [return: Borland.Vcl.OleVariant()]
             get;
         }
 
         [Browsable(false)]
-        [Elrevia.Vcl.OleVariant()]
+        [Borland.Vcl.OleVariant()]
         object yCoords
         {
-            [return: Elrevia.Vcl.OleVariant()]
+            [return: Borland.Vcl.OleVariant()]
             get;
         }
 
         [Browsable(false)]
-        [Elrevia.Vcl.OleVariant()]
+        [Borland.Vcl.OleVariant()]
         object zCoords
         {
-            [return: Elrevia.Vcl.OleVariant()]
+            [return: Borland.Vcl.OleVariant()]
             get;
         }
 
-        [Elrevia.Vcl.OleVariant()]
+        [Borland.Vcl.OleVariant()]
         [Browsable(false)]
         object xCoordsReal32
         {
-            [return: Elrevia.Vcl.OleVariant()]
+            [return: Borland.Vcl.OleVariant()]
             get;
         }
 
         [Browsable(false)]
-        [Elrevia.Vcl.OleVariant()]
+        [Borland.Vcl.OleVariant()]
         object yCoordsReal32
         {
-            [return: Elrevia.Vcl.OleVariant()]
+            [return: Borland.Vcl.OleVariant()]
             get;
         }
 
-        [Elrevia.Vcl.OleVariant()]
+        [Borland.Vcl.OleVariant()]
         [Browsable(false)]
         object zCoordsReal32
         {
-            [return: Elrevia.Vcl.OleVariant()]
+            [return: Borland.Vcl.OleVariant()]
             get;
         }
     }

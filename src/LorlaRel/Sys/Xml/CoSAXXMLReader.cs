@@ -7,7 +7,7 @@ namespace LorlaRel.Sys.Xml
     using System.Xml;
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
-    using Elrevia.Delphi;
+    using Borland.Delphi;
     using System.Reflection;
     using System.Xml.Schema;
 
@@ -29,7 +29,7 @@ namespace LorlaRel.Sys.Xml
             IVBSAXXMLReader result;
             try
             {
-                result = (IVBSAXXMLReader)Elrevia.Vcl.Units.ComObj.CreateComObject(new Guid(Strings.ResourceStrings.ResolveString(323818)));
+                result = (IVBSAXXMLReader)Borland.Vcl.Units.ComObj.CreateComObject(new Guid(Strings.ResourceStrings.ResolveString(323818)));
             }
             catch (Exception)
             {
@@ -44,7 +44,7 @@ namespace LorlaRel.Sys.Xml
         {
             // Creates the object on the named machine, with a class id from a different resource
             // entry than _Create. The same GUID parsing and cast rules apply.
-            IVBSAXXMLReader result = (IVBSAXXMLReader)Elrevia.Vcl.Units.ComObj.CreateRemoteComObject(MachineName, new Guid(Strings.ResourceStrings.ResolveString(323898)));
+            IVBSAXXMLReader result = (IVBSAXXMLReader)Borland.Vcl.Units.ComObj.CreateRemoteComObject(MachineName, new Guid(Strings.ResourceStrings.ResolveString(323898)));
             return result;
         }
 

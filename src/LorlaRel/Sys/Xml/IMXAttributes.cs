@@ -2,7 +2,7 @@ namespace LorlaRel.Sys.Xml
 {
    using System;
    using System.Runtime.InteropServices;
-   using Elrevia.Vcl;
+   using Borland.Vcl;
 
    /// <summary>
    /// COM import of the SAX attribute list that can be changed, as used with the writer side; the

@@ -2,7 +2,7 @@ namespace LorlaRel.Sys.Xml
 {
    using System;
    using System.Runtime.InteropServices;
-   using Elrevia.Vcl;
+   using Borland.Vcl;
 
    /// <summary>
    /// Lets the handler supply the input for an external entity.

@@ -3,8 +3,8 @@ namespace LorlaRel.Sys.Xml
    using System;
    using System.Runtime.InteropServices;
    using System.ComponentModel;
-   using Elrevia.Vcl;
-   using Elrevia.Delphi;
+   using Borland.Vcl;
+   using Borland.Delphi;
 
    /// <summary>
    /// Entry point of the SAX reader. Set the handlers before calling parse, or the events are not

@@ -3,14 +3,14 @@ namespace LorlaRel.Sys.Dao.Units {
 
 using System ;
 using System.Runtime.CompilerServices ;
-using Elrevia.Vcl ;
+using Borland.Vcl ;
 using System.Windows.Forms ;
 using System.Drawing ;
 using LorlaRel.NDK ;
-using Elrevia.Vcl.Units; 
+using Borland.Vcl.Units; 
 
-using Elrevia.Delphi ;
-using Elrevia.Delphi.Units ;
+using Borland.Delphi ;
+using Borland.Delphi.Units ;
 using LorlaRel.NDK.Units ; 
 #endregion
 
@@ -1449,18 +1449,18 @@ static DaoLibrary()
 	// RunClassConstructor runs each type's static constructor at most once. If it has already run,
 	// the call returns without doing anything. So this only fixes the order when DaoLibrary is the
 	// first to touch these units.
-	RuntimeHelpers.RunClassConstructor( typeof( Elrevia.Delphi.Units.System ).TypeHandle ) ;
+	RuntimeHelpers.RunClassConstructor( typeof( Borland.Delphi.Units.System ).TypeHandle ) ;
 	// If one of these units reaches DaoLibrary again during its own initialization on the same
 	// thread, the CLR doesn't wait. It hands back the partly initialized class, so lines not yet
 	// run have no effect at that point.
 	RuntimeHelpers.RunClassConstructor( typeof( Interop.NativeMethods ).TypeHandle ) ;
 	RuntimeHelpers.RunClassConstructor( typeof( ComInterop.OleNativeMethods ).TypeHandle ) ;
-	RuntimeHelpers.RunClassConstructor( typeof( Elrevia.Vcl.Units.Graphics ).TypeHandle ) ;
-	RuntimeHelpers.RunClassConstructor( typeof( Elrevia.Vcl.Units.Classes ).TypeHandle ) ;
-	RuntimeHelpers.RunClassConstructor( typeof( Elrevia.Vcl.Units.Variants ).TypeHandle ) ;
+	RuntimeHelpers.RunClassConstructor( typeof( Borland.Vcl.Units.Graphics ).TypeHandle ) ;
+	RuntimeHelpers.RunClassConstructor( typeof( Borland.Vcl.Units.Classes ).TypeHandle ) ;
+	RuntimeHelpers.RunClassConstructor( typeof( Borland.Vcl.Units.Variants ).TypeHandle ) ;
 	// ComObj comes after Classes and Variants here. Keep that relative order when adding units, so
 	// that a unit's dependencies are initialized before it is.
-	RuntimeHelpers.RunClassConstructor( typeof( Elrevia.Vcl.Units.ComObj ).TypeHandle ) ;
+	RuntimeHelpers.RunClassConstructor( typeof( Borland.Vcl.Units.ComObj ).TypeHandle ) ;
 
 	// EnsureDaoLoaded is empty. Calling it from inside the constructor has no effect. Its use is
 	// from outside, where the first call makes the runtime run this static constructor.

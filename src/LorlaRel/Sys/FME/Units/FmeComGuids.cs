@@ -4,11 +4,11 @@ namespace LorlaRel.Sys.FME.Units {
     using System.Runtime;
     using System.Windows.Forms;
     using System.Runtime.CompilerServices;
-    using Elrevia.Vcl;
-    using Elrevia.Vcl.Units;
-    using Elrevia.Delphi;
+    using Borland.Vcl;
+    using Borland.Vcl.Units;
+    using Borland.Delphi;
 
-    using Elrevia.Delphi.Units;
+    using Borland.Delphi.Units;
     
     /// <summary>
     /// Holds the COM library, interface and class identifiers of the FME Objects type library. The
@@ -146,12 +146,12 @@ namespace LorlaRel.Sys.FME.Units {
             // The dependent units are initialized only after all GUID fields are assigned. Any of
             // them that reads FmeComGuids during its own initialization therefore sees filled
             // values rather than Guid.Empty.
-            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Interop.NativeMethods).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Graphics).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.ComObj).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Variants).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Classes).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Graphics).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.ComObj).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Variants).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Classes).TypeHandle);
             // Initialize is called last, once every field is set. Its body is empty, so the call
             // only gives a fixed hook at the end of type setup.
             Initialize();

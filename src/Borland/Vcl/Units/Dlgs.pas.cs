@@ -1,0 +1,194 @@
+using System.Runtime.CompilerServices;
+
+namespace Borland.Vcl.Units;
+
+using Borland.Delphi;
+using Borland.Delphi.Units;
+using Borland.Vcl;
+using Borland.Vcl.Units;
+
+#nullable disable
+
+public sealed class Dlgs
+{
+  public const ushort ctlFirst = 1024;
+  public const ushort ctlLast = 1279;
+  public const ushort psh1 = 1024;
+  public const ushort psh2 = 1025;
+  public const ushort psh3 = 1026;
+  public const ushort psh4 = 1027;
+  public const ushort psh5 = 1028;
+  public const ushort psh6 = 1029;
+  public const ushort psh7 = 1030;
+  public const ushort psh8 = 1031;
+  public const ushort psh9 = 1032;
+  public const ushort psh10 = 1033;
+  public const ushort psh11 = 1034;
+  public const ushort psh12 = 1035;
+  public const ushort psh13 = 1036;
+  public const ushort psh14 = 1037;
+  public const ushort psh15 = 1038;
+  public const ushort pshHelp = 1038;
+  public const ushort psh16 = 1039;
+  public const ushort chx1 = 1040;
+  public const ushort chx2 = 1041;
+  public const ushort chx3 = 1042;
+  public const ushort chx4 = 1043;
+  public const ushort chx5 = 1044;
+  public const ushort chx6 = 1045;
+  public const ushort chx7 = 1046;
+  public const ushort chx8 = 1047;
+  public const ushort chx9 = 1048;
+  public const ushort chx10 = 1049;
+  public const ushort chx11 = 1050;
+  public const ushort chx12 = 1051;
+  public const ushort chx13 = 1052;
+  public const ushort chx14 = 1053;
+  public const ushort chx15 = 1054;
+  public const ushort chx16 = 1055;
+  public const ushort rad1 = 1056;
+  public const ushort rad2 = 1057;
+  public const ushort rad3 = 1058;
+  public const ushort rad4 = 1059;
+  public const ushort rad5 = 1060;
+  public const ushort rad6 = 1061;
+  public const ushort rad7 = 1062;
+  public const ushort rad8 = 1063;
+  public const ushort rad9 = 1064;
+  public const ushort rad10 = 1065;
+  public const ushort rad11 = 1066;
+  public const ushort rad12 = 1067;
+  public const ushort rad13 = 1068;
+  public const ushort rad14 = 1069;
+  public const ushort rad15 = 1070;
+  public const ushort rad16 = 1071;
+  public const ushort grp1 = 1072;
+  public const ushort grp2 = 1073;
+  public const ushort grp3 = 1074;
+  public const ushort grp4 = 1075;
+  public const ushort frm1 = 1076;
+  public const ushort frm2 = 1077;
+  public const ushort frm3 = 1078;
+  public const ushort frm4 = 1079;
+  public const ushort rct1 = 1080;
+  public const ushort rct2 = 1081;
+  public const ushort rct3 = 1082;
+  public const ushort rct4 = 1083;
+  public const ushort ico1 = 1084;
+  public const ushort ico2 = 1085;
+  public const ushort ico3 = 1086;
+  public const ushort ico4 = 1087;
+  public const ushort stc1 = 1088;
+  public const ushort stc2 = 1089;
+  public const ushort stc3 = 1090;
+  public const ushort stc4 = 1091;
+  public const ushort stc5 = 1092;
+  public const ushort stc6 = 1093;
+  public const ushort stc7 = 1094;
+  public const ushort stc8 = 1095;
+  public const ushort stc9 = 1096;
+  public const ushort stc10 = 1097;
+  public const ushort stc11 = 1098;
+  public const ushort stc12 = 1099;
+  public const ushort stc13 = 1100;
+  public const ushort stc14 = 1101;
+  public const ushort stc15 = 1102;
+  public const ushort stc16 = 1103;
+  public const ushort stc17 = 1104;
+  public const ushort stc18 = 1105;
+  public const ushort stc19 = 1106;
+  public const ushort stc20 = 1107;
+  public const ushort stc21 = 1108;
+  public const ushort stc22 = 1109;
+  public const ushort stc23 = 1110;
+  public const ushort stc24 = 1111;
+  public const ushort stc25 = 1112;
+  public const ushort stc26 = 1113;
+  public const ushort stc27 = 1114;
+  public const ushort stc28 = 1115;
+  public const ushort stc29 = 1116;
+  public const ushort stc30 = 1117;
+  public const ushort stc31 = 1118;
+  public const ushort stc32 = 1119;
+  public const ushort lst1 = 1120;
+  public const ushort lst2 = 1121;
+  public const ushort lst3 = 1122;
+  public const ushort lst4 = 1123;
+  public const ushort lst5 = 1124;
+  public const ushort lst6 = 1125;
+  public const ushort lst7 = 1126;
+  public const ushort lst8 = 1127;
+  public const ushort lst9 = 1128;
+  public const ushort lst10 = 1129;
+  public const ushort lst11 = 1130;
+  public const ushort lst12 = 1131;
+  public const ushort lst13 = 1132;
+  public const ushort lst14 = 1133;
+  public const ushort lst15 = 1134;
+  public const ushort lst16 = 1135;
+  public const ushort cmb1 = 1136;
+  public const ushort cmb2 = 1137;
+  public const ushort cmb3 = 1138;
+  public const ushort cmb4 = 1139;
+  public const ushort cmb5 = 1140;
+  public const ushort cmb6 = 1141;
+  public const ushort cmb7 = 1142;
+  public const ushort cmb8 = 1143;
+  public const ushort cmb9 = 1144;
+  public const ushort cmb10 = 1145;
+  public const ushort cmb11 = 1146;
+  public const ushort cmb12 = 1147;
+  public const ushort cmb13 = 1148;
+  public const ushort cmb14 = 1149;
+  public const ushort cmb15 = 1150;
+  public const ushort cmb16 = 1151;
+  public const ushort edt1 = 1152;
+  public const ushort edt2 = 1153;
+  public const ushort edt3 = 1154;
+  public const ushort edt4 = 1155;
+  public const ushort edt5 = 1156;
+  public const ushort edt6 = 1157;
+  public const ushort edt7 = 1158;
+  public const ushort edt8 = 1159;
+  public const ushort edt9 = 1160;
+  public const ushort edt10 = 1161;
+  public const ushort edt11 = 1162;
+  public const ushort edt12 = 1163;
+  public const ushort edt13 = 1164;
+  public const ushort edt14 = 1165;
+  public const ushort edt15 = 1166;
+  public const ushort edt16 = 1167;
+  public const ushort scr1 = 1168;
+  public const ushort scr2 = 1169;
+  public const ushort scr3 = 1170;
+  public const ushort scr4 = 1171;
+  public const ushort scr5 = 1172;
+  public const ushort scr6 = 1173;
+  public const ushort scr7 = 1174;
+  public const ushort scr8 = 1175;
+  public const ushort FILEOPENORD = 1536;
+  public const ushort MULTIFILEOPENORD = 1537;
+  public const ushort PRINTDLGORD = 1538;
+  public const ushort PRNSETUPDLGORD = 1539;
+  public const ushort FINDDLGORD = 1540;
+  public const ushort REPLACEDLGORD = 1541;
+  public const ushort FONTDLGORD = 1542;
+  public const ushort FORMATDLGORD31 = 1543;
+  public const ushort FORMATDLGORD30 = 1544;
+  public const ushort PAGESETUPDLGORD = 1546;
+  public const ushort NEWFILEOPENORD = 1547;
+
+  [MethodImpl(MethodImplOptions.NoInlining)]
+  static Dlgs()
+  {
+    Bootstrap.RuntimeInitializer.Initialize();
+    RuntimeHelpers.RunClassConstructor(typeof (Dlgs).TypeHandle);
+    RuntimeHelpers.RunClassConstructor(typeof (Borland.Delphi.Units.System).TypeHandle);
+    InitializeUnit();
+  }
+
+  [MethodImpl(MethodImplOptions.NoInlining)]
+  public static void InitializeUnit()
+  {
+  }
+}

@@ -1,7 +1,0 @@
-#pragma warning disable 436
-namespace Elrevia.Vcl {
-    /// <summary>
-    /// ASection and AWidth are plain integers; the signature gives no range for either.
-    /// </summary>
-    public delegate void TSectionEvent(object Sender, int ASection, int AWidth);
-}

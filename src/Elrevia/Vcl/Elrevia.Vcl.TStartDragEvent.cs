@@ -1,8 +1,0 @@
-#pragma warning disable 436
-namespace Elrevia.Vcl
-{
-  /// <summary>
-  /// TStartDragEvent signature
-  /// </summary>
-  public delegate void TStartDragEvent(object Sender, ref TDragObject DragObject);
-}
