@@ -32,7 +32,7 @@ namespace SqlQueryEvaluator {
 			Functions
 			;
 
-		internal g4SbaK5V8k8esMIonlj.EntryStack
+		internal OperandStacks.EntryStack
 			OperandStack
 			;
 
@@ -40,7 +40,7 @@ namespace SqlQueryEvaluator {
 			OperatorStack
 			;
 
-		internal g4SbaK5V8k8esMIonlj.EntryStack
+		internal OperandStacks.EntryStack
 			InListStack
 			;
 
@@ -347,7 +347,7 @@ namespace SqlQueryEvaluator {
 		ApplyUnaryMinus(
 			[System.Runtime.InteropServices.In] SqlQueryEvaluator.CharValue op
 		) {
-			g4SbaK5V8k8esMIonlj.EntryStack
+			OperandStacks.EntryStack
 				stack = OperandStack
 				;
 			if ( op == SqlQueryEvaluator.CharValue.UnaryMinus ) {
@@ -369,7 +369,7 @@ namespace SqlQueryEvaluator {
 		ApplyArithmetic(
 			[System.Runtime.InteropServices.In] SqlQueryEvaluator.CharValue op
 		) {
-			g4SbaK5V8k8esMIonlj.EntryStack
+			OperandStacks.EntryStack
 				stack = OperandStack
 				;
 			Entries.Item3
@@ -438,7 +438,7 @@ namespace SqlQueryEvaluator {
 		ApplyComparison(
 			[System.Runtime.InteropServices.In] SqlQueryEvaluator.CharValue op
 		) {
-			g4SbaK5V8k8esMIonlj.EntryStack
+			OperandStacks.EntryStack
 				stack = OperandStack
 				;
 
@@ -612,7 +612,7 @@ namespace SqlQueryEvaluator {
 		ApplyLogical(
 			[System.Runtime.InteropServices.In] SqlQueryEvaluator.CharValue op
 		) {
-			g4SbaK5V8k8esMIonlj.EntryStack
+			OperandStacks.EntryStack
 				stack = OperandStack
 				;
 
@@ -696,7 +696,7 @@ namespace SqlQueryEvaluator {
 		ApplyNot(
 			[System.Runtime.InteropServices.In] SqlQueryEvaluator.CharValue op
 		) {
-			g4SbaK5V8k8esMIonlj.EntryStack
+			OperandStacks.EntryStack
 				stack = OperandStack
 				;
 
@@ -718,7 +718,7 @@ namespace SqlQueryEvaluator {
 		ApplyNullTest(
 			[System.Runtime.InteropServices.In] SqlQueryEvaluator.CharValue op
 		) {
-			g4SbaK5V8k8esMIonlj.EntryStack
+			OperandStacks.EntryStack
 				stack = OperandStack
 				;
 
@@ -747,7 +747,7 @@ namespace SqlQueryEvaluator {
 		ApplyPredicate(
 			[System.Runtime.InteropServices.In] SqlQueryEvaluator.CharValue op
 		) {
-			g4SbaK5V8k8esMIonlj.EntryStack
+			OperandStacks.EntryStack
 				stack = OperandStack
 				;
 			// The pattern sits above the value. It must be a function-kind token made from a
@@ -791,7 +791,7 @@ namespace SqlQueryEvaluator {
 			Entries.Item3
 				entry
 				;
-			g4SbaK5V8k8esMIonlj.EntryStack
+			OperandStacks.EntryStack
 				stack = OperandStack
 				;
 			// Entries are popped down to the IN marker, which is consumed; the tested value lies
@@ -975,11 +975,11 @@ namespace SqlQueryEvaluator {
 
 			Functions = new DocumentCollections.DocumentList();
 
-			OperandStack = new g4SbaK5V8k8esMIonlj.EntryStack();
+			OperandStack = new OperandStacks.EntryStack();
 
 			OperatorStack = new ItemStacks.ItemStack();
 
-			InListStack = new g4SbaK5V8k8esMIonlj.EntryStack();
+			InListStack = new OperandStacks.EntryStack();
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] public

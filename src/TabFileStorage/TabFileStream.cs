@@ -65,7 +65,7 @@ namespace TabFileStorage
   internal TabFileBlocks.TabHeaderBlock Header ;
   internal Storage.IndexedStreams.IndexedFileStream IndexStream ;
   internal SpatialIndex.RTreeNode Objects ;
-  internal meCgjcbGy4cjmEsG1YI.TabStyleTable Styles ;
+  internal TabStyleTables.TabStyleTable Styles ;
   internal ObjectPool.BlockPool Allocator ;
   internal LorlaRel.NDK.DRAROVEL_BufferedFileStream BaseStream ;
   internal int MinX ;
@@ -502,7 +502,7 @@ namespace TabFileStorage
         {
           object tmp_styles = this.Styles ;
           LorlaRel.NDK.Units.GisDefs.FreeObject(ref tmp_styles);
-          this.Styles = tmp_styles as meCgjcbGy4cjmEsG1YI.TabStyleTable ;
+          this.Styles = tmp_styles as TabStyleTables.TabStyleTable ;
         }
         LastFileName = "" ;
       }
@@ -707,7 +707,7 @@ namespace TabFileStorage
     {
       if( Header != null && Styles == null )
       {
-        Styles = new meCgjcbGy4cjmEsG1YI.TabStyleTable(
+        Styles = new TabStyleTables.TabStyleTable(
         ) ;
       }
     } // PrepareMORH

@@ -217,7 +217,7 @@ namespace Borland.Vcl
             this.Width = 150;
             this.Height = 150;
             this.pageList = new Borland.Vcl.TList();
-            this.pageStrings = new dl.PageStringList(this.pageList, this);
+            this.pageStrings = new NotebookPages.PageStringList(this.pageList, this);
             this.activeIndex = -1;
             // The page must be added before PageIndex is set. Otherwise index 0 would fail the
             // range check in SetActivePage and no page would be shown.

@@ -192,7 +192,7 @@ namespace Borland.Vcl {
             uint s = default(uint);
             // If SHGetMalloc fails or yields null, nothing is shown and neither DoAccept nor
             // DoCancel runs. BeforeExecute has already fired by then.
-            if (global::rEZuS49tEd2fVttwejx.ShellFolderApi.SHGetMalloc(ref l) == 0) {
+            if (global::ShellFolders.ShellFolderApi.SHGetMalloc(ref l) == 0) {
                 if (l != null) {
                     // This buffer is freed in the outer finally on every path, including
                     // exceptions from the dialog or from handlers.
@@ -204,7 +204,7 @@ namespace Borland.Vcl {
                         // uses its default root. Otherwise the path is parsed into an item list by
                         // the desktop folder.
                         if ((p?.Length ?? 0) != 0) {
-                            global::rEZuS49tEd2fVttwejx.ShellFolderApi.SHGetDesktopFolder(ref n);
+                            global::ShellFolders.ShellFolderApi.SHGetDesktopFolder(ref n);
                             n.ParseDisplayName(Borland.Vcl.Units.Forms.Application.Handle, IntPtr.Zero, p, out r, out e, ref s);
                         }
 
@@ -257,7 +257,7 @@ namespace Borland.Vcl {
                             b = Borland.Vcl.Units.Forms.DisableTaskWindows(IntPtr.Zero);
                             c = Interop.NativeMethods.SetErrorMode(1u);
                             try {
-                                f = global::rEZuS49tEd2fVttwejx.ShellFolderApi.SHBrowseForFolder(ref h);
+                                f = global::ShellFolders.ShellFolderApi.SHBrowseForFolder(ref h);
                             } finally {
                                 Interop.NativeMethods.SetErrorMode(c);
                                 Borland.Vcl.Units.Forms.EnableTaskWindows(b);
@@ -282,7 +282,7 @@ namespace Borland.Vcl {
                             // The buffer o, also used as pszDisplayName, is overwritten here and
                             // copied into Folder2 before DoAccept, so accept handlers see the new
                             // Folder.
-                            global::rEZuS49tEd2fVttwejx.ShellFolderApi.SHGetPathFromIDList(f, o);
+                            global::ShellFolders.ShellFolderApi.SHGetPathFromIDList(f, o);
                             l.Free(f);
                             Folder2 = Marshal.PtrToStringAuto(o);
                             DoAccept();

@@ -8,7 +8,7 @@ namespace Borland.Vcl
     using System.Reflection;
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
-    using L8NaeBpWov7Pd5JigrD;
+    using AdoCommandTexts;
     
     [Borland.Delphi.TUnitName("Borland.Vcl.ADODB"), RootDesignerSerializer("", "", false)]
     public partial class TADOCommand : System.ComponentModel.Component, System.IDisposable, IVclComponent, IPersistentComponent

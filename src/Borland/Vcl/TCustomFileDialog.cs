@@ -621,7 +621,7 @@ namespace Borland.Vcl
 
 					if (Borland.Delphi.Units.System.CompareStrings(this.DefaultFolderPath, System.String.Empty) != 0)
 					{
-						System.Int32 Temp_7 = global::rEZuS49tEd2fVttwejx.ShellFolderApi.SHCreateItemFromParsingName(this.DefaultFolderPath, null, new System.Guid(global::Strings.ResourceStrings.ResolveString(628738)), out Temp);
+						System.Int32 Temp_7 = global::ShellFolders.ShellFolderApi.SHCreateItemFromParsingName(this.DefaultFolderPath, null, new System.Guid(global::Strings.ResourceStrings.ResolveString(628738)), out Temp);
 						IShellItem LItem = Temp as IShellItem;
 						// If the default folder cannot be turned into a shell item, SetFolder is
 						// skipped without an error and the dialog picks its own start folder.
@@ -657,7 +657,7 @@ namespace Borland.Vcl
 						while (_Temp_2.MoveNext())
 						{
 							LLink = _Temp_2.Current;
-							System.Int32 Temp_10 = global::rEZuS49tEd2fVttwejx.ShellFolderApi.SHCreateItemFromParsingName(LLink.Location, null, new System.Guid(global::Strings.ResourceStrings.ResolveString(628818)), out Temp_1);
+							System.Int32 Temp_10 = global::ShellFolders.ShellFolderApi.SHCreateItemFromParsingName(LLink.Location, null, new System.Guid(global::Strings.ResourceStrings.ResolveString(628818)), out Temp_1);
 							IShellItem LItem_1 = Temp_1 as IShellItem;
 							// A favourite link whose location cannot be resolved is skipped
 							// without an error. The others are added in collection order.

@@ -84,7 +84,7 @@ namespace LorlaRel.NDK
                 Position123 = FileStream.Size - FileStream.Position;
                 Position2456 = Math.Min(Position123, 1024L);
                 FileStream.ReadBuffer(Filecheck, (int)Position2456);
-                TheReturn = LorlaRel.NDK.Units.GisFileCADRG.pos_EX(Filecheck, 1024, 0, 0, Strings.ResourceStrings.ResolveString(386682), (dh.ChecksumMode)1);
+                TheReturn = LorlaRel.NDK.Units.GisFileCADRG.pos_EX(Filecheck, 1024, 0, 0, Strings.ResourceStrings.ResolveString(386682), (PatternSearch.ChecksumMode)1);
                 LSEEK2PHDR = 360 + TheReturn + 11;
             }
 
@@ -318,7 +318,7 @@ namespace LorlaRel.NDK
                     Position123 = FileStream.Size - FileStream.Position;
                     Position2456 = Math.Min(Position123, 1024L);
                     FileStream.ReadBuffer(Filecheck, (int)Position2456);
-                    TheReturn = LorlaRel.NDK.Units.GisFileCADRG.pos_EX(Filecheck, 1024, 0, 0, Strings.ResourceStrings.ResolveString(386772), (dh.ChecksumMode)1);
+                    TheReturn = LorlaRel.NDK.Units.GisFileCADRG.pos_EX(Filecheck, 1024, 0, 0, Strings.ResourceStrings.ResolveString(386772), (PatternSearch.ChecksumMode)1);
                     LSEEK2PHDR = 360 + TheReturn + 11;
                 }
 
@@ -550,7 +550,7 @@ namespace LorlaRel.NDK
                 Position123 = FileStream.Size - FileStream.Position;
                 Position2456 = Math.Min(Position123, 1024L);
                 FileStream.ReadBuffer(Filecheck, (int)Position2456);
-                TheReturn = LorlaRel.NDK.Units.GisFileCADRG.pos_EX(Filecheck, 1024, 0, 0, Strings.ResourceStrings.ResolveString(386840), (dh.ChecksumMode)1);
+                TheReturn = LorlaRel.NDK.Units.GisFileCADRG.pos_EX(Filecheck, 1024, 0, 0, Strings.ResourceStrings.ResolveString(386840), (PatternSearch.ChecksumMode)1);
                 LSEEK2PHDR = 360 + TheReturn + 11;
             }
 

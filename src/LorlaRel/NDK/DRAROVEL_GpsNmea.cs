@@ -28,7 +28,7 @@ namespace LorlaRel.NDK
 		private int satellites;
 		private DateTime positionTime;
 		// Started by the first use of PortNumber, BaudRate or Active; stopped by Dispose.
-		internal v2BRpKSTRBxsba3JeMQ.SerialPortMonitor monitor;
+		internal SerialPorts.SerialPortMonitor monitor;
 		// Text received from the port after the last line end.
 		private string received = "";
 
@@ -92,11 +92,11 @@ namespace LorlaRel.NDK
 		[Browsable(false)]
 		public bool Active { get { return port().IsOpen; } set { port().IsOpen = value; } }
 
-		private v2BRpKSTRBxsba3JeMQ.SerialPortMonitor port()
+		private SerialPorts.SerialPortMonitor port()
 		{
 			if (monitor == null)
 			{
-				monitor = new v2BRpKSTRBxsba3JeMQ.SerialPortMonitor();
+				monitor = new SerialPorts.SerialPortMonitor();
 				monitor.DataReceived += dataReceived;
 			}
 			return monitor;

@@ -1217,7 +1217,7 @@ namespace LorlaRel.NDK
          pendingPoints = new DRAROVEL_Point3DList();
          ignoredNames = new Borland.Vcl.TStringList();
 
-         xmlContext = new DRAROVEL_XML(new o96LKOgT0hbbM5uhaTZ.KmlSaxHandler(this));
+         xmlContext = new DRAROVEL_XML(new GmlImport.KmlSaxHandler(this));
       }
 
       /// <summary>

@@ -885,7 +885,7 @@ namespace LorlaRel.NDK
 						result = new Cad.TextPoint.DwgTextPoint(true);
 						break;
 					case 2:
-						result = new g23Rf1E6qJ0aBFPcfYN.DwgExtrudedPoint(true);
+						result = new DwgExtrudedPoints.DwgExtrudedPoint(true);
 						break;
 					case 7:
 						result = new DwgInserts.BlockInsert(true);

@@ -276,7 +276,7 @@ public sealed class @WinUtils
 		switch (AResult)
 		{
 		case -2147352563:
-			throw new global::h7kxgsaGchu27nnqigR.SafeArrayLockedException(AResult, @Borland.Delphi.Units.System.LoadResStringForType(typeof(@SysConst), global::Strings.ResourceStrings.ResolveString(658868)), global::Vcl.Exceptions.VclException.ErrorKind.NONE);
+			throw new global::SafeArrayErrors.SafeArrayLockedException(AResult, @Borland.Delphi.Units.System.LoadResStringForType(typeof(@SysConst), global::Strings.ResourceStrings.ResolveString(658868)), global::Vcl.Exceptions.VclException.ErrorKind.NONE);
 		case -2147352565:
 			throw new global::Vcl.ComErrors.ComException(AResult, @Borland.Delphi.Units.System.LoadResStringForType(typeof(@SysConst), global::Strings.ResourceStrings.ResolveString(658792)), global::Vcl.Exceptions.VclException.ErrorKind.NONE);
 		default:

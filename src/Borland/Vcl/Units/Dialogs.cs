@@ -102,7 +102,7 @@ namespace Borland.Vcl.Units {
 			RuntimeHelpers.RunClassConstructor(typeof(Controls).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Forms).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(StdCtrls).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(global::rEZuS49tEd2fVttwejx.ShellFolderApi).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(global::ShellFolders.ShellFolderApi).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(CommonControls.ClassInitializer).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Variants).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Types).TypeHandle);

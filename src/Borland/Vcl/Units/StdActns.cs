@@ -108,7 +108,7 @@ namespace Borland.Vcl.Units
 			TileModeValues = new ushort[2] { 1, 0 };
 			RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Interop.NativeMethods).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(global::rEZuS49tEd2fVttwejx.ShellFolderApi).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(global::ShellFolders.ShellFolderApi).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(SysUtils).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Classes).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(ActnList).TypeHandle);

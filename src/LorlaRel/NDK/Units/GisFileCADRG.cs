@@ -4,7 +4,7 @@ namespace LorlaRel.NDK.Units
     using System.Runtime.InteropServices;
     using System.Runtime.CompilerServices;
     using App.Codes;
-    using dh;
+    using PatternSearch;
 
     public sealed class GisFileCADRG
 	{

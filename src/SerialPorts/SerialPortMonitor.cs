@@ -3,7 +3,7 @@ using System.ComponentModel;
 using Microsoft.Win32;
 using Borland.Vcl;
 using LorlaRel.NDK.Units;
-namespace v2BRpKSTRBxsba3JeMQ {
+namespace SerialPorts {
 	/// <summary>
 	/// Thread that opens a serial port and reports incoming data.
 	/// </summary>

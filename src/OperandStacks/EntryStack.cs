@@ -1,4 +1,4 @@
-namespace g4SbaK5V8k8esMIonlj {
+namespace OperandStacks {
     using System;
     using System.Reflection;
     using System.Runtime.CompilerServices;
@@ -317,4 +317,4 @@ namespace g4SbaK5V8k8esMIonlj {
         }
     } // class EntryStack
 
-} // namespace g4SbaK5V8k8esMIonlj
+} // namespace OperandStacks

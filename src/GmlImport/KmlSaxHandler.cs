@@ -1,4 +1,4 @@
-namespace o96LKOgT0hbbM5uhaTZ
+namespace GmlImport
 {
     using Borland.Delphi;
     using Borland.Vcl;

@@ -1,4 +1,4 @@
-namespace meCgjcbGy4cjmEsG1YI
+namespace TabStyleTables
 {
 	/// <summary>
 	/// Style tables for one map file. Each table keeps count &lt;= capacity == array length, and

@@ -1,6 +1,6 @@
 using System;
 
-namespace rEZuS49tEd2fVttwejx
+namespace ShellFolders
 {
 	/// <summary>
 	/// Shell folder helpers. SHCreateItemFromParsingName is called only after the loaded shell32
@@ -55,7 +55,7 @@ namespace rEZuS49tEd2fVttwejx
 			// Starts the runtime first, then forces every type this class depends on to
 			// initialize, in this order.
 			global::Bootstrap.RuntimeInitializer.Initialize();
-			global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::rEZuS49tEd2fVttwejx.ShellFolderApi).TypeHandle);
+			global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::ShellFolders.ShellFolderApi).TypeHandle);
 			global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Borland.Delphi.Units.System).TypeHandle);
 			global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Interop.NativeMethods).TypeHandle);
 			global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::ComInterop.OleNativeMethods).TypeHandle);
@@ -65,7 +65,7 @@ namespace rEZuS49tEd2fVttwejx
 			global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::WinInet.Interop.WinInetLoader).TypeHandle);
 			global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Startup2.StartupInitializer).TypeHandle);
 			global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Borland.Vcl.Units.Types).TypeHandle);
-			global::rEZuS49tEd2fVttwejx.ShellFolderApi.Initialize();
+			global::ShellFolders.ShellFolderApi.Initialize();
 		}
 
 		/// <summary>
@@ -80,27 +80,27 @@ namespace rEZuS49tEd2fVttwejx
 			// An out parameter must be assigned on every path, including the one where the export
 			// is missing.
 			shellItem = null;
-			if (global::rEZuS49tEd2fVttwejx.ShellFolderApi.ShellLoaded)
+			if (global::ShellFolders.ShellFolderApi.ShellLoaded)
 			{
-				result = global::rEZuS49tEd2fVttwejx.ShellFolderApi.SHCreateItemFromParsingName(name, bindContext, riid, out shellItem);
+				result = global::ShellFolders.ShellFolderApi.SHCreateItemFromParsingName(name, bindContext, riid, out shellItem);
 			}
 			else
 			{
 				// Uses GetModuleHandle, so the library is not loaded here. The lookup succeeds
 				// only if the library is already in the process.
-				global::rEZuS49tEd2fVttwejx.ShellFolderApi.ShellLibraryHandle = global::Interop.NativeMethods.GetModuleHandle(global::Strings.ResourceStrings.ResolveString(665994));
+				global::ShellFolders.ShellFolderApi.ShellLibraryHandle = global::Interop.NativeMethods.GetModuleHandle(global::Strings.ResourceStrings.ResolveString(665994));
 				// E_NOTIMPL (0x80004001) is the default result. It stays unless the export is
 				// found and called.
 				result = -2147467263;
 				// A zero handle means the module is not loaded, so the export check is skipped.
-				if (global::Borland.Vcl.THandleHelper.op_GreaterThan(global::rEZuS49tEd2fVttwejx.ShellFolderApi.ShellLibraryHandle, 0L))
+				if (global::Borland.Vcl.THandleHelper.op_GreaterThan(global::ShellFolders.ShellFolderApi.ShellLibraryHandle, 0L))
 				{
 					// Caches whether the export exists, so later calls go straight to the direct
 					// call.
-					global::rEZuS49tEd2fVttwejx.ShellFolderApi.ShellLoaded = (global::Interop.NativeMethods.GetProcAddress(global::rEZuS49tEd2fVttwejx.ShellFolderApi.ShellLibraryHandle, global::Strings.ResourceStrings.ResolveString(666020)) != global::System.IntPtr.Zero);
-					if (global::rEZuS49tEd2fVttwejx.ShellFolderApi.ShellLoaded)
+					global::ShellFolders.ShellFolderApi.ShellLoaded = (global::Interop.NativeMethods.GetProcAddress(global::ShellFolders.ShellFolderApi.ShellLibraryHandle, global::Strings.ResourceStrings.ResolveString(666020)) != global::System.IntPtr.Zero);
+					if (global::ShellFolders.ShellFolderApi.ShellLoaded)
 					{
-						result = global::rEZuS49tEd2fVttwejx.ShellFolderApi.SHCreateItemFromParsingName(name, bindContext, riid, out shellItem);
+						result = global::ShellFolders.ShellFolderApi.SHCreateItemFromParsingName(name, bindContext, riid, out shellItem);
 					}
 				}
 			}

@@ -1,4 +1,4 @@
-namespace g23Rf1E6qJ0aBFPcfYN
+namespace DwgExtrudedPoints
 {
 	using System;
 	using System.Security ;

@@ -1,6 +1,6 @@
 using System;
 
-namespace dh
+namespace PatternSearch
 {
 	/// <summary>
 	/// Options of GisFileCADRG.pos_EX (byte pattern search): search direction, case handling

@@ -1,4 +1,4 @@
-namespace L8NaeBpWov7Pd5JigrD
+namespace AdoCommandTexts
 {
     using System;
     using System.Runtime.InteropServices;

@@ -1,7 +1,7 @@
 using System.Runtime.CompilerServices;
 using Borland.Vcl;
 
-namespace dl
+namespace NotebookPages
 {
 	/// <summary>
 	/// The Pages of a TNotebook: one string per page, its caption, with the page as the string's

@@ -2,7 +2,7 @@ using System;
 using Borland.Delphi;
 using Borland.Vcl;
 using System.Runtime.InteropServices;
-namespace h7kxgsaGchu27nnqigR {
+namespace SafeArrayErrors {
     /// <summary>
     /// Exception for OLE errors. It adds no state of its own, only constructors and its own class
     /// reference.
