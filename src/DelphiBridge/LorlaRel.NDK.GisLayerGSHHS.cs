@@ -593,7 +593,7 @@ namespace LorlaRel.NDK
 		/// </param>
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private static void SwapHeader(
-                  ref App.Geometry3.LayoutBlock Datas
+                  ref App.GshhsHeaders.LayoutBlock Datas
 			)
 		{
 			// Only these eight fields are converted; Value09, Value10 and Value11 keep the order
@@ -642,7 +642,7 @@ namespace LorlaRel.NDK
 		private static void ReadShape(
 				     [global::System.Runtime.InteropServices.In()]DRAROVEL_LayerGSHHS Self,
                  [global::System.Runtime.InteropServices.In()]ref App.FileReading.FileReaderState Dstr,
-					 [global::System.Runtime.InteropServices.In()]App.Geometry3.LayoutBlock PetharderHeader
+					 [global::System.Runtime.InteropServices.In()]App.GshhsHeaders.LayoutBlock PetharderHeader
 			)
 		{
 
@@ -750,7 +750,7 @@ namespace LorlaRel.NDK
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private static unsafe void SkipShape(
                     [global::System.Runtime.InteropServices.In()]ref App.FileReading.FileReaderState Dstr,
-                App.Geometry3.LayoutBlock PetharderHeader
+                App.GshhsHeaders.LayoutBlock PetharderHeader
 			)
 		{
 			// Each point is two 4-byte ints, so the skip is Value02 * 8 bytes; 1000 points move
@@ -781,8 +781,8 @@ namespace LorlaRel.NDK
 				Sel.Path, 
 				DRAROVEL_StreamMode.gisStreamRead
 			);
-            App.Geometry3.LayoutBlock PetharderHeader = 
-				default(App.Geometry3.LayoutBlock);
+            App.GshhsHeaders.LayoutBlock PetharderHeader = 
+				default(App.GshhsHeaders.LayoutBlock);
 
 			try
 			{

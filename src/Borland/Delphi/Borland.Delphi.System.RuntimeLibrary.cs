@@ -12,7 +12,7 @@ using System.Text;
 using System.Runtime.InteropServices;
 using System.Threading;
 using System;
-using App.Measures2;
+using App.NumberScanning;
 namespace Borland.Delphi
 {
 namespace Units

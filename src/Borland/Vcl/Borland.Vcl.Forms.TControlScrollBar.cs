@@ -66,7 +66,7 @@ namespace Borland.Vcl
 			{
 				if (control.AutoScrollEnabled())
 				{
-					App.Counters2.RangeBounds vvar;
+					App.ScrollRanges.RangeBounds vvar;
 					vvar.Max = 0;
 					vvar.Min = 0;
 					{
@@ -615,7 +615,7 @@ namespace Borland.Vcl
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private static void HorizontalMargins(TControlScrollBar Self, ref App.Counters2.RangeBounds Margins, TControl AControl)
+		private static void HorizontalMargins(TControlScrollBar Self, ref App.ScrollRanges.RangeBounds Margins, TControl AControl)
 		{
 			if (AControl.Visible)
 			{
@@ -643,7 +643,7 @@ namespace Borland.Vcl
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private static void VerticalMargins(TControlScrollBar Self, ref App.Counters2.RangeBounds Margins, TControl AControl)
+		private static void VerticalMargins(TControlScrollBar Self, ref App.ScrollRanges.RangeBounds Margins, TControl AControl)
 		{
 			if (AControl.Visible)
 			{

@@ -166,7 +166,7 @@ namespace Borland.Vcl
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public void AddControl(TControl AControl, [global::System.Runtime.InteropServices.DefaultParameterValue(-1)] int AColumn, [global::System.Runtime.InteropServices.DefaultParameterValue(-1)] int ARow)
 		{
-			App.Layout2.ControlPosition position;
+			App.CellPlacement.ControlPosition position;
 			// Left holds the row and Top holds the column; PlaceInCell reads them in that sense.
 			// The default -1 means "place anywhere".
 			position.Left = ARow;
@@ -273,7 +273,7 @@ namespace Borland.Vcl
 		/// column, with -1 meaning "any". If no free cell fits, it grows the grid or throws.
 		/// </summary>
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private static void PlaceInCell([global::System.Runtime.InteropServices.In()] TControlCollection collection, [global::System.Runtime.InteropServices.In()] ref App.Layout2.ControlPosition position, TControlItem item)
+		private static void PlaceInCell([global::System.Runtime.InteropServices.In()] TControlCollection collection, [global::System.Runtime.InteropServices.In()] ref App.CellPlacement.ControlPosition position, TControlItem item)
 		{
 			try
 			{

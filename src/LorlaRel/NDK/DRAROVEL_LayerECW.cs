@@ -441,7 +441,7 @@ namespace LorlaRel.NDK
 		{
 			// ByteBuffer fields are reused here: Width is the byte count, Height the offset in
 			// _buffer, and Length the offset in PixelBuffer, as CopyLine reads them.
-			App.Buffers2.ByteBuffer lineBuffer = default(App.Buffers2.ByteBuffer);
+			App.LineBuffers.ByteBuffer lineBuffer = default(App.LineBuffers.ByteBuffer);
 			lineBuffer.Width = _bytes;
 			lineBuffer.Height = _offset;
 			Integer line = 0, column = 0, maxLines = 0, row = 0, result = 0;
@@ -812,7 +812,7 @@ namespace LorlaRel.NDK
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private static void CopyLine(
 			[System.Runtime.InteropServices.In]ref Byte[] _dest, 
-			[System.Runtime.InteropServices.In]ref App.Buffers2.ByteBuffer source, 
+			[System.Runtime.InteropServices.In]ref App.LineBuffers.ByteBuffer source, 
 			[System.Runtime.InteropServices.In]DRAROVEL_LayerECW layer 
 		)
 		{

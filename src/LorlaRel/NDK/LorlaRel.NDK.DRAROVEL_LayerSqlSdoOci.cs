@@ -1471,7 +1471,7 @@ namespace LorlaRel.NDK
 			[In] bool _build = true, [In] bool _insert = true,
 			[In] string _filter = "" )
 		{
-			global::App.Text2.AddressParts parts = default;
+			global::App.SqlStatementParts.AddressParts parts = default;
 			_layer.PrepareExportFieldNames( 30, true );
 			if (this.isEmptyIndexColumn())
 			{
@@ -2858,7 +2858,7 @@ namespace LorlaRel.NDK
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private static void AppendValueParam( [In] ref global::App.Text2.AddressParts a,
+		private static void AppendValueParam( [In] ref global::App.SqlStatementParts.AddressParts a,
 			[In] string b )
 		{
 			a.Street = a.Street + global::Strings.ResourceStrings.ResolveString(574938) +
@@ -2868,7 +2868,7 @@ namespace LorlaRel.NDK
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private static void AppendColumnName( [In] ref global::App.Text2.AddressParts a,
+		private static void AppendColumnName( [In] ref global::App.SqlStatementParts.AddressParts a,
 			[In] string b )
 		{
 			a.Region = a.Region + b + global::Strings.ResourceStrings.ResolveString(574962);
@@ -2876,7 +2876,7 @@ namespace LorlaRel.NDK
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private static void AppendColumnDefinition( [In] ref global::App.Text2.AddressParts a,
+		private static void AppendColumnDefinition( [In] ref global::App.SqlStatementParts.AddressParts a,
 			[In] string b, [In] string c, [In] int e = -1, [In] bool f = false )
 		{
 			string text;
@@ -2891,7 +2891,7 @@ namespace LorlaRel.NDK
 			}
 			if (e > 0)
 			{
-				ref global::App.Text2.AddressParts ptr = ref a;
+				ref global::App.SqlStatementParts.AddressParts ptr = ref a;
 				string format =
 					global::Strings.ResourceStrings.ResolveString( 575000 );
 				object[] array = new object[5];
@@ -2905,7 +2905,7 @@ namespace LorlaRel.NDK
 			}
 			else
 			{
-				ref global::App.Text2.AddressParts ptr2 = ref a;
+				ref global::App.SqlStatementParts.AddressParts ptr2 = ref a;
 				string format =
 					global::Strings.ResourceStrings.ResolveString( 575034 );
 				object[] array = new object[4];

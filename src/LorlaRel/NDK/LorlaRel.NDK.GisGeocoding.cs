@@ -7,7 +7,7 @@ namespace LorlaRel.NDK {
   using App.Values;
   using ZpdnTSSq14nrULoKbxl;
   using App.Geometry2;
-  using App.Indexes2;
+  using App.KeyPositions;
   using App.Ini;
   using App.Paths;
   using App.Shapes.Arcs;

@@ -14,7 +14,7 @@ using System.Runtime.InteropServices;
 using Borland.Vcl;
 using Interop;
 using ByteRefModels;
-using App.Menus2;
+using App.MenuItemTrees;
 using Gdi;
 using Strings;
 

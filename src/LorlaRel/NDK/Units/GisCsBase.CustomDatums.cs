@@ -1,6 +1,6 @@
 using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
-using App.Datums2;
+using App.DatumLists;
 
 namespace LorlaRel.NDK.Units
 {

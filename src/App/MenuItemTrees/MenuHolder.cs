@@ -3,7 +3,7 @@ using Borland.Data;
 using Borland.Delphi;
 using Borland.Vcl;
 
-namespace App.Menus2 {
+namespace App.MenuItemTrees {
 	/// <summary>
 	/// Wraps a menu reference.
 	/// </summary>

@@ -1,7 +1,7 @@
 using System.Runtime.InteropServices;
 using Borland.Delphi;
 
-namespace App.Flags2 {
+namespace App.FlagWords {
 	/// <summary>
 	/// The flags are packed as bits in one unsigned 32-bit word.
 	/// </summary>

@@ -1,6 +1,6 @@
 using System.Runtime.InteropServices;
 
-namespace App.Keys2 {
+namespace App.KeyBlobs {
 /// <summary>
 /// Copies of this struct share the same byte array, so changing one copy's contents changes the
 /// others.

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using Borland.Vcl;
 using Borland.Delphi;
 
-namespace App.Layout2 {
+namespace App.CellPlacement {
 	/// <summary>
 	/// Auto layout lets the runtime order fields, so this struct must never be passed to native
 	/// code or read by offset.

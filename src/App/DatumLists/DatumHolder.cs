@@ -1,7 +1,7 @@
 using System.Runtime.InteropServices;
 using LorlaRel.NDK;
 
-namespace App.Datums2 {
+namespace App.DatumLists {
 /// <summary>
 /// Copies of this struct share one datum list, because only the reference is copied.
 /// </summary>

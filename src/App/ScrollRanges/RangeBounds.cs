@@ -1,6 +1,6 @@
 using System.Runtime.InteropServices;
 
-namespace App.Counters2 {
+namespace App.ScrollRanges {
 	/// <summary>
 	/// A plain min/max pair of ints; nothing here makes Min be no greater than Max.
 	/// </summary>

@@ -1,7 +1,7 @@
 using System.Runtime.InteropServices;
 using Borland.Delphi;
 
-namespace App.Measures2 {
+namespace App.NumberScanning {
 	/// <summary>
 	/// Sizes, weight and tolerance for one coded symbol.
 	/// </summary>

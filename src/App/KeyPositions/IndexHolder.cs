@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 
-namespace App.Indexes2 {
+namespace App.KeyPositions {
 /// <summary>
 /// A default instance has Index set to zero, which is also a valid index value.
 /// </summary>

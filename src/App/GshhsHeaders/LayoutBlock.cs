@@ -1,6 +1,6 @@
 using System.Runtime.InteropServices;
 
-namespace App.Geometry3 {
+namespace App.GshhsHeaders {
 	/// <summary>
 	/// Record header of a GSHHS shoreline file: eleven 4-byte integers read in this order. Value02
 	/// is the point count, Value03 packs the level and flags, Value04 to Value07 are the bounds in

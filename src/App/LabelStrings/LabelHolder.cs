@@ -1,6 +1,6 @@
 using System.Runtime.InteropServices;
 
-namespace App.Labels2 {
+namespace App.LabelStrings {
 /// <summary>
 /// A default instance has Label set to null until it is assigned.
 /// </summary>

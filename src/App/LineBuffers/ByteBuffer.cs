@@ -1,6 +1,6 @@
 using System.Runtime.InteropServices;
 
-namespace App.Buffers2 {
+namespace App.LineBuffers {
 /// <summary>
 /// Length is stored separately from Data, so it is not kept in step with the array size.
 /// </summary>

@@ -1,6 +1,6 @@
 using System.Runtime.InteropServices;
 
-namespace App.Text2 {
+namespace App.SqlStatementParts {
 /// <summary>
 /// All four strings start as null in a default instance, not as empty strings.
 /// </summary>
