@@ -19,16 +19,16 @@ namespace ClassRouting
 		
 		internal Borland.Delphi.ComponentClassType currentClass = null;
 		
-		internal ClassRegistry2.ClassResolver FindEntry([TAliasType(typeof(Borland.Delphi.ComponentClassType))] Borland.Delphi.ComponentClassType AClass)
+		internal ClassGroups.ClassResolver FindEntry([TAliasType(typeof(Borland.Delphi.ComponentClassType))] Borland.Delphi.ComponentClassType AClass)
 		{
 			int i;
-			ClassRegistry2.ClassResolver result = null;
+			ClassGroups.ClassResolver result = null;
 			// Every entry is offered to PickCloserResolver against the best match so far. The
 			// result starts as null, so with no match the method returns null.
 			for(i = 0;i<=this.entries.Count-1;++i)
 			{
-				ClassRegistry2.ClassResolver resolver = this.entries[i] as ClassRegistry2.ClassResolver;
-				result = ClassRegistry2.ClassResolver.PickCloserResolver(ClassRegistry2.ClassResolver.ResolverFactory.Instance, resolver, result, AClass);
+				ClassGroups.ClassResolver resolver = this.entries[i] as ClassGroups.ClassResolver;
+				result = ClassGroups.ClassResolver.PickCloserResolver(ClassGroups.ClassResolver.ResolverFactory.Instance, resolver, result, AClass);
 				
 			}
 			
@@ -38,7 +38,7 @@ namespace ClassRouting
 		public ClassRouter()
 		{
 			this.entries = new Borland.Vcl.TList();
-			ClassRegistry2.ClassResolver rootResolver = new ClassRegistry2.ClassResolver(Borland.Delphi.Units.System.GetClassInfo(typeof(System.MarshalByRefObject).TypeHandle));
+			ClassGroups.ClassResolver rootResolver = new ClassGroups.ClassResolver(Borland.Delphi.Units.System.GetClassInfo(typeof(System.MarshalByRefObject).TypeHandle));
 			
 			this.entries.Add(rootResolver);
 			// The root is flagged Hidden so that FindClass searches it before any SetCurrentClass
@@ -54,10 +54,10 @@ namespace ClassRouting
 			{
 				this.currentClass = AClass;
 				int i;
-				ClassRegistry2.ClassResolver ClassList;
+				ClassGroups.ClassResolver ClassList;
 				for(i = 0;i<=this.entries.Count-1;++i)
 				{
-					ClassList = this.entries[i] as ClassRegistry2.ClassResolver;
+					ClassList = this.entries[i] as ClassGroups.ClassResolver;
 					ClassList.Hidden = ClassList.InheritsFromRegistered(AClass);
 				}
 				
@@ -68,11 +68,11 @@ namespace ClassRouting
 		public Borland.Delphi.ComponentClassType FindClass([In] string AClassName)
 		{
 			int i;
-			ClassRegistry2.ClassResolver resolver;
+			ClassGroups.ClassResolver resolver;
 			Borland.Delphi.ComponentClassType result = null;
 			for(i = 0;i<=this.entries.Count-1;++i)
 			{
-				resolver = this.entries[i] as ClassRegistry2.ClassResolver;
+				resolver = this.entries[i] as ClassGroups.ClassResolver;
 				// Only entries flagged Hidden are searched, and the first non-null match in list
 				// order wins.
 				if(resolver.Hidden)
@@ -93,7 +93,7 @@ namespace ClassRouting
 		[return: TAliasType(typeof(Borland.Delphi.ComponentClassType))]
 		public Borland.Delphi.ComponentClassType GetRootClass([TAliasType(typeof(Borland.Delphi.ComponentClassType))] Borland.Delphi.ComponentClassType AClass)
 		{
-			ClassRegistry2.ClassResolver ClassList;
+			ClassGroups.ClassResolver ClassList;
 			Borland.Delphi.ComponentClassType result = null;
 			ClassList = FindEntry(AClass);
 			if(ClassList != null)
@@ -114,7 +114,7 @@ namespace ClassRouting
 			Borland.Delphi.ComponentClassType FoundClass;
 			// If the group class has no entry, it is registered as a new group and looked up
 			// again. If that still fails, the call throws.
-			ClassRegistry2.ClassResolver ms = FindEntry(local.Fw);
+			ClassGroups.ClassResolver ms = FindEntry(local.Fw);
 			if(ms == null)
 			{
 				this.RegisterClass(local.Fw);
@@ -127,11 +127,11 @@ namespace ClassRouting
 			}
 			
 			ms.AppendClass(AClass);
-			ClassRegistry2.ClassResolver OtherClassList;
+			ClassGroups.ClassResolver OtherClassList;
 			ClassReferences.LazyClassReference[] ClassMap;
 			for(i = 0;i<=this.entries.Count-1;++i)
 			{
-				OtherClassList = this.entries[i] as ClassRegistry2.ClassResolver;
+				OtherClassList = this.entries[i] as ClassGroups.ClassResolver;
 				if((System.Object.Equals(OtherClassList, (Object)(ms))==false))
 				{
 					// The values are copied into an array first, because the loop removes and adds
@@ -176,7 +176,7 @@ namespace ClassRouting
 		
 		public void ReleaseClass([TAliasType(typeof(Borland.Delphi.ComponentClassType))] Borland.Delphi.ComponentClassType AClass)
 		{
-			ClassRegistry2.ClassResolver ClassList;
+			ClassGroups.ClassResolver ClassList;
 			// If no group is found, nothing happens. Otherwise AClass is registered again in the
 			// group that FindEntry selects.
 			ClassList = FindEntry(AClass);
@@ -189,7 +189,7 @@ namespace ClassRouting
 		
 		public void RenameClass([TAliasType(typeof(Borland.Delphi.ComponentClassType))] Borland.Delphi.ComponentClassType AClass, [In] string AAlias)
 		{
-			ClassRegistry2.ClassResolver ClassList;
+			ClassGroups.ClassResolver ClassList;
 			ClassList = FindEntry(AClass);
 			if(ClassList != null)
 			{
@@ -201,12 +201,12 @@ namespace ClassRouting
 		public void UnregisterClass([TAliasType(typeof(Borland.Delphi.ComponentClassType))] Borland.Delphi.ComponentClassType AClass)
 		{
 			int i;
-			ClassRegistry2.ClassResolver ClassList;
+			ClassGroups.ClassResolver ClassList;
 			// The loop runs backwards because Delete shifts later entries. Any group left empty is
 			// removed, the root group included.
 			for(i = this.entries.Count-1;i>=0;--i)
 			{
-				ClassList = this.entries[i] as ClassRegistry2.ClassResolver;
+				ClassList = this.entries[i] as ClassGroups.ClassResolver;
 				ClassList.UnregisterClass(AClass);
 				if(ClassList.RegisteredClasses.Count == 0)
 				{
@@ -223,7 +223,7 @@ namespace ClassRouting
 			bool result = false;
 			for(i = 0;i<=this.entries.Count-1;++i)
 			{
-				if((this.entries[i] as ClassRegistry2.ClassResolver).IsRegistered(AClass))
+				if((this.entries[i] as ClassGroups.ClassResolver).IsRegistered(AClass))
 				{
 					result = true;
 					break;
@@ -241,14 +241,14 @@ namespace ClassRouting
 			// group as that group's first class.
 			for(i = 0;i<=this.entries.Count-1;++i)
 			{
-				if((this.entries[i] as ClassRegistry2.ClassResolver).RegisteredClasses.IndexOf(AClass) >= 0)
+				if((this.entries[i] as ClassGroups.ClassResolver).RegisteredClasses.IndexOf(AClass) >= 0)
 				{
 					return;
 				}
 				
 			}
 			
-			this.entries.Add(new ClassRegistry2.ClassResolver(AClass));
+			this.entries.Add(new ClassGroups.ClassResolver(AClass));
 		}
 		
 		public void Unlock()

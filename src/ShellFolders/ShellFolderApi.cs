@@ -63,7 +63,7 @@ namespace ShellFolders
 			global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::ShellInterop.ShellExecuteInterop).TypeHandle);
 			global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Borland.Vcl.Units.Messages).TypeHandle);
 			global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::WinInet.Interop.WinInetLoader).TypeHandle);
-			global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Startup2.StartupInitializer).TypeHandle);
+			global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::InteropStartup.StartupInitializer).TypeHandle);
 			global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Borland.Vcl.Units.Types).TypeHandle);
 			global::ShellFolders.ShellFolderApi.Initialize();
 		}

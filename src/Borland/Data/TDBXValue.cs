@@ -97,7 +97,7 @@ public abstract class TDBXValue : System.IDisposable
 			switch (ValueType.DataType)
 			{
 				case 1:
-					Result = new AnsiStringValues2.AnsiStringValue(ValueType);
+					Result = new AnsiStringFields.AnsiStringValue(ValueType);
 					break;
 				case 2:
 					Result = new TDBXDateValue(ValueType);
@@ -109,7 +109,7 @@ public abstract class TDBXValue : System.IDisposable
 					Result = new TDBXTimeValue(ValueType);
 					break;
 				case 26:
-					Result = new WideStringValues2.WideStringValue(ValueType);
+					Result = new WideStringFields.WideStringValue(ValueType);
 					break;
 				case 5:
 					Result = new TDBXInt16Value(ValueType);

@@ -25,11 +25,11 @@ public class TClassFinder
       // A null AClass means the registry's active class is used instead.
       if (AClass == null)
         AClass = Borland.Vcl.Units.Classes.ClassRegistry.currentClass;
-      ClassRegistry2.ClassResolver group;
+      ClassGroups.ClassResolver group;
       // The count is read while the lock is held, so Groups cannot change during the loop.
       int count = Borland.Vcl.Units.Classes.ClassRegistry.entries.Count;
       for (int i = 0; i < count; i++) {
-      	group = Borland.Vcl.Units.Classes.ClassRegistry.entries[i] as ClassRegistry2.ClassResolver;
+      	group = Borland.Vcl.Units.Classes.ClassRegistry.entries[i] as ClassGroups.ClassResolver;
       	if (group.InheritsFromRegistered(AClass))
       		MatchedGroups.Add(group);
       }
@@ -38,7 +38,7 @@ public class TClassFinder
       if (AIncludeActiveGroups) {
       	count = Borland.Vcl.Units.Classes.ClassRegistry.entries.Count;
       	for (int i = 0; i < count; i++) {
-      		group = Borland.Vcl.Units.Classes.ClassRegistry.entries[i] as ClassRegistry2.ClassResolver;
+      		group = Borland.Vcl.Units.Classes.ClassRegistry.entries[i] as ClassGroups.ClassResolver;
       		if (group.Hidden)
       			MatchedGroups.Add(group);
       	}
@@ -62,7 +62,7 @@ public class TClassFinder
     {
       int count = MatchedGroups.Count;
       for (int i = 0; i < count; i++) {
-      	ClassRegistry2.ClassResolver group = MatchedGroups[i] as ClassRegistry2.ClassResolver;
+      	ClassGroups.ClassResolver group = MatchedGroups[i] as ClassGroups.ClassResolver;
       	result = group.FindClassByName(AClassName);
       	if (result != null) {
       		Borland.Delphi.Units.System.ExceptionObject = null;
@@ -88,7 +88,7 @@ public class TClassFinder
     {
       int count = MatchedGroups.Count;
       for (int i = 0; i < count; i++)
-      	(MatchedGroups[i] as ClassRegistry2.ClassResolver).ForEachClass(Proc);
+      	(MatchedGroups[i] as ClassGroups.ClassResolver).ForEachClass(Proc);
     }
     finally
     {

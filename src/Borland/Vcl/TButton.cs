@@ -130,7 +130,7 @@ namespace Borland.Vcl
     {
       base.CreateParams(ref Params);
       this.CreateSubClass(ref Params, Strings.ResourceStrings.ResolveString(630188));
-      Params.Style = Params.Style | DelphiInterop3.BitLookup.BitValues[this.IsDefault ? 1 : 0];
+      Params.Style = Params.Style | ButtonStyleTables.BitLookup.BitValues[this.IsDefault ? 1 : 0];
     }
     
     [MethodImpl(MethodImplOptions.NoInlining)]

@@ -6,7 +6,7 @@ using Borland.Vcl;
 using Borland.Delphi;
 using LorlaRel.NDK.Units;
 using RuntimeTypes;
-using RuntimeTypesAlt;
+using S57AttributeEntries;
 using S57Import;
 
 namespace LorlaRel.NDK {

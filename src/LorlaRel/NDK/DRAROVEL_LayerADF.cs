@@ -53,14 +53,14 @@ public class DRAROVEL_LayerADF : LorlaRel.NDK.DRAROVEL_LayerPixel
     System.Int32 pos = _offset;
     for (System.Int32 i = 0; i < TileWidth; i++)
     {
-      _buffer[pos] = (System.Single)((_obj as DelphiInterop4.DelphiObject).Width);
+      _buffer[pos] = (System.Single)((_obj as TiffStripReaders.DelphiObject).Width);
       pos++;
     }
   }
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   protected internal void get1BitLine([System.Runtime.InteropServices.In] System.Single[] _buffer, [System.Runtime.InteropServices.In] System.Int32 _offset, [System.Runtime.InteropServices.In] System.Int32 _linenr, [System.Runtime.InteropServices.In] System.Object _obj)
   {
-    DelphiInterop4.DelphiObject tile = _obj as DelphiInterop4.DelphiObject;
+    TiffStripReaders.DelphiObject tile = _obj as TiffStripReaders.DelphiObject;
     System.Int32 width = tile.BitsPerSample;
     System.Int32 rowBytes = (width + 7) / 8;
     System.Byte[] row = new System.Byte[Math.Max(rowBytes, 0)];
@@ -88,7 +88,7 @@ public class DRAROVEL_LayerADF : LorlaRel.NDK.DRAROVEL_LayerPixel
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   protected internal void get4BitLine([System.Runtime.InteropServices.In] System.Single[] _buffer, [System.Runtime.InteropServices.In] System.Int32 _offset, [System.Runtime.InteropServices.In] System.Int32 _linenr, [System.Runtime.InteropServices.In] System.Object _obj)
   {
-    DelphiInterop4.DelphiObject tile = _obj as DelphiInterop4.DelphiObject;
+    TiffStripReaders.DelphiObject tile = _obj as TiffStripReaders.DelphiObject;
     System.Int32 pos = _offset;
     System.Int32 width = tile.BitsPerSample;
     System.Int32 rowBytes = (width + 1) / 2;
@@ -105,7 +105,7 @@ public class DRAROVEL_LayerADF : LorlaRel.NDK.DRAROVEL_LayerPixel
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   protected internal void get8BitLine([System.Runtime.InteropServices.In] System.Single[] _buffer, [System.Runtime.InteropServices.In] System.Int32 _offset, [System.Runtime.InteropServices.In] System.Int32 _linenr, [System.Runtime.InteropServices.In] System.Object _obj)
   {
-    DelphiInterop4.DelphiObject tile = _obj as DelphiInterop4.DelphiObject;
+    TiffStripReaders.DelphiObject tile = _obj as TiffStripReaders.DelphiObject;
     System.Int32 pos = _offset;
     System.Int32 width = tile.BitsPerSample;
     System.Byte[] row = new System.Byte[Math.Max(width, 0)];
@@ -121,7 +121,7 @@ public class DRAROVEL_LayerADF : LorlaRel.NDK.DRAROVEL_LayerPixel
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   protected internal void get16BitLine([System.Runtime.InteropServices.In] System.Single[] _buffer, [System.Runtime.InteropServices.In] System.Int32 _offset, [System.Runtime.InteropServices.In] System.Int32 _linenr, [System.Runtime.InteropServices.In] System.Object _obj)
   {
-    DelphiInterop4.DelphiObject tile = _obj as DelphiInterop4.DelphiObject;
+    TiffStripReaders.DelphiObject tile = _obj as TiffStripReaders.DelphiObject;
     System.Int32 pos = _offset;
     System.Int32 width = tile.BitsPerSample;
     System.Int32 rowBytes = width << 1;
@@ -138,7 +138,7 @@ public class DRAROVEL_LayerADF : LorlaRel.NDK.DRAROVEL_LayerPixel
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   protected internal void getFloatLine([System.Runtime.InteropServices.In] System.Single[] _buffer, [System.Runtime.InteropServices.In] System.Int32 _offset, [System.Runtime.InteropServices.In] System.Int32 _linenr, [System.Runtime.InteropServices.In] System.Object _obj)
   {
-    DelphiInterop4.DelphiObject tile = _obj as DelphiInterop4.DelphiObject;
+    TiffStripReaders.DelphiObject tile = _obj as TiffStripReaders.DelphiObject;
     System.Int32 width = tile.BitsPerSample;
     System.Int32 rowBytes = width << 2;
     System.Byte[] row = new System.Byte[Math.Max(rowBytes, 0)];
@@ -153,7 +153,7 @@ public class DRAROVEL_LayerADF : LorlaRel.NDK.DRAROVEL_LayerPixel
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   protected internal void getLiteralRunsLineCF([System.Runtime.InteropServices.In] System.Single[] _buffer, [System.Runtime.InteropServices.In] System.Int32 _offset, [System.Runtime.InteropServices.In] System.Int32 _linenr, [System.Runtime.InteropServices.In] System.Object _obj)
   {
-    DelphiInterop4.DelphiObject tile = _obj as DelphiInterop4.DelphiObject;
+    TiffStripReaders.DelphiObject tile = _obj as TiffStripReaders.DelphiObject;
     System.Int32 pos = _offset;
     System.Int32 dataSize = (System.Int32)tile.StripInfos[0].StripByteCounts;
     System.Byte[] data = new System.Byte[Math.Max(dataSize, 0)];
@@ -239,7 +239,7 @@ public class DRAROVEL_LayerADF : LorlaRel.NDK.DRAROVEL_LayerPixel
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   protected internal void getLiteralRunsLineD7([System.Runtime.InteropServices.In] System.Single[] _buffer, [System.Runtime.InteropServices.In] System.Int32 _offset, [System.Runtime.InteropServices.In] System.Int32 _linenr, [System.Runtime.InteropServices.In] System.Object _obj)
   {
-    DelphiInterop4.DelphiObject tile = _obj as DelphiInterop4.DelphiObject;
+    TiffStripReaders.DelphiObject tile = _obj as TiffStripReaders.DelphiObject;
     System.Int32 pos = _offset;
     System.Int32 dataSize = (System.Int32)tile.StripInfos[0].StripByteCounts;
     System.Byte[] data = new System.Byte[Math.Max(dataSize, 0)];
@@ -320,7 +320,7 @@ public class DRAROVEL_LayerADF : LorlaRel.NDK.DRAROVEL_LayerPixel
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   protected internal void getLiteralRunsLineDF([System.Runtime.InteropServices.In] System.Single[] _buffer, [System.Runtime.InteropServices.In] System.Int32 _offset, [System.Runtime.InteropServices.In] System.Int32 _linenr, [System.Runtime.InteropServices.In] System.Object _obj)
   {
-    DelphiInterop4.DelphiObject tile = _obj as DelphiInterop4.DelphiObject;
+    TiffStripReaders.DelphiObject tile = _obj as TiffStripReaders.DelphiObject;
     System.Int32 pos = _offset;
     System.Int32 dataSize = (System.Int32)tile.StripInfos[0].StripByteCounts;
     System.Byte[] data = new System.Byte[Math.Max(dataSize, 0)];
@@ -382,7 +382,7 @@ public class DRAROVEL_LayerADF : LorlaRel.NDK.DRAROVEL_LayerPixel
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   protected internal void getLengthEcodedLine([System.Runtime.InteropServices.In] System.Single[] _buffer, [System.Runtime.InteropServices.In] System.Int32 _offset, [System.Runtime.InteropServices.In] System.Int32 _linenr, [System.Runtime.InteropServices.In] System.Object _obj)
   {
-    DelphiInterop4.DelphiObject tile = _obj as DelphiInterop4.DelphiObject;
+    TiffStripReaders.DelphiObject tile = _obj as TiffStripReaders.DelphiObject;
     System.Int32 valueBytes;
     switch (tile.Compression)
     {
@@ -472,7 +472,7 @@ public class DRAROVEL_LayerADF : LorlaRel.NDK.DRAROVEL_LayerPixel
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   protected internal void get1BitCCITTRLELine([System.Runtime.InteropServices.In] System.Single[] _buffer, [System.Runtime.InteropServices.In] System.Int32 _offset, [System.Runtime.InteropServices.In] System.Int32 _linenr, [System.Runtime.InteropServices.In] System.Object _obj)
   {
-    DelphiInterop4.DelphiObject tile = _obj as DelphiInterop4.DelphiObject;
+    TiffStripReaders.DelphiObject tile = _obj as TiffStripReaders.DelphiObject;
     if (tile.Decoder != null)
     {
       tile.Decoder.HuffmanRLEDecodeLine(_linenr);
@@ -512,14 +512,14 @@ public class DRAROVEL_LayerADF : LorlaRel.NDK.DRAROVEL_LayerPixel
         for (System.Int32 tileIdx = firstTile; tileIdx <= lastTile; tileIdx++)
         {
           initTileInfo(tileIdx);
-          (tiles[column] as DelphiInterop4.DelphiObject).State(LineBuffer, offset, tileLine, tiles[column]);
+          (tiles[column] as TiffStripReaders.DelphiObject).State(LineBuffer, offset, tileLine, tiles[column]);
           column++;
           offset += TileWidth;
         }
         if (remainder != 0)
         {
           initTileInfo(lastTile + 1);
-          (tiles[column] as DelphiInterop4.DelphiObject).State(LineBuffer, offset, tileLine, tiles[column]);
+          (tiles[column] as TiffStripReaders.DelphiObject).State(LineBuffer, offset, tileLine, tiles[column]);
         }
         CachedLine = _linenr;
       }
@@ -533,7 +533,7 @@ public class DRAROVEL_LayerADF : LorlaRel.NDK.DRAROVEL_LayerPixel
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   protected internal void initDecoder([System.Runtime.InteropServices.In] System.Int32 _tileIdx)
   {
-    DelphiInterop4.DelphiObject tile = tiles[_tileIdx % TilesAcross] as DelphiInterop4.DelphiObject;
+    TiffStripReaders.DelphiObject tile = tiles[_tileIdx % TilesAcross] as TiffStripReaders.DelphiObject;
     LorlaRel.NDK.DRAROVEL_FileTIFFDecodeState state = new LorlaRel.NDK.DRAROVEL_FileTIFFDecodeState();
     if (tile.Decoder != null)
     {
@@ -563,7 +563,7 @@ public class DRAROVEL_LayerADF : LorlaRel.NDK.DRAROVEL_LayerPixel
     System.Byte baseSize = 0;
     System.Int32 column = _tileIdx % TilesAcross;
     System.Int32 tileRight;
-    DelphiInterop4.DelphiObject tile = tiles[column] as DelphiInterop4.DelphiObject;
+    TiffStripReaders.DelphiObject tile = tiles[column] as TiffStripReaders.DelphiObject;
     if (!tile.Flag || tile.Height != _tileIdx)
     {
       tile.Height = _tileIdx;
@@ -821,7 +821,7 @@ public class DRAROVEL_LayerADF : LorlaRel.NDK.DRAROVEL_LayerPixel
           tiles = new Borland.Vcl.TList();
           for (System.Int32 i = 0; i < TilesAcross; i++)
           {
-            tiles.Add(new DelphiInterop4.DelphiObject());
+            tiles.Add(new TiffStripReaders.DelphiObject());
           }
         }
         catch (System.Exception ex)
@@ -1050,7 +1050,7 @@ public class DRAROVEL_LayerADF : LorlaRel.NDK.DRAROVEL_LayerPixel
       tiles = new Borland.Vcl.TList();
       for (System.Int32 i = 0; i < TilesAcross; i++)
       {
-        tiles.Add(new DelphiInterop4.DelphiObject());
+        tiles.Add(new TiffStripReaders.DelphiObject());
       }
     }
   }
@@ -1061,7 +1061,7 @@ public class DRAROVEL_LayerADF : LorlaRel.NDK.DRAROVEL_LayerPixel
     {
       for (System.Int32 i = TilesAcross - 1; i >= 0; i--)
       {
-        DelphiInterop4.DelphiObject tile = tiles[i] as DelphiInterop4.DelphiObject;
+        TiffStripReaders.DelphiObject tile = tiles[i] as TiffStripReaders.DelphiObject;
         if (tile.Decoder != null)
         {
           System.Object decoder = tile.Decoder;

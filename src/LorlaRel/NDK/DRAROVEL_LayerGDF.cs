@@ -98,7 +98,7 @@ namespace LorlaRel.NDK {
           ConfigModel.ConfigBlock block;
           int position = GisDefs.StringFirst();
           item = 0;
-          ObjectModel3.DelphiObject state = (ObjectModel3.DelphiObject)(FieldState);
+          GdfAttributeRecords.DelphiObject state = (GdfAttributeRecords.DelphiObject)(FieldState);
           if(FieldDefinitions.Find(Strings.ResourceStrings.ResolveString(358076),ref index))
           {
             block = FieldDefinitions.get_Objects(index) as ConfigModel.ConfigBlock;
@@ -364,7 +364,7 @@ namespace LorlaRel.NDK {
           long startOffset = 0;
           long endOffset = 0;
           long position = FileStream.Position;
-          ObjectModel2.DelphiObject arc = (ObjectModel2.DelphiObject)(ArcState);
+          GdfLineObjects.DelphiObject arc = (GdfLineObjects.DelphiObject)(ArcState);
           long offset;
           try
           {
@@ -419,7 +419,7 @@ namespace LorlaRel.NDK {
         internal void ReadArcHeader() {
           int count = 0;
           int position = GisDefs.StringFirst() + (2);
-          ObjectModel2.DelphiObject arc = (ObjectModel2.DelphiObject)(ArcState);
+          GdfLineObjects.DelphiObject arc = (GdfLineObjects.DelphiObject)(ArcState);
           arc.InstanceName=ReadString(ref position,0,10);
           arc.InstanceSize=(int)ReadInt64(ref position,0,5);
           arc.UnitName=ReadString(ref position,0,4);
@@ -641,9 +641,9 @@ namespace LorlaRel.NDK {
           this.ObjectOffsets.HashLevel=(16);
           this.ObjectOffsets.FastAdding=(true);
           this.HeaderState=(new ItemModel.ItemBlock());
-          this.ArcState=(new ObjectModel2.DelphiObject());
+          this.ArcState=(new GdfLineObjects.DelphiObject());
           this.MultiPointState=(new LegacyModel.LegacyObject());
-          this.FieldState=(new ObjectModel3.DelphiObject());
+          this.FieldState=(new GdfAttributeRecords.DelphiObject());
           if (LineBuffer == null)
           {
             LineBuffer=string.Empty;
@@ -722,7 +722,7 @@ namespace LorlaRel.NDK {
         }
 
         internal void SeekObjectShape([In] string name) {
-          ObjectModel2.DelphiObject arc = null;
+          GdfLineObjects.DelphiObject arc = null;
           object offset = null;
           long firstOffset = 0 ;
           long startOffset = 0 ;
@@ -730,7 +730,7 @@ namespace LorlaRel.NDK {
           if(ObjectOffsets.Find(name,out offset))
           {
             FileStream.Position=(long)(offset);
-            arc=(ObjectModel2.DelphiObject)(ArcState);
+            arc=(GdfLineObjects.DelphiObject)(ArcState);
             ReadNextLine();
             ReadArcHeader();
             int count = arc.Reserved;
@@ -1118,7 +1118,7 @@ namespace LorlaRel.NDK {
         }
 
         protected internal override object getFieldInternal([In] int _uid, [In] string _field, [In] int _cursor) {
-          ObjectModel3.DelphiObject state = null;
+          GdfAttributeRecords.DelphiObject state = null;
           object result = Variants.Null();
           int index = 0 , nameIndex = 0 ;
           if(RecordsById.Find(System.Convert.ToString(_uid),ref index))
@@ -1131,7 +1131,7 @@ namespace LorlaRel.NDK {
               {
                 FileStream.Position=(long)(ShapeNames.get_Objects(nameIndex));
                 AtEnd=(FileStream.Position >= FileStream.Size);
-                state=(ObjectModel3.DelphiObject)(FieldState);
+                state=(GdfAttributeRecords.DelphiObject)(FieldState);
                 ReadNextLine();
                 ReadFieldTable();
                 int entries = state.Index;

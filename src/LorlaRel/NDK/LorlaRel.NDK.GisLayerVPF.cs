@@ -5,7 +5,7 @@ using System.Text ;
 using Borland.Vcl ;
 using Borland.Vcl.Units ;
 using LorlaRel.NDK.Units ;
-using DelphiInterop5 ;
+using VpfIndexRecords ;
 using ExtentRecords2 ;
 using FileStreams ;
 using Geometry.Points ;

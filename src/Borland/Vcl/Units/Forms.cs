@@ -39,7 +39,7 @@ internal static WindowLists.WindowListNode DisabledWindowList = null;
 
 internal static uint LastTickCount;
 
-internal static DelphiInterop2.DelphiWindow WaitState;
+internal static WaitEvents.DelphiWindow WaitState;
 
 internal static nint MessageHookHandle;
 
@@ -739,7 +739,7 @@ internal static void InstallHooks()
 	}
 	if (WaitState == null)
 	{
-		WaitState = new DelphiInterop2.DelphiWindow();
+		WaitState = new WaitEvents.DelphiWindow();
 	}
 	if (WaitThreadHandle == 0L)
 	{

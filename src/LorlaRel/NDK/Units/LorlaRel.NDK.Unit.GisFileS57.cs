@@ -7,7 +7,7 @@ using Borland.Vcl.Units;
 using GdiPlus = System.Drawing;
 
 using LorlaRel.NDK;
-using DelphiBridge2;
+using S57CodeTables;
 
 
 namespace LorlaRel.NDK.Units

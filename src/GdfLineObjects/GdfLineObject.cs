@@ -1,4 +1,4 @@
-namespace ObjectModel2
+namespace GdfLineObjects
 {
 	using System.Runtime.CompilerServices;
 	using System.Runtime.InteropServices;

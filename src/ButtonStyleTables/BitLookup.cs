@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using Borland.Vcl.Units;
 using Borland.Vcl;
 
-namespace DelphiInterop3
+namespace ButtonStyleTables
 {
     [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Pack = 1, Size = 1)]
     internal struct BitLookup

@@ -7,7 +7,7 @@ using System.Runtime.InteropServices;
 
 
 
-namespace AnsiStringValues2
+namespace AnsiStringFields
 {
   /// <summary>
 	/// <para>Methods and properties to manage table character fields.</para>
@@ -136,7 +136,7 @@ namespace AnsiStringValues2
 	} //--- end of AnsiStringValue
 }
 
-namespace WideStringValues2
+namespace WideStringFields
 {
   /// <summary>
 	/// <para>Methods and properties to manage Unicode table character fields.</para>

@@ -1,4 +1,4 @@
-namespace DelphiInterop5 {
+namespace VpfIndexRecords {
     using System;
     using System.Windows.Forms;
     using System.Reflection;

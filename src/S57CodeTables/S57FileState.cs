@@ -2,7 +2,7 @@ using System;
 using Borland.Delphi;
 using ResourceStrings = Strings.ResourceStrings;
 
-namespace DelphiBridge2 {
+namespace S57CodeTables {
 	#region ==== internal classes ====
 
 	/// <summary>

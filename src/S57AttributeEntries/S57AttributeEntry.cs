@@ -1,7 +1,7 @@
 using Borland.Delphi;
 using InteropLayouts;
 
-namespace RuntimeTypesAlt
+namespace S57AttributeEntries
 {
 	/// <summary>
 	/// Same wrapper shape as DelphiObject, but holding an InteropHeader instead of an
@@ -24,7 +24,7 @@ namespace RuntimeTypesAlt
 			{
 				// Binds this metaclass to DelphiObjectAlt, so class name, parent and type-info
 				// lookups resolve against that type and not DelphiObject.
-				this.FInstanceTypeHandle = typeof(RuntimeTypesAlt.DelphiObjectAlt).TypeHandle;
+				this.FInstanceTypeHandle = typeof(S57AttributeEntries.DelphiObjectAlt).TypeHandle;
 			}
 
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -32,10 +32,10 @@ namespace RuntimeTypesAlt
 			{
 				// SharedInstance is assigned before the outer class constructor is forced, so it
 				// is non-null during DelphiObjectAlt's static setup.
-				RuntimeTypesAlt.DelphiObjectAlt.ObjectMetaclassAlt.SharedInstance = new RuntimeTypesAlt.DelphiObjectAlt.ObjectMetaclassAlt();
+				S57AttributeEntries.DelphiObjectAlt.ObjectMetaclassAlt.SharedInstance = new S57AttributeEntries.DelphiObjectAlt.ObjectMetaclassAlt();
 				// Forces DelphiObjectAlt's static constructor, which in turn initialises the S-57
 				// unit, so reaching the metaclass is enough to bring both up.
-				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(RuntimeTypesAlt.DelphiObjectAlt).TypeHandle);
+				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(S57AttributeEntries.DelphiObjectAlt).TypeHandle);
 			}
 
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -43,7 +43,7 @@ namespace RuntimeTypesAlt
 			{
 				// Always returns a fresh DelphiObjectAlt whose Payload is the default header;
 				// callers fill it in afterwards.
-				object instance = new RuntimeTypesAlt.DelphiObjectAlt();
+				object instance = new S57AttributeEntries.DelphiObjectAlt();
 				return instance;
 			}
 		}
@@ -69,14 +69,14 @@ namespace RuntimeTypesAlt
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[TMethod(4u)]
-		public static string GetClassName(RuntimeTypesAlt.DelphiObjectAlt.ObjectMetaclassAlt metaclass)
+		public static string GetClassName(S57AttributeEntries.DelphiObjectAlt.ObjectMetaclassAlt metaclass)
 		{
 			return Borland.Delphi.TObjectHelper.ClassName(metaclass);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[TMethod(4u)]
-		public static bool IsClassNamed(RuntimeTypesAlt.DelphiObjectAlt.ObjectMetaclassAlt metaclass, [System.Runtime.InteropServices.In] string name)
+		public static bool IsClassNamed(S57AttributeEntries.DelphiObjectAlt.ObjectMetaclassAlt metaclass, [System.Runtime.InteropServices.In] string name)
 		{
 			return Borland.Delphi.TObjectHelper.ClassNameIs(metaclass, name);
 		}
@@ -84,35 +84,35 @@ namespace RuntimeTypesAlt
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[TMethod(4u)]
 		[return: TAliasType(typeof(ComponentClassType))]
-		public static ComponentClassType GetClassParent(RuntimeTypesAlt.DelphiObjectAlt.ObjectMetaclassAlt metaclass)
+		public static ComponentClassType GetClassParent(S57AttributeEntries.DelphiObjectAlt.ObjectMetaclassAlt metaclass)
 		{
 			return Borland.Delphi.TObjectHelper.ClassParent(metaclass);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[TMethod(4u)]
-		public static System.Type GetClassInfo(RuntimeTypesAlt.DelphiObjectAlt.ObjectMetaclassAlt metaclass)
+		public static System.Type GetClassInfo(S57AttributeEntries.DelphiObjectAlt.ObjectMetaclassAlt metaclass)
 		{
 			return Borland.Delphi.TObjectHelper.ClassInfo(metaclass);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[TMethod(4u)]
-		public static bool DerivesFrom(RuntimeTypesAlt.DelphiObjectAlt.ObjectMetaclassAlt metaclass, ComponentClassType parentClass)
+		public static bool DerivesFrom(S57AttributeEntries.DelphiObjectAlt.ObjectMetaclassAlt metaclass, ComponentClassType parentClass)
 		{
 			return Borland.Delphi.TObjectHelper.InheritsFrom(metaclass, parentClass);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[TMethod(4u)]
-		public static System.Reflection.MemberInfo FindMethodAddress(RuntimeTypesAlt.DelphiObjectAlt.ObjectMetaclassAlt metaclass, [System.Runtime.InteropServices.In] string name)
+		public static System.Reflection.MemberInfo FindMethodAddress(S57AttributeEntries.DelphiObjectAlt.ObjectMetaclassAlt metaclass, [System.Runtime.InteropServices.In] string name)
 		{
 			return Borland.Delphi.TObjectHelper.MethodAddress(metaclass, name);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[TMethod(4u)]
-		public static string GetMethodName(RuntimeTypesAlt.DelphiObjectAlt.ObjectMetaclassAlt metaclass, System.Reflection.MemberInfo method)
+		public static string GetMethodName(S57AttributeEntries.DelphiObjectAlt.ObjectMetaclassAlt metaclass, System.Reflection.MemberInfo method)
 		{
 			return Borland.Delphi.TObjectHelper.MethodName(metaclass, method);
 		}

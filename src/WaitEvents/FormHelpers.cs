@@ -1,4 +1,4 @@
-namespace DelphiInterop2 {
+namespace WaitEvents {
     using System;
     using System.ComponentModel;
     using System.Windows.Forms;

@@ -1,4 +1,4 @@
-namespace ClassRegistry2
+namespace ClassGroups
 {
 	using System;
 	using System.Collections;

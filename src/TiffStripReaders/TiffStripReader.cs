@@ -4,7 +4,7 @@ using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using LorlaRel.NDK;
-namespace DelphiInterop4
+namespace TiffStripReaders
 {
 	/// <summary>
 	/// Working state for reading a strip-based TIFF: image size, sample depth, compression code,

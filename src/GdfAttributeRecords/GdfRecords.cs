@@ -4,7 +4,7 @@ using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Borland.Delphi;
-namespace ObjectModel3
+namespace GdfAttributeRecords
 {
 	/// <summary>
 	/// Object record read from a layer. It holds scalar header values, two strings and its export
