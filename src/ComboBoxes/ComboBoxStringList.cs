@@ -10,7 +10,7 @@ using Borland.Delphi;
 using Borland.Vcl;
 using Borland.Delphi.Units;
 using Borland.Vcl.Units;
-using Tables2;
+using ComboBoxStyleTables;
 #endregion
 
 namespace ComboBoxes {

@@ -117,7 +117,7 @@ namespace Core
 
 		public int RecordOffset;
 
-		public Geometry4.BoundingBox Bounds;
+		public TabFileBounds.BoundingBox Bounds;
 
 		/// <summary>
 		/// Kinds that do not override this write nothing, not even the header.
@@ -131,7 +131,7 @@ namespace Core
 		/// Left 50 and Right 10 become Left 10 and Right 50. Corners given in any order end up the
 		/// same.
 		/// </summary>
-		public void NormalizeBounds([In] Geometry4.BoundingBox a)
+		public void NormalizeBounds([In] TabFileBounds.BoundingBox a)
 		{
 			int val = a.XMin;
 			int val2 = a.XMax;

@@ -13,9 +13,9 @@ namespace GdalBridge {
 		internal IntPtr LibraryHandle;
 		internal bool Loaded;
 		public GdalLayers.GdalLayer Resource;
-		public GdalLayers2.GdalField SourceHandle;
-		public GdalLayers2.GdalField TargetHandle;
-		public GdalLayers2.GdalField CacheHandle;
+		public GdalBands.GdalField SourceHandle;
+		public GdalBands.GdalField TargetHandle;
+		public GdalBands.GdalField CacheHandle;
 		protected internal bool IsDisposed;
 		
         public GdalNativeLoader() {
@@ -42,13 +42,13 @@ namespace GdalBridge {
 				GisDefs.FreeObject(ref a);
 				// FreeObject takes the reference by ref, so the freed value is written back into
 				// the field.
-				this.SourceHandle = (a as GdalLayers2.GdalField);
+				this.SourceHandle = (a as GdalBands.GdalField);
 				object b = this.TargetHandle;
 				GisDefs.FreeObject(ref b);
-				this.TargetHandle = (b as GdalLayers2.GdalField);
+				this.TargetHandle = (b as GdalBands.GdalField);
 				object c = this.CacheHandle;
 				GisDefs.FreeObject(ref c);
-				this.CacheHandle = (c as GdalLayers2.GdalField);
+				this.CacheHandle = (c as GdalBands.GdalField);
 				// The layer is only created through CreateResource, so it can still be null here.
 				if ((this.Resource != null))
 				{

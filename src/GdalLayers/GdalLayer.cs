@@ -3,7 +3,7 @@ namespace GdalLayers {
   using Borland.Delphi;
   using Strings;
   using Bootstrap;
-  using GdalLayers2;
+  using GdalBands;
   using LorlaRel.NDK;
   using LorlaRel.NDK.Units;
   using GdalMetadata;

@@ -4,7 +4,7 @@ using System.Reflection;
 using LorlaRel.NDK;
 using Borland.Delphi;
 using Borland.Vcl;
-using Labels2;
+using HtmlLabelRuns;
 
 namespace LabelLayout
 {

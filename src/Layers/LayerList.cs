@@ -18,7 +18,7 @@ namespace Layers {
     /// structs, so reading one gives a copy, and an item must be changed through Items[i] to alter
     /// the stored value.
     /// </summary>
-    public ExtentRecords2.LayerItem [] Items ;
+    public VpfTiles.LayerItem [] Items ;
     [System.Runtime.InteropServices.ComVisible(false)]
     [System.CLSCompliant(false)]
     public class LayerListMeta : Borland.Delphi.ComponentClassType

@@ -25,7 +25,7 @@ namespace MapRendering {
         protected internal int ObjectKey;
         protected internal LorlaRel.NDK.DRAROVEL_Extent Extent;
         protected internal bool Visible;
-        protected internal Geometry4.BoundingBox ScreenBounds;
+        protected internal TabFileBounds.BoundingBox ScreenBounds;
         protected internal Borland.Vcl.TPoint Center;
         protected internal LorlaRel.NDK.DRAROVEL_Shape Shape;
         protected internal int LineFlags;

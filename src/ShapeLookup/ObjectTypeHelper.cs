@@ -57,9 +57,9 @@ namespace ShapeLookup
 		/// <summary>
 		/// StartShape and EndShape are the node records at either end of this edge.
 		/// </summary>
-		public Caching2.ShapeBuffer StartShape;
+		public ShortestPathNodes.ShapeBuffer StartShape;
 
-		public Caching2.ShapeBuffer EndShape;
+		public ShortestPathNodes.ShapeBuffer EndShape;
 
 		public double LeftBound;
 

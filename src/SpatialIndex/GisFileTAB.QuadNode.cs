@@ -68,7 +68,7 @@ namespace SpatialIndex {
         /// <param name="position">shape position</param>
         /// <param name="force">force inserting to this level</param>
         [MethodImpl( MethodImplOptions.NoInlining )]
-        public void Insert( [In] Geometry4.BoundingBox extent, [In] int position, [In, DefaultParameterValue( false )] bool force ) {
+        public void Insert( [In] TabFileBounds.BoundingBox extent, [In] int position, [In, DefaultParameterValue( false )] bool force ) {
             bool handled = false;
             // A forced insert adds at this level and does not release the loaded child. This keeps
             // a node that is being split loaded as the child of its parent.
@@ -130,8 +130,8 @@ namespace SpatialIndex {
         /// </summary>
         /// <returns>node extent</returns>
         [MethodImpl( MethodImplOptions.NoInlining )]
-        public Geometry4.BoundingBox GetBounds(  ) {
-            Geometry4.BoundingBox bounds;
+        public TabFileBounds.BoundingBox GetBounds(  ) {
+            TabFileBounds.BoundingBox bounds;
             bounds.XMin = MinX;
             bounds.YMin = MinY;
             bounds.XMax = MaxX;
@@ -145,7 +145,7 @@ namespace SpatialIndex {
         /// <param name="extent">rectangle</param>
         /// <returns>index of entry with least area increase or -1 if there is no entry</returns>
         [MethodImpl( MethodImplOptions.NoInlining )]
-        public int ChooseEntry( [In] Geometry4.BoundingBox extent ) {
+        public int ChooseEntry( [In] TabFileBounds.BoundingBox extent ) {
             int index;
 
             int best;
@@ -164,7 +164,7 @@ namespace SpatialIndex {
                             growth = extentArea - entryArea;
                         }
                         else {
-                            Geometry4.BoundingBox merged;
+                            TabFileBounds.BoundingBox merged;
                             merged.XMin = Math.Min( Entries[ index ].Bounds.XMin, extent.XMin );
                             merged.YMin = Math.Min( Entries[ index ].Bounds.YMin, extent.YMin );
                             merged.XMax = Math.Max( Entries[ index ].Bounds.XMax, extent.XMax );
@@ -211,7 +211,7 @@ namespace SpatialIndex {
         /// </summary>
         /// <param name="extent">shape extent</param>
         [MethodImpl( MethodImplOptions.NoInlining )]
-        public void MoveEntriesToChild( [In] Geometry4.BoundingBox extent ) {
+        public void MoveEntriesToChild( [In] TabFileBounds.BoundingBox extent ) {
             RTreeNode child;
             child = new RTreeNode( mode, true );
             child.InitNewBlock( stream, 512, BlockFile.NextOffset() );
@@ -255,7 +255,7 @@ namespace SpatialIndex {
         /// </summary>
         /// <param name="extent">shape extent</param>
         [MethodImpl( MethodImplOptions.NoInlining )]
-        public void SplitNode( [In] Geometry4.BoundingBox extent ) {
+        public void SplitNode( [In] TabFileBounds.BoundingBox extent ) {
             int index, last;
 
             RTreeNode sibling;
@@ -351,7 +351,7 @@ namespace SpatialIndex {
         /// <param name="extent">shape extent</param>
         /// <param name="position">shape position</param>
         [MethodImpl( MethodImplOptions.NoInlining )]
-        public void AddEntry( [In] Geometry4.BoundingBox extent, int position ) {
+        public void AddEntry( [In] TabFileBounds.BoundingBox extent, int position ) {
             // A full node ignores the entry without any signal. Callers must make room by
             // splitting first.
             if ( FreeInstance() >= 1) {
@@ -369,7 +369,7 @@ namespace SpatialIndex {
         /// <param name="extent">new extent</param>
         /// <param name="position">block position</param>
         [MethodImpl( MethodImplOptions.NoInlining )]
-        public void UpdateEntryBounds( [In] Geometry4.BoundingBox extent, [In] int position ) {
+        public void UpdateEntryBounds( [In] TabFileBounds.BoundingBox extent, [In] int position ) {
             // This relies on ChildIndex naming the entry of the loaded child, so it must not be -1
             // here. The chain upward stops at the first node whose entry is unchanged.
             if ( ( Entries[ ChildIndex ].Bounds.XMin != extent.XMin ) || ( Entries[ ChildIndex ].Bounds.YMin != extent.YMin ) || ( Entries[ ChildIndex ].Bounds.XMax != extent.XMax ) || ( Entries[ ChildIndex ].Bounds.YMax != extent.YMax ) ) {
@@ -450,7 +450,7 @@ namespace SpatialIndex {
         /// <param name="first">index of the entry that stays in this node</param>
         /// <param name="second">index of the entry that goes to the new node</param> 
         [MethodImpl( MethodImplOptions.NoInlining )]
-        public void PickSeeds( [In] TabFileInterop.TabHeader[] entries, [In] int count, [In] int childIndex, [In] Geometry4.BoundingBox extent, ref int first, ref int second ) {
+        public void PickSeeds( [In] TabFileInterop.TabHeader[] entries, [In] int count, [In] int childIndex, [In] TabFileBounds.BoundingBox extent, ref int first, ref int second ) {
             int index;
             int minX = 0;
             int minY = 0;
@@ -557,7 +557,7 @@ namespace SpatialIndex {
         /// <param name="extent">rectangle to be added</param>
         /// <returns>area increase</returns> 
         [MethodImpl( MethodImplOptions.NoInlining )]
-        public double GetEnlargement( [In] Geometry4.BoundingBox bounds, [In] Geometry4.BoundingBox extent ) {
+        public double GetEnlargement( [In] TabFileBounds.BoundingBox bounds, [In] TabFileBounds.BoundingBox extent ) {
             double growth;
 
             double boundsArea = GisFileTAB.GetRectArea( bounds );//area of bounds
@@ -568,7 +568,7 @@ namespace SpatialIndex {
                 growth = GisFileTAB.GetRectArea( extent ) - boundsArea;
             }
             else {
-                Geometry4.BoundingBox merged;
+                TabFileBounds.BoundingBox merged;
                 merged.XMin = Math.Min( bounds.XMin, extent.XMin );
                 merged.YMin = Math.Min( bounds.YMin, extent.YMin );
                 merged.XMax = Math.Max( bounds.XMax, extent.XMax );

@@ -5,7 +5,7 @@ namespace TabFileInterop
 	[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Pack=8)]
 	internal struct TabHeader
 	{
-		public Geometry4.BoundingBox Bounds;
+		public TabFileBounds.BoundingBox Bounds;
 		public int Reserved;
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -385,7 +385,7 @@ namespace Serialization
 {
 	internal class TabBlock : Binary.BlockStream
 	{
-			protected internal Geometry4.BoundingBox Bounds;
+			protected internal TabFileBounds.BoundingBox Bounds;
 			protected internal int StartOffset;
 			protected internal int Index;
 			protected internal int SourceId;
@@ -589,7 +589,7 @@ namespace Serialization
 			}
 
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			public void WriteRect([System.Runtime.InteropServices.In] Geometry4.BoundingBox a, [System.Runtime.InteropServices.In, System.Runtime.InteropServices.DefaultParameterValue(false)] bool b)
+			public void WriteRect([System.Runtime.InteropServices.In] TabFileBounds.BoundingBox a, [System.Runtime.InteropServices.In, System.Runtime.InteropServices.DefaultParameterValue(false)] bool b)
 			{
 				// Minimum and maximum are taken per axis, so a box with swapped limits is still
 				// written as lower corner then upper corner. For example, XMin 10 and XMax 3 write

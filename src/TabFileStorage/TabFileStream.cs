@@ -520,7 +520,7 @@ namespace TabFileStorage
       if( Records != null )
       {
         int current, required, depth, size;
-        Geometry4.BoundingBox bounds ;
+        TabFileBounds.BoundingBox bounds ;
         if( Overflow != null )
         {
           size = Overflow.SegmentCount << 9 ;
@@ -653,7 +653,7 @@ namespace TabFileStorage
           ) + 1 ;
         depth = Math.Max( current, required ) ;
         Header.ColorIndex = (byte)depth ;
-        Geometry4.BoundingBox defl = Objects.GetBounds(
+        TabFileBounds.BoundingBox defl = Objects.GetBounds(
         );
         Header.MaxScreenX = defl.XMin;
         Header.MaxScreenY = defl.YMin;

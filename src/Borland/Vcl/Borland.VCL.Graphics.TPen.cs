@@ -91,7 +91,7 @@ namespace Borland.Vcl
 										{
 												// Style is used as an index into a nine-entry table,
 												// so a style value above 8 throws here.
-												logPen.lopnStyle = PenStyles2.PenStyleMap.PenStyleIndices[(int)(byte)data.Style];
+												logPen.lopnStyle = PenStyleTables.PenStyleMap.PenStyleIndices[(int)(byte)data.Style];
 												logPen.lopnWidth.X = (int)data.Width;
 												logPen.lopnColor = (uint)Borland.Vcl.Units.Graphics.ColorToRGB((global::Borland.Vcl.TColor)(int)data.Color);
 												data.PenHandle = (IntPtr)Interop.NativeMethods.CreatePenIndirect(ref logPen);

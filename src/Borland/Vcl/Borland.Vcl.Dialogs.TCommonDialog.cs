@@ -391,7 +391,7 @@ namespace Borland.Vcl
 			{
                 if (dialogWindow != null)
                 {
-                    ((object)dialogWindow as DialogHost2.DialogHostWindow).CommonDialog = null;
+                    ((object)dialogWindow as DialogHostWindows.DialogHostWindow).CommonDialog = null;
                     System.Object __obj_dialogWindow = dialogWindow;
                     Borland.Vcl.Units.SysUtils.FreeAndNil(ref __obj_dialogWindow);
                     dialogWindow = __obj_dialogWindow as Borland.Vcl.TWinControl;

@@ -128,8 +128,8 @@ namespace Borland.Vcl {
           // Otherwise ParentWnd is ignored and the owner comes from GetDialogOwnerHandle.
           if (Borland.Vcl.Units.Forms.Application.ModalPopupMode != 0)
           {
-              this.dialogWindow = new DialogHost2.DialogHostWindow(null);
-              DialogHost2.DialogHostWindow hostWindow = (object) this.dialogWindow as DialogHost2.DialogHostWindow;
+              this.dialogWindow = new DialogHostWindows.DialogHostWindow(null);
+              DialogHostWindows.DialogHostWindow hostWindow = (object) this.dialogWindow as DialogHostWindows.DialogHostWindow;
               hostWindow.CommonDialog = this;
               hostWindow.ParentHandle = ParentWnd;
               tagPD.hWndOwner = this.dialogWindow.Handle;

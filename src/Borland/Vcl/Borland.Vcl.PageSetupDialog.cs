@@ -9,7 +9,7 @@ namespace Borland.Vcl
 	using System.ComponentModel;
 	using Borland.Delphi.Units;
 	using App.Handles;
-	using DialogHost2;
+	using DialogHostWindows;
 	using Interop;
 	using CommonDialogs;
 	using PageSetupDefaults;

@@ -1,7 +1,7 @@
 using Borland.Delphi;
 using Display.Monitoring;
 using Interop;
-using LookupTablesFirst;
+using WindowVisibilityTables;
 using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;

@@ -232,8 +232,8 @@ public override bool Execute(nint ParentWnd)
 				// GetDialogOwnerHandle supplies the owner.
 				if (((int)(Borland.Vcl.Units.Forms.Application.ModalPopupMode)) != 0)
 				{
-					dialogWindow = new DialogHost2.DialogHostWindow(null);
-					DialogHost2.DialogHostWindow RefConst_2 = dialogWindow as DialogHost2.DialogHostWindow;
+					dialogWindow = new DialogHostWindows.DialogHostWindow(null);
+					DialogHostWindows.DialogHostWindow RefConst_2 = dialogWindow as DialogHostWindows.DialogHostWindow;
 					RefConst_2.CommonDialog = this;
 					RefConst_2.ParentHandle = ((nint)ParentWnd);
 					chooseFont.hWndOwner = ((nint)dialogWindow.Handle);

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Runtime.InteropServices;
 using System.Security.Permissions;
 using CommonDialogs;
-using DialogHost2;
+using DialogHostWindows;
 using Interop;
 
 namespace Borland.Vcl

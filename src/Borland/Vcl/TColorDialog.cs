@@ -13,8 +13,8 @@ using Borland.Delphi;
 using Borland.Vcl;
 using Borland.Delphi.Units;
 using Borland.Vcl.Units;
-using Tables2;
-using DialogHost2;
+using ComboBoxStyleTables;
+using DialogHostWindows;
 using CommonDialogs;
 #endregion
 

@@ -88,7 +88,7 @@ namespace Borland.Vcl
 			base.CreateParams(ref Params);
 			// Flags is indexed by the enum ordinal of borderStyle. Adding or reordering
 			// TBorderStyle values without matching entries in that table breaks this lookup.
-			Params.Style = Params.Style | Bootstrap2.FlagHolder.Flags[(int)borderStyle];
+			Params.Style = Params.Style | ScrollBoxStyleTables.FlagHolder.Flags[(int)borderStyle];
 			// The sunken look applies only with new-style controls, Ctl3D on and a single border.
 			// In any other combination, the flags from the table stand as they are.
 			if (Borland.Vcl.Units.Controls.NewStyleControls && Ctl3D && borderStyle == TBorderStyle.bsSingle)

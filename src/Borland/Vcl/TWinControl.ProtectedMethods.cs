@@ -267,7 +267,7 @@ namespace Borland.Vcl
                 // already exists. Flags 3 keep its size and position.
                 if (this.WindowHandle != System.IntPtr.Zero)
                 {
-                    NativeMethods.SetWindowPos(this.WindowHandle, (System.IntPtr)LookupTablesSecond.FlagLookup.Values[TopMost ? 1 : 0], 0, 0, 0, 0, 3);
+                    NativeMethods.SetWindowPos(this.WindowHandle, (System.IntPtr)WindowZOrderTables.FlagLookup.Values[TopMost ? 1 : 0], 0, 0, 0, 0, 3);
                 }
             }
         }

@@ -318,7 +318,7 @@ namespace Borland.Vcl
       // Style, Sorted (as index 0 or 1) and CharCase only reach the window here as creation flags.
       // This is why their setters call RecreateWnd. The byte values index the tables, so each must
       // stay within its table's bounds.
-      Params.Style |= Tables2.FlagTables2.StyleFlags[((int) (byte) this.StyleValue)] | Tables2.FlagTables2.ExtraFlags[this.SortedEnabled ? 1 : 0] | Tables2.FlagTables2.OptionFlags[((int) (byte) this.CharCaseMode)] | 2097728U;
+      Params.Style |= ComboBoxStyleTables.FlagTables2.StyleFlags[((int) (byte) this.StyleValue)] | ComboBoxStyleTables.FlagTables2.ExtraFlags[this.SortedEnabled ? 1 : 0] | ComboBoxStyleTables.FlagTables2.OptionFlags[((int) (byte) this.CharCaseMode)] | 2097728U;
     }
 
     /// <summary>

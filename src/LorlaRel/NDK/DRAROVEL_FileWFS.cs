@@ -752,7 +752,7 @@ namespace LorlaRel.NDK {
          )
         {
           // predefinedLayers must exist before Load, since getCapabilities assigns into it.
-          xmlDocument = new XmlDocuments2.StreamXmlDocument((System.ComponentModel.Component)null);
+          xmlDocument = new WfsXmlDocuments.StreamXmlDocument((System.ComponentModel.Component)null);
           layers = new Borland.Vcl.TObjectList();
           allLayers = new Borland.Vcl.TStringList();
           allLayersTitles = new Borland.Vcl.TStringList();

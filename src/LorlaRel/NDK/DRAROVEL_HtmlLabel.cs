@@ -9,7 +9,7 @@ using App.TextBuffers;
 using App.Glyphs;
 using App.Indexing;
 using ColorStyleModels;
-using Labels2;
+using HtmlLabelRuns;
 using LabelLayout;
 using Interop;
 using DelphiSystem = Borland.Delphi.Units.System;

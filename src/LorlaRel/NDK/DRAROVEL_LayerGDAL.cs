@@ -374,7 +374,7 @@ namespace LorlaRel.NDK
     }
 
     private static void FetchBand(DRAROVEL_LayerGDAL _layer, ref LayerIndexState _state,
-                                  GdalLayers2.GdalField _band, int _bitCount, IntPtr _ptr)
+                                  GdalBands.GdalField _band, int _bitCount, IntPtr _ptr)
     {
       if (_band.IsOpen) {
         _band.ConfigureRaster(0, 0, _state.Name, _layer.BlockWidth, 1, _ptr, _layer.ImageDataSize, 1, _bitCount, 0, 0);

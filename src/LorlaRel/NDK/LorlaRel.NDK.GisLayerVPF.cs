@@ -6,7 +6,7 @@ using Borland.Vcl ;
 using Borland.Vcl.Units ;
 using LorlaRel.NDK.Units ;
 using VpfIndexRecords ;
-using ExtentRecords2 ;
+using VpfTiles ;
 using FileStreams ;
 using Geometry.Points ;
 using Layers ;

@@ -185,7 +185,7 @@ namespace LorlaRel.NDK
 		{
 			object result;
 			int _idx;
-			Caching2.ShapeBuffer node;
+			ShortestPathNodes.ShapeBuffer node;
 			// The search uses a zero-size extent, so endpoints join into one node only when their
 			// coordinates match exactly. The index stores positions in Nodes, so Nodes must only
 			// ever be appended to.
@@ -194,10 +194,10 @@ namespace LorlaRel.NDK
 			{
 				// Id counts how many link ends use this node; BuildPath tests it against 2.
 				result = Nodes[_idx];
-				(result as Caching2.ShapeBuffer).Id = (result as Caching2.ShapeBuffer).Id + 1;
+				(result as ShortestPathNodes.ShapeBuffer).Id = (result as ShortestPathNodes.ShapeBuffer).Id + 1;
 				return result;
 			}
-			node = new Caching2.ShapeBuffer();
+			node = new ShortestPathNodes.ShapeBuffer();
 			node.Count = this.NextNodeId();
 			node.Origin = _ptg;
 			this.Nodes.Add(node);
@@ -211,7 +211,7 @@ namespace LorlaRel.NDK
 		internal object GetNodeAt([System.Runtime.InteropServices.In]DRAROVEL_Point _ptg, [System.Runtime.InteropServices.In]int _id)
 		{
 			object result;
-			Caching2.ShapeBuffer node;
+			ShortestPathNodes.ShapeBuffer node;
 			// An id of 0 or less, which is also what AddLink uses when the id field is missing or
 			// unreadable, falls back to matching by coordinates.
 			if (_id <= 0)
@@ -222,16 +222,16 @@ namespace LorlaRel.NDK
 			{
 				for (int _idx = 0, _stop = (Nodes.Count - 1); _idx <= _stop; _idx++)
 				{
-					if ((Nodes[_idx] as Caching2.ShapeBuffer).Count == _id)
+					if ((Nodes[_idx] as ShortestPathNodes.ShapeBuffer).Count == _id)
 					{
 						result = Nodes[_idx];
-						(result as Caching2.ShapeBuffer).Id = (result as Caching2.ShapeBuffer).Id + 1;
+						(result as ShortestPathNodes.ShapeBuffer).Id = (result as ShortestPathNodes.ShapeBuffer).Id + 1;
 						return result;
 					}
 				}
 				// A node created on this branch is not put into SpatialIndex, so StartPos and
 				// StopPos cannot find it by position.
-				node = new Caching2.ShapeBuffer();
+				node = new ShortestPathNodes.ShapeBuffer();
 				node.Count = this.NextNodeId();
 				node.Origin = _ptg;
 				this.Nodes.Add(node);
@@ -245,7 +245,7 @@ namespace LorlaRel.NDK
 		internal void RunDijkstra()
 		{
 			ShapeLookup.ObjectTypeHelper edge;
-			Caching2.ShapeBuffer node, neighbor;
+			ShortestPathNodes.ShapeBuffer node, neighbor;
 			double minWeight;
 			int minIdx;
 			double cost, weight;
@@ -258,7 +258,7 @@ namespace LorlaRel.NDK
 			ResultExtent = LorlaRel.NDK.Units.GisDefs.GisNoWorld();
 			for (int _idx1 = 0, _stop1 = (this.Nodes.Count - 1); _idx1 <= _stop1; _idx1++)
 			{
-				LorlaRel.NDK.Units.GisShortestPath.ResetPathNode(Nodes[_idx1] as Caching2.ShapeBuffer);
+				LorlaRel.NDK.Units.GisShortestPath.ResetPathNode(Nodes[_idx1] as ShortestPathNodes.ShapeBuffer);
 			}
 			for (int _idx = 0, _stop = (this.Edges.Count - 1); _idx <= _stop; _idx++)
 			{
@@ -267,8 +267,8 @@ namespace LorlaRel.NDK
 			// The queue does not own its items, so freeing it at the end leaves the nodes alive.
 			queue = new Borland.Vcl.TObjectList(false);
 			queue.Add(StartNode);
-			(StartNode as Caching2.ShapeBuffer).Weight = 0.0;
-			(StartNode as Caching2.ShapeBuffer).Path = Caching2.NodeState.Open;
+			(StartNode as ShortestPathNodes.ShapeBuffer).Weight = 0.0;
+			(StartNode as ShortestPathNodes.ShapeBuffer).Path = ShortestPathNodes.NodeState.Open;
 			while (queue.Count > 0)
 			{
 				// If the viewer reports a cancel, the search ends early and the route built from
@@ -282,24 +282,24 @@ namespace LorlaRel.NDK
 				}
 				// This is a linear scan for the lowest weight, so a search costs about the square
 				// of the number of open nodes. When weights tie, the earliest queued node wins.
-				node = queue[0] as Caching2.ShapeBuffer;
+				node = queue[0] as ShortestPathNodes.ShapeBuffer;
 				minWeight = node.Weight;
 				minIdx = 0;
 				for (int _idx2 = 1, _stop2 = (queue.Count - 1); _idx2 <= _stop2; _idx2++)
 				{
-					node = queue[_idx2] as Caching2.ShapeBuffer;
+					node = queue[_idx2] as ShortestPathNodes.ShapeBuffer;
 					if (node.Weight < minWeight)
 					{
 						minWeight = node.Weight;
 						minIdx = _idx2;
 					}
 				}
-				node = queue[minIdx] as Caching2.ShapeBuffer;
+				node = queue[minIdx] as ShortestPathNodes.ShapeBuffer;
 				queue.Remove(node);
-				node.Path = Caching2.NodeState.Closed;
+				node.Path = ShortestPathNodes.NodeState.Closed;
 				// The search stops as soon as the stop node is closed, so nodes farther away keep
 				// the state of this run. Nodes are compared by their Count id.
-				if (node.Count == (StopNode as Caching2.ShapeBuffer).Count)
+				if (node.Count == (StopNode as ShortestPathNodes.ShapeBuffer).Count)
 				{
 					break;
 				}
@@ -315,7 +315,7 @@ namespace LorlaRel.NDK
 					{
 						neighbor = edge.StartShape;
 					}
-					if (!object.Equals(neighbor.Path, Caching2.NodeState.Closed))
+					if (!object.Equals(neighbor.Path, ShortestPathNodes.NodeState.Closed))
 					{
 						// LeftBound is the cost of travelling from StartShape to EndShape, and
 						// RightBound is the cost of the opposite direction.
@@ -346,9 +346,9 @@ namespace LorlaRel.NDK
 								// Each node is queued once, when it is first reached. A later
 								// cheaper weight only updates the node in place, which is enough
 								// because the minimum scan below reads the current weights.
-								if (neighbor.Path == Caching2.NodeState.Unvisited)
+								if (neighbor.Path == ShortestPathNodes.NodeState.Unvisited)
 								{
-									neighbor.Path = Caching2.NodeState.Open;
+									neighbor.Path = ShortestPathNodes.NodeState.Open;
 									queue.Add(neighbor);
 								}
 							}
@@ -368,7 +368,7 @@ namespace LorlaRel.NDK
 			ShapeLookup.ObjectTypeHelper edge;
 			DRAROVEL_ShortestPathLink shape, link;
 			DRAROVEL_ShapeArc arc;
-			Caching2.ShapeBuffer node;
+			ShortestPathNodes.ShapeBuffer node;
 			double value, dir;
 			bool reverse;
 			// shape is a scratch record of the arc visited one step earlier, which lies nearer the
@@ -390,7 +390,7 @@ namespace LorlaRel.NDK
 					edge.IsVisible = false;
 				}
 				TotalCostValue = 0;
-				node = StopNode as Caching2.ShapeBuffer;
+				node = StopNode as ShortestPathNodes.ShapeBuffer;
 				// This huge value marks that no arc has been visited yet. The dir < 100 test below
 				// detects it, and the first arc then gets a turn of 0.
 				dir = 1.7e+308;
@@ -773,7 +773,7 @@ namespace LorlaRel.NDK
 			int startId, stopId;
 			DRAROVEL_Point ptStart;
 			DRAROVEL_Point ptStop;
-			Caching2.ShapeBuffer node;
+			ShortestPathNodes.ShapeBuffer node;
 			DRAROVEL_LinkCostEventArgs costArgs;
 			DRAROVEL_LinkTypeEventArgs typeArgs;
 			// Zero-length arcs are skipped because both of their ends would fall on the same node.
@@ -824,10 +824,10 @@ namespace LorlaRel.NDK
 				Borland.Delphi.Units.System.ExceptionObject = null;
 			}
 			_shp.Unlock();
-			node = GetNodeAt(ptStart, startId) as Caching2.ShapeBuffer;
+			node = GetNodeAt(ptStart, startId) as ShortestPathNodes.ShapeBuffer;
 			edge.StartShape = node;
 			node.Items.Add(edge);
-			node = GetNodeAt(ptStop, stopId) as Caching2.ShapeBuffer;
+			node = GetNodeAt(ptStop, stopId) as ShortestPathNodes.ShapeBuffer;
 			edge.EndShape = node;
 			node.Items.Add(edge);
 			if ((Borland.Delphi.Units.System.CompareStrings(RoadLengthField, "") != 0))
@@ -916,11 +916,11 @@ namespace LorlaRel.NDK
 				{
 					do
 					{
-						value = LorlaRel.NDK.Units.GisDefs.GisPoint2Point((Nodes[_idx] as Caching2.ShapeBuffer).Origin, _ptg);
+						value = LorlaRel.NDK.Units.GisDefs.GisPoint2Point((Nodes[_idx] as ShortestPathNodes.ShapeBuffer).Origin, _ptg);
 						if ((value < ComputedRange))
 						{
 							ComputedRange = value;
-							this.StartNode = Nodes[_idx] as Caching2.ShapeBuffer;
+							this.StartNode = Nodes[_idx] as ShortestPathNodes.ShapeBuffer;
 						}
 						_idx = SpatialIndex.FindNext(0);
 					} while (!(_idx < 0));
@@ -968,11 +968,11 @@ namespace LorlaRel.NDK
 				{
 					do
 					{
-						value = LorlaRel.NDK.Units.GisDefs.GisPoint2Point((Nodes[_idx] as Caching2.ShapeBuffer).Origin, _ptg);
+						value = LorlaRel.NDK.Units.GisDefs.GisPoint2Point((Nodes[_idx] as ShortestPathNodes.ShapeBuffer).Origin, _ptg);
 						if ((value < ComputedRange))
 						{
 							ComputedRange = value;
-							this.StopNode = Nodes[_idx] as Caching2.ShapeBuffer;
+							this.StopNode = Nodes[_idx] as ShortestPathNodes.ShapeBuffer;
 						}
 						_idx = SpatialIndex.FindNext(0);
 					} while (!(_idx < 0));

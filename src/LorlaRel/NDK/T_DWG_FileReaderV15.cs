@@ -873,7 +873,7 @@ namespace LorlaRel.NDK
 						result = new DwgLwPolylines.LwPolylineEntity(true);
 						break;
 					case 10:
-						result = new DwgPoints2.PointEntity(true);
+						result = new DwgVertices.PointEntity(true);
 						break;
 					case 11:
 						result = new DwgRays.RayEntity(true);

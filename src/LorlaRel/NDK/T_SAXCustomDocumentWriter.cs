@@ -138,7 +138,7 @@ namespace LorlaRel.NDK
 				// State 1 means the start tag is still open, and 2 means it has been ended. The
 				// state object is read, changed and stored back with set_Objects, so the change is
 				// kept in the list.
-				Bootstrap3.StartupState state = (Bootstrap3.StartupState)elementStack.get_Objects(elementStack.Count - 1);
+				SaxElementStates.StartupState state = (SaxElementStates.StartupState)elementStack.get_Objects(elementStack.Count - 1);
 				if (state.State == 1)
 				{
 					string closing = Strings.ResourceStrings.ResolveString(324004);
@@ -323,7 +323,7 @@ namespace LorlaRel.NDK
 				pendingNamespaces = "";
 				// The open element is pushed under its qualified name with state 1. endElement
 				// pops it, so start and end calls must nest.
-				Bootstrap3.StartupState c = default(Bootstrap3.StartupState);
+				SaxElementStates.StartupState c = default(SaxElementStates.StartupState);
 				c.State = 1;
 				elementStack.AddObject(_strqname, c);
 			}
@@ -347,7 +347,7 @@ namespace LorlaRel.NDK
 				// State 1 means the start tag is still open and nothing has been written inside
 				// it, so the element can be closed in short or long form. A call with no matching
 				// startElement finds the stack empty.
-				if (((Bootstrap3.StartupState)elementStack.get_Objects(elementStack.Count - 1)).State == 1)
+				if (((SaxElementStates.StartupState)elementStack.get_Objects(elementStack.Count - 1)).State == 1)
 				{
 					if (EmptyShortForm)
 					{

@@ -10,7 +10,7 @@ namespace Records.Projection {
 
         public int Code;
 
-        public Records.Parameters2.ParametersRecord Parameters;
+        public Records.ProjectionMethod.ParametersRecord Parameters;
 
         public LorlaRel.NDK.DRAROVEL_CSProjParameters Settings;
 

@@ -562,7 +562,7 @@ namespace Storage.Records
   {
      public int Offset;
      public ushort Count;
-     public Geometry4.BoundingBox Extent;
+     public TabFileBounds.BoundingBox Extent;
      public int Level;
      public int Id;
   } //==== end of class BlockRecord ====

@@ -91,7 +91,7 @@ namespace Gis.Tab.Records {
       Storage.PointBlocks.PointBoundsBlock block;
       int labelLength, labelOffset;
       Borland.Vcl.TPoint anchor;
-      Geometry4.BoundingBox bounds = default(Geometry4.BoundingBox);
+      TabFileBounds.BoundingBox bounds = default(TabFileBounds.BoundingBox);
       LorlaRel.NDK.DRAROVEL_Extent extent;
       Borland.Vcl.TPoint pixel, screen;
       uint fillBits0;

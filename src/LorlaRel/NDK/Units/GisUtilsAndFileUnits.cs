@@ -172,7 +172,7 @@ namespace LorlaRel.NDK
          #region NoInlining
          [MethodImpl(MethodImplOptions.NoInlining)]
          #endregion
-         internal static Geometry4.BoundingBox MakeRect(
+         internal static TabFileBounds.BoundingBox MakeRect(
                                                                 
             [System.Runtime.InteropServices.In ] int            _xmin,
             [System.Runtime.InteropServices.In ] int            _ymin,
@@ -182,7 +182,7 @@ namespace LorlaRel.NDK
          {
             // Declared without new, so this compiles only while the four assignments cover every
             // field of the struct. A field added to BoundingBox must also be set here.
-            Geometry4.BoundingBox T;
+            TabFileBounds.BoundingBox T;
             T.XMin  = _xmin;
             T.YMin   = _ymin;
             T.XMax   = _xmax;
@@ -228,7 +228,7 @@ namespace LorlaRel.NDK
          #endregion
          internal static double GetRectArea(
                         
-            Geometry4.BoundingBox _extent
+            TabFileBounds.BoundingBox _extent
          )
          {
             long X1 = _extent.XMin;

@@ -28,14 +28,14 @@ namespace LorlaRel.NDK.Units
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		internal static void ResetPathNode([System.Runtime.InteropServices.In] Caching2.ShapeBuffer node)
+		internal static void ResetPathNode([System.Runtime.InteropServices.In] ShortestPathNodes.ShapeBuffer node)
 		{
 			node.Parent = null;
 			// 1.7e+308 is just under double.MaxValue, so any smaller path weight compares lower,
 			// e.g. 42.0 < 1.7e+308.
 			node.Weight = 1.7e+308;
 			// Resets to the type's default so no state from an earlier search carries over.
-			node.Path = default(Caching2.NodeState);
+			node.Path = default(ShortestPathNodes.NodeState);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

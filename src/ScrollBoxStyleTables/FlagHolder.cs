@@ -1,4 +1,4 @@
-namespace Bootstrap2 {
+namespace ScrollBoxStyleTables {
 	using Borland.Vcl;
 	using Borland.Vcl.Units;
 	using System;

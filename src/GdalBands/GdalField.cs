@@ -4,7 +4,7 @@ using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
-namespace GdalLayers2
+namespace GdalBands
 {
     internal class GdalField
     {
@@ -369,7 +369,7 @@ namespace GdalLayers2
             public GdalLayerMetaclass()
                 : base()
             {
-                this.FInstanceTypeHandle = typeof(global::GdalLayers2.GdalField).TypeHandle;
+                this.FInstanceTypeHandle = typeof(global::GdalBands.GdalField).TypeHandle;
             }
 
             /// <summary>
@@ -379,8 +379,8 @@ namespace GdalLayers2
             [MethodImpl(MethodImplOptions.NoInlining)]
             static GdalLayerMetaclass()
             {
-                GdalField.GdalLayerMetaclass.Instance = new global::GdalLayers2.GdalField.GdalLayerMetaclass();
-                global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::GdalLayers2.GdalField).TypeHandle);
+                GdalField.GdalLayerMetaclass.Instance = new global::GdalBands.GdalField.GdalLayerMetaclass();
+                global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::GdalBands.GdalField).TypeHandle);
             }
 
             /// <summary>
@@ -390,7 +390,7 @@ namespace GdalLayers2
             [MethodImpl(MethodImplOptions.NoInlining)]
             public virtual object CreateInstance([In] IntPtr dataset, [In] int bandIndex)
             {
-                object result = new global::GdalLayers2.GdalField(dataset, bandIndex);
+                object result = new global::GdalBands.GdalField(dataset, bandIndex);
                 return result;
             }
         }

@@ -5,7 +5,7 @@ using Borland.Vcl;
 using LorlaRel.NDK;
 using LorlaRel.NDK.Units;
 
-namespace Caching2
+namespace ShortestPathNodes
 {
 	/// <summary>
 	/// Node record for the shortest-route search; it is disposable, and its teardown frees the
@@ -60,7 +60,7 @@ namespace Caching2
 
 		public double Weight;
 
-		public Caching2.NodeState Path;
+		public ShortestPathNodes.NodeState Path;
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal override void doDestroy()

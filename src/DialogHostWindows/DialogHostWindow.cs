@@ -1,4 +1,4 @@
-namespace DialogHost2
+namespace DialogHostWindows
 {
     internal class DialogHostWindow : Borland.Vcl.TWinControl
     {
@@ -72,7 +72,7 @@ namespace DialogHost2
                 DialogHostWindow.Factory2.Instance451 = new DialogHostWindow.Factory2();
                 // The factory singleton is built first, and then DialogHostWindow's static
                 // constructor is made to run.
-                System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(DialogHost2.DialogHostWindow).TypeHandle);
+                System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(DialogHostWindows.DialogHostWindow).TypeHandle);
             }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

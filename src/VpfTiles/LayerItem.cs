@@ -1,4 +1,4 @@
-namespace ExtentRecords2 {
+namespace VpfTiles {
   using System;
   using System.Runtime.InteropServices;
 

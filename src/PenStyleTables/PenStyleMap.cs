@@ -6,7 +6,7 @@ using System.Runtime.CompilerServices;
 using System.Web;
 using System.Security.Permissions;
 
-namespace PenStyles2
+namespace PenStyleTables
 {
 		/// <summary>
 		/// Holds only the static style table; the struct itself carries no data.

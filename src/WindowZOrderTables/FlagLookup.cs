@@ -8,24 +8,22 @@ using Borland.Vcl;
 using Borland.Vcl.Units;
 using Borland.Delphi;
 
-namespace LookupTablesFirst {
+namespace WindowZOrderTables {
 	/// <summary>
-	/// Holds no instance data; Size=1 only gives the struct a one-byte layout. The table itself
-	/// lives in the static Values array.
+	/// Holds no instance data; Size=1 only gives the struct a one-byte layout. The table is the
+	/// static Values array.
 	/// </summary>
 	[StructLayout(LayoutKind.Sequential, Size=1, Pack=1)]
-	internal struct WordLookup {
+	internal struct FlagLookup {
 
-		static WordLookup() {
+		static FlagLookup() {
 			Bootstrap.RuntimeInitializer.Initialize();
 			// Forces the Controls unit's class constructor to run before Values is assigned.
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Controls).TypeHandle);
-			Values = new ushort[] { 151, 87 };
+			// Two entries, so only indexes 0 and 1 are valid.
+			Values = new ushort[] { 1, 0 };
 		}
 
-		/// <summary>
-		/// Readonly stops reassigning the array, not changing its elements.
-		/// </summary>
 		internal static readonly ushort[] Values;
 	}
 }

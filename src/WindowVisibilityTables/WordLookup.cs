@@ -8,22 +8,24 @@ using Borland.Vcl;
 using Borland.Vcl.Units;
 using Borland.Delphi;
 
-namespace LookupTablesSecond {
+namespace WindowVisibilityTables {
 	/// <summary>
-	/// Holds no instance data; Size=1 only gives the struct a one-byte layout. The table is the
-	/// static Values array.
+	/// Holds no instance data; Size=1 only gives the struct a one-byte layout. The table itself
+	/// lives in the static Values array.
 	/// </summary>
 	[StructLayout(LayoutKind.Sequential, Size=1, Pack=1)]
-	internal struct FlagLookup {
+	internal struct WordLookup {
 
-		static FlagLookup() {
+		static WordLookup() {
 			Bootstrap.RuntimeInitializer.Initialize();
 			// Forces the Controls unit's class constructor to run before Values is assigned.
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Controls).TypeHandle);
-			// Two entries, so only indexes 0 and 1 are valid.
-			Values = new ushort[] { 1, 0 };
+			Values = new ushort[] { 151, 87 };
 		}
 
+		/// <summary>
+		/// Readonly stops reassigning the array, not changing its elements.
+		/// </summary>
 		internal static readonly ushort[] Values;
 	}
 }

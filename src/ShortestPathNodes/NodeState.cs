@@ -1,4 +1,4 @@
-namespace Caching2
+namespace ShortestPathNodes
 {
 	/// <summary>
 	/// State of a network node during a shortest-path search: not reached yet, on the open list,

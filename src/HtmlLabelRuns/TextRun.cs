@@ -4,7 +4,7 @@ using LorlaRel.NDK;
 using Borland.Delphi;
 using Borland.Vcl;
 
-namespace Labels2
+namespace HtmlLabelRuns
 {
     /// <summary>
     /// One measured piece of label text in a fixed font, or a marker run for an empty piece or a

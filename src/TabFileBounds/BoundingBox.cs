@@ -1,4 +1,4 @@
-namespace Geometry4
+namespace TabFileBounds
 {
 	using System.Runtime.InteropServices;
 

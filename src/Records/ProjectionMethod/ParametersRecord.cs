@@ -1,6 +1,6 @@
 using System.Runtime.InteropServices;
 
-namespace Records.Parameters2 {
+namespace Records.ProjectionMethod {
     /// <summary>
     /// Same Label-then-Code layout as IdentityRecord, in a separate namespace.
     /// </summary>

@@ -1,4 +1,4 @@
-namespace Bootstrap3
+namespace SaxElementStates
 {
     /// <summary>
     /// State of an element open in T_SAXCustomDocumentWriter, kept boxed in its element stack:

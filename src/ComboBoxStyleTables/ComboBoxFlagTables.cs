@@ -1,4 +1,4 @@
-namespace Tables2 {
+namespace ComboBoxStyleTables {
 	#region Using directives
 using System.Drawing;
 using System.Windows.Forms;

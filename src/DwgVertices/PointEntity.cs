@@ -3,7 +3,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using LorlaRel.NDK;
 
-namespace DwgPoints2
+namespace DwgVertices
 {
     /// <summary>
     /// Point entity: a kind byte, location, thickness, X-axis angle and rotation, all read between

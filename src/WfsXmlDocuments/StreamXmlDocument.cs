@@ -2,7 +2,7 @@ using System;
 using Borland.Vcl;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-namespace XmlDocuments2
+namespace WfsXmlDocuments
 {
     /// <summary>
     /// XML document that parses its content from SourceStream rather than from a file or string.
