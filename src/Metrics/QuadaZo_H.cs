@@ -302,7 +302,7 @@ namespace QueryState
 		public bool IsActive;
 		public int FoundCount;
 		public int Size;
-		public ZpdnTSSq14nrULoKbxl.StringRecord Match;
+		public GeocodingMappings.StringRecord Match;
 		public int Row;
 		public int Column;
 		public int Line;

@@ -271,7 +271,7 @@ namespace App.Geometry2
     }
 #endregion
 }
-namespace ZpdnTSSq14nrULoKbxl
+namespace GeocodingMappings
 {
 #region StringRecord
     /// <summary>

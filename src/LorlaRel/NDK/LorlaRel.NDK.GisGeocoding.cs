@@ -5,7 +5,7 @@ namespace LorlaRel.NDK {
   using Borland.Vcl;
   using LorlaRel.NDK.Units;
   using App.Values;
-  using ZpdnTSSq14nrULoKbxl;
+  using GeocodingMappings;
   using App.Geometry2;
   using App.KeyPositions;
   using App.Ini;

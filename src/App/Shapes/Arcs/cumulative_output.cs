@@ -137,7 +137,7 @@ namespace App.Labels4 {
 namespace App.Features {
     [StructLayout(LayoutKind.Auto)]
     internal struct FeatureRecord {
-        public ZpdnTSSq14nrULoKbxl.StringRecord Layer;
+        public GeocodingMappings.StringRecord Layer;
         public string Caption;
         public bool IsHidden;
         public DRAROVEL_Shape Geometry;
