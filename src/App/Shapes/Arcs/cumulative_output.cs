@@ -534,7 +534,7 @@ namespace App.Titles2 {
     }
 }
 
-namespace ymcEElLWtfjpvi6Ocfq {
+namespace App.ShapeTexts {
     [StructLayout(LayoutKind.Auto)]
     internal struct ShapeTextRecord {
         public DRAROVEL_Shape Shape;
