@@ -103,7 +103,7 @@ namespace Borland.Data
     }
 }
 
-namespace D5xkLVrjNyeZEAcn6G6
+namespace EqualityComparers
 {
     using global::System;
     using global::System.Collections;
