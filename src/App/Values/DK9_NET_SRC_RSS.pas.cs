@@ -94,8 +94,8 @@ namespace App.Values
 			/// </summary>
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] public virtual object CreateInstance(string a, int n)
 			{
-				var V0Oi4b7L6 = new global::App.Values.ValueHolder(a, n);
-				return V0Oi4b7L6;
+				var instance = new global::App.Values.ValueHolder(a, n);
+				return instance;
 			}
 
 		};
@@ -164,20 +164,20 @@ namespace Borland.Vcl
 			public static global::Borland.Vcl.EBcdDivByZero.DivByZeroMeta Prototype;
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] public virtual object CreateInstance()
 			{
-				var V0Oi4b7L6 = new global::Borland.Vcl.EBcdDivByZero();
-				return V0Oi4b7L6;
+				var instance = new global::Borland.Vcl.EBcdDivByZero();
+				return instance;
 			}
 
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] public virtual object CreateInstance(string message)
 			{
-				var V0Oi4b7L6 = new global::Borland.Vcl.EBcdDivByZero(message);
-				return V0Oi4b7L6;
+				var instance = new global::Borland.Vcl.EBcdDivByZero(message);
+				return instance;
 			}
 
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] public virtual object CreateInstance(string message, global::System.Exception innerException)
 			{
-				var V0Oi4b7L6 = new global::Borland.Vcl.EBcdDivByZero(message, innerException);
-				return V0Oi4b7L6;
+				var instance = new global::Borland.Vcl.EBcdDivByZero(message, innerException);
+				return instance;
 			}
 
 		};
@@ -290,20 +290,20 @@ namespace Borland.Vcl
 			public static global::Borland.Vcl.EBcdException.ExceptionMeta Prototype;
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] public virtual object CreateInstance()
 			{
-				var V0Oi4b7L6 = new global::Borland.Vcl.EBcdException();
-				return V0Oi4b7L6;
+				var instance = new global::Borland.Vcl.EBcdException();
+				return instance;
 			}
 
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] public virtual object CreateInstance(string message)
 			{
-				var V0Oi4b7L6 = new global::Borland.Vcl.EBcdException(message);
-				return V0Oi4b7L6;
+				var instance = new global::Borland.Vcl.EBcdException(message);
+				return instance;
 			}
 
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] public virtual object CreateInstance(string message, global::System.Exception innerException)
 			{
-				var V0Oi4b7L6 = new global::Borland.Vcl.EBcdException(message, innerException);
-				return V0Oi4b7L6;
+				var instance = new global::Borland.Vcl.EBcdException(message, innerException);
+				return instance;
 			}
 
 		};
@@ -313,7 +313,7 @@ namespace Borland.Vcl
 
 
 }
-namespace fJrub5OjiKBj7WMlqWk
+namespace DelimiterChars
 {
 	/// <summary>
 	/// Holds no instance fields, so the explicit one-byte size only fixes the layout of the empty
@@ -409,20 +409,20 @@ namespace Borland.Vcl
 			/// </summary>
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] public override object CreateInstance()
 			{
-				var V0Oi4b7L6 = new global::Borland.Vcl.EBcdOverflowException();
-				return V0Oi4b7L6;
+				var instance = new global::Borland.Vcl.EBcdOverflowException();
+				return instance;
 			}
 
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] public override object CreateInstance(string message)
 			{
-				var V0Oi4b7L6 = new global::Borland.Vcl.EBcdOverflowException(message);
-				return V0Oi4b7L6;
+				var instance = new global::Borland.Vcl.EBcdOverflowException(message);
+				return instance;
 			}
 
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] public override object CreateInstance(string message, global::System.Exception innerException)
 			{
-				var V0Oi4b7L6 = new global::Borland.Vcl.EBcdOverflowException(message, innerException);
-				return V0Oi4b7L6;
+				var instance = new global::Borland.Vcl.EBcdOverflowException(message, innerException);
+				return instance;
 			}
 
 		};
