@@ -635,14 +635,14 @@ namespace LorlaRel.NDK
 		/// <param name = "Dstr">
 		///   data file structure
 		/// </param>
-		/// <param name = "PetharderHeader">
+		/// <param name = "PolygonHeader">
 		///   header information
 		/// </param>
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private static void ReadShape(
 				     [global::System.Runtime.InteropServices.In()]DRAROVEL_LayerGSHHS Self,
                  [global::System.Runtime.InteropServices.In()]ref App.FileReading.FileReaderState Dstr,
-					 [global::System.Runtime.InteropServices.In()]App.GshhsHeaders.LayoutBlock PetharderHeader
+					 [global::System.Runtime.InteropServices.In()]App.GshhsHeaders.LayoutBlock PolygonHeader
 			)
 		{
 
@@ -667,7 +667,7 @@ namespace LorlaRel.NDK
 				shp.Lock(DRAROVEL_Lock.gisLockInternal);
 				try
 				{
-					for(i = 0; i <= PetharderHeader.Value02-1; ++i)
+					for(i = 0; i <= PolygonHeader.Value02-1; ++i)
 					{
                         GshhsRecords.GshhsPoint VertiX = default(GshhsRecords.GshhsPoint);
                         int TempLon = 0;
@@ -692,7 +692,7 @@ namespace LorlaRel.NDK
 						// and the longitude exceeds RowCount, or whenever the header's Value04
 						// exceeds 180000000 (180 in millionths of a degree). Example: 350000000
 						// becomes 350 - 360 = -10.
-						if( Dstr.ColumnCount != 0 && VertiX.Longitude > Dstr.RowCount || PetharderHeader.Value04 > 180000000 )
+						if( Dstr.ColumnCount != 0 && VertiX.Longitude > Dstr.RowCount || PolygonHeader.Value04 > 180000000 )
 							Lon = VertiX.Longitude * 0.000001 - 360;
 						else
 							Lon = VertiX.Longitude * 0.000001;
@@ -744,19 +744,19 @@ namespace LorlaRel.NDK
 		/// <param name = "Dstr">
 		///   data file structure
 		/// </param>
-		/// <param name = "PetharderHeader">
+		/// <param name = "PolygonHeader">
 		///   header information
 		/// </param>
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private static unsafe void SkipShape(
                     [global::System.Runtime.InteropServices.In()]ref App.FileReading.FileReaderState Dstr,
-                App.GshhsHeaders.LayoutBlock PetharderHeader
+                App.GshhsHeaders.LayoutBlock PolygonHeader
 			)
 		{
 			// Each point is two 4-byte ints, so the skip is Value02 * 8 bytes; 1000 points move
 			// the stream 8000 bytes. Value02 is already in native order here because SwapHeader
 			// ran first.
-			Dstr.FileStream.Position = Dstr.FileStream.Position + PetharderHeader.Value02 * sizeof(GshhsRecords.GshhsPoint);
+			Dstr.FileStream.Position = Dstr.FileStream.Position + PolygonHeader.Value02 * sizeof(GshhsRecords.GshhsPoint);
 		}
 
 		/// <summary>
@@ -781,7 +781,7 @@ namespace LorlaRel.NDK
 				Sel.Path, 
 				DRAROVEL_StreamMode.gisStreamRead
 			);
-            App.GshhsHeaders.LayoutBlock PetharderHeader = 
+            App.GshhsHeaders.LayoutBlock PolygonHeader = 
 				default(App.GshhsHeaders.LayoutBlock);
 
 			try
@@ -812,62 +812,62 @@ namespace LorlaRel.NDK
 					// field.
 					Dstr.
 						FileStream.Read(
-							ref PetharderHeader.Value01
+							ref PolygonHeader.Value01
 						);
 					
 					Dstr.
 						FileStream.Read(
-							ref PetharderHeader.Value02
+							ref PolygonHeader.Value02
 						);
 	
 					Dstr.
 						FileStream.Read(
-							ref PetharderHeader.Value03
+							ref PolygonHeader.Value03
 						);
 					
 					Dstr.
 						FileStream.Read(
-							ref PetharderHeader.Value04
+							ref PolygonHeader.Value04
 						);
 					
 					Dstr.
 						FileStream.Read(
-							ref PetharderHeader.Value05
+							ref PolygonHeader.Value05
 						);
 					
 					Dstr.
 						FileStream.Read(
-							ref PetharderHeader.Value06
+							ref PolygonHeader.Value06
 						);
 					
 					Dstr.
 						FileStream.Read(
-							ref PetharderHeader.Value07
+							ref PolygonHeader.Value07
 						);
 					
 					Dstr.
 						FileStream.Read(
-							ref PetharderHeader.Value08
+							ref PolygonHeader.Value08
 						);
 					
 					Dstr.
 						FileStream.Read(
-							ref PetharderHeader.Value09
+							ref PolygonHeader.Value09
 						);
 					
 					Dstr.
 						FileStream.Read(
-							ref PetharderHeader.Value10
+							ref PolygonHeader.Value10
 						);
 
 					Dstr.
 						FileStream.Read(
-							ref PetharderHeader.Value11
+							ref PolygonHeader.Value11
 						);
 					
 					// This first decode uses the raw bytes, before any swap, to pick the byte
 					// order for the record.
-					Dstr.HeaderSize        = PetharderHeader.Value03>> 8 & 255;
+					Dstr.HeaderSize        = PolygonHeader.Value03>> 8 & 255;
 					// The byte order is chosen per record from the raw, unswapped header. If bits
 					// 8..15 of Value03 already hold 7, the record is used as stored. Otherwise the
 					// header and all of its points are byte-swapped.
@@ -888,46 +888,46 @@ namespace LorlaRel.NDK
 					}
 
 					if( Dstr.IsEof  )
-						SwapHeader( ref PetharderHeader );
+						SwapHeader( ref PolygonHeader );
 	
     	
 					// Value03 packs several fields. Bits 0..7 hold the level, which is compared
 					// with LevelIndex and stored on the shape. Bits 8..15 must be 7. Bits 16, 24
 					// and 25 are single flags. Example: 0x00010701 gives level 1, the required 7,
 					// and flag bit 16 set.
-					Dstr.RecordCount        = PetharderHeader.Value03& 255;
+					Dstr.RecordCount        = PolygonHeader.Value03& 255;
 					// This is recomputed after the swap because swapping moves the byte. A record
 					// that still lacks 7 here is rejected as a badly formatted file. Example: a
 					// header read in reversed order has 7 in bits 16..23, and SwapBytes moves it
 					// to bits 8..15.
-					Dstr.HeaderSize         = PetharderHeader.Value03>> 8 & 255;
+					Dstr.HeaderSize         = PolygonHeader.Value03>> 8 & 255;
 					if(Dstr.HeaderSize != 7)
 						throw new EGIS_Exception(
 							LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEBADFORMAT,
 							Sel.Path, 
 							0
 						);
-					Dstr.ColumnCount        = PetharderHeader.Value03>> 16 & 1;
-					Dstr.RecordLength     = PetharderHeader.Value03>> 24 & 1;
-					Dstr.Precision     = PetharderHeader.Value03>> 25 & 1;
+					Dstr.ColumnCount        = PolygonHeader.Value03>> 16 & 1;
+					Dstr.RecordLength     = PolygonHeader.Value03>> 24 & 1;
+					Dstr.Precision     = PolygonHeader.Value03>> 25 & 1;
 									
 					// Header values are in millionths of a degree, so 12345678 becomes 12.345678.
 					// Offset instead scales Value08 by 0.1, and any nonzero result makes ReadShape
 					// build a polygon rather than a line.
-					Dstr.MinValue      = PetharderHeader.Value04 * 0.000001;
-					Dstr.MaxValue   = PetharderHeader.Value05 * 0.000001;
-					Dstr.Scale    = PetharderHeader.Value06 * 0.000001;
-					Dstr.Tolerance   = PetharderHeader.Value07 * 0.000001;
-					Dstr.Offset  = 0.1 * PetharderHeader.Value08;
+					Dstr.MinValue      = PolygonHeader.Value04 * 0.000001;
+					Dstr.MaxValue   = PolygonHeader.Value05 * 0.000001;
+					Dstr.Scale    = PolygonHeader.Value06 * 0.000001;
+					Dstr.Tolerance   = PolygonHeader.Value07 * 0.000001;
+					Dstr.Offset  = 0.1 * PolygonHeader.Value08;
 		
 
 					// Shapes whose level is at most LevelIndex are built. The rest are skipped
 					// without reading their points, so the stream always lands on the next header.
 					// With LevelIndex 2, records of level 1 and 2 are kept.
 					if ( Dstr.RecordCount                <= Sel.LevelIndex )
-						ReadShape(     Sel,  ref Dstr ,    PetharderHeader  );
+						ReadShape(     Sel,  ref Dstr ,    PolygonHeader  );
 					else 
-                        SkipShape(ref Dstr,  PetharderHeader);
+                        SkipShape(ref Dstr,  PolygonHeader);
 
 				}
 			}
