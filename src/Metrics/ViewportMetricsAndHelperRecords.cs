@@ -115,7 +115,7 @@ namespace FontInterop
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal delegate bool ImeFontEnumCallback([Borland.Vcl.THandle] nint hImc, ref Borland.Vcl.tagLOGFONT font);
 }
-namespace bs7KP7pU9iDLii8jRcY
+namespace DelimitedTextBuilders
 {
 	[StructLayout(LayoutKind.Auto)]
 	internal struct DelimitedTextBuilder
@@ -351,7 +351,7 @@ namespace Messages
 		public string Text;
 	}
 }
-namespace g2a8d4rQwPGpr2ISbsG
+namespace TextPartBuilders
 {
 	[StructLayout(LayoutKind.Auto)]
 	internal struct TextParts
@@ -848,7 +848,7 @@ namespace CharBuffers
 		public char[] Buffer;
 	}
 }
-namespace mcYegW6y3RQF64D0wUi
+namespace BitmapRecords
 {
 	[StructLayout(LayoutKind.Auto)]
 	internal struct BitmapRecord
