@@ -386,7 +386,7 @@ namespace Collections
 	   {
          // Loads each line part as an open chain of nodes. The first node's Previous and the last
          // node's Next link to themselves, which is where edge walks stop.
-         App.Projection2.ProjectionState state = default(App.Projection2.ProjectionState);
+         App.TopologyLoading.ProjectionState state = default(App.TopologyLoading.ProjectionState);
          Int32          index, part, partSize, partCount ;
          LorlaRel.NDK.DRAROVEL_Point       firstPoint;
         {
@@ -1718,7 +1718,7 @@ namespace Collections
      }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
-      private static void AddLineVertex([In] Shape owner, [In] ref App.Projection2.ProjectionState state)
+      private static void AddLineVertex([In] Shape owner, [In] ref App.TopologyLoading.ProjectionState state)
      {
         // Same spacing rule as polygons, with state.Rotation as the spacing. Once the ring has two
         // nodes, a point too close to the node before last, state.Center, is dropped.

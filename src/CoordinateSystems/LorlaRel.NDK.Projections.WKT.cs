@@ -1410,7 +1410,7 @@ namespace CoordinateSystems {
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public void ReadProjectionParameter(
     ) {
-      App.Labels4.LabelHolder aKey = default( App.Labels4.LabelHolder ) ;
+      App.WktParameterKeys.LabelHolder aKey = default( App.WktParameterKeys.LabelHolder ) ;
       double z = 0 ;
       Records.Attributes.AttributeRecord tkn ;
 
@@ -2197,7 +2197,7 @@ namespace CoordinateSystems {
     /// </summary>
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     static bool KeyMatches(
-      ref App.Labels4.LabelHolder a
+      ref App.WktParameterKeys.LabelHolder a
     , System.String b
     ) {
       bool result ;

@@ -292,7 +292,7 @@ namespace App.ListBoxes
 	}
 }
 
-namespace App.Tables2
+namespace App.ListBoxStyleTables
 {
 	using System.Runtime.InteropServices;
 

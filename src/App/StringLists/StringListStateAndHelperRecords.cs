@@ -40,7 +40,7 @@ namespace App.LayerMetadata
         public LorlaRel.NDK.DRAROVEL_RegistredLayer RegisteredLayer;
     }
 }
-namespace App.Projection2
+namespace App.TopologyLoading
 {
     [StructLayout(LayoutKind.Auto)]
     internal struct ProjectionState
@@ -116,7 +116,7 @@ namespace App.StreamBuffers
         public int Length;
     }
 }
-namespace App.Labels3
+namespace App.LabelPositionHolders
 {
     [StructLayout(LayoutKind.Auto)]
     internal struct PositionHolder
@@ -126,7 +126,7 @@ namespace App.Labels3
         public LorlaRel.NDK.DRAROVEL_LabelPositions AlternatePositions;
     }
 }
-namespace App.Shapes2
+namespace App.GpxPartWriting
 {
     [StructLayout(LayoutKind.Auto)]
     internal struct ShapeRecord
@@ -136,7 +136,7 @@ namespace App.Shapes2
         public string Name;
     }
 }
-namespace App.Extents2
+namespace App.WgsCornerExtents
 {
     [StructLayout(LayoutKind.Auto)]
     internal struct ExtentPair

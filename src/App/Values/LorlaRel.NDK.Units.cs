@@ -139,7 +139,7 @@ namespace App.Values
     }
 #endregion
 }
-namespace App.Geometry2
+namespace App.PointBoxes
 {
 #region PointBox
     /// <summary>

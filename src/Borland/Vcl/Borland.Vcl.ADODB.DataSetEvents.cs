@@ -2,7 +2,7 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using App.Pairs2;
+using App.RecordsetOpening;
 
 namespace Borland.Vcl
 {

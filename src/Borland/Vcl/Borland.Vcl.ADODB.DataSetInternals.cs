@@ -752,7 +752,7 @@ namespace Borland.Vcl
         protected internal override void InternalInitFieldDefs()
         {
             this.FieldDefs.Clear();
-            global::App.Flags3.FlagHolder FieldInfo = default(global::App.Flags3.FlagHolder);
+            global::App.FieldDefFlags.FlagHolder FieldInfo = default(global::App.FieldDefFlags.FlagHolder);
             global::System.Int32 count = this.Recordset.Fields.Count;
             // The property is probed on the first field only and the result is reused for every
             // field.

@@ -46,7 +46,7 @@ namespace Borland.Vcl
     #region Callback/Assist methods
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    private static void AddFieldDef([System.Runtime.InteropServices.In] ref App.Flags3.FlagHolder flags, [System.Runtime.InteropServices.In] TCustomADODataSet dataSet, Field adoField, TFieldDefs fieldDefs)
+    private static void AddFieldDef([System.Runtime.InteropServices.In] ref App.FieldDefFlags.FlagHolder flags, [System.Runtime.InteropServices.In] TCustomADODataSet dataSet, Field adoField, TFieldDefs fieldDefs)
     {
       TFieldType fieldType = Borland.Vcl.Units.ADODB.FieldTypeFromAdoType(adoField.Type_, dataSet.EnableBCD);
       if (fieldType != TFieldType.ftUnknown)

@@ -201,7 +201,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal void LoadResource([THandle] nint Instance, [THandle] nint ResInfo, [In] string resourceName)
         {
-			App.Titles2.TitleHolder resourceTitle = new App.Titles2.TitleHolder();
+			App.ResourceTitles.TitleHolder resourceTitle = new App.ResourceTitles.TitleHolder();
 			resourceTitle.Title = resourceName;
 			ResourceInfo = ResInfo;
 			if (Borland.Vcl.THandleHelper.op_Equality(ResourceInfo,0L))
@@ -224,7 +224,7 @@ namespace Borland.Vcl
 			}
 		}
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static void RaiseResourceNotFound([In] ref App.Titles2.TitleHolder resource)
+        private static void RaiseResourceNotFound([In] ref App.ResourceTitles.TitleHolder resource)
         {
 			// Builds the message from a resource string formatted with the resource's name or ID
 			// text, and throws it. Callers never continue past this call.

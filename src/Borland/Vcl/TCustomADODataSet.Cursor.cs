@@ -241,7 +241,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal override void OpenCursor(bool InfoQuery)
 		{
-			App.Pairs2.ObjectPair pair = default(App.Pairs2.ObjectPair);
+			App.RecordsetOpening.ObjectPair pair = default(App.RecordsetOpening.ObjectPair);
 			if (Recordset == null)
 			{
 				PrepareExecution(ref pair, this);

@@ -134,7 +134,7 @@ namespace Borland.Vcl
 		}
         
 		internal TDockZone FindZoneForControl( TControl a){
-			App.Docking2.DockPair b = default(App.Docking2.DockPair);
+			App.DockZoneSearch.DockPair b = default(App.DockZoneSearch.DockPair);
 			b.Control = a;
 			b.Zone = null;
 			if ((b.Control != null) && (RootZone != null)) {
@@ -158,7 +158,7 @@ namespace Borland.Vcl
 		/// split the same way.
 		/// </summary>
 		internal int GetZoneUpperLimit( TDockZone a){
-			App.DockInfo2.DockInfo b = default(App.DockInfo2.DockInfo);
+			App.DockZoneLimits.DockInfo b = default(App.DockZoneLimits.DockInfo);
 			b.Zone = a;
 			if ( b.Zone.NextSibling != null) {
 				b.Position = b.Zone.NextSibling.ZoneLimit;
@@ -1518,7 +1518,7 @@ if(Disposed_) return;
 		/// This returns the first zone whose Control equals the given one. FindZoneForControl never
 		/// searches for null, so empty zones are never matched.
 		/// </summary>
-		private static void SearchZone(ref App.Docking2.DockPair a, TDockZone b)
+		private static void SearchZone(ref App.DockZoneSearch.DockPair a, TDockZone b)
 		{
 			if (object.Equals(b.Control, a.Control)) {
 				a.Zone = b;
@@ -1821,7 +1821,7 @@ if(Disposed_) return;
 			}
 		}
 
-		private static void FindMinLimit(ref App.DockInfo2.DockInfo a, TDockZone b)
+		private static void FindMinLimit(ref App.DockZoneLimits.DockInfo a, TDockZone b)
 		{
 			if(!object.Equals(b, a.Zone) && b.Parent.Orientation == a.Zone.Parent.Orientation && b.ZoneLimit > a.Zone.ZoneLimit && ((b.Control == null) || (b.Control != null && (b.Control.Visible == true))))
 			{

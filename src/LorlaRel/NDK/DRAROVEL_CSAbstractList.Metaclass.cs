@@ -9,7 +9,7 @@ namespace LorlaRel.NDK
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		internal void splitUniqueWkt(
-			ref App.Keys3.WktHolder _holder ,
+			ref App.UniqueWktKeys.WktHolder _holder ,
 			ref string              _base   ,
 			ref int                 _counter
 		)

@@ -94,7 +94,7 @@ namespace LorlaRel.NDK
 		protected internal override object getBoundings(
 			[System.Runtime.InteropServices.In] bool _wgs)
 		{
-			App.Ranges2.Range2D LParams = default(App.Ranges2.Range2D);
+			App.BoundingSearchSteps.Range2D LParams = default(App.BoundingSearchSteps.Range2D);
 			double LAngle;
 			double LDx;
 			double LDy;
@@ -587,7 +587,7 @@ namespace LorlaRel.NDK
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private static bool refineStep(
-			[System.Runtime.InteropServices.In] ref App.Ranges2.Range2D _params) {
+			[System.Runtime.InteropServices.In] ref App.BoundingSearchSteps.Range2D _params) {
 			// Steps back to the last radius that passed, divides the step by ten, and retries from
 			// there. Starting from a step of 0.17453 (10*PI/180), five refinements give
 			// 0.0000017453. That is below 0.00001, so it returns true and the caller stops this
@@ -799,7 +799,7 @@ namespace LorlaRel.NDK
 		private static DRAROVEL_Extent extentToWGSByCorners(
 			[System.Runtime.InteropServices.In] ref ExtentPointModels.ExtentPointSet _params, [System.Runtime.InteropServices.In]
 			DRAROVEL_CSProjectedCoordinateSystem _cs) {
-			App.Extents2.ExtentPair LParams = default(App.Extents2.ExtentPair);
+			App.WgsCornerExtents.ExtentPair LParams = default(App.WgsCornerExtents.ExtentPair);
 			LParams.FirstExtent = _cs.Projection.ValidityExtent;
 			LParams.SecondExtent = LorlaRel.NDK.Units.GisDefs.GisExtent(1.7e+308, 1.7e+308, -1.7e+308, -1.7e+308);
 			bool LIn = false;
@@ -823,7 +823,7 @@ namespace LorlaRel.NDK
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private static bool addCornerToWGS(
-			[System.Runtime.InteropServices.In] ref App.Extents2.ExtentPair _params,
+			[System.Runtime.InteropServices.In] ref App.WgsCornerExtents.ExtentPair _params,
 			[System.Runtime.InteropServices.In] DRAROVEL_CSProjectedCoordinateSystem _cs,
 			[System.Runtime.InteropServices.In] DRAROVEL_Point _ptg) {
 			bool Result = false;

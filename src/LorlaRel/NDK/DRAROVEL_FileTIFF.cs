@@ -116,7 +116,7 @@ namespace LorlaRel.NDK
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal override int writeLine([global::System.Runtime.InteropServices.In()] byte[] _buffer, [global::System.Runtime.InteropServices.In()] int _linenr, [global::System.Runtime.InteropServices.In()] int _start, [global::System.Runtime.InteropServices.In()] int _bytes)
 		{
-			global::App.Buffers4.ByteBuffer2 buffer;
+			global::App.TiffLineBuffers.ByteBuffer2 buffer;
 			buffer.Length = _bytes;
 			buffer.Data = _buffer;
 			int written;
@@ -1391,7 +1391,7 @@ namespace LorlaRel.NDK
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private static void SwapRedBlue([global::System.Runtime.InteropServices.In()] ref global::App.Buffers4.ByteBuffer2 buffer, [global::System.Runtime.InteropServices.In()] global::LorlaRel.NDK.DRAROVEL_FileTIFF tiff)
+		private static void SwapRedBlue([global::System.Runtime.InteropServices.In()] ref global::App.TiffLineBuffers.ByteBuffer2 buffer, [global::System.Runtime.InteropServices.In()] global::LorlaRel.NDK.DRAROVEL_FileTIFF tiff)
 		{
 			int offset = 0;
 			byte saved;
@@ -1420,7 +1420,7 @@ namespace LorlaRel.NDK
 		/// (10,20,30),(12,25,29) becomes (10,20,30),(2,5,255), because byte subtraction wraps.
 		/// </summary>
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private static void ApplyPredictor([global::System.Runtime.InteropServices.In()] ref global::App.Buffers4.ByteBuffer2 buffer)
+		private static void ApplyPredictor([global::System.Runtime.InteropServices.In()] ref global::App.TiffLineBuffers.ByteBuffer2 buffer)
 		{
 			int pixelCount = buffer.Length;
 			int offset = 3 * (pixelCount - 1);

@@ -864,7 +864,7 @@ namespace LorlaRel.NDK
         {
             // The angle and offsets are carried in Locals, together with the canvas set below, and
             // handed to BeginRotation and EndRotation.
-            App.Transforms2.TransformState Locals = default(App.Transforms2.TransformState);
+            App.CanvasRotations.TransformState Locals = default(App.CanvasRotations.TransformState);
             Locals.OffsetY = _dy;
             Locals.OffsetX = _dx;
             Locals.Angle = _angle;

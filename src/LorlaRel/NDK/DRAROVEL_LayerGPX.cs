@@ -642,7 +642,7 @@ namespace LorlaRel.NDK
 			[System.Runtime.InteropServices.In] System.Int32 _part
 		)
 		{
-			App.Shapes2.ShapeRecord record;
+			App.GpxPartWriting.ShapeRecord record;
 			record.Index = _part;
 			record.Name = _elementName;
 			record.Shape = _shape;
@@ -1398,7 +1398,7 @@ namespace LorlaRel.NDK
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private static void WritePartPoints(
 			[System.Runtime.InteropServices.In] DRAROVEL_LayerGPX _layer,
-			ref App.Shapes2.ShapeRecord _record
+			ref App.GpxPartWriting.ShapeRecord _record
 		)
 		{
 			// The projection lock is held for the whole part and released in finally, even if

@@ -3,7 +3,7 @@ using Borland.Delphi;
 using Borland.Vcl.Units;
 using ResourceStrings = Strings.ResourceStrings ;
 using NativeMethods = Interop.NativeMethods ;
-using ShapeStreams = App.Streams2.ShapeStreams ;
+using ShapeStreams = App.MifStreams.ShapeStreams ;
 using QualifierHolder = App.Qualifiers.QualifierHolder ;
 using TitleHolder = Labels.TitleHolder ;
 

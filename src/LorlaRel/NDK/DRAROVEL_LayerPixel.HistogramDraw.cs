@@ -8,7 +8,7 @@ namespace LorlaRel.NDK {
     using Borland.Vcl.Units ;
     using Math = System.Math;
     using Borland.Delphi ;
-    using App.Views2 ;
+    using App.PixelViews ;
     using Rendering ;
     using Interop ;
 

@@ -60,12 +60,12 @@ namespace LorlaRel.NDK
 			             string  _wkt
 		               )
 		{
-			App.Keys3.WktHolder T ;
+			App.UniqueWktKeys.WktHolder T ;
 			string             l_base ;
 			int                l_counter ;
 			string             l_wkt ;
 
-			T = default(App.Keys3.WktHolder) ;
+			T = default(App.UniqueWktKeys.WktHolder) ;
 			T.Key = _wkt ;
 
 			l_base    = null ;

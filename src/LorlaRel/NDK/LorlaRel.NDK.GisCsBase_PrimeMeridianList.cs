@@ -4,7 +4,7 @@ namespace LorlaRel.NDK
 	using Borland.Delphi ;
 	using System.Runtime.CompilerServices ;
 	using System.Runtime.InteropServices ;
-	using App.Measures3;
+	using App.PrimeMeridianSearch;
 	using Bootstrap;
 	using Strings;
 	using LorlaRel.NDK;
@@ -140,7 +140,7 @@ namespace LorlaRel.NDK
 		{
 			DRAROVEL_CSPrimeMeridian result ;
 
-            App.Measures3.SearchState locals;
+            App.PrimeMeridianSearch.SearchState locals;
             // The requested longitude is kept in the search state so Calculations and
             // CreateDefault compare against it without extra parameters.
             locals.Value = _longitude;
@@ -326,7 +326,7 @@ namespace LorlaRel.NDK
 		#endregion IL
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static bool Calculations([In] ref App.Measures3.SearchState _state, [In] DRAROVEL_CSPrimeMeridian _meridian)
+        private static bool Calculations([In] ref App.PrimeMeridianSearch.SearchState _state, [In] DRAROVEL_CSPrimeMeridian _meridian)
         {
             // Longitudes count as equal within 1e-10 degree, so 2.33722917 and 2.33722917000000001
             // match while 2.3372 does not.
@@ -350,7 +350,7 @@ namespace LorlaRel.NDK
             return result;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static DRAROVEL_CSPrimeMeridian CreateDefault([In] DRAROVEL_CSPrimeMeridianList _list, [In] ref App.Measures3.SearchState _state)
+        private static DRAROVEL_CSPrimeMeridian CreateDefault([In] DRAROVEL_CSPrimeMeridianList _list, [In] ref App.PrimeMeridianSearch.SearchState _state)
         {
             // When a code or name match was found but its longitude differed, that name is already
             // taken, so a fixed resource name is used; the same name is used when the WKT is

@@ -127,7 +127,7 @@ namespace LorlaRel.NDK
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private static void BeginRotation([In] ref global::App.Transforms2.TransformState state)
+		private static void BeginRotation([In] ref global::App.CanvasRotations.TransformState state)
 		{
 			if (state.Angle != 0f)
 			{
@@ -151,7 +151,7 @@ namespace LorlaRel.NDK
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private static void EndRotation([In] ref global::App.Transforms2.TransformState state)
+		private static void EndRotation([In] ref global::App.CanvasRotations.TransformState state)
 		{
 			if (state.Angle != 0f)
 			{

@@ -6,7 +6,7 @@ namespace LorlaRel.NDK {
   using LorlaRel.NDK.Units;
   using App.Values;
   using GeocodingMappings;
-  using App.Geometry2;
+  using App.PointBoxes;
   using App.KeyPositions;
   using App.Ini;
   using App.Paths;

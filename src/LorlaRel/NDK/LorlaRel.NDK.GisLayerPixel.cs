@@ -447,7 +447,7 @@ namespace LorlaRel.NDK
         /// layer.alphaBuffer.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static void BlendShadow([In, Out] ref App.Views2.ViewState view, [In] DRAROVEL_LayerPixel layer)
+        private static void BlendShadow([In, Out] ref App.PixelViews.ViewState view, [In] DRAROVEL_LayerPixel layer)
         {
             int srcX, col;
             byte alpha;
@@ -639,7 +639,7 @@ namespace LorlaRel.NDK
         /// when the client rectangle is empty.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static bool UpdateViewWindow([In] DRAROVEL_LayerPixel layer, [In, Out] ref App.Views2.ViewState view)
+        private static bool UpdateViewWindow([In] DRAROVEL_LayerPixel layer, [In, Out] ref App.PixelViews.ViewState view)
         {
             view.VisibleExtent.XMin = view.FullExtent.XMin * layer.extZoom;
             view.VisibleExtent.XMax = view.FullExtent.XMax * layer.extZoom;

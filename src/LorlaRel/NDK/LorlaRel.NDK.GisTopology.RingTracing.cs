@@ -217,7 +217,7 @@ namespace LorlaRel.NDK
         }
       }
 
-      private static void MarkRingIntersections(ref App.Lists2.ArcHolder holder, Collections.Shape shape)
+      private static void MarkRingIntersections(ref App.ArcCombining.ArcHolder holder, Collections.Shape shape)
       {
         int ringCount = shape.RingCount;
         for (int ring = 0; ring <= ringCount - 1; ring++)
@@ -265,7 +265,7 @@ namespace LorlaRel.NDK
         }
       }
 
-      private static void CopyShapeToRingB(ref App.Lists2.ArcHolder holder, DRAROVEL_Shape shape)
+      private static void CopyShapeToRingB(ref App.ArcCombining.ArcHolder holder, DRAROVEL_Shape shape)
       {
         int partCount = shape.GetNumParts();
         for (int part = 0; part <= partCount - 1; part++)

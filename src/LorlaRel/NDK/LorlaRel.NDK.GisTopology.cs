@@ -541,7 +541,7 @@ namespace LorlaRel.NDK
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal DRAROVEL_Shape CombineArcs([System.Runtime.InteropServices.In] DRAROVEL_ShapeArc first, [System.Runtime.InteropServices.In] DRAROVEL_ShapeArc second, [System.Runtime.InteropServices.In] DRAROVEL_TopologyCombineType combineType)
         {
-            App.Lists2.ArcHolder holder = default;
+            App.ArcCombining.ArcHolder holder = default;
 
             holder.Shape = null;
             DRAROVEL_Shape result;

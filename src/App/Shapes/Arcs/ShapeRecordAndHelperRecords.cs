@@ -27,14 +27,14 @@ namespace App.Shapes.Arcs {
     }
 }
 
-namespace App.Offsets2 {
+namespace App.OffsetHolders {
     [StructLayout(LayoutKind.Auto)]
     internal struct OffsetHolder {
         public int Value;
     }
 }
 
-namespace App.Text3 {
+namespace App.FileExtensions {
     [StructLayout(LayoutKind.Auto)]
     internal struct TextHolder {
         public string Text;
@@ -50,7 +50,7 @@ namespace App.Status {
     }
 }
 
-namespace App.Pairs2 {
+namespace App.RecordsetOpening {
     [StructLayout(LayoutKind.Auto)]
     internal struct ObjectPair {
         public object First;
@@ -58,7 +58,7 @@ namespace App.Pairs2 {
     }
 }
 
-namespace App.Docking2 {
+namespace App.DockZoneSearch {
     [StructLayout(LayoutKind.Auto)]
     internal struct DockPair {
         public TControl Control;
@@ -66,7 +66,7 @@ namespace App.Docking2 {
     }
 }
 
-namespace App.Extents3 {
+namespace App.ExtentLevels {
     [StructLayout(LayoutKind.Auto)]
     internal struct ExtentMetrics {
         public int Level;
@@ -86,7 +86,7 @@ namespace App.Brushes {
     }
 }
 
-namespace App.Buffers4 {
+namespace App.TiffLineBuffers {
     [StructLayout(LayoutKind.Auto)]
     internal struct ByteBuffer2 {
         /// <summary>
@@ -120,14 +120,14 @@ namespace App.Polylines {
     }
 }
 
-namespace App.Flags3 {
+namespace App.FieldDefFlags {
     [StructLayout(LayoutKind.Auto)]
     internal struct FlagHolder {
         public bool IsEnabled;
     }
 }
 
-namespace App.Labels4 {
+namespace App.WktParameterKeys {
     [StructLayout(LayoutKind.Auto)]
     internal struct LabelHolder {
         public string Label;
@@ -161,7 +161,7 @@ namespace App.ShapeWrappers {
     }
 }
 
-namespace App.DockInfo2 {
+namespace App.DockZoneLimits {
     [StructLayout(LayoutKind.Auto)]
     internal struct DockInfo {
         public TDockZone Zone;
@@ -169,7 +169,7 @@ namespace App.DockInfo2 {
     }
 }
 
-namespace App.Menus3 {
+namespace App.MenuStates {
     [StructLayout(LayoutKind.Auto)]
     internal struct MenuState {
         public IntPtr Handle;
@@ -199,7 +199,7 @@ namespace App.Canvases {
     }
 }
 
-namespace App.Coordinates3 {
+namespace App.CoordPairs {
     [StructLayout(LayoutKind.Auto)]
     internal struct CoordPair {
         public double X;
@@ -211,7 +211,7 @@ namespace App.Coordinates3 {
     }
 }
 
-namespace App.Views2 {
+namespace App.PixelViews {
     /// <summary>
     /// This is a large value type and every assignment or by-value pass copies all its fields. A
     /// change made to a copy never reaches the original, but the Buffer array stays shared between
@@ -289,7 +289,7 @@ namespace App.Docking.States {
     }
 }
 
-namespace App.Streams2 {
+namespace App.MifStreams {
     [StructLayout(LayoutKind.Auto)]
     internal struct ShapeStreams {
         public DRAROVEL_Stream Source;
@@ -316,7 +316,7 @@ namespace App.Interop.Keyboard {
     internal delegate bool KeyboardLayoutCallback([THandle] IntPtr hKl);
 }
 
-namespace App.Measures3 {
+namespace App.PrimeMeridianSearch {
     [StructLayout(LayoutKind.Auto)]
     internal struct SearchState {
         public double Value;
@@ -325,7 +325,7 @@ namespace App.Measures3 {
     }
 }
 
-namespace App.Names2 {
+namespace App.NameStrings {
     [StructLayout(LayoutKind.Auto)]
     internal struct NameHolder {
         public string Name;
@@ -365,14 +365,14 @@ namespace App.Clips {
     }
 }
 
-namespace App.Captions2 {
+namespace App.CaptionHolders {
     [StructLayout(LayoutKind.Auto)]
     internal struct CaptionHolder {
         public string Caption;
     }
 }
 
-namespace App.Projections2 {
+namespace App.GdiScales {
     [StructLayout(LayoutKind.Auto)]
     internal struct ProjectionState {
         public double Scale;
@@ -381,7 +381,7 @@ namespace App.Projections2 {
     }
 }
 
-namespace App.Ranges2 {
+namespace App.BoundingSearchSteps {
     [StructLayout(LayoutKind.Auto)]
     internal struct Range2D {
         /// <summary>
@@ -408,7 +408,7 @@ namespace App.Anchors {
     }
 }
 
-namespace App.Transforms2 {
+namespace App.CanvasRotations {
     [StructLayout(LayoutKind.Auto)]
     internal struct TransformState {
         public double Angle;
@@ -500,7 +500,7 @@ namespace App.IndexedRows {
     }
 }
 
-namespace App.Lists2 {
+namespace App.ArcCombining {
     [StructLayout(LayoutKind.Auto)]
     internal struct ArcHolder {
         public TList Items;
@@ -527,7 +527,7 @@ namespace App.Meshes {
     }
 }
 
-namespace App.Titles2 {
+namespace App.ResourceTitles {
     [StructLayout(LayoutKind.Auto)]
     internal struct TitleHolder {
         public string Title;
@@ -543,7 +543,7 @@ namespace App.ShapeTexts {
     }
 }
 
-namespace App.Keys3 {
+namespace App.UniqueWktKeys {
     [StructLayout(LayoutKind.Auto)]
     internal struct WktHolder {
         public string Key;

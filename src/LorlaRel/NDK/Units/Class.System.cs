@@ -875,7 +875,7 @@ namespace LorlaRel.NDK.Units
         [MethodImplAttribute( MethodImplOptions.NoInlining )]
         internal static bool IsExtension(
            [In]
-           ref App.Text3.TextHolder a,
+           ref App.FileExtensions.TextHolder a,
            [In]
          string b
         )
@@ -919,8 +919,8 @@ namespace LorlaRel.NDK.Units
          bool _nofile
         )
         {
-            App.Text3.TextHolder local = default(
-            App.Text3.TextHolder
+            App.FileExtensions.TextHolder local = default(
+            App.FileExtensions.TextHolder
             );
             int Result, i, count;
             Borland.Vcl.TIniFile iniFile;
