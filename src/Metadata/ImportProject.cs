@@ -196,7 +196,7 @@ namespace Metadata
         }
     }
 }
-namespace Interop2
+namespace ImportNamePairs
 {
     [StructLayout(LayoutKind.Sequential, Pack = 8)]
     internal struct ImportNames
@@ -241,7 +241,7 @@ namespace ImportRecords
         }
     }
 }
-namespace Buffers3
+namespace ImportStringBuffers
 {
     [StructLayout(LayoutKind.Sequential, Pack = 8)]
     internal struct StringBuffer

@@ -166,7 +166,7 @@ namespace StringHolders
 		public char Separator;
 	}
 }
-namespace ShapeRecords2
+namespace PolygonClipping
 {
 	[StructLayout(LayoutKind.Auto)]
 	internal struct ShapeRecord
@@ -408,7 +408,7 @@ namespace Flags
 		public bool IsSet;
 	}
 }
-namespace Parameters2
+namespace DetailSqlParameters
 {
 	[StructLayout(LayoutKind.Auto)]
 	internal struct ParameterRecord
@@ -707,7 +707,7 @@ namespace Actions
 		public Borland.Vcl.TBasicAction Action;
 	}
 }
-namespace Indexes2
+namespace HierarchyIndexes
 {
 	[StructLayout(LayoutKind.Auto)]
 	internal struct IndexHolder

@@ -15,7 +15,7 @@ namespace PackedRecords {
         }
     }
 }
-namespace ObjectModel4 {
+namespace TopologyNodes {
     /// <summary>
     /// A base object type with a location, two flags, and class-inspection helpers that take the
     /// class through its ObjectMetaclass.

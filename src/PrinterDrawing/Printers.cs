@@ -204,7 +204,7 @@ namespace Borland.Vcl
     }
   }
 }
-namespace ObjectModel5
+namespace PrinterDeviceEntries
 {
   internal class ObjectBase 
   {
@@ -319,7 +319,7 @@ namespace ObjectModel5
     }
   }
 }
-namespace Tables4
+namespace PrinterOrientationTables
 {
   /// <summary>
   /// Pack = 1 and Size = 1 make each instance one byte. The data lives only in the static Values

@@ -656,7 +656,7 @@ namespace Borland.Vcl
     }
   }
 }
-namespace Tables3
+namespace ParameterDirectionTables
 {
   [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Pack = 1, Size = 1)] internal struct SequenceTable
   {

@@ -778,7 +778,7 @@ namespace Borland.Vcl
     }
 }
 
-namespace ImageIndexMapsB
+namespace ImageListResourceTypes
 {
     [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Pack = 1, Size = 1)]
     internal struct ImageIndexMapB

@@ -483,7 +483,7 @@ namespace FlagLookupTables
     }
 }
 
-namespace FlagLookupTablesAlt
+namespace FolderChangingResults
 {
     [StructLayout(LayoutKind.Sequential, Pack = 1, Size = 1)]
     internal struct FlagTable

@@ -400,7 +400,7 @@ namespace Borland.Vcl
 				// The handler's verdict becomes the return code through the table, index 1
 				// allowing the change and 0 refusing it. If the folder name cannot be read, the
 				// handler is not asked.
-				__Result = global::FlagLookupTablesAlt.FlagTable.Items[this.DoOnFolderChanging() ? 1 : 0];
+				__Result = global::FolderChangingResults.FlagTable.Items[this.DoOnFolderChanging() ? 1 : 0];
 			}
 
 			this.ShellItemValue = null;

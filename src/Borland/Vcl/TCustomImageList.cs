@@ -197,7 +197,7 @@ namespace Borland.Vcl
 		{
 			// Both the initial size and the growth step of the native list come from AllocBy.
 			// Whether a mask is kept is fixed here at creation from Masked.
-			this.imageListHandle.Handle = global::CommonControls.ClassInitializer.ImageList_Create(this.Width, this.Height, (uint)(254 | global::ImageIndexMapsA.ImageIndexMapA.IndexMap[this.Masked ? 1 : 0]), this.AllocBy, this.AllocBy);
+			this.imageListHandle.Handle = global::CommonControls.ClassInitializer.ImageList_Create(this.Width, this.Height, (uint)(254 | global::ImageListMaskFlags.ImageIndexMapA.IndexMap[this.Masked ? 1 : 0]), this.AllocBy, this.AllocBy);
 			if (!this.HandleAllocated())
 			{
 				throw new EInvalidOperation(global::Borland.Delphi.Units.System.LoadResStringForType(typeof(global::Borland.Vcl.Units.Consts), global::Strings.ResourceStrings.ResolveString(27426)));
@@ -715,11 +715,11 @@ namespace Borland.Vcl
 			{
 				// Width here is the parameter, the cell width used to split the loaded strip, not
 				// the Width property.
-				handle = global::CommonControls.ClassInitializer.ImageList_LoadImage(Instance, Name, Width, this.AllocBy, (uint)(int)MaskColor, (uint)global::ImageIndexMapsB.ImageIndexMapB.IndexMap[(int)(byte)ResType], (uint)flags);
+				handle = global::CommonControls.ClassInitializer.ImageList_LoadImage(Instance, Name, Width, this.AllocBy, (uint)(int)MaskColor, (uint)global::ImageListResourceTypes.ImageIndexMapB.IndexMap[(int)(byte)ResType], (uint)flags);
 			}
 			else
 			{
-				handle = global::CommonControls.ClassInitializer.ImageList_LoadImageById(Instance, ResID, Width, this.AllocBy, (uint)(int)MaskColor, (uint)global::ImageIndexMapsB.ImageIndexMapB.IndexMap[(int)(byte)ResType], (uint)flags);
+				handle = global::CommonControls.ClassInitializer.ImageList_LoadImageById(Instance, ResID, Width, this.AllocBy, (uint)(int)MaskColor, (uint)global::ImageListResourceTypes.ImageIndexMapB.IndexMap[(int)(byte)ResType], (uint)flags);
 			}
 			// The resource is loaded into a temporary native list, copied in through
 			// AddImagesFromHandle, and then destroyed. A failed load returns false and leaves this

@@ -6,7 +6,7 @@ using Borland.Delphi;
 using Borland.Vcl.Units;
 using ResourceStrings = Strings.ResourceStrings;
 using RuntimeInitializer = Bootstrap.RuntimeInitializer;
-using SequenceTable = Tables3.SequenceTable;
+using SequenceTable = ParameterDirectionTables.SequenceTable;
 using ParamScanState = SqlParsing.ParamScanState;
 
 namespace Borland.Vcl

@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 using System.Security.Permissions;
 using Borland.Vcl;
 using Interop;
-using ObjectModel5;
+using PrinterDeviceEntries;
 using PrinterDrawing;
 using Spooling;
 using Strings;

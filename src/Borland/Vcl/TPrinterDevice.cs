@@ -4,11 +4,11 @@ using System.Drawing.Printing;
 using System.Runtime.InteropServices;
 using Borland.Vcl;
 using Interop;
-using ObjectModel5;
+using PrinterDeviceEntries;
 using PrinterDrawing;
 using Spooling;
 using Strings;
-using Tables4;
+using PrinterOrientationTables;
 
 namespace Borland.Vcl
 {

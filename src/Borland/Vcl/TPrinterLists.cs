@@ -3,7 +3,7 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Reflection;
 using Borland.Vcl;
-using ObjectModel5;
+using PrinterDeviceEntries;
 using Strings;
 
 namespace Borland.Vcl

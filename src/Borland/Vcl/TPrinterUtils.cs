@@ -121,7 +121,7 @@ namespace Borland.Vcl
           }
           if (create)
           {
-            ObjectModel5.ObjectBase device = Printers.get_Objects(PrinterIndex) as ObjectModel5.ObjectBase;
+            PrinterDeviceEntries.ObjectBase device = Printers.get_Objects(PrinterIndex) as PrinterDeviceEntries.ObjectBase;
             if (Value == TPrinterState.psHandleDC)
               DeviceContext = Interop.NativeMethods.CreateDC(device.Title, device.Category, IntPtr.Zero, DeviceModeBuffer);
             else

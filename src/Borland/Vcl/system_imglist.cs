@@ -105,7 +105,7 @@ namespace Borland.Vcl
     }
 }
 
-namespace ImageIndexMapsA
+namespace ImageListMaskFlags
 {
     [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Pack = 1, Size = 1)]
     internal struct ImageIndexMapA

@@ -281,7 +281,7 @@ namespace LorlaRel.NDK {
             int keyIndex;
             bool finished;
             int lineCount;
-            Interop2.ImportNames names = default(Interop2.ImportNames);
+            ImportNamePairs.ImportNames names = default(ImportNamePairs.ImportNames);
             try {
                 bool found = false;
                 // Holds the project's folder. Theme file names are resolved against it.
@@ -416,7 +416,7 @@ namespace LorlaRel.NDK {
             string[] paths = default(string[]), layerTypes = default(string[]);
             DRAROVEL_LayerAbstract layer;
             string symbol;
-            Buffers3.StringBuffer[] symbols = default(Buffers3.StringBuffer[]);
+            ImportStringBuffers.StringBuffer[] symbols = default(ImportStringBuffers.StringBuffer[]);
             App.Imports.StringBlock[] fonts = default(App.Imports.StringBlock[]);
             string rgb;
             Borland.Vcl.TColor color;

@@ -3,7 +3,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using LorlaRel.NDK.Units;
 using ShapeExtents;
-using ShapeRecords2;
+using PolygonClipping;
 using AreaParameters;
 using App.Layout;
 

@@ -12,7 +12,7 @@ using Borland.Delphi;
 using LorlaRel.NDK;
 using App.FlagValues;
 using App.TextHolders;
-using Indexes2;
+using HierarchyIndexes;
 using NameAliases;
 
 namespace LorlaRel.NDK

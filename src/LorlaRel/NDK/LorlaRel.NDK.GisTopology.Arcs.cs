@@ -773,7 +773,7 @@ namespace LorlaRel.NDK
       bool found, inserted;
       DRAROVEL_Line edge;
 	  DRAROVEL_Line other = default(DRAROVEL_Line);
-	  ObjectModel4.ObjectBase node;
+	  TopologyNodes.ObjectBase node;
       Borland.Vcl.TList     candidates;
       DRAROVEL_ShapeArc result;
       DRAROVEL_Shape shp;
@@ -832,7 +832,7 @@ namespace LorlaRel.NDK
         partSize = state.Arc.GetPartSize( partIdx );
         // In the flat node list, each part's first node is frozen and IsOwned, its last node is
         // frozen, and interior vertices are not. IsOwned marks where a new part begins.
-        node = new ObjectModel4.ObjectBase ();
+        node = new TopologyNodes.ObjectBase ();
         node.Location = state.Arc.GetPoint( partIdx, 0 );
         node.IsFrozen = true ;
         node.IsOwned = true ;
@@ -840,7 +840,7 @@ namespace LorlaRel.NDK
 
 		for (nodeIdx = 1; nodeIdx <= ( partSize - 1 ); nodeIdx++ )
         {
-          node = new ObjectModel4.ObjectBase ();
+          node = new TopologyNodes.ObjectBase ();
           node.Location = state.Arc.GetPoint( partIdx, nodeIdx );
           if ( nodeIdx == partSize - 1 )
              node.IsFrozen = true ;
@@ -879,15 +879,15 @@ namespace LorlaRel.NDK
               do {
                 found = false ;
                 inserted = false ;
-                edge.A = ( state.Arcs[nodeIdx] as ObjectModel4.ObjectBase ).Location ;
-                edge.B = ( state.Arcs[( nodeIdx + 1 )] as ObjectModel4.ObjectBase ).Location ;
+                edge.A = ( state.Arcs[nodeIdx] as TopologyNodes.ObjectBase ).Location ;
+                edge.B = ( state.Arcs[( nodeIdx + 1 )] as TopologyNodes.ObjectBase ).Location ;
                 // The next node starts a new part, so the edge moves one node forward; no edge
                 // ever joins the end of one part to the start of the next.
-                if ( ( state.Arcs[( nodeIdx + 1 )] as ObjectModel4.ObjectBase ).IsOwned )
+                if ( ( state.Arcs[( nodeIdx + 1 )] as TopologyNodes.ObjectBase ).IsOwned )
                 {
                   edge.A = edge.B ;
                   nodeIdx++;
-                  edge.B = ( state.Arcs[( nodeIdx + 1 )] as ObjectModel4.ObjectBase ).Location ;
+                  edge.B = ( state.Arcs[( nodeIdx + 1 )] as TopologyNodes.ObjectBase ).Location ;
                 }
 
                 // Zero-length edges are skipped.
@@ -921,24 +921,24 @@ namespace LorlaRel.NDK
                     // one. split is set only when a node changes state or is added.
                     if ( GisDefs.GisPoint2Point(hit, edge.A) <= FTolerance )
                     {
-                      if ( !( ( state.Arcs[nodeIdx] as ObjectModel4.ObjectBase ).IsFrozen ) )
+                      if ( !( ( state.Arcs[nodeIdx] as TopologyNodes.ObjectBase ).IsFrozen ) )
                       {
                         if ( ( hit.X != edge.B.X ) || ( hit.Y != edge.B.Y ) )
                         {
-                          (state.Arcs[nodeIdx] as ObjectModel4.ObjectBase).IsFrozen = true ;
+                          (state.Arcs[nodeIdx] as TopologyNodes.ObjectBase).IsFrozen = true ;
                           split = true ;
                         }
                       }
                     } else {
                       if ( GisDefs.GisPoint2Point(hit, edge.B) <= FTolerance )
                       {
-                        if ( !( ( state.Arcs[( nodeIdx + 1 )] as ObjectModel4.ObjectBase ).IsFrozen ) )
+                        if ( !( ( state.Arcs[( nodeIdx + 1 )] as TopologyNodes.ObjectBase ).IsFrozen ) )
                         {
-                          (state.Arcs[(nodeIdx + 1)] as ObjectModel4.ObjectBase).IsFrozen = true ;
+                          (state.Arcs[(nodeIdx + 1)] as TopologyNodes.ObjectBase).IsFrozen = true ;
                           split = true ;
                         }
                       } else {
-                        node = new ObjectModel4.ObjectBase ();
+                        node = new TopologyNodes.ObjectBase ();
                         node.Location = hit ;
                         node.IsFrozen = true ;
                         split = true ;
@@ -969,7 +969,7 @@ namespace LorlaRel.NDK
       // list itself.
       for (nodeIdx = state.Arcs.Count - 1; nodeIdx >= 0; nodeIdx--)
 	  {
-        freed = state.Arcs[nodeIdx] as ObjectModel4.ObjectBase ;
+        freed = state.Arcs[nodeIdx] as TopologyNodes.ObjectBase ;
 		GisDefs.FreeObject( ref freed );
       }
 

@@ -580,7 +580,7 @@ namespace LorlaRel.NDK
             LorlaRel.NDK.DRAROVEL_ShapeArc arc = state.Arc.CreateCopy() as LorlaRel.NDK.DRAROVEL_ShapeArc;
             arc.Reset();
             arc.AddPart();
-            arc.AddPoint((state.Arcs[0] as ObjectModel4.ObjectBase).Location);
+            arc.AddPoint((state.Arcs[0] as TopologyNodes.ObjectBase).Location);
             int first = (1);
             last = (state.Arcs.Count - 2);
             i = (first);
@@ -591,25 +591,25 @@ namespace LorlaRel.NDK
                      {
                     // An owned inner node starts a new part that shares no point with the previous
                     // one.
-                    if ((state.Arcs[i] as ObjectModel4.ObjectBase).IsOwned)
+                    if ((state.Arcs[i] as TopologyNodes.ObjectBase).IsOwned)
                          {
                         arc.AddPart();
                      }
 
-                    arc.AddPoint((state.Arcs[i] as ObjectModel4.ObjectBase).Location);
+                    arc.AddPoint((state.Arcs[i] as TopologyNodes.ObjectBase).Location);
                     // A frozen inner node ends the current part and starts the next one with the
                     // same point. For example, A, B (frozen), C gives parts [A, B] and [B, C].
-                    if ((state.Arcs[i] as ObjectModel4.ObjectBase).IsFrozen)
+                    if ((state.Arcs[i] as TopologyNodes.ObjectBase).IsFrozen)
                          {
                         arc.AddPart();
-                        arc.AddPoint((state.Arcs[i] as ObjectModel4.ObjectBase).Location);
+                        arc.AddPoint((state.Arcs[i] as TopologyNodes.ObjectBase).Location);
                      }
 
                     i++;
                     } while (i != last);
              }
 
-            arc.AddPoint((state.Arcs[state.Arcs.Count - 1] as ObjectModel4.ObjectBase).Location);
+            arc.AddPoint((state.Arcs[state.Arcs.Count - 1] as TopologyNodes.ObjectBase).Location);
             return arc;
         }
 

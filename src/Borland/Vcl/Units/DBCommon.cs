@@ -402,7 +402,7 @@ namespace Borland.Vcl.Units
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]  
-    internal static string BuildParamFieldList([In] ref Parameters2.ParameterRecord record)
+    internal static string BuildParamFieldList([In] ref DetailSqlParameters.ParameterRecord record)
     {
        int first = 0;
        string fieldList = default(string);
@@ -452,7 +452,7 @@ namespace Borland.Vcl.Units
     }
     
     [MethodImpl(MethodImplOptions.NoInlining)]  
-    internal static string BuildDetailSQL([In] ref Parameters2.ParameterRecord record)
+    internal static string BuildDetailSQL([In] ref DetailSqlParameters.ParameterRecord record)
     {
        TSQLToken ct, t;
        string Token;
@@ -502,7 +502,7 @@ namespace Borland.Vcl.Units
     [MethodImpl(MethodImplOptions.NoInlining)]  
     public static string AddParamSQLForDetail(TParams Params, string SQL, bool Native, [DefaultParameterValue("")] string QuoteChar)
     {
-       Parameters2.ParameterRecord record = new Parameters2.ParameterRecord();
+       DetailSqlParameters.ParameterRecord record = new DetailSqlParameters.ParameterRecord();
        record.Name = QuoteChar;
        record.IsRequired = Native;
        record.DefaultValue = SQL;
