@@ -153,7 +153,7 @@ namespace App.ShapeValues
         public object Shape;
     }
 }
-namespace bk
+namespace PageCacheStates
 {
     [StructLayout(LayoutKind.Auto)]
     internal struct PageCacheState

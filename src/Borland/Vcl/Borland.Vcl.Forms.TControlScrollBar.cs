@@ -325,7 +325,7 @@ namespace Borland.Vcl
 					// 0 selects the system metric for this kind. The metric is stored only while
 					// UpdateScrollBars runs, and afterwards buttonSize goes back to 0 so the property
 					// still reads 0. The reset must stay after the call.
-					Value = Display.Monitoring.MonitorApi.GetMetricSafe(App.LayoutA.LayoutTableA.Codes[(int)((byte)(Kind))]);
+					Value = Display.Monitoring.MonitorApi.GetMetricSafe(App.ScrollButtonSizeMetrics.LayoutTableA.Codes[(int)((byte)(Kind))]);
 				}
 				buttonSize = Value;
 				needsUpdate = true;
@@ -445,7 +445,7 @@ namespace Borland.Vcl
 				{
 					// As in SetButtonSize: 0 stores the metric only during UpdateScrollBars, then size
 					// returns to 0.
-					Value = Display.Monitoring.MonitorApi.GetMetricSafe(App.LayoutB.LayoutTableB.Codes[(int)((byte)(Kind))]);
+					Value = Display.Monitoring.MonitorApi.GetMetricSafe(App.ScrollBarSizeMetrics.LayoutTableB.Codes[(int)((byte)(Kind))]);
 				}
 				size = Value;
 				needsUpdate = true;

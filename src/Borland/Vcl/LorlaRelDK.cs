@@ -59,7 +59,7 @@ namespace Borland.Vcl
         }
     }
 }
-namespace App.LayoutA
+namespace App.ScrollButtonSizeMetrics
 {
     /// <summary>
     /// Size = 1 gives this field-less struct a one-byte footprint; it only holds the static Codes
@@ -84,7 +84,7 @@ namespace App.LayoutA
         }
     }
 }
-namespace App.LayoutB
+namespace App.ScrollBarSizeMetrics
 {
     [StructLayout(LayoutKind.Sequential, Pack = 1, Size = 1)]
     internal struct LayoutTableB
@@ -101,7 +101,7 @@ namespace App.LayoutB
         }
     }
 }
-namespace App.LayoutC
+namespace App.MdiTileModes
 {
     [StructLayout(LayoutKind.Sequential, Pack = 1, Size = 1)]
     internal struct LayoutTableC

@@ -4,7 +4,7 @@ using System.Drawing;
 
 using Borland.Delphi;
 using Interop;
-using App.LayoutC;
+using App.MdiTileModes;
 
 #pragma warning disable 1591
 namespace Borland.Vcl

@@ -17,7 +17,7 @@ namespace LorlaRel.NDK {
 				System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)
 			]
 			private static void LoadGroupValues(
-				[System.Runtime.InteropServices.In]ref bk.PageCacheState state
+				[System.Runtime.InteropServices.In]ref PageCacheStates.PageCacheState state
 			)
 			{
 				bool isValueList = false;
@@ -112,7 +112,7 @@ namespace LorlaRel.NDK {
 				[System.Runtime.InteropServices.In]string formulaText
 			)
 			{
-				bk.PageCacheState state = default( bk.PageCacheState );
+				PageCacheStates.PageCacheState state = default( PageCacheStates.PageCacheState );
 				AddressFormulas.Formula formula;
 				int groupIndex, position, mode;
 				string literal, trimmed, groupName = default( string );
