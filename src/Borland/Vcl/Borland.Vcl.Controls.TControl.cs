@@ -157,7 +157,7 @@ namespace Borland.Vcl
 			this.UsesParentShowHint = true;
 			this.UsesParentBiDiMode = true;
 			this.ExplicitlyAnchored = false;
-			this.dragCursorValue = (TCursor)(-12);
+			this.dragCursorValue = TCursor.crDrag;
 			this.FloatingDockSiteClassValue = TCustomDockForm.DockFormFactory.Instance;
 			this.HelpTypeValue = Borland.Vcl.THelpType.htContext;
 		}

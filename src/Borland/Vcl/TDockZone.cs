@@ -740,7 +740,7 @@ namespace CursorTables
 		static CursorLookup()
 		{
 			RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Controls).TypeHandle);
-			OrientationCursors = new Borland.Vcl.TCursor[] {(Borland.Vcl.TCursor)0, (Borland.Vcl.TCursor)(-15), (Borland.Vcl.TCursor)(-14)};
+			OrientationCursors = new Borland.Vcl.TCursor[] {Borland.Vcl.TCursor.crDefault, Borland.Vcl.TCursor.crVSplit, Borland.Vcl.TCursor.crHSplit};
 		}
         internal static readonly Borland.Vcl.TCursor[] OrientationCursors;
 	}

@@ -77,7 +77,7 @@ namespace Borland.Vcl
 		/// </summary>
 		protected internal override TCursor GetDragCursor(bool Accepted, int X, int Y)
 		{
-			TCursor a = (TCursor) 0;
+			TCursor a = TCursor.crDefault;
 			return a;
 		}
 		

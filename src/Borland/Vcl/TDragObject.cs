@@ -71,11 +71,11 @@ namespace Borland.Vcl
 			TCursor a;
 			if (Accepted)
 			{
-				a = (TCursor) (-12);
+				a = TCursor.crDrag;
 			}
 			else
 			{
-				a = (TCursor) (-13);
+				a = Borland.Vcl.Units.Controls.crNoDrop;
 			}
 			return a;
 		}

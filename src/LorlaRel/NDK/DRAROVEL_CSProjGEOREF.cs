@@ -244,76 +244,76 @@ namespace LorlaRel.NDK {
             MgrsBands.LatitudeBand band;
             switch (letter) {
             case 'A':
-                band = (MgrsBands.LatitudeBand)0;
+                band = MgrsBands.LatitudeBand.A;
                 break;
             case 'B':
-                band = (MgrsBands.LatitudeBand)1;
+                band = MgrsBands.LatitudeBand.B;
                 break;
             case 'C':
-                band = (MgrsBands.LatitudeBand)2;
+                band = MgrsBands.LatitudeBand.C;
                 break;
             case 'D':
-                band = (MgrsBands.LatitudeBand)3;
+                band = MgrsBands.LatitudeBand.D;
                 break;
             case 'E':
-                band = (MgrsBands.LatitudeBand)4;
+                band = MgrsBands.LatitudeBand.E;
                 break;
             case 'F':
-                band = (MgrsBands.LatitudeBand)5;
+                band = MgrsBands.LatitudeBand.F;
                 break;
             case 'G':
-                band = (MgrsBands.LatitudeBand)6;
+                band = MgrsBands.LatitudeBand.G;
                 break;
             case 'H':
-                band = (MgrsBands.LatitudeBand)7;
+                band = MgrsBands.LatitudeBand.H;
                 break;
             case 'J':
-                band = (MgrsBands.LatitudeBand)8;
+                band = MgrsBands.LatitudeBand.J;
                 break;
             case 'K':
-                band = (MgrsBands.LatitudeBand)9;
+                band = MgrsBands.LatitudeBand.K;
                 break;
             case 'L':
-                band = (MgrsBands.LatitudeBand)10;
+                band = MgrsBands.LatitudeBand.L;
                 break;
             case 'M':
-                band = (MgrsBands.LatitudeBand)11;
+                band = MgrsBands.LatitudeBand.M;
                 break;
             case 'N':
-                band = (MgrsBands.LatitudeBand)12;
+                band = MgrsBands.LatitudeBand.N;
                 break;
             case 'P':
-                band = (MgrsBands.LatitudeBand)13;
+                band = MgrsBands.LatitudeBand.P;
                 break;
             case 'Q':
-                band = (MgrsBands.LatitudeBand)14;
+                band = MgrsBands.LatitudeBand.Q;
                 break;
             case 'R':
-                band = (MgrsBands.LatitudeBand)15;
+                band = MgrsBands.LatitudeBand.R;
                 break;
             case 'S':
-                band = (MgrsBands.LatitudeBand)16;
+                band = MgrsBands.LatitudeBand.S;
                 break;
             case 'T':
-                band = (MgrsBands.LatitudeBand)17;
+                band = MgrsBands.LatitudeBand.T;
                 break;
             case 'U':
-                band = (MgrsBands.LatitudeBand)18;
+                band = MgrsBands.LatitudeBand.U;
                 break;
             case 'V':
-                band = (MgrsBands.LatitudeBand)19;
+                band = MgrsBands.LatitudeBand.V;
                 break;
             case 'W':
-                band = (MgrsBands.LatitudeBand)20;
+                band = MgrsBands.LatitudeBand.W;
                 break;
             case 'X':
-                band = (MgrsBands.LatitudeBand)21;
+                band = MgrsBands.LatitudeBand.X;
                 break;
             case 'Y':
-                band = (MgrsBands.LatitudeBand)22;
+                band = MgrsBands.LatitudeBand.Y;
                 break;
             case 'Z':
-                band = (MgrsBands.LatitudeBand)23;
+                band = MgrsBands.LatitudeBand.Z;
                 break;
             default:
                 band = (MgrsBands.LatitudeBand)0;

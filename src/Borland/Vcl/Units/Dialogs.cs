@@ -872,13 +872,13 @@ namespace Borland.Vcl.Units {
 				var OKButton=new TButton(Form);
 				OKButton.Parent=Form;
 				OKButton.Caption=Borland.Delphi.Units.System.LoadResStringForType(typeof(Consts), Strings.ResourceStrings.ResolveString(679388));
-				OKButton.ModalResult=(TModalResult)(1);
+				OKButton.ModalResult=TModalResult.mrOk;
 				OKButton.Default=true;
 				OKButton.SetBounds(Interop.NativeMethods.MulDiv(38,Mar.X,4),Edit_Top,Button_Width,Label_Height);
 				var CancelButton=new TButton(Form);
 				CancelButton.Parent=Form;
 				CancelButton.Caption=Borland.Delphi.Units.System.LoadResStringForType(typeof(Consts), Strings.ResourceStrings.ResolveString(679448));
-				CancelButton.ModalResult=(TModalResult)(2);
+				CancelButton.ModalResult=TModalResult.mrCancel;
 				CancelButton.Cancel=true;
 				CancelButton.SetBounds(Interop.NativeMethods.MulDiv(92,Mar.X,4),Edit.Top+Edit.Height+(15),Button_Width,Label_Height);
 				// The form ends 13 pixels below the buttons, which sit 15 pixels below the edit.

@@ -1469,7 +1469,7 @@ namespace Borland.Vcl.Units {
 				/// metrics are unavailable. SystemFontHandle must already be set.
 				/// </summary>
 				public static TFontCharset GetDefFontCharSet() {
-					TFontCharset Result = (TFontCharset)1;
+					TFontCharset Result = TFontCharset.DEFAULT_CHARSET;
 					nint DC = NativeMethods.GetDC(IntPtr.Zero);
 					if (DC != 0) {
 						tagTEXTMETRIC tm;
@@ -1522,7 +1522,7 @@ namespace Borland.Vcl.Units {
 				internal static void InitializeDefaultFont() {
 					DefFontData = new TFontData();
 					DefFontData.Pitch = TFontPitch.fpDefault;
-					DefFontData.Charset = (TFontCharset)1;
+					DefFontData.Charset = TFontCharset.DEFAULT_CHARSET;
 					Microsoft.Win32.RegistryKey Reg;
 					string FontName = default(string);
 					// Charset 128 is SHIFTJIS_CHARSET in CharsetIdentMap.

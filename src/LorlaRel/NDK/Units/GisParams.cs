@@ -700,11 +700,11 @@ namespace LorlaRel.NDK.Units
          }
 
          if ( GisParams.MatchesCharsetWord( _value, "DEFAULT_CHARSET" ) ) {
-            return (TFontCharset)1 ;
+            return TFontCharset.DEFAULT_CHARSET ;
          }
 
          if ( GisParams.MatchesCharsetWord( _value, "Default" ) ) {
-            return (TFontCharset)1 ;
+            return TFontCharset.DEFAULT_CHARSET ;
          }
 
          if ( GisParams.MatchesCharsetWord( _value, "SYMBOL_CHARSET" ) ) {
@@ -866,7 +866,7 @@ namespace LorlaRel.NDK.Units
       public static string ConstructParamFontCharset(  TFontCharset _value ) {
          switch ( _value ) {
                   case (TFontCharset)0 : return "fontcharset:ANSI_CHARSET" ;
-                  case (TFontCharset)1 : return "fontcharset:DEFAULT_CHARSET" ;
+                  case TFontCharset.DEFAULT_CHARSET : return "fontcharset:DEFAULT_CHARSET" ;
                   case (TFontCharset)2 : return "fontcharset:SYMBOL_CHARSET" ;
                   case (TFontCharset)77 : return Strings.ResourceStrings.ResolveString( 1018356 ) ;
                   case (TFontCharset)128 : return "fontcharset:SHIFTJIS_CHARSET" ;
