@@ -313,12 +313,12 @@ namespace Borland
 				
 				// Reapplying bsClear when the colour differs keeps the rule that a clear brush
 				// always carries this colour value, the same as Color's default.
-				if (Value != Style || (Value == TBrushStyle.bsClear && Color != (TColor)16777215))
+				if (Value != Style || (Value == TBrushStyle.bsClear && Color != TColor.clWhite))
 				{
 					data = CloneData();
 					data.Style = Value;
 					if (data.Style == TBrushStyle.bsClear)
-						data.Color = (TColor)16777215;
+						data.Color = TColor.clWhite;
 					ApplyBrushData(data);
 					if (data.RefCount == 0)
 						data.Free();

@@ -433,7 +433,7 @@ namespace LandXmlImport
             ImportLayer.AddFieldInternal("CgoType", DRAROVEL_FieldType.gisFieldTypeString, 1, 0);
             ImportLayer.AddFieldInternal("Layer", DRAROVEL_FieldType.gisFieldTypeString, 1, 0);
             ImportLayer.Params.Area.Pattern = DRAROVEL_BrushStyle.gisBsClear;
-            ImportLayer.Params.Area.OutlineColor = GisDefs.ConvertColor((TColor)32768);
+            ImportLayer.Params.Area.OutlineColor = GisDefs.ConvertColor(TColor.clGreen);
             ImportLayer.Params.Labels.Field = "SurfDef";
 
             nodeList = _node.ChildNodes;
@@ -752,7 +752,7 @@ namespace LandXmlImport
             ImportLayer.AddFieldInternal("CgoType", DRAROVEL_FieldType.gisFieldTypeString, 1, 0);
             ImportLayer.AddFieldInternal("CgoLayer", DRAROVEL_FieldType.gisFieldTypeString, 1, 0);
             ImportLayer.Params.Area.Pattern = DRAROVEL_BrushStyle.gisBsClear;
-            ImportLayer.Params.Area.OutlineColor = GisDefs.ConvertColor((TColor)65535);
+            ImportLayer.Params.Area.OutlineColor = GisDefs.ConvertColor(TColor.clYellow);
             ImportLayer.Params.Labels.Field = "CgoLayer";
 
             int i, iMax;
@@ -855,7 +855,7 @@ namespace LandXmlImport
             ImportLayer.AddFieldInternal("LineDef", DRAROVEL_FieldType.gisFieldTypeString, 1, 0);
             ImportLayer.AddFieldInternal("CgoType", DRAROVEL_FieldType.gisFieldTypeString, 1, 0);
             ImportLayer.AddFieldInternal("Layer", DRAROVEL_FieldType.gisFieldTypeString, 1, 0);
-            ImportLayer.Params.Line.Color = GisDefs.ConvertColor((TColor)255);
+            ImportLayer.Params.Line.Color = GisDefs.ConvertColor(TColor.clRed);
             ImportLayer.Params.Labels.Field = "LineDef";
 
             int i, iMax;

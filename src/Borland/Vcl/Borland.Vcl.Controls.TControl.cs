@@ -149,7 +149,7 @@ namespace Borland.Vcl
 			this.ConstraintsStorage.set_OnChange(new TNotifyEvent(this.HandleAdjustSize));
 			this.MarginsStorage = new Borland.Vcl.TMargins(this);
 			this.MarginsStorage.set_OnChange(new TNotifyEvent(this.HandleRequestAlign));
-			this.ColorStorage = (TColor)(-16777211);
+			this.ColorStorage = TColor.clWindow;
 			this.IsVisible = true;
 			this.isDockedFlag = true;
 			this.UsesParentFont = true;

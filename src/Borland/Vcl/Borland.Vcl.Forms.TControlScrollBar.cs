@@ -52,7 +52,7 @@ namespace Borland.Vcl
 			smoothDelay = 10;
 			fineSteps = 4;
 			coarseSteps = 12;
-			color = ((TColor)(-16777196));
+			color = (Borland.Vcl.Units.Graphics.clBtnHighlight);
 			parentColor = true;
 			needsUpdate = true;
 		}
@@ -358,7 +358,7 @@ namespace Borland.Vcl
 				parentColor = Value;
 				if (Value)
 				{
-					Color = ((TColor)(-16777196));
+					Color = (Borland.Vcl.Units.Graphics.clBtnHighlight);
 				}
 			}
 		}

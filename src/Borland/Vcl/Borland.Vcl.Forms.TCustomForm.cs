@@ -151,10 +151,10 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal TColor GetBackgroundColor()
         {
-            TColor result = ((TColor) ( -16777211 ));
+            TColor result = (TColor.clWindow);
             if ( this.FormStyle == TFormStyle.fsMDIForm )
             {
-                result = ((TColor) ( -16777204 ));
+                result = (Borland.Vcl.Units.Graphics.clAppWorkSpace);
             }
             return result;
         }

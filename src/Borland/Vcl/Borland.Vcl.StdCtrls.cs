@@ -487,10 +487,10 @@ public class TCustomLabel : TGraphicControl
 			// then in place in another. Rect is restored before the second pass, so a measurement
 			// comes from that pass.
 			Borland.Vcl.Units.Types.OffsetRect(ref Rect, 1, 1);
-			Canvas.Font.Color = (Borland.Vcl.TColor)(-16777196);
+			Canvas.Font.Color = Borland.Vcl.Units.Graphics.clBtnHighlight;
 			Borland.Vcl.TCustomLabel.DrawLabelText(this, Canvas.Handle, P, P?.Length ?? 0, ref Rect, (uint)Flags);
 			Borland.Vcl.Units.Types.OffsetRect(ref Rect, -1, -1);
-			Canvas.Font.Color = (Borland.Vcl.TColor)(-16777200);
+			Canvas.Font.Color = Borland.Vcl.Units.Graphics.clBtnShadow;
 			Borland.Vcl.TCustomLabel.DrawLabelText(this, Canvas.Handle, P, P?.Length ?? 0, ref Rect, (uint)Flags);
 		}
 		else

@@ -87,7 +87,7 @@ namespace Borland.Vcl
         // no state left over from earlier drawing.
         canvas.Pen.Style = TPenStyle.psSolid;
         canvas.Pen.Mode = TPenMode.pmCopy;
-        canvas.Pen.Color = (TColor) 0x00000000;
+        canvas.Pen.Color = TColor.clBlack;
         canvas.Brush.Style = TBrushStyle.bsSolid;
       }
 
@@ -96,13 +96,13 @@ namespace Borland.Vcl
       // drawing path.
       if (bevelStyle == TBevelStyle.bsLowered)
       {
-        colors.Foreground = (TColor) (-16777200);
-        colors.Background = (TColor) (-16777196);
+        colors.Foreground = Borland.Vcl.Units.Graphics.clBtnShadow;
+        colors.Background = Borland.Vcl.Units.Graphics.clBtnHighlight;
       }
       else
       {
-        colors.Foreground = (TColor) (-16777196);
-        colors.Background = (TColor) (-16777200);
+        colors.Foreground = Borland.Vcl.Units.Graphics.clBtnHighlight;
+        colors.Background = Borland.Vcl.Units.Graphics.clBtnShadow;
       }
 
       switch (bevelShape)

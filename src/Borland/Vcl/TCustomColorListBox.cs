@@ -139,7 +139,7 @@ namespace Borland.Vcl
                 }
                 else
                 {
-                    color = (TColor)(-16777216);
+                    color = Borland.Vcl.Units.ExtCtrls.NoColorSelected;
                 }
             }
             else
@@ -157,7 +157,7 @@ namespace Borland.Vcl
                 int index = Items.IndexOfObject((object)value);
                 // An unlisted colour becomes the custom entry in slot 0. The value returned for
                 // "no selection" is never stored there.
-                if (((index == -1) && ((Style & TColorBoxStyle.cbCustomColor) != 0)) && (value != (TColor)(-16777216)))
+                if (((index == -1) && ((Style & TColorBoxStyle.cbCustomColor) != 0)) && (value != Borland.Vcl.Units.ExtCtrls.NoColorSelected))
                 {
                     Items.set_Objects(0, (object)value);
                     index = 0;
@@ -306,13 +306,13 @@ namespace Borland.Vcl
             canvas.Brush.Color = this[Index];
             // These two stored values are placeholders that are painted with DefaultColorColor and
             // NoneColorColor, so the swatch follows those properties.
-            if (canvas.Brush.Color == (TColor)536870912)
+            if (canvas.Brush.Color == TColor.clDefault)
             {
                 canvas.Brush.Color = DefaultColorColor;
             }
             else
             {
-                if (canvas.Brush.Color == (TColor)536870911)
+                if (canvas.Brush.Color == TColor.clNone)
                 {
                     canvas.Brush.Color = NoneColorColor;
                 }
@@ -435,11 +435,11 @@ namespace Borland.Vcl
                             Graphics.GetColorValues(new TGetStrProc(AddColorItem));
                             if ((Style & TColorBoxStyle.cbIncludeNone) == 0)
                             {
-                                RemoveColorItem(this, (TColor)536870911);
+                                RemoveColorItem(this, TColor.clNone);
                             }
                             if ((Style & TColorBoxStyle.cbIncludeDefault) == 0)
                             {
-                                RemoveColorItem(this, (TColor)536870912);
+                                RemoveColorItem(this, TColor.clDefault);
                             }
                             // Ranges are removed from the highest positions down, so removing one
                             // range never shifts the positions used by the ranges below it.

@@ -22,11 +22,11 @@ namespace Borland.Vcl
             {
                 if (this.Color == this.GetBackgroundColor())
                 {
-                    this.Color = (TColor) (-16777201);
+                    this.Color = TColor.clBtnFace;
                 }
 
             }
-			else if (this.Color == (TColor) (-16777201))
+			else if (this.Color == TColor.clBtnFace)
 			{
 				this.Color = this.GetBackgroundColor();
 			}

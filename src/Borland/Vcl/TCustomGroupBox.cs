@@ -145,14 +145,14 @@ namespace Borland.Vcl
                     // then moved back up-left in a second colour.
                     frame.Left++;
                     frame.Top++;
-                    canvas.Brush.Color = (TColor)(-16777196);
+                    canvas.Brush.Color = Borland.Vcl.Units.Graphics.clBtnHighlight;
                     canvas.FrameRect(frame);
                     global:: Borland.Vcl.Units.Types.OffsetRect(ref frame, -1, -1);
-                    canvas.Brush.Color = (TColor)(-16777200);
+                    canvas.Brush.Color = Borland.Vcl.Units.Graphics.clBtnShadow;
                 }
                 else
                 {
-                    canvas.Brush.Color = (TColor)(-16777210);
+                    canvas.Brush.Color = Borland.Vcl.Units.Graphics.clWindowFrame;
                 }
                 canvas.FrameRect(frame);
                 if (Borland.Delphi.Units.System.CompareStrings(this.Text, "") != 0)

@@ -105,7 +105,7 @@ namespace Borland.Vcl
 			{
 				TBitmap bitmap = this.blankBitmap;
 				bitmap.Handle = global::Interop.NativeMethods.CreateCompatibleBitmap(DC, this.Width, this.Height);
-				bitmap.Canvas.Brush.Color = (TColor)0;
+				bitmap.Canvas.Brush.Color = TColor.clBlack;
 				bitmap.Canvas.FillRect(global::Borland.Vcl.Units.Types.Rect(0, 0, bitmap.Width, bitmap.Height));
 			}
 			finally
@@ -204,7 +204,7 @@ namespace Borland.Vcl
 			}
 			// A colour stored while no handle existed is pushed to the new native list. The
 			// default value set in Initialize is skipped so the native default stays.
-			if (this.backColor != (TColor)536870911)
+			if (this.backColor != TColor.clNone)
 			{
 				this.BkColor = this.backColor;
 			}
@@ -839,14 +839,14 @@ namespace Borland.Vcl
 						bitmap.Width = this.Width;
 						bitmap.Height = this.Height;
 					}
-					this.disabledBitmap.Canvas.Brush.Color = (TColor)16777215;
+					this.disabledBitmap.Canvas.Brush.Color = TColor.clWhite;
 					this.disabledBitmap.Canvas.FillRect(global::Borland.Vcl.Units.Types.Rect(0, 0, this.Width, this.Height));
 					// The image is drawn onto the freshly filled scratch bitmap at the origin, and
 					// only this shape is carried into the two blits below.
 					global::CommonControls.ClassInitializer.ImageList_DrawEx(this.Handle, Index, this.disabledBitmap.Canvas.Handle, 0, 0, 0, 0, uint.MaxValue, 0u, 0u);
 					global::System.IntPtr DC;
 					global::System.IntPtr SrcDC = this.disabledBitmap.Canvas.Handle;
-					Canvas.Brush.Color = (TColor)(-16777196);
+					Canvas.Brush.Color = Borland.Vcl.Units.Graphics.clBtnHighlight;
 					// The handle is fetched again after the brush colour changes, so the blit uses
 					// the canvas with its current brush.
 					DC = Canvas.Handle;
@@ -859,7 +859,7 @@ namespace Borland.Vcl
 					// one pixel right and down in one brush colour, then at X,Y in another, giving
 					// a raised look.
 					global::Interop.NativeMethods.BitBlt(DC, X + 1, Y + 1, this.Width, this.Height, SrcDC, 0, 0, 14812998u);
-					Canvas.Brush.Color = (TColor)(-16777200);
+					Canvas.Brush.Color = Borland.Vcl.Units.Graphics.clBtnShadow;
 					DC = Canvas.Handle;
 					global::Interop.NativeMethods.SetTextColor(DC, 16777215u);
 					global::Interop.NativeMethods.SetBkColor(DC, 0u);
@@ -876,13 +876,13 @@ namespace Borland.Vcl
 			// before drawing so no previous content remains.
 			TRect Rct = global::Borland.Vcl.Units.Types.Rect(0, 0, this.Width, this.Height);
 			LCanvas = Image.Canvas;
-			LCanvas.Brush.Color = (TColor)16777215;
+			LCanvas.Brush.Color = TColor.clWhite;
 			LCanvas.FillRect(Rct);
 			// The image is drawn into Image and the same entry is drawn with a different flag into
 			// Mask.
 			global::CommonControls.ClassInitializer.ImageList_Draw(this.Handle, Index, LCanvas.Handle, 0, 0, 0u);
 			LCanvas = Mask.Canvas;
-			LCanvas.Brush.Color = (TColor)16777215;
+			LCanvas.Brush.Color = TColor.clWhite;
 			LCanvas.FillRect(Rct);
 			global::CommonControls.ClassInitializer.ImageList_Draw(this.Handle, Index, LCanvas.Handle, 0, 0, 16u);
 		}
@@ -915,8 +915,8 @@ namespace Borland.Vcl
 			this.ImageType = TImageType.itImage;
 			// Both colours start at the same default value; CreateHandle skips pushing this
 			// default to the native list.
-			this.backColor = (TColor)536870911;
-			this.blendingColor = (TColor)536870911;
+			this.backColor = TColor.clNone;
+			this.blendingColor = TColor.clNone;
 			// The blank bitmap must exist before FillBlankBitmap gives it a handle.
 			this.blankBitmap = new TBitmap();
 			this.FillBlankBitmap();

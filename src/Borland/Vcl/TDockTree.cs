@@ -1367,7 +1367,7 @@ namespace Borland.Vcl
 			IsHorizontalDock = e == TDockOrientation.doHorizontal;
 			RootZone = new TDockZone(this);
 			SplitterBrush = new TBrush();
-			SplitterBrush.Bitmap = Borland.Vcl.Units.Graphics.AllocPatternBitmap((TColor)0, (TColor)16777215);
+			SplitterBrush.Bitmap = Borland.Vcl.Units.Graphics.AllocPatternBitmap(TColor.clBlack, TColor.clWhite);
 			// The existing children are docked inside one update block, so zones are refreshed
 			// once at the end.
 			BeginUpdate();
@@ -1604,11 +1604,11 @@ if(Disposed_) return;
 		
 		private static void DrawGrabberLine(TCanvas a, int b, int c, int d, int e)
 		{
-			a.Pen.Color = (TColor)(-16777196) ;
+			a.Pen.Color = Borland.Vcl.Units.Graphics.clBtnHighlight ;
 			a.MoveTo(d, c);
 			a.LineTo(b, c);
 			a.LineTo(b, e);
-			a.Pen.Color = (TColor)(-16777200);
+			a.Pen.Color = Borland.Vcl.Units.Graphics.clBtnShadow;
 			a.LineTo(d, e);
 			a.LineTo(d, c - 1);
 		}

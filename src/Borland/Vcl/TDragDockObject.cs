@@ -99,7 +99,7 @@ namespace Borland.Vcl
 			// false.
 			RightClickCancels = true;
 			DockBrush = new TBrush();
-			DockBrush.Bitmap = Borland.Vcl.Units.Graphics.AllocPatternBitmap((TColor) 0, (TColor) 16777215);
+			DockBrush.Bitmap = Borland.Vcl.Units.Graphics.AllocPatternBitmap(TColor.clBlack, TColor.clWhite);
 		}
 		
 		public virtual void Dispose()

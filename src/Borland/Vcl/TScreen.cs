@@ -475,8 +475,8 @@ namespace Borland.Vcl {
           HintFontInstance.Size = 8;
           MenuFontInstance.Handle = global::Interop.NativeMethods.GetStockObject(13);
         }
-        HintFontInstance.Color = (TColor)(-16777193);
-        MenuFontInstance.Color = (TColor)(-16777209);
+        HintFontInstance.Color = Borland.Vcl.Units.Graphics.clInfoText;
+        MenuFontInstance.Color = Borland.Vcl.Units.Graphics.clMenuText;
       }
       finally {
         if (Units.Forms.Application != null) {

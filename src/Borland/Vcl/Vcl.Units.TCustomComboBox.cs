@@ -178,8 +178,8 @@ namespace Borland.Vcl
       // background and gets neither selection colours nor DrawItem.
       if ((int) drawItemStruct.itemID >= 0 && (State & TOwnerDrawState.odSelected) != 0)
       {
-        this.FCanvas.Brush.Color = (TColor) (-16777203);
-        this.FCanvas.Font.Color = (TColor) (-16777202);
+        this.FCanvas.Brush.Color = TColor.clHighlight;
+        this.FCanvas.Font.Color = TColor.clHighlightText;
       }
       if ((int) drawItemStruct.itemID >= 0)
         this.DrawItem((int) drawItemStruct.itemID, drawItemStruct.rcItem, State);

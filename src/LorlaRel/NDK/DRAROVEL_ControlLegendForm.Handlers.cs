@@ -102,7 +102,7 @@ namespace LorlaRel.NDK {
 
                     if (tokenizer.Result.Count > 2) {
                         // The third token is parsed as a colour. The given value is the fallback.
-                        color = LorlaRel.NDK.Units.GisDefs.ConvertColor(LorlaRel.NDK.Units.GisParams.ParamColor(tokenizer.Result.get_Strings(2), (Borland.Vcl.TColor)16777215));
+                        color = LorlaRel.NDK.Units.GisDefs.ConvertColor(LorlaRel.NDK.Units.GisParams.ParamColor(tokenizer.Result.get_Strings(2), Borland.Vcl.TColor.clWhite));
                     }
 
                     if (tokenizer.Result.Count > 3) {

@@ -425,7 +425,7 @@ namespace LorlaRel.NDK
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void StartZooming()
         {
-             brush.Color = GisDefs.ConvertColor((TColor)0);
+             brush.Color = GisDefs.ConvertColor(TColor.clBlack);
              pen.Width=2;
              pen.Style=DRAROVEL_PenStyle.gisPsDash;
         }
@@ -440,7 +440,7 @@ namespace LorlaRel.NDK
              LastMode = pen.Mode;
 
              pen.Mode=DRAROVEL_PenMode.gisPmNotXor;
-             brush.Color = GisDefs.ConvertColor((TColor)255);
+             brush.Color = GisDefs.ConvertColor(TColor.clRed);
              try
              {
                  DrawQuad(_x1, _y1, _x2, _y2);
@@ -478,7 +478,7 @@ namespace LorlaRel.NDK
 
              // Brush colour, pen width, style and colour stay changed after this call. Only the
              // mode is restored.
-             brush.Color = GisDefs.ConvertColor((TColor)0);
+             brush.Color = GisDefs.ConvertColor(TColor.clBlack);
              pen.Width=1;
              pen.Style=DRAROVEL_PenStyle.gisPsDot;
              pen.Color = GisDefs.ConvertColor((TColor)Borland.Vcl.Units.Graphics.ColorToRGB(FZoomingColor));

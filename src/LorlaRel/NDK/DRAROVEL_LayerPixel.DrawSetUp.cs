@@ -31,7 +31,7 @@ namespace LorlaRel.NDK
 			bool saveTransparent = makeTransparent;
 			setupParams();
 			if (((Viewer.InIncrementalPaint == false) || (IncrementalPaint))) {
-				Viewer.Canvas.Brush.Color = GisDefs.ConvertColor((TColor)(32896));
+				Viewer.Canvas.Brush.Color = GisDefs.ConvertColor(TColor.clOlive);
 				Viewer.Canvas.Brush.Style = DRAROVEL_BrushStyle.@gisBsSolid;
 				// Reprojection is needed only when both systems have a positive EPSG code and the
 				// codes differ, or when baseRotation is set.
@@ -390,7 +390,7 @@ namespace LorlaRel.NDK
 					}
 
 					if ((_border)) {
-						Viewer.Canvas.Brush.Color = GisDefs.ConvertColor((TColor)(16776960));
+						Viewer.Canvas.Brush.Color = GisDefs.ConvertColor(Borland.Vcl.Units.Graphics.clAqua);
 						Viewer.Canvas.FrameRect(GisDefs.ConvertRect(iRect.Left, iRect.Top, (iRect.Right + 1), (iRect.Bottom + 1)));
 					}
 				}

@@ -465,7 +465,7 @@ namespace LorlaRel.NDK {
             if (Viewer.InIncrementalPaint)
                 if (!IncrementalPaint)
                     return result;
-            Viewer.Canvas.Brush.Color = LorlaRel.NDK.Units.GisDefs.ConvertColor((Borland.Vcl.TColor)32896);
+            Viewer.Canvas.Brush.Color = LorlaRel.NDK.Units.GisDefs.ConvertColor(Borland.Vcl.TColor.clOlive);
             Viewer.Canvas.Brush.Style = DRAROVEL_BrushStyle.gisBsSolid ;
             ext1 = _extent;
             if (!LorlaRel.NDK.Units.GisDefs.GisIsCommonExtent(ext1, FProjectedExtent))

@@ -1411,7 +1411,7 @@ namespace LorlaRel.NDK
 								else
 								{
 									areaParams.OutlineColor =
-										LorlaRel.NDK.Units.GisDefs.ConvertColor((Borland.Vcl.TColor)0) ;
+										LorlaRel.NDK.Units.GisDefs.ConvertColor(Borland.Vcl.TColor.clBlack) ;
 									areaParams.OutlineWidth = 1 ;
 								}
 						}
@@ -1432,14 +1432,14 @@ namespace LorlaRel.NDK
 								else
 								{
 									areaParams.OutlineColor =
-										LorlaRel.NDK.Units.GisDefs.ConvertColor((Borland.Vcl.TColor)0) ;
+										LorlaRel.NDK.Units.GisDefs.ConvertColor(Borland.Vcl.TColor.clBlack) ;
 									areaParams.OutlineWidth = 1 ;
 								}
 							}
 							else
 							{
 								areaParams.OutlineColor =
-									LorlaRel.NDK.Units.GisDefs.ConvertColor((Borland.Vcl.TColor)0) ;
+									LorlaRel.NDK.Units.GisDefs.ConvertColor(Borland.Vcl.TColor.clBlack) ;
 								areaParams.OutlineWidth = 1 ;
 							}
 						}

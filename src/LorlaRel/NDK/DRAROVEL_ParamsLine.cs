@@ -173,7 +173,7 @@ namespace LorlaRel.NDK {
 			this.penStyle = DRAROVEL_PenStyle.gisPsSolid;
 			this.widthValue = 1;
 			// Black goes through GisSafeColor and then ConvertColor before it is stored.
-			this.ColorValue = LorlaRel.NDK.Units.GisDefs.ConvertColor(LorlaRel.NDK.Units.GisDefs.GisSafeColor((Borland.Vcl.TColor)0));
+			this.ColorValue = LorlaRel.NDK.Units.GisDefs.ConvertColor(LorlaRel.NDK.Units.GisDefs.GisSafeColor(Borland.Vcl.TColor.clBlack));
 			// Each field object receives this instance at creation.
 			this.ColorExParams = new DRAROVEL_ParamsField(this);
 			this.widthFields = new DRAROVEL_ParamsField(this);
@@ -186,7 +186,7 @@ namespace LorlaRel.NDK {
 			this.OutlineStyleValue = DRAROVEL_PenStyle.gisPsSolid;
 			this.outlineStyleText = "";
 			this.OutlineWidthValue = 0;
-			this.OutlineColorValue = LorlaRel.NDK.Units.GisDefs.ConvertColor(LorlaRel.NDK.Units.GisDefs.GisSafeColor((Borland.Vcl.TColor)0));
+			this.OutlineColorValue = LorlaRel.NDK.Units.GisDefs.ConvertColor(LorlaRel.NDK.Units.GisDefs.GisSafeColor(Borland.Vcl.TColor.clBlack));
 			this.OutlineColorParams = new DRAROVEL_ParamsField(this);
 			this.OutlineBitmapStore = null;
 			this.OutlinePatternStyle = DRAROVEL_BrushStyle.gisBsSolid;

@@ -639,7 +639,7 @@ namespace LorlaRel.NDK
 
                 rect = ReadRect(ref record);
 
-                color = LorlaRel.NDK.Units.GisParams.ParamColor(GetParam(ref record, 5), (Borland.Vcl.TColor)0xC0C0C0);
+                color = LorlaRel.NDK.Units.GisParams.ParamColor(GetParam(ref record, 5), Borland.Vcl.TColor.clSilver);
 
                 record.Gdi.Brush.Reset();
                 record.Gdi.Brush.Style = DRAROVEL_BrushStyle.gisBsSolid;
@@ -797,7 +797,7 @@ namespace LorlaRel.NDK
                     {
                         record.Gdi.Brush.Reset();
                         record.Gdi.Brush.Style = DRAROVEL_BrushStyle.gisBsSolid;
-                        record.Gdi.Brush.Color = LorlaRel.NDK.Units.GisDefs.ConvertColor((Borland.Vcl.TColor)0x808080);
+                        record.Gdi.Brush.Color = LorlaRel.NDK.Units.GisDefs.ConvertColor(Borland.Vcl.TColor.clGray);
                         record.Gdi.Pen.Reset();
                         record.Gdi.Pen.Width = 0;
                         record.Gdi.FillRect(rect);
@@ -840,7 +840,7 @@ namespace LorlaRel.NDK
                 rect = ReadRect(ref record);
 
                 alignment = LorlaRel.NDK.Units.GisParams.ParamAlignment(GetParam(ref record, 5), DRAROVEL_LabelAlignment.gisLabelAlignmentLeftJustify);
-                color = LorlaRel.NDK.Units.GisParams.ParamColor(GetParam(ref record, 6), (Borland.Vcl.TColor)0);
+                color = LorlaRel.NDK.Units.GisParams.ParamColor(GetParam(ref record, 6), Borland.Vcl.TColor.clBlack);
                 fontName = LorlaRel.NDK.Units.GisParams.ParamString(GetParam(ref record, 7), Strings.ResourceStrings.ResolveString(646922));
                 fontSize = LorlaRel.NDK.Units.GisParams.ParamInteger(GetParam(ref record, 8), 14);
                 fontStyle = LorlaRel.NDK.Units.GisParams.ParamFontStyle(GetParam(ref record, 9), System.Drawing.FontStyle.Regular);
@@ -922,7 +922,7 @@ namespace LorlaRel.NDK
 
                 rect = ReadRect(ref record);
 
-                color = LorlaRel.NDK.Units.GisParams.ParamColor(GetParam(ref record, 5), (Borland.Vcl.TColor)0);
+                color = LorlaRel.NDK.Units.GisParams.ParamColor(GetParam(ref record, 5), Borland.Vcl.TColor.clBlack);
 
                 // Parameter 6 is the pen thickness in template units, converted to device pixels
                 // and never below 1.

@@ -182,8 +182,8 @@ namespace LorlaRel.NDK
 			subLayer.ParentLayer = this;
 			if(UseS57Draw)
 			{
-				subLayer.Params.Area.OutlineColor = LorlaRel.NDK.Units.GisDefs.ConvertColor((Borland.Vcl.TColor)0x808080);
-				subLayer.Params.Labels.Color = LorlaRel.NDK.Units.GisDefs.ConvertColor((Borland.Vcl.TColor)0);
+				subLayer.Params.Area.OutlineColor = LorlaRel.NDK.Units.GisDefs.ConvertColor(Borland.Vcl.TColor.clGray);
+				subLayer.Params.Labels.Color = LorlaRel.NDK.Units.GisDefs.ConvertColor(Borland.Vcl.TColor.clBlack);
 			}
 			subLayer.Params.Labels.Field = Strings.ResourceStrings.ResolveString(371990);
 		} // AddSubLayer
@@ -399,8 +399,8 @@ namespace LorlaRel.NDK
 				( S57File as DRAROVEL_FileS57 ).LayerName = LayerName;
 				if(UseS57Draw)
 				{
-					Params.Area.OutlineColor = LorlaRel.NDK.Units.GisDefs.ConvertColor((Borland.Vcl.TColor)0x808080);
-					Params.Labels.Color = LorlaRel.NDK.Units.GisDefs.ConvertColor((Borland.Vcl.TColor)0);
+					Params.Area.OutlineColor = LorlaRel.NDK.Units.GisDefs.ConvertColor(Borland.Vcl.TColor.clGray);
+					Params.Labels.Color = LorlaRel.NDK.Units.GisDefs.ConvertColor(Borland.Vcl.TColor.clBlack);
 				}
 				Params.Labels.Field = Strings.ResourceStrings.ResolveString(372094);
 				// Coordinates are stored as WGS 84.

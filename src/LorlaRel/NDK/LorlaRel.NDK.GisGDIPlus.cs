@@ -199,9 +199,9 @@ namespace LorlaRel.NDK
 		{
 			// One particular focus color is swapped for a fixed pen color. All other colors are
 			// used directly.
-			if (LorlaRel.NDK.Units.GisDefs.ConvertColor(focus.Color) == (TColor)16777215)
+			if (LorlaRel.NDK.Units.GisDefs.ConvertColor(focus.Color) == TColor.clWhite)
 			{
-				canvas.pen.Color = LorlaRel.NDK.Units.GisDefs.ConvertColor((TColor)255);
+				canvas.pen.Color = LorlaRel.NDK.Units.GisDefs.ConvertColor(TColor.clRed);
 			}
 			else
 			{

@@ -160,7 +160,7 @@ namespace LorlaRel.NDK
 			markerStyle = DRAROVEL_MarkerStyle.gisMarkerStyleBox;
 			markerSize = (Int32)(100);
 			sizeParams = new DRAROVEL_ParamsField(this) ;
-			ColorValue = GisDefs.ConvertColor( GisDefs.GisSafeColor((TColor)(255) ) ); ;
+			ColorValue = GisDefs.ConvertColor( GisDefs.GisSafeColor(TColor.clRed ) ); ;
 			ColorExParams = new DRAROVEL_ParamsField(this) ;
 			BitmapStore = null ;
             PatternStyle = DRAROVEL_BrushStyle.gisBsSolid;
@@ -169,7 +169,7 @@ namespace LorlaRel.NDK
 			symbolRotateParams = new DRAROVEL_ParamsField(this) ;
 			OutlineStyleValue = DRAROVEL_PenStyle.gisPsSolid;
 			OutlineWidthValue = (Int32)(0);
-			OutlineColorValue = GisDefs.ConvertColor( GisDefs.GisSafeColor((TColor)(0) ) ); ;
+			OutlineColorValue = GisDefs.ConvertColor( GisDefs.GisSafeColor(TColor.clBlack ) ); ;
 			OutlineColorParams = new DRAROVEL_ParamsField(this) ;
 			OutlineBitmapStore = null ;
 			OutlinePatternStyle = DRAROVEL_BrushStyle.gisBsSolid;

@@ -533,9 +533,9 @@ namespace Borland.Vcl.Units {
 			// byte casts. If any one byte is above 192, the result is 0 whether or not the item is
 			// selected. Example: 0x0000C1 has a low byte of 193 and gives 0.
 			if ((byte)(int)color > (byte)192 || (byte)((int)color >> 8) > (byte)192 || (byte)((int)color >> 16) > (byte)192)
-				Result = (TColor)0;
+				Result = TColor.clBlack;
 			else if ((state & TOwnerDrawState.odSelected) != (TOwnerDrawState)0)
-				Result = (TColor)16777215;
+				Result = TColor.clWhite;
 			else
 				Result = color;
 			return Result;

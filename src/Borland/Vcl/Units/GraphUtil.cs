@@ -430,8 +430,8 @@ namespace Borland.Vcl.Units
 				return highLightResult;
 			// One fixed input with the default amount maps straight to a fixed color. This path
 			// returns before the memo is updated.
-			if (Color == (TColor)(-16777201) && Luminance == 19)
-				return (TColor)(-16777196);
+			if (Color == TColor.clBtnFace && Luminance == 19)
+				return Borland.Vcl.Units.Graphics.clBtnHighlight;
 			uint rgb = (uint)Graphics.ColorToRGB(Color);
 			ushort hue = 0, luminance = 0, saturation = 0;
 			ColorRGBToHLS(rgb, ref hue, ref luminance, ref saturation);
@@ -457,9 +457,9 @@ namespace Borland.Vcl.Units
 			TColor result;
 			// One fixed input with the default amount maps straight to a fixed color; unlike in
 			// GetHighLightColor, this result is remembered.
-			if (Color == (TColor)(-16777201) && Luminance == -50)
+			if (Color == TColor.clBtnFace && Luminance == -50)
 			{
-				result = (TColor)(-16777200);
+				result = Borland.Vcl.Units.Graphics.clBtnShadow;
 			}
 			else
 			{
@@ -594,7 +594,7 @@ namespace Borland.Vcl.Units
 				});
 				if (Shadow)
 				{
-					ACanvas.Pen.Color = (TColor)16777215;
+					ACanvas.Pen.Color = TColor.clWhite;
 					ACanvas.Polyline(new TPoint[]
 					{
 						Types.Point(Location.X - 1, Location.Y - 1),
@@ -765,7 +765,7 @@ namespace Borland.Vcl.Units
 			SourceBitmap.PixelFormat = TPixelFormat.pf24bit;
 			ResizedBitmap.Width = newWidth;
 			ResizedBitmap.Height = newHeight;
-			ResizedBitmap.Canvas.Brush.Color = (TColor)536870911;
+			ResizedBitmap.Canvas.Brush.Color = TColor.clNone;
 			ResizedBitmap.Canvas.FillRect(Types.Rect(0, 0, newWidth, newHeight));
 			ResizedBitmap.PixelFormat = TPixelFormat.pf24bit;
 			if (ResizedBitmap.Width < SourceBitmap.Width)

@@ -54,12 +54,12 @@ namespace Borland.Vcl.Units
 			{
 				case 4278190080:
 				{
-					result = (TColor)536870912;
+					result = TColor.clDefault;
 					break;
 				}
 				case 0xFFFFFFFF:
 				{
-					result = (TColor)536870911;
+					result = TColor.clNone;
 					break;
 				}
 				default:

@@ -534,18 +534,18 @@ namespace Borland.Vcl.Units
             // main menu keep the normal colors, and inactive items get their own font color.
             if ((State & TOwnerDrawState.odSelected) != 0 && (!topLevel || !flatMenus))
             {
-                ACanvas.Brush.Color = (TColor)(-16777203);
-                ACanvas.Font.Color = (TColor)(-16777202);
+                ACanvas.Brush.Color = TColor.clHighlight;
+                ACanvas.Font.Color = TColor.clHighlightText;
             }
             else if (flatMenus && (State & TOwnerDrawState.odInactive) != 0)
             {
-                ACanvas.Brush.Color = (TColor)(-16777212);
-                ACanvas.Font.Color = (TColor)(-16777199);
+                ACanvas.Brush.Color = Borland.Vcl.Units.Graphics.clMenu;
+                ACanvas.Font.Color = Borland.Vcl.Units.Graphics.clGrayText;
             }
             else
             {
-                ACanvas.Brush.Color = (TColor)(-16777212);
-                ACanvas.Font.Color = (TColor)(-16777209);
+                ACanvas.Brush.Color = Borland.Vcl.Units.Graphics.clMenu;
+                ACanvas.Font.Color = Borland.Vcl.Units.Graphics.clMenuText;
             }
             MenuItem.AdvancedDrawItem(ACanvas, ARect, State, topLevel);
         }

@@ -357,7 +357,7 @@ namespace LorlaRel.NDK
                Result = H;
                for( tmp2 = 0; tmp2 <= H; tmp2++)
                {
-                  _iarr[ tmp2 ]  = (int)GisParams.ParamColor( T.Result[ tmp2 ], (Borland.Vcl.TColor)0 );
+                  _iarr[ tmp2 ]  = (int)GisParams.ParamColor( T.Result[ tmp2 ], Borland.Vcl.TColor.clBlack );
                   // Result counts stored colors and only moves after a slot has been written.
                   Result = tmp2 + 1;
                }
