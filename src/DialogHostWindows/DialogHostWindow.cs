@@ -35,7 +35,7 @@ namespace DialogHostWindows
             }
             // Message 7 goes to ParentHandle only when neither the base handler nor the dialog
             // hook set a result, and only when a parent handle exists.
-            if (Borland.Vcl.THandleHelper.op_Equality(a.Result, 0L) && (a.Msg == 7) && Borland.Vcl.THandleHelper.op_Inequality(this.ParentHandle, 0L))
+            if (Borland.Vcl.THandleHelper.op_Equality(a.Result, 0L) && (a.Msg == Borland.Vcl.Units.Messages.WM_SETFOCUS) && Borland.Vcl.THandleHelper.op_Inequality(this.ParentHandle, 0L))
             {
                 a.Result = Interop.NativeMethods.SendMessage(this.ParentHandle, 7u, a.WParam, a.LParam);
             }

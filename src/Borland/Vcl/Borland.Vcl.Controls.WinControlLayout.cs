@@ -810,7 +810,7 @@ namespace Borland.Vcl
 					if (control.Visible && control.Enabled)
 					{
 						if ((((control.ControlStyle & TControlStyle.csMenuEvents) != 0) &&
-							(control.Perform(0x0112, a.OriginalMessage.WParam, a.OriginalMessage.LParam) !=
+							(control.Perform(Borland.Vcl.Units.Messages.WM_SYSCOMMAND, a.OriginalMessage.WParam, a.OriginalMessage.LParam) !=
 							IntPtr.Zero)) || (((control) is TWinControl) &&
 							ForwardSysCommand(ref a, ((control) as TWinControl))))
 						{

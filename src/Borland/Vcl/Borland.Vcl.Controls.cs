@@ -76,7 +76,7 @@ namespace Borland.Vcl
             this.UpdateBounds();
             // WM_SETFONT (0x30) with lParam 1 applies the font and asks for a redraw. AutoSize
             // runs last, after the bounds and font are final.
-            base.Perform(0x30, this.FontStorage.Handle, (nint)1);
+            base.Perform(Borland.Vcl.Units.Messages.WM_SETFONT, this.FontStorage.Handle, (nint)1);
             if (base.AutoSize)
             {
                 this.AdjustSize();
@@ -689,13 +689,13 @@ namespace Borland.Vcl
                         rec.Button = TMouseButton.mbMiddle;
                         break;
 
-                    case 0x201:
-                    case 0x202:
+                    case Borland.Vcl.Units.Messages.WM_LBUTTONDOWN:
+                    case Borland.Vcl.Units.Messages.WM_LBUTTONUP:
                         rec.Button = TMouseButton.mbLeft;
                         break;
 
                     case 0x204:
-                    case 0x205:
+                    case Borland.Vcl.Units.Messages.WM_RBUTTONUP:
                         rec.Button = TMouseButton.mbRight;
                         break;
 

@@ -25,7 +25,7 @@ namespace Borland.Vcl
             if (THandleHelper.op_Inequality(ClientHandle, 0L))
             {
                 TMessage msg = Borland.Vcl.Units.Messages.UnwrapMessage(Message);
-                if (msg.Msg == 5)
+                if (msg.Msg == Borland.Vcl.Units.Messages.WM_SIZE)
                     msg.Result = NativeMethods.DefWindowProc(Handle, (uint)msg.Msg, msg.WParam, msg.LParam);
                 else
                     msg.Result = NativeMethods.DefFrameProc(Handle, ClientHandle, (uint)msg.Msg, msg.WParam, msg.LParam);

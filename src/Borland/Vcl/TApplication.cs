@@ -2361,7 +2361,7 @@ namespace Borland.Vcl
                     case 0:
                         Borland.Vcl.Units.Classes.CheckSynchronize(0);
                         break;
-                    case 5:
+                    case Borland.Vcl.Units.Messages.WM_SIZE:
                         // Only a WParam of 1 marks the window as minimized by the user; other
                         // values leave the flag unchanged.
                         if (a.WParam == (IntPtr) 1)
@@ -2369,7 +2369,7 @@ namespace Borland.Vcl
                             minimizedByUser = true;
                         }
                         break;
-                    case 7:
+                    case Borland.Vcl.Units.Messages.WM_SETFOCUS:
                         // This is posted rather than handled here, so the focus check in case
                         // 45082 runs after this message's default processing has finished.
                         Interop.NativeMethods.PostMessage(Handle, 45082u, System.IntPtr.Zero, System.IntPtr.Zero);
@@ -2497,7 +2497,7 @@ namespace Borland.Vcl
                     case 45087:
                         InvokeHelp((ushort) a.WParam.ToInt64(), (int) a.LParam.ToInt64());
                         break;
-                    case 274:
+                    case Borland.Vcl.Units.Messages.WM_SYSCOMMAND:
                         // The low four bits of WParam are masked off before comparing. For
                         // example, 61475 & 65520 is 61472, which goes to Minimize.
                         switch ((int) (a.WParam.ToInt64() & 65520L)) {

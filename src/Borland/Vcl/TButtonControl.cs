@@ -146,8 +146,8 @@ namespace Borland.Vcl
         {
             switch (Message.Msg)
             {
-                case 0x201:
-                case 0x203:
+                case Borland.Vcl.Units.Messages.WM_LBUTTONDOWN:
+                case Borland.Vcl.Units.Messages.WM_LBUTTONDBLCLK:
                     // At run time, an unfocused button takes focus before it handles either of
                     // these messages. ClickGuard is set during SetFocus, so a command notification
                     // raised by the focus change is dropped. If focus is still elsewhere

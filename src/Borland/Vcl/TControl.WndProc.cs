@@ -40,12 +40,12 @@ namespace Borland.Vcl
 				}
 				switch (Message.Msg)
 				{
-					case 0x0200:
+					case Borland.Vcl.Units.Messages.WM_MOUSEMOVE:
 						if (Borland.Vcl.Units.Forms.Application != null)
 							Borland.Vcl.Units.Forms.Application.HintMouseMessage(this, ref Message);
 						break;
-					case 0x0201:
-					case 0x0203:
+					case Borland.Vcl.Units.Messages.WM_LBUTTONDOWN:
+					case Borland.Vcl.Units.Messages.WM_LBUTTONDBLCLK:
 						if (dragModeValue == TDragMode.dmAutomatic)
 						{
 							BeginAutoDrag();
@@ -53,7 +53,7 @@ namespace Borland.Vcl
 						}
 						ControlState |= TControlState.csLButtonDown;
 						break;
-					case 0x0202:
+					case Borland.Vcl.Units.Messages.WM_LBUTTONUP:
 						ControlState &= ~TControlState.csLButtonDown;
 						break;
 				}

@@ -204,7 +204,7 @@ namespace Borland.Vcl {
 			// margin flags and a zero value clears the left and right margins after the default
 			// font handling.
 			if ((Borland.Vcl.Units.Controls.NewStyleControls && (THandleHelper.op_BitwiseAnd(Interop.NativeMethods.GetWindowLong(Handle, -16), 4L) == 0L))) {
-				Interop.NativeMethods.SendMessage(Handle, 211, ((IntPtr)3), IntPtr.Zero);
+				Interop.NativeMethods.SendMessage(Handle, Borland.Vcl.Units.Messages.EM_SETMARGINS, ((IntPtr)3), IntPtr.Zero);
 			}
 		}
 		
@@ -626,7 +626,7 @@ namespace Borland.Vcl {
 			TMessage unwrapped;
 			unwrapped = Borland.Vcl.Units.Messages.UnwrapMessage(Message);
 			switch (unwrapped.Msg) {
-				case 7:
+				case Borland.Vcl.Units.Messages.WM_SETFOCUS:
 					if (Borland.Vcl.Units.SysUtils.Win32Platform == 1) {
 						// On the Windows 9x platform, a previous-focus handle that no longer names
 						// a window is replaced by zero.
@@ -853,7 +853,7 @@ namespace Borland.Vcl {
 			try {
 				// WM_PRINTCLIENT with PRF_CLIENT (4) makes the control draw its client area into
 				// the buffer DC.
-				Interop.NativeMethods.SendMessage(a.Handle, 792, bufferDC, ((IntPtr)4));
+				Interop.NativeMethods.SendMessage(a.Handle, Borland.Vcl.Units.Messages.WM_PRINTCLIENT, bufferDC, ((IntPtr)4));
 				// Every pixel's alpha is set to 255 so the text and background show opaque over
 				// the glass frame.
 				Gdi.MarginsLoader.BufferedPaintSetAlphaChecked(paintBuffer, b, 255);

@@ -97,7 +97,7 @@ namespace Borland.Vcl
 			int result;
 			Borland.Vcl.Units.Controls.CancelDrag();
 			if (Interop.NativeMethods.GetCapture() != IntPtr.Zero)
-				Interop.NativeMethods.SendMessage(Interop.NativeMethods.GetCapture(), 0x001F, IntPtr.Zero, IntPtr.Zero);
+				Interop.NativeMethods.SendMessage(Interop.NativeMethods.GetCapture(), Borland.Vcl.Units.Messages.WM_CANCELMODE, IntPtr.Zero, IntPtr.Zero);
 			Interop.NativeMethods.ReleaseCapture();
 			Borland.Vcl.Units.Forms.Application.ModalStarted();
 			try

@@ -16,7 +16,7 @@ namespace Borland.Vcl
             {
                 // WM_SYSCOMMAND. The system reserves the low four bits of wParam, so the command
                 // is compared after masking with 0xFFF0.
-                case 274:
+                case Borland.Vcl.Units.Messages.WM_SYSCOMMAND:
                     // SC_RESTORE always qualifies. SC_MAXIMIZE qualifies only when the application
                     // is minimized, this is the main form and the main form has its own taskbar
                     // button.
@@ -33,9 +33,9 @@ namespace Borland.Vcl
                 // WM_ACTIVATE, WM_SETFOCUS and WM_KILLFOCUS share this branch.
                 case 6:
 
-                case 7:
+                case Borland.Vcl.Units.Messages.WM_SETFOCUS:
 
-                case 8:
+                case Borland.Vcl.Units.Messages.WM_KILLFOCUS:
                     // Until the forms unit has loaded, these three messages are dropped without
                     // reaching the base handler.
                     if (!Borland.Vcl.Units.Forms.IsLoaded)
@@ -43,7 +43,7 @@ namespace Borland.Vcl
                         return;
                     }
                     // On WM_SETFOCUS at run time, the form passes focus on instead of keeping it.
-                    if ((Message.Msg == 7) && ((TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) == 0))
+                    if ((Message.Msg == Borland.Vcl.Units.Messages.WM_SETFOCUS) && ((TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) == 0))
                     {
                         System.IntPtr hWnd = System.IntPtr.Zero;
                         // An MDI parent hands focus to its active child. Other forms hand it to

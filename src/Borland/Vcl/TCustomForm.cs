@@ -180,7 +180,7 @@ namespace Borland.Vcl
 						global::Borland.Vcl.Units.Forms.SetClientEdgeStyle(clientWindow, showEdge != 0);
 					}
 					break;
-				case 132:
+				case Borland.Vcl.Units.Messages.WM_NCHITTEST:
 					ForwardToClientWindow(this, ref message);
 					// A hit-test result of 1 (HTCLIENT) from the client window is turned into -1
 					// (HTTRANSPARENT), so the hit test goes on to the window beneath. All other

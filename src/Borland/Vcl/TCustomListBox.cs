@@ -792,7 +792,7 @@ public class TCustomListBox
     TCustomForm F;
     IntPtr DC;
     if ((TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) == 0) {
-      if (Message.Msg == 513 || Message.Msg == 515) {
+      if (Message.Msg == Borland.Vcl.Units.Messages.WM_LBUTTONDOWN || Message.Msg == Borland.Vcl.Units.Messages.WM_LBUTTONDBLCLK) {
         if (!Dragging() && DragMode == TDragMode.dmAutomatic) {
           TWMMouse Msg = new TWMMouse(Message);
           if (IsControlMouseMsg(ref Msg)) return;

@@ -329,7 +329,7 @@ namespace Borland.Vcl
             // Unless the dialog is old-style, message 272 reaches neither the notification switch
             // nor base.WndProc, and it leaves with the zero result set above; ExplorerHook handles
             // that message itself.
-            if (Message.Msg != 272 || (Options & TOpenOptions.ofOldStyleDialog) != 0)
+            if (Message.Msg != Borland.Vcl.Units.Messages.WM_INITDIALOG || (Options & TOpenOptions.ofOldStyleDialog) != 0)
             {
                 if (Message.Msg == 78)
                 {

@@ -391,7 +391,7 @@ namespace Borland.Vcl
             else if ((msg >= 0x200) && (msg < 0x20b))
             {
                 TWMMouse mouse = new TWMMouse(Message);
-                if (Message.Msg == 0x200)
+                if (Message.Msg == Borland.Vcl.Units.Messages.WM_MOUSEMOVE)
                 {
                     TPoint point2 = this.ClientToScreen(Borland.Vcl.Units.Types.Point(mouse.XPos, mouse.YPos));
                     Borland.Vcl.Units.Controls.PendingCaptureControl = Borland.Vcl.Units.Controls.GetCaptureControl();
@@ -490,7 +490,7 @@ namespace Borland.Vcl
                         // on behalf of a direct child.
                         if (((System.IntPtr)NativeMethods.GetCapture() == this.Handle) && (Borland.Vcl.Units.Controls.PendingCaptureControl != null) && object.Equals(Borland.Vcl.Units.Controls.PendingCaptureControl.Parent, this))
                         {
-                            Borland.Vcl.Units.Controls.PendingCaptureControl.Perform(0x1f, System.IntPtr.Zero, System.IntPtr.Zero);
+                            Borland.Vcl.Units.Controls.PendingCaptureControl.Perform(Borland.Vcl.Units.Messages.WM_CANCELMODE, System.IntPtr.Zero, System.IntPtr.Zero);
                         }
                         break;
                     }

@@ -277,7 +277,7 @@ namespace Borland.Vcl
 				}
 				// After the window procedure has run, message 12 is also passed on through
 				// SendDockNotification. This does not happen when message 123 returned early.
-				if (msg.Msg == 12)
+				if (msg.Msg == Borland.Vcl.Units.Messages.WM_SETTEXT)
 				{
 					SendDockNotification((System.UInt32)(msg.Msg), msg.WParam, msg.LParam);
 				}
