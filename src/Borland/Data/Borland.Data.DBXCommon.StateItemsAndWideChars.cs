@@ -52,7 +52,7 @@ namespace Borland.Data
 		[return: TAliasType(typeof(ComponentClassType))]
 		public ComponentClassType ClassType()
 		{
-			return ((ComponentClassType)(TObjectHelper.ClassType(this)));
+			return ((TObjectHelper.ClassType(this)));
 		}
 		
 		/// <summary>
@@ -78,7 +78,7 @@ namespace Borland.Data
 		[return: TAliasType(typeof(ComponentClassType))]
 		public static ComponentClassType ClassParent(StateItemListMetaclass Self)
 		{
-			return ((ComponentClassType)(TObjectHelper.ClassParent(Self)));
+			return ((TObjectHelper.ClassParent(Self)));
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -147,7 +147,7 @@ namespace Borland.Data
 			public virtual System.Object CreateInstance()
 			{
 				System.Object CreateInstanceRet = default(System.Object);
-				CreateInstanceRet = ((System.Object)(new TDBXStateItemList()));
+				CreateInstanceRet = ((new TDBXStateItemList()));
 				return CreateInstanceRet;
 			}
 		}
@@ -196,7 +196,7 @@ namespace Borland.Data
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		internal override void ApplyValue()
 		{
-			(Row as TDBXRowEx).SetWideChars((TDBXWideCharsValue)(this), WideText);
+			(Row as TDBXRowEx).SetWideChars((this), WideText);
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -230,7 +230,7 @@ namespace Borland.Data
 			// Row, the last set or loaded value stands.
 			if(Row != null && this.Ordinal != Row.Generation)
 			{
-				(Row as TDBXRowEx).GetWideChars((TDBXWideCharsValue)(this), ref this.CharBuffer, ref this.CharCount, ref this.NullState);
+				(Row as TDBXRowEx).GetWideChars((this), ref this.CharBuffer, ref this.CharCount, ref this.NullState);
 				this.Ordinal = Row.Generation;
 				// Only the first CharCount characters are text. The rest of the buffer, sized from
 				// Size + 1, is ignored.
@@ -259,7 +259,7 @@ namespace Borland.Data
 			// first loads the row once per generation.
 			if(Row != null && this.Ordinal != Row.Generation)
 			{
-				(Row as TDBXRowEx).GetWideChars((TDBXWideCharsValue)(this), ref this.CharBuffer, ref this.CharCount, ref this.NullState);
+				(Row as TDBXRowEx).GetWideChars((this), ref this.CharBuffer, ref this.CharCount, ref this.NullState);
 				this.Ordinal = Row.Generation;
 				WideText = new System.String(this.CharBuffer, 0, CharCount);
 			}
@@ -271,7 +271,7 @@ namespace Borland.Data
 		public virtual Borland.Vcl.TStream GetStream()
 		{
 			Borland.Vcl.TStream GetStreamRet = default(Borland.Vcl.TStream);
-			(Row as TDBXRowEx).GetStream((TDBXWideStringValue)(this), ref GetStreamRet, ref this.NullState);
+			(Row as TDBXRowEx).GetStream((this), ref GetStreamRet, ref this.NullState);
 			return GetStreamRet;
 		}
 		
@@ -305,7 +305,7 @@ namespace Borland.Data
 			public virtual System.Object CreateInstance(Borland.Data.TDBXValueType ValueType)
 			{
 				System.Object CreateInstanceRet = default(System.Object);
-				CreateInstanceRet = ((System.Object)(new TDBXWideCharsValue(ValueType)));
+				CreateInstanceRet = ((new TDBXWideCharsValue(ValueType)));
 				return CreateInstanceRet;
 			}
 		}
@@ -377,7 +377,7 @@ namespace Borland.Data
 			public virtual System.Object CreateInstance(Borland.Data.TDBXValueType ValueType)
 			{
 				System.Object CreateInstanceRet = default(System.Object);
-				CreateInstanceRet = ((System.Object)(new TDBXWideCharsValueEx(ValueType)));
+				CreateInstanceRet = ((new TDBXWideCharsValueEx(ValueType)));
 				return CreateInstanceRet;
 			}
 		}

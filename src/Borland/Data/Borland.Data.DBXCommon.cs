@@ -131,7 +131,7 @@ namespace Borland.Data
 				}
 				// FreeAndNil needs a ref object variable, so the list goes through a local and
 				// entries ends up null.
-				object _o = entries as object;
+				object _o = entries;
 				Borland.Vcl.Units.SysUtils.FreeAndNil(ref _o);
 				entries = _o as TStrings;
 				Disposed_ = true;

@@ -89,7 +89,7 @@ public class TDBXMetaDataCommand : Borland.Data.TDBXCommand {
         // The row adapter and the reader share one storage, so values read by ordinal come from
         // the reader's current row.
         FilteredRowStorage = new RowStorageAdapters.StorageBackedRow(this.FDBXContext, (TDBXTableStorage) FTableStorage);
-        Result = (TDBXReader) new TableReaders.TableStorageReader(this.FDBXContext, (RowStorageAdapters.StorageBackedRow) FilteredRowStorage, (TDBXTableStorage) FTableStorage);
+        Result = new TableReaders.TableStorageReader(this.FDBXContext, (RowStorageAdapters.StorageBackedRow) FilteredRowStorage, (TDBXTableStorage) FTableStorage);
         return Result;
     }
     
@@ -129,7 +129,7 @@ public class TDBXMetaDataCommand : Borland.Data.TDBXCommand {
         ColumnDescriptors[10] = new TDBXColumnDescriptor(Strings.ResourceStrings.ResolveString(87142), 4, 1);
         ColumnDescriptors[11] = new TDBXColumnDescriptor(Strings.ResourceStrings.ResolveString(87202), 4, 1);
         // The cursor receives the descriptors along with the provider and its Context.
-        Result = (TDBXTableStorage) new MetaDataReaders.DriverMetaDataCursor(ColumnDescriptors, this.MetaDataProvider, this.MetaDataProvider.Context);
+        Result = new MetaDataReaders.DriverMetaDataCursor(ColumnDescriptors, this.MetaDataProvider, this.MetaDataProvider.Context);
         return Result;
     }
 

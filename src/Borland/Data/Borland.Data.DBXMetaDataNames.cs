@@ -40,7 +40,7 @@ namespace Borland.Data
 		public ComponentClassType ClassType()
 		{
 			// Returns this instance's metaclass typed as ComponentClassType.
-			return ((ComponentClassType)(TObjectHelper.ClassType(this)));
+			return ((TObjectHelper.ClassType(this)));
 		}
 		
 		/// <summary>
@@ -66,7 +66,7 @@ namespace Borland.Data
 		[return: TAliasType(typeof(ComponentClassType))]
 		public static ComponentClassType ClassParent(CatalogsColumnsMetaclass Self)
 		{
-			return ((ComponentClassType)(TObjectHelper.ClassParent(Self)));
+			return ((TObjectHelper.ClassParent(Self)));
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -142,7 +142,7 @@ namespace Borland.Data
 				System.Object CreateInstanceRet = default(System.Object);
 				// Each call builds a new, stateless instance through the parameterless
 				// constructor.
-				CreateInstanceRet = ((System.Object)(new TDBXCatalogsColumns()));
+				CreateInstanceRet = ((new TDBXCatalogsColumns()));
 				return CreateInstanceRet;
 			}
 		}
@@ -193,7 +193,7 @@ namespace Borland.Data
 		[return: TAliasType(typeof(ComponentClassType))]
 		public ComponentClassType ClassType()
 		{
-			return ((ComponentClassType)(TObjectHelper.ClassType(this)));
+			return ((TObjectHelper.ClassType(this)));
 		}
 		
 		/// <summary>
@@ -218,7 +218,7 @@ namespace Borland.Data
 		[return: TAliasType(typeof(ComponentClassType))]
 		public static ComponentClassType ClassParent(CatalogsIndexMetaclass Self)
 		{
-			return ((ComponentClassType)(TObjectHelper.ClassParent(Self)));
+			return ((TObjectHelper.ClassParent(Self)));
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -292,7 +292,7 @@ namespace Borland.Data
 			{
 				System.Object CreateInstanceRet = default(System.Object);
 				// Each call returns a new instance, and none carries state of its own.
-				CreateInstanceRet = ((System.Object)(new TDBXCatalogsIndex()));
+				CreateInstanceRet = ((new TDBXCatalogsIndex()));
 				return CreateInstanceRet;
 			}
 		}

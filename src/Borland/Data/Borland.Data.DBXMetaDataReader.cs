@@ -363,7 +363,7 @@ namespace Borland.Data
 
       Result = "";
       ConnectionEx = null;
-      if ((object)FConnection is TDBXConnectionEx)
+      if (FConnection is TDBXConnectionEx)
         ConnectionEx = (object)FConnection as TDBXConnectionEx;
       if (ConnectionEx != null)
         Result = ConnectionEx.GetVendorProperty(name);

@@ -19,7 +19,7 @@ namespace Borland.Data
 		{
 			// A missing key gives null. A null key throws ArgumentNullException. A non-string
 			// value stored through the base Hashtable makes the cast throw InvalidCastException.
-			string _ = (string)((System.Collections.Hashtable)this)[(object)key];
+			string _ = (string)((System.Collections.Hashtable)this)[key];
 			return _;
 		}
 
@@ -30,13 +30,13 @@ namespace Borland.Data
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		internal void SetString([global::System.Runtime.InteropServices.In] string key, [global::System.Runtime.InteropServices.In] string value)
 		{
-			((System.Collections.Hashtable)this)[(object)key] = value;
+			((System.Collections.Hashtable)this)[key] = value;
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public bool Contains([global::System.Runtime.InteropServices.In] string Name)
 		{
-			bool _ = this.ContainsKey((object)Name);
+			bool _ = this.ContainsKey(Name);
 			return _;
 		}
 

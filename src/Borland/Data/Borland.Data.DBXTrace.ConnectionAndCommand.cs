@@ -31,9 +31,9 @@ namespace Borland.Data
 			// The properties come from the driver connection, and the trace line is written after
 			// they have been read.
 			Result = base.GetConnectionProperties();
-			if (FDBXContext.IsTracing((Int32)(TDBXTraceFlags.Connect)))
+			if (FDBXContext.IsTracing((TDBXTraceFlags.Connect)))
 			{
-				WriteTrace((Int32)(TDBXTraceFlags.Connect), Formatter.FunctionCall(GetName(), Strings.ResourceStrings.ResolveString(74984)));
+				WriteTrace((TDBXTraceFlags.Connect), Formatter.FunctionCall(GetName(), Strings.ResourceStrings.ResolveString(74984)));
 			}
 			return Result;
 		}
@@ -43,9 +43,9 @@ namespace Borland.Data
 			// The new properties are handed on first. The trace line is written only if that did
 			// not throw.
 			base.SetConnectionProperties(Value);
-			if (FDBXContext.IsTracing((Int32)(TDBXTraceFlags.Connect)))
+			if (FDBXContext.IsTracing((TDBXTraceFlags.Connect)))
 			{
-				WriteTrace((Int32)(TDBXTraceFlags.Connect), Formatter.FunctionCall(GetName(), Strings.ResourceStrings.ResolveString(75034)));
+				WriteTrace((TDBXTraceFlags.Connect), Formatter.FunctionCall(GetName(), Strings.ResourceStrings.ResolveString(75034)));
 			}
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -70,11 +70,11 @@ namespace Borland.Data
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal void LogError(TDBXError DBXError)
 		{
-			if (FDBXContext.IsTracing((Int32)(TDBXTraceFlags.Error)))
+			if (FDBXContext.IsTracing((TDBXTraceFlags.Error)))
 			{
 				String TraceMsg = default(String);
 				TraceMsg = Formatter.Comment(TDBXError.ErrorCodeToString(DBXError.ErrorCode) + Strings.ResourceStrings.ResolveString(75084) + DBXError.Message);
-				FDBXContext.Trace((Int32)(TDBXTraceFlags.Error), TraceMsg);
+				FDBXContext.Trace((TDBXTraceFlags.Error), TraceMsg);
 				// ErrorHandler is called only when Error tracing is on. With the flag off, errors
 				// are neither logged nor passed to the handler.
 				if (ErrorHandler != null)
@@ -97,11 +97,11 @@ namespace Borland.Data
 			// again.
 			if (Disposed_ == false)
 			{
-				if (FDBXContext != null && FDBXContext.IsTracing((Int32)(TDBXTraceFlags.Connect)))
+				if (FDBXContext != null && FDBXContext.IsTracing((TDBXTraceFlags.Connect)))
 				{
 					// This is written before base.Dispose, because the base frees the driver
 					// connection.
-					WriteTrace((Int32)(TDBXTraceFlags.Connect), Formatter.MethodCall("", Strings.ResourceStrings.ResolveString(75142)) + GetName() + Formatter.NullValue());
+					WriteTrace((TDBXTraceFlags.Connect), Formatter.MethodCall("", Strings.ResourceStrings.ResolveString(75142)) + GetName() + Formatter.NullValue());
 				}
 				// Driver may be null. In that case no driver call is made, and disposal of the
 				// base still goes ahead.
@@ -121,9 +121,9 @@ namespace Borland.Data
 			// The trace line is written after base.Open, so it appears only when opening did not
 			// throw.
 			base.Open();
-			if (FDBXContext.IsTracing((Int32)(TDBXTraceFlags.Connect)))
+			if (FDBXContext.IsTracing((TDBXTraceFlags.Connect)))
 			{
-				WriteTrace((Int32)(TDBXTraceFlags.Connect), Formatter.FunctionCall(GetName(), Strings.ResourceStrings.ResolveString(75166)));
+				WriteTrace((TDBXTraceFlags.Connect), Formatter.FunctionCall(GetName(), Strings.ResourceStrings.ResolveString(75166)));
 			}
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -139,9 +139,9 @@ namespace Borland.Data
 			// The command it returns is always wrapped, even when tracing is off, because the
 			// trace flags are checked again on every later call.
 			Command = new TDBXTraceCommand(base.CreateCommand(), FDBXContext, Formatter, ConnectionId, CommandCounter);
-			if (FDBXContext.IsTracing((Int32)(TDBXTraceFlags.Command)))
+			if (FDBXContext.IsTracing((TDBXTraceFlags.Command)))
 			{
-				WriteTrace((Int32)(TDBXTraceFlags.Command), Formatter.AssignFunctionCall(Command.GetName(), GetName(), Strings.ResourceStrings.ResolveString(75178)));
+				WriteTrace((TDBXTraceFlags.Command), Formatter.AssignFunctionCall(Command.GetName(), GetName(), Strings.ResourceStrings.ResolveString(75178)));
 			}
 			Result = Command;
 			return Result;
@@ -350,7 +350,7 @@ namespace Borland.Data
 				base.Dispose();
 				if (FDBXContext != null)
 				{
-					Borland.Delphi.Units.System.RaiseAssertionFailed(Strings.ResourceStrings.ResolveString(75208), Strings.ResourceStrings.ResolveString(75246), (Int32)(386));
+					Borland.Delphi.Units.System.RaiseAssertionFailed(Strings.ResourceStrings.ResolveString(75208), Strings.ResourceStrings.ResolveString(75246), (386));
 				}
 				Disposed_ = true;
 			}
@@ -425,17 +425,17 @@ namespace Borland.Data
 		{
 			Int64 Result = default(Int64);
 			String RowsMsg = default(String);
-			if (FDBXContext.IsTracing((Int32)(TDBXTraceFlags.Execute)))
+			if (FDBXContext.IsTracing((TDBXTraceFlags.Execute)))
 			{
 				RowsMsg = Strings.ResourceStrings.ResolveString(75380) + Borland.Vcl.Units.SysUtils.IntToStr(ConnectionId) + Strings.ResourceStrings.ResolveString(75410) + Borland.Vcl.Units.SysUtils.IntToStr(CommandId);
-				WriteTrace((Int32)(TDBXTraceFlags.Execute), Formatter.GetProperty(RowsMsg, GetName(), Strings.ResourceStrings.ResolveString(75416)));
+				WriteTrace((TDBXTraceFlags.Execute), Formatter.GetProperty(RowsMsg, GetName(), Strings.ResourceStrings.ResolveString(75416)));
 			}
 			// The driver call sits between the two trace writes. The first line records the
 			// request, and the second appends the returned count to the same RowsMsg.
 			Result = base.GetRowsAffected();
-			if (FDBXContext.IsTracing((Int32)(TDBXTraceFlags.Execute)))
+			if (FDBXContext.IsTracing((TDBXTraceFlags.Execute)))
 			{
-				WriteTrace((Int32)(TDBXTraceFlags.Execute), Formatter.Comment(RowsMsg + Strings.ResourceStrings.ResolveString(75444) + Borland.Vcl.Units.SysUtils.IntToStr(Result)));
+				WriteTrace((TDBXTraceFlags.Execute), Formatter.Comment(RowsMsg + Strings.ResourceStrings.ResolveString(75444) + Borland.Vcl.Units.SysUtils.IntToStr(Result)));
 			}
 			return Result;
 		}
@@ -451,36 +451,36 @@ namespace Borland.Data
 		{
 			// In each setter the trace is written before the value is passed on. The requested
 			// value is therefore logged even if the driver then rejects it.
-			if (FDBXContext.IsTracing((Int32)(TDBXTraceFlags.Command)))
+			if (FDBXContext.IsTracing((TDBXTraceFlags.Command)))
 			{
-				WriteTrace((Int32)(TDBXTraceFlags.Command), Formatter.SetProperty(GetName(), Strings.ResourceStrings.ResolveString(75454), Formatter.Int64Param(MaxBlobSize, "")));
+				WriteTrace((TDBXTraceFlags.Command), Formatter.SetProperty(GetName(), Strings.ResourceStrings.ResolveString(75454), Formatter.Int64Param(MaxBlobSize, "")));
 			}
 			base.SetMaxBlobSize(MaxBlobSize);
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal override void SetRowSetSize([System.Runtime.InteropServices.In]Int64 Value)
 		{
-			if (FDBXContext.IsTracing((Int32)(TDBXTraceFlags.Command)))
+			if (FDBXContext.IsTracing((TDBXTraceFlags.Command)))
 			{
-				WriteTrace((Int32)(TDBXTraceFlags.Command), Formatter.SetProperty(GetName(), Strings.ResourceStrings.ResolveString(75480), Formatter.Int64Param(Value, "")));
+				WriteTrace((TDBXTraceFlags.Command), Formatter.SetProperty(GetName(), Strings.ResourceStrings.ResolveString(75480), Formatter.Int64Param(Value, "")));
 			}
 			base.SetRowSetSize(Value);
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal override void SetCommandType([System.Runtime.InteropServices.In]String Value)
 		{
-			if (FDBXContext.IsTracing((Int32)(TDBXTraceFlags.Command)))
+			if (FDBXContext.IsTracing((TDBXTraceFlags.Command)))
 			{
-				WriteTrace((Int32)(TDBXTraceFlags.Command), Formatter.SetProperty(GetName(), Strings.ResourceStrings.ResolveString(75504), Formatter.FormatStringLiteral(Value)));
+				WriteTrace((TDBXTraceFlags.Command), Formatter.SetProperty(GetName(), Strings.ResourceStrings.ResolveString(75504), Formatter.FormatStringLiteral(Value)));
 			}
 			base.SetCommandType(Value);
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal override void SetText([System.Runtime.InteropServices.In]String Value)
 		{
-			if (FDBXContext.IsTracing((Int32)(TDBXTraceFlags.Command)))
+			if (FDBXContext.IsTracing((TDBXTraceFlags.Command)))
 			{
-				WriteTrace((Int32)(TDBXTraceFlags.Command), Formatter.SetProperty(GetName(), Strings.ResourceStrings.ResolveString(75530), Formatter.FormatStringLiteral(Value)));
+				WriteTrace((TDBXTraceFlags.Command), Formatter.SetProperty(GetName(), Strings.ResourceStrings.ResolveString(75530), Formatter.FormatStringLiteral(Value)));
 			}
 			base.SetText(Value);
 		}
@@ -512,9 +512,9 @@ namespace Borland.Data
 			if (Disposed_ == false)
 			{
 				// This is logged before base.Dispose releases the driver command.
-				if (FDBXContext.IsTracing((Int32)(TDBXTraceFlags.Command)))
+				if (FDBXContext.IsTracing((TDBXTraceFlags.Command)))
 				{
-					WriteTrace((Int32)(TDBXTraceFlags.Command), Formatter.MethodCall("", Strings.ResourceStrings.ResolveString(75594)) + GetName() + Formatter.NullValue());
+					WriteTrace((TDBXTraceFlags.Command), Formatter.MethodCall("", Strings.ResourceStrings.ResolveString(75594)) + GetName() + Formatter.NullValue());
 				}
 				base.Dispose();
 				Disposed_ = true;
@@ -544,9 +544,9 @@ namespace Borland.Data
 		public override void Prepare()
 		{
 			// The trace comes before the driver call, so a failed prepare still shows the attempt.
-			if (FDBXContext.IsTracing((Int32)(TDBXTraceFlags.Prepare)))
+			if (FDBXContext.IsTracing((TDBXTraceFlags.Prepare)))
 			{
-				WriteTrace((Int32)(TDBXTraceFlags.Prepare), Formatter.FunctionCall(GetName(), Strings.ResourceStrings.ResolveString(75618)));
+				WriteTrace((TDBXTraceFlags.Prepare), Formatter.FunctionCall(GetName(), Strings.ResourceStrings.ResolveString(75618)));
 			}
 			base.Prepare();
 		}
@@ -558,17 +558,17 @@ namespace Borland.Data
 			// trace reader matches the count of executions of this command. For example, the third
 			// ExecuteQuery produces query number 3.
 			QueryCount = QueryCount + 1;
-			if (FDBXContext.IsTracing((Int32)(TDBXTraceFlags.Execute)))
+			if (FDBXContext.IsTracing((TDBXTraceFlags.Execute)))
 			{
 				String RecInfo = default(String);
 				RecInfo = Strings.ResourceStrings.ResolveString(75636) + Borland.Vcl.Units.SysUtils.IntToStr(ConnectionId) + Strings.ResourceStrings.ResolveString(75654) + Borland.Vcl.Units.SysUtils.IntToStr(CommandId) + Strings.ResourceStrings.ResolveString(75660) + Borland.Vcl.Units.SysUtils.IntToStr(QueryCount);
-				WriteTrace((Int32)(TDBXTraceFlags.Command), Formatter.AssignFunctionCall(RecInfo, GetName(), Strings.ResourceStrings.ResolveString(75666)));
+				WriteTrace((TDBXTraceFlags.Command), Formatter.AssignFunctionCall(RecInfo, GetName(), Strings.ResourceStrings.ResolveString(75666)));
 			}
 			Result = base.ExecuteQuery();
 			// The reader is wrapped only when a reader came back and Reader tracing is on at this
 			// moment. Turning Reader tracing on later does not affect readers that have already
 			// been returned.
-			if (Result != null && FDBXContext.IsTracing((Int32)(TDBXTraceFlags.Reader)))
+			if (Result != null && FDBXContext.IsTracing((TDBXTraceFlags.Reader)))
 			{
 				Result = new TDBXTraceReader(FDBXContext, Result, Formatter, ConnectionId, CommandId, QueryCount);
 			}
@@ -579,9 +579,9 @@ namespace Borland.Data
 		{
 			// This is logged before execution, so a statement that fails still appears in the
 			// trace.
-			if (FDBXContext.IsTracing((Int32)(TDBXTraceFlags.Execute)))
+			if (FDBXContext.IsTracing((TDBXTraceFlags.Execute)))
 			{
-				WriteTrace((Int32)(TDBXTraceFlags.Execute), Formatter.FunctionCall(GetName(), Strings.ResourceStrings.ResolveString(75694)));
+				WriteTrace((TDBXTraceFlags.Execute), Formatter.FunctionCall(GetName(), Strings.ResourceStrings.ResolveString(75694)));
 			}
 			base.ExecuteUpdate();
 		}

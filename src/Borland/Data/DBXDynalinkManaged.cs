@@ -40,7 +40,7 @@ namespace Borland.Data
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       public override nint LoadMethod(string MethodName)
       {
-        nint result = (nint)System.IntPtr.Zero;
+        nint result = System.IntPtr.Zero;
         
         // GetProcAddress returns zero when the library has no export of that name, which is the
         // only failure checked here.

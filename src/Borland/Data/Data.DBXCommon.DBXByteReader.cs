@@ -349,7 +349,7 @@ namespace Borland.Data {
 				TDBXTraceInfo tDBXTraceInfo = default(TDBXTraceInfo);
 				tDBXTraceInfo.Message = TraceMessage;
 				tDBXTraceInfo.TraceFlag = TraceFlag;
-				result = FOnTraceDBXContext.TraceHandler((TDBXTraceInfo)tDBXTraceInfo);
+				result = FOnTraceDBXContext.TraceHandler(tDBXTraceInfo);
 			}
 			else
 			{
@@ -363,7 +363,7 @@ namespace Borland.Data {
 			// The handler is read from the owner context at call time, not from this one.
 			if (FOnErrorDBXContext != null && FOnErrorDBXContext.ErrorHandler != null)
 			{
-				FOnErrorDBXContext.ErrorHandler((TDBXError)failure);
+				FOnErrorDBXContext.ErrorHandler(failure);
 			}
 			// Always throws, whether or not a handler ran. A handler sees the error first but
 			// cannot suppress it except by throwing its own exception.

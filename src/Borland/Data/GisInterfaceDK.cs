@@ -85,7 +85,7 @@ namespace Borland.Data {
 			// The inner command is created only on the first open over a TDBXConnectionEx;
 			// CopyProperties then hands it the text, type and sizes stored so far. Later opens go
 			// straight to the existing inner command.
-			if (FCommand == null && (object)FConnection is TDBXConnectionEx) {
+			if (FCommand == null && FConnection is TDBXConnectionEx) {
 				TDBXConnectionEx connection = (object)FConnection as TDBXConnectionEx;
 				FCommand = connection.CreateMorphCommand(this);
 				CopyProperties(FCommand);

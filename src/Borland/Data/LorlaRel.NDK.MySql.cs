@@ -32,7 +32,7 @@ namespace Borland.Data
 				public virtual object CreateInstance()
 				{
 					object a;
-					a = (object)(new Borland.Data.TDBXMySqlCustomMetaDataReader.TDBXMySqlColumnType());
+					a = (new Borland.Data.TDBXMySqlCustomMetaDataReader.TDBXMySqlColumnType());
 					return a;
 				}
 			}
@@ -60,7 +60,7 @@ namespace Borland.Data
 			[return: global::Borland.Delphi.TAliasType(typeof(global::Borland.Delphi.ComponentClassType))]
 			public global::Borland.Delphi.ComponentClassType ClassType()
 			{
-				return (Borland.Delphi.ComponentClassType)(global::Borland.Delphi.TObjectHelper.ClassType(this));
+				return (global::Borland.Delphi.TObjectHelper.ClassType(this));
 			}
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			[global::Borland.Delphi.TMethodAttribute(4u)]
@@ -79,7 +79,7 @@ namespace Borland.Data
 			[return: global::Borland.Delphi.TAliasType(typeof(global::Borland.Delphi.ComponentClassType))]
 			public static global::Borland.Delphi.ComponentClassType ClassParent(TDBXMySqlCustomMetaDataReader.TDBXMySqlColumnType.ColumnTypeFactory Self)
 			{
-				return (Borland.Delphi.ComponentClassType)(global::Borland.Delphi.TObjectHelper.ClassParent(Self));
+				return (global::Borland.Delphi.TObjectHelper.ClassParent(Self));
 			}
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			[global::Borland.Delphi.TMethodAttribute(4u)]
@@ -151,7 +151,7 @@ namespace Borland.Data
 				public virtual new object CreateInstance()
 				{
 					object a;
-					a = (object)(new Borland.Data.TDBXMySqlCustomMetaDataReader.TDBXMySqlParameter());
+					a = (new Borland.Data.TDBXMySqlCustomMetaDataReader.TDBXMySqlParameter());
 					return a;
 				}
 			}
@@ -199,7 +199,7 @@ namespace Borland.Data
 				public virtual object CreateInstance()
 				{
 					object a;
-					a = (object)(new Borland.Data.TDBXMySqlCustomMetaDataReader.TDBXMySqlForeignKey());
+					a = (new Borland.Data.TDBXMySqlCustomMetaDataReader.TDBXMySqlForeignKey());
 					return a;
 				}
 			}
@@ -228,11 +228,11 @@ namespace Borland.Data
 				if (!Disposed_)
 				{
 					System.Object a;
-					a = (System.Object)(FKeyColumns);
+					a = (FKeyColumns);
 					global::Borland.Vcl.Units.SysUtils.FreeAndNil(ref a);
 					FKeyColumns = a as System.Collections.ArrayList;
 					System.Object b;
-					b = (System.Object)(FReferencedColumns);
+					b = (FReferencedColumns);
 					global::Borland.Vcl.Units.SysUtils.FreeAndNil(ref b);
 					FReferencedColumns = b as System.Collections.ArrayList;
 					Disposed_ = true;
@@ -256,7 +256,7 @@ namespace Borland.Data
 			[return: global::Borland.Delphi.TAliasType(typeof(global::Borland.Delphi.ComponentClassType))]
 			public global::Borland.Delphi.ComponentClassType ClassType()
 			{
-				return (Borland.Delphi.ComponentClassType)(global::Borland.Delphi.TObjectHelper.ClassType(this));
+				return (global::Borland.Delphi.TObjectHelper.ClassType(this));
 			}
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			[global::Borland.Delphi.TMethodAttribute(4u)]
@@ -275,7 +275,7 @@ namespace Borland.Data
 			[return: global::Borland.Delphi.TAliasType(typeof(global::Borland.Delphi.ComponentClassType))]
 			public static global::Borland.Delphi.ComponentClassType ClassParent(TDBXMySqlCustomMetaDataReader.TDBXMySqlForeignKey.ForeignKeyFactory Self)
 			{
-				return (Borland.Delphi.ComponentClassType)(global::Borland.Delphi.TObjectHelper.ClassParent(Self));
+				return (global::Borland.Delphi.TObjectHelper.ClassParent(Self));
 			}
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			[global::Borland.Delphi.TMethodAttribute(4u)]
@@ -358,23 +358,23 @@ namespace Borland.Data
 		internal const string NullKeyword = "NULL";
 		internal const string BinaryKeyword = "BINARY";
 		internal const string VarBinaryKeyword = "VARBINARY";
-		internal const System.Byte DefaultStringSize = (System.Byte)128;
-		internal const System.Byte RegisteredIdOne = (System.Byte)1;
-		internal const System.Byte RegisteredIdTwo = (System.Byte)2;
-		internal const System.Byte RegisteredIdThree = (System.Byte)3;
-		internal const System.Byte RegisteredIdFour = (System.Byte)4;
-		internal const System.Byte RegisteredIdFive = (System.Byte)5;
-		internal const System.Byte RegisteredIdSix = (System.Byte)6;
-		internal const System.Byte RegisteredIdSeven = (System.Byte)7;
-		internal const System.Byte RegisteredIdEight = (System.Byte)8;
-		internal const System.Byte RegisteredIdNine = (System.Byte)9;
-		internal const System.Byte RegisteredIdTen = (System.Byte)10;
-		internal const System.Byte RegisteredIdEleven = (System.Byte)11;
-		internal const System.Byte RegisteredIdTwelve = (System.Byte)12;
-		internal const System.Byte RegisteredIdThirteen = (System.Byte)13;
-		internal const System.Byte RegisteredIdFourteen = (System.Byte)14;
-		internal const System.Byte RegisteredIdFifteen = (System.Byte)15;
-		internal const System.Byte RegisteredIdSixteen = (System.Byte)16;
+		internal const System.Byte DefaultStringSize = 128;
+		internal const System.Byte RegisteredIdOne = 1;
+		internal const System.Byte RegisteredIdTwo = 2;
+		internal const System.Byte RegisteredIdThree = 3;
+		internal const System.Byte RegisteredIdFour = 4;
+		internal const System.Byte RegisteredIdFive = 5;
+		internal const System.Byte RegisteredIdSix = 6;
+		internal const System.Byte RegisteredIdSeven = 7;
+		internal const System.Byte RegisteredIdEight = 8;
+		internal const System.Byte RegisteredIdNine = 9;
+		internal const System.Byte RegisteredIdTen = 10;
+		internal const System.Byte RegisteredIdEleven = 11;
+		internal const System.Byte RegisteredIdTwelve = 12;
+		internal const System.Byte RegisteredIdThirteen = 13;
+		internal const System.Byte RegisteredIdFourteen = 14;
+		internal const System.Byte RegisteredIdFifteen = 15;
+		internal const System.Byte RegisteredIdSixteen = 16;
 		#region -Delphi
 
 		[global::System.CLSCompliant(false)]
@@ -398,7 +398,7 @@ namespace Borland.Data
 			public virtual new object CreateInstance()
 			{
 				object a;
-				a = (object)(new TDBXMySqlCustomMetaDataReader());
+				a = (new TDBXMySqlCustomMetaDataReader());
 				return a;
 			}
 		}
@@ -413,7 +413,7 @@ namespace Borland.Data
 			if (!Disposed_)
 			{
 				System.Object a;
-				a = (System.Object)(FScanner);
+				a = (FScanner);
 				global::Borland.Vcl.Units.SysUtils.FreeAndNil(ref a);
 				FScanner = a as global::Borland.Data.TDBXSqlScanner;
 				base.Dispose();
@@ -429,13 +429,13 @@ namespace Borland.Data
 			// query in the base class applies; older servers get the fallbacks below.
 			if (CompareVersion(Strings.ResourceStrings.ResolveString(229170)) >= 0)
 			{
-				a = (Borland.Data.TDBXTableStorage)(base.FetchSchemas(Catalog));
+				a = (base.FetchSchemas(Catalog));
 			}
 			else
 			{
 				Borland.Data.TDBXColumnDescriptor[] b;
 				b = TDBXMetaDataCollectionColumns.CreateSchemasColumns();
-				a = (Borland.Data.TDBXTableStorage)(new TDBXBaseMetaDataReader.TDBXEmptyTableCursor(3, Strings.ResourceStrings.ResolveString(229194), b));
+				a = (new TDBXBaseMetaDataReader.TDBXEmptyTableCursor(3, Strings.ResourceStrings.ResolveString(229194), b));
 			}
 			return a;
 		} // FetchSchemas
@@ -446,7 +446,7 @@ namespace Borland.Data
 			Borland.Data.TDBXTableStorage b;
 			if (CompareVersion(Strings.ResourceStrings.ResolveString(229212)) >= 0)
 			{
-				b = (Borland.Data.TDBXTableStorage)(base.FetchTables(Catalog, Schema, TableName, TableType));
+				b = (base.FetchTables(Catalog, Schema, TableName, TableType));
 			}
 			else
 			{
@@ -465,20 +465,20 @@ namespace Borland.Data
 				}
 				if (a)
 				{
-					b = (Borland.Data.TDBXTableStorage)(new TDBXBaseMetaDataReader.TDBXEmptyTableCursor(4, Strings.ResourceStrings.ResolveString(229250), e));
+					b = (new TDBXBaseMetaDataReader.TDBXEmptyTableCursor(4, Strings.ResourceStrings.ResolveString(229250), e));
 				}
 				else
 				{
 					string f;
-					f = (System.String)(SqlForTables);
+					f = (SqlForTables);
 					if (!Borland.Data.Units.DBXPlatformUtil.StringIsNil(TableName))
 					{
 						// Backslashes are doubled before quotes so the name stays one literal
 						// inside the quoted LIKE pattern.
 						f = f + Strings.ResourceStrings.ResolveString(229266) + TableName.Replace("\\", "\\\\").Replace("'", "''") + Strings.ResourceStrings.ResolveString(229284);
 					}
-					c = (Borland.Data.TDBXTableStorage)(FContext.ExecuteQuery(f, null, null));
-					b = (Borland.Data.TDBXTableStorage)(new TDBXMySqlCustomMetaDataReader.TDBXMySql4TablesCursor(this, e, c));
+					c = (FContext.ExecuteQuery(f, null, null));
+					b = (new TDBXMySqlCustomMetaDataReader.TDBXMySql4TablesCursor(this, e, c));
 				}
 			}
 			return b;
@@ -489,13 +489,13 @@ namespace Borland.Data
 			Borland.Data.TDBXTableStorage a;
 			if (CompareVersion(Strings.ResourceStrings.ResolveString(229290)) >= 0)
 			{
-				a = (Borland.Data.TDBXTableStorage)(base.FetchViews(Catalog, Schema, View));
+				a = (base.FetchViews(Catalog, Schema, View));
 			}
 			else
 			{
 				Borland.Data.TDBXColumnDescriptor[] b;
 				b = TDBXMetaDataCollectionColumns.CreateViewsColumns();
-				a = (Borland.Data.TDBXTableStorage)(new TDBXBaseMetaDataReader.TDBXEmptyTableCursor(5, Strings.ResourceStrings.ResolveString(229314), b));
+				a = (new TDBXBaseMetaDataReader.TDBXEmptyTableCursor(5, Strings.ResourceStrings.ResolveString(229314), b));
 			}
 			return a;
 		} // FetchViews
@@ -519,18 +519,18 @@ namespace Borland.Data
 				i[0] = Catalog;
 				i[1] = Schema;
 				i[2] = Table;
-				a = (Borland.Data.TDBXTableStorage)(FContext.ExecuteQuery(SqlForColumns, h, i));
+				a = (FContext.ExecuteQuery(SqlForColumns, h, i));
 				// The raw cursor is passed as well as the sanitized one, so the subclass can read
 				// vendor columns 12 and 13 by their original positions.
-				e = (Borland.Data.TDBXTableStorage)(new TDBXBaseMetaDataReader.TDBXSanitizedTableCursor(FContext, 7, Strings.ResourceStrings.ResolveString(229430), f, a));
-				c = (Borland.Data.TDBXTableStorage)(new TDBXMySqlCustomMetaDataReader.TDBXMySqlColumnsTableCursor(this, true, a, e));
+				e = (new TDBXBaseMetaDataReader.TDBXSanitizedTableCursor(FContext, 7, Strings.ResourceStrings.ResolveString(229430), f, a));
+				c = (new TDBXMySqlCustomMetaDataReader.TDBXMySqlColumnsTableCursor(this, true, a, e));
 			}
 			else
 			{
-				b = (Borland.Data.TDBXTableStorage)(new TDBXMySqlCustomMetaDataReader.TDBXMySql4ColumnsCursor(this, f, SqlForColumns, Table));
+				b = (new TDBXMySqlCustomMetaDataReader.TDBXMySql4ColumnsCursor(this, f, SqlForColumns, Table));
 				// Older servers use one cursor for both roles, because TDBXMySql4ColumnsCursor
 				// already produces the target layout.
-				c = (Borland.Data.TDBXTableStorage)(new TDBXMySqlCustomMetaDataReader.TDBXMySqlColumnsTableCursor(this, false, b, b));
+				c = (new TDBXMySqlCustomMetaDataReader.TDBXMySqlColumnsTableCursor(this, false, b, b));
 			}
 			return c;
 		} // FetchColumns
@@ -540,13 +540,13 @@ namespace Borland.Data
 			Borland.Data.TDBXTableStorage a;
 			if (CompareVersion(Strings.ResourceStrings.ResolveString(229448)) >= 0)
 			{
-				a = (Borland.Data.TDBXTableStorage)(base.FetchIndexes(Catalog, Schema, Table));
+				a = (base.FetchIndexes(Catalog, Schema, Table));
 			}
 			else
 			{
 				Borland.Data.TDBXColumnDescriptor[] b;
 				b = TDBXMetaDataCollectionColumns.CreateIndexesColumns();
-				a = (Borland.Data.TDBXTableStorage)(new TDBXMySqlCustomMetaDataReader.TDBXMySql4IndexesCursor(this, b, SqlForIndexes, Table));
+				a = (new TDBXMySqlCustomMetaDataReader.TDBXMySql4IndexesCursor(this, b, SqlForIndexes, Table));
 			}
 			return a;
 		} // FetchIndexes
@@ -556,13 +556,13 @@ namespace Borland.Data
 			Borland.Data.TDBXTableStorage a;
 			if (CompareVersion(Strings.ResourceStrings.ResolveString(229472)) >= 0)
 			{
-				a = (Borland.Data.TDBXTableStorage)(base.FetchIndexColumns(Catalog, Schema, Table, Index));
+				a = (base.FetchIndexColumns(Catalog, Schema, Table, Index));
 			}
 			else
 			{
 				Borland.Data.TDBXColumnDescriptor[] b;
 				b = TDBXMetaDataCollectionColumns.CreateIndexColumnsColumns();
-				a = (Borland.Data.TDBXTableStorage)(new TDBXMySqlCustomMetaDataReader.TDBXMySql4IndexColumnsCursor(this, b, SqlForIndexColumns, Table, Index));
+				a = (new TDBXMySqlCustomMetaDataReader.TDBXMySql4IndexColumnsCursor(this, b, SqlForIndexColumns, Table, Index));
 			}
 			return a;
 		} // FetchIndexColumns
@@ -572,13 +572,13 @@ namespace Borland.Data
 			Borland.Data.TDBXTableStorage a;
 			if (CompareVersion(Strings.ResourceStrings.ResolveString(229496)) >= 0)
 			{
-				a = (Borland.Data.TDBXTableStorage)(base.FetchForeignKeys(Catalog, Schema, Table));
+				a = (base.FetchForeignKeys(Catalog, Schema, Table));
 			}
 			else
 			{
 				Borland.Data.TDBXColumnDescriptor[] b;
 				b = TDBXMetaDataCollectionColumns.CreateForeignKeysColumns();
-				a = (Borland.Data.TDBXTableStorage)(new TDBXMySqlCustomMetaDataReader.TDBXMySql4ForeignKeyCursor(this, b, SqlForForeignKeys, Table));
+				a = (new TDBXMySqlCustomMetaDataReader.TDBXMySql4ForeignKeyCursor(this, b, SqlForForeignKeys, Table));
 			}
 			return a;
 		} // FetchForeignKeys
@@ -588,13 +588,13 @@ namespace Borland.Data
 			Borland.Data.TDBXTableStorage a;
 			if (CompareVersion(Strings.ResourceStrings.ResolveString(229520)) >= 0)
 			{
-				a = (Borland.Data.TDBXTableStorage)(base.FetchForeignKeyColumns(Catalog, Schema, Table, ForeignKeyName, PrimaryCatalog, PrimarySchema, PrimaryTable, PrimaryKeyName));
+				a = (base.FetchForeignKeyColumns(Catalog, Schema, Table, ForeignKeyName, PrimaryCatalog, PrimarySchema, PrimaryTable, PrimaryKeyName));
 			}
 			else
 			{
 				Borland.Data.TDBXColumnDescriptor[] b;
 				b = TDBXMetaDataCollectionColumns.CreateForeignKeyColumnsColumns();
-				a = (Borland.Data.TDBXTableStorage)(new TDBXMySqlCustomMetaDataReader.TDBXMySql4ForeignKeyColumnsCursor(this, b, SqlForForeignKeys, Table, ForeignKeyName, PrimaryTable, PrimaryKeyName));
+				a = (new TDBXMySqlCustomMetaDataReader.TDBXMySql4ForeignKeyColumnsCursor(this, b, SqlForForeignKeys, Table, ForeignKeyName, PrimaryTable, PrimaryKeyName));
 			}
 			return a;
 		} // FetchForeignKeyColumns
@@ -604,13 +604,13 @@ namespace Borland.Data
 			Borland.Data.TDBXTableStorage a;
 			if (CompareVersion(Strings.ResourceStrings.ResolveString(229544)) >= 0)
 			{
-				a = (Borland.Data.TDBXTableStorage)(base.FetchProcedures(Catalog, Schema, ProcedureName, ProcType));
+				a = (base.FetchProcedures(Catalog, Schema, ProcedureName, ProcType));
 			}
 			else
 			{
 				Borland.Data.TDBXColumnDescriptor[] b;
 				b = TDBXMetaDataCollectionColumns.CreateProceduresColumns();
-				a = (Borland.Data.TDBXTableStorage)(new TDBXBaseMetaDataReader.TDBXEmptyTableCursor(13, Strings.ResourceStrings.ResolveString(229568), b));
+				a = (new TDBXBaseMetaDataReader.TDBXEmptyTableCursor(13, Strings.ResourceStrings.ResolveString(229568), b));
 			}
 			return a;
 		} // FetchProcedures
@@ -622,11 +622,11 @@ namespace Borland.Data
 			b = TDBXMetaDataCollectionColumns.CreateProcedureSourcesColumns();
 			if (CompareVersion(Strings.ResourceStrings.ResolveString(229592)) >= 0)
 			{
-				a = (Borland.Data.TDBXTableStorage)(new TDBXMySqlCustomMetaDataReader.TDBXMySqlProcedureSourcesCursor(this, b, SqlForProcedureSources, Schema, Procedure));
+				a = (new TDBXMySqlCustomMetaDataReader.TDBXMySqlProcedureSourcesCursor(this, b, SqlForProcedureSources, Schema, Procedure));
 			}
 			else
 			{
-				a = (Borland.Data.TDBXTableStorage)(new TDBXBaseMetaDataReader.TDBXEmptyTableCursor(14, Strings.ResourceStrings.ResolveString(229616), b));
+				a = (new TDBXBaseMetaDataReader.TDBXEmptyTableCursor(14, Strings.ResourceStrings.ResolveString(229616), b));
 			}
 			return a;
 		} // FetchProcedureSources
@@ -638,13 +638,13 @@ namespace Borland.Data
 			b = TDBXMetaDataCollectionColumns.CreateProcedureParametersColumns();
 			if (CompareVersion(Strings.ResourceStrings.ResolveString(229652)) >= 0)
 			{
-				a = (Borland.Data.TDBXTableStorage)(new TDBXBaseMetaDataReader.TDBXColumnsTableCursor(this,
+				a = (new TDBXBaseMetaDataReader.TDBXColumnsTableCursor(this,
 				true, new TDBXMySqlCustomMetaDataReader.TDBXMySqlProcedureParametersCursor(this, b, SqlForProcedureSources, Schema,
 				Procedure, Parameter)));
 			}
 			else
 			{
-				a = (Borland.Data.TDBXTableStorage)(new TDBXBaseMetaDataReader.TDBXEmptyTableCursor(15, Strings.ResourceStrings.ResolveString(229676), b));
+				a = (new TDBXBaseMetaDataReader.TDBXEmptyTableCursor(15, Strings.ResourceStrings.ResolveString(229676), b));
 			}
 			return a;
 		} // FetchProcedureParameters
@@ -654,13 +654,13 @@ namespace Borland.Data
 			Borland.Data.TDBXTableStorage a;
 			if (CompareVersion(Strings.ResourceStrings.ResolveString(229718)) >= 0)
 			{
-				a = (Borland.Data.TDBXTableStorage)(base.FetchUsers());
+				a = (base.FetchUsers());
 			}
 			else
 			{
 				Borland.Data.TDBXColumnDescriptor[] b;
 				b = TDBXMetaDataCollectionColumns.CreateUsersColumns();
-				a = (Borland.Data.TDBXTableStorage)(new TDBXBaseMetaDataReader.TDBXEmptyTableCursor(20, Strings.ResourceStrings.ResolveString(229742), b));
+				a = (new TDBXBaseMetaDataReader.TDBXEmptyTableCursor(20, Strings.ResourceStrings.ResolveString(229742), b));
 			}
 			return a;
 		} // FetchUsers
@@ -689,7 +689,7 @@ namespace Borland.Data
 			if (unicodeDefault ||
 			CompareVersion(Strings.ResourceStrings.ResolveString(229802)) >= 0)
 			{
-				int e = (int)0;
+				int e = 0;
 				TDBXDataTypeDescription a;
 				// Descr may be null; b is then -1 and the loop runs zero times.
 				int b = (Descr != null ? Descr.Length : 0) - 1;
@@ -717,12 +717,12 @@ namespace Borland.Data
 			TDBXTableStorage a;
 			ArrayList c;
 			ArrayList b;
-			a = (Borland.Data.TDBXTableStorage)(FContext.ExecuteQuery(SqlForTables, null, null));
+			a = (FContext.ExecuteQuery(SqlForTables, null, null));
 			c = new System.Collections.ArrayList();
 			while (a.Next())
 			{
 				// Only the first column of each row is kept; the cursor is closed even when empty.
-				c.Add((System.Object)(((Borland.Data.TDBXDefaultRowStorage)(a)).GetAsString((int)(0))));
+				c.Add((((a)).GetAsString((0))));
 			}
 			a.Close();
 			a.Free();
@@ -771,7 +771,7 @@ namespace Borland.Data
 				a.RegisterId(Strings.ResourceStrings.ResolveString(230030), RegisteredIdFourteen);
 				a.RegisterId(Strings.ResourceStrings.ResolveString(230040), RegisteredIdFifteen);
 				a.RegisterId(Strings.ResourceStrings.ResolveString(230052), RegisteredIdSixteen);
-				FScanner = (global::Borland.Data.TDBXSqlScanner)(a);
+				FScanner = (a);
 			}
 			return;
 		} // EnsureScanner2
@@ -780,13 +780,13 @@ namespace Borland.Data
 		{
 			TDBXTableStorage a;
 			// Fetch procedures
-			a = (Borland.Data.TDBXTableStorage)(FetchProcedures(null, Schema, Procedure, null));
+			a = (FetchProcedures(null, Schema, Procedure, null));
 			while (a.Next())
 			{
 				// Columns 2 and 3 of the procedure rows give the name and the type, kept as
 				// parallel lists.
-				PtrFuncs.Add((System.Object)(((Borland.Data.TDBXDefaultRowStorage)(a)).GetAsString((int)(2))));
-				Bodies.Add((System.Object)(((Borland.Data.TDBXDefaultRowStorage)(a)).GetAsString((int)(3))));
+				PtrFuncs.Add((((a)).GetAsString((2))));
+				Bodies.Add((((a)).GetAsString((3))));
 			}
 			a.Close();
 			a.Free();
@@ -838,11 +838,11 @@ namespace Borland.Data
 				f.FName = Strings.ResourceStrings.ResolveString(230088);
 				f.FMode = Strings.ResourceStrings.ResolveString(230116);
 				f.FOrdinal = 0;
-				Params.Add((System.Object)(f));
+				Params.Add((f));
 			}
 			EnsureScanner2();
 			FScanner.Init(PtrFun);
-			int k = (int)1;
+			int k = 1;
 			// (
 			do
 			{
@@ -866,7 +866,7 @@ namespace Borland.Data
 				// ParseColumnType returns the token that ended the type; a comma (-3) means
 				// another parameter follows.
 				b = ParseColumnType(null, c);
-				Params.Add((System.Object)(c));
+				Params.Add((c));
 				k++;
 			}
 			while (b == -3);
@@ -1050,7 +1050,7 @@ namespace Borland.Data
 				{
 					// Only identifiers are accepted; quoted text or expressions in the list make
 					// the whole clause fail.
-					Columns.Add((System.Object)(Scanner.Id));
+					Columns.Add((Scanner.Id));
 					a = Scanner.NextToken();
 					if (a == -3)
 					{
@@ -1061,7 +1061,7 @@ namespace Borland.Data
 							{
 								return false;
 							}
-							Columns.Add((System.Object)(Scanner.Id));
+							Columns.Add((Scanner.Id));
 							a = Scanner.NextToken();
 						}
 						while (a == -3); // ,
@@ -1149,7 +1149,7 @@ namespace Borland.Data
 					{
 						// The shared scanner is freed on every exit, so the next EnsureScanner2
 						// call builds a new one and re-registers all keyword ids.
-						h = (System.Object)(FScanner);
+						h = (FScanner);
 						Borland.Vcl.Units.SysUtils.FreeAndNil(ref h);
 						FScanner = h as TDBXSqlScanner;
 						return Offset;
@@ -1158,7 +1158,7 @@ namespace Borland.Data
 				}
 				while (a > 0);
 			}
-			h = (System.Object)(FScanner);
+			h = (FScanner);
 			Borland.Vcl.Units.SysUtils.FreeAndNil(ref h);
 			FScanner = h as TDBXSqlScanner;
 			// -1 tells the calling cursor that this CREATE text holds no more foreign keys and it
@@ -1206,7 +1206,7 @@ namespace Borland.Data
 
 		public partial class TDBXMySql4TablesCursor : Borland.Data.TDBXBaseMetaDataReader.TDBXSanitizedTableCursor
 		{
-			internal const System.Byte FirstOrdinal = (System.Byte)0;
+			internal const System.Byte FirstOrdinal = 0;
 			#region -Delphi
 
 			[global::System.CLSCompliant(false)]
@@ -1230,7 +1230,7 @@ namespace Borland.Data
 				protected internal virtual object CreateInstance(TDBXMySqlCustomMetaDataReader Reader, Borland.Data.TDBXColumnDescriptor[] Columns, Borland.Data.TDBXTableStorage Cursor)
 				{
 					object a;
-					a = (object)(new TDBXMySqlCustomMetaDataReader.TDBXMySql4TablesCursor(Reader, Columns, Cursor));
+					a = (new TDBXMySqlCustomMetaDataReader.TDBXMySql4TablesCursor(Reader, Columns, Cursor));
 					return a;
 				}
 			}
@@ -1259,7 +1259,7 @@ namespace Borland.Data
 				switch (Ordinal)
 				{
 					case 2:
-						a = base.GetString((int)(0));
+						a = base.GetString((0));
 						break;
 					case 3:
 						a = Strings.ResourceStrings.ResolveString(650454);
@@ -1322,7 +1322,7 @@ namespace Borland.Data
 				public virtual object CreateInstance(TDBXMySqlCustomMetaDataReader Reader, bool Version5, Borland.Data.TDBXTableStorage Original, Borland.Data.TDBXTableStorage Sanitized)
 				{
 					object a;
-					a = (object)(new TDBXMySqlCustomMetaDataReader.TDBXMySqlColumnsTableCursor(Reader, Version5, Original, Sanitized));
+					a = (new TDBXMySqlCustomMetaDataReader.TDBXMySqlColumnsTableCursor(Reader, Version5, Original, Sanitized));
 					return a;
 				}
 			}
@@ -1331,8 +1331,8 @@ namespace Borland.Data
 
 			internal TDBXTableStorage originalCursor;
 			internal bool isVersion5;
-			internal const System.Byte DataTypeOrdinal = (System.Byte)12;
-			internal const System.Byte SubTypeOrdinal = (System.Byte)13;
+			internal const System.Byte DataTypeOrdinal = 12;
+			internal const System.Byte SubTypeOrdinal = 13;
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			public TDBXMySqlColumnsTableCursor(TDBXMySqlCustomMetaDataReader Reader, bool Version5, TDBXTableStorage Original, TDBXTableStorage Sanitized) : base(Reader, false, Sanitized)
 			{
@@ -1349,7 +1349,7 @@ namespace Borland.Data
 				{
 					// When column 16 is true, the signed type codes 5, 6, 18 and 28 become their
 					// paired codes. The pairs come from the shown switch.
-					b = GetBoolean((int)(16));
+					b = GetBoolean((16));
 					if (b)
 					{
 						switch (a)
@@ -1444,7 +1444,7 @@ namespace Borland.Data
 				protected internal virtual object CreateInstance(TDBXMySqlCustomMetaDataReader Reader, Borland.Data.TDBXColumnDescriptor[] Columns, string Sql, string TableName)
 				{
 					object a;
-					a = (object)(new TDBXMySqlCustomMetaDataReader.TDBXMySql4ColumnsCursor(Reader, Columns, Sql, TableName));
+					a = (new TDBXMySqlCustomMetaDataReader.TDBXMySql4ColumnsCursor(Reader, Columns, Sql, TableName));
 					return a;
 				}
 			}
@@ -1458,12 +1458,12 @@ namespace Borland.Data
 			internal string currentTableName;
 			internal int position;
 			internal TDBXMySqlCustomMetaDataReader.TDBXMySqlColumnType columnType;
-			internal const System.Byte OrdinalZero = (System.Byte)0;
-			internal const System.Byte OrdinalOne = (System.Byte)1;
-			internal const System.Byte OrdinalTwo = (System.Byte)2;
-			internal const System.Byte OrdinalThree = (System.Byte)3;
-			internal const System.Byte OrdinalFour = (System.Byte)4;
-			internal const System.Byte OrdinalFive = (System.Byte)5;
+			internal const System.Byte OrdinalZero = 0;
+			internal const System.Byte OrdinalOne = 1;
+			internal const System.Byte OrdinalTwo = 2;
+			internal const System.Byte OrdinalThree = 3;
+			internal const System.Byte OrdinalFour = 4;
+			internal const System.Byte OrdinalFive = 5;
 			#region -Lifecycle
 
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -1513,7 +1513,7 @@ namespace Borland.Data
 					position++;
 					// Each row's type text is parsed into the shared columnType, so the getters
 					// below reflect only the current row.
-					owner.ParseColumnType(((Borland.Data.TDBXDefaultRowStorage)(FCursor)).GetAsString((int)(1)), columnType);
+					owner.ParseColumnType(((FCursor)).GetAsString((1)), columnType);
 					a = true;
 				}
 				return a;
@@ -1526,15 +1526,15 @@ namespace Borland.Data
 					FCursor.Close();
 				}
 				System.Object a;
-				a = (System.Object)(FCursor);
+				a = (FCursor);
 				global::Borland.Vcl.Units.SysUtils.FreeAndNil(ref a);
 				FCursor = a as Borland.Data.TDBXTableStorage;
 				System.Object b;
-				b = (System.Object)(tableNames);
+				b = (tableNames);
 				global::Borland.Vcl.Units.SysUtils.FreeAndNil(ref b);
 				tableNames = b as System.Collections.ArrayList;
 				System.Object c;
-				c = (System.Object)(columnType);
+				c = (columnType);
 				global::Borland.Vcl.Units.SysUtils.FreeAndNil(ref c);
 				columnType = c as TDBXMySqlCustomMetaDataReader.TDBXMySqlColumnType;
 			} // Close
@@ -1564,7 +1564,7 @@ namespace Borland.Data
 						a = currentTableName;
 						break;
 					case 3:
-						a = FCursor.GetAsString((int)(0));
+						a = FCursor.GetAsString((0));
 						break;
 					case 8:
 						a = FormatTypeName();
@@ -1669,7 +1669,7 @@ namespace Borland.Data
 				currentTableName, true);
 				try
 				{
-					FCursor = (Borland.Data.TDBXTableStorage)(owner.FContext.ExecuteQuery(d, null, null));
+					FCursor = (owner.FContext.ExecuteQuery(d, null, null));
 				}
 				catch (System.Exception c)
 				{
@@ -1686,9 +1686,9 @@ namespace Borland.Data
 				int h;
 				string a;
 				string b = null;
-				if (!FCursor.IsNull((int)(4)))
+				if (!FCursor.IsNull((4)))
 				{
-					b = FCursor.GetAsString((int)(4));
+					b = FCursor.GetAsString((4));
 				}
 				// A default equal to the resource string is left bare; other defaults may be
 				// wrapped in quotes when the type is string-like.
@@ -1733,10 +1733,10 @@ namespace Borland.Data
 				int a;
 				bool b;
 				bool c;
-				if (!((Borland.Data.TDBXDefaultRowStorage)(FCursor)).IsNull((int)(5)))
+				if (!((FCursor)).IsNull((5)))
 				{
 					string d;
-					d = ((Borland.Data.TDBXDefaultRowStorage)(FCursor)).GetAsString((int)(5));
+					d = ((FCursor)).GetAsString((5));
 					// A column is auto-increment when its extra column contains the keyword
 					// anywhere.
 					a = d.IndexOf(
@@ -1756,8 +1756,8 @@ namespace Borland.Data
 				bool a;
 				// Nullable only when the vendor column is non-null and matches the resource string
 				// case-insensitively.
-				if (FCursor.IsNull((int)(2)) || Borland.Delphi.Units.System.CompareStrings(
-				Strings.ResourceStrings.ResolveString(650644), FCursor.GetAsString((int)(2))) != 0)
+				if (FCursor.IsNull((2)) || Borland.Delphi.Units.System.CompareStrings(
+				Strings.ResourceStrings.ResolveString(650644), FCursor.GetAsString((2))) != 0)
 				{
 					a = false;
 				}
@@ -1794,7 +1794,7 @@ namespace Borland.Data
 				protected internal virtual object CreateInstance(TDBXMySqlCustomMetaDataReader Reader, Borland.Data.TDBXColumnDescriptor[] Columns, string Sql, string TableName)
 				{
 					object a;
-					a = (object)(new TDBXMySqlCustomMetaDataReader.TDBXMySql4IndexesCursor(Reader, Columns, Sql, TableName));
+					a = (new TDBXMySqlCustomMetaDataReader.TDBXMySql4IndexesCursor(Reader, Columns, Sql, TableName));
 					return a;
 				}
 			}
@@ -1810,18 +1810,18 @@ namespace Borland.Data
 			internal string currentIndex;
 			internal string previousIndex;
 			internal string previousTable;
-			internal const System.Byte OrdinalZero = (System.Byte)0;
-			internal const System.Byte OrdinalOne = (System.Byte)1;
-			internal const System.Byte OrdinalTwo = (System.Byte)2;
-			internal const System.Byte OrdinalThree = (System.Byte)3;
-			internal const System.Byte OrdinalFour = (System.Byte)4;
-			internal const System.Byte OrdinalFive = (System.Byte)5;
-			internal const System.Byte OrdinalSix = (System.Byte)6;
-			internal const System.Byte OrdinalSeven = (System.Byte)7;
-			internal const System.Byte OrdinalEight = (System.Byte)8;
-			internal const System.Byte OrdinalNine = (System.Byte)9;
-			internal const System.Byte OrdinalTen = (System.Byte)10;
-			internal const System.Byte OrdinalEleven = (System.Byte)11;
+			internal const System.Byte OrdinalZero = 0;
+			internal const System.Byte OrdinalOne = 1;
+			internal const System.Byte OrdinalTwo = 2;
+			internal const System.Byte OrdinalThree = 3;
+			internal const System.Byte OrdinalFour = 4;
+			internal const System.Byte OrdinalFive = 5;
+			internal const System.Byte OrdinalSix = 6;
+			internal const System.Byte OrdinalSeven = 7;
+			internal const System.Byte OrdinalEight = 8;
+			internal const System.Byte OrdinalNine = 9;
+			internal const System.Byte OrdinalTen = 10;
+			internal const System.Byte OrdinalEleven = 11;
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			public override void Dispose()
 			{
@@ -1861,8 +1861,8 @@ namespace Borland.Data
 						}
 						// isNonUnique is true only when column 1 is non-null and false, so a NULL
 						// reads as unique.
-						isNonUnique = ((((Borland.Data.TDBXDefaultRowStorage)(FCursor)).IsNull((int)(1)) || ((Borland.Data.TDBXDefaultRowStorage)(FCursor)).GetAsBoolean((int)(1))) ? false : true);
-						currentIndex = ((Borland.Data.TDBXDefaultRowStorage)(FCursor)).GetAsString((int)(2));
+						isNonUnique = ((((FCursor)).IsNull((1)) || ((FCursor)).GetAsBoolean((1))) ? false : true);
+						currentIndex = ((FCursor)).GetAsString((2));
 					}
 					while (Borland.Delphi.Units.System.CompareStrings(currentTable, previousTable) == 0 && Borland.Delphi.Units.System.CompareStrings(currentIndex, previousIndex) == 0);
 					a = true;
@@ -1877,11 +1877,11 @@ namespace Borland.Data
 					FCursor.Close();
 				}
 				System.Object a;
-				a = (System.Object)(FCursor);
+				a = (FCursor);
 				global::Borland.Vcl.Units.SysUtils.FreeAndNil(ref a);
 				FCursor = a as Borland.Data.TDBXTableStorage;
 				System.Object b;
-				b = (System.Object)(tableNames);
+				b = (tableNames);
 				global::Borland.Vcl.Units.SysUtils.FreeAndNil(ref b);
 				tableNames = b as System.Collections.ArrayList;
 			} // Close
@@ -1998,7 +1998,7 @@ namespace Borland.Data
 				currentTable, true);
 				try
 				{
-					FCursor = (Borland.Data.TDBXTableStorage)(owner.FContext.ExecuteQuery(d, null, null));
+					FCursor = (owner.FContext.ExecuteQuery(d, null, null));
 				}
 				catch (System.Exception c)
 				{
@@ -2056,7 +2056,7 @@ namespace Borland.Data
 				protected internal virtual object CreateInstance(TDBXMySqlCustomMetaDataReader Reader, Borland.Data.TDBXColumnDescriptor[] Columns, string Sql, string TableName, string IndexName)
 				{
 					object a;
-					a = (object)(new TDBXMySqlCustomMetaDataReader.TDBXMySql4IndexColumnsCursor(Reader, Columns, Sql, TableName, IndexName));
+					a = (new TDBXMySqlCustomMetaDataReader.TDBXMySql4IndexColumnsCursor(Reader, Columns, Sql, TableName, IndexName));
 					return a;
 				}
 			}
@@ -2070,18 +2070,18 @@ namespace Borland.Data
 			internal string indexFilter;
 			internal string currentTable;
 			internal string currentIndex;
-			internal const System.Byte OrdinalZero = (System.Byte)0;
-			internal const System.Byte OrdinalOne = (System.Byte)1;
-			internal const System.Byte OrdinalTwo = (System.Byte)2;
-			internal const System.Byte OrdinalThree = (System.Byte)3;
-			internal const System.Byte OrdinalFour = (System.Byte)4;
-			internal const System.Byte OrdinalFive = (System.Byte)5;
-			internal const System.Byte OrdinalSix = (System.Byte)6;
-			internal const System.Byte OrdinalSeven = (System.Byte)7;
-			internal const System.Byte OrdinalEight = (System.Byte)8;
-			internal const System.Byte OrdinalNine = (System.Byte)9;
-			internal const System.Byte OrdinalTen = (System.Byte)10;
-			internal const System.Byte OrdinalEleven = (System.Byte)11;
+			internal const System.Byte OrdinalZero = 0;
+			internal const System.Byte OrdinalOne = 1;
+			internal const System.Byte OrdinalTwo = 2;
+			internal const System.Byte OrdinalThree = 3;
+			internal const System.Byte OrdinalFour = 4;
+			internal const System.Byte OrdinalFive = 5;
+			internal const System.Byte OrdinalSix = 6;
+			internal const System.Byte OrdinalSeven = 7;
+			internal const System.Byte OrdinalEight = 8;
+			internal const System.Byte OrdinalNine = 9;
+			internal const System.Byte OrdinalTen = 10;
+			internal const System.Byte OrdinalEleven = 11;
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			public override void Dispose()
 			{
@@ -2115,7 +2115,7 @@ namespace Borland.Data
 								return false;
 							}
 						}
-						currentIndex = ((Borland.Data.TDBXDefaultRowStorage)(FCursor)).GetAsString((int)(2));
+						currentIndex = ((FCursor)).GetAsString((2));
 					}
 					while (!Borland.Data.Units.DBXPlatformUtil.StringIsNil(indexFilter) && Borland.Delphi.Units.System.CompareStrings(indexFilter, currentIndex) != 0);
 					a = true;
@@ -2130,11 +2130,11 @@ namespace Borland.Data
 					FCursor.Close();
 				}
 				System.Object a;
-				a = (System.Object)(FCursor);
+				a = (FCursor);
 				global::Borland.Vcl.Units.SysUtils.FreeAndNil(ref a);
 				FCursor = a as Borland.Data.TDBXTableStorage;
 				System.Object b;
-				b = (System.Object)(tableNames);
+				b = (tableNames);
 				global::Borland.Vcl.Units.SysUtils.FreeAndNil(ref b);
 				tableNames = b as System.Collections.ArrayList;
 			} // Close
@@ -2167,7 +2167,7 @@ namespace Borland.Data
 						a = currentIndex;
 						break;
 					case 4:
-						a = FCursor.GetAsString((int)(4));
+						a = FCursor.GetAsString((4));
 						break;
 					default:
 						a = null;
@@ -2182,7 +2182,7 @@ namespace Borland.Data
 				CheckColumn(Ordinal, 6);
 				if (Ordinal == 5)
 				{
-					a = FCursor.GetAsInt32((int)(3));
+					a = FCursor.GetAsInt32((3));
 				}
 				else
 				{
@@ -2245,7 +2245,7 @@ namespace Borland.Data
 				currentTable, true);
 				try
 				{
-					FCursor = (Borland.Data.TDBXTableStorage)(owner.FContext.ExecuteQuery(d, null, null));
+					FCursor = (owner.FContext.ExecuteQuery(d, null, null));
 				}
 				catch (System.Exception c)
 				{
@@ -2291,7 +2291,7 @@ namespace Borland.Data
 				protected internal virtual object CreateInstance(TDBXMySqlCustomMetaDataReader Reader, Borland.Data.TDBXColumnDescriptor[] Columns, string Sql, string TableName)
 				{
 					object a;
-					a = (object)(new TDBXMySqlCustomMetaDataReader.TDBXMySql4ForeignKeyCursor(Reader, Columns, Sql, TableName));
+					a = (new TDBXMySqlCustomMetaDataReader.TDBXMySql4ForeignKeyCursor(Reader, Columns, Sql, TableName));
 					return a;
 				}
 			}
@@ -2307,7 +2307,7 @@ namespace Borland.Data
 			internal string currentTableItem;
 			internal string currentTableName;
 			internal int searchOffset;
-			internal const System.Byte OrdinalOne = (System.Byte)1;
+			internal const System.Byte OrdinalOne = 1;
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			public override void Dispose()
 			{
@@ -2345,7 +2345,7 @@ namespace Borland.Data
 									return false;
 								}
 							}
-							currentTableName = ((Borland.Data.TDBXDefaultRowStorage)(FCursor)).GetAsString((int)(1));
+							currentTableName = ((FCursor)).GetAsString((1));
 							searchOffset = 0;
 						}
 						// FindForeignKey returns the offset to resume from, so Next returns one
@@ -2365,15 +2365,15 @@ namespace Borland.Data
 					FCursor.Close();
 				}
 				System.Object a;
-				a = (System.Object)(FCursor);
+				a = (FCursor);
 				global::Borland.Vcl.Units.SysUtils.FreeAndNil(ref a);
 				FCursor = a as Borland.Data.TDBXTableStorage;
 				System.Object b;
-				b = (System.Object)(tableNames);
+				b = (tableNames);
 				global::Borland.Vcl.Units.SysUtils.FreeAndNil(ref b);
 				tableNames = b as System.Collections.ArrayList;
 				System.Object c;
-				c = (System.Object)(FKey);
+				c = (FKey);
 				global::Borland.Vcl.Units.SysUtils.FreeAndNil(ref c);
 				FKey = c as TDBXMySqlCustomMetaDataReader.TDBXMySqlForeignKey;
 			} // Close
@@ -2439,7 +2439,7 @@ namespace Borland.Data
 				currentTableItem, true);
 				try
 				{
-					FCursor = (Borland.Data.TDBXTableStorage)(owner.FContext.ExecuteQuery(d, null, null));
+					FCursor = (owner.FContext.ExecuteQuery(d, null, null));
 				}
 				catch (System.Exception c)
 				{
@@ -2487,7 +2487,7 @@ namespace Borland.Data
 				protected internal virtual object CreateInstance(TDBXMySqlCustomMetaDataReader Reader, Borland.Data.TDBXColumnDescriptor[] Columns, string Sql, string TableName, string ForeignKeyName, string PrimaryTableName, string PrimaryKeyName)
 				{
 					object a;
-					a = (object)(new TDBXMySqlCustomMetaDataReader.TDBXMySql4ForeignKeyColumnsCursor(Reader, Columns, Sql, TableName, ForeignKeyName, PrimaryTableName, PrimaryKeyName));
+					a = (new TDBXMySqlCustomMetaDataReader.TDBXMySql4ForeignKeyColumnsCursor(Reader, Columns, Sql, TableName, ForeignKeyName, PrimaryTableName, PrimaryKeyName));
 					return a;
 				}
 			}
@@ -2507,7 +2507,7 @@ namespace Borland.Data
 			internal string currentTableName;
 			internal int foreignKeyIndex;
 			internal int keyColumnIndex;
-			internal const System.Byte OrdinalOne = (System.Byte)1;
+			internal const System.Byte OrdinalOne = 1;
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			public override void Dispose()
 			{
@@ -2549,7 +2549,7 @@ namespace Borland.Data
 								return false;
 							}
 						}
-						currentTableName = ((Borland.Data.TDBXDefaultRowStorage)(FCursor)).GetAsString((int)(1));
+						currentTableName = ((FCursor)).GetAsString((1));
 						foreignKeyIndex = 0;
 					}
 					foreignKeyIndex = owner.FindForeignKey(currentTableName, foreignKeyIndex, FKey);
@@ -2589,15 +2589,15 @@ namespace Borland.Data
 					FCursor.Close();
 				}
 				System.Object a;
-				a = (System.Object)(FCursor);
+				a = (FCursor);
 				global::Borland.Vcl.Units.SysUtils.FreeAndNil(ref a);
 				FCursor = a as Borland.Data.TDBXTableStorage;
 				System.Object b;
-				b = (System.Object)(tableNames);
+				b = (tableNames);
 				global::Borland.Vcl.Units.SysUtils.FreeAndNil(ref b);
 				tableNames = b as System.Collections.ArrayList;
 				System.Object c;
-				c = (System.Object)(FKey);
+				c = (FKey);
 				global::Borland.Vcl.Units.SysUtils.FreeAndNil(ref c);
 				FKey = c as TDBXMySqlCustomMetaDataReader.TDBXMySqlForeignKey;
 			} // Close
@@ -2694,7 +2694,7 @@ namespace Borland.Data
 				currentTableItem, true);
 				try
 				{
-					FCursor = (Borland.Data.TDBXTableStorage)(owner.FContext.ExecuteQuery(d, null, null));
+					FCursor = (owner.FContext.ExecuteQuery(d, null, null));
 				}
 				catch (System.Exception c)
 				{
@@ -2743,7 +2743,7 @@ namespace Borland.Data
 				protected internal virtual object CreateInstance(TDBXMySqlCustomMetaDataReader Reader, Borland.Data.TDBXColumnDescriptor[] Columns, string Sql, string SchemaName, string ProcedureName)
 				{
 					object a;
-					a = (object)(new TDBXMySqlCustomMetaDataReader.TDBXMySqlProcedureSourcesCursor(Reader, Columns, Sql, SchemaName, ProcedureName));
+					a = (new TDBXMySqlCustomMetaDataReader.TDBXMySqlProcedureSourcesCursor(Reader, Columns, Sql, SchemaName, ProcedureName));
 					return a;
 				}
 			}
@@ -2758,7 +2758,7 @@ namespace Borland.Data
 			internal string currentProcedure;
 			internal string currentProcType;
 			internal string definer;
-			internal const System.Byte OrdinalTwo = (System.Byte)2;
+			internal const System.Byte OrdinalTwo = 2;
 			internal const string DefinerPrefix = "DEFINER=";
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			public override void Dispose()
@@ -2806,11 +2806,11 @@ namespace Borland.Data
 				}
 				FCursor = null;
 				System.Object a;
-				a = (System.Object)(procedureNames);
+				a = (procedureNames);
 				global::Borland.Vcl.Units.SysUtils.FreeAndNil(ref a);
 				procedureNames = a as System.Collections.ArrayList;
 				System.Object b;
-				b = (System.Object)(procedureTypes);
+				b = (procedureTypes);
 				global::Borland.Vcl.Units.SysUtils.FreeAndNil(ref b);
 				procedureTypes = b as System.Collections.ArrayList;
 			} // Close
@@ -2892,7 +2892,7 @@ namespace Borland.Data
 					currentProcType, false);
 					// Unlike the table cursors, query errors here are not caught and reach the
 					// caller.
-					FCursor = (Borland.Data.TDBXTableStorage)(owner.FContext.ExecuteQuery(c, null, null));
+					FCursor = (owner.FContext.ExecuteQuery(c, null, null));
 					b = true;
 				}
 				return b;
@@ -2902,7 +2902,7 @@ namespace Borland.Data
 			{
 				int a;
 				string f;
-				string b = ((Borland.Data.TDBXDefaultRowStorage)(FCursor)).GetAsString((int)(2));
+				string b = ((FCursor)).GetAsString((2));
 				string c = currentProcType;
 				// The source is cut at the first occurrence of the type keyword, and the resource
 				// prefix is put in front, which drops the definer clause before it.
@@ -2920,7 +2920,7 @@ namespace Borland.Data
 				int a, d;
 				string h;
 				string b = null;
-				string c = ((Borland.Data.TDBXDefaultRowStorage)(FCursor)).GetAsString((int)(2));
+				string c = ((FCursor)).GetAsString((2));
 				a = c.IndexOf(
 				Strings.ResourceStrings.ResolveString(651014));
 				if (a >= 0)
@@ -2976,7 +2976,7 @@ namespace Borland.Data
 				protected internal virtual object CreateInstance(TDBXMySqlCustomMetaDataReader Reader, Borland.Data.TDBXColumnDescriptor[] Columns, string Sql, string SchemaName, string ProcedureName, string ParameterName)
 				{
 					object a;
-					a = (object)(new TDBXMySqlCustomMetaDataReader.TDBXMySqlProcedureParametersCursor(Reader, Columns, Sql, SchemaName, ProcedureName, ParameterName));
+					a = (new TDBXMySqlCustomMetaDataReader.TDBXMySqlProcedureParametersCursor(Reader, Columns, Sql, SchemaName, ProcedureName, ParameterName));
 					return a;
 				}
 			}
@@ -2995,7 +2995,7 @@ namespace Borland.Data
 			internal string definer;
 			internal System.Collections.ArrayList parameters;
 			internal TDBXMySqlCustomMetaDataReader.TDBXMySqlParameter currentParameter;
-			internal const System.Byte OrdinalTwo = (System.Byte)2;
+			internal const System.Byte OrdinalTwo = 2;
 			internal const string DefinerPrefix = "DEFINER=";
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			public override void Dispose()
@@ -3010,7 +3010,7 @@ namespace Borland.Data
 						parameters.Clear();
 					}
 					System.Object a;
-					a = (System.Object)(parameters);
+					a = (parameters);
 					global::Borland.Vcl.Units.SysUtils.FreeAndNil(ref a);
 					parameters = a as System.Collections.ArrayList;
 					base.Dispose();
@@ -3046,7 +3046,7 @@ namespace Borland.Data
 					while (!FCursor.Next())
 					{
 						FCursor.Close();
-						c = (System.Object)(FCursor);
+						c = (FCursor);
 						Borland.Vcl.Units.SysUtils.FreeAndNil(ref c);
 						FCursor = c as Borland.Data.TDBXTableStorage;
 						if (!AdvanceProcedure())
@@ -3067,15 +3067,15 @@ namespace Borland.Data
 					FCursor.Close();
 				}
 				System.Object a;
-				a = (System.Object)(FCursor);
+				a = (FCursor);
 				global::Borland.Vcl.Units.SysUtils.FreeAndNil(ref a);
 				FCursor = a as Borland.Data.TDBXTableStorage;
 				System.Object b;
-				b = (System.Object)(procedureNames);
+				b = (procedureNames);
 				global::Borland.Vcl.Units.SysUtils.FreeAndNil(ref b);
 				procedureNames = b as System.Collections.ArrayList;
 				System.Object c;
-				c = (System.Object)(procedureTypes);
+				c = (procedureTypes);
 				global::Borland.Vcl.Units.SysUtils.FreeAndNil(ref c);
 				procedureTypes = c as System.Collections.ArrayList;
 			} // Close
@@ -3204,7 +3204,7 @@ namespace Borland.Data
 					currentProcedure, true);
 					c = owner.ReplaceNameSegment(c, Strings.ResourceStrings.ResolveString(651130),
 					currentProcType, false);
-					FCursor = (Borland.Data.TDBXTableStorage)(owner.FContext.ExecuteQuery(c, null, null));
+					FCursor = (owner.FContext.ExecuteQuery(c, null, null));
 					b = true;
 				}
 				return b;
@@ -3212,7 +3212,7 @@ namespace Borland.Data
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			internal void LoadParameters()
 			{
-				string a = ((Borland.Data.TDBXDefaultRowStorage)(FCursor)).GetAsString((int)(2));
+				string a = ((FCursor)).GetAsString((2));
 				definer = owner.ParseDefiner(a);
 				// currentProcType is passed as the body argument. When it matches the resource
 				// string, ParseProcedureParameters adds a return-value entry at ordinal 0.

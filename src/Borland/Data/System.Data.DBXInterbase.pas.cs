@@ -267,7 +267,7 @@ namespace Borland.Data
                 {
                     // The server stores the scale as a negative number, so the sign is dropped
                     // here. A stored -2 is reported as 2.
-                    a = System.Math.Abs(((TDBXDefaultRowStorage)FCursor).GetAsInt32(Ordinal));
+                    a = System.Math.Abs((FCursor).GetAsInt32(Ordinal));
                 }
                 else if (Ordinal == OrdinalFieldType)
                 {
@@ -339,9 +339,9 @@ namespace Borland.Data
             internal void SizeColumns()
             {
                 Int32 a;
-                short b = ((TDBXDefaultRowStorage)FCursor).GetAsInt16(OrdinalDataType);
-                short c = ((TDBXDefaultRowStorage)FCursor).GetAsInt16(OrdinalFieldType);
-                short e = ((TDBXDefaultRowStorage)FCursor).GetAsInt16(OrdinalScale);
+                short b = (FCursor).GetAsInt16(OrdinalDataType);
+                short c = (FCursor).GetAsInt16(OrdinalFieldType);
+                short e = (FCursor).GetAsInt16(OrdinalScale);
                 a = MapFieldTypeToIndex(b, c, e);
                 // Index bounds are checked below, so a null or short cache cannot cause an
                 // out-of-range read.
@@ -368,7 +368,7 @@ namespace Borland.Data
                 }
                 else
                 {
-                    b = ((TDBXDefaultRowStorage)FCursor).GetAsInt16(OrdinalFieldType);
+                    b = (FCursor).GetAsInt16(OrdinalFieldType);
                     a = Strings.ResourceStrings.ResolveString(650382) + Borland.Vcl.Units.SysUtils.IntToStr(b);
                 }
                 return a;
@@ -413,9 +413,9 @@ namespace Borland.Data
                 String b = null;
                 // The row storage is checked for null before the string is read, so StartsWith is
                 // never called on null.
-                if (!((TDBXDefaultRowStorage)FCursor).IsNull(OrdinalDefaultValue))
+                if (!(FCursor).IsNull(OrdinalDefaultValue))
                 {
-                    b = ((TDBXDefaultRowStorage)FCursor).GetAsString(OrdinalDefaultValue);
+                    b = (FCursor).GetAsString(OrdinalDefaultValue);
                     if (b.StartsWith(Strings.ResourceStrings.ResolveString(650414)))
                     {
                         // The copy is 1-based, starting at position 9 with a length of Length - 8.
@@ -727,7 +727,7 @@ namespace Borland.Data
             if (DataTypeDescriptions2 == null)
             {
                 DataTypeDescriptions2 = new TDBXDataTypeDescription[]
-					{new TDBXDataTypeDescription(Strings.ResourceStrings.ResolveString(163160), 1, 32768L, Strings.ResourceStrings.ResolveString(163172), Strings.ResourceStrings.ResolveString(163194), -1, -1, (String) (null), (String) (null), (String) (null), (String) (null), 9158), new TDBXDataTypeDescription(Strings.ResourceStrings.ResolveString(163216), 1, 32678L, Strings.ResourceStrings.ResolveString(163234), Strings.ResourceStrings.ResolveString(163262), -1, -1, (String) (null), (String) (null), (String) (null), (String) (null), 9154), new TDBXDataTypeDescription(Strings.ResourceStrings.ResolveString(163284), 6, 10L, Strings.ResourceStrings.ResolveString(163302), (String) (null), -1, -1, (String) (null), (String) (null), (String) (null), (String) (null), 214), new TDBXDataTypeDescription(Strings.ResourceStrings.ResolveString(163320), 5, 5L, Strings.ResourceStrings.ResolveString(163340), (String) (null), -1, -1, (String) (null), (String) (null), (String) (null), (String) (null), 214), new TDBXDataTypeDescription(Strings.ResourceStrings.ResolveString(163360), 7, 53L, Strings.ResourceStrings.ResolveString(163374), Strings.ResourceStrings.ResolveString(163398), -1, -1, (String) (null), (String) (null), (String) (null), (String) (null), 196), new TDBXDataTypeDescription(Strings.ResourceStrings.ResolveString(163420), 7, 53L, Strings.ResourceStrings.ResolveString(163456), (String) (null), -1, -1, (String) (null), (String) (null), (String) (null), (String) (null), 196), new TDBXDataTypeDescription(Strings.ResourceStrings.ResolveString(163492), 8, 18L, Strings.ResourceStrings.ResolveString(163510), Strings.ResourceStrings.ResolveString(163548), 18, 0, (String) (null), (String) (null), (String) (null), (String) (null), 212), new TDBXDataTypeDescription(Strings.ResourceStrings.ResolveString(163584), 8, 18L, Strings.ResourceStrings.ResolveString(163602), Strings.ResourceStrings.ResolveString(163640), 18, 0, (String) (null), (String) (null), (String) (null), (String) (null), 726), new TDBXDataTypeDescription(Strings.ResourceStrings.ResolveString(163676), 2, 0L, Strings.ResourceStrings.ResolveString(163688), (String) (null), -1, -1, Strings.ResourceStrings.ResolveString(163700), Strings.ResourceStrings.ResolveString(163706), (String) (null), (String) (null), 198), new TDBXDataTypeDescription(Strings.ResourceStrings.ResolveString(163712), 10, 0L, Strings.ResourceStrings.ResolveString(163724), (String) (null), -1, -1, Strings.ResourceStrings.ResolveString(163736), Strings.ResourceStrings.ResolveString(163742), (String) (null), (String) (null), 196), new TDBXDataTypeDescription(Strings.ResourceStrings.ResolveString(163748), 24, 0L, Strings.ResourceStrings.ResolveString(163770), (String) (null), -1, -1, Strings.ResourceStrings.ResolveString(163792), Strings.ResourceStrings.ResolveString(163798), (String) (null), (String) (null), 198), new TDBXDataTypeDescription(Strings.ResourceStrings.ResolveString(163804), 3, 2147483647L, Strings.ResourceStrings.ResolveString(163816), Strings.ResourceStrings.ResolveString(163828), -1, -1, Strings.ResourceStrings.ResolveString(163850), Strings.ResourceStrings.ResolveString(163856), (String) (null), (String) (null), 41570), new TDBXDataTypeDescription(Strings.ResourceStrings.ResolveString(163862), 4, 1L, Strings.ResourceStrings.ResolveString(163880), (String) (null), -1, -1, (String) (null), (String) (null), (String) (null), (String) (null), 710)};
+					{new TDBXDataTypeDescription(Strings.ResourceStrings.ResolveString(163160), 1, 32768L, Strings.ResourceStrings.ResolveString(163172), Strings.ResourceStrings.ResolveString(163194), -1, -1, (null), (null), (null), (null), 9158), new TDBXDataTypeDescription(Strings.ResourceStrings.ResolveString(163216), 1, 32678L, Strings.ResourceStrings.ResolveString(163234), Strings.ResourceStrings.ResolveString(163262), -1, -1, (null), (null), (null), (null), 9154), new TDBXDataTypeDescription(Strings.ResourceStrings.ResolveString(163284), 6, 10L, Strings.ResourceStrings.ResolveString(163302), (null), -1, -1, (null), (null), (null), (null), 214), new TDBXDataTypeDescription(Strings.ResourceStrings.ResolveString(163320), 5, 5L, Strings.ResourceStrings.ResolveString(163340), (null), -1, -1, (null), (null), (null), (null), 214), new TDBXDataTypeDescription(Strings.ResourceStrings.ResolveString(163360), 7, 53L, Strings.ResourceStrings.ResolveString(163374), Strings.ResourceStrings.ResolveString(163398), -1, -1, (null), (null), (null), (null), 196), new TDBXDataTypeDescription(Strings.ResourceStrings.ResolveString(163420), 7, 53L, Strings.ResourceStrings.ResolveString(163456), (null), -1, -1, (null), (null), (null), (null), 196), new TDBXDataTypeDescription(Strings.ResourceStrings.ResolveString(163492), 8, 18L, Strings.ResourceStrings.ResolveString(163510), Strings.ResourceStrings.ResolveString(163548), 18, 0, (null), (null), (null), (null), 212), new TDBXDataTypeDescription(Strings.ResourceStrings.ResolveString(163584), 8, 18L, Strings.ResourceStrings.ResolveString(163602), Strings.ResourceStrings.ResolveString(163640), 18, 0, (null), (null), (null), (null), 726), new TDBXDataTypeDescription(Strings.ResourceStrings.ResolveString(163676), 2, 0L, Strings.ResourceStrings.ResolveString(163688), (null), -1, -1, Strings.ResourceStrings.ResolveString(163700), Strings.ResourceStrings.ResolveString(163706), (null), (null), 198), new TDBXDataTypeDescription(Strings.ResourceStrings.ResolveString(163712), 10, 0L, Strings.ResourceStrings.ResolveString(163724), (null), -1, -1, Strings.ResourceStrings.ResolveString(163736), Strings.ResourceStrings.ResolveString(163742), (null), (null), 196), new TDBXDataTypeDescription(Strings.ResourceStrings.ResolveString(163748), 24, 0L, Strings.ResourceStrings.ResolveString(163770), (null), -1, -1, Strings.ResourceStrings.ResolveString(163792), Strings.ResourceStrings.ResolveString(163798), (null), (null), 198), new TDBXDataTypeDescription(Strings.ResourceStrings.ResolveString(163804), 3, 2147483647L, Strings.ResourceStrings.ResolveString(163816), Strings.ResourceStrings.ResolveString(163828), -1, -1, Strings.ResourceStrings.ResolveString(163850), Strings.ResourceStrings.ResolveString(163856), (null), (null), 41570), new TDBXDataTypeDescription(Strings.ResourceStrings.ResolveString(163862), 4, 1L, Strings.ResourceStrings.ResolveString(163880), (null), -1, -1, (null), (null), (null), (null), 710)};
             }
             a = DataTypeDescriptions2;
             return a;

@@ -241,7 +241,7 @@ namespace Borland.Data
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public virtual TDBXTableStorage MakeStorage(TDBXTableStorage Cursor)
 		{
-			TDBXTableStorage Result = FContext.CreateTableStorage(Cursor.MetaDataCollectionIndex, Cursor.MetaDataCollectionName, ((TDBXDefaultRowStorage)Cursor).CopyColumns());
+			TDBXTableStorage Result = FContext.CreateTableStorage(Cursor.MetaDataCollectionIndex, Cursor.MetaDataCollectionName, (Cursor).CopyColumns());
 			Result.CopyFrom(Cursor);
 			Cursor.Close();
 			 {
@@ -328,7 +328,7 @@ namespace Borland.Data
 			TDBXColumnDescriptor[] LColumns = TDBXMetaDataCollectionColumns.CreateViewsColumns();
 			// The search starts after the descriptor columns, so it can only find an extra column
 			// that the dialect query returns beyond the standard layout.
-			DefinitionOrdinal = FindColumnIndex(Cursor, (LColumns == null ? 0 : (System.Int32) LColumns.Length));
+			DefinitionOrdinal = FindColumnIndex(Cursor, (LColumns == null ? 0 : LColumns.Length));
 			if (DefinitionOrdinal > 0)
 			{
 				// The index that was found is passed as the line-number ordinal, and 3 as the
@@ -468,7 +468,7 @@ namespace Borland.Data
 			TDBXColumnDescriptor[] LColumns = TDBXMetaDataCollectionColumns.CreateProcedureSourcesColumns();
 			// Same detection as for views. When an extra column is found, multi-row procedure
 			// source is merged per procedure, using ordinal 4 as the definition.
-			DefinitionOrdinal = FindColumnIndex(Cursor, (LColumns == null ? 0 : (System.Int32) LColumns.Length));
+			DefinitionOrdinal = FindColumnIndex(Cursor, (LColumns == null ? 0 : LColumns.Length));
 			if (DefinitionOrdinal > 0)
 			{
 				Result = new TDBXBaseMetaDataReader.TDBXSourceTableCursor(FContext, 14, "FptGHenxD0:SkWq1YCdSEtjWoAx", LColumns, Cursor, 4, DefinitionOrdinal);
@@ -838,7 +838,7 @@ namespace Borland.Data
 			int i = 0;
 			Borland.Data.TDBXDataTypeDescription LDataType = null;
 			{
-				int B = (Descr == null ? 0 : (System.Int32) Descr.Length) - 1;
+				int B = (Descr == null ? 0 : Descr.Length) - 1;
 				int C = i;
 				if (B >= C)
 				{
@@ -1034,7 +1034,7 @@ namespace Borland.Data
 			int i = 0;
 			i = ix;
 			bool Result__3 = true;
-			while (Result__3 && i < (s == null ? 0 : (System.Int32) s.Length))
+			while (Result__3 && i < (s == null ? 0 : s.Length))
 			{
 				C = s[1 + i - 1];
 				Result__3 = C >= '0' && C <= '9';
@@ -1054,7 +1054,7 @@ namespace Borland.Data
 			int LStart = 0, i = 0, Padding = 0;
 			// Stop is limited to the string length only while skipping zeros. The copy loop below
 			// still uses the caller's Stop.
-			LStart = Borland.Vcl.Units.Math.Min((s == null ? 0 : (System.Int32) s.Length), Stop);
+			LStart = Borland.Vcl.Units.Math.Min((s == null ? 0 : s.Length), Stop);
 			while (Start < LStart)
 			{
 				if (s[1 + Start - 1] != '0')
@@ -1106,7 +1106,7 @@ namespace Borland.Data
 				AppendPaddedDigits(LSb, s, C2Pos + 1, LastDigitPos, 4, false);
 				int I = 0;
 				{
-					int B = (s == null ? 0 : (System.Int32) s.Length) - 1;
+					int B = (s == null ? 0 : s.Length) - 1;
 					I = LastDigitPos;
 					if (B >= I)
 					{
@@ -1140,7 +1140,7 @@ namespace Borland.Data
 			TDBXColumnDescriptor[] LColumns = DataDictionary.Columns;
 			int B = Count;
 			{
-				int A = (LColumns == null ? 0 : (System.Int32) LColumns.Length) - 1;
+				int A = (LColumns == null ? 0 : LColumns.Length) - 1;
 				int C = B;
 				if (A >= C)
 				{
@@ -2187,7 +2187,7 @@ namespace Borland.Data
 			{
 				// Checked against the wrapped cursor's column list before indexing it.
 				TDBXColumnDescriptor[] LColumns = this.Columns;
-				if (Ordinal < 0 || Ordinal > (LColumns == null ? 0 : (System.Int32) LColumns.Length))
+				if (Ordinal < 0 || Ordinal > (LColumns == null ? 0 : LColumns.Length))
 				{
 					throw new TDBXMetaDataError(Borland.Delphi.Units.System.LoadResStringForType(typeof(Borland.Data.Units.DBXMetaDataReader), "e3oZCWfRrsbiXlqdlbDw8lzeWW3tiXr4sBIJccFksb"));
 				}
@@ -2247,7 +2247,7 @@ namespace Borland.Data
 						TDBXColumnDescriptor[] LSourceColumns = FCursor.Columns;
 						int D = 0;
 						TDBXColumnDescriptor[] LColumns = FColumns;
-						C = (LColumns == null ? 0 : (System.Int32) LColumns.Length) - 1;
+						C = (LColumns == null ? 0 : LColumns.Length) - 1;
 						if (C >= D)
 						{
 							C = C + 1;
@@ -2468,7 +2468,7 @@ namespace Borland.Data
 			protected internal virtual void CheckColumn([System.Runtime.InteropServices.In]int Ordinal, [System.Runtime.InteropServices.In]int ColumnType)
 			{
 				TDBXColumnDescriptor[] LColumns = FColumns;
-				if (Ordinal < 0 || Ordinal > (LColumns == null ? 0 : (System.Int32) LColumns.Length))
+				if (Ordinal < 0 || Ordinal > (LColumns == null ? 0 : LColumns.Length))
 				{
 					throw new TDBXMetaDataError(Borland.Delphi.Units.System.LoadResStringForType(typeof(Borland.Data.Units.DBXMetaDataReader), "cXtrlHfTujpKB2Af4Iu52WfElsWfMf7im81uVSgLIt|TtubhSubIQK0u7oBzbmXtRSt"));
 				}
@@ -2543,7 +2543,7 @@ namespace Borland.Data
 			{
 				LineNumberOrdinal = OrdinalLineNumber;
 				DefinitionOrdinal = OrdinalDefinition;
-				RowStorage = Context.CreateRowStorage(MetaDataCollectionIndex, MetaDataCollectionName, ((TDBXDefaultRowStorage)this).CopyColumns());
+				RowStorage = Context.CreateRowStorage(MetaDataCollectionIndex, MetaDataCollectionName, (this).CopyColumns());
 				RowText = new System.Text.StringBuilder();
 				IsFirstRow = true;
 			}
@@ -2564,19 +2564,19 @@ namespace Borland.Data
 				{
 					return false;
 				}
-				Rows = ((TDBXDefaultRowStorage)FCursor).GetAsInt32(LineNumberOrdinal);
+				Rows = (FCursor).GetAsInt32(LineNumberOrdinal);
 				LSegToGo = Rows - 1;
 				{
 					TDBXColumnDescriptor[] LColumns = FColumns;
 					int B = 0;
-					int C = (LColumns == null ? 0 : (System.Int32) LColumns.Length) - 1;
+					int C = (LColumns == null ? 0 : LColumns.Length) - 1;
 					I = B;
 					if (C >= I)
 					{
 						C = C + 1;
 						do
 						{
-							((TDBXDefaultRowStorage)FCursor).CopyTo(I, RowStorage, I);
+							(FCursor).CopyTo(I, RowStorage, I);
 							I++;
 						}
 						while (I != C);
@@ -2588,12 +2588,12 @@ namespace Borland.Data
 				// it becomes the start of the next call.
 				while (HasCurrentRow && Rows > LSegToGo)
 				{
-					RowText.Append(((TDBXDefaultRowStorage)FCursor).GetAsString(DefinitionOrdinal));
+					RowText.Append((FCursor).GetAsString(DefinitionOrdinal));
 					HasCurrentRow = FCursor.Next();
 					if (HasCurrentRow)
 					{
 						LSegToGo = Rows;
-						Rows = ((TDBXDefaultRowStorage)FCursor).GetAsInt32(LineNumberOrdinal);
+						Rows = (FCursor).GetAsInt32(LineNumberOrdinal);
 					}
 				}
 				RowStorage.SetString(DefinitionOrdinal, RowText.ToString());
@@ -2775,7 +2775,7 @@ namespace Borland.Data
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			public override long GetInt64(int Ordinal)
 			{
-				long Result = (long)0;
+				long Result = 0;
 				CheckRow(Ordinal, 18);
 				if (Ordinal == 2)
 				{
@@ -2897,7 +2897,7 @@ namespace Borland.Data
 				{
 					throw new TDBXMetaDataError(Borland.Delphi.Units.System.LoadResStringForType(typeof(Borland.Data.Units.DBXMetaDataReader), "Af3Vo|d16PSIaMWGNkCAIHPZ0qY4UqkPTlpwTlhq6Lpy6o6YAUOcFZJ|2tiY60ZI6S2Ne49u1zg1QKC1tOezhkAGUs4fGdt" + "NROnSm2xi3Q3T71oaKsTosTFLlR2hNOOQybdxZVtVamP|5QzaUZGSqZYTS9S|lErRFzCzyNLxuz3d"));
 				}
-				if (Ordinal < 0 || Ordinal > (FColumns == null ? 0 : (System.Int32) FColumns.Length))
+				if (Ordinal < 0 || Ordinal > (FColumns == null ? 0 : FColumns.Length))
 				{
 					throw new TDBXMetaDataError(Borland.Delphi.Units.System.LoadResStringForType(typeof(Borland.Data.Units.DBXMetaDataReader), "PB10t39oGeswIKHegpC1medr2vokfvX7gPAAPSCSAAHbMiFRkTfSOwAVGQoIlqPletVDFmxXGAePtvDSyjUtK1PJme6Sl8JJsg|x3V9k0Oxj1Shb7in" + "lFI3pSXwsSuccmJx|C8qf3iJZmGenUdSmnXR|Zl8qpEeZkNx2dlUAltO9We1IT"));
 				}
@@ -2977,7 +2977,7 @@ namespace Borland.Data
 				int E = FRowIndex;
 				string[] C = FKeywords;
 				// A null list counts as having no rows.
-				bool Result = E < (C == null ? 0 : (System.Int32) C.Length);
+				bool Result = E < (C == null ? 0 : C.Length);
 				return Result;
 			}
 
@@ -3039,11 +3039,11 @@ namespace Borland.Data
 				}
 				int C = FRowIndex;
 				string[] B = FKeywords;
-				if (C >= (B == null ? 0 : (System.Int32) B.Length))
+				if (C >= (B == null ? 0 : B.Length))
 				{
 					throw new TDBXMetaDataError(Borland.Delphi.Units.System.LoadResStringForType(typeof(Borland.Data.Units.DBXMetaDataReader), "Ag5ZtJWaj37ZyJJYzte2lcVdwXO51YgLOb1PHyTLZZwYWO2ZJh5nPolBIajsdTtYHMdP|C4SPuEaf1jAMbvezylLiPffQFt" + "tJa6DpoXXyv1Zy2z19FZYldnQGG4IVojPxoRqNppYJ0act03LXPmHitO|G"));
 				}
-				if (Ordinal < 0 || Ordinal > (FColumns == null ? 0 : (System.Int32) FColumns.Length))
+				if (Ordinal < 0 || Ordinal > (FColumns == null ? 0 : FColumns.Length))
 				{
 					throw new TDBXMetaDataError(Borland.Delphi.Units.System.LoadResStringForType(typeof(Borland.Data.Units.DBXMetaDataReader), "quicBdUq6d0YBT7AZwT6j|loV9i1wIwj5S6Qqxz|kIhLjUmKqntLFWMcaOEUiHXtAqScakTfXdEEbt4dXW8Xd|0WV9SiYy48WkJ3d" + "Qg67m3VEbzigPtT"));
 				}

@@ -343,7 +343,7 @@ namespace Borland.Data {
             if (last >= index) {
                 last++;
                 do {
-                    Items.Add((this.ConnectionList as Borland.Vcl.TStrings).get_Strings(index));
+                    Items.Add((this.ConnectionList).get_Strings(index));
                     index++;
                 } while (index != last);
             }

@@ -127,7 +127,7 @@ public class TDBXDatabaseMetaData {
   [return: Borland.Delphi.TAliasType(typeof(global::Borland.Delphi.ComponentClassType))]
   public Borland.Delphi.ComponentClassType ClassType(
 ) {
-    return ( Borland.Delphi.ComponentClassType ) ( Borland.Delphi.TObjectHelper.ClassType( this ) ) ;
+    return ( Borland.Delphi.TObjectHelper.ClassType( this ) ) ;
   }
   /// <summary>
   /// The static class methods take the metaclass as Self and forward to TObjectHelper, so they work
@@ -138,7 +138,7 @@ public class TDBXDatabaseMetaData {
   public static string ClassName(
     Borland.Data.TDBXDatabaseMetaData.MetaDataClass Self
   ) {
-    return ( string ) ( Borland.Delphi.TObjectHelper.ClassName( Self ) ) ;
+    return ( Borland.Delphi.TObjectHelper.ClassName( Self ) ) ;
   }
   [System.Runtime.CompilerServices.MethodImpl ( System.Runtime.CompilerServices.MethodImplOptions.NoInlining ) ]
   [Borland.Delphi.TMethod(4)]
@@ -146,7 +146,7 @@ public class TDBXDatabaseMetaData {
     Borland.Data.TDBXDatabaseMetaData.MetaDataClass Self,
     [System.Runtime.InteropServices.In]string Name
   ) {
-    return ( bool ) ( Borland.Delphi.TObjectHelper.ClassNameIs( Self, Name ) ) ;
+    return ( Borland.Delphi.TObjectHelper.ClassNameIs( Self, Name ) ) ;
   }
   [System.Runtime.CompilerServices.MethodImpl ( System.Runtime.CompilerServices.MethodImplOptions.NoInlining ) ]
   [Borland.Delphi.TMethod(4)]
@@ -154,14 +154,14 @@ public class TDBXDatabaseMetaData {
   public static Borland.Delphi.ComponentClassType ClassParent(
     Borland.Data.TDBXDatabaseMetaData.MetaDataClass Self
   ) {
-    return ( Borland.Delphi.ComponentClassType ) ( Borland.Delphi.TObjectHelper.ClassParent( Self ) ) ;
+    return ( Borland.Delphi.TObjectHelper.ClassParent( Self ) ) ;
   }
   [System.Runtime.CompilerServices.MethodImpl ( System.Runtime.CompilerServices.MethodImplOptions.NoInlining ) ]
   [Borland.Delphi.TMethod(4)]
   public static System.Type ClassInfo(
     Borland.Data.TDBXDatabaseMetaData.MetaDataClass Self
   ) {
-    return Borland.Delphi.TObjectHelper.ClassInfo( (Borland.Delphi.ComponentClassType)Self ) ;
+    return Borland.Delphi.TObjectHelper.ClassInfo( Self ) ;
   }
   [System.Runtime.CompilerServices.MethodImpl ( System.Runtime.CompilerServices.MethodImplOptions.NoInlining ) ]
   [Borland.Delphi.TMethod(4)]
@@ -170,7 +170,7 @@ public class TDBXDatabaseMetaData {
     [Borland.Delphi.TAliasType(typeof(global::Borland.Delphi.ComponentClassType))]
     Borland.Delphi.ComponentClassType AClass
   ) {
-    return ( bool ) ( Borland.Delphi.TObjectHelper.InheritsFrom( Self, AClass ) ) ;
+    return ( Borland.Delphi.TObjectHelper.InheritsFrom( Self, AClass ) ) ;
   }
   [System.Runtime.CompilerServices.MethodImpl ( System.Runtime.CompilerServices.MethodImplOptions.NoInlining ) ]
   [Borland.Delphi.TMethod(4)]
@@ -178,7 +178,7 @@ public class TDBXDatabaseMetaData {
     Borland.Data.TDBXDatabaseMetaData.MetaDataClass Self,
     [System.Runtime.InteropServices.In]string AName
   ) {
-    return ( System.Reflection.MemberInfo ) ( Borland.Delphi.TObjectHelper.MethodAddress( Self, AName ) ) ;
+    return ( Borland.Delphi.TObjectHelper.MethodAddress( Self, AName ) ) ;
   }
   [System.Runtime.CompilerServices.MethodImpl ( System.Runtime.CompilerServices.MethodImplOptions.NoInlining ) ]
   [Borland.Delphi.TMethod(4)]
@@ -186,13 +186,13 @@ public class TDBXDatabaseMetaData {
     Borland.Data.TDBXDatabaseMetaData.MetaDataClass Self,
     System.Reflection.MemberInfo ACode
   ) {
-    return ( string ) ( Borland.Delphi.TObjectHelper.MethodName( Self, ACode ) ) ;
+    return ( Borland.Delphi.TObjectHelper.MethodName( Self, ACode ) ) ;
   }
   [System.Runtime.CompilerServices.MethodImpl ( System.Runtime.CompilerServices.MethodImplOptions.NoInlining ) ]
   public object FieldAddress(
     [System.Runtime.InteropServices.In]string AName
   ) {
-    return ( object ) ( Borland.Delphi.TObjectHelper.FieldAddress( this, AName ) ) ;
+    return ( Borland.Delphi.TObjectHelper.FieldAddress( this, AName ) ) ;
   }
   [System.Runtime.CompilerServices.MethodImpl ( System.Runtime.CompilerServices.MethodImplOptions.NoInlining ) ]
   public void Dispatch(

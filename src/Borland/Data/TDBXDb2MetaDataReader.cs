@@ -286,30 +286,30 @@ namespace Borland.Data
 			a = new TDBXDataTypeDescription[14];
 			// The two -1 arguments are the value the other entries use when they give no numbers
 			// in those positions.
-			a[0] = new TDBXDataTypeDescription(Strings.ResourceStrings.ResolveString(175580), 5, 5L, Strings.ResourceStrings.ResolveString(175600), (string)null, -1, -1, (string)null, (string)null, (string)null, (string)null, 215);
-			a[1] = new TDBXDataTypeDescription(Strings.ResourceStrings.ResolveString(175620), 6, 10L, Strings.ResourceStrings.ResolveString(175638), (string)null, -1, -1, (string)null, (string)null, (string)null, (string)null, 215);
-			a[2] = new TDBXDataTypeDescription(Strings.ResourceStrings.ResolveString(175656), 18, 19L, Strings.ResourceStrings.ResolveString(175672), (string)null, -1, -1, (string)null, (string)null, (string)null, (string)null, 215);
-			a[3] = new TDBXDataTypeDescription(Strings.ResourceStrings.ResolveString(175688), 27, 7L, Strings.ResourceStrings.ResolveString(175700), (string)null, -1, -1, (string)null, (string)null, (string)null, (string)null, 198);
-			a[4] = new TDBXDataTypeDescription(Strings.ResourceStrings.ResolveString(175712), 7, 53L, Strings.ResourceStrings.ResolveString(175728), (string)null, -1, -1, (string)null, (string)null, (string)null, (string)null, 198);
+			a[0] = new TDBXDataTypeDescription(Strings.ResourceStrings.ResolveString(175580), 5, 5L, Strings.ResourceStrings.ResolveString(175600), null, -1, -1, null, null, null, null, 215);
+			a[1] = new TDBXDataTypeDescription(Strings.ResourceStrings.ResolveString(175620), 6, 10L, Strings.ResourceStrings.ResolveString(175638), null, -1, -1, null, null, null, null, 215);
+			a[2] = new TDBXDataTypeDescription(Strings.ResourceStrings.ResolveString(175656), 18, 19L, Strings.ResourceStrings.ResolveString(175672), null, -1, -1, null, null, null, null, 215);
+			a[3] = new TDBXDataTypeDescription(Strings.ResourceStrings.ResolveString(175688), 27, 7L, Strings.ResourceStrings.ResolveString(175700), null, -1, -1, null, null, null, null, 198);
+			a[4] = new TDBXDataTypeDescription(Strings.ResourceStrings.ResolveString(175712), 7, 53L, Strings.ResourceStrings.ResolveString(175728), null, -1, -1, null, null, null, null, 198);
 			// Only entry that fills the third string and gives 38 and 0 in the two integer slots
 			// that every other entry sets to -1.
-			a[5] = new TDBXDataTypeDescription(Strings.ResourceStrings.ResolveString(175744), 8, 38L, Strings.ResourceStrings.ResolveString(175762), Strings.ResourceStrings.ResolveString(175800), 38, 0, (string)null, (string)null, (string)null, (string)null, 199);
+			a[5] = new TDBXDataTypeDescription(Strings.ResourceStrings.ResolveString(175744), 8, 38L, Strings.ResourceStrings.ResolveString(175762), Strings.ResourceStrings.ResolveString(175800), 38, 0, null, null, null, null, 199);
 			// Entries 6 and 7 share type code 1 and size 4000. They differ only in their strings
 			// and in the last flag, 454 against 450, which differ by the single bit 4.
-			a[6] = new TDBXDataTypeDescription(Strings.ResourceStrings.ResolveString(175836), 1, 4000L, Strings.ResourceStrings.ResolveString(175858), Strings.ResourceStrings.ResolveString(175890), -1, -1, Strings.ResourceStrings.ResolveString(175912), Strings.ResourceStrings.ResolveString(175918), (string)null, (string)null, 454);
-			a[7] = new TDBXDataTypeDescription(Strings.ResourceStrings.ResolveString(175924), 1, 4000L, Strings.ResourceStrings.ResolveString(175942), Strings.ResourceStrings.ResolveString(175970), -1, -1, Strings.ResourceStrings.ResolveString(175992), Strings.ResourceStrings.ResolveString(175998), (string)null, (string)null, 450);
+			a[6] = new TDBXDataTypeDescription(Strings.ResourceStrings.ResolveString(175836), 1, 4000L, Strings.ResourceStrings.ResolveString(175858), Strings.ResourceStrings.ResolveString(175890), -1, -1, Strings.ResourceStrings.ResolveString(175912), Strings.ResourceStrings.ResolveString(175918), null, null, 454);
+			a[7] = new TDBXDataTypeDescription(Strings.ResourceStrings.ResolveString(175924), 1, 4000L, Strings.ResourceStrings.ResolveString(175942), Strings.ResourceStrings.ResolveString(175970), -1, -1, Strings.ResourceStrings.ResolveString(175992), Strings.ResourceStrings.ResolveString(175998), null, null, 450);
 			// Same type code as the two entries above, but size 32700, and it gives no third
 			// string.
-			a[8] = new TDBXDataTypeDescription(Strings.ResourceStrings.ResolveString(176004), 1, 32700L, Strings.ResourceStrings.ResolveString(176032), (string)null, -1, -1, Strings.ResourceStrings.ResolveString(176060), Strings.ResourceStrings.ResolveString(176066), (string)null, (string)null, 226);
+			a[8] = new TDBXDataTypeDescription(Strings.ResourceStrings.ResolveString(176004), 1, 32700L, Strings.ResourceStrings.ResolveString(176032), null, -1, -1, Strings.ResourceStrings.ResolveString(176060), Strings.ResourceStrings.ResolveString(176066), null, null, 226);
 			// Size is int.MaxValue, 2147483647.
-			a[9] = new TDBXDataTypeDescription(Strings.ResourceStrings.ResolveString(176072), 3, 2147483647L, Strings.ResourceStrings.ResolveString(176084), (string)null, -1, -1, (string)null, (string)null, (string)null, (string)null, 224);
+			a[9] = new TDBXDataTypeDescription(Strings.ResourceStrings.ResolveString(176072), 3, 2147483647L, Strings.ResourceStrings.ResolveString(176084), null, -1, -1, null, null, null, null, 224);
 			// Matches the entry above except for its strings and the last flag: 32992 is 224 plus
 			// the bit 32768 (0x8000).
-			a[10] = new TDBXDataTypeDescription(Strings.ResourceStrings.ResolveString(176096), 3, 2147483647L, Strings.ResourceStrings.ResolveString(176108), (string)null, -1, -1, (string)null, (string)null, (string)null, (string)null, 32992);
+			a[10] = new TDBXDataTypeDescription(Strings.ResourceStrings.ResolveString(176096), 3, 2147483647L, Strings.ResourceStrings.ResolveString(176108), null, -1, -1, null, null, null, null, 32992);
 			// Entries 11 to 13 pass the two extra strings at the same positions as entries 6 to 8.
-			a[11] = new TDBXDataTypeDescription(Strings.ResourceStrings.ResolveString(176120), 2, 4L, Strings.ResourceStrings.ResolveString(176132), (string)null, -1, -1, Strings.ResourceStrings.ResolveString(176144), Strings.ResourceStrings.ResolveString(176150), (string)null, (string)null, 198);
-			a[12] = new TDBXDataTypeDescription(Strings.ResourceStrings.ResolveString(176156), 10, 3L, Strings.ResourceStrings.ResolveString(176168), (string)null, -1, -1, Strings.ResourceStrings.ResolveString(176180), Strings.ResourceStrings.ResolveString(176186), (string)null, (string)null, 198);
-			a[13] = new TDBXDataTypeDescription(Strings.ResourceStrings.ResolveString(176192), 24, 10L, Strings.ResourceStrings.ResolveString(176214), (string)null, -1, -1, Strings.ResourceStrings.ResolveString(176236), Strings.ResourceStrings.ResolveString(176242), (string)null, (string)null, 198);
+			a[11] = new TDBXDataTypeDescription(Strings.ResourceStrings.ResolveString(176120), 2, 4L, Strings.ResourceStrings.ResolveString(176132), null, -1, -1, Strings.ResourceStrings.ResolveString(176144), Strings.ResourceStrings.ResolveString(176150), null, null, 198);
+			a[12] = new TDBXDataTypeDescription(Strings.ResourceStrings.ResolveString(176156), 10, 3L, Strings.ResourceStrings.ResolveString(176168), null, -1, -1, Strings.ResourceStrings.ResolveString(176180), Strings.ResourceStrings.ResolveString(176186), null, null, 198);
+			a[13] = new TDBXDataTypeDescription(Strings.ResourceStrings.ResolveString(176192), 24, 10L, Strings.ResourceStrings.ResolveString(176214), null, -1, -1, Strings.ResourceStrings.ResolveString(176236), Strings.ResourceStrings.ResolveString(176242), null, null, 198);
 			b = a;
 			return b;
 		}

@@ -1055,28 +1055,28 @@ namespace Borland.Data
 					}
 					// Column 6 is the sequence number of the source chunk. A drop in the number
 					// (not greater than the previous one) marks the start of another procedure.
-					int ProccedurNo = ((TDBXDefaultRowStorage)SourceCursor).GetAsInt32(6);
+					int ProccedurNo = (SourceCursor).GetAsInt32(6);
 					int prevProccedurNo = ProccedurNo - 1;
-					ProcedureName = ((TDBXDefaultRowStorage)SourceCursor).GetAsString(3);
-					SpecificNameIsNull = ((TDBXDefaultRowStorage)SourceCursor).IsNull(0);
-					ExtendedTypeIsNull = ((TDBXDefaultRowStorage)SourceCursor).IsNull(1);
-					ParamTypeIsNull = ((TDBXDefaultRowStorage)SourceCursor).IsNull(2);
+					ProcedureName = (SourceCursor).GetAsString(3);
+					SpecificNameIsNull = (SourceCursor).IsNull(0);
+					ExtendedTypeIsNull = (SourceCursor).IsNull(1);
+					ParamTypeIsNull = (SourceCursor).IsNull(2);
 					if (!SpecificNameIsNull)
-						SpecificName = ((TDBXDefaultRowStorage)SourceCursor).GetString(0);
+						SpecificName = (SourceCursor).GetString(0);
 					if (!ExtendedTypeIsNull)
-						ExtendedTypeText = ((TDBXDefaultRowStorage)SourceCursor).GetString(1);
+						ExtendedTypeText = (SourceCursor).GetString(1);
 					if (!ParamTypeIsNull)
-						ParamTypeName = ((TDBXDefaultRowStorage)SourceCursor).GetString(2);
+						ParamTypeName = (SourceCursor).GetString(2);
 					// Concatenates consecutive chunks while their sequence numbers rise. Example:
 					// chunks 0,1,2 then 0 gather three pieces and stop on the fourth row.
 					while (HasMoreRows && ProccedurNo > prevProccedurNo)
 					{
-						ProcedureText.Append(((TDBXDefaultRowStorage)SourceCursor).GetAsString(4));
+						ProcedureText.Append((SourceCursor).GetAsString(4));
 						HasMoreRows = SourceCursor.Next();
 						if (HasMoreRows)
 						{
 							prevProccedurNo = ProccedurNo;
-							ProccedurNo = ((TDBXDefaultRowStorage)SourceCursor).GetAsInt32(6);
+							ProccedurNo = (SourceCursor).GetAsInt32(6);
 						}
 					}
 					// Parses the assembled text into Parameters and resets CurrentIndex to 0. The
@@ -1388,25 +1388,25 @@ namespace Borland.Data
 				// The array is indexed by catalog type code and has 21 slots, 0..20. Codes 9 and
 				// 14 have no entry, and those slots stay null.
 				TDBXDataTypeDescription[] Types = new TDBXDataTypeDescription[21];
-				Types[0] = new TDBXDataTypeDescription(CharTypeName, (int)TDBXDataTypes.AnsiStringType, 32767, "", "LENGTH", -1, -1, null, null, null, null, 964);
-				Types[13] = new TDBXDataTypeDescription(VarcharTypeName, (int)TDBXDataTypes.AnsiStringType, 254, "", "MAX LENGTH", -1, -1, null, null, null, null, 962);
-				Types[15] = new TDBXDataTypeDescription(NcharTypeName, (int)TDBXDataTypes.WideStringType, 32767, "", "MAX LENGTH", -1, -1, null, null, null, null, 964);
-				Types[16] = new TDBXDataTypeDescription(NvarcharTypeName, (int)TDBXDataTypes.WideStringType, 254, "", "LENGTH", -1, -1, null, null, null, null, 960);
-				Types[1] = new TDBXDataTypeDescription(SmallIntTypeName, (int)TDBXDataTypes.Int16Type, 5, "", null, -1, -1, null, null, null, null, 214);
-				Types[2] = new TDBXDataTypeDescription(IntegerTypeName, (int)TDBXDataTypes.Int32Type, 10, "", null, -1, -1, null, null, null, null, 214);
-				Types[17] = new TDBXDataTypeDescription(Int8TypeName, (int)TDBXDataTypes.Int64Type, 19, "", null, -1, -1, null, null, null, null, 214);
-				Types[3] = new TDBXDataTypeDescription(FloatTypeName, (int)TDBXDataTypes.DoubleType, 14, "", null, -1, -1, null, null, null, null, 196);
-				Types[4] = new TDBXDataTypeDescription(SmallFloatTypeName, (int)TDBXDataTypesEx.SingleType, 7, "", null, -1, -1, null, null, null, null, 196);
-				Types[5] = new TDBXDataTypeDescription(DecimalTypeName, (int)TDBXDataTypes.BcdType, 32, "(", "{PRECISION[,DIGITS]})", 32, 0, null, null, null, null, 214);
-				Types[6] = new TDBXDataTypeDescription(SerialTypeName, (int)TDBXDataTypes.Int32Type, 10, "", null, -1, -1, null, null, null, null, 148);
-				Types[18] = new TDBXDataTypeDescription(Serial8TypeName, (int)TDBXDataTypes.Int64Type, 19, "", null, -1, -1, null, null, null, null, 148);
-				Types[7] = new TDBXDataTypeDescription(DateTypeName, (int)TDBXDataTypes.DateType, 10, "'", null, -1, -1, "'", "'", null, null, 194);
-				Types[10] = new TDBXDataTypeDescription(DateTimeTypeName, (int)TDBXDataTypes.TimeStampType, 11, "'", null, -1, -1, null, null, null, null, 194);
-				Types[8] = new TDBXDataTypeDescription(MoneyTypeName, (int)TDBXDataTypes.BcdType, 32, "", "", 32, 0, null, null, null, null, 212);
-				Types[11] = new TDBXDataTypeDescription(ByteTypeName, (int)TDBXDataTypes.BlobType, 2147483647, "", null, -1, -1, null, null, null, null, 98);
-				Types[12] = new TDBXDataTypeDescription(TextTypeName, (int)TDBXDataTypes.AnsiStringType, 2147483647, "", null, -1, -1, null, null, null, null, 96);
-				Types[19] = new TDBXDataTypeDescription(LvarcharTypeName, (int)TDBXDataTypes.AnsiStringType, 32739, "'", "'", -1, -1, null, null, null, null, 962);
-				Types[20] = new TDBXDataTypeDescription(BooleanTypeName, (int)TDBXDataTypes.BooleanType, 1, "", null, -1, -1, null, null, null, null, 706);
+				Types[0] = new TDBXDataTypeDescription(CharTypeName, TDBXDataTypes.AnsiStringType, 32767, "", "LENGTH", -1, -1, null, null, null, null, 964);
+				Types[13] = new TDBXDataTypeDescription(VarcharTypeName, TDBXDataTypes.AnsiStringType, 254, "", "MAX LENGTH", -1, -1, null, null, null, null, 962);
+				Types[15] = new TDBXDataTypeDescription(NcharTypeName, TDBXDataTypes.WideStringType, 32767, "", "MAX LENGTH", -1, -1, null, null, null, null, 964);
+				Types[16] = new TDBXDataTypeDescription(NvarcharTypeName, TDBXDataTypes.WideStringType, 254, "", "LENGTH", -1, -1, null, null, null, null, 960);
+				Types[1] = new TDBXDataTypeDescription(SmallIntTypeName, TDBXDataTypes.Int16Type, 5, "", null, -1, -1, null, null, null, null, 214);
+				Types[2] = new TDBXDataTypeDescription(IntegerTypeName, TDBXDataTypes.Int32Type, 10, "", null, -1, -1, null, null, null, null, 214);
+				Types[17] = new TDBXDataTypeDescription(Int8TypeName, TDBXDataTypes.Int64Type, 19, "", null, -1, -1, null, null, null, null, 214);
+				Types[3] = new TDBXDataTypeDescription(FloatTypeName, TDBXDataTypes.DoubleType, 14, "", null, -1, -1, null, null, null, null, 196);
+				Types[4] = new TDBXDataTypeDescription(SmallFloatTypeName, TDBXDataTypesEx.SingleType, 7, "", null, -1, -1, null, null, null, null, 196);
+				Types[5] = new TDBXDataTypeDescription(DecimalTypeName, TDBXDataTypes.BcdType, 32, "(", "{PRECISION[,DIGITS]})", 32, 0, null, null, null, null, 214);
+				Types[6] = new TDBXDataTypeDescription(SerialTypeName, TDBXDataTypes.Int32Type, 10, "", null, -1, -1, null, null, null, null, 148);
+				Types[18] = new TDBXDataTypeDescription(Serial8TypeName, TDBXDataTypes.Int64Type, 19, "", null, -1, -1, null, null, null, null, 148);
+				Types[7] = new TDBXDataTypeDescription(DateTypeName, TDBXDataTypes.DateType, 10, "'", null, -1, -1, "'", "'", null, null, 194);
+				Types[10] = new TDBXDataTypeDescription(DateTimeTypeName, TDBXDataTypes.TimeStampType, 11, "'", null, -1, -1, null, null, null, null, 194);
+				Types[8] = new TDBXDataTypeDescription(MoneyTypeName, TDBXDataTypes.BcdType, 32, "", "", 32, 0, null, null, null, null, 212);
+				Types[11] = new TDBXDataTypeDescription(ByteTypeName, TDBXDataTypes.BlobType, 2147483647, "", null, -1, -1, null, null, null, null, 98);
+				Types[12] = new TDBXDataTypeDescription(TextTypeName, TDBXDataTypes.AnsiStringType, 2147483647, "", null, -1, -1, null, null, null, null, 96);
+				Types[19] = new TDBXDataTypeDescription(LvarcharTypeName, TDBXDataTypes.AnsiStringType, 32739, "'", "'", -1, -1, null, null, null, null, 962);
+				Types[20] = new TDBXDataTypeDescription(BooleanTypeName, TDBXDataTypes.BooleanType, 1, "", null, -1, -1, null, null, null, null, 706);
 				// The cache is built once and kept until Dispose frees it.
 				DataTypeCache = Types;
 			}

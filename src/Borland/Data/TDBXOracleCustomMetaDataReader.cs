@@ -155,13 +155,13 @@ namespace Borland.Data
       base.PopulateDataTypes(Hash, Types, Descr);
       // Registers an extra type with type code 17. Later entries replace earlier ones under the
       // same key, so each name must stay distinct.
-      TDBXDataTypeDescription name = new TDBXDataTypeDescription(Strings.ResourceStrings.ResolveString(248272), 17, 0L, (string) null, (string) null, 0, 0, (string) null, (string) null, (string) null, (string) null, 0);
+      TDBXDataTypeDescription name = new TDBXDataTypeDescription(Strings.ResourceStrings.ResolveString(248272), 17, 0L, null, null, 0, 0, null, null, null, null, 0);
       Hash[name.TypeName] = name;
 
-      name = new TDBXDataTypeDescription(Strings.ResourceStrings.ResolveString(248296), 4, 0L, (string) null, (string) null, 0, 0, (string) null, (string) null, (string) null, (string) null, 0);
+      name = new TDBXDataTypeDescription(Strings.ResourceStrings.ResolveString(248296), 4, 0L, null, null, 0, 0, null, null, null, null, 0);
       Hash[name.TypeName] = name;
 
-      name = new TDBXDataTypeDescription(Strings.ResourceStrings.ResolveString(248328), 6, 0L, (string) null, (string) null, 0, 0, (string) null, (string) null, (string) null, (string) null, 0);
+      name = new TDBXDataTypeDescription(Strings.ResourceStrings.ResolveString(248328), 6, 0L, null, null, 0, 0, null, null, null, null, 0);
       Hash[name.TypeName] = name;
     }
 
@@ -190,11 +190,11 @@ namespace Borland.Data
       {
         string result;
         string parseNameFromExpression = null;
-        if (((TDBXDefaultRowStorage) FCursor).GetAsInt32(8) != 0)
+        if ((FCursor).GetAsInt32(8) != 0)
           result = base.GetString(4);
         else
         {
-          parseNameFromExpression = ((TDBXDefaultRowStorage) FCursor).GetString(7);
+          parseNameFromExpression = (FCursor).GetString(7);
           if (!Borland.Data.Units.DBXPlatformUtil.StringIsNil(parseNameFromExpression))
           {
             if (parseNameFromExpression.Length > 0)

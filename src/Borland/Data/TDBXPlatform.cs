@@ -191,7 +191,7 @@ namespace Borland.Data {
                     if (C < '\x0020' || C > '\x007E') {
                         Borland.Delphi.TextOutput.Output.WriteWideChar('#', 0).Flush();
                         Borland.Delphi.Units.System.CheckInOutResult();
-                        Borland.Delphi.TextOutput.Output.WriteWideString(Borland.Vcl.Units.SysUtils.IntToStr((int)(C)), 0).Flush();
+                        Borland.Delphi.TextOutput.Output.WriteWideString(Borland.Vcl.Units.SysUtils.IntToStr((C)), 0).Flush();
                         Borland.Delphi.Units.System.CheckInOutResult();
                     } else {
                         Borland.Delphi.TextOutput.Output.WriteWideChar(C, 0).Flush();

@@ -164,7 +164,7 @@ namespace Borland.Data
         {
             string result;
             // The short is widened to int for IntToStr. The digits are the same.
-            result = SysUtils.IntToStr((int)Param) + Separator;
+            result = SysUtils.IntToStr(Param) + Separator;
             return result;
         }
 
@@ -279,7 +279,7 @@ namespace Borland.Data
             int start = (int)Offset;
             // A null array counts as length 0, so with Offset 0 no bytes are written. The loop
             // runs from Offset for Count bytes, stopping at the array's last element.
-            last = (int)global::System.Math.Min((long)(Param != null ? Param.Length : 0), Offset + Count) - 1;
+            last = (int)global::System.Math.Min((Param != null ? Param.Length : 0), Offset + Count) - 1;
             index = start;
             if (last >= index)
             {
@@ -290,7 +290,7 @@ namespace Borland.Data
                     value = Param[index];
                     chars[position] = '$';
                     position++;
-                    highNibble = (int)(value >> 4);
+                    highNibble = (value >> 4);
                     if (highNibble == 0)
                     {
                         chars[position] = Strings.ResourceStrings.ResolveString(74810)[(value >> 4) + 1 - 1];
@@ -359,7 +359,7 @@ namespace Borland.Data
                         {
                             lines.Add(Borland.Delphi.Units.System.CopyStringPart(Value, segmentStart, index - segmentStart));
                             segmentStart = index + 1;
-                            lines.Add(Strings.ResourceStrings.ResolveString(74940) + SysUtils.IntToStr((int)current) + Strings.ResourceStrings.ResolveString(74948));
+                            lines.Add(Strings.ResourceStrings.ResolveString(74940) + SysUtils.IntToStr(current) + Strings.ResourceStrings.ResolveString(74948));
                         }
                         // A line feed adds an extra piece only if at least two more characters
                         // follow it. For example, with length 5, a line feed at index 3 adds one,

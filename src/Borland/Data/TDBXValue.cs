@@ -185,7 +185,7 @@ public abstract class TDBXValue : System.IDisposable
 		// Each default getter reports a type mismatch with the code its accessor expects. The
 		// placeholder result is returned only if that report does not throw. Subclasses override
 		// the getter that matches their type.
-		TDBXValueTypeEx.InvalidTypeAccess((int)ValueType.DataType, 1);
+		TDBXValueTypeEx.InvalidTypeAccess(ValueType.DataType, 1);
 		return Result;
 	}
 
@@ -194,7 +194,7 @@ public abstract class TDBXValue : System.IDisposable
 	{
 		// function TDBXValue.GetDate
 		int Result = 0;
-		TDBXValueTypeEx.InvalidTypeAccess((int)ValueType.DataType, 2);
+		TDBXValueTypeEx.InvalidTypeAccess(ValueType.DataType, 2);
 		return Result;
 	}
 
@@ -203,7 +203,7 @@ public abstract class TDBXValue : System.IDisposable
 	{
 		// function TDBXValue.GetBoolean
 		bool Result = false;
-		TDBXValueTypeEx.InvalidTypeAccess((int)ValueType.DataType, 4);
+		TDBXValueTypeEx.InvalidTypeAccess(ValueType.DataType, 4);
 		return Result;
 	}
 
@@ -212,7 +212,7 @@ public abstract class TDBXValue : System.IDisposable
 	{
 		// function TDBXValue.GetTime
 		int Result = 0;
-		TDBXValueTypeEx.InvalidTypeAccess((int)ValueType.DataType, 10);
+		TDBXValueTypeEx.InvalidTypeAccess(ValueType.DataType, 10);
 		return Result;
 	}
 
@@ -221,7 +221,7 @@ public abstract class TDBXValue : System.IDisposable
 	{
 		// function TDBXValue.GetWideString
 		string Result = "";
-		TDBXValueTypeEx.InvalidTypeAccess((int)ValueType.DataType, 26);
+		TDBXValueTypeEx.InvalidTypeAccess(ValueType.DataType, 26);
 		return Result;
 	}
 
@@ -230,7 +230,7 @@ public abstract class TDBXValue : System.IDisposable
 	{
 		// function TDBXValue.GetInt16
 		short Result = 0;
-		TDBXValueTypeEx.InvalidTypeAccess((int)ValueType.DataType, 5);
+		TDBXValueTypeEx.InvalidTypeAccess(ValueType.DataType, 5);
 		return Result;
 	}
 
@@ -239,7 +239,7 @@ public abstract class TDBXValue : System.IDisposable
 	{
 		// function TDBXValue.GetInt32
 		int Result = 0;
-		TDBXValueTypeEx.InvalidTypeAccess((int)ValueType.DataType, 6);
+		TDBXValueTypeEx.InvalidTypeAccess(ValueType.DataType, 6);
 		return Result;
 	}
 
@@ -248,7 +248,7 @@ public abstract class TDBXValue : System.IDisposable
 	{
 		// function TDBXValue.GetInt64
 		long Result = 0L;
-		TDBXValueTypeEx.InvalidTypeAccess((int)ValueType.DataType, 18);
+		TDBXValueTypeEx.InvalidTypeAccess(ValueType.DataType, 18);
 		return Result;
 	}
 
@@ -257,7 +257,7 @@ public abstract class TDBXValue : System.IDisposable
 	{
 		// function TDBXValue.GetDouble
 		double Result = 0.0;
-		TDBXValueTypeEx.InvalidTypeAccess((int)ValueType.DataType, 7);
+		TDBXValueTypeEx.InvalidTypeAccess(ValueType.DataType, 7);
 		return Result;
 	}
 
@@ -266,7 +266,7 @@ public abstract class TDBXValue : System.IDisposable
 	{
 		// function TDBXValue.GetBytes
 		long Result = 0L;
-		TDBXValueTypeEx.InvalidTypeAccess((int)ValueType.DataType, 9);
+		TDBXValueTypeEx.InvalidTypeAccess(ValueType.DataType, 9);
 		return Result;
 	}
 
@@ -275,7 +275,7 @@ public abstract class TDBXValue : System.IDisposable
 	{
 		// function TDBXValue.GetTimeStamp
 		Borland.Vcl.TSQLTimeStamp Result = SqlTimSt.NullSQLTimeStamp();
-		TDBXValueTypeEx.InvalidTypeAccess((int)ValueType.DataType, 24);
+		TDBXValueTypeEx.InvalidTypeAccess(ValueType.DataType, 24);
 		return Result;
 	}
 
@@ -284,7 +284,7 @@ public abstract class TDBXValue : System.IDisposable
 	{
 		// function TDBXValue.GetBcd
 		Borland.Vcl.TBcd Result = new();
-		TDBXValueTypeEx.InvalidTypeAccess((int)ValueType.DataType, 8);
+		TDBXValueTypeEx.InvalidTypeAccess(ValueType.DataType, 8);
 		// Whatever was built above, the fallback returned is NullBcd.
 		Result = Borland.Vcl.Units.FMTBcd.NullBcd();
 		return Result;

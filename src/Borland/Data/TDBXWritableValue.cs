@@ -90,77 +90,77 @@ public abstract class TDBXWritableValue : TDBXValue
 	public virtual void SetTimeStamp([System.Runtime.InteropServices.In] Borland.Vcl.TSQLTimeStamp Value)
 	{
 		// procedure TDBXWritableValue.SetTimeStamp
-		TDBXValueTypeEx.InvalidTypeAccess((int)ValueType.DataType, 24);
+		TDBXValueTypeEx.InvalidTypeAccess(ValueType.DataType, 24);
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 	public virtual void SetBcd([System.Runtime.InteropServices.In] Borland.Vcl.TBcd Value)
 	{
 		// procedure TDBXWritableValue.SetBcd
-		TDBXValueTypeEx.InvalidTypeAccess((int)ValueType.DataType, 8);
+		TDBXValueTypeEx.InvalidTypeAccess(ValueType.DataType, 8);
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 	public virtual void SetAnsiString([System.Runtime.InteropServices.In] string Value)
 	{
 		// procedure TDBXWritableValue.SetAnsiString
-		TDBXValueTypeEx.InvalidTypeAccess((int)ValueType.DataType, 1);
+		TDBXValueTypeEx.InvalidTypeAccess(ValueType.DataType, 1);
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 	public virtual void SetBoolean(bool Value)
 	{
 		// procedure TDBXWritableValue.SetBoolean
-		TDBXValueTypeEx.InvalidTypeAccess((int)ValueType.DataType, 4);
+		TDBXValueTypeEx.InvalidTypeAccess(ValueType.DataType, 4);
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 	public virtual void SetDate(int Value)
 	{
 		// procedure TDBXWritableValue.SetDate
-		TDBXValueTypeEx.InvalidTypeAccess((int)ValueType.DataType, 2);
+		TDBXValueTypeEx.InvalidTypeAccess(ValueType.DataType, 2);
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 	public virtual void SetTime(int Value)
 	{
 		// procedure TDBXWritableValue.SetTime
-		TDBXValueTypeEx.InvalidTypeAccess((int)ValueType.DataType, 10);
+		TDBXValueTypeEx.InvalidTypeAccess(ValueType.DataType, 10);
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 	public virtual void SetWideString([System.Runtime.InteropServices.In] string Value)
 	{
 		// procedure TDBXWritableValue.SetWideString
-		TDBXValueTypeEx.InvalidTypeAccess((int)ValueType.DataType, 26);
+		TDBXValueTypeEx.InvalidTypeAccess(ValueType.DataType, 26);
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 	public virtual void SetInt16(short Value)
 	{
 		// procedure TDBXWritableValue.SetInt16
-		TDBXValueTypeEx.InvalidTypeAccess((int)ValueType.DataType, 5);
+		TDBXValueTypeEx.InvalidTypeAccess(ValueType.DataType, 5);
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 	public virtual void SetInt32(int Value)
 	{
 		// procedure TDBXWritableValue.SetInt32
-		TDBXValueTypeEx.InvalidTypeAccess((int)ValueType.DataType, 6);
+		TDBXValueTypeEx.InvalidTypeAccess(ValueType.DataType, 6);
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 	public virtual void SetInt64(long Value)
 	{
 		// procedure TDBXWritableValue.SetInt64
-		TDBXValueTypeEx.InvalidTypeAccess((int)ValueType.DataType, 18);
+		TDBXValueTypeEx.InvalidTypeAccess(ValueType.DataType, 18);
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 	public virtual void SetDouble(double Value)
 	{
 		// procedure TDBXWritableValue.SetDouble
-		TDBXValueTypeEx.InvalidTypeAccess((int)ValueType.DataType, 7);
+		TDBXValueTypeEx.InvalidTypeAccess(ValueType.DataType, 7);
 	}
 
 	/// <summary>
@@ -171,14 +171,14 @@ public abstract class TDBXWritableValue : TDBXValue
 	public virtual void SetStaticBytes(long Offset, [System.Runtime.InteropServices.In] byte[] Buffer, long BufferOffset, long Length)
 	{
 		// procedure TDBXWritableValue.SetStaticBytes
-		TDBXValueTypeEx.InvalidTypeAccess((int)ValueType.DataType, 9);
+		TDBXValueTypeEx.InvalidTypeAccess(ValueType.DataType, 9);
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 	public virtual void SetDynamicBytes(long Offset, [System.Runtime.InteropServices.In] byte[] Buffer, long BufferOffset, long Length)
 	{
 		// procedure TDBXWritableValue.SetDynamicBytes
-		TDBXValueTypeEx.InvalidTypeAccess((int)ValueType.DataType, 9);
+		TDBXValueTypeEx.InvalidTypeAccess(ValueType.DataType, 9);
 	}
 
 	[System.CLSCompliant(false)]
