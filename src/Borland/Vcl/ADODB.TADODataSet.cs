@@ -187,7 +187,7 @@ namespace Borland.Vcl {
                     // The master counts as empty only when EOF and BOF are both nonzero, meaning
                     // it has no current record. If either flag is zero, the master has a current
                     // record to read the field from.
-                    if (((short)this.MasterDataSet.Recordset.EOF == 0) || ((short)this.MasterDataSet.Recordset.BOF == 0)) {
+                    if ((this.MasterDataSet.Recordset.EOF == 0) || (this.MasterDataSet.Recordset.BOF == 0)) {
                         emptyFlag = 0;
                     }
                     else {

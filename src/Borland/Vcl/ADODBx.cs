@@ -489,7 +489,7 @@ namespace Borland.Vcl
       {
         // If no data is returned, BlobValue keeps the Null set in the constructor and the stream
         // stays empty.
-        if (OwnerDataSet.GetFieldData((TField)BlobField, Buffer, true))
+        if (OwnerDataSet.GetFieldData(BlobField, Buffer, true))
           BlobValue = System.Runtime.InteropServices.Marshal.GetObjectForNativeVariant(Buffer);
         if (!Variants.VarIsNull(BlobValue))
         {
@@ -588,14 +588,14 @@ namespace Borland.Vcl
                 // Memo fields go back as a string and wide memos as a wide string. Every other
                 // blob goes back as the raw byte array.
                 if ((BlobField.DataType == TFieldType.ftMemo))
-                  V = ((object)(Delphi.Units.System.StringOf(Memory)));
+                  V = ((Delphi.Units.System.StringOf(Memory)));
                 else
                   if ((BlobField.DataType == TFieldType.ftWideMemo))
-                  V = ((object)(Delphi.Units.System.WideStringOf(Memory)));
+                  V = ((Delphi.Units.System.WideStringOf(Memory)));
                 else
-                  V = ((object)(Memory));
+                  V = ((Memory));
                 System.Runtime.InteropServices.Marshal.GetNativeVariantForObject(V, Buffer);
-                OwnerDataSet.SetFieldData((TField)BlobField, Buffer);
+                OwnerDataSet.SetFieldData(BlobField, Buffer);
               }
               finally
               {

@@ -226,7 +226,7 @@ public partial class TTypeData
             if ((attrs != null ? attrs.Length : 0) > 0)
             {
                 attr = (TShortStringAttribute)(attrs[0]);
-                Result = (byte)(attr.Size);
+                Result = (attr.Size);
             }
         }
         return Result;

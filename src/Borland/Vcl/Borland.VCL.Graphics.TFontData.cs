@@ -35,7 +35,7 @@ namespace Borland.Vcl
 				protected internal override IntPtr GetHandle()
 				{
 						IntPtr Result;
-						Result = (IntPtr)this.FontHandle;
+						Result = this.FontHandle;
 						return Result;
 				}
 
@@ -54,7 +54,7 @@ namespace Borland.Vcl
 						// Shifts bind tighter than XOR, so each field is shifted before mixing.
 						// Example: Height 12, Pitch, Style, Charset and Orientation all 0 gives 12
 						// ^ Name.GetHashCode(). A null Name throws here.
-						Result = this.Height ^ (int)(sbyte)(byte)this.Pitch << 1 ^ (int)(byte)this.Style << 2 ^ (int)(byte)this.Charset << 3 ^ this.Orientation << 4 ^ this.Name.GetHashCode();
+						Result = this.Height ^ (sbyte)(byte)this.Pitch << 1 ^ (byte)this.Style << 2 ^ (byte)this.Charset << 3 ^ this.Orientation << 4 ^ this.Name.GetHashCode();
 						return Result;
 				}
 
@@ -100,7 +100,7 @@ namespace Borland.Vcl
 						{
 								Bootstrap.RuntimeInitializer.Initialize();
 								this.FInstanceTypeHandle = typeof(Borland.Vcl.TFontData).TypeHandle;
-								this.FClassParent = (Borland.Delphi.ComponentClassType)Borland.Vcl.TResData.TResDataMetaclass.Instance;
+								this.FClassParent = Borland.Vcl.TResData.TResDataMetaclass.Instance;
 						}
 
 						[MethodImpl(MethodImplOptions.NoInlining)]

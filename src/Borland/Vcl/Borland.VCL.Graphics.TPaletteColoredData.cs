@@ -27,7 +27,7 @@ namespace Borland.Vcl
 						get
 						{
 								TColor Result;
-								Result = (TColor)this.GetColor();
+								Result = this.GetColor();
 								return Result;
 						}
 
@@ -56,7 +56,7 @@ namespace Borland.Vcl
 						{
 								Bootstrap.RuntimeInitializer.Initialize();
 								this.FInstanceTypeHandle = typeof(Borland.Vcl.TPaletteColoredData).TypeHandle;
-								this.FClassParent = (Borland.Delphi.ComponentClassType)Borland.Vcl.TResData.TResDataMetaclass.Instance;
+								this.FClassParent = Borland.Vcl.TResData.TResDataMetaclass.Instance;
 						}
 
 						[MethodImpl(MethodImplOptions.NoInlining)]

@@ -47,7 +47,7 @@ namespace Borland.Vcl
 				protected internal TColor GetColor()
 				{
 						TColor Result;
-						Result = (TColor)((TPenData)(object)this.ResourceData).Color;
+						Result = ((TPenData)(object)this.ResourceData).Color;
 						return Result;
 				}
 
@@ -63,7 +63,7 @@ namespace Borland.Vcl
 								this.ApplyData(data);
 								// If the clone ended up with no references after ApplyData, it is
 								// freed here; otherwise its reference count now owns it.
-								if ((int)data.RefCount == 0)
+								if (data.RefCount == 0)
 								{
 										data.Free();
 								}
@@ -80,21 +80,21 @@ namespace Borland.Vcl
 						data = (TPenData)(object)this.ResourceData;
 						// The native pen is created on the first request for a handle, not when a
 						// setting changes.
-						if ((IntPtr)data.PenHandle == (IntPtr)0)
+						if (data.PenHandle == (IntPtr)0)
 						{
 								Borland.Vcl.Units.Graphics.PrimaryHandleList.Lock();
 								try
 								{
 										// Checked again after Lock so a handle filled in
 										// between the two checks is kept, not replaced.
-										if ((IntPtr)data.PenHandle == (IntPtr)0)
+										if (data.PenHandle == (IntPtr)0)
 										{
 												// Style is used as an index into a nine-entry table,
 												// so a style value above 8 throws here.
-												logPen.lopnStyle = PenStyleTables.PenStyleMap.PenStyleIndices[(int)(byte)data.Style];
-												logPen.lopnWidth.X = (int)data.Width;
+												logPen.lopnStyle = PenStyleTables.PenStyleMap.PenStyleIndices[(byte)data.Style];
+												logPen.lopnWidth.X = data.Width;
 												logPen.lopnColor = (uint)Borland.Vcl.Units.Graphics.ColorToRGB((global::Borland.Vcl.TColor)(int)data.Color);
-												data.PenHandle = (IntPtr)Interop.NativeMethods.CreatePenIndirect(ref logPen);
+												data.PenHandle = Interop.NativeMethods.CreatePenIndirect(ref logPen);
 										}
 								}
 								finally
@@ -104,7 +104,7 @@ namespace Borland.Vcl
 										Borland.Vcl.Units.Graphics.PrimaryHandleList.Unlock();
 								}
 						}
-						Result = (IntPtr)data.Handle;
+						Result = data.Handle;
 						return Result;
 				}
 
@@ -135,7 +135,7 @@ namespace Borland.Vcl
 				protected internal TPenStyle GetStyle()
 				{
 						TPenStyle Result;
-						Result = (TPenStyle)((TPenData)(object)this.ResourceData).Style;
+						Result = ((TPenData)(object)this.ResourceData).Style;
 						return Result;
 				}
 
@@ -148,7 +148,7 @@ namespace Borland.Vcl
 								data = this.CloneData();
 								data.Style = Value;
 								this.ApplyData(data);
-								if ((int)data.RefCount == 0)
+								if (data.RefCount == 0)
 								{
 										data.Free();
 								}
@@ -159,7 +159,7 @@ namespace Borland.Vcl
 				protected internal int GetWidth()
 				{
 						int Result;
-						Result = (int)((TPenData)(object)this.ResourceData).Width;
+						Result = ((TPenData)(object)this.ResourceData).Width;
 						return Result;
 				}
 
@@ -174,7 +174,7 @@ namespace Borland.Vcl
 								data = this.CloneData();
 								data.Width = Value;
 								this.ApplyData(data);
-								if ((int)data.RefCount == 0)
+								if (data.RefCount == 0)
 								{
 										data.Free();
 								}
@@ -243,7 +243,7 @@ namespace Borland.Vcl
 						get
 						{
 								IntPtr Result;
-								Result = (IntPtr)this.GetHandle();
+								Result = this.GetHandle();
 								return Result;
 						}
 
@@ -251,7 +251,7 @@ namespace Borland.Vcl
 						[param: THandle]
 						set
 						{
-								this.SetHandle((IntPtr)value);
+								this.SetHandle(value);
 						}
 
 				}
@@ -264,14 +264,14 @@ namespace Borland.Vcl
 						get
 						{
 								TColor Result;
-								Result = (TColor)this.GetColor();
+								Result = this.GetColor();
 								return Result;
 						}
 
 						[MethodImpl(MethodImplOptions.NoInlining)]
 						set
 						{
-								this.SetColor((TColor)value);
+								this.SetColor(value);
 						}
 
 				}
@@ -284,14 +284,14 @@ namespace Borland.Vcl
 						get
 						{
 								TPenMode Result;
-								Result = (TPenMode)this.penMode;
+								Result = this.penMode;
 								return Result;
 						}
 
 						[MethodImpl(MethodImplOptions.NoInlining)]
 						set
 						{
-								this.SetMode((TPenMode)value);
+								this.SetMode(value);
 						}
 
 				}
@@ -304,14 +304,14 @@ namespace Borland.Vcl
 						get
 						{
 								TPenStyle Result;
-								Result = (TPenStyle)this.GetStyle();
+								Result = this.GetStyle();
 								return Result;
 						}
 
 						[MethodImpl(MethodImplOptions.NoInlining)]
 						set
 						{
-								this.SetStyle((TPenStyle)value);
+								this.SetStyle(value);
 						}
 
 				}
@@ -324,14 +324,14 @@ namespace Borland.Vcl
 						get
 						{
 								int Result;
-								Result = (int)this.GetWidth();
+								Result = this.GetWidth();
 								return Result;
 						}
 
 						[MethodImpl(MethodImplOptions.NoInlining)]
 						set
 						{
-								this.SetWidth((int)value);
+								this.SetWidth(value);
 						}
 
 				}
@@ -356,7 +356,7 @@ namespace Borland.Vcl
 						{
 								Bootstrap.RuntimeInitializer.Initialize();
 								this.FInstanceTypeHandle = typeof(Borland.Vcl.TPen).TypeHandle;
-								this.FClassParent = (Borland.Delphi.ComponentClassType)Borland.Vcl.TGraphicsObject.GraphicsObjectClassRef.SharedInstance;
+								this.FClassParent = Borland.Vcl.TGraphicsObject.GraphicsObjectClassRef.SharedInstance;
 						}
 
 						[MethodImpl(MethodImplOptions.NoInlining)]

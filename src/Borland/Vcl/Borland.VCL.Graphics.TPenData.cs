@@ -27,7 +27,7 @@ namespace Borland.Vcl
 				protected internal override TColor GetColor()
 				{
 						TColor Result;
-						Result = (TColor)this.Color;
+						Result = this.Color;
 						return Result;
 				}
 
@@ -50,7 +50,7 @@ namespace Borland.Vcl
 				protected internal override IntPtr GetHandle()
 				{
 						IntPtr Result;
-						Result = (IntPtr)this.PenHandle;
+						Result = this.PenHandle;
 						return Result;
 				}
 
@@ -60,7 +60,7 @@ namespace Borland.Vcl
 						int Result;
 						// Uses the same three fields as Equals, so equal records hash alike.
 						// Example: Color 0, Width 1, Style 0 gives 0 ^ 2 ^ 0 = 2.
-						Result = (int)this.Color ^ (int)this.Width << 1 ^ (int)(sbyte)(byte)this.Style << 2;
+						Result = (int)this.Color ^ this.Width << 1 ^ (sbyte)(byte)this.Style << 2;
 						return Result;
 				}
 
@@ -105,7 +105,7 @@ namespace Borland.Vcl
 						{
 								Bootstrap.RuntimeInitializer.Initialize();
 								this.FInstanceTypeHandle = typeof(Borland.Vcl.TPenData).TypeHandle;
-								this.FClassParent = (Borland.Delphi.ComponentClassType)Borland.Vcl.TPaletteColoredData.PaletteColoredDataFactory.Instance113;
+								this.FClassParent = Borland.Vcl.TPaletteColoredData.PaletteColoredDataFactory.Instance113;
 						}
 
 						[MethodImpl(MethodImplOptions.NoInlining)]

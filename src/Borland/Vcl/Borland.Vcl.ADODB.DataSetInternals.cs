@@ -322,7 +322,7 @@ namespace Borland.Vcl
                     subset.MovePrevious();
                 }
                 // Only the clone moved, so the dataset follows it by bookmark.
-                if (((object)subset != (object)this.Recordset))
+                if ((subset != this.Recordset))
                 {
                     this.Recordset.Bookmark = this.CachedRecordset.Bookmark;
                 }
@@ -360,7 +360,7 @@ namespace Borland.Vcl
                 case global::Borland.Vcl.TDataSetState.dsBrowse:
                     // Without bookmarks, a cursor at EOF has no row behind the active buffer, so
                     // no buffer is returned.
-                    if ((this.IsEmpty()) || ((this.BookmarkSize == 0) && ((short)this.Recordset.EOF != 0)))
+                    if ((this.IsEmpty()) || ((this.BookmarkSize == 0) && (this.Recordset.EOF != 0)))
                     {
                         RecBuf = global::System.IntPtr.Zero;
                     }
@@ -497,7 +497,7 @@ namespace Borland.Vcl
         protected internal override global::System.Int32 GetRecordCount()
         {
             this.CheckActive();
-            global::System.Int32 result = (global::System.Int32)(this.Recordset.RecordCount);
+            global::System.Int32 result = (this.Recordset.RecordCount);
             return result;
         }
         protected internal override global::System.UInt16 GetRecordSize()
@@ -622,10 +622,10 @@ namespace Borland.Vcl
         {
             // The cursor is stepped back before the first row when the recordset supports it. The
             // next gmNext fetch then lands on the first row.
-            if (((short)this.Recordset.BOF == 0))
+            if ((this.Recordset.BOF == 0))
             {
                 this.Recordset.MoveFirst();
-                if (((short)this.Recordset.Supports(0x200u) != 0) && ((short)this.Recordset.BOF == 0))
+                if ((this.Recordset.Supports(0x200u) != 0) && (this.Recordset.BOF == 0))
                 {
                     this.Recordset.MovePrevious();
                 }
@@ -649,13 +649,13 @@ namespace Borland.Vcl
                     switch(GetMode)
                     {
                         case global::Borland.Vcl.TGetMode.gmCurrent:
-                            if (((short)this.Recordset.BOF != 0))
+                            if ((this.Recordset.BOF != 0))
                             {
                                 result = global::Borland.Vcl.TGetResult.grBOF;
                             }
                             // EOF is tested after BOF, so when a recordset reports both, the
                             // result is grEOF.
-                            if (((short)this.Recordset.EOF != 0))
+                            if ((this.Recordset.EOF != 0))
                             {
                                 result = global::Borland.Vcl.TGetResult.grEOF;
                             }
@@ -665,12 +665,12 @@ namespace Borland.Vcl
                             // reads the current row instead of skipping past it.
                             if ((this.State != global::Borland.Vcl.TDataSetState.dsInactive) || (this.BookmarkSize > 0))
                             {
-                                if (((short)this.Recordset.EOF == 0))
+                                if ((this.Recordset.EOF == 0))
                                 {
                                     this.Recordset.MoveNext();
                                 }
                             }
-                            if (((short)this.Recordset.EOF != 0))
+                            if ((this.Recordset.EOF != 0))
                             {
                                 result = global::Borland.Vcl.TGetResult.grEOF;
                             }
@@ -682,11 +682,11 @@ namespace Borland.Vcl
                             }
                             break;
                         case global::Borland.Vcl.TGetMode.gmPrior:
-                            if (((short)this.Recordset.BOF == 0))
+                            if ((this.Recordset.BOF == 0))
                             {
                                 this.Recordset.MovePrevious();
                             }
-                            if (((short)this.Recordset.BOF != 0))
+                            if ((this.Recordset.BOF != 0))
                             {
                                 result = global::Borland.Vcl.TGetResult.grBOF;
                             }
@@ -781,10 +781,10 @@ namespace Borland.Vcl
         {
             // The cursor is placed past the last row, so the next gmPrior fetch returns the last
             // row.
-            if (((short)this.Recordset.EOF == 0))
+            if ((this.Recordset.EOF == 0))
             {
                 this.Recordset.MoveLast();
-                if (((short)this.Recordset.EOF == 0))
+                if ((this.Recordset.EOF == 0))
                 {
                     this.Recordset.MoveNext();
                 }
@@ -793,7 +793,7 @@ namespace Borland.Vcl
         protected internal override unsafe void InternalOpen()
         {
             this.SetUniDirectional(this.CursorType == TCursorType.ctOpenForwardOnly);
-            if (((short)this.Recordset.Supports(0x2000u) != 0))
+            if ((this.Recordset.Supports(0x2000u) != 0))
             {
                 // A bookmark is a single variant. GetBookmarkData copies exactly this many bytes.
                 this.BookmarkSize = sizeof(TOleVarData);
@@ -810,7 +810,7 @@ namespace Borland.Vcl
             }
             // The field-layout hash is stored here. DataEvent compares against it and clears
             // Reserved when the layout changes.
-            this.Reserved = (object)(global::Borland.Vcl.Units.ADODB.FieldsHash(this));
+            this.Reserved = (global::Borland.Vcl.Units.ADODB.FieldsHash(this));
             this.BindFields(true);
             // This is the record buffer size: a header packet plus one variant slot per field. For
             // example, 5 fields take sizeof(OleVarPacket) + 5 * sizeof(TOleVarData). It must be
@@ -843,7 +843,7 @@ namespace Borland.Vcl
                         // AddNew failed partway. If the recordset reports both BOF and EOF even
                         // though it still holds rows, and the dataset sits at Eof, MoveLast puts
                         // the cursor back on a real row before the error is re-raised.
-                        if (((short)this.Recordset.EOF != 0) && ((short)this.Recordset.BOF != 0) && (this.Recordset.RecordCount > 0) && (this.Eof))
+                        if ((this.Recordset.EOF != 0) && (this.Recordset.BOF != 0) && (this.Recordset.RecordCount > 0) && (this.Eof))
                         {
                             this.Recordset.MoveLast();
                         }
@@ -862,7 +862,7 @@ namespace Borland.Vcl
         protected internal override void InternalRefresh()
         {
             // Resync is used when supported; otherwise the whole query runs again.
-            if (((short)this.Recordset.Supports(0x20000u) != 0))
+            if ((this.Recordset.Supports(0x20000u) != 0))
             {
                 this.Recordset.Resync(3u, 2u);
             }

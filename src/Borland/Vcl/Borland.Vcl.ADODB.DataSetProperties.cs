@@ -96,7 +96,7 @@ namespace Borland.Vcl
 			while (option != TCursorOption.coIndex + 1);
 			// ADO returns a VARIANT_BOOL, where true is -1, so any nonzero value counts as
 			// supported.
-			bool result = (short)Recordset.Supports(flags) != 0;
+			bool result = Recordset.Supports(flags) != 0;
 			return result;
 		}
 

@@ -187,7 +187,7 @@ namespace Borland.Vcl
       {
         uint rowSize = 0u;
         columnInfos = new DBCOLUMNINFO[columnCount];
-        Array.Copy(Borland.Vcl.Units.WinUtils.NativeBufToArray(columnInfoBuffer, (System.Array)columnInfos) as DBCOLUMNINFO[], columnInfos, (int)columnCount);
+        Array.Copy(Borland.Vcl.Units.WinUtils.NativeBufToArray(columnInfoBuffer, columnInfos) as DBCOLUMNINFO[], columnInfos, (int)columnCount);
         DBBINDING[] bindings = new DBBINDING[columnCount];
         for (uint index = 0u; index < columnCount; index++)
         {
@@ -269,7 +269,7 @@ namespace Borland.Vcl
           // as a 16-bit value.
           if (binding.VarData.VariantType == 17)
           {
-            System.Runtime.InteropServices.Marshal.WriteInt16(binding.Offset, (short)binding.VarData.cVal);
+            System.Runtime.InteropServices.Marshal.WriteInt16(binding.Offset, binding.VarData.cVal);
           }
           else
           {
@@ -280,7 +280,7 @@ namespace Borland.Vcl
         case TFieldType.ftWord:
           if (binding.VarData.VariantType == 17)
           {
-            System.Runtime.InteropServices.Marshal.WriteInt16(binding.Offset, (short)binding.VarData.bVal);
+            System.Runtime.InteropServices.Marshal.WriteInt16(binding.Offset, binding.VarData.bVal);
           }
           else
           {
@@ -438,7 +438,7 @@ namespace Borland.Vcl
     private static void ResyncCursor([System.Runtime.InteropServices.In] TCustomADODataSet dataSet)
     {
       // The field hash is stored before the cursor is re-synced.
-      dataSet.Reserved = (object)Borland.Vcl.Units.ADODB.FieldsHash(dataSet);
+      dataSet.Reserved = Borland.Vcl.Units.ADODB.FieldsHash(dataSet);
       dataSet.UpdateCursorPos();
       dataSet.Resync(default(TResyncMode));
     }
@@ -646,9 +646,9 @@ namespace Borland.Vcl
           // If that lands on EOF or BOF, steps back one row when the provider supports
           // MovePrevious (512) and the cursor is not already at BOF, then re-syncs the dataset
           // cursor.
-          if ((short)dataSet.Recordset.EOF != 0 || (short)dataSet.Recordset.BOF != 0)
+          if (dataSet.Recordset.EOF != 0 || dataSet.Recordset.BOF != 0)
           {
-            if ((short)dataSet.Recordset.BOF == 0 && (short)dataSet.Recordset.Supports(512u) != 0)
+            if (dataSet.Recordset.BOF == 0 && dataSet.Recordset.Supports(512u) != 0)
             {
               dataSet.Recordset.MovePrevious();
             }
@@ -707,7 +707,7 @@ namespace Borland.Vcl
         IObjectContext context = ObjectContextInterop.ContextInterop.CreateCurrentObjectContext();
         if (context != null)
         {
-          result = (int)context.IsInTransaction() != 0;
+          result = context.IsInTransaction() != 0;
         }
       }
       catch (System.Exception exception)

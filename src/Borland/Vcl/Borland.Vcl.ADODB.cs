@@ -35,7 +35,7 @@ namespace Borland.Vcl {
                 for (attribute = TParameterAttribute.paSigned; attribute <= TParameterAttribute.paLong; attribute = (TParameterAttribute)(byte)((byte)attribute + 1))
                 {
                     // The < 8 check keeps the shift inside the byte-sized set.
-                    if (((int)Borland.Vcl.Units.ADODB.ExecuteOptionFlags[(int)(byte)attribute] & adoAttributes) != 0 && (byte)attribute < 8)
+                    if (((int)Borland.Vcl.Units.ADODB.ExecuteOptionFlags[(byte)attribute] & adoAttributes) != 0 && (byte)attribute < 8)
                         Result |= (TParameterAttributes)(1 << (byte)attribute);
                 }
             return Result;
@@ -119,7 +119,7 @@ namespace Borland.Vcl {
                 {
                     if (((byte)attribute < 8 ?
                         (byte)Value & (1 << (byte)attribute) : 0) != 0)
-                        adoAttributes += Borland.Vcl.Units.ADODB.ExecuteOptionFlags[(int)(byte)attribute];
+                        adoAttributes += Borland.Vcl.Units.ADODB.ExecuteOptionFlags[(byte)attribute];
                 }
             ParameterObject.Attributes = (int)adoAttributes;
             Changed(false);
@@ -130,7 +130,7 @@ namespace Borland.Vcl {
         {
             // The field type's ordinal indexes the WillExecuteFlagValues table to pick the ADO
             // type.
-            ParameterObject.Type_ = Borland.Vcl.Units.ADODB.WillExecuteFlagValues[(int)(byte)Value];
+            ParameterObject.Type_ = Borland.Vcl.Units.ADODB.WillExecuteFlagValues[(byte)Value];
             Changed(false);
         }
 
@@ -151,14 +151,14 @@ namespace Borland.Vcl {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal void SetDirection([In] TParameterDirection Value)
         {
-            ParameterObject.Direction = Borland.Vcl.Units.ADODB.IsolationLevelValues[(int)(byte)Value];
+            ParameterObject.Direction = Borland.Vcl.Units.ADODB.IsolationLevelValues[(byte)Value];
             Changed(false);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal void SetPrecision([In] byte Value)
         {
-            ParameterObject.Precision = (byte)Value;
+            ParameterObject.Precision = Value;
             Changed(false);
         }
 
@@ -290,7 +290,7 @@ namespace Borland.Vcl {
         public void LoadFromFile([In] string FileName, TFieldType DataType)
         {
             // The stream is freed in the finally block, even if loading throws.
-            TStream _Stream = new TFileStream(FileName, (ushort)0);
+            TStream _Stream = new TFileStream(FileName, 0);
             try
             {
                 LoadFromStream(_Stream, DataType);
@@ -369,7 +369,7 @@ namespace Borland.Vcl {
                     // The variant array bounds run from 0 to size - 1. An empty stream gives
                     // bounds 0..-1, which is an empty array.
                     bounds[1] = _streamSize - 1;
-                    object _Data = Borland.Vcl.Units.Variants.VarArrayCreate(bounds, (byte)17);
+                    object _Data = Borland.Vcl.Units.Variants.VarArrayCreate(bounds, 17);
                     // The variant array is a managed byte array, so the bytes are copied into it
                     // directly; there is no safe array to lock.
                     {

@@ -113,7 +113,7 @@ namespace Borland.Vcl
                         // Payload length is everything written after the header. With a header of
                         // H bytes and an image that writes 5000 bytes, Position is H + 5000 and
                         // DataSize becomes 5000.
-                        c.DataSize = (int) ((b.Position) - (long) (uint)((sizeof(BlobHeader))));
+                        c.DataSize = (int) ((b.Position) - (uint)((sizeof(BlobHeader))));
                         b.Position = 0;
                         e = Borland.Vcl.Units.Db.RecordHeaderToBytes(c);
                         b.Write(e, (sizeof(BlobHeader)));
@@ -185,7 +185,7 @@ namespace Borland.Vcl
                         if (((int)h > 0) && (i != default(byte[])))
 {
                             int n;
-                            if ((n = ((int)(i.Length))) > ((int)h))
+                            if ((n = ((i.Length))) > ((int)h))
                             {
                                 n = (int)h;
                             }
@@ -257,7 +257,7 @@ namespace Borland.Vcl
         {
             int e;
 {
-                if (((a == default(System.MarshalByRefObject)) || !(((object)a is IStreamPersist))))
+                if (((a == default(System.MarshalByRefObject)) || !((a is IStreamPersist))))
 {
                     e = 0;
                 }
@@ -287,7 +287,7 @@ namespace Borland.Vcl
         protected internal override void AssignTo(System.MarshalByRefObject Dest)
         {
             IStreamPersist a = default(IStreamPersist);
-            if (((object)Dest is TStrings))
+            if ((Dest is TStrings))
 {
                 SaveToStrings((object)Dest as TStrings);
             }
@@ -349,7 +349,7 @@ namespace Borland.Vcl
                     if (b > 0 && (f != default(byte[])))
 {
                         int i;
-                        if ((i = ((int)(f.Length))) > b)
+                        if ((i = ((f.Length))) > b)
                         {
                             i = b;
                         }
@@ -418,8 +418,8 @@ namespace Borland.Vcl
             string e = Strings.ResourceStrings.ResolveString(22234);
             string a, b;
             object[] c = new object[1];
-            c[ 0] = Borland.Vcl.Units.Db.FieldTypeNames[((int)(byte)(DataType))];
-            a = Borland.Vcl.Units.SysUtils.Format(e, (object[]) c);
+            c[ 0] = Borland.Vcl.Units.Db.FieldTypeNames[((byte)(DataType))];
+            a = Borland.Vcl.Units.SysUtils.Format(e, c);
 {
                 if (!(IsNull))
 {
@@ -544,14 +544,14 @@ namespace Borland.Vcl
         public override void Assign(System.MarshalByRefObject Source)
         {
             IStreamPersist a = default(IStreamPersist);
-            if (((object)Source is TBlobField))
+            if ((Source is TBlobField))
 {
                 CopyFromBlob((object)Source as TBlobField);
             }
 
             else
             {
-                if (((object)Source is TStrings))
+                if ((Source is TStrings))
 {
                     SaveFromStrings((object)Source as TStrings);
                 }
@@ -587,7 +587,7 @@ namespace Borland.Vcl
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void LoadFromFile([System.Runtime.InteropServices.In] string FileName)
         {
-            TStream a = new TFileStream(FileName, (ushort) 0);
+            TStream a = new TFileStream(FileName, 0);
 {
                 try
 {
@@ -627,7 +627,7 @@ namespace Borland.Vcl
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void SaveToFile([System.Runtime.InteropServices.In] string FileName)
         {
-            TStream a = new TFileStream(FileName, (ushort) 65535);
+            TStream a = new TFileStream(FileName, 65535);
 {
                 try
 {

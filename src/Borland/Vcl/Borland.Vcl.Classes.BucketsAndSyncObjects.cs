@@ -253,7 +253,7 @@ namespace Borland.Vcl
     protected internal void SetData(System.Int32 AItem, [In] System.Int32 AData)
     {
       // The value is stored boxed; GetData relies on it being an Int32 when it reads it back.
-      this[(object)AItem] = (object)AData;
+      this[(object)AItem] = AData;
     }
 
     #endregion // method SetData
@@ -265,7 +265,7 @@ namespace Borland.Vcl
     {
       System.Int32 result;
       // The object-keyed Add must return a boxed Int32, or this cast throws InvalidCastException.
-      result = (System.Int32)Add((object)AItem, (object)AData);
+      result = (System.Int32)Add(AItem, (object)AData);
       return result;
     }
 

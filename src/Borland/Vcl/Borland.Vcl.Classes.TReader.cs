@@ -177,7 +177,7 @@ public class TReader : TFiler, IDisposable
 
                     if( copyLength > 0 )
                     {
-                        Array.Copy((Array)current, (Array)grown, copyLength );
+                        Array.Copy(current, grown, copyLength );
                     }
 
                 }
@@ -267,7 +267,7 @@ public class TReader : TFiler, IDisposable
         // Move the remaining, if any, to the front of the buffer
         if( MoveRemaining && Remaining > 0 )
         {
-            Array.Copy((Array)buffer, (buffer != null ? buffer.Length : 0) - Remaining, (Array)buffer, 0, Remaining );
+            Array.Copy(buffer, (buffer != null ? buffer.Length : 0) - Remaining, buffer, 0, Remaining );
         }
 
         // Read starting at the end of the (remaining) data
@@ -520,8 +520,8 @@ public class TReader : TFiler, IDisposable
                     object nested = null;
                     if( TTypeInfoHelper.Kind(TPropInfoHelper.PropType(propInfo)) == TTypeKind.tkClass )
                     {
-                        nested = Borland.Vcl.Units.TypInfo.GetObjectProp((object)instance, propInfo, 
-                        (ComponentClassType)null );
+                        nested = Borland.Vcl.Units.TypInfo.GetObjectProp(instance, propInfo, 
+                        null );
                     }
 
                     // The instance was not found
@@ -589,8 +589,8 @@ public class TReader : TFiler, IDisposable
         if( !Borland.Vcl.Units.TypInfo.CanWrite(target.Member) )
         {
             if( TTypeInfoHelper.Kind(TPropInfoHelper.PropType(target.Member)) != TTypeKind.tkClass
-                || !(Borland.Vcl.Units.TypInfo.GetObjectProp((object)target.Owner, target.Member, (ComponentClassType)null ) is System.ComponentModel.Component)
-                || (TComponentHelper.get_ComponentStyle(Borland.Vcl.Units.TypInfo.GetObjectProp((object)target.Owner, target.Member, (ComponentClassType)null ) as System.ComponentModel.Component) & TComponentStyle.csSubComponent) == 0 )
+                || !(Borland.Vcl.Units.TypInfo.GetObjectProp(target.Owner, target.Member, null ) is System.ComponentModel.Component)
+                || (TComponentHelper.get_ComponentStyle(Borland.Vcl.Units.TypInfo.GetObjectProp(target.Owner, target.Member, null ) as System.ComponentModel.Component) & TComponentStyle.csSubComponent) == 0 )
             {
                 Borland.Vcl.Units.Classes.ThrowReadError(Borland.Delphi.Units.System.LoadResStringForType(typeof(Borland.Vcl.Units.RTLConsts), Strings.ResourceStrings.ResolveString(6014)));
             }
@@ -609,37 +609,37 @@ public class TReader : TFiler, IDisposable
                 }
                 else
                 {
-                    Borland.Vcl.Units.TypInfo.SetOrdProp((object)target.Owner, target.Member, ReadInteger() );
+                    Borland.Vcl.Units.TypInfo.SetOrdProp(target.Owner, target.Member, ReadInteger() );
                 }
 
                 break ;
             case TTypeKind.tkChar :
-                Borland.Vcl.Units.TypInfo.SetOrdProp((object)target.Owner, target.Member, (int)(byte)ReadAnsiChar() );
+                Borland.Vcl.Units.TypInfo.SetOrdProp(target.Owner, target.Member, (byte)ReadAnsiChar() );
                 break ;
             case TTypeKind.tkWChar :
-                Borland.Vcl.Units.TypInfo.SetOrdProp((object)target.Owner, target.Member, (int)ReadWideChar() );
+                Borland.Vcl.Units.TypInfo.SetOrdProp(target.Owner, target.Member, ReadWideChar() );
                 break ;
             case TTypeKind.tkEnumeration :
-                Borland.Vcl.Units.TypInfo.SetEnumProp((object)target.Owner, target.Member, ReadIdent() );
+                Borland.Vcl.Units.TypInfo.SetEnumProp(target.Owner, target.Member, ReadIdent() );
                 break ;
             case TTypeKind.tkFloat :
-                Borland.Vcl.Units.TypInfo.SetFloatProp((object)target.Owner, target.Member, ReadFloat() );
+                Borland.Vcl.Units.TypInfo.SetFloatProp(target.Owner, target.Member, ReadFloat() );
                 break ;
             case TTypeKind.tkLString :
             {
                 // String
                 AnsiString value = default(AnsiString);
                 value.Data = Borland.Delphi.Units.System.StringToBytes(ReadString());
-                Borland.Vcl.Units.TypInfo.SetAnsiStrProp((object)target.Owner, target.Member, value );
+                Borland.Vcl.Units.TypInfo.SetAnsiStrProp(target.Owner, target.Member, value );
                 break ;
             }
             case TTypeKind.tkString :
             case TTypeKind.tkWString :
-                Borland.Vcl.Units.TypInfo.SetWideStrProp((object)target.Owner, target.Member, ReadWideString() );
+                Borland.Vcl.Units.TypInfo.SetWideStrProp(target.Owner, target.Member, ReadWideString() );
                 break ;
             case TTypeKind.tkSet :
                 // Set
-                Borland.Vcl.Units.TypInfo.SetSetProp((object)target.Owner, target.Member, ReadSetAsText(propType ) );
+                Borland.Vcl.Units.TypInfo.SetSetProp(target.Owner, target.Member, ReadSetAsText(propType ) );
                 break ;
             case TTypeKind.tkClass :
                 // Class
@@ -647,12 +647,12 @@ public class TReader : TFiler, IDisposable
                 {
                     case TValueType.vaNil :
                         ReadValue();
-                        Borland.Vcl.Units.TypInfo.SetObjectProp((object)target.Owner, target.Member, (object)null, true );
+                        Borland.Vcl.Units.TypInfo.SetObjectProp(target.Owner, target.Member, null, true );
                         break ;
                     case TValueType.vaCollection :
                         ReadValue();
-                        ReadCollection(Borland.Vcl.Units.TypInfo.GetObjectProp((object)target.Owner, target.Member, 
-                        (ComponentClassType)null ) as TCollection );
+                        ReadCollection(Borland.Vcl.Units.TypInfo.GetObjectProp(target.Owner, target.Member, 
+                        null ) as TCollection );
                         break ;
                     default:
                         AddObjectFixup(this, target.Owner, target.Member, ReadIdent() );
@@ -665,7 +665,7 @@ public class TReader : TFiler, IDisposable
                 if( NextValue() == TValueType.vaNil )
                 {
                     ReadValue();
-                    Borland.Vcl.Units.TypInfo.SetMethodProp((object)target.Owner, target.Member, 
+                    Borland.Vcl.Units.TypInfo.SetMethodProp(target.Owner, target.Member, 
                     NilMethods.EmptyMethodHolder.NullMethod );
                 }
                 else
@@ -673,7 +673,7 @@ public class TReader : TFiler, IDisposable
                     method = FindMethodInstance(Root, ReadIdent() );
                     if( method.Code != null )
                     {
-                        Borland.Vcl.Units.TypInfo.SetMethodProp((object)target.Owner, target.Member, 
+                        Borland.Vcl.Units.TypInfo.SetMethodProp(target.Owner, target.Member, 
                         method );
                     }
 
@@ -686,7 +686,7 @@ public class TReader : TFiler, IDisposable
                 break ;
             case TTypeKind.tkInt64 :
                 // Int64
-                Borland.Vcl.Units.TypInfo.SetInt64Prop((object)target.Owner, target.Member, ReadInt64() );
+                Borland.Vcl.Units.TypInfo.SetInt64Prop(target.Owner, target.Member, ReadInt64() );
                 break ;
             case TTypeKind.tkInterface :
                 // Interface
@@ -1015,12 +1015,12 @@ public class TReader : TFiler, IDisposable
             {
                 // First the count, which cannot exceed the data left in the stream
                 Read(ref size, 4 );
-                if( size < 0 || (long)size > stream.Size - stream.Position + (bufferPosition - bufferLength) )
+                if( size < 0 || size > stream.Size - stream.Position + (bufferPosition - bufferLength) )
                 {
                     Borland.Vcl.Units.Classes.ThrowDefaultReadError();
                 }
 
-                dataStream.SetSize((long)size );
+                dataStream.SetSize(size );
                 // Then the contents of the blob
                 byte[] memory = dataStream.Memory;
                 Read(ref memory, size );
@@ -1129,8 +1129,8 @@ public class TReader : TFiler, IDisposable
                     available = Count ;
                 }
 
-                Array.Copy((Array)buffer,
-                bufferLength, (Array)Buffer, Offset, available );
+                Array.Copy(buffer,
+                bufferLength, Buffer, Offset, available );
                 Count -= available ;
                 Offset += available ;
                 bufferLength += available ;
@@ -1370,7 +1370,7 @@ public class TReader : TFiler, IDisposable
         EnsureBytes(Count );
         if( Count > 0 )
         {
-            Buffer = (long)buffer[bufferLength];
+            Buffer = buffer[bufferLength];
             if( Count > 1 )
             {
                 Buffer = Buffer | (long)buffer[bufferLength + 1] << 
@@ -2259,7 +2259,7 @@ public class TReader : TFiler, IDisposable
         byte length = default(byte);
         Read(ref length, 1 );
         EnsureBytes(length );
-        Result = Borland.Delphi.Units.System.AnsiEncoding.GetString(buffer, bufferLength, (int)length);
+        Result = Borland.Delphi.Units.System.AnsiEncoding.GetString(buffer, bufferLength, length);
         bufferLength += length ;
         return Result ;
     }
@@ -3233,7 +3233,7 @@ public class TReader : TFiler, IDisposable
         if( identToInt != null && identToInt(Ident, ref
         value ) )
         {
-            Borland.Vcl.Units.TypInfo.SetOrdProp((object)Instance, PropInfo, value );
+            Borland.Vcl.Units.TypInfo.SetOrdProp(Instance, PropInfo, value );
         }
         else
         {
@@ -3264,7 +3264,7 @@ public class TReader : TFiler, IDisposable
     ref App.Reflection.ReflectedMember Target
     )
     {
-        Borland.Vcl.Units.TypInfo.SetVariantProp((object)Target.Owner, Target.Member, Reader.ReadVariant() );
+        Borland.Vcl.Units.TypInfo.SetVariantProp(Target.Owner, Target.Member, Reader.ReadVariant() );
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -3279,7 +3279,7 @@ public class TReader : TFiler, IDisposable
         {
             Reader.ReadValue();
             object value = null;
-            Borland.Vcl.Units.TypInfo.SetInterfaceProp((object)Target.Owner, Target.Member, value);
+            Borland.Vcl.Units.TypInfo.SetInterfaceProp(Target.Owner, Target.Member, value);
         }
         else
         {

@@ -107,7 +107,7 @@ namespace Borland.Vcl
                     }
                     if (copyLength > 0)
                     {
-                        Array.Copy((Array)oldBuffer, (Array)target, copyLength);
+                        Array.Copy(oldBuffer, target, copyLength);
                     }
                 }
                 buffer = newBuffer;

@@ -50,7 +50,7 @@ namespace Borland.Vcl
 			var runner = new WorkerThreads.WorkerThread(this);
 			// The monitor on runner is held for the whole start sequence and is released in the
 			// finally block even if starting or suspending throws.
-			System.Threading.Monitor.Enter((System.Object)runner);
+			System.Threading.Monitor.Enter(runner);
 			try
 			{
 				this.WorkerThread = new System.Threading.Thread(new System.Threading.ThreadStart(runner.RunThread));
@@ -65,7 +65,7 @@ namespace Borland.Vcl
 			}
 			finally
 			{
-				System.Threading.Monitor.Exit((System.Object)runner);
+				System.Threading.Monitor.Exit(runner);
 			}
 			// The event is closed only after the wait on it has returned.
 			runner.InitializedEvent.Close();

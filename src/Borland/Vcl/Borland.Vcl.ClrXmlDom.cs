@@ -199,7 +199,7 @@ protected internal IDOMNode cloneNode(WordBool deep)
     {
       
       // Any nonzero WordBool asks for a deep copy, so both -1 and 1 clone the whole subtree.
-      return Borland.Vcl.Units.ClrXmlDom.WrapNode(CLRNode.CloneNode((int) (short) deep != 0));
+      return Borland.Vcl.Units.ClrXmlDom.WrapNode(CLRNode.CloneNode((short) deep != 0));
       
     }
 IDOMNode IDOMNode.cloneNode(WordBool deep)
@@ -246,7 +246,7 @@ protected internal void transformNode([In] IDOMNode stylesheet, ref string outpu
       // The stylesheet is loaded again on every call. Nothing compiled is kept between transforms.
       XslTransform transformer = new XslTransform();
       
-      transformer.Load((XmlNode) Borland.Vcl.Units.ClrXmlDom.UnwrapNode(stylesheet));
+      transformer.Load(Borland.Vcl.Units.ClrXmlDom.UnwrapNode(stylesheet));
       
       System.IO.TextWriter writer = new System.IO.StringWriter();
       // The null argument list means the stylesheet runs with no external parameters.
@@ -259,7 +259,7 @@ protected internal void transformNode([In] IDOMNode stylesheet, [In] IDOMDocumen
     {
       XslTransform transformer = new XslTransform();
       
-      transformer.Load((XmlNode) Borland.Vcl.Units.ClrXmlDom.UnwrapNode(stylesheet));
+      transformer.Load(Borland.Vcl.Units.ClrXmlDom.UnwrapNode(stylesheet));
       System.IO.MemoryStream ps = new System.IO.MemoryStream();
       
       transformer.Transform(this.CLRNode, null, ps);
@@ -336,7 +336,7 @@ public virtual object CreateNode(System.Xml.XmlNode ANode)
     {
       // Every call makes a new wrapper. Wrapping the same XmlNode twice gives two distinct
       // objects.
-      return new TCLRDOMNode((System.Xml.XmlNode) ANode);
+      return new TCLRDOMNode(ANode);
     }
 }
 }

@@ -84,7 +84,7 @@ namespace Borland.Vcl
     protected internal void Add(dw.IComponent Component)
     {
       // Components that are not System.ComponentModel.Component are passed on as null.
-      TComponentHelper.InsertComponent(this.FInstance as dw.Component, Component as dw.Component);
+      TComponentHelper.InsertComponent(this.FInstance, Component as dw.Component);
     }
     
     void dw.IContainer.Add(dw.IComponent Component)
@@ -110,7 +110,7 @@ namespace Borland.Vcl
     [ea.MethodImpl(ea.MethodImplOptions.NoInlining)]
     protected internal void Remove(dw.IComponent Component)
     {
-      TComponentHelper.RemoveComponent(this.FInstance as dw.Component, Component as dw.Component);
+      TComponentHelper.RemoveComponent(this.FInstance, Component as dw.Component);
     }
     
     void dw.IContainer.Remove(dw.IComponent Component)

@@ -304,7 +304,7 @@ namespace Borland.Vcl
                 // Item data read here must have been written by PutObject. A value missing from
                 // the table yields null, and unboxing null to GCHandle throws
                 // NullReferenceException.
-                GCHandle A_3 = (GCHandle)this.FObjectHandles[(object)A_1];
+                GCHandle A_3 = (GCHandle)this.FObjectHandles[A_1];
                 obj = A_3.Target;
             }
             else
@@ -322,10 +322,10 @@ namespace Borland.Vcl
             // this release, replacing an object would leak its handle.
             if (A_2 != 0)
             {
-                GCHandle A_4 = (GCHandle)this.FObjectHandles[(object)A_2];
+                GCHandle A_4 = (GCHandle)this.FObjectHandles[A_2];
                 if (A_4.IsAllocated)
                     A_4.Free();
-                this.FObjectHandles.Remove((object)A_2);
+                this.FObjectHandles.Remove(A_2);
             }
             // GCHandle.Alloc keeps AObject reachable while only native item data refers to it, and
             // the garbage collector cannot see native item data. A null AObject still gets a
@@ -333,7 +333,7 @@ namespace Borland.Vcl
             GCHandle A_1 = GCHandle.Alloc(AObject);
             // Hashtable.Add throws if the key is already present, so any handle stored for this
             // index is freed and removed first.
-            this.FObjectHandles.Add((object)A_1.GetHashCode(), A_1);
+            this.FObjectHandles.Add(A_1.GetHashCode(), A_1);
             // The native item data holds only this table key, never the object itself. GetObject,
             // Delete and Clear all depend on that key to find the handle and free it.
             NativeMethods.SendMessage(this.ComboBox.Handle, CB_SETITEMDATA, (IntPtr)Index, (IntPtr)A_1.GetHashCode());
@@ -381,7 +381,7 @@ namespace Borland.Vcl
             if (this.Disposed_ == false)
             {
                 this.FObjectHandles.Clear();
-                GC.SuppressFinalize((object)this.FObjectHandles);
+                GC.SuppressFinalize(this.FObjectHandles);
                 this.Disposed_ = true;
             }
         }
@@ -396,7 +396,7 @@ namespace Borland.Vcl
             // all the handles before dropping the entries.
             this.FObjectHandles.Clear();
             this.ComboBox.Text = A_2;
-            ((TWinControl)this.ComboBox).Update();
+            (this.ComboBox).Update();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void Delete(int Index)
@@ -405,12 +405,12 @@ namespace Borland.Vcl
             // CB_ERR (-1) for a bad index and zero for no attached object both skip the lookup.
             if (A_3 > 0)
             {
-                GCHandle A_4 = (GCHandle)this.FObjectHandles[(object)A_3];
+                GCHandle A_4 = (GCHandle)this.FObjectHandles[A_3];
                 if (A_4.IsAllocated)
                 {
                     A_4.Free();
                 }
-                this.FObjectHandles.Remove((object)A_3);
+                this.FObjectHandles.Remove(A_3);
             }
             // The handle is released before the string is removed because after CB_DELETESTRING
             // the same index names the following item.

@@ -252,7 +252,7 @@ namespace Borland.Vcl {
                 base.EnableDropdown = value;
             }
         }
-        [System.ComponentModel.DefaultValue((int)0)]
+        [System.ComponentModel.DefaultValue(0)]
         [System.ComponentModel.Browsable(true)]
         public int GroupIndex {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -266,7 +266,7 @@ namespace Borland.Vcl {
                 base.GroupIndex = value;
             }
         }
-        [System.ComponentModel.DefaultValue((int)0)]
+        [System.ComponentModel.DefaultValue(0)]
         [System.ComponentModel.Browsable(true)]
         public THelpContext HelpContext {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -319,7 +319,7 @@ namespace Borland.Vcl {
             }
         }
         [System.ComponentModel.Browsable(true)]
-        [System.ComponentModel.DefaultValue((int)-1)]
+        [System.ComponentModel.DefaultValue(-1)]
         [TImageIndex]
         public int ImageIndex {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

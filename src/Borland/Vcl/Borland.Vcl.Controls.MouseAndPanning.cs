@@ -122,7 +122,7 @@ namespace Borland.Vcl
           {
             // FreeAndNil takes an object by ref, so the typed field goes through a local and is
             // copied back. The next step then overwrites the field with Value.
-            object obj = (object) this.panningWindow;
+            object obj = this.panningWindow;
             Borland.Vcl.Units.SysUtils.FreeAndNil(ref obj);
             this.panningWindow = (Borland.Vcl.TCustomPanningWindow) obj;
           }
@@ -221,7 +221,7 @@ namespace Borland.Vcl
           // The base PanningWindowClassRef returns null, so a descendant ref must be assigned. A
           // result that is not a TCustomPanningWindow also becomes null through the cast. The
           // field is set directly, so a null result leaves no window.
-          result = panningWindowClass.CreateInstance((System.ComponentModel.Component) null) as Borland.Vcl.TCustomPanningWindow;
+          result = panningWindowClass.CreateInstance(null) as Borland.Vcl.TCustomPanningWindow;
           panningWindow = result;
         }
 

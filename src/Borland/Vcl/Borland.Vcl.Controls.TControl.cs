@@ -434,7 +434,7 @@ namespace Borland.Vcl
 			int Temp;
 			// True for any BiDiMode with a non-zero ordinal, and only on a Middle East locale.
 			// UseRightToLeftReading applies the same test.
-			if (!(Borland.Vcl.Units.SysUtils.SysLocale.MiddleEast) || ((byte)this.BiDiMode == 0)) {
+			if (!(Borland.Vcl.Units.SysUtils.SysLocale.MiddleEast) || (this.BiDiMode == 0)) {
 				Temp = 0;
 			}
 			else {
@@ -749,7 +749,7 @@ namespace Borland.Vcl
 		public bool UseRightToLeftReading()
 		{
 			int Temp;
-			if (!(Borland.Vcl.Units.SysUtils.SysLocale.MiddleEast) || ((byte)this.BiDiMode == 0)) {
+			if (!(Borland.Vcl.Units.SysUtils.SysLocale.MiddleEast) || (this.BiDiMode == 0)) {
 				Temp = 0;
 			}
 			else {

@@ -50,12 +50,12 @@ namespace Borland.Vcl
 				// The client-edge extended style (GWL_EXSTYLE, WS_EX_CLIENTEDGE) selects a sunken
 				// edge. Otherwise the plain WS_BORDER style selects a flat mono edge. With
 				// neither, no frame is drawn.
-				if ((((long)Interop.NativeMethods.GetWindowLong(this.Handle, -20) & 512L)) != 0)
+				if (((Interop.NativeMethods.GetWindowLong(this.Handle, -20) & 512L)) != 0)
 				{
 					edge = 10;
 					flags = 8207;
 				}
-				else if ((((long)Interop.NativeMethods.GetWindowLong(this.Handle, -16) & 8388608L)) != 0)
+				else if (((Interop.NativeMethods.GetWindowLong(this.Handle, -16) & 8388608L)) != 0)
 				{
 					edge = 3;
 					flags = 40975;
@@ -194,7 +194,7 @@ namespace Borland.Vcl
 			{
 				// The window is hidden while scaling so the intermediate sizes are not drawn. It
 				// is shown again afterwards without activation.
-				Interop.NativeMethods.SetWindowPos(this.Handle, IntPtr.Zero, 0, 0, 0, 0, (uint)(151));
+				Interop.NativeMethods.SetWindowPos(this.Handle, IntPtr.Zero, 0, 0, 0, 0, (151));
 			}
 			bounds = this.BoundsRect;
 			this.ChangeScale(M, D);
@@ -203,7 +203,7 @@ namespace Borland.Vcl
 			this.SetBounds(bounds.Left, bounds.Top, this.Width, this.Height);
 			if ((wasVisible))
 			{
-				Interop.NativeMethods.SetWindowPos(this.Handle, IntPtr.Zero, 0, 0, 0, 0, (uint)(87));
+				Interop.NativeMethods.SetWindowPos(this.Handle, IntPtr.Zero, 0, 0, 0, 0, (87));
 			}
 		}
 		/* Protection Level: Public */
@@ -235,7 +235,7 @@ namespace Borland.Vcl
 				else if ((!wasVisible))
 				{
 					winControl = (control as TWinControl);
-					Interop.NativeMethods.SetWindowPos(winControl.WindowHandle, IntPtr.Zero, winControl.boundsLeft + DeltaX, winControl.boundsTop + DeltaY, winControl.boundsWidth, winControl.boundsHeight, (uint)(20));
+					Interop.NativeMethods.SetWindowPos(winControl.WindowHandle, IntPtr.Zero, winControl.boundsLeft + DeltaX, winControl.boundsTop + DeltaY, winControl.boundsWidth, winControl.boundsHeight, (20));
 				}
 			}
 			Realign();
@@ -252,7 +252,7 @@ namespace Borland.Vcl
 			{
 				if (((this.HandleAllocated()) && ((int)Interop.NativeMethods.IsIconic(this.WindowHandle) == 0)))
 				{
-					Interop.NativeMethods.SetWindowPos(this.WindowHandle, IntPtr.Zero, ALeft, ATop, AWidth, AHeight, (uint)(20));
+					Interop.NativeMethods.SetWindowPos(this.WindowHandle, IntPtr.Zero, ALeft, ATop, AWidth, AHeight, (20));
 				}
 				else
 				{
@@ -660,7 +660,7 @@ namespace Borland.Vcl
 					if (((align == TAlign.alNone) || (control.Visible) || ((control.ControlStyle & (TControlStyle.csAcceptsControls | TControlStyle.csNoDesignVisible)) == (TControlStyle.csAcceptsControls | TControlStyle.csNoDesignVisible)) || (((TComponentHelper.get_ComponentState(control) & TComponentState.csDesigning) != 0) && ((control.ControlStyle & TControlStyle.csNoDesignVisible) == 0))))
 					{
 						// Forms being designed are never arranged as children.
-						if (!(((object)control) is TCustomForm) || ((TComponentHelper.get_ComponentState(control) & TComponentState.csDesigning) == 0))
+						if (!((control) is TCustomForm) || ((TComponentHelper.get_ComponentState(control) & TComponentState.csDesigning) == 0))
 						{
 							if (!(object.Equals(control, holder.Control)))
 							{

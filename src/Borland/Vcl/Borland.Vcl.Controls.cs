@@ -713,7 +713,7 @@ namespace Borland.Vcl
                 TCMMouseActivate mouseActivate = new TCMMouseActivate();
                 mouseActivate.Msg = 0xB04B;
                 mouseActivate.MouseActivateRec = rec;
-                Message.Result = Control.Perform(0xB04B, (TCMObjectMsg) mouseActivate);
+                Message.Result = Control.Perform(0xB04B, mouseActivate);
                 return true;
             }
             return false;
@@ -800,7 +800,7 @@ namespace Borland.Vcl
         {
             // Both message parameters are zero, and every child receives the message through
             // Broadcast.
-            TMessage msg = new TMessage((uint) Msg, IntPtr.Zero, IntPtr.Zero);
+            TMessage msg = new TMessage(Msg, IntPtr.Zero, IntPtr.Zero);
             object obj2 = msg;
             this.Broadcast(ref obj2);
             msg = obj2 as TMessage;

@@ -231,7 +231,7 @@ namespace Borland.Vcl
 			}
 		}
 
-		[DefaultValue((Int32)0)]
+		[DefaultValue(0)]
 		[Browsable(true)]
 		public Int32 GroupingLevel
 		{

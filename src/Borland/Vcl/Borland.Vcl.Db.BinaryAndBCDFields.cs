@@ -373,7 +373,7 @@ namespace Borland.Vcl {
   [return: Variant()]
   protected internal override object GetAsVariant() {
     Borland.Delphi.Currency _V = default(Borland.Delphi.Currency);
-    return this.GetValue(ref _V) ? (object)_V : Borland.Vcl.Units.Variants.Null();
+    return this.GetValue(ref _V) ? _V : Borland.Vcl.Units.Variants.Null();
   }
 
   [MethodImpl(MethodImplOptions.NoInlining)]
@@ -458,7 +458,7 @@ namespace Borland.Vcl {
     if (this.HasRange && (Value < this.MinBound || Value > this.MaxBound))
       this.RangeError((double)Value, (double)this.MinBound, (double)this.MaxBound);
     if (this.DataSet.IsManaged)
-      this.SetData((object)Value, true);
+      this.SetData(Value, true);
     else {
       IntPtr _p = Marshal.AllocHGlobal(8);
       try {

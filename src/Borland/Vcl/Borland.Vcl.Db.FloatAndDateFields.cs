@@ -283,7 +283,7 @@ namespace Borland.Vcl
 			}
 			if (this.DataSet.IsManaged)
 			{
-				this.SetData((object)Value, true);
+				this.SetData(Value, true);
 			}
 			else
 			{
@@ -305,7 +305,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal override void SetAsInteger(int Value)
 		{
-			this.SetAsFloat((double)Value);
+			this.SetAsFloat(Value);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -800,7 +800,7 @@ namespace Borland.Vcl
 		{
 			if (this.DataSet.IsManaged)
 			{
-				this.SetData((object)Value, true);
+				this.SetData(Value, true);
 			}
 			else
 			{

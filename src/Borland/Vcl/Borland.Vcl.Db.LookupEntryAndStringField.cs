@@ -353,7 +353,7 @@ namespace Borland.Vcl
 			// Managed datasets take the string as an object and skip the byte buffer entirely.
 			if (DataSet.IsManaged)
 			{
-				SetData((object)Value, true);
+				SetData(Value, true);
 				return;
 			}
 			byte[] b = Borland.Delphi.Units.System.BytesOf(text);

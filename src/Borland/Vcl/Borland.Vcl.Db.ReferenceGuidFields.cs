@@ -73,7 +73,7 @@ namespace Borland.Vcl
         {
             // When the source is a dataset, its first field is copied, so that dataset needs at
             // least one field. Any other source goes to the normal field assignment.
-            if ((object)Source is TDataSet)
+            if (Source is TDataSet)
             {
                 base.Assign((Source as TDataSet).Fields[0]);
             }
@@ -490,7 +490,7 @@ namespace Borland.Vcl
             // IsManaged flag.
             if (DataSet.IsManaged)
             {
-                SetData((object)Value, true);
+                SetData(Value, true);
             }
             else
             {

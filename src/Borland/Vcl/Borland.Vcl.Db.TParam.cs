@@ -38,7 +38,7 @@ namespace Borland.Vcl
 			{
 				if (Collection != null && Borland.Delphi.Units.System.CompareStrings(Name, "") != 0)
 				{
-					resolvedParam = (TParam)((TParams)Collection).ParamByName(Name);
+					resolvedParam = ((TParams)Collection).ParamByName(Name);
 				}
 				else
 				{
@@ -488,7 +488,7 @@ namespace Borland.Vcl
             {
                 // The type byte indexes Db.FieldSizes to pick the variant type the value is cast
                 // to; an entry of 10 clears the value instead of casting.
-                varType = Db.FieldSizes[(int)(byte)Value];
+                varType = Db.FieldSizes[(byte)Value];
                 if (varType != 10)
                 {
                     try
@@ -567,7 +567,7 @@ namespace Borland.Vcl
         // TParam_Create
         //****************************************************************
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public TParam(TParams AParams, TParamType AParamType):this((TCollection)AParams)
+        public TParam(TParams AParams, TParamType AParamType):this(AParams)
 		{
             ParamType = AParamType;
         }
@@ -727,7 +727,7 @@ namespace Borland.Vcl
                     double D;
 
                     // Date-times are stored as total milliseconds held in an 8-byte double.
-                    D = (double)SysUtils.TimeStampToMSecs(SysUtils.DateTimeToTimeStamp(AsDateTime));
+                    D = SysUtils.TimeStampToMSecs(SysUtils.DateTimeToTimeStamp(AsDateTime));
                     if (double.IsNaN(D) || double.IsInfinity(D))
                     {
                         throw new OverflowException();
@@ -988,7 +988,7 @@ namespace Borland.Vcl
                     AsWord = BitConverter.ToUInt16(Buffer, 0);
                     break;
                 case TFieldType.ftBoolean :
-                    AsBoolean = ((ushort)BitConverter.ToUInt16(Buffer, 0)) != 0;
+                    AsBoolean = (BitConverter.ToUInt16(Buffer, 0)) != 0;
                     break;
                 case TFieldType.ftFloat :
                     AsFloat = BitConverter.ToDouble(Buffer, 0);

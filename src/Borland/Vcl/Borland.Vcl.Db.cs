@@ -44,7 +44,7 @@ namespace Borland.Vcl
             // checked, and changing only the case of the current name never fails. On a match,
             // DatabaseErrorFmt raises with the name and the collection class name, so the name is
             // not stored.
-            if ((Borland.Delphi.Units.System.CompareStrings(Value, "") != 0) && ((Borland.Vcl.Units.SysUtils.CompareText(Value, DisplayNameValue) != 0) && ((object) Collection is TDefCollection)) && ((Collection as TDefCollection).IndexOf(Value) >= 0))
+            if ((Borland.Delphi.Units.System.CompareStrings(Value, "") != 0) && ((Borland.Vcl.Units.SysUtils.CompareText(Value, DisplayNameValue) != 0) && (Collection is TDefCollection)) && ((Collection as TDefCollection).IndexOf(Value) >= 0))
                 Borland.Vcl.Units.Db.DatabaseErrorFmt(Borland.Delphi.Units.System.LoadResStringForType(typeof(Borland.Vcl.Units.RTLConsts), Strings.ResourceStrings.ResolveString(18554)), new object[2] {Value, TCollection.ClassName(Borland.Delphi.Units.System.GetObjectClassInfo(Collection) as TCollection.TCollectionMetaclass)}, null);
             // The local copy is set before the base call, so anything the base call triggers
             // already sees the new name.
@@ -202,14 +202,14 @@ namespace Borland.Vcl
                 // fields take it.
                 if (((Attributes & TFieldAttributes.faFixed) != 0) || (this.DataType == TFieldType.ftFixedChar))
                 {
-                    if ((object)field is TStringField)
+                    if (field is TStringField)
                         (field as TStringField).FixedChar = true;
                 }
 
                 if (this.InternalCalcField)
                     field.FieldKind = TFieldKind.fkInternalCalc;
                 // faUnNamed is applied only to object fields.
-                if (((Attributes & TFieldAttributes.faUnNamed) != 0) && ((object)field is TObjectField))
+                if (((Attributes & TFieldAttributes.faUnNamed) != 0) && (field is TObjectField))
                     (field as TObjectField).SetUnNamed(true);
             }
             catch (System.Exception ex)
@@ -241,7 +241,7 @@ namespace Borland.Vcl
         {
             TField.FieldClassType result;
 
-            if ((object)this.Collection is TFieldDefs)
+            if (this.Collection is TFieldDefs)
                 result = (this.Collection as TFieldDefs).DataSet.GetFieldClass(DataType);
             else
                 result = null;
@@ -448,7 +448,7 @@ namespace Borland.Vcl
 
             TFieldDef child;
             int index;
-            if ((object)Source is TFieldDef)
+            if (Source is TFieldDef)
             {
                 // BeginUpdate and EndUpdate are paired through finally, so the collection is
                 // released even if copying throws. Without a collection both calls are skipped.

@@ -53,65 +53,65 @@ namespace Borland.Vcl {
           // PrintDlg rejects a block whose declared size differs from what it expects, so this
           // must be the marshaled size of tagPD.
           tagPD.lStructSize = (System.UInt32) (System.Runtime.InteropServices.Marshal.SizeOf(typeof(tagPD)));
-          tagPD.hInstance = (System.IntPtr) (Borland.Vcl.Units.WinUtils.HInstance());
+          tagPD.hInstance = (Borland.Vcl.Units.WinUtils.HInstance());
           System.Boolean result;
           global::System.IntPtr PrinterDC = global::System.IntPtr.Zero;
           Borland.Vcl.Units.Dialogs.GetPrinterDeviceHandles(ref PrinterDC, ref tagPD.hDevNames);
           // hDevMode is a copy made from PrinterDC, so the dialog can change it without touching
           // the current printer until SetPrinterFromHandles applies it.
-          tagPD.hDevMode = (System.IntPtr) (Borland.Vcl.Units.Dialogs.CopyDeviceMode(PrinterDC));
+          tagPD.hDevMode = (Borland.Vcl.Units.Dialogs.CopyDeviceMode(PrinterDC));
           // RangeCodes has three entries, so a PrintRange ordinal above 2 throws
           // IndexOutOfRangeException here. The flags below are combined with +, which is only
           // correct while every added bit is distinct. The range codes 0, 1 and 2 and the values
           // 4, 8, 16, 32, 128, 2048, 4096, 8192, 524288 and 1048576 share no bit.
-          tagPD.Flags = (System.UInt32) (Printing.RangeTables.PrintRangeMap.RangeCodes[(System.Int32) ((System.Byte) (this.PrintRangeValue))] | (System.Int32) (8192 | 4096));
+          tagPD.Flags = (System.UInt32) (Printing.RangeTables.PrintRangeMap.RangeCodes[(System.Int32) ((System.Byte) (this.PrintRangeValue))] | (8192 | 4096));
           if (this.CollateValue)
           {
-              tagPD.Flags = tagPD.Flags + (System.UInt32) 16;
+              tagPD.Flags = tagPD.Flags + 16;
           }
           // Option tests run in both directions. The absence of poPrintToFile, poPageNums,
           // poSelection or poWarning adds a flag, while poDisablePrintToFile and poHelp add one
           // only when present.
-          if ((this.OptionsValue & TPrintDialogOptions.poPrintToFile) == (TPrintDialogOptions) 0)
+          if ((this.OptionsValue & TPrintDialogOptions.poPrintToFile) == 0)
           {
-              tagPD.Flags = tagPD.Flags + (System.UInt32) 1048576;
+              tagPD.Flags = tagPD.Flags + 1048576;
           }
-          if ((this.OptionsValue & TPrintDialogOptions.poPageNums) == (TPrintDialogOptions) 0)
+          if ((this.OptionsValue & TPrintDialogOptions.poPageNums) == 0)
           {
-              tagPD.Flags = tagPD.Flags + (System.UInt32) 8;
+              tagPD.Flags = tagPD.Flags + 8;
           }
-          if ((this.OptionsValue & TPrintDialogOptions.poSelection) == (TPrintDialogOptions) 0)
+          if ((this.OptionsValue & TPrintDialogOptions.poSelection) == 0)
           {
-              tagPD.Flags = tagPD.Flags + (System.UInt32) 4;
+              tagPD.Flags = tagPD.Flags + 4;
           }
-          if ((this.OptionsValue & TPrintDialogOptions.poDisablePrintToFile) != (TPrintDialogOptions) 0)
+          if ((this.OptionsValue & TPrintDialogOptions.poDisablePrintToFile) != 0)
           {
-              tagPD.Flags = tagPD.Flags + (System.UInt32) 524288;
+              tagPD.Flags = tagPD.Flags + 524288;
           }
           if (this.PrintToFileValue)
           {
-              tagPD.Flags = tagPD.Flags + (System.UInt32) 32;
+              tagPD.Flags = tagPD.Flags + 32;
           }
-          if ((this.OptionsValue & TPrintDialogOptions.poHelp) != (TPrintDialogOptions) 0)
+          if ((this.OptionsValue & TPrintDialogOptions.poHelp) != 0)
           {
-              tagPD.Flags = tagPD.Flags + (System.UInt32) 2048;
+              tagPD.Flags = tagPD.Flags + 2048;
           }
-          if ((this.OptionsValue & TPrintDialogOptions.poWarning) == (TPrintDialogOptions) 0)
+          if ((this.OptionsValue & TPrintDialogOptions.poWarning) == 0)
           {
-              tagPD.Flags = tagPD.Flags + (System.UInt32) 128;
+              tagPD.Flags = tagPD.Flags + 128;
           }
           global::System.IntPtr pInvokePD;
           // A null or empty Template keeps the built-in layout; only a non-empty name sets 16384
           // and the template fields.
           if ((this.Template?.Length ?? 0) > 0)
           {
-              tagPD.Flags = tagPD.Flags | ((UInt32) 16384);
+              tagPD.Flags = tagPD.Flags | (16384);
               tagPD.lpPrintTemplateName = this.Template;
               // Without a module handle, the template is looked up in the instance taken from
               // HInstance above.
               if (this.templateModuleHandle != global::System.IntPtr.Zero)
               {
-                  tagPD.hInstance = (System.IntPtr) (this.templateModuleHandle);
+                  tagPD.hInstance = (this.templateModuleHandle);
               }
           }
           // These UInt16 casts wrap silently: a page number of 70000 becomes 4464, and -1 becomes
@@ -136,7 +136,7 @@ namespace Borland.Vcl {
           }
           else
           {
-              tagPD.hWndOwner = (System.IntPtr) (Borland.Vcl.Units.Dialogs.GetDialogOwnerHandle());
+              tagPD.hWndOwner = (Borland.Vcl.Units.Dialogs.GetDialogOwnerHandle());
           }
           pInvokePD = System.Runtime.InteropServices.Marshal.AllocHGlobal(System.Runtime.InteropServices.Marshal.SizeOf(typeof(tagPD)));
           try
@@ -162,15 +162,15 @@ namespace Borland.Vcl {
               // On OK the device handles pass to SetPrinterFromHandles; only the cancel branch
               // frees them here.
               Borland.Vcl.Units.Dialogs.SetPrinterFromHandles(tagPD.hDevMode, tagPD.hDevNames);
-              this.CollateValue = (tagPD.Flags & (UInt32) 16) != 0;
-              this.PrintToFileValue = (tagPD.Flags & (UInt32) 32) != 0;
+              this.CollateValue = (tagPD.Flags & 16) != 0;
+              this.PrintToFileValue = (tagPD.Flags & 32) != 0;
               // Bit 1 is tested before bit 2, so selection wins if both are set; when neither is
               // set the range is all pages.
-              if ((tagPD.Flags & (UInt32) 1) != 0)
+              if ((tagPD.Flags & 1) != 0)
               {
                   this.PrintRangeValue = TPrintRange.prSelection;
               }
-              else if ((tagPD.Flags & (UInt32) 2) != 0)
+              else if ((tagPD.Flags & 2) != 0)
               {
                   this.PrintRangeValue = TPrintRange.prPageNums;
               }
@@ -178,8 +178,8 @@ namespace Borland.Vcl {
               {
                   this.PrintRangeValue = TPrintRange.prAllPages;
               }
-              this.FromPageValue = (System.Int32) (tagPD.nFromPage);
-              this.ToPageValue = (System.Int32) (tagPD.nToPage);
+              this.FromPageValue = (tagPD.nFromPage);
+              this.ToPageValue = (tagPD.nToPage);
               // A count of 1 defers to the printer's own Copies, which is read after
               // SetPrinterFromHandles has applied the chosen device. Any other count is taken as
               // returned. Either way the Copies setter writes the value back to the printer.

@@ -255,15 +255,15 @@ namespace Borland.Vcl
 			{
 				// Position is checked against 0..65535, not against Min and Max. For example, 150
 				// is accepted while Max is 100.
-				if (value < 0 || value > (int)ushort.MaxValue)
+				if (value < 0 || value > ushort.MaxValue)
 				{
 					ComponentClassType exceptionClass = Borland.Delphi.Units.System.GetClassInfo(typeof(System.Exception).TypeHandle);
 					string message = Borland.Delphi.Units.System.LoadResStringForType(typeof(Borland.Vcl.Units.Consts), Strings.ResourceStrings.ResolveString(630030));
 					object[] b = new object[2];
 					// These two arguments are the allowed bounds, 0 and 65535, shown in the
 					// message.
-					b[0] = (object)(byte)(int)0;
-					b[1] = (object)(ushort)(int)ushort.MaxValue;
+					b[0] = (byte)0;
+					b[1] = (ushort)(int)ushort.MaxValue;
 					throw ExceptionHelper.CreateResFmt(exceptionClass, message, b);
 				}
 				this.PositionValue = value;
@@ -284,7 +284,7 @@ namespace Borland.Vcl
 				{
 					// The state's ordinal indexes DefaultResults, and that entry is what the
 					// dialog receives.
-					Interop.NativeMethods.SendMessage(this.ClientDialog.Handle, TDM_SET_PROGRESS_BAR_STATE, THandleHelper.op_Implicit(Borland.Vcl.Units.Dialogs.DefaultResults[(int)((byte)this.StateValue)]), System.IntPtr.Zero);
+					Interop.NativeMethods.SendMessage(this.ClientDialog.Handle, TDM_SET_PROGRESS_BAR_STATE, THandleHelper.op_Implicit(Borland.Vcl.Units.Dialogs.DefaultResults[((byte)this.StateValue)]), System.IntPtr.Zero);
 				}
 			}
 		}
@@ -328,7 +328,7 @@ namespace Borland.Vcl
 				Interop.NativeMethods.SendMessage(this.ClientDialog.Handle, TDM_SET_PROGRESS_BAR_POS, THandleHelper.op_Implicit(this.PositionValue), System.IntPtr.Zero);
 			}
 			// State is sent last and in either mode, matching SetState.
-			Interop.NativeMethods.SendMessage(this.ClientDialog.Handle, TDM_SET_PROGRESS_BAR_STATE, THandleHelper.op_Implicit(Borland.Vcl.Units.Dialogs.DefaultResults[(int)((byte)this.StateValue)]), System.IntPtr.Zero);
+			Interop.NativeMethods.SendMessage(this.ClientDialog.Handle, TDM_SET_PROGRESS_BAR_STATE, THandleHelper.op_Implicit(Borland.Vcl.Units.Dialogs.DefaultResults[((byte)this.StateValue)]), System.IntPtr.Zero);
 		}
 
 		[System.ComponentModel.DefaultValue(0)]

@@ -349,7 +349,7 @@ namespace Borland.Vcl
 	            // The dialog is seeded with the custom slot's color converted to RGB, which is
 	            // also placed into the dialog's custom colors.
 	            c = (TColor)Borland.Vcl.Units.Graphics.ColorToRGB((TColor)Items.get_Objects(0));
-	            b.Color = (TColor)c;
+	            b.Color = c;
 	            b.CustomColors.Text = Borland.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(627214), new object[]{Convert.ToInt32((int)c)});
 	            a = b.Execute();
 	            if (a)

@@ -1025,7 +1025,7 @@ namespace Borland.Vcl
 				// Builds a new TRadioGroup on every call, owned by AOwner, and nothing is cached
 				// or reused. The result is typed as Object to fit the override, so callers cast it
 				// back.
-				System.Object result = new Borland.Vcl.TRadioGroup((System.ComponentModel.Component)AOwner);
+				System.Object result = new Borland.Vcl.TRadioGroup(AOwner);
 				return result;
 			}
 		}

@@ -111,7 +111,7 @@ namespace Borland.Vcl
                     this.activeIndex = a;
                     // The notebook holds focus only if the earlier step took it from a child. In
                     // that case focus moves into the new page instead of staying on the container.
-                    if (b != null && System.Object.Equals((System.Object)b.ActiveControl, (System.Object)this))
+                    if (b != null && System.Object.Equals(b.ActiveControl, this))
                     {
                         this.SelectFirst();
                     }
@@ -251,11 +251,11 @@ namespace Borland.Vcl
                 // pageStrings was built over pageList and is freed first, so it never outlives the
                 // list it refers to. FreeAndNil needs an object reference, so the field is copied
                 // into a local and the cleared result is written back.
-                System.Object a = (System.Object)this.pageStrings;
+                System.Object a = this.pageStrings;
                 Borland.Vcl.Units.SysUtils.FreeAndNil(ref a);
                 this.pageStrings = a as Borland.Vcl.TStrings;
 
-                System.Object b = (System.Object)this.pageList;
+                System.Object b = this.pageList;
                 Borland.Vcl.Units.SysUtils.FreeAndNil(ref b);
                 this.pageList = b as Borland.Vcl.TList;
 
@@ -1335,7 +1335,7 @@ namespace Borland.Vcl
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             public override object CreateInstance(System.ComponentModel.Component AOwner)
             {
-                System.Object a = (System.Object)new Borland.Vcl.TNotebook(AOwner);
+                System.Object a = new Borland.Vcl.TNotebook(AOwner);
                 return a;
             }
             #endregion

@@ -79,7 +79,7 @@ namespace Borland.Vcl
 							stop++;
 							do
 							{
-								if (((byte)(Kind)) == ((byte)(TScrollBarKind.sbHorizontal)))
+								if (((Kind)) == ((byte)(TScrollBarKind.sbHorizontal)))
 								{
 									HorizontalMargins(this, ref vvar, control.get_Controls(i));
 								}
@@ -325,7 +325,7 @@ namespace Borland.Vcl
 					// 0 selects the system metric for this kind. The metric is stored only while
 					// UpdateScrollBars runs, and afterwards buttonSize goes back to 0 so the property
 					// still reads 0. The reset must stay after the call.
-					Value = Display.Monitoring.MonitorApi.GetMetricSafe(App.ScrollButtonSizeMetrics.LayoutTableA.Codes[(int)((byte)(Kind))]);
+					Value = Display.Monitoring.MonitorApi.GetMetricSafe(App.ScrollButtonSizeMetrics.LayoutTableA.Codes[((byte)(Kind))]);
 				}
 				buttonSize = Value;
 				needsUpdate = true;
@@ -402,11 +402,11 @@ namespace Borland.Vcl
 					scrollPosition = Value;
 					if (((byte)(Kind)) == ((byte)(TScrollBarKind.sbVertical)))
 					{
-						control.ScrollBy(0,(int)(delta - Value));
+						control.ScrollBy(0,(delta - Value));
 					}
 					else
 					{
-						control.ScrollBy((int)(delta - Value),0);
+						control.ScrollBy((delta - Value),0);
 					}
 					if ((TComponentHelper.get_ComponentState(control) & TComponentState.csDesigning) != 0)
 					{
@@ -445,7 +445,7 @@ namespace Borland.Vcl
 				{
 					// As in SetButtonSize: 0 stores the metric only during UpdateScrollBars, then size
 					// returns to 0.
-					Value = Display.Monitoring.MonitorApi.GetMetricSafe(App.ScrollBarSizeMetrics.LayoutTableB.Codes[(int)((byte)(Kind))]);
+					Value = Display.Monitoring.MonitorApi.GetMetricSafe(App.ScrollBarSizeMetrics.LayoutTableB.Codes[((byte)(Kind))]);
 				}
 				size = Value;
 				needsUpdate = true;
@@ -587,7 +587,7 @@ namespace Borland.Vcl
 		{
 			// Only a horizontal bar whose native flag is also set is moved. It goes to 0 normally,
 			// or to Range when the control uses a right-to-left scroll bar.
-			if (((byte)(Kind)) == ((byte)(TScrollBarKind.sbHorizontal)) && IsScrollBarVisible())
+			if (((Kind)) == ((byte)(TScrollBarKind.sbHorizontal)) && IsScrollBarVisible())
 			{
 				if (!(control.UseRightToLeftScrollBar()))
 				{
@@ -610,7 +610,7 @@ namespace Borland.Vcl
 			}
 			// Visible alone is not enough, because the window value must also carry this bar's
 			// flag.
-			bool result = Visible && THandleHelper.op_BitwiseAnd(Interop.NativeMethods.GetWindowLong(control.Handle, -16), (long)flag) != 0L;
+			bool result = Visible && THandleHelper.op_BitwiseAnd(Interop.NativeMethods.GetWindowLong(control.Handle, -16), flag) != 0L;
 			return result;
 		}
 
@@ -1038,7 +1038,7 @@ namespace Borland.Vcl
 			{
 				flag = 2097152;
 			}
-			bool result = THandleHelper.op_BitwiseAnd(Interop.NativeMethods.GetWindowLong(Self.control.Handle, -16), (long)flag) != 0L;
+			bool result = THandleHelper.op_BitwiseAnd(Interop.NativeMethods.GetWindowLong(Self.control.Handle, -16), flag) != 0L;
 			return result;
 		}
 

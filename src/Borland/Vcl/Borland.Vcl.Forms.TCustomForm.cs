@@ -44,7 +44,7 @@ namespace Borland.Vcl
                 // stored. The state's ordinal indexes the default value table.
                 if ( ( Borland.Vcl.TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning ) == 0 && Showing )
                 {
-                    Interop.NativeMethods.ShowWindow(this.Handle, Native.Defaults.DefaultValueTable.Values[ (int) (byte) value ]);
+                    Interop.NativeMethods.ShowWindow(this.Handle, Native.Defaults.DefaultValueTable.Values[ (byte) value ]);
                 }
             }
         }
@@ -666,7 +666,7 @@ namespace Borland.Vcl
                 // form then refreshes its palette, so Application.MainForm must exist.
                 if ( isActive && ( Borland.Vcl.Units.Forms.Application.MainForm.ControlState & TControlState.csPalette ) != 0 )
                 {
-                    ((TCustomForm) Borland.Vcl.Units.Forms.Application.MainForm).PaletteChanged(true);
+                    (Borland.Vcl.Units.Forms.Application.MainForm).PaletteChanged(true);
                 }
             }
         }
@@ -967,7 +967,7 @@ namespace Borland.Vcl
         {
             // A negative GetKeyState means the key is down, so these keys are handled only while
             // Alt is up.
-            if ( Interop.NativeMethods.GetKeyState((int) Borland.Vcl.Units.Messages.VK_MENU) >= 0 )
+            if ( Interop.NativeMethods.GetKeyState(Borland.Vcl.Units.Messages.VK_MENU) >= 0 )
             {
                 switch ( Message.CharCode )
                 {
@@ -987,9 +987,9 @@ namespace Borland.Vcl
                     case Borland.Vcl.Units.Messages.VK_TAB :
                         // Tab without Ctrl cycles focus with wrapping, and Shift reverses it.
                         // Ctrl+Tab falls through to the inherited handler.
-                        if ( Interop.NativeMethods.GetKeyState((int) Borland.Vcl.Units.Messages.VK_CONTROL) >= 0 )
+                        if ( Interop.NativeMethods.GetKeyState(Borland.Vcl.Units.Messages.VK_CONTROL) >= 0 )
                         {
-                            this.SelectNext(this.focusedControl, (Interop.NativeMethods.GetKeyState((int) Borland.Vcl.Units.Messages.VK_SHIFT) >= 0), true);
+                            this.SelectNext(this.focusedControl, (Interop.NativeMethods.GetKeyState(Borland.Vcl.Units.Messages.VK_SHIFT) >= 0), true);
                             Message.Result = (System.IntPtr) 1;
                             return;
                         }

@@ -174,7 +174,7 @@ namespace Borland.Vcl
                 newTop = AMonitor.Top + AMonitor.Height - Height;
             if (Top < AMonitor.Top)
                 newTop = AMonitor.Top;
-            (this as TWinControl).SetBounds(newLeft, newTop, Width, Height);
+            (this).SetBounds(newLeft, newTop, Width, Height);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

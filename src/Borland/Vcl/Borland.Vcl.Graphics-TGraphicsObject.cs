@@ -80,7 +80,7 @@ namespace Borland.Vcl {
 			int Ord1;
 
 			if (this.ResourceData != null) {
-				Ord1 = (THandleHelper.op_Inequality(((TResData) (ResourceData)).Handle, IntPtr.Zero) ? 1 : 0);
+				Ord1 = (THandleHelper.op_Inequality(((ResourceData)).Handle, IntPtr.Zero) ? 1 : 0);
 			} else
 				Ord1 = 0;
 			Result = Ord1 != 0;
@@ -96,7 +96,7 @@ namespace Borland.Vcl {
 
 			Result = base.GetHashCode();
 			if (this.ResourceData != null)
-				Result ^= ((TResData) (ResourceData)).GetHashCode() << 1;
+				Result ^= ((ResourceData)).GetHashCode() << 1;
 			return Result;
 		} // GetHashCode
 

@@ -202,7 +202,7 @@ namespace Borland.Vcl
 		public virtual void LoadFromFile([In] string Filename)
 		{
 			// The stream is freed in the finally block, even if loading throws.
-			TStream tStream = new TFileStream(Filename, (ushort)32);
+			TStream tStream = new TFileStream(Filename, 32);
 			try
 			{
 				LoadFromStream(tStream);
@@ -216,7 +216,7 @@ namespace Borland.Vcl
 		public virtual void SaveToFile([In] string Filename)
 		{
 			// The file stream is freed even if SaveToStream throws.
-			TStream tStream = new TFileStream(Filename, (ushort)0xFFFF);
+			TStream tStream = new TFileStream(Filename, 0xFFFF);
 			try
 			{
 				SaveToStream(tStream);

@@ -186,7 +186,7 @@ namespace Borland.Vcl {
         internal TMenuAutoFlag GetAutoHotkeys() {
             // AutoFlags and ItemAutoFlags translate between the item and menu flag types by
             // ordinal. The menu-level setting lives on the root item.
-            TMenuAutoFlag flag = Menus.AutoFlags[(int)(byte)(rootItem.autoHotkeysFlag)];
+            TMenuAutoFlag flag = Menus.AutoFlags[(byte)(rootItem.autoHotkeysFlag)];
             return flag;
         }
 
@@ -195,7 +195,7 @@ namespace Borland.Vcl {
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal void SetAutoHotkeys([In] TMenuAutoFlag value) {
-            this.rootItem.autoHotkeysFlag = Menus.ItemAutoFlags[(int)(byte)value];
+            this.rootItem.autoHotkeysFlag = Menus.ItemAutoFlags[(byte)value];
         }
 
         /// <summary>
@@ -203,7 +203,7 @@ namespace Borland.Vcl {
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal TMenuAutoFlag GetAutoLineReduction() {
-            TMenuAutoFlag flag = Menus.AutoFlags[(int)(byte)(rootItem.autoLineReductionFlag)];
+            TMenuAutoFlag flag = Menus.AutoFlags[(byte)(rootItem.autoLineReductionFlag)];
             return flag;
         }
 
@@ -212,7 +212,7 @@ namespace Borland.Vcl {
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal void SetAutoLineReduction([In] TMenuAutoFlag value) {
-            this.rootItem.autoLineReductionFlag = Menus.ItemAutoFlags[(int)(byte)value];
+            this.rootItem.autoLineReductionFlag = Menus.ItemAutoFlags[(byte)value];
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -413,7 +413,7 @@ namespace Borland.Vcl {
             // when no item is found.
             if (IsOwnerDraw()) {
                 TMenuItem item = null;
-                ushort state = unchecked((ushort)(Interop.NativeMethods.GetMenuState(Menu, (UInt32)(ItemID), (UInt32)(Flag))));
+                ushort state = unchecked((ushort)(Interop.NativeMethods.GetMenuState(Menu, (ItemID), (Flag))));
                 if ((state & 16) != 0) {
                     Menu = Interop.NativeMethods.GetSubMenu(Menu, (int)(ItemID));
                     item = FindItem((int)Menu, TFindItemKind.fkHandle);
@@ -433,7 +433,7 @@ namespace Borland.Vcl {
             } else {
                 // Without owner drawing, the text is read from Windows, up to 1024 characters.
                 StringBuilder buffer = new StringBuilder(1024);
-                Interop.NativeMethods.GetMenuString(Menu, (UInt32)(ItemID), buffer, buffer.Capacity, (UInt32)(Flag));
+                Interop.NativeMethods.GetMenuString(Menu, (ItemID), buffer, buffer.Capacity, (Flag));
                 return buffer.ToString();
             }
         }
@@ -593,20 +593,20 @@ namespace Borland.Vcl {
         public THelpContext GetHelpContext(int Value, bool ByCommand) {
             TMenuItem item;
             TFindItemKind kind;
-            THelpContext context = ((THelpContext)(0));
+            THelpContext context = ((0));
             kind = TFindItemKind.fkHandle;
             if (ByCommand) {
                 kind = TFindItemKind.fkCommand;
             }
 
             // Looking up by handle, the popup menu's own handle yields the popup's HelpContext.
-            if (kind == TFindItemKind.fkHandle && this is TPopupMenu && (int)(IntPtr)((this as TPopupMenu).Handle) == Value) {
+            if (kind == TFindItemKind.fkHandle && this is TPopupMenu && (int)((this as TPopupMenu).Handle) == Value) {
                 context = (this as TPopupMenu).HelpContext;
             } else {
                 item = FindItem(Value, kind);
                 // Walks up to the first item with a non-zero context. Example: an item with 0
                 // under a parent with 42 yields 42. Returns 0 when no ancestor has one.
-                while (item != null && (int)(item.helpContextValue) == 0) {
+                while (item != null && (item.helpContextValue) == 0) {
                     item = item.parentItem;
                 }
 

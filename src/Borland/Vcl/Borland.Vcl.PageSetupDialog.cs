@@ -220,7 +220,7 @@ namespace Borland.Vcl
 				// is not used.
 				if ((int)(global::Borland.Vcl.Units.Forms.Application.ModalPopupMode) != 0) {
 					this.dialogWindow = new DialogHostWindow(null);
-					DialogHostWindow hostWindow = (DialogHostWindow)((this.dialogWindow as DialogHostWindow));
+					DialogHostWindow hostWindow = ((this.dialogWindow as DialogHostWindow));
 					hostWindow.CommonDialog = this;
 					hostWindow.ParentHandle = ParentWnd;
 					(*setup).hwndOwner = this.dialogWindow.Handle;
@@ -231,35 +231,35 @@ namespace Borland.Vcl
 				(*setup).hInstance = WinUtils.HInstance();
 				(*setup).hDevNames = IntPtr.Zero;
 				(*setup).hDevMode = IntPtr.Zero;
-				(*setup).Flags = (uint)1024;
+				(*setup).Flags = 1024;
 				
 				// This first call runs with only the 1024 flag and null device handles. Its result
 				// is not checked, and Flags is rebuilt from scratch right after it.
 				CommonDialogNative.PageSetupDlg(ref this.setupData);
 				
-				(*setup).Flags = (uint)270336;
+				(*setup).Flags = 270336;
 				// Flags are combined by addition. This acts as a bitwise OR only while no added
 				// value shares a bit with the base 270336 or with another added value, so any new
 				// flag must use a distinct bit.
 				if (this.measureUnits == TPageMeasureUnits.pmMillimeters) {
-					(*setup).Flags = (uint)((*setup).Flags + 8u);
+					(*setup).Flags = ((*setup).Flags + 8u);
 				}
 				else if (this.measureUnits == TPageMeasureUnits.pmInches) {
-					(*setup).Flags = (uint)((*setup).Flags + 4u);
+					(*setup).Flags = ((*setup).Flags + 4u);
 				}
 				if ((this.dialogOptions & TPageSetupDialogOptions.psoDefaultMinMargins) != 0) {
-					(*setup).Flags = (uint)((*setup).Flags + 0u);
+					(*setup).Flags = ((*setup).Flags + 0u);
 				}
 				if ((this.dialogOptions & TPageSetupDialogOptions.psoDisableMargins) != 0) {
-					(*setup).Flags = (uint)((*setup).Flags + 16u);
+					(*setup).Flags = ((*setup).Flags + 16u);
 				}
 				if ((this.dialogOptions & TPageSetupDialogOptions.psoDisableOrientation) != 0) {
-					(*setup).Flags = (uint)((*setup).Flags + 256u);
+					(*setup).Flags = ((*setup).Flags + 256u);
 				}
 				// The paint hook is installed only when page painting is enabled. Disabling
 				// painting sets bit 524288 instead and leaves lpfnPagePaintHook untouched.
 				if ((this.dialogOptions & TPageSetupDialogOptions.psoDisablePagePainting) != 0) {
-					(*setup).Flags = (uint)((*setup).Flags + 524288u);
+					(*setup).Flags = ((*setup).Flags + 524288u);
 				}
 				else {
 					// The delegate is stored in setupData, which keeps it referenced for as long
@@ -268,27 +268,27 @@ namespace Borland.Vcl
 					(*setup).lpfnPagePaintHook = paintHook;
 				}
 				if ((this.dialogOptions & TPageSetupDialogOptions.psoDisablePaper) != 0) {
-					(*setup).Flags = (uint)((*setup).Flags + 512u);
+					(*setup).Flags = ((*setup).Flags + 512u);
 				}
 				if ((this.dialogOptions & TPageSetupDialogOptions.psoDisablePrinter) != 0) {
-					(*setup).Flags = (uint)((*setup).Flags + 32u);
+					(*setup).Flags = ((*setup).Flags + 32u);
 				}
 				if ((this.dialogOptions & TPageSetupDialogOptions.psoMargins) != 0) {
-					(*setup).Flags = (uint)((*setup).Flags + 2u);
+					(*setup).Flags = ((*setup).Flags + 2u);
 				}
 				if ((this.dialogOptions & TPageSetupDialogOptions.psoMinMargins) != 0) {
-					(*setup).Flags = (uint)((*setup).Flags + 1u);
+					(*setup).Flags = ((*setup).Flags + 1u);
 				}
 				if ((this.dialogOptions & TPageSetupDialogOptions.psoShowHelp) != 0) {
-					(*setup).Flags = (uint)((*setup).Flags + 2048u);
+					(*setup).Flags = ((*setup).Flags + 2048u);
 				}
 				// This test is inverted: bit 128 is added when psoWarning is absent, so setting
 				// psoWarning leaves the bit clear.
 				if ((this.dialogOptions & TPageSetupDialogOptions.psoWarning) == 0) {
-					(*setup).Flags = (uint)((*setup).Flags + 128u);
+					(*setup).Flags = ((*setup).Flags + 128u);
 				}
 				if ((this.dialogOptions & TPageSetupDialogOptions.psoNoNetworkButton) != 0) {
-					(*setup).Flags = (uint)((*setup).Flags + 2097152u);
+					(*setup).Flags = ((*setup).Flags + 2097152u);
 				}
 				(*setup).ptPaperSize = global::Borland.Vcl.Units.Types.Point(this.pageWidth, this.pageHeight);
 				(*setup).rtMinMargin = global::Borland.Vcl.Units.Types.Rect(this.minMarginLeft, this.minMarginTop, this.minMarginRight, this.minMarginBottom);
@@ -358,28 +358,28 @@ namespace Borland.Vcl
 				// Flags starts at 0 here because ALocalData is default-initialized, so only the
 				// bits added below and the 1024 bit are set.
 				if (this.measureUnits == TPageMeasureUnits.pmMillimeters) {
-					ALocalData.Flags = (uint)((ALocalData.Flags + 8u));
+					ALocalData.Flags = ((ALocalData.Flags + 8u));
 				}
 				else if (this.measureUnits == TPageMeasureUnits.pmInches) {
-					ALocalData.Flags = (uint)((ALocalData.Flags + 4u));
+					ALocalData.Flags = ((ALocalData.Flags + 4u));
 				}
 				if ((this.dialogOptions & TPageSetupDialogOptions.psoDefaultMinMargins) != 0) {
-					ALocalData.Flags = (uint)((ALocalData.Flags + 0u));
+					ALocalData.Flags = ((ALocalData.Flags + 0u));
 				}
 				if ((this.dialogOptions & TPageSetupDialogOptions.psoDisableMargins) != 0) {
-					ALocalData.Flags = (uint)((ALocalData.Flags + 16u));
+					ALocalData.Flags = ((ALocalData.Flags + 16u));
 				}
 				if ((this.dialogOptions & TPageSetupDialogOptions.psoDisableOrientation) != 0) {
-					ALocalData.Flags = (uint)((ALocalData.Flags + 256u));
+					ALocalData.Flags = ((ALocalData.Flags + 256u));
 				}
 				if ((this.dialogOptions & TPageSetupDialogOptions.psoDisablePagePainting) != 0) {
-					ALocalData.Flags = (uint)((ALocalData.Flags + 524288u));
+					ALocalData.Flags = ((ALocalData.Flags + 524288u));
 				}
 				if ((this.dialogOptions & TPageSetupDialogOptions.psoDisablePaper) != 0) {
-					ALocalData.Flags = (uint)((ALocalData.Flags + 512u));
+					ALocalData.Flags = ((ALocalData.Flags + 512u));
 				}
 				if ((this.dialogOptions & TPageSetupDialogOptions.psoDisablePrinter) != 0) {
-					ALocalData.Flags = (uint)((ALocalData.Flags + 32u));
+					ALocalData.Flags = ((ALocalData.Flags + 32u));
 				}
 				ALocalData.ptPaperSize = global::Borland.Vcl.Units.Types.Point(this.pageWidth, this.pageHeight);
 				ALocalData.rtMinMargin = global::Borland.Vcl.Units.Types.Rect(this.minMarginLeft, this.minMarginTop, this.minMarginRight, this.minMarginBottom);

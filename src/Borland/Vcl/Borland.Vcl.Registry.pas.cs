@@ -309,7 +309,7 @@ namespace Borland.Vcl
 			// ERegistryException naming the value.
 			if ((Interop.NativeMethods.RegQueryValueEx(CurrentKey, Name, IntPtr.Zero, out DataType, Buffer, ref BufSize) != 0))
 			{
-				throw ERegistryException.CreateFmt(ERegistryException.RegistryExceptionMeta.Prototype, Borland.Delphi.Units.System.LoadResStringForType(typeof(RTLConsts), Strings.ResourceStrings.ResolveString(72626)), new object[] {(object)Name});
+				throw ERegistryException.CreateFmt(ERegistryException.RegistryExceptionMeta.Prototype, Borland.Delphi.Units.System.LoadResStringForType(typeof(RTLConsts), Strings.ResourceStrings.ResolveString(72626)), new object[] {Name});
 			}
 			Result = (int)BufSize;
 			RegData = Registry.FromRegistryTypeCode((int)(DataType));
@@ -360,7 +360,7 @@ namespace Borland.Vcl
 			// Failure raises ERegistryException naming the value.
 			if ((Interop.NativeMethods.RegSetValueEx(CurrentKey, Name, 0u, (uint)(DataType), Buffer, (uint)(BufSize)) != 0))
 			{
-				throw ERegistryException.CreateFmt(ERegistryException.RegistryExceptionMeta.Prototype, Borland.Delphi.Units.System.LoadResStringForType(typeof(RTLConsts), Strings.ResourceStrings.ResolveString(72708)), new object[] {(object)Name});
+				throw ERegistryException.CreateFmt(ERegistryException.RegistryExceptionMeta.Prototype, Borland.Delphi.Units.System.LoadResStringForType(typeof(RTLConsts), Strings.ResourceStrings.ResolveString(72708)), new object[] {Name});
 			}
 		}
 		
@@ -516,7 +516,7 @@ namespace Borland.Vcl
 			}
 			else
 			{
-				throw ERegistryException.CreateFmt(ERegistryException.RegistryExceptionMeta.Prototype, Borland.Delphi.Units.System.LoadResStringForType(typeof(RTLConsts), Strings.ResourceStrings.ResolveString(72790)), new object[] {(object)Key});
+				throw ERegistryException.CreateFmt(ERegistryException.RegistryExceptionMeta.Prototype, Borland.Delphi.Units.System.LoadResStringForType(typeof(RTLConsts), Strings.ResourceStrings.ResolveString(72790)), new object[] {Key});
 			}
 			return Result;
 		}
@@ -707,8 +707,8 @@ namespace Borland.Vcl
 			// grow to match. Result is not affected.
 			if ((SysUtils.SysLocale.FarEast && (SysUtils.Win32Platform == 2)))
 			{
-				Value.MaxSubKeyLen = (uint)(Value.MaxSubKeyLen + Value.MaxSubKeyLen);
-				Value.MaxValueLen = (uint)(Value.MaxValueLen + Value.MaxValueLen);
+				Value.MaxSubKeyLen = (Value.MaxSubKeyLen + Value.MaxSubKeyLen);
+				Value.MaxValueLen = (Value.MaxValueLen + Value.MaxValueLen);
 			}
 			return Result;
 		}
@@ -826,7 +826,7 @@ namespace Borland.Vcl
 			{
 				// The probe uses its own mask and carries over only the bits of the saved mask
 				// selected by 768u. The finally block restores Access even if GetKey throws.
-				AccessFlags = (uint)(131081u | (SaveAccess & 768u));
+				AccessFlags = (131081u | (SaveAccess & 768u));
 				{
 					IntPtr tempKey = GetKey(Key);
 					if ((tempKey != (IntPtr)(0)))
@@ -1008,13 +1008,13 @@ namespace Borland.Vcl
 			TempKey = (IntPtr)(0);
 			// Only the bits of Access selected by 768u are kept, and they are added to every mask
 			// tried below.
-			SaveAccess = (uint)(AccessFlags & 768u);
+			SaveAccess = (AccessFlags & 768u);
 			// Three masks are tried in turn. The first one that opens the key also replaces
 			// Access, so later opens through this object use it too.
 			Result = (Interop.NativeMethods.RegOpenKeyEx(GetBaseKey(IsRelative), sKey, 0u, 131097u | SaveAccess, out TempKey) == 0);
 			if (Result)
 			{
-				AccessFlags = (uint)(131097u | SaveAccess);
+				AccessFlags = (131097u | SaveAccess);
 				if (((CurrentKey != (IntPtr)(0)) && IsRelative))
 				{
 					sKey = CurrentPath + Strings.ResourceStrings.ResolveString(72876) + sKey;
@@ -1026,7 +1026,7 @@ namespace Borland.Vcl
 				Result = (Interop.NativeMethods.RegOpenKeyEx(GetBaseKey(IsRelative), sKey, 0u, 131081u | SaveAccess, out TempKey) == 0);
 				if (Result)
 				{
-					AccessFlags = (uint)(131081u | SaveAccess);
+					AccessFlags = (131081u | SaveAccess);
 					if (((CurrentKey != (IntPtr)(0)) && IsRelative))
 					{
 						sKey = CurrentPath + Strings.ResourceStrings.ResolveString(72882) + sKey;
@@ -1040,7 +1040,7 @@ namespace Borland.Vcl
 					Result = (Interop.NativeMethods.RegOpenKeyEx(GetBaseKey(IsRelative), sKey, 0u, 1u | SaveAccess, out TempKey) == 0);
 					if (Result)
 					{
-						AccessFlags = (uint)(1u | SaveAccess);
+						AccessFlags = (1u | SaveAccess);
 						if (((CurrentKey != (IntPtr)(0)) && IsRelative))
 						{
 							sKey = CurrentPath + Strings.ResourceStrings.ResolveString(72888) + sKey;
@@ -1181,7 +1181,7 @@ namespace Borland.Vcl
 			TRegDataType tempType = default(TRegDataType);
 			byte[] Buffer = new byte[8];
 			Length = GetData(Name, Buffer, 8u, ref tempType);
-			Result = BitConverter.ToDouble(Buffer, (int)(0));
+			Result = BitConverter.ToDouble(Buffer, (0));
 			if ((tempType != TRegDataType.rdBinary || Length != 8))
 			{
 				Registry.ThrowInvalidKey(Name);
@@ -1206,7 +1206,7 @@ namespace Borland.Vcl
 			// A value larger than 4 bytes already fails inside GetData. The check below rejects
 			// any type other than rdInteger.
 			GetData(Name, Buffer, 4u, ref tempType);
-			Result = BitConverter.ToInt32(Buffer, (int)(0));
+			Result = BitConverter.ToInt32(Buffer, (0));
 			if ((tempType != TRegDataType.rdInteger))
 			{
 				Registry.ThrowInvalidKey(Name);

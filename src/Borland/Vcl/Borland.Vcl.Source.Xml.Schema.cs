@@ -87,7 +87,7 @@ namespace Borland.Vcl
 			// The attribute comes back as a variant. VarToWideStr turns a null variant into an
 			// empty string instead of raising, so callers get a string whether or not the
 			// attribute is set.
-			result = Borland.Vcl.Units.Variants.VarToWideStr(((object)this.GetAttribute(Strings.ResourceStrings.ResolveString(638388))));
+			result = Borland.Vcl.Units.Variants.VarToWideStr((this.GetAttribute(Strings.ResourceStrings.ResolveString(638388))));
 			return result;
 		}
 		/// <summary>
@@ -133,7 +133,7 @@ namespace Borland.Vcl
 		{
 			// The string is wrapped as an OleVariant because the base SetAttribute takes a variant
 			// value.
-			this.SetAttribute(Strings.ResourceStrings.ResolveString(638420), ((object)Value));
+			this.SetAttribute(Strings.ResourceStrings.ResolveString(638420), (Value));
 		}
 		void IXMLSchemaDocRef.SetSchemaLocation(string Value)
 		{

@@ -1264,7 +1264,7 @@ public class TCustomSQLDataSet : Borland.Vcl.TDataSet {
 			fieldDef.Attributes = fieldDef.Attributes | TFieldAttributes.faReadonly;}
 		if (desc.iSubType == 31) {
 			fieldDef.Attributes = fieldDef.Attributes | TFieldAttributes.faFixed;}
-		fieldDef.InternalCalcField = (short) desc.bCalcField != 0;
+		fieldDef.InternalCalcField = desc.bCalcField != 0;
 		int childCount;
 		switch (dataType) {
 			case TFieldType.ftADT:
@@ -1686,7 +1686,7 @@ public class TCustomSQLDataSet : Borland.Vcl.TDataSet {
 							param.SetBlobData(blobBytes, (int) dbxParam.Size);}
 					}
 					else {
-						dbxParam.Size = (long) desc.iLen;
+						dbxParam.Size = desc.iLen;
 						if (dbxParam.Value.IsNull()) {
 							param.Value = Borland.Vcl.Units.Variants.Null();
 						}
@@ -2660,7 +2660,7 @@ public class TCustomSQLDataSet : Borland.Vcl.TDataSet {
 			if (Field.FieldNo < 1) {
 				hasData = GetFieldValueFromBuffer(Field, ref target);}
 			else {
-				hasData = GetFieldData((int) fieldNo, target);}
+				hasData = GetFieldData(fieldNo, target);}
 		}
 		finally {
 			if (tempBuffer != System.IntPtr.Zero) {

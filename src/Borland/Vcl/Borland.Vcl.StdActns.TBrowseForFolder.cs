@@ -127,7 +127,7 @@ namespace Borland.Vcl {
                 // character size of the string: 1126 for one-byte and 1127 for two-byte
                 // characters.
                 if (Borland.Delphi.Units.System.CompareStrings(Folder2, "") != 0) {
-                    if ((int) Marshal.SystemDefaultCharSize == 1) {
+                    if (Marshal.SystemDefaultCharSize == 1) {
                         Borland.Vcl.Units.Messages.SendTextMessage(Wnd, 1126u, (IntPtr) 1, Folder2);
                     }
                     else 
@@ -227,15 +227,15 @@ namespace Borland.Vcl {
                             // mask bit 16 (1 << 4) and, if that bit is set, adds FlagValues[4] = 2
                             // to ulFlags. ulFlags starts at 0 from the default struct, so these
                             // ORs alone build it.
-                            if ((uint)(ushort) ((int) BrowseOptions2 & (1 << ((int) ((byte) a))))!=0) {
-                                h.ulFlags = h.ulFlags | BrowseFlagMap.FlagValues[(int)(byte)a];
+                            if ((uint)(ushort) ((int) BrowseOptions2 & (1 << (((byte) a))))!=0) {
+                                h.ulFlags = h.ulFlags | BrowseFlagMap.FlagValues[(byte)a];
                             }
 
                             a = (TBrowseForFolderOption) (((byte) a) + 1);
                         } while ((byte) a != BrowseFlagMap.FlagValues.Length);
                         if ((
                                 BrowseOptions2 & TBrowseOptions.bifUseNewUI
-                            ) != ((TBrowseOptions) 0)) {
+                            ) != (0)) {
                             // ApartmentState 0 is STA. On any other apartment the option is
                             // dropped without calling CoInitializeEx. On an STA thread
                             // CoInitializeEx runs, and the option is also dropped if it returns
@@ -268,7 +268,7 @@ namespace Borland.Vcl {
                             // above, even if SHBrowseForFolder throws.
                             if ((
                                     BrowseOptions2 & TBrowseOptions.bifUseNewUI
-                                ) != ((TBrowseOptions) 0) && 
+                                ) != (0) && 
                                 System.Threading.Thread.CurrentThread.ApartmentState == System.Threading.ApartmentState.STA) {
                                 ComInterop.OleNativeMethods.CoUninitialize();
                             }

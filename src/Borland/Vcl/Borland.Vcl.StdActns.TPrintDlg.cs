@@ -23,7 +23,7 @@ namespace Borland.Vcl {
       {
           // The as cast yields null when FDialog is null or holds another dialog type, so users of
           // Dialog must allow for null.
-          Borland.Vcl.TPrintDialog result = (Borland.Vcl.TPrintDialog) (FDialog as Borland.Vcl.TPrintDialog);
+          Borland.Vcl.TPrintDialog result = (FDialog as Borland.Vcl.TPrintDialog);
           return result;
       }
       [MethodImpl(MethodImplOptions.NoInlining)]

@@ -42,7 +42,7 @@ public class TCustomLabel : TGraphicControl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public override object CreateInstance(System.ComponentModel.Component AOwner)
 		{
-			object ReturnValue = (object)new Borland.Vcl.TCustomLabel(AOwner);
+			object ReturnValue = new Borland.Vcl.TCustomLabel(AOwner);
 			return ReturnValue;
 		}
 	} 
@@ -59,7 +59,7 @@ public class TCustomLabel : TGraphicControl
 	{
 		// Transparent simply means csOpaque is clear, so the style flag is the only state behind
 		// the property.
-		bool ReturnValue = !((ControlStyle & TControlStyle.csOpaque) != (TControlStyle)0);
+		bool ReturnValue = !((ControlStyle & TControlStyle.csOpaque) != 0);
 
 		return ReturnValue;
 	}
@@ -367,7 +367,7 @@ public class TCustomLabel : TGraphicControl
 					Canvas.Handle = DC;
 					// 1088 is DT_EXPANDTABS with DT_CALCRECT, so this measures without painting;
 					// the table adds DT_WORDBREAK only when wrapping.
-					DoDrawText(ref Rect, 1088 | WordWrapTables.WordWrapFlags.Values[(int)(wordWrap ? 1 : 0)]);
+					DoDrawText(ref Rect, 1088 | WordWrapTables.WordWrapFlags.Values[(wordWrap ? 1 : 0)]);
 		
 					// Detached before ReleaseDC so the canvas never holds a released DC.
 					Canvas.Handle = IntPtr.Zero;

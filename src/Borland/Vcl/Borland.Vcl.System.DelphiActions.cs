@@ -30,7 +30,7 @@ public class TBasicActionLink : IDisposable {
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	protected internal virtual void Change() {
 		if (changeHandler != null) {
-			changeHandler((object)FAction);
+			changeHandler(FAction);
 		}
 	}
 

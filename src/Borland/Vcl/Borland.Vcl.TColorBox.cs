@@ -134,7 +134,7 @@ namespace Borland.Vcl
 		/// Color has both a DefaultValue and the stored_Color rule below. A change to the default
 		/// has to agree with what the base decides to store.
 		/// </summary>
-		[DefaultValue((int)-16777211)][Browsable(true)]public new TColor Color
+		[DefaultValue(-16777211)][Browsable(true)]public new TColor Color
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]get{ TColor result = base.Color; return result;}
 			[MethodImpl(MethodImplOptions.NoInlining)]set{ base.Color = value;}

@@ -180,7 +180,7 @@ rootItem.RethinkLines(false);
 			// Flags packs three settings: the right-to-left result picks the MaskTable row (0 or
 			// 1) and Alignment picks the column, TrackButton indexes MaskValues, and the animation
 			// value starts at bit 10. For example, a MenuAnimation value of 2 adds 2 << 10 = 2048.
-			Flags = MenuTables.MenuLookup.MaskTable[UseRightToLeftAlignment() ? 1 : 0, (int)(byte)AlignmentStyle] | MenuTables.MenuLookup.MaskValues[(int)(byte)TrackButtonValue] | ((byte)AnimationStyle << 10);
+			Flags = MenuTables.MenuLookup.MaskTable[UseRightToLeftAlignment() ? 1 : 0, (byte)AlignmentStyle] | MenuTables.MenuLookup.MaskValues[(byte)TrackButtonValue] | ((byte)AnimationStyle << 10);
 			IntPtr TempPointer = new IntPtr(0);
 			Interop.NativeMethods.TrackPopupMenu(rootItem.Handle, (uint)Flags, X, Y, 0, Borland.Vcl.Units.Menus.PopupList.Window, TempPointer);
 		} //Popup

@@ -172,7 +172,7 @@ namespace Borland.Vcl {
             this.EnabledFlag = true;
             // The default result is ID + 100. For example, the item with ID 2 starts with result
             // 102.
-            this.ModalResultValue = ((TModalResult)(((int)(this.ID + 100))));
+            this.ModalResultValue = ((TModalResult)(((this.ID + 100))));
             this.TextBufferPointer = ((System.IntPtr)(0));
         }
         

@@ -80,7 +80,7 @@ namespace Borland.Vcl {
             string format = Borland.Delphi.Units.System.LoadResStringForType(constsType, 
                     Strings.ResourceStrings.ResolveString(629688));
             object[] args = new object[1];
-            args[0] = ((object)((this.ID + 1)));
+            args[0] = (((this.ID + 1)));
             this.Caption = SysUtils.Format(format, args);
             this.ElevationRequiredValue = false;
         }

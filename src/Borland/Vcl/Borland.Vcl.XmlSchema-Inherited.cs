@@ -66,7 +66,7 @@ namespace Borland.Vcl
 		protected internal bool IsBuiltInType()
 		{
 			bool Result = default(bool);
-			Result = (ParentNode != null) && ((object)ParentNode is TXMLBuiltInTypes);
+			Result = (ParentNode != null) && (ParentNode is TXMLBuiltInTypes);
 			return Result;
 		}
 		bool IXMLSimpleTypeDef.IsBuiltInType()
@@ -178,7 +178,7 @@ namespace Borland.Vcl
 		/// as a schema validation error instead of coming back as null.
 		/// </summary>
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		protected internal override IXMLNode GetFacetParentNode([global::System.Runtime.InteropServices.InAttribute(), global::System.Runtime.InteropServices.DefaultParameterValueAttribute((bool)(true))]bool Required)
+		protected internal override IXMLNode GetFacetParentNode([global::System.Runtime.InteropServices.InAttribute(), global::System.Runtime.InteropServices.DefaultParameterValueAttribute((true))]bool Required)
 		{
 			IXMLNode Result = default(IXMLNode);
 			// Legacy format is tested only when SchemaDef is set. With no SchemaDef the method
@@ -193,7 +193,7 @@ namespace Borland.Vcl
 				// type. The nested call always passes true, so a missing facet parent below a list
 				// is reported there even when this call passed Required as false. The cast relies
 				// on GetDerivationMethod having just found a list content node.
-				Result = ((TXMLTypeDef)((IXMLSimpleTypeList)(object)GetContentNode()).SimpleTypeNode).GetFacetParentNode((bool)(true));
+				Result = ((TXMLTypeDef)((IXMLSimpleTypeList)(object)GetContentNode()).SimpleTypeNode).GetFacetParentNode((true));
 			}
 			else
 			{
@@ -703,7 +703,7 @@ namespace Borland.Vcl
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		protected internal void RemoveAnnotation([global::System.Runtime.InteropServices.InAttribute(), global::System.Runtime.InteropServices.DefaultParameterValueAttribute((bool)(true))]bool OnlyIfEmpty)
+		protected internal void RemoveAnnotation([global::System.Runtime.InteropServices.InAttribute(), global::System.Runtime.InteropServices.DefaultParameterValueAttribute((true))]bool OnlyIfEmpty)
 		{
 			base.RemoveAnnotation(OnlyIfEmpty);
 		}
@@ -994,7 +994,7 @@ namespace Borland.Vcl
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		protected internal IXMLNode AddChild([global::System.Runtime.InteropServices.InAttribute()]string TagName, [global::System.Runtime.InteropServices.InAttribute(), global::System.Runtime.InteropServices.DefaultParameterValueAttribute((int)(-(1)))]int Index)
+		protected internal IXMLNode AddChild([global::System.Runtime.InteropServices.InAttribute()]string TagName, [global::System.Runtime.InteropServices.InAttribute(), global::System.Runtime.InteropServices.DefaultParameterValueAttribute((-(1)))]int Index)
 		{
 			IXMLNode Result = default(IXMLNode);
 			Result = base.AddChild(TagName, Index);
@@ -1005,7 +1005,7 @@ namespace Borland.Vcl
 			return AddChild(TagName, Index);
 		}
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		IXMLNode IXMLNode.AddChild([global::System.Runtime.InteropServices.InAttribute()]string TagName, [global::System.Runtime.InteropServices.InAttribute()]string NamespaceURI, [global::System.Runtime.InteropServices.InAttribute(), global::System.Runtime.InteropServices.DefaultParameterValueAttribute((bool)(false))]bool GenPrefix, [global::System.Runtime.InteropServices.InAttribute(), global::System.Runtime.InteropServices.DefaultParameterValueAttribute((int)(-(1)))]int Index)
+		IXMLNode IXMLNode.AddChild([global::System.Runtime.InteropServices.InAttribute()]string TagName, [global::System.Runtime.InteropServices.InAttribute()]string NamespaceURI, [global::System.Runtime.InteropServices.InAttribute(), global::System.Runtime.InteropServices.DefaultParameterValueAttribute((false))]bool GenPrefix, [global::System.Runtime.InteropServices.InAttribute(), global::System.Runtime.InteropServices.DefaultParameterValueAttribute((-(1)))]int Index)
 		{
 			IXMLNode Result = default(IXMLNode);
 			Result = AddChild(TagName, NamespaceURI, GenPrefix, Index);

@@ -134,7 +134,7 @@ namespace PropertyBinding
         {
             // Assigns value to the property named by Member on Target through
             // TypInfo.SetObjectProp.
-            Borland.Vcl.Units.TypInfo.SetObjectProp((object)Target, Member, value, true);
+            Borland.Vcl.Units.TypInfo.SetObjectProp(Target, Member, value, true);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

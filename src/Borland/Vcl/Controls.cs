@@ -103,7 +103,7 @@ namespace Borland.Vcl
                 // itself still reports the old menu.
                 for (int i = 0; i <= FClients.Count - 1; i++)
                     if (FClients[i] is TControlActionLink)
-                        ((TControlActionLink)FClients[i] as TControlActionLink).SetDropdownMenu(Value);
+                        ((TControlActionLink)FClients[i]).SetDropdownMenu(Value);
                 dropdownMenu = Value;
                 if (dropdownMenu != null)
                     dropdownMenu.FreeNotification(this);
@@ -118,7 +118,7 @@ namespace Borland.Vcl
             {
                 for (int i = 0; i <= FClients.Count - 1; i++)
                     if (FClients[i] is TControlActionLink)
-                        ((TControlActionLink)FClients[i] as TControlActionLink).SetEnableDropdown(Value);
+                        ((TControlActionLink)FClients[i]).SetEnableDropdown(Value);
                 enableDropdown = Value;
                 Change();
             }
@@ -131,7 +131,7 @@ namespace Borland.Vcl
                     popupMenu.RemoveFreeNotification(this);
                 for (int i = 0; i <= FClients.Count - 1; i++)
                     if (FClients[i] is TControlActionLink)
-                        ((TControlActionLink)FClients[i] as TControlActionLink).SetPopupMenu(Value);
+                        ((TControlActionLink)FClients[i]).SetPopupMenu(Value);
                 popupMenu = Value;
                 if (popupMenu != null)
                     popupMenu.FreeNotification(this);

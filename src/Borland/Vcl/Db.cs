@@ -430,7 +430,7 @@ namespace Borland.Vcl
 			if (a < b || a > c)
 			{
 				// RangeError receives the value followed by the lower and upper bounds.
-				RangeError((double) a, (double) b, (double) c);
+				RangeError(a, b, c);
 			}
 		}
 		
@@ -440,7 +440,7 @@ namespace Borland.Vcl
 			double result;
 			// A double holds integers exactly only up to 2^53. Larger values, such as
 			// 9007199254740993, come back rounded.
-			result = (double) GetAsLargeint();
+			result = GetAsLargeint();
 			return result;
 		}
 		
@@ -546,7 +546,7 @@ namespace Borland.Vcl
 				{
 					// The value passes through a double here, so the same 2^53 precision limit
 					// applies to formatted text.
-					Text = Borland.Vcl.Units.SysUtils.FormatFloat(text, (double) value);
+					Text = Borland.Vcl.Units.SysUtils.FormatFloat(text, value);
 				}
 			}
 			else

@@ -123,7 +123,7 @@ namespace Borland.Vcl
 		protected internal override string GetClassDesc()
 		{
 			string result = default;
-			object[] formatArgs = {(object)Borland.Vcl.Units.Db.FieldTypeNames[(int)(DataType)]};
+			object[] formatArgs = {Borland.Vcl.Units.Db.FieldTypeNames[(int)(DataType)]};
 			string sFieldStr = default(string);
 			// The description is a resource format filled with the name of this field's data type.
 			string formatText = Strings.ResourceStrings.ResolveString(20288);

@@ -93,7 +93,7 @@ protected internal virtual void Apply(nint Wnd)
 			I = Interop.NativeMethods.SendDlgItemMessage(Wnd, 1139, 327U, IntPtr.Zero, IntPtr.Zero);
 			if (I != -1)
 			{
-				this.Font.Color = ((TColor)(Interop.NativeMethods.SendDlgItemMessage(Wnd, 1139, 336U, (nint)I, IntPtr.Zero)));
+				this.Font.Color = ((TColor)(Interop.NativeMethods.SendDlgItemMessage(Wnd, 1139, 336U, I, IntPtr.Zero)));
 			}
 			// Handler exceptions go to Application.HandleException instead of unwinding into the
 			// native hook caller. ExceptionObject is set only for that call.
@@ -195,7 +195,7 @@ public override bool Execute(nint ParentWnd)
 						// at the same index. The table has 16 entries, so the loop ends at 16.
 						if (((((int)(RefConst_1)) < 16) ? (((ushort)(this.DialogOptions)) & (1 << ((int)(RefConst_1)))) : 0) != 0)
 						{
-							chooseFont.Flags = ((uint)(((uint)(chooseFont.Flags) | FontDialogTables.FontDialogTable.OptionFlags[((int)(RefConst_1))])));
+							chooseFont.Flags = ((((chooseFont.Flags) | FontDialogTables.FontDialogTable.OptionFlags[((int)(RefConst_1))])));
 						}
 						RefConst_1 = (TFontDialogOption)((byte)(((int)(RefConst_1)) + 1));
 					}
@@ -204,20 +204,20 @@ public override bool Execute(nint ParentWnd)
 				// The 512 bit is added only when an OnApply handler is assigned.
 				if (this.ApplyHandler != null)
 				{
-					chooseFont.Flags = ((uint)(((uint)(chooseFont.Flags) | 512)));
+					chooseFont.Flags = ((((chooseFont.Flags) | 512)));
 				}
 				chooseFont.lpTemplateName = this.Template;
 				// A null or empty Template leaves the 16 bit clear. A zero templateModuleHandle
 				// leaves hInstance unset.
-				if (((string)(this.Template) ?? "").Length > 0)
+				if (((this.Template) ?? "").Length > 0)
 				{
-					chooseFont.Flags = ((uint)(((uint)(chooseFont.Flags) | 16)));
-					if (this.templateModuleHandle != ((nint)((nint)0)))
+					chooseFont.Flags = ((((chooseFont.Flags) | 16)));
+					if (this.templateModuleHandle != (((nint)0)))
 					{
-						chooseFont.hInstance = ((nint)((nint)this.templateModuleHandle));
+						chooseFont.hInstance = (((nint)this.templateModuleHandle));
 					}
 				}
-				chooseFont.rgbColors = ((uint)(uint)(((uint)(int)(this.Font.Color))));
+				chooseFont.rgbColors = ((((uint)(int)(this.Font.Color))));
 				chooseFont.lCustData = IntPtr.Zero;
 				chooseFont.lpfnHook = this.HookProcedure;
 				chooseFont.nSizeMin = this.MinFontSizeStore;
@@ -226,7 +226,7 @@ public override bool Execute(nint ParentWnd)
 				// example, min 72 and max 8 clears it, while equal values keep it.
 				if (chooseFont.nSizeMin > chooseFont.nSizeMax)
 				{
-					chooseFont.Flags = ((uint)(((uint)(chooseFont.Flags) & (4294967295U ^ 8192U))));
+					chooseFont.Flags = ((((chooseFont.Flags) & (4294967295U ^ 8192U))));
 				}
 				// In modal popup mode a host window carrying ParentWnd owns the dialog. Otherwise
 				// GetDialogOwnerHandle supplies the owner.
@@ -235,12 +235,12 @@ public override bool Execute(nint ParentWnd)
 					dialogWindow = new DialogHostWindows.DialogHostWindow(null);
 					DialogHostWindows.DialogHostWindow RefConst_2 = dialogWindow as DialogHostWindows.DialogHostWindow;
 					RefConst_2.CommonDialog = this;
-					RefConst_2.ParentHandle = ((nint)ParentWnd);
-					chooseFont.hWndOwner = ((nint)dialogWindow.Handle);
+					RefConst_2.ParentHandle = (ParentWnd);
+					chooseFont.hWndOwner = (dialogWindow.Handle);
 				}
 				else
 				{
-					chooseFont.hWndOwner = ((nint)Borland.Vcl.Units.Dialogs.GetDialogOwnerHandle());
+					chooseFont.hWndOwner = (Borland.Vcl.Units.Dialogs.GetDialogOwnerHandle());
 				}
 				// Reset on every run so flags from an earlier run cannot carry over.
 				ColorSelected = false;
@@ -253,7 +253,7 @@ public override bool Execute(nint ParentWnd)
 					tagLOGFONT logFont;
 					Interop.NativeMethods.GetObject(this.Font.Handle, Marshal.SizeOf(typeof(tagLOGFONT)), out logFont);
 					Marshal.StructureToPtr(logFont, PLogFont, false);
-					chooseFont.lpLogFont = ((nint)PLogFont);
+					chooseFont.lpLogFont = (PLogFont);
 					String FaceName;
 					// Kept to detect a face change once the dialog closes.
 					FaceName = logFont.lfFaceName;
@@ -276,13 +276,13 @@ public override bool Execute(nint ParentWnd)
 							// Without a touch of the colour box, Font.Color keeps its value.
 							if (this.ColorSelected == true)
 							{
-								this.Font.Color = ((TColor)((TColor)(uint)(((uint)(int)(chooseFont.rgbColors)))));
+								this.Font.Color = ((TColor)((TColor)(((uint)(int)(chooseFont.rgbColors)))));
 							}
 						}
 					}
 					finally
 					{
-						{ Marshal.WriteInt32(Ptr, (int)Marshal.OffsetOf(typeof(tagCHOOSEFONT), Strings.ResourceStrings.ResolveString(630436)), (int)0); Marshal.DestroyStructure(Ptr, typeof(tagCHOOSEFONT)); Marshal.FreeHGlobal(Ptr);}
+						{ Marshal.WriteInt32(Ptr, (int)Marshal.OffsetOf(typeof(tagCHOOSEFONT), Strings.ResourceStrings.ResolveString(630436)), 0); Marshal.DestroyStructure(Ptr, typeof(tagCHOOSEFONT)); Marshal.FreeHGlobal(Ptr);}
 					}
 				}
 				finally
@@ -296,7 +296,7 @@ public override bool Execute(nint ParentWnd)
 		[MethodImpl(MethodImplOptions.NoInlining)]
 internal void AssignFont(TFont a)
 		{
-			this.DialogFont.Assign((TFont)(a));
+			this.DialogFont.Assign((a));
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -307,9 +307,9 @@ internal void CopyLogFontToFont(tagLOGFONT a)
 			this.Font.Height = a.lfHeight;
 			if (this.UseCharset == true)
 			{
-				this.Font.Charset = ((TFontCharset)(((TFontCharset)(int)(a.lfCharSet))));
+				this.Font.Charset = ((((TFontCharset)(int)(a.lfCharSet))));
 			}
-			Style = (TFontStyles)0;
+			Style = 0;
 			if (a.lfWeight > 400)
 			{
 				Style |= TFontStyles.fsBold;
@@ -338,7 +338,7 @@ internal void CopyLogFontToFont(tagLOGFONT a)
 			if (Msg == 273 && ((int)(WParam) & 0xFFFF) == 1026 && ((((int)(WParam) >> 16) & 0xFFFF) == 0))
 			{
 				this.InitializeDialog(Wnd);
-				Result = ((nint)((byte)(1)));
+				Result = (((byte)(1)));
 			}
 			else
 			{

@@ -92,7 +92,7 @@ namespace Borland.Vcl
 		// in CreateParams.
 		BorderStyle = TFormBorderStyle.bsNone;
 		// An empty set, so the form starts without caption buttons.
-		BorderIcons = (TBorderIcons) 0;
+		BorderIcons = 0;
 		// Makes the form itself a tab stop, so tabbing can move focus onto it.
 		TabStop = true;
 	}

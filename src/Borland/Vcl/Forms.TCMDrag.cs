@@ -76,7 +76,7 @@ namespace Borland.Vcl
             /// <returns></returns>
             public virtual object CreateInstance()
             {
-                System.Object Result = (TCMDrag) new TCMDrag();
+                System.Object Result = new TCMDrag();
                 return Result;
             }
             /// <summary>
@@ -85,7 +85,7 @@ namespace Borland.Vcl
             /// <returns></returns>
             public virtual object CreateInstance(TMessage Message)
             {
-                System.Object Result = (TCMDrag) new TCMDrag(Message);
+                System.Object Result = new TCMDrag(Message);
                 return Result;
             }
         }
@@ -132,7 +132,7 @@ namespace Borland.Vcl
         {
             // Allocates a new GCHandle on every call, freeing the earlier one first. The record
             // stays reachable until Dispose or FreeHandles runs.
-            this.SetLObject((object) Value);
+            this.SetLObject(Value);
         }
         /// <summary>
         /// Frees the allocated handles.

@@ -69,7 +69,7 @@ namespace Borland.Vcl
             /// <returns></returns>
             public virtual object CreateInstance()
             {
-                System.Object Result = (TCMObjectMsg) new TCMObjectMsg();
+                System.Object Result = new TCMObjectMsg();
                 return Result;
             }
             /// <summary>
@@ -78,7 +78,7 @@ namespace Borland.Vcl
             /// <returns></returns>
             public virtual object CreateInstance(TMessage Message)
             {
-                System.Object Result = (TCMObjectMsg) new TCMObjectMsg(Message);
+                System.Object Result = new TCMObjectMsg(Message);
                 return Result;
             }
         }
@@ -94,7 +94,7 @@ namespace Borland.Vcl
             if (THandleHelper.op_Inequality(this.GetWParam(), 0L))
                 Result = ((System.Runtime.InteropServices.GCHandle) this.GetWParam()).Target;
             else
-                Result = (System.Object) null;
+                Result = null;
             return Result;
         }
         /// <summary>
@@ -126,7 +126,7 @@ namespace Borland.Vcl
             if (THandleHelper.op_Inequality(this.GetLParam(), 0L))
                 Result = ((System.Runtime.InteropServices.GCHandle) this.GetLParam()).Target;
             else
-                Result = (System.Object) null;
+                Result = null;
             return Result;
         }
         /// <summary>

@@ -112,7 +112,7 @@ namespace Borland.Vcl
         {
             // Child changes are passed on only when the dataset's top-level FieldDefs is neither
             // inside BeginUpdate nor being rebuilt by UpdateDefs.
-            if ((DataSet.FieldDefs.UpdateCount == 0) && (((TDefCollection)DataSet.FieldDefs).updateLevel == 0))
+            if ((DataSet.FieldDefs.UpdateCount == 0) && ((DataSet.FieldDefs).updateLevel == 0))
             {
                 DoUpdate(Sender);
             }

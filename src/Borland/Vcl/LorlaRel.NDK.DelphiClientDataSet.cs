@@ -650,7 +650,7 @@ namespace SqlParamsParsing
 		{
 		  base.Dispose();
 		  // FreeAndNil needs an object variable by reference; FieldNames ends up null.
-		  object o = FieldNames as object;
+		  object o = FieldNames;
 		  SysUtils.FreeAndNil( ref o);
 		  FieldNames = o as TStrings;
 		  Disposed_ = true;

@@ -650,7 +650,7 @@ namespace Borland.Vcl {
             {
                 if (Borland.Vcl.Units.SysUtils.TryStrToInt64(AValue, out var value2))
                 {
-                    double num = (double)value2;
+                    double num = value2;
                     if (double.IsInfinity(num) || double.IsNaN(num))
                     {
                         throw new OverflowException();
@@ -736,7 +736,7 @@ namespace Borland.Vcl {
                     catch (Exception obj2)
                     {
                         Borland.Delphi.Units.System.ExceptionObject = obj2;
-                        Result = (decimal)BooleanAsInteger(Borland.Vcl.Units.SysUtils.StrToBool(AValue, true));
+                        Result = BooleanAsInteger(Borland.Vcl.Units.SysUtils.StrToBool(AValue, true));
                         Borland.Delphi.Units.System.ExceptionObject = null;
                     }
                 }
@@ -975,7 +975,7 @@ namespace Borland.Vcl {
             {
                 if (Borland.Vcl.Units.SysUtils.TryStrToInt64(AValue, out var value2))
                 {
-                    double num = (double)value2;
+                    double num = value2;
                     if (double.IsInfinity(num) || double.IsNaN(num))
                     {
                         throw new OverflowException();

@@ -88,7 +88,7 @@ namespace Borland.Vcl
 		public int Keys
 		{
 			get { return unchecked((int)(long)GetWParam()); }
-			set { SetWParam((nint)value); }
+			set { SetWParam(value); }
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -867,7 +867,7 @@ namespace Borland.Vcl
 		public bool Handle
 		{
 			get { return GetLParamLoWordBool() != 0; }
-			set { SetLParamLoWordBool(value ? (WordBool)(-1) : (WordBool)0); }
+			set { SetLParamLoWordBool(value ? (WordBool)(-1) : 0); }
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -288,7 +288,7 @@ namespace Borland.Vcl
 		public static object op_Implicit([In] System.DBNull @AValue)
 		{
 			object result = default(object);
-			result = FromVariant((object)AValue);
+			result = FromVariant(AValue);
 			return result;
 		}
 		
@@ -341,7 +341,7 @@ namespace Borland.Vcl
 		public static object op_Implicit([In] System.DateTime @AValue)
 		{
 			object result = default(object);
-			result = FromVariant((object)AValue);
+			result = FromVariant(AValue);
 			return result;
 		}
 		
@@ -371,7 +371,7 @@ namespace Borland.Vcl
 		public static object op_Implicit([In] decimal @AValue)
 		{
 			object result = default(object);
-			result = FromVariant((object)AValue);
+			result = FromVariant(AValue);
 			return result;
 		}
 		
@@ -447,7 +447,7 @@ namespace Borland.Vcl
 		public static object op_Implicit([In] Borland.Delphi.TDateTime @AValue)
 		{
 			object result = default(object);
-			result = FromVariant((object)AValue);
+			result = FromVariant(AValue);
 			return result;
 		}
 		
@@ -459,7 +459,7 @@ namespace Borland.Vcl
 		public static object op_Implicit([In] Borland.Delphi.Currency @AValue)
 		{
 			object result = default(object);
-			result = FromVariant((object)AValue);
+			result = FromVariant(AValue);
 			return result;
 		}
 		

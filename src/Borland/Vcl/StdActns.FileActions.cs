@@ -181,7 +181,7 @@ namespace Borland.Vcl
 		public override void ExecuteTarget(object Target)
 		{
 			TWinControl control = Borland.Vcl.Units.Forms.Screen == null ? null : Borland.Vcl.Units.Forms.Screen.ActiveControl;
-			if (control != null && control.HelpContext != (THelpContext)0)
+			if (control != null && control.HelpContext != 0)
 				Borland.Vcl.Units.Forms.Application.HelpContext(control.HelpContext);
 		}
 
@@ -190,7 +190,7 @@ namespace Borland.Vcl
 		public override void UpdateTarget(object Target)
 		{
 			TWinControl control = Borland.Vcl.Units.Forms.Screen == null ? null : Borland.Vcl.Units.Forms.Screen.ActiveControl;
-			Enabled = control != null && control.HelpContext != (THelpContext)0;
+			Enabled = control != null && control.HelpContext != 0;
 		}
 
 		[ComVisible(false)]

@@ -71,7 +71,7 @@ namespace Borland.Vcl {
             public override object CreateInstance(System.ComponentModel.Component AOwner) {
                 object Result = default(object);
                 // Each call creates a new action owned by AOwner. No instance is reused.
-                Result = new TFileExit(AOwner) as object;
+                Result = new TFileExit(AOwner);
                 return Result;
             }
         }
@@ -385,7 +385,7 @@ namespace Borland.Vcl {
                 object Result = default(object);
                 // Each call creates a new search action, with its own find dialog and handler,
                 // owned by AOwner.
-                Result = new TSearchAction(AOwner) as object;
+                Result = new TSearchAction(AOwner);
                 return Result;
             }
         }

@@ -91,7 +91,7 @@ namespace Borland.Vcl
 				TXactAttribute i = TXactAttribute.xaCommitRetaining;
 				do
 				{
-					if (((global::System.Int32)(v & (global::System.Int32)(Borland.Vcl.Units.ADODB.EventReasonValues[(global::System.Int32)(i)])) != 0) && ((global::System.Byte)(i) < (global::System.Byte)((global::System.Byte)(8))))
+					if (((v & (global::System.Int32)(Borland.Vcl.Units.ADODB.EventReasonValues[(global::System.Int32)(i)])) != 0) && ((global::System.Byte)(i) < (global::System.Byte)((global::System.Byte)(8))))
 						r = r | (TXactAttributes)(1 << (int)(i));
 					i++;
 				} while (i <= TXactAttribute.xaAbortRetaining);
@@ -101,7 +101,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal Borland.Vcl.TADOCommand GetCommandAt(int Index)
 		{
-			Borland.Vcl.TADOCommand r = CommandList[(global::System.Int32)(Index)] as Borland.Vcl.TADOCommand;
+			Borland.Vcl.TADOCommand r = CommandList[(Index)] as Borland.Vcl.TADOCommand;
 			return r;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -229,13 +229,13 @@ namespace Borland.Vcl
 		{
 			TXactAttribute i = TXactAttribute.xaCommitRetaining;
 			global::System.UInt32 s = 0;
-			if (Value != (TXactAttributes)0)
+			if (Value != 0)
 			{
 				i = TXactAttribute.xaCommitRetaining;
 				do
 				{
 					if (((byte)i < (byte)((byte)(8))) && ((((byte)Value) & (1 << (global::System.Int32)(i))) != 0))
-						s = unchecked((global::System.UInt32)((global::System.UInt32)(s + Borland.Vcl.Units.ADODB.EventReasonValues[(global::System.Int32)(i)])));
+						s = unchecked(((s + Borland.Vcl.Units.ADODB.EventReasonValues[(global::System.Int32)(i)])));
 					i++;
 				} while (i <= TXactAttribute.xaAbortRetaining);
 			}
@@ -406,7 +406,7 @@ namespace Borland.Vcl
             {
                 TEventStatus status = new TEventStatus();
                 status = (TEventStatus)(byte)Borland.Vcl.Units.ADODB.IndexOfUint(Borland.Vcl.Units.ADODB.SchemaValues, adStatus);
-                beginTransCompleteHandler(this, (global::System.Int32)(TransactionLevel), pError, ref status);
+                beginTransCompleteHandler(this, (TransactionLevel), pError, ref status);
                 adStatus = Borland.Vcl.Units.ADODB.SchemaValues[(global::System.Int32)(status)];
             }
         }
@@ -499,7 +499,7 @@ namespace Borland.Vcl
             {
                 TEventStatus status = new TEventStatus();
                 status = (TEventStatus)(byte)Borland.Vcl.Units.ADODB.IndexOfUint(Borland.Vcl.Units.ADODB.SchemaValues, adStatus);
-                executeCompleteHandler(this, (global::System.Int32)(RecordsAffected), eventState.LastError, ref status, pCommand, eventState.Recordset);
+                executeCompleteHandler(this, (RecordsAffected), eventState.LastError, ref status, pCommand, eventState.Recordset);
                 adStatus = Borland.Vcl.Units.ADODB.SchemaValues[(global::System.Int32)(status)];
             }
             NotifyAsyncOpenComplete(this, ref eventState);
@@ -552,7 +552,7 @@ namespace Borland.Vcl
                 }
             }
             if (get_OnLogin() != null)
-                get_OnLogin()((object)this, UserID, Password);
+                get_OnLogin()(this, UserID, Password);
         }
 
         void ConnectionEventsVt.WillConnect(ref string ConnectionString, ref string UserID, ref string Password, ref int Options, ref uint adStatus, _Connection pConnection)
@@ -734,7 +734,7 @@ namespace Borland.Vcl
         protected internal override void RegisterClient(object Client, [DefaultParameterValue(null)]TConnectChangeEvent Event)
         {
             base.RegisterClient(Client, Event);
-            if ((Client is TADOCommand) && !((object)TComponentHelper.get_Owner(Client as TADOCommand) is TCustomADODataSet))
+            if ((Client is TADOCommand) && !(TComponentHelper.get_Owner(Client as TADOCommand) is TCustomADODataSet))
                 CommandList.Add(Client);
         }
 
@@ -745,7 +745,7 @@ namespace Borland.Vcl
         protected internal override void UnRegisterClient(object Client)
         {
             base.UnRegisterClient(Client);
-            if ((Client is TADOCommand) && !((object)TComponentHelper.get_Owner(Client as TADOCommand) is TCustomADODataSet))
+            if ((Client is TADOCommand) && !(TComponentHelper.get_Owner(Client as TADOCommand) is TCustomADODataSet))
                 CommandList.Remove(Client);
         }
 
@@ -849,7 +849,7 @@ namespace Borland.Vcl
         {
             object recordsAffectedValue;
             CheckActive();
-            ConnectionObject.Execute(CommandText, out recordsAffectedValue, unchecked((global::System.Int32)(1 + Borland.Vcl.Units.ADODB.ExecuteOptionsToValue(ExecuteOptions))));
+            ConnectionObject.Execute(CommandText, out recordsAffectedValue, unchecked((1 + Borland.Vcl.Units.ADODB.ExecuteOptionsToValue(ExecuteOptions))));
             RecordsAffected = OleVariantHelper.op_Implicit(recordsAffectedValue);
         }
         /// <summary>
@@ -909,7 +909,7 @@ namespace Borland.Vcl
             try
             {
                 List.Clear();
-                while ((short)recordset.EOF == 0)
+                while (recordset.EOF == 0)
                 {
                     List.Add(Borland.Vcl.Units.ADODB.StringFromOleVariant(recordset.Fields[OleVariantHelper.op_Implicit(Strings.ResourceStrings.ResolveString(638748))].Value));
                     recordset.MoveNext();
@@ -993,7 +993,7 @@ namespace Borland.Vcl
             if (Schema == TSchemaInfo.siProviderSpecific)
                 schemaValue = uint.MaxValue;
             else
-                schemaValue = (uint)(byte)Schema;
+                schemaValue = (byte)Schema;
             DataSet.Recordset = ConnectionObject.OpenSchema(schemaValue, Restrictions, SchemaID);
         }
         /// <summary>
@@ -1546,7 +1546,7 @@ public new event TLoginEvent OnLogin { [MethodImpl(MethodImplOptions.NoInlining 
 							dataSet = Sender.get_DataSets(index);
 							// Matched by object identity, not by content. Only the first match is
 							// completed.
-							if (((global::System.Object)(dataSet.Recordset) == (global::System.Object)(eventState.Recordset)) && (((int)(dataSet.ExecuteOptions) & (int)(TExecuteOptions.eoAsyncExecute)) != 0))
+							if (((dataSet.Recordset) == (eventState.Recordset)) && (((int)(dataSet.ExecuteOptions) & (int)(TExecuteOptions.eoAsyncExecute)) != 0))
 							{
 								dataSet.OpenCursorComplete();
 								break;

@@ -157,7 +157,7 @@ namespace Borland.Vcl
 			{
 				Result = action.DoHint(ref HintStr);
 				if (Result && Borland.Vcl.Units.Forms.Application != null && Borland.Vcl.Units.Forms.Application.HintShortCuts
-					&& action.ShortCut != (TShortCut)0 && !string.IsNullOrEmpty(HintStr))
+					&& action.ShortCut != 0 && !string.IsNullOrEmpty(HintStr))
 				{
 					HintStr = HintStr + " (" + Borland.Vcl.Units.Menus.ShortCutToText(action.ShortCut) + ")";
 				}

@@ -1493,7 +1493,7 @@ namespace Borland.Vcl
         internal bool HandleFormatChange(ref TMessage a)
         {
             bool Result = false;
-            if (a.Msg == (long) Borland.Vcl.Units.Forms.RegisteredMessageId || a.Msg == 26)
+            if (a.Msg == Borland.Vcl.Units.Forms.RegisteredMessageId || a.Msg == 26)
             {
                 if (UpdateFormatSettings)
                 {
@@ -1508,7 +1508,7 @@ namespace Borland.Vcl
                 
                 // The font reset and the taskbar style refresh happen only for the registered
                 // message, never for message 26.
-                if (a.Msg == (long) Borland.Vcl.Units.Forms.RegisteredMessageId)
+                if (a.Msg == Borland.Vcl.Units.Forms.RegisteredMessageId)
                 {
                     Borland.Vcl.Units.Forms.Screen.ResetFonts();
                     if (MainFormOnTaskBar)
@@ -1666,7 +1666,7 @@ namespace Borland.Vcl
                 if (a.MainFormOnTaskBar && !Borland.Vcl.Units.Forms.HintsPaused){
                     // With the main form on the taskbar, an extended-style bit is ORed in just
                     // before the window goes from the cached hidden state to shown.
-                    Interop.NativeMethods.SetWindowLong(a.Handle, -20, new IntPtr(((long)Interop.NativeMethods.GetWindowLong(a.Handle, -20)) | 134217728L));
+                    Interop.NativeMethods.SetWindowLong(a.Handle, -20, new IntPtr((Interop.NativeMethods.GetWindowLong(a.Handle, -20)) | 134217728L));
                 }
                 
                 // The flags come from LookupTable.Values: index 1 when b is true, 0 otherwise.
@@ -1798,7 +1798,7 @@ namespace Borland.Vcl
                         filter.ActiveHandle = Interop.NativeMethods.GetWindow(filter.ActiveHandle, 3u);
                         // The insert-after handle comes from GetWindow on the application window.
                         // If that window has extended-style bit 8 set, -2 is used instead.
-                        if ((((long)Interop.NativeMethods.GetWindowLong(filter.ActiveHandle, -20)) & 8L) != 0L) {
+                        if (((Interop.NativeMethods.GetWindowLong(filter.ActiveHandle, -20)) & 8L) != 0L) {
                             filter.ActiveHandle = (IntPtr) (-2);
                         }
 
@@ -2101,7 +2101,7 @@ namespace Borland.Vcl
                 case 1:
                 case 5:
                 case 8:
-                    Result = CallHelpHandlers(a, (object) (THelpContext) b, ref callHelp);
+                    Result = CallHelpHandlers(a, (THelpContext) b, ref callHelp);
                     break;
                 case 257:
                 case 258:
@@ -2117,7 +2117,7 @@ namespace Borland.Vcl
                     }
                     break;
                 default:
-                    Result = CallHelpHandlers(a, (object) b, ref callHelp);
+                    Result = CallHelpHandlers(a, b, ref callHelp);
                     break;
             }
 
@@ -2214,7 +2214,7 @@ namespace Borland.Vcl
             {
                 last++;
                 do {
-                    Borland.Vcl.Units.Forms.Screen.get_Forms(n).Perform((uint) a, System.IntPtr.Zero, System.IntPtr.Zero);
+                    Borland.Vcl.Units.Forms.Screen.get_Forms(n).Perform(a, System.IntPtr.Zero, System.IntPtr.Zero);
                     n++;
                 } while (n != last);
             }
@@ -3564,12 +3564,12 @@ namespace Borland.Vcl
             if (!Disposed_)
             {
                 UnhookSynchronizeWakeup();
-                if (Borland.Vcl.Units.Classes.ApplicationHandleException != null && Borland.Vcl.Units.Classes.DelegatesEqual(Borland.Vcl.Units.Classes.ApplicationHandleException as System.Delegate, new App.ObjectCallbacks.ObjectCallback(HandleException)))
+                if (Borland.Vcl.Units.Classes.ApplicationHandleException != null && Borland.Vcl.Units.Classes.DelegatesEqual(Borland.Vcl.Units.Classes.ApplicationHandleException, new App.ObjectCallbacks.ObjectCallback(HandleException)))
                 {
                     Borland.Vcl.Units.Classes.ApplicationHandleException = null;
                 } 
 
-                if (Borland.Vcl.Units.Classes.ApplicationShowException != null && Borland.Vcl.Units.Classes.DelegatesEqual(Borland.Vcl.Units.Classes.ApplicationShowException as System.Delegate, new App.ErrorHandling.ErrorCallback(ShowException)))
+                if (Borland.Vcl.Units.Classes.ApplicationShowException != null && Borland.Vcl.Units.Classes.DelegatesEqual(Borland.Vcl.Units.Classes.ApplicationShowException, new App.ErrorHandling.ErrorCallback(ShowException)))
                 {
                     Borland.Vcl.Units.Classes.ApplicationShowException = null;
                 } 
@@ -3646,7 +3646,7 @@ namespace Borland.Vcl
                 hintMessage.HintInfo = hintInfo;
                 // A non-zero reply to message 45360 vetoes the hint. The control may also edit
                 // HintInfo, and those edits are copied back before OnShowHint runs.
-                bool canShow = hintControl.Perform(45360u, (TCMObjectMsg) hintMessage) == System.IntPtr.Zero;
+                bool canShow = hintControl.Perform(45360u, hintMessage) == System.IntPtr.Zero;
                 hintInfo = hintMessage.HintInfo;
                 if (canShow && (showHintHandler != null))
                 {
@@ -3873,7 +3873,7 @@ namespace Borland.Vcl
                     mainFormRef = instance as TForm;
                     if (MainFormOnTaskBar)
                     {
-                        Interop.NativeMethods.SetWindowLong(Handle, -20, new IntPtr(((long)Interop.NativeMethods.GetWindowLong(Handle, -20)) | 134217728L));
+                        Interop.NativeMethods.SetWindowLong(Handle, -20, new IntPtr((Interop.NativeMethods.GetWindowLong(Handle, -20)) | 134217728L));
                     }
 
                     // The application window's style arguments are the inverse of
@@ -3984,7 +3984,7 @@ namespace Borland.Vcl
             // callHelp starts false, but CallHelpHandlers resets it to true. The help system is
             // therefore used unless a handler clears the flag, and once it is used, Result is true
             // whatever the handlers returned.
-            Result = CallHelpHandlers(1, (object) Context, ref callHelp);
+            Result = CallHelpHandlers(1, Context, ref callHelp);
             if (callHelp)
             {
                 if (EnsureHelpSystem())
@@ -4189,7 +4189,7 @@ namespace Borland.Vcl
                 last++;
                 do {
                     a = windowHooks[n] as TWindowHook;
-                    if (((System.Delegate) a).Equals(Hook))
+                    if ((a).Equals(Hook))
                     {
                         windowHooks.Delete(n);
                         break;

@@ -26,7 +26,7 @@ namespace Borland.Vcl
         TCustomForm vLocalForm = Borland.Vcl.Units.Forms.GetParentForm(this, true);
         if (vLocalForm != null)
         {
-          IWinControl temp_2 = (IWinControl) vLocalForm;
+          IWinControl temp_2 = vLocalForm;
           temp_2.FocusChanged(vLocalForm.ActiveControl);
         }
       }
@@ -101,7 +101,7 @@ namespace Borland.Vcl
       {
         object Message__wrap19 = Message;
         {
-          ((TWinControl) this).DefaultHandler(ref Message__wrap19);
+          (this).DefaultHandler(ref Message__wrap19);
         }
         Message = Message__wrap19 as TWMCtlColor;
       }
@@ -119,7 +119,7 @@ namespace Borland.Vcl
       {
         object Message__wrap20 = Message;
         {
-          ((TWinControl) this).DefaultHandler(ref Message__wrap20);
+          (this).DefaultHandler(ref Message__wrap20);
         }
         Message = Message__wrap20 as TWMEraseBkgnd;
       }
@@ -157,7 +157,7 @@ namespace Borland.Vcl
         {
           temp_1 = 0;
         }
-        if ((((long) Interop.NativeMethods.GetWindowLong(this.Handle, -16)) & 15L) != (long) temp_1)
+        if (((Interop.NativeMethods.GetWindowLong(this.Handle, -16)) & 15L) != temp_1)
         {
           Interop.NativeMethods.SendMessage(this.Handle, 244, new System.IntPtr(temp_1), new System.IntPtr(1));
         }

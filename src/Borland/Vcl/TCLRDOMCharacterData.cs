@@ -56,7 +56,7 @@ namespace Borland.Vcl
 				this.FInstanceTypeHandle = typeof( Borland.Vcl.TCLRDOMCharacterData ).TypeHandle;
 				// Reading NodeFactory.NodeFactoryInstance triggers that class's static constructor
 				// first, so the parent factory is normally built before it is linked here.
-				this.FClassParent = (TCLRDOMNode.NodeFactory)(TCLRDOMNode.NodeFactory.NodeFactoryInstance);
+				this.FClassParent = (TCLRDOMNode.NodeFactory.NodeFactoryInstance);
 			}
 			
 			// static constructor
@@ -76,7 +76,7 @@ namespace Borland.Vcl
 			public override object CreateNode( System.Xml.XmlNode ANode )
 			{
 				// Builds the generic wrapper without type-checking ANode.
-				object a = (object)(new Borland.Vcl.TCLRDOMCharacterData(ANode));
+				object a = (new Borland.Vcl.TCLRDOMCharacterData(ANode));
 				return a;
 			}
 		}
@@ -86,7 +86,7 @@ namespace Borland.Vcl
 		/// GetCharacterData, so the same failures apply.
 		/// </summary>
 		[System.ComponentModel.Browsable(false)]
-		public System.Xml.XmlCharacterData CLRCharacterData {[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]get{System.Xml.XmlCharacterData a = (System.Xml.XmlCharacterData)(this.GetCharacterData()); return a;} }
+		public System.Xml.XmlCharacterData CLRCharacterData {[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]get{System.Xml.XmlCharacterData a = (this.GetCharacterData()); return a;} }
 
 		// constructors
 		
@@ -110,7 +110,7 @@ namespace Borland.Vcl
 		{
 			// Node-level accessors and methods pass through to TCLRDOMNode unchanged. They give
 			// the explicit interface members below a member of this class to call.
-			string a = (string)(base.get_nodeName());
+			string a = (base.get_nodeName());
 			return a;
 		}
 		
@@ -118,7 +118,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal string get_nodeValue()
 		{
-			string a = (string)(base.get_nodeValue());
+			string a = (base.get_nodeValue());
 			return a;
 		}
 		
@@ -133,7 +133,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal ushort get_nodeType()
 		{
-			ushort a = (ushort)(base.get_nodeType());
+			ushort a = (base.get_nodeType());
 			return a;
 		}
 		
@@ -141,7 +141,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal Borland.Vcl.IDOMNode get_parentNode()
 		{
-			Borland.Vcl.IDOMNode a = (Borland.Vcl.IDOMNode)(base.get_parentNode());
+			Borland.Vcl.IDOMNode a = (base.get_parentNode());
 			return a;
 		}
 		
@@ -149,7 +149,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal Borland.Vcl.IDOMNodeList get_childNodes()
 		{
-			Borland.Vcl.IDOMNodeList a = (Borland.Vcl.IDOMNodeList)(base.get_childNodes());
+			Borland.Vcl.IDOMNodeList a = (base.get_childNodes());
 			return a;
 		}
 		
@@ -157,7 +157,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal Borland.Vcl.IDOMNode get_firstChild()
 		{
-			Borland.Vcl.IDOMNode a = (Borland.Vcl.IDOMNode)(base.get_firstChild());
+			Borland.Vcl.IDOMNode a = (base.get_firstChild());
 			return a;
 		}
 		
@@ -165,7 +165,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal Borland.Vcl.IDOMNode get_lastChild()
 		{
-			Borland.Vcl.IDOMNode a = (Borland.Vcl.IDOMNode)(base.get_lastChild());
+			Borland.Vcl.IDOMNode a = (base.get_lastChild());
 			return a;
 		}
 		
@@ -173,7 +173,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal Borland.Vcl.IDOMNode get_previousSibling()
 		{
-			Borland.Vcl.IDOMNode a = (Borland.Vcl.IDOMNode)(base.get_previousSibling());
+			Borland.Vcl.IDOMNode a = (base.get_previousSibling());
 			return a;
 		}
 		
@@ -181,7 +181,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal Borland.Vcl.IDOMNode get_nextSibling()
 		{
-			Borland.Vcl.IDOMNode a = (Borland.Vcl.IDOMNode)(base.get_nextSibling());
+			Borland.Vcl.IDOMNode a = (base.get_nextSibling());
 			return a;
 		}
 		
@@ -189,7 +189,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal Borland.Vcl.IDOMNamedNodeMap get_attributes()
 		{
-			Borland.Vcl.IDOMNamedNodeMap a = (Borland.Vcl.IDOMNamedNodeMap)(base.get_attributes());
+			Borland.Vcl.IDOMNamedNodeMap a = (base.get_attributes());
 			return a;
 		}
 		
@@ -197,7 +197,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal Borland.Vcl.IDOMDocument get_ownerDocument()
 		{
-			Borland.Vcl.IDOMDocument a = (Borland.Vcl.IDOMDocument)(base.get_ownerDocument());
+			Borland.Vcl.IDOMDocument a = (base.get_ownerDocument());
 			return a;
 		}
 		
@@ -205,7 +205,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal string get_namespaceURI()
 		{
-			string a = (string)(base.get_namespaceURI());
+			string a = (base.get_namespaceURI());
 			return a;
 		}
 		
@@ -213,7 +213,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal string get_prefix()
 		{
-			string a = (string)(base.get_prefix());
+			string a = (base.get_prefix());
 			return a;
 		}
 		
@@ -221,14 +221,14 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal string get_localName()
 		{
-			string a = (string)(base.get_localName());
+			string a = (base.get_localName());
 			return a;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal Borland.Vcl.IDOMNode insertBefore( [In] Borland.Vcl.IDOMNode newChild, [In] Borland.Vcl.IDOMNode refChild )
 		{
-			Borland.Vcl.IDOMNode a = (Borland.Vcl.IDOMNode)(base.insertBefore(newChild, refChild));
+			Borland.Vcl.IDOMNode a = (base.insertBefore(newChild, refChild));
 			return a;
 		}
 		/// <summary>
@@ -238,72 +238,72 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		Borland.Vcl.IDOMNode Borland.Vcl.IDOMNode.insertBefore( Borland.Vcl.IDOMNode newChild, Borland.Vcl.IDOMNode refChild )
 		{
-			Borland.Vcl.IDOMNode a = (Borland.Vcl.IDOMNode)(this.insertBefore(newChild, refChild));
+			Borland.Vcl.IDOMNode a = (this.insertBefore(newChild, refChild));
 			return a;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal Borland.Vcl.IDOMNode replaceChild( [In] Borland.Vcl.IDOMNode newChild, [In] Borland.Vcl.IDOMNode oldChild )
 		{
-			Borland.Vcl.IDOMNode a = (Borland.Vcl.IDOMNode)(base.replaceChild(newChild, oldChild));
+			Borland.Vcl.IDOMNode a = (base.replaceChild(newChild, oldChild));
 			return a;
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		Borland.Vcl.IDOMNode Borland.Vcl.IDOMNode.replaceChild( Borland.Vcl.IDOMNode newChild, Borland.Vcl.IDOMNode oldChild )
 		{
-			Borland.Vcl.IDOMNode a = (Borland.Vcl.IDOMNode)(this.replaceChild(newChild, oldChild));
+			Borland.Vcl.IDOMNode a = (this.replaceChild(newChild, oldChild));
 			return a;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal Borland.Vcl.IDOMNode removeChild( [In] Borland.Vcl.IDOMNode childNode )
 		{
-			Borland.Vcl.IDOMNode a = (Borland.Vcl.IDOMNode)(base.removeChild(childNode));
+			Borland.Vcl.IDOMNode a = (base.removeChild(childNode));
 			return a;
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		Borland.Vcl.IDOMNode Borland.Vcl.IDOMNode.removeChild( Borland.Vcl.IDOMNode childNode )
 		{
-			Borland.Vcl.IDOMNode a = (Borland.Vcl.IDOMNode)(this.removeChild(childNode));
+			Borland.Vcl.IDOMNode a = (this.removeChild(childNode));
 			return a;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal Borland.Vcl.IDOMNode appendChild( [In] Borland.Vcl.IDOMNode newChild )
 		{
-			Borland.Vcl.IDOMNode a = (Borland.Vcl.IDOMNode)(base.appendChild(newChild));
+			Borland.Vcl.IDOMNode a = (base.appendChild(newChild));
 			return a;
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		Borland.Vcl.IDOMNode Borland.Vcl.IDOMNode.appendChild( Borland.Vcl.IDOMNode newChild )
 		{
-			Borland.Vcl.IDOMNode a = (Borland.Vcl.IDOMNode)(this.appendChild(newChild));
+			Borland.Vcl.IDOMNode a = (this.appendChild(newChild));
 			return a;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal WordBool hasChildNodes()
 		{
-			WordBool a = (WordBool)(base.hasChildNodes());
+			WordBool a = (base.hasChildNodes());
 			return a;
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		WordBool Borland.Vcl.IDOMNode.hasChildNodes()
 		{
-			WordBool a = (WordBool)(this.hasChildNodes());
+			WordBool a = (this.hasChildNodes());
 			return a;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal Borland.Vcl.IDOMNode cloneNode( WordBool deep )
 		{
-			Borland.Vcl.IDOMNode a = (Borland.Vcl.IDOMNode)(base.cloneNode(deep));
+			Borland.Vcl.IDOMNode a = (base.cloneNode(deep));
 			return a;
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		Borland.Vcl.IDOMNode Borland.Vcl.IDOMNode.cloneNode( WordBool deep )
 		{
-			Borland.Vcl.IDOMNode a = (Borland.Vcl.IDOMNode)(this.cloneNode(deep));
+			Borland.Vcl.IDOMNode a = (this.cloneNode(deep));
 			return a;
 		}
 
@@ -321,13 +321,13 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal WordBool supports( [In] string feature, [In] string version )
 		{
-			WordBool a = (WordBool)(base.supports(feature, version));
+			WordBool a = (base.supports(feature, version));
 			return a;
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		WordBool Borland.Vcl.IDOMNode.supports( string feature, string version )
 		{
-			WordBool a = (WordBool)(this.supports(feature, version));
+			WordBool a = (this.supports(feature, version));
 			return a;
 		}
 		
@@ -335,7 +335,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal string get_data()
 		{
-			string a = (string)(this.CLRCharacterData.Data);
+			string a = (this.CLRCharacterData.Data);
 			return a;
 		}
 		
@@ -354,7 +354,7 @@ namespace Borland.Vcl
 		{
 			// Number of UTF-16 characters in Data, or 0 for an empty node. All offsets below use
 			// the same units.
-			int a = (int)(this.CLRCharacterData.Length);
+			int a = (this.CLRCharacterData.Length);
 			return a;
 		}
 
@@ -363,13 +363,13 @@ namespace Borland.Vcl
 		{
 			// A count running past the end is cut at the end. For example, on "abcdef",
 			// substringData(2, 10) gives "cdef".
-			string a = (string)(this.CLRCharacterData.Substring(offset, count));
+			string a = (this.CLRCharacterData.Substring(offset, count));
 			return a;
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		string Borland.Vcl.IDOMCharacterData.substringData( int offset, int count )
 		{
-			string a = (string)(this.substringData(offset, count));
+			string a = (this.substringData(offset, count));
 			return a;
 		}
 

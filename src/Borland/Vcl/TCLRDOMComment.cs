@@ -44,7 +44,7 @@ namespace Borland.Vcl
 				// CharacterDataFactory.Instance triggers that class's static constructor first, so
 				// the parent factory is normally built before it is linked here.
 				this.FInstanceTypeHandle = typeof( Borland.Vcl.TCLRDOMComment ).TypeHandle;
-				this.FClassParent = (TCLRDOMCharacterData.CharacterDataFactory)(TCLRDOMCharacterData.CharacterDataFactory.Instance);
+				this.FClassParent = (TCLRDOMCharacterData.CharacterDataFactory.Instance);
 			}
 			
 			// static constructor
@@ -67,7 +67,7 @@ namespace Borland.Vcl
 			{
 				// ANode is passed to the wrapper unchecked. A node that is not XmlCharacterData is
 				// only rejected later, when a data member casts it.
-				object a = (object)(new Borland.Vcl.TCLRDOMComment(ANode));
+				object a = (new Borland.Vcl.TCLRDOMComment(ANode));
 				return a;
 			}
 		}
@@ -98,7 +98,7 @@ namespace Borland.Vcl
 		{
 			// Forwards to TCLRDOMCharacterData, which reads XmlCharacterData.Data. The accessors
 			// below follow the same pattern and only hide the base members of the same name.
-			string a = (string)(base.get_data());
+			string a = (base.get_data());
 			return a;
 		}
 		
@@ -113,7 +113,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal int get_length()
 		{
-			int a = (int)(base.get_length());
+			int a = (base.get_length());
 			return a;
 		}
 
@@ -124,7 +124,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal string substringData( int offset, int count )
 		{
-			string a = (string)(base.substringData(offset, count));
+			string a = (base.substringData(offset, count));
 			return a;
 		}
 		/// <summary>
@@ -135,7 +135,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		string Borland.Vcl.IDOMCharacterData.substringData( int offset, int count )
 		{
-			string a = (string)(this.substringData(offset, count));
+			string a = (this.substringData(offset, count));
 			return a;
 		}
 
@@ -189,7 +189,7 @@ namespace Borland.Vcl
 		{
 			// Node-level accessors pass through TCLRDOMCharacterData to TCLRDOMNode without
 			// change.
-			string a = (string)(base.get_nodeName());
+			string a = (base.get_nodeName());
 			return a;
 		}
 		
@@ -197,7 +197,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal string get_nodeValue()
 		{
-			string a = (string)(base.get_nodeValue());
+			string a = (base.get_nodeValue());
 			return a;
 		}
 		
@@ -212,7 +212,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal ushort get_nodeType()
 		{
-			ushort a = (ushort)(base.get_nodeType());
+			ushort a = (base.get_nodeType());
 			return a;
 		}
 		
@@ -220,7 +220,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal Borland.Vcl.IDOMNode get_parentNode()
 		{
-			Borland.Vcl.IDOMNode a = (Borland.Vcl.IDOMNode)(base.get_parentNode());
+			Borland.Vcl.IDOMNode a = (base.get_parentNode());
 			return a;
 		}
 		
@@ -228,7 +228,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal Borland.Vcl.IDOMNodeList get_childNodes()
 		{
-			Borland.Vcl.IDOMNodeList a = (Borland.Vcl.IDOMNodeList)(base.get_childNodes());
+			Borland.Vcl.IDOMNodeList a = (base.get_childNodes());
 			return a;
 		}
 		
@@ -236,7 +236,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal Borland.Vcl.IDOMNode get_firstChild()
 		{
-			Borland.Vcl.IDOMNode a = (Borland.Vcl.IDOMNode)(base.get_firstChild());
+			Borland.Vcl.IDOMNode a = (base.get_firstChild());
 			return a;
 		}
 		
@@ -244,7 +244,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal Borland.Vcl.IDOMNode get_lastChild()
 		{
-			Borland.Vcl.IDOMNode a = (Borland.Vcl.IDOMNode)(base.get_lastChild());
+			Borland.Vcl.IDOMNode a = (base.get_lastChild());
 			return a;
 		}
 		
@@ -252,7 +252,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal Borland.Vcl.IDOMNode get_previousSibling()
 		{
-			Borland.Vcl.IDOMNode a = (Borland.Vcl.IDOMNode)(base.get_previousSibling());
+			Borland.Vcl.IDOMNode a = (base.get_previousSibling());
 			return a;
 		}
 		
@@ -260,7 +260,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal Borland.Vcl.IDOMNode get_nextSibling()
 		{
-			Borland.Vcl.IDOMNode a = (Borland.Vcl.IDOMNode)(base.get_nextSibling());
+			Borland.Vcl.IDOMNode a = (base.get_nextSibling());
 			return a;
 		}
 		
@@ -268,7 +268,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal Borland.Vcl.IDOMNamedNodeMap get_attributes()
 		{
-			Borland.Vcl.IDOMNamedNodeMap a = (Borland.Vcl.IDOMNamedNodeMap)(base.get_attributes());
+			Borland.Vcl.IDOMNamedNodeMap a = (base.get_attributes());
 			return a;
 		}
 		
@@ -276,7 +276,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal Borland.Vcl.IDOMDocument get_ownerDocument()
 		{
-			Borland.Vcl.IDOMDocument a = (Borland.Vcl.IDOMDocument)(base.get_ownerDocument());
+			Borland.Vcl.IDOMDocument a = (base.get_ownerDocument());
 			return a;
 		}
 		
@@ -284,7 +284,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal string get_namespaceURI()
 		{
-			string a = (string)(base.get_namespaceURI());
+			string a = (base.get_namespaceURI());
 			return a;
 		}
 		
@@ -292,7 +292,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal string get_prefix()
 		{
-			string a = (string)(base.get_prefix());
+			string a = (base.get_prefix());
 			return a;
 		}
 		
@@ -300,14 +300,14 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal string get_localName()
 		{
-			string a = (string)(base.get_localName());
+			string a = (base.get_localName());
 			return a;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal Borland.Vcl.IDOMNode insertBefore( [In] Borland.Vcl.IDOMNode newChild, [In] Borland.Vcl.IDOMNode refChild )
 		{
-			Borland.Vcl.IDOMNode a = (Borland.Vcl.IDOMNode)(base.insertBefore(newChild, refChild));
+			Borland.Vcl.IDOMNode a = (base.insertBefore(newChild, refChild));
 			return a;
 		}
 		/// <summary>
@@ -318,72 +318,72 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		Borland.Vcl.IDOMNode Borland.Vcl.IDOMNode.insertBefore( Borland.Vcl.IDOMNode newChild, Borland.Vcl.IDOMNode refChild )
 		{
-			Borland.Vcl.IDOMNode a = (Borland.Vcl.IDOMNode)(this.insertBefore(newChild, refChild));
+			Borland.Vcl.IDOMNode a = (this.insertBefore(newChild, refChild));
 			return a;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal Borland.Vcl.IDOMNode replaceChild( [In] Borland.Vcl.IDOMNode newChild, [In] Borland.Vcl.IDOMNode oldChild )
 		{
-			Borland.Vcl.IDOMNode a = (Borland.Vcl.IDOMNode)(base.replaceChild(newChild, oldChild));
+			Borland.Vcl.IDOMNode a = (base.replaceChild(newChild, oldChild));
 			return a;
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		Borland.Vcl.IDOMNode Borland.Vcl.IDOMNode.replaceChild( Borland.Vcl.IDOMNode newChild, Borland.Vcl.IDOMNode oldChild )
 		{
-			Borland.Vcl.IDOMNode a = (Borland.Vcl.IDOMNode)(this.replaceChild(newChild, oldChild));
+			Borland.Vcl.IDOMNode a = (this.replaceChild(newChild, oldChild));
 			return a;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal Borland.Vcl.IDOMNode removeChild( [In] Borland.Vcl.IDOMNode childNode )
 		{
-			Borland.Vcl.IDOMNode a = (Borland.Vcl.IDOMNode)(base.removeChild(childNode));
+			Borland.Vcl.IDOMNode a = (base.removeChild(childNode));
 			return a;
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		Borland.Vcl.IDOMNode Borland.Vcl.IDOMNode.removeChild( Borland.Vcl.IDOMNode childNode )
 		{
-			Borland.Vcl.IDOMNode a = (Borland.Vcl.IDOMNode)(this.removeChild(childNode));
+			Borland.Vcl.IDOMNode a = (this.removeChild(childNode));
 			return a;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal Borland.Vcl.IDOMNode appendChild( [In] Borland.Vcl.IDOMNode newChild )
 		{
-			Borland.Vcl.IDOMNode a = (Borland.Vcl.IDOMNode)(base.appendChild(newChild));
+			Borland.Vcl.IDOMNode a = (base.appendChild(newChild));
 			return a;
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		Borland.Vcl.IDOMNode Borland.Vcl.IDOMNode.appendChild( Borland.Vcl.IDOMNode newChild )
 		{
-			Borland.Vcl.IDOMNode a = (Borland.Vcl.IDOMNode)(this.appendChild(newChild));
+			Borland.Vcl.IDOMNode a = (this.appendChild(newChild));
 			return a;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal WordBool hasChildNodes()
 		{
-			WordBool a = (WordBool)(base.hasChildNodes());
+			WordBool a = (base.hasChildNodes());
 			return a;
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		WordBool Borland.Vcl.IDOMNode.hasChildNodes()
 		{
-			WordBool a = (WordBool)(this.hasChildNodes());
+			WordBool a = (this.hasChildNodes());
 			return a;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal Borland.Vcl.IDOMNode cloneNode( WordBool deep )
 		{
-			Borland.Vcl.IDOMNode a = (Borland.Vcl.IDOMNode)(base.cloneNode(deep));
+			Borland.Vcl.IDOMNode a = (base.cloneNode(deep));
 			return a;
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		Borland.Vcl.IDOMNode Borland.Vcl.IDOMNode.cloneNode( WordBool deep )
 		{
-			Borland.Vcl.IDOMNode a = (Borland.Vcl.IDOMNode)(this.cloneNode(deep));
+			Borland.Vcl.IDOMNode a = (this.cloneNode(deep));
 			return a;
 		}
 
@@ -401,13 +401,13 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal WordBool supports( [In] string feature, [In] string version )
 		{
-			WordBool a = (WordBool)(base.supports(feature, version));
+			WordBool a = (base.supports(feature, version));
 			return a;
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		WordBool Borland.Vcl.IDOMNode.supports( string feature, string version )
 		{
-			WordBool a = (WordBool)(this.supports(feature, version));
+			WordBool a = (this.supports(feature, version));
 			return a;
 		}
 	}

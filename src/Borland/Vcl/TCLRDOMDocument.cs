@@ -89,14 +89,14 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected internal IDOMDocumentType get_doctype()
     {
-      IDOMDocumentType result = (IDOMDocumentType)new TCLRDOMDocumentType(this.CLRDocument.DocumentType);
+      IDOMDocumentType result = new TCLRDOMDocumentType(this.CLRDocument.DocumentType);
       return result;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected internal IDOMImplementation get_domImplementation()
     {
-      IDOMImplementation result = (IDOMImplementation) new TCLRDOMImplementation(this.CLRDocument.Implementation);
+      IDOMImplementation result = new TCLRDOMImplementation(this.CLRDocument.Implementation);
       return result;
     }
 
@@ -130,7 +130,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected internal IDOMDocumentFragment createDocumentFragment()
     {
-      IDOMDocumentFragment result = (IDOMDocumentFragment)new TCLRDOMDocumentFragment(this.CLRDocument.CreateDocumentFragment());
+      IDOMDocumentFragment result = new TCLRDOMDocumentFragment(this.CLRDocument.CreateDocumentFragment());
       return result;
     }
 
@@ -148,7 +148,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected internal IDOMComment createComment([In] AnsiString data)
     {
-      IDOMComment result = (IDOMComment)new TCLRDOMComment(this.CLRDocument.CreateComment(data));
+      IDOMComment result = new TCLRDOMComment(this.CLRDocument.CreateComment(data));
       return result;
     }
 
@@ -157,7 +157,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected internal IDOMCDATASection createCDATASection([In] AnsiString data)
     {
-      IDOMCDATASection result = (IDOMCDATASection)new TCLRDOMCDATASection(this.CLRDocument.CreateCDataSection(data));
+      IDOMCDATASection result = new TCLRDOMCDATASection(this.CLRDocument.CreateCDataSection(data));
       return result;
     }
 
@@ -166,7 +166,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected internal IDOMProcessingInstruction createProcessingInstruction([In] AnsiString target, [In] AnsiString data)
     {
-      IDOMProcessingInstruction result = (IDOMProcessingInstruction)new TCLRDOMProcessingInstruction(this.CLRDocument.CreateProcessingInstruction(target, data));
+      IDOMProcessingInstruction result = new TCLRDOMProcessingInstruction(this.CLRDocument.CreateProcessingInstruction(target, data));
       return result;
     }
 
@@ -184,7 +184,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected internal IDOMEntityReference createEntityReference([In] AnsiString name)
     {
-      IDOMEntityReference result = (IDOMEntityReference)new TCLRDOMEntityReference(this.CLRDocument.CreateEntityReference(name));
+      IDOMEntityReference result = new TCLRDOMEntityReference(this.CLRDocument.CreateEntityReference(name));
       return result;
     }
 
@@ -204,7 +204,7 @@ namespace Borland.Vcl
     {
       // Any nonzero WordBool counts as deep; for example, both 1 and 0xFFFF give a deep import and
       // 0 gives a shallow one.
-      IDOMNode result = Units.ClrXmlDom.WrapNode(this.CLRDocument.ImportNode(Units.ClrXmlDom.UnwrapNode(importedNode), (uint)((ushort)deep) != 0u));
+      IDOMNode result = Units.ClrXmlDom.WrapNode(this.CLRDocument.ImportNode(Units.ClrXmlDom.UnwrapNode(importedNode), ((ushort)deep) != 0u));
       return result;
     }
 
@@ -573,7 +573,7 @@ namespace Borland.Vcl
         System.Xml.XmlDeclaration xmlDeclaration = (System.Xml.XmlDeclaration)this.CLRDocument.FirstChild;
         xmlDeclaration.Encoding = Value;
       }
-      else if (Borland.Delphi.Units.System.CompareStrings(Value, "") != 0) this.CLRDocument.InsertBefore((System.Xml.XmlNode)this.CLRDocument.CreateXmlDeclaration(Strings.ResourceStrings.ResolveString(403998), (string)Value, ""), this.CLRDocument.FirstChild);
+      else if (Borland.Delphi.Units.System.CompareStrings(Value, "") != 0) this.CLRDocument.InsertBefore(this.CLRDocument.CreateXmlDeclaration(Strings.ResourceStrings.ResolveString(403998), Value, ""), this.CLRDocument.FirstChild);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -584,7 +584,7 @@ namespace Borland.Vcl
         System.Xml.XmlDeclaration xmlDeclaration = (System.Xml.XmlDeclaration)this.CLRDocument.FirstChild;
         xmlDeclaration.Standalone = Value;
       }
-      else if (Borland.Delphi.Units.System.CompareStrings(Value, "") != 0) this.CLRDocument.InsertBefore((System.Xml.XmlNode)this.CLRDocument.CreateXmlDeclaration(Strings.ResourceStrings.ResolveString(404008), "", (string)Value), this.CLRDocument.FirstChild);
+      else if (Borland.Delphi.Units.System.CompareStrings(Value, "") != 0) this.CLRDocument.InsertBefore(this.CLRDocument.CreateXmlDeclaration(Strings.ResourceStrings.ResolveString(404008), "", Value), this.CLRDocument.FirstChild);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -597,7 +597,7 @@ namespace Borland.Vcl
         // clearing the version alone keeps a declaration that still carries other fields.
         if ((Borland.Delphi.Units.System.CompareStrings(Value, "") == 0) && (Borland.Delphi.Units.System.CompareStrings(xmlDeclaration.Standalone, "") == 0) && (Borland.Delphi.Units.System.CompareStrings(xmlDeclaration.Encoding, "") == 0)) this.CLRDocument.RemoveChild(this.CLRDocument.FirstChild);
       }
-      else if ((Borland.Delphi.Units.System.CompareStrings(Value, "") != 0)) this.CLRDocument.InsertBefore((System.Xml.XmlNode)this.CLRDocument.CreateXmlDeclaration(Value, "", ""), this.CLRDocument.FirstChild);
+      else if ((Borland.Delphi.Units.System.CompareStrings(Value, "") != 0)) this.CLRDocument.InsertBefore(this.CLRDocument.CreateXmlDeclaration(Value, "", ""), this.CLRDocument.FirstChild);
     }
 
     [Browsable(false)]

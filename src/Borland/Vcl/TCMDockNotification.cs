@@ -29,7 +29,7 @@ namespace Borland.Vcl
         {
             // Stores into the same object slot that GetNotifyRec reads, so a later get reads back
             // what was stored here.
-            SetWObject((object)Value);
+            SetWObject(Value);
         }
 
         /// <summary>

@@ -28,7 +28,7 @@ namespace Borland.Vcl
         protected internal void SetFont([In()]TFont Value)
         {
             // Writes the same object slot that GetFont reads.
-            SetLObject((object)Value);
+            SetLObject(Value);
         }
 
         /// <summary>

@@ -462,7 +462,7 @@ namespace Borland.Vcl
 		public static TComponentState get_ComponentState(Component Self)
 		{
 			TComponentSite LSite = FindSite(Self);
-			return LSite != null ? LSite.FState : (TComponentState)0;
+			return LSite != null ? LSite.FState : 0;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -617,11 +617,11 @@ namespace Borland.Vcl
 			int LInfo = get_DesignInfo(Self);
 			Filer.DefineProperty("Left",
 				delegate(TReader Reader) { set_DesignInfo(Self, (int)((uint)get_DesignInfo(Self) & 0xFFFF0000u) | (Reader.ReadInteger() & 0xFFFF)); },
-				delegate(TWriter Writer) { Writer.WriteInteger((int)(short)(get_DesignInfo(Self) & 0xFFFF)); },
+				delegate(TWriter Writer) { Writer.WriteInteger((short)(get_DesignInfo(Self) & 0xFFFF)); },
 				(LInfo & 0xFFFF) != (LTemp & 0xFFFF));
 			Filer.DefineProperty("Top",
 				delegate(TReader Reader) { set_DesignInfo(Self, (get_DesignInfo(Self) & 0xFFFF) | (Reader.ReadInteger() << 16)); },
-				delegate(TWriter Writer) { Writer.WriteInteger((int)(short)((uint)get_DesignInfo(Self) >> 16)); },
+				delegate(TWriter Writer) { Writer.WriteInteger((short)((uint)get_DesignInfo(Self) >> 16)); },
 				((uint)LInfo >> 16) != ((uint)LTemp >> 16));
 		}
 

@@ -28,7 +28,7 @@ namespace Borland.Vcl
             {
                 // Created on the first notification and reused after that; its removal callback
                 // goes to HandleFreeNotify.
-                FreeNotifier = new DelphiComponent((System.ComponentModel.Component)null);
+                FreeNotifier = new DelphiComponent(null);
                 (FreeNotifier as DelphiComponent).SetRemoveNotifyHandler(new ComponentEventCallback(HandleFreeNotify));
             }
 

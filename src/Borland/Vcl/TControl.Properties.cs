@@ -123,7 +123,7 @@ using Borland.Delphi;
     /// </summary>
     [MethodImplAttribute(MethodImplOptions.NoInlining)]
     public void SetTextBuf(String Buffer) {
-      this.Perform((uint)Borland.Vcl.Units.Messages.WM_SETTEXT, IntPtr.Zero, Buffer);
+      this.Perform(Borland.Vcl.Units.Messages.WM_SETTEXT, IntPtr.Zero, Buffer);
       // Sent only after WM_SETTEXT has returned, so it always follows the text change.
       this.Perform(0xB012u, IntPtr.Zero, IntPtr.Zero);
     }
@@ -798,7 +798,7 @@ using Borland.Delphi;
       return result;
     }
 
-    [System.ComponentModel.DefaultValue((int)0), System.ComponentModel.Browsable(true)]
+    [System.ComponentModel.DefaultValue(0), System.ComponentModel.Browsable(true)]
     /// <summary>
     /// The help context ID of the control.
     /// </summary>

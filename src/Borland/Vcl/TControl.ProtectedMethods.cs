@@ -94,7 +94,7 @@ namespace Borland.Vcl {
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected internal virtual void Click() {
       // A handler that differs from the action's OnExecute takes precedence over the action link.
-      if (dblClickHandler != null && Action != null && !(Borland.Vcl.Units.Classes.DelegatesEqual(dblClickHandler as Delegate, Action.get_OnExecute() as Delegate))) {
+      if (dblClickHandler != null && Action != null && !(Borland.Vcl.Units.Classes.DelegatesEqual(dblClickHandler, Action.get_OnExecute()))) {
         dblClickHandler(this);
       }
       else if ((TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) == 0 && ActionLink != null) {

@@ -168,7 +168,7 @@ namespace Borland.Vcl
 						// Moving the main recordset to the clone's bookmark can still land outside
 						// the rows; that is reported as not found and marks the cursor position as
 						// changed.
-						if ((short)Recordset.EOF != 0 || (short)Recordset.BOF != 0)
+						if (Recordset.EOF != 0 || Recordset.BOF != 0)
 						{
 							result = false;
 							CursorPosChanged();
@@ -184,7 +184,7 @@ namespace Borland.Vcl
 							{
 								// ADO's Fields collection is zero-based and FieldNo is one-based,
 								// so FieldNo 1 reads column 0.
-								fieldBytes = Borland.Vcl.Units.WinUtils.StructureToBytes((object)LocateCursor.Fields[OleVariantHelper.op_Implicit(dataField.FieldNo - 1)].Value);
+								fieldBytes = Borland.Vcl.Units.WinUtils.StructureToBytes(LocateCursor.Fields[OleVariantHelper.op_Implicit(dataField.FieldNo - 1)].Value);
 								// Each data field's value sits after a header of
 								// sizeof(OleVarPacket) bytes, in a slot chosen by Field.Index. For
 								// Index 2 the copy starts at buffer + sizeof(OleVarPacket) + 2 *
@@ -305,7 +305,7 @@ namespace Borland.Vcl
 			{
 				ActivateTextFilter(Filter);
 			}
-			if ((short)Recordset.Supports(8704u) != 0)
+			if (Recordset.Supports(8704u) != 0)
 			{
 				InternalFirst();
 			}
@@ -326,7 +326,7 @@ namespace Borland.Vcl
 					if (master != null && master.Active && master.State != TDataSetState.dsSetKey && MasterValuesChanged(this))
 					{
 						SetParamsFromCursor();
-						Requery((TExecuteOptions)0);
+						Requery(0);
 					}
 				}
 			}
@@ -374,7 +374,7 @@ namespace Borland.Vcl
 			{
 				// When no bookmark data is given, only the flag byte at offset 16 is set, to 4.
 				// The bookmark bytes are left as they were.
-				Marshal.WriteByte(Buffer, 16, (byte)4);
+				Marshal.WriteByte(Buffer, 16, 4);
 			}
 		}
 
@@ -685,13 +685,13 @@ namespace Borland.Vcl
 								// The schema gives one row per index column. Rows with an ordinal
 								// above 1 add their column to an index already created by its
 								// ordinal-1 row, found by name, so those rows must come after it.
-								while ((short)schema.EOF == 0)
+								while (schema.EOF == 0)
 								{
-									ordinal = (TOleVarData)schema.Fields[OleVariantHelper.op_Implicit(Strings.ResourceStrings.ResolveString(640604))].Value;
+									ordinal = schema.Fields[OleVariantHelper.op_Implicit(Strings.ResourceStrings.ResolveString(640604))].Value;
 									if (ordinal.ulVal > 1U)
 									{
 										indexDef = IndexDefs.Find(Borland.Vcl.Units.ADODB.StringFromOleVariant(schema.Fields[OleVariantHelper.op_Implicit(Strings.ResourceStrings.ResolveString(640640))].Value));
-										indexDef.Fields = Borland.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(640664), new object[] { indexDef.Fields, (object)schema.Fields[OleVariantHelper.op_Implicit(Strings.ResourceStrings.ResolveString(640678))].Value });
+										indexDef.Fields = Borland.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(640664), new object[] { indexDef.Fields, schema.Fields[OleVariantHelper.op_Implicit(Strings.ResourceStrings.ResolveString(640678))].Value });
 									}
 									else
 									{
@@ -739,7 +739,7 @@ namespace Borland.Vcl
 			// filled.
 			if (State != TDataSetState.dsCalcFields && BookmarkSize > 0)
 			{
-				if ((short)Recordset.BOF != 0 || (short)Recordset.EOF != 0 || !Borland.Vcl.Units.ADODB.MatchesBookmark(Recordset.Bookmark, Buffer))
+				if (Recordset.BOF != 0 || Recordset.EOF != 0 || !Borland.Vcl.Units.ADODB.MatchesBookmark(Recordset.Bookmark, Buffer))
 				{
 					// The master is repositioned before this dataset, so the detail link reads the
 					// master's current row.

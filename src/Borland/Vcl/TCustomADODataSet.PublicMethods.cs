@@ -75,10 +75,10 @@ namespace Borland.Vcl
       if ((object)( this.get_OnWillChangeField()) != null) {
         tEventStatus = ( (TEventStatus)( (byte)Borland.Vcl.Units.ADODB.IndexOfUint(Borland.Vcl.Units.ADODB.SchemaValues, adStatus)));
         this.get_OnWillChangeField()(this, cFields, Fields, ref tEventStatus);
-        adStatus = Borland.Vcl.Units.ADODB.SchemaValues[((int)( (byte)tEventStatus))];
+        adStatus = Borland.Vcl.Units.ADODB.SchemaValues[(( (byte)tEventStatus))];
       }
       else {
-        adStatus = (uint)5;
+        adStatus = 5;
       }
     }
 
@@ -96,10 +96,10 @@ namespace Borland.Vcl
       if ((object)( this.get_OnFieldChangeComplete()) != null) {
         tEventStatus = ( (TEventStatus)( (byte)Borland.Vcl.Units.ADODB.IndexOfUint(Borland.Vcl.Units.ADODB.SchemaValues, adStatus)));
         this.get_OnFieldChangeComplete()(this, cFields, Fields, pError, ref tEventStatus);
-        adStatus = Borland.Vcl.Units.ADODB.SchemaValues[((int)( (byte)tEventStatus))];
+        adStatus = Borland.Vcl.Units.ADODB.SchemaValues[(( (byte)tEventStatus))];
       }
       else {
-        adStatus = (uint)5;
+        adStatus = 5;
       }
     }
 
@@ -114,10 +114,10 @@ namespace Borland.Vcl
         tEventStatus = ( (TEventStatus)( (byte)Borland.Vcl.Units.ADODB.IndexOfUint(Borland.Vcl.Units.ADODB.SchemaValues, adStatus)));
         // Reasons are mapped the same way, through their position in ParamIndexValues.
         this.get_OnWillChangeRecord()(this, ( (TEventReason)( (byte)Borland.Vcl.Units.ADODB.IndexOfUint(Borland.Vcl.Units.ADODB.ParamIndexValues, adReason))), cRecords, ref tEventStatus);
-        adStatus = Borland.Vcl.Units.ADODB.SchemaValues[((int)( (byte)tEventStatus))];
+        adStatus = Borland.Vcl.Units.ADODB.SchemaValues[(( (byte)tEventStatus))];
       }
       else {
-        adStatus = (uint)5;
+        adStatus = 5;
       }
     }
 
@@ -131,10 +131,10 @@ namespace Borland.Vcl
       if ((object)( this.get_OnRecordChangeComplete()) != null) {
         tEventStatus = ( (TEventStatus)( (byte)Borland.Vcl.Units.ADODB.IndexOfUint(Borland.Vcl.Units.ADODB.SchemaValues, adStatus)));
         this.get_OnRecordChangeComplete()(this, ( (TEventReason)( (byte)Borland.Vcl.Units.ADODB.IndexOfUint(Borland.Vcl.Units.ADODB.ParamIndexValues, adReason))), cRecords, pError, ref tEventStatus);
-        adStatus = Borland.Vcl.Units.ADODB.SchemaValues[((int)( (byte)tEventStatus))];
+        adStatus = Borland.Vcl.Units.ADODB.SchemaValues[(( (byte)tEventStatus))];
       }
       else {
-        adStatus = (uint)5;
+        adStatus = 5;
       }
     }
 
@@ -148,10 +148,10 @@ namespace Borland.Vcl
       if ((object)( this.get_OnWillChangeRecordset()) != null) {
         tEventStatus = ( (TEventStatus)( (byte)Borland.Vcl.Units.ADODB.IndexOfUint(Borland.Vcl.Units.ADODB.SchemaValues, adStatus)));
         this.get_OnWillChangeRecordset()(this, ( (TEventReason)( (byte)Borland.Vcl.Units.ADODB.IndexOfUint(Borland.Vcl.Units.ADODB.ParamIndexValues, adReason))), ref tEventStatus);
-        adStatus = Borland.Vcl.Units.ADODB.SchemaValues[((int)( (byte)tEventStatus))];
+        adStatus = Borland.Vcl.Units.ADODB.SchemaValues[(( (byte)tEventStatus))];
       }
       else {
-        adStatus = (uint)5;
+        adStatus = 5;
       }
     }
 
@@ -165,10 +165,10 @@ namespace Borland.Vcl
       if ((object)( this.get_OnRecordsetChangeComplete()) != null) {
         tEventStatus = ( (TEventStatus)( (byte)Borland.Vcl.Units.ADODB.IndexOfUint(Borland.Vcl.Units.ADODB.SchemaValues, adStatus)));
         this.get_OnRecordsetChangeComplete()(this, ( (TEventReason)( (byte)Borland.Vcl.Units.ADODB.IndexOfUint(Borland.Vcl.Units.ADODB.ParamIndexValues, adReason))), pError, ref tEventStatus);
-        adStatus = Borland.Vcl.Units.ADODB.SchemaValues[((int)( (byte)tEventStatus))];
+        adStatus = Borland.Vcl.Units.ADODB.SchemaValues[(( (byte)tEventStatus))];
       }
       else {
-        adStatus = (uint)5;
+        adStatus = 5;
       }
     }
 
@@ -182,10 +182,10 @@ namespace Borland.Vcl
       if ((object)( this.get_OnWillMove()) != null) {
         tEventStatus = ( (TEventStatus)( (byte)Borland.Vcl.Units.ADODB.IndexOfUint(Borland.Vcl.Units.ADODB.SchemaValues, adStatus)));
         this.get_OnWillMove()(this, ( (TEventReason)( (byte)Borland.Vcl.Units.ADODB.IndexOfUint(Borland.Vcl.Units.ADODB.ParamIndexValues, adReason))), ref tEventStatus);
-        adStatus = Borland.Vcl.Units.ADODB.SchemaValues[((int)( (byte)tEventStatus))];
+        adStatus = Borland.Vcl.Units.ADODB.SchemaValues[(( (byte)tEventStatus))];
       }
       else {
-        adStatus = (uint)5;
+        adStatus = 5;
       }
     }
 
@@ -199,10 +199,10 @@ namespace Borland.Vcl
       if ((object)( this.get_OnMoveComplete()) != null) {
         tEventStatus = ( (TEventStatus)( (byte)Borland.Vcl.Units.ADODB.IndexOfUint(Borland.Vcl.Units.ADODB.SchemaValues, adStatus)));
         this.get_OnMoveComplete()(this, ( (TEventReason)( (byte)Borland.Vcl.Units.ADODB.IndexOfUint(Borland.Vcl.Units.ADODB.ParamIndexValues, adReason))), pError, ref tEventStatus);
-        adStatus = Borland.Vcl.Units.ADODB.SchemaValues[((int)( (byte)tEventStatus))];
+        adStatus = Borland.Vcl.Units.ADODB.SchemaValues[(( (byte)tEventStatus))];
       }
       else {
-        adStatus = (uint)5;
+        adStatus = 5;
       }
     }
 
@@ -216,10 +216,10 @@ namespace Borland.Vcl
       if ((object)( this.get_OnEndOfRecordset()) != null) {
         tEventStatus = ( (TEventStatus)( (byte)Borland.Vcl.Units.ADODB.IndexOfUint(Borland.Vcl.Units.ADODB.SchemaValues, adStatus)));
         this.get_OnEndOfRecordset()(this, ref fMoreData, ref tEventStatus);
-        adStatus = Borland.Vcl.Units.ADODB.SchemaValues[((int)( (byte)tEventStatus))];
+        adStatus = Borland.Vcl.Units.ADODB.SchemaValues[(( (byte)tEventStatus))];
       }
       else {
-        adStatus = (uint)5;
+        adStatus = 5;
       }
     }
 
@@ -233,13 +233,13 @@ namespace Borland.Vcl
       if ((object)( this.get_OnFetchProgress()) != null) {
         tEventStatus = ( (TEventStatus)( (byte)Borland.Vcl.Units.ADODB.IndexOfUint(Borland.Vcl.Units.ADODB.SchemaValues, adStatus)));
         this.get_OnFetchProgress()(this, Progress, MaxProgress, ref tEventStatus);
-        adStatus = Borland.Vcl.Units.ADODB.SchemaValues[((int)( (byte)tEventStatus))];
+        adStatus = Borland.Vcl.Units.ADODB.SchemaValues[(( (byte)tEventStatus))];
       }
       else {
         // Here a missing progress handler writes 5 only when no OnFetchComplete handler is
         // assigned either. Otherwise adStatus is left as ADO passed it.
         if ((object)( this.get_OnFetchComplete()) == null) {
-          adStatus = (uint)5;
+          adStatus = 5;
         }
       }
     }
@@ -254,10 +254,10 @@ namespace Borland.Vcl
       if ((object)( this.get_OnFetchComplete()) != null) {
         tEventStatus = ( (TEventStatus)( (byte)Borland.Vcl.Units.ADODB.IndexOfUint(Borland.Vcl.Units.ADODB.SchemaValues, adStatus)));
         this.get_OnFetchComplete()(this, pError, ref tEventStatus);
-        adStatus = Borland.Vcl.Units.ADODB.SchemaValues[((int)( (byte)tEventStatus))];
+        adStatus = Borland.Vcl.Units.ADODB.SchemaValues[(( (byte)tEventStatus))];
       }
       else {
-        adStatus = (uint)5;
+        adStatus = 5;
       }
     }
 
@@ -335,7 +335,7 @@ namespace Borland.Vcl
     public override bool BookmarkValid([System.Runtime.InteropServices.In()] System.IntPtr Bookmark) {
       bool result;
       result = false;
-      if (Bookmark != ( (System.IntPtr)System.IntPtr.Zero)) {
+      if (Bookmark != ( System.IntPtr.Zero)) {
         try {
           TOleVarData bookmark;
           bookmark = ((TOleVarData)(System.Runtime.InteropServices.Marshal.PtrToStructure(Bookmark, typeof(TOleVarData))));
@@ -365,10 +365,10 @@ namespace Borland.Vcl
       // CancelBatch runs.
       this.Cancel();
       this.UpdateCursorPos();
-      this.Recordset.CancelBatch(Borland.Vcl.Units.ADODB.AffectRecordsValues[((int)( (byte)AffectRecords))]);
+      this.Recordset.CancelBatch(Borland.Vcl.Units.ADODB.AffectRecordsValues[(( (byte)AffectRecords))]);
       // Cancelling can leave the recordset at both BOF and EOF while records remain. In that case
       // it is moved to the first record before the resync.
-      if ((((short)this.Recordset.EOF) != 0 && ((short)this.Recordset.BOF) != 0) && this.Recordset.RecordCount > 0) {
+      if (((this.Recordset.EOF) != 0 && (this.Recordset.BOF) != 0) && this.Recordset.RecordCount > 0) {
         this.Recordset.MoveFirst();
       }
       else {
@@ -385,7 +385,7 @@ namespace Borland.Vcl
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public void Clone(TCustomADODataSet Source, [System.Runtime.InteropServices.DefaultParameterValue(TADOLockType.ltUnspecified)] TADOLockType LockType) {
       this.Close();
-      this.ActiveRecordset = Source.Recordset.Clone(Borland.Vcl.Units.ADODB.ParamAttributesValues[((int)( (byte)LockType))]);
+      this.ActiveRecordset = Source.Recordset.Clone(Borland.Vcl.Units.ADODB.ParamAttributesValues[(( (byte)LockType))]);
       try {
         this.Open();
       }
@@ -443,7 +443,7 @@ namespace Borland.Vcl
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public override TStream CreateBlobStream(TField Field, TBlobStreamMode Mode) {
       TStream result;
-      result = ( (TStream)( new TADOBlobStream(((TBlobField)( Field)), Mode)));
+      result = ( ( new TADOBlobStream(((TBlobField)( Field)), Mode)));
       return result;
     }
 
@@ -588,7 +588,7 @@ namespace Borland.Vcl
               }
             }
             // When no index is found, MasterFields stays filled while DetailFields remains empty.
-            if ((object)( idxDef) != null) {
+            if (( idxDef) != null) {
               this.GetFieldList(DetailFields, idxDef.Fields);
             }
           }
@@ -667,7 +667,7 @@ namespace Borland.Vcl
       bool result;
       // Counts as sequenced only when all of these hold: a recordset is assigned, it reports
       // support for capability 16384, the cursor is not server-side, and no filter is active.
-      result = ((this.Recordset != null && ((short)this.Recordset.Supports(16384u)) != 0) && this.CursorLocation != TCursorLocation.clUseServer) && !(this.Filtered);
+      result = ((this.Recordset != null && (this.Recordset.Supports(16384u)) != 0) && this.CursorLocation != TCursorLocation.clUseServer) && !(this.Filtered);
       return result;
     }
 
@@ -690,7 +690,7 @@ namespace Borland.Vcl
       result = this.LocateRecord(KeyFields, KeyValues, Options, true);
       if (result) {
         // The found record is kept exact and centered in the record buffers.
-        this.Resync(( (TResyncMode)( TResyncMode.rmExact| TResyncMode.rmCenter)));
+        this.Resync(( ( TResyncMode.rmExact| TResyncMode.rmCenter)));
         this.DoAfterScroll();
       }
       return result;

@@ -371,7 +371,7 @@ namespace Borland.Vcl
         {
             bool a;
 
-            a = (short)this.Command.Prepared != 0;
+            a = this.Command.Prepared != 0;
             return a;
         }
 
@@ -437,7 +437,7 @@ namespace Borland.Vcl
             do
             {
                 // The ordinal-below-32 test keeps the shift inside the 32-bit set.
-                if (((int)Borland.Vcl.Units.ADODB.FieldTypeFlagValues[(int)(byte)b] & c) != 0 && (byte)b < 32)
+                if (((int)Borland.Vcl.Units.ADODB.FieldTypeFlagValues[(byte)b] & c) != 0 && (byte)b < 32)
                 {
                     a = (Borland.Vcl.TRecordStatusSet)((uint)a | (1u << (byte)b));
                 }
@@ -606,9 +606,9 @@ namespace Borland.Vcl
             // The group is pushed to the recordset only when it is not fgUnassigned and Filtered
             // is on. Otherwise it is only stored. First() repositions because the current row may
             // now be filtered out.
-            if ((byte)this.FilterGroup2 != 0 && this.Filtered)
+            if (this.FilterGroup2 != 0 && this.Filtered)
             {
-                this.Recordset.Filter = Borland.Vcl.OleVariantHelper.op_Implicit((int)Borland.Vcl.Units.ADODB.ParamDirectionValues[(int)(byte)this.FilterGroup2]);
+                this.Recordset.Filter = Borland.Vcl.OleVariantHelper.op_Implicit((int)Borland.Vcl.Units.ADODB.ParamDirectionValues[(byte)this.FilterGroup2]);
                 this.First();
             }
         }
@@ -682,7 +682,7 @@ namespace Borland.Vcl
             // recordset immediately.
             if (this.Recordset != null)
             {
-                this.Recordset.MarshalOptions = Borland.Vcl.Units.ADODB.LockTypeValues[(int)(byte)a];
+                this.Recordset.MarshalOptions = Borland.Vcl.Units.ADODB.LockTypeValues[(byte)a];
             }
             this.marshalOptionValue = a;
         }
@@ -952,7 +952,7 @@ namespace Borland.Vcl
             {
                 // A detached copy is returned so the caller owns it, independent of IndexDefs,
                 // which Update may rebuild.
-                b = new Borland.Vcl.TIndexDef((Borland.Vcl.TCollection)null);
+                b = new Borland.Vcl.TIndexDef(null);
                 b.Assign(a);
             }
             else
@@ -1092,7 +1092,7 @@ namespace Borland.Vcl
 
             // OLE errors are wrapped with their own error code, the previous error's code (0 for
             // the first error), and the original exception.
-            if ((object)E is Borland.Vcl.EOleException)
+            if (E is Borland.Vcl.EOleException)
             {
                 if (Prev != null)
                 {

@@ -104,7 +104,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static void RemoveColorItem([In] TCustomColorListBox listBox, [In] TColor color)
         {
-            int index = listBox.Items.IndexOfObject((object)color);
+            int index = listBox.Items.IndexOfObject(color);
             if (index != -1)
             {
                 listBox.Items.Delete(index);
@@ -154,12 +154,12 @@ namespace Borland.Vcl
         {
             if (HandleAllocated())
             {
-                int index = Items.IndexOfObject((object)value);
+                int index = Items.IndexOfObject(value);
                 // An unlisted colour becomes the custom entry in slot 0. The value returned for
                 // "no selection" is never stored there.
                 if (((index == -1) && ((Style & TColorBoxStyle.cbCustomColor) != 0)) && (value != Borland.Vcl.Units.ExtCtrls.NoColorSelected))
                 {
-                    Items.set_Objects(0, (object)value);
+                    Items.set_Objects(0, value);
                     index = 0;
                 }
                 else
@@ -177,7 +177,7 @@ namespace Borland.Vcl
                             last++;
                             do
                             {
-                                if (object.Equals(Items.get_Objects(i), (object)value))
+                                if (object.Equals(Items.get_Objects(i), value))
                                 {
                                     index = i;
                                     break;
@@ -241,7 +241,7 @@ namespace Borland.Vcl
                             char ch = colorName[pos - 1];
                             // Inserts a space before each ASCII capital except the first kept
                             // character. For example, "SkyBlue" becomes "Sky Blue".
-                            if ((((uint)(ch - 65) <= (uint)25) && (builder.Length > 0)))
+                            if ((((uint)(ch - 65) <= 25) && (builder.Length > 0)))
                             {
                                 builder.Append(" ");
                             }
@@ -257,7 +257,7 @@ namespace Borland.Vcl
             {
                 displayName = colorName;
             }
-            Items.AddObject(displayName, (object)color);
+            Items.AddObject(displayName, color);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -391,7 +391,7 @@ namespace Borland.Vcl
                 // On cancel the list is left unchanged and false is returned.
                 if (picked)
                 {
-                    Items.set_Objects(0, (object)dialog.Color);
+                    Items.set_Objects(0, dialog.Color);
                     Invalidate();
                 }
             }
@@ -414,7 +414,7 @@ namespace Borland.Vcl
                 try
                 {
                     {
-                        TColor selected; TColor customColor = (TColor)0;
+                        TColor selected; TColor customColor = 0;
                         // The custom colour in slot 0 is saved before Clear and reinserted at slot
                         // 0 afterwards, so repopulating keeps it.
                         if ((Style & TColorBoxStyle.cbCustomColor) != 0)
@@ -430,7 +430,7 @@ namespace Borland.Vcl
                         Items.Clear();
                         // This is an exact match. The built-in colours are skipped only when
                         // cbCustomColors is the sole style flag.
-                        if ((TColorBoxStyle)Style != TColorBoxStyle.cbCustomColors)
+                        if (Style != TColorBoxStyle.cbCustomColors)
                         {
                             Graphics.GetColorValues(new TGetStrProc(AddColorItem));
                             if ((Style & TColorBoxStyle.cbIncludeNone) == 0)
@@ -457,7 +457,7 @@ namespace Borland.Vcl
                             }
                             if ((Style & TColorBoxStyle.cbCustomColor) != 0)
                             {
-                                Items.InsertObject(0, Borland.Delphi.Units.System.LoadResStringForType(typeof(Borland.Vcl.Units.Consts), Strings.ResourceStrings.ResolveString(627680)), (object)customColor);
+                                Items.InsertObject(0, Borland.Delphi.Units.System.LoadResStringForType(typeof(Borland.Vcl.Units.Consts), Strings.ResourceStrings.ResolveString(627680)), customColor);
                             }
                         }
                         // The host's handler may add items after the built-in list or, with

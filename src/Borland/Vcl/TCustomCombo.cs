@@ -123,10 +123,10 @@ namespace Borland.Vcl
           // this notification returns.
           if (FFocusChanged)
           {
-            NativeMethods.PostMessage(Handle, (uint) Messages.WM_CANCELMODE, IntPtr.Zero, IntPtr.Zero);
+            NativeMethods.PostMessage(Handle, Messages.WM_CANCELMODE, IntPtr.Zero, IntPtr.Zero);
             if (!FIsFocused)
             {
-              NativeMethods.PostMessage(Handle, (uint) Messages.CB_SHOWDROPDOWN, IntPtr.Zero, IntPtr.Zero);
+              NativeMethods.PostMessage(Handle, Messages.CB_SHOWDROPDOWN, IntPtr.Zero, IntPtr.Zero);
             }
           }
           break;
@@ -434,14 +434,14 @@ namespace Borland.Vcl
       base.CreateWnd();
       // A new native window has no text limit, so the stored limit is applied again. Child handles
       // from any previous window are invalid.
-      NativeMethods.SendMessage(Handle, (uint)Messages.CB_LIMITTEXT, new IntPtr(FMaxLength), IntPtr.Zero);
+      NativeMethods.SendMessage(Handle, Messages.CB_LIMITTEXT, new IntPtr(FMaxLength), IntPtr.Zero);
       FEditHandle = IntPtr.Zero;
       FListHandle = IntPtr.Zero;
       // CB_SETMINVISIBLE is sent only on Windows 5.1 or later with themes on. Otherwise
       // AdjustDropDown sizes the list.
       if (SysUtils.CheckWin32Version(5, 1) && Themes.ThemeServices().ThemesEnabled)
       {
-        NativeMethods.SendMessage(Handle, (uint)Messages.CB_SETMINVISIBLE, new IntPtr(DropDownCount), IntPtr.Zero);
+        NativeMethods.SendMessage(Handle, Messages.CB_SETMINVISIBLE, new IntPtr(DropDownCount), IntPtr.Zero);
       }
     }
 
@@ -471,7 +471,7 @@ namespace Borland.Vcl
             if (Controls.NewStyleControls)
             {
               // With lParam 0, both edit margins are set to zero whenever the font changes.
-              NativeMethods.SendMessage(FEditHandle, (uint)Messages.EM_SETMARGINS, new IntPtr(EC_LEFTMARGIN | EC_RIGHTMARGIN), IntPtr.Zero);
+              NativeMethods.SendMessage(FEditHandle, Messages.EM_SETMARGINS, new IntPtr(EC_LEFTMARGIN | EC_RIGHTMARGIN), IntPtr.Zero);
             }
             break;
           }
@@ -493,7 +493,7 @@ namespace Borland.Vcl
               NativeMethods.GetCursorPos(out pv_CursorPos);
               // Sends a button-up to the edit so it releases its mouse capture before the drag
               // starts.
-              NativeMethods.SendMessage(FEditHandle, (uint)Messages.WM_LBUTTONUP, IntPtr.Zero, WinUtils.PointToLParam(ScreenToClient(pv_CursorPos)));
+              NativeMethods.SendMessage(FEditHandle, Messages.WM_LBUTTONUP, IntPtr.Zero, WinUtils.PointToLParam(ScreenToClient(pv_CursorPos)));
               BeginDrag(false, -1);
             }
             break;
@@ -599,7 +599,7 @@ namespace Borland.Vcl
         {
           // One unsigned compare covers every WM_CTLCOLOR message from MSGBOX to STATIC; values
           // below the range wrap to large numbers and fail the test.
-          if ((uint)(pv_int - Messages.WM_CTLCOLORMSGBOX) <= (uint)(Messages.WM_CTLCOLORSTATIC - Messages.WM_CTLCOLORMSGBOX))
+          if ((uint)(pv_int - Messages.WM_CTLCOLORMSGBOX) <= (Messages.WM_CTLCOLORSTATIC - Messages.WM_CTLCOLORMSGBOX))
           {
             NativeMethods.SetTextColor(Message.WParam, (uint)Graphics.ColorToRGB(Font.Color));
             NativeMethods.SetBkColor(Message.WParam, (uint)Graphics.ColorToRGB(Brush.Color));
@@ -613,7 +613,7 @@ namespace Borland.Vcl
               if (pv_TCustomForm2?.GlassFrame.FrameExtended() == true && pv_TCustomForm2.GlassFrame.IntersectsControl(this))
               {
                 FSaveIndex = 0;
-                NativeMethods.PostMessage(EditHandle, (uint)CM_BUFFEREDPRINTCLIENT, IntPtr.Zero, IntPtr.Zero);
+                NativeMethods.PostMessage(EditHandle, CM_BUFFEREDPRINTCLIENT, IntPtr.Zero, IntPtr.Zero);
               }
             }
             return;
@@ -648,14 +648,14 @@ namespace Borland.Vcl
       }
       else
       {
-        result = ((int)NativeMethods.SendMessage(Handle, (uint)Messages.CB_GETCURSEL, IntPtr.Zero, IntPtr.Zero));
+        result = ((int)NativeMethods.SendMessage(Handle, Messages.CB_GETCURSEL, IntPtr.Zero, IntPtr.Zero));
       }
       return result;
     }
 
     protected internal bool GetDroppedDown()
     {
-      bool result = ((int)NativeMethods.SendMessage(Handle, (uint)Messages.CB_GETDROPPEDSTATE, IntPtr.Zero, IntPtr.Zero)) != 0;
+      bool result = ((int)NativeMethods.SendMessage(Handle, Messages.CB_GETDROPPEDSTATE, IntPtr.Zero, IntPtr.Zero)) != 0;
       return result;
     }
 
@@ -744,7 +744,7 @@ namespace Borland.Vcl
 
     protected internal void SetDroppedDown(bool Value)
     {
-      NativeMethods.SendMessage(Handle, (uint)Messages.CB_SHOWDROPDOWN, new IntPtr(Value ? 1 : 0), IntPtr.Zero);
+      NativeMethods.SendMessage(Handle, Messages.CB_SHOWDROPDOWN, new IntPtr(Value ? 1 : 0), IntPtr.Zero);
       TRect pv_TRect = ClientRect;
       // Repaints the whole client area and erases the background after the list state changes.
       NativeMethods.InvalidateRect(Handle, ref pv_TRect, (Borland.Delphi.LongBool)(-1));
@@ -759,7 +759,7 @@ namespace Borland.Vcl
       TSelection pv_Selection = default(TSelection);
       Messages.SendGetIntMessage(Handle, Messages.CB_GETEDITSEL, ref pv_Selection.StartPos, ref pv_Selection.EndPos);
       pv_Selection.EndPos = pv_Selection.StartPos + Value;
-      NativeMethods.SendMessage(Handle, (uint)Messages.CB_SETEDITSEL, IntPtr.Zero, new IntPtr((ushort)(pv_Selection.StartPos) | ((ushort)(pv_Selection.EndPos)) << 16));
+      NativeMethods.SendMessage(Handle, Messages.CB_SETEDITSEL, IntPtr.Zero, new IntPtr((ushort)(pv_Selection.StartPos) | ((ushort)(pv_Selection.EndPos)) << 16));
     }
 
     /// <summary>
@@ -770,7 +770,7 @@ namespace Borland.Vcl
       TSelection pv_Selection = default(TSelection);
       pv_Selection.StartPos = Value;
       pv_Selection.EndPos = Value;
-      NativeMethods.SendMessage(Handle, (uint)Messages.CB_SETEDITSEL, IntPtr.Zero, new IntPtr((ushort)(pv_Selection.StartPos) | ((ushort)(pv_Selection.EndPos)) << 16));
+      NativeMethods.SendMessage(Handle, Messages.CB_SETEDITSEL, IntPtr.Zero, new IntPtr((ushort)(pv_Selection.StartPos) | ((ushort)(pv_Selection.EndPos)) << 16));
     }
 
     protected internal void SetMaxLength(int Value)
@@ -786,7 +786,7 @@ namespace Borland.Vcl
         FMaxLength = Value;
         if (HandleAllocated())
         {
-          NativeMethods.SendMessage(Handle, (uint)Messages.CB_LIMITTEXT, new IntPtr(Value), IntPtr.Zero);
+          NativeMethods.SendMessage(Handle, Messages.CB_LIMITTEXT, new IntPtr(Value), IntPtr.Zero);
         }
       }
     }
@@ -800,7 +800,7 @@ namespace Borland.Vcl
         FDropDownCount = Value;
         if (HandleAllocated() && SysUtils.CheckWin32Version(5, 1) && Themes.ThemeServices().ThemesEnabled)
         {
-          NativeMethods.SendMessage(Handle, (uint)Messages.CB_SETMINVISIBLE, new IntPtr(FDropDownCount), IntPtr.Zero);
+          NativeMethods.SendMessage(Handle, Messages.CB_SETMINVISIBLE, new IntPtr(FDropDownCount), IntPtr.Zero);
         }
       }
     }
@@ -816,7 +816,7 @@ namespace Borland.Vcl
         // CB_SETCURSEL is sent only when the index actually changes.
         if (GetItemIndex() != Value)
         {
-          NativeMethods.SendMessage(Handle, (uint)Messages.CB_SETCURSEL, new IntPtr(Value), IntPtr.Zero);
+          NativeMethods.SendMessage(Handle, Messages.CB_SETCURSEL, new IntPtr(Value), IntPtr.Zero);
         }
       }
     }
@@ -1180,7 +1180,7 @@ namespace Borland.Vcl
     public override void SelectAll()
     {
       // -65536 packs start 0 and end -1 into lParam; an end of -1 selects to the last character.
-      NativeMethods.SendMessage(Handle, (uint)Messages.CB_SETEDITSEL, IntPtr.Zero, new IntPtr(-65536));
+      NativeMethods.SendMessage(Handle, Messages.CB_SETEDITSEL, IntPtr.Zero, new IntPtr(-65536));
     }
 
     [Browsable(false)]
@@ -1308,8 +1308,8 @@ namespace Borland.Vcl
       IntPtr PaintBuffer = MarginsLoader.BeginBufferedPaintChecked(DC, ref ARect, BPBF_TOPDOWNDIB, IntPtr.Zero, ref tva_Result);
       try
       {
-        NativeMethods.SendMessage(ACombo.EditHandle, (uint)Messages.WM_PRINTCLIENT, tva_Result, new IntPtr(PRF_CLIENT));
-        MarginsLoader.BufferedPaintSetAlphaChecked(PaintBuffer, ARect, ((byte)(255)));
+        NativeMethods.SendMessage(ACombo.EditHandle, Messages.WM_PRINTCLIENT, tva_Result, new IntPtr(PRF_CLIENT));
+        MarginsLoader.BufferedPaintSetAlphaChecked(PaintBuffer, ARect, ((255)));
       }
       finally
       {

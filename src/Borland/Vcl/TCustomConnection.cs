@@ -44,7 +44,7 @@ namespace Borland.Vcl {
 
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			public virtual object CreateInstance(System.ComponentModel.Component AOwner) {
-				object instance = (object)(new TCustomConnection(AOwner));
+				object instance = (new TCustomConnection(AOwner));
 				return instance;
 			}
 
@@ -77,7 +77,7 @@ namespace Borland.Vcl {
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal virtual bool GetConnected() {
-			bool Result = (bool)false;
+			bool Result = false;
 			return Result;
 		}
 
@@ -88,7 +88,7 @@ namespace Borland.Vcl {
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal virtual int GetDataSetCount() {
-			return (int)dataSets.Count;
+			return dataSets.Count;
 		}
 
 		/// <summary>
@@ -105,7 +105,7 @@ namespace Borland.Vcl {
 			}
 			catch (System.Exception E) {
 				System.Object ExceptionValue = E;
-				Borland.Delphi.Units.System.ExceptionObject = (object)ExceptionValue;
+				Borland.Delphi.Units.System.ExceptionObject = ExceptionValue;
 				// At design time a failure to connect is shown, not thrown, so a designer can
 				// still open a form whose connection is unavailable. At run time the exception
 				// goes on to the caller.
@@ -116,7 +116,7 @@ namespace Borland.Vcl {
 						Borland.Vcl.Units.Classes.ApplicationHandleException(Borland.Delphi.Units.System.ExceptObject());
 					}
 					else {
-						Borland.Vcl.Units.SysUtils.ShowException(Borland.Delphi.Units.System.ExceptObject(), (System.IntPtr)System.IntPtr.Zero);
+						Borland.Vcl.Units.SysUtils.ShowException(Borland.Delphi.Units.System.ExceptObject(), System.IntPtr.Zero);
 					}
 				}
 				else {
@@ -125,7 +125,7 @@ namespace Borland.Vcl {
 
 				// This reset is reached only when the exception was shown and swallowed. The throw
 				// path leaves this method before getting here.
-				Borland.Delphi.Units.System.ExceptionObject = (object)null;
+				Borland.Delphi.Units.System.ExceptionObject = null;
 			}
 
 		}
@@ -145,9 +145,9 @@ namespace Borland.Vcl {
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal virtual void RegisterClient(object Client, [System.Runtime.InteropServices.DefaultParameterValue(null)] TConnectChangeEvent Event) {
-			clientEntries.Add(new TClientEntry((object)Client, Event));
+			clientEntries.Add(new TClientEntry(Client, Event));
 			if (Client is TDataSet) {
-				dataSets.Add((System.Object)Client);
+				dataSets.Add(Client);
 			}
 
 		}
@@ -165,13 +165,13 @@ namespace Borland.Vcl {
 			// The single & evaluates both operands, so this is true only when csReading is set and
 			// Value is true at the same time.
 			if (((TComponentHelper.get_ComponentState(this) & Borland.Vcl.TComponentState.csReading) != 0 & Value)) {
-				streamedConnected = (bool)true;
+				streamedConnected = true;
 			}
 			else {
 				if ((Value != GetConnected())) {
 					if (Value) {
 						if ((get_BeforeConnect() != null)) {
-							get_BeforeConnect()((System.Object)this);
+							get_BeforeConnect()(this);
 						}
 
 						// The connect order is BeforeConnect, then DoConnect, then the client
@@ -179,24 +179,24 @@ namespace Borland.Vcl {
 						// DoConnect has returned, so an exception thrown in DoConnect means no
 						// client is told and AfterConnect does not fire.
 						DoConnect();
-						SendConnectEvent((bool)true);
+						SendConnectEvent(true);
 						if ((get_AfterConnect() != null)) {
-							get_AfterConnect()((System.Object)this);
+							get_AfterConnect()(this);
 						}
 
 					}
 					else {
 						if ((get_BeforeDisconnect() != null)) {
-							get_BeforeDisconnect()((System.Object)this);
+							get_BeforeDisconnect()(this);
 						}
 
 						// On disconnect the order is the reverse of connect: clients are told
 						// before DoDisconnect runs. Datasets therefore get deConnectChange with
 						// false while the connection is still open.
-						SendConnectEvent((bool)false);
+						SendConnectEvent(false);
 						DoDisconnect();
 						if ((get_AfterDisconnect() != null)) {
-							get_AfterDisconnect()((System.Object)this);
+							get_AfterDisconnect()(this);
 						}
 
 					}
@@ -214,21 +214,21 @@ namespace Borland.Vcl {
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal void SendConnectEvent(bool Connecting) {
-			int I = (int)0;
+			int I = 0;
 			TClientEntry Entry = default(TClientEntry);
 			// The upper bound is read once, before the loop starts. With an empty list upVal is -1
 			// and the loop body never runs. With 3 entries upVal is 2 and the loop visits I = 0, 1
 			// and 2.
-			int upVal = (int)(clientEntries.Count - 1);
+			int upVal = (clientEntries.Count - 1);
 			if ((I <= upVal)) {
 				do {
 					Entry = (TClientEntry)clientEntries[I];
 					if ((Entry.get_ConnectChangeEvent() != null)) {
-						Entry.get_ConnectChangeEvent()((System.Object)this, (bool)Connecting);
+						Entry.get_ConnectChangeEvent()(this, Connecting);
 					}
 
 					if (Entry.Client is TDataSet) {
-						((TDataSet)Entry.Client).DataEvent(TDataEvent.deConnectChange, (object)Connecting);
+						((TDataSet)Entry.Client).DataEvent(TDataEvent.deConnectChange, Connecting);
 					}
 
 					++I;
@@ -245,13 +245,13 @@ namespace Borland.Vcl {
 		protected internal bool StreamedConnected {
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get {
-				bool Result = (bool)streamedConnected;
+				bool Result = streamedConnected;
 				return Result;
 			}
 
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set {
-				streamedConnected = (bool)value;
+				streamedConnected = value;
 			}
 		}
 
@@ -262,18 +262,18 @@ namespace Borland.Vcl {
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal virtual void UnRegisterClient(object Client) {
 			if (Client is TDataSet) {
-				dataSets.Remove((System.Object)Client);
+				dataSets.Remove(Client);
 			}
 
 			// Scans from the end and stops at the first match, so each call removes exactly one
 			// entry, the most recently registered one for this client. A client registered twice
 			// needs two calls. A client that was never registered leaves clientEntries unchanged.
-			int I = (int)(clientEntries.Count - 1);
+			int I = (clientEntries.Count - 1);
 			for (; I >= 0; --I) {
 				TClientEntry Entry = (TClientEntry)clientEntries[I];
 				// Matching is by reference, not by Equals.
-				if (System.Object.ReferenceEquals(Client, (object)Entry.Client)) {
-					clientEntries.Delete((int)I);
+				if (System.Object.ReferenceEquals(Client, Entry.Client)) {
+					clientEntries.Delete(I);
 					System.Object TmpObj = Entry;
 					Borland.Vcl.Units.SysUtils.FreeAndNil(ref TmpObj);
 					Entry = TmpObj as TClientEntry;
@@ -293,8 +293,8 @@ namespace Borland.Vcl {
 			// The shared component setup runs before the lists exist, so nothing reached from that
 			// call may use dataSets or clientEntries.
 			TComponentHelper.Create(this, AOwner);
-			dataSets = new TObjectList((bool)false);
-			clientEntries = new TObjectList((bool)true);
+			dataSets = new TObjectList(false);
+			clientEntries = new TObjectList(true);
 		}
 
 		/// <summary>
@@ -309,26 +309,26 @@ namespace Borland.Vcl {
 				// Goes through SetConnected, so the Before and After disconnect handlers and the
 				// client notices fire during disposal as well, but only when GetConnected reports
 				// an open connection.
-				SetConnected((bool)false);
+				SetConnected(false);
 				System.Object TmpObj = clientEntries;
 				Borland.Vcl.Units.SysUtils.FreeAndNil(ref TmpObj);
 				clientEntries = TmpObj as TObjectList;
 				System.Object TmpObj1 = dataSets;
 				Borland.Vcl.Units.SysUtils.FreeAndNil(ref TmpObj1);
 				dataSets = TmpObj1 as TObjectList;
-				Disposed_ = (bool)true;
+				Disposed_ = true;
 			}
 
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public void Open() {
-			SetConnected((bool)true);
+			SetConnected(true);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public void Close() {
-			SetConnected((bool)false);
+			SetConnected(false);
 		}
 
 		/// <summary>
@@ -339,13 +339,13 @@ namespace Borland.Vcl {
 		public bool Connected {
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get {
-				bool Result = (bool)GetConnected();
+				bool Result = GetConnected();
 				return Result;
 			}
 
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set {
-				SetConnected((bool)value);
+				SetConnected(value);
 			}
 		}
 
@@ -358,7 +358,7 @@ namespace Borland.Vcl {
 		public TDataSet this[int Index] {
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get {
-				TDataSet Result = GetDataSet((int)Index);
+				TDataSet Result = GetDataSet(Index);
 				return Result;
 			}
 
@@ -368,7 +368,7 @@ namespace Borland.Vcl {
 		public int DataSetCount {
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get {
-				int Result = (int)GetDataSetCount();
+				int Result = GetDataSetCount();
 				return Result;
 			}
 
@@ -378,13 +378,13 @@ namespace Borland.Vcl {
 		public bool LoginPrompt {
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get {
-				bool Result = (bool)loginPrompt;
+				bool Result = loginPrompt;
 				return Result;
 			}
 
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set {
-				loginPrompt = (bool)value;
+				loginPrompt = value;
 			}
 		}
 
@@ -394,13 +394,13 @@ namespace Borland.Vcl {
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public Borland.Vcl.TNotifyEvent get_AfterConnect() {
-			Borland.Vcl.TNotifyEvent Result = (Borland.Vcl.TNotifyEvent)afterConnectHandler;
+			Borland.Vcl.TNotifyEvent Result = afterConnectHandler;
 			return Result;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public void set_AfterConnect(Borland.Vcl.TNotifyEvent Value) {
-			afterConnectHandler = (Borland.Vcl.TNotifyEvent)Value;
+			afterConnectHandler = Value;
 		}
 
 		/// <summary>
@@ -412,7 +412,7 @@ namespace Borland.Vcl {
 		public event Borland.Vcl.TNotifyEvent AfterConnect {
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 			add {
-				set_AfterConnect((Borland.Vcl.TNotifyEvent)value);
+				set_AfterConnect(value);
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 			remove {
@@ -424,20 +424,20 @@ namespace Borland.Vcl {
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public Borland.Vcl.TNotifyEvent get_BeforeConnect() {
-			Borland.Vcl.TNotifyEvent Result = (Borland.Vcl.TNotifyEvent)beforeConnectHandler;
+			Borland.Vcl.TNotifyEvent Result = beforeConnectHandler;
 			return Result;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public void set_BeforeConnect(Borland.Vcl.TNotifyEvent Value) {
-			beforeConnectHandler = (Borland.Vcl.TNotifyEvent)Value;
+			beforeConnectHandler = Value;
 		}
 
 		[System.ComponentModel.Browsable(false)]
 		public event Borland.Vcl.TNotifyEvent BeforeConnect {
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 			add {
-				set_BeforeConnect((Borland.Vcl.TNotifyEvent)value);
+				set_BeforeConnect(value);
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 			remove {
@@ -449,20 +449,20 @@ namespace Borland.Vcl {
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public Borland.Vcl.TNotifyEvent get_AfterDisconnect() {
-			Borland.Vcl.TNotifyEvent Result = (Borland.Vcl.TNotifyEvent)afterDisconnectHandler;
+			Borland.Vcl.TNotifyEvent Result = afterDisconnectHandler;
 			return Result;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public void set_AfterDisconnect(Borland.Vcl.TNotifyEvent Value) {
-			afterDisconnectHandler = (Borland.Vcl.TNotifyEvent)Value;
+			afterDisconnectHandler = Value;
 		}
 
 		[System.ComponentModel.Browsable(false)]
 		public event Borland.Vcl.TNotifyEvent AfterDisconnect {
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 			add {
-				set_AfterDisconnect((Borland.Vcl.TNotifyEvent)value);
+				set_AfterDisconnect(value);
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 			remove {
@@ -474,20 +474,20 @@ namespace Borland.Vcl {
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public Borland.Vcl.TNotifyEvent get_BeforeDisconnect() {
-			Borland.Vcl.TNotifyEvent Result = (Borland.Vcl.TNotifyEvent)beforeDisconnectHandler;
+			Borland.Vcl.TNotifyEvent Result = beforeDisconnectHandler;
 			return Result;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public void set_BeforeDisconnect(Borland.Vcl.TNotifyEvent Value) {
-			beforeDisconnectHandler = (Borland.Vcl.TNotifyEvent)Value;
+			beforeDisconnectHandler = Value;
 		}
 
 		[System.ComponentModel.Browsable(false)]
 		public event Borland.Vcl.TNotifyEvent BeforeDisconnect {
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 			add {
-				set_BeforeDisconnect((Borland.Vcl.TNotifyEvent)value);
+				set_BeforeDisconnect(value);
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 			remove {
@@ -499,20 +499,20 @@ namespace Borland.Vcl {
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public Borland.Vcl.TLoginEvent get_OnLogin() {
-			Borland.Vcl.TLoginEvent Result = (Borland.Vcl.TLoginEvent)loginHandler;
+			Borland.Vcl.TLoginEvent Result = loginHandler;
 			return Result;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public void set_OnLogin(Borland.Vcl.TLoginEvent Value) {
-			loginHandler = (Borland.Vcl.TLoginEvent)Value;
+			loginHandler = Value;
 		}
 
 		[System.ComponentModel.Browsable(false)]
 		public event Borland.Vcl.TLoginEvent OnLogin {
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 			add {
-				set_OnLogin((Borland.Vcl.TLoginEvent)value);
+				set_OnLogin(value);
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 			remove {
@@ -532,7 +532,7 @@ namespace Borland.Vcl {
 		[System.Runtime.CompilerServices.SpecialName]
 		[return: TComponentName()]
 		public string get_Name() {
-			string Result = (string)GetName();
+			string Result = GetName();
 			return Result;
 		}
 
@@ -548,7 +548,7 @@ namespace Borland.Vcl {
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[System.Runtime.CompilerServices.SpecialName]
 		public void set_Name([System.Runtime.InteropServices.In()][TComponentName()] string NewName) {
-			SetName((string)NewName);
+			SetName(NewName);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -568,14 +568,14 @@ namespace Borland.Vcl {
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			[return: Variant()]
 			get {
-				object Result = (object)GetTag();
+				object Result = GetTag();
 				return Result;
 			}
 
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			[param: Variant()]
 			set {
-				SetTag((object)value);
+				SetTag(value);
 			}
 		}
 

@@ -253,10 +253,10 @@ namespace Borland.Vcl
 			base.ControlListChange(Inserting, Child);
 			if (!Inserting)
 			{
-				UndockClient((TControl) null, Child);
+				UndockClient(null, Child);
 				// A removed child still pointing here is moved to NullDockSite at its current
 				// bounds.
-				if (object.Equals((object)Child.HostDockSite, (object)this))
+				if (object.Equals(Child.HostDockSite, this))
 				{
 					Child.Dock(Borland.Vcl.Units.Controls.NullDockSite, Child.BoundsRect);
 				}

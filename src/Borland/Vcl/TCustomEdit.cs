@@ -141,7 +141,7 @@ namespace Borland.Vcl {
 			if (HandleAllocated()) {
 				// With a window this sends EM_SETMODIFY. Otherwise the flag waits in SavedModified
 				// until CreateWnd.
-				Interop.NativeMethods.SendMessage(Handle, 185, ((IntPtr)((byte)(a ? (byte)1 : (byte)0))), IntPtr.Zero);
+				Interop.NativeMethods.SendMessage(Handle, 185, ((IntPtr)((a ? (byte)1 : (byte)0))), IntPtr.Zero);
 			}
 			else {
 				SavedModified = a;
@@ -174,7 +174,7 @@ namespace Borland.Vcl {
 			if (ReadOnlyValue != a) {
 				ReadOnlyValue = a;
 				if (HandleAllocated()) {
-					Interop.NativeMethods.SendMessage(Handle, 207, ((IntPtr)((sbyte)(a ? (sbyte)1 : (sbyte)0))), IntPtr.Zero);
+					Interop.NativeMethods.SendMessage(Handle, 207, ((IntPtr)((a ? (sbyte)1 : (sbyte)0))), IntPtr.Zero);
 				}
 			}
 		}
@@ -849,7 +849,7 @@ namespace Borland.Vcl {
 		private static void PaintClientBuffered([In] TCustomEdit a, [THandle] IntPtr DC, TRect b) {
 			IntPtr paintBuffer;
 			IntPtr bufferDC = IntPtr.Zero;
-			paintBuffer = Gdi.MarginsLoader.BeginBufferedPaintChecked(DC, ref b, ((uint)2), IntPtr.Zero, ref bufferDC);
+			paintBuffer = Gdi.MarginsLoader.BeginBufferedPaintChecked(DC, ref b, (2), IntPtr.Zero, ref bufferDC);
 			try {
 				// WM_PRINTCLIENT with PRF_CLIENT (4) makes the control draw its client area into
 				// the buffer DC.

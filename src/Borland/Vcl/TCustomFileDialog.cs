@@ -84,7 +84,7 @@ namespace Borland.Vcl
 			System.Object Temp;
 			System.Boolean LSupported;
 			AFileDialog = this.FileDialog;
-			LSupported = Borland.Vcl.Units.SysUtils.Supports((System.Object)AFileDialog, typeof(IOleWindow).TypeHandle, out Temp);
+			LSupported = Borland.Vcl.Units.SysUtils.Supports(AFileDialog, typeof(IOleWindow).TypeHandle, out Temp);
 			LOleWindow = Temp as IOleWindow;
 			if (LSupported)
 			{
@@ -500,7 +500,7 @@ namespace Borland.Vcl
 			this.FileTypeList = new TFileTypeItems(TFileTypeItem.FileTypeItemMeta.Instance166);
 			this.HandleValue = System.IntPtr.Zero;
 			// Zero options means the dialog receives no flags unless Options is set.
-			this.OptionsValue = (TFileDialogOptions)0u;
+			this.OptionsValue = 0u;
 			this.FavoriteLinkItems = new TFavoriteLinkItems(TFavoriteLinkItem.FavoriteLinkItemMetaclass.Prototype);
 			this.ShellItemValue = null;
 			this.ShellItemsValue = null;

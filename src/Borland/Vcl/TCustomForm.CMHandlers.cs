@@ -119,7 +119,7 @@ namespace Borland.Vcl
 						}
 						else
 						{
-							this.BiDiMode = ((TWinControl) this.Parent).BiDiMode;
+							this.BiDiMode = (this.Parent).BiDiMode;
 						}
 
 						// Set back to true after the assignment so the form keeps following its
@@ -214,7 +214,7 @@ namespace Borland.Vcl
 		internal void SetActiveControlField(TWinControl a)
 		{
 			if (!object.Equals(
-				((object) ActiveOleWindow), ((object) a)))
+				(ActiveOleWindow), (a)))
 			{
 				ActiveOleWindow = a;
 			}
@@ -376,7 +376,7 @@ namespace Borland.Vcl
 				else
 				{
 					DwmApi.ExtendFrameSafe(Handle, margins);
-					((TWinControl) this).Invalidate();
+					(this).Invalidate();
 				}
 
 			}
@@ -735,7 +735,7 @@ namespace Borland.Vcl
 
 							if (Params.WndParent != IntPtr.Zero && Forms.Application.MainForm != null && ((IntPtr) Forms.Application.MainForm.WindowHandle) == Params.WndParent)
 							{
-								popupOwner = ((TCustomForm) Forms.Application.MainForm);
+								popupOwner = (Forms.Application.MainForm);
 							}
 
 							else if (Params.WndParent == IntPtr.Zero)
@@ -770,7 +770,7 @@ namespace Borland.Vcl
 					FreeNotification(popupOwner);
 					LastActiveForm = popupOwner;
 				}
-				else if ((IntPtr) Params.WndParent != Forms.Application.Handle)
+				else if (Params.WndParent != Forms.Application.Handle)
 				{
 					popupParentHandle = Params.WndParent;
 				}

@@ -340,7 +340,7 @@ namespace Borland.Vcl
 			}
 			else if ((int)Units.Forms.GetWindowEnabled(Handle) != 0)
 			{
-				((TWinControl)this).Invalidate();
+				(this).Invalidate();
 			}
 		}
 
@@ -397,7 +397,7 @@ namespace Borland.Vcl
 		{
 			// Merging is skipped for modal forms, when the main form has no menu, and for the main
 			// form itself. Under an MDI main form, only MDI children take part.
-			if ((FFormState & TFormState.fsModal) == 0 && Units.Forms.Application.MainForm != null && Units.Forms.Application.MainForm.Menu != null && !object.Equals((object)Units.Forms.Application.MainForm, (object)this))
+			if ((FFormState & TFormState.fsModal) == 0 && Units.Forms.Application.MainForm != null && Units.Forms.Application.MainForm.Menu != null && !object.Equals(Units.Forms.Application.MainForm, this))
 			{
 				if (FormStyle == TFormStyle.fsMDIChild || Units.Forms.Application.MainForm.FormStyle != TFormStyle.fsMDIForm)
 				{
@@ -460,12 +460,12 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal void SetActiveControl(TWinControl control)
 		{
-			if (!object.Equals((object)focusedControl, (object)control))
+			if (!object.Equals(focusedControl, control))
 			{
 				// Rejects the form itself, a control owned by another form, or, outside loading, a
 				// control that cannot take focus. While loading, the control is only stored; focus
 				// and ActiveChanged wait until loading ends.
-				if (control != null && (TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) == 0 && (object.Equals((object)control, (object)this) || !object.Equals((object)Units.Forms.FindParentForm(control, true), (object)this) || ((TComponentHelper.get_ComponentState(this) & TComponentState.csLoading) == 0 && !control.CanFocus())))
+				if (control != null && (TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) == 0 && (object.Equals(control, this) || !object.Equals(Units.Forms.FindParentForm(control, true), this) || ((TComponentHelper.get_ComponentState(this) & TComponentState.csLoading) == 0 && !control.CanFocus())))
 				{
 					throw new EInvalidOperation(global::Borland.Delphi.Units.System.LoadResStringForType(typeof(Units.Consts), ResourceStrings.ResolveString(25350)));
 				}
@@ -549,7 +549,7 @@ namespace Borland.Vcl
 						Perform(129u, IntPtr.Zero, IntPtr.Zero);
 					}
 					NativeMethods.SetWindowPos(Handle, IntPtr.Zero, 0, 0, 0, 0, 55u);
-					((TWinControl)this).Invalidate();
+					(this).Invalidate();
 				}
 			}
 		}
@@ -688,7 +688,7 @@ namespace Borland.Vcl
 				{
 					// A main menu may belong to one form only; assigning a menu already used by
 					// another form throws.
-					if (object.Equals((object)Units.Forms.Screen.get_Forms(index).Menu, (object)value) && !object.Equals((object)Units.Forms.Screen.get_Forms(index), (object)this))
+					if (object.Equals(Units.Forms.Screen.get_Forms(index).Menu, value) && !object.Equals(Units.Forms.Screen.get_Forms(index), this))
 					{
 						throw EInvalidOperation.CreateFmt(EInvalidOperation.EInvalidOperationMetaclass.Instance, global::Borland.Delphi.Units.System.LoadResStringForType(typeof(Units.Consts), ResourceStrings.ResolveString(25416)), new object[] { value.Name });
 					}
@@ -715,7 +715,7 @@ namespace Borland.Vcl
 				{
 					if (HandleAllocated())
 					{
-						if ((IntPtr)NativeMethods.GetMenu(Handle) != Menu.Handle)
+						if (NativeMethods.GetMenu(Handle) != Menu.Handle)
 						{
 							NativeMethods.SetMenu(Handle, Menu.Handle);
 						}
@@ -846,7 +846,7 @@ namespace Borland.Vcl
 			}
 			NativeMethods.SetFocus(control.Handle);
 			// The follow-up message is sent only if focus actually landed on the control.
-			if ((IntPtr)NativeMethods.GetFocus() == control.Handle)
+			if (NativeMethods.GetFocus() == control.Handle)
 			{
 				control.Perform(45097u, IntPtr.Zero, IntPtr.Zero);
 			}
@@ -855,7 +855,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal void SetActiveMenuItem(TMenuItem value)
 		{
-			if (!object.Equals((object)windowMenu, (object)value))
+			if (!object.Equals(windowMenu, value))
 			{
 				windowMenu = value;
 				value?.FreeNotification(this);

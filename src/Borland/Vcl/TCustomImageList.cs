@@ -715,11 +715,11 @@ namespace Borland.Vcl
 			{
 				// Width here is the parameter, the cell width used to split the loaded strip, not
 				// the Width property.
-				handle = global::CommonControls.ClassInitializer.ImageList_LoadImage(Instance, Name, Width, this.AllocBy, (uint)(int)MaskColor, (uint)global::ImageListResourceTypes.ImageIndexMapB.IndexMap[(int)(byte)ResType], (uint)flags);
+				handle = global::CommonControls.ClassInitializer.ImageList_LoadImage(Instance, Name, Width, this.AllocBy, (uint)(int)MaskColor, (uint)global::ImageListResourceTypes.ImageIndexMapB.IndexMap[(byte)ResType], (uint)flags);
 			}
 			else
 			{
-				handle = global::CommonControls.ClassInitializer.ImageList_LoadImageById(Instance, ResID, Width, this.AllocBy, (uint)(int)MaskColor, (uint)global::ImageListResourceTypes.ImageIndexMapB.IndexMap[(int)(byte)ResType], (uint)flags);
+				handle = global::CommonControls.ClassInitializer.ImageList_LoadImageById(Instance, ResID, Width, this.AllocBy, (uint)(int)MaskColor, (uint)global::ImageListResourceTypes.ImageIndexMapB.IndexMap[(byte)ResType], (uint)flags);
 			}
 			// The resource is loaded into a temporary native list, copied in through
 			// AddImagesFromHandle, and then destroyed. A failed load returns false and leaves this
@@ -973,7 +973,7 @@ namespace Borland.Vcl
 					global::System.IntPtr comctl32 = global::Interop.NativeMethods.GetModuleHandle(global::Strings.ResourceStrings.ResolveString(27766));
 					if (comctl32 != global::System.IntPtr.Zero)
 					{
-						object handler = global::Borland.Vcl.Units.ImgList.ImageListHandler as object;
+						object handler = global::Borland.Vcl.Units.ImgList.ImageListHandler;
 						global::Borland.Vcl.Units.WinUtils.BindProcAddress(ref handler, typeof(global::App.Interop.ImageList.ImageListDrawCallback), comctl32, global::Strings.ResourceStrings.ResolveString(27794));
 						global::Borland.Vcl.Units.ImgList.ImageListHandler = handler as global::App.Interop.ImageList.ImageListDrawCallback;
 					}
@@ -1251,7 +1251,7 @@ namespace Borland.Vcl
 			{
 				// The native draw style is the drawing-style code ORed with the image-type code,
 				// each looked up from a table.
-				this.DoDraw(Index, Canvas, X, Y, (uint)(global::Borland.Vcl.Units.ImgList.DrawingStyleCodes[(int)(byte)ADrawingStyle] | global::Borland.Vcl.Units.ImgList.ImageTypeCodes[(int)(byte)AImageType]), Enabled);
+				this.DoDraw(Index, Canvas, X, Y, (uint)(global::Borland.Vcl.Units.ImgList.DrawingStyleCodes[(byte)ADrawingStyle] | global::Borland.Vcl.Units.ImgList.ImageTypeCodes[(byte)AImageType]), Enabled);
 			}
 		}
 		
@@ -1269,7 +1269,7 @@ namespace Borland.Vcl
 				// Overlay numbers are zero-based here and one-based in the native list, hence the
 				// +1; the same shift is used in Overlay.
 				int OverlayMask = (int) global::CommonControls.ClassInitializer.IndexToOverlayMask((byte)Overlay + 1);
-				this.DoDraw(ImageIndex, Canvas, X, Y, (uint)(global::Borland.Vcl.Units.ImgList.DrawingStyleCodes[(int)(byte)ADrawingStyle] | global::Borland.Vcl.Units.ImgList.ImageTypeCodes[(int)(byte)AImageType] | (3840 & OverlayMask)), Enabled);
+				this.DoDraw(ImageIndex, Canvas, X, Y, (uint)(global::Borland.Vcl.Units.ImgList.DrawingStyleCodes[(byte)ADrawingStyle] | global::Borland.Vcl.Units.ImgList.ImageTypeCodes[(byte)AImageType] | (3840 & OverlayMask)), Enabled);
 			}
 		}
 		
@@ -1325,7 +1325,7 @@ namespace Borland.Vcl
 			{
 				// Image receives a new icon handle built from the entry; without a handle or with
 				// a null Image, nothing changes.
-				Image.Handle = global::CommonControls.ClassInitializer.ImageList_GetIcon(this.Handle, Index, (uint)(global::Borland.Vcl.Units.ImgList.DrawingStyleCodes[(int)(byte)ADrawingStyle] | global::Borland.Vcl.Units.ImgList.ImageTypeCodes[(int)(byte)AImageType]));
+				Image.Handle = global::CommonControls.ClassInitializer.ImageList_GetIcon(this.Handle, Index, (uint)(global::Borland.Vcl.Units.ImgList.DrawingStyleCodes[(byte)ADrawingStyle] | global::Borland.Vcl.Units.ImgList.ImageTypeCodes[(byte)AImageType]));
 			}
 		}
 		
@@ -1336,7 +1336,7 @@ namespace Borland.Vcl
 			global::System.IntPtr Result = default(global::System.IntPtr);
 			_IMAGEINFO info;
 			// An empty list, or a failed info query, returns zero.
-			if ((this.Count > 0) && ((int)global::CommonControls.ClassInitializer.ImageList_GetImageInfo(this.Handle, 0, out info) != 0))
+			if ((this.Count > 0) && (global::CommonControls.ClassInitializer.ImageList_GetImageInfo(this.Handle, 0, out info) != 0))
 			{
 				Result = info.hbmImage;
 				global::Interop.NativeMethods.DeleteObject(info.hbmMask);
@@ -1355,7 +1355,7 @@ namespace Borland.Vcl
 			global::System.IntPtr Result = default(global::System.IntPtr);
 			_IMAGEINFO info;
 			// An empty list, or a failed info query, returns zero.
-			if ((this.Count > 0) && ((int)global::CommonControls.ClassInitializer.ImageList_GetImageInfo(this.Handle, 0, out info) != 0))
+			if ((this.Count > 0) && (global::CommonControls.ClassInitializer.ImageList_GetImageInfo(this.Handle, 0, out info) != 0))
 			{
 				Result = info.hbmMask;
 				global::Interop.NativeMethods.DeleteObject(info.hbmImage);
@@ -1564,7 +1564,7 @@ namespace Borland.Vcl
 						// Null image or mask becomes the blank bitmap. A failed native replace
 						// throws. Without a handle nothing is replaced, but listeners are still
 						// notified.
-						if ((int)global::CommonControls.ClassInitializer.ImageList_Replace(this.Handle, Index, this.GetBitmapHandle(Image, TmpImage), this.GetBitmapHandle(Mask, TmpMask)) == 0)
+						if (global::CommonControls.ClassInitializer.ImageList_Replace(this.Handle, Index, this.GetBitmapHandle(Image, TmpImage), this.GetBitmapHandle(Mask, TmpMask)) == 0)
 						{
 							throw new EInvalidOperation(global::Borland.Delphi.Units.System.LoadResStringForType(typeof(global::Borland.Vcl.Units.Consts), global::Strings.ResourceStrings.ResolveString(28124)));
 						}
@@ -1633,7 +1633,7 @@ namespace Borland.Vcl
 								Mask.Width = this.imageWidth;
 								global::CommonControls.ClassInitializer.ImageList_Draw(this.Handle, Temp, Image.Canvas.Handle, 0, 0, 0u);
 								global::CommonControls.ClassInitializer.ImageList_Draw(this.Handle, Temp, Mask.Canvas.Handle, 0, 0, 16u);
-								if ((int)global::CommonControls.ClassInitializer.ImageList_Replace(this.Handle, Index, Image.Handle, Mask.Handle) == 0)
+								if (global::CommonControls.ClassInitializer.ImageList_Replace(this.Handle, Index, Image.Handle, Mask.Handle) == 0)
 								{
 									throw new EInvalidOperation(global::Borland.Delphi.Units.System.LoadResStringForType(typeof(global::Borland.Vcl.Units.Consts), global::Strings.ResourceStrings.ResolveString(28260)));
 								}

@@ -513,7 +513,7 @@ namespace Borland.Vcl
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             public virtual object CreateInstance([System.Runtime.InteropServices.In()] string FileName)
             {
-                object local_Result = ((object)(null));
+                object local_Result = ((null));
                 return local_Result;
             }
         }

@@ -438,7 +438,7 @@ public class TCustomListBox
   /// </summary>
   [MethodImpl(MethodImplOptions.NoInlining)]internal void UpdateColumnWidth() {
     if (columnCount > 0 && Width > 0) {
-      int ColumnWidth = (Int32)Borland.Delphi.Units.System.TruncToInt64((double)(ClientWidth) / (double)(columnCount));
+      int ColumnWidth = (Int32)Borland.Delphi.Units.System.TruncToInt64((ClientWidth) / (double)(columnCount));
       if (ColumnWidth < 1) ColumnWidth = 1;
       NativeMethods.SendMessage(Handle, 405u, new System.IntPtr(ColumnWidth), System.IntPtr.Zero);
     }

@@ -91,14 +91,14 @@ namespace Borland.Vcl
 			// so offsets past 65535 are cut to 16 bits.
 			result.X = (int)(THandleHelper.op_RightShift(NativeMethods.SendMessage(Handle, 176, IntPtr.Zero, IntPtr.Zero), 16L) & 0xFFFFL);
 			result.Y = (int)THandleHelper.op_Implicit(NativeMethods.SendMessage(Handle, 201, THandleHelper.op_Implicit(result.X), IntPtr.Zero));
-			result.X = (int)THandleHelper.op_Subtraction((long)result.X, NativeMethods.SendMessage(Handle, 187, THandleHelper.op_Implicit(-1), IntPtr.Zero));
+			result.X = (int)THandleHelper.op_Subtraction(result.X, NativeMethods.SendMessage(Handle, 187, THandleHelper.op_Implicit(-1), IntPtr.Zero));
 			return result;
 		}
 		
 		protected internal virtual void SetCaretPos([In] TPoint Value){
 			// X counts from the start of line Y; equal start and end in EM_SETSEL leave an empty
 			// selection at that point.
-			int position = (int)THandleHelper.op_Addition(NativeMethods.SendMessage(Handle, 187, THandleHelper.op_Implicit(Value.Y), IntPtr.Zero), (long)Value.X);
+			int position = (int)THandleHelper.op_Addition(NativeMethods.SendMessage(Handle, 187, THandleHelper.op_Implicit(Value.Y), IntPtr.Zero), Value.X);
 			NativeMethods.SendMessage(Handle, 177, THandleHelper.op_Implicit(position), THandleHelper.op_Implicit(position));
 		}
 		

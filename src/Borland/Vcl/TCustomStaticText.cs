@@ -290,7 +290,7 @@ namespace Borland.Vcl
             base.Notification(AComponent, Operation);
             // The link is cleared when the linked control is removed, so CMDialogChar never calls
             // into a freed control.
-            if (Operation == TOperation.opRemove && object.Equals((object)(AComponent), (object)(focusControl))) focusControl = null;
+            if (Operation == TOperation.opRemove && object.Equals((AComponent), (focusControl))) focusControl = null;
         } // Notification
 
 		#endregion /// <summary> ::: (194) Protected and Internal methods ::: </summary>

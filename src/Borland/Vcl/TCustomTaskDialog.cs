@@ -469,7 +469,7 @@ namespace Borland.Vcl {
             }
             
             if (Borland.Delphi.Units.System.CompareStrings(Message_, "") != 0) {
-                if ((Message_[((int)(Message_.Length)) - 1] > '.')) {
+                if ((Message_[((Message_.Length)) - 1] > '.')) {
                     Message_ = Message_ + "";
                 }
             }
@@ -1376,7 +1376,7 @@ namespace Borland.Vcl {
             [MethodImpl(MethodImplOptions.NoInlining)]
             [param: Variant]
             set {
-                this.SetTag(((object)(value)));
+                this.SetTag(((value)));
             }
         }
         

@@ -94,7 +94,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private static TShiftState GetShiftState()
 		{
-			TShiftState result = (TShiftState)0;
+			TShiftState result = 0;
 			// GetKeyState is negative while the key is held down, and each held key adds its
 			// modifier. The result reflects the state when the message was handled.
 			if (NativeMethods.GetKeyState(16) < 0)

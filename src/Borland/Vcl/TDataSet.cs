@@ -1135,7 +1135,7 @@ namespace Borland.Vcl
                 {
                     if (ToNative)
                     {
-                        milliseconds = (double)SysUtils.TimeStampToMSecs(SysUtils.DateTimeToTimeStamp((Borland.Delphi.TDateTime)BitConverter.Int64BitsToDouble(Marshal.ReadInt64(Source))));
+                        milliseconds = SysUtils.TimeStampToMSecs(SysUtils.DateTimeToTimeStamp((Borland.Delphi.TDateTime)BitConverter.Int64BitsToDouble(Marshal.ReadInt64(Source))));
                         // The native form is milliseconds held in a double. NaN or infinity raises
                         // OverflowException instead of being stored.
                         if (double.IsNaN(milliseconds) || double.IsInfinity(milliseconds))
@@ -1652,7 +1652,7 @@ namespace Borland.Vcl
                     // The buffer is zeroed first, so bytes GetBookmarkData leaves unset read as 0.
                     // The whole buffer becomes a string of BookmarkSize ANSI characters.
                     bookmark = Marshal.AllocHGlobal(BookmarkSize);
-                    DBCommon.InitializeBuffer(bookmark, BookmarkSize, (byte)(0));
+                    DBCommon.InitializeBuffer(bookmark, BookmarkSize, (0));
                     GetBookmarkData(ActiveBuffer(), ref bookmark);
                     _result_ = Marshal.PtrToStringAnsi(bookmark, BookmarkSize);
                 }
@@ -2425,12 +2425,12 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal virtual void SetDataSetField([In] TDataSetField Value)
         {
-            if (!object.Equals((object)Value, (object)parentDataSetField))
+            if (!object.Equals(Value, parentDataSetField))
             {
                 if (Value != null)
                 {
-                    if (object.Equals((object)Value.DataSet, (object)this) || Value.DataSet.GetDataSource() != null
-                            && object.Equals((object)Value.DataSet.GetDataSource().DataSet, (object)this))
+                    if (object.Equals(Value.DataSet, this) || Value.DataSet.GetDataSource() != null
+                            && object.Equals(Value.DataSet.GetDataSource().DataSet, this))
                     {
                         Db.DatabaseError(TSystem.LoadResStringForType(typeof(DBConsts), Strings.ResourceStrings.ResolveString(17382)), this);
                     }
@@ -3487,7 +3487,7 @@ namespace Borland.Vcl
             for (int index = 0; index < fieldStore.Count; index++)
             {
                 TField field = fieldStore[index];
-                if (object.Equals((object)TComponentHelper.get_Owner(field), (object)Root))
+                if (object.Equals(TComponentHelper.get_Owner(field), Root))
                 {
                     Proc(field);
                 }
@@ -3495,7 +3495,7 @@ namespace Borland.Vcl
             for (int index = 0; index < aggregateFieldStore.Count; index++)
             {
                 TField field = aggregateFieldStore[index];
-                if (object.Equals((object)TComponentHelper.get_Owner(field), (object)Root))
+                if (object.Equals(TComponentHelper.get_Owner(field), Root))
                 {
                     Proc(field);
                 }
@@ -3781,7 +3781,7 @@ namespace Borland.Vcl
                 {
                     break;
                 }
-                if (object.Equals((object)linkedDataSet, (object)this) || linkedDataSet.DataSetField != null && object.Equals((object)linkedDataSet.DataSetField.DataSet, (object)this))
+                if (object.Equals(linkedDataSet, this) || linkedDataSet.DataSetField != null && object.Equals(linkedDataSet.DataSetField.DataSet, this))
                 {
                     return _result_;
                 }
@@ -4110,7 +4110,7 @@ namespace Borland.Vcl
                 TField destField = FindField(sourceField.FieldName);
                 if (destField != null)
                 {
-                    if (object.Equals((object)destField.ClassType(), (object)TDataSetField.DataSetFieldFactory.Instance156))
+                    if (object.Equals(destField.ClassType(), TDataSetField.DataSetFieldFactory.Instance156))
                     {
                         while (((TDataSetField)(destField)).NestedDataSet.RecordCount > 0)
                         {
@@ -5803,7 +5803,7 @@ namespace Borland.Vcl
             for (int index = 0; index < fields.Count; index++)
             {
                 TField field = fields[index];
-                if (object.Equals((object)TComponentHelper.get_Owner(field), (object)TComponentHelper.get_Owner(dataSet)))
+                if (object.Equals(TComponentHelper.get_Owner(field), TComponentHelper.get_Owner(dataSet)))
                 {
                     string fieldName = field.get_Name();
                     int oldLength = names.First != null ? names.First.Length : 0;

@@ -69,7 +69,7 @@ namespace Borland.Vcl
                         {
                             // For deFieldChange, Info must be the changed TField or null, because
                             // any other type fails this cast.
-                            this.DataChangeHandler((Object)this, (TField)object_0);
+                            this.DataChangeHandler(this, (TField)object_0);
                         }
                         break;
 
@@ -79,14 +79,14 @@ namespace Borland.Vcl
                     case TDataEvent.deLayoutChange:
                         if (this.DataChangeHandler != null)
                         {
-                            this.DataChangeHandler((Object)this, null);
+                            this.DataChangeHandler(this, null);
                         }
                         break;
 
                     case TDataEvent.deUpdateRecord:
                         if (this.UpdateDataHandler != null)
                         {
-                            this.UpdateDataHandler((Object)this);
+                            this.UpdateDataHandler(this);
                         }
                         break;
                 }
@@ -182,7 +182,7 @@ namespace Borland.Vcl
                 {
                     if (this.StateChangeHandler != null)
                     {
-                        this.StateChangeHandler((Object)this);
+                        this.StateChangeHandler(this);
                     }
                     // Leaving dsInactive also raises OnDataChange with a null field. A handler
                     // therefore hears about the first data without a separate data event.
@@ -190,7 +190,7 @@ namespace Borland.Vcl
                     {
                         if (this.DataChangeHandler != null)
                         {
-                            this.DataChangeHandler((Object)this, (TField)null);
+                            this.DataChangeHandler(this, null);
                         }
                     }
                 }
@@ -251,7 +251,7 @@ namespace Borland.Vcl
                 // The state handler is cleared first so that detaching the dataset below cannot
                 // raise OnStateChange on a source being disposed.
                 this.StateChangeHandler = null;
-                this.SetDataSet((TDataSet) null);
+                this.SetDataSet(null);
                 if (this.DataLinkList != null)
                 {
                     // Always removes the last entry. Each RemoveDataLink shortens the list by one,
@@ -289,7 +289,7 @@ namespace Borland.Vcl
             while (DataSet != null)
             {
                 // Covers a nested dataset whose parent dataset is fed by this source.
-                if ((DataSet.DataSetField != null) && object.Equals((object) DataSet.DataSetField.DataSet.GetDataSource(), (object) this))
+                if ((DataSet.DataSetField != null) && object.Equals(DataSet.DataSetField.DataSet.GetDataSource(), this))
                 {
                     return true;
                 }
@@ -298,7 +298,7 @@ namespace Borland.Vcl
                 {
                     break;
                 }
-                if (object.Equals((object) Temp1, (object) this))
+                if (object.Equals(Temp1, this))
                 {
                     return true;
                 }

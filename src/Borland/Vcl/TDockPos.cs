@@ -133,7 +133,7 @@ namespace Borland.Vcl
       public virtual object CreateInstance ()
       {
         // Always returns a fresh TDockPos; Instance is never returned.
-        object result = ((object)(new TDockPos()));
+        object result = ((new TDockPos()));
         
         return result;
       }

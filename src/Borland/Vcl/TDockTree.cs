@@ -99,7 +99,7 @@ namespace Borland.Vcl
 		internal int SizeToPercent(  int a ,  int b){
 			int c;
 			if (b != 0) {
-				c = (int)checked((long)Math.Round((double)a / (double)b * 10000.0));
+				c = (int)checked((long)Math.Round(a / (double)b * 10000.0));
 			}
 			else {
 				c = 0;
@@ -1197,31 +1197,31 @@ namespace Borland.Vcl
 			switch (Message.Msg) {
                     case WM_MOUSEMOVE :
 					u = (TWMMouse)Message;
-					MouseMove(Borland.Vcl.Units.Forms.KeysToShiftState((System.UInt16)(int)u.Keys), u.XPos, u.YPos, ref Handled);
+					MouseMove(Borland.Vcl.Units.Forms.KeysToShiftState((System.UInt16)u.Keys), u.XPos, u.YPos, ref Handled);
 					break;
                     case WM_LBUTTONDBLCLK :
 					v = (TWMMouse)Message;
-					MouseDown(TMouseButton.mbLeft,Borland.Vcl.Units.Forms.KeysToShiftState((System.UInt16)(int)v.Keys) | TShiftState.ssDouble, v.XPos, v.YPos, ref Handled);
+					MouseDown(TMouseButton.mbLeft,Borland.Vcl.Units.Forms.KeysToShiftState((System.UInt16)v.Keys) | TShiftState.ssDouble, v.XPos, v.YPos, ref Handled);
 					break;
                     case WM_RBUTTONDBLCLK :
 					c = (TWMMouse)Message;
-					MouseDown(TMouseButton.mbRight,Borland.Vcl.Units.Forms.KeysToShiftState((System.UInt16)(int)c.Keys) | TShiftState.ssDouble, c.XPos, c.YPos, ref Handled);
+					MouseDown(TMouseButton.mbRight,Borland.Vcl.Units.Forms.KeysToShiftState((System.UInt16)c.Keys) | TShiftState.ssDouble, c.XPos, c.YPos, ref Handled);
 					break;
                     case WM_LBUTTONDOWN :
 					e = (TWMMouse)Message;
-					MouseDown(TMouseButton.mbLeft,Borland.Vcl.Units.Forms.KeysToShiftState((System.UInt16)(int)e.Keys), e.XPos, e.YPos, ref Handled);
+					MouseDown(TMouseButton.mbLeft,Borland.Vcl.Units.Forms.KeysToShiftState((System.UInt16)e.Keys), e.XPos, e.YPos, ref Handled);
 					break;
                     case WM_RBUTTONDOWN :
 					f = (TWMMouse)Message;
-					MouseDown(TMouseButton.mbRight,Borland.Vcl.Units.Forms.KeysToShiftState((System.UInt16)(int)f.Keys), f.XPos, f.YPos, ref Handled);
+					MouseDown(TMouseButton.mbRight,Borland.Vcl.Units.Forms.KeysToShiftState((System.UInt16)f.Keys), f.XPos, f.YPos, ref Handled);
 					break;
                     case WM_LBUTTONUP :
 					h = (TWMMouse)Message;
-					MouseUp(TMouseButton.mbLeft,Borland.Vcl.Units.Forms.KeysToShiftState((System.UInt16)(int)h.Keys), h.XPos, h.YPos, ref Handled);
+					MouseUp(TMouseButton.mbLeft,Borland.Vcl.Units.Forms.KeysToShiftState((System.UInt16)h.Keys), h.XPos, h.YPos, ref Handled);
 					break;
                     case WM_RBUTTONUP :
 					y = (TWMMouse)Message;
-					MouseUp(TMouseButton.mbRight,Borland.Vcl.Units.Forms.KeysToShiftState((System.UInt16)(int)y.Keys), y.XPos, y.YPos, ref Handled);
+					MouseUp(TMouseButton.mbRight,Borland.Vcl.Units.Forms.KeysToShiftState((System.UInt16)y.Keys), y.XPos, y.YPos, ref Handled);
 					break;
                     case WM_SETCURSOR :
 					Interop.NativeMethods.GetCursorPos(out l);

@@ -894,11 +894,11 @@ namespace Borland.Vcl
 			TComponentHelper.ReadState(this, Reader);
 			// Placement comes from the reader's parent: under an object field it becomes a nested
 			// field, and under a data set it becomes a top-level field.
-			if ((object)Reader.Parent is TObjectField)
+			if (Reader.Parent is TObjectField)
 			{
 				ParentField = (object)Reader.Parent as TObjectField;
 			}
-			else if ((object)Reader.Parent is TDataSet)
+			else if (Reader.Parent is TDataSet)
 			{
 				DataSet = (object)Reader.Parent as TDataSet;
 			}
@@ -941,7 +941,7 @@ namespace Borland.Vcl
 			// unmanaged buffer of DataSize bytes, which is freed in finally once SetData returns.
 			if (DataSet.IsManaged)
 			{
-				SetData((object)Value, true);
+				SetData(Value, true);
 			}
 			else
 			{
@@ -1508,7 +1508,7 @@ namespace Borland.Vcl
 			// Ignored while loading, because ReadState sets the parent from the stream instead.
 			if ((TComponentHelper.get_ComponentState(this) & TComponentState.csLoading) == 0)
 			{
-				if ((object)AParent is TObjectField)
+				if (AParent is TObjectField)
 				{
 					ParentField = (TObjectField)(object)AParent;
 				}

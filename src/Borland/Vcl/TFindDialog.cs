@@ -108,7 +108,7 @@ namespace Borland.Vcl
                 this.DialogPositionValue = value;
                 if (this.Resources != null && (this.Resources.WindowHandle != IntPtr.Zero))
                 {
-                    TFindDlgResources dlg = (TFindDlgResources)this.Resources;
+                    TFindDlgResources dlg = this.Resources;
                     NativeMethods.SetWindowPos(dlg.WindowHandle, IntPtr.Zero, value.X, value.Y, 0, 0, SWP_NOSIZE | SWP_NOZORDER | SWP_NOACTIVATE);
                 }
             }
@@ -178,7 +178,7 @@ namespace Borland.Vcl
             // only after base.Dispose returns.
             if (!this.Disposed_)
             {
-                TFindDlgResources dlg = (TFindDlgResources)this.Resources;
+                TFindDlgResources dlg = this.Resources;
                 if (dlg != null && dlg.WindowHandle != IntPtr.Zero)
                 {
                     // closing dialog will prevent errors if still someone is displaying it
@@ -233,7 +233,7 @@ namespace Borland.Vcl
         {
             if (this.Resources != null && this.Resources.WindowHandle != IntPtr.Zero)
             {
-                TFindDlgResources fd = (TFindDlgResources)this.Resources;
+                TFindDlgResources fd = this.Resources;
                 // Posted, so this returns before the window is gone; the cleanup happens later in
                 // FindReplaceWndProc on WM_NCDESTROY.
                 NativeMethods.PostMessage(fd.WindowHandle, WM_CLOSE, IntPtr.Zero, IntPtr.Zero);

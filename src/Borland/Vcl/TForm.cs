@@ -168,7 +168,7 @@ namespace Borland.Vcl
 				// The base value is cast to TForm. A null passes through as null. An active child
 				// that is not a TForm throws InvalidCastException, so every child of this window
 				// has to derive from TForm.
-				result = (TForm)base.ActiveMDIChild;
+				result = base.ActiveMDIChild;
 				return result;
 			}
 		}
@@ -237,7 +237,7 @@ namespace Borland.Vcl
 			get
 			{
 				TForm result;
-				result = (TForm)base.get_MDIChildren(I);
+				result = base.get_MDIChildren(I);
 				return result;
 			}
 		}

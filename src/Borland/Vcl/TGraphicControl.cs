@@ -34,7 +34,7 @@ namespace Borland.Vcl
 		#endregion Constructor
 		
 		#region WMPaint
-		[MessageMethod((int)15/*Borland.Delphi.Windows.WM_PAINT*/)]
+		[MessageMethod(15/*Borland.Delphi.Windows.WM_PAINT*/)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual  void WMPaint(ref TWMPaint Message)
 		{
@@ -140,7 +140,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public override  object CreateInstance(System.ComponentModel.Component AOwner)
 			{
-				object Result = new TGraphicControl(AOwner)as object;
+				object Result = new TGraphicControl(AOwner);
 				return Result;
 			}
 			#endregion NewInstance

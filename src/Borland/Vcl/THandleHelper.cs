@@ -81,7 +81,7 @@ namespace Borland.Vcl
         static public IntPtr op_Implicit(UInt16 AValue)
         {
           // Every UInt16 value fits in int, so the cast loses nothing.
-          IntPtr result =  new IntPtr( (int)AValue ) ;
+          IntPtr result =  new IntPtr( AValue ) ;
 
           return result;
 
@@ -93,7 +93,7 @@ namespace Borland.Vcl
         static public IntPtr op_Implicit(byte AValue)
         {
           // Every byte value fits in int, so the cast loses nothing.
-          IntPtr result =  new IntPtr( (int)AValue ) ;
+          IntPtr result =  new IntPtr( AValue ) ;
 
           return result;
 
@@ -106,7 +106,7 @@ namespace Borland.Vcl
         {
           // Delegates to the int overload, so the handle holds the integer value of the LongBool
           // cast.
-          IntPtr result =  ((IntPtr)op_Implicit((int)AValue))  ;
+          IntPtr result =  (op_Implicit((int)AValue))  ;
 
           return result;
 

@@ -246,7 +246,7 @@ namespace Borland.Vcl
                 // Stretch without Proportional, falls through to filling the whole client area.
                 if (this.Proportional && pictureWidth > 0 && pictureHeight > 0)
                 {
-                    double ratio = (double)pictureWidth / (double)pictureHeight;
+                    double ratio = pictureWidth / (double)pictureHeight;
                     // Fit the longer side first, then check the other. Example: 400 by 200 in 105
                     // by 105 gives ratio 2.0, width 105 and height trunc(105 / 2.0) = 52. That
                     // fits, so the result is 105 by 52.

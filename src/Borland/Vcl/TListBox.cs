@@ -169,7 +169,7 @@ public class TListBox : TCustomListBox
 	}
 
 	/// <inheritdoc cref="TListBox.Columns" />
-	[System.ComponentModel.DefaultValue( (int)0 )]
+	[System.ComponentModel.DefaultValue( 0 )]
 	[System.ComponentModel.Browsable( true )]
 	public new int Columns
 	{
@@ -449,7 +449,7 @@ public class TListBox : TCustomListBox
 	}
 
 	/// <inheritdoc cref="TListBox.ScrollWidth" />
-	[System.ComponentModel.DefaultValue( (int)0 )]
+	[System.ComponentModel.DefaultValue( 0 )]
 	[System.ComponentModel.Browsable( true )]
 	public new int ScrollWidth
 	{
@@ -515,7 +515,7 @@ public class TListBox : TCustomListBox
 	}
 
 	/// <inheritdoc cref="TListBox.TabWidth" />
-	[System.ComponentModel.DefaultValue( (int)0 )]
+	[System.ComponentModel.DefaultValue( 0 )]
 	[System.ComponentModel.Browsable( true )]
 	public new int TabWidth
 	{

@@ -424,7 +424,7 @@ namespace MenuItemSearch
                // A match needs both the kind and the value. fkCommand compares Command. fkHandle
                // compares menuHandle converted to int and is skipped while that is null.
                // fkShortCut compares ShortCut cast to ushort.
-               if (((SearchKind == Borland.Vcl.TFindItemKind.fkCommand) && (SearchValue == item.Command)) || ((SearchKind == Borland.Vcl.TFindItemKind.fkHandle) && ((item.menuHandle != null) && (SearchValue == ((int)((IntPtr)item.menuHandle.Value))))) || ((SearchKind == Borland.Vcl.TFindItemKind.fkShortCut) && (SearchValue == ((ushort)(item.ShortCut)))))
+               if (((SearchKind == Borland.Vcl.TFindItemKind.fkCommand) && (SearchValue == item.Command)) || ((SearchKind == Borland.Vcl.TFindItemKind.fkHandle) && ((item.menuHandle != null) && (SearchValue == ((int)(item.menuHandle.Value))))) || ((SearchKind == Borland.Vcl.TFindItemKind.fkShortCut) && (SearchValue == ((ushort)(item.ShortCut)))))
                {
                     // FoundItem is written only on a match, so a failed search leaves whatever an
                     // earlier search stored.
@@ -594,7 +594,7 @@ namespace MenuGroups
                               // in Groups, because it is indexed by the item's GroupIndex and not
                               // by j. A GroupIndex listed twice in Groups is counted twice and
                               // passed to item.AppendTo twice.
-                              Widths[(int)(item.GroupIndex)] = Widths[(int)(item.GroupIndex)] + 1;
+                              Widths[(item.GroupIndex)] = Widths[(item.GroupIndex)] + 1;
                               item.AppendTo(SharedMenuHandle, RightToLeft);
                          }
                          j = j + 1;

@@ -490,7 +490,7 @@ namespace Borland.Vcl
 				Checked = action.Checked;
 			if (!CheckDefaults || enabledValue)
 				Enabled = action.Enabled;
-			if (!CheckDefaults || helpContextValue == (THelpContext)0)
+			if (!CheckDefaults || helpContextValue == 0)
 				HelpContext = action.HelpContext;
 			if (!CheckDefaults || hintValue == "")
 				Hint = action.Hint;
@@ -498,7 +498,7 @@ namespace Borland.Vcl
 				GroupIndex = (byte)action.GroupIndex;
 			if (!CheckDefaults || imageIndexValue == -1)
 				ImageIndex = action.ImageIndex;
-			if (!CheckDefaults || shortCutValue == (TShortCut)0)
+			if (!CheckDefaults || shortCutValue == 0)
 				ShortCut = action.ShortCut;
 			if (!CheckDefaults || visibleValue)
 				Visible = action.Visible;
@@ -695,7 +695,7 @@ namespace Borland.Vcl
 				info.fType = 0x800u;
 			else
 			{
-				if (shortCutValue != (TShortCut)0 && parentItem != null && parentItem.parentItem != null)
+				if (shortCutValue != 0 && parentItem != null && parentItem.parentItem != null)
 					text = text + "\t" + Borland.Vcl.Units.Menus.ShortCutToText(shortCutValue);
 				if (radioItemValue)
 					info.fType |= 0x200u;
@@ -736,7 +736,7 @@ namespace Borland.Vcl
 			}
 			string caption = Borland.Vcl.Units.Menus.StripHotkey(captionValue);
 			Width = ACanvas.TextWidth(caption) + 4;
-			if (shortCutValue != (TShortCut)0)
+			if (shortCutValue != 0)
 				Width += ACanvas.TextWidth("0") * 2 + ACanvas.TextWidth(Borland.Vcl.Units.Menus.ShortCutToText(shortCutValue));
 			Height = ACanvas.TextHeight(caption) + 4;
 		}
@@ -763,7 +763,7 @@ namespace Borland.Vcl
 			string caption = Borland.Vcl.Units.Menus.StripHotkey(captionValue);
 			int textTop = ARect.Top + (ARect.Bottom - ARect.Top - ACanvas.TextHeight(caption)) / 2;
 			ACanvas.TextOut(ARect.Left + 2, textTop, caption);
-			if (!TopLevel && shortCutValue != (TShortCut)0)
+			if (!TopLevel && shortCutValue != 0)
 			{
 				string shortCut = Borland.Vcl.Units.Menus.ShortCutToText(shortCutValue);
 				ACanvas.TextOut(ARect.Right - ACanvas.TextWidth(shortCut) - 2, textTop, shortCut);

@@ -68,7 +68,7 @@ namespace Borland.Vcl
 			// Keeps bits 0-15 and puts _Value in bits 16-31: 0x5678 with 0x1234 gives 0x12345678.
 			// The uint cast keeps _Value ≥ 0x8000, which shifts into a negative int, from
 			// sign-extending into the upper bits.
-			long result = unchecked((((long)LParam) & 65535) | (long)(uint)(_Value << 16));
+			long result = unchecked((((long)LParam) & 65535) | (uint)(_Value << 16));
 			LParam = IntPtr.Size == 4 ? (IntPtr)unchecked((int)result) : (IntPtr)result;
 		}
 		#endregion
@@ -84,7 +84,7 @@ namespace Borland.Vcl
 		internal void WriteWParamHigh([In] ushort _Value)
 		{
 			// Same layout as WriteLParamHigh, applied to WParam.
-			long result = unchecked((((long)WParam) & 65535) | (long)(uint)(_Value << 16));
+			long result = unchecked((((long)WParam) & 65535) | (uint)(_Value << 16));
 			WParam = IntPtr.Size == 4 ? (IntPtr)unchecked((int)result) : (IntPtr)result;
 		}
 		#endregion
@@ -110,7 +110,7 @@ namespace Borland.Vcl
 			else
 			{
 				// A 64-bit IntPtr holds any long, so no narrowing is needed here.
-				LParam = (IntPtr)((((long)LParam) & 4294901760L) | (long)_Value);
+				LParam = (IntPtr)((((long)LParam) & 4294901760L) | _Value);
 			}
 		}
 		#endregion
@@ -132,7 +132,7 @@ namespace Borland.Vcl
 			}
 			else
 			{
-				WParam = (IntPtr)((((long)WParam) & 4294901760L) | (long)_Value);
+				WParam = (IntPtr)((((long)WParam) & 4294901760L) | _Value);
 			}
 		}
 		#endregion

@@ -507,7 +507,7 @@ namespace Borland.Vcl
             // because designer serialization treats values equal to those attributes as unchanged
             // and does not store them.
             options = TOpenOptions.ofHideReadOnly | TOpenOptions.ofEnableSizing;
-            optionsEx = (TOpenOptionsEx)0;
+            optionsEx = 0;
             files = new TStringList();
             filterIndex = 1;
             fileEditStyle = TFileEditStyle.fsEdit;

@@ -114,7 +114,7 @@ namespace Borland.Vcl
 			_Parameter Result;
 			// DataType and Direction are mapped through tables indexed by their ordinal, and the
 			// value starts as Null.
-			Result = Command.CommandObject.CreateParameter(Name, ADODB.WillExecuteFlagValues[(int) (byte) DataType], SequenceTable.Values[(int) (byte) Direction], Size, Variants.Null());
+			Result = Command.CommandObject.CreateParameter(Name, ADODB.WillExecuteFlagValues[(byte) DataType], SequenceTable.Values[(byte) Direction], Size, Variants.Null());
 			return Result;
 		}
 		

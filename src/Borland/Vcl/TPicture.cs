@@ -85,7 +85,7 @@ public class TPicture: System.MarshalByRefObject, IStreamPersist, System.IDispos
             }
         }
         f = s;
-        a.Read(ref f, (int)h);
+        a.Read(ref f, h);
         e = Borland.Delphi.Units.System.StringOf(f);
         c = Borland.Vcl.Units.Graphics.GetGraphicFormats().FindGraphicClassByName(e);
         // If no class is registered under the name, the picture ends up empty, and Changed still

@@ -71,7 +71,7 @@ namespace Borland.Vcl
 			switch (Message.NotifyCode)
 			{
 				case 0 :
-				SetChecked((bool)(true));
+				SetChecked((true));
 				break;
 				case 5 :
 				DblClick();
@@ -111,7 +111,7 @@ namespace Borland.Vcl
 				{
 					// Siblings are cleared before Changed and Click run, so handlers already see a
 					// single checked button among the siblings.
-					UncheckSiblings((TRadioButton)(this));
+					UncheckSiblings((this));
 					Changed();
 					// While ClicksDisabled is set, Click is suppressed but siblings are still
 					// cleared and Changed still runs.
@@ -137,7 +137,7 @@ namespace Borland.Vcl
 			// column is captionAlignment cast to byte. With the default taRightJustify (designer
 			// default 1) in left-to-right layout, the bits come from ScaleMatrix[0, 1]. Every
 			// TLeftRight value must stay a valid column of that table.
-			Params.Style = Params.Style | 4u | ConstantTables.ScaleTables.ScaleMatrix[UseRightToLeftAlignment() ? 1 : 0, (int)((byte)captionAlignment)];
+			Params.Style = Params.Style | 4u | ConstantTables.ScaleTables.ScaleMatrix[UseRightToLeftAlignment() ? 1 : 0, ((byte)captionAlignment)];
 		}
 		/// <summary>
 		/// Runs on first creation and again after every RecreateWnd. Resending checkedState after
@@ -892,7 +892,7 @@ namespace Borland.Vcl
 						b = h.get_Controls(f);
 							// Skips the button being checked and any control that is not a
 							// TRadioButton.
-							if (!object.Equals((object)(b), (object)(a)) && b is TRadioButton)
+							if (!object.Equals((b), (a)) && b is TRadioButton)
 							{
 								c = (TRadioButton)(b);
 								// A linked action with AutoCheck set is cleared first, so other
@@ -905,7 +905,7 @@ namespace Borland.Vcl
 								// Passing false cannot recurse back into UncheckSiblings or fire
 								// Click, because SetChecked does those only when the new value is
 								// true.
-								c.SetChecked((bool)(false));
+								c.SetChecked((false));
 							}
 						f++;
 					}

@@ -354,14 +354,14 @@ namespace Borland.Vcl {
               string r = global::Strings.ResourceStrings.ResolveString(26254);
               IntPtr l;
               object[] n = new object[1];
-              n[0] = (int)((IntPtr)i[a]);
+              n[0] = (int)(i[a]);
               if (global::Interop.NativeMethods.RegOpenKeyEx(p, Units.SysUtils.Format(r, n), 0u, 131097u, out l) == 0) {
                 try {
                   c = new System.Text.StringBuilder(256);
                   h = c.Capacity;
                   if (global::Interop.NativeMethods.RegQueryValueEx(l, global::Strings.ResourceStrings.ResolveString(26366), IntPtr.Zero, IntPtr.Zero, c, ref h) == 0) {
-                    ImeNames.AddObject(c.ToString(), (object)i[a]);
-                    if ((System.IntPtr)i[a] == DefaultKbLayoutHandle) {
+                    ImeNames.AddObject(c.ToString(), i[a]);
+                    if (i[a] == DefaultKbLayoutHandle) {
                       DefaultImeName = c.ToString();
                     }
                   }
@@ -543,14 +543,14 @@ namespace Borland.Vcl {
     internal void ApplyCursor(global::Borland.Vcl.TCursor a) {
       if (a != Cursor) {
         CurrentCursor = a;
-        if ((short)(a) == 0) {
+        if ((a) == 0) {
           int b;
           global::Borland.Vcl.TPoint c;
           global::Interop.NativeMethods.GetCursorPos(out c);
           IntPtr e = global::Interop.NativeMethods.WindowFromPoint(c);
           if (e != (System.IntPtr)0 && global::Interop.NativeMethods.GetWindowThreadProcessId(e, IntPtr.Zero) == global::Interop.NativeMethods.GetCurrentThreadId()) {
             b = (int)((System.IntPtr)global::Interop.NativeMethods.SendMessage(e, 132u, IntPtr.Zero, Units.WinUtils.PointToLParam(c)));
-            global::Interop.NativeMethods.SendMessage(e, 32u, (System.IntPtr)e, (System.IntPtr)((ushort)b | 33554432));
+            global::Interop.NativeMethods.SendMessage(e, 32u, e, (System.IntPtr)((ushort)b | 33554432));
             return;
           }
           else {
@@ -734,19 +734,19 @@ namespace Borland.Vcl {
 
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public TMonitor MonitorFromPoint([In] TPoint Point, [global::System.Runtime.InteropServices.DefaultParameterValue(TMonitorDefaultTo.mdNearest), In] TMonitorDefaultTo MonitorDefault) {
-      TMonitor a = FindMonitorByHandle(global::Display.Monitoring.MonitorApi.MonitorFromPointSafe(Point, global::Borland.Vcl.Units.Forms.PriorityOrder[(int)(byte)MonitorDefault]));
+      TMonitor a = FindMonitorByHandle(global::Display.Monitoring.MonitorApi.MonitorFromPointSafe(Point, global::Borland.Vcl.Units.Forms.PriorityOrder[(byte)MonitorDefault]));
       return a;
     }
 
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public TMonitor MonitorFromRect([In][Out] TRect Rect, [global::System.Runtime.InteropServices.DefaultParameterValue(TMonitorDefaultTo.mdNearest), In] TMonitorDefaultTo MonitorDefault) {
-      TMonitor a = FindMonitorByHandle(global::Display.Monitoring.MonitorApi.MonitorFromRectSafe(Rect, global::Borland.Vcl.Units.Forms.PriorityOrder[(int)(byte)MonitorDefault]));
+      TMonitor a = FindMonitorByHandle(global::Display.Monitoring.MonitorApi.MonitorFromRectSafe(Rect, global::Borland.Vcl.Units.Forms.PriorityOrder[(byte)MonitorDefault]));
       return a;
     }
 
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public TMonitor MonitorFromWindow([In][Out][Borland.Vcl.THandle] IntPtr Handle, [global::System.Runtime.InteropServices.DefaultParameterValue(TMonitorDefaultTo.mdNearest), In] TMonitorDefaultTo MonitorDefault) {
-      TMonitor a = FindMonitorByHandle(global::Display.Monitoring.MonitorApi.MonitorFromWindowSafe(Handle, global::Borland.Vcl.Units.Forms.PriorityOrder[(int)(byte)MonitorDefault]));
+      TMonitor a = FindMonitorByHandle(global::Display.Monitoring.MonitorApi.MonitorFromWindowSafe(Handle, global::Borland.Vcl.Units.Forms.PriorityOrder[(byte)MonitorDefault]));
       return a;
     }
 
@@ -1939,7 +1939,7 @@ namespace Borland.Vcl {
           left = rect.Right;
           break;
       }
-      ((global::Borland.Vcl.TWinControl)form).SetBounds(left, top, width, height);
+      (form).SetBounds(left, top, width, height);
       if (form.WindowState == global::Borland.Vcl.TWindowState.wsMaximized) {
         width -= left;
         height -= top;

@@ -33,7 +33,7 @@ namespace Borland.Vcl
 		internal long GetPosition()
 		{
 			long result = default(long);
-			result = this.Seek((long)0, TSeekOrigin.soCurrent);
+			result = this.Seek(0, TSeekOrigin.soCurrent);
 			return result;
 		}
 
@@ -51,7 +51,7 @@ namespace Borland.Vcl
 			int result = default(int);
 			int StartPos = default(int);
 			StartPos = (int)Position;
-			result = (int)(this.Seek((long)Count, TSeekOrigin.soCurrent) - StartPos);
+			result = (int)(this.Seek(Count, TSeekOrigin.soCurrent) - StartPos);
 			return result;
 		}
 
@@ -65,8 +65,8 @@ namespace Borland.Vcl
 			long _result = default(long);
 			long OldPos = default(long);
 			long EndPos = default(long);
-			OldPos = this.Seek((long)0, TSeekOrigin.soCurrent);
-			EndPos = this.Seek((long)0, TSeekOrigin.soEnd);
+			OldPos = this.Seek(0, TSeekOrigin.soCurrent);
+			EndPos = this.Seek(0, TSeekOrigin.soEnd);
 			this.Seek(OldPos, TSeekOrigin.soBeginning);
 			_result = EndPos;
 			return _result;
@@ -450,7 +450,7 @@ namespace Borland.Vcl
 			byte[] l = default(byte[]);
 			l = new byte[8];
 			Result = this.Read(ref l, 8);
-			Buffer = (long)l[0
+			Buffer = l[0
 				] | (long)l[1] << 8 | (long)l[2] << 16 | (long)l[3] << 24 | (long)l[4] << 32 | (long)l[5] << 40 | (long)l[6] << 48 | (long)l[7] << 56;
 			return Result;
 		}
@@ -482,7 +482,7 @@ namespace Borland.Vcl
 				l[6] = 0;
 				l[7] = 0;
 				Result = this.Read(ref l, Count);
-				Buffer = (long)l[0
+				Buffer = l[0
 					] | (long)l[1] << 8 | (long)l[2] << 16 | (long)l[3] << 24 | (long)l[4] << 32 | (long)l[5] << 40 | (long)l[6] << 48 | (long)l[7] << 56;
 				if (I != 0) {
 					Result += this.SkipBytes(I);
@@ -502,7 +502,7 @@ namespace Borland.Vcl
 			byte[] l = default(byte[]);
 			l = new byte[8];
 			Result = this.Read(ref l, 8);
-			Buffer = (ulong)
+			Buffer =
 				(l[0] | (ulong)l[1] << 8 | (ulong)l[2] << 16 | (ulong)l[3] << 24 | (ulong)l[4] << 32 | (ulong)l[5] << 40 | (ulong)l[6] << 48 | (ulong)l[7] << 56);
 			return Result;
 		}
@@ -530,7 +530,7 @@ namespace Borland.Vcl
 				l[6] = 0;
 				l[7] = 0;
 				Result = this.Read(ref l, Count);
-				Buffer = (ulong)
+				Buffer =
 					(l[0] | (ulong)l[1] << 8 | (ulong)l[2] << 16 | (ulong)l[3] << 24 | (ulong)l[4] << 32 | (ulong)l[5] << 40 | (ulong)l[6] << 48 | (ulong)l[7] << 56);
 				if (I != 0) {
 					Result += this.SkipBytes(I);
@@ -568,7 +568,7 @@ namespace Borland.Vcl
 			int Result = default(int);
 			if (Count != 4)
 			{
-				Buffer = (float)0;
+				Buffer = 0;
 				Result = this.SkipBytes(Count);
 			}
 			else
@@ -607,7 +607,7 @@ namespace Borland.Vcl
 			}
 			else
 			{
-				Buffer = (double)0;
+				Buffer = 0;
 				Result = this.SkipBytes(Count);
 			}
 			_result = Result;
@@ -648,7 +648,7 @@ namespace Borland.Vcl
 				}
 				else
 				{
-					Buffer = (double)0;
+					Buffer = 0;
 					Result = this.SkipBytes(Count);
 				}
 			}
@@ -944,10 +944,10 @@ namespace Borland.Vcl
 			int result = default(int);
 			byte[] l = default(byte[]);
 			l = new byte[4];
-			l[0] = (byte)((uint)(Buffer & 255) & 255);
-			l[1] = (byte)(((uint)((uint)Buffer >> 8) & 255) & 255);
-			l[2] = (byte)(((uint)((uint)Buffer >> 16) & 255) & 255);
-			l[3] = (byte)(((uint)((uint)Buffer >> 24) & 255) & 255);
+			l[0] = (byte)((Buffer & 255) & 255);
+			l[1] = (byte)(((Buffer >> 8) & 255) & 255);
+			l[2] = (byte)(((Buffer >> 16) & 255) & 255);
+			l[3] = (byte)(((Buffer >> 24) & 255) & 255);
 			result = this.Write(l, 4);
 			return result;
 		}
@@ -1665,7 +1665,7 @@ namespace Borland.Vcl
 		public static implicit operator TStream([System.Runtime.InteropServices.In] System.IO.Stream Value)
 		{
 			TStream result = default(TStream);
-			result = (TStream)new TCLRStreamWrapper(Value);
+			result = new TCLRStreamWrapper(Value);
 			return result;
 		}
 
@@ -1691,7 +1691,7 @@ namespace Borland.Vcl
 			o = new TReader(this, 4096);
 			try
 			{
-				result = (System.ComponentModel.Component)o.ReadRootComponent(Instance);
+				result = o.ReadRootComponent(Instance);
 			}
 			finally
 			{
@@ -1717,12 +1717,12 @@ namespace Borland.Vcl
 		/// </summary>
 		public void WriteComponent(System.ComponentModel.Component Instance)
 		{
-			this.WriteDescendent(Instance, (System.ComponentModel.Component)null);
+			this.WriteDescendent(Instance, null);
 		}
 
 		public void WriteComponentRes([System.Runtime.InteropServices.In] string ResName, System.ComponentModel.Component Instance)
 		{
-			this.WriteDescendentRes(ResName, Instance, (System.ComponentModel.Component)null);
+			this.WriteDescendentRes(ResName, Instance, null);
 		}
 
 		/// <summary>
@@ -1783,7 +1783,7 @@ namespace Borland.Vcl
 			if ((Name.Data != null ? Name.Data.Length : 0) > 63) {
 				m = 63;
 			} else {
-				m = (int)(Name.Data != null ? Name.Data.Length : 0);
+				m = (Name.Data != null ? Name.Data.Length : 0);
 			}
 			I = 1;
 			n = m;

@@ -663,7 +663,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void LoadFromFile([In] string FileName)
 		{
-			TFileStream Stream = new TFileStream(FileName, (ushort)(Borland.Vcl.Units.SysUtils.fmOpenRead | Borland.Vcl.Units.SysUtils.fmShareDenyWrite));
+			TFileStream Stream = new TFileStream(FileName, (Borland.Vcl.Units.SysUtils.fmOpenRead | Borland.Vcl.Units.SysUtils.fmShareDenyWrite));
 			try
 			{
 				LoadFromStream(Stream, null);

@@ -499,7 +499,7 @@ namespace Borland.Vcl
                             {
                                 // An entry matches on owning thread or on method. When both are
                                 // null, nothing is removed.
-                                if (((AThread != null) && object.Equals(request1.SyncRecord.FThread, AThread)) || ((AMethod != null) && ((object) AMethod).Equals(((object) request1.SyncRecord.FMethod))))
+                                if (((AThread != null) && object.Equals(request1.SyncRecord.FThread, AThread)) || ((AMethod != null) && (AMethod).Equals((request1.SyncRecord.FMethod))))
                                 {
                                     Classes.SynchronizeQueue.Delete(num1);
                                 }

@@ -116,13 +116,13 @@ namespace Borland.Vcl
         {
             // Windowed children are reordered by Z order index, other controls by control index.
             // Anything else is ignored.
-            if ((object)Child is TWinControl)
+            if (Child is TWinControl)
             {
                 ((object)Child as TWinControl).SetZOrderIndex(Order);
             }
             else
             {
-                if ((object)Child is TControl)
+                if (Child is TControl)
                 {
                     ((object)Child as TControl).SetControlIndex(Order);
                 }
@@ -301,7 +301,7 @@ namespace Borland.Vcl
             }
             // WS_CHILD windows have their screen rectangle converted into the parent's client
             // coordinates. Top-level windows keep screen coordinates.
-            if ((((long)NativeMethods.GetWindowLong(this.WindowHandle, -16)) & 0x40000000L) != 0)
+            if (((NativeMethods.GetWindowLong(this.WindowHandle, -16)) & 0x40000000L) != 0)
             {
                 hWnd = NativeMethods.GetWindowLong(this.WindowHandle, -8);
                 if (hWnd != System.IntPtr.Zero)
@@ -488,7 +488,7 @@ namespace Borland.Vcl
                     {
                         // WM_CANCELMODE is forwarded only when this window holds the mouse capture
                         // on behalf of a direct child.
-                        if (((System.IntPtr)NativeMethods.GetCapture() == this.Handle) && (Borland.Vcl.Units.Controls.PendingCaptureControl != null) && object.Equals(Borland.Vcl.Units.Controls.PendingCaptureControl.Parent, this))
+                        if ((NativeMethods.GetCapture() == this.Handle) && (Borland.Vcl.Units.Controls.PendingCaptureControl != null) && object.Equals(Borland.Vcl.Units.Controls.PendingCaptureControl.Parent, this))
                         {
                             Borland.Vcl.Units.Controls.PendingCaptureControl.Perform(Borland.Vcl.Units.Messages.WM_CANCELMODE, System.IntPtr.Zero, System.IntPtr.Zero);
                         }
@@ -617,7 +617,7 @@ namespace Borland.Vcl
                 {
                     // Only windowed children are visited, so the focus change reaches every
                     // windowed descendant.
-                    if ((object)this.get_Controls(num3) is TWinControl)
+                    if (this.get_Controls(num3) is TWinControl)
                     {
                         ((object)this.get_Controls(num3) as TWinControl).FocusChanged(NewFocusControl);
                     }

@@ -393,7 +393,7 @@ namespace Borland.Vcl {
           }
           break;
         case THelpType.htContext:
-          if ((int)HelpContext != 0) {
+          if (HelpContext != 0) {
             Borland.Vcl.Units.Forms.Application.HelpContext(HelpContext);
             return;
           }
@@ -689,7 +689,7 @@ namespace Borland.Vcl {
       if (currentIndex >= 0) {
         int count = ParentControl.TabOrderControls.Count;
         if ((short)value < 0) {
-          value = (TTabOrder)0;
+          value = 0;
         }
         if ((short)value >= count) {
           value = (TTabOrder)(short)(count - 1);

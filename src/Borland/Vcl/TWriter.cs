@@ -133,7 +133,7 @@ namespace Borland.Vcl
         FlushToStream();
       }
       startPosition = Position;
-      flags = (TFilerFlags)0;
+      flags = 0;
       if ((TComponentHelper.get_ComponentState(Instance) & TComponentState.csInline) != 0)
       {
         // An inline component counts as inherited only when it has an ancestor, is marked
@@ -203,9 +203,9 @@ namespace Borland.Vcl
         {
           try
           {
-            if (ancestorObject != null && (object)ancestorObject is System.ComponentModel.Component)
+            if (ancestorObject != null && ancestorObject is System.ComponentModel.Component)
             {
-              if ((object)ancestorObject is System.ComponentModel.Component && (TComponentHelper.get_ComponentState((object)ancestorObject as System.ComponentModel.Component) & TComponentState.csInline) != 0)
+              if (ancestorObject is System.ComponentModel.Component && (TComponentHelper.get_ComponentState((object)ancestorObject as System.ComponentModel.Component) & TComponentState.csInline) != 0)
               {
                 rootAncestor = (object)ancestorObject as System.ComponentModel.Component;
               }
@@ -353,7 +353,7 @@ namespace Borland.Vcl
     {
       // No prefix byte at all is written when no flags are set. Otherwise the byte is 240 (0xF0)
       // ORed with the flags, and a child position follows only when ffChildPos is among them.
-      if (Flags != (TFilerFlags)0)
+      if (Flags != 0)
       {
         byte prefix = (byte)(240 | (byte)Flags);
         Write(prefix, 1);
@@ -1063,7 +1063,7 @@ namespace Borland.Vcl
         {
           // The handler may replace both the ancestor and rootAncestor, but it is only consulted
           // when the current ancestor is null or a component.
-          if (Ancestor == null || (object)Ancestor is System.ComponentModel.Component)
+          if (Ancestor == null || Ancestor is System.ComponentModel.Component)
           {
             System.ComponentModel.Component ancestorComponent = (object)Ancestor as System.ComponentModel.Component;
             findAncestorHandler(this, Component, TComponentHelper.get_Name(Component), ref ancestorComponent, ref rootAncestor);

@@ -75,7 +75,7 @@ public class TXMLAnnotation : Borland.Vcl.TXMLSchemaNode, IXMLAnnotation,
     {
       // Builds a node over an existing DOM node. The three arguments are passed to the matching
       // TXMLAnnotation constructor in the same order.
-      object Result = (object)new TXMLAnnotation(ADOMNode, AParentNode, 
+      object Result = new TXMLAnnotation(ADOMNode, AParentNode, 
         OwnerDoc);
       return Result;
     }

@@ -103,21 +103,21 @@ namespace Borland.Vcl
 		{
 			// The raw attribute comes back as an OleVariant and is converted to a Variant for
 			// callers of IXMLAttributeDef.
-			object result = ((object)this.GetAttribute(Strings.ResourceStrings.ResolveString(637550)));
+			object result = (this.GetAttribute(Strings.ResourceStrings.ResolveString(637550)));
 			return result;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[return : Variant]
 		protected internal virtual object GetDefault()
 		{
-			object result = ((object)this.GetAttribute(Strings.ResourceStrings.ResolveString(637560)));
+			object result = (this.GetAttribute(Strings.ResourceStrings.ResolveString(637560)));
 			return result;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[return : Variant]
 		protected internal virtual object GetFixed()
 		{
-			object result = ((object)this.GetAttribute(Strings.ResourceStrings.ResolveString(637578)));
+			object result = (this.GetAttribute(Strings.ResourceStrings.ResolveString(637578)));
 			return result;
 		}
 		IXMLAttributeDef IXMLAttributeDef.GetRef()
@@ -626,7 +626,7 @@ namespace Borland.Vcl
 		{
 			// The cast requires Value to also implement IXMLSchemaRefItem, or InvalidCastException
 			// is thrown. Null is passed on unchanged.
-			SetRefItem((IXMLSchemaRefItem)Value);
+			SetRefItem(Value);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal virtual void SetUse([In, Variant] object Value)
@@ -751,7 +751,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public override object CreateHostedInstance(TXMLNode HostNode, [In, DefaultParameterValue(default(TXMLNode.ConstructionFlag))] TXMLNode.ConstructionFlag Flag)
 			{
-				object result = (object)(new TXMLAttributeDef(HostNode, Flag));
+				object result = (new TXMLAttributeDef(HostNode, Flag));
 				return result;
 			}
 			#pragma warning restore 1591

@@ -49,14 +49,14 @@ namespace Borland.Vcl
                 {
                     // Neither wrapper exists, so this type's own node becomes the content and the
                     // type counts as not derived.
-                    AssignContent(this, new TXMLComplexContent((TXMLNode) this, default(TXMLNode.ConstructionFlag)), TDerivationMethod.dmNone);
+                    AssignContent(this, new TXMLComplexContent(this, default(TXMLNode.ConstructionFlag)), TDerivationMethod.dmNone);
                 }
             }
             else
             {
                 // The legacy format has no wrapper elements. Content is always hosted on this
                 // node, and the derivation comes from attributes.
-                AssignContent(this, new TXMLComplexContent((TXMLNode) this, default(TXMLNode.ConstructionFlag)), GetLegacyDerivationMethod(this));
+                AssignContent(this, new TXMLComplexContent(this, default(TXMLNode.ConstructionFlag)), GetLegacyDerivationMethod(this));
             }
         }
 

@@ -175,22 +175,22 @@ namespace Borland.Vcl
 			if (Borland.Delphi.Units.System.CompareStrings(FFileName, "") != 0)
 			{
 				FDocSource = TXMLDocumentSource.xdsFile;
-				LStatus = (short)DOMPersist.load(FFileName) != 0;
+				LStatus = DOMPersist.load(FFileName) != 0;
 			}
 			else if (FSrcStream != null)
 			{
 				FDocSource = TXMLDocumentSource.xdsStream;
-				LStatus = (short)DOMPersist.loadFromStream(FSrcStream) != 0;
+				LStatus = DOMPersist.loadFromStream(FSrcStream) != 0;
 			}
 			else if (Borland.Delphi.Units.System.CompareStrings(FXMLData, "") != 0)
 			{
 				FDocSource = TXMLDocumentSource.xdsXMLData;
-				LStatus = (short)DOMPersist.loadxml(FXMLData) != 0;
+				LStatus = DOMPersist.loadxml(FXMLData) != 0;
 			}
 			else if (FXMLStrings.Count > 0)
 			{
 				FDocSource = TXMLDocumentSource.xdsXMLProperty;
-				LStatus = (short)DOMPersist.loadxml(FXMLStrings.Text) != 0;
+				LStatus = DOMPersist.loadxml(FXMLStrings.Text) != 0;
 			}
 			else
 				FDocSource = TXMLDocumentSource.xdsNone;
@@ -367,7 +367,7 @@ namespace Borland.Vcl
 
 		public bool IsEmptyDoc()
 		{
-			return !(FDOMDocument != null && (short)FDOMDocument.hasChildNodes() != 0);
+			return !(FDOMDocument != null && FDOMDocument.hasChildNodes() != 0);
 		}
 
 		// ---- Nodes --------------------------------------------------------------------------------

@@ -205,7 +205,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal void SetRef([In] IXMLElementDef Value)
         {
-            SetRefItem((IXMLSchemaRefItem)Value);
+            SetRefItem(Value);
         }
 		void IXMLElementDef.SetRef (IXMLElementDef Value)
 		{
@@ -648,7 +648,7 @@ namespace Borland.Vcl
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected internal IXMLNode AddChild([In] string TagName, [DefaultParameterValue((int)-1)] int Index)
+        protected internal IXMLNode AddChild([In] string TagName, [DefaultParameterValue(-1)] int Index)
         {
             IXMLNode Result = base.AddChild(TagName, Index);
 
@@ -664,7 +664,7 @@ namespace Borland.Vcl
         /// recurse.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        IXMLNode IXMLNode.AddChild([In] string TagName, [In] string NamespaceURI, [DefaultParameterValue(false), In] bool GenPrefix, [DefaultParameterValue((int)-1), In] int Index)
+        IXMLNode IXMLNode.AddChild([In] string TagName, [In] string NamespaceURI, [DefaultParameterValue(false), In] bool GenPrefix, [DefaultParameterValue(-1), In] int Index)
         {
             IXMLNode Result = AddChild(TagName, NamespaceURI, GenPrefix, Index);
 

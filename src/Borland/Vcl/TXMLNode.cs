@@ -174,7 +174,7 @@ namespace Borland.Vcl
   protected internal virtual object GetAttributeNS([In] string AttrName, [In] string NamespaceURI)
   {
     object result;
-    if ((short)DOMElement().hasAttributeNS(NamespaceURI, AttrName) != 0)
+    if (DOMElement().hasAttributeNS(NamespaceURI, AttrName) != 0)
     {
       result = OleVariantHelper.op_Implicit(DOMElement().getAttributeNS(NamespaceURI, AttrName));
     }
@@ -270,7 +270,7 @@ namespace Borland.Vcl
   [MethodImpl(MethodImplOptions.NoInlining)]
   protected internal bool GetHasChildNodes()
   {
-    bool result = (short)DOMNode.hasChildNodes() != 0x00;
+    bool result = DOMNode.hasChildNodes() != 0x00;
     return result;
   }
 
@@ -765,7 +765,7 @@ namespace Borland.Vcl
     // needed.
     if (GetNodeType() == TNodeType.ntElement)
     {
-      result = (short)DOMElement().hasAttribute(Name) != 0x00;
+      result = DOMElement().hasAttribute(Name) != 0x00;
     }
     else
     {
@@ -785,7 +785,7 @@ namespace Borland.Vcl
     bool result;
     if (GetNodeType() == TNodeType.ntElement)
     {
-      result = (short)DOMElement().hasAttributeNS(NamespaceURI, Name) != 0x00;
+      result = DOMElement().hasAttributeNS(NamespaceURI, Name) != 0x00;
     }
     else
     {
@@ -934,7 +934,7 @@ namespace Borland.Vcl
   {
     // An element with no children gets an empty text child. Otherwise it must have exactly one
     // child whose nodeType is 3 or 4; anything else is reported as XmlInvalidTextElement.
-    if ((short)DOMNode.hasChildNodes() == 0)
+    if (DOMNode.hasChildNodes() == 0)
     {
       DOMNode.appendChild(DOMNode.ownerDocument.createTextNode(""));
       SetChildNodes(null);

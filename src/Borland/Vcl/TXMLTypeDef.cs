@@ -75,9 +75,9 @@ namespace Borland.Vcl
             string Result;
             // A type held inside a TXMLTypedSchemaItem has no name of its own and reports the name
             // of the item that holds it.
-            if (((Borland.Vcl.TXMLNode)this).ParentNode != null && ((Borland.Vcl.TXMLNode)this).ParentNode is Borland.Vcl.TXMLTypedSchemaItem)
+            if ((this).ParentNode != null && (this).ParentNode is Borland.Vcl.TXMLTypedSchemaItem)
             {
-                Result = ((Borland.Vcl.TXMLTypedSchemaItem)((Borland.Vcl.TXMLNode)this).ParentNode).GetName();
+                Result = ((Borland.Vcl.TXMLTypedSchemaItem)(this).ParentNode).GetName();
             }
             else
             {
@@ -101,7 +101,7 @@ namespace Borland.Vcl
             // A type placed directly inside an element definition cannot be named. The check runs
             // before the write, so an error raised here leaves the attribute as it was. The
             // message carries the current name from GetName.
-            if (((Borland.Vcl.TXMLNode)this).ParentNode != null && ((Borland.Vcl.TXMLNode)this).ParentNode is Borland.Vcl.TXMLElementDef)
+            if ((this).ParentNode != null && (this).ParentNode is Borland.Vcl.TXMLElementDef)
             {
                 Borland.Vcl.Units.XmlSchema.SchemaValidationError(Borland.Delphi.Units.System.LoadResStringForType(typeof(Borland.Vcl.Units.XmlConst), Strings.ResourceStrings.ResolveString(634228)), new object[] { this.GetName() });
             }
@@ -414,7 +414,7 @@ namespace Borland.Vcl
             // A type with no parent, or one sitting directly under the schema definition, counts
             // as named. Any other parent makes it anonymous, so a detached node is treated as
             // named, not inline.
-            if (((Borland.Vcl.TXMLNode)this).ParentNode == null || ((Borland.Vcl.TXMLNode)this).ParentNode is Borland.Vcl.TXMLSchemaDef)
+            if ((this).ParentNode == null || (this).ParentNode is Borland.Vcl.TXMLSchemaDef)
             {
                 Result = false;
             }

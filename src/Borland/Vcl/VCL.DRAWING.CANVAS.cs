@@ -273,7 +273,7 @@ namespace Borland.Vcl
             this.RequiredState(TCanvasState.csHandleValid | TCanvasState.csBrushValid);
             // FillStyle picks a WordTable entry by its ordinal, so the table order must follow the
             // TFillStyle declaration. The color is reinterpreted bit for bit as UInt32.
-            Interop.NativeMethods.ExtFloodFill(this.CanvasHandle, X, Y, unchecked((UInt32)(Color)), (UInt32)(Borland.Vcl.LookupTables.WordTable.WordValues[(Int32)(FillStyle)]));
+            Interop.NativeMethods.ExtFloodFill(this.CanvasHandle, X, Y, unchecked((UInt32)(Color)), (Borland.Vcl.LookupTables.WordTable.WordValues[(Int32)(FillStyle)]));
             this.Changed();
         }
 
@@ -897,7 +897,7 @@ namespace Borland.Vcl
                 // For every style other than bsSolid, the background color is the bitwise
                 // complement of the brush color, e.g. 0x000000FF becomes 0xFFFFFF00. The
                 // background mode also differs between the two branches.
-                Interop.NativeMethods.SetBkColor(this.CanvasHandle, (uint)~((UInt32)(Borland.Vcl.Units.Graphics.ColorToRGB(this.Brush.Color))));
+                Interop.NativeMethods.SetBkColor(this.CanvasHandle, ~((UInt32)(Borland.Vcl.Units.Graphics.ColorToRGB(this.Brush.Color))));
                 Interop.NativeMethods.SetBkMode(this.CanvasHandle, 1);
             }
         }
@@ -1056,7 +1056,7 @@ namespace Borland.Vcl
         protected internal void RequiredState(TCanvasState ReqState)
         {
             TCanvasState NeededState;
-            NeededState = ReqState & ~(TCanvasState)(this.StateFlags);
+            NeededState = ReqState & ~(this.StateFlags);
             if (NeededState != 0)
             {
                 if ((NeededState & TCanvasState.csHandleValid) != 0)

@@ -581,7 +581,7 @@ namespace Borland.Vcl
       {
         TCustomGridPanel Control = Owner();
         Control.layoutPending = true;
-        ((TWinControl)Control).Invalidate();
+        (Control).Invalidate();
         Control.Realign();
       }
 

@@ -522,7 +522,7 @@ namespace Borland.Vcl
 			object Result;
 			// Casting null to DBNull still yields null. Unassigned is therefore plain null, which
 			// is distinct from Null() returning Convert.DBNull.
-			Result = (System.DBNull)null;
+			Result = null;
 			return Result;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -519,7 +519,7 @@ namespace Borland.Vcl
 			object Result;
 			try
 			{
-				Result = (object)checked(ToInt32(ALeft) + ToInt32(ARight));
+				Result = checked(ToInt32(ALeft) + ToInt32(ARight));
 			}
 			catch (DivideByZeroException)
 			{
@@ -540,7 +540,7 @@ namespace Borland.Vcl
 			object Result;
 			try
 			{
-				Result = (object)checked(ToUInt32(ALeft) + ToUInt32(ARight));
+				Result = checked(ToUInt32(ALeft) + ToUInt32(ARight));
 			}
 			catch (DivideByZeroException)
 			{
@@ -561,7 +561,7 @@ namespace Borland.Vcl
 			object Result;
 			try
 			{
-				Result = (object)checked(ToInt64(ALeft) + ToInt64(ARight));
+				Result = checked(ToInt64(ALeft) + ToInt64(ARight));
 			}
 			catch (DivideByZeroException)
 			{
@@ -582,7 +582,7 @@ namespace Borland.Vcl
 			object Result;
 			try
 			{
-				Result = (object)checked(ToUInt64(ALeft) + ToUInt64(ARight));
+				Result = checked(ToUInt64(ALeft) + ToUInt64(ARight));
 			}
 			catch (DivideByZeroException)
 			{
@@ -603,7 +603,7 @@ namespace Borland.Vcl
 			object Result;
 			try
 			{
-				Result = (object)checked(ToDecimal(ALeft) + ToDecimal(ARight));
+				Result = checked(ToDecimal(ALeft) + ToDecimal(ARight));
 			}
 			catch (DivideByZeroException)
 			{
@@ -622,7 +622,7 @@ namespace Borland.Vcl
 		private static object AddDouble([In][Variant] object ALeft, [In][Variant] object ARight)
 		{
 			object Result;
-			Result = (object)(ToDouble(ALeft) + ToDouble(ARight));
+			Result = (ToDouble(ALeft) + ToDouble(ARight));
 			return Result;
 		}
 
@@ -632,7 +632,7 @@ namespace Borland.Vcl
 			object Result;
 			try
 			{
-				Result = (object)checked(ToInt32(ALeft) - ToInt32(ARight));
+				Result = checked(ToInt32(ALeft) - ToInt32(ARight));
 			}
 			catch (DivideByZeroException)
 			{
@@ -653,7 +653,7 @@ namespace Borland.Vcl
 			object Result;
 			try
 			{
-				Result = (object)checked(ToUInt32(ALeft) - ToUInt32(ARight));
+				Result = checked(ToUInt32(ALeft) - ToUInt32(ARight));
 			}
 			catch (DivideByZeroException)
 			{
@@ -674,7 +674,7 @@ namespace Borland.Vcl
 			object Result;
 			try
 			{
-				Result = (object)checked(ToInt64(ALeft) - ToInt64(ARight));
+				Result = checked(ToInt64(ALeft) - ToInt64(ARight));
 			}
 			catch (DivideByZeroException)
 			{
@@ -695,7 +695,7 @@ namespace Borland.Vcl
 			object Result;
 			try
 			{
-				Result = (object)checked(ToUInt64(ALeft) - ToUInt64(ARight));
+				Result = checked(ToUInt64(ALeft) - ToUInt64(ARight));
 			}
 			catch (DivideByZeroException)
 			{
@@ -716,7 +716,7 @@ namespace Borland.Vcl
 			object Result;
 			try
 			{
-				Result = (object)checked(ToDecimal(ALeft) - ToDecimal(ARight));
+				Result = checked(ToDecimal(ALeft) - ToDecimal(ARight));
 			}
 			catch (DivideByZeroException)
 			{
@@ -735,7 +735,7 @@ namespace Borland.Vcl
 		private static object SubtractDouble([In][Variant] object ALeft, [In][Variant] object ARight)
 		{
 			object Result;
-			Result = (object)(ToDouble(ALeft) - ToDouble(ARight));
+			Result = (ToDouble(ALeft) - ToDouble(ARight));
 			return Result;
 		}
 
@@ -745,7 +745,7 @@ namespace Borland.Vcl
 			object Result;
 			try
 			{
-				Result = (object)checked(ToInt32(ALeft) * ToInt32(ARight));
+				Result = checked(ToInt32(ALeft) * ToInt32(ARight));
 			}
 			catch (DivideByZeroException)
 			{
@@ -766,7 +766,7 @@ namespace Borland.Vcl
 			object Result;
 			try
 			{
-				Result = (object)checked(ToUInt32(ALeft) * ToUInt32(ARight));
+				Result = checked(ToUInt32(ALeft) * ToUInt32(ARight));
 			}
 			catch (DivideByZeroException)
 			{
@@ -787,7 +787,7 @@ namespace Borland.Vcl
 			object Result;
 			try
 			{
-				Result = (object)checked(ToInt64(ALeft) * ToInt64(ARight));
+				Result = checked(ToInt64(ALeft) * ToInt64(ARight));
 			}
 			catch (DivideByZeroException)
 			{
@@ -808,7 +808,7 @@ namespace Borland.Vcl
 			object Result;
 			try
 			{
-				Result = (object)checked(ToUInt64(ALeft) * ToUInt64(ARight));
+				Result = checked(ToUInt64(ALeft) * ToUInt64(ARight));
 			}
 			catch (DivideByZeroException)
 			{
@@ -829,7 +829,7 @@ namespace Borland.Vcl
 			object Result;
 			try
 			{
-				Result = (object)checked(ToDecimal(ALeft) * ToDecimal(ARight));
+				Result = checked(ToDecimal(ALeft) * ToDecimal(ARight));
 			}
 			catch (DivideByZeroException)
 			{
@@ -848,7 +848,7 @@ namespace Borland.Vcl
 		private static object MultiplyDouble([In][Variant] object ALeft, [In][Variant] object ARight)
 		{
 			object Result;
-			Result = (object)(ToDouble(ALeft) * ToDouble(ARight));
+			Result = (ToDouble(ALeft) * ToDouble(ARight));
 			return Result;
 		}
 
@@ -861,7 +861,7 @@ namespace Borland.Vcl
 				int LRight = ToInt32(ARight);
 				if (LRight == 0)
 					VarDivideByZeroError();
-				Result = (object)((double)ToInt32(ALeft) / (double)LRight);
+				Result = (ToInt32(ALeft) / (double)LRight);
 			}
 			catch (DivideByZeroException)
 			{
@@ -885,7 +885,7 @@ namespace Borland.Vcl
 				uint LRight = ToUInt32(ARight);
 				if (LRight == 0)
 					VarDivideByZeroError();
-				Result = (object)((double)ToUInt32(ALeft) / (double)LRight);
+				Result = (ToUInt32(ALeft) / (double)LRight);
 			}
 			catch (DivideByZeroException)
 			{
@@ -909,7 +909,7 @@ namespace Borland.Vcl
 				long LRight = ToInt64(ARight);
 				if (LRight == 0)
 					VarDivideByZeroError();
-				Result = (object)((double)ToInt64(ALeft) / (double)LRight);
+				Result = (ToInt64(ALeft) / (double)LRight);
 			}
 			catch (DivideByZeroException)
 			{
@@ -933,7 +933,7 @@ namespace Borland.Vcl
 				ulong LRight = ToUInt64(ARight);
 				if (LRight == 0)
 					VarDivideByZeroError();
-				Result = (object)((double)ToUInt64(ALeft) / (double)LRight);
+				Result = (ToUInt64(ALeft) / (double)LRight);
 			}
 			catch (DivideByZeroException)
 			{
@@ -957,7 +957,7 @@ namespace Borland.Vcl
 				decimal LRight = ToDecimal(ARight);
 				if (LRight == 0)
 					VarDivideByZeroError();
-				Result = (object)(ToDecimal(ALeft) / LRight);
+				Result = (ToDecimal(ALeft) / LRight);
 			}
 			catch (DivideByZeroException)
 			{
@@ -979,7 +979,7 @@ namespace Borland.Vcl
 			double LRight = ToDouble(ARight);
 			if (LRight == 0)
 				VarDivideByZeroError();
-			Result = (object)((double)ToDouble(ALeft) / (double)LRight);
+			Result = ((double)ToDouble(ALeft) / (double)LRight);
 			return Result;
 		}
 
@@ -992,7 +992,7 @@ namespace Borland.Vcl
 				int LRight = ToInt32(ARight);
 				if (LRight == 0)
 					VarDivideByZeroError();
-				Result = (object)checked(ToInt32(ALeft) / LRight);
+				Result = checked(ToInt32(ALeft) / LRight);
 			}
 			catch (DivideByZeroException)
 			{
@@ -1016,7 +1016,7 @@ namespace Borland.Vcl
 				uint LRight = ToUInt32(ARight);
 				if (LRight == 0)
 					VarDivideByZeroError();
-				Result = (object)checked(ToUInt32(ALeft) / LRight);
+				Result = checked(ToUInt32(ALeft) / LRight);
 			}
 			catch (DivideByZeroException)
 			{
@@ -1040,7 +1040,7 @@ namespace Borland.Vcl
 				long LRight = ToInt64(ARight);
 				if (LRight == 0)
 					VarDivideByZeroError();
-				Result = (object)checked(ToInt64(ALeft) / LRight);
+				Result = checked(ToInt64(ALeft) / LRight);
 			}
 			catch (DivideByZeroException)
 			{
@@ -1064,7 +1064,7 @@ namespace Borland.Vcl
 				ulong LRight = ToUInt64(ARight);
 				if (LRight == 0)
 					VarDivideByZeroError();
-				Result = (object)checked(ToUInt64(ALeft) / LRight);
+				Result = checked(ToUInt64(ALeft) / LRight);
 			}
 			catch (DivideByZeroException)
 			{
@@ -1088,7 +1088,7 @@ namespace Borland.Vcl
 				decimal LRight = ToDecimal(ARight);
 				if (LRight == 0)
 					VarDivideByZeroError();
-				Result = (object)decimal.Truncate(ToDecimal(ALeft) / LRight);
+				Result = decimal.Truncate(ToDecimal(ALeft) / LRight);
 			}
 			catch (DivideByZeroException)
 			{
@@ -1110,7 +1110,7 @@ namespace Borland.Vcl
 			double LRight = ToDouble(ARight);
 			if (LRight == 0)
 				VarDivideByZeroError();
-			Result = (object)checked((long)System.Math.Truncate(ToDouble(ALeft) / LRight));
+			Result = checked((long)System.Math.Truncate(ToDouble(ALeft) / LRight));
 			return Result;
 		}
 
@@ -1123,7 +1123,7 @@ namespace Borland.Vcl
 				int LRight = ToInt32(ARight);
 				if (LRight == 0)
 					VarDivideByZeroError();
-				Result = (object)checked(ToInt32(ALeft) % LRight);
+				Result = checked(ToInt32(ALeft) % LRight);
 			}
 			catch (DivideByZeroException)
 			{
@@ -1147,7 +1147,7 @@ namespace Borland.Vcl
 				uint LRight = ToUInt32(ARight);
 				if (LRight == 0)
 					VarDivideByZeroError();
-				Result = (object)checked(ToUInt32(ALeft) % LRight);
+				Result = checked(ToUInt32(ALeft) % LRight);
 			}
 			catch (DivideByZeroException)
 			{
@@ -1171,7 +1171,7 @@ namespace Borland.Vcl
 				long LRight = ToInt64(ARight);
 				if (LRight == 0)
 					VarDivideByZeroError();
-				Result = (object)checked(ToInt64(ALeft) % LRight);
+				Result = checked(ToInt64(ALeft) % LRight);
 			}
 			catch (DivideByZeroException)
 			{
@@ -1195,7 +1195,7 @@ namespace Borland.Vcl
 				ulong LRight = ToUInt64(ARight);
 				if (LRight == 0)
 					VarDivideByZeroError();
-				Result = (object)checked(ToUInt64(ALeft) % LRight);
+				Result = checked(ToUInt64(ALeft) % LRight);
 			}
 			catch (DivideByZeroException)
 			{
@@ -1219,7 +1219,7 @@ namespace Borland.Vcl
 				decimal LRight = ToDecimal(ARight);
 				if (LRight == 0)
 					VarDivideByZeroError();
-				Result = (object)(ToDecimal(ALeft) % LRight);
+				Result = (ToDecimal(ALeft) % LRight);
 			}
 			catch (DivideByZeroException)
 			{
@@ -1241,7 +1241,7 @@ namespace Borland.Vcl
 			double LRight = ToDouble(ARight);
 			if (LRight == 0)
 				VarDivideByZeroError();
-			Result = (object)(ToDouble(ALeft) % LRight);
+			Result = (ToDouble(ALeft) % LRight);
 			return Result;
 		}
 
@@ -1249,7 +1249,7 @@ namespace Borland.Vcl
 		private static object AndBoolean([In][Variant] object ALeft, [In][Variant] object ARight)
 		{
 			object Result;
-			Result = (object)(ToBoolean(ALeft) & ToBoolean(ARight));
+			Result = (ToBoolean(ALeft) & ToBoolean(ARight));
 			return Result;
 		}
 
@@ -1259,7 +1259,7 @@ namespace Borland.Vcl
 			object Result;
 			try
 			{
-				Result = (object)(ToInt32(ALeft) & ToInt32(ARight));
+				Result = (ToInt32(ALeft) & ToInt32(ARight));
 			}
 			catch (DivideByZeroException)
 			{
@@ -1280,7 +1280,7 @@ namespace Borland.Vcl
 			object Result;
 			try
 			{
-				Result = (object)(ToUInt32(ALeft) & ToUInt32(ARight));
+				Result = (ToUInt32(ALeft) & ToUInt32(ARight));
 			}
 			catch (DivideByZeroException)
 			{
@@ -1299,7 +1299,7 @@ namespace Borland.Vcl
 		private static object AndInt64([In][Variant] object ALeft, [In][Variant] object ARight)
 		{
 			object Result;
-			Result = (object)(ToInt64(ALeft) & ToInt64(ARight));
+			Result = (ToInt64(ALeft) & ToInt64(ARight));
 			return Result;
 		}
 
@@ -1309,7 +1309,7 @@ namespace Borland.Vcl
 			object Result;
 			try
 			{
-				Result = (object)(ToUInt64(ALeft) & ToUInt64(ARight));
+				Result = (ToUInt64(ALeft) & ToUInt64(ARight));
 			}
 			catch (DivideByZeroException)
 			{
@@ -1328,7 +1328,7 @@ namespace Borland.Vcl
 		private static object OrBoolean([In][Variant] object ALeft, [In][Variant] object ARight)
 		{
 			object Result;
-			Result = (object)(ToBoolean(ALeft) | ToBoolean(ARight));
+			Result = (ToBoolean(ALeft) | ToBoolean(ARight));
 			return Result;
 		}
 
@@ -1338,7 +1338,7 @@ namespace Borland.Vcl
 			object Result;
 			try
 			{
-				Result = (object)(ToInt32(ALeft) | ToInt32(ARight));
+				Result = (ToInt32(ALeft) | ToInt32(ARight));
 			}
 			catch (DivideByZeroException)
 			{
@@ -1359,7 +1359,7 @@ namespace Borland.Vcl
 			object Result;
 			try
 			{
-				Result = (object)(ToUInt32(ALeft) | ToUInt32(ARight));
+				Result = (ToUInt32(ALeft) | ToUInt32(ARight));
 			}
 			catch (DivideByZeroException)
 			{
@@ -1378,7 +1378,7 @@ namespace Borland.Vcl
 		private static object OrInt64([In][Variant] object ALeft, [In][Variant] object ARight)
 		{
 			object Result;
-			Result = (object)(ToInt64(ALeft) | ToInt64(ARight));
+			Result = (ToInt64(ALeft) | ToInt64(ARight));
 			return Result;
 		}
 
@@ -1388,7 +1388,7 @@ namespace Borland.Vcl
 			object Result;
 			try
 			{
-				Result = (object)(ToUInt64(ALeft) | ToUInt64(ARight));
+				Result = (ToUInt64(ALeft) | ToUInt64(ARight));
 			}
 			catch (DivideByZeroException)
 			{
@@ -1407,7 +1407,7 @@ namespace Borland.Vcl
 		private static object XorBoolean([In][Variant] object ALeft, [In][Variant] object ARight)
 		{
 			object Result;
-			Result = (object)(ToBoolean(ALeft) ^ ToBoolean(ARight));
+			Result = (ToBoolean(ALeft) ^ ToBoolean(ARight));
 			return Result;
 		}
 
@@ -1417,7 +1417,7 @@ namespace Borland.Vcl
 			object Result;
 			try
 			{
-				Result = (object)(ToInt32(ALeft) ^ ToInt32(ARight));
+				Result = (ToInt32(ALeft) ^ ToInt32(ARight));
 			}
 			catch (DivideByZeroException)
 			{
@@ -1438,7 +1438,7 @@ namespace Borland.Vcl
 			object Result;
 			try
 			{
-				Result = (object)(ToUInt32(ALeft) ^ ToUInt32(ARight));
+				Result = (ToUInt32(ALeft) ^ ToUInt32(ARight));
 			}
 			catch (DivideByZeroException)
 			{
@@ -1457,7 +1457,7 @@ namespace Borland.Vcl
 		private static object XorInt64([In][Variant] object ALeft, [In][Variant] object ARight)
 		{
 			object Result;
-			Result = (object)(ToInt64(ALeft) ^ ToInt64(ARight));
+			Result = (ToInt64(ALeft) ^ ToInt64(ARight));
 			return Result;
 		}
 
@@ -1467,7 +1467,7 @@ namespace Borland.Vcl
 			object Result;
 			try
 			{
-				Result = (object)(ToUInt64(ALeft) ^ ToUInt64(ARight));
+				Result = (ToUInt64(ALeft) ^ ToUInt64(ARight));
 			}
 			catch (DivideByZeroException)
 			{
@@ -1488,7 +1488,7 @@ namespace Borland.Vcl
 			object Result;
 			try
 			{
-				Result = (object)(ToInt32(ALeft) << ToInt32(ARight));
+				Result = (ToInt32(ALeft) << ToInt32(ARight));
 			}
 			catch (DivideByZeroException)
 			{
@@ -1509,7 +1509,7 @@ namespace Borland.Vcl
 			object Result;
 			try
 			{
-				Result = (object)(ToUInt32(ALeft) << ToInt32(ARight));
+				Result = (ToUInt32(ALeft) << ToInt32(ARight));
 			}
 			catch (DivideByZeroException)
 			{
@@ -1528,7 +1528,7 @@ namespace Borland.Vcl
 		private static object ShiftLeftInt64([In][Variant] object ALeft, [In][Variant] object ARight)
 		{
 			object Result;
-			Result = (object)(ToInt64(ALeft) << ToInt32(ARight));
+			Result = (ToInt64(ALeft) << ToInt32(ARight));
 			return Result;
 		}
 
@@ -1538,7 +1538,7 @@ namespace Borland.Vcl
 			object Result;
 			try
 			{
-				Result = (object)(ToUInt64(ALeft) << ToInt32(ARight));
+				Result = (ToUInt64(ALeft) << ToInt32(ARight));
 			}
 			catch (DivideByZeroException)
 			{
@@ -1559,7 +1559,7 @@ namespace Borland.Vcl
 			object Result;
 			try
 			{
-				Result = (object)(ToInt32(ALeft) >> ToInt32(ARight));
+				Result = (ToInt32(ALeft) >> ToInt32(ARight));
 			}
 			catch (DivideByZeroException)
 			{
@@ -1580,7 +1580,7 @@ namespace Borland.Vcl
 			object Result;
 			try
 			{
-				Result = (object)(ToUInt32(ALeft) >> ToInt32(ARight));
+				Result = (ToUInt32(ALeft) >> ToInt32(ARight));
 			}
 			catch (DivideByZeroException)
 			{
@@ -1599,7 +1599,7 @@ namespace Borland.Vcl
 		private static object ShiftRightInt64([In][Variant] object ALeft, [In][Variant] object ARight)
 		{
 			object Result;
-			Result = (object)(ToInt64(ALeft) >> ToInt32(ARight));
+			Result = (ToInt64(ALeft) >> ToInt32(ARight));
 			return Result;
 		}
 
@@ -1609,7 +1609,7 @@ namespace Borland.Vcl
 			object Result;
 			try
 			{
-				Result = (object)(ToUInt64(ALeft) >> ToInt32(ARight));
+				Result = (ToUInt64(ALeft) >> ToInt32(ARight));
 			}
 			catch (DivideByZeroException)
 			{

@@ -117,13 +117,13 @@ namespace Borland.Vcl
                         break;
 
                     case 20:
-                        result = (double) ((long) AObject);
+                        result = ((long) AObject);
                         break;
 
                     case 21:
                         // long and ulong pass through double here, so magnitudes above 2^53 lose
                         // their low digits.
-                        result = (double) ((ulong) AObject);
+                        result = ((ulong) AObject);
                         break;
 
                     case 0x16:
@@ -1061,7 +1061,7 @@ namespace Borland.Vcl
                         break;
 
                     case 2:
-                        result = (Currency) ((int) ((short) AObject));
+                        result = (Currency) (((short) AObject));
                         break;
 
                     case 3:
@@ -1105,21 +1105,21 @@ namespace Borland.Vcl
                         break;
 
                     case 16:
-                        result = (Currency) ((int) ((sbyte) AObject));
+                        result = (Currency) (((sbyte) AObject));
                         break;
 
                     case 17:
-                        result = (Currency) ((int) ((byte) AObject));
+                        result = (Currency) (((byte) AObject));
                         break;
 
                     case 18:
-                        result = (Currency) ((int) ((ushort) AObject));
+                        result = (Currency) (((ushort) AObject));
                         break;
 
                     case 19:
                         // Widening through long keeps values above int.MaxValue positive. Through
                         // int, 4294967295 would become -1.
-                        result = (Currency) ((long) ((uint) AObject));
+                        result = (Currency) (((uint) AObject));
                         break;
 
                     case 20:
@@ -1176,7 +1176,7 @@ namespace Borland.Vcl
                         break;
 
                     case 2:
-                        result = (TDateTime) ((int) ((short) AObject));
+                        result = (TDateTime) (((short) AObject));
                         break;
 
                     case 3:
@@ -1218,19 +1218,19 @@ namespace Borland.Vcl
                         break;
 
                     case 16:
-                        result = (TDateTime) ((int) ((sbyte) AObject));
+                        result = (TDateTime) (((sbyte) AObject));
                         break;
 
                     case 17:
-                        result = (TDateTime) ((int) ((byte) AObject));
+                        result = (TDateTime) (((byte) AObject));
                         break;
 
                     case 18:
-                        result = (TDateTime) ((int) ((ushort) AObject));
+                        result = (TDateTime) (((ushort) AObject));
                         break;
 
                     case 19:
-                        result = (TDateTime) ((long) ((uint) AObject));
+                        result = (TDateTime) (((uint) AObject));
                         break;
 
                     case 20:
@@ -1238,7 +1238,7 @@ namespace Borland.Vcl
                         break;
 
                     case 21:
-                        result = (TDateTime) ((double) ((ulong) AObject));
+                        result = (TDateTime) (((ulong) AObject));
                         break;
 
                     case 0x16:

@@ -162,7 +162,7 @@ namespace Borland.Vcl {
 					@LoadImageFromStream(AStream, ((uint)(ASize)));
 				} else {
 					@LTempStream = new TMemoryStream();
-					@LTempStream.SetSize(((long)(ASize)));
+					@LTempStream.SetSize(((ASize)));
 					@LTempStream.CopyFrom(AStream, ASize);
 					@LTempStream.@Position = 0;
 					@LoadImageFromStream(@LTempStream, ((uint)(ASize)));
@@ -393,9 +393,9 @@ namespace Borland.Vcl {
 			// The stream copy is taken from the last ASize bytes, so the image must end at the
 			// stream's end. ReadImageData buffers exactly ASize bytes whenever the stream is not
 			// at position 0.
-			AStream.@Position = AStream.@Size - (long)ASize;
-			@LStreamCopy.SetSize((long)ASize);
-			@LStreamCopy.CopyFrom(AStream, (long)ASize);
+			AStream.@Position = AStream.@Size - ASize;
+			@LStreamCopy.SetSize(ASize);
+			@LStreamCopy.CopyFrom(AStream, ASize);
 			@AssignImage(@LNewHandle, @LDIBPalette, @LDS, @LImageFormat, @LStreamCopy);
 			Changed(this);
 		}
@@ -908,7 +908,7 @@ namespace Borland.Vcl {
 			nint LHandle;
 			tagDIBSECTION LDS = default(tagDIBSECTION);
 			LDS.__Initialize__();
-			LHandle = NativeMethods.@LoadImage(Instance, ResName, 0, 0, 0, ((uint)(8192 | 64)));
+			LHandle = NativeMethods.@LoadImage(Instance, ResName, 0, 0, 0, ((8192 | 64)));
 			NativeMethods.@GetObject(LHandle, Marshal.SizeOf(LDS.GetType()), out LDS);
 			@AssignImage(LHandle, System.IntPtr.Zero, LDS, null, null);
 			Changed(this);
@@ -918,7 +918,7 @@ namespace Borland.Vcl {
 			nint LHandle;
 			tagDIBSECTION LDS = default(tagDIBSECTION);
 			LDS.__Initialize__();
-			LHandle = NativeMethods.@LoadImage(Instance, ResID, 0, 0, 0, ((uint)(8192 | 64)));
+			LHandle = NativeMethods.@LoadImage(Instance, ResID, 0, 0, 0, ((8192 | 64)));
 			NativeMethods.@GetObject(LHandle, Marshal.SizeOf(LDS.GetType()), out LDS);
 			@AssignImage(LHandle, System.IntPtr.Zero, LDS, null, null);
 			Changed(this);

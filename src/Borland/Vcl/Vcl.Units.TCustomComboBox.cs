@@ -136,8 +136,8 @@ namespace Borland.Vcl
       else
       {
         TCustomComboBox tcustomComboBox = this;
-        object message = (object) Message;
-        ((TWinControl) tcustomComboBox).DefaultHandler(ref message);
+        object message = Message;
+        (tcustomComboBox).DefaultHandler(ref message);
         Message = message as TWMEraseBkgnd;
       }
     }
@@ -222,7 +222,7 @@ namespace Borland.Vcl
       // With automatic dragging in csDropDownList, a click left of a system-metric-wide strip at
       // the right edge focuses the box and starts a drag. Clicks on the strip go to normal
       // handling.
-      if (this.DragMode == TDragMode.dmAutomatic && this.Style == TComboBoxStyle.csDropDownList && (int) Message.XPos < this.Width - Interop.NativeMethods.GetSystemMetrics(21))
+      if (this.DragMode == TDragMode.dmAutomatic && this.Style == TComboBoxStyle.csDropDownList && Message.XPos < this.Width - Interop.NativeMethods.GetSystemMetrics(21))
       {
         this.SetFocus();
         this.BeginDrag(false, -1);
@@ -234,12 +234,12 @@ namespace Borland.Vcl
         // this box. Without a parent form, capture stays.
         if (!this.MouseCapture)
           return;
-        TCustomForm parentForm = Borland.Vcl.Units.Forms.GetParentForm((TControl) this, true);
+        TCustomForm parentForm = Borland.Vcl.Units.Forms.GetParentForm(this, true);
         if (parentForm == null)
           return;
-        object activeControl = (object) parentForm.ActiveControl;
+        object activeControl = parentForm.ActiveControl;
         TCustomComboBox tcustomComboBox = this;
-        if (object.Equals(activeControl, (object) tcustomComboBox))
+        if (object.Equals(activeControl, tcustomComboBox))
           return;
         this.MouseCapture = false;
       }
@@ -258,26 +258,26 @@ namespace Borland.Vcl
       else
         base.WMPaint(ref Message);
       // With BevelKind 0 nothing extra is painted.
-      if ((byte) this.BevelKind == 0)
+      if (this.BevelKind == 0)
         return;
       TControlCanvas tcontrolCanvas = new TControlCanvas();
       try
       {
-        tcontrolCanvas.Control = (TWinControl) this;
+        tcontrolCanvas.Control = this;
         TRect clientRect1 = this.ClientRect;
         // Two 1-pixel frames in the control colour cover the outer two pixels of the client area.
         tcontrolCanvas.Brush.Color = this.Color;
         tcontrolCanvas.FrameRect(clientRect1);
         Interop.NativeMethods.InflateRect(ref clientRect1, -1, -1);
         tcontrolCanvas.FrameRect(clientRect1);
-        if ((byte) this.BevelKind == 0)
+        if (this.BevelKind == 0)
           return;
         // Each bevel that is not none adds BevelWidth. For example, BevelWidth 2 with both bevels
         // set gives 4.
         int num = 0;
-        if ((byte) this.BevelInner != 0)
+        if (this.BevelInner != 0)
           num += (int) this.BevelWidth;
-        if ((byte) this.BevelOuter != 0)
+        if (this.BevelOuter != 0)
           num += (int) this.BevelWidth;
         if (num == 0)
         {
@@ -288,7 +288,7 @@ namespace Borland.Vcl
           tcontrolCanvas.FrameRect(clientRect2);
         }
         TRect Rect = this.ClientRect;
-        Interop.NativeMethods.DrawEdge(tcontrolCanvas.Handle, ref Rect, (uint) (ControlStyleTables.StyleFlagTables.AlignmentFlags[(int) (byte) this.BevelInner] | ControlStyleTables.StyleFlagTables.ScrollFlags[(int) (byte) this.BevelOuter]), (uint) ((byte) this.BevelEdges | ControlStyleTables.StyleFlagTables.ListStyleFlags[(int) (byte) this.BevelKind] | ControlStyleTables.StyleFlagTables.ComboStyleFlags[this.Ctl3D ? 1 : 0] | 8192));
+        Interop.NativeMethods.DrawEdge(tcontrolCanvas.Handle, ref Rect, (uint) (ControlStyleTables.StyleFlagTables.AlignmentFlags[(byte) this.BevelInner] | ControlStyleTables.StyleFlagTables.ScrollFlags[(byte) this.BevelOuter]), (uint) ((byte) this.BevelEdges | ControlStyleTables.StyleFlagTables.ListStyleFlags[(byte) this.BevelKind] | ControlStyleTables.StyleFlagTables.ComboStyleFlags[this.Ctl3D ? 1 : 0] | 8192));
         // The rectangle is narrowed to a system-metric width at the right edge, where the button
         // is drawn.
         Rect.Left = Rect.Right - Interop.NativeMethods.GetSystemMetrics(10);
@@ -318,7 +318,7 @@ namespace Borland.Vcl
       // Style, Sorted (as index 0 or 1) and CharCase only reach the window here as creation flags.
       // This is why their setters call RecreateWnd. The byte values index the tables, so each must
       // stay within its table's bounds.
-      Params.Style |= ComboBoxStyleTables.FlagTables2.StyleFlags[((int) (byte) this.StyleValue)] | ComboBoxStyleTables.FlagTables2.ExtraFlags[this.SortedEnabled ? 1 : 0] | ComboBoxStyleTables.FlagTables2.OptionFlags[((int) (byte) this.CharCaseMode)] | 2097728U;
+      Params.Style |= ComboBoxStyleTables.FlagTables2.StyleFlags[((byte) this.StyleValue)] | ComboBoxStyleTables.FlagTables2.ExtraFlags[this.SortedEnabled ? 1 : 0] | ComboBoxStyleTables.FlagTables2.OptionFlags[((byte) this.CharCaseMode)] | 2097728U;
     }
 
     /// <summary>
@@ -334,9 +334,9 @@ namespace Borland.Vcl
       // a later create does not restore stale items.
       if (this.SavedItems != null)
       {
-        base.FItems.Assign((TStrings) this.SavedItems);
+        base.FItems.Assign(this.SavedItems);
         this.SavedItems.Free();
-        this.SavedItems = (TStringList) null;
+        this.SavedItems = null;
         // FSaveIndex is -1 when no index was saved. When the list holds fewer items than the saved
         // index, the index is reduced to Items.Count. It is reset to -1 afterwards.
         if (this.FSaveIndex != -1)
@@ -350,7 +350,7 @@ namespace Borland.Vcl
       TComboBoxStyle tcomboBoxStyle = this.StyleValue;
       // Only styles whose byte value is below 2 get child windows subclassed. The replaced window
       // procedures are kept in FDefListProc and FDefEditProc.
-      if ((byte) tcomboBoxStyle < (byte) 2)
+      if ((byte) tcomboBoxStyle < 2)
       {
         IntPtr handle = Interop.NativeMethods.GetWindow(this.Handle, 5U);
         if (handle != IntPtr.Zero)
@@ -381,7 +381,7 @@ namespace Borland.Vcl
     {
       // Items are saved only during a recreation and only when the list is non-empty, so a plain
       // destroy leaves nothing to restore.
-      if (base.FItems.Count > 0 && (this.ControlState & TControlState.csRecreating) != (TControlState) 0)
+      if (base.FItems.Count > 0 && (this.ControlState & TControlState.csRecreating) != 0)
       {
         this.FSaveIndex = this.ItemIndex;
         this.SavedItems = new TStringList();
@@ -421,7 +421,7 @@ namespace Borland.Vcl
     {
       TComboBoxStyle tcomboBoxStyle = this.StyleValue;
       // Style bytes 3 and 4 report the stored height; all other styles ask the window.
-      if ((byte) tcomboBoxStyle >= (byte) 3 && (byte) tcomboBoxStyle < (byte) 5)
+      if ((byte) tcomboBoxStyle >= 3 && (byte) tcomboBoxStyle < 5)
         return base.FItemHeight;
       else
         return (int) this.Perform(340U, IntPtr.Zero, IntPtr.Zero);
@@ -434,7 +434,7 @@ namespace Borland.Vcl
     [return: Borland.Delphi.TAliasType(typeof (TCustomComboBoxStrings.ComboBoxStringsClassInfo))]
     protected internal override TCustomComboBoxStrings.ComboBoxStringsClassInfo GetItemsClass()
     {
-      return (TCustomComboBoxStrings.ComboBoxStringsClassInfo) ComboBoxes.ComboBoxStringList.ComboBoxStringListFactory.Instance;
+      return ComboBoxes.ComboBoxStringList.ComboBoxStringListFactory.Instance;
     }
 
     /// <summary>
@@ -465,7 +465,7 @@ namespace Borland.Vcl
       TComboBoxStyle tcomboBoxStyle = this.Style;
       // Edit styles (style byte below 2) search with the whole current text. The other styles
       // build the search from successive key presses.
-      if ((byte) tcomboBoxStyle < (byte) 2)
+      if ((byte) tcomboBoxStyle < 2)
       {
         this.TypedText = this.Text;
       }
@@ -489,7 +489,7 @@ namespace Borland.Vcl
           {
             bool textDeleted = false;
             TComboBoxStyle style = this.Style;
-            if ((byte) style < (byte) 2)
+            if ((byte) style < 2)
             {
               string text = this.Text;
               int num = text == null ? 0 : text.Length;
@@ -596,7 +596,7 @@ namespace Borland.Vcl
             Interop.NativeMethods.SendMessage(this.Handle, 335U, IntPtr.Zero, IntPtr.Zero);
           Interop.NativeMethods.SendMessage(this.Handle, 334U, (IntPtr) index, IntPtr.Zero);
           TComboBoxStyle style = this.Style;
-          if ((byte) style < (byte) 2)
+          if ((byte) style < 2)
           {
             string str2 = AnItem;
             string str3 = this.Items.get_Strings(index);
@@ -923,7 +923,7 @@ namespace Borland.Vcl
     private static bool HasSelection([System.Runtime.InteropServices.In] TCustomComboBox ComboBox, ref int StartPos, ref int EndPos)
     {
       TComboBoxStyle style = ComboBox.Style;
-      if ((byte) style >= (byte) 2)
+      if ((byte) style >= 2)
         return false;
       Borland.Vcl.Units.Messages.SendGetIntMessage(ComboBox.Handle, 320U, ref StartPos, ref EndPos);
       // A selection exists only when the end lies past the start. Styles from byte 2 up return
@@ -981,7 +981,7 @@ namespace Borland.Vcl
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       public override object CreateInstance(System.ComponentModel.Component AOwner)
       {
-        return (object) new TCustomComboBox(AOwner);
+        return new TCustomComboBox(AOwner);
       }
     }
   }

@@ -64,7 +64,7 @@ namespace Borland.Vcl
                 else
                         tagKeyBdInputInstance.dwExtraInfo
                             = (IntPtr)
-                                    ((uint)MouseInput.dwFlags | (long)((ulong)MouseInput.time << 32));
+                                    (MouseInput.dwFlags | (long)((ulong)MouseInput.time << 32));
                 return tagKeyBdInputInstance;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]

@@ -663,11 +663,11 @@ namespace Borland.Vcl
 					// True is always stored as 1 and false as 0 in the 2-byte slot.
 					if (Value)
 					{
-						Marshal.WriteInt16(buffer, (short)1);
+						Marshal.WriteInt16(buffer, 1);
 					}
 					else
 					{
-						Marshal.WriteInt16(buffer, (short)0);
+						Marshal.WriteInt16(buffer, 0);
 					}
 					SetData(buffer, true);
 				}

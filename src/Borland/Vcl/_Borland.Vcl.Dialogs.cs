@@ -202,7 +202,7 @@ namespace Borland.Vcl
 			public override object CreateInstance(TCollection Collection)
 			{
 				object Instance = IntPtr.Zero;
-				 object v = (new TFileTypeItem(Collection) as object);
+				 object v = (new TFileTypeItem(Collection));
 				Instance = v;
 				return Instance;
 			}

@@ -252,7 +252,7 @@ namespace Borland.Vcl
         // FindText is the only argument given to Format for the loaded resource string.
         Borland.Vcl.Units.Dialogs.ShowMessage(Borland.Vcl.Units.SysUtils.Format(Borland.Delphi.Units.System.LoadResStringForType(typeof (Borland.Vcl.Units.Consts), Strings.ResourceStrings.ResolveString(630368)), new object[1]
         {
-          (object) this.Dialog.FindText
+          this.Dialog.FindText
         }));
       }
     }

@@ -10,7 +10,7 @@ namespace Borland.Vcl.LookupTables
   [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Pack = 1, Size = 1)]
   internal struct WordTable
   {
-    internal static readonly System.UInt16[] WordValues = new System.UInt16[] {(System.UInt16)1, (System.UInt16)0};
+    internal static readonly System.UInt16[] WordValues = new System.UInt16[] {1, 0};
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     static WordTable()

@@ -30,79 +30,79 @@ namespace Borland.Vcl.Units {
         internal static readonly ushort[] FieldTypeCodes;
         static ADODB() {
             uint[] uiArray1 = new uint[] {
-                (uint) 8, (uint) 1, (uint) 2, (uint) 4, (uint) 256, (uint) 512
+                8, 1, 2, 4, 256, 512
             };
             uint[] uiArray2 = new uint[] {
-                (uint) 0, (uint) 1, (uint) 2, (uint) 3, (uint) 4, (uint) 8, (uint) 12, (uint) 16
+                0, 1, 2, 3, 4, 8, 12, 16
             };
             // 4294967295 is uint.MaxValue, which reads as -1 when cast to int.
             uint[] uiArray3 = new uint[] {
-                (uint) 4294967295, (uint) 16
+                4294967295, 16
             };
             uint[] uiArray4 = new uint[] {
-                (uint) 2, (uint) 3
+                2, 3
             };
             uint[] uiArray5 = new uint[] {
-                (uint) 256, (uint) 512, (uint) 16778240, (uint) 16779264, (uint) 16809984, (uint) 8192, (uint) 16384, (uint) 65536, (uint) 131072, (uint) 262144, 
-                (uint) 524288, (uint) 4194304, (uint) 8388608
+                256, 512, 16778240, 16779264, 16809984, 8192, 16384, 65536, 131072, 262144, 
+                524288, 4194304, 8388608
             };
             uint[] uiArray6 = new uint[] {
-                (uint) 4294967295, (uint) 0, (uint) 1, (uint) 2, (uint) 3
+                4294967295, 0, 1, 2, 3
             };
             uint[] uiArray7 = new uint[] {
-                (uint) 0, (uint) 200, (uint) 2, (uint) 3, (uint) 18, (uint) 11, (uint) 5, (uint) 5, (uint) 6, (uint) 7, 
-                (uint) 7, (uint) 7, (uint) 128, (uint) 204, (uint) 3, (uint) 205, (uint) 201, (uint) 205, (uint) 205, (uint) 205, 
-                (uint) 205, (uint) 205, (uint) 0, (uint) 129, (uint) 202, (uint) 20, (uint) 0, (uint) 0, (uint) 0, (uint) 0, 
-                (uint) 0, (uint) 0, (uint) 12, (uint) 13, (uint) 9, (uint) 72, (uint) 0, (uint) 0, (uint) 130, (uint) 203, 
-                (uint) 0, (uint) 0
+                0, 200, 2, 3, 18, 11, 5, 5, 6, 7, 
+                7, 7, 128, 204, 3, 205, 201, 205, 205, 205, 
+                205, 205, 0, 129, 202, 20, 0, 0, 0, 0, 
+                0, 0, 12, 13, 9, 72, 0, 0, 130, 203, 
+                0, 0
             };
             uint[] uiArray8 = new uint[] {
-                (uint) 1, (uint) 2, (uint) 3, (uint) 4, (uint) 5, (uint) 6, (uint) 7, (uint) 8, (uint) 9, (uint) 10, 
-                (uint) 11, (uint) 12, (uint) 13, (uint) 14, (uint) 15
+                1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 
+                11, 12, 13, 14, 15
             };
             uint[] uiArray9 = new uint[] {
-                (uint) 1, (uint) 2, (uint) 3, (uint) 4, (uint) 5
+                1, 2, 3, 4, 5
             };
             // These entries are distinct single bits, which ExecuteOptionsToValue relies on when
             // it adds them.
             uint[] uiArray10 = new uint[] {
-                (uint) 16, (uint) 32, (uint) 64, (uint) 128
+                16, 32, 64, 128
             };
             uint[] uiArray11 = new uint[] {
-                (uint) 4294967295, (uint) 0, (uint) 1, (uint) 2, (uint) 3, (uint) 4, (uint) 5
+                4294967295, 0, 1, 2, 3, 4, 5
             };
             uint[] uiArray12 = new uint[] {
-                (uint) 4294967295, (uint) 16, (uint) 256, (uint) 256, (uint) 4096, (uint) 4096, (uint) 65536, (uint) 1048576, (uint) 1048576
+                4294967295, 16, 256, 256, 4096, 4096, 65536, 1048576, 1048576
             };
             uint[] uiArray13 = new uint[] {
-                (uint) 4294967295, (uint) 1, (uint) 2, (uint) 3, (uint) 4
+                4294967295, 1, 2, 3, 4
             };
             uint[] uiArray14 = new uint[] {
-                (uint) 0, (uint) 1
+                0, 1
             };
             // Position in this table is the state ordinal used by ObjectStatesFromFlags. The 0
             // entry can never match a flag.
             uint[] uiArray15 = new uint[] {
-                (uint) 0, (uint) 1, (uint) 2, (uint) 4, (uint) 8
+                0, 1, 2, 4, 8
             };
             uint[] uiArray16 = new uint[] {
-                (uint) 16, (uint) 64, (uint) 128
+                16, 64, 128
             };
             uint[] uiArray17 = new uint[] {
-                (uint) 0, (uint) 1, (uint) 2, (uint) 3, (uint) 4
+                0, 1, 2, 3, 4
             };
             uint[] uiArray18 = new uint[] {
-                (uint) 0, (uint) 1, (uint) 2, (uint) 4, (uint) 8, (uint) 16, (uint) 64, (uint) 128, (uint) 256, (uint) 1024, 
-                (uint) 2048, (uint) 4096, (uint) 8192, (uint) 16384, (uint) 32768, (uint) 65536, (uint) 131072, (uint) 262144
+                0, 1, 2, 4, 8, 16, 64, 128, 256, 1024, 
+                2048, 4096, 8192, 16384, 32768, 65536, 131072, 262144
             };
             uint[] uiArray19 = new uint[] {
-                (uint) 1, (uint) 2, (uint) 4, (uint) 8, (uint) 16, (uint) 32
+                1, 2, 4, 8, 16, 32
             };
             uint[] uiArray20 = new uint[] {
-                (uint) 1, (uint) 2, (uint) 3, (uint) 4
+                1, 2, 3, 4
             };
             uint[] uiArray21 = new uint[] {
-                (uint) 131072, (uint) 262144
+                131072, 262144
             };
             DataInitializerId = new System.Guid(Strings.ResourceStrings.ResolveString(798996));
             ConnectFlagValues = uiArray1;
@@ -216,99 +216,99 @@ namespace Borland.Vcl.Units {
         {
             TFieldType FieldTypeFromAdoTypeRes;
             switch (ADOType) {
-                case (uint) 0:
+                case 0:
                     FieldTypeFromAdoTypeRes = TFieldType.ftUnknown;
                     break;
-                case (uint) 2:
-                case (uint) 16:
+                case 2:
+                case 16:
                     FieldTypeFromAdoTypeRes = TFieldType.ftSmallint;
                     break;
-                case (uint) 3:
-                case (uint) 10:
-                case (uint) 19:
+                case 3:
+                case 10:
+                case 19:
                     FieldTypeFromAdoTypeRes = TFieldType.ftInteger;
                     break;
-                case (uint) 20:
-                case (uint) 21:
+                case 20:
+                case 21:
                     FieldTypeFromAdoTypeRes = TFieldType.ftLargeint;
                     break;
-                case (uint) 17:
-                case (uint) 18:
+                case 17:
+                case 18:
                     FieldTypeFromAdoTypeRes = TFieldType.ftWord;
                     break;
-                case (uint) 4:
-                case (uint) 5:
+                case 4:
+                case 5:
                     FieldTypeFromAdoTypeRes = TFieldType.ftFloat;
                     break;
-                case (uint) 6:
+                case 6:
                     FieldTypeFromAdoTypeRes = TFieldType.ftBCD;
                     break;
-                case (uint) 11:
+                case 11:
                     FieldTypeFromAdoTypeRes = TFieldType.ftBoolean;
                     break;
-                case (uint) 133:
+                case 133:
                     FieldTypeFromAdoTypeRes = TFieldType.ftDate;
                     break;
-                case (uint) 134:
+                case 134:
                     FieldTypeFromAdoTypeRes = TFieldType.ftTime;
                     break;
                 // Several codes collapse to one field type, so a round trip is not the identity:
                 // 7, 64, 135 and 137 all come back from AdoTypeFromFieldType as 135.
-                case (uint) 7:
-                case (uint) 64:
-                case (uint) 135:
-                case (uint) 137:
+                case 7:
+                case 64:
+                case 135:
+                case 137:
                     FieldTypeFromAdoTypeRes = TFieldType.ftDateTime;
                     break;
-                case (uint) 129:
+                case 129:
                     FieldTypeFromAdoTypeRes = TFieldType.ftFixedChar;
                     break;
-                case (uint) 200:
+                case 200:
                     FieldTypeFromAdoTypeRes = TFieldType.ftString;
                     break;
-                case (uint) 130:
+                case 130:
                     FieldTypeFromAdoTypeRes = TFieldType.ftFixedWideChar;
                     break;
-                case (uint) 8:
-                case (uint) 202:
+                case 8:
+                case 202:
                     FieldTypeFromAdoTypeRes = TFieldType.ftWideString;
                     break;
-                case (uint) 201:
+                case 201:
                     FieldTypeFromAdoTypeRes = TFieldType.ftMemo;
                     break;
-                case (uint) 203:
+                case 203:
                     FieldTypeFromAdoTypeRes = TFieldType.ftWideMemo;
                     break;
-                case (uint) 205:
+                case 205:
                     FieldTypeFromAdoTypeRes = TFieldType.ftBlob;
                     break;
-                case (uint) 128:
+                case 128:
                     FieldTypeFromAdoTypeRes = TFieldType.ftBytes;
                     break;
-                case (uint) 204:
+                case 204:
                     FieldTypeFromAdoTypeRes = TFieldType.ftVarBytes;
                     break;
-                case (uint) 136:
+                case 136:
                     FieldTypeFromAdoTypeRes = TFieldType.ftDataSet;
                     break;
-                case (uint) 12:
-                case (uint) 138:
+                case 12:
+                case 138:
                     FieldTypeFromAdoTypeRes = TFieldType.ftVariant;
                     break;
-                case (uint) 13:
+                case 13:
                     FieldTypeFromAdoTypeRes = TFieldType.ftInterface;
                     break;
-                case (uint) 9:
+                case 9:
                     FieldTypeFromAdoTypeRes = TFieldType.ftIDispatch;
                     break;
-                case (uint) 72:
+                case 72:
                     FieldTypeFromAdoTypeRes = TFieldType.ftGuid;
                     break;
                 // Codes 14, 131 and 139 become BCD only when enableBcd is true and float
                 // otherwise. Code 6 is BCD either way.
-                case (uint) 14:
-                case (uint) 131:
-                case (uint) 139:
+                case 14:
+                case 131:
+                case 139:
                     if (enableBcd) FieldTypeFromAdoTypeRes = TFieldType.ftBCD;
                     else FieldTypeFromAdoTypeRes = TFieldType.ftFloat;
                     break;
@@ -325,56 +325,56 @@ namespace Borland.Vcl.Units {
             uint AdoTypeFromFieldTypeRes;
             switch(fieldType) {
                 case TFieldType.ftUnknown:
-                    AdoTypeFromFieldTypeRes = (uint) 0;
+                    AdoTypeFromFieldTypeRes = 0;
                     break;
                 case TFieldType.ftString:
-                    AdoTypeFromFieldTypeRes = (uint) 200;
+                    AdoTypeFromFieldTypeRes = 200;
                     break;
                 case TFieldType.ftWideString:
-                    AdoTypeFromFieldTypeRes = (uint) 202;
+                    AdoTypeFromFieldTypeRes = 202;
                     break;
                 case TFieldType.ftSmallint:
-                    AdoTypeFromFieldTypeRes = (uint) 2;
+                    AdoTypeFromFieldTypeRes = 2;
                     break;
                 case TFieldType.ftInteger:
                 // ftAutoInc shares code 3 with ftInteger, and ftCurrency shares 6 with ftBCD, so
                 // the reverse mapping cannot tell them apart.
                 case TFieldType.ftAutoInc:
-                    AdoTypeFromFieldTypeRes = (uint) 3;
+                    AdoTypeFromFieldTypeRes = 3;
                     break;
                 case TFieldType.ftWord:
-                    AdoTypeFromFieldTypeRes = (uint) 18;
+                    AdoTypeFromFieldTypeRes = 18;
                     break;
                 case TFieldType.ftBoolean:
-                    AdoTypeFromFieldTypeRes = (uint) 11;
+                    AdoTypeFromFieldTypeRes = 11;
                     break;
                 case TFieldType.ftFloat:
-                    AdoTypeFromFieldTypeRes = (uint) 5;
+                    AdoTypeFromFieldTypeRes = 5;
                     break;
                 case TFieldType.ftCurrency:
                 case TFieldType.ftBCD:
-                    AdoTypeFromFieldTypeRes = (uint) 6;
+                    AdoTypeFromFieldTypeRes = 6;
                     break;
                 case TFieldType.ftDate:
-                    AdoTypeFromFieldTypeRes = (uint) 133;
+                    AdoTypeFromFieldTypeRes = 133;
                     break;
                 case TFieldType.ftTime:
-                    AdoTypeFromFieldTypeRes = (uint) 134;
+                    AdoTypeFromFieldTypeRes = 134;
                     break;
                 case TFieldType.ftDateTime:
-                    AdoTypeFromFieldTypeRes = (uint) 135;
+                    AdoTypeFromFieldTypeRes = 135;
                     break;
                 case TFieldType.ftBytes:
-                    AdoTypeFromFieldTypeRes = (uint) 128;
+                    AdoTypeFromFieldTypeRes = 128;
                     break;
                 case TFieldType.ftVarBytes:
-                    AdoTypeFromFieldTypeRes = (uint) 204;
+                    AdoTypeFromFieldTypeRes = 204;
                     break;
                 case TFieldType.ftMemo:
-                    AdoTypeFromFieldTypeRes = (uint) 201;
+                    AdoTypeFromFieldTypeRes = 201;
                     break;
                 case TFieldType.ftWideMemo:
-                    AdoTypeFromFieldTypeRes = (uint) 203;
+                    AdoTypeFromFieldTypeRes = 203;
                     break;
                 // All of these binary and OLE field types share code 205, which maps back only to
                 // ftBlob.
@@ -384,33 +384,33 @@ namespace Borland.Vcl.Units {
                 case TFieldType.ftParadoxOle:
                 case TFieldType.ftDBaseOle:
                 case TFieldType.ftTypedBinary:
-                    AdoTypeFromFieldTypeRes = (uint) 205;
+                    AdoTypeFromFieldTypeRes = 205;
                     break;
                 case TFieldType.ftFixedChar:
-                    AdoTypeFromFieldTypeRes = (uint) 129;
+                    AdoTypeFromFieldTypeRes = 129;
                     break;
                 case TFieldType.ftFixedWideChar:
-                    AdoTypeFromFieldTypeRes = (uint) 130;
+                    AdoTypeFromFieldTypeRes = 130;
                     break;
                 case TFieldType.ftLargeint:
-                    AdoTypeFromFieldTypeRes = (uint) 20;
+                    AdoTypeFromFieldTypeRes = 20;
                     break;
                 case TFieldType.ftVariant:
-                    AdoTypeFromFieldTypeRes = (uint) 12;
+                    AdoTypeFromFieldTypeRes = 12;
                     break;
                 case TFieldType.ftInterface:
-                    AdoTypeFromFieldTypeRes = (uint) 13;
+                    AdoTypeFromFieldTypeRes = 13;
                     break;
                 case TFieldType.ftIDispatch:
-                    AdoTypeFromFieldTypeRes = (uint) 9;
+                    AdoTypeFromFieldTypeRes = 9;
                     break;
                 case TFieldType.ftGuid:
-                    AdoTypeFromFieldTypeRes = (uint) 72;
+                    AdoTypeFromFieldTypeRes = 72;
                     break;
                 // Field types outside this list raise a database error naming the type.
                 default:
                     Db.DatabaseErrorFmt(Borland.Delphi.Units.System.LoadResStringForType(typeof(ADOConst), Strings.ResourceStrings.ResolveString(799148)), new object[] { Db.FieldTypeNames[(int) fieldType] }, null);
-                    AdoTypeFromFieldTypeRes = (uint) 0;
+                    AdoTypeFromFieldTypeRes = 0;
                     break;
             }
             return AdoTypeFromFieldTypeRes;
@@ -468,7 +468,7 @@ namespace Borland.Vcl.Units {
         {
             TObjectStates ObjectStatesFromFlagsRes;
             int state;
-            ObjectStatesFromFlagsRes = (TObjectStates) 0;
+            ObjectStatesFromFlagsRes = 0;
             state = (int) TObjectState.stOpen;
             do {
                 // Each table entry that shares a bit with flags sets the state bit at that entry's
@@ -479,7 +479,7 @@ namespace Borland.Vcl.Units {
                 state = state + 1;
             } while(state != ADODB.ObjectStateValues.Length);
             // No matching bit, including flags = 0, reports stClosed rather than an empty set.
-            if (ObjectStatesFromFlagsRes == (TObjectStates) 0) ObjectStatesFromFlagsRes = TObjectStates.stClosed;
+            if (ObjectStatesFromFlagsRes == 0) ObjectStatesFromFlagsRes = TObjectStates.stClosed;
             return ObjectStatesFromFlagsRes;
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -488,7 +488,7 @@ namespace Borland.Vcl.Units {
             int ExecuteOptionsToValueRes;
             int option;
             ExecuteOptionsToValueRes = 0;
-            if (options != (TExecuteOptions) 0) {
+            if (options != 0) {
                 option = 0;
                 do {
                     // Option bit i contributes ExecuteOptionValues[i]. The entries 16, 32, 64 and
@@ -505,7 +505,7 @@ namespace Borland.Vcl.Units {
         {
             TExecuteOptions ExecuteOptionsFromValueRes;
             int option;
-            ExecuteOptionsFromValueRes = (TExecuteOptions) 0;
+            ExecuteOptionsFromValueRes = 0;
             if (value != 0) {
                 option = 0;
                 do {
@@ -635,7 +635,7 @@ namespace Borland.Vcl.Units {
             // before the rowset is used.
             Status = SourcesRowset.GetSourcesRowset(null, new System.Guid(Strings.ResourceStrings.ResolveString(799634)), 0u, System.IntPtr.Zero, out prowset);
             object Rowset;
-            Rowset = (object) (prowset as IRowset);
+            Rowset = (prowset as IRowset);
             ComObj.OleCheck(Status);
             RecordsetConstruction.Rowset = (IRowset) Rowset;
             TADODataSet Recordset;

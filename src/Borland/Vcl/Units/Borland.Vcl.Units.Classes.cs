@@ -268,7 +268,7 @@ public static void UnregisterIntegerConsts(Type AIntegerType, TIdentToInt AIdent
       // An entry is removed only when the type and both handlers match.
       for (int i = list.Count - 1; i >= 0; i--) {
         DelphiClassReference entry = list[i] as DelphiClassReference;
-        if ((AIntegerType.Equals(entry.TargetType)) && (((object)AIdentToInt).Equals(entry.IdentToIntHandler as object)) && (((object)AIntToIdent).Equals(entry.IntToIdentHandler as object)))
+        if ((AIntegerType.Equals(entry.TargetType)) && ((AIdentToInt).Equals(entry.IdentToIntHandler)) && ((AIntToIdent).Equals(entry.IntToIdentHandler)))
           list.Delete(i);
       }
     } finally {
@@ -350,8 +350,8 @@ public static void RegisterFindGlobalComponentProc(TFindGlobalComponent AFindGlo
     FindGlobalComponentProcs = new TList();
   // A handler is added once. FindGlobalComponent asks the latest first and stops at the first
   // non-null result.
-  if (FindGlobalComponentProcs.IndexOf(AFindGlobalComponent as object) < 0)
-    FindGlobalComponentProcs.Add((Object)AFindGlobalComponent);
+  if (FindGlobalComponentProcs.IndexOf(AFindGlobalComponent) < 0)
+    FindGlobalComponentProcs.Add(AFindGlobalComponent);
 }
 
 public static void UnregisterFindGlobalComponentProc(TFindGlobalComponent AFindGlobalComponent) {
@@ -439,7 +439,7 @@ public static void BeginGlobalLoading() {
   }
   // The current list, possibly null, is pushed on a per-thread stack so nested pairs restore it.
   // Every BeginGlobalLoading needs one EndGlobalLoading on the same thread.
-  stack.Add((Object)GlobalLoadingList);
+  stack.Add(GlobalLoadingList);
   GlobalLoadingList = new TList();
 }
 public static void NotifyGlobalLoading() {
@@ -543,7 +543,7 @@ public static Component ReadComponentResEx(IntPtr HInstance, String ResName) {
 }
 
 public static Component ReadComponentResFile(String FileName, Component Instance) {
-  TStream stream = new TFileStream(FileName, (ushort)32);
+  TStream stream = new TFileStream(FileName, 32);
   try {
     return stream.ReadComponentRes(Instance);
   } finally {
@@ -766,7 +766,7 @@ public static void GlobalFixupReferences() {
 							// A fixup is settled when the named global component exists or when
 							// the property already holds an object. In the second case no
 							// reference is assigned and the entry is only dropped.
-							if (((component != null) || (TypInfo.GetObjectProp((object)fixup.Target, fixup.Member, (ComponentClassType)null) != null))) {
+							if (((component != null) || (TypInfo.GetObjectProp(fixup.Target, fixup.Member, null) != null))) {
 								if ((component != null)) {
 									// Fixups that point into a global component still being read
 									// wait for a later pass.
@@ -940,7 +940,7 @@ internal static bool ComparePropOrdinal(ref ComponentRefState state) {
 	int defaultValue;
 	bool result;
 	if ((state.IsBound)) {
-		result = (value == TypInfo.GetOrdProp((object)state.Remote, state.Member));
+		result = (value == TypInfo.GetOrdProp(state.Remote, state.Member));
 	} else {
 		defaultValue = TypInfo.GetOrdPropDefault(state.Member);
 		// int.MinValue marks a property with no declared default. Without an ancestor, such a
@@ -953,7 +953,7 @@ internal static bool CompareFloatProp(ref ComponentRefState state) {
 	double value = TypInfo.GetFloatProp(state.Value, state.Member);
 	bool result;
 	if ((state.IsBound)) {
-		result = (value == TypInfo.GetFloatProp((object)state.Remote, state.Member));
+		result = (value == TypInfo.GetFloatProp(state.Remote, state.Member));
 	} else {
 		// Without an ancestor, floats, Int64 values and strings are default only when zero or
 		// empty, and variants only when clear.
@@ -965,7 +965,7 @@ internal static bool CompareInt64Prop(ref ComponentRefState state) {
 	long value = TypInfo.GetInt64Prop(state.Value, state.Member);
 	bool result;
 	if ((state.IsBound)) {
-		result = (value == TypInfo.GetInt64Prop((object)state.Remote, state.Member));
+		result = (value == TypInfo.GetInt64Prop(state.Remote, state.Member));
 	} else {
 		result = (value == 0L);
 	}
@@ -975,7 +975,7 @@ internal static bool CompareStringProp(ref ComponentRefState state) {
 	bool result;
 	String value = TypInfo.GetWideStrProp(state.Value, state.Member);
 	if ((state.IsBound)) {
-		result = (DelphiSystem.CompareStrings(value, TypInfo.GetWideStrProp((object)state.Remote, state.Member)) == 0);
+		result = (DelphiSystem.CompareStrings(value, TypInfo.GetWideStrProp(state.Remote, state.Member)) == 0);
 	} else {
 		result = (DelphiSystem.CompareStrings(value, "") == 0);
 	}
@@ -992,7 +992,7 @@ internal static bool IsSameNamedComponent(ref ComponentRefState state, Component
 internal static bool ComparePropObjects(ref ObjectHolder holder, ref ComponentRefState state) {
 	Object ancestorValue = null;
 	if ((state.IsBound)) {
-		ancestorValue = TypInfo.GetObjectProp((object)state.Remote, state.Member, (ComponentClassType)null);
+		ancestorValue = TypInfo.GetObjectProp(state.Remote, state.Member, null);
 		if (IsSameNamedComponent(ref state, ancestorValue as Component, holder.Value as Component)) {
 			ancestorValue = holder.Value;
 		}
@@ -1002,7 +1002,7 @@ internal static bool ComparePropObjects(ref ObjectHolder holder, ref ComponentRe
 internal static bool CompareClassProp(ref ComponentRefState state) {
 	ObjectHolder holder;
 	bool result = true;
-	holder.Value = TypInfo.GetObjectProp(state.Value, state.Member, (ComponentClassType)null);
+	holder.Value = TypInfo.GetObjectProp(state.Value, state.Member, null);
 	// A null value is default only when the ancestor's value matches. A named component that is
 	// not a subcomponent must match the ancestor, while an unnamed one counts as default. Any
 	// other object, or a subcomponent, is non-default.
@@ -1022,7 +1022,7 @@ internal static bool CompareInterfaceObjects(ref ComponentRefState state, ref Co
 	bool result = (reference.Target == null);
 	Object ancestorValue;
 	if ((state.IsBound)) {
-		ancestorValue = TypInfo.GetInterfaceProp((object)state.Remote, state.Member);
+		ancestorValue = TypInfo.GetInterfaceProp(state.Remote, state.Member);
 		result = (reference.Target == ancestorValue);
 		if (((result == false) && ((ancestorValue is Component)))) {
 			result = IsSameNamedComponent(ref state, ancestorValue as Component, reference.Component);
@@ -1038,7 +1038,7 @@ internal static bool CompareInterfaceProp(ref ComponentRefState state) {
 	// ancestor's value is null.
 	if (((reference.Target == null)) || ((reference.Target is Component) == false)) {
 		if ((state.IsBound)) {
-			if ((TypInfo.GetInterfaceProp((object)state.Remote, state.Member) != null)) {
+			if ((TypInfo.GetInterfaceProp(state.Remote, state.Member) != null)) {
 				result = false;
 			}
 		}
@@ -1067,7 +1067,7 @@ internal static bool CompareMethodProp(ref ComponentRefState state) {
 	Borland.Delphi.TMethod method = TypInfo.GetMethodProp(state.Value, state.Member);
 	ancestorCode = null;
 	if ((state.IsBound)) {
-		ancestorCode = TypInfo.GetMethodProp((object)state.Remote, state.Member).Code;
+		ancestorCode = TypInfo.GetMethodProp(state.Remote, state.Member).Code;
 	}
 	// Equal code, including both null, counts as default. So does a handler whose name cannot be
 	// found.
@@ -1077,7 +1077,7 @@ internal static bool CompareVariantProp(ref ComponentRefState state) {
 	bool result;
 	Object value = TypInfo.GetVariantProp(state.Value, state.Member);
 	if ((state.IsBound)) {
-		result = (Variants.VarSameValue(value, TypInfo.GetVariantProp((object)state.Remote, state.Member)));
+		result = (Variants.VarSameValue(value, TypInfo.GetVariantProp(state.Remote, state.Member)));
 	} else {
 		result = (Variants.VarIsClear(value));
 	}
@@ -1108,7 +1108,7 @@ public static bool IsDefaultPropertyValue(Object Instance, MemberInfo PropInfo, 
     state.IsBound = AncestorIsValid(state.Remote, state.Parent, state.Owner);
     result = true;
     if (TypInfo.CanRead(state.Member)) {
-      if (TypInfo.CanWrite(state.Member) || (TTypeInfoHelper.Kind(TPropInfoHelper.PropType(state.Member)) == TTypeKind.tkClass && TypInfo.GetObjectProp(state.Value, state.Member, (ComponentClassType)null) is Component && (TComponentHelper.get_ComponentStyle(TypInfo.GetObjectProp(state.Value, state.Member, (ComponentClassType)null) as Component) & TComponentStyle.csSubComponent) != 0)) {
+      if (TypInfo.CanWrite(state.Member) || (TTypeInfoHelper.Kind(TPropInfoHelper.PropType(state.Member)) == TTypeKind.tkClass && TypInfo.GetObjectProp(state.Value, state.Member, null) is Component && (TComponentHelper.get_ComponentStyle(TypInfo.GetObjectProp(state.Value, state.Member, null) as Component) & TComponentStyle.csSubComponent) != 0)) {
         Type propType = TPropInfoHelper.PropType(state.Member);
         switch (TTypeInfoHelper.Kind(propType)) {
              case TTypeKind.tkInteger:
@@ -1740,7 +1740,7 @@ public static void ObjectResourceToText(TStream Input, TStream Output, ref TStre
 /// </summary>
 internal static void ThrowBinaryReadError(byte count, TStream stream) {
 	byte[] buffer = new byte[count];
-	stream.Read(ref buffer, (int) count);
+	stream.Read(ref buffer, count);
 	throw EParserError.CreateFmt(EParserError.EParserErrorMetaclass.Prototype, DelphiSystem.LoadResStringForType(typeof(RTLConsts), ResourceStrings.ResolveString(660198)), new Object[] {DelphiSystem.StringOf(buffer)});
 }
 public static void ObjectTextToResource(TStream Input, TStream Output) {
@@ -1774,7 +1774,7 @@ public static void ObjectTextToResource(TStream Input, TStream Output) {
 						length = 4;
 						break;
 				}
-				memory.Read(ref prefixValue, (int) length);
+				memory.Read(ref prefixValue, length);
 			}
 			memory.Read(ref length, 1);
 		}
@@ -1784,12 +1784,12 @@ public static void ObjectTextToResource(TStream Input, TStream Output) {
 		if ((length > 69)) {
 			ThrowBinaryReadError(length, memory);
 		}
-		((TCustomMemoryStream)memory).Read(ref header, 3, (int) length);
+		(memory).Read(ref header, 3, length);
 		// Only bytes 97 to 122 are shifted down by 32, so ASCII lowercase letters become uppercase
 		// and every other byte is kept.
 		for (int i = 3; i <= length + 2; ++i) {
 			if (header[i] >= 97 && header[i] < 123) {
-				header[i] -= (byte)32;
+				header[i] -= 32;
 			}
 		}
 		// Header layout for a 6-character name: bytes 0-2 are fixed and bytes 3-8 hold the

@@ -189,8 +189,8 @@ public sealed class @WinUtils
 		// and uses its own class.
 		WindowClass.lpszClassName = @SysUtils.Format(global::Strings.ResourceStrings.ResolveString(658750), new global::System.Object[]
 			{
-				(object)global::Strings.ResourceStrings.ResolveString(658764),
-				(object)global::System.AppDomain.CurrentDomain.GetHashCode()
+				global::Strings.ResourceStrings.ResolveString(658764),
+				global::System.AppDomain.CurrentDomain.GetHashCode()
 			});
 		// Registration is skipped when the class already exists for this instance, so repeated
 		// calls reuse it.
@@ -209,7 +209,7 @@ public sealed class @WinUtils
 			}
 			// The static table keeps the subclass delegate reachable. The native window holds only
 			// a function pointer, which does not stop the delegate from being collected.
-			WndProcTable[c] = b as object;
+			WndProcTable[c] = b;
 			// The window procedure (index -4) is replaced only after creation, so any messages
 			// sent during CreateWindowEx go to the class procedure.
 			global::Interop.NativeMethods.SetWindowLong(c, -4, b);
@@ -451,7 +451,7 @@ public sealed class @WinUtils
 		// Variants are cleared before the block is freed, so the values they hold are released.
 		// The slots have the native variant size, as GetNativeVariantsForObjects laid them out.
 		for (int a = 0; a < Count; a++)
-			global::ComInterop.OleNativeMethods.VariantClear(new global::System.IntPtr((long)NativeVariants + (long)a * NativeVariantSize()));
+			global::ComInterop.OleNativeMethods.VariantClear(new global::System.IntPtr(NativeVariants + (long)a * NativeVariantSize()));
 		global::System.Runtime.InteropServices.Marshal.FreeHGlobal(NativeVariants);
 	}
 

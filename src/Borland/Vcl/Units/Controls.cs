@@ -14,75 +14,75 @@ namespace Borland.Vcl.Units
       /// </summary>
       public const ushort CM_BASE                       = (ushort)(0xB000U);
       public const ushort CM_CLROFFSET                  = (ushort)(256U);
-      public const ushort CM_ACTIVATE                   = (ushort)(CM_BASE + 0);
-      public const ushort CM_DEACTIVATE                 = (ushort)(CM_BASE + 1);
-      public const ushort CM_GOTFOCUS                   = (ushort)(CM_BASE + 2);
-      public const ushort CM_LOSTFOCUS                  = (ushort)(CM_BASE + 3);
-      public const ushort CM_CANCELMODE                 = (ushort)(CM_BASE + 260);
-      public const ushort CM_DIALOGKEY                  = (ushort)(CM_BASE + 5);
-      public const ushort CM_DIALOGCHAR                 = (ushort)(CM_BASE + 6);
-      public const ushort CM_PARENTFONTCHANGED          = (ushort)(CM_BASE + 264);
-      public const ushort CM_PARENTCOLORCHANGED         = (ushort)(CM_BASE + 9);
-      public const ushort CM_HITTEST                    = (ushort)(CM_BASE + 10);
-      public const ushort CM_VISIBLECHANGED             = (ushort)(CM_BASE + 11);
-      public const ushort CM_ENABLEDCHANGED             = (ushort)(CM_BASE + 12);
-      public const ushort CM_COLORCHANGED               = (ushort)(CM_BASE + 13);
-      public const ushort CM_FONTCHANGED                = (ushort)(CM_BASE + 14);
-      public const ushort CM_CURSORCHANGED              = (ushort)(CM_BASE + 15);
-      public const ushort CM_CTL3DCHANGED               = (ushort)(CM_BASE + 16);
-      public const ushort CM_PARENTCTL3DCHANGED         = (ushort)(CM_BASE + 17);
-      public const ushort CM_TEXTCHANGED                = (ushort)(CM_BASE + 18);
-      public const ushort CM_MOUSEENTER                 = (ushort)(CM_BASE + 19);
-      public const ushort CM_MOUSELEAVE                 = (ushort)(CM_BASE + 20);
-      public const ushort CM_MENUCHANGED                = (ushort)(CM_BASE + 21);
-      public const ushort CM_APPKEYDOWN                 = (ushort)(CM_BASE + 22);
-      public const ushort CM_APPSYSCOMMAND              = (ushort)(CM_BASE + 23);
-      public const ushort CM_BUTTONPRESSED              = (ushort)(CM_BASE + 24);
-      public const ushort CM_SHOWINGCHANGED             = (ushort)(CM_BASE + 25);
-      public const ushort CM_ENTER                      = (ushort)(CM_BASE + 26);
-      public const ushort CM_EXIT                       = (ushort)(CM_BASE + 27);
-      public const ushort CM_DESIGNHITTEST              = (ushort)(CM_BASE + 28);
-      public const ushort CM_ICONCHANGED                = (ushort)(CM_BASE + 29);
-      public const ushort CM_WANTSPECIALKEY             = (ushort)(CM_BASE + 30);
-      public const ushort CM_INVOKEHELP                 = (ushort)(CM_BASE + 31);
-      public const ushort CM_WINDOWHOOK                 = (ushort)(CM_BASE + 32);
-      public const ushort CM_RELEASE                    = (ushort)(CM_BASE + 33);
-      public const ushort CM_SHOWHINTCHANGED            = (ushort)(CM_BASE + 34);
-      public const ushort CM_PARENTSHOWHINTCHANGED      = (ushort)(CM_BASE + 35);
-      public const ushort CM_SYSCOLORCHANGE             = (ushort)(CM_BASE + 36);
-      public const ushort CM_WININICHANGE               = (ushort)(CM_BASE + 37);
-      public const ushort CM_FONTCHANGE                 = (ushort)(CM_BASE + 38);
-      public const ushort CM_TIMECHANGE                 = (ushort)(CM_BASE + 39);
-      public const ushort CM_TABSTOPCHANGED             = (ushort)(CM_BASE + 40);
-      public const ushort CM_UIACTIVATE                 = (ushort)(CM_BASE + 41);
-      public const ushort CM_UIDEACTIVATE               = (ushort)(CM_BASE + 42);
-      public const ushort CM_DOCWINDOWACTIVATE          = (ushort)(CM_BASE + 43);
-      public const ushort CM_CHILDKEY                   = (ushort)(CM_BASE + 46);
-      public const ushort CM_DRAG                       = (ushort)(CM_BASE + 303);
-      public const ushort CM_HINTSHOW                   = (ushort)(CM_BASE + 304);
-      public const ushort CM_DIALOGHANDLE               = (ushort)(CM_BASE + 49);
-      public const ushort CM_ISTOOLCONTROL              = (ushort)(CM_BASE + 50);
-      public const ushort CM_RECREATEWND                = (ushort)(CM_BASE + 51);
-      public const ushort CM_INVALIDATE                 = (ushort)(CM_BASE + 52);
-      public const ushort CM_SYSFONTCHANGED             = (ushort)(CM_BASE + 53);
-      public const ushort CM_CHANGED                    = (ushort)(CM_BASE + 55);
-      public const ushort CM_BORDERCHANGED              = (ushort)(CM_BASE + 59);
-      public const ushort CM_BIDIMODECHANGED            = (ushort)(CM_BASE + 60);
-      public const ushort CM_PARENTBIDIMODECHANGED      = (ushort)(CM_BASE + 61);
-      public const ushort CM_ALLCHILDRENFLIPPED         = (ushort)(CM_BASE + 62);
-      public const ushort CM_HINTSHOWPAUSE              = (ushort)(CM_BASE + 65);
-      public const ushort CM_DOCKNOTIFICATION           = (ushort)(CM_BASE + 322);
-      public const ushort CM_MOUSEWHEEL                 = (ushort)(CM_BASE + 67);
-      public const ushort CM_ISSHORTCUT                 = (ushort)(CM_BASE + 68);
-      public const ushort CM_UPDATEACTIONS              = (ushort)(CM_BASE + 69);
-      public const ushort CM_INVALIDATEDOCKHOST         = (ushort)(CM_BASE + 326);
-      public const ushort CM_SETACTIVECONTROL           = (ushort)(CM_BASE + 71);
-      public const ushort CM_POPUPHWNDDESTROY           = (ushort)(CM_BASE + 72);
-      public const ushort CM_CREATEPOPUP                = (ushort)(CM_BASE + 73);
-      public const ushort CM_DESTROYHANDLE              = (ushort)(CM_BASE + 74);
-      public const ushort CM_MOUSEACTIVATE              = (ushort)(CM_BASE + 75);
-      public const ushort CM_BUFFEREDPRINTCLIENT        = (ushort)(CM_BASE + 77);
-      public const ushort CM_UNTHEMECONTROL             = (ushort)(CM_BASE + 78);
+      public const ushort CM_ACTIVATE                   = (CM_BASE + 0);
+      public const ushort CM_DEACTIVATE                 = (CM_BASE + 1);
+      public const ushort CM_GOTFOCUS                   = (CM_BASE + 2);
+      public const ushort CM_LOSTFOCUS                  = (CM_BASE + 3);
+      public const ushort CM_CANCELMODE                 = (CM_BASE + 260);
+      public const ushort CM_DIALOGKEY                  = (CM_BASE + 5);
+      public const ushort CM_DIALOGCHAR                 = (CM_BASE + 6);
+      public const ushort CM_PARENTFONTCHANGED          = (CM_BASE + 264);
+      public const ushort CM_PARENTCOLORCHANGED         = (CM_BASE + 9);
+      public const ushort CM_HITTEST                    = (CM_BASE + 10);
+      public const ushort CM_VISIBLECHANGED             = (CM_BASE + 11);
+      public const ushort CM_ENABLEDCHANGED             = (CM_BASE + 12);
+      public const ushort CM_COLORCHANGED               = (CM_BASE + 13);
+      public const ushort CM_FONTCHANGED                = (CM_BASE + 14);
+      public const ushort CM_CURSORCHANGED              = (CM_BASE + 15);
+      public const ushort CM_CTL3DCHANGED               = (CM_BASE + 16);
+      public const ushort CM_PARENTCTL3DCHANGED         = (CM_BASE + 17);
+      public const ushort CM_TEXTCHANGED                = (CM_BASE + 18);
+      public const ushort CM_MOUSEENTER                 = (CM_BASE + 19);
+      public const ushort CM_MOUSELEAVE                 = (CM_BASE + 20);
+      public const ushort CM_MENUCHANGED                = (CM_BASE + 21);
+      public const ushort CM_APPKEYDOWN                 = (CM_BASE + 22);
+      public const ushort CM_APPSYSCOMMAND              = (CM_BASE + 23);
+      public const ushort CM_BUTTONPRESSED              = (CM_BASE + 24);
+      public const ushort CM_SHOWINGCHANGED             = (CM_BASE + 25);
+      public const ushort CM_ENTER                      = (CM_BASE + 26);
+      public const ushort CM_EXIT                       = (CM_BASE + 27);
+      public const ushort CM_DESIGNHITTEST              = (CM_BASE + 28);
+      public const ushort CM_ICONCHANGED                = (CM_BASE + 29);
+      public const ushort CM_WANTSPECIALKEY             = (CM_BASE + 30);
+      public const ushort CM_INVOKEHELP                 = (CM_BASE + 31);
+      public const ushort CM_WINDOWHOOK                 = (CM_BASE + 32);
+      public const ushort CM_RELEASE                    = (CM_BASE + 33);
+      public const ushort CM_SHOWHINTCHANGED            = (CM_BASE + 34);
+      public const ushort CM_PARENTSHOWHINTCHANGED      = (CM_BASE + 35);
+      public const ushort CM_SYSCOLORCHANGE             = (CM_BASE + 36);
+      public const ushort CM_WININICHANGE               = (CM_BASE + 37);
+      public const ushort CM_FONTCHANGE                 = (CM_BASE + 38);
+      public const ushort CM_TIMECHANGE                 = (CM_BASE + 39);
+      public const ushort CM_TABSTOPCHANGED             = (CM_BASE + 40);
+      public const ushort CM_UIACTIVATE                 = (CM_BASE + 41);
+      public const ushort CM_UIDEACTIVATE               = (CM_BASE + 42);
+      public const ushort CM_DOCWINDOWACTIVATE          = (CM_BASE + 43);
+      public const ushort CM_CHILDKEY                   = (CM_BASE + 46);
+      public const ushort CM_DRAG                       = (CM_BASE + 303);
+      public const ushort CM_HINTSHOW                   = (CM_BASE + 304);
+      public const ushort CM_DIALOGHANDLE               = (CM_BASE + 49);
+      public const ushort CM_ISTOOLCONTROL              = (CM_BASE + 50);
+      public const ushort CM_RECREATEWND                = (CM_BASE + 51);
+      public const ushort CM_INVALIDATE                 = (CM_BASE + 52);
+      public const ushort CM_SYSFONTCHANGED             = (CM_BASE + 53);
+      public const ushort CM_CHANGED                    = (CM_BASE + 55);
+      public const ushort CM_BORDERCHANGED              = (CM_BASE + 59);
+      public const ushort CM_BIDIMODECHANGED            = (CM_BASE + 60);
+      public const ushort CM_PARENTBIDIMODECHANGED      = (CM_BASE + 61);
+      public const ushort CM_ALLCHILDRENFLIPPED         = (CM_BASE + 62);
+      public const ushort CM_HINTSHOWPAUSE              = (CM_BASE + 65);
+      public const ushort CM_DOCKNOTIFICATION           = (CM_BASE + 322);
+      public const ushort CM_MOUSEWHEEL                 = (CM_BASE + 67);
+      public const ushort CM_ISSHORTCUT                 = (CM_BASE + 68);
+      public const ushort CM_UPDATEACTIONS              = (CM_BASE + 69);
+      public const ushort CM_INVALIDATEDOCKHOST         = (CM_BASE + 326);
+      public const ushort CM_SETACTIVECONTROL           = (CM_BASE + 71);
+      public const ushort CM_POPUPHWNDDESTROY           = (CM_BASE + 72);
+      public const ushort CM_CREATEPOPUP                = (CM_BASE + 73);
+      public const ushort CM_DESTROYHANDLE              = (CM_BASE + 74);
+      public const ushort CM_MOUSEACTIVATE              = (CM_BASE + 75);
+      public const ushort CM_BUFFEREDPRINTCLIENT        = (CM_BASE + 77);
+      public const ushort CM_UNTHEMECONTROL             = (CM_BASE + 78);
       /// <summary>
       /// Each CN_ code is CN_BASE plus the number of the Win32 message it carries back to the
       /// control. For example, CN_COMMAND is 0xBC00 + WM_COMMAND (273) = 0xBD11, and
@@ -90,44 +90,44 @@ namespace Borland.Vcl.Units
       /// below 0x400 stay inside the WM_APP range.
       /// </summary>
       public const ushort CN_BASE                       = (ushort)(0xBC00U);
-      public const ushort CN_CHARTOITEM                 = (ushort)(CN_BASE + 47);
-      public const ushort CN_COMMAND                    = (ushort)(CN_BASE + 273);
-      public const ushort CN_COMPAREITEM                = (ushort)(CN_BASE + 57);
-      public const ushort CN_CTLCOLORBTN                = (ushort)(CN_BASE + 309);
-      public const ushort CN_CTLCOLORDLG                = (ushort)(CN_BASE + 310);
-      public const ushort CN_CTLCOLOREDIT               = (ushort)(CN_BASE + 307);
-      public const ushort CN_CTLCOLORLISTBOX            = (ushort)(CN_BASE + 308);
-      public const ushort CN_CTLCOLORMSGBOX             = (ushort)(CN_BASE + 306);
-      public const ushort CN_CTLCOLORSCROLLBAR          = (ushort)(CN_BASE + 311);
-      public const ushort CN_CTLCOLORSTATIC             = (ushort)(CN_BASE + 312);
-      public const ushort CN_DELETEITEM                 = (ushort)(CN_BASE + 45);
-      public const ushort CN_DRAWITEM                   = (ushort)(CN_BASE + 43);
-      public const ushort CN_HSCROLL                    = (ushort)(CN_BASE + 276);
-      public const ushort CN_MEASUREITEM                = (ushort)(CN_BASE + 44);
-      public const ushort CN_PARENTNOTIFY               = (ushort)(CN_BASE + 528);
-      public const ushort CN_VKEYTOITEM                 = (ushort)(CN_BASE + 46);
-      public const ushort CN_VSCROLL                    = (ushort)(CN_BASE + 277);
-      public const ushort CN_KEYDOWN                    = (ushort)(CN_BASE + 256);
-      public const ushort CN_KEYUP                      = (ushort)(CN_BASE + 257);
-      public const ushort CN_CHAR                       = (ushort)(CN_BASE + 258);
-      public const ushort CN_SYSKEYDOWN                 = (ushort)(CN_BASE + 260);
-      public const ushort CN_SYSCHAR                    = (ushort)(CN_BASE + 262);
-      public const ushort CN_NOTIFY                     = (ushort)(CN_BASE + 78);
-      public const byte mrNone = (byte)(0);
-      public const byte mrOk = (byte)1;
-      public const byte mrCancel = (byte)2;
-      public const byte mrAbort = (byte)3;
-      public const byte mrRetry = (byte)4;
-      public const byte mrIgnore = (byte)5;
-      public const byte mrYes = (byte)6;
-      public const byte mrNo = (byte)7;
-      public const byte mrAll = (byte)8;
-      public const byte mrNoToAll = (byte)9;
-      public const byte mrYesToAll = (byte)10;
+      public const ushort CN_CHARTOITEM                 = (CN_BASE + 47);
+      public const ushort CN_COMMAND                    = (CN_BASE + 273);
+      public const ushort CN_COMPAREITEM                = (CN_BASE + 57);
+      public const ushort CN_CTLCOLORBTN                = (CN_BASE + 309);
+      public const ushort CN_CTLCOLORDLG                = (CN_BASE + 310);
+      public const ushort CN_CTLCOLOREDIT               = (CN_BASE + 307);
+      public const ushort CN_CTLCOLORLISTBOX            = (CN_BASE + 308);
+      public const ushort CN_CTLCOLORMSGBOX             = (CN_BASE + 306);
+      public const ushort CN_CTLCOLORSCROLLBAR          = (CN_BASE + 311);
+      public const ushort CN_CTLCOLORSTATIC             = (CN_BASE + 312);
+      public const ushort CN_DELETEITEM                 = (CN_BASE + 45);
+      public const ushort CN_DRAWITEM                   = (CN_BASE + 43);
+      public const ushort CN_HSCROLL                    = (CN_BASE + 276);
+      public const ushort CN_MEASUREITEM                = (CN_BASE + 44);
+      public const ushort CN_PARENTNOTIFY               = (CN_BASE + 528);
+      public const ushort CN_VKEYTOITEM                 = (CN_BASE + 46);
+      public const ushort CN_VSCROLL                    = (CN_BASE + 277);
+      public const ushort CN_KEYDOWN                    = (CN_BASE + 256);
+      public const ushort CN_KEYUP                      = (CN_BASE + 257);
+      public const ushort CN_CHAR                       = (CN_BASE + 258);
+      public const ushort CN_SYSKEYDOWN                 = (CN_BASE + 260);
+      public const ushort CN_SYSCHAR                    = (CN_BASE + 262);
+      public const ushort CN_NOTIFY                     = (CN_BASE + 78);
+      public const byte mrNone = (0);
+      public const byte mrOk = 1;
+      public const byte mrCancel = 2;
+      public const byte mrAbort = 3;
+      public const byte mrRetry = 4;
+      public const byte mrIgnore = 5;
+      public const byte mrYes = 6;
+      public const byte mrNo = 7;
+      public const byte mrAll = 8;
+      public const byte mrNoToAll = 9;
+      public const byte mrYesToAll = 10;
       /// <summary>
       /// The default cursor.
       /// </summary>
-      public const TCursor crDefault = (TCursor)(0);
+      public const TCursor crDefault = (0);
       /// <summary>
       /// The none cursor.
       /// </summary>
@@ -228,8 +228,8 @@ namespace Borland.Vcl.Units
       public static TAnchors[] AnchorAlign;
       public static TWinControl NullDockSite;
       public static bool NewStyleControls;
-      public const byte meTControl = (byte)1;
-      public const byte meTWinControl = (byte)2;
+      public const byte meTControl = 1;
+      public const byte meTWinControl = 2;
       /// <summary>
       /// Maps window handles to TWinControl. InitWndProc fills it, creating it on first use.
       /// </summary>
@@ -1871,7 +1871,7 @@ namespace Borland.Vcl.Units
                         // Bits 0, 1 and 3 are cleared (mask 0xFFFFFFF4) and replaced by the table
                         // entry for the mode. The index is the mode's ordinal minus 4, so modes
                         // reaching this branch must have ordinals 4 to 11.
-                        b = (uint) (b & 4294967284u | ImeConversionBits[(byte) Mode - 4]);
+                        b = (b & 4294967284u | ImeConversionBits[(byte) Mode - 4]);
                         break;
                   }
 

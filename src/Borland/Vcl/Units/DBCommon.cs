@@ -764,7 +764,7 @@ namespace Borland.Vcl.Units
        // Returns null when there is no order-by section.
        if (ct == TSQLToken.stOrderBy)
        {
-         result = new TIndexDef((TCollection) null);
+         result = new TIndexDef(null);
          try
          {
            s = "";

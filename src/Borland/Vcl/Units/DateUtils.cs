@@ -1671,7 +1671,7 @@ namespace Borland.Vcl.Units
             // weeks. Example: if the 1st is weekday 3, the second weekday-1 day is 7 - 3 + 1 + 1 +
             // 7 = 13. An occurrence past the month's end, such as a fifth one that does not exist,
             // makes TryEncodeDate return false.
-            if ((uint)FirstOfMonthDayOfWeek <= (uint)ADayOfWeek)
+            if (FirstOfMonthDayOfWeek <= (uint)ADayOfWeek)
             {
                 DayToUse = (ushort)(ADayOfWeek - FirstOfMonthDayOfWeek + 1 + 7 * (ANthDayOfWeek - 1));
             }else
@@ -1782,7 +1782,7 @@ namespace Borland.Vcl.Units
         public static TDateTime UnixToDateTime(long AValue)
         {
             double Seconds;
-            Seconds = CheckFinite((double)AValue);
+            Seconds = CheckFinite(AValue);
             TDateTime result;
             // The inverse of DateTimeToUnix: 86400 seconds gives 25570.0.
             result = (TDateTime)CheckFinite((Seconds / 86400) + 25569);

@@ -17,15 +17,15 @@ namespace Borland.Vcl.Units {
 
 		internal static readonly uint[] DialogFlags;
 
-		public const byte tdiNone = (byte)(0);
+		public const byte tdiNone = (0);
 
-		public const byte tdiWarning = (byte)(1);
+		public const byte tdiWarning = (1);
 
-		public const byte tdiError = (byte)(2);
+		public const byte tdiError = (2);
 
-		public const byte tdiInformation = (byte)(3);
+		public const byte tdiInformation = (3);
 
-		public const byte tdiShield = (byte)(4);
+		public const byte tdiShield = (4);
 
 		/// <summary>
 		/// When false, MessageDlg and its variants always build the classic form. TaskMessageDlg
@@ -72,7 +72,7 @@ namespace Borland.Vcl.Units {
 			RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Dialogs).TypeHandle);
 			ForceCurrentDirectory = false;
 			UseLatestCommonDialogs = true;
-			DialogFlags = new uint[13] { (uint)(1), (uint)(8), (uint)(32768), (uint)(65536), (uint)(16384), (uint)(4), (uint)(2048), (uint)(1024), (uint)(4096), (uint)(16), (uint)(32), (uint)(2), (uint)(128) };
+			DialogFlags = new uint[13] { (1), (8), (32768), (65536), (16384), (4), (2048), (1024), (4096), (16), (32), (2), (128) };
 			DefaultResults = new int[3] { 1, 2, 3 };
 			CustomIconIds = new int[5] { 0, 65535, 65534, 65533, 65532 };
 			// Captions are loaded once, at type initialization; later changes to the resource
@@ -80,7 +80,7 @@ namespace Borland.Vcl.Units {
 			DialogCaptions = new string[5] { Borland.Delphi.Units.System.LoadResStringForType(typeof(Consts), Strings.ResourceStrings.ResolveString(678202)), Borland.Delphi.Units.System.LoadResStringForType(typeof(Consts), Strings.ResourceStrings.ResolveString(678272)), Borland.Delphi.Units.System.LoadResStringForType(typeof(Consts), Strings.ResourceStrings.ResolveString(678338)), Borland.Delphi.Units.System.LoadResStringForType(typeof(Consts), Strings.ResourceStrings.ResolveString(678416)), "" };
 			// DialogCaptions, DialogIconIds and TaskDialogIcons are indexed by TMsgDlgType and
 			// need one entry per value, in enum order.
-			DialogIconIds = new int[5] { (int)(32515), (int)(32513), (int)(32516), (int)(32514), (int)(-1) };
+			DialogIconIds = new int[5] { (32515), (32513), (32516), (32514), (-1) };
 			ButtonCaptions = new string[11] { Borland.Delphi.Units.System.LoadResStringForType(typeof(Consts), Strings.ResourceStrings.ResolveString(678486)), Borland.Delphi.Units.System.LoadResStringForType(typeof(Consts), Strings.ResourceStrings.ResolveString(678548)), Borland.Delphi.Units.System.LoadResStringForType(typeof(Consts), Strings.ResourceStrings.ResolveString(678608)), Borland.Delphi.Units.System.LoadResStringForType(typeof(Consts), Strings.ResourceStrings.ResolveString(678668)), Borland.Delphi.Units.System.LoadResStringForType(typeof(Consts), Strings.ResourceStrings.ResolveString(678736)), Borland.Delphi.Units.System.LoadResStringForType(typeof(Consts), Strings.ResourceStrings.ResolveString(678802)), Borland.Delphi.Units.System.LoadResStringForType(typeof(Consts), Strings.ResourceStrings.ResolveString(678868)), Borland.Delphi.Units.System.LoadResStringForType(typeof(Consts), Strings.ResourceStrings.ResolveString(678936)), Borland.Delphi.Units.System.LoadResStringForType(typeof(Consts), Strings.ResourceStrings.ResolveString(678998)), Borland.Delphi.Units.System.LoadResStringForType(typeof(Consts), Strings.ResourceStrings.ResolveString(679068)), Borland.Delphi.Units.System.LoadResStringForType(typeof(Consts), Strings.ResourceStrings.ResolveString(679140)) };
 			ButtonNames = new string[11] { Strings.ResourceStrings.ResolveString(679204), Strings.ResourceStrings.ResolveString(679214), Strings.ResourceStrings.ResolveString(679222), Strings.ResourceStrings.ResolveString(679230), Strings.ResourceStrings.ResolveString(679246), Strings.ResourceStrings.ResolveString(679260), Strings.ResourceStrings.ResolveString(679274), Strings.ResourceStrings.ResolveString(679290), Strings.ResourceStrings.ResolveString(679300), Strings.ResourceStrings.ResolveString(679318), Strings.ResourceStrings.ResolveString(679338) };
 			// ButtonCaptions, ButtonNames, ButtonModalResults, ButtonWidthCache and
@@ -88,7 +88,7 @@ namespace Borland.Vcl.Units {
 			// entries each, in enum order.
 			ButtonModalResults = new int[11] { 6, 7, 1, 2, 3, 4, 5, 8, 9, 10, 0 };
 			ButtonWidthCache = new int[11];
-			TaskDialogIcons = new TTaskDialogIcon[5] { (TTaskDialogIcon)tdiWarning, (TTaskDialogIcon)tdiError, (TTaskDialogIcon)tdiInformation, (TTaskDialogIcon)tdiInformation, (TTaskDialogIcon)tdiNone };
+			TaskDialogIcons = new TTaskDialogIcon[5] { (TTaskDialogIcon)tdiWarning, (TTaskDialogIcon)tdiError, (TTaskDialogIcon)tdiInformation, (TTaskDialogIcon)tdiInformation, tdiNone };
 			TaskDialogModalResults = new int[11] { 6, 7, 1, 2, 3, 4, 5, 8, 9, 10, -1 };
 			RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(WinUtils).TypeHandle);
@@ -242,17 +242,17 @@ namespace Borland.Vcl.Units {
 				var LByteArray=Borland.Delphi.Units.System.PlatformBytesOf(DeviceName);
 				var OSize=(LByteArray!=null?LByteArray.Length:0);
 				Array.Copy(LByteArray,0,ByteArray,Location1,OSize);
-				Location1=(ushort)((int)(Location1)+OSize);
+				Location1=(ushort)((Location1)+OSize);
 				// The byte cursor moves by the bytes just copied, and the character offset moves
 				// by the same amount in characters, so both always point at the same spot in the
 				// block.
-				Location2=(ushort)((int)(Location2)+(int)(ushort)(OSize/Marshal.SystemDefaultCharSize));
+				Location2=(ushort)((Location2)+(ushort)(OSize/Marshal.SystemDefaultCharSize));
 				Dev.wDeviceOffset=Location2;
 				LByteArray=Borland.Delphi.Units.System.PlatformBytesOf(DriverName);
 				OSize=(LByteArray!=null?LByteArray.Length:0);
 				Array.Copy(LByteArray,0,ByteArray,Location1,OSize);
-				Location1=(ushort)((int)(Location1)+OSize);
-				Location2=(ushort)((int)(Location2)+(int)(ushort)(OSize/Marshal.SystemDefaultCharSize));
+				Location1=(ushort)((Location1)+OSize);
+				Location2=(ushort)((Location2)+(ushort)(OSize/Marshal.SystemDefaultCharSize));
 				Dev.wOutputOffset=Location2;
 				LByteArray=Borland.Delphi.Units.System.PlatformBytesOf(OutputName);
 				Array.Copy(LByteArray,0,ByteArray,Location1,LByteArray!=null?LByteArray.Length:0);
@@ -261,7 +261,7 @@ namespace Borland.Vcl.Units {
 				Ptr=Interop.NativeMethods.GlobalLock(DeviceNames);
 				try {
 					Marshal.StructureToPtr(Dev , Ptr, false);
-					Ptr=(System.IntPtr)((int)(System.IntPtr)Ptr+Marshal.SizeOf(typeof(tagDEVNAMES)));
+					Ptr=(System.IntPtr)((int)Ptr+Marshal.SizeOf(typeof(tagDEVNAMES)));
 					Marshal.Copy(ByteArray,0,Ptr,Offset1);
 				}
 				finally {
@@ -370,7 +370,7 @@ namespace Borland.Vcl.Units {
 
 			var C1=Controls.FindControl(Wnd);
 			LongBool Result=(LongBool)(-1);
-			if (C1!=null&&(object)C1 is TForm) {
+			if (C1!=null&&C1 is TForm) {
 				Marshal.WriteInt32(Mem,(int)Wnd);
 				Result=(LongBool)(0);
 			}
@@ -434,13 +434,13 @@ namespace Borland.Vcl.Units {
 		[UIPermission(SecurityAction.LinkDemand,Window=UIPermissionWindow.SafeSubWindows)]
 		public static TForm CreateMessageDialog([In()] String Msg,TMsgDlgType DlgType,TMsgDlgButtons Buttons,TMsgDlgBtn DefaultButton) {
 
-			var Result=new ClipboardReporter.ClipboardReportForm((System.ComponentModel.Component)Forms.Application,0,default(TCustomForm.CreateMode));
+			var Result=new ClipboardReporter.ClipboardReportForm(Forms.Application,0,default(TCustomForm.CreateMode));
 			Result.BiDiMode=Forms.Application.BiDiMode;
 			Result.BorderStyle=TFormBorderStyle.bsDialog;
 			Result.Canvas.Font=Result.Font;
 			Result.KeyPreview=true;
 			Result.Position=TPosition.poDesigned;
-			Result.set_OnKeyDown(new TKeyEvent((Result as ClipboardReporter.ClipboardReportForm).HandleKeyDown));
+			Result.set_OnKeyDown(new TKeyEvent((Result).HandleKeyDown));
 			var Mar=Dialogs.GetAverageCharSize(Result.Canvas);
 			// Layout values are dialog units: horizontal ones are quarters of Mar.X, vertical ones
 			// eighths of Mar.Y. With Mar.X = 7, a 50-unit button is MulDiv(50,7,4) = 88 pixels,
@@ -496,7 +496,7 @@ namespace Borland.Vcl.Units {
 				}
 				B2++;
 			}while( !(B2==(TMsgDlgBtn.mbHelp+1)));
-			var ButtonGroupWidth=(int)(0);
+			var ButtonGroupWidth=(0);
 			// Three 88-pixel buttons with a 7-pixel gap give 3*88 + 2*7 = 278 pixels; no buttons
 			// give 0.
 			if (ButtonCount!=0)
@@ -522,8 +522,8 @@ namespace Borland.Vcl.Units {
 				Image.Picture.Icon.Handle=Interop.NativeMethods.LoadIcon(IntPtr.Zero,IconID);
 				Image.SetBounds(Rad,Label_Bottom,32,32);
 			}
-			(Result as ClipboardReporter.ClipboardReportForm).InfoLabel=new TLabel(Result);
-			var TitleLabel=(Result as ClipboardReporter.ClipboardReportForm).InfoLabel;
+			(Result).InfoLabel=new TLabel(Result);
+			var TitleLabel=(Result).InfoLabel;
 			TitleLabel.Name=Strings.ResourceStrings.ResolveString(679370);
 			TitleLabel.Parent=Result;
 			TitleLabel.WordWrap=true;
@@ -572,7 +572,7 @@ namespace Borland.Vcl.Units {
 					// Help has modal result 0, so clicking it shows help without closing the
 					// dialog.
 					if (MsgDlgBtn==TMsgDlgBtn.mbHelp) {
-						XPButton.set_OnClick(new TNotifyEvent((Result as ClipboardReporter.ClipboardReportForm).ShowHelp));
+						XPButton.set_OnClick(new TNotifyEvent((Result).ShowHelp));
 					}
 				}
 				MsgDlgBtn++;
@@ -692,7 +692,7 @@ namespace Borland.Vcl.Units {
 		[UIPermission(SecurityAction.LinkDemand,Window=UIPermissionWindow.SafeSubWindows)]
 		public static int MessageDlgPosHelp([In()] String Msg,TMsgDlgType DlgType,TMsgDlgButtons Buttons,int HelpCtx,int X,int Y,[In()] String HelpFileName) {
 
-			var Result=(int)(0);
+			var Result=(0);
 			// A task dialog is used only with major version 6 or later, UseLatestCommonDialogs set
 			// and themes active; otherwise the classic form is built. The title is empty on this
 			// path.
@@ -707,7 +707,7 @@ namespace Borland.Vcl.Units {
 		[UIPermission(SecurityAction.LinkDemand,Window=UIPermissionWindow.SafeSubWindows)]
 		public static int MessageDlgPosHelp([In()] String Msg,TMsgDlgType DlgType,TMsgDlgButtons Buttons,int HelpCtx,int X,int Y,[In()] String HelpFileName,TMsgDlgBtn DefaultButton) {
 
-			var Result=(int)(0);
+			var Result=(0);
 			if (SysUtils.Win32MajorVersion>=6&&Dialogs.UseLatestCommonDialogs&&Themes.ThemeServices().ThemesEnabled)
 				Result=Dialogs.ExecuteTaskDialog("",Msg,DlgType,Buttons,HelpCtx,X,Y,HelpFileName,DefaultButton);
 			else
@@ -719,7 +719,7 @@ namespace Borland.Vcl.Units {
 		[UIPermission(SecurityAction.LinkDemand,Window=UIPermissionWindow.SafeSubWindows)]
 		public static int TaskMessageDlgPosHelp([In()] String Title,[In()] String Msg,TMsgDlgType DlgType,TMsgDlgButtons Buttons,int HelpCtx,int X,int Y,[In()] String HelpFileName) {
 
-			var Result=(int)(0);
+			var Result=(0);
 			// Unlike MessageDlgPosHelp, this check ignores UseLatestCommonDialogs. The classic
 			// fallback has no title, so Title is dropped there.
 			if (SysUtils.Win32MajorVersion>=6&&Themes.ThemeServices().ThemesEnabled)
@@ -733,7 +733,7 @@ namespace Borland.Vcl.Units {
 		[UIPermission(SecurityAction.LinkDemand,Window=UIPermissionWindow.SafeSubWindows)]
 		public static int TaskMessageDlgPosHelp([In()] String Title,[In()] String Msg,TMsgDlgType DlgType,TMsgDlgButtons Buttons,int HelpCtx,int X,int Y,[In()] String HelpFileName,TMsgDlgBtn DefaultButton) {
 
-			var Result=(int)(0);
+			var Result=(0);
 			if (SysUtils.Win32MajorVersion>=6&&Themes.ThemeServices().ThemesEnabled)
 				Result=Dialogs.ExecuteTaskDialog(Title,Msg,DlgType,Buttons,HelpCtx,X,Y,HelpFileName,DefaultButton);
 			else
@@ -804,7 +804,7 @@ namespace Borland.Vcl.Units {
 				WrapperOfTaskDialog.DialogPosition=Types.Point(h,i);
 				WrapperOfTaskDialog.Text=b;
 				WrapperOfTaskDialog.Title=a;
-				var Result=(int)(0);
+				var Result=(0);
 				if (WrapperOfTaskDialog.Execute())
 					Result=(int)(WrapperOfTaskDialog.ModalResult);
 				return Result;
@@ -841,7 +841,7 @@ namespace Borland.Vcl.Units {
 		public static bool InputQuery([In()] String ACaption,[In()] String APrompt,ref string Value) {
 
 			TForm Form=null;
-			Form=new TForm((System.ComponentModel.Component)Forms.Application);
+			Form=new TForm(Forms.Application);
 			bool R1=false;
 			try {
 				Form.Canvas.Font=Form.Font;

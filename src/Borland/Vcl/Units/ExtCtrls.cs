@@ -430,7 +430,7 @@ namespace Borland.Vcl.Units {
 				name = Borland.Delphi.Units.System.LoadResStringForType(typeof(ExtCtrls), Strings.ResourceStrings.ResolveString(674200));
 				break;
 			}
-			case (TColor)0: {
+			case 0: {
 				name = Borland.Delphi.Units.System.LoadResStringForType(typeof(ExtCtrls), Strings.ResourceStrings.ResolveString(671054));
 				break;
 			}
@@ -532,9 +532,9 @@ namespace Borland.Vcl.Units {
 			// Only the three low bytes of the colour are tested; the high byte is dropped by the
 			// byte casts. If any one byte is above 192, the result is 0 whether or not the item is
 			// selected. Example: 0x0000C1 has a low byte of 193 and gives 0.
-			if ((byte)(int)color > (byte)192 || (byte)((int)color >> 8) > (byte)192 || (byte)((int)color >> 16) > (byte)192)
+			if ((byte)(int)color > 192 || (byte)((int)color >> 8) > 192 || (byte)((int)color >> 16) > 192)
 				Result = TColor.clBlack;
-			else if ((state & TOwnerDrawState.odSelected) != (TOwnerDrawState)0)
+			else if ((state & TOwnerDrawState.odSelected) != 0)
 				Result = TColor.clWhite;
 			else
 				Result = color;

@@ -16,16 +16,16 @@ namespace Borland.Vcl.Units
 	/// <summary>
 	/// Matches the 64-byte digit buffers and the Precision limit of 64 checked by VarFMTBcdCreate.
 	/// </summary>
-	public const  byte MaxFMTBcdFractionSize = (byte)64;
+	public const  byte MaxFMTBcdFractionSize = 64;
 	/// <summary>
 	/// 32 digits fit in the 32-byte fraction only at two per byte.
 	/// </summary>
-	public const  byte MaxFMTBcdDigits = (byte)32;
-	public const  byte DefaultFMTBcdScale = (byte)6;
-	public const  byte MaxBcdPrecision = (byte)18;
-	public const  byte MaxBcdScale = (byte)4;
-	public const  byte SizeOfFraction = (byte)32;
-	public const  byte SizeOfTBCD = (byte)34;
+	public const  byte MaxFMTBcdDigits = 32;
+	public const  byte DefaultFMTBcdScale = 6;
+	public const  byte MaxBcdPrecision = 18;
+	public const  byte MaxBcdScale = 4;
+	public const  byte SizeOfFraction = 32;
+	public const  byte SizeOfTBCD = 34;
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	static FMTBcd()
@@ -354,7 +354,7 @@ namespace Borland.Vcl.Units
 		// Shifting by 2^31 maps the int range onto 0..UInt32.MaxValue, so one unsigned compare
 		// catches both ends. -2147483648 maps to 0 and passes. 2147483648 maps to 4294967296 and
 		// fails. Values below int.MinValue go negative and wrap to a huge ulong.
-		if ( (ulong) (i + 2147483648) > (ulong) (UInt32.MaxValue))
+		if ( (ulong) (i + 2147483648) > (UInt32.MaxValue))
 		{
 			throw (global::System.Exception)Borland.Delphi.Units.System.CreateRangeError();
 		}

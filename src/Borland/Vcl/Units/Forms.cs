@@ -224,7 +224,7 @@ internal static void ReleaseApplicationResources()
 	if (Application.Handle != IntPtr.Zero && Application.standaloneWindow && Controls.NewStyleControls)
 	{
 		// Clears the large window icon before the icon object is freed below.
-		global::Interop.NativeMethods.SendMessage(Application.Handle, 128u, (byte)1, System.IntPtr.Zero);
+		global::Interop.NativeMethods.SendMessage(Application.Handle, 128u, 1, System.IntPtr.Zero);
 	}
 	// FreeAndNil takes an object by reference, so each field is copied into a local and assigned
 	// back as null afterwards.
@@ -434,7 +434,7 @@ internal static System.ComponentModel.Component FindComponentByName([System.Runt
 [MethodImpl(MethodImplOptions.NoInlining)]
 public static TShiftState KeysToShiftState(ushort Keys)
 {
-	TShiftState shiftState = (TShiftState)0;
+	TShiftState shiftState = 0;
 	// Keys uses mouse-message key flags. Shift+left button gives 4 | 1, which is ssShift and
 	// ssLeft.
 	if ((Keys & 4) != 0)
@@ -468,7 +468,7 @@ public static TShiftState KeysToShiftState(ushort Keys)
 [MethodImpl(MethodImplOptions.NoInlining)]
 public static TShiftState KeyDataToShiftState(int KeyData)
 {
-	TShiftState shiftState = (TShiftState)0;
+	TShiftState shiftState = 0;
 	if (global::Interop.NativeMethods.GetKeyState(16) < 0)
 	{
 		shiftState |= TShiftState.ssShift;
@@ -488,7 +488,7 @@ public static TShiftState KeyDataToShiftState(int KeyData)
 [MethodImpl(MethodImplOptions.NoInlining)]
 public static TShiftState KeyboardStateToShiftState([System.Runtime.InteropServices.In] byte[] KeyboardState)
 {
-	TShiftState shiftState = (TShiftState)0;
+	TShiftState shiftState = 0;
 	// Indices are virtual-key codes, so the array needs at least 19 entries. The high bit 0x80
 	// marks a key as down.
 	if ((KeyboardState[16] & 0x80) != 0)

@@ -289,8 +289,8 @@ namespace Borland.Vcl.Units
 			ushort red = (byte)clrRGB;
 			ushort green = (byte)(clrRGB >> 8);
 			ushort blue = (byte)(clrRGB >> 16);
-			double max = System.Math.Max(System.Math.Max((int)red, (int)green), (int)blue);
-			double min = System.Math.Min(System.Math.Min((int)red, (int)green), (int)blue);
+			double max = System.Math.Max(System.Math.Max(red, (int)green), blue);
+			double min = System.Math.Min(System.Math.Min(red, (int)green), blue);
 			// Adding 255 before dividing by 510 rounds before truncation. White gives
 			// (510·240+255)/510 = 240.5, truncated to 240.
 			Luminance = (ushort)DelphiSystem.TruncToInt64(CheckFinite(((max + min) * 240d + 255d) / 510d));
@@ -682,9 +682,9 @@ namespace Borland.Vcl.Units
 						}
 					}
 					int targetOffset = col * 3;
-					Marshal.WriteByte(targetLine, targetOffset, (byte)checked((long)System.Math.Round((double)blue / (double)count)));
-					Marshal.WriteByte(targetLine, targetOffset + 1, (byte)checked((long)System.Math.Round((double)green / (double)count)));
-					Marshal.WriteByte(targetLine, targetOffset + 2, (byte)checked((long)System.Math.Round((double)red / (double)count)));
+					Marshal.WriteByte(targetLine, targetOffset, (byte)checked((long)System.Math.Round(blue / (double)count)));
+					Marshal.WriteByte(targetLine, targetOffset + 1, (byte)checked((long)System.Math.Round(green / (double)count)));
+					Marshal.WriteByte(targetLine, targetOffset + 2, (byte)checked((long)System.Math.Round(red / (double)count)));
 				}
 			}
 		}
@@ -699,7 +699,7 @@ namespace Borland.Vcl.Units
 			double[] rowWeights = new double[2];
 			int targetWidth = target.Width;
 			int targetHeight = target.Height;
-			scale = CheckFinite((double)target.Width / (double)source.Width);
+			scale = CheckFinite(target.Width / (double)source.Width);
 			IntPtr[] sourceLines = new IntPtr[System.Math.Max(source.Height, 0)];
 			for (int row = 0; row < targetHeight; row++)
 			{
@@ -975,14 +975,14 @@ namespace Borland.Vcl.Units
 		public static void ResetCaches()
 		{
 			highLightLuminance = 0;
-			highLightColor = (TColor)0;
-			highLightResult = (TColor)0;
+			highLightColor = 0;
+			highLightResult = 0;
 			shadowLuminance = 0;
-			shadowColor = (TColor)0;
-			shadowResult = (TColor)0;
+			shadowColor = 0;
+			shadowResult = 0;
 			adjustLumaColor = 0;
 			adjustLumaLuminance = 0;
-			adjustLumaResult = (TColor)0;
+			adjustLumaResult = 0;
 		}
 		#endregion
 	}

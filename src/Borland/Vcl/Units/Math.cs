@@ -131,7 +131,7 @@ namespace Borland.Vcl.Units
          double num = IntPower(10.0, (sbyte)ADigit);
          // The checked cast throws OverflowException when the scaled value is outside the long
          // range.
-         return CheckFinite((double)checked((long)System.Math.Round(AValue / num)) * num);
+         return CheckFinite(checked((long)System.Math.Round(AValue / num)) * num);
       }
 
       /// <summary>
@@ -145,11 +145,11 @@ namespace Borland.Vcl.Units
          double num2;
          if (AValue < 0.0)
          {
-            num2 = CheckFinite((double)Borland.Delphi.Units.System.TruncToInt64(AValue / num - 0.5) * num);
+            num2 = CheckFinite(Borland.Delphi.Units.System.TruncToInt64(AValue / num - 0.5) * num);
          }
          else
          {
-            num2 = CheckFinite((double)Borland.Delphi.Units.System.TruncToInt64(AValue / num + 0.5) * num);
+            num2 = CheckFinite(Borland.Delphi.Units.System.TruncToInt64(AValue / num + 0.5) * num);
          }
          return num2;
       }
@@ -906,7 +906,7 @@ namespace Borland.Vcl.Units
       public static double Mean(params double[] Data)
       {
          double result;
-         result = CheckFinite(Sum(Data) / (double)(((Data != null) ? Data.Length : 0) - 1 - 0 + 1));
+         result = CheckFinite(Sum(Data) / (((Data != null) ? Data.Length : 0) - 1 - 0 + 1));
          return result;
       }
 
@@ -1315,7 +1315,7 @@ namespace Borland.Vcl.Units
          // of 1431655765, the last covering span - 2·third.
          if (num3 < 2147483647L)
          {
-            result = (int)((long)Borland.Delphi.Units.System.Random((int)num3) + num);
+            result = (int)(Borland.Delphi.Units.System.Random((int)num3) + num);
          }
          else
          {
@@ -1326,10 +1326,10 @@ namespace Borland.Vcl.Units
                   result = Borland.Delphi.Units.System.Random((int)num4);
                   break;
                case 1:
-                  result = (int)((long)Borland.Delphi.Units.System.Random((int)num4) + num4);
+                  result = (int)(Borland.Delphi.Units.System.Random((int)num4) + num4);
                   break;
                default:
-                  result = (int)((long)Borland.Delphi.Units.System.Random((int)(num3 - num4 * 2L)) + num4 * 2L);
+                  result = (int)(Borland.Delphi.Units.System.Random((int)(num3 - num4 * 2L)) + num4 * 2L);
                   break;
             }
             result = (int)(result + num);
@@ -1496,7 +1496,7 @@ namespace Borland.Vcl.Units
                double num5 = Mean - Data[i];
                num = CheckFinite(num + num5 * num5);
             }
-            StdDev = Borland.Delphi.Units.System.Sqrt(CheckFinite(num / (double)(num4 - 1)));
+            StdDev = Borland.Delphi.Units.System.Sqrt(CheckFinite(num / (num4 - 1)));
          }
       }
 
@@ -1521,7 +1521,7 @@ namespace Borland.Vcl.Units
             count = Data.Length;
          }
 
-         double factor = CheckFinite(num / (double)(count - 1 - 0 + 1));
+         double factor = CheckFinite(num / (count - 1 - 0 + 1));
          double sum = 0.0;
          double sumOfSquares = 0.0;
          double sumOfCubes = 0.0;
@@ -1581,7 +1581,7 @@ namespace Borland.Vcl.Units
       public static double PopnVariance(params double[] Data)
       {
          double result;
-         result = CheckFinite(TotalVariance(Data) / (double)(((Data != null) ? Data.Length : 0) - 1 - 0 + 1));
+         result = CheckFinite(TotalVariance(Data) / (((Data != null) ? Data.Length : 0) - 1 - 0 + 1));
          return result;
       }
 
@@ -1718,7 +1718,7 @@ namespace Borland.Vcl.Units
          double num3 = num2;
          double num4 = num;
          double num5 = num4 * num4;
-         result = CheckFinite(num3 - num5 / (double)(((Data != null) ? Data.Length : 0) - 1 - 0 + 1));
+         result = CheckFinite(num3 - num5 / (((Data != null) ? Data.Length : 0) - 1 - 0 + 1));
          return result;
       }
 
@@ -1728,7 +1728,7 @@ namespace Borland.Vcl.Units
       {
          double result;
          // One element gives divisor 0 and raises OverflowException.
-         result = CheckFinite(TotalVariance(Data) / (double)(((Data != null) ? Data.Length : 0) - 1 - 0));
+         result = CheckFinite(TotalVariance(Data) / (((Data != null) ? Data.Length : 0) - 1 - 0));
          return result;
       }
 
@@ -1761,7 +1761,7 @@ namespace Borland.Vcl.Units
             }
             else
             {
-               double num = CheckFinite(2.0 / (double)Life);
+               double num = CheckFinite(2.0 / Life);
                double b = CheckFinite(Cost * IntPower(CheckFinite(1.0 - num), Period - 1));
                result = CheckFinite(num * b);
                if (result > CheckFinite(b - Salvage))
@@ -1789,7 +1789,7 @@ namespace Borland.Vcl.Units
             RaiseInvalidArgument(global::Strings.ResourceStrings.ResolveString(652994));
          }
          double result;
-         result = CheckFinite((Cost - Salvage) / (double)Life);
+         result = CheckFinite((Cost - Salvage) / Life);
          return result;
       }
 
@@ -1804,8 +1804,8 @@ namespace Borland.Vcl.Units
          double result = 0.0;
          if (Period >= 1 && Life >= Period && !(Cost <= Salvage))
          {
-            double num = (double)(2 * (Life - Period + 1));
-            double num2 = (double)(Life * (Life + 1));
+            double num = (2 * (Life - Period + 1));
+            double num2 = (Life * (Life + 1));
             result = CheckFinite((Cost - Salvage) * num / num2);
          }
          return result;

@@ -94,7 +94,7 @@ namespace Borland.Vcl.Units
 
         public static TShortCut ShortCut(ushort Key, TShiftState Shift)
         {
-            TShortCut result = (TShortCut)0;
+            TShortCut result = 0;
             // Keys with a nonzero high byte give 0. Otherwise the low byte holds the key, and the
             // modifier bits are 0x2000 for Shift, 0x4000 for Ctrl and 0x8000 for Alt, so
             // Ctrl+Shift with key 65 is 0x6041.
@@ -215,8 +215,8 @@ namespace Borland.Vcl.Units
 
         public static TShortCut TextToShortCut(string Text)
         {
-            TShortCut result = (TShortCut)0;
-            TShortCut modifiers = (TShortCut)0;
+            TShortCut result = 0;
+            TShortCut modifiers = 0;
             while (true)
             {
                 if (TryConsumePrefix(ref Text, ShortCutNames[15]))
@@ -407,7 +407,7 @@ namespace Borland.Vcl.Units
             // negative GetKeyState means the key is down, and Alt is read from bit 29 of the key
             // data.
             TShortCut result = (TShortCut)(byte)Message.CharCode;
-            if ((ushort)result != 0)
+            if (result != 0)
             {
                 if (NativeMethods.GetKeyState(16) < 0)
                 {

@@ -10,23 +10,23 @@ namespace Borland.Vcl.Units {
 		/// These flags are bitmasks, one group for each kind of object. Values repeat across
 		/// groups, so flags from different groups must not be mixed.
 		/// </summary>
-		public const  byte eSQLTable = (byte)1;
-		public const  byte eSQLView = (byte)2;
-		public const  byte eSQLSystemTable = (byte)4;
-		public const  byte eSQLSynonym = (byte)8;
-		public const  byte eSQLTempTable = (byte)16;
-		public const  byte eSQLLocal = (byte)32;
-		public const  byte eSQLProcedure = (byte)1;
-		public const  byte eSQLFunction = (byte)2;
-		public const  byte eSQLPackage = (byte)4;
-		public const  byte eSQLSysProcedure = (byte)8;
-		public const  byte eSQLRowId = (byte)1;
-		public const  byte eSQLRowVersion = (byte)2;
-		public const  byte eSQLAutoIncr = (byte)4;
-		public const  byte eSQLDefault = (byte)8;
-		public const  byte eSQLNonUnique = (byte)1;
-		public const  byte eSQLUnique = (byte)2;
-		public const  byte eSQLPrimaryKey = (byte)4;
+		public const  byte eSQLTable = 1;
+		public const  byte eSQLView = 2;
+		public const  byte eSQLSystemTable = 4;
+		public const  byte eSQLSynonym = 8;
+		public const  byte eSQLTempTable = 16;
+		public const  byte eSQLLocal = 32;
+		public const  byte eSQLProcedure = 1;
+		public const  byte eSQLFunction = 2;
+		public const  byte eSQLPackage = 4;
+		public const  byte eSQLSysProcedure = 8;
+		public const  byte eSQLRowId = 1;
+		public const  byte eSQLRowVersion = 2;
+		public const  byte eSQLAutoIncr = 4;
+		public const  byte eSQLDefault = 8;
+		public const  byte eSQLNonUnique = 1;
+		public const  byte eSQLUnique = 2;
+		public const  byte eSQLPrimaryKey = 4;
 		public const  string SSelect = "select";
 		public const  string SSelectStar = " select * ";
 		public const  string SSelectStarFrom = " select * from ";
@@ -35,101 +35,101 @@ namespace Borland.Vcl.Units {
 		public const  string SAnd = " and ";
 		public const  string SOrderBy = " order by ";
 		public const  char SParam = '?';
-		public const  byte DefaultCursor = (byte)0;
-		public const  sbyte HourGlassCursor = (sbyte)-11;
-		public const  sbyte DefaultMaxBlobSize = (sbyte)-1;
-		public const  byte DefaultRowsetSize = (byte)20;
-		public const  ushort TErrorMessageSize = (ushort)2048;
+		public const  byte DefaultCursor = 0;
+		public const  sbyte HourGlassCursor = -11;
+		public const  sbyte DefaultMaxBlobSize = -1;
+		public const  byte DefaultRowsetSize = 20;
+		public const  ushort TErrorMessageSize = 2048;
 		/// <summary>
 		/// The two maps are parallel, with entry i of each belonging to the same field type
 		/// ordinal.
 		/// </summary>
 		public static byte[] FldTypeMap = {
-			(byte)0,
-			(byte)1,
-			(byte)5,
-			(byte)6,
-			(byte)12,
-			(byte)4,
-			(byte)7,
-			(byte)7,
-			(byte)8,
-			(byte)2,
-			(byte)10,
-			(byte)0,
-			(byte)9,
-			(byte)15,
-			(byte)6,
-			(byte)3,
-			(byte)3,
-			(byte)3,
-			(byte)3,
-			(byte)3,
-			(byte)3,
-			(byte)3,
-			(byte)17,
-			(byte)1,
-			(byte)26,
-			(byte)18,
-			(byte)20,
-			(byte)21,
-			(byte)22,
-			(byte)23,
-			(byte)3,
-			(byte)3,
-			(byte)0,
-			(byte)0,
-			(byte)0,
-			(byte)1,
-			(byte)24,
-			(byte)8,
-			(byte)26,
-			(byte)3,
-			(byte)24,
-			(byte)1};
+			0,
+			1,
+			5,
+			6,
+			12,
+			4,
+			7,
+			7,
+			8,
+			2,
+			10,
+			0,
+			9,
+			15,
+			6,
+			3,
+			3,
+			3,
+			3,
+			3,
+			3,
+			3,
+			17,
+			1,
+			26,
+			18,
+			20,
+			21,
+			22,
+			23,
+			3,
+			3,
+			0,
+			0,
+			0,
+			1,
+			24,
+			8,
+			26,
+			3,
+			24,
+			1};
 		public static ushort[] FldSubTypeMap = {
-			(ushort)0,
-			(ushort)0,
-			(ushort)0,
-			(ushort)0,
-			(ushort)0,
-			(ushort)0,
-			(ushort)0,
-			(ushort)21,
-			(ushort)0,
-			(ushort)0,
-			(ushort)0,
-			(ushort)0,
-			(ushort)0,
-			(ushort)0,
-			(ushort)29,
-			(ushort)23,
-			(ushort)22,
-			(ushort)0,
-			(ushort)0,
-			(ushort)0,
-			(ushort)0,
-			(ushort)0,
-			(ushort)0,
-			(ushort)31,
-			(ushort)0,
-			(ushort)0,
-			(ushort)0,
-			(ushort)0,
-			(ushort)0,
-			(ushort)0,
-			(ushort)34,
-			(ushort)33,
-			(ushort)0,
-			(ushort)0,
-			(ushort)0,
-			(ushort)0,
-			(ushort)0,
-			(ushort)0,
-			(ushort)31,
-			(ushort)32,
-			(ushort)38,
-			(ushort)39};
+			0,
+			0,
+			0,
+			0,
+			0,
+			0,
+			0,
+			21,
+			0,
+			0,
+			0,
+			0,
+			0,
+			0,
+			29,
+			23,
+			22,
+			0,
+			0,
+			0,
+			0,
+			0,
+			0,
+			31,
+			0,
+			0,
+			0,
+			0,
+			0,
+			0,
+			34,
+			33,
+			0,
+			0,
+			0,
+			0,
+			0,
+			0,
+			31,
+			32,
+			38,
+			39};
 		public static TFieldType[] DataTypeMap = {
 			TFieldType.ftUnknown,
 			TFieldType.ftString,
@@ -159,7 +159,7 @@ namespace Borland.Vcl.Units {
 			TFieldType.ftFMTBcd,
 			TFieldType.ftWideString
 		};
-		public const  byte SUB_TYPE_MEMO = (byte)22;
+		public const  byte SUB_TYPE_MEMO = 22;
 		public static TFieldType[] BlobTypeMap = {
 			TFieldType.ftMemo,
 			TFieldType.ftBlob,
@@ -410,8 +410,8 @@ namespace Borland.Vcl.Units {
 			// count of all descendants. Example: parent at 0 with children at 1 and 2, where 2 is
 			// an ADT holding 3 and 4, gives iUnits1 = 2 and iUnits2 = 4.
 			int index = parentIndex + 1;
-			parentDesc.iUnits1 = (short)0;
-			parentDesc.iUnits2 = (short)0;
+			parentDesc.iUnits1 = 0;
+			parentDesc.iUnits2 = 0;
 			TParam param;
 			// Without a procedure list, one scratch descriptor is refilled for every child and
 			// freed at the end. With a list, the descriptors belong to that list and must not be
@@ -535,7 +535,7 @@ namespace Borland.Vcl.Units {
 							}
 							if (param.ParamType == TParamType.ptOutput && dbxType != 7) {
 								if (dbxType == 8) {
-									param.Size = (int)desc.iUnits1;
+									param.Size = desc.iUnits1;
 								} else {
 									desc.iLen = 0u;
 								}
@@ -543,14 +543,14 @@ namespace Borland.Vcl.Units {
 								switch (dbxType) {
 									case 3:
 										desc.iLen = (uint)dataSize;
-										desc.iUnits2 = (short)0;
+										desc.iUnits2 = 0;
 										param.Size = dataSize;
 										break;
 									case 1:
 									case 9:
 									case 15:
 										desc.iLen = (uint)dataSize;
-										desc.iUnits2 = (short)0;
+										desc.iUnits2 = 0;
 										if (param.ParamType == TParamType.ptInput) {
 											if (dbxType != 1 || dataSize > 0) {
 												param.Size = dataSize;
@@ -607,7 +607,7 @@ namespace Borland.Vcl.Units {
 						dbxParam.ParameterDirection = (byte)desc.iArgType;
 						dbxParam.DataType = dbxType;
 						dbxParam.SubType = subType;
-						dbxParam.Size = (long)desc.iLen;
+						dbxParam.Size = desc.iLen;
 						// The native precision receives param.Size, not param.Precision.
 						dbxParam.Precision = param.Size;
 						dbxParam.Scale = desc.iUnits2;
@@ -730,8 +730,8 @@ namespace Borland.Vcl.Units {
 				param.Name = desc.szName;
 				param.ParamType = desc.iArgType;
 				param.DataType = desc.iDataType;
-				param.NumericScale = (int)desc.iUnits2;
-				param.Precision = (int)desc.iUnits1;
+				param.NumericScale = desc.iUnits2;
+				param.Precision = desc.iUnits1;
 				// Input parameters keep their size unset, because BindCommandParams sizes them
 				// from their data.
 				if (param.ParamType != TParamType.ptInput) {
@@ -1082,7 +1082,7 @@ namespace Borland.Vcl.Units {
 			TBcd source = default(TBcd), normalized = default(TBcd);
 			if (buffer != IntPtr.Zero) {
 				if (precision > 32u) {
-					precision = (ushort)32;
+					precision = 32;
 				}
 				source = FMTBcd.BcdFromBytes(bytes);
 				source.cmu();

@@ -135,7 +135,7 @@ namespace Borland.Vcl.Units
 			{
 				// tileMode's ordinal indexes TileModeValues, so only ordinals 0 and 1 are valid;
 				// anything else throws IndexOutOfRangeException before the message is sent.
-				Interop.NativeMethods.SendMessage(form.ClientHandle, 550u, (IntPtr)TileModeValues[(int)(byte)tileMode], IntPtr.Zero);
+				Interop.NativeMethods.SendMessage(form.ClientHandle, 550u, (IntPtr)TileModeValues[(byte)tileMode], IntPtr.Zero);
 			}
 		}
 
@@ -145,11 +145,11 @@ namespace Borland.Vcl.Units
 			bool bResult = false;
 			// With empty search text or an empty edit, this returns false and leaves the selection
 			// alone.
-			if ((searchText?.Length ?? 0) != 0 && ((TWinControl)edit).GetTextLen() != 0)
+			if ((searchText?.Length ?? 0) != 0 && (edit).GetTextLen() != 0)
 			{
 				// Only the direction, case and whole-word flags carry over; other find options are
 				// ignored.
-				TStringSearchOptions searchOptions = (TStringSearchOptions)0;
+				TStringSearchOptions searchOptions = 0;
 				if ((options & TFindOptions.frDown) != 0)
 				{
 					searchOptions |= TStringSearchOptions.soDown;

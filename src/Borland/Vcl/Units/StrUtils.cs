@@ -724,11 +724,11 @@ namespace Borland.Vcl.Units {
         /// </summary>
         public static string DecodeSoundexWord(ushort AValue) {
             string result = default(string);
-            result = SysUtils.IntToStr((int) ( AValue % 7 )) + result;
+            result = SysUtils.IntToStr(( AValue % 7 )) + result;
             AValue = (ushort) ( AValue / 7 );
-            result = SysUtils.IntToStr((int) ( AValue % 7 )) + result;
+            result = SysUtils.IntToStr(( AValue % 7 )) + result;
             AValue = (ushort) ( AValue / 7 );
-            result = SysUtils.IntToStr((int) ( AValue % 26 )) + result;
+            result = SysUtils.IntToStr(( AValue % 26 )) + result;
             AValue = (ushort) ( AValue / 26 );
             result = Borland.Delphi.Units.System.CharToString((char) ( AValue + 65 )) + result;
             return result;

@@ -171,7 +171,7 @@ namespace Borland.Vcl.Units
 			// writable private copy and not the shared culture object.
 			System.Globalization.NumberFormatInfo nfi = (System.Globalization.NumberFormatInfo)System.Threading.Thread.CurrentThread.CurrentCulture.NumberFormat.Clone();
             ApplyGlobalFormatSettings(nfi, true);
-            string result = CurrToStrF(Value, Format, Digits, (System.IFormatProvider)nfi);
+            string result = CurrToStrF(Value, Format, Digits, nfi);
 			return result;
 		}
 
@@ -181,7 +181,7 @@ namespace Borland.Vcl.Units
 		{
 			System.Globalization.NumberFormatInfo nfi = (System.Globalization.NumberFormatInfo)System.Threading.Thread.CurrentThread.CurrentCulture.NumberFormat.Clone();
 			ApplyFormatSettings(nfi, true, FormatSettings);
-            string result = CurrToStrF(Value, Format, Digits, (System.IFormatProvider)nfi);
+            string result = CurrToStrF(Value, Format, Digits, nfi);
 			return result;
 		}
 
@@ -301,7 +301,7 @@ namespace Borland.Vcl.Units
             // 86400000 is milliseconds per day, so a time fraction of 0.5 gives 43200000.
             // Convert.ToInt32 rounds to the nearest value, with ties to even, rather than
             // truncating.
-            result.Time = System.Convert.ToInt32(EnsureFinite((double)ADateTime.Time() * (double)86400000));
+            result.Time = System.Convert.ToInt32(EnsureFinite((double)ADateTime.Time() * 86400000));
 			// A negative time part is stored as its magnitude, so Time stays non-negative and
 			// passes ValidateTimeStamp.
 			if (result.Time < 0)
@@ -346,8 +346,8 @@ namespace Borland.Vcl.Units
 			TTimeStamp result = new TTimeStamp();
 			// There is no validation here. C# division truncates toward zero, so a negative MSecs
 			// gives a negative Date and a negative Time. 90000000 gives Date 1 and Time 3600000.
-			result.Date = (System.Int32)(MSecs / (long)86400000);
-			result.Time = (System.Int32)(MSecs % (long)86400000);
+			result.Date = (System.Int32)(MSecs / 86400000);
+			result.Time = (System.Int32)(MSecs % 86400000);
 			return result;
 		}
 

@@ -605,7 +605,7 @@ namespace Borland.Vcl.Units
                     case 'D':
                     case 'd':
                         P = 0;
-                        while (((Pos + (Decimal)P) <= Len) &&
+                        while (((Pos + P) <= Len) &&
                          ((Format[(int)Pos + P - 1] == 'd') || (Format[(int)Pos + P - 1] == 'D'))) { P++; }
                         // A run of five d's becomes the culture's short date pattern and six its
                         // long date pattern. Any other run length is copied as that many 'd'
@@ -630,7 +630,7 @@ namespace Borland.Vcl.Units
                             ((Format[(int)Pos + 1 - 1] == 't') || (Format[(int)Pos + 1 - 1] == 'T')))
                         {
                             Result.Append(DateTimeFormat.LongTimePattern);
-                            Pos = Pos + (Decimal)2;
+                            Pos = Pos + 2;
                         }
                         else
                         {
@@ -669,17 +669,17 @@ namespace Borland.Vcl.Units
                         if (string.Compare(Format, (int)Pos - 1, Strings.ResourceStrings.ResolveString(656030), 0, 5, true) == 0)
                         {
                             Result.Append(Strings.ResourceStrings.ResolveString(656044));
-                            Pos = Pos + (Decimal)5;
+                            Pos = Pos + 5;
                         }
                         else if (string.Compare(Format, (int)Pos - 1, Strings.ResourceStrings.ResolveString(656052), 0, 4, true) == 0)
                         {
                             Result.Append(Strings.ResourceStrings.ResolveString(656064));
-                            Pos = Pos + (Decimal)4;
+                            Pos = Pos + 4;
                         }
                         else if (string.Compare(Format, (int)Pos - 1, Strings.ResourceStrings.ResolveString(656072), 0, 3, true) == 0)
                         {
                             AppendAndAdvance(Result, (int)Pos, Strings.ResourceStrings.ResolveString(656082));
-                            Pos = Pos + (Decimal)3;
+                            Pos = Pos + 3;
                         }
                         else
                         {
@@ -727,7 +727,7 @@ namespace Borland.Vcl.Units
                         P = 0;
                         // Text up to the matching quote is copied unchanged. An unterminated quote
                         // copies the rest of Format and emits no closing quote.
-                        while (((Pos + (Decimal)P) <= Len) && (Format[(int)Pos + P - 1] != C)) { P++; }
+                        while (((Pos + P) <= Len) && (Format[(int)Pos + P - 1] != C)) { P++; }
                         Result.Append(Format, (int)Pos - 1, P);
                         Pos = Pos + P;
                         if (Pos <= Len)

@@ -790,10 +790,10 @@ namespace Borland.Vcl.Units
 			NativeMethods.FileTimeToDosDateTime(ref localFileTime, out fatDate, out fatTime);
 			// Packs the DOS time into the low word and the DOS date into the high word, the same
 			// layout DateTimeToFileDate produces.
-			searchRec.Time = (int)fatTime | (int)fatDate << 16;
+			searchRec.Time = fatTime | fatDate << 16;
 			// The file size arrives as two 32-bit halves; the high half is shifted into the upper
 			// 32 bits.
-			searchRec.Size = (long)((ulong)searchRec.FindData.nFileSizeLow | (ulong)((ulong)searchRec.FindData.nFileSizeHigh << 32));
+			searchRec.Size = (long)(searchRec.FindData.nFileSizeLow | ((ulong)searchRec.FindData.nFileSizeHigh << 32));
 			searchRec.Attr = (int)searchRec.FindData.dwFileAttributes;
 			searchRec.Name = searchRec.FindData.cFileName;
 			result = 0;
@@ -885,14 +885,14 @@ namespace Borland.Vcl.Units
 				SysUtils.DecodeTime(ADateTime, ref hour, ref minute, ref second, ref millisecond);
 				// DOS time keeps seconds / 2 in 5 bits, minutes in 6 and hours in 5, so odd
 				// seconds are lost.
-				time = (int)(second >> 1 | minute << 5 | hour << 11);
+				time = (second >> 1 | minute << 5 | hour << 11);
 				// The year is stored as an offset from 1980 in 7 bits, which is why only
 				// 1980..2107 is accepted.
-				date = (ushort)(day | (int)month << 5 | (int)(year - 1980) << 9);
+				date = (ushort)(day | month << 5 | (year - 1980) << 9);
 				// Example: 2024-03-15 13:45:30 gives time 28079 and date 22639, so the result is
 				// 22639 * 65536 + 28079 = 1483697583. From 2044 on, the date word reaches bit 31
 				// and the result is negative.
-				result = time + ((int)date << 16);
+				result = time + (date << 16);
 			}
 			return result;
 		}

@@ -704,7 +704,7 @@ namespace Borland.Vcl.Units {
             // this copy, never the thread culture's shared instance.
             NumberFormatInfo nfi = Thread.CurrentThread.CurrentCulture.NumberFormat.Clone() as NumberFormatInfo;
             ApplyGlobalFormatSettings(nfi, false);
-            RESULT = SysUtils.FormatFloat(Format, Value, (IFormatProvider)nfi);
+            RESULT = SysUtils.FormatFloat(Format, Value, nfi);
             return RESULT;
         } /* FormatFloat */
 
@@ -714,7 +714,7 @@ namespace Borland.Vcl.Units {
             String RESULT;
             NumberFormatInfo nfi = Thread.CurrentThread.CurrentCulture.NumberFormat.Clone() as NumberFormatInfo;
             SysUtils.ApplyFormatSettings(nfi, false, FormatSettings);
-            RESULT = SysUtils.FormatFloat(Format, Value, (IFormatProvider)nfi);
+            RESULT = SysUtils.FormatFloat(Format, Value, nfi);
             return RESULT;
         } /* FormatFloat */
 
@@ -732,7 +732,7 @@ namespace Borland.Vcl.Units {
             String RESULT;
             NumberFormatInfo nfi = Thread.CurrentThread.CurrentCulture.NumberFormat.Clone() as NumberFormatInfo;
             ApplyGlobalFormatSettings(nfi, false);
-            RESULT = SysUtils.FormatCurr(Format, Value, (IFormatProvider)nfi);
+            RESULT = SysUtils.FormatCurr(Format, Value, nfi);
             return RESULT;
         } /* FormatCurr */
 
@@ -742,7 +742,7 @@ namespace Borland.Vcl.Units {
             String RESULT;
             NumberFormatInfo nfi = Thread.CurrentThread.CurrentCulture.NumberFormat.Clone() as NumberFormatInfo;
             SysUtils.ApplyFormatSettings(nfi, false, FormatSettings);
-            RESULT = SysUtils.FormatCurr(Format, Value, (IFormatProvider)nfi);
+            RESULT = SysUtils.FormatCurr(Format, Value, nfi);
             return RESULT;
         } /* FormatCurr */
 

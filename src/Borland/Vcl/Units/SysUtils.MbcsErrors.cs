@@ -479,7 +479,7 @@ namespace Borland.Vcl.Units {
                         // message is joined to it.
                         if ((Borland.Delphi.Units.System.CompareStrings(Msg, "") != 0)) {
                             if ((Msg[(Msg.Length - 1)] == '.')) {
-                                Borland.Delphi.Units.System.SetCharAt(ref Msg, Msg.Length - 1, ((char)(':')));
+                                Borland.Delphi.Units.System.SetCharAt(ref Msg, Msg.Length - 1, ((':')));
                             }
                         }
                         Msg = Format(Strings.ResourceStrings.ResolveString(656450), new object[] {

@@ -671,7 +671,7 @@ namespace Borland.Vcl.Units
 				// Keeps searching only while at least subLength bytes remain from the candidate;
 				// with length 10 and result 8, three bytes remain, so a 4-byte Substr ends the
 				// loop. Each pass resumes one byte after the last candidate.
-				for (; result != 0 && (long)length - result + 1L >= (long)subLength; result++, result = global::Borland.Vcl.Units.StrUtils.PosEx(Substr, S, result))
+				for (; result != 0 && length - result + 1L >= subLength; result++, result = global::Borland.Vcl.Units.StrUtils.PosEx(Substr, S, result))
 				{
 					byteType = global::Borland.Vcl.Units.SysUtils.ByteType(S, result);
 					// A candidate that starts on a trail byte lies inside a character and is

@@ -138,7 +138,7 @@ namespace Borland.Vcl.Units
         public static MemberInfo FindPropInfo(object AInstance, string APropName)
         {
             // A kind mask of zero accepts properties and events of any kind.
-            MemberInfo result = GetPropInfo(AInstance, APropName, (TTypeKinds)0u);
+            MemberInfo result = GetPropInfo(AInstance, APropName, 0u);
 
             if (object.ReferenceEquals(result, null))
             {
@@ -151,7 +151,7 @@ namespace Borland.Vcl.Units
         //-------------------------------------------------------------------------
         public static MemberInfo FindPropInfo([TAliasType(typeof(ComponentClassType))] ComponentClassType AClass, string APropName)
         {
-            MemberInfo result = GetPropInfo(AClass, APropName, (TTypeKinds)0u);
+            MemberInfo result = GetPropInfo(AClass, APropName, 0u);
 
             if (object.ReferenceEquals(result, null))
             {
@@ -194,13 +194,13 @@ namespace Borland.Vcl.Units
         //-------------------------------------------------------------------------
         public static bool IsPublishedProp(object AInstance, string APropName)
         {
-            return GetPropInfo(AInstance, APropName, (TTypeKinds)0u) != null;
+            return GetPropInfo(AInstance, APropName, 0u) != null;
         }
 
         //-------------------------------------------------------------------------
         public static bool IsPublishedProp([TAliasType(typeof(ComponentClassType))] ComponentClassType AClass, string APropName)
         {
-            return GetPropInfo(AClass, APropName, (TTypeKinds)0u) != null;
+            return GetPropInfo(AClass, APropName, 0u) != null;
         }
 
         //-------------------------------------------------------------------------
@@ -2096,7 +2096,7 @@ namespace Borland.Vcl.Units
                     {
                         // All narrower property types go through the ordinal reader. Unsupported
                         // types raise the convert error there.
-                        result = (long)GetOrdProp(AInstance, APropInfo);
+                        result = GetOrdProp(AInstance, APropInfo);
                         break;
                     }
                 }
@@ -2204,7 +2204,7 @@ namespace Borland.Vcl.Units
                     // An event with no Get method reads as an empty method rather than raising an
                     // error.
                     if (Event != null)
-                    {result = (TMethod)(Delegate)null;}
+                    {result = (TMethod)null;}
                     else
                     {
                         throw EPropertyError.CreateFmt(EMethodPropertyAccessError.AccessErrorClass.AccessErrorInstance, Borland.Delphi.Units.System.LoadResStringForType(typeof(RTLConsts), "738"), new object[] { APropInfo.Name });
@@ -2388,7 +2388,7 @@ namespace Borland.Vcl.Units
                         // When MinValue is not below MaxValue the bounds are read as unsigned
                         // 32-bit numbers. For example, MinValue 0 and MaxValue -1 give the range 0
                         // to 4294967295, so the full range of a Longword property can be checked.
-                        SetOrdProp(AInstance, APropInfo, unchecked((int)(CheckIntRange(Value, unchecked((long)(uint)(ATypeData.MinValue())), unchecked((long)(uint)(ATypeData.MaxValue()))))));
+                        SetOrdProp(AInstance, APropInfo, unchecked((int)(CheckIntRange(Value, unchecked((uint)(ATypeData.MinValue())), unchecked((uint)(ATypeData.MaxValue()))))));
                     }
 
                     return;

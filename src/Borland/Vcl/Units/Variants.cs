@@ -166,7 +166,7 @@ namespace Borland.Vcl.Units {
 		{
 			// The helper's result is cast to int so it compares directly with the byte and ushort
 			// constants.
-			var result = (int)VariantHelper.VarType(AValue);
+			var result = VariantHelper.VarType(AValue);
             return result;
 		} // VarType
 		
@@ -375,7 +375,7 @@ namespace Borland.Vcl.Units {
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static int VarArrayElementsType([In][Variant] object AValue)
 		{
-			var result = (int)VariantHelper.ArrayElementsType(AValue);
+			var result = VariantHelper.ArrayElementsType(AValue);
 		    return result;
 		} // VarArrayElementsType
 		

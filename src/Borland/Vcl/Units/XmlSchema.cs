@@ -96,7 +96,7 @@ namespace Borland.Vcl.Units
 		public static IXMLSchemaDoc LoadXMLSchemaStr([In] string XML)
 		{
 			IXMLSchemaDoc schemaDoc = new TXMLSchemaDoc((Component) null);
-			((IXMLDocument)(schemaDoc)).LoadFromXML(XML);
+			((schemaDoc)).LoadFromXML(XML);
 			return schemaDoc;
 		}
 
@@ -107,7 +107,7 @@ namespace Borland.Vcl.Units
 			IXMLSchemaDoc schemaDoc = new TXMLSchemaDoc((Component) null);
 			// The document is activated before the root is added.
 			schemaDoc.Active = true;
-			((IXMLDocument)(schemaDoc)).AddChild(XmlDom.MakeNodeName(XSDPrefix, @"schema"), XMLSchemaURI);
+			((schemaDoc)).AddChild(XmlDom.MakeNodeName(XSDPrefix, @"schema"), XMLSchemaURI);
 			// An empty TargetNamespace leaves the schema with no target namespace, and TNSPrefix
 			// is then ignored.
 			if (Borland.Delphi.Units.System.CompareStrings(TargetNamespace, @"") != 0) {
