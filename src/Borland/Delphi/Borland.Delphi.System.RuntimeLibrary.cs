@@ -384,7 +384,7 @@ public sealed class System
 	{
 		// The resource text receives Message, Filename and LineNumber as format arguments 0, 1 and
 		// 2. The raw values are also kept on the exception.
-		EAssertionFailed E = new EAssertionFailed(string.Format(LoadResStringForType(typeof(System), SAssertionFailed), (object)Message, (object)Filename, (object)LineNumber));
+		EAssertionFailed E = new EAssertionFailed(string.Format(LoadResStringForType(typeof(System), SAssertionFailed), Message, Filename, LineNumber));
 		E.ShortMessage = Message;
 		E.Filename = Filename;
 		E.LineNumber = LineNumber;
@@ -1306,7 +1306,7 @@ public sealed class System
 		sign = bDbl[7] & 0x80;
 		exp = ((bDbl[7] & 0x7F) << 4) | ((bDbl[6] & 0xF0) >> 4);
 		explicitBit = 0x80;
-		lValue = ((long)(bDbl[6] & 0x0F) << 48) | ((long)bDbl[5] << 40) | ((long)bDbl[4] << 32) | ((long)bDbl[3] << 24) | ((long)bDbl[2] << 16) | ((long)bDbl[1] << 8) | (long)bDbl[0];
+		lValue = ((long)(bDbl[6] & 0x0F) << 48) | ((long)bDbl[5] << 40) | ((long)bDbl[4] << 32) | ((long)bDbl[3] << 24) | ((long)bDbl[2] << 16) | ((long)bDbl[1] << 8) | bDbl[0];
 		// Shifting the 52 fraction bits left by 11 puts their top bit at bit 62, directly under
 		// the explicit integer bit at bit 63.
 		lValue <<= 11;
@@ -1370,7 +1370,7 @@ public sealed class System
 		exp = ((Bytes[9] & 0x7F) << 8) | Bytes[8];
 		explicitFrac = (Bytes[7] & 0x80) >> 7;
 		// The explicit bit is masked off, so lValue carries only the 63 fraction bits.
-		lValue = ((long)(Bytes[7] & 0x7F) << 56) | ((long)Bytes[6] << 48) | ((long)Bytes[5] << 40) | ((long)Bytes[4] << 32) | ((long)Bytes[3] << 24) | ((long)Bytes[2] << 16) | ((long)Bytes[1] << 8) | (long)Bytes[0];
+		lValue = ((long)(Bytes[7] & 0x7F) << 56) | ((long)Bytes[6] << 48) | ((long)Bytes[5] << 40) | ((long)Bytes[4] << 32) | ((long)Bytes[3] << 24) | ((long)Bytes[2] << 16) | ((long)Bytes[1] << 8) | Bytes[0];
 		double result;
 		if (exp == 0)
 		{
@@ -1583,7 +1583,7 @@ public sealed class System
 		  case 106:
 		    throw new EInvalidInput(LoadResStringForType(typeof(System), SInvalidInput));
 		  default:
-		    throw new ERuntimeError(string.Format(LoadResStringForType(typeof(System), sRuntimeErrorCode), (object)v));
+		    throw new ERuntimeError(string.Format(LoadResStringForType(typeof(System), sRuntimeErrorCode), v));
 		}
 	}
 	/// <summary>
@@ -2005,7 +2005,7 @@ public sealed class System
 		        ConstructorInfo ctor = T.GetConstructor(Type.EmptyTypes);
 		        if ((object)ctor != null)
 		        {
-		          result = ctor.Invoke((object[])null) as ComponentClassType;
+		          result = ctor.Invoke(null) as ComponentClassType;
 		          result.SetInstanceType(ATypeHandle);
 		          result.FClassParent = parent;
 		        }
@@ -2044,7 +2044,7 @@ public sealed class System
 		  ConstructorInfo ctor = N.GetConstructor(Type.EmptyTypes);
 		  if ((object)ctor != null)
 		  {
-		    ComponentClassType made = ctor.Invoke((object[])null) as ComponentClassType;
+		    ComponentClassType made = ctor.Invoke(null) as ComponentClassType;
 		    if (made.FInstanceTypeHandle.Equals(AType.TypeHandle))
 		      return made;
 		  }
@@ -2627,7 +2627,7 @@ public sealed class System
 		  l = L[i];
 		  r = R[i];
 		  if (l != r)
-		    return (uint)l < (uint)r ? -1 : 1;
+		    return l < (uint)r ? -1 : 1;
 		}
 		if (i < maxlen1 && i < Size)
 		  return 1;
@@ -2653,7 +2653,7 @@ public sealed class System
 		  l = L[i];
 		  r = R[i];
 		  if (l != r)
-		    return (uint)l < (uint)r ? -1 : 1;
+		    return l < (uint)r ? -1 : 1;
 		}
 		if (i <= maxlen1)
 		  return 1;
@@ -2678,7 +2678,7 @@ public sealed class System
 		  l = L[i];
 		  r = R[i];
 		  if (l != r)
-		    return (uint)l < (uint)r ? -1 : 1;
+		    return l < (uint)r ? -1 : 1;
 		}
 		if (i < maxlen1)
 		  return 1;
@@ -2703,7 +2703,7 @@ public sealed class System
 		  l = L[i - 1];
 		  r = R[i - 1];
 		  if (l != r)
-		    return (uint)l < (uint)r ? -1 : 1;
+		    return l < (uint)r ? -1 : 1;
 		}
 		if (i <= maxlen1)
 		  return 1;

@@ -162,7 +162,7 @@ using Borland.Delphi;
         else if (AObject is Decimal) RES.FCurrency = Decimal.ToOACurrency((Decimal) AObject);
         else if (AObject is Boolean) { 
           // True maps to raw -10000, i.e. -1.0000; false maps to zero.
-          if ((bool) AObject) RES.FCurrency = ((Int64)(0 - CurrencyFactor)); else RES.FCurrency = 0;
+          if ((bool) AObject) RES.FCurrency = ((0 - CurrencyFactor)); else RES.FCurrency = 0;
         }
         else try { 
                // Currency and Decimal are tested first; any other type is tried as its string
@@ -248,7 +248,7 @@ using Borland.Delphi;
       Double RES;
       // The factor cancels, so the raw ratio is the real ratio. A zero divisor gives NaN or
       // infinity, which is turned into OverflowException.
-      RES = ((Double) Left.FCurrency) / ((Double) Right.FCurrency);
+      RES = (Left.FCurrency) / ((Double) Right.FCurrency);
       if (Double.IsNaN(RES) || Double.IsInfinity(RES)) throw new OverflowException();
       return RES;
     }

@@ -38,7 +38,7 @@ namespace Borland.Delphi {
         public TDateTime([System.Runtime.InteropServices.In] int ADays)
         {
             // A whole number of days, so the result is always at midnight.
-            this.FValue = DateTime.FromOADate((double)ADays);
+            this.FValue = DateTime.FromOADate(ADays);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -144,7 +144,7 @@ namespace Borland.Delphi {
         public int DayOfWeek()
         {
             // DateTime numbers Sunday as 0, so adding 1 gives 1 for Sunday through 7 for Saturday.
-            int Result = unchecked((int)((int)this.FValue.DayOfWeek + 1));
+            int Result = unchecked(((int)this.FValue.DayOfWeek + 1));
             return Result;
         }
 
@@ -193,7 +193,7 @@ namespace Borland.Delphi {
         public static bool IsLeapYear(ushort AYear)
         {
             // DateTime.IsLeapYear throws for year 0, so only 1 to 9999 is valid here.
-            bool Result = DateTime.IsLeapYear((int)AYear);
+            bool Result = DateTime.IsLeapYear(AYear);
             return Result;
         }
 
@@ -203,7 +203,7 @@ namespace Borland.Delphi {
             ushort Result;
             // Throws ArgumentOutOfRangeException for a month outside 1 to 12 or a year outside 1
             // to 9999.
-            int LDays = DateTime.DaysInMonth((int)AYear, (int)AMonth);
+            int LDays = DateTime.DaysInMonth(AYear, AMonth);
             if (LDays > 0xffff)
             {
                 throw (Exception)Borland.Delphi.Units.System.CreateRangeError();
@@ -674,7 +674,7 @@ namespace Borland.Delphi {
         public static TDateTime operator +([System.Runtime.InteropServices.In] TDateTime Left, int Right)
         {
             TDateTime Result = new TDateTime();
-            Result.FValue = Left.FValue + TimeSpan.FromDays((double)Right);
+            Result.FValue = Left.FValue + TimeSpan.FromDays(Right);
             return Result;
         }
 
@@ -682,7 +682,7 @@ namespace Borland.Delphi {
         public static TDateTime operator +([System.Runtime.InteropServices.In] int Left, TDateTime Right)
         {
             TDateTime Result = new TDateTime();
-            Result.FValue = Right.FValue.Add(TimeSpan.FromDays((double)Left));
+            Result.FValue = Right.FValue.Add(TimeSpan.FromDays(Left));
             return Result;
         }
 
@@ -739,7 +739,7 @@ namespace Borland.Delphi {
         public static TDateTime operator -([System.Runtime.InteropServices.In] TDateTime Left, int Right)
         {
             TDateTime Result = new TDateTime();
-            Result.FValue = Left.FValue - TimeSpan.FromDays((double)Right);
+            Result.FValue = Left.FValue - TimeSpan.FromDays(Right);
             return Result;
         }
 
@@ -867,7 +867,7 @@ namespace Borland.Delphi {
         {
             TDateTime Result;
             double LValue;
-            LValue = ( double) AValue;
+            LValue = AValue;
             Result = TDateTime.FromOADate(IsFinite(LValue) ? LValue : throw new System.OverflowException());
             return Result;
         }
@@ -1023,7 +1023,7 @@ namespace Borland.Delphi {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public DateTime ToDateTime(IFormatProvider AProvider)
         {
-            DateTime Result = (DateTime) ((TDateTime) this);
+            DateTime Result = (DateTime) (this);
             return Result;
         }
 
@@ -1150,11 +1150,11 @@ namespace Borland.Delphi {
                 TypeCode LTypeCode = Type.GetTypeCode(AType);
                 if (LTypeCode == TypeCode.Empty)
                 {
-                    Result = TDateTime.FromOADate((double)0);
+                    Result = TDateTime.FromOADate(0);
                 }
                 else
                 {
-                    IConvertible LConvertible = (IConvertible)this.FValue;
+                    IConvertible LConvertible = this.FValue;
                     Result = LConvertible.ToType(AType, AProvider);
                 }
             }

@@ -198,7 +198,7 @@ namespace Borland.Delphi
 				// for the next read.
 				for (int x = 1; x <= 32; x++)
 				{
-					if (this.Reader.Peek() > (int)' ')
+					if (this.Reader.Peek() > ' ')
 						val.Append((char)this.Reader.Read());
 					else
 						break;
@@ -235,7 +235,7 @@ namespace Borland.Delphi
 				val.Append((char)tmp);
 				for (int x = 1; x <= 32; x++)
 				{
-					if (this.Reader.Peek() > (int)' ')
+					if (this.Reader.Peek() > ' ')
 						val.Append((char)this.Reader.Read());
 					else
 						break;
@@ -270,7 +270,7 @@ namespace Borland.Delphi
 				val.Append((char)tmp);
 				for (int x = 1; x <= 32; x++)
 				{
-					if (this.Reader.Peek() > (int)' ')
+					if (this.Reader.Peek() > ' ')
 						val.Append((char)this.Reader.Read());
 					else
 						break;
@@ -364,7 +364,7 @@ namespace Borland.Delphi
 				// Accepts up to 65 characters, since float text can be longer than integer text.
 				for (int x = 1; x <= 64; x++)
 				{
-					if (this.Reader.Peek() > (int)' ')
+					if (this.Reader.Peek() > ' ')
 						val.Append((char)this.Reader.Read());
 					else
 						break;
