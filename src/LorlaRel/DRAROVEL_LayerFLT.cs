@@ -79,10 +79,7 @@ namespace LorlaRel {
                         {
                             try
                             {
-                                z.Stream = (
-                                    DRAROVEL_BufferedFileStream
-                                )
-                                new DRAROVEL_BufferedFileStream( fileName, (
+                                z.Stream = new DRAROVEL_BufferedFileStream( fileName, (
                                     DRAROVEL_StreamMode.gisStreamRead
                                 ) ) ;
                                 // readHeader changes z.Extent as it parses, so a failure part way
@@ -156,13 +153,7 @@ namespace LorlaRel {
                         GisDefs.GisFileAge( Path ) ;
                     }
                     FFileInfo = Borland.Vcl.Units.SysUtils.Format( "FLT file [%dx%d]",  new object[]{
-                         (
-                             object
-                         )
-                         FBitWidth, (
-                             object
-                         )
-                         FBitHeight});
+                         FBitWidth, FBitHeight});
                 }
                 catch (System.Exception e)
                 {
@@ -334,9 +325,6 @@ namespace LorlaRel {
                         _buffer[ _offset + i] = (
                             byte
                         )(
-                          int
-                          )
-                          (
                           (
                            int
                           )
@@ -354,9 +342,6 @@ namespace LorlaRel {
                         _buffer[ _offset + i + 1] = (
                             byte
                         )(
-                          int
-                          )
-                          (
                           (
                            int
                           )
@@ -374,9 +359,6 @@ namespace LorlaRel {
                         _buffer[ _offset + i + 2] = (
                             byte
                         )(
-                          int
-                          )
-                          (
                           (
                            int
                           )
@@ -704,10 +686,7 @@ namespace LorlaRel {
                 // give 3000 units.
                 s.Extent.XMax = s.Extent.XMin + a.FBitWidth * a.scaleX;
                 s.Extent.YMax = s.Extent.YMin + a.FBitHeight * a.scaleX;
-                ((
-                 DRAROVEL_LayerPixel
-                )
-                 a).setExtent( s.Extent) ;
+                (a).setExtent( s.Extent) ;
             }
         
             /// <summary>
@@ -721,7 +700,7 @@ namespace LorlaRel {
             {
                 _wrd.Values[ 0] = "";
                 _wrd.Values[ 1] = "";
-                if ( !(( DRAROVEL_BufferedStream ) _fss.Stream).Eof()) {
+                if ( !(_fss.Stream).Eof()) {
                     int j ;
                     int k ;
                     int cnt  ;
@@ -798,10 +777,7 @@ namespace LorlaRel {
                     {
                         // The instance exists before the class constructor of DRAROVEL_LayerFLT is
                         // made to run.
-                        Instance389 = (
-                            DRAROVEL_LayerFLT.LayerFactory
-                        )
-                        new DRAROVEL_LayerFLT.LayerFactory() ;
+                        Instance389 = new DRAROVEL_LayerFLT.LayerFactory() ;
                         RuntimeHelpers.RunClassConstructor(typeof(DRAROVEL_LayerFLT).TypeHandle );
                     }
                 }

@@ -985,7 +985,7 @@ namespace LorlaRel.NDK
 					_this.Viewer.BusyPrepare(_this, SysUtils.Format(GisResource.GIS_RS_BUSY_READ, new object[] { _this.Name }));
 				}
 				try {
-					_this.detectedShapeTypes = (DRAROVEL_ShapeSet)0;
+					_this.detectedShapeTypes = 0;
 					tokens.Tokenizer = new DRAROVEL_Tokenizer();
 					_this.fieldTypeCodes = null;
 					try {

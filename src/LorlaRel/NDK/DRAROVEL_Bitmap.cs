@@ -32,7 +32,7 @@ namespace LorlaRel.NDK
     )
     {
       if ( _image != null)
-        bitmap = new Bitmap( (Image)(_image))  ;
+        bitmap = new Bitmap( (_image))  ;
 
       filePath = "";
     }
@@ -51,7 +51,7 @@ namespace LorlaRel.NDK
       if ( _bitmap != null)
       {
        if ( _bitmap.Bitmap != null)
-        bitmap = new Bitmap((Image)_bitmap.Bitmap);
+        bitmap = new Bitmap(_bitmap.Bitmap);
 
         // The path is copied even when the source holds no image.
         filePath = _bitmap.Path;
@@ -74,7 +74,7 @@ namespace LorlaRel.NDK
         // If the source holds no image, Path keeps its previous value.
         if ( _source.Bitmap != null)
       {
-        bitmap = new Bitmap( (Image)(_source.Bitmap))  ;
+        bitmap = new Bitmap( (_source.Bitmap))  ;
         filePath = _source.Path;
       }
    }
@@ -191,7 +191,7 @@ namespace LorlaRel.NDK
       {
       	object result;
       
-        result = (object)(new DRAROVEL_Bitmap(
+        result = (new DRAROVEL_Bitmap(
                 _image
                 ));
         return result;
@@ -200,7 +200,7 @@ namespace LorlaRel.NDK
       {
       	object result;
       
-        result = (object)(new DRAROVEL_Bitmap(
+        result = (new DRAROVEL_Bitmap(
                 _bitmap
                 ));
         return result;

@@ -61,7 +61,7 @@ public class DRAROVEL_BrushPlus : DRAROVEL_Brush
         /// </returns>
         public virtual Object CreateInstance()
         {
-            return (Object)new DRAROVEL_BrushPlus();
+            return new DRAROVEL_BrushPlus();
         }
     }
 
@@ -137,7 +137,7 @@ public class DRAROVEL_BrushPlus : DRAROVEL_Brush
 
 		   // Hatch counts from bsHorizontal: 0 gives bsHorizontal, and each step moves to the
 		   // next TBrushStyle value. The sum is cut to a byte before the cast.
-		   switch ( (Borland.Vcl.TBrushStyle)((byte)((int)_self.Hatch + (int)Borland.Vcl.TBrushStyle.bsHorizontal)) )
+		   switch ( (Borland.Vcl.TBrushStyle)((byte)(_self.Hatch + (int)Borland.Vcl.TBrushStyle.bsHorizontal)) )
 		   {
 				case Borland.Vcl.TBrushStyle.bsHorizontal : hstype = GisGDIPlusTypes.ConvertGdipHatchStyle(DRAROVEL_GdipHatchStyle.gisGdipHatchStyleHorizontal);	break ;
 				case Borland.Vcl.TBrushStyle.bsVertical	  : hstype = GisGDIPlusTypes.ConvertGdipHatchStyle(DRAROVEL_GdipHatchStyle.gisGdipHatchStyleVertical);	break ;
@@ -155,6 +155,6 @@ public class DRAROVEL_BrushPlus : DRAROVEL_Brush
 		}
 		else
 		if ( _self.Mode == DRAROVEL_BrushMode.gisBrushModeTexture )
-			_self.NativeBrush = new System.Drawing.TextureBrush( (System.Drawing.Image)(_self.FBitmap) );
+			_self.NativeBrush = new System.Drawing.TextureBrush( (_self.FBitmap) );
 	}
 }

@@ -76,7 +76,7 @@ namespace LorlaRel.NDK
          UnlockThread();
         }
 
-        return ld as DRAROVEL_CSArea ;
+        return ld ;
       }
 
       /// <summary>
@@ -110,7 +110,7 @@ namespace LorlaRel.NDK
          UnlockThread();
         }
 
-        return ld as DRAROVEL_CSArea ;
+        return ld ;
       }
 
       /// <summary>

@@ -241,14 +241,14 @@ private static int GeographicEpsgForDatum([System.Runtime.InteropServices.In] in
         // gets zero or a negative code, but it cannot tell a real WGS 84 match from a failed
         // lookup.
         DRAROVEL_CSDatum datum;DRAROVEL_CSGeographicCoordinateSystem gcs;int result = 4326;
-        datum = (LorlaRel.NDK.Units.GisCsBase.CSDatumList()).ByEPSG((int)(datumEpsg));
+        datum = (LorlaRel.NDK.Units.GisCsBase.CSDatumList()).ByEPSG((datumEpsg));
         if ( datum != null ) {
           // Builds a geographic system from the datum on the fly. The name is a resource-string
           // prefix followed by the datum WKT. The code -1 is passed instead of a fixed one, so the
           // returned EPSG is whatever Prepare assigns. 8901 and 9122 are passed unchanged as the
           // prime meridian and angular unit codes. Because the name depends on datum.WKT, changing
           // a datum's WKT changes the name of the system created here.
-          gcs = (LorlaRel.NDK.Units.GisCsSystems.CSGeographicCoordinateSystemList()).Prepare((int)(-1), string.Concat(Strings.ResourceStrings.ResolveString(  57828 ), datum.WKT), (int)(datum.EPSG), (int)(8901), (int)(9122));
+          gcs = (LorlaRel.NDK.Units.GisCsSystems.CSGeographicCoordinateSystemList()).Prepare((-1), string.Concat(Strings.ResourceStrings.ResolveString(  57828 ), datum.WKT), (datum.EPSG), (8901), (9122));
           if ( gcs != null ) {
             // The assigned code replaces the fallback only when Prepare succeeds. Calling this for
             // the same datum twice should yield the same code only if Prepare reuses a system it

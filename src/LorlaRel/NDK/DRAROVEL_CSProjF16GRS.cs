@@ -10,7 +10,7 @@ namespace LorlaRel.NDK {
             Bootstrap.RuntimeInitializer.Initialize();
             // The parameter set is empty, so the projection takes no user parameters.
             FSubtype = DRAROVEL_CSProjType.gisProjectionTypeMiscellanous;
-            FParametersSet = (DRAROVEL_CSProjParameterSet)0u;
+            FParametersSet = 0u;
             FIsRevertible = true;
             FIsEllipsoid = true;
             FIsSpheroid = true;

@@ -9,7 +9,7 @@ namespace LorlaRel.NDK {
         public DRAROVEL_CSProjGEOREF([System.Runtime.InteropServices.In] int _epsg, [System.Runtime.InteropServices.In] string _wkt) : base(_epsg, _wkt) {
             Bootstrap.RuntimeInitializer.Initialize();
             FSubtype = DRAROVEL_CSProjType.gisProjectionTypeMiscellanous;
-            FParametersSet = (DRAROVEL_CSProjParameterSet)0u;
+            FParametersSet = 0u;
             FIsRevertible = true;
             FIsEllipsoid = true;
             FIsSpheroid = true;
@@ -82,13 +82,13 @@ namespace LorlaRel.NDK {
                 object[] lonArgs = new object[1];
                 // The fractional degree is written as thousandths of a minute; for 200.5 this is
                 // 0.5 * 60 * 1000 = 30000.
-                lonArgs[0] = (object)(long)System.Math.Round(Borland.Delphi.Units.System.Frac(lon) * 60d * 1000d);
+                lonArgs[0] = (long)System.Math.Round(Borland.Delphi.Units.System.Frac(lon) * 60d * 1000d);
                 lonMinutes = Borland.Vcl.Units.SysUtils.Format(lonFormat, lonArgs);
                 latZone = (int)Borland.Delphi.Units.System.TruncToInt64(lat / 15d);
                 latDegree = (int)Borland.Delphi.Units.System.TruncToInt64(lat - latZone * 15);
                 string latFormat = Strings.ResourceStrings.ResolveString(55336);
                 object[] latArgs = new object[1];
-                latArgs[0] = (object)(long)System.Math.Round(Borland.Delphi.Units.System.Frac(lat) * 60d * 1000d);
+                latArgs[0] = (long)System.Math.Round(Borland.Delphi.Units.System.Frac(lat) * 60d * 1000d);
                 latMinutes = Borland.Vcl.Units.SysUtils.Format(latFormat, latArgs);
                 // Code order: longitude zone, latitude zone, longitude degree, latitude degree,
                 // then the first prec minute characters of longitude followed by those of
@@ -158,7 +158,7 @@ namespace LorlaRel.NDK {
         private static string ZoneLetter([System.Runtime.InteropServices.In] int index) {
             string letter;
             switch ((MgrsBands.LatitudeBand)(byte)index) {
-            case (MgrsBands.LatitudeBand)0:
+            case 0:
                 letter = Strings.ResourceStrings.ResolveString(55354);
                 break;
             case (MgrsBands.LatitudeBand)1:
@@ -316,7 +316,7 @@ namespace LorlaRel.NDK {
                 band = MgrsBands.LatitudeBand.Z;
                 break;
             default:
-                band = (MgrsBands.LatitudeBand)0;
+                band = 0;
                 // Any other character, lowercase included, aborts.
                 Borland.Vcl.Units.SysUtils.Abort();
                 break;

@@ -11,7 +11,7 @@ protected internal override void  datumChanged() {
 // The base configuration runs first, so the axis, eccentricity and coefficient values assigned
 // below are the ones left in place.
 base.datumChanged();
-DRAROVEL_CSProjGS50 lprj=this as DRAROVEL_CSProjGS50;
+DRAROVEL_CSProjGS50 lprj=this;
 double A_C=0;
 DRAROVEL_Complex[] Q_zcoeff_local=lprj.Q_zcoeff;
 // Q_zcoeff is replaced by a new 10-element array holding at most the first 10 old entries. A null

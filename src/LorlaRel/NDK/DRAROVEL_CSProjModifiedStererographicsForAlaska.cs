@@ -10,7 +10,7 @@ public class DRAROVEL_CSProjModifiedStererographicsForAlaska:DRAROVEL_CSProjMill
 protected internal override void  datumChanged() {
 // The base configuration runs first, so the values assigned below are the ones that remain.
 base.datumChanged();
-DRAROVEL_CSProjModifiedStererographicsForAlaska lprj=this as DRAROVEL_CSProjModifiedStererographicsForAlaska;
+DRAROVEL_CSProjModifiedStererographicsForAlaska lprj=this;
 double A_C=0;
 DRAROVEL_Complex[] Q_zcoeff_local=lprj.Q_zcoeff;
 // A new 10-element array receives up to 10 old entries; null or empty leaves zeros. Only slots

@@ -235,7 +235,7 @@ namespace LorlaRel.NDK
 			this.SpinWidth.Mode = DRAROVEL_SpinEditMode.spinVALUE;
 			this.SpinWidth.Precision = 0;
 			this.SpinWidth.Size = new System.Drawing.Size(49, 21);
-			((Control)this.SpinWidth).TabIndex = 5;
+			(this.SpinWidth).TabIndex = 5;
 			this.SpinWidth.TextChanged += new System.EventHandler(this.ControlChanged);
 			this.Controls.Add(this.SpinWidth);
 			this.SpinDecimal = new DRAROVEL_SpinEdit();
@@ -245,7 +245,7 @@ namespace LorlaRel.NDK
 			this.SpinDecimal.Mode = DRAROVEL_SpinEditMode.spinVALUE;
 			this.SpinDecimal.Precision = 0;
 			this.SpinDecimal.Size = new System.Drawing.Size(49, 21);
-			((Control)this.SpinDecimal).TabIndex = 7;
+			(this.SpinDecimal).TabIndex = 7;
 			this.SpinDecimal.TextChanged += new System.EventHandler(this.ControlChanged);
 			this.Controls.Add(this.SpinDecimal);
 			// The dialog font takes the localized charset so the resource captions below render
@@ -309,13 +309,13 @@ namespace LorlaRel.NDK
 		internal void CopyFieldToControls()
 		{
 			this.edtName.Text = this.EditedField.NewName;
-			this.cmbType.SelectedIndex = (int)((sbyte)((byte)this.EditedField.FieldType));
+			this.cmbType.SelectedIndex = ((sbyte)((byte)this.EditedField.FieldType));
 			// Run explicitly, because setting SelectedIndex raises no event when the index is
 			// unchanged. The type's limits must be in place before the width and decimals are
 			// assigned.
 			this.ControlChanged(this, new System.EventArgs());
-			this.SpinWidth.Value = (double)this.EditedField.NewWidth;
-			this.SpinDecimal.Value = (double)this.EditedField.NewDecimal;
+			this.SpinWidth.Value = this.EditedField.NewWidth;
+			this.SpinDecimal.Value = this.EditedField.NewDecimal;
 			// Run again because the number type's decimal maximum depends on the width loaded just
 			// above.
 			this.UpdateFieldTypeLimits();
@@ -357,7 +357,7 @@ namespace LorlaRel.NDK
 				this.SpinDecimal.MinVal = 0.0;
 				// Decimals may use at most the width less two, never below 0. Width 10 gives 0..8,
 				// width 2 gives 0, and width 1 gives max(0, -1) = 0.
-				this.SpinDecimal.MaxVal = (double)System.Math.Max(0L, System.Math.Min(19L, (long)System.Math.Round(this.SpinWidth.Value)) - 2L);
+				this.SpinDecimal.MaxVal = System.Math.Max(0L, System.Math.Min(19L, (long)System.Math.Round(this.SpinWidth.Value)) - 2L);
 				if (this.SpinDecimal.Value > this.SpinDecimal.MaxVal)
 				{
 					this.SpinDecimal.Value = this.SpinDecimal.MaxVal;

@@ -481,7 +481,7 @@ namespace LorlaRel.NDK
                      ( (int)fontType ) & 0x0000004 ) > 0
                    )
                 {
-                    lstFonts.Items.Add( (object)new FontInfo( logFont ) );
+                    lstFonts.Items.Add( new FontInfo( logFont ) );
                 }
                 // Returning nonzero keeps the enumeration going.
                 result = 1 ;

@@ -173,10 +173,10 @@ namespace LorlaRel.NDK
                 bmp = new Bitmap(w, h);
                 brush = new SolidBrush(BackColor);
                 pen = new Pen(ColorTranslator.FromWin32(67606), 1);
-                canvas = Graphics.FromImage((Image)bmp);
+                canvas = Graphics.FromImage(bmp);
                 canvas.FillRectangle(brush, 0, 0, w, h);
 
-                _button.Image = (Image)bmp;
+                _button.Image = bmp;
                 _button.ImageAlign = ContentAlignment.MiddleCenter;
                 _button.Tag = "";
             }
@@ -202,7 +202,7 @@ namespace LorlaRel.NDK
             frm = new DRAROVEL_ControlLegendBMP();
             try
             {
-                btn = (System.Windows.Forms.Button)(_sender as System.Windows.Forms.Button);
+                btn = (_sender as System.Windows.Forms.Button);
                 // If Tag is not a string, tt is null, and that null is what is passed to Execute.
                 tt = btn.Tag as string;
                 if (frm.Execute(tt, this.pOnHelp) == System.Windows.Forms.DialogResult.OK)
@@ -284,7 +284,7 @@ namespace LorlaRel.NDK
 
                     // The preview must be copied from v.Bitmap here, because the viewer is freed
                     // in the finally block below.
-                    _button.Image = (Image)new Bitmap(v.Bitmap);
+                    _button.Image = new Bitmap(v.Bitmap);
                     _button.ImageAlign = ContentAlignment.TopLeft;
                 }
                 finally
@@ -303,10 +303,10 @@ namespace LorlaRel.NDK
                 bmp = new Bitmap(w, h);
                 brush = new SolidBrush(BackColor);
                 pen = new Pen(ColorTranslator.FromWin32(67606), 1);
-                canvas = Graphics.FromImage((Image)bmp);
+                canvas = Graphics.FromImage(bmp);
                 canvas.FillRectangle(brush, 0, 0, w, h);
 
-                _button.Image = (Image)bmp;
+                _button.Image = bmp;
                 _button.ImageAlign = ContentAlignment.MiddleCenter;
                 _button.Tag = "";
             }
@@ -664,8 +664,8 @@ namespace LorlaRel.NDK
                                        (!vl.FieldInfo(i).FileFormat)
                                )
                             {
-                                sl.Add(GisDefs.NormalizedSQLName((string)vl.FieldInfo(i).NewName));
-                                slN.Add(GisDefs.NormalizedSQLName((string)vl.FieldInfo(i).NewName));
+                                sl.Add(GisDefs.NormalizedSQLName(vl.FieldInfo(i).NewName));
+                                slN.Add(GisDefs.NormalizedSQLName(vl.FieldInfo(i).NewName));
                             }
                         }
 
@@ -700,8 +700,8 @@ namespace LorlaRel.NDK
                                 {
                                     if (GisDefs.JoinFieldInfo(joint.Columns[i].DataType))
                                     {
-                                        sl.Add(GisDefs.ToJoinFieldName((string)joint.Columns[i].ColumnName));
-                                        slN.Add(GisDefs.ToJoinFieldName((string)joint.Columns[i].ColumnName));
+                                        sl.Add(GisDefs.ToJoinFieldName(joint.Columns[i].ColumnName));
+                                        slN.Add(GisDefs.ToJoinFieldName(joint.Columns[i].ColumnName));
                                     }
                                 }
                             }
@@ -741,38 +741,38 @@ namespace LorlaRel.NDK
                     this.comboSummaryType.Items.Clear();
                     for (i = 0, r = sl.Count - 1; i <= r; i++)
                     {
-                        this.comboChartType.Items.Add((object)sl.get_Strings(i));
-                        this.comboRangeField.Items.Add((object)sl.get_Strings(i));
-                        this.comboLegendOrder.Items.Add((object)sl.get_Strings(i));
-                        this.comboTickStyle.Items.Add((object)sl.get_Strings(i));
-                        this.comboMetaLanguage.Items.Add((object)sl.get_Strings(i));
-                        this.comboPreviewQuality.Items.Add((object)sl.get_Strings(i));
-                        this.comboPrintOrientation.Items.Add((object)sl.get_Strings(i));
-                        this.comboSortField.Items.Add((object)sl.get_Strings(i));
-                        this.comboSortOrder.Items.Add((object)sl.get_Strings(i));
-                        this.comboLabelsField.Items.Add((object)sl.get_Strings(i));
-                        this.comboTooltipField.Items.Add((object)sl.get_Strings(i));
-                        this.comboMiscType.Items.Add((object)sl.get_Strings(i));
-                        this.comboExtraType.Items.Add((object)sl.get_Strings(i));
-                        this.comboDetailType.Items.Add((object)sl.get_Strings(i));
-                        this.comboSummaryType.Items.Add((object)sl.get_Strings(i));
+                        this.comboChartType.Items.Add(sl.get_Strings(i));
+                        this.comboRangeField.Items.Add(sl.get_Strings(i));
+                        this.comboLegendOrder.Items.Add(sl.get_Strings(i));
+                        this.comboTickStyle.Items.Add(sl.get_Strings(i));
+                        this.comboMetaLanguage.Items.Add(sl.get_Strings(i));
+                        this.comboPreviewQuality.Items.Add(sl.get_Strings(i));
+                        this.comboPrintOrientation.Items.Add(sl.get_Strings(i));
+                        this.comboSortField.Items.Add(sl.get_Strings(i));
+                        this.comboSortOrder.Items.Add(sl.get_Strings(i));
+                        this.comboLabelsField.Items.Add(sl.get_Strings(i));
+                        this.comboTooltipField.Items.Add(sl.get_Strings(i));
+                        this.comboMiscType.Items.Add(sl.get_Strings(i));
+                        this.comboExtraType.Items.Add(sl.get_Strings(i));
+                        this.comboDetailType.Items.Add(sl.get_Strings(i));
+                        this.comboSummaryType.Items.Add(sl.get_Strings(i));
                     }
-                    this.fieldButtonScale.FieldsList.Assign((Borland.Vcl.TStrings)slN);
-                    this.fieldButtonMeta.FieldsList.Assign((Borland.Vcl.TStrings)slN);
-                    this.fieldButtonSource.FieldsList.Assign((Borland.Vcl.TStrings)slN);
-                    this.fieldButtonWidth.FieldsList.Assign((Borland.Vcl.TStrings)slN);
-                    this.fieldButtonLabel.FieldsList.Assign((Borland.Vcl.TStrings)slN);
-                    this.fieldButtonStyle.FieldsList.Assign((Borland.Vcl.TStrings)slN);
-                    this.fieldButtonColor.FieldsList.Assign((Borland.Vcl.TStrings)slN);
-                    this.fieldButtonFont.FieldsList.Assign((Borland.Vcl.TStrings)slN);
-                    this.fieldButtonUnits.FieldsList.Assign((Borland.Vcl.TStrings)slN);
-                    this.fieldButtonFormat.FieldsList.Assign((Borland.Vcl.TStrings)slN);
-                    this.fieldButtonGrid.FieldsList.Assign((Borland.Vcl.TStrings)slN);
-                    this.fieldButtonLegend.FieldsList.Assign((Borland.Vcl.TStrings)slN);
-                    this.fieldButtonKey.FieldsList.Assign((Borland.Vcl.TStrings)slN);
-                    this.fieldButtonPreview.FieldsList.Assign((Borland.Vcl.TStrings)slN);
-                    this.fieldButtonExport.FieldsList.Assign((Borland.Vcl.TStrings)slN);
-                    this.fieldButtonPrint.FieldsList.Assign((Borland.Vcl.TStrings)slN);
+                    this.fieldButtonScale.FieldsList.Assign(slN);
+                    this.fieldButtonMeta.FieldsList.Assign(slN);
+                    this.fieldButtonSource.FieldsList.Assign(slN);
+                    this.fieldButtonWidth.FieldsList.Assign(slN);
+                    this.fieldButtonLabel.FieldsList.Assign(slN);
+                    this.fieldButtonStyle.FieldsList.Assign(slN);
+                    this.fieldButtonColor.FieldsList.Assign(slN);
+                    this.fieldButtonFont.FieldsList.Assign(slN);
+                    this.fieldButtonUnits.FieldsList.Assign(slN);
+                    this.fieldButtonFormat.FieldsList.Assign(slN);
+                    this.fieldButtonGrid.FieldsList.Assign(slN);
+                    this.fieldButtonLegend.FieldsList.Assign(slN);
+                    this.fieldButtonKey.FieldsList.Assign(slN);
+                    this.fieldButtonPreview.FieldsList.Assign(slN);
+                    this.fieldButtonExport.FieldsList.Assign(slN);
+                    this.fieldButtonPrint.FieldsList.Assign(slN);
                 }
                 finally
                 {
@@ -803,21 +803,21 @@ namespace LorlaRel.NDK
             // Pages are added again on every call, so only those that suit the current layer show.
             // The layers and charts pages always come first.
             this.mainTabs.Controls.Clear();
-            this.mainTabs.Controls.Add((System.Windows.Forms.Control)this.layersPage);
-            this.mainTabs.Controls.Add((System.Windows.Forms.Control)this.chartsPage);
+            this.mainTabs.Controls.Add(this.layersPage);
+            this.mainTabs.Controls.Add(this.chartsPage);
             if ((this.ActiveLayer is DRAROVEL_LayerVector))
             {
-                this.mainTabs.Controls.Add((System.Windows.Forms.Control)this.rangesPage);
+                this.mainTabs.Controls.Add(this.rangesPage);
                 DRAROVEL_LayerVector vla = (DRAROVEL_LayerVector)this.ActiveLayer;
                 // Each page is added only when SupportedShapes includes that shape type. Point and
                 // multipoint share gridPage.
                 if ((((int)vla.SupportedShapes & (int)DRAROVEL_ShapeSet.gisShapeTypeArc)) != 0)
                 {
-                    this.mainTabs.Controls.Add((System.Windows.Forms.Control)this.advancedPage);
+                    this.mainTabs.Controls.Add(this.advancedPage);
                 }
                 if ((((int)vla.SupportedShapes & (int)DRAROVEL_ShapeSet.gisShapeTypePolygon)) != 0)
                 {
-                    this.mainTabs.Controls.Add((System.Windows.Forms.Control)this.scalePage);
+                    this.mainTabs.Controls.Add(this.scalePage);
                 }
                 if (
                            (((int)vla.SupportedShapes & (int)DRAROVEL_ShapeSet.gisShapeTypePoint)) != 0
@@ -825,10 +825,10 @@ namespace LorlaRel.NDK
                            (((int)vla.SupportedShapes & (int)DRAROVEL_ShapeSet.gisShapeTypeMultiPoint)) != 0
                    )
                 {
-                    this.mainTabs.Controls.Add((System.Windows.Forms.Control)this.gridPage);
+                    this.mainTabs.Controls.Add(this.gridPage);
                 }
-                this.mainTabs.Controls.Add((System.Windows.Forms.Control)this.previewPage);
-                this.mainTabs.Controls.Add((System.Windows.Forms.Control)this.filterPage);
+                this.mainTabs.Controls.Add(this.previewPage);
+                this.mainTabs.Controls.Add(this.filterPage);
             }
             else if ((this.ActiveLayer is DRAROVEL_LayerPixel))
             {
@@ -836,11 +836,11 @@ namespace LorlaRel.NDK
                 // otherwise.
                 if (((DRAROVEL_LayerPixel)this.ActiveLayer).IsGridImage)
                 {
-                    this.mainTabs.Controls.Add((System.Windows.Forms.Control)this.headerPage);
+                    this.mainTabs.Controls.Add(this.headerPage);
                 }
                 else
                 {
-                    this.mainTabs.Controls.Add((System.Windows.Forms.Control)this.footerPage);
+                    this.mainTabs.Controls.Add(this.footerPage);
                 }
             }
             // Both are cleared so nothing from a previous Execute on this form remains.

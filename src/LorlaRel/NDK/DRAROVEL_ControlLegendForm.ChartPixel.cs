@@ -310,8 +310,8 @@ namespace  LorlaRel.NDK
                   // cast to that enum.
                   System.Windows.Forms.ComboBox.ObjectCollection   styleItems = comboFilterField.Items;
                   styleItems.Clear(); 
-                  styleItems.Add( (object)Strings.ResourceStrings.ResolveString(612994) ); 
-                  styleItems.Add( (object)Strings.ResourceStrings.ResolveString(613004) ); 
+                  styleItems.Add( Strings.ResourceStrings.ResolveString(612994) ); 
+                  styleItems.Add( Strings.ResourceStrings.ResolveString(613004) ); 
 
                   labelFilterLogic.Text =  LorlaRel.NDK.Units.GisResource.GIS_RS_LEGEND_PRM_SIZE; ;
                   checkFilterNot.Text =  LorlaRel.NDK.Units.GisResource.GIS_RS_LEGEND_PRM_USERENDERER; ;
@@ -352,7 +352,7 @@ namespace  LorlaRel.NDK
 
                    // This round-trips with the byte cast in SaveChartParams. An empty selection
                    // saved as 255 reads back as -1, which clears the selection.
-                   comboFilterField.SelectedIndex = (int)(sbyte)(byte)chartParams.Style;
+                   comboFilterField.SelectedIndex = (sbyte)(byte)chartParams.Style;
                    // This value must equal the one SaveChartParams writes for the same box, or the
                    // box will not be restored.
                    checkFilterNot.Checked = chartParams.Size ==  -268435455;
@@ -546,13 +546,13 @@ namespace  LorlaRel.NDK
                     {
                         // Each band combo is laid out as index 0 = Off, index 1 = Default, index 2
                         // onward = band 1 onward.
-                        comboFooterType.Items.Add( (object)LorlaRel.NDK.Units.GisResource.GIS_RS_LEGEND_PRM_OFF); 
-                          comboFooterFormat.Items.Add( (object)LorlaRel.NDK.Units.GisResource.GIS_RS_LEGEND_PRM_OFF); 
-                        comboFooterAlign.Items.Add( (object)LorlaRel.NDK.Units.GisResource.GIS_RS_LEGEND_PRM_OFF); 
+                        comboFooterType.Items.Add( LorlaRel.NDK.Units.GisResource.GIS_RS_LEGEND_PRM_OFF); 
+                          comboFooterFormat.Items.Add( LorlaRel.NDK.Units.GisResource.GIS_RS_LEGEND_PRM_OFF); 
+                        comboFooterAlign.Items.Add( LorlaRel.NDK.Units.GisResource.GIS_RS_LEGEND_PRM_OFF); 
 
-                        comboFooterType.Items.Add( (object)LorlaRel.NDK.Units.GisResource.GIS_RS_LEGEND_PRM_DEFAULT); 
-                          comboFooterFormat.Items.Add( (object)LorlaRel.NDK.Units.GisResource.GIS_RS_LEGEND_PRM_DEFAULT); 
-                        comboFooterAlign.Items.Add( (object)LorlaRel.NDK.Units.GisResource.GIS_RS_LEGEND_PRM_DEFAULT); 
+                        comboFooterType.Items.Add( LorlaRel.NDK.Units.GisResource.GIS_RS_LEGEND_PRM_DEFAULT); 
+                          comboFooterFormat.Items.Add( LorlaRel.NDK.Units.GisResource.GIS_RS_LEGEND_PRM_DEFAULT); 
+                        comboFooterAlign.Items.Add( LorlaRel.NDK.Units.GisResource.GIS_RS_LEGEND_PRM_DEFAULT); 
 
                            int bandsCount = pixelLayer.BandsCount;
                            for (int band = 0; band < bandsCount; band++)
@@ -694,7 +694,7 @@ namespace  LorlaRel.NDK
                    int zonesCount = o_params__.AltitudeMapZones.Count;
                    for (int zone = 0; zone < zonesCount; zone++)
                    {
-					      headerList.Items.Add ( (object) o_params__.AltitudeMapZones[zone] ) ;
+					      headerList.Items.Add ( o_params__.AltitudeMapZones[zone] ) ;
                    }
 
                    labelHeaderNote.Visible = true;
@@ -708,8 +708,8 @@ namespace  LorlaRel.NDK
                     {
 
                         
-                       comboHeaderAlign.Items.Add( (object)LorlaRel.NDK.Units.GisResource.GIS_RS_LEGEND_PRM_OFF); 
-                       comboHeaderAlign.Items.Add( (object)LorlaRel.NDK.Units.GisResource.GIS_RS_LEGEND_PRM_DEFAULT); 
+                       comboHeaderAlign.Items.Add( LorlaRel.NDK.Units.GisResource.GIS_RS_LEGEND_PRM_OFF); 
+                       comboHeaderAlign.Items.Add( LorlaRel.NDK.Units.GisResource.GIS_RS_LEGEND_PRM_DEFAULT); 
 
                            int bandsCount = (ActiveLayer as DRAROVEL_LayerPixel).BandsCount;
                            for (int band = 0; band < bandsCount; band++)

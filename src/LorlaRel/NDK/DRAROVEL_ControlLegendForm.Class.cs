@@ -122,7 +122,7 @@ namespace LorlaRel.NDK
       [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       public virtual object CreateInstance()
       {
-        object a = (object) new global::LorlaRel.NDK.DRAROVEL_ControlLegendForm();
+        object a = new global::LorlaRel.NDK.DRAROVEL_ControlLegendForm();
         return a;
       }
     }

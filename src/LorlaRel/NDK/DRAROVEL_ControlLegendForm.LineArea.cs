@@ -347,14 +347,14 @@ namespace LorlaRel.NDK
           // items must stay in enum order.
           lItems = this.comboScaleMode.Items;
           lItems.Clear();
-      lItems.Add((object)global::Strings.ResourceStrings.ResolveString(611562));
-      lItems.Add((object)global::Strings.ResourceStrings.ResolveString(611576));
-      lItems.Add((object)global::Strings.ResourceStrings.ResolveString(611602));
-      lItems.Add((object)global::Strings.ResourceStrings.ResolveString(611626));
-      lItems.Add((object)global::Strings.ResourceStrings.ResolveString(611646));
-      lItems.Add((object)global::Strings.ResourceStrings.ResolveString(611668));
-      lItems.Add((object)global::Strings.ResourceStrings.ResolveString(611690));
-      lItems.Add((object)global::Strings.ResourceStrings.ResolveString(611704));
+      lItems.Add(global::Strings.ResourceStrings.ResolveString(611562));
+      lItems.Add(global::Strings.ResourceStrings.ResolveString(611576));
+      lItems.Add(global::Strings.ResourceStrings.ResolveString(611602));
+      lItems.Add(global::Strings.ResourceStrings.ResolveString(611626));
+      lItems.Add(global::Strings.ResourceStrings.ResolveString(611646));
+      lItems.Add(global::Strings.ResourceStrings.ResolveString(611668));
+      lItems.Add(global::Strings.ResourceStrings.ResolveString(611690));
+      lItems.Add(global::Strings.ResourceStrings.ResolveString(611704));
 
      this.labelScaleMax.Text = LorlaRel.NDK.Units.GisResource.GIS_RS_LEGEND_PRM_BITMAP;
      this.labelScaleMin.Text = LorlaRel.NDK.Units.GisResource.GIS_RS_LEGEND_PRM_COLOR;
@@ -368,12 +368,12 @@ namespace LorlaRel.NDK
       // The index is cast to the outline pen style, so these 6 items must stay in enum order.
       lItems = this.comboScaleLabelFont.Items;
           lItems.Clear();
-      lItems.Add((object)global::Strings.ResourceStrings.ResolveString(611726));
-      lItems.Add((object)global::Strings.ResourceStrings.ResolveString(611740));
-      lItems.Add((object)global::Strings.ResourceStrings.ResolveString(611752));
-      lItems.Add((object)global::Strings.ResourceStrings.ResolveString(611762));
-      lItems.Add((object)global::Strings.ResourceStrings.ResolveString(611780));
-      lItems.Add((object)global::Strings.ResourceStrings.ResolveString(611804));
+      lItems.Add(global::Strings.ResourceStrings.ResolveString(611726));
+      lItems.Add(global::Strings.ResourceStrings.ResolveString(611740));
+      lItems.Add(global::Strings.ResourceStrings.ResolveString(611752));
+      lItems.Add(global::Strings.ResourceStrings.ResolveString(611762));
+      lItems.Add(global::Strings.ResourceStrings.ResolveString(611780));
+      lItems.Add(global::Strings.ResourceStrings.ResolveString(611804));
 
      this.labelScaleLabelColor.Text = LorlaRel.NDK.Units.GisResource.GIS_RS_LEGEND_PRM_WIDTH;
      this.checkScaleLabelBold.Text = LorlaRel.NDK.Units.GisResource.GIS_RS_LEGEND_PRM_USERENDERER;
@@ -385,14 +385,14 @@ namespace LorlaRel.NDK
       // The index is cast to the outline pattern, so these 8 items must stay in enum order.
       lItems = this.comboScaleLabelAlign.Items;
           lItems.Clear();
-      lItems.Add((object)global::Strings.ResourceStrings.ResolveString(611818));
-      lItems.Add((object)global::Strings.ResourceStrings.ResolveString(611832));
-      lItems.Add((object)global::Strings.ResourceStrings.ResolveString(611858));
-      lItems.Add((object)global::Strings.ResourceStrings.ResolveString(611882));
-      lItems.Add((object)global::Strings.ResourceStrings.ResolveString(611902));
-      lItems.Add((object)global::Strings.ResourceStrings.ResolveString(611924));
-      lItems.Add((object)global::Strings.ResourceStrings.ResolveString(611946));
-      lItems.Add((object)global::Strings.ResourceStrings.ResolveString(611960));
+      lItems.Add(global::Strings.ResourceStrings.ResolveString(611818));
+      lItems.Add(global::Strings.ResourceStrings.ResolveString(611832));
+      lItems.Add(global::Strings.ResourceStrings.ResolveString(611858));
+      lItems.Add(global::Strings.ResourceStrings.ResolveString(611882));
+      lItems.Add(global::Strings.ResourceStrings.ResolveString(611902));
+      lItems.Add(global::Strings.ResourceStrings.ResolveString(611924));
+      lItems.Add(global::Strings.ResourceStrings.ResolveString(611946));
+      lItems.Add(global::Strings.ResourceStrings.ResolveString(611960));
 
      this.labelScaleLabelOffset.Text = LorlaRel.NDK.Units.GisResource.GIS_RS_LEGEND_PRM_SYMBOL;
      this.labelScaleLabelStyle.Text = LorlaRel.NDK.Units.GisResource.GIS_RS_LEGEND_PRM_SYMBOLGAP;
@@ -427,7 +427,7 @@ namespace LorlaRel.NDK
                 // The (int)(sbyte)(byte) chain maps stored values above 127 to negatives. For
                 // example 255 becomes -1, which a ComboBox accepts as no selection. Any other
                 // value must be below the item count (8 here) or the assignment throws.
-                this.comboScaleMode.SelectedIndex = (int)(sbyte)(byte)(lAreaProps.Pattern);
+                this.comboScaleMode.SelectedIndex = (sbyte)(byte)(lAreaProps.Pattern);
 
                this.SetButtonBitmap(this.scaleAddButton, lAreaProps.RestoreBitmap());
 
@@ -448,7 +448,7 @@ namespace LorlaRel.NDK
                // The symbol size is rounded half to even before display, e.g. 10.5 shows as 10.
                this.spinTickCount.Value = (long)System.Math.Round((double)(lAreaProps.SymbolSize));
 
-               this.comboScaleLabelFont.SelectedIndex = (int)(sbyte)(byte)(lAreaProps.OutlineStyle);
+               this.comboScaleLabelFont.SelectedIndex = (sbyte)(byte)(lAreaProps.OutlineStyle);
                // This is the same sentinel the line width uses for the checked box. The width spin
                // is filled only for a real width.
                this.checkScaleLabelBold.Checked = lAreaProps.OutlineWidth == -268435455;
@@ -460,7 +460,7 @@ namespace LorlaRel.NDK
                    this.FillButtonWithColor(this.scaleLabelPickButton, lAreaProps.OutlineColor);
 
                this.SetButtonBitmap(this.scaleLabelApplyButton, lAreaProps.RestoreOutlineBitmap());
-               this.comboScaleLabelAlign.SelectedIndex = (int)(sbyte)(byte)(lAreaProps.OutlinePattern);
+               this.comboScaleLabelAlign.SelectedIndex = (sbyte)(byte)(lAreaProps.OutlinePattern);
                this.RenderSymbolPreview(this.scaleLabelResetButton, lAreaProps.OutlineSymbol);
                this.spinGridSpacing.Value = lAreaProps.OutlineSymbolGap;
                double TmpR212;

@@ -143,9 +143,9 @@ namespace LorlaRel.NDK
 			// a picture symbol, any symbol wins over a bitmap, and a plain marker comes last.
 			// Reordering them changes which controls a marker with both a symbol and a bitmap
 			// exposes.
-			bool isFontSymbol = VectorParams.Marker.Symbol == null ? false : ((object)VectorParams.Marker.Symbol is DRAROVEL_SymbolFont);
-			bool isCgmSymbol = VectorParams.Marker.Symbol == null ? false : (object)VectorParams.Marker.Symbol is DRAROVEL_SymbolCGM;
-			bool isPictureSymbol = VectorParams.Marker.Symbol == null ? false : (object)VectorParams.Marker.Symbol is DRAROVEL_SymbolPicture;
+			bool isFontSymbol = VectorParams.Marker.Symbol == null ? false : (VectorParams.Marker.Symbol is DRAROVEL_SymbolFont);
+			bool isCgmSymbol = VectorParams.Marker.Symbol == null ? false : VectorParams.Marker.Symbol is DRAROVEL_SymbolCGM;
+			bool isPictureSymbol = VectorParams.Marker.Symbol == null ? false : VectorParams.Marker.Symbol is DRAROVEL_SymbolPicture;
 			bool hasBitmap = VectorParams.Marker.Bitmap != null;
 			bool hasOutlineBitmap = VectorParams.Marker.OutlineBitmap != null;
 			if (isFontSymbol || isCgmSymbol)

@@ -72,7 +72,7 @@ namespace LorlaRel.NDK
                     // the GDI charset to the active layer's. The expression text then shows in the
                     // layer's character set. The cast to byte keeps only the low 8 bits of
                     // GdiCharset.
-                    this.comboRangeField.Font = new System.Drawing.Font( this.comboRangeField.Font.Name, this.comboRangeField.Font.Size, this.comboRangeField.Font.Style, this.comboRangeField.Font.Unit , (byte)(ActiveLayer.GdiCharset), this.comboRangeField.Font.GdiVerticalFont );
+                    this.comboRangeField.Font = new System.Drawing.Font( this.comboRangeField.Font.Name, this.comboRangeField.Font.Size, this.comboRangeField.Font.Style, this.comboRangeField.Font.Unit , (ActiveLayer.GdiCharset), this.comboRangeField.Font.GdiVerticalFont );
                     this.comboRangeField.Text = r.Expression;
                     this.spinLeft.Value = r.MinValEx;
                     this.spinRight.Value = r.MaxValEx;

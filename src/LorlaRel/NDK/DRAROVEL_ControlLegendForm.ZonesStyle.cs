@@ -40,7 +40,7 @@ namespace LorlaRel.NDK {
           if( Borland.Delphi.Units.System.CompareStrings(SysUtils.Trim(textHeaderValue.Text), "") != 0 ) {
              zone = zone + global::Strings.ResourceStrings.ResolveString(613038)+SysUtils.Trim(textHeaderValue.Text);
           }
-          headerList.Items[headerList.SelectedIndex] = (System.Object)zone;
+          headerList.Items[headerList.SelectedIndex] = zone;
         }
         // Zones are rebuilt from the whole list each time, so the list order is the order stored
         // in AltitudeMapZones.

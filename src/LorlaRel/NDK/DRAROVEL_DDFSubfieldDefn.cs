@@ -51,9 +51,9 @@ namespace LorlaRel.NDK
 
 					if (maxBytes > 1)
 					{
-						if ((((sourceData[(int)(maxBytes) - 1-1]) == (delimiter)) || ((sourceData[(int)(maxBytes) - 1-1]) == 30)))
+						if ((((sourceData[(maxBytes) - 1-1]) == (delimiter)) || ((sourceData[(maxBytes) - 1-1]) == 30)))
 						{
-							if ((sourceData[(int)(maxBytes) - 1] == 0))
+							if ((sourceData[(maxBytes) - 1] == 0))
 							{
 								bCheckingMabyEOF = false;
 							}

@@ -251,17 +251,17 @@ namespace LorlaRel.NDK
                         path = TempObj1 as Borland.Vcl.TStringList;
                     }
                 }
-                sqlQueryClose( (int)(0)) ;
-                sqlTableClose( (int)(0)) ;
-                sqlTableClose( (int)(1)) ;
+                sqlQueryClose( (0)) ;
+                sqlTableClose( (0)) ;
+                sqlTableClose( (1)) ;
             }
             else
             {
                 if ( !object.Equals( Cursors[0].Query.SQLConnection, SharedConnection ) )
                 {
-                    Cursors[0].Query.SQLConnection = ((Borland.Vcl.TSQLConnection)SharedConnection) ;
-                    Tables[0].SQLConnection = ((Borland.Vcl.TSQLConnection)SharedConnection) ;
-                    Tables[1].SQLConnection = ((Borland.Vcl.TSQLConnection)SharedConnection) ;
+                    Cursors[0].Query.SQLConnection = (SharedConnection) ;
+                    Tables[0].SQLConnection = (SharedConnection) ;
+                    Tables[1].SQLConnection = (SharedConnection) ;
                 }
             }
         }
@@ -272,7 +272,7 @@ namespace LorlaRel.NDK
         )
         {
             int i ;
-            sqlQueryClose( (int)(0)) ;
+            sqlQueryClose( (0)) ;
             Cursors[0].Query.SQLConnection = null ;
             for ( i = 0; i <= 1; i++ )
             {
@@ -293,7 +293,7 @@ namespace LorlaRel.NDK
         {
             if ( options.UpdateTransact && ( SharedConnection == null ) )
             {
-                TransactionDesc.TransactionID = (uint)1 ;
+                TransactionDesc.TransactionID = 1 ;
                 TransactionDesc.IsolationLevel = Borland.Vcl.TTransIsolationLevel.@xilREADCOMMITTED ;
                 MainConnection.StartTransaction(  TransactionDesc ) ;
             }
@@ -317,7 +317,7 @@ namespace LorlaRel.NDK
         {
             if ( options.RestructTransact && ( SharedConnection == null ) )
             {
-                TransactionDesc.TransactionID = (uint)1 ;
+                TransactionDesc.TransactionID = 1 ;
                 TransactionDesc.IsolationLevel = Borland.Vcl.TTransIsolationLevel.@xilREADCOMMITTED ;
                 MainConnection.StartTransaction(  TransactionDesc ) ;
             }
@@ -355,7 +355,7 @@ namespace LorlaRel.NDK
             }
             else
             {
-                Cursors[_cursor].Query.SQLConnection = ((Borland.Vcl.TSQLConnection)SharedConnection) ;
+                Cursors[_cursor].Query.SQLConnection = (SharedConnection) ;
             }
         }
         
@@ -380,7 +380,7 @@ namespace LorlaRel.NDK
             }
             else
             {
-                Tables[_id].SQLConnection = ((Borland.Vcl.TSQLConnection)SharedConnection) ;
+                Tables[_id].SQLConnection = (SharedConnection) ;
             }
         }
         
@@ -420,7 +420,7 @@ namespace LorlaRel.NDK
         {
             int i ;
             string tmp ;
-            tmp = _query + (string)(@" where 1 = 2") ;
+            tmp = _query + (@" where 1 = 2") ;
             if ( Borland.Delphi.Units.System.CompareStrings( Tables[_id].SQL.Text, tmp ) != 0 )
             {
                 Tables[_id].Params.Clear(  ) ;
@@ -442,7 +442,7 @@ namespace LorlaRel.NDK
         {
             int i ;
             string tmp ;
-            tmp = _query + (string)(@" where 1 = 1") ;
+            tmp = _query + (@" where 1 = 1") ;
             if ( Borland.Delphi.Units.System.CompareStrings( Tables[_id].SQL.Text, tmp ) != 0 )
             {
                 Tables[_id].Params.Clear(  ) ;
@@ -589,7 +589,7 @@ namespace LorlaRel.NDK
                 result = Tables[_id].Eof ;
                 if ( result )
                 {
-                    sqlTableClose( (int)(0)) ;
+                    sqlTableClose( (0)) ;
                 }
             }
             return result;
@@ -647,7 +647,7 @@ namespace LorlaRel.NDK
             object result;
             try
             {
-                result = LorlaRel.NDK.Units.GisDefs.ConvertDBFieldCP( Cursors[_cursor].Query.Fields[(int)(_id)], FiCodePage, FiOutCodePage );
+                result = LorlaRel.NDK.Units.GisDefs.ConvertDBFieldCP( Cursors[_cursor].Query.Fields[(_id)], FiCodePage, FiOutCodePage );
             }
             catch (Exception) 
             {
@@ -783,9 +783,9 @@ namespace LorlaRel.NDK
             {
                 DRAROVEL_DbDbx.RebindFields(ref cursorRef, this) ;
             }
-            if ( ( ( (int)(_field) >= (int)(0) ) && ( (int)(_field) <= (int)(((Cursors[cursorRef.Tag].Bindings != null)?(Cursors[cursorRef.Tag].Bindings.Length):(0))-(int)(1)) ) ) )
+            if ( ( ( (_field) >= (0) ) && ( (_field) <= (((Cursors[cursorRef.Tag].Bindings != null)?(Cursors[cursorRef.Tag].Bindings.Length):(0))-(1)) ) ) )
              {
-                field = Cursors[cursorRef.Tag].Bindings[(int)(_field)].Field ;
+                field = Cursors[cursorRef.Tag].Bindings[(_field)].Field ;
                 if ( ( field != null ) && DRAROVEL_DbDbx.HasRecords(ref cursorRef, this) )
                 {
                     result = LorlaRel.NDK.Units.GisDefs.ConvertDBFieldCP( field, FiCodePage, FiOutCodePage );
@@ -810,7 +810,7 @@ namespace LorlaRel.NDK
                 {
                     case Borland.Vcl.TFieldType.@ftBoolean:
                     {
-                        _OnAddField( _uidname, tmpstr, DRAROVEL_FieldType.gisFieldTypeBoolean, (int)(0), (int)(0), true, (int)(0)) ;
+                        _OnAddField( _uidname, tmpstr, DRAROVEL_FieldType.gisFieldTypeBoolean, (0), (0), true, (0)) ;
                         break;
                     }
                     case Borland.Vcl.TFieldType.@ftDate:
@@ -818,7 +818,7 @@ namespace LorlaRel.NDK
                     case Borland.Vcl.TFieldType.@ftDateTime:
                     case Borland.Vcl.TFieldType.@ftTimeStamp:
                     {
-                        _OnAddField( _uidname, tmpstr, DRAROVEL_FieldType.gisFieldTypeDate, (int)(0), (int)(0), true, (int)(0)) ;
+                        _OnAddField( _uidname, tmpstr, DRAROVEL_FieldType.gisFieldTypeDate, (0), (0), true, (0)) ;
                         break;
                     }
                     case Borland.Vcl.TFieldType.@ftSmallint:
@@ -827,7 +827,7 @@ namespace LorlaRel.NDK
                     case Borland.Vcl.TFieldType.@ftAutoInc:
                     case Borland.Vcl.TFieldType.@ftLargeint:
                     {
-                        _OnAddField( _uidname, tmpstr, DRAROVEL_FieldType.gisFieldTypeNumber, (int)(18), (int)(0), true, (int)(0)) ;
+                        _OnAddField( _uidname, tmpstr, DRAROVEL_FieldType.gisFieldTypeNumber, (18), (0), true, (0)) ;
                         break;
                     }
                     case Borland.Vcl.TFieldType.@ftFloat:
@@ -835,21 +835,21 @@ namespace LorlaRel.NDK
                     case Borland.Vcl.TFieldType.@ftBCD:
                     case Borland.Vcl.TFieldType.@ftFMTBcd:
                     {
-                        _OnAddField( _uidname, tmpstr, DRAROVEL_FieldType.gisFieldTypeNumber, (int)(20), (int)(8), true, (int)(0)) ;
+                        _OnAddField( _uidname, tmpstr, DRAROVEL_FieldType.gisFieldTypeNumber, (20), (8), true, (0)) ;
                         break;
                     }
                     case Borland.Vcl.TFieldType.@ftString:
                     case Borland.Vcl.TFieldType.@ftFixedChar:
                     case Borland.Vcl.TFieldType.@ftWideString:
                     {
-                        _OnAddField( _uidname, tmpstr, DRAROVEL_FieldType.gisFieldTypeString, (int)(Cursors[0].Query.FieldList[i].Size), (int)(0), true, (int)(0)) ;
+                        _OnAddField( _uidname, tmpstr, DRAROVEL_FieldType.gisFieldTypeString, (Cursors[0].Query.FieldList[i].Size), (0), true, (0)) ;
                         break;
                     }
                     case Borland.Vcl.TFieldType.@ftMemo:
                     case Borland.Vcl.TFieldType.@ftFmtMemo:
                     case Borland.Vcl.TFieldType.@ftOraClob:
                     {
-                        _OnAddField( _uidname, tmpstr, DRAROVEL_FieldType.gisFieldTypeString, (int)(1999), (int)(0), true, (int)(0)) ;
+                        _OnAddField( _uidname, tmpstr, DRAROVEL_FieldType.gisFieldTypeString, (1999), (0), true, (0)) ;
                         break;
                     }
                 }
@@ -870,14 +870,14 @@ namespace LorlaRel.NDK
             fld = Cursors[_cursor].Query.FindField( _field ) ;
             if ( fld != null )
             {
-                result = (int)0 ;
+                result = 0 ;
             }
             else
             {
                 fld = Cursors[_cursor].Query.FindField( _fieldEx ) ;
                 if ( fld != null )
                 {
-                    result = (int)1 ;
+                    result = 1 ;
                 }
             }
             return result;
@@ -920,7 +920,7 @@ namespace LorlaRel.NDK
             {
                 if ( Cursors[_cursor].UidField == null )
                 {
-                    Cursors[_cursor].UidField = Cursors[_cursor].Query.Fields[(int)(_index)];
+                    Cursors[_cursor].UidField = Cursors[_cursor].Query.Fields[(_index)];
                 }
                 result = Cursors[_cursor].UidField.Value ;
             }
@@ -1008,11 +1008,11 @@ namespace LorlaRel.NDK
                 }
             }
             byte[] ary = null;
-            Borland.Vcl.TStream @stream = ((Borland.Vcl.TCustomSQLDataSet)Cursors[_cursor].Query).CreateBlobStream( Cursors[_cursor].GeomField, Borland.Vcl.TBlobStreamMode.bmRead ) ;
+            Borland.Vcl.TStream @stream = (Cursors[_cursor].Query).CreateBlobStream( Cursors[_cursor].GeomField, Borland.Vcl.TBlobStreamMode.bmRead ) ;
             try
             {
                 i = (int)(@stream.Size);
-                if ( (int)(i) > (int)(0) )
+                if ( (i) > (0) )
                 {
                     Array.Resize( ref ary, i );
                     @stream.ReadBuffer( ary, i ) ;
@@ -1040,7 +1040,7 @@ namespace LorlaRel.NDK
             Borland.Vcl.TField fld ;
             fld = Cursors[_cursor].Query.FindField( _name ) ;
             
-            result = ((Borland.Vcl.TCustomSQLDataSet)Cursors[_cursor].Query).CreateBlobStream( fld, Borland.Vcl.TBlobStreamMode.bmRead ) ;
+            result = (Cursors[_cursor].Query).CreateBlobStream( fld, Borland.Vcl.TBlobStreamMode.bmRead ) ;
             return result;
         }
         
@@ -1066,14 +1066,14 @@ namespace LorlaRel.NDK
                     Cursors[_cursor].GeomField = Cursors[_cursor].Query.FindField(  _fieldEx );
                 }
             }
-            Borland.Vcl.TStream @stream = ((Borland.Vcl.TCustomSQLDataSet)Cursors[_cursor].Query).CreateBlobStream( Cursors[_cursor].GeomField, Borland.Vcl.TBlobStreamMode.bmRead ) ;
+            Borland.Vcl.TStream @stream = (Cursors[_cursor].Query).CreateBlobStream( Cursors[_cursor].GeomField, Borland.Vcl.TBlobStreamMode.bmRead ) ;
             try
             {
                 i = (int)(@stream.Size);
-                if ( (int)(i) > (int)(0) )
+                if ( (i) > (0) )
                 {
                     Array.Resize( ref GeomBuffer, i );
-                    @stream.ReadBuffer( GeomBuffer, (int)(i)) ;
+                    @stream.ReadBuffer( GeomBuffer, (i)) ;
                     result = new DRAROVEL_Bytes(GeomBuffer, 0) ;
                 }
                 else
@@ -1124,16 +1124,16 @@ namespace LorlaRel.NDK
                 try
                 {
                      var ary =  _data as byte[];
-                     tmpSize = Borland.Vcl.Units.Variants.VarArrayHighBound( _data, (int)1 )+(int)(1);
+                     tmpSize = Borland.Vcl.Units.Variants.VarArrayHighBound( _data, 1 )+(1);
                     stream.WriteBuffer( ary, tmpSize) ;
-                    stream.Position = (long)(0);
+                    stream.Position = (0);
                     if ( IsOracle )
                     {
-                        Tables[(int)(_id)].Params.FindParam( _name ).LoadFromStream( stream, Borland.Vcl.TBlobType.@ftOraBlob ) ;
+                        Tables[(_id)].Params.FindParam( _name ).LoadFromStream( stream, Borland.Vcl.TBlobType.@ftOraBlob ) ;
                     }
                     else
                     {
-                        Tables[(int)(_id)].Params.FindParam( _name ).LoadFromStream( stream, Borland.Vcl.TBlobType.@ftBlob ) ;
+                        Tables[(_id)].Params.FindParam( _name ).LoadFromStream( stream, Borland.Vcl.TBlobType.@ftBlob ) ;
                     }
                 }
                 finally
@@ -1145,14 +1145,14 @@ namespace LorlaRel.NDK
             }
             else
             {
-                stream = (Borland.Vcl.TStream)_blob;
+                stream = _blob;
                 if ( IsOracle )
                 {
-                    Tables[(int)(_id)].Params.FindParam( _name ).LoadFromStream( stream, Borland.Vcl.TBlobType.@ftOraBlob ) ;
+                    Tables[(_id)].Params.FindParam( _name ).LoadFromStream( stream, Borland.Vcl.TBlobType.@ftOraBlob ) ;
                 }
                 else
                 {
-                    Tables[(int)(_id)].Params.FindParam( _name ).LoadFromStream( stream, Borland.Vcl.TBlobType.@ftBlob ) ;
+                    Tables[(_id)].Params.FindParam( _name ).LoadFromStream( stream, Borland.Vcl.TBlobType.@ftBlob ) ;
                 }
             }
         }
@@ -1206,7 +1206,7 @@ namespace LorlaRel.NDK
                     break;
                 }
             }
-            if ( (int)(result) >= (int)(0) )
+            if ( (result) >= (0) )
             {
                 fld = Cursors[_cursor].Query.FieldByName( _field ) ;
             }
@@ -1216,12 +1216,12 @@ namespace LorlaRel.NDK
             }
             if ( fld != null )
             {
-                if ( ((Cursors[_cursor].Bindings != null)?(Cursors[_cursor].Bindings.Length):(0))-(int)(1) < result + 1 )
+                if ( ((Cursors[_cursor].Bindings != null)?(Cursors[_cursor].Bindings.Length):(0))-(1) < result + 1 )
                 {
                     Array.Resize( ref Cursors[_cursor].Bindings, result + 1 );
                 }
-                Cursors[_cursor].Bindings[(int)(result)].Field = fld ;
-                Cursors[_cursor].Bindings[(int)(result)].FieldName = fld.FieldName ;
+                Cursors[_cursor].Bindings[(result)].Field = fld ;
+                Cursors[_cursor].Bindings[(result)].FieldName = fld.FieldName ;
             }
             return result;
         }
@@ -1233,25 +1233,25 @@ namespace LorlaRel.NDK
              [In]  string _tableEx
         )
         {
-            sqlTableOpenRead( (int)(0), _table) ;
+            sqlTableOpenRead( (0), _table) ;
             try
             {
-                sqlTableUpdateParams( (int)(0)) ;
+                sqlTableUpdateParams( (0)) ;
             }
             finally
             {
-                sqlTableClose( (int)(0)) ;
+                sqlTableClose( (0)) ;
             }
             if ( !string.IsNullOrEmpty( _tableEx ) )
             {
-                sqlTableOpenRead( (int)(1), _tableEx) ;
+                sqlTableOpenRead( (1), _tableEx) ;
                 try
                 {
-                    sqlTableUpdateParams( (int)(1)) ;
+                    sqlTableUpdateParams( (1)) ;
                 }
                 finally
                 {
-                    sqlTableClose( (int)(1)) ;
+                    sqlTableClose( (1)) ;
                 }
             }
         }
@@ -1324,7 +1324,7 @@ namespace LorlaRel.NDK
             }
             else
             {
-                Cursors[_cursor].Query.SQLConnection = ((Borland.Vcl.TSQLConnection)SharedConnection) ;
+                Cursors[_cursor].Query.SQLConnection = (SharedConnection) ;
             }
         }
         
@@ -1362,7 +1362,7 @@ namespace LorlaRel.NDK
             TableParams[0] = new Borland.Vcl.TParams((System.MarshalByRefObject)null);
             TableParams[1] = new Borland.Vcl.TParams((System.MarshalByRefObject)null);
             GeomVariant = Borland.Vcl.Units.Variants.VarArrayCreate( new int[]{ 0, 1024 }, VarTypeByte );
-            cursorOpen( (int)(0)) ;
+            cursorOpen( (0)) ;
         }
         
         /// <inheritdoc/>
@@ -1387,7 +1387,7 @@ namespace LorlaRel.NDK
                     Array.Resize( ref GeomBuffer, 0 );
                     object _o1_;_o1_=GeomBuffer; LorlaRel.NDK.Units.GisDefs.FreeObject( ref _o1_);GeomBuffer=_o1_ as System.Byte[];
                 }
-                cursorClose( (int)(0)) ;
+                cursorClose( (0)) ;
                 base.Dispose(  ) ;
                 Disposed_ = true;
             }
@@ -1404,7 +1404,7 @@ namespace LorlaRel.NDK
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {
-                SharedConnectionHandle = (Borland.Vcl.TSQLConnection)value;
+                SharedConnectionHandle = value;
             }
         }
 
@@ -1460,9 +1460,9 @@ namespace LorlaRel.NDK
             int i ;
             for ( i = 0; i <= ((_this.Cursors[_cursorRef.Tag].Bindings != null)?(_this.Cursors[_cursorRef.Tag].Bindings.Length):(0)) - 1; i++ )
             {
-                if ( !string.IsNullOrEmpty( _this.Cursors[_cursorRef.Tag].Bindings[(int)(i)].FieldName ) )
+                if ( !string.IsNullOrEmpty( _this.Cursors[_cursorRef.Tag].Bindings[(i)].FieldName ) )
                  {
-                    _this.Cursors[_cursorRef.Tag].Bindings[(int)(i)].Field = _this.Cursors[_cursorRef.Tag].Query.FieldByName( _this.Cursors[_cursorRef.Tag].Bindings[(int)(i)].FieldName );
+                    _this.Cursors[_cursorRef.Tag].Bindings[(i)].Field = _this.Cursors[_cursorRef.Tag].Query.FieldByName( _this.Cursors[_cursorRef.Tag].Bindings[(i)].FieldName );
                 }
             }
         }
@@ -1475,7 +1475,7 @@ namespace LorlaRel.NDK
         )
         {
             bool result;
-            result =  (int)(_this.Cursors[_cursorRef.Tag].Query.RecordCount) > (int)(0) ;
+            result =  (_this.Cursors[_cursorRef.Tag].Query.RecordCount) > (0) ;
             return result;
         }
     }

@@ -28,11 +28,11 @@ namespace LorlaRel.NDK
                 // and height 4, biSizeImage is 48, and line 0 at _start 0 lands at bfOffBits + 48
                 // - 12, which is bfOffBits + 36.
                 int offset = (int)fileHeader.bfOffBits + (int)infoHeader.biSizeImage + _start - (_linenr + 1) * bitLineWidth;
-                fileStream.Seek((long)offset, TSeekOrigin.soBeginning);
+                fileStream.Seek(offset, TSeekOrigin.soBeginning);
                 result = fileStream.Write(_buffer, _bytes);
             } catch (System.Exception e) {
                 System.Exception error = e;
-                Borland.Delphi.Units.System.ExceptionObject = (object)error;
+                Borland.Delphi.Units.System.ExceptionObject = error;
                 throw new EGIS_Exception(LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_BADPIXELFORMAT, "", 0);
             }
             return result;
@@ -43,13 +43,13 @@ namespace LorlaRel.NDK
         {
             base.prepareCapabilities();
             // 24-bit uncompressed is the only pixel format this writer advertises.
-            this.Capabilities.Add((object)(new DRAROVEL_PixelCapabilities(TPixelFormat.pf24bit, false, 0, DRAROVEL_CompressionType.gisCompressionTypeNone)));
+            this.Capabilities.Add((new DRAROVEL_PixelCapabilities(TPixelFormat.pf24bit, false, 0, DRAROVEL_CompressionType.gisCompressionTypeNone)));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal override void doDestroy()
         {
-            object o = (object)this.fileStream;
+            object o = this.fileStream;
             LorlaRel.NDK.Units.GisDefs.FreeObject(ref o);
             this.fileStream = o as DRAROVEL_FileStream;
             base.doDestroy();
@@ -72,7 +72,7 @@ namespace LorlaRel.NDK
             // The world file is written before the bitmap file is opened, so it exists even if
             // opening the bitmap later fails.
             this.writeWorldFile(_ext, Strings.ResourceStrings.ResolveString(586448), _cs);
-            this.infoHeader.biSize = (uint)((int)sizeof(tagBITMAPINFOHEADER));
+            this.infoHeader.biSize = (uint)(sizeof(tagBITMAPINFOHEADER));
             this.infoHeader.biPlanes = 1;
             this.infoHeader.biHeight = this.Height;
             this.infoHeader.biWidth = this.Width;
@@ -154,21 +154,21 @@ namespace LorlaRel.NDK
             [MethodImpl(MethodImplOptions.NoInlining)]
             public override object CreateInstance([In] string _path, [In] DRAROVEL_Extent _ext, [In] int _width, [In] int _height, [In] int _compression, [In] int _subformat, [In] int _dpi, [In] DRAROVEL_CSCoordinateSystem _cs)
             {
-                object result = (object)new DRAROVEL_FileBMP(_path, _ext, _width, _height, _compression, _subformat, _dpi, _cs);
+                object result = new DRAROVEL_FileBMP(_path, _ext, _width, _height, _compression, _subformat, _dpi, _cs);
                 return result;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public override object CreateInstance()
             {
-                object result = (object)new DRAROVEL_FileBMP();
+                object result = new DRAROVEL_FileBMP();
                 return result;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public override object CreateInstance([In] string _path, [In] DRAROVEL_Extent _ext, [In] int _width, [In] int _height)
             {
-                object result = (object)new DRAROVEL_FileBMP(_path, _ext, _width, _height);
+                object result = new DRAROVEL_FileBMP(_path, _ext, _width, _height);
                 return result;
             }
         }

@@ -111,7 +111,7 @@ namespace LorlaRel.NDK
             BoundaryRectangleRecords = new DRAROVEL_FileCADRG_BoundaryRectangleRec[Math.Max((int)ComponentLocation.NumberOfRecords, 0)];
             for (int ii = 0; ii < BoundaryRectangleRecords.Length; ii++)
                 BoundaryRectangleRecords[ii].__Initialize__();
-            for (var Counter = 0; Counter <= (int)ComponentLocation.NumberOfRecords - 1; ++Counter)
+            for (var Counter = 0; Counter <= ComponentLocation.NumberOfRecords - 1; ++Counter)
             {
                 BoundaryRectangleRecords[Counter].Read(FileStream);
                 SwapDouble(ref BoundaryRectangleRecords[Counter].NWUpperLeftLatitude);
@@ -164,7 +164,7 @@ namespace LorlaRel.NDK
                 FileStream.ReadBuffer(ref PathnameRecords[Counter].Length, 2);
                 SwapUInt16(ref PathnameRecords[Counter].Length);
                 PathnameRecords[Counter].Path = new byte[Math.Max((int)PathnameRecords[Counter].Length, 0)];
-                FileStream.ReadBuffer(PathnameRecords[Counter].Path, (int)PathnameRecords[Counter].Length);
+                FileStream.ReadBuffer(PathnameRecords[Counter].Path, PathnameRecords[Counter].Length);
             }
 
             FileStream.Free();
@@ -456,7 +456,7 @@ namespace LorlaRel.NDK
                 ColorMapOffsetLocation.Read(FileStream);
                 SwapUInt32(ref ColorMapOffsetLocation.ColorMapOffsetTableOffset);
                 SwapUInt16(ref ColorMapOffsetLocation.ColorOffsetRecordLength);
-                for (var Counter = 0; Counter <= (int)ColorHeader.NumberOfColorOffsetRecords - 1; ++Counter)
+                for (var Counter = 0; Counter <= ColorHeader.NumberOfColorOffsetRecords - 1; ++Counter)
                 {
                     ColorOffsetRec[Counter].Read(FileStream);
                     SwapUInt16(ref ColorOffsetRec[Counter].ColorTableId);
@@ -687,7 +687,7 @@ namespace LorlaRel.NDK
             ColorMapOffsetLocation.Read(FileStream);
             SwapUInt32(ref ColorMapOffsetLocation.ColorMapOffsetTableOffset);
             SwapUInt16(ref ColorMapOffsetLocation.ColorOffsetRecordLength);
-            for (var Counter = 0; Counter <= (int)ColorHeader.NumberOfColorOffsetRecords - 1; ++Counter)
+            for (var Counter = 0; Counter <= ColorHeader.NumberOfColorOffsetRecords - 1; ++Counter)
             {
                 ColorOffsetRec[Counter].Read(FileStream);
                 SwapUInt16(ref ColorOffsetRec[Counter].ColorTableId);

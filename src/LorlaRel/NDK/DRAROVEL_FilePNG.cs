@@ -100,7 +100,7 @@ namespace LorlaRel.NDK {
       clampedCompression = System.Math.Max( compression, 0 );
       QualityParam =
       new System.Drawing.Imaging.EncoderParameter(
-        qualityEncoder, (long)
+        qualityEncoder,
       ( System.Math.Min( clampedCompression, 90 ) / 10 ) );
       EncoderParams.Param[0] = QualityParam;
       // The bitmap covers the full output size. Its format and dimensions are set while the canvas

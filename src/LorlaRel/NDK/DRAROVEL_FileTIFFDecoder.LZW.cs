@@ -25,7 +25,7 @@ namespace LorlaRel.NDK
 			if (_tilenr == -1)
 			{
 				strip = (uint)_linenr / State.RowsPerStrip;
-				stripline = (int)(_linenr % (int)State.RowsPerStrip);
+				stripline = (_linenr % (int)State.RowsPerStrip);
 			}
 			else
 			{

@@ -77,7 +77,7 @@ namespace LorlaRel.NDK
                     (State.StartOffset < State.InBufferStart) ||
                     (State.StartOffset + (uint)State.TiffRawCC > State.InBufferStart + State.InBufferBytes))
                 {
-                    State.TiffStream.Position = (long)State.StartOffset;
+                    State.TiffStream.Position = State.StartOffset;
                     if (State.ReadBufferSize < State.TiffRawCC)
                     {
                         State.ReadBufferSize = (uint)State.TiffRawCC;
@@ -1062,8 +1062,8 @@ namespace LorlaRel.NDK
             bool TempSafe = true;
 
             k = (uint)_linenr / State.RowsPerStrip;
-            int StripLine = (int)(_linenr % (int)State.RowsPerStrip);
-            if ((State.StripList[(int)k].StripOffsets == (long)State.StartOffset))
+            int StripLine = (_linenr % (int)State.RowsPerStrip);
+            if ((State.StripList[(int)k].StripOffsets == State.StartOffset))
             {
                 State.MustRead = false;
                 if (State.CurStripLine <= StripLine)
@@ -1151,8 +1151,8 @@ namespace LorlaRel.NDK
             bool TempSafe = true;
 
             k = (uint)_linenr / State.RowsPerStrip;
-            int StripLine = (int)(_linenr % (int)State.RowsPerStrip);
-            if ((State.StripList[(int)k].StripOffsets == (long)State.StartOffset))
+            int StripLine = (_linenr % (int)State.RowsPerStrip);
+            if ((State.StripList[(int)k].StripOffsets == State.StartOffset))
             {
                 State.MustRead = false;
                 if (State.CurStripLine <= StripLine)
@@ -1241,7 +1241,7 @@ namespace LorlaRel.NDK
             if (_tilenr == -1)
             {
                 _strip = (uint)_linenr / State.RowsPerStrip;
-                _stripline = (int)(_linenr % (int)State.RowsPerStrip);
+                _stripline = (_linenr % (int)State.RowsPerStrip);
             }
             else
             {
@@ -1268,8 +1268,8 @@ namespace LorlaRel.NDK
                     ZlibDecompressor = tmp as TZDecompressionStream;
                 }
 
-                State.TiffStream.Position = (long)State.StripList[(int)_strip].StripOffsets;
-                ZlibStream.CopyFrom(State.TiffStream, (long)State.StripList[(int)_strip].StripByteCounts);
+                State.TiffStream.Position = State.StripList[(int)_strip].StripOffsets;
+                ZlibStream.CopyFrom(State.TiffStream, State.StripList[(int)_strip].StripByteCounts);
                 ZlibStream.Seek(0, Borland.Vcl.TSeekOrigin.soBeginning);
 
                 ZlibDecompressor = new TZDecompressionStream(ZlibStream); 
@@ -1321,7 +1321,7 @@ namespace LorlaRel.NDK
             if (_tilenr == -1)
             {
                 _strip = (uint)_linenr / State.RowsPerStrip;
-                _stripline = (int)(_linenr % (int)State.RowsPerStrip);
+                _stripline = (_linenr % (int)State.RowsPerStrip);
             }
             else
             {
@@ -1520,7 +1520,7 @@ namespace LorlaRel.NDK
             if (_tilenr == -1)
             {
                 _strip = (uint)_linenr / State.RowsPerStrip;
-                _stripline = (int)(_linenr % (int)State.RowsPerStrip);
+                _stripline = (_linenr % (int)State.RowsPerStrip);
             }
             else
             {
@@ -1543,14 +1543,14 @@ namespace LorlaRel.NDK
                     int n = State.jpegTables != null ? State.jpegTables.Length : 0;
                     JpegStream.Seek(n - 2, Borland.Vcl.TSeekOrigin.soBeginning);
 
-                    State.TiffStream.Position = (long)State.StripList[(int)_strip].StripOffsets + 2;
-                    JpegStream.CopyFrom(State.TiffStream, (long)State.StripList[(int)_strip].StripByteCounts - 2 );
+                    State.TiffStream.Position = State.StripList[(int)_strip].StripOffsets + 2;
+                    JpegStream.CopyFrom(State.TiffStream, State.StripList[(int)_strip].StripByteCounts - 2 );
                 }
                 else
                 {
                     JpegStream.Seek(0, Borland.Vcl.TSeekOrigin.soBeginning);
-                    State.TiffStream.Position = (long)State.StripList[(int)_strip].StripOffsets;
-                    JpegStream.CopyFrom(State.TiffStream, (long)State.StripList[(int)_strip].StripByteCounts);
+                    State.TiffStream.Position = State.StripList[(int)_strip].StripOffsets;
+                    JpegStream.CopyFrom(State.TiffStream, State.StripList[(int)_strip].StripByteCounts);
                 }
 
                 JpegStream.Seek(0, Borland.Vcl.TSeekOrigin.soBeginning);

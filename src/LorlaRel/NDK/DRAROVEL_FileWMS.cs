@@ -54,7 +54,7 @@ namespace LorlaRel.NDK {
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[global::Borland.Delphi.TMethod((uint)4)]
+		[global::Borland.Delphi.TMethod(4)]
 		public static new global::System.String ClassName(
 			FileWmsClassInfo Self)
 		{
@@ -62,7 +62,7 @@ namespace LorlaRel.NDK {
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[global::Borland.Delphi.TMethod((uint)4)]
+		[global::Borland.Delphi.TMethod(4)]
 		public static new global::System.Boolean ClassNameIs(
 			FileWmsClassInfo Self,
 			[In] global::System.String Name)
@@ -71,7 +71,7 @@ namespace LorlaRel.NDK {
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[global::Borland.Delphi.TMethod((uint)4)]
+		[global::Borland.Delphi.TMethod(4)]
 		[return: global::Borland.Delphi.TAliasType(typeof(global::Borland.Delphi.ComponentClassType))]
 		public static new global::Borland.Delphi.ComponentClassType ClassParent(
 			FileWmsClassInfo Self)
@@ -80,7 +80,7 @@ namespace LorlaRel.NDK {
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[global::Borland.Delphi.TMethod((uint)4)]
+		[global::Borland.Delphi.TMethod(4)]
 		public static new global::System.Type ClassInfo(
 			FileWmsClassInfo Self)
 		{
@@ -88,7 +88,7 @@ namespace LorlaRel.NDK {
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[global::Borland.Delphi.TMethod((uint)4)]
+		[global::Borland.Delphi.TMethod(4)]
 		public static new global::System.Boolean InheritsFrom(
 			FileWmsClassInfo Self,
 			global::Borland.Delphi.ComponentClassType AClass)
@@ -97,7 +97,7 @@ namespace LorlaRel.NDK {
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[global::Borland.Delphi.TMethod((uint)4)]
+		[global::Borland.Delphi.TMethod(4)]
 		public static new global::System.Reflection.MemberInfo MethodAddress(
 			FileWmsClassInfo Self,
 			[In] global::System.String AName)
@@ -106,7 +106,7 @@ namespace LorlaRel.NDK {
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[global::Borland.Delphi.TMethod((uint)4)]
+		[global::Borland.Delphi.TMethod(4)]
 		public static new global::System.String MethodName(
 			FileWmsClassInfo Self,
 			global::System.Reflection.MemberInfo ACode)
@@ -767,7 +767,7 @@ namespace LorlaRel.NDK {
 				csW = DRAROVEL_CSFactory.ByEPSG(4326);
 				// With an unknown system the computed extent is returned unconverted. A conversion
 				// that sets Error yields the no-world extent instead.
-				if (! ((object)cs is DRAROVEL_CSUnknownCoordinateSystem))
+				if (! (cs is DRAROVEL_CSUnknownCoordinateSystem))
 				{
 					ext = cs.ExtentFromCS(csW,
 						ext);

@@ -176,7 +176,7 @@ namespace LorlaRel.NDK
                     // PixelHeight is expected to be negative. For example, -16 pixels at 96 dpi
                     // gives MulDiv = -12, which is 12 points, and a factor of 1.5 makes it 18
                     // points. A resulting size of zero or less makes the Font constructor throw.
-                    font.nativeFont = new System.Drawing.Font (font.Name, (float) (((double) (-Interop.NativeMethods.MulDiv (font.PixelHeight, 72, font.DotsPerInch)) * (double) factor.Value)), style, LorlaRel.NDK.Units.GisGDIPlusTypes.ConvertGdipUnit (DRAROVEL_GdipUnit.gisGdipUnitPoint), font.GdiCharset);
+                    font.nativeFont = new System.Drawing.Font (font.Name, (float) (((-Interop.NativeMethods.MulDiv (font.PixelHeight, 72, font.DotsPerInch)) * (double) factor.Value)), style, LorlaRel.NDK.Units.GisGDIPlusTypes.ConvertGdipUnit (DRAROVEL_GdipUnit.gisGdipUnitPoint), font.GdiCharset);
                 }
                 catch (System.Exception ex)
                 {
@@ -236,7 +236,7 @@ namespace LorlaRel.NDK
 								 = font.nativeFont;
                                 LorlaRel.NDK.Units.GisDefs.FreeObject (ref fontObject);
                                 font.nativeFont = fontObject as System.Drawing.Font;
-                                font.nativeFont = new System.Drawing.Font (font.Name, (float) (((double) (-Interop.NativeMethods.MulDiv (font.PixelHeight, 72, font.DotsPerInch)) * (double) factor.Value)), style, LorlaRel.NDK.Units.GisGDIPlusTypes.ConvertGdipUnit (DRAROVEL_GdipUnit.gisGdipUnitPoint), font.GdiCharset);
+                                font.nativeFont = new System.Drawing.Font (font.Name, (float) (((-Interop.NativeMethods.MulDiv (font.PixelHeight, 72, font.DotsPerInch)) * (double) factor.Value)), style, LorlaRel.NDK.Units.GisGDIPlusTypes.ConvertGdipUnit (DRAROVEL_GdipUnit.gisGdipUnitPoint), font.GdiCharset);
                             }
                             finally
                             {

@@ -48,7 +48,7 @@ public partial class DRAROVEL_GDIPlus : DRAROVEL_GDI
         LogBrushHolder logBrush = default;
         FillLogBrush(_canvas, ref logBrush);
         _handles.Third = NativeMethods.CreateBrushIndirect(ref logBrush.Brush);
-        _handles.Fourth = NativeMethods.SelectObject(new IntPtr((int)(IntPtr)_canvas.Handle), _handles.Third);
+        _handles.Fourth = NativeMethods.SelectObject(new IntPtr((int)_canvas.Handle), _handles.Third);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -64,10 +64,10 @@ public partial class DRAROVEL_GDIPlus : DRAROVEL_GDI
         PenHolder logPen = default;
         FillLogPenAlt( _canvas, ref logPen ) ;
         _handles.Handle = NativeMethods.CreatePenIndirect(ref logPen.Pen);
-        _handles.SecondHandle = NativeMethods.SelectObject(new IntPtr((int)(IntPtr)_canvas.Handle), _handles.Handle);
+        _handles.SecondHandle = NativeMethods.SelectObject(new IntPtr((int)_canvas.Handle), _handles.Handle);
         // Sets the raster mix mode from sg.PermutationTable indexed by pen.Mode, so pen.Mode must
         // be a valid index into that table.
-        NativeMethods.SetROP2(new IntPtr((int)(IntPtr)_canvas.Handle), sg.PermutationTable[(int)_canvas.pen.Mode]);
+        NativeMethods.SetROP2(new IntPtr((int)_canvas.Handle), sg.PermutationTable[(int)_canvas.pen.Mode]);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -91,19 +91,19 @@ public partial class DRAROVEL_GDIPlus : DRAROVEL_GDI
         SelectBrushObject( ref handles, _canvas ) ;
         // Mode 1 is TRANSPARENT, so gaps in styled pens leave the underlying pixels untouched. The
         // previous mode is returned and restored in the finally block, even if drawing throws.
-        int bkMode = NativeMethods.SetBkMode(new IntPtr((int)(IntPtr)_canvas.Handle), 1);
+        int bkMode = NativeMethods.SetBkMode(new IntPtr((int)_canvas.Handle), 1);
         try
         {
             // The previous current position reported by MoveToEx is not needed.
             TPoint _;
-            NativeMethods.MoveToEx(new IntPtr((int)(IntPtr)_canvas.Handle), _x1, _y1, out _);
-            NativeMethods.LineTo(new IntPtr((int)(IntPtr)_canvas.Handle), _x2, _y2);
+            NativeMethods.MoveToEx(new IntPtr((int)_canvas.Handle), _x1, _y1, out _);
+            NativeMethods.LineTo(new IntPtr((int)_canvas.Handle), _x2, _y2);
         }
         finally
         {
-            NativeMethods.SetBkMode(new IntPtr((int)(IntPtr)_canvas.Handle), bkMode);
-            NativeMethods.SelectObject(new IntPtr((int)(IntPtr)_canvas.Handle), handles.Fourth);
-            NativeMethods.SelectObject(new IntPtr((int)(IntPtr)_canvas.Handle), handles.Second);
+            NativeMethods.SetBkMode(new IntPtr((int)_canvas.Handle), bkMode);
+            NativeMethods.SelectObject(new IntPtr((int)_canvas.Handle), handles.Fourth);
+            NativeMethods.SelectObject(new IntPtr((int)_canvas.Handle), handles.Second);
             NativeMethods.DeleteObject(handles.Third);
             NativeMethods.DeleteObject(handles.First);
         }
@@ -119,8 +119,8 @@ public partial class DRAROVEL_GDIPlus : DRAROVEL_GDI
         logPen.lopnColor = (uint)Borland.Vcl.Units.Graphics.ColorToRGB(LorlaRel.NDK.Units.GisDefs.GisSafeColor(LorlaRel.NDK.Units.GisDefs.ConvertColor(_canvas.pen.Color)));
         _handles.First = NativeMethods.CreatePenIndirect(ref logPen);
         // Second keeps the object replaced in the DC; First is the new pen.
-        _handles.Second = NativeMethods.SelectObject(new IntPtr((int)(IntPtr)_canvas.Handle), _handles.First);
-        NativeMethods.SetROP2(new IntPtr((int)(IntPtr)_canvas.Handle), sg.PermutationTable[(int)_canvas.pen.Mode]);
+        _handles.Second = NativeMethods.SelectObject(new IntPtr((int)_canvas.Handle), _handles.First);
+        NativeMethods.SetROP2(new IntPtr((int)_canvas.Handle), sg.PermutationTable[(int)_canvas.pen.Mode]);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -129,7 +129,7 @@ public partial class DRAROVEL_GDIPlus : DRAROVEL_GDI
         BrushHolder logBrush = default;
         FillLogBrushAlt( _canvas, ref logBrush ) ;
         _handles.Third = NativeMethods.CreateBrushIndirect(ref logBrush.Brush);
-        _handles.Fourth = NativeMethods.SelectObject(new IntPtr((int)(IntPtr)_canvas.Handle), _handles.Third);
+        _handles.Fourth = NativeMethods.SelectObject(new IntPtr((int)_canvas.Handle), _handles.Third);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]

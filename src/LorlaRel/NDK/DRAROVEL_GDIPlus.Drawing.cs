@@ -100,7 +100,7 @@ namespace LorlaRel.NDK
             TransformMatrix = Graphics.Transform;
             // The translation is applied first and the rotation after it, so the rotation turns
             // about the translated origin (_dx, _dy). Swapping the two calls moves the pivot.
-            Graphics.TranslateTransform((float)_dx, (float)_dy);
+            Graphics.TranslateTransform(_dx, _dy);
             // _angle is in radians and RotateTransform expects degrees. For example, π/2 gives 90.
             Graphics.RotateTransform(((float)(_angle * 180 / System.Math.PI)));
             Result = true;
@@ -705,7 +705,7 @@ namespace LorlaRel.NDK
                         lR.Bottom = _y + lmetafile.Height;
                         // The metafile is played on the device handle, not through Graphics, so
                         // the GDI+ transform set by SetTransformation does not apply here.
-                        Interop.NativeMethods.PlayEnhMetaFile((IntPtr)((int)(IntPtr)this.Handle), lmetafile.Handle, ref lR);
+                        Interop.NativeMethods.PlayEnhMetaFile((IntPtr)((int)this.Handle), lmetafile.Handle, ref lR);
                     }
                     else
                     {
@@ -746,7 +746,7 @@ namespace LorlaRel.NDK
         {
             // The metafile is drawn through the Image overload, which also sets the page unit to
             // pixels.
-            Draw(_x, _y, (System.Drawing.Image)_metafile.Metafile);
+            Draw(_x, _y, _metafile.Metafile);
         }
 
         /// <summary>
@@ -835,7 +835,7 @@ namespace LorlaRel.NDK
                 Borland.Vcl.TCanvas c = new Borland.Vcl.TCanvas();
                 try
                 {
-                    c.Handle = (IntPtr)((int)(IntPtr)this.Handle);
+                    c.Handle = (IntPtr)((int)this.Handle);
                     c.StretchDraw(Borland.Vcl.Units.Types.Rect(_left, _top, _right, _bottom), lbmp);
                 }
                 finally
@@ -898,7 +898,7 @@ namespace LorlaRel.NDK
                 {
                     // The canvas is bound to the device handle before BeginRotation, which
                     // receives it through Locals.
-                    Locals.Canvas.Handle = (IntPtr)((int)(IntPtr)this.Handle);
+                    Locals.Canvas.Handle = (IntPtr)((int)this.Handle);
                     // The rotation is started before drawing, and EndRotation runs in a finally
                     // block so the device state is restored even if StretchDraw throws.
                     BeginRotation(ref Locals);
@@ -976,10 +976,10 @@ namespace LorlaRel.NDK
                     // its initial transparent pixels and does not cover the target when drawn.
                     ngraph.FillRectangle(new SolidBrush(_color),
                                                   new System.Drawing.RectangleF(
-                                                                                (float)ClipRect.Left,
-                                                                                (float)ClipRect.Top,
-                                                                                (float)ClipRect.Width,
-                                                                                (float)ClipRect.Height));
+                                                                                ClipRect.Left,
+                                                                                ClipRect.Top,
+                                                                                ClipRect.Width,
+                                                                                ClipRect.Height));
                     // The source is drawn over the colour fill, scaled into _rect.
                     ngraph.DrawImage(bmp,LorlaRel.NDK.Units.GisDefs.ConvertRect(_rect.Left, _rect.Top, _rect.Right, _rect.Bottom));
                 }

@@ -279,7 +279,7 @@ namespace LorlaRel.NDK
              Result = 2 ;
           }
           else
-            Result = NativeMethods.GetClipBox((IntPtr)Handle, out _rect);
+            Result = NativeMethods.GetClipBox(Handle, out _rect);
           return Result;
        }
 
@@ -312,11 +312,11 @@ namespace LorlaRel.NDK
 
               Result = NativeMethods.GetRgnBox(_rgn, out _rect);
 
-              objType = NativeMethods.GetObjectType((IntPtr)Handle);
+              objType = NativeMethods.GetObjectType(Handle);
               if ((objType == 4) || (objType == 12))
               {
                   w = Font.PixelsPerInch;
-                  h = NativeMethods.GetDeviceCaps((IntPtr)Handle, 90);
+                  h = NativeMethods.GetDeviceCaps(Handle, 90);
                   if (w != h)
                   {
                       _rect.Left = _rect.Left * w / h;

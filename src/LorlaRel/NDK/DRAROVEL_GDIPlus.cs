@@ -665,7 +665,7 @@ namespace LorlaRel.NDK
 		{
 			// FVclBitmap is refreshed from Bitmap on every call, and the same TBitmap instance is
 			// returned each time.
-			FVclBitmap.Assign((System.MarshalByRefObject)Bitmap);
+			FVclBitmap.Assign(Bitmap);
 			TBitmap result = FVclBitmap;
 			return result;
 		}

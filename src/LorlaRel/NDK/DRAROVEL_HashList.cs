@@ -75,12 +75,12 @@ namespace LorlaRel.NDK {
       if (a != this.BucketCount) {
         // The level is an exponent with a floor of 8. Level 10 gives 2^10 = 1024 buckets and a
         // mask of 0x3FF, and any level below 8 gives 256 buckets and a mask of 0xFF.
-        double b = (double)System.Math.Max(8, a);
+        double b = System.Math.Max(8, a);
         double c = global::System.Math.Pow(2.0, b);
         this.BucketCount = (int)global::Borland.Delphi.Units.System.TruncToInt64(c);
         LorlaRel.NDK.DRAROVEL_HashList l = this;
         LorlaRel.NDK.DRAROVEL_Hash[] n = l.Buckets;
-        int e = (int)this.BucketCount;
+        int e = this.BucketCount;
         LorlaRel.NDK.DRAROVEL_Hash[] f = n;
         int o = e;
         if (e < 0) {
@@ -108,7 +108,7 @@ namespace LorlaRel.NDK {
         l.Buckets = p;
         // BucketCount is a power of two, so masking with count minus one gives a bucket index in
         // 0..count-1.
-        this.HashMask = (uint)(this.BucketCount - (int)1);
+        this.HashMask = (uint)(this.BucketCount - 1);
         if (q) {
           l.Buckets = new LorlaRel.NDK.DRAROVEL_Hash[o];
           for (int j = 0; j < f.Length; j++) {
@@ -127,10 +127,10 @@ namespace LorlaRel.NDK {
       int c;
       int e;
       string f = global::Borland.Vcl.VariantHelper.op_Implicit(_item);
-      a = (int)0;
+      a = 0;
       int h = global::LorlaRel.NDK.Units.GisDefs.StringFirst();
       b = global::LorlaRel.NDK.Units.GisDefs.StringLast(f);
-      c = (int)h;
+      c = h;
       bool g;
       // When StringLast is below StringFirst nothing is hashed and the key lands in bucket 0.
       if (b >= c) {
@@ -143,7 +143,7 @@ namespace LorlaRel.NDK {
         do {
           // Only the low byte of each char enters the table lookup, so keys whose chars differ
           // only above 0xFF land in the same bucket. FindItem still compares the full strings.
-          e = (((int)(char)f[c - (int)1] ^ a) & 255);
+          e = ((f[c - 1] ^ a) & 255);
           unchecked { a = (int)(((uint)a >> 8) ^ this.CrcTable[e]); }
           c++;
         } while (c != b);
@@ -162,13 +162,13 @@ namespace LorlaRel.NDK {
       // _hash is set even when the key is absent, so Add can insert into that bucket without
       // hashing again.
       _hash = this.HashFor(_item);
-      _index = (int)-1;
+      _index = -1;
       // Pinning lets Count and Items be read in place rather than on a copy of the value-type
       // bucket.
       fixed (global::LorlaRel.NDK.DRAROVEL_Hash* c = &this.Buckets[_hash]) {
-        int d = (int)0;
+        int d = 0;
         bool e;
-        b = (*c).Count - (int)1;
+        b = (*c).Count - 1;
         a = d;
         // b becomes Count, so the loop runs once per stored entry. An empty bucket returns false
         // with _index -1.
@@ -182,8 +182,8 @@ namespace LorlaRel.NDK {
           do {
             // Keys are matched as text through VarToString, so variants of different types with
             // the same text are equal.
-            if (global::Borland.Delphi.Units.System.CompareStrings(global::LorlaRel.NDK.Units.GisDefs.VarToString((*c).Items[a].Item), global::LorlaRel.NDK.Units.GisDefs.VarToString(_item)) == (int)0) {
-              _index = (int)a;
+            if (global::Borland.Delphi.Units.System.CompareStrings(global::LorlaRel.NDK.Units.GisDefs.VarToString((*c).Items[a].Item), global::LorlaRel.NDK.Units.GisDefs.VarToString(_item)) == 0) {
+              _index = a;
               result = true;
               // The first match wins, so with FastAdding a later duplicate of a key is never
               // found.
@@ -213,12 +213,12 @@ namespace LorlaRel.NDK {
         // When full, a capacity up to 8 grows by 4, 9..64 grows by 16, and above 64 grows by a
         // quarter. From empty the capacities run 4, 8, 12, 28, 44, 60, 76, 95.
         if ((*a).Count == b) {
-          if (b > (int)64) {
-            b = b / (int)4;
-          } else if (b > (int)8) {
-            b = (int)16;
+          if (b > 64) {
+            b = b / 4;
+          } else if (b > 8) {
+            b = 16;
           } else {
-            b = (int)4;
+            b = 4;
           }
           LorlaRel.NDK.DRAROVEL_Hash* r = a;
           LorlaRel.NDK.DRAROVEL_HashItem[] s = (*a).Items;
@@ -252,7 +252,7 @@ namespace LorlaRel.NDK {
         fixed (global::LorlaRel.NDK.DRAROVEL_HashItem* d = &(*a).Items[(*a).Count]) {
           (*d).Item = _item;
           (*d).Data = _data;
-          (*a).Count = (*a).Count + (int)1;
+          (*a).Count = (*a).Count + 1;
           object result = _data;
           return result;
         }
@@ -268,8 +268,8 @@ namespace LorlaRel.NDK {
         // Later entries shift down one to keep their order, and the vacated last slot is blanked
         // so the array holds no stale reference.
         result = (*a).Items[_index].Data;
-        int e = _index + (int)1;
-        c = (*a).Count - (int)1;
+        int e = _index + 1;
+        c = (*a).Count - 1;
         b = e;
         bool d;
         if (c >= b) {
@@ -282,15 +282,15 @@ namespace LorlaRel.NDK {
           do {
             LorlaRel.NDK.DRAROVEL_HashItem[] f = (*a).Items;
             LorlaRel.NDK.DRAROVEL_HashItem[] g = (*a).Items;
-            int h = b - (int)1;
+            int h = b - 1;
             ref global::LorlaRel.NDK.DRAROVEL_HashItem j = ref f[h];
             j = g[b];
             b++;
           } while (b != c);
         }
-        (*a).Items[(*a).Count - (int)1].Item = global::Borland.Vcl.Units.Variants.Unassigned();
-        (*a).Items[(*a).Count - (int)1].Data = null;
-        (*a).Count = (*a).Count - (int)1;
+        (*a).Items[(*a).Count - 1].Item = global::Borland.Vcl.Units.Variants.Unassigned();
+        (*a).Items[(*a).Count - 1].Data = null;
+        (*a).Count = (*a).Count - 1;
         return result;
       }
     }
@@ -301,13 +301,13 @@ namespace LorlaRel.NDK {
       global::Bootstrap.RuntimeInitializer.Initialize();
       this.CrcTable = new int[256];
       // Level 8 means 256 buckets. HashLevel then reads back 256, the bucket count, not the level.
-      this.HashLevel = (int)8;
-      int a = (int)0;
+      this.HashLevel = 8;
+      int a = 0;
       do {
-        this.CrcTable[a] = (int)a;
-        int b = (int)8;
+        this.CrcTable[a] = a;
+        int b = 8;
         do {
-          if (((int)this.CrcTable[a] & 1) != (int)0) {
+          if ((this.CrcTable[a] & 1) != 0) {
             // Each entry is its index passed through eight shift rounds, xoring the constant
             // whenever the low bit is set.
             unchecked { this.CrcTable[a] = (int)(((uint)this.CrcTable[a] >> 1) ^ (uint)-306674912); }
@@ -315,7 +315,7 @@ namespace LorlaRel.NDK {
             unchecked { this.CrcTable[a] = (int)((uint)this.CrcTable[a] >> 1); }
           }
         } while (--b > 0);
-      } while (++a <= (int)255);
+      } while (++a <= 255);
       // Off by default, so Add rejects duplicate keys.
       this.FastAddingEnabled = false;
     }
@@ -371,10 +371,10 @@ namespace LorlaRel.NDK {
     public void Clear() {
       this.IsClearing = true;
       try {
-        int e = (int)0;
+        int e = 0;
         int a;
         int b;
-        int c = this.BucketCount - (int)1;
+        int c = this.BucketCount - 1;
         b = e;
         bool f;
         if (c >= b) {
@@ -386,7 +386,7 @@ namespace LorlaRel.NDK {
         if (!f) {
           do {
             // Deleting from the end means DeleteItem has nothing to shift.
-            a = this.Hashs[b].Count - (int)1;
+            a = this.Hashs[b].Count - 1;
             if (a >= 0) {
               do {
                 this.DeleteItem(b, a);
@@ -397,7 +397,7 @@ namespace LorlaRel.NDK {
             LorlaRel.NDK.DRAROVEL_Hash[] g = this.Hashs;
             int i = b;
             ref LorlaRel.NDK.DRAROVEL_Hash j = ref g[i];
-            j.Count = (int)0;
+            j.Count = 0;
             h[i] = j;
             // Dropping Items releases the slot array. Stored data objects are not freed here;
             // ClearAndFree does that.
@@ -415,12 +415,12 @@ namespace LorlaRel.NDK {
     public void ClearAndFree() {
       this.IsClearing = true;
       try {
-        int l = (int)0;
+        int l = 0;
         int a;
         int b;
         int c;
         int e;
-        int f = this.BucketCount - (int)1;
+        int f = this.BucketCount - 1;
         b = l;
         bool k;
         if (f >= b) {
@@ -431,10 +431,10 @@ namespace LorlaRel.NDK {
         }
         if (!k) {
           do {
-            e = this.Hashs[b].Count - (int)1;
+            e = this.Hashs[b].Count - 1;
             if (e >= 0) {
               do {
-                int n = (int)0;
+                int n = 0;
                 object h;
                 LorlaRel.NDK.DRAROVEL_HashItem[] i = this.Hashs[b].Items;
                 if (i != null) {
@@ -442,7 +442,7 @@ namespace LorlaRel.NDK {
                 } else {
                   c = 0;
                 }
-                c = c - (int)1;
+                c = c - 1;
                 a = n;
                 bool m;
                 if (c >= a) {
@@ -473,7 +473,7 @@ namespace LorlaRel.NDK {
             int q = b;
             ref LorlaRel.NDK.DRAROVEL_Hash r = ref o[q];
             // Count 0 hides the remaining keys, while Items is kept for reuse.
-            r.Count = (int)0;
+            r.Count = 0;
             p[q] = r;
             b++;
           } while (--f > 0);
@@ -503,7 +503,7 @@ namespace LorlaRel.NDK {
     public int HashLevel {
       [MethodImpl(MethodImplOptions.NoInlining)]
       get {
-        int result = (int)this.BucketCount;
+        int result = this.BucketCount;
         return result;
       }
 

@@ -43,7 +43,7 @@ namespace LorlaRel.NDK {
          }
 
          [MethodImpl( MethodImplOptions.NoInlining )]
-         public virtual object CreateInstance() { return (object) new DRAROVEL_HashStringList(); }
+         public virtual object CreateInstance() { return new DRAROVEL_HashStringList(); }
       }
 
       internal Int32 BucketCount ;

@@ -624,7 +624,7 @@ namespace LorlaRel.NDK {
 
                                     if (Borland.Delphi.Units.System.CompareStrings(fonts[cursor.Count].FirstText, Strings.ResourceStrings.ResolveString(579670)) == 0 || Borland.Delphi.Units.System.CompareStrings(fonts[cursor.Count].FirstText, Strings.ResourceStrings.ResolveString(579676)) == 0) {
                                         vector.Params.Labels.AssignNameToFont(fonts[cursor.Count].ThirdText);
-                                        vector.Params.Labels.AssignSizeToFont((float)(-Borland.Vcl.Units.SysUtils.StrToInt(fonts[cursor.Count].FourthText)));
+                                        vector.Params.Labels.AssignSizeToFont((-Borland.Vcl.Units.SysUtils.StrToInt(fonts[cursor.Count].FourthText)));
                                         rgb = ColorToRgbString((uint)Borland.Vcl.Units.SysUtils.StrToInt(fonts[cursor.Count].SeventhText));
                                         color = GisParams.ParamColor(rgb, Borland.Vcl.TColor.clRed);
                                         vector.Params.Labels.FontColor = GisDefs.ConvertColor(color);
@@ -1623,7 +1623,7 @@ namespace LorlaRel.NDK {
                             parameters.Labels.OutlineColor = GisDefs.ConvertColor(GisParams.ParamColor(owner.FormatRgb(value), Borland.Vcl.TColor.clRed));
                             parameters.Labels.Color = GisDefs.ConvertColor(GisParams.ParamColor(owner.FormatRgb(value), Borland.Vcl.TColor.clRed));
                             value = ToIntOrZero(job.Entries[layerIndex].Slot06);
-                            parameters.Labels.AssignSizeToFont((float)(-value));
+                            parameters.Labels.AssignSizeToFont((-value));
                             parameters.Labels.Field = job.Entries[layerIndex].Slot09;
                             if (Borland.Delphi.Units.System.CompareStrings(job.Entries[layerIndex].Slot07, "") != 0) {
                                 value = ToIntOrZero(job.Entries[layerIndex].Slot07);

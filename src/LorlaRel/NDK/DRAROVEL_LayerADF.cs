@@ -53,7 +53,7 @@ public class DRAROVEL_LayerADF : LorlaRel.NDK.DRAROVEL_LayerPixel
     System.Int32 pos = _offset;
     for (System.Int32 i = 0; i < TileWidth; i++)
     {
-      _buffer[pos] = (System.Single)((_obj as TiffStripReaders.DelphiObject).Width);
+      _buffer[pos] = ((_obj as TiffStripReaders.DelphiObject).Width);
       pos++;
     }
   }
@@ -65,7 +65,7 @@ public class DRAROVEL_LayerADF : LorlaRel.NDK.DRAROVEL_LayerPixel
     System.Int32 rowBytes = (width + 7) / 8;
     System.Byte[] row = new System.Byte[Math.Max(rowBytes, 0)];
     LorlaRel.NDK.DRAROVEL_FileTIFF_StripInfo64 strip = tile.StripInfos[0];
-    fileStream.Seek(strip.StripOffsets + (System.Int64)(System.UInt32)(_linenr * rowBytes), Borland.Vcl.TSeekOrigin.soBeginning);
+    fileStream.Seek(strip.StripOffsets + (System.UInt32)(_linenr * rowBytes), Borland.Vcl.TSeekOrigin.soBeginning);
     fileStream.Read(ref row, rowBytes);
     System.Int32 byteIdx = 0;
     System.Int32 pos = _offset;
@@ -73,9 +73,9 @@ public class DRAROVEL_LayerADF : LorlaRel.NDK.DRAROVEL_LayerPixel
     for (System.Int32 i = 0; i < width; i++)
     {
       if ((row[byteIdx] & mask) == mask)
-        _buffer[pos] = (System.Single)(tile.Width + 1);
+        _buffer[pos] = (tile.Width + 1);
       else
-        _buffer[pos] = (System.Single)(tile.Width);
+        _buffer[pos] = (tile.Width);
       pos++;
       mask >>= 1;
       if (mask == 0)
@@ -94,11 +94,11 @@ public class DRAROVEL_LayerADF : LorlaRel.NDK.DRAROVEL_LayerPixel
     System.Int32 rowBytes = (width + 1) / 2;
     System.Byte[] row = new System.Byte[Math.Max(rowBytes, 0)];
     LorlaRel.NDK.DRAROVEL_FileTIFF_StripInfo64 strip = tile.StripInfos[0];
-    fileStream.Seek(strip.StripOffsets + (System.Int64)(System.UInt32)(_linenr * rowBytes), Borland.Vcl.TSeekOrigin.soBeginning);
+    fileStream.Seek(strip.StripOffsets + (System.UInt32)(_linenr * rowBytes), Borland.Vcl.TSeekOrigin.soBeginning);
     fileStream.Read(ref row, rowBytes);
     for (System.Int32 i = 0; i < width; i++)
     {
-      _buffer[pos] = (System.Single)(tile.Width + (row[i / 2] >> (((i & 1) ^ 1) << 2) & 15));
+      _buffer[pos] = (tile.Width + (row[i / 2] >> (((i & 1) ^ 1) << 2) & 15));
       pos++;
     }
   }
@@ -110,11 +110,11 @@ public class DRAROVEL_LayerADF : LorlaRel.NDK.DRAROVEL_LayerPixel
     System.Int32 width = tile.BitsPerSample;
     System.Byte[] row = new System.Byte[Math.Max(width, 0)];
     LorlaRel.NDK.DRAROVEL_FileTIFF_StripInfo64 strip = tile.StripInfos[0];
-    fileStream.Seek(strip.StripOffsets + (System.Int64)(System.UInt32)(_linenr * width), Borland.Vcl.TSeekOrigin.soBeginning);
+    fileStream.Seek(strip.StripOffsets + (System.UInt32)(_linenr * width), Borland.Vcl.TSeekOrigin.soBeginning);
     fileStream.Read(ref row, width);
     for (System.Int32 i = 0; i < width; i++)
     {
-      _buffer[pos] = (System.Single)(tile.Width + row[i]);
+      _buffer[pos] = (tile.Width + row[i]);
       pos++;
     }
   }
@@ -127,11 +127,11 @@ public class DRAROVEL_LayerADF : LorlaRel.NDK.DRAROVEL_LayerPixel
     System.Int32 rowBytes = width << 1;
     System.Byte[] row = new System.Byte[Math.Max(rowBytes, 0)];
     LorlaRel.NDK.DRAROVEL_FileTIFF_StripInfo64 strip = tile.StripInfos[0];
-    fileStream.Seek(strip.StripOffsets + (System.Int64)(System.UInt32)(_linenr * rowBytes), Borland.Vcl.TSeekOrigin.soBeginning);
+    fileStream.Seek(strip.StripOffsets + (System.UInt32)(_linenr * rowBytes), Borland.Vcl.TSeekOrigin.soBeginning);
     fileStream.Read(ref row, rowBytes);
     for (System.Int32 i = 0; i < width; i++)
     {
-      _buffer[pos] = (System.Single)(tile.Width + (row[i << 1] << 8) + row[(i << 1) + 1]);
+      _buffer[pos] = (tile.Width + (row[i << 1] << 8) + row[(i << 1) + 1]);
       pos++;
     }
   }
@@ -143,7 +143,7 @@ public class DRAROVEL_LayerADF : LorlaRel.NDK.DRAROVEL_LayerPixel
     System.Int32 rowBytes = width << 2;
     System.Byte[] row = new System.Byte[Math.Max(rowBytes, 0)];
     LorlaRel.NDK.DRAROVEL_FileTIFF_StripInfo64 strip = tile.StripInfos[0];
-    fileStream.Seek(strip.StripOffsets + (System.Int64)(System.UInt32)(_linenr * (TileWidth << 2)), Borland.Vcl.TSeekOrigin.soBeginning);
+    fileStream.Seek(strip.StripOffsets + (System.UInt32)(_linenr * (TileWidth << 2)), Borland.Vcl.TSeekOrigin.soBeginning);
     fileStream.Read(ref row, rowBytes);
     for (System.Int32 i = 0; i < width; i++)
     {
@@ -213,7 +213,7 @@ public class DRAROVEL_LayerADF : LorlaRel.NDK.DRAROVEL_LayerPixel
                 value <<= 8;
                 value = (System.UInt16)(value | data[literalPos]);
                 literalPos++;
-                _buffer[pos] = (System.Single)(value + tile.Width);
+                _buffer[pos] = (value + tile.Width);
                 pos++;
               }
             }
@@ -293,7 +293,7 @@ public class DRAROVEL_LayerADF : LorlaRel.NDK.DRAROVEL_LayerPixel
             {
               for (System.Int32 i = 0; i < count; i++)
               {
-                _buffer[pos] = (System.Single)(data[literalPos] + tile.Width);
+                _buffer[pos] = (data[literalPos] + tile.Width);
                 pos++;
                 literalPos++;
               }
@@ -343,7 +343,7 @@ public class DRAROVEL_LayerADF : LorlaRel.NDK.DRAROVEL_LayerPixel
       else
       {
         runLength = data[readPos];
-        value = (System.Single)(tile.Width);
+        value = (tile.Width);
       }
       readPos++;
       if (runLength > 0)
@@ -448,7 +448,7 @@ public class DRAROVEL_LayerADF : LorlaRel.NDK.DRAROVEL_LayerPixel
               count = remaining;
             for (System.Int32 i = 0; i < count; i++)
             {
-              _buffer[pos] = (System.Single)(value);
+              _buffer[pos] = (value);
               pos++;
             }
             rest = 0;
@@ -483,9 +483,9 @@ public class DRAROVEL_LayerADF : LorlaRel.NDK.DRAROVEL_LayerPixel
       for (System.Int32 i = 0; i < TileWidth; i++)
       {
         if ((row[byteIdx] & mask) == mask)
-          _buffer[pos] = (System.Single)(tile.Width + 1);
+          _buffer[pos] = (tile.Width + 1);
         else
-          _buffer[pos] = (System.Single)(tile.Width);
+          _buffer[pos] = (tile.Width);
         pos++;
         mask >>= 1;
         if (mask == 0)
@@ -572,11 +572,11 @@ public class DRAROVEL_LayerADF : LorlaRel.NDK.DRAROVEL_LayerPixel
         tile.BitsPerSample = TileWidth - (tileRight - FBitWidth);
       else
         tile.BitsPerSample = TileWidth;
-      tileIndexStream.Seek((System.Int64)(100 + (_tileIdx << 3)), Borland.Vcl.TSeekOrigin.soBeginning);
+      tileIndexStream.Seek((100 + (_tileIdx << 3)), Borland.Vcl.TSeekOrigin.soBeginning);
       tileIndexStream.Read(ref rawLong, 4);
-      tile.StripInfos[0].StripOffsets = (System.Int64)(LorlaRel.NDK.Units.GisLayerPixel.SwapLongInt(rawLong) << 1);
+      tile.StripInfos[0].StripOffsets = (LorlaRel.NDK.Units.GisLayerPixel.SwapLongInt(rawLong) << 1);
       tileIndexStream.Read(ref rawLong, 4);
-      tile.StripInfos[0].StripByteCounts = (System.Int64)(LorlaRel.NDK.Units.GisLayerPixel.SwapLongInt(rawLong) << 1);
+      tile.StripInfos[0].StripByteCounts = (LorlaRel.NDK.Units.GisLayerPixel.SwapLongInt(rawLong) << 1);
       fileStream.Seek(tile.StripInfos[0].StripOffsets, Borland.Vcl.TSeekOrigin.soBeginning);
       fileStream.Read(ref rawShort, 2);
       rawShort = LorlaRel.NDK.Units.GisLayerPixel.SwapSmallInt(rawShort);

@@ -265,7 +265,7 @@ namespace LorlaRel.NDK
                 {
                     fileStream = new DRAROVEL_FileStream(
                                    Path,
-                                   ( ushort ) 0
+                                   0
                                  ) ;
                     bitsOffset = 0 ;
 
@@ -1003,7 +1003,7 @@ namespace LorlaRel.NDK
         public DRAROVEL_LayerBIL() : base()
         {
             FSubType |= DRAROVEL_LayerSubType.gisLayerSubTypePersistent ;
-            FNoDataValue = ( float ) -9999 ;
+            FNoDataValue = -9999 ;
         }
 
         /// <inheritdoc/>
@@ -1031,7 +1031,7 @@ namespace LorlaRel.NDK
 
             _state.Lines[ 0 ] = "" ;
             _state.Lines[ 1 ] = "" ;
-            if( !( ( DRAROVEL_BufferedStream ) _state.File ).Eof() )
+            if( !( _state.File ).Eof() )
             {
                 line  = _state.File.ReadLine() ;
                 last  = GisDefs.StringLast( line ) ;

@@ -92,7 +92,7 @@ namespace LorlaRel.NDK
                 // because stream offsets here are computed as int. Any SampleFormat other than 2
                 // is sized as 4 bytes per sample. Example: 1000 x 1000 floats end at 256 +
                 // 4,000,000 = 4,000,256.
-                long dataEnd = 256 + (long)FBitWidth * (long)FBitHeight *
+                long dataEnd = 256 + FBitWidth * (long)FBitHeight *
                     ((SampleFormat == 2) ? 2L : 4L);
                 if ((dataEnd > int.MaxValue) || (dataEnd > fileStream.Size)) {
                     throw new LorlaRel.NDK.EGIS_Exception(
@@ -144,7 +144,7 @@ namespace LorlaRel.NDK
                 }
                 FFileInfo = Borland.Vcl.Units.SysUtils.Format(
                     global::Strings.ResourceStrings.ResolveString(373516),
-                    new object[] { (object)FBitWidth, (object)FBitHeight });
+                    new object[] { FBitWidth, FBitHeight });
                 if (SampleFormat == 2) {
                     FFileInfo = FFileInfo + global::Strings.ResourceStrings.ResolveString(373602);
                 } else {
@@ -652,11 +652,11 @@ namespace LorlaRel.NDK
                 if (_header.Item.UtmZone > 0) {
                     name = Borland.Vcl.Units.SysUtils.Format(
                         global::Strings.ResourceStrings.ResolveString(373662),
-                        new object[] { (object)_header.Item.UtmZone });
+                        new object[] { _header.Item.UtmZone });
                 } else {
                     name = Borland.Vcl.Units.SysUtils.Format(
                         global::Strings.ResourceStrings.ResolveString(373690),
-                        new object[] { (object)_header.Item.UtmZone });
+                        new object[] { _header.Item.UtmZone });
                 }
                 // If the units cannot be resolved, the layer gets an unknown coordinate system
                 // instead.

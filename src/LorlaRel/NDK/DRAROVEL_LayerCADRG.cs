@@ -222,10 +222,10 @@ public class
       layer.FViewer = Viewer ;
       if ( layer.currentMap == null || layer.currentMap.Enabled ) {
         if ( layer.Active ) {
-          ( (DRAROVEL_LayerPixel) layer ).RecalcProjectedExtent() ;
+          ( layer ).RecalcProjectedExtent() ;
           if ( GisDefs.GisIsCommonExtent( Viewer.VisibleExtent, layer.ProjectedExtent ) ) {
             layer.Params.Assign( Params ) ;
-            ( (DRAROVEL_LayerPixel) layer ).Paint() ;
+            ( layer ).Paint() ;
           }
         }
       }

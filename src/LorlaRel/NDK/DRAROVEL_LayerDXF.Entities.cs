@@ -168,7 +168,7 @@ namespace LorlaRel.NDK
 				}
 				else
 				{
-					e = (Borland.Vcl.TColor) ( 0 );
+					e = ( 0 );
 				}
 				// The channels are unpacked in the same red-in-low-byte order that Rgb packs, so
 				// o, p and r line up with f, h and n.
@@ -181,7 +181,7 @@ namespace LorlaRel.NDK
 				// black background.
 				if ( ( System.Math.Abs( o - f ) < 16 ) && ( System.Math.Abs( p - h ) < 16 ) && ( System.Math.Abs( r - n ) < 16 ) )
 				{
-					l = (int) ( Interop.NativeMethods.RGB( (byte) ( ((uint) f) ^ ((uint) o) ), (byte) ( ((uint) h) ^ ((uint) p) ), (byte) ( ((uint) n) ^ ((uint) r) ) ) );
+					l = (int) ( Interop.NativeMethods.RGB( (byte) ( (f) ^ ((uint) o) ), (byte) ( (h) ^ ((uint) p) ), (byte) ( (n) ^ ((uint) r) ) ) );
 				}
 				if ( CurrentShape is DRAROVEL_ShapeArc )
 				{

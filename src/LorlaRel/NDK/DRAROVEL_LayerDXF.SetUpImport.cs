@@ -142,7 +142,7 @@ namespace LorlaRel.NDK
                         }
                         if (PendingLines.Count > 0)
                         {
-                            PendingLines.AddObject( Strings.ResourceStrings.ResolveString( 352016 ), (System.Object)(1) );
+                            PendingLines.AddObject( Strings.ResourceStrings.ResolveString( 352016 ), (1) );
                         }
                         // This runs after the header, tables and blocks have been read but before
                         // any entity, so the sublayers see every name collected so far.
@@ -279,7 +279,7 @@ namespace LorlaRel.NDK
                                 itemLast++;
                                 do
                                 {
-                                    FlagsByName.AddObject( LorlaRel.NDK.Units.GisDefs.VarToString( (( DRAROVEL_Shape )Items[idx]).GetField( Strings.ResourceStrings.ResolveString( 352298 ) ) ), (System.Object)(1) );
+                                    FlagsByName.AddObject( LorlaRel.NDK.Units.GisDefs.VarToString( (( DRAROVEL_Shape )Items[idx]).GetField( Strings.ResourceStrings.ResolveString( 352298 ) ) ), (1) );
                                     idx++;
                                 } while (idx != itemLast);
                             }
@@ -287,7 +287,7 @@ namespace LorlaRel.NDK
                     }
                     catch (System.Exception ex)
                     {
-                        System.Object exObj = ex as System.Object;
+                        System.Object exObj = ex;
                         Borland.Delphi.Units.System.ExceptionObject = exObj;
                         throw new EGIS_Exception( LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_TXTFILESTRUCT, Path, LineNumber );
                     }
@@ -305,22 +305,22 @@ namespace LorlaRel.NDK
                     // needed only while reading and are released here. FlagsByName and
                     // PendingLines survive until doDestroy. FreeObject takes a ref object, so each
                     // field is reassigned from it afterwards.
-                    streamObj = DataStream as System.Object;
+                    streamObj = DataStream;
                     LorlaRel.NDK.Units.GisDefs.FreeObject( ref streamObj );
                     DataStream = streamObj as DRAROVEL_BufferedStream;
-                    stylesObj = StyleNames as System.Object;
+                    stylesObj = StyleNames;
                     LorlaRel.NDK.Units.GisDefs.FreeObject( ref stylesObj );
                     StyleNames = stylesObj as Borland.Vcl.TStringList;
-                    colorsObj = ColorIndexes as System.Object;
+                    colorsObj = ColorIndexes;
                     LorlaRel.NDK.Units.GisDefs.FreeObject( ref colorsObj );
                     ColorIndexes = colorsObj as Borland.Vcl.TStringList;
-                    lineStylesObj = LineStyleNames as System.Object;
+                    lineStylesObj = LineStyleNames;
                     LorlaRel.NDK.Units.GisDefs.FreeObject( ref lineStylesObj );
                     LineStyleNames = lineStylesObj as Borland.Vcl.TStringList;
-                    brushesObj = BrushStyles as System.Object;
+                    brushesObj = BrushStyles;
                     LorlaRel.NDK.Units.GisDefs.FreeObject( ref brushesObj );
                     BrushStyles = brushesObj as Borland.Vcl.TStringList;
-                    blocksObj = BlockNames as System.Object;
+                    blocksObj = BlockNames;
                     LorlaRel.NDK.Units.GisDefs.FreeObject( ref blocksObj );
                     BlockNames = blocksObj as Borland.Vcl.TStringList;
                 }
@@ -338,28 +338,28 @@ namespace LorlaRel.NDK
             object obj;
             // Every list and the stream are freed before the base class is destroyed. Fields
             // already released after loading are passed to FreeObject again as they stand.
-            obj = FlagsByName as System.Object;
+            obj = FlagsByName;
             LorlaRel.NDK.Units.GisDefs.FreeObject( ref obj );
             FlagsByName = obj as Borland.Vcl.TStringList;
-            obj = PendingLines as System.Object;
+            obj = PendingLines;
             LorlaRel.NDK.Units.GisDefs.FreeObject( ref obj );
             PendingLines = obj as Borland.Vcl.TStringList;
-            obj = DataStream as System.Object;
+            obj = DataStream;
             LorlaRel.NDK.Units.GisDefs.FreeObject( ref obj );
             DataStream = obj as DRAROVEL_BufferedStream;
-            obj = StyleNames as System.Object;
+            obj = StyleNames;
             LorlaRel.NDK.Units.GisDefs.FreeObject( ref obj );
             StyleNames = obj as Borland.Vcl.TStringList;
-            obj = ColorIndexes as System.Object;
+            obj = ColorIndexes;
             LorlaRel.NDK.Units.GisDefs.FreeObject( ref obj );
             ColorIndexes = obj as Borland.Vcl.TStringList;
-            obj = LineStyleNames as System.Object;
+            obj = LineStyleNames;
             LorlaRel.NDK.Units.GisDefs.FreeObject( ref obj );
             LineStyleNames = obj as Borland.Vcl.TStringList;
-            obj = BrushStyles as System.Object;
+            obj = BrushStyles;
             LorlaRel.NDK.Units.GisDefs.FreeObject( ref obj );
             BrushStyles = obj as Borland.Vcl.TStringList;
-            obj = BlockNames as System.Object;
+            obj = BlockNames;
             LorlaRel.NDK.Units.GisDefs.FreeObject( ref obj );
             BlockNames = obj as Borland.Vcl.TStringList;
             base.doDestroy();
@@ -463,7 +463,7 @@ namespace LorlaRel.NDK
                     }
                     catch (System.Exception createError)
                     {
-                        System.Object errorObj = createError as System.Object;
+                        System.Object errorObj = createError;
                         Borland.Delphi.Units.System.ExceptionObject = errorObj;
                         throw new EGIS_Exception( LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEWRITE, LorlaRel.NDK.Units.GisDefs.GetTemporaryName( Path ), Borland.Delphi.Units.System.GetLastError() );
                     }
@@ -618,7 +618,7 @@ namespace LorlaRel.NDK
                             }
                             catch (System.Exception renameError)
                             {
-                                System.Object errorObj = renameError as System.Object;
+                                System.Object errorObj = renameError;
                                 Borland.Delphi.Units.System.ExceptionObject = errorObj;
                                 Borland.Vcl.Units.SysUtils.RenameFile( LorlaRel.NDK.Units.GisDefs.GetBackupName( Path ), Path );
                                 throw;

@@ -442,7 +442,7 @@ namespace LorlaRel.NDK
 							if ( Borland.Delphi.Units.System.CompareStrings(Borland.Vcl.Units.SysUtils.Trim(@CurrentValue),"")!=0 ) {
 								colorIndex = Borland.Vcl.Units.SysUtils.StrToInt( @CurrentValue );
 							}
-							ColorIndexes .AddObject(@entryName ,((System.Object)((Int32)@colorIndex )));
+							ColorIndexes .AddObject(@entryName ,((@colorIndex )));
 						}
 						if ( IsGroupMatch( 70, "" ) ) {
 							if ( Borland.Delphi.Units.System.CompareStrings(Borland.Vcl.Units.SysUtils.Trim(@CurrentValue),"")!=0 ) {
@@ -454,7 +454,7 @@ namespace LorlaRel.NDK
 									flagValue = 1;
 								}
 							}
-							@FlagsByName .AddObject(@entryName ,((System.Object)((Int32)@flagValue )));
+							@FlagsByName .AddObject(@entryName ,((@flagValue )));
 						}
 						if ( IsGroupMatch( 6, "" ) ) {
 							// Unlike 62 and 370, a blank line-style value records nothing.
@@ -466,14 +466,14 @@ namespace LorlaRel.NDK
 								if ( @LineStyleNames .Find(styleName,ref @foundIndex ) ) {
 									@styleIndex = Convert.ToInt32(@LineStyleNames .get_Objects(@foundIndex));
 								}
-								@BrushStyles .AddObject(@entryName ,((System.Object)((Int32)@styleIndex )));
+								@BrushStyles .AddObject(@entryName ,((@styleIndex )));
 							}
 						}
 						if ( IsGroupMatch( 370, "" ) ) {
 							if ( Borland.Delphi.Units.System.CompareStrings(Borland.Vcl.Units.SysUtils.Trim(@CurrentValue),"")!=0 ) {
 								lineWeight = Borland.Vcl.Units.SysUtils.StrToInt( @CurrentValue );
 							}
-							@BlockNames .AddObject(@entryName ,((System.Object)((Int32)@lineWeight )));
+							@BlockNames .AddObject(@entryName ,((@lineWeight )));
 						}
 						ReadGroupValue ();
 					}
@@ -549,7 +549,7 @@ namespace LorlaRel.NDK
 											}
 										}
 									}
-									@LineStyleNames .AddObject(@entryName ,((System.Object)((Int32)@patternKind )));
+									@LineStyleNames .AddObject(@entryName ,((@patternKind )));
 								}
 								// FreeObject takes an object by ref, so the tokenizer passes
 								// through an object-typed variable.
@@ -557,7 +557,7 @@ namespace LorlaRel.NDK
 								LorlaRel.NDK.Units.GisDefs.FreeObject(ref tokenizerObject) ;
 								tokenizer = tokenizerObject as DRAROVEL_Tokenizer ;
 							} else {
-								@LineStyleNames .AddObject(@entryName ,((System.Object)((Int32)@patternKind )));
+								@LineStyleNames .AddObject(@entryName ,((@patternKind )));
 							}
 							// Reading of the entry stops at the 73 group, so its name and
 							// description count only when they come before it; the remaining

@@ -81,8 +81,8 @@ namespace LorlaRel.NDK {
       AddField(@"TIN_V2", DRAROVEL_FieldType.gisFieldTypeNumber, 10, 0);
       // One polygon is reused for every triangle; Reset clears the previous triangle before the
       // next one is written.
-      l = new DRAROVEL_ShapePolygon((DRAROVEL_Shape)null, (DRAROVEL_Bytes)null, false, 0,
-                                                          (DRAROVEL_LayerVector)(this),
+      l = new DRAROVEL_ShapePolygon(null, null, false, 0,
+                                                          (this),
                                                           _LayerDelaunayAssistant.Dimension);
       // Walks from the last triangle to the first, so features are added in reverse list order. An
       // empty list adds no features, though the three fields are still created.
@@ -207,7 +207,7 @@ DRAROVEL_DimensionType.gisDimensionTypeZ ) || ( ((FortuneTriangulator)(this.Tria
             if (((rec.Origin.X >= this.Extent.XMin) && (rec.Origin.X <= this.Extent.XMax)) &&
                 ((rec.Origin.Y >= this.Extent.YMin) && (rec.Origin.Y <= this.Extent.YMax)))
             {
-              iTo = ((TList)_LayerDelaunayAssistant.Triangles).Count;
+              iTo = (_LayerDelaunayAssistant.Triangles).Count;
               i= iTo / 2 ;
               iMid = 0;
               iFrom = 0;
@@ -217,7 +217,7 @@ DRAROVEL_DimensionType.gisDimensionTypeZ ) || ( ((FortuneTriangulator)(this.Tria
               // between entries 4 and 5, i runs 4, 6, 5, 4.
               while (true) // binary search
               {
-                tri = ((TList)_LayerDelaunayAssistant.Triangles)[i] as DelaunayTriangle ;
+                tri = (_LayerDelaunayAssistant.Triangles)[i] as DelaunayTriangle ;
                 if ( rec.Origin.Y > tri.Vertex1.Y)
                 {
                   iMid = i;
@@ -235,9 +235,9 @@ DRAROVEL_DimensionType.gisDimensionTypeZ ) || ( ((FortuneTriangulator)(this.Tria
                 }
               }
 
-              for (j = i; j<= ( (TList)(_LayerDelaunayAssistant.Triangles) ).Count - 1; j++)
+              for (j = i; j<= ( (_LayerDelaunayAssistant.Triangles) ).Count - 1; j++)
               {
-                tri = ( ((TList)_LayerDelaunayAssistant.Triangles)[j] as DelaunayTriangle );
+                tri = ( (_LayerDelaunayAssistant.Triangles)[j] as DelaunayTriangle );
                 if (tri.Vertex1.Y < rec.Origin.Y)
                   continue;
 

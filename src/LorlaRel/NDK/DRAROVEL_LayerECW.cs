@@ -106,7 +106,7 @@ namespace LorlaRel.NDK
 				if (IntPtr.Zero == FileViewHandle)
 				{
 					String shortPath = LorlaRel.NDK.Units.GisDefs.GetShortPath(Path);
-					result = (Integer) LorlaRel.NDK.Units.GisLayerECW.ncsOpenFileView(shortPath, out FileViewHandle, null);
+					result = LorlaRel.NDK.Units.GisLayerECW.ncsOpenFileView(shortPath, out FileViewHandle, null);
 					if (result != 0)
 					{
 						Borland.Vcl.Units.SysUtils.Abort();
@@ -329,13 +329,13 @@ namespace LorlaRel.NDK
 				// Each row holds 3 bytes per pixel and is rounded up to a multiple of 4 bytes, and
 				// is never shorter than 3 * width. For example, width 10 gives 3 * 11 = 33, 33 / 4
 				// = 8, 8 << 2 = 32 bytes for 30 bytes of pixels.
-				lineBytes = (Integer) (((3 * (width + 1)) / 4) << 2);
+				lineBytes = (((3 * (width + 1)) / 4) << 2);
 				RowBytes = lineBytes;
 				VisibleRows = 0;
 				PixelBufferSize = 0;
 				bitsOffset = 0;
-				ViewScaleX = (Double) 1;
-				ViewScale = (Double) 1;
+				ViewScaleX = 1;
+				ViewScale = 1;
 				FBitWidth = width;
 				Stride = lineBytes;
 				FBitHeight = height;
@@ -344,21 +344,21 @@ namespace LorlaRel.NDK
 				// A positive biHeight marks a bottom-up DIB. Compression 0 is uncompressed RGB,
 				// for which biSizeImage may be 0.
 				bitmapInfo.bmiHeader.biSize = (UInt32) sizeof(Borland.Vcl.tagBITMAPINFOHEADER);
-				bitmapInfo.bmiHeader.biWidth = (Int32) width;
-				bitmapInfo.bmiHeader.biHeight = (Int32) height;
-				bitmapInfo.bmiHeader.biPlanes = (UInt16) 1;
-				bitmapInfo.bmiHeader.biBitCount = (UInt16) 24;
-				bitmapInfo.bmiHeader.biCompression = (UInt32) 0;
-				bitmapInfo.bmiHeader.biSizeImage = (UInt32) 0;
-				bitmapInfo.bmiHeader.biXPelsPerMeter = (Int32) 0;
-				bitmapInfo.bmiHeader.biYPelsPerMeter = (Int32) 0;
-				bitmapInfo.bmiHeader.biClrUsed = (UInt32) 0;
-				bitmapInfo.bmiHeader.biClrImportant = (UInt32) 0;
-				realBitCount = (Int32) 24;
-				intBitCount = (Int32) 24;
+				bitmapInfo.bmiHeader.biWidth = width;
+				bitmapInfo.bmiHeader.biHeight = height;
+				bitmapInfo.bmiHeader.biPlanes = 1;
+				bitmapInfo.bmiHeader.biBitCount = 24;
+				bitmapInfo.bmiHeader.biCompression = 0;
+				bitmapInfo.bmiHeader.biSizeImage = 0;
+				bitmapInfo.bmiHeader.biXPelsPerMeter = 0;
+				bitmapInfo.bmiHeader.biYPelsPerMeter = 0;
+				bitmapInfo.bmiHeader.biClrUsed = 0;
+				bitmapInfo.bmiHeader.biClrImportant = 0;
+				realBitCount = 24;
+				intBitCount = 24;
 				// Unpadded line width, unlike AlignedLineWidth. For example, width 10 gives 30
 				// here and 32 there.
-				intLineWidth = (Integer) (FBitWidth * 3);
+				intLineWidth = (FBitWidth * 3);
 				colorsNo = 0;
 				ViewState.IsDirty = true;
 				ViewState.IsBusy = false;
@@ -448,8 +448,8 @@ namespace LorlaRel.NDK
 			Integer startPixel = default(Integer);
 			// _start is a byte offset in 24-bit data, so dividing by 3 gives the pixel. The column
 			// is taken relative to the view and never goes below 0.
-			startPixel = (Int32) (_start / 3);
-			column = (Int32) (startPixel - ViewLeftColumn);
+			startPixel = (_start / 3);
+			column = (startPixel - ViewLeftColumn);
 			if (column < 0)
 			{
 				column = 0;
@@ -457,20 +457,20 @@ namespace LorlaRel.NDK
 			Integer lineSize;
 			if (ViewColumnCount == 0)
 			{
-				lineSize = (Int32) ((((lineBuffer.Width + 3) / 4) << 2));
+				lineSize = ((((lineBuffer.Width + 3) / 4) << 2));
 			}
 			else
 			{
 				// Row stride of the view buffer is ViewColumnCount * 3 rounded up to 4 bytes. For
 				// example, 5 columns give 15 rounded to 16.
-				lineSize = (Int32) ((((ViewColumnCount * 3) + 3) / 4) << 2);
+				lineSize = ((((ViewColumnCount * 3) + 3) / 4) << 2);
 			}
 			// The requested line is clamped to the last line of the scaled image, then to no less
 			// than ViewTopRow, so row is never negative.
 			maxLines = (Int32) (Int64) (Math.Round((FBitHeight * ViewScale)));
 			if (_linenr >= maxLines)
 			{
-				line = (Int32) (maxLines - 1);
+				line = (maxLines - 1);
 			}
 			else
 			{
@@ -480,7 +480,7 @@ namespace LorlaRel.NDK
 			{
 				line = ViewTopRow;
 			}
-			row = (Int32) (line - ViewTopRow);
+			row = (line - ViewTopRow);
 			lineBuffer.Data = PixelBuffer;
 			// Byte offset into PixelBuffer is row * lineSize + 3 * column. For example, row 2,
 			// lineSize 16 and column 4 start at 2 * 16 + 12 = 44.
@@ -658,7 +658,7 @@ namespace LorlaRel.NDK
 			{
 				// FGridBand is 1-based and BandMap is 0-based. One band is sent to all three
 				// channels, and FGridBand 0 would cast to UInt32.MaxValue.
-				BandMap[0] = (UInt32)((Integer) (FGridBand - 1));
+				BandMap[0] = (UInt32)((FGridBand - 1));
 				BandMap[1] = BandMap[0];
 				BandMap[2] = BandMap[0];
 			}
@@ -826,7 +826,7 @@ namespace LorlaRel.NDK
 			{
 				Integer first, last, index;
 				first = 0;
-				last = (Int32) (source.Width - 1);
+				last = (source.Width - 1);
 				for (index = first; index <= last; index++)
 				{
 					_dest[source.Height + index] = source.Data[source.Length + index];

@@ -434,7 +434,7 @@ namespace LorlaRel.NDK {
             TitleWidth += 5;
             count=(int)ReadInt64(ref position,5,5);
           }
-          if (((long)count * 12L) > ((FileStream.Size - FileStream.Position) + 80L))
+          if ((count * 12L) > ((FileStream.Size - FileStream.Position) + 80L))
           {
             throw (new EGIS_Exception(GisResource.GIS_RS_ERR_TXTFILESTRUCT,Path,RecordIndex));
           }

@@ -927,7 +927,7 @@ namespace LorlaRel.NDK
 			{
 				if (Viewer != null)
 				{
-					Viewer.BusyRelease(this as LorlaRel.NDK.DRAROVEL_LayerVector);
+					Viewer.BusyRelease(this);
 				}
 				// This runs after both success and failure. It leaves the layer unmodified and
 				// drops pairs collected while parsing.
@@ -1032,7 +1032,7 @@ namespace LorlaRel.NDK
 				throw new EGIS_Exception(LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEEXIST, _path, 0);
 			}
 
-			ImportLayer(this as LorlaRel.NDK.DRAROVEL_LayerVector,
+			ImportLayer(this,
 				LorlaRel.NDK.Units.GisDefs.GisWholeWorld(), DRAROVEL_ShapeType.gisShapeTypeUnknown, "", false);
 		}
 
@@ -1086,7 +1086,7 @@ namespace LorlaRel.NDK
 						// All output goes to a temporary file next to Path. Path itself is touched
 						// only after the whole document is written.
 						outputStream = new DRAROVEL_FileStream(
-							LorlaRel.NDK.Units.GisDefs.GetTemporaryName(Path), (System.UInt16)0xFFFF);
+							LorlaRel.NDK.Units.GisDefs.GetTemporaryName(Path), 0xFFFF);
 					}
 					catch (Exception createError)
 					{
@@ -1341,7 +1341,7 @@ namespace LorlaRel.NDK
 			// it.
 			if (MustSave())
 			{
-				ImportLayer(this as LorlaRel.NDK.DRAROVEL_LayerVector,
+				ImportLayer(this,
 				LorlaRel.NDK.Units.GisDefs.GisWholeWorld(), DRAROVEL_ShapeType.gisShapeTypeUnknown, "", false);
 			}
 		}

@@ -326,7 +326,7 @@ namespace LorlaRel.NDK {
             layer.FViewer = Viewer;
             if( layer.Active )
             {
-                ((DRAROVEL_LayerPixel)layer).RecalcProjectedExtent();
+                (layer).RecalcProjectedExtent();
                 // The projected extent is recalculated just before the visibility test, and only
                 // sub-layers that overlap the visible area are painted. The method always returns
                 // true.

@@ -554,7 +554,7 @@ namespace LorlaRel.NDK
 			}
 			for (int i = 0; i < count; i++)
 			{
-				this.ByteLineBuffers[_bufidx][_offset + i] = GrayLookupTables.Table[(int)this.ByteLineBuffers[_bufidx][_offset + i]];
+				this.ByteLineBuffers[_bufidx][_offset + i] = GrayLookupTables.Table[this.ByteLineBuffers[_bufidx][_offset + i]];
 			}
 		}
 
@@ -593,7 +593,7 @@ namespace LorlaRel.NDK
 			}
 			for (int i = 0; i < count; i++)
 			{
-				this.ByteLineBuffers[_bufidx][_offset + i] = ColorLookupTables.Table[(int)this.ByteLineBuffers[_bufidx][_offset + i]];
+				this.ByteLineBuffers[_bufidx][_offset + i] = ColorLookupTables.Table[this.ByteLineBuffers[_bufidx][_offset + i]];
 			}
 		}
 
@@ -684,7 +684,7 @@ namespace LorlaRel.NDK
 			
 			if (this.FIsGridImage)
 			{
-				this.bandsMap[0] = (int)(this.FGridBand - 1);
+				this.bandsMap[0] = (this.FGridBand - 1);
 				this.bandsMap[1] = this.bandsMap[0];
 				this.bandsMap[2] = this.bandsMap[0];
 			}
@@ -1034,7 +1034,7 @@ namespace LorlaRel.NDK
 						{
 							if (this.PixelType == T_IMGPixelType.imgS32)
 							{
-								value = (float)this.IntSamples[i];
+								value = this.IntSamples[i];
 							}
 							else
 							{
@@ -1044,11 +1044,11 @@ namespace LorlaRel.NDK
 						else
 							if (this.PixelType == T_IMGPixelType.imgS16)
 						{
-							value = (float)this.SignedSamples[i];
+							value = this.SignedSamples[i];
 						}
 						else
 						{
-							value = (float)(uint)this.UShortSamples[i];
+							value = (uint)this.UShortSamples[i];
 						}
 
 						if (value > this.FNoDataValue)
@@ -1078,7 +1078,7 @@ namespace LorlaRel.NDK
 					{
 						if (this.PixelType == T_IMGPixelType.imgS32)
 						{
-							value = (float)this.IntSamples[i];
+							value = this.IntSamples[i];
 						}
 						else
 						{
@@ -1101,7 +1101,7 @@ namespace LorlaRel.NDK
 					}
 					if (this.PixelType == T_IMGPixelType.imgS32)
 					{
-						value = (float)this.IntSamples[pixelCount - 1];
+						value = this.IntSamples[pixelCount - 1];
 					}
 					else
 					{
@@ -1134,7 +1134,7 @@ namespace LorlaRel.NDK
 							intValue = this.UShortSamples[i];
 						}
 
-						if ((double)intValue == (double)this.FNoDataValue)
+						if (intValue == (double)this.FNoDataValue)
 						{
 							color = this.colorNoData;
 							this.makeTransparent = true;
@@ -1157,7 +1157,7 @@ namespace LorlaRel.NDK
 						intValue = this.UShortSamples[pixelCount - 1];
 					}
 
-					if ((double)intValue == (double)this.FNoDataValue)
+					if (intValue == (double)this.FNoDataValue)
 					{
 						color = this.colorNoData;
 						this.makeTransparent = true;
@@ -1324,7 +1324,7 @@ namespace LorlaRel.NDK
 					this.getImgLineSegment(tileLine, this.bandsMap[0], 0);
 					for (int i = 0; i < _count; i++)
 					{
-						_buffer[i] = (float)(uint)this.ByteLineBuffers[0][i + _startIdx];
+						_buffer[i] = (uint)this.ByteLineBuffers[0][i + _startIdx];
 					}
 				}
 				else
@@ -1336,11 +1336,11 @@ namespace LorlaRel.NDK
 						{
 							if (this.PixelType == T_IMGPixelType.imgS16)
 							{
-								_buffer[i] = (float)this.SignedSamples[i + _startIdx];
+								_buffer[i] = this.SignedSamples[i + _startIdx];
 							}
 							else
 							{
-								_buffer[i] = (float)(uint)this.UShortSamples[i + _startIdx];
+								_buffer[i] = (uint)this.UShortSamples[i + _startIdx];
 							}
 						}
 					}
@@ -1351,7 +1351,7 @@ namespace LorlaRel.NDK
 						{
 							for (int i = 0; i < _count; i++)
 							{
-								_buffer[i] = (float)this.IntSamples[i + _startIdx];
+								_buffer[i] = this.IntSamples[i + _startIdx];
 							}
 						}
 						else
@@ -1477,7 +1477,7 @@ namespace LorlaRel.NDK
 			{
 				ClearColorMap(_layer, ref column);
 			}
-			int lastRow = (int)Math.Min((long)column.Column.NumRows - 1L, (long)_layer.bitmapInfo.bmiColors.Length - 1L);
+			int lastRow = (int)Math.Min(column.Column.NumRows - 1L, _layer.bitmapInfo.bmiColors.Length - 1L);
 			for (column.ColumnIndex = 0; column.ColumnIndex <= lastRow; column.ColumnIndex++)
 			{
 				_layer.fileStream.Read(ref value, 8);
@@ -1489,7 +1489,7 @@ namespace LorlaRel.NDK
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private static void ClearColorMap(LorlaRel.NDK.DRAROVEL_LayerIMG _layer, ref ImageColumnInfo _column)
 		{
-			int lastRow = (int)Math.Min((long)_column.Column.NumRows - 1L, (long)_layer.bitmapInfo.bmiColors.Length - 1L);
+			int lastRow = (int)Math.Min(_column.Column.NumRows - 1L, _layer.bitmapInfo.bmiColors.Length - 1L);
 			for (int i = 0; i <= lastRow; i++)
 			{
 				_layer.bitmapInfo.bmiColors[i] = 0u;
@@ -1520,7 +1520,7 @@ namespace LorlaRel.NDK
 				_layer.fileStream.Seek(_entry.ParentEntry.Data, 
 					TSeekOrigin.soBeginning);
 				_entry.Mode.Read(_layer.fileStream);
-				_layer.fileStream.Seek((long)_entry.Mode.Position, 
+				_layer.fileStream.Seek(_entry.Mode.Position, 
 					TSeekOrigin.soBeginning);
 				Array.Resize(ref _entry.Data, Math.Max((int)_entry.Mode.Length, 0));
 				_layer.fileStream.Read(ref _entry.Data, (int)_entry.Mode.Length);
@@ -1532,25 +1532,25 @@ namespace LorlaRel.NDK
 				_layer.fileStream.Seek(_entry.ParentEntry.Data, 
 					TSeekOrigin.soBeginning);
 				_entry.Mode.Read(_layer.fileStream);
-				_layer.fileStream.Seek((long)_entry.Mode.Position, 
+				_layer.fileStream.Seek(_entry.Mode.Position, 
 					TSeekOrigin.soBeginning);
 				Array.Resize(ref _layer.ProjectionInfo.projName, Math.Max((int)_entry.Mode.Length, 0));
 				_layer.fileStream.Read(ref _layer.ProjectionInfo.projName, 
 					(int)_entry.Mode.Length);
 				_entry.Mode.Read(_layer.fileStream);
-				_layer.fileStream.Seek((long)_entry.Mode.Position, 
+				_layer.fileStream.Seek(_entry.Mode.Position, 
 					TSeekOrigin.soBeginning);
 				_layer.ProjectionInfo.upperLeftCenter.Read(_layer.fileStream);
 				_entry.Mode.Read(_layer.fileStream);
-				_layer.fileStream.Seek((long)_entry.Mode.Position, 
+				_layer.fileStream.Seek(_entry.Mode.Position, 
 					TSeekOrigin.soBeginning);
 				_layer.ProjectionInfo.lowerRightCenter.Read(_layer.fileStream);
 				_entry.Mode.Read(_layer.fileStream);
-				_layer.fileStream.Seek((long)_entry.Mode.Position, 
+				_layer.fileStream.Seek(_entry.Mode.Position, 
 					TSeekOrigin.soBeginning);
 				_layer.ProjectionInfo.pixelSize.Read(_layer.fileStream);
 				_entry.Mode.Read(_layer.fileStream);
-				_layer.fileStream.Seek((long)_entry.Mode.Position, 
+				_layer.fileStream.Seek(_entry.Mode.Position, 
 					TSeekOrigin.soBeginning);
 				Array.Resize(ref _layer.ProjectionInfo.units, Math.Max((int)_entry.Mode.Length, 0));
 				_layer.fileStream.Read(ref _layer.ProjectionInfo.units, 
@@ -1608,7 +1608,7 @@ namespace LorlaRel.NDK
 				_entry.Mode.Read(_layer.fileStream);
 				if (_entry.Mode.Length > 0)
 				{
-					_layer.fileStream.Seek((long)_entry.Mode.Position, 
+					_layer.fileStream.Seek(_entry.Mode.Position, 
 						TSeekOrigin.soBeginning);
 					if (_entry.Mode.Length > 0)
 					{
@@ -1620,7 +1620,7 @@ namespace LorlaRel.NDK
 				_entry.Mode.Read(_layer.fileStream);
 				if (_entry.Mode.Length > 0)
 				{
-					_layer.fileStream.Seek((long)_entry.Mode.Position, 
+					_layer.fileStream.Seek(_entry.Mode.Position, 
 						TSeekOrigin.soBeginning);
 					if (_entry.Mode.Length > 0)
 					{
@@ -1633,7 +1633,7 @@ namespace LorlaRel.NDK
 				_entry.Mode.Read(_layer.fileStream);
 				if (_entry.Mode.Length > 0)
 				{
-					_layer.fileStream.Seek((long)_entry.Mode.Position, 
+					_layer.fileStream.Seek(_entry.Mode.Position, 
 						TSeekOrigin.soBeginning);
 					if (_entry.Mode.Length > 0)
 					{
@@ -1646,12 +1646,12 @@ namespace LorlaRel.NDK
 					}
 				}
 				_entry.Mode.Read(_layer.fileStream);
-				_layer.fileStream.Seek((long)_entry.Mode.Position, 
+				_layer.fileStream.Seek(_entry.Mode.Position, 
 					TSeekOrigin.soBeginning);
 				_entry.Mode.Read(_layer.fileStream);
 				if (_entry.Mode.Length > 0)
 				{
-					_layer.fileStream.Seek((long)_entry.Mode.Position, 
+					_layer.fileStream.Seek(_entry.Mode.Position, 
 						TSeekOrigin.soBeginning);
 					if (_entry.Mode.Length > 0)
 					{
@@ -1677,7 +1677,7 @@ namespace LorlaRel.NDK
 					{
 						_entry.Index = 9807;
 						_entry.CoordinateSystem = 
-							LorlaRel.NDK.Units.GisCsSystems.CSProjectedCoordinateSystemList().DefaultParamsForUTM((int)_entry.ProjectionParams.proZone);
+							LorlaRel.NDK.Units.GisCsSystems.CSProjectedCoordinateSystemList().DefaultParamsForUTM(_entry.ProjectionParams.proZone);
 						break;
 					}
 					case 2:

@@ -290,9 +290,9 @@ namespace LorlaRel.NDK {
                // locked on return, so the caller must unlock it.
                if (detachedShapes)
                {
-                    currentShape = new DRAROVEL_ShapePoint(( DRAROVEL_Shape)null,
-                         ( DRAROVEL_Bytes)null, false, -1,
-                         ( DRAROVEL_LayerVector)null,
+                    currentShape = new DRAROVEL_ShapePoint(null,
+                         null, false, -1,
+                         null,
                          DRAROVEL_DimensionType.gisDimensionTypeZ);
                }
                else
@@ -307,9 +307,9 @@ namespace LorlaRel.NDK {
           {
                if (detachedShapes)
                {
-                    currentShape = new DRAROVEL_ShapeArc(( DRAROVEL_Shape)null,
-                         ( DRAROVEL_Bytes)null, false, -1,
-                         ( DRAROVEL_LayerVector)null,
+                    currentShape = new DRAROVEL_ShapeArc(null,
+                         null, false, -1,
+                         null,
                          DRAROVEL_DimensionType.gisDimensionTypeZ);
                }
                else
@@ -327,9 +327,9 @@ namespace LorlaRel.NDK {
           {
                if (detachedShapes)
                {
-                    currentShape = new DRAROVEL_ShapePolygon(( DRAROVEL_Shape)null,
-                         ( DRAROVEL_Bytes)null, false, -1,
-                         ( DRAROVEL_LayerVector)null,
+                    currentShape = new DRAROVEL_ShapePolygon(null,
+                         null, false, -1,
+                         null,
                          DRAROVEL_DimensionType.gisDimensionTypeZ);
                }
                else
@@ -1304,7 +1304,7 @@ namespace LorlaRel.NDK {
                {
                     throw new LorlaRel.NDK.EGIS_Exception(LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEEXIST, _path, 0);
                }
-               ImportLayer(this as DRAROVEL_LayerVector,
+               ImportLayer(this,
                     LorlaRel.NDK.Units.GisDefs.GisWholeWorld(),
                     DRAROVEL_ShapeType.gisShapeTypeUnknown, "", false);
           }
@@ -1362,7 +1362,7 @@ namespace LorlaRel.NDK {
                               // The document is written to a temporary name next to the target.
                               // The target is replaced only after writing finishes.
                               outputStream = new DRAROVEL_FileStream(
-                                   LorlaRel.NDK.Units.GisDefs.GetTemporaryName(Path), ( ushort)65535);
+                                   LorlaRel.NDK.Units.GisDefs.GetTemporaryName(Path), 65535);
                          }
                          catch (Exception ex)
                          {
@@ -1519,7 +1519,7 @@ namespace LorlaRel.NDK {
                // layer onto its own path.
                if (MustSave())
                {
-                    ImportLayer(this as DRAROVEL_LayerVector,
+                    ImportLayer(this,
                          LorlaRel.NDK.Units.GisDefs.GisWholeWorld(),
                          DRAROVEL_ShapeType.gisShapeTypeUnknown, "", false);
                }

@@ -940,11 +940,11 @@ namespace LorlaRel.NDK
 			// The extent is written in the order XMin, YMin, XMax, YMax, after the
 			// coordinate-system text.
 			_conferr.WriteLine( SysUtils.Format( ResourceStrings.ResolveString(313654), new Object[] {
-				(Object)( GisCsMapInfo.GisMapinfoCsToText( _cs ) ),
-				(Object)( GisDefs.DotFloatToStr( _extent.XMin ) ),
-				(Object)( GisDefs.DotFloatToStr( _extent.YMin ) ),
-				(Object)( GisDefs.DotFloatToStr( _extent.XMax ) ),
-				(Object)( GisDefs.DotFloatToStr( _extent.YMax ) )
+				( GisCsMapInfo.GisMapinfoCsToText( _cs ) ),
+				( GisDefs.DotFloatToStr( _extent.XMin ) ),
+				( GisDefs.DotFloatToStr( _extent.YMin ) ),
+				( GisDefs.DotFloatToStr( _extent.XMax ) ),
+				( GisDefs.DotFloatToStr( _extent.YMax ) )
 				} ) );
 
 			// Only fields that are neither deleted nor temporary are counted. This must match both
@@ -958,7 +958,7 @@ namespace LorlaRel.NDK
 					++count ; 
 			}
 
-			_conferr.WriteLine( SysUtils.Format( ResourceStrings.ResolveString(313712), new Object[] { (Object)count } ) ) ;
+			_conferr.WriteLine( SysUtils.Format( ResourceStrings.ResolveString(313712), new Object[] { count } ) ) ;
 
 			FOR_END = Fields.Count - 1;
 			for ( idx = 0 ; idx <= FOR_END ; idx++ )
@@ -968,11 +968,11 @@ namespace LorlaRel.NDK
 				{
 					switch ( fld.FieldType ) 
 					{
-						case DRAROVEL_FieldType.gisFieldTypeString : buff = SysUtils.Format( ResourceStrings.ResolveString(313736), new Object[] { (Object)(fld.ExportName), ResourceStrings.ResolveString(313760), (Object)(fld.NewWidth) } ); break ;
-						case DRAROVEL_FieldType.gisFieldTypeDate : buff = SysUtils.Format( ResourceStrings.ResolveString(313772), new Object[] { (Object)(fld.ExportName), ResourceStrings.ResolveString(313788) } ); break ; 
-						case DRAROVEL_FieldType.gisFieldTypeBoolean : buff = SysUtils.Format( ResourceStrings.ResolveString(313800), new Object[] { (Object)(fld.ExportName), ResourceStrings.ResolveString(313816) } ); break ;
-						case DRAROVEL_FieldType.gisFieldTypeNumber : buff = SysUtils.Format( ResourceStrings.ResolveString(313834), new Object[] { (Object)(fld.ExportName), ResourceStrings.ResolveString(313866), (Object)(fld.NewWidth), (Object)(fld.NewDecimal) } ); break; 
-						case DRAROVEL_FieldType.gisFieldTypeFloat : buff = SysUtils.Format( ResourceStrings.ResolveString(313884), new Object[] { (Object)(fld.ExportName), ResourceStrings.ResolveString(313900) } ); break;
+						case DRAROVEL_FieldType.gisFieldTypeString : buff = SysUtils.Format( ResourceStrings.ResolveString(313736), new Object[] { (fld.ExportName), ResourceStrings.ResolveString(313760), (fld.NewWidth) } ); break ;
+						case DRAROVEL_FieldType.gisFieldTypeDate : buff = SysUtils.Format( ResourceStrings.ResolveString(313772), new Object[] { (fld.ExportName), ResourceStrings.ResolveString(313788) } ); break ; 
+						case DRAROVEL_FieldType.gisFieldTypeBoolean : buff = SysUtils.Format( ResourceStrings.ResolveString(313800), new Object[] { (fld.ExportName), ResourceStrings.ResolveString(313816) } ); break ;
+						case DRAROVEL_FieldType.gisFieldTypeNumber : buff = SysUtils.Format( ResourceStrings.ResolveString(313834), new Object[] { (fld.ExportName), ResourceStrings.ResolveString(313866), (fld.NewWidth), (fld.NewDecimal) } ); break; 
+						case DRAROVEL_FieldType.gisFieldTypeFloat : buff = SysUtils.Format( ResourceStrings.ResolveString(313884), new Object[] { (fld.ExportName), ResourceStrings.ResolveString(313900) } ); break;
 					}
 					_conferr.WriteLine( buff );
 				} 
@@ -1440,7 +1440,7 @@ namespace LorlaRel.NDK
 					// defaults to 8, and a size of 0 keeps the current font size.
 					currentShape.Params.Labels.AssignNameToFont( buff ) ; 
 
-					if( fontSize > 0 ) currentShape.Params.Labels.AssignSizeToFont( (Single)fontSize );
+					if( fontSize > 0 ) currentShape.Params.Labels.AssignSizeToFont( fontSize );
 					currentShape.Params.Labels.FontColor = GisDefs.ConvertColor((Borland.Vcl.TColor)(fontColor)); 
 
 					// A background of 0 makes the label colour equal to the font colour.
@@ -1617,7 +1617,7 @@ namespace LorlaRel.NDK
 
 			// Saving the still-empty layer into itself creates the new file pair with header and
 			// field definitions.
-			this.ImportLayer( (DRAROVEL_LayerVector)(this), GisDefs.GisWholeWorld(), DRAROVEL_ShapeType.gisShapeTypeUnknown, "", false );
+			this.ImportLayer( (this), GisDefs.GisWholeWorld(), DRAROVEL_ShapeType.gisShapeTypeUnknown, "", false );
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -1813,7 +1813,7 @@ namespace LorlaRel.NDK
 			// The whole layer is rewritten through ImportLayer, using the same
 			// temporary-and-backup replacement.
 			if( MustSave() )
-				this.ImportLayer( (DRAROVEL_LayerVector)(this), GisDefs.GisWholeWorld(), DRAROVEL_ShapeType.gisShapeTypeUnknown, "", false );
+				this.ImportLayer( (this), GisDefs.GisWholeWorld(), DRAROVEL_ShapeType.gisShapeTypeUnknown, "", false );
 		}
 
 		[System.ComponentModel.Browsable(false)]
@@ -1972,7 +1972,7 @@ namespace LorlaRel.NDK
 
 								buffer = SysUtils.Trim( SysUtils.Format( 
 									ResourceStrings.ResolveString(314878),
-									new Object[] { (Object)(fld.NewWidth), (Object)(fld.NewDecimal), (Object)(I_double) } ) );
+									new Object[] { (fld.NewWidth), (fld.NewDecimal), (I_double) } ) );
 								
 								// The replace flags are empty, so only the first occurrence is
 								// replaced and the match is case-sensitive.
@@ -2098,7 +2098,7 @@ namespace LorlaRel.NDK
 					// ColorToRGB keeps red in the low byte, so the bytes are swapped back into the
 					// file's order: pure red 0x0000FF becomes icolor 0xFF0000, the same value
 					// ApplyStyle reads as red.
-					rgb = (Int32)Graphics.ColorToRGB( GisDefs.ConvertColor( _streams.Secondary.Params.Line.Color ) );
+					rgb = Graphics.ColorToRGB( GisDefs.ConvertColor( _streams.Secondary.Params.Line.Color ) );
 					R = (Byte)(rgb);
 					G = (Byte)(rgb >> 8);
 					B = (Byte)(rgb >> 16);
@@ -2119,7 +2119,7 @@ namespace LorlaRel.NDK
 						case DRAROVEL_PenStyle.gisPsClear : istyle = 1 ; break ;
 					}
 
-					rgb = (Int32)Graphics.ColorToRGB( GisDefs.ConvertColor( _streams.Secondary.Params.Area.OutlineColor ) );
+					rgb = Graphics.ColorToRGB( GisDefs.ConvertColor( _streams.Secondary.Params.Area.OutlineColor ) );
 					R = (Byte)(rgb);
 					G = (Byte)(rgb >> 8);
 					B = (Byte)(rgb >> 16);
@@ -2146,7 +2146,7 @@ namespace LorlaRel.NDK
 					case DRAROVEL_BrushStyle.gisBsDiagCross : istyle = 8 ; break ;
 				}
 				
-				rgb = (Int32)Graphics.ColorToRGB( GisDefs.ConvertColor( _streams.Secondary.Params.Area.Color ) );
+				rgb = Graphics.ColorToRGB( GisDefs.ConvertColor( _streams.Secondary.Params.Area.Color ) );
 				R = (Byte)(rgb);
 				G = (Byte)(rgb >> 8);
 				B = (Byte)(rgb >> 16);
@@ -2167,7 +2167,7 @@ namespace LorlaRel.NDK
 					width = ss ;
 				} else width = 12 ;
 
-				rgb = (Int32)Graphics.ColorToRGB( GisDefs.ConvertColor( _streams.Secondary.Params.Marker.Color ) );
+				rgb = Graphics.ColorToRGB( GisDefs.ConvertColor( _streams.Secondary.Params.Marker.Color ) );
 				R = (Byte)(rgb);
 				G = (Byte)(rgb >> 8);
 				B = (Byte)(rgb >> 16);

@@ -64,7 +64,7 @@ namespace LorlaRel.NDK
             {
               // A geometry the factory cannot parse leaves Shape null, so the feature is treated
               // like one without geometry rather than aborting the cursor.
-              CursorBuffers[cursor].Shape = Units.GisGeometryFactory.GisCreateShapeFromWKB( wkbVariant , (DRAROVEL_Shape)null , (DRAROVEL_Bytes)null , false , 0 , (DRAROVEL_LayerVector)null ) ;
+              CursorBuffers[cursor].Shape = Units.GisGeometryFactory.GisCreateShapeFromWKB( wkbVariant , null , null , false , 0 , null ) ;
             }
             catch(Exception EEE)
             {
@@ -250,7 +250,7 @@ namespace LorlaRel.NDK
           Int32 fieldWidth = default( Int32 ) ;
           Int32 fieldPrecision = default( Int32 ) ;
           Int32 fieldCount = Units.GisLayerOGR.OGR_FD_GetFieldCount( poFeatureDef ) ;
-          for (  i = (((Int32)(0))) ; i <= (fieldCount - 1) ; i++ )
+          for (  i = (((0))) ; i <= (fieldCount - 1) ; i++ )
           {
             poFieldDef = Units.GisLayerOGR.OGR_FD_GetFieldDefn( poFeatureDef , i ) ;
             if ( (poFieldDef != ((IntPtr)(0))) ) {
@@ -306,10 +306,10 @@ namespace LorlaRel.NDK
         Result = base.cursorOpen(  );
         Array.Resize( ref CursorBuffers , Result + 1 );
         CursorBuffers[Result].IsOpen = true ;
-        CursorBuffers[Result].PointShape = new DRAROVEL_ShapePoint( (DRAROVEL_Shape)null , (DRAROVEL_Bytes)null , false , -1 , (DRAROVEL_LayerVector)null ) ;
-        CursorBuffers[Result].MultiPointShape = new DRAROVEL_ShapeMultiPoint( (DRAROVEL_Shape)null , (DRAROVEL_Bytes)null , false , -1 , (DRAROVEL_LayerVector)null ) ;
-        CursorBuffers[Result].ArcShape = new DRAROVEL_ShapeArc( (DRAROVEL_Shape)null , (DRAROVEL_Bytes)null , false , -1 , (DRAROVEL_LayerVector)null ) ;
-        CursorBuffers[Result].PolygonShape = new DRAROVEL_ShapePolygon( (DRAROVEL_Shape)null , (DRAROVEL_Bytes)null , false , -1 , (DRAROVEL_LayerVector)null ) ;
+        CursorBuffers[Result].PointShape = new DRAROVEL_ShapePoint( null , null , false , -1 , null ) ;
+        CursorBuffers[Result].MultiPointShape = new DRAROVEL_ShapeMultiPoint( null , null , false , -1 , null ) ;
+        CursorBuffers[Result].ArcShape = new DRAROVEL_ShapeArc( null , null , false , -1 , null ) ;
+        CursorBuffers[Result].PolygonShape = new DRAROVEL_ShapePolygon( null , null , false , -1 , null ) ;
         return Result;
       }
       
@@ -339,7 +339,7 @@ namespace LorlaRel.NDK
         // Closed slots are trimmed from the end only, so indexes of cursors still open stay valid.
         // Example: with cursors 0, 1 and 2 open, closing 1 keeps length 3; closing 2 afterwards
         // trims the array to length 1.
-        for ( cPosition = ( ( CursorBuffers != null ? CursorBuffers.Length : 0 ) - 1 ) ; cPosition >= (((Int32)(0))) ; cPosition-- )
+        for ( cPosition = ( ( CursorBuffers != null ? CursorBuffers.Length : 0 ) - 1 ) ; cPosition >= (((0))) ; cPosition-- )
         {
           if (  !CursorBuffers[cPosition].IsOpen ) {
             Array.Resize( ref CursorBuffers , cPosition );
@@ -388,7 +388,7 @@ namespace LorlaRel.NDK
             nextUid = ( ( CursorBuffers[_cursor].Shape.Uid ) + 1 );
           }
           else {
-            nextUid = ((Int32)(1));
+            nextUid = ((1));
           }
           CursorBuffers[_cursor].Shape =  null ;
           if ( (poFeature == ((IntPtr)(0))) ) {
@@ -457,7 +457,7 @@ namespace LorlaRel.NDK
         Object multiPointTmp = null;
         Object arcTmp = null;
         Object polygonTmp = null;
-        for ( _loopStart = (((Int32)(0))) , _loopTo = ( ( CursorBuffers != null ? CursorBuffers.Length : 0 ) - 1 ) ; _loopStart <= (_loopTo); _loopStart++ )
+        for ( _loopStart = (((0))) , _loopTo = ( ( CursorBuffers != null ? CursorBuffers.Length : 0 ) - 1 ) ; _loopStart <= (_loopTo); _loopStart++ )
         {
             pointTmp =  CursorBuffers[_loopStart].PointShape;
             Units.GisDefs.FreeObject( ref pointTmp );
@@ -592,7 +592,7 @@ namespace LorlaRel.NDK
               }
               else {
                 cursorFirst( _cursor , false , Units.GisDefs.GisWholeWorld(  ) , "" ,
-                  (DRAROVEL_Shape)null ,
+                  null ,
                   "" , true
                 ) ;
                 while (  !cursorEof( _cursor ) ) {
@@ -622,7 +622,7 @@ namespace LorlaRel.NDK
           if ( CachedLastUid < 0 ) {
             ShpTmp =  null ;
             cursorFirst( 0 , false , Units.GisDefs.GisWholeWorld(  ) , "" ,
-              (DRAROVEL_Shape)null ,
+              null ,
               "" , true
             ) ;
             while (  !cursorEof( 0 ) ) {
@@ -633,7 +633,7 @@ namespace LorlaRel.NDK
               CachedLastUid = ShpTmp.Uid;
             }
             else {
-              CachedLastUid = ((Int32)(0));
+              CachedLastUid = ((0));
             }
           }
           Result = CachedLastUid ;

@@ -296,11 +296,11 @@ namespace LorlaRel.NDK
 					// ratio is recomputed from the clipped image height.
 					imgODHgt = 1.0 * (workDestRect.Bottom - workDestRect.Top + 1) / (workSrcRect.Bottom - workSrcRect.Top + 1);
 					if ((imgODHgt > 1)) {
-						imgODHgt = (double)(srcHeight) / (imgExtent.YMax - imgExtent.YMin);
+						imgODHgt = (srcHeight) / (imgExtent.YMax - imgExtent.YMin);
 					}
 
 					double srcRtoD;
-					srcRtoD = (double)(srcWidth) / imgODWdt;
+					srcRtoD = (srcWidth) / imgODWdt;
 					double renderXOffset, renderYOffset;
 					// When enlarging, the fractional part of the first visible image column is
 					// turned into a screen offset so partial pixels line up.
@@ -521,12 +521,12 @@ namespace LorlaRel.NDK
 			if (FIsGridImage) {
 				setGridImage(true);
 				if (GisDefs.IsStringEmpty(FFileInfo)) {
-					FFileInfo = Borland.Vcl.Units.SysUtils.Format(ResourceStrings.ResolveString(58308), new object[] {(object)FBitWidth, (object)FBitHeight});
+					FFileInfo = Borland.Vcl.Units.SysUtils.Format(ResourceStrings.ResolveString(58308), new object[] {FBitWidth, FBitHeight});
 				}
 
 			} else {
 				if (GisDefs.IsStringEmpty(FFileInfo)) {
-					FFileInfo = Borland.Vcl.Units.SysUtils.Format(ResourceStrings.ResolveString(58378), new object[] {(object)FBitWidth, (object)FBitHeight});
+					FFileInfo = Borland.Vcl.Units.SysUtils.Format(ResourceStrings.ResolveString(58378), new object[] {FBitWidth, FBitHeight});
 				}
 
 			}

@@ -116,7 +116,7 @@ namespace LorlaRel.NDK {
             i = FCellHeight;
             zoomx = setFileScale(resy, baseCellHeight);
             byte[] linebuf  = null ;
-            TRect bitmapView = Types.Rect((int)(0), (int)(0), ((int)(Borland.Delphi.Units.System.TruncToInt64((baseCellWidth - 1)*zoomx))), ((int)(Borland.Delphi.Units.System.TruncToInt64((baseCellHeight - 1)*zoomx)))) ;
+            TRect bitmapView = Types.Rect((0), (0), ((int)(Borland.Delphi.Units.System.TruncToInt64((baseCellWidth - 1)*zoomx))), ((int)(Borland.Delphi.Units.System.TruncToInt64((baseCellHeight - 1)*zoomx)))) ;
 
             setFileView( bitmapView ) ;
 
@@ -126,7 +126,7 @@ namespace LorlaRel.NDK {
                 byte[] s = tmp_;
                 int _i = tmpLength_;
                 // A negative line width gives an empty buffer rather than throwing.
-                if (((int)(tmpLength_)) < ( 0 )) {
+                if (((tmpLength_)) < ( 0 )) {
                     _i = ( 0 );
                 }
                 do {
@@ -137,9 +137,9 @@ namespace LorlaRel.NDK {
                         int _k = -1;
                         if ((_k = s.Length) > tmpLength_)
                             _k = tmpLength_;
-                        if (((int)(_k)) > ( 0 )) {
+                        if (((_k)) > ( 0 )) {
                             // copy temporary buffer to new buffer
-                            System.Array.Copy((System.Array)s, (System.Array)result, _k);
+                            System.Array.Copy(s, result, _k);
                         }
                     }
                     linebuf = tmp;
@@ -231,7 +231,7 @@ namespace LorlaRel.NDK {
                         // palette. Each of the three writes replaces one channel and rebuilds the
                         // others from the current pal[n], so they must run in this order, each
                         // reading the previous result.
-                        pal[(int)(n)] = NativeMethods.RGB((byte)((ushort)(pal[n])),
+                        pal[(n)] = NativeMethods.RGB((byte)((ushort)(pal[n])),
      (byte)(((ushort)(pal[n])) >> 8), (byte)(x)) ;
                         x = (SecondPaletteCopy[n].rgbGreen) + (-n + CorrectionTable[n].rgbtBlue) / 3;
                         if ((x < 0)) {
@@ -241,7 +241,7 @@ namespace LorlaRel.NDK {
      	                        x = 255;
                             }
  	                    }
- 	                    pal[ ( ( int ) ( n ) ) ]= NativeMethods.RGB( ( ( byte ) ( pal [ n ] ) ), ( ( byte ) ( x ) ), ( ( byte ) ( ( pal [ n ] ) >> 16 ) ) ) ;
+ 	                    pal[ ( ( n ) ) ]= NativeMethods.RGB( ( ( byte ) ( pal [ n ] ) ), ( ( byte ) ( x ) ), ( ( byte ) ( ( pal [ n ] ) >> 16 ) ) ) ;
                         x = (SecondPaletteCopy[n].rgbBlue) + (-n + CorrectionTable[n].rgbtBlue) / 3;
                         if ((x < 0)) {
  	                    x = 0;
@@ -250,16 +250,16 @@ namespace LorlaRel.NDK {
      	                        x = 255;
                             }
  	                    }
- 	                    pal[ ( ( int ) ( n ) ) ]= NativeMethods.RGB( ( ( byte ) ( x ) ), ( ( byte ) ( ( int ) ( ( pal [ n ] ) >> 8 ) ) ), ( ( byte ) ( ( pal [ n ] ) >> 16 ) ) ) ;
+ 	                    pal[ ( ( n ) ) ]= NativeMethods.RGB( ( ( byte ) ( x ) ), ( ( byte ) ( ( int ) ( ( pal [ n ] ) >> 8 ) ) ), ( ( byte ) ( ( pal [ n ] ) >> 16 ) ) ) ;
                     } else {
                         // Entries whose level is unchanged are restored from the saved palette
                         // copy.
-                        pal[(int)(n)] = NativeMethods.RGB(
-            (byte)(
+                        pal[(n)] = NativeMethods.RGB(
+            (
             SecondPaletteCopy[n].rgbBlue),
-            (byte)(
+            (
             SecondPaletteCopy[n].rgbGreen),
-            (byte)(
+            (
             SecondPaletteCopy[n].rgbRed));
                     }
                     n = n + 1;
@@ -366,7 +366,7 @@ namespace LorlaRel.NDK {
             int i ;
             // Only whole 3-byte pixels are counted; trailing bytes are ignored. Fewer than 3 bytes
             // counts nothing, but the gray histogram is still rebuilt.
-            n = (( int ) ( _bytes / 3 ) ) ;
+            n = (( _bytes / 3 ) ) ;
             i = 0;
             w = n - 1;
             j = i;
@@ -375,20 +375,20 @@ namespace LorlaRel.NDK {
                 do {
                     // Counts add to what is already there. Callers clear the tables first with
                     // histClear.
-                    histRed[(byte)(
-            (byte)(_buffer[3*j+2])
-            )] = histRed[(byte)(
-            (byte)(_buffer[3*j+2])
+                    histRed[(
+            (_buffer[3*j+2])
+            )] = histRed[(
+            (_buffer[3*j+2])
             )] + 1;
-                    dstPixelOffsets[(byte)(
-            (byte)(_buffer[3*j+1])
-            )] = dstPixelOffsets[(byte)(
-            (byte)(_buffer[3*j+1])
+                    dstPixelOffsets[(
+            (_buffer[3*j+1])
+            )] = dstPixelOffsets[(
+            (_buffer[3*j+1])
             )] + 1;
-                    bandIdxMap[(byte)(
-            (byte)(_buffer[3*j])
-            )] = bandIdxMap[(byte)(
-            (byte)(_buffer[3*j])
+                    bandIdxMap[(
+            (_buffer[3*j])
+            )] = bandIdxMap[(
+            (_buffer[3*j])
             )] + 1;
                     j = j + 1;
                 } while (!(j == w));
@@ -458,7 +458,7 @@ namespace LorlaRel.NDK {
             } else {
                 v = 1;
             }
-            bool converter = ( (Int32)v == 1 ) ;
+            bool converter = ( v == 1 ) ;
 
             setupParams();
 
@@ -492,10 +492,10 @@ namespace LorlaRel.NDK {
             imgView.FullExtent.XMax = ext3.XMax / scaleX;
             imgView.FullExtent.YMin = ext3.YMax / scaleY;
             imgView.FullExtent.YMax = ext3.YMin / scaleY;
-            imgView.ViewExtent.XMin = ((double)(imgView.ScreenRect.Left));
-            imgView.ViewExtent.YMin = ((double)(imgView.ScreenRect.Top));
-            imgView.ViewExtent.XMax = ((double)(imgView.ScreenRect.Right));
-            imgView.ViewExtent.YMax = ((double)(imgView.ScreenRect.Bottom));
+            imgView.ViewExtent.XMin = ((imgView.ScreenRect.Left));
+            imgView.ViewExtent.YMin = ((imgView.ScreenRect.Top));
+            imgView.ViewExtent.XMax = ((imgView.ScreenRect.Right));
+            imgView.ViewExtent.YMax = ((imgView.ScreenRect.Bottom));
             if (converter)
                 // projection or rotation
             {

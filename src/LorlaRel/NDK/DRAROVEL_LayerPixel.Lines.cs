@@ -708,20 +708,20 @@ namespace LorlaRel.NDK
                     bufwidth = bufwidth / 3 ;
                     for ( ii = 0 ; ii <= bufwidth-1 ; ii++ )
                     {
-                        blue = CorrectionTable[(int)buffer[3*ii+0]].rgbtBlue ;
-                        green = CorrectionTable[(int)buffer[3*ii+1]].rgbtGreen ;
-                        red = CorrectionTable[(int)buffer[3*ii+2]].rgbtRed ;
+                        blue = CorrectionTable[buffer[3*ii+0]].rgbtBlue ;
+                        green = CorrectionTable[buffer[3*ii+1]].rgbtGreen ;
+                        red = CorrectionTable[buffer[3*ii+2]].rgbtRed ;
 
                         // A pixel is treated as transparent only when all three corrected channels
                         // are flagged. The stored value is the uncorrected byte. Transparent
                         // pixels become FNoDataValue, except pure black on a grid image.
                         if (!(blueTransp[blue]) || !(greenTransp[green]) || !(redTransp[red]))
                         {
-                            _buffer[ii] = (float)buffer[3*ii+i] ;
+                            _buffer[ii] = buffer[3*ii+i] ;
                         }
                         else{
                             if((FIsGridImage) && (blue == 0) && (green == 0 ) && ( red == 0))
-                                _buffer[ii] = (float)buffer[3*ii+i] ;
+                                _buffer[ii] = buffer[3*ii+i] ;
                             else
                                 _buffer[ii] = FNoDataValue;
                         }
@@ -984,11 +984,11 @@ namespace LorlaRel.NDK
                             }
                             else
                             {
-                                Marshal.WriteByte( ptr, ptrOffset, (byte)1 );
+                                Marshal.WriteByte( ptr, ptrOffset, 1 );
                                 ptrOffset++ ;
-                                Marshal.WriteByte( ptr, ptrOffset, (byte)1 );
+                                Marshal.WriteByte( ptr, ptrOffset, 1 );
                                 ptrOffset++ ;
-                                Marshal.WriteByte( ptr, ptrOffset, (byte)1 );
+                                Marshal.WriteByte( ptr, ptrOffset, 1 );
                                 ptrOffset++ ;
                             }
 

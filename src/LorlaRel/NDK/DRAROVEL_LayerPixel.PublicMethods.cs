@@ -358,7 +358,7 @@ namespace LorlaRel.NDK {
             FPathTAB = "";
             ParamsList.SetUp(new DRAROVEL_ParamsSectionPixel());
             ChannelCount = 0;
-            colorNoData = (TColor)0;
+            colorNoData = 0;
             isColorMapping = false;
             isGrayScaleImage = false;
             FIsGridImage = false;
@@ -598,7 +598,7 @@ namespace LorlaRel.NDK {
                     fileStream = Stream;
                 }
                 else if (!GisDefs.IsStringEmpty(Path) && GisDefs.SafeFileExists(Path)) {
-                    fileStream = new DRAROVEL_FileStream(Path, (UInt16)0);
+                    fileStream = new DRAROVEL_FileStream(Path, 0);
                 }
             }
         }

@@ -1296,7 +1296,7 @@ namespace LorlaRel.NDK
 
             pbitmapoffset = pbitmapoffset - stride;
             if (isPartialTransparent)
-              bitmapoffset -= (int)(_dstwidth);
+              bitmapoffset -= (_dstwidth);
             i--;
             dstcount++;
           }

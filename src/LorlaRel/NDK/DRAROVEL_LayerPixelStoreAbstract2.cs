@@ -254,7 +254,7 @@ namespace LorlaRel.NDK
 					try
 					{
                         // This is the source line from the current tile's bitmap.
-                        line = (IntPtr)FStore.CurrentCell().Bitmap[_linenr];
+                        line = FStore.CurrentCell().Bitmap[_linenr];
 						if(realBitCount == 32)
 						{
 							// Source pixels take four bytes and output pixels three, so byte
@@ -746,7 +746,7 @@ namespace LorlaRel.NDK
 			FStore.SetScope(extToRead, zoomResolution);
 
 			FStore.MoveFirst();
-			prevValue = (double)(0);
+			prevValue = (0);
 			if(IsGridImage)
 			{
 				// Shading state starts empty for the first tile row.

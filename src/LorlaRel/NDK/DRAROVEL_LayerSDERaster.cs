@@ -219,7 +219,7 @@ namespace LorlaRel.NDK
 						rasterTableName = Borland.Vcl.VariantHelper.op_Implicit(SdeDatabase.sqlQueryGetField("TABLE_NAME", 0));
 						rasterColumnId = Borland.Vcl.VariantHelper.op_Implicit(SdeDatabase.sqlQueryGetField("COLUMN_ID", 0));
 						rasterColumnMask = Borland.Vcl.VariantHelper.op_Implicit(SdeDatabase.sqlQueryGetField("COLUMN_TYPE", 0));
-						object srid_tmp = (object)SdeDatabase.sqlQueryGetField("SRID", 0);
+						object srid_tmp = SdeDatabase.sqlQueryGetField("SRID", 0);
 						if ( !Borland.Vcl.Units.Variants.VarIsNull(srid_tmp) )
 						{
 							rasterSrid = (System.Int32)Borland.Vcl.OleVariantHelper.op_Implicit(srid_tmp);
@@ -647,7 +647,7 @@ namespace LorlaRel.NDK
 					SdeDatabase.sqlQueryOpen(getCmd( 3), 0);
 					while ( !SdeDatabase.sqlQueryEof( 0) )
 					{
-						result.AddObject(Borland.Vcl.VariantHelper.op_Implicit(SdeDatabase.sqlQueryGetField("TABLE_NAME", 0)) + " (" + Borland.Vcl.VariantHelper.op_Implicit(SdeDatabase.sqlQueryGetField("DATABASE_NAME", 0)) + ".SDE." + Borland.Vcl.VariantHelper.op_Implicit(SdeDatabase.sqlQueryGetField("COLUMN_NAME", 0)) + ")", (object)((System.Byte)0));
+						result.AddObject(Borland.Vcl.VariantHelper.op_Implicit(SdeDatabase.sqlQueryGetField("TABLE_NAME", 0)) + " (" + Borland.Vcl.VariantHelper.op_Implicit(SdeDatabase.sqlQueryGetField("DATABASE_NAME", 0)) + ".SDE." + Borland.Vcl.VariantHelper.op_Implicit(SdeDatabase.sqlQueryGetField("COLUMN_NAME", 0)) + ")", ((System.Byte)0));
 						SdeDatabase.sqlQueryMoveNext(0);
 					}
 

@@ -144,7 +144,7 @@ namespace LorlaRel.NDK
 			if (fixGEOUID < 0)
 				fixGEOUID = oGisDB.sqlQueryNameGEOUID(getCmdGEOUID(0),getCmdGEOUID(1),_cursor);
 			
-			return (string) getCmdGEOUID(fixGEOUID);
+			return getCmdGEOUID(fixGEOUID);
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -224,7 +224,7 @@ namespace LorlaRel.NDK
 				if (sameShape)
 					cursorSql[_cursor].CurrentShape = GetShape(shp.Uid,_cursor);
 				
-				result = (object) oGisDB.sqlGetBindedField(_field,sameShape,_cursor);
+				result = oGisDB.sqlGetBindedField(_field,sameShape,_cursor);
 			}
 		
 		

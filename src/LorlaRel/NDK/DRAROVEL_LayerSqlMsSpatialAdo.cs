@@ -66,7 +66,7 @@ namespace LorlaRel.NDK
 						// The cursor's point is rebuilt from the parsed shape with this uid and
 						// layer. The parsed shape is then freed and CurrentShape points at the
 						// cursor's own object. The other cases follow the same steps.
-						cursorSql[_cursor].PointBuffer.Recreate(  cursorSql[_cursor].CurrentShape, null as DRAROVEL_Bytes, false, _uid, this ); ;
+						cursorSql[_cursor].PointBuffer.Recreate(  cursorSql[_cursor].CurrentShape, null, false, _uid, this ); ;
 						object  pointObj = cursorSql[_cursor].CurrentShape;
 						LorlaRel.NDK.Units.GisDefs.FreeObject( ref pointObj );
 						cursorSql[_cursor].CurrentShape = pointObj as DRAROVEL_Shape;
@@ -74,7 +74,7 @@ namespace LorlaRel.NDK
 						break;
 
 					case DRAROVEL_ShapeType.gisShapeTypeMultiPoint:
-						cursorSql[_cursor].MultiPointBuffer.Recreate(  cursorSql[_cursor].CurrentShape, null as DRAROVEL_Bytes, false, _uid, this ); ;
+						cursorSql[_cursor].MultiPointBuffer.Recreate(  cursorSql[_cursor].CurrentShape, null, false, _uid, this ); ;
 						object  multiPointObj = cursorSql[_cursor].CurrentShape;
 						LorlaRel.NDK.Units.GisDefs.FreeObject( ref multiPointObj );
 						cursorSql[_cursor].CurrentShape = multiPointObj as DRAROVEL_Shape;
@@ -82,7 +82,7 @@ namespace LorlaRel.NDK
 						break;
 
 					case DRAROVEL_ShapeType.gisShapeTypeArc:
-						cursorSql[_cursor].ArcBuffer.Recreate(  cursorSql[_cursor].CurrentShape, null as DRAROVEL_Bytes, false, _uid, this ); ;
+						cursorSql[_cursor].ArcBuffer.Recreate(  cursorSql[_cursor].CurrentShape, null, false, _uid, this ); ;
 						object  arcObj = cursorSql[_cursor].CurrentShape;
 						LorlaRel.NDK.Units.GisDefs.FreeObject( ref arcObj );
 						cursorSql[_cursor].CurrentShape = arcObj as DRAROVEL_Shape;
@@ -90,7 +90,7 @@ namespace LorlaRel.NDK
 						break;
 
 					case DRAROVEL_ShapeType.gisShapeTypePolygon:
-						cursorSql[_cursor].PolygonBuffer.Recreate(  cursorSql[_cursor].CurrentShape, null as DRAROVEL_Bytes, false, _uid, this ); ;
+						cursorSql[_cursor].PolygonBuffer.Recreate(  cursorSql[_cursor].CurrentShape, null, false, _uid, this ); ;
 						object  polygonObj = cursorSql[_cursor].CurrentShape;
 						LorlaRel.NDK.Units.GisDefs.FreeObject( ref polygonObj );
 						cursorSql[_cursor].CurrentShape = polygonObj as DRAROVEL_Shape;
@@ -99,7 +99,7 @@ namespace LorlaRel.NDK
 
 					case DRAROVEL_ShapeType.gisShapeTypeComplex:
 						// Complex shapes are rebuilt with an unknown dimension.
-						cursorSql[_cursor].ComplexBuffer.Recreate(  cursorSql[_cursor].CurrentShape, null as DRAROVEL_Bytes, false, _uid, this, DRAROVEL_DimensionType.gisDimensionTypeUnknown ); ;
+						cursorSql[_cursor].ComplexBuffer.Recreate(  cursorSql[_cursor].CurrentShape, null, false, _uid, this, DRAROVEL_DimensionType.gisDimensionTypeUnknown ); ;
 						object  complexObj = cursorSql[_cursor].CurrentShape;
 						LorlaRel.NDK.Units.GisDefs.FreeObject( ref complexObj );
 						cursorSql[_cursor].CurrentShape = complexObj as DRAROVEL_Shape;
@@ -341,17 +341,17 @@ namespace LorlaRel.NDK
 			lsh = _shape as DRAROVEL_Shape;
 			if (lsh != null)
 			{
-				if (( ( DRAROVEL_Shape )lsh ).IsEditable && macroFetchRecord( ( ( DRAROVEL_Shape )lsh ).Uid, _cursor ))
+				if (( lsh ).IsEditable && macroFetchRecord( ( lsh ).Uid, _cursor ))
 					oGisDB.sqlGetBindedField( -1, true, _cursor );
 				// The shape is reloaded through GetShape only when the cursor holds no shape or
 				// holds one with another uid. lshs tells sqlGetBindedField whether that happened.
-				if (cursorSql[_cursor].CurrentShape != null && ( ( DRAROVEL_Shape )cursorSql[_cursor].CurrentShape ).Uid == ( ( DRAROVEL_Shape )lsh ).Uid)
+				if (cursorSql[_cursor].CurrentShape != null && ( cursorSql[_cursor].CurrentShape ).Uid == ( lsh ).Uid)
 					lshs = false;
 				else
 					lshs = true;
 
 				if (lshs)
-					cursorSql[_cursor].CurrentShape = GetShape( ( ( DRAROVEL_Shape )lsh ).Uid, _cursor );
+					cursorSql[_cursor].CurrentShape = GetShape( ( lsh ).Uid, _cursor );
 				result = oGisDB.sqlGetBindedField( _field, lshs, _cursor ); ;
 			}
 			return result;

@@ -102,7 +102,7 @@ namespace LorlaRel.NDK
 				{
 					// A WKB parse failure is swallowed. It leaves CurrentShape null, which
 					// bIsEmpty records.
-					this.cursorSql[_cursor].CurrentShape = LorlaRel.NDK.Units.GisGeometryFactory.GisCreateShapeFromWKB(GeometryValue, (LorlaRel.NDK.DRAROVEL_Shape)null, (LorlaRel.NDK.DRAROVEL_Bytes)null, false, 0, (LorlaRel.NDK.DRAROVEL_LayerVector)null);
+					this.cursorSql[_cursor].CurrentShape = LorlaRel.NDK.Units.GisGeometryFactory.GisCreateShapeFromWKB(GeometryValue, null, null, false, 0, null);
 				}
 				catch (System.Exception E)
 				{
@@ -120,7 +120,7 @@ namespace LorlaRel.NDK
 				try
 				{
 					// A WKT parse failure is swallowed in the same way as the WKB branch.
-					this.cursorSql[_cursor].CurrentShape = LorlaRel.NDK.Units.GisGeometryFactory.GisCreateShapeFromWKT(Borland.Vcl.OleVariantHelper.op_Implicit(GeometryValue), (LorlaRel.NDK.DRAROVEL_Shape)null, (LorlaRel.NDK.DRAROVEL_Bytes)null, false, 0, (LorlaRel.NDK.DRAROVEL_LayerVector)null);
+					this.cursorSql[_cursor].CurrentShape = LorlaRel.NDK.Units.GisGeometryFactory.GisCreateShapeFromWKT(Borland.Vcl.OleVariantHelper.op_Implicit(GeometryValue), null, null, false, 0, null);
 				}
 				catch (System.Exception E)
 				{

@@ -1398,7 +1398,7 @@ namespace LorlaRel.NDK
 				int nD = 2;
 				try
 				{
-					oGisDB.sqlQueryOpen(Borland.Vcl.Units.SysUtils.Format(getCmd(17), new object[] {(object)getCmd(59), Strings.ResourceStrings.ResolveString(522564), (object)(CS.EPSG)}), 0);
+					oGisDB.sqlQueryOpen(Borland.Vcl.Units.SysUtils.Format(getCmd(17), new object[] {getCmd(59), Strings.ResourceStrings.ResolveString(522564), (CS.EPSG)}), 0);
 					if (!oGisDB.sqlQueryEof(0))
 						srId = Borland.Vcl.VariantHelper.op_Implicit(oGisDB.sqlQueryGetField(Strings.ResourceStrings.ResolveString(522586), 0));
 				}
@@ -1414,7 +1414,7 @@ namespace LorlaRel.NDK
 					string fname = getCmd(64);
 					int cs = srId;
 					string scs = System.Convert.ToString(cs);
-					string parms = Borland.Vcl.Units.SysUtils.Format(parmsFormat, new object[]{strSchema, strName, fname, scs, T, (object)(nD)});
+					string parms = Borland.Vcl.Units.SysUtils.Format(parmsFormat, new object[]{strSchema, strName, fname, scs, T, (nD)});
 					
 					oGisDB.sqlExec(parms);
 				}
@@ -1530,7 +1530,7 @@ namespace LorlaRel.NDK
 										switch (fi.FieldType)
 										{
 											case DRAROVEL_FieldType.gisFieldTypeString:
-												oGisDB.sqlExec(Borland.Vcl.Units.SysUtils.Format(getCmd(40), new object[] {tableName, fn, (object)fi.NewWidth}));
+												oGisDB.sqlExec(Borland.Vcl.Units.SysUtils.Format(getCmd(40), new object[] {tableName, fn, fi.NewWidth}));
 												break;
 											case DRAROVEL_FieldType.gisFieldTypeDate:
 												oGisDB.sqlExec(Borland.Vcl.Units.SysUtils.Format(getCmd(42), new object[] {tableName, fn}));
@@ -1564,7 +1564,7 @@ namespace LorlaRel.NDK
 									catch ( Exception err )
 									{
 										Borland.Delphi.Units.System.ExceptionObject = err;
-										fn = Borland.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString( 522598 ), new object[] {Borland.Delphi.Units.System.CopyStringPart(fn, 1, fw - 2), (object)j} ) ;
+										fn = Borland.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString( 522598 ), new object[] {Borland.Delphi.Units.System.CopyStringPart(fn, 1, fw - 2), j} ) ;
 										if ( j == 255 )
 										{
 											throw;
@@ -1594,7 +1594,7 @@ namespace LorlaRel.NDK
 									{
 										try
 										{
-											oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd( 41 ), new object[] {tableName, fn, (object)fi.NewWidth} ) );
+											oGisDB.sqlExec( Borland.Vcl.Units.SysUtils.Format( getCmd( 41 ), new object[] {tableName, fn, fi.NewWidth} ) );
 										}
 										catch ( Exception err )
 										{
@@ -1742,7 +1742,7 @@ namespace LorlaRel.NDK
 
 			try
 			{
-				oGisDB.sqlExec(Borland.Vcl.Units.SysUtils.Format(getCmd(27), new object[] {Table, nameColumnGID, (object)_uid}));
+				oGisDB.sqlExec(Borland.Vcl.Units.SysUtils.Format(getCmd(27), new object[] {Table, nameColumnGID, _uid}));
 			}
 			catch (Exception exp)
 			{
@@ -2178,7 +2178,7 @@ namespace LorlaRel.NDK
 			if ( need )
 			{
 				oGisDB.sqlQueryClose( _cursor );
-				oGisDB.sqlQueryOpen( Borland.Vcl.Units.SysUtils.Format( getCmd( 17 ), new object[] {Table, nameColumnGID, (object)_uid} ), _cursor );
+				oGisDB.sqlQueryOpen( Borland.Vcl.Units.SysUtils.Format( getCmd( 17 ), new object[] {Table, nameColumnGID, _uid} ), _cursor );
 			}
 
 			result = need;
@@ -2383,10 +2383,10 @@ namespace LorlaRel.NDK
 			int result = base.cursorOpen() ;
 			if ( cursorSql == null || cursorSql.Length <= result ) System.Array.Resize( ref cursorSql, result + 1 );
 			cursorSql[result].IsOpen = true;
-			cursorSql[result].PointShape = new DRAROVEL_ShapePoint( (DRAROVEL_Shape)null, (DRAROVEL_Bytes)null, false, -1, (DRAROVEL_LayerVector)null ) ;
-			cursorSql[result].MultiPointShape = new DRAROVEL_ShapeMultiPoint( (DRAROVEL_Shape)null, (DRAROVEL_Bytes)null, false, -1, (DRAROVEL_LayerVector)null ) ;
-			cursorSql[result].ArcShape = new DRAROVEL_ShapeArc( (DRAROVEL_Shape)null, (DRAROVEL_Bytes)null, false, -1, (DRAROVEL_LayerVector)null ) ;
-			cursorSql[result].PolygonShape = new DRAROVEL_ShapePolygon( (DRAROVEL_Shape)null, (DRAROVEL_Bytes)null, false, -1, (DRAROVEL_LayerVector)null ) ;
+			cursorSql[result].PointShape = new DRAROVEL_ShapePoint( null, null, false, -1, null ) ;
+			cursorSql[result].MultiPointShape = new DRAROVEL_ShapeMultiPoint( null, null, false, -1, null ) ;
+			cursorSql[result].ArcShape = new DRAROVEL_ShapeArc( null, null, false, -1, null ) ;
+			cursorSql[result].PolygonShape = new DRAROVEL_ShapePolygon( null, null, false, -1, null ) ;
 			cursorSql[result].IsSearchingUid = false;
 
 			if (result > 0)
@@ -2603,11 +2603,11 @@ namespace LorlaRel.NDK
 
 					if ( Borland.Delphi.Units.System.CompareStrings( nextCandGeom , "" ) != 0 && Borland.Delphi.Units.System.CompareStrings( nextCandDe9i , "" ) != 0 )
 					{
-						oGisDB.sqlQueryOpen( Borland.Vcl.Units.SysUtils.Format( getCmd( 20 ), new object[] {columnsNames, Table, LorlaRel.NDK.Units.GisDefs.DotFloatToStr(secExtent.XMin), LorlaRel.NDK.Units.GisDefs.DotFloatToStr(secExtent.YMin), LorlaRel.NDK.Units.GisDefs.DotFloatToStr(secExtent.XMax), LorlaRel.NDK.Units.GisDefs.DotFloatToStr(secExtent.YMax), (object)srId, Borland.Vcl.Units.SysUtils.Format( getCmd( 66 ), new object[] {nextCandGeom}), nextCandDe9i, nameColumnGID} ), _cursor );
+						oGisDB.sqlQueryOpen( Borland.Vcl.Units.SysUtils.Format( getCmd( 20 ), new object[] {columnsNames, Table, LorlaRel.NDK.Units.GisDefs.DotFloatToStr(secExtent.XMin), LorlaRel.NDK.Units.GisDefs.DotFloatToStr(secExtent.YMin), LorlaRel.NDK.Units.GisDefs.DotFloatToStr(secExtent.XMax), LorlaRel.NDK.Units.GisDefs.DotFloatToStr(secExtent.YMax), srId, Borland.Vcl.Units.SysUtils.Format( getCmd( 66 ), new object[] {nextCandGeom}), nextCandDe9i, nameColumnGID} ), _cursor );
 					}
 					else
 					{
-						oGisDB.sqlQueryOpen( Borland.Vcl.Units.SysUtils.Format( getCmd( 19 ), new object[] {columnsNames, Table, LorlaRel.NDK.Units.GisDefs.DotFloatToStr(secExtent.XMin), LorlaRel.NDK.Units.GisDefs.DotFloatToStr(secExtent.YMin), LorlaRel.NDK.Units.GisDefs.DotFloatToStr(secExtent.XMax), LorlaRel.NDK.Units.GisDefs.DotFloatToStr(secExtent.YMax), (object)srId, nameColumnGID} ), _cursor );
+						oGisDB.sqlQueryOpen( Borland.Vcl.Units.SysUtils.Format( getCmd( 19 ), new object[] {columnsNames, Table, LorlaRel.NDK.Units.GisDefs.DotFloatToStr(secExtent.XMin), LorlaRel.NDK.Units.GisDefs.DotFloatToStr(secExtent.YMin), LorlaRel.NDK.Units.GisDefs.DotFloatToStr(secExtent.XMax), LorlaRel.NDK.Units.GisDefs.DotFloatToStr(secExtent.YMax), srId, nameColumnGID} ), _cursor );
 					}
 		}
 		else
@@ -2616,11 +2616,11 @@ namespace LorlaRel.NDK
 
 					if ( Borland.Delphi.Units.System.CompareStrings( nextCandGeom , "" ) != 0 && Borland.Delphi.Units.System.CompareStrings( nextCandDe9i , "" ) != 0 )
 					{
-						oGisDB.sqlQueryOpen( Borland.Vcl.Units.SysUtils.Format( getCmd( 22 ), new object[] {columnsNames, Table, flt, LorlaRel.NDK.Units.GisDefs.DotFloatToStr(secExtent.XMin), LorlaRel.NDK.Units.GisDefs.DotFloatToStr(secExtent.YMin), LorlaRel.NDK.Units.GisDefs.DotFloatToStr(secExtent.XMax), LorlaRel.NDK.Units.GisDefs.DotFloatToStr(secExtent.YMax), (object)srId, Borland.Vcl.Units.SysUtils.Format( getCmd( 66 ), new object[] {nextCandGeom}), nextCandDe9i, uidColName} ), _cursor );
+						oGisDB.sqlQueryOpen( Borland.Vcl.Units.SysUtils.Format( getCmd( 22 ), new object[] {columnsNames, Table, flt, LorlaRel.NDK.Units.GisDefs.DotFloatToStr(secExtent.XMin), LorlaRel.NDK.Units.GisDefs.DotFloatToStr(secExtent.YMin), LorlaRel.NDK.Units.GisDefs.DotFloatToStr(secExtent.XMax), LorlaRel.NDK.Units.GisDefs.DotFloatToStr(secExtent.YMax), srId, Borland.Vcl.Units.SysUtils.Format( getCmd( 66 ), new object[] {nextCandGeom}), nextCandDe9i, uidColName} ), _cursor );
 					}
 					else
 					{
-						oGisDB.sqlQueryOpen( Borland.Vcl.Units.SysUtils.Format( getCmd( 21 ), new object[] {columnsNames, Table, flt, LorlaRel.NDK.Units.GisDefs.DotFloatToStr(secExtent.XMin), LorlaRel.NDK.Units.GisDefs.DotFloatToStr(secExtent.YMin), LorlaRel.NDK.Units.GisDefs.DotFloatToStr(secExtent.XMax), LorlaRel.NDK.Units.GisDefs.DotFloatToStr(secExtent.YMax), (object)srId, uidColName} ), _cursor ) ;
+						oGisDB.sqlQueryOpen( Borland.Vcl.Units.SysUtils.Format( getCmd( 21 ), new object[] {columnsNames, Table, flt, LorlaRel.NDK.Units.GisDefs.DotFloatToStr(secExtent.XMin), LorlaRel.NDK.Units.GisDefs.DotFloatToStr(secExtent.YMin), LorlaRel.NDK.Units.GisDefs.DotFloatToStr(secExtent.XMax), LorlaRel.NDK.Units.GisDefs.DotFloatToStr(secExtent.YMax), srId, uidColName} ), _cursor ) ;
 					}
 		}
 				}
@@ -3297,7 +3297,7 @@ namespace LorlaRel.NDK
 									stt = 0;
 									break;
 							}
-							result.AddObject(nm, (object)(stt));
+							result.AddObject(nm, (stt));
 							oGisDB.sqlQueryMoveNext(0);
 						}
 					}
@@ -3362,7 +3362,7 @@ namespace LorlaRel.NDK
 						cursorSql[_cursor].IsSearchingUid = true;
 						try
 						{
-							cursorFirst( _cursor, false, LorlaRel.NDK.Units.GisDefs.GisWholeWorld(), Borland.Vcl.Units.SysUtils.Format( getCmd( 49 ), new object[] {getCmdGEOUID(0), (object)_uid, getCmdGEOUID(0), (object)((_uid + 500))} ), (DRAROVEL_Shape)null, "", true ) ;
+							cursorFirst( _cursor, false, LorlaRel.NDK.Units.GisDefs.GisWholeWorld(), Borland.Vcl.Units.SysUtils.Format( getCmd( 49 ), new object[] {getCmdGEOUID(0), _uid, getCmdGEOUID(0), ((_uid + 500))} ), null, "", true ) ;
 						}
 						finally
 						{

@@ -101,8 +101,8 @@ public class DRAROVEL_LayerSqlPgisAdo : DRAROVEL_LayerSqlPgisAbstract {
         
           case DRAROVEL_ShapeType.gisShapeTypePoint :
 {
-            cursorSql[_cursor].PointShape.Recreate( cursorSql[_cursor].Candidate, null, false, _uid, (DRAROVEL_LayerVector)( this ) ) ;
-                  object pointObj = (object)(cursorSql[_cursor].Candidate);
+            cursorSql[_cursor].PointShape.Recreate( cursorSql[_cursor].Candidate, null, false, _uid, ( this ) ) ;
+                  object pointObj = (cursorSql[_cursor].Candidate);
                   GisDefs.FreeObject( ref pointObj );
                   cursorSql[_cursor].Candidate = pointObj as DRAROVEL_Shape;
             cursorSql[_cursor].Candidate = cursorSql[_cursor].PointShape;
@@ -111,8 +111,8 @@ public class DRAROVEL_LayerSqlPgisAdo : DRAROVEL_LayerSqlPgisAbstract {
 
           case DRAROVEL_ShapeType.gisShapeTypeMultiPoint :
 {
-            cursorSql[_cursor].MultiPointShape.Recreate( cursorSql[_cursor].Candidate, null, false, _uid, (DRAROVEL_LayerVector)( this ) ) ;
-                  object multiPointObj = (object)(cursorSql[_cursor].Candidate);
+            cursorSql[_cursor].MultiPointShape.Recreate( cursorSql[_cursor].Candidate, null, false, _uid, ( this ) ) ;
+                  object multiPointObj = (cursorSql[_cursor].Candidate);
                   GisDefs.FreeObject( ref multiPointObj );
                   cursorSql[_cursor].Candidate = multiPointObj as DRAROVEL_Shape;
             cursorSql[_cursor].Candidate = cursorSql[_cursor].MultiPointShape;
@@ -121,8 +121,8 @@ public class DRAROVEL_LayerSqlPgisAdo : DRAROVEL_LayerSqlPgisAbstract {
 
           case DRAROVEL_ShapeType.gisShapeTypeArc :
 {
-            cursorSql[_cursor].ArcShape.Recreate( cursorSql[_cursor].Candidate, null, false, _uid, (DRAROVEL_LayerVector)( this ) ) ;
-                  object arcObj = (object)(cursorSql[_cursor].Candidate);
+            cursorSql[_cursor].ArcShape.Recreate( cursorSql[_cursor].Candidate, null, false, _uid, ( this ) ) ;
+                  object arcObj = (cursorSql[_cursor].Candidate);
                   GisDefs.FreeObject( ref arcObj );
                   cursorSql[_cursor].Candidate = arcObj as DRAROVEL_Shape;
             cursorSql[_cursor].Candidate = cursorSql[_cursor].ArcShape;
@@ -131,8 +131,8 @@ public class DRAROVEL_LayerSqlPgisAdo : DRAROVEL_LayerSqlPgisAbstract {
 
           case DRAROVEL_ShapeType.gisShapeTypePolygon :
 {
-            cursorSql[_cursor].PolygonShape.Recreate( cursorSql[_cursor].Candidate, null, false, _uid, (DRAROVEL_LayerVector)( this ) ) ;
-                  object polygonObj = (object)(cursorSql[_cursor].Candidate);
+            cursorSql[_cursor].PolygonShape.Recreate( cursorSql[_cursor].Candidate, null, false, _uid, ( this ) ) ;
+                  object polygonObj = (cursorSql[_cursor].Candidate);
                   GisDefs.FreeObject( ref polygonObj );
                   cursorSql[_cursor].Candidate = polygonObj as DRAROVEL_Shape;
             cursorSql[_cursor].Candidate = cursorSql[_cursor].PolygonShape;

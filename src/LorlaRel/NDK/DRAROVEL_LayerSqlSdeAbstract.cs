@@ -1243,7 +1243,7 @@ namespace LorlaRel.NDK
     protected internal bool storTypeIsSdeBinary(  ) {
       bool Result;
       // Exact match against the value open stores for both binary storage flags.
-      Result = ( storageType == (int)0x1000000) ;
+      Result = ( storageType == 0x1000000) ;
       return Result;
     }
 
@@ -1251,7 +1251,7 @@ namespace LorlaRel.NDK
     protected internal bool storTypeIsOgcWkb(  ) {
       bool Result;
       // Exact match against the value open stores for the 0x2000000 flag.
-      Result = ( storageType == (int)0x2000000) ;
+      Result = ( storageType == 0x2000000) ;
       return Result;
     }
 
@@ -1461,32 +1461,32 @@ namespace LorlaRel.NDK
           // Shape type flags: 2 with 262144 means multipoint, 2 alone point, 4 arc, 16 polygon,
           // and anything else falls back to point. The multipoint test comes first because a
           // multipoint also carries bit 2. GetAvailableLayers decodes the same bits.
-          if( ( ( eflags & (int)2) == (int)2 ) && ( ( eflags & (int)262144) == (int)262144 ) )
+          if( ( ( eflags & 2) == 2 ) && ( ( eflags & 262144) == 262144 ) )
             DefaultShapeType = DRAROVEL_ShapeType.gisShapeTypeMultiPoint;
-          else if( ( ( eflags & (int)2) == (int)2 ) )
+          else if( ( ( eflags & 2) == 2 ) )
             DefaultShapeType = DRAROVEL_ShapeType.gisShapeTypePoint;
-          else if( ( ( eflags & (int)4) == (int)4 ) )
+          else if( ( ( eflags & 4) == 4 ) )
             DefaultShapeType = DRAROVEL_ShapeType.gisShapeTypeArc;
-          else if( ( ( eflags & (int)16) == (int)16 ) )
+          else if( ( ( eflags & 16) == 16 ) )
             DefaultShapeType = DRAROVEL_ShapeType.gisShapeTypePolygon;
           else
             DefaultShapeType = DRAROVEL_ShapeType.gisShapeTypePoint;
           // Storage flags map to the values the storTypeIs helpers test. 0x1000000 and 0x10000000
           // both give 0x1000000 (16777216). 0x2000000 gives 33554432, 0x4000000 gives 67108864 and
           // 0x8000000 gives 134217728.
-          if( ( ( eflags & (int)0x1000000) == (int)0x1000000) ) {
+          if( ( ( eflags & 0x1000000) == 0x1000000) ) {
             storageType = 16777216 ;
             }
-          else if( ( ( eflags & (int)0x2000000) == (int)0x2000000) ) {
+          else if( ( ( eflags & 0x2000000) == 0x2000000) ) {
             storageType = 33554432 ;
             }
-          else if( ( ( eflags & (int)0x10000000) == (int)0x10000000) ) {
+          else if( ( ( eflags & 0x10000000) == 0x10000000) ) {
             storageType = 16777216 ;
             }
-          else if( ( ( eflags & (int)0x4000000) == (int)0x4000000) ) {
+          else if( ( ( eflags & 0x4000000) == 0x4000000) ) {
             storageType = 67108864 ;
             }
-          else if( ( ( eflags & (int)0x8000000) == (int)0x8000000) ) {
+          else if( ( ( eflags & 0x8000000) == 0x8000000) ) {
             storageType = 134217728 ;
             }
           else {
@@ -1884,13 +1884,13 @@ namespace LorlaRel.NDK
                               Borland.Vcl.VariantHelper.op_Implicit( ';' ) ) ,
                             oGisDB.sqlQueryGetFieldById( 1, 0) ) );
             flags = Borland.Vcl.VariantHelper.op_Implicit(oGisDB.sqlQueryGetFieldById( 3, 0)) ;
-            if( ( ( flags & (int)2) == (int)2 ) && ( ( flags & (int)262144) == (int)262144 ) )
+            if( ( ( flags & 2) == 2 ) && ( ( flags & 262144) == 262144 ) )
               shapeType = DRAROVEL_ShapeType.gisShapeTypeMultiPoint;
-            else if( ( ( flags & (int)2) == (int)2 ) )
+            else if( ( ( flags & 2) == 2 ) )
               shapeType = DRAROVEL_ShapeType.gisShapeTypePoint;
-            else if( ( ( flags & (int)4) == (int)4 ) )
+            else if( ( ( flags & 4) == 4 ) )
               shapeType = DRAROVEL_ShapeType.gisShapeTypeArc;
-            else if( ( ( flags & (int)16) == (int)16 ) )
+            else if( ( ( flags & 16) == 16 ) )
               shapeType = DRAROVEL_ShapeType.gisShapeTypePolygon;
             else
               shapeType = DRAROVEL_ShapeType.gisShapeTypePoint;
@@ -1965,7 +1965,7 @@ namespace LorlaRel.NDK
             try {
               object [] args ;
               args = new object [] { getCmdGEOUID( 1) , _uid , getCmdGEOUID( 1) , _uid + 500 } ;
-              cursorFirst( _cursor , false , GISDEFS.GisWholeWorld(), SYSUTILS.Format( getCmd( 43 ) , args) , (DRAROVEL_Shape)null, System.Text.Encoding.UTF8.GetString(new byte[] {122, 103, 65, 61}) , true ) ;
+              cursorFirst( _cursor , false , GISDEFS.GisWholeWorld(), SYSUTILS.Format( getCmd( 43 ) , args) , null, System.Text.Encoding.UTF8.GetString(new byte[] {122, 103, 65, 61}) , true ) ;
               }
             finally {
               cursorSql[_cursor].IsUidLookup = false ;
@@ -2204,7 +2204,7 @@ namespace LorlaRel.NDK
     /// </summary>
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
     private static void ReadByteAt( [System.Runtime.InteropServices.In] ref uint position, [System.Runtime.InteropServices.In] ref Masks.MaskHolder limit, ref System.IntPtr buffer, ref byte value, [System.Runtime.InteropServices.In] uint step) {
-      if( (long)position + (long)step <= (long)limit.Mask ) {
+      if( position + (long)step <= limit.Mask ) {
         value = System.Runtime.InteropServices.Marshal.ReadByte(buffer, Convert.ToInt32(position));
         position += step;
         }

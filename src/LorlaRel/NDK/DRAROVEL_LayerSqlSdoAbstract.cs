@@ -883,7 +883,7 @@ namespace LorlaRel.NDK
                     {
                         {
                             // The temporary layer is freed whether or not the build succeeded.
-                            object obj = tmp_lyr as object ;
+                            object obj = tmp_lyr ;
                             GisDefs.FreeObject(ref obj ) ;
                             tmp_lyr = obj as DRAROVEL_LayerSqlSdoAbstract ;
                         }
@@ -1058,7 +1058,7 @@ namespace LorlaRel.NDK
                                         {
                                             if ( ! object.Equals( shp_lp, exp_shp ) )
                                             {
-                                                object obj = exp_shp  as object ;
+                                                object obj = exp_shp ;
                                                 GisDefs.FreeObject(ref obj ) ;
                                                 exp_shp = obj as DRAROVEL_Shape ;
                                             }

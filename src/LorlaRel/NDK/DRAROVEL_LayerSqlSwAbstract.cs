@@ -165,7 +165,7 @@ namespace LorlaRel.NDK
 				object tmp1 = cursorSql[ _cursor ].PointShape;
 				GisDefs.FreeObject( ref tmp1 );
 				cursorSql[ _cursor ].PointShape = tmp1 as DRAROVEL_ShapePoint;
-				cursorSql[ _cursor ].PointShape = new DRAROVEL_ShapePoint( (DRAROVEL_Shape)null, (DRAROVEL_Bytes)null, false, uid, this ) ;
+				cursorSql[ _cursor ].PointShape = new DRAROVEL_ShapePoint( null, null, false, uid, this ) ;
 
 				cursorSql[ _cursor ].PointShape.Lock( DRAROVEL_Lock.gisLockInternal ) ;
 				cursorSql[ _cursor ].PointShape.Reset();
@@ -2568,11 +2568,11 @@ _
 				System.Array.Resize( ref cursorSql, result + 1 ) ;
 			
 			cursorSql[ result ].IsOpen = true ;
-			cursorSql[ result ].PointShape  = new DRAROVEL_ShapePoint( (DRAROVEL_Shape)null, (DRAROVEL_Bytes)null, false, -1, (DRAROVEL_LayerVector)null ) ;
-			cursorSql[ result ].MultiPointShape  = new DRAROVEL_ShapeMultiPoint( (DRAROVEL_Shape)null, (DRAROVEL_Bytes)null, false, -1, (DRAROVEL_LayerVector)null ) ;
-			cursorSql[ result ].ArcShape    = new DRAROVEL_ShapeArc( (DRAROVEL_Shape)null, (DRAROVEL_Bytes)null, false, -1, (DRAROVEL_LayerVector)null ) ;
-			cursorSql[ result ].PolygonShape = new DRAROVEL_ShapePolygon( (DRAROVEL_Shape)null, (DRAROVEL_Bytes)null, false, -1, (DRAROVEL_LayerVector)null ) ;
-			cursorSql[ result ].ComplexShape = new DRAROVEL_ShapeComplex( (DRAROVEL_Shape)null, (DRAROVEL_Bytes)null, false, -1, (DRAROVEL_LayerVector)null ) ;
+			cursorSql[ result ].PointShape  = new DRAROVEL_ShapePoint( null, null, false, -1, null ) ;
+			cursorSql[ result ].MultiPointShape  = new DRAROVEL_ShapeMultiPoint( null, null, false, -1, null ) ;
+			cursorSql[ result ].ArcShape    = new DRAROVEL_ShapeArc( null, null, false, -1, null ) ;
+			cursorSql[ result ].PolygonShape = new DRAROVEL_ShapePolygon( null, null, false, -1, null ) ;
+			cursorSql[ result ].ComplexShape = new DRAROVEL_ShapeComplex( null, null, false, -1, null ) ;
 			cursorSql[ result ].IsUidSearch  = false ;
 
 			if( result > 0 )
@@ -3407,7 +3407,7 @@ _
                                             );
 	                                };
 
-							       bk = bk + (uint)1 ;
+							       bk = bk + 1 ;
 							   }
 							} finally { tmp_enum.Free(); }
 						 }

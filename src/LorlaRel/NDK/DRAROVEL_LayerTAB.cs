@@ -1685,9 +1685,9 @@ namespace LorlaRel.NDK
 			try {
 				units = (MapFile.UnitsId).ToString() ;
 
-				CS = LorlaRel.NDK.Units.GisCsMapInfo.GisMapinfoBuildCs( (int)(MapFile.ProjId) ,
-													 (int)(MapFile.DatumId) ,
-													 (int)(MapFile.EllipsoidId) ,
+				CS = LorlaRel.NDK.Units.GisCsMapInfo.GisMapinfoBuildCs( (MapFile.ProjId) ,
+													 (MapFile.DatumId) ,
+													 (MapFile.EllipsoidId) ,
 													 units ,
 													 projParams,
 													 datumParams

@@ -176,7 +176,7 @@ namespace LorlaRel.NDK
 					lineNo = 0 ;
 					try 
 					{
-						((TextRecordReader)attribute).Code = code ;
+						(attribute).Code = code ;
 
 						while( !stream.Eof() )
 						{
@@ -302,7 +302,7 @@ namespace LorlaRel.NDK
 					lineNo = 0 ;
 					try 
 					{
-						((TextRecordReader)record).Code = code ;
+						(record).Code = code ;
 
 						record.DefineFields( this );
 						
@@ -519,14 +519,14 @@ namespace LorlaRel.NDK
 
 				// A zero bound leaves the caller's text as it was.
 				if ( index.MinIndex != 0 ) {
-					minValue = (int)index.MinIndex;
+					minValue = index.MinIndex;
 					minText =
 						System.Convert.ToString( minValue ) ;
 
 				}
 
 				if ( index.MaxIndex != 0 ) {
-					maxValue = (int)index.MaxIndex;
+					maxValue = index.MaxIndex;
 					maxText =
 						System.Convert.ToString( maxValue ) ;
 

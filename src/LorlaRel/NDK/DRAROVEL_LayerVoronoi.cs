@@ -51,7 +51,7 @@ namespace LorlaRel.NDK {
 			SiteIndex = 0;
 			bool reachedBorder;
 			for(; ; ) {
-				if (object.Equals((object)state.Polygon, (object)null)) {
+				if (object.Equals(state.Polygon, null)) {
 					state.Polygon = new DRAROVEL_ShapePolygon(null, null, false, -1, this, triangulator.Dimension);
 					state.Polygon.Lock(DRAROVEL_Lock.gisLockExtent);
 					state.Polygon.AddPart();
@@ -83,7 +83,7 @@ namespace LorlaRel.NDK {
 				// Returns null once every visible spare bisector has been used twice, which ends
 				// the loop.
 				state.Mode = FindStartBisector(this);
-				if (object.Equals((object)state.Mode, (object)null)) {
+				if (object.Equals(state.Mode, null)) {
 					break;
 				}
 				
@@ -122,7 +122,7 @@ namespace LorlaRel.NDK {
 					
 				}
 				
-				if (object.Equals((object)state.IsActive, (object)active)) {
+				if (object.Equals(state.IsActive, active)) {
 					endVertex = state.Mode.EndVertices[1];
 					reachedBorder = state.Mode.EndpointFlags[1];
 					startVertex = state.Mode.EndVertices[0];
@@ -137,25 +137,25 @@ namespace LorlaRel.NDK {
 				firstSide = state.IsActive;
 				lastSide = state.IsActive;
 				state.Start = startVertex;
-				if (!object.Equals((object)state.Start, (object)null)) {
+				if (!object.Equals(state.Start, null)) {
 					do {
 						state.Mode = NextBisector(ref state);
-						if (object.Equals((object)state.Mode, (object)null)) {
+						if (object.Equals(state.Mode, null)) {
 							break;
 						}
 						
 						forward.Add(state.Mode);
 						AdvanceVertex(ref state);
-						if (object.Equals((object)state.Start, (object)null)) {
+						if (object.Equals(state.Start, null)) {
 							reachedBorder = true;
 							break;
 						}
 						
 					}
-					while (!object.Equals((object)state.Start, (object)endVertex));
+					while (!object.Equals(state.Start, endVertex));
 				}
 				
-				if (object.Equals((object)state.Start, (object)endVertex)) {
+				if (object.Equals(state.Start, endVertex)) {
 					AddPolygonPoints(this, ref state, forward, firstSide);
 				}
 				else {
@@ -168,7 +168,7 @@ namespace LorlaRel.NDK {
 					state.IsActive = !firstSide;
 					do {
 						state.Mode = NextBisector(ref state);
-						if (object.Equals((object)state.Mode, (object)null)) {
+						if (object.Equals(state.Mode, null)) {
 							break;
 						}
 						
@@ -176,7 +176,7 @@ namespace LorlaRel.NDK {
 						backward.Add(state.Mode);
 						AdvanceVertex(ref state);
 					}
-					while (!object.Equals((object)state.Start, (object)null));
+					while (!object.Equals(state.Start, null));
 					index = backward.Count - 1;
 					if (index >= 0) {
 						do {
@@ -338,7 +338,7 @@ namespace LorlaRel.NDK {
 			VoronoiGeometry.Bisector previous = null;
 			for(; ; ) {
 				bisector = halfEdge.Edge;
-				if (object.Equals((object)bisector, (object)null)) {
+				if (object.Equals(bisector, null)) {
 					break;
 				}
 				
@@ -346,18 +346,18 @@ namespace LorlaRel.NDK {
 				// BuildDiagram later reuses the flag as a side marker.
 				if (!bisector.IsBounded) {
 					bisector.IsBounded = true;
-					if (!(object.Equals((object)bisector.BoundSites[0], (object)null)) || !(object.Equals((object)bisector.BoundSites[1], (object)null)) || triangulator.Spares.Count == 0) {
+					if (!(object.Equals(bisector.BoundSites[0], null)) || !(object.Equals(bisector.BoundSites[1], null)) || triangulator.Spares.Count == 0) {
 						triangulator.ClipBisector(bisector);
 						// A visible bisector left with no end vertex after clipping is linked to
 						// the previous such bisector through a new shared vertex, so the cell walk
 						// can step between them.
-						if (!(bisector.IsHidden) && object.Equals((object)bisector.EndVertices[0], (object)null) && object.Equals((object)bisector.EndVertices[1], (object)null)) {
-							if (!object.Equals((object)previous, (object)null)) {
+						if (!(bisector.IsHidden) && object.Equals(bisector.EndVertices[0], null) && object.Equals(bisector.EndVertices[1], null)) {
+							if (!object.Equals(previous, null)) {
 								VoronoiSites.Site vertex = new VoronoiSites.Site();
 								triangulator.Vertices.Add(vertex);
 								vertex.Bisectors[0] = previous;
 								vertex.Bisectors[1] = bisector;
-								if (object.Equals((object)previous.EndVertices[0], (object)null)) {
+								if (object.Equals(previous.EndVertices[0], null)) {
 									bisector.EndVertices[0] = vertex;
 									previous.EndVertices[0] = vertex;
 								}
@@ -376,7 +376,7 @@ namespace LorlaRel.NDK {
 					
 				}
 				
-				if (object.Equals((object)halfEdge, (object)triangulator.RightBound)) {
+				if (object.Equals(halfEdge, triangulator.RightBound)) {
 					break;
 				}
 				
@@ -391,7 +391,7 @@ namespace LorlaRel.NDK {
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private static VoronoiGeometry.Bisector NextBisector(ref SelectionState state) {
-			if (object.Equals((object)state.Start, (object)null)) {
+			if (object.Equals(state.Start, null)) {
 				return null;
 			}
 			
@@ -400,26 +400,26 @@ namespace LorlaRel.NDK {
 				VoronoiGeometry.Bisector candidate = vertex.Bisectors[slot];
 				// A bisector is skipped once Marker reaches 2, because both cells it separates
 				// have then used it.
-				if (object.Equals((object)candidate, (object)null) || object.Equals((object)candidate, (object)state.Mode) || candidate.Marker >= 2) {
+				if (object.Equals(candidate, null) || object.Equals(candidate, state.Mode) || candidate.Marker >= 2) {
 					continue;
 				}
 				
 				// Only a bisector with the current site (state.End) as one of its BoundSites
 				// continues this cell. IsBounded is set with the same encoding as in BuildDiagram,
 				// so the opposite site stays available.
-				if (object.Equals((object)candidate.BoundSites[0], (object)state.End)) {
+				if (object.Equals(candidate.BoundSites[0], state.End)) {
 					candidate.Marker++;
 					candidate.IsBounded = false;
 					// IsActive is true when the walk entered at EndVertices[1], so AdvanceVertex
 					// moves to EndVertices[0], the far end.
-					state.IsActive = !object.Equals((object)candidate.EndVertices[0], (object)vertex);
+					state.IsActive = !object.Equals(candidate.EndVertices[0], vertex);
 					return candidate;
 				}
 				
-				if (object.Equals((object)candidate.BoundSites[1], (object)state.End)) {
+				if (object.Equals(candidate.BoundSites[1], state.End)) {
 					candidate.Marker++;
 					candidate.IsBounded = true;
-					state.IsActive = !object.Equals((object)candidate.EndVertices[0], (object)vertex);
+					state.IsActive = !object.Equals(candidate.EndVertices[0], vertex);
 					return candidate;
 				}
 				
@@ -496,7 +496,7 @@ namespace LorlaRel.NDK {
 			
 			for (int index = 1; index <= last; index++) {
 				VoronoiGeometry.Bisector bisector = bisectors[index] as VoronoiGeometry.Bisector;
-				if (object.Equals((object)vertex, (object)bisector.EndVertices[1])) {
+				if (object.Equals(vertex, bisector.EndVertices[1])) {
 					if (!bisector.IsHidden) {
 						state.IsLocked = bisector.EndpointFlags[1];
 						// The bisector starts on the border, so a corner may be needed between the

@@ -89,8 +89,8 @@ namespace LorlaRel.NDK
 
 			if ( ( w > wmsFile.MaxWidth ) || ( h > wmsFile.MaxHeight ) )
 			{
-				double ratioX 	= ( (double)wmsFile.MaxWidth  / (double)w )	;
-				double ratioY 	= ( (double)wmsFile.MaxHeight / (double)h )	;
+				double ratioX 	= ( wmsFile.MaxWidth  / (double)w )	;
+				double ratioY 	= ( wmsFile.MaxHeight / (double)h )	;
 				double ratio 	= System.Math.Min( ratioX, ratioY )		;
 				f = ratio;
 				w = (int) System.Math.Round( ( f * w )							);
@@ -114,8 +114,8 @@ namespace LorlaRel.NDK
 				}
 
 				mapStream 						= wmsFile.GetFeatureInfo( 
-												re, imageFormat, "", (int) w, (int) h, selectedLayers 
-												, "", 1, (int) ( minp.X ), (int) ( minp.Y ) )	;
+												re, imageFormat, "", w, h, selectedLayers 
+												, "", 1, ( minp.X ), ( minp.Y ) )	;
 			}
 			else
 				mapStream						= null ;
@@ -281,8 +281,8 @@ namespace LorlaRel.NDK
 			// 2048x1024.
 			if ( ( w > wmsFile.MaxWidth ) || ( h > wmsFile.MaxHeight ) )
 			{
-				double ratioX 	= ( (double)wmsFile.MaxWidth  / (double)w )	;
-				double ratioY 	= ( (double)wmsFile.MaxHeight / (double)h )	;
+				double ratioX 	= ( wmsFile.MaxWidth  / (double)w )	;
+				double ratioY 	= ( wmsFile.MaxHeight / (double)h )	;
 				double ratio 	= System.Math.Min( ratioX, ratioY )		;
 				r = ratio;
 				w 				= (int) System.Math.Round( ( r * w ) )			;
@@ -296,10 +296,10 @@ namespace LorlaRel.NDK
 				{
 					int tmpVal2 = forcedEpsg;
 					string tmpStr3 = ( tmpVal2 ).ToString();
-					mapStream = wmsFile.GetMap( re, imageFormat, "EPSG:" + tmpStr3, (int) w, (int) h, layerNames );
+					mapStream = wmsFile.GetMap( re, imageFormat, "EPSG:" + tmpStr3, w, h, layerNames );
 				}
 				else
-					mapStream = wmsFile.GetMap( re, imageFormat, "", (int) w, (int) h, layerNames );
+					mapStream = wmsFile.GetMap( re, imageFormat, "", w, h, layerNames );
 			}
 			else
 				mapStream = null                ;

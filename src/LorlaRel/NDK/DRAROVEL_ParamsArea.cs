@@ -162,7 +162,7 @@ namespace LorlaRel.NDK
                     // to a shape. If that section has no area parameters yet, a fresh copy of this
                     // object is parented to it and returned. Otherwise the section's existing ones
                     // are returned, and with no shape bound this object itself is the target.
-                    if ((this.Parent != null) && (((DRAROVEL_ParamsSection)(this.Parent as DRAROVEL_ParamsSectionVector)).shape != null))
+                    if ((this.Parent != null) && (((this.Parent as DRAROVEL_ParamsSectionVector)).shape != null))
                     {
                         var section = this.ResolveCodePage(  );
                         if ( section.areaParams == null )
@@ -189,7 +189,7 @@ namespace LorlaRel.NDK
                     // A null source means "reset to defaults": a fresh default instance stands in
                     // as the source and is freed in the finally block.
                     if ( _source == null )
-                        src = (System.MarshalByRefObject)(new DRAROVEL_ParamsArea()) ;
+                        src = (new DRAROVEL_ParamsArea()) ;
                     else
                         src = _source ;
 

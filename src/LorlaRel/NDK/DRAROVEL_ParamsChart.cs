@@ -190,7 +190,7 @@ namespace LorlaRel.NDK {
       DRAROVEL_ParamsVector result;
       // When the parent section has a shape, changes go to that section's chart params, or to a
       // copy parented to it if it has none. Otherwise they go to this object.
-      if (Parent != null && ((DRAROVEL_ParamsSection)(Parent as DRAROVEL_ParamsSectionVector)).shape != null)
+      if (Parent != null && ((Parent as DRAROVEL_ParamsSectionVector)).shape != null)
       {
         section = ResolveCodePage();
         if (section.chartParams == null)

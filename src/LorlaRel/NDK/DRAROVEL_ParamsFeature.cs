@@ -125,7 +125,7 @@ namespace LorlaRel.NDK
 
            paramsToSave.BitmapStore = oldBitmap as DRAROVEL_Bitmap;
            if (_value != null ){
-              paramsToSave.BitmapStore = new global::LorlaRel.NDK.DRAROVEL_Bitmap(_value as global::System.Drawing.Image);
+              paramsToSave.BitmapStore = new global::LorlaRel.NDK.DRAROVEL_Bitmap(_value);
            }
            // Unlike the value setters, this raises Touch on every call, even when the same bitmap
            // is passed again.
@@ -223,7 +223,7 @@ namespace LorlaRel.NDK
            if (_value != null ){
               // The passed image is wrapped in a new DRAROVEL_Bitmap; a null value leaves only what
               // FreeObject returned.
-              paramsToSave.OutlineBitmapStore = new global::LorlaRel.NDK.DRAROVEL_Bitmap(_value as global::System.Drawing.Image);
+              paramsToSave.OutlineBitmapStore = new global::LorlaRel.NDK.DRAROVEL_Bitmap(_value);
            }
         }
 
@@ -295,7 +295,7 @@ namespace LorlaRel.NDK
                    }
                      // The source's bitmap is wrapped in a new DRAROVEL_Bitmap, so the two settings
                      // objects never share one store and freeing one leaves the other intact.
-                     BitmapStore = new DRAROVEL_Bitmap( ( source as DRAROVEL_ParamsFeature ).Bitmap as global::System.Drawing.Image ) ;
+                     BitmapStore = new DRAROVEL_Bitmap( ( source as DRAROVEL_ParamsFeature ).Bitmap ) ;
                   }
                   else {
                      object oldBitmap = BitmapStore ;
@@ -313,7 +313,7 @@ namespace LorlaRel.NDK
                         GisDefs.FreeObject( ref oldOutline ) ;
                         OutlineBitmapStore = oldOutline as DRAROVEL_Bitmap ;
                    }
-                     OutlineBitmapStore = new DRAROVEL_Bitmap( ( source as DRAROVEL_ParamsFeature ).OutlineBitmap as global::System.Drawing.Image ) ;
+                     OutlineBitmapStore = new DRAROVEL_Bitmap( ( source as DRAROVEL_ParamsFeature ).OutlineBitmap ) ;
                   }
                   else {
                      object oldOutline = OutlineBitmapStore ;

@@ -141,7 +141,7 @@ public class DRAROVEL_PenPlus : DRAROVEL_Pen
         /// </returns>
         public virtual Object CreateInstance()
         {
-            return (Object)new DRAROVEL_PenPlus();
+            return new DRAROVEL_PenPlus();
         }
     }
 
@@ -260,7 +260,7 @@ public class DRAROVEL_PenPlus : DRAROVEL_Pen
 		float[]   pattern;
 
 		_self.NativePen = new Pen( sd.ConvertColor( sd.GisSafeColor( _self.ColorRaw ) ),
-							(float)_self.Width
+							_self.Width
                            ) ;
 
 		_self.NativePen.DashStyle = _self.ConvertDashStyle( (uint)_self.Style ) ;
@@ -300,7 +300,7 @@ public class DRAROVEL_PenPlus : DRAROVEL_Pen
             if (_self.logPen.hatch == IntPtr.Zero)
             {
                 _self.NativePen = new Pen( sd.ConvertColor( sd.GisSafeColor( _self.logPen.color ) ),
-                                    (float)_self.Width
+                                    _self.Width
                                    );
 
                 _self.NativePen.DashStyle = _self.ConvertDashStyle( (uint)_self.Style );

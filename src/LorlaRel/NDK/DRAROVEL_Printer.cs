@@ -554,7 +554,7 @@ namespace LorlaRel.NDK
                 Result = PageSize ;
                 // Pixels are converted to twips at 1440 per inch. For example, a 5100 px physical
                 // width at 600 dpi gives 5100 * 1440 / 600 = 12240 twips.
-                Result = new System.Drawing.Size( (int)(long)System.Math.Round( (double)( Result.Width * 1440 ) / (double)( PrinterDpiX ) ), (int)(long)System.Math.Round( (double)( Result.Height * 1440 ) / (double)( PrinterDpiY ) ) ) ;
+                Result = new System.Drawing.Size( (int)(long)System.Math.Round( ( Result.Width * 1440 ) / (double)( PrinterDpiX ) ), (int)(long)System.Math.Round( ( Result.Height * 1440 ) / (double)( PrinterDpiY ) ) ) ;
             }
             finally
             {
@@ -609,7 +609,7 @@ namespace LorlaRel.NDK
                 Result = PrintArea ;
                 // Left and width are scaled by the horizontal dpi and top and height by the
                 // vertical dpi. For example, left 600 px at 600 dpi gives 1440 twips.
-                Result = new System.Drawing.Rectangle( (int)(long)System.Math.Round( (double)( Result.Left * 1440 ) / (double)( PrinterDpiX ) ), (int)(long)System.Math.Round( (double)( Result.Top * 1440 ) / (double)( PrinterDpiY ) ), (int)(long)System.Math.Round( (double)( Result.Width * 1440 ) / (double)( PrinterDpiX ) ), (int)(long)System.Math.Round( (double)( Result.Height * 1440 ) / (double)( PrinterDpiY ) ) ) ;
+                Result = new System.Drawing.Rectangle( (int)(long)System.Math.Round( ( Result.Left * 1440 ) / (double)( PrinterDpiX ) ), (int)(long)System.Math.Round( ( Result.Top * 1440 ) / (double)( PrinterDpiY ) ), (int)(long)System.Math.Round( ( Result.Width * 1440 ) / (double)( PrinterDpiX ) ), (int)(long)System.Math.Round( ( Result.Height * 1440 ) / (double)( PrinterDpiY ) ) ) ;
             }
             finally
             {
@@ -742,7 +742,7 @@ namespace LorlaRel.NDK
                 limit = limit + 1 ;
                 do
                 {
-                    if ( Borland.Delphi.Units.System.CompareStrings( (string)( settings.PrinterName ), (string)( System.Drawing.Printing.PrinterSettings.InstalledPrinters[index] ) ) == 0 )
+                    if ( Borland.Delphi.Units.System.CompareStrings( ( settings.PrinterName ), ( System.Drawing.Printing.PrinterSettings.InstalledPrinters[index] ) ) == 0 )
                     {
                         Result = index ;
                         break ;
@@ -1412,7 +1412,7 @@ namespace LorlaRel.NDK
         /// <returns>
         /// name of the class</returns>
                 [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-                [Borland.Delphi.TMethodAttribute((uint)( 4u ))]
+                [Borland.Delphi.TMethodAttribute(( 4u ))]
         public static string ClassName(
           LorlaRel.NDK.DRAROVEL_Printer.PrinterClass Self
         )
@@ -1430,7 +1430,7 @@ namespace LorlaRel.NDK
         /// <returns>
         /// true if class name matches</returns>
                 [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-                [Borland.Delphi.TMethodAttribute((uint)( 4u ))]
+                [Borland.Delphi.TMethodAttribute(( 4u ))]
         public static bool ClassNameIs(
           LorlaRel.NDK.DRAROVEL_Printer.PrinterClass Self,
           [System.Runtime.InteropServices.In ]string Name
@@ -1445,7 +1445,7 @@ namespace LorlaRel.NDK
         /// <returns>
         /// TClass</returns>
                 [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-                [Borland.Delphi.TMethodAttribute((uint)( 4u ))]
+                [Borland.Delphi.TMethodAttribute(( 4u ))]
                 [return: Borland.Delphi.TAliasType(typeof( Borland.Delphi.ComponentClassType ))]
         public static Borland.Delphi.ComponentClassType ClassParent(
           LorlaRel.NDK.DRAROVEL_Printer.PrinterClass Self
@@ -1460,7 +1460,7 @@ namespace LorlaRel.NDK
         /// <returns>
         /// TypeInfo</returns>
                 [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-                [Borland.Delphi.TMethodAttribute((uint)( 4u ))]
+                [Borland.Delphi.TMethodAttribute(( 4u ))]
         public static System.Type ClassInfo(
           LorlaRel.NDK.DRAROVEL_Printer.PrinterClass Self
         )
@@ -1476,7 +1476,7 @@ namespace LorlaRel.NDK
         /// <returns>
         /// true if AClass is an ancestor of instance class</returns>
                 [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-                [Borland.Delphi.TMethodAttribute((uint)( 4u ))]
+                [Borland.Delphi.TMethodAttribute(( 4u ))]
         public static bool InheritsFrom(
           LorlaRel.NDK.DRAROVEL_Printer.PrinterClass Self,
           Borland.Delphi.ComponentClassType AClass
@@ -1493,7 +1493,7 @@ namespace LorlaRel.NDK
         /// <returns>
         /// address of the AName method</returns>
                 [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-                [Borland.Delphi.TMethodAttribute((uint)( 4u ))]
+                [Borland.Delphi.TMethodAttribute(( 4u ))]
         public static System.Reflection.MemberInfo MethodAddress(
           LorlaRel.NDK.DRAROVEL_Printer.PrinterClass Self,
           [System.Runtime.InteropServices.In ]string AName
@@ -1510,7 +1510,7 @@ namespace LorlaRel.NDK
         /// <returns>
         /// method name</returns>
                 [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-                [Borland.Delphi.TMethodAttribute((uint)( 4u ))]
+                [Borland.Delphi.TMethodAttribute(( 4u ))]
         public static string MethodName(
           LorlaRel.NDK.DRAROVEL_Printer.PrinterClass Self,
           System.Reflection.MemberInfo ACode

@@ -434,7 +434,7 @@ namespace LorlaRel.NDK
       {
         object result;
         // Each call returns a new, independent registry object.
-        result = (object) new LorlaRel.NDK.DRAROVEL_RegistredLayers() ;
+        result = new LorlaRel.NDK.DRAROVEL_RegistredLayers() ;
         return result;
       }
     }

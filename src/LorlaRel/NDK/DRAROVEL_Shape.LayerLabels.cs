@@ -77,7 +77,7 @@ namespace LorlaRel.NDK
                     object val ;
                     string FldName;
 
-                    FldName = Layer.FieldInfo( ( int )( i ) ).NewName ;
+                    FldName = Layer.FieldInfo( ( i ) ).NewName ;
                     val = this.GetField( FldName ) ;
                     result.SetField( FldName, val ) ;
                     ++i;
@@ -267,7 +267,7 @@ namespace LorlaRel.NDK
 
 			// FreeObject takes a ref object, so the field goes through a local and whatever
 			// FreeObject leaves is written back.
-			_oParams = LocalParams2 as Object;
+			_oParams = LocalParams2;
 			GisDefs.FreeObject( ref _oParams ) ;
 			LocalParams2 = _oParams as DRAROVEL_ParamsSectionVector;
 		} //.RevertParams
@@ -372,7 +372,7 @@ namespace LorlaRel.NDK
 
 			size = Viewer.TwipsToPixels(-3);
 
-			tmpViewer = Viewer as DRAROVEL_Viewer ;
+			tmpViewer = Viewer ;
 			vext = tmpViewer.VisibleExtent ;
 
 			prepareTrackingPoints(  ) ;
@@ -730,7 +730,7 @@ namespace LorlaRel.NDK
 			TPoint   pt2Draw;
 			DRAROVEL_Point ptg;
 
-		      tmpViewer = Viewer as DRAROVEL_Viewer;
+		      tmpViewer = Viewer;
 		      if ( tmpViewer != null )
 		      {
 		         // The anchor point is chosen the same way as in DrawLabel.

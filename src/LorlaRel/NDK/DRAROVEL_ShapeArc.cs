@@ -20,7 +20,7 @@ protected internal override int getSmartSize()
         {
             DRAROVEL_ParamsLine prm;
 int result_;
-            prm = (DRAROVEL_ParamsLine) Params.Line;
+            prm = Params.Line;
             // When a field is named, its value overrides prm.SmartSize.
             if(!GisDefs.IsStringEmpty(prm.SmartSizeField)) {
                 try {
@@ -55,7 +55,7 @@ DRAROVEL_Shape result_ = null;
                 object obj;
                 // A shape fully inside the extent is copied part by part without clipping.
                 if (IsInsideExtent(clip.Extent,DRAROVEL_InsideType.gisInsideTypeFull)) {
-                    x = new DRAROVEL_ShapeArc((DRAROVEL_Shape)null,(DRAROVEL_Bytes)null,false,Uid,Layer) ;
+                    x = new DRAROVEL_ShapeArc(null,null,false,Uid,Layer) ;
                     // The lock level follows _lockInternal2. The copy is unlocked only after every
                     // point is added.
                     if (_lockInternal2)
@@ -73,7 +73,7 @@ DRAROVEL_Shape result_ = null;
                     result_ = x ;
                 }
                 else {
-                    clip.Shape = new DRAROVEL_ShapeArc((DRAROVEL_Shape)null,(DRAROVEL_Bytes)null,false,Uid,Layer) ;
+                    clip.Shape = new DRAROVEL_ShapeArc(null,null,false,Uid,Layer) ;
                     if (_lockInternal2)
                         clip.Shape.Lock(DRAROVEL_Lock.gisLockInternal2);
                     else
@@ -137,7 +137,7 @@ protected internal override DRAROVEL_Shape getIntersectInternal3D(DRAROVEL_Exten
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 public DRAROVEL_ShapeArc()
-            : this((DRAROVEL_Shape)null,(DRAROVEL_Bytes)null,false,-1,(DRAROVEL_LayerVector)null,default(DRAROVEL_DimensionType)) {
+            : this(null,null,false,-1,null,default(DRAROVEL_DimensionType)) {
         }
     }
 }

@@ -180,7 +180,7 @@ namespace LorlaRel.NDK
         // The result keeps this shape's Uid and Layer but starts with no geometry. The lock level
         // is chosen by _lockInternal2.
         res = new DRAROVEL_ShapeMultiPoint(
-          (DRAROVEL_Shape)null, (DRAROVEL_Bytes)null, false, Uid,
+          null, null, false, Uid,
           Layer
         );
 
@@ -199,7 +199,7 @@ namespace LorlaRel.NDK
       else if ( IsInsideExtent( _extent, DRAROVEL_InsideType.gisInsideTypePartial ) )
       {
         res = new DRAROVEL_ShapeMultiPoint(
-          (DRAROVEL_Shape)null, (DRAROVEL_Bytes)null, false, Uid,
+          null, null, false, Uid,
           Layer
         );
         if (_lockInternal2 == true)  
@@ -246,7 +246,7 @@ namespace LorlaRel.NDK
       if ( IsInsideExtent( _extent, DRAROVEL_InsideType.gisInsideTypeFull ) )
       {
         res = new DRAROVEL_ShapeMultiPoint(
-          (DRAROVEL_Shape)null, (DRAROVEL_Bytes)null, false, Uid,
+          null, null, false, Uid,
           Layer, Dimension
         );
 
@@ -264,7 +264,7 @@ namespace LorlaRel.NDK
       else if ( IsInsideExtent( _extent, DRAROVEL_InsideType.gisInsideTypePartial ) )
       {
         res = new DRAROVEL_ShapeMultiPoint(
-          (DRAROVEL_Shape)null, (DRAROVEL_Bytes)null, false, Uid,
+          null, null, false, Uid,
           Layer, Dimension
         );
         if (_lockInternal2 == true)  
@@ -347,7 +347,7 @@ namespace LorlaRel.NDK
     {
       // The copy takes uid 0 and no layer but keeps this shape's dimension.
       DRAROVEL_Shape res = new DRAROVEL_ShapeMultiPoint(
-        (DRAROVEL_Shape)this, (DRAROVEL_Bytes)null, false, 0,
+        this, null, false, 0,
         null, FDimension
       );
       res.unmapGeometry();
@@ -866,7 +866,7 @@ namespace LorlaRel.NDK
           // A temporary point shape holds the centroid on the polygon's layer, so the relation can
           // be tested, and it is freed right after.
           case DRAROVEL_InsideType.gisInsideTypeCentroid:
-            tmpShp = new DRAROVEL_ShapePoint((DRAROVEL_Shape)null,(DRAROVEL_Bytes)null,false,0,_shape.Layer) as DRAROVEL_Shape;
+            tmpShp = new DRAROVEL_ShapePoint(null,null,false,0,_shape.Layer);
             tmpShp.AddPart();
             tmpShp.AddPoint(Centroid());
             res = top.Relate(tmpShp, _shape, ResourceStrings.ResolveString(55520));

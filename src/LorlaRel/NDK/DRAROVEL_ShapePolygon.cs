@@ -1981,7 +1981,7 @@ namespace LorlaRel.NDK
 				else if ( vars.Area.Symbol != null )
 				{
 					vars.Area.Symbol.Prepare(
-						(object)Viewer,
+						Viewer,
 						vars.Area.SymbolSize,
 						GisParams.GetParamColor( this, vars.Area.Color, vars.Area.ColorEx ),
 						GisParams.GetParamColor( this, vars.Area.Color, vars.Area.ColorEx ),
@@ -2096,7 +2096,7 @@ namespace LorlaRel.NDK
 				if ( vars.Area.OutlineSymbol != null )
 				{
 					vars.Area.OutlineSymbol.Prepare(
-						(object)Viewer,
+						Viewer,
 						vars.Area.OutlineWidth,
 						GisParams.GetParamColor( this, vars.Area.OutlineColor, vars.Area.OutlineColorEx ),
 						GisParams.GetParamColor( this, vars.Area.OutlineColor, vars.Area.OutlineColorEx ),
@@ -2141,7 +2141,7 @@ namespace LorlaRel.NDK
 						sizeX = ext.XMax - ext.XMin ;
 						sizeY = ext.YMax - ext.YMin ;
 						screenX = Math.Max( sizeX, sizeY ) * viewer.Zoom / 10d ;
-						screenY = Math.Min( (double)( selWidth / 4 ), screenX ) ;
+						screenY = Math.Min( ( selWidth / 4 ), screenX ) ;
 						lastpart = (int)Borland.Delphi.Units.System.TruncToInt64( Math.Max( 2d, screenY ) ) ;
 					}
 					else
@@ -2567,7 +2567,7 @@ namespace LorlaRel.NDK
 			finally
 			{
 				// Frees the last strip. inPoly equals this only when the loop never ran.
-				if ( !object.Equals( ( object )inPoly, ( object )this ) )
+				if ( !object.Equals( inPoly, this ) )
 				{
 					obj = inPoly ;
 					GisDefs.FreeObject( ref obj ) ;

@@ -29,7 +29,7 @@ namespace LorlaRel.NDK {
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             public virtual object CreateInstance() {
-                object Result = (object)(new DRAROVEL_SqlQuery());
+                object Result = (new DRAROVEL_SqlQuery());
                 return Result;
             }
         }
@@ -39,14 +39,14 @@ namespace LorlaRel.NDK {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public DRAROVEL_SqlQuery() {
             // Every method casts engine to WhereClauseEvaluator, so it must always hold that type.
-            this.engine = (object)(new SqlQueryEvaluator.WhereClauseEvaluator());
+            this.engine = (new SqlQueryEvaluator.WhereClauseEvaluator());
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual void Dispose() {
             // Guarded so the engine is freed only once. Later calls do nothing.
-            if (!(bool)(this.Disposed_)) {
+            if (!(this.Disposed_)) {
                 TObjectHelper.Free(this.engine);
-                this.Disposed_ = (bool)(true);
+                this.Disposed_ = (true);
             }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -59,13 +59,13 @@ namespace LorlaRel.NDK {
             try {
                 // The engine prepares again even when the text is unchanged. The int it returns is
                 // passed to the caller as is.
-                return (int)(((SqlQueryEvaluator.WhereClauseEvaluator)(this.engine)).Prepare(this.queryText));
+                return (((SqlQueryEvaluator.WhereClauseEvaluator)(this.engine)).Prepare(this.queryText));
             } catch (Exception e) {
                 object ex = e;
                 // Records the exception in the Delphi runtime before wrapping it, so any engine
                 // failure reaches the caller as an EGIS_Exception carrying the query text.
                 Borland.Delphi.Units.System.ExceptionObject = ex;
-                throw new EGIS_Exception(GisResource.GIS_RS_ERR_SQLQUERY, this.queryText, (int)(0));
+                throw new EGIS_Exception(GisResource.GIS_RS_ERR_SQLQUERY, this.queryText, (0));
             }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -78,11 +78,11 @@ namespace LorlaRel.NDK {
             // Unlike the typed variants, this rethrows every engine failure as an EGIS_Exception
             // with the query text.
             try {
-                return (object)(((SqlQueryEvaluator.WhereClauseEvaluator)(this.engine)).Evaluate(_field_fun, _bind_fun, _field_bind_fun, _shape, _cursor));
+                return (((SqlQueryEvaluator.WhereClauseEvaluator)(this.engine)).Evaluate(_field_fun, _bind_fun, _field_bind_fun, _shape, _cursor));
             } catch (Exception e) {
                 object ex = e;
                 Borland.Delphi.Units.System.ExceptionObject = ex;
-                throw new EGIS_Exception(GisResource.GIS_RS_ERR_SQLQUERY, this.queryText, (int)(0));
+                throw new EGIS_Exception(GisResource.GIS_RS_ERR_SQLQUERY, this.queryText, (0));
             }
         }
         /// <summary>
@@ -94,18 +94,18 @@ namespace LorlaRel.NDK {
             object v = null;
             bool Result = false;
             try {
-                v = (object)(((SqlQueryEvaluator.WhereClauseEvaluator)(this.engine)).Evaluate(_field_fun, _bind_fun, _field_bind_fun, _shape, _cursor));
+                v = (((SqlQueryEvaluator.WhereClauseEvaluator)(this.engine)).Evaluate(_field_fun, _bind_fun, _field_bind_fun, _shape, _cursor));
                 // A null variant cannot be converted to a boolean, so the caller's default stands
                 // in for it.
-                if (Variants.VarIsNull((object)(v))) {
-                    Result = (bool)(_default);
+                if (Variants.VarIsNull((v))) {
+                    Result = (_default);
                 } else {
-                    Result = (bool)(GisDefs.VarToBoolean(v));
+                    Result = (GisDefs.VarToBoolean(v));
                 }
             } catch (Exception e) {
                 object ex = e;
                 Borland.Delphi.Units.System.ExceptionObject = ex;
-                Result = (bool)(_default);
+                Result = (_default);
                 // The exception is swallowed here, so the runtime's exception object is cleared to
                 // avoid leaving it pointing at a handled error.
                 Borland.Delphi.Units.System.ExceptionObject = null;
@@ -119,10 +119,10 @@ namespace LorlaRel.NDK {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public double ParseAsFloat(DRAROVEL_SqlQueryFieldFun _field_fun, DRAROVEL_SqlQueryBindFun _bind_fun, DRAROVEL_SqlQueryFieldBindFun _field_bind_fun, object _shape, [In()] double _default, [In()] int _cursor) {
             object v = null;
-            double Result = (double)0;
+            double Result = 0;
             try {
-                v = (object)(((SqlQueryEvaluator.WhereClauseEvaluator)(this.engine)).Evaluate(_field_fun, _bind_fun, _field_bind_fun, _shape, _cursor));
-                if (Variants.VarIsNull((object)(v))) {
+                v = (((SqlQueryEvaluator.WhereClauseEvaluator)(this.engine)).Evaluate(_field_fun, _bind_fun, _field_bind_fun, _shape, _cursor));
+                if (Variants.VarIsNull((v))) {
                     Result = (double)(_default);
                 } else {
                     Result = (double)(GisDefs.VarToDouble(v));
@@ -141,7 +141,7 @@ namespace LorlaRel.NDK {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
                 string Result = null;
-                Result = (string)(this.queryText);
+                Result = (this.queryText);
                 return Result;
             }
         }

@@ -720,7 +720,7 @@ namespace LorlaRel.NDK {
                // Integers print exactly unless their text, sign included, is longer than digits;
                // then the general float form is used.
                if ((result?.Length ?? 0) > digits) {
-                  text = Borland.Vcl.Units.SysUtils.FloatToStrF((double)number, Borland.Vcl.TFloatFormat.ffGeneral, digits, 3);
+                  text = Borland.Vcl.Units.SysUtils.FloatToStrF(number, Borland.Vcl.TFloatFormat.ffGeneral, digits, 3);
                   result = string.IsNullOrEmpty(text) ? "" : text.ToUpper();
                }
             } else {
@@ -733,7 +733,7 @@ namespace LorlaRel.NDK {
                number = Convert.ToInt64(holder.Value);
                result = Convert.ToString(number);
                if ((result?.Length ?? 0) > digits) {
-                  text = Borland.Vcl.Units.SysUtils.FloatToStrF((double)number, Borland.Vcl.TFloatFormat.ffGeneral, digits, 3);
+                  text = Borland.Vcl.Units.SysUtils.FloatToStrF(number, Borland.Vcl.TFloatFormat.ffGeneral, digits, 3);
                   result = string.IsNullOrEmpty(text) ? "" : text.ToLower();
                }
             } else {

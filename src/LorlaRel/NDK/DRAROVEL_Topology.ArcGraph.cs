@@ -114,7 +114,7 @@ namespace LorlaRel.NDK
 			  LorlaRel.NDK.Units.GisDefs.FreeObject(ref topology.OperandA);
 			else
 			{
-			  topology.OperandB = new Collections.Shape(true, (DRAROVEL_Shape)arcs.Arc, topology);
+			  topology.OperandB = new Collections.Shape(true, arcs.Arc, topology);
 			  if (((Collections.Shape)topology.OperandB).PointCount <= 1)
 			  {
 				LorlaRel.NDK.Units.GisDefs.FreeObject(ref topology.OperandB);

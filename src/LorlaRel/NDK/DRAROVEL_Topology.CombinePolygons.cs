@@ -599,7 +599,7 @@ namespace LorlaRel.NDK
 				SourceArc = shapeA;
 				SourceOther = shapeB;
 				UpdateTolerance();
-				OperandA = new Collections.Shape( false, (DRAROVEL_Shape)( shapeA ), this );
+				OperandA = new Collections.Shape( false, ( shapeA ), this );
 				if ( (OperandA as Collections.Shape).PointCount == 0 )
 				{
 					LorlaRel.NDK.Units.GisDefs.FreeObject( ref OperandA );
@@ -610,7 +610,7 @@ namespace LorlaRel.NDK
 				}
 				else
 				{
-					OperandB = new Collections.Shape( false, (DRAROVEL_Shape)( shapeB ), this );
+					OperandB = new Collections.Shape( false, ( shapeB ), this );
 					if ( (OperandB as Collections.Shape).PointCount == 0 )
 					{
 						LorlaRel.NDK.Units.GisDefs.FreeObject( ref OperandA );
@@ -633,7 +633,7 @@ namespace LorlaRel.NDK
 								// The new polygon takes shapeA's layer and dimension. It stays
 								// locked while SaveToShape fills it, at shapeA's level from 2 up
 								// and otherwise at gisLockExtent.
-								result = new DRAROVEL_ShapePolygon( (DRAROVEL_Shape)null, (DRAROVEL_Bytes)null, false, 0, shapeA.Layer, shapeA.Dimension );
+								result = new DRAROVEL_ShapePolygon( null, null, false, 0, shapeA.Layer, shapeA.Dimension );
 								if ( (byte)shapeA.LockLevel >= 2u )
 								{
 									result.Lock( shapeA.LockLevel );

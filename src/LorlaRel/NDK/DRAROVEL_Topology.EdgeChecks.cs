@@ -20,7 +20,7 @@ namespace LorlaRel.NDK
 			bool disposeSourceMesh = true;
 			try
 			{
-				if ((object.Equals((object)state.Arc,(object)topology.CachedShape)) && (topology.CachedTopology != null))
+				if ((object.Equals(state.Arc,topology.CachedShape)) && (topology.CachedTopology != null))
 				{
 					(topology.CachedTopology as Shape).ResetPointFlags();
 					topology.OperandA = topology.CachedTopology;
@@ -34,19 +34,19 @@ namespace LorlaRel.NDK
 				else
 				{
 					// The tolerance is refreshed unless the polygon will come from the cache.
-					if ((!(object.Equals((object)state.Polygon,(object)topology.CachedShape))) || (topology.CachedTopology == null))
+					if ((!(object.Equals(state.Polygon,topology.CachedShape))) || (topology.CachedTopology == null))
 					{
 						topology.UpdateTolerance();
 					}
-					if (object.Equals((object)state.Arc,(object)topology.CachedShape))
+					if (object.Equals(state.Arc,topology.CachedShape))
 					{
-						topology.OperandA = (new Shape(true,(DRAROVEL_Shape)state.Arc,topology,true));
+						topology.OperandA = (new Shape(true,state.Arc,topology,true));
 						(topology.OperandA as Shape).IsClosed = true;
 						topology.CachedTopology = topology.OperandA;
 					}
 					else
 					{
-						topology.OperandA = (new Shape(true,(DRAROVEL_Shape)state.Arc,topology,false));
+						topology.OperandA = (new Shape(true,state.Arc,topology,false));
 					}
 					// An empty working copy is freed. Its IsClosed flag is kept in IsFilled, which
 					// decides whether the cache is dropped or refilled.
@@ -74,7 +74,7 @@ namespace LorlaRel.NDK
 						// Rebuilds from a node arc made from the source. The node arc is freed
 						// once the new Shape has been built from it.
 						state.BackArc = topology.CreateNodeArc(state.Arc);
-						topology.OperandA = (new Shape(true,(DRAROVEL_Shape)state.BackArc,topology,false));
+						topology.OperandA = (new Shape(true,state.BackArc,topology,false));
 						object obj_REF_1 = state.BackArc;
 						GisDefs.FreeObject(ref obj_REF_1);
 						state.BackArc = obj_REF_1 as DRAROVEL_ShapeArc;
@@ -85,7 +85,7 @@ namespace LorlaRel.NDK
 						}
 					}
 				}
-				if ((object.Equals((object)state.Polygon,(object)topology.CachedShape)) && (topology.CachedTopology != null))
+				if ((object.Equals(state.Polygon,topology.CachedShape)) && (topology.CachedTopology != null))
 				{
 					(topology.CachedTopology as Shape).ResetPointFlags();
 					topology.OperandB = topology.CachedTopology;
@@ -96,15 +96,15 @@ namespace LorlaRel.NDK
 				}
 				else
 				{
-					if (object.Equals((object)state.Polygon,(object)topology.CachedShape))
+					if (object.Equals(state.Polygon,topology.CachedShape))
 					{
-						topology.OperandB = (new Shape(false,(DRAROVEL_Shape)state.Polygon,topology,true));
+						topology.OperandB = (new Shape(false,state.Polygon,topology,true));
 						(topology.OperandB as Shape).IsClosed = true;
 						topology.CachedTopology = topology.OperandB;
 					}
 					else
 					{
-						topology.OperandB = (new Shape(false,(DRAROVEL_Shape)state.Polygon,topology,false));
+						topology.OperandB = (new Shape(false,state.Polygon,topology,false));
 					}
 					if ((topology.OperandB as Shape).PointCount == 0)
 					{
@@ -124,7 +124,7 @@ namespace LorlaRel.NDK
 							return disposeSourceMesh;
 						}
 						state.BackPolygon = topology.CreateNodePolygon(state.Polygon);
-						topology.OperandB = (new Shape(false,(DRAROVEL_Shape)state.BackPolygon,topology,false));
+						topology.OperandB = (new Shape(false,state.BackPolygon,topology,false));
 						object obj_REF_3 = state.BackPolygon;
 						GisDefs.FreeObject(ref obj_REF_3);
 						state.BackPolygon = obj_REF_3 as DRAROVEL_ShapePolygon;
@@ -172,11 +172,11 @@ namespace LorlaRel.NDK
 			bool result;
 			// A node whose Previous is itself heads its chain, and one whose Next is itself ends
 			// it. Any other node is interior and is never free.
-			if (object.Equals((object)_pt1.Previous,(object)_pt1))
+			if (object.Equals(_pt1.Previous,_pt1))
 			{
 				t = (_pt1.Next);
 				// The walk stops only at a self-linked node; a chain without one would never end.
-				for (; !object.Equals((object)t,(object)t.Next); t = (t.Next))
+				for (; !object.Equals(t,t.Next); t = (t.Next))
 				{
 				}
 				// An end is free only when the chain's other end lies farther away than
@@ -191,10 +191,10 @@ namespace LorlaRel.NDK
 					result = (true);
 				}
 			}
-			else if (object.Equals((object)_pt1.Next,(object)_pt1))
+			else if (object.Equals(_pt1.Next,_pt1))
 			{
 				t = (_pt1.Previous);
-				for (; !object.Equals((object)t,(object)t.Previous); t = (t.Previous))
+				for (; !object.Equals(t,t.Previous); t = (t.Previous))
 				{
 				}
 				if (LorlaRel.NDK.Units.GisDefs.GisPoint2Point(_pt1.StartPoint,t.StartPoint) <= topology.FTolerance)
@@ -233,7 +233,7 @@ namespace LorlaRel.NDK
 						// Follows Parent past nodes on Start's Canvas, at most three extra hops.
 						// When the cap is hit, End may still share that Canvas.
 						int i2 = 0;
-						while (object.Equals((object)test.End.Canvas,(object)test.Start.Canvas))
+						while (object.Equals(test.End.Canvas,test.Start.Canvas))
 						{
 							test.End = (test.End.Parent);
 							i2 = (i2 + 1);
@@ -275,7 +275,7 @@ namespace LorlaRel.NDK
 					}
 					test.End = (test.Start.Parent);
 					int i2 = 0;
-					while (object.Equals((object)test.End.Canvas,(object)test.Start.Canvas))
+					while (object.Equals(test.End.Canvas,test.Start.Canvas))
 					{
 						test.End = (test.End.Parent);
 						i2 = (i2 + 1);
@@ -296,7 +296,7 @@ namespace LorlaRel.NDK
 				{
 					test.End = (test.Start.Parent);
 					int i2 = 0;
-					while (object.Equals((object)test.End.Canvas,(object)test.Start.Canvas))
+					while (object.Equals(test.End.Canvas,test.Start.Canvas))
 					{
 						test.End = (test.End.Parent);
 						i2 = (i2 + 1);
@@ -335,7 +335,7 @@ namespace LorlaRel.NDK
 					}
 					test.End = (test.Start.Parent);
 					int i2 = 0;
-					while (object.Equals((object)test.End.Canvas,(object)test.Start.Canvas))
+					while (object.Equals(test.End.Canvas,test.Start.Canvas))
 					{
 						test.End = (test.End.Parent);
 						i2 = (i2 + 1);
@@ -355,7 +355,7 @@ namespace LorlaRel.NDK
 				{
 					test.End = (test.Start.Parent);
 					int i2 = 0;
-					while (object.Equals((object)test.End.Canvas,(object)test.Start.Canvas))
+					while (object.Equals(test.End.Canvas,test.Start.Canvas))
 					{
 						test.End = (test.End.Parent);
 						i2 = (i2 + 1);
@@ -433,7 +433,7 @@ namespace LorlaRel.NDK
 			bool disposeSourceMesh = true;
 			try
 			{
-				if ((object.Equals((object)state.StartArc,(object)topology.CachedShape)) && (topology.CachedTopology != null))
+				if ((object.Equals(state.StartArc,topology.CachedShape)) && (topology.CachedTopology != null))
 				{
 					(topology.CachedTopology as Shape).ResetPointFlags();
 					topology.OperandA = topology.CachedTopology;
@@ -444,19 +444,19 @@ namespace LorlaRel.NDK
 				}
 				else
 				{
-					if ((!(object.Equals((object)state.EndArc,(object)topology.CachedShape))) || (topology.CachedTopology == null))
+					if ((!(object.Equals(state.EndArc,topology.CachedShape))) || (topology.CachedTopology == null))
 					{
 						topology.UpdateTolerance();
 					}
-					if (object.Equals((object)state.StartArc,(object)topology.CachedShape))
+					if (object.Equals(state.StartArc,topology.CachedShape))
 					{
-						topology.OperandA = (new Shape(true,(DRAROVEL_Shape)state.StartArc,topology,true));
+						topology.OperandA = (new Shape(true,state.StartArc,topology,true));
 						(topology.OperandA as Shape).IsClosed = true;
 						topology.CachedTopology = topology.OperandA;
 					}
 					else
 					{
-						topology.OperandA = (new Shape(true,(DRAROVEL_Shape)state.StartArc,topology,false));
+						topology.OperandA = (new Shape(true,state.StartArc,topology,false));
 					}
 					if ((topology.OperandA as Shape).PointCount == 0)
 					{
@@ -476,7 +476,7 @@ namespace LorlaRel.NDK
 							return disposeSourceMesh;
 						}
 						state.MidArc = topology.CreateNodeArc(state.StartArc);
-						topology.OperandA = (new Shape(true,(DRAROVEL_Shape)state.MidArc,topology,false));
+						topology.OperandA = (new Shape(true,state.MidArc,topology,false));
 						object obj_REF_7 = state.MidArc;
 						GisDefs.FreeObject(ref obj_REF_7);
 						state.MidArc = obj_REF_7 as DRAROVEL_ShapeArc;
@@ -487,7 +487,7 @@ namespace LorlaRel.NDK
 						}
 					}
 				}
-				if ((object.Equals((object)state.EndArc,(object)topology.CachedShape)) && (topology.CachedTopology != null))
+				if ((object.Equals(state.EndArc,topology.CachedShape)) && (topology.CachedTopology != null))
 				{
 					(topology.CachedTopology as Shape).ResetPointFlags();
 					topology.OperandB = topology.CachedTopology;
@@ -498,15 +498,15 @@ namespace LorlaRel.NDK
 				}
 				else
 				{
-					if (object.Equals((object)state.EndArc,(object)topology.CachedShape))
+					if (object.Equals(state.EndArc,topology.CachedShape))
 					{
-						topology.OperandB = (new Shape(true,(DRAROVEL_Shape)state.EndArc,topology,true));
+						topology.OperandB = (new Shape(true,state.EndArc,topology,true));
 						(topology.OperandB as Shape).IsClosed = true;
 						topology.CachedTopology = topology.OperandB;
 					}
 					else
 					{
-						topology.OperandB = (new Shape(true,(DRAROVEL_Shape)state.EndArc,topology,false));
+						topology.OperandB = (new Shape(true,state.EndArc,topology,false));
 					}
 					if ((topology.OperandB as Shape).PointCount == 0)
 					{
@@ -527,7 +527,7 @@ namespace LorlaRel.NDK
 						}
 						// MidArc is reused for the second node arc; the first one was freed above.
 						state.MidArc = topology.CreateNodeArc(state.EndArc);
-						topology.OperandB = (new Shape(true,(DRAROVEL_Shape)state.MidArc,topology,false));
+						topology.OperandB = (new Shape(true,state.MidArc,topology,false));
 						object obj_REF_9 = state.MidArc;
 						GisDefs.FreeObject(ref obj_REF_9);
 						state.MidArc = obj_REF_9 as DRAROVEL_ShapeArc;

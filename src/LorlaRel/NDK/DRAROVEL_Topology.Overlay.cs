@@ -540,7 +540,7 @@ namespace LorlaRel.NDK
             count = next;
             next--;
             // The result is placed on _shpA's layer and takes _shpA's dimension.
-            result = new DRAROVEL_ShapePolygon((DRAROVEL_Shape)null, (DRAROVEL_Bytes)null, false, 0, _shpA.Layer, _shpA.Dimension);
+            result = new DRAROVEL_ShapePolygon(null, null, false, 0, _shpA.Layer, _shpA.Dimension);
             result.Lock(DRAROVEL_Lock.gisLockExtent);
             result.AddPart();
             result.AddPoint(current);

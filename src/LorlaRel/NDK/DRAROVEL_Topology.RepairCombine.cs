@@ -75,9 +75,9 @@ namespace LorlaRel.NDK
 				if ( _returnnewobj )
 				{
 					if ( _shp.ShapeType == DRAROVEL_ShapeType.gisShapeTypePolygon )
-						result = new DRAROVEL_ShapePolygon( null, null as DRAROVEL_Bytes, false, 0, _shp.Layer, _shp.Dimension );
+						result = new DRAROVEL_ShapePolygon( null, null, false, 0, _shp.Layer, _shp.Dimension );
 					else
-						result = new DRAROVEL_ShapeArc( null, null as DRAROVEL_Bytes, false, 0, _shp.Layer, _shp.Dimension );
+						result = new DRAROVEL_ShapeArc( null, null, false, 0, _shp.Layer, _shp.Dimension );
 					// The new shape is locked at least to extent level while SaveToShape fills it.
 					if ( _shp.LockLevel >= DRAROVEL_Lock.gisLockExtent )
 						result.Lock( _shp.LockLevel );
@@ -166,9 +166,9 @@ namespace LorlaRel.NDK
 				if ( _returnnewobj )
 				{
 					if ( _shp.ShapeType == DRAROVEL_ShapeType.gisShapeTypePolygon )
-						result = new DRAROVEL_ShapePolygon( null, null as DRAROVEL_Bytes, false, 0, _shp.Layer, _shp.Dimension );
+						result = new DRAROVEL_ShapePolygon( null, null, false, 0, _shp.Layer, _shp.Dimension );
 					else
-						result = new DRAROVEL_ShapeArc( null, null as DRAROVEL_Bytes, false, 0, _shp.Layer, _shp.Dimension );
+						result = new DRAROVEL_ShapeArc( null, null, false, 0, _shp.Layer, _shp.Dimension );
 					target = result;
 				}
 				else
@@ -330,14 +330,14 @@ namespace LorlaRel.NDK
 			{
 				if ( _shp.ShapeType == DRAROVEL_ShapeType.gisShapeTypePolygon )
 				{
-					result = new DRAROVEL_ShapePolygon( null, null as DRAROVEL_Bytes, false, 0, _shp.Layer, _shp.Dimension );
+					result = new DRAROVEL_ShapePolygon( null, null, false, 0, _shp.Layer, _shp.Dimension );
 					// LL is how many trailing vertices the point scan and the output leave out.
 					// Polygons leave out one more than arcs, which excludes the closing vertex.
 					LL = 2;
 				}
 				else
 				{
-					result = new DRAROVEL_ShapeArc( null, null as DRAROVEL_Bytes, false, 0, _shp.Layer, _shp.Dimension );
+					result = new DRAROVEL_ShapeArc( null, null, false, 0, _shp.Layer, _shp.Dimension );
 					LL = 1;
 				}
 				sourceShape = _shp;

@@ -259,7 +259,7 @@ namespace LorlaRel.NDK
       UInt32 size = 0;
       UInt32 size1 = 0;
 
-      Borland.Vcl.Units.Graphics.GetDIBSizes( (IntPtr)_g.GhostCanvas.GetHBitmap(), ref size, ref size1 ) ;
+      Borland.Vcl.Units.Graphics.GetDIBSizes( _g.GhostCanvas.GetHBitmap(), ref size, ref size1 ) ;
       // size is the header size reported by GetDIBSizes and size1 the pixel-data size. info holds
       // the header and is freed in the outer finally.
       info = System.Runtime.InteropServices.Marshal.AllocHGlobal( (int)size );
@@ -282,7 +282,7 @@ namespace LorlaRel.NDK
 
       try
       {
-        Borland.Vcl.Units.Graphics.GetDIB( (IntPtr)_g.GhostCanvas.GetHBitmap(), IntPtr.Zero, info, ref bitsRet) ;
+        Borland.Vcl.Units.Graphics.GetDIB( _g.GhostCanvas.GetHBitmap(), IntPtr.Zero, info, ref bitsRet) ;
         // The print clip is reset in finally, so a failed StretchDIBits does not leave it set.
         _g.ActiveDeviceCanvas.SetPrintGhostClip();
         try

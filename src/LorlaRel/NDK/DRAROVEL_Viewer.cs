@@ -41,11 +41,11 @@ namespace LorlaRel.NDK {
 			RotationAngle = 0d;
 			CodePage = 0;
 			OutCodePage = 0;
-			PrintTitleFont2 = new System.Drawing.Font(@"Arial", (float)18, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, DefaultCharSet);
+			PrintTitleFont2 = new System.Drawing.Font(@"Arial", 18, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, DefaultCharSet);
 			PrintTitleFontColorValue = System.Drawing.SystemColors.WindowText;
-			PrintSubtitleFont2 = new System.Drawing.Font(@"Times New Roman", (float)14, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, DefaultCharSet);
+			PrintSubtitleFont2 = new System.Drawing.Font(@"Times New Roman", 14, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, DefaultCharSet);
 			PrintSubtitleFontColorValue = System.Drawing.SystemColors.WindowText;
-			PrintFooterFont2 = new System.Drawing.Font(@"Courier New", (float)10, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, DefaultCharSet);
+			PrintFooterFont2 = new System.Drawing.Font(@"Courier New", 10, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, DefaultCharSet);
 			PrintFooterFontColorValue = System.Drawing.SystemColors.WindowText;
 			BigExtentMarginValue = -10;
 			iUponSave = 0;
@@ -504,7 +504,7 @@ namespace LorlaRel.NDK {
 						for(i = 1, iTmp = activeIniProject.PrjLayersCount; i <= iTmp; i++) {
 							// Progress runs 1, 5, then 5 + i*95/count. For example, 5 layers give
 							// 24, 43, 62, 81 and 100.
-							BusyShake(this, (int)System.Math.Round((double)5 + (double)i * (double)95 / activeIniProject.PrjLayersCount), 100, ref state);
+							BusyShake(this, (int)System.Math.Round(5 + i * (double)95 / activeIniProject.PrjLayersCount), 100, ref state);
 							layer = GisRegistredLayers.GisCreateLayer(activeIniProject[i],
 																	GisDefs.GetPathAbsolute(pth_layer_dir, activeIniProject.get_PrjLayerPath(i)));
 							if(layer != null) {

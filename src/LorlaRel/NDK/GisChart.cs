@@ -18,7 +18,7 @@ namespace LorlaRel.NDK
 	/// Indexed by value position minus 2. At most positions 2 to 10 are charted, so the table must
 	/// keep at least nine colours.
 	/// </summary>
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]static GisChart(){ChartColorTable= new Borland.Vcl.TColor []{(Borland.Vcl.TColor)((ulong)0xff), (Borland.Vcl.TColor)((ulong)0xff00), (Borland.Vcl.TColor)((ulong)0xff0000), (Borland.Vcl.TColor)((ulong)0xff00ff), (Borland.Vcl.TColor)((ulong)0xffff00), (Borland.Vcl.TColor)((ulong)0x8000), (Borland.Vcl.TColor)((ulong)0xffffff), (Borland.Vcl.TColor)((ulong)0x0), ClearColor};
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]static GisChart(){ChartColorTable= new Borland.Vcl.TColor []{(Borland.Vcl.TColor)((ulong)0xff), (Borland.Vcl.TColor)((ulong)0xff00), (Borland.Vcl.TColor)((ulong)0xff0000), (Borland.Vcl.TColor)((ulong)0xff00ff), (Borland.Vcl.TColor)((ulong)0xffff00), (Borland.Vcl.TColor)((ulong)0x8000), (Borland.Vcl.TColor)((ulong)0xffffff), ((ulong)0x0), ClearColor};
 InitializeCharts();}
 			/// <summary>
 			/// Draws the slice for Coefficients[index] as its share of the positive total held in

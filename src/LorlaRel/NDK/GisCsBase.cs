@@ -224,7 +224,7 @@ namespace LorlaRel.NDK
 
 				// Array.Copy treats both 3x3 arrays as nine elements in row-major order, so all
 				// nine entries are copied. The result of Invert3x3 must hold at least nine.
-				System.Array.Copy((System.Array)(LorlaRel.NDK.Units.GisCsBase.Invert3x3(RotationMatrix)), 0, (System.Array)(InverseRotationMatrix), 0, 3 * 3);
+				System.Array.Copy((LorlaRel.NDK.Units.GisCsBase.Invert3x3(RotationMatrix)), 0, (InverseRotationMatrix), 0, 3 * 3);
 		}
 		#endregion DRAROVEL_CSTransformMolodenskiBadekas constructors
 		#region DRAROVEL_CSTransformMolodenskiBadekas protected methods

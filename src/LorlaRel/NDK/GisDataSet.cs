@@ -47,7 +47,7 @@ namespace LorlaRel.NDK
         {
             // Exactly one DRAROVEL_DataTable is placed at index 0. Every delegating member casts
             // Tables[0] to that type.
-            System.Data.DataTable table = (System.Data.DataTable)(new DRAROVEL_DataTable());
+            System.Data.DataTable table = (new DRAROVEL_DataTable());
             Tables.Add(table);
             this.DataCleared = false;
         }

@@ -298,7 +298,7 @@ namespace LorlaRel.NDK
 					value |= (uint)bytes[index] << shift;
 					if (negative)
 					{
-						return (int)(-(long)value);
+						return (int)(-value);
 					}
 
 					return (int)value;

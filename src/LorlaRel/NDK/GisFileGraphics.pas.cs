@@ -245,7 +245,7 @@ namespace LorlaRel.NDK {
       // encoder parameter. No upper clamp is applied here.
       Int32 quality = Math.Max( 1, tmp_compression ) ;
       QualityParam  = new System.Drawing.Imaging.EncoderParameter( Encoder,
-                                                                   (long)quality
+                                                                   quality
                                                                  ) ;
       EncoderParams.Param[ 0 ] = QualityParam ;
       Bitmap               = new TBitmap() ;
@@ -588,7 +588,7 @@ namespace LorlaRel.NDK {
       }
       fileStream = new TFileStream(
                        _path,
-                       (System.UInt16)0xFFFF
+                       0xFFFF
                      ) ;
       // Sizing the file up front to 4 bytes per cell lets tiles seek anywhere without extending
       // the file. For example, 1000 x 500 cells gives 2,000,000 bytes; the 4L keeps the product in

@@ -248,14 +248,14 @@ namespace LorlaRel.NDK
 			int grid_height=_grid[0]==null?0:_grid[0].Length;
 			// Source cells per destination cell. For example, source 0..100 and destination 0..50
 			// give xScale 2, so destination step k samples source column round(0 + 2k).
-			double xScale = (double)(_source.Right-_source.Left)/(double)(_dest.Right-_dest.Left);
-			double yScale = (double)(_source.Bottom-_source.Top)/(double)(_dest.Bottom-_dest.Top);
+			double xScale = (_source.Right-_source.Left)/(double)(_dest.Right-_dest.Left);
+			double yScale = (_source.Bottom-_source.Top)/(double)(_dest.Bottom-_dest.Top);
 			x = 0; // iterator for _grid.x
 			// The destination is clipped to 0..Width-1 and 0..Height-1 of this grid. The x and y
 			// counters start at 0 from the first column and row that survive clipping.
-			for ( rx = Math.Max( 0, _dest.Left ); rx <= (int)Math.Min( Width, _dest.Right ) - 1; rx++) {
+			for ( rx = Math.Max( 0, _dest.Left ); rx <= Math.Min( Width, _dest.Right ) - 1; rx++) {
 				y = 0; // iterator for _grid.y
-				for ( int ry = Math.Max( 0, _dest.Top ); ry <= (int)Math.Min( Height, _dest.Bottom ) - 1; ry++) {
+				for ( int ry = Math.Max( 0, _dest.Top ); ry <= Math.Min( Height, _dest.Bottom ) - 1; ry++) {
 					// Math.Round rounds halves to even, so 2.5 gives 2 and 3.5 gives 4.
 					// Neighbouring samples can fall on the same source cell.
 					int xidx = (int)Math.Round(_source.Left+x*xScale);

@@ -29,7 +29,7 @@ namespace LorlaRel.NDK {
 				return;
 
 			DRAROVEL_Point3D p1 = LorlaRel.NDK.Units.GisDefs.GisPoint3D(0,0,0,0); 
-			CurrentShape = (DRAROVEL_Shape)CreateShape(DRAROVEL_ShapeType.gisShapeTypePoint,DRAROVEL_DimensionType.gisDimensionTypeZ);
+			CurrentShape = CreateShape(DRAROVEL_ShapeType.gisShapeTypePoint,DRAROVEL_DimensionType.gisDimensionTypeZ);
 			CurrentShape.Lock(DRAROVEL_Lock.gisLockProjection);
 			CurrentShape.AddPart();
 			CurrentShape.SetField(Strings.ResourceStrings.ResolveString(349618), VariantHelper.op_Implicit(Strings.ResourceStrings.ResolveString(349638)));
@@ -92,7 +92,7 @@ namespace LorlaRel.NDK {
 				return;
 
 			DRAROVEL_Point3D p1 = LorlaRel.NDK.Units.GisDefs.GisPoint3D(0,0,0,0); 
-			CurrentShape = (DRAROVEL_Shape)CreateShape(DRAROVEL_ShapeType.gisShapeTypePoint,DRAROVEL_DimensionType.gisDimensionTypeZ);
+			CurrentShape = CreateShape(DRAROVEL_ShapeType.gisShapeTypePoint,DRAROVEL_DimensionType.gisDimensionTypeZ);
 			CurrentShape.Lock(DRAROVEL_Lock.gisLockProjection);
 			
 			CurrentShape.AddPart();
@@ -178,7 +178,7 @@ namespace LorlaRel.NDK {
 			if (IsGroupMatch(8, "") && !(TestAndMarkFlag(CurrentValue)))
 				return;
 
-			CurrentShape = (DRAROVEL_Shape)CreateShape(DRAROVEL_ShapeType.gisShapeTypeArc,DRAROVEL_DimensionType.gisDimensionTypeZ);
+			CurrentShape = CreateShape(DRAROVEL_ShapeType.gisShapeTypeArc,DRAROVEL_DimensionType.gisDimensionTypeZ);
 			CurrentShape.Lock(DRAROVEL_Lock.gisLockProjection);
 			CurrentShape.AddPart();
 			CurrentShape.SetField(Strings.ResourceStrings.ResolveString(350014), VariantHelper.op_Implicit(Strings.ResourceStrings.ResolveString(350034)));
@@ -443,7 +443,7 @@ namespace LorlaRel.NDK {
 							CreateLabelShape(ref p,this);
 							DRAROVEL_Topology top = new DRAROVEL_Topology();
 							try {
-								DRAROVEL_Shape sp = (DRAROVEL_Shape)top.UnionOnList(po);
+								DRAROVEL_Shape sp = top.UnionOnList(po);
 
 								try {
 									CurrentShape.CopyGeometry(sp);

@@ -92,7 +92,7 @@ namespace LorlaRel.NDK
             catch(System.Exception)
             {
                 object obj;
-                obj = (object)tmpShape;GisDefs.FreeObject(ref obj);tmpShape=obj as DRAROVEL_Shape;
+                obj = tmpShape;GisDefs.FreeObject(ref obj);tmpShape=obj as DRAROVEL_Shape;
             };
             if (tmpShape != null)
             {
@@ -108,7 +108,7 @@ namespace LorlaRel.NDK
                         // tmpShape.
                         cursorSql[_cursor].PointShape.Recreate(tmpShape, null, true, _uid, this);
                         object obj;
-                        obj = (object)tmpShape;GisDefs.FreeObject(ref obj);tmpShape=obj as DRAROVEL_Shape;
+                        obj = tmpShape;GisDefs.FreeObject(ref obj);tmpShape=obj as DRAROVEL_Shape;
                         cursorSql[_cursor].CurrentShape  = cursorSql[_cursor].PointShape;
                         break;
                     }
@@ -116,7 +116,7 @@ namespace LorlaRel.NDK
                     {  
                         cursorSql[_cursor].MultiPointShape.Recreate(tmpShape, null, true, _uid, this);
                         object obj;
-                        obj = (object)tmpShape;GisDefs.FreeObject(ref obj);tmpShape=obj as DRAROVEL_Shape;
+                        obj = tmpShape;GisDefs.FreeObject(ref obj);tmpShape=obj as DRAROVEL_Shape;
                         cursorSql[_cursor].CurrentShape  = cursorSql[_cursor].MultiPointShape;
                         break;
                     }
@@ -124,7 +124,7 @@ namespace LorlaRel.NDK
                     {  
                         cursorSql[_cursor].ArcShape.Recreate(tmpShape, null, true, _uid, this);
                         object obj;
-                        obj = (object)tmpShape;GisDefs.FreeObject(ref obj);tmpShape=obj as DRAROVEL_Shape;
+                        obj = tmpShape;GisDefs.FreeObject(ref obj);tmpShape=obj as DRAROVEL_Shape;
                         cursorSql[_cursor].CurrentShape  = cursorSql[_cursor].ArcShape;
                         break;
                     }
@@ -132,7 +132,7 @@ namespace LorlaRel.NDK
                     {  
                         cursorSql[_cursor].PolygonShape.Recreate(tmpShape, null, true, _uid, this);
                         object obj;
-                        obj = (object)tmpShape;GisDefs.FreeObject(ref obj);tmpShape=obj as DRAROVEL_Shape;
+                        obj = tmpShape;GisDefs.FreeObject(ref obj);tmpShape=obj as DRAROVEL_Shape;
                         cursorSql[_cursor].CurrentShape  = cursorSql[_cursor].PolygonShape;
                         break;
                     }
@@ -140,7 +140,7 @@ namespace LorlaRel.NDK
                     {  
                         cursorSql[_cursor].ComplexShape.Recreate(tmpShape, null, true, _uid, this);
                         object obj;
-                        obj = (object)tmpShape;GisDefs.FreeObject(ref obj);tmpShape=obj as DRAROVEL_Shape;
+                        obj = tmpShape;GisDefs.FreeObject(ref obj);tmpShape=obj as DRAROVEL_Shape;
                         cursorSql[_cursor].CurrentShape  = cursorSql[_cursor].ComplexShape;
                         break;
                     }
@@ -390,7 +390,7 @@ namespace LorlaRel.NDK
             if (!Disposed_)
             {
                 object obj;
-                obj = (object)oGisDB;GisDefs.FreeObject(ref obj);oGisDB=obj as LorlaRel.NDK.DRAROVEL_DbAbstract;
+                obj = oGisDB;GisDefs.FreeObject(ref obj);oGisDB=obj as LorlaRel.NDK.DRAROVEL_DbAbstract;
                 base.Dispose();
                 Disposed_ = true;
             }

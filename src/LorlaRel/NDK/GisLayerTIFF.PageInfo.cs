@@ -180,7 +180,7 @@ namespace LorlaRel.NDK {
 				StripsPerPlane = TilesPerRow * TilesPerColumn ;
 			}
 			else {
-				RowsPerStrip = ( int ) Math.Min ( tagScalar ( 278 , ImageHeight ) , ( long ) ImageHeight ) ;
+				RowsPerStrip = ( int ) Math.Min ( tagScalar ( 278 , ImageHeight ) , ImageHeight ) ;
 				if ( RowsPerStrip <= 0 ) RowsPerStrip = ImageHeight ;
 				TileWidth = ImageWidth ;
 				TileHeight = RowsPerStrip ;
@@ -286,7 +286,7 @@ namespace LorlaRel.NDK {
 		private long[] tagValues ( ushort _tag ) {
 			int idx = FindTagIndex ( _tag ) ;
 			if ( idx < 0 ) return new long[0] ;
-			int count = ( int ) Math.Min ( Tags [idx].Count , ( ulong ) 1000000 ) ;
+			int count = ( int ) Math.Min ( Tags [idx].Count , 1000000 ) ;
 			long[] result = new long [count] ;
 			fileStream.Position = ( long ) Tags [idx].Value ;
 			for ( int i = 0 ; i < count ; i ++ ) {
@@ -311,7 +311,7 @@ namespace LorlaRel.NDK {
 		private double[] tagDoubles ( ushort _tag ) {
 			int idx = FindTagIndex ( _tag ) ;
 			if ( idx < 0 || Tags [idx].VarType != 12 ) return new double[0] ;
-			int count = ( int ) Math.Min ( Tags [idx].Count , ( ulong ) 1000000 ) ;
+			int count = ( int ) Math.Min ( Tags [idx].Count , 1000000 ) ;
 			double[] result = new double [count] ;
 			fileStream.Position = ( long ) Tags [idx].Value ;
 			for ( int i = 0 ; i < count ; i ++ ) {

@@ -155,7 +155,7 @@ namespace LorlaRel.NDK {
 						DecodeStates [idx].RowPixels = ( uint ) ImageWidth ;
 					}
 					if ( ExtraSamplesCount > 0 ) {
-						DecodeStates [idx].RowBytes = ( uint ) ( DecodeStates [idx].RowBytes + DecodeStates [idx].RowPixels * ( ushort ) ExtraSamplesCount ) ;
+						DecodeStates [idx].RowBytes = ( DecodeStates [idx].RowBytes + DecodeStates [idx].RowPixels * ( ushort ) ExtraSamplesCount ) ;
 					}
 					if ( IsInterleaved ) {
 						DecodeStates [idx].TotalRowsNo = ImageHeight ;
@@ -335,7 +335,7 @@ namespace LorlaRel.NDK {
 					count ++ ;
 				}
 				else {
-					if ( ( offset <= 0 ) || ( offset > fileSize ) || ( System.Array.IndexOf ( offsets , ( long ) offset , 0 , count ) >= 0 ) ) {
+					if ( ( offset <= 0 ) || ( offset > fileSize ) || ( System.Array.IndexOf ( offsets , offset , 0 , count ) >= 0 ) ) {
 						PageOffsets = new long [ System.Math.Max ( count , 0 ) ] ;
 						for ( int idx = 0 ; idx <= count - 1 ; idx ++ ) {
 							PageOffsets [idx] = offsets [idx] ;
@@ -1091,7 +1091,7 @@ namespace LorlaRel.NDK {
 								}
 							}
 							else {
-								header.DataSize = strip.StripOffsets + ( long ) ( rowBytes / header.Pitch ) * ( long ) ( header.Pitch + ExtraSamplesCount ) * row + column / header.Pitch * ( header.Pitch + ExtraSamplesCount ) ;
+								header.DataSize = strip.StripOffsets + ( rowBytes / header.Pitch ) * ( long ) ( header.Pitch + ExtraSamplesCount ) * row + column / header.Pitch * ( header.Pitch + ExtraSamplesCount ) ;
 								target = header.Palette ;
 								targetOffset = result ;
 								if ( tile == tilesCount - 1 ) {

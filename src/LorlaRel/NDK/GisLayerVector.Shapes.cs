@@ -40,7 +40,7 @@ namespace LorlaRel.NDK {
                 layer.JoinADO.Fields[layer.JoinForeign];
 
             if (
-               (short)
+
                    layer.JoinADO.EOF
                ==
                0
@@ -695,7 +695,7 @@ namespace LorlaRel.NDK {
                                                                                                        x0                       =    ret.X;
                                                                                                        y0                       =    ret.Y;
         
-        object ___objectHandleFree1 = (object)evt;
+        object ___objectHandleFree1 = evt;
         LorlaRel.NDK.Units.GisDefs.FreeObject(ref ___objectHandleFree1);
         evt = ___objectHandleFree1 as DRAROVEL_ShapePosEventArgs;
     }

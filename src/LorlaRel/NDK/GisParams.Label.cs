@@ -137,7 +137,7 @@ namespace LorlaRel.NDK
 
                     // The old font is released before it is replaced, because this object owns
                     // FontValue.
-                    Object obj = scope.FontValue as Object ;
+                    Object obj = scope.FontValue ;
                     LorlaRel.NDK.Units.GisDefs.FreeObject( ref obj );
                     scope.FontValue = obj as Font ;
 
@@ -275,7 +275,7 @@ namespace LorlaRel.NDK
 
                         // The new font is built before the old one is freed.
                         if ( FontValue != null ) {
-                            Object obj = FontValue as Object ;
+                            Object obj = FontValue ;
                             LorlaRel.NDK.Units.GisDefs.FreeObject( ref obj ) ;
                             FontValue = obj as Font ;
                         }
@@ -299,7 +299,7 @@ namespace LorlaRel.NDK
                 base.assignInternal(src);
 
             }
-            finally { if( !Object.Equals( src, _source ) ) { Object tmp = src as Object ; LorlaRel.NDK.Units.GisDefs.FreeObject( ref tmp ) ; src = tmp as MarshalByRefObject ; } }
+            finally { if( !Object.Equals( src, _source ) ) { Object tmp = src ; LorlaRel.NDK.Units.GisDefs.FreeObject( ref tmp ) ; src = tmp as MarshalByRefObject ; } }
 
             }
 
@@ -360,19 +360,19 @@ namespace LorlaRel.NDK
             {
                 // The Disposed_ guard makes a second Dispose call do nothing.
                 if (!Disposed_) {
-                    Object tmp1 = FontValue as Object ;
+                    Object tmp1 = FontValue ;
                     LorlaRel.NDK.Units.GisDefs.FreeObject( ref tmp1 ) ;
                     FontValue = tmp1 as Font ;
 
-                    Object tmp3 = FontColorParams as Object ;
+                    Object tmp3 = FontColorParams ;
                     LorlaRel.NDK.Units.GisDefs.FreeObject( ref tmp3 ) ;
                     FontColorParams = tmp3 as DRAROVEL_ParamsField ;
 
-                    Object tmp4 = PositionParams as Object ;
+                    Object tmp4 = PositionParams ;
                     LorlaRel.NDK.Units.GisDefs.FreeObject( ref tmp4 ) ;
                     PositionParams = tmp4 as DRAROVEL_ParamsField ;
 
-                    Object tmp5 = RotateParams as Object ;
+                    Object tmp5 = RotateParams ;
                     LorlaRel.NDK.Units.GisDefs.FreeObject( ref tmp5 ) ;
                     RotateParams = tmp5 as DRAROVEL_ParamsField ;
 
@@ -413,9 +413,9 @@ namespace LorlaRel.NDK
                 // pt gives a default of -8, and AssignSizeToFont(-8) restores 8 pt with the flag
                 // still true.
                 if( InternalLeadingFlag==true )
-                    AssignSizeToFont       ( ( float ) _ini.ReadInteger( DRAROVEL_ParamsSectionLabel.FONTSIZE,     ( int )Math.Round( -Font.Size ) ) );
+                    AssignSizeToFont       ( _ini.ReadInteger( DRAROVEL_ParamsSectionLabel.FONTSIZE,     ( int )Math.Round( -Font.Size ) ) );
                 else
-                    AssignSizeToFont       ( ( float )_ini.ReadInteger(DRAROVEL_ParamsSectionLabel.FONTSIZE,     ( int )Math.Round( Font.Size   ))) ;
+                    AssignSizeToFont       ( _ini.ReadInteger(DRAROVEL_ParamsSectionLabel.FONTSIZE,     ( int )Math.Round( Font.Size   ))) ;
                 AssignStyleToFont      (         _ini.ReadFontStyle(DRAROVEL_ParamsSectionLabel.FONTSTYLE,    Font.Style       )) ;
                 FontColor         = _ini.ReadColor    (DRAROVEL_ParamsSectionLabel.FONTCOLOR,      FontColor        ) ;
                 FontColorEx.ReadFromIni( _ini, DRAROVEL_ParamsSectionLabel.FONTCOLOREX , FontColorEx ) ;
@@ -433,7 +433,7 @@ namespace LorlaRel.NDK
                     // it as a temporary.
                     DRAROVEL_Bitmap ldefault = _ini.ReadBitmap(DRAROVEL_ParamsSectionLabel.BITMAP,         RestoreBitmap() ) ;
                     AssignBitmap( ldefault ) ;
-                    Object tmp = ldefault as Object ;
+                    Object tmp = ldefault ;
                     LorlaRel.NDK.Units.GisDefs.FreeObject( ref tmp );
                     ldefault = tmp as DRAROVEL_Bitmap ;
                 }
@@ -446,7 +446,7 @@ namespace LorlaRel.NDK
                     // This has the same ownership as the fill bitmap above.
                     DRAROVEL_Bitmap ldefault = _ini.ReadBitmap(DRAROVEL_ParamsSectionLabel.OUTLINEBITMAP,    RestoreOutlineBitmap() ) ;
                     AssignOutlineBitmap( ldefault ) ;
-                    Object tmp = ldefault as Object ;
+                    Object tmp = ldefault ;
                     LorlaRel.NDK.Units.GisDefs.FreeObject( ref tmp );
                     ldefault = tmp as DRAROVEL_Bitmap ;
                 }
@@ -509,7 +509,7 @@ namespace LorlaRel.NDK
                 finally {
                 // def is freed only when it was created here, never when it is the root's Labels.
                 if ( Object.Equals( ( GetRoot() as DRAROVEL_ParamsSectionVector ).Labels, this ) ) {
-                    Object tmp = def as Object ;
+                    Object tmp = def ;
                     LorlaRel.NDK.Units.GisDefs.FreeObject( ref tmp );
                     def = tmp as DRAROVEL_ParamsLabel ;
                 }
@@ -570,7 +570,7 @@ namespace LorlaRel.NDK
                         Font = newfont;
                     }
                     finally {
-                        Object tmp = newfont as Object ;
+                        Object tmp = newfont ;
                         LorlaRel.NDK.Units.GisDefs.FreeObject( ref tmp ) ;
                         newfont = tmp as Font ;
                     }

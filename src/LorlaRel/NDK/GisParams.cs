@@ -340,15 +340,15 @@ namespace LorlaRel.NDK
         // and in that case the scale keys get their unbounded values alongside them.
         if ( scaleFlag )
         {
-          _ini.WriteFloat( "MinScale",              MinScale,     (double)-1             );
-          _ini.WriteFloat( "MaxScale",              MaxScale,     (double)-1             );
+          _ini.WriteFloat( "MinScale",              MinScale,     -1             );
+          _ini.WriteFloat( "MaxScale",              MaxScale,     -1             );
         }
         else if ( zoomFlag )
         {
-          _ini.WriteFloat( "MinScale",              0,            (double)-1             );
-          _ini.WriteFloat( "MaxScale",              1.7e+308,     (double)-1             );
-          _ini.WriteFloat( "MinZoom",               MinZoom,      (double)-1             );
-          _ini.WriteFloat( "MaxZoom",               MaxZoom,      (double)-1             );
+          _ini.WriteFloat( "MinScale",              0,            -1             );
+          _ini.WriteFloat( "MaxScale",              1.7e+308,     -1             );
+          _ini.WriteFloat( "MinZoom",               MinZoom,      -1             );
+          _ini.WriteFloat( "MaxZoom",               MaxZoom,      -1             );
         }
         _ini.WriteString ( "LegendString",          Legend,       defValues.Legend       );
       }
@@ -706,7 +706,7 @@ namespace LorlaRel.NDK
       // one above the source, e.g. a source at 5 yields a copy at 6.
       dest.serialNumber = Serial;
       dest.Assign( this );
-      return dest as DRAROVEL_ParamsAbstract;
+      return dest;
     }
     
 

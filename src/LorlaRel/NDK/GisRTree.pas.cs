@@ -60,7 +60,7 @@ namespace LorlaRel.NDK
 
         
         offset += 8;
-		System.Buffer.BlockCopy(_bytes, (int)(offset), helperArray, 0, 4);
+		System.Buffer.BlockCopy(_bytes, (offset), helperArray, 0, 4);
         // Shifting the fourth byte by 24 restores the sign bit, so negative ids round-trip with
         // the encoding in StructureToBytes.
         this.Uid = helperArray[0] | (helperArray[1] << 8) | (helperArray[2] << 16) | (helperArray[3] << 24) ;
@@ -80,7 +80,7 @@ namespace LorlaRel.NDK
             byte[] bytes = System.BitConverter.GetBytes(this.Extent.XMin);
             if (bytes != null)
             {
-		System.Array.Copy(bytes,(byte[])helperArray, ((System.Math.Min((int)(8), (int)(bytes.Length)))));
+		System.Array.Copy(bytes,helperArray, ((System.Math.Min((8), (bytes.Length)))));
             }
             
 		offset = 0;
@@ -91,7 +91,7 @@ namespace LorlaRel.NDK
             bytes = System.BitConverter.GetBytes(this.Extent.YMin);
             if (bytes != null)
             {
-            	System.Array.Copy(bytes,(byte[])helperArray, ((System.Math.Min((int)(8), (int)(bytes.Length)))));
+            	System.Array.Copy(bytes,helperArray, ((System.Math.Min((8), (bytes.Length)))));
             }
             
 		System.Buffer.BlockCopy(helperArray, 0, result, offset, 8);
@@ -104,7 +104,7 @@ namespace LorlaRel.NDK
             bytes = System.BitConverter.GetBytes(this.Extent.XMax);
             if (bytes != null)
             {
-		System.Array.Copy(bytes,(byte[])helperArray, ((System.Math.Min((int)(8), (int)(bytes.Length)))));
+		System.Array.Copy(bytes,helperArray, ((System.Math.Min((8), (bytes.Length)))));
             }
             
 		System.Buffer.BlockCopy(helperArray, 0, result, offset, 8);
@@ -114,7 +114,7 @@ namespace LorlaRel.NDK
             bytes = System.BitConverter.GetBytes(this.Extent.YMax);
             if (bytes != null)
             {
-            	System.Array.Copy(bytes,(byte[])helperArray, ((System.Math.Min((int)(8), (int)(bytes.Length)))));
+            	System.Array.Copy(bytes,helperArray, ((System.Math.Min((8), (bytes.Length)))));
             }
             
 		System.Buffer.BlockCopy(helperArray, 0, result, offset, 8);
@@ -122,10 +122,10 @@ namespace LorlaRel.NDK
 
             offset += 8;
             // Uid
-            result[offset + 0] = (byte)(this.Uid & (int)(255));
-            result[offset + 1] = (byte)(this.Uid >> (int)(8) & (int)(255));
-            result[offset + 2] = (byte)(this.Uid >> (int)(16) & (int)(255));
-            result[offset + 3] = (byte)(this.Uid >> (int)(24) & (int)(255));            
+            result[offset + 0] = (byte)(this.Uid & (255));
+            result[offset + 1] = (byte)(this.Uid >> (8) & (255));
+            result[offset + 2] = (byte)(this.Uid >> (16) & (255));
+            result[offset + 3] = (byte)(this.Uid >> (24) & (255));            
 
             
             return result;
@@ -295,8 +295,8 @@ namespace LorlaRel.NDK
                 
             if (!(this.Disposed_))
             {
-                ( (global::LorlaRel.NDK.DRAROVEL_Stack)(this.Stack)).Dispose( );
-                this.Disposed_ = (bool)(true);
+                ( (this.Stack)).Dispose( );
+                this.Disposed_ = (true);
             }
         }
         
@@ -321,10 +321,10 @@ namespace LorlaRel.NDK
             // throws; split first.
             for( int i_itmp45 = Count - 1, i_itmp48 = i; i_itmp45 >= i_itmp48; i_itmp45-- )
             {
-                set_Item( (int)(i_itmp45 + 1), get_Item((int)(i_itmp45)));
+                set_Item( (i_itmp45 + 1), get_Item((i_itmp45)));
             }
             
-            set_Item( (int)(i), _item);
+            set_Item( (i), _item);
             Count = Count + 1;
         }
 
@@ -339,10 +339,10 @@ namespace LorlaRel.NDK
             // move to right
             for( int i_itmp55 = Count - 1, i_itmp56 = _pos; i_itmp55 >= i_itmp56; i_itmp55-- )
             {
-                set_Item( (int)(i_itmp55 + 1), get_Item((int)(i_itmp55)));
+                set_Item( (i_itmp55 + 1), get_Item((i_itmp55)));
             }
             
-            set_Item( (int)(_pos), _item);
+            set_Item( (_pos), _item);
             Count = Count + 1;
         }
 
@@ -374,7 +374,7 @@ namespace LorlaRel.NDK
                 // beyond Count, and Write still saves it.
                 for( int i_itmp63 = i, i_itmp66 = Count - 2; i_itmp63 <= i_itmp66; i_itmp63++ )
                 {
-                    set_Item( (int)(i_itmp63), get_Item((int)(i_itmp63 + 1)));
+                    set_Item( (i_itmp63), get_Item((i_itmp63 + 1)));
                 }
                 Count = Count - 1;
             }
@@ -390,7 +390,7 @@ namespace LorlaRel.NDK
             // move to left
             for( int i_itmp70 = _pos, i_itmp71 = Count - 2; i_itmp70 <= i_itmp71; i_itmp70++ )
             {
-                set_Item( (int)(i_itmp70), get_Item((int)(i_itmp70 + 1)));
+                set_Item( (i_itmp70), get_Item((i_itmp70 + 1)));
             }
             Count = Count - 1;
         }
@@ -487,13 +487,13 @@ namespace LorlaRel.NDK
                 // this page keeps 0..6 and appends 7..13 to _right; with 13 it keeps 6 and _right
                 // gets 7. Moved entries go after whatever _right already holds, so _right needs
                 // that much free room.
-                if (i_itmp93 >= (int)(Count / 2))
+                if (i_itmp93 >= (Count / 2))
                 {
-                    _right.set_Item( (int)(_right.Count),get_Item((int)(i_itmp93)));
+                    _right.set_Item( (_right.Count),get_Item((i_itmp93)));
                     _right.Count = _right.Count + 1;
                 }
             }
-            Count = (int)(Count / 2);
+            Count = (Count / 2);
         }
 
         [Browsable(false)]

@@ -173,7 +173,7 @@ namespace LorlaRel.NDK
             public virtual  Object
                 CreateInstance ()
             {
-                return (Object)(new DRAROVEL_SDTSModId()) ;
+                return (new DRAROVEL_SDTSModId()) ;
             }
         }
         #endregion // Metadata
@@ -330,7 +330,7 @@ namespace LorlaRel.NDK
             public virtual  Object
                 CreateInstance ()
             {
-                return (Object)(new DRAROVEL_SDTSFeature()) ;
+                return (new DRAROVEL_SDTSFeature()) ;
             }
         }
         #endregion // Metadata

@@ -910,7 +910,7 @@ namespace LorlaRel.NDK
             result = ReadBytesSafe(  ref bytes,  _count);
             // Always copies _count bytes. When fewer are read, the rest of that range in _buf is
             // overwritten with the zeros of the fresh array.
-            System.Buffer.BlockCopy((Array)bytes, 0, (Array)_buf, _offset, _count) ;
+            System.Buffer.BlockCopy(bytes, 0, _buf, _offset, _count) ;
             return result;
         }
         /// <summary>

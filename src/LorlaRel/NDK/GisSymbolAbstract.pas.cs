@@ -133,8 +133,8 @@ namespace LorlaRel.NDK
 			int result;
 			int w;
 			int h;
-			w = (int)Width;
-			h = (int)Height;
+			w = Width;
+			h = Height;
 			result = Math.Max(w, h);
 			return result;
 		}
@@ -143,14 +143,14 @@ namespace LorlaRel.NDK
 		{
 			int result;
 			// The base class simply forwards to the subclass's real dimension.
-			result = (int)getRealWidth();
+			result = getRealWidth();
 			return result;
 		}
 
 		protected internal virtual int getHeight()
 		{
 			int result;
-			result = (int)getRealHeight();
+			result = getRealHeight();
 			return result;
 		}
 
@@ -214,37 +214,37 @@ namespace LorlaRel.NDK
 									// so a Width of 7 gives -3. A position matched by neither
 									// group leaves LabelOffset as it already was before the center
 									// shift.
-									LabelOffset = LorlaRel.NDK.Units.GisDefs.ConvertPointEx((int)(-Width / 2), (int)(-Height / 2));
+									LabelOffset = LorlaRel.NDK.Units.GisDefs.ConvertPointEx((-Width / 2), (-Height / 2));
 									break;
 								}
 
 							case DRAROVEL_LabelPositions.gisLabelPositionUpCenter:
 								{
-									LabelOffset = LorlaRel.NDK.Units.GisDefs.ConvertPointEx((int)(0), (int)(-Height / 2));
+									LabelOffset = LorlaRel.NDK.Units.GisDefs.ConvertPointEx((0), (-Height / 2));
 									break;
 								}
 
 							case DRAROVEL_LabelPositions.gisLabelPositionUpRight:
 								{
-									LabelOffset = LorlaRel.NDK.Units.GisDefs.ConvertPointEx((int)(Width / 2), (int)(-Height / 2));
+									LabelOffset = LorlaRel.NDK.Units.GisDefs.ConvertPointEx((Width / 2), (-Height / 2));
 									break;
 								}
 
 							case DRAROVEL_LabelPositions.gisLabelPositionMiddleLeft:
 								{
-									LabelOffset = LorlaRel.NDK.Units.GisDefs.ConvertPointEx((int)(-Width / 2), (int)0);
+									LabelOffset = LorlaRel.NDK.Units.GisDefs.ConvertPointEx((-Width / 2), 0);
 									break;
 								}
 
 							case DRAROVEL_LabelPositions.gisLabelPositionMiddleCenter:
 								{
-									LabelOffset = LorlaRel.NDK.Units.GisDefs.ConvertPointEx((int)0, (int)0);
+									LabelOffset = LorlaRel.NDK.Units.GisDefs.ConvertPointEx(0, 0);
 									break;
 								}
 
 							case DRAROVEL_LabelPositions.gisLabelPositionMiddleRight:
 								{
-									LabelOffset = LorlaRel.NDK.Units.GisDefs.ConvertPointEx((int)(Width / 2), (int)0);
+									LabelOffset = LorlaRel.NDK.Units.GisDefs.ConvertPointEx((Width / 2), 0);
 									break;
 								}
 						}
@@ -259,19 +259,19 @@ namespace LorlaRel.NDK
 						{
 							case DRAROVEL_LabelPositions.gisLabelPositionDownLeft:
 								{
-									LabelOffset = LorlaRel.NDK.Units.GisDefs.ConvertPointEx((int)(-Width / 2), (int)(Height / 2));
+									LabelOffset = LorlaRel.NDK.Units.GisDefs.ConvertPointEx((-Width / 2), (Height / 2));
 									break;
 								}
 
 							case DRAROVEL_LabelPositions.gisLabelPositionDownCenter:
 								{
-									LabelOffset = LorlaRel.NDK.Units.GisDefs.ConvertPointEx((int)(0), (int)(Height / 2));
+									LabelOffset = LorlaRel.NDK.Units.GisDefs.ConvertPointEx((0), (Height / 2));
 									break;
 								}
 
 							case DRAROVEL_LabelPositions.gisLabelPositionDownRight:
 								{
-									LabelOffset = LorlaRel.NDK.Units.GisDefs.ConvertPointEx((int)(Width / 2), (int)(Height / 2));
+									LabelOffset = LorlaRel.NDK.Units.GisDefs.ConvertPointEx((Width / 2), (Height / 2));
 									break;
 								}
 						}
@@ -281,9 +281,9 @@ namespace LorlaRel.NDK
 			// CenterPoint is a percentage of Size. For example, X = 10 with Size 40 shifts the
 			// label by 4 pixels. No shift is applied along an axis whose dimension is zero.
 			if (Width != 0)
-				 LabelOffset = LorlaRel.NDK.Units.GisDefs.ConvertPointEx((int)(LabelOffset.X + (int)Math.Round((double)(((double)(1 * CenterPoint.X) * Size) / 100.0))), (int)LabelOffset.Y);
+				 LabelOffset = LorlaRel.NDK.Units.GisDefs.ConvertPointEx((LabelOffset.X + (int)Math.Round((double)(((double)(1 * CenterPoint.X) * Size) / 100.0))), LabelOffset.Y);
 			if (Height != 0)
-				 LabelOffset = LorlaRel.NDK.Units.GisDefs.ConvertPointEx((int)LabelOffset.X, (int)(LabelOffset.Y + (int)Math.Round((double)(((double)(1 * CenterPoint.Y) * Size) / 100.0))));
+				 LabelOffset = LorlaRel.NDK.Units.GisDefs.ConvertPointEx(LabelOffset.X, (LabelOffset.Y + (int)Math.Round((double)(((double)(1 * CenterPoint.Y) * Size) / 100.0))));
 		}
 
 		protected internal void setAutoCenter(bool _value)
@@ -349,7 +349,7 @@ namespace LorlaRel.NDK
 				TMemIniFile ini;
 				// The settings file name is the symbol name plus a fixed suffix. Each read falls
 				// back to a default when the key is absent.
-				ini = new TMemIniFile((string)(_name + Strings.ResourceStrings.ResolveString(36634)));
+				ini = new TMemIniFile((_name + Strings.ResourceStrings.ResolveString(36634)));
 				try
 				{
 					CenterPoint.X = LorlaRel.NDK.Units.GisDefs.DotStrToFloat(ini.ReadString(Strings.ResourceStrings.ResolveString(36646), Strings.ResourceStrings.ResolveString(36680), Strings.ResourceStrings.ResolveString(36700)));

@@ -177,7 +177,7 @@ namespace LorlaRel.NDK
 			}
 			catch (Exception obj)
 			{
-				object obj2 = (object) obj;
+				object obj2 = obj;
 				global::Borland.Delphi.Units.System.ExceptionObject = obj2;
 				throw new LorlaRel.NDK.EGIS_Exception(LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEREAD,
 					global::Strings.ResourceStrings.ResolveString(565438), 0);
@@ -579,7 +579,7 @@ namespace LorlaRel.NDK
 				}
 				catch (Exception obj)
 				{
-					object obj2 = (object) obj;
+					object obj2 = obj;
 					global::Borland.Delphi.Units.System.ExceptionObject = obj2;
 					result = global::Strings.ResourceStrings.ResolveString(566064);
 					global::Borland.Delphi.Units.System.ExceptionObject = null;
@@ -735,7 +735,7 @@ namespace LorlaRel.NDK
 			}
 			catch (Exception obj2)
 			{
-				object obj3 = (object) obj2;
+				object obj3 = obj2;
 				global::Borland.Delphi.Units.System.ExceptionObject = obj3;
 				global::Borland.Delphi.Units.System.ExceptionObject = null;
 			}
@@ -773,7 +773,7 @@ namespace LorlaRel.NDK
 			}
 			catch (Exception obj)
 			{
-				object obj2 = (object) obj;
+				object obj2 = obj;
 				global::Borland.Delphi.Units.System.ExceptionObject = obj2;
 				global::Borland.Delphi.Units.System.ExceptionObject = null;
 			}
@@ -820,7 +820,7 @@ namespace LorlaRel.NDK
 			}
 			catch (Exception obj2)
 			{
-				object obj3 = (object) obj2;
+				object obj3 = obj2;
 				global::Borland.Delphi.Units.System.ExceptionObject = obj3;
 				result = 0;
 				global::Borland.Delphi.Units.System.ExceptionObject = null;
@@ -979,7 +979,7 @@ namespace LorlaRel.NDK
 					}
 					catch (Exception obj)
 					{
-						object obj2 = (object) obj;
+						object obj2 = obj;
 						global::Borland.Delphi.Units.System.ExceptionObject = obj2;
 						global::Borland.Delphi.Units.System.ExceptionObject = null;
 					}
@@ -1028,7 +1028,7 @@ namespace LorlaRel.NDK
 			}
 			catch (Exception obj)
 			{
-				object obj2 = (object) obj;
+				object obj2 = obj;
 				global::Borland.Delphi.Units.System.ExceptionObject = obj2;
 				global::Borland.Delphi.Units.System.ExceptionObject = null;
 			}
@@ -1063,7 +1063,7 @@ namespace LorlaRel.NDK
 				}
 				catch (Exception obj)
 				{
-					object obj2 = (object) obj;
+					object obj2 = obj;
 					global::Borland.Delphi.Units.System.ExceptionObject = obj2;
 					this.macroCreateSpatialIndex( true );
 					global::Borland.Delphi.Units.System.ExceptionObject = null;
@@ -1113,7 +1113,7 @@ namespace LorlaRel.NDK
 			}
 			catch (Exception obj)
 			{
-				object obj2 = (object) obj;
+				object obj2 = obj;
 				global::Borland.Delphi.Units.System.ExceptionObject = obj2;
 				throw new LorlaRel.NDK.EGIS_Exception(
 					LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_FILEREAD,
@@ -1595,7 +1595,7 @@ namespace LorlaRel.NDK
 							}
 							catch (Exception obj)
 							{
-								object obj2 = (object) obj;
+								object obj2 = obj;
 								global::Borland.Delphi.Units.System.ExceptionObject = obj2;
 								string format =
 									global::Strings.ResourceStrings.ResolveString(572022);
@@ -1914,7 +1914,7 @@ namespace LorlaRel.NDK
 			}
 			catch (Exception obj)
 			{
-				object obj2 = (object) obj;
+				object obj2 = obj;
 				global::Borland.Delphi.Units.System.ExceptionObject = obj2;
 				global::Borland.Delphi.Units.System.ExceptionObject = null;
 			}
@@ -1957,7 +1957,7 @@ namespace LorlaRel.NDK
 							}
 							catch (Exception obj)
 							{
-								object obj2 = (object) obj;
+								object obj2 = obj;
 								global::Borland.Delphi.Units.System.ExceptionObject = obj2;
 								global::Borland.Delphi.Units.System.ExceptionObject = null;
 							}
@@ -2078,7 +2078,7 @@ namespace LorlaRel.NDK
 								}
 								catch (Exception obj3)
 								{
-									object obj4 = (object) obj3;
+									object obj4 = obj3;
 									global::Borland.Delphi.Units.System.ExceptionObject = obj4;
 									format =
 										global::Strings.ResourceStrings.ResolveString(573526);
@@ -2132,7 +2132,7 @@ namespace LorlaRel.NDK
 								}
 								catch (Exception obj3)
 								{
-									object obj4 = (object) obj3;
+									object obj4 = obj3;
 									global::Borland.Delphi.Units.System.ExceptionObject = obj4;
 									drarovel_FieldInfo.NewWidth = drarovel_FieldInfo.Width;
 									global::Borland.Delphi.Units.System.ExceptionObject = null;
@@ -2307,13 +2307,13 @@ namespace LorlaRel.NDK
 									global::Strings.ResourceStrings.ResolveString( 574064 ),
 									0 ) );
 						obj = 0;
-						tstrings.AddObject( text2, (object) obj );
+						tstrings.AddObject( text2, obj );
 						this.sqlDynasetMoveNext( 0, 1 );
 					}
 				}
 				catch (Exception obj2)
 				{
-					object obj3 = (object) obj2;
+					object obj3 = obj2;
 					global::Borland.Delphi.Units.System.ExceptionObject = obj3;
 					global::Borland.Delphi.Units.System.ExceptionObject = null;
 				}
@@ -2325,7 +2325,7 @@ namespace LorlaRel.NDK
 			}
 			catch (Exception obj4)
 			{
-				object obj5 = (object) obj4;
+				object obj5 = obj4;
 				global::Borland.Delphi.Units.System.ExceptionObject = obj5;
 				global::Borland.Delphi.Units.System.ExceptionObject = null;
 			}

@@ -154,7 +154,7 @@ namespace LorlaRel.NDK
               // times.
               int tmp4___ = (int) (tmp2___ - 1u);
               int tmp5___ = tmp3___ ;
-              int tmp6___ = (int)(  tmp4___ ) ;
+              int tmp6___ = (  tmp4___ ) ;
               // The do-while counts down from count to zero. For example, a count of 3 gives
               // tmp6___ = 3, so three bytes are read.
               tmp6___++ ;
@@ -176,7 +176,7 @@ namespace LorlaRel.NDK
         // every later read.
         numReactors = (int)bit_read_BL( ref  _data) ;
         // When this flag is set, readObjectTail skips the two link handles.
-        noLinks = (bit_read_B( ref  _data)) == ( (byte)1) ;
+        noLinks = (bit_read_B( ref  _data)) == ( 1) ;
         color = (int)bit_read_BS( ref  _data) ;
         lineTypeScale = bit_read_BD( ref  _data) ;
         // A value of 3 in either of the next two flags means readObjectTail must read one extra
@@ -210,7 +210,7 @@ namespace LorlaRel.NDK
               // here, so the loop does not run. A negative count also skips it.
               int tmp14___ = numReactors - 1;
               int tmp15___ = 0 ;
-              int tmp16___ = (int)(  tmp14___ ) ;
+              int tmp16___ = (  tmp14___ ) ;
               tmp16___++ ;
               if ( tmp14___ >= tmp15___)
               {

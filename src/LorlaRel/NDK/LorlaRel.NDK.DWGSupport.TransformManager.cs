@@ -142,7 +142,7 @@ namespace LorlaRel.NDK
         double result;
         // Only one full turn is added or removed, so the result is within 0..2π only for inputs in
         // -2π..4π. For example, -π/2 gives 3π/2, and 2π itself is returned unchanged.
-        if  (_angle < (float)0) {
+        if  (_angle < 0) {
           result = _angle + (2 * Math.PI);
         }
         else {

@@ -396,7 +396,7 @@ namespace LorlaRel.NDK
 							}
 							if ( syncJoin_i > 0 )
 								SeekJoinedRecord( this , ref o , false ) ;
-							while ( ( (short)oL_layer.JoinADO.EOF == 0 ) )
+							while ( ( oL_layer.JoinADO.EOF == 0 ) )
 							{
 								o.IsOpen = false ;
 								o.Current = LorlaRel.NDK.Units.GisDefs.ConvertADOFieldCP( oL_layer.joinState.ADOField , oL_layer.JoinCodePage , oL_layer.OutCodePage ) ;

@@ -231,7 +231,7 @@ namespace LorlaRel.NDK
 			// Little-endian: the byte at the lowest offset is least significant. Bytes 01 02 00 00
 			// read as 513. A top byte of 0x80 or more shifts into the sign bit and gives a
 			// negative result.
-			var value = (buffer[readPosition + _off] | (((int)(buffer[readPosition + _off + 1])) << 8) | (((int)(buffer[readPosition + _off + 2])) << 16) | (((int)(buffer[readPosition + _off + 3])) << 24));
+			var value = (buffer[readPosition + _off] | (((buffer[readPosition + _off + 1])) << 8) | (((buffer[readPosition + _off + 2])) << 16) | (((buffer[readPosition + _off + 3])) << 24));
 			result = value;
 			return result;
 		}

@@ -503,14 +503,14 @@ namespace LorlaRel.NDK
 			// index.
 			System.Windows.Forms.ComboBox.ObjectCollection styleItems = comboGridStyle.Items;
 			styleItems.Clear();
-			styleItems.Add((System.String)(Strings.ResourceStrings.ResolveString(611982)));
-			styleItems.Add((System.String)(Strings.ResourceStrings.ResolveString(611992)));
-			styleItems.Add((System.String)(Strings.ResourceStrings.ResolveString(612008)));
-			styleItems.Add((System.String)(Strings.ResourceStrings.ResolveString(612022)));
-			styleItems.Add((System.String)(Strings.ResourceStrings.ResolveString(612044)));
-			styleItems.Add((System.String)(Strings.ResourceStrings.ResolveString(612068)));
-			styleItems.Add((System.String)(Strings.ResourceStrings.ResolveString(612096)));
-			styleItems.Add((System.String)(Strings.ResourceStrings.ResolveString(612124)));
+			styleItems.Add((Strings.ResourceStrings.ResolveString(611982)));
+			styleItems.Add((Strings.ResourceStrings.ResolveString(611992)));
+			styleItems.Add((Strings.ResourceStrings.ResolveString(612008)));
+			styleItems.Add((Strings.ResourceStrings.ResolveString(612022)));
+			styleItems.Add((Strings.ResourceStrings.ResolveString(612044)));
+			styleItems.Add((Strings.ResourceStrings.ResolveString(612068)));
+			styleItems.Add((Strings.ResourceStrings.ResolveString(612096)));
+			styleItems.Add((Strings.ResourceStrings.ResolveString(612124)));
 			labelGridWidth.Text = LorlaRel.NDK.Units.GisResource.GIS_RS_LEGEND_PRM_SIZE;
 			checkGridVisible.Text = LorlaRel.NDK.Units.GisResource.GIS_RS_LEGEND_PRM_USERENDERER;
 			labelGridStyle.Text = LorlaRel.NDK.Units.GisResource.GIS_RS_LEGEND_PRM_COLOR;
@@ -521,14 +521,14 @@ namespace LorlaRel.NDK
 			// is fixed as well.
 			System.Windows.Forms.ComboBox.ObjectCollection patternItems = comboGridOffset.Items;
 			patternItems.Clear();
-			patternItems.Add((System.String)(Strings.ResourceStrings.ResolveString(612154)));
-			patternItems.Add((System.String)(Strings.ResourceStrings.ResolveString(612168)));
-			patternItems.Add((System.String)(Strings.ResourceStrings.ResolveString(612194)));
-			patternItems.Add((System.String)(Strings.ResourceStrings.ResolveString(612218)));
-			patternItems.Add((System.String)(Strings.ResourceStrings.ResolveString(612238)));
-			patternItems.Add((System.String)(Strings.ResourceStrings.ResolveString(612260)));
-			patternItems.Add((System.String)(Strings.ResourceStrings.ResolveString(612282)));
-			patternItems.Add((System.String)(Strings.ResourceStrings.ResolveString(612296)));
+			patternItems.Add((Strings.ResourceStrings.ResolveString(612154)));
+			patternItems.Add((Strings.ResourceStrings.ResolveString(612168)));
+			patternItems.Add((Strings.ResourceStrings.ResolveString(612194)));
+			patternItems.Add((Strings.ResourceStrings.ResolveString(612218)));
+			patternItems.Add((Strings.ResourceStrings.ResolveString(612238)));
+			patternItems.Add((Strings.ResourceStrings.ResolveString(612260)));
+			patternItems.Add((Strings.ResourceStrings.ResolveString(612282)));
+			patternItems.Add((Strings.ResourceStrings.ResolveString(612296)));
 			labelGridOpacity.Text = LorlaRel.NDK.Units.GisResource.GIS_RS_LEGEND_PRM_SYMBOL;
 			labelGridSnap.Text = LorlaRel.NDK.Units.GisResource.GIS_RS_LEGEND_PRM_SYMBOLROTATE;
 			// Outline page
@@ -538,12 +538,12 @@ namespace LorlaRel.NDK
 			// enum.
 			System.Windows.Forms.ComboBox.ObjectCollection outlineStyleItems = comboGridLabelFont.Items;
 			outlineStyleItems.Clear();
-			outlineStyleItems.Add((System.String)(Strings.ResourceStrings.ResolveString(612318)));
-			outlineStyleItems.Add((System.String)(Strings.ResourceStrings.ResolveString(612332)));
-			outlineStyleItems.Add((System.String)(Strings.ResourceStrings.ResolveString(612344)));
-			outlineStyleItems.Add((System.String)(Strings.ResourceStrings.ResolveString(612354)));
-			outlineStyleItems.Add((System.String)(Strings.ResourceStrings.ResolveString(612372)));
-			outlineStyleItems.Add((System.String)(Strings.ResourceStrings.ResolveString(612396)));
+			outlineStyleItems.Add((Strings.ResourceStrings.ResolveString(612318)));
+			outlineStyleItems.Add((Strings.ResourceStrings.ResolveString(612332)));
+			outlineStyleItems.Add((Strings.ResourceStrings.ResolveString(612344)));
+			outlineStyleItems.Add((Strings.ResourceStrings.ResolveString(612354)));
+			outlineStyleItems.Add((Strings.ResourceStrings.ResolveString(612372)));
+			outlineStyleItems.Add((Strings.ResourceStrings.ResolveString(612396)));
 			labelGridLabelColor.Text = LorlaRel.NDK.Units.GisResource.GIS_RS_LEGEND_PRM_WIDTH;
 			checkGridLabelBold.Text = LorlaRel.NDK.Units.GisResource.GIS_RS_LEGEND_PRM_USERENDERER;
 			labelGridLabelSize.Text = LorlaRel.NDK.Units.GisResource.GIS_RS_LEGEND_PRM_COLOR;
@@ -553,14 +553,14 @@ namespace LorlaRel.NDK
 			// Outline pattern items are selected by OutlinePattern value.
 			outlinePatternItems = comboGridLabelAlign.Items;
 			outlinePatternItems.Clear();
-			outlinePatternItems.Add((System.String)(Strings.ResourceStrings.ResolveString(612410)));
-			outlinePatternItems.Add((System.String)(Strings.ResourceStrings.ResolveString(612424)));
-			outlinePatternItems.Add((System.String)(Strings.ResourceStrings.ResolveString(612450)));
-			outlinePatternItems.Add((System.String)(Strings.ResourceStrings.ResolveString(612474)));
-			outlinePatternItems.Add((System.String)(Strings.ResourceStrings.ResolveString(612494)));
-			outlinePatternItems.Add((System.String)(Strings.ResourceStrings.ResolveString(612516)));
-			outlinePatternItems.Add((System.String)(Strings.ResourceStrings.ResolveString(612538)));
-			outlinePatternItems.Add((System.String)(Strings.ResourceStrings.ResolveString(612552)));
+			outlinePatternItems.Add((Strings.ResourceStrings.ResolveString(612410)));
+			outlinePatternItems.Add((Strings.ResourceStrings.ResolveString(612424)));
+			outlinePatternItems.Add((Strings.ResourceStrings.ResolveString(612450)));
+			outlinePatternItems.Add((Strings.ResourceStrings.ResolveString(612474)));
+			outlinePatternItems.Add((Strings.ResourceStrings.ResolveString(612494)));
+			outlinePatternItems.Add((Strings.ResourceStrings.ResolveString(612516)));
+			outlinePatternItems.Add((Strings.ResourceStrings.ResolveString(612538)));
+			outlinePatternItems.Add((Strings.ResourceStrings.ResolveString(612552)));
 			labelMetaTitle.Text = LorlaRel.NDK.Units.GisResource.GIS_RS_LEGEND_PRM_SIZE;
 			labelMetaAuthor.Text = LorlaRel.NDK.Units.GisResource.GIS_RS_LEGEND_PRM_FIELD;
 			checkMetaPublic.Text = GisResource.GIS_RS_LEGEND_PRM_INCLUDEINLEGEND;

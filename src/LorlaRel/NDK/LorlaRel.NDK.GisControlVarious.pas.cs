@@ -66,10 +66,10 @@ namespace LorlaRel.NDK
 		{
 			// Set first, so that Dispose and Dispose(bool) together run doDestroy only once.
 			isDestroying = true;
-			object __tmp0 = (object)fieldParams;
+			object __tmp0 = fieldParams;
 			GisDefs.FreeObject( ref __tmp0 );
 			fieldParams = __tmp0 as DRAROVEL_ParamsField;
-			object __tmp1 = (object)fieldNames;
+			object __tmp1 = fieldNames;
 			GisDefs.FreeObject( ref __tmp1 );
 			fieldNames = __tmp1 as Borland.Vcl.TStrings;
 			if (FieldControl != null)

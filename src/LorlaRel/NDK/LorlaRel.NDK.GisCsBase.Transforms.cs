@@ -205,7 +205,7 @@ public class DRAROVEL_CSTransformPositionVector7Params : LorlaRel.NDK.DRAROVEL_C
 			// Array.Copy treats each 3x3 array as 9 elements in row-major order. The matrices are
 			// built only here, so changing RotationX, RotationY or RotationZ later updates neither
 			// of them.
-			System.Array.Copy(LorlaRel.NDK.Units.GisCsBase.Invert3x3(  RotationMatrix) as System.Array, InverseRotationMatrix as System.Array, 9);
+			System.Array.Copy(LorlaRel.NDK.Units.GisCsBase.Invert3x3(  RotationMatrix), InverseRotationMatrix, 9);
 		}
 		/// <summary>
 		/// Order is rotate, scale, then add the offset. Every output must come from the input X, Y
@@ -339,7 +339,7 @@ public class DRAROVEL_CSTransformCoordinateFrameRotation : LorlaRel.NDK.DRAROVEL
 			RotationMatrix[2, 2] = 1;
 			// Copies 9 elements in row-major order. Later changes to the rotation fields do not
 			// reach either matrix.
-			System.Array.Copy(LorlaRel.NDK.Units.GisCsBase.Invert3x3(  RotationMatrix) as System.Array, InverseRotationMatrix as System.Array, 9);
+			System.Array.Copy(LorlaRel.NDK.Units.GisCsBase.Invert3x3(  RotationMatrix), InverseRotationMatrix, 9);
 		}
 		/// <summary>
 		/// Rotate, scale, then add the offset, reading only the input values held in b. M is

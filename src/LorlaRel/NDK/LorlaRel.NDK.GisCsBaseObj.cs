@@ -280,7 +280,7 @@ namespace LorlaRel.NDK
 			             int _master
                        )
 		{
-			DRAROVEL_CSAbstract l_cs = ByEPSG( _epsg ) as DRAROVEL_CSAbstract ;
+			DRAROVEL_CSAbstract l_cs = ByEPSG( _epsg ) ;
 			// Setting the master makes ByEPSG and ByWKT return the master entry in place of this
 			// one.
 			l_cs.MasterEpsgCode = _master ;

@@ -292,7 +292,7 @@ namespace LorlaRel.NDK
             FParameters.FalseEasting = 500000;
             // The central meridian lies in the middle of a 6-degree zone. For zone 34, lam0 = 33,
             // and (33.5 * 6 - 180) degrees = 21 degrees.
-            FParameters.CentralMeridian = ((double)lam0 + 0.5) * System.Math.PI / 30.0 -
+            FParameters.CentralMeridian = (lam0 + 0.5) * System.Math.PI / 30.0 -
                       System.Math.PI;
             FParameters.LatitudeOfOrigin = 0;
             FParameters.ScaleFactor = 0.9996;

@@ -383,8 +383,8 @@
                         DRAROVEL_Point3D aPoint3d = default(DRAROVEL_Point3D);
                         aPoint3d.X = _coords.X;
                         aPoint3d.Y = _coords.Y;
-                        aPoint3d.Z = (double)0;
-                        aPoint3d.M = (double)0;
+                        aPoint3d.Z = 0;
+                        aPoint3d.M = 0;
                         this.ToWGS3D_Ref(ref aPoint3d);
                         result.X = aPoint3d.X;
                         result.Y = aPoint3d.Y;
@@ -420,8 +420,8 @@
                         DRAROVEL_Point3D aPoint3d = default(DRAROVEL_Point3D);
                         aPoint3d.X = _coords.X;
                         aPoint3d.Y = _coords.Y;
-                        aPoint3d.Z = (double)0;
-                        aPoint3d.M = (double)0;
+                        aPoint3d.Z = 0;
+                        aPoint3d.M = 0;
                         this.FromWGS3D_Ref(ref aPoint3d);
                         result.X = aPoint3d.X;
                         result.Y = aPoint3d.Y;
@@ -453,7 +453,7 @@
                     {
                         global::LorlaRel.NDK.DRAROVEL_Extent result = default(global::LorlaRel.NDK.DRAROVEL_Extent);
                         DRAROVEL_Extent ext = default(DRAROVEL_Extent);
-                        this.FError = (int)0;
+                        this.FError = 0;
                         if (_cs.EPSG == 0 || this.EPSG == 0 || _cs.EPSG == this.EPSG)
                         {
                             result = _extent;
@@ -505,7 +505,7 @@
                     {
                         global::LorlaRel.NDK.DRAROVEL_Extent result = default(global::LorlaRel.NDK.DRAROVEL_Extent);
                         DRAROVEL_Extent ext = default(DRAROVEL_Extent);
-                        this.FError = (int)0;
+                        this.FError = 0;
                         if (_cs.EPSG == 0 || this.EPSG == 0 || _cs.EPSG == this.EPSG)
                         {
                             result = _extent;

@@ -107,12 +107,12 @@ namespace LorlaRel.NDK
 
                 // Codes of zero or below skip the code lookup and go straight to the text lookups.
                 if ( _epsg > 0 )
-					result = ByEPSG( _epsg ) as DRAROVEL_CSGeographicCoordinateSystem ;
+					result = ByEPSG( _epsg ) ;
 				if ( result == null )
-					result = ByWKT( T.Label ) as DRAROVEL_CSGeographicCoordinateSystem ;
+					result = ByWKT( T.Label ) ;
                 // Second try: the same text with a resource prefix put in front of it.
                 if ( result == null )
-					result = ByWKT( Strings.ResourceStrings.ResolveString( 48022 ) + T.Label ) as DRAROVEL_CSGeographicCoordinateSystem ;
+					result = ByWKT( Strings.ResourceStrings.ResolveString( 48022 ) + T.Label ) ;
                 if ( result == null )
                 {
                     string l_upper ;
@@ -125,7 +125,7 @@ namespace LorlaRel.NDK
                     // Third try: when the upper-cased text starts with a resource marker, the text
                     // from the fifth character on (at most 8192 characters) is looked up again.
                     if ( Borland.Delphi.Units.System.Pos( Strings.ResourceStrings.ResolveString( 48034 ), l_upper ) == NDK.Units.GisDefs.StringFirst() )
-                        result = ByWKT( Borland.Delphi.Units.System.CopyStringPart( T.Label, NDK.Units.GisDefs.StringFirst()+4, 8192 ) ) as DRAROVEL_CSGeographicCoordinateSystem ;
+                        result = ByWKT( Borland.Delphi.Units.System.CopyStringPart( T.Label, NDK.Units.GisDefs.StringFirst()+4, 8192 ) ) ;
                 }
 
                 // A hit only ends the search when its datum, prime meridian and units codes all
@@ -166,7 +166,7 @@ namespace LorlaRel.NDK
                         // Asked again here because the direct hit may have been rejected by
                         // isMatching; a code lookup is then returned even though it does not
                         // match.
-                        result = ByEPSG( _epsg ) as DRAROVEL_CSGeographicCoordinateSystem ;
+                        result = ByEPSG( _epsg ) ;
 
                         if ( result == null )
                             result = addFallback( this, ref T ) ;

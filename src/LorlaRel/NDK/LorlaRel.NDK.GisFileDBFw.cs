@@ -45,7 +45,7 @@ namespace LorlaRel.NDK
 			// reading gets no byte appended.
 			if ( ( isCreating  && ( !isAppending  ) ) || ( ( isCreating  == false ) && ( isAppending   ) ) ) 
 			{
-				( ( DRAROVEL_BufferedStream ) this ).Seek(  0 , Borland.Vcl.TSeekOrigin.soEnd) ;
+				( this ).Seek(  0 , Borland.Vcl.TSeekOrigin.soEnd) ;
 				byte eofMarker = 0x1A;
 				WriteBuffer( eofMarker , 1 ) ;
 			}
@@ -698,7 +698,7 @@ namespace LorlaRel.NDK
 						// hence the seek to position + 1. A field at offset 10 in the record above
 						// is read from 159 + 10 + 1 = 170.
 						position = position + fieldOffsets[ index ];
-						( ( DRAROVEL_BufferedStream ) this ).Seek(  position + 1 , Borland.Vcl.TSeekOrigin.soBeginning) ;
+						( this ).Seek(  position + 1 , Borland.Vcl.TSeekOrigin.soBeginning) ;
 						// The buffer is zeroed before each read so no bytes of an earlier, wider
 						// field remain past the new field's width.
 						int bufferLength = fieldBuffer != null ? fieldBuffer.Length : 0;
@@ -920,7 +920,7 @@ namespace LorlaRel.NDK
 			try
 			{
 				SysUtils.DecimalSeparator = Strings.ResourceStrings.ResolveString( 63040 );
-				( ( DRAROVEL_BufferedStream ) this ).Seek(  0 , Borland.Vcl.TSeekOrigin.soEnd) ;
+				( this ).Seek(  0 , Borland.Vcl.TSeekOrigin.soEnd) ;
 				// Leading record byte. The record count is incremented only after all fields are
 				// written.
 				WriteStringCnt (Strings.ResourceStrings.ResolveString( 63046 ) ,  1 ) ;

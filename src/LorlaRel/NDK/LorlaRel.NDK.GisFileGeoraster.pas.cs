@@ -267,7 +267,7 @@ namespace LorlaRel.NDK
             {
                 pyramidWidth = header.FullWidth;
                 pyramidHeight = header.FullHeight;
-                double scale = System.Math.Pow(2, (double)_level);
+                double scale = System.Math.Pow(2, _level);
                 int levelRows = (int)Borland.Delphi.Units.System.TruncToInt64(header.Rows / scale);
                 int levelColumns = (int)Borland.Delphi.Units.System.TruncToInt64(header.Columns / scale);
                 int rowLimit = (int)Borland.Delphi.Units.System.TruncToInt64(header.TileColumns / 2d);
@@ -323,7 +323,7 @@ namespace LorlaRel.NDK
                 {
                     cachedTileIndex = tileIndex;
                     string sql = Borland.Vcl.Units.SysUtils.Format(ResourceStrings.ResolveString(557316), new object[]{ rasterDataTable,
-                        selectedBand, _level, Borland.Delphi.Units.System.TruncToInt64((double)(_band - 1) / (double)header.BytesPerSample),
+                        selectedBand, _level, Borland.Delphi.Units.System.TruncToInt64((_band - 1) / (double)header.BytesPerSample),
                         _tileY, _tileX });
                     LorlaRel.NDK.Units.GisFileGeoraster.SqlExec(rasterHandle, Borland.Delphi.Units.System.BytesToString(Borland.Delphi.Units.System.StringToBytes(sql)), 0, 0);
                     LorlaRel.NDK.Units.GisFileGeoraster.SqlDynasetMoveFirst(rasterHandle, 0);
@@ -633,7 +633,7 @@ namespace LorlaRel.NDK
                 int b;
                 DRAROVEL_GeorasterBand band;
 
-                a = System.Math.Pow(2, (double)currentLevel);
+                a = System.Math.Pow(2, currentLevel);
 
                 for (b = 1; b <= RasterBands; b++)
                 {
@@ -847,7 +847,7 @@ namespace LorlaRel.NDK
                             LorlaRel.NDK.Units.GisFileGeoraster.SqlGetDynasetFieldVal(rasterHandle, ResourceStrings.ResolveString(561220), ref value, 0);
                             name = System.Convert.ToString(value);
                             layerIndex = 0;
-                            result.AddObject(name, (object)layerIndex);
+                            result.AddObject(name, layerIndex);
                             LorlaRel.NDK.Units.GisFileGeoraster.SqlDynasetMoveNext(rasterHandle, 1, 0);
                         }
                     }
@@ -1079,13 +1079,13 @@ namespace LorlaRel.NDK
             int n;
             for (n = 0; n <= _owner.bufferSize - 1; n++)
             {
-                _owner.pixelBuffer[n] = GrayLookupTables.Table[(int)_owner.pixelBuffer[n]];
+                _owner.pixelBuffer[n] = GrayLookupTables.Table[_owner.pixelBuffer[n]];
             }
         }
 
         private static int ComputeTileIndex(int _band, int _tileX, int _tileY, int _bytesPerSample, int _width, int _height)
         {
-            int Result = (int)(Borland.Delphi.Units.System.TruncToInt64((double)(_band - 1) / (double)_bytesPerSample) * _width * _height) + _tileY * _width + _tileX;
+            int Result = (int)(Borland.Delphi.Units.System.TruncToInt64((_band - 1) / (double)_bytesPerSample) * _width * _height) + _tileY * _width + _tileX;
             return Result;
         }
 

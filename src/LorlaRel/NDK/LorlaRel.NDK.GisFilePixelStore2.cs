@@ -292,7 +292,7 @@ namespace LorlaRel.NDK {
       CellBitmap.Height = CellSize ;
       CellBitmap.PixelFormat = TPixelFormat.pf24bit ;
       CellGrid = new DRAROVEL_GridClass( CellSize, CellSize ) ;
-      FColor = (TColor)0 ;
+      FColor = 0 ;
       CellStore = new DRAROVEL_PixelStoreCell2() ;
       TileTracker = new PixelStoreCache.PixelTileCache( this ) ;
       FSQLParameters = new TStringList() ;
@@ -531,7 +531,7 @@ namespace LorlaRel.NDK {
         }
         else
         {
-          CellBitmap.SaveToStream( (TStream)( CurrentCell().Stream ) ) ;
+          CellBitmap.SaveToStream( ( CurrentCell().Stream ) ) ;
         }
         return ;
       }
@@ -607,7 +607,7 @@ namespace LorlaRel.NDK {
                             // decoding.
                             M_d_.CopyFrom( M_, M_.Size ) ;
                             M_d_.Position = 0 ;
-                            CellBitmap.LoadFromStream( (TStream)( M_d_ ) ) ;
+                            CellBitmap.LoadFromStream( ( M_d_ ) ) ;
                           }
                           finally {
                             object M_d__ = M_d_ ;
@@ -632,7 +632,7 @@ namespace LorlaRel.NDK {
                             Bmp = new TBitmap() ;
                             try
                             {
-                              Bmp.LoadFromStream( (TStream)( M_e_ ) ) ;
+                              Bmp.LoadFromStream( ( M_e_ ) ) ;
                               BmpEx = new TBitmap() ;
                               BmpEx.Canvas.Lock() ;
                               try
@@ -680,7 +680,7 @@ namespace LorlaRel.NDK {
                             B = new TBitmap() ;
                             try
                             {
-                              B.LoadFromStream( (TStream)( M_f_ ) ) ;
+                              B.LoadFromStream( ( M_f_ ) ) ;
                               BmpEx = new TBitmap() ;
                               BmpEx.Canvas.Lock() ;
                               try
@@ -768,7 +768,7 @@ namespace LorlaRel.NDK {
           }
           else
           {
-            CellBitmap.SaveToStream( (TStream)( CurrentCell().Stream ) ) ;
+            CellBitmap.SaveToStream( ( CurrentCell().Stream ) ) ;
           }
         }
         finally {
@@ -1892,7 +1892,7 @@ namespace LorlaRel.NDK {
               {
                 case DRAROVEL_PixelStoreType2.gisPixelStoreTypeBMP :
                   {
-                    CellBitmap.SaveToStream( (TStream)( M_ ) ) ;
+                    CellBitmap.SaveToStream( ( M_ ) ) ;
                     break ;
                   }
                 case DRAROVEL_PixelStoreType2.gisPixelStoreTypeJPEG24 :
@@ -2398,7 +2398,7 @@ namespace LorlaRel.NDK {
             while ( ! oGisDB.sqlQueryEof( 0 ) )
             {
               string fieldName = Convert.ToString( oGisDB.sqlQueryGetFieldById( 0, 0 ) );
-              result.AddObject( fieldName, (object)(SByte)( -1 ) ) ;
+              result.AddObject( fieldName, (SByte)( -1 ) ) ;
               oGisDB.sqlQueryMoveNext( 0 ) ;
             }
           }

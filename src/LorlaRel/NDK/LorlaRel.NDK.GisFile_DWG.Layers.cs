@@ -79,13 +79,13 @@ namespace LorlaRel.NDK
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			static ClassRegistration() {
 				// A single shared registration is created once for this type.
-				Instance = ( new T_DWG_Layer_Manager.ClassRegistration  (  ) as T_DWG_Layer_Manager.ClassRegistration  )  ;
+				Instance = ( new T_DWG_Layer_Manager.ClassRegistration  (  )  )  ;
 			}
 
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			public virtual object CreateInstance() {
 				object result;
-				result = ( new T_DWG_Layer_Manager  (  ) as T_DWG_Layer_Manager  );
+				result = ( new T_DWG_Layer_Manager  (  )  );
 				return result;
 			}
 

@@ -95,19 +95,19 @@ namespace LorlaRel.NDK
 			// The style flags come from canvas.FontObject, not from font.TextFont, so the cell
 			// metrics follow the canvas font style.
 			FontStyle style = LorlaRel.NDK.Units.GisGDIPlusTypes.ConvertGdipFontStyle((FontStyle)0);
-			if ((canvas.FontObject.Style & TFontStyles.fsBold) != (TFontStyles)0)
+			if ((canvas.FontObject.Style & TFontStyles.fsBold) != 0)
 			{
 				style |= LorlaRel.NDK.Units.GisGDIPlusTypes.ConvertGdipFontStyle(FontStyle.Bold);
 			}
-			if ((canvas.FontObject.Style & TFontStyles.fsItalic) != (TFontStyles)0)
+			if ((canvas.FontObject.Style & TFontStyles.fsItalic) != 0)
 			{
 				style |= LorlaRel.NDK.Units.GisGDIPlusTypes.ConvertGdipFontStyle(FontStyle.Italic);
 			}
-			if ((canvas.FontObject.Style & TFontStyles.fsUnderline) != (TFontStyles)0)
+			if ((canvas.FontObject.Style & TFontStyles.fsUnderline) != 0)
 			{
 				style |= LorlaRel.NDK.Units.GisGDIPlusTypes.ConvertGdipFontStyle(FontStyle.Underline);
 			}
-			if ((canvas.FontObject.Style & TFontStyles.fsStrikeOut) != (TFontStyles)0)
+			if ((canvas.FontObject.Style & TFontStyles.fsStrikeOut) != 0)
 			{
 				style |= LorlaRel.NDK.Units.GisGDIPlusTypes.ConvertGdipFontStyle(FontStyle.Strikeout);
 			}
@@ -164,11 +164,11 @@ namespace LorlaRel.NDK
 		private static void DrawBitmap([In] DRAROVEL_GDIPlus canvas, [In] ref ImageHolder image, [In] int x, [In] int y)
 		{
 			// Only Bitmap pictures are drawn. Anything else is ignored without an error.
-			if ((object)image.Picture is Bitmap)
+			if (image.Picture is Bitmap)
 			{
 				// PageUnit stays set to Pixel after this call.
 				canvas.Graphics.PageUnit = GraphicsUnit.Pixel;
-				canvas.Graphics.DrawImage((Image)image.Picture, LorlaRel.NDK.Units.GisDefs.ConvertPoint(x, y));
+				canvas.Graphics.DrawImage(image.Picture, LorlaRel.NDK.Units.GisDefs.ConvertPoint(x, y));
 			}
 		}
 
@@ -226,7 +226,7 @@ namespace LorlaRel.NDK
 			// A white fill is replaced by the buffer color. Any other color is used as given.
 			SolidBrush fillBrush = new global::System.Drawing.SolidBrush(
 				fill.Color.ToArgb() == global::System.Drawing.Color.White.ToArgb() ? buffer.Color : fill.Color);
-			Graphics graphics = global::System.Drawing.Graphics.FromImage((Image)buffer.Texture);
+			Graphics graphics = global::System.Drawing.Graphics.FromImage(buffer.Texture);
 			if (buffer.IsCached)
 			{
 				graphics.SmoothingMode = global::System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
@@ -266,13 +266,13 @@ namespace LorlaRel.NDK
 			{
 				converted[index] = LorlaRel.NDK.Units.GisDefs.ConvertPoint(points[start + index].X, points[start + index].Y);
 			}
-			Pen linePen = new global::System.Drawing.Pen(buffer.Color, (float)buffer.Width);
+			Pen linePen = new global::System.Drawing.Pen(buffer.Color, buffer.Width);
 			linePen.DashStyle = canvas.ToDashStyle(buffer.PenStyle);
 			linePen.EndCap = canvas.ToLineCap(buffer.Style);
 			// Both ends of the line use the same cap.
 			linePen.StartCap = linePen.EndCap;
 			linePen.LineJoin = canvas.ToLineJoin(buffer.Hatch);
-			Graphics graphics = global::System.Drawing.Graphics.FromImage((Image)buffer.Texture);
+			Graphics graphics = global::System.Drawing.Graphics.FromImage(buffer.Texture);
 			if (buffer.IsCached)
 			{
 				graphics.SmoothingMode = global::System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
@@ -306,12 +306,12 @@ namespace LorlaRel.NDK
 				TPoint source = points[start + vertex];
 				vertices[vertex] = LorlaRel.NDK.Units.GisDefs.ConvertPoint(source.X, source.Y);
 			}
-			Pen strokePen = new global::System.Drawing.Pen(layer.Color, (float)layer.Width);
+			Pen strokePen = new global::System.Drawing.Pen(layer.Color, layer.Width);
 			strokePen.DashStyle = canvas.ToDashStyle(layer.PenStyle);
 			strokePen.EndCap = canvas.ToLineCap(layer.Style);
 			strokePen.StartCap = strokePen.EndCap;
 			strokePen.LineJoin = canvas.ToLineJoin(layer.Hatch);
-			Graphics target = global::System.Drawing.Graphics.FromImage((Image)layer.Texture);
+			Graphics target = global::System.Drawing.Graphics.FromImage(layer.Texture);
 			if (layer.IsCached)
 			{
 				target.SmoothingMode = global::System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
@@ -345,12 +345,12 @@ namespace LorlaRel.NDK
 			}
 
 			SolidBrush fillBrush = new global::System.Drawing.SolidBrush(buffer.Color);
-			Pen outlinePen = new global::System.Drawing.Pen(buffer.Color, (float)buffer.Width);
+			Pen outlinePen = new global::System.Drawing.Pen(buffer.Color, buffer.Width);
 			outlinePen.DashStyle = canvas.ToDashStyle(buffer.PenStyle);
 			outlinePen.EndCap = canvas.ToLineCap(buffer.Style);
 			outlinePen.StartCap = outlinePen.EndCap;
 			outlinePen.LineJoin = canvas.ToLineJoin(buffer.Hatch);
-			Graphics graphics = global::System.Drawing.Graphics.FromImage((Image)buffer.Texture);
+			Graphics graphics = global::System.Drawing.Graphics.FromImage(buffer.Texture);
 			if (buffer.IsCached)
 			{
 				graphics.SmoothingMode = global::System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
@@ -375,12 +375,12 @@ namespace LorlaRel.NDK
 			// The same outline and fill are drawn in white on PatternBitmap, so it marks exactly
 			// the pixels just painted on Texture.
 			fillBrush = new global::System.Drawing.SolidBrush(global::System.Drawing.Color.White);
-			outlinePen = new global::System.Drawing.Pen(global::System.Drawing.Color.White, (float)buffer.Width);
+			outlinePen = new global::System.Drawing.Pen(global::System.Drawing.Color.White, buffer.Width);
 			outlinePen.DashStyle = canvas.ToDashStyle(buffer.PenStyle);
 			outlinePen.EndCap = canvas.ToLineCap(buffer.Style);
 			outlinePen.StartCap = outlinePen.EndCap;
 			outlinePen.LineJoin = canvas.ToLineJoin(buffer.Hatch);
-			graphics = global::System.Drawing.Graphics.FromImage((Image)buffer.PatternBitmap);
+			graphics = global::System.Drawing.Graphics.FromImage(buffer.PatternBitmap);
 			if (buffer.IsCached)
 			{
 				graphics.SmoothingMode = global::System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
@@ -433,7 +433,7 @@ namespace LorlaRel.NDK
 			try
 			{
 				RectangleF bounds;
-				Graphics graphics = global::System.Drawing.Graphics.FromImage((Image)canvas.SelectionState.Texture);
+				Graphics graphics = global::System.Drawing.Graphics.FromImage(canvas.SelectionState.Texture);
 				try
 				{
 					bounds = pathRegion.GetBounds(graphics);
@@ -484,16 +484,16 @@ namespace LorlaRel.NDK
 		{
 			// The pen style is built by ORing fixed flags, the style index from SequentialIndices
 			// and the end cap. It is only used by the ExtCreatePen branch.
-			int penStyle = 65536 | LorlaRel.NDK.Units.GisGDI.SequentialIndices[(int)canvas.pen.Style] | (int)canvas.pen.EndCap;
+			int penStyle = 65536 | LorlaRel.NDK.Units.GisGDI.SequentialIndices[(int)canvas.pen.Style] | canvas.pen.EndCap;
 			DRAROVEL_LogBrush penBrush = canvas.pen.LogBrush;
 			// A brush style of 1 or a zero width always gets the same fixed pen, whatever the
 			// color. Solid width-1 pens of style 0 use plain CreatePen. Everything else goes
 			// through ExtCreatePen.
-			if ((uint)penBrush.style == 1u || canvas.pen.Width == 0)
+			if (penBrush.style == 1u || canvas.pen.Width == 0)
 			{
 				handles.First = global::Borland.Vcl.THandleHelper.op_Implicit(global::Interop.NativeMethods.CreatePen(5, 1, 0u));
 			}
-			else if ((uint)penBrush.style == 0u && (byte)canvas.pen.Style == 0 && canvas.pen.Width == 1)
+			else if (penBrush.style == 0u && canvas.pen.Style == 0 && canvas.pen.Width == 1)
 			{
 				handles.First = global::Borland.Vcl.THandleHelper.op_Implicit(global::Interop.NativeMethods.CreatePen(0, 1, (uint)(int)LorlaRel.NDK.Units.GisDefs.GisSafeColor(penBrush.color)));
 			}
@@ -507,10 +507,10 @@ namespace LorlaRel.NDK
 			}
 			// Second keeps the object that was selected before, so the caller can select it back
 			// and delete First.
-			handles.Second = global::Borland.Vcl.THandleHelper.op_Implicit(global::Interop.NativeMethods.SelectObject(global::Borland.Vcl.THandleHelper.op_Implicit((int)(IntPtr)canvas.Handle), handles.First));
+			handles.Second = global::Borland.Vcl.THandleHelper.op_Implicit(global::Interop.NativeMethods.SelectObject(global::Borland.Vcl.THandleHelper.op_Implicit((int)canvas.Handle), handles.First));
 			// The raster operation is looked up by pen mode. The mode must be a valid index into
 			// PermutationTable.
-			global::Interop.NativeMethods.SetROP2(global::Borland.Vcl.THandleHelper.op_Implicit((int)(IntPtr)canvas.Handle), LorlaRel.NDK.Units.GisGDI.PermutationTable[(int)canvas.pen.Mode]);
+			global::Interop.NativeMethods.SetROP2(global::Borland.Vcl.THandleHelper.op_Implicit((int)canvas.Handle), LorlaRel.NDK.Units.GisGDI.PermutationTable[(int)canvas.pen.Mode]);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -521,7 +521,7 @@ namespace LorlaRel.NDK
 			// Third is the new brush and Fourth is the brush that was selected before, kept so the
 			// caller can restore it.
 			handles.Third = global::Borland.Vcl.THandleHelper.op_Implicit(global::Interop.NativeMethods.CreateBrushIndirect(ref holder.Brush));
-			handles.Fourth = global::Borland.Vcl.THandleHelper.op_Implicit(global::Interop.NativeMethods.SelectObject(global::Borland.Vcl.THandleHelper.op_Implicit((int)(IntPtr)canvas.Handle), handles.Third));
+			handles.Fourth = global::Borland.Vcl.THandleHelper.op_Implicit(global::Interop.NativeMethods.SelectObject(global::Borland.Vcl.THandleHelper.op_Implicit((int)canvas.Handle), handles.Third));
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -541,8 +541,8 @@ namespace LorlaRel.NDK
 			global::PenStyles.PenStyleHolder holder = default(global::PenStyles.PenStyleHolder);
 			LorlaRel.NDK.DRAROVEL_GDIPlus.FillLogPen(canvas, ref holder);
 			handles.First = global::Borland.Vcl.THandleHelper.op_Implicit(global::Interop.NativeMethods.CreatePenIndirect(ref holder.Pen));
-			handles.Second = global::Borland.Vcl.THandleHelper.op_Implicit(global::Interop.NativeMethods.SelectObject(global::Borland.Vcl.THandleHelper.op_Implicit((int)(IntPtr)canvas.Handle), handles.First));
-			global::Interop.NativeMethods.SetROP2(global::Borland.Vcl.THandleHelper.op_Implicit((int)(IntPtr)canvas.Handle), LorlaRel.NDK.Units.GisGDI.PermutationTable[(int)canvas.pen.Mode]);
+			handles.Second = global::Borland.Vcl.THandleHelper.op_Implicit(global::Interop.NativeMethods.SelectObject(global::Borland.Vcl.THandleHelper.op_Implicit((int)canvas.Handle), handles.First));
+			global::Interop.NativeMethods.SetROP2(global::Borland.Vcl.THandleHelper.op_Implicit((int)canvas.Handle), LorlaRel.NDK.Units.GisGDI.PermutationTable[(int)canvas.pen.Mode]);
 		}
 	}
 }

@@ -108,7 +108,7 @@ public class DRAROVEL_LayerCSV: DRAROVEL_LayerVector
                     }
                     finally
                     {
-                        Object DisposableObject = (Object)( tokenizer ) ;
+                        Object DisposableObject = ( tokenizer ) ;
                         GisDefs.FreeObject(
                               ref DisposableObject
                         ) ;
@@ -249,7 +249,7 @@ public class DRAROVEL_LayerCSV: DRAROVEL_LayerVector
                             {
                                 // The tokenizer is freed before the coordinate check, so rejecting
                                 // a row does not leak it.
-                                Object DisposableObject = (Object)( tokenizer ) ;
+                                Object DisposableObject = ( tokenizer ) ;
                                 GisDefs.FreeObject(
                                       ref DisposableObject
                                 ) ;
@@ -339,7 +339,7 @@ public class DRAROVEL_LayerCSV: DRAROVEL_LayerVector
                             }
                             finally
                             {
-                                Object DisposableObject = (Object)( builder ) ;
+                                Object DisposableObject = ( builder ) ;
                                 GisDefs.FreeObject(
                                       ref DisposableObject
                                 ) ;
@@ -794,11 +794,11 @@ public class DRAROVEL_LayerCSV: DRAROVEL_LayerVector
                                                               shape , exportShape
                                                         ) )
                                                             {
-                                                                shapeObject = (System.Object)( exportShape ) ;
+                                                                shapeObject = ( exportShape ) ;
                                                                 GisDefs.FreeObject(
                                                                       ref shapeObject
                                                                 ) ;
-                                                                exportShape = (DRAROVEL_Shape)( shapeObject as DRAROVEL_Shape ) ;
+                                                                exportShape = ( shapeObject as DRAROVEL_Shape ) ;
                                                         }
                                                     }
                                                     // counter starts at 0 and is incremented after the
@@ -823,11 +823,11 @@ public class DRAROVEL_LayerCSV: DRAROVEL_LayerVector
                                     }
                                     finally
                                     {
-                                        enumeratorObject = (System.Object)( enumerator ) ;
+                                        enumeratorObject = ( enumerator ) ;
                                         GisDefs.FreeObject(
                                               ref enumeratorObject
                                         ) ;
-                                        enumerator = (DRAROVEL_LayerVectorEnumerator)( enumeratorObject as DRAROVEL_LayerVectorEnumerator ) ;
+                                        enumerator = ( enumeratorObject as DRAROVEL_LayerVectorEnumerator ) ;
                                     }
                             }
                             catch( System.Exception DelphiException )
@@ -843,11 +843,11 @@ public class DRAROVEL_LayerCSV: DRAROVEL_LayerVector
                                 _layer.Scope = oldScope ;
                                 // The temporary stream is freed before any rename, so the file is
                                 // closed when it is moved into place.
-                                streamObject = (System.Object)( fileStream ) ;
+                                streamObject = ( fileStream ) ;
                                 GisDefs.FreeObject(
                                       ref streamObject
                                 ) ;
-                                fileStream = (DRAROVEL_BufferedFileStream)( streamObject as DRAROVEL_BufferedFileStream ) ;
+                                fileStream = ( streamObject as DRAROVEL_BufferedFileStream ) ;
                                 // On abort, only the temporary file is removed, and the existing
                                 // file at Path is left unchanged.
                                 if( aborted )
@@ -1075,7 +1075,7 @@ public class DRAROVEL_LayerCSV: DRAROVEL_LayerVector
                                 }
                             else
                                 {
-                                    value = (System.Object)( record.Shape.GetFieldEx(
+                                    value = ( record.Shape.GetFieldEx(
                                                 fieldInfo.NewName
                                           )
                                     ) ;
@@ -1122,7 +1122,7 @@ public class DRAROVEL_LayerCSV: DRAROVEL_LayerVector
                                                     }
                                                     finally
                                                     {
-                                                        builderObject = (System.Object)( builder ) ;
+                                                        builderObject = ( builder ) ;
                                                         GisDefs.FreeObject(
                                                               ref builderObject
                                                         ) ;
@@ -1414,7 +1414,7 @@ public class DRAROVEL_LayerCSV: DRAROVEL_LayerVector
                     }
                     finally
                     {
-                        tokenizerObject = (System.Object)( tokenizer ) ;
+                        tokenizerObject = ( tokenizer ) ;
                         GisDefs.FreeObject(
                               ref tokenizerObject
                         ) ;
@@ -1423,11 +1423,11 @@ public class DRAROVEL_LayerCSV: DRAROVEL_LayerVector
             }
             finally
             {
-                streamObject = (System.Object)( layer.FileStream ) ;
+                streamObject = ( layer.FileStream ) ;
                 GisDefs.FreeObject(
                       ref streamObject
                 ) ;
-                layer.FileStream = (DRAROVEL_BufferedFileStream)( streamObject as DRAROVEL_BufferedFileStream ) ;
+                layer.FileStream = ( streamObject as DRAROVEL_BufferedFileStream ) ;
         }
     }
 
@@ -1658,7 +1658,7 @@ public class DRAROVEL_LayerCSV: DRAROVEL_LayerVector
                     }
                     finally
                     {
-                        tokenizerObject = (System.Object)( tokenizer ) ;
+                        tokenizerObject = ( tokenizer ) ;
                         GisDefs.FreeObject(
                               ref tokenizerObject
                         ) ;
@@ -1670,11 +1670,11 @@ public class DRAROVEL_LayerCSV: DRAROVEL_LayerVector
                 // This runs in finally, so even after an abort or failure the shapes created while
                 // loading do not leave the layer marked as modified.
                 layer.FIsModified = false ;
-                streamObject = (System.Object)( layer.FileStream ) ;
+                streamObject = ( layer.FileStream ) ;
                 GisDefs.FreeObject(
                       ref streamObject
                 ) ;
-                layer.FileStream = (DRAROVEL_BufferedFileStream)( streamObject as DRAROVEL_BufferedFileStream ) ;
+                layer.FileStream = ( streamObject as DRAROVEL_BufferedFileStream ) ;
         }
     }
 }

@@ -742,13 +742,13 @@ namespace LorlaRel.NDK
             if (height.Factor != layer.FNoDataValue)
             {
                 // With no previous sample, slope is 0 and delta keeps its value.
-                if (layer.prevShadow.value == (double)layer.FNoDataValue)
+                if (layer.prevShadow.value == layer.FNoDataValue)
                 {
                     slope = 0d;
                 }
                 else
                 {
-                    if (layer.prevShadow.delta == (double)layer.FNoDataValue)
+                    if (layer.prevShadow.delta == layer.FNoDataValue)
                     {
                         slope = 0d;
                     }
@@ -787,7 +787,7 @@ namespace LorlaRel.NDK
             {
                 // A no-data sample resets delta. Storing it as value below makes the next valid
                 // sample start from slope 0.
-                layer.prevShadow.delta = (double)layer.FNoDataValue;
+                layer.prevShadow.delta = layer.FNoDataValue;
             }
             // This must stay last, because the slope above needs the previous value.
             layer.prevShadow.value = height.Factor;

@@ -333,15 +333,15 @@ namespace LorlaRel.NDK
         // The pixel index _start / 3 is scaled by 4 to a source byte offset; the fourth byte of
         // each source pixel is skipped.
         for(int src = _start / 3 << 2, dst = 0, last = _bytes / 3 - 1, i = 0; i <= last; i++) {
-          _buffer[ _offset + dst ] = (byte)Marshal.ReadByte(
+          _buffer[ _offset + dst ] = Marshal.ReadByte(
             bp, src + 4 * i ) ;
 
           _buffer[ _offset + dst + 1 ] =
-              (byte)Marshal.ReadByte(
+              Marshal.ReadByte(
             bp, src + 4 * i + 1 ) ;
 
           _buffer[ _offset + dst + 2 ] =
-              (byte)Marshal.ReadByte(
+              Marshal.ReadByte(
             bp, src + 4 * i + 2 ) ;
 
           dst += 3 ;

@@ -184,14 +184,14 @@ namespace LorlaRel.NDK
 				{
 					// The block is indexed from pixel 0 of the line, so the byte offset of pixel x
 					// is x times the cell size, for example pixel 10 of 16-bit data at byte 20.
-					int ptr = x * (int)dataSize;
+					int ptr = x * dataSize;
 					// The loop stops one pixel short of the requested span; the final pixel is
 					// written after the loop from the colour of the last value read.
 					for (int idx = x; idx <= x + xx - 2; idx++)
 					{
 						x2 = BitConverter.ToInt16(buffer, ptr);
 
-						if ((double)x2 == (double)FNoDataValue)
+						if (x2 == (double)FNoDataValue)
 						{
 							_buffer[_offset + xxx + 0] = (byte)colorNoData;
 							_buffer[_offset + xxx + 1] = (byte)((int)colorNoData >> 8);
@@ -212,7 +212,7 @@ namespace LorlaRel.NDK
 					// x2 still holds the last value decoded inside the loop, so the trailing pixel
 					// repeats it rather than reading a new sample. With a span of one pixel the
 					// loop never runs and x2 stays 0.
-					if ((double)x2 == (double)FNoDataValue)
+					if (x2 == (double)FNoDataValue)
 					{
 						makeTransparent = true;
 						colorTemp = colorNoData;
@@ -222,7 +222,7 @@ namespace LorlaRel.NDK
 				}
 				else
 				{
-					int ptr = (int)(x * dataSize);
+					int ptr = (x * dataSize);
 					for (int idx = x; idx <= x + xx - 2; idx++)
 					{
 						fTemp =  BitConverter.ToSingle(buffer, ptr);
@@ -311,18 +311,18 @@ namespace LorlaRel.NDK
 				RasterReader.GetBlock(_startIdx, _linenr, ref temp);
 				if (dataSize == 2)
 				{
-					ptr = (int)(_startIdx * dataSize);
+					ptr = (_startIdx * dataSize);
 					for (int idx = _startIdx; idx <= _startIdx + _count - 1; idx++)
 					{
 						// Same unsigned low-byte-first decoding as ContainsPoint.
-						_buffer[xx] = (float)(uint)(temp[ptr] + (temp[ptr + 1] << 8));
+						_buffer[xx] = (uint)(temp[ptr] + (temp[ptr + 1] << 8));
 						ptr = (ptr + dataSize);
 						xx++;
 					}
 				}
 				else
 				{
-					ptr = (int)(_startIdx * dataSize);
+					ptr = (_startIdx * dataSize);
 					for (int idx = _startIdx; idx <= _startIdx + _count - 1; idx++)
 					{
 						_buffer[xx] =  BitConverter.ToSingle(temp, ptr);

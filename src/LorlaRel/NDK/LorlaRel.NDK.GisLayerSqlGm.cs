@@ -1218,29 +1218,29 @@ namespace LorlaRel.NDK
                     );
                     tmpW = tmpE.CreateWorkspace(
                       "", ResourceStrings.ResolveString( 464408 ), "",
-                      ( object )( sbyte )2 );
+                      ( sbyte )2 );
                     tmpD = tmpW.OpenDatabase(
-                      dataSource, ( object )( sbyte )0, ( object )false,
-                      ( object )ResourceStrings.ResolveString( 464422 ) );
+                      dataSource, ( sbyte )0, false,
+                      ResourceStrings.ResolveString( 464422 ) );
                     tmpField = tmpD.TableDefs[
-                      ( object ) currTable].Fields[ ( object )tmpBN] ;
+                      currTable].Fields[ tmpBN] ;
                     tmpField.Properties.Append( tmpField.CreateProperty(
-                      ( object )ResourceStrings.ResolveString( 464458 ), ( object )( sbyte )10,
-                      ( object )GUID_SRS, ( object )false ) ) ;
+                      ResourceStrings.ResolveString( 464458 ), ( sbyte )10,
+                      GUID_SRS, false ) ) ;
                     tmpField.Properties.Append( tmpField.CreateProperty(
-                      ( object )ResourceStrings.ResolveString( 464494 ), ( object )( sbyte )3,
-                      ( object )geomSize, ( object )false ) ) ;
+                      ResourceStrings.ResolveString( 464494 ), ( sbyte )3,
+                      geomSize, false ) ) ;
                     tmpField.Properties.Append( tmpField.CreateProperty(
-                      ( object )ResourceStrings.ResolveString( 464522 ), ( object )( sbyte )10,
-                      ( object )tmpSRID, ( object )false ) ) ;
+                      ResourceStrings.ResolveString( 464522 ), ( sbyte )10,
+                      tmpSRID, false ) ) ;
                     tmpField.Properties.Append( tmpField.CreateProperty(
-                      ( object )ResourceStrings.ResolveString( 464564 ), ( object )( sbyte )3,
-                      ( object )geomType, ( object )false ) ) ;
-                    tmpField = tmpD.TableDefs[ ( object )currTable].Fields[
-                      ( object )tmpSRID] ;
+                      ResourceStrings.ResolveString( 464564 ), ( sbyte )3,
+                      geomType, false ) ) ;
+                    tmpField = tmpD.TableDefs[ currTable].Fields[
+                      tmpSRID] ;
                     tmpField.Properties.Append( tmpField.CreateProperty(
-                      ( object )ResourceStrings.ResolveString( 464582 ), ( object )( sbyte )10,
-                      ( object )ResourceStrings.ResolveString( 464620 ), ( object )false ) ) ;
+                      ResourceStrings.ResolveString( 464582 ), ( sbyte )10,
+                      ResourceStrings.ResolveString( 464620 ), false ) ) ;
                     tmpD.Close (  ) ;
                     tmpW.Close (  ) ;
                     tmpE = null;
@@ -2355,13 +2355,13 @@ namespace LorlaRel.NDK
         // Type codes map as follows: 1 arc, 2 polygon, 3 any of point, multipoint, arc or polygon,
         // and 5, 10 and 33 point. Null or empty counts as 0, and 0 or any other code is
         // unsupported. Every case defaults to Z and allows 2D and Z.
-        geometryType = ( int )0;
+        geometryType = 0;
         try {
           geometryType = oGisDB.sqlQueryGetField( getCmd(88), 0 ) ;
 
           if ( Variants.VarIsNull( geometryType ) || Variants.VarIsEmpty( geometryType ) )
           {
-            geometryType = ( int )0;
+            geometryType = 0;
           }
 
           switch ( GisDefs.VarToInt32( geometryType ) ) {
@@ -2416,7 +2416,7 @@ namespace LorlaRel.NDK
             {
               DefaultShapeType =
                                 DRAROVEL_ShapeType.gisShapeTypeUnknown ;
-              FSupportedShapes = (DRAROVEL_ShapeSet)0  ;
+              FSupportedShapes = 0  ;
               DefaultDimension = DRAROVEL_DimensionType.gisDimensionTypeZ ;
               FSupportedDimensions =
                                      DRAROVEL_DimensionSet.gisDimensionType2D  | 
@@ -2431,7 +2431,7 @@ namespace LorlaRel.NDK
           // Any failure in this block, including the throw above, is rethrown as unsupported with
           // the last code read. That code is 0 when reading failed.
           DelphiSystem.ExceptionObject = ex ;
-          FSupportedShapes = (DRAROVEL_ShapeSet)0  ;
+          FSupportedShapes = 0  ;
           FSupportedDimensions =
                                  DRAROVEL_DimensionSet.gisDimensionType2D  | 
                                                           DRAROVEL_DimensionSet.gisDimensionTypeZ  ;
@@ -3655,7 +3655,7 @@ namespace LorlaRel.NDK
           DelphiSystem.ExceptionObject = ex ;
           DelphiSystem.ExceptionObject = null ;
         }
-        return (TStrings)Result ;
+        return Result ;
       }
 
       /// <summary>

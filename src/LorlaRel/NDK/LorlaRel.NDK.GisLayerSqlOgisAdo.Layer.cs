@@ -488,7 +488,7 @@ namespace LorlaRel.NDK
                 
                 if (mustFetch)
                 {
-                    this.cursorSql[_cursor].CurrentShape = ((DRAROVEL_LayerSqlOgisAbstract)this).GetShape(shp.Uid, _cursor);
+                    this.cursorSql[_cursor].CurrentShape = (this).GetShape(shp.Uid, _cursor);
                 }
                 
                 Result = this.oGisDB.sqlGetBindedField(_field, mustFetch, _cursor);

@@ -1454,7 +1454,7 @@ namespace LorlaRel.NDK
                   // Walks every record with no filter. Deleted shapes are skipped by the test
                   // inside the loop.
                   cursorFirst( 0, false, LorlaRel.NDK.Units.GisDefs.GisWholeWorld(),
-                                      "", (DRAROVEL_Shape)null,
+                                      "", null,
                                       "", true );
 
                   while ( !cursorEof( 0 ) )
@@ -2755,7 +2755,7 @@ namespace LorlaRel.NDK
         finally
         {
           object cderef_tkz;
-          cderef_tkz = (object)tkz;
+          cderef_tkz = tkz;
           LorlaRel.NDK.Units.GisDefs.FreeObject( ref cderef_tkz );
           tkz = cderef_tkz as DRAROVEL_Tokenizer;
         }
@@ -3109,19 +3109,19 @@ namespace LorlaRel.NDK
         // no live shape objects.
         cursorSql[_cursor].IsOpen = false;
 
-        el = (object)(cursorSql[_cursor].PointCache);
+        el = (cursorSql[_cursor].PointCache);
         LorlaRel.NDK.Units.GisDefs.FreeObject( ref el );
         cursorSql[_cursor].PointCache = el as DRAROVEL_ShapePoint;
 
-        el = (object)(cursorSql[_cursor].MultiPointCache);
+        el = (cursorSql[_cursor].MultiPointCache);
         LorlaRel.NDK.Units.GisDefs.FreeObject( ref el );
         cursorSql[_cursor].MultiPointCache = el as DRAROVEL_ShapeMultiPoint;
 
-        el = (object)(cursorSql[_cursor].ArcCache);
+        el = (cursorSql[_cursor].ArcCache);
         LorlaRel.NDK.Units.GisDefs.FreeObject( ref el );
         cursorSql[_cursor].ArcCache = el as DRAROVEL_ShapeArc;
 
-        el = (object)(cursorSql[_cursor].PolygonCache);
+        el = (cursorSql[_cursor].PolygonCache);
         LorlaRel.NDK.Units.GisDefs.FreeObject( ref el );
         cursorSql[_cursor].PolygonCache = el as DRAROVEL_ShapePolygon;
 
@@ -3514,7 +3514,7 @@ namespace LorlaRel.NDK
             finally
             {
               object cderef_tmpLayer;
-              cderef_tmpLayer = (object)tmpLayer;
+              cderef_tmpLayer = tmpLayer;
               LorlaRel.NDK.Units.GisDefs.FreeObject( ref cderef_tmpLayer );
               tmpLayer = cderef_tmpLayer as DRAROVEL_LayerSqlPgdbAbstract;
             }
@@ -4038,7 +4038,7 @@ namespace LorlaRel.NDK
                 // Reopens the cursor on a uid window from _uid to _uid + 500, for example 1200 to
                 // 1700. A later lookup of a nearby uid can then be found by the forward scan
                 // without a new query.
-                cursorFirst(_cursor, false, rbox, Borland.Vcl.Units.SysUtils.Format(getCmd(90), new object[] { getCmdGEOUID(0), _uid, getCmdGEOUID(0), _uid + 500 }), (DRAROVEL_Shape)null, "", true);
+                cursorFirst(_cursor, false, rbox, Borland.Vcl.Units.SysUtils.Format(getCmd(90), new object[] { getCmdGEOUID(0), _uid, getCmdGEOUID(0), _uid + 500 }), null, "", true);
               }
               finally
               {

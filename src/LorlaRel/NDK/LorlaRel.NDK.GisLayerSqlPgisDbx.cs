@@ -44,7 +44,7 @@ namespace LorlaRel.NDK
 			// Delphi compares null as an empty string. If that resource string is empty, the
 			// comparison value falls back to empty.
 			if( Borland.Delphi.Units.System.CompareStrings( Strings.ResourceStrings.ResolveString(555426), null ) != 0 ) {
-				local_1 = ( (string)( Strings.ResourceStrings.ResolveString(555438) ) ).ToUpper();
+				local_1 = ( ( Strings.ResourceStrings.ResolveString(555438) ) ).ToUpper();
 			}
 			else {
 				local_1 = "";
@@ -90,10 +90,10 @@ namespace LorlaRel.NDK
 				// type. Only after that is the temporary freed and Candidate pointed at the reused
 				// object, because freeing first would hand Recreate a released shape.
 				switch( cursorSql[_cursor].Candidate.ShapeType ) {
-					case DRAROVEL_ShapeType.gisShapeTypePoint: cursorSql[_cursor].PointShape.Recreate( cursorSql[_cursor].Candidate, null, false, _uid, (LorlaRel.NDK.DRAROVEL_LayerVector)(this) ); Object local3 = cursorSql[_cursor].Candidate; GisDefs.FreeObject(ref local3); cursorSql[_cursor].Candidate = local3 as DRAROVEL_Shape; cursorSql[_cursor].Candidate = cursorSql[_cursor].PointShape; break;
-					case DRAROVEL_ShapeType.gisShapeTypeMultiPoint: cursorSql[_cursor].MultiPointShape.Recreate( cursorSql[_cursor].Candidate, null, false, _uid, (LorlaRel.NDK.DRAROVEL_LayerVector)(this) ); Object local4 = cursorSql[_cursor].Candidate; GisDefs.FreeObject(ref local4); cursorSql[_cursor].Candidate = local4 as DRAROVEL_Shape; cursorSql[_cursor].Candidate = cursorSql[_cursor].MultiPointShape; break;
-					case DRAROVEL_ShapeType.gisShapeTypeArc: cursorSql[_cursor].ArcShape.Recreate( cursorSql[_cursor].Candidate, null, false, _uid, (LorlaRel.NDK.DRAROVEL_LayerVector)(this) ); Object local5 = cursorSql[_cursor].Candidate; GisDefs.FreeObject(ref local5); cursorSql[_cursor].Candidate = local5 as DRAROVEL_Shape; cursorSql[_cursor].Candidate = cursorSql[_cursor].ArcShape; break;
-					case DRAROVEL_ShapeType.gisShapeTypePolygon: cursorSql[_cursor].PolygonShape.Recreate( cursorSql[_cursor].Candidate, null, false, _uid, (LorlaRel.NDK.DRAROVEL_LayerVector)(this) ); Object local6 = cursorSql[_cursor].Candidate; GisDefs.FreeObject(ref local6); cursorSql[_cursor].Candidate = local6 as DRAROVEL_Shape; cursorSql[_cursor].Candidate = cursorSql[_cursor].PolygonShape; break;
+					case DRAROVEL_ShapeType.gisShapeTypePoint: cursorSql[_cursor].PointShape.Recreate( cursorSql[_cursor].Candidate, null, false, _uid, (this) ); Object local3 = cursorSql[_cursor].Candidate; GisDefs.FreeObject(ref local3); cursorSql[_cursor].Candidate = local3 as DRAROVEL_Shape; cursorSql[_cursor].Candidate = cursorSql[_cursor].PointShape; break;
+					case DRAROVEL_ShapeType.gisShapeTypeMultiPoint: cursorSql[_cursor].MultiPointShape.Recreate( cursorSql[_cursor].Candidate, null, false, _uid, (this) ); Object local4 = cursorSql[_cursor].Candidate; GisDefs.FreeObject(ref local4); cursorSql[_cursor].Candidate = local4 as DRAROVEL_Shape; cursorSql[_cursor].Candidate = cursorSql[_cursor].MultiPointShape; break;
+					case DRAROVEL_ShapeType.gisShapeTypeArc: cursorSql[_cursor].ArcShape.Recreate( cursorSql[_cursor].Candidate, null, false, _uid, (this) ); Object local5 = cursorSql[_cursor].Candidate; GisDefs.FreeObject(ref local5); cursorSql[_cursor].Candidate = local5 as DRAROVEL_Shape; cursorSql[_cursor].Candidate = cursorSql[_cursor].ArcShape; break;
+					case DRAROVEL_ShapeType.gisShapeTypePolygon: cursorSql[_cursor].PolygonShape.Recreate( cursorSql[_cursor].Candidate, null, false, _uid, (this) ); Object local6 = cursorSql[_cursor].Candidate; GisDefs.FreeObject(ref local6); cursorSql[_cursor].Candidate = local6 as DRAROVEL_Shape; cursorSql[_cursor].Candidate = cursorSql[_cursor].PolygonShape; break;
 					default: cursorSql[_cursor].Candidate = null; break;
 				}
 			}
@@ -178,7 +178,7 @@ namespace LorlaRel.NDK
 			Result = Variants.Unassigned();
 			local_timp = _shape as LorlaRel.NDK.DRAROVEL_Shape;
 			if( local_timp != null ) {
-				if( ((LorlaRel.NDK.DRAROVEL_Shape)(local_timp)).IsEditable && macroFetchRecord( ((LorlaRel.NDK.DRAROVEL_Shape)(local_timp)).Uid, _cursor ) ) {
+				if( ((local_timp)).IsEditable && macroFetchRecord( ((local_timp)).Uid, _cursor ) ) {
 					// For an editable shape whose record was fetched, -1 is passed before the
 					// requested field is read.
 					oGisDB.sqlGetBindedField( -1, true, _cursor );
@@ -191,7 +191,7 @@ namespace LorlaRel.NDK
 				}
 				local_y = l4 != 0;
 				if( local_y ) {
-					cursorSql[_cursor].Candidate = this.GetShape( ((LorlaRel.NDK.DRAROVEL_Shape)(local_timp)).Uid, _cursor );
+					cursorSql[_cursor].Candidate = this.GetShape( ((local_timp)).Uid, _cursor );
 				}
 				Result = oGisDB.sqlGetBindedField( _field, local_y, _cursor );
 			}

@@ -100,7 +100,7 @@ public class DRAROVEL_LayerSqlSdeAdo : DRAROVEL_LayerSqlSdeAbstract
                                                         null,
                                                         false,
                                                         _uid,
-                                                        this as DRAROVEL_LayerVector
+                                                        this
                                                       );
              tmp = cursorSql[_cursor].CurrentShape ;
              GisDefs.FreeObject( ref tmp ) ;
@@ -112,7 +112,7 @@ public class DRAROVEL_LayerSqlSdeAdo : DRAROVEL_LayerSqlSdeAbstract
                                                         null,
                                                         false,
                                                         _uid,
-                                                        this as DRAROVEL_LayerVector
+                                                        this
                                                       );
              tmp = cursorSql[_cursor].CurrentShape ;
              GisDefs.FreeObject( ref tmp ) ;
@@ -124,7 +124,7 @@ public class DRAROVEL_LayerSqlSdeAdo : DRAROVEL_LayerSqlSdeAbstract
                                                         null,
                                                         false,
                                                         _uid,
-                                                        this as DRAROVEL_LayerVector
+                                                        this
                                                       );
              tmp = cursorSql[_cursor].CurrentShape ;
              GisDefs.FreeObject( ref tmp ) ;
@@ -136,7 +136,7 @@ public class DRAROVEL_LayerSqlSdeAdo : DRAROVEL_LayerSqlSdeAbstract
                                                        null,
                                                        false,
                                                        _uid,
-                                                       this as DRAROVEL_LayerVector
+                                                       this
                                                       );
              tmp = cursorSql[_cursor].CurrentShape ;
              GisDefs.FreeObject( ref tmp ) ;

@@ -51,7 +51,7 @@ namespace LorlaRel.NDK
 				// The storage type decides the decoding. SDE binary goes through createFromSCB,
 				// which needs the shape type, point count and uid. Anything else is read as WKB.
 				if( storTypeIsSdeBinary() ) {
-					cursorSql[_cursor].CurrentShape = createFromSCB( local1, (LorlaRel.NDK.DRAROVEL_ShapeType)(_shapetype), _points, _uid );
+					cursorSql[_cursor].CurrentShape = createFromSCB( local1, (_shapetype), _points, _uid );
 				}
 				else {
 					cursorSql[_cursor].CurrentShape = GisGeometryFactory.GisCreateShapeFromWKB(local1);
@@ -70,10 +70,10 @@ namespace LorlaRel.NDK
 				// The parsed shape is copied into the cursor's reusable object of the same type
 				// before the temporary is freed. Any other type leaves CurrentShape null.
 				switch( cursorSql[_cursor].CurrentShape.ShapeType ) {
-					case DRAROVEL_ShapeType.gisShapeTypePoint: cursorSql[_cursor].PointShape.Recreate( cursorSql[_cursor].CurrentShape, null, false, _uid, (LorlaRel.NDK.DRAROVEL_LayerVector)(this) ); Object local4 = cursorSql[_cursor].CurrentShape; GisDefs.FreeObject(ref local4); cursorSql[_cursor].CurrentShape = local4 as DRAROVEL_Shape; cursorSql[_cursor].CurrentShape = cursorSql[_cursor].PointShape; break;
-					case DRAROVEL_ShapeType.gisShapeTypeMultiPoint: cursorSql[_cursor].MultiPointShape.Recreate( cursorSql[_cursor].CurrentShape, null, false, _uid, (LorlaRel.NDK.DRAROVEL_LayerVector)(this) ); Object local5 = cursorSql[_cursor].CurrentShape; GisDefs.FreeObject(ref local5); cursorSql[_cursor].CurrentShape = local5 as DRAROVEL_Shape; cursorSql[_cursor].CurrentShape = cursorSql[_cursor].MultiPointShape; break;
-					case DRAROVEL_ShapeType.gisShapeTypeArc: cursorSql[_cursor].ArcShape.Recreate( cursorSql[_cursor].CurrentShape, null, false, _uid, (LorlaRel.NDK.DRAROVEL_LayerVector)(this) ); Object local6 = cursorSql[_cursor].CurrentShape; GisDefs.FreeObject(ref local6); cursorSql[_cursor].CurrentShape = local6 as DRAROVEL_Shape; cursorSql[_cursor].CurrentShape = cursorSql[_cursor].ArcShape; break;
-					case DRAROVEL_ShapeType.gisShapeTypePolygon: cursorSql[_cursor].PolygonShape.Recreate( cursorSql[_cursor].CurrentShape, null, false, _uid, (LorlaRel.NDK.DRAROVEL_LayerVector)(this) ); Object local7 = cursorSql[_cursor].CurrentShape; GisDefs.FreeObject(ref local7); cursorSql[_cursor].CurrentShape = local7 as DRAROVEL_Shape; cursorSql[_cursor].CurrentShape = cursorSql[_cursor].PolygonShape; break;
+					case DRAROVEL_ShapeType.gisShapeTypePoint: cursorSql[_cursor].PointShape.Recreate( cursorSql[_cursor].CurrentShape, null, false, _uid, (this) ); Object local4 = cursorSql[_cursor].CurrentShape; GisDefs.FreeObject(ref local4); cursorSql[_cursor].CurrentShape = local4 as DRAROVEL_Shape; cursorSql[_cursor].CurrentShape = cursorSql[_cursor].PointShape; break;
+					case DRAROVEL_ShapeType.gisShapeTypeMultiPoint: cursorSql[_cursor].MultiPointShape.Recreate( cursorSql[_cursor].CurrentShape, null, false, _uid, (this) ); Object local5 = cursorSql[_cursor].CurrentShape; GisDefs.FreeObject(ref local5); cursorSql[_cursor].CurrentShape = local5 as DRAROVEL_Shape; cursorSql[_cursor].CurrentShape = cursorSql[_cursor].MultiPointShape; break;
+					case DRAROVEL_ShapeType.gisShapeTypeArc: cursorSql[_cursor].ArcShape.Recreate( cursorSql[_cursor].CurrentShape, null, false, _uid, (this) ); Object local6 = cursorSql[_cursor].CurrentShape; GisDefs.FreeObject(ref local6); cursorSql[_cursor].CurrentShape = local6 as DRAROVEL_Shape; cursorSql[_cursor].CurrentShape = cursorSql[_cursor].ArcShape; break;
+					case DRAROVEL_ShapeType.gisShapeTypePolygon: cursorSql[_cursor].PolygonShape.Recreate( cursorSql[_cursor].CurrentShape, null, false, _uid, (this) ); Object local7 = cursorSql[_cursor].CurrentShape; GisDefs.FreeObject(ref local7); cursorSql[_cursor].CurrentShape = local7 as DRAROVEL_Shape; cursorSql[_cursor].CurrentShape = cursorSql[_cursor].PolygonShape; break;
 					default: cursorSql[_cursor].CurrentShape = null; break;
 				}
 			}
@@ -169,7 +169,7 @@ namespace LorlaRel.NDK
 			Result = Variants.Unassigned();
 			local_timp = _shape as LorlaRel.NDK.DRAROVEL_Shape;
 			if( local_timp != null ) {
-				if( ((LorlaRel.NDK.DRAROVEL_Shape)(local_timp)).IsEditable && macroFetchRecord( ((LorlaRel.NDK.DRAROVEL_Shape)(local_timp)).Uid, _cursor ) ) {
+				if( ((local_timp)).IsEditable && macroFetchRecord( ((local_timp)).Uid, _cursor ) ) {
 					oGisDB.sqlGetBindedField( -1, true, _cursor );
 				}
 				if( cursorSql[_cursor].CurrentShape != null && cursorSql[_cursor].CurrentShape.Uid == local_timp.Uid ) {

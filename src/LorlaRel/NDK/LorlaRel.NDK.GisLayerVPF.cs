@@ -1265,7 +1265,7 @@ namespace LorlaRel.NDK
                     {
                         int[] codes = store.Codes;
                         int[] resized = new int[(int)System.Math.Min(
-                            (long)System.Math.Max(store.Capacity, 0), stream.Size / 8)];
+                            System.Math.Max(store.Capacity, 0), stream.Size / 8)];
                         if (resized.Length > 0 && codes != null)
                             System.Array.Copy(codes, resized, System.Math.Min(codes.Length, resized.Length));
                         store.Codes = resized;
@@ -1274,7 +1274,7 @@ namespace LorlaRel.NDK
                     {
                         int[] order = layer.Order;
                         int[] resized = new int[(int)System.Math.Min(
-                            (long)System.Math.Max(count, 0), stream.Size / 8)];
+                            System.Math.Max(count, 0), stream.Size / 8)];
                         if (resized.Length > 0 && order != null)
                             System.Array.Copy(order, resized, System.Math.Min(order.Length, resized.Length));
                         layer.Order = resized;
@@ -1895,7 +1895,7 @@ namespace LorlaRel.NDK
                         Cursors[_cursor].SeekUid = _uid;
 
                         cursorFirst(_cursor, false, GisDefs.GisWholeWorld(), "",
-                            (DRAROVEL_Shape) null, "", true);
+                            null, "", true);
                         try
                         {
                             while (!cursorEof(_cursor))
@@ -1936,7 +1936,7 @@ namespace LorlaRel.NDK
                 if (LastUidCache < 0)
                 {
                     tmpShape = null;
-                    cursorFirst(0, false, GisDefs.GisWholeWorld(), "", (DRAROVEL_Shape) null,
+                    cursorFirst(0, false, GisDefs.GisWholeWorld(), "", null,
                         "", true);
                     while (!cursorEof(0))
                     {

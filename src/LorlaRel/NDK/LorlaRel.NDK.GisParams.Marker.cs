@@ -156,19 +156,19 @@ namespace LorlaRel.NDK
 		{
 			// The values below are the defaults that LoadFromIni falls back to and SaveToIni
 			// compares against.
-			SmartSizeValue = (Int32)( -1 );
+			SmartSizeValue = ( -1 );
 			markerStyle = DRAROVEL_MarkerStyle.gisMarkerStyleBox;
-			markerSize = (Int32)(100);
+			markerSize = (100);
 			sizeParams = new DRAROVEL_ParamsField(this) ;
 			ColorValue = GisDefs.ConvertColor( GisDefs.GisSafeColor(TColor.clRed ) ); ;
 			ColorExParams = new DRAROVEL_ParamsField(this) ;
 			BitmapStore = null ;
             PatternStyle = DRAROVEL_BrushStyle.gisBsSolid;
 			markerSymbol = null ;
-			symbolRotation = (Double)(0.00D);
+			symbolRotation = (0.00D);
 			symbolRotateParams = new DRAROVEL_ParamsField(this) ;
 			OutlineStyleValue = DRAROVEL_PenStyle.gisPsSolid;
-			OutlineWidthValue = (Int32)(0);
+			OutlineWidthValue = (0);
 			OutlineColorValue = GisDefs.ConvertColor( GisDefs.GisSafeColor(TColor.clBlack ) ); ;
 			OutlineColorParams = new DRAROVEL_ParamsField(this) ;
 			OutlineBitmapStore = null ;
@@ -249,7 +249,7 @@ namespace LorlaRel.NDK
 			// The section's own root marker is compared against a fresh default instance. Any
 			// other marker is compared against the root marker, so its keys are written relative
 			// to the section-level settings.
-			if(Object.Equals( (DRAROVEL_ParamsMarker)( (GetRoot() as DRAROVEL_ParamsSectionVector).Marker) , (this) ))
+			if(Object.Equals( ( (GetRoot() as DRAROVEL_ParamsSectionVector).Marker) , (this) ))
 				locDefaults = new DRAROVEL_ParamsMarker() ;
 			else
 				locDefaults = (GetRoot() as DRAROVEL_ParamsSectionVector).Marker;
@@ -279,7 +279,7 @@ namespace LorlaRel.NDK
 			{
 				// Frees locDefaults only when it was created above. The root marker it may
 				// otherwise refer to belongs to the section.
-				if(Object.Equals( (DRAROVEL_ParamsMarker)( (GetRoot() as DRAROVEL_ParamsSectionVector).Marker) , (this) ))
+				if(Object.Equals( ( (GetRoot() as DRAROVEL_ParamsSectionVector).Marker) , (this) ))
 				{
 					object tmpObject = locDefaults;
 	GisDefs.FreeObject( ref tmpObject ) ;

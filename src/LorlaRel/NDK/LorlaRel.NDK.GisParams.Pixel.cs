@@ -371,7 +371,7 @@ namespace LorlaRel.NDK {
       }
       try {
         // A source of another type skips all pixel fields and only reaches base.Assign.
-        if ((object)(source) is DRAROVEL_ParamsPixel) {
+        if ((source) is DRAROVEL_ParamsPixel) {
           // Fields are written directly rather than through the properties. The setters' clamping
           // and their early-return checks are bypassed, and no Touch is raised for these fields by
           // this block.

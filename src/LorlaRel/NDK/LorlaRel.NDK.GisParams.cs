@@ -185,7 +185,7 @@ namespace LorlaRel.NDK
         {
             // The first section set up becomes index 0, the default that Add copies. From here on
             // the list frees it in Dispose, Assign, Clear or Delete.
-            Sections.Add(_params);            ((DRAROVEL_ParamsAbstract)(_params)).paramsList = this;
+            Sections.Add(_params);            ((_params)).paramsList = this;
             Selected = 0;
         }
 

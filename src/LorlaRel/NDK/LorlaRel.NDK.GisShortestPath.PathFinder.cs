@@ -406,7 +406,7 @@ namespace LorlaRel.NDK
 							break;
 						}
 					}
-					edge = node.Parent as ShapeLookup.ObjectTypeHelper;
+					edge = node.Parent;
 					// A stop node without a parent was never reached, so no route is built.
 					if (edge == null)
 					{

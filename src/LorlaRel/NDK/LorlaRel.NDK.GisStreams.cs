@@ -22,17 +22,17 @@ namespace LorlaRel.NDK
         {
           // Only gisStreamCreate makes a new file; every other mode opens the existing one.
           if ( _mode == DRAROVEL_StreamMode.gisStreamCreate )
-            innerStream = new DRAROVEL_FileStream( fileName, (ushort)65535 );
+            innerStream = new DRAROVEL_FileStream( fileName, 65535 );
 
           else
-            innerStream = new DRAROVEL_FileStream( fileName, (ushort)0 );
+            innerStream = new DRAROVEL_FileStream( fileName, 0 );
         }
         catch( System.Exception _e )
         { 
 
             // Stores the caught exception as the runtime's current exception object before the
             // replacement error is raised.
-            object __NativeException = ( object )_e; Borland.Delphi.Units.System.ExceptionObject = __NativeException;
+            object __NativeException = _e; Borland.Delphi.Units.System.ExceptionObject = __NativeException;
 
           // Every failure to open surfaces as EStreamError, with the file name as the format
           // argument.
@@ -67,13 +67,13 @@ namespace LorlaRel.NDK
         public DRAROVEL_BufferedFileStream([In] string  _filename, [In] DRAROVEL_StreamMode  _mode, [In] DRAROVEL_ReadWriteEvent  _onread,
                              [In] DRAROVEL_ReadWriteEvent  _onwrite
         ) :
-      base((TStream)null, _onread, _onwrite)
+      base(null, _onread, _onwrite)
       {
 
         this.doCreate(_filename, _mode, _onread, _onwrite);
       }
         public DRAROVEL_BufferedFileStream([In] string  _filename, [In] DRAROVEL_StreamMode  _mode) :
-      base((TStream)null)
+      base(null)
       {
         this.doCreate(_filename, _mode, null, null);
       }

@@ -650,13 +650,13 @@ namespace LorlaRel.NDK
 
                     if (object.Equals(parts.Outer, topology.CachedShape))
                          {
-                        topology.OperandA = new Collections.Shape(false, (LorlaRel.NDK.DRAROVEL_Shape)(parts.Outer), topology, true);
+                        topology.OperandA = new Collections.Shape(false, (parts.Outer), topology, true);
                         (topology.OperandA as Collections.Shape).IsClosed = true;
                         topology.CachedTopology = topology.OperandA;
                      }
                     else
                          {
-                        topology.OperandA = new Collections.Shape(false, (LorlaRel.NDK.DRAROVEL_Shape)(parts.Outer), topology, false);
+                        topology.OperandA = new Collections.Shape(false, (parts.Outer), topology, false);
                      }
 
                     // An operand with no points is freed and rebuilt from CreateNodePolygon. If it
@@ -682,7 +682,7 @@ namespace LorlaRel.NDK
                          }
 
                         parts.Hole = topology.CreateNodePolygon(parts.Outer);
-                        topology.OperandA = new Collections.Shape(false, (LorlaRel.NDK.DRAROVEL_Shape)(parts.Hole), topology, false);
+                        topology.OperandA = new Collections.Shape(false, (parts.Hole), topology, false);
                         System.Object hole = parts.Hole;
                         GisDefs.FreeObject(ref hole);
                         parts.Hole = hole as LorlaRel.NDK.DRAROVEL_ShapePolygon;
@@ -710,13 +710,13 @@ namespace LorlaRel.NDK
                      {
                     if (object.Equals(parts.Inner, topology.CachedShape))
                          {
-                        topology.OperandB = new Collections.Shape(false, (LorlaRel.NDK.DRAROVEL_Shape)(parts.Inner), topology, true);
+                        topology.OperandB = new Collections.Shape(false, (parts.Inner), topology, true);
                         (topology.OperandB as Collections.Shape).IsClosed = true;
                         topology.CachedTopology = topology.OperandB;
                      }
                     else
                          {
-                        topology.OperandB = new Collections.Shape(false, (LorlaRel.NDK.DRAROVEL_Shape)(parts.Inner), topology, false);
+                        topology.OperandB = new Collections.Shape(false, (parts.Inner), topology, false);
                      }
 
                     if ((topology.OperandB as Collections.Shape).PointCount == 0)
@@ -739,7 +739,7 @@ namespace LorlaRel.NDK
                          }
 
                         parts.Hole = topology.CreateNodePolygon(parts.Inner);
-                        topology.OperandB = new Collections.Shape(false, (LorlaRel.NDK.DRAROVEL_Shape)(parts.Hole), topology, false);
+                        topology.OperandB = new Collections.Shape(false, (parts.Hole), topology, false);
                         System.Object hole = parts.Hole;
                         GisDefs.FreeObject(ref hole);
                         parts.Hole = hole as LorlaRel.NDK.DRAROVEL_ShapePolygon;

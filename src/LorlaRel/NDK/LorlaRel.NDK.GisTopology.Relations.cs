@@ -97,8 +97,8 @@ namespace LorlaRel.NDK {
           if ( _fixshape && ( shpin.ShapeType == DRAROVEL_ShapeType.gisShapeTypePolygon ) )
                FixShape( shpin ) ;
           l_var.Polygon              = new DRAROVEL_ShapePolygon(
-                                               ( DRAROVEL_Shape )null ,
-                                               ( DRAROVEL_Bytes )null ,
+                                               null ,
+                                               null ,
                                                false       ,
                                                0           ,
                                                shpin.Layer ,
@@ -362,8 +362,8 @@ namespace LorlaRel.NDK {
                 wmpolys = tmpobj as ArrayList ;
               }
               result = new DRAROVEL_ShapePolygon(
-                                 ( DRAROVEL_Shape )null ,
-                                 ( DRAROVEL_Bytes )null ,
+                                 null ,
+                                 null ,
                                  false     ,
                                  0         ,
                                  shpin.Layer ,

@@ -312,7 +312,7 @@ namespace LorlaRel.NDK
                 if (combineType == DRAROVEL_TopologyCombineType.gisTopologyCombineTypeDifference)
                 {
                     holder.Shape = new DRAROVEL_ShapeArc(
-                       (DRAROVEL_Shape)null, (DRAROVEL_Bytes)null, false, 0, (DRAROVEL_LayerVector)null, arc.Dimension);
+                       null, null, false, 0, null, arc.Dimension);
                     holder.Shape.Lock(DRAROVEL_Lock.gisLockExtent);
                     CopyShapePartsToBuilder(ref holder, arc);
                     holder.Shape.Unlock();
@@ -351,7 +351,7 @@ namespace LorlaRel.NDK
             }
 
             this.OperandB = new Shape(
-               false, (DRAROVEL_Shape)polygon, this);
+               false, polygon, this);
             // If the polygon yields no vertices, both operands are freed. Difference then returns
             // a copy of the whole arc, because nothing is subtracted from it; every other combine
             // type returns null.
@@ -379,7 +379,7 @@ namespace LorlaRel.NDK
             }
 
             result = new DRAROVEL_ShapeArc(
-               (DRAROVEL_Shape)null, (DRAROVEL_Bytes)null, false, 0, arc.Layer, arc.Dimension);
+               null, null, false, 0, arc.Layer, arc.Dimension);
             // The result reuses the source arc's lock level when it is 2 or higher; otherwise it
             // holds an extent lock while points are added. The lock is released only when the
             // result is kept.
@@ -449,8 +449,8 @@ namespace LorlaRel.NDK
                             // part is closed there. The next kept edge then starts a new part
                             // instead of joining across two source parts.
                             if (object.Equals(
-                               (object)edge.Node.Next,
-                               (object)edge.Node))
+                               edge.Node.Next,
+                               edge.Node))
                             {
                                 partOpen = 0;
                             }
@@ -553,7 +553,7 @@ namespace LorlaRel.NDK
                 if (combineType != DRAROVEL_TopologyCombineType.gisTopologyCombineTypeIntersection)
                 {
                     holder.Shape = new DRAROVEL_ShapeArc(
-                       (DRAROVEL_Shape)null, (DRAROVEL_Bytes)null, false, 0, (DRAROVEL_LayerVector)null, first.Dimension);
+                       null, null, false, 0, null, first.Dimension);
                     holder.Shape.Lock(DRAROVEL_Lock.gisLockExtent);
                     CopyShapeToRingB(ref holder, first);
                     holder.Shape.Unlock();
@@ -569,7 +569,7 @@ namespace LorlaRel.NDK
             Shape combined;
 
             Shape firstRings = new Shape(
-               true, (DRAROVEL_Shape)first, this);
+               true, first, this);
             if (firstRings.PointCount == 0)
             {
                 {
@@ -587,7 +587,7 @@ namespace LorlaRel.NDK
                    combineType == DRAROVEL_TopologyCombineType.gisTopologyCombineTypeUnion)
                 {
                     holder.Shape = new DRAROVEL_ShapeArc(
-                       (DRAROVEL_Shape)null, (DRAROVEL_Bytes)null, false, 0, (DRAROVEL_LayerVector)null, second.Dimension);
+                       null, null, false, 0, null, second.Dimension);
                     holder.Shape.Lock(DRAROVEL_Lock.gisLockExtent);
                     CopyShapeToRingB(ref holder, second);
                     holder.Shape.Unlock();
@@ -600,7 +600,7 @@ namespace LorlaRel.NDK
             Shape secondRings;
 
             secondRings = new Shape(
-               true, (DRAROVEL_Shape)second, this);
+               true, second, this);
             // When the second arc yields no vertices, both ring sets are freed. Every combine type
             // except intersection returns a copy of the first arc.
             if (secondRings.PointCount == 0)
@@ -624,7 +624,7 @@ namespace LorlaRel.NDK
                 if (combineType != DRAROVEL_TopologyCombineType.gisTopologyCombineTypeIntersection)
                 {
                     holder.Shape = new DRAROVEL_ShapeArc(
-                       (DRAROVEL_Shape)null, (DRAROVEL_Bytes)null, false, 0, (DRAROVEL_LayerVector)null, first.Dimension);
+                       null, null, false, 0, null, first.Dimension);
                     holder.Shape.Lock(DRAROVEL_Lock.gisLockExtent);
                     CopyShapeToRingB(ref holder, first);
                     holder.Shape.Unlock();
@@ -641,7 +641,7 @@ namespace LorlaRel.NDK
                 if (combined != null)
                 {
                     result = new DRAROVEL_ShapeArc(
-                       (DRAROVEL_Shape)null, (DRAROVEL_Bytes)null, false, 0, first.Layer, first.Dimension);
+                       null, null, false, 0, first.Layer, first.Dimension);
                     if ((byte)first.LockLevel >= 2u)
                     {
                         result.Lock(first.LockLevel);
@@ -762,7 +762,7 @@ namespace LorlaRel.NDK
                             {
                                 edge = lists.Targets[index] as LayerItem;
                                 if (object.Equals(
-                                   (object)edge.Session.Canvas,
+                                   edge.Session.Canvas,
                                    this.OperandB))
                                 {
                                     edge.IsSelected = true;
@@ -789,7 +789,7 @@ namespace LorlaRel.NDK
                             {
                                 edge = lists.Targets[index] as LayerItem;
                                 if (object.Equals(
-                                   (object)edge.Session.Canvas,
+                                   edge.Session.Canvas,
                                    this.OperandB))
                                 {
                                     edge.IsSelected = true;
@@ -879,15 +879,15 @@ namespace LorlaRel.NDK
                                     {
                                         lists.Source = FindOutgoingEdge(vertex, owner);
                                         if (object.Equals(
-                                           (object)lists.Source,
-                                           (object)vertex.Next))
+                                           lists.Source,
+                                           vertex.Next))
                                         {
                                             break;
                                         }
 
                                         if (object.Equals(
-                                           (object)lists.Source,
-                                           (object)startVertex))
+                                           lists.Source,
+                                           startVertex))
                                         {
                                             break;
                                         }
@@ -909,11 +909,11 @@ namespace LorlaRel.NDK
 
                                         lists.Source = FindIncomingEdge(vertex, owner);
                                         if (object.Equals(
-                                           (object)lists.Source,
-                                           (object)vertex.Next) || object
+                                           lists.Source,
+                                           vertex.Next) || object
                                            .Equals(
-                                           (object)lists.Source,
-                                           (object)startVertex))
+                                           lists.Source,
+                                           startVertex))
                                         {
                                             break;
                                         }
@@ -1032,19 +1032,19 @@ namespace LorlaRel.NDK
                 // are added.
                 if (points.ShapeType == DRAROVEL_ShapeType.gisShapeTypeMultiPoint)
                 {
-                    selection.Shape = new DRAROVEL_ShapeMultiPoint((DRAROVEL_Shape)null,
-                       (DRAROVEL_Bytes)null, false, 0, points.Layer);
+                    selection.Shape = new DRAROVEL_ShapeMultiPoint(null,
+                       null, false, 0, points.Layer);
                 }
                 else
                 {
-                    selection.Shape = new DRAROVEL_ShapePoint((DRAROVEL_Shape)null,
-                       (DRAROVEL_Bytes)null, false, 0, points.Layer);
+                    selection.Shape = new DRAROVEL_ShapePoint(null,
+                       null, false, 0, points.Layer);
                 }
 
                 selection.Shape.Lock(DRAROVEL_Lock.gisLockExtent);
                 this.OperandA =
                    new Shape
-                   (false, (DRAROVEL_Shape)polygon, this);
+                   (false, polygon, this);
                 selection.Column = new ColumnInfo();
                 {
                     int partIndex;

@@ -781,7 +781,7 @@ namespace LorlaRel.NDK {
                                         // becomes 800 pixels, and Zoom and the font DPI shrink by
                                         // the same factor.
                                         if( ( ( Canvas.Font.PixelsPerInch > 100 ) && ( PrinterModeDraft ) ) ) {
-                                            paintState.Opacity = 100.0 / ( double )( Canvas.Font.PixelsPerInch ) ;
+                                            paintState.Opacity = 100.0 / ( Canvas.Font.PixelsPerInch ) ;
 
                                             Zoom = Zoom * paintState.Opacity ;
                                             Canvas.Font.PixelsPerInch = ( int )( Math.Round( Canvas.Font.PixelsPerInch * paintState.Opacity ) ) ;
@@ -792,7 +792,7 @@ namespace LorlaRel.NDK {
                                             clipRect.Height = ( int )( Math.Round( clipRect.Height * paintState.Opacity ) ) ;
                                         } else 
                                         if( ( Canvas.Font.PixelsPerInch > 300 ) ) {
-                                            paintState.Opacity = 300.0 / ( double )( Canvas.Font.PixelsPerInch ) ;
+                                            paintState.Opacity = 300.0 / ( Canvas.Font.PixelsPerInch ) ;
 
                                             Zoom = Zoom * paintState.Opacity ;
                                             Canvas.Font.PixelsPerInch = ( int )( Math.Round( Canvas.Font.PixelsPerInch * paintState.Opacity ) ) ;

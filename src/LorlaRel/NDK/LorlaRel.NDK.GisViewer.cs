@@ -425,7 +425,7 @@ protected internal virtual void setCS(
   DRAROVEL_Extent visExt ;
 
   // Setting null while already unknown, or a system with the same EPSG, is a no-op.
-  if ((_value == null) && ((object)this.CS is DRAROVEL_CSUnknownCoordinateSystem)) return;
+  if ((_value == null) && (this.CS is DRAROVEL_CSUnknownCoordinateSystem)) return;
   if ((_value != null) && (CS.EPSG == _value.EPSG)) return;
 
       oldCs = CS ;

@@ -50,7 +50,7 @@ namespace LorlaRel.NDK {
             // matrixItems is null at this point, so nothing is copied and each of the five rows
             // starts as five zeros before the diagonal is set.
             if ( rows_old != null )     {
-              global::System.Array.Copy( (global::System.Array)rows_old, (global::System.Array)rows_new, System.Math.Min( rows_old.Length, 5 ) ) ;
+              global::System.Array.Copy( rows_old, rows_new, System.Math.Min( rows_old.Length, 5 ) ) ;
             }
             matrixItems = rows_new;
             i = 0;
@@ -60,7 +60,7 @@ namespace LorlaRel.NDK {
               row_old = matrixItems[ i ];
               row_new = new float[5];
               if ( row_old != null )     {
-                global::System.Array.Copy( (global::System.Array)row_old, (global::System.Array)row_new, System.Math.Min( row_old.Length, 5 ) ) ;
+                global::System.Array.Copy( row_old, row_new, System.Math.Min( row_old.Length, 5 ) ) ;
               }
               matrixItems[ i ] = row_new;
               i ++;
@@ -710,15 +710,15 @@ namespace LorlaRel.NDK {
             // Integer midpoint of the rectangle: left 0 and right 100 give 50. With _x = 40 the
             // right edge moves in by 2 × (50 − 40) = 20 to 80, so the 0..80 box is centred on _x.
             // The division truncates, so right 101 also gives 50.
-            if ( _x < ( (int)_left + _right ) / 2 ) { //Left align
+            if ( _x < ( _left + _right ) / 2 ) { //Left align
               x = _left ;
-              width = _right - 2 * ( ((int)_left + _right) / 2 - _x );
+              width = _right - 2 * ( (_left + _right) / 2 - _x );
             }
             else
-            if ( ( (int)_left + _right ) / 2 < _x )  {//Right align
+            if ( ( _left + _right ) / 2 < _x )  {//Right align
               // Mirror case: with the same 0..100 box, _x = 60 moves the left edge to 0 + 2 × (60
               // − 50) = 20, giving 20..100 centred on 60.
-              x =  _left + 2 * ( _x - ( (int)_left + _right ) / 2 );
+              x =  _left + 2 * ( _x - ( _left + _right ) / 2 );
               width = _right ;
             }
             else {//Center

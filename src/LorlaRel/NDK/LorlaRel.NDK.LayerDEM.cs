@@ -463,7 +463,7 @@ public partial class DRAROVEL_LayerDEM : DRAROVEL_LayerPixel
 			bRN = true ;
 			// _pt.Y is the row and _pt.X the column, and _ar needs at least one element. An index
 			// out of range ends up as a file-read error.
-			_ar[ 0] = (double)( GridData2[ _pt.Y][ _pt.X] ) ;
+			_ar[ 0] = ( GridData2[ _pt.Y][ _pt.X] ) ;
 			if ( _ar[ 0] == FNoDataValue )
 				bRN = false ;
 		}

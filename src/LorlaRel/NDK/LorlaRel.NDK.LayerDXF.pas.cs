@@ -78,10 +78,10 @@ namespace LorlaRel.NDK {
 		internal void SetFlag( [System.Runtime.InteropServices.In] string name, [System.Runtime.InteropServices.In] bool value ) {
 			int index = 0;
 			if( PendingLines.Find( name, ref index ) ) {
-				PendingLines.set_Objects( index, (object)( value ? 1 : 0 ) );
+				PendingLines.set_Objects( index, ( value ? 1 : 0 ) );
 			}
 			else {
-				PendingLines.AddObject( name, (object)( value ? 1 : 0 ) );
+				PendingLines.AddObject( name, ( value ? 1 : 0 ) );
 			}
 		}
 
@@ -105,7 +105,7 @@ namespace LorlaRel.NDK {
 				// A layer name seen for the first time is registered with 1 and reported as
 				// imported.
 				result = true;
-				FlagsByName.AddObject( name, (object)(1) );
+				FlagsByName.AddObject( name, (1) );
 			}
 			return result;
 		}
@@ -238,7 +238,7 @@ namespace LorlaRel.NDK {
 				// Only the first group 2 in the block names it. Later 2 groups inside the block
 				// are ignored.
 				if( firstName && IsGroupMatch(2, "") ) {
-					StyleNames.AddObject( CurrentValue, (object)(position) );
+					StyleNames.AddObject( CurrentValue, (position) );
 					firstName = false;
 				}
 				ReadGroupValue();

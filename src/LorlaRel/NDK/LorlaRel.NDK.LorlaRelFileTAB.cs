@@ -601,7 +601,7 @@ namespace LorlaRel.NDK
       BufferLines = new Borland.Vcl.TStringList();
       FileName = _path;
       // Default used when no charset token matches.
-      codePage = (Int32)System.Text.Encoding.Default.CodePage;
+      codePage = System.Text.Encoding.Default.CodePage;
     }
 
       #endregion

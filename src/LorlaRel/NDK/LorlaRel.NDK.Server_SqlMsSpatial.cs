@@ -559,7 +559,7 @@ namespace LorlaRel.NDK
                     }
                     // The second argument is true only when the fields come from another layer.
                     _layer.PrepareExportFieldNames(symbolWidth, (System.Object.Equals(
-                    (Object)this, (Object)_layer) == false));
+                    this, _layer) == false));
                     oGisDB.sqlTransactRestructStart();
                     try {
                         var ftr3 = _layer.Fields.Count - 1;
@@ -591,7 +591,7 @@ namespace LorlaRel.NDK
                                     else {
                                         // Unsaved fields are added as new columns. When copying
                                         // from another layer, every field is added.
-                                        if ((a.Saved == false) || (System.Object.Equals((Object)_layer, (Object)this) == false))
+                                        if ((a.Saved == false) || (System.Object.Equals(_layer, this) == false))
                                         {
                                             // Up to 256 names are tried. On each failure the name
                                             // becomes the kept prefix plus the attempt number,
@@ -1783,7 +1783,7 @@ namespace LorlaRel.NDK
                                                     }
                                                 }
                                             } finally {
-                                                if (!Object.Equals((Object)shp, (Object)shpt))
+                                                if (!Object.Equals(shp, shpt))
                                                 {
                                                     object obj = shpt; LorlaRel.NDK.Units.GisDefs.FreeObject(ref obj); shpt = obj as DRAROVEL_Shape;
                                                 }
@@ -1895,7 +1895,7 @@ namespace LorlaRel.NDK
                             ViewFeatures = "";
                             PrepareExportFieldNames(fi0);
                             // Both layers prepare export names with the same symbol width.
-                            _layer.PrepareExportFieldNames(fi0, (System.Object.Equals((Object)this, (Object)_layer) == false));
+                            _layer.PrepareExportFieldNames(fi0, (System.Object.Equals(this, _layer) == false));
                             MergeStructure(_layer, _restrict, true);
                             macroUpdateStart();
                             try {
@@ -1924,7 +1924,7 @@ namespace LorlaRel.NDK
                                                     }
                                                 }
                                             } finally {
-                                                if (!Object.Equals((Object)shp, (Object)shpt))
+                                                if (!Object.Equals(shp, shpt))
                                                 {
                                                     object obj = shpt; LorlaRel.NDK.Units.GisDefs.FreeObject(ref obj); shpt = obj as DRAROVEL_Shape;
                                                 }
@@ -1993,7 +1993,7 @@ namespace LorlaRel.NDK
                         while ((oGisDB.sqlQueryEof(0) == false))
                         {
                             nn = VariantHelper.op_Implicit(oGisDB.sqlQueryGetField(Strings.ResourceStrings.ResolveString(511474), 0));
-                            result.AddObject(nn, (object)((byte)0));
+                            result.AddObject(nn, ((byte)0));
                             oGisDB.sqlQueryMoveNext(0);
                         }
                     } catch (System.Exception e) {

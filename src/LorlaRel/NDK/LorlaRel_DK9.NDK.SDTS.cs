@@ -439,7 +439,7 @@ namespace LorlaRel.NDK
 				// field.Data is an offset into the record buffer. The row must lie wholly inside
 				// that buffer before it is copied.
 				if(field.Data < 0 ||
-				   (System.Int64)field.Data + rowSize > ddfRecord.Data.Length) {
+				   field.Data + rowSize > ddfRecord.Data.Length) {
 					return Result;
 					}
                 // _pData is always replaced by a new array of exactly ColumnCount times rasterType

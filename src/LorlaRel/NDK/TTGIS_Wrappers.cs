@@ -203,7 +203,7 @@ namespace LorlaRel.NDK
             lb.lbStyle = (uint)_brush.Style;
             lb.lbColor = (uint)Borland.Vcl.Units.Graphics.ColorToRGB(
                 LorlaRel.NDK.Units.GisDefs.ConvertColor(_brush.Color));
-            lb.lbHatch = (IntPtr)(int)_brush.Hatch;
+            lb.lbHatch = (IntPtr)_brush.Hatch;
             // Cleared first so a non-pattern brush never keeps the previous bitmap handle; the
             // caller has already saved that handle so it can be deleted.
             _brush.BitmapHandle = IntPtr.Zero;

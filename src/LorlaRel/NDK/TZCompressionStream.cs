@@ -55,7 +55,7 @@ namespace LorlaRel.NDK
 			zStream.next_out = inputBuffer;
 			zStream.avail_out = 65536;
 			zStream.deflateInit(
-				(int) LorlaRel.NDK.Units.GisZLibNet.CompressionLevels[(int) (byte) _level]
+				LorlaRel.NDK.Units.GisZLibNet.CompressionLevels[(byte) _level]
 			);
 		}
 		

@@ -672,7 +672,7 @@ namespace LorlaRel.NDK
 				sectionStart = dwgFile.dataBuffer.offset;
 				sizeArr[0] = bit_read_RC(ref dwgFile.dataBuffer);
 				sizeArr[1] = bit_read_RC(ref dwgFile.dataBuffer);
-				sz = (((int)sizeArr[0]) << 8) + ((int)sizeArr[1]);
+				sz = ((sizeArr[0]) << 8) + (sizeArr[1]);
 				objectOffset = 0;
 				while(dwgFile.dataBuffer.offset - sectionStart < sz)
 				{
@@ -904,7 +904,7 @@ namespace LorlaRel.NDK
 						break;
 				} // switch 
 
-				result.typeId = (uint)(otype);
+				result.typeId = (otype);
 			}
 			else
 			{
@@ -923,7 +923,7 @@ namespace LorlaRel.NDK
 				} // if 
 				if(result != null)
 				{
-					result.typeId = (uint)(otype);
+					result.typeId = (otype);
 				} // if 
 			} // if 
 			return result;

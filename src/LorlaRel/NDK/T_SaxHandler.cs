@@ -97,7 +97,7 @@ namespace LorlaRel.NDK
 			int len = (_str == null) ? 0 : _str.Length;
 			System.Char[] __fastTmp = new char[len];
 			int first = LorlaRel.NDK.Units.GisDefs.StringFirst();
-			int last = LorlaRel.NDK.Units.GisDefs.StringLast((System.String)(_str));
+			int last = LorlaRel.NDK.Units.GisDefs.StringLast((_str));
 			for (i = first; i <= last; i++)
 			{
 				// Indexing with i - 1 treats the bounds from StringFirst and StringLast as

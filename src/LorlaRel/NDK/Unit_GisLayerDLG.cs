@@ -52,7 +52,7 @@ namespace LorlaRel.NDK
    // Registers DRAROVEL_LayerDLG through its shared ClassInfo2 instance, with all operations allowed
    // and layer and format types left Unknown. The three text arguments are looked up by resource
    // number on every call.
-   LorlaRel.NDK.Units.GisRegistredLayers.RegisterLayer(global::Strings.ResourceStrings.ResolveString(345632), global::Strings.ResourceStrings.ResolveString(345648), (DRAROVEL_LayerAbstract.LayerAbstractClassInfo)DRAROVEL_LayerDLG.ClassInfo2.Instance, 
+   LorlaRel.NDK.Units.GisRegistredLayers.RegisterLayer(global::Strings.ResourceStrings.ResolveString(345632), global::Strings.ResourceStrings.ResolveString(345648), DRAROVEL_LayerDLG.ClassInfo2.Instance, 
      global::Strings.ResourceStrings.ResolveString(345698), DRAROVEL_RegisteredLayerType.gisRegisteredLayerTypeVector, DRAROVEL_RegisteredFormatType.gisRegisteredFormatTypeLocal, (DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeRead | DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeWrite | DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeCreate | DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeMerge), false);
   }
 

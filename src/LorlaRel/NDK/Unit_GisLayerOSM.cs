@@ -54,7 +54,7 @@ namespace LorlaRel.NDK
 			// Registers the OSM layer class as a local, read-only vector format. The three names
 			// come from resource strings looked up by ID, so changing them means changing the
 			// resources, not this call.
-			GisRegistredLayers.RegisterLayer(Strings.ResourceStrings.ResolveString(331874), Strings.ResourceStrings.ResolveString(331890), ((DRAROVEL_LayerAbstract.LayerAbstractClassInfo)(layerClass)), Strings.ResourceStrings.ResolveString(331934), layerType, formatType, operations, flag);
+			GisRegistredLayers.RegisterLayer(Strings.ResourceStrings.ResolveString(331874), Strings.ResourceStrings.ResolveString(331890), ((layerClass)), Strings.ResourceStrings.ResolveString(331934), layerType, formatType, operations, flag);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

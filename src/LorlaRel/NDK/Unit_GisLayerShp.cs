@@ -16,7 +16,7 @@ namespace LorlaRel.NDK
             // extent and scan. The names come from the resource table at run time, and the factory
             // comes from the SHP layer's class reference, so no layer object exists until one is
             // opened.
-            LorlaRel.NDK.Units.GisRegistredLayers.RegisterLayer(Strings.ResourceStrings.ResolveString(312862), Strings.ResourceStrings.ResolveString(312878), (DRAROVEL_LayerAbstract.LayerAbstractClassInfo)DRAROVEL_LayerSHP.ShpLayerClassRef.Instance, Strings.ResourceStrings.ResolveString(312920), DRAROVEL_RegisteredLayerType.gisRegisteredLayerTypeVector, DRAROVEL_RegisteredFormatType.gisRegisteredFormatTypeLocal, DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeWrite | DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeRead | DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeCreate | DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeMerge, true);
+            LorlaRel.NDK.Units.GisRegistredLayers.RegisterLayer(Strings.ResourceStrings.ResolveString(312862), Strings.ResourceStrings.ResolveString(312878), DRAROVEL_LayerSHP.ShpLayerClassRef.Instance, Strings.ResourceStrings.ResolveString(312920), DRAROVEL_RegisteredLayerType.gisRegisteredLayerTypeVector, DRAROVEL_RegisteredFormatType.gisRegisteredFormatTypeLocal, DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeWrite | DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeRead | DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeCreate | DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeMerge, true);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

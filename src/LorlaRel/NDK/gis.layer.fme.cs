@@ -109,10 +109,10 @@ namespace LorlaRel.NDK
 				var i = base.cursorOpen() ;
 				System.Array.Resize( ref CursorSlots, i + 1 ) ;
 				CursorSlots[i].IsOpen = true ;
-				CursorSlots[i].PointShape = new DRAROVEL_ShapePoint( (DRAROVEL_Shape)null, null, false, -1, null ) ;
-				CursorSlots[i].MultiPointShape = new DRAROVEL_ShapeMultiPoint( (DRAROVEL_Shape)null, null, false, -1, null ) ;
-				CursorSlots[i].ArcShape = new DRAROVEL_ShapeArc( (DRAROVEL_Shape)null, null, false, -1, null ) ;
-				CursorSlots[i].PolygonShape = new DRAROVEL_ShapePolygon( (DRAROVEL_Shape)null, null, false, -1, null ) ;
+				CursorSlots[i].PointShape = new DRAROVEL_ShapePoint( null, null, false, -1, null ) ;
+				CursorSlots[i].MultiPointShape = new DRAROVEL_ShapeMultiPoint( null, null, false, -1, null ) ;
+				CursorSlots[i].ArcShape = new DRAROVEL_ShapeArc( null, null, false, -1, null ) ;
+				CursorSlots[i].PolygonShape = new DRAROVEL_ShapePolygon( null, null, false, -1, null ) ;
 				CursorSlots[i].LastUid = -1 ;
 				// first cursor is reserved - allocate new one
 				if ( i > 0 ) {

@@ -102,8 +102,8 @@ namespace LorlaRel.NDK.Units
                         if ( copyLength > 0 )
                         {
                             System.Array.Copy(
-                              (System.Array)oldArgs,
-                              (System.Array)target,
+                              oldArgs,
+                              target,
                               copyLength
                            );
                         }

@@ -332,13 +332,13 @@ namespace LorlaRel.NDK.Units {
 					// An existing file is opened read-write but not recreated, so its content is
 					// untouched by the probe.
 					if (SafeFileExists(lPath)) {
-						TFileStream fs = new TFileStream (lPath, (ushort)(SysUtils.fmOpenReadWrite | SysUtils.fmShareDenyNone)) ;
+						TFileStream fs = new TFileStream (lPath, (SysUtils.fmOpenReadWrite | SysUtils.fmShareDenyNone)) ;
                         Object FileStreamParam = fs;
                         FreeObject(ref FileStreamParam);
                         fs = FileStreamParam as TFileStream;
                     }
 					else {
-						TFileStream fs = new TFileStream (lPath, (ushort)65535); 
+						TFileStream fs = new TFileStream (lPath, 65535); 
                         Object FileStreamParam = fs;
                         FreeObject(ref FileStreamParam);
                         fs = FileStreamParam as TFileStream;

@@ -1128,7 +1128,7 @@ public sealed partial class GisDefs {
     finally {
         
              {
-                object config_obj = ((object)(ConfigFile));
+                object config_obj = ((ConfigFile));
                 // Passed to FreeObject in finally, so this runs even when ReadString throws. The
                 // variable is then updated from what FreeObject leaves in config_obj.
                 FreeObject( ref  config_obj ) ;

@@ -16,50 +16,50 @@ namespace LorlaRel.NDK.Units
 		public const  string CADRG_NTIF2X_IDENTIFIER = "NITF02.";
 		public const  string CADRG_NTIF20_IDENTIFIER = "NITF02.00";
 		public const  string CADRG_NTIF21_IDENTIFIER = "NITF02.10";
-		public const  byte CADRG_TOC_NOT_NTIF_OFFSET = (byte) 0;
-		public const  byte CADRG_PRODUCT_DATA_TYPE_CADRG = (byte) 0;
-		public const  byte CADRG_PRODUCT_DATA_TYPE_CIB = (byte) 1;
+		public const  byte CADRG_TOC_NOT_NTIF_OFFSET = 0;
+		public const  byte CADRG_PRODUCT_DATA_TYPE_CADRG = 0;
+		public const  byte CADRG_PRODUCT_DATA_TYPE_CIB = 1;
 		public const  string CADRG_CADRG_TAG = "CADRG";
 		public const  string CADRG_CIB_TAG = "CIB";
 		/// <summary>
 		/// Location section IDs run consecutively from 128 to 153.
 		/// </summary>
-		public const  byte CADRG_LOC_HEADER_SECTION = (byte) 128;
-		public const  byte CADRG_LOC_LOCATION_SECTION = (byte) 129;
-		public const  byte CADRG_LOC_COVERAGE_SECTION = (byte) 130;
-		public const  byte CADRG_LOC_COMPRESSION_SECTION = (byte) 131;
-		public const  byte CADRG_LOC_COMPRESSION_LOOKUP_SUBSECTION = (byte) 132;
-		public const  byte CADRG_LOC_COMPRESSION_PARAMETER_SUBSECTION = (byte) 133;
-		public const  byte CADRG_LOC_COLORGRAY_SECTION_SUBHEADER = (byte) 134;
-		public const  byte CADRG_LOC_COLORMAP_SUBSECTION = (byte) 135;
-		public const  byte CADRG_LOC_IMAGE_DESCR_SUBHEADER = (byte) 136;
-		public const  byte CADRG_LOC_IMAGE_DISPLAY_PARAM_SUBHEADER = (byte) 137;
-		public const  byte CADRG_LOC_MASK_SUBSECTION = (byte) 138;
-		public const  byte CADRG_LOC_COLOR_CONVERTER_SUBSECTION = (byte) 139;
-		public const  byte CADRG_LOC_SPATIAL_DATA_SUBSECTION = (byte) 140;
-		public const  byte CADRG_LOC_ATTRIBUTE_SECTION_SUBHEADER = (byte) 141;
-		public const  byte CADRG_LOC_ATTRIBUTE_SUBSECTION = (byte) 142;
-		public const  byte CADRG_LOC_EXPLICIT_AREAL_TABLE = (byte) 143;
-		public const  byte CADRG_LOC_RELATED_IMAGE_SECTION_SUBHEADER = (byte) 144;
-		public const  byte CADRG_LOC_RELATED_IMAGE_SUBSECTION = (byte) 145;
-		public const  byte CADRG_LOC_REPLACE_UPDATE_SECTION_SUBHEADER = (byte) 146;
-		public const  byte CADRG_LOC_REPLACE_UPDATE_TABLE = (byte) 147;
-		public const  byte CADRG_LOC_BOUNDARY_SECTION_SUBHEADER = (byte) 148;
-		public const  byte CADRG_LOC_BOUNDARY_RECTANGLE_TABLE = (byte) 149;
-		public const  byte CADRG_LOC_FRAME_FILE_INDEX_SUBHEADER = (byte) 150;
-		public const  byte CADRG_LOC_FRAME_FILE_INDEX_SUBSECTION = (byte) 151;
-		public const  byte CADRG_LOC_COLOR_TABLE_SECTION_SUBHEADER = (byte) 152;
-		public const  byte CADRG_LOC_COLOR_TABLE_INDEX_RECORD = (byte) 153;
-		public const  ushort CADRG_LOC_PRODUCT_DATA_TYPE = (ushort) 481;
-		public const  byte CADRG_FRAME_NOT_NTIF_OFFSET = (byte) 0;
-		public const  byte CADRG_COLOR_TABLE_ENTRIES = (byte) 217;
-		public const  byte CADRG_FRAME_CACHE_SIZE = (byte) 10;
-		public const  uint CADRG_CACHE_ENTRY_AVAILABLE = (uint) 0xffffffff;
-		public const  ushort CADRG_RGBMBITMAP_DIMSIZE = (ushort) 1536;
+		public const  byte CADRG_LOC_HEADER_SECTION = 128;
+		public const  byte CADRG_LOC_LOCATION_SECTION = 129;
+		public const  byte CADRG_LOC_COVERAGE_SECTION = 130;
+		public const  byte CADRG_LOC_COMPRESSION_SECTION = 131;
+		public const  byte CADRG_LOC_COMPRESSION_LOOKUP_SUBSECTION = 132;
+		public const  byte CADRG_LOC_COMPRESSION_PARAMETER_SUBSECTION = 133;
+		public const  byte CADRG_LOC_COLORGRAY_SECTION_SUBHEADER = 134;
+		public const  byte CADRG_LOC_COLORMAP_SUBSECTION = 135;
+		public const  byte CADRG_LOC_IMAGE_DESCR_SUBHEADER = 136;
+		public const  byte CADRG_LOC_IMAGE_DISPLAY_PARAM_SUBHEADER = 137;
+		public const  byte CADRG_LOC_MASK_SUBSECTION = 138;
+		public const  byte CADRG_LOC_COLOR_CONVERTER_SUBSECTION = 139;
+		public const  byte CADRG_LOC_SPATIAL_DATA_SUBSECTION = 140;
+		public const  byte CADRG_LOC_ATTRIBUTE_SECTION_SUBHEADER = 141;
+		public const  byte CADRG_LOC_ATTRIBUTE_SUBSECTION = 142;
+		public const  byte CADRG_LOC_EXPLICIT_AREAL_TABLE = 143;
+		public const  byte CADRG_LOC_RELATED_IMAGE_SECTION_SUBHEADER = 144;
+		public const  byte CADRG_LOC_RELATED_IMAGE_SUBSECTION = 145;
+		public const  byte CADRG_LOC_REPLACE_UPDATE_SECTION_SUBHEADER = 146;
+		public const  byte CADRG_LOC_REPLACE_UPDATE_TABLE = 147;
+		public const  byte CADRG_LOC_BOUNDARY_SECTION_SUBHEADER = 148;
+		public const  byte CADRG_LOC_BOUNDARY_RECTANGLE_TABLE = 149;
+		public const  byte CADRG_LOC_FRAME_FILE_INDEX_SUBHEADER = 150;
+		public const  byte CADRG_LOC_FRAME_FILE_INDEX_SUBSECTION = 151;
+		public const  byte CADRG_LOC_COLOR_TABLE_SECTION_SUBHEADER = 152;
+		public const  byte CADRG_LOC_COLOR_TABLE_INDEX_RECORD = 153;
+		public const  ushort CADRG_LOC_PRODUCT_DATA_TYPE = 481;
+		public const  byte CADRG_FRAME_NOT_NTIF_OFFSET = 0;
+		public const  byte CADRG_COLOR_TABLE_ENTRIES = 217;
+		public const  byte CADRG_FRAME_CACHE_SIZE = 10;
+		public const  uint CADRG_CACHE_ENTRY_AVAILABLE = 0xffffffff;
+		public const  ushort CADRG_RGBMBITMAP_DIMSIZE = 1536;
 		/// <summary>
 		/// Equals CADRG_RGBMBITMAP_DIMSIZE squared: 1536 × 1536 = 2359296.
 		/// </summary>
-		public const  uint CADRG_RGBMBITMAP_SIZE = (uint) 2359296;
+		public const  uint CADRG_RGBMBITMAP_SIZE = 2359296;
 		/// <summary>
 		/// A 32-byte set with one bit per byte value. Bytes in the set end a word in ccoWord
 		/// searches.
@@ -160,7 +160,7 @@ namespace LorlaRel.NDK.Units
 					int first_index = 1;
 					//String length
 					byte sstr_len = (byte)((_sstr != null ? _sstr.Length : 0));
-					i = (int)first_index;
+					i = first_index;
 					if (sstr_len >= i)
 					{
 						sstr_len++;

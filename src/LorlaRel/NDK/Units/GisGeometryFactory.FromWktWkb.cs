@@ -365,7 +365,7 @@ namespace LorlaRel.NDK.Units
                 Borland.Delphi.Units.System.ExceptionObject = e;
                 result = null;
                 Borland.Delphi.Units.System.ExceptionObject = null;
-            } finally { object obj = (object)dummy_shape;
+            } finally { object obj = dummy_shape;
                LorlaRel.NDK.Units.GisDefs.FreeObject(ref obj ); dummy_shape = obj as DRAROVEL_ShapePoint; }
             return result;
         }
@@ -415,7 +415,7 @@ namespace LorlaRel.NDK.Units
             ReadBytes(a.Data, ref a.Length, ref temp, 4u); 
             // Bytes 01 02 03 04 give 0x04030201. The shift by 24 is done as int and may be
             // negative, but casting to uint keeps the bit pattern.
-            result = (uint)((temp[0]) | ((int)(temp[1]) << 8) | ((int)(temp[2]) << 16) | ((int)(temp[3]) << 24));
+            result = (uint)((temp[0]) | ((temp[1]) << 8) | ((temp[2]) << 16) | ((temp[3]) << 24));
             return result;
         }
 
@@ -439,7 +439,7 @@ namespace LorlaRel.NDK.Units
 
             ReadBytes(a.Data, ref a.Length, ref temp, 4u); 
             // The same bytes 01 02 03 04 give 0x01020304 here.
-            result = (uint)((temp[3]) | ((int)(temp[2]) << 8) | ((int)(temp[1]) << 16) | ((int)(temp[0]) << 24));
+            result = (uint)((temp[3]) | ((temp[2]) << 8) | ((temp[1]) << 16) | ((temp[0]) << 24));
             return result;
         }
         

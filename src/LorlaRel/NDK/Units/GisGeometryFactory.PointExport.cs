@@ -1019,9 +1019,9 @@ namespace LorlaRel.NDK.Units
           // otherwise all three keep the values they came in with.
           if ( _currentPosition <= _param.Flags - 1 )
           {
-            _section   = (uint)0 ;
-            _place_holes = (uint)0 ;
-            _shape_target_length = (uint)0 ;
+            _section   = 0 ;
+            _place_holes = 0 ;
+            _shape_target_length = 0 ;
 
             // Scans forward from the outer ring and stops at the first following ring not
             // contained in it, so only a contiguous run of holes is counted.
@@ -1031,12 +1031,12 @@ namespace LorlaRel.NDK.Units
               
               if ( rr == _currentPosition ) {
                 // Outer ring: 20 bytes plus 24 per point, e.g. 5 points give 140.
-                _shape_target_length = _shape_target_length + (uint)(20 + li_count * 24) ;
+                _shape_target_length = _shape_target_length + (20 + li_count * 24) ;
               }
               else if ( IsPartContained( ref _param, (int)_currentPosition, rr ) ) {
-                _place_holes = _place_holes + (uint)1 ;
+                _place_holes = _place_holes + 1 ;
                 // Each hole: 24 bytes plus 24 per point, e.g. 4 points give 120.
-                _section = _section + (uint)(24 + li_count * 24) ;
+                _section = _section + (24 + li_count * 24) ;
               }
               else
                 break ;
@@ -1064,7 +1064,7 @@ namespace LorlaRel.NDK.Units
           // Walks all rings in order. A ring counts as a hole of the most recent outer ring when
           // IsPartContained says so, and as a new outer ring otherwise. _section ends as the
           // number of outer rings.
-          _section = (uint)0 ;
+          _section = 0 ;
           uint li_start = 0 ;
           bool lb_data  = true ;
         
@@ -1079,10 +1079,10 @@ namespace LorlaRel.NDK.Units
             if( lb_hole ) 
             {
               li_start = (uint)rr ;
-              _section = _section + (uint)1 ;
+              _section = _section + 1 ;
               uint li_count = (uint)_param.Polygon.GetPartSize( rr ) ;
               // Each ring costs 24 bytes plus 24 per point, for outer rings and holes alike.
-              _shape_target_length = _shape_target_length + (uint)(24 + li_count * 24) ;
+              _shape_target_length = _shape_target_length + (24 + li_count * 24) ;
               lb_hole   = false ;
               lb_data   = true ;
             }
@@ -1094,7 +1094,7 @@ namespace LorlaRel.NDK.Units
               if (lb_data)
                 _shape_target_length = _shape_target_length + 44 ;
               uint li_count = (uint)_param.Polygon.GetPartSize( rr ) ;
-              _shape_target_length = _shape_target_length + (uint)(24 + li_count * 24) ;
+              _shape_target_length = _shape_target_length + (24 + li_count * 24) ;
               lb_data          = false ;
             }
             

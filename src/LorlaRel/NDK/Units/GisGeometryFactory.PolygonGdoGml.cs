@@ -519,7 +519,7 @@ namespace LorlaRel.NDK.Units
             areanum = 0;
             // The collection header is 9 bytes: 1 byte for byte order, 4 for the type and 4 for
             // the count.
-            partbytes = (uint)(1 + 4 + 4);
+            partbytes = (1 + 4 + 4);
 
             // Parts are grouped greedily. A new group starts whenever the next part is not
             // contained in the current group's first part. Each group adds its own 9-byte polygon
@@ -532,7 +532,7 @@ namespace LorlaRel.NDK.Units
                     storeid = (uint)i;
                     areanum = areanum + 1;
                     stor = false;
-                    partbytes = partbytes + (uint)(1 + 4 + 4) + GetPartByteSize(ref _data, i);
+                    partbytes = partbytes + (1 + 4 + 4) + GetPartByteSize(ref _data, i);
                 }
                 else
                 {

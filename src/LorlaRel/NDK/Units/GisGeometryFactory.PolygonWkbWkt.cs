@@ -246,16 +246,16 @@ namespace LorlaRel.NDK.Units
 
 			Int32 cC, i ;
 			Int32 cN, k ;
-			Int32 a_1 = p.fShape.GetPartSize ( (int)_part ) - 1 ;
+			Int32 a_1 = p.fShape.GetPartSize ( _part ) - 1 ;
 			for ( k = 0 ; k <= a_1 ; k++ ) {
 
-				spt = p.fShape.GetPoint ( (int)_part, (int)k ) ;
+				spt = p.fShape.GetPoint ( _part, k ) ;
 				DRAROVEL_Extent ext = p.fShape.Extent ;
 				if (( ext.XMax == ext.XMin )&&( ext.YMax == ext.YMin )&&(spt.X == ext.XMin)&&(spt.Y == ext.YMin)) {
 				    result = true;
 				    break;
 				}
-				cN = p.fShape.GetPartSize ( (int)_idx );
+				cN = p.fShape.GetPartSize ( _idx );
 				// cC starts at the last vertex, so the first edge tested is the closing edge from
 				// the last vertex to vertex 0.
 				cC = cN -1;
@@ -264,8 +264,8 @@ namespace LorlaRel.NDK.Units
 
 				for ( i = 0 ; i <= a_2 ; i++ ) {
 
-					rpt = p.fShape.GetPoint ( (int)_idx, (int)i ) ;
-					ppt = p.fShape.GetPoint ( (int)_idx, (int)cC ) ;
+					rpt = p.fShape.GetPoint ( _idx, i ) ;
+					ppt = p.fShape.GetPoint ( _idx, cC ) ;
 
 					cC = i;
 
@@ -389,7 +389,7 @@ namespace LorlaRel.NDK.Units
 
 			switch ( p.fShape.Dimension ) {
 				case DRAROVEL_DimensionType.gisDimensionTypeZ :
-					pt3 = p.fShape.GetPoint3D ( (int)_p, (int)_pt ) ;
+					pt3 = p.fShape.GetPoint3D ( _p, _pt ) ;
 					p.sb.Append( Borland.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(756862),
 						new object[] {
 							GisDefs.DotFloatToStr( pt3.X ),
@@ -397,7 +397,7 @@ namespace LorlaRel.NDK.Units
 							GisDefs.DotFloatToStr( pt3.Z ) } ) ) ;
 					break;
 				case DRAROVEL_DimensionType.gisDimensionTypeM :
-					pt3 = p.fShape.GetPoint3D ( (int)_p, (int)_pt ) ;
+					pt3 = p.fShape.GetPoint3D ( _p, _pt ) ;
 					p.sb.Append( Borland.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(756882),
 						new object[] {
 							GisDefs.DotFloatToStr( pt3.X ),
@@ -405,7 +405,7 @@ namespace LorlaRel.NDK.Units
 							GisDefs.DotFloatToStr( pt3.M ) } ) ) ;
 					break;
 				case DRAROVEL_DimensionType.gisDimensionTypeZM :
-					pt3 = p.fShape.GetPoint3D ( (int)_p, (int)_pt ) ;
+					pt3 = p.fShape.GetPoint3D ( _p, _pt ) ;
 					p.sb.Append( Borland.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(756902),
 						new object[] {
 							GisDefs.DotFloatToStr( pt3.X ),
@@ -414,7 +414,7 @@ namespace LorlaRel.NDK.Units
 							GisDefs.DotFloatToStr( pt3.M ) } ) ) ;
 					break;
 				default :
-					pt = p.fShape.GetPoint ( (int)_p, (int)_pt ) ;
+					pt = p.fShape.GetPoint ( _p, _pt ) ;
 					p.sb.Append( Borland.Vcl.Units.SysUtils.Format( Strings.ResourceStrings.ResolveString(756848),
 						new object[] { GisDefs.DotFloatToStr( pt.X ), GisDefs.DotFloatToStr( pt.Y ) } ) ) ;
 					break;
@@ -437,11 +437,11 @@ namespace LorlaRel.NDK.Units
 
 					p.sb.Append ( '(' );
 
-					Int32 a_3 = p.fShape.GetPartSize ( (int)j ) - 1 ;
+					Int32 a_3 = p.fShape.GetPartSize ( j ) - 1 ;
 
 					int k ;
 					for ( k = 0 ; k <= a_3 ; k++ ) {
-						Add ( ref p, (int)j, (int)k );
+						Add ( ref p, j, k );
 
 						if (( k != a_3 )) {
 							p.sb.Append( Strings.ResourceStrings.ResolveString(756952) ) ;
@@ -709,7 +709,7 @@ namespace LorlaRel.NDK.Units
 						for ( j = 0 ; j <= ii ; j++ ) {
 							// Each member is written by its own ExportToWKT inside the collection
 							// wrapper, separated by the resource separator.
-							result = result + ( _shp as DRAROVEL_ShapeComplex ).GetShape( (int)j ).ExportToWKT();
+							result = result + ( _shp as DRAROVEL_ShapeComplex ).GetShape( j ).ExportToWKT();
 
 							if (j != ii)
 							{ result = result + Strings.ResourceStrings.ResolveString(757398) ; }

@@ -11,7 +11,7 @@ namespace LorlaRel.NDK.Units
     /// </summary>
     public sealed class GisLayerCADRG
 	{
-        public const  byte SCALE_GAP_PERCENTAGE = (byte) 10;
+        public const  byte SCALE_GAP_PERCENTAGE = 10;
         
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		static GisLayerCADRG()

@@ -885,7 +885,7 @@ namespace LorlaRel.NDK.Units
             double[,] matrix = new double[4, 4];
             // 16 is the element count of a 4x4 array, which Array.Copy walks in row-major order.
             // The identity supplies the untouched rows and columns.
-            Array.Copy((Array)CreateIdentityMatrix(), (Array)matrix, 16);
+            Array.Copy(CreateIdentityMatrix(), matrix, 16);
             matrix[0, 0] = i;
             matrix[0, 1] = j * -1.0;
             matrix[1, 0] = j;
@@ -911,7 +911,7 @@ namespace LorlaRel.NDK.Units
         internal static double[,] CreateScaleMatrix([System.Runtime.InteropServices.In] DRAROVEL_Point3D A)
         {
             double[,] matrix = new double[4, 4];
-            Array.Copy((Array)CreateIdentityMatrix(), (Array)matrix, 16);
+            Array.Copy(CreateIdentityMatrix(), matrix, 16);
             matrix[0, 0] = A.X;
             matrix[1, 1] = A.Y;
             matrix[2, 2] = A.Z;
@@ -921,7 +921,7 @@ namespace LorlaRel.NDK.Units
         internal static double[,] CreateTranslationMatrix([System.Runtime.InteropServices.In] DRAROVEL_Point3D A)
         {
             double[,] matrix = new double[4, 4];
-            Array.Copy((Array)CreateIdentityMatrix(), (Array)matrix, 16);
+            Array.Copy(CreateIdentityMatrix(), matrix, 16);
             matrix[3, 0] = A.X;
             matrix[3, 1] = A.Y;
             matrix[3, 2] = A.Z;
@@ -931,7 +931,7 @@ namespace LorlaRel.NDK.Units
         internal static double[,] CreateBasisMatrix([System.Runtime.InteropServices.In] DRAROVEL_Point3D A, [System.Runtime.InteropServices.In] DRAROVEL_Point3D B, [System.Runtime.InteropServices.In] DRAROVEL_Point3D C)
         {
             double[,] matrix = new double[4, 4];
-            Array.Copy((Array)CreateIdentityMatrix(), (Array)matrix, 16);
+            Array.Copy(CreateIdentityMatrix(), matrix, 16);
             matrix[0, 0] = A.X;
             matrix[1, 0] = B.X;
             matrix[2, 0] = C.X;

@@ -46,7 +46,7 @@ namespace LorlaRel.NDK.Units
 		public static void RegisterGifLayer()
 		{
 			// Registered for the ".GIF" extension as a read-only local pixel format.
-			GisRegistredLayers.RegisterLayer("GIF", "CompuServe Graphics Interchange Format", (DRAROVEL_LayerAbstract.LayerAbstractClassInfo)DRAROVEL_LayerGIF.GifLayerFactory.Instance, ".GIF", DRAROVEL_RegisteredLayerType.gisRegisteredLayerTypePixel, DRAROVEL_RegisteredFormatType.gisRegisteredFormatTypeLocal, DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeRead, true);
+			GisRegistredLayers.RegisterLayer("GIF", "CompuServe Graphics Interchange Format", DRAROVEL_LayerGIF.GifLayerFactory.Instance, ".GIF", DRAROVEL_RegisteredLayerType.gisRegisteredLayerTypePixel, DRAROVEL_RegisteredFormatType.gisRegisteredFormatTypeLocal, DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeRead, true);
 		}
 				
 	}

@@ -96,7 +96,7 @@ namespace LorlaRel.NDK.Units
 		{
 			// Shares the ".IMG" extension with the CADRG reader and is registered as a read-only
 			// local pixel format.
-			GisRegistredLayers.RegisterLayer("EHFA", "ERDAS Imagine File", (DRAROVEL_LayerAbstract.LayerAbstractClassInfo)DRAROVEL_LayerIMG.ImageLayerFactory.Instance393, ".IMG", DRAROVEL_RegisteredLayerType.gisRegisteredLayerTypePixel, DRAROVEL_RegisteredFormatType.gisRegisteredFormatTypeLocal, DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeRead, true);
+			GisRegistredLayers.RegisterLayer("EHFA", "ERDAS Imagine File", DRAROVEL_LayerIMG.ImageLayerFactory.Instance393, ".IMG", DRAROVEL_RegisteredLayerType.gisRegisteredLayerTypePixel, DRAROVEL_RegisteredFormatType.gisRegisteredFormatTypeLocal, DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeRead, true);
 		}
 				
 	}

@@ -324,7 +324,7 @@ namespace LorlaRel.NDK.Units
          } else if ( GisParams.MatchesColorWord( _value, "LightGray" ) ) {
             color = (TColor)12632256 ;
          } else if ( GisParams.MatchesColorWord( _value, "Black" ) ) {
-            color = (TColor)0 ;
+            color = 0 ;
          } else if ( GisParams.MatchesColorWord( _value, "Olive" ) ) {
             color = (TColor)32768 ;
          } else if ( GisParams.MatchesColorWord( _value, "Teal" ) ) {
@@ -391,7 +391,7 @@ namespace LorlaRel.NDK.Units
             return "color:LightGray" ;
          }
 
-         if ( (int)_value == 0 ) {
+         if ( _value == 0 ) {
             return "color:Black" ;
          }
 
@@ -643,7 +643,7 @@ namespace LorlaRel.NDK.Units
 
          // Zero is written as the "Regular" word, because the flag loop below would otherwise
          // produce an empty string.
-         if ( (int)_value == 0 ) {
+         if ( _value == 0 ) {
             return "fontstyle:Regular" ;
          }
 
@@ -692,11 +692,11 @@ namespace LorlaRel.NDK.Units
          // Charset decoding has no prefix check. Both the Windows constant name and the short
          // alias are accepted, and both map to the same byte value.
          if ( GisParams.MatchesCharsetWord( _value, "ANSI_CHARSET" ) ) {
-            return (TFontCharset)0 ;
+            return 0 ;
          }
 
          if ( GisParams.MatchesCharsetWord( _value, "WestEuropean" ) ) {
-            return (TFontCharset)0 ;
+            return 0 ;
          }
 
          if ( GisParams.MatchesCharsetWord( _value, "DEFAULT_CHARSET" ) ) {
@@ -865,7 +865,7 @@ namespace LorlaRel.NDK.Units
       /// </returns>
       public static string ConstructParamFontCharset(  TFontCharset _value ) {
          switch ( _value ) {
-                  case (TFontCharset)0 : return "fontcharset:ANSI_CHARSET" ;
+                  case 0 : return "fontcharset:ANSI_CHARSET" ;
                   case TFontCharset.DEFAULT_CHARSET : return "fontcharset:DEFAULT_CHARSET" ;
                   case (TFontCharset)2 : return "fontcharset:SYMBOL_CHARSET" ;
                   case (TFontCharset)77 : return Strings.ResourceStrings.ResolveString( 1018356 ) ;
@@ -1767,7 +1767,7 @@ namespace LorlaRel.NDK.Units
       internal static DRAROVEL_Bitmap BitmapFromHolder( DRAROVEL_Bitmap _bitmap ) {
          if ( _bitmap != null ) {
             // This wraps the same underlying image in a new DRAROVEL_Bitmap.
-            return new DRAROVEL_Bitmap( (System.Drawing.Image)_bitmap.Bitmap ) ;
+            return new DRAROVEL_Bitmap( _bitmap.Bitmap ) ;
          }
          return null ;
       }

@@ -106,16 +106,16 @@ namespace LorlaRel.NDK
          /// </summary>
          internal static readonly byte[] TabLookupTable = new byte[]
                     {
-                        (byte)0x00, (byte)0x0A, (byte)0x0E, (byte)0x15, (byte)0x0E, (byte)0x16,
-                        (byte)0x1B, (byte)0xA2, (byte)0xA6, (byte)0xAB, (byte)0x1A, (byte)0x2A,
-                        (byte)0x2F, (byte)0xA5, (byte)0xA9, (byte)0xB5, (byte)0xA7, (byte)0xB5,
-                        (byte)0xD9, (byte)0x0F, (byte)0x17, (byte)0x23, (byte)0x13, (byte)0x1F,
-                        (byte)0x2B, (byte)0x0F, (byte)0x17, (byte)0x23, (byte)0x4F, (byte)0x57,
-                        (byte)0x63, (byte)0x9C, (byte)0xA4, (byte)0xA9, (byte)0xA0, (byte)0xA8,
-                        (byte)0xAD, (byte)0xA4, (byte)0xA8, (byte)0xAD, (byte)0x16, (byte)0x1A,
-                        (byte)0x39, (byte)0x0D, (byte)0x11, (byte)0x37, (byte)0xA5, (byte)0xA9,
-                        (byte)0xB5, (byte)0xA4, (byte)0xA8, (byte)0xAD, (byte)0xB2, (byte)0xB6,
-                        (byte)0xDC, (byte)0xBD, (byte)0xBD, (byte)0xF4
+                        0x00, 0x0A, 0x0E, 0x15, 0x0E, 0x16,
+                        0x1B, 0xA2, 0xA6, 0xAB, 0x1A, 0x2A,
+                        0x2F, 0xA5, 0xA9, 0xB5, 0xA7, 0xB5,
+                        0xD9, 0x0F, 0x17, 0x23, 0x13, 0x1F,
+                        0x2B, 0x0F, 0x17, 0x23, 0x4F, 0x57,
+                        0x63, 0x9C, 0xA4, 0xA9, 0xA0, 0xA8,
+                        0xAD, 0xA4, 0xA8, 0xAD, 0x16, 0x1A,
+                        0x39, 0x0D, 0x11, 0x37, 0xA5, 0xA9,
+                        0xB5, 0xA4, 0xA8, 0xAD, 0xB2, 0xB6,
+                        0xDC, 0xBD, 0xBD, 0xF4
                     };
          [MethodImpl(MethodImplOptions.NoInlining)]
                               static GisFileTAB()
@@ -256,7 +256,7 @@ namespace LorlaRel.NDK
          /// <summary>
          ///   Max size of buffer when rows are same size.
          /// </summary>
-         public const uint MAX_STRIP_BUFFER_SIZE = (uint)1024000;
+         public const uint MAX_STRIP_BUFFER_SIZE = 1024000;
          /// <summary>
          ///   Default memory threshold.
          /// </summary>
@@ -264,7 +264,7 @@ namespace LorlaRel.NDK
          /// <summary>
          ///   Constant used for float approximation.
          /// </summary>
-         public const double VERY_CLOSE = (double)1e-12;
+         public const double VERY_CLOSE = 1e-12;
          public const byte HPIXELS = 10;
          public const byte VPIXELS = 3;
          private static class PixelWorkspace
@@ -436,7 +436,7 @@ namespace LorlaRel.NDK
             // BitConverter reads in host byte order, so the result is the big-endian reading of
             // the source only on a little-endian host. Example there: bytes 0xFF, 0xFE give
             // 0xFFFE, that is -2.
-            Result  = (short)System.BitConverter.ToInt16( tmpary0, 0 );
+            Result  = System.BitConverter.ToInt16( tmpary0, 0 );
             return Result;
          }
          /// <summary>
@@ -470,7 +470,7 @@ namespace LorlaRel.NDK
             _arr[ _off + 2 ]  = z;
             // Composed as little-endian from the reversed bytes. Example: 01 02 03 04 at _off
             // become 04 03 02 01 in the buffer, and the result is 0x01020304.
-            uint Result = (uint)(_arr[ _off ] + ((uint)_arr[ _off + 1 ] << 8) + ((uint)_arr[ _off + 2 ] << 16) + ((uint)_arr[ _off + 3 ] << 24));
+            uint Result = (_arr[ _off ] + ((uint)_arr[ _off + 1 ] << 8) + ((uint)_arr[ _off + 2 ] << 16) + ((uint)_arr[ _off + 3 ] << 24));
             return Result;
          }
          /// <summary>
@@ -534,7 +534,7 @@ namespace LorlaRel.NDK
             Lo       = (ushort)( Lo ^ ( (byte)( Lo ^ ( Lo >> 8 ) ) ^ ( (uint)(byte)( Lo ^ ( Lo >> 8 ) ) << 8 ) ) );
             // The halves also trade places, so the whole value is reversed. Example: 0x11223344
             // gives Hi 0x2211 and Lo 0x4433, so the result is 0x44332211.
-            uint Result = (uint)(Hi | ((uint)Lo << 16));
+            uint Result = (Hi | ((uint)Lo << 16));
             return Result;
          }
          /// <summary>
@@ -560,7 +560,7 @@ namespace LorlaRel.NDK
              Lo = (ushort)( Lo ^ ( (byte)( Lo ^ ( Lo >> 8 ) ) ^ ( (uint)(byte)( Lo ^ ( Lo >> 8 ) ) << 8 ) ) );
             // Unlike SwapLongInt, the halves keep their positions and only the bytes inside each
             // half move. Example: 0x11223344 becomes 0x22114433.
-            uint Result = (uint)Lo | (((uint)Hi) << 16);
+            uint Result = Lo | (((uint)Hi) << 16);
             return Result;
          }
          /// <summary>
@@ -630,7 +630,7 @@ namespace LorlaRel.NDK
             b = tmpary0[0];
             tmpary0[0]  = tmpary0[1];
             tmpary0[1]  = b;
-            Result = (short)System.BitConverter.ToInt16( tmpary0,  0);
+            Result = System.BitConverter.ToInt16( tmpary0,  0);
             return  Result;
          }
          #region NoInlining

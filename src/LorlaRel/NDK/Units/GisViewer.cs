@@ -109,7 +109,7 @@ public sealed class GisViewer
 	   GisRegistredLayers.RegisterLayer(
 	    "external layer",
 	    "External layers",
-	    (DRAROVEL_LayerAbstract.LayerAbstractClassInfo)DRAROVEL_LayerProject.ClassDescriptor.Instance399,
+	    DRAROVEL_LayerProject.ClassDescriptor.Instance399,
 	    "GIS project import",
 	    DRAROVEL_RegisteredLayerType.gisRegisteredLayerTypeProject,
 	    DRAROVEL_RegisteredFormatType.gisRegisteredFormatTypeLocal,

@@ -95,7 +95,7 @@ namespace LorlaRel.NDK.Units
                 // Every part is exported first so its length is known before the output array is
                 // sized.
                 for( i = 0 ; i <= ii - 1 ; i++ ) {
-                    currentWkb = arrays[i] as object ;
+                    currentWkb = arrays[i] ;
                     ( _shp as DRAROVEL_ShapeComplex ).GetShape( i ).ExportToWKB(
                         ref currentWkb
                     ) ;
@@ -189,7 +189,7 @@ namespace LorlaRel.NDK.Units
                 arrays = new object[( int )ii] ;
 
                 for( i = 0 ; i <= ii - 1 ; i++ ) {
-                    currentGdo = arrays[i] as object ;
+                    currentGdo = arrays[i] ;
                     ( _shp as DRAROVEL_ShapeComplex ).GetShape( i ).ExportToGDO(
                         ref currentGdo
                     ) ;

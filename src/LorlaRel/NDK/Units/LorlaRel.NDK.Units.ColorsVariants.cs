@@ -72,7 +72,7 @@ namespace LorlaRel.NDK.Units
 		{
 			// TColor keeps red in the low byte and blue in bits 16-23. For example, r = 255, g =
 			// 128, b = 0 gives 0x0080FF.
-			TColor result = (TColor  )((  (uint )_b << 16) + (  (uint )_g << 8) + (  (uint )_r));
+			TColor result = (TColor  )((  (uint )_b << 16) + (  (uint )_g << 8) + (  _r));
 
 			return result ;
 		}
@@ -378,7 +378,7 @@ namespace LorlaRel.NDK.Units
 
 			// Flag 2 makes TranslateCharsetInfo treat the first argument as a code page. If lookup
 			// fails, it falls back to charset 1, DEFAULT_CHARSET.
-			if (   (int)GisDefs.TranslateCharsetInfo( codepage , ref info , 2 ) != 0
+			if (   GisDefs.TranslateCharsetInfo( codepage , ref info , 2 ) != 0
 			)
 			{
 				result = (TFontCharset  )((byte )info.ciCharset) ;

@@ -45,7 +45,7 @@ namespace LorlaRel.NDK.Units
         {
         	// Registers a pixel grid format for reading only; the three strings come from the
         	// resource table by id, and the final true flag is passed to the registry as given.
-        	GisRegistredLayers.RegisterLayer(Strings.ResourceStrings.ResolveString(761816), Strings.ResourceStrings.ResolveString(761832), (DRAROVEL_LayerAbstract.LayerAbstractClassInfo)DRAROVEL_LayerGRD.ClassInfo2.Instance390, Strings.ResourceStrings.ResolveString(761872), DRAROVEL_RegisteredLayerType.gisRegisteredLayerTypePixel, DRAROVEL_RegisteredFormatType.gisRegisteredFormatTypeLocal, DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeRead, true);
+        	GisRegistredLayers.RegisterLayer(Strings.ResourceStrings.ResolveString(761816), Strings.ResourceStrings.ResolveString(761832), DRAROVEL_LayerGRD.ClassInfo2.Instance390, Strings.ResourceStrings.ResolveString(761872), DRAROVEL_RegisteredLayerType.gisRegisteredLayerTypePixel, DRAROVEL_RegisteredFormatType.gisRegisteredFormatTypeLocal, DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeRead, true);
         }
     }
 }

@@ -338,7 +338,7 @@ namespace LorlaRel.NDK.Units {
 				v = Borland.Vcl.Units.Math.RoundTo( a, (Borland.Vcl.TRoundToRange)(-1) ) ;
 			}
 			else {
-				v = Borland.Vcl.Units.Math.RoundTo( a, (Borland.Vcl.TRoundToRange)0 ) ;
+				v = Borland.Vcl.Units.Math.RoundTo( a, 0 ) ;
 			}
 			return v ;
 		}

@@ -72,7 +72,7 @@ public sealed partial class GisDefs
             sign = _sign;
         }
         // A zero sign is treated as positive, so the result is never forced to zero.
-        if ( (sbyte)(sign) == 0 ) {
+        if ( (sign) == 0 ) {
             sign = Borland.Vcl.TValueSign.MaxValue;
         }
         // The signs of _min and _sec are ignored, so a negative value below one degree needs a
@@ -1242,7 +1242,7 @@ public sealed partial class GisDefs
         // exist or the conversion fails.
         resolved = GisAliasList().Resolve(_path);
         if ( SafeFileExists(resolved) ) {
-            buf = new StringBuilder((int)8193);
+            buf = new StringBuilder(8193);
             len = Interop.NativeMethods.GetShortPathName(resolved, buf, (uint)(buf.Capacity - 1));
             // A return of 0 means failure, and a value of the buffer size or more means the buffer
             // was too small. In both cases the resolved long path is used.

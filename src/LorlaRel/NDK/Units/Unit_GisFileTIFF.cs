@@ -185,7 +185,7 @@ DRAROVEL_RegisteredFormatType formatType;
 DRAROVEL_RegisteredOperations operations;
 bool enabled;
 
-layerClass = (DRAROVEL_LayerAbstract.LayerAbstractClassInfo)DRAROVEL_LayerDTED.LayerDTEDClass.Instance387;
+layerClass = DRAROVEL_LayerDTED.LayerDTEDClass.Instance387;
 layerType = DRAROVEL_RegisteredLayerType.gisRegisteredLayerTypeGrid;
 formatType = DRAROVEL_RegisteredFormatType.gisRegisteredFormatTypeLocal;
 operations = DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeRead;
@@ -232,7 +232,7 @@ DRAROVEL_RegisteredFormatType formatType;
 DRAROVEL_RegisteredOperations operations;
 bool enabled;
 
-layerClass = (DRAROVEL_LayerAbstract.LayerAbstractClassInfo)DRAROVEL_LayerFLT.LayerFactory.Instance389;
+layerClass = DRAROVEL_LayerFLT.LayerFactory.Instance389;
 layerType = DRAROVEL_RegisteredLayerType.gisRegisteredLayerTypeGrid;
 formatType = DRAROVEL_RegisteredFormatType.gisRegisteredFormatTypeLocal;
 operations = DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeRead;
@@ -271,7 +271,7 @@ internal static short SwapInt16([System.Runtime.InteropServices.In] short a)
 {
   // Both halves are masked after widening to int, so the sign bits a negative short carries into
   // the upper int bits are dropped before shifting. As a result, -1 (0xFFFF) comes back as -1.
-  short result = (short) ((int) ((int) ((int) a & (int) byte.MaxValue) << 8) | (int) ((int) ((int) a & 65280) >> 8));
+  short result = (short) (((a & byte.MaxValue) << 8) | ((a & 65280) >> 8));
   return result;
 }
 
@@ -284,7 +284,7 @@ internal static int SwapInt32([System.Runtime.InteropServices.In] int a)
 {
   // The top byte is shifted as uint so the shift is logical. A signed shift would fill the upper
   // bits with copies of the sign bit whenever the input is negative.
-  int result = ((int) a & (int) byte.MaxValue) << 24 | ((int) a & 65280) << 8 | ((int) a & 16711680) >> 8 | (int) ((uint) ((int) a & -16777216) >> 24);
+  int result = (a & byte.MaxValue) << 24 | (a & 65280) << 8 | (a & 16711680) >> 8 | (int) ((uint) (a & -16777216) >> 24);
   return result;
 }
 
@@ -298,7 +298,7 @@ internal static int ReadBigEndianInt32([System.Runtime.InteropServices.In] byte[
 {
   // Bytes widen to int without sign extension, so only the byte shifted by 24 can set the sign
   // bit. Bytes FF FF FF FE give -2.
-  int result = (int) a[3 + b] | (int) a[2 + b] << 8 | (int) a[1 + b] << 16 | (int) a[0 + b] << 24;
+  int result = a[3 + b] | a[2 + b] << 8 | a[1 + b] << 16 | a[0 + b] << 24;
   return result;
 }
 
@@ -386,7 +386,7 @@ DRAROVEL_RegisteredFormatType formatType;
 DRAROVEL_RegisteredOperations operations;
 bool enabled;
 
-layerClass = (DRAROVEL_LayerAbstract.LayerAbstractClassInfo)DRAROVEL_LayerDEM.DemLayerFactory.Instance386;
+layerClass = DRAROVEL_LayerDEM.DemLayerFactory.Instance386;
 layerType = DRAROVEL_RegisteredLayerType.gisRegisteredLayerTypeGrid;
 formatType = DRAROVEL_RegisteredFormatType.gisRegisteredFormatTypeLocal;
 operations = DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeRead;

@@ -358,7 +358,7 @@ namespace LorlaRel.NDK {
 		    rest[1] = _shp.GeometrySize + 4;
 		    // The variant array is sized for the whole record: GeometrySize bytes of shape data
 		    // plus a 4-byte type prefix.
-		    oShp = ((object)Borland.Vcl.Units.Variants.VarArrayCreate(rest, 17));
+		    oShp = (Borland.Vcl.Units.Variants.VarArrayCreate(rest, 17));
 		    // Numeric code written as the record's leading Int32. Shape types not listed here are
 		    // stored with code 0.
 		    switch (_shp.ShapeType) {
@@ -394,7 +394,7 @@ namespace LorlaRel.NDK {
 		        // written in the first 4 bytes.
 		        System.Array.Copy(_shp.Parts, 0, oShpByte, 4, iPartSize);
 		        System.Array.Copy(_shp.Points, 0, oShpByte, iPartSize + 4, iPointSize);
-		        oShp = ((object)oShpByte);
+		        oShp = (oShpByte);
 		    }
 		    else {
 		        iPointSize = _shp.PointsSize;
@@ -405,7 +405,7 @@ namespace LorlaRel.NDK {
 		        LorlaRel.NDK.Units.GisDefs.FreeObject(ref oShpObj);
 		        oShpBytesT = oShpObj as DRAROVEL_Bytes;
 		        System.Array.Copy(_shp.Points, 0, oShpByte, 4, iPointSize);
-		        oShp = ((object)oShpByte);
+		        oShp = (oShpByte);
 		    }
 		    oGisDB.sqlTableSetGeometry(_id, _name, oShp, null);
 		    oShp = Borland.Vcl.Units.Variants.Unassigned();
@@ -427,7 +427,7 @@ namespace LorlaRel.NDK {
 		[return: Borland.Vcl.OleVariant]
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal override  object sqlQueryGetGEOUID( [In] int _cursor) {
-		    object Result = ((object)oGisDB.sqlQueryGetGEOUID(sqlQueryNameGEOUID(_cursor), _cursor));
+		    object Result = (oGisDB.sqlQueryGetGEOUID(sqlQueryNameGEOUID(_cursor), _cursor));
 		    return Result;
 		}
 		
