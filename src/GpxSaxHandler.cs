@@ -131,7 +131,7 @@ internal class GpxSaxHandler : LorlaRel.NDK.T_SaxHandler
 				{
 					{
 						first = 0;
-						last = (((System.Int32)(attributes.length)) - 1);
+						last = (((attributes.length)) - 1);
 						if (last >= first)
 						{
 							last++;
@@ -203,7 +203,7 @@ internal class GpxSaxHandler : LorlaRel.NDK.T_SaxHandler
 					{
 						first = 0;
 						// A null field list counts as empty, so no fields are written.
-						last = (((System.Int32)((layer.PrimaryPairs != null) ? layer.PrimaryPairs.Length : 0)) - 1);
+						last = ((((layer.PrimaryPairs != null) ? layer.PrimaryPairs.Length : 0)) - 1);
 						i = first;
 						if (last >= i)
 						{
@@ -223,7 +223,7 @@ internal class GpxSaxHandler : LorlaRel.NDK.T_SaxHandler
 						if (layer.HasNewFields)
 						{
 							first2 = 0;
-							last2 = (((System.Int32)(layer.PointList.Count)) - 1);
+							last2 = (((layer.PointList.Count)) - 1);
 							j = first2;
 							if (last2 >= j)
 							{
@@ -253,7 +253,7 @@ internal class GpxSaxHandler : LorlaRel.NDK.T_SaxHandler
 				if (layer.HasNewFields)
 				{
 					first = 0;
-					last = (((System.Int32)(layer.PointList.Count)) - 1);
+					last = (((layer.PointList.Count)) - 1);
 					i = first;
 					if (last >= i)
 					{
@@ -278,7 +278,7 @@ internal class GpxSaxHandler : LorlaRel.NDK.T_SaxHandler
 					layer.CreatePointShape(layer.CurrentPoint);
 					{
 						first = 0;
-						last = (((System.Int32)((layer.SecondaryPairs != null) ? layer.SecondaryPairs.Length : 0)) - 1);
+						last = ((((layer.SecondaryPairs != null) ? layer.SecondaryPairs.Length : 0)) - 1);
 						i = first;
 						if (last >= i)
 						{
@@ -302,7 +302,7 @@ internal class GpxSaxHandler : LorlaRel.NDK.T_SaxHandler
 				// Extension fields are appended as "name : value" lines; e.g. two fields give two
 				// CRLF-ended lines.
 				first = 0;
-				last = (((System.Int32)((layer.PrimaryPairs != null) ? layer.PrimaryPairs.Length : 0)) - 1);
+				last = ((((layer.PrimaryPairs != null) ? layer.PrimaryPairs.Length : 0)) - 1);
 				i = first;
 				if (last >= i)
 				{

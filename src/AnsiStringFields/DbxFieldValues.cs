@@ -23,13 +23,13 @@ namespace AnsiStringFields
 	}
 	public override bool IsNull() 
 	{
-      if (((Borland.Data.TDBXValue)this).Row != null)
+      if ((this).Row != null)
       {
         // Reread only when Generation differs from the one stored at the last read. Repeated calls
         // on the same row then reuse the cached string and do not fetch again.
-        if (Ordinal != ((Borland.Data.TDBXValue)this).Row.Generation)
+        if (Ordinal != (this).Row.Generation)
         {
-          ((Borland.Data.TDBXValue)this).Row.GetAnsiString(this, ref Builder, ref NullState);
+          (this).Row.GetAnsiString(this, ref Builder, ref NullState);
           // The builder is reused on every read, so its text is copied out before the next row
           // overwrites it.
           System.Text.StringBuilder sb = Builder;
@@ -38,7 +38,7 @@ namespace AnsiStringFields
           AnsiText = sb.ToString();
           // The generation is stored only after the read returns. If the read throws, the next
           // call tries again instead of serving a stale value.
-          Ordinal = ((Borland.Data.TDBXValue)this).Row.Generation;
+          Ordinal = (this).Row.Generation;
         }
       }      
       // A nonzero NullState means null. Reading a row can set it, and the setters clear it.
@@ -46,14 +46,14 @@ namespace AnsiStringFields
 	}
 	public override  System.String GetAnsiString() 
 	{
-      if (((Borland.Data.TDBXValue)this).Row != null)
+      if ((this).Row != null)
       {
-        if (Ordinal != ((Borland.Data.TDBXValue)this).Row.Generation)
+        if (Ordinal != (this).Row.Generation)
         {
-          ((Borland.Data.TDBXValue)this).Row.GetAnsiString(this, ref Builder, ref NullState);
+          (this).Row.GetAnsiString(this, ref Builder, ref NullState);
           System.Text.StringBuilder sb = Builder;
           AnsiText = sb.ToString();
-          Ordinal = ((Borland.Data.TDBXValue)this).Row.Generation;
+          Ordinal = (this).Row.Generation;
         }
       }      
       return AnsiText;
@@ -79,7 +79,7 @@ namespace AnsiStringFields
 	}
     internal override  void ApplyValue() 
 	{
-      ((Borland.Data.TDBXValue)this).Row.SetString(this, AnsiText);
+      (this).Row.SetString(this, AnsiText);
 	}
 	/// <summary>
 	/// Only the subclass constructor allocates the builder. The base constructor runs first and
@@ -158,16 +158,16 @@ namespace WideStringFields
 	}
 	public override bool IsNull()
 	{
-      if (((Borland.Data.TDBXValue)this).Row != null)
+      if ((this).Row != null)
       {
-        if (Ordinal != ((Borland.Data.TDBXValue)this).Row.Generation)
+        if (Ordinal != (this).Row.Generation)
         {
-          ((Borland.Data.TDBXValue)this).Row.GetWideString(this, ref WideBuilder, ref NullState);
+          (this).Row.GetWideString(this, ref WideBuilder, ref NullState);
           System.Text.StringBuilder sb = WideBuilder;
           // The cast selects the base member, and the plain name stores the text in this class's
           // own string member.
           WideText = sb.ToString();
-          Ordinal = ((Borland.Data.TDBXValue)this).Row.Generation;
+          Ordinal = (this).Row.Generation;
         }
       }      
       // A nonzero NullState means null, the same rule as the other holders.
@@ -175,14 +175,14 @@ namespace WideStringFields
 	}
 	public override  System.String GetWideString() 
 	{
-      if (((Borland.Data.TDBXValue)this).Row != null)
+      if ((this).Row != null)
       {
-        if (Ordinal != ((Borland.Data.TDBXValue)this).Row.Generation)
+        if (Ordinal != (this).Row.Generation)
         {
-          ((Borland.Data.TDBXValue)this).Row.GetWideString(this, ref WideBuilder, ref NullState);
+          (this).Row.GetWideString(this, ref WideBuilder, ref NullState);
           System.Text.StringBuilder sb = WideBuilder;
           WideText = sb.ToString();
-          Ordinal = ((Borland.Data.TDBXValue)this).Row.Generation;
+          Ordinal = (this).Row.Generation;
         }
       }      
       return WideText;
@@ -205,7 +205,7 @@ namespace WideStringFields
 	}
 	internal override  void ApplyValue() 
 	{
-      ((Borland.Data.TDBXValue)this).Row.SetWideString(this, WideText);
+      (this).Row.SetWideString(this, WideText);
 	}
 	protected internal WideStringValue ( Borland.Data.TDBXValueType AValueType) : base(AValueType)
 	{

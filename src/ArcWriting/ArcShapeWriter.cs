@@ -157,8 +157,8 @@ namespace ArcWriting
                     }
                     r = h.BytesWritten;
                     w = b as PolyRecords.PolyRecord;
-                    ( ( RecordCore.RecordBase )w ).RecordType2 = s;
-                    ( ( RecordCore.RecordBase )w ).RecordSize = ( System.UInt32 )r;
+                    ( w ).RecordType2 = s;
+                    ( w ).RecordSize = ( System.UInt32 )r;
                     w.Width = 1;
                     w.IsReversed = SkipEmptyParts;
                     w.NormalizeBounds( ScreenBounds );
@@ -245,8 +245,8 @@ namespace ArcWriting
                     }
                     r = h.BytesWritten;
                     w = b as PolyRecords.PolyRecord;
-                    ( ( RecordCore.RecordBase )w ).RecordType2 = s;
-                    ( ( RecordCore.RecordBase )w ).RecordSize = ( System.UInt32 )r;
+                    ( w ).RecordType2 = s;
+                    ( w ).RecordSize = ( System.UInt32 )r;
                     // Width carries the part count, truncated to 16 bits.
                     w.Width = ( System.UInt16 )x;
                     w.IsReversed = SkipEmptyParts;

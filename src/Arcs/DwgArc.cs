@@ -243,7 +243,7 @@ namespace Arcs
 			shape.Params.Line.Color = LorlaRel.NDK.Units.GisDefs.ConvertColor(
 				 (Borland.Vcl.TColor)(dwgFile as DRAROVEL_DWGFile).getColor(shape, color, layerHandle));
 			shape.SetField(Strings.ResourceStrings.ResolveString(380192),
-				(object)Strings.ResourceStrings.ResolveString(380212));
+				Strings.ResourceStrings.ResolveString(380212));
 			base.BuildShape(this, shape);
 			shape.Unlock();
 		}

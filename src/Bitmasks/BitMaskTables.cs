@@ -20,13 +20,13 @@ namespace Bitmasks{
          Bootstrap.RuntimeInitializer.Initialize();
          RuntimeHelpers.RunClassConstructor( typeof( StdCtrls ).TypeHandle );
 
-         PasswordMask = new uint[2] { (uint)0, (uint)0x20/*32*/ };
-         ReadOnlyMask = new uint[2] { (uint)0, (uint)0x800/*2048*/ };
-         MaskTriple = new uint[3] { (uint)0, (uint)8, (uint)0x10/*16*/ };
+         PasswordMask = new uint[2] { 0, 0x20/*32*/ };
+         ReadOnlyMask = new uint[2] { 0, 0x800/*2048*/ };
+         MaskTriple = new uint[3] { 0, 8, 0x10/*16*/ };
          // Unlike the other pairs, the nonzero value is at index 0, so MaskPair256[0] is 0x100 and
          // MaskPair256[1] is 0.
-         MaskPair256 = new uint[2] { (uint)0x100/*256*/, (uint)0 };
-         MaskPair1024 = new uint[2] { (uint)0, (uint)0x400/*1024*/ };
+         MaskPair256 = new uint[2] { 0x100/*256*/, 0 };
+         MaskPair1024 = new uint[2] { 0, 0x400/*1024*/ };
       }
 
    }

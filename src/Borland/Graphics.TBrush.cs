@@ -58,7 +58,7 @@ namespace Borland
 				// bitmap, Color 1 and a style of ordinal 1, the hash is (1<<1) ^ (1<<2) = 6.
 				if (!object.ReferenceEquals(Bitmap, null))
 					@result = Bitmap.GetHashCode();
-				@result = ((int) @result ^ (int) ((int) Color << 1) ^ (int) ((int) (sbyte) ((byte) Style) << 2));
+				@result = (@result ^ ((int) Color << 1) ^ ((sbyte) ((byte) Style) << 2));
 				return @result;
 			}
 			
@@ -68,7 +68,7 @@ namespace Borland
 				bool @result;
 				TBrushData V = default(TBrushData);
 				
-				if ((bool) ((object) Value is TBrushData))
+				if ((Value is TBrushData))
 				{
 					V = (TBrushData) Value;
 					// BrushHandle is not compared, so data that differs only in its native handle
@@ -204,7 +204,7 @@ namespace Borland
 				
 				// Even when the colour is unchanged, a clear brush is rebuilt here, because a
 				// colour assignment switches it to solid.
-				if (Value != Color || ((Style == TBrushStyle.bsClear) && (byte) Style != 0))
+				if (Value != Color || ((Style == TBrushStyle.bsClear) && Style != 0))
 				{
 					data = CloneData();
 					data.Color = Value;
@@ -254,23 +254,23 @@ namespace Borland
 								{
 									case TBrushStyle.bsSolid:
 									{
-										brush.lbStyle = (uint) 0;
+										brush.lbStyle = 0;
 										break;
 									}
 									case TBrushStyle.bsClear:
 									{
-										brush.lbStyle = (uint) 1;
+										brush.lbStyle = 1;
 										break;
 									}
 									default:
 									{
-										brush.lbStyle = (uint) 2;
+										brush.lbStyle = 2;
 										// Hatch index is the style ordinal minus 2, so the first
 										// hatched style has ordinal 2. For example, ordinal 3
 										// gives hatch index 1. The arithmetic relies on the
 										// hatched styles coming after the solid and clear ones in
 										// the enum.
-										brush.lbHatch = (System.IntPtr) ((int) ((sbyte) ((byte) data.Style)) - 2);
+										brush.lbHatch = (System.IntPtr) (((sbyte) ((byte) data.Style)) - 2);
 										break;
 									}
 									

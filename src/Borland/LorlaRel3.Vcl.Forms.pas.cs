@@ -57,7 +57,7 @@ namespace Borland {
                 enumerator.OwnerWindow = WindowHandle;
                 // The recreating state goes to the enumeration callback as 1 or 0, so owned
                 // windows are treated differently when the handle is only being rebuilt.
-                Interop.NativeMethods.EnumThreadWindows(Interop.NativeMethods.GetCurrentThreadId(), new TFNWndEnumProc(enumerator.OnEnumWindow), (nint)((ControlState & TControlState.csRecreating) != 0 ? 1 : 0));
+                Interop.NativeMethods.EnumThreadWindows(Interop.NativeMethods.GetCurrentThreadId(), new TFNWndEnumProc(enumerator.OnEnumWindow), ((ControlState & TControlState.csRecreating) != 0 ? 1 : 0));
             }
             // The base handle is destroyed last, after the owned forms and windows above.
             base.DestroyHandle();
@@ -148,7 +148,7 @@ namespace Borland {
             LocalBorderIcons = borderIcons;
             switch (LocalFormBorderStyle) {
             case TFormBorderStyle.bsNone:
-                LocalBorderIcons = (TBorderIcons)0;
+                LocalBorderIcons = 0;
                 break;
             case TFormBorderStyle.bsDialog:
                 // A dialog keeps at most the system menu and help buttons; tool windows below keep
@@ -445,7 +445,7 @@ namespace Borland {
             if (activeChild != null) {
                 // The active MDI child is asked first. In the foreground, the loop stops once any
                 // child reports a change.
-                Result = ((TCustomForm) activeChild).PaletteChanged(Foreground);
+                Result = (activeChild).PaletteChanged(Foreground);
             }
             for (int i = 0; i <= MDIChildCount - 1; i++) {
                 TForm Child;
@@ -456,7 +456,7 @@ namespace Borland {
                 if (!Equals(activeChild, Child)) {
                     // In the background every child is asked and the results are ORed together;
                     // the active child is skipped because it was already asked.
-                    Result = (((TCustomForm) Child).PaletteChanged(Foreground) | Result);
+                    Result = ((Child).PaletteChanged(Foreground) | Result);
                 }
             }
             // The form's own palette is only handled when no child already took the foreground
@@ -516,7 +516,7 @@ namespace Borland {
                     base.ClientHeight = DesignClientHeight;
                 }
                 // Flags are cleared so a later load or scale does not repeat the same adjustment.
-                ScalingFlags = (TScalingFlags)0;
+                ScalingFlags = 0;
                 if (!scaled) {
                     // When no ratio applied, the scaling pass still runs at 1:1 so scroll bars and
                     // controls go through it without changing size.

@@ -69,13 +69,13 @@ namespace CheckerboardCaching
                 entry = CacheHead;
                 // Walks the list linked through Owner. An entry matches only when both its Width
                 // and Height equal the requested pair, so swapped colours give a separate entry.
-                while ((((entry != (CacheEntries.VclObject)null)) && ((entry.Width != background) || (entry.Height != foreground))))
+                while ((((entry != null)) && ((entry.Width != background) || (entry.Height != foreground))))
                 {
                     entry = entry.Owner;
                 }
                 // Creation runs while the lock is held, so two threads asking for the same new
                 // pair cannot both add it; each pair is added at most once.
-                if (entry == (CacheEntries.VclObject)null)
+                if (entry == null)
                 {
                     entry = new CacheEntries.VclObject();
                     // The new entry is pushed at the head. Entries are never removed here, so the

@@ -75,7 +75,7 @@ namespace ChildWindowLists
             int I = 0;
             System.IntPtr Wnd;
             System.IntPtr Next;
-            Result = (Borland.Vcl.TWinControl) null;
+            Result = null;
             // An empty list yields null.
             if (Count != 0)
             {
@@ -155,7 +155,7 @@ namespace ChildWindowLists
             /// <returns></returns>
             public virtual object CreateInstance()
             {
-                System.Object Result = (ChildWindowList) new ChildWindowList();
+                System.Object Result = new ChildWindowList();
                 return Result;
             }
         }

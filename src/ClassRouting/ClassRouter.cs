@@ -50,7 +50,7 @@ namespace ClassRouting
 		{
 			// Flags are recomputed only when the class changes. Each entry's Hidden becomes
 			// InheritsFromRegistered for the new class.
-			if((System.Object.Equals(this.currentClass, (Object)(AClass))==false))
+			if((System.Object.Equals(this.currentClass, (AClass))==false))
 			{
 				this.currentClass = AClass;
 				int i;
@@ -132,7 +132,7 @@ namespace ClassRouting
 			for(i = 0;i<=this.entries.Count-1;++i)
 			{
 				OtherClassList = this.entries[i] as ClassGroups.ClassResolver;
-				if((System.Object.Equals(OtherClassList, (Object)(ms))==false))
+				if((System.Object.Equals(OtherClassList, (ms))==false))
 				{
 					// The values are copied into an array first, because the loop removes and adds
 					// keys in EntriesByName.
@@ -147,10 +147,10 @@ namespace ClassRouting
 							{
 								// Classes that inherit from AClass and now resolve to ms are moved
 								// from the other group into ms, keyed by their own names.
-								if(System.Object.Equals(FindEntry(FoundClass), (Object)(ms)))
+								if(System.Object.Equals(FindEntry(FoundClass), (ms)))
 								{
-									OtherClassList.EntriesByName.Remove((Object)Borland.Delphi.TObjectHelper.ClassName(FoundClass));
-									ms.EntriesByName[(Object)(Borland.Delphi.TObjectHelper.ClassName(FoundClass))] = ClassMap[j];
+									OtherClassList.EntriesByName.Remove(Borland.Delphi.TObjectHelper.ClassName(FoundClass));
+									ms.EntriesByName[(Borland.Delphi.TObjectHelper.ClassName(FoundClass))] = ClassMap[j];
 								}
 								
 							}

@@ -23,7 +23,7 @@ namespace ClipboardReporter
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal void HandleKeyDown(object Sender, ref ushort Key, TShiftState Shift)
 		{
-			if (Shift == TShiftState.ssCtrl && Key == (ushort) 'C')
+			if (Shift == TShiftState.ssCtrl && Key == 'C')
 			{
 				Interop.NativeMethods.MessageBeep(0);
 				System.Windows.Forms.Clipboard.SetText(GetFormText());

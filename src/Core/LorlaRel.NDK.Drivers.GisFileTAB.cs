@@ -532,7 +532,7 @@ namespace PolyRecords
 			// same codes.
 			if (this.RecordType != 7 && this.RecordType != 8)
 			{
-				((BlockStream)a).WriteInt16((short)this.Width);
+				(a).WriteInt16((short)this.Width);
 			}
 			// Compact form writes the origin as 16-bit offsets from the anchor, then the anchor
 			// itself as full 32-bit values. For example, origin X 1000500 with anchor X 1000000
@@ -540,8 +540,8 @@ namespace PolyRecords
 			// -32768..32767.
 			if (base.IsCompactKind())
 			{
-				((BlockStream)a).WriteInt16((short)(this.Origin.X - this.Anchor.X));
-				((BlockStream)a).WriteInt16((short)(this.Origin.Y - this.Anchor.Y));
+				(a).WriteInt16((short)(this.Origin.X - this.Anchor.X));
+				(a).WriteInt16((short)(this.Origin.Y - this.Anchor.Y));
 				a.WriteInt32(this.Anchor.X);
 				a.WriteInt32(this.Anchor.Y);
 			}
@@ -554,10 +554,10 @@ namespace PolyRecords
 			// Compact bounds take 8 bytes instead of 16.
 			if (base.IsCompactKind())
 			{
-				((BlockStream)a).WriteInt16((short)(this.Bounds.XMin - this.Anchor.X));
-				((BlockStream)a).WriteInt16((short)(this.Bounds.YMin - this.Anchor.Y));
-				((BlockStream)a).WriteInt16((short)(this.Bounds.XMax - this.Anchor.X));
-				((BlockStream)a).WriteInt16((short)(this.Bounds.YMax - this.Anchor.Y));
+				(a).WriteInt16((short)(this.Bounds.XMin - this.Anchor.X));
+				(a).WriteInt16((short)(this.Bounds.YMin - this.Anchor.Y));
+				(a).WriteInt16((short)(this.Bounds.XMax - this.Anchor.X));
+				(a).WriteInt16((short)(this.Bounds.YMax - this.Anchor.Y));
 			}
 			else
 			{

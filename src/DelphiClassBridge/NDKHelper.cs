@@ -256,7 +256,7 @@ namespace Borland.Vcl {
                 for (int i = 0; i < count; i++) {
                     MemberInfo prop = props[i];
                     if (TTypeInfoHelper.Kind(TPropInfoHelper.PropType(prop)) == TTypeKind.tkClass
-                        && object.Equals(Borland.Vcl.Units.TypInfo.GetObjectProp((object)owner, prop, (Borland.Delphi.ComponentClassType)null), (object)this)) {
+                        && object.Equals(Borland.Vcl.Units.TypInfo.GetObjectProp(owner, prop, null), this)) {
                         propNameValue = prop.Name;
                         break;
                     }
@@ -476,7 +476,7 @@ namespace Borland.Vcl {
         }
 
         public virtual void Assign(MarshalByRefObject Source) {
-            if ((object)Source is TCollection) {
+            if (Source is TCollection) {
                 // The copy runs inside one update batch, so there is one Update at the end rather
                 // than one per item. The finally block restores the depth even if an item's Assign
                 // throws.

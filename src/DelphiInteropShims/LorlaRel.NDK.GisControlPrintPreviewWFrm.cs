@@ -624,13 +624,13 @@ namespace LorlaRel.NDK
                 // Adding a handler combines it with the ones already present. Synchronized makes
                 // the accessor lock on this instance.
                 FOnHelp = (object)System.Delegate.Combine(
-                    (System.Delegate)(FOnHelp),
-                    (System.Delegate)(value)) as
+                    (FOnHelp),
+                    (value)) as
                           global::LorlaRel.NDK.DRAROVEL_HelpEvent;
             }
             [System.Runtime.CompilerServices.MethodImpl(
                 System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)
-            ] remove { SetHelpEvent(System.Delegate.Remove((System.Delegate)(FOnHelp), (System.Delegate)(value)) as global::LorlaRel.NDK.DRAROVEL_HelpEvent); }
+            ] remove { SetHelpEvent(System.Delegate.Remove((FOnHelp), (value)) as global::LorlaRel.NDK.DRAROVEL_HelpEvent); }
         }
         #endregion
         #region Class

@@ -65,11 +65,11 @@ namespace FileDialogOptions
 				typeof(Borland.Vcl.Units.Dialogs).TypeHandle);
 			// Entries cast from 0 stand for positions that turn on no option.
 			OptionValues = new Borland.Vcl.TFileDialogOptions[]{
-				(Borland.Vcl.TFileDialogOptions)0U,
+				0U,
 				Borland.Vcl.TFileDialogOptions.fdoOverWritePrompt,
-				(Borland.Vcl.TFileDialogOptions)0U,
+				0U,
 				Borland.Vcl.TFileDialogOptions.fdoNoChangeDir,
-				(Borland.Vcl.TFileDialogOptions)0U,
+				0U,
 				Borland.Vcl.TFileDialogOptions.fdoNoValidate,
 				Borland.Vcl.TFileDialogOptions.fdoAllowMultiSelect,
 				Borland.Vcl.TFileDialogOptions.fdoStrictFileTypes,
@@ -79,12 +79,12 @@ namespace FileDialogOptions
 				Borland.Vcl.TFileDialogOptions.fdoShareAware,
 				Borland.Vcl.TFileDialogOptions.fdoNoReadOnlyReturn,
 				Borland.Vcl.TFileDialogOptions.fdoNoTestFileCreate,
-				(Borland.Vcl.TFileDialogOptions)0U,
-				(Borland.Vcl.TFileDialogOptions)0U,
-				(Borland.Vcl.TFileDialogOptions)0U,
+				0U,
+				0U,
+				0U,
 				Borland.Vcl.TFileDialogOptions.fdoNoDereferenceLinks,
-				(Borland.Vcl.TFileDialogOptions)0U,
-				(Borland.Vcl.TFileDialogOptions)0U,
+				0U,
+				0U,
 				Borland.Vcl.TFileDialogOptions.fdoDontAddToRecent,
 				Borland.Vcl.TFileDialogOptions.fdoForceShowHidden};
 		}

@@ -109,13 +109,13 @@ namespace FileDialogs
 			{
 				// An option counts as set when the bit at its ordinal is set in Options. Ordinals
 				// of 32 or more always read as unset.
-				if ( unchecked(((int)((byte)o)<32)?((int)((uint)OpenDialog.Options)&(1<<((int)((byte)o))))!=0:(((int)((uint)OpenDialog.Options))&(0)) !=0))
+				if ( unchecked((((byte)o)<32)?((int)((uint)OpenDialog.Options)&(1<<(((byte)o))))!=0:(((int)((uint)OpenDialog.Options))&(0)) !=0))
 				{
 					// Options are only ORed in and never cleared, so options already on FileDialog
 					// stay set.
-					FileDialog.Options = FileDialog.Options | FileDialogOptions.FileDialogOptionTable.OptionValues[(int)((byte)o)];
+					FileDialog.Options = FileDialog.Options | FileDialogOptions.FileDialogOptionTable.OptionValues[((byte)o)];
 				}
-				o = (TOpenOption)((int)((byte)o)+1);
+				o = (TOpenOption)(((byte)o)+1);
 			}
 			while(!((int)o == OpenOptionCount));
 			if ((OpenDialog.OptionsEx & (TOpenOptionsEx.ofExNoPlacesBar)) != 0)

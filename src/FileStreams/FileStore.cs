@@ -45,7 +45,7 @@ namespace FileStreams {
       public virtual object CreateInstance(string path)
       {
         object result;
-        result = (object) new FileStore(path);
+        result = new FileStore(path);
         return result;
       }
     }
@@ -68,13 +68,13 @@ namespace FileStreams {
       {
         // FreeObject takes a ref object, so each field is routed through obj and written back with
         // what FreeObject leaves.
-        obj = (object) Stream;
+        obj = Stream;
         LorlaRel.NDK.Units.GisDefs.FreeObject(ref obj);
         Stream = (DRAROVEL_Stream) obj;
         // Layer holds the PointLayer made in the constructor and is freed after the stream.
         obj = Layer;
         LorlaRel.NDK.Units.GisDefs.FreeObject(ref obj);
-        Layer = (object) obj;
+        Layer = obj;
         // Guards against freeing twice, so later Dispose calls do nothing.
         IsDisposed = true;
       }

@@ -289,7 +289,7 @@ namespace FileWmsCore
                 // non-empty Path, in the same order, so index i in both lists refers to the same
                 // layer. The stored object is the layer depth (Order), not a position among
                 // siblings.
-                LayerIdMap.AddObject(layer.Path, (object)layer.Order);
+                LayerIdMap.AddObject(layer.Path, layer.Order);
                 if ((System.CompareStrings(layer.Name, "") != 0))
                 {
                     LayerTitleMap.Add(layer.Name);

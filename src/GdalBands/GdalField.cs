@@ -284,21 +284,21 @@ namespace GdalBands
         /// methods take an implicit one, and each forwards to TObjectHelper.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [global::Borland.Delphi.TMethodAttribute((uint)4u)]
+        [global::Borland.Delphi.TMethodAttribute(4u)]
         public static string GetClassName(GdalField.GdalLayerMetaclass metaclass)
         {
             return Borland.Delphi.TObjectHelper.ClassName(metaclass);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [global::Borland.Delphi.TMethodAttribute((uint)4u)]
+        [global::Borland.Delphi.TMethodAttribute(4u)]
         public static bool IsClassNamed(GdalField.GdalLayerMetaclass metaclass, [In] string name)
         {
             return Borland.Delphi.TObjectHelper.ClassNameIs(metaclass, name);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [global::Borland.Delphi.TMethodAttribute((uint)4u)]
+        [global::Borland.Delphi.TMethodAttribute(4u)]
         [return: global::Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
         public static Borland.Delphi.ComponentClassType GetClassParent(GdalField.GdalLayerMetaclass metaclass)
         {
@@ -306,28 +306,28 @@ namespace GdalBands
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [global::Borland.Delphi.TMethodAttribute((uint)4u)]
+        [global::Borland.Delphi.TMethodAttribute(4u)]
         public static Type GetClassInfo(GdalField.GdalLayerMetaclass metaclass)
         {
             return Borland.Delphi.TObjectHelper.ClassInfo(metaclass);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [global::Borland.Delphi.TMethodAttribute((uint)4u)]
+        [global::Borland.Delphi.TMethodAttribute(4u)]
         public static bool InheritsFromClass(GdalField.GdalLayerMetaclass metaclass, Borland.Delphi.ComponentClassType parent)
         {
             return Borland.Delphi.TObjectHelper.InheritsFrom(metaclass, parent);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [global::Borland.Delphi.TMethodAttribute((uint)4u)]
+        [global::Borland.Delphi.TMethodAttribute(4u)]
         public static MemberInfo FindMethodAddress(GdalField.GdalLayerMetaclass metaclass, [In] string name)
         {
             return Borland.Delphi.TObjectHelper.MethodAddress(metaclass, name);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [global::Borland.Delphi.TMethodAttribute((uint)4u)]
+        [global::Borland.Delphi.TMethodAttribute(4u)]
         public static string GetMethodName(GdalField.GdalLayerMetaclass metaclass, MemberInfo code)
         {
             return Borland.Delphi.TObjectHelper.MethodName(metaclass, code);
@@ -408,7 +408,7 @@ namespace LorlaRel.NDK
         /// arguments come from resource strings.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [global::Borland.Delphi.TMethodAttribute((uint)4u)]
+        [global::Borland.Delphi.TMethodAttribute(4u)]
         public static void SelfRegisterLayer(LorlaRel.NDK.Unit_GisLayerOGR.OgrLayerMetaclass Self)
         {
             LorlaRel.NDK.Units.GisRegistredLayers.RegisterLayer(Strings.ResourceStrings.ResolveString(579034), Strings.ResourceStrings.ResolveString(579044), DRAROVEL_LayerOGR.OgrLayerClass.Instance, Strings.ResourceStrings.ResolveString(579108), DRAROVEL_RegisteredLayerType.gisRegisteredLayerTypeVector, DRAROVEL_RegisteredFormatType.gisRegisteredFormatTypeLocal, DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeRead, 200, false);
@@ -429,7 +429,7 @@ namespace LorlaRel.NDK
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [global::Borland.Delphi.TMethodAttribute((uint)4u)]
+        [global::Borland.Delphi.TMethodAttribute(4u)]
         public static string ClassName(LorlaRel.NDK.Unit_GisLayerOGR.OgrLayerMetaclass Self)
         {
             string name = Borland.Delphi.TObjectHelper.ClassName(Self);
@@ -437,7 +437,7 @@ namespace LorlaRel.NDK
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [global::Borland.Delphi.TMethodAttribute((uint)4u)]
+        [global::Borland.Delphi.TMethodAttribute(4u)]
         public static bool ClassNameIs(LorlaRel.NDK.Unit_GisLayerOGR.OgrLayerMetaclass Self, [In] string Name)
         {
             bool result = Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
@@ -445,7 +445,7 @@ namespace LorlaRel.NDK
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [global::Borland.Delphi.TMethodAttribute((uint)4u)]
+        [global::Borland.Delphi.TMethodAttribute(4u)]
         [return: global::Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
         public static Borland.Delphi.ComponentClassType ClassParent(LorlaRel.NDK.Unit_GisLayerOGR.OgrLayerMetaclass Self)
         {
@@ -454,7 +454,7 @@ namespace LorlaRel.NDK
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [global::Borland.Delphi.TMethodAttribute((uint)4u)]
+        [global::Borland.Delphi.TMethodAttribute(4u)]
         public static Type ClassInfo(LorlaRel.NDK.Unit_GisLayerOGR.OgrLayerMetaclass Self)
         {
             Type result = Borland.Delphi.TObjectHelper.ClassInfo(Self);
@@ -462,7 +462,7 @@ namespace LorlaRel.NDK
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [global::Borland.Delphi.TMethodAttribute((uint)4u)]
+        [global::Borland.Delphi.TMethodAttribute(4u)]
         public static bool InheritsFrom(LorlaRel.NDK.Unit_GisLayerOGR.OgrLayerMetaclass Self, Borland.Delphi.ComponentClassType AClass)
         {
             bool result = Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
@@ -470,7 +470,7 @@ namespace LorlaRel.NDK
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [global::Borland.Delphi.TMethodAttribute((uint)4u)]
+        [global::Borland.Delphi.TMethodAttribute(4u)]
         public static MemberInfo MethodAddress(LorlaRel.NDK.Unit_GisLayerOGR.OgrLayerMetaclass Self, [In] string AName)
         {
             MemberInfo result = Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
@@ -478,7 +478,7 @@ namespace LorlaRel.NDK
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [global::Borland.Delphi.TMethodAttribute((uint)4u)]
+        [global::Borland.Delphi.TMethodAttribute(4u)]
         public static string MethodName(LorlaRel.NDK.Unit_GisLayerOGR.OgrLayerMetaclass Self, MemberInfo ACode)
         {
             string result = Borland.Delphi.TObjectHelper.MethodName(Self, ACode);

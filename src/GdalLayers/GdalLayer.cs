@@ -119,7 +119,7 @@ namespace GdalLayers {
       // The array is allocated before the open so that ReadGeoTransform always has six slots to
       // pin, even when the open failed.
       this.geoTransform = new double[6];
-      this.handle = GisLayerGDAL.Open(ConvertName(path), (int)(access));
+      this.handle = GisLayerGDAL.Open(ConvertName(path), (access));
       if((this.handle) != (System.IntPtr.Zero)) {
         this.width = GisLayerGDAL.GetRasterXSize(this.handle);
         this.height = GisLayerGDAL.GetRasterYSize(this.handle);
@@ -151,7 +151,7 @@ namespace GdalLayers {
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public GdalField GetField(int index) {
       GdalField Result = default (GdalField);
-      Result = new GdalField(this.handle, (int)(index));
+      Result = new GdalField(this.handle, (index));
       return Result;
     }
 

@@ -156,12 +156,12 @@ namespace GeoRasterLayers
 								RasterFile.RasterRows,
 								RasterFile.ColumnBlockSize,
 								RasterFile.RowBlockSize,
-								RasterFile.RasterBands, (object) RasterFile.CellDepth, (object) RasterFile.CompressionType } );
+								RasterFile.RasterBands, RasterFile.CellDepth, RasterFile.CompressionType } );
                     }                                                           // if( RasterFile.IsGrid )
 					else
 					{
 						this.FFileInfo = SysUtils.Format( ResourceStrings.ResolveString(563250), new object[]
-							{ RasterFile.RasterColumns, RasterFile.RasterRows, RasterFile.ColumnBlockSize, RasterFile.RowBlockSize, RasterFile.RasterBands, (object) RasterFile.CellDepth, (object) RasterFile.CompressionType } );
+							{ RasterFile.RasterColumns, RasterFile.RasterRows, RasterFile.ColumnBlockSize, RasterFile.RowBlockSize, RasterFile.RasterBands, RasterFile.CellDepth, RasterFile.CompressionType } );
                     }                                                           // else if( RasterFile.IsGrid )
 				}
 
@@ -343,7 +343,7 @@ namespace GeoRasterLayers
 					{
 						// In the single-band case one byte equals one pixel, so start and bytes
 						// index the band buffer directly.
-						System.Buffer.BlockCopy( (Array) RasterFile.BandR.CellBuffer, line * RasterFile.ColumnBlockSize + start, (Array) buffer, 0, bytes );
+						System.Buffer.BlockCopy( RasterFile.BandR.CellBuffer, line * RasterFile.ColumnBlockSize + start, buffer, 0, bytes );
                     }
 
 					result = bytes;

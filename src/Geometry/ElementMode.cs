@@ -189,7 +189,7 @@ namespace Geometry
             {
 					 // Nodes are freed from last to first, then the list itself. IsDisposed makes
 					 // a second call do nothing.
-					 int i = (int)(this.Nodes.Count-1);
+					 int i = (this.Nodes.Count-1);
 					 if (i>=0)
 					 do
 					 {
@@ -214,7 +214,7 @@ namespace Geometry
         {
             SignedArea = 0;
             Parent = null;
-            int i = (int)(this.Nodes.Count - 1);
+            int i = (this.Nodes.Count - 1);
 				if (i >= 0)
 				do
 				{
@@ -229,7 +229,7 @@ namespace Geometry
 
         public void SetSide([In] Collections.Shape shape)
         {
-			int i = (int)(0);
+			int i = (0);
 			int _to = (Nodes.Count - 1);
 			if (i <= _to)
 			do
@@ -361,7 +361,7 @@ namespace Geometry
             SignedArea = 0;
             current = (global::Points.ColumnInfo)Nodes[0];
             next = current.Next;
-			int i=(int)(Nodes.Count);
+			int i=(Nodes.Count);
 			if (i>0)
 			do
 			{

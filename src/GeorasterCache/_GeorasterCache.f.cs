@@ -76,9 +76,9 @@ namespace GeorasterCache
 		public GeorasterCellList([In] LorlaRel.NDK.DRAROVEL_FileGeoraster a)
 		{
 			georaster = a;
-			double b = (double)Interop.NativeMethods.GetSystemMetrics(0) / 256.0;
+			double b = Interop.NativeMethods.GetSystemMetrics(0) / 256.0;
 			int c = Convert.ToInt32(Math.Ceiling(b));
-			double e = (double)Interop.NativeMethods.GetSystemMetrics(1) / 256.0;
+			double e = Interop.NativeMethods.GetSystemMetrics(1) / 256.0;
 			int f = Convert.ToInt32(Math.Ceiling(e));
 			cellLimit = Math.Max(15, c * f << 1);
 		}

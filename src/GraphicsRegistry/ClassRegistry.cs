@@ -94,7 +94,7 @@ namespace GraphicsRegistry
 				// Ids must stay the same length as Classes, because FindClass and Unregister read
 				// both lists at the same index. If this Add throws, the class just added is
 				// deleted below before the exception is rethrown.
-				Ids.Add((System.Object) (System.Int32) a );
+				Ids.Add((System.Int32) a );
 			}
 			catch (System.Exception e) 
 			{

@@ -98,7 +98,7 @@ namespace HeaderControls
       {
          // Base properties are defined only while reading. Writing emits only this custom
          // property, and only when Count > 0.
-         if ((Object)(a) is TReader)
+         if ((a) is TReader)
          {
             base.DefineProperties(a);
          }
@@ -195,7 +195,7 @@ Object b)
       }
       public override void Assign(MarshalByRefObject a)
       {
-         if ((Object)(a) is TStrings)
+         if ((a) is TStrings)
          {
             int b;
             int c;

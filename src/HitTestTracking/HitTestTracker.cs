@@ -217,7 +217,7 @@ namespace HitTestTracking
             /// <returns></returns>
             public virtual object CreateInstance()
             {
-                System.Object Result = (HitTestTracker) new HitTestTracker();
+                System.Object Result = new HitTestTracker();
                 return Result;
             }
         }

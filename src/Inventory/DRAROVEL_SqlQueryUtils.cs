@@ -533,7 +533,7 @@ namespace DocumentCollections
 				{
 					// The searchers owned by the list are freed before base.Clear drops them. An
 					// empty list skips the loop.
-					LorlaRel.NDK.Units.GisDefs.FreeObjectNotNil( this[i] as App.Searching.ShiftOrSearcher );
+					LorlaRel.NDK.Units.GisDefs.FreeObjectNotNil( this[i] );
 					i ++;
 				} while( i != loop_to + 1);
 			}

@@ -256,7 +256,7 @@ namespace KmlImport
 
 						try
 						{
-							xyz = startShapes.UnionOnList(Layer.styleList) as DRAROVEL_Shape;
+							xyz = startShapes.UnionOnList(Layer.styleList);
 							if (xyz != null)
 							{
 								Layer.currentShape = Layer.AddShape(xyz);
@@ -358,7 +358,7 @@ namespace KmlImport
 						|| (Borland.Delphi.Units.System.CompareStrings(localName, "LinearRing") == 0))
 					{
 						Layer.currentShape.Unlock();
-						Layer.styleList.Add(Layer.currentShape as DRAROVEL_Shape);
+						Layer.styleList.Add(Layer.currentShape);
 					}
 				}
 			}

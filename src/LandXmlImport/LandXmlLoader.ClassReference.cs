@@ -79,7 +79,7 @@ namespace LandXmlImport
         [return: global::Borland.Delphi.TAliasType(typeof(ComponentClassType))]
         public static ComponentClassType GetClassParent(LandXmlLoaderClass a)
         {
-            return (ComponentClassType)TObjectHelper.ClassParent(a);
+            return TObjectHelper.ClassParent(a);
         }
 
         [global::Borland.Delphi.TMethod(4)]

@@ -478,7 +478,7 @@ namespace LandXmlImport
             IXMLNode node2;
 
             // The shape is created on SourceLayer and assigned to ImportLayer, whose fields it gets.
-            CurrentShape = SourceLayer.CreateShape(DRAROVEL_ShapeType.gisShapeTypePolygon, DRAROVEL_DimensionType.gisDimensionTypeZ) as DRAROVEL_Shape;
+            CurrentShape = SourceLayer.CreateShape(DRAROVEL_ShapeType.gisShapeTypePolygon, DRAROVEL_DimensionType.gisDimensionTypeZ);
             CurrentShape.Layer = ImportLayer;
             CurrentShape.Lock(DRAROVEL_Lock.gisLockProjection);
             try
@@ -669,7 +669,7 @@ namespace LandXmlImport
             for (i = 0; i <= iMax - 1; ++i)
             {
                 node = nodeList[i];
-                CurrentShape = SourceLayer.CreateShape(DRAROVEL_ShapeType.gisShapeTypePoint, DRAROVEL_DimensionType.gisDimensionTypeZ) as DRAROVEL_Shape;
+                CurrentShape = SourceLayer.CreateShape(DRAROVEL_ShapeType.gisShapeTypePoint, DRAROVEL_DimensionType.gisDimensionTypeZ);
                 CurrentShape.Layer = ImportLayer;
                 CurrentShape.Lock(DRAROVEL_Lock.gisLockProjection);
                 DRAROVEL_Point3D p;
@@ -788,7 +788,7 @@ namespace LandXmlImport
             for (i = 0; i <= iMax - 1; ++i)
             {
                 node = nodeList[i];
-                CurrentShape = SourceLayer.CreateShape(DRAROVEL_ShapeType.gisShapeTypePolygon, DRAROVEL_DimensionType.gisDimensionTypeZ) as DRAROVEL_Shape;
+                CurrentShape = SourceLayer.CreateShape(DRAROVEL_ShapeType.gisShapeTypePolygon, DRAROVEL_DimensionType.gisDimensionTypeZ);
                 CurrentShape.Layer = ImportLayer;
                 CurrentShape.Lock(DRAROVEL_Lock.gisLockProjection);
                 try
@@ -889,7 +889,7 @@ namespace LandXmlImport
             for (i = 0; i <= iMax - 1; ++i)
             {
                 node = nodeList[i];
-                CurrentShape = SourceLayer.CreateShape(DRAROVEL_ShapeType.gisShapeTypeArc, DRAROVEL_DimensionType.gisDimensionTypeZ) as DRAROVEL_Shape;
+                CurrentShape = SourceLayer.CreateShape(DRAROVEL_ShapeType.gisShapeTypeArc, DRAROVEL_DimensionType.gisDimensionTypeZ);
                 CurrentShape.Layer = ImportLayer;
                 CurrentShape.Lock(DRAROVEL_Lock.gisLockProjection);
                 try

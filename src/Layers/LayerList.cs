@@ -40,7 +40,7 @@ namespace Layers {
       public virtual object CreateInstance()
       {
         object result;
-        result = (object) new LayerList();
+        result = new LayerList();
         return result;
       }
     }

@@ -23,10 +23,10 @@ namespace Metadata
         {
             // Each owned object goes through FreeObject by reference, and the field is reassigned
             // afterwards so it reflects what FreeObject left in the reference.
-            object o = (object)this.Values;
+            object o = this.Values;
             LorlaRel.NDK.Units.GisDefs.FreeObject(ref o);
             this.Values = o as TStringList;
-            object o1 = (object)this.ResultStream;
+            object o1 = this.ResultStream;
             LorlaRel.NDK.Units.GisDefs.FreeObject(ref o1);
             this.ResultStream = o1 as TStream;
             base.doDestroy();
@@ -37,7 +37,7 @@ namespace Metadata
         {
             Bootstrap.RuntimeInitializer.Initialize();
             this.Values = new TStringList();
-            this.ResultStream = (TStream)(new TMemoryStream());
+            this.ResultStream = (new TMemoryStream());
         }
 
         /// <summary>
@@ -101,7 +101,7 @@ namespace Metadata
                     // both normal exit and exception.
                     return;
                 } finally {
-                    object o = (object)tokenizer;
+                    object o = tokenizer;
                     LorlaRel.NDK.Units.GisDefs.FreeObject(ref o);
                     tokenizer = o as LorlaRel.NDK.DRAROVEL_Tokenizer;
                 }
@@ -160,7 +160,7 @@ namespace Metadata
             if (node != null) {
                 Borland.Vcl.IXMLNode attribute = node.AttributeNodes.FindNode(name);
                 if (attribute != null) {
-                    result = (object)OleVariantHelper.op_Implicit(attribute.Text);
+                    result = OleVariantHelper.op_Implicit(attribute.Text);
                 }
             }
             return result;
@@ -190,7 +190,7 @@ namespace Metadata
             [MethodImpl(MethodImplOptions.NoInlining)]
             public virtual object CreateInstance()
             {
-                object result = (object)new XmlMetadataReader();
+                object result = new XmlMetadataReader();
                 return result;
             }
         }

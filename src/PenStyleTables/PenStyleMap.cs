@@ -43,7 +43,7 @@ namespace Borland.Vcl
 				/// <summary>
 				/// Marshalled as a fixed one-element array; __Initialize__ allocates it.
 				/// </summary>
-				[MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)1)]
+				[MarshalAs(UnmanagedType.ByValArray, SizeConst = 1)]
 				public uint[] elpStyleEntry;
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				public void __Initialize__()

@@ -159,7 +159,7 @@ namespace PixelStoreCache
 						pixelStore.CellBitmap = new Borland.Vcl.TBitmap();
 						buffer.Data.Position = 0;
 						pixelStore.CellBitmap.LoadFromStream(
-							(Borland.Vcl.TStream) buffer.Data
+							buffer.Data
 						);
 					}
 					// This must run after the loads, because it changes which entry sits at index.
@@ -300,7 +300,7 @@ namespace PixelStoreCache
 			}
 			else {
 				a.pixelStore.CellBitmap.SaveToStream(
-					(Borland.Vcl.TStream) c.Data
+					c.Data
 				);
 			}
 		}

@@ -105,8 +105,8 @@ namespace PolygonWriting
                     }
                     l = h.BytesWritten;
                     w = b as PolyRecords.PolyRecord;
-                    ( ( RecordCore.RecordBase )w ).RecordType2 = n;
-                    ( ( RecordCore.RecordBase )w ).RecordSize = ( System.UInt32 )l;
+                    ( w ).RecordType2 = n;
+                    ( w ).RecordSize = ( System.UInt32 )l;
                     // Width carries the part count, truncated to 16 bits.
                     w.Width = ( System.UInt16 )i;
                     w.IsReversed = IsReversed;

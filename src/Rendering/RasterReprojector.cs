@@ -1254,7 +1254,7 @@ namespace Rendering
 						// A pixel is zeroed only when all three of its channels are marked in the
 						// layer's per-channel tables. This happens before blending, so matched
 						// colours blend as black.
-						if (this.sourceLayer.blueTransp[(int)sourcePixels[pixel + 0]] && this.sourceLayer.greenTransp[(int)sourcePixels[pixel + 1]] && this.sourceLayer.redTransp[(int)sourcePixels[pixel + 2]])
+						if (this.sourceLayer.blueTransp[sourcePixels[pixel + 0]] && this.sourceLayer.greenTransp[sourcePixels[pixel + 1]] && this.sourceLayer.redTransp[sourcePixels[pixel + 2]])
 						{
 							sourcePixels[pixel + 0] = 0;
 							sourcePixels[pixel + 1] = 0;
@@ -1708,11 +1708,11 @@ namespace Rendering
 					int offset = 0;
 					for (int column = 0; column <= this.lastOutputColumn; column++)
 					{
-						Marshal.WriteByte(line, offset, (byte)0);
+						Marshal.WriteByte(line, offset, 0);
 						offset++;
-						Marshal.WriteByte(line, offset, (byte)0);
+						Marshal.WriteByte(line, offset, 0);
 						offset++;
-						Marshal.WriteByte(line, offset, (byte)0);
+						Marshal.WriteByte(line, offset, 0);
 						offset++;
 					}
 				}

@@ -226,15 +226,15 @@ namespace S57Import
 						{
 							((LorlaRel.NDK.DRAROVEL_FileS57)FileS57).get_OnNewShape()(LorlaRel.NDK.DRAROVEL_ShapeType.gisShapeTypePoint, LorlaRel.NDK.DRAROVEL_DimensionType.gisDimensionTypeZ);
 							((LorlaRel.NDK.DRAROVEL_FileS57)FileS57).get_OnAddPart()();
-							pnt.Y = (double)(SFDY1.GetIntData(point, offset, ref Size)) / ((double)(CoordDivisor));
+							pnt.Y = (SFDY1.GetIntData(point, offset, ref Size)) / ((double)(CoordDivisor));
 							offset = offset - Size;
 							point = (byte[])(Borland.Delphi.Units.System.SubArray(point, typeof(byte).TypeHandle, Size - 0, System.Int32.MaxValue));
-							pnt.X = (double)(SFDX1.GetIntData(point, offset, ref Size)) / ((double)(CoordDivisor));
+							pnt.X = (SFDX1.GetIntData(point, offset, ref Size)) / ((double)(CoordDivisor));
 							offset = offset - Size;
 							point = (byte[])(Borland.Delphi.Units.System.SubArray(point, typeof(byte).TypeHandle, Size - 0, System.Int32.MaxValue));
 							if (SFDZ1 != null)
 							{
-								pnt.Z = (double)(SFDZ1.GetIntData(point, offset, ref Size)) / ((double)(HeightScale));
+								pnt.Z = (SFDZ1.GetIntData(point, offset, ref Size)) / ((double)(HeightScale));
 								offset = offset - Size;
 								point = (byte[])(Borland.Delphi.Units.System.SubArray(point, typeof(byte).TypeHandle, Size - 0, System.Int32.MaxValue));
 							}
@@ -316,14 +316,14 @@ namespace S57Import
 						Int32 Inc = default(Int32);
 						if (AR.GetIntSubfield("oUXKHEhrNVCdX2ry6oLioCO3Uxv/3thw41GqKCFvSAs=w7uQP25Q1ISXDZe2roRinQc=", 0, "B8tVqm3BhZwFMtQVIz7gNhMZ4B49SlLA", i3) == 2)
 						{
-							FirstPoint = (Int32)NLinePoints - 1;
+							FirstPoint = NLinePoints - 1;
 							LastPoint = 0;
 							Inc = -1;
 						}
 						else
 						{
 							FirstPoint = 0;
-							LastPoint = (Int32)NLinePoints - 1;
+							LastPoint = NLinePoints - 1;
 							Inc = 1;
 						}
 						LorlaRel.NDK.DRAROVEL_Point3D Pnt = default(LorlaRel.NDK.DRAROVEL_Point3D);
@@ -352,9 +352,9 @@ namespace S57Import
 						for (;i2 != LastPoint + Inc;i2 = i2 + Inc)
 						{
 							byte[] point = (byte[])(Borland.Delphi.Units.System.SubArray(RXY.Data, typeof(byte).TypeHandle, FldPoints21.GetSubfieldData(SFDX, ref offset, i2) - 0, System.Int32.MaxValue));
-							Pnt.X = (double)(SFDX.GetIntData(point, offset, ref Size)) / ((double)(CoordDivisor));
+							Pnt.X = (SFDX.GetIntData(point, offset, ref Size)) / ((double)(CoordDivisor));
 							point = (byte[])(Borland.Delphi.Units.System.SubArray(RXY.Data, typeof(byte).TypeHandle, FldPoints21.GetSubfieldData(SFDY, ref offset, i2) - 0, System.Int32.MaxValue));
-							Pnt.Y = (double)(SFDX.GetIntData(point, offset, ref Size)) / ((double)(CoordDivisor));
+							Pnt.Y = (SFDX.GetIntData(point, offset, ref Size)) / ((double)(CoordDivisor));
 							Pnt.Z = 0.0;
 							Pnt.M = 0.0;
 							((LorlaRel.NDK.DRAROVEL_FileS57)FileS57).get_OnAddCoord()(Pnt);
@@ -499,8 +499,8 @@ namespace S57Import
 				ANpRCNM = 0;
 				return Result;
 			}
-			ANpRCNM = (Int32)P[0];
-			Result = ((Int32)(P[1] + (P[2] << 8) + (P[3] << 8 << 8) + (P[4] << 8 << 8 << 8)));
+			ANpRCNM = P[0];
+			Result = ((P[1] + (P[2] << 8) + (P[3] << 8 << 8) + (P[4] << 8 << 8 << 8)));
 			return Result;
 		}
 		
@@ -526,14 +526,14 @@ namespace S57Import
 				AResult.M = 0.0;
 				if (RXY.FindField("R0vSRZIRFY9iZZlR44Z0Ept4y56IkO+St1iQUBgWhCs=3fDUvPVfbnzMPtVGDSCQsIU=", 0) != null)
 				{
-					AResult.X = (double)(RXY.GetIntSubfield("sEk56izmdfPdXpGvWlT7LvtHTO2/X44PjXrSVMo567M=C6a/0v6CEFY8dMXihtZ4fqY=", 0, "qvMxchYnPJ2rKFID4hWI0JOGrn6ldPwJ", 0)) / ((double)(CoordDivisor));
-					AResult.Y = (double)(RXY.GetIntSubfield("KhqrOSq0O3Y1sLXR8I+DPDBt4FcKem5157wd8HMMs5M=noCYCd0nlNSEbZdDwRMX9fo=", 0, "zS3LR9dc8Igai3pXxwBlXoAd9fkL3Hbn", 0)) / ((double)(CoordDivisor));
+					AResult.X = (RXY.GetIntSubfield("sEk56izmdfPdXpGvWlT7LvtHTO2/X44PjXrSVMo567M=C6a/0v6CEFY8dMXihtZ4fqY=", 0, "qvMxchYnPJ2rKFID4hWI0JOGrn6ldPwJ", 0)) / ((double)(CoordDivisor));
+					AResult.Y = (RXY.GetIntSubfield("KhqrOSq0O3Y1sLXR8I+DPDBt4FcKem5157wd8HMMs5M=noCYCd0nlNSEbZdDwRMX9fo=", 0, "zS3LR9dc8Igai3pXxwBlXoAd9fkL3Hbn", 0)) / ((double)(CoordDivisor));
 				}
 				else if (RXY.FindField("D4IY5H9xncnDasRHohqdLqY/SywpMaMr4sDgL745Uqw=5kh7nGP8AkWu2QDvtU1XU8Y=", 0) != null)
 				{
-					AResult.X = (double)(RXY.GetIntSubfield("RrIQ7F8IsE5pCgvZvz5pveczJTb3E/4NDZxbXCYEMxI=gvk3w0dUggyw5oFdppWT4UA=", 0, "8ysgN9sPqI0J2zYqpdFmOTDjBCH8C0Jk", 0)) / ((double)(CoordDivisor));
-					AResult.Y = (double)(RXY.GetIntSubfield("GcYov3ufD3y1lCwJTqCkZMmV+iTEoebs2nqbZE8sbqQ=3dJAK6q5CsYfUI/nSrBBVjQ=", 0, "/nVdwNeYZJPz2jd/88+W9N4dNOyh/6hO", 0)) / ((double)(CoordDivisor));
-					AResult.Z = (double)(RXY.GetIntSubfield("z3/DijdDutut5KkRV1R6tgeapL76aqom7MtrnQFL3YQ=BfiT6JZV/i80rnz56OzwPcY=", 0, "PnpWCtldixBGAbcljZj4KytHZzoNsJW5", 0)) / ((double)(HeightScale));
+					AResult.X = (RXY.GetIntSubfield("RrIQ7F8IsE5pCgvZvz5pveczJTb3E/4NDZxbXCYEMxI=gvk3w0dUggyw5oFdppWT4UA=", 0, "8ysgN9sPqI0J2zYqpdFmOTDjBCH8C0Jk", 0)) / ((double)(CoordDivisor));
+					AResult.Y = (RXY.GetIntSubfield("GcYov3ufD3y1lCwJTqCkZMmV+iTEoebs2nqbZE8sbqQ=3dJAK6q5CsYfUI/nSrBBVjQ=", 0, "/nVdwNeYZJPz2jd/88+W9N4dNOyh/6hO", 0)) / ((double)(CoordDivisor));
+					AResult.Z = (RXY.GetIntSubfield("z3/DijdDutut5KkRV1R6tgeapL76aqom7MtrnQFL3YQ=BfiT6JZV/i80rnz56OzwPcY=", 0, "PnpWCtldixBGAbcljZj4KytHZzoNsJW5", 0)) / ((double)(HeightScale));
 				}
 				else
 				{
@@ -596,12 +596,12 @@ namespace S57Import
 							{
 								break;
 							}
-							Int32 Y = (Int32)(BitConverter.ToInt32(PP, k));
+							Int32 Y = (BitConverter.ToInt32(PP, k));
 							k += 4;
-							Int32 X = (Int32)(BitConverter.ToInt32(PP, k));
+							Int32 X = (BitConverter.ToInt32(PP, k));
 							k += 4;
-							P.X = (double)(X) / ((double)(CoordDivisor));
-							P.Y = (double)(Y) / ((double)(CoordDivisor));
+							P.X = (X) / ((double)(CoordDivisor));
+							P.Y = (Y) / ((double)(CoordDivisor));
 							P.Z = 0.0;
 							P.M = 0.0;
 							PointsList.Add(P);
@@ -615,9 +615,9 @@ namespace S57Import
 						for (Int32 k1 = 0; k1 <= i3; k1++)
 						{
 							byte[] PP1 = (byte[])(Borland.Delphi.Units.System.SubArray(AR.Data, typeof(byte).TypeHandle, FldPoints.GetSubfieldData(SFDX, ref offset2, k1) - 0, System.Int32.MaxValue));
-							P.X = (double)(SFDX.GetIntData(PP1, offset2, ref Size)) / ((double)(CoordDivisor));
+							P.X = (SFDX.GetIntData(PP1, offset2, ref Size)) / ((double)(CoordDivisor));
 							PP1 = (byte[])(Borland.Delphi.Units.System.SubArray(AR.Data, typeof(byte).TypeHandle, FldPoints.GetSubfieldData(SFDY, ref offset2, k1) - 0, System.Int32.MaxValue));
-							P.Y = (double)(SFDX.GetIntData(PP1, offset2, ref Size)) / ((double)(CoordDivisor));
+							P.Y = (SFDX.GetIntData(PP1, offset2, ref Size)) / ((double)(CoordDivisor));
 							P.Z = 0.0;
 							P.M = 0.0;
 							PointsList.Add(P);

@@ -18,8 +18,8 @@ namespace ScrollBoxStyleTables {
 			Bootstrap.RuntimeInitializer.Initialize();
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Forms).TypeHandle);
 			Flags = new uint[] {
-					((uint)(((uint)(0)))),
-					((uint)(((uint)(8388608))))};
+					((((uint)(0)))),
+					((((uint)(8388608))))};
 		}
 	}
 }

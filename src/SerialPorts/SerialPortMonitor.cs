@@ -71,7 +71,7 @@ namespace SerialPorts {
 					this.PortHandle = Borland.Vcl.THandleHelper.op_Implicit(-1);
 					portName = Strings.ResourceStrings.ResolveString(646258);
 					formatArgs = new object[1];
-					formatArgs[0] = (object)this.PortNumberValue;
+					formatArgs[0] = this.PortNumberValue;
 					portName = Borland.Vcl.Units.SysUtils.Format(portName, formatArgs);
 					// Opens the existing device for read and write with no sharing, so a port
 					// already held by another process fails here and is retried.
@@ -148,49 +148,49 @@ namespace SerialPorts {
 			// value keeps the current rate. The port is closed first and reopened afterwards, so
 			// the new rate takes effect.
 			if (value >= 0) {
-				CurrentBaudRate = (int)110;
+				CurrentBaudRate = 110;
 			}
 			if (value >= 205) {
-				CurrentBaudRate = (int)300;
+				CurrentBaudRate = 300;
 			}
 			if (value >= 450) {
-				CurrentBaudRate = (int)600;
+				CurrentBaudRate = 600;
 			}
 			if (value >= 900) {
-				CurrentBaudRate = (int)1200;
+				CurrentBaudRate = 1200;
 			}
 			if (value >= 1800) {
-				CurrentBaudRate = (int)2400;
+				CurrentBaudRate = 2400;
 			}
 			if (value >= 3600) {
-				CurrentBaudRate = (int)4800;
+				CurrentBaudRate = 4800;
 			}
 			if (value >= 7200) {
-				CurrentBaudRate = (int)9600;
+				CurrentBaudRate = 9600;
 			}
 			if (value >= 12000) {
-				CurrentBaudRate = (int)14400;
+				CurrentBaudRate = 14400;
 			}
 			if (value >= 16800) {
-				CurrentBaudRate = (int)19200;
+				CurrentBaudRate = 19200;
 			}
 			if (value >= 28800) {
-				CurrentBaudRate = (int)38400;
+				CurrentBaudRate = 38400;
 			}
 			if (value >= 47200) {
-				CurrentBaudRate = (int)56000;
+				CurrentBaudRate = 56000;
 			}
 			if (value >= 56800) {
-				CurrentBaudRate = (int)57600;
+				CurrentBaudRate = 57600;
 			}
 			if (value >= 86400) {
-				CurrentBaudRate = (int)115200;
+				CurrentBaudRate = 115200;
 			}
 			if (value >= 121600) {
-				CurrentBaudRate = (int)128000;
+				CurrentBaudRate = 128000;
 			}
 			if (value >= 192000) {
-				CurrentBaudRate = (int)256000;
+				CurrentBaudRate = 256000;
 			}
 			IsOpen = wasOpen;
 		}
@@ -200,7 +200,7 @@ namespace SerialPorts {
 			Borland.Vcl._OVERLAPPED overlapped;
 			overlapped = default;
 			// Manual-reset event, created in the signalled state.
-			overlapped.hEvent = Interop.NativeMethods.CreateEvent(System.IntPtr.Zero, (Borland.Delphi.LongBool)(-1), (Borland.Delphi.LongBool)(-1), (string)null);
+			overlapped.hEvent = Interop.NativeMethods.CreateEvent(System.IntPtr.Zero, (Borland.Delphi.LongBool)(-1), (Borland.Delphi.LongBool)(-1), null);
 			while (true) {
 				if (Terminated) {
 					break;
@@ -259,12 +259,12 @@ namespace SerialPorts {
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public SerialPortMonitor() : base(false) {
-			this.PortNumberValue = (int)1;
-			this.CurrentBaudRate = (int)4800;
+			this.PortNumberValue = 1;
+			this.CurrentBaudRate = 4800;
 			this.PortHandle = Borland.Vcl.THandleHelper.op_Implicit(-1);
 			this.IsReceiving = false;
 			// Manual-reset event, not signalled at creation.
-			this.StopEvent = Interop.NativeMethods.CreateEvent(System.IntPtr.Zero, (Borland.Delphi.LongBool)(-1), (Borland.Delphi.LongBool)0, (string)null);
+			this.StopEvent = Interop.NativeMethods.CreateEvent(System.IntPtr.Zero, (Borland.Delphi.LongBool)(-1), (Borland.Delphi.LongBool)0, null);
 			this.StopRequested = false;
 		}
 		
@@ -289,10 +289,10 @@ namespace SerialPorts {
 			// returns.
 			succeeded = (uint)(int)Interop.NativeMethods.ReadFile(this.PortHandle, buffer, count, out bytesRead, System.IntPtr.Zero) != 0u;
 			if (!succeeded) {
-				result = (uint)0;
+				result = 0;
 			}
 			else {
-				result = (uint)bytesRead;
+				result = bytesRead;
 			}
 			return result;
 		}

@@ -604,7 +604,7 @@ namespace SpatialIndex {
         [MethodImpl( MethodImplOptions.NoInlining )]
         public int FreeInstance(  ) {
             // Capacity is 25 entries per node. A result below 1 means the node is full.
-            int result = (int)( 25 - EntryCount );
+            int result = ( 25 - EntryCount );
             return result;
         }
 

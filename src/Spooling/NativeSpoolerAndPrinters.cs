@@ -372,7 +372,7 @@ namespace Borland.Vcl.Units
 			// font's tmHeight is used instead so blank lines still take space.
 			if (prn.LineHeight == 0)
 			{
-				prn.Position.Y = prn.Position.Y + (int)Printers.GetLineHeight();
+				prn.Position.Y = prn.Position.Y + Printers.GetLineHeight();
 			}
 			else
 			{
@@ -471,7 +471,7 @@ namespace Borland.Vcl.Units
 					{
 						case '\t':
 							Printers.FlushLine(ref prn, ref byteData);
-							ushort num = (ushort)((int)Printers.GetAverageCharWidth() << 3);
+							ushort num = (ushort)(Printers.GetAverageCharWidth() << 3);
 							// Moves X to the next tab stop, which is the next multiple of eight
 							// average character widths. With an average width of 10 (stop width
 							// 80), X = 0 goes to 80, X = 35 goes to 80 and X = 80 goes to 160.

@@ -43,7 +43,7 @@ namespace StringRecords {
       public virtual object CreateInstance()
       {
         object result;
-        result = (object) new NameRecord();
+        result = new NameRecord();
         return result;
       }
     }

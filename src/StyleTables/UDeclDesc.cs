@@ -92,7 +92,7 @@ namespace MemoSupport {
 			// index out of range gives -1 and nothing changes.
 			int position = (int)THandleHelper.op_Implicit(NativeMethods.SendMessage(Memo.Handle, 187, THandleHelper.op_Implicit(index), IntPtr.Zero));
 			if (position >= 0) {
-				long lineEnd = THandleHelper.op_Addition((long)position, NativeMethods.SendMessage(Memo.Handle, 193, THandleHelper.op_Implicit(position), IntPtr.Zero));
+				long lineEnd = THandleHelper.op_Addition(position, NativeMethods.SendMessage(Memo.Handle, 193, THandleHelper.op_Implicit(position), IntPtr.Zero));
 				NativeMethods.SendMessage(Memo.Handle, 177, THandleHelper.op_Implicit(position), THandleHelper.op_Implicit(lineEnd));
 				Borland.Vcl.Units.Messages.SendTextMessage(Memo.Handle, 194, IntPtr.Zero, value);
 			}
@@ -101,7 +101,7 @@ namespace MemoSupport {
 		protected internal override void SetTextStr([In] string value){
 			string s = SysUtils.AdjustLineBreaks(value, TTextLineBreakStyle.tlbsCRLF);
 			// Length is compared before content; unchanged text sends no change notification.
-			if ((s == null ? 0 : s.Length) != ((TWinControl)Memo).GetTextLen() || Borland.Delphi.Units.System.CompareStrings(s, Memo.Text) != 0) {
+			if ((s == null ? 0 : s.Length) != (Memo).GetTextLen() || Borland.Delphi.Units.System.CompareStrings(s, Memo.Text) != 0) {
 				// WM_SETTEXT returns zero on failure.
 				if (THandleHelper.op_Equality(Borland.Vcl.Units.Messages.SendTextMessage(Memo.Handle, 12, IntPtr.Zero, s), 0L)) {
 					throw new EInvalidOperation(Borland.Delphi.Units.System.LoadResStringForType(typeof(Consts), global::Strings.ResourceStrings.ResolveString(630530)));
@@ -114,7 +114,7 @@ namespace MemoSupport {
 			if (Memo.HandleAllocated()) {
 				// Redraw is off while updating; when updating ends, drawing is restored and the
 				// control repainted.
-				NativeMethods.SendMessage(Memo.Handle, 11, THandleHelper.op_Implicit((int)(updating ? 0 : 1)), IntPtr.Zero);
+				NativeMethods.SendMessage(Memo.Handle, 11, THandleHelper.op_Implicit((updating ? 0 : 1)), IntPtr.Zero);
 				if (!updating) {
 					Memo.Perform(45081, IntPtr.Zero, IntPtr.Zero);
 					Memo.Refresh();
@@ -133,7 +133,7 @@ namespace MemoSupport {
 				// no next line, so only its text goes and "a\r\nb" becomes "a\r\n".
 				int lineEnd = (int)THandleHelper.op_Implicit(NativeMethods.SendMessage(Memo.Handle, 187, THandleHelper.op_Implicit(index + 1), IntPtr.Zero));
 				if (lineEnd < 0) {
-					lineEnd = (int)THandleHelper.op_Addition((long)lineStart, NativeMethods.SendMessage(Memo.Handle, 193, THandleHelper.op_Implicit(lineStart), IntPtr.Zero));
+					lineEnd = (int)THandleHelper.op_Addition(lineStart, NativeMethods.SendMessage(Memo.Handle, 193, THandleHelper.op_Implicit(lineStart), IntPtr.Zero));
 				}
 				NativeMethods.SendMessage(Memo.Handle, 177, THandleHelper.op_Implicit(lineStart), THandleHelper.op_Implicit(lineEnd));
 				Borland.Vcl.Units.Messages.SendTextMessage(Memo.Handle, 194, IntPtr.Zero, "");

@@ -48,7 +48,7 @@ namespace ObjectPool
 					// The next node is read before the head is freed, because the head cannot be
 					// used once freed.
 					PoolNodes.PoolNode a = this.Head.Next;
-					object b = (object)(this.Head);
+					object b = (this.Head);
 					LorlaRel.NDK.Units.GisDefs.FreeObject(ref b);
 					this.Head = (b as PoolNodes.PoolNode);
 					this.Head = a;
@@ -107,7 +107,7 @@ namespace ObjectPool
 				{
 					a = this.Head.Value;
 					b = this.Head.Next;
-					object d = (object)(this.Head);
+					object d = (this.Head);
 					LorlaRel.NDK.Units.GisDefs.FreeObject(ref d);
 					this.Head = (d as PoolNodes.PoolNode);
 					this.Head = b;
@@ -565,7 +565,7 @@ namespace Serialization
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			public override void InitBlockFromData([System.Runtime.InteropServices.In] byte[] a, [System.Runtime.InteropServices.In] int b, [System.Runtime.InteropServices.In] int c, [System.Runtime.InteropServices.In, System.Runtime.InteropServices.DefaultParameterValue(true)] bool e, [System.Runtime.InteropServices.In, System.Runtime.InteropServices.DefaultParameterValue(null)] LorlaRel.NDK.DRAROVEL_BufferedFileStream f, [System.Runtime.InteropServices.In, System.Runtime.InteropServices.DefaultParameterValue(0)] int h)
 			{
-				base.InitBlockFromData((byte[])a, b, c, e, f, h);
+				base.InitBlockFromData(a, b, c, e, f, h);
 				// Reading starts after the 16-bit block type, which is not checked here.
 				this.SetPosition(2);
 				this.DataEnd = this.ReadInt16();

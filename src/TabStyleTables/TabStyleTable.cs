@@ -22,8 +22,8 @@ namespace TabStyleTables
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public TabStyleTable()
 		{
-			this.pens = (LorlaRel.NDK.DRAROVEL_TABPenDef[]) null;
-			this.brushes = (LorlaRel.NDK.DRAROVEL_TABBrushDef[]) null;
+			this.pens = null;
+			this.brushes = null;
 			this.penCount = 0;
 			this.brushCount = 0;
 			this.fontCount = 0;
@@ -41,8 +41,8 @@ namespace TabStyleTables
 			// the number Add* returned.
 			for (int index = 0; index < this.penCount; index++)
 			{
-				byte width = (byte) 1;
-				byte pointWidth = (byte) 0;
+				byte width = 1;
+				byte pointWidth = 0;
 				// A point width from 1 to 254 leaves width at 1 and is carried only in pointWidth.
 				if (this.pens[index].nPointWidth > 0u)
 				{
@@ -66,7 +66,7 @@ namespace TabStyleTables
 				// code is passed to FlushIfFull. A pen record is 11 bytes: type, Int32 usage
 				// count, width, pattern, pointWidth and three colour bytes.
 				block.FlushIfFull(1);
-				block.WriteByte((byte) 1);
+				block.WriteByte(1);
 				block.WriteInt32(this.pens[index].nRefCount);
 				block.WriteByte(width);
 				block.WriteByte(this.pens[index].nLinePattern);
@@ -82,7 +82,7 @@ namespace TabStyleTables
 				// A brush record is 13 bytes: type, Int32 usage count, pattern, transparency flag,
 				// then foreground and background colour at three bytes each.
 				block.FlushIfFull(2);
-				block.WriteByte((byte) 2);
+				block.WriteByte(2);
 				block.WriteInt32(this.brushes[index].nRefCount);
 				block.WriteByte(this.brushes[index].nFillPattern);
 				block.WriteByte(this.brushes[index].bTransparentFill);
@@ -98,7 +98,7 @@ namespace TabStyleTables
 			for (int index = 0; index < this.symbolCount; index++)
 			{
 				block.FlushIfFull(4);
-				block.WriteByte((byte) 4);
+				block.WriteByte(4);
 				block.WriteInt32(this.symbols[index].nRefCount);
 				// Symbol number and point size are cut to 16 bits. A symbol record is 13 bytes.
 				block.WriteInt16((short) this.symbols[index].nSymbolNo);
@@ -153,7 +153,7 @@ namespace TabStyleTables
 					this.pens[this.penCount].nLinePattern = pen.nLinePattern;
 					this.pens[this.penCount].nPointWidth = pen.nPointWidth;
 					this.pens[this.penCount].rgbColor = pen.rgbColor;
-					this.pens[this.penCount].nRefCount = (int) 1;
+					this.pens[this.penCount].nRefCount = 1;
 					++this.penCount;
 					// Read after the increment, so the new entry's number is its 1-based position.
 					found = this.penCount;
@@ -197,7 +197,7 @@ namespace TabStyleTables
 					this.brushes[this.brushCount].bTransparentFill = brush.bTransparentFill;
 					this.brushes[this.brushCount].rgbFGColor = brush.rgbFGColor;
 					this.brushes[this.brushCount].rgbBGColor = brush.rgbBGColor;
-					this.brushes[this.brushCount].nRefCount = (int) 1;
+					this.brushes[this.brushCount].nRefCount = 1;
 					++this.brushCount;
 					found = this.brushCount;
 				}
@@ -231,7 +231,7 @@ namespace TabStyleTables
 				this.symbols[this.symbolCount].nPointSize = symbol.nPointSize;
 				this.symbols[this.symbolCount].nUnknownValue = symbol.nUnknownValue;
 				this.symbols[this.symbolCount].rgbColor = symbol.rgbColor;
-				this.symbols[this.symbolCount].nRefCount = (int) 1;
+				this.symbols[this.symbolCount].nRefCount = 1;
 				++this.symbolCount;
 				found = this.symbolCount;
 			}
@@ -273,7 +273,7 @@ namespace TabStyleTables
 				}
 				// font.szFontName must hold at least 33 elements, or Array.Copy throws.
 				System.Array.Copy(font.szFontName, this.fonts[this.fontCount].szFontName, 33);
-				this.fonts[this.fontCount].nRefCount = (int) 1;
+				this.fonts[this.fontCount].nRefCount = 1;
 				++this.fontCount;
 				found = this.fontCount;
 			}
@@ -283,14 +283,14 @@ namespace TabStyleTables
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public void Free()
 		{
-			Borland.Delphi.TObjectHelper.Free((object) this);
+			Borland.Delphi.TObjectHelper.Free(this);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[return: Borland.Delphi.TAliasType(typeof (Borland.Delphi.ComponentClassType))]
 		public Borland.Delphi.ComponentClassType ClassType()
 		{
-			return Borland.Delphi.TObjectHelper.ClassType((object) this);
+			return Borland.Delphi.TObjectHelper.ClassType(this);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -346,13 +346,13 @@ namespace TabStyleTables
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public object FieldAddress([System.Runtime.InteropServices.In]string name)
 		{
-			return Borland.Delphi.TObjectHelper.FieldAddress((object) this, name);
+			return Borland.Delphi.TObjectHelper.FieldAddress(this, name);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public void Dispatch(ref object message)
 		{
-			Borland.Delphi.TObjectHelper.Dispatch((object) this, ref message);
+			Borland.Delphi.TObjectHelper.Dispatch(this, ref message);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -388,7 +388,7 @@ namespace TabStyleTables
 			{
 				// The class reference creates tables through the parameterless constructor, so
 				// every new table starts empty.
-				object instance = (object) new TabStyleTable();
+				object instance = new TabStyleTable();
 				return instance;
 			}
 		}

@@ -70,7 +70,7 @@ namespace TileData
 	          if (count > aRowCount) count = aRowCount;
 	          if (count > 0)
 	           {
-	            Array.Copy((Array) oldRows, (Array) newRows, count);
+	            Array.Copy(oldRows, newRows, count);
 	           }
 	         }
 	        // Every row is replaced by a fresh array, so the result shares no row array with the
@@ -86,7 +86,7 @@ namespace TileData
 	             if (count > aColCount) count = aColCount;
 	             if (count > 0)
 	              {
-	               Array.Copy((Array) oldRow, (Array) newRow, count);
+	               Array.Copy(oldRow, newRow, count);
 	              }
 	            }
 	           newRows[row] = newRow;
@@ -110,7 +110,7 @@ namespace TileData
 	        if (count > height) count = height;
 	        if (count > 0)
 	         {
-	          Array.Copy((Array) oldBuffer, (Array) newBuffer, count);
+	          Array.Copy(oldBuffer, newBuffer, count);
 	         }
 	       }
 	      this.RawBuffer = newBuffer;

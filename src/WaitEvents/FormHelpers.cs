@@ -459,7 +459,7 @@ namespace Borland.Vcl {
                 // The low 16 bits of LParam carry the new width and the high 16 bits the height.
                 // For LParam 0x01E00280, Width is 0x0280 = 640 and Height is 0x01E0 = 480. Because
                 // of the UInt16 cast, neither can exceed 65535.
-                UInt16  result = ((UInt16 )( this.GetLParamLo( ) ));
+                UInt16  result = (( this.GetLParamLo( ) ));
                 return result;
             }
 
@@ -476,7 +476,7 @@ namespace Borland.Vcl {
             System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
             get
             {
-                UInt16  result = ((UInt16 )( this.GetLParamHi( ) ));
+                UInt16  result = (( this.GetLParamHi( ) ));
                 return result;
             }
 

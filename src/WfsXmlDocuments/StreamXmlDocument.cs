@@ -62,13 +62,13 @@ namespace WfsXmlDocuments
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public StreamXmlDocument(System.ComponentModel.Component owner) : base((System.ComponentModel.Component)owner)
+        public StreamXmlDocument(System.ComponentModel.Component owner) : base(owner)
         {
             Bootstrap.RuntimeInitializer.Initialize();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public StreamXmlDocument([In] string fileName) : base((string)fileName)
+        public StreamXmlDocument([In] string fileName) : base(fileName)
         {
             Bootstrap.RuntimeInitializer.Initialize();
         }
@@ -103,21 +103,21 @@ namespace WfsXmlDocuments
             [MethodImpl(MethodImplOptions.NoInlining)]
             public override object CreateInstance(System.ComponentModel.Component owner)
             {
-                object result = (object)new StreamXmlDocument((System.ComponentModel.Component)owner);
+                object result = new StreamXmlDocument(owner);
                 return result;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public virtual object CreateInstance([In] string fileName)
             {
-                object result = (object)new StreamXmlDocument((string)fileName);
+                object result = new StreamXmlDocument(fileName);
                 return result;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public virtual object CreateInstance()
             {
-                object result = (object)new StreamXmlDocument();
+                object result = new StreamXmlDocument();
                 return result;
             }
         }

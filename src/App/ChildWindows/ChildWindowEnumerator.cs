@@ -23,7 +23,7 @@ namespace App.ChildWindows
     {
       // The checks short-circuit left to right, so GetWindow runs only for windows that are not
       // the owner and have no VCL control.
-      if (Window != OwnerWindow && Borland.Vcl.Units.Controls.FindControl(Window) == null && (IntPtr)global::Interop.NativeMethods.GetWindow(Window, System.Convert.ToUInt32(4)) == OwnerWindow)
+      if (Window != OwnerWindow && Borland.Vcl.Units.Controls.FindControl(Window) == null && global::Interop.NativeMethods.GetWindow(Window, System.Convert.ToUInt32(4)) == OwnerWindow)
       {
         // SendMessage waits until the target has handled the message. Data is passed through
         // unchanged as wParam, and lParam is always zero.

@@ -40,7 +40,7 @@ namespace App.OsmImport
                     // Opening a node or way starts a new element. Clearing the pairs keeps tags
                     // from the previous element from leaking into this one.
                     ownerLayer.isReady = true;
-                    ownerLayer.attributePairs = (string[][])null;
+                    ownerLayer.attributePairs = null;
                 }
                 // Elements seen before the first node or way, or after a node ends, are skipped.
                 // So is any element with no attributes, including an "nd" with none.
@@ -248,7 +248,7 @@ namespace App.OsmImport
                     // Resetting isReady makes elements between this node and the next node or way
                     // be ignored.
                     ownerLayer.isReady = false;
-                    ownerLayer.attributePairs = (string[][])null;
+                    ownerLayer.attributePairs = null;
                 }
                 else
                 {
@@ -270,7 +270,7 @@ namespace App.OsmImport
                             }
                         }
                         // Cleared so these tags do not reach the next shape.
-                        ownerLayer.attributePairs = (string[][])null;
+                        ownerLayer.attributePairs = null;
                         ownerLayer.currentShape.Params.Labels.Field = "$ref";
                         ownerLayer.currentShape.Params.Labels.Alignment = LorlaRel.NDK.DRAROVEL_LabelAlignment.gisLabelAlignmentFollow;
                         // Unlock comes after all attributes and label params are set.

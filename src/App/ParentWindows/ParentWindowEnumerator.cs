@@ -23,7 +23,7 @@ namespace App.ParentWindows
     {
       // Short-circuit order: GetWindowLong is called only after the owner and VCL-control windows
       // are excluded. Its result is cast to IntPtr for comparison.
-      if (Window != OwnerWindow && Borland.Vcl.Units.Controls.FindControl(Window) == null && (IntPtr)global::Interop.NativeMethods.GetWindowLong(Window, -8) == OwnerWindow)
+      if (Window != OwnerWindow && Borland.Vcl.Units.Controls.FindControl(Window) == null && global::Interop.NativeMethods.GetWindowLong(Window, -8) == OwnerWindow)
       {
         // Blocks until the target has handled the message. Data goes through as wParam and lParam
         // is zero.

@@ -580,22 +580,22 @@ namespace App.SdeRaster
                                 switch (cur_p.PageCount)
                                 {
                                     case 128:
-                                        cur_p.Samples[line][col] = ((float)(LorlaRel.NDK.Units.GisLayerPixel.SwapSmallInt(
+                                        cur_p.Samples[line][col] = ((LorlaRel.NDK.Units.GisLayerPixel.SwapSmallInt(
                                                             cur_p.Buffer, 
                                                             ((line * this.sdeTileWidth) * this.sdeBytesPerPixel) + (col * this.sdeBytesPerPixel))));
                                         break;
                                     case 129:
-                                        cur_p.Samples[line][col] = ((float)(LorlaRel.NDK.Units.GisLayerPixel.SwapSmallInt(
+                                        cur_p.Samples[line][col] = ((LorlaRel.NDK.Units.GisLayerPixel.SwapSmallInt(
                                                             cur_p.Buffer, 
                                                             ((line * this.sdeTileWidth) * this.sdeBytesPerPixel) + (col * this.sdeBytesPerPixel))));
                                         break;
                                     case 256:
-                                        cur_p.Samples[line][col] = ((float)(LorlaRel.NDK.Units.GisLayerSDERaster.SwapInteger(
+                                        cur_p.Samples[line][col] = ((LorlaRel.NDK.Units.GisLayerSDERaster.SwapInteger(
                                                             cur_p.Buffer, 
                                                             ((line * this.sdeTileWidth) * this.sdeBytesPerPixel) + (col * this.sdeBytesPerPixel))));
                                         break;
                                     case 257:
-                                        cur_p.Samples[line][col] = ((float)(LorlaRel.NDK.Units.GisLayerSDERaster.SwapInteger(
+                                        cur_p.Samples[line][col] = ((LorlaRel.NDK.Units.GisLayerSDERaster.SwapInteger(
                                                             cur_p.Buffer, 
                                                             ((line * this.sdeTileWidth) * this.sdeBytesPerPixel) + (col * this.sdeBytesPerPixel))));
                                         break;
@@ -869,7 +869,7 @@ namespace App.SdeRaster
             if (this.realBitCount != 24)
             {
                 this.realBitCount = 8;
-                this.realLineWidth = (int)((((this.FBitWidth * this.realBitCount) + 7) 
+                this.realLineWidth = ((((this.FBitWidth * this.realBitCount) + 7) 
                                 / 8));
             }
             else
@@ -933,7 +933,7 @@ namespace App.SdeRaster
                     this.buffersReady = true;
                     // For example, 256 x 256 tiles with 3 bands at 1 byte give 256 * 256 * 3 * 1 /
                     // 8 = 24576 here, while tileBufferSize below is 256 * 256 * 1 = 65536.
-                    this.blockDataSize = (int)(((((this.sdeTileWidth * this.sdeTileHeight) 
+                    this.blockDataSize = (((((this.sdeTileWidth * this.sdeTileHeight) 
                                         * this.FBandsCount) 
                                         * this.sdeBytesPerPixel) / 8));
                     this.tileBufferSize = (this.sdeTileWidth * this.sdeTileHeight) 
@@ -1125,15 +1125,15 @@ namespace App.SdeRaster
                 if (this.SdeBandCount > 1 || this.IsGridRaster)
                 {
                     this.realBitCount = 24;
-                    this.realLineWidth = (int)((FBitWidth * realBitCount + 7) / 8);
+                    this.realLineWidth = ((FBitWidth * realBitCount + 7) / 8);
                     this.intBitCount = this.realBitCount;
                     this.intLineWidth = this.realLineWidth;
                 }
                 else
                 {
                     this.realBitCount = 8;
-                    this.realLineWidth = (int)((FBitWidth * realBitCount + 7) / 8);
-                    this.colorsNo = (1 << (int)this.realBitCount);
+                    this.realLineWidth = ((FBitWidth * realBitCount + 7) / 8);
+                    this.colorsNo = (1 << this.realBitCount);
                 }
                 this.IsGridImage = this.IsGridRaster;
                 this.FIsNativeGridImage = this.IsGridRaster;
@@ -1153,7 +1153,7 @@ namespace App.SdeRaster
                 if (this.realBitCount == 1 || this.realBitCount == 4 || this.realBitCount == 8)
                 {
                     this.intBitCount = 24;
-                    this.intLineWidth = (int)(FBitWidth * 3);
+                    this.intLineWidth = (FBitWidth * 3);
                     this.bitmapInfo.bmiHeader.biBitCount = (ushort)this.intBitCount;
                     this.setBitmapPalette();
                     if (this.realBitCount == 8)
@@ -1162,7 +1162,7 @@ namespace App.SdeRaster
                     }
                     if (this.ReadColorMap(ref this.bitmapInfo))
                     {
-                        this.colorsNo = (1 << (int)this.realBitCount);
+                        this.colorsNo = (1 << this.realBitCount);
                     }
                     else
                     {

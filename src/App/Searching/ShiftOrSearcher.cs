@@ -56,11 +56,11 @@ namespace App.Searching {
             // Every call resets all masks, so the searcher can be rebuilt for another pattern.
             b = 0;
             do {
-              this.Masks[b] = ( uint ) (0xFFFFFFFF);
+              this.Masks[b] = (0xFFFFFFFF);
               ++b;
             } while (b != 65536);
-            e = ( uint ) (0xFFFFFFFF);
-            this.StartMask = ( uint ) (0xFFFFFFFF);
+            e = (0xFFFFFFFF);
+            this.StartMask = (0xFFFFFFFF);
             // c counts pattern positions, and '%' does not take one. Each position needs its own
             // bit, so the pattern's other characters must fit in the 32-bit state.
             c = 1;
@@ -79,14 +79,14 @@ namespace App.Searching {
                   e &= ShiftOrSearcher.BitClearMask(c);
                   break;
                 default  :
-                  this.Masks[ ( int ) (a[b])] &= ShiftOrSearcher.BitClearMask(c);
+                  this.Masks[ (a[b])] &= ShiftOrSearcher.BitClearMask(c);
                   break;
               }
               ++c;
             }
             // Only the last position's bit is set. Example: "AB%" puts A at 0x40000000 and B at
             // 0x20000000, and c ends at 3, so MatchMask is 0x20000000.
-            this.MatchMask = ( uint ) (~ShiftOrSearcher.BitClearMask(c - 1));
+            this.MatchMask = (~ShiftOrSearcher.BitClearMask(c - 1));
         
             if (e != 0xFFFFFFFF) {
               for (b = 0; b < 65536; ++b) {
@@ -119,17 +119,17 @@ namespace App.Searching {
               h = "";
               }
               // Only position 0 starts active.
-              this.State = ( uint ) (0x7FFFFFFF);
+              this.State = (0x7FFFFFFF);
               a = GisDefs.StringFirst();
               for (b = GisDefs.StringLast(h); a <= b; ++a) {
                 // Shifting moves each live prefix on one position; OR-ing the mask kills those the
                 // current character does not continue.
-                c = ( uint ) (this.State >> 1);
-                c |= this.Masks[( int ) (h[a - 1])];
+                c = (this.State >> 1);
+                c |= this.Masks[(h[a - 1])];
                 // A bit that is zero in both State and StartMask survives whatever the character
                 // is.
                 e = this.State | this.StartMask;
-                this.State = ( uint ) (c & e);
+                this.State = (c & e);
               
                 // All bits set means no prefix is alive, so no later character can give a match.
                 if (this.State == 0xFFFFFFFF) {
@@ -138,7 +138,7 @@ namespace App.Searching {
               
                 // The last position has to be reached on the last character, so the pattern is
                 // anchored at the end of the text unless it ends with '%'.
-                if (( ( uint ) (this.State & this.MatchMask) == 0 ) && (a == GisDefs.StringLast(h))) {
+                if (( (this.State & this.MatchMask) == 0 ) && (a == GisDefs.StringLast(h))) {
                   f = true;
                   break;
                 }
@@ -256,7 +256,7 @@ namespace App.Searching {
         private static uint BitClearMask([In] int a) {
             uint r;
         
-            r = ( uint ) (~( uint ) ((0x80000000 >> a)));
+            r = (~((0x80000000 >> a)));
             return r;
         }
     } // class ShiftOrSearcher

@@ -27,7 +27,7 @@ namespace App.Windowing
             {
                 // The main form counts as topmost only while destroying or when no main form
                 // exists.
-                if (((long)NativeMethods.GetWindowLong(Handle, GWL_EXSTYLE) & WS_EX_TOPMOST) != 0L
+                if ((NativeMethods.GetWindowLong(Handle, GWL_EXSTYLE) & WS_EX_TOPMOST) != 0L
                     && (application.MainForm == null || IsDestroying || Handle != application.MainForm.Handle))
                 {
                     application.topMostWindows.Add(Handle);

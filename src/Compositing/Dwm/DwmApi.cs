@@ -101,7 +101,7 @@ namespace Compositing.Dwm {
 			int num;
 			// Composition counts as on only from major version 6, with a successful call and a
 			// nonzero answer. Any failure reads as off.
-			if ((int)Borland.Vcl.Units.SysUtils.Win32MajorVersion >= 6) {
+			if (Borland.Vcl.Units.SysUtils.Win32MajorVersion >= 6) {
 				if (IsCompositionEnabledSafe(out a) == 0) {
 					if ((int)a != 0)
 						num = 1;

@@ -42,7 +42,7 @@ namespace Geometry.Points {
       public virtual object CreateInstance()
       {
         object result;
-        result = (object) new PointLayer();
+        result = new PointLayer();
         return result;
       }
     }
@@ -80,7 +80,7 @@ namespace Geometry.Points {
       object obj;
       if (!IsDisposed)
       {
-        obj = (object) Points;
+        obj = Points;
         // FreeObject takes a ref object, so the field is copied into obj and back to pick up
         // whatever FreeObject leaves in it.
         LorlaRel.NDK.Units.GisDefs.FreeObject(ref obj);
@@ -92,8 +92,8 @@ namespace Geometry.Points {
         {
           // Each entry is released through ReleaseItem before the list itself is freed, because
           // the entries cannot be reached once the list is gone.
-          Lookup.ForEach((DRAROVEL_HashProc)LorlaRel.NDK.Units.GisLayerVPF.ReleaseItem);
-          obj = (object) Lookup;
+          Lookup.ForEach(LorlaRel.NDK.Units.GisLayerVPF.ReleaseItem);
+          obj = Lookup;
           LorlaRel.NDK.Units.GisDefs.FreeObject(ref obj);
           Lookup = (DRAROVEL_HashList) obj;
         }

@@ -471,7 +471,7 @@ namespace Storage.IndexedStreams
          // A second Dispose does nothing.
          if( !Disposed_ )
          {
-            Object tmpObj1 = (Object)(Writer);
+            Object tmpObj1 = (Writer);
             LorlaRel.NDK.Units.GisDefs.FreeObject(ref tmpObj1);
             Writer = tmpObj1 as Binary.BlockStream;
             base.Dispose();
@@ -516,7 +516,7 @@ namespace Storage.IndexedStreams
             // Commits the pending block before the writer is freed, so its header and data reach
             // the file.
             Writer.CommitToFile();
-            Object tmpObj1 = (Object)(Writer);
+            Object tmpObj1 = (Writer);
             LorlaRel.NDK.Units.GisDefs.FreeObject(ref tmpObj1);
             Writer = tmpObj1 as Binary.BlockStream;
             FileName = "";

@@ -46,7 +46,7 @@ namespace Gis.Tab.MultiPoints {
       // The absolute position is read right after the reset and before any point is added, so
       // RecordType2 marks where this record's point list starts.
       block.ResetBlockBounds();
-      ((RecordCore.RecordBase)(region)).RecordType2 = block.GetAbsolutePosition();
+      ((region)).RecordType2 = block.GetAbsolutePosition();
 
       block.SetLastPoint(Center);
 
@@ -67,7 +67,7 @@ namespace Gis.Tab.MultiPoints {
 
       // RecordSize comes from BytesWritten, read only after all points are added.
       region.Origin = Center;
-      ((RecordCore.RecordBase)(region)).RecordSize = (uint)block.BytesWritten;
+      ((region)).RecordSize = (uint)block.BytesWritten;
 
       region.NormalizeBounds( ScreenBounds );
 

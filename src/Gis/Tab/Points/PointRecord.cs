@@ -20,8 +20,8 @@ namespace Gis.Tab.Points {
     {
       PointRecords.PointRecord pointRecord;
       LorlaRel.NDK.DRAROVEL_ShapePoint pointShape;
-      var pixel = (Borland.Vcl.TPoint)(default(Borland.Vcl.TPoint));
-      var point = (LorlaRel.NDK.DRAROVEL_Point)(default(LorlaRel.NDK.DRAROVEL_Point));
+      var pixel = (default(Borland.Vcl.TPoint));
+      var point = (default(LorlaRel.NDK.DRAROVEL_Point));
 
       pointRecord = (PointRecords.PointRecord)(record);
       // A shape that is not a DRAROVEL_ShapePoint leaves point at its default, so the record gets the

@@ -73,9 +73,9 @@ namespace Gis.Tab.Records {
       FillColor=0;
       // LineColor starts at 0xffffff, so each of its three written bytes is 0xff until SetStyle
       // replaces it.
-      LineColor=(int)(0xffffff);
-      StyleFlags=(short)(0);
-      Alignment=(short)(0);
+      LineColor=(0xffffff);
+      StyleFlags=(0);
+      Alignment=(0);
       Width=0.0;
       ObjectKey = 4;
     }
@@ -124,8 +124,8 @@ namespace Gis.Tab.Records {
         labelOffset=0;
 
       style = (StyleRecords.StyleRecord)(record);
-      (( RecordCore.RecordBase)( style )).RecordType2=labelOffset ;
-      (( RecordCore.RecordBase)( style )).RecordSize=(uint)(labelLength);
+      (( style )).RecordType2=labelOffset ;
+      (( style )).RecordSize=(uint)(labelLength);
 
       style.Layer=StyleFlags ;
       // Angle is stored in tenths of a degree with banker's rounding: 12.34 gives 123, and 12.25
@@ -281,14 +281,14 @@ namespace Gis.Tab.Records {
       LineColor=arrowColor;
       // Alignment 1 sets flag 512 and alignment 2 sets 1024. Any other value leaves both clear.
       // Bits 6144 and 24576 are always cleared.
-      StyleFlags&=(short)(~1536);
+      StyleFlags&=(~1536);
       if (alignment == 1)
-        StyleFlags|=(short)(512);
+        StyleFlags|=(512);
       else if (alignment == 2)
-        StyleFlags|=(short)(1024);
+        StyleFlags|=(1024);
 
-      StyleFlags&=(short)(~6144);
-      StyleFlags&=(short)(~24576);
+      StyleFlags&=(~6144);
+      StyleFlags&=(~24576);
 
       // The text comes from the shape argument, while the bounds below are computed from Shape.
       LabelBytes=LorlaRel.NDK.Units.GisDefs.ConvertAnsiString( shape.GetLabel() );
