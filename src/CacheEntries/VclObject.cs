@@ -68,21 +68,21 @@ namespace CacheEntries {
     /// VclObject.
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
-    [TMethodAttribute((0x4))]
+    [TMethodAttribute(0x4)]
     public static string GetClassName(ClassRef classRef)
     {
       return global::Borland.Delphi.TObjectHelper.ClassName(classRef);
     }
     
     [MethodImpl(MethodImplOptions.NoInlining)]
-    [TMethodAttribute((0x4))]
+    [TMethodAttribute(0x4)]
     public static bool IsClassNamed(ClassRef classRef, [In] string name)
     {
       return global::Borland.Delphi.TObjectHelper.ClassNameIs(classRef, name);
     }
     
     [MethodImpl(MethodImplOptions.NoInlining)]
-    [TMethodAttribute((0x4))]
+    [TMethodAttribute(0x4)]
     [return: TAliasType(typeof(ComponentClassType))]
     public static ComponentClassType GetClassParent(ClassRef classRef)
     {
@@ -90,28 +90,28 @@ namespace CacheEntries {
     }
     
     [MethodImpl(MethodImplOptions.NoInlining)]
-    [TMethodAttribute((0x4))]
+    [TMethodAttribute(0x4)]
     public static Type GetClassInfo(ClassRef classRef)
     {
       return global::Borland.Delphi.TObjectHelper.ClassInfo(classRef);
     }
     
     [MethodImpl(MethodImplOptions.NoInlining)]
-    [TMethodAttribute((0x4))]
+    [TMethodAttribute(0x4)]
     public static bool InheritsFromClass(ClassRef classRef, ComponentClassType parentClass)
     {
       return global::Borland.Delphi.TObjectHelper.InheritsFrom(classRef, parentClass);
     }
     
     [MethodImpl(MethodImplOptions.NoInlining)]
-    [TMethodAttribute((0x4))]
+    [TMethodAttribute(0x4)]
     public static MemberInfo GetMethodAddress(ClassRef classRef, [In] string name)
     {
       return global::Borland.Delphi.TObjectHelper.MethodAddress(classRef, name);
     }
     
     [MethodImpl(MethodImplOptions.NoInlining)]
-    [TMethodAttribute((0x4))]
+    [TMethodAttribute(0x4)]
     public static string GetMethodName(ClassRef classRef, MemberInfo method)
     {
       return global::Borland.Delphi.TObjectHelper.MethodName(classRef, method);

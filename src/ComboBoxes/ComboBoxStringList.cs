@@ -37,7 +37,7 @@ namespace ComboBoxes {
             // The control reports failure with a negative index. That failure is raised as
             // EOutOfResources with a resource message instead of being returned to the caller.
             if ((index < 0)) {
-                throw new EOutOfResources(Borland.Delphi.Units.System.LoadResStringForType(typeof(Consts), (Strings.ResourceStrings.ResolveString((627424)))));
+                throw new EOutOfResources(Borland.Delphi.Units.System.LoadResStringForType(typeof(Consts), (Strings.ResourceStrings.ResolveString(627424))));
             }
             return index;
         }
@@ -55,7 +55,7 @@ namespace ComboBoxes {
                 result = (int)(Borland.Vcl.Units.Messages.SendTextMessage(ComboBox.Handle, 330, ((IntPtr)index), value));
             }
             if ((result < 0)) {
-                throw new EOutOfResources(Borland.Delphi.Units.System.LoadResStringForType(typeof(Consts), (Strings.ResourceStrings.ResolveString((627498)))));
+                throw new EOutOfResources(Borland.Delphi.Units.System.LoadResStringForType(typeof(Consts), (Strings.ResourceStrings.ResolveString(627498))));
             }
         }
         

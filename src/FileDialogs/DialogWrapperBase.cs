@@ -109,7 +109,7 @@ namespace FileDialogs
 			{
 				// An option counts as set when the bit at its ordinal is set in Options. Ordinals
 				// of 32 or more always read as unset.
-				if ( unchecked((((byte)o)<32)?((int)((uint)OpenDialog.Options)&(1<<(((byte)o))))!=0:(((int)((uint)OpenDialog.Options))&(0)) !=0))
+				if ( unchecked((((byte)o)<32)?((int)((uint)OpenDialog.Options)&(1<<(((byte)o))))!=0:(((int)((uint)OpenDialog.Options))&0) !=0))
 				{
 					// Options are only ORed in and never cleared, so options already on FileDialog
 					// stay set.

@@ -229,7 +229,7 @@ namespace Geometry
 
         public void SetSide([In] Collections.Shape shape)
         {
-			int i = (0);
+			int i = 0;
 			int _to = (Nodes.Count - 1);
 			if (i <= _to)
 			do

@@ -56,11 +56,11 @@ namespace App.Searching {
             // Every call resets all masks, so the searcher can be rebuilt for another pattern.
             b = 0;
             do {
-              this.Masks[b] = (0xFFFFFFFF);
+              this.Masks[b] = 0xFFFFFFFF;
               ++b;
             } while (b != 65536);
-            e = (0xFFFFFFFF);
-            this.StartMask = (0xFFFFFFFF);
+            e = 0xFFFFFFFF;
+            this.StartMask = 0xFFFFFFFF;
             // c counts pattern positions, and '%' does not take one. Each position needs its own
             // bit, so the pattern's other characters must fit in the 32-bit state.
             c = 1;
@@ -119,7 +119,7 @@ namespace App.Searching {
               h = "";
               }
               // Only position 0 starts active.
-              this.State = (0x7FFFFFFF);
+              this.State = 0x7FFFFFFF;
               a = GisDefs.StringFirst();
               for (b = GisDefs.StringLast(h); a <= b; ++a) {
                 // Shifting moves each live prefix on one position; OR-ing the mask kills those the

@@ -350,7 +350,7 @@ namespace Borland.Data
 				base.Dispose();
 				if (FDBXContext != null)
 				{
-					Borland.Delphi.Units.System.RaiseAssertionFailed(Strings.ResourceStrings.ResolveString(75208), Strings.ResourceStrings.ResolveString(75246), (386));
+					Borland.Delphi.Units.System.RaiseAssertionFailed(Strings.ResourceStrings.ResolveString(75208), Strings.ResourceStrings.ResolveString(75246), 386);
 				}
 				Disposed_ = true;
 			}

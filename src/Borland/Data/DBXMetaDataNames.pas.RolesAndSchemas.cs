@@ -205,8 +205,8 @@ namespace Borland.Data
 		/// take position 1 and Last would move to 1 with it. Byte positions limit a result to 256
 		/// columns, 0 to 255.
 		/// </summary>
-		public const byte RoleName = (0);
-		public const byte Last = (0);
+		public const byte RoleName = 0;
+		public const byte Last = 0;
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public void Free()
 		{
@@ -473,13 +473,13 @@ namespace Borland.Data
 		/// Positions run from 0 to Last inclusive. With Last = 1 that gives 2 columns, so a loop to
 		/// Last must include it.
 		/// </summary>
-		public const byte CatalogName = (0);
-		public const byte SchemaName = (1);
+		public const byte CatalogName = 0;
+		public const byte SchemaName = 1;
 		/// <summary>
 		/// Last must equal the highest position above. Adding a column at 2 without raising Last
 		/// leaves it outside any 0..Last range.
 		/// </summary>
-		public const byte Last = (1);
+		public const byte Last = 1;
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public void Free()
 		{

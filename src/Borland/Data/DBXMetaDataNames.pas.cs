@@ -206,22 +206,22 @@ public class TDBXColumnConstraintsIndex
   /// Positions are Byte constants, which caps them at 255. Like all C# constants they are copied
   /// into callers at build time, so renumbering takes effect in a caller only after it is rebuilt.
   /// </summary>
-  public const Byte CatalogName = (0);
+  public const Byte CatalogName = 0;
 
-  public const Byte SchemaName = (1);
+  public const Byte SchemaName = 1;
 
-  public const Byte TableName = (2);
+  public const Byte TableName = 2;
 
-  public const Byte ConstraintName = (3);
+  public const Byte ConstraintName = 3;
 
-  public const Byte ColumnName = (4);
+  public const Byte ColumnName = 4;
 
   /// <summary>
   /// Last is the highest position, not a count. A row holding every field therefore needs Last + 1
   /// = 5 slots (0 through 4). If a field is appended, raise Last to match it, or loops bounded by
   /// Last will skip the new field.
   /// </summary>
-  public const Byte Last = (4);
+  public const Byte Last = 4;
 
   public void Free()
   {
@@ -547,45 +547,45 @@ public class TDBXColumnsColumns
 [Borland.Delphi.TUnitName("Borland.Data.DBXMetaDataNames")]
 public class TDBXColumnsIndex
 {
-  public const Byte CatalogName = (0);
+  public const Byte CatalogName = 0;
 
-  public const Byte SchemaName = (1);
+  public const Byte SchemaName = 1;
 
-  public const Byte TableName = (2);
+  public const Byte TableName = 2;
 
-  public const Byte ColumnName = (3);
+  public const Byte ColumnName = 3;
 
-  public const Byte TypeName = (4);
+  public const Byte TypeName = 4;
 
-  public const Byte Precision = (5);
+  public const Byte Precision = 5;
 
-  public const Byte Scale = (6);
+  public const Byte Scale = 6;
 
-  public const Byte Ordinal = (7);
+  public const Byte Ordinal = 7;
 
-  public const Byte DefaultValue = (8);
+  public const Byte DefaultValue = 8;
 
-  public const Byte IsNullable = (9);
+  public const Byte IsNullable = 9;
 
-  public const Byte IsAutoIncrement = (10);
+  public const Byte IsAutoIncrement = 10;
 
-  public const Byte MaxInline = (11);
+  public const Byte MaxInline = 11;
 
-  public const Byte DbxDataType = (12);
+  public const Byte DbxDataType = 12;
 
-  public const Byte IsFixedLength = (13);
+  public const Byte IsFixedLength = 13;
 
-  public const Byte IsUnicode = (14);
+  public const Byte IsUnicode = 14;
 
-  public const Byte IsLong = (15);
+  public const Byte IsLong = 15;
 
-  public const Byte IsUnsigned = (16);
+  public const Byte IsUnsigned = 16;
 
   /// <summary>
   /// Last equals the highest position, IsUnsigned at 16, so a full column row needs Last + 1 = 17
   /// slots. If a trailing field is added, move Last with it.
   /// </summary>
-  public const Byte Last = (16);
+  public const Byte Last = 16;
 
   public void Free()
   {

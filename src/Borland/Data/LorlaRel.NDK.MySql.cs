@@ -722,7 +722,7 @@ namespace Borland.Data
 			while (a.Next())
 			{
 				// Only the first column of each row is kept; the cursor is closed even when empty.
-				c.Add((((a)).GetAsString((0))));
+				c.Add((((a)).GetAsString(0)));
 			}
 			a.Close();
 			a.Free();
@@ -785,8 +785,8 @@ namespace Borland.Data
 			{
 				// Columns 2 and 3 of the procedure rows give the name and the type, kept as
 				// parallel lists.
-				PtrFuncs.Add((((a)).GetAsString((2))));
-				Bodies.Add((((a)).GetAsString((3))));
+				PtrFuncs.Add((((a)).GetAsString(2)));
+				Bodies.Add((((a)).GetAsString(3)));
 			}
 			a.Close();
 			a.Free();
@@ -1259,7 +1259,7 @@ namespace Borland.Data
 				switch (Ordinal)
 				{
 					case 2:
-						a = base.GetString((0));
+						a = base.GetString(0);
 						break;
 					case 3:
 						a = Strings.ResourceStrings.ResolveString(650454);
@@ -1349,7 +1349,7 @@ namespace Borland.Data
 				{
 					// When column 16 is true, the signed type codes 5, 6, 18 and 28 become their
 					// paired codes. The pairs come from the shown switch.
-					b = GetBoolean((16));
+					b = GetBoolean(16);
 					if (b)
 					{
 						switch (a)
@@ -1513,7 +1513,7 @@ namespace Borland.Data
 					position++;
 					// Each row's type text is parsed into the shared columnType, so the getters
 					// below reflect only the current row.
-					owner.ParseColumnType(((FCursor)).GetAsString((1)), columnType);
+					owner.ParseColumnType(((FCursor)).GetAsString(1), columnType);
 					a = true;
 				}
 				return a;
@@ -1564,7 +1564,7 @@ namespace Borland.Data
 						a = currentTableName;
 						break;
 					case 3:
-						a = FCursor.GetAsString((0));
+						a = FCursor.GetAsString(0);
 						break;
 					case 8:
 						a = FormatTypeName();
@@ -1686,9 +1686,9 @@ namespace Borland.Data
 				int h;
 				string a;
 				string b = null;
-				if (!FCursor.IsNull((4)))
+				if (!FCursor.IsNull(4))
 				{
-					b = FCursor.GetAsString((4));
+					b = FCursor.GetAsString(4);
 				}
 				// A default equal to the resource string is left bare; other defaults may be
 				// wrapped in quotes when the type is string-like.
@@ -1733,10 +1733,10 @@ namespace Borland.Data
 				int a;
 				bool b;
 				bool c;
-				if (!((FCursor)).IsNull((5)))
+				if (!((FCursor)).IsNull(5))
 				{
 					string d;
-					d = ((FCursor)).GetAsString((5));
+					d = ((FCursor)).GetAsString(5);
 					// A column is auto-increment when its extra column contains the keyword
 					// anywhere.
 					a = d.IndexOf(
@@ -1756,8 +1756,8 @@ namespace Borland.Data
 				bool a;
 				// Nullable only when the vendor column is non-null and matches the resource string
 				// case-insensitively.
-				if (FCursor.IsNull((2)) || Borland.Delphi.Units.System.CompareStrings(
-				Strings.ResourceStrings.ResolveString(650644), FCursor.GetAsString((2))) != 0)
+				if (FCursor.IsNull(2) || Borland.Delphi.Units.System.CompareStrings(
+				Strings.ResourceStrings.ResolveString(650644), FCursor.GetAsString(2)) != 0)
 				{
 					a = false;
 				}
@@ -1861,8 +1861,8 @@ namespace Borland.Data
 						}
 						// isNonUnique is true only when column 1 is non-null and false, so a NULL
 						// reads as unique.
-						isNonUnique = ((((FCursor)).IsNull((1)) || ((FCursor)).GetAsBoolean((1))) ? false : true);
-						currentIndex = ((FCursor)).GetAsString((2));
+						isNonUnique = ((((FCursor)).IsNull(1) || ((FCursor)).GetAsBoolean(1)) ? false : true);
+						currentIndex = ((FCursor)).GetAsString(2);
 					}
 					while (Borland.Delphi.Units.System.CompareStrings(currentTable, previousTable) == 0 && Borland.Delphi.Units.System.CompareStrings(currentIndex, previousIndex) == 0);
 					a = true;
@@ -2115,7 +2115,7 @@ namespace Borland.Data
 								return false;
 							}
 						}
-						currentIndex = ((FCursor)).GetAsString((2));
+						currentIndex = ((FCursor)).GetAsString(2);
 					}
 					while (!Borland.Data.Units.DBXPlatformUtil.StringIsNil(indexFilter) && Borland.Delphi.Units.System.CompareStrings(indexFilter, currentIndex) != 0);
 					a = true;
@@ -2167,7 +2167,7 @@ namespace Borland.Data
 						a = currentIndex;
 						break;
 					case 4:
-						a = FCursor.GetAsString((4));
+						a = FCursor.GetAsString(4);
 						break;
 					default:
 						a = null;
@@ -2182,7 +2182,7 @@ namespace Borland.Data
 				CheckColumn(Ordinal, 6);
 				if (Ordinal == 5)
 				{
-					a = FCursor.GetAsInt32((3));
+					a = FCursor.GetAsInt32(3);
 				}
 				else
 				{
@@ -2345,7 +2345,7 @@ namespace Borland.Data
 									return false;
 								}
 							}
-							currentTableName = ((FCursor)).GetAsString((1));
+							currentTableName = ((FCursor)).GetAsString(1);
 							searchOffset = 0;
 						}
 						// FindForeignKey returns the offset to resume from, so Next returns one
@@ -2549,7 +2549,7 @@ namespace Borland.Data
 								return false;
 							}
 						}
-						currentTableName = ((FCursor)).GetAsString((1));
+						currentTableName = ((FCursor)).GetAsString(1);
 						foreignKeyIndex = 0;
 					}
 					foreignKeyIndex = owner.FindForeignKey(currentTableName, foreignKeyIndex, FKey);
@@ -2902,7 +2902,7 @@ namespace Borland.Data
 			{
 				int a;
 				string f;
-				string b = ((FCursor)).GetAsString((2));
+				string b = ((FCursor)).GetAsString(2);
 				string c = currentProcType;
 				// The source is cut at the first occurrence of the type keyword, and the resource
 				// prefix is put in front, which drops the definer clause before it.
@@ -2920,7 +2920,7 @@ namespace Borland.Data
 				int a, d;
 				string h;
 				string b = null;
-				string c = ((FCursor)).GetAsString((2));
+				string c = ((FCursor)).GetAsString(2);
 				a = c.IndexOf(
 				Strings.ResourceStrings.ResolveString(651014));
 				if (a >= 0)
@@ -3212,7 +3212,7 @@ namespace Borland.Data
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			internal void LoadParameters()
 			{
-				string a = ((FCursor)).GetAsString((2));
+				string a = ((FCursor)).GetAsString(2);
 				definer = owner.ParseDefiner(a);
 				// currentProcType is passed as the body argument. When it matches the resource
 				// string, ParseProcedureParameters adds a return-value entry at ordinal 0.

@@ -128,80 +128,80 @@ namespace Borland.Data
 		/// Constants are copied into calling code at compile time, so changing a value means every
 		/// user must be rebuilt. All values must fit in a byte, 0 to 255.
 		/// </summary>
-		public const System.Byte None = (0);
+		public const System.Byte None = 0;
 		
-		public const System.Byte Warning = (1);
+		public const System.Byte Warning = 1;
 		
-		public const System.Byte NoMemory = (2);
+		public const System.Byte NoMemory = 2;
 		
-		public const System.Byte UnsupportedFieldType = (3);
+		public const System.Byte UnsupportedFieldType = 3;
 		
-		public const System.Byte InvalidHandle = (4);
+		public const System.Byte InvalidHandle = 4;
 		
-		public const System.Byte NotSupported = (5);
+		public const System.Byte NotSupported = 5;
 		
-		public const System.Byte InvalidTime = (6);
+		public const System.Byte InvalidTime = 6;
 		
-		public const System.Byte InvalidType = (7);
+		public const System.Byte InvalidType = 7;
 		
-		public const System.Byte InvalidOrdinal = (8);
+		public const System.Byte InvalidOrdinal = 8;
 		
-		public const System.Byte InvalidParameter = (9);
+		public const System.Byte InvalidParameter = 9;
 		
-		public const System.Byte EOF = (10);
+		public const System.Byte EOF = 10;
 		
-		public const System.Byte ParameterNotSet = (11);
+		public const System.Byte ParameterNotSet = 11;
 		
-		public const System.Byte InvalidUserOrPassword = (12);
+		public const System.Byte InvalidUserOrPassword = 12;
 		
-		public const System.Byte InvalidPrecision = (13);
+		public const System.Byte InvalidPrecision = 13;
 		
-		public const System.Byte InvalidLength = (14);
+		public const System.Byte InvalidLength = 14;
 		
-		public const System.Byte InvalidIsolationLevel = (15);
+		public const System.Byte InvalidIsolationLevel = 15;
 		
-		public const System.Byte InvalidTransactionId = (16);
+		public const System.Byte InvalidTransactionId = 16;
 		
-		public const System.Byte DuplicateTransactionId = (17);
+		public const System.Byte DuplicateTransactionId = 17;
 		
-		public const System.Byte DriverRestricted = (18);
+		public const System.Byte DriverRestricted = 18;
 		
-		public const System.Byte TransactionActive = (19);
+		public const System.Byte TransactionActive = 19;
 		
-		public const System.Byte MultipleTransactionNotEnabled = (20);
+		public const System.Byte MultipleTransactionNotEnabled = 20;
 		
-		public const System.Byte ConnectionFailed = (21);
+		public const System.Byte ConnectionFailed = 21;
 		
-		public const System.Byte DriverInitFailed = (22);
+		public const System.Byte DriverInitFailed = 22;
 		
-		public const System.Byte OptimisticLockFailed = (23);
+		public const System.Byte OptimisticLockFailed = 23;
 		
-		public const System.Byte InvalidReference = (24);
+		public const System.Byte InvalidReference = 24;
 		
-		public const System.Byte NoTable = (25);
+		public const System.Byte NoTable = 25;
 		
-		public const System.Byte MissingParameterMarker = (26);
+		public const System.Byte MissingParameterMarker = 26;
 		
-		public const System.Byte NotImplemented = (27);
+		public const System.Byte NotImplemented = 27;
 		
-		public const System.Byte DriverIncompatible = (28);
+		public const System.Byte DriverIncompatible = 28;
 		
-		public const System.Byte InvalidArgument = (29);
+		public const System.Byte InvalidArgument = 29;
 		
-		public const System.Byte InvalidOperation = (30);
+		public const System.Byte InvalidOperation = 30;
 		
 		/// <summary>
 		/// NoData and MaxCommonErrors share the value 100. A received 100 cannot show which one was
 		/// meant, and the two cannot both be case labels in one switch. No code here uses 31 to 99.
 		/// </summary>
-		public const System.Byte NoData = (100);
+		public const System.Byte NoData = 100;
 		
-		public const System.Byte MaxCommonErrors = (100);
+		public const System.Byte MaxCommonErrors = 100;
 		
 		/// <summary>
 		/// VendorError is the first value above MaxCommonErrors.
 		/// </summary>
-		public const System.Byte VendorError = (101);
+		public const System.Byte VendorError = 101;
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		static TDBXErrorCodes()

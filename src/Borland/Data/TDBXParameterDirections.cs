@@ -128,19 +128,19 @@ namespace Borland.Data
 		/// Zero is the default value of a byte, so a direction that is never assigned reads as
 		/// Unknown.
 		/// </summary>
-		public const System.Byte Unknown = (0);
+		public const System.Byte Unknown = 0;
 		
 		/// <summary>
 		/// These values are inlined into callers at compile time, so renumbering them means
 		/// rebuilding every user.
 		/// </summary>
-		public const System.Byte InParameter = (1);
+		public const System.Byte InParameter = 1;
 		
-		public const System.Byte OutParameter = (2);
+		public const System.Byte OutParameter = 2;
 		
-		public const System.Byte InOutParameter = (3);
+		public const System.Byte InOutParameter = 3;
 		
-		public const System.Byte ReturnParameter = (4);
+		public const System.Byte ReturnParameter = 4;
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		static TDBXParameterDirections()

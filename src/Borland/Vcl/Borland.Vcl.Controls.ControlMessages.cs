@@ -38,7 +38,7 @@ public partial class TControl : Component, System.IDisposable, IControl, IPersis
     ScalingState = ScalingState | TScalingFlags.sfWidth;
     // While reading, the explicit width is taken from boundsWidth after SetBounds, so it records
     // the width SetBounds actually applied rather than the requested value.
-    if ((TComponentHelper.get_ComponentState(this) & TComponentState.csReading) != (0))
+    if ((TComponentHelper.get_ComponentState(this) & TComponentState.csReading) != 0)
       FExplicitWidth = boundsWidth;
   }
 
@@ -70,10 +70,10 @@ public partial class TControl : Component, System.IDisposable, IControl, IPersis
           RepositionWindow(Visible, true);
           // The form's palette is refreshed only outside loading, and only when the form has
           // csPalette set.
-          if ((TComponentHelper.get_ComponentState(this) & TComponentState.csLoading) == (0))
+          if ((TComponentHelper.get_ComponentState(this) & TComponentState.csLoading) == 0)
           {
             TCustomForm form = Borland.Vcl.Units.Forms.ValidParentForm(this, true);
-            if ((form.ControlState & TControlState.csPalette) != (0))
+            if ((form.ControlState & TControlState.csPalette) != 0)
               form.PaletteChanged(true);
           }
         }
@@ -88,7 +88,7 @@ public partial class TControl : Component, System.IDisposable, IControl, IPersis
   [MethodImpl(MethodImplOptions.NoInlining)]
   internal void UpdateAnchorRules()
   {
-    if ((!FAnchorMove) && ((TComponentHelper.get_ComponentState(this) & TComponentState.csLoading) == (0)))
+    if ((!FAnchorMove) && ((TComponentHelper.get_ComponentState(this) & TComponentState.csLoading) == 0))
     {
       TAnchors anchors = Anchors2;
       // The origin is the centre of the margin rectangle. For example, left 10 and width 40 give X
@@ -105,9 +105,9 @@ public partial class TControl : Component, System.IDisposable, IControl, IPersis
       {
         // Anchored on both sides, X holds the width, because the control stretches. Anchored right
         // only, it holds the left edge. Anchored on neither side, it holds the horizontal centre.
-        if ((anchors       & TAnchors.akRight) != (0))
+        if ((anchors       & TAnchors.akRight) != 0)
         {
-          if ((anchors       & TAnchors.akLeft) != (0))
+          if ((anchors       & TAnchors.akLeft) != 0)
             FAnchorRules.X = Margins.ControlWidth;
           else
             FAnchorRules.X = Margins.ControlLeft;
@@ -116,9 +116,9 @@ public partial class TControl : Component, System.IDisposable, IControl, IPersis
           FAnchorRules.X = Margins.ControlLeft + (Margins.ControlWidth / 2);
         // Same rule for Y: top and bottom gives the height, bottom only gives the top edge, and
         // neither gives the vertical centre.
-        if ((anchors       & TAnchors.akBottom) != (0))
+        if ((anchors       & TAnchors.akBottom) != 0)
         {
-          if ((anchors       & TAnchors.akTop) != (0))
+          if ((anchors       & TAnchors.akTop) != 0)
             FAnchorRules.Y = Margins.ControlHeight;
           else
             FAnchorRules.Y = Margins.ControlTop;
@@ -205,9 +205,9 @@ public partial class TControl : Component, System.IDisposable, IControl, IPersis
     object message = Message;
     control.DefaultHandler(ref message);
     Message = message as TWMMouse;
-    if ((ControlStyle & TControlStyle.csCaptureMouse) != (0))
+    if ((ControlStyle & TControlStyle.csCaptureMouse) != 0)
       MouseCapture = true;
-    if ((ControlStyle & TControlStyle.csClickEvents) != (0))
+    if ((ControlStyle & TControlStyle.csClickEvents) != 0)
       DblClick();
     HandleMouseDownMessage(ref Message, TMouseButton.mbLeft, TShiftState.ssDouble);
   }
@@ -242,7 +242,7 @@ public partial class TControl : Component, System.IDisposable, IControl, IPersis
     object message = Message;
     control.DefaultHandler(ref message);
     Message = message as TWMMouse;
-    if ((ControlStyle & TControlStyle.csNoStdEvents) == (0))
+    if ((ControlStyle & TControlStyle.csNoStdEvents) == 0)
     {
       // Beyond 32768 pixels the coordinates packed into the mouse message cannot be relied on, so
       // the position comes from CalcCursorPos.
@@ -312,7 +312,7 @@ public partial class TControl : Component, System.IDisposable, IControl, IPersis
     object message = Message;
     control.DefaultHandler(ref message);
     Message = message as TWMWindowPosMsg;
-    if ((TComponentHelper.get_ComponentState(this) & (TComponentState.csLoading | TComponentState.csReading)) == (0))
+    if ((TComponentHelper.get_ComponentState(this) & (TComponentState.csLoading | TComponentState.csReading)) == 0)
     {
       TSizeConstraints constraints = Constraints;
       // If the width is above the max, the max is raised to it. Only otherwise can a too-small
@@ -330,7 +330,7 @@ public partial class TControl : Component, System.IDisposable, IControl, IPersis
         tagWINDOWPOS windowPos = Message.WindowPos;
         // The dock size is saved only when not docking, bit 0 of the flags is clear, and both cx
         // and cy are non-zero.
-        if (((hostDockSiteValue != null) && ((ControlState & TControlState.csDocking) == (0))) && (((windowPos.flags & 1u) == 0u) && ((windowPos.cx != 0) && (windowPos.cy != 0))))
+        if (((hostDockSiteValue != null) && ((ControlState & TControlState.csDocking) == 0)) && (((windowPos.flags & 1u) == 0u) && ((windowPos.cx != 0) && (windowPos.cy != 0))))
           SaveDockSize();
       }
     }
@@ -342,8 +342,8 @@ public partial class TControl : Component, System.IDisposable, IControl, IPersis
   {
     // At design time the window is repositioned only if csNoDesignVisible is set. The second
     // argument is true only for a visible, opaque control.
-    if (((TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) == (0)) || ((ControlStyle & TControlStyle.csNoDesignVisible) != (0)))
-      RepositionWindow(true, IsVisible && ((ControlStyle & TControlStyle.csOpaque) != (0)));
+    if (((TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) == 0) || ((ControlStyle & TControlStyle.csNoDesignVisible) != 0))
+      RepositionWindow(true, IsVisible && ((ControlStyle & TControlStyle.csOpaque) != 0));
   }
 
   [MessageMethod(45068)]
@@ -430,7 +430,7 @@ public partial class TControl : Component, System.IDisposable, IControl, IPersis
   [MethodImpl(MethodImplOptions.NoInlining)]
   public virtual void CMParentShowHintChanged(ref TMessage Message)
   {
-    if (UsesParentShowHint && ((TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) != (0)) == ((TComponentHelper.get_ComponentState(ParentControl) & TComponentState.csDesigning) != (0)))
+    if (UsesParentShowHint && ((TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) != 0) == ((TComponentHelper.get_ComponentState(ParentControl) & TComponentState.csDesigning) != 0))
     {
       SetParentFont(ParentControl.ShowHintEnabled);
       UsesParentShowHint = true;
@@ -544,7 +544,7 @@ public partial class TControl : Component, System.IDisposable, IControl, IPersis
   {
     if (!THandleHelper.op_Inequality(Message.Result, 0L))
     {
-      if ((TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) != (0))
+      if ((TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) != 0)
       {
         TControl control = this;
         object message = Message;
@@ -801,7 +801,7 @@ public partial class TControl : Component, System.IDisposable, IControl, IPersis
   [MethodImpl(MethodImplOptions.NoInlining)]
   protected internal virtual void AdjustSize()
   {
-    if ((TComponentHelper.get_ComponentState(this) & TComponentState.csLoading) == (0))
+    if ((TComponentHelper.get_ComponentState(this) & TComponentState.csLoading) == 0)
       SetBounds(Left, Top, Width, Height);
   }
 

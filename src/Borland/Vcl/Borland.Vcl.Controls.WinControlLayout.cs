@@ -194,7 +194,7 @@ namespace Borland.Vcl
 			{
 				// The window is hidden while scaling so the intermediate sizes are not drawn. It
 				// is shown again afterwards without activation.
-				Interop.NativeMethods.SetWindowPos(this.Handle, IntPtr.Zero, 0, 0, 0, 0, (151));
+				Interop.NativeMethods.SetWindowPos(this.Handle, IntPtr.Zero, 0, 0, 0, 0, 151);
 			}
 			bounds = this.BoundsRect;
 			this.ChangeScale(M, D);
@@ -203,7 +203,7 @@ namespace Borland.Vcl
 			this.SetBounds(bounds.Left, bounds.Top, this.Width, this.Height);
 			if ((wasVisible))
 			{
-				Interop.NativeMethods.SetWindowPos(this.Handle, IntPtr.Zero, 0, 0, 0, 0, (87));
+				Interop.NativeMethods.SetWindowPos(this.Handle, IntPtr.Zero, 0, 0, 0, 0, 87);
 			}
 		}
 		/* Protection Level: Public */
@@ -235,7 +235,7 @@ namespace Borland.Vcl
 				else if ((!wasVisible))
 				{
 					winControl = (control as TWinControl);
-					Interop.NativeMethods.SetWindowPos(winControl.WindowHandle, IntPtr.Zero, winControl.boundsLeft + DeltaX, winControl.boundsTop + DeltaY, winControl.boundsWidth, winControl.boundsHeight, (20));
+					Interop.NativeMethods.SetWindowPos(winControl.WindowHandle, IntPtr.Zero, winControl.boundsLeft + DeltaX, winControl.boundsTop + DeltaY, winControl.boundsWidth, winControl.boundsHeight, 20);
 				}
 			}
 			Realign();
@@ -252,7 +252,7 @@ namespace Borland.Vcl
 			{
 				if (((this.HandleAllocated()) && ((int)Interop.NativeMethods.IsIconic(this.WindowHandle) == 0)))
 				{
-					Interop.NativeMethods.SetWindowPos(this.WindowHandle, IntPtr.Zero, ALeft, ATop, AWidth, AHeight, (20));
+					Interop.NativeMethods.SetWindowPos(this.WindowHandle, IntPtr.Zero, ALeft, ATop, AWidth, AHeight, 20);
 				}
 				else
 				{

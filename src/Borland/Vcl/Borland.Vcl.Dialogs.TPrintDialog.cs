@@ -105,7 +105,7 @@ namespace Borland.Vcl {
           // and the template fields.
           if ((this.Template?.Length ?? 0) > 0)
           {
-              tagPD.Flags = tagPD.Flags | (16384);
+              tagPD.Flags = tagPD.Flags | 16384;
               tagPD.lpPrintTemplateName = this.Template;
               // Without a module handle, the template is looked up in the instance taken from
               // HInstance above.

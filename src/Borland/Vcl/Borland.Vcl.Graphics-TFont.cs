@@ -308,7 +308,7 @@ namespace Borland.Vcl {
 		[MethodImpl(MethodImplOptions.NoInlining)] public TFont() : base() {
 			// New fonts share the default font data rather than owning a copy.
 			this.ResourceData = Graphics.PendingHandleList.Acquire(Graphics.DefFontData);
-			this.FColor = (TColor) unchecked((-16777208));
+			this.FColor = (TColor) unchecked(-16777208);
 			// Read once here; later changes to Graphics.LogPixelsY are not picked up by this font.
 			this.PixelsPerInchValue = Graphics.LogPixelsY;
 		} // Create

@@ -593,7 +593,7 @@ namespace Borland.Vcl {
         public THelpContext GetHelpContext(int Value, bool ByCommand) {
             TMenuItem item;
             TFindItemKind kind;
-            THelpContext context = ((0));
+            THelpContext context = (0);
             kind = TFindItemKind.fkHandle;
             if (ByCommand) {
                 kind = TFindItemKind.fkCommand;

@@ -1181,7 +1181,7 @@ namespace Borland.Vcl
 			TRegDataType tempType = default(TRegDataType);
 			byte[] Buffer = new byte[8];
 			Length = GetData(Name, Buffer, 8u, ref tempType);
-			Result = BitConverter.ToDouble(Buffer, (0));
+			Result = BitConverter.ToDouble(Buffer, 0);
 			if ((tempType != TRegDataType.rdBinary || Length != 8))
 			{
 				Registry.ThrowInvalidKey(Name);
@@ -1206,7 +1206,7 @@ namespace Borland.Vcl
 			// A value larger than 4 bytes already fails inside GetData. The check below rejects
 			// any type other than rdInteger.
 			GetData(Name, Buffer, 4u, ref tempType);
-			Result = BitConverter.ToInt32(Buffer, (0));
+			Result = BitConverter.ToInt32(Buffer, 0);
 			if ((tempType != TRegDataType.rdInteger))
 			{
 				Registry.ThrowInvalidKey(Name);

@@ -235,7 +235,7 @@ namespace Borland.Vcl {
                         } while ((byte) a != BrowseFlagMap.FlagValues.Length);
                         if ((
                                 BrowseOptions2 & TBrowseOptions.bifUseNewUI
-                            ) != (0)) {
+                            ) != 0) {
                             // ApartmentState 0 is STA. On any other apartment the option is
                             // dropped without calling CoInitializeEx. On an STA thread
                             // CoInitializeEx runs, and the option is also dropped if it returns
@@ -268,7 +268,7 @@ namespace Borland.Vcl {
                             // above, even if SHBrowseForFolder throws.
                             if ((
                                     BrowseOptions2 & TBrowseOptions.bifUseNewUI
-                                ) != (0) && 
+                                ) != 0 && 
                                 System.Threading.Thread.CurrentThread.ApartmentState == System.Threading.ApartmentState.STA) {
                                 ComInterop.OleNativeMethods.CoUninitialize();
                             }

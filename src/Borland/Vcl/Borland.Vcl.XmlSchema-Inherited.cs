@@ -994,7 +994,7 @@ namespace Borland.Vcl
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		protected internal IXMLNode AddChild([global::System.Runtime.InteropServices.InAttribute()]string TagName, [global::System.Runtime.InteropServices.InAttribute(), global::System.Runtime.InteropServices.DefaultParameterValueAttribute((-(1)))]int Index)
+		protected internal IXMLNode AddChild([global::System.Runtime.InteropServices.InAttribute()]string TagName, [global::System.Runtime.InteropServices.InAttribute(), global::System.Runtime.InteropServices.DefaultParameterValueAttribute((-1))]int Index)
 		{
 			IXMLNode Result = default(IXMLNode);
 			Result = base.AddChild(TagName, Index);
@@ -1005,7 +1005,7 @@ namespace Borland.Vcl
 			return AddChild(TagName, Index);
 		}
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		IXMLNode IXMLNode.AddChild([global::System.Runtime.InteropServices.InAttribute()]string TagName, [global::System.Runtime.InteropServices.InAttribute()]string NamespaceURI, [global::System.Runtime.InteropServices.InAttribute(), global::System.Runtime.InteropServices.DefaultParameterValueAttribute((false))]bool GenPrefix, [global::System.Runtime.InteropServices.InAttribute(), global::System.Runtime.InteropServices.DefaultParameterValueAttribute((-(1)))]int Index)
+		IXMLNode IXMLNode.AddChild([global::System.Runtime.InteropServices.InAttribute()]string TagName, [global::System.Runtime.InteropServices.InAttribute()]string NamespaceURI, [global::System.Runtime.InteropServices.InAttribute(), global::System.Runtime.InteropServices.DefaultParameterValueAttribute((false))]bool GenPrefix, [global::System.Runtime.InteropServices.InAttribute(), global::System.Runtime.InteropServices.DefaultParameterValueAttribute((-1))]int Index)
 		{
 			IXMLNode Result = default(IXMLNode);
 			Result = AddChild(TagName, NamespaceURI, GenPrefix, Index);

@@ -39,7 +39,7 @@ public class TSizeConstraints : MarshalByRefObject, IPersistentComponent
         // A new nonzero maximum below the current minimum pulls the minimum down to it. For
         // example, with MinHeight 100, setting MaxHeight to 50 leaves both at 50. A maximum of 0
         // is skipped here, so it never lowers the minimum.
-        if ((uint) b > (0) && (uint) b < (uint) (this.MinHeightValue))
+        if ((uint) b > 0 && (uint) b < (uint) (this.MinHeightValue))
           this.MinHeightValue = b;
         this.Change();
       }
@@ -47,7 +47,7 @@ public class TSizeConstraints : MarshalByRefObject, IPersistentComponent
       case 1: if (b != this.MaxWidthValue)
       {
         this.MaxWidthValue = b;
-        if ((uint) b > (0) && (uint) b < (uint) (this.MinWidthValue))
+        if ((uint) b > 0 && (uint) b < (uint) (this.MinWidthValue))
           this.MinWidthValue = b;
         this.Change();
       }
@@ -58,7 +58,7 @@ public class TSizeConstraints : MarshalByRefObject, IPersistentComponent
         // A new minimum above a nonzero maximum raises the maximum to match. For example, with
         // MaxHeight 50, setting MinHeight to 80 leaves both at 80. When MaxHeight is 0, no minimum
         // touches it.
-        if ((uint) (this.MaxHeightValue) > (0) && (uint) b > (uint) (this.MaxHeightValue))
+        if ((uint) (this.MaxHeightValue) > 0 && (uint) b > (uint) (this.MaxHeightValue))
           this.MaxHeightValue = b;
         this.Change();
       }
@@ -66,7 +66,7 @@ public class TSizeConstraints : MarshalByRefObject, IPersistentComponent
       case 3: if (b != this.MinWidthValue)
       {
         this.MinWidthValue = b;
-        if ((uint) (this.MaxWidthValue) > (0) && (uint) b > (uint) (this.MaxWidthValue))
+        if ((uint) (this.MaxWidthValue) > 0 && (uint) b > (uint) (this.MaxWidthValue))
           this.MaxWidthValue = b;
         this.Change();
       }

@@ -40,7 +40,7 @@ namespace Borland.Vcl
         {
             // GetCapture reports whichever window of the calling thread holds capture, so this
             // releases capture even when that window is not ObjectHandle.
-            if ((global::Borland.Vcl.THandleHelper.op_Inequality(global::Interop.NativeMethods.GetCapture(), (0))))
+            if ((global::Borland.Vcl.THandleHelper.op_Inequality(global::Interop.NativeMethods.GetCapture(), 0)))
             {
                 global::Interop.NativeMethods.ReleaseCapture();
             }

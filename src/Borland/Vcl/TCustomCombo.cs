@@ -1309,7 +1309,7 @@ namespace Borland.Vcl
       try
       {
         NativeMethods.SendMessage(ACombo.EditHandle, Messages.WM_PRINTCLIENT, tva_Result, new IntPtr(PRF_CLIENT));
-        MarginsLoader.BufferedPaintSetAlphaChecked(PaintBuffer, ARect, ((255)));
+        MarginsLoader.BufferedPaintSetAlphaChecked(PaintBuffer, ARect, (255));
       }
       finally
       {

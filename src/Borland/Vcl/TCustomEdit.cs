@@ -849,7 +849,7 @@ namespace Borland.Vcl {
 		private static void PaintClientBuffered([In] TCustomEdit a, [THandle] IntPtr DC, TRect b) {
 			IntPtr paintBuffer;
 			IntPtr bufferDC = IntPtr.Zero;
-			paintBuffer = Gdi.MarginsLoader.BeginBufferedPaintChecked(DC, ref b, (2), IntPtr.Zero, ref bufferDC);
+			paintBuffer = Gdi.MarginsLoader.BeginBufferedPaintChecked(DC, ref b, 2, IntPtr.Zero, ref bufferDC);
 			try {
 				// WM_PRINTCLIENT with PRF_CLIENT (4) makes the control draw its client area into
 				// the buffer DC.

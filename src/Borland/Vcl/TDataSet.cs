@@ -1652,7 +1652,7 @@ namespace Borland.Vcl
                     // The buffer is zeroed first, so bytes GetBookmarkData leaves unset read as 0.
                     // The whole buffer becomes a string of BookmarkSize ANSI characters.
                     bookmark = Marshal.AllocHGlobal(BookmarkSize);
-                    DBCommon.InitializeBuffer(bookmark, BookmarkSize, (0));
+                    DBCommon.InitializeBuffer(bookmark, BookmarkSize, 0);
                     GetBookmarkData(ActiveBuffer(), ref bookmark);
                     _result_ = Marshal.PtrToStringAnsi(bookmark, BookmarkSize);
                 }

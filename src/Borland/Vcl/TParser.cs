@@ -114,7 +114,7 @@ namespace Borland.Vcl
 			// The zero marks the end of scannable data; SkipBlanks and the token scanners stop on
 			// it.
 			savedByte = this.buffer[scanLimit];
-			buffer[scanLimit] = (0);
+			buffer[scanLimit] = 0;
 		}
 		/// <summary>
 		/// Skips bytes 1..32, counting each LF as a new line. Stops on the first byte above 32, or
@@ -177,7 +177,7 @@ namespace Borland.Vcl
 				{
 					copyCount = 4096;
 				}
-				if (copyCount > (0))
+				if (copyCount > 0)
 				{
 					System.Array.Copy((oldBuffer),(newBuffer),copyCount);
 				}
@@ -185,7 +185,7 @@ namespace Borland.Vcl
 			this.buffer = newBuffer;
 			// Empty buffer whose first byte is already the sentinel, so the first scan triggers
 			// FillBuffer.
-			this.buffer[0] = (0);
+			this.buffer[0] = 0;
 			this.bufferCount = 0;
 			this.bufferCapacity = 4096;
 			this.position = 0;
@@ -332,11 +332,11 @@ namespace Borland.Vcl
 			index = this.position;
 			// Scanning starts at position, the byte just past the symbol already read; byte 46 is
 			// '.'.
-			while ((46) == this.buffer[index])
+			while (46 == this.buffer[index])
 			{
 				index = index + 1;
 				current = (Borland.Delphi.AnsiChar)(this.buffer[index]);
-				if ((byte)current < (65) || (byte)current >= (91) && (Borland.Delphi.AnsiChar)(95) != current && ((byte)current < (97) || (byte)current >= (123)))
+				if ((byte)current < 65 || (byte)current >= 91 && (Borland.Delphi.AnsiChar)(95) != current && ((byte)current < 97 || (byte)current >= 123))
 				{
 					Error(Borland.Delphi.Units.System.LoadResStringForType(typeof(Borland.Vcl.Units.RTLConsts),Strings.ResourceStrings.ResolveString(621130)));
 				}
@@ -345,7 +345,7 @@ namespace Borland.Vcl
 					index = index + 1;
 					current = (Borland.Delphi.AnsiChar)(this.buffer[index]);
 				}
-				while ((byte)current >= (48) && ((byte)current < (58) || (byte)current >= (65) && ((byte)current < (91) || (Borland.Delphi.AnsiChar)(95) == current || (byte)current >= (97) && (byte)current < (123))));
+				while ((byte)current >= 48 && ((byte)current < 58 || (byte)current >= 65 && ((byte)current < 91 || (Borland.Delphi.AnsiChar)(95) == current || (byte)current >= 97 && (byte)current < 123)));
 			}
 			// Moving position makes TokenString cover the whole dotted name, and the next scan
 			// resumes after it.

@@ -248,7 +248,7 @@ private static int GeographicEpsgForDatum([System.Runtime.InteropServices.In] in
           // returned EPSG is whatever Prepare assigns. 8901 and 9122 are passed unchanged as the
           // prime meridian and angular unit codes. Because the name depends on datum.WKT, changing
           // a datum's WKT changes the name of the system created here.
-          gcs = (LorlaRel.NDK.Units.GisCsSystems.CSGeographicCoordinateSystemList()).Prepare((-1), string.Concat(Strings.ResourceStrings.ResolveString(  57828 ), datum.WKT), (datum.EPSG), (8901), (9122));
+          gcs = (LorlaRel.NDK.Units.GisCsSystems.CSGeographicCoordinateSystemList()).Prepare(-1, string.Concat(Strings.ResourceStrings.ResolveString(  57828 ), datum.WKT), (datum.EPSG), 8901, 9122);
           if ( gcs != null ) {
             // The assigned code replaces the fallback only when Prepare succeeds. Calling this for
             // the same datum twice should yield the same code only if Prepare reuses a system it

@@ -251,9 +251,9 @@ namespace LorlaRel.NDK
                         path = TempObj1 as Borland.Vcl.TStringList;
                     }
                 }
-                sqlQueryClose( (0)) ;
-                sqlTableClose( (0)) ;
-                sqlTableClose( (1)) ;
+                sqlQueryClose( 0) ;
+                sqlTableClose( 0) ;
+                sqlTableClose( 1) ;
             }
             else
             {
@@ -272,7 +272,7 @@ namespace LorlaRel.NDK
         )
         {
             int i ;
-            sqlQueryClose( (0)) ;
+            sqlQueryClose( 0) ;
             Cursors[0].Query.SQLConnection = null ;
             for ( i = 0; i <= 1; i++ )
             {
@@ -589,7 +589,7 @@ namespace LorlaRel.NDK
                 result = Tables[_id].Eof ;
                 if ( result )
                 {
-                    sqlTableClose( (0)) ;
+                    sqlTableClose( 0) ;
                 }
             }
             return result;
@@ -783,7 +783,7 @@ namespace LorlaRel.NDK
             {
                 DRAROVEL_DbDbx.RebindFields(ref cursorRef, this) ;
             }
-            if ( ( ( (_field) >= (0) ) && ( (_field) <= (((Cursors[cursorRef.Tag].Bindings != null)?(Cursors[cursorRef.Tag].Bindings.Length):(0))-(1)) ) ) )
+            if ( ( ( (_field) >= 0 ) && ( (_field) <= (((Cursors[cursorRef.Tag].Bindings != null)?(Cursors[cursorRef.Tag].Bindings.Length):0)-1) ) ) )
              {
                 field = Cursors[cursorRef.Tag].Bindings[(_field)].Field ;
                 if ( ( field != null ) && DRAROVEL_DbDbx.HasRecords(ref cursorRef, this) )
@@ -810,7 +810,7 @@ namespace LorlaRel.NDK
                 {
                     case Borland.Vcl.TFieldType.@ftBoolean:
                     {
-                        _OnAddField( _uidname, tmpstr, DRAROVEL_FieldType.gisFieldTypeBoolean, (0), (0), true, (0)) ;
+                        _OnAddField( _uidname, tmpstr, DRAROVEL_FieldType.gisFieldTypeBoolean, 0, 0, true, 0) ;
                         break;
                     }
                     case Borland.Vcl.TFieldType.@ftDate:
@@ -818,7 +818,7 @@ namespace LorlaRel.NDK
                     case Borland.Vcl.TFieldType.@ftDateTime:
                     case Borland.Vcl.TFieldType.@ftTimeStamp:
                     {
-                        _OnAddField( _uidname, tmpstr, DRAROVEL_FieldType.gisFieldTypeDate, (0), (0), true, (0)) ;
+                        _OnAddField( _uidname, tmpstr, DRAROVEL_FieldType.gisFieldTypeDate, 0, 0, true, 0) ;
                         break;
                     }
                     case Borland.Vcl.TFieldType.@ftSmallint:
@@ -827,7 +827,7 @@ namespace LorlaRel.NDK
                     case Borland.Vcl.TFieldType.@ftAutoInc:
                     case Borland.Vcl.TFieldType.@ftLargeint:
                     {
-                        _OnAddField( _uidname, tmpstr, DRAROVEL_FieldType.gisFieldTypeNumber, (18), (0), true, (0)) ;
+                        _OnAddField( _uidname, tmpstr, DRAROVEL_FieldType.gisFieldTypeNumber, 18, 0, true, 0) ;
                         break;
                     }
                     case Borland.Vcl.TFieldType.@ftFloat:
@@ -835,21 +835,21 @@ namespace LorlaRel.NDK
                     case Borland.Vcl.TFieldType.@ftBCD:
                     case Borland.Vcl.TFieldType.@ftFMTBcd:
                     {
-                        _OnAddField( _uidname, tmpstr, DRAROVEL_FieldType.gisFieldTypeNumber, (20), (8), true, (0)) ;
+                        _OnAddField( _uidname, tmpstr, DRAROVEL_FieldType.gisFieldTypeNumber, 20, 8, true, 0) ;
                         break;
                     }
                     case Borland.Vcl.TFieldType.@ftString:
                     case Borland.Vcl.TFieldType.@ftFixedChar:
                     case Borland.Vcl.TFieldType.@ftWideString:
                     {
-                        _OnAddField( _uidname, tmpstr, DRAROVEL_FieldType.gisFieldTypeString, (Cursors[0].Query.FieldList[i].Size), (0), true, (0)) ;
+                        _OnAddField( _uidname, tmpstr, DRAROVEL_FieldType.gisFieldTypeString, (Cursors[0].Query.FieldList[i].Size), 0, true, 0) ;
                         break;
                     }
                     case Borland.Vcl.TFieldType.@ftMemo:
                     case Borland.Vcl.TFieldType.@ftFmtMemo:
                     case Borland.Vcl.TFieldType.@ftOraClob:
                     {
-                        _OnAddField( _uidname, tmpstr, DRAROVEL_FieldType.gisFieldTypeString, (1999), (0), true, (0)) ;
+                        _OnAddField( _uidname, tmpstr, DRAROVEL_FieldType.gisFieldTypeString, 1999, 0, true, 0) ;
                         break;
                     }
                 }
@@ -1012,7 +1012,7 @@ namespace LorlaRel.NDK
             try
             {
                 i = (int)(@stream.Size);
-                if ( (i) > (0) )
+                if ( (i) > 0 )
                 {
                     Array.Resize( ref ary, i );
                     @stream.ReadBuffer( ary, i ) ;
@@ -1070,7 +1070,7 @@ namespace LorlaRel.NDK
             try
             {
                 i = (int)(@stream.Size);
-                if ( (i) > (0) )
+                if ( (i) > 0 )
                 {
                     Array.Resize( ref GeomBuffer, i );
                     @stream.ReadBuffer( GeomBuffer, (i)) ;
@@ -1124,9 +1124,9 @@ namespace LorlaRel.NDK
                 try
                 {
                      var ary =  _data as byte[];
-                     tmpSize = Borland.Vcl.Units.Variants.VarArrayHighBound( _data, 1 )+(1);
+                     tmpSize = Borland.Vcl.Units.Variants.VarArrayHighBound( _data, 1 )+1;
                     stream.WriteBuffer( ary, tmpSize) ;
-                    stream.Position = (0);
+                    stream.Position = 0;
                     if ( IsOracle )
                     {
                         Tables[(_id)].Params.FindParam( _name ).LoadFromStream( stream, Borland.Vcl.TBlobType.@ftOraBlob ) ;
@@ -1206,7 +1206,7 @@ namespace LorlaRel.NDK
                     break;
                 }
             }
-            if ( (result) >= (0) )
+            if ( (result) >= 0 )
             {
                 fld = Cursors[_cursor].Query.FieldByName( _field ) ;
             }
@@ -1216,7 +1216,7 @@ namespace LorlaRel.NDK
             }
             if ( fld != null )
             {
-                if ( ((Cursors[_cursor].Bindings != null)?(Cursors[_cursor].Bindings.Length):(0))-(1) < result + 1 )
+                if ( ((Cursors[_cursor].Bindings != null)?(Cursors[_cursor].Bindings.Length):0)-1 < result + 1 )
                 {
                     Array.Resize( ref Cursors[_cursor].Bindings, result + 1 );
                 }
@@ -1233,25 +1233,25 @@ namespace LorlaRel.NDK
              [In]  string _tableEx
         )
         {
-            sqlTableOpenRead( (0), _table) ;
+            sqlTableOpenRead( 0, _table) ;
             try
             {
-                sqlTableUpdateParams( (0)) ;
+                sqlTableUpdateParams( 0) ;
             }
             finally
             {
-                sqlTableClose( (0)) ;
+                sqlTableClose( 0) ;
             }
             if ( !string.IsNullOrEmpty( _tableEx ) )
             {
-                sqlTableOpenRead( (1), _tableEx) ;
+                sqlTableOpenRead( 1, _tableEx) ;
                 try
                 {
-                    sqlTableUpdateParams( (1)) ;
+                    sqlTableUpdateParams( 1) ;
                 }
                 finally
                 {
-                    sqlTableClose( (1)) ;
+                    sqlTableClose( 1) ;
                 }
             }
         }
@@ -1362,7 +1362,7 @@ namespace LorlaRel.NDK
             TableParams[0] = new Borland.Vcl.TParams((System.MarshalByRefObject)null);
             TableParams[1] = new Borland.Vcl.TParams((System.MarshalByRefObject)null);
             GeomVariant = Borland.Vcl.Units.Variants.VarArrayCreate( new int[]{ 0, 1024 }, VarTypeByte );
-            cursorOpen( (0)) ;
+            cursorOpen( 0) ;
         }
         
         /// <inheritdoc/>
@@ -1387,7 +1387,7 @@ namespace LorlaRel.NDK
                     Array.Resize( ref GeomBuffer, 0 );
                     object _o1_;_o1_=GeomBuffer; LorlaRel.NDK.Units.GisDefs.FreeObject( ref _o1_);GeomBuffer=_o1_ as System.Byte[];
                 }
-                cursorClose( (0)) ;
+                cursorClose( 0) ;
                 base.Dispose(  ) ;
                 Disposed_ = true;
             }
@@ -1475,7 +1475,7 @@ namespace LorlaRel.NDK
         )
         {
             bool result;
-            result =  (_this.Cursors[_cursorRef.Tag].Query.RecordCount) > (0) ;
+            result =  (_this.Cursors[_cursorRef.Tag].Query.RecordCount) > 0 ;
             return result;
         }
     }

@@ -651,7 +651,7 @@ namespace LorlaRel.NDK
 			bitLineWidth = 3 * _width;
 			try
 			{
-				fileStream = new global::LorlaRel.NDK.DRAROVEL_FileStream(_path, (65535));
+				fileStream = new global::LorlaRel.NDK.DRAROVEL_FileStream(_path, 65535);
 				// A little-endian TIFF header ("II", 42); the directory offset is patched in at offset 4.
 				fileStream.Write(new byte[] { 0x49, 0x49, 42, 0, 0, 0, 0, 0 }, sizeof(long));
 				headerEnd = (uint)(fileStream.Position);

@@ -168,7 +168,7 @@ namespace LorlaRel.NDK
 				}
 				else
 				{
-					e = ( 0 );
+					e = 0;
 				}
 				// The channels are unpacked in the same red-in-low-byte order that Rgb packs, so
 				// o, p and r line up with f, h and n.

@@ -142,7 +142,7 @@ namespace LorlaRel.NDK
                         }
                         if (PendingLines.Count > 0)
                         {
-                            PendingLines.AddObject( Strings.ResourceStrings.ResolveString( 352016 ), (1) );
+                            PendingLines.AddObject( Strings.ResourceStrings.ResolveString( 352016 ), 1 );
                         }
                         // This runs after the header, tables and blocks have been read but before
                         // any entity, so the sublayers see every name collected so far.
@@ -279,7 +279,7 @@ namespace LorlaRel.NDK
                                 itemLast++;
                                 do
                                 {
-                                    FlagsByName.AddObject( LorlaRel.NDK.Units.GisDefs.VarToString( (( DRAROVEL_Shape )Items[idx]).GetField( Strings.ResourceStrings.ResolveString( 352298 ) ) ), (1) );
+                                    FlagsByName.AddObject( LorlaRel.NDK.Units.GisDefs.VarToString( (( DRAROVEL_Shape )Items[idx]).GetField( Strings.ResourceStrings.ResolveString( 352298 ) ) ), 1 );
                                     idx++;
                                 } while (idx != itemLast);
                             }

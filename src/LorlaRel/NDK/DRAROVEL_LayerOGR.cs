@@ -250,7 +250,7 @@ namespace LorlaRel.NDK
           Int32 fieldWidth = default( Int32 ) ;
           Int32 fieldPrecision = default( Int32 ) ;
           Int32 fieldCount = Units.GisLayerOGR.OGR_FD_GetFieldCount( poFeatureDef ) ;
-          for (  i = (((0))) ; i <= (fieldCount - 1) ; i++ )
+          for (  i = ((0)) ; i <= (fieldCount - 1) ; i++ )
           {
             poFieldDef = Units.GisLayerOGR.OGR_FD_GetFieldDefn( poFeatureDef , i ) ;
             if ( (poFieldDef != ((IntPtr)(0))) ) {
@@ -339,7 +339,7 @@ namespace LorlaRel.NDK
         // Closed slots are trimmed from the end only, so indexes of cursors still open stay valid.
         // Example: with cursors 0, 1 and 2 open, closing 1 keeps length 3; closing 2 afterwards
         // trims the array to length 1.
-        for ( cPosition = ( ( CursorBuffers != null ? CursorBuffers.Length : 0 ) - 1 ) ; cPosition >= (((0))) ; cPosition-- )
+        for ( cPosition = ( ( CursorBuffers != null ? CursorBuffers.Length : 0 ) - 1 ) ; cPosition >= ((0)) ; cPosition-- )
         {
           if (  !CursorBuffers[cPosition].IsOpen ) {
             Array.Resize( ref CursorBuffers , cPosition );
@@ -388,7 +388,7 @@ namespace LorlaRel.NDK
             nextUid = ( ( CursorBuffers[_cursor].Shape.Uid ) + 1 );
           }
           else {
-            nextUid = ((1));
+            nextUid = (1);
           }
           CursorBuffers[_cursor].Shape =  null ;
           if ( (poFeature == ((IntPtr)(0))) ) {
@@ -457,7 +457,7 @@ namespace LorlaRel.NDK
         Object multiPointTmp = null;
         Object arcTmp = null;
         Object polygonTmp = null;
-        for ( _loopStart = (((0))) , _loopTo = ( ( CursorBuffers != null ? CursorBuffers.Length : 0 ) - 1 ) ; _loopStart <= (_loopTo); _loopStart++ )
+        for ( _loopStart = ((0)) , _loopTo = ( ( CursorBuffers != null ? CursorBuffers.Length : 0 ) - 1 ) ; _loopStart <= (_loopTo); _loopStart++ )
         {
             pointTmp =  CursorBuffers[_loopStart].PointShape;
             Units.GisDefs.FreeObject( ref pointTmp );
@@ -633,7 +633,7 @@ namespace LorlaRel.NDK
               CachedLastUid = ShpTmp.Uid;
             }
             else {
-              CachedLastUid = ((0));
+              CachedLastUid = (0);
             }
           }
           Result = CachedLastUid ;

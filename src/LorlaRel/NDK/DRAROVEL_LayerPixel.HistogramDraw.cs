@@ -116,7 +116,7 @@ namespace LorlaRel.NDK {
             i = FCellHeight;
             zoomx = setFileScale(resy, baseCellHeight);
             byte[] linebuf  = null ;
-            TRect bitmapView = Types.Rect((0), (0), ((int)(Borland.Delphi.Units.System.TruncToInt64((baseCellWidth - 1)*zoomx))), ((int)(Borland.Delphi.Units.System.TruncToInt64((baseCellHeight - 1)*zoomx)))) ;
+            TRect bitmapView = Types.Rect(0, 0, ((int)(Borland.Delphi.Units.System.TruncToInt64((baseCellWidth - 1)*zoomx))), ((int)(Borland.Delphi.Units.System.TruncToInt64((baseCellHeight - 1)*zoomx)))) ;
 
             setFileView( bitmapView ) ;
 
@@ -126,7 +126,7 @@ namespace LorlaRel.NDK {
                 byte[] s = tmp_;
                 int _i = tmpLength_;
                 // A negative line width gives an empty buffer rather than throwing.
-                if (((tmpLength_)) < ( 0 )) {
+                if (((tmpLength_)) < 0) {
                     _i = ( 0 );
                 }
                 do {
@@ -137,7 +137,7 @@ namespace LorlaRel.NDK {
                         int _k = -1;
                         if ((_k = s.Length) > tmpLength_)
                             _k = tmpLength_;
-                        if (((_k)) > ( 0 )) {
+                        if (((_k)) > 0) {
                             // copy temporary buffer to new buffer
                             System.Array.Copy(s, result, _k);
                         }

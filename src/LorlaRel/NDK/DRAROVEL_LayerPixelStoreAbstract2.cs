@@ -746,7 +746,7 @@ namespace LorlaRel.NDK
 			FStore.SetScope(extToRead, zoomResolution);
 
 			FStore.MoveFirst();
-			prevValue = (0);
+			prevValue = 0;
 			if(IsGridImage)
 			{
 				// Shading state starts empty for the first tile row.

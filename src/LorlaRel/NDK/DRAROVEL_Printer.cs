@@ -1412,7 +1412,7 @@ namespace LorlaRel.NDK
         /// <returns>
         /// name of the class</returns>
                 [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-                [Borland.Delphi.TMethodAttribute(( 4u ))]
+                [Borland.Delphi.TMethodAttribute(4u)]
         public static string ClassName(
           LorlaRel.NDK.DRAROVEL_Printer.PrinterClass Self
         )
@@ -1430,7 +1430,7 @@ namespace LorlaRel.NDK
         /// <returns>
         /// true if class name matches</returns>
                 [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-                [Borland.Delphi.TMethodAttribute(( 4u ))]
+                [Borland.Delphi.TMethodAttribute(4u)]
         public static bool ClassNameIs(
           LorlaRel.NDK.DRAROVEL_Printer.PrinterClass Self,
           [System.Runtime.InteropServices.In ]string Name
@@ -1445,7 +1445,7 @@ namespace LorlaRel.NDK
         /// <returns>
         /// TClass</returns>
                 [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-                [Borland.Delphi.TMethodAttribute(( 4u ))]
+                [Borland.Delphi.TMethodAttribute(4u)]
                 [return: Borland.Delphi.TAliasType(typeof( Borland.Delphi.ComponentClassType ))]
         public static Borland.Delphi.ComponentClassType ClassParent(
           LorlaRel.NDK.DRAROVEL_Printer.PrinterClass Self
@@ -1460,7 +1460,7 @@ namespace LorlaRel.NDK
         /// <returns>
         /// TypeInfo</returns>
                 [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-                [Borland.Delphi.TMethodAttribute(( 4u ))]
+                [Borland.Delphi.TMethodAttribute(4u)]
         public static System.Type ClassInfo(
           LorlaRel.NDK.DRAROVEL_Printer.PrinterClass Self
         )
@@ -1476,7 +1476,7 @@ namespace LorlaRel.NDK
         /// <returns>
         /// true if AClass is an ancestor of instance class</returns>
                 [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-                [Borland.Delphi.TMethodAttribute(( 4u ))]
+                [Borland.Delphi.TMethodAttribute(4u)]
         public static bool InheritsFrom(
           LorlaRel.NDK.DRAROVEL_Printer.PrinterClass Self,
           Borland.Delphi.ComponentClassType AClass
@@ -1493,7 +1493,7 @@ namespace LorlaRel.NDK
         /// <returns>
         /// address of the AName method</returns>
                 [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-                [Borland.Delphi.TMethodAttribute(( 4u ))]
+                [Borland.Delphi.TMethodAttribute(4u)]
         public static System.Reflection.MemberInfo MethodAddress(
           LorlaRel.NDK.DRAROVEL_Printer.PrinterClass Self,
           [System.Runtime.InteropServices.In ]string AName
@@ -1510,7 +1510,7 @@ namespace LorlaRel.NDK
         /// <returns>
         /// method name</returns>
                 [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-                [Borland.Delphi.TMethodAttribute(( 4u ))]
+                [Borland.Delphi.TMethodAttribute(4u)]
         public static string MethodName(
           LorlaRel.NDK.DRAROVEL_Printer.PrinterClass Self,
           System.Reflection.MemberInfo ACode

@@ -65,7 +65,7 @@ namespace LorlaRel.NDK {
                 // Records the exception in the Delphi runtime before wrapping it, so any engine
                 // failure reaches the caller as an EGIS_Exception carrying the query text.
                 Borland.Delphi.Units.System.ExceptionObject = ex;
-                throw new EGIS_Exception(GisResource.GIS_RS_ERR_SQLQUERY, this.queryText, (0));
+                throw new EGIS_Exception(GisResource.GIS_RS_ERR_SQLQUERY, this.queryText, 0);
             }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -82,7 +82,7 @@ namespace LorlaRel.NDK {
             } catch (Exception e) {
                 object ex = e;
                 Borland.Delphi.Units.System.ExceptionObject = ex;
-                throw new EGIS_Exception(GisResource.GIS_RS_ERR_SQLQUERY, this.queryText, (0));
+                throw new EGIS_Exception(GisResource.GIS_RS_ERR_SQLQUERY, this.queryText, 0);
             }
         }
         /// <summary>

@@ -803,7 +803,7 @@ public class DRAROVEL_JSONList
         else {
           // Reads the direction taken at i, depth o. For example, bit o set means the new item
           // went into i's right subtree.
-          if ( ( e < ( 32 ) ? ( int )f & ( 1 << e ) : 0 ) != ( 0 ) ) {
+          if ( ( e < 32 ? ( int )f & ( 1 << e ) : 0 ) != 0 ) {
             c = 1;
           }
           else {
@@ -834,7 +834,7 @@ public class DRAROVEL_JSONList
         // the new item.
         if ( !( ( b == null ) )  ) {
           while ( !( object.Equals (a  ,b  ) )  ) {
-            if ( ( e < ( 32 ) ? ( int )f & ( 1 << e ) : 0 ) != ( 0 ) ) {
+            if ( ( e < 32 ? ( int )f & ( 1 << e ) : 0 ) != 0 ) {
               c = 1;
             }
             else {
@@ -860,7 +860,7 @@ public class DRAROVEL_JSONList
           }
           else {
             e = o - 1;
-            if ( ( e < ( 32 ) ? ( int )f & ( 1 << e ) : 0 ) != ( 0 ) ) {
+            if ( ( e < 32 ? ( int )f & ( 1 << e ) : 0 ) != 0 ) {
               c = 1;
             }
             else {

@@ -175,7 +175,7 @@ namespace LorlaRel.NDK
             // _def is given. Keep all of them in step.
             this.paramsVector = _params;
             this.fieldName = "";
-            this.factor = (1d);
+            this.factor = 1d;
             this.scalable = false;
             ;
         }
@@ -218,7 +218,7 @@ namespace LorlaRel.NDK
                 // A null source resets to the constructor defaults: empty name, factor 1, not
                 // scalable.
                 this.fieldName = "";
-                this.factor = (1d);
+                this.factor = 1d;
                 this.scalable = false;
             }
         }

@@ -80,7 +80,7 @@ namespace LorlaRel.NDK
             byte[] bytes = System.BitConverter.GetBytes(this.Extent.XMin);
             if (bytes != null)
             {
-		System.Array.Copy(bytes,helperArray, ((System.Math.Min((8), (bytes.Length)))));
+		System.Array.Copy(bytes,helperArray, ((System.Math.Min(8, (bytes.Length)))));
             }
             
 		offset = 0;
@@ -91,7 +91,7 @@ namespace LorlaRel.NDK
             bytes = System.BitConverter.GetBytes(this.Extent.YMin);
             if (bytes != null)
             {
-            	System.Array.Copy(bytes,helperArray, ((System.Math.Min((8), (bytes.Length)))));
+            	System.Array.Copy(bytes,helperArray, ((System.Math.Min(8, (bytes.Length)))));
             }
             
 		System.Buffer.BlockCopy(helperArray, 0, result, offset, 8);
@@ -104,7 +104,7 @@ namespace LorlaRel.NDK
             bytes = System.BitConverter.GetBytes(this.Extent.XMax);
             if (bytes != null)
             {
-		System.Array.Copy(bytes,helperArray, ((System.Math.Min((8), (bytes.Length)))));
+		System.Array.Copy(bytes,helperArray, ((System.Math.Min(8, (bytes.Length)))));
             }
             
 		System.Buffer.BlockCopy(helperArray, 0, result, offset, 8);
@@ -114,7 +114,7 @@ namespace LorlaRel.NDK
             bytes = System.BitConverter.GetBytes(this.Extent.YMax);
             if (bytes != null)
             {
-            	System.Array.Copy(bytes,helperArray, ((System.Math.Min((8), (bytes.Length)))));
+            	System.Array.Copy(bytes,helperArray, ((System.Math.Min(8, (bytes.Length)))));
             }
             
 		System.Buffer.BlockCopy(helperArray, 0, result, offset, 8);
@@ -122,10 +122,10 @@ namespace LorlaRel.NDK
 
             offset += 8;
             // Uid
-            result[offset + 0] = (byte)(this.Uid & (255));
-            result[offset + 1] = (byte)(this.Uid >> (8) & (255));
-            result[offset + 2] = (byte)(this.Uid >> (16) & (255));
-            result[offset + 3] = (byte)(this.Uid >> (24) & (255));            
+            result[offset + 0] = (byte)(this.Uid & 255);
+            result[offset + 1] = (byte)(this.Uid >> 8 & 255);
+            result[offset + 2] = (byte)(this.Uid >> 16 & 255);
+            result[offset + 3] = (byte)(this.Uid >> 24 & 255);            
 
             
             return result;

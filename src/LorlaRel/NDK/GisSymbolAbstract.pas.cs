@@ -220,7 +220,7 @@ namespace LorlaRel.NDK
 
 							case DRAROVEL_LabelPositions.gisLabelPositionUpCenter:
 								{
-									LabelOffset = LorlaRel.NDK.Units.GisDefs.ConvertPointEx((0), (-Height / 2));
+									LabelOffset = LorlaRel.NDK.Units.GisDefs.ConvertPointEx(0, (-Height / 2));
 									break;
 								}
 
@@ -265,7 +265,7 @@ namespace LorlaRel.NDK
 
 							case DRAROVEL_LabelPositions.gisLabelPositionDownCenter:
 								{
-									LabelOffset = LorlaRel.NDK.Units.GisDefs.ConvertPointEx((0), (Height / 2));
+									LabelOffset = LorlaRel.NDK.Units.GisDefs.ConvertPointEx(0, (Height / 2));
 									break;
 								}
 

@@ -176,7 +176,7 @@ namespace LorlaRel.NDK
         // every later read.
         numReactors = (int)bit_read_BL( ref  _data) ;
         // When this flag is set, readObjectTail skips the two link handles.
-        noLinks = (bit_read_B( ref  _data)) == ( 1) ;
+        noLinks = (bit_read_B( ref  _data)) == 1 ;
         color = (int)bit_read_BS( ref  _data) ;
         lineTypeScale = bit_read_BD( ref  _data) ;
         // A value of 3 in either of the next two flags means readObjectTail must read one extra

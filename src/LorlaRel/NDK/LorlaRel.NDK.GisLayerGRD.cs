@@ -397,7 +397,7 @@ namespace LorlaRel.NDK {
       int stop ;
       i = 0 ;
       stop = FBitWidth - 1 ;
-      for( i = 0 ; i <= stop - (0) ; i += ( (0) + (1) ) ){
+      for( i = 0 ; i <= stop - 0 ; i += ( 0 + 1 ) ){
         lineBuffer[i] = LorlaRel.NDK.Units.GisLayerPixel.SwapSingle( lineBuffer[i] ) ;
       }
     }
@@ -421,10 +421,10 @@ namespace LorlaRel.NDK {
       int i, j, stopx, stopy ;
       i = 0 ;
       stopy = FBitHeight - 1 ;
-      for( i = 0 ; i <= stopy - (0) ; i += ( (0) + (1) ) ){
+      for( i = 0 ; i <= stopy - 0 ; i += ( 0 + 1 ) ){
         j = 0 ;
         stopx = FBitWidth - 1 ;
-        for( j = 0 ; j <= stopx - (0) ; j += ( (0) + (1) ) ){
+        for( j = 0 ; j <= stopx - 0 ; j += ( 0 + 1 ) ){
           if ( arGrid[i][j] != FNoDataValue ) {
             if ( arGrid[i][j] < FMinZ )  FMinZ = arGrid[i][j] ;
             if ( arGrid[i][j] > FMaxZ )  FMaxZ = arGrid[i][j] ;
@@ -460,7 +460,7 @@ namespace LorlaRel.NDK {
       int i, j, stopx, stopy;
       i = 0 ;
       stopy = FBitHeight - 1 ;
-      for( i = 0 ; i <= stopy - (0) ; i += ( (0) + (1) ) ){
+      for( i = 0 ; i <= stopy - 0 ; i += ( 0 + 1 ) ){
         if ( reversedRowOrder ) 
           rowNr = FBitHeight - 1 - i ;
         else 
@@ -479,7 +479,7 @@ namespace LorlaRel.NDK {
 
         j = 0 ;
         stopx = FBitWidth - 1 ;
-        for( j = 0 ; j <= stopx - (0) ; j += ( (0) + (1) ) ){
+        for( j = 0 ; j <= stopx - 0 ; j += ( 0 + 1 ) ){
           if ( isBinary ) {
             switch ( surferVersion ) {
               case 6 :

@@ -16,7 +16,7 @@ namespace LorlaRel.NDK
 		/// is passed to a class method.
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[Borland.Delphi.TMethodAttribute((4))]
+		[Borland.Delphi.TMethodAttribute(4)]
 		public static void SelfRegisterLayer(
 			LorlaRel.NDK.Unit_GisLayerTIFF.GisLayerTiffClassType Self
 		)
@@ -61,7 +61,7 @@ namespace LorlaRel.NDK
 		/// Class Name.
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[Borland.Delphi.TMethodAttribute((4))]
+		[Borland.Delphi.TMethodAttribute(4)]
 		public static string ClassName(
 			LorlaRel.NDK.Unit_GisLayerTIFF.GisLayerTiffClassType Self)
 		{
@@ -72,7 +72,7 @@ namespace LorlaRel.NDK
 		/// Is Class similar to.
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[Borland.Delphi.TMethodAttribute((4))]
+		[Borland.Delphi.TMethodAttribute(4)]
 		public static bool ClassNameIs(
 			LorlaRel.NDK.Unit_GisLayerTIFF.GisLayerTiffClassType Self, 
 			[
@@ -87,7 +87,7 @@ namespace LorlaRel.NDK
 		/// Class Parent.
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[Borland.Delphi.TMethodAttribute((4))]
+		[Borland.Delphi.TMethodAttribute(4)]
 		[return: Borland.Delphi.TAliasType(typeof(ComponentClassType))]
 		public static ComponentClassType ClassParent(
 			LorlaRel.NDK.Unit_GisLayerTIFF.GisLayerTiffClassType Self
@@ -100,7 +100,7 @@ namespace LorlaRel.NDK
 		/// Class Info.
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[Borland.Delphi.TMethodAttribute((4))]
+		[Borland.Delphi.TMethodAttribute(4)]
 		public static global::System.Type ClassInfo(
 			LorlaRel.NDK.Unit_GisLayerTIFF.GisLayerTiffClassType Self
 		)
@@ -112,7 +112,7 @@ namespace LorlaRel.NDK
 		/// Inherits From Class.
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[Borland.Delphi.TMethodAttribute((4))]
+		[Borland.Delphi.TMethodAttribute(4)]
 		public static bool InheritsFrom(
 			LorlaRel.NDK.Unit_GisLayerTIFF.GisLayerTiffClassType Self, 
 			ComponentClassType AClass
@@ -125,7 +125,7 @@ namespace LorlaRel.NDK
 		/// Method Address.
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[Borland.Delphi.TMethodAttribute((4))]
+		[Borland.Delphi.TMethodAttribute(4)]
 		public static global::System.Reflection.MemberInfo MethodAddress(
 			LorlaRel.NDK.Unit_GisLayerTIFF.GisLayerTiffClassType Self, 
 			[
@@ -140,7 +140,7 @@ namespace LorlaRel.NDK
 		/// Method Name.
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[Borland.Delphi.TMethodAttribute((4))]
+		[Borland.Delphi.TMethodAttribute(4)]
 		public static string MethodName(
 			LorlaRel.NDK.Unit_GisLayerTIFF.GisLayerTiffClassType Self, 
 			System.Reflection.MemberInfo ACode

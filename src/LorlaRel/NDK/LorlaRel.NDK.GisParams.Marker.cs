@@ -156,19 +156,19 @@ namespace LorlaRel.NDK
 		{
 			// The values below are the defaults that LoadFromIni falls back to and SaveToIni
 			// compares against.
-			SmartSizeValue = ( -1 );
+			SmartSizeValue = -1;
 			markerStyle = DRAROVEL_MarkerStyle.gisMarkerStyleBox;
-			markerSize = (100);
+			markerSize = 100;
 			sizeParams = new DRAROVEL_ParamsField(this) ;
 			ColorValue = GisDefs.ConvertColor( GisDefs.GisSafeColor(TColor.clRed ) ); ;
 			ColorExParams = new DRAROVEL_ParamsField(this) ;
 			BitmapStore = null ;
             PatternStyle = DRAROVEL_BrushStyle.gisBsSolid;
 			markerSymbol = null ;
-			symbolRotation = (0.00D);
+			symbolRotation = 0.00D;
 			symbolRotateParams = new DRAROVEL_ParamsField(this) ;
 			OutlineStyleValue = DRAROVEL_PenStyle.gisPsSolid;
-			OutlineWidthValue = (0);
+			OutlineWidthValue = 0;
 			OutlineColorValue = GisDefs.ConvertColor( GisDefs.GisSafeColor(TColor.clBlack ) ); ;
 			OutlineColorParams = new DRAROVEL_ParamsField(this) ;
 			OutlineBitmapStore = null ;

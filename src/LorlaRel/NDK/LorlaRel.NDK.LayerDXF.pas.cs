@@ -105,7 +105,7 @@ namespace LorlaRel.NDK {
 				// A layer name seen for the first time is registered with 1 and reported as
 				// imported.
 				result = true;
-				FlagsByName.AddObject( name, (1) );
+				FlagsByName.AddObject( name, 1 );
 			}
 			return result;
 		}

@@ -13,7 +13,7 @@ namespace LorlaRel.NDK
     {
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [TMethod(((4)))]
+        [TMethod((4))]
         public static void SelfRegisterLayer(Unit_GisLayerKML.KmlLayerClass Self)
         {
             // Registers the KML layer factory as a local vector format that supports reading,
@@ -40,21 +40,21 @@ namespace LorlaRel.NDK
         /// itself.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [TMethod(((4)))]
+        [TMethod((4))]
         public static string ClassName(Unit_GisLayerKML.KmlLayerClass Self)
         {
             return TObjectHelper.ClassName(Self);
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [TMethod(((4)))]
+        [TMethod((4))]
         public static bool ClassNameIs(Unit_GisLayerKML.KmlLayerClass Self, [In()] string Name)
         {
             return TObjectHelper.ClassNameIs(Self, Name);
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [TMethod(((4)))]
+        [TMethod((4))]
         [return: TAliasType(typeof(ComponentClassType))]
         public static ComponentClassType ClassParent(Unit_GisLayerKML.KmlLayerClass Self)
         {
@@ -62,28 +62,28 @@ namespace LorlaRel.NDK
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [TMethod(((4)))]
+        [TMethod((4))]
         public static Type ClassInfo(Unit_GisLayerKML.KmlLayerClass Self)
         {
             return TObjectHelper.ClassInfo(Self);
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [TMethod(((4)))]
+        [TMethod((4))]
         public static bool InheritsFrom(Unit_GisLayerKML.KmlLayerClass Self, ComponentClassType AClass)
         {
             return TObjectHelper.InheritsFrom(Self, AClass);
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [TMethod(((4)))]
+        [TMethod((4))]
         public static System.Reflection.MemberInfo MethodAddress(Unit_GisLayerKML.KmlLayerClass Self, [In()] string AName)
         {
             return TObjectHelper.MethodAddress(Self, AName);
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [TMethod(((4)))]
+        [TMethod((4))]
         public static string MethodName(Unit_GisLayerKML.KmlLayerClass Self, System.Reflection.MemberInfo ACode)
         {
             return TObjectHelper.MethodName(Self, ACode);

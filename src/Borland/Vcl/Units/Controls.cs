@@ -113,7 +113,7 @@ namespace Borland.Vcl.Units
       public const ushort CN_SYSKEYDOWN                 = (CN_BASE + 260);
       public const ushort CN_SYSCHAR                    = (CN_BASE + 262);
       public const ushort CN_NOTIFY                     = (CN_BASE + 78);
-      public const byte mrNone = (0);
+      public const byte mrNone = 0;
       public const byte mrOk = 1;
       public const byte mrCancel = 2;
       public const byte mrAbort = 3;
@@ -127,7 +127,7 @@ namespace Borland.Vcl.Units
       /// <summary>
       /// The default cursor.
       /// </summary>
-      public const TCursor crDefault = (0);
+      public const TCursor crDefault = 0;
       /// <summary>
       /// The none cursor.
       /// </summary>

@@ -17,15 +17,15 @@ namespace Borland.Vcl.Units {
 
 		internal static readonly uint[] DialogFlags;
 
-		public const byte tdiNone = (0);
+		public const byte tdiNone = 0;
 
-		public const byte tdiWarning = (1);
+		public const byte tdiWarning = 1;
 
-		public const byte tdiError = (2);
+		public const byte tdiError = 2;
 
-		public const byte tdiInformation = (3);
+		public const byte tdiInformation = 3;
 
-		public const byte tdiShield = (4);
+		public const byte tdiShield = 4;
 
 		/// <summary>
 		/// When false, MessageDlg and its variants always build the classic form. TaskMessageDlg
@@ -72,7 +72,7 @@ namespace Borland.Vcl.Units {
 			RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Dialogs).TypeHandle);
 			ForceCurrentDirectory = false;
 			UseLatestCommonDialogs = true;
-			DialogFlags = new uint[13] { (1), (8), (32768), (65536), (16384), (4), (2048), (1024), (4096), (16), (32), (2), (128) };
+			DialogFlags = new uint[13] { 1, 8, 32768, 65536, 16384, 4, 2048, 1024, 4096, 16, 32, 2, 128 };
 			DefaultResults = new int[3] { 1, 2, 3 };
 			CustomIconIds = new int[5] { 0, 65535, 65534, 65533, 65532 };
 			// Captions are loaded once, at type initialization; later changes to the resource
@@ -80,7 +80,7 @@ namespace Borland.Vcl.Units {
 			DialogCaptions = new string[5] { Borland.Delphi.Units.System.LoadResStringForType(typeof(Consts), Strings.ResourceStrings.ResolveString(678202)), Borland.Delphi.Units.System.LoadResStringForType(typeof(Consts), Strings.ResourceStrings.ResolveString(678272)), Borland.Delphi.Units.System.LoadResStringForType(typeof(Consts), Strings.ResourceStrings.ResolveString(678338)), Borland.Delphi.Units.System.LoadResStringForType(typeof(Consts), Strings.ResourceStrings.ResolveString(678416)), "" };
 			// DialogCaptions, DialogIconIds and TaskDialogIcons are indexed by TMsgDlgType and
 			// need one entry per value, in enum order.
-			DialogIconIds = new int[5] { (32515), (32513), (32516), (32514), (-1) };
+			DialogIconIds = new int[5] { 32515, 32513, 32516, 32514, -1 };
 			ButtonCaptions = new string[11] { Borland.Delphi.Units.System.LoadResStringForType(typeof(Consts), Strings.ResourceStrings.ResolveString(678486)), Borland.Delphi.Units.System.LoadResStringForType(typeof(Consts), Strings.ResourceStrings.ResolveString(678548)), Borland.Delphi.Units.System.LoadResStringForType(typeof(Consts), Strings.ResourceStrings.ResolveString(678608)), Borland.Delphi.Units.System.LoadResStringForType(typeof(Consts), Strings.ResourceStrings.ResolveString(678668)), Borland.Delphi.Units.System.LoadResStringForType(typeof(Consts), Strings.ResourceStrings.ResolveString(678736)), Borland.Delphi.Units.System.LoadResStringForType(typeof(Consts), Strings.ResourceStrings.ResolveString(678802)), Borland.Delphi.Units.System.LoadResStringForType(typeof(Consts), Strings.ResourceStrings.ResolveString(678868)), Borland.Delphi.Units.System.LoadResStringForType(typeof(Consts), Strings.ResourceStrings.ResolveString(678936)), Borland.Delphi.Units.System.LoadResStringForType(typeof(Consts), Strings.ResourceStrings.ResolveString(678998)), Borland.Delphi.Units.System.LoadResStringForType(typeof(Consts), Strings.ResourceStrings.ResolveString(679068)), Borland.Delphi.Units.System.LoadResStringForType(typeof(Consts), Strings.ResourceStrings.ResolveString(679140)) };
 			ButtonNames = new string[11] { Strings.ResourceStrings.ResolveString(679204), Strings.ResourceStrings.ResolveString(679214), Strings.ResourceStrings.ResolveString(679222), Strings.ResourceStrings.ResolveString(679230), Strings.ResourceStrings.ResolveString(679246), Strings.ResourceStrings.ResolveString(679260), Strings.ResourceStrings.ResolveString(679274), Strings.ResourceStrings.ResolveString(679290), Strings.ResourceStrings.ResolveString(679300), Strings.ResourceStrings.ResolveString(679318), Strings.ResourceStrings.ResolveString(679338) };
 			// ButtonCaptions, ButtonNames, ButtonModalResults, ButtonWidthCache and
@@ -496,7 +496,7 @@ namespace Borland.Vcl.Units {
 				}
 				B2++;
 			}while( !(B2==(TMsgDlgBtn.mbHelp+1)));
-			var ButtonGroupWidth=(0);
+			var ButtonGroupWidth=0;
 			// Three 88-pixel buttons with a 7-pixel gap give 3*88 + 2*7 = 278 pixels; no buttons
 			// give 0.
 			if (ButtonCount!=0)
@@ -692,7 +692,7 @@ namespace Borland.Vcl.Units {
 		[UIPermission(SecurityAction.LinkDemand,Window=UIPermissionWindow.SafeSubWindows)]
 		public static int MessageDlgPosHelp([In()] String Msg,TMsgDlgType DlgType,TMsgDlgButtons Buttons,int HelpCtx,int X,int Y,[In()] String HelpFileName) {
 
-			var Result=(0);
+			var Result=0;
 			// A task dialog is used only with major version 6 or later, UseLatestCommonDialogs set
 			// and themes active; otherwise the classic form is built. The title is empty on this
 			// path.
@@ -707,7 +707,7 @@ namespace Borland.Vcl.Units {
 		[UIPermission(SecurityAction.LinkDemand,Window=UIPermissionWindow.SafeSubWindows)]
 		public static int MessageDlgPosHelp([In()] String Msg,TMsgDlgType DlgType,TMsgDlgButtons Buttons,int HelpCtx,int X,int Y,[In()] String HelpFileName,TMsgDlgBtn DefaultButton) {
 
-			var Result=(0);
+			var Result=0;
 			if (SysUtils.Win32MajorVersion>=6&&Dialogs.UseLatestCommonDialogs&&Themes.ThemeServices().ThemesEnabled)
 				Result=Dialogs.ExecuteTaskDialog("",Msg,DlgType,Buttons,HelpCtx,X,Y,HelpFileName,DefaultButton);
 			else
@@ -719,7 +719,7 @@ namespace Borland.Vcl.Units {
 		[UIPermission(SecurityAction.LinkDemand,Window=UIPermissionWindow.SafeSubWindows)]
 		public static int TaskMessageDlgPosHelp([In()] String Title,[In()] String Msg,TMsgDlgType DlgType,TMsgDlgButtons Buttons,int HelpCtx,int X,int Y,[In()] String HelpFileName) {
 
-			var Result=(0);
+			var Result=0;
 			// Unlike MessageDlgPosHelp, this check ignores UseLatestCommonDialogs. The classic
 			// fallback has no title, so Title is dropped there.
 			if (SysUtils.Win32MajorVersion>=6&&Themes.ThemeServices().ThemesEnabled)
@@ -733,7 +733,7 @@ namespace Borland.Vcl.Units {
 		[UIPermission(SecurityAction.LinkDemand,Window=UIPermissionWindow.SafeSubWindows)]
 		public static int TaskMessageDlgPosHelp([In()] String Title,[In()] String Msg,TMsgDlgType DlgType,TMsgDlgButtons Buttons,int HelpCtx,int X,int Y,[In()] String HelpFileName,TMsgDlgBtn DefaultButton) {
 
-			var Result=(0);
+			var Result=0;
 			if (SysUtils.Win32MajorVersion>=6&&Themes.ThemeServices().ThemesEnabled)
 				Result=Dialogs.ExecuteTaskDialog(Title,Msg,DlgType,Buttons,HelpCtx,X,Y,HelpFileName,DefaultButton);
 			else
@@ -804,7 +804,7 @@ namespace Borland.Vcl.Units {
 				WrapperOfTaskDialog.DialogPosition=Types.Point(h,i);
 				WrapperOfTaskDialog.Text=b;
 				WrapperOfTaskDialog.Title=a;
-				var Result=(0);
+				var Result=0;
 				if (WrapperOfTaskDialog.Execute())
 					Result=(int)(WrapperOfTaskDialog.ModalResult);
 				return Result;

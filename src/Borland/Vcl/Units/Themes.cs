@@ -164,7 +164,7 @@ namespace Borland.Vcl.Units
 				{
 					ThemeChangedMessage = Interop.NativeMethods.RegisterWindowMessage(Strings.ResourceStrings.ResolveString(677790));
 				}
-				result = THandleHelper.op_Equality(AControl.Perform(ThemeChangedMessage, THandleHelper.op_Implicit((byte)(100)), System.IntPtr.Zero),(100));
+				result = THandleHelper.op_Equality(AControl.Perform(ThemeChangedMessage, THandleHelper.op_Implicit((byte)(100)), System.IntPtr.Zero),100);
 			}
 			return result;
 		}

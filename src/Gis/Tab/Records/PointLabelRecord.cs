@@ -73,9 +73,9 @@ namespace Gis.Tab.Records {
       FillColor=0;
       // LineColor starts at 0xffffff, so each of its three written bytes is 0xff until SetStyle
       // replaces it.
-      LineColor=(0xffffff);
-      StyleFlags=(0);
-      Alignment=(0);
+      LineColor=0xffffff;
+      StyleFlags=0;
+      Alignment=0;
       Width=0.0;
       ObjectKey = 4;
     }
@@ -283,9 +283,9 @@ namespace Gis.Tab.Records {
       // Bits 6144 and 24576 are always cleared.
       StyleFlags&=(~1536);
       if (alignment == 1)
-        StyleFlags|=(512);
+        StyleFlags|=512;
       else if (alignment == 2)
-        StyleFlags|=(1024);
+        StyleFlags|=1024;
 
       StyleFlags&=(~6144);
       StyleFlags&=(~24576);

@@ -18,9 +18,9 @@ namespace LorlaRel.Sys.FME.Units {
         /// <summary>
         /// The type library version is 1.0, kept as separate major and minor bytes.
         /// </summary>
-        public const byte FMEOBJECTSLibMajorVersion = ((1));
+        public const byte FMEOBJECTSLibMajorVersion = (1);
 
-        public const byte FMEOBJECTSLibMinorVersion = ((0));
+        public const byte FMEOBJECTSLibMinorVersion = (0);
 
         /// <summary>
         /// These are static, writable fields rather than constants, because their values come from
