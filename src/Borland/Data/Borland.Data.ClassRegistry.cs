@@ -126,8 +126,7 @@ namespace Borland.Data
         TClassRegistry.SharedInstance = new TClassRegistry();
         TClassRegistry.SharedInstance.CanDispose = false;
       }
-      TClassRegistry a = TClassRegistry.SharedInstance;
-      return a;
+      return TClassRegistry.SharedInstance;
     }
 
     /// <summary>

@@ -397,8 +397,7 @@ namespace Borland.Data
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal Borland.Data.TDBXParameter GetParameterByName([System.Runtime.InteropServices.In()] string name)
         {
-            TDBXParameter result = GetParameterByOrdinal(GetOrdinal(name));
-            return result;
+            return GetParameterByOrdinal(GetOrdinal(name));
         }
 
         /// <summary>
@@ -437,8 +436,7 @@ namespace Borland.Data
 
             TDBXValueType valueType = ValueList.GetValue(Ordinal);
             // The cast yields null if the entry at this position is not a TDBXParameter.
-            TDBXParameter result = valueType as TDBXParameter;
-            return result;
+            return valueType as TDBXParameter;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -554,8 +552,7 @@ namespace Borland.Data
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public virtual int GetOrdinal([System.Runtime.InteropServices.In()] string Name)
         {
-            int result = ValueList.GetOrdinal(Name);
-            return result;
+            return ValueList.GetOrdinal(Name);
         }
 
         [Browsable(false)]
@@ -564,8 +561,7 @@ namespace Borland.Data
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                int result = GetCount();
-                return result;
+                return GetCount();
             }
         }
 
@@ -580,8 +576,7 @@ namespace Borland.Data
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                TDBXParameter result = GetParameterByOrdinal(Ordinal);
-                return result;
+                return GetParameterByOrdinal(Ordinal);
             }
         }
 
@@ -592,8 +587,7 @@ namespace Borland.Data
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                TDBXParameter result = GetParameterByName(Name);
-                return result;
+                return GetParameterByName(Name);
             }
         }
 

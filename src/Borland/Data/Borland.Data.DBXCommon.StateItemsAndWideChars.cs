@@ -28,8 +28,7 @@ namespace Borland.Data
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public TDBXStateItem GetStateItem(String Name)
 		{
-			Borland.Data.TDBXStateItem GetStateItemRet = default(Borland.Data.TDBXStateItem);
-			return GetStateItemRet;
+			return default(Borland.Data.TDBXStateItem);
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

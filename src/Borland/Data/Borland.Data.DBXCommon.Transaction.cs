@@ -50,8 +50,7 @@ namespace Borland.Data {
         public TDBXConnection Connection {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                TDBXConnection ret1 = this.activeConnection;
-                return ret1;
+                return this.activeConnection;
             }
         }
 

@@ -268,8 +268,7 @@ namespace Borland.Data
           {
               // The base factory creates nothing and returns null. Concrete factories such as
               // DelegateCommandFactory supply their own Create overloads.
-              object Result = default(object);
-              return Result;
+              return default(object);
           }
 
       }

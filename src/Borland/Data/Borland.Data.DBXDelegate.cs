@@ -55,80 +55,67 @@ namespace Borland.Data {
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override bool IsNull() {
-			bool result = FValue.IsNull();
-			return result;
+			return FValue.IsNull();
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override long GetValueSize() {
-			long result = FValue.GetValueSize();
-			return result;
+			return FValue.GetValueSize();
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override string GetAnsiString() {
-			string result = FValue.GetAnsiString();
-			return result;
+			return FValue.GetAnsiString();
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override int GetDate() {
-			int result = FValue.GetDate();
-			return result;
+			return FValue.GetDate();
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override bool GetBoolean() {
-			bool result = FValue.GetBoolean();
-			return result;
+			return FValue.GetBoolean();
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override int GetTime() {
-			int result = FValue.GetTime();
-			return result;
+			return FValue.GetTime();
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override string GetWideString() {
-			string result = FValue.GetWideString();
-			return result;
+			return FValue.GetWideString();
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override short GetInt16() {
-			short result = FValue.GetInt16();
-			return result;
+			return FValue.GetInt16();
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override int GetInt32() {
-			int result = FValue.GetInt32();
-			return result;
+			return FValue.GetInt32();
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override long GetInt64() {
-			long result = FValue.GetInt64();
-			return result;
+			return FValue.GetInt64();
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override double GetDouble() {
-			double result = FValue.GetDouble();
-			return result;
+			return FValue.GetDouble();
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override long GetBytes(long Offset, [In] byte[] Buffer, long BufferOffset, long Length) {
-			long result = FValue.GetBytes(Offset, Buffer, BufferOffset, Length);
-			return result;
+			return FValue.GetBytes(Offset, Buffer, BufferOffset, Length);
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override TSQLTimeStamp GetTimeStamp() {
-			TSQLTimeStamp result = FValue.GetTimeStamp();
-			return result;
+			return FValue.GetTimeStamp();
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -275,8 +262,7 @@ namespace Borland.Data {
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected string GetName() {
-			string result = FParametersName;
-			return result;
+			return FParametersName;
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -354,14 +340,12 @@ namespace Borland.Data {
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal override TDBXParameter GetParameterByOrdinal([In] int Ordinal) {
-			TDBXParameter result = FParameterList.GetParameterByOrdinal(Ordinal);
-			return result;
+			return FParameterList.GetParameterByOrdinal(Ordinal);
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal override int GetCount() {
-			int result = FParameterList.GetCount();
-			return result;
+			return FParameterList.GetCount();
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -418,8 +402,7 @@ namespace Borland.Data {
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override int GetOrdinal([In] string Name) {
-			int result = FParameterList.GetOrdinal(Name);
-			return result;
+			return FParameterList.GetOrdinal(Name);
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -575,8 +558,7 @@ namespace Borland.Data {
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal override bool DerivedNext() {
-			bool result = innerReader.Next();
-			return result;
+			return innerReader.Next();
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -587,32 +569,27 @@ namespace Borland.Data {
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal override TDBXValue GetValue([In] int Ordinal) {
-			TDBXValue result = innerReader.GetValue(Ordinal);
-			return result;
+			return innerReader.GetValue(Ordinal);
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal override TDBXValue GetValueByName([In] string Name) {
-			TDBXValue result = innerReader.GetValueByName(Name);
-			return result;
+			return innerReader.GetValueByName(Name);
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal override TDBXValueType GetValueType([In] int Ordinal) {
-			TDBXValueType result = innerReader.GetValueType(Ordinal);
-			return result;
+			return innerReader.GetValueType(Ordinal);
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal override TDBXByteReader GetByteReader() {
-			TDBXByteReader result = innerReader.GetByteReader();
-			return result;
+			return innerReader.GetByteReader();
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal override int GetColumnCount() {
-			int result = innerReader.GetColumnCount();
-			return result;
+			return innerReader.GetColumnCount();
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -639,22 +616,19 @@ namespace Borland.Data {
 		public override bool Next() {
 			// This calls the inner reader directly instead of base.Next, so TDBXTraceReader's
 			// base.Next also lands here.
-			bool result = innerReader.Next();
-			return result;
+			return innerReader.Next();
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override string GetObjectTypeName(int Ordinal) {
-			string result = innerReader.GetObjectTypeName(Ordinal);
-			return result;
+			return innerReader.GetObjectTypeName(Ordinal);
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override int GetOrdinal([In] string Name) {
 			// The inner reader must be a DbxReaders.DbxReaderBase. With any other type the as cast
 			// yields null before GetOrdinal is called.
-			int result = ((object)innerReader as DbxReaders.DbxReaderBase).GetOrdinal(Name);
-			return result;
+			return ((object)innerReader as DbxReaders.DbxReaderBase).GetOrdinal(Name);
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -47,15 +47,13 @@ public class TDBXMetaDataCommand : Borland.Data.TDBXCommand {
     /// <exclude/>
     protected internal override long GetRowsAffected() {
         // Always 0, because metadata queries report no affected rows.
-        long Result = default(long);
-        return Result;
+        return default(long);
     }
     
     /// <exclude/>
     protected internal override TDBXReader DerivedGetNextReader() {
         // Always null, so there is never a second result set.
-        TDBXReader Result = default(TDBXReader);
-        return Result;
+        return default(TDBXReader);
     }
     
     /// <exclude/>

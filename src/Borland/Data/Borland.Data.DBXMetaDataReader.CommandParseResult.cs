@@ -27,15 +27,13 @@ namespace Borland.Data
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal virtual int GetCommandToken()
         {
-            int result = this.commandTokenValue;
-            return result;
+            return this.commandTokenValue;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal virtual string[] GetParameters()
         {
-            string[] result = this.parameterList;
-            return result;
+            return this.parameterList;
         }
 
         [Browsable(false)]
@@ -46,8 +44,7 @@ namespace Borland.Data
             {
                 // Reads through the virtual getter, so a subclass that overrides GetCommandToken
                 // also changes what this property returns.
-                int result = this.GetCommandToken();
-                return result;
+                return this.GetCommandToken();
             }
         }
 
@@ -59,8 +56,7 @@ namespace Borland.Data
             {
                 // Same as CommandToken: an override of GetParameters decides what this property
                 // returns.
-                string[] result = this.GetParameters();
-                return result;
+                return this.GetParameters();
             }
         }
 
@@ -74,24 +70,21 @@ namespace Borland.Data
         [return: TAliasType(typeof(Borland.Delphi.ComponentClassType))]
         public Borland.Delphi.ComponentClassType ClassType()
         {
-            ComponentClassType result = TObjectHelper.ClassType(this);
-            return result;
+            return TObjectHelper.ClassType(this);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [TMethodAttribute(4)]
         public static string ClassName(ParseResultMetaclass Self)
         {
-            string result = TObjectHelper.ClassName(Self);
-            return result;
+            return TObjectHelper.ClassName(Self);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [TMethodAttribute(4)]
         public static bool ClassNameIs(ParseResultMetaclass Self, [In] string Name)
         {
-            bool result = TObjectHelper.ClassNameIs(Self, Name);
-            return result;
+            return TObjectHelper.ClassNameIs(Self, Name);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -99,47 +92,41 @@ namespace Borland.Data
         [return: TAliasType(typeof(Borland.Delphi.ComponentClassType))]
         public static Borland.Delphi.ComponentClassType ClassParent(ParseResultMetaclass Self)
         {
-            ComponentClassType result = TObjectHelper.ClassParent(Self);
-            return result;
+            return TObjectHelper.ClassParent(Self);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [TMethodAttribute(4)]
         public static Type ClassInfo(ParseResultMetaclass Self)
         {
-            Type result = TObjectHelper.ClassInfo(Self);
-            return result;
+            return TObjectHelper.ClassInfo(Self);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [TMethodAttribute(4)]
         public static bool InheritsFrom(ParseResultMetaclass Self, Borland.Delphi.ComponentClassType AClass)
         {
-            bool result = TObjectHelper.InheritsFrom(Self, AClass);
-            return result;
+            return TObjectHelper.InheritsFrom(Self, AClass);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [TMethodAttribute(4)]
         public static MemberInfo MethodAddress(ParseResultMetaclass Self, [In] string AName)
         {
-            MemberInfo result = TObjectHelper.MethodAddress(Self, AName);
-            return result;
+            return TObjectHelper.MethodAddress(Self, AName);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [TMethodAttribute(4)]
         public static string MethodName(ParseResultMetaclass Self, MemberInfo ACode)
         {
-            string result = TObjectHelper.MethodName(Self, ACode);
-            return result;
+            return TObjectHelper.MethodName(Self, ACode);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public object FieldAddress([In] string AName)
         {
-            object result = TObjectHelper.FieldAddress(this, AName);
-            return result;
+            return TObjectHelper.FieldAddress(this, AName);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -429,8 +429,7 @@ using Borland.Vcl.Units;
 		/// </summary>
 		internal int MapColumnType(int ColumnType)
 		{
-			int Result = ColumnType;
-			return Result;
+			return ColumnType;
 		}
 		
 		/// <summary>
@@ -551,8 +550,7 @@ using Borland.Data.Units;
 		/// </summary>
 		public static bool IsReadOnlyValueType(TDBXValueType ValueType)
 		{
-			bool Result = ValueType.IsFrozen();
-			return Result;
+			return ValueType.IsFrozen();
 		}
 		
 		static TDBXDriverHelpEx()

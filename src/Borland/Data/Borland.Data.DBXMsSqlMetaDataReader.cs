@@ -61,8 +61,7 @@ namespace Borland.Data
           this.Scanner = new Borland.Data.TDBXSqlScanner(this.SqlIdentifierQuoteChar,
             this.SqlIdentifierQuotePrefix, this.SqlIdentifierQuoteSuffix);
         }
-        Borland.Data.TDBXSqlScanner a = this.Scanner;
-        return a;
+        return this.Scanner;
       }
 
       /// <summary>
@@ -129,8 +128,7 @@ namespace Borland.Data
           this.BaseCatalog = null;
           this.BaseSchema = null;
           this.BaseName = null;
-          bool result = base.Next();
-          return result;
+          return base.Next();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -202,8 +200,7 @@ namespace Borland.Data
           {
             a = Ordinal - 3;
           }
-          int result = base.FindStringSize(a, SourceColumns);
-          return result;
+          return base.FindStringSize(a, SourceColumns);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

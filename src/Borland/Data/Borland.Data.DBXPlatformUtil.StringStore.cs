@@ -19,8 +19,7 @@ namespace Borland.Data
 		{
 			// A missing key gives null. A null key throws ArgumentNullException. A non-string
 			// value stored through the base Hashtable makes the cast throw InvalidCastException.
-			string _ = (string)((System.Collections.Hashtable)this)[key];
-			return _;
+			return (string)((System.Collections.Hashtable)this)[key];
 		}
 
 		/// <summary>
@@ -36,8 +35,7 @@ namespace Borland.Data
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public bool Contains([global::System.Runtime.InteropServices.In] string Name)
 		{
-			bool _ = this.ContainsKey(Name);
-			return _;
+			return this.ContainsKey(Name);
 		}
 
 		/// <summary>
@@ -50,8 +48,7 @@ namespace Borland.Data
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				string _ = GetString(Name);
-				return _;
+				return GetString(Name);
 			}
 
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -91,15 +91,13 @@ public class TDBXDefaultTableStorage : Borland.Data.TDBXTableStorage {
     /// <exclude/>
     protected internal override object GetStorage() {
         // Always null, because this storage has no backing store object.
-        object Result = default(object);
-        return Result;
+        return default(object);
     }
     
     /// <exclude/>
     protected internal override object GetCommand() {
         // Always null, because no command is attached to this storage.
-        object Result = default(object);
-        return Result;
+        return default(object);
     }
     
     /// <exclude/>

@@ -288,8 +288,7 @@ namespace Borland.Data
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override string GetDriverVersion()
         {
-            string a = Strings.ResourceStrings.ResolveString(74186);
-            return a;
+            return Strings.ResourceStrings.ResolveString(74186);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -498,15 +497,13 @@ namespace Borland.Data
             // Returns the count after decrementing; RemoveOutput frees the output once this is
             // below 1.
             this.RefCount--;
-            int num = this.RefCount;
-            return num;
+            return this.RefCount;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining), SpecialName]
         internal string GetName()
         {
-            string traceName = this.TraceName;
-            return traceName;
+            return this.TraceName;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining), SpecialName]
@@ -518,8 +515,7 @@ namespace Borland.Data
         [MethodImpl(MethodImplOptions.NoInlining), SpecialName]
         internal TDBXTraceFormatter GetFormatter()
         {
-            TDBXTraceFormatter formatter = this.Formatter;
-            return formatter;
+            return this.Formatter;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining), SpecialName]
@@ -568,23 +564,20 @@ namespace Borland.Data
         [MethodImpl(MethodImplOptions.NoInlining), TMethod(4)]
         public static string ClassName(TraceOutputFactory Self)
         {
-            string str = TObjectHelper.ClassName(Self);
-            return str;
+            return TObjectHelper.ClassName(Self);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining), TMethod(4)]
         public static bool ClassNameIs(TraceOutputFactory Self, [In] string Name)
         {
-            bool flag = TObjectHelper.ClassNameIs(Self, Name);
-            return flag;
+            return TObjectHelper.ClassNameIs(Self, Name);
         }
 
         [return: TAliasType(typeof(ComponentClassType))]
         [TMethod(4), MethodImpl(MethodImplOptions.NoInlining)]
         public static ComponentClassType ClassParent(TraceOutputFactory Self)
         {
-            ComponentClassType parent = TObjectHelper.ClassParent(Self);
-            return parent;
+            return TObjectHelper.ClassParent(Self);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining), TMethod(4)]
@@ -596,22 +589,19 @@ namespace Borland.Data
         [MethodImpl(MethodImplOptions.NoInlining), TMethod(4)]
         public static bool InheritsFrom(TraceOutputFactory Self, ComponentClassType AClass)
         {
-            bool flag = TObjectHelper.InheritsFrom(Self, AClass);
-            return flag;
+            return TObjectHelper.InheritsFrom(Self, AClass);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining), TMethod(4)]
         public static MemberInfo MethodAddress(TraceOutputFactory Self, [In] string AName)
         {
-            MemberInfo info = TObjectHelper.MethodAddress(Self, AName);
-            return info;
+            return TObjectHelper.MethodAddress(Self, AName);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining), TMethod(4)]
         public static string MethodName(TraceOutputFactory Self, MemberInfo ACode)
         {
-            string str = TObjectHelper.MethodName(Self, ACode);
-            return str;
+            return TObjectHelper.MethodName(Self, ACode);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -656,8 +646,7 @@ namespace Borland.Data
             {
                 // TDBXTraceOutput is abstract, so this factory returns null instead of an
                 // instance.
-                object obj2 = null;
-                return obj2;
+                return null;
             }
         }
     }

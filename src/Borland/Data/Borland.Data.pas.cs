@@ -43,8 +43,7 @@ namespace Borland.Data
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public virtual object CreateInstance()
 			{
-				object Result = null;
-				return Result;
+				return null;
 			}
 		} /* TDBXRowStorage.RowStorageClassInfo */
 
@@ -201,8 +200,7 @@ namespace Borland.Data
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				TDBXColumnDescriptor[] Result = GetColumns();
-				return Result;
+				return GetColumns();
 			}
 			
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -222,8 +220,7 @@ namespace Borland.Data
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				string Result = GetMetaDataCollectionName();
-				return Result;
+				return GetMetaDataCollectionName();
 			}
 		}
 		
@@ -234,8 +231,7 @@ namespace Borland.Data
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				int Result = GetMetaDataCollectionIndex();
-				return Result;
+				return GetMetaDataCollectionIndex();
 			}
 		}
 		
@@ -248,8 +244,7 @@ namespace Borland.Data
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				TDBXRowStorage Result = GetOriginalRow();
-				return Result;
+				return GetOriginalRow();
 			}
 		}
 		
@@ -636,8 +631,7 @@ namespace Borland.Data
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				int Result = columnTypeValue;
-				return Result;
+				return columnTypeValue;
 			}
 			
 			// Changing the type later does not recompute DataSize. Callers that change the type
@@ -655,8 +649,7 @@ namespace Borland.Data
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				int Result = dataSizeValue;
-				return Result;
+				return dataSizeValue;
 			}
 			
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -672,8 +665,7 @@ namespace Borland.Data
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				string Result = columnCaptionValue;
-				return Result;
+				return columnCaptionValue;
 			}
 			
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -689,8 +681,7 @@ namespace Borland.Data
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				string Result = columnNameValue;
-				return Result;
+				return columnNameValue;
 			}
 			
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -706,8 +697,7 @@ namespace Borland.Data
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				bool Result = hiddenValue;
-				return Result;
+				return hiddenValue;
 			}
 			
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -867,8 +857,7 @@ namespace Borland.Data
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public virtual object NewInstance()
 			{
-				object Result = null;
-				return Result;
+				return null;
 			}
 		} /* TDBXProviderContext.ProviderContextClass */
 

@@ -41,8 +41,7 @@ namespace Borland.Data
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			public override object CreateInstance()
 			{
-				object a = null;
-				return a;
+				return null;
 			}
 
 		}
@@ -209,8 +208,7 @@ namespace Borland.Data
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			public virtual object CreateInstance()
 			{
-				object a = null;
-				return a;
+				return null;
 			}
 
 		}
@@ -427,8 +425,7 @@ namespace Borland.Data
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			protected virtual object CreateInstance(TDBXDriver Driver, nint DriverHandle, TDBXMethodTable MethodTable)
 			{
-				object a = null;
-				return a;
+				return null;
 			}
 
 		}

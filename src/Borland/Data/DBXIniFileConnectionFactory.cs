@@ -94,8 +94,7 @@ namespace Borland.Data
 			TMemIniFile iniFile,
 			[In]string sectionName)
 		{
-			TDBXProperties result = ReadProperties(iniFile, sectionName, false);
-			return result;
+			return ReadProperties(iniFile, sectionName, false);
 		}
 
 		/// <summary>
@@ -250,8 +249,7 @@ namespace Borland.Data
           System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				string result = driversFilePath;
-				return result;
+				return driversFilePath;
 			}
 
 			[System.Runtime.CompilerServices.MethodImpl(
@@ -269,8 +267,7 @@ namespace Borland.Data
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
 			{
-				string result = connectionsFilePath;
-				return result;
+				return connectionsFilePath;
 			}
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -40,8 +40,7 @@ namespace Borland.Data
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                object v2 = GetObject(Name);
-                return v2;
+                return GetObject(Name);
             }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -127,8 +126,7 @@ namespace EqualityComparers
         {
             // x must be non-null. y may be null and is passed straight to x.Equals.
             var xx = (x);
-            bool v2 = xx.Equals(y);
-            return v2;
+            return xx.Equals(y);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -137,8 +135,7 @@ namespace EqualityComparers
             // Must stay in step with Equals: objects that compare equal there have to return equal
             // hash codes here.
             var xx = (x);
-            int v2 = xx.GetHashCode();
-            return v2;
+            return xx.GetHashCode();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -207,8 +204,7 @@ namespace EqualityComparers
         [MethodImpl(MethodImplOptions.NoInlining)]
         public object GetFieldAddress([In] string AName)
         {
-            object v2 = TObjectHelper.FieldAddress(this, AName);
-            return v2;
+            return TObjectHelper.FieldAddress(this, AName);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -155,7 +155,7 @@ namespace Borland.Data
     protected internal System.String @SqlForForeignKeyColumnsPart2
     {
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-      get { System.String result = GetSqlForForeignKeyColumnsPart2();return result; }
+      get { return GetSqlForForeignKeyColumnsPart2(); }
     }
     
     [CLSCompliant(false)]
@@ -171,7 +171,7 @@ namespace Borland.Data
       public static TDBXSybaseASECustomMetaDataReader.SybaseAseReaderMetaclass Instance33;
 
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-      public virtual object CreateInstance() { object result = null;return result; }
+      public virtual object CreateInstance() { return null; }
     };
   }
 }

@@ -26,8 +26,7 @@ namespace Borland.Data {
 			/// The base reader is abstract, so its metaclass creates nothing and returns null.
 			/// </summary>
 			protected internal virtual object CreateInstance(TDBXContext DBXContext) {
-				object result = null;
-				return result;
+				return null;
 			}
 		}
 		public abstract void GetAnsiString(int Ordinal, [In] byte[] Value, int Offset, ref LongBool IsNull);
@@ -189,8 +188,7 @@ namespace ClosedReaders
 			// Unreachable in practice because RaiseClosedError throws; the return value only
 			// satisfies the signature.
 			RaiseClosedError();
-			long result = 0L;
-			return result;
+			return 0L;
 		}
 		protected internal ClosedDbxByteReader(TDBXContext dbxContext) : base(dbxContext)
 		{

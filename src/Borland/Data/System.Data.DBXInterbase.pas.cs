@@ -666,29 +666,25 @@ namespace Borland.Data
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal virtual Boolean IsDefaultCharSetUnicode()
         {
-            Boolean a = UnicodeCharSetEnabled;
-            return a;
+            return UnicodeCharSetEnabled;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal override String GetSqlIdentifierQuotePrefix()
         {
-            String a = IdentifierQuoteChar;
-            return a;
+            return IdentifierQuoteChar;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal override String GetSqlIdentifierQuoteSuffix()
         {
-            String a = IdentifierQuoteChar;
-            return a;
+            return IdentifierQuoteChar;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal override String GetSqlIdentifierQuoteChar()
         {
-            String a = IdentifierQuoteChar;
-            return a;
+            return IdentifierQuoteChar;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -738,8 +734,7 @@ namespace Borland.Data
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                Boolean a = IsDefaultCharSetUnicode();
-                return a;
+                return IsDefaultCharSetUnicode();
             }
         }
 
@@ -748,8 +743,7 @@ namespace Borland.Data
         [SpecialName]
         internal TDBXDataTypeDescription[] GetCachedDataTypes()
         {
-            TDBXDataTypeDescription[] a = GetAllDataTypes();
-            return a;
+            return GetAllDataTypes();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -36,8 +36,7 @@ namespace Borland.Data
             }
             // A nonzero NullState means null. The same read that refreshes int64Value also refreshes
             // NullState.
-            bool a = (uint)(int)NullState != 0;
-            return a;
+            return (uint)(int)NullState != 0;
         }
         static TDBXInt64Value()
         {
@@ -81,8 +80,7 @@ namespace Borland.Data
                 Row.GetInt64(this, ref int64Value, ref NullState);
                 Ordinal = Row.Generation;
             }
-            long Result = int64Value;
-            return Result;
+            return int64Value;
         }
         public override void SetInt64(long Value)
         {
@@ -118,8 +116,7 @@ namespace Borland.Data
                 Row.GetDouble(this, ref doubleValue, ref NullState);
                 Ordinal = Row.Generation;
             }
-            bool a = (uint)(int)NullState != 0;
-            return a;
+            return (uint)(int)NullState != 0;
         }
         static TDBXDoubleValue()
         {
@@ -157,8 +154,7 @@ namespace Borland.Data
                 Row.GetDouble(this, ref doubleValue, ref NullState);
                 Ordinal = Row.Generation;
             }
-            double Result = doubleValue;
-            return Result;
+            return doubleValue;
         }
         public override void SetDouble(double Value)
         {
@@ -190,8 +186,7 @@ namespace Borland.Data
                 Row.GetBcd(this, ref bcdValue, ref NullState);
                 Ordinal = Row.Generation;
             }
-            bool a = (uint)(int)NullState != 0;
-            return a;
+            return (uint)(int)NullState != 0;
         }
         public override TBcd GetBcd()
         {
@@ -208,8 +203,7 @@ namespace Borland.Data
             // cmu runs on the returned copy, not on the cached bcdValue, so the cache is left as
             // fetched.
             a.cmu();
-            TBcd Result = a;
-            return Result;
+            return a;
         }
         static TDBXBcdValue()
         {

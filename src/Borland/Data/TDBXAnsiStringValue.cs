@@ -63,8 +63,7 @@ public class TDBXAnsiStringValue : TDBXWritableValue
 	public override string GetAnsiString()
 	{
 		// function TDBXAnsiStringValue.GetAnsiString
-		string Result = "";
-		return Result;
+		return "";
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

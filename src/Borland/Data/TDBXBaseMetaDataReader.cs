@@ -257,8 +257,7 @@ namespace Borland.Data
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public override TDBXTableStorage FetchCollectionWithStorage([System.Runtime.InteropServices.In]string MetaDataCommand)
 		{
-			TDBXTableStorage Result = MakeStorage(FetchCollection(MetaDataCommand));
-			return Result;
+			return MakeStorage(FetchCollection(MetaDataCommand));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -597,8 +596,7 @@ namespace Borland.Data
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal override TDBXProviderContext GetContext()
 		{
-			TDBXProviderContext Result = FContext;
-			return Result;
+			return FContext;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -612,8 +610,7 @@ namespace Borland.Data
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal override string GetVersion()
 		{
-			string Result = Version;
-			return Result;
+			return Version;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -627,22 +624,19 @@ namespace Borland.Data
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal virtual string GetSqlDefaultParameterMarker()
 		{
-			string Result = ":";
-			return Result;
+			return ":";
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal override string GetSqlIdentifierQuotePrefix()
 		{
-			string Result = "\"";
-			return Result;
+			return "\"";
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal override string GetSqlIdentifierQuoteSuffix()
 		{
-			string Result = "\"";
-			return Result;
+			return "\"";
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -650,113 +644,97 @@ namespace Borland.Data
 		{
 			// Quoting counts as supported when there is a single quote character, or when both a
 			// prefix and a suffix are set. A prefix without a suffix is not enough.
-			bool Result = (SqlIdentifierQuoteChar == null ? 0 : SqlIdentifierQuoteChar.Length) > 0 || ((SqlIdentifierQuotePrefix == null ? 0 : SqlIdentifierQuotePrefix.Length) > 0 && (SqlIdentifierQuoteSuffix == null ? 0 : SqlIdentifierQuoteSuffix.Length) > 0);
-			return Result;
+			return (SqlIdentifierQuoteChar == null ? 0 : SqlIdentifierQuoteChar.Length) > 0 || ((SqlIdentifierQuotePrefix == null ? 0 : SqlIdentifierQuotePrefix.Length) > 0 && (SqlIdentifierQuoteSuffix == null ? 0 : SqlIdentifierQuoteSuffix.Length) > 0);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal override bool IsLowerCaseIdentifiersSupported()
 		{
-			bool Result = false;
-			return Result;
+			return false;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal override bool IsUpperCaseIdentifiersSupported()
 		{
-			bool Result = true;
-			return Result;
+			return true;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal override bool IsDescendingIndexSupported()
 		{
-			bool Result = false;
-			return Result;
+			return false;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal override bool IsDescendingIndexColumnsSupported()
 		{
-			bool Result = true;
-			return Result;
+			return true;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal override string GetSqlIdentifierQuoteChar()
 		{
-			string Result = "\"";
-			return Result;
+			return "\"";
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal override string GetSqlProcedureQuoteChar()
 		{
-			string Result = SqlIdentifierQuoteChar;
-			return Result;
+			return SqlIdentifierQuoteChar;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal override bool IsMultipleCommandsSupported()
 		{
-			bool Result = true;
-			return Result;
+			return true;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal override bool IsTransactionsSupported()
 		{
-			bool Result = true;
-			return Result;
+			return true;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal override bool IsNestedTransactionsSupported()
 		{
-			bool Result = false;
-			return Result;
+			return false;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal override bool IsSetRowSizeSupported()
 		{
-			bool Result = false;
-			return Result;
+			return false;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal virtual string GetTableType()
 		{
-			string Result = "t";
-			return Result;
+			return "t";
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal virtual string GetViewType()
 		{
-			string Result = "v";
-			return Result;
+			return "v";
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal virtual string GetSystemTableType()
 		{
-			string Result = "s";
-			return Result;
+			return "s";
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal virtual string GetSystemViewType()
 		{
-			string Result = "S";
-			return Result;
+			return "S";
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal virtual string GetSynonymType()
 		{
-			string Result = "y";
-			return Result;
+			return "y";
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -1044,8 +1022,7 @@ namespace Borland.Data
 			{
 				i = i - 1;
 			}
-			int Result = i - ix;
-			return Result;
+			return i - ix;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -1604,8 +1581,7 @@ namespace Borland.Data
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				string Result = GetSqlDefaultParameterMarker();
-				return Result;
+				return GetSqlDefaultParameterMarker();
 			}
 		}
 
@@ -1615,8 +1591,7 @@ namespace Borland.Data
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				string Result = GetTableType();
-				return Result;
+				return GetTableType();
 			}
 		}
 
@@ -1626,8 +1601,7 @@ namespace Borland.Data
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				string Result = GetViewType();
-				return Result;
+				return GetViewType();
 			}
 		}
 
@@ -1637,8 +1611,7 @@ namespace Borland.Data
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				string Result = GetSystemTableType();
-				return Result;
+				return GetSystemTableType();
 			}
 		}
 
@@ -1648,8 +1621,7 @@ namespace Borland.Data
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				string Result = GetSystemViewType();
-				return Result;
+				return GetSystemViewType();
 			}
 		}
 
@@ -1659,8 +1631,7 @@ namespace Borland.Data
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				string Result = GetSynonymType();
-				return Result;
+				return GetSynonymType();
 			}
 		}
 
@@ -1670,8 +1641,7 @@ namespace Borland.Data
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				TDBXObjectStore Result = GetDataTypeHash();
-				return Result;
+				return GetDataTypeHash();
 			}
 		}
 
@@ -1681,8 +1651,7 @@ namespace Borland.Data
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				System.Collections.ArrayList Result = GetDataTypes();
-				return Result;
+				return GetDataTypes();
 			}
 		}
 
@@ -1691,8 +1660,7 @@ namespace Borland.Data
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				TDBXDataTypeDescription[] Result = GetDataTypeDescriptions();
-				return Result;
+				return GetDataTypeDescriptions();
 			}
 		}
 
@@ -1701,8 +1669,7 @@ namespace Borland.Data
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				string[] Result = GetReservedWords();
-				return Result;
+				return GetReservedWords();
 			}
 		}
 
@@ -1711,8 +1678,7 @@ namespace Borland.Data
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				string Result = GetSqlForDataTypes();
-				return Result;
+				return GetSqlForDataTypes();
 			}
 		}
 
@@ -1721,8 +1687,7 @@ namespace Borland.Data
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				string Result = GetSqlForCatalogs();
-				return Result;
+				return GetSqlForCatalogs();
 			}
 		}
 
@@ -1731,8 +1696,7 @@ namespace Borland.Data
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				string Result = GetSqlForSchemas();
-				return Result;
+				return GetSqlForSchemas();
 			}
 		}
 
@@ -1741,8 +1705,7 @@ namespace Borland.Data
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				string Result = GetSqlForTables();
-				return Result;
+				return GetSqlForTables();
 			}
 		}
 
@@ -1751,8 +1714,7 @@ namespace Borland.Data
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				string Result = GetSqlForViews();
-				return Result;
+				return GetSqlForViews();
 			}
 		}
 
@@ -1761,8 +1723,7 @@ namespace Borland.Data
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				string Result = GetSqlForColumns();
-				return Result;
+				return GetSqlForColumns();
 			}
 		}
 
@@ -1771,8 +1732,7 @@ namespace Borland.Data
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				string Result = GetSqlForColumnConstraints();
-				return Result;
+				return GetSqlForColumnConstraints();
 			}
 		}
 
@@ -1781,8 +1741,7 @@ namespace Borland.Data
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				string Result = GetSqlForIndexes();
-				return Result;
+				return GetSqlForIndexes();
 			}
 		}
 
@@ -1791,8 +1750,7 @@ namespace Borland.Data
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				string Result = GetSqlForIndexColumns();
-				return Result;
+				return GetSqlForIndexColumns();
 			}
 		}
 
@@ -1801,8 +1759,7 @@ namespace Borland.Data
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				string Result = GetSqlForForeignKeys();
-				return Result;
+				return GetSqlForForeignKeys();
 			}
 		}
 
@@ -1811,8 +1768,7 @@ namespace Borland.Data
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				string Result = GetSqlForForeignKeyColumns();
-				return Result;
+				return GetSqlForForeignKeyColumns();
 			}
 		}
 
@@ -1821,8 +1777,7 @@ namespace Borland.Data
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				string Result = GetSqlForSynonyms();
-				return Result;
+				return GetSqlForSynonyms();
 			}
 		}
 
@@ -1831,8 +1786,7 @@ namespace Borland.Data
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				string Result = GetSqlForProcedures();
-				return Result;
+				return GetSqlForProcedures();
 			}
 		}
 
@@ -1841,8 +1795,7 @@ namespace Borland.Data
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				string Result = GetSqlForProcedureSources();
-				return Result;
+				return GetSqlForProcedureSources();
 			}
 		}
 
@@ -1851,8 +1804,7 @@ namespace Borland.Data
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				string Result = GetSqlForProcedureParameters();
-				return Result;
+				return GetSqlForProcedureParameters();
 			}
 		}
 
@@ -1861,8 +1813,7 @@ namespace Borland.Data
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				string Result = GetSqlForPackages();
-				return Result;
+				return GetSqlForPackages();
 			}
 		}
 
@@ -1871,8 +1822,7 @@ namespace Borland.Data
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				string Result = GetSqlForPackageProcedures();
-				return Result;
+				return GetSqlForPackageProcedures();
 			}
 		}
 
@@ -1881,8 +1831,7 @@ namespace Borland.Data
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				string Result = GetSqlForPackageProcedureParameters();
-				return Result;
+				return GetSqlForPackageProcedureParameters();
 			}
 		}
 
@@ -1891,8 +1840,7 @@ namespace Borland.Data
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				string Result = GetSqlForPackageSources();
-				return Result;
+				return GetSqlForPackageSources();
 			}
 		}
 
@@ -1901,8 +1849,7 @@ namespace Borland.Data
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				string Result = GetSqlForUsers();
-				return Result;
+				return GetSqlForUsers();
 			}
 		}
 
@@ -1911,8 +1858,7 @@ namespace Borland.Data
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				string Result = GetSqlForRoles();
-				return Result;
+				return GetSqlForRoles();
 			}
 		}
 
@@ -1921,8 +1867,7 @@ namespace Borland.Data
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				string Result = GetSqlForReservedWords();
-				return Result;
+				return GetSqlForReservedWords();
 			}
 		}
 
@@ -1995,22 +1940,19 @@ namespace Borland.Data
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			protected internal override int GetMetaDataCollectionIndex()
 			{
-				int Result = MetaDataIndex;
-				return Result;
+				return MetaDataIndex;
 			}
 
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			protected internal override string GetMetaDataCollectionName()
 			{
-				string Result = MetaDataName;
-				return Result;
+				return MetaDataName;
 			}
 
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			protected internal override TDBXColumnDescriptor[] GetColumns()
 			{
-				TDBXColumnDescriptor[] Result = Columns;
-				return Result;
+				return Columns;
 			}
 
 			[System.Runtime.InteropServices.ComVisible(false)]
@@ -2048,8 +1990,7 @@ namespace Borland.Data
 				// The cached type belongs to the current row only, so it is cleared before moving
 				// on.
 				FDataType = null;
-				bool Result = base.Next();
-				return Result;
+				return base.Next();
 			}
 
 			protected internal int FOrdinalOffset = 0;
@@ -2120,8 +2061,7 @@ namespace Borland.Data
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			public override int GetAsInt32(int Ordinal)
 			{
-				int Result = GetInt32(Ordinal);
-				return Result;
+				return GetInt32(Ordinal);
 			}
 
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -2178,8 +2118,7 @@ namespace Borland.Data
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			public override bool GetAsBoolean(int Ordinal)
 			{
-				bool Result = GetBoolean(Ordinal);
-				return Result;
+				return GetBoolean(Ordinal);
 			}
 
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -2439,15 +2378,13 @@ namespace Borland.Data
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			protected internal override int GetMetaDataCollectionIndex()
 			{
-				int Result = FMetaDataCollectionIndex;
-				return Result;
+				return FMetaDataCollectionIndex;
 			}
 
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			protected internal override string GetMetaDataCollectionName()
 			{
-				string Result = FMetaDataCollectionName;
-				return Result;
+				return FMetaDataCollectionName;
 			}
 
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -2460,8 +2397,7 @@ namespace Borland.Data
 					SizeColumns();
 					ColumnsSized = true;
 				}
-				TDBXColumnDescriptor[] Result = FColumns;
-				return Result;
+				return FColumns;
 			}
 
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -2868,22 +2804,19 @@ namespace Borland.Data
 			protected internal override int GetMetaDataCollectionIndex()
 			{
 				// Fixed to collection 1, matching the data-types command code.
-				int Result = 1;
-				return Result;
+				return 1;
 			}
 
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			protected internal override string GetMetaDataCollectionName()
 			{
-				string Result = "KHIlM9GD9DN0ly5CdIG7OMItkjL1afIRVvoiNSxzTGr2x31";
-				return Result;
+				return "KHIlM9GD9DN0ly5CdIG7OMItkjL1afIRVvoiNSxzTGr2x31";
 			}
 
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			protected internal override TDBXColumnDescriptor[] GetColumns()
 			{
-				TDBXColumnDescriptor[] Result = FColumns;
-				return Result;
+				return FColumns;
 			}
 
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -2977,8 +2910,7 @@ namespace Borland.Data
 				int E = FRowIndex;
 				string[] C = FKeywords;
 				// A null list counts as having no rows.
-				bool Result = E < (C == null ? 0 : C.Length);
-				return Result;
+				return E < (C == null ? 0 : C.Length);
 			}
 
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -3012,22 +2944,19 @@ namespace Borland.Data
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			protected internal override int GetMetaDataCollectionIndex()
 			{
-				int Result = 22;
-				return Result;
+				return 22;
 			}
 
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			protected internal override string GetMetaDataCollectionName()
 			{
-				string Result = "NgytKnLYtBAkZJ5KEjV4smi1yPYO9TTJ1C1IP02kqE31";
-				return Result;
+				return "NgytKnLYtBAkZJ5KEjV4smi1yPYO9TTJ1C1IP02kqE31";
 			}
 
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			protected internal override TDBXColumnDescriptor[] GetColumns()
 			{
-				TDBXColumnDescriptor[] Result = FColumns;
-				return Result;
+				return FColumns;
 			}
 
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -44,9 +44,7 @@ namespace Borland.Data
 			)
 			{
 				// This base metaclass always yields null. It never creates a command.
-				object result = null;
-
-				return result;
+				return null;
 			}
 			static CommandClass()
 			{
@@ -225,16 +223,12 @@ namespace Borland.Data
 
 		protected internal virtual string GetCommandType()
 		{
-			string result = CommandTypeName;
-
-			return result;
+			return CommandTypeName;
 		}
 
 		protected internal virtual string GetText()
 		{
-			string result = CommandText;
-
-			return result;
+			return CommandText;
 		}
 
 		protected internal virtual void SetText
@@ -256,9 +250,7 @@ namespace Borland.Data
 
 		protected internal virtual TDBXErrorEvent GetErrorEvent()
 		{
-			TDBXErrorEvent result = FDBXContext.get_OnError();
-
-			return result;
+			return FDBXContext.get_OnError();
 		}
 
 		// / <summary>
@@ -268,9 +260,7 @@ namespace Borland.Data
 		protected internal virtual TDBXRow CreateParameterRow()
 		{
 			NotImplemented();
-			TDBXRow result = null;
-
-			return result;
+			return null;
 		}
 
 		// / <summary>
@@ -299,9 +289,7 @@ namespace Borland.Data
 			{
 				CreateParameters(this);
 			}
-			TDBXParameterList result = FParameters;
-
-			return result;
+			return FParameters;
 		}
 
 		// / <summary>
@@ -452,9 +440,7 @@ namespace Borland.Data
 		{
 			get
 			{
-				long result = GetRowsAffected();
-
-				return result;
+				return GetRowsAffected();
 			}
 		}
 
@@ -463,9 +449,7 @@ namespace Borland.Data
 		{
 			get
 			{
-				string result = GetText();
-
-				return result;
+				return GetText();
 			}
 			[param: In]
 			set
@@ -508,9 +492,7 @@ namespace Borland.Data
 		{
 			get
 			{
-				string result = GetCommandType();
-
-				return result;
+				return GetCommandType();
 			}
 			[param: In]
 			set
@@ -528,9 +510,7 @@ namespace Borland.Data
 		{
 			get
 			{
-				TDBXParameterList result = GetParameters();
-
-				return result;
+				return GetParameters();
 			}
 		}
 
@@ -541,9 +521,7 @@ namespace Borland.Data
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			get
 			{
-				TDBXErrorEvent result = GetErrorEvent();
-
-				return result;
+				return GetErrorEvent();
 			}
 		}
 
@@ -553,9 +531,7 @@ namespace Borland.Data
 		{
 			get
 			{
-				bool result = PreparedFlag;
-
-				return result;
+				return PreparedFlag;
 			}
 		}
 		public void Free()
@@ -627,9 +603,7 @@ namespace Borland.Data
 			public virtual object CreateInstance()
 			{
 				// This base metaclass always yields null.
-				object result = null;
-
-				return result;
+				return null;
 			}
 			static CommandFactoryClass()
 			{

@@ -30,8 +30,7 @@ namespace Borland.Data {
       /// The base version creates nothing and returns null.
       /// </summary>
       protected internal virtual object CreateClassInstance(TDBXConnectionBuilder ConnectionBuilder) {
-        object Result = null;
-        return Result;
+        return null;
       }
       #endregion Methods
     }
@@ -128,15 +127,13 @@ namespace Borland.Data {
         metaData.LoadMetaData(this);
       }
 
-      TDBXDatabaseMetaData Result = metaData;
-      return Result;
+      return metaData;
     }
 
 
     ///<summary>Returns the set of properties that define the connection.</summary>
     protected internal virtual TDBXProperties GetConnectionProperties() {
-      TDBXProperties Result = FConnectionProperties;
-      return Result;
+      return FConnectionProperties;
     }
 
 
@@ -148,8 +145,7 @@ namespace Borland.Data {
 
     ///<summary>Returns the event handler.</summary>
     protected internal virtual TDBXTraceEvent GetTraceInfoEvent() {
-      TDBXTraceEvent Result = FDBXContext.get_OnTrace();
-      return Result;
+      return FDBXContext.get_OnTrace();
     }
 
 
@@ -161,8 +157,7 @@ namespace Borland.Data {
 
     ///<summary>Returns the trace activities configured on the connection object.</summary>
     protected internal virtual int GetTraceFlags() {
-      int Result = FDBXContext.TraceFlags;
-      return Result;
+      return FDBXContext.TraceFlags;
     }
 
 
@@ -174,8 +169,7 @@ namespace Borland.Data {
 
     ///<summary>Returns the event handler.</summary>
     protected internal virtual TDBXErrorEvent GetErrorEvent() {
-      TDBXErrorEvent Result = FDBXContext.get_OnError();
-      return Result;
+      return FDBXContext.get_OnError();
     }
 
 
@@ -187,8 +181,7 @@ namespace Borland.Data {
 
     ///<summary>Returns whether the connection is open or not.</summary>
     protected internal virtual bool GetIsOpen() {
-      bool Result = isOpen;
-      return Result;
+      return isOpen;
     }
 
 
@@ -259,8 +252,7 @@ namespace Borland.Data {
 
     public virtual TDBXTransaction BeginTransaction() {
       // Uses FIsolationLevel, which stays 0 unless a subclass sets it.
-      TDBXTransaction Result = BeginTransaction(FIsolationLevel);
-      return Result;
+      return BeginTransaction(FIsolationLevel);
     }
 
 
@@ -378,8 +370,7 @@ namespace Borland.Data {
     [Browsable(false)]
     public TDBXProperties ConnectionProperties {
       get {
-        TDBXProperties Result = GetConnectionProperties();
-        return Result;
+        return GetConnectionProperties();
       }
       [param: In]
       set {
@@ -389,8 +380,7 @@ namespace Borland.Data {
     [Browsable(false)]
     public TDBXDatabaseMetaData DatabaseMetaData {
       get {
-        TDBXDatabaseMetaData Result = GetDatabaseMetaData();
-        return Result;
+        return GetDatabaseMetaData();
       }
     }
     [Browsable(false)]
@@ -405,8 +395,7 @@ namespace Borland.Data {
     }
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
     public TDBXTraceEvent get_OnTrace() {
-      TDBXTraceEvent Result = GetTraceInfoEvent();
-      return Result;
+      return GetTraceInfoEvent();
     }
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
     public void set_OnTrace(TDBXTraceEvent TraceInfoEvent) {
@@ -415,8 +404,7 @@ namespace Borland.Data {
     [Browsable(false)]
     public int TraceFlags {
       get {
-        int Result = GetTraceFlags();
-        return Result;
+        return GetTraceFlags();
       }
       set {
         SetTraceFlags(value);
@@ -433,8 +421,7 @@ namespace Borland.Data {
     }
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
     public TDBXErrorEvent get_OnErrorEvent() {
-      TDBXErrorEvent Result = GetErrorEvent();
-      return Result;
+      return GetErrorEvent();
     }
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
     public void set_OnErrorEvent(TDBXErrorEvent ErrorEvent) {
@@ -443,8 +430,7 @@ namespace Borland.Data {
     [Browsable(false)]
     public bool IsOpen {
       get {
-        bool Result = GetIsOpen();
-        return Result;
+        return GetIsOpen();
       }
     }
 

@@ -89,8 +89,7 @@ namespace Borland.Data
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		internal Borland.Data.TDBXProperties GetConnectionProperties()
 		{
-			Borland.Data.TDBXProperties result = this.DelegateHead.FProperties;
-			return result;
+			return this.DelegateHead.FProperties;
 		} // function 'GetConnectionProperties'
 
 		/// <summary>
@@ -292,8 +291,7 @@ namespace Borland.Data
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				Borland.Data.TDBXProperties result = this.GetConnectionProperties();
-				return result;
+				return this.GetConnectionProperties();
 			} // function 'get_ConnectionProperties'
 		    
 		} // property 'ConnectionProperties'
@@ -304,8 +302,7 @@ namespace Borland.Data
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				string result = this.BuildDelegationSignature();
-				return result;
+				return this.BuildDelegationSignature();
 			} // function 'get_DelegationSignature'
 		    
 		} // property 'DelegationSignature'
@@ -319,8 +316,7 @@ namespace Borland.Data
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				Borland.Data.TDBXProperties result = this.SourceProperties;
-				return result;
+				return this.SourceProperties;
 			} // function 'get_InputConnectionProperties'
 		    
 		} // property 'InputConnectionProperties'
@@ -331,8 +327,7 @@ namespace Borland.Data
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				string result = this.SourceConnectionName;
-				return result;
+				return this.SourceConnectionName;
 			} // function 'get_InputConnectionName'
 		    
 		} // property 'InputConnectionName'
@@ -343,8 +338,7 @@ namespace Borland.Data
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				string result = this.SourceUserName;
-				return result;
+				return this.SourceUserName;
 			} // function 'get_InputUserName'
 		    
 		} // property 'InputUserName'
@@ -355,8 +349,7 @@ namespace Borland.Data
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				string result = this.SourcePassword;
-				return result;
+				return this.SourcePassword;
 			} // function 'get_InputPassword'
 		    
 		} // property 'InputPassword'
@@ -367,8 +360,7 @@ namespace Borland.Data
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				Borland.Data.TDBXContext result = this.Context;
-				return result;
+				return this.Context;
 			} // function 'get_DbxContext'
 		    
 		} // property 'DbxContext'

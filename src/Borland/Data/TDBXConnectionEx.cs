@@ -19,9 +19,8 @@ public abstract class TDBXConnectionEx : Borland.Data.TDBXConnection {
   protected internal virtual Borland.Data.TDBXCommand CreateMorphCommand (Borland.Data.TDBXCommand MorphicCommand )  {
     // Requires driver to be a TDBXDriverEx; for any other type the as-cast yields null before the
     // call.
-    Borland.Data.TDBXCommand command  = ( (object)(driver) as Borland.Data.TDBXDriverEx ).CreateMorphCommand ( FDBXContext, this, MorphicCommand
-    ) ;
-    return command;
+    return ( (object)(driver) as Borland.Data.TDBXDriverEx ).CreateMorphCommand ( FDBXContext, this, MorphicCommand
+    );
   }
   [System.Runtime.CompilerServices.MethodImpl ( System.Runtime.CompilerServices.MethodImplOptions.NoInlining ) ]
   protected internal virtual string GetProductVersion()  {
@@ -66,8 +65,7 @@ public abstract class TDBXConnectionEx : Borland.Data.TDBXConnection {
   }
   [System.Runtime.CompilerServices.MethodImpl ( System.Runtime.CompilerServices.MethodImplOptions.NoInlining ) ]
   public virtual string GetVendorProperty([System.Runtime.InteropServices.In]string Name)  {
-    string result = "";
-    return result;
+    return "";
   }
   [System.ComponentModel.Browsable(false )]
   public string ProductVersion {

@@ -32,8 +32,7 @@ namespace Borland.Data {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             public virtual System.Object CreateInstance() {
                 // This always returns null.
-                System.Object result = null;
-                return result;
+                return null;
             }
         }
         
@@ -181,8 +180,7 @@ namespace Borland.Data {
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal string GetDriverNameFromProperties(TDBXProperties properties) {
-            string result = properties[global::Strings.ResourceStrings.ResolveString(69198)];
-            return result;
+            return properties[global::Strings.ResourceStrings.ResolveString(69198)];
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -208,8 +206,7 @@ namespace Borland.Data {
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal virtual TDBXTraceEvent GetTraceInfoEvent() {
-            TDBXTraceEvent result = this.FDBXContext.get_OnTrace();
-            return result;
+            return this.FDBXContext.get_OnTrace();
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -219,8 +216,7 @@ namespace Borland.Data {
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal virtual TDBXErrorEvent GetErrorEvent() {
-            TDBXErrorEvent result = this.FDBXContext.get_OnError();
-            return result;
+            return this.FDBXContext.get_OnError();
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -230,8 +226,7 @@ namespace Borland.Data {
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal virtual int GetTraceFlags() {
-            int result = this.FDBXContext.TraceFlags;
-            return result;
+            return this.FDBXContext.TraceFlags;
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -351,8 +346,7 @@ namespace Borland.Data {
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public TDBXProperties GetConnectionProperties([System.Runtime.InteropServices.In()] string ConnectionName) {
-            TDBXProperties result = this.FindConnectionItem(ConnectionName).FProperties;
-            return result;
+            return this.FindConnectionItem(ConnectionName).FProperties;
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -533,8 +527,7 @@ namespace Borland.Data {
         
         [MethodImpl(MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)]
         public TDBXErrorEvent get_OnError() {
-            TDBXErrorEvent result = this.GetErrorEvent();
-            return result;
+            return this.GetErrorEvent();
         }
         
         [MethodImpl(MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)]
@@ -560,8 +553,7 @@ namespace Borland.Data {
         
         [MethodImpl(MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)]
         public TDBXTraceEvent get_OnTrace() {
-            TDBXTraceEvent result = this.GetTraceInfoEvent();
-            return result;
+            return this.GetTraceInfoEvent();
         }
         
         [MethodImpl(MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)]
@@ -588,8 +580,7 @@ namespace Borland.Data {
         public int TraceFlags {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                int result = this.GetTraceFlags();
-                return result;
+                return this.GetTraceFlags();
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {

@@ -25,8 +25,7 @@ namespace Borland.Data
         {
             // Always reports null. It never consults NullState or Row, so no Generation refresh
             // happens here, and setting a value cannot change the answer.
-            bool Result = true;
-            return Result;
+            return true;
         }
         static TDBXCursorValue()
         {
@@ -85,8 +84,7 @@ namespace Borland.Data
                 Row.GetTimeStamp(this, ref timeStampValue, ref NullState);
                 Ordinal = Row.Generation;
             }
-            bool a = (uint)(int)NullState != 0;
-            return a;
+            return (uint)(int)NullState != 0;
         }
         public override TSQLTimeStamp GetTimeStamp()
         {
@@ -97,8 +95,7 @@ namespace Borland.Data
                 // retried on the next read.
                 Ordinal = Row.Generation;
             }
-            TSQLTimeStamp Result = timeStampValue;
-            return Result;
+            return timeStampValue;
         }
         public override void SetTimeStamp([In] TSQLTimeStamp Value)
         {

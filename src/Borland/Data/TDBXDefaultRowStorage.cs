@@ -155,8 +155,7 @@ namespace Borland.Data
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
 		public override byte GetAsByte( int Ordinal )
 		{
-			byte Result = GetByte(Ordinal);
-			return Result;
+			return GetByte(Ordinal);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
@@ -190,8 +189,7 @@ namespace Borland.Data
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
 		public override short GetAsUnsignedByte( int Ordinal )
 		{
-			short Result = GetUnsignedByte(Ordinal);
-			return Result;
+			return GetUnsignedByte(Ordinal);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
@@ -225,8 +223,7 @@ namespace Borland.Data
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
 		public override short GetAsInt16( int Ordinal )
 		{
-			short Result = GetInt16(Ordinal);
-			return Result;
+			return GetInt16(Ordinal);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
@@ -260,8 +257,7 @@ namespace Borland.Data
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
 		public override int GetAsInt32( int Ordinal )
 		{
-			int Result = GetInt32(Ordinal);
-			return Result;
+			return GetInt32(Ordinal);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
@@ -295,8 +291,7 @@ namespace Borland.Data
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
 		public override long GetAsInt64( int Ordinal )
 		{
-			long Result = GetInt64(Ordinal);
-			return Result;
+			return GetInt64(Ordinal);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
@@ -330,8 +325,7 @@ namespace Borland.Data
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
 		public override bool GetAsBoolean( int Ordinal )
 		{
-			bool Result = GetBoolean(Ordinal);
-			return Result;
+			return GetBoolean(Ordinal);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
@@ -365,8 +359,7 @@ namespace Borland.Data
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
 		public override float GetAsFloat( int Ordinal )
 		{
-			float Result = GetFloat(Ordinal);
-			return Result;
+			return GetFloat(Ordinal);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
@@ -400,8 +393,7 @@ namespace Borland.Data
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
 		public override double GetAsDouble( int Ordinal )
 		{
-			double Result = GetDouble(Ordinal);
-			return Result;
+			return GetDouble(Ordinal);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
@@ -435,8 +427,7 @@ namespace Borland.Data
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
 		public override string GetAsString( int Ordinal )
 		{
-			string Result = GetString(Ordinal);
-			return Result;
+			return GetString(Ordinal);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
@@ -470,8 +461,7 @@ namespace Borland.Data
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
 		public override object GetAsDecimal( int Ordinal )
 		{
-			object Result = GetDecimal(Ordinal);
-			return Result;
+			return GetDecimal(Ordinal);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
@@ -489,8 +479,7 @@ namespace Borland.Data
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
 		public override object GetAsTimestamp( int Ordinal )
 		{
-			object Result = GetTimestamp(Ordinal);
-			return Result;
+			return GetTimestamp(Ordinal);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
@@ -508,8 +497,7 @@ namespace Borland.Data
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
 		public override object GetAsStream( int Ordinal )
 		{
-			object Result = GetStream(Ordinal);
-			return Result;
+			return GetStream(Ordinal);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
@@ -527,8 +515,7 @@ namespace Borland.Data
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
 		public override byte[] GetAsByteArray( int Ordinal )
 		{
-			byte[] Result = GetByteArray(Ordinal);
-			return Result;
+			return GetByteArray(Ordinal);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]

@@ -33,8 +33,7 @@ namespace Borland.Data
           System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal override TDBXProperties GetDriverProperties()
 		{
-			TDBXProperties result = wrappedDriver.GetDriverProperties();
-			return result;
+			return wrappedDriver.GetDriverProperties();
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(
@@ -48,8 +47,7 @@ namespace Borland.Data
           System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal override string GetDriverName()
 		{
-			string result = wrappedDriver.GetDriverName();
-			return result;
+			return wrappedDriver.GetDriverName();
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(
@@ -63,8 +61,7 @@ namespace Borland.Data
           System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal override TDBXConnection CreateConnection(TDBXConnectionBuilder ConnectionBuilder)
 		{
-			TDBXConnection result = wrappedDriver.CreateConnection(ConnectionBuilder);
-			return result;
+			return wrappedDriver.CreateConnection(ConnectionBuilder);
 		}
 
 		/// <summary>
@@ -86,8 +83,7 @@ namespace Borland.Data
 		{
 			// The wrapped driver must be a TDBXDriverEx; for any other driver the cast gives null
 			// and this call throws.
-			TDBXCommand result = (wrappedDriver as TDBXDriverEx).CreateMorphCommand(DbxContext, Connection, MorphicCommand);
-			return result;
+			return (wrappedDriver as TDBXDriverEx).CreateMorphCommand(DbxContext, Connection, MorphicCommand);
 		}
 		[System.CLSCompliant(false)]
 		[System.Runtime.InteropServices.ComVisible(false)]
@@ -155,8 +151,7 @@ namespace Borland.Data
 			public override string GetDriverVersion()
 			{
             // After Dispose wrappedDriver is null, so this forwarded call throws.
-            string result = wrappedDriver.GetDriverVersion();
-            return result;
+            return wrappedDriver.GetDriverVersion();
         }
 		#endregion
 	}

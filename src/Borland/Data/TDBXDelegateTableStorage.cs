@@ -49,8 +49,7 @@ namespace Borland.Data
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override bool Next()
 		{
-			bool Result = FTable.Next();
-			return Result;
+			return FTable.Next();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -92,8 +91,7 @@ namespace Borland.Data
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override bool FindStringKey([In] int Ordinal, [In] string Value)
 		{
-			bool Result = FTable.FindStringKey(Ordinal, Value);
-			return Result;
+			return FTable.FindStringKey(Ordinal, Value);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -105,8 +103,7 @@ namespace Borland.Data
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override TDBXTableStorage GetCurrentRows([In] string OrderByColumnName)
 		{
-			TDBXTableStorage Result = FTable.GetCurrentRows(OrderByColumnName);
-			return Result;
+			return FTable.GetCurrentRows(OrderByColumnName);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -118,15 +115,13 @@ namespace Borland.Data
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal override object GetStorage()
 		{
-			object Result = FTable.GetStorage();
-			return Result;
+			return FTable.GetStorage();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal override object GetCommand()
 		{
-			object Result = FTable.GetCommand();
-			return Result;
+			return FTable.GetCommand();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -138,36 +133,31 @@ namespace Borland.Data
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal override TDBXTableStorage GetDeletedRows()
 		{
-			TDBXTableStorage Result = FTable.GetDeletedRows();
-			return Result;
+			return FTable.GetDeletedRows();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal override TDBXTableStorage GetInsertedRows()
 		{
-			TDBXTableStorage Result = FTable.GetInsertedRows();
-			return Result;
+			return FTable.GetInsertedRows();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal override TDBXTableStorage GetModifiedRows()
 		{
-			TDBXTableStorage Result = FTable.GetModifiedRows();
-			return Result;
+			return FTable.GetModifiedRows();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override TDBXColumnDescriptor[] CopyColumns()
 		{
-			TDBXColumnDescriptor[] Result = FTable.CopyColumns();
-			return Result;
+			return FTable.CopyColumns();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override int FindOrdinal([In]string ColumnName)
 		{
-			int Result = FTable.FindOrdinal(ColumnName);
-			return Result;
+			return FTable.FindOrdinal(ColumnName);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -179,29 +169,25 @@ namespace Borland.Data
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override bool EqualTo([In]int Ordinal, [In]TDBXRowStorage Target, [In]int TargetOrdinal)
 		{
-			bool Result = FTable.EqualTo(Ordinal, Target, TargetOrdinal);
-			return Result;
+			return FTable.EqualTo(Ordinal, Target, TargetOrdinal);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override short GetUnsignedByte(int Ordinal)
 		{
-			short Result = FTable.GetUnsignedByte(Ordinal);
-			return Result;
+			return FTable.GetUnsignedByte(Ordinal);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override short GetUnsignedByte(int Ordinal, short DefaultValue)
 		{
-			short Result = FTable.GetUnsignedByte(Ordinal, DefaultValue);
-			return Result;
+			return FTable.GetUnsignedByte(Ordinal, DefaultValue);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override short GetAsUnsignedByte(int Ordinal)
 		{
-			short Result = FTable.GetAsUnsignedByte(Ordinal);
-			return Result;
+			return FTable.GetAsUnsignedByte(Ordinal);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -213,22 +199,19 @@ namespace Borland.Data
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override byte GetByte(int Ordinal)
 		{
-			byte Result = FTable.GetByte(Ordinal);
-			return Result;
+			return FTable.GetByte(Ordinal);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override byte GetByte(int Ordinal, byte DefaultValue)
 		{
-			byte Result = FTable.GetByte(Ordinal, DefaultValue);
-			return Result;
+			return FTable.GetByte(Ordinal, DefaultValue);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override byte GetAsByte(int Ordinal)
 		{
-			byte Result = FTable.GetAsByte(Ordinal);
-			return Result;
+			return FTable.GetAsByte(Ordinal);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -240,22 +223,19 @@ namespace Borland.Data
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override short GetInt16(int Ordinal)
 		{
-			short Result = FTable.GetInt16(Ordinal);
-			return Result;
+			return FTable.GetInt16(Ordinal);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override short GetInt16(int Ordinal, short DefaultValue)
 		{
-			short Result = FTable.GetInt16(Ordinal, DefaultValue);
-			return Result;
+			return FTable.GetInt16(Ordinal, DefaultValue);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override short GetAsInt16(int Ordinal)
 		{
-			short Result = FTable.GetAsInt16(Ordinal);
-			return Result;
+			return FTable.GetAsInt16(Ordinal);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -267,22 +247,19 @@ namespace Borland.Data
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override int GetInt32(int Ordinal)
 		{
-			int Result = FTable.GetInt32(Ordinal);
-			return Result;
+			return FTable.GetInt32(Ordinal);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override int GetInt32(int Ordinal, int DefaultValue)
 		{
-			int Result = FTable.GetInt32(Ordinal, DefaultValue);
-			return Result;
+			return FTable.GetInt32(Ordinal, DefaultValue);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override int GetAsInt32(int Ordinal)
 		{
-			int Result = FTable.GetAsInt32(Ordinal);
-			return Result;
+			return FTable.GetAsInt32(Ordinal);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -294,22 +271,19 @@ namespace Borland.Data
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override long GetInt64(int Ordinal)
 		{
-			long Result = FTable.GetInt64(Ordinal);
-			return Result;
+			return FTable.GetInt64(Ordinal);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override long GetInt64(int Ordinal, long DefaultValue)
 		{
-			long Result = FTable.GetInt64(Ordinal, DefaultValue);
-			return Result;
+			return FTable.GetInt64(Ordinal, DefaultValue);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override long GetAsInt64(int Ordinal)
 		{
-			long Result = FTable.GetAsInt64(Ordinal);
-			return Result;
+			return FTable.GetAsInt64(Ordinal);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -321,22 +295,19 @@ namespace Borland.Data
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override bool GetBoolean(int Ordinal)
 		{
-			bool Result = FTable.GetBoolean(Ordinal);
-			return Result;
+			return FTable.GetBoolean(Ordinal);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override bool GetBoolean(int Ordinal, bool DefaultValue)
 		{
-			bool Result = FTable.GetBoolean(Ordinal, DefaultValue);
-			return Result;
+			return FTable.GetBoolean(Ordinal, DefaultValue);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override bool GetAsBoolean(int Ordinal)
 		{
-			bool Result = FTable.GetAsBoolean(Ordinal);
-			return Result;
+			return FTable.GetAsBoolean(Ordinal);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -348,22 +319,19 @@ namespace Borland.Data
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override float GetFloat(int Ordinal)
 		{
-			float Result = FTable.GetFloat(Ordinal);
-			return Result;
+			return FTable.GetFloat(Ordinal);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override float GetFloat(int Ordinal, float DefaultValue)
 		{
-			float Result = FTable.GetFloat(Ordinal, DefaultValue);
-			return Result;
+			return FTable.GetFloat(Ordinal, DefaultValue);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override float GetAsFloat(int Ordinal)
 		{
-			float Result = FTable.GetAsFloat(Ordinal);
-			return Result;
+			return FTable.GetAsFloat(Ordinal);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -375,22 +343,19 @@ namespace Borland.Data
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override double GetDouble(int Ordinal)
 		{
-			double Result = FTable.GetDouble(Ordinal);
-			return Result;
+			return FTable.GetDouble(Ordinal);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override double GetDouble(int Ordinal, double DefaultValue)
 		{
-			double Result = FTable.GetDouble(Ordinal, DefaultValue);
-			return Result;
+			return FTable.GetDouble(Ordinal, DefaultValue);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override double GetAsDouble(int Ordinal)
 		{
-			double Result = FTable.GetAsDouble(Ordinal);
-			return Result;
+			return FTable.GetAsDouble(Ordinal);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -402,22 +367,19 @@ namespace Borland.Data
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override string GetString(int Ordinal)
 		{
-			string Result = FTable.GetString(Ordinal);
-			return Result;
+			return FTable.GetString(Ordinal);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override string GetString(int Ordinal, [In]string DefaultValue)
 		{
-			string Result = FTable.GetString(Ordinal, DefaultValue);
-			return Result;
+			return FTable.GetString(Ordinal, DefaultValue);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override string GetAsString(int Ordinal)
 		{
-			string Result = FTable.GetAsString(Ordinal);
-			return Result;
+			return FTable.GetAsString(Ordinal);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -429,22 +391,19 @@ namespace Borland.Data
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override object GetDecimal(int Ordinal)
 		{
-			object Result = FTable.GetDecimal(Ordinal);
-			return Result;
+			return FTable.GetDecimal(Ordinal);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override object GetDecimal(int Ordinal, object DefaultValue)
 		{
-			object Result = FTable.GetDecimal(Ordinal, DefaultValue);
-			return Result;
+			return FTable.GetDecimal(Ordinal, DefaultValue);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override object GetAsDecimal(int Ordinal)
 		{
-			object Result = FTable.GetAsDecimal(Ordinal);
-			return Result;
+			return FTable.GetAsDecimal(Ordinal);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -456,15 +415,13 @@ namespace Borland.Data
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override object GetTimestamp(int Ordinal)
 		{
-			object Result = FTable.GetTimestamp(Ordinal);
-			return Result;
+			return FTable.GetTimestamp(Ordinal);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override object GetAsTimestamp(int Ordinal)
 		{
-			object Result = FTable.GetAsTimestamp(Ordinal);
-			return Result;
+			return FTable.GetAsTimestamp(Ordinal);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -476,15 +433,13 @@ namespace Borland.Data
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override object GetStream(int Ordinal)
 		{
-			object Result = FTable.GetStream(Ordinal);
-			return Result;
+			return FTable.GetStream(Ordinal);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override object GetAsStream(int Ordinal)
 		{
-			object Result = FTable.GetAsStream(Ordinal);
-			return Result;
+			return FTable.GetAsStream(Ordinal);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -496,15 +451,13 @@ namespace Borland.Data
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override byte[] GetByteArray(int Ordinal)
 		{
-			byte[] Result = FTable.GetByteArray(Ordinal);
-			return Result;
+			return FTable.GetByteArray(Ordinal);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override byte[] GetAsByteArray(int Ordinal)
 		{
-			byte[] Result = FTable.GetAsByteArray(Ordinal);
-			return Result;
+			return FTable.GetAsByteArray(Ordinal);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -516,15 +469,13 @@ namespace Borland.Data
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override object GetObject(int Ordinal)
 		{
-			object Result = FTable.GetObject(Ordinal);
-			return Result;
+			return FTable.GetObject(Ordinal);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override object GetObject(int Ordinal, object DefaultValue)
 		{
-			object Result = FTable.GetObject(Ordinal, DefaultValue);
-			return Result;
+			return FTable.GetObject(Ordinal, DefaultValue);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -536,8 +487,7 @@ namespace Borland.Data
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override bool IsNull(int Ordinal)
 		{
-			bool Result = FTable.IsNull(Ordinal);
-			return Result;
+			return FTable.IsNull(Ordinal);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -549,43 +499,37 @@ namespace Borland.Data
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override bool IsAssignedNull(int Ordinal)
 		{
-			bool Result = FTable.IsAssignedNull(Ordinal);
-			return Result;
+			return FTable.IsAssignedNull(Ordinal);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override bool IsUnassignedNull(int Ordinal)
 		{
-			bool Result = FTable.IsUnassignedNull(Ordinal);
-			return Result;
+			return FTable.IsUnassignedNull(Ordinal);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal override TDBXColumnDescriptor[] GetColumns()
 		{
-			TDBXColumnDescriptor[] Result = FTable.GetColumns();
-			return Result;
+			return FTable.GetColumns();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal override string GetMetaDataCollectionName()
 		{
-			string Result = FTable.GetMetaDataCollectionName();
-			return Result;
+			return FTable.GetMetaDataCollectionName();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal override int GetMetaDataCollectionIndex()
 		{
-			int Result = FTable.GetMetaDataCollectionIndex();
-			return Result;
+			return FTable.GetMetaDataCollectionIndex();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal override TDBXRowStorage GetOriginalRow()
 		{
-			TDBXRowStorage Result = FTable.GetOriginalRow();
-			return Result;
+			return FTable.GetOriginalRow();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -95,8 +95,7 @@ namespace Borland.Data {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
                 // Goes through the virtual getter so driver overrides are honoured.
-                TDBXProperties Result = GetDriverProperties();
-                return Result;
+                return GetDriverProperties();
             }
         }
 
@@ -104,8 +103,7 @@ namespace Borland.Data {
         public string DriverName {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                string Result = GetDriverName();
-                return Result;
+                return GetDriverName();
             }
         }
 
@@ -194,8 +192,7 @@ namespace Borland.Data {
             [MethodImpl(MethodImplOptions.NoInlining)]
             public virtual object CreateInstance() {
                 // Always null. The described class is abstract and cannot be instantiated.
-                object Result = null;
-                return Result;
+                return null;
             }
         }
 

@@ -111,8 +111,7 @@ namespace Borland.Data
 			public virtual System.Object CreateInstance()
 			{
 				// The class is abstract, so its metaclass makes no instance and returns null.
-				object result = null;
-				return result;
+				return null;
 			}
 
 		}

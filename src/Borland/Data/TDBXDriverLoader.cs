@@ -55,8 +55,7 @@ namespace Borland.Data
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public virtual object CreateInstance()
 			{
-				object Result = null;
-				return Result;
+				return null;
 			}
 		}
 	}

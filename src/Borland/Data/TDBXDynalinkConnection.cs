@@ -86,8 +86,7 @@ namespace Borland.Data {
         {
             // Called from native code for each driver trace message; the return value of the
             // context's Trace handler goes back to the driver.
-            var Result = FDBXContext.Trace(TraceFlag, TraceMessage);
-            return Result;
+            return FDBXContext.Trace(TraceFlag, TraceMessage);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -1336,22 +1336,19 @@ namespace Borland.Data
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal override String GetSqlIdentifierQuotePrefix()
 		{
-			string Result = IdentifierQuoteChar;
-			return Result;
+			return IdentifierQuoteChar;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal override String GetSqlIdentifierQuoteSuffix()
 		{
-			string Result = IdentifierQuoteChar;
-			return Result;
+			return IdentifierQuoteChar;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal override String GetSqlIdentifierQuoteChar()
 		{
-			string Result = IdentifierQuoteChar;
-			return Result;
+			return IdentifierQuoteChar;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -1416,8 +1413,7 @@ namespace Borland.Data
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal TDBXDataTypeDescription[] GetCachedDataTypes()
 		{
-			TDBXDataTypeDescription[] Result = GetAllDataTypes();
-			return Result;
+			return GetAllDataTypes();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -1686,8 +1682,7 @@ namespace Borland.Data
 				while (Token != -7);
 			}
 
-			int Result = FScanner.NextToken();
-			return Result;
+			return FScanner.NextToken();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

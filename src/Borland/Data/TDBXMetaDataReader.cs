@@ -54,8 +54,7 @@ namespace Borland.Data
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TDBXProviderContext a = this.GetContext();
-                return a;
+                return this.GetContext();
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             [param: In]
@@ -70,8 +69,7 @@ namespace Borland.Data
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                string a = this.GetProductName();
-                return a;
+                return this.GetProductName();
             }
         }
         [Browsable(false)]
@@ -80,8 +78,7 @@ namespace Borland.Data
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                string a = this.GetVersion();
-                return a;
+                return this.GetVersion();
             }
             // Version can be set as well as read. ProductName below has no setter, so it can only
             // be read.
@@ -98,8 +95,7 @@ namespace Borland.Data
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                string a = this.GetSqlIdentifierQuotePrefix();
-                return a;
+                return this.GetSqlIdentifierQuotePrefix();
             }
         }
         [Browsable(false)]
@@ -108,8 +104,7 @@ namespace Borland.Data
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                string a = this.GetSqlIdentifierQuoteSuffix();
-                return a;
+                return this.GetSqlIdentifierQuoteSuffix();
             }
         }
         [Browsable(false)]
@@ -118,8 +113,7 @@ namespace Borland.Data
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                bool a = this.IsLowerCaseIdentifiersSupported();
-                return a;
+                return this.IsLowerCaseIdentifiersSupported();
             }
         }
         [Browsable(false)]
@@ -128,8 +122,7 @@ namespace Borland.Data
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                bool a = this.IsUpperCaseIdentifiersSupported();
-                return a;
+                return this.IsUpperCaseIdentifiersSupported();
             }
         }
         [Browsable(false)]
@@ -138,8 +131,7 @@ namespace Borland.Data
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                bool a = this.IsQuotedIdentifiersSupported();
-                return a;
+                return this.IsQuotedIdentifiersSupported();
             }
         }
         [Browsable(false)]
@@ -148,8 +140,7 @@ namespace Borland.Data
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                bool a = this.IsDescendingIndexSupported();
-                return a;
+                return this.IsDescendingIndexSupported();
             }
         }
         [Browsable(false)]
@@ -158,8 +149,7 @@ namespace Borland.Data
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                bool a = this.IsDescendingIndexColumnsSupported();
-                return a;
+                return this.IsDescendingIndexColumnsSupported();
             }
         }
         [Browsable(false)]
@@ -168,8 +158,7 @@ namespace Borland.Data
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                string a = this.GetSqlIdentifierQuoteChar();
-                return a;
+                return this.GetSqlIdentifierQuoteChar();
             }
         }
         [Browsable(false)]
@@ -178,8 +167,7 @@ namespace Borland.Data
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                string a = this.GetSqlProcedureQuoteChar();
-                return a;
+                return this.GetSqlProcedureQuoteChar();
             }
         }
         [Browsable(false)]
@@ -188,8 +176,7 @@ namespace Borland.Data
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                bool a = this.IsMultipleCommandsSupported();
-                return a;
+                return this.IsMultipleCommandsSupported();
             }
         }
         [Browsable(false)]
@@ -198,8 +185,7 @@ namespace Borland.Data
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                bool a = this.IsTransactionsSupported();
-                return a;
+                return this.IsTransactionsSupported();
             }
         }
         [Browsable(false)]
@@ -208,8 +194,7 @@ namespace Borland.Data
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                bool a = this.IsNestedTransactionsSupported();
-                return a;
+                return this.IsNestedTransactionsSupported();
             }
         }
         [Browsable(false)]
@@ -218,8 +203,7 @@ namespace Borland.Data
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                bool a = this.IsSetRowSizeSupported();
-                return a;
+                return this.IsSetRowSizeSupported();
             }
         }
         /// <summary>
@@ -238,8 +222,7 @@ namespace Borland.Data
         [return: TAliasType(typeof(ComponentClassType))]
         public ComponentClassType ClassType()
         {
-            ComponentClassType a = TObjectHelper.ClassType(this);
-            return a;
+            return TObjectHelper.ClassType(this);
         }
         /// <summary>
         /// The class-level methods below are static and take the descriptor as Self. They can be
@@ -249,57 +232,49 @@ namespace Borland.Data
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static string ClassName(MetaDataReaderClass Self)
         {
-            string a = TObjectHelper.ClassName(Self);
-            return a;
+            return TObjectHelper.ClassName(Self);
         }
         [TMethodAttribute(4)]
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool ClassNameIs(MetaDataReaderClass Self, [In] string Name)
         {
-            bool a = TObjectHelper.ClassNameIs(Self, Name);
-            return a;
+            return TObjectHelper.ClassNameIs(Self, Name);
         }
         [TMethodAttribute(4)]
         [MethodImpl(MethodImplOptions.NoInlining)]
         [return: TAliasType(typeof(ComponentClassType))]
         public static ComponentClassType ClassParent(MetaDataReaderClass Self)
         {
-            ComponentClassType a = TObjectHelper.ClassParent(Self);
-            return a;
+            return TObjectHelper.ClassParent(Self);
         }
         [TMethodAttribute(4)]
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static Type ClassInfo(MetaDataReaderClass Self)
         {
-            Type a = TObjectHelper.ClassInfo(Self);
-            return a;
+            return TObjectHelper.ClassInfo(Self);
         }
         [TMethodAttribute(4)]
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool InheritsFrom(MetaDataReaderClass Self, ComponentClassType AClass)
         {
-            bool a = TObjectHelper.InheritsFrom(Self, AClass);
-            return a;
+            return TObjectHelper.InheritsFrom(Self, AClass);
         }
         [TMethodAttribute(4)]
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static MemberInfo MethodAddress(MetaDataReaderClass Self, [In] string AName)
         {
-            MemberInfo a = TObjectHelper.MethodAddress(Self, AName);
-            return a;
+            return TObjectHelper.MethodAddress(Self, AName);
         }
         [TMethodAttribute(4)]
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static string MethodName(MetaDataReaderClass Self, MemberInfo ACode)
         {
-            string a = TObjectHelper.MethodName(Self, ACode);
-            return a;
+            return TObjectHelper.MethodName(Self, ACode);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public object FieldAddress([In] string AName)
         {
-            object a = TObjectHelper.FieldAddress(this, AName);
-            return a;
+            return TObjectHelper.FieldAddress(this, AName);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Dispatch(ref object Message)
@@ -350,8 +325,7 @@ namespace Borland.Data
             [MethodImpl(MethodImplOptions.NoInlining)]
             public virtual object CreateObject()
             {
-                object a = null;
-                return a;
+                return null;
             }
         }
     }

@@ -89,62 +89,53 @@ namespace Borland.Data
         protected internal override string GetProductName()
         {
             // This name is what the layer reports as the product name for this reader.
-            string Result = "MySQL";
-            return Result;
+            return "MySQL";
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected internal override string GetSqlIdentifierQuotePrefix()
         {
             // The prefix, the suffix and the quote character are all the backtick, so an
             // identifier such as order is written `order`.
-            string Result = "`";
-            return Result;
+            return "`";
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected internal override string GetSqlIdentifierQuoteSuffix()
         {
-            string Result = "`";
-            return Result;
+            return "`";
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected internal override string GetSqlIdentifierQuoteChar()
         {
-            string Result = "`";
-            return Result;
+            return "`";
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected internal override string GetTableType()
         {
             // This table type string stays fixed whichever version branch the queries take.
-            string Result = "TABLE";
-            return Result;
+            return "TABLE";
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected internal override bool IsDescendingIndexColumnsSupported()
         {
-            bool Result = false;
-            return Result;
+            return false;
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected internal override bool IsLowerCaseIdentifiersSupported()
         {
             // Lower-case identifiers are reported as supported and upper-case ones are not; code
             // that sets identifier case may rely on this pair.
-            bool Result = true;
-            return Result;
+            return true;
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected internal override bool IsUpperCaseIdentifiersSupported()
         {
-            bool Result = false;
-            return Result;
+            return false;
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected internal override bool IsMultipleCommandsSupported()
         {
             // Reporting false here means callers should send one statement per command.
-            bool Result = false;
-            return Result;
+            return false;
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected internal override string GetSqlForTables()
@@ -367,20 +358,18 @@ where ROUTINE_TYPE = 'PROCEDURE'";
         {
             // :PROCEDURE_NAME is a named parameter, and the caller has to bind it before this text
             // is executed.
-            string Result = @"select 
+            return @"select 
   null as CATALOG_NAME,
   SPECIFIC_NAME as PROCEDURE_NAME,
   ROUTINE_TYPE as PROCEDURE_TYPE,
   '' as SCHEMA_NAME
  from information_schema.routines where ROUTINE_TYPE = 'PROCEDURE' where PROCEDURE_NAME = :PROCEDURE_NAME";
-            return Result;
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected internal override string GetSqlForProcedureParameters()
         {
             // This returns the empty string as the procedure parameter query.
-            string Result = "";
-            return Result;
+            return "";
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected internal override string GetSqlForUsers()

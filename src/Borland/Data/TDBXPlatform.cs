@@ -51,26 +51,22 @@ namespace Borland.Data {
                 Chars[CharIndex] = unchecked((char)((Value[I + 1] << 8) + Value[I]));
                 CharIndex++;
             }
-            string Result = Borland.Delphi.Units.System.CharsToString(Chars);
-            return Result;
+            return Borland.Delphi.Units.System.CharsToString(Chars);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static int GetStringBuilderLength([System.Runtime.InteropServices.In] System.Text.StringBuilder Value) {
-            int Result = Value.Length;
-            return Result;
+            return Value.Length;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static System.Text.StringBuilder CreateStringBuilder(int Length) {
-            System.Text.StringBuilder Result = new System.Text.StringBuilder(Length);
-            return Result;
+            return new System.Text.StringBuilder(Length);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static string ToString([System.Runtime.InteropServices.In] System.Text.StringBuilder Value) {
-            string Result = Value.ToString();
-            return Result;
+            return Value.ToString();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -97,20 +93,17 @@ namespace Borland.Data {
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static int GetWideStringBuilderLength([System.Runtime.InteropServices.In] System.Text.StringBuilder Value) {
-            int Result = Value.Length;
-            return Result;
+            return Value.Length;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static System.Text.StringBuilder CreateWideStringBuilder(int Length) {
-            System.Text.StringBuilder Result = new System.Text.StringBuilder(Length);
-            return Result;
+            return new System.Text.StringBuilder(Length);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static string ToWideString([System.Runtime.InteropServices.In] System.Text.StringBuilder Value) {
-            string Result = Value.ToString();
-            return Result;
+            return Value.ToString();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -161,8 +154,7 @@ namespace Borland.Data {
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static string CreateWideString([System.Runtime.InteropServices.In] char[] Source, int Count) {
-            string Result = new string(Source, 0, Count);
-            return Result;
+            return new string(Source, 0, Count);
         }
 
         /// <summary>
@@ -211,15 +203,13 @@ namespace Borland.Data {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [Borland.Delphi.TMethodAttribute(4u)]
         public static double Int64BitsToDouble(Borland.Data.TDBXPlatform.PlatformClass Self, [System.Runtime.InteropServices.In] long value) {
-            double Result = System.BitConverter.Int64BitsToDouble(value);
-            return Result;
+            return System.BitConverter.Int64BitsToDouble(value);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [Borland.Delphi.TMethodAttribute(4u)]
         public static long DoubleToInt64Bits(Borland.Data.TDBXPlatform.PlatformClass Self, [System.Runtime.InteropServices.In] double value) {
-            long Result = System.BitConverter.DoubleToInt64Bits(value);
-            return Result;
+            return System.BitConverter.DoubleToInt64Bits(value);
         }
 
         /// <summary>

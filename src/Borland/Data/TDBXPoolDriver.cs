@@ -143,8 +143,7 @@ namespace Borland.Data
 				pools.Add(Pool);
 			}
 			// The pool decides whether an idle connection is reused or a new one is opened.
-			Borland.Data.TDBXConnection Result = Pool.AcquireConnection(ConnectionBuilder);
-			return Result;
+			return Pool.AcquireConnection(ConnectionBuilder);
 		}
 
 		/// <summary>
@@ -153,8 +152,7 @@ namespace Borland.Data
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		override public string GetDriverVersion()
 		{
-			string Result = ResourceStrings.ResolveString(77700);
-			return Result;
+			return ResourceStrings.ResolveString(77700);
 		}
 
 		/// <summary>Runs the class constructor of the DBXPool unit on first use.

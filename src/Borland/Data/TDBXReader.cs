@@ -32,8 +32,7 @@ namespace Borland.Data
 			{
 				// The base metaclass yields null, so a metaclass for a concrete reader has to
 				// override this to create one.
-				object result = null;
-				return result;
+				return null;
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -191,8 +190,7 @@ namespace Borland.Data
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected TDBXErrorEvent GetErrorEvent()
 		{
-			TDBXErrorEvent result = this.FDBXContext.get_OnError();
-			return result;
+			return this.FDBXContext.get_OnError();
 		}
 
 		/// <summary>
@@ -230,8 +228,7 @@ namespace Borland.Data
 			{
 				this.ThrowInvalidOrdinal(Ordinal);
 			}
-			TDBXValue result = this.columnValues[Ordinal];
-			return result;
+			return this.columnValues[Ordinal];
 		}
 
 		/// <summary>
@@ -241,8 +238,7 @@ namespace Borland.Data
 		protected internal virtual TDBXValue GetValueByName([In] string Name)
 		{
 			// An unknown name never reaches the indexer, because GetOrdinal throws first.
-			TDBXValue result = this.columnValues[this.GetOrdinal(Name)];
-			return result;
+			return this.columnValues[this.GetOrdinal(Name)];
 		}
 
 		/// <summary>
@@ -258,8 +254,7 @@ namespace Borland.Data
 			{
 				this.ThrowInvalidOrdinal(Ordinal);
 			}
-			TDBXValueType result = this.columnValues[Ordinal].Descriptor;
-			return result;
+			return this.columnValues[Ordinal].Descriptor;
 		}
 
 		/// <summary>
@@ -268,15 +263,13 @@ namespace Borland.Data
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal virtual TDBXByteReader GetByteReader()
 		{
-			TDBXByteReader result = this.currentByteReader;
-			return result;
+			return this.currentByteReader;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal virtual int GetColumnCount()
 		{
-			int result = (this.columnValues != null) ? this.columnValues.Length : 0;
-			return result;
+			return (this.columnValues != null) ? this.columnValues.Length : 0;
 		}
 
 		/// <summary>
@@ -340,8 +333,7 @@ namespace Borland.Data
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual string GetObjectTypeName(int Ordinal)
 		{
-			string result = this.FDbxRow.GetObjectTypeName(Ordinal);
-			return result;
+			return this.FDbxRow.GetObjectTypeName(Ordinal);
 		}
 
 		/// <summary>
@@ -437,8 +429,7 @@ namespace Borland.Data
 		[SpecialName]
 		public TDBXValue get_Value([In] int Ordinal)
 		{
-			TDBXValue result = this.GetValue(Ordinal);
-			return result;
+			return this.GetValue(Ordinal);
 		}
 
 		/// <summary>
@@ -448,8 +439,7 @@ namespace Borland.Data
 		[SpecialName]
 		public TDBXValue get_Value([In] string Name)
 		{
-			TDBXValue result = this.GetValueByName(Name);
-			return result;
+			return this.GetValueByName(Name);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

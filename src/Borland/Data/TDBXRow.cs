@@ -231,8 +231,7 @@ namespace Borland.Data
 		{
 			this.NotImplemented();
 			// If the context's Error returns, the caller gets null.
-			string result = default(string);
-			return result;
+			return default(string);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

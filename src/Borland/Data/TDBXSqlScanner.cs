@@ -497,8 +497,7 @@ namespace Borland.Data
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                string v2 = this.GetId();
-                return v2;
+                return this.GetId();
             }
         }
 
@@ -513,8 +512,7 @@ namespace Borland.Data
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                bool v2 = this.IsQuoted;
-                return v2;
+                return this.IsQuoted;
             }
         }
 
@@ -529,8 +527,7 @@ namespace Borland.Data
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                char v2 = this.SymbolChar;
-                return v2;
+                return this.SymbolChar;
             }
         }
 
@@ -545,8 +542,7 @@ namespace Borland.Data
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                string v2 = this.SqlText;
-                return v2;
+                return this.SqlText;
             }
         }
 
@@ -562,8 +558,7 @@ namespace Borland.Data
             get
             {
                 // Pass this to Init(Query, StartIndex) to resume scanning at the same point.
-                int v2 = this.Position;
-                return v2;
+                return this.Position;
             }
         }
 
@@ -683,8 +678,7 @@ namespace Borland.Data
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public object FieldAddress([In] string AName)
         {
-            object v2 = TObjectHelper.FieldAddress(this, AName);
-            return v2;
+            return TObjectHelper.FieldAddress(this, AName);
         }
 
         #endregion

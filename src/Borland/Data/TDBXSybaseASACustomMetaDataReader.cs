@@ -51,8 +51,7 @@ namespace Borland.Data
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public override object CreateInstance()
 			{
-				object result = null;
-				return result;
+				return null;
 			}
 		}
 	}

@@ -45,8 +45,7 @@ namespace Borland.Data
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                object a = this.GetStorage();
-                return a;
+                return this.GetStorage();
             }
         }
         [Browsable(false)]
@@ -55,8 +54,7 @@ namespace Borland.Data
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                object a = this.GetCommand();
-                return a;
+                return this.GetCommand();
             }
         }
         /// <summary>
@@ -79,8 +77,7 @@ namespace Borland.Data
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TDBXTableStorage a = this.GetDeletedRows();
-                return a;
+                return this.GetDeletedRows();
             }
         }
         [Browsable(false)]
@@ -89,8 +86,7 @@ namespace Borland.Data
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TDBXTableStorage a = this.GetInsertedRows();
-                return a;
+                return this.GetInsertedRows();
             }
         }
         [Browsable(false)]
@@ -99,8 +95,7 @@ namespace Borland.Data
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TDBXTableStorage a = this.GetModifiedRows();
-                return a;
+                return this.GetModifiedRows();
             }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -140,8 +135,7 @@ namespace Borland.Data
             [MethodImpl(MethodImplOptions.NoInlining)]
             public virtual object CreateInstance()
             {
-                object a = null;
-                return a;
+                return null;
             }
         }
     }

@@ -185,8 +185,7 @@ namespace Borland.Data
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal virtual object CreateInstance(string CommentStart, string CommentEnd, int MaxLineWidth)
             {
-                object result = null;
-                return result;
+                return null;
             }
         }
     }

@@ -49,8 +49,7 @@ namespace Borland.Data
                 cachedName = string.Concat(valueName, Strings.ResourceStrings.ResolveString(75740), Borland.Vcl.Units.SysUtils.IntToStr(ValueType.Ordinal), Strings.ResourceStrings.ResolveString(75746));
                 cachedOrdinal = ValueType.Ordinal;
             }
-            string a = cachedName;
-            return a;
+            return cachedName;
         }
 
         /// <summary>

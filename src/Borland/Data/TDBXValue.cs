@@ -49,8 +49,7 @@ public abstract class TDBXValue : System.IDisposable
 	protected internal TDBXContext GetDbxContext()
 	{
 		// function TDBXValue.GetDbxContext
-		TDBXContext Result = this.Descriptor.GetContext();
-		return Result;
+		return this.Descriptor.GetContext();
 	}
 
 	/// <summary>
@@ -173,8 +172,7 @@ public abstract class TDBXValue : System.IDisposable
 	public virtual long GetValueSize()
 	{
 		// function TDBXValue.GetValueSize
-		long Result = ValueType.Size;
-		return Result;
+		return ValueType.Size;
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -397,8 +395,7 @@ public abstract class TDBXValue : System.IDisposable
 		{
 			// The root is abstract, so nothing is built. Concrete holders come from CreateValue or
 			// from a subclass factory.
-			object Result = null;
-			return Result;
+			return null;
 		}
 	}
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -204,8 +204,7 @@ public abstract class TDBXWritableValue : TDBXValue
 		protected internal virtual object CreateInstance(TDBXValueType ValueType)
 		{
 			// This level is abstract, so there is no holder to build.
-			object Result = null;
-			return Result;
+			return null;
 		}
 	}
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
