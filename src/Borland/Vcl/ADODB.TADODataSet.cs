@@ -281,8 +281,7 @@ namespace Borland.Vcl {
             [System.Runtime.CompilerServices.MethodImpl(
                 System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                TIndexDefs Result = base.IndexDefs;
-                return Result;
+                return base.IndexDefs;
             }
             [System.Runtime.CompilerServices.MethodImpl(
                 System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -301,8 +300,7 @@ namespace Borland.Vcl {
             [System.Runtime.CompilerServices.MethodImpl(
                 System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                string Result = base.CommandText;
-                return Result;
+                return base.CommandText;
             }
             [System.Runtime.CompilerServices.MethodImpl(
                 System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -318,8 +316,7 @@ namespace Borland.Vcl {
             [System.Runtime.CompilerServices.MethodImpl(
                 System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                int Result = base.CommandTimeout;
-                return Result;
+                return base.CommandTimeout;
             }
             [System.Runtime.CompilerServices.MethodImpl(
                 System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -335,8 +332,7 @@ namespace Borland.Vcl {
             [System.Runtime.CompilerServices.MethodImpl(
                 System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                TCommandType Result = base.CommandType;
-                return Result;
+                return base.CommandType;
             }
             [System.Runtime.CompilerServices.MethodImpl(
                 System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -351,8 +347,7 @@ namespace Borland.Vcl {
             [System.Runtime.CompilerServices.MethodImpl(
                 System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                TDataSetField Result = base.DataSetField;
-                return Result;
+                return base.DataSetField;
             }
             [System.Runtime.CompilerServices.MethodImpl(
                 System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -367,8 +362,7 @@ namespace Borland.Vcl {
             [System.Runtime.CompilerServices.MethodImpl(
                 System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                TDataSource Result = base.DataSource;
-                return Result;
+                return base.DataSource;
             }
             [System.Runtime.CompilerServices.MethodImpl(
                 System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -384,8 +378,7 @@ namespace Borland.Vcl {
             [System.Runtime.CompilerServices.MethodImpl(
                 System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                bool Result = base.EnableBCD;
-                return Result;
+                return base.EnableBCD;
             }
             [System.Runtime.CompilerServices.MethodImpl(
                 System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -399,8 +392,7 @@ namespace Borland.Vcl {
             [System.Runtime.CompilerServices.MethodImpl(
                 System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                TFieldDefs Result = base.FieldDefs;
-                return Result;
+                return base.FieldDefs;
             }
             [System.Runtime.CompilerServices.MethodImpl(
                 System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -415,8 +407,7 @@ namespace Borland.Vcl {
         [System.Runtime.CompilerServices.MethodImpl(
             System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public new bool stored_FieldDefs() {
-            bool Result = base.stored_FieldDefs();
-            return Result;
+            return base.stored_FieldDefs();
         }
         
         [Browsable(true)]
@@ -424,8 +415,7 @@ namespace Borland.Vcl {
             [System.Runtime.CompilerServices.MethodImpl(
                 System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                string Result = base.IndexName;
-                return Result;
+                return base.IndexName;
             }
             [System.Runtime.CompilerServices.MethodImpl(
                 System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -440,8 +430,7 @@ namespace Borland.Vcl {
             [System.Runtime.CompilerServices.MethodImpl(
                 System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                string Result = base.IndexFieldNames;
-                return Result;
+                return base.IndexFieldNames;
             }
             [System.Runtime.CompilerServices.MethodImpl(
                 System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -456,8 +445,7 @@ namespace Borland.Vcl {
             [System.Runtime.CompilerServices.MethodImpl(
                 System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                string Result = base.MasterFields;
-                return Result;
+                return base.MasterFields;
             }
             [System.Runtime.CompilerServices.MethodImpl(
                 System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -473,8 +461,7 @@ namespace Borland.Vcl {
             [System.Runtime.CompilerServices.MethodImpl(
                 System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                bool Result = base.ParamCheck;
-                return Result;
+                return base.ParamCheck;
             }
             [System.Runtime.CompilerServices.MethodImpl(
                 System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -489,8 +476,7 @@ namespace Borland.Vcl {
             [System.Runtime.CompilerServices.MethodImpl(
                 System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                TParameters Result = base.Parameters;
-                return Result;
+                return base.Parameters;
             }
             [System.Runtime.CompilerServices.MethodImpl(
                 System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -506,8 +492,7 @@ namespace Borland.Vcl {
             [System.Runtime.CompilerServices.MethodImpl(
                 System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                bool Result = base.Prepared;
-                return Result;
+                return base.Prepared;
             }
             [System.Runtime.CompilerServices.MethodImpl(
                 System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -526,8 +511,7 @@ namespace Borland.Vcl {
             [System.Runtime.CompilerServices.MethodImpl(
                 System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                TRDSConnection Result = this.RdsConnectionStore;
-                return Result;
+                return this.RdsConnectionStore;
             }
             [System.Runtime.CompilerServices.MethodImpl(
                 System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -542,8 +526,7 @@ namespace Borland.Vcl {
             [System.Runtime.CompilerServices.MethodImpl(
                 System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                bool Result = base.StoreDefs;
-                return Result;
+                return base.StoreDefs;
             }
             [System.Runtime.CompilerServices.MethodImpl(
                 System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -576,8 +559,7 @@ namespace Borland.Vcl {
             System.Runtime.CompilerServices.MethodImplOptions.NoInlining | 
             System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public new TDataSetNotifyEvent get_BeforeOpen() {
-            TDataSetNotifyEvent Result = base.get_BeforeOpen();
-            return Result;
+            return base.get_BeforeOpen();
         }
         
         [System.Runtime.CompilerServices.MethodImpl(
@@ -606,8 +588,7 @@ namespace Borland.Vcl {
             System.Runtime.CompilerServices.MethodImplOptions.NoInlining | 
             System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public new TDataSetNotifyEvent get_AfterOpen() {
-            TDataSetNotifyEvent Result = base.get_AfterOpen();
-            return Result;
+            return base.get_AfterOpen();
         }
         
         [System.Runtime.CompilerServices.MethodImpl(
@@ -636,8 +617,7 @@ namespace Borland.Vcl {
             System.Runtime.CompilerServices.MethodImplOptions.NoInlining | 
             System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public new TDataSetNotifyEvent get_BeforeClose() {
-            TDataSetNotifyEvent Result = base.get_BeforeClose();
-            return Result;
+            return base.get_BeforeClose();
         }
         
         [System.Runtime.CompilerServices.MethodImpl(
@@ -666,8 +646,7 @@ namespace Borland.Vcl {
             System.Runtime.CompilerServices.MethodImplOptions.NoInlining | 
             System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public new TDataSetNotifyEvent get_AfterClose() {
-            TDataSetNotifyEvent Result = base.get_AfterClose();
-            return Result;
+            return base.get_AfterClose();
         }
         
         [System.Runtime.CompilerServices.MethodImpl(
@@ -696,8 +675,7 @@ namespace Borland.Vcl {
             System.Runtime.CompilerServices.MethodImplOptions.NoInlining | 
             System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public new TDataSetNotifyEvent get_BeforeInsert() {
-            TDataSetNotifyEvent Result = base.get_BeforeInsert();
-            return Result;
+            return base.get_BeforeInsert();
         }
         
         [System.Runtime.CompilerServices.MethodImpl(
@@ -726,8 +704,7 @@ namespace Borland.Vcl {
             System.Runtime.CompilerServices.MethodImplOptions.NoInlining | 
             System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public new TDataSetNotifyEvent get_AfterInsert() {
-            TDataSetNotifyEvent Result = base.get_AfterInsert();
-            return Result;
+            return base.get_AfterInsert();
         }
         
         [System.Runtime.CompilerServices.MethodImpl(
@@ -756,8 +733,7 @@ namespace Borland.Vcl {
             System.Runtime.CompilerServices.MethodImplOptions.NoInlining | 
             System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public new TDataSetNotifyEvent get_BeforeEdit() {
-            TDataSetNotifyEvent Result = base.get_BeforeEdit();
-            return Result;
+            return base.get_BeforeEdit();
         }
         
         [System.Runtime.CompilerServices.MethodImpl(
@@ -786,8 +762,7 @@ namespace Borland.Vcl {
             System.Runtime.CompilerServices.MethodImplOptions.NoInlining | 
             System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public new TDataSetNotifyEvent get_AfterEdit() {
-            TDataSetNotifyEvent Result = base.get_AfterEdit();
-            return Result;
+            return base.get_AfterEdit();
         }
         
         [System.Runtime.CompilerServices.MethodImpl(
@@ -816,8 +791,7 @@ namespace Borland.Vcl {
             System.Runtime.CompilerServices.MethodImplOptions.NoInlining | 
             System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public new TDataSetNotifyEvent get_BeforePost() {
-            TDataSetNotifyEvent Result = base.get_BeforePost();
-            return Result;
+            return base.get_BeforePost();
         }
         
         [System.Runtime.CompilerServices.MethodImpl(
@@ -846,8 +820,7 @@ namespace Borland.Vcl {
             System.Runtime.CompilerServices.MethodImplOptions.NoInlining | 
             System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public new TDataSetNotifyEvent get_AfterPost() {
-            TDataSetNotifyEvent Result = base.get_AfterPost();
-            return Result;
+            return base.get_AfterPost();
         }
         
         [System.Runtime.CompilerServices.MethodImpl(
@@ -876,8 +849,7 @@ namespace Borland.Vcl {
             System.Runtime.CompilerServices.MethodImplOptions.NoInlining | 
             System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public new TDataSetNotifyEvent get_BeforeCancel() {
-            TDataSetNotifyEvent Result = base.get_BeforeCancel();
-            return Result;
+            return base.get_BeforeCancel();
         }
         
         [System.Runtime.CompilerServices.MethodImpl(
@@ -906,8 +878,7 @@ namespace Borland.Vcl {
             System.Runtime.CompilerServices.MethodImplOptions.NoInlining | 
             System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public new TDataSetNotifyEvent get_AfterCancel() {
-            TDataSetNotifyEvent Result = base.get_AfterCancel();
-            return Result;
+            return base.get_AfterCancel();
         }
         
         [System.Runtime.CompilerServices.MethodImpl(
@@ -936,8 +907,7 @@ namespace Borland.Vcl {
             System.Runtime.CompilerServices.MethodImplOptions.NoInlining | 
             System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public new TDataSetNotifyEvent get_BeforeDelete() {
-            TDataSetNotifyEvent Result = base.get_BeforeDelete();
-            return Result;
+            return base.get_BeforeDelete();
         }
         
         [System.Runtime.CompilerServices.MethodImpl(
@@ -966,8 +936,7 @@ namespace Borland.Vcl {
             System.Runtime.CompilerServices.MethodImplOptions.NoInlining | 
             System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public new TDataSetNotifyEvent get_AfterDelete() {
-            TDataSetNotifyEvent Result = base.get_AfterDelete();
-            return Result;
+            return base.get_AfterDelete();
         }
         
         [System.Runtime.CompilerServices.MethodImpl(
@@ -996,8 +965,7 @@ namespace Borland.Vcl {
             System.Runtime.CompilerServices.MethodImplOptions.NoInlining | 
             System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public new TDataSetNotifyEvent get_BeforeScroll() {
-            TDataSetNotifyEvent Result = base.get_BeforeScroll();
-            return Result;
+            return base.get_BeforeScroll();
         }
         
         [System.Runtime.CompilerServices.MethodImpl(
@@ -1026,8 +994,7 @@ namespace Borland.Vcl {
             System.Runtime.CompilerServices.MethodImplOptions.NoInlining | 
             System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public new TDataSetNotifyEvent get_AfterScroll() {
-            TDataSetNotifyEvent Result = base.get_AfterScroll();
-            return Result;
+            return base.get_AfterScroll();
         }
         
         [System.Runtime.CompilerServices.MethodImpl(
@@ -1056,8 +1023,7 @@ namespace Borland.Vcl {
             System.Runtime.CompilerServices.MethodImplOptions.NoInlining | 
             System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public new TDataSetNotifyEvent get_OnCalcFields() {
-            TDataSetNotifyEvent Result = base.get_OnCalcFields();
-            return Result;
+            return base.get_OnCalcFields();
         }
         
         [System.Runtime.CompilerServices.MethodImpl(
@@ -1090,8 +1056,7 @@ namespace Borland.Vcl {
             System.Runtime.CompilerServices.MethodImplOptions.NoInlining | 
             System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public new TDataSetErrorEvent get_OnDeleteError() {
-            TDataSetErrorEvent Result = base.get_OnDeleteError();
-            return Result;
+            return base.get_OnDeleteError();
         }
         
         [System.Runtime.CompilerServices.MethodImpl(
@@ -1120,8 +1085,7 @@ namespace Borland.Vcl {
             System.Runtime.CompilerServices.MethodImplOptions.NoInlining | 
             System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public new TDataSetErrorEvent get_OnEditError() {
-            TDataSetErrorEvent Result = base.get_OnEditError();
-            return Result;
+            return base.get_OnEditError();
         }
         
         [System.Runtime.CompilerServices.MethodImpl(
@@ -1150,8 +1114,7 @@ namespace Borland.Vcl {
             System.Runtime.CompilerServices.MethodImplOptions.NoInlining | 
             System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public new TDataSetNotifyEvent get_OnNewRecord() {
-            TDataSetNotifyEvent Result = base.get_OnNewRecord();
-            return Result;
+            return base.get_OnNewRecord();
         }
         
         [System.Runtime.CompilerServices.MethodImpl(
@@ -1180,8 +1143,7 @@ namespace Borland.Vcl {
             System.Runtime.CompilerServices.MethodImplOptions.NoInlining | 
             System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public new TDataSetErrorEvent get_OnPostError() {
-            TDataSetErrorEvent Result = base.get_OnPostError();
-            return Result;
+            return base.get_OnPostError();
         }
         
         [System.Runtime.CompilerServices.MethodImpl(

@@ -34,8 +34,7 @@ namespace Borland.Vcl {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal bool IsTableDirect()
         {
-            bool result = this.CommandType == TCommandType.cmdTableDirect;
-            return result;
+            return this.CommandType == TCommandType.cmdTableDirect;
         }
 
         /// <summary>
@@ -58,8 +57,7 @@ namespace Borland.Vcl {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal bool IsLockReadOnly()
         {
-            bool result = this.LockType == TADOLockType.ltReadOnly;
-            return result;
+            return this.LockType == TADOLockType.ltReadOnly;
         }
 
         /// <summary>
@@ -152,8 +150,7 @@ namespace Borland.Vcl {
         public new TIndexDefs IndexDefs {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                TIndexDefs result = base.IndexDefs;
-                return result;
+                return base.IndexDefs;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
@@ -173,8 +170,7 @@ namespace Borland.Vcl {
             // nothing.
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                int result = base.CommandTimeout;
-                return result;
+                return base.CommandTimeout;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             [param: System.Runtime.InteropServices.In]
@@ -191,8 +187,7 @@ namespace Borland.Vcl {
         public new bool EnableBCD {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                bool result = base.EnableBCD;
-                return result;
+                return base.EnableBCD;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
@@ -207,8 +202,7 @@ namespace Borland.Vcl {
         public new string IndexFieldNames {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                string result = base.IndexFieldNames;
-                return result;
+                return base.IndexFieldNames;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             [param: System.Runtime.InteropServices.In]
@@ -224,8 +218,7 @@ namespace Borland.Vcl {
         public new string IndexName {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                string result = base.IndexName;
-                return result;
+                return base.IndexName;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             [param: System.Runtime.InteropServices.In]
@@ -241,8 +234,7 @@ namespace Borland.Vcl {
         public new string MasterFields {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                string result = base.MasterFields;
-                return result;
+                return base.MasterFields;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             [param: System.Runtime.InteropServices.In]
@@ -260,8 +252,7 @@ namespace Borland.Vcl {
             // MasterSource replaces whatever that link held.
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                TDataSource result = this.GetDataSource();
-                return result;
+                return this.GetDataSource();
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             [param: System.Runtime.InteropServices.In]
@@ -278,8 +269,7 @@ namespace Borland.Vcl {
             // Derived from LockType on each read; setting it rewrites LockType.
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                bool result = IsLockReadOnly();
-                return result;
+                return IsLockReadOnly();
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             [param: System.Runtime.InteropServices.In]
@@ -290,8 +280,7 @@ namespace Borland.Vcl {
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public bool stored_ReadOnly() {
-            bool result = false;
-            return result;
+            return false;
         }
         
         /// <summary>
@@ -303,8 +292,7 @@ namespace Borland.Vcl {
             // Derived from CommandType on each read; no separate flag is stored.
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                bool result = IsTableDirect();
-                return result;
+                return IsTableDirect();
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             [param: System.Runtime.InteropServices.In]
@@ -321,8 +309,7 @@ namespace Borland.Vcl {
             // TableName and the command text are one value; setting either changes the other.
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                string result = this.GetCommandText();
-                return result;
+                return this.GetCommandText();
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             [param: System.Runtime.InteropServices.In]
@@ -354,8 +341,7 @@ namespace Borland.Vcl {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal Borland.Vcl.TStrings GetSql()
         {
-            Borland.Vcl.TStrings result = this.SqlLines;
-            return result;
+            return this.SqlLines;
         }
 
         /// <summary>
@@ -423,8 +409,7 @@ namespace Borland.Vcl {
             Borland.Vcl.Units.ADODB.SyncMasterParameters(this);
             // Execute writes the count straight into AffectedRowCount through the ref argument.
             this.Command.Execute(ref this.AffectedRowCount, ref Borland.Vcl.Units.ADODB.EmptyParam);
-            int result = this.AffectedRowCount;
-            return result;
+            return this.AffectedRowCount;
         }
         
         /// <summary>
@@ -434,8 +419,7 @@ namespace Borland.Vcl {
         public int RowsAffected {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                int result = this.AffectedRowCount;
-                return result;
+                return this.AffectedRowCount;
             }
         }
         
@@ -444,8 +428,7 @@ namespace Borland.Vcl {
         public new int CommandTimeout {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                int result = base.CommandTimeout;
-                return result;
+                return base.CommandTimeout;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             [param: System.Runtime.InteropServices.In]
@@ -458,8 +441,7 @@ namespace Borland.Vcl {
         public new Borland.Vcl.TDataSource DataSource {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                Borland.Vcl.TDataSource result = base.DataSource;
-                return result;
+                return base.DataSource;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             [param: System.Runtime.InteropServices.In]
@@ -473,8 +455,7 @@ namespace Borland.Vcl {
         public new bool EnableBCD {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                bool result = base.EnableBCD;
-                return result;
+                return base.EnableBCD;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
@@ -487,8 +468,7 @@ namespace Borland.Vcl {
         public new bool ParamCheck {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                bool result = base.ParamCheck;
-                return result;
+                return base.ParamCheck;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             [param: System.Runtime.InteropServices.In]
@@ -501,8 +481,7 @@ namespace Borland.Vcl {
         public new Borland.Vcl.TParameters Parameters {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                Borland.Vcl.TParameters result = base.Parameters;
-                return result;
+                return base.Parameters;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             [param: System.Runtime.InteropServices.In]
@@ -516,8 +495,7 @@ namespace Borland.Vcl {
         public new bool Prepared {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                bool result = base.Prepared;
-                return result;
+                return base.Prepared;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             [param: System.Runtime.InteropServices.In]
@@ -530,8 +508,7 @@ namespace Borland.Vcl {
         public Borland.Vcl.TStrings SQL {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                Borland.Vcl.TStrings result = this.GetSql();
-                return result;
+                return this.GetSql();
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             [param: System.Runtime.InteropServices.In]
@@ -617,8 +594,7 @@ namespace Borland.Vcl {
         public new int CommandTimeout {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                int result = base.CommandTimeout;
-                return result;
+                return base.CommandTimeout;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             [param: System.Runtime.InteropServices.In]
@@ -631,8 +607,7 @@ namespace Borland.Vcl {
         public new Borland.Vcl.TDataSource DataSource {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                Borland.Vcl.TDataSource result = base.DataSource;
-                return result;
+                return base.DataSource;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             [param: System.Runtime.InteropServices.In]
@@ -646,8 +621,7 @@ namespace Borland.Vcl {
         public new bool EnableBCD {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                bool result = base.EnableBCD;
-                return result;
+                return base.EnableBCD;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
@@ -660,8 +634,7 @@ namespace Borland.Vcl {
             // ProcedureName and the command text are one value; setting either changes the other.
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                string result = this.GetCommandText();
-                return result;
+                return this.GetCommandText();
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             [param: System.Runtime.InteropServices.In]
@@ -674,8 +647,7 @@ namespace Borland.Vcl {
         public new Borland.Vcl.TParameters Parameters {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                Borland.Vcl.TParameters result = base.Parameters;
-                return result;
+                return base.Parameters;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             [param: System.Runtime.InteropServices.In]
@@ -689,8 +661,7 @@ namespace Borland.Vcl {
         public new bool Prepared {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                bool result = base.Prepared;
-                return result;
+                return base.Prepared;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             [param: System.Runtime.InteropServices.In]

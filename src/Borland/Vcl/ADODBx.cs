@@ -90,8 +90,7 @@ namespace Borland.Vcl
     {
       // Connected is derived from the server object alone, so clearing it in DoDisconnect is what
       // makes the connection report closed.
-      bool Result = !Variants.VarIsClear(AppServerObject);
-      return Result;
+      return !Variants.VarIsClear(AppServerObject);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)] protected internal override void RegisterClient(object Client, [DefaultParameterValue(null)] TConnectChangeEvent Event)
@@ -138,8 +137,7 @@ namespace Borland.Vcl
         Open();
       // Takes the by-name path whenever ServerNameStored is true, and the cached-method path
       // otherwise.
-      _Recordset Result = (ServerNameStored ? GetRecordsetByCommand(this, ref pair) : GetRecordsetFromAppServer(ref pair, this));
-      return Result;
+      return (ServerNameStored ? GetRecordsetByCommand(this, ref pair) : GetRecordsetFromAppServer(ref pair, this));
     }
 
     [Browsable(false)]
@@ -150,8 +148,7 @@ namespace Borland.Vcl
       [return: OleVariant]
       get
       {
-        object Result = AppServerObject;
-        return Result;
+        return AppServerObject;
       }
     }
 
@@ -161,8 +158,7 @@ namespace Borland.Vcl
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        IDataspace Result = DataSpaceHandle;
-        return Result;
+        return DataSpaceHandle;
       }
     }
 
@@ -172,8 +168,7 @@ namespace Borland.Vcl
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        string Result = ComputerNameValue;
-        return Result;
+        return ComputerNameValue;
       }
       [MethodImpl(MethodImplOptions.NoInlining)]
       [param: In]
@@ -190,8 +185,7 @@ namespace Borland.Vcl
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        bool Result = base.Connected;
-        return Result;
+        return base.Connected;
       }
       [MethodImpl(MethodImplOptions.NoInlining)]
       set
@@ -207,8 +201,7 @@ namespace Borland.Vcl
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        int Result = InternetTimeoutValue;
-        return Result;
+        return InternetTimeoutValue;
       }
       [MethodImpl(MethodImplOptions.NoInlining)]
       set
@@ -223,8 +216,7 @@ namespace Borland.Vcl
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        string Result = ServerNameValue;
-        return Result;
+        return ServerNameValue;
       }
       [MethodImpl(MethodImplOptions.NoInlining)]
       [param: In]
@@ -236,8 +228,7 @@ namespace Borland.Vcl
 
     [MethodImpl(MethodImplOptions.NoInlining)] public bool stored_ServerName()
     {
-      bool Result = ServerNameStored;
-      return Result;
+      return ServerNameStored;
     }
 
     /// <summary>
@@ -246,8 +237,7 @@ namespace Borland.Vcl
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)] public TNotifyEvent get_AfterConnect()
     {
-      TNotifyEvent Result = base.get_AfterConnect();
-      return Result;
+      return base.get_AfterConnect();
     }
 
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)] public void set_AfterConnect(TNotifyEvent Value)
@@ -271,8 +261,7 @@ namespace Borland.Vcl
 
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)] public TNotifyEvent get_AfterDisconnect()
     {
-      TNotifyEvent Result = base.get_AfterDisconnect();
-      return Result;
+      return base.get_AfterDisconnect();
     }
 
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)] public void set_AfterDisconnect(TNotifyEvent Value)
@@ -296,8 +285,7 @@ namespace Borland.Vcl
 
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)] public TNotifyEvent get_BeforeConnect()
     {
-      TNotifyEvent Result = base.get_BeforeConnect();
-      return Result;
+      return base.get_BeforeConnect();
     }
 
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)] public void set_BeforeConnect(TNotifyEvent Value)
@@ -321,8 +309,7 @@ namespace Borland.Vcl
 
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)] public TNotifyEvent get_BeforeDisconnect()
     {
-      TNotifyEvent Result = base.get_BeforeDisconnect();
-      return Result;
+      return base.get_BeforeDisconnect();
     }
 
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)] public void set_BeforeDisconnect(TNotifyEvent Value)
@@ -392,8 +379,7 @@ namespace Borland.Vcl
       int Status = Obj.Invoke(DispatchId, new System.Guid(ResourceStrings.ResolveString(641850)), 1024, 2, ref Params, out R, out E, System.IntPtr.Zero);
       if (Status != 0)
         ComObj.DispatchInvokeError(Status, E);
-      _Recordset Result = (_Recordset)R;
-      return Result;
+      return (_Recordset)R;
     }
 
     [CLSCompliant(false)] [ComVisible(false)] public class ConnectionFactory : TCustomConnection.ConnectionFactory

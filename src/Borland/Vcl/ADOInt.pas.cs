@@ -21,8 +21,7 @@ namespace Borland.Vcl
 			// The class ID is read from a resource string; System.Guid throws FormatException if
 			// it is not in GUID form, and the cast throws InvalidCastException if the created
 			// object lacks _Connection.
-			_Connection _result = (_Connection)Borland.Vcl.Units.ComObj.CreateComObject(new System.Guid(Strings.ResourceStrings.ResolveString(311600)));
-			return _result;
+			return (_Connection)Borland.Vcl.Units.ComObj.CreateComObject(new System.Guid(Strings.ResourceStrings.ResolveString(311600)));
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[global::Borland.Delphi.TMethodAttribute(Borland.Delphi.TMethodKind.mkClassProcedure)]
@@ -31,8 +30,7 @@ namespace Borland.Vcl
 		{
 			// Same class ID handling as _Create, but the object is created on the host named by
 			// MachineName.
-			_Connection _result = (_Connection)Borland.Vcl.Units.ComObj.CreateRemoteComObject(MachineName, new System.Guid(Strings.ResourceStrings.ResolveString(311680)));
-			return _result;
+			return (_Connection)Borland.Vcl.Units.ComObj.CreateRemoteComObject(MachineName, new System.Guid(Strings.ResourceStrings.ResolveString(311680)));
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void Free()

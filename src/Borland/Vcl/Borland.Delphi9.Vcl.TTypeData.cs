@@ -21,8 +21,7 @@ public class OleVariant: Borland.Delphi.TUniqueTypeModifier
     static public new Type GetImplType()
     {
         // OleVariant aliases Object, so its implementation type is Object.
-        Type Result = typeof(Object);
-        return Result;
+        return typeof(Object);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -121,8 +120,7 @@ public partial class TTypeData
     public TTypeKind TypeKind()
     {
         // The kind is computed once in the constructor from InfoType and never recomputed.
-        TTypeKind Result = CachedTypeKind;
-        return Result;
+        return CachedTypeKind;
     }
 
     /// <summary>Ordinal Type</summary>
@@ -161,8 +159,7 @@ public partial class TTypeData
     public string EnumUnitName()
     {
         // This gives the same answer as UnitName, as do IntfUnit and DynUnitName.
-        string Result = UnitName();
-        return Result;
+        return UnitName();
     }
 
     /// <summary>Floating point type</summary>
@@ -200,16 +197,14 @@ public partial class TTypeData
     public long MinInt64Value()
     {
         // This forwards to MinValue without using MinInt64Cache.
-        long Result = MinValue();
-        return Result;
+        return MinValue();
     }
 
     /// <summary>Maximum value for ordinal or set types</summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
     public long MaxInt64Value()
     {
-        long Result = MaxValue();
-        return Result;
+        return MaxValue();
     }
 
     /// <summary>Size of ShortString</summary>
@@ -295,8 +290,7 @@ public partial class TTypeData
     public Int16 PropCount()
     {
         // The count of collected public properties is narrowed to a 16-bit value.
-        Int16 Result = (short)(TypInfo.CollectPublicProps(InfoType).Count);
-        return Result;
+        return (short)(TypInfo.CollectPublicProps(InfoType).Count);
     }
 
     /// <summary>Unit name of defining supported type</summary>
@@ -404,8 +398,7 @@ public partial class TTypeData
         [MethodImpl(MethodImplOptions.NoInlining)]
         get
         {
-            System.Reflection.ParameterInfo Result = get_Param(Index);
-            return Result;
+            return get_Param(Index);
         }
     }
 
@@ -446,8 +439,7 @@ public partial class TTypeData
     public string ParamName(int Index)
     {
         ParameterInfo param = this[Index];
-        string Result = param.Name;
-        return Result;
+        return param.Name;
     }
 
     /// <summary>Parameter type</summary>
@@ -473,16 +465,14 @@ public partial class TTypeData
         }
         // Alias resolution consults the parameter's own attributes as well as the chosen base
         // type.
-        Type Result = TypInfo.ResolveAliasType(baseType, param);
-        return Result;
+        return TypInfo.ResolveAliasType(baseType, param);
     }
 
     /// <summary>Parameter type name</summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
     public string ParamTypeName(int Index)
     {
-        string Result = TypInfo.GetTypeName(ParamType(Index));
-        return Result;
+        return TypInfo.GetTypeName(ParamType(Index));
     }
 
     /// <summary>Method result type or nil for a procedure</summary>
@@ -527,16 +517,14 @@ public partial class TTypeData
     [MethodImpl(MethodImplOptions.NoInlining)]
     public string ResultTypeName()
     {
-        string Result = TypInfo.GetTypeName(ResultType());
-        return Result;
+        return TypInfo.GetTypeName(ResultType());
     }
 
     /// <summary>Defining unit name of the interface</summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
     public string IntfUnit()
     {
-        string Result = UnitName();
-        return Result;
+        return UnitName();
     }
 
     /// <summary>GUID of the interface</summary>
@@ -556,8 +544,7 @@ public partial class TTypeData
     [MethodImpl(MethodImplOptions.NoInlining)]
     public string DynUnitName()
     {
-        string Result = UnitName();
-        return Result;
+        return UnitName();
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]

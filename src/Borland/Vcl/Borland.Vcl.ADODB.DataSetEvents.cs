@@ -43,8 +43,7 @@ namespace Borland.Vcl
 		{
 			// The handler is read into a local under the instance lock, and that snapshot is
 			// returned.
-			TDataSetNotifyEvent handler = base.get_BeforeScroll();
-			return handler;
+			return base.get_BeforeScroll();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -70,8 +69,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public new TDataSetNotifyEvent get_AfterScroll()
 		{
-			TDataSetNotifyEvent handler = base.get_AfterScroll();
-			return handler;
+			return base.get_AfterScroll();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -97,8 +95,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public new TDataSetNotifyEvent get_BeforeRefresh()
 		{
-			TDataSetNotifyEvent handler = base.get_BeforeRefresh();
-			return handler;
+			return base.get_BeforeRefresh();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -124,8 +121,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public new TDataSetNotifyEvent get_AfterRefresh()
 		{
-			TDataSetNotifyEvent handler = base.get_AfterRefresh();
-			return handler;
+			return base.get_AfterRefresh();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -151,8 +147,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public new TDataSetNotifyEvent get_OnCalcFields()
 		{
-			TDataSetNotifyEvent handler = base.get_OnCalcFields();
-			return handler;
+			return base.get_OnCalcFields();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -178,8 +173,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public new TDataSetErrorEvent get_OnDeleteError()
 		{
-			TDataSetErrorEvent handler = base.get_OnDeleteError();
-			return handler;
+			return base.get_OnDeleteError();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -205,8 +199,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public new TDataSetErrorEvent get_OnEditError()
 		{
-			TDataSetErrorEvent handler = base.get_OnEditError();
-			return handler;
+			return base.get_OnEditError();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -232,8 +225,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public new TFilterRecordEvent get_OnFilterRecord()
 		{
-			TFilterRecordEvent handler = base.get_OnFilterRecord();
-			return handler;
+			return base.get_OnFilterRecord();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -259,8 +251,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public new TDataSetNotifyEvent get_OnNewRecord()
 		{
-			TDataSetNotifyEvent handler = base.get_OnNewRecord();
-			return handler;
+			return base.get_OnNewRecord();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -286,8 +277,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public new TDataSetErrorEvent get_OnPostError()
 		{
-			TDataSetErrorEvent handler = base.get_OnPostError();
-			return handler;
+			return base.get_OnPostError();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -345,8 +335,7 @@ namespace Borland.Vcl
 		{
 			// The ADO-specific handlers live in fields of this class rather than the base dataset.
 			// Each getter and setter locks the instance.
-			TWillChangeFieldEvent handler = WillChangeField2;
-			return handler;
+			return WillChangeField2;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -375,8 +364,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public TFieldChangeCompleteEvent get_OnFieldChangeComplete()
 		{
-			TFieldChangeCompleteEvent handler = FieldChangeComplete2;
-			return handler;
+			return FieldChangeComplete2;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -404,8 +392,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public TWillChangeRecordEvent get_OnWillChangeRecord()
 		{
-			TWillChangeRecordEvent handler = WillChangeRecord2;
-			return handler;
+			return WillChangeRecord2;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -433,8 +420,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public TRecordChangeCompleteEvent get_OnRecordChangeComplete()
 		{
-			TRecordChangeCompleteEvent handler = RecordChangeComplete2;
-			return handler;
+			return RecordChangeComplete2;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -462,8 +448,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public TRecordsetReasonEvent get_OnWillChangeRecordset()
 		{
-			TRecordsetReasonEvent handler = RecordsetWillChangeReason;
-			return handler;
+			return RecordsetWillChangeReason;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -491,8 +476,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public TRecordsetErrorEvent get_OnRecordsetChangeComplete()
 		{
-			TRecordsetErrorEvent handler = RecordsetWillError;
-			return handler;
+			return RecordsetWillError;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -520,8 +504,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public TRecordsetReasonEvent get_OnWillMove()
 		{
-			TRecordsetReasonEvent handler = WillMove2;
-			return handler;
+			return WillMove2;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -549,8 +532,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public TRecordsetErrorEvent get_OnMoveComplete()
 		{
-			TRecordsetErrorEvent handler = RecordsetErrorOccurred;
-			return handler;
+			return RecordsetErrorOccurred;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -578,8 +560,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public TEndOfRecordsetEvent get_OnEndOfRecordset()
 		{
-			TEndOfRecordsetEvent handler = EndOfRecordset2;
-			return handler;
+			return EndOfRecordset2;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -607,8 +588,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public TRecordsetEvent get_OnFetchComplete()
 		{
-			TRecordsetEvent handler = RecordsetChanged;
-			return handler;
+			return RecordsetChanged;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -636,8 +616,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public TFetchProgressEvent get_OnFetchProgress()
 		{
-			TFetchProgressEvent handler = FetchProgress2;
-			return handler;
+			return FetchProgress2;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -665,8 +644,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public TRecordsetCreate get_OnRecordsetCreate()
 		{
-			TRecordsetCreate handler = RecordsetCreated;
-			return handler;
+			return RecordsetCreated;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]

@@ -51,13 +51,11 @@ namespace Borland.Vcl
         }
         protected internal override bool PSUpdateRecord(global::Borland.Vcl.TUpdateKind UpdateKind, global::Borland.Vcl.TDataSet Delta)
         {
-            global::System.Boolean result = false;
-            return result;
+            return false;
         }
         protected internal override string PSGetCommandText()
         {
-            global::System.String result = this.CommandText;
-            return result;
+            return this.CommandText;
         }
         protected internal override TPSCommandType PSGetCommandType()
         {
@@ -386,8 +384,7 @@ namespace Borland.Vcl
                     RecBuf = global::System.IntPtr.Zero;
                     break;
             }
-            global::System.Boolean result = (RecBuf != global::System.IntPtr.Zero);
-            return result;
+            return (RecBuf != global::System.IntPtr.Zero);
         }
         protected internal override unsafe void GetBookmarkData(global::System.IntPtr Buffer, ref global::System.IntPtr Data)
         {
@@ -395,23 +392,19 @@ namespace Borland.Vcl
         }
         protected internal override global::Borland.Vcl.TBookmarkFlag GetBookmarkFlag(global::System.IntPtr Buffer)
         {
-            global::Borland.Vcl.TBookmarkFlag result = (global::Borland.Vcl.TBookmarkFlag)global::System.Runtime.InteropServices.Marshal.ReadByte(Buffer, 16);
-            return result;
+            return (global::Borland.Vcl.TBookmarkFlag)global::System.Runtime.InteropServices.Marshal.ReadByte(Buffer, 16);
         }
         protected internal override bool GetCanModify()
         {
-            global::System.Boolean result = ((global::System.UInt32)((global::System.Int16)(this.Recordset.Supports(0x1008000u))) != 0u);
-            return result;
+            return ((global::System.UInt32)((global::System.Int16)(this.Recordset.Supports(0x1008000u))) != 0u);
         }
         protected internal string GetCommandText()
         {
-            global::System.String result = this.Command.CommandText;
-            return result;
+            return this.Command.CommandText;
         }
         protected internal override global::Borland.Vcl.TDataSource GetDataSource()
         {
-            global::Borland.Vcl.TDataSource result = this.MasterDataLink.DataSource;
-            return result;
+            return this.MasterDataLink.DataSource;
         }
         protected internal override global::System.Int32 GetRecNo()
         {
@@ -497,13 +490,11 @@ namespace Borland.Vcl
         protected internal override global::System.Int32 GetRecordCount()
         {
             this.CheckActive();
-            global::System.Int32 result = (this.Recordset.RecordCount);
-            return result;
+            return (this.Recordset.RecordCount);
         }
         protected internal override global::System.UInt16 GetRecordSize()
         {
-            global::System.UInt16 result = (global::System.UInt16)(this.PendingFlags);
-            return result;
+            return (global::System.UInt16)(this.PendingFlags);
         }
         [return: Variant]
         protected internal override global::System.Object GetStateFieldValue(global::Borland.Vcl.TDataSetState State, global::Borland.Vcl.TField Field)

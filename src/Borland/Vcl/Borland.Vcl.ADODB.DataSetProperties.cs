@@ -96,8 +96,7 @@ namespace Borland.Vcl
 			while (option != TCursorOption.coIndex + 1);
 			// ADO returns a VARIANT_BOOL, where true is -1, so any nonzero value counts as
 			// supported.
-			bool result = Recordset.Supports(flags) != 0;
-			return result;
+			return Recordset.Supports(flags) != 0;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -138,8 +137,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				string result = designerDataText;
-				return result;
+				return designerDataText;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -154,8 +152,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				string result = GetIndexName();
-				return result;
+				return GetIndexName();
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			[param: In]
@@ -171,8 +168,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				int result = GetFieldCount();
-				return result;
+				return GetFieldCount();
 			}
 		}
 
@@ -187,8 +183,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				TField result = GetField(Index);
-				return result;
+				return GetField(Index);
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			[param: In]
@@ -204,8 +199,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				TFilterGroup result = GetFilterGroup();
-				return result;
+				return GetFilterGroup();
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			[param: In]
@@ -221,8 +215,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				Properties result = GetProperties();
-				return result;
+				return GetProperties();
 			}
 		}
 
@@ -234,8 +227,7 @@ namespace Borland.Vcl
 			{
 				// This returns the recordset currently in use, which the setter replaces through
 				// SetRecordset.
-				_Recordset result = ActiveRecordset;
-				return result;
+				return ActiveRecordset;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			[param: In]
@@ -251,8 +243,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				TObjectStates result = GetObjectStates();
-				return result;
+				return GetObjectStates();
 			}
 		}
 
@@ -262,8 +253,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				TRecordStatusSet result = GetRecordStatus();
-				return result;
+				return GetRecordStatus();
 			}
 		}
 
@@ -273,8 +263,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				string result = GetSort();
-				return result;
+				return GetSort();
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			[param: In]
@@ -295,8 +284,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				bool result = base.Active;
-				return result;
+				return base.Active;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -315,8 +303,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				bool result = base.AutoCalcFields;
-				return result;
+				return base.AutoCalcFields;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -335,8 +322,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				int result = GetCacheSize();
-				return result;
+				return GetCacheSize();
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			[param: In]
@@ -352,8 +338,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				TADOConnection result = GetConnection();
-				return result;
+				return GetConnection();
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			[param: In]
@@ -369,8 +354,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				string result = GetConnectionString();
-				return result;
+				return GetConnectionString();
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			[param: In]
@@ -391,8 +375,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				TCursorLocation result = GetCursorLocation();
-				return result;
+				return GetCursorLocation();
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			[param: In]
@@ -409,8 +392,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				TCursorType result = GetCursorType();
-				return result;
+				return GetCursorType();
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			[param: In]
@@ -427,8 +409,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				TExecuteOptions result = GetExecuteOptions();
-				return result;
+				return GetExecuteOptions();
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			[param: In]
@@ -444,8 +425,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				string result = base.Filter;
-				return result;
+				return base.Filter;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			[param: In]
@@ -462,8 +442,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				bool result = base.Filtered;
-				return result;
+				return base.Filtered;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -479,8 +458,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				TADOLockType result = GetLockType();
-				return result;
+				return GetLockType();
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			[param: In]
@@ -497,8 +475,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				TMarshalOption result = GetMarshalOptions();
-				return result;
+				return GetMarshalOptions();
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			[param: In]
@@ -518,8 +495,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				int result = GetMaxRecords();
-				return result;
+				return GetMaxRecords();
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			[param: In]
@@ -537,8 +513,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public new TDataSetNotifyEvent get_BeforeOpen()
 		{
-			TDataSetNotifyEvent result = base.get_BeforeOpen();
-			return result;
+			return base.get_BeforeOpen();
 		}
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public new void set_BeforeOpen(TDataSetNotifyEvent Value)
@@ -567,8 +542,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public new TDataSetNotifyEvent get_AfterOpen()
 		{
-			TDataSetNotifyEvent result = base.get_AfterOpen();
-			return result;
+			return base.get_AfterOpen();
 		}
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public new void set_AfterOpen(TDataSetNotifyEvent Value)
@@ -593,8 +567,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public new TDataSetNotifyEvent get_BeforeClose()
 		{
-			TDataSetNotifyEvent result = base.get_BeforeClose();
-			return result;
+			return base.get_BeforeClose();
 		}
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public new void set_BeforeClose(TDataSetNotifyEvent Value)
@@ -619,8 +592,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public new TDataSetNotifyEvent get_AfterClose()
 		{
-			TDataSetNotifyEvent result = base.get_AfterClose();
-			return result;
+			return base.get_AfterClose();
 		}
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public new void set_AfterClose(TDataSetNotifyEvent Value)
@@ -645,8 +617,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public new TDataSetNotifyEvent get_BeforeInsert()
 		{
-			TDataSetNotifyEvent result = base.get_BeforeInsert();
-			return result;
+			return base.get_BeforeInsert();
 		}
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public new void set_BeforeInsert(TDataSetNotifyEvent Value)
@@ -671,8 +642,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public new TDataSetNotifyEvent get_AfterInsert()
 		{
-			TDataSetNotifyEvent result = base.get_AfterInsert();
-			return result;
+			return base.get_AfterInsert();
 		}
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public new void set_AfterInsert(TDataSetNotifyEvent Value)
@@ -697,8 +667,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public new TDataSetNotifyEvent get_BeforeEdit()
 		{
-			TDataSetNotifyEvent result = base.get_BeforeEdit();
-			return result;
+			return base.get_BeforeEdit();
 		}
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public new void set_BeforeEdit(TDataSetNotifyEvent Value)
@@ -723,8 +692,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public new TDataSetNotifyEvent get_AfterEdit()
 		{
-			TDataSetNotifyEvent result = base.get_AfterEdit();
-			return result;
+			return base.get_AfterEdit();
 		}
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public new void set_AfterEdit(TDataSetNotifyEvent Value)
@@ -749,8 +717,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public new TDataSetNotifyEvent get_BeforePost()
 		{
-			TDataSetNotifyEvent result = base.get_BeforePost();
-			return result;
+			return base.get_BeforePost();
 		}
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public new void set_BeforePost(TDataSetNotifyEvent Value)
@@ -775,8 +742,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public new TDataSetNotifyEvent get_AfterPost()
 		{
-			TDataSetNotifyEvent result = base.get_AfterPost();
-			return result;
+			return base.get_AfterPost();
 		}
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public new void set_AfterPost(TDataSetNotifyEvent Value)
@@ -801,8 +767,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public new TDataSetNotifyEvent get_BeforeCancel()
 		{
-			TDataSetNotifyEvent result = base.get_BeforeCancel();
-			return result;
+			return base.get_BeforeCancel();
 		}
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public new void set_BeforeCancel(TDataSetNotifyEvent Value)
@@ -827,8 +792,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public new TDataSetNotifyEvent get_AfterCancel()
 		{
-			TDataSetNotifyEvent result = base.get_AfterCancel();
-			return result;
+			return base.get_AfterCancel();
 		}
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public new void set_AfterCancel(TDataSetNotifyEvent Value)
@@ -853,8 +817,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public new TDataSetNotifyEvent get_BeforeDelete()
 		{
-			TDataSetNotifyEvent result = base.get_BeforeDelete();
-			return result;
+			return base.get_BeforeDelete();
 		}
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public new void set_BeforeDelete(TDataSetNotifyEvent Value)
@@ -879,8 +842,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public new TDataSetNotifyEvent get_AfterDelete()
 		{
-			TDataSetNotifyEvent result = base.get_AfterDelete();
-			return result;
+			return base.get_AfterDelete();
 		}
 	}
 }

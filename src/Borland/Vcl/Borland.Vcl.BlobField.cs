@@ -19,8 +19,7 @@ namespace Borland.Vcl
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal TBlobType ReadBlobType()
         {
-            TBlobType a = (TBlobType)(DataType);
-            return a;
+            return (TBlobType)(DataType);
         }
 
         /// <summary>
@@ -43,8 +42,7 @@ namespace Borland.Vcl
                 }
 
             }
-            bool a = (b != 0);
-            return a;
+            return (b != 0);
         }
 
 
@@ -381,8 +379,7 @@ namespace Borland.Vcl
         [return: Variant]
         protected internal override object GetAsVariant()
         {
-            object a = VariantHelper.op_Implicit(GetAsString());
-            return a;
+            return VariantHelper.op_Implicit(GetAsString());
         }
 
         /// <summary>
@@ -683,8 +680,7 @@ namespace Borland.Vcl
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                int a = GetBlobSize();
-                return a;
+                return GetBlobSize();
             }
 
         }
@@ -695,8 +691,7 @@ namespace Borland.Vcl
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                bool a = IsModified();
-                return a;
+                return IsModified();
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
@@ -711,8 +706,7 @@ namespace Borland.Vcl
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                string a = GetAsString();
-                return a;
+                return GetAsString();
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             [param: System.Runtime.InteropServices.In]
@@ -728,8 +722,7 @@ namespace Borland.Vcl
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                bool a = transliterate;
-                return a;
+                return transliterate;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
@@ -745,8 +738,7 @@ namespace Borland.Vcl
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                TBlobType a = ReadBlobType();
-                return a;
+                return ReadBlobType();
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
@@ -762,8 +754,7 @@ namespace Borland.Vcl
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                bool a = graphicHeader;
-                return a;
+                return graphicHeader;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
@@ -779,8 +770,7 @@ namespace Borland.Vcl
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                int a = (base.Size);
-                return a;
+                return (base.Size);
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
@@ -820,8 +810,7 @@ namespace Borland.Vcl
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             public override bool IsBlob()
             {
-                bool a = true;
-                return a;
+                return true;
             }
         }
 

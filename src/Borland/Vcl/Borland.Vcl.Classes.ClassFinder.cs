@@ -381,20 +381,17 @@ public class TPropInfoHelper : TClassHelperBase
 	/// </summary>
 	[MethodImpl(MethodImplOptions.NoInlining)] [TMethod(32U)] public static TTypeKind TypeKind(System.Reflection.MemberInfo Self)
 	{
-		TTypeKind result = TTypeInfoHelper.TypeKind(TypeInfo(Self));
-		return result;
+		return TTypeInfoHelper.TypeKind(TypeInfo(Self));
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)] [TMethod(32U)] public static TTypeData TypeData(System.Reflection.MemberInfo Self)
 	{
-		TTypeData result = TTypeInfoHelper.TypeData(TypeInfo(Self));
-		return result;
+		return TTypeInfoHelper.TypeData(TypeInfo(Self));
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)] [TMethod(32U)] public static System.Type PropType(System.Reflection.MemberInfo Self)
 	{
-		System.Type result = TypeInfo(Self);
-		return result;
+		return TypeInfo(Self);
 	}
 
   [MethodImpl(MethodImplOptions.NoInlining)] public TPropInfoHelper()
@@ -406,26 +403,22 @@ public class TPropInfoHelper : TClassHelperBase
   /// </summary>
   [TMethod(129U)] [MethodImpl(MethodImplOptions.NoInlining)] public System.Type GetPropType()
   {
-    System.Type result = PropType(FInstance as System.Reflection.MemberInfo);
-    return result;
+    return PropType(FInstance as System.Reflection.MemberInfo);
   }
 
   [TMethod(129U)] [MethodImpl(MethodImplOptions.NoInlining)] public TTypeData GetTypeData()
   {
-    TTypeData result = TypeData(FInstance as System.Reflection.MemberInfo);
-    return result;
+    return TypeData(FInstance as System.Reflection.MemberInfo);
   }
 
   [TMethod(129U)] [MethodImpl(MethodImplOptions.NoInlining)] public TTypeKind GetTypeKind()
   {
-    TTypeKind result = TypeKind(FInstance as System.Reflection.MemberInfo);
-    return result;
+    return TypeKind(FInstance as System.Reflection.MemberInfo);
   }
 
   [TMethod(129U)] [MethodImpl(MethodImplOptions.NoInlining)] public System.Type GetTypeInfo()
   {
-    System.Type result = TypeInfo(FInstance as System.Reflection.MemberInfo);
-    return result;
+    return TypeInfo(FInstance as System.Reflection.MemberInfo);
   }
 }
 

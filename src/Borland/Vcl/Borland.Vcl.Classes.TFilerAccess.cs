@@ -79,14 +79,12 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public System.ComponentModel.Component GetChildOwner()
 		{
-			System.ComponentModel.Component result = (Borland.Delphi.Units.System.ObjectAsHelper((object)this.persistent as System.ComponentModel.Component,typeof(TComponentHelper)) as Borland.Vcl.IVclComponent).GetChildOwner();
-			return result;
+			return (Borland.Delphi.Units.System.ObjectAsHelper((object)this.persistent as System.ComponentModel.Component,typeof(TComponentHelper)) as Borland.Vcl.IVclComponent).GetChildOwner();
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public System.ComponentModel.Component GetChildParent()
 		{
-			System.ComponentModel.Component result = (Borland.Delphi.Units.System.ObjectAsHelper((object)this.persistent as System.ComponentModel.Component,typeof(TComponentHelper)) as Borland.Vcl.IVclComponent).GetChildParent();
-			return result;
+			return (Borland.Delphi.Units.System.ObjectAsHelper((object)this.persistent as System.ComponentModel.Component,typeof(TComponentHelper)) as Borland.Vcl.IVclComponent).GetChildParent();
 		}
 		/// <summary>
 		/// Unlike its neighbours, this goes to a static helper method rather than through the

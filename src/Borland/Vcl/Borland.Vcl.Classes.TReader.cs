@@ -3040,8 +3040,7 @@ public class TReader : TFiler, IDisposable
     ref ComponentSets.ComponentSet State
     )
     {
-        bool Result = (State.Flags & TFilerFlags.ffInherited) == 0 && State.Owner == null;
-        return Result ;
+        return (State.Flags & TFilerFlags.ffInherited) == 0 && State.Owner == null;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -3062,8 +3061,7 @@ public class TReader : TFiler, IDisposable
         // Don't reference the potentially garbage value anymore
         Component = null ;
         Reader.SkipComponent(false );
-        bool Result = Reader.Error(Failure.Message );
-        return Result ;
+        return Reader.Error(Failure.Message );
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]

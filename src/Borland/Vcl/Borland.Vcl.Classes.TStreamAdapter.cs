@@ -390,8 +390,7 @@ namespace Borland.Vcl
         public virtual int CopyTo(IStream stm, long cb, System.IntPtr cbRead, System.IntPtr cbWritten)
         {
             // The native path returns the code, while the UCOMIStream path below throws instead.
-            int result = CopyStreamChunked(new TStreamAdapter.ChunkWriter(WriteChunk), stm, cb, cbRead, cbWritten);
-            return result;
+            return CopyStreamChunked(new TStreamAdapter.ChunkWriter(WriteChunk), stm, cb, cbRead, cbWritten);
         }
 
         /// <returns> If method has succeeded, this value will be HR_SUCCESS, otherwise it
@@ -401,8 +400,7 @@ namespace Borland.Vcl
         public virtual int Commit(int grfCommitFlags)
         {
             // The adapter buffers nothing, so this always succeeds and grfCommitFlags is ignored.
-            int result = 0;
-            return result;
+            return 0;
         }
 
         /// <returns> If method has succeeded, this value will be HR_SUCCESS, otherwise it
@@ -412,8 +410,7 @@ namespace Borland.Vcl
         public virtual int Revert()
         {
             // Always returns a failure code, since nothing written can be undone.
-            int result = -2147286782;
-            return result;
+            return -2147286782;
         }
 
         /// <returns> If method has succeeded, this value will be HR_SUCCESS, otherwise it
@@ -424,8 +421,7 @@ namespace Borland.Vcl
         {
             // Range locking is not offered. Both lock calls always return a failure code, and
             // their UCOMIStream forms throw.
-            int result = -2147287039;
-            return result;
+            return -2147287039;
         }
 
         /// <returns> If method has succeeded, this value will be HR_SUCCESS, otherwise it
@@ -434,8 +430,7 @@ namespace Borland.Vcl
         [return: HRESULT]
         public virtual int UnlockRegion(long libOffset, long cb, int dwLockType)
         {
-            int result = -2147287039;
-            return result;
+            return -2147287039;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -475,8 +470,7 @@ namespace Borland.Vcl
         {
             // Cloning is not supported, so stm is always null and the code is always a failure.
             stm = null;
-            int result = -2147467263;
-            return result;
+            return -2147467263;
         }
 
         /// <summary>
@@ -636,8 +630,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TStream result = WrappedStream;
-                return result;
+                return WrappedStream;
             }
         }
 
@@ -647,8 +640,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TStreamOwnership result = Ownership;
-                return result;
+                return Ownership;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set

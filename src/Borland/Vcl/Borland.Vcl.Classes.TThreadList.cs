@@ -79,8 +79,7 @@ namespace Borland.Vcl
 		public TList LockList()
 		{
 			Monitor.Enter(this);
-			TList result = items;
-			return result;
+			return items;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -114,8 +113,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				TDuplicates result = duplicatesMode;
-				return result;
+				return duplicatesMode;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set

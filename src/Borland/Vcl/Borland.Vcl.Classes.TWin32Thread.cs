@@ -34,8 +34,7 @@ namespace Borland.Vcl
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			public virtual System.Object CreateInstance(bool CreateSuspended)
 			{
-				System.Object result = null;
-				return result;
+				return null;
 			}
 		}
 		internal int threadId = 0;
@@ -76,8 +75,7 @@ namespace Borland.Vcl
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				int result = threadId;
-				return result;
+				return threadId;
 			}
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

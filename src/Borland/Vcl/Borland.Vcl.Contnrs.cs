@@ -15,8 +15,7 @@ namespace Borland.Vcl
     protected internal ComponentClassType GetItems(int Index)
     {
       // Stored entries are converted back to class info on every read.
-      ComponentClassType Result = Borland.Delphi.Units.System.GetObjectClassInfo(base[Index]);
-      return Result;
+      return Borland.Delphi.Units.System.GetObjectClassInfo(base[Index]);
     }
 
     [CLSCompliant(false)]
@@ -53,44 +52,38 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     public int Add(ComponentClassType AClass)
     {
-      int Result = base.Add(AClass);
-      return Result;
+      return base.Add(AClass);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     public ComponentClassType Extract(ComponentClassType Item)
     {
       // The extracted entry goes through the same conversion to class info as a read.
-      ComponentClassType Result = Borland.Delphi.Units.System.GetObjectClassInfo(base.Extract(Item));
-      return Result;
+      return Borland.Delphi.Units.System.GetObjectClassInfo(base.Extract(Item));
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     public int Remove(ComponentClassType AClass)
     {
-      int Result = base.Remove(AClass);
-      return Result;
+      return base.Remove(AClass);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     public int IndexOf(ComponentClassType AClass)
     {
-      int Result = base.IndexOf(AClass);
-      return Result;
+      return base.IndexOf(AClass);
     }
     
     [MethodImpl(MethodImplOptions.NoInlining)]
     public ComponentClassType First()
     {
-      ComponentClassType Result = Borland.Delphi.Units.System.GetObjectClassInfo(base.First());
-      return Result;
+      return Borland.Delphi.Units.System.GetObjectClassInfo(base.First());
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     public ComponentClassType Last()
     {
-      ComponentClassType Result = Borland.Delphi.Units.System.GetObjectClassInfo(base.Last());
-      return Result;
+      return Borland.Delphi.Units.System.GetObjectClassInfo(base.Last());
     }
     
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -111,8 +104,7 @@ namespace Borland.Vcl
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        ComponentClassType Result = this.GetItems(Index);
-        return Result;
+        return this.GetItems(Index);
       }
       [MethodImpl(MethodImplOptions.NoInlining)]
       set
@@ -296,8 +288,7 @@ namespace Borland.Vcl
       public virtual object NewObject()
       {
         // Returns null because the class is abstract and has no instance to create.
-        object Result = null;
-        return Result;
+        return null;
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
@@ -314,8 +305,7 @@ namespace Borland.Vcl
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        TBucket[] Result = this.BucketArray;
-        return Result;
+        return this.BucketArray;
       }
     }
 
@@ -326,8 +316,7 @@ namespace Borland.Vcl
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        int Result = this.BucketCountValue;
-        return Result;
+        return this.BucketCountValue;
       }
       [MethodImpl(MethodImplOptions.NoInlining)]
       set
@@ -690,8 +679,7 @@ namespace Borland.Vcl
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        object Result = this.GetItemData(AItem);
-        return Result;
+        return this.GetItemData(AItem);
       }
       [MethodImpl(MethodImplOptions.NoInlining)]
       set

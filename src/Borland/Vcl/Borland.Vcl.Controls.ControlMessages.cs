@@ -622,7 +622,7 @@ public partial class TControl : Component, System.IDisposable, IControl, IPersis
   [MethodImpl(MethodImplOptions.NoInlining)]
   internal TFont GetFont()
   {
-    TFont RESULT = FontStorage; return RESULT;
+    return FontStorage;
 
 
   }
@@ -722,7 +722,7 @@ public partial class TControl : Component, System.IDisposable, IControl, IPersis
   {
     [MethodImpl(MethodImplOptions.NoInlining)]
     [System.Security.Permissions.UIPermission(System.Security.Permissions.SecurityAction.LinkDemand, Window = System.Security.Permissions.UIPermissionWindow.AllWindows)]
-    get { TWinControl RESULT = ParentControl; return RESULT; }
+    get { return ParentControl; }
   // Assigning Parent always goes through SetParent.
   [MethodImpl(MethodImplOptions.NoInlining)]
     set { SetParent(value); }
@@ -732,14 +732,14 @@ public partial class TControl : Component, System.IDisposable, IControl, IPersis
   [return: TCaption]
   public string GetText()
   {
-    string RESULT = GetTextPiece(GetTextLen()); return RESULT;
+    return GetTextPiece(GetTextLen());
   }
 
   [MethodImpl(MethodImplOptions.NoInlining)]
   [return: TCaption]
   public virtual string GetTextPiece(int Size)
   {
-    string RESULT = Borland.Delphi.Units.System.CopyStringPart(TextValue, 1, Size); return RESULT;
+    return Borland.Delphi.Units.System.CopyStringPart(TextValue, 1, Size);
 
 
   }
@@ -858,7 +858,7 @@ public partial class TControl : Component, System.IDisposable, IControl, IPersis
   [MethodImpl(MethodImplOptions.NoInlining)]
   protected internal virtual bool CanAutoSize(ref int NewWidth, ref int NewHeight)
   {
-    bool RESULT = true; return RESULT;
+    return true;
 
 
   }

@@ -19,8 +19,7 @@ namespace Borland.Vcl {
         public Borland.Delphi.LongBool WasActive {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                Borland.Delphi.LongBool result = GetWParamBool();
-                return result;
+                return GetWParamBool();
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             [param: System.Runtime.InteropServices.In]
@@ -109,8 +108,7 @@ namespace Borland.Vcl {
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected internal TWinControl GetControl() {
-            TWinControl result = this.GetLObject() as TWinControl;
-            return result;
+            return this.GetLObject() as TWinControl;
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected internal void SetControl([System.Runtime.InteropServices.In] TWinControl Value) {
@@ -120,8 +118,7 @@ namespace Borland.Vcl {
         public TWinControl Control {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                TWinControl result = this.GetControl();
-                return result;
+                return this.GetControl();
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             [param: System.Runtime.InteropServices.In]
@@ -180,8 +177,7 @@ namespace Borland.Vcl {
         public bool AutoCheck {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                bool result = base.AutoCheck;
-                return result;
+                return base.AutoCheck;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
@@ -192,8 +188,7 @@ namespace Borland.Vcl {
         public string Caption {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                string result = base.Caption;
-                return result;
+                return base.Caption;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             [param: System.Runtime.InteropServices.In]
@@ -206,8 +201,7 @@ namespace Borland.Vcl {
         public bool Checked {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                bool result = base.Checked;
-                return result;
+                return base.Checked;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
@@ -218,8 +212,7 @@ namespace Borland.Vcl {
         public TPopupMenu DropdownMenu {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                TPopupMenu result = base.DropdownMenu;
-                return result;
+                return base.DropdownMenu;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
@@ -231,8 +224,7 @@ namespace Borland.Vcl {
         public bool Enabled {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                bool result = base.Enabled;
-                return result;
+                return base.Enabled;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
@@ -244,8 +236,7 @@ namespace Borland.Vcl {
         public bool EnableDropdown {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                bool result = base.EnableDropdown;
-                return result;
+                return base.EnableDropdown;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
@@ -257,8 +248,7 @@ namespace Borland.Vcl {
         public int GroupIndex {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                int result = base.GroupIndex;
-                return result;
+                return base.GroupIndex;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             [param: System.Runtime.InteropServices.In]
@@ -271,8 +261,7 @@ namespace Borland.Vcl {
         public THelpContext HelpContext {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                THelpContext result = base.HelpContext;
-                return result;
+                return base.HelpContext;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
@@ -283,8 +272,7 @@ namespace Borland.Vcl {
         public string HelpKeyword {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                string result = base.HelpKeyword;
-                return result;
+                return base.HelpKeyword;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             [param: System.Runtime.InteropServices.In]
@@ -297,8 +285,7 @@ namespace Borland.Vcl {
         public THelpType HelpType {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                THelpType result = base.HelpType;
-                return result;
+                return base.HelpType;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
@@ -309,8 +296,7 @@ namespace Borland.Vcl {
         public string Hint {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                string result = base.Hint;
-                return result;
+                return base.Hint;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             [param: System.Runtime.InteropServices.In]
@@ -325,8 +311,7 @@ namespace Borland.Vcl {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             [return: TImageIndex]
             get {
-                int result = base.ImageIndex;
-                return result;
+                return base.ImageIndex;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             [param: TImageIndex]
@@ -338,8 +323,7 @@ namespace Borland.Vcl {
         public TPopupMenu PopupMenu {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                TPopupMenu result = base.PopupMenu;
-                return result;
+                return base.PopupMenu;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
@@ -351,8 +335,7 @@ namespace Borland.Vcl {
         public TShortCut ShortCut {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                TShortCut result = base.ShortCut;
-                return result;
+                return base.ShortCut;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
@@ -363,8 +346,7 @@ namespace Borland.Vcl {
         public TShortCutList SecondaryShortCuts {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                TShortCutList result = base.SecondaryShortCuts;
-                return result;
+                return base.SecondaryShortCuts;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             [param: System.Runtime.InteropServices.In]
@@ -377,16 +359,14 @@ namespace Borland.Vcl {
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public bool stored_SecondaryShortCuts() {
-            bool result = base.stored_SecondaryShortCuts();
-            return result;
+            return base.stored_SecondaryShortCuts();
         }
         [System.ComponentModel.Browsable(true)]
         [System.ComponentModel.DefaultValue((short)-1)]
         public bool Visible {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                bool result = base.Visible;
-                return result;
+                return base.Visible;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
@@ -400,8 +380,7 @@ namespace Borland.Vcl {
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public TNotifyEvent get_OnExecute() {
-            TNotifyEvent result = base.get_OnExecute();
-            return result;
+            return base.get_OnExecute();
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public void set_OnExecute(TNotifyEvent Value) {
@@ -423,8 +402,7 @@ namespace Borland.Vcl {
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public THintEvent get_OnHint() {
-            THintEvent result = base.get_OnHint();
-            return result;
+            return base.get_OnHint();
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public void set_OnHint(THintEvent Value) {
@@ -442,8 +420,7 @@ namespace Borland.Vcl {
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public TNotifyEvent get_OnUpdate() {
-            TNotifyEvent result = base.get_OnUpdate();
-            return result;
+            return base.get_OnUpdate();
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public void set_OnUpdate(TNotifyEvent Value) {
@@ -566,8 +543,7 @@ namespace Borland.Vcl {
         public bool InterceptMouse {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                bool result = this.interceptMouseEnabled;
-                return result;
+                return this.interceptMouseEnabled;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {

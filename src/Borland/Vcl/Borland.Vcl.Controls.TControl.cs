@@ -44,8 +44,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		protected internal Borland.Vcl.TNotifyEvent get_OnResize()
 		{
-			Borland.Vcl.TNotifyEvent result = this.resizeHandler;
-			return result;
+			return this.resizeHandler;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -74,8 +73,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		protected internal Borland.Vcl.TStartDockEvent get_OnStartDock()
 		{
-			Borland.Vcl.TStartDockEvent result = this.startDockHandler;
-			return result;
+			return this.startDockHandler;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -104,8 +102,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		protected internal Borland.Vcl.TStartDragEvent get_OnStartDrag()
 		{
-			Borland.Vcl.TStartDragEvent result = this.startDragHandler;
-			return result;
+			return this.startDragHandler;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -281,8 +278,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool Dragging()
 		{
-			bool result = (object.Equals(Borland.Vcl.Units.Controls.DragSourceControl, this)) ? true : false;
-			return result;
+			return (object.Equals(Borland.Vcl.Units.Controls.DragSourceControl, this)) ? true : false;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -333,8 +329,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				System.Boolean result = this.GetEnabled();
-				return result;
+				return this.GetEnabled();
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -345,8 +340,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool stored_Enabled()
 		{
-			bool result = this.ShouldStoreEnabled();
-			return result;
+			return this.ShouldStoreEnabled();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -365,8 +359,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual Borland.Vcl.TAlignment GetControlsAlignment()
 		{
-			Borland.Vcl.TAlignment result = Borland.Vcl.TAlignment.taLeftJustify;
-			return result;
+			return Borland.Vcl.TAlignment.taLeftJustify;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -381,8 +374,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual bool HasParent()
 		{
-			bool result = (this.ParentControl != null) ? true : false;
-			return result;
+			return (this.ParentControl != null) ? true : false;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -440,8 +432,7 @@ namespace Borland.Vcl
 			else {
 				Temp = 1;
 			}
-			bool result = Temp != 0;
-			return result;
+			return Temp != 0;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -741,8 +732,7 @@ namespace Borland.Vcl
 			else {
 				Temp = 1;
 			}
-			bool result = Temp != 0;
-			return result;
+			return Temp != 0;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -755,8 +745,7 @@ namespace Borland.Vcl
 			else {
 				Temp = 1;
 			}
-			bool result = Temp != 0;
-			return result;
+			return Temp != 0;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -822,15 +811,13 @@ namespace Borland.Vcl
 			else {
 				Temp = 1;
 			}
-			bool result = Temp != 0;
-			return result;
+			return Temp != 0;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual Borland.Vcl.TDragImageList GetDragImages()
 		{
-			Borland.Vcl.TDragImageList result = null;
-			return result;
+			return null;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

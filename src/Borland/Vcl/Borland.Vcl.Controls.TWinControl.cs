@@ -620,8 +620,7 @@ namespace Borland.Vcl {
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal override bool CanResize(ref System.Int32 NewWidth, ref System.Int32 NewHeight) {
-			bool Result = base.CanResize(ref NewWidth, ref NewHeight);
-			return Result;
+			return base.CanResize(ref NewWidth, ref NewHeight);
 		}
 
 

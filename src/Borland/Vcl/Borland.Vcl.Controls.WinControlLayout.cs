@@ -706,8 +706,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private static bool PointsEqual([In] TPoint a, [In] TPoint b)
 		{
-			bool result = ((a.X == b.X) && (a.Y == b.Y));
-			return result;
+			return ((a.X == b.X) && (a.Y == b.Y));
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private static bool IsLayoutDefault([In] TWinControl a, [In] ref Persistence.FilerWrapper b)

@@ -45,8 +45,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				String tmpResult162 = context;
-				return tmpResult162;
+				return context;
 			}
 		}
 
@@ -56,8 +55,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				Int32 tmpResult155 = errorCode;
-				return tmpResult155;
+				return errorCode;
 			}
 		}
 
@@ -67,8 +65,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				Int32 tmpResult158 = previousError;
-				return tmpResult158;
+				return previousError;
 			}
 		}
 
@@ -78,8 +75,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				Exception tmpResult160 = originalException;
-				return tmpResult160;
+				return originalException;
 			}
 		}
 

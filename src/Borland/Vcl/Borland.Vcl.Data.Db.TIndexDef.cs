@@ -124,8 +124,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				String tmpResult384 = fields;
-				return tmpResult384;
+				return fields;
 			}
 		}
 
@@ -135,8 +134,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				String tmpResult398 = caseInsFields;
-				return tmpResult398;
+				return caseInsFields;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			[param: In]
@@ -152,8 +150,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				String tmpResult393 = descFields;
-				return tmpResult393;
+				return descFields;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			[param: In]
@@ -169,8 +166,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				String tmpResult395 = GetExpression();
-				return tmpResult395;
+				return GetExpression();
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			[param: In]
@@ -186,8 +182,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				String tmpResult399 = GetFields();
-				return tmpResult399;
+				return GetFields();
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			[param: In]
@@ -204,8 +199,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				TIndexOptions tmpResult372 = options;
-				return tmpResult372;
+				return options;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -220,8 +214,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				String tmpResult389 = source;
-				return tmpResult389;
+				return source;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			[param: In]
@@ -238,8 +231,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				Int32 tmpResult362 = groupingLevel;
-				return tmpResult362;
+				return groupingLevel;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set

@@ -17,8 +17,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				TIndexDef tmpResult399 = GetItem3(Index);
-				return tmpResult399;
+				return GetItem3(Index);
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -30,8 +29,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal TIndexDef GetItem3([In] Int32 Index)
 		{
-			TIndexDef tmpResult401 = (Object)base[Index] as TIndexDef;
-			return tmpResult401;
+			return (Object)base[Index] as TIndexDef;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -43,8 +41,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public TIndexDef AddIndexDef()
 		{
-			TIndexDef tmpResult495 = (Object)Add() as TIndexDef;
-			return tmpResult495;
+			return (Object)Add() as TIndexDef;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -219,8 +219,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal override int GetDataSize()
 		{
-			int result = 8;
-			return result;
+			return 8;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -362,8 +361,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				double result = this.GetAsFloat();
-				return result;
+				return this.GetAsFloat();
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -383,8 +381,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				bool result = this.isCurrency;
-				return result;
+				return this.isCurrency;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -399,8 +396,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				double maxValue = this.rangeMax;
-				return maxValue;
+				return this.rangeMax;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -415,8 +411,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				double minValue = this.rangeMin;
-				return minValue;
+				return this.rangeMin;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -435,8 +430,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				int precision = this.precisionDigits;
-				return precision;
+				return this.precisionDigits;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -518,8 +512,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				bool result = base.currency;
-				return result;
+				return base.currency;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -573,8 +566,7 @@ namespace Borland.Vcl
 		{
 			// The date field reports a 4-byte data size. Reads, writes and CopyData in
 			// TDateTimeField still move a full 64-bit value.
-			int result = 4;
-			return result;
+			return 4;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -701,8 +693,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal override double GetAsFloat()
 		{
-			double result = (double)this.GetAsDateTime();
-			return result;
+			return (double)this.GetAsDateTime();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -726,16 +717,14 @@ namespace Borland.Vcl
 			}
 			else
 			{
-				object result = Borland.Vcl.Units.Variants.Null();
-				return result;
+				return Borland.Vcl.Units.Variants.Null();
 			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal override unsafe int GetDataSize()
 		{
-			int result = sizeof(Borland.Delphi.TDateTime);
-			return result;
+			return sizeof(Borland.Delphi.TDateTime);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -743,8 +732,7 @@ namespace Borland.Vcl
 		{
 			// The default width is twice the data size plus 2. A 4-byte date or time field gets
 			// 10, an 8-byte value 18.
-			int result = (this.DataSize << 1) + 2;
-			return result;
+			return (this.DataSize << 1) + 2;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -878,8 +866,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				Borland.Delphi.TDateTime asDateTime = this.GetAsDateTime();
-				return asDateTime;
+				return this.GetAsDateTime();
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -894,8 +881,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				string text = this.displayFormatText;
-				return text;
+				return this.displayFormatText;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			[param: In()]
@@ -913,8 +899,7 @@ namespace Borland.Vcl
 			[return: TEditMask()]
 			get
 			{
-				string editMask = base.EditMask;
-				return editMask;
+				return base.EditMask;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			[param: In()]
@@ -976,8 +961,7 @@ namespace Borland.Vcl
 		{
 			// As with TDateField, the reported size is 4 bytes while the value moved in and out is
 			// 64-bit.
-			int result = 4;
-			return result;
+			return 4;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -31,8 +31,7 @@ namespace Borland.Vcl
 			[return: Variant]
 			get
 			{
-				object result = key;
-				return result;
+				return key;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			[param: Variant]
@@ -50,8 +49,7 @@ namespace Borland.Vcl
 			[return: Variant]
 			get
 			{
-				object result = entryValue;
-				return result;
+				return entryValue;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			[param: Variant]
@@ -208,29 +206,25 @@ namespace Borland.Vcl
 		{
 			// The parsing getters work on GetAsString, so a null field reaches them as an empty
 			// string, not as null.
-			TDateTime result = SysUtils.StrToDateTime(GetAsString());
-			return result;
+			return SysUtils.StrToDateTime(GetAsString());
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal override double GetAsFloat()
 		{
-			double result = SysUtils.StrToFloat(GetAsString());
-			return result;
+			return SysUtils.StrToFloat(GetAsString());
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal override int GetAsInteger()
 		{
-			int result = SysUtils.StrToInt(GetAsString());
-			return result;
+			return SysUtils.StrToInt(GetAsString());
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal override TSQLTimeStamp GetAsSqlTimeStamp()
 		{
-			TSQLTimeStamp result = TSQLTimeStamp.Parse(GetAsString());
-			return result;
+			return TSQLTimeStamp.Parse(GetAsString());
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -243,8 +237,7 @@ namespace Borland.Vcl
 			{
 				Value = "";
 			}
-			string result = Value;
-			return result;
+			return Value;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -269,15 +262,13 @@ namespace Borland.Vcl
 		{
 			// This is one byte more than Size, so the default Size 20 gives 21. It matches the
 			// Size + 1 buffer that SetAsString writes for ordinary fields.
-			int result = Size + 1;
-			return result;
+			return Size + 1;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal override int GetDefaultWidth()
 		{
-			int result = Size;
-			return result;
+			return Size;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -415,8 +406,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				string asString = GetAsString();
-				return asString;
+				return GetAsString();
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			[param: In]
@@ -434,8 +424,7 @@ namespace Borland.Vcl
 			[return: TEditMask]
 			get
 			{
-				string editMask = base.EditMask;
-				return editMask;
+				return base.EditMask;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			[param: In]
@@ -453,8 +442,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				bool result = fixedChar;
-				return result;
+				return fixedChar;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -470,8 +458,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				int size = base.Size;
-				return size;
+				return base.Size;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -487,8 +474,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				bool result = transliterate;
-				return result;
+				return transliterate;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set

@@ -399,8 +399,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal override double GetAsFloat()
         {
-            double result = (double)GetAsDateTime();
-            return result;
+            return (double)GetAsDateTime();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -181,8 +181,7 @@ namespace Borland.Vcl
  		[SuppressMessage("Microsoft.Portability", "CA1901:PInvokeDeclarationsShouldBePortable")]
 		protected internal virtual Borland.Delphi.LongBool LaunchDialog(System.IntPtr DialogData)
 		{
-			Borland.Delphi.LongBool LaunchDialog_Result = (Borland.Delphi.LongBool) 0;
-            return LaunchDialog_Result;
+			return (Borland.Delphi.LongBool) 0;
 		}
 		#endregion
 		
@@ -254,8 +253,7 @@ namespace Borland.Vcl
  		[SuppressMessage("Microsoft.Portability", "CA1901:PInvokeDeclarationsShouldBePortable")]
 			get
 				{
-					System.UInt32 __result = HelpMsg_0;
-					return __result;
+					return HelpMsg_0;
 				}
 			 
 	 	[SuppressMessage("Microsoft.Maintainability", "CA1502:AvoidExcessiveComplexity")]
@@ -274,8 +272,7 @@ namespace Borland.Vcl
  		[SuppressMessage("Microsoft.Portability", "CA1901:PInvokeDeclarationsShouldBePortable")]
 			get
 				{
-					string __result = templateName;
-					return __result;
+					return templateName;
 				}
 			 
 	 	[SuppressMessage("Microsoft.Maintainability", "CA1502:AvoidExcessiveComplexity")]
@@ -293,8 +290,7 @@ namespace Borland.Vcl
  		[SuppressMessage("Microsoft.Portability", "CA1901:PInvokeDeclarationsShouldBePortable")]
 			get
 				{
-					System.IntPtr __result = templateModuleHandle;
-					return __result;
+					return templateModuleHandle;
 				}
 			 
 	 	[SuppressMessage("Microsoft.Maintainability", "CA1502:AvoidExcessiveComplexity")]
@@ -313,8 +309,7 @@ namespace Borland.Vcl
  		[SuppressMessage("Microsoft.Portability", "CA1901:PInvokeDeclarationsShouldBePortable")]
 			get
 				{
-					System.IntPtr __result = windowHandle;
-					return __result;
+					return windowHandle;
 				}
 		}
 
@@ -325,8 +320,7 @@ namespace Borland.Vcl
  		[SuppressMessage("Microsoft.Portability", "CA1901:PInvokeDeclarationsShouldBePortable")]
 			get
 				{
-					bool __result = ctl3DEnabled;
-					return __result;
+					return ctl3DEnabled;
 				}
 			 
 	 	[SuppressMessage("Microsoft.Maintainability", "CA1502:AvoidExcessiveComplexity")]
@@ -348,8 +342,7 @@ namespace Borland.Vcl
  		[SuppressMessage("Microsoft.Portability", "CA1901:PInvokeDeclarationsShouldBePortable")]
 			get
 				{
-					THelpContext __result = helpContextValue;
-					return __result;
+					return helpContextValue;
 				}
 			 
 	 	[SuppressMessage("Microsoft.Maintainability", "CA1502:AvoidExcessiveComplexity")]
@@ -639,8 +632,7 @@ namespace Borland.Vcl
 			[return: Variant]
 			get
 				{
-					object __result = GetTag();
-					return __result;
+					return GetTag();
 				}
 			[param: Variant]
 			set
@@ -1371,8 +1363,7 @@ namespace Borland.Vcl
             [SuppressMessage("Microsoft.Portability", "CA1901:PInvokeDeclarationsShouldBePortable")]
             public virtual object CreateInstance(System.ComponentModel.Component AOwner)
             {
-                object Result = null;
-				return Result;
+                return null;
             }
 			
 			#region UpdateRegistry method for TCommonDialog.CommonDialogClass 

@@ -41,8 +41,7 @@ namespace Borland.Vcl {
       protected internal override Borland.Delphi.LongBool LaunchDialog(global::System.IntPtr DialogData)
       {
           // Nonzero means the user confirmed; zero covers both cancel and failure.
-          Borland.Delphi.LongBool result = CommonDialogs.CommonDialogNative.PrintDlg(DialogData);
-          return result;
+          return CommonDialogs.CommonDialogNative.PrintDlg(DialogData);
       }
       [MethodImpl(MethodImplOptions.NoInlining)]
       [System.Security.Permissions.UIPermissionAttribute(System.Security.Permissions.SecurityAction.LinkDemand, Window = System.Security.Permissions.UIPermissionWindow.SafeSubWindows)]
@@ -216,8 +215,7 @@ namespace Borland.Vcl {
           [MethodImpl(MethodImplOptions.NoInlining)]
           get
           {
-              System.Boolean result = this.CollateValue;
-              return result;
+              return this.CollateValue;
           }
           [MethodImpl(MethodImplOptions.NoInlining)]
           set
@@ -232,8 +230,7 @@ namespace Borland.Vcl {
           [MethodImpl(MethodImplOptions.NoInlining)]
           get
           {
-              System.Int32 result = this.CopiesValue;
-              return result;
+              return this.CopiesValue;
           }
           [MethodImpl(MethodImplOptions.NoInlining)]
           set
@@ -248,8 +245,7 @@ namespace Borland.Vcl {
           [MethodImpl(MethodImplOptions.NoInlining)]
           get
           {
-              System.Int32 result = this.FromPageValue;
-              return result;
+              return this.FromPageValue;
           }
           [MethodImpl(MethodImplOptions.NoInlining)]
           set
@@ -264,8 +260,7 @@ namespace Borland.Vcl {
           [MethodImpl(MethodImplOptions.NoInlining)]
           get
           {
-              System.Int32 result = this.MinPageValue;
-              return result;
+              return this.MinPageValue;
           }
           [MethodImpl(MethodImplOptions.NoInlining)]
           set
@@ -280,8 +275,7 @@ namespace Borland.Vcl {
           [MethodImpl(MethodImplOptions.NoInlining)]
           get
           {
-              System.Int32 result = this.MaxPageValue;
-              return result;
+              return this.MaxPageValue;
           }
           [MethodImpl(MethodImplOptions.NoInlining)]
           set
@@ -296,8 +290,7 @@ namespace Borland.Vcl {
           [MethodImpl(MethodImplOptions.NoInlining)]
           get
           {
-              TPrintDialogOptions result = this.OptionsValue;
-              return result;
+              return this.OptionsValue;
           }
           [MethodImpl(MethodImplOptions.NoInlining)]
           set
@@ -312,8 +305,7 @@ namespace Borland.Vcl {
           [MethodImpl(MethodImplOptions.NoInlining)]
           get
           {
-              System.Boolean result = this.PrintToFileValue;
-              return result;
+              return this.PrintToFileValue;
           }
           [MethodImpl(MethodImplOptions.NoInlining)]
           set
@@ -328,8 +320,7 @@ namespace Borland.Vcl {
           [MethodImpl(MethodImplOptions.NoInlining)]
           get
           {
-              TPrintRange result = this.PrintRangeValue;
-              return result;
+              return this.PrintRangeValue;
           }
           [MethodImpl(MethodImplOptions.NoInlining)]
           set
@@ -344,8 +335,7 @@ namespace Borland.Vcl {
           [MethodImpl(MethodImplOptions.NoInlining)]
           get
           {
-              System.Int32 result = this.ToPageValue;
-              return result;
+              return this.ToPageValue;
           }
           [MethodImpl(MethodImplOptions.NoInlining)]
           set

@@ -25,8 +25,7 @@ namespace Borland.Vcl {
     public class TCaption : TUniqueTypeModifier {
         public static System.Type GetImplType() {
             // Must match the TAlias type above.
-            var result = typeof(string);
-            return result;
+            return typeof(string);
         }
     }
 }

@@ -68,8 +68,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public System.Boolean stored_Anchors()
 		{
-			System.Boolean result = base.stored_Anchors();
-			return result;
+			return base.stored_Anchors();
 		}
 
 		/// <summary>
@@ -115,8 +114,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public System.Boolean stored_Ctl3D()
 		{
-			System.Boolean result = base.stored_Ctl3D();
-			return result;
+			return base.stored_Ctl3D();
 		}
 
 		[Browsable(true)]
@@ -170,8 +168,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public System.Boolean stored_Enabled()
 		{
-			System.Boolean result = base.stored_Enabled();
-			return result;
+			return base.stored_Enabled();
 		}
 
 		[DefaultValue((short)(-1))]
@@ -208,8 +205,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public System.Boolean stored_Font()
 		{
-			System.Boolean result = base.stored_Font();
-			return result;
+			return base.stored_Font();
 		}
 
 		[Browsable(true)]
@@ -282,8 +278,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public System.Boolean stored_BiDiMode()
 		{
-			System.Boolean result = base.stored_BiDiMode();
-			return result;
+			return base.stored_BiDiMode();
 		}
 
 		[Browsable(true)]
@@ -320,8 +315,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public System.Boolean stored_Caption()
 		{
-			System.Boolean result = base.stored_Caption();
-			return result;
+			return base.stored_Caption();
 		}
 
 		[Browsable(true)]
@@ -362,8 +356,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public System.Boolean stored_Color()
 		{
-			System.Boolean result = base.stored_Color();
-			return result;
+			return base.stored_Color();
 		}
 
 		[DefaultValue(-16777211)]
@@ -464,8 +457,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public System.Boolean stored_ShowHint()
 		{
-			System.Boolean result = base.stored_ShowHint();
-			return result;
+			return base.stored_ShowHint();
 		}
 
 		[Browsable(true)]
@@ -518,8 +510,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public System.Boolean stored_Visible()
 		{
-			System.Boolean result = base.stored_Visible();
-			return result;
+			return base.stored_Visible();
 		}
 
 		[DefaultValue((short)(-1))]

@@ -59,8 +59,7 @@ namespace Borland.Vcl
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal string GetActivePageName()
         {
-            string a = this.pageStrings.get_Strings(this.activeIndex);
-            return a;
+            return this.pageStrings.get_Strings(this.activeIndex);
         }
 
         /// <summary>
@@ -292,8 +291,7 @@ namespace Borland.Vcl
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                string a = this.GetActivePageName();
-                return a;
+                return this.GetActivePageName();
             }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -311,8 +309,7 @@ namespace Borland.Vcl
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public bool stored_ActivePage()
         {
-            bool a = false;
-            return a;
+            return false;
         }
 
         /// <summary>
@@ -327,8 +324,7 @@ namespace Borland.Vcl
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                Borland.Vcl.TAlign a = base.Align;
-                return a;
+                return base.Align;
             }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -345,8 +341,7 @@ namespace Borland.Vcl
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                Borland.Vcl.TAnchors a = base.Anchors;
-                return a;
+                return base.Anchors;
             }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -359,8 +354,7 @@ namespace Borland.Vcl
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public new bool stored_Anchors()
         {
-            bool a = base.stored_Anchors();
-            return a;
+            return base.stored_Anchors();
         }
 
         [System.ComponentModel.Browsable(true)]
@@ -370,8 +364,7 @@ namespace Borland.Vcl
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                Borland.Vcl.TColor a = base.Color;
-                return a;
+                return base.Color;
             }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -384,8 +377,7 @@ namespace Borland.Vcl
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public new bool stored_Color()
         {
-            bool a = base.stored_Color();
-            return a;
+            return base.stored_Color();
         }
 
         [System.ComponentModel.Browsable(true)]
@@ -394,8 +386,7 @@ namespace Borland.Vcl
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                bool a = base.Ctl3D;
-                return a;
+                return base.Ctl3D;
             }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -408,8 +399,7 @@ namespace Borland.Vcl
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public new bool stored_Ctl3D()
         {
-            bool a = base.stored_Ctl3D();
-            return a;
+            return base.stored_Ctl3D();
         }
 
         [System.ComponentModel.Browsable(true)]
@@ -419,8 +409,7 @@ namespace Borland.Vcl
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                Borland.Vcl.TCursor a = base.DragCursor;
-                return a;
+                return base.DragCursor;
             }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -437,8 +426,7 @@ namespace Borland.Vcl
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                Borland.Vcl.TDragKind a = base.DragKind;
-                return a;
+                return base.DragKind;
             }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -455,8 +443,7 @@ namespace Borland.Vcl
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                Borland.Vcl.TDragMode a = base.DragMode;
-                return a;
+                return base.DragMode;
             }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -472,8 +459,7 @@ namespace Borland.Vcl
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                Borland.Vcl.TFont a = base.Font;
-                return a;
+                return base.Font;
             }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -486,8 +472,7 @@ namespace Borland.Vcl
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public new bool stored_Font()
         {
-            bool a = base.stored_Font();
-            return a;
+            return base.stored_Font();
         }
 
         [System.ComponentModel.DefaultValue((short)(-1))]
@@ -497,8 +482,7 @@ namespace Borland.Vcl
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                bool a = base.Enabled;
-                return a;
+                return base.Enabled;
             }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -511,8 +495,7 @@ namespace Borland.Vcl
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public new bool stored_Enabled()
         {
-            bool a = base.stored_Enabled();
-            return a;
+            return base.stored_Enabled();
         }
 
         [System.ComponentModel.Browsable(true)]
@@ -521,8 +504,7 @@ namespace Borland.Vcl
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                Borland.Vcl.TSizeConstraints a = base.Constraints;
-                return a;
+                return base.Constraints;
             }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -544,8 +526,7 @@ namespace Borland.Vcl
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                int a = this.activeIndex;
-                return a;
+                return this.activeIndex;
             }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -565,8 +546,7 @@ namespace Borland.Vcl
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                Borland.Vcl.TStrings a = this.pageStrings;
-                return a;
+                return this.pageStrings;
             }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -583,8 +563,7 @@ namespace Borland.Vcl
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public bool stored_Pages()
         {
-            bool a = false;
-            return a;
+            return false;
         }
 
         [System.ComponentModel.DefaultValue((short)(-1))]
@@ -594,8 +573,7 @@ namespace Borland.Vcl
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                bool a = base.ParentColor;
-                return a;
+                return base.ParentColor;
             }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -612,8 +590,7 @@ namespace Borland.Vcl
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                bool a = base.ParentCtl3D;
-                return a;
+                return base.ParentCtl3D;
             }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -630,8 +607,7 @@ namespace Borland.Vcl
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                bool a = base.ParentFont;
-                return a;
+                return base.ParentFont;
             }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -648,8 +624,7 @@ namespace Borland.Vcl
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                bool a = base.ParentShowHint;
-                return a;
+                return base.ParentShowHint;
             }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -665,8 +640,7 @@ namespace Borland.Vcl
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                Borland.Vcl.TPopupMenu a = base.PopupMenu;
-                return a;
+                return base.PopupMenu;
             }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -682,8 +656,7 @@ namespace Borland.Vcl
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                bool a = base.ShowHint;
-                return a;
+                return base.ShowHint;
             }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -696,8 +669,7 @@ namespace Borland.Vcl
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public new bool stored_ShowHint()
         {
-            bool a = base.stored_ShowHint();
-            return a;
+            return base.stored_ShowHint();
         }
 
         [System.ComponentModel.DefaultValue((short)(-1))]
@@ -707,8 +679,7 @@ namespace Borland.Vcl
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                Borland.Vcl.TTabOrder a = base.TabOrder;
-                return a;
+                return base.TabOrder;
             }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -725,8 +696,7 @@ namespace Borland.Vcl
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                bool a = base.TabStop;
-                return a;
+                return base.TabStop;
             }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -743,8 +713,7 @@ namespace Borland.Vcl
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                bool a = base.Visible;
-                return a;
+                return base.Visible;
             }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -757,8 +726,7 @@ namespace Borland.Vcl
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public new bool stored_Visible()
         {
-            bool a = base.stored_Visible();
-            return a;
+            return base.stored_Visible();
         }
 
         /// <summary>
@@ -768,8 +736,7 @@ namespace Borland.Vcl
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public new Borland.Vcl.TNotifyEvent get_OnClick()
         {
-            Borland.Vcl.TNotifyEvent a = base.get_OnClick();
-            return a;
+            return base.get_OnClick();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -781,8 +748,7 @@ namespace Borland.Vcl
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public new bool stored_OnClick()
         {
-            bool a = base.stored_OnClick();
-            return a;
+            return base.stored_OnClick();
         }
 
         public new event Borland.Vcl.TNotifyEvent OnClick
@@ -803,8 +769,7 @@ namespace Borland.Vcl
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public new Borland.Vcl.TContextPopupEvent get_OnContextPopup()
         {
-            Borland.Vcl.TContextPopupEvent a = base.get_OnContextPopup();
-            return a;
+            return base.get_OnContextPopup();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -831,8 +796,7 @@ namespace Borland.Vcl
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public new Borland.Vcl.TNotifyEvent get_OnDblClick()
         {
-            Borland.Vcl.TNotifyEvent a = base.get_OnDblClick();
-            return a;
+            return base.get_OnDblClick();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -859,8 +823,7 @@ namespace Borland.Vcl
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public new Borland.Vcl.TDragDropEvent get_OnDragDrop()
         {
-            Borland.Vcl.TDragDropEvent a = base.get_OnDragDrop();
-            return a;
+            return base.get_OnDragDrop();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -887,8 +850,7 @@ namespace Borland.Vcl
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public new Borland.Vcl.TDragOverEvent get_OnDragOver()
         {
-            Borland.Vcl.TDragOverEvent a = base.get_OnDragOver();
-            return a;
+            return base.get_OnDragOver();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -915,8 +877,7 @@ namespace Borland.Vcl
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public new Borland.Vcl.TEndDragEvent get_OnEndDock()
         {
-            Borland.Vcl.TEndDragEvent a = base.get_OnEndDock();
-            return a;
+            return base.get_OnEndDock();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -943,8 +904,7 @@ namespace Borland.Vcl
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public new Borland.Vcl.TEndDragEvent get_OnEndDrag()
         {
-            Borland.Vcl.TEndDragEvent a = base.get_OnEndDrag();
-            return a;
+            return base.get_OnEndDrag();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -971,8 +931,7 @@ namespace Borland.Vcl
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public new Borland.Vcl.TNotifyEvent get_OnEnter()
         {
-            Borland.Vcl.TNotifyEvent a = base.get_OnEnter();
-            return a;
+            return base.get_OnEnter();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -999,8 +958,7 @@ namespace Borland.Vcl
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public new Borland.Vcl.TNotifyEvent get_OnExit()
         {
-            Borland.Vcl.TNotifyEvent a = base.get_OnExit();
-            return a;
+            return base.get_OnExit();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -1027,8 +985,7 @@ namespace Borland.Vcl
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public new Borland.Vcl.TMouseActivateEvent get_OnMouseActivate()
         {
-            Borland.Vcl.TMouseActivateEvent a = base.get_OnMouseActivate();
-            return a;
+            return base.get_OnMouseActivate();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -1055,8 +1012,7 @@ namespace Borland.Vcl
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public new Borland.Vcl.TMouseEvent get_OnMouseDown()
         {
-            Borland.Vcl.TMouseEvent a = base.get_OnMouseDown();
-            return a;
+            return base.get_OnMouseDown();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -1083,8 +1039,7 @@ namespace Borland.Vcl
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public new Borland.Vcl.TNotifyEvent get_OnMouseEnter()
         {
-            Borland.Vcl.TNotifyEvent a = base.get_OnMouseEnter();
-            return a;
+            return base.get_OnMouseEnter();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -1111,8 +1066,7 @@ namespace Borland.Vcl
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public new Borland.Vcl.TNotifyEvent get_OnMouseLeave()
         {
-            Borland.Vcl.TNotifyEvent a = base.get_OnMouseLeave();
-            return a;
+            return base.get_OnMouseLeave();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -1139,8 +1093,7 @@ namespace Borland.Vcl
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public new Borland.Vcl.TMouseMoveEvent get_OnMouseMove()
         {
-            Borland.Vcl.TMouseMoveEvent a = base.get_OnMouseMove();
-            return a;
+            return base.get_OnMouseMove();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -1167,8 +1120,7 @@ namespace Borland.Vcl
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public new Borland.Vcl.TMouseEvent get_OnMouseUp()
         {
-            Borland.Vcl.TMouseEvent a = base.get_OnMouseUp();
-            return a;
+            return base.get_OnMouseUp();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -1195,8 +1147,7 @@ namespace Borland.Vcl
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public Borland.Vcl.TNotifyEvent get_OnPageChanged()
         {
-            Borland.Vcl.TNotifyEvent a = this.pageChangedHandler;
-            return a;
+            return this.pageChangedHandler;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -1232,8 +1183,7 @@ namespace Borland.Vcl
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public new Borland.Vcl.TStartDockEvent get_OnStartDock()
         {
-            Borland.Vcl.TStartDockEvent a = base.get_OnStartDock();
-            return a;
+            return base.get_OnStartDock();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -1260,8 +1210,7 @@ namespace Borland.Vcl
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public new Borland.Vcl.TStartDragEvent get_OnStartDrag()
         {
-            Borland.Vcl.TStartDragEvent a = base.get_OnStartDrag();
-            return a;
+            return base.get_OnStartDrag();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]

@@ -158,15 +158,13 @@ namespace Borland.Vcl
 		internal bool NeedsScroll()
 		{
 			// Uses the extent without the changing and margin corrections.
-			bool result = scrollRange > this.GetClientExtent(false,false);
-			return result;
+			return scrollRange > this.GetClientExtent(false,false);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		internal bool IsNotSmooth()
 		{
-			bool result = !(isSmooth);
-			return result;
+			return !(isSmooth);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -490,8 +488,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		internal bool IsAutoScrollOff()
 		{
-			bool result = !(control.AutoScroll);
-			return result;
+			return !(control.AutoScroll);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -577,8 +574,7 @@ namespace Borland.Vcl
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				TScrollBarKind Result = kind;
-				return Result;
+				return kind;
 			}
 		}
 
@@ -610,8 +606,7 @@ namespace Borland.Vcl
 			}
 			// Visible alone is not enough, because the window value must also carry this bar's
 			// flag.
-			bool result = Visible && THandleHelper.op_BitwiseAnd(Interop.NativeMethods.GetWindowLong(control.Handle, -16), flag) != 0L;
-			return result;
+			return Visible && THandleHelper.op_BitwiseAnd(Interop.NativeMethods.GetWindowLong(control.Handle, -16), flag) != 0L;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -670,8 +665,7 @@ namespace Borland.Vcl
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				int Result = GetScrollPos();
-				return Result;
+				return GetScrollPos();
 			}
 		}
 
@@ -682,8 +676,7 @@ namespace Borland.Vcl
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				int Result = buttonSize;
-				return Result;
+				return buttonSize;
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
@@ -699,8 +692,7 @@ namespace Borland.Vcl
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				TColor Result = color;
-				return Result;
+				return color;
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
@@ -716,8 +708,7 @@ namespace Borland.Vcl
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				TScrollBarInc Result = increment;
-				return Result;
+				return increment;
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
@@ -729,8 +720,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public bool stored_Increment()
 		{
-			bool result = IsNotSmooth();
-			return result;
+			return IsNotSmooth();
 		}
 
 		[System.ComponentModel.DefaultValue((short)0)]
@@ -740,8 +730,7 @@ namespace Borland.Vcl
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				ushort Result = margin;
-				return Result;
+				return margin;
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
@@ -757,8 +746,7 @@ namespace Borland.Vcl
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				bool Result = parentColor;
-				return Result;
+				return parentColor;
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
@@ -774,8 +762,7 @@ namespace Borland.Vcl
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				int Result = scrollPosition;
-				return Result;
+				return scrollPosition;
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
@@ -791,8 +778,7 @@ namespace Borland.Vcl
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				int Result = scrollRange;
-				return Result;
+				return scrollRange;
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
@@ -804,8 +790,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public bool stored_Range()
 		{
-			bool result = IsAutoScrollOff();
-			return result;
+			return IsAutoScrollOff();
 		}
 
 		[System.ComponentModel.DefaultValue((short)0)]
@@ -815,8 +800,7 @@ namespace Borland.Vcl
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				bool Result = isSmooth;
-				return Result;
+				return isSmooth;
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
@@ -832,8 +816,7 @@ namespace Borland.Vcl
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				int Result = size;
-				return Result;
+				return size;
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
@@ -849,8 +832,7 @@ namespace Borland.Vcl
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				TScrollBarStyle Result = style;
-				return Result;
+				return style;
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
@@ -866,8 +848,7 @@ namespace Borland.Vcl
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				int Result = thumbSize;
-				return Result;
+				return thumbSize;
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
@@ -883,8 +864,7 @@ namespace Borland.Vcl
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				bool Result = isTracking;
-				return Result;
+				return isTracking;
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
@@ -900,8 +880,7 @@ namespace Borland.Vcl
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				bool Result = isVisible;
-				return Result;
+				return isVisible;
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
@@ -1038,8 +1017,7 @@ namespace Borland.Vcl
 			{
 				flag = 2097152;
 			}
-			bool result = THandleHelper.op_BitwiseAnd(Interop.NativeMethods.GetWindowLong(Self.control.Handle, -16), flag) != 0L;
-			return result;
+			return THandleHelper.op_BitwiseAnd(Interop.NativeMethods.GetWindowLong(Self.control.Handle, -16), flag) != 0L;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -185,8 +185,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         protected internal TNotifyEvent get_OnCreate()
         {
-            TNotifyEvent handler = CreateHandler;
-            return handler;
+            return CreateHandler;
         }
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         protected internal void set_OnCreate(TNotifyEvent Value)
@@ -222,8 +221,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         protected internal TNotifyEvent get_OnDblClick()
         {
-            TNotifyEvent handler = base.get_OnDblClick();
-            return handler;
+            return base.get_OnDblClick();
         }
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         protected internal void set_OnDblClick(TNotifyEvent Value)
@@ -257,8 +255,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         protected internal TNotifyEvent get_OnDestroy()
         {
-            TNotifyEvent handler = DestroyHandler;
-            return handler;
+            return DestroyHandler;
         }
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         protected internal void set_OnDestroy(TNotifyEvent Value)
@@ -290,8 +287,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         protected internal TNotifyEvent get_OnDeactivate()
         {
-            TNotifyEvent handler = DeactivateHandler;
-            return handler;
+            return DeactivateHandler;
         }
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         protected internal void set_OnDeactivate(TNotifyEvent Value)
@@ -323,8 +319,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         protected internal TDragDropEvent get_OnDragDrop()
         {
-            TDragDropEvent handler = base.get_OnDragDrop();
-            return handler;
+            return base.get_OnDragDrop();
         }
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         protected internal void set_OnDragDrop(TDragDropEvent Value)
@@ -355,8 +350,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         protected internal TDragOverEvent get_OnDragOver()
         {
-            TDragOverEvent handler = base.get_OnDragOver();
-            return handler;
+            return base.get_OnDragOver();
         }
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         protected internal void set_OnDragOver(TDragOverEvent Value)
@@ -391,8 +385,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         protected internal THelpEvent get_OnHelp()
         {
-            THelpEvent handler = HelpHandler;
-            return handler;
+            return HelpHandler;
         }
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         protected internal void set_OnHelp(THelpEvent Value)
@@ -417,8 +410,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         protected internal TNotifyEvent get_OnHide()
         {
-            TNotifyEvent handler = OnHide2;
-            return handler;
+            return OnHide2;
         }
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         protected internal void set_OnHide(TNotifyEvent Value)
@@ -450,8 +442,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         protected internal TKeyEvent get_OnKeyDown()
         {
-            TKeyEvent handler = base.get_OnKeyDown();
-            return handler;
+            return base.get_OnKeyDown();
         }
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         protected internal void set_OnKeyDown(TKeyEvent Value)
@@ -482,8 +473,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         protected internal TKeyPressEvent get_OnKeyPress()
         {
-            TKeyPressEvent handler = base.get_OnKeyPress();
-            return handler;
+            return base.get_OnKeyPress();
         }
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         protected internal void set_OnKeyPress(TKeyPressEvent Value)
@@ -514,8 +504,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         protected internal TKeyEvent get_OnKeyUp()
         {
-            TKeyEvent handler = base.get_OnKeyUp();
-            return handler;
+            return base.get_OnKeyUp();
         }
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         protected internal void set_OnKeyUp(TKeyEvent Value)
@@ -546,8 +535,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         protected internal TMouseActivateEvent get_OnMouseActivate()
         {
-            TMouseActivateEvent handler = base.get_OnMouseActivate();
-            return handler;
+            return base.get_OnMouseActivate();
         }
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         protected internal void set_OnMouseActivate(TMouseActivateEvent Value)
@@ -578,8 +566,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         protected internal TMouseEvent get_OnMouseDown()
         {
-            TMouseEvent handler = base.get_OnMouseDown();
-            return handler;
+            return base.get_OnMouseDown();
         }
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         protected internal void set_OnMouseDown(TMouseEvent Value)
@@ -610,8 +597,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         protected internal TMouseMoveEvent get_OnMouseMove()
         {
-            TMouseMoveEvent handler = base.get_OnMouseMove();
-            return handler;
+            return base.get_OnMouseMove();
         }
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         protected internal void set_OnMouseMove(TMouseMoveEvent Value)
@@ -642,8 +628,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         protected internal TMouseEvent get_OnMouseUp()
         {
-            TMouseEvent handler = base.get_OnMouseUp();
-            return handler;
+            return base.get_OnMouseUp();
         }
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         protected internal void set_OnMouseUp(TMouseEvent Value)
@@ -674,8 +659,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         protected internal TNotifyEvent get_OnPaint()
         {
-            TNotifyEvent handler = OnPaint2;
-            return handler;
+            return OnPaint2;
         }
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         protected internal void set_OnPaint(TNotifyEvent Value)
@@ -707,8 +691,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         protected internal TNotifyEvent get_OnResize()
         {
-            TNotifyEvent handler = base.get_OnResize();
-            return handler;
+            return base.get_OnResize();
         }
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         protected internal void set_OnResize(TNotifyEvent Value)
@@ -739,8 +722,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         protected internal TShortCutEvent get_OnShortCut()
         {
-            TShortCutEvent handler = ShortCutHandler;
-            return handler;
+            return ShortCutHandler;
         }
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         protected internal void set_OnShortCut(TShortCutEvent Value)
@@ -768,8 +750,7 @@ namespace Borland.Vcl
             // OnShow reads and writes the OnDestroy2 field, which is separate from the
             // DestroyHandler field behind OnDestroy. Setting one of these events never changes the
             // other.
-            TNotifyEvent handler = OnDestroy2;
-            return handler;
+            return OnDestroy2;
         }
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         protected internal void set_OnShow(TNotifyEvent Value)

@@ -391,8 +391,7 @@ namespace Borland.Vcl
         public virtual bool WantChildKey(TControl Child, ref TMessage Message)
         {
             // Always returns false. Subclasses override this to take keys meant for a child.
-            bool result = false;
-            return result;
+            return false;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -413,8 +412,7 @@ namespace Borland.Vcl
             [UIPermission(SecurityAction.LinkDemand, Window = UIPermissionWindow.AllWindows)]
             get
             {
-                TCustomForm result = PopupParentForm;
-                return result;
+                return PopupParentForm;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             [UIPermission(SecurityAction.LinkDemand, Window = UIPermissionWindow.AllWindows)]
@@ -452,8 +450,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                bool result = IsActive;
-                return result;
+                return IsActive;
             }
         }
         [Browsable(false)]
@@ -462,8 +459,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TWinControl result = focusedControl;
-                return result;
+                return focusedControl;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -477,8 +473,7 @@ namespace Borland.Vcl
         {
             // The active control is streamed only for top-level forms. The other stored_ methods
             // that call IsTopLevelForm follow the same rule.
-            bool result = IsTopLevelForm();
-            return result;
+            return IsTopLevelForm();
         }
         [Browsable(false)]
         public TBasicAction Action
@@ -486,8 +481,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TBasicAction result = base.Action;
-                return result;
+                return base.Action;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -501,8 +495,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TWinControl result = ActiveOleWindow;
-                return result;
+                return ActiveOleWindow;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -516,8 +509,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TFormBorderStyle result = BorderStyleValue;
-                return result;
+                return BorderStyleValue;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -529,8 +521,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool stored_BorderStyle()
         {
-            bool result = IsTopLevelForm();
-            return result;
+            return IsTopLevelForm();
         }
         [Browsable(false)]
         public TCanvas Canvas
@@ -538,8 +529,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TCanvas result = GetCanvas();
-                return result;
+                return GetCanvas();
             }
         }
 
@@ -551,8 +541,7 @@ namespace Borland.Vcl
             [return: TCaption]
             get
             {
-                string result = base.Caption;
-                return result;
+                return base.Caption;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             [param: In]
@@ -566,8 +555,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool stored_Caption()
         {
-            bool result = IsTopLevelForm();
-            return result;
+            return IsTopLevelForm();
         }
         [Browsable(false)]
         public TColor Color
@@ -575,8 +563,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TColor result = base.Color;
-                return result;
+                return base.Color;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -588,8 +575,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool stored_Color()
         {
-            bool result = base.stored_Color();
-            return result;
+            return base.stored_Color();
         }
         [Browsable(false)]
         public IDesignerHook Designer
@@ -597,8 +583,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                IDesignerHook result = designerHook;
-                return result;
+                return designerHook;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -612,8 +597,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                bool result = IsDropTarget;
-                return result;
+                return IsDropTarget;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -627,8 +611,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TFont result = base.Font;
-                return result;
+                return base.Font;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -640,8 +623,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool stored_Font()
         {
-            bool result = base.stored_Font();
-            return result;
+            return base.stored_Font();
         }
         [Browsable(false)]
         public TFormState FormState
@@ -649,8 +631,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TFormState result = FFormState;
-                return result;
+                return FFormState;
             }
         }
         [Browsable(false)]
@@ -659,8 +640,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TGlassFrame result = glassFrame;
-                return result;
+                return glassFrame;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             [param: In]
@@ -675,8 +655,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                string result = HelpFilePath;
-                return result;
+                return HelpFilePath;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -690,8 +669,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                bool result = KeyPreviewEnabled;
-                return result;
+                return KeyPreviewEnabled;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -703,8 +681,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool stored_KeyPreview()
         {
-            bool result = IsTopLevelForm();
-            return result;
+            return IsTopLevelForm();
         }
         [Browsable(false)]
         public TMainMenu Menu
@@ -712,8 +689,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TMainMenu result = mainMenu;
-                return result;
+                return mainMenu;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -725,8 +701,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool stored_Menu()
         {
-            bool result = IsTopLevelForm();
-            return result;
+            return IsTopLevelForm();
         }
         [Browsable(false)]
         public TModalResult ModalResult
@@ -734,8 +709,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TModalResult result = ModalResultValue;
-                return result;
+                return ModalResultValue;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -750,8 +724,7 @@ namespace Borland.Vcl
             get
             {
                 // Worked out again on every read from the form's current position.
-                TMonitor result = FindCurrentMonitor();
-                return result;
+                return FindCurrentMonitor();
             }
         }
         [Browsable(false)]
@@ -760,8 +733,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                IOleForm result = OleForm;
-                return result;
+                return OleForm;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -775,8 +747,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TPopupMode result = popupMode;
-                return result;
+                return popupMode;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -790,8 +761,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                bool result = ScreenSnapEnabled;
-                return result;
+                return ScreenSnapEnabled;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -805,8 +775,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                int result = DefaultGap;
-                return result;
+                return DefaultGap;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -820,8 +789,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TWindowState result = WindowStateValue;
-                return result;
+                return WindowStateValue;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -833,8 +801,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool stored_WindowState()
         {
-            bool result = IsTopLevelForm();
-            return result;
+            return IsTopLevelForm();
         }
         [Browsable(false)]
         public int Height
@@ -842,8 +809,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                int result = base.Height;
-                return result;
+                return base.Height;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -857,8 +823,7 @@ namespace Borland.Vcl
         {
             // The size is streamed only when HasScrollRange is true, and Width follows the same
             // rule.
-            bool result = HasScrollRange();
-            return result;
+            return HasScrollRange();
         }
         [Browsable(false)]
         public int Width
@@ -866,8 +831,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                int result = base.Width;
-                return result;
+                return base.Width;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -879,8 +843,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool stored_Width()
         {
-            bool result = HasScrollRange();
-            return result;
+            return HasScrollRange();
         }
         [Browsable(true)]
         public int Left
@@ -888,8 +851,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                int result = GetDesignLeft();
-                return result;
+                return GetDesignLeft();
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -903,8 +865,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                int result = GetDesignTop();
-                return result;
+                return GetDesignTop();
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set

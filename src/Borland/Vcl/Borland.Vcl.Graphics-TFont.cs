@@ -54,8 +54,7 @@ namespace Borland.Vcl {
 		#region Instance
 
 		[MethodImpl(MethodImplOptions.NoInlining)] internal TFontData CloneFontData() {
-			TFontData Result = ((TFontData) (ResourceData)).Clone();
-			return Result;
+			return ((TFontData) (ResourceData)).Clone();
 		} // CloneFontData
 
 		/// <summary>
@@ -359,8 +358,7 @@ namespace Borland.Vcl {
 
 		[Browsable(false)] public IChangeNotifier FontAdapter {
 			[MethodImpl(MethodImplOptions.NoInlining)] get {
-                IChangeNotifier Result = Notifier;
-				return Result;
+                return Notifier;
 			} // get_FontAdapter
 			
 			[MethodImpl(MethodImplOptions.NoInlining)] set {
@@ -385,8 +383,7 @@ namespace Borland.Vcl {
 
 		[Browsable(false)] public int PixelsPerInch {
 			[MethodImpl(MethodImplOptions.NoInlining)] get {
-                int Result = PixelsPerInchValue;
-				return Result;
+                return PixelsPerInchValue;
 			} // get_PixelsPerInch
 			
 			[MethodImpl(MethodImplOptions.NoInlining)] set {
@@ -410,8 +407,7 @@ namespace Borland.Vcl {
 
 		[Browsable(true)] public TColor Color {
 			[MethodImpl(MethodImplOptions.NoInlining)] get {
-                TColor Result = FColor;
-				return Result;
+                return FColor;
 			} // get_Color
 			
 			[MethodImpl(MethodImplOptions.NoInlining)] set {

@@ -135,8 +135,7 @@ namespace Borland.Vcl {
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)] public TNotifyEvent get_OnChange() {
-			TNotifyEvent Result = ChangeHandler;
-			return Result;
+			return ChangeHandler;
 		} // get_OnChange
 		
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)] public void set_OnChange(TNotifyEvent Value) {

@@ -145,14 +145,12 @@ namespace Borland.Vcl
 		{
 			// The base class has no palette. Subclasses that keep one override this and
 			// SetPalette.
-			IntPtr result = IntPtr.Zero;
-			return result;
+			return IntPtr.Zero;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal virtual bool GetTransparent()
 		{
-			bool result = this.transparent;
-			return result;
+			return this.transparent;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal virtual void Progress(object Sender, TProgressStage Stage, byte PercentDone, bool RedrawNow, [In] TRect R, [In] string Msg)
@@ -241,8 +239,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				bool empty = GetEmpty();
-				return empty;
+				return GetEmpty();
 			}
 		}
 
@@ -252,8 +249,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				int height = GetHeight();
-				return height;
+				return GetHeight();
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -268,8 +264,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				bool result = this.modified;
-				return result;
+				return this.modified;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -286,8 +281,7 @@ namespace Borland.Vcl
 			[return: THandle]
 			get
 			{
-				IntPtr palette = GetPalette();
-				return palette;
+				return GetPalette();
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			[param: THandle]
@@ -303,8 +297,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				bool result = this.paletteModified;
-				return result;
+				return this.paletteModified;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -320,8 +313,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				bool result = GetTransparent();
-				return result;
+				return GetTransparent();
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -336,8 +328,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				int width = GetWidth();
-				return width;
+				return GetWidth();
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -349,8 +340,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public TNotifyEvent get_OnChange()
 		{
-			TNotifyEvent handler = this.changeHandler;
-			return handler;
+			return this.changeHandler;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -385,8 +375,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public TProgressEvent get_OnProgress()
 		{
-			TProgressEvent oNProgress = this.progressHandler;
-			return oNProgress;
+			return this.progressHandler;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public void set_OnProgress(TProgressEvent Value)
@@ -582,8 +571,7 @@ namespace Borland.Vcl
 			public virtual object NewInstance()
 			{
 				// TGraphic is abstract, so the base class reference creates no instance.
-				object result = null;
-				return result;
+				return null;
 			}
 		}
 	}

@@ -90,8 +90,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool stored_Anchors()
         {
-            bool result = base.stored_Anchors();
-            return result;
+            return base.stored_Anchors();
         }
 
         [Browsable(true)]
@@ -114,8 +113,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool stored_BiDiMode()
         {
-            bool result = base.stored_BiDiMode();
-            return result;
+            return base.stored_BiDiMode();
         }
 
         /// <summary>
@@ -148,8 +146,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool stored_Caption()
         {
-            bool result = base.stored_Caption();
-            return result;
+            return base.stored_Caption();
         }
 
         [DefaultValue(-16777211)]
@@ -173,8 +170,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool stored_Color()
         {
-            bool result = base.stored_Color();
-            return result;
+            return base.stored_Color();
         }
 
         [Browsable(true)]
@@ -215,8 +211,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool stored_Ctl3D()
         {
-            bool result = base.stored_Ctl3D();
-            return result;
+            return base.stored_Ctl3D();
         }
 
         [Browsable(true)]
@@ -312,8 +307,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool stored_Enabled()
         {
-            bool result = base.stored_Enabled();
-            return result;
+            return base.stored_Enabled();
         }
 
         [Browsable(true)]
@@ -336,8 +330,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool stored_Font()
         {
-            bool result = base.stored_Font();
-            return result;
+            return base.stored_Font();
         }
 
         [Browsable(true)]
@@ -503,8 +496,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool stored_ShowHint()
         {
-            bool result = base.stored_ShowHint();
-            return result;
+            return base.stored_ShowHint();
         }
 
         [Browsable(true)]
@@ -564,8 +556,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool stored_Visible()
         {
-            bool result = base.stored_Visible();
-            return result;
+            return base.stored_Visible();
         }
 
         /// <summary>
@@ -601,8 +592,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public TAlignInsertBeforeEvent get_OnAlignInsertBefore()
         {
-            TAlignInsertBeforeEvent result = base.get_OnAlignInsertBefore();
-            return result;
+            return base.get_OnAlignInsertBefore();
         }
 
         /// <summary>
@@ -637,8 +627,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public TAlignPositionEvent get_OnAlignPosition()
         {
-            TAlignPositionEvent result = base.get_OnAlignPosition();
-            return result;
+            return base.get_OnAlignPosition();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -668,8 +657,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public TNotifyEvent get_OnClick()
         {
-            TNotifyEvent result = base.get_OnClick();
-            return result;
+            return base.get_OnClick();
         }
 
         /// <summary>
@@ -679,8 +667,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public bool stored_OnClick()
         {
-            bool result = base.stored_OnClick();
-            return result;
+            return base.stored_OnClick();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -710,8 +697,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public TContextPopupEvent get_OnContextPopup()
         {
-            TContextPopupEvent result = base.get_OnContextPopup();
-            return result;
+            return base.get_OnContextPopup();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -741,8 +727,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public TNotifyEvent get_OnDblClick()
         {
-            TNotifyEvent result = base.get_OnDblClick();
-            return result;
+            return base.get_OnDblClick();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -772,8 +757,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public TDragDropEvent get_OnDragDrop()
         {
-            TDragDropEvent result = base.get_OnDragDrop();
-            return result;
+            return base.get_OnDragDrop();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -803,8 +787,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public TDockDropEvent get_OnDockDrop()
         {
-            TDockDropEvent result = base.get_OnDockDrop();
-            return result;
+            return base.get_OnDockDrop();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -834,8 +817,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public TDockOverEvent get_OnDockOver()
         {
-            TDockOverEvent result = base.get_OnDockOver();
-            return result;
+            return base.get_OnDockOver();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -865,8 +847,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public TDragOverEvent get_OnDragOver()
         {
-            TDragOverEvent result = base.get_OnDragOver();
-            return result;
+            return base.get_OnDragOver();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -896,8 +877,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public TEndDragEvent get_OnEndDock()
         {
-            TEndDragEvent result = base.get_OnEndDock();
-            return result;
+            return base.get_OnEndDock();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -927,8 +907,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public TEndDragEvent get_OnEndDrag()
         {
-            TEndDragEvent result = base.get_OnEndDrag();
-            return result;
+            return base.get_OnEndDrag();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -958,8 +937,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public TNotifyEvent get_OnEnter()
         {
-            TNotifyEvent result = base.get_OnEnter();
-            return result;
+            return base.get_OnEnter();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -989,8 +967,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public TNotifyEvent get_OnExit()
         {
-            TNotifyEvent result = base.get_OnExit();
-            return result;
+            return base.get_OnExit();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1020,8 +997,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public TGetSiteInfoEvent get_OnGetSiteInfo()
         {
-            TGetSiteInfoEvent result = base.get_OnGetSiteInfo();
-            return result;
+            return base.get_OnGetSiteInfo();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1051,8 +1027,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public TMouseActivateEvent get_OnMouseActivate()
         {
-            TMouseActivateEvent result = base.get_OnMouseActivate();
-            return result;
+            return base.get_OnMouseActivate();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1082,8 +1057,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public TMouseEvent get_OnMouseDown()
         {
-            TMouseEvent result = base.get_OnMouseDown();
-            return result;
+            return base.get_OnMouseDown();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1113,8 +1087,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public TNotifyEvent get_OnMouseEnter()
         {
-            TNotifyEvent result = base.get_OnMouseEnter();
-            return result;
+            return base.get_OnMouseEnter();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1144,8 +1117,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public TNotifyEvent get_OnMouseLeave()
         {
-            TNotifyEvent result = base.get_OnMouseLeave();
-            return result;
+            return base.get_OnMouseLeave();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1175,8 +1147,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public TMouseMoveEvent get_OnMouseMove()
         {
-            TMouseMoveEvent result = base.get_OnMouseMove();
-            return result;
+            return base.get_OnMouseMove();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1206,8 +1177,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public TMouseEvent get_OnMouseUp()
         {
-            TMouseEvent result = base.get_OnMouseUp();
-            return result;
+            return base.get_OnMouseUp();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1237,8 +1207,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public TStartDockEvent get_OnStartDock()
         {
-            TStartDockEvent result = base.get_OnStartDock();
-            return result;
+            return base.get_OnStartDock();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1268,8 +1237,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public TStartDragEvent get_OnStartDrag()
         {
-            TStartDragEvent result = base.get_OnStartDrag();
-            return result;
+            return base.get_OnStartDrag();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1299,8 +1267,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public TUnDockEvent get_OnUnDock()
         {
-            TUnDockEvent result = base.get_OnUnDock();
-            return result;
+            return base.get_OnUnDock();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]

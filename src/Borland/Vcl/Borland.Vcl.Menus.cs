@@ -157,8 +157,7 @@ namespace Borland.Vcl {
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal bool IsBiDiModeCustomized() {
             // BiDiMode is stored only when it is not inherited from the parent.
-            bool customized = !parentBiDiModeFlag;
-            return customized;
+            return !parentBiDiModeFlag;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -186,8 +185,7 @@ namespace Borland.Vcl {
         internal TMenuAutoFlag GetAutoHotkeys() {
             // AutoFlags and ItemAutoFlags translate between the item and menu flag types by
             // ordinal. The menu-level setting lives on the root item.
-            TMenuAutoFlag flag = Menus.AutoFlags[(byte)(rootItem.autoHotkeysFlag)];
-            return flag;
+            return Menus.AutoFlags[(byte)(rootItem.autoHotkeysFlag)];
         }
 
         /// <summary>
@@ -203,8 +201,7 @@ namespace Borland.Vcl {
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal TMenuAutoFlag GetAutoLineReduction() {
-            TMenuAutoFlag flag = Menus.AutoFlags[(byte)(rootItem.autoLineReductionFlag)];
-            return flag;
+            return Menus.AutoFlags[(byte)(rootItem.autoLineReductionFlag)];
         }
 
         /// <summary>
@@ -355,8 +352,7 @@ namespace Borland.Vcl {
                 flag = (1);
             }
 
-            bool ownerDraw = flag != (0);
-            return ownerDraw;
+            return flag != (0);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -440,8 +436,7 @@ namespace Borland.Vcl {
 
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         protected internal TMenuChangeEvent get_OnChange() {
-            TMenuChangeEvent handler = this.onChangeHandler;
-            return handler;
+            return this.onChangeHandler;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -488,8 +483,7 @@ namespace Borland.Vcl {
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual TMenuItem CreateMenuItem() {
-            TMenuItem item = new TMenuItem(this);
-            return item;
+            return new TMenuItem(this);
         }
 
         /// <summary>
@@ -574,8 +568,7 @@ namespace Borland.Vcl {
             finder.SearchValue = Value;
             finder.SearchKind = Kind;
             Menus.MergeMenuGroups(finder.FindItem, Items.mergedItem, Items);
-            TMenuItem found = finder.FoundItem;
-            return found;
+            return finder.FoundItem;
         }
 
         /// <summary>
@@ -625,8 +618,7 @@ namespace Borland.Vcl {
         public TCustomImageList Images {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                TCustomImageList images = this.imagesList;
-                return images;
+                return this.imagesList;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {
@@ -647,8 +639,7 @@ namespace Borland.Vcl {
                 flag = (1);
             }
 
-            bool rightToLeft = flag != (0);
-            return rightToLeft;
+            return flag != (0);
         }
 
         /// <summary>
@@ -692,8 +683,7 @@ namespace Borland.Vcl {
                 flag = (1);
             }
 
-            bool isShortCut = flag != (0);
-            return isShortCut;
+            return flag != (0);
         }
 
         /// <summary>
@@ -818,8 +808,7 @@ namespace Borland.Vcl {
         public TMenuAutoFlag AutoHotkeys {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                TMenuAutoFlag flag = GetAutoHotkeys();
-                return flag;
+                return GetAutoHotkeys();
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             [param: In] set {
@@ -831,8 +820,7 @@ namespace Borland.Vcl {
         public TMenuAutoFlag AutoLineReduction {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                TMenuAutoFlag flag = GetAutoLineReduction();
-                return flag;
+                return GetAutoLineReduction();
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             [param: In] set {
@@ -844,8 +832,7 @@ namespace Borland.Vcl {
         public TBiDiMode BiDiMode {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                TBiDiMode mode = this.bidiModeValue;
-                return mode;
+                return this.bidiModeValue;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {
@@ -855,8 +842,7 @@ namespace Borland.Vcl {
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool stored_BiDiMode() {
-            bool stored = IsBiDiModeCustomized();
-            return stored;
+            return IsBiDiModeCustomized();
         }
 
         [Browsable(false)]
@@ -865,8 +851,7 @@ namespace Borland.Vcl {
             [MethodImpl(MethodImplOptions.NoInlining)]
             [return: THandle]
             get {
-                IntPtr handle = GetHandle();
-                return handle;
+                return GetHandle();
             }
         }
 
@@ -874,8 +859,7 @@ namespace Borland.Vcl {
         public bool OwnerDraw {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                bool ownerDraw = this.ownerDrawFlag;
-                return ownerDraw;
+                return this.ownerDrawFlag;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {
@@ -887,8 +871,7 @@ namespace Borland.Vcl {
         public bool ParentBiDiMode {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                bool parentMode = this.parentBiDiModeFlag;
-                return parentMode;
+                return this.parentBiDiModeFlag;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {
@@ -902,8 +885,7 @@ namespace Borland.Vcl {
             [MethodImpl(MethodImplOptions.NoInlining)]
             [return: THandle]
             get {
-                IntPtr handle = this.windowHandleValue;
-                return handle;
+                return this.windowHandleValue;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             [param: THandle]
@@ -919,8 +901,7 @@ namespace Borland.Vcl {
         public TMenuItem Items {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                TMenuItem items = this.rootItem;
-                return items;
+                return this.rootItem;
             }
         }
         #region Delphi compatibility shims
@@ -934,8 +915,7 @@ namespace Borland.Vcl {
             [MethodImpl(MethodImplOptions.NoInlining)]
             [return: TComponentName]
             get {
-                var result = GetName();
-                return result;
+                return GetName();
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             [param: TComponentName]
@@ -974,8 +954,7 @@ namespace Borland.Vcl {
             [MethodImpl(MethodImplOptions.NoInlining)]
             [return: Variant]
             get {
-                var result = GetTag();
-                return result;
+                return GetTag();
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             [param: Variant()]

@@ -168,8 +168,7 @@ namespace Borland.Vcl
 			// The handler's ref flag becomes the hook's result: 1 when a handler set it, otherwise
 			// 0. A nonzero result tells the dialog the application drew that part, so the dialog
 			// does not draw it.
-			global::System.IntPtr mayBePageBuffer = THandleHelper.op_Implicit((uint)(PageBuffer.IsOwned ? 1 : 0));
-			return mayBePageBuffer;
+			return THandleHelper.op_Implicit((uint)(PageBuffer.IsOwned ? 1 : 0));
 		}
 		#endregion
 		

@@ -36,8 +36,7 @@ namespace Borland.Vcl {
             [MethodImpl(MethodImplOptions.NoInlining)]
             [return: THandle()]
             get {
-                IntPtr ret1 = this.handleValue;
-                return ret1;
+                return this.handleValue;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             [param: THandle()]
@@ -51,8 +50,7 @@ namespace Borland.Vcl {
         public bool LazyWrite {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                bool ret1 = this.lazyWriteFlag;
-                return ret1;
+                return this.lazyWriteFlag;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { this.lazyWriteFlag = value; }

@@ -605,8 +605,7 @@ namespace Borland.Vcl
 		{
 			// Acts on the open key. It returns false rather than throwing when the value cannot be
 			// deleted.
-			bool Result = (Interop.NativeMethods.RegDeleteValue(CurrentKey, Name) == 0);
-			return Result;
+			return (Interop.NativeMethods.RegDeleteValue(CurrentKey, Name) == 0);
 		}
 		
 		/// <summary>
@@ -1129,8 +1128,7 @@ namespace Borland.Vcl
 		public bool ReadBool([In()] string Name)
 		{
 			// Any nonzero integer reads as true. WriteBool stores 1 or 0.
-			bool Result = ReadInteger(Name) != 0;
-			return Result;
+			return ReadInteger(Name) != 0;
 		}
 		
 		/// <summary>
@@ -1144,8 +1142,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public TDateTime ReadDate([In()] string Name)
 		{
-			TDateTime Result = ReadDateTime(Name);
-			return Result;
+			return ReadDateTime(Name);
 		}
 		
 		/// <summary>
@@ -1161,8 +1158,7 @@ namespace Borland.Vcl
 		{
 			// Dates and times share the 8-byte binary double format, so ReadDate, ReadTime and
 			// ReadDateTime can read one another's values.
-			TDateTime Result = (TDateTime)ReadFloat(Name);
-			return Result;
+			return (TDateTime)ReadFloat(Name);
 		}
 		
 		/// <summary>
@@ -1272,8 +1268,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public TDateTime ReadTime([In()] string Name)
 		{
-			TDateTime Result = ReadDateTime(Name);
-			return Result;
+			return ReadDateTime(Name);
 		}
 		
 		/// <summary>

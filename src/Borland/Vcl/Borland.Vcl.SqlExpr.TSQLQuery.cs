@@ -101,8 +101,7 @@ namespace Borland.Vcl {
         /// <summary>TSQLQuery.ExecSQL</summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected internal override int ExecSQL([System.Runtime.InteropServices.DefaultParameterValueAttribute(false)] bool ExecDirect) {
-            int Result = base.ExecSQL(ExecDirect);
-            return Result;
+            return base.ExecSQL(ExecDirect);
         }
         
         /// <summary>TSQLQuery.PrepareStatement</summary>
@@ -151,8 +150,7 @@ namespace Borland.Vcl {
         public int RowsAffected {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                int Result = base.RowsAffected;
-                return Result;
+                return base.RowsAffected;
             }
         }
         
@@ -162,8 +160,7 @@ namespace Borland.Vcl {
             get {
                 // This returns the processed text held in currentSql, which may differ from
                 // SQL.Text once parameters are parsed.
-                string Result = currentSql;
-                return Result;
+                return currentSql;
             }
         }
         
@@ -171,8 +168,7 @@ namespace Borland.Vcl {
         public Borland.Vcl.TDataSource DataSource {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                Borland.Vcl.TDataSource Result = base.DataSource;
-                return Result;
+                return base.DataSource;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
@@ -185,8 +181,7 @@ namespace Borland.Vcl {
         public bool GetMetadata {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                bool Result = base.GetMetadata;
-                return Result;
+                return base.GetMetadata;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
@@ -199,8 +194,7 @@ namespace Borland.Vcl {
         public int MaxBlobSize {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                int Result = base.MaxBlobSize;
-                return Result;
+                return base.MaxBlobSize;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
@@ -213,8 +207,7 @@ namespace Borland.Vcl {
         public bool ParamCheck {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                bool Result = base.ParamCheck;
-                return Result;
+                return base.ParamCheck;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
@@ -226,8 +219,7 @@ namespace Borland.Vcl {
         public Borland.Vcl.TParams Params {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                Borland.Vcl.TParams Result = base.Params;
-                return Result;
+                return base.Params;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             [param: System.Runtime.InteropServices.In()]
@@ -240,8 +232,7 @@ namespace Borland.Vcl {
         public Borland.Vcl.TStrings SQL {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                Borland.Vcl.TStrings Result = this.sqlLines;
-                return Result;
+                return this.sqlLines;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
@@ -256,8 +247,7 @@ namespace Borland.Vcl {
         public Borland.Vcl.TSQLConnection SQLConnection {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                Borland.Vcl.TSQLConnection Result = base.SQLConnection;
-                return Result;
+                return base.SQLConnection;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             [param: System.Runtime.InteropServices.In()]

@@ -226,8 +226,7 @@ public class TCustomSQLDataSet : Borland.Vcl.TDataSet {
 		if (connectionRef.Connected && procParamList == null) {
 			procParamList = new TList();
 			connectionRef.GetProcedureParams(CommandText, schemaDescriptor.PackageName, schemaOwner, procParamList);}
-		Borland.Vcl.TList list = procParamList;
-		return list;
+		return procParamList;
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -926,14 +925,12 @@ public class TCustomSQLDataSet : Borland.Vcl.TDataSet {
 			if (SchemaInfo.FType == TSchemaType.stNoSchema) {
 				AddIndexDefs(this, "");}
 		}
-		Borland.Vcl.TIndexDefs defs = GetIndexDefs(IndexDefs, IndexTypes);
-		return defs;
+		return GetIndexDefs(IndexDefs, IndexTypes);
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 	protected internal override Borland.Vcl.TParams PSGetParams() {
-		Borland.Vcl.TParams result = Params;
-		return result;
+		return Params;
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -943,14 +940,12 @@ public class TCustomSQLDataSet : Borland.Vcl.TDataSet {
 			E =
 			new EDatabaseError(DelphiSystem.LoadResStringForType(typeof(Borland.Vcl.Units.SqlConst),
 			Strings.ResourceStrings.ResolveString(309074)));}
-		Borland.Vcl.EUpdateError error = base.PSGetUpdateException(E, Prev);
-		return error;
+		return base.PSGetUpdateException(E, Prev);
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 	protected internal override bool PSInTransaction() {
-		bool inTransaction = connectionRef != null && connectionRef.InTransaction;
-		return inTransaction;
+		return connectionRef != null && connectionRef.InTransaction;
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -970,8 +965,7 @@ public class TCustomSQLDataSet : Borland.Vcl.TDataSet {
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 	protected internal override bool PSIsSQLSupported() {
-		bool supported = true;
-		return supported;
+		return true;
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -1007,21 +1001,18 @@ public class TCustomSQLDataSet : Borland.Vcl.TDataSet {
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 	protected internal override bool PSUpdateRecord(Borland.Vcl.TUpdateKind UpdateKind, Borland.Vcl.TDataSet Delta) {
 		// Returns false so the provider applies updates itself. This data set never writes rows.
-		bool handled = false;
-		return handled;
+		return false;
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 	protected internal override string PSGetCommandText() {
-		string text = CommandText;
-		return text;
+		return CommandText;
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 	protected internal override TPSCommandType PSGetCommandType() {
 		// The cast assumes both command-type enums share ordinal values.
-		TPSCommandType kind = (TPSCommandType) CommandType;
-		return kind;
+		return (TPSCommandType) CommandType;
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -1137,8 +1128,7 @@ public class TCustomSQLDataSet : Borland.Vcl.TDataSet {
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 	protected internal override bool IsCursorOpen() {
 		// The cursor counts as open whenever a reader exists.
-		bool open = dbxReader != null;
-		return open;
+		return dbxReader != null;
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -1599,14 +1589,12 @@ public class TCustomSQLDataSet : Borland.Vcl.TDataSet {
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 	protected internal override bool GetCanModify() {
 		// Always false: rows from this data set cannot be edited.
-		bool canModify = false;
-		return canModify;
+		return false;
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 	protected internal override Borland.Vcl.TDataSource GetDataSource() {
-		Borland.Vcl.TDataSource source = dataLink.DataSource;
-		return source;
+		return dataLink.DataSource;
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -1785,8 +1773,7 @@ public class TCustomSQLDataSet : Borland.Vcl.TDataSet {
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 	protected internal string GetSortFieldNames() {
-		string names = sortFields;
-		return names;
+		return sortFields;
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -2100,8 +2087,7 @@ public class TCustomSQLDataSet : Borland.Vcl.TDataSet {
 	protected internal byte[] BlobBuffer {
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		get {
-			byte[] buffer = blobData;
-			return buffer;
+			return blobData;
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		set {
@@ -2112,8 +2098,7 @@ public class TCustomSQLDataSet : Borland.Vcl.TDataSet {
 	protected internal long CurrentBlobSize {
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		get {
-			long size = blobSize;
-			return size;
+			return blobSize;
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		set {
@@ -2124,24 +2109,21 @@ public class TCustomSQLDataSet : Borland.Vcl.TDataSet {
 	protected internal Borland.Vcl.TDataLink DataLink {
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		get {
-			Borland.Vcl.TDataLink link = dataLink;
-			return link;
+			return dataLink;
 		}
 	}
 
 	protected internal Borland.Vcl.TSQLConnection InternalConnection {
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		get {
-			Borland.Vcl.TSQLConnection connection = GetActiveConnection();
-			return connection;
+			return GetActiveConnection();
 		}
 	}
 
 	protected internal Borland.Data.TDBXError LastError {
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		get {
-			Borland.Data.TDBXError error = lastDbxError;
-			return error;
+			return lastDbxError;
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		set {
@@ -2152,8 +2134,7 @@ public class TCustomSQLDataSet : Borland.Vcl.TDataSet {
 	protected internal string NativeCommand {
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		get {
-			string command = nativeSql;
-			return command;
+			return nativeSql;
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		set {
@@ -2164,8 +2145,7 @@ public class TCustomSQLDataSet : Borland.Vcl.TDataSet {
 	protected internal Borland.Vcl.TList ProcParams {
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		get {
-			Borland.Vcl.TList list = LoadProcParamList();
-			return list;
+			return LoadProcParamList();
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		set {
@@ -2176,8 +2156,7 @@ public class TCustomSQLDataSet : Borland.Vcl.TDataSet {
 	protected internal int RowsAffected {
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		get {
-			int affected = GetRowsAffected();
-			return affected;
+			return GetRowsAffected();
 		}
 	}
 
@@ -2198,8 +2177,7 @@ public class TCustomSQLDataSet : Borland.Vcl.TDataSet {
 	protected internal int ParamCount {
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		get {
-			int count = GetParamCount();
-			return count;
+			return GetParamCount();
 		}
 	}
 
@@ -2208,8 +2186,7 @@ public class TCustomSQLDataSet : Borland.Vcl.TDataSet {
 		get {
 			// Returns a copy of the descriptor, so changing the result does not affect this data
 			// set. SetSchemaInfo changes the stored one.
-			Borland.Vcl.TSQLSchemaInfo info = schemaDescriptor;
-			return info;
+			return schemaDescriptor;
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		set {
@@ -2220,8 +2197,7 @@ public class TCustomSQLDataSet : Borland.Vcl.TDataSet {
 	protected internal Borland.Vcl.TSQLCommandType CommandType {
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		get {
-			Borland.Vcl.TSQLCommandType kind = commandKind;
-			return kind;
+			return commandKind;
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[param: System.Runtime.InteropServices.In]
@@ -2233,8 +2209,7 @@ public class TCustomSQLDataSet : Borland.Vcl.TDataSet {
 	protected internal string DbxCommandType {
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		get {
-			string kind = dbxCommandType;
-			return kind;
+			return dbxCommandType;
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[param: System.Runtime.InteropServices.In]
@@ -2246,8 +2221,7 @@ public class TCustomSQLDataSet : Borland.Vcl.TDataSet {
 	protected internal Borland.Vcl.TDataSource DataSource {
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		get {
-			Borland.Vcl.TDataSource source = GetDataSource();
-			return source;
+			return GetDataSource();
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		set {
@@ -2258,8 +2232,7 @@ public class TCustomSQLDataSet : Borland.Vcl.TDataSet {
 	protected internal int MaxBlobSize {
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		get {
-			int size = maxBlobSizeValue;
-			return size;
+			return maxBlobSizeValue;
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		set {
@@ -2335,8 +2308,7 @@ public class TCustomSQLDataSet : Borland.Vcl.TDataSet {
 	protected internal Borland.Vcl.TParams Params {
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		get {
-			Borland.Vcl.TParams list = paramList;
-			return list;
+			return paramList;
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[param: System.Runtime.InteropServices.In]
@@ -2348,8 +2320,7 @@ public class TCustomSQLDataSet : Borland.Vcl.TDataSet {
 	protected internal bool ParamCheck {
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		get {
-			bool enabled = paramCheckEnabled;
-			return enabled;
+			return paramCheckEnabled;
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		set {
@@ -2360,8 +2331,7 @@ public class TCustomSQLDataSet : Borland.Vcl.TDataSet {
 	protected internal string SortFieldNames {
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		get {
-			string names = GetSortFieldNames();
-			return names;
+			return GetSortFieldNames();
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		set {
@@ -2415,8 +2385,7 @@ public class TCustomSQLDataSet : Borland.Vcl.TDataSet {
 	public string CommandText {
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		get {
-			string text = sqlText;
-			return text;
+			return sqlText;
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[param: System.Runtime.InteropServices.In]
@@ -2689,14 +2658,12 @@ public class TCustomSQLDataSet : Borland.Vcl.TDataSet {
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 	public virtual string GetQuoteChar() {
-		string quote = PSGetQuoteChar();
-		return quote;
+		return PSGetQuoteChar();
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 	public Borland.Vcl.TParam ParamByName([System.Runtime.InteropServices.In] string Value) {
-		Borland.Vcl.TParam param = paramList.ParamByName(Value);
-		return param;
+		return paramList.ParamByName(Value);
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -2748,8 +2715,7 @@ public class TCustomSQLDataSet : Borland.Vcl.TDataSet {
 	public Borland.Vcl.TIndexDefs IndexDefs {
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		get {
-			Borland.Vcl.TIndexDefs defs = indexDefList;
-			return defs;
+			return indexDefList;
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		set {
@@ -2759,8 +2725,7 @@ public class TCustomSQLDataSet : Borland.Vcl.TDataSet {
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 	public override bool IsSequenced() {
-		bool sequenced = false;
-		return sequenced;
+		return false;
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -2810,8 +2775,7 @@ public class TCustomSQLDataSet : Borland.Vcl.TDataSet {
 	public bool Prepared {
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		get {
-			bool prepared = isPrepared;
-			return prepared;
+			return isPrepared;
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		set {
@@ -2823,8 +2787,7 @@ public class TCustomSQLDataSet : Borland.Vcl.TDataSet {
 	public string DesignerData {
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		get {
-			string data = designerText;
-			return data;
+			return designerText;
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		set {
@@ -2836,8 +2799,7 @@ public class TCustomSQLDataSet : Borland.Vcl.TDataSet {
 	public int RecordCount {
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		get {
-			int count = GetRecordCount();
-			return count;
+			return GetRecordCount();
 		}
 	}
 
@@ -2845,8 +2807,7 @@ public class TCustomSQLDataSet : Borland.Vcl.TDataSet {
 	public Borland.Vcl.TSQLConnection SQLConnection {
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		get {
-			Borland.Vcl.TSQLConnection connection = connectionRef;
-			return connection;
+			return connectionRef;
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[param: System.Runtime.InteropServices.In]
@@ -2859,8 +2820,7 @@ public class TCustomSQLDataSet : Borland.Vcl.TDataSet {
 	public short TransactionLevel {
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		get {
-			short level = transactionDepth;
-			return level;
+			return transactionDepth;
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		set {
@@ -2872,8 +2832,7 @@ public class TCustomSQLDataSet : Borland.Vcl.TDataSet {
 		System.Runtime.CompilerServices.MethodImplOptions.NoInlining |
 		System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 	public Borland.Vcl.TParseSqlEvent get_ParseSelectSql() {
-		Borland.Vcl.TParseSqlEvent handler = parseSelectHandler;
-		return handler;
+		return parseSelectHandler;
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(
@@ -2902,8 +2861,7 @@ public class TCustomSQLDataSet : Borland.Vcl.TDataSet {
 		System.Runtime.CompilerServices.MethodImplOptions.NoInlining |
 		System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 	public Borland.Vcl.TParseSqlEvent get_ParseDeleteSql() {
-		Borland.Vcl.TParseSqlEvent handler = parseDeleteHandler;
-		return handler;
+		return parseDeleteHandler;
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(
@@ -2930,8 +2888,7 @@ public class TCustomSQLDataSet : Borland.Vcl.TDataSet {
 		System.Runtime.CompilerServices.MethodImplOptions.NoInlining |
 		System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 	public Borland.Vcl.TParseSqlEvent get_ParseUpdateSql() {
-		Borland.Vcl.TParseSqlEvent handler = parseUpdateHandler;
-		return handler;
+		return parseUpdateHandler;
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(
@@ -2958,8 +2915,7 @@ public class TCustomSQLDataSet : Borland.Vcl.TDataSet {
 		System.Runtime.CompilerServices.MethodImplOptions.NoInlining |
 		System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 	public Borland.Vcl.TParseInsertSqlEvent get_ParseInsertSql() {
-		Borland.Vcl.TParseInsertSqlEvent handler = parseInsertHandler;
-		return handler;
+		return parseInsertHandler;
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(
@@ -2986,8 +2942,7 @@ public class TCustomSQLDataSet : Borland.Vcl.TDataSet {
 	public string SchemaName {
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		get {
-			string name = schemaOwner;
-			return name;
+			return schemaOwner;
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[param: System.Runtime.InteropServices.In]
@@ -3001,8 +2956,7 @@ public class TCustomSQLDataSet : Borland.Vcl.TDataSet {
 	public bool GetMetadata {
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		get {
-			bool enabled = metadataEnabled;
-			return enabled;
+			return metadataEnabled;
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		set {
@@ -3015,8 +2969,7 @@ public class TCustomSQLDataSet : Borland.Vcl.TDataSet {
 	public bool NumericMapping {
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		get {
-			bool enabled = numericMappingEnabled;
-			return enabled;
+			return numericMappingEnabled;
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		set {
@@ -3029,8 +2982,7 @@ public class TCustomSQLDataSet : Borland.Vcl.TDataSet {
 	public bool ObjectView {
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		get {
-			bool view = base.ObjectView;
-			return view;
+			return base.ObjectView;
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[param: System.Runtime.InteropServices.In]
@@ -3043,8 +2995,7 @@ public class TCustomSQLDataSet : Borland.Vcl.TDataSet {
 		System.Runtime.CompilerServices.MethodImplOptions.NoInlining |
 		System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 	public Borland.Vcl.TDataSetNotifyEvent get_BeforeOpen() {
-		Borland.Vcl.TDataSetNotifyEvent handler = base.get_BeforeOpen();
-		return handler;
+		return base.get_BeforeOpen();
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(
@@ -3073,8 +3024,7 @@ public class TCustomSQLDataSet : Borland.Vcl.TDataSet {
 		System.Runtime.CompilerServices.MethodImplOptions.NoInlining |
 		System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 	public Borland.Vcl.TDataSetNotifyEvent get_AfterOpen() {
-		Borland.Vcl.TDataSetNotifyEvent handler = base.get_AfterOpen();
-		return handler;
+		return base.get_AfterOpen();
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(
@@ -3103,8 +3053,7 @@ public class TCustomSQLDataSet : Borland.Vcl.TDataSet {
 		System.Runtime.CompilerServices.MethodImplOptions.NoInlining |
 		System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 	public Borland.Vcl.TDataSetNotifyEvent get_BeforeClose() {
-		Borland.Vcl.TDataSetNotifyEvent handler = base.get_BeforeClose();
-		return handler;
+		return base.get_BeforeClose();
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(
@@ -3133,8 +3082,7 @@ public class TCustomSQLDataSet : Borland.Vcl.TDataSet {
 		System.Runtime.CompilerServices.MethodImplOptions.NoInlining |
 		System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 	public Borland.Vcl.TDataSetNotifyEvent get_AfterClose() {
-		Borland.Vcl.TDataSetNotifyEvent handler = base.get_AfterClose();
-		return handler;
+		return base.get_AfterClose();
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(
@@ -3163,8 +3111,7 @@ public class TCustomSQLDataSet : Borland.Vcl.TDataSet {
 		System.Runtime.CompilerServices.MethodImplOptions.NoInlining |
 		System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 	public Borland.Vcl.TDataSetNotifyEvent get_BeforeScroll() {
-		Borland.Vcl.TDataSetNotifyEvent handler = base.get_BeforeScroll();
-		return handler;
+		return base.get_BeforeScroll();
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(
@@ -3193,8 +3140,7 @@ public class TCustomSQLDataSet : Borland.Vcl.TDataSet {
 		System.Runtime.CompilerServices.MethodImplOptions.NoInlining |
 		System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 	public Borland.Vcl.TDataSetNotifyEvent get_AfterScroll() {
-		Borland.Vcl.TDataSetNotifyEvent handler = base.get_AfterScroll();
-		return handler;
+		return base.get_AfterScroll();
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(
@@ -3223,8 +3169,7 @@ public class TCustomSQLDataSet : Borland.Vcl.TDataSet {
 		System.Runtime.CompilerServices.MethodImplOptions.NoInlining |
 		System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 	public Borland.Vcl.TDataSetNotifyEvent get_BeforeRefresh() {
-		Borland.Vcl.TDataSetNotifyEvent handler = base.get_BeforeRefresh();
-		return handler;
+		return base.get_BeforeRefresh();
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(
@@ -3253,8 +3198,7 @@ public class TCustomSQLDataSet : Borland.Vcl.TDataSet {
 		System.Runtime.CompilerServices.MethodImplOptions.NoInlining |
 		System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 	public Borland.Vcl.TDataSetNotifyEvent get_AfterRefresh() {
-		Borland.Vcl.TDataSetNotifyEvent handler = base.get_AfterRefresh();
-		return handler;
+		return base.get_AfterRefresh();
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(
@@ -3283,8 +3227,7 @@ public class TCustomSQLDataSet : Borland.Vcl.TDataSet {
 		System.Runtime.CompilerServices.MethodImplOptions.NoInlining |
 		System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 	public Borland.Vcl.TDataSetNotifyEvent get_OnCalcFields() {
-		Borland.Vcl.TDataSetNotifyEvent handler = base.get_OnCalcFields();
-		return handler;
+		return base.get_OnCalcFields();
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(
@@ -3314,8 +3257,7 @@ public class TCustomSQLDataSet : Borland.Vcl.TDataSet {
 	public bool Active {
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		get {
-			bool active = base.Active;
-			return active;
+			return base.Active;
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		set {
@@ -3348,8 +3290,7 @@ public class TCustomSQLDataSet : Borland.Vcl.TDataSet {
 		Borland.Vcl.TField field = dataSet.FindField(fieldName);
 		if (field != null) {
 			fields.Add(field);}
-		bool found = field != null;
-		return found;
+		return field != null;
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -46,16 +46,14 @@ namespace Borland.Vcl {
         [FileIOPermission(SecurityAction.Demand, Unrestricted=true)]
         internal string GetFolder()
         {
-            string a = Folder2;
-            return a;
+            return Folder2;
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [FileIOPermission(SecurityAction.Demand, Unrestricted=true)]
         internal string GetRootDir()
         {
-            string a = RootDir2;
-            return a;
+            return RootDir2;
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -103,8 +101,7 @@ namespace Borland.Vcl {
         {
             // This returns null because no TCommonDialog component is used; ExecuteTarget builds
             // and shows the shell dialog itself.
-            TCommonDialog.CommonDialogClass a = null;
-            return a;
+            return null;
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -305,8 +302,7 @@ namespace Borland.Vcl {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                string a = GetFolder();
-                return a;
+                return GetFolder();
             }
             
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -319,8 +315,7 @@ namespace Borland.Vcl {
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                string a = base.Caption;
-                return a;
+                return base.Caption;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { base.Caption = value; }
@@ -332,8 +327,7 @@ namespace Borland.Vcl {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                string a = ResolveDialogCaption();
-                return a;
+                return ResolveDialogCaption();
             }
             
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -353,8 +347,7 @@ namespace Borland.Vcl {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TBrowseOptions a = BrowseOptions2;
-                return a;
+                return BrowseOptions2;
             }
             
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -367,8 +360,7 @@ namespace Borland.Vcl {
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                bool a = base.Enabled;
-                return a;
+                return base.Enabled;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { base.Enabled = value; }
@@ -380,8 +372,7 @@ namespace Borland.Vcl {
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                THelpContext a = base.HelpContext;
-                return a;
+                return base.HelpContext;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { base.HelpContext = value; }
@@ -392,8 +383,7 @@ namespace Borland.Vcl {
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                string a = base.HelpKeyword;
-                return a;
+                return base.HelpKeyword;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { base.HelpKeyword = value; }
@@ -405,8 +395,7 @@ namespace Borland.Vcl {
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                THelpType a = base.HelpType;
-                return a;
+                return base.HelpType;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { base.HelpType = value; }
@@ -417,8 +406,7 @@ namespace Borland.Vcl {
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                string a = base.Hint;
-                return a;
+                return base.Hint;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { base.Hint = value; }
@@ -432,8 +420,7 @@ namespace Borland.Vcl {
             [MethodImpl(MethodImplOptions.NoInlining)]
             [return: TImageIndex]
             get {
-                int a = base.ImageIndex;
-                return a;
+                return base.ImageIndex;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             [param: TImageIndex]
@@ -447,8 +434,7 @@ namespace Borland.Vcl {
             
             get
             {
-                string a = GetRootDir();
-                return a;
+                return GetRootDir();
             }
             
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -461,8 +447,7 @@ namespace Borland.Vcl {
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                TShortCut a = base.ShortCut;
-                return a;
+                return base.ShortCut;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { base.ShortCut = value; }
@@ -473,8 +458,7 @@ namespace Borland.Vcl {
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                TShortCutList a = base.SecondaryShortCuts;
-                return a;
+                return base.SecondaryShortCuts;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { base.SecondaryShortCuts = value; }
@@ -483,8 +467,7 @@ namespace Borland.Vcl {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool stored_SecondaryShortCuts()
         {
-            bool a = base.stored_SecondaryShortCuts();
-            return a;
+            return base.stored_SecondaryShortCuts();
         }
 
         [Browsable(true)]
@@ -493,8 +476,7 @@ namespace Borland.Vcl {
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                bool a = base.Visible;
-                return a;
+                return base.Visible;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { base.Visible = value; }
@@ -503,8 +485,7 @@ namespace Borland.Vcl {
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public TNotifyEvent get_BeforeExecute()
         {
-            TNotifyEvent a = base.get_BeforeExecute();
-            return a;
+            return base.get_BeforeExecute();
         }
         
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -532,8 +513,7 @@ namespace Borland.Vcl {
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public TBrowseForFolderCallbackEvent get_OnCallback()
         {
-            TBrowseForFolderCallbackEvent a = OnCallback2;
-            return a;
+            return OnCallback2;
         }
         
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -551,8 +531,7 @@ namespace Borland.Vcl {
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public TBrowseForFolderCallbackEvent get_OnValidate()
         {
-            TBrowseForFolderCallbackEvent a = OnValidate2;
-            return a;
+            return OnValidate2;
         }
         
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -569,8 +548,7 @@ namespace Borland.Vcl {
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public TNotifyEvent get_OnAccept()
         {
-            TNotifyEvent a = base.get_OnAccept();
-            return a;
+            return base.get_OnAccept();
         }
         
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -597,8 +575,7 @@ namespace Borland.Vcl {
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public TNotifyEvent get_OnCancel()
         {
-            TNotifyEvent a = base.get_OnCancel();
-            return a;
+            return base.get_OnCancel();
         }
         
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -625,8 +602,7 @@ namespace Borland.Vcl {
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public THintEvent get_OnHint()
         {
-            THintEvent a = base.get_OnHint();
-            return a;
+            return base.get_OnHint();
         }
         
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]

@@ -22,8 +22,7 @@ namespace Borland.Vcl
 		{
 			// The as cast yields null whenever FDialog is unset or holds a dialog of another
 			// class, so callers must handle null.
-			TFontDialog result = FDialog as TFontDialog;
-			return result;
+			return FDialog as TFontDialog;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -44,8 +43,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				string result = base.Caption;
-				return result;
+				return base.Caption;
 			}
 			[param: In]
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -62,8 +60,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				TFontDialog result = GetFontDialog();
-				return result;
+				return GetFontDialog();
 			}
 		}
 		
@@ -74,8 +71,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				bool result = base.Enabled;
-				return result;
+				return base.Enabled;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set => base.Enabled = value;
@@ -88,8 +84,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				THelpContext result = base.HelpContext;
-				return result;
+				return base.HelpContext;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set => base.HelpContext = value;
@@ -101,8 +96,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				string result = base.HelpKeyword;
-				return result;
+				return base.HelpKeyword;
 			}
 			[param: In]
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -116,8 +110,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				THelpType result = base.HelpType;
-				return result;
+				return base.HelpType;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set => base.HelpType = value;
@@ -129,8 +122,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				string result = base.Hint;
-				return result;
+				return base.Hint;
 			}
 			[param: In]
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -146,8 +138,7 @@ namespace Borland.Vcl
 			[return: TImageIndex]
 			get
 			{
-				int result = base.ImageIndex;
-				return result;
+				return base.ImageIndex;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			[param: TImageIndex]
@@ -161,8 +152,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				TShortCut result = base.ShortCut;
-				return result;
+				return base.ShortCut;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set => base.ShortCut = value;
@@ -174,8 +164,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				TShortCutList result = base.SecondaryShortCuts;
-				return result;
+				return base.SecondaryShortCuts;
 			}
 			[param: In]
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -185,8 +174,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool stored_SecondaryShortCuts()
 		{
-			bool result = base.stored_SecondaryShortCuts();
-			return result;
+			return base.stored_SecondaryShortCuts();
 		}
 		
 		[Browsable(true)]
@@ -196,8 +184,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				bool result = base.Visible;
-				return result;
+				return base.Visible;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set => base.Visible = value;
@@ -213,8 +200,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public TNotifyEvent get_BeforeExecute()
 		{
-			TNotifyEvent result = base.get_BeforeExecute();
-			return result;
+			return base.get_BeforeExecute();
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -238,8 +224,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public TNotifyEvent get_OnAccept()
 		{
-			TNotifyEvent result = base.get_OnAccept();
-			return result;
+			return base.get_OnAccept();
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -263,8 +248,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public TNotifyEvent get_OnCancel()
 		{
-			TNotifyEvent result = base.get_OnCancel();
-			return result;
+			return base.get_OnCancel();
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -287,8 +271,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public THintEvent get_OnHint()
 		{
-			THintEvent result = base.get_OnHint();
-			return result;
+			return base.get_OnHint();
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -308,8 +291,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public TNotifyEvent get_OnUpdate()
 		{
-			TNotifyEvent result = base.get_OnUpdate();
-			return result;
+			return base.get_OnUpdate();
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]

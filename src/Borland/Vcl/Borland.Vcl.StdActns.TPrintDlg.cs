@@ -23,8 +23,7 @@ namespace Borland.Vcl {
       {
           // The as cast yields null when FDialog is null or holds another dialog type, so users of
           // Dialog must allow for null.
-          Borland.Vcl.TPrintDialog result = (FDialog as Borland.Vcl.TPrintDialog);
-          return result;
+          return (FDialog as Borland.Vcl.TPrintDialog);
       }
       [MethodImpl(MethodImplOptions.NoInlining)]
       [return: TAliasType(typeof(Borland.Vcl.TCommonDialog.CommonDialogClass))]
@@ -41,8 +40,7 @@ namespace Borland.Vcl {
           [MethodImpl(MethodImplOptions.NoInlining)]
           get
           {
-              System.String result = base.Caption;
-              return result;
+              return base.Caption;
           }
           [MethodImpl(MethodImplOptions.NoInlining)]
           [param: In]
@@ -60,8 +58,7 @@ namespace Borland.Vcl {
           [MethodImpl(MethodImplOptions.NoInlining)]
           get
           {
-              TPrintDialog result = this.GetPrintDialog();
-              return result;
+              return this.GetPrintDialog();
           }
       }
       [DefaultValue((short)(-1))]
@@ -71,8 +68,7 @@ namespace Borland.Vcl {
           [MethodImpl(MethodImplOptions.NoInlining)]
           get
           {
-              System.Boolean result = base.Enabled;
-              return result;
+              return base.Enabled;
           }
           [MethodImpl(MethodImplOptions.NoInlining)]
           set
@@ -87,8 +83,7 @@ namespace Borland.Vcl {
           [MethodImpl(MethodImplOptions.NoInlining)]
           get
           {
-              THelpContext result = base.HelpContext;
-              return result;
+              return base.HelpContext;
           }
           [MethodImpl(MethodImplOptions.NoInlining)]
           set
@@ -102,8 +97,7 @@ namespace Borland.Vcl {
           [MethodImpl(MethodImplOptions.NoInlining)]
           get
           {
-              System.String result = base.HelpKeyword;
-              return result;
+              return base.HelpKeyword;
           }
           [MethodImpl(MethodImplOptions.NoInlining)]
           [param: In]
@@ -119,8 +113,7 @@ namespace Borland.Vcl {
           [MethodImpl(MethodImplOptions.NoInlining)]
           get
           {
-              THelpType result = base.HelpType;
-              return result;
+              return base.HelpType;
           }
           [MethodImpl(MethodImplOptions.NoInlining)]
           set
@@ -134,8 +127,7 @@ namespace Borland.Vcl {
           [MethodImpl(MethodImplOptions.NoInlining)]
           get
           {
-              System.String result = base.Hint;
-              return result;
+              return base.Hint;
           }
           [MethodImpl(MethodImplOptions.NoInlining)]
           [param: In]
@@ -153,8 +145,7 @@ namespace Borland.Vcl {
           [return: Borland.Vcl.TImageIndex()]
           get
           {
-              System.Int32 result = base.ImageIndex;
-              return result;
+              return base.ImageIndex;
           }
           [MethodImpl(MethodImplOptions.NoInlining)]
           [param: Borland.Vcl.TImageIndex()]
@@ -170,8 +161,7 @@ namespace Borland.Vcl {
           [MethodImpl(MethodImplOptions.NoInlining)]
           get
           {
-              TShortCut result = base.ShortCut;
-              return result;
+              return base.ShortCut;
           }
           [MethodImpl(MethodImplOptions.NoInlining)]
           set
@@ -185,8 +175,7 @@ namespace Borland.Vcl {
           [MethodImpl(MethodImplOptions.NoInlining)]
           get
           {
-              TShortCutList result = base.SecondaryShortCuts;
-              return result;
+              return base.SecondaryShortCuts;
           }
           [MethodImpl(MethodImplOptions.NoInlining)]
           [param: In]
@@ -198,8 +187,7 @@ namespace Borland.Vcl {
       [MethodImpl(MethodImplOptions.NoInlining)]
       public new System.Boolean stored_SecondaryShortCuts()
       {
-          System.Boolean result = base.stored_SecondaryShortCuts();
-          return result;
+          return base.stored_SecondaryShortCuts();
       }
       [DefaultValue((short)(-1))]
       [Browsable(true)]
@@ -208,8 +196,7 @@ namespace Borland.Vcl {
           [MethodImpl(MethodImplOptions.NoInlining)]
           get
           {
-              System.Boolean result = base.Visible;
-              return result;
+              return base.Visible;
           }
           [MethodImpl(MethodImplOptions.NoInlining)]
           set
@@ -224,8 +211,7 @@ namespace Borland.Vcl {
       [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
       public new TNotifyEvent get_BeforeExecute()
       {
-          TNotifyEvent result = base.get_BeforeExecute();
-          return result;
+          return base.get_BeforeExecute();
       }
       [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
       public new void set_BeforeExecute(TNotifyEvent Value)
@@ -248,8 +234,7 @@ namespace Borland.Vcl {
       [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
       public new TNotifyEvent get_OnAccept()
       {
-          TNotifyEvent result = base.get_OnAccept();
-          return result;
+          return base.get_OnAccept();
       }
       [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
       public new void set_OnAccept(TNotifyEvent Value)
@@ -272,8 +257,7 @@ namespace Borland.Vcl {
       [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
       public new TNotifyEvent get_OnCancel()
       {
-          TNotifyEvent result = base.get_OnCancel();
-          return result;
+          return base.get_OnCancel();
       }
       [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
       public new void set_OnCancel(TNotifyEvent Value)
@@ -296,8 +280,7 @@ namespace Borland.Vcl {
       [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
       public new THintEvent get_OnHint()
       {
-          THintEvent result = base.get_OnHint();
-          return result;
+          return base.get_OnHint();
       }
       [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
       public new void set_OnHint(THintEvent Value)
@@ -320,8 +303,7 @@ namespace Borland.Vcl {
       [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
       public new TNotifyEvent get_OnUpdate()
       {
-          TNotifyEvent result = base.get_OnUpdate();
-          return result;
+          return base.get_OnUpdate();
       }
       [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
       public new void set_OnUpdate(TNotifyEvent Value)

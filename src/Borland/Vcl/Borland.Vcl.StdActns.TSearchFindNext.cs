@@ -116,8 +116,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				string result = base.Caption;
-				return result;
+				return base.Caption;
 			}
 			[param: In]
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -131,8 +130,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				bool result = base.Enabled;
-				return result;
+				return base.Enabled;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set => base.Enabled = value;
@@ -145,8 +143,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				THelpContext result = base.HelpContext;
-				return result;
+				return base.HelpContext;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set => base.HelpContext = value;
@@ -158,8 +155,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				string result = base.HelpKeyword;
-				return result;
+				return base.HelpKeyword;
 			}
 			[param: In]
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -173,8 +169,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				THelpType result = base.HelpType;
-				return result;
+				return base.HelpType;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set => base.HelpType = value;
@@ -186,8 +181,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				string result = base.Hint;
-				return result;
+				return base.Hint;
 			}
 			[param: In]
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -203,8 +197,7 @@ namespace Borland.Vcl
 			[return: TImageIndex]
 			get
 			{
-				int result = base.ImageIndex;
-				return result;
+				return base.ImageIndex;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			[param: TImageIndex]
@@ -217,8 +210,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				TSearchFind result = searchFinder;
-				return result;
+				return searchFinder;
 			}
 			// This only stores the reference. Enabled is recomputed at the next UpdateTarget or
 			// HandlesTarget call.
@@ -233,8 +225,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				TShortCut result = base.ShortCut;
-				return result;
+				return base.ShortCut;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set => base.ShortCut = value;
@@ -246,8 +237,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				TShortCutList result = base.SecondaryShortCuts;
-				return result;
+				return base.SecondaryShortCuts;
 			}
 			[param: In]
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -257,8 +247,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool stored_SecondaryShortCuts()
 		{
-			bool result = base.stored_SecondaryShortCuts();
-			return result;
+			return base.stored_SecondaryShortCuts();
 		}
 		
 		[Browsable(true)]
@@ -268,8 +257,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				bool result = base.Visible;
-				return result;
+				return base.Visible;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set => base.Visible = value;
@@ -285,8 +273,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public THintEvent get_OnHint()
 		{
-			THintEvent result = base.get_OnHint();
-			return result;
+			return base.get_OnHint();
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -306,8 +293,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public TNotifyEvent get_OnUpdate()
 		{
-			TNotifyEvent result = base.get_OnUpdate();
-			return result;
+			return base.get_OnUpdate();
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]

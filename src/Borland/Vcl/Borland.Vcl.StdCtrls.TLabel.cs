@@ -74,8 +74,7 @@ namespace Borland.Vcl {
         public new TAlign Align {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                TAlign result = base.Align;
-                return result;
+                return base.Align;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {
@@ -87,8 +86,7 @@ namespace Borland.Vcl {
         public new TAlignment Alignment {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                TAlignment result = base.Alignment;
-                return result;
+                return base.Alignment;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {
@@ -100,8 +98,7 @@ namespace Borland.Vcl {
         public new TAnchors Anchors {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                TAnchors result = base.Anchors;
-                return result;
+                return base.Anchors;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {
@@ -115,16 +112,14 @@ namespace Borland.Vcl {
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool stored_Anchors() {
-            bool result = base.stored_Anchors();
-            return result;
+            return base.stored_Anchors();
         }
         
         [Browsable(true), DefaultValue(((short)(-1)))]
         public new bool AutoSize {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                bool result = base.AutoSize;
-                return result;
+                return base.AutoSize;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {
@@ -136,8 +131,7 @@ namespace Borland.Vcl {
         public new TBiDiMode BiDiMode {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                TBiDiMode result = base.BiDiMode;
-                return result;
+                return base.BiDiMode;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {
@@ -147,8 +141,7 @@ namespace Borland.Vcl {
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool stored_BiDiMode() {
-            bool result = base.stored_BiDiMode();
-            return result;
+            return base.stored_BiDiMode();
         }
         
         /// <summary>
@@ -161,8 +154,7 @@ namespace Borland.Vcl {
             [MethodImpl(MethodImplOptions.NoInlining)]
             [return: TCaption()]
             get {
-                string result = base.Caption;
-                return result;
+                return base.Caption;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             [param: In, TCaption()]
@@ -173,8 +165,7 @@ namespace Borland.Vcl {
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool stored_Caption() {
-            bool result = base.stored_Caption();
-            return result;
+            return base.stored_Caption();
         }
         
         /// <summary>
@@ -187,8 +178,7 @@ namespace Borland.Vcl {
         public new TColor Color {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                TColor result = base.Color;
-                return result;
+                return base.Color;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {
@@ -198,8 +188,7 @@ namespace Borland.Vcl {
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool stored_Color() {
-            bool result = base.stored_Color();
-            return result;
+            return base.stored_Color();
         }
         
         /// <summary>
@@ -211,8 +200,7 @@ namespace Borland.Vcl {
         public new TSizeConstraints Constraints {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                TSizeConstraints result = base.Constraints;
-                return result;
+                return base.Constraints;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             [param: In]
@@ -225,8 +213,7 @@ namespace Borland.Vcl {
         public new TCursor DragCursor {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                TCursor result = base.DragCursor;
-                return result;
+                return base.DragCursor;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {
@@ -238,8 +225,7 @@ namespace Borland.Vcl {
         public new TDragKind DragKind {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                TDragKind result = base.DragKind;
-                return result;
+                return base.DragKind;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {
@@ -251,8 +237,7 @@ namespace Borland.Vcl {
         public new TDragMode DragMode {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                TDragMode result = base.DragMode;
-                return result;
+                return base.DragMode;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {
@@ -264,8 +249,7 @@ namespace Borland.Vcl {
         public new TEllipsisPosition EllipsisPosition {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                TEllipsisPosition result = base.EllipsisPosition;
-                return result;
+                return base.EllipsisPosition;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {
@@ -277,8 +261,7 @@ namespace Borland.Vcl {
         public new bool Enabled {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                bool result = base.Enabled;
-                return result;
+                return base.Enabled;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {
@@ -288,16 +271,14 @@ namespace Borland.Vcl {
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool stored_Enabled() {
-            bool result = base.stored_Enabled();
-            return result;
+            return base.stored_Enabled();
         }
         
         [Browsable(true)]
         public new TWinControl FocusControl {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                TWinControl result = base.FocusControl;
-                return result;
+                return base.FocusControl;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {
@@ -309,8 +290,7 @@ namespace Borland.Vcl {
         public new TFont Font {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                TFont result = base.Font;
-                return result;
+                return base.Font;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {
@@ -320,16 +300,14 @@ namespace Borland.Vcl {
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool stored_Font() {
-            bool result = base.stored_Font();
-            return result;
+            return base.stored_Font();
         }
         
         [Browsable(true), DefaultValue(((short)(-1)))]
         public new bool ParentBiDiMode {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                bool result = base.ParentBiDiMode;
-                return result;
+                return base.ParentBiDiMode;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {
@@ -341,8 +319,7 @@ namespace Borland.Vcl {
         public new bool ParentColor {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                bool result = base.ParentColor;
-                return result;
+                return base.ParentColor;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {
@@ -354,8 +331,7 @@ namespace Borland.Vcl {
         public new bool ParentFont {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                bool result = base.ParentFont;
-                return result;
+                return base.ParentFont;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {
@@ -367,8 +343,7 @@ namespace Borland.Vcl {
         public new bool ParentShowHint {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                bool result = base.ParentShowHint;
-                return result;
+                return base.ParentShowHint;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {
@@ -380,8 +355,7 @@ namespace Borland.Vcl {
         public new TPopupMenu PopupMenu {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                TPopupMenu result = base.PopupMenu;
-                return result;
+                return base.PopupMenu;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {
@@ -393,8 +367,7 @@ namespace Borland.Vcl {
         public new bool ShowAccelChar {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                bool result = base.ShowAccelChar;
-                return result;
+                return base.ShowAccelChar;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {
@@ -406,8 +379,7 @@ namespace Borland.Vcl {
         public new bool ShowHint {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                bool result = base.ShowHint;
-                return result;
+                return base.ShowHint;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {
@@ -417,16 +389,14 @@ namespace Borland.Vcl {
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool stored_ShowHint() {
-            bool result = base.stored_ShowHint();
-            return result;
+            return base.stored_ShowHint();
         }
         
         [Browsable(true)]
         public new bool Transparent {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                bool result = base.Transparent;
-                return result;
+                return base.Transparent;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {
@@ -436,16 +406,14 @@ namespace Borland.Vcl {
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool stored_Transparent() {
-            bool result = base.stored_Transparent();
-            return result;
+            return base.stored_Transparent();
         }
         
         [Browsable(true), DefaultValue(((short)(0)))]
         public new TTextLayout Layout {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                TTextLayout result = base.Layout;
-                return result;
+                return base.Layout;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {
@@ -457,8 +425,7 @@ namespace Borland.Vcl {
         public new bool Visible {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                bool result = base.Visible;
-                return result;
+                return base.Visible;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {
@@ -468,16 +435,14 @@ namespace Borland.Vcl {
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool stored_Visible() {
-            bool result = base.stored_Visible();
-            return result;
+            return base.stored_Visible();
         }
         
         [Browsable(true), DefaultValue(((short)(0)))]
         public new bool WordWrap {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                bool result = base.WordWrap;
-                return result;
+                return base.WordWrap;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {
@@ -493,8 +458,7 @@ namespace Borland.Vcl {
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public new TNotifyEvent get_OnClick() {
-            TNotifyEvent result = base.get_OnClick();
-            return result;
+            return base.get_OnClick();
         }
         
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -508,8 +472,7 @@ namespace Borland.Vcl {
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public new bool stored_OnClick() {
-            bool result = base.stored_OnClick();
-            return result;
+            return base.stored_OnClick();
         }
         
         /// <summary>
@@ -530,8 +493,7 @@ namespace Borland.Vcl {
         
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public new TContextPopupEvent get_OnContextPopup() {
-            TContextPopupEvent result = base.get_OnContextPopup();
-            return result;
+            return base.get_OnContextPopup();
         }
         
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -552,8 +514,7 @@ namespace Borland.Vcl {
         
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public new TNotifyEvent get_OnDblClick() {
-            TNotifyEvent result = base.get_OnDblClick();
-            return result;
+            return base.get_OnDblClick();
         }
         
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -574,8 +535,7 @@ namespace Borland.Vcl {
         
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public new TDragDropEvent get_OnDragDrop() {
-            TDragDropEvent result = base.get_OnDragDrop();
-            return result;
+            return base.get_OnDragDrop();
         }
         
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -596,8 +556,7 @@ namespace Borland.Vcl {
         
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public new TDragOverEvent get_OnDragOver() {
-            TDragOverEvent result = base.get_OnDragOver();
-            return result;
+            return base.get_OnDragOver();
         }
         
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -622,8 +581,7 @@ namespace Borland.Vcl {
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public new TEndDragEvent get_OnEndDock() {
-            TEndDragEvent result = base.get_OnEndDock();
-            return result;
+            return base.get_OnEndDock();
         }
         
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -644,8 +602,7 @@ namespace Borland.Vcl {
         
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public new TEndDragEvent get_OnEndDrag() {
-            TEndDragEvent result = base.get_OnEndDrag();
-            return result;
+            return base.get_OnEndDrag();
         }
         
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -666,8 +623,7 @@ namespace Borland.Vcl {
         
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public new TMouseActivateEvent get_OnMouseActivate() {
-            TMouseActivateEvent result = base.get_OnMouseActivate();
-            return result;
+            return base.get_OnMouseActivate();
         }
         
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -688,8 +644,7 @@ namespace Borland.Vcl {
         
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public new TMouseEvent get_OnMouseDown() {
-            TMouseEvent result = base.get_OnMouseDown();
-            return result;
+            return base.get_OnMouseDown();
         }
         
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -710,8 +665,7 @@ namespace Borland.Vcl {
         
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public new TMouseMoveEvent get_OnMouseMove() {
-            TMouseMoveEvent result = base.get_OnMouseMove();
-            return result;
+            return base.get_OnMouseMove();
         }
         
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -732,8 +686,7 @@ namespace Borland.Vcl {
         
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public new TMouseEvent get_OnMouseUp() {
-            TMouseEvent result = base.get_OnMouseUp();
-            return result;
+            return base.get_OnMouseUp();
         }
         
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -758,8 +711,7 @@ namespace Borland.Vcl {
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public new TNotifyEvent get_OnMouseEnter() {
-            TNotifyEvent result = base.get_OnMouseEnter();
-            return result;
+            return base.get_OnMouseEnter();
         }
         
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -780,8 +732,7 @@ namespace Borland.Vcl {
         
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public new TNotifyEvent get_OnMouseLeave() {
-            TNotifyEvent result = base.get_OnMouseLeave();
-            return result;
+            return base.get_OnMouseLeave();
         }
         
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -802,8 +753,7 @@ namespace Borland.Vcl {
         
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public new TStartDockEvent get_OnStartDock() {
-            TStartDockEvent result = base.get_OnStartDock();
-            return result;
+            return base.get_OnStartDock();
         }
         
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -824,8 +774,7 @@ namespace Borland.Vcl {
         
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public new TStartDragEvent get_OnStartDrag() {
-            TStartDragEvent result = base.get_OnStartDrag();
-            return result;
+            return base.get_OnStartDrag();
         }
         
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]

@@ -59,9 +59,7 @@ public class TCustomLabel : TGraphicControl
 	{
 		// Transparent simply means csOpaque is clear, so the style flag is the only state behind
 		// the property.
-		bool ReturnValue = !((ControlStyle & TControlStyle.csOpaque) != 0);
-
-		return ReturnValue;
+		return !((ControlStyle & TControlStyle.csOpaque) != 0);
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -156,8 +154,7 @@ public class TCustomLabel : TGraphicControl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		get
 		{
-			Borland.Vcl.TAlignment ReturnValue = alignment;
-			return ReturnValue;
+			return alignment;
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		set
@@ -171,8 +168,7 @@ public class TCustomLabel : TGraphicControl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		get
 		{
-			bool ReturnValue = autoSize;
-			return ReturnValue;
+			return autoSize;
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		set
@@ -188,8 +184,7 @@ public class TCustomLabel : TGraphicControl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		get
 		{
-			TEllipsisPosition ReturnValue = ellipsisPosition;
-			return ReturnValue;
+			return ellipsisPosition;
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		set
@@ -205,8 +200,7 @@ public class TCustomLabel : TGraphicControl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		get
 		{
-			Borland.Vcl.TWinControl ReturnValue = focusControl;
-			return ReturnValue;
+			return focusControl;
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		set
@@ -222,8 +216,7 @@ public class TCustomLabel : TGraphicControl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		get
 		{
-			bool ReturnValue = showAccelChar;
-			return ReturnValue;
+			return showAccelChar;
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		set
@@ -237,8 +230,7 @@ public class TCustomLabel : TGraphicControl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		get
 		{
-			bool ReturnValue = GetTransparent();
-			return ReturnValue;
+			return GetTransparent();
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		set
@@ -252,8 +244,7 @@ public class TCustomLabel : TGraphicControl
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 	protected internal bool stored_Transparent()
 	{
-		bool ReturnValue = this.transparentSet;
-		return ReturnValue;
+		return this.transparentSet;
 	}
 
 	internal Borland.Vcl.TTextLayout layout;
@@ -263,8 +254,7 @@ public class TCustomLabel : TGraphicControl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		get
 		{
-			Borland.Vcl.TTextLayout ReturnValue = layout;
-			return ReturnValue;
+			return layout;
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		set
@@ -280,8 +270,7 @@ public class TCustomLabel : TGraphicControl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		get
 		{
-			bool ReturnValue = wordWrap;
-			return ReturnValue;
+			return wordWrap;
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		set
@@ -318,8 +307,7 @@ public class TCustomLabel : TGraphicControl
 		[return: Borland.Vcl.TCaption]
 		get
 		{
-			string ReturnValue = base.Caption;
-			return ReturnValue;
+			return base.Caption;
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[param: System.Runtime.InteropServices.In]
@@ -333,8 +321,7 @@ public class TCustomLabel : TGraphicControl
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 	public bool stored_Caption()
 	{
-		bool ReturnValue = base.stored_Caption();
-		return ReturnValue;
+		return base.stored_Caption();
 	}
 
 	[System.ComponentModel.Browsable(false)]
@@ -343,8 +330,7 @@ public class TCustomLabel : TGraphicControl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		get
 		{
-			Borland.Vcl.TCanvas ReturnValue = base.Canvas;
-			return ReturnValue;
+			return base.Canvas;
 		}
 	}
 
@@ -502,8 +488,7 @@ public class TCustomLabel : TGraphicControl
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 	protected internal virtual string GetLabelText()
 	{
-		string ReturnValue = Caption;
-		return ReturnValue;
+		return Caption;
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

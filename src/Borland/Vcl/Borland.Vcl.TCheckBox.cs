@@ -20,8 +20,7 @@ namespace Borland.Vcl {
         public TBasicAction Action {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                TBasicAction RESULT = base.Action;
-                return RESULT;
+                return base.Action;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
@@ -38,8 +37,7 @@ namespace Borland.Vcl {
         public new TAlign Align {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                TAlign RESULT = base.Align;
-                return RESULT;
+                return base.Align;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
@@ -55,8 +53,7 @@ namespace Borland.Vcl {
         public new TLeftRight Alignment {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                TLeftRight RESULT = base.Alignment;
-                return RESULT;
+                return base.Alignment;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
@@ -73,8 +70,7 @@ namespace Borland.Vcl {
         public new bool AllowGrayed {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                bool RESULT = base.AllowGrayed;
-                return RESULT;
+                return base.AllowGrayed;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
@@ -91,8 +87,7 @@ namespace Borland.Vcl {
         public new TAnchors Anchors {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                TAnchors RESULT = base.Anchors;
-                return RESULT;
+                return base.Anchors;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
@@ -106,8 +101,7 @@ namespace Borland.Vcl {
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public bool stored_Anchors() {
-            bool RESULT = base.stored_Anchors();
-            return RESULT;
+            return base.stored_Anchors();
         }
 
         /// <summary>
@@ -118,8 +112,7 @@ namespace Borland.Vcl {
         public new TBiDiMode BiDiMode {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                TBiDiMode RESULT = base.BiDiMode;
-                return RESULT;
+                return base.BiDiMode;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
@@ -129,8 +122,7 @@ namespace Borland.Vcl {
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public bool stored_BiDiMode() {
-            bool RESULT = base.stored_BiDiMode();
-            return RESULT;
+            return base.stored_BiDiMode();
         }
 
         /// <summary>
@@ -143,8 +135,7 @@ namespace Borland.Vcl {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             [return: TCaption]
             get {
-                string RESULT = base.Caption;
-                return RESULT;
+                return base.Caption;
             }
             // In only marks the value as an input for marshalling. It does not change ordinary
             // managed calls.
@@ -158,8 +149,7 @@ namespace Borland.Vcl {
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public bool stored_Caption() {
-            bool RESULT = base.stored_Caption();
-            return RESULT;
+            return base.stored_Caption();
         }
 
         /// <summary>
@@ -171,8 +161,7 @@ namespace Borland.Vcl {
         public new bool Checked {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                bool RESULT = base.Checked;
-                return RESULT;
+                return base.Checked;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
@@ -182,8 +171,7 @@ namespace Borland.Vcl {
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public bool stored_Checked() {
-            bool RESULT = base.stored_Checked();
-            return RESULT;
+            return base.stored_Checked();
         }
 
         /// <summary>
@@ -194,8 +182,7 @@ namespace Borland.Vcl {
         public new TColor Color {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                TColor RESULT = base.Color;
-                return RESULT;
+                return base.Color;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
@@ -205,8 +192,7 @@ namespace Borland.Vcl {
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public bool stored_Color() {
-            bool RESULT = base.stored_Color();
-            return RESULT;
+            return base.stored_Color();
         }
 
         /// <summary>
@@ -217,8 +203,7 @@ namespace Borland.Vcl {
         public new TSizeConstraints Constraints {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                TSizeConstraints RESULT = base.Constraints;
-                return RESULT;
+                return base.Constraints;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             [param: System.Runtime.InteropServices.In]
@@ -234,8 +219,7 @@ namespace Borland.Vcl {
         public new bool Ctl3D {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                bool RESULT = base.Ctl3D;
-                return RESULT;
+                return base.Ctl3D;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
@@ -245,8 +229,7 @@ namespace Borland.Vcl {
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public bool stored_Ctl3D() {
-            bool RESULT = base.stored_Ctl3D();
-            return RESULT;
+            return base.stored_Ctl3D();
         }
 
         /// <summary>
@@ -258,8 +241,7 @@ namespace Borland.Vcl {
         public new TCursor DragCursor {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                TCursor RESULT = base.DragCursor;
-                return RESULT;
+                return base.DragCursor;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
@@ -275,8 +257,7 @@ namespace Borland.Vcl {
         public new TDragKind DragKind {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                TDragKind RESULT = base.DragKind;
-                return RESULT;
+                return base.DragKind;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
@@ -292,8 +273,7 @@ namespace Borland.Vcl {
         public new TDragMode DragMode {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                TDragMode RESULT = base.DragMode;
-                return RESULT;
+                return base.DragMode;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
@@ -309,8 +289,7 @@ namespace Borland.Vcl {
         public new bool Enabled {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                bool RESULT = base.Enabled;
-                return RESULT;
+                return base.Enabled;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
@@ -320,8 +299,7 @@ namespace Borland.Vcl {
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public bool stored_Enabled() {
-            bool RESULT = base.stored_Enabled();
-            return RESULT;
+            return base.stored_Enabled();
         }
 
         /// <summary>
@@ -332,8 +310,7 @@ namespace Borland.Vcl {
         public new TFont Font {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                TFont RESULT = base.Font;
-                return RESULT;
+                return base.Font;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
@@ -343,8 +320,7 @@ namespace Borland.Vcl {
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public bool stored_Font() {
-            bool RESULT = base.stored_Font();
-            return RESULT;
+            return base.stored_Font();
         }
 
         /// <summary>
@@ -357,8 +333,7 @@ namespace Borland.Vcl {
         public new bool ParentBiDiMode {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                bool RESULT = base.ParentBiDiMode;
-                return RESULT;
+                return base.ParentBiDiMode;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
@@ -371,8 +346,7 @@ namespace Borland.Vcl {
         public new bool ParentColor {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                bool RESULT = base.ParentColor;
-                return RESULT;
+                return base.ParentColor;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
@@ -385,8 +359,7 @@ namespace Borland.Vcl {
         public new bool ParentCtl3D {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                bool RESULT = base.ParentCtl3D;
-                return RESULT;
+                return base.ParentCtl3D;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
@@ -399,8 +372,7 @@ namespace Borland.Vcl {
         public new bool ParentFont {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                bool RESULT = base.ParentFont;
-                return RESULT;
+                return base.ParentFont;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
@@ -413,8 +385,7 @@ namespace Borland.Vcl {
         public new bool ParentShowHint {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                bool RESULT = base.ParentShowHint;
-                return RESULT;
+                return base.ParentShowHint;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
@@ -430,8 +401,7 @@ namespace Borland.Vcl {
         public new TPopupMenu PopupMenu {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                TPopupMenu RESULT = base.PopupMenu;
-                return RESULT;
+                return base.PopupMenu;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
@@ -447,8 +417,7 @@ namespace Borland.Vcl {
         public new bool ShowHint {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                bool RESULT = base.ShowHint;
-                return RESULT;
+                return base.ShowHint;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
@@ -458,8 +427,7 @@ namespace Borland.Vcl {
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public bool stored_ShowHint() {
-            bool RESULT = base.stored_ShowHint();
-            return RESULT;
+            return base.stored_ShowHint();
         }
 
         /// <summary>
@@ -470,8 +438,7 @@ namespace Borland.Vcl {
         public new TCheckBoxState State {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                TCheckBoxState RESULT = base.State;
-                return RESULT;
+                return base.State;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
@@ -487,8 +454,7 @@ namespace Borland.Vcl {
         public new TTabOrder TabOrder {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                TTabOrder RESULT = base.TabOrder;
-                return RESULT;
+                return base.TabOrder;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
@@ -504,8 +470,7 @@ namespace Borland.Vcl {
         public new bool TabStop {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                bool RESULT = base.TabStop;
-                return RESULT;
+                return base.TabStop;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
@@ -521,8 +486,7 @@ namespace Borland.Vcl {
         public new bool Visible {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                bool RESULT = base.Visible;
-                return RESULT;
+                return base.Visible;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
@@ -532,8 +496,7 @@ namespace Borland.Vcl {
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public bool stored_Visible() {
-            bool RESULT = base.stored_Visible();
-            return RESULT;
+            return base.stored_Visible();
         }
 
         /// <summary>
@@ -545,8 +508,7 @@ namespace Borland.Vcl {
         public new bool WordWrap {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                bool RESULT = base.WordWrap;
-                return RESULT;
+                return base.WordWrap;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             [param: System.Runtime.InteropServices.In]
@@ -582,8 +544,7 @@ namespace Borland.Vcl {
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public new TNotifyEvent get_OnClick() {
-            TNotifyEvent RESULT = base.get_OnClick();
-            return RESULT;
+            return base.get_OnClick();
         }
 
         /// <summary>
@@ -601,8 +562,7 @@ namespace Borland.Vcl {
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public new bool stored_OnClick() {
-            bool RESULT = base.stored_OnClick();
-            return RESULT;
+            return base.stored_OnClick();
         }
 
         public new event TContextPopupEvent OnContextPopup {
@@ -618,8 +578,7 @@ namespace Borland.Vcl {
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public new TContextPopupEvent get_OnContextPopup() {
-            TContextPopupEvent RESULT = base.get_OnContextPopup();
-            return RESULT;
+            return base.get_OnContextPopup();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -640,8 +599,7 @@ namespace Borland.Vcl {
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public new TDragDropEvent get_OnDragDrop() {
-            TDragDropEvent RESULT = base.get_OnDragDrop();
-            return RESULT;
+            return base.get_OnDragDrop();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -662,8 +620,7 @@ namespace Borland.Vcl {
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public new TDragOverEvent get_OnDragOver() {
-            TDragOverEvent RESULT = base.get_OnDragOver();
-            return RESULT;
+            return base.get_OnDragOver();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -688,8 +645,7 @@ namespace Borland.Vcl {
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public new TEndDragEvent get_OnEndDock() {
-            TEndDragEvent RESULT = base.get_OnEndDock();
-            return RESULT;
+            return base.get_OnEndDock();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -710,8 +666,7 @@ namespace Borland.Vcl {
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public new TEndDragEvent get_OnEndDrag() {
-            TEndDragEvent RESULT = base.get_OnEndDrag();
-            return RESULT;
+            return base.get_OnEndDrag();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -732,8 +687,7 @@ namespace Borland.Vcl {
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public new TNotifyEvent get_OnEnter() {
-            TNotifyEvent RESULT = base.get_OnEnter();
-            return RESULT;
+            return base.get_OnEnter();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -754,8 +708,7 @@ namespace Borland.Vcl {
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public new TNotifyEvent get_OnExit() {
-            TNotifyEvent RESULT = base.get_OnExit();
-            return RESULT;
+            return base.get_OnExit();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -776,8 +729,7 @@ namespace Borland.Vcl {
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public new TKeyEvent get_OnKeyDown() {
-            TKeyEvent RESULT = base.get_OnKeyDown();
-            return RESULT;
+            return base.get_OnKeyDown();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -798,8 +750,7 @@ namespace Borland.Vcl {
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public new TKeyPressEvent get_OnKeyPress() {
-            TKeyPressEvent RESULT = base.get_OnKeyPress();
-            return RESULT;
+            return base.get_OnKeyPress();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -820,8 +771,7 @@ namespace Borland.Vcl {
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public new TKeyEvent get_OnKeyUp() {
-            TKeyEvent RESULT = base.get_OnKeyUp();
-            return RESULT;
+            return base.get_OnKeyUp();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -842,8 +792,7 @@ namespace Borland.Vcl {
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public new TMouseActivateEvent get_OnMouseActivate() {
-            TMouseActivateEvent RESULT = base.get_OnMouseActivate();
-            return RESULT;
+            return base.get_OnMouseActivate();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -864,8 +813,7 @@ namespace Borland.Vcl {
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public new TMouseEvent get_OnMouseDown() {
-            TMouseEvent RESULT = base.get_OnMouseDown();
-            return RESULT;
+            return base.get_OnMouseDown();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -886,8 +834,7 @@ namespace Borland.Vcl {
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public new TNotifyEvent get_OnMouseEnter() {
-            TNotifyEvent RESULT = base.get_OnMouseEnter();
-            return RESULT;
+            return base.get_OnMouseEnter();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -908,8 +855,7 @@ namespace Borland.Vcl {
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public new TNotifyEvent get_OnMouseLeave() {
-            TNotifyEvent RESULT = base.get_OnMouseLeave();
-            return RESULT;
+            return base.get_OnMouseLeave();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -930,8 +876,7 @@ namespace Borland.Vcl {
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public new TMouseMoveEvent get_OnMouseMove() {
-            TMouseMoveEvent RESULT = base.get_OnMouseMove();
-            return RESULT;
+            return base.get_OnMouseMove();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -952,8 +897,7 @@ namespace Borland.Vcl {
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public new TMouseEvent get_OnMouseUp() {
-            TMouseEvent RESULT = base.get_OnMouseUp();
-            return RESULT;
+            return base.get_OnMouseUp();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -974,8 +918,7 @@ namespace Borland.Vcl {
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public new TStartDockEvent get_OnStartDock() {
-            TStartDockEvent RESULT = base.get_OnStartDock();
-            return RESULT;
+            return base.get_OnStartDock();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -996,8 +939,7 @@ namespace Borland.Vcl {
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public new TStartDragEvent get_OnStartDrag() {
-            TStartDragEvent RESULT = base.get_OnStartDrag();
-            return RESULT;
+            return base.get_OnStartDrag();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]

@@ -22,19 +22,19 @@ namespace Borland.Vcl
 		/// </summary>
 		[DefaultValue((short)0)][Browsable(true)]public new TAlign Align
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]get{ TAlign result = base.Align; return result;}
+			[MethodImpl(MethodImplOptions.NoInlining)]get{ return base.Align;}
 			[MethodImpl(MethodImplOptions.NoInlining)]set{ base.Align = value;}
 		}
 		
 		[DefaultValue((short)(-1))][Browsable(true)]public new bool AutoComplete
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]get{ bool result = base.AutoComplete; return result;}
+			[MethodImpl(MethodImplOptions.NoInlining)]get{ return base.AutoComplete;}
 			[MethodImpl(MethodImplOptions.NoInlining)]set{ base.AutoComplete = value;}
 		}
 		
 		[DefaultValue((short)0)][Browsable(true)]public new bool AutoDropDown
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]get{ bool result = base.AutoDropDown; return result;}
+			[MethodImpl(MethodImplOptions.NoInlining)]get{ return base.AutoDropDown;}
 			[MethodImpl(MethodImplOptions.NoInlining)]set{ base.AutoDropDown = value;}
 		}
 		
@@ -44,7 +44,7 @@ namespace Borland.Vcl
 		/// </summary>
 		[DefaultValue(0)][Browsable(true)]public new TColor DefaultColorColor
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]get{ TColor result = base.DefaultColorColor; return result;}
+			[MethodImpl(MethodImplOptions.NoInlining)]get{ return base.DefaultColorColor;}
 			[MethodImpl(MethodImplOptions.NoInlining)]set{ base.DefaultColorColor = value;}
 		}
 		
@@ -53,7 +53,7 @@ namespace Borland.Vcl
 		/// </summary>
 		[DefaultValue(0)][Browsable(true)]public new TColor NoneColorColor
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]get{ TColor result = base.NoneColorColor; return result;}
+			[MethodImpl(MethodImplOptions.NoInlining)]get{ return base.NoneColorColor;}
 			[MethodImpl(MethodImplOptions.NoInlining)]set{ base.NoneColorColor = value;}
 		}
 		
@@ -63,19 +63,19 @@ namespace Borland.Vcl
 		/// </summary>
 		[DefaultValue(0)][Browsable(true)]public new TColor Selected
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]get{ TColor result = base.Selected; return result;}
+			[MethodImpl(MethodImplOptions.NoInlining)]get{ return base.Selected;}
 			[MethodImpl(MethodImplOptions.NoInlining)]set{ base.Selected = value;}
 		}
 		
 		[DefaultValue((short)7)][Browsable(true)]public new TColorBoxStyle Style
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]get{ TColorBoxStyle result = base.Style; return result;}
+			[MethodImpl(MethodImplOptions.NoInlining)]get{ return base.Style;}
 			[MethodImpl(MethodImplOptions.NoInlining)]set{ base.Style = value;}
 		}
 		
 		[DefaultValue((short)3)][Browsable(true)]public new TAnchors Anchors
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]get{ TAnchors result = base.Anchors; return result;}
+			[MethodImpl(MethodImplOptions.NoInlining)]get{ return base.Anchors;}
 			[MethodImpl(MethodImplOptions.NoInlining)]set{ base.Anchors = value;}
 		}
 		/// <summary>
@@ -84,31 +84,30 @@ namespace Borland.Vcl
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]public new bool stored_Anchors()
 		{
-			bool result = base.stored_Anchors();
-			return result;
+			return base.stored_Anchors();
 		}
 		
 		[DefaultValue((short)15)][Browsable(true)]public new TBevelEdges BevelEdges
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]get{ TBevelEdges result = base.BevelEdges; return result;}
+			[MethodImpl(MethodImplOptions.NoInlining)]get{ return base.BevelEdges;}
 			[MethodImpl(MethodImplOptions.NoInlining)]set{ base.BevelEdges = value;}
 		}
 		
 		[DefaultValue((short)2)][Browsable(true)]public new TBevelCut BevelInner
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]get{ TBevelCut result = base.BevelInner; return result;}
+			[MethodImpl(MethodImplOptions.NoInlining)]get{ return base.BevelInner;}
 			[MethodImpl(MethodImplOptions.NoInlining)]set{ base.BevelInner = value;}
 		}
 		
 		[DefaultValue((short)0)][Browsable(true)]public new TBevelKind BevelKind
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]get{ TBevelKind result = base.BevelKind; return result;}
+			[MethodImpl(MethodImplOptions.NoInlining)]get{ return base.BevelKind;}
 			[MethodImpl(MethodImplOptions.NoInlining)]set{ base.BevelKind = value;}
 		}
 		
 		[DefaultValue((short)1)][Browsable(true)]public new TBevelCut BevelOuter
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]get{ TBevelCut result = base.BevelOuter; return result;}
+			[MethodImpl(MethodImplOptions.NoInlining)]get{ return base.BevelOuter;}
 			[MethodImpl(MethodImplOptions.NoInlining)]set{ base.BevelOuter = value;}
 		}
 		
@@ -118,7 +117,7 @@ namespace Borland.Vcl
 		/// </summary>
 		[Browsable(true)]public new TBiDiMode BiDiMode
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]get{ TBiDiMode result = base.BiDiMode; return result;}
+			[MethodImpl(MethodImplOptions.NoInlining)]get{ return base.BiDiMode;}
 			[MethodImpl(MethodImplOptions.NoInlining)]set{ base.BiDiMode = value;}
 		}
 		/// <summary>
@@ -126,8 +125,7 @@ namespace Borland.Vcl
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]public new bool stored_BiDiMode()
 		{
-			bool result = base.stored_BiDiMode();
-			return result;
+			return base.stored_BiDiMode();
 		}
 		
 		/// <summary>
@@ -136,13 +134,12 @@ namespace Borland.Vcl
 		/// </summary>
 		[DefaultValue(-16777211)][Browsable(true)]public new TColor Color
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]get{ TColor result = base.Color; return result;}
+			[MethodImpl(MethodImplOptions.NoInlining)]get{ return base.Color;}
 			[MethodImpl(MethodImplOptions.NoInlining)]set{ base.Color = value;}
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]public new bool stored_Color()
 		{
-			bool result = base.stored_Color();
-			return result;
+			return base.stored_Color();
 		}
 		
 		/// <summary>
@@ -151,7 +148,7 @@ namespace Borland.Vcl
 		/// </summary>
 		[Browsable(true)]public new TSizeConstraints Constraints
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]get{ TSizeConstraints result = base.Constraints; return result;}
+			[MethodImpl(MethodImplOptions.NoInlining)]get{ return base.Constraints;}
 			[MethodImpl(MethodImplOptions.NoInlining)]set{ base.Constraints = value;}
 		}
 		
@@ -160,13 +157,12 @@ namespace Borland.Vcl
 		/// </summary>
 		[Browsable(true)]public new bool Ctl3D
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]get{ bool result = base.Ctl3D; return result;}
+			[MethodImpl(MethodImplOptions.NoInlining)]get{ return base.Ctl3D;}
 			[MethodImpl(MethodImplOptions.NoInlining)]set{ base.Ctl3D = value;}
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]public new bool stored_Ctl3D()
 		{
-			bool result = base.stored_Ctl3D();
-			return result;
+			return base.stored_Ctl3D();
 		}
 		
 		/// <summary>
@@ -175,7 +171,7 @@ namespace Borland.Vcl
 		/// </summary>
 		[DefaultValue(8)][Browsable(true)]public new int DropDownCount
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]get{ int result = base.DropDownCount; return result;}
+			[MethodImpl(MethodImplOptions.NoInlining)]get{ return base.DropDownCount;}
 			[MethodImpl(MethodImplOptions.NoInlining)]set{ base.DropDownCount = value;}
 		}
 		
@@ -185,13 +181,12 @@ namespace Borland.Vcl
 		/// </summary>
 		[DefaultValue((short)(-1))][Browsable(true)]public new bool Enabled
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]get{ bool result = base.Enabled; return result;}
+			[MethodImpl(MethodImplOptions.NoInlining)]get{ return base.Enabled;}
 			[MethodImpl(MethodImplOptions.NoInlining)]set{ base.Enabled = value;}
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]public new bool stored_Enabled()
 		{
-			bool result = base.stored_Enabled();
-			return result;
+			return base.stored_Enabled();
 		}
 		
 		/// <summary>
@@ -199,13 +194,12 @@ namespace Borland.Vcl
 		/// </summary>
 		[Browsable(true)]public new TFont Font
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]get{ TFont result = base.Font; return result;}
+			[MethodImpl(MethodImplOptions.NoInlining)]get{ return base.Font;}
 			[MethodImpl(MethodImplOptions.NoInlining)]set{ base.Font = value;}
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]public new bool stored_Font()
 		{
-			bool result = base.stored_Font();
-			return result;
+			return base.stored_Font();
 		}
 		
 		/// <summary>
@@ -213,37 +207,37 @@ namespace Borland.Vcl
 		/// </summary>
 		[Browsable(true)]public new int ItemHeight
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]get{ int result = base.ItemHeight; return result;}
+			[MethodImpl(MethodImplOptions.NoInlining)]get{ return base.ItemHeight;}
 			[MethodImpl(MethodImplOptions.NoInlining)]set{ base.ItemHeight = value;}
 		}
 		
 		[DefaultValue((short)(-1))][Browsable(true)]public new bool ParentBiDiMode
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]get{ bool result = base.ParentBiDiMode; return result;}
+			[MethodImpl(MethodImplOptions.NoInlining)]get{ return base.ParentBiDiMode;}
 			[MethodImpl(MethodImplOptions.NoInlining)]set{ base.ParentBiDiMode = value;}
 		}
 		
 		[DefaultValue((short)0)][Browsable(true)]public new bool ParentColor
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]get{ bool result = base.ParentColor; return result;}
+			[MethodImpl(MethodImplOptions.NoInlining)]get{ return base.ParentColor;}
 			[MethodImpl(MethodImplOptions.NoInlining)]set{ base.ParentColor = value;}
 		}
 		
 		[DefaultValue((short)(-1))][Browsable(true)]public new bool ParentCtl3D
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]get{ bool result = base.ParentCtl3D; return result;}
+			[MethodImpl(MethodImplOptions.NoInlining)]get{ return base.ParentCtl3D;}
 			[MethodImpl(MethodImplOptions.NoInlining)]set{ base.ParentCtl3D = value;}
 		}
 		
 		[DefaultValue((short)(-1))][Browsable(true)]public new bool ParentFont
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]get{ bool result = base.ParentFont; return result;}
+			[MethodImpl(MethodImplOptions.NoInlining)]get{ return base.ParentFont;}
 			[MethodImpl(MethodImplOptions.NoInlining)]set{ base.ParentFont = value;}
 		}
 		
 		[DefaultValue((short)(-1))][Browsable(true)]public new bool ParentShowHint
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]get{ bool result = base.ParentShowHint; return result;}
+			[MethodImpl(MethodImplOptions.NoInlining)]get{ return base.ParentShowHint;}
 			[MethodImpl(MethodImplOptions.NoInlining)]set{ base.ParentShowHint = value;}
 		}
 		/// <summary>
@@ -251,7 +245,7 @@ namespace Borland.Vcl
 		/// </summary>
 		[Browsable(true)]public new TPopupMenu PopupMenu
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]get{ TPopupMenu result = base.PopupMenu; return result;}
+			[MethodImpl(MethodImplOptions.NoInlining)]get{ return base.PopupMenu;}
 			[MethodImpl(MethodImplOptions.NoInlining)]set{ base.PopupMenu = value;}
 		}
 		
@@ -261,24 +255,23 @@ namespace Borland.Vcl
 		/// </summary>
 		[Browsable(true)]public new bool ShowHint
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]get{ bool result = base.ShowHint; return result;}
+			[MethodImpl(MethodImplOptions.NoInlining)]get{ return base.ShowHint;}
 			[MethodImpl(MethodImplOptions.NoInlining)]set{ base.ShowHint = value;}
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]public new bool stored_ShowHint()
 		{
-			bool result = base.stored_ShowHint();
-			return result;
+			return base.stored_ShowHint();
 		}
 		
 		[DefaultValue((short)(-1))][Browsable(true)]public new TTabOrder TabOrder
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]get{ TTabOrder result = base.TabOrder; return result;}
+			[MethodImpl(MethodImplOptions.NoInlining)]get{ return base.TabOrder;}
 			[MethodImpl(MethodImplOptions.NoInlining)]set{ base.TabOrder = value;}
 		}
 		
 		[DefaultValue((short)(-1))][Browsable(true)]public new bool TabStop
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]get{ bool result = base.TabStop; return result;}
+			[MethodImpl(MethodImplOptions.NoInlining)]get{ return base.TabStop;}
 			[MethodImpl(MethodImplOptions.NoInlining)]set{ base.TabStop = value;}
 		}
 		
@@ -288,13 +281,12 @@ namespace Borland.Vcl
 		/// </summary>
 		[DefaultValue((short)(-1))][Browsable(true)]public new bool Visible
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]get{ bool result = base.Visible; return result;}
+			[MethodImpl(MethodImplOptions.NoInlining)]get{ return base.Visible;}
 			[MethodImpl(MethodImplOptions.NoInlining)]set{ base.Visible = value;}
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]public new bool stored_Visible()
 		{
-			bool result = base.stored_Visible();
-			return result;
+			return base.stored_Visible();
 		}
 		#region OnChange
 		/// <summary>
@@ -303,7 +295,7 @@ namespace Borland.Vcl
 		/// per box. Any other code that locks on the same box waits on these accessors and also
 		/// blocks them.
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] public new TNotifyEvent get_OnChange(){TNotifyEvent result = base.get_OnChange(); return result;}
+		[MethodImpl(MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] public new TNotifyEvent get_OnChange(){return base.get_OnChange();}
 		/// <summary>
 		/// Reads and writes go through the base's own accessors, as do the event's add and remove.
 		/// No handler is kept in this class.
@@ -313,13 +305,13 @@ namespace Borland.Vcl
 		public new event TNotifyEvent OnChange { [MethodImpl( MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] add { base.OnChange += value; }  [MethodImpl( MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] remove { base.OnChange -= value;}}
 		#endregion
 		#region OnCloseUp
-		[MethodImpl(MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] public new TNotifyEvent get_OnCloseUp(){TNotifyEvent result = base.get_OnCloseUp(); return result;}
+		[MethodImpl(MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] public new TNotifyEvent get_OnCloseUp(){return base.get_OnCloseUp();}
 		[MethodImpl(MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] public new void set_OnCloseUp(TNotifyEvent Value){base.set_OnCloseUp(Value);}
 		/// <summary>Occurs when the drop-down list closes.</summary>
 		public new event TNotifyEvent OnCloseUp { [MethodImpl( MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] add { base.OnCloseUp += value; }  [MethodImpl( MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] remove { base.OnCloseUp -= value;}}
 		#endregion
 		#region OnClick
-		[MethodImpl(MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] public new TNotifyEvent get_OnClick(){TNotifyEvent result = base.get_OnClick(); return result;}
+		[MethodImpl(MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] public new TNotifyEvent get_OnClick(){return base.get_OnClick();}
 		[MethodImpl(MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] public new void set_OnClick(TNotifyEvent Value){base.set_OnClick(Value);}
 		/// <summary>
 		/// OnClick is the only event here with a stored_ method. It passes through the base's
@@ -327,62 +319,61 @@ namespace Borland.Vcl
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] public new bool stored_OnClick()
 		{
-			bool result = base.stored_OnClick();
-			return result;
+			return base.stored_OnClick();
 		}
 		/// <summary>Occurs when the user clicks in the control and releases the mouse button.</summary>
 		public new event TNotifyEvent OnClick { [MethodImpl( MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] add { base.OnClick += value; }  [MethodImpl( MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] remove { base.OnClick -= value;}}
 		#endregion
 		#region OnContextPopup
-		[MethodImpl(MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] public new TContextPopupEvent get_OnContextPopup(){TContextPopupEvent result = base.get_OnContextPopup(); return result;}
+		[MethodImpl(MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] public new TContextPopupEvent get_OnContextPopup(){return base.get_OnContextPopup();}
 		[MethodImpl(MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] public new void set_OnContextPopup(TContextPopupEvent Value){base.set_OnContextPopup(Value);}
 		/// <summary>Occurs when the user attempts to display a context sensitive pop-up menu.</summary>
 		public new event TContextPopupEvent OnContextPopup { [MethodImpl( MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] add { base.OnContextPopup += value; }  [MethodImpl( MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] remove { base.OnContextPopup -= value;}}
 		#endregion
 		#region OnDblClick
-		[MethodImpl(MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] public new TNotifyEvent get_OnDblClick(){TNotifyEvent result = base.get_OnDblClick(); return result;}
+		[MethodImpl(MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] public new TNotifyEvent get_OnDblClick(){return base.get_OnDblClick();}
 		[MethodImpl(MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] public new void set_OnDblClick(TNotifyEvent Value){base.set_OnDblClick(Value);}
 		/// <summary>Occurs when the user double clicks the control.</summary>
 		public new event TNotifyEvent OnDblClick { [MethodImpl( MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] add { base.OnDblClick += value; }  [MethodImpl( MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] remove { base.OnDblClick -= value;}}
 		#endregion
 		#region OnDragDrop
-		[MethodImpl(MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] public new TDragDropEvent get_OnDragDrop(){TDragDropEvent result = base.get_OnDragDrop(); return result;}
+		[MethodImpl(MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] public new TDragDropEvent get_OnDragDrop(){return base.get_OnDragDrop();}
 		[MethodImpl(MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] public new void set_OnDragDrop(TDragDropEvent Value){base.set_OnDragDrop(Value);}
 		/// <summary>Occurs when the user releases the mouse button over a control that can accept drops.</summary>
 		public new event TDragDropEvent OnDragDrop { [MethodImpl( MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] add { base.OnDragDrop += value; }  [MethodImpl( MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] remove { base.OnDragDrop -= value;}}
 		#endregion
 		#region OnDragOver
-		[MethodImpl(MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] public new TDragOverEvent get_OnDragOver(){TDragOverEvent result = base.get_OnDragOver(); return result;}
+		[MethodImpl(MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] public new TDragOverEvent get_OnDragOver(){return base.get_OnDragOver();}
 		[MethodImpl(MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] public new void set_OnDragOver(TDragOverEvent Value){base.set_OnDragOver(Value);}
 		/// <summary>Occurs when one control is dragged over another.</summary>
 		public new event TDragOverEvent OnDragOver { [MethodImpl( MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] add { base.OnDragOver += value; }  [MethodImpl( MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] remove { base.OnDragOver -= value;}}
 		#endregion
 		#region OnDropDown
-		[MethodImpl(MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] public new TNotifyEvent get_OnDropDown(){TNotifyEvent result = base.get_OnDropDown(); return result;}
+		[MethodImpl(MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] public new TNotifyEvent get_OnDropDown(){return base.get_OnDropDown();}
 		[MethodImpl(MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] public new void set_OnDropDown(TNotifyEvent Value){base.set_OnDropDown(Value);}
 		/// <summary>Occurs when the drop-down list opens.</summary>
 		public new event TNotifyEvent OnDropDown { [MethodImpl( MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] add { base.OnDropDown += value; }  [MethodImpl( MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] remove { base.OnDropDown -= value;}}
 		#endregion
 		#region OnEndDock
-		[MethodImpl(MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] public new TEndDragEvent get_OnEndDock(){TEndDragEvent result = base.get_OnEndDock(); return result;}
+		[MethodImpl(MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] public new TEndDragEvent get_OnEndDock(){return base.get_OnEndDock();}
 		[MethodImpl(MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] public new void set_OnEndDock(TEndDragEvent Value){base.set_OnEndDock(Value);}
 		/// <summary>Occurs when a drag-docking operation of this control ends.</summary>
 		public new event TEndDragEvent OnEndDock { [MethodImpl( MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] add { base.OnEndDock += value; }  [MethodImpl( MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] remove { base.OnEndDock -= value;}}
 		#endregion
 		#region OnEndDrag
-		[MethodImpl(MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] public new TEndDragEvent get_OnEndDrag(){TEndDragEvent result = base.get_OnEndDrag(); return result;}
+		[MethodImpl(MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] public new TEndDragEvent get_OnEndDrag(){return base.get_OnEndDrag();}
 		[MethodImpl(MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] public new void set_OnEndDrag(TEndDragEvent Value){base.set_OnEndDrag(Value);}
 		/// <summary>Occurs when the user stops dragging this control with the mouse.</summary>
 		public new event TEndDragEvent OnEndDrag { [MethodImpl( MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] add { base.OnEndDrag += value; }  [MethodImpl( MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] remove { base.OnEndDrag -= value;}}
 		#endregion
 		#region OnEnter
-		[MethodImpl(MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] public new TNotifyEvent get_OnEnter(){TNotifyEvent result = base.get_OnEnter(); return result;}
+		[MethodImpl(MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] public new TNotifyEvent get_OnEnter(){return base.get_OnEnter();}
 		[MethodImpl(MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] public new void set_OnEnter(TNotifyEvent Value){base.set_OnEnter(Value);}
 		/// <summary>Occurs when the control receives the input focus, either when the user tabs to the control or when the focus is explicitly set to this control in code.</summary>
 		public new event TNotifyEvent OnEnter { [MethodImpl( MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] add { base.OnEnter += value; }  [MethodImpl( MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] remove { base.OnEnter -= value;}}
 		#endregion
 		#region OnExit
-		[MethodImpl(MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] public new TNotifyEvent get_OnExit(){TNotifyEvent result = base.get_OnExit(); return result;}
+		[MethodImpl(MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] public new TNotifyEvent get_OnExit(){return base.get_OnExit();}
 		[MethodImpl(MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] public new void set_OnExit(TNotifyEvent Value){base.set_OnExit(Value);}
 		/// <summary>Occurs when the control loses focus.</summary>
 		public new event TNotifyEvent OnExit { [MethodImpl( MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] add { base.OnExit += value; }  [MethodImpl( MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] remove { base.OnExit -= value;}}
@@ -392,55 +383,55 @@ namespace Borland.Vcl
 		/// The handler type is TGetColorsEvent, not TNotifyEvent. Get and set hand that exact
 		/// delegate to the base.
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] public new TGetColorsEvent get_OnGetColors(){TGetColorsEvent result = base.get_OnGetColors(); return result;}
+		[MethodImpl(MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] public new TGetColorsEvent get_OnGetColors(){return base.get_OnGetColors();}
 		[MethodImpl(MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] public new void set_OnGetColors(TGetColorsEvent Value){base.set_OnGetColors(Value);}
 		/// <summary>Used to add colors or to modify the color choice name for a custom color in the drop-down color list box.</summary>
 		public new event TGetColorsEvent OnGetColors { [MethodImpl( MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] add { base.OnGetColors += value; }  [MethodImpl( MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] remove { base.OnGetColors -= value;}}
 		#endregion
 		#region OnKeyDown
-		[MethodImpl(MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] public new TKeyEvent get_OnKeyDown(){TKeyEvent result = base.get_OnKeyDown(); return result;}
+		[MethodImpl(MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] public new TKeyEvent get_OnKeyDown(){return base.get_OnKeyDown();}
 		[MethodImpl(MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] public new void set_OnKeyDown(TKeyEvent Value){base.set_OnKeyDown(Value);}
 		/// <summary>Occurs when the user presses a key while the control has focus.</summary>
 		public new event TKeyEvent OnKeyDown { [MethodImpl( MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] add { base.OnKeyDown += value; }  [MethodImpl( MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] remove { base.OnKeyDown -= value;}}
 		#endregion
 		#region OnKeyPress
-		[MethodImpl(MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] public new TKeyPressEvent get_OnKeyPress(){TKeyPressEvent result = base.get_OnKeyPress(); return result;}
+		[MethodImpl(MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] public new TKeyPressEvent get_OnKeyPress(){return base.get_OnKeyPress();}
 		[MethodImpl(MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] public new void set_OnKeyPress(TKeyPressEvent Value){base.set_OnKeyPress(Value);}
 		/// <summary>Occurs when the user presses and releases a key.</summary>
 		public new event TKeyPressEvent OnKeyPress { [MethodImpl( MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] add { base.OnKeyPress += value; }  [MethodImpl( MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] remove { base.OnKeyPress -= value;}}
 		#endregion
 		#region OnKeyUp
-		[MethodImpl(MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] public new TKeyEvent get_OnKeyUp(){TKeyEvent result = base.get_OnKeyUp(); return result;}
+		[MethodImpl(MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] public new TKeyEvent get_OnKeyUp(){return base.get_OnKeyUp();}
 		[MethodImpl(MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] public new void set_OnKeyUp(TKeyEvent Value){base.set_OnKeyUp(Value);}
 		/// <summary>Occurs when the user releases a key while the control has focus.</summary>
 		public new event TKeyEvent OnKeyUp { [MethodImpl( MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] add { base.OnKeyUp += value; }  [MethodImpl( MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] remove { base.OnKeyUp -= value;}}
 		#endregion
 		#region OnMouseEnter
-		[MethodImpl(MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] public new TNotifyEvent get_OnMouseEnter(){TNotifyEvent result = base.get_OnMouseEnter(); return result;}
+		[MethodImpl(MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] public new TNotifyEvent get_OnMouseEnter(){return base.get_OnMouseEnter();}
 		[MethodImpl(MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] public new void set_OnMouseEnter(TNotifyEvent Value){base.set_OnMouseEnter(Value);}
 		/// <summary>Occurs when the mouse pointer is positioned over the control.</summary>
 		public new event TNotifyEvent OnMouseEnter { [MethodImpl( MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] add { base.OnMouseEnter += value; }  [MethodImpl( MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] remove { base.OnMouseEnter -= value;}}
 		#endregion
 		#region OnMouseLeave
-		[MethodImpl(MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] public new TNotifyEvent get_OnMouseLeave(){TNotifyEvent result = base.get_OnMouseLeave(); return result;}
+		[MethodImpl(MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] public new TNotifyEvent get_OnMouseLeave(){return base.get_OnMouseLeave();}
 		[MethodImpl(MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] public new void set_OnMouseLeave(TNotifyEvent Value){base.set_OnMouseLeave(Value);}
 		/// <summary>Occurs when the mouse pointer is moved away from the control.</summary>
 		public new event TNotifyEvent OnMouseLeave { [MethodImpl( MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] add { base.OnMouseLeave += value; }  [MethodImpl( MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] remove { base.OnMouseLeave -= value;}}
 		#endregion
 		#region OnSelect
-		[MethodImpl(MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] public new TNotifyEvent get_OnSelect(){TNotifyEvent result = base.get_OnSelect(); return result;}
+		[MethodImpl(MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] public new TNotifyEvent get_OnSelect(){return base.get_OnSelect();}
 		[MethodImpl(MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] public new void set_OnSelect(TNotifyEvent Value){base.set_OnSelect(Value);}
 		/// <summary>Occurs when a color is selected in the list.</summary>
 		public new event TNotifyEvent OnSelect { [MethodImpl( MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] add { base.OnSelect += value; }  [MethodImpl( MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] remove { base.OnSelect -= value;}}
 		#endregion
 		#region OnStartDock
-		[MethodImpl(MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] public new TStartDockEvent get_OnStartDock(){TStartDockEvent result = base.get_OnStartDock(); return result;}
+		[MethodImpl(MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] public new TStartDockEvent get_OnStartDock(){return base.get_OnStartDock();}
 		[MethodImpl(MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] public new void set_OnStartDock(TStartDockEvent Value){base.set_OnStartDock(Value);}
 		/// <summary>Occurs when a drag-dock operation for this control begins.</summary>
 		public new event TStartDockEvent OnStartDock { [MethodImpl( MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] add { base.OnStartDock += value; }  [MethodImpl( MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] remove { base.OnStartDock -= value;}}
 		#endregion
 		#region OnStartDrag
-		[MethodImpl(MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] public new TStartDragEvent get_OnStartDrag(){TStartDragEvent result = base.get_OnStartDrag(); return result;}
+		[MethodImpl(MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] public new TStartDragEvent get_OnStartDrag(){return base.get_OnStartDrag();}
 		[MethodImpl(MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] public new void set_OnStartDrag(TStartDragEvent Value){base.set_OnStartDrag(Value);}
 		/// <summary>Occurs when the user begins dragging this control.</summary>
 		public new event TStartDragEvent OnStartDrag { [MethodImpl( MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] add { base.OnStartDrag += value; }  [MethodImpl( MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] remove { base.OnStartDrag -= value;}}

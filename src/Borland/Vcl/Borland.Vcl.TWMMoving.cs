@@ -13,8 +13,7 @@ namespace Borland.Vcl {
 		  global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining
 		)]
 		protected internal TRect GetRect() {
-			TRect Result=(TRect)System.Runtime.InteropServices.Marshal.PtrToStructure(LParam, typeof(TRect));
-			return Result ;
+			return (TRect)System.Runtime.InteropServices.Marshal.PtrToStructure(LParam, typeof(TRect));
 		}
 
 		/// <summary>

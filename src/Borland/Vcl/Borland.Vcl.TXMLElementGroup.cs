@@ -129,9 +129,7 @@ namespace Borland.Vcl
       // ContentNode is null when no compositor child was found. This access then throws a
       // NullReferenceException instead of returning an empty collection. The same holds for
       // GetElementDefs and GetElementGroups.
-      IXMLElementCompositors result = ContentNode.Compositors;
-
-      return result;
+      return ContentNode.Compositors;
     }
     IXMLElementCompositors IXMLElementGroup.GetElementCompositors()
     {
@@ -142,9 +140,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected internal /*System.Runtime.InteropServices.InAttribute*/ IXMLElementDefs GetElementDefs()
     {
-      IXMLElementDefs result = ContentNode.ElementDefs;
-
-      return result;
+      return ContentNode.ElementDefs;
     }
     IXMLElementDefs IXMLElementGroup.GetElementDefs()
     {
@@ -155,9 +151,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected internal /*System.Runtime.InteropServices.InAttribute*/ IXMLElementGroups GetElementGroups()
     {
-      IXMLElementGroups result = ContentNode.ElementGroups;
-
-      return result;
+      return ContentNode.ElementGroups;
     }
     IXMLElementGroups IXMLElementGroup.GetElementGroups()
     {
@@ -170,9 +164,7 @@ namespace Borland.Vcl
     {
       // A null reference item gives null. A reference item that does not implement
       // IXMLElementGroup makes this cast throw an InvalidCastException.
-      IXMLElementGroup result = (IXMLElementGroup)GetRefItem();
-
-      return result;
+      return (IXMLElementGroup)GetRefItem();
     }
     IXMLElementGroup IXMLElementGroup.GetRef()
     {
@@ -225,9 +217,7 @@ namespace Borland.Vcl
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        IXMLElementCompositor result = GetCompositorNode();
-
-        return result;
+        return GetCompositorNode();
       }
     }
     #endregion
@@ -282,9 +272,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected internal new /*System.Runtime.InteropServices.InAttribute*/ String GetRefName()
     {
-      String result = base.GetRefName();
-
-      return result;
+      return base.GetRefName();
     }
     String IXMLSchemaRefItem.GetRefName()
     {
@@ -304,9 +292,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected internal new /*System.Runtime.InteropServices.InAttribute*/ IXMLAppInfoCollection GetAppInfoCollection()
     {
-      IXMLAppInfoCollection result = base.GetAppInfoCollection();
-
-      return result;
+      return base.GetAppInfoCollection();
     }
     IXMLAppInfoCollection IXMLAnnotatedItem.GetAppInfoCollection()
     {
@@ -316,9 +302,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected internal new /*System.Runtime.InteropServices.InAttribute*/ IXMLDocumentationCollection GetDocumentationCollection()
     {
-      IXMLDocumentationCollection result = base.GetDocumentationCollection();
-
-      return result;
+      return base.GetDocumentationCollection();
     }
     IXMLDocumentationCollection IXMLAnnotatedItem.GetDocumentationCollection()
     {
@@ -328,9 +312,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected internal new /*System.Runtime.InteropServices.InAttribute*/ bool HasAnnotation()
     {
-      bool result = base.HasAnnotation();
-
-      return result;
+      return base.HasAnnotation();
     }
     bool IXMLAnnotatedItem.HasAnnotation()
     {
@@ -351,9 +333,7 @@ namespace Borland.Vcl
     [return: OleVariant]
     protected internal new /*System.Runtime.InteropServices.InAttribute*/ Object GetAttribute(/*System.Runtime.InteropServices.InAttribute*/ String AttrName)
     {
-      Object result = base.GetAttribute(AttrName);
-
-      return result;
+      return base.GetAttribute(AttrName);
     }
     Object IXMLNode.GetAttribute(String AttrName)
     {
@@ -363,9 +343,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected internal new /*System.Runtime.InteropServices.InAttribute*/ IXMLNodeList GetAttributeNodes()
     {
-      IXMLNodeList result = base.GetAttributeNodes();
-
-      return result;
+      return base.GetAttributeNodes();
     }
     IXMLNodeList IXMLNode.GetAttributeNodes()
     {
@@ -375,9 +353,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected internal new /*System.Runtime.InteropServices.InAttribute*/ IXMLNodeList GetChildNodes()
     {
-      IXMLNodeList result = base.GetChildNodes();
-
-      return result;
+      return base.GetChildNodes();
     }
     IXMLNodeList IXMLNode.GetChildNodes()
     {
@@ -388,9 +364,7 @@ namespace Borland.Vcl
     [return: OleVariant]
     protected internal new /*System.Runtime.InteropServices.InAttribute*/ Object GetChildValue(/*System.Runtime.InteropServices.InAttribute*/ [OleVariant] Object IndexOrName)
     {
-      Object result = base.GetChildValue(IndexOrName);
-
-      return result;
+      return base.GetChildValue(IndexOrName);
     }
     Object IXMLNode.GetChildValue(Object IndexOrName)
     {
@@ -400,9 +374,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected internal new /*System.Runtime.InteropServices.InAttribute*/ IXMLNodeCollection GetCollection()
     {
-      IXMLNodeCollection result = base.GetCollection();
-
-      return result;
+      return base.GetCollection();
     }
     IXMLNodeCollection IXMLNode.GetCollection()
     {
@@ -412,9 +384,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected internal new /*System.Runtime.InteropServices.InAttribute*/ IDOMNode GetDOMNode()
     {
-      IDOMNode result = base.GetDOMNode();
-
-      return result;
+      return base.GetDOMNode();
     }
     IDOMNode IXMLNode.GetDOMNode()
     {
@@ -424,9 +394,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected internal new /*System.Runtime.InteropServices.InAttribute*/ bool GetHasChildNodes()
     {
-      bool result = base.GetHasChildNodes();
-
-      return result;
+      return base.GetHasChildNodes();
     }
     bool IXMLNode.GetHasChildNodes()
     {
@@ -436,9 +404,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected internal new /*System.Runtime.InteropServices.InAttribute*/ bool GetIsTextElement()
     {
-      bool result = base.GetIsTextElement();
-
-      return result;
+      return base.GetIsTextElement();
     }
     bool IXMLNode.GetIsTextElement()
     {
@@ -448,9 +414,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected internal new /*System.Runtime.InteropServices.InAttribute*/ String GetLocalName()
     {
-      String result = base.GetLocalName();
-
-      return result;
+      return base.GetLocalName();
     }
     String IXMLNode.GetLocalName()
     {
@@ -460,9 +424,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected internal new /*System.Runtime.InteropServices.InAttribute*/ String GetNamespaceURI()
     {
-      String result = base.GetNamespaceURI();
-
-      return result;
+      return base.GetNamespaceURI();
     }
     String IXMLNode.GetNamespaceURI()
     {
@@ -472,9 +434,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected internal new /*System.Runtime.InteropServices.InAttribute*/ String GetNodeName()
     {
-      String result = base.GetNodeName();
-
-      return result;
+      return base.GetNodeName();
     }
     String IXMLNode.GetNodeName()
     {
@@ -484,9 +444,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected internal new /*System.Runtime.InteropServices.InAttribute*/ TNodeType GetNodeType()
     {
-      TNodeType result = base.GetNodeType();
-
-      return result;
+      return base.GetNodeType();
     }
     TNodeType IXMLNode.GetNodeType()
     {
@@ -497,9 +455,7 @@ namespace Borland.Vcl
     [return: OleVariant]
     protected internal new /*System.Runtime.InteropServices.InAttribute*/ Object GetNodeValue()
     {
-      Object result = base.GetNodeValue();
-
-      return result;
+      return base.GetNodeValue();
     }
     Object IXMLNode.GetNodeValue()
     {
@@ -509,9 +465,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected internal new /*System.Runtime.InteropServices.InAttribute*/ IXMLDocument GetOwnerDocument()
     {
-      IXMLDocument result = base.GetOwnerDocument();
-
-      return result;
+      return base.GetOwnerDocument();
     }
     IXMLDocument IXMLNode.GetOwnerDocument()
     {
@@ -521,9 +475,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected internal new /*System.Runtime.InteropServices.InAttribute*/ IXMLNode GetParentNode()
     {
-      IXMLNode result = base.GetParentNode();
-
-      return result;
+      return base.GetParentNode();
     }
     IXMLNode IXMLNode.GetParentNode()
     {
@@ -533,9 +485,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected internal new /*System.Runtime.InteropServices.InAttribute*/ String GetPrefix()
     {
-      String result = base.GetPrefix();
-
-      return result;
+      return base.GetPrefix();
     }
     String IXMLNode.GetPrefix()
     {
@@ -545,9 +495,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected internal new /*System.Runtime.InteropServices.InAttribute*/ bool GetReadOnly()
     {
-      bool result = base.GetReadOnly();
-
-      return result;
+      return base.GetReadOnly();
     }
     bool IXMLNode.GetReadOnly()
     {
@@ -557,9 +505,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected internal new /*System.Runtime.InteropServices.InAttribute*/ String GetText()
     {
-      String result = base.GetText();
-
-      return result;
+      return base.GetText();
     }
     String IXMLNode.GetText()
     {
@@ -569,9 +515,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected internal new /*System.Runtime.InteropServices.InAttribute*/ String GetXML()
     {
-      String result = base.GetXML();
-
-      return result;
+      return base.GetXML();
     }
     String IXMLNode.GetXML()
     {
@@ -631,9 +575,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected internal new /*System.Runtime.InteropServices.InAttribute*/ IXMLNode AddChild(/*System.Runtime.InteropServices.InAttribute*/ String TagName, /*System.Runtime.InteropServices.InAttribute*/ [DefaultParameterValue(-1)] int /*Integer*/ Index)
     {
-      IXMLNode result = base.AddChild(TagName, Index);
-
-      return result;
+      return base.AddChild(TagName, Index);
     }
     IXMLNode IXMLNode.AddChild(String TagName, int /*Integer*/ Index)
     {
@@ -644,17 +586,13 @@ namespace Borland.Vcl
     {
       // Explicit interface members cannot be called by simple name. This call therefore binds to
       // the inherited four-argument AddChild and does not recurse into this method.
-      IXMLNode result = AddChild(TagName, NamespaceURI, GenPrefix, Index);
-
-      return result;
+      return AddChild(TagName, NamespaceURI, GenPrefix, Index);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected internal new /*System.Runtime.InteropServices.InAttribute*/ IXMLNode CloneNode(/*System.Runtime.InteropServices.InAttribute*/ bool Deep)
     {
-      IXMLNode result = base.CloneNode(Deep);
-
-      return result;
+      return base.CloneNode(Deep);
     }
     IXMLNode IXMLNode.CloneNode(bool Deep)
     {
@@ -674,9 +612,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected internal new /*System.Runtime.InteropServices.InAttribute*/ String FindNamespaceURI(/*System.Runtime.InteropServices.InAttribute*/ String TagOrPrefix)
     {
-      String result = base.FindNamespaceURI(TagOrPrefix);
-
-      return result;
+      return base.FindNamespaceURI(TagOrPrefix);
     }
     String IXMLNode.FindNamespaceURI(String TagOrPrefix)
     {
@@ -686,9 +622,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected internal new /*System.Runtime.InteropServices.InAttribute*/ IXMLNode FindNamespaceDecl(/*System.Runtime.InteropServices.InAttribute*/ String NamespaceURI)
     {
-      IXMLNode result = base.FindNamespaceDecl(NamespaceURI);
-
-      return result;
+      return base.FindNamespaceDecl(NamespaceURI);
     }
     IXMLNode IXMLNode.FindNamespaceDecl(String NamespaceURI)
     {
@@ -711,9 +645,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected internal new /*System.Runtime.InteropServices.InAttribute*/ bool HasAttribute(/*System.Runtime.InteropServices.InAttribute*/ String Name)
     {
-      bool result = base.HasAttribute(Name);
-
-      return result;
+      return base.HasAttribute(Name);
     }
     bool IXMLNode.HasAttribute(String Name)
     {
@@ -724,17 +656,13 @@ namespace Borland.Vcl
     {
       // The unqualified call binds to the inherited two-argument HasAttribute, not to this
       // explicit member, so it does not recurse.
-      bool result = HasAttribute(Name, NamespaceURI);
-
-      return result;
+      return HasAttribute(Name, NamespaceURI);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected internal new /*System.Runtime.InteropServices.InAttribute*/ IXMLNode NextSibling()
     {
-      IXMLNode result = base.NextSibling();
-
-      return result;
+      return base.NextSibling();
     }
     IXMLNode IXMLNode.NextSibling()
     {
@@ -754,9 +682,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected internal new /*System.Runtime.InteropServices.InAttribute*/ IXMLNode PreviousSibling()
     {
-      IXMLNode result = base.PreviousSibling();
-
-      return result;
+      return base.PreviousSibling();
     }
     IXMLNode IXMLNode.PreviousSibling()
     {
@@ -803,9 +729,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected internal new /*System.Runtime.InteropServices.InAttribute*/ IXMLSchemaDef GetSchemaDef()
     {
-      IXMLSchemaDef result = base.GetSchemaDef();
-
-      return result;
+      return base.GetSchemaDef();
     }
     IXMLSchemaDef IXMLSchemaNode.GetSchemaDef()
     {
@@ -815,9 +739,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected internal override /*System.Runtime.InteropServices.InAttribute*/ String GetName()
     {
-      String result = base.GetName();
-
-      return result;
+      return base.GetName();
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected internal override void SetName(/*System.Runtime.InteropServices.InAttribute*/ String Value)
@@ -827,9 +749,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected internal new /*System.Runtime.InteropServices.InAttribute*/ bool IsGlobal()
     {
-      bool result = base.IsGlobal();
-
-      return result;
+      return base.IsGlobal();
     }
     bool IXMLSchemaItem.IsGlobal()
     {
@@ -839,9 +759,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected internal new /*System.Runtime.InteropServices.InAttribute*/ String ItemLocalName()
     {
-      String result = base.ItemLocalName();
-
-      return result;
+      return base.ItemLocalName();
     }
     String IXMLSchemaItem.ItemLocalName()
     {

@@ -108,8 +108,7 @@ namespace Borland.Vcl
 		{
 			// A null ref item comes back as null. A ref item that is not an attribute group throws
 			// InvalidCastException here, and the collection getters then fail too.
-			Borland.Vcl.IXMLAttributeGroup result = (Borland.Vcl.IXMLAttributeGroup)(object)this.GetRefItem();
-			return result;
+			return (Borland.Vcl.IXMLAttributeGroup)(object)this.GetRefItem();
 		}
 
 		Borland.Vcl.IXMLAttributeGroup Borland.Vcl.IXMLAttributeGroup.GetRef()
@@ -181,8 +180,7 @@ namespace Borland.Vcl
 		{
 			// Name of the referenced group as the base class stores it. Setting it goes through
 			// SetRefName below.
-			string result = base.GetRefName();
-			return result;
+			return base.GetRefName();
 		}
 
 		string Borland.Vcl.IXMLSchemaRefItem.GetRefName()
@@ -204,8 +202,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal Borland.Vcl.IXMLAppInfoCollection GetAppInfoCollection()
 		{
-			Borland.Vcl.IXMLAppInfoCollection result = base.GetAppInfoCollection();
-			return result;
+			return base.GetAppInfoCollection();
 		}
 
 		Borland.Vcl.IXMLAppInfoCollection Borland.Vcl.IXMLAnnotatedItem.GetAppInfoCollection()
@@ -216,8 +213,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal Borland.Vcl.IXMLDocumentationCollection GetDocumentationCollection()
 		{
-			Borland.Vcl.IXMLDocumentationCollection result = base.GetDocumentationCollection();
-			return result;
+			return base.GetDocumentationCollection();
 		}
 
 		Borland.Vcl.IXMLDocumentationCollection Borland.Vcl.IXMLAnnotatedItem.GetDocumentationCollection()
@@ -228,8 +224,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal bool HasAnnotation()
 		{
-			bool result = base.HasAnnotation();
-			return result;
+			return base.HasAnnotation();
 		}
 
 		bool Borland.Vcl.IXMLAnnotatedItem.HasAnnotation()
@@ -255,8 +250,7 @@ namespace Borland.Vcl
 		[return: OleVariant]
 		protected internal object GetAttribute([System.Runtime.InteropServices.In]  string AttrName)
 		{
-			object result = base.GetAttribute(AttrName);
-			return result;
+			return base.GetAttribute(AttrName);
 		}
 
 		object Borland.Vcl.IXMLNode.GetAttribute(string AttrName)
@@ -267,8 +261,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal Borland.Vcl.IXMLNodeList GetAttributeNodes()
 		{
-			Borland.Vcl.IXMLNodeList result = base.GetAttributeNodes();
-			return result;
+			return base.GetAttributeNodes();
 		}
 
 		Borland.Vcl.IXMLNodeList Borland.Vcl.IXMLNode.GetAttributeNodes()
@@ -279,8 +272,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal Borland.Vcl.IXMLNodeList GetChildNodes()
 		{
-			Borland.Vcl.IXMLNodeList result = base.GetChildNodes();
-			return result;
+			return base.GetChildNodes();
 		}
 
 		Borland.Vcl.IXMLNodeList Borland.Vcl.IXMLNode.GetChildNodes()
@@ -292,8 +284,7 @@ namespace Borland.Vcl
 		[return: OleVariant]
 		protected internal object GetChildValue([System.Runtime.InteropServices.In][OleVariant]  object IndexOrName)
 		{
-			object result = base.GetChildValue(IndexOrName);
-			return result;
+			return base.GetChildValue(IndexOrName);
 		}
 
 		object Borland.Vcl.IXMLNode.GetChildValue(object IndexOrName)
@@ -304,8 +295,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal Borland.Vcl.IXMLNodeCollection GetCollection()
 		{
-			Borland.Vcl.IXMLNodeCollection result = base.GetCollection();
-			return result;
+			return base.GetCollection();
 		}
 
 		Borland.Vcl.IXMLNodeCollection Borland.Vcl.IXMLNode.GetCollection()
@@ -316,8 +306,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal Borland.Vcl.IDOMNode GetDOMNode()
 		{
-			Borland.Vcl.IDOMNode result = base.GetDOMNode();
-			return result;
+			return base.GetDOMNode();
 		}
 
 		Borland.Vcl.IDOMNode Borland.Vcl.IXMLNode.GetDOMNode()
@@ -328,8 +317,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal bool GetHasChildNodes()
 		{
-			bool result = base.GetHasChildNodes();
-			return result;
+			return base.GetHasChildNodes();
 		}
 
 		bool Borland.Vcl.IXMLNode.GetHasChildNodes()
@@ -340,8 +328,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal bool GetIsTextElement()
 		{
-			bool result = base.GetIsTextElement();
-			return result;
+			return base.GetIsTextElement();
 		}
 
 		bool Borland.Vcl.IXMLNode.GetIsTextElement()
@@ -352,8 +339,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal string GetLocalName()
 		{
-			string result = base.GetLocalName();
-			return result;
+			return base.GetLocalName();
 		}
 
 		string Borland.Vcl.IXMLNode.GetLocalName()
@@ -364,8 +350,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal string GetNamespaceURI()
 		{
-			string result = base.GetNamespaceURI();
-			return result;
+			return base.GetNamespaceURI();
 		}
 
 		string Borland.Vcl.IXMLNode.GetNamespaceURI()
@@ -376,8 +361,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal string GetNodeName()
 		{
-			string result = base.GetNodeName();
-			return result;
+			return base.GetNodeName();
 		}
 
 		string Borland.Vcl.IXMLNode.GetNodeName()
@@ -388,8 +372,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal Borland.Vcl.TNodeType GetNodeType()
 		{
-			Borland.Vcl.TNodeType result = base.GetNodeType();
-			return result;
+			return base.GetNodeType();
 		}
 
 		Borland.Vcl.TNodeType Borland.Vcl.IXMLNode.GetNodeType()
@@ -401,8 +384,7 @@ namespace Borland.Vcl
 		[return: OleVariant]
 		protected internal object GetNodeValue()
 		{
-			object result = base.GetNodeValue();
-			return result;
+			return base.GetNodeValue();
 		}
 
 		object Borland.Vcl.IXMLNode.GetNodeValue()
@@ -413,8 +395,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal Borland.Vcl.IXMLDocument GetOwnerDocument()
 		{
-			Borland.Vcl.IXMLDocument result = base.GetOwnerDocument();
-			return result;
+			return base.GetOwnerDocument();
 		}
 
 		Borland.Vcl.IXMLDocument Borland.Vcl.IXMLNode.GetOwnerDocument()
@@ -425,8 +406,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal Borland.Vcl.IXMLNode GetParentNode()
 		{
-			Borland.Vcl.IXMLNode result = base.GetParentNode();
-			return result;
+			return base.GetParentNode();
 		}
 
 		Borland.Vcl.IXMLNode Borland.Vcl.IXMLNode.GetParentNode()
@@ -437,8 +417,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal string GetPrefix()
 		{
-			string result = base.GetPrefix();
-			return result;
+			return base.GetPrefix();
 		}
 
 		string Borland.Vcl.IXMLNode.GetPrefix()
@@ -449,8 +428,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal bool GetReadOnly()
 		{
-			bool result = base.GetReadOnly();
-			return result;
+			return base.GetReadOnly();
 		}
 
 		bool Borland.Vcl.IXMLNode.GetReadOnly()
@@ -461,8 +439,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal string GetText()
 		{
-			string result = base.GetText();
-			return result;
+			return base.GetText();
 		}
 
 		string Borland.Vcl.IXMLNode.GetText()
@@ -473,8 +450,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal string GetXML()
 		{
-			string result = base.GetXML();
-			return result;
+			return base.GetXML();
 		}
 
 		string Borland.Vcl.IXMLNode.GetXML()
@@ -543,8 +519,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal Borland.Vcl.IXMLNode AddChild([System.Runtime.InteropServices.In]  string TagName, [System.Runtime.InteropServices.DefaultParameterValue(-1)]  int Index)
 		{
-			Borland.Vcl.IXMLNode result = base.AddChild(TagName, Index);
-			return result;
+			return base.AddChild(TagName, Index);
 		}
 
 		Borland.Vcl.IXMLNode Borland.Vcl.IXMLNode.AddChild(string TagName, int Index)
@@ -559,15 +534,13 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		Borland.Vcl.IXMLNode Borland.Vcl.IXMLNode.AddChild([System.Runtime.InteropServices.In]  string TagName, [System.Runtime.InteropServices.In]  string NamespaceURI, [System.Runtime.InteropServices.DefaultParameterValue(false)]  bool GenPrefix, [System.Runtime.InteropServices.DefaultParameterValue(-1)]  int Index)
 		{
-			Borland.Vcl.IXMLNode result = this.AddChild(TagName, NamespaceURI, GenPrefix, Index);
-			return result;
+			return this.AddChild(TagName, NamespaceURI, GenPrefix, Index);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal Borland.Vcl.IXMLNode CloneNode(bool Deep)
 		{
-			Borland.Vcl.IXMLNode result = base.CloneNode(Deep);
-			return result;
+			return base.CloneNode(Deep);
 		}
 
 		Borland.Vcl.IXMLNode Borland.Vcl.IXMLNode.CloneNode(bool Deep)
@@ -589,8 +562,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal string FindNamespaceURI([System.Runtime.InteropServices.In]  string TagOrPrefix)
 		{
-			string result = base.FindNamespaceURI(TagOrPrefix);
-			return result;
+			return base.FindNamespaceURI(TagOrPrefix);
 		}
 
 		string Borland.Vcl.IXMLNode.FindNamespaceURI(string TagOrPrefix)
@@ -601,8 +573,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal Borland.Vcl.IXMLNode FindNamespaceDecl([System.Runtime.InteropServices.In]  string NamespaceURI)
 		{
-			Borland.Vcl.IXMLNode result = base.FindNamespaceDecl(NamespaceURI);
-			return result;
+			return base.FindNamespaceDecl(NamespaceURI);
 		}
 
 		Borland.Vcl.IXMLNode Borland.Vcl.IXMLNode.FindNamespaceDecl(string NamespaceURI)
@@ -614,8 +585,7 @@ namespace Borland.Vcl
 		[return: OleVariant]
 		protected internal object GetAttributeNS([System.Runtime.InteropServices.In]  string AttrName, [System.Runtime.InteropServices.In]  string NamespaceURI)
 		{
-			object result = base.GetAttributeNS(AttrName, NamespaceURI);
-			return result;
+			return base.GetAttributeNS(AttrName, NamespaceURI);
 		}
 
 		object Borland.Vcl.IXMLNode.GetAttributeNS(string AttrName, string NamespaceURI)
@@ -626,8 +596,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal bool HasAttribute([System.Runtime.InteropServices.In]  string Name)
 		{
-			bool result = base.HasAttribute(Name);
-			return result;
+			return base.HasAttribute(Name);
 		}
 
 		bool Borland.Vcl.IXMLNode.HasAttribute(string Name)
@@ -642,15 +611,13 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		bool Borland.Vcl.IXMLNode.HasAttribute([System.Runtime.InteropServices.In]  string Name, [System.Runtime.InteropServices.In]  string NamespaceURI)
 		{
-			bool result = this.HasAttribute(Name, NamespaceURI);
-			return result;
+			return this.HasAttribute(Name, NamespaceURI);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal Borland.Vcl.IXMLNode NextSibling()
 		{
-			Borland.Vcl.IXMLNode result = base.NextSibling();
-			return result;
+			return base.NextSibling();
 		}
 
 		Borland.Vcl.IXMLNode Borland.Vcl.IXMLNode.NextSibling()
@@ -672,8 +639,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal Borland.Vcl.IXMLNode PreviousSibling()
 		{
-			Borland.Vcl.IXMLNode result = base.PreviousSibling();
-			return result;
+			return base.PreviousSibling();
 		}
 
 		Borland.Vcl.IXMLNode Borland.Vcl.IXMLNode.PreviousSibling()
@@ -727,8 +693,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal Borland.Vcl.IXMLSchemaDef GetSchemaDef()
 		{
-			Borland.Vcl.IXMLSchemaDef result = base.GetSchemaDef();
-			return result;
+			return base.GetSchemaDef();
 		}
 
 		Borland.Vcl.IXMLSchemaDef Borland.Vcl.IXMLSchemaNode.GetSchemaDef()
@@ -739,8 +704,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal override string GetName()
 		{
-			string result = base.GetName();
-			return result;
+			return base.GetName();
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -756,8 +720,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal bool IsGlobal()
 		{
-			bool result = base.IsGlobal();
-			return result;
+			return base.IsGlobal();
 		}
 
 		bool Borland.Vcl.IXMLSchemaItem.IsGlobal()
@@ -768,8 +731,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal string ItemLocalName()
 		{
-			string result = base.ItemLocalName();
-			return result;
+			return base.ItemLocalName();
 		}
 
 		string Borland.Vcl.IXMLSchemaItem.ItemLocalName()

@@ -463,8 +463,7 @@ namespace Borland.Vcl
         {
             // No four-argument AddChild is declared in this class, so this call binds to the
             // inherited overload. It does not recurse into this explicit implementation.
-            IXMLNode Result = AddChild(TagName, NamespaceURI, GenPrefix, Index);
-            return Result;
+            return AddChild(TagName, NamespaceURI, GenPrefix, Index);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -551,8 +550,7 @@ namespace Borland.Vcl
         {
             // Only a one-argument HasAttribute is declared here, so the two-argument call binds to
             // the inherited overload, not back to this method.
-            bool Result = HasAttribute(Name, NamespaceURI);
-            return Result;
+            return HasAttribute(Name, NamespaceURI);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

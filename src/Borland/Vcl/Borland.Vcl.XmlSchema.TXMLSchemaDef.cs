@@ -129,8 +129,7 @@ namespace Borland.Vcl
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     protected internal IXMLAnnotationItems GetAnnotations()
     {
-      IXMLAnnotationItems RESULT = this.AnnotationItems;
-      return RESULT;
+      return this.AnnotationItems;
     }
 
     IXMLAnnotationItems IXMLSchemaDef.GetAnnotations()
@@ -141,8 +140,7 @@ namespace Borland.Vcl
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     protected internal IXMLAttributeDefs GetAttributeDefs()
     {
-      IXMLAttributeDefs RESULT = this.AttributeDefs;
-      return RESULT;
+      return this.AttributeDefs;
     }
 
     IXMLAttributeDefs IXMLSchemaDef.GetAttributeDefs()
@@ -154,8 +152,7 @@ namespace Borland.Vcl
     protected internal TFormChoice GetAttributeFormDefault()
     {
       // Reads through GetFormChoice, so a missing attribute reads as fcUnqualified.
-      TFormChoice RESULT = this.GetFormChoice(Strings.ResourceStrings.ResolveString(632206));
-      return RESULT;
+      return this.GetFormChoice(Strings.ResourceStrings.ResolveString(632206));
     }
 
     TFormChoice IXMLSchemaDef.GetAttributeFormDefault()
@@ -166,8 +163,7 @@ namespace Borland.Vcl
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     protected internal IXMLAttributeGroups GetAttributeGroups()
     {
-      IXMLAttributeGroups RESULT = this.AttributeGroups;
-      return RESULT;
+      return this.AttributeGroups;
     }
 
     IXMLAttributeGroups IXMLSchemaDef.GetAttributeGroups()
@@ -209,8 +205,7 @@ namespace Borland.Vcl
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     protected internal IXMLComplexTypeDefs GetComplexTypes()
     {
-      IXMLComplexTypeDefs RESULT = this.ComplexTypes;
-      return RESULT;
+      return this.ComplexTypes;
     }
 
     IXMLComplexTypeDefs IXMLSchemaDef.GetComplexTypes()
@@ -221,8 +216,7 @@ namespace Borland.Vcl
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     protected internal IXMLElementDef GetDocElementDef()
     {
-      IXMLElementDef RESULT = this.DocElement;
-      return RESULT;
+      return this.DocElement;
     }
 
     IXMLElementDef IXMLSchemaDef.GetDocElementDef()
@@ -233,8 +227,7 @@ namespace Borland.Vcl
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     protected internal IXMLElementDefs GetElementDefs()
     {
-      IXMLElementDefs RESULT = this.ElementDefs;
-      return RESULT;
+      return this.ElementDefs;
     }
 
     IXMLElementDefs IXMLSchemaDef.GetElementDefs()
@@ -246,8 +239,7 @@ namespace Borland.Vcl
     protected internal TFormChoice GetElementFormDefault()
     {
       // Reads through GetFormChoice, so a missing attribute reads as fcUnqualified.
-      TFormChoice RESULT = this.GetFormChoice(Strings.ResourceStrings.ResolveString(632300));
-      return RESULT;
+      return this.GetFormChoice(Strings.ResourceStrings.ResolveString(632300));
     }
 
     TFormChoice IXMLSchemaDef.GetElementFormDefault()
@@ -258,8 +250,7 @@ namespace Borland.Vcl
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     protected internal IXMLElementGroups GetElementGroups()
     {
-      IXMLElementGroups RESULT = this.ElementGroups;
-      return RESULT;
+      return this.ElementGroups;
     }
 
     IXMLElementGroups IXMLSchemaDef.GetElementGroups()
@@ -270,8 +261,7 @@ namespace Borland.Vcl
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     protected internal IXMLNotationDefs GetNotationDefs()
     {
-      IXMLNotationDefs RESULT = this.NotationDefs;
-      return RESULT;
+      return this.NotationDefs;
     }
 
     IXMLNotationDefs IXMLSchemaDef.GetNotationDefs()
@@ -284,8 +274,7 @@ namespace Borland.Vcl
     {
       // Explicit cast of the owner document. If the owner is not a schema document, this throws
       // InvalidCastException. A null owner gives null.
-      IXMLSchemaDoc RESULT = (IXMLSchemaDoc)this.GetOwnerDocument();
-      return RESULT;
+      return (IXMLSchemaDoc)this.GetOwnerDocument();
     }
 
     IXMLSchemaDoc IXMLSchemaDef.GetSchemaDoc()
@@ -296,8 +285,7 @@ namespace Borland.Vcl
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     protected internal IXMLSchemaImports GetSchemaImports()
     {
-      IXMLSchemaImports RESULT = this.SchemaImports;
-      return RESULT;
+      return this.SchemaImports;
     }
 
     IXMLSchemaImports IXMLSchemaDef.GetSchemaImports()
@@ -308,8 +296,7 @@ namespace Borland.Vcl
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     protected internal IXMLSchemaIncludes GetSchemaIncludes()
     {
-      IXMLSchemaIncludes RESULT = this.SchemaIncludes;
-      return RESULT;
+      return this.SchemaIncludes;
     }
 
     IXMLSchemaIncludes IXMLSchemaDef.GetSchemaIncludes()
@@ -320,8 +307,7 @@ namespace Borland.Vcl
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     protected internal IXMLSimpleTypeDefs GetSimpleTypes()
     {
-      IXMLSimpleTypeDefs RESULT = this.SimpleTypes;
-      return RESULT;
+      return this.SimpleTypes;
     }
 
     IXMLSimpleTypeDefs IXMLSchemaDef.GetSimpleTypes()
@@ -332,8 +318,7 @@ namespace Borland.Vcl
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     protected internal bool GetStrictFormat()
     {
-      bool RESULT = this.StrictFormat;
-      return RESULT;
+      return this.StrictFormat;
     }
 
     bool IXMLSchemaDef.GetStrictFormat()
@@ -346,8 +331,7 @@ namespace Borland.Vcl
     protected internal object GetTargetNamespace()
     {
       // Returns the raw attribute value as an OLE variant, with no conversion to string.
-      object RESULT = this.GetAttribute(Strings.ResourceStrings.ResolveString(632340));
-      return RESULT;
+      return this.GetAttribute(Strings.ResourceStrings.ResolveString(632340));
     }
 
     object IXMLSchemaDef.GetTargetNamespace()
@@ -358,8 +342,7 @@ namespace Borland.Vcl
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     protected internal string GetTargetNSPrefix()
     {
-      string RESULT = this.TargetPrefix;
-      return RESULT;
+      return this.TargetPrefix;
     }
 
     string IXMLSchemaDef.GetTargetNSPrefix()
@@ -372,8 +355,7 @@ namespace Borland.Vcl
     {
       // The variant attribute value is converted to a string here, so callers of GetVersion always
       // get a string.
-      string RESULT = Borland.Vcl.Units.Variants.VarToWideStr(this.GetAttribute(Strings.ResourceStrings.ResolveString(632374)));
-      return RESULT;
+      return Borland.Vcl.Units.Variants.VarToWideStr(this.GetAttribute(Strings.ResourceStrings.ResolveString(632374)));
     }
 
     string IXMLSchemaDef.GetVersion()
@@ -576,8 +558,7 @@ namespace Borland.Vcl
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        TFormChoice RESULT = this.GetAttributeFormDefault();
-        return RESULT;
+        return this.GetAttributeFormDefault();
       }
 
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -595,8 +576,7 @@ namespace Borland.Vcl
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        IXMLElementDef RESULT = this.GetDocElementDef();
-        return RESULT;
+        return this.GetDocElementDef();
       }
 
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -614,8 +594,7 @@ namespace Borland.Vcl
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        TFormChoice RESULT = this.GetElementFormDefault();
-        return RESULT;
+        return this.GetElementFormDefault();
       }
 
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -636,8 +615,7 @@ namespace Borland.Vcl
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        bool RESULT = this.LegacyFormat;
-        return RESULT;
+        return this.LegacyFormat;
       }
 
     }
@@ -654,8 +632,7 @@ namespace Borland.Vcl
       [return: OleVariant]
       get
       {
-        object RESULT = this.GetTargetNamespace();
-        return RESULT;
+        return this.GetTargetNamespace();
       }
 
     }
@@ -669,8 +646,7 @@ namespace Borland.Vcl
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        string RESULT = this.GetTargetNSPrefix();
-        return RESULT;
+        return this.GetTargetNSPrefix();
       }
 
     }
@@ -681,8 +657,7 @@ namespace Borland.Vcl
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        string RESULT = this.GetVersion();
-        return RESULT;
+        return this.GetVersion();
       }
 
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -736,8 +711,7 @@ namespace Borland.Vcl
     [return: OleVariant]
     protected internal new object GetAttribute([System.Runtime.InteropServices.In]string AttrName)
     {
-      object RESULT = base.GetAttribute(AttrName);
-      return RESULT;
+      return base.GetAttribute(AttrName);
     }
 
     object IXMLNode.GetAttribute(string AttrName)
@@ -748,8 +722,7 @@ namespace Borland.Vcl
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     protected internal new IXMLNodeList GetAttributeNodes()
     {
-      IXMLNodeList RESULT = base.GetAttributeNodes();
-      return RESULT;
+      return base.GetAttributeNodes();
     }
 
     IXMLNodeList IXMLNode.GetAttributeNodes()
@@ -760,8 +733,7 @@ namespace Borland.Vcl
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     protected internal new IXMLNodeList GetChildNodes()
     {
-      IXMLNodeList RESULT = base.GetChildNodes();
-      return RESULT;
+      return base.GetChildNodes();
     }
 
     IXMLNodeList IXMLNode.GetChildNodes()
@@ -773,8 +745,7 @@ namespace Borland.Vcl
     [return: OleVariant]
     protected internal new object GetChildValue([System.Runtime.InteropServices.In][OleVariant]object IndexOrName)
     {
-      object RESULT = base.GetChildValue(IndexOrName);
-      return RESULT;
+      return base.GetChildValue(IndexOrName);
     }
 
     object IXMLNode.GetChildValue(object IndexOrName)
@@ -785,8 +756,7 @@ namespace Borland.Vcl
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     protected internal new IXMLNodeCollection GetCollection()
     {
-      IXMLNodeCollection RESULT = base.GetCollection();
-      return RESULT;
+      return base.GetCollection();
     }
 
     IXMLNodeCollection IXMLNode.GetCollection()
@@ -797,8 +767,7 @@ namespace Borland.Vcl
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     protected internal new IDOMNode GetDOMNode()
     {
-      IDOMNode RESULT = base.GetDOMNode();
-      return RESULT;
+      return base.GetDOMNode();
     }
 
     IDOMNode IXMLNode.GetDOMNode()
@@ -809,8 +778,7 @@ namespace Borland.Vcl
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     protected internal new bool GetHasChildNodes()
     {
-      bool RESULT = base.GetHasChildNodes();
-      return RESULT;
+      return base.GetHasChildNodes();
     }
 
     bool IXMLNode.GetHasChildNodes()
@@ -821,8 +789,7 @@ namespace Borland.Vcl
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     protected internal new bool GetIsTextElement()
     {
-      bool RESULT = base.GetIsTextElement();
-      return RESULT;
+      return base.GetIsTextElement();
     }
 
     bool IXMLNode.GetIsTextElement()
@@ -833,8 +800,7 @@ namespace Borland.Vcl
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     protected internal new string GetLocalName()
     {
-      string RESULT = base.GetLocalName();
-      return RESULT;
+      return base.GetLocalName();
     }
 
     string IXMLNode.GetLocalName()
@@ -845,8 +811,7 @@ namespace Borland.Vcl
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     protected internal new string GetNamespaceURI()
     {
-      string RESULT = base.GetNamespaceURI();
-      return RESULT;
+      return base.GetNamespaceURI();
     }
 
     string IXMLNode.GetNamespaceURI()
@@ -857,8 +822,7 @@ namespace Borland.Vcl
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     protected internal new string GetNodeName()
     {
-      string RESULT = base.GetNodeName();
-      return RESULT;
+      return base.GetNodeName();
     }
 
     string IXMLNode.GetNodeName()
@@ -869,8 +833,7 @@ namespace Borland.Vcl
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     protected internal new TNodeType GetNodeType()
     {
-      TNodeType RESULT = base.GetNodeType();
-      return RESULT;
+      return base.GetNodeType();
     }
 
     TNodeType IXMLNode.GetNodeType()
@@ -882,8 +845,7 @@ namespace Borland.Vcl
     [return: OleVariant]
     protected internal new object GetNodeValue()
     {
-      object RESULT = base.GetNodeValue();
-      return RESULT;
+      return base.GetNodeValue();
     }
 
     object IXMLNode.GetNodeValue()
@@ -894,8 +856,7 @@ namespace Borland.Vcl
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     protected internal new IXMLDocument GetOwnerDocument()
     {
-      IXMLDocument RESULT = base.GetOwnerDocument();
-      return RESULT;
+      return base.GetOwnerDocument();
     }
 
     IXMLDocument IXMLNode.GetOwnerDocument()
@@ -906,8 +867,7 @@ namespace Borland.Vcl
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     protected internal new IXMLNode GetParentNode()
     {
-      IXMLNode RESULT = base.GetParentNode();
-      return RESULT;
+      return base.GetParentNode();
     }
 
     IXMLNode IXMLNode.GetParentNode()
@@ -918,8 +878,7 @@ namespace Borland.Vcl
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     protected internal new string GetPrefix()
     {
-      string RESULT = base.GetPrefix();
-      return RESULT;
+      return base.GetPrefix();
     }
 
     string IXMLNode.GetPrefix()
@@ -930,8 +889,7 @@ namespace Borland.Vcl
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     protected internal new bool GetReadOnly()
     {
-      bool RESULT = base.GetReadOnly();
-      return RESULT;
+      return base.GetReadOnly();
     }
 
     bool IXMLNode.GetReadOnly()
@@ -942,8 +900,7 @@ namespace Borland.Vcl
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     protected internal new string GetText()
     {
-      string RESULT = base.GetText();
-      return RESULT;
+      return base.GetText();
     }
 
     string IXMLNode.GetText()
@@ -954,8 +911,7 @@ namespace Borland.Vcl
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     protected internal new string GetXML()
     {
-      string RESULT = base.GetXML();
-      return RESULT;
+      return base.GetXML();
     }
 
     string IXMLNode.GetXML()
@@ -1024,8 +980,7 @@ namespace Borland.Vcl
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     protected internal new IXMLNode AddChild([System.Runtime.InteropServices.In]string TagName, [System.Runtime.InteropServices.DefaultParameterValue(-1)]int Index)
     {
-      IXMLNode RESULT = base.AddChild(TagName, Index);
-      return RESULT;
+      return base.AddChild(TagName, Index);
     }
 
     IXMLNode IXMLNode.AddChild(string TagName, int Index)
@@ -1040,8 +995,7 @@ namespace Borland.Vcl
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     IXMLNode IXMLNode.AddChild([System.Runtime.InteropServices.In]string TagName, [System.Runtime.InteropServices.In]string NamespaceURI, [System.Runtime.InteropServices.DefaultParameterValue(false)]bool GenPrefix, [System.Runtime.InteropServices.DefaultParameterValue(-1)]int Index)
     {
-      IXMLNode RESULT = this.AddChild(TagName, NamespaceURI, GenPrefix, Index);
-      return RESULT;
+      return this.AddChild(TagName, NamespaceURI, GenPrefix, Index);
     }
 
     /// <summary>
@@ -1050,8 +1004,7 @@ namespace Borland.Vcl
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     protected internal new IXMLNode CloneNode(bool Deep)
     {
-      IXMLNode RESULT = base.CloneNode(Deep);
-      return RESULT;
+      return base.CloneNode(Deep);
     }
 
     IXMLNode IXMLNode.CloneNode(bool Deep)
@@ -1073,8 +1026,7 @@ namespace Borland.Vcl
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     protected internal new string FindNamespaceURI([System.Runtime.InteropServices.In]string TagOrPrefix)
     {
-      string RESULT = base.FindNamespaceURI(TagOrPrefix);
-      return RESULT;
+      return base.FindNamespaceURI(TagOrPrefix);
     }
 
     string IXMLNode.FindNamespaceURI(string TagOrPrefix)
@@ -1085,8 +1037,7 @@ namespace Borland.Vcl
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     protected internal new IXMLNode FindNamespaceDecl([System.Runtime.InteropServices.In]string NamespaceURI)
     {
-      IXMLNode RESULT = base.FindNamespaceDecl(NamespaceURI);
-      return RESULT;
+      return base.FindNamespaceDecl(NamespaceURI);
     }
 
     IXMLNode IXMLNode.FindNamespaceDecl(string NamespaceURI)
@@ -1098,8 +1049,7 @@ namespace Borland.Vcl
     [return: OleVariant]
     protected internal new object GetAttributeNS([System.Runtime.InteropServices.In]string AttrName, [System.Runtime.InteropServices.In]string NamespaceURI)
     {
-      object RESULT = base.GetAttributeNS(AttrName, NamespaceURI);
-      return RESULT;
+      return base.GetAttributeNS(AttrName, NamespaceURI);
     }
 
     object IXMLNode.GetAttributeNS(string AttrName, string NamespaceURI)
@@ -1110,8 +1060,7 @@ namespace Borland.Vcl
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     protected internal new bool HasAttribute([System.Runtime.InteropServices.In]string Name)
     {
-      bool RESULT = base.HasAttribute(Name);
-      return RESULT;
+      return base.HasAttribute(Name);
     }
 
     bool IXMLNode.HasAttribute(string Name)
@@ -1126,15 +1075,13 @@ namespace Borland.Vcl
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     bool IXMLNode.HasAttribute([System.Runtime.InteropServices.In]string Name, [System.Runtime.InteropServices.In]string NamespaceURI)
     {
-      bool RESULT = this.HasAttribute(Name, NamespaceURI);
-      return RESULT;
+      return this.HasAttribute(Name, NamespaceURI);
     }
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     protected internal new IXMLNode NextSibling()
     {
-      IXMLNode RESULT = base.NextSibling();
-      return RESULT;
+      return base.NextSibling();
     }
 
     IXMLNode IXMLNode.NextSibling()
@@ -1156,8 +1103,7 @@ namespace Borland.Vcl
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     protected internal new IXMLNode PreviousSibling()
     {
-      IXMLNode RESULT = base.PreviousSibling();
-      return RESULT;
+      return base.PreviousSibling();
     }
 
     IXMLNode IXMLNode.PreviousSibling()

@@ -74,8 +74,7 @@ namespace Borland.Vcl
 		[return: Variant]
 		protected internal virtual object GetSource()
 		{
-			object result = GetAttribute(Strings.ResourceStrings.ResolveString(635680));
-			return result;
+			return GetAttribute(Strings.ResourceStrings.ResolveString(635680));
 		}
 
 		/// <summary>
@@ -176,8 +175,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal IXMLSchemaDef GetSchemaDef()
 		{
-			IXMLSchemaDef result = base.GetSchemaDef();
-			return result;
+			return base.GetSchemaDef();
 		}
 
 		IXMLSchemaDef IXMLSchemaNode.GetSchemaDef()
@@ -189,8 +187,7 @@ namespace Borland.Vcl
 		[return: OleVariant]
 		protected internal object GetAttribute([In] string AttrName)
 		{
-			object result = base.GetAttribute(AttrName);
-			return result;
+			return base.GetAttribute(AttrName);
 		}
 
 		object IXMLNode.GetAttribute(string AttrName)
@@ -201,8 +198,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal IXMLNodeList GetAttributeNodes()
 		{
-			IXMLNodeList result = base.GetAttributeNodes();
-			return result;
+			return base.GetAttributeNodes();
 		}
 
 		IXMLNodeList IXMLNode.GetAttributeNodes()
@@ -213,8 +209,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal IXMLNodeList GetChildNodes()
 		{
-			IXMLNodeList result = base.GetChildNodes();
-			return result;
+			return base.GetChildNodes();
 		}
 
 		IXMLNodeList IXMLNode.GetChildNodes()
@@ -226,8 +221,7 @@ namespace Borland.Vcl
 		[return: OleVariant]
 		protected internal object GetChildValue([In] [OleVariant] object IndexOrName)
 		{
-			object result = base.GetChildValue(IndexOrName);
-			return result;
+			return base.GetChildValue(IndexOrName);
 		}
 
 		object IXMLNode.GetChildValue(object IndexOrName)
@@ -238,8 +232,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal IXMLNodeCollection GetCollection()
 		{
-			IXMLNodeCollection result = base.GetCollection();
-			return result;
+			return base.GetCollection();
 		}
 
 		IXMLNodeCollection IXMLNode.GetCollection()
@@ -250,8 +243,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal IDOMNode GetDOMNode()
 		{
-			IDOMNode result = base.GetDOMNode();
-			return result;
+			return base.GetDOMNode();
 		}
 
 		IDOMNode IXMLNode.GetDOMNode()
@@ -262,8 +254,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal bool GetHasChildNodes()
 		{
-			bool result = base.GetHasChildNodes();
-			return result;
+			return base.GetHasChildNodes();
 		}
 
 		bool IXMLNode.GetHasChildNodes()
@@ -274,8 +265,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal bool GetIsTextElement()
 		{
-			bool result = base.GetIsTextElement();
-			return result;
+			return base.GetIsTextElement();
 		}
 
 		bool IXMLNode.GetIsTextElement()
@@ -286,8 +276,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal string GetLocalName()
 		{
-			string result = base.GetLocalName();
-			return result;
+			return base.GetLocalName();
 		}
 
 		string IXMLNode.GetLocalName()
@@ -298,8 +287,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal string GetNamespaceURI()
 		{
-			string result = base.GetNamespaceURI();
-			return result;
+			return base.GetNamespaceURI();
 		}
 
 		string IXMLNode.GetNamespaceURI()
@@ -310,8 +298,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal string GetNodeName()
 		{
-			string result = base.GetNodeName();
-			return result;
+			return base.GetNodeName();
 		}
 
 		string IXMLNode.GetNodeName()
@@ -322,8 +309,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal TNodeType GetNodeType()
 		{
-			TNodeType result = base.GetNodeType();
-			return result;
+			return base.GetNodeType();
 		}
 
 		TNodeType IXMLNode.GetNodeType()
@@ -335,8 +321,7 @@ namespace Borland.Vcl
 		[return: OleVariant]
 		protected internal object GetNodeValue()
 		{
-			object result = base.GetNodeValue();
-			return result;
+			return base.GetNodeValue();
 		}
 
 		object IXMLNode.GetNodeValue()
@@ -347,8 +332,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal IXMLDocument GetOwnerDocument()
 		{
-			IXMLDocument result = base.GetOwnerDocument();
-			return result;
+			return base.GetOwnerDocument();
 		}
 
 		IXMLDocument IXMLNode.GetOwnerDocument()
@@ -359,8 +343,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal IXMLNode GetParentNode()
 		{
-			IXMLNode result = base.GetParentNode();
-			return result;
+			return base.GetParentNode();
 		}
 
 		IXMLNode IXMLNode.GetParentNode()
@@ -371,8 +354,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal string GetPrefix()
 		{
-			string result = base.GetPrefix();
-			return result;
+			return base.GetPrefix();
 		}
 
 		string IXMLNode.GetPrefix()
@@ -383,8 +365,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal bool GetReadOnly()
 		{
-			bool result = base.GetReadOnly();
-			return result;
+			return base.GetReadOnly();
 		}
 
 		bool IXMLNode.GetReadOnly()
@@ -395,8 +376,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal string GetText()
 		{
-			string result = base.GetText();
-			return result;
+			return base.GetText();
 		}
 
 		string IXMLNode.GetText()
@@ -407,8 +387,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal string GetXML()
 		{
-			string result = base.GetXML();
-			return result;
+			return base.GetXML();
 		}
 
 		string IXMLNode.GetXML()
@@ -477,8 +456,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal IXMLNode AddChild([In] string TagName, [In] [DefaultParameterValue(-1)] int Index)
 		{
-			IXMLNode result = base.AddChild(TagName, Index);
-			return result;
+			return base.AddChild(TagName, Index);
 		}
 
 		IXMLNode IXMLNode.AddChild(string TagName, int Index)
@@ -493,15 +471,13 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		IXMLNode IXMLNode.AddChild([In] string TagName, [In] string NamespaceURI, [In] [DefaultParameterValue(false)] bool GenPrefix, [In] [DefaultParameterValue(-1)] int Index)
 		{
-			IXMLNode result = AddChild(TagName, NamespaceURI, GenPrefix, Index);
-			return result;
+			return AddChild(TagName, NamespaceURI, GenPrefix, Index);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal IXMLNode CloneNode([In] bool Deep)
 		{
-			IXMLNode result = base.CloneNode(Deep);
-			return result;
+			return base.CloneNode(Deep);
 		}
 
 		IXMLNode IXMLNode.CloneNode(bool Deep)
@@ -523,8 +499,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal string FindNamespaceURI([In] string TagOrPrefix)
 		{
-			string result = base.FindNamespaceURI(TagOrPrefix);
-			return result;
+			return base.FindNamespaceURI(TagOrPrefix);
 		}
 
 		string IXMLNode.FindNamespaceURI(string TagOrPrefix)
@@ -535,8 +510,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal IXMLNode FindNamespaceDecl([In] string NamespaceURI)
 		{
-			IXMLNode result = base.FindNamespaceDecl(NamespaceURI);
-			return result;
+			return base.FindNamespaceDecl(NamespaceURI);
 		}
 
 		IXMLNode IXMLNode.FindNamespaceDecl(string NamespaceURI)
@@ -548,8 +522,7 @@ namespace Borland.Vcl
 		[return: OleVariant]
 		protected internal object GetAttributeNS([In] string AttrName, [In] string NamespaceURI)
 		{
-			object result = base.GetAttributeNS(AttrName, NamespaceURI);
-			return result;
+			return base.GetAttributeNS(AttrName, NamespaceURI);
 		}
 
 		object IXMLNode.GetAttributeNS(string AttrName, string NamespaceURI)
@@ -560,8 +533,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal bool HasAttribute([In] string Name)
 		{
-			bool result = base.HasAttribute(Name);
-			return result;
+			return base.HasAttribute(Name);
 		}
 
 		bool IXMLNode.HasAttribute(string Name)
@@ -576,15 +548,13 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		bool IXMLNode.HasAttribute([In] string Name, [In] string NamespaceURI)
 		{
-			bool result = HasAttribute(Name, NamespaceURI);
-			return result;
+			return HasAttribute(Name, NamespaceURI);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal IXMLNode NextSibling()
 		{
-			IXMLNode result = base.NextSibling();
-			return result;
+			return base.NextSibling();
 		}
 
 		IXMLNode IXMLNode.NextSibling()
@@ -606,8 +576,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal IXMLNode PreviousSibling()
 		{
-			IXMLNode result = base.PreviousSibling();
-			return result;
+			return base.PreviousSibling();
 		}
 
 		IXMLNode IXMLNode.PreviousSibling()

@@ -199,8 +199,7 @@ namespace Borland.Vcl
       [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        bool result = this.GetBit(Index);
-        return result;
+        return this.GetBit(Index);
       }
       [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       set
@@ -219,8 +218,7 @@ namespace Borland.Vcl
       [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        int result = this.bitCount;
-        return result;
+        return this.bitCount;
       }
       [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       set

@@ -16,18 +16,15 @@ namespace Borland.Vcl {
             // The constructor accepts any XmlNode, so this cast is where a node of another kind
             // fails, with InvalidCastException. It runs on every read of the target or data, not
             // once at construction.
-            XmlProcessingInstruction a = (XmlProcessingInstruction)(object)CLRNode;
-            return a;
+            return (XmlProcessingInstruction)(object)CLRNode;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal string get_target() {
-            string a = CLRProcessingInstruction.Target;
-            return a;
+            return CLRProcessingInstruction.Target;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal string get_data() {
-            string a = CLRProcessingInstruction.Data;
-            return a;
+            return CLRProcessingInstruction.Data;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal void set_data([In] string value) {
@@ -44,8 +41,7 @@ namespace Borland.Vcl {
             get {
                 // Recomputed on every access by casting the wrapped node again; nothing is cached,
                 // so a node of the wrong kind fails here each time, not once.
-                XmlProcessingInstruction a = GetXmlProcessingInstruction();
-                return a;
+                return GetXmlProcessingInstruction();
             }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -66,13 +62,11 @@ namespace Borland.Vcl {
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal string get_nodeName() {
-            string a = base.get_nodeName();
-            return a;
+            return base.get_nodeName();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal string get_nodeValue() {
-            string a = base.get_nodeValue();
-            return a;
+            return base.get_nodeValue();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal void set_nodeValue(string value) {
@@ -80,68 +74,55 @@ namespace Borland.Vcl {
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal ushort get_nodeType() {
-            ushort a = base.get_nodeType();
-            return a;
+            return base.get_nodeType();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal IDOMNode get_parentNode() {
-            IDOMNode a = base.get_parentNode();
-            return a;
+            return base.get_parentNode();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal IDOMNodeList get_childNodes() {
-            IDOMNodeList a = base.get_childNodes();
-            return a;
+            return base.get_childNodes();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal IDOMNode get_firstChild() {
-            IDOMNode a = base.get_firstChild();
-            return a;
+            return base.get_firstChild();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal IDOMNode get_lastChild() {
-            IDOMNode a = base.get_lastChild();
-            return a;
+            return base.get_lastChild();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal IDOMNode get_previousSibling() {
-            IDOMNode a = base.get_previousSibling();
-            return a;
+            return base.get_previousSibling();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal IDOMNode get_nextSibling() {
-            IDOMNode a = base.get_nextSibling();
-            return a;
+            return base.get_nextSibling();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal IDOMNamedNodeMap get_attributes() {
-            IDOMNamedNodeMap a = base.get_attributes();
-            return a;
+            return base.get_attributes();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal IDOMDocument get_ownerDocument() {
-            IDOMDocument a = base.get_ownerDocument();
-            return a;
+            return base.get_ownerDocument();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal string get_namespaceURI() {
-            string a = base.get_namespaceURI();
-            return a;
+            return base.get_namespaceURI();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal string get_prefix() {
-            string a = base.get_prefix();
-            return a;
+            return base.get_prefix();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal string get_localName() {
-            string a = base.get_localName();
-            return a;
+            return base.get_localName();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal IDOMNode insertBefore([In] IDOMNode newChild, [In] IDOMNode refChild) {
-            IDOMNode a = base.insertBefore(newChild, refChild);
-            return a;
+            return base.insertBefore(newChild, refChild);
         }
         /// <summary>
         /// Explicit IDOMNode members send interface calls to the protected internal methods of this
@@ -153,40 +134,35 @@ namespace Borland.Vcl {
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal IDOMNode replaceChild([In] IDOMNode newChild, [In] IDOMNode oldChild) {
-            IDOMNode a = base.replaceChild(newChild, oldChild);
-            return a;
+            return base.replaceChild(newChild, oldChild);
         }
         IDOMNode IDOMNode.replaceChild(IDOMNode newChild, IDOMNode oldChild) {
             return this.replaceChild(newChild, oldChild);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal IDOMNode removeChild([In] IDOMNode childNode) {
-            IDOMNode a = base.removeChild(childNode);
-            return a;
+            return base.removeChild(childNode);
         }
         IDOMNode IDOMNode.removeChild(IDOMNode childNode) {
             return this.removeChild(childNode);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal IDOMNode appendChild([In] IDOMNode newChild) {
-            IDOMNode a = base.appendChild(newChild);
-            return a;
+            return base.appendChild(newChild);
         }
         IDOMNode IDOMNode.appendChild(IDOMNode newChild) {
             return this.appendChild(newChild);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal Borland.Delphi.WordBool hasChildNodes() {
-            Borland.Delphi.WordBool a = base.hasChildNodes();
-            return a;
+            return base.hasChildNodes();
         }
         Borland.Delphi.WordBool IDOMNode.hasChildNodes() {
             return this.hasChildNodes();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal IDOMNode cloneNode(Borland.Delphi.WordBool deep) {
-            IDOMNode a = base.cloneNode(deep);
-            return a;
+            return base.cloneNode(deep);
         }
         IDOMNode IDOMNode.cloneNode(Borland.Delphi.WordBool deep) {
             return this.cloneNode(deep);
@@ -200,8 +176,7 @@ namespace Borland.Vcl {
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal Borland.Delphi.WordBool supports([In] string feature, [In] string version) {
-            Borland.Delphi.WordBool a = base.supports(feature, version);
-            return a;
+            return base.supports(feature, version);
         }
         Borland.Delphi.WordBool IDOMNode.supports(string feature, string version) {
             return this.supports(feature, version);
@@ -265,13 +240,11 @@ namespace Borland.Vcl {
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal string get_nodeName() {
-            string a = base.get_nodeName();
-            return a;
+            return base.get_nodeName();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal string get_nodeValue() {
-            string a = base.get_nodeValue();
-            return a;
+            return base.get_nodeValue();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal void set_nodeValue(string value) {
@@ -279,68 +252,55 @@ namespace Borland.Vcl {
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal ushort get_nodeType() {
-            ushort a = base.get_nodeType();
-            return a;
+            return base.get_nodeType();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal IDOMNode get_parentNode() {
-            IDOMNode a = base.get_parentNode();
-            return a;
+            return base.get_parentNode();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal IDOMNodeList get_childNodes() {
-            IDOMNodeList a = base.get_childNodes();
-            return a;
+            return base.get_childNodes();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal IDOMNode get_firstChild() {
-            IDOMNode a = base.get_firstChild();
-            return a;
+            return base.get_firstChild();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal IDOMNode get_lastChild() {
-            IDOMNode a = base.get_lastChild();
-            return a;
+            return base.get_lastChild();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal IDOMNode get_previousSibling() {
-            IDOMNode a = base.get_previousSibling();
-            return a;
+            return base.get_previousSibling();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal IDOMNode get_nextSibling() {
-            IDOMNode a = base.get_nextSibling();
-            return a;
+            return base.get_nextSibling();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal IDOMNamedNodeMap get_attributes() {
-            IDOMNamedNodeMap a = base.get_attributes();
-            return a;
+            return base.get_attributes();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal IDOMDocument get_ownerDocument() {
-            IDOMDocument a = base.get_ownerDocument();
-            return a;
+            return base.get_ownerDocument();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal string get_namespaceURI() {
-            string a = base.get_namespaceURI();
-            return a;
+            return base.get_namespaceURI();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal string get_prefix() {
-            string a = base.get_prefix();
-            return a;
+            return base.get_prefix();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal string get_localName() {
-            string a = base.get_localName();
-            return a;
+            return base.get_localName();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal IDOMNode insertBefore([In] IDOMNode newChild, [In] IDOMNode refChild) {
-            IDOMNode a = base.insertBefore(newChild, refChild);
-            return a;
+            return base.insertBefore(newChild, refChild);
         }
         /// <summary>
         /// Explicit IDOMNode members route interface calls through the forwarding methods of this
@@ -351,40 +311,35 @@ namespace Borland.Vcl {
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal IDOMNode replaceChild([In] IDOMNode newChild, [In] IDOMNode oldChild) {
-            IDOMNode a = base.replaceChild(newChild, oldChild);
-            return a;
+            return base.replaceChild(newChild, oldChild);
         }
         IDOMNode IDOMNode.replaceChild(IDOMNode newChild, IDOMNode oldChild) {
             return this.replaceChild(newChild, oldChild);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal IDOMNode removeChild([In] IDOMNode childNode) {
-            IDOMNode a = base.removeChild(childNode);
-            return a;
+            return base.removeChild(childNode);
         }
         IDOMNode IDOMNode.removeChild(IDOMNode childNode) {
             return this.removeChild(childNode);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal IDOMNode appendChild([In] IDOMNode newChild) {
-            IDOMNode a = base.appendChild(newChild);
-            return a;
+            return base.appendChild(newChild);
         }
         IDOMNode IDOMNode.appendChild(IDOMNode newChild) {
             return this.appendChild(newChild);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal Borland.Delphi.WordBool hasChildNodes() {
-            Borland.Delphi.WordBool a = base.hasChildNodes();
-            return a;
+            return base.hasChildNodes();
         }
         Borland.Delphi.WordBool IDOMNode.hasChildNodes() {
             return this.hasChildNodes();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal IDOMNode cloneNode(Borland.Delphi.WordBool deep) {
-            IDOMNode a = base.cloneNode(deep);
-            return a;
+            return base.cloneNode(deep);
         }
         IDOMNode IDOMNode.cloneNode(Borland.Delphi.WordBool deep) {
             return this.cloneNode(deep);
@@ -398,8 +353,7 @@ namespace Borland.Vcl {
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal Borland.Delphi.WordBool supports([In] string feature, [In] string version) {
-            Borland.Delphi.WordBool a = base.supports(feature, version);
-            return a;
+            return base.supports(feature, version);
         }
         Borland.Delphi.WordBool IDOMNode.supports(string feature, string version) {
             return this.supports(feature, version);

@@ -42,8 +42,7 @@ namespace Borland.Vcl
         // Uses the same class ID as _Create, so local and remote creation yield the same kind of
         // command; change both together. MachineName is passed through unchecked, so how a null or
         // empty name is handled is up to ComObj.CreateRemoteComObject.
-        _Command command = (_Command) ComObj.CreateRemoteComObject( MachineName, new Guid( "{00000507-0000-0010-8000-00AA006D2EA4}" ) );
-        return command;
+        return (_Command) ComObj.CreateRemoteComObject( MachineName, new Guid( "{00000507-0000-0010-8000-00AA006D2EA4}" ) );
       }
       /// <summary>
       /// The free procedure destroys the class instance if the reference is not nil. The difference between Free and Destroy is that Free checks if the reference is nil before calling destroy.

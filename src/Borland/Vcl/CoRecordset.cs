@@ -63,8 +63,7 @@ namespace Borland.Vcl
 			
 			// The cast throws InvalidCastException if the created object does not expose
 			// _Recordset.
-			_Recordset result = (_Recordset)Borland.Vcl.Units.ComObj.CreateComObject(new System.Guid(Strings.ResourceStrings.ResolveString(64802)));
-			return result;
+			return (_Recordset)Borland.Vcl.Units.ComObj.CreateComObject(new System.Guid(Strings.ResourceStrings.ResolveString(64802)));
 		}
 
 		
@@ -74,8 +73,7 @@ namespace Borland.Vcl
 			
 			// The same parsing and cast rules as _Create apply here. MachineName goes to
 			// CreateRemoteComObject unchanged.
-			_Recordset result = (_Recordset)Borland.Vcl.Units.ComObj.CreateRemoteComObject(MachineName, new System.Guid(Strings.ResourceStrings.ResolveString(64882)));
-			return result;
+			return (_Recordset)Borland.Vcl.Units.ComObj.CreateRemoteComObject(MachineName, new System.Guid(Strings.ResourceStrings.ResolveString(64882)));
 		}
 
 		#endregion

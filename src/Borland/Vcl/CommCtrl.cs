@@ -80,8 +80,7 @@ namespace Borland.Vcl
          // Marshal.PtrToStructure returns a fresh copy, so each read of NmDayState reflects the
          // native block as it is at that moment. A changed field stays local until the value is
          // assigned back.
-         tagNMDAYSTATE GetNmDayState_Result = (tagNMDAYSTATE)( Marshal.PtrToStructure( this.LParam, typeof( tagNMDAYSTATE ) ) );
-         return GetNmDayState_Result;
+         return (tagNMDAYSTATE)( Marshal.PtrToStructure( this.LParam, typeof( tagNMDAYSTATE ) ) );
       }
 
       /// <summary>Write NMDAYSTATE class structure.</summary>
@@ -98,8 +97,7 @@ namespace Borland.Vcl
       {
          // This reads the selection-change data that LParam points to. LParam must be non-zero and
          // must point to a block laid out as tagNMSELCHANGE for the copy to be meaningful.
-         tagNMSELCHANGE GetNMSelChange_Result = (tagNMSELCHANGE)( Marshal.PtrToStructure( this.LParam, typeof( tagNMSELCHANGE ) ) );
-         return GetNMSelChange_Result;
+         return (tagNMSELCHANGE)( Marshal.PtrToStructure( this.LParam, typeof( tagNMSELCHANGE ) ) );
       }
 
       /// <summary>Write NMSELCHANGE class structure.</summary>
@@ -117,8 +115,7 @@ namespace Borland.Vcl
       {
          [MethodImpl(MethodImplOptions.NoInlining)] get
          {
-            tagNMDAYSTATE NmDayState_Result = GetNmDayState();
-            return NmDayState_Result;
+            return GetNmDayState();
          }
          [MethodImpl(MethodImplOptions.NoInlining)] set
          {
@@ -134,8 +131,7 @@ namespace Borland.Vcl
       {
          [MethodImpl(MethodImplOptions.NoInlining)] get
          {
-            tagNMSELCHANGE NMSelChange_Result = GetNMSelChange();
-            return NMSelChange_Result;
+            return GetNMSelChange();
          }
          [MethodImpl(MethodImplOptions.NoInlining)] set
          {
@@ -222,8 +218,7 @@ namespace Borland.Vcl
          // The header structure is copied out of LParam into a new managed object. Editing a field
          // of the result does not reach the control until the whole value is passed back through
          // HDNotify's setter.
-         tagNMHEADER GetHDNotify_Result = (tagNMHEADER)( Marshal.PtrToStructure( this.LParam, typeof( tagNMHEADER ) ) );
-         return GetHDNotify_Result;
+         return (tagNMHEADER)( Marshal.PtrToStructure( this.LParam, typeof( tagNMHEADER ) ) );
       }
 
       /// <summary>Write NMHEADER class structure.</summary>
@@ -242,8 +237,7 @@ namespace Borland.Vcl
       {
          [MethodImpl(MethodImplOptions.NoInlining)] get
          {
-            tagNMHEADER HDNotify_Result = GetHDNotify();
-            return HDNotify_Result;
+            return GetHDNotify();
          }
          [MethodImpl(MethodImplOptions.NoInlining)] set
          {
@@ -324,8 +318,7 @@ namespace Borland.Vcl
       {
          // The pager size-calculation structure is copied out of LParam on each call. A changed
          // size must be written back through NMPGCalcSize's setter before the control can see it.
-         NMPGCALCSIZE GetNMPGCalcSize_Result = (NMPGCALCSIZE)( Marshal.PtrToStructure( this.LParam, typeof( NMPGCALCSIZE ) ) );
-         return GetNMPGCalcSize_Result;
+         return (NMPGCALCSIZE)( Marshal.PtrToStructure( this.LParam, typeof( NMPGCALCSIZE ) ) );
       }
 
       /// <summary>Write NMPGCALCSIZE class structure.</summary>
@@ -341,8 +334,7 @@ namespace Borland.Vcl
       {
          // Each call copies the pager scroll structure out of LParam into a new object. Two reads
          // made at different times can differ if the control changed the block in between.
-         NMPGSCROLL GetNMPGScroll_Result = (NMPGSCROLL)( Marshal.PtrToStructure( this.LParam, typeof( NMPGSCROLL ) ) );
-         return GetNMPGScroll_Result;
+         return (NMPGSCROLL)( Marshal.PtrToStructure( this.LParam, typeof( NMPGSCROLL ) ) );
       }
 
       /// <summary>Write NMPGSCROLL class structure.</summary>
@@ -359,8 +351,7 @@ namespace Borland.Vcl
       {
          [MethodImpl(MethodImplOptions.NoInlining)] get
          {
-            NMPGCALCSIZE NMPGCalcSize_Result = GetNMPGCalcSize();
-            return NMPGCalcSize_Result;
+            return GetNMPGCalcSize();
          }
          [MethodImpl(MethodImplOptions.NoInlining)] set
          {
@@ -374,8 +365,7 @@ namespace Borland.Vcl
       {
          [MethodImpl(MethodImplOptions.NoInlining)] get
          {
-            NMPGSCROLL NMPGScroll_Result = GetNMPGScroll();
-            return NMPGScroll_Result;
+            return GetNMPGScroll();
          }
          [MethodImpl(MethodImplOptions.NoInlining)] set
          {
@@ -459,8 +449,7 @@ namespace Borland.Vcl
       {
          // LParam points to a TRect that the tab-size request reads and updates in place. The
          // rectangle is copied out, so an edit only takes effect through Prc's setter.
-         TRect GetPrc_Result = (TRect)( Marshal.PtrToStructure( this.LParam, typeof( TRect ) ) );
-         return GetPrc_Result;
+         return (TRect)( Marshal.PtrToStructure( this.LParam, typeof( TRect ) ) );
       }
 
       /// <summary>Write TRect class structure.</summary>
@@ -480,8 +469,7 @@ namespace Borland.Vcl
              // Larger is the WParam read as a boolean. Under the Windows TCM_ADJUSTRECT
              // convention, a non-zero value turns a display rectangle into a window rectangle, and
              // zero turns a window rectangle into a display rectangle.
-             LongBool Larger_Result = GetWParamBool();
-            return Larger_Result;
+             return GetWParamBool();
          }
          [MethodImpl(MethodImplOptions.NoInlining)] [param: In] set
          {
@@ -496,8 +484,7 @@ namespace Borland.Vcl
       {
          [MethodImpl(MethodImplOptions.NoInlining)] get
          {
-            TRect Prc_Result = GetPrc();
-            return Prc_Result;
+            return GetPrc();
          }
          [MethodImpl(MethodImplOptions.NoInlining)] set
          {
@@ -578,8 +565,7 @@ namespace Borland.Vcl
       {
          // The up-down notification is copied out of LParam. Changing the returned value's fields
          // alters nothing until it is assigned back through NMUpDown.
-         _NM_UPDOWN GetNMUpDown_Result = (_NM_UPDOWN)( Marshal.PtrToStructure( this.LParam, typeof( _NM_UPDOWN ) ) );
-         return GetNMUpDown_Result;
+         return (_NM_UPDOWN)( Marshal.PtrToStructure( this.LParam, typeof( _NM_UPDOWN ) ) );
       }
 
       /// <summary>Write NM_UPDOWN class structure.</summary>
@@ -596,8 +582,7 @@ namespace Borland.Vcl
       {
          [MethodImpl(MethodImplOptions.NoInlining)] get
          {
-            _NM_UPDOWN NMUpDown_Result = GetNMUpDown();
-            return NMUpDown_Result;
+            return GetNMUpDown();
          }
          [MethodImpl(MethodImplOptions.NoInlining)] set
          {
@@ -677,8 +662,7 @@ namespace Borland.Vcl
       [MethodImpl(MethodImplOptions.NoInlining)] protected internal tagNMDATETIMECHANGE GetNMDateTimeChange()
       {
          // The date-time change structure is copied from LParam each time this is read.
-         tagNMDATETIMECHANGE GetNMDateTimeChange_Result = (tagNMDATETIMECHANGE)( Marshal.PtrToStructure( this.LParam, typeof( tagNMDATETIMECHANGE ) ) );
-         return GetNMDateTimeChange_Result;
+         return (tagNMDATETIMECHANGE)( Marshal.PtrToStructure( this.LParam, typeof( tagNMDATETIMECHANGE ) ) );
       }
 
       /// <summary>Write NMDATETIMECHANGE class structure.</summary>
@@ -693,8 +677,7 @@ namespace Borland.Vcl
       {
          // The string notification structure is copied out of LParam. Any pointer fields it holds
          // are copied as pointer values, so the memory they point to is not duplicated.
-         tagNMDATETIMESTRING GetNMDateTimeString_Result = (tagNMDATETIMESTRING)( Marshal.PtrToStructure( this.LParam, typeof( tagNMDATETIMESTRING ) ) );
-         return GetNMDateTimeString_Result;
+         return (tagNMDATETIMESTRING)( Marshal.PtrToStructure( this.LParam, typeof( tagNMDATETIMESTRING ) ) );
       }
 
       /// <summary>Write NMDATETIMESTRING class structure.</summary>
@@ -711,8 +694,7 @@ namespace Borland.Vcl
       {
          [MethodImpl(MethodImplOptions.NoInlining)] get
          {
-            tagNMDATETIMECHANGE NMDateTimeChange_Result = GetNMDateTimeChange();
-            return NMDateTimeChange_Result;
+            return GetNMDateTimeChange();
          }
          [MethodImpl(MethodImplOptions.NoInlining)] set
          {
@@ -726,8 +708,7 @@ namespace Borland.Vcl
       {
          [MethodImpl(MethodImplOptions.NoInlining)] get
          {
-            tagNMDATETIMESTRING NMDateTimeString_Result = GetNMDateTimeString();
-            return NMDateTimeString_Result;
+            return GetNMDateTimeString();
          }
          [MethodImpl(MethodImplOptions.NoInlining)] set
          {

@@ -32,8 +32,7 @@ namespace Borland.Vcl
 			public override object CreateInstance(System.ComponentModel.Component AOwner)
 			{
 				// Always returns null, because an abstract control cannot be instantiated.
-				object instance = null;
-				return instance;
+				return null;
 			}
 		}
 

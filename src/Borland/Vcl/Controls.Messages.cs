@@ -33,8 +33,7 @@ namespace Borland.Vcl
 			// The low word of WParam goes through ShiftSetBits. The result is then cast to a byte,
 			// so only its low eight bits reach TShiftState. Under the default unchecked context,
 			// for example, 0x105 would become 0x05.
-			TShiftState Result = (TShiftState)(byte) Borland.Delphi.Units.System.ShiftSetBits(this.GetWParamLo(), 1, 0, 2, 0);
-			return Result;
+			return (TShiftState)(byte) Borland.Delphi.Units.System.ShiftSetBits(this.GetWParamLo(), 1, 0, 2, 0);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -55,8 +54,7 @@ namespace Borland.Vcl
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				TShiftState Result = this.GetShiftState();
-				return Result;
+				return this.GetShiftState();
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			[param: System.Runtime.InteropServices.In()]
@@ -74,8 +72,7 @@ namespace Borland.Vcl
 			{
 				// The high word of WParam is read as a signed 16-bit value, in the same way as
 				// TWMMouseWheel.WheelDelta. A high word of 0xFF88 gives -120.
-				short Result = this.GetWParamHiSmall();
-				return Result;
+				return this.GetWParamHiSmall();
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			[param: System.Runtime.InteropServices.In()]
@@ -183,8 +180,7 @@ namespace Borland.Vcl
 		{
 			// LParam's object slot must hold a TMouseActivateRec. Any other object type there
 			// makes this cast throw InvalidCastException.
-			TMouseActivateRec Result = (TMouseActivateRec) this.GetLObject();
-			return Result;
+			return (TMouseActivateRec) this.GetLObject();
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -207,8 +203,7 @@ namespace Borland.Vcl
 			[return: THandle]
 			get
 			{
-				nint Result = this.GetWParam();
-				return Result;
+				return this.GetWParam();
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			[param: THandle]
@@ -225,8 +220,7 @@ namespace Borland.Vcl
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				TMouseActivateRec Result = this.GetMouseActivateRec();
-				return Result;
+				return this.GetMouseActivateRec();
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
@@ -335,8 +329,7 @@ namespace Borland.Vcl
 				// Under the Windows get-text layout, WParam is the buffer size in characters,
 				// including the terminating null. A value of 10 lets at most 9 characters be
 				// copied.
-				nint Result = this.GetWParam();
-				return Result;
+				return this.GetWParam();
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			[param: THandle]
@@ -355,8 +348,7 @@ namespace Borland.Vcl
 			{
 				// The window that handles the message fills the buffer, so Text holds the result
 				// only after the message has been handled.
-				String Result = this.GetLParamLPSTR();
-				return Result;
+				return this.GetLParamLPSTR();
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			[param: System.Runtime.InteropServices.In()]
@@ -461,8 +453,7 @@ namespace Borland.Vcl
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				String Result = this.GetLParamLPSTR();
-				return Result;
+				return this.GetLParamLPSTR();
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			[param: System.Runtime.InteropServices.In()]
@@ -569,8 +560,7 @@ namespace Borland.Vcl
 				// The low word of WParam holds key and button state flags as a bit mask, next to
 				// the delta in the high word. Test single bits instead of comparing the whole
 				// value.
-				short Result = this.GetWParamLoSmall();
-				return Result;
+				return this.GetWParamLoSmall();
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			[param: System.Runtime.InteropServices.In()]
@@ -589,8 +579,7 @@ namespace Borland.Vcl
 				// The high word of WParam is read as a signed 16-bit value, so turning the wheel
 				// toward the user gives a negative delta. A high word of 0xFF88 reads as -120,
 				// which is one notch under the Windows convention of 120 per notch.
-				short Result = this.GetWParamHiSmall();
-				return Result;
+				return this.GetWParamHiSmall();
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			[param: System.Runtime.InteropServices.In()]
@@ -698,8 +687,7 @@ namespace Borland.Vcl
 				// WParam carries the handle of the window where the menu was requested. Under the
 				// Windows layout, LParam holds screen coordinates, which are both -1 when the
 				// request came from the keyboard.
-				nint Result = this.GetWParamHWND();
-				return Result;
+				return this.GetWParamHWND();
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			[param: THandle]
@@ -800,8 +788,7 @@ namespace Borland.Vcl
 			// Precondition: LParam points at a header laid out as tagNMHDR. PtrToStructure returns
 			// a fresh managed copy, so changing the result leaves the message untouched until it
 			// is passed to SetNMHdr.
-			tagNMHDR Result = (tagNMHDR) System.Runtime.InteropServices.Marshal.PtrToStructure(this.LParam, typeof(tagNMHDR));
-			return Result;
+			return (tagNMHDR) System.Runtime.InteropServices.Marshal.PtrToStructure(this.LParam, typeof(tagNMHDR));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -827,8 +814,7 @@ namespace Borland.Vcl
 			[return: THandle]
 			get
 			{
-				nint Result = this.GetWParam();
-				return Result;
+				return this.GetWParam();
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			[param: THandle]
@@ -845,8 +831,7 @@ namespace Borland.Vcl
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				tagNMHDR Result = this.GetNMHdr();
-				return Result;
+				return this.GetNMHdr();
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set

@@ -342,8 +342,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TControl a = targetControl;
-                return a;
+                return targetControl;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]

@@ -111,8 +111,7 @@ public class TSizeConstraints : MarshalByRefObject, IPersistentComponent
     [MethodImpl(MethodImplOptions.NoInlining)]
     get
     {
-      var result = this.OwnerControl;
-      return result;
+      return this.OwnerControl;
     }
   }
   #endregion
@@ -124,8 +123,7 @@ public class TSizeConstraints : MarshalByRefObject, IPersistentComponent
   /// </summary>
   [MethodImpl(MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] public TNotifyEvent get_OnChange( )
   {
-    var result = this.ChangeHandler;
-    return result;
+    return this.ChangeHandler;
   }
 
   [MethodImpl(MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] public void set_OnChange(TNotifyEvent Value)
@@ -186,8 +184,7 @@ public class TSizeConstraints : MarshalByRefObject, IPersistentComponent
     [MethodImpl(MethodImplOptions.NoInlining)]
     get
     {
-      var result = this.MaxHeightValue;
-      return result;
+      return this.MaxHeightValue;
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     set
@@ -203,8 +200,7 @@ public class TSizeConstraints : MarshalByRefObject, IPersistentComponent
     [MethodImpl(MethodImplOptions.NoInlining)]
     get
     {
-      var result = this.MaxWidthValue;
-      return result;
+      return this.MaxWidthValue;
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     set
@@ -220,8 +216,7 @@ public class TSizeConstraints : MarshalByRefObject, IPersistentComponent
     [MethodImpl(MethodImplOptions.NoInlining)]
     get
     {
-      var result = this.MinHeightValue;
-      return result;
+      return this.MinHeightValue;
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     set
@@ -237,8 +232,7 @@ public class TSizeConstraints : MarshalByRefObject, IPersistentComponent
     [MethodImpl(MethodImplOptions.NoInlining)]
     get
     {
-      var result = this.MinWidthValue;
-      return result;
+      return this.MinWidthValue;
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     set
@@ -261,8 +255,7 @@ public class TSizeConstraints : MarshalByRefObject, IPersistentComponent
   [MethodImpl(MethodImplOptions.NoInlining)]
   protected internal virtual MarshalByRefObject GetOwner()
   {
-    var result = Borland.Vcl.TPersistentHelper.GetOwner(this);
-    return result;
+    return Borland.Vcl.TPersistentHelper.GetOwner(this);
   }
 
   MarshalByRefObject IPersistentComponent.GetOwner()
@@ -277,15 +270,13 @@ public class TSizeConstraints : MarshalByRefObject, IPersistentComponent
   [MethodImpl(MethodImplOptions.NoInlining)]
   public virtual string GetNamePath()
   {
-    var result = Borland.Vcl.TPersistentHelper.GetNamePath(this);
-    return result;
+    return Borland.Vcl.TPersistentHelper.GetNamePath(this);
   }
 
   [MethodImpl(MethodImplOptions.NoInlining)]
   public virtual IDesignerNotify GetRootDesigner()
   {
-    var result = Borland.Vcl.TPersistentHelper.GetRootDesigner(this);
-    return result;
+    return Borland.Vcl.TPersistentHelper.GetRootDesigner(this);
   }
 
   [MethodImpl(MethodImplOptions.NoInlining)]
@@ -298,24 +289,21 @@ public class TSizeConstraints : MarshalByRefObject, IPersistentComponent
   [return: TAliasType(typeof(ComponentClassType))]
   public ComponentClassType ClassType()
   {
-    var result = TObjectHelper.ClassType(this);
-    return result;
+    return TObjectHelper.ClassType(this);
   }
 
   [MethodImpl(MethodImplOptions.NoInlining)]
   [TMethod(4u)]
   public static string ClassName(TSizeConstraints.SizeConstraintsMetaclass Self)
   {
-    var result = TObjectHelper.ClassName(Self);
-    return result;
+    return TObjectHelper.ClassName(Self);
   }
 
   [MethodImpl(MethodImplOptions.NoInlining)]
   [TMethod(4u)]
   public static bool ClassNameIs(TSizeConstraints.SizeConstraintsMetaclass Self, [In] string Name)
   {
-    var result = TObjectHelper.ClassNameIs(Self,Name);
-    return result;
+    return TObjectHelper.ClassNameIs(Self,Name);
   }
 
   [MethodImpl(MethodImplOptions.NoInlining)]
@@ -323,47 +311,41 @@ public class TSizeConstraints : MarshalByRefObject, IPersistentComponent
   [TMethod(4u)]
   public static ComponentClassType ClassParent(TSizeConstraints.SizeConstraintsMetaclass Self)
   {
-    var result = TObjectHelper.ClassParent(Self);
-    return result;
+    return TObjectHelper.ClassParent(Self);
   }
 
   [MethodImpl(MethodImplOptions.NoInlining)]
   [TMethod(4u)]
   public static Type ClassInfo(TSizeConstraints.SizeConstraintsMetaclass Self)
   {
-    var result = TObjectHelper.ClassInfo(Self);
-    return result;
+    return TObjectHelper.ClassInfo(Self);
   }
 
   [MethodImpl(MethodImplOptions.NoInlining)]
   [TMethod(4u)]
   public static bool InheritsFrom(TSizeConstraints.SizeConstraintsMetaclass Self, ComponentClassType AClass)
   {
-    var result = TObjectHelper.InheritsFrom(Self,AClass);
-    return result;
+    return TObjectHelper.InheritsFrom(Self,AClass);
   }
 
   [MethodImpl(MethodImplOptions.NoInlining)]
   [TMethod(4u)]
   public static MemberInfo MethodAddress(TSizeConstraints.SizeConstraintsMetaclass Self, [In] string AName)
   {
-    var result = TObjectHelper.MethodAddress(Self,AName);
-    return result;
+    return TObjectHelper.MethodAddress(Self,AName);
   }
 
   [MethodImpl(MethodImplOptions.NoInlining)]
   [TMethod(4u)]
   public static string MethodName(TSizeConstraints.SizeConstraintsMetaclass Self, MemberInfo ACode)
   {
-    var result = TObjectHelper.MethodName(Self,ACode);
-    return result;
+    return TObjectHelper.MethodName(Self,ACode);
   }
 
   [MethodImpl(MethodImplOptions.NoInlining)]
   public Object FieldAddress([In] string AName)
   {
-    var result = TObjectHelper.FieldAddress(this,AName);
-    return result;
+    return TObjectHelper.FieldAddress(this,AName);
   }
 
   [MethodImpl(MethodImplOptions.NoInlining)]
@@ -545,8 +527,7 @@ public partial class TMargins : MarshalByRefObject, IPersistentComponent
     [MethodImpl(MethodImplOptions.NoInlining)]
     get
     {
-      var result = this.OwnerControl;
-      return result;
+      return this.OwnerControl;
     }
   }
   #endregion
@@ -629,8 +610,7 @@ public partial class TMargins : MarshalByRefObject, IPersistentComponent
     [MethodImpl(MethodImplOptions.NoInlining)]
     get
     {
-      var result = this.GetControlBound(0);
-      return result;
+      return this.GetControlBound(0);
     }
   }
 
@@ -640,8 +620,7 @@ public partial class TMargins : MarshalByRefObject, IPersistentComponent
     [MethodImpl(MethodImplOptions.NoInlining)]
     get
     {
-      var result = this.GetControlBound(1);
-      return result;
+      return this.GetControlBound(1);
     }
   }
 
@@ -651,8 +630,7 @@ public partial class TMargins : MarshalByRefObject, IPersistentComponent
     [MethodImpl(MethodImplOptions.NoInlining)]
     get
     {
-      var result = this.GetControlBound(2);
-      return result;
+      return this.GetControlBound(2);
     }
   }
 
@@ -662,8 +640,7 @@ public partial class TMargins : MarshalByRefObject, IPersistentComponent
     [MethodImpl(MethodImplOptions.NoInlining)]
     get
     {
-      var result = this.GetControlBound(3);
-      return result;
+      return this.GetControlBound(3);
     }
   }
 
@@ -673,8 +650,7 @@ public partial class TMargins : MarshalByRefObject, IPersistentComponent
     [MethodImpl(MethodImplOptions.NoInlining)]
     get
     {
-      var result = this.GetControlBound(4);
-      return result;
+      return this.GetControlBound(4);
     }
   }
 
@@ -684,8 +660,7 @@ public partial class TMargins : MarshalByRefObject, IPersistentComponent
     [MethodImpl(MethodImplOptions.NoInlining)]
     get
     {
-      var result = this.GetControlBound(5);
-      return result;
+      return this.GetControlBound(5);
     }
   }
 
@@ -695,8 +670,7 @@ public partial class TMargins : MarshalByRefObject, IPersistentComponent
     [MethodImpl(MethodImplOptions.NoInlining)]
     get
     {
-      var result = this.GetControlBound(6);
-      return result;
+      return this.GetControlBound(6);
     }
   }
 
@@ -706,8 +680,7 @@ public partial class TMargins : MarshalByRefObject, IPersistentComponent
     [MethodImpl(MethodImplOptions.NoInlining)]
     get
     {
-      var result = this.GetControlBound(7);
-      return result;
+      return this.GetControlBound(7);
     }
   }
   #endregion
@@ -715,8 +688,7 @@ public partial class TMargins : MarshalByRefObject, IPersistentComponent
   #region События
   [MethodImpl(MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] public TNotifyEvent get_OnChange( )
   {
-    var result = this.ChangeHandler;
-    return result;
+    return this.ChangeHandler;
   }
 
   [MethodImpl(MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)] public void set_OnChange(TNotifyEvent Value)
@@ -749,8 +721,7 @@ public partial class TMargins : MarshalByRefObject, IPersistentComponent
     [MethodImpl(MethodImplOptions.NoInlining)]
     get
     {
-      var result = this.LeftValue;
-      return result;
+      return this.LeftValue;
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     set
@@ -766,8 +737,7 @@ public partial class TMargins : MarshalByRefObject, IPersistentComponent
     [MethodImpl(MethodImplOptions.NoInlining)]
     get
     {
-      var result = this.TopValue;
-      return result;
+      return this.TopValue;
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     set
@@ -783,8 +753,7 @@ public partial class TMargins : MarshalByRefObject, IPersistentComponent
     [MethodImpl(MethodImplOptions.NoInlining)]
     get
     {
-      var result = this.RightValue;
-      return result;
+      return this.RightValue;
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     set
@@ -800,8 +769,7 @@ public partial class TMargins : MarshalByRefObject, IPersistentComponent
     [MethodImpl(MethodImplOptions.NoInlining)]
     get
     {
-      var result = this.BottomValue;
-      return result;
+      return this.BottomValue;
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     set
@@ -824,8 +792,7 @@ public partial class TMargins : MarshalByRefObject, IPersistentComponent
   [MethodImpl(MethodImplOptions.NoInlining)]
   protected internal virtual MarshalByRefObject GetOwner()
   {
-    var result = Borland.Vcl.TPersistentHelper.GetOwner(this);
-    return result;
+    return Borland.Vcl.TPersistentHelper.GetOwner(this);
   }
 
   MarshalByRefObject IPersistentComponent.GetOwner()
@@ -840,15 +807,13 @@ public partial class TMargins : MarshalByRefObject, IPersistentComponent
   [MethodImpl(MethodImplOptions.NoInlining)]
   public virtual string GetNamePath()
   {
-    var result = Borland.Vcl.TPersistentHelper.GetNamePath(this);
-    return result;
+    return Borland.Vcl.TPersistentHelper.GetNamePath(this);
   }
 
   [MethodImpl(MethodImplOptions.NoInlining)]
   public virtual IDesignerNotify GetRootDesigner()
   {
-    var result = Borland.Vcl.TPersistentHelper.GetRootDesigner(this);
-    return result;
+    return Borland.Vcl.TPersistentHelper.GetRootDesigner(this);
   }
 
   [MethodImpl(MethodImplOptions.NoInlining)]
@@ -861,24 +826,21 @@ public partial class TMargins : MarshalByRefObject, IPersistentComponent
   [return: TAliasType(typeof(ComponentClassType))]
   public ComponentClassType ClassType()
   {
-    var result = TObjectHelper.ClassType(this);
-    return result;
+    return TObjectHelper.ClassType(this);
   }
 
   [MethodImpl(MethodImplOptions.NoInlining)]
   [TMethod(4u)]
   public static string ClassName(TMargins.MarginsMetaclass Self)
   {
-    var result = TObjectHelper.ClassName(Self);
-    return result;
+    return TObjectHelper.ClassName(Self);
   }
 
   [MethodImpl(MethodImplOptions.NoInlining)]
   [TMethod(4u)]
   public static bool ClassNameIs(TMargins.MarginsMetaclass Self, [In] string Name)
   {
-    var result = TObjectHelper.ClassNameIs(Self,Name);
-    return result;
+    return TObjectHelper.ClassNameIs(Self,Name);
   }
 
   [return: TAliasType(typeof(ComponentClassType))]
@@ -886,47 +848,41 @@ public partial class TMargins : MarshalByRefObject, IPersistentComponent
   [TMethod(4u)]
   public static ComponentClassType ClassParent(TMargins.MarginsMetaclass Self)
   {
-    var result = TObjectHelper.ClassParent(Self);
-    return result;
+    return TObjectHelper.ClassParent(Self);
   }
 
   [TMethod(4u)]
   [MethodImpl(MethodImplOptions.NoInlining)]
   public static Type ClassInfo(TMargins.MarginsMetaclass Self)
   {
-    var result = TObjectHelper.ClassInfo(Self);
-    return result;
+    return TObjectHelper.ClassInfo(Self);
   }
 
   [MethodImpl(MethodImplOptions.NoInlining)]
   [TMethod(4u)]
   public static bool InheritsFrom(TMargins.MarginsMetaclass Self, ComponentClassType AClass)
   {
-    var result = TObjectHelper.InheritsFrom(Self,AClass);
-    return result;
+    return TObjectHelper.InheritsFrom(Self,AClass);
   }
 
   [TMethod(4u)]
   [MethodImpl(MethodImplOptions.NoInlining)]
   public static MemberInfo MethodAddress(TMargins.MarginsMetaclass Self, [In] string AName)
   {
-    var result = TObjectHelper.MethodAddress(Self,AName);
-    return result;
+    return TObjectHelper.MethodAddress(Self,AName);
   }
 
   [TMethod(4u)]
   [MethodImpl(MethodImplOptions.NoInlining)]
   public static string MethodName(TMargins.MarginsMetaclass Self, MemberInfo ACode)
   {
-    var result = TObjectHelper.MethodName(Self,ACode);
-    return result;
+    return TObjectHelper.MethodName(Self,ACode);
   }
 
   [MethodImpl(MethodImplOptions.NoInlining)]
   public Object FieldAddress([In] string AName)
   {
-    var result = TObjectHelper.FieldAddress(this,AName);
-    return result;
+    return TObjectHelper.FieldAddress(this,AName);
   }
 
   [MethodImpl(MethodImplOptions.NoInlining)]

@@ -22,8 +22,7 @@ namespace Borland.Vcl
 		{
 		    // The as-cast gives null, not an exception, when the slot is empty or holds an object
 		    // that is not a TControl.
-		    TControl result = this.GetLObject() as TControl;
-		    return result;
+		    return this.GetLObject() as TControl;
 		}
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -39,8 +38,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-			    TControl result = this.GetControl();
-			    return result;
+			    return this.GetControl();
 			}
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -161,8 +159,7 @@ namespace Borland.Vcl
 			{
 			    // ItemID is the low word of WParam and NotifyCode the high word. Example: WParam
 			    // 0x000103E8 gives ItemID 1000 (0x03E8) and NotifyCode 1.
-			    ushort result = this.GetWParamLo();
-			    return result;
+			    return this.GetWParamLo();
 			}
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -179,8 +176,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-			    ushort result = this.GetWParamHi();
-			    return result;
+			    return this.GetWParamHi();
 			}
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -287,8 +283,7 @@ namespace Borland.Vcl
 			    // Active is the low word of WParam and Minimized the high word, read as a
 			    // WordBool, so any nonzero high word counts as true. Example: WParam 0x00010002
 			    // gives Active 2 and Minimized true.
-			    ushort result = this.GetWParamLo();
-			    return result;
+			    return this.GetWParamLo();
 			}
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -305,8 +300,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-			    WordBool result = this.GetWParamHiWordBool();
-			    return result;
+			    return this.GetWParamHiWordBool();
 			}
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -527,8 +521,7 @@ namespace Borland.Vcl
 			{
 			    // Key reads the low word of LParam as unsigned, XPos reads it as signed. Example:
 			    // a low word of 0xFFFF gives Key 65535 but XPos -1.
-			    ushort result = this.GetLParamLo();
-			    return result;
+			    return this.GetLParamLo();
 			}
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -545,8 +538,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-			    short result = this.GetLParamLoSmall();
-			    return result;
+			    return this.GetLParamLoSmall();
 			}
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -565,8 +557,7 @@ namespace Borland.Vcl
 			{
 			    // YPos is the signed high word. Example: a high word of 0xFFFE gives YPos -2, so
 			    // positions left of or above the origin stay negative.
-			    short result = this.GetLParamHiSmall();
-			    return result;
+			    return this.GetLParamHiSmall();
 			}
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -645,8 +636,7 @@ namespace Borland.Vcl
 			{
 			    // Show reads WParam as a LongBool, so any nonzero WParam reads as true, not only
 			    // 1.
-			    LongBool result = this.GetWParamBool();
-			    return result;
+			    return this.GetWParamBool();
 			}
 
             [MethodImpl(MethodImplOptions.NoInlining)]

@@ -93,8 +93,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				bool result = base.Transliterate;
-				return result;
+				return base.Transliterate;
 			}
 			
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -210,8 +209,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal override string GetAsString()
 		{
-			string result = GetAsWideString();
-			return result;
+			return GetAsWideString();
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -358,8 +356,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				string result = GetAsWideString();
-				return result;
+				return GetAsWideString();
 			}
 			
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -510,15 +507,13 @@ namespace Borland.Vcl
 		{
 			// This is eight bytes for a 64-bit integer, matching the native buffers allocated in
 			// GetValue and SetAsLargeint.
-			int result = 8;
-			return result;
+			return 8;
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal override int GetDefaultWidth()
 		{
-			int result = 15;
-			return result;
+			return 15;
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -674,8 +669,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				long result = GetAsLargeint();
-				return result;
+				return GetAsLargeint();
 			}
 			
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -691,8 +685,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				long result = GetAsLargeint();
-				return result;
+				return GetAsLargeint();
 			}
 			
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -709,8 +702,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				long result = maximumValue;
-				return result;
+				return maximumValue;
 			}
 			
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -727,8 +719,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				long result = minimumValue;
-				return result;
+				return minimumValue;
 			}
 			
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -796,8 +787,7 @@ namespace Borland.Vcl
 				// with two children, give 5.
 				AddFieldCount(activeFields, ref fieldSlot);
 			}
-			int result = fieldSlot;
-			return result;
+			return fieldSlot;
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -900,8 +890,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				int result = base.Size;
-				return result;
+				return base.Size;
 			}
 			
 			[MethodImpl(MethodImplOptions.NoInlining)]

@@ -28,7 +28,7 @@ namespace Borland.Vcl
         }
 
         [Browsable(true)]
-        public string Location { [MethodImpl(MethodImplOptions.NoInlining)] get { string Result = location; return Result; } [MethodImpl(MethodImplOptions.NoInlining)] set { location = value; } }
+        public string Location { [MethodImpl(MethodImplOptions.NoInlining)] get { return location; } [MethodImpl(MethodImplOptions.NoInlining)] set { location = value; } }
 
         /// <summary>
         /// Forces the unit's class constructor to run first, so unit-level initialisation is done
@@ -101,8 +101,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal TFavoriteLinkItem ItemAt(int index)
         {
-            TFavoriteLinkItem Result = GetItem(index) as TFavoriteLinkItem;
-            return Result;
+            return GetItem(index) as TFavoriteLinkItem;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -118,8 +117,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         public TFavoriteLinkItem Add()
         {
-            TFavoriteLinkItem Result = base.Add() as TFavoriteLinkItem;
-            return Result;
+            return base.Add() as TFavoriteLinkItem;
         }
 
         /// <summary>
@@ -129,12 +127,11 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         public TFavoriteLinkItemsEnumerator GetEnumerator()
         {
-            TFavoriteLinkItemsEnumerator Result = new TFavoriteLinkItemsEnumerator(this);
-            return Result;
+            return new TFavoriteLinkItemsEnumerator(this);
         }
 
         [Browsable(false), IndexerName("Items")]
-        public TFavoriteLinkItem this[int Index] { [MethodImpl(MethodImplOptions.NoInlining)] get { TFavoriteLinkItem Result = ItemAt(Index); return Result; } [MethodImpl(MethodImplOptions.NoInlining)] set { SetItemAt(Index, value); } }
+        public TFavoriteLinkItem this[int Index] { [MethodImpl(MethodImplOptions.NoInlining)] get { return ItemAt(Index); } [MethodImpl(MethodImplOptions.NoInlining)] set { SetItemAt(Index, value); } }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         static TFavoriteLinkItems()
@@ -214,8 +211,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         public TFavoriteLinkItem GetCurrent()
         {
-            TFavoriteLinkItem Result = collection[position];
-            return Result;
+            return collection[position];
         }
 
         /// <summary>
@@ -233,7 +229,7 @@ namespace Borland.Vcl
         }
 
         [Browsable(false)]
-        public TFavoriteLinkItem Current { [MethodImpl(MethodImplOptions.NoInlining)] get { TFavoriteLinkItem Result = GetCurrent(); return Result; } }
+        public TFavoriteLinkItem Current { [MethodImpl(MethodImplOptions.NoInlining)] get { return GetCurrent(); } }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Free()
@@ -356,8 +352,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal TFileTypeItem ItemAt(int index)
         {
-            TFileTypeItem Result = GetItem(index) as TFileTypeItem;
-            return Result;
+            return GetItem(index) as TFileTypeItem;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -369,8 +364,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         public TFileTypeItem Add()
         {
-            TFileTypeItem Result = base.Add() as TFileTypeItem;
-            return Result;
+            return base.Add() as TFileTypeItem;
         }
 
         /// <summary>
@@ -407,7 +401,7 @@ namespace Borland.Vcl
         }
 
         [Browsable(false), IndexerName("Items")]
-        public TFileTypeItem this[int Index] { [MethodImpl(MethodImplOptions.NoInlining)] get { TFileTypeItem Result = ItemAt(Index); return Result; } [MethodImpl(MethodImplOptions.NoInlining)] set { SetItemAt(Index, value); } }
+        public TFileTypeItem this[int Index] { [MethodImpl(MethodImplOptions.NoInlining)] get { return ItemAt(Index); } [MethodImpl(MethodImplOptions.NoInlining)] set { SetItemAt(Index, value); } }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         static TFileTypeItems()

@@ -137,8 +137,7 @@ protected internal override void WndProc(ref TMessage Message)
 protected internal override Borland.Delphi.LongBool LaunchDialog(nint DialogData)
 		{
 			// Zero covers both cancel and failure.
-			Borland.Delphi.LongBool Result = CommonDialogs.CommonDialogNative.ChooseFont(DialogData);
-			return Result;
+			return CommonDialogs.CommonDialogNative.ChooseFont(DialogData);
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -375,8 +374,7 @@ internal TFNCommDlgHook HookProcedure;
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				int Result = this.MinFontSizeStore;
-				return Result;
+				return this.MinFontSizeStore;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 set
@@ -392,8 +390,7 @@ set
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				int Result = this.MaxFontSizeStore;
-				return Result;
+				return this.MaxFontSizeStore;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 set
@@ -409,8 +406,7 @@ set
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				TFontDialogOptions Result = this.DialogOptions;
-				return Result;
+				return this.DialogOptions;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 set
@@ -422,8 +418,7 @@ set
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public TFDApplyEvent get_OnApply()
 		{
-			TFDApplyEvent Result = this.ApplyHandler;
-			return Result;
+			return this.ApplyHandler;
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -459,8 +454,7 @@ set
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				TFont Result = this.DialogFont;
-				return Result;
+				return this.DialogFont;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 set
@@ -476,8 +470,7 @@ set
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				TFontDialogDevice Result = this.SelectedDevice;
-				return Result;
+				return this.SelectedDevice;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 set

@@ -104,9 +104,8 @@ namespace Borland.Vcl
 		// || short-circuits, the child is not asked. Any other message goes to the child through
 		// Perform with its number raised by 48128 (0xBC00), so 256 becomes 48384. A nonzero reply
 		// from the child means the form wants the key.
-		bool Result = (Message.Msg == Borland.Vcl.Units.Messages.WM_CHAR && THandleHelper.op_Equality(Message.WParam, 9L))
+		return (Message.Msg == Borland.Vcl.Units.Messages.WM_CHAR && THandleHelper.op_Equality(Message.WParam, 9L))
 			|| THandleHelper.op_Inequality(Child.Perform((uint)(48128 + Message.Msg), Message.WParam, Message.LParam), 0L);
-		return Result;
 	}
 	
 	/// <summary>

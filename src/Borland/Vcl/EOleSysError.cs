@@ -22,8 +22,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)][return: HRESULT]
 			get 
 			{
-				int result = this.errorCodeValue;
-				return result;
+				return this.errorCodeValue;
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)][param: HRESULT]

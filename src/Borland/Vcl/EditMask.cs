@@ -18,8 +18,7 @@ namespace Borland.Vcl
 		{
 			// Must match the TAlias attribute on this class, which also names String as the
 			// underlying type.
-			System.Type ret = typeof(string);
-			return ret;
+			return typeof(string);
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public TEditMask():base()

@@ -181,14 +181,12 @@ namespace Borland.Vcl
 
     [MethodImpl(MethodImplOptions.NoInlining)] internal TCustomGridPanel OwnerGridPanel()
     {
-      TCustomGridPanel gVar = (GetOwner() as TControlCollection)?.Owner();
-      return gVar;
+      return (GetOwner() as TControlCollection)?.Owner();
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)] internal bool IsPushedState()
     {
-      bool gVar = pushCount > 0;
-      return gVar;
+      return pushCount > 0;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)] internal void SetColumn(int a)
@@ -721,8 +719,7 @@ namespace Borland.Vcl
 
     [MethodImpl(MethodImplOptions.NoInlining)] public TColumnItem Add()
     {
-      TColumnItem gVar = base.Add() as TColumnItem;
-      return gVar;
+      return base.Add() as TColumnItem;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]

@@ -168,8 +168,7 @@ namespace Borland.Vcl
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        TAlign Result = base.Align;
-        return Result;
+        return base.Align;
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
@@ -186,8 +185,7 @@ namespace Borland.Vcl
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        TAnchors Result = base.Anchors;
-        return Result;
+        return base.Anchors;
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
@@ -200,8 +198,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     public bool stored_Anchors()
     {
-      bool Result = base.stored_Anchors();
-      return Result;
+      return base.stored_Anchors();
     }
 
     [System.ComponentModel.Browsable(true)]
@@ -210,8 +207,7 @@ namespace Borland.Vcl
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        TSizeConstraints Result = base.Constraints;
-        return Result;
+        return base.Constraints;
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
@@ -229,8 +225,7 @@ namespace Borland.Vcl
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        bool Result = base.ParentShowHint;
-        return Result;
+        return base.ParentShowHint;
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
@@ -247,8 +242,7 @@ namespace Borland.Vcl
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        TBevelShape Result = bevelShape;
-        return Result;
+        return bevelShape;
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
@@ -264,8 +258,7 @@ namespace Borland.Vcl
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        bool Result = base.ShowHint;
-        return Result;
+        return base.ShowHint;
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
@@ -278,8 +271,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     public bool stored_ShowHint()
     {
-      bool Result = base.stored_ShowHint();
-      return Result;
+      return base.stored_ShowHint();
     }
 
     [System.ComponentModel.Browsable(true)]
@@ -289,8 +281,7 @@ namespace Borland.Vcl
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        TBevelStyle Result = bevelStyle;
-        return Result;
+        return bevelStyle;
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
@@ -307,8 +298,7 @@ namespace Borland.Vcl
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        bool Result = base.Visible;
-        return Result;
+        return base.Visible;
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
@@ -321,8 +311,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     public bool stored_Visible()
     {
-      bool Result = base.stored_Visible();
-      return Result;
+      return base.stored_Visible();
     }
 
     [System.Runtime.InteropServices.ComVisible(false)]

@@ -174,8 +174,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TBoundLabel label = this.boundLabel;
-                return label;
+                return this.boundLabel;
             }
         }
 
@@ -185,8 +184,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TLabelPosition position = this.labelPlacement;
-                return position;
+                return this.labelPlacement;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             [param: In]
@@ -202,8 +200,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                int labelSpacing = this.spacing;
-                return labelSpacing;
+                return this.spacing;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             [param: In]

@@ -100,8 +100,7 @@ namespace Borland.Vcl
         {
             // The drag kind lives only in the low byte of WParam's low part. GetWParamLo's result
             // is cut to 8 bits before the cast.
-            TDragMessage Result = (TDragMessage) ((byte) this.GetWParamLo());
-            return Result;
+            return (TDragMessage) ((byte) this.GetWParamLo());
         }
         ///  <summary>
         ///  Queries the Message object of the message for the data within its LParam
@@ -113,8 +112,7 @@ namespace Borland.Vcl
         internal TDragRec GetDragRec()
         {
             // Null when LParam is zero or when its handle's target is not a TDragRec.
-            TDragRec Result = this.GetLObject() as TDragRec;
-            return Result;
+            return this.GetLObject() as TDragRec;
         }
         ///  <summary>
         ///  Stores the drag message in the low part of the WParam member.

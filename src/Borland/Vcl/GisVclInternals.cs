@@ -225,8 +225,7 @@ namespace Borland.Vcl
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static global::System.Type GetImplType()
         {
-            global::System.Type result = typeof(int);
-            return result;
+            return typeof(int);
         }
     }
 }

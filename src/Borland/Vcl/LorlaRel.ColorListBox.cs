@@ -45,8 +45,7 @@ namespace Borland.Vcl
       {
         // The getter adds nothing to the base value. Changing the stored default means changing
         // the base, not this wrapper.
-        Borland.Vcl.TAlign result = base.Align;
-        return result;
+        return base.Align;
       }
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       set
@@ -63,8 +62,7 @@ namespace Borland.Vcl
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        bool result = base.AutoComplete;
-        return result;
+        return base.AutoComplete;
       }
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       set
@@ -83,8 +81,7 @@ namespace Borland.Vcl
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        Borland.Vcl.TColor result = base.DefaultColorColor;
-        return result;
+        return base.DefaultColorColor;
       }
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       [param: System.Runtime.InteropServices.In]
@@ -103,8 +100,7 @@ namespace Borland.Vcl
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        Borland.Vcl.TColor result = base.NoneColorColor;
-        return result;
+        return base.NoneColorColor;
       }
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       [param: System.Runtime.InteropServices.In]
@@ -124,8 +120,7 @@ namespace Borland.Vcl
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        Borland.Vcl.TColor result = base.Selected;
-        return result;
+        return base.Selected;
       }
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       [param: System.Runtime.InteropServices.In]
@@ -145,8 +140,7 @@ namespace Borland.Vcl
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        Borland.Vcl.TColorBoxStyle result = base.Style;
-        return result;
+        return base.Style;
       }
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       set
@@ -164,8 +158,7 @@ namespace Borland.Vcl
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        Borland.Vcl.TAnchors result = base.Anchors;
-        return result;
+        return base.Anchors;
       }
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       set
@@ -192,8 +185,7 @@ namespace Borland.Vcl
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        Borland.Vcl.TBevelEdges result = base.BevelEdges;
-        return result;
+        return base.BevelEdges;
       }
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       [param: System.Runtime.InteropServices.In]
@@ -209,8 +201,7 @@ namespace Borland.Vcl
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        Borland.Vcl.TBevelCut result = base.BevelInner;
-        return result;
+        return base.BevelInner;
       }
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       [param: System.Runtime.InteropServices.In]
@@ -226,8 +217,7 @@ namespace Borland.Vcl
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        Borland.Vcl.TBevelKind result = base.BevelKind;
-        return result;
+        return base.BevelKind;
       }
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       [param: System.Runtime.InteropServices.In]
@@ -243,8 +233,7 @@ namespace Borland.Vcl
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        Borland.Vcl.TBevelCut result = base.BevelOuter;
-        return result;
+        return base.BevelOuter;
       }
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       [param: System.Runtime.InteropServices.In]
@@ -262,8 +251,7 @@ namespace Borland.Vcl
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        Borland.Vcl.TBiDiMode result = base.BiDiMode;
-        return result;
+        return base.BiDiMode;
       }
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       set
@@ -292,8 +280,7 @@ namespace Borland.Vcl
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        Borland.Vcl.TColor result = base.Color;
-        return result;
+        return base.Color;
       }
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       set
@@ -322,8 +309,7 @@ namespace Borland.Vcl
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        Borland.Vcl.TSizeConstraints result = base.Constraints;
-        return result;
+        return base.Constraints;
       }
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       [param: System.Runtime.InteropServices.In]
@@ -341,8 +327,7 @@ namespace Borland.Vcl
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        bool result = base.Ctl3D;
-        return result;
+        return base.Ctl3D;
       }
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       set
@@ -370,8 +355,7 @@ namespace Borland.Vcl
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        bool result = base.Enabled;
-        return result;
+        return base.Enabled;
       }
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       set
@@ -399,8 +383,7 @@ namespace Borland.Vcl
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        Borland.Vcl.TFont result = base.Font;
-        return result;
+        return base.Font;
       }
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       set
@@ -428,8 +411,7 @@ namespace Borland.Vcl
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        int result = base.ItemHeight;
-        return result;
+        return base.ItemHeight;
       }
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       set
@@ -444,8 +426,7 @@ namespace Borland.Vcl
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        bool result = base.ParentBiDiMode;
-        return result;
+        return base.ParentBiDiMode;
       }
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       set
@@ -460,8 +441,7 @@ namespace Borland.Vcl
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        bool result = base.ParentColor;
-        return result;
+        return base.ParentColor;
       }
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       set
@@ -476,8 +456,7 @@ namespace Borland.Vcl
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        bool result = base.ParentCtl3D;
-        return result;
+        return base.ParentCtl3D;
       }
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       set
@@ -492,8 +471,7 @@ namespace Borland.Vcl
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        bool result = base.ParentFont;
-        return result;
+        return base.ParentFont;
       }
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       set
@@ -508,8 +486,7 @@ namespace Borland.Vcl
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        bool result = base.ParentShowHint;
-        return result;
+        return base.ParentShowHint;
       }
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       set
@@ -527,8 +504,7 @@ namespace Borland.Vcl
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        Borland.Vcl.TPopupMenu result = base.PopupMenu;
-        return result;
+        return base.PopupMenu;
       }
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       set
@@ -545,8 +521,7 @@ namespace Borland.Vcl
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        bool result = base.ShowHint;
-        return result;
+        return base.ShowHint;
       }
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       set
@@ -571,8 +546,7 @@ namespace Borland.Vcl
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        Borland.Vcl.TTabOrder result = base.TabOrder;
-        return result;
+        return base.TabOrder;
       }
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       set
@@ -587,8 +561,7 @@ namespace Borland.Vcl
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        bool result = base.TabStop;
-        return result;
+        return base.TabStop;
       }
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       set
@@ -603,8 +576,7 @@ namespace Borland.Vcl
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        bool result = base.Visible;
-        return result;
+        return base.Visible;
       }
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       set

@@ -52,9 +52,7 @@ namespace Borland.Vcl
     {
       // Only (0,0) equals this value, while IsEmpty also holds for sizes with negative or zero
       // sides, so Equals(Empty()) and IsEmpty() can disagree.
-      TSize Result = Create(0, 0);
-
-      return Result;
+      return Create(0, 0);
     }
 
     /// <summary>
@@ -66,9 +64,7 @@ namespace Borland.Vcl
     {
       // Create(3,4) gives "(3,4)" with no spaces. The numbers are formatted with the current
       // culture, so the minus sign of a negative side follows that culture.
-      string Result = ((("(" + Width.ToString()) + ",") + Height.ToString()) + ")";
-
-      return Result;
+      return ((("(" + Width.ToString()) + ",") + Height.ToString()) + ")";
     }
 
     /// <summary>
@@ -81,8 +77,7 @@ namespace Borland.Vcl
       get
       {
         // ExtentX is a second name for Width and has no storage of its own.
-        int Result = Width;
-        return Result;
+        return Width;
       }
 
       [global::System.Runtime.CompilerServices.MethodImpl(
@@ -105,8 +100,7 @@ namespace Borland.Vcl
           global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        int Result = Height;
-        return Result;
+        return Height;
       }
 
       [global::System.Runtime.CompilerServices.MethodImpl(
@@ -128,9 +122,7 @@ namespace Borland.Vcl
     {
       // Empty means neither dimension is positive, so (0,0) and (-3,-4) are empty, but (5,0) and
       // (-5,10) are not because one side is above zero.
-      bool Result = !((Width > 0) || (Height > 0));
-
-      return Result;
+      return !((Width > 0) || (Height > 0));
     }
 
     /// <summary>
@@ -143,9 +135,7 @@ namespace Borland.Vcl
           [global::System.Runtime.InteropServices.In] int AH)
     {
       // Both sides must match exactly, so (3,4) does not equal (4,3).
-      bool Result = (Width == AW) && (Height == AH);
-
-      return Result;
+      return (Width == AW) && (Height == AH);
     }
 
     /// <summary>
@@ -156,9 +146,7 @@ namespace Borland.Vcl
     public bool Equals([global::System.Runtime.InteropServices.In] TSize Value)
     {
       // This delegates to the two-int overload so that both comparisons stay identical.
-      bool Result = Equals(Value.Width, Value.Height);
-
-      return Result;
+      return Equals(Value.Width, Value.Height);
     }
 
     /// <summary>
@@ -213,8 +201,7 @@ namespace Borland.Delphi
           global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        System.Type Result = originalType;
-        return Result;
+        return originalType;
       }
     }
 
@@ -303,9 +290,7 @@ namespace Borland.Delphi
     {
       // This matches the TAlias(typeof(double)) mark on Extended, so both give double as the
       // underlying type.
-      System.Type Result = typeof(double);
-
-      return Result;
+      return typeof(double);
     }
 
 
@@ -511,8 +496,7 @@ namespace Borland.Delphi
           global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        uint Result = minValue;
-        return Result;
+        return minValue;
       }
     }
 
@@ -526,8 +510,7 @@ namespace Borland.Delphi
           global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        uint Result = maxValue;
-        return Result;
+        return maxValue;
       }
     }
 
@@ -541,8 +524,7 @@ namespace Borland.Delphi
           global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        System.Type Result = baseType;
-        return Result;
+        return baseType;
       }
     }
 

@@ -621,8 +621,7 @@ namespace Borland.Vcl
             get
             {
                 // Returns the instance owned by this admin. Callers must not free it.
-                TIniFile Result = ConnectionConfigFile;
-                return Result;
+                return ConnectionConfigFile;
             }
         }
 
@@ -633,8 +632,7 @@ namespace Borland.Vcl
             get
             {
                 // Returns the instance owned by this admin. Callers must not free it.
-                TIniFile Result = DriverConfigFile;
-                return Result;
+                return DriverConfigFile;
             }
         }
 

@@ -229,8 +229,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                int Result = base.MaxBlobSize;
-                return Result;
+                return base.MaxBlobSize;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -251,8 +250,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                bool Result = base.ParamCheck;
-                return Result;
+                return base.ParamCheck;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -273,8 +271,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TParams Result = base.Params;
-                return Result;
+                return base.Params;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -297,8 +294,7 @@ namespace Borland.Vcl
             get
             {
                 // Returns the cached field. It is set only through SetPackageName.
-                string Result = CurrentPackage;
-                return Result;
+                return CurrentPackage;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -319,8 +315,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TSQLConnection Result = base.SQLConnection;
-                return Result;
+                return base.SQLConnection;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -344,8 +339,7 @@ namespace Borland.Vcl
             {
                 // Returns the cached field. It is set through SetStoredProcName and cleared when
                 // the package changes.
-                string Result = CurrentStoredProc;
-                return Result;
+                return CurrentStoredProc;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]

@@ -889,8 +889,7 @@ namespace Borland.Vcl {
             // Convert.ToUInt64 throws OverflowException when the rounded value is negative or
             // above ulong.MaxValue. For example, -0.4 rounds to 0 and is accepted, while -0.6
             // rounds to -1 and throws.
-            ulong Result = Convert.ToUInt64(Math.Round(AValue));
-            return Result;
+            return Convert.ToUInt64(Math.Round(AValue));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

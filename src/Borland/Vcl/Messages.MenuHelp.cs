@@ -153,8 +153,7 @@ namespace Borland.Vcl
 		{
 			// Each cast creates a new wrapper around the given message rather than reusing an
 			// existing one.
-			var result = new TWMInitMenuPopup(Message);
-			return result;
+			return new TWMInitMenuPopup(Message);
 		}
 		
 	}
@@ -384,8 +383,7 @@ namespace Borland.Vcl
 		{
 			// Each cast creates a new wrapper around the given message, so two casts of one
 			// message give two distinct objects.
-			var result = new TWMMenuSelect(Message);
-			return result;
+			return new TWMMenuSelect(Message);
 		}
 		
 	}

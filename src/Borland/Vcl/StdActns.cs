@@ -531,8 +531,7 @@ public class THelpAction : TAction
     {
         // This always returns true, whatever the target, including null, because the help commands
         // never read Target.
-        bool Result = true;
-        return Result;
+        return true;
     } /* HandlesTarget */
     
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -62,8 +62,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				string Result = base.Caption;
-				return Result;
+				return base.Caption;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 set
@@ -79,8 +78,7 @@ set
 			get
 			{
 				// Null when the base holds no dialog or one of another type.
-				TColorDialog Result = this.GetColorDialog();
-				return Result;
+				return this.GetColorDialog();
 			}
 		}
 		
@@ -91,8 +89,7 @@ set
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				bool Result = base.Enabled;
-				return Result;
+				return base.Enabled;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 set
@@ -108,8 +105,7 @@ set
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				THelpContext Result = base.HelpContext;
-				return Result;
+				return base.HelpContext;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 set
@@ -124,8 +120,7 @@ set
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				string Result = base.HelpKeyword;
-				return Result;
+				return base.HelpKeyword;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 set
@@ -141,8 +136,7 @@ set
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				THelpType Result = base.HelpType;
-				return Result;
+				return base.HelpType;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 set
@@ -157,8 +151,7 @@ set
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				string Result = base.Hint;
-				return Result;
+				return base.Hint;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 set
@@ -175,8 +168,7 @@ set
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				int Result = base.ImageIndex;
-				return Result;
+				return base.ImageIndex;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 set
@@ -192,8 +184,7 @@ set
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				TShortCut Result = base.ShortCut;
-				return Result;
+				return base.ShortCut;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 set
@@ -208,8 +199,7 @@ set
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				TShortCutList Result = base.SecondaryShortCuts;
-				return Result;
+				return base.SecondaryShortCuts;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 set
@@ -225,8 +215,7 @@ set
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				bool Result = base.Visible;
-				return Result;
+				return base.Visible;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 set
@@ -238,8 +227,7 @@ set
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public new TNotifyEvent get_OnAccept()
 		{
-			TNotifyEvent Result = base.get_OnAccept();
-			return Result;
+			return base.get_OnAccept();
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -265,8 +253,7 @@ set
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public new TNotifyEvent get_BeforeExecute()
 		{
-			TNotifyEvent Result = base.get_BeforeExecute();
-			return Result;
+			return base.get_BeforeExecute();
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -292,8 +279,7 @@ set
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public new TNotifyEvent get_OnCancel()
 		{
-			TNotifyEvent Result = base.get_OnCancel();
-			return Result;
+			return base.get_OnCancel();
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -319,8 +305,7 @@ set
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public new THintEvent get_OnHint()
 		{
-			THintEvent Result = base.get_OnHint();
-			return Result;
+			return base.get_OnHint();
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -346,8 +331,7 @@ set
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public new TNotifyEvent get_OnUpdate()
 		{
-			TNotifyEvent Result = base.get_OnUpdate();
-			return Result;
+			return base.get_OnUpdate();
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -381,8 +365,7 @@ protected internal override TCommonDialog.CommonDialogClass GetDialogClass()
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public new bool stored_SecondaryShortCuts()
 		{
-			bool Result = base.stored_SecondaryShortCuts();
-			return Result;
+			return base.stored_SecondaryShortCuts();
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -390,8 +373,7 @@ internal TColorDialog GetColorDialog()
 		{
 			// The as-cast yields null, not an exception, when FDialog is null or not a
 			// TColorDialog.
-			TColorDialog Result = this.FDialog as TColorDialog;
-			return Result;
+			return this.FDialog as TColorDialog;
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -78,8 +78,7 @@ public string Caption
 			{
 				// Like the other redeclared properties, this carries its own designer attributes
 				// while the value itself stays in the base class.
-				string Result = base.Caption;
-				return Result;
+				return base.Caption;
 			}
 			[System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
 			[param: System.Runtime.InteropServices.In]
@@ -101,8 +100,7 @@ public TOpenDialog Dialog
 			{
 				// Every read goes back through GetDialog, so the returned dialog is the same one
 				// ExecuteTarget reads FileName from.
-				TOpenDialog Result = GetDialog();
-				return Result;
+				return GetDialog();
 			}
 		}
 		/// <remarks>
@@ -117,8 +115,7 @@ public bool Enabled
 			[System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				bool Result = base.Enabled;
-				return Result;
+				return base.Enabled;
 			}
 			[System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -138,8 +135,7 @@ public THelpContext HelpContext
 			[System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				THelpContext Result = base.HelpContext;
-				return Result;
+				return base.HelpContext;
 			}
 			[System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -158,8 +154,7 @@ public string HelpKeyword
 			[System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				string Result = base.HelpKeyword;
-				return Result;
+				return base.HelpKeyword;
 			}
 			[System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
 			[param: System.Runtime.InteropServices.In]
@@ -180,8 +175,7 @@ public THelpType HelpType
 			[System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				THelpType Result = base.HelpType;
-				return Result;
+				return base.HelpType;
 			}
 			[System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -200,8 +194,7 @@ public string Hint
 			[System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				string Result = base.Hint;
-				return Result;
+				return base.Hint;
 			}
 			[System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
 			[param: System.Runtime.InteropServices.In]
@@ -224,8 +217,7 @@ public int ImageIndex
 			[return: TImageIndex]
 			get
 			{
-				int Result = base.ImageIndex;
-				return Result;
+				return base.ImageIndex;
 			}
 			[System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
 			[param: TImageIndex]
@@ -246,8 +238,7 @@ public TShortCut ShortCut
 			[System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				TShortCut Result = base.ShortCut;
-				return Result;
+				return base.ShortCut;
 			}
 			[System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -266,8 +257,7 @@ public TShortCutList SecondaryShortCuts
 			[System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				TShortCutList Result = base.SecondaryShortCuts;
-				return Result;
+				return base.SecondaryShortCuts;
 			}
 			[System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
 			[param: System.Runtime.InteropServices.In]
@@ -282,8 +272,7 @@ public TShortCutList SecondaryShortCuts
 		[System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
 public bool stored_SecondaryShortCuts()
 		{
-			bool Result = base.stored_SecondaryShortCuts();
-			return Result;
+			return base.stored_SecondaryShortCuts();
 		}
 		/// <remarks>
 		/// <para>
@@ -299,8 +288,7 @@ public bool UseDefaultApp
 			{
 				// The flag is kept in this class and is read only by ExecuteTarget, after the
 				// dialog has run.
-				bool Result = useDefaultAppFlag;
-				return Result;
+				return useDefaultAppFlag;
 			}
 			[System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -320,8 +308,7 @@ public bool Visible
 			[System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				bool Result = base.Visible;
-				return Result;
+				return base.Visible;
 			}
 			[System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -339,8 +326,7 @@ public TNotifyEvent get_BeforeExecute()
 		{
 			// Synchronized locks on the action instance, so the get and set of each event slot are
 			// serialized per object.
-			TNotifyEvent Result = base.get_BeforeExecute();
-			return Result;
+			return base.get_BeforeExecute();
 		}
 		/// <remarks>
 		/// <para>
@@ -380,8 +366,7 @@ public void set_BeforeExecute(TNotifyEvent Value)
 		[System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 public TNotifyEvent get_OnAccept()
 		{
-			TNotifyEvent Result = base.get_OnAccept();
-			return Result;
+			return base.get_OnAccept();
 		}
 		/// <remarks>
 		/// <para>
@@ -421,8 +406,7 @@ public void set_OnAccept(TNotifyEvent Value)
 		[System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 public TNotifyEvent get_OnCancel()
 		{
-			TNotifyEvent Result = base.get_OnCancel();
-			return Result;
+			return base.get_OnCancel();
 		}
 		/// <remarks>
 		/// <para>
@@ -461,8 +445,7 @@ public void set_OnCancel(TNotifyEvent Value)
 		[System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 public THintEvent get_OnHint()
 		{
-			THintEvent Result = base.get_OnHint();
-			return Result;
+			return base.get_OnHint();
 		}
 		/// <remarks>
 		/// <para>
@@ -501,8 +484,7 @@ public void set_OnHint(THintEvent Value)
 		[System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 public TNotifyEvent get_OnUpdate()
 		{
-			TNotifyEvent Result = base.get_OnUpdate();
-			return Result;
+			return base.get_OnUpdate();
 		}
 		/// <remarks>
 		/// <para>
@@ -658,8 +640,7 @@ public string FileName
 			{
 				// No validation happens here. An empty, missing or directory path is accepted and
 				// only checked when the action executes.
-				string Result = fileName;
-				return Result;
+				return fileName;
 			}
 			[System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
 			[param: TFileName]
@@ -680,8 +661,7 @@ public THelpContext HelpContext
 			[System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				THelpContext Result = base.HelpContext;
-				return Result;
+				return base.HelpContext;
 			}
 			[System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -700,8 +680,7 @@ public string HelpKeyword
 			[System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				string Result = base.HelpKeyword;
-				return Result;
+				return base.HelpKeyword;
 			}
 			[System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
 			[param: System.Runtime.InteropServices.In]
@@ -722,8 +701,7 @@ public THelpType HelpType
 			[System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				THelpType Result = base.HelpType;
-				return Result;
+				return base.HelpType;
 			}
 			[System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -739,8 +717,7 @@ public THelpType HelpType
 		[System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 public TNotifyEvent get_BeforeExecute()
 		{
-			TNotifyEvent Result = base.get_BeforeExecute();
-			return Result;
+			return base.get_BeforeExecute();
 		}
 		/// <remarks>
 		/// <para>
@@ -782,8 +759,7 @@ public TNotifyEvent get_AfterOpen()
 		{
 			// AfterOpen lives in this class's own field, not in the base event storage used by
 			// BeforeExecute and OnUpdate.
-			TNotifyEvent Result = afterOpenHandler;
-			return Result;
+			return afterOpenHandler;
 		}
 		/// <remarks>
 		/// <para>
@@ -828,8 +804,7 @@ public void set_AfterOpen(TNotifyEvent Value)
 		[System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 public TNotifyEvent get_OnUpdate()
 		{
-			TNotifyEvent Result = base.get_OnUpdate();
-			return Result;
+			return base.get_OnUpdate();
 		}
 		/// <remarks>
 		/// <para>

@@ -294,10 +294,7 @@ namespace Borland.Vcl
         protected internal override bool GetChecked()
         {
             // A grayed box reports false, just like an unchecked one.
-            bool result =
-                State == TCheckBoxState.cbChecked;
-          
-            return result;
+            return State == TCheckBoxState.cbChecked;
         }
 
         /// <summary>
@@ -348,8 +345,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TLeftRight result = alignment;
-                return result;
+                return alignment;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -366,8 +362,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                bool result = allowGrayed;
-                return result;
+                return allowGrayed;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -384,8 +379,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TCheckBoxState result = state;
-                return result;
+                return state;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -404,8 +398,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                bool result = base.TabStop;
-                return result;
+                return base.TabStop;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set

@@ -24,8 +24,7 @@ namespace Borland.Vcl {
             // The direct cast throws InvalidCastException when the wrapped node is not an
             // XmlDocumentType. A null CLRNode passes the cast as null, and the getters that
             // dereference CLRDocumentType then throw NullReferenceException.
-            XmlDocumentType result = (XmlDocumentType)CLRNode;
-            return result;
+            return (XmlDocumentType)CLRNode;
         }
         /// <summary>
         ///   <para>
@@ -34,8 +33,7 @@ namespace Borland.Vcl {
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal new string get_name() {
-            string result = CLRDocumentType.Name;
-            return result;
+            return CLRDocumentType.Name;
         }
         /// <summary>
         ///   <para>
@@ -49,8 +47,7 @@ namespace Borland.Vcl {
             if ((entityMap == null)) {
                 entityMap = Borland.Vcl.Units.ClrXmlDom.WrapNamedNodeMap(CLRDocumentType.Entities);
             }
-            global::Borland.Vcl.IDOMNamedNodeMap result = entityMap;
-            return result;
+            return entityMap;
         }
         /// <summary>
         ///   <para>
@@ -64,8 +61,7 @@ namespace Borland.Vcl {
             if ((notationMap == null)) {
                 notationMap = Borland.Vcl.Units.ClrXmlDom.WrapNamedNodeMap(CLRDocumentType.Notations);
             }
-            global::Borland.Vcl.IDOMNamedNodeMap result = notationMap;
-            return result;
+            return notationMap;
         }
         /// <summary>
         ///   <para>
@@ -74,8 +70,7 @@ namespace Borland.Vcl {
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal new string get_publicId() {
-            string result = CLRDocumentType.PublicId;
-            return result;
+            return CLRDocumentType.PublicId;
         }
         /// <summary>
         ///   <para>
@@ -84,8 +79,7 @@ namespace Borland.Vcl {
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal new string get_systemId() {
-            string result = CLRDocumentType.SystemId;
-            return result;
+            return CLRDocumentType.SystemId;
         }
         /// <summary>
         ///   <para>
@@ -94,8 +88,7 @@ namespace Borland.Vcl {
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal new string get_internalSubset() {
-            string result = CLRDocumentType.InternalSubset;
-            return result;
+            return CLRDocumentType.InternalSubset;
         }
         /// <summary>
         ///   <para>
@@ -107,8 +100,7 @@ namespace Borland.Vcl {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
                 // The cast runs on every read, and nothing is cached at this level.
-                XmlDocumentType result = GetClrDocumentType();
-                return result;
+                return GetClrDocumentType();
             }
         }
         /// <summary>
@@ -137,13 +129,11 @@ namespace Borland.Vcl {
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal new string get_nodeName() {
-            string result = base.get_nodeName();
-            return result;
+            return base.get_nodeName();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal new string get_nodeValue() {
-            string result = base.get_nodeValue();
-            return result;
+            return base.get_nodeValue();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal new void set_nodeValue(string value) {
@@ -151,68 +141,55 @@ namespace Borland.Vcl {
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal new ushort get_nodeType() {
-            ushort result = base.get_nodeType();
-            return result;
+            return base.get_nodeType();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal new IDOMNode get_parentNode() {
-            IDOMNode result = base.get_parentNode();
-            return result;
+            return base.get_parentNode();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal new IDOMNodeList get_childNodes() {
-            IDOMNodeList result = base.get_childNodes();
-            return result;
+            return base.get_childNodes();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal new IDOMNode get_firstChild() {
-            IDOMNode result = base.get_firstChild();
-            return result;
+            return base.get_firstChild();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal new IDOMNode get_lastChild() {
-            IDOMNode result = base.get_lastChild();
-            return result;
+            return base.get_lastChild();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal new IDOMNode get_previousSibling() {
-            IDOMNode result = base.get_previousSibling();
-            return result;
+            return base.get_previousSibling();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal new IDOMNode get_nextSibling() {
-            IDOMNode result = base.get_nextSibling();
-            return result;
+            return base.get_nextSibling();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal new IDOMNamedNodeMap get_attributes() {
-            IDOMNamedNodeMap result = base.get_attributes();
-            return result;
+            return base.get_attributes();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal new IDOMDocument get_ownerDocument() {
-            IDOMDocument result = base.get_ownerDocument();
-            return result;
+            return base.get_ownerDocument();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal new string get_namespaceURI() {
-            string result = base.get_namespaceURI();
-            return result;
+            return base.get_namespaceURI();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal new string get_prefix() {
-            string result = base.get_prefix();
-            return result;
+            return base.get_prefix();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal new string get_localName() {
-            string result = base.get_localName();
-            return result;
+            return base.get_localName();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal new IDOMNode insertBefore([In] IDOMNode newChild, [In] IDOMNode refChild) {
-            IDOMNode result = base.insertBefore(newChild, refChild);
-            return result;
+            return base.insertBefore(newChild, refChild);
         }
         /// <summary>
         /// This explicit IDOMNode implementation forwards calls made through the interface to the
@@ -224,40 +201,35 @@ namespace Borland.Vcl {
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal new IDOMNode replaceChild([In] IDOMNode newChild, [In] IDOMNode oldChild) {
-            IDOMNode result = base.replaceChild(newChild, oldChild);
-            return result;
+            return base.replaceChild(newChild, oldChild);
         }
         IDOMNode IDOMNode.replaceChild(IDOMNode newChild, IDOMNode oldChild) {
             return this.replaceChild(newChild, oldChild);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal new IDOMNode removeChild([In] IDOMNode childNode) {
-            IDOMNode result = base.removeChild(childNode);
-            return result;
+            return base.removeChild(childNode);
         }
         IDOMNode IDOMNode.removeChild(IDOMNode childNode) {
             return this.removeChild(childNode);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal new IDOMNode appendChild([In] IDOMNode newChild) {
-            IDOMNode result = base.appendChild(newChild);
-            return result;
+            return base.appendChild(newChild);
         }
         IDOMNode IDOMNode.appendChild(IDOMNode newChild) {
             return this.appendChild(newChild);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal new WordBool hasChildNodes() {
-            WordBool result = base.hasChildNodes();
-            return result;
+            return base.hasChildNodes();
         }
         WordBool IDOMNode.hasChildNodes() {
             return this.hasChildNodes();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal new IDOMNode cloneNode(WordBool deep) {
-            IDOMNode result = base.cloneNode(deep);
-            return result;
+            return base.cloneNode(deep);
         }
         IDOMNode IDOMNode.cloneNode(WordBool deep) {
             return this.cloneNode(deep);
@@ -271,8 +243,7 @@ namespace Borland.Vcl {
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal new WordBool supports([In] string feature, [In] string version) {
-            WordBool result = base.supports(feature, version);
-            return result;
+            return base.supports(feature, version);
         }
         WordBool IDOMNode.supports(string feature, string version) {
             return this.supports(feature, version);
@@ -361,8 +332,7 @@ namespace Borland.Vcl {
             // The ternary maps the CLR bool onto the WordBool convention used by the Delphi
             // interfaces. True becomes -1, which sets all sixteen bits (0xFFFF), and false becomes
             // 0.
-            WordBool result = (WordBool)(short)(CLRDOMImpl.HasFeature(feature, version) ? -1 : 0);
-            return result;
+            return (WordBool)(short)(CLRDOMImpl.HasFeature(feature, version) ? -1 : 0);
         }
         WordBool IDOMImplementation.hasFeature(string feature, string version) {
             return this.hasFeature(feature, version);
@@ -399,8 +369,7 @@ namespace Borland.Vcl {
             global::Borland.Vcl.Units.XmlDom.DOMVendorNotSupported(global::Strings.ResourceStrings.ResolveString(404018), global::Strings.ResourceStrings.ResolveString(404058));
             // Whatever DOMVendorNotSupported does, the value this method can return is always
             // null.
-            global::Borland.Vcl.IDOMDocumentType result = default(global::Borland.Vcl.IDOMDocumentType);
-            return result;
+            return default(global::Borland.Vcl.IDOMDocumentType);
         }
         IDOMDocumentType IDOMImplementation.createDocumentType(string qualifiedName, string publicId, string systemId) {
             return this.createDocumentType(qualifiedName, publicId, systemId);
@@ -467,8 +436,7 @@ namespace Borland.Vcl {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
                 // Returns null when the constructor received null and hasFeature has not yet run.
-                XmlImplementation result = clrImplementation;
-                return result;
+                return clrImplementation;
             }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -546,13 +514,11 @@ namespace Borland.Vcl {
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal new string get_nodeName() {
-            string result = base.get_nodeName();
-            return result;
+            return base.get_nodeName();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal new string get_nodeValue() {
-            string result = base.get_nodeValue();
-            return result;
+            return base.get_nodeValue();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal new void set_nodeValue(string value) {
@@ -560,68 +526,55 @@ namespace Borland.Vcl {
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal new ushort get_nodeType() {
-            ushort result = base.get_nodeType();
-            return result;
+            return base.get_nodeType();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal new IDOMNode get_parentNode() {
-            IDOMNode result = base.get_parentNode();
-            return result;
+            return base.get_parentNode();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal new IDOMNodeList get_childNodes() {
-            IDOMNodeList result = base.get_childNodes();
-            return result;
+            return base.get_childNodes();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal new IDOMNode get_firstChild() {
-            IDOMNode result = base.get_firstChild();
-            return result;
+            return base.get_firstChild();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal new IDOMNode get_lastChild() {
-            IDOMNode result = base.get_lastChild();
-            return result;
+            return base.get_lastChild();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal new IDOMNode get_previousSibling() {
-            IDOMNode result = base.get_previousSibling();
-            return result;
+            return base.get_previousSibling();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal new IDOMNode get_nextSibling() {
-            IDOMNode result = base.get_nextSibling();
-            return result;
+            return base.get_nextSibling();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal new IDOMNamedNodeMap get_attributes() {
-            IDOMNamedNodeMap result = base.get_attributes();
-            return result;
+            return base.get_attributes();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal new IDOMDocument get_ownerDocument() {
-            IDOMDocument result = base.get_ownerDocument();
-            return result;
+            return base.get_ownerDocument();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal new string get_namespaceURI() {
-            string result = base.get_namespaceURI();
-            return result;
+            return base.get_namespaceURI();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal new string get_prefix() {
-            string result = base.get_prefix();
-            return result;
+            return base.get_prefix();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal new string get_localName() {
-            string result = base.get_localName();
-            return result;
+            return base.get_localName();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal new IDOMNode insertBefore([In] IDOMNode newChild, [In] IDOMNode refChild) {
-            IDOMNode result = base.insertBefore(newChild, refChild);
-            return result;
+            return base.insertBefore(newChild, refChild);
         }
         /// <summary>
         /// Calls made through IDOMNode land on the hiding method above and then on TCLRDOMNode.
@@ -631,40 +584,35 @@ namespace Borland.Vcl {
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal new IDOMNode replaceChild([In] IDOMNode newChild, [In] IDOMNode oldChild) {
-            IDOMNode result = base.replaceChild(newChild, oldChild);
-            return result;
+            return base.replaceChild(newChild, oldChild);
         }
         IDOMNode IDOMNode.replaceChild(IDOMNode newChild, IDOMNode oldChild) {
             return this.replaceChild(newChild, oldChild);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal new IDOMNode removeChild([In] IDOMNode childNode) {
-            IDOMNode result = base.removeChild(childNode);
-            return result;
+            return base.removeChild(childNode);
         }
         IDOMNode IDOMNode.removeChild(IDOMNode childNode) {
             return this.removeChild(childNode);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal new IDOMNode appendChild([In] IDOMNode newChild) {
-            IDOMNode result = base.appendChild(newChild);
-            return result;
+            return base.appendChild(newChild);
         }
         IDOMNode IDOMNode.appendChild(IDOMNode newChild) {
             return this.appendChild(newChild);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal new WordBool hasChildNodes() {
-            WordBool result = base.hasChildNodes();
-            return result;
+            return base.hasChildNodes();
         }
         WordBool IDOMNode.hasChildNodes() {
             return this.hasChildNodes();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal new IDOMNode cloneNode(WordBool deep) {
-            IDOMNode result = base.cloneNode(deep);
-            return result;
+            return base.cloneNode(deep);
         }
         IDOMNode IDOMNode.cloneNode(WordBool deep) {
             return this.cloneNode(deep);
@@ -678,8 +626,7 @@ namespace Borland.Vcl {
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal new WordBool supports([In] string feature, [In] string version) {
-            WordBool result = base.supports(feature, version);
-            return result;
+            return base.supports(feature, version);
         }
         WordBool IDOMNode.supports(string feature, string version) {
             return this.supports(feature, version);

@@ -35,8 +35,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal int GetCommandTimeout()
         {
-            int a = CommandObject.CommandTimeout;
-            return a;
+            return CommandObject.CommandTimeout;
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -44,29 +43,25 @@ namespace Borland.Vcl
         {
             // Maps the ADO command type back to TCommandType by its index in ConnectFlagValues.
             // SetCommandType indexes the same table, so the table order must match the enum order.
-            TCommandType a = (TCommandType) (byte)Borland.Vcl.Units.ADODB.IndexOfUint(Borland.Vcl.Units.ADODB.ConnectFlagValues, CommandObject.CommandType);
-            return a;
+            return (TCommandType) (byte)Borland.Vcl.Units.ADODB.IndexOfUint(Borland.Vcl.Units.ADODB.ConnectFlagValues, CommandObject.CommandType);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal Borland.Delphi.WordBool GetPrepared()
         {
-            Borland.Delphi.WordBool a = CommandObject.Prepared;
-            return a;
+            return CommandObject.Prepared;
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal Properties GetProperties()
         {
-            Properties a = CommandObject.Properties;
-            return a;
+            return CommandObject.Properties;
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal TObjectStates GetStates()
         {
-            TObjectStates a = Borland.Vcl.Units.ADODB.ObjectStatesFromFlags(CommandObject.State);
-            return a;
+            return Borland.Vcl.Units.ADODB.ObjectStatesFromFlags(CommandObject.State);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -144,8 +139,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal _Connection GetActiveConnection()
         {
-            _Connection a = CommandObject.get_ActiveConnection();
-            return a;
+            return CommandObject.get_ActiveConnection();
         }
         
         /// <summary>
@@ -219,8 +213,7 @@ namespace Borland.Vcl
             {
                 b = 1;
             }
-            bool a = (b != 0);
-            return a;
+            return (b != 0);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -321,8 +314,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                _Connection a = GetActiveConnection();
-                return a;
+                return GetActiveConnection();
             }
         }
         
@@ -331,8 +323,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                string a = aliasText;
-                return a;
+                return aliasText;
             }
             
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -347,8 +338,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                System.ComponentModel.Component a = refComponent;
-                return a;
+                return refComponent;
             }
             
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -446,8 +436,7 @@ namespace Borland.Vcl
         {
             // EmptyParam passes no parameter array, so ADO uses the command's own Parameters
             // collection.
-            _Recordset a = Execute(Borland.Vcl.Units.ADODB.EmptyParam);
-            return a;
+            return Execute(Borland.Vcl.Units.ADODB.EmptyParam);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -494,8 +483,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                _Command a = comCommand;
-                return a;
+                return comCommand;
             }
         }
         
@@ -505,8 +493,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                Properties a = GetProperties();
-                return a;
+                return GetProperties();
             }
         }
         
@@ -516,8 +503,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TObjectStates a = GetStates();
-                return a;
+                return GetStates();
             }
         }
         
@@ -527,8 +513,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                string a = sqlText;
-                return a;
+                return sqlText;
             }
             
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -548,8 +533,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                int a = GetCommandTimeout();
-                return a;
+                return GetCommandTimeout();
             }
             
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -566,8 +550,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TCommandType a = GetCommandType();
-                return a;
+                return GetCommandType();
             }
             
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -584,8 +567,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TADOConnection a = linkedConnection;
-                return a;
+                return linkedConnection;
             }
             
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -602,8 +584,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                string a = connectionText;
-                return a;
+                return connectionText;
             }
             
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -620,8 +601,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TExecuteOptions a = execOptions;
-                return a;
+                return execOptions;
             }
             
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -637,8 +617,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                Borland.Delphi.WordBool a = GetPrepared();
-                return a;
+                return GetPrepared();
             }
             
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -655,8 +634,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TParameters a = paramList;
-                return a;
+                return paramList;
             }
             
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -673,8 +651,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                bool a = paramCheckEnabled;
-                return a;
+                return paramCheckEnabled;
             }
             
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -696,8 +673,7 @@ namespace Borland.Vcl
         [return: TComponentName]
         public string get_Name()
         {
-            string a = GetName();
-            return a;
+            return GetName();
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -738,8 +714,7 @@ namespace Borland.Vcl
             [return: Variant]
             get
             {
-                object a = GetTag();
-                return a;
+                return GetTag();
             }
             
             [MethodImpl(MethodImplOptions.NoInlining)]

@@ -65,14 +65,12 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal bool DefaultDatabaseIsStored()
 		{
-			bool r = Borland.Delphi.Units.System.CompareStrings(defaultDatabaseName, "") != 0;
-			return r;
+			return Borland.Delphi.Units.System.CompareStrings(defaultDatabaseName, "") != 0;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal Borland.Vcl.TCustomADODataSet GetDataSetAt(int Index)
 		{
-			Borland.Vcl.TCustomADODataSet r = (Borland.Vcl.TCustomADODataSet)(object)GetDataSet(Index);
-			return r;
+			return (Borland.Vcl.TCustomADODataSet)(object)GetDataSet(Index);
 		}
 		/// <summary>
 		/// Each member from xaCommitRetaining to xaAbortRetaining is included when its
@@ -101,20 +99,17 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal Borland.Vcl.TADOCommand GetCommandAt(int Index)
 		{
-			Borland.Vcl.TADOCommand r = CommandList[(Index)] as Borland.Vcl.TADOCommand;
-			return r;
+			return CommandList[(Index)] as Borland.Vcl.TADOCommand;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal global::System.Int32 GetCommandCount()
 		{
-			global::System.Int32 r = CommandList.Count;
-			return r;
+			return CommandList.Count;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal global::System.Int32 ReadCommandTimeout()
 		{
-			global::System.Int32 r = ConnectionObject.CommandTimeout;
-			return r;
+			return ConnectionObject.CommandTimeout;
 		}
 		/// <summary>
 		/// While a connected component is being written to a stream, the string last assigned
@@ -133,8 +128,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal global::System.Int32 ReadConnectionTimeout()
 		{
-			global::System.Int32 r = ConnectionObject.ConnectionTimeout;
-			return r;
+			return ConnectionObject.ConnectionTimeout;
 		}
 		/// <summary>
 		/// The driver value is mapped back to an enum by its index in DisconnectValues. The writer
@@ -144,8 +138,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal TCursorLocation ReadCursorLocation()
 		{
-			TCursorLocation r = (TCursorLocation)(byte)Borland.Vcl.Units.ADODB.IndexOfUint(Borland.Vcl.Units.ADODB.DisconnectValues, ConnectionObject.CursorLocation);
-			return r;
+			return (TCursorLocation)(byte)Borland.Vcl.Units.ADODB.IndexOfUint(Borland.Vcl.Units.ADODB.DisconnectValues, ConnectionObject.CursorLocation);
 		}
 		/// <summary>
 		/// When connected, the live value is read. If the driver throws, the exception is discarded
@@ -193,32 +186,27 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal TConnectMode ReadMode()
 		{
-			TConnectMode r = (TConnectMode)(byte)Borland.Vcl.Units.ADODB.IndexOfUint(Borland.Vcl.Units.ADODB.CommandTypeValues, ConnectionObject.Mode);
-			return r;
+			return (TConnectMode)(byte)Borland.Vcl.Units.ADODB.IndexOfUint(Borland.Vcl.Units.ADODB.CommandTypeValues, ConnectionObject.Mode);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal Properties ReadProperties()
 		{
-			Properties r = ConnectionObject.Properties;
-			return r;
+			return ConnectionObject.Properties;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal string ReadProvider()
 		{
-			string r = ConnectionObject.Provider;
-			return r;
+			return ConnectionObject.Provider;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal TObjectStates ReadState2()
 		{
-			TObjectStates r = Borland.Vcl.Units.ADODB.ObjectStatesFromFlags(ConnectionObject.State);
-			return r;
+			return Borland.Vcl.Units.ADODB.ObjectStatesFromFlags(ConnectionObject.State);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal string ReadVersion()
 		{
-			string r = ConnectionObject.Version;
-			return r;
+			return ConnectionObject.Version;
 		}
 		/// <summary>
 		/// Reverse of ReadAttributes: the table values of the members present are added into one
@@ -327,8 +315,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal bool ReadInTransaction()
 		{
-			bool r = transactionDepth > 0;
-			return r;
+			return transactionDepth > 0;
 		}
 		/// <summary>
 		/// Swaps the underlying connection object. Unadvise has to come before the swap because
@@ -1017,8 +1004,7 @@ public _Connection ConnectionObject
 [MethodImpl(MethodImplOptions.NoInlining)]
 		get
 {
-_Connection r = connectionHandle;
-return r;
+return connectionHandle;
 }
 [MethodImpl(MethodImplOptions.NoInlining)]
 [param: In]
@@ -1033,8 +1019,7 @@ public global::System.Int32 CommandCount
 [MethodImpl(MethodImplOptions.NoInlining)]
 		get
 {
-global::System.Int32 r = GetCommandCount();
-return r;
+return GetCommandCount();
 }
 }
 		[IndexerName("Commands")]
@@ -1044,16 +1029,14 @@ public Borland.Vcl.TADOCommand this[global::System.Int32 Index]
 [MethodImpl(MethodImplOptions.NoInlining)]
 		get
 {
-Borland.Vcl.TADOCommand r = GetCommandAt(Index);
-return r;
+return GetCommandAt(Index);
 }
 }
 [MethodImpl(MethodImplOptions.NoInlining)]
 		[SpecialName]
 public Borland.Vcl.TCustomADODataSet get_DataSets(global::System.Int32 Index)
 {
-Borland.Vcl.TCustomADODataSet r = GetDataSetAt(Index);
-return r;
+return GetDataSetAt(Index);
 }
 [Browsable(false)]
 public Errors Errors
@@ -1061,8 +1044,7 @@ public Errors Errors
 [MethodImpl(MethodImplOptions.NoInlining)]
 		get
 {
-Errors r = GetErrors();
-return r;
+return GetErrors();
 }
 }
 [Browsable(false)]
@@ -1071,8 +1053,7 @@ public bool InTransaction
 [MethodImpl(MethodImplOptions.NoInlining)]
 		get
 {
-bool r = ReadInTransaction();
-return r;
+return ReadInTransaction();
 }
 }
 		[Browsable(false)]
@@ -1081,8 +1062,7 @@ public Properties Properties
 [MethodImpl(MethodImplOptions.NoInlining)]
 		get
 {
-Properties r = ReadProperties();
-return r;
+return ReadProperties();
 }
 }
 [Browsable(false)]
@@ -1091,8 +1071,7 @@ public Borland.Vcl.TObjectStates State
 [MethodImpl(MethodImplOptions.NoInlining)]
 		get
 {
-Borland.Vcl.TObjectStates r = ReadState2();
-return r;
+return ReadState2();
 }
 }
 [Browsable(false)]
@@ -1101,8 +1080,7 @@ public string Version
 [MethodImpl(MethodImplOptions.NoInlining)]
 		get
 {
-string r = ReadVersion();
-return r;
+return ReadVersion();
 }
 }
 [Browsable(true)]
@@ -1112,8 +1090,7 @@ public TXactAttributes Attributes
 [MethodImpl(MethodImplOptions.NoInlining)]
 		get
 {
-TXactAttributes r = ReadAttributes();
-return r;
+return ReadAttributes();
 }
 [MethodImpl(MethodImplOptions.NoInlining)]
 		[param: In]
@@ -1129,8 +1106,7 @@ public global::System.Int32 CommandTimeout
 [MethodImpl(MethodImplOptions.NoInlining)]
 		get
 {
-global::System.Int32 r = ReadCommandTimeout();
-return r;
+return ReadCommandTimeout();
 }
 [MethodImpl(MethodImplOptions.NoInlining)]
 		[param: In]
@@ -1146,8 +1122,7 @@ public bool Connected
 [MethodImpl(MethodImplOptions.NoInlining)]
 		get
 {
-bool r = base.Connected;
-return r;
+return base.Connected;
 }
 [MethodImpl(MethodImplOptions.NoInlining)]
 		set
@@ -1161,8 +1136,7 @@ public string ConnectionString
 [MethodImpl(MethodImplOptions.NoInlining)]
 		get
 {
-string r = ReadConnectionString();
-return r;
+return ReadConnectionString();
 }
 [MethodImpl(MethodImplOptions.NoInlining)]
 		[param: In]
@@ -1178,8 +1152,7 @@ public global::System.Int32 ConnectionTimeout
 [MethodImpl(MethodImplOptions.NoInlining)]
 		get
 {
-global::System.Int32 r = ReadConnectionTimeout();
-return r;
+return ReadConnectionTimeout();
 }
 [MethodImpl(MethodImplOptions.NoInlining)]
 		[param: In]
@@ -1195,8 +1168,7 @@ public Borland.Vcl.TConnectOption ConnectOptions
 [MethodImpl(MethodImplOptions.NoInlining)]
 		get
 {
-Borland.Vcl.TConnectOption r = connectOptionValue;
-return r;
+return connectOptionValue;
 }
 [MethodImpl(MethodImplOptions.NoInlining)]
 		[param: In]
@@ -1212,8 +1184,7 @@ public TCursorLocation CursorLocation
 [MethodImpl(MethodImplOptions.NoInlining)]
 		get
 {
-TCursorLocation r = ReadCursorLocation();
-return r;
+return ReadCursorLocation();
 }
 [MethodImpl(MethodImplOptions.NoInlining)]
 		[param: In]
@@ -1228,8 +1199,7 @@ public string DefaultDatabase
 [MethodImpl(MethodImplOptions.NoInlining)]
 		get
 {
-string r = ReadDefaultDatabase();
-return r;
+return ReadDefaultDatabase();
 }
 [MethodImpl(MethodImplOptions.NoInlining)]
 		[param: In]
@@ -1241,8 +1211,7 @@ WriteDefaultDatabase(value);
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool stored_DefaultDatabase()
 {
-bool r = DefaultDatabaseIsStored();
-return r;
+return DefaultDatabaseIsStored();
 }
 [Browsable(true)]
 [DefaultValue((short)4)]
@@ -1251,8 +1220,7 @@ public Borland.Vcl.TIsolationLevel IsolationLevel
 [MethodImpl(MethodImplOptions.NoInlining)]
 		get
 {
-Borland.Vcl.TIsolationLevel r = ReadIsolationLevel();
-return r;
+return ReadIsolationLevel();
 }
 [MethodImpl(MethodImplOptions.NoInlining)]
 		[param: In]
@@ -1268,8 +1236,7 @@ public bool KeepConnection
 [MethodImpl(MethodImplOptions.NoInlining)]
 		get
 {
-bool r = keepConnectionValue;
-return r;
+return keepConnectionValue;
 }
 [MethodImpl(MethodImplOptions.NoInlining)]
 		[param: In]
@@ -1285,8 +1252,7 @@ public bool LoginPrompt
 [MethodImpl(MethodImplOptions.NoInlining)]
 		get
 {
-bool r = base.LoginPrompt;
-return r;
+return base.LoginPrompt;
 }
 [MethodImpl(MethodImplOptions.NoInlining)]
 		set
@@ -1301,8 +1267,7 @@ public TConnectMode Mode
 [MethodImpl(MethodImplOptions.NoInlining)]
 		get
 {
-TConnectMode r = ReadMode();
-return r;
+return ReadMode();
 }
 [MethodImpl(MethodImplOptions.NoInlining)]
 		[param: In]
@@ -1317,8 +1282,7 @@ public string Provider
 [MethodImpl(MethodImplOptions.NoInlining)]
 		get
 {
-string r = ReadProvider();
-return r;
+return ReadProvider();
 }
 [MethodImpl(MethodImplOptions.NoInlining)]
 		[param: In]
@@ -1330,14 +1294,12 @@ WriteProvider(value);
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool stored_Provider()
 {
-bool r = ProviderIsStored();
-return r;
+return ProviderIsStored();
 }
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 public new Borland.Vcl.TNotifyEvent get_AfterConnect()
 {
-Borland.Vcl.TNotifyEvent r = base.get_AfterConnect();
-return r;
+return base.get_AfterConnect();
 }
 [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 public new void set_AfterConnect(Borland.Vcl.TNotifyEvent Value)
@@ -1348,8 +1310,7 @@ public new event TNotifyEvent AfterConnect { [MethodImpl(MethodImplOptions.NoInl
 [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 public new Borland.Vcl.TNotifyEvent get_BeforeConnect()
 {
-Borland.Vcl.TNotifyEvent r = base.get_BeforeConnect();
-return r;
+return base.get_BeforeConnect();
 }
 [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 public new void set_BeforeConnect(Borland.Vcl.TNotifyEvent Value)
@@ -1360,8 +1321,7 @@ public new event TNotifyEvent BeforeConnect { [MethodImpl(MethodImplOptions.NoIn
 [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 public new Borland.Vcl.TNotifyEvent get_AfterDisconnect()
 {
-Borland.Vcl.TNotifyEvent r = base.get_AfterDisconnect();
-return r;
+return base.get_AfterDisconnect();
 }
 [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 public new void set_AfterDisconnect(Borland.Vcl.TNotifyEvent Value)
@@ -1372,8 +1332,7 @@ public new event TNotifyEvent AfterDisconnect { [MethodImpl(MethodImplOptions.No
 [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 public new Borland.Vcl.TNotifyEvent get_BeforeDisconnect()
 {
-Borland.Vcl.TNotifyEvent r = base.get_BeforeDisconnect();
-return r;
+return base.get_BeforeDisconnect();
 }
 [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 public new void set_BeforeDisconnect(Borland.Vcl.TNotifyEvent Value)
@@ -1384,8 +1343,7 @@ public new event TNotifyEvent BeforeDisconnect { [MethodImpl(MethodImplOptions.N
 [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 public Borland.Vcl.TDisconnectEvent get_OnDisconnect()
 {
-Borland.Vcl.TDisconnectEvent r = disconnectHandler;
-return r;
+return disconnectHandler;
 }
 [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 public void set_OnDisconnect(Borland.Vcl.TDisconnectEvent Value)
@@ -1400,8 +1358,7 @@ public event TDisconnectEvent OnDisconnect { [MethodImpl(MethodImplOptions.NoInl
 [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 public Borland.Vcl.TInfoMessageEvent get_OnInfoMessage()
 {
-Borland.Vcl.TInfoMessageEvent r = infoMessageHandler;
-return r;
+return infoMessageHandler;
 }
 [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 public void set_OnInfoMessage(Borland.Vcl.TInfoMessageEvent Value)
@@ -1412,8 +1369,7 @@ public event TInfoMessageEvent OnInfoMessage { [MethodImpl(MethodImplOptions.NoI
 [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 public Borland.Vcl.TBeginTransCompleteEvent get_OnBeginTransComplete()
 {
-Borland.Vcl.TBeginTransCompleteEvent r = beginTransCompleteHandler;
-return r;
+return beginTransCompleteHandler;
 }
 [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 public void set_OnBeginTransComplete(Borland.Vcl.TBeginTransCompleteEvent Value)
@@ -1424,8 +1380,7 @@ public event TBeginTransCompleteEvent OnBeginTransComplete { [MethodImpl(MethodI
 [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 public Borland.Vcl.TConnectErrorEvent get_OnCommitTransComplete()
 {
-Borland.Vcl.TConnectErrorEvent r = commitTransCompleteHandler;
-return r;
+return commitTransCompleteHandler;
 }
 [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 public void set_OnCommitTransComplete(Borland.Vcl.TConnectErrorEvent Value)
@@ -1436,8 +1391,7 @@ public event TConnectErrorEvent OnCommitTransComplete { [MethodImpl(MethodImplOp
 [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 public Borland.Vcl.TConnectErrorEvent get_OnRollbackTransComplete()
 {
-Borland.Vcl.TConnectErrorEvent r = rollbackTransCompleteHandler;
-return r;
+return rollbackTransCompleteHandler;
 }
 [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 public void set_OnRollbackTransComplete(Borland.Vcl.TConnectErrorEvent Value)
@@ -1448,8 +1402,7 @@ public event TConnectErrorEvent OnRollbackTransComplete { [MethodImpl(MethodImpl
 [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 public Borland.Vcl.TConnectErrorEvent get_OnConnectComplete()
 {
-Borland.Vcl.TConnectErrorEvent r = connectCompleteHandler;
-return r;
+return connectCompleteHandler;
 }
 [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 public void set_OnConnectComplete(Borland.Vcl.TConnectErrorEvent Value)
@@ -1460,8 +1413,7 @@ public event TConnectErrorEvent OnConnectComplete { [MethodImpl(MethodImplOption
 [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 public Borland.Vcl.TWillConnectEvent get_OnWillConnect()
 {
-Borland.Vcl.TWillConnectEvent r = willConnectHandler;
-return r;
+return willConnectHandler;
 }
 [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 public void set_OnWillConnect(Borland.Vcl.TWillConnectEvent Value)
@@ -1472,8 +1424,7 @@ public event TWillConnectEvent OnWillConnect { [MethodImpl(MethodImplOptions.NoI
 [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 public Borland.Vcl.TExecuteCompleteEvent get_OnExecuteComplete()
 {
-Borland.Vcl.TExecuteCompleteEvent r = executeCompleteHandler;
-return r;
+return executeCompleteHandler;
 }
 [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 public void set_OnExecuteComplete(Borland.Vcl.TExecuteCompleteEvent Value)
@@ -1484,8 +1435,7 @@ public event TExecuteCompleteEvent OnExecuteComplete { [MethodImpl(MethodImplOpt
 [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 public Borland.Vcl.TWillExecuteEvent get_OnWillExecute()
 {
-Borland.Vcl.TWillExecuteEvent r = willExecuteHandler;
-return r;
+return willExecuteHandler;
 }
 [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 public void set_OnWillExecute(Borland.Vcl.TWillExecuteEvent Value)
@@ -1496,8 +1446,7 @@ public event TWillExecuteEvent OnWillExecute { [MethodImpl(MethodImplOptions.NoI
 [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 public new Borland.Vcl.TLoginEvent get_OnLogin()
 {
-Borland.Vcl.TLoginEvent r = base.get_OnLogin();
-return r;
+return base.get_OnLogin();
 }
 [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 public new void set_OnLogin(Borland.Vcl.TLoginEvent Value)

@@ -83,8 +83,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				nint a = THandleHelper.op_Implicit(hMainIcon);
-				return a;
+				return THandleHelper.op_Implicit(hMainIcon);
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -101,8 +100,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				nint a = THandleHelper.op_Implicit(hFooterIcon);
-				return a;
+				return THandleHelper.op_Implicit(hFooterIcon);
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set

@@ -95,8 +95,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		virtual internal object GetHandle()
 		{
-			object result = handle;
-			return result;
+			return handle;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -202,16 +201,14 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal override string GetAsString()
 		{
-			string result = Variants.VarToStr(DataSet.GetAggregateValue(this));
-			return result;
+			return Variants.VarToStr(DataSet.GetAggregateValue(this));
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[return: Variant]
 		protected internal override object GetAsVariant()
 		{
-			object result = DataSet.GetAggregateValue(this);
-			return result;
+			return DataSet.GetAggregateValue(this);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -362,8 +359,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				object result = GetHandle();
-				return result;
+				return GetHandle();
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -378,8 +374,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				TFieldType result = resultType;
-				return result;
+				return resultType;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -397,8 +392,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				bool result = activeState;
-				return result;
+				return activeState;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -414,8 +408,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				bool result = currencyEnabled;
-				return result;
+				return currencyEnabled;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -430,8 +423,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				string result = displayName;
-				return result;
+				return displayName;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -447,8 +439,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				string result = displayFormat;
-				return result;
+				return displayFormat;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			[param: In]
@@ -464,8 +455,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				string result = expression;
-				return result;
+				return expression;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -481,8 +471,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				TFieldKind result = base.FieldKind;
-				return result;
+				return base.FieldKind;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -498,8 +487,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				int result = groupingLevel;
-				return result;
+				return groupingLevel;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -514,8 +502,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				string result = indexName;
-				return result;
+				return indexName;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -531,8 +518,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				int result = precision;
-				return result;
+				return precision;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -548,8 +534,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				bool result = base.Visible;
-				return result;
+				return base.Visible;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set

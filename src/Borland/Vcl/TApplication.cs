@@ -1766,8 +1766,7 @@ namespace Borland.Vcl
                 Borland.Vcl.Units.HelpIntfs.GetHelpSystem(out helpSystemRef);
             } 
 
-            bool Result = helpSystemRef != null;
-            return Result;
+            return helpSystemRef != null;
         }
 
         /// <summary>
@@ -2982,8 +2981,7 @@ namespace Borland.Vcl
                 rightToLeft = 1;
             } 
 
-            bool Result = rightToLeft != 0;
-            return Result;
+            return rightToLeft != 0;
         }
 
         /// <summary>
@@ -3971,8 +3969,7 @@ namespace Borland.Vcl
         ///   Allows applications to send help requests to their Help systems. </summary>
         public bool HelpCommand(int Command, int Data)
         {
-            bool Result = InvokeHelp((ushort) Command, Data);
-            return Result;
+            return InvokeHelp((ushort) Command, Data);
         }
         
         /// <summary>
@@ -4235,8 +4232,7 @@ namespace Borland.Vcl
                 rightToLeft = 1;
             } 
 
-            bool Result = rightToLeft != 0;
-            return Result;
+            return rightToLeft != 0;
         }
         
         /// <summary>
@@ -4253,8 +4249,7 @@ namespace Borland.Vcl
                 rightToLeft = 1;
             } 
 
-            bool Result = rightToLeft != 0;
-            return Result;
+            return rightToLeft != 0;
         }
         
         /// <summary>
@@ -4354,8 +4349,7 @@ namespace Borland.Vcl
         [return: TComponentName()]
         public string get_Name()
         {
-            string Result = GetName();
-            return Result;
+            return GetName();
         }
 
         protected internal virtual void SetName([System.Runtime.InteropServices.In()] [TComponentName()] string NewName)
@@ -4392,8 +4386,7 @@ namespace Borland.Vcl
             [return: Variant()]
             get
             {
-                object Result = GetTag();
-                return Result;
+                return GetTag();
             }
             [param: Variant()]
             set

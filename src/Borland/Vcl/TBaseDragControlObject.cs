@@ -80,8 +80,7 @@ namespace Borland.Vcl
 		{
 			get
 			{
-				TControl a = DragControl;
-				return a;
+				return DragControl;
 			}
 			set
 			{

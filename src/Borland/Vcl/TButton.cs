@@ -206,8 +206,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     public override bool UseRightToLeftAlignment()
     {
-      bool result = false;
-      return result;
+      return false;
     }
     
     [Browsable(true)]
@@ -216,8 +215,7 @@ namespace Borland.Vcl
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        TBasicAction result = base.Action;
-        return result;
+        return base.Action;
       }
       [MethodImpl(MethodImplOptions.NoInlining)]
       set
@@ -236,8 +234,7 @@ namespace Borland.Vcl
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        TAlign result = base.Align;
-        return result;
+        return base.Align;
       }
       [MethodImpl(MethodImplOptions.NoInlining)]
       set
@@ -256,8 +253,7 @@ namespace Borland.Vcl
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        TAnchors result = base.Anchors;
-        return result;
+        return base.Anchors;
       }
       [MethodImpl(MethodImplOptions.NoInlining)]
       set
@@ -269,8 +265,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     public bool stored_Anchors()
     {
-      bool result = base.stored_Anchors();
-      return result;
+      return base.stored_Anchors();
     }
     
     [Browsable(true)]
@@ -279,8 +274,7 @@ namespace Borland.Vcl
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        TBiDiMode result = base.BiDiMode;
-        return result;
+        return base.BiDiMode;
       }
       [MethodImpl(MethodImplOptions.NoInlining)]
       set
@@ -292,8 +286,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     public bool stored_BiDiMode()
     {
-      bool result = base.stored_BiDiMode();
-      return result;
+      return base.stored_BiDiMode();
     }
     
     [Browsable(true)]
@@ -303,8 +296,7 @@ namespace Borland.Vcl
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        bool result = this.IsCancel;
-        return result;
+        return this.IsCancel;
       }
       [MethodImpl(MethodImplOptions.NoInlining)]
       set
@@ -321,8 +313,7 @@ namespace Borland.Vcl
       [return: TCaption()]
       get
       {
-        string result = base.Caption;
-        return result;
+        return base.Caption;
       }
       [MethodImpl(MethodImplOptions.NoInlining)]
       [param: System.Runtime.InteropServices.In()]
@@ -336,8 +327,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     public bool stored_Caption()
     {
-      bool result = base.stored_Caption();
-      return result;
+      return base.stored_Caption();
     }
     
     [Browsable(true)]
@@ -346,8 +336,7 @@ namespace Borland.Vcl
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        TSizeConstraints result = base.Constraints;
-        return result;
+        return base.Constraints;
       }
       [MethodImpl(MethodImplOptions.NoInlining)]
       [param: System.Runtime.InteropServices.In()]
@@ -364,8 +353,7 @@ namespace Borland.Vcl
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        bool result = this.IsDefault;
-        return result;
+        return this.IsDefault;
       }
       [MethodImpl(MethodImplOptions.NoInlining)]
       set
@@ -384,8 +372,7 @@ namespace Borland.Vcl
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        TCursor result = base.DragCursor;
-        return result;
+        return base.DragCursor;
       }
       [MethodImpl(MethodImplOptions.NoInlining)]
       set
@@ -404,8 +391,7 @@ namespace Borland.Vcl
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        TDragKind result = base.DragKind;
-        return result;
+        return base.DragKind;
       }
       [MethodImpl(MethodImplOptions.NoInlining)]
       set
@@ -424,8 +410,7 @@ namespace Borland.Vcl
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        TDragMode result = base.DragMode;
-        return result;
+        return base.DragMode;
       }
       [MethodImpl(MethodImplOptions.NoInlining)]
       set
@@ -444,8 +429,7 @@ namespace Borland.Vcl
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        bool result = base.Enabled;
-        return result;
+        return base.Enabled;
       }
       [MethodImpl(MethodImplOptions.NoInlining)]
       set
@@ -457,8 +441,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     public bool stored_Enabled()
     {
-      bool result = base.stored_Enabled();
-      return result;
+      return base.stored_Enabled();
     }
     
     /// <summary>
@@ -470,8 +453,7 @@ namespace Borland.Vcl
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        TFont result = base.Font;
-        return result;
+        return base.Font;
       }
       [MethodImpl(MethodImplOptions.NoInlining)]
       set
@@ -483,8 +465,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     public bool stored_Font()
     {
-      bool result = base.stored_Font();
-      return result;
+      return base.stored_Font();
     }
     
     [Browsable(true)]
@@ -494,8 +475,7 @@ namespace Borland.Vcl
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        TModalResult result = this.ModalResultValue;
-        return result;
+        return this.ModalResultValue;
       }
       [MethodImpl(MethodImplOptions.NoInlining)]
       set
@@ -514,8 +494,7 @@ namespace Borland.Vcl
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        bool result = base.ParentBiDiMode;
-        return result;
+        return base.ParentBiDiMode;
       }
       [MethodImpl(MethodImplOptions.NoInlining)]
       set
@@ -534,8 +513,7 @@ namespace Borland.Vcl
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        bool result = base.ParentFont;
-        return result;
+        return base.ParentFont;
       }
       [MethodImpl(MethodImplOptions.NoInlining)]
       set
@@ -554,8 +532,7 @@ namespace Borland.Vcl
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        bool result = base.ParentShowHint;
-        return result;
+        return base.ParentShowHint;
       }
       [MethodImpl(MethodImplOptions.NoInlining)]
       set
@@ -570,8 +547,7 @@ namespace Borland.Vcl
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        TPopupMenu result = base.PopupMenu;
-        return result;
+        return base.PopupMenu;
       }
       [MethodImpl(MethodImplOptions.NoInlining)]
       set
@@ -589,8 +565,7 @@ namespace Borland.Vcl
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        bool result = base.ShowHint;
-        return result;
+        return base.ShowHint;
       }
       [MethodImpl(MethodImplOptions.NoInlining)]
       set
@@ -602,8 +577,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     public bool stored_ShowHint()
     {
-      bool result = base.stored_ShowHint();
-      return result;
+      return base.stored_ShowHint();
     }
     
     /// <summary>
@@ -616,8 +590,7 @@ namespace Borland.Vcl
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        TTabOrder result = base.TabOrder;
-        return result;
+        return base.TabOrder;
       }
       [MethodImpl(MethodImplOptions.NoInlining)]
       set
@@ -636,8 +609,7 @@ namespace Borland.Vcl
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        bool result = base.TabStop;
-        return result;
+        return base.TabStop;
       }
       [MethodImpl(MethodImplOptions.NoInlining)]
       set
@@ -656,8 +628,7 @@ namespace Borland.Vcl
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        bool result = base.Visible;
-        return result;
+        return base.Visible;
       }
       [MethodImpl(MethodImplOptions.NoInlining)]
       set
@@ -669,8 +640,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     public bool stored_Visible()
     {
-      bool result = base.stored_Visible();
-      return result;
+      return base.stored_Visible();
     }
     
     [DefaultValue((short) (0))]
@@ -680,8 +650,7 @@ namespace Borland.Vcl
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        bool result = base.WordWrap;
-        return result;
+        return base.WordWrap;
       }
       [MethodImpl(MethodImplOptions.NoInlining)]
       [param: System.Runtime.InteropServices.In()]
@@ -694,8 +663,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
     public TNotifyEvent get_OnClick()
     {
-      TNotifyEvent result = base.get_OnClick();
-      return result;
+      return base.get_OnClick();
     }
     
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -707,8 +675,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
     public bool stored_OnClick()
     {
-      bool result = base.stored_OnClick();
-      return result;
+      return base.stored_OnClick();
     }
     
     /// <summary>
@@ -731,8 +698,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
     public TContextPopupEvent get_OnContextPopup()
     {
-      TContextPopupEvent result = base.get_OnContextPopup();
-      return result;
+      return base.get_OnContextPopup();
     }
     
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -758,8 +724,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
     public TDragDropEvent get_OnDragDrop()
     {
-      TDragDropEvent result = base.get_OnDragDrop();
-      return result;
+      return base.get_OnDragDrop();
     }
     
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -785,8 +750,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
     public TDragOverEvent get_OnDragOver()
     {
-      TDragOverEvent result = base.get_OnDragOver();
-      return result;
+      return base.get_OnDragOver();
     }
     
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -812,8 +776,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
     public TEndDragEvent get_OnEndDock()
     {
-      TEndDragEvent result = base.get_OnEndDock();
-      return result;
+      return base.get_OnEndDock();
     }
     
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -839,8 +802,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
     public TEndDragEvent get_OnEndDrag()
     {
-      TEndDragEvent result = base.get_OnEndDrag();
-      return result;
+      return base.get_OnEndDrag();
     }
     
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -866,8 +828,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
     public TNotifyEvent get_OnEnter()
     {
-      TNotifyEvent result = base.get_OnEnter();
-      return result;
+      return base.get_OnEnter();
     }
     
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -893,8 +854,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
     public TNotifyEvent get_OnExit()
     {
-      TNotifyEvent result = base.get_OnExit();
-      return result;
+      return base.get_OnExit();
     }
     
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -920,8 +880,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
     public TKeyEvent get_OnKeyDown()
     {
-      TKeyEvent result = base.get_OnKeyDown();
-      return result;
+      return base.get_OnKeyDown();
     }
     
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -947,8 +906,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
     public TKeyPressEvent get_OnKeyPress()
     {
-      TKeyPressEvent result = base.get_OnKeyPress();
-      return result;
+      return base.get_OnKeyPress();
     }
     
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -974,8 +932,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
     public TKeyEvent get_OnKeyUp()
     {
-      TKeyEvent result = base.get_OnKeyUp();
-      return result;
+      return base.get_OnKeyUp();
     }
     
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1001,8 +958,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
     public TMouseActivateEvent get_OnMouseActivate()
     {
-      TMouseActivateEvent result = base.get_OnMouseActivate();
-      return result;
+      return base.get_OnMouseActivate();
     }
     
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1028,8 +984,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
     public TMouseEvent get_OnMouseDown()
     {
-      TMouseEvent result = base.get_OnMouseDown();
-      return result;
+      return base.get_OnMouseDown();
     }
     
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1055,8 +1010,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
     public TNotifyEvent get_OnMouseEnter()
     {
-      TNotifyEvent result = base.get_OnMouseEnter();
-      return result;
+      return base.get_OnMouseEnter();
     }
     
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1082,8 +1036,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
     public TNotifyEvent get_OnMouseLeave()
     {
-      TNotifyEvent result = base.get_OnMouseLeave();
-      return result;
+      return base.get_OnMouseLeave();
     }
     
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1109,8 +1062,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
     public TMouseMoveEvent get_OnMouseMove()
     {
-      TMouseMoveEvent result = base.get_OnMouseMove();
-      return result;
+      return base.get_OnMouseMove();
     }
     
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1136,8 +1088,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
     public TMouseEvent get_OnMouseUp()
     {
-      TMouseEvent result = base.get_OnMouseUp();
-      return result;
+      return base.get_OnMouseUp();
     }
     
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1163,8 +1114,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
     public TStartDockEvent get_OnStartDock()
     {
-      TStartDockEvent result = base.get_OnStartDock();
-      return result;
+      return base.get_OnStartDock();
     }
     
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1190,8 +1140,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
     public TStartDragEvent get_OnStartDrag()
     {
-      TStartDragEvent result = base.get_OnStartDrag();
-      return result;
+      return base.get_OnStartDrag();
     }
     
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]

@@ -30,8 +30,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		internal System.Xml.XmlCharacterData GetCharacterData()
 		{
-			System.Xml.XmlCharacterData a = (System.Xml.XmlCharacterData)(object)(base.CLRNode);
-			return a;
+			return (System.Xml.XmlCharacterData)(object)(base.CLRNode);
 		}
 
 		/// <summary>
@@ -86,7 +85,7 @@ namespace Borland.Vcl
 		/// GetCharacterData, so the same failures apply.
 		/// </summary>
 		[System.ComponentModel.Browsable(false)]
-		public System.Xml.XmlCharacterData CLRCharacterData {[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]get{System.Xml.XmlCharacterData a = (this.GetCharacterData()); return a;} }
+		public System.Xml.XmlCharacterData CLRCharacterData {[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]get{return (this.GetCharacterData());} }
 
 		// constructors
 		
@@ -110,16 +109,14 @@ namespace Borland.Vcl
 		{
 			// Node-level accessors and methods pass through to TCLRDOMNode unchanged. They give
 			// the explicit interface members below a member of this class to call.
-			string a = (base.get_nodeName());
-			return a;
+			return (base.get_nodeName());
 		}
 		
 		// protected ansistring nodeValue read accessor
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal string get_nodeValue()
 		{
-			string a = (base.get_nodeValue());
-			return a;
+			return (base.get_nodeValue());
 		}
 		
 		// protected ansistring nodeValue write accessor
@@ -133,103 +130,90 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal ushort get_nodeType()
 		{
-			ushort a = (base.get_nodeType());
-			return a;
+			return (base.get_nodeType());
 		}
 		
 		// protected IDOMNode parentNode read accessor
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal Borland.Vcl.IDOMNode get_parentNode()
 		{
-			Borland.Vcl.IDOMNode a = (base.get_parentNode());
-			return a;
+			return (base.get_parentNode());
 		}
 		
 		// protected IDOMNodeList childNodes read accessor
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal Borland.Vcl.IDOMNodeList get_childNodes()
 		{
-			Borland.Vcl.IDOMNodeList a = (base.get_childNodes());
-			return a;
+			return (base.get_childNodes());
 		}
 		
 		// protected IDOMNode firstChild read accessor
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal Borland.Vcl.IDOMNode get_firstChild()
 		{
-			Borland.Vcl.IDOMNode a = (base.get_firstChild());
-			return a;
+			return (base.get_firstChild());
 		}
 		
 		// protected IDOMNode lastChild read accessor
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal Borland.Vcl.IDOMNode get_lastChild()
 		{
-			Borland.Vcl.IDOMNode a = (base.get_lastChild());
-			return a;
+			return (base.get_lastChild());
 		}
 		
 		// protected IDOMNode previousSibling read accessor
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal Borland.Vcl.IDOMNode get_previousSibling()
 		{
-			Borland.Vcl.IDOMNode a = (base.get_previousSibling());
-			return a;
+			return (base.get_previousSibling());
 		}
 		
 		// protected IDOMNode nextSibling read accessor
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal Borland.Vcl.IDOMNode get_nextSibling()
 		{
-			Borland.Vcl.IDOMNode a = (base.get_nextSibling());
-			return a;
+			return (base.get_nextSibling());
 		}
 		
 		// protected IDOMNamedNodeMap attributes read accessor
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal Borland.Vcl.IDOMNamedNodeMap get_attributes()
 		{
-			Borland.Vcl.IDOMNamedNodeMap a = (base.get_attributes());
-			return a;
+			return (base.get_attributes());
 		}
 		
 		// protected IDOMDocument ownerDocument read accessor
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal Borland.Vcl.IDOMDocument get_ownerDocument()
 		{
-			Borland.Vcl.IDOMDocument a = (base.get_ownerDocument());
-			return a;
+			return (base.get_ownerDocument());
 		}
 		
 		// protected ansistring namespaceURI read accessor
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal string get_namespaceURI()
 		{
-			string a = (base.get_namespaceURI());
-			return a;
+			return (base.get_namespaceURI());
 		}
 		
 		// protected ansistring prefix read accessor
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal string get_prefix()
 		{
-			string a = (base.get_prefix());
-			return a;
+			return (base.get_prefix());
 		}
 		
 		// protected ansistring localName read accessor
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal string get_localName()
 		{
-			string a = (base.get_localName());
-			return a;
+			return (base.get_localName());
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal Borland.Vcl.IDOMNode insertBefore( [In] Borland.Vcl.IDOMNode newChild, [In] Borland.Vcl.IDOMNode refChild )
 		{
-			Borland.Vcl.IDOMNode a = (base.insertBefore(newChild, refChild));
-			return a;
+			return (base.insertBefore(newChild, refChild));
 		}
 		/// <summary>
 		/// Explicit IDOMNode member. Each one below routes an interface call to the hiding method
@@ -238,73 +222,62 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		Borland.Vcl.IDOMNode Borland.Vcl.IDOMNode.insertBefore( Borland.Vcl.IDOMNode newChild, Borland.Vcl.IDOMNode refChild )
 		{
-			Borland.Vcl.IDOMNode a = (this.insertBefore(newChild, refChild));
-			return a;
+			return (this.insertBefore(newChild, refChild));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal Borland.Vcl.IDOMNode replaceChild( [In] Borland.Vcl.IDOMNode newChild, [In] Borland.Vcl.IDOMNode oldChild )
 		{
-			Borland.Vcl.IDOMNode a = (base.replaceChild(newChild, oldChild));
-			return a;
+			return (base.replaceChild(newChild, oldChild));
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		Borland.Vcl.IDOMNode Borland.Vcl.IDOMNode.replaceChild( Borland.Vcl.IDOMNode newChild, Borland.Vcl.IDOMNode oldChild )
 		{
-			Borland.Vcl.IDOMNode a = (this.replaceChild(newChild, oldChild));
-			return a;
+			return (this.replaceChild(newChild, oldChild));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal Borland.Vcl.IDOMNode removeChild( [In] Borland.Vcl.IDOMNode childNode )
 		{
-			Borland.Vcl.IDOMNode a = (base.removeChild(childNode));
-			return a;
+			return (base.removeChild(childNode));
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		Borland.Vcl.IDOMNode Borland.Vcl.IDOMNode.removeChild( Borland.Vcl.IDOMNode childNode )
 		{
-			Borland.Vcl.IDOMNode a = (this.removeChild(childNode));
-			return a;
+			return (this.removeChild(childNode));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal Borland.Vcl.IDOMNode appendChild( [In] Borland.Vcl.IDOMNode newChild )
 		{
-			Borland.Vcl.IDOMNode a = (base.appendChild(newChild));
-			return a;
+			return (base.appendChild(newChild));
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		Borland.Vcl.IDOMNode Borland.Vcl.IDOMNode.appendChild( Borland.Vcl.IDOMNode newChild )
 		{
-			Borland.Vcl.IDOMNode a = (this.appendChild(newChild));
-			return a;
+			return (this.appendChild(newChild));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal WordBool hasChildNodes()
 		{
-			WordBool a = (base.hasChildNodes());
-			return a;
+			return (base.hasChildNodes());
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		WordBool Borland.Vcl.IDOMNode.hasChildNodes()
 		{
-			WordBool a = (this.hasChildNodes());
-			return a;
+			return (this.hasChildNodes());
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal Borland.Vcl.IDOMNode cloneNode( WordBool deep )
 		{
-			Borland.Vcl.IDOMNode a = (base.cloneNode(deep));
-			return a;
+			return (base.cloneNode(deep));
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		Borland.Vcl.IDOMNode Borland.Vcl.IDOMNode.cloneNode( WordBool deep )
 		{
-			Borland.Vcl.IDOMNode a = (this.cloneNode(deep));
-			return a;
+			return (this.cloneNode(deep));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -321,22 +294,19 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal WordBool supports( [In] string feature, [In] string version )
 		{
-			WordBool a = (base.supports(feature, version));
-			return a;
+			return (base.supports(feature, version));
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		WordBool Borland.Vcl.IDOMNode.supports( string feature, string version )
 		{
-			WordBool a = (this.supports(feature, version));
-			return a;
+			return (this.supports(feature, version));
 		}
 		
 		// protected ansistring data read accessor
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal string get_data()
 		{
-			string a = (this.CLRCharacterData.Data);
-			return a;
+			return (this.CLRCharacterData.Data);
 		}
 		
 		// protected ansistring data write accessor
@@ -354,8 +324,7 @@ namespace Borland.Vcl
 		{
 			// Number of UTF-16 characters in Data, or 0 for an empty node. All offsets below use
 			// the same units.
-			int a = (this.CLRCharacterData.Length);
-			return a;
+			return (this.CLRCharacterData.Length);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -363,14 +332,12 @@ namespace Borland.Vcl
 		{
 			// A count running past the end is cut at the end. For example, on "abcdef",
 			// substringData(2, 10) gives "cdef".
-			string a = (this.CLRCharacterData.Substring(offset, count));
-			return a;
+			return (this.CLRCharacterData.Substring(offset, count));
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		string Borland.Vcl.IDOMCharacterData.substringData( int offset, int count )
 		{
-			string a = (this.substringData(offset, count));
-			return a;
+			return (this.substringData(offset, count));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

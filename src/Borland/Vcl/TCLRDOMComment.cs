@@ -98,8 +98,7 @@ namespace Borland.Vcl
 		{
 			// Forwards to TCLRDOMCharacterData, which reads XmlCharacterData.Data. The accessors
 			// below follow the same pattern and only hide the base members of the same name.
-			string a = (base.get_data());
-			return a;
+			return (base.get_data());
 		}
 		
 		// protected ansistring data write accessor
@@ -113,8 +112,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal int get_length()
 		{
-			int a = (base.get_length());
-			return a;
+			return (base.get_length());
 		}
 
 		/// <summary>
@@ -124,8 +122,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal string substringData( int offset, int count )
 		{
-			string a = (base.substringData(offset, count));
-			return a;
+			return (base.substringData(offset, count));
 		}
 		/// <summary>
 		/// Explicit interface member. Because this class re-lists IDOMCharacterData, a call through
@@ -135,8 +132,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		string Borland.Vcl.IDOMCharacterData.substringData( int offset, int count )
 		{
-			string a = (this.substringData(offset, count));
-			return a;
+			return (this.substringData(offset, count));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -189,16 +185,14 @@ namespace Borland.Vcl
 		{
 			// Node-level accessors pass through TCLRDOMCharacterData to TCLRDOMNode without
 			// change.
-			string a = (base.get_nodeName());
-			return a;
+			return (base.get_nodeName());
 		}
 		
 		// protected ansistring nodeValue read accessor
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal string get_nodeValue()
 		{
-			string a = (base.get_nodeValue());
-			return a;
+			return (base.get_nodeValue());
 		}
 		
 		// protected ansistring nodeValue write accessor
@@ -212,103 +206,90 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal ushort get_nodeType()
 		{
-			ushort a = (base.get_nodeType());
-			return a;
+			return (base.get_nodeType());
 		}
 		
 		// protected IDOMNode parentNode read accessor
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal Borland.Vcl.IDOMNode get_parentNode()
 		{
-			Borland.Vcl.IDOMNode a = (base.get_parentNode());
-			return a;
+			return (base.get_parentNode());
 		}
 		
 		// protected IDOMNodeList childNodes read accessor
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal Borland.Vcl.IDOMNodeList get_childNodes()
 		{
-			Borland.Vcl.IDOMNodeList a = (base.get_childNodes());
-			return a;
+			return (base.get_childNodes());
 		}
 		
 		// protected IDOMNode firstChild read accessor
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal Borland.Vcl.IDOMNode get_firstChild()
 		{
-			Borland.Vcl.IDOMNode a = (base.get_firstChild());
-			return a;
+			return (base.get_firstChild());
 		}
 		
 		// protected IDOMNode lastChild read accessor
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal Borland.Vcl.IDOMNode get_lastChild()
 		{
-			Borland.Vcl.IDOMNode a = (base.get_lastChild());
-			return a;
+			return (base.get_lastChild());
 		}
 		
 		// protected IDOMNode previousSibling read accessor
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal Borland.Vcl.IDOMNode get_previousSibling()
 		{
-			Borland.Vcl.IDOMNode a = (base.get_previousSibling());
-			return a;
+			return (base.get_previousSibling());
 		}
 		
 		// protected IDOMNode nextSibling read accessor
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal Borland.Vcl.IDOMNode get_nextSibling()
 		{
-			Borland.Vcl.IDOMNode a = (base.get_nextSibling());
-			return a;
+			return (base.get_nextSibling());
 		}
 		
 		// protected IDOMNamedNodeMap attributes read accessor
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal Borland.Vcl.IDOMNamedNodeMap get_attributes()
 		{
-			Borland.Vcl.IDOMNamedNodeMap a = (base.get_attributes());
-			return a;
+			return (base.get_attributes());
 		}
 		
 		// protected IDOMDocument ownerDocument read accessor
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal Borland.Vcl.IDOMDocument get_ownerDocument()
 		{
-			Borland.Vcl.IDOMDocument a = (base.get_ownerDocument());
-			return a;
+			return (base.get_ownerDocument());
 		}
 		
 		// protected ansistring namespaceURI read accessor
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal string get_namespaceURI()
 		{
-			string a = (base.get_namespaceURI());
-			return a;
+			return (base.get_namespaceURI());
 		}
 		
 		// protected ansistring prefix read accessor
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal string get_prefix()
 		{
-			string a = (base.get_prefix());
-			return a;
+			return (base.get_prefix());
 		}
 		
 		// protected ansistring localName read accessor
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal string get_localName()
 		{
-			string a = (base.get_localName());
-			return a;
+			return (base.get_localName());
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal Borland.Vcl.IDOMNode insertBefore( [In] Borland.Vcl.IDOMNode newChild, [In] Borland.Vcl.IDOMNode refChild )
 		{
-			Borland.Vcl.IDOMNode a = (base.insertBefore(newChild, refChild));
-			return a;
+			return (base.insertBefore(newChild, refChild));
 		}
 		/// <summary>
 		/// Reached through IDOMNode because the interface is re-listed on this class. Dropping the
@@ -318,73 +299,62 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		Borland.Vcl.IDOMNode Borland.Vcl.IDOMNode.insertBefore( Borland.Vcl.IDOMNode newChild, Borland.Vcl.IDOMNode refChild )
 		{
-			Borland.Vcl.IDOMNode a = (this.insertBefore(newChild, refChild));
-			return a;
+			return (this.insertBefore(newChild, refChild));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal Borland.Vcl.IDOMNode replaceChild( [In] Borland.Vcl.IDOMNode newChild, [In] Borland.Vcl.IDOMNode oldChild )
 		{
-			Borland.Vcl.IDOMNode a = (base.replaceChild(newChild, oldChild));
-			return a;
+			return (base.replaceChild(newChild, oldChild));
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		Borland.Vcl.IDOMNode Borland.Vcl.IDOMNode.replaceChild( Borland.Vcl.IDOMNode newChild, Borland.Vcl.IDOMNode oldChild )
 		{
-			Borland.Vcl.IDOMNode a = (this.replaceChild(newChild, oldChild));
-			return a;
+			return (this.replaceChild(newChild, oldChild));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal Borland.Vcl.IDOMNode removeChild( [In] Borland.Vcl.IDOMNode childNode )
 		{
-			Borland.Vcl.IDOMNode a = (base.removeChild(childNode));
-			return a;
+			return (base.removeChild(childNode));
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		Borland.Vcl.IDOMNode Borland.Vcl.IDOMNode.removeChild( Borland.Vcl.IDOMNode childNode )
 		{
-			Borland.Vcl.IDOMNode a = (this.removeChild(childNode));
-			return a;
+			return (this.removeChild(childNode));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal Borland.Vcl.IDOMNode appendChild( [In] Borland.Vcl.IDOMNode newChild )
 		{
-			Borland.Vcl.IDOMNode a = (base.appendChild(newChild));
-			return a;
+			return (base.appendChild(newChild));
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		Borland.Vcl.IDOMNode Borland.Vcl.IDOMNode.appendChild( Borland.Vcl.IDOMNode newChild )
 		{
-			Borland.Vcl.IDOMNode a = (this.appendChild(newChild));
-			return a;
+			return (this.appendChild(newChild));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal WordBool hasChildNodes()
 		{
-			WordBool a = (base.hasChildNodes());
-			return a;
+			return (base.hasChildNodes());
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		WordBool Borland.Vcl.IDOMNode.hasChildNodes()
 		{
-			WordBool a = (this.hasChildNodes());
-			return a;
+			return (this.hasChildNodes());
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal Borland.Vcl.IDOMNode cloneNode( WordBool deep )
 		{
-			Borland.Vcl.IDOMNode a = (base.cloneNode(deep));
-			return a;
+			return (base.cloneNode(deep));
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		Borland.Vcl.IDOMNode Borland.Vcl.IDOMNode.cloneNode( WordBool deep )
 		{
-			Borland.Vcl.IDOMNode a = (this.cloneNode(deep));
-			return a;
+			return (this.cloneNode(deep));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -401,14 +371,12 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal WordBool supports( [In] string feature, [In] string version )
 		{
-			WordBool a = (base.supports(feature, version));
-			return a;
+			return (base.supports(feature, version));
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		WordBool Borland.Vcl.IDOMNode.supports( string feature, string version )
 		{
-			WordBool a = (this.supports(feature, version));
-			return a;
+			return (this.supports(feature, version));
 		}
 	}
 }

@@ -49,8 +49,7 @@ namespace Borland.Vcl
     {
       // The cast fails with InvalidCastException when the wrapped node is not an XmlDocument, even
       // though the constructor accepts any XmlNode.
-      XmlDocument result = (XmlDocument)CLRNode;
-      return result;
+      return (XmlDocument)CLRNode;
     }
 
     /// <summary>
@@ -103,8 +102,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected internal IDOMElement get_documentElement()
     {
-      IDOMElement result = (IDOMElement)Units.ClrXmlDom.WrapNode(this.CLRDocument.DocumentElement);
-      return result;
+      return (IDOMElement)Units.ClrXmlDom.WrapNode(this.CLRDocument.DocumentElement);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -121,8 +119,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected internal IDOMElement createElement([In] AnsiString tagName)
     {
-      IDOMElement result = (IDOMElement)Units.ClrXmlDom.WrapNode(this.CLRDocument.CreateElement(tagName));
-      return result;
+      return (IDOMElement)Units.ClrXmlDom.WrapNode(this.CLRDocument.CreateElement(tagName));
     }
 
     IDOMElement IDOMDocument.createElement(string tagName) { return createElement(tagName); }
@@ -139,8 +136,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected internal IDOMText createTextNode([In] AnsiString data)
     {
-      IDOMText result = (IDOMText)Units.ClrXmlDom.WrapNode(this.CLRDocument.CreateTextNode(data));
-      return result;
+      return (IDOMText)Units.ClrXmlDom.WrapNode(this.CLRDocument.CreateTextNode(data));
     }
 
     IDOMText IDOMDocument.createTextNode(string data) { return createTextNode(data); }
@@ -175,8 +171,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected internal IDOMAttr createAttribute([In] AnsiString name)
     {
-      IDOMAttr result = (IDOMAttr)Units.ClrXmlDom.WrapNode(this.CLRDocument.CreateAttribute(name));
-      return result;
+      return (IDOMAttr)Units.ClrXmlDom.WrapNode(this.CLRDocument.CreateAttribute(name));
     }
 
     IDOMAttr IDOMDocument.createAttribute(string name) { return createAttribute(name); }
@@ -193,8 +188,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected internal IDOMNodeList getElementsByTagName([In] AnsiString tagName)
     {
-      IDOMNodeList result = Units.ClrXmlDom.WrapNodeList(this.CLRDocument.GetElementsByTagName(tagName));
-      return result;
+      return Units.ClrXmlDom.WrapNodeList(this.CLRDocument.GetElementsByTagName(tagName));
     }
 
     IDOMNodeList IDOMDocument.getElementsByTagName(string tagName) { return getElementsByTagName(tagName); }
@@ -204,8 +198,7 @@ namespace Borland.Vcl
     {
       // Any nonzero WordBool counts as deep; for example, both 1 and 0xFFFF give a deep import and
       // 0 gives a shallow one.
-      IDOMNode result = Units.ClrXmlDom.WrapNode(this.CLRDocument.ImportNode(Units.ClrXmlDom.UnwrapNode(importedNode), ((ushort)deep) != 0u));
-      return result;
+      return Units.ClrXmlDom.WrapNode(this.CLRDocument.ImportNode(Units.ClrXmlDom.UnwrapNode(importedNode), ((ushort)deep) != 0u));
     }
 
     IDOMNode IDOMDocument.importNode(IDOMNode importedNode, WordBool deep) { return importNode(importedNode, deep); }
@@ -215,8 +208,7 @@ namespace Borland.Vcl
     {
       // System.Xml takes the qualified name first and the namespace second, the reverse of the DOM
       // argument order.
-      IDOMElement result = (IDOMElement)Units.ClrXmlDom.WrapNode(this.CLRDocument.CreateElement(qualifiedName, namespaceURI));
-      return result;
+      return (IDOMElement)Units.ClrXmlDom.WrapNode(this.CLRDocument.CreateElement(qualifiedName, namespaceURI));
     }
 
     IDOMElement IDOMDocument.createElementNS(string namespaceURI, string qualifiedName) { return createElementNS(namespaceURI, qualifiedName); }
@@ -225,8 +217,7 @@ namespace Borland.Vcl
     protected internal IDOMAttr createAttributeNS([In] AnsiString namespaceURI, [In] AnsiString qualifiedName)
     {
       // Same reversed argument order as createElementNS: qualified name, then namespace.
-      IDOMAttr result = (IDOMAttr)Units.ClrXmlDom.WrapNode(this.CLRDocument.CreateAttribute(qualifiedName, namespaceURI));
-      return result;
+      return (IDOMAttr)Units.ClrXmlDom.WrapNode(this.CLRDocument.CreateAttribute(qualifiedName, namespaceURI));
     }
 
     IDOMAttr IDOMDocument.createAttributeNS(string namespaceURI, string qualifiedName) { return createAttributeNS(namespaceURI, qualifiedName); }
@@ -235,8 +226,7 @@ namespace Borland.Vcl
     protected internal IDOMNodeList getElementsByTagNameNS([In] AnsiString namespaceURI, [In] AnsiString localName)
     {
       // System.Xml takes the local name first and the namespace second.
-      IDOMNodeList result = Units.ClrXmlDom.WrapNodeList(this.CLRDocument.GetElementsByTagName(localName, namespaceURI));
-      return result;
+      return Units.ClrXmlDom.WrapNodeList(this.CLRDocument.GetElementsByTagName(localName, namespaceURI));
     }
 
     IDOMNodeList IDOMDocument.getElementsByTagNameNS(string namespaceURI, string localName) { return getElementsByTagNameNS(namespaceURI, localName); }
@@ -244,8 +234,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected internal IDOMElement getElementById([In] AnsiString elementId)
     {
-      IDOMElement result = (IDOMElement)Units.ClrXmlDom.WrapNode(this.CLRDocument.GetElementById(elementId));
-      return result;
+      return (IDOMElement)Units.ClrXmlDom.WrapNode(this.CLRDocument.GetElementById(elementId));
     }
 
     IDOMElement IDOMDocument.getElementById(string elementId) { return getElementById(elementId); }
@@ -254,29 +243,25 @@ namespace Borland.Vcl
     protected internal bool get_async()
     {
       // Loading is always synchronous.
-      bool result = false;
-      return result;
+      return false;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected internal bool get_preserveWhiteSpace()
     {
-      bool result = this.CLRDocument.PreserveWhitespace;
-      return result;
+      return this.CLRDocument.PreserveWhitespace;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected internal bool get_resolveExternals()
     {
-      bool result = this.ResolveExternals;
-      return result;
+      return this.ResolveExternals;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected internal bool get_validate()
     {
-      bool result = this.Validating;
-      return result;
+      return this.Validating;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -322,8 +307,7 @@ namespace Borland.Vcl
     protected internal int asyncLoadState()
     {
       // Always 0, because no asynchronous load can be in progress.
-      int result = 0;
-      return result;
+      return 0;
     }
 
     int IDOMPersist.asyncLoadState() { return asyncLoadState(); }
@@ -358,8 +342,7 @@ namespace Borland.Vcl
     {
       // Converts the VCL stream and defers to the System.IO.Stream overload, so it follows the
       // same load and close rules.
-      WordBool result = loadFromStream(TStreamToCLRStream.GetStream(stream));
-      return result;
+      return loadFromStream(TStreamToCLRStream.GetStream(stream));
     }
 
     WordBool IDOMPersist.loadFromStream(TStream stream) { return loadFromStream(stream); }
@@ -434,8 +417,7 @@ namespace Borland.Vcl
     {
       // No numeric error code is tracked, so this is always -1; callers should use reason, line
       // and linePos.
-      int result = -1;
-      return result;
+      return -1;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -476,8 +458,7 @@ namespace Borland.Vcl
     protected internal string get_srcText()
     {
       // The offending source text is not kept, so this is always empty.
-      string result = "";
-      return result;
+      return "";
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -519,8 +500,7 @@ namespace Borland.Vcl
     int IDOMParseError.filePos {
       [MethodImpl(MethodImplOptions.NoInlining)]get {
         // Byte offsets are not tracked, so this is always -1.
-        int result = -1;
-        return result;
+        return -1;
       }
     }
 
@@ -601,7 +581,7 @@ namespace Borland.Vcl
     }
 
     [Browsable(false)]
-    public XmlDocument CLRDocument { [MethodImpl(MethodImplOptions.NoInlining)]get {XmlDocument result = GetXmlDocument();return result;} }
+    public XmlDocument CLRDocument { [MethodImpl(MethodImplOptions.NoInlining)]get {return GetXmlDocument();} }
     [CLSCompliant(false)]
     [ComVisible(false)]
     public class DocumentClassFactory : TCLRDOMNode.NodeFactory {public static DocumentClassFactory Instance = new DocumentClassFactory();
@@ -634,77 +614,77 @@ namespace Borland.Vcl
     /// members route to them.
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
-    protected internal string get_nodeName() {string result = base.get_nodeName();return result;}
+    protected internal string get_nodeName() {return base.get_nodeName();}
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    protected internal string get_nodeValue() {string result = base.get_nodeValue();return result;}
+    protected internal string get_nodeValue() {return base.get_nodeValue();}
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected internal void set_nodeValue(string value) {base.set_nodeValue(value);}
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    protected internal ushort get_nodeType() {ushort result = base.get_nodeType();return result;}
+    protected internal ushort get_nodeType() {return base.get_nodeType();}
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    protected internal IDOMNode get_parentNode() {IDOMNode result = base.get_parentNode();return result;}
+    protected internal IDOMNode get_parentNode() {return base.get_parentNode();}
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    protected internal IDOMNodeList get_childNodes() {IDOMNodeList result = base.get_childNodes();return result;}
+    protected internal IDOMNodeList get_childNodes() {return base.get_childNodes();}
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    protected internal IDOMNode get_firstChild() {IDOMNode result = base.get_firstChild();return result;}
+    protected internal IDOMNode get_firstChild() {return base.get_firstChild();}
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    protected internal IDOMNode get_lastChild() {IDOMNode result = base.get_lastChild();return result;}
+    protected internal IDOMNode get_lastChild() {return base.get_lastChild();}
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    protected internal IDOMNode get_previousSibling() {IDOMNode result = base.get_previousSibling();return result;}
+    protected internal IDOMNode get_previousSibling() {return base.get_previousSibling();}
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    protected internal IDOMNode get_nextSibling() {IDOMNode result = base.get_nextSibling();return result;}
+    protected internal IDOMNode get_nextSibling() {return base.get_nextSibling();}
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    protected internal IDOMNamedNodeMap get_attributes() {IDOMNamedNodeMap result = base.get_attributes();return result;}
+    protected internal IDOMNamedNodeMap get_attributes() {return base.get_attributes();}
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    protected internal IDOMDocument get_ownerDocument() {IDOMDocument result = base.get_ownerDocument();return result;}
+    protected internal IDOMDocument get_ownerDocument() {return base.get_ownerDocument();}
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    protected internal string get_namespaceURI() {string result = base.get_namespaceURI();return result;}
+    protected internal string get_namespaceURI() {return base.get_namespaceURI();}
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    protected internal string get_prefix() {string result = base.get_prefix();return result;}
+    protected internal string get_prefix() {return base.get_prefix();}
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    protected internal string get_localName() {string result = base.get_localName();return result;}
+    protected internal string get_localName() {return base.get_localName();}
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    protected internal IDOMNode insertBefore([In] IDOMNode newChild, [In] IDOMNode refChild) {IDOMNode result = base.insertBefore(newChild, refChild);return result;}
+    protected internal IDOMNode insertBefore([In] IDOMNode newChild, [In] IDOMNode refChild) {return base.insertBefore(newChild, refChild);}
 
     IDOMNode IDOMNode.insertBefore(IDOMNode newChild, IDOMNode refChild) { return insertBefore(newChild, refChild); }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    protected internal IDOMNode replaceChild([In] IDOMNode newChild, [In] IDOMNode oldChild) {IDOMNode result = base.replaceChild(newChild, oldChild);return result;}
+    protected internal IDOMNode replaceChild([In] IDOMNode newChild, [In] IDOMNode oldChild) {return base.replaceChild(newChild, oldChild);}
 
     IDOMNode IDOMNode.replaceChild(IDOMNode newChild, IDOMNode oldChild) { return replaceChild(newChild, oldChild); }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    protected internal IDOMNode removeChild([In] IDOMNode childNode) {IDOMNode result = base.removeChild(childNode);return result;}
+    protected internal IDOMNode removeChild([In] IDOMNode childNode) {return base.removeChild(childNode);}
 
     IDOMNode IDOMNode.removeChild(IDOMNode childNode) { return removeChild(childNode); }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    protected internal IDOMNode appendChild([In] IDOMNode newChild) {IDOMNode result = base.appendChild(newChild);return result;}
+    protected internal IDOMNode appendChild([In] IDOMNode newChild) {return base.appendChild(newChild);}
 
     IDOMNode IDOMNode.appendChild(IDOMNode newChild) { return appendChild(newChild); }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    protected internal WordBool hasChildNodes() {WordBool result = base.hasChildNodes();return result;}
+    protected internal WordBool hasChildNodes() {return base.hasChildNodes();}
 
     WordBool IDOMNode.hasChildNodes() { return hasChildNodes(); }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    protected internal IDOMNode cloneNode(WordBool deep) {IDOMNode result = base.cloneNode(deep);return result;}
+    protected internal IDOMNode cloneNode(WordBool deep) {return base.cloneNode(deep);}
 
     IDOMNode IDOMNode.cloneNode(WordBool deep) { return cloneNode(deep); }
 
@@ -714,7 +694,7 @@ namespace Borland.Vcl
     void IDOMNode.normalize() { normalize(); }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    protected internal WordBool supports([In] string feature, [In] string version) {WordBool result = base.supports(feature, version);return result;}
+    protected internal WordBool supports([In] string feature, [In] string version) {return base.supports(feature, version);}
 
     WordBool IDOMNode.supports(string feature, string version) { return supports(feature, version); }
 

@@ -20,8 +20,7 @@ namespace Borland.Vcl
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         internal TDockNotifyRec GetNotifyRec()
         {
-            TDockNotifyRec result = (TDockNotifyRec)GetWObject();
-            return result;
+            return (TDockNotifyRec)GetWObject();
         }
 
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
@@ -38,8 +37,7 @@ namespace Borland.Vcl
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public static explicit operator TCMDockNotification(TMessage Message)
         {
-            TCMDockNotification result = new TCMDockNotification(Message);
-            return result;
+            return new TCMDockNotification(Message);
         }
 
         [Browsable(false)]
@@ -48,8 +46,7 @@ namespace Borland.Vcl
             [MethodImplAttribute(MethodImplOptions.NoInlining)]
             get
             {
-                TDockNotifyRec result = GetNotifyRec();
-                return result;
+                return GetNotifyRec();
             }
             [MethodImplAttribute(MethodImplOptions.NoInlining)]
             set
@@ -68,8 +65,7 @@ namespace Borland.Vcl
             [MethodImplAttribute(MethodImplOptions.NoInlining)]
             get
             {
-                TControl result = GetControl();
-                return result;
+                return GetControl();
             }
             [MethodImplAttribute(MethodImplOptions.NoInlining)]
             [param: In()]

@@ -20,8 +20,7 @@ namespace Borland.Vcl
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         protected internal TFont GetFont()
         {
-            TFont result = GetLObject() as TFont;
-            return result;
+            return GetLObject() as TFont;
         }
 
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
@@ -43,8 +42,7 @@ namespace Borland.Vcl
             [return: THandle()]
             get
             {
-                nint result = GetWParam();
-                return result;
+                return GetWParam();
             }
             [MethodImplAttribute(MethodImplOptions.NoInlining)]
             [param: In()]
@@ -61,8 +59,7 @@ namespace Borland.Vcl
             [MethodImplAttribute(MethodImplOptions.NoInlining)]
             get
             {
-                TFont result = GetFont();
-                return result;
+                return GetFont();
             }
             [MethodImplAttribute(MethodImplOptions.NoInlining)]
             [param: In()]

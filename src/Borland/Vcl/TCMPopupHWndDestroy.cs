@@ -21,8 +21,7 @@ namespace Borland.Vcl
     {
       // Copies the structure out of unmanaged memory. Changing the returned value has no effect
       // until it is assigned back through PopupFormInfo.
-      TPopupFormInfo a = (TPopupFormInfo)Marshal.PtrToStructure(WParam, typeof(TPopupFormInfo));
-      return a;
+      return (TPopupFormInfo)Marshal.PtrToStructure(WParam, typeof(TPopupFormInfo));
     }
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     protected internal void SetPopupFormInfo(TPopupFormInfo Value)
@@ -35,8 +34,7 @@ namespace Borland.Vcl
     public static explicit operator TCMPopupHWndDestroy(TMessage Message)
     {
       // Each cast builds a new wrapper around the given message.
-      TCMPopupHWndDestroy a = new TCMPopupHWndDestroy(Message);
-      return a;
+      return new TCMPopupHWndDestroy(Message);
     }
     [System.ComponentModel.Browsable(false)]
     public TPopupFormInfo PopupFormInfo
@@ -44,8 +42,7 @@ namespace Borland.Vcl
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        TPopupFormInfo a = this.GetPopupFormInfo();
-        return a;
+        return this.GetPopupFormInfo();
       }
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       set

@@ -44,8 +44,7 @@ namespace Borland.Vcl
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public Borland.Vcl.TNotifyEvent get_OnChange()
         {
-            Borland.Vcl.TNotifyEvent toReturn = onChange;
-            return toReturn;
+            return onChange;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -84,8 +83,7 @@ namespace Borland.Vcl
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                Borland.Vcl.TCustomImageList toReturn = senderList;
-                return toReturn;
+                return senderList;
             }
 
             // This only stores the reference. It does not register the link with the new

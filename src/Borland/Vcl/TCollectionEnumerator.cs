@@ -31,8 +31,7 @@ namespace Borland.Vcl
 		public TCollectionItem GetCurrent()
 		{
 			// Only meaningful after MoveNext has returned true. No range check is made here.
-			TCollectionItem Result = this.collection[this.position];
-			return Result;
+			return this.collection[this.position];
 		}
 		
 		/// <summary>Move the next item in this enumeration.
@@ -58,8 +57,7 @@ namespace Borland.Vcl
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				TCollectionItem Result = this.GetCurrent();
-				return Result;
+				return this.GetCurrent();
 			}
 			
 		}

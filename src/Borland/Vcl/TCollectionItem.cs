@@ -71,8 +71,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal virtual string GetDisplayName()
 		{
-			string Result = ClassName((Borland.Delphi.Units.System.GetObjectClassInfo(this) as Borland.Vcl.TCollectionItem.CollectionItemFactory));
-			return Result;
+			return ClassName((Borland.Delphi.Units.System.GetObjectClassInfo(this) as Borland.Vcl.TCollectionItem.CollectionItemFactory));
 		}
 		
 		/// <summary>
@@ -165,8 +164,7 @@ namespace Borland.Vcl
 		{
 			get
 			{
-				TCollection Result = this.ownerCollection;
-				return Result;
+				return this.ownerCollection;
 			}
 			set
 			{
@@ -180,8 +178,7 @@ namespace Borland.Vcl
 		{
 			get
 			{
-				int Result = this.itemId;
-				return Result;
+				return this.itemId;
 			}
 			
 		}
@@ -191,8 +188,7 @@ namespace Borland.Vcl
 		{
 			get
 			{
-				int Result = this.GetIndexInCollection();
-				return Result;
+				return this.GetIndexInCollection();
 			}
 			set
 			{
@@ -207,8 +203,7 @@ namespace Borland.Vcl
 		{
 			get
 			{
-				string Result = this.GetDisplayName();
-				return Result;
+				return this.GetDisplayName();
 			}
 			set
 			{

@@ -41,8 +41,7 @@ namespace Borland.Vcl {
         }
         
         protected internal override LongBool LaunchDialog(IntPtr DialogData) {
-            LongBool result = CommonDialogNative.ChooseColor(DialogData);
-            return result;
+            return CommonDialogNative.ChooseColor(DialogData);
         }
         
         public TColorDialog(Component AOwner) : 
@@ -189,8 +188,7 @@ namespace Borland.Vcl {
         [Browsable(true)]
         public TColor Color {
             get {
-                TColor result = selectedColor;
-                return result;
+                return selectedColor;
             }
             set {
                 selectedColor = value;
@@ -201,8 +199,7 @@ namespace Borland.Vcl {
         [DefaultValue(((short)(-1)))]
         public bool Ctl3D {
             get {
-                bool result = base.Ctl3D;
-                return result;
+                return base.Ctl3D;
             }
             set {
                 base.Ctl3D = value;
@@ -212,8 +209,7 @@ namespace Borland.Vcl {
         [Browsable(true)]
         public TStrings CustomColors {
             get {
-                TStrings result = customColors;
-                return result;
+                return customColors;
             }
             set {
                 SetCustomColors(value);
@@ -224,8 +220,7 @@ namespace Borland.Vcl {
         [Browsable(true)]
         public TColorDialogOptions Options {
             get {
-                TColorDialogOptions result = dialogOptions;
-                return result;
+                return dialogOptions;
             }
             set {
                 dialogOptions = value;

@@ -62,8 +62,7 @@ using Borland.Vcl;
 		{
 			// Reads the owner's list at the current index on each access rather than caching the
 			// child.
-			System.ComponentModel.Component _Result = TComponentHelper.get_Components(this.Owner, this.CurrentIndex);
-			return _Result;
+			return TComponentHelper.get_Components(this.Owner, this.CurrentIndex);
 		}
 		
 		public bool MoveNext()
@@ -96,64 +95,55 @@ using Borland.Vcl;
 		[return: TAliasType(typeof(ComponentClassType))]
 		public ComponentClassType ClassType()
 		{
-			ComponentClassType _Result = TObjectHelper.ClassType(this);
-			return _Result;
+			return TObjectHelper.ClassType(this);
 		}
 		
 		[TMethod(4u)]
 		public static string ClassName(TComponentEnumerator.ComponentEnumeratorFactory Self)
 		{
-			string _Result = TObjectHelper.ClassName(Self);
-			return _Result;
+			return TObjectHelper.ClassName(Self);
 		}
 		
 		[TMethod(4u)]
 		public static bool ClassNameIs(TComponentEnumerator.ComponentEnumeratorFactory Self, [In] string Name)
 		{
-			bool _Result = TObjectHelper.ClassNameIs(Self, Name);
-			return _Result;
+			return TObjectHelper.ClassNameIs(Self, Name);
 		}
 		
 		[TMethod(4u)]
 		[return: TAliasType(typeof(ComponentClassType))]
 		public static ComponentClassType ClassParent(TComponentEnumerator.ComponentEnumeratorFactory Self)
 		{
-			ComponentClassType _Result = TObjectHelper.ClassParent(Self);
-			return _Result;
+			return TObjectHelper.ClassParent(Self);
 		}
 		
 		[TMethod(4u)]
 		public static System.Type ClassInfo(TComponentEnumerator.ComponentEnumeratorFactory Self)
 		{
-			System.Type _Result = TObjectHelper.ClassInfo(Self);
-			return _Result;
+			return TObjectHelper.ClassInfo(Self);
 		}
 		
 		[TMethod(4u)]
 		public static bool InheritsFrom(TComponentEnumerator.ComponentEnumeratorFactory Self, ComponentClassType AClass)
 		{
-			bool _Result = TObjectHelper.InheritsFrom(Self, AClass);
-			return _Result;
+			return TObjectHelper.InheritsFrom(Self, AClass);
 		}
 		
 		[TMethod(4u)]
 		public static System.Reflection.MemberInfo MethodAddress(TComponentEnumerator.ComponentEnumeratorFactory Self, [In] string AName)
 		{
-			System.Reflection.MemberInfo _Result = TObjectHelper.MethodAddress(Self, AName);
-			return _Result;
+			return TObjectHelper.MethodAddress(Self, AName);
 		}
 		
 		[TMethod(4u)]
 		public static string MethodName(TComponentEnumerator.ComponentEnumeratorFactory Self, System.Reflection.MemberInfo ACode)
 		{
-			string _Result = TObjectHelper.MethodName(Self, ACode);
-			return _Result;
+			return TObjectHelper.MethodName(Self, ACode);
 		}
 		
 		public object FieldAddress([In] string AName)
 		{
-			object _Result = TObjectHelper.FieldAddress(this, AName);
-			return _Result;
+			return TObjectHelper.FieldAddress(this, AName);
 		}
 		
 		public void Dispatch(ref object Message)

@@ -61,8 +61,7 @@ namespace Borland.Vcl
         protected internal System.ComponentModel.Component GetItems(Int32 Index)
         {
             // Yields null when the entry at Index is not a Component.
-            System.ComponentModel.Component result = base[Index] as System.ComponentModel.Component;
-            return result;
+            return base[Index] as System.ComponentModel.Component;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -104,43 +103,37 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int Add(System.ComponentModel.Component AComponent)
         {
-            int result = base.Add(AComponent);
-            return result;
+            return base.Add(AComponent);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public System.ComponentModel.Component Extract(System.ComponentModel.Component Item)
         {
-            System.ComponentModel.Component result = base.Extract(Item) as System.ComponentModel.Component;
-            return result;
+            return base.Extract(Item) as System.ComponentModel.Component;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int Remove(System.ComponentModel.Component AComponent)
         {
-            int result = base.Remove(AComponent);
-            return result;
+            return base.Remove(AComponent);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int IndexOf(System.ComponentModel.Component AComponent)
         {
-            int result = base.IndexOf(AComponent);
-            return result;
+            return base.IndexOf(AComponent);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public System.ComponentModel.Component First()
         {
-            System.ComponentModel.Component result = base.First() as System.ComponentModel.Component;
-            return result;
+            return base.First() as System.ComponentModel.Component;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public System.ComponentModel.Component Last()
         {
-            System.ComponentModel.Component result = base.Last() as System.ComponentModel.Component;
-            return result;
+            return base.Last() as System.ComponentModel.Component;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -201,8 +194,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                System.ComponentModel.Component result = GetItems(Index);
-                return result;
+                return GetItems(Index);
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set

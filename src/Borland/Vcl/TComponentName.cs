@@ -15,8 +15,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static System.Type GetImplType()
 		{
-			System.Type result = typeof(string);
-			return result;
+			return typeof(string);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -244,8 +244,7 @@ namespace Borland.Vcl {
         internal bool IsCategoryStored()
         {
             // Category is always stored.
-            bool Result = true;
-            return Result;
+            return true;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -59,8 +59,7 @@ public partial class TControl : System.ComponentModel.Component, IControl, IPers
     [return: TAliasType(typeof(ComponentClassType))]
     public ComponentClassType ClassType()
     {
-        ComponentClassType Result = TObjectHelper.ClassType(this);
-        return Result;
+        return TObjectHelper.ClassType(this);
     }
 
     /// <summary>
@@ -70,16 +69,14 @@ public partial class TControl : System.ComponentModel.Component, IControl, IPers
     [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
     public static System.String ClassName(TControl.ControlMetaclass Self)
     {
-        System.String Result = TObjectHelper.ClassName(Self);
-        return Result;
+        return TObjectHelper.ClassName(Self);
     }
 
     [Borland.Delphi.TMethodAttribute(4)]
     [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
     public static System.Boolean ClassNameIs(TControl.ControlMetaclass Self, [In] System.String Name)
     {
-        System.Boolean Result = TObjectHelper.ClassNameIs(Self,Name);
-        return Result;
+        return TObjectHelper.ClassNameIs(Self,Name);
     }
 
     [Borland.Delphi.TMethodAttribute(4)]
@@ -87,47 +84,41 @@ public partial class TControl : System.ComponentModel.Component, IControl, IPers
     [return: TAliasType(typeof(ComponentClassType))]
     public static ComponentClassType ClassParent(TControl.ControlMetaclass Self)
     {
-        ComponentClassType Result = TObjectHelper.ClassParent(Self);
-        return Result;
+        return TObjectHelper.ClassParent(Self);
     }
 
     [Borland.Delphi.TMethodAttribute(4)]
     [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
     public static System.Type ClassInfo(TControl.ControlMetaclass Self)
     {
-        System.Type Result = TObjectHelper.ClassInfo(Self);
-        return Result;
+        return TObjectHelper.ClassInfo(Self);
     }
 
     [Borland.Delphi.TMethodAttribute(4)]
     [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
     public static System.Boolean InheritsFrom(TControl.ControlMetaclass Self, ComponentClassType AClass)
     {
-        System.Boolean Result = TObjectHelper.InheritsFrom(Self,AClass);
-        return Result;
+        return TObjectHelper.InheritsFrom(Self,AClass);
     }
 
     [Borland.Delphi.TMethodAttribute(4)]
     [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
     public static System.Reflection.MemberInfo MethodAddress(TControl.ControlMetaclass Self, [In] System.String AName)
     {
-        System.Reflection.MemberInfo Result = TObjectHelper.MethodAddress(Self,AName);
-        return Result;
+        return TObjectHelper.MethodAddress(Self,AName);
     }
 
     [Borland.Delphi.TMethodAttribute(4)]
     [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
     public static System.String MethodName(TControl.ControlMetaclass Self, System.Reflection.MemberInfo ACode)
     {
-        System.String Result = TObjectHelper.MethodName(Self,ACode);
-        return Result;
+        return TObjectHelper.MethodName(Self,ACode);
     }
 
     [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
     public System.Object FieldAddress([In] System.String AName)
     {
-        System.Object Result = TObjectHelper.FieldAddress(this,AName);
-        return Result;
+        return TObjectHelper.FieldAddress(this,AName);
     }
 
     /// <summary>
@@ -149,15 +140,13 @@ public partial class TControl : System.ComponentModel.Component, IControl, IPers
     [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
     public virtual System.Boolean ExecuteAction(TBasicAction Action)
     {
-        System.Boolean Result = TComponentHelper.ExecuteAction(this,Action);
-        return Result;
+        return TComponentHelper.ExecuteAction(this,Action);
     }
 
     [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
     public System.ComponentModel.Component FindComponent([In] System.String AName)
     {
-        System.ComponentModel.Component Result = TComponentHelper.FindComponent(this,AName);
-        return Result;
+        return TComponentHelper.FindComponent(this,AName);
     }
 
     [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
@@ -169,15 +158,13 @@ public partial class TControl : System.ComponentModel.Component, IControl, IPers
     [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
     public TComponentEnumerator GetEnumerator()
     {
-        TComponentEnumerator Result = TComponentHelper.GetEnumerator(this);
-        return Result;
+        return TComponentHelper.GetEnumerator(this);
     }
 
     [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
     public virtual System.String GetNamePath()
     {
-        System.String Result = TComponentHelper.GetNamePath(this);
-        return Result;
+        return TComponentHelper.GetNamePath(this);
     }
 
     [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
@@ -189,8 +176,7 @@ public partial class TControl : System.ComponentModel.Component, IControl, IPers
     [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
     public System.Boolean IsImplementorOf([In] [IInterface] System.Object I)
     {
-        System.Boolean Result = TComponentHelper.IsImplementorOf(this,I);
-        return Result;
+        return TComponentHelper.IsImplementorOf(this,I);
     }
 
     [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
@@ -208,15 +194,13 @@ public partial class TControl : System.ComponentModel.Component, IControl, IPers
     [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
     public virtual IDesignerNotify GetRootDesigner()
     {
-        IDesignerNotify Result = TPersistentHelper.GetRootDesigner(this);
-        return Result;
+        return TPersistentHelper.GetRootDesigner(this);
     }
 
     [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
     public System.Boolean ReferenceInterface([In] [IInterface] System.Object I, TOperation Operation)
     {
-        System.Boolean Result = TComponentHelper.ReferenceInterface(this,I,Operation);
-        return Result;
+        return TComponentHelper.ReferenceInterface(this,I,Operation);
     }
 
     [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
@@ -240,8 +224,7 @@ public partial class TControl : System.ComponentModel.Component, IControl, IPers
     [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
     public virtual System.Boolean UpdateAction(TBasicAction Action)
     {
-        System.Boolean Result = TComponentHelper.UpdateAction(this,Action);
-        return Result;
+        return TComponentHelper.UpdateAction(this,Action);
     }
 
     [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]

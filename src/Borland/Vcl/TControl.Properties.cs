@@ -135,8 +135,7 @@ using Borland.Delphi;
     public TBasicAction Action {
       [MethodImplAttribute(MethodImplOptions.NoInlining)]
       get {
-        TBasicAction result = this.GetAction();
-        return result;
+        return this.GetAction();
       }
       [MethodImplAttribute(MethodImplOptions.NoInlining)]
       set {
@@ -151,8 +150,7 @@ using Borland.Delphi;
     public TAlign Align {
       [MethodImplAttribute(MethodImplOptions.NoInlining)]
       get {
-        TAlign Result = this.AlignValue;
-        return Result;
+        return this.AlignValue;
       }
       [MethodImplAttribute(MethodImplOptions.NoInlining)]
       set {
@@ -167,8 +165,7 @@ using Borland.Delphi;
     public TAnchors Anchors {
       [MethodImplAttribute(MethodImplOptions.NoInlining)]
       get {
-        TAnchors Result = this.Anchors2;
-        return Result;
+        return this.Anchors2;
       }
       [MethodImplAttribute(MethodImplOptions.NoInlining)]
       set {
@@ -178,8 +175,7 @@ using Borland.Delphi;
 
     [MethodImplAttribute(MethodImplOptions.NoInlining)]
     public bool stored_Anchors() {
-      bool result = this.HasCustomAnchors();
-      return result;
+      return this.HasCustomAnchors();
     }
 
     [Browsable(false)]
@@ -189,8 +185,7 @@ using Borland.Delphi;
     public TBiDiMode BiDiMode {
       [MethodImplAttribute(MethodImplOptions.NoInlining)]
       get {
-        TBiDiMode Result = this.BiDiModeValue;
-        return Result;
+        return this.BiDiModeValue;
       }
       [MethodImplAttribute(MethodImplOptions.NoInlining)]
       set {
@@ -200,8 +195,7 @@ using Borland.Delphi;
 
     [MethodImplAttribute(MethodImplOptions.NoInlining)]
     public bool stored_BiDiMode() {
-      bool result = this.ShouldStoreBiDiMode();
-      return result;
+      return this.ShouldStoreBiDiMode();
     }
     
     [Browsable(false)]
@@ -212,8 +206,7 @@ using Borland.Delphi;
       // Computed on every read rather than cached, so it always reflects the current bounds.
       [MethodImplAttribute(MethodImplOptions.NoInlining)]
       get {
-        TRect result = this.CalcBoundsRect();
-        return result;
+        return this.CalcBoundsRect();
       }
       [MethodImplAttribute(MethodImplOptions.NoInlining)]
       [param: In]
@@ -229,8 +222,7 @@ using Borland.Delphi;
     public int ClientHeight {
       [MethodImplAttribute(MethodImplOptions.NoInlining)]
       get {
-        int result = this.GetClientBottom();
-        return result;
+        return this.GetClientBottom();
       }
       [MethodImplAttribute(MethodImplOptions.NoInlining)]
       set {
@@ -243,8 +235,7 @@ using Borland.Delphi;
     /// </summary>
     [MethodImplAttribute(MethodImplOptions.NoInlining)]
     public bool stored_ClientHeight() {
-      bool result = false;
-      return result;
+      return false;
     }
 
     [Browsable(false)]
@@ -254,8 +245,7 @@ using Borland.Delphi;
     public TPoint ClientOrigin {
       [MethodImplAttribute(MethodImplOptions.NoInlining)]
       get {
-        TPoint result = this.GetClientOrigin();
-        return result;
+        return this.GetClientOrigin();
       }
     }
 
@@ -266,8 +256,7 @@ using Borland.Delphi;
     public TRect ClientRect {
       [MethodImplAttribute(MethodImplOptions.NoInlining)]
       get {
-        TRect result = this.GetClientRect();
-        return result;
+        return this.GetClientRect();
       }
     }
 
@@ -278,8 +267,7 @@ using Borland.Delphi;
     public int ClientWidth {
       [MethodImplAttribute(MethodImplOptions.NoInlining)]
       get {
-        int result = this.GetClientRight();
-        return result;
+        return this.GetClientRight();
       }
       [MethodImplAttribute(MethodImplOptions.NoInlining)]
       set {
@@ -292,16 +280,14 @@ using Borland.Delphi;
     /// </summary>
     [MethodImplAttribute(MethodImplOptions.NoInlining)]
     public bool stored_ClientWidth() {
-      bool result = false;
-      return result;
+      return false;
     }
     
     [Browsable(false)]
     public TSizeConstraints Constraints {
       [MethodImplAttribute(MethodImplOptions.NoInlining)]
       get { 
-        TSizeConstraints result = this.ConstraintsStorage;
-        return result;
+        return this.ConstraintsStorage;
       }
       [MethodImplAttribute(MethodImplOptions.NoInlining)]
       [param: In]
@@ -314,8 +300,7 @@ using Borland.Delphi;
     public TControlState ControlState {
       [MethodImplAttribute(MethodImplOptions.NoInlining)]
       get { 
-        TControlState result = this.ControlStateValue;
-        return result;
+        return this.ControlStateValue;
       }
       [MethodImplAttribute(MethodImplOptions.NoInlining)]
       set { 
@@ -327,8 +312,7 @@ using Borland.Delphi;
     public TControlStyle ControlStyle {
       [MethodImplAttribute(MethodImplOptions.NoInlining)]
       get {
-        TControlStyle result = this.ControlStyleValue;
-        return result;
+        return this.ControlStyleValue;
       }
       [MethodImplAttribute(MethodImplOptions.NoInlining)]
       set {
@@ -343,8 +327,7 @@ using Borland.Delphi;
     public TDockOrientation DockOrientation {
       [MethodImplAttribute(MethodImplOptions.NoInlining)]
       get { 
-        TDockOrientation result = this.DockOrientationValue;
-        return result;
+        return this.DockOrientationValue;
       }
       [MethodImplAttribute(MethodImplOptions.NoInlining)]
       set {
@@ -362,8 +345,7 @@ using Borland.Delphi;
       // which can differ from Left while the control is aligned.
       [MethodImplAttribute(MethodImplOptions.NoInlining)]
       get {
-        int result = this.FExplicitLeft;
-        return result;
+        return this.FExplicitLeft;
       }
     }
 
@@ -375,8 +357,7 @@ using Borland.Delphi;
     public int ExplicitTop {
       [MethodImplAttribute(MethodImplOptions.NoInlining)]
       get { 
-        int result = this.FExplicitTop;
-        return result;
+        return this.FExplicitTop;
       }
     }
 
@@ -388,8 +369,7 @@ using Borland.Delphi;
     public int ExplicitWidth {
       [MethodImplAttribute(MethodImplOptions.NoInlining)]
       get {
-        int result = this.FExplicitWidth;
-        return result;
+        return this.FExplicitWidth;
       }
     }
 
@@ -401,8 +381,7 @@ using Borland.Delphi;
     public int ExplicitHeight {
       [MethodImplAttribute(MethodImplOptions.NoInlining)]
       get {
-        int result = this.FExplicitHeight;
-        return result;
+        return this.FExplicitHeight;
       }
     }
 
@@ -413,8 +392,7 @@ using Borland.Delphi;
     public bool Floating {
       [MethodImplAttribute(MethodImplOptions.NoInlining)]
       get {
-        bool result = this.GetFloating();
-        return result;
+        return this.GetFloating();
       }
     }
 
@@ -427,8 +405,7 @@ using Borland.Delphi;
       [MethodImplAttribute(MethodImplOptions.NoInlining)]
       [return: Borland.Delphi.TAliasType(typeof(TWinControl.ControlFactory))]
       get { 
-        TWinControl.ControlFactory result = this.GetFloatingDockSiteClass();
-        return result;
+        return this.GetFloatingDockSiteClass();
       }
       [MethodImplAttribute(MethodImplOptions.NoInlining)]
       [param: Borland.Delphi.TAliasType(typeof(TWinControl.ControlFactory))]
@@ -444,8 +421,7 @@ using Borland.Delphi;
     public TWinControl HostDockSite {
       [MethodImplAttribute(MethodImplOptions.NoInlining)]
       get {
-        TWinControl result = this.hostDockSiteValue;
-        return result;
+        return this.hostDockSiteValue;
       }
       [MethodImplAttribute(MethodImplOptions.NoInlining)]
       set {
@@ -460,8 +436,7 @@ using Borland.Delphi;
     public int LRDockWidth {
       [MethodImplAttribute(MethodImplOptions.NoInlining)]
       get { 
-        int result = this.GetDockedWidth();
-        return result;
+        return this.GetDockedWidth();
       }
       [MethodImplAttribute(MethodImplOptions.NoInlining)]
       set {
@@ -476,8 +451,7 @@ using Borland.Delphi;
     public bool ShowHint {
       [MethodImplAttribute(MethodImplOptions.NoInlining)]
       get {
-        bool result = this.ShowHintEnabled;
-        return result;
+        return this.ShowHintEnabled;
       }
       [MethodImplAttribute(MethodImplOptions.NoInlining)]
       set {
@@ -487,8 +461,7 @@ using Borland.Delphi;
 
     [MethodImplAttribute(MethodImplOptions.NoInlining)]
     public bool stored_ShowHint() {
-      bool result = this.ShouldStoreShowHint();
-      return result;
+      return this.ShouldStoreShowHint();
     }
 
     [Browsable(false)]
@@ -498,8 +471,7 @@ using Borland.Delphi;
     public int TBDockHeight {
       [MethodImplAttribute(MethodImplOptions.NoInlining)]
       get { 
-        int result = this.GetDockedHeight();
-        return result;
+        return this.GetDockedHeight();
       }
       [MethodImplAttribute(MethodImplOptions.NoInlining)]
       set {
@@ -514,8 +486,7 @@ using Borland.Delphi;
     public int UndockHeight {
       [MethodImplAttribute(MethodImplOptions.NoInlining)]
       get {
-        int result = this.GetDockHeight();
-        return result;
+        return this.GetDockHeight();
       }
       [MethodImplAttribute(MethodImplOptions.NoInlining)]
       set {
@@ -530,8 +501,7 @@ using Borland.Delphi;
     public int UndockWidth {
       [MethodImplAttribute(MethodImplOptions.NoInlining)]
       get { 
-        int result = this.GetDockWidth();
-        return result;
+        return this.GetDockWidth();
       }
       [MethodImplAttribute(MethodImplOptions.NoInlining)]
       set {
@@ -546,8 +516,7 @@ using Borland.Delphi;
     public bool Visible {
       [MethodImplAttribute(MethodImplOptions.NoInlining)]
       get {
-        bool result = this.IsVisible;
-        return result;
+        return this.IsVisible;
       }
       [MethodImplAttribute(MethodImplOptions.NoInlining)]
       set {
@@ -557,8 +526,7 @@ using Borland.Delphi;
 
     [MethodImplAttribute(MethodImplOptions.NoInlining)]
     public bool stored_Visible() {
-      bool result = this.ShouldStoreVisible();
-      return result;
+      return this.ShouldStoreVisible();
     }
 
     /// <summary>
@@ -567,8 +535,7 @@ using Borland.Delphi;
     /// </summary>
     [MethodImplAttribute(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
     public TWndMethod get_WindowProc() {
-      TWndMethod result = this.windowProc;
-      return result;
+      return this.windowProc;
     }
 
     [MethodImplAttribute(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -598,8 +565,7 @@ using Borland.Delphi;
     public TColor Color {
       [MethodImplAttribute(MethodImplOptions.NoInlining)]
       get {
-        TColor result = this.ColorStorage;
-        return result;
+        return this.ColorStorage;
       }
       [MethodImplAttribute(MethodImplOptions.NoInlining)]
       set {
@@ -609,8 +575,7 @@ using Borland.Delphi;
 
     [MethodImplAttribute(MethodImplOptions.NoInlining)] 
     public bool stored_Color() {
-      bool result = this.ShouldStoreColor();
-      return result;
+      return this.ShouldStoreColor();
     }
     
     [Browsable(false)]
@@ -620,8 +585,7 @@ using Borland.Delphi;
     public TFont Font {
       [MethodImplAttribute(MethodImplOptions.NoInlining)]
       get {
-        TFont result = this.GetFont();
-        return result;
+        return this.GetFont();
       }
       [MethodImplAttribute(MethodImplOptions.NoInlining)]
       set {
@@ -631,8 +595,7 @@ using Borland.Delphi;
 
     [MethodImplAttribute(MethodImplOptions.NoInlining)]
     public bool stored_Font() {
-      bool result = this.ShouldStoreFont();
-      return result;
+      return this.ShouldStoreFont();
     }
 
     [System.ComponentModel.Browsable(true)]
@@ -643,8 +606,7 @@ using Borland.Delphi;
     public bool AlignWithMargins {
       [MethodImplAttribute(MethodImplOptions.NoInlining)]
       get {
-        bool result = this.IsAlignWithMargins();
-        return result;
+        return this.IsAlignWithMargins();
       }
       [MethodImplAttribute(MethodImplOptions.NoInlining)]
       set {
@@ -663,8 +625,7 @@ using Borland.Delphi;
     public int Left {
       [MethodImplAttribute(MethodImplOptions.NoInlining)] 
       get {
-        int result = this.boundsLeft;
-        return result;
+        return this.boundsLeft;
       }
 
       [MethodImplAttribute(MethodImplOptions.NoInlining)]
@@ -680,8 +641,7 @@ using Borland.Delphi;
     public int Top {
       [MethodImplAttribute(MethodImplOptions.NoInlining)] 
       get {
-        int result = this.boundsTop;
-        return result;
+        return this.boundsTop;
       }
 
       [MethodImplAttribute(MethodImplOptions.NoInlining)] 
@@ -697,8 +657,7 @@ using Borland.Delphi;
     public int Width {
       [MethodImplAttribute(MethodImplOptions.NoInlining)]
       get {
-        int result = this.boundsWidth;
-        return result;
+        return this.boundsWidth;
       }
       // Width is written through SetExplicitWidth, unlike Left, Top and Height, which use SetLeft,
       // SetTop and SetHeight.
@@ -715,8 +674,7 @@ using Borland.Delphi;
     public int Height {
       [MethodImplAttribute(MethodImplOptions.NoInlining)] 
       get {
-        int result = this.boundsHeight;
-        return result;
+        return this.boundsHeight;
       }
       [MethodImplAttribute(MethodImplOptions.NoInlining)] 
       set {
@@ -731,8 +689,7 @@ using Borland.Delphi;
     public TCursor Cursor {
       [MethodImplAttribute(MethodImplOptions.NoInlining)] 
       get {
-        TCursor result = this.CursorValue;
-        return result;
+        return this.CursorValue;
       }
       [MethodImplAttribute(MethodImplOptions.NoInlining)] 
       set {
@@ -747,8 +704,7 @@ using Borland.Delphi;
     public string Hint {
       [MethodImplAttribute(MethodImplOptions.NoInlining)] 
       get {
-        string result = this.HintText;
-        return result;
+        return this.HintText;
       }
       [MethodImplAttribute(MethodImplOptions.NoInlining)] 
       set {
@@ -758,16 +714,14 @@ using Borland.Delphi;
 
     [MethodImplAttribute(MethodImplOptions.NoInlining)]
     public bool stored_Hint() {
-      bool result = this.ShouldStoreHint();
-      return result;
+      return this.ShouldStoreHint();
     }
 
     [System.ComponentModel.DefaultValue((short)1), System.ComponentModel.Browsable(true)]
     public THelpType HelpType {
       [MethodImplAttribute(MethodImplOptions.NoInlining)] 
       get {
-        THelpType result = this.HelpTypeValue;
-        return result;
+        return this.HelpTypeValue;
       }
       [MethodImplAttribute(MethodImplOptions.NoInlining)] 
       set {
@@ -782,8 +736,7 @@ using Borland.Delphi;
     public string HelpKeyword {
       [MethodImplAttribute(MethodImplOptions.NoInlining)] 
       get {
-        string result = this.HelpKeywordValue;
-        return result;
+        return this.HelpKeywordValue;
       }
       [MethodImplAttribute(MethodImplOptions.NoInlining)]
       [param: In]
@@ -794,8 +747,7 @@ using Borland.Delphi;
 
     [MethodImplAttribute(MethodImplOptions.NoInlining)]
     public bool stored_HelpKeyword() {
-      bool result = this.ShouldStoreHelpContext();
-      return result;
+      return this.ShouldStoreHelpContext();
     }
 
     [System.ComponentModel.DefaultValue(0), System.ComponentModel.Browsable(true)]
@@ -805,8 +757,7 @@ using Borland.Delphi;
     public THelpContext HelpContext {
       [MethodImplAttribute(MethodImplOptions.NoInlining)] 
       get {
-        THelpContext result = this.HelpContextValue;
-        return result;
+        return this.HelpContextValue;
       }
       [MethodImplAttribute(MethodImplOptions.NoInlining)]
       [param: In]
@@ -817,8 +768,7 @@ using Borland.Delphi;
 
     [MethodImplAttribute(MethodImplOptions.NoInlining)]
     public bool stored_HelpContext() {
-      bool result = this.ShouldStoreHelpContext();
-      return result;
+      return this.ShouldStoreHelpContext();
     }
 
     [System.ComponentModel.Browsable(true)]
@@ -828,8 +778,7 @@ using Borland.Delphi;
     public TMargins Margins {
       [MethodImplAttribute(MethodImplOptions.NoInlining)] 
       get {
-        TMargins result = this.MarginsStorage;
-        return result;
+        return this.MarginsStorage;
       }
 
       [MethodImplAttribute(MethodImplOptions.NoInlining)]
@@ -851,8 +800,7 @@ using Borland.Delphi;
     public string Name {
       [MethodImplAttribute(MethodImplOptions.NoInlining)][return: TComponentName()]
       get {
-        string result = this.GetName();
-        return result;
+        return this.GetName();
       }
       [MethodImplAttribute(MethodImplOptions.NoInlining)][param: In, TComponentName]
       set {
@@ -882,8 +830,7 @@ using Borland.Delphi;
     public object Tag {
       [MethodImplAttribute(MethodImplOptions.NoInlining)][return: Variant()]
       get {
-        object result = this.GetTag();
-        return result;
+        return this.GetTag();
       }
       [MethodImplAttribute(MethodImplOptions.NoInlining)]
       [param: Variant()]
@@ -919,36 +866,31 @@ using Borland.Delphi;
 
     [MethodImplAttribute(MethodImplOptions.NoInlining)]
     protected internal virtual System.ComponentModel.Component GetChildOwner() {
-      System.ComponentModel.Component result = TComponentHelper.GetChildOwner(this);
-      return result;
+      return TComponentHelper.GetChildOwner(this);
     }
 
     /// <summary>
     /// Forwards to the virtual method so that overrides in descendants apply through the interface.
     /// </summary>
     System.ComponentModel.Component IVclComponent.GetChildOwner() {
-      System.ComponentModel.Component result = this.GetChildOwner();
-      return result;
+      return this.GetChildOwner();
     }
 
     [MethodImplAttribute(MethodImplOptions.NoInlining)]
     protected internal virtual System.ComponentModel.Component GetChildParent() {
-      System.ComponentModel.Component result = TComponentHelper.GetChildParent(this);
-      return result;
+      return TComponentHelper.GetChildParent(this);
     }
 
     /// <summary>
     /// Forwards to the virtual method so that overrides in descendants apply through the interface.
     /// </summary>
     System.ComponentModel.Component IVclComponent.GetChildParent() {
-      System.ComponentModel.Component result = this.GetChildParent();
-      return result;
+      return this.GetChildParent();
     }
 
     [MethodImplAttribute(MethodImplOptions.NoInlining)]
     protected internal virtual System.MarshalByRefObject GetOwner() {
-      System.MarshalByRefObject result = TComponentHelper.GetOwner(this);
-      return result;
+      return TComponentHelper.GetOwner(this);
     }
 
     /// <summary>
@@ -956,8 +898,7 @@ using Borland.Delphi;
     /// IPersistentComponent.
     /// </summary>
     System.MarshalByRefObject IPersistentComponent.GetOwner() {
-      System.MarshalByRefObject result = this.GetOwner();
-      return result;
+      return this.GetOwner();
     }
 
     [MethodImplAttribute(MethodImplOptions.NoInlining)]

@@ -315,8 +315,7 @@ namespace Borland.Vcl {
     [MethodImpl(MethodImplOptions.NoInlining)]
     [return: Borland.Delphi.TAliasType(typeof(TControlActionLink.ActionLinkClass))]
     protected internal virtual TControlActionLink.ActionLinkClass GetActionLinkClass() {
-      TControlActionLink.ActionLinkClass Result = TControlActionLink.ActionLinkClass.Instance;
-      return Result;
+      return TControlActionLink.ActionLinkClass.Instance;
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected internal virtual Borland.Vcl.TPoint GetClientOrigin() {
@@ -393,8 +392,7 @@ namespace Borland.Vcl {
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected internal virtual bool GetEnabled() {
-      bool Result = isDockedFlag;
-      return Result;
+      return isDockedFlag;
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected internal virtual bool GetFloating() {
@@ -407,27 +405,23 @@ namespace Borland.Vcl {
     [MethodImpl(MethodImplOptions.NoInlining)]
     [return: Borland.Delphi.TAliasType(typeof(TWinControl.ControlFactory))]
     protected internal virtual TWinControl.ControlFactory GetFloatingDockSiteClass() {
-      TWinControl.ControlFactory Result = FloatingDockSiteClassValue;
-      return Result;
+      return FloatingDockSiteClassValue;
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     [return: THandle]
     protected internal virtual IntPtr GetPalette() {
-      IntPtr Result = IntPtr.Zero;
-      return Result;
+      return IntPtr.Zero;
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected internal virtual Borland.Vcl.TPopupMenu GetPopupMenu() {
-      Borland.Vcl.TPopupMenu Result = popupMenuObject;
-      return Result;
+      return popupMenuObject;
     }
     Borland.Vcl.TPopupMenu IControl.GetPopupMenu() {
       return this.GetPopupMenu();
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected internal Borland.Vcl.TDragMode GetDragMode() {
-      Borland.Vcl.TDragMode Result = dragModeValue;
-      return Result;
+      return dragModeValue;
     }
     Borland.Vcl.TDragMode IControl.GetDragMode() {
       return this.GetDragMode();

@@ -385,8 +385,7 @@ namespace Borland.Vcl
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal bool IsAlignWithMargins() {
-			bool result = (ControlStyleValue & TControlStyle.csAlignWithMargins) != 0;
-			return result;
+			return (ControlStyleValue & TControlStyle.csAlignWithMargins) != 0;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -402,14 +401,12 @@ namespace Borland.Vcl
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal int GetClientBottom() {
-			int result = ClientRect.Bottom;
-			return result;
+			return ClientRect.Bottom;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal int GetClientRight() {
-			int result = ClientRect.Right;
-			return result;
+			return ClientRect.Right;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -431,8 +428,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[UIPermissionAttribute(SecurityAction.LinkDemand, Window=UIPermissionWindow.AllWindows)]
 		internal bool GetMouseCapture() {
-			bool result = Object.Equals(Borland.Vcl.Units.Controls.GetCaptureControl(), this);
-			return result;
+			return Object.Equals(Borland.Vcl.Units.Controls.GetCaptureControl(), this);
 		}
 
 		bool IControl.GetMouseCapture() {
@@ -517,70 +513,59 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal bool HasCustomAnchors() {
 			// True when the anchors differ from the default ones for the current Align.
-			bool result = !(Anchors == Borland.Vcl.Units.Controls.AnchorAlign[(int)Align]);
-			return result;
+			return !(Anchors == Borland.Vcl.Units.Controls.AnchorAlign[(int)Align]);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal bool ShouldStoreBiDiMode() {
 			// The property is streamed only when it is not taken from the parent.
-			bool result = !ParentBiDiMode;
-			return result;
+			return !ParentBiDiMode;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal bool ShouldStoreCaption() {
 			// The caption is streamed only when a linked action does not supply it.
-			bool result = !(ActionLink != null && ActionLink.IsCaptionLinked());
-			return result;
+			return !(ActionLink != null && ActionLink.IsCaptionLinked());
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal bool ShouldStoreColor() {
-			bool result = !ParentColor;
-			return result;
+			return !ParentColor;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal bool ShouldStoreEnabled() {
-			bool result = !(ActionLink != null && ActionLink.IsEnabledLinked());
-			return result;
+			return !(ActionLink != null && ActionLink.IsEnabledLinked());
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal bool ShouldStoreFont() {
-			bool result = !(ParentFont || DesktopFont);
-			return result;
+			return !(ParentFont || DesktopFont);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal bool ShouldStoreHint() {
-			bool result = !(ActionLink != null && ActionLink.IsHintLinked());
-			return result;
+			return !(ActionLink != null && ActionLink.IsHintLinked());
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal bool ShouldStoreHelpContext() {
-			bool result = !(ActionLink != null && ActionLink.IsHelpContextLinked());
-			return result;
+			return !(ActionLink != null && ActionLink.IsHelpContextLinked());
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal bool ShouldStoreOnExecute() {
-			bool result = !(ActionLink != null && ActionLink.IsOnExecuteLinked());
-			return result;
+			return !(ActionLink != null && ActionLink.IsOnExecuteLinked());
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal bool ShouldStoreShowHint() {
-			bool result = !ParentShowHint;
-			return result;
+			return !ParentShowHint;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal bool ShouldStoreVisible() {
-			bool result = !(ActionLink != null && ActionLink.IsVisibleLinked());
-			return result;
+			return !(ActionLink != null && ActionLink.IsVisibleLinked());
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

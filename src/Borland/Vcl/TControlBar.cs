@@ -23,8 +23,7 @@ namespace Borland.Vcl {
             // the same marker.
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                TAlign a = base.Align;
-                return a;
+                return base.Align;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
@@ -42,8 +41,7 @@ namespace Borland.Vcl {
         public TAnchors Anchors {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                TAnchors a = base.Anchors;
-                return a;
+                return base.Anchors;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
@@ -56,8 +54,7 @@ namespace Borland.Vcl {
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public bool stored_Anchors() {
-            bool a = base.stored_Anchors();
-            return a;
+            return base.stored_Anchors();
         }
         /// <summary>
         /// Like the other bool properties here, AutoDock gives its default as a short constant, not
@@ -68,8 +65,7 @@ namespace Borland.Vcl {
         public bool AutoDock {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                bool a = base.AutoDock;
-                return a;
+                return base.AutoDock;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
@@ -85,8 +81,7 @@ namespace Borland.Vcl {
         public bool AutoDrag {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                bool a = base.AutoDrag;
-                return a;
+                return base.AutoDrag;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
@@ -102,8 +97,7 @@ namespace Borland.Vcl {
         public bool AutoSize {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                bool a = base.AutoSize;
-                return a;
+                return base.AutoSize;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
@@ -119,8 +113,7 @@ namespace Borland.Vcl {
         public TBevelEdges BevelEdges {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                TBevelEdges a = base.BevelEdges;
-                return a;
+                return base.BevelEdges;
             }
             // In on a by-value parameter is metadata only. The value is still handed to the base
             // exactly as received.
@@ -139,8 +132,7 @@ namespace Borland.Vcl {
         public TBevelCut BevelInner {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                TBevelCut a = base.BevelInner;
-                return a;
+                return base.BevelInner;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             [param: System.Runtime.InteropServices.In]
@@ -153,8 +145,7 @@ namespace Borland.Vcl {
         public TBevelCut BevelOuter {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                TBevelCut a = base.BevelOuter;
-                return a;
+                return base.BevelOuter;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             [param: System.Runtime.InteropServices.In]
@@ -171,8 +162,7 @@ namespace Borland.Vcl {
         public TBevelKind BevelKind {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                TBevelKind a = base.BevelKind;
-                return a;
+                return base.BevelKind;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             [param: System.Runtime.InteropServices.In]
@@ -189,8 +179,7 @@ namespace Borland.Vcl {
         public TBevelWidth BevelWidth {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                TBevelWidth a = base.BevelWidth;
-                return a;
+                return base.BevelWidth;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             [param: System.Runtime.InteropServices.In]
@@ -207,8 +196,7 @@ namespace Borland.Vcl {
         public TBorderWidth BorderWidth {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                TBorderWidth a = base.BorderWidth;
-                return a;
+                return base.BorderWidth;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
@@ -223,8 +211,7 @@ namespace Borland.Vcl {
         public TColor Color {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                TColor a = base.Color;
-                return a;
+                return base.Color;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
@@ -237,8 +224,7 @@ namespace Borland.Vcl {
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public bool stored_Color() {
-            bool a = base.stored_Color();
-            return a;
+            return base.stored_Color();
         }
         /// <summary>
         /// Constraints has no DefaultValue. The getter returns whatever object the base holds, and
@@ -248,8 +234,7 @@ namespace Borland.Vcl {
         public TSizeConstraints Constraints {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                TSizeConstraints a = base.Constraints;
-                return a;
+                return base.Constraints;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             [param: System.Runtime.InteropServices.In]
@@ -266,8 +251,7 @@ namespace Borland.Vcl {
         public TCornerEdge CornerEdge {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                TCornerEdge a = base.CornerEdge;
-                return a;
+                return base.CornerEdge;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
@@ -283,8 +267,7 @@ namespace Borland.Vcl {
         public bool DockSite {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                bool a = base.DockSite;
-                return a;
+                return base.DockSite;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
@@ -300,8 +283,7 @@ namespace Borland.Vcl {
         public TCursor DragCursor {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                TCursor a = base.DragCursor;
-                return a;
+                return base.DragCursor;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
@@ -317,8 +299,7 @@ namespace Borland.Vcl {
         public TDragKind DragKind {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                TDragKind a = base.DragKind;
-                return a;
+                return base.DragKind;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
@@ -330,8 +311,7 @@ namespace Borland.Vcl {
         public TDragMode DragMode {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                TDragMode a = base.DragMode;
-                return a;
+                return base.DragMode;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
@@ -347,8 +327,7 @@ namespace Borland.Vcl {
         public TBandDrawingStyle DrawingStyle {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                TBandDrawingStyle a = base.DrawingStyle;
-                return a;
+                return base.DrawingStyle;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             [param: System.Runtime.InteropServices.In]
@@ -365,8 +344,7 @@ namespace Borland.Vcl {
         public bool Enabled {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                bool a = base.Enabled;
-                return a;
+                return base.Enabled;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
@@ -378,8 +356,7 @@ namespace Borland.Vcl {
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public bool stored_Enabled() {
-            bool a = base.stored_Enabled();
-            return a;
+            return base.stored_Enabled();
         }
         /// <summary>
         /// The gradient properties only forward to the base. How direction and the two colors
@@ -390,8 +367,7 @@ namespace Borland.Vcl {
         public TGradientDirection GradientDirection {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                TGradientDirection a = base.GradientDirection;
-                return a;
+                return base.GradientDirection;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
@@ -406,8 +382,7 @@ namespace Borland.Vcl {
         public TColor GradientEndColor {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                TColor a = base.GradientEndColor;
-                return a;
+                return base.GradientEndColor;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
@@ -419,8 +394,7 @@ namespace Borland.Vcl {
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public bool stored_GradientEndColor() {
-            bool a = base.stored_GradientEndColor();
-            return a;
+            return base.stored_GradientEndColor();
         }
         /// <summary>
         /// This default is an int constant, not a short like most others here. It must equal the
@@ -431,8 +405,7 @@ namespace Borland.Vcl {
         public TColor GradientStartColor {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                TColor a = base.GradientStartColor;
-                return a;
+                return base.GradientStartColor;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
@@ -449,8 +422,7 @@ namespace Borland.Vcl {
         public bool ParentBackground {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                bool a = base.ParentBackground;
-                return a;
+                return base.ParentBackground;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
@@ -465,8 +437,7 @@ namespace Borland.Vcl {
         public bool ParentColor {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                bool a = base.ParentColor;
-                return a;
+                return base.ParentColor;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
@@ -481,8 +452,7 @@ namespace Borland.Vcl {
         public bool ParentCtl3D {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                bool a = base.ParentCtl3D;
-                return a;
+                return base.ParentCtl3D;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
@@ -497,8 +467,7 @@ namespace Borland.Vcl {
         public bool ParentFont {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                bool a = base.ParentFont;
-                return a;
+                return base.ParentFont;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
@@ -513,8 +482,7 @@ namespace Borland.Vcl {
         public bool ParentShowHint {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                bool a = base.ParentShowHint;
-                return a;
+                return base.ParentShowHint;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
@@ -529,8 +497,7 @@ namespace Borland.Vcl {
         public TPicture Picture {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                TPicture a = base.Picture;
-                return a;
+                return base.Picture;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             [param: System.Runtime.InteropServices.In]
@@ -546,8 +513,7 @@ namespace Borland.Vcl {
         public TPopupMenu PopupMenu {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                TPopupMenu a = base.PopupMenu;
-                return a;
+                return base.PopupMenu;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
@@ -563,8 +529,7 @@ namespace Borland.Vcl {
         public TRowSize RowSize {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                TRowSize a = base.RowSize;
-                return a;
+                return base.RowSize;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
@@ -579,8 +544,7 @@ namespace Borland.Vcl {
         public bool RowSnap {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                bool a = base.RowSnap;
-                return a;
+                return base.RowSnap;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
@@ -594,8 +558,7 @@ namespace Borland.Vcl {
         public bool ShowHint {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                bool a = base.ShowHint;
-                return a;
+                return base.ShowHint;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
@@ -607,8 +570,7 @@ namespace Borland.Vcl {
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public bool stored_ShowHint() {
-            bool a = base.stored_ShowHint();
-            return a;
+            return base.stored_ShowHint();
         }
         /// <summary>
         /// The tab order default is a negative short constant, kept as given. The base assigns real
@@ -619,8 +581,7 @@ namespace Borland.Vcl {
         public TTabOrder TabOrder {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                TTabOrder a = base.TabOrder;
-                return a;
+                return base.TabOrder;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
@@ -636,8 +597,7 @@ namespace Borland.Vcl {
         public bool TabStop {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                bool a = base.TabStop;
-                return a;
+                return base.TabStop;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
@@ -652,8 +612,7 @@ namespace Borland.Vcl {
         public bool Visible {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                bool a = base.Visible;
-                return a;
+                return base.Visible;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
@@ -665,8 +624,7 @@ namespace Borland.Vcl {
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public bool stored_Visible() {
-            bool a = base.stored_Visible();
-            return a;
+            return base.stored_Visible();
         }
         /// <summary>
         /// Each event forwards add and remove to the base event. Handlers are kept and raised by
@@ -692,8 +650,7 @@ namespace Borland.Vcl {
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public TAlignInsertBeforeEvent get_OnAlignInsertBefore() {
-            TAlignInsertBeforeEvent a = base.get_OnAlignInsertBefore();
-            return a;
+            return base.get_OnAlignInsertBefore();
         }
         /// <summary>
         /// Hands one handler to the base in a single call. Whether it replaces or combines with
@@ -715,8 +672,7 @@ namespace Borland.Vcl {
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public TAlignPositionEvent get_OnAlignPosition() {
-            TAlignPositionEvent a = base.get_OnAlignPosition();
-            return a;
+            return base.get_OnAlignPosition();
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public void set_OnAlignPosition(TAlignPositionEvent Value) {
@@ -738,8 +694,7 @@ namespace Borland.Vcl {
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public TBandDragEvent get_OnBandDrag() {
-            TBandDragEvent a = base.get_OnBandDrag();
-            return a;
+            return base.get_OnBandDrag();
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public void set_OnBandDrag(TBandDragEvent Value) {
@@ -760,8 +715,7 @@ namespace Borland.Vcl {
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public TBandInfoEvent get_OnBandInfo() {
-            TBandInfoEvent a = base.get_OnBandInfo();
-            return a;
+            return base.get_OnBandInfo();
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public void set_OnBandInfo(TBandInfoEvent Value) {
@@ -783,8 +737,7 @@ namespace Borland.Vcl {
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public TBandMoveEvent get_OnBandMove() {
-            TBandMoveEvent a = base.get_OnBandMove();
-            return a;
+            return base.get_OnBandMove();
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public void set_OnBandMove(TBandMoveEvent Value) {
@@ -806,8 +759,7 @@ namespace Borland.Vcl {
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public TBandPaintEvent get_OnBandPaint() {
-            TBandPaintEvent a = base.get_OnBandPaint();
-            return a;
+            return base.get_OnBandPaint();
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public void set_OnBandPaint(TBandPaintEvent Value) {
@@ -829,8 +781,7 @@ namespace Borland.Vcl {
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public TBeginBandMoveEvent get_OnBeginBandMove() {
-            TBeginBandMoveEvent a = base.get_OnBeginBandMove();
-            return a;
+            return base.get_OnBeginBandMove();
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public void set_OnBeginBandMove(TBeginBandMoveEvent Value) {
@@ -848,8 +799,7 @@ namespace Borland.Vcl {
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public TEndBandMoveEvent get_OnEndBandMove() {
-            TEndBandMoveEvent a = base.get_OnEndBandMove();
-            return a;
+            return base.get_OnEndBandMove();
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public void set_OnEndBandMove(TEndBandMoveEvent Value) {
@@ -871,8 +821,7 @@ namespace Borland.Vcl {
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public TCanResizeEvent get_OnCanResize() {
-            TCanResizeEvent a = base.get_OnCanResize();
-            return a;
+            return base.get_OnCanResize();
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public void set_OnCanResize(TCanResizeEvent Value) {
@@ -894,8 +843,7 @@ namespace Borland.Vcl {
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public TNotifyEvent get_OnClick() {
-            TNotifyEvent a = base.get_OnClick();
-            return a;
+            return base.get_OnClick();
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public void set_OnClick(TNotifyEvent Value) {
@@ -907,8 +855,7 @@ namespace Borland.Vcl {
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public bool stored_OnClick() {
-            bool a = base.stored_OnClick();
-            return a;
+            return base.stored_OnClick();
         }
         /// <summary>
         /// Forwarded unchanged. The limits it reports come from the base.
@@ -925,8 +872,7 @@ namespace Borland.Vcl {
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public TConstrainedResizeEvent get_OnConstrainedResize() {
-            TConstrainedResizeEvent a = base.get_OnConstrainedResize();
-            return a;
+            return base.get_OnConstrainedResize();
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public void set_OnConstrainedResize(TConstrainedResizeEvent Value) {
@@ -947,8 +893,7 @@ namespace Borland.Vcl {
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public TContextPopupEvent get_OnContextPopup() {
-            TContextPopupEvent a = base.get_OnContextPopup();
-            return a;
+            return base.get_OnContextPopup();
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public void set_OnContextPopup(TContextPopupEvent Value) {
@@ -970,8 +915,7 @@ namespace Borland.Vcl {
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public TDockDropEvent get_OnDockDrop() {
-            TDockDropEvent a = base.get_OnDockDrop();
-            return a;
+            return base.get_OnDockDrop();
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public void set_OnDockDrop(TDockDropEvent Value) {
@@ -989,8 +933,7 @@ namespace Borland.Vcl {
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public TDockOverEvent get_OnDockOver() {
-            TDockOverEvent a = base.get_OnDockOver();
-            return a;
+            return base.get_OnDockOver();
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public void set_OnDockOver(TDockOverEvent Value) {
@@ -1011,8 +954,7 @@ namespace Borland.Vcl {
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public TNotifyEvent get_OnDblClick() {
-            TNotifyEvent a = base.get_OnDblClick();
-            return a;
+            return base.get_OnDblClick();
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public void set_OnDblClick(TNotifyEvent Value) {
@@ -1034,8 +976,7 @@ namespace Borland.Vcl {
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public TDragDropEvent get_OnDragDrop() {
-            TDragDropEvent a = base.get_OnDragDrop();
-            return a;
+            return base.get_OnDragDrop();
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public void set_OnDragDrop(TDragDropEvent Value) {
@@ -1053,8 +994,7 @@ namespace Borland.Vcl {
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public TDragOverEvent get_OnDragOver() {
-            TDragOverEvent a = base.get_OnDragOver();
-            return a;
+            return base.get_OnDragOver();
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public void set_OnDragOver(TDragOverEvent Value) {
@@ -1076,8 +1016,7 @@ namespace Borland.Vcl {
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public TEndDragEvent get_OnEndDock() {
-            TEndDragEvent a = base.get_OnEndDock();
-            return a;
+            return base.get_OnEndDock();
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public void set_OnEndDock(TEndDragEvent Value) {
@@ -1095,8 +1034,7 @@ namespace Borland.Vcl {
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public TEndDragEvent get_OnEndDrag() {
-            TEndDragEvent a = base.get_OnEndDrag();
-            return a;
+            return base.get_OnEndDrag();
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public void set_OnEndDrag(TEndDragEvent Value) {
@@ -1117,8 +1055,7 @@ namespace Borland.Vcl {
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public TNotifyEvent get_OnEnter() {
-            TNotifyEvent a = base.get_OnEnter();
-            return a;
+            return base.get_OnEnter();
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public void set_OnEnter(TNotifyEvent Value) {
@@ -1136,8 +1073,7 @@ namespace Borland.Vcl {
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public TNotifyEvent get_OnExit() {
-            TNotifyEvent a = base.get_OnExit();
-            return a;
+            return base.get_OnExit();
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public void set_OnExit(TNotifyEvent Value) {
@@ -1159,8 +1095,7 @@ namespace Borland.Vcl {
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public TGetSiteInfoEvent get_OnGetSiteInfo() {
-            TGetSiteInfoEvent a = base.get_OnGetSiteInfo();
-            return a;
+            return base.get_OnGetSiteInfo();
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public void set_OnGetSiteInfo(TGetSiteInfoEvent Value) {
@@ -1181,8 +1116,7 @@ namespace Borland.Vcl {
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public TMouseActivateEvent get_OnMouseActivate() {
-            TMouseActivateEvent a = base.get_OnMouseActivate();
-            return a;
+            return base.get_OnMouseActivate();
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public void set_OnMouseActivate(TMouseActivateEvent Value) {
@@ -1204,8 +1138,7 @@ namespace Borland.Vcl {
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public TMouseEvent get_OnMouseDown() {
-            TMouseEvent a = base.get_OnMouseDown();
-            return a;
+            return base.get_OnMouseDown();
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public void set_OnMouseDown(TMouseEvent Value) {
@@ -1223,8 +1156,7 @@ namespace Borland.Vcl {
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public TNotifyEvent get_OnMouseEnter() {
-            TNotifyEvent a = base.get_OnMouseEnter();
-            return a;
+            return base.get_OnMouseEnter();
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public void set_OnMouseEnter(TNotifyEvent Value) {
@@ -1242,8 +1174,7 @@ namespace Borland.Vcl {
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public TNotifyEvent get_OnMouseLeave() {
-            TNotifyEvent a = base.get_OnMouseLeave();
-            return a;
+            return base.get_OnMouseLeave();
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public void set_OnMouseLeave(TNotifyEvent Value) {
@@ -1261,8 +1192,7 @@ namespace Borland.Vcl {
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public TMouseMoveEvent get_OnMouseMove() {
-            TMouseMoveEvent a = base.get_OnMouseMove();
-            return a;
+            return base.get_OnMouseMove();
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public void set_OnMouseMove(TMouseMoveEvent Value) {
@@ -1280,8 +1210,7 @@ namespace Borland.Vcl {
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public TMouseEvent get_OnMouseUp() {
-            TMouseEvent a = base.get_OnMouseUp();
-            return a;
+            return base.get_OnMouseUp();
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public void set_OnMouseUp(TMouseEvent Value) {
@@ -1302,8 +1231,7 @@ namespace Borland.Vcl {
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public TNotifyEvent get_OnPaint() {
-            TNotifyEvent a = base.get_OnPaint();
-            return a;
+            return base.get_OnPaint();
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public void set_OnPaint(TNotifyEvent Value) {
@@ -1321,8 +1249,7 @@ namespace Borland.Vcl {
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public TNotifyEvent get_OnResize() {
-            TNotifyEvent a = base.get_OnResize();
-            return a;
+            return base.get_OnResize();
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public void set_OnResize(TNotifyEvent Value) {
@@ -1344,8 +1271,7 @@ namespace Borland.Vcl {
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public TStartDockEvent get_OnStartDock() {
-            TStartDockEvent a = base.get_OnStartDock();
-            return a;
+            return base.get_OnStartDock();
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public void set_OnStartDock(TStartDockEvent Value) {
@@ -1363,8 +1289,7 @@ namespace Borland.Vcl {
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public TStartDragEvent get_OnStartDrag() {
-            TStartDragEvent a = base.get_OnStartDrag();
-            return a;
+            return base.get_OnStartDrag();
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public void set_OnStartDrag(TStartDragEvent Value) {
@@ -1385,8 +1310,7 @@ namespace Borland.Vcl {
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public TUnDockEvent get_OnUnDock() {
-            TUnDockEvent a = base.get_OnUnDock();
-            return a;
+            return base.get_OnUnDock();
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public void set_OnUnDock(TUnDockEvent Value) {
@@ -1400,8 +1324,7 @@ namespace Borland.Vcl {
         public TCanvas Canvas {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                TCanvas a = base.Canvas;
-                return a;
+                return base.Canvas;
             }
         }
         /// <summary>

@@ -94,8 +94,7 @@ namespace Borland.Vcl
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal TControlItem GetItem(int Index)
 		{
-			TControlItem item = base.GetItem(Index) as TControlItem;
-			return item;
+			return base.GetItem(Index) as TControlItem;
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -159,8 +158,7 @@ namespace Borland.Vcl
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public TControlItem Add()
 		{
-			TControlItem item = base.Add() as TControlItem;
-			return item;
+			return base.Add() as TControlItem;
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -215,8 +213,7 @@ namespace Borland.Vcl
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public TCustomGridPanel Owner()
 		{
-			TCustomGridPanel owner = GetOwner() as TCustomGridPanel;
-			return owner;
+			return GetOwner() as TCustomGridPanel;
 		}
 
 		[global::System.Runtime.CompilerServices.IndexerName("Controls")]
@@ -226,8 +223,7 @@ namespace Borland.Vcl
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				TControl control = GetControl(AColumn, ARow);
-				return control;
+				return GetControl(AColumn, ARow);
 			}
 
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -242,16 +238,14 @@ namespace Borland.Vcl
 		[global::System.Runtime.CompilerServices.SpecialName()]
 		public TControlItem get_ControlItems(int AColumn, int ARow)
 		{
-			TControlItem item = GetControlItem(AColumn, ARow);
-			return item;
+			return GetControlItem(AColumn, ARow);
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::System.Runtime.CompilerServices.SpecialName()]
 		public TControlItem get_Items(int Index)
 		{
-			TControlItem item = GetItem(Index);
-			return item;
+			return GetItem(Index);
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

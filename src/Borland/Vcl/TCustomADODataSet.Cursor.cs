@@ -24,8 +24,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal override bool IsCursorOpen()
 		{
-			bool result = (RecordsetState & TObjectStates.stOpen) != 0;
-			return result;
+			return (RecordsetState & TObjectStates.stOpen) != 0;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -433,8 +432,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal virtual bool SetConnectionFlag(int Flag, bool Value)
 		{
-			bool result = Command.SetConnectionFlag(Flag, Value);
-			return result;
+			return Command.SetConnectionFlag(Flag, Value);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -758,8 +756,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				Borland.Vcl.TMasterDataLink result = masterLink;
-				return result;
+				return masterLink;
 			}
 		}
 
@@ -768,8 +765,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				TADOCommand result = CommandObject;
-				return result;
+				return CommandObject;
 			}
 		}
 
@@ -778,8 +774,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				string result = GetCommandText();
-				return result;
+				return GetCommandText();
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -795,8 +790,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				int result = GetCommandTimeout();
-				return result;
+				return GetCommandTimeout();
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -812,8 +806,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				TCommandType result = GetCommandType();
-				return result;
+				return GetCommandType();
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -829,8 +822,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				Borland.Vcl.TDataSource result = GetDataSource();
-				return result;
+				return GetDataSource();
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -846,8 +838,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				Borland.Vcl.TFieldDefs result = base.FieldDefs;
-				return result;
+				return base.FieldDefs;
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -860,8 +851,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal bool stored_FieldDefs()
 		{
-			bool result = FieldDefsStored;
-			return result;
+			return FieldDefsStored;
 		}
 
 		protected internal TIndexDefs IndexDefs
@@ -869,8 +859,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				TIndexDefs result = IndexDefsStore;
-				return result;
+				return IndexDefsStore;
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -885,8 +874,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				string result = GetIndexFieldNames();
-				return result;
+				return GetIndexFieldNames();
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -902,8 +890,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				string result = GetMasterFieldNames();
-				return result;
+				return GetMasterFieldNames();
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]

@@ -114,15 +114,13 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal TColor GetColorAt(int index)
         {
-            TColor color = (TColor)(Items.get_Objects(index));
-            return color;
+            return (TColor)(Items.get_Objects(index));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal string GetItemRect(int index)
         {
-            string name = (Items.get_Strings(index));
-            return name;
+            return (Items.get_Strings(index));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -506,8 +504,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TColorBoxStyle value = styleValue;
-                return value;
+                return styleValue;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -523,16 +520,14 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TColor color = GetColorAt(Index);
-                return color;
+                return GetColorAt(Index);
             }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public string get_ColorNames(int Index)
         {
-            string name = GetItemRect(Index);
-            return name;
+            return GetItemRect(Index);
         }
 
         [Browsable(false)]
@@ -541,8 +536,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TColor color = GetTopIndex();
-                return color;
+                return GetTopIndex();
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -557,8 +551,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TColor color = defaultColorValue;
-                return color;
+                return defaultColorValue;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -573,8 +566,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TColor color = noneColorValue;
-                return color;
+                return noneColorValue;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -607,8 +599,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public TLBGetColorsEvent get_OnGetColors()
         {
-            TLBGetColorsEvent handler = getColorsHandler;
-            return handler;
+            return getColorsHandler;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]

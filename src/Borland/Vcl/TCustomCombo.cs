@@ -655,8 +655,7 @@ namespace Borland.Vcl
 
     protected internal bool GetDroppedDown()
     {
-      bool result = ((int)NativeMethods.SendMessage(Handle, Messages.CB_GETDROPPEDSTATE, IntPtr.Zero, IntPtr.Zero)) != 0;
-      return result;
+      return ((int)NativeMethods.SendMessage(Handle, Messages.CB_GETDROPPEDSTATE, IntPtr.Zero, IntPtr.Zero)) != 0;
     }
 
     protected internal int GetSelLength()
@@ -839,8 +838,7 @@ namespace Borland.Vcl
     {
       get
       {
-        int result = FDropDownCount;
-        return result;
+        return FDropDownCount;
       }
       [param: In]
       set
@@ -855,8 +853,7 @@ namespace Borland.Vcl
       [return: THandle]
       get
       {
-        IntPtr pv_IntPtr = FEditHandle;
-        return pv_IntPtr;
+        return FEditHandle;
       }
     }
 
@@ -865,8 +862,7 @@ namespace Borland.Vcl
       [MethodImpl(MethodImplOptions.Synchronized)]
       get
       {
-        TFNWndProc pv_TFNWndProc = GetEditInstance();
-        return pv_TFNWndProc;
+        return GetEditInstance();
       }
     }
 
@@ -875,8 +871,7 @@ namespace Borland.Vcl
       [MethodImpl(MethodImplOptions.Synchronized)]
       get
       {
-        TFNWndProc pv_TFNWndProc = GetListInstance();
-        return pv_TFNWndProc;
+        return GetListInstance();
       }
     }
 
@@ -884,8 +879,7 @@ namespace Borland.Vcl
     {
       get
       {
-        int result = GetItemCount();
-        return result;
+        return GetItemCount();
       }
     }
 
@@ -893,8 +887,7 @@ namespace Borland.Vcl
     {
       get
       {
-        int result = GetItemHt();
-        return result;
+        return GetItemHt();
       }
       set
       {
@@ -908,8 +901,7 @@ namespace Borland.Vcl
       [return: THandle]
       get
       {
-        IntPtr pv_IntPtr = FListHandle;
-        return pv_IntPtr;
+        return FListHandle;
       }
     }
 
@@ -917,8 +909,7 @@ namespace Borland.Vcl
     {
       get
       {
-        int result = FMaxLength;
-        return result;
+        return FMaxLength;
       }
       set
       {
@@ -930,8 +921,7 @@ namespace Borland.Vcl
     {
       get
       {
-        bool result = base.ParentColor;
-        return result;
+        return base.ParentColor;
       }
       set
       {
@@ -942,8 +932,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.Synchronized)]
     protected internal TNotifyEvent get_OnChange()
     {
-      TNotifyEvent pv_TNotifyEvent = FOnChange;
-      return pv_TNotifyEvent;
+      return FOnChange;
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
@@ -970,8 +959,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.Synchronized)]
     protected internal TNotifyEvent get_OnDropDown()
     {
-      TNotifyEvent pv_TNotifyEvent = FOnDropDown;
-      return pv_TNotifyEvent;
+      return FOnDropDown;
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
@@ -998,8 +986,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.Synchronized)]
     protected internal TNotifyEvent get_OnSelect()
     {
-      TNotifyEvent pv_TNotifyEvent = FOnSelect;
-      return pv_TNotifyEvent;
+      return FOnSelect;
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
@@ -1026,8 +1013,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.Synchronized)]
     protected internal TNotifyEvent get_OnCloseUp()
     {
-      TNotifyEvent pv_TNotifyEvent = FOnCloseUp;
-      return pv_TNotifyEvent;
+      return FOnCloseUp;
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
@@ -1173,8 +1159,7 @@ namespace Borland.Vcl
 
     public override int GetCount()
     {
-      int result = GetItemCount();
-      return result;
+      return GetItemCount();
     }
 
     public override void SelectAll()
@@ -1188,8 +1173,7 @@ namespace Borland.Vcl
     {
       get
       {
-        TCanvas result = FCanvas;
-        return result;
+        return FCanvas;
       }
     }
 
@@ -1198,8 +1182,7 @@ namespace Borland.Vcl
     {
       get
       {
-        bool result = GetDroppedDown();
-        return result;
+        return GetDroppedDown();
       }
       set
       {
@@ -1212,8 +1195,7 @@ namespace Borland.Vcl
     {
       get
       {
-        TStrings result = FItems;
-        return result;
+        return FItems;
       }
       [param: In]
       set
@@ -1227,8 +1209,7 @@ namespace Borland.Vcl
     {
       get
       {
-        int result = GetSelLength();
-        return result;
+        return GetSelLength();
       }
       set
       {
@@ -1241,8 +1222,7 @@ namespace Borland.Vcl
     {
       get
       {
-        int result = GetSelStart();
-        return result;
+        return GetSelStart();
       }
       set
       {
@@ -1255,8 +1235,7 @@ namespace Borland.Vcl
     {
       get
       {
-        bool result = base.TabStop;
-        return result;
+        return base.TabStop;
       }
       set
       {
@@ -1293,8 +1272,7 @@ namespace Borland.Vcl
       /// </summary>
       public override object CreateInstance(System.ComponentModel.Component AOwner)
       {
-        object result = null;
-        return result;
+        return null;
       }
     }
 

@@ -77,8 +77,7 @@ namespace Borland.Vcl {
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal virtual bool GetConnected() {
-			bool Result = false;
-			return Result;
+			return false;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -245,8 +244,7 @@ namespace Borland.Vcl {
 		protected internal bool StreamedConnected {
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get {
-				bool Result = streamedConnected;
-				return Result;
+				return streamedConnected;
 			}
 
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -339,8 +337,7 @@ namespace Borland.Vcl {
 		public bool Connected {
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get {
-				bool Result = GetConnected();
-				return Result;
+				return GetConnected();
 			}
 
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -358,8 +355,7 @@ namespace Borland.Vcl {
 		public TDataSet this[int Index] {
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get {
-				TDataSet Result = GetDataSet(Index);
-				return Result;
+				return GetDataSet(Index);
 			}
 
 		}
@@ -368,8 +364,7 @@ namespace Borland.Vcl {
 		public int DataSetCount {
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get {
-				int Result = GetDataSetCount();
-				return Result;
+				return GetDataSetCount();
 			}
 
 		}
@@ -378,8 +373,7 @@ namespace Borland.Vcl {
 		public bool LoginPrompt {
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get {
-				bool Result = loginPrompt;
-				return Result;
+				return loginPrompt;
 			}
 
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -394,8 +388,7 @@ namespace Borland.Vcl {
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public Borland.Vcl.TNotifyEvent get_AfterConnect() {
-			Borland.Vcl.TNotifyEvent Result = afterConnectHandler;
-			return Result;
+			return afterConnectHandler;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -424,8 +417,7 @@ namespace Borland.Vcl {
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public Borland.Vcl.TNotifyEvent get_BeforeConnect() {
-			Borland.Vcl.TNotifyEvent Result = beforeConnectHandler;
-			return Result;
+			return beforeConnectHandler;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -449,8 +441,7 @@ namespace Borland.Vcl {
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public Borland.Vcl.TNotifyEvent get_AfterDisconnect() {
-			Borland.Vcl.TNotifyEvent Result = afterDisconnectHandler;
-			return Result;
+			return afterDisconnectHandler;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -474,8 +465,7 @@ namespace Borland.Vcl {
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public Borland.Vcl.TNotifyEvent get_BeforeDisconnect() {
-			Borland.Vcl.TNotifyEvent Result = beforeDisconnectHandler;
-			return Result;
+			return beforeDisconnectHandler;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -499,8 +489,7 @@ namespace Borland.Vcl {
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public Borland.Vcl.TLoginEvent get_OnLogin() {
-			Borland.Vcl.TLoginEvent Result = loginHandler;
-			return Result;
+			return loginHandler;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -532,8 +521,7 @@ namespace Borland.Vcl {
 		[System.Runtime.CompilerServices.SpecialName]
 		[return: TComponentName()]
 		public string get_Name() {
-			string Result = GetName();
-			return Result;
+			return GetName();
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -568,8 +556,7 @@ namespace Borland.Vcl {
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			[return: Variant()]
 			get {
-				object Result = GetTag();
-				return Result;
+				return GetTag();
 			}
 
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -1237,8 +1237,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal bool stored_GradientEndColor()
 		{
-			bool stored = HasCustomGradientEndColor();
-			return stored;
+			return HasCustomGradientEndColor();
 		}
 		
 		protected internal TBandDrawingStyle DrawingStyle
@@ -1261,8 +1260,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				TPicture picture = BackPicture;
-				return picture;
+				return BackPicture;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -1330,8 +1328,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		protected internal TBandDragEvent get_OnBandDrag()
 		{
-			TBandDragEvent handler = BandDragHandler;
-			return handler;
+			return BandDragHandler;
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1361,8 +1358,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		protected internal TBandInfoEvent get_OnBandInfo()
 		{
-			TBandInfoEvent handler = BandInfoHandler;
-			return handler;
+			return BandInfoHandler;
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1392,8 +1388,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		protected internal TBandMoveEvent get_OnBandMove()
 		{
-			TBandMoveEvent handler = BandMoveHandler;
-			return handler;
+			return BandMoveHandler;
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1423,8 +1418,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		protected internal TBandPaintEvent get_OnBandPaint()
 		{
-			TBandPaintEvent handler = BandPaintHandler;
-			return handler;
+			return BandPaintHandler;
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1454,8 +1448,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		protected internal TBeginBandMoveEvent get_OnBeginBandMove()
 		{
-			TBeginBandMoveEvent handler = BeginBandMoveHandler;
-			return handler;
+			return BeginBandMoveHandler;
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1485,8 +1478,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		protected internal TEndBandMoveEvent get_OnEndBandMove()
 		{
-			TEndBandMoveEvent handler = EndBandMoveHandler;
-			return handler;
+			return EndBandMoveHandler;
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1516,8 +1508,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		protected internal TNotifyEvent get_OnPaint()
 		{
-			TNotifyEvent handler = PaintHandler;
-			return handler;
+			return PaintHandler;
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]

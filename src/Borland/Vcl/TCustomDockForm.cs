@@ -282,8 +282,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				bool result = base.AutoScroll;
-				return result;
+				return base.AutoScroll;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -304,8 +303,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				TFormBorderStyle result = base.BorderStyle;
-				return result;
+				return base.BorderStyle;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -326,8 +324,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				TFormStyle result = base.FormStyle;
-				return result;
+				return base.FormStyle;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -348,8 +345,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				int result = base.PixelsPerInch;
-				return result;
+				return base.PixelsPerInch;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set

@@ -410,8 +410,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal TFormStyle GetFormStyle()
 		{
-			TFormStyle result = currentFormStyle;
-			return result;
+			return currentFormStyle;
 		}
 
 

@@ -322,8 +322,7 @@ namespace Borland.Vcl
 			// Reading Handle creates the native list if there is none, so even read-only callers
 			// that use Handle can allocate it.
 			this.HandleNeeded();
-			global::System.IntPtr Result = (global::System.IntPtr)this.imageListHandle;
-			return Result;
+			return (global::System.IntPtr)this.imageListHandle;
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

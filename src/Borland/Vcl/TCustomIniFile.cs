@@ -45,8 +45,7 @@ namespace Borland.Vcl
             this.ReadSection(@Section, local_Strings);
             // This only checks that ReadSection returned entries, so a section with no keys counts
             // as absent.
-            bool local_Result = (local_Strings.Count > 0);
-            return local_Result;
+            return (local_Strings.Count > 0);
         }
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -379,8 +378,7 @@ namespace Borland.Vcl
             Borland.Vcl.TStrings local_Strings = new Borland.Vcl.TStringList();
             this.ReadSection(@Section, local_Strings);
             // IndexOf on a default TStringList matches without regard to case.
-            bool local_Result = (local_Strings.IndexOf(@Ident) > -1);
-            return local_Result;
+            return (local_Strings.IndexOf(@Ident) > -1);
         }
         
         /// <summary>

@@ -249,8 +249,7 @@ public class TCustomListBox
     return Result;
   }
   [MethodImpl(MethodImplOptions.NoInlining)]internal Integer GetTopIndex() {
-    Integer Result = (Integer)(long)NativeMethods.SendMessage(Handle, 398u, System.IntPtr.Zero, System.IntPtr.Zero);
-    return Result;
+    return (Integer)(long)NativeMethods.SendMessage(Handle, 398u, System.IntPtr.Zero, System.IntPtr.Zero);
   }
   /// <summary>
   /// Virtual styles answer text requests from OnData and copy the text into the caller's buffer at
@@ -679,8 +678,7 @@ public class TCustomListBox
   }
   #endregion 
   [MethodImpl(MethodImplOptions.NoInlining)]internal Integer GetScrollWidth() {
-    Integer Result = (Integer)(long)NativeMethods.SendMessage(Handle, 403u, System.IntPtr.Zero, System.IntPtr.Zero);
-    return Result;
+    return (Integer)(long)NativeMethods.SendMessage(Handle, 403u, System.IntPtr.Zero, System.IntPtr.Zero);
   }
   [MethodImpl(MethodImplOptions.NoInlining)]internal void SetScrollWidth( [In] Int32 Value) {
     if (Value != ScrollWidth) {

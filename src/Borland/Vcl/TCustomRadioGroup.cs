@@ -27,8 +27,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal TRadioButton GetButton(int index)
         {
-            TRadioButton button = this.buttons[index] as TRadioButton;
-            return button;
+            return this.buttons[index] as TRadioButton;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -296,8 +295,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal virtual bool CanModify()
         {
-            bool result = true;
-            return result;
+            return true;
         }
 
         protected internal int Columns
@@ -390,8 +388,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TRadioButton button = this.GetButton(Index);
-                return button;
+                return this.GetButton(Index);
             }
         }
 

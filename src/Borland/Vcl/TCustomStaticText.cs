@@ -257,8 +257,7 @@ namespace Borland.Vcl
 		internal bool IsTransparent() {
             // The constructor's style set leaves out csOpaque, so a new instance starts out
             // transparent.
-            bool result = (ControlStyle & TControlStyle.csOpaque) == 0;
-            return result;
+            return (ControlStyle & TControlStyle.csOpaque) == 0;
         } // IsTransparent
 
 		#endregion /// <summary> ::: (193) Property checkers ::: </summary>
@@ -325,8 +324,7 @@ namespace Borland.Vcl
 		///	<seealso cref='TAlignment'>TAlignment</seealso>
 		protected internal TAlignment Alignment { 
 			get { 
-				TAlignment result = textAlignment; 
-				return result; 
+				return textAlignment; 
 			} 
 			// getter{} 
 
@@ -347,8 +345,7 @@ namespace Borland.Vcl
 		/// </remarks>
 		protected internal bool AutoSize { 
 			get { 
-				bool result = autoSize; 
-				return result; 
+				return autoSize; 
 			} 
 			// getter{} 
 
@@ -364,8 +361,7 @@ namespace Borland.Vcl
 		///	<seealso cref='TStaticBorderStyle'>TStaticBorderStyle</seealso>
 		protected internal TStaticBorderStyle BorderStyle { 
 			get { 
-				TStaticBorderStyle result = borderStyle; 
-				return result; 
+				return borderStyle; 
 			} 
 			// getter{} 
 
@@ -394,8 +390,7 @@ namespace Borland.Vcl
 		/// </remarks>
 		protected internal TWinControl FocusControl { 
 			get { 
-				TWinControl result = focusControl; 
-				return result; 
+				return focusControl; 
 			} 
 			// getter{} 
 
@@ -419,8 +414,7 @@ namespace Borland.Vcl
 		/// </remarks>
 		protected internal bool ShowAccelChar { 
 			get { 
-				bool result = showAccelChar; 
-				return result; 
+				return showAccelChar; 
 			} 
 			// getter{} 
 
@@ -441,8 +435,7 @@ namespace Borland.Vcl
 		/// </remarks>
 		protected internal bool Transparent { 
 			get { 
-				bool result = IsTransparent(); 
-				return result; 
+				return IsTransparent(); 
 			} 
 			// getter{} 
 

@@ -642,8 +642,7 @@ namespace Borland.Vcl {
         public virtual bool Execute([THandle] IntPtr ParentWnd) {
             // Clears the result of any earlier run before the dialog is shown again.
             this.ModalResultValue = 0;
-            bool Result = this.DoExecute(ParentWnd);
-            return Result;
+            return this.DoExecute(ParentWnd);
         }
         
         /// <summary>
@@ -653,8 +652,7 @@ namespace Borland.Vcl {
         public TTaskDialogButtonItem Button {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                TTaskDialogButtonItem Result = this.ClickedButton;
-                return Result;
+                return this.ClickedButton;
             }
             set {
                 this.ClickedButton = value;
@@ -668,8 +666,7 @@ namespace Borland.Vcl {
         public TTaskDialogButtons Buttons {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                TTaskDialogButtons Result = this.ButtonList;
-                return Result;
+                return this.ButtonList;
             }
             
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -685,8 +682,7 @@ namespace Borland.Vcl {
         public String Caption {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                String Result = this.CaptionText;
-                return Result;
+                return this.CaptionText;
             }
             // The value is only stored. Unlike Text or Title, nothing is sent to an open dialog.
             set {
@@ -701,8 +697,7 @@ namespace Borland.Vcl {
         public TTaskDialogCommonButtons CommonButtons {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                TTaskDialogCommonButtons Result = this.CommonButtonsValue;
-                return Result;
+                return this.CommonButtonsValue;
             }
             // The value is only stored; nothing is sent to an open dialog.
             set {
@@ -717,8 +712,7 @@ namespace Borland.Vcl {
         public TIcon CustomFooterIcon {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                TIcon Result = this.FooterIconImage;
-                return Result;
+                return this.FooterIconImage;
             }
             
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -734,8 +728,7 @@ namespace Borland.Vcl {
         public TIcon CustomMainIcon {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                TIcon Result = this.MainIconImage;
-                return Result;
+                return this.MainIconImage;
             }
             
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -751,8 +744,7 @@ namespace Borland.Vcl {
         public TTaskDialogCommonButton DefaultButton {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                TTaskDialogCommonButton Result = this.DefaultButtonValue;
-                return Result;
+                return this.DefaultButtonValue;
             }
             // The value is only stored; nothing is sent to an open dialog.
             set {
@@ -767,8 +759,7 @@ namespace Borland.Vcl {
         public String VerificationText {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                String Result = this.VerificationValue;
-                return Result;
+                return this.VerificationValue;
             }
             // The value is only stored; nothing is sent to an open dialog.
             set {
@@ -783,8 +774,7 @@ namespace Borland.Vcl {
         public String ExpandButtonCaption {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                String Result = this.ExpandButtonText;
-                return Result;
+                return this.ExpandButtonText;
             }
             // The value is only stored; nothing is sent to an open dialog.
             set {
@@ -800,8 +790,7 @@ namespace Borland.Vcl {
             // Read-only. It changes only through the expand-button notification.
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                bool Result = this.ExpandedState;
-                return Result;
+                return this.ExpandedState;
             }
         }
         
@@ -812,8 +801,7 @@ namespace Borland.Vcl {
         public String ExpandedText {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                String Result = this.ExpandedTextValue;
-                return Result;
+                return this.ExpandedTextValue;
             }
             
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -829,8 +817,7 @@ namespace Borland.Vcl {
         public TTaskDialogFlags Flags {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                TTaskDialogFlags Result = this.FlagsValue;
-                return Result;
+                return this.FlagsValue;
             }
             
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -846,8 +833,7 @@ namespace Borland.Vcl {
         public TTaskDialogIcon FooterIcon {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                TTaskDialogIcon Result = this.FooterIconValue;
-                return Result;
+                return this.FooterIconValue;
             }
             
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -863,8 +849,7 @@ namespace Borland.Vcl {
         public String FooterText {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                String Result = this.FooterTextValue;
-                return Result;
+                return this.FooterTextValue;
             }
             
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -883,8 +868,7 @@ namespace Borland.Vcl {
             [return: THandle]
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                IntPtr Result = this.WindowHandle;
-                return Result;
+                return this.WindowHandle;
             }
         }
         
@@ -895,8 +879,7 @@ namespace Borland.Vcl {
         public int HelpContext {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                int Result = this.HelpContextId;
-                return Result;
+                return this.HelpContextId;
             }
             // Zero disables the help lookup in DoOnHelp.
             set {
@@ -911,8 +894,7 @@ namespace Borland.Vcl {
         public TTaskDialogIcon MainIcon {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                TTaskDialogIcon Result = this.MainIconValue;
-                return Result;
+                return this.MainIconValue;
             }
             
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -928,8 +910,7 @@ namespace Borland.Vcl {
         public TModalResult ModalResult {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                TModalResult Result = this.ModalResultValue;
-                return Result;
+                return this.ModalResultValue;
             }
             set {
                 this.ModalResultValue = value;
@@ -943,8 +924,7 @@ namespace Borland.Vcl {
         public TTaskDialogProgressBar ProgressBar {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                TTaskDialogProgressBar Result = this.ProgressBarValue;
-                return Result;
+                return this.ProgressBarValue;
             }
             set {
                 this.ProgressBarValue = value;
@@ -959,8 +939,7 @@ namespace Borland.Vcl {
             // Read-only. It is set when a radio button click is reported.
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                TTaskDialogRadioButtonItem Result = this.SelectedRadioButton;
-                return Result;
+                return this.SelectedRadioButton;
             }
         }
         
@@ -971,8 +950,7 @@ namespace Borland.Vcl {
         public TTaskDialogButtons RadioButtons {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                TTaskDialogButtons Result = this.RadioButtonList;
-                return Result;
+                return this.RadioButtonList;
             }
             
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -988,8 +966,7 @@ namespace Borland.Vcl {
         public String Text {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                String Result = this.TextValue;
-                return Result;
+                return this.TextValue;
             }
             
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -1005,8 +982,7 @@ namespace Borland.Vcl {
         public String Title {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                String Result = this.TitleValue;
-                return Result;
+                return this.TitleValue;
             }
             
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -1023,8 +999,7 @@ namespace Borland.Vcl {
             // Read-only. It is set when a hyperlink click is reported.
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                String Result = this.UrlValue;
-                return Result;
+                return this.UrlValue;
             }
         }
         
@@ -1034,8 +1009,7 @@ namespace Borland.Vcl {
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public TTaskDlgClickEvent get_OnButtonClicked() {
-            TTaskDlgClickEvent Result = this.ButtonClickedHandler;
-            return Result;
+            return this.ButtonClickedHandler;
         }
         
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1064,8 +1038,7 @@ namespace Borland.Vcl {
         
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public TNotifyEvent get_OnDialogConstructed() {
-            TNotifyEvent Result = this.FOnDialogConstructed;
-            return Result;
+            return this.FOnDialogConstructed;
         }
         
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1094,8 +1067,7 @@ namespace Borland.Vcl {
         
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public TNotifyEvent get_OnDialogCreated() {
-            TNotifyEvent Result = this.DialogCreatedHandler;
-            return Result;
+            return this.DialogCreatedHandler;
         }
         
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1122,8 +1094,7 @@ namespace Borland.Vcl {
         
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public TNotifyEvent get_OnDialogDestroyed() {
-            TNotifyEvent Result = this.DialogDestroyedHandler;
-            return Result;
+            return this.DialogDestroyedHandler;
         }
         
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1150,8 +1121,7 @@ namespace Borland.Vcl {
         
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public TNotifyEvent get_OnExpanded() {
-            TNotifyEvent Result = this.FOnExpanded;
-            return Result;
+            return this.FOnExpanded;
         }
         
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1178,8 +1148,7 @@ namespace Borland.Vcl {
         
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public TNotifyEvent get_OnHyperlinkClicked() {
-            TNotifyEvent Result = this.HyperlinkClickedHandler;
-            return Result;
+            return this.HyperlinkClickedHandler;
         }
         
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1206,8 +1175,7 @@ namespace Borland.Vcl {
         
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public TNotifyEvent get_OnNavigated() {
-            TNotifyEvent Result = this.NavigatedHandler;
-            return Result;
+            return this.NavigatedHandler;
         }
         
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1234,8 +1202,7 @@ namespace Borland.Vcl {
         
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public TNotifyEvent get_OnRadioButtonClicked() {
-            TNotifyEvent Result = this.RadioButtonClickedHandler;
-            return Result;
+            return this.RadioButtonClickedHandler;
         }
         
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1262,8 +1229,7 @@ namespace Borland.Vcl {
         
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public TTaskDlgTimerEvent get_OnTimer() {
-            TTaskDlgTimerEvent Result = this.TimerHandler;
-            return Result;
+            return this.TimerHandler;
         }
         
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1290,8 +1256,7 @@ namespace Borland.Vcl {
         
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public TNotifyEvent get_OnVerificationClicked() {
-            TNotifyEvent Result = this.VerificationClickedHandler;
-            return Result;
+            return this.VerificationClickedHandler;
         }
         
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1331,8 +1296,7 @@ namespace Borland.Vcl {
         [SpecialName]
         [return: TComponentName]
         public string get_Name() {
-            string Result = this.GetName();
-            return Result;
+            return this.GetName();
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -1370,8 +1334,7 @@ namespace Borland.Vcl {
             [MethodImpl(MethodImplOptions.NoInlining)]
             [return: Variant]
             get {
-                object Result = this.GetTag();
-                return Result;
+                return this.GetTag();
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             [param: Variant]

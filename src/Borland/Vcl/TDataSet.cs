@@ -46,8 +46,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             public virtual object CreateNestedDataSetInstance(System.ComponentModel.Component AOwner)
             {
-                object _result_ = null;
-                return _result_;
+                return null;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -341,8 +340,7 @@ namespace Borland.Vcl
         internal bool IsStateActive()
         {
             // dsOpening counts as inactive.
-            bool _result_ = State != TDataSetState.dsInactive && State != TDataSetState.dsOpening;
-            return _result_;
+            return State != TDataSetState.dsInactive && State != TDataSetState.dsOpening;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -364,8 +362,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal int GetFieldCount()
         {
-            int _result_ = fieldStore.Count;
-            return _result_;
+            return fieldStore.Count;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -403,8 +400,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal bool GetFound()
         {
-            bool _result_ = foundFlag;
-            return _result_;
+            return foundFlag;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -414,8 +410,7 @@ namespace Borland.Vcl
             {
                 nestedDataSetList = new TObjectList(false);
             }
-            TObjectList _result_ = nestedDataSetList;
-            return _result_;
+            return nestedDataSetList;
         }
 
         /// <summary>
@@ -623,8 +618,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal virtual string PSGetCommandText()
         {
-            string _result_ = "";
-            return _result_;
+            return "";
         }
         string IProviderSupport.PSGetCommandText()
         {
@@ -634,8 +628,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal virtual TPSCommandType PSGetCommandType()
         {
-            TPSCommandType _result_ = TPSCommandType.ctUnknown;
-            return _result_;
+            return TPSCommandType.ctUnknown;
         }
         TPSCommandType IProviderSupport.PSGetCommandType()
         {
@@ -645,8 +638,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal virtual TIndexDef PSGetDefaultOrder()
         {
-            TIndexDef _result_ = null;
-            return _result_;
+            return null;
         }
         TIndexDef IProviderSupport.PSGetDefaultOrder()
         {
@@ -683,8 +675,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal virtual TParams PSGetParams()
         {
-            TParams _result_ = null;
-            return _result_;
+            return null;
         }
         TParams IProviderSupport.PSGetParams()
         {
@@ -694,8 +685,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal virtual string PSGetQuoteChar()
         {
-            string _result_ = "";
-            return _result_;
+            return "";
         }
         string IProviderSupport.PSGetQuoteChar()
         {
@@ -705,8 +695,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal virtual string PSGetTableName()
         {
-            string _result_ = "";
-            return _result_;
+            return "";
         }
         string IProviderSupport.PSGetTableName()
         {
@@ -716,8 +705,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal virtual TIndexDefs PSGetIndexDefs(TIndexOptions IndexTypes)
         {
-            TIndexDefs _result_ = null;
-            return _result_;
+            return null;
         }
         TIndexDefs IProviderSupport.PSGetIndexDefs(TIndexOptions IndexTypes)
         {
@@ -728,8 +716,7 @@ namespace Borland.Vcl
         protected internal virtual EUpdateError PSGetUpdateException(Exception E, EUpdateError Prev)
         {
             // Wraps E. The error code comes from Prev, or 0 when there is none.
-            EUpdateError _result_ = new EUpdateError(E.Message, "", 1, (Prev != null ? Prev.ErrorCode : 0), E);
-            return _result_;
+            return new EUpdateError(E.Message, "", 1, (Prev != null ? Prev.ErrorCode : 0), E);
         }
         EUpdateError IProviderSupport.PSGetUpdateException(Exception E, EUpdateError Prev)
         {
@@ -739,8 +726,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal virtual bool PSInTransaction()
         {
-            bool _result_ = false;
-            return _result_;
+            return false;
         }
         bool IProviderSupport.PSInTransaction()
         {
@@ -750,8 +736,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal virtual bool PSIsSQLBased()
         {
-            bool _result_ = false;
-            return _result_;
+            return false;
         }
         bool IProviderSupport.PSIsSQLBased()
         {
@@ -761,8 +746,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal virtual bool PSIsSQLSupported()
         {
-            bool _result_ = false;
-            return _result_;
+            return false;
         }
         bool IProviderSupport.PSIsSQLSupported()
         {
@@ -808,8 +792,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal virtual bool PSUpdateRecord(TUpdateKind UpdateKind, TDataSet Delta)
         {
-            bool _result_ = false;
-            return _result_;
+            return false;
         }
         bool IProviderSupport.PSUpdateRecord(TUpdateKind UpdateKind, TDataSet Delta)
         {
@@ -1594,15 +1577,13 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal TField FieldByNumber(int FieldNo)
         {
-            TField _result_ = fieldStore.FieldByNumber(FieldNo);
-            return _result_;
+            return fieldStore.FieldByNumber(FieldNo);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal virtual bool FindRecord(bool Restart, bool GoForward)
         {
-            bool _result_ = false;
-            return _result_;
+            return false;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -1618,15 +1599,13 @@ namespace Borland.Vcl
         [return: Variant]
         protected internal virtual object GetAggregateValue(TField Field)
         {
-            object _result_ = Variants.Null();
-            return _result_;
+            return Variants.Null();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal virtual int GetAggRecordCount(TGroupPosInd Grp)
         {
-            int _result_ = 0;
-            return _result_;
+            return 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -1707,23 +1686,20 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal virtual bool GetCanModify()
         {
-            bool _result_ = true;
-            return _result_;
+            return true;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal virtual TDataSource GetDataSource()
         {
-            TDataSource _result_ = null;
-            return _result_;
+            return null;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [return: Borland.Delphi.TAliasType(typeof(TField.FieldClassType))]
         protected internal virtual TField.FieldClassType GetFieldClass(TFieldType FieldType)
         {
-            TField.FieldClassType _result_ = Db.DefaultFieldClasses[(int)FieldType];
-            return _result_;
+            return Db.DefaultFieldClasses[(int)FieldType];
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -1777,8 +1753,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal virtual bool GetIsIndexField(TField Field)
         {
-            bool _result_ = false;
-            return _result_;
+            return false;
         }
 
         /// <summary>
@@ -1976,15 +1951,13 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal virtual int GetRecordCount()
         {
-            int _result_ = -1;
-            return _result_;
+            return -1;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal virtual int GetRecNo()
         {
-            int _result_ = -1;
-            return _result_;
+            return -1;
         }
 
         /// <summary>
@@ -2614,8 +2587,7 @@ namespace Borland.Vcl
         protected internal nint TempBuffer()
         {
             // The spare slot just past the buffered records.
-            nint _result_ = recordBuffers[bufferedRecordCount];
-            return _result_;
+            return recordBuffers[bufferedRecordCount];
         }
 
         /// <summary>
@@ -2662,8 +2634,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                int _result_ = currentBufferIndex;
-                return _result_;
+                return currentBufferIndex;
             }
         }
 
@@ -2675,8 +2646,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                int _result_ = cursorRecordIndex;
-                return _result_;
+                return cursorRecordIndex;
             }
         }
 
@@ -2685,8 +2655,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                int _result_ = blobFieldTally;
-                return _result_;
+                return blobFieldTally;
             }
         }
 
@@ -2695,8 +2664,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                int _result_ = bookmarkLength;
-                return _result_;
+                return bookmarkLength;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -2711,8 +2679,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                nint _result_ = GetBufferAt(Index);
-                return _result_;
+                return GetBufferAt(Index);
             }
         }
 
@@ -2721,8 +2688,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                int _result_ = bufferSlots;
-                return _result_;
+                return bufferSlots;
             }
         }
 
@@ -2731,8 +2697,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                nint _result_ = calcBufferHandle;
-                return _result_;
+                return calcBufferHandle;
             }
         }
 
@@ -2741,8 +2706,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                int _result_ = calcFieldsBytes;
-                return _result_;
+                return calcFieldsBytes;
             }
         }
 
@@ -2751,8 +2715,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TCheckConstraints _result_ = constraintStore;
-                return _result_;
+                return constraintStore;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -2766,8 +2729,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                int _result_ = fieldNumberBase;
-                return _result_;
+                return fieldNumberBase;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -2781,8 +2743,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                bool _result_ = internalCalcPending;
-                return _result_;
+                return internalCalcPending;
             }
         }
 
@@ -2791,8 +2752,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TObjectList _result_ = GetNestedDataSetList();
-                return _result_;
+                return GetNestedDataSetList();
             }
         }
 
@@ -2803,8 +2763,7 @@ namespace Borland.Vcl
             [return: Borland.Delphi.TAliasType(typeof(TDataSet.DataSetClassRef))]
             get
             {
-                TDataSet.DataSetClassRef _result_ = nestedClassRef;
-                return _result_;
+                return nestedClassRef;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             [param: Borland.Delphi.TAliasType(typeof(TDataSet.DataSetClassRef))]
@@ -2819,8 +2778,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                object _result_ = reservedValue;
-                return _result_;
+                return reservedValue;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -2849,8 +2807,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal virtual TBookmarkFlag GetBookmarkFlag(nint Buffer)
         {
-            TBookmarkFlag _result_ = TBookmarkFlag.bfCurrent;
-            return _result_;
+            return TBookmarkFlag.bfCurrent;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -3125,8 +3082,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual bool BookmarkValid([In] nint Bookmark)
         {
-            bool _result_ = false;
-            return _result_;
+            return false;
         }
 
         /// <summary>
@@ -3222,15 +3178,13 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool ControlsDisabled()
         {
-            bool _result_ = disableCount != 0;
-            return _result_;
+            return disableCount != 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual int CompareBookmarks([In] nint Bookmark1, [In] nint Bookmark2)
         {
-            int _result_ = 0;
-            return _result_;
+            return 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -3261,8 +3215,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual TStream CreateBlobStream(TField Field, TBlobStreamMode Mode)
         {
-            TStream _result_ = null;
-            return _result_;
+            return null;
         }
 
         /// <summary>
@@ -3407,15 +3360,13 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool FindFirst()
         {
-            bool _result_ = FindRecord(true, true);
-            return _result_;
+            return FindRecord(true, true);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool FindLast()
         {
-            bool _result_ = FindRecord(true, false);
-            return _result_;
+            return FindRecord(true, false);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -3429,8 +3380,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool FindPrior()
         {
-            bool _result_ = FindRecord(false, false);
-            return _result_;
+            return FindRecord(false, false);
         }
 
         /// <summary>
@@ -3526,8 +3476,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual bool GetCurrentRecord(nint Buffer)
         {
-            bool _result_ = false;
-            return _result_;
+            return false;
         }
 
         /// <summary>
@@ -3592,15 +3541,13 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual bool GetFieldData(TField Field, nint Buffer)
         {
-            bool _result_ = false;
-            return _result_;
+            return false;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual bool GetFieldData(int FieldNo, nint Buffer)
         {
-            bool _result_ = GetFieldData(FieldByNumber(FieldNo), Buffer);
-            return _result_;
+            return GetFieldData(FieldByNumber(FieldNo), Buffer);
         }
 
         /// <summary>
@@ -3647,8 +3594,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual bool GetFieldData(int FieldNo, [Variant] out object Buffer)
         {
-            bool _result_ = GetFieldData(FieldByNumber(FieldNo), out Buffer);
-            return _result_;
+            return GetFieldData(FieldByNumber(FieldNo), out Buffer);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -3762,8 +3708,7 @@ namespace Borland.Vcl
         public bool IsEmpty()
         {
             // After ClearBuffers both values are 0, so a cleared data set counts as empty.
-            bool _result_ = currentBufferIndex >= bufferedRecordCount;
-            return _result_;
+            return currentBufferIndex >= bufferedRecordCount;
         }
 
         /// <summary>
@@ -3794,8 +3739,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual bool IsSequenced()
         {
-            bool _result_ = true;
-            return _result_;
+            return true;
         }
 
         /// <summary>
@@ -3826,16 +3770,14 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual bool Locate([In] string KeyFields, [In][Variant] object KeyValues, TLocateOptions Options)
         {
-            bool _result_ = false;
-            return _result_;
+            return false;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [return: Variant]
         public virtual object Lookup([In] string KeyFields, [In][Variant] object KeyValues, [In] string ResultFields)
         {
-            object _result_ = VariantHelper.op_Implicit(false);
-            return _result_;
+            return VariantHelper.op_Implicit(false);
         }
 
         /// <summary>
@@ -4191,8 +4133,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual TUpdateStatus UpdateStatus()
         {
-            TUpdateStatus _result_ = TUpdateStatus.usUnmodified;
-            return _result_;
+            return TUpdateStatus.usUnmodified;
         }
 
         [Browsable(false)]
@@ -4201,8 +4142,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TFields _result_ = aggregateFieldStore;
-                return _result_;
+                return aggregateFieldStore;
             }
         }
 
@@ -4212,8 +4152,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                bool _result_ = atBofFlag;
-                return _result_;
+                return atBofFlag;
             }
         }
 
@@ -4223,8 +4162,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                string _result_ = GetBookmarkStr();
-                return _result_;
+                return GetBookmarkStr();
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             [param: In]
@@ -4240,8 +4178,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                bool _result_ = GetCanModify();
-                return _result_;
+                return GetCanModify();
             }
         }
 
@@ -4251,8 +4188,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TDataSetField _result_ = parentDataSetField;
-                return _result_;
+                return parentDataSetField;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             [param: In]
@@ -4268,8 +4204,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TDataSource _result_ = GetDataSource();
-                return _result_;
+                return GetDataSource();
             }
         }
 
@@ -4279,8 +4214,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                bool _result_ = defaultFieldsFlag;
-                return _result_;
+                return defaultFieldsFlag;
             }
         }
 
@@ -4290,8 +4224,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TDataSetDesigner _result_ = dataSetDesigner;
-                return _result_;
+                return dataSetDesigner;
             }
         }
 
@@ -4301,8 +4234,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                bool _result_ = atEofFlag;
-                return _result_;
+                return atEofFlag;
             }
         }
 
@@ -4312,8 +4244,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                int _result_ = blockReadLimit;
-                return _result_;
+                return blockReadLimit;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -4328,8 +4259,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                int _result_ = GetFieldCount();
-                return _result_;
+                return GetFieldCount();
             }
         }
 
@@ -4339,8 +4269,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TFieldDefs _result_ = fieldDefStore;
-                return _result_;
+                return fieldDefStore;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -4355,8 +4284,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TFieldDefList _result_ = fieldDefListStore;
-                return _result_;
+                return fieldDefListStore;
             }
         }
 
@@ -4366,8 +4294,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TFields _result_ = fieldStore;
-                return _result_;
+                return fieldStore;
             }
         }
 
@@ -4377,8 +4304,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TFieldList _result_ = fieldListStore;
-                return _result_;
+                return fieldListStore;
             }
         }
 
@@ -4387,8 +4313,7 @@ namespace Borland.Vcl
         [return: Variant]
         public object get_FieldValues([In] string FieldName)
         {
-            object _result_ = ReadFieldValues(FieldName);
-            return _result_;
+            return ReadFieldValues(FieldName);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -4404,8 +4329,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                bool _result_ = GetFound();
-                return _result_;
+                return GetFound();
             }
         }
 
@@ -4415,8 +4339,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                bool _result_ = uniDirectionalFlag;
-                return _result_;
+                return uniDirectionalFlag;
             }
         }
 
@@ -4426,8 +4349,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                bool _result_ = isManagedFlag;
-                return _result_;
+                return isManagedFlag;
             }
         }
 
@@ -4437,8 +4359,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                bool _result_ = modifiedFlag;
-                return _result_;
+                return modifiedFlag;
             }
         }
 
@@ -4448,8 +4369,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                bool _result_ = objectViewFlag;
-                return _result_;
+                return objectViewFlag;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             [param: In]
@@ -4465,8 +4385,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                int _result_ = GetRecordCount();
-                return _result_;
+                return GetRecordCount();
             }
         }
 
@@ -4476,8 +4395,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                int _result_ = GetRecNo();
-                return _result_;
+                return GetRecNo();
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -4492,8 +4410,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                ushort _result_ = GetRecordSize();
-                return _result_;
+                return GetRecordSize();
             }
         }
 
@@ -4503,8 +4420,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                bool _result_ = sparseArraysFlag;
-                return _result_;
+                return sparseArraysFlag;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -4519,8 +4435,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TDataSetState _result_ = stateValue;
-                return _result_;
+                return stateValue;
             }
         }
 
@@ -4530,8 +4445,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                string _result_ = filterExpression;
-                return _result_;
+                return filterExpression;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             [param: In]
@@ -4547,8 +4461,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                bool _result_ = filteredFlag;
-                return _result_;
+                return filteredFlag;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -4563,8 +4476,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TFilterOptions _result_ = filterOptionFlags;
-                return _result_;
+                return filterOptionFlags;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -4579,8 +4491,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                bool _result_ = IsStateActive();
-                return _result_;
+                return IsStateActive();
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -4595,8 +4506,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                bool _result_ = autoCalcFlag;
-                return _result_;
+                return autoCalcFlag;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -4608,8 +4518,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public TDataSetNotifyEvent get_BeforeOpen()
         {
-            TDataSetNotifyEvent _result_ = beforeOpenHandler;
-            return _result_;
+            return beforeOpenHandler;
         }
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public void set_BeforeOpen(TDataSetNotifyEvent Value)
@@ -4643,8 +4552,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public TDataSetNotifyEvent get_AfterOpen()
         {
-            TDataSetNotifyEvent _result_ = afterOpenHandler;
-            return _result_;
+            return afterOpenHandler;
         }
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public void set_AfterOpen(TDataSetNotifyEvent Value)
@@ -4673,8 +4581,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public TDataSetNotifyEvent get_BeforeClose()
         {
-            TDataSetNotifyEvent _result_ = beforeCloseHandler;
-            return _result_;
+            return beforeCloseHandler;
         }
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public void set_BeforeClose(TDataSetNotifyEvent Value)
@@ -4703,8 +4610,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public TDataSetNotifyEvent get_AfterClose()
         {
-            TDataSetNotifyEvent _result_ = afterCloseHandler;
-            return _result_;
+            return afterCloseHandler;
         }
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public void set_AfterClose(TDataSetNotifyEvent Value)
@@ -4733,8 +4639,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public TDataSetNotifyEvent get_BeforeInsert()
         {
-            TDataSetNotifyEvent _result_ = beforeInsertHandler;
-            return _result_;
+            return beforeInsertHandler;
         }
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public void set_BeforeInsert(TDataSetNotifyEvent Value)
@@ -4763,8 +4668,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public TDataSetNotifyEvent get_AfterInsert()
         {
-            TDataSetNotifyEvent _result_ = afterInsertHandler;
-            return _result_;
+            return afterInsertHandler;
         }
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public void set_AfterInsert(TDataSetNotifyEvent Value)
@@ -4793,8 +4697,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public TDataSetNotifyEvent get_BeforeEdit()
         {
-            TDataSetNotifyEvent _result_ = beforeEditHandler;
-            return _result_;
+            return beforeEditHandler;
         }
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public void set_BeforeEdit(TDataSetNotifyEvent Value)
@@ -4823,8 +4726,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public TDataSetNotifyEvent get_AfterEdit()
         {
-            TDataSetNotifyEvent _result_ = afterEditHandler;
-            return _result_;
+            return afterEditHandler;
         }
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public void set_AfterEdit(TDataSetNotifyEvent Value)
@@ -4853,8 +4755,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public TDataSetNotifyEvent get_BeforePost()
         {
-            TDataSetNotifyEvent _result_ = beforePostHandler;
-            return _result_;
+            return beforePostHandler;
         }
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public void set_BeforePost(TDataSetNotifyEvent Value)
@@ -4883,8 +4784,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public TDataSetNotifyEvent get_AfterPost()
         {
-            TDataSetNotifyEvent _result_ = afterPostHandler;
-            return _result_;
+            return afterPostHandler;
         }
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public void set_AfterPost(TDataSetNotifyEvent Value)
@@ -4913,8 +4813,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public TDataSetNotifyEvent get_BeforeCancel()
         {
-            TDataSetNotifyEvent _result_ = beforeCancelHandler;
-            return _result_;
+            return beforeCancelHandler;
         }
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public void set_BeforeCancel(TDataSetNotifyEvent Value)
@@ -4943,8 +4842,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public TDataSetNotifyEvent get_AfterCancel()
         {
-            TDataSetNotifyEvent _result_ = afterCancelHandler;
-            return _result_;
+            return afterCancelHandler;
         }
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public void set_AfterCancel(TDataSetNotifyEvent Value)
@@ -4973,8 +4871,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public TDataSetNotifyEvent get_BeforeDelete()
         {
-            TDataSetNotifyEvent _result_ = beforeDeleteHandler;
-            return _result_;
+            return beforeDeleteHandler;
         }
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public void set_BeforeDelete(TDataSetNotifyEvent Value)
@@ -5003,8 +4900,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public TDataSetNotifyEvent get_AfterDelete()
         {
-            TDataSetNotifyEvent _result_ = afterDeleteHandler;
-            return _result_;
+            return afterDeleteHandler;
         }
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public void set_AfterDelete(TDataSetNotifyEvent Value)
@@ -5033,8 +4929,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public TDataSetNotifyEvent get_BeforeScroll()
         {
-            TDataSetNotifyEvent _result_ = beforeScrollHandler;
-            return _result_;
+            return beforeScrollHandler;
         }
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public void set_BeforeScroll(TDataSetNotifyEvent Value)
@@ -5063,8 +4958,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public TDataSetNotifyEvent get_AfterScroll()
         {
-            TDataSetNotifyEvent _result_ = afterScrollHandler;
-            return _result_;
+            return afterScrollHandler;
         }
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public void set_AfterScroll(TDataSetNotifyEvent Value)
@@ -5093,8 +4987,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public TDataSetNotifyEvent get_BeforeRefresh()
         {
-            TDataSetNotifyEvent _result_ = beforeRefreshHandler;
-            return _result_;
+            return beforeRefreshHandler;
         }
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public void set_BeforeRefresh(TDataSetNotifyEvent Value)
@@ -5123,8 +5016,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public TDataSetNotifyEvent get_AfterRefresh()
         {
-            TDataSetNotifyEvent _result_ = afterRefreshHandler;
-            return _result_;
+            return afterRefreshHandler;
         }
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public void set_AfterRefresh(TDataSetNotifyEvent Value)
@@ -5153,8 +5045,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public TDataSetNotifyEvent get_OnCalcFields()
         {
-            TDataSetNotifyEvent _result_ = calcFieldsHandler;
-            return _result_;
+            return calcFieldsHandler;
         }
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public void set_OnCalcFields(TDataSetNotifyEvent Value)
@@ -5183,8 +5074,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public TDataSetErrorEvent get_OnDeleteError()
         {
-            TDataSetErrorEvent _result_ = deleteErrorHandler;
-            return _result_;
+            return deleteErrorHandler;
         }
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public void set_OnDeleteError(TDataSetErrorEvent Value)
@@ -5213,8 +5103,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public TDataSetErrorEvent get_OnEditError()
         {
-            TDataSetErrorEvent _result_ = editErrorHandler;
-            return _result_;
+            return editErrorHandler;
         }
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public void set_OnEditError(TDataSetErrorEvent Value)
@@ -5243,8 +5132,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public TFilterRecordEvent get_OnFilterRecord()
         {
-            TFilterRecordEvent _result_ = filterRecordHandler;
-            return _result_;
+            return filterRecordHandler;
         }
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public void set_OnFilterRecord([In] TFilterRecordEvent Value)
@@ -5275,8 +5163,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public TDataSetNotifyEvent get_OnNewRecord()
         {
-            TDataSetNotifyEvent _result_ = newRecordHandler;
-            return _result_;
+            return newRecordHandler;
         }
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public void set_OnNewRecord(TDataSetNotifyEvent Value)
@@ -5305,8 +5192,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public TDataSetErrorEvent get_OnPostError()
         {
-            TDataSetErrorEvent _result_ = postErrorHandler;
-            return _result_;
+            return postErrorHandler;
         }
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public void set_OnPostError(TDataSetErrorEvent Value)
@@ -5344,8 +5230,7 @@ namespace Borland.Vcl
         [return: TComponentName]
         public string get_Name()
         {
-            string _result_ = GetName();
-            return _result_;
+            return GetName();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -5376,8 +5261,7 @@ namespace Borland.Vcl
             [return: Variant]
             get
             {
-                object _result_ = GetTag();
-                return _result_;
+                return GetTag();
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             [param: Variant]

@@ -120,8 +120,7 @@ namespace Borland.Vcl
         {
             get
             {
-                TDataSet Result = ownerDataSet;
-                return Result;
+                return ownerDataSet;
             }
         }
 

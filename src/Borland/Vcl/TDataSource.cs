@@ -221,8 +221,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TObjectList Result = this.DataLinkList;
-                return Result;
+                return this.DataLinkList;
             }
         }
 
@@ -313,8 +312,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TDataSetState Result = this.CurrentState;
-                return Result;
+                return this.CurrentState;
             }
         }
 
@@ -324,8 +322,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                bool Result = this.autoEditEnabled;
-                return Result;
+                return this.autoEditEnabled;
             }
             // Only stores the flag. The flag is read when Edit is called.
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -341,8 +338,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TDataSet Result = this.LinkedDataSet;
-                return Result;
+                return this.LinkedDataSet;
             }
             // All assignments go through SetDataSet, including the cycle check.
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -358,8 +354,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                bool Result = this.isEnabled;
-                return Result;
+                return this.isEnabled;
             }
             // Goes through SetEnabled so that State and the links are updated immediately.
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -391,8 +386,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.Synchronized | MethodImplOptions.NoInlining)]
         public TNotifyEvent get_OnStateChange()
         {
-            TNotifyEvent Result = this.StateChangeHandler;
-            return Result;
+            return this.StateChangeHandler;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized | MethodImplOptions.NoInlining)]
@@ -419,8 +413,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.Synchronized | MethodImplOptions.NoInlining)]
         public TDataChangeEvent get_OnDataChange()
         {
-            TDataChangeEvent Result = this.DataChangeHandler;
-            return Result;
+            return this.DataChangeHandler;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized | MethodImplOptions.NoInlining)]
@@ -447,8 +440,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.Synchronized | MethodImplOptions.NoInlining)]
         public TNotifyEvent get_OnUpdateData()
         {
-            TNotifyEvent Result = this.UpdateDataHandler;
-            return Result;
+            return this.UpdateDataHandler;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized | MethodImplOptions.NoInlining)]

@@ -350,14 +350,12 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public TDockZone FirstVisibleChild()
 		{
-			TDockZone zone = Borland.Vcl.Units.Controls.GetVisibleDockZone(FirstChild);
-			return zone;
+			return Borland.Vcl.Units.Controls.GetVisibleDockZone(FirstChild);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public TDockZone NextVisible()
 		{
-			TDockZone zone = Borland.Vcl.Units.Controls.GetVisibleDockZone(NextSibling);
-			return zone;
+			return Borland.Vcl.Units.Controls.GetVisibleDockZone(NextSibling);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public TDockZone PrevVisible()
@@ -494,8 +492,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				int count = CountChildren();
-				return count;
+				return CountChildren();
 			}
 		}
 		[System.ComponentModel.Browsable(false)]
@@ -504,8 +501,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				TControl control = Control;
-				return control;
+				return Control;
 			}
 		}
 		[System.ComponentModel.Browsable(false)]
@@ -514,8 +510,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				int height = GetSize((int)TDockOrientation.doHorizontal);
-				return height;
+				return GetSize((int)TDockOrientation.doHorizontal);
 			}
 		}
 		[System.ComponentModel.Browsable(false)]
@@ -524,8 +519,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				int left = GetPosition((int)TDockOrientation.doVertical);
-				return left;
+				return GetPosition((int)TDockOrientation.doVertical);
 			}
 		}
 		[System.ComponentModel.Browsable(false)]
@@ -534,8 +528,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				int limit = GetLimitBegin();
-				return limit;
+				return GetLimitBegin();
 			}
 		}
 		[System.ComponentModel.Browsable(false)]
@@ -544,8 +537,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				int size = GetLimitSize();
-				return size;
+				return GetLimitSize();
 			}
 		}
 		[System.ComponentModel.Browsable(false)]
@@ -554,8 +546,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				int top = GetPosition((int)TDockOrientation.doHorizontal);
-				return top;
+				return GetPosition((int)TDockOrientation.doHorizontal);
 			}
 		}
 		[System.ComponentModel.Browsable(false)]
@@ -564,8 +555,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				bool visible = IsVisible();
-				return visible;
+				return IsVisible();
 			}
 		}
 		[System.ComponentModel.Browsable(false)]
@@ -574,8 +564,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				int count = CountVisibleChildren();
-				return count;
+				return CountVisibleChildren();
 			}
 		}
 		[System.ComponentModel.Browsable(false)]
@@ -584,8 +573,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				int width = GetSize((int)TDockOrientation.doVertical);
-				return width;
+				return GetSize((int)TDockOrientation.doVertical);
 			}
 		}
 		[System.ComponentModel.Browsable(false)]
@@ -594,8 +582,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				int limit = GetZoneLimit();
-				return limit;
+				return GetZoneLimit();
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			[param: In]

@@ -57,8 +57,7 @@ namespace Borland.Vcl
 
 		protected internal override TDragImageList GetDragImages()
 		{
-			TDragImageList a = Control.GetDragImages();
-			return a;
+			return Control.GetDragImages();
 		}
 
 		public override void HideDragImage()

@@ -77,20 +77,17 @@ namespace Borland.Vcl
 		/// </summary>
 		protected internal override TCursor GetDragCursor(bool Accepted, int X, int Y)
 		{
-			TCursor a = TCursor.crDefault;
-			return a;
+			return TCursor.crDefault;
 		}
 		
 		protected internal virtual int GetFrameWidth()
 		{
-			int a = 4;
-			return a;
+			return 4;
 		}
 		
 		protected internal virtual bool GetEraseWhenMoving()
 		{
-			bool a = true;
-			return a;
+			return true;
 		}
 		
 		public TDragDockObject(TControl AControl) : base(AControl)
@@ -133,8 +130,7 @@ namespace Borland.Vcl
 		{
 			get
 			{
-				TBrush a = DockBrush;
-				return a;
+				return DockBrush;
 			}
 			set
 			{
@@ -147,8 +143,7 @@ namespace Borland.Vcl
 		{
 			get
 			{
-				TRect a = CurrentDockRect;
-				return a;
+				return CurrentDockRect;
 			}
 			set
 			{
@@ -160,8 +155,7 @@ namespace Borland.Vcl
 		{
 			get
 			{
-				TAlign a = DockAlign;
-				return a;
+				return DockAlign;
 			}
 		}
 		[System.ComponentModel.Browsable(false)]
@@ -169,8 +163,7 @@ namespace Borland.Vcl
 		{
 			get
 			{
-				TControl a = DropControl;
-				return a;
+				return DropControl;
 			}
 		}
 		[System.ComponentModel.Browsable(false)]
@@ -178,8 +171,7 @@ namespace Borland.Vcl
 		{
 			get
 			{
-				TRect a = EraseRect;
-				return a;
+				return EraseRect;
 			}
 			set
 			{
@@ -191,8 +183,7 @@ namespace Borland.Vcl
 		{
 			get
 			{
-				bool a = GetEraseWhenMoving();
-				return a;
+				return GetEraseWhenMoving();
 			}
 		}
 		[System.ComponentModel.Browsable(false)]
@@ -200,8 +191,7 @@ namespace Borland.Vcl
 		{
 			get
 			{
-				bool a = IsFloating;
-				return a;
+				return IsFloating;
 			}
 			set
 			{
@@ -213,8 +203,7 @@ namespace Borland.Vcl
 		{
 			get
 			{
-				int a = GetFrameWidth();
-				return a;
+				return GetFrameWidth();
 			}
 		}
 

@@ -82,8 +82,7 @@ namespace Borland.Vcl
 		
 		protected internal virtual TDragImageList GetDragImages()
 		{
-			TDragImageList a = null;
-			return a;
+			return null;
 		}
 		
 		[System.Security.Permissions.SecurityPermission(System.Security.Permissions.SecurityAction.InheritanceDemand, UnmanagedCode=true)]
@@ -200,8 +199,7 @@ namespace Borland.Vcl
         
         public virtual string GetName()
         {
-            string a = ClassName(Borland.Delphi.Units.System.GetObjectClassInfo(this) as TDragObject.DragObjectFactory);
-            return a;
+            return ClassName(Borland.Delphi.Units.System.GetObjectClassInfo(this) as TDragObject.DragObjectFactory);
         }
         
         public virtual void HideDragImage()
@@ -211,8 +209,7 @@ namespace Borland.Vcl
         [return: THandle]
         public virtual nint Instance()
         {
-            nint a = Borland.Vcl.Units.WinUtils.HInstance();
-            return a;
+            return Borland.Vcl.Units.WinUtils.HInstance();
         }
         
         public virtual void ShowDragImage()
@@ -224,8 +221,7 @@ namespace Borland.Vcl
         {
             get
             {
-                bool a = AlwaysShowImages;
-                return a;
+                return AlwaysShowImages;
             }
             set
             {
@@ -238,8 +234,7 @@ namespace Borland.Vcl
         {
             get
             {
-                bool a = IsCancelling;
-                return a;
+                return IsCancelling;
             }
             set
             {
@@ -253,8 +248,7 @@ namespace Borland.Vcl
 			[return: THandle]
 			get
 			{
-				nint a = DragWindowHandle;
-				return a;
+				return DragWindowHandle;
 			}
 			[param: THandle]
 			set
@@ -268,8 +262,7 @@ namespace Borland.Vcl
         {
 			get
 			{
-				TPoint a = DragPosition;
-				return a;
+				return DragPosition;
 			}
 			set
 			{
@@ -282,8 +275,7 @@ namespace Borland.Vcl
         {
 			get
 			{
-				object a = DragTargetObject;
-				return a;
+				return DragTargetObject;
 			}
 			set
 			{
@@ -296,8 +288,7 @@ namespace Borland.Vcl
         {
 			get
 			{
-				TPoint a = DragTargetPosition;
-				return a;
+				return DragTargetPosition;
 			}
 			set
 			{
@@ -310,8 +301,7 @@ namespace Borland.Vcl
         {
 			get
 			{
-				bool a = HasDropped;
-				return a;
+				return HasDropped;
 			}
         }
         
@@ -320,8 +310,7 @@ namespace Borland.Vcl
         {
 			get
 			{
-				double a = MouseDeltaXAmount;
-				return a;
+				return MouseDeltaXAmount;
 			}
         }
         
@@ -330,8 +319,7 @@ namespace Borland.Vcl
         {
 			get
 			{
-				double a = MouseDeltaYAmount;
-				return a;
+				return MouseDeltaYAmount;
 			}
         }
         
@@ -340,8 +328,7 @@ namespace Borland.Vcl
         {
 			get
 			{
-				bool a = CancelOnRightClick;
-				return a;
+				return CancelOnRightClick;
 			}
 			set
 			{

@@ -232,8 +232,7 @@ namespace Borland.Vcl
 		[Borland.Delphi.TMethodAttribute(0x20u)]
 		public static string DelphiTypeName(System.Type Self)
 		{
-			string Result = global::Borland.Vcl.Units.TypInfo.GetTypeName(Self);
-			return Result;
+			return global::Borland.Vcl.Units.TypInfo.GetTypeName(Self);
 		}
 
 
@@ -241,8 +240,7 @@ namespace Borland.Vcl
 		[Borland.Delphi.TMethodAttribute(0x20u)]
 		public static Borland.Vcl.TTypeKind TypeKind(System.Type Self)
 		{
-			Borland.Vcl.TTypeKind Result = global::Borland.Vcl.Units.TypInfo.KindOf(Self);
-			return Result;
+			return global::Borland.Vcl.Units.TypInfo.KindOf(Self);
 		}
 
 
@@ -267,8 +265,7 @@ namespace Borland.Vcl
 		public static Borland.Vcl.TTypeKind Kind(System.Type Self)
 		{
 			// Same answer as TypeKind under the other name.
-			Borland.Vcl.TTypeKind Result = TypeKind(Self);
-			return Result;
+			return TypeKind(Self);
 		}
 
 
@@ -277,8 +274,7 @@ namespace Borland.Vcl
 		public Borland.Vcl.TTypeKind KindOfInstance()
 		{
 			// FInstance is cast with "as", so a non-Type instance is passed on as null.
-			Borland.Vcl.TTypeKind Result = Borland.Vcl.TTypeInfoHelper.Kind(FInstance as System.Type);
-			return Result;
+			return Borland.Vcl.TTypeInfoHelper.Kind(FInstance as System.Type);
 		}
 
 
@@ -286,8 +282,7 @@ namespace Borland.Vcl
 		[Borland.Delphi.TMethodAttribute(0x81u)]
 		public Borland.Vcl.TTypeData TypeDataOfInstance()
 		{
-			Borland.Vcl.TTypeData Result = Borland.Vcl.TTypeInfoHelper.TypeData(FInstance as System.Type);
-			return Result;
+			return Borland.Vcl.TTypeInfoHelper.TypeData(FInstance as System.Type);
 		}
 
 
@@ -295,8 +290,7 @@ namespace Borland.Vcl
 		[Borland.Delphi.TMethodAttribute(0x81u)]
 		public Borland.Vcl.TTypeKind TypeKindOfInstance()
 		{
-			Borland.Vcl.TTypeKind Result = Borland.Vcl.TTypeInfoHelper.TypeKind(FInstance as System.Type);
-			return Result;
+			return Borland.Vcl.TTypeInfoHelper.TypeKind(FInstance as System.Type);
 		}
 
 
@@ -304,8 +298,7 @@ namespace Borland.Vcl
 		[Borland.Delphi.TMethodAttribute(0x81u)]
 		public string DelphiTypeNameOfInstance()
 		{
-			string Result = Borland.Vcl.TTypeInfoHelper.DelphiTypeName(FInstance as System.Type);
-			return Result;
+			return Borland.Vcl.TTypeInfoHelper.DelphiTypeName(FInstance as System.Type);
 		}
 
 

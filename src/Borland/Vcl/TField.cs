@@ -72,14 +72,12 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal bool IsCalculatedKind()
 		{
-			bool result = FieldKindValue == TFieldKind.fkCalculated;
-			return result;
+			return FieldKindValue == TFieldKind.fkCalculated;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal string GetDisplayLabel()
 		{
-			string result = ResolveDisplayName();
-			return result;
+			return ResolveDisplayName();
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal string ResolveDisplayName()
@@ -198,8 +196,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal bool IsLookupKind()
 		{
-			bool result = FieldKindValue == TFieldKind.fkLookup;
-			return result;
+			return FieldKindValue == TFieldKind.fkLookup;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal TLookupList EnsureLookupList()
@@ -209,8 +206,7 @@ namespace Borland.Vcl
 			{
 				LookupListCache = new TLookupList();
 			}
-			TLookupList result = LookupListCache;
-			return result;
+			return LookupListCache;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[return: Variant]
@@ -218,36 +214,31 @@ namespace Borland.Vcl
 		{
 			// CurValue, NewValue and OldValue all go through the owning data set, which must be
 			// assigned.
-			object result = DataSet.GetStateFieldValue(TDataSetState.dsCurValue, this);
-			return result;
+			return DataSet.GetStateFieldValue(TDataSetState.dsCurValue, this);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[return: Variant]
 		internal object GetNewStateValue()
 		{
-			object result = DataSet.GetStateFieldValue(TDataSetState.dsNewValue, this);
-			return result;
+			return DataSet.GetStateFieldValue(TDataSetState.dsNewValue, this);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[return: Variant]
 		internal object GetOldStateValue()
 		{
-			object result = DataSet.GetStateFieldValue(TDataSetState.dsOldValue, this);
-			return result;
+			return DataSet.GetStateFieldValue(TDataSetState.dsOldValue, this);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal bool HasDisplayLabel()
 		{
-			bool result = Borland.Delphi.Units.System.CompareStrings(DisplayLabelValue, "") != 0;
-			return result;
+			return Borland.Delphi.Units.System.CompareStrings(DisplayLabelValue, "") != 0;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal bool HasDisplayWidth()
 		{
 			// Only a positive width is streamed, which matches the unset rule in
 			// GetDisplayWidthValue.
-			bool result = DisplayWidthValue > 0;
-			return result;
+			return DisplayWidthValue > 0;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal void ReadAttributeSet(TReader Reader)
@@ -501,8 +492,7 @@ namespace Borland.Vcl
 		protected internal virtual EDatabaseError AccessError(String TypeName)
 		{
 			// The error text carries the field's display name and the name of the requested type.
-			EDatabaseError result = new EDatabaseError(Borland.Vcl.Units.SysUtils.Format(Borland.Delphi.Units.System.LoadResStringForType(typeof(Borland.Vcl.Units.DBConsts), Strings.ResourceStrings.ResolveString(15544)), new object[] { DisplayName, TypeName }));
-			return result;
+			return new EDatabaseError(Borland.Vcl.Units.SysUtils.Format(Borland.Delphi.Units.System.LoadResStringForType(typeof(Borland.Vcl.Units.DBConsts), Strings.ResourceStrings.ResolveString(15544)), new object[] { DisplayName, TypeName }));
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal bool GetIsManaged()
@@ -627,8 +617,7 @@ namespace Borland.Vcl
 		{
 			// Currency reads and writes fall back to float, so a field without float support
 			// raises the float access error here.
-			Borland.Delphi.Currency result = (Borland.Delphi.Currency)GetAsFloat();
-			return result;
+			return (Borland.Delphi.Currency)GetAsFloat();
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal virtual TDateTime GetAsDateTime()
@@ -654,8 +643,7 @@ namespace Borland.Vcl
 		protected internal virtual String GetAsString()
 		{
 			// The base class has no typed value, so its string form is the class description.
-			String result = GetClassDesc();
-			return result;
+			return GetClassDesc();
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[return: Variant]
@@ -757,8 +745,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal virtual int GetDataSize()
 		{
-			int result = 0;
-			return result;
+			return 0;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal virtual void CopyData(IntPtr Source, IntPtr Dest)
@@ -782,8 +769,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal virtual int GetDefaultWidth()
 		{
-			int result = 10;
-			return result;
+			return 10;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal virtual int GetFieldNo()
@@ -840,21 +826,18 @@ namespace Borland.Vcl
 			{
 				V = 1;
 			}
-			bool result = V != 0;
-			return result;
+			return V != 0;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal virtual bool GetIsNull()
 		{
 			// A zero buffer only asks whether a value exists.
-			bool result = !GetData(System.IntPtr.Zero, true);
-			return result;
+			return !GetData(System.IntPtr.Zero, true);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal virtual int GetSize()
 		{
-			int result = SizeValue;
-			return result;
+			return SizeValue;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal virtual void GetText(ref String Text, bool DisplayText)
@@ -1186,8 +1169,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				bool result = GetIsManaged();
-				return result;
+				return GetIsManaged();
 			}
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -1419,8 +1401,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual bool HasParent()
 		{
-			bool result = true;
-			return result;
+			return true;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void RefreshLookupList()
@@ -1583,8 +1564,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				Borland.Delphi.Currency result = GetAsCurrency();
-				return result;
+				return GetAsCurrency();
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -1614,8 +1594,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				TSQLTimeStamp result = GetAsSqlTimeStamp();
-				return result;
+				return GetAsSqlTimeStamp();
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -1629,8 +1608,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				double result = GetAsFloat();
-				return result;
+				return GetAsFloat();
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -1644,8 +1622,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				int result = GetAsInteger();
-				return result;
+				return GetAsInteger();
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -1659,8 +1636,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				String result = GetAsString();
-				return result;
+				return GetAsString();
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -1676,8 +1652,7 @@ namespace Borland.Vcl
 			[return: Variant]
 			get
 			{
-				object result = GetAsVariant();
-				return result;
+				return GetAsVariant();
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			[param: Variant]
@@ -1692,8 +1667,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				string result = AttributeSetValue;
-				return result;
+				return AttributeSetValue;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -1707,8 +1681,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				bool result = IsCalculatedKind();
-				return result;
+				return IsCalculatedKind();
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -1735,8 +1708,7 @@ namespace Borland.Vcl
 			[return: Variant]
 			get
 			{
-				object result = GetCurrentStateValue();
-				return result;
+				return GetCurrentStateValue();
 			}
 		}
 		[Browsable(false)]
@@ -1745,8 +1717,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				TDataSet result = OwnerDataSet;
-				return result;
+				return OwnerDataSet;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -1757,8 +1728,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool stored_DataSet()
 		{
-			bool result = false;
-			return result;
+			return false;
 		}
 		[Browsable(false)]
 		public int DataSize
@@ -1777,8 +1747,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				TFieldType result = DataTypeValue;
-				return result;
+				return DataTypeValue;
 			}
 		}
 		[Browsable(false)]
@@ -1787,8 +1756,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				String result = ResolveDisplayName();
-				return result;
+				return ResolveDisplayName();
 			}
 		}
 		[Browsable(false)]
@@ -1797,8 +1765,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				String result = GetDisplayTextInternal();
-				return result;
+				return GetDisplayTextInternal();
 			}
 		}
 		[TEditMask]
@@ -1809,8 +1776,7 @@ namespace Borland.Vcl
 			[return: TEditMask]
 			get
 			{
-				String result = EditMaskValue;
-				return result;
+				return EditMaskValue;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			[param: TEditMask]
@@ -1827,8 +1793,7 @@ namespace Borland.Vcl
 			[return: TEditMask]
 			get
 			{
-				String result = EditMaskValue;
-				return result;
+				return EditMaskValue;
 			}
 		}
 		[Browsable(false)]
@@ -1837,8 +1802,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				int result = GetFieldNo();
-				return result;
+				return GetFieldNo();
 			}
 		}
 		[Browsable(false)]
@@ -1847,8 +1811,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				String result = GetFullFieldName();
-				return result;
+				return GetFullFieldName();
 			}
 		}
 		[Browsable(false)]
@@ -1857,8 +1820,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				bool result = ComputeIsIndexField();
-				return result;
+				return ComputeIsIndexField();
 			}
 		}
 		[Browsable(false)]
@@ -1867,8 +1829,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				bool result = GetIsNull();
-				return result;
+				return GetIsNull();
 			}
 		}
 		[Browsable(false)]
@@ -1877,8 +1838,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				bool result = IsLookupKind();
-				return result;
+				return IsLookupKind();
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -1892,8 +1852,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				TLookupList result = EnsureLookupList();
-				return result;
+				return EnsureLookupList();
 			}
 		}
 		[Variant]
@@ -1904,8 +1863,7 @@ namespace Borland.Vcl
 			[return: Variant]
 			get
 			{
-				object result = GetNewStateValue();
-				return result;
+				return GetNewStateValue();
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			[param: Variant]
@@ -1920,8 +1878,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				int result = OffsetValue;
-				return result;
+				return OffsetValue;
 			}
 		}
 		[Variant]
@@ -1932,8 +1889,7 @@ namespace Borland.Vcl
 			[return: Variant]
 			get
 			{
-				object result = GetOldStateValue();
-				return result;
+				return GetOldStateValue();
 			}
 		}
 		[Browsable(false)]
@@ -1942,8 +1898,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				TObjectField result = ParentFieldValue;
-				return result;
+				return ParentFieldValue;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -1957,8 +1912,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				int result = GetSize();
-				return result;
+				return GetSize();
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -1972,8 +1926,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				String result = GetTextValue();
-				return result;
+				return GetTextValue();
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -1988,8 +1941,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual bool IsValidChar(char InputChar)
 		{
-			bool result = InputChar <= 255 && ValidCharSet != null && (ValidCharSet[InputChar >> 3] & (1 << (InputChar & 7))) != 0;
-			return result;
+			return InputChar <= 255 && ValidCharSet != null && (ValidCharSet[InputChar >> 3] & (1 << (InputChar & 7))) != 0;
 		}
 		[Browsable(false)]
 		public byte[] ValidChars
@@ -2016,8 +1968,7 @@ namespace Borland.Vcl
 			[return: Variant]
 			get
 			{
-				object result = GetAsVariant();
-				return result;
+				return GetAsVariant();
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			[param: Variant]
@@ -2033,8 +1984,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				TAlignment result = AlignmentValue;
-				return result;
+				return AlignmentValue;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -2049,8 +1999,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				TAutoRefreshFlag result = AutoRefreshMode;
-				return result;
+				return AutoRefreshMode;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -2064,8 +2013,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				string result = CustomConstraintValue;
-				return result;
+				return CustomConstraintValue;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -2079,8 +2027,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				string result = ConstraintErrorText;
-				return result;
+				return ConstraintErrorText;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -2094,8 +2041,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				string result = DefaultExpressionValue;
-				return result;
+				return DefaultExpressionValue;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -2109,8 +2055,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				String result = GetDisplayLabel();
-				return result;
+				return GetDisplayLabel();
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -2121,8 +2066,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool stored_DisplayLabel()
 		{
-			bool result = HasDisplayLabel();
-			return result;
+			return HasDisplayLabel();
 		}
 		[Browsable(true)]
 		public int DisplayWidth
@@ -2130,8 +2074,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				int result = GetDisplayWidthValue();
-				return result;
+				return GetDisplayWidthValue();
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -2142,8 +2085,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool stored_DisplayWidth()
 		{
-			bool result = HasDisplayWidth();
-			return result;
+			return HasDisplayWidth();
 		}
 		[DefaultValue((short)0)]
 		[Browsable(true)]
@@ -2152,8 +2094,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				TFieldKind result = FieldKindValue;
-				return result;
+				return FieldKindValue;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -2167,8 +2108,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				String result = FieldNameStore;
-				return result;
+				return FieldNameStore;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -2183,8 +2123,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				bool result = GetHasConstraints();
-				return result;
+				return GetHasConstraints();
 			}
 		}
 		[Browsable(true)]
@@ -2193,8 +2132,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				int result = GetFieldIndex();
-				return result;
+				return GetFieldIndex();
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -2205,8 +2143,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool stored_Index()
 		{
-			bool result = false;
-			return result;
+			return false;
 		}
 		[Browsable(true)]
 		public string ImportedConstraint
@@ -2214,8 +2151,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				string result = ImportedConstraintValue;
-				return result;
+				return ImportedConstraintValue;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -2229,8 +2165,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				TDataSet result = LookupSourceDataSet;
-				return result;
+				return LookupSourceDataSet;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -2244,8 +2179,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				String result = LookupKeyFieldNames;
-				return result;
+				return LookupKeyFieldNames;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -2259,8 +2193,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				String result = LookupResultFieldName;
-				return result;
+				return LookupResultFieldName;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -2274,8 +2207,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				String result = KeyFieldsValue;
-				return result;
+				return KeyFieldsValue;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -2290,8 +2222,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				bool result = LookupCacheEnabled;
-				return result;
+				return LookupCacheEnabled;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -2305,8 +2236,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				string result = OriginValue;
-				return result;
+				return OriginValue;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -2321,8 +2251,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				TProviderFlags result = ProviderFlagsValue;
-				return result;
+				return ProviderFlagsValue;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -2337,8 +2266,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				bool result = ReadOnlyFlag;
-				return result;
+				return ReadOnlyFlag;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -2353,8 +2281,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				bool result = RequiredFlag;
-				return result;
+				return RequiredFlag;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -2369,8 +2296,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				bool result = VisibleFlag;
-				return result;
+				return VisibleFlag;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -2381,8 +2307,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public TFieldNotifyEvent get_OnChange()
 		{
-			TFieldNotifyEvent result = ChangeHandler;
-			return result;
+			return ChangeHandler;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public void set_OnChange(TFieldNotifyEvent Value)
@@ -2410,8 +2335,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public TFieldGetTextEvent get_OnGetText()
 		{
-			TFieldGetTextEvent result = GetTextHandler;
-			return result;
+			return GetTextHandler;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public void set_OnGetText(TFieldGetTextEvent Value)
@@ -2437,8 +2361,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public TFieldSetTextEvent get_OnSetText()
 		{
-			TFieldSetTextEvent result = SetTextHandler;
-			return result;
+			return SetTextHandler;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public void set_OnSetText(TFieldSetTextEvent Value)
@@ -2464,8 +2387,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public TFieldNotifyEvent get_OnValidate()
 		{
-			TFieldNotifyEvent result = ValidateHandler;
-			return result;
+			return ValidateHandler;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public void set_OnValidate(TFieldNotifyEvent Value)
@@ -2498,8 +2420,7 @@ namespace Borland.Vcl
 		[return: TComponentName]
 		public String get_Name()
 		{
-			String result = GetName();
-			return result;
+			return GetName();
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal virtual void SetName([TComponentName] string NewName)
@@ -2534,8 +2455,7 @@ namespace Borland.Vcl
 			[return: Variant]
 			get
 			{
-				object result = GetTag();
-				return result;
+				return GetTag();
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			[param: Variant]
@@ -2961,8 +2881,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public virtual bool IsBlob()
 			{
-				bool result = false;
-				return result;
+				return false;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			protected internal virtual void UpdateClassRegistry(bool Register, string ClassID, string ProgID)

@@ -165,8 +165,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool stored_SecondaryShortCuts()
         {
-            bool ReturnValue = base.stored_SecondaryShortCuts();
-            return ReturnValue;
+            return base.stored_SecondaryShortCuts();
         }
 
         [DefaultValue((short)(-1)), Browsable(true)]

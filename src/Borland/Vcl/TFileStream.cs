@@ -145,8 +145,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override int Read(ref byte[] Buffer, int Offset, int Count)
 		{
-			int Result = FHandle.Read(Buffer, Offset, Count);
-			return Result;
+			return FHandle.Read(Buffer, Offset, Count);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -148,16 +148,14 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal int CreateFmtBcdNode([Variant][In] object Value, int scale)
         {
-            int result = CreateValueNode(TFieldType.ftBCD, TBcd.ToBytes(TBcd.op_Implicit(Value)), 18);
-            return result;
+            return CreateValueNode(TFieldType.ftBCD, TBcd.ToBytes(TBcd.op_Implicit(Value)), 18);
         }
 
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal int CreateBooleanNode([Variant][In] object Value)
         {
-            int result = CreateValueNode(TFieldType.ftBoolean, System.BitConverter.GetBytes((ushort) (((bool) VariantHelper.op_Implicit(Value)) ? 1 : 0)), 2);
-            return result;
+            return CreateValueNode(TFieldType.ftBoolean, System.BitConverter.GetBytes((ushort) (((bool) VariantHelper.op_Implicit(Value)) ? 1 : 0)), 2);
         }
 
 
@@ -197,8 +195,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal int CreateTimeStampNode([Variant][In] object Value)
         {
-            int result = CreateValueNode(TFieldType.ftTimeStamp, TSQLTimeStamp.ToBytes(TSQLTimeStamp.op_Implicit(Value)), 16);
-            return result;
+            return CreateValueNode(TFieldType.ftTimeStamp, TSQLTimeStamp.ToBytes(TSQLTimeStamp.op_Implicit(Value)), 16);
         }
 
 
@@ -206,8 +203,7 @@ namespace Borland.Vcl
         internal int CreateFloatNode([Variant][In] object Value)
         {
             double number = VariantHelper.op_Implicit(Value);
-            int result = CreateValueNode(TFieldType.ftFloat, System.BitConverter.GetBytes(number), 8);
-            return result;
+            return CreateValueNode(TFieldType.ftFloat, System.BitConverter.GetBytes(number), 8);
         }
 
 
@@ -988,9 +984,7 @@ namespace Borland.Vcl
             WriteBytes(ref position, System.BitConverter.GetBytes((ushort) 10));
             WriteBytes(ref position, System.BitConverter.GetBytes((ushort) (NodeOffset + 10)));
 
-            byte[] result = FilterBuffer;
-
-            return result;
+            return FilterBuffer;
         }
         #endregion
 

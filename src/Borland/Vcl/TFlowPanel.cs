@@ -38,8 +38,7 @@ using Borland.Delphi;
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TAlign Result = base.Align;
-                return Result;
+                return base.Align;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -60,8 +59,7 @@ using Borland.Delphi;
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TAlignment Result = base.Alignment;
-                return Result;
+                return base.Alignment;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -83,8 +81,7 @@ using Borland.Delphi;
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TAnchors Result = base.Anchors;
-                return Result;
+                return base.Anchors;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -102,8 +99,7 @@ using Borland.Delphi;
         [MethodImpl(MethodImplOptions.NoInlining)]
         new public bool stored_Anchors()
         {
-            bool Result = base.stored_Anchors();
-            return Result;
+            return base.stored_Anchors();
         }
 
         [Browsable (true)]
@@ -113,8 +109,7 @@ using Borland.Delphi;
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                bool Result = base.AutoSize;
-                return Result;
+                return base.AutoSize;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -135,8 +130,7 @@ using Borland.Delphi;
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                bool Result = base.AutoWrap;
-                return Result;
+                return base.AutoWrap;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -157,8 +151,7 @@ using Borland.Delphi;
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TBevelEdges Result = base.BevelEdges;
-                return Result;
+                return base.BevelEdges;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -175,8 +168,7 @@ using Borland.Delphi;
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TBevelCut Result = base.BevelInner;
-                return Result;
+                return base.BevelInner;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -193,8 +185,7 @@ using Borland.Delphi;
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TBevelKind Result = base.BevelKind;
-                return Result;
+                return base.BevelKind;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -211,8 +202,7 @@ using Borland.Delphi;
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TBevelCut Result = base.BevelOuter;
-                return Result;
+                return base.BevelOuter;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -229,8 +219,7 @@ using Borland.Delphi;
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TBevelWidth Result = base.BevelWidth;
-                return Result;
+                return base.BevelWidth;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -250,8 +239,7 @@ using Borland.Delphi;
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TBiDiMode Result = base.BiDiMode;
-                return Result;
+                return base.BiDiMode;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -264,8 +252,7 @@ using Borland.Delphi;
         [MethodImpl(MethodImplOptions.NoInlining)]
         new public bool stored_BiDiMode()
         {
-            bool Result = base.stored_BiDiMode();
-            return Result;
+            return base.stored_BiDiMode();
         }
 
         [Browsable (true)]
@@ -275,8 +262,7 @@ using Borland.Delphi;
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TBorderWidth Result = base.BorderWidth;
-                return Result;
+                return base.BorderWidth;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -293,8 +279,7 @@ using Borland.Delphi;
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TBorderStyle Result = base.BorderStyle;
-                return Result;
+                return base.BorderStyle;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -317,8 +302,7 @@ using Borland.Delphi;
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                string Result = base.Caption;
-                return Result;
+                return base.Caption;
             }
 
             [param: TCaption ()]
@@ -332,8 +316,7 @@ using Borland.Delphi;
         [MethodImpl(MethodImplOptions.NoInlining)]
         new public bool stored_Caption()
         {
-            bool Result = base.stored_Caption();
-            return Result;
+            return base.stored_Caption();
         }
 
         /// <summary>
@@ -347,8 +330,7 @@ using Borland.Delphi;
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TColor Result = base.Color;
-                return Result;
+                return base.Color;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -361,8 +343,7 @@ using Borland.Delphi;
         [MethodImpl(MethodImplOptions.NoInlining)]
         new public bool stored_Color()
         {
-            bool Result = base.stored_Color();
-            return Result;
+            return base.stored_Color();
         }
 
         /// <summary>
@@ -375,8 +356,7 @@ using Borland.Delphi;
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TSizeConstraints Result = base.Constraints;
-                return Result;
+                return base.Constraints;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -392,8 +372,7 @@ using Borland.Delphi;
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                bool Result = base.Ctl3D;
-                return Result;
+                return base.Ctl3D;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -406,8 +385,7 @@ using Borland.Delphi;
         [MethodImpl(MethodImplOptions.NoInlining)]
         new public bool stored_Ctl3D()
         {
-            bool Result = base.stored_Ctl3D();
-            return Result;
+            return base.stored_Ctl3D();
         }
 
         /// <summary>
@@ -421,8 +399,7 @@ using Borland.Delphi;
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                bool Result = base.UseDockManager;
-                return Result;
+                return base.UseDockManager;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -442,8 +419,7 @@ using Borland.Delphi;
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                bool Result = base.DockSite;
-                return Result;
+                return base.DockSite;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -464,8 +440,7 @@ using Borland.Delphi;
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TCursor Result = base.DragCursor;
-                return Result;
+                return base.DragCursor;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -482,8 +457,7 @@ using Borland.Delphi;
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TDragKind Result = base.DragKind;
-                return Result;
+                return base.DragKind;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -500,8 +474,7 @@ using Borland.Delphi;
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TDragMode Result = base.DragMode;
-                return Result;
+                return base.DragMode;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -518,8 +491,7 @@ using Borland.Delphi;
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                bool Result = base.Enabled;
-                return Result;
+                return base.Enabled;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -532,8 +504,7 @@ using Borland.Delphi;
         [MethodImpl(MethodImplOptions.NoInlining)]
         new public bool stored_Enabled()
         {
-            bool Result = base.stored_Enabled();
-            return Result;
+            return base.stored_Enabled();
         }
 
         /// <summary>
@@ -547,8 +518,7 @@ using Borland.Delphi;
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TFlowStyle Result = base.FlowStyle;
-                return Result;
+                return base.FlowStyle;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -568,8 +538,7 @@ using Borland.Delphi;
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                bool Result = base.FullRepaint;
-                return Result;
+                return base.FullRepaint;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -589,8 +558,7 @@ using Borland.Delphi;
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TFont Result = base.Font;
-                return Result;
+                return base.Font;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -603,8 +571,7 @@ using Borland.Delphi;
         [MethodImpl(MethodImplOptions.NoInlining)]
         new public bool stored_Font()
         {
-            bool Result = base.stored_Font();
-            return Result;
+            return base.stored_Font();
         }
 
         /// <summary>
@@ -617,8 +584,7 @@ using Borland.Delphi;
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                bool Result = base.Locked;
-                return Result;
+                return base.Locked;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -637,8 +603,7 @@ using Borland.Delphi;
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TPadding Result = base.Padding;
-                return Result;
+                return base.Padding;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -658,8 +623,7 @@ using Borland.Delphi;
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                bool Result = base.ParentBiDiMode;
-                return Result;
+                return base.ParentBiDiMode;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -679,8 +643,7 @@ using Borland.Delphi;
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                bool Result = base.ParentBackground;
-                return Result;
+                return base.ParentBackground;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -693,8 +656,7 @@ using Borland.Delphi;
         [MethodImpl(MethodImplOptions.NoInlining)]
         new public bool stored_ParentBackground()
         {
-            bool Result = base.stored_ParentBackground();
-            return Result;
+            return base.stored_ParentBackground();
         }
 
         /// <summary>
@@ -707,8 +669,7 @@ using Borland.Delphi;
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                bool Result = base.ParentColor;
-                return Result;
+                return base.ParentColor;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -725,8 +686,7 @@ using Borland.Delphi;
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                bool Result = base.ParentCtl3D;
-                return Result;
+                return base.ParentCtl3D;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -743,8 +703,7 @@ using Borland.Delphi;
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                bool Result = base.ParentFont;
-                return Result;
+                return base.ParentFont;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -761,8 +720,7 @@ using Borland.Delphi;
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                bool Result = base.ParentShowHint;
-                return Result;
+                return base.ParentShowHint;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -778,8 +736,7 @@ using Borland.Delphi;
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TPopupMenu Result = base.PopupMenu;
-                return Result;
+                return base.PopupMenu;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -795,8 +752,7 @@ using Borland.Delphi;
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                bool Result = base.ShowHint;
-                return Result;
+                return base.ShowHint;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -809,8 +765,7 @@ using Borland.Delphi;
         [MethodImpl(MethodImplOptions.NoInlining)]
         new public bool stored_ShowHint()
         {
-            bool Result = base.stored_ShowHint();
-            return Result;
+            return base.stored_ShowHint();
         }
 
         /// <summary>
@@ -824,8 +779,7 @@ using Borland.Delphi;
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TTabOrder Result = base.TabOrder;
-                return Result;
+                return base.TabOrder;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -842,8 +796,7 @@ using Borland.Delphi;
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                bool Result = base.TabStop;
-                return Result;
+                return base.TabStop;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -864,8 +817,7 @@ using Borland.Delphi;
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TVerticalAlignment Result = base.VerticalAlignment;
-                return Result;
+                return base.VerticalAlignment;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -885,8 +837,7 @@ using Borland.Delphi;
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                bool Result = base.Visible;
-                return Result;
+                return base.Visible;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -899,8 +850,7 @@ using Borland.Delphi;
         [MethodImpl(MethodImplOptions.NoInlining)]
         new public bool stored_Visible()
         {
-            bool Result = base.stored_Visible();
-            return Result;
+            return base.stored_Visible();
         }
 
         /// <summary>
@@ -911,8 +861,7 @@ using Borland.Delphi;
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         new public TAlignInsertBeforeEvent get_OnAlignInsertBefore() {
-            TAlignInsertBeforeEvent Result = base.get_OnAlignInsertBefore();
-            return Result;
+            return base.get_OnAlignInsertBefore();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -943,8 +892,7 @@ using Borland.Delphi;
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         new public TAlignPositionEvent get_OnAlignPosition() {
-            TAlignPositionEvent Result = base.get_OnAlignPosition();
-            return Result;
+            return base.get_OnAlignPosition();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -971,8 +919,7 @@ using Borland.Delphi;
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         new public TCanResizeEvent get_OnCanResize() {
-            TCanResizeEvent Result = base.get_OnCanResize();
-            return Result;
+            return base.get_OnCanResize();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -995,8 +942,7 @@ using Borland.Delphi;
 
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         new public TNotifyEvent get_OnClick() {
-            TNotifyEvent Result = base.get_OnClick();
-            return Result;
+            return base.get_OnClick();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1011,8 +957,7 @@ using Borland.Delphi;
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         new public bool stored_OnClick()
         {
-            bool Result = base.stored_OnClick();
-            return Result;
+            return base.stored_OnClick();
         }
 
         new public event TNotifyEvent OnClick
@@ -1034,8 +979,7 @@ using Borland.Delphi;
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         new public TConstrainedResizeEvent get_OnConstrainedResize() {
-            TConstrainedResizeEvent Result = base.get_OnConstrainedResize();
-            return Result;
+            return base.get_OnConstrainedResize();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1058,8 +1002,7 @@ using Borland.Delphi;
 
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         new public TContextPopupEvent get_OnContextPopup() {
-            TContextPopupEvent Result = base.get_OnContextPopup();
-            return Result;
+            return base.get_OnContextPopup();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1086,8 +1029,7 @@ using Borland.Delphi;
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         new public TDockDropEvent get_OnDockDrop() {
-            TDockDropEvent Result = base.get_OnDockDrop();
-            return Result;
+            return base.get_OnDockDrop();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1110,8 +1052,7 @@ using Borland.Delphi;
 
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         new public TDockOverEvent get_OnDockOver() {
-            TDockOverEvent Result = base.get_OnDockOver();
-            return Result;
+            return base.get_OnDockOver();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1134,8 +1075,7 @@ using Borland.Delphi;
 
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         new public TNotifyEvent get_OnDblClick() {
-            TNotifyEvent Result = base.get_OnDblClick();
-            return Result;
+            return base.get_OnDblClick();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1158,8 +1098,7 @@ using Borland.Delphi;
 
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         new public TDragDropEvent get_OnDragDrop() {
-            TDragDropEvent Result = base.get_OnDragDrop();
-            return Result;
+            return base.get_OnDragDrop();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1182,8 +1121,7 @@ using Borland.Delphi;
 
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         new public TDragOverEvent get_OnDragOver() {
-            TDragOverEvent Result = base.get_OnDragOver();
-            return Result;
+            return base.get_OnDragOver();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1206,8 +1144,7 @@ using Borland.Delphi;
 
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         new public TEndDragEvent get_OnEndDock() {
-            TEndDragEvent Result = base.get_OnEndDock();
-            return Result;
+            return base.get_OnEndDock();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1230,8 +1167,7 @@ using Borland.Delphi;
 
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         new public TEndDragEvent get_OnEndDrag() {
-            TEndDragEvent Result = base.get_OnEndDrag();
-            return Result;
+            return base.get_OnEndDrag();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1254,8 +1190,7 @@ using Borland.Delphi;
 
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         new public TNotifyEvent get_OnEnter() {
-            TNotifyEvent Result = base.get_OnEnter();
-            return Result;
+            return base.get_OnEnter();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1278,8 +1213,7 @@ using Borland.Delphi;
 
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         new public TNotifyEvent get_OnExit() {
-            TNotifyEvent Result = base.get_OnExit();
-            return Result;
+            return base.get_OnExit();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1302,8 +1236,7 @@ using Borland.Delphi;
 
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         new public TGetSiteInfoEvent get_OnGetSiteInfo() {
-            TGetSiteInfoEvent Result = base.get_OnGetSiteInfo();
-            return Result;
+            return base.get_OnGetSiteInfo();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1330,8 +1263,7 @@ using Borland.Delphi;
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         new public TMouseActivateEvent get_OnMouseActivate() {
-            TMouseActivateEvent Result = base.get_OnMouseActivate();
-            return Result;
+            return base.get_OnMouseActivate();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1354,8 +1286,7 @@ using Borland.Delphi;
 
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         new public TMouseEvent get_OnMouseDown() {
-            TMouseEvent Result = base.get_OnMouseDown();
-            return Result;
+            return base.get_OnMouseDown();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1378,8 +1309,7 @@ using Borland.Delphi;
 
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         new public TNotifyEvent get_OnMouseEnter() {
-            TNotifyEvent Result = base.get_OnMouseEnter();
-            return Result;
+            return base.get_OnMouseEnter();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1402,8 +1332,7 @@ using Borland.Delphi;
 
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         new public TNotifyEvent get_OnMouseLeave() {
-            TNotifyEvent Result = base.get_OnMouseLeave();
-            return Result;
+            return base.get_OnMouseLeave();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1426,8 +1355,7 @@ using Borland.Delphi;
 
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         new public TMouseMoveEvent get_OnMouseMove() {
-            TMouseMoveEvent Result = base.get_OnMouseMove();
-            return Result;
+            return base.get_OnMouseMove();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1450,8 +1378,7 @@ using Borland.Delphi;
 
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         new public TMouseEvent get_OnMouseUp() {
-            TMouseEvent Result = base.get_OnMouseUp();
-            return Result;
+            return base.get_OnMouseUp();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1477,8 +1404,7 @@ using Borland.Delphi;
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         new public TNotifyEvent get_OnResize() {
-            TNotifyEvent Result = base.get_OnResize();
-            return Result;
+            return base.get_OnResize();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1501,8 +1427,7 @@ using Borland.Delphi;
 
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         new public TStartDockEvent get_OnStartDock() {
-            TStartDockEvent Result = base.get_OnStartDock();
-            return Result;
+            return base.get_OnStartDock();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1525,8 +1450,7 @@ using Borland.Delphi;
 
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         new public TStartDragEvent get_OnStartDrag() {
-            TStartDragEvent Result = base.get_OnStartDrag();
-            return Result;
+            return base.get_OnStartDrag();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1549,8 +1473,7 @@ using Borland.Delphi;
 
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         new public TUnDockEvent get_OnUnDock() {
-            TUnDockEvent Result = base.get_OnUnDock();
-            return Result;
+            return base.get_OnUnDock();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]

@@ -88,8 +88,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				TCanvas Result = this.ControlCanvas;
-				return Result;
+				return this.ControlCanvas;
 			}
 		}
 		#endregion Canvas
