@@ -372,8 +372,7 @@ public sealed class System
 	/// </summary>
 	public static object ExceptObject()
 	{
-		object result = ExceptionObject;
-		return result;
+		return ExceptionObject;
 	}
 	/// <summary>
 	/// <para>
@@ -399,8 +398,7 @@ public sealed class System
 	{
 		// This is the thread recorded by InitializeSystem, which is not necessarily the first
 		// thread of the process.
-		Thread result = MainThreadRef;
-		return result;
+		return MainThreadRef;
 	}
 	/// <summary>
 	/// A new generator is built only when RandSeed differs from the seed last applied. Assigning
@@ -430,15 +428,13 @@ public sealed class System
 		EnsureRandomGenerator();
 		// Next returns 0..ARange-1. ARange 0 yields 0, and a negative range throws
 		// ArgumentOutOfRangeException.
-		int result = RandomGenerator.Next(ARange);
-		return result;
+		return RandomGenerator.Next(ARange);
 	}
 	[return: Extended]
 	public static double Random()
 	{
 		EnsureRandomGenerator();
-		double result = RandomGenerator.NextDouble();
-		return result;
+		return RandomGenerator.NextDouble();
 	}
 	/// <summary>
 	/// <para>
@@ -449,8 +445,7 @@ public sealed class System
 	{
 		// Int has already removed the fraction, so Convert does no rounding here. Values outside
 		// the long range, or NaN, make it throw OverflowException.
-		long result = Convert.ToInt64(Int(AValue));
-		return result;
+		return Convert.ToInt64(Int(AValue));
 	}
 	/// <summary>
 	/// <para>
@@ -460,8 +455,7 @@ public sealed class System
 	/// </summary>
 	public static long Round([In] double AValue)
 	{
-		long result = Convert.ToInt64(Math.Round(AValue));
-		return result;
+		return Convert.ToInt64(Math.Round(AValue));
 	}
 	/// <summary>
 	/// <para>
@@ -488,8 +482,7 @@ public sealed class System
 	{
 		// The sign of the input is kept: Frac(-2.75) is -0.75. Infinity minus itself gives NaN,
 		// which CheckFinite turns into OverflowException.
-		double result = CheckFinite(AValue - Int(AValue));
-		return result;
+		return CheckFinite(AValue - Int(AValue));
 	}
 	/// <summary>
 	/// <para>
@@ -498,8 +491,7 @@ public sealed class System
 	/// </summary>
 	public static double Exp([In] double AValue)
 	{
-		double result = Math.Exp(AValue);
-		return result;
+		return Math.Exp(AValue);
 	}
 	/// <summary>
 	/// <para>
@@ -508,8 +500,7 @@ public sealed class System
 	/// </summary>
 	public static double Ln([In] double AValue)
 	{
-		double result = Math.Log(AValue);
-		return result;
+		return Math.Log(AValue);
 	}
 	/// <summary>
 	/// <para>
@@ -518,8 +509,7 @@ public sealed class System
 	/// </summary>
 	public static double Sqrt([In] double AValue)
 	{
-		double result = Math.Sqrt(AValue);
-		return result;
+		return Math.Sqrt(AValue);
 	}
 	/// <summary>
 	/// <para>
@@ -528,8 +518,7 @@ public sealed class System
 	/// </summary>
 	public static double Sin([In] double AValue)
 	{
-		double result = Math.Sin(AValue);
-		return result;
+		return Math.Sin(AValue);
 	}
 	/// <summary>
 	/// <para>
@@ -538,8 +527,7 @@ public sealed class System
 	/// </summary>
 	public static double Cos([In] double AValue)
 	{
-		double result = Math.Cos(AValue);
-		return result;
+		return Math.Cos(AValue);
 	}
 	/// <summary>
 	/// <para>
@@ -548,8 +536,7 @@ public sealed class System
 	/// </summary>
 	public static double ArcTan([In] double AValue)
 	{
-		double result = Math.Atan(AValue);
-		return result;
+		return Math.Atan(AValue);
 	}
 	/// <summary>
 	/// <para>
@@ -559,8 +546,7 @@ public sealed class System
 	public static char UpCase(char Ch)
 	{
 		// Char.ToUpper uses the current culture, so results can differ between locales.
-		char result = Char.ToUpper(Ch);
-		return result;
+		return Char.ToUpper(Ch);
 	}
 	/// <summary>
 	/// <para>
@@ -1007,8 +993,7 @@ public sealed class System
 	{
 		// Hex input wraps into the signed range, and at most 2 hex digits are read. "$FF" gives -1
 		// and "$80" gives -128.
-		sbyte result = (sbyte)ParseSignedInteger(s, ref code, -128L, 127L, 2);
-		return result;
+		return (sbyte)ParseSignedInteger(s, ref code, -128L, 127L, 2);
 	}
 	/// <summary>
 	/// <para>
@@ -1018,8 +1003,7 @@ public sealed class System
 	public static byte ParseByte([In] string s, ref int code)
 	{
 		// The cast keeps only the low 8 bits, so code must be checked before the value is used.
-		byte result = (byte)ParseUnsignedInteger(s, ref code, 255ul);
-		return result;
+		return (byte)ParseUnsignedInteger(s, ref code, 255ul);
 	}
 	/// <summary>
 	/// <para>
@@ -1029,8 +1013,7 @@ public sealed class System
 	public static short ParseInt16([In] string s, ref int code)
 	{
 		// At most 4 hex digits are read; "$FFFF" gives -1.
-		short result = (short)ParseSignedInteger(s, ref code, -32768L, 32767L, 4);
-		return result;
+		return (short)ParseSignedInteger(s, ref code, -32768L, 32767L, 4);
 	}
 	/// <summary>
 	/// <para>
@@ -1039,8 +1022,7 @@ public sealed class System
 	/// </summary>
 	public static ushort ParseUInt16([In] string s, ref int code)
 	{
-		ushort result = (ushort)ParseUnsignedInteger(s, ref code, 65535ul);
-		return result;
+		return (ushort)ParseUnsignedInteger(s, ref code, 65535ul);
 	}
 	/// <summary>
 	/// <para>
@@ -1050,8 +1032,7 @@ public sealed class System
 	public static int ParseInt32([In] string s, ref int code)
 	{
 		// At most 8 hex digits are read; "$FFFFFFFF" gives -1.
-		int result = (int)ParseSignedInteger(s, ref code, -2147483648L, 2147483647L, 8);
-		return result;
+		return (int)ParseSignedInteger(s, ref code, -2147483648L, 2147483647L, 8);
 	}
 	/// <summary>
 	/// <para>
@@ -1060,8 +1041,7 @@ public sealed class System
 	/// </summary>
 	public static uint ParseUInt32([In] string s, ref int code)
 	{
-		uint result = (uint)ParseUnsignedInteger(s, ref code, 4294967295ul);
-		return result;
+		return (uint)ParseUnsignedInteger(s, ref code, 4294967295ul);
 	}
 	/// <summary>
 	/// <para>
@@ -1072,8 +1052,7 @@ public sealed class System
 	{
 		// Sixteen hex digits fill the long directly, so "$FFFFFFFFFFFFFFFF" gives -1 through the
 		// shift alone.
-		long result = ParseSignedInteger(s, ref code, Int64.MinValue, Int64.MaxValue, 16);
-		return result;
+		return ParseSignedInteger(s, ref code, Int64.MinValue, Int64.MaxValue, 16);
 	}
 	/// <summary>
 	/// <para>
@@ -1082,8 +1061,7 @@ public sealed class System
 	/// </summary>
 	public static ulong ParseUInt64([In] string s, ref int code)
 	{
-		ulong result = ParseUnsignedInteger(s, ref code, UInt64.MaxValue);
-		return result;
+		return ParseUnsignedInteger(s, ref code, UInt64.MaxValue);
 	}
 	/// <summary>
 	/// <para>
@@ -1092,8 +1070,7 @@ public sealed class System
 	/// </summary>
 	public static double ParseDouble([In] string s, ref int code)
 	{
-		double result = ParseRealValue(s, ref code);
-		return result;
+		return ParseRealValue(s, ref code);
 	}
 	internal static string PadToWidth(string s, int Width)
 	{
@@ -1117,39 +1094,32 @@ public sealed class System
 	}
 	public static string FormatInt32(int Val, int Width)
 	{
-		string result = PadToWidth(Convert.ToString(Val), Width);
-		return result;
+		return PadToWidth(Convert.ToString(Val), Width);
 	}
 	public static string FormatUInt64(ulong Val, int Width)
 	{
-		string result = PadToWidth(Convert.ToString(Val), Width);
-		return result;
+		return PadToWidth(Convert.ToString(Val), Width);
 	}
 	public static string FormatInt64(long Val, int Width)
 	{
-		string result = PadToWidth(Convert.ToString(Val), Width);
-		return result;
+		return PadToWidth(Convert.ToString(Val), Width);
 	}
 	public static string DoubleToString(double Val)
 	{
 		// Decimals -1 selects the second branch of FormatFloat, with width 23.
-		string result = FormatFloat(Val, 23, -1);
-		return result;
+		return FormatFloat(Val, 23, -1);
 	}
 	public static string IntToString(int Val)
 	{
-		string result = FormatInt32(Val, 0);
-		return result;
+		return FormatInt32(Val, 0);
 	}
 	public static string UInt64ToString(ulong Val)
 	{
-		string result = FormatUInt64(Val, 0);
-		return result;
+		return FormatUInt64(Val, 0);
 	}
 	public static string Int64ToString(long Val)
 	{
-		string result = FormatInt64(Val, 0);
-		return result;
+		return FormatInt64(Val, 0);
 	}
 	/// <summary>
 	/// <para>
@@ -1192,8 +1162,7 @@ public sealed class System
 	/// </summary>
 	public static byte[] BytesOf([In] char Val)
 	{
-		byte[] result = BytesOf(CharToString(Val));
-		return result;
+		return BytesOf(CharToString(Val));
 	}
 	/// <summary>
 	/// <para>
@@ -1439,8 +1408,7 @@ public sealed class System
 	/// </summary>
 	public static string CmdLine()
 	{
-		string result = Environment.CommandLine;
-		return result;
+		return Environment.CommandLine;
 	}
 	/// <summary>
 	/// <para>
@@ -1451,8 +1419,7 @@ public sealed class System
 	{
 		string[] args = Environment.GetCommandLineArgs();
 		// The first element of GetCommandLineArgs is the program itself, so it is not counted.
-		int result = (args != null ? args.Length : 0) - 1;
-		return result;
+		return (args != null ? args.Length : 0) - 1;
 	}
 	/// <summary>
 	/// <para>
@@ -1646,8 +1613,7 @@ public sealed class System
 	/// </summary>
 	public static Text Output()
 	{
-		Text result = TextOutput.Output;
-		return result;
+		return TextOutput.Output;
 	}
 	/// <summary>
 	/// <para>
@@ -1656,8 +1622,7 @@ public sealed class System
 	/// </summary>
 	public static Text Input()
 	{
-		Text result = TextInput.Input;
-		return result;
+		return TextInput.Input;
 	}
 	/// <summary>
 	/// <para>
@@ -1666,8 +1631,7 @@ public sealed class System
 	/// </summary>
 	public static Text ErrOutput()
 	{
-		Text result = TextErrOutput.ErrOutput;
-		return result;
+		return TextErrOutput.ErrOutput;
 	}
 	/// <summary>
 	/// <para>
@@ -1726,8 +1690,7 @@ public sealed class System
 	public static int HighIndex(Array A)
 	{
 		// An empty array gives -1, so a loop from 0 to HighIndex runs zero times.
-		int result = A.Length - 1;
-		return result;
+		return A.Length - 1;
 	}
 	/// <summary>
 	/// <para>
@@ -1736,8 +1699,7 @@ public sealed class System
 	/// </summary>
 	public static int ArrayLength(Array A)
 	{
-		int result = A.Length;
-		return result;
+		return A.Length;
 	}
 	/// <summary>
 	/// <para>
@@ -1880,14 +1842,12 @@ public sealed class System
 	/// </summary>
 	public static string StringOfChar(char ch, int Count)
 	{
-		string result = new string(ch, Count);
-		return result;
+		return new string(ch, Count);
 	}
 	public static int GetLastError()
 	{
 		// This reflects only native calls declared with SetLastError = true.
-		int result = Marshal.GetLastWin32Error();
-		return result;
+		return Marshal.GetLastWin32Error();
 	}
 	/// <summary>
 	/// <para>
@@ -2152,8 +2112,7 @@ public sealed class System
 	internal static int EnumValue(object a)
 	{
 		FieldInfo fi = a.GetType().GetFields()[0];
-		int result = (int)fi.GetValue(a);
-		return result;
+		return (int)fi.GetValue(a);
 	}
 	/// <summary>
 	/// <para>
@@ -2203,8 +2162,7 @@ public sealed class System
 	public static byte[] NewByteArray(int Size)
 	{
 		// A negative size gives an empty array instead of an exception.
-		byte[] result = new byte[Size < 0 ? 0 : Size];
-		return result;
+		return new byte[Size < 0 ? 0 : Size];
 	}
 	/// <summary>
 	/// <para>
@@ -2529,8 +2487,7 @@ public sealed class System
 	/// </summary>
 	internal static byte[] AllocBytes(int a)
 	{
-		byte[] result = new byte[a < 0 ? 0 : a];
-		return result;
+		return new byte[a < 0 ? 0 : a];
 	}
 	/// <summary>
 	/// <para>
@@ -2823,8 +2780,7 @@ public sealed class System
 	/// </summary>
 	public static string ConcatStrings([In] string L, [In] string R)
 	{
-		string result = L + R;
-		return result;
+		return L + R;
 	}
 	/// <summary>
 	/// <para>
@@ -2864,8 +2820,7 @@ public sealed class System
 	/// </summary>
 	public static string ConcatStringArray(string[] Strs)
 	{
-		string result = String.Concat(Strs);
-		return result;
+		return String.Concat(Strs);
 	}
 	/// <summary>
 	/// <para>
@@ -3221,8 +3176,7 @@ public sealed class System
 	{
 		// The byte maps directly to the code point with the same number, bypassing AnsiEncoding.
 		// BytesToString decodes through the code page instead.
-		string result = new string((char)(byte)Val, 1);
-		return result;
+		return new string((char)(byte)Val, 1);
 	}
 	/// <summary>
 	/// <para>
@@ -3232,8 +3186,7 @@ public sealed class System
 	public static byte[] CharToAnsiBytes(char Val)
 	{
 		// On multi-byte code pages one character can produce more than one byte.
-		byte[] result = AnsiEncoding.GetBytes(new string(Val, 1));
-		return result;
+		return AnsiEncoding.GetBytes(new string(Val, 1));
 	}
 	/// <summary>
 	/// <para>
@@ -3242,8 +3195,7 @@ public sealed class System
 	/// </summary>
 	public static string CharToString(char Val)
 	{
-		string result = new string(Val, 1);
-		return result;
+		return new string(Val, 1);
 	}
 	/// <summary>
 	/// <para>
@@ -3528,8 +3480,7 @@ public sealed class System
 	/// </summary>
 	public static byte[] SubBytesToNull(byte[] A, int S, int N)
 	{
-		byte[] result = SubBytes(A, S, NullTerminatedLength(A, S, N));
-		return result;
+		return SubBytes(A, S, NullTerminatedLength(A, S, N));
 	}
 	/// <summary>
 	/// <para>
@@ -3538,8 +3489,7 @@ public sealed class System
 	/// </summary>
 	public static string SubBytesToStringNull(byte[] A, int S, int N)
 	{
-		string result = SubBytesToString(A, S, NullTerminatedLength(A, S, N));
-		return result;
+		return SubBytesToString(A, S, NullTerminatedLength(A, S, N));
 	}
 	/// <summary>
 	/// <para>
@@ -3551,8 +3501,7 @@ public sealed class System
 		byte[] bytes = null;
 		if (A != null)
 		  bytes = Array.ConvertAll(A, c => (byte)c);
-		string result = SubBytesToStringNull(bytes, S, N);
-		return result;
+		return SubBytesToStringNull(bytes, S, N);
 	}
 	/// <summary>
 	/// <para>
@@ -3561,8 +3510,7 @@ public sealed class System
 	/// </summary>
 	public static byte[] SubCharsToBytesNull(char[] A, int S, int N)
 	{
-		byte[] result = SubCharsToBytes(A, S, NullTerminatedCharLength(A, S, N));
-		return result;
+		return SubCharsToBytes(A, S, NullTerminatedCharLength(A, S, N));
 	}
 	/// <summary>
 	/// <para>
@@ -3571,8 +3519,7 @@ public sealed class System
 	/// </summary>
 	public static string SubCharsToStringNull(char[] A, int S, int N)
 	{
-		string result = SubCharsToString(A, S, NullTerminatedCharLength(A, S, N));
-		return result;
+		return SubCharsToString(A, S, NullTerminatedCharLength(A, S, N));
 	}
 	internal static void AssignBytesToShortString(ref byte[] Dest, int MaxLen, [In] byte[] Src)
 	{
@@ -3747,8 +3694,7 @@ public sealed class System
 	{
 		// GetEntryAssembly is null when the process was started by native code, which this reports
 		// as a library.
-		bool result = (object)Assembly.GetEntryAssembly() == null;
-		return result;
+		return (object)Assembly.GetEntryAssembly() == null;
 	}
 	/// <summary>
 	/// <para>

@@ -62,8 +62,7 @@ namespace Borland.Delphi
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				int Result = FMinValue;
-				return Result;
+				return FMinValue;
 			}
 		}
 
@@ -74,8 +73,7 @@ namespace Borland.Delphi
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				int Result = FMaxValue;
-				return Result;
+				return FMaxValue;
 			}
 		}
 
@@ -86,8 +84,7 @@ namespace Borland.Delphi
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				System.Type Result = FBaseType;
-				return Result;
+				return FBaseType;
 			}
 		}
 
@@ -119,8 +116,7 @@ namespace Borland.Delphi
 
 		public override string ToString()
 		{
-			string Result = Borland.Delphi.Units.System.BytesToString(this.Data);
-			return Result;
+			return Borland.Delphi.Units.System.BytesToString(this.Data);
 		}
 
 
@@ -146,8 +142,7 @@ namespace Borland.Delphi
 
 		public int Length()
 		{
-			int Result = Borland.Delphi.Units.System.ByteArrayLength(this.Data);
-			return Result;
+			return Borland.Delphi.Units.System.ByteArrayLength(this.Data);
 		}
 
 
@@ -163,43 +158,37 @@ namespace Borland.Delphi
 		{
 			// Equality and ordering compare byte contents, not array references. Each cast goes
 			// through the implicit byte[] operator.
-			bool Result = Borland.Delphi.Units.System.CompareByteArrays((byte[])Left, (byte[])Right) == 0;
-			return Result;
+			return Borland.Delphi.Units.System.CompareByteArrays((byte[])Left, (byte[])Right) == 0;
 		}
 
 
 		public static bool operator !=([System.Runtime.InteropServices.In] AnsiString Left, [System.Runtime.InteropServices.In] AnsiString Right)
 		{
-			bool Result = Borland.Delphi.Units.System.CompareByteArrays((byte[])Left, (byte[])Right) != 0;
-			return Result;
+			return Borland.Delphi.Units.System.CompareByteArrays((byte[])Left, (byte[])Right) != 0;
 		}
 
 
 		public static bool operator <([System.Runtime.InteropServices.In] AnsiString Left, [System.Runtime.InteropServices.In] AnsiString Right)
 		{
-			bool Result = Borland.Delphi.Units.System.CompareByteArrays((byte[])Left, (byte[])Right) < 0;
-			return Result;
+			return Borland.Delphi.Units.System.CompareByteArrays((byte[])Left, (byte[])Right) < 0;
 		}
 
 
 		public static bool operator <=([System.Runtime.InteropServices.In] AnsiString Left, [System.Runtime.InteropServices.In] AnsiString Right)
 		{
-			bool Result = Borland.Delphi.Units.System.CompareByteArrays((byte[])Left, (byte[])Right) <= 0;
-			return Result;
+			return Borland.Delphi.Units.System.CompareByteArrays((byte[])Left, (byte[])Right) <= 0;
 		}
 
 
 		public static bool operator >([System.Runtime.InteropServices.In] AnsiString Left, [System.Runtime.InteropServices.In] AnsiString Right)
 		{
-			bool Result = Borland.Delphi.Units.System.CompareByteArrays((byte[])Left, (byte[])Right) > 0;
-			return Result;
+			return Borland.Delphi.Units.System.CompareByteArrays((byte[])Left, (byte[])Right) > 0;
 		}
 
 
 		public static bool operator >=([System.Runtime.InteropServices.In] AnsiString Left, [System.Runtime.InteropServices.In] AnsiString Right)
 		{
-			bool Result = Borland.Delphi.Units.System.CompareByteArrays((byte[])Left, (byte[])Right) >= 0;
-			return Result;
+			return Borland.Delphi.Units.System.CompareByteArrays((byte[])Left, (byte[])Right) >= 0;
 		}
 
 
@@ -248,16 +237,14 @@ namespace Borland.Delphi
 
 		public static implicit operator string(AnsiString Value)
 		{
-			string Result = Borland.Delphi.Units.System.BytesToString(Value.Data);
-			return Result;
+			return Borland.Delphi.Units.System.BytesToString(Value.Data);
 		}
 
 
 		public static implicit operator byte[](AnsiString Value)
 		{
 			// Hands out the same array that Data holds, not a copy.
-			byte[] Result = Value.Data;
-			return Result;
+			return Value.Data;
 		}
 
 
@@ -298,8 +285,7 @@ namespace Borland.Delphi
 		{
 			// Reporting Object makes Convert route conversions through the IConvertible members
 			// below.
-			TypeCode Result = TypeCode.Object;
-			return Result;
+			return TypeCode.Object;
 		}
 
 
@@ -308,99 +294,85 @@ namespace Borland.Delphi
 			// Each numeric conversion parses the text. "12" gives 12, non-numeric text throws
 			// FormatException, and out-of-range text such as "300" for ToByte throws
 			// OverflowException.
-			short Result = System.Convert.ToInt16(ToString(AProvider));
-			return Result;
+			return System.Convert.ToInt16(ToString(AProvider));
 		}
 
 
 		public int ToInt32(IFormatProvider AProvider)
 		{
-			int Result = System.Convert.ToInt32(ToString(AProvider));
-			return Result;
+			return System.Convert.ToInt32(ToString(AProvider));
 		}
 
 
 		public float ToSingle(IFormatProvider AProvider)
 		{
-			float Result = System.Convert.ToSingle(ToString(AProvider));
-			return Result;
+			return System.Convert.ToSingle(ToString(AProvider));
 		}
 
 
 		public double ToDouble(IFormatProvider AProvider)
 		{
-			double Result = System.Convert.ToDouble(ToString(AProvider));
-			return Result;
+			return System.Convert.ToDouble(ToString(AProvider));
 		}
 
 
 		public System.DateTime ToDateTime(IFormatProvider AProvider)
 		{
-			System.DateTime Result = System.Convert.ToDateTime(ToString(AProvider));
-			return Result;
+			return System.Convert.ToDateTime(ToString(AProvider));
 		}
 
 
 		public bool ToBoolean(IFormatProvider AProvider)
 		{
-			bool Result = System.Convert.ToBoolean(ToString(AProvider));
-			return Result;
+			return System.Convert.ToBoolean(ToString(AProvider));
 		}
 
 
 		public decimal ToDecimal(IFormatProvider AProvider)
 		{
-			decimal Result = System.Convert.ToDecimal(ToString(AProvider));
-			return Result;
+			return System.Convert.ToDecimal(ToString(AProvider));
 		}
 
 
 		public sbyte ToSByte(IFormatProvider AProvider)
 		{
-			sbyte Result = System.Convert.ToSByte(ToString(AProvider));
-			return Result;
+			return System.Convert.ToSByte(ToString(AProvider));
 		}
 
 
 		public byte ToByte(IFormatProvider AProvider)
 		{
-			byte Result = System.Convert.ToByte(ToString(AProvider));
-			return Result;
+			return System.Convert.ToByte(ToString(AProvider));
 		}
 
 
 		public ushort ToUInt16(IFormatProvider AProvider)
 		{
-			ushort Result = System.Convert.ToUInt16(ToString(AProvider));
-			return Result;
+			return System.Convert.ToUInt16(ToString(AProvider));
 		}
 
 
 		public uint ToUInt32(IFormatProvider AProvider)
 		{
-			uint Result = System.Convert.ToUInt32(ToString(AProvider));
-			return Result;
+			return System.Convert.ToUInt32(ToString(AProvider));
 		}
 
 
 		public long ToInt64(IFormatProvider AProvider)
 		{
-			long Result = System.Convert.ToInt64(ToString(AProvider));
-			return Result;
+			return System.Convert.ToInt64(ToString(AProvider));
 		}
 
 
 		public ulong ToUInt64(IFormatProvider AProvider)
 		{
-			ulong Result = System.Convert.ToUInt64(ToString(AProvider));
-			return Result;
+			return System.Convert.ToUInt64(ToString(AProvider));
 		}
 
 
 		public string ToString(IFormatProvider AProvider)
 		{
-			string Result = ToString().ToString(AProvider);
-			return Result;
+			return ToString().ToString(AProvider);
 		}
 
 
@@ -408,16 +380,14 @@ namespace Borland.Delphi
 		{
 			// The text must be exactly one character. "ab" or an empty text throws
 			// FormatException.
-			char Result = System.Convert.ToChar(ToString(AProvider));
-			return Result;
+			return System.Convert.ToChar(ToString(AProvider));
 		}
 
 
 		public object ToType(Type AType, IFormatProvider AProvider)
 		{
 			// Unlike the fixed conversions above, AProvider is passed on to ChangeType as well.
-			object Result = System.Convert.ChangeType(ToString(AProvider), AType, AProvider);
-			return Result;
+			return System.Convert.ChangeType(ToString(AProvider), AType, AProvider);
 		}
 
 
@@ -459,22 +429,19 @@ namespace Borland.Delphi
 
 		public static implicit operator byte[](ShortString Value)
 		{
-			byte[] Result = Value.Data;
-			return Result;
+			return Value.Data;
 		}
 
 
 		public override string ToString()
 		{
-			string Result = Borland.Delphi.Units.System.ShortStringToString(this.Data);
-			return Result;
+			return Borland.Delphi.Units.System.ShortStringToString(this.Data);
 		}
 
 
 		public string ToString(string AFormat, IFormatProvider AProvider)
 		{
-			string Result = Borland.Delphi.Units.System.FormatBytes(this.Data, AFormat, AProvider);
-			return Result;
+			return Borland.Delphi.Units.System.FormatBytes(this.Data, AFormat, AProvider);
 		}
 	}
 	#endregion ShortString
@@ -526,8 +493,7 @@ namespace Borland.Delphi
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				byte Result = FSize;
-				return Result;
+				return FSize;
 			}
 		}
 

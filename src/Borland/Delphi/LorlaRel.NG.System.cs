@@ -28,8 +28,7 @@ namespace Borland.Delphi
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				System.Type result = elementType;
-				return result;
+				return elementType;
 			}
 		}
 

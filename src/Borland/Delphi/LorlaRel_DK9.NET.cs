@@ -45,8 +45,7 @@ using Borland.Delphi;
 
     // overloaded routines
     [MethodImpl(MethodImplOptions.NoInlining)] public override String ToString() {
-      String RES = this.ToString(this.GeneralFormatString(), null);
-      return RES;
+      return this.ToString(this.GeneralFormatString(), null);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)] public String GeneralFormatString() {
@@ -137,8 +136,7 @@ using Borland.Delphi;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)] public Int64 ToOACurrency() {
-      Int64 RES = this.FCurrency;
-      return RES;
+      return this.FCurrency;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)] public static Currency FromBytes([In]Byte[] AValue) {
@@ -150,8 +148,7 @@ using Borland.Delphi;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)] public static Byte[] ToBytes([In]Currency Value) {
-      Byte[] RES = BitConverter.GetBytes(Value.FCurrency);
-      return RES;
+      return BitConverter.GetBytes(Value.FCurrency);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)] public static Currency FromObject(Object AObject) {
@@ -262,33 +259,27 @@ using Borland.Delphi;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)] public static Boolean operator == ([In]Currency Left, [In]Currency Right) {
-      Boolean RES = Left.FCurrency == Right.FCurrency;
-      return RES;
+      return Left.FCurrency == Right.FCurrency;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)] public static Boolean operator != ([In]Currency Left, [In]Currency Right) {
-      Boolean RES = Left.FCurrency != Right.FCurrency;
-      return RES;
+      return Left.FCurrency != Right.FCurrency;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)] public static Boolean operator < ([In]Currency Left, [In]Currency Right) {
-      Boolean RES = Left.FCurrency < Right.FCurrency;
-      return RES;
+      return Left.FCurrency < Right.FCurrency;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)] public static Boolean operator <= ([In]Currency Left, [In]Currency Right) {
-      Boolean RES = Left.FCurrency <= Right.FCurrency;
-      return RES;
+      return Left.FCurrency <= Right.FCurrency;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)] public static Boolean operator > ([In]Currency Left, [In]Currency Right) {
-      Boolean RES = Left.FCurrency > Right.FCurrency;
-      return RES;
+      return Left.FCurrency > Right.FCurrency;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)] public static Boolean operator >= ([In]Currency Left, [In]Currency Right) {
-      Boolean RES = Left.FCurrency >= Right.FCurrency;
-      return RES;
+      return Left.FCurrency >= Right.FCurrency;
     }
 
     #endregion Primary Operational Overloads
@@ -335,8 +326,7 @@ using Borland.Delphi;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)] public static implicit operator Decimal ([In]Currency Value) {
-      Decimal RES = Decimal.FromOACurrency(Value.FCurrency);
-      return RES;
+      return Decimal.FromOACurrency(Value.FCurrency);
     }
 
     #endregion Custom Conversions
@@ -344,8 +334,7 @@ using Borland.Delphi;
     #region Conversion Routines
 
     [MethodImpl(MethodImplOptions.NoInlining)] public String ToString(String AFormat, IFormatProvider AProvider) { 
-      String RES = Decimal.FromOACurrency(this.FCurrency).ToString(AFormat, AProvider);
-      return RES;
+      return Decimal.FromOACurrency(this.FCurrency).ToString(AFormat, AProvider);
     }
 
     #endregion Conversion Routines
@@ -371,8 +360,7 @@ using Borland.Delphi;
 
     [MethodImpl(MethodImplOptions.NoInlining)] public TypeCode GetTypeCode() {
       // Object, because Currency has no TypeCode of its own.
-      TypeCode RES = TypeCode.Object;
-      return RES;
+      return TypeCode.Object;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)] public Int16 ToInt16(IFormatProvider AProvider) { 
@@ -409,18 +397,15 @@ using Borland.Delphi;
     [MethodImpl(MethodImplOptions.NoInlining)] public DateTime ToDateTime(IFormatProvider AProvider) { 
       // The value is read as an OLE Automation date: the whole part counts days and the fraction
       // is the time of day.
-      DateTime RES = DateTime.FromOADate(this.ToDouble(AProvider));
-      return RES;
+      return DateTime.FromOADate(this.ToDouble(AProvider));
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)] public Boolean ToBoolean(IFormatProvider AProvider) { 
-      Boolean RES = this.FCurrency != 0;
-      return RES;
+      return this.FCurrency != 0;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)] public Decimal ToDecimal(IFormatProvider AProvider) { 
-      Decimal RES = Decimal.FromOACurrency(this.FCurrency);
-      return RES;
+      return Decimal.FromOACurrency(this.FCurrency);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)] public SByte ToSByte(IFormatProvider AProvider) {
@@ -457,8 +442,7 @@ using Borland.Delphi;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)] public Int64 ToInt64(IFormatProvider AProvider) { 
-      Int64 RES = this.FCurrency / CurrencyFactor;
-      return RES;
+      return this.FCurrency / CurrencyFactor;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)] public UInt64 ToUInt64(IFormatProvider AProvider) {
@@ -470,14 +454,12 @@ using Borland.Delphi;
     }
     
     [MethodImpl(MethodImplOptions.NoInlining)] public string ToString(IFormatProvider AProvider) { 
-      String RES = this.ToString(this.GeneralFormatString(), AProvider);
-      return RES;
+      return this.ToString(this.GeneralFormatString(), AProvider);
     }
     
     [MethodImpl(MethodImplOptions.NoInlining)] public char ToChar(IFormatProvider AProvider) { 
       // Takes the first character of the general-format text.
-      Char RES = this.ToString(AProvider)[1 - 1];
-      return RES;
+      return this.ToString(AProvider)[1 - 1];
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)] public Object ToType(Type AType, IFormatProvider AProvider) {

@@ -54,8 +54,7 @@ namespace Borland.Delphi {
         {
             // Uses the current culture's general format. The Parse overload without a provider
             // reads with the current culture, so the text round-trips only under one culture.
-            string Result = this.FValue.ToString();
-            return Result;
+            return this.FValue.ToString();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -87,65 +86,56 @@ namespace Borland.Delphi {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public int Year()
         {
-            int Result = this.FValue.Year;
-            return Result;
+            return this.FValue.Year;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public int Month()
         {
-            int Result = this.FValue.Month;
-            return Result;
+            return this.FValue.Month;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public int Day()
         {
-            int Result = this.FValue.Day;
-            return Result;
+            return this.FValue.Day;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public int Hour()
         {
-            int Result = this.FValue.Hour;
-            return Result;
+            return this.FValue.Hour;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public int Minute()
         {
-            int Result = this.FValue.Minute;
-            return Result;
+            return this.FValue.Minute;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public int Second()
         {
-            int Result = this.FValue.Second;
-            return Result;
+            return this.FValue.Second;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public int MilliSecond()
         {
-            int Result = this.FValue.Millisecond;
-            return Result;
+            return this.FValue.Millisecond;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public int DayOfYear()
         {
-            int Result = this.FValue.DayOfYear;
-            return Result;
+            return this.FValue.DayOfYear;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public int DayOfWeek()
         {
             // DateTime numbers Sunday as 0, so adding 1 gives 1 for Sunday through 7 for Saturday.
-            int Result = unchecked(((int)this.FValue.DayOfWeek + 1));
-            return Result;
+            return unchecked(((int)this.FValue.DayOfWeek + 1));
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -193,8 +183,7 @@ namespace Borland.Delphi {
         public static bool IsLeapYear(ushort AYear)
         {
             // DateTime.IsLeapYear throws for year 0, so only 1 to 9999 is valid here.
-            bool Result = DateTime.IsLeapYear(AYear);
-            return Result;
+            return DateTime.IsLeapYear(AYear);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -377,8 +366,7 @@ namespace Borland.Delphi {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static bool TryEncodeDate(ushort AYear, ushort AMonth, ushort ADay, out TDateTime ADate)
         {
-            bool Result = TDateTime.TryEncodeDateTime(AYear, AMonth, ADay, 0, 0, 0, 0, out ADate);
-            return Result;
+            return TDateTime.TryEncodeDateTime(AYear, AMonth, ADay, 0, 0, 0, 0, out ADate);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -387,8 +375,7 @@ namespace Borland.Delphi {
             // The fixed date is the day DateTime.ToOADate maps to 0. A time built here therefore
             // converts to just its fraction of a day: 06:00 gives 0.25 and 18:00 gives 0.75. A
             // different base date would give every time-only value a whole-day part.
-            bool Result = TDateTime.TryEncodeDateTime(0x76b, 12, 30, AHour, AMinute, ASecond, AMilliSecond, out ATime);
-            return Result;
+            return TDateTime.TryEncodeDateTime(0x76b, 12, 30, AHour, AMinute, ASecond, AMilliSecond, out ATime);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -429,8 +416,7 @@ namespace Borland.Delphi {
             ushort LMilliSecond;
             // Keeps this value's time to the millisecond; EncodeDateTime validates the new date.
             TDateTime.DecodeTime(this, out LHour, out LMinute, out LSecond, out LMilliSecond);
-            TDateTime Result = TDateTime.EncodeDateTime(AYear, AMonth, ADay, LHour, LMinute, LSecond, LMilliSecond);
-            return Result;
+            return TDateTime.EncodeDateTime(AYear, AMonth, ADay, LHour, LMinute, LSecond, LMilliSecond);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -442,8 +428,7 @@ namespace Borland.Delphi {
             // Only the date of ADate is used and its time is ignored. A year outside 100 to 9999
             // decodes to zeros and makes the encode fail.
             TDateTime.DecodeDate(ADate, out LYear, out LMonth, out LDay);
-            TDateTime Result = this.ReplaceDate(LYear, LMonth, LDay);
-            return Result;
+            return this.ReplaceDate(LYear, LMonth, LDay);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -455,8 +440,7 @@ namespace Borland.Delphi {
             // This value's year must lie in 100 to 9999, or the zero date from DecodeDate makes
             // EncodeDateTime fail.
             TDateTime.DecodeDate(this, out LYear, out LMonth, out LDay);
-            TDateTime Result = TDateTime.EncodeDateTime(LYear, LMonth, LDay, AHour, AMinute, ASecond, AMilliSecond);
-            return Result;
+            return TDateTime.EncodeDateTime(LYear, LMonth, LDay, AHour, AMinute, ASecond, AMilliSecond);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -468,8 +452,7 @@ namespace Borland.Delphi {
             ushort LMilliSecond;
             // Only the time of ATime is used; its date is ignored.
             TDateTime.DecodeTime(ATime, out LHour, out LMinute, out LSecond, out LMilliSecond);
-            TDateTime Result = this.ReplaceTime(LHour, LMinute, LSecond, LMilliSecond);
-            return Result;
+            return this.ReplaceTime(LHour, LMinute, LSecond, LMilliSecond);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -510,8 +493,7 @@ namespace Borland.Delphi {
         public double ToOADate()
         {
             // ToOADate drops ticks below a millisecond and maps the default struct to 0.
-            double Result = this.FValue.ToOADate();
-            return Result;
+            return this.FValue.ToOADate();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -519,8 +501,7 @@ namespace Borland.Delphi {
         {
             // Reads eight bytes from index 0 in the machine's byte order, so bytes from ToBytes
             // load back only on a machine with the same order. Fewer than eight bytes throws.
-            TDateTime Result = TDateTime.FromOADate(BitConverter.ToDouble(AValue, 0));
-            return Result;
+            return TDateTime.FromOADate(BitConverter.ToDouble(AValue, 0));
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -528,8 +509,7 @@ namespace Borland.Delphi {
         {
             // Stores the eight bytes of the OA double, so precision below a millisecond does not
             // survive the round trip.
-            byte[] Result = BitConverter.GetBytes(AValue.ToOADate());
-            return Result;
+            return BitConverter.GetBytes(AValue.ToOADate());
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -593,8 +573,7 @@ namespace Borland.Delphi {
         [System.Runtime.CompilerServices.SpecialName]
         public static long op_Trunc([System.Runtime.InteropServices.In] TDateTime AValue)
         {
-            long Result = Borland.Delphi.Units.System.TruncToInt64(AValue.ToOADate());
-            return Result;
+            return Borland.Delphi.Units.System.TruncToInt64(AValue.ToOADate());
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -603,8 +582,7 @@ namespace Borland.Delphi {
         {
             // Math.Round rounds ties to even. OA 0.5, noon of day zero, gives 0, while 1.5 gives
             // 2.
-            long Result = unchecked((long)Math.Round(AValue.ToOADate()));
-            return Result;
+            return unchecked((long)Math.Round(AValue.ToOADate()));
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -621,8 +599,7 @@ namespace Borland.Delphi {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static double operator +([System.Runtime.InteropServices.In] TDateTime AValue)
         {
-            double Result = AValue.ToOADate();
-            return Result;
+            return AValue.ToOADate();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -816,50 +793,43 @@ namespace Borland.Delphi {
         {
             // Compares ticks only. DateTime.Kind is ignored, so a local and a UTC value with the
             // same clock reading are equal.
-            bool Result = Left.FValue == Right.FValue;
-            return Result;
+            return Left.FValue == Right.FValue;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static bool operator !=([System.Runtime.InteropServices.In] TDateTime Left, [System.Runtime.InteropServices.In] TDateTime Right)
         {
-            bool Result = Left.FValue != Right.FValue;
-            return Result;
+            return Left.FValue != Right.FValue;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static bool operator <([System.Runtime.InteropServices.In] TDateTime Left, [System.Runtime.InteropServices.In] TDateTime Right)
         {
-            bool Result = Left.FValue < Right.FValue;
-            return Result;
+            return Left.FValue < Right.FValue;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static bool operator <=([System.Runtime.InteropServices.In] TDateTime Left, [System.Runtime.InteropServices.In] TDateTime Right)
         {
-            bool Result = Left.FValue <= Right.FValue;
-            return Result;
+            return Left.FValue <= Right.FValue;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static bool operator >([System.Runtime.InteropServices.In] TDateTime Left, [System.Runtime.InteropServices.In] TDateTime Right)
         {
-            bool Result = Left.FValue > Right.FValue;
-            return Result;
+            return Left.FValue > Right.FValue;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static bool operator >=([System.Runtime.InteropServices.In] TDateTime Left, [System.Runtime.InteropServices.In] TDateTime Right)
         {
-            bool Result = Left.FValue >= Right.FValue;
-            return Result;
+            return Left.FValue >= Right.FValue;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static implicit operator TDateTime([System.Runtime.InteropServices.In] int AValue)
         {
-            TDateTime Result = TDateTime.FromOADate(AValue);
-            return Result;
+            return TDateTime.FromOADate(AValue);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -875,15 +845,13 @@ namespace Borland.Delphi {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static implicit operator TDateTime([System.Runtime.InteropServices.In] double AValue)
         {
-            TDateTime Result = TDateTime.FromOADate(AValue);
-            return Result;
+            return TDateTime.FromOADate(AValue);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static implicit operator double([System.Runtime.InteropServices.In] TDateTime AValue)
         {
-            double Result = AValue.ToOADate();
-            return Result;
+            return AValue.ToOADate();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -898,15 +866,13 @@ namespace Borland.Delphi {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static implicit operator DateTime([System.Runtime.InteropServices.In] TDateTime AValue)
         {
-            DateTime Result = AValue.FValue;
-            return Result;
+            return AValue.FValue;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public string ToString(string AFormat, IFormatProvider AProvider)
         {
-            string Result = this.FValue.ToString(AFormat, AProvider);
-            return Result;
+            return this.FValue.ToString(AFormat, AProvider);
         }
 
         /// <summary>
@@ -963,8 +929,7 @@ namespace Borland.Delphi {
         {
             // Reported as Object, not DateTime, so code that dispatches on TypeCode does not treat
             // this struct as a built-in date.
-            TypeCode Result = TypeCode.Object;
-            return Result;
+            return TypeCode.Object;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -1016,15 +981,13 @@ namespace Borland.Delphi {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public double ToDouble(IFormatProvider AProvider)
         {
-            double Result = this.ToOADate();
-            return Result;
+            return this.ToOADate();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public DateTime ToDateTime(IFormatProvider AProvider)
         {
-            DateTime Result = (DateTime) (this);
-            return Result;
+            return (DateTime) (this);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -1032,8 +995,7 @@ namespace Borland.Delphi {
         {
             // False only when the OA number is exactly 0. That is midnight of OA day zero, or the
             // default struct, which DateTime.ToOADate also maps to 0.
-            bool Result = !(this.ToOADate() == 0);
-            return Result;
+            return !(this.ToOADate() == 0);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -1041,8 +1003,7 @@ namespace Borland.Delphi {
         {
             // Keeps the fraction of the day, rounded by Convert.ToDecimal to 15 significant
             // digits.
-            decimal Result = Convert.ToDecimal(this.ToOADate());
-            return Result;
+            return Convert.ToDecimal(this.ToOADate());
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -1103,8 +1064,7 @@ namespace Borland.Delphi {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public long ToInt64(IFormatProvider AProvider)
         {
-            long Result = Borland.Delphi.Units.System.TruncToInt64(this.ToOADate());
-            return Result;
+            return Borland.Delphi.Units.System.TruncToInt64(this.ToOADate());
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -1113,15 +1073,13 @@ namespace Borland.Delphi {
             // Convert.ToUInt64 rounds to nearest with ties to even instead of going through
             // TruncToInt64. OA 1.75 gives 2 and 2.5 gives 2, while values below -0.5 throw
             // OverflowException.
-            ulong Result = Convert.ToUInt64(this.ToOADate());
-            return Result;
+            return Convert.ToUInt64(this.ToOADate());
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public string ToString(IFormatProvider AProvider)
         {
-            string Result = this.FValue.ToString(AProvider);
-            return Result;
+            return this.FValue.ToString(AProvider);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -1129,8 +1087,7 @@ namespace Borland.Delphi {
         {
             // The first character of the provider's general format, so the result depends on
             // culture.
-            char Result = this.ToString(AProvider)[(1 - 1)];
-            return Result;
+            return this.ToString(AProvider)[(1 - 1)];
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -34,8 +34,7 @@ namespace Borland.Delphi
 		{
 			get
 			{
-				string result = this.FName;
-				return result;
+				return this.FName;
 			}
 		}
 
